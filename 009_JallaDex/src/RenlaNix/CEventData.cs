@@ -1,0 +1,31 @@
+using System;
+
+namespace RenlaNix
+{
+   #region CEventData
+
+   /// <summary>
+   /// Event arguments that carry a command number and its parameters.
+   /// </summary>
+   [Serializable]
+   public class CEventData : EventArgs
+   {
+      #region public
+
+      public int
+         intCommande;
+
+      public object[]
+         objParameters;
+
+      public CEventData(int intCommande, params object[] objParameters)
+      {
+         this.intCommande = intCommande;
+         this.objParameters = objParameters;
+      }
+
+      #endregion
+   }
+
+   #endregion
+}

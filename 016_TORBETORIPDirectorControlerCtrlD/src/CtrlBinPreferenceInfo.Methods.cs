@@ -1,0 +1,3 @@
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+}

@@ -1,0 +1,24 @@
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+    /// <summary>
+    /// N_A is 0, so an unset field reads as not available rather than as a real ratio.
+    /// </summary>
+    internal enum CtrlAspectRatio
+    {
+        N_A,
+        AR_4_3_Letter_Box,
+        /// <summary>
+        /// 1,77
+        /// </summary>
+        AR_16_9,
+        AR_4_3_CROP,
+        /// <summary>
+        /// 1
+        /// </summary>
+        AR_1_1,
+        /// <summary>
+        /// 2,21
+        /// </summary>
+        AR_221_1
+    }
+}

@@ -1,0 +1,13 @@
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+    /// <summary>
+    /// MAX is the last member and can serve as a count of the outputs before it.
+    /// </summary>
+    internal enum CtrlConfigAuxClipOutput
+    {
+        PRV,
+        PRV_7_8_15_16,
+        PGM,
+        MAX
+    }
+}

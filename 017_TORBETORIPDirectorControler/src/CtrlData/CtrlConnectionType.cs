@@ -1,0 +1,12 @@
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+    /// <summary>
+    /// UnDefined is last (value 2), not 0, so a default-initialised field reads as Serial.
+    /// </summary>
+    internal enum CtrlConnectionType : byte
+    {
+        Serial,
+        Usb,
+        UnDefined
+    }
+}

@@ -1,0 +1,30 @@
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+    /// <summary>
+    /// None is 0. The pulse triggers fire once per edge, while the level triggers fire on every
+    /// update.
+    /// </summary>
+    internal enum CtrlGPITrigger
+    {
+        /// <summary>
+        /// No define value
+        /// </summary>
+        None,
+        /// <summary>
+        /// The action will be perform only at the next falling-edge of the GPI
+        /// </summary>
+        PULSE_HIGH,
+        /// <summary>
+        /// The action will be perform only at the next rising-edge of the GPI
+        /// </summary>
+        PULSE_LOW,
+        /// <summary>
+        /// The action will be perform at each update of the GPI
+        /// </summary>
+        LEVEL_HIGH,
+        /// <summary>
+        /// The action will be perform at each update of the GPI
+        /// </summary>
+        LEVEL_LOW
+    }
+}

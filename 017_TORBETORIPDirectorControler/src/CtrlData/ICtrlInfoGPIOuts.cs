@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+    /// <summary>
+    /// Holds the GPI output entries in a get-only list; add or remove entries rather than replacing
+    /// the list.
+    /// </summary>
+    interface ICtrlInfoGPIOuts
+    {
+        List<ICtrlInfoGPIOut> InfoGPIOutList { get; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace TORBETOR.IPDirector.Controler.CtrlFilter
+{
+    /// <summary>
+    /// These values are bit flags, so With and WithNo can be set together, giving 0x3.
+    /// </summary>
+    [Flags]
+    internal enum CtrlAssetItemResumeStatus : uint
+    {
+        /// <summary>
+        /// None is zero, which means no flag is set.
+        /// </summary>
+        None        = 0x00000000,
+        With        = 0x00000001,
+        WithNo      = 0x00000002,
+    };
+}

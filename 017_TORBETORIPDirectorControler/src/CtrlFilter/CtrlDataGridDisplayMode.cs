@@ -1,0 +1,21 @@
+namespace TORBETOR.IPDirector.Controler.CtrlFilter
+{
+    /// <summary>
+    /// Values are explicit and fit in a byte. A new mode needs its own number, one not yet used.
+    /// </summary>
+    internal enum CtrlDataGridDisplayMode : byte
+    {
+        None                = 0,
+        Simple              = 1,
+        SimpleWithThumbnail = 2,
+        FillKey             = 3,
+        Multiline           = 4,
+        Thumbnail           = 5,
+        IpBrowse_Mad        = 6,
+        IpBrowse_Bin        = 7,
+        IpBrowse_Clip       = 8,
+        IpBrowse_Clip_Mad   = 9,
+        IpBrowse_Log        = 10,
+        IpBrowse_Log_Mad    = 11
+    }
+}

@@ -1,0 +1,15 @@
+namespace TORBETOR.IPDirector.Controler.CtrlFilter
+{
+    /// <summary>
+    /// Values are implicit starting at 0, so ClientDB is the default of an uninitialised field.
+    /// </summary>
+    public enum CtrlGridContainerType
+    {
+        ClientDB,
+        IPLogger,
+        DirectorsCut,
+        DBActiveX,
+        Default,
+        IPEdit
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace TORBETOR.IPDirector.Controler.CtrlFilter
+{
+    /// <summary>
+    /// Wildcart and Equals are separate bits and may be set together. None (0) sets neither.
+    /// </summary>
+    [Flags]
+    enum CtrlStringOption : uint
+    {
+        None    = 0,
+        Wildcart= 1,
+        Equals  = 2
+    }
+}

@@ -1,0 +1,29 @@
+using TORBETOR.IPDirector.Controler.CtrlLogicRecorderSF;
+using TORBETOR.IPDirector.Controler.CtrlLogicAction;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using System.Windows;
+using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
+using TORBETOR.IPDirector.Controler.CtrlData;
+
+
+namespace TORBETOR.IPDirector.Controler.CtrlLogicRecorderSF
+{
+    /// <summary>
+    /// State of the Lock of the Recorder
+    /// </summary>
+    public enum CtrlLockState
+    {
+        /// <summary>
+        /// None
+        /// </summary>
+        None,
+        /// <summary>
+        /// Partial : I have  one instance Linked in this Pane
+        /// </summary>
+        PartialLock, 
+        /// <summary>
+        /// Full: I Have An Instance Linked in Another Pane
+        /// </summary>
+        FullLock,
+    }
+}

@@ -1,0 +1,15 @@
+namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
+{
+    /// <summary>
+    /// Cut is 0 and is what a default value gives.
+    /// </summary>
+    internal enum CtrlTransitionEffectType : int
+    {
+        Cut = 0,
+        Mix = 1,
+        WipeLR = 2,
+        WipeRL = 3,
+        WipeUD = 4,
+        WipeDU = 5
+    }
+}

@@ -1,0 +1,12 @@
+namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
+{
+    /// <summary>
+    /// DoNotDisplay is 0 and is what a default value gives.
+    /// </summary>
+    internal enum CtrlViewFileStructure : int
+    {
+        DoNotDisplay = 0,
+        DisplayFullFileStructure = 1,
+        DisplayRoot = 2
+    }
+}

@@ -1,0 +1,12 @@
+namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
+{
+    /// <summary>
+    /// DoNotDisplay is 0 and is what a default value gives.
+    /// </summary>
+    internal enum CtrlViewXTStructure : int
+    {
+        DoNotDisplay = 0,
+        DisplayXTNoPageBank = 1,
+        DisplayXTWithPageBank = 2
+    }
+}

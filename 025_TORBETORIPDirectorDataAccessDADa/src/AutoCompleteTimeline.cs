@@ -1,0 +1,44 @@
+using System;
+using System.Data.Common;
+
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+	/// <summary>
+	/// A timeline autocomplete entry with name, VarID and description, all null until set.
+	/// </summary>
+	internal class AutoCompleteTimeline : AutoCompleteItem, IDAAutoCompleteTimeline 
+	{
+		#region IDAAutoCompleteTimeline Members
+
+        public String Name
+        {
+            get;
+            set;
+        }
+
+        public String VarID
+        {
+            get;
+            set;
+        }
+
+        public String Description
+        {
+            get;
+            set;
+        }
+
+		#endregion
+
+		#region Constructor
+
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		public AutoCompleteTimeline()
+		{
+		}
+
+		#endregion
+	}
+}

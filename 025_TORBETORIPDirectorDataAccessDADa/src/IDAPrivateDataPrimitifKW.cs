@@ -1,0 +1,16 @@
+using System;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+  internal interface IDAPrivateDataPrimitifKW : IDADataPrimitifKW, IDataPrimitif, IData, IComparable, ICloneable
+  {
+    /// <summary>
+    /// Read-only, matching the constructor-fixed owner in DataPrimitifKW.
+    /// </summary>
+    IDAAsset Owner
+    {
+      get;
+    }
+  }
+}

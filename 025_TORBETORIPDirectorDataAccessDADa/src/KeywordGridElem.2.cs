@@ -1,0 +1,22 @@
+using System.Data.SqlClient;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Result;
+
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+  internal partial class KeywordGridElem : HierarchicalDataObject<IDAKeywordGridElem, KeywordGridElem>,IDAPrivateKeywordGridElem
+  {
+    #region IDAPrivateKeywordGridElem Members
+
+    /// <summary>
+    /// Auto-property that starts null until a caller assigns it.
+    /// </summary>
+    public IDAKeyword Keyword
+    {
+      get;
+      set;
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,17 @@
+using System;
+
+using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
+
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+	/// <summary>
+	/// Pairs a keyword value with its type code. Both members stay unset until assigned.
+	/// </summary>
+	internal class KeywordValueType : IDAKeywordValueType
+	{
+		public byte Type { get; set; }
+		public string Value { get; set; }
+	}
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Data.Objects.DataClasses;
+
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+    /// <summary>
+    /// Plain settable record with no change tracking, unlike the wrapped data objects.
+    /// </summary>
+    internal interface IDAArchiveDefaultInfo
+    {
+        /// <summary>
+        /// Together with LsmID and Camera, this identifies the source that is being archived.
+        /// </summary>
+        UInt32 LsmSerialNum { get; set;}
+        Int16 LsmID { get; set; }
+        char Camera { get; set; }
+
+        #region Owner
+
+        Byte XFileStatus { get; set; }
+
+        #endregion
+
+        // PR6265
+        #region Name QUICKFIX
+
+        String Name { get; set; }
+
+        #endregion
+        // PR 6554
+        #region AssetID QUICKFIX
+
+        Int32 AssetID { get; set; }
+
+        #endregion
+        // PR 7811
+        #region Category QUICKFIX
+
+        Int32 Category { get; set; }
+        #endregion
+    }
+
+    /// <summary>
+    /// These enums are marked Serializable, so renaming or reordering members changes the stored or
+    /// transferred values.
+    /// </summary>
+    [Serializable]
+    internal enum DACdm2VideoFormat
+    {
+        /// <summary>
+        /// Pal is 0, Ntsc is 1 and None is 2. None comes last, so an unset field reads as Pal, not
+        /// None.
+        /// </summary>
+        Pal,
+        Ntsc,
+        None
+    }
+
+    [Serializable]
+    internal enum DACdm2HorizontalFilter
+    {
+        Half,
+        Full,
+    }
+
+    [Serializable]
+    internal enum DACdm2FrameMode
+    {
+        OneField,
+        TwoField,
+    }
+
+    /// <summary>
+    /// A bit set stored in one byte. Started together with TargetFileSent gives 3.
+    /// </summary>
+    [Serializable, Flags]
+    internal enum DACdm2SrvStatus : byte
+    {
+        None = 0,
+        Started = 1 << 0,
+        TargetFileSent = 1 << 1
+    }
+
+    /// <summary>
+    /// Bits can be combined. For example, Started together with Abort gives 5. Four bits are used,
+    /// leaving four free in the byte.
+    /// </summary>
+    [Serializable, Flags]
+    internal enum DACdm2EncStatus : byte
+    {
+        None = 0,
+        Started = 1 << 0,
+        Initialized = 1 << 1,
+        Abort = 1 << 2,
+        Dummy = 1 << 3,
+    }
+
+}

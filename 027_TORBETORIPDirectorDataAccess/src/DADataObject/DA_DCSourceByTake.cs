@@ -1,0 +1,19 @@
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+    /// <summary>
+    /// Ingest status and creation status are tracked separately for each source.
+    /// </summary>
+    internal enum DADCSourceByTakeIngestStatus : byte
+    {
+        WAITING = 0,
+        RECORDING,
+        RECORDED,
+        ERROR
+    }
+    internal enum DADCSourceByTakeCreationStatus : byte
+    {
+        TO_CREATE = 0,
+        CREATED,
+        ERROR
+    }
+}

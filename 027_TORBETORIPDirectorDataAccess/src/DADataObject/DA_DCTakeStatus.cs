@@ -1,0 +1,30 @@
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+    /// <summary>
+    /// TakeStatus has an ERROR value. The logic and visual statuses do not.
+    /// </summary>
+    internal enum DADCTakeStatus : byte
+    {
+        NEW = 0,
+        RUNNING,
+        FINISHED,
+        ERROR
+    }
+
+    internal enum DADCTakeLogicStatus : byte
+    {
+        NEW = 0,
+        RUNNING,
+        FINISHED,
+    }
+
+    /// <summary>
+    /// Zero means that visual tracking has not started.
+    /// </summary>
+    internal enum DADCTakeVisualStatus : byte
+    {
+        NONE = 0,
+        STARTED,
+        STOPPED,
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace TORBETOR.IPDirector.DataAccess.DAFilter
+{
+    /// <summary>
+    /// Flags enum. With and WithNo are separate bits, so both can be set together, giving 3.
+    /// </summary>
+    [Flags]
+    internal enum DAAssetItemResumeStatus : uint
+    {
+        None = 0x00000000,
+        With = 0x00000001,
+        WithNo = 0x00000002
+    }
+}

@@ -1,0 +1,22 @@
+#region "Using..."
+#endregion
+
+
+
+namespace TORBETOR.IPDirector.DataAccess.DAFilter
+{
+    /// <summary>
+    /// Différent mode pour DADetectformat
+    /// </summary>
+    enum DADetectFormatMode
+    {
+        /// <summary>
+        /// Recherche avec l'application en Français
+        /// </summary>
+        French = 0,
+        /// <summary>
+        /// Recherche avec l'application en Anglais
+        /// </summary>
+        English = 1
+    }
+}

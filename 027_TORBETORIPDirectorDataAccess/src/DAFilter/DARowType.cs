@@ -1,0 +1,21 @@
+namespace TORBETOR.IPDirector.DataAccess.DAFilter
+{
+    /// <summary>
+    /// Each state is its own bit, so one row can hold several at once, e.g. Selected | Cursor =
+    /// 0x30. Null (0) means no state is set.
+    /// </summary>
+    enum DARowType
+    {
+        Null = 0x0,
+        Train = 0x1,
+        LogComment = 0x2,
+        CurrentLoadedClip = 0x4,
+        NextLoadedClip = 0x8,
+        Selected = 0x10,
+        Cursor = 0x20,
+        Father = 0x40,
+        Expended = 0x080,
+        SpecificColor = 0x100,
+        Offline = 0x200
+    }
+}

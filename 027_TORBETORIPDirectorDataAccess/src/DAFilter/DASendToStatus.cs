@@ -1,0 +1,19 @@
+#region "Using..."
+using System;
+#endregion
+
+namespace TORBETOR.IPDirector.DataAccess.DAFilter
+{
+    /// <summary>
+    /// Flags set, so one filter can accept several statuses, e.g. Not_Sent | Failled = 0x05.
+    /// </summary>
+    [Flags]
+    enum DASendToStatus : uint
+    {
+        None = 0x00,
+        Not_Sent = 0x01,
+        In_Progress = 0x02,
+        Failled = 0x04,
+        Succeed = 0x08
+    }
+}

@@ -1,0 +1,16 @@
+#region Using Directives
+
+using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+
+using DADO = TORBETOR.IPDirector.DataAccess.DADataObject;
+#endregion
+
+namespace TORBETOR.IPDirector.DataAccess.DAFilter
+{
+    class ManagerDataIndexGridElement
+    {
+        public ManagerDataIndexGridElement()
+        {
+        }
+     }
+}

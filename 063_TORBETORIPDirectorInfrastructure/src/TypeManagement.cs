@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace TORBETOR.IPDirector.Infrastructure
+{
+    internal class TypeManagement
+    {
+        protected static volatile Dictionary<String, AssemblyInfo> s_ListTypeStatic;
+
+        protected static volatile Dictionary<String, AssemblyInfo> s_ListTypeStaticGeneric;
+
+        protected static volatile Dictionary<String, AssemblyInfo> s_ListTypeNonStatic;
+
+        protected static volatile Dictionary<String, AssemblyInfo> s_GenericListType;
+
+        protected String m_LogType = "InfraFactoryPublic";
+
+        /// <summary>
+        /// Nested holder class delays creating the singleton until Instance is first read.
+        /// </summary>
+        class Nested
+        {
+            internal static readonly TypeManagement instance = new TypeManagement();
+            private Nested() { }
+        }
+
+        static TypeManagement()
+        {
+            s_ListTypeStatic        = new Dictionary<string, AssemblyInfo>();
+            s_ListTypeStaticGeneric = new Dictionary<string, AssemblyInfo>();
+            s_ListTypeNonStatic     = new Dictionary<string, AssemblyInfo>();
+
+            s_GenericListType       = new Dictionary<string, AssemblyInfo>();
+        }
+
+        internal static TypeManagement Instance
+        {
+            get
+            {
+                return Nested.instance;
+            }
+        }
+
+        public AssemblyInfo AddGenericType(string _FullName, 
+                                           FrameworkList _framework,
+                                           string _namespaceName, 
+                                           string _interfaceAssemblyName,
+                                           string _interfaceName, 
+                                           string _classAssemblyName, 
+                                           string _className)
+        {
+            AssemblyInfo info = null;
+
+            try
+            {
+                // Read without a lock first; the lock and second check below keep one AssemblyInfo
+                // per full name.
+                if (!s_GenericListType.TryGetValue(_FullName, out info))
+                {
+                    lock (s_GenericListType)
+                    {
+                        if (!s_GenericListType.ContainsKey(_FullName))
+                        {
+                            info = new AssemblyInfo(_framework, _namespaceName, _interfaceAssemblyName, _interfaceName, _classAssemblyName, _className, true);
+
+                            s_GenericListType[_FullName] = info;
+                        }
+                        else
+                        {
+                            info = s_GenericListType[_FullName];
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+            }
+
+            return info;
+        }
+
+        public AssemblyInfo GetType(String _FullName)
+        {
+            AssemblyInfo retVal = null;
+
+            try
+            {
+                // Only the generic list is searched; static and non-static entries are never found
+                // by name here.
+                s_GenericListType.TryGetValue(_FullName, out retVal);
+            }
+            catch (Exception ex)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+            }
+
+            return retVal;
+        }
+
+        public AssemblyInfo GetTypeStatic(Type _typeT)
+        {
+            return GetType(_typeT, s_ListTypeStatic);
+        }
+
+        public AssemblyInfo GetTypeStaticGeneric(Type _typeT)
+        {
+            return GetType(_typeT, s_ListTypeStaticGeneric);
+        }
+
+        public AssemblyInfo GetTypeNonStatic(Type _typeT)
+        {
+            return GetType(_typeT, s_ListTypeNonStatic);
+        }
+
+        private AssemblyInfo GetType(Type _typeT, Dictionary<string, AssemblyInfo> _list)
+        {
+            AssemblyInfo retVal = null;
+
+            try
+            {
+                if (!_list.TryGetValue(_typeT.FullName, out retVal))
+                {
+                    string typeName = string.Empty;
+                    string namespaceName = string.Empty;
+                    string interfaceName = string.Empty;
+
+                    FrameworkList fwList = FrameworkList.Infrastructure;
+
+                    try
+                    {
+                        char[] delimiters = new char[1];
+                        delimiters[0]     = '.';
+
+                        string[] frameworkName = _typeT.FullName.Split(delimiters);
+
+                        // search namespace, e.g. OEImnplPublic
+                        namespaceName = frameworkName[3];
+
+                        // The third dot-separated segment of the full type name must parse as a
+                        // FrameworkList member, otherwise an exception is logged and null is
+                        // returned.
+                        fwList = (FrameworkList)Enum.Parse(typeof(FrameworkList), frameworkName[2]);
+
+                        // search interfaceName in namespace e.g. IOEImpl
+                        if (_typeT.Name.Contains("`"))
+                        {
+                            interfaceName = _typeT.Name.Substring(0, _typeT.Name.LastIndexOf('`'));
+                        }
+                        else
+                        {
+                            // For non-generic types the fifth segment is used, so the namespace
+                            // must be at least five segments deep.
+                            interfaceName = frameworkName[4];
+                        }
+
+                        string interfaceAssemblyName = _typeT.Assembly.GetName().Name;
+
+                        // Class name is the interface name minus the framework prefix and one
+                        // separator character; e.g. prefix "Logic" (5 chars) cuts 6 characters
+                        // from the front.
+                        string className = interfaceName.Substring(FrameworkConversion.GetPrefixFromName(fwList).ToString().Length + 1);
+
+                        AssemblyInfo info = new AssemblyInfo(fwList, namespaceName, interfaceAssemblyName, interfaceName, namespaceName, className, false);
+
+                        // Double-checked insert: another thread may have added the same key since
+                        // the unlocked TryGetValue, and Add would throw on a duplicate.
+                        lock (_list)
+                        {
+                            if (!_list.ContainsKey(_typeT.FullName))
+                            {
+                                _list.Add(_typeT.FullName, info);
+                            }
+                        }
+
+                        retVal = info;
+                    }
+                    catch (Exception ex2)
+                    {
+                        InfraStaticPublic.Instance.Log.AddException(m_LogType, ex2);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+            }
+
+            return retVal;
+        }
+
+        public AssemblyInfo GetType<T>(FrameworkList _framework)
+        {
+            AssemblyInfo retVal = null;
+
+            try
+            {
+                retVal = GetType(typeof(T).FullName);
+            }
+            catch(Exception ex)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+            }
+
+            return retVal;
+        }
+    }
+}

@@ -1,0 +1,95 @@
+namespace IngestEngine
+{
+    internal enum TleReturnCode
+    {
+        Success = 0,
+        Failed,
+        BadIndex,
+        NotInitialized,
+        InvalidSize
+    }
+
+    /// <summary>
+    /// Count marks how many values there are, so it can size arrays; it is not an icon.
+    /// </summary>
+    public enum BlockIconType
+    {
+        Recurrence = 0,
+        Purge,
+        Count
+    }
+
+    public enum TimeLineDisplayType
+    {
+        OneDay,
+
+        TwoOrMoreDays,
+
+        Week,
+
+        Month
+    }
+
+    /// <summary>
+    /// Each button has enable, disable and checked states kept side by side; Count holds the total
+    /// number.
+    /// </summary>
+    public enum RecControlType
+    {
+        StartEnable = 0,
+        StartDisable,
+        StartChecked,
+
+        StopEnable,
+        StopDisable,
+        StopChecked,
+
+        Count
+    }
+
+    public enum StatusIconType
+    {
+        Recording = 0,
+        NotRecording,
+        OffLine,
+        Warning
+    }
+
+    enum TleAction
+    {
+        None = 0,
+        BeforeDragDrop,
+        DragDrop,
+        PrepareResizeLeft,
+        BeforeResizeLeft,
+        ResizeLeft,
+        PrepareResizeRight,
+        BeforeResizeRight,
+        ResizeRight,
+        BeforeNewSchedule,
+        NewSchedule,
+        DoDragDop
+    }
+
+    /// <summary>
+    /// Zoom level
+    /// </summary>
+    public enum ZoomLevel
+    {
+        /// <summary>
+        /// The values go from smallest to largest span, so their order is significant; ZOOM_COUNT
+        /// is the number of levels, not a real level.
+        /// </summary>
+        ZOOM_2min30 = 0,
+        ZOOM_5min,
+        ZOOM_10min,
+        ZOOM_20min,
+        ZOOM_1h,
+        ZOOM_2h,
+        ZOOM_4h,
+        ZOOM_8h,
+        ZOOM_1d,
+        ZOOM_7d,
+        ZOOM_COUNT
+    }
+}

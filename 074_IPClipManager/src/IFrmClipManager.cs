@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using TORBETOR.Core.MonitoringManager;
+
+namespace IPClipManager
+{
+    /// <summary>
+    /// Window contract: Init acquires resources, Deinit releases them.
+    /// </summary>
+    public interface IFrmClipManager
+    {
+        void Init();
+        void Deinit();
+    }
+}

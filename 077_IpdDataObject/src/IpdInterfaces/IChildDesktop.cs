@@ -1,0 +1,23 @@
+using RenlaNix;
+using System.Windows.Forms;
+using Log.CLog;
+using PlayerControler;
+using Shortcut;
+using IpdDataObject.LayOut.Objs;
+using IpdDataObject.Global;
+
+namespace IpdInterfaces {
+	/// <summary>
+	/// Interface pour les Child Desktop
+	/// </summary>
+	public interface IChildDesktop {
+		/// <summary>
+		/// Active un bureau Mise en sommeil
+		/// </summary>
+		void DesktopSleep();
+		/// <summary>
+		/// Remobilise un bureau
+		/// </summary>
+		void DesktopWakeUp();
+	}
+}

@@ -1,0 +1,12 @@
+namespace LanlaVo
+{
+	/// <summary>
+	/// None is zero, so an unassigned ColumnOrigin field reads as None.
+	/// </summary>
+	public enum ColumnOrigin
+	{
+		None,
+		Predefined,
+		UserField
+	}
+}

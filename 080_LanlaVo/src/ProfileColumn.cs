@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+
+using JallaDex;
+using TorvoLinReturnCode;
+using RenlaNix;
+using IpdDataObject;
+using Log;
+using UserManager;
+using System.Xml;
+using System.Data.SqlClient;
+
+
+
+using CIpRemoteDb;
+
+
+namespace LanlaVo
+{
+    /// <summary>
+    /// Combobox filter column listing every row of Profile by name, after a leading empty choice.
+    /// </summary>
+    public class ProfileColumn : PredefinedColumn
+    {
+        public override List<LanlaVo.ChoiceValue> FilterChoiceValues
+        {
+            get
+            {
+                return GetProfiles();
+            }
+        }
+
+        public ProfileColumn(String _DisplayNameDefinition, ColumnName _Name, int _Level, CIPRemoteConstants.GridElementType _Type,
+            int _Width, CIPRemoteConstants.ColumnAlign _Align, Boolean _Visible, Boolean _Sortable)
+            : base(_DisplayNameDefinition, _Name, _Level, _Type, _Width, _Align, _Visible, _Sortable, LanlaVo.ColumnType.Combobox)
+        {
+        }
+
+        /// <summary>
+        /// On failure the error is logged and the result is null or a copy with fewer fields than
+        /// the source.
+        /// </summary>
+        public override object Clone()
+        {
+            ProfileColumn c = null;
+
+            try
+            {
+                c = new ProfileColumn(m_DisplayNameDefinition, m_columnName, m_Level, m_Type, m_Width, m_columnAlign, m_Visible, m_isSortable);
+
+                c.IsMovable = IsMovable;
+                c.Order = m_columnOrder;
+                c.OrderName = m_columnOrderName;
+                c.FilterData = (FilterData)m_FilterData.Clone();
+                c.UCFilterType = m_UCFilterType;
+                c.IsMovable = m_isMovable;
+
+                foreach (ColumnField columnField in Field)
+                {
+                    c.Field.Add((ColumnField)columnField.Clone());
+                }
+
+                foreach (ColumnField columnField in FieldOffline)
+                {
+                    c.FieldOffline.Add((ColumnField)columnField.Clone());
+                }
+            }
+            catch (Exception exc)
+            {
+                CLog.Log.AddException(Column.s_LogType, exc);
+            }
+
+            return c;
+        }
+
+        /// <summary>
+        /// Saved as a fixed column keyed by the column name value; a null filter leaves the three
+        /// filter values unset.
+        /// </summary>
+        public override ColumnSaved GetColumnSaved()
+        {
+            ColumnSaved columnSaved = null;
+
+            try
+            {
+                columnSaved = new ColumnSaved();
+                columnSaved.GridElementType.Value = m_Type;
+                columnSaved.Level.Value = m_Level;
+                columnSaved.Order.Value = m_columnOrder;
+                columnSaved.Type.Value = CIPRemoteConstants.ColumnSavedType.COLUMN_TYPE_FIXED;
+                columnSaved.TypeID.Value = (int)m_columnName;
+                columnSaved.Visible.Value = m_Visible;
+                columnSaved.Width.Value = m_Width;
+
+                if (m_FilterData != null)
+                {
+                    XmlDocument xmlFile = new XmlDocument();
+                    FilterData.Serialize(xmlFile);
+                    columnSaved.FilterData.Value = xmlFile.InnerXml;
+                    columnSaved.FilterDataSQL.Value = m_FilterData.SQLRequest;
+                    columnSaved.FilterDataDisplay.Value = m_FilterData.FilterDisplayString;
+                }
+            }
+            catch (Exception exc)
+            {
+                CLog.Log.AddException(Column.s_LogType, exc);
+            }
+
+            return columnSaved;
+        }
+
+        /// <summary>
+        /// The empty choice is added before the try block, so the list is never empty even when
+        /// opening the database throws.
+        /// </summary>
+        private List<ChoiceValue> GetProfiles()
+        {
+            string query = "";
+            CIpRemoteDb.CIpRemoteDb bd = null;
+            SqlDataReader dataReader = null;
+            List<ChoiceValue> choices = new List<ChoiceValue>();
+
+            // Default Choice
+            choices.Add(ChoiceValue.Empty);
+
+            try
+            {
+                // Unlike the user and group queries, Name is not filtered for null, so a null name
+                // makes GetString throw; the error is logged and only the rows read so far are
+                // returned.
+                query = "SELECT ID, Name FROM Profile ORDER BY Name;";
+
+                bd = new CIpRemoteDb.CIpRemoteDb("GetProfiles", Column.s_LogType);
+
+                if (bd.Select(ref dataReader, query) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
+                {
+                    while (dataReader.Read())
+                    {
+                        choices.Add(new ChoiceValue(dataReader.GetInt32(0), dataReader.GetString(1)));
+                    }
+                }
+            }
+            catch (Exception exc)
+            {
+                CLog.Log.AddException(Column.s_LogType, exc);
+            }
+            finally
+            {
+                try
+                {
+                    if (dataReader != null)
+                    {
+                        dataReader.Close();
+                        dataReader = null;
+                    }
+                    if (bd != null)
+                    {
+                        bd.Destroy();
+                        bd = null;
+                    }
+                }
+                catch (Exception exept)
+                {
+                    CLog.Log.AddException(Column.s_LogType, exept);
+                }
+            }
+
+            return choices;
+        }
+    }
+}

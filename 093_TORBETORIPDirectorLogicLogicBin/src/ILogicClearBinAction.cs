@@ -1,0 +1,28 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicAction;
+using TORBETOR.IPDirector.Logic.LogicData;
+using TORBETOR.IPDirector.Logic.LogicTransfer;
+using TORBETOR.IPDirector.Logic.LogicQuery;
+using TORBETOR.IPDirector.Transfer.TransferAsset;
+using TORBETOR.IPDirector.DataAccess.IPDClientAPIRequest;
+using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.DataAccess;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.Logic.LogicSecurity;
+using TORBETOR.IPDirector.Logic.LogicWorkflow;
+using TORBETOR.IPDirector.TORBETORJobExchange;
+using TORBETOR.IPDirector.Logic.LogicBinRules;
+using TORBETOR.IPDirector.Logic.LogicDataCarbonAssetPamAudit;
+using TORBETOR.IPDirector.Logic.LogicJob;
+
+namespace TORBETOR.IPDirector.Logic.LogicBin
+{
+    /// <summary>
+    /// Action that empties a bin. It has its own check type and query parameters keyed by bin,
+    /// asset and asset item IDs, used during the check.
+    /// </summary>
+    internal interface ILogicClearBinAction : ILogicActionBase<ILogicClearBinParams, ILogicClearBinCheck, ILogicClearBinExecute, ILogicClearBinQueryParams, ILogicPrivateBinManager>
+    {
+        ReturnCodeGeneric<ILogicClearBinParams> CreateParams(ILogicBin _bin);
+    }
+}

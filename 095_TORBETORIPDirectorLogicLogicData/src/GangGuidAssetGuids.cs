@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicInterfaceInternal;
+
+namespace TORBETOR.IPDirector.Logic.LogicData
+{
+    internal class GangGuidAssetGuids : ILogicGangGuidAssetGuids
+    {
+        public Guid GangGuid { get; protected set; }
+
+        public List<Guid> AssetGuids { get; protected set; }
+
+        /// <summary>
+        /// A null source leaves GangGuid empty and AssetGuids null, which IsEmpty then reports as
+        /// empty.
+        /// </summary>
+        public GangGuidAssetGuids(IDAGangGuidAssetGuids _da)
+        {
+            if (_da != null)
+            {
+                GangGuid = _da.GangGuid;
+                // The list is shared with the source, not copied, so a change through either
+                // object shows in both.
+                AssetGuids = _da.AssetGuids;
+            }
+        }
+
+        
+        public bool IsEmpty
+        {
+            // Empty means no gang and no assets; a null list and a list with no items count the
+            // same.
+            get { return GangGuid == Guid.Empty && (AssetGuids == null || AssetGuids.Any() == false); }
+        }
+
+
+
+        #region Implementation of IEquatable<ILogicGangGuidAssetGuids>
+
+        public bool Equals(ILogicGangGuidAssetGuids _other)
+        {
+            if (_other != null)
+            {
+                // Guids are compared as sets of equal length, so order does not matter; this reads
+                // Count on both lists and so expects both to be non-null.
+                return GangGuid == _other.GangGuid && AssetGuids.Count == _other.AssetGuids.Count &&
+                       AssetGuids.Except(_other.AssetGuids).Any() == false;
+            }
+            return base.Equals(_other);
+        }
+
+        public override bool Equals(object _obj)
+        {
+            return Equals(_obj as ILogicGangGuidAssetGuids);
+        }
+
+        public override int GetHashCode()
+        {
+            // XOR of both hashes, with a null list adding 0, so an empty gang with no assets
+            // hashes to the Guid.Empty hash.
+            return GangGuid.GetHashCode() ^ (AssetGuids == null ? 0 : AssetGuids.DeepGetHashCode());
+        }
+
+        #endregion
+    }
+}

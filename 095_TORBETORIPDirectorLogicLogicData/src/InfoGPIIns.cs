@@ -1,0 +1,59 @@
+using TORBETOR.IPDirector.Logic.LogicUserManager;
+using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using TORBETOR.IPDirector.DataAccess;
+using TORBETOR.IPDirector.Logic.LogicStaticInternal;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicStaticPublic;
+
+namespace TORBETOR.IPDirector.Logic.LogicData
+{
+    /// <summary>
+    /// Fixed table of eight GPI inputs; the default constructor leaves every slot null.
+    /// </summary>
+    internal class InfoGPIIns : ILogicInfoGPIInsInternal
+    {
+        #region Sub-Objects
+        public ILogicInfoGPIIn[]    InfoGPIInList   { get { return m_InfoGPIInList; } }
+        #endregion
+
+        #region Attributes
+        private ILogicInfoGPIIn[]   m_InfoGPIInList     = new ILogicInfoGPIIn[8];
+        #endregion
+
+        #region Constructors
+        public InfoGPIIns()
+        {
+        }
+        public InfoGPIIns(IDAInfoGPIIns _daInfoGPIIns)
+        {
+            // Loops over the source length, so a source longer than eight throws
+            // IndexOutOfRangeException, and a shorter one leaves the trailing slots null.
+            for (int l_iIndex = 0; l_iIndex < _daInfoGPIIns.InfoGPIInList.Length; ++l_iIndex)
+            {
+                m_InfoGPIInList[l_iIndex] = LogicFactoryInternalInstance.Instance.CreateILogicInfoGPIIn("LogicData", _daInfoGPIIns.InfoGPIInList[l_iIndex].Value);
+            }
+        }
+        public void From(IDAInfoGPIIns _obj)
+        {
+            for (int l_iIndex = 0; l_iIndex < _obj.InfoGPIInList.Length; ++l_iIndex)
+            {
+                m_InfoGPIInList[l_iIndex] = LogicFactoryInternalInstance.Instance.CreateILogicInfoGPIIn("LogicData", _obj.InfoGPIInList[l_iIndex].Value );
+            }
+        }
+        public IDAInfoGPIIns To()
+        {
+            IDAInfoGPIIns l_object = DAFactory.Instance.CreateIDAInfoGPIIns("LogicData");
+            // Walks all eight slots; a null slot gives a null from the cast and To() then throws,
+            // so every slot must be filled before saving.
+            for (int l_iIndex = 0; l_iIndex < m_InfoGPIInList.Length; ++l_iIndex)
+            {
+                l_object.InfoGPIInList[l_iIndex] = new DataObject<IDAInfoGPIIn>();
+                l_object.InfoGPIInList[l_iIndex].Value = (m_InfoGPIInList[l_iIndex] as ILogicInfoGPIInInternal).To();
+            }
+            return l_object;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,58 @@
+using TORBETOR.IPDirector.Logic.LogicUserManager;
+using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using TORBETOR.IPDirector.DataAccess;
+using TORBETOR.IPDirector.Logic.LogicStaticInternal;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicStaticPublic;
+
+namespace TORBETOR.IPDirector.Logic.LogicData
+{
+    /// <summary>
+    /// Fixed table of eight GPI outputs; slots stay null until From or the loading constructor
+    /// fills them.
+    /// </summary>
+    internal class InfoGPIOuts : ILogicInfoGPIOutsInternal
+    {
+        #region Sub-Objects
+        public ILogicInfoGPIOut[]   InfoGPIOutList  { get { return m_InfoGPIOutList; } }
+        #endregion
+
+        #region Attributes
+        private ILogicInfoGPIOut[]  m_InfoGPIOutList    = new ILogicInfoGPIOut[8];
+        #endregion
+
+        #region Constructors
+        public InfoGPIOuts()
+        {
+        }
+        public InfoGPIOuts(IDAInfoGPIOuts _daInfoGPIOuts)
+        {
+            // A source longer than eight throws; a shorter one leaves the later slots null.
+            for (int l_iIndex = 0; l_iIndex < _daInfoGPIOuts.InfoGPIOutList.Length; ++l_iIndex)
+            {
+                m_InfoGPIOutList[l_iIndex] = LogicFactoryInternalInstance.Instance.CreateILogicInfoGPIOut("LogicData", _daInfoGPIOuts.InfoGPIOutList[l_iIndex].Value);
+            }
+        }
+        public void From(IDAInfoGPIOuts _obj)
+        {
+            for (int l_iIndex = 0; l_iIndex < _obj.InfoGPIOutList.Length; ++l_iIndex)
+            {
+                m_InfoGPIOutList[l_iIndex] = LogicFactoryInternalInstance.Instance.CreateILogicInfoGPIOut("LogicData", _obj.InfoGPIOutList[l_iIndex].Value);
+            }
+        }
+        public IDAInfoGPIOuts To()
+        {
+            IDAInfoGPIOuts l_object = DAFactory.Instance.CreateIDAInfoGPIOuts("LogicData");
+            // Every slot must be non-null here, otherwise the To() call on the cast throws.
+            for (int l_iIndex = 0; l_iIndex < m_InfoGPIOutList.Length; ++l_iIndex)
+            {
+                l_object.InfoGPIOutList[l_iIndex] = new DataObject<IDAInfoGPIOut>();
+                l_object.InfoGPIOutList[l_iIndex].Value = (m_InfoGPIOutList[l_iIndex] as ILogicInfoGPIOutInternal).To();
+            }
+            return l_object;
+        }
+        #endregion
+    }
+}

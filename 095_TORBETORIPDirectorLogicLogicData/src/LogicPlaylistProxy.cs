@@ -1,0 +1,9 @@
+using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicGLF;
+using TORBETOR.IPDirector.Logic.LogicLayout;
+using TORBETOR.IPDirector.Logic.LogicPlaylist;
+
+namespace TORBETOR.IPDirector.Logic.LogicData
+{
+}

@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using System;
+
+namespace TORBETOR.IPDirector.Logic.LogicClip
+{
+
+    /// <summary>
+    /// Failure event for an update. RcFct holds the reason.
+    /// </summary>
+    internal interface ILogicUpdateClipApplyErrorData
+    {
+        Guid ParentLink { get; }
+
+        ReturnCode RcFct { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using TORBETOR.IPDirector.Logic.LogicAction;
+using TORBETOR.IPDirector.Logic.LogicData;
+
+namespace TORBETOR.IPDirector.Logic.LogicMetaData {
+	/// <summary>
+	/// Inputs for writing logsheet profiles to a file in the V2 export format.
+	/// </summary>
+	internal interface ILogicExportLogSheetProfileV2Params : ILogicActionParamsBase {
+		string FileName { get; set; }
+		IList<ILogicMetaDataLogsheetMetaProfile> Logsheetprofiles { get; set; }
+	}
+}

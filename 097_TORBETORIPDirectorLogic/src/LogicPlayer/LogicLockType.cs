@@ -1,0 +1,20 @@
+namespace TORBETOR.IPDirector.Logic.LogicPlayer
+{
+    /// <summary>
+    /// ILock types
+    /// </summary>
+    internal enum LogicLockType : int
+    {
+        /// <summary>
+        /// The values are explicit, so keep each number paired with its current meaning.
+        /// </summary>
+        None = 0,
+        FullLock = 1,
+        PartialLock = 2,
+        SecondaryControllerLock = 3,
+        PlayListLock = 4,
+        TimelineLock = 5,
+        Idle = 6,
+        AbRollLock = 7
+    }
+}

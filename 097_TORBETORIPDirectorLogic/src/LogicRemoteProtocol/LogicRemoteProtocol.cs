@@ -1,0 +1,60 @@
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+
+namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
+{
+    /// <summary>
+    /// Describes the different modes a Remote Installer can run in
+    /// </summary>
+    [System.Flags]
+    internal enum ClientModes : byte
+    {
+        /// <summary>
+        /// On the current machine, we detected the IpDirector
+        /// </summary>
+        Ipdirector = 0x00,
+        /// <summary>
+        /// On the current machine, we detected a storage
+        /// </summary>
+        Storage = 0x01,
+        /// <summary>
+        /// On the current machine, we detected an api proxy
+        /// </summary>
+        APIProxy = 0x02
+    }
+
+    /// <summary>
+    /// Connection kinds stored in one byte. Serial is 0, Usb 1 and UnDefined 2.
+    /// </summary>
+    internal enum ConnectionType : byte
+    {
+        /// <summary>
+        /// Serial connection
+        /// </summary>
+        Serial,
+        /// <summary>
+        /// USB Connection
+        /// </summary>
+        Usb,
+        /// <summary>
+        /// Connection type not known
+        /// </summary>
+        UnDefined
+    }
+
+    /// <summary>
+    /// Service states start at 1, so a zero byte matches no named status.
+    /// </summary>
+    internal enum EnumStatus : byte
+    {
+        Closed = 1,
+        /// <summary>
+        /// Running follows Closed, so the values run Running 2, NotResponding 3,
+        /// ServiceNotInstalled 4 and Debug 5.
+        /// </summary>
+        Running,
+        NotResponding,
+        ServiceNotInstalled,
+        Debug
+    };
+}

@@ -1,0 +1,13 @@
+namespace TORBETOR.IPDirector.Logic.LogicTimelineEdit
+{
+    /// <summary>
+    /// Delete outcome that tells whether a failed delete was rolled back.
+    /// </summary>
+    internal enum LogicTleDeleteResult
+    {
+        SUCCESS,
+        ERRORWITHROLLBACK,
+        ERRORUNSPECIFIED,
+        ERRORWITHOUTROLLBACK
+    }
+}

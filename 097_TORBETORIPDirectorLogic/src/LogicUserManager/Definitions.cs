@@ -1,0 +1,554 @@
+using System;
+using System.Collections.Generic;
+
+namespace TORBETOR.IPDirector.Logic.LogicUserManager
+{
+    /// <summary>
+    /// Values 1 and 2 are the action codes passed to CanI for AB roll.
+    /// </summary>
+    internal enum LogicABROLL:int
+    {
+        CONFIG_CH = 1,
+        CONTROL_CH = 2,
+    }
+
+    internal enum LogicAsset:int
+    {
+        VIEW = 1,
+        DELETE = 2,
+        MODIFY = 3,
+        PUBLISH = 4,
+        SEND_TO = 5,
+        SEND_TO_SHORT = 6,
+    }
+
+
+    /// <summary>
+    /// Powers of two, so actions can be combined as bit flags, e.g. CREATE | DELETE is 5.
+    /// </summary>
+    internal enum LogicAssetItem:int
+    {
+        CREATE = 1,
+        MODIFY = 2,
+        DELETE = 4,
+        MOVE = 8,
+        COPY = 16,
+        PUBLISH = 32,
+        VIEW = 64,
+        SEND_TO = 128,
+    }
+
+
+    internal enum LogicAuxAudioTrackOP : int
+    {
+        OnPRVAudioOutput = 0,
+        OnPRVand781516,
+        OnPGMAudioOutput
+    }
+
+    internal enum LogicBINAction:int
+    {
+        CREATE_BIN = 1,
+        DELETE_BIN = 2,
+        DELETE_BINTREE = 3,
+        MODIFY_BIN = 4,
+        MODIFY_BINTREE = 5,
+        PUBLISH_BIN = 6,
+        PUBLISH_BINTREE = 7,
+        VIEW_BIN = 8,
+        VIEW_BINTREE = 9,
+    }
+    /// <summary>
+    /// Single actions are bit flags up to 32; the bin tree values 33 to 35 are plain codes, not
+    /// flags, so they must not be combined with the others.
+    /// </summary>
+    internal enum LogicBinRights:Byte
+    {
+        CREATE_BIN = 1,
+        MODIFY_BIN = 2,
+        DELETE_BIN = 4,
+        PUBLISH_BIN = 8,
+        VIEW_BIN = 16,
+        VIEW_BINTREE = 32,
+
+        /// <summary>
+        /// 33 overlaps CREATE_BIN | VIEW_BINTREE as bits; compare these with equality, not with a
+        /// flag test.
+        /// </summary>
+        DELETE_BINTREE = 33,
+        MODIFY_BINTREE = 34,
+        PUBLISH_BINTREE = 35,
+    }
+
+    internal enum LogicCapacityType : int
+    {
+        Live = 0,
+        Scheduled
+    }
+
+    internal enum LogicCapacityUnit : int
+    {
+        MB = 0,
+        TC
+    }
+
+    internal enum LogicClipDisplay : int
+    {
+        ClipName = 0,
+        TimelineTCIn,
+        TimelineTCOut,
+        ElementDuration,
+        ElementName,
+        ElementTCIn,
+        ElementTCOut,
+        LsmId,
+        UmId,
+        VarId,
+        ExpectedLTCIn,
+        ExpectedLTCOut,
+        None
+    };
+
+    internal enum LogicClipToSeeChoice : int
+    {
+        OnlyClipsICreated = 0,
+        AllClipsIMaySee
+    }
+
+    /// <summary>
+    /// MAX closes the list; keep it last so it stays one above the highest real output.
+    /// </summary>
+    internal enum LogicConfigAuxClipOutput : int
+    {
+        PRV = 0,
+        PRV_7_8_15_16,
+        PGM,
+        MAX
+    }
+
+
+    internal enum LogicConsoleRights:Byte
+    {
+        CONSOLE_VERSION = 1,
+        CONSOLE_CONFIG = 2,
+        CONSOLE_DATABASE = 4,
+        CONSOLE_USERMANAGER = 8,
+    }
+
+    internal enum LogicDictionaryRights:Byte
+    {
+        CREATE_DICTIONARY = 1,
+        MODIFY_DICTIONARY = 2,
+        DELETE_DICTIONARY = 4,
+        PUBLISH_DICTIONARY = 8,
+        VIEW_DICTIONARY = 16,
+        IMPORT_DICTIONARY = 32,
+        EXPORT_DICTIONARY = 64,
+    }
+
+    internal enum LogicDirectoryOpRights:Byte
+    {
+        READ = 1,
+        WRITE = 2,
+    }
+
+
+    /// <summary>
+    /// Flag values up to 128; the underlying int leaves room for more.
+    /// </summary>
+    internal enum LogicEdit:int
+    {
+        CREATE_EDIT = 1,
+        MODIFY_EDIT = 2,
+        DELETE_EDIT = 4,
+        PUBLISH_EDIT = 8,
+        VIEW_EDIT = 16,
+        SEND_TO = 32,
+        EXPORT_EDIT = 64,
+        IMPORT_EDIT = 128,
+    }
+
+    /// <summary>
+    /// Numbers identify element types and must stay fixed; retired slots 14 and 15 keep their
+    /// numbers so later values do not shift.
+    /// </summary>
+    internal enum LogicElements:int
+    {
+        Undefined = 0,
+        Asset_Item = 1,
+        Playlist = 2,
+        Bin = 3,
+        BinTree = 4,
+        Event = 5,
+        Log = 6,
+        Console = 7,
+        Keyword = 8,
+        KeywordGrid = 9,
+        Dictionary = 10,
+        Target = 11,
+        Target_Braveren = 12,
+        Target_CE = 13,
+        NotMoreUsed = 14,    
+        NotMoreUsed2 = 15,
+        Layout = 16,
+        ToolBar = 17,
+        Metadata = 18,
+        Asset = 19,
+        TimeLine = 20,
+        SavedFilter = 21,
+        XtOperation = 22,
+        MediaMgmt = 23,
+        ABRoll = 24,
+        Edit = 25,
+        Production = 26
+    }
+
+    /// <summary>
+    /// Values are positions in the file name pattern; new parts go at the end to keep existing
+    /// numbers.
+    /// </summary>
+    internal enum LogicEnumFileNameFormat:int
+    {
+        dateCreation = 0,
+        timeCreation,       // 1
+        XTName,             // 2
+        XTUserNumber,       // 3
+        cam,                // 4
+        camLabel,           // 5
+        TCIN,               // 6
+        TCOUT,              // 7
+        IDMaterial,         // 8
+        backupDate,
+        backupYear,
+        backupMonth
+    }
+
+    internal enum LogicEvent:int
+    {
+        CREATE_EVENT = 1,
+        MODIFY_EVENT = 2,
+        DELETE_EVENT = 4,
+        IMPORT_EVENT = 8,
+        EXPORT_EVENT = 16,
+        VIEW_EVENT = 32,
+        PUBLISH_EVENT = 64,
+    }
+
+    /// <summary>
+    /// Each value is the speed in percent, e.g. 50 is half speed and 3500 is thirty-five times.
+    /// </summary>
+    internal enum LogicFFSpeedValues : int
+    {
+        TwentyFivePerCent = 25,
+        ThirtyThreePerCent = 33,
+        FiftyPerCent = 50,
+        SixtySixPerCent = 66,
+        SeventyFivePerCent = 75,
+        OneHundredPerCent = 100,
+        OneHundredThirtyThreePerCent = 133,
+        OneHundredSixtySixPerCent = 166,
+        TwoHundredPerCent = 200,
+        TwoHundredThirtyThreePerCent = 233,
+        TwoHundredSixtySixPerCent = 266,
+        ThreeTimes = 300,
+        ThreeHundredThirtyThreePerCent = 333,
+        ThreeHundredSixtySixPerCent = 366,
+        FiveTimes = 500,
+        TenTimes = 1000,
+        ThirtyFiveTimes = 3500
+    };
+
+    /// <summary>
+    /// Values 8 to 11 are unused; EXITASAP and EXITOUT are fixed at 12 and 13, so new actions must
+    /// not reuse those numbers.
+    /// </summary>
+    internal enum LogicGPIAction:int
+    {
+        None = 0,
+        PLAY,
+        PAUSE,
+        RECUE,
+        PREVIOUS,
+        NEXT,
+        SKIP,
+        TALLY,
+        EXITASAP = 12,
+        EXITOUT = 13
+    }
+    internal enum LogicGPINbrOnMark:int
+    {
+        None = 0,
+        GPI1 = 1,
+        GPI2 = 2,
+        GPI3 = 3,
+        GPI4 = 4,
+        GPI5 = 5,
+        GPI6 = 6,
+        GPI7 = 7,
+        GPI8 = 8
+
+    }
+    /// <summary>
+    /// Same four outputs as LogicGPITrigger but in a different order and starting at 0, so do not
+    /// cast between them.
+    /// </summary>
+    internal enum LogicGPIOutputDefaultType:int
+    {
+
+        LevelLow = 0,
+        LevelHigh = 1,
+        PulseLow = 2,
+        PulseHigh = 3
+    }
+
+    internal enum LogicGPITrigger:int
+    {
+        None = 0,
+        PULSE_HIGH,
+        PULSE_LOW,
+        LEVEL_HIGH,
+        LEVEL_LOW
+    }
+    internal enum LogicGPITypeOnMark:int
+    {
+        None = 0,
+        PULSE_HIGH,
+        PULSE_LOW,
+        LEVEL_HIGH,
+        LEVEL_LOW
+    }
+
+
+    internal enum LogicGeneralDateFormat:int
+    {
+        mmddyyyy = 0,
+        ddmmyyyy = 1,
+
+    }
+    internal enum LogicGeneralFreetextSearchBehaviour:int
+    {
+        ClassicFulltext = 0,
+        WithThesaurus = 1,
+    }
+    internal enum LogicGlobalOSDMode:int
+    {
+        Detailed = 0,
+        Basic
+    }
+    internal enum LogicGpiTTL:int
+    {
+        AsInput = 0,
+        AsOutput,
+    }
+
+    internal enum LogicInfoField:int
+    {
+        AssetName = 0,
+        Duration,
+        Error,
+        TCIn,
+        TCout,
+        Category,
+        Owner,
+        LsmId,
+        None,
+        VarID,
+    }
+
+    internal enum LogicKeyOutput:int
+    {
+        Black = 0,
+        White,
+    }
+
+
+    internal enum LogicKeywordGridRights:Byte
+    {
+        CREATE_KEYWORDGRID = 1,
+        MODIFY_KEYWORDGRID = 2,
+        DELETE_KEYWORDGRID = 4,
+        PUBLISH_KEYWORDGRID = 8,
+        VIEW_KEYWORDGRID = 16,
+        IMPORT_KEYWORDGRID = 32,
+        EXPORT_KEYWORDGRID = 64,
+    }
+
+    internal enum LogicKeywordRights:Byte
+    {
+        CREATE_KEYWORD = 1,
+        MODIFY_KEYWORD = 2,
+        DELETE_KEYWORD = 4,
+        EXPORT_KEYWORD = 8,
+    }
+
+    internal enum LogicLOG:int
+    {
+        CREATE_LOG = 1,
+        MODIFY_LOG = 2,
+        DELETE_LOG = 4,
+        VIEW_LOG = 8,
+    }
+
+    internal enum LogicLanguage : int
+    {
+        Chinese = 0,
+        English,
+        French,
+        Japanese,
+        Korean
+    }
+
+    internal enum LogicLayoutRights:Byte
+    {
+        CREATE_LAYOUT = 1,
+        MODIFY_LAYOUT = 2,
+        DELETE_LAYOUT = 4,
+        COPY_LAYOUT = 8,
+        PUBLISH_LAYOUT = 16,
+        VIEW_LAYOUT = 32,
+    }
+
+    internal enum LogicLinkAudioVideoEffect:int
+    {
+        Yes = 0,
+        No
+    }
+
+    internal enum LogicMediaMgmtRights:Byte
+    {
+        CAN_DELETE_FILE = 1,
+        CAN_VIEW_MEDIA_MGMT_VIEWS = 2,
+        CAN_CREATE_LIGHT_ASSETS = 4,
+    }
+
+    /// <summary>
+    /// Plain codes 1 to 3, not flags: MANAGE_PROFILE is 3, which equals CHANGE_SESSION |
+    /// CHANGE_PROFILE as bits.
+    /// </summary>
+    internal enum LogicMetadataRights:Byte
+    {
+        CHANGE_SESSION = 1,
+        CHANGE_PROFILE = 2,
+        MANAGE_PROFILE = 3,
+    }
+
+    internal enum LogicModeId:int
+    {
+        Name = 0,
+        VarId,
+        UmId
+    }
+
+    internal enum LogicPLOSDClipInfo:int
+    {
+        DisplayClipNameOrVarID = 0,
+        DisplayLsmID,
+
+    }
+
+    internal enum LogicPLOSDDisplayRemainingTime:int
+    {
+        UntilNextBreak = 0,
+        UntilNextTransition,
+        UntilNextUnavailableElement
+    }
+
+    internal enum LogicPLOSDMode:int
+    {
+        DisplayTransitionInformation = 0,
+        DisplayPlaylistElements
+    }
+
+    internal enum LogicPlayListActionTakenOnStop:int
+    {
+        NoAction = 0,
+        OutputResetToBlack,
+    }
+
+    internal enum LogicPlayListCopyMove:int
+    {
+        Windows = 0,
+        Google,
+        DialogBox
+    }
+
+    internal enum LogicPlayListDefTransport:int
+    {
+        None                                = 0,
+        StopOnFirstFrameCurrentClip,
+        StopOnLastFramePreviousClip,
+        StopOnLastFrameWaitAndJumpFirstFrame
+    }
+
+    internal enum LogicPlayListFontSizeType:int
+    {
+        SmallFont = 0,
+        BigFont
+    }
+
+    internal enum LogicPlayListInsertMode:int
+    {
+        Before = 0,
+        After,
+    }
+
+    internal enum LogicPlayListRemainingTime:int
+    {
+        UntilNextBreak = 0,
+        UntilNextUnavailable,
+
+    }
+
+    internal enum LogicPlayListSplitMode:int
+    {
+        AutomaticTransition = 0,
+        StopOnLastFrameTransition,
+    }
+
+    internal enum LogicPlayListStartMode:int
+    {
+        Automatic = 0,
+        Manual,
+        OnTime,
+        OnGPI,
+        JumpOnTime,
+    }
+
+    internal enum LogicPlaylist:int
+    {
+        CREATE_PLAYLIST = 1,
+        MODIFY_PLAYLIST = 2,
+        DELETE_PLAYLIST = 4,
+        MOVE_PLAYLIST = 8,
+        PUBLISH_PLAYLIST = 16,
+        VIEW_PLAYLIST = 32,
+        SEND_TO = 64,
+        EXPORT_PLAYLIST = 128,
+        /// <summary>
+        /// 129 is not a power of two and shares bit 128 with EXPORT_PLAYLIST, so a flag test for
+        /// export also matches import.
+        /// </summary>
+        IMPORT_PLAYLIST = 129,
+    }
+
+    internal enum LOGICPRODUCTION : int
+    {
+        CREATE_PRODUCTION   = 0x0001,
+        MODIFY_PRODUCTION   = 0x0002,
+        DELETE_PRODUCTION   = 0x0004,
+        PUBLISH_PRODUCTION  = 0x0008,
+        VIEW_PRODUCTION     = 0x0010,
+        MODIFY_SETTINGS_PRODUCTION     = 0x0020
+    }
+
+    /// <summary>
+    /// Ordered from widest to narrowest scope; None means the right is not granted at any level.
+    /// </summary>
+    internal enum LogicRightLevel:int
+    {
+        All = 0,
+        Group,
+        User,
+        None
+    }
+}

@@ -1,0 +1,55 @@
+namespace TORBETOR.IPDirector.Logic.LogicUserManager
+{
+    /// <summary>
+    /// Flag values in a byte: combine with bitwise OR and test each right by mask, e.g. CREATE|VIEW
+    /// = 9.
+    /// </summary>
+    internal enum LogicTargetRights : byte
+    {
+        CREATE_TARGET = 1,
+        MODIFY_TARGET = 2,
+        DELETE_TARGET = 4,
+        VIEW_TARGET = 8
+    }
+
+    /// <summary>
+    /// Flags; value 8 is unused, so PUBLISH and VIEW line up with the same bits in
+    /// LogicToolbarRights.
+    /// </summary>
+    internal enum LogicTimeline
+    {
+        CREATE_TIMELINE = 1,
+        MODIFY_TIMELINE = 2,
+        DELETE_TIMELINE = 4,
+        PUBLISH_TIMELINE = 0x10,
+        VIEW_TIMELINE = 0x20
+    }
+
+    /// <summary>
+    /// Starts at 1, so a default of 0 is not a valid display type.
+    /// </summary>
+    internal enum LogicTimelineGrowingClipDisplayType
+    {
+        Train = 1,
+        Black = 2
+    }
+
+    /// <summary>
+    /// Starts at 1, so 0 matches no member.
+    /// </summary>
+    internal enum LogicTimelineVideoPreviewDisplayType
+    {
+        Black = 1,
+        FirstFrame = 2
+    }
+
+    internal enum LogicToolbarRights : byte
+    {
+        CREATE_TOOLBAR = 1,
+        MODIFY_TOOLBAR = 2,
+        DELETE_TOOLBAR = 4,
+        COPY_TOOLBAR = 8,
+        PUBLISH_TOOLBAR = 0x10,
+        VIEW_TOOLBAR = 0x20
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicAction;
+using TORBETOR.IPDirector.Logic.LogicData;
+
+namespace TORBETOR.IPDirector.Logic.LogicXFile
+{
+    /// <summary>
+    /// Streams part of asset items to a target.
+    /// </summary>
+    internal interface ILogicMakeShortStreamParams : ILogicActionParamsBase
+    {
+        ILogicTarget Target { get; set; }
+        List<int> AssetItemIDs { get; set; }
+        TimeCode TCIN { get; set; }
+        TimeCode TCOUT { get; set; }
+        /// <summary>
+        /// Time-of-day timecodes, given beside the plain in and out points.
+        /// </summary>
+        TimeCode TCIN_TOD { get; set; }
+        TimeCode TCOUT_TOD { get; set; }
+    }
+}

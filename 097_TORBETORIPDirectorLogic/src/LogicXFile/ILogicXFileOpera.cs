@@ -1,0 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+
+namespace TORBETOR.IPDirector.Logic.LogicXFile
+{
+}

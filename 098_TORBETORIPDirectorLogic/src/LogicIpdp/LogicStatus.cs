@@ -1,0 +1,17 @@
+namespace TORBETOR.IPDirector.Logic.LogicIpdp
+{
+    /// <summary>
+    /// Values run from 1 to 8, so the default value 0 matches none of the named states.
+    /// </summary>
+    internal enum LogicStatus
+    {
+        Requested = 1,
+        Asked = 2,
+        Opened = 3,
+        Closed = 4,
+        Never = 5,
+        Lost = 6,
+        Available = 7,
+        Loop = 8,
+    }
+}

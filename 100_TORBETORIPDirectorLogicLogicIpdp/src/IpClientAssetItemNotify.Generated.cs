@@ -1,0 +1,16 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.DataAccess.DataAccessFactory;
+using TORBETOR.IPDirector.Infrastructure.Common;
+using TORBETOR.IPDirector.Logic.LogicFactory;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+
+namespace TORBETOR.IPDirector.Logic.LogicIpdp
+{
+    /// <summary>
+    /// Adds no members of its own; all subscribe and raise behaviour for clip asset item
+    /// notifications comes from the CommandEvent base.
+    /// </summary>
+    internal class IpClientAssetItemNotifyStatic : CommandEvent<ILogicIpClientAssetItemNotify>, ILogicIpClientAssetItemNotifyStatic
+    {
+    }
+}

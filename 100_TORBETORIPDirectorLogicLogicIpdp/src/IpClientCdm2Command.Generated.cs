@@ -1,0 +1,15 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.DataAccess.DataAccessFactory;
+using TORBETOR.IPDirector.Infrastructure.Common;
+using TORBETOR.IPDirector.Logic.LogicFactory;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+
+namespace TORBETOR.IPDirector.Logic.LogicIpdp
+{
+    /// <summary>
+    /// Carries only the inherited CommandEvent dispatch for Cdm2 commands; it declares no members.
+    /// </summary>
+    internal class IpClientCdm2CommandStatic : CommandEvent<ILogicIpClientCdm2Command>, ILogicIpClientCdm2CommandStatic
+    {
+    }
+}

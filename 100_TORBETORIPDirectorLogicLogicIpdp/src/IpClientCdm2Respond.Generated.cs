@@ -1,0 +1,15 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.DataAccess.DataAccessFactory;
+using TORBETOR.IPDirector.Infrastructure.Common;
+using TORBETOR.IPDirector.Logic.LogicFactory;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+
+namespace TORBETOR.IPDirector.Logic.LogicIpdp
+{
+    /// <summary>
+    /// Cdm2 responses add no members; listeners attach through what CommandEvent provides.
+    /// </summary>
+    internal class IpClientCdm2RespondStatic : CommandEvent<ILogicIpClientCdm2Respond>, ILogicIpClientCdm2RespondStatic
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.DataAccess.DataAccessFactory;
+using TORBETOR.IPDirector.Infrastructure.Common;
+using TORBETOR.IPDirector.Logic.LogicFactory;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+
+namespace TORBETOR.IPDirector.Logic.LogicIpdp
+{
+    /// <summary>
+    /// Directory commands rely on the CommandEvent base alone; this class has no body of its own.
+    /// </summary>
+    internal class IpClientDirectoryCommandStatic : CommandEvent<ILogicIpClientDirectoryCommand>, ILogicIpClientDirectoryCommandStatic
+    {
+    }
+}

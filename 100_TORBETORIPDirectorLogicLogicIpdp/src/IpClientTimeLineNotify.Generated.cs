@@ -1,0 +1,15 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.DataAccess.DataAccessFactory;
+using TORBETOR.IPDirector.Infrastructure.Common;
+using TORBETOR.IPDirector.Logic.LogicFactory;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+
+namespace TORBETOR.IPDirector.Logic.LogicIpdp
+{
+    /// <summary>
+    /// Timeline notifications have no accept voting; only the get-data notify class has it.
+    /// </summary>
+    internal class IpClientTimeLineNotifyStatic : CommandEvent<ILogicIpClientTimeLineNotify>, ILogicIpClientTimeLineNotifyStatic
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.DataAccess.DataAccessFactory;
+using TORBETOR.IPDirector.Infrastructure.Common;
+using TORBETOR.IPDirector.Logic.LogicFactory;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+
+namespace TORBETOR.IPDirector.Logic.LogicIpdp
+{
+    /// <summary>
+    /// Commands on virtual playlist elements use only the inherited CommandEvent dispatch; the
+    /// class name is kept exactly as written.
+    /// </summary>
+    internal class IpClientVirtuelPlaylistElemCommandStatic : CommandEvent<ILogicIpClientVirtuelPlaylistElemCommand>, ILogicIpClientVirtuelPlaylistElemCommandStatic
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
+using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+
+namespace TORBETOR.IPDirector.Logic.LogicIpdp
+{
+    /// <summary>
+    /// Holds the subscriber lists and raises the events for multicam record notifications.
+    /// </summary>
+    class MulticamRecNotifyStatic : CommandEvent<ILogicMulticamRecNotify>, ILogicMulticamRecNotifyStatic
+    {
+    }
+}

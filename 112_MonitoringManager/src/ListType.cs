@@ -1,0 +1,26 @@
+namespace MonitoringManager
+{
+	public enum ListType
+	{
+		/// <summary>
+		/// Members after XTEngine take implicit values; inserting one renumbers the rest.
+		/// </summary>
+		XTEngine=0,
+		DirectoryEngine,
+		RessourceManagement,
+		SynchroDBData,
+		RoutageConnections,
+		RoutingPcLinks,
+		RoutingXTLinks,
+		RoutingApplication,
+		ShareLsmList,
+		LsmManagement,
+		DirManagement,
+		IpSchedulerRunningJobs,
+		IpdShedulerExistingJobs,
+		VtrList,
+		SDTINetwork,
+		XmlUnits,
+        Command,
+	}
+}

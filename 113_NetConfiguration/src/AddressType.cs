@@ -1,0 +1,11 @@
+namespace NetConfiguration
+{
+    /// <summary>
+    /// Tells a VPN connection apart from a LAN connection.
+    /// </summary>
+    public enum AddressType
+    {
+        VPN,
+        LAN
+    }
+}

@@ -1,0 +1,586 @@
+namespace PlaylistControler
+{
+    using Log;
+    using System;
+    using System.Threading;
+
+    public partial class PlaylistXT
+    {
+        private event PlaylistMoveToOfflineHandler ePlaylistMoveToOffline
+        {
+            add
+            {
+                // Subscriptions are added without a lock. The list is read once, a new combined
+                // delegate is built, and it is stored only if the field still holds the list that
+                // was read. Delegates cannot be changed in place, so Delegate.Combine always
+                // returns a new list and the old one stays valid for any caller that is raising
+                // the event at that moment.
+                PlaylistMoveToOfflineHandler ePlaylistMoveToOffline = this.ak;
+                // CompareExchange returns whatever the field held at the moment of the swap. If
+                // another thread changed the field after it was read, that newer value seeds the
+                // next pass, so neither subscription is lost. The loop only ends once a swap has
+                // gone through.
+                while (true)
+                {
+                    PlaylistMoveToOfflineHandler objB = ePlaylistMoveToOffline;
+                    // When no one is subscribed the field is null, and Combine(null, value) gives
+                    // value itself. A null value leaves the list as it was.
+                    PlaylistMoveToOfflineHandler handler3 = (PlaylistMoveToOfflineHandler) Delegate.Combine(objB, value);
+                    ePlaylistMoveToOffline = Interlocked.CompareExchange<PlaylistMoveToOfflineHandler>(ref this.ak, handler3, objB);
+                    if (ReferenceEquals(ePlaylistMoveToOffline, objB))
+                    {
+                        break;
+                    }
+                }
+            }
+            remove
+            {
+                // Removal uses the same compare-and-swap retry as add, so concurrent add and
+                // remove calls cannot overwrite each other.
+                PlaylistMoveToOfflineHandler ePlaylistMoveToOffline = this.ak;
+                while (true)
+                {
+                    PlaylistMoveToOfflineHandler source = ePlaylistMoveToOffline;
+                    // Delegate.Remove takes out the last occurrence of value only. If value is not
+                    // in the list, the list comes back unchanged, and removing the last subscriber
+                    // leaves the field null.
+                    PlaylistMoveToOfflineHandler handler3 = (PlaylistMoveToOfflineHandler) Delegate.Remove(source, value);
+                    ePlaylistMoveToOffline = Interlocked.CompareExchange<PlaylistMoveToOfflineHandler>(ref this.ak, handler3, source);
+                    if (ReferenceEquals(ePlaylistMoveToOffline, source))
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Public face of the offline notification. Failures while subscribing or unsubscribing are
+        /// logged through CLog and never reach the caller.
+        /// </summary>
+        public event PlaylistMoveToOfflineHandler PlaylistMoveToOffline
+        {
+            add
+            {
+                try
+                {
+                    // Delegate inequality compares the whole invocation list with value. The add
+                    // is skipped only when the current list is exactly this one handler. For
+                    // example, with list [A], adding A is ignored. With list [A, B], adding A
+                    // gives [A, B, A], and A will then be called twice.
+                    if (this.ak != value)
+                    {
+                        this.ePlaylistMoveToOffline += value;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    // Logged under this instance's m_LogType and swallowed, so a failed
+                    // subscription is visible only in the log.
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    // No equality check here. Removing a handler that was never added is harmless
+                    // because Delegate.Remove leaves the list as it was.
+                    this.ePlaylistMoveToOffline -= value;
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same lock-free add and remove pattern, backed by the al field.
+        /// </summary>
+        private event PlaylistDeleteFailedHandler ePlaylistDeleteFailed
+        {
+            add
+            {
+                // Read the field once before the loop. Later passes take their starting value from
+                // CompareExchange.
+                PlaylistDeleteFailedHandler ePlaylistDeleteFailed = this.al;
+                while (true)
+                {
+                    PlaylistDeleteFailedHandler objB = ePlaylistDeleteFailed;
+                    PlaylistDeleteFailedHandler handler3 = (PlaylistDeleteFailedHandler) Delegate.Combine(objB, value);
+                    // Stored only if al is unchanged since it was read; otherwise the loop retries
+                    // with the newer list.
+                    ePlaylistDeleteFailed = Interlocked.CompareExchange<PlaylistDeleteFailedHandler>(ref this.al, handler3, objB);
+                    if (ReferenceEquals(ePlaylistDeleteFailed, objB))
+                    {
+                        break;
+                    }
+                }
+            }
+            remove
+            {
+                PlaylistDeleteFailedHandler ePlaylistDeleteFailed = this.al;
+                while (true)
+                {
+                    PlaylistDeleteFailedHandler source = ePlaylistDeleteFailed;
+                    // Takes out the last occurrence of value; if value is absent, the list is
+                    // unchanged.
+                    PlaylistDeleteFailedHandler handler3 = (PlaylistDeleteFailedHandler) Delegate.Remove(source, value);
+                    ePlaylistDeleteFailed = Interlocked.CompareExchange<PlaylistDeleteFailedHandler>(ref this.al, handler3, source);
+                    if (ReferenceEquals(ePlaylistDeleteFailed, source))
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Public face of the delete-failure notification. Errors are logged, not thrown.
+        /// </summary>
+        public event PlaylistDeleteFailedHandler PlaylistDeleteFailed
+        {
+            add
+            {
+                try
+                {
+                    // Skips the add only when al is exactly this single handler. A handler that
+                    // sits inside a longer list can be added again.
+                    if (this.al != value)
+                    {
+                        this.ePlaylistDeleteFailed += value;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    this.ePlaylistDeleteFailed -= value;
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lock-free add and remove for the inserted notification, backed by the am field.
+        /// </summary>
+        private event PlaylistElemHandler ePlaylistElemInserted
+        {
+            add
+            {
+                PlaylistElemHandler ePlaylistElemInserted = this.am;
+                while (true)
+                {
+                    PlaylistElemHandler objB = ePlaylistElemInserted;
+                    PlaylistElemHandler handler3 = (PlaylistElemHandler) Delegate.Combine(objB, value);
+                    // Retries until am has not changed between the read and the swap.
+                    ePlaylistElemInserted = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.am, handler3, objB);
+                    if (ReferenceEquals(ePlaylistElemInserted, objB))
+                    {
+                        break;
+                    }
+                }
+            }
+            remove
+            {
+                PlaylistElemHandler ePlaylistElemInserted = this.am;
+                while (true)
+                {
+                    PlaylistElemHandler source = ePlaylistElemInserted;
+                    // Takes out the last occurrence of value; if value is absent, the list is
+                    // unchanged.
+                    PlaylistElemHandler handler3 = (PlaylistElemHandler) Delegate.Remove(source, value);
+                    ePlaylistElemInserted = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.am, handler3, source);
+                    if (ReferenceEquals(ePlaylistElemInserted, source))
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Public face of the inserted notification. Errors are logged, not thrown.
+        /// </summary>
+        public event PlaylistElemHandler PlaylistElemInserted
+        {
+            add
+            {
+                try
+                {
+                    // Duplicate check covers only the case where am holds exactly this one
+                    // handler.
+                    if (this.am != value)
+                    {
+                        this.ePlaylistElemInserted += value;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    this.ePlaylistElemInserted -= value;
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lock-free add and remove for the updated notification, backed by the an field. It shares
+        /// PlaylistElemHandler with the inserted notification but keeps its own list.
+        /// </summary>
+        private event PlaylistElemHandler ePlaylistElemUpdated
+        {
+            add
+            {
+                PlaylistElemHandler ePlaylistElemUpdated = this.an;
+                while (true)
+                {
+                    PlaylistElemHandler objB = ePlaylistElemUpdated;
+                    PlaylistElemHandler handler3 = (PlaylistElemHandler) Delegate.Combine(objB, value);
+                    // Retries until an has not changed between the read and the swap.
+                    ePlaylistElemUpdated = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.an, handler3, objB);
+                    if (ReferenceEquals(ePlaylistElemUpdated, objB))
+                    {
+                        break;
+                    }
+                }
+            }
+            remove
+            {
+                PlaylistElemHandler ePlaylistElemUpdated = this.an;
+                while (true)
+                {
+                    PlaylistElemHandler source = ePlaylistElemUpdated;
+                    PlaylistElemHandler handler3 = (PlaylistElemHandler) Delegate.Remove(source, value);
+                    ePlaylistElemUpdated = Interlocked.CompareExchange<PlaylistElemHandler>(ref this.an, handler3, source);
+                    if (ReferenceEquals(ePlaylistElemUpdated, source))
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        public event PlaylistElemHandler PlaylistElemUpdated
+        {
+            add
+            {
+                try
+                {
+                    // Duplicate check covers only the case where an holds exactly this one
+                    // handler.
+                    if (this.an != value)
+                    {
+                        this.ePlaylistElemUpdated += value;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    this.ePlaylistElemUpdated -= value;
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lock-free add and remove for the deleted notification, backed by the ao field.
+        /// </summary>
+        private event PlaylistElemDeletedHandler ePlaylistElemDeleted
+        {
+            add
+            {
+                PlaylistElemDeletedHandler ePlaylistElemDeleted = this.ao;
+                while (true)
+                {
+                    PlaylistElemDeletedHandler objB = ePlaylistElemDeleted;
+                    PlaylistElemDeletedHandler handler3 = (PlaylistElemDeletedHandler) Delegate.Combine(objB, value);
+                    // Retries until ao has not changed between the read and the swap.
+                    ePlaylistElemDeleted = Interlocked.CompareExchange<PlaylistElemDeletedHandler>(ref this.ao, handler3, objB);
+                    if (ReferenceEquals(ePlaylistElemDeleted, objB))
+                    {
+                        break;
+                    }
+                }
+            }
+            remove
+            {
+                PlaylistElemDeletedHandler ePlaylistElemDeleted = this.ao;
+                while (true)
+                {
+                    PlaylistElemDeletedHandler source = ePlaylistElemDeleted;
+                    PlaylistElemDeletedHandler handler3 = (PlaylistElemDeletedHandler) Delegate.Remove(source, value);
+                    ePlaylistElemDeleted = Interlocked.CompareExchange<PlaylistElemDeletedHandler>(ref this.ao, handler3, source);
+                    if (ReferenceEquals(ePlaylistElemDeleted, source))
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        public event PlaylistElemDeletedHandler PlaylistElemDeleted
+        {
+            add
+            {
+                try
+                {
+                    // Duplicate check covers only the case where ao holds exactly this one
+                    // handler.
+                    if (this.ao != value)
+                    {
+                        this.ePlaylistElemDeleted += value;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    this.ePlaylistElemDeleted -= value;
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lock-free add and remove for the moved notification, backed by the ap field.
+        /// </summary>
+        private event PlaylistElemMovedHandler ePlaylistElemMoved
+        {
+            add
+            {
+                PlaylistElemMovedHandler ePlaylistElemMoved = this.ap;
+                while (true)
+                {
+                    PlaylistElemMovedHandler objB = ePlaylistElemMoved;
+                    PlaylistElemMovedHandler handler3 = (PlaylistElemMovedHandler) Delegate.Combine(objB, value);
+                    // Retries until ap has not changed between the read and the swap.
+                    ePlaylistElemMoved = Interlocked.CompareExchange<PlaylistElemMovedHandler>(ref this.ap, handler3, objB);
+                    if (ReferenceEquals(ePlaylistElemMoved, objB))
+                    {
+                        break;
+                    }
+                }
+            }
+            remove
+            {
+                PlaylistElemMovedHandler ePlaylistElemMoved = this.ap;
+                while (true)
+                {
+                    PlaylistElemMovedHandler source = ePlaylistElemMoved;
+                    PlaylistElemMovedHandler handler3 = (PlaylistElemMovedHandler) Delegate.Remove(source, value);
+                    ePlaylistElemMoved = Interlocked.CompareExchange<PlaylistElemMovedHandler>(ref this.ap, handler3, source);
+                    if (ReferenceEquals(ePlaylistElemMoved, source))
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        public event PlaylistElemMovedHandler PlaylistElemMoved
+        {
+            add
+            {
+                try
+                {
+                    // Duplicate check covers only the case where ap holds exactly this one
+                    // handler.
+                    if (this.ap != value)
+                    {
+                        this.ePlaylistElemMoved += value;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    this.ePlaylistElemMoved -= value;
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lock-free add and remove for the grouped notification, backed by the aq field.
+        /// </summary>
+        private event PlaylistElemGroupedEventHandler ePlaylistElemGrouped
+        {
+            add
+            {
+                PlaylistElemGroupedEventHandler ePlaylistElemGrouped = this.aq;
+                while (true)
+                {
+                    PlaylistElemGroupedEventHandler objB = ePlaylistElemGrouped;
+                    PlaylistElemGroupedEventHandler handler3 = (PlaylistElemGroupedEventHandler) Delegate.Combine(objB, value);
+                    // Retries until aq has not changed between the read and the swap.
+                    ePlaylistElemGrouped = Interlocked.CompareExchange<PlaylistElemGroupedEventHandler>(ref this.aq, handler3, objB);
+                    if (ReferenceEquals(ePlaylistElemGrouped, objB))
+                    {
+                        break;
+                    }
+                }
+            }
+            remove
+            {
+                PlaylistElemGroupedEventHandler ePlaylistElemGrouped = this.aq;
+                while (true)
+                {
+                    PlaylistElemGroupedEventHandler source = ePlaylistElemGrouped;
+                    PlaylistElemGroupedEventHandler handler3 = (PlaylistElemGroupedEventHandler) Delegate.Remove(source, value);
+                    ePlaylistElemGrouped = Interlocked.CompareExchange<PlaylistElemGroupedEventHandler>(ref this.aq, handler3, source);
+                    if (ReferenceEquals(ePlaylistElemGrouped, source))
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        public event PlaylistElemGroupedEventHandler PlaylistElemGrouped
+        {
+            add
+            {
+                try
+                {
+                    // Duplicate check covers only the case where aq holds exactly this one
+                    // handler.
+                    if (this.aq != value)
+                    {
+                        this.ePlaylistElemGrouped += value;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    this.ePlaylistElemGrouped -= value;
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lock-free add and remove for the rejected-request notification, backed by the ar field.
+        /// </summary>
+        private event PlaylistNACKHandler ePlaylistNACK
+        {
+            add
+            {
+                PlaylistNACKHandler ePlaylistNACK = this.ar;
+                while (true)
+                {
+                    PlaylistNACKHandler objB = ePlaylistNACK;
+                    PlaylistNACKHandler handler3 = (PlaylistNACKHandler) Delegate.Combine(objB, value);
+                    // Retries until ar has not changed between the read and the swap.
+                    ePlaylistNACK = Interlocked.CompareExchange<PlaylistNACKHandler>(ref this.ar, handler3, objB);
+                    if (ReferenceEquals(ePlaylistNACK, objB))
+                    {
+                        break;
+                    }
+                }
+            }
+            remove
+            {
+                PlaylistNACKHandler ePlaylistNACK = this.ar;
+                while (true)
+                {
+                    PlaylistNACKHandler source = ePlaylistNACK;
+                    PlaylistNACKHandler handler3 = (PlaylistNACKHandler) Delegate.Remove(source, value);
+                    ePlaylistNACK = Interlocked.CompareExchange<PlaylistNACKHandler>(ref this.ar, handler3, source);
+                    if (ReferenceEquals(ePlaylistNACK, source))
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Public face of the rejected-request notification. Errors are logged, not thrown.
+        /// </summary>
+        public event PlaylistNACKHandler PlaylistNACK
+        {
+            add
+            {
+                try
+                {
+                    // Duplicate check covers only the case where ar holds exactly this one
+                    // handler.
+                    if (this.ar != value)
+                    {
+                        this.ePlaylistNACK += value;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    // Removing an absent handler leaves the list unchanged; any exception is
+                    // logged and swallowed.
+                    this.ePlaylistNACK -= value;
+                }
+                catch (Exception exception)
+                {
+                    CLog.Log.AddException(this.m_LogType, exception);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,964 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+using IpdDataObject;
+using IpdConnection;
+using RemoteB.SdtiNetworkManager;
+using IpdUtilities;
+using Log.CLog;
+using System.Windows.Forms;
+using CIpRemoteCom;
+using ShuttleProEngine;
+using System.Collections;
+using LorviDor;
+using TimeLineObjects;
+using UndoManager;
+using MetadataII;
+using CAVSP;
+using UserDefinedProperties;
+using IpsNetworkStatusReader;
+using PlayListSettings;
+using VirtualClipManager3;
+using DragDropManager;
+using MetadataUI;
+using IPClipManager;
+using KeywordOperations3;
+using MacroCommandes;
+using CPlaylistControler;
+using IpdContextMenu;
+
+
+
+namespace PlaylistControler
+{
+    public partial class PlaylistXT
+    {
+        private Thread m_CheckOperationInProgressThread;
+        private CAVSP.CAVSP m_AVSP;
+        public PlayListSettings.CSettings m_PlSetting;
+        internal UndoManager.CUndoManager m_undoManager;
+        private uint m_LastDeletePlaylistTicket;
+        private uint m_MakeOnlineticket;
+        private uint m_MakeOnlineticketForCopy;
+        private Thread m_ThreadUpdateTrain;
+        private Queue<UpdateTrainThreadParameters> m_QueueUpdateTrain;
+        private InsertClipListCommand m_lastInsertPLCmd;
+        private PlaylistItem m_lastPlayListToInsert;
+        private Thread m_ThreadUpdatePlaylist;
+        private bool m_OperationPendingInProgress;
+        internal bool m_NeedToUPdate;
+        private uint m_lastTicketForApi;
+        private bool m_NextCommandIsUndoRedo;
+        private bool m_LoadProgressRestoreStatus;
+        private bool m_RefreshThumbnails;
+        private CPlaylistControler.DelegateRecue m_CallBackRecue;
+        private bool m_IsAPIController;
+        private Thread m_ThreadRefreshProgressStatus;
+        private int m_NbElemToUpdate;
+
+        #region Properties
+        /// <summary>
+        /// Returns the playlist this controller is bound to. IsLinkedToPlaylist reads its ID, so
+        /// this must not be null when that property is queried.
+        /// </summary>
+        public PlaylistItem PlaylistItem
+        {
+            get { return m_PlaylistItem; }
+        }
+
+        public bool IsLinkedToPlaylist
+        {
+            // A controller counts as linked only when the playlist ID is not null. An item with an
+            // unset ID reports unlinked.
+            get { return !m_PlaylistItem.ID.IsNull; }
+        }
+
+        /// <summary>
+        /// True while at least one operation is queued but not yet sent.
+        /// </summary>
+        public bool ExistsPendingOperationToExecute
+        {
+            get { return m_PendingOperationToExecute.Count > 0; }
+        }
+
+        /// <summary>
+        /// Exposes the live dictionary of tickets sent and not yet confirmed, keyed by ticket
+        /// number. Callers get the same instance, so changes they make affect this controller
+        /// directly.
+        /// </summary>
+        public Dictionary<uint, OperationDataInProgress> OperationPending
+        {
+            get { return m_OperationPendingTickets; }
+        }
+
+        /// <summary>
+        /// Exposes the live list of tickets for which a reply arrived. It is returned by reference,
+        /// not copied.
+        /// </summary>
+        public List<uint> ListTicketReceived
+        {
+            get { return m_ListTicketReceived; }
+        }
+
+        public bool OperationInProgress
+        {
+            get
+            {
+                // Starts a background check only when no ticket is outstanding, no refresh has
+                // been made since the last pending operation, and no check thread exists yet. The
+                // null test on the thread field keeps repeated reads of this property from
+                // starting more than one checker.
+                if (m_OperationPendingTickets.Count == 0 && !m_RefreshHasBeenMadeAfterOperationPending && m_CheckOperationInProgressThread == null)
+                {
+                    // The thread gets a 10240-byte maximum stack size instead of the default, so
+                    // CheckOperationInProgress must not recurse deeply or allocate large stack
+                    // frames.
+                    m_CheckOperationInProgressThread = new Thread(new ThreadStart(CheckOperationInProgress), 10240);
+                    m_CheckOperationInProgressThread.Start();
+                }
+                // True while any ticket is unconfirmed, while any operation is still queued to
+                // execute, or while linked playlists exist and no refresh has followed the last
+                // pending operation. A caller polling this property may therefore see true after
+                // both collections are empty, until that refresh is recorded.
+                return m_OperationPendingTickets.Count != 0
+                    || m_PendingOperationToExecute.Count != 0
+                    || (!m_RefreshHasBeenMadeAfterOperationPending && i_PlaylistsXTLinkedToThisPlaylist.Count > 0);
+            }
+        }
+
+        /// <summary>
+        /// Reports the flag as last set, without recomputing it from the ticket collections.
+        /// </summary>
+        public bool OperationPendingInProgress
+        {
+            get { return m_OperationPendingInProgress; }
+        }
+
+        /// <summary>
+        /// Counts only unconfirmed tickets. Queued operations not yet sent are not included, unlike
+        /// OperationInProgress.
+        /// </summary>
+        public int OperationInProgressCount
+        {
+            get { return m_OperationPendingTickets.Count; }
+        }
+
+        public int NbElemToUpdate
+        {
+            get { return m_NbElemToUpdate; }
+            set { m_NbElemToUpdate = value; }
+        }
+
+        public bool IsAPIController
+        {
+            get { return m_IsAPIController; }
+            set { m_IsAPIController = value; }
+        }
+
+        public bool RefreshThumbnails
+        {
+            get { return m_RefreshThumbnails; }
+            set
+            {
+                try
+                {
+                    // The event is signalled only on a false-to-true change. Setting true when the
+                    // value is already true, or setting false, leaves the update event untouched.
+                    if (m_RefreshThumbnails != value)
+                    {
+                        if (value)
+                        {
+                            // Wakes the playlist update worker waiting on this reset event so
+                            // thumbnails are refreshed without waiting for the next change.
+                            m_ManualResetEventPlaylistUpdate.Set();
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+                // The field is assigned even when signalling threw, so the stored flag always
+                // matches the last value set. A failed Set is only logged.
+                m_RefreshThumbnails = value;
+            }
+        }
+        #endregion
+
+        #region RemoteB Events
+        /// <summary>
+        /// Raised when playlist elements are moved, deleted or inserted, identified by position.
+        /// The list argument carries the playlist commands involved in the change.
+        /// </summary>
+        public delegate void PlaylistElemMovedDeletedOrInsertByIpdPositionHandler(object s, PlaylistElemMovedDeletedOrInsertByIpdPositionEventArgs e, List<PlaylistCommand> pl);
+        /// <summary>
+        /// Event PlaylistElemMovedDeletedOrInsert to listen the modification of a playlist element in the current playlist controler
+        /// </summary>
+        public event PlaylistElemMovedDeletedOrInsertByIpdPositionHandler PlaylistElemMovedDeletedOrInsertByIpdPosition
+        {
+            add
+            {
+                try
+                {
+                    // The inequality compares the whole multicast delegate with the incoming one.
+                    // It skips the add only when the same single handler is the only subscriber,
+                    // so a handler can still be added twice once other handlers are attached. The
+                    // same rule holds for every add accessor below.
+                    if (ePlaylistElemMovedDeletedOrInsertByIpdPosition != value)
+                    {
+                        // Any exception from adding or removing a handler is logged and swallowed,
+                        // so subscribing or unsubscribing never throws to the caller. This holds
+                        // for every event in this region.
+                        ePlaylistElemMovedDeletedOrInsertByIpdPosition += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    // Removing a handler that was never added leaves the delegate unchanged, as C#
+                    // delegate removal does.
+                    ePlaylistElemMovedDeletedOrInsertByIpdPosition -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistElemMovedDeletedOrInsertByIpdPositionHandler ePlaylistElemMovedDeletedOrInsertByIpdPosition;
+
+        /// <summary>
+        /// Same change notification as the position-based event, but elements are identified by
+        /// GUID.
+        /// </summary>
+        public delegate void PlaylistElemMovedDeletedOrInsertByGuidHandler(object s, PlaylistElemMovedDeletedOrInsertByGuidEventArgs e, List<PlaylistCommand> pl);
+        /// <summary>
+        /// Event PlaylistElemMovedDeletedOrInsert to listen the modification of a playlist element in the current playlist controler
+        /// </summary>
+        public event PlaylistElemMovedDeletedOrInsertByGuidHandler PlaylistElemMovedDeletedOrInsertByGuid
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistElemMovedDeletedOrInsertByGuid != value)
+                    {
+                        ePlaylistElemMovedDeletedOrInsertByGuid += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistElemMovedDeletedOrInsertByGuid -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistElemMovedDeletedOrInsertByGuidHandler ePlaylistElemMovedDeletedOrInsertByGuid;
+
+
+
+        public delegate void PlaylistUpdatedHandler(PlaylistUpdatedEventArgs e);
+        /// <summary>
+        /// Event when a playlist is modified
+        /// </summary>
+        public event PlaylistUpdatedHandler PlaylistUpdated
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistUpdated != value)
+                    {
+                        ePlaylistUpdated += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistUpdated -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistUpdatedHandler ePlaylistUpdated;
+
+        public delegate void NewPlaylistLinkedHandler(NewPlaylistLinkedEventArgs e);
+        /// <summary>
+        /// Event when a new playlist is linked
+        /// </summary>
+        public event NewPlaylistLinkedHandler NewPlaylistLinked
+        {
+            add
+            {
+                try
+                {
+                    if (eNewPlaylistLinked != value)
+                    {
+                        eNewPlaylistLinked += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eNewPlaylistLinked -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event NewPlaylistLinkedHandler eNewPlaylistLinked;
+
+        public delegate void MakeOnlineFailedHandler(MakeOnlineFailedEventArgs e);
+        /// <summary>
+        /// Event when make online fail
+        /// </summary>
+        public event MakeOnlineFailedHandler MakeOnlineFailed
+        {
+            add
+            {
+                try
+                {
+                    if (eMakeOnlineFailed != value)
+                    {
+                        eMakeOnlineFailed += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eMakeOnlineFailed -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event MakeOnlineFailedHandler eMakeOnlineFailed;
+
+        public delegate void MakeOnlineProgressingHandler(MakeOnlineProgressingEventArgs e);
+        /// <summary>
+        /// Event when make online progressing
+        /// </summary>
+        public event MakeOnlineProgressingHandler MakeOnlineProgressing
+        {
+            add
+            {
+                try
+                {
+                    if (eMakeOnlineProgressing != value)
+                    {
+                        eMakeOnlineProgressing += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eMakeOnlineProgressing -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event MakeOnlineProgressingHandler eMakeOnlineProgressing;
+
+        public delegate void PlaylistIDChangedHandler(PlaylistIDChangedEventArgs e);
+        /// <summary>
+        /// Event when the playlist ID changes
+        /// </summary>
+        public event PlaylistIDChangedHandler PlaylistIDChanged
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistIDChanged != value)
+                    {
+                        ePlaylistIDChanged += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistIDChanged -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistIDChangedHandler ePlaylistIDChanged;
+
+        /// <summary>
+        /// Handlers receive the clip info list so cross references stay consistent after playlist
+        /// changes.
+        /// </summary>
+        public delegate void UpdateMagicManagerHandler(ListClipInfo liic);
+        /// <summary>
+        /// Update the magic manager to have a correct cross reference
+        /// </summary>
+        public event UpdateMagicManagerHandler UpdateMagicManager
+        {
+            add
+            {
+                try
+                {
+                    if (eUpdateMagicManager != value)
+                    {
+                        eUpdateMagicManager += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eUpdateMagicManager -= value;
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event UpdateMagicManagerHandler eUpdateMagicManager;
+
+        public delegate void MakeOnlineOnALinkedPlaylistHandler(MakeOnlinePLOnALinkedPlaylistEventArgs e);
+        /// <summary>
+        /// Event when make online is done on a linked playlist
+        /// </summary>
+        public event MakeOnlineOnALinkedPlaylistHandler MakeOnlineOnALinkedPlaylist
+        {
+            add
+            {
+                try
+                {
+                    if (eMakeOnlineOnALinkedPlaylist != value)
+                    {
+                        eMakeOnlineOnALinkedPlaylist += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eMakeOnlineOnALinkedPlaylist -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event MakeOnlineOnALinkedPlaylistHandler eMakeOnlineOnALinkedPlaylist;
+
+        public delegate void PlaylistCopiedChangedHandler(PlaylistCopiedChangedEventArgs e);
+        /// <summary>
+        /// Event when the playlist copy changes
+        /// </summary>
+        public event PlaylistCopiedChangedHandler PlaylistCopiedChanged
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistCopiedChanged != value)
+                    {
+                        ePlaylistCopiedChanged += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistCopiedChanged -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistCopiedChangedHandler ePlaylistCopiedChanged;
+
+        /// <summary>
+        /// Raised when operations start pending, carrying the pending details. The counterpart
+        /// NoMoreOperationPending signals that the pending set emptied.
+        /// </summary>
+        public delegate void PlaylistOperationPendingChangedHandler(PlaylistOperationPendingEventArgs e);
+        /// <summary>
+        /// Event when some operation is pending
+        /// </summary>
+        public event PlaylistOperationPendingChangedHandler SomeOperationPending
+        {
+            add
+            {
+                try
+                {
+                    if (eSomeOperationPending != value)
+                    {
+                        eSomeOperationPending += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eSomeOperationPending -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistOperationPendingChangedHandler eSomeOperationPending;
+
+        public delegate void PlaylistNoMoreOperationPendingChangedHandler(EventArgs e);
+        /// <summary>
+        /// Event when no more operation is pending
+        /// </summary>
+        public event PlaylistNoMoreOperationPendingChangedHandler NoMoreOperationPending
+        {
+            add
+            {
+                try
+                {
+                    if (eNoMoreOperationPending != value)
+                    {
+                        eNoMoreOperationPending += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eNoMoreOperationPending -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistNoMoreOperationPendingChangedHandler eNoMoreOperationPending;
+
+        /// <summary>
+        /// This delegate type is declared, but the event below uses
+        /// PlaylistNoMoreOperationPendingChangedHandler. Both have the same EventArgs signature, so
+        /// subscribers use that delegate type.
+        /// </summary>
+        public delegate void PlaylistNoMoreOperationToExecuteChangedHandler(EventArgs e);
+        /// <summary>
+        /// Event when no more operation is to execute
+        /// </summary>
+        public event PlaylistNoMoreOperationPendingChangedHandler NoMoreOperationToExecute
+        {
+            add
+            {
+                try
+                {
+                    if (eNoMoreOperationToExecute != value)
+                    {
+                        eNoMoreOperationToExecute += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eNoMoreOperationToExecute -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistNoMoreOperationPendingChangedHandler eNoMoreOperationToExecute;
+
+        public delegate void PlaylistDeletedHandler(PlaylistDeletedEventArgs e);
+        /// <summary>
+        /// Event when a playlist is deleted
+        /// </summary>
+        public event PlaylistDeletedHandler PlaylistDeleted
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistDeleted != value)
+                    {
+                        ePlaylistDeleted += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistDeleted -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistDeletedHandler ePlaylistDeleted;
+
+        public delegate void PlaylistMoveToOfflineHandler(EventArgs e);
+        /// <summary>
+        /// Event when a playlist is moved to offline
+        /// </summary>
+        public event PlaylistMoveToOfflineHandler MovePlaylistToOffline
+        {
+            add
+            {
+                try
+                {
+                    if (eMovePlaylistToOffline != value)
+                    {
+                        eMovePlaylistToOffline += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    eMovePlaylistToOffline -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistMoveToOfflineHandler eMovePlaylistToOffline;
+
+        public delegate void PlaylistDeleteFailedHandler(PlaylistDeleteFailedEventArgs e);
+        /// <summary>
+        /// Event when playlist deletion fail
+        /// </summary>
+        public event PlaylistDeleteFailedHandler PlaylistDeleteFailed
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistDeleteFailed != value)
+                    {
+                        ePlaylistDeleteFailed += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistDeleteFailed -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistDeleteFailedHandler ePlaylistDeleteFailed;
+
+        /// <summary>
+        /// Raised when a playlist element is locked.
+        /// </summary>
+        public delegate void PlaylistElemHandler(PlaylistElemEventArgs e);
+        /// <summary>
+        /// Event playlist element LOCK 
+        /// </summary>
+        public event PlaylistElemHandler PlaylistElemLOCK
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistElemLOCK != value)
+                    {
+                        ePlaylistElemLOCK += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistElemLOCK -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistElemHandler ePlaylistElemLOCK;
+
+        public delegate void PlaylistElemDeletedHandler(PlaylistElemDeletedEventArgs e);
+        /// <summary>
+        /// to listen the modification of a playlist element in the current playlist controler
+        /// </summary>
+        public event PlaylistElemDeletedHandler PlaylistElemDeleted
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistElemDeleted != value)
+                    {
+                        ePlaylistElemDeleted += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistElemDeleted -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistElemDeletedHandler ePlaylistElemDeleted;
+
+        public delegate void PlaylistElemMovedHandler(PlaylistElemMovedEventArgs e);
+        /// <summary>
+        /// to listen the modification of a playlist element in the current playlist controler
+        /// </summary>
+        public event PlaylistElemMovedHandler PlaylistElemMoved
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistElemMoved != value)
+                    {
+                        ePlaylistElemMoved += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistElemMoved -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistElemMovedHandler ePlaylistElemMoved;
+
+        public delegate void PlaylistElemGroupedEventHandler(PlaylistElemGroupedEventArgs e);
+        /// <summary>
+        /// Event when playlistElem grouped or ungrouped
+        /// </summary>
+        public event PlaylistElemGroupedEventHandler PlaylistElemGrouppedOrUngroupped
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistElemGrouppedOrUngroupped != value)
+                    {
+                        ePlaylistElemGrouppedOrUngroupped += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistElemGrouppedOrUngroupped -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistElemGroupedEventHandler ePlaylistElemGrouppedOrUngroupped;
+
+        /// <summary>
+        /// Raised when an operation sent for this playlist is rejected, with details in the event
+        /// arguments.
+        /// </summary>
+        public delegate void PlaylistNACKHandler(PlaylistNackEventArgs e);
+        /// <summary>
+        /// to listen the modification of a playlist element in the current playlist controler
+        /// </summary>
+        public event PlaylistNACKHandler PlaylistNACK
+        {
+            add
+            {
+                try
+                {
+                    if (ePlaylistNACK != value)
+                    {
+                        ePlaylistNACK += value;
+                    }
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+            remove
+            {
+                try
+                {
+                    ePlaylistNACK -= value;
+
+                }
+                catch (Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
+            }
+        }
+        private event PlaylistNACKHandler ePlaylistNACK;
+        #endregion
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+
+using CAVSP;
+using IpdDataObject;
+using UndoManager;
+using Log;
+
+namespace TimeLineObjects.Commands
+{
+    /// <summary>
+    /// Audio level remove command
+    /// </summary>
+    public class AudioLevelRemoveCommand : TimeLineCommand
+    {
+        #region Attributes
+        /// <summary>
+        /// Bounds of the range whose level tags are removed, sent as Offset and LastOffset.
+        /// </summary>
+        private UInt32 m_IRQIn;
+        private UInt32 m_IRQOut;
+        private Int32 m_TimeLineNum;
+        private Byte m_TagType;
+
+        #endregion
+
+        #region Accessor/Mutator
+
+        public UInt32 IRQIn
+        {
+            get { return m_IRQIn; }
+            set { m_IRQIn = value; }
+        }
+
+        public UInt32 IRQOut
+        {
+            get { return m_IRQOut; }
+            set { m_IRQOut = value; }
+        }
+
+
+        public Int32 TimeLineNum
+        {
+            get { return m_TimeLineNum; }
+            set { m_TimeLineNum = value; }
+        }
+        public Byte TagType
+        {
+            get { return m_TagType; }
+            set { m_TagType = value; }
+        }
+        #endregion
+
+        #region Constructor
+        public AudioLevelRemoveCommand(Int32 _timelineNum,
+            UInt32 _IRQIn,
+            UInt32 _IRQOut,
+            Byte _tagType,
+            ushort _track)
+        {
+            m_TimeLineNum = _timelineNum;
+            m_IRQIn = _IRQIn;
+            m_IRQOut = _IRQOut;
+            TimelineTracks = _track;
+            m_TagType = _tagType;
+            // Cast result sits in the byte-sized Type field used to tell command kinds apart.
+            Type = (byte)(TimeLineCommand.CommandType.TLRemoveRangeTag);
+        }
+
+        #endregion
+
+        #region Command members
+
+        override public Command Undo()
+        {
+            try
+            {
+                return this;
+            }
+            catch (Exception e)
+            {
+                CLog.Log.AddException(TimeLineCommand.m_LogType, e);
+                return null;
+            }
+        }
+
+        override public Command Redo()
+        {
+            return this;
+        }
+
+
+        override public string ToString()
+        {
+            return "Audio Level Remove in :" + m_IRQIn + " Out :" + m_IRQOut;
+        }
+
+      
+        override public void XTCommand(CAVSP.CAVSP _cAVSP, Int32 _userID, uint _rout)
+        {
+            try
+            {
+                uint iTicketEmission = 0;
+                
+                TimelineTagArg taga = new TimelineTagArg();
+                taga.TLVersion.Value = 0x01;
+                // Timeline numbers above 255 throw here; the send is skipped and only logged.
+                taga.NumTimeline.Value = System.Convert.ToByte(this.TimeLineNum);
+                taga.TimelineTracks.Value = TimelineTracks;
+                taga.PlayerTracks.Value = (Byte)0x7;
+
+                taga.Offset.Value = m_IRQIn;
+                taga.LastOffset.Value = m_IRQOut;
+
+                taga.Type.Value = m_TagType;
+
+                // No Param array is set for a remove, unlike range and reset, which allocate one.
+                _cAVSP.IpClientTimeLineCommand.RemoveRangeTag(_rout, 
+                    (byte)BaseObjectType.TIMELINE, 
+                    true,
+                    SerialNum, 
+                    InstanceNumber,
+                    taga, 
+                    _userID,
+                    out iTicketEmission);
+                Ticket = (UInt32)iTicketEmission;
+            }
+            catch (Exception e)
+            {
+                CLog.Log.AddException(TimeLineCommand.m_LogType, e);
+            }
+        }
+
+        #endregion
+    }
+}

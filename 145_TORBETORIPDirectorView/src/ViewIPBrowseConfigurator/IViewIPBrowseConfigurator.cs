@@ -1,0 +1,26 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
+using TORBETOR.IPDirector.GraphicsLayer.Publics.GfxWPFDotNet3;
+
+using TORBETOR.IPDirector.Controler.CtrlData;
+using TORBETOR.IPDirector.Controler.CtrlStates;
+using TORBETOR.IPDirector.Controler.CtrlInterfaces;
+
+using TORBETOR.IPDirector.Controler.CtrlIPBrowseConfigurator;
+
+namespace TORBETOR.IPDirector.View.ViewIPBrowseConfigurator
+{
+    #region IViewIPBrowseConfigurator
+
+    /// <summary>
+    /// Configurator module bound to its own typed controller.
+    /// </summary>
+    internal interface IViewIPBrowseConfigurator : IGfxWPFModule, IDisposable
+    {
+        ICtrlIPBrowseConfigurator ControllerTyped { get; }
+
+    }
+    #endregion
+}
