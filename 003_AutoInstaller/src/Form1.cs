@@ -270,7 +270,7 @@ namespace Auto_Installer
 
         private bool IsInsideDestination(string _Path)
         {
-            string sBase = Path.GetFullPath(this.Destination).TrimEnd('\\', '/') + "\\";
+            string sBase = Path.GetFullPath(this.Destination).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string sFull = Path.GetFullPath(_Path);
             return sFull.StartsWith(sBase, StringComparison.OrdinalIgnoreCase);
         }

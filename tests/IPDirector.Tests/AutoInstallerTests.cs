@@ -1,0 +1,72 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
+using System.Xml;
+using Xunit;
+
+namespace IPDirector.Tests
+{
+    // 003: "Auto Installer.exe" <dest> <zip> unpacks the update over the installation (the parent of its own folder),
+    // merges the Remote Installer config and restarts the Remote Installer.
+    public class AutoInstallerTests
+    {
+        [Fact]
+        public void UpdateZipIsUnpackedConfigMergedAndInstallerRestarted()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "autoinstaller-" + Guid.NewGuid().ToString("N"));
+            string install = Path.Combine(root, "install");
+            string bin = Path.Combine(install, "bin");
+            Directory.CreateDirectory(bin);
+            foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "AutoInstaller")))
+                File.Copy(f, Path.Combine(bin, Path.GetFileName(f)));
+
+            string zip = Path.Combine(root, "update.zip");
+            using (ZipArchive z = ZipFile.Open(zip, ZipArchiveMode.Create))
+            {
+                Write(z, "readme.txt", "new version");
+                z.CreateEntry("sub/");
+                Write(z, "sub/file.txt", "in a folder");
+                Write(z, "App.exe.config", "kept from the installation");
+                Write(z, "Paths.ini", "kept from the installation");
+            }
+            File.WriteAllText(Path.Combine(bin, "Remote Installer.INSTALL.config"),
+                "<configuration><configSections><section name=\"A\" type=\"T\"/><section name=\"B\" type=\"T\"/></configSections>" +
+                "<appSettings><add key=\"k1\" value=\"new\"/><add key=\"k2\" value=\"v2\"/></appSettings><Extra><x a=\"1\"/></Extra></configuration>");
+            File.WriteAllText(Path.Combine(bin, "Remote Installer.exe.config"),
+                "<configuration><configSections><section name=\"A\" type=\"T\"/></configSections>" +
+                "<appSettings><add key=\"k1\" value=\"old\"/></appSettings></configuration>");
+            // the restarted "Remote Installer" leaves a mark
+            string restarter = Path.Combine(bin, "Remote Installer");
+            File.WriteAllText(restarter, "#!/bin/sh\necho started > restarted.txt\n");
+            Process.Start("chmod", "+x \"" + restarter + "\"").WaitForExit();
+
+            using (Process p = ProgramRunner.Start(Path.Combine(bin, "Auto Installer.exe"), bin, "ignored", zip))
+            {
+                string mark = Path.Combine(bin, "restarted.txt");
+                for (int i = 0; i < 600 && !File.Exists(mark); i++) Thread.Sleep(100);
+                if (!p.WaitForExit(10000)) p.Kill();
+                Assert.True(File.Exists(mark), "Remote Installer was not restarted");
+            }
+
+            Assert.Equal("new version", File.ReadAllText(Path.Combine(install, "readme.txt")));
+            Assert.Equal("in a folder", File.ReadAllText(Path.Combine(install, "sub", "file.txt")));
+            Assert.False(File.Exists(Path.Combine(install, "App.exe.config")));
+            Assert.False(File.Exists(Path.Combine(install, "Paths.ini")));
+
+            XmlDocument merged = new XmlDocument();
+            merged.Load(Path.Combine(bin, "Remote Installer.exe.config"));
+            Assert.NotNull(merged.SelectSingleNode("/configuration/configSections/section[@name='B']"));
+            Assert.Equal("old", merged.SelectSingleNode("/configuration/appSettings/add[@key='k1']/@value").Value);
+            Assert.Equal("v2", merged.SelectSingleNode("/configuration/appSettings/add[@key='k2']/@value").Value);
+            Assert.NotNull(merged.SelectSingleNode("/configuration/Extra/x[@a='1']"));
+            Directory.Delete(root, true);
+        }
+
+        private static void Write(ZipArchive z, string name, string text)
+        {
+            using (StreamWriter w = new StreamWriter(z.CreateEntry(name).Open())) w.Write(text);
+        }
+    }
+}
