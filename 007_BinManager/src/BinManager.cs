@@ -17,7 +17,7 @@ using UserManager;
 using IPClipManager;
 using XFileManager;
 
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TorvoLinReturnCode;
 using CommandQueuing;
 using System.IO;

@@ -20,7 +20,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicKeywordDictionarySF;
 using TORBETOR.IPDirector.Controler.CtrlMetaData;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 using TORBETOR.IPDirector.Controler.CtrlLogicFilterSF;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

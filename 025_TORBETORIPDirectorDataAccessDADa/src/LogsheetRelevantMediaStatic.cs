@@ -10,7 +10,7 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

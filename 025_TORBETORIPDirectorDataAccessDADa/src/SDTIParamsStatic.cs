@@ -6,7 +6,7 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

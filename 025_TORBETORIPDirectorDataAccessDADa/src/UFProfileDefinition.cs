@@ -5,7 +5,7 @@ using TORBETOR.IPDirector.DataAccess.DAFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using IpdDataObject;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.TorvoLinEnums;
 using RenlaNix.TorvoLinEnums.CPriority;
 using RenlaNix.TorvoLinEnums.CTlElementEvent;

@@ -20,7 +20,7 @@ using TimelineFilter = LanlaVo.TimelineFilter;
 using IpdClientDB;
 using CAVSP;
 
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using IPClipManager;
 
 namespace IpdContextMenu

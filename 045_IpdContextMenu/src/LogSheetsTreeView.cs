@@ -6,7 +6,7 @@ using IpdDataObject;
 using UserManager;
 
 using CAVSP;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using LoggingManager;
 
 namespace IpdContextMenu

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using IpdDataObject;
 using CIpRemoteDb;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using System.Data.SqlClient;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.General;

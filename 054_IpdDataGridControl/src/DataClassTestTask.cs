@@ -1,5 +1,5 @@
 using System;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using LanlaVo;
 using System.Data.SqlClient;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using IpdDataObject;
 using LanlaVo;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataGridControl
 {

@@ -18,7 +18,7 @@ using BinManager;
 using CIpDbParamManager;
 using UserManager;
 using QuickFilterManager;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.TorvoLinSystemColors;
 
 

@@ -1,7 +1,7 @@
 using LanlaVo;
 using System;
 using System.Collections;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataGridControl
 {

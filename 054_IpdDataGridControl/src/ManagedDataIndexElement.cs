@@ -1,5 +1,5 @@
 using CAVSP;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using IpdDataObject;
 using Log.CLog;
 using System;

@@ -1,6 +1,6 @@
 using System;
 
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using Log;
 
 namespace IpdDataGridControl

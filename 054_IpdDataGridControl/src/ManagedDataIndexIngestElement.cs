@@ -1,6 +1,6 @@
 using System;
 using Log;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataGridControl
 {

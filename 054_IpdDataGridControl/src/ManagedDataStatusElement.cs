@@ -1,5 +1,5 @@
 using System;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using CAVSP;
 using Log.CLog;
 using IpdDataObject;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using CAVSP;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using Log.CLog;
 
 namespace IpdDataGridControl

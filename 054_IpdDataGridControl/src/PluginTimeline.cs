@@ -22,7 +22,7 @@ using CIpDbParamManager;
 using LanlaVo;
 using Log;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using IpdContextMenu;
 using IpdDataGridControl.CustomDragDrop;
 using IpdDataGridControl.IpdDragAndDrop;

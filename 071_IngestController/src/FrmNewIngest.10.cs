@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Timers;
     
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.DataBaseConstants;
 using LorviDor;
 using IpdUtilities;

@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 using JallaDex;
 using TorvoLinReturnCode;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 using Channel;
 using CommandQueue;

@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix;
 using CIpRemoteDb;
 using ErrorManager;

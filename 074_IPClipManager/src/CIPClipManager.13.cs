@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.IPClipManager;

@@ -1,7 +1,7 @@
 #region USING REGION
 
 using System.Collections.Generic;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using IpdDataObject;
 using MonitoringManager;
 

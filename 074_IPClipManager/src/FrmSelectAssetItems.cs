@@ -5,7 +5,7 @@ namespace IPClipManager
     using System.Drawing;
     using Log;
     using UserManager;
-    using RenlaNix.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
     using RenlaNix.TorvoLinSystemColors;
     
     /// <summary>

@@ -24,7 +24,7 @@ using IpdDataObject;
 
 using System.Collections.Generic;
 using JallaDex;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 #endregion
 
 namespace IPClipManager

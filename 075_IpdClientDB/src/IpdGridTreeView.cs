@@ -12,7 +12,7 @@ using LoggingManager;
 using IpdDataObject;
 using BinManager;
 using LorviDor;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using UserManager.CUserManager;
 using JalreDor;
 using StatusPollingII;

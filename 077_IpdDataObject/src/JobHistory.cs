@@ -10,7 +10,7 @@ using RenlaNix;
 using RenlaNix.CPing;
 using CIpDbParamManager.CIpDbParamManager;
 using CIpRemoteDb;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using Log.CLog;
 using XFileManager;
 

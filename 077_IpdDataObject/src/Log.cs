@@ -10,7 +10,7 @@ using System.Text;
 using System.Xml;
 using RenlaNix.CUtilities;
 using KeywordOperations;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.DVS_Utility;
 using MetadataII;
 

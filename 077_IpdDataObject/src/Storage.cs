@@ -7,7 +7,7 @@ using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.SynchroDB;
 using Log;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 using IpdDataObject.XFile;
 using System.Net;

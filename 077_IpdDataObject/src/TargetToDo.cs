@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.CConvert;
 
 using Log.CLog;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using RenlaNix.CConvert;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataObject
 {

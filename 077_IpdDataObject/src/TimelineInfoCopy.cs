@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using RenlaNix.CConvert;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.CManageBitmap;
 using RenlaNix.CPascalConvert;
 using RenlaNix.CUtilities;

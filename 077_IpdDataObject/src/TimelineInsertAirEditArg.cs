@@ -4,7 +4,7 @@ using Log.CLog;
 using System.Xml.Serialization;
 using RenlaNix.CConvert;
 using RenlaNix.CPascalConvert;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataObject
 {

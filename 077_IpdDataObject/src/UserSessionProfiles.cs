@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using CIpDbParamManager;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using Log.CLog;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 
 namespace IpdDataObject

@@ -7,7 +7,7 @@ using Log.CLog;
 
 using CIpRemoteDb;
 
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataObject
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using Log;
 
 namespace LanlaVo

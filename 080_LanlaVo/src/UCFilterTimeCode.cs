@@ -10,7 +10,7 @@ using RenlaNix.CUtilities;
 using System.Threading;
 using RenlaNix;
 using LorviDor.TimeCodeEdit;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using StatusPollingII;
 using LoggingManager;
 

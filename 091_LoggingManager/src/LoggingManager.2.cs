@@ -13,7 +13,7 @@ using ComponentManager;
 using IpdUtilities;
 using ScreenManager;
 using XFileManager;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace LoggingManager
 {

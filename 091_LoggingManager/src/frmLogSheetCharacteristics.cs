@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using IpdDataObject;
 using XFileManager;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using IpdDataGridControl;
 using IpdUtilities;
 using IpdContextMenu;

@@ -1,6 +1,6 @@
 #region Using Directives
 
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
 #endregion Using Directives
 
 

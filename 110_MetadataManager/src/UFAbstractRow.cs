@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using IpdDataObject;
 using LorviDor;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using StatusPollingII;
 
 using RenlaNix;

@@ -3,7 +3,7 @@ using Log.CLog;
 using ErrorManager;
 using IpdDataObject;
 using MetadataII;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace MetadataUI
 {

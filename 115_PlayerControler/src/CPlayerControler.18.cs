@@ -7,7 +7,7 @@ namespace PlayerControler
     using System.Windows.Forms;
     using TorvoLinReturnCode.General;
     using RenlaNix;
-    using RenlaNix.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
     using CIpRemoteDb;
     using IpdDataObject;
     using IpdDataObject.Objects.Player;

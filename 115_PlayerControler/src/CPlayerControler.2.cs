@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Log;
 using AxHOSTING2000LIB;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using UserManager;
 using JallaDex;
 using TorvoLinReturnCode;

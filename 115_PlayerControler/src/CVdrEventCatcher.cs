@@ -21,7 +21,7 @@ using CIpRemoteCom;
 using CStatusPolling;
 using RenlaNix.StatusPolling;
 using MonitoringManager;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace PlayerControler
 {

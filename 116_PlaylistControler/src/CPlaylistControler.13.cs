@@ -18,7 +18,7 @@ using XfileMarker;
 using VideoPanel;
 using VirtuelPlaylistElemManager;
 using OpFunctions;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using QuickFilterManager;
 using ButtonsManager;
 using LicenceMgr;

@@ -8,7 +8,7 @@ using Log;
 
 using CAVSP;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.DatatableManipulator;
 using RenlaNix.StaticEnvVar;
 

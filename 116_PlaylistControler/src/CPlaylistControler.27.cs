@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using JallaDex.JallaDex;
 
 using ChannelInfoManager;

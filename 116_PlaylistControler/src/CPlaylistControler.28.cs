@@ -5,7 +5,7 @@ namespace PlaylistControler {
     using System.Windows.Forms;
 
     using RenlaNix;
-    using RenlaNix.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
     using JallaDex;
     using ScreenManager;
 

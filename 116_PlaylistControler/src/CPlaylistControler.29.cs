@@ -35,7 +35,7 @@ namespace PlaylistControler
     using MetadataUI;
     using MacroCommandes;
     using IpdDataObject;
-    using RenlaNix.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
     using MacroCommandes;
     using IpdUtilities;
     using BinManager;

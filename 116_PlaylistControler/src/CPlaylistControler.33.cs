@@ -10,7 +10,7 @@ using JallaDex;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 using IpdDataObject;
 using Log;

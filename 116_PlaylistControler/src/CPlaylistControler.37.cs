@@ -13,7 +13,7 @@ using System.Data.SqlClient;
 using StatusPollingII;
 using TimeLineObjects;
 using JalreDor;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using ControlPanel;
 using CAVSP;
 using MonitoringManager;

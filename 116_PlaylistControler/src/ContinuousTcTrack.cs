@@ -4,7 +4,7 @@ using LorviDor;
 using System.Windows.Forms;
 using IpdDataObject;
 using Log.CLog;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 namespace PlaylistControler
 {
     public class ContinuousTcTrack : IpdForm

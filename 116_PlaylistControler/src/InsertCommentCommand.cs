@@ -1,6 +1,6 @@
 using System;
 using PlaylistControler;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace PlaylistControler
 {

@@ -5,7 +5,7 @@ using LorviDor;
 using System.Threading;
 using RenlaNix;
 using RenlaNix.TorvoLinSystemColors;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace PlaylistControler
 {

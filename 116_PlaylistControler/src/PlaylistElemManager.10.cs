@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using Configuration;
 using RenlaNix;
 using RenlaNix.CUtilities;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.CIPUtilities;
 using Log;
 using ErrorManager;

@@ -8,7 +8,7 @@ using IpdDataObject;
 using ZensaRo;
 using Log;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using UserManager;
 using StatusPollingII;
 using PlayerControler;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 using CAVSP;
 using TorvoLinReturnCode;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.TorvoLinGenericArgs;
 using CIpRemoteCom;
 using ErrorManager;

@@ -19,7 +19,7 @@ using BinManControler;
 using IpdConnectionManager;
 
 using UndoManager;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace PlaylistControler
 {

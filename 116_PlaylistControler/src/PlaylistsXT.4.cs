@@ -19,7 +19,7 @@ using CIpRemoteDb;
 using EDLManagement;
 using XFileManager;
 using PlaylistElemManager;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using CIpRemote = CipRemote.CIpRemote;
 using BinManager;
 using UserManager;

@@ -2,7 +2,7 @@ namespace PlaylistControler
 {
     using PlaylistII;
     using RenlaNix;
-    using RenlaNix.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
     using global::Log.CLog;
     using global::MagicManager;
     using global::MagicManager.Configuration;

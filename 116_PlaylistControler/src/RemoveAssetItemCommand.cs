@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using IpdDataObject;
 using PlaylistControler.Properties;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace PlaylistControler
 {

@@ -1,7 +1,7 @@
 using System;
 using IpdDataObject;
 using PlaylistControler.Properties;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace PlaylistControler
 {

@@ -12,7 +12,7 @@ using IpdNetComVDCP;
 using IpdUtils;
 using IpdContextMenu;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using VideoPanel;
 using PlaylistControler;
 using PlaylistII;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using Log;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using IpdDataObject;
 
 namespace QuickFilterManager {

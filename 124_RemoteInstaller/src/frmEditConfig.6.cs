@@ -8,7 +8,7 @@ using RemoteProtocol;
 using NetConfiguration;
 using Log;
 using TorvoLinReturnCode;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using Ping = RenlaNix.CPing.Ping;

@@ -6,7 +6,7 @@ using IpdContextMenu;
 using ShuttlePro;
 using WheelController;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using ControlPanel;
 using ComponentManager;
 using ErrorManager;

@@ -8,7 +8,7 @@ using Log;
 using ErrorManager;
 using RecorderControler;
 using CAVSP;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using IPClipManager;
 using IpdDataObject;
 using SqlConstants;

@@ -7,7 +7,7 @@ using IpdDataObject;
 using TorvoLinReturnCode;
 using JallaDex;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using UserManager.CUserManager;
 using Settings;
 using Settings.CSettingInfo;

@@ -8,7 +8,7 @@ namespace StatusPollingII
 {
     using CAVSP;
     using RenlaNix;
-    using RenlaNix.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
     using CpRemoteShared;
     using IpdDataObject;
 

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using TorvoLinReturnCode;
 using TorvoLinException;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 using Log;
 using VideoPanel;

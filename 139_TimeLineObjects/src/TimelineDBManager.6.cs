@@ -13,7 +13,7 @@ using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.General;
 using TorvoLinReturnCode.AdoDatabase;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 using EdlManager;
 using XFileManager;

@@ -1,6 +1,6 @@
 using IpdDataObject;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.CConvert;
 using System;
 using System.Collections.Generic;

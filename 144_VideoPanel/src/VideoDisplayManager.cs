@@ -1,5 +1,5 @@
 using JallaDex;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix;
 using DShowNET;
 using Log;

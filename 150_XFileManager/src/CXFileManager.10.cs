@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using CAVSP;
 
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.CPing;
 
 using CIpRemoteDb;

@@ -8,7 +8,7 @@ using CAVSP;
 using CBDD_ExRemoteDb.CIpc;
 using CBDD_ExRemoteDb.CIPRemote;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.CPing;
 using RenlaNix.CSdtiParser;
 using RenlaNix.CUtilities;

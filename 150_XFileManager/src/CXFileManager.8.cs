@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using System.Data;
 using Log.CLog;
 using CIpRemoteDb;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 
 

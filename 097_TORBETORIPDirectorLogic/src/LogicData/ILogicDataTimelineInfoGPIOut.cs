@@ -1,7 +1,7 @@
 using System;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,7 +1,7 @@
 namespace TORBETOR.IPDirector.Logic.LogicManagingDuplicateChecker
 {
     using System;
-    using TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+    using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using System.Collections.Concurrent;
     using System.Collections;

@@ -4,7 +4,7 @@ using PlayerControler.PlayerTimeLine.ChannelTimeLine;
 using ShuttlePro;
 using MonitoringManager;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RemoteBInterface;
 using Log.CLog;
 using ChannelManager;

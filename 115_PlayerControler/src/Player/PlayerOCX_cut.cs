@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ShuttlePro;
 using Log.CLog;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using MonitoringManager;
 using RenlaNix;
 using IpdDataObject;

@@ -8,7 +8,7 @@ using IpdDataObject;
 using System.Windows.Forms;
 
 using RenlaNix.TorvoLinSystemColors;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 
 namespace PlaylistControler.GUI
