@@ -6,9 +6,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.GraphicsLayer.GfxEngine.EditorObjects;
 using System.Windows.Interop;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls.Resx.LocRes;
 
 namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
 {

@@ -126,7 +126,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         // every other change goes straight to the base class.
         if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
         {
-          var tree = this.GetTree();
+          var tree = TreeViewExtensions.GetTree(this);
           if (tree != null)
           {
             // Only OldItems[0] is checked, so a multi-item remove that selects a later item falls

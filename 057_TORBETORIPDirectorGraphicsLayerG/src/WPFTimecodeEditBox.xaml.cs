@@ -9,8 +9,7 @@ using System.Windows.Automation;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraRemotePublic;
+using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Windows.Input;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using System.ComponentModel;
 using System.Windows.Media ;
@@ -1109,7 +1109,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                                     dateVal = dateVal.AddDays(-1);
                                 }
                             }
-                            result.SetDateTime(new DateTime(dateVal.Year, dateVal.Month, dateVal.Day, currentHour, currentMinute, currentSecond), (uint)currentFrame);
+                            result.SetDateTime(new DateTime(dateVal.Year, dateVal.Month, dateVal.Day, currentHour, currentMinute, currentSecond), (uint)currentFrame, false);
                             if (m_DisplayTCType == CIPRemoteConstants.TC_PRIMARY.TC_PRIM_TOD)
                             {
                                 _TcGI.TOD = result;

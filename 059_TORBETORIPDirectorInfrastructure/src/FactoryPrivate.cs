@@ -1,4 +1,4 @@
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper
 {

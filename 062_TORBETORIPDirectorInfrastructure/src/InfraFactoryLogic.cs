@@ -1,6 +1,5 @@
 #region using
 
-using TORBETOR.IPDirector.Infrastructure.InfraDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraSerial;
 #endregion // using
 

@@ -13,6 +13,7 @@ namespace TORBETOR.IPDirector.Infrastructure
         internal enum InfraServiceNameType
         {
             Unknown = 0,          // Default value
+            None = Unknown,
 
             IPWSService,
             IPWSServiceTest,

@@ -163,7 +163,9 @@ namespace TORBETOR.IPDirector.Infrastructure
                         // from the front.
                         string className = interfaceName.Substring(FrameworkConversion.GetPrefixFromName(fwList).ToString().Length + 1);
 
-                        AssemblyInfo info = new AssemblyInfo(fwList, namespaceName, interfaceAssemblyName, interfaceName, namespaceName, className, false);
+                        // The class is looked for in the interface's assembly: the build merges the
+                        // namespaces, once one assembly each, into one.
+                        AssemblyInfo info = new AssemblyInfo(fwList, namespaceName, interfaceAssemblyName, interfaceName, interfaceAssemblyName, className, false);
 
                         // Double-checked insert: another thread may have added the same key since
                         // the unlocked TryGetValue, and Add would throw on a duplicate.

@@ -1,4 +1,5 @@
 using System;
+using IpdDataObject;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 

@@ -11,6 +11,14 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
     public static class IEnumerableExtend
     {
         /// <summary>
+        /// The number of different elements.
+        /// </summary>
+        public static int IPD_CountDistinct<T>(this IEnumerable<T> _collection)
+        {
+            return _collection.Distinct().Count();
+        }
+
+        /// <summary>
         /// Performs a deep-clone of a collection.
         /// </summary>
         /// <typeparam name="T">The type of object the collections holds; needs to be ICloneable</typeparam>

@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
+using EnumPingResponse = RenlaNix.EnumPingResponse;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 {

@@ -1,4 +1,5 @@
 using System;
+using IpdDataObject;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 {

@@ -1,6 +1,7 @@
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 {
     using System;
+    using IpdDataObject;
 using System.Xml;
     using System.Text.RegularExpressions;
 
@@ -2238,7 +2239,7 @@ using System.Xml;
                     {
                         int i = System.Convert.ToInt32(ff);
 
-                        if (VideoFormat == TORBETOR.IPDirector.CIPRemoteConstants.LSM_Video.Std_Pal)
+                        if (VideoFormat == CIPRemoteConstants.LSM_Video.Std_Pal)
                         {
                             if (i < 0 || i >= cintPALFrame)
                             {

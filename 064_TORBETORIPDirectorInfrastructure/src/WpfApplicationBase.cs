@@ -3,7 +3,7 @@ using System.Windows.Threading;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 {
-	public abstract class WpfApplicationBase : Application
+	public abstract class WpfApplicationBase : System.Windows.Application
 	{
 		public WpfApplicationBase()
 		{

@@ -1,6 +1,5 @@
 using System;
 
-using TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement.Public;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
 {

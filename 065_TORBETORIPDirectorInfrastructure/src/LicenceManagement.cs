@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement.Public;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
 {

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement.Public;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 
-using MonitoringManager;
 
 using TORBETOR.IPDirector.Infrastructure;
 

@@ -7,12 +7,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
     private string m_LogType = "InfraMonitoring";
 
     #region IInfraMonitoringRemoteObject Members
-    /// <summary>
-    /// Always returns -1; no session is allocated here.
-    /// </summary>
     public int GetIDSession()
     {
-      int res = -1;
+      int res = InfraStaticPublic.Instance.Monitoring.GetNewIDSession();
       return res;
     }
     public void FreeIDSession(int _idSession)

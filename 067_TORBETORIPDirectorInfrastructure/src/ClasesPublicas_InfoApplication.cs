@@ -400,8 +400,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
 	{
 		public int Compare(object o1, object o2) 
 		{
-			TORBETOR.IPDirector.Infrastructure.IInfraDataBufferOut CDBufferOut1 = (TORBETOR.IPDirector.Infrastructure.IInfraDataBufferOut)o1; 
-			TORBETOR.IPDirector.Infrastructure.IInfraDataBufferOut CDBufferOut2 = (TORBETOR.IPDirector.Infrastructure.IInfraDataBufferOut)o2;
+			TORBETOR.IPDirector.Infrastructure.InfraRemoteCom.IInfraDataBufferOut CDBufferOut1 = (TORBETOR.IPDirector.Infrastructure.InfraRemoteCom.IInfraDataBufferOut)o1; 
+			TORBETOR.IPDirector.Infrastructure.InfraRemoteCom.IInfraDataBufferOut CDBufferOut2 = (TORBETOR.IPDirector.Infrastructure.InfraRemoteCom.IInfraDataBufferOut)o2;
    
 			// Orders by machine first and only then by application, so every buffer for one
 			// machine sits together; for example (machine 2, app 9) sorts before (machine 3, app

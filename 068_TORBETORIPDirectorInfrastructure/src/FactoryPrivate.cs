@@ -1,8 +1,5 @@
 using System;
-using AlvizaFactoryPublic.BaseFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Interfaces;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Interfaces.InfraRemoteDB;
 using System.Data.SqlClient;
 using System.Data;
 

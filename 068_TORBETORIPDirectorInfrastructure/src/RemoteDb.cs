@@ -10,6 +10,7 @@ using System.Drawing;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigSection;
 using TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement;
 using TORBETOR.IPDirector.Infrastructure;
 using System.Reflection;

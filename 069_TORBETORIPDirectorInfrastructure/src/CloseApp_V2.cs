@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Remoting;
 
-using TORBETOR.IPDirector.Infrastructure.InfraPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraRemoting

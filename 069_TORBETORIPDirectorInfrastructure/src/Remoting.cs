@@ -7,7 +7,6 @@ using System.Runtime.Remoting.Channels.Tcp;
 
 using System.Collections;
 
-using TORBETOR.IPDirector.Infrastructure.InfraPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using System.Runtime.Remoting.Activation;
@@ -15,78 +14,6 @@ using System.Runtime.Serialization.Formatters;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraRemoting
 {
-    #region IInfraRemoting
-    interface IInfraRemoting : IDisposable
-    {
-        /// <summary>
-        /// Est-ce que le canal est initialisé?
-        /// </summary>
-        bool IsInitialized
-        {
-            get;
-        }
-        /// <summary>
-        /// Le port
-        /// </summary>
-        int Port
-        {
-            get;
-        }
-        /// <summary>
-        /// Le login à utiliser pour la communication
-        /// </summary>
-        string Login
-        {
-            get;
-        }
-        /// <summary>
-        /// Le mot de passe à utiliser pour la communication
-        /// </summary>
-        string Password
-        {
-            get;
-        }
-        /// <summary>
-        /// Initialiser le canal
-        /// </summary>
-        /// <param name="_port">Port</param>
-        /// <param name="_login">Login</param>
-        /// <param name="_password">Mot de passe</param>
-        /// <param name="_enableRemotingSecurity">Activer la sécurité au niveau du Remoting.</param>
-        void Init( int _port, string _login, string _password, bool _enableRemotingSecurity );
-        /// <summary>
-        /// Changer les informations d'authentification utilisée pour accèder au serveur
-        /// </summary>
-        /// <param name="_login">Login</param>
-        /// <param name="_password">Mot de passe</param>
-        void ChangeCredential( string _login, string _password );
-        
-
-        /// <summary>
-        /// Enregistrer un objet pour être accèder par le Reomoting
-        /// </summary>
-        /// <param name="_object"></param>
-        void RegisterObject( object _object );
-        /// <summary>
-        /// Enregistrer un objet pour être accèder par le Reomoting
-        /// </summary>
-        /// <param name="_object"></param>
-        /// <param name="_name"></param>
-        /// <param name="_mode"></param>
-        void RegisterObject( object _object, string _name, WellKnownObjectMode _mode );
-        /// <summary>
-        /// Tranformer l'objet en singleton pour partager les même donnée entre les différents client
-        /// </summary>
-        /// <param name="_server">adresse IP du serveur</param>
-        /// <param name="_port">port du serveur</param>
-        /// <param name="_name">Le nom du serveur</param>
-        /// <param name="_serverActivated">Est-ce le serveur ou client</param>
-        /// <param name="_class"></param>
-        /// <returns></returns>
-        object GetObject( string _server, int _port, string _name, bool _serverActivated, Type _class );
-    }
-    #endregion
-
     internal class Remoting : IInfraRemoting
     {
         #region IInfraRemoting
@@ -174,7 +101,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoting
                             InfraStaticPublic.Instance.Log.AddException( m_LogType, _ex );
                         }
                         // Register the channel.
-                        ChannelServices.RegisterChannel( m_Channel, true );
+                        ChannelServices.RegisterChannel( m_Channel, _enableRemotingSecurity );
                         m_IsInitialized = true;
                     }
                 }

@@ -68,7 +68,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.LogManager.Instance.AddException(ex);
             }
             return RetVal;
         }

@@ -19,8 +19,10 @@ namespace IpdDataObject {
 		UInt32 = 0x0B,
 		UInt64 = 0x0C,
 		Enum = 0x0D,
+		EnumData = Enum,
 		Guid = 0x0E,
 		TimeCode = 0x0F,
+		TimeCodeGlobalInfo = 0x10,
 	}
 
 	/// <summary>

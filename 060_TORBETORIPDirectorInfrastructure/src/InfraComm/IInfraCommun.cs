@@ -15,6 +15,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraComm
         NotConnected,
         Connecting,
         Connected,
+        OopenConnection = Connected,
         Reinitializing,
         StartingRouting,
         StartingRoutingService,

@@ -7,6 +7,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRoutingProtocol
     {
         Unknown = 0,
         TimeStamped = 001, 
+        eTimeCode = TimeStamped,
         /// <summary>
         /// Data received from serial link, not to be sent back on serial link
         /// </summary>

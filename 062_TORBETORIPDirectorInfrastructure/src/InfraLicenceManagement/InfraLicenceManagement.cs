@@ -3,8 +3,6 @@ using System;
 using System.Data.SqlClient;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLogging;
-using TORBETOR.IPDirector.Infrastructure.InfraPersistance;
 #endregion
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
@@ -48,6 +46,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
     internal enum InfraLicenceCodeApplication
     {
         IP_DIRECTOR_APP = 30,
+        IpEdit = IP_DIRECTOR_APP,
     };
 
     // les valuers sont importantes, ces valumr correspondentrespondant au champs dans la DB VIA_NP.ACA_ACCESS
@@ -71,6 +70,38 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
         AIR_EDIT_SUBTITLE = 81,
         IP_BROWSE = 90,
         CLIP_LOGGING = 100,
+        // The names the licence manager (065) uses for the same modules.
+        BasePackage = BASE_PACKAGE,
+        Engine = IP_ENGINE,
+        IPAccess = IP_ACCESS,
+        IPLogger = IP_LOGGER,
+        MediaViewer = MEDIA_VIEWER,
+        IngestScheduler = INGEST_SCHEDULER,
+        ProductionPlaylist = PRODUCTION_PLAYLIST,
+        IpEdit = IP_EDIT,
+        IpMediaViewer = IP_MEDIA_VIEWER,
+        AirEdit = AIR_EDIT,
+        AirEditScreenSubtitlingIntegration = AIR_EDIT_SUBTITLE,
+        IPBrowse = IP_BROWSE,
+        ClipLogging = CLIP_LOGGING,
+        // Modules named only by the logic layer (099, 095).
+        AUDIO_REPLACE_PACKAGE = 101,
+        TIMELINE_PACKAGE,
+        HISTORY,
+        SDI_ENABLE_FOR_CLIP_LOGGING,
+        All,
+        CoreModule,
+        ProfileModule,
+        OptionModule,
+        CMCModule,
+        EmailModule,
+        ExternalDatabaseModule,
+        BCGModule,
+        FormModule,
+        ProductionPortalModule,
+        BCastLogModule,
+        TransmissionModule,
+        AutoImportModule,
     };
 
     // status retourné par la SP Valdiate
@@ -85,7 +116,29 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
         LIMITED_NOT_VALID = 2,
         LIMITED_VALID = 3,
         LIMITED_VALID_FOR_15_DAYS = 4,
-        LIMITED_VALID_FOR_24_HOURS = 5
+        LIMITED_VALID_FOR_24_HOURS = 5,
+        // The statuses the licence manager (065) gives a module; Unknown marks an unchanged entry.
+        Unknown = UNCHANGED,
+        Invalid = 6,
+        Unlicenced,
+        Valid,
+        Evaluation,
+        ValidUntilIsInOneMonth,
+        ValidUntilIsInFifteenDays,
+        // The same statuses as the remote database (068) and the logic layer (099, 095) name them.
+        EXCEEDED = Invalid,
+        NOT_EXISTING = Unlicenced,
+        OK = Valid,
+        WARNING_OPTION_DATE_CLOSE_TO_EXPIRE = ValidUntilIsInFifteenDays,
+        EXPIRED_BASE_DATE = Invalid,
+        EXPIRED_GREEN_ZONE_DATE = 12,
+        Unlisenced = Unlicenced,
+        InvalidLicence = Invalid,
+        ValidKey = Valid,
+        ValidDemoPeriod = Evaluation,
+        ValidSerial = 13,
+        ExpiredDemoPeriod,
+        ExpiredSerial,
     };
 
     /// <summary>
@@ -97,7 +150,12 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
         KEY_TYPE__TEMPORAIRE = 1,
         KEY_TYPE__GLOBALE = 2,
         KEY_TYPE__PERMANENT = 3,
-        KEY_TYPE__DEF_GLOBALE = 4
+        KEY_TYPE__DEF_GLOBALE = 4,
+        KeyType1 = KEY_TYPE__TEMPORAIRE,
+        KeyType2 = KEY_TYPE__GLOBALE,
+        KeyType3 = KEY_TYPE__PERMANENT,
+        KeyType4 = KEY_TYPE__DEF_GLOBALE,
+        KeyTypeVELDEVIO = 5,
     };
 
     /// <summary>

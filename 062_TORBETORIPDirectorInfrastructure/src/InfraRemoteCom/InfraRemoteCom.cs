@@ -1,7 +1,6 @@
 #region using
 using System;
 
-using TORBETOR.IPDirector.Infrastructure.InfraConfigurationAccess;
 #endregion // using
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
@@ -89,6 +88,11 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
         IPDTest,             // Appli de test
         IPBrowse,            // Appli IPBrowse
         DBActiveX,			 // Activex accessing DB
+
+        // The routing processes come last: RemoteCom treats every type from RoutingLogic on as a router.
+        RoutingLogic = 0xF0,
+        RoutingDynamicCard = 0xF1,
+        Unknown = 0xFF,
     }
 
     // Code Erreur
@@ -106,6 +110,12 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
         Lost = 0x06,
         Available = 0x07,
         Loop = 0x08,
+        // The states RemoteCom gives an application of its list.
+        Unknown = 0x00,
+        StandBy = 0x09,
+        Ok,
+        ConnectionOpenned,
+        NoResponding,
     };
 
 }

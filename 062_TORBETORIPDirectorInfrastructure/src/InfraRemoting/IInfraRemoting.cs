@@ -6,8 +6,6 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Lifetime;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLogging;
-using TORBETOR.IPDirector.Infrastructure.InfraConfigurationAccess;
 #endregion // using
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraRemoting

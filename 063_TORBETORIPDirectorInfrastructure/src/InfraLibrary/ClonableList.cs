@@ -1,4 +1,5 @@
 using System;
+using IpdDataObject;
 using System.Collections.Generic;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary

@@ -1,4 +1,5 @@
 using System;
+using IpdDataObject;
 using System.Reflection;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary

@@ -1,4 +1,5 @@
 using System;
+using IpdDataObject;
 using System.Collections.Generic;
 using System.Text;
 

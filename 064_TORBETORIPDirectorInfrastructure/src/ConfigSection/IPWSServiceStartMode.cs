@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Cus;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigSection
 {

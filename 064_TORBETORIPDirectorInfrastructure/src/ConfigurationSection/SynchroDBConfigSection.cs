@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Configuration;
 using System.Collections.Specialized;
+using ManagingMode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.RessourceShareConfig;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection
 {

@@ -1,0 +1,12 @@
+using System.Net;
+
+namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
+{
+    public static class IPAddressExtend
+    {
+        public static IPAddress Clone(IPAddress _address)
+        {
+            return new IPAddress(_address.GetAddressBytes());
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate
+{
+    public delegate void DelegateDo();
+
+    public delegate void DelegateDoWithObject(object _object);
+
+    public delegate bool DelegateCompare<T, U>(T _first, U _second);
+}

@@ -1,0 +1,2 @@
+// The layers were separate assemblies that reached each other's internals; the tests reach them the same way.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("IPDirector.Tests")]
