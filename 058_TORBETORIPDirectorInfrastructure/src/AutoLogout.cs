@@ -4,7 +4,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraAutoLogout {
 	using System.Windows.Interop;
 	using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	using System.Collections.Generic;
-	using TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
+	using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
 	using System.Timers;
 
 	class AutoLogout : IInfraAutoLogout

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraAutoLogout
 {

@@ -1,8 +1,11 @@
-namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate
+namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 {
-    public delegate void DelegateDo();
+    public static class IPDelegate
+    {
+        public delegate void DelegateDo();
 
-    public delegate void DelegateDoWithObject(object _object);
+        public delegate void DelegateDoWithObject(object _object);
 
-    public delegate bool DelegateCompare<T, U>(T _first, U _second);
+        public delegate bool DelegateCompare<T, U>(T _first, U _second);
+    }
 }

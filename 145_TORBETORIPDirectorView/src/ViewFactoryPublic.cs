@@ -92,7 +92,7 @@ using TORBETOR.IPDirector.View.ViewChannelExplorer;
 using TORBETOR.IPDirector.View.IngestController;
 using TORBETOR.IPDirector.View.ViewTest;
 using TORBETOR.IPDirector.View.ViewDBActiveX;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
 using TORBETOR.IPDirector.View.ViewRecorderPanel;
 using TORBETOR.IPDirector.View.ViewContextMenu;
 using TORBETOR.IPDirector.View.ViewAvhConfig;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
 
 using DbManager;
 

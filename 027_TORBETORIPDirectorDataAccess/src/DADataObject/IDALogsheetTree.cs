@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
+using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -11,6 +11,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
     /// </summary>
     public interface IGfxDialogUserControl : IDisposable
     {
+        Guid ParentWindowGuid { get; }
         object DataContext { get; }
         string WindowTitle { get; set; }
         List<GfxDialogButton> DialogButtons { get; }
