@@ -3,7 +3,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     using TORBETOR.IPDirector.Controler;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-    using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
     using TORBETOR.IPDirector.Logic;
     using TORBETOR.IPDirector.Logic.LogicBin;
     using TORBETOR.IPDirector.Logic.LogicData;

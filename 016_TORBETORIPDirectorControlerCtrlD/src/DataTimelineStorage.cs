@@ -2,7 +2,7 @@ using System;
 
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicFactory;

@@ -20,7 +20,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicKeywordDictionarySF;
 using TORBETOR.IPDirector.Controler.CtrlMetaData;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 using TORBETOR.IPDirector.Controler.CtrlLogicFilterSF;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DADataBaseMgt;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

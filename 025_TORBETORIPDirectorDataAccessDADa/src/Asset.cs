@@ -8,6 +8,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     using TORBETOR.IPDirector.DataAccess.DACodecManager;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+    using TORBETOR.IPDirector.Infrastructure;
+    using IpdDataObject;
 
 
     /// <summary>
@@ -176,7 +178,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // A key asset is looked up only from a FILL asset that has a non-empty
                     // fill/key GUID. Any other asset returns null without a query.
                     if (FillAndKeyType.IsNull || FillAndKeyType.Value != CIPRemoteConstants.FillAndKeyType.FILL ||
-                        FillKeyGuid.IsNull || FillKeyGuid.Value == Guid.Empty)
+                        FillKeyGuid.IsNull || FillKeyGuid.Value == System.Guid.Empty)
                     {
                         return null;
                     }
@@ -214,7 +216,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // The reverse of KeyAsset: fill assets are looked up only from a KEY asset
                     // that has a non-empty GUID.
                     if (FillAndKeyType.IsNull || FillAndKeyType.Value != CIPRemoteConstants.FillAndKeyType.KEY ||
-                        FillKeyGuid.IsNull || FillKeyGuid.Value == Guid.Empty)
+                        FillKeyGuid.IsNull || FillKeyGuid.Value == System.Guid.Empty)
                     {
                         return null;
                     }
@@ -1309,7 +1311,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 while (enumerator.MoveNext())
                 {
                     propertyInfo = enumerator.Current.Value.PropertyInfo;
-                    object propertyValue = DataObjectBase<IDAAsset, Asset>.GetPropertyByPropertyInfo(propertyInfo, this);
+                    object propertyValue = GetPropertyByPropertyInfo(propertyInfo, this);
                     if (propertyValue != null && propertyValue is IData)
                     {
                         ((IData)propertyValue).Reset();

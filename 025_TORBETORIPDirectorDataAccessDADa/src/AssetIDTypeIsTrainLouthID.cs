@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Data.SqlClient;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -1054,7 +1054,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 dbConnectionInfraMdsMdo = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetProprioID", m_LogType);
-                if (dbConnectionInfraMdsMdo.Status == InfraRemoteDB.InfraEnumStatus.OK)
+                if (dbConnectionInfraMdsMdo.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Passing true (the with-lock flag of PrivateLoadFromDB) reloads the item so
                     // the split works on current values.

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.DataAccess.DADataBaseMgt;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

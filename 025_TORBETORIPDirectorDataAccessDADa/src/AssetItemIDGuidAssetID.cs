@@ -1,7 +1,6 @@
 #region Usings
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraConstants.Core;
 #endregion
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Repository.Data;
 using System.Data.SqlClient;
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

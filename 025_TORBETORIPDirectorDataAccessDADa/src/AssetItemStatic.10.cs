@@ -28,10 +28,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       SqlDataReader sqlReader =  null;
       try
       {
-        // If creation succeeds but Status is not OK, nothing is queried. The finally block still
+        // If creation succeeds but Status is not CONNECTED, nothing is queried. The finally block still
         // destroys the instance, and the method returns NOT_OK.
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDALsmSerialNumLsmIDCamera", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           // When _maxResultsCount is null there is no TOP and every match is returned. The value
           // is an int, so only a number can be formatted into the SQL text.
@@ -104,7 +104,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDALsmSerialNumLsmIDCamera", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           string sqlQuery = @"SELECT TOP 1 LsmSerialNum,LsmID,Camera from AssetItem where ID=@1";
           ReturnCode returnCode = remoteDatabase.Select(out sqlReader, sqlQuery, _assetItemId);
@@ -171,7 +171,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTodLimitInVideoFormat", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           string topClause = _maxResultsCount == null ? string.Empty : "TOP " + _maxResultsCount;
           string sqlQuery = string.Format("Select {0} AssetItemTodLimitIn, VideoFormat from AssetItem where ClipLouthID = @1", topClause);
@@ -247,7 +247,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTodLimitInVideoFormat", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           string topClause = _maxResultsCount == null ? string.Empty : "TOP " + _maxResultsCount;
           string sqlQuery = string.Format("Select {0} AssetItemUserLimitIn, VideoFormat from AssetItem where ClipLouthID = @1", topClause);
@@ -318,7 +318,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateProtectedStatus", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           // The expression after ProtectedStatus is appended as literal numbers from enum values,
           // not as parameters.
@@ -392,7 +392,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLsmIDCamera", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           string sqlQuery = @"
             SELECT TOP 1 LsmID, Camera
@@ -461,7 +461,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStatus", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           return remoteDatabase.Update("update AssetItem SET Status=@1 " +
                           "WHERE Type=@2 AND Status=@3 AND OperationAskedFrom=@4", (byte)_newStatus, (byte)_type, (byte)_oldStatus, (byte)_operationAskedFrom);
@@ -501,7 +501,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStatus", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           StringBuilder sqlQuery = new StringBuilder("UPDATE AssetItem SET Status = @1");
           // RetryCounter is written only when a value is given. Otherwise the column keeps its
@@ -551,7 +551,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateRetryCounter", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           string sqlQuery = "UPDATE AssetItem SET RetryCounter = @1 WHERE ID = @2";
           return remoteDatabase.Update(sqlQuery, _retryCounter, _id);          
@@ -587,7 +587,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateRetryCounter", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           // Both columns go back to NULL, not 0, so later readers see "never requested" rather
           // than a zero count.
@@ -625,7 +625,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStatus", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           // Queues the item for creation again. The retry counter is cleared and the error flag is
           // reset in one statement, so they cannot disagree with the status.
@@ -667,7 +667,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDatabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("PhysicalDeleteAll", m_LogType);
-        if (remoteDatabase.Status == InfraEnumStatus.OK)
+        if (remoteDatabase.Status == InfraEnumStatus.CONNECTED)
         {
           // With no serial number, SQL NULL is passed to the procedure. Otherwise the uint is
           // reinterpreted as int, as elsewhere in this class.

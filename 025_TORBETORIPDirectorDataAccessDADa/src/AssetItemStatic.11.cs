@@ -29,7 +29,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     result = new ReturnCodeGeneric<int>(ReturnCode.OK, 0);
                     return result;
                 }
-                if (db.Status == InfraEnumStatus.JET_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The IDs are ints, so the joined text contains only numbers and ", "
                     // separators. For example, {4, 8} becomes "IN (4, 8)".
@@ -68,7 +68,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LogicalDelete", m_LogType);
-                if (db.Status == InfraEnumStatus.JET_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     IInfraParameterData[] arrayparam = new IInfraParameterData[4];
                     // LogicalDelete (@assetItemID int, @SQLStatusValid tinyint, @SQLStatusToDelete tinyint, @RetVal int OUTPUT)
@@ -121,7 +121,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGuid", m_LogType);
-                if (db.Status == InfraEnumStatus.JET_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The scalar result is returned as-is, so a missing ID comes back in whatever
                     // form Scalar uses for no row. NOT_OK with null is returned only when the
@@ -157,7 +157,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LogicalDelete", m_LogType);
-                if (db.Status == InfraEnumStatus.JET_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     Int32 assetItemId = -1;
                     Int32 assetId = -1;
@@ -453,7 +453,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMediaItemId", m_LogType);
-                if (db.Status == InfraEnumStatus.JET_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Every item pointing at the old media item is re-linked. The new ID is @1 and
                     // the old ID is @2, so swapping the two arguments would reverse the move. If
@@ -495,7 +495,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssignAssetItemToAssetInfo", m_LogType);
-                if (db.Status == InfraEnumStatus.JET_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The reads below depend on the column order in this SELECT. Ordinal 0 is
                     // OperationAskedFrom and ordinal 15 is MediaItem.SourceItemID, so adding or
@@ -640,7 +640,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetAssetItemOnlineStatusByStorage", m_LogType);
-                if (db.Status == InfraEnumStatus.JET_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The table variable records which rows are switched before the update runs.
                     // Asset summaries are then refreshed only for the assets those rows belong to,

@@ -56,7 +56,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Array position gives the parameter number: @1 is the log ID, @2 the online
                 // status and @3 the video type.
                 l_ListReturn = l_Temp.SelectFromDB(l_SQLString,
-                                     new Object[] { _logID, (byte)AssetItem.OnlineStatus.Present, (byte)AssetItem.AssetItemType.VIDEO },false);
+                                     new Object[] { _logID, (byte)CIPRemoteConstants.OnlineStatus.Present, (byte)CIPRemoteConstants.AssetItemType.VIDEO },false);
                 // A failed query is skipped and does not interrupt the sequence, so the list can
                 // come back partial without any error being reported.
                 if (l_ListReturn == ReturnCode.OK && l_ListReturn.ReturnValue.Count > 0)
@@ -82,7 +82,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                      " AND " + _CurrentUserManager.AssetItemClause + " " +
                                      "ORDER BY LimitDuration DESC";
                 l_ListReturn = l_Temp.SelectFromDB(l_SQLString,
-                                     new Object[] { _logID, (byte)AssetItem.OnlineStatus.Present, (byte)AssetItem.AssetItemType.VIDEO },false);
+                                     new Object[] { _logID, (byte)CIPRemoteConstants.OnlineStatus.Present, (byte)CIPRemoteConstants.AssetItemType.VIDEO },false);
                 if (l_ListReturn == ReturnCode.OK && l_ListReturn.ReturnValue.Count > 0)
                 {
                     l_List.AddRange(l_ListReturn.ReturnValue);
@@ -102,7 +102,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // In this query @2 is the type and @3 the online status, which is the reverse of
                 // the first two queries. The array order here must stay in step with that.
                 l_ListReturn = l_Temp.SelectFromDB(l_SQLString,
-                                     new Object[] { _logID, (byte)AssetItem.AssetItemType.VIDEO, (byte)AssetItem.OnlineStatus.Present },false);
+                                     new Object[] { _logID, (byte)CIPRemoteConstants.AssetItemType.VIDEO, (byte)CIPRemoteConstants.OnlineStatus.Present },false);
                 if (l_ListReturn == ReturnCode.OK && l_ListReturn.ReturnValue.Count > 0)
                 {
                     l_List.AddRange(l_ListReturn.ReturnValue); 
@@ -118,7 +118,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                               "	AND IsPreview = 1 " +
                               " AND " + _CurrentUserManager.AssetItemClause + " "+
                               "ORDER BY LimitDuration DESC";
-                l_ListReturn = l_Temp.SelectFromDB(l_SQLString, new Object[] { _logID,(byte)AssetItem.OnlineStatus.Present },false);
+                l_ListReturn = l_Temp.SelectFromDB(l_SQLString, new Object[] { _logID,(byte)CIPRemoteConstants.OnlineStatus.Present },false);
                 if (l_ListReturn == ReturnCode.OK && l_ListReturn.ReturnValue.Count > 0)
                 {
                     l_List.AddRange(l_ListReturn.ReturnValue);
@@ -142,7 +142,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     "ORDER BY LimitDuration DESC";
                 
                 l_ListReturn = l_Temp.SelectFromDB(l_SQLString,
-                                     new Object[] { _logID, (byte)AssetItem.OnlineStatus.Present },false);
+                                     new Object[] { _logID, (byte)CIPRemoteConstants.OnlineStatus.Present },false);
                 if (l_ListReturn == ReturnCode.OK && l_ListReturn.ReturnValue.Count > 0)
                 {
                     l_List.AddRange(l_ListReturn.ReturnValue);
@@ -159,7 +159,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                               "	AND IsPreview = 0" +
                               " AND " + _CurrentUserManager.AssetItemClause + " ";
                 l_ListReturn = l_Temp.SelectFromDB(l_SQLString,
-                                     new Object[] { _logID, (byte)AssetItem.AssetItemType.VIDEO, (byte)AssetItem.OnlineStatus.Present },false);
+                                     new Object[] { _logID, (byte)CIPRemoteConstants.AssetItemType.VIDEO, (byte)CIPRemoteConstants.OnlineStatus.Present },false);
                 if (l_ListReturn == ReturnCode.OK && l_ListReturn.ReturnValue.Count > 0)
                 {
                     l_List.AddRange(l_ListReturn.ReturnValue);
@@ -174,7 +174,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                               "	AND IsPreview = 0 " +
                               " AND " + _CurrentUserManager.AssetItemClause + " " +
                               "ORDER BY LimitDuration DESC";
-                l_ListReturn = l_Temp.SelectFromDB(l_SQLString, new Object[] { _logID, (byte)AssetItem.OnlineStatus.Present },false);
+                l_ListReturn = l_Temp.SelectFromDB(l_SQLString, new Object[] { _logID, (byte)CIPRemoteConstants.OnlineStatus.Present },false);
                 if (l_ListReturn == ReturnCode.OK && l_ListReturn.ReturnValue.Count > 0)
                 {
                     l_List.AddRange(l_ListReturn.ReturnValue);
@@ -224,7 +224,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 	        // number of live cameras.
 	        l_strSQL = "SELECT COUNT(0) FROM AssetItem WHERE AssetItem.LsmSerialNum = @1 AND [Type] = @3 AND AssetItem.LsmID = 0 AND AssetItem.Online = @2";
 
-	        ReturnCodeGeneric<int?> l_scalarResult = infraRemoteDb.Scalar<int?>(l_strSQL, _lsmSerialNum, (byte)CIPRemoteConstants.OnlineStatus.Present, (byte)AssetItem.AssetItemType.VIDEO);
+	        ReturnCodeGeneric<int?> l_scalarResult = infraRemoteDb.Scalar<int?>(l_strSQL, _lsmSerialNum, (byte)CIPRemoteConstants.OnlineStatus.Present, (byte)CIPRemoteConstants.AssetItemType.VIDEO);
             if (l_scalarResult == ReturnCode.OK)
             {
                 // A null count is treated as a failure, the same as a failed query.
@@ -401,7 +401,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetBorneIn", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.NO_ERROR)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sql = "SELECT TOP 1 BorneIn FROM AssetItem WHERE ID = @1";
                     // The scalar result is returned as is. A missing row is reported however
@@ -447,7 +447,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetBorneIn", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.NO_ERROR)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sql = "SELECT TOP 1 Name FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2 AND Camera = @3 AND Status = @4";
                     // The serial is cast to int to fit the database column. Serials above
@@ -492,7 +492,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetBorneIn", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.NO_ERROR)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sql = "SELECT TOP 1 Name FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2 AND Camera = @3 AND Status = @4 AND Type=@5";
                     return infraRemoteDb.Scalar<string>(sql, (int)_lsmSerialNum, _lsmID, _camera, _status, _type);
@@ -536,7 +536,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CountAssetItems", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.NO_ERROR)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sql = "SELECT Count(0) FROM AssetItem WHERE AssetID=@1";
                     if (_online != null)
@@ -591,7 +591,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 string sql = "SELECT TOP 1 1 FROM AssetItem WHERE ID=@1";
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsLogsheetIdInDb", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.NO_ERROR)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     ReturnCodeGeneric<int?> l_ReturnScalar = infraRemoteDb.Scalar<int?>(sql, _assetItemId);
                     // The return code is copied from the scalar, so a failed query gives false
@@ -638,7 +638,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetItemID", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.NO_ERROR)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     l_strSQL = "SELECT ai1.[ID] AS AssetItemID "+
                                 "FROM AssetItem ai1 INNER JOIN AssetItem ai2 ON ai1.AssetID = ai2.AssetID " +
@@ -713,7 +713,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteAssetitemAccess", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.NO_ERROR)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string l_strSQL = "DELETE AssetItemAccess WHERE AssetItemID = @1 AND IsProprio = @2";
 

@@ -32,9 +32,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_InfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("InsertAssetItemAccess", m_LogType);
 
-                // Any status other than READY returns NONE_DATABASE_CONNECTED with the result
+                // Any status other than CONNECTED returns NONE_DATABASE_CONNECTED with the result
                 // still 0, and no insert is attempted.
-                if (m_InfraRemoteDB.Status == InfraEnumStatus.READY)
+                if (m_InfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // On construit l'insertion
                     m_SqlCommandText = "INSERT INTO AssetItemAccess(AssetItemID, UserID, IsProprio) VALUES (@1, @2, @3)";
@@ -97,7 +97,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // connection only in what the factory records.
                 m_InfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCountCanCopyAssetsFromAssetItemIDList", m_LogType);
 
-                if (m_InfraRemoteDB.Status == InfraEnumStatus.READY)
+                if (m_InfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The published group ID is matched against the UserID column, so a group is
                     // counted like a user entry in AssetItemAccess. The result counts the matching
@@ -154,7 +154,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_InfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ModifyTrainBorneInDB", m_LogType);
 
-                if (m_InfraRemoteDB.Status == InfraEnumStatus.READY)
+                if (m_InfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // @1/@2 (TOD in/out) and @3/@4 (USR in/out) each fill both the TC and the
                     // Limit columns, so a recording still in progress keeps its limits equal to
@@ -188,9 +188,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // same in both calls, so a change to one argument list must be made to the
                     // other as well.
                     if (GetPrimaryType(_LsmSerialNum, 0, _camera).ReturnValue.PrimaryTypeTCSource != CIPRemoteConstants.TC_PRIMARY.IRT)
-                        m_RC = m_InfraRemoteDB.Update(m_SqlCommandText, _infoRec.BorneInTOD.Value.ToDB(), _infoRec.Tc.Value.TOD.ToDB(), _infoRec.BorneInUSR.Value.ToDB(), _infoRec.Tc.Value.USR.ToDB(), (int)_LsmSerialNum, 0, (Byte)CIPRemoteConstants.AssetItemType.IRT, (Byte)CIPRemoteConstants.AssetItemOnline.ONLINE_ON, _camera.ToString(), (int)(_infoRec.Tc.Value.TOD - _infoRec.BorneInTOD.Value), (Byte)CIPRemoteConstants.AssetItemMode.INPUT_MODE, _infoRec.BorneInTOD.Value.ToDB(), _infoRec.Tc.Value.TOD.ToDB(), _infoRec.BorneInTOD.Value.ToDB() & ~0xc, _infoRec.Tc.Value.TOD.ToDB() & ~0xc, _infoRec.BorneInUSR.Value.ToDB() & ~0xc, _infoRec.Tc.Value.USR.ToDB() & ~0xc);
+                        m_RC = m_InfraRemoteDB.Update(m_SqlCommandText, _infoRec.BorneInTOD.Value.ToDB(), _infoRec.Tc.Value.TOD.ToDB(), _infoRec.BorneInUSR.Value.ToDB(), _infoRec.Tc.Value.USR.ToDB(), (int)_LsmSerialNum, 0, (Byte)CIPRemoteConstants.AssetItemType.IRT, (Byte)CIPRemoteConstants.AssetItemOnline.ONLINE_ON, _camera.ToString(), (int)(_infoRec.Tc.Value.TOD - _infoRec.BorneInTOD.Value), (Byte)CIPRemoteConstants.AssetItemMode.INPUT_MODE, _infoRec.BorneInTOD.Value.ToDB(), _infoRec.Tc.Value.TOD.ToDB(), _infoRec.BorneInTOD.Value.ToDB() & ~0xcUL, _infoRec.Tc.Value.TOD.ToDB() & ~0xcUL, _infoRec.BorneInUSR.Value.ToDB() & ~0xcUL, _infoRec.Tc.Value.USR.ToDB() & ~0xcUL);
                     else
-                        m_RC = m_InfraRemoteDB.Update(m_SqlCommandText, _infoRec.BorneInTOD.Value.ToDB(), _infoRec.Tc.Value.TOD.ToDB(), _infoRec.BorneInUSR.Value.ToDB(), _infoRec.Tc.Value.USR.ToDB(), (int)_LsmSerialNum, 0, (Byte)CIPRemoteConstants.AssetItemType.IRT, (Byte)CIPRemoteConstants.AssetItemOnline.ONLINE_ON, _camera.ToString(), (int)(_infoRec.Tc.Value.TOD - _infoRec.BorneInTOD.Value), (Byte)CIPRemoteConstants.AssetItemMode.INPUT_MODE, _infoRec.BorneInUSR.Value.ToDB(), _infoRec.Tc.Value.USR.ToDB(), _infoRec.BorneInTOD.Value.ToDB() & ~0xc, _infoRec.Tc.Value.TOD.ToDB() & ~0xc, _infoRec.BorneInUSR.Value.ToDB() & ~0xc, _infoRec.Tc.Value.USR.ToDB() & ~0xc);
+                        m_RC = m_InfraRemoteDB.Update(m_SqlCommandText, _infoRec.BorneInTOD.Value.ToDB(), _infoRec.Tc.Value.TOD.ToDB(), _infoRec.BorneInUSR.Value.ToDB(), _infoRec.Tc.Value.USR.ToDB(), (int)_LsmSerialNum, 0, (Byte)CIPRemoteConstants.AssetItemType.IRT, (Byte)CIPRemoteConstants.AssetItemOnline.ONLINE_ON, _camera.ToString(), (int)(_infoRec.Tc.Value.TOD - _infoRec.BorneInTOD.Value), (Byte)CIPRemoteConstants.AssetItemMode.INPUT_MODE, _infoRec.BorneInUSR.Value.ToDB(), _infoRec.Tc.Value.USR.ToDB(), _infoRec.BorneInTOD.Value.ToDB() & ~0xcUL, _infoRec.Tc.Value.TOD.ToDB() & ~0xcUL, _infoRec.BorneInUSR.Value.ToDB() & ~0xcUL, _infoRec.Tc.Value.USR.ToDB() & ~0xcUL);
                     // The reader is never assigned in this method, so this close and the one in
                     // finally do nothing unless a later change sets the reader.
                     if (m_SqlDataReader != null)
@@ -246,7 +246,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The name given to the connection does not match this method; it identifies this
                 // connection only in what the factory records.
                 m_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdFromRecorder", m_LogType);
-                if (m_IInfraRemoteDB.Status == InfraEnumStatus.READY)
+                if (m_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // "SELECT 1 WHERE EXISTS" gives one row holding 1 when a match exists and no
                     // row at all otherwise. The Boolean is therefore true only when the scalar
@@ -306,7 +306,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_assetIDs.Count > 0)
                 {
                     m_InfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemIDAssetItemGuidFromAsset", m_LogType);
-                    if (m_InfraRemoteDB.Status == InfraEnumStatus.READY)
+                    if (m_InfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                     {
                         String m_SqlCommand = "SELECT AssetItem.MediaItemID, assetItem.Guid FROM Asset "
                             + "INNER JOIN AssetItem ON Asset.ID = AssetItem.AssetID "
@@ -389,7 +389,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_assetItemIDs.Count > 0)
                 {
                     m_InfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemIDAssetItemGuidFromAssetItem", m_LogType);
-                    if (m_InfraRemoteDB.Status == InfraEnumStatus.READY)
+                    if (m_InfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                     {
                         String m_SqlCommand = "SELECT MediaItemID, Guid FROM AssetItem "
                             + "WHERE ID IN (" + string.Join(",", _assetItemIDs) + ") AND Type=@1";
@@ -458,7 +458,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_InfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemOperationInXMLInfo", m_LogType);
 
-                if (m_InfraRemoteDB.Status == InfraEnumStatus.READY)
+                if (m_InfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     String m_SqlCommand = "SELECT AssetItem.Guid, Asset.Guid, assetItem.VarID, assetItem.ClipLouthID, assetItem.IsMaster FROM AssetItem "
                         + "INNER JOIN Asset ON AssetItem.AssetID=Asset.ID "
@@ -554,7 +554,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_assetIDs != null && _assetIDs.Count > 0)
                 {
                     m_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDAAssetItemIDGuidAssetIDGuidFromAssetIDs", m_LogType);
-                    if (m_IInfraRemoteDB.Status == InfraEnumStatus.READY)
+                    if (m_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                     {
                         m_SqlCommandText = "SELECT AssetItem.AssetID, AssetItem.ID, AssetItem.Guid FROM AssetItem "
                                     + "WHERE AssetItem.AssetID IN (" + string.Join(",", _assetIDs) + ")";

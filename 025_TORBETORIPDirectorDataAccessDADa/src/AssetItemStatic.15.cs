@@ -35,7 +35,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (!string.IsNullOrWhiteSpace(_groupGuid))
                 {
                     tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDAAssetItemIDGuidAssetIDGuidFromAssetIDs", m_LogType);
-                    if (tmpDB.Status == InfraEnumStatus.OPEN)
+                    if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                     {
                         queryString = "SELECT AssetItem.ID, AssetItem.AssetID, AssetItem.Guid, Asset.Guid " +
                                             ", AssetItem.Name, AssetItem.LsmSerialNum, AssetItem.LsmID, AssetItem.ClipLouthID " +
@@ -187,7 +187,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDAAssetItemIDGuidAssetIDFromAssetID", m_LogType);
-                if (tmpDB.Status == InfraEnumStatus.OPEN)
+                if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     queryString = "SELECT AssetItem.ID, AssetItem.AssetID, AssetItem.Guid, Asset.Guid " +
                                         ", AssetItem.Name, AssetItem.LsmSerialNum, AssetItem.LsmID, AssetItem.ClipLouthID " +
@@ -321,7 +321,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetIDList", m_LogType);
 
-                    if (tmpDB.Status == InfraEnumStatus.OPEN)
+                    if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                     {
                         // Counts the items of the listed assets whose status is NotExist or
                         // DoesNotExistInCML. A result of 0 means every item of those assets has
@@ -371,7 +371,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetIDList", m_LogType);
 
-                if (tmpDB.Status == InfraEnumStatus.OPEN)
+                if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Without ORDER BY, which item TOP 1 returns is not fixed when an asset has
                     // several items.
@@ -414,7 +414,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstAssetIDFromAssetItemIDs", m_LogType);
-                if (tmpDB.Status == InfraEnumStatus.OPEN)
+                if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Nothing checks for a null or empty list here. A null list makes String.Join
                     // throw. There is no catch block in this method, so that exception reaches the
@@ -458,7 +458,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetIDList", m_LogType);
 
-                if (tmpDB.Status == InfraEnumStatus.OPEN)
+                if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     queryString = "SELECT TOP 1 AssetItem.ID FROM dbo.AssetItem " +
                                         "WHERE AssetItem.AssetID = @1 " +
@@ -526,7 +526,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetIDList", m_LogType);
 
-                if (tmpDB.Status == InfraEnumStatus.OPEN)
+                if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // _idLouth is bound as a LIKE pattern, so any wildcard characters it contains
                     // still act as wildcards. LsmID > 0 leaves out items with no LsmID set,
@@ -571,7 +571,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetIDList", m_LogType);
 
-                if (tmpDB.Status == InfraEnumStatus.OPEN)
+                if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // RTRIM lets a stored VarID with trailing blanks match a trimmed argument. The
                     // argument itself is not trimmed, so trailing spaces in _varID stop it from
@@ -617,7 +617,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetIDList", m_LogType);
 
-                if (tmpDB.Status == InfraEnumStatus.OPEN)
+                if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // This overload does not filter by LsmSerialNum, so when the same VarID exists
                     // on several servers, any one of them can be returned.
@@ -698,7 +698,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 tmpDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDName", m_LogType);
-                if (tmpDB.Status == InfraEnumStatus.OPEN)
+                if (tmpDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Builds the TOP prefix only when a limit is given; with no limit every
                     // matching row comes back. Status<128 keeps only rows whose status byte is

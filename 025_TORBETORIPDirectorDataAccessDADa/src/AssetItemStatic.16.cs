@@ -8,12 +8,11 @@ using System.Data.SqlClient;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
-  internal class AssetItemStatic : IDAAssetItemStatic
+  internal partial class AssetItemStatic : IDAAssetItemStatic
   {
     /// <summary>
     /// The Log type of this class.
     /// </summary>
-    protected String m_LogType;
 
     /// <summary>
     /// Get the file asset item of the given asset

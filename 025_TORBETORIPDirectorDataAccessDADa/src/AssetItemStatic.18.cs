@@ -7,9 +7,8 @@ using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
-  internal class AssetItemStatic : IDAAssetItemStatic
+  internal partial class AssetItemStatic : IDAAssetItemStatic
   {
-    protected string m_LogType;
 
     /// <summary>
     /// Get list of online asset items that are stored in a Lsm in

@@ -6,19 +6,14 @@ using System.Data.SqlClient;
 using System.Data;
 
 
-using TORBETOR.IPDirector.DataAccess.DAKeyValue;
-using TORBETOR.IPDirector.DataAccess.DAPolicyLimit;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.DataAccess.DADataGlobalCache;
 
 
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraSharedData;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -876,9 +876,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetIDFromAssetItemID", m_LogType);
 
-                    // The query runs only when the connection reports ConnectedToBackupDB. Any
+                    // The query runs only when the connection reports CONNECTED. Any
                     // other status returns NONE_DATABASE_CONNECTED.
-                    if (db.Status == InfraEnumStatus.ConnectedToBackupDB)
+                    if (db.Status == InfraEnumStatus.CONNECTED)
                     {
                         // The IDs are ints joined with commas, for example 4,7,9. IDs with no row
                         // are absent from the result.
@@ -962,7 +962,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCountAssetItemIpProtectedByAssetID", m_LogType);
 
-                    if (db.Status == InfraEnumStatus.ConnectedToBackupDB)
+                    if (db.Status == InfraEnumStatus.CONNECTED)
                     {
                         // Only online items with Status 1, Type 1 or 2, and no train flag are
                         // counted. Of ProtectedStatus, only bit 0 matters: values 1, 3 and 5 are

@@ -16,13 +16,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// Each method opens its own connection and releases it before returning. No state is shared
     /// between calls apart from m_LogType, which is only read here.
     /// </summary>
-    internal class AssetItemStatic : IDAAssetItemStatic
+    internal partial class AssetItemStatic : IDAAssetItemStatic
     {
 
 
         #region Member Variables
         // Log Type
-        protected string m_LogType;
         #endregion
         #region Get Video Storage Info
         /// <summary>

@@ -24,7 +24,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         sqlRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("methodName", m_LogType);
 
-        if (sqlRemoteDb.Status == InfraEnumStatus.OK)
+        if (sqlRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // Placeholders are bound by position to the arguments of Select that follow, so @1..@5
           // take, in order, (byte)2, (byte)1, (byte)2, (byte)1 and _assetItemID. Reordering either
@@ -109,7 +109,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         sqlRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLastestCreatedClipInfo", m_LogType);
 
 
-        if (sqlRemoteDb.Status == InfraEnumStatus.OK)
+        if (sqlRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sqlQuery;
           // Guid.Empty selects matching by shared list (MSListID); any other Guid selects matching
@@ -253,7 +253,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         sqlRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLastestCreatedClipInfo", m_LogType);
 
-        if (sqlRemoteDb.Status == InfraEnumStatus.OK)
+        if (sqlRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // This excludes by asset (AssetItem.AssetID != @1), not by item, so every item of the
           // caller's asset is left out. Only items whose Mode equals @3 are returned.
@@ -351,7 +351,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         sqlRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLastestCreatedClipInfo", m_LogType);
 
-        if (sqlRemoteDb.Status == InfraEnumStatus.OK)
+        if (sqlRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // If the given item has a NULL Louth ID on one side, that comparison is never true in
           // SQL, so only the other direction can produce rows. If both are NULL the list is empty
@@ -441,7 +441,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         // connection or reader outlives a call.
         sqlRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLastestCreatedClipInfo", m_LogType);
 
-        if (sqlRemoteDb.Status == InfraEnumStatus.OK)
+        if (sqlRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // Only items in the given list with the given online state, visible under the user's
           // AssetItemClause, are returned in list order.

@@ -150,7 +150,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             iReaderMedia = null;
           }
           else
-            InfraStaticPublic.Instance.Log.AddError(m_LogType, "LoadClipInfoInElemPls - Error in aIpRemoteDb.FreeSelect(" + sqlRequest + ") -Error : " + ret.Description);
+            InfraStaticPublic.Instance.Log.AddError(m_LogType, "LoadClipInfoInElemPls - Error in aIpRemoteDb.FreeSelect(" + sqlRequest + ") -Error : " + ret.ReturnCode.Description);
         }
         else
           ret.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
@@ -221,7 +221,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             iReaderMedia = null;
           }
           else
-            InfraStaticPublic.Instance.Log.AddError(m_LogType, "LoadClipInfoInElemPls - Error in aIpRemoteDb.FreeSelect(" + sqlRequest + ") -Error : " + ret.Description);
+            InfraStaticPublic.Instance.Log.AddError(m_LogType, "LoadClipInfoInElemPls - Error in aIpRemoteDb.FreeSelect(" + sqlRequest + ") -Error : " + ret.ReturnCode.Description);
         }
         else
           ret.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
@@ -289,7 +289,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             iReaderMedia = null;
           }
           else
-            InfraStaticPublic.Instance.Log.AddError(m_LogType, "LoadClipInfoInElemPls - Error in aIpRemoteDb.FreeSelect(" + sqlRequest + ") -Error : " + ret.Description);
+            InfraStaticPublic.Instance.Log.AddError(m_LogType, "LoadClipInfoInElemPls - Error in aIpRemoteDb.FreeSelect(" + sqlRequest + ") -Error : " + ret.ReturnCode.Description);
         }
         else
           ret.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
@@ -356,7 +356,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             iReaderMedia = null;
           }
           else
-            InfraStaticPublic.Instance.Log.AddError(m_LogType, "LoadClipInfoInElemPls - Error in aIpRemoteDb.FreeSelect(" + sqlRequest + ") -Error : " + ret.Description);
+            InfraStaticPublic.Instance.Log.AddError(m_LogType, "LoadClipInfoInElemPls - Error in aIpRemoteDb.FreeSelect(" + sqlRequest + ") -Error : " + ret.ReturnCode.Description);
         }
         else
           ret.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;

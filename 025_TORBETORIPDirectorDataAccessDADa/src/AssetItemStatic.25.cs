@@ -24,7 +24,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPendingOperations", m_LogType);
-				if (db.Status == (InfraEnumStatus.OK))
+				if (db.Status == (InfraEnumStatus.CONNECTED))
 				{
 					// A row is pending when its status is PENDING, when it is OK with a CREATED
 					// stream, or when it is OK, not DELETED and has no TOD out limit; rows come
@@ -158,7 +158,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetStreamStatus", m_LogType);
-                if (db.Status == (InfraEnumStatus.OK))
+                if (db.Status == (InfraEnumStatus.CONNECTED))
                 {
                     // Only the high-resolution item of the asset is read; when the database is
                     // unreachable the code becomes NONE_DATABASE_CONNECTED with a null status.
@@ -328,7 +328,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCamFromClipLouthID", m_LogType);
 
-				if (db.Status == (InfraEnumStatus.OK))
+				if (db.Status == (InfraEnumStatus.CONNECTED))
 				{
 					string sql = "SELECT Camera FROM AssetItem " + "WHERE ClipLouthID=@1";
 
@@ -436,7 +436,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAudioType", m_LogType);
 				// A non-positive item ID skips the query and returns NOT_OK with 0; a null
 				// AudioType also stays NOT_OK.
-				if (db.Status == (InfraEnumStatus.OK) && _assetItemId > 0 && db != null)
+				if (db.Status == (InfraEnumStatus.CONNECTED) && _assetItemId > 0 && db != null)
 				{
 					object oValue = null;
 					sql = "SELECT AssetItem.AudioType FROM AssetItem WHERE (ID = @1)";
@@ -477,7 +477,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetClipWithThisUmID", m_LogType);
-				if (db.Status == (InfraEnumStatus.OK))
+				if (db.Status == (InfraEnumStatus.CONNECTED))
 				{
 					// TOP 1 with ordering by Type then Mode picks a single item when several
 					// online items share the ID; changing the order changes which item wins.
@@ -540,7 +540,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsVArIDExisting", m_LogType);
 				// A count of zero, a null value or a non-int scalar all leave the result false;
 				// any exception is logged and also yields false.
-				if (db.Status == (InfraEnumStatus.OK))
+				if (db.Status == (InfraEnumStatus.CONNECTED))
 				{
 					sql = "Select count(*) from AssetItem where VarID = @1 and Status = @2";
 					if (db.Scalar(ref oValue, sql, _varID, (byte)CIPRemoteConstants.SQLStatus.OK) == ReturnCode.OK)

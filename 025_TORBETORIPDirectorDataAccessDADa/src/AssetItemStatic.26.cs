@@ -8,6 +8,7 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -15,13 +16,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
   /// These are stateless query helpers. Each call opens its own remote DB handle and always
   /// releases it through the factory in finally.
   /// </summary>
-  class AssetItemStatic : IDAAssetItemStatic
+  partial class AssetItemStatic : IDAAssetItemStatic
   {
     /// <summary>
     /// This value is passed to every Log.AddException call and to the factory when creating
     /// handles.
     /// </summary>
-    protected string m_LogType;
 
     public bool containsXTClip( int _sourceItemID)
     {

@@ -41,7 +41,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // it, including when an exception is thrown before the query runs.
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetClipsForThumbnails", m_LogType);
 
-                if (remoteDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+                if (remoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Builds the IN list from the integer IDs, for example {12, 40} gives "
                     // IN(12,40)". The last character is removed because the loop leaves a trailing
@@ -293,7 +293,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 p_dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTrainLouthID", m_LogType);
 
-                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.READY)
+                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "Select ClipLouthID from AssetItem where LsmSerialNum = @1 and LsmID = 0 and Camera = @2 and Type =@3 and Status = @4";
 
@@ -370,7 +370,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 p_dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdFromLouthID", m_LogType);
 
-                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.READY)
+                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "select ID from AssetItem where ClipLouthID = @1";
 
@@ -428,7 +428,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 p_dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdFromLouthID", m_LogType);
 
-                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.READY)
+                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Same lookup as GetIdFromLouthID, but limited to rows whose Type is Clip. An
                     // ID that belongs to another asset type gives NOT_OK.
@@ -487,7 +487,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 p_dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetRecorderListFromDB", m_LogType);
 
-                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.READY)
+                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "select AssetItem.LsmSerialNum,AssetItem.Camera,AssetItem.Name,Storage.NumUser,Storage.Name, Storage.SerialNumber,AssetItem.Online ";
                     request += "from AssetItem,Storage ";
@@ -597,7 +597,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 p_dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetChannelFromRecLouthID", m_LogType);
 
-                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.READY)
+                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "select AssetItem.LsmSerialNum,AssetItem.Camera,AssetItem.Name,Storage.NumUser,Storage.Name, Storage.SerialNumber ";
                     request += "from AssetItem,Storage where AssetItem.LsmSerialNum = Storage.SerialNumber and ClipLouthID = @1";
@@ -678,7 +678,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 p_dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsATrain", m_LogType);
 
-                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.READY)
+                if (p_dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Count(0) always returns one row. A train is a Clip-type row with LsmID 0, so
                     // any count above zero means true.

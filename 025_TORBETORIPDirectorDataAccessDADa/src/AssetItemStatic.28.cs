@@ -40,7 +40,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           {
             myConn = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemsByModeTypeAssetID", m_LogType);
             
-            if (myConn.Status == InfraEnumStatus.GetOn)
+            if (myConn.Status == InfraEnumStatus.CONNECTED)
             {
               // Set the query.
               string sqlQuery = "Select ID,LsmSerialNum,Type,Online,Status,Mode,LsmID,AssetID,DisplayLsmKey,Name,Camera, ClipLouthID from AssetItem where AssetID IN (" + string.Join(",", _assetID) + ")";
@@ -211,7 +211,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 myConn = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDByPlMode", m_LogType);
 
-                if (myConn.Status == InfraEnumStatus.GetOn)
+                if (myConn.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Set the query.
                     if (_lsmID == 0)
@@ -314,7 +314,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 myConn = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateAssetItemLightStatus", m_LogType);
 
-                if (myConn.Status == InfraEnumStatus.GetOn)
+                if (myConn.Status == InfraEnumStatus.CONNECTED)
                 {
                     retVal = myConn.Update(UPDATE_QUERY, (byte)_online, (byte)_status, _assetItemID);
                 }
@@ -368,7 +368,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 myConn = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDLightFromAssetItemID", m_LogType);
 
-                if (myConn.Status == InfraEnumStatus.GetOn)
+                if (myConn.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Set the query.
                     sqlQuery = 
@@ -451,7 +451,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Create connection object.
                 dabtabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIsLightAssetItem", m_LogType);
                 
-                if (dabtabase.Status == InfraEnumStatus.GetOn)
+                if (dabtabase.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Assemble query for IsLight retrieval
                     sqlQuery = "SELECT IsLight FROM AssetItem WHERE ID = @1";
@@ -536,7 +536,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // Create connection object.
             dataBase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCountAssetItem", m_LogType);
             
-            if (dataBase.Status == InfraEnumStatus.GetOn)
+            if (dataBase.Status == InfraEnumStatus.CONNECTED)
             {
               // Assemble query looking for a light item in the same asset
               string sqlQuery = "select top 1 1 from assetitem a1, assetitem a2 where a1.id = @1 and a1.assetid=a2.assetid and a2.islight = 1 and a2.Type=@2";
@@ -603,7 +603,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Create connection object.
                 dabtabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCountAssetItem", m_LogType);
 
-                if (dabtabase.Status == InfraEnumStatus.GetOn)
+                if (dabtabase.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Assemble query for count retrieval
                     string sqlQuery = "SELECT Count(0) FROM AssetItem WHERE SourceAssetItemID=@1";
@@ -659,7 +659,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Create connection object.
                 dabtabase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCountAssetItem", m_LogType);
 
-                if (dabtabase.Status == InfraEnumStatus.GetOn)
+                if (dabtabase.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Assemble query for Mode retrieval
                     string sqlQuery = "SELECT Mode FROM AssetItem WHERE ID=@1";
@@ -771,7 +771,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Create connection object.
                 dataBase = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGuidsByGangGuid", m_LogType);
 
-                if (dataBase.Status == InfraEnumStatus.GetOn)
+                if (dataBase.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Assemble query for master ID retrieval
                     string sqlQuery = "SELECT Master.ID FROM AssetItem Master INNER JOIN AssetItem Light ON Master.ID=Light.SourceAssetItemID WHERE Light.ID=@1";

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraStoreOfService;
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.DaDataObject.Asset;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -101,7 +99,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         //Create the remoteDB
         objRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemDuration", m_LogType);
 
-        if (objRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+        if (objRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           String strCommand = "SELECT BorneIn, BorneOut FROM AssetItem  where ID =@1 ";
           objReturn.ReturnCode = objRemoteDB.Select(out objReader, strCommand, _AssetItemID);
@@ -159,7 +157,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         //Create the remoteDB
         objRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemDuration", m_LogType);
 
-        if (objRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+        if (objRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // IDs are joined into an IN list; an empty list produces "IN ()", which fails and is
           // logged as NOT_OK.
@@ -227,7 +225,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         //Create the remoteDB
         objRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetClipLouthIDOfAllTrains", m_LogType);
 
-        if (objRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+        if (objRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           commandSql = "SELECT ClipLouthID from AssetItem where isTrain = 1";
           objReturn.ReturnCode = objRemoteDB.Select(out objReader, commandSql);
@@ -300,7 +298,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         //Create the remoteDB
         objRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTcInByGuid", m_LogType);
 
-        if (objRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+        if (objRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
 
           //Get ids in table which are not trains
@@ -453,7 +451,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           //Create the remoteDB
           objRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetIDList", m_LogType);
-          if (objRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+          if (objRemoteDB.Status == InfraEnumStatus.CONNECTED)
           {
             commandSql = "SELECT DISTINCT AssetItem.ID ,DC_VideoAssigment.[Index] FROM AssetItem, MediaItem, SourceItem ,DC_VideoAssigment,DC_Production WHERE AssetItem.MediaItemID = MediaItem.ID " +
               "AND MediaItem.SourceItemID = SourceItem.ID AND SourceItem.[Type] = 5 AND DC_Production.ID = @1 AND DC_Production.DCSettingsID = DC_VideoAssigment.DCSettingsID AND DC_VideoAssigment.SourceID = SourceItem.SourceID AND AssetItem.AssetID IN (";
@@ -541,7 +539,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         //Create the remoteDB
         objRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetFillAndKeyLouthID", m_LogType);
 
-        if (objRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+        if (objRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Only FILL items of assets sharing the given FillAndKeyGuid are updated; the returned
           // code is whatever Update reports, even when no row matched.
@@ -584,7 +582,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         //Create the remoteDB
         objRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsSLSMClip", m_LogType);
 
-        if (objRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+        if (objRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           commandSql = "SELECT NbChannelAV FROM AssetItem WHERE ID = @1";
 

@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_AssetIDList != null && _AssetIDList.Count > 0)
                 {
                     iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromAssetIDList", m_LogType);
-                    if(iInfraRemoteDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                    if(iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         //Create the query.
                         SQL = "SELECT DISTINCT ID FROM AssetItem WHERE Type=" + (byte)CIPRemoteConstants.AssetItemType.ItemSD + " AND Online="+ (byte)CIPRemoteConstants.OnlineStatus.Online
@@ -218,7 +218,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_AssetItemIDList != null && _AssetItemIDList.Count > 0)
                 {
                     iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemAssetIDFromAssetItemIDList", m_LogType);
-                    if(iInfraRemoteDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                    if(iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         //Create the query.
                         string idList = String.Join(",", _AssetItemIDList);
@@ -356,7 +356,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFillKeyClips", m_LogType);
-                if (iInfraRemoteDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     List<int> returnValue = new List<int>();
                     // An asset whose FillAndKeyID is NULL matches nothing through the "="
@@ -451,7 +451,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetRelatedClip", m_LogType);
-                if (iInfraRemoteDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     SQL = "SELECT TOP 1 AssetItem.ID FROM AssetItem WHERE LsmNum = @1 and LsmID = @2 and Camera=@3";
                     // The Scalar result replaces toReturn completely, including its return code.
@@ -502,7 +502,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetRelatedClip", m_LogType);
-                if (iInfraRemoteDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     SQL = "SELECT Top 1 Assetitem.ID FROM Assetitem WHERE Assetitem.AssetID = @1"
                             + " AND AssetItem.Role = @2 AND AssetItem.Mode = @3";
@@ -549,7 +549,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetRelatedClip", m_LogType);
-                if (iInfraRemoteDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     SQL = "SELECT Top 1 Assetitem.ID FROM Assetitem WHERE Assetitem.AssetID = @1"
                         + " AND AssetItem.Role = @2 AND AssetItem.Mode = @3 AND AssetItem.Type = @4";
@@ -600,7 +600,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetRelatedClip", m_LogType);
-                if (iInfraRemoteDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     SQL = "SELECT AI2.ID "
                         + "FROM AssetItem AI2,(SELECT AssetID FROM AssetItem WHERE ID = @1) AI1 "
@@ -678,7 +678,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
                     "GetPlaylistInfoArchive", m_LogType);
-                if (iInfraRemoteDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     SQL = "SELECT NumUser,LsmPlaylistNum, NbOutputAudio, SerialNumber "
                         + "FROM IpdBasedPlaylistItem "

@@ -23,7 +23,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				sql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTimelineInfoArchive", this.m_LogType);
-				if (sql.Status == InfraEnumStatus.NO_ERROR)
+				if (sql.Status == InfraEnumStatus.CONNECTED)
 				{
 					sqlCommand = "SELECT NumUser,LsmTimeLineNum FROM TimeLine INNER JOIN Storage ON  TimeLine.LsmSerialNum = Storage.SerialNumber WHERE TimeLine.ID = @1";
 					// The inner join drops timelines whose LsmSerialNum has no Storage entry.
@@ -96,7 +96,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				sql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetArchiveDefaultInfo", this.m_LogType);
-				if (sql.Status == InfraEnumStatus.NO_ERROR)
+				if (sql.Status == InfraEnumStatus.CONNECTED)
 				{
 					// This method never sets NONE_DATABASE_CONNECTED. A failed connection and a
 					// missing row both return NOT_OK with null.
@@ -173,7 +173,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				if (_assetID > 0)
 				{
 					sql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemHiIDByAssetID", this.m_LogType);
-					if (sql.Status == InfraEnumStatus.NO_ERROR)
+					if (sql.Status == InfraEnumStatus.CONNECTED)
 					{
 						sqlCommand = "Select top 1 ID from AssetItem  where AssetID = @1 and Mode = @2 and Online = @3";
 
@@ -231,7 +231,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				sql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCreateThumbnailInfo", this.m_LogType);
-				if (sql.Status == InfraEnumStatus.NO_ERROR)
+				if (sql.Status == InfraEnumStatus.CONNECTED)
 				{
 					if ( _assetItemIDs != null && _assetItemIDs.Count > 0)
 					{
@@ -420,7 +420,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				sql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDOfFirstAssetItemFileOnlineFromAssetID", this.m_LogType);
-				if (sql.Status == InfraEnumStatus.NO_ERROR)
+				if (sql.Status == InfraEnumStatus.CONNECTED)
 				{
 					sqlCommand = "SELECT TOP 1 ID FROM AssetItem WHERE Online=@1 AND Type=@2 AND AssetID=@3 AND Mode=@4";
 					retCode = sql.Scalar(ref myValue, sqlCommand, CIPRemoteConstants.OnlineStatus.ONLINE, _type, _assetID, _mode);
@@ -474,7 +474,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				sql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDsOfFileOnlineFromAssetID", this.m_LogType);
-				if (sql.Status == InfraEnumStatus.NO_ERROR)
+				if (sql.Status == InfraEnumStatus.CONNECTED)
 				{
 					sqlCommand = "SELECT ID FROM AssetItem WHERE Online=@1 AND Type=@2 AND AssetID=@3 AND Mode=@4";
 					// This lists every matching ID, while the TOP 1 variant returns only one of
@@ -538,7 +538,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				_sql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDsFromAssetItemAssetID", m_LogType);
-				if (_sql.Status == InfraEnumStatus.NO_ERROR)
+				if (_sql.Status == InfraEnumStatus.CONNECTED)
 				{
 					// Returns every item of the asset that owns _assetItemID, including that item.
 					// An unknown ID yields OK with an empty list.
@@ -624,7 +624,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 string _sqlCommand = "Select distinct LsmSerialNum from MediaItem where MediaID = @1 and Type = @2 and Online = @3";
 
                 _sqlDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetKeywordId", m_LogType);
-                if (_sqlDB.Status == InfraEnumStatus.NO_ERROR)
+                if (_sqlDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     object _myValue = null;
                     ReturnCode _retCode = _sqlDB.Scalar(ref _myValue, _sqlCommand.ToString(), _mediaId, _mediaType, _onlineStatus);

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -28,7 +29,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         iIPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetClipInformation", m_LogType);
-        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ok)
+        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           const string l_sqlSelect = "SELECT " +
                                         "Name, VarID, LsmID, Camera, LsmNum" +
@@ -187,7 +188,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         iIPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDLsmExAssetID", m_LogType);
-        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ok)
+        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlSelect = "SELECT LsmSerialNum,LsmID,Camera, AssetID FROM AssetItem WHERE ID = @1 AND Online=@2";
           returnCodeGenericIDLsmExAssetID.ReturnCode = iIPRemoteDB.Select(ref sqlDataReader, sqlSelect, _id, CIPRemoteConstants.OnlineStatus.ONLINE);
@@ -264,7 +265,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         iIPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDLsmExVideoFormat", m_LogType);
-        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ok)
+        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlSelect = "SELECT AssetItem.LsmSerialNum, AssetItem.LsmID, AssetItem.Camera, AssetItem.VideoFormat FROM AssetItem WHERE AssetItem.ID = @1";
 
@@ -349,7 +350,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         // the reader and never destroys it. A null transaction, or one of another type, throws
         // here and yields NOT_OK.
         iIPRemoteDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
-        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ok)
+        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The full path is lowered before LIKE, so the caller's pattern must be lower case to
           // match. Any % or _ characters in _fileName act as wildcards. TOP 1 with no ORDER BY
@@ -433,7 +434,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           iIPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfo", m_LogType);
         }
 
-        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ok)
+        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlSelect = "SELECT ID, AssetID, Mode, Owner, Guid FROM AssetItem WHERE LsmNum=@1 AND LsmID=@2 AND Camera=@3 AND Online=@4 AND Type=@5 AND ClipLouthID=@6";
           returnCodeGenericAssetItem.ReturnCode = iIPRemoteDB.Select(ref sqlDataReader, sqlSelect, _jobDestUserNb, _jobDestClipNb, _jobDestCam, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, (byte)CIPRemoteConstants.AssetItemType.VIDEO, _jobDestLouthID);
@@ -517,7 +518,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           iIPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssignAssetItemToAssetInfoFromAssetItemGuid", m_LogType);
         }
-        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ok)
+        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // TOP 1 limits the result to one item even if the Guid were repeated.
           sqlSelect = "SELECT TOP 1 Mode, VarID, ClipLouthID, LsmID,LsmSerialNum, Camera, ClipMaterialID, LsmNum, DisplayLsmKey, SortLsmKey1 FROM AssetItem WHERE Guid=@1";
@@ -601,7 +602,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           iIPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDVarID", m_LogType);
         }
-        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ok)
+        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // TOP 1 with no ORDER BY picks one arbitrary item when several match the asset, type and
           // mode.
@@ -667,7 +668,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         string sqlSelect = "SELECT TOP 1 AssetID FROM AssetItem WHERE ID=@1";
 
         iIPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetId", m_LogType);
-        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ok)
+        if (iIPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The whole result object is replaced by the one from Scalar, including its return code.
           returnCodeGenericAssetID = iIPRemoteDB.Scalar<int?>(sqlSelect.ToString(), _assetItemId);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-using TORBETOR.IPDirector.DataAccess.DAMetadataManager;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
@@ -45,7 +44,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // The enum is cast to byte so that the number, not the name, goes into the SQL
                     // text.
                     request += " and Type="
-                        + (byte)AssetTypes.Value.NORMAL;
+                        + (byte)CIPRemoteConstants.AssetType.NORMAL;
                 }
 
                 idatabase = InfraFactoryDataAccess.Instance.
@@ -380,9 +379,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         _assetItemID,
                         (byte)CIPRemoteConstants.OnlineStatus.Online, //1
                         (byte)CIPRemoteConstants.DiffStatus.Growing,// 16
-                        (byte)AssetTypes.Value.NORMAL, //1
-                        (byte)AssetTypes.Value.XT, //2
-                        (byte)AssetTypes.Value.ISO, //3
+                        (byte)CIPRemoteConstants.AssetType.NORMAL, //1
+                        (byte)CIPRemoteConstants.AssetType.XT, //2
+                        (byte)CIPRemoteConstants.AssetType.ISO, //3
                         (byte)CIPRemoteConstants.OperationBy.Api,// 1 
                         (byte)CIPRemoteConstants.Status.NotAvailable); // 6
 
@@ -449,7 +448,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         _idLsm.Camera.Value,
                         _idLsm.LsmSerialNum.Value,
                         (byte)CIPRemoteConstants.OnlineStatus.Online,
-                        (byte)AssetTypes.Value.NORMAL,
+                        (byte)CIPRemoteConstants.AssetType.NORMAL,
                         (byte)CIPRemoteConstants.DiffStatus.Growing,
                         (byte)CIPRemoteConstants.OperationBy.Api); // 1 
 

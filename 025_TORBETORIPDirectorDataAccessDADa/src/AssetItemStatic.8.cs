@@ -24,7 +24,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdFromRecorder", m_LogType);
 
-                if (db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     string _sql = "SELECT TOP 1 ID " +
                                   "FROM AssetItem " +
@@ -82,7 +82,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDFromMediaItemTypeOnline", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     _sql = "SELECT TOP 1 id, AssetID " +
                         "FROM AssetItem " +
@@ -138,7 +138,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDFromMediaItemTypeOnlineStatus", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Only rows whose three Louth/material columns are all NULL are matched, which
                     // is the complement of GetIDFromMediaItemTypeOnline.
@@ -205,7 +205,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDFromMediaItemTypeMaster", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     _sql = "SELECT TOP 1 id " +
                            "FROM AssetItem " +
@@ -261,7 +261,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDFromMediaItemTypeOnlineStatus", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     _sql = "SELECT AssetID, Mode, LsmID " +
                     "FROM AssetItem " +
@@ -344,7 +344,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDAssetIDOperationPending", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // TOP is inserted only when _maxResultsCount has a value. It is formatted from
                     // an int, so no quoting is involved. The five Status placeholders are the
@@ -424,7 +424,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IncreaseOperationPendingCount", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The CASE clamps the counter so it never drops below zero. For example,
                     // OperationPending 2 with _increment -5 stores 0, and 2 with +3 stores 5. A
@@ -503,7 +503,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Count", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // count(0) always yields one row, so a successful call returns 0 rather than
                     // null when nothing matches.
@@ -569,7 +569,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetIDFromAssetItemID", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The TOP, Online and Status fragments are spliced in by string.Format. With
                     // no optional argument set, the query becomes "SELECT  AssetID, ID FROM
@@ -649,7 +649,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDAssetID", m_LogType);
-                if (_db.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (_db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The page clause built from _pageMask is concatenated into the WHERE text and
                     // wrapped in parentheses, so any OR terms it contains stay grouped. Only @1 to

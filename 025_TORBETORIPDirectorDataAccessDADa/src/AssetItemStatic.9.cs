@@ -46,7 +46,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGrowing", m_LogType);
-        if (TheDB.Status == InfraEnumStatus.OK)
+        if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Type, source filtering and paging conditions are appended in order, so every optional
           // clause starts with " AND" and relies on the serial number test always following "
@@ -193,7 +193,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGrowingWithFile", m_LogType);
-        if (TheDB.Status == InfraEnumStatus.OK)
+        if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
           // An asset item qualifies when another item of the same asset, of type @2 or @3, was
           // recorded from the given serial number, and both share DiffStatus @5.
@@ -282,7 +282,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ContainsAudioImageElem", m_LogType);
-        if (TheDB.Status == InfraEnumStatus.OK)
+        if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
           List<int> imageType = new List<int>();
           imageType.Add(18);
@@ -380,7 +380,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLimitDuration", m_LogType);
-        if (TheDB.Status == InfraEnumStatus.OK)
+        if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
           // The CTE keeps the smallest TodLimitIn per source item; the outer query then joins on
           // that value alone, so any matching item with the same TodLimitIn passes, and DISTINCT
@@ -493,7 +493,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetInfo", m_LogType);
-        if (TheDB.Status == InfraEnumStatus.OK)
+        if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
           // TOP n is formatted into the text only when _maxResultsCount has a value; otherwise all
           // matching rows are returned.
@@ -571,7 +571,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceAssetItem", m_LogType);
-        if (TheDB.Status == InfraEnumStatus.OK)
+        if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Finds the item that the given asset item belongs to through its media and source item,
           // then returns an online item with LsmID 0 on the same source item.
@@ -653,7 +653,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceAssetItemIdForMakeReal", m_LogType);
-        if (TheDB.Status == InfraEnumStatus.OK)
+        if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Returns SourceAssetItemID only if the item it refers to still exists in AssetItem.
           String sqlQuery =
@@ -699,7 +699,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDOfDeletedClip", m_LogType);
-        if (TheDB.Status == InfraEnumStatus.OK)
+        if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
           // TOP must be placed right after SELECT, before the column list, so it is appended
           // first.

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using System.Data;
 using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -41,7 +42,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (!string.IsNullOrEmpty(_varid))
                 {
                     ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("VarIdAlreadyExists", m_LogType);
-                    if (ipRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.DB_CONNECTED)
+                    if (ipRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         SQL = "SELECT TOP 1 1 FROM AssetItem WHERE VarId = @1";
 
@@ -88,7 +89,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (!string.IsNullOrEmpty(_umid))
                 {
                     ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UmIdAlreadyExists", m_LogType);
-                    if (ipRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.DB_CONNECTED)
+                    if (ipRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         SQL = "SELECT TOP 1 1 FROM AssetItem WHERE ClipLouthId = @1";
 
@@ -140,7 +141,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 try
                 {
                     ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIdsFromBinId", m_LogType);
-                    if (ipRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.DB_CONNECTED)
+                    if (ipRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         // Get the asset item IDs from the database
                         SQL = "SELECT DISTINCT ai.ID FROM BinElem be INNER JOIN AssetItem ai ON be.ElemID = ai.AssetID WHERE be.ElemType = 0 AND status < @2 AND be.BinID = @1;";
@@ -230,7 +231,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                               "ORDER BY AssetItem.Mode DESC, AssetItem.Type DESC ";
 
                         // Get the videoItems from the database
-                        if (ipRemoteDB.Select(out sqlDataReader, SQL, _AssetItemID, (byte)AssetItemType.LOWRES_VIDEO, (byte)AssetItemType.NORMAL_VIDEO, (byte)StotageState.DISPATCH) == ReturnCode.OK)
+                        if (ipRemoteDB.Select(out sqlDataReader, SQL, _AssetItemID, (byte)AssetItemType.LOWRES_VIDEO, (byte)AssetItemType.NORMAL_VIDEO, (byte)CIPRemoteConstants.StorageState.DISPATCH) == ReturnCode.OK)
                         {
                             if (sqlDataReader != null && sqlDataReader.HasRows)
                             {

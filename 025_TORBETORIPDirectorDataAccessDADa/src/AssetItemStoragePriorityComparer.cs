@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure.InfraEngine;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using InfraSQLFactory;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraMAM;
-using TORBETOR.IPDirector.DataAccess.DADataMessage;
 using TORBETOR.IPDirector.DataAccess.DACodecManager;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -177,7 +174,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 String tmpLouthID = "";
                 String clipId = "";
 
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // get linked clips
                     selectCmd = "select AssetItem.LsmSerialNum,AssetItem.ID,AssetItem.Camera,AssetItem.Name,Storage.NumUser,AssetItem.LsmID, Storage.Name, AssetItem.SourceLouthID, AssetItem.Type, AssetItem.AssetID ";
@@ -186,7 +183,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // yields only the placeholder.
                     selectCmd += "from Asset,AssetItem,Storage where Asset.MSListID in ";
                     selectCmd += "(SELECT Asset.MSListID FROM Asset WHERE Asset.ID = @1) AND Asset.ID = AssetItem.AssetID AND  Storage.ID = AssetItem.StorageID";
-                    selectCmd += " AND AssetItem.Online = " + (byte)AssetOnlineStatus.eStatus_Online +
+                    selectCmd += " AND AssetItem.Online = " + (byte)CIPRemoteConstants.OnlineStatus.eStatus_Online +
                                  " AND AssetItem.Mode != @3 and Asset.MSListID IS NOT NULL and Asset.MSListID != 0 and AssetItem.ProtectIn IS NOT NULL ";
 
                     // The user-manager clause is appended as SQL text. It limits rows to the asset
@@ -197,7 +194,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // asset. The grouping below depends on that first item.
                     selectCmd += " ORDER BY Asset.MSListPos, AssetItem.Type";
 
-                    ret = infraRemoteDb.Select(ref reader, selectCmd, _assetId, _assetItemId, AssetItemMode.LINKED_CLIP);
+                    ret = infraRemoteDb.Select(ref reader, selectCmd, _assetId, _assetItemId, CIPRemoteConstants.Mode.LINKED_CLIP);
 
                     if (ret == ReturnCode.OK)
                     {
@@ -349,7 +346,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_assetIDs != null && _assetIDs.Count > 0)
                 {
                     infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIsLightAssetItem", m_LogType);
-                    if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                    if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
 
                         selectCmd =  "SELECT Asset.ID, Asset.Name FROM  Asset ";
@@ -420,7 +417,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGuidsByGangGuid", m_LogType);
 
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string selectCmd = @"
             SELECT [Guid]
@@ -492,7 +489,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDTcInTcOutAudioType", m_LogType);
 
-                if (db.Status == InfraEnumStatus.OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The IDs are joined as integers into the IN clause. An empty _ids gives "IN
                     // ()", which SQL Server rejects. That error is logged, and ReturnValue stays
@@ -616,7 +613,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGangGuidAssetGuids", m_LogType);
 
-                if (db.Status == InfraEnumStatus.OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sql = @"
             SELECT a1.GangGuid, isnull(a2.[Guid], a1.[Guid]) AS AssetGuid
@@ -697,7 +694,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTcInByGuid", m_LogType);
 
-                if (db.Status == InfraEnumStatus.OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // TCIn is read from the asset with this Guid, not from an asset item. The
                     // remarks above say the TC In lives on the TC Roll start asset.
@@ -756,7 +753,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDisplayLsmID", m_LogType);
 
 
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     selectCmd = "SELECT VirtualLsmID, Name FROM Asset WHERE ID = @1";
                     returnCode = infraRemoteDb.Select(ref reader, selectCmd, _AssetID);
@@ -828,7 +825,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllLsmSerialNum", m_LogType);
 
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string selectCmd = @"
             SELECT DISTINCT LsmSerialNum

@@ -4,16 +4,10 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data.Entity;
 
-using TORBETOR.IPDirector.Document;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Document.DocLibrary;
-using TORBETOR.IPDirector.Document.DocBrowsing;
-using TORBETOR.IPDirector.Document.DocAutomationControl;
-using TORBETOR.IPDirector.Document.DocMulticastPublic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Document.DocAppConfiguration;
 using System.Linq;
 
 

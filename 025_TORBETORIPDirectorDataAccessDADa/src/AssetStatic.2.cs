@@ -139,9 +139,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                  {
                     request = request + " AND (" + string.Join(" OR ", complexConditions.ToArray()) + ")";
                  }
-               // If the connection is not ON, no query runs. ReturnValue stays null and ReturnCode
+               // If the connection is not CONNECTED, no query runs. ReturnValue stays null and ReturnCode
                // keeps the value given by the constructor.
-               if (remoteDB.Status == InfraEnumStatus.ON)
+               if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                {
                    ReturnCode localReturn;
                    // Parameters bind by position: the asset ID fills @1 and the byte 1 fills @2
@@ -254,7 +254,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                  {
                     request = request + " AND (" + string.Join(" OR ", complexConditions.ToArray()) + ")";
                  }
-              if (remoteDB.Status == InfraEnumStatus.ON)
+              if (remoteDB.Status == InfraEnumStatus.CONNECTED)
               {
                   ReturnCode localReturn;
                   // The byte 1 binds to @1 (Online). That placeholder is only in the query when
@@ -426,7 +426,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetGuidByAssetItemGuid", m_LogType);
 
-                if (remoteDB.Status == InfraEnumStatus.ON)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string request = @"
             SELECT a.Guid
@@ -471,7 +471,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceID", m_LogType);
 
-                if (remoteDB.Status == InfraEnumStatus.ON)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string request = @"
             SELECT DISTINCT sourcea.ID

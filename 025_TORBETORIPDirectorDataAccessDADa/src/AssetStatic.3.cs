@@ -283,7 +283,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             List<IDAAssetIDThumbnailTCRefPath> lstIDThumbnailTCRefPath = new List<IDAAssetIDThumbnailTCRefPath>();
             while (dataReader.Read())
             {
-              IDAAssetIDThumbnailTCRefPath item = DataAccess.FactoryPrivate.Instance.CreateIDAAssetIDThumbnailTCRefPath();
+              IDAAssetIDThumbnailTCRefPath item = FactoryPrivate.Instance.CreateIDAAssetIDThumbnailTCRefPath();
               item.ID = dataReader.GetInt32(0);
               // A NULL thumbnail path leaves the property at whatever value the factory gave it.
               // The asset is still included in the list.

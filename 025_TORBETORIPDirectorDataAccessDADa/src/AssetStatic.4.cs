@@ -26,7 +26,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNextClipMSListID", m_LogType);
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     IInfraParameterData[] theParams = new IInfraParameterData[1];
                     theParams[0] = InfraFactoryDataAccess.Instance.CreateIInfraParameterData("GetNextClipMSListID", "@NextValue",
@@ -83,7 +83,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try 
 	        {
                 ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNextClipMSListID", m_LogType);
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     //need to assign a MSListPos per clip
                     //looping over all clips of the generic lists inside mixed sources lists
@@ -151,7 +151,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetThumbnailTCRefPath", m_LogType);
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     //after 30 minutes set ThumbnailLastQuery to NULL, so MissingThumbnail holds again all incomplete clips
                     sqlQry = @"UPDATE Asset SET ThumbnailLastQuery=null WHERE ThumbnailLastQuery != null AND (ThumbnailTCRefPath IS NULL AND DATEPART(""mi"",GetDate()-ThumbnailLastQuery)>30) OR (EXISTS(SELECT 0 FROM AssetItem WHERE AssetID=Asset.ID AND LsmID=0 AND Type=@1) AND DATEPART(""mi"",GetDate()-ThumbnailLastQuery)>30)";
@@ -202,7 +202,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ThumbnailTCRefPath", m_LogType);
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlQry = "SELECT ThumbnailTCRefPath FROM Asset WHERE ID=@1";
 
@@ -256,7 +256,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_assetItemIDs != null && _assetItemIDs.Count > 0)
                 {
                     ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateThumbnailLastQueryForClip", m_LogType);
-                    if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                    if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         // The IDs are ints, so the joined text contains only digits, minus signs
                         // and commas. For example, [3, 7, 12] becomes "3,7,12" inside IN (...).
@@ -315,7 +315,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateThumbnailLastQueryForPlaylist", m_LogType);
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // An empty list skips the update and leaves the result as NOT_OK, the same as
                     // a failure. A null list throws here; the exception is logged and NOT_OK is
@@ -372,7 +372,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_logIDs != null && _logIDs.Count > 0)
                 {
                     ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateThumbnailLastQueryForLog", m_LogType);
-                    if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                    if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         // The log IDs are ints, so the IN list holds only numbers, for example
                         // "1,2".
@@ -444,7 +444,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 object outObject = null;
                 // This overload never opens or destroys a connection. The caller owns _ipRemoteDb.
-                if (_ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlQry = "SELECT VirtualVarID FROM Asset WHERE ID=@1";
 
@@ -505,7 +505,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfo", m_LogType);
                 }
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // TOP 1 returns a single ID even if several assets share a Guid. If no row
                     // matches, ReturnValue stays null while ReturnCode may still be OK.
@@ -573,7 +573,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 //string format of sql statement
                 string sqlStatement = @"SELECT top 1 0 FROM Log JOIN LogAsset ON Log.ID = LogAsset.LogID WHERE Log.ID = @1 AND LogAsset.AssetID = @2";
                 ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsMediaItemInLogsheetRevelantMediaFromLog", m_LogType);
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     object scalar = null;
                     // Parameters follow the placeholders: @1 is the log and @2 is the asset, which
@@ -675,7 +675,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateAsset", m_LogType);
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The next FillAndKeyID is one more than the largest already stored, so every
                     // asset sharing this FillAndKeyGuid gets the same new number. For example, if
@@ -742,7 +742,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfoBySourceId", m_LogType);
                 }
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Only the row of the given fill-or-key type within the pair is repositioned.
                     sqlQry = "UPDATE Asset SET FillAndKeyPos=@1 WHERE FillAndKeyGuid=@2 AND FillAndKeyType=@3";
@@ -790,7 +790,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateAssetVirtualKeywords", m_LogType);
-                if (ipRemoteDb.Status == InfraEnumStatus.OK)
+                if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The two keyword columns are built from two sources. Both come from the same
                     // database function, called with the asset id, the keyword source type and the

@@ -39,7 +39,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfoBySourceId", m_LogType);
                 }
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // MAX(FillAndKeyID) + 1 gives the pair a new id one above the highest in use,
                     // so with a current maximum of 7 both clips of the pair get 8. When no asset
@@ -104,7 +104,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateAssetVirtualKeywords", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The pair id is computed the same way as in UpdateAssetFillAndKey. With a
                     // maximum of 7 in use, the pair becomes 8.
@@ -178,7 +178,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDByGuid", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Each member of a fill-and-key pair shares the FillAndKeyGuid, so this can
                     // return several asset IDs.
@@ -260,7 +260,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDByGuid", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // TOP 1 without ORDER BY returns any one matching asset when several match.
                     // The lookup is on ClipLouthID, while the fill lookup below uses
@@ -328,7 +328,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFillKeyAssetIDFromLouthID", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // All assets whose item carries this FillAndKeyLouthID are returned, because
                     // one fill clip can back several assets.
@@ -420,7 +420,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 // When the database is not connected, the procedure is not run. The else branch
                 // then finds no integer return value and still yields NOT_OK.
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED &&
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED &&
                     ipRemoteDB.ExecuteProcedure("[TorbetorSp_UpdateVirtualLsmIDAfterLsmIsSetToOffline]", infraParams) != ReturnCode.OK)
                 {
                     retVal = ReturnCode.NOT_OK;
@@ -494,7 +494,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("PhysicalRemove", m_LogType);
 
-                if(ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if(ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     ReturnCodeGeneric<int> rc = ipRemoteDB.ExecuteProcedure("TorbetorSp_PhysicalDeleteAsset", infraParams);
 
@@ -563,7 +563,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("HasClip", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Items with isTrain set are not counted as clips. Only existence matters, so
                     // any row gives true.
@@ -623,7 +623,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("HasOnlineAssetItems", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // "SELECT 1 FROM AssetItem WHERE AssetID = @1 AND (AssetItem.Online = @2 OR (AssetItem.Type = @3 AND AssetItem.Status < @4))"
                     string sqlCommand = @"SELECT 1 FROM AssetItem WHERE AssetID = @1 " +
@@ -690,7 +690,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemsNumber", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // count(0) counts rows, so an asset with no items gives 0 with OK.
                     String request = "SELECT count(0) FROM AssetItem WHERE AssetId = @1";
@@ -739,7 +739,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetName", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     String request = "SELECT Name FROM Asset WHERE [ID] = @1";
                     retVal = ipRemoteDB.Scalar<string>(request, _id);
@@ -788,7 +788,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateGuid", m_LogType);
 
-                if (ipRemoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // @1 is the new Guid and @2 the ID, so the argument order below must match.
                     request = @"UPDATE Asset SET Guid=@1 WHERE ID=@2";

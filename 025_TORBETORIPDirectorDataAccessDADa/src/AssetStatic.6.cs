@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAll", m_LogType);
 
-        if (infraRemoteDb.Status == InfraEnumStatus.Connected)
+        if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sqlCommand = @"
             SELECT Asset.*
@@ -93,7 +93,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAll", m_LogType);
 
-        if (infraRemoteDb.Status == InfraEnumStatus.Connected)
+        if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sqlCommand =    @"
             SELECT Asset.*
@@ -232,7 +232,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPrimaryType", m_LogType);
 
-        if (infraRemoteDb.Status == InfraEnumStatus.Connected)
+        if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // Parameter positions are deliberately crossed: @2 is the camera and @3 the LSM ID,
           // matching the array order below. TOP 1 without ORDER BY returns an arbitrary match if
@@ -279,7 +279,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPrimaryType", m_LogType);
 
-        if (infraRemoteDb.Status == InfraEnumStatus.Connected)
+        if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sqlCommand = "SELECT PrimaryType FROM Asset WHERE ID=@1";
           result = infraRemoteDb.Scalar<CIPRemoteConstants.TC_PRIMARY?>(sqlCommand, new object[] { _assetID });
@@ -326,7 +326,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetClipSearByCurrentTCSummary", m_LogType);
-        if (infraRemoteDb.Status == InfraEnumStatus.Connected)
+        if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // The TOP count and the user clause are spliced into the SQL text rather than passed as
           // parameters; _NbClips caps how many distinct assets are returned, while every online
@@ -545,7 +545,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDfromFillAndKey", m_LogType);
 
-        if (infraRemoteDb.Status == InfraEnumStatus.Connected)
+        if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sqlCommand = "SELECT ID FROM Asset WHERE FillAndKeyID=@1 AND FillAndKeyType=@2";
           // The return code is assigned straight into the result, so a failed select is passed on

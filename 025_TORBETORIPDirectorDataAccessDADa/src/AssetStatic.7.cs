@@ -25,7 +25,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetAssetMsListID", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Clears list ID, position and gang Guid together so no partial placement
                     // remains.
@@ -70,7 +70,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetAssetMsListID", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // MSListPos is decremented only when it is greater than _position. For
                     // example, with _position 3, a stored 5 becomes 4 and a stored 2 stays.
@@ -113,7 +113,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFillAndKeyPosType", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The nested scalar subqueries go MediaItem → SourceItem → Source. If any
                     // inner lookup returns more than one row, SQL Server raises an error and the
@@ -185,7 +185,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMaxFillAndKeyPos", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The asset being re-paired is excluded, so its current position does not
                     // count. If no other asset shares the pairing, MAX returns NULL and the result
@@ -230,7 +230,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 { remoteDB = ((PrivateDBTransaction)_transaction).IPRemoteDB; }
                 else
                 { remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfoBySourceId", this.m_LogType); }
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Every asset holding an item with this clip Louth ID joins the pairing, and
                     // its MSList placement is cleared in the same statement, so a paired asset
@@ -278,7 +278,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 { remoteDB = ((PrivateDBTransaction)_transaction).IPRemoteDB; }
                 else
                 { remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfoBySourceId", this.m_LogType); }
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Only train assets (IsTrain=1) whose items come from an online input source
                     // item on the given LSM serial and channel are changed. MSList fields are left
@@ -321,7 +321,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNextClipFillAndKeyID", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Registered as ReturnValue direction, so the number comes from the
                     // procedure's RETURN statement, not from a result set.
@@ -369,7 +369,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDFromFillAndKeyID", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // An ID with no assets returns OK with an empty list.
                     string sqlQuery = "SELECT ID FROM Asset WHERE FillAndKeyID = @1";
@@ -422,7 +422,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFillAndKeyTypeFromAssetItemID", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlQuery = "SELECT FillAndKeyType from Asset where Id in (Select AssetID from AssetItem where ID=@1)";
                     result = remoteDB.Select(ref reader, sqlQuery, _assetItemID);
@@ -480,7 +480,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetFillAndKey", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Removes the pairing and also the list placement. FillAndKeyType is not
                     // reset.
@@ -515,7 +515,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFillAndKeyPosType", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // @1 is matched against both ClipLouthID and FillAndKeyLouthID, so an asset is
                     // found from either side of the pair. Rows with a null ID or Guid are filtered
@@ -592,7 +592,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetAssetGangGuid", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Item IDs are joined into the SQL text as integers, for example {4, 9}
                     // becomes "IN (4,9)". Only @1 is a bound parameter. Each matched asset except
@@ -627,7 +627,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetSynchronized", this.m_LogType);
-                if (remoteDB.Status == InfraEnumStatus.Success)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Returns 1 when the asset has a list slot or a pairing, and null when it has
                     // neither or does not exist.

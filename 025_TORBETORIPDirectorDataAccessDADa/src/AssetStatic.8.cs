@@ -92,7 +92,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipremoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetOneAssetItemLsmSerialNumCameraName", m_LogType);
-                if (ipremoteDb.Status == InfraEnumStatus.IP_CONNECTED)
+                if (ipremoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     StringBuilder sb = new StringBuilder("Select TOP 1 ID, LsmSerialNum, Camera, Name FROM AssetItem WHERE AssetID=@1 AND Online=@2");
                     if (_type != null)
@@ -291,7 +291,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipremoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMSListIdOfSourceItem", m_LogType);
-                if (ipremoteDb.Status == InfraEnumStatus.IP_CONNECTED)
+                if (ipremoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Scalar returns only the first row, so if items of the source belong to
                     // several train assets, only one MSListID is reported.
@@ -389,7 +389,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 else
                     ipremoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfo", m_LogType);
 
-                if (ipremoteDb.Status == InfraEnumStatus.IP_CONNECTED)
+                if (ipremoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string query = @"
             UPDATE Asset 
@@ -456,7 +456,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 ipremoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfo", m_LogType);
 
-                if (ipremoteDb.Status == InfraEnumStatus.IP_CONNECTED)
+                if (ipremoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string query = @"
           UPDATE Asset 
@@ -520,7 +520,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 else
                     ipremoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfo", m_LogType);
 
-                if (ipremoteDb.Status == InfraEnumStatus.IP_CONNECTED)
+                if (ipremoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Assets whose MSListID is NULL are never matched, since NULL = @3 is never
                     // true.
@@ -571,7 +571,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 else
                     ipremoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListPos", m_LogType);
 
-                if (ipremoteDb.Status == InfraEnumStatus.IP_CONNECTED)
+                if (ipremoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string query = "UPDATE Asset SET  MSListPos = @1 WHERE Asset.MSListID = @2 AND MSListPos = @3";
 
@@ -623,7 +623,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 else
                     ipremoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateFillkeyInfo", m_LogType);
 
-                if (ipremoteDb.Status == InfraEnumStatus.IP_CONNECTED)
+                if (ipremoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // FillAndKeyType is always overwritten with _newFillKeyType, even when the ID
                     // and position are set to null.
@@ -678,7 +678,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 else
                     ipremoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfoBySourceId", m_LogType);
 
-                if (ipremoteDb.Status == InfraEnumStatus.IP_CONNECTED)
+                if (ipremoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Matches every source item of the source, online or not, of any type.
                     string query = @" UPDATE Asset 

@@ -5,10 +5,10 @@ using System.Text;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraSecurity;
 using System.Runtime.InteropServices; //used by signature
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
+using InfraLibrary = TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -104,7 +104,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DoesElemsContainTrain", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sCommand = "SELECT COUNT(0) FROM Asset "
                     + "INNER JOIN AssetItem ON AssetItem.AssetID = Asset.ID "
@@ -150,7 +150,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DoesElemsContainTrain", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sCommand = "SELECT COUNT(0) FROM Asset "
                     + "INNER JOIN AssetItem ON AssetItem.AssetID = Asset.ID "
@@ -370,7 +370,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDisplayLsmID", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqString = "SELECT DisplayLsmKey, Name FROM AssetItem WHERE ClipLouthID = @1";
                     rc = infraRemoteDb.Select(out reader, sqString, _clipLouthID);
@@ -435,7 +435,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("funcGetAuxClipAvailabletionName", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqString = "SELECT AssetItem.ID FROM AssetItem, Storage WHERE ClipLouthID = @1 and Status = @2 and Storage.SerialNumber = AssetItem.LsmSerialNum and Storage.Type=@3 AND Storage.State=@4";
                     rc = infraRemoteDb.Scalar(out _object, sqString, _ClipLouthID, (byte)1, (byte)1, (byte)2);
@@ -481,7 +481,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAuxClipIDLsmEx", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Mode is fixed to 0, so only items in that mode on an available storage are
                     // candidates.
@@ -558,7 +558,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAutoCompleteValues", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sCommand = "SELECT ID, Name, VirtualSourceName, VirtualVarID, TapeID, StorageNameOnline, StorageNameOffline FROM Asset";
                     // Without _id, every asset is returned.
@@ -638,7 +638,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 string updateCommand = "UPDATE Asset SET ExcludeAssociationLog=0, ExcludeBinRules=0, ExcludeAssociationVarID=0 WHERE ID=@1";
 
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetAssetReal", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.OK)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The update's own return code is passed back; an ID that matches no row is
                     // not treated specially here.

@@ -7,7 +7,6 @@ using System.Data;
 
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.FactoryLogger;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 

@@ -52,10 +52,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             List<byte> l_Return = new List<byte>();
             try
             {
-                l_Return.AddRange(m_AssetItemID.P_BaseValue.IPD_ToByteArray());
+                l_Return.AddRange(m_AssetItemID.Value.IPD_ToByteArray());
                 // The enum is written as a single byte, so its values must fit into 0 to 255.
-                l_Return.Add((byte)m_OperationAskedFrom.P_BaseValue);
-                l_Return.AddRange(m_ClipSourceItemID.P_BaseValue.IPD_ToByteArray());
+                l_Return.Add((byte)m_OperationAskedFrom.Value);
+                l_Return.AddRange(m_ClipSourceItemID.Value.IPD_ToByteArray());
             }
             catch (Exception e)
             {
@@ -79,11 +79,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             int l_StartCounterSource = _StartCounterSource;
             try
             {
-                m_AssetItemID.P_ForceValue = m_AssetItemID.P_ForceValue.IPD_FromByteArray(_ByteData[l_StartCounterSource], _ByteData[l_StartCounterSource + 1], _ByteData[l_StartCounterSource + 2], _ByteData[l_StartCounterSource + 3]);
+                m_AssetItemID.ForceValue = m_AssetItemID.ForceValue.IPD_FromByteArray(_ByteData[l_StartCounterSource], _ByteData[l_StartCounterSource + 1], _ByteData[l_StartCounterSource + 2], _ByteData[l_StartCounterSource + 3]);
                 l_StartCounterSource += 4;
-                m_OperationAskedFrom.P_ForceValue = (CIPRemoteConstants.OperationAskedFrom)_ByteData[l_StartCounterSource];
+                m_OperationAskedFrom.ForceValue = (CIPRemoteConstants.OperationAskedFrom)_ByteData[l_StartCounterSource];
                 l_StartCounterSource++;
-                m_ClipSourceItemID.P_ForceValue = m_ClipSourceItemID.P_ForceValue.IPD_FromByteArray(_ByteData[l_StartCounterSource], _ByteData[l_StartCounterSource + 1], _ByteData[l_StartCounterSource + 2], _ByteData[l_StartCounterSource + 3]);
+                m_ClipSourceItemID.ForceValue = m_ClipSourceItemID.ForceValue.IPD_FromByteArray(_ByteData[l_StartCounterSource], _ByteData[l_StartCounterSource + 1], _ByteData[l_StartCounterSource + 2], _ByteData[l_StartCounterSource + 3]);
                 l_StartCounterSource += 4;
             }
             catch (Exception e)

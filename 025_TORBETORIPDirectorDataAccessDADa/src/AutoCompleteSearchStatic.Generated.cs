@@ -52,7 +52,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				// Open Database if not already connected
 				ipRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToAsset", m_LogType);
-                if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_AVAILABLE)
+                if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
 					ReturnCode _status;
 					string query = "SELECT ID, Search, SearchContext, Popularity FROM AutoCompleteSearch";

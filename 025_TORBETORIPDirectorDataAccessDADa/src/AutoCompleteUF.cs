@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Repository.Data;
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
     /// <summary>

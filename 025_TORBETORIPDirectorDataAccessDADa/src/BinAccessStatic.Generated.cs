@@ -71,7 +71,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {   
 				// Open Database if not already connected
                 ipRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Insert", m_LogType);
-                if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_AVAILABLE)
+                if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Parameters are bound in order @1 bin, @2 user, @3 owner flag, which differs
                     // from the method's argument order.
@@ -123,7 +123,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {				
 				// Open Database if not already connected
                 ipRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("AddUserInfosInBin", m_LogType);
-                if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_AVAILABLE)
+                if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     _query = "UPDATE BinAccess SET UserID=@1 WHERE BinID=@2 AND IsProprio=@3";
 
@@ -170,7 +170,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     ipRemoteDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                    if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_AVAILABLE)
+                    if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         // The IDs are joined into the IN list as integers, for example [4, 7]
                         // gives "IN (4,7)".
@@ -208,7 +208,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
 				// Open Database if not already connected
                 ipRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserID", m_LogType);
-                if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_AVAILABLE)
+                if (ipRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     string queryBuilder = string.Format("SELECT {0} UserID FROM BinAccess WHERE BinID = @1 AND IsProprio = @2",
                         _maxResultsCount.HasValue ? ("TOP " + _maxResultsCount.Value) : string.Empty);

@@ -1,10 +1,9 @@
 using System;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.DataAccess.DAAssetManager;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -6,7 +6,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// Private face of BinRules for the data-access layer, exposing IDABinRules through the generic
     /// private data object contract.
     /// </summary>
-    interface IDAPrivateBinRules : IDAPrivateDataObject<IDABinRules> { };
+    interface IDAPrivateBinRules : IDABinRules, IDAPrivateDataObject<IDABinRules> { };
 
     
     

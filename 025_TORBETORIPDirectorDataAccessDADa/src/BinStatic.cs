@@ -245,7 +245,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (IPRemoteDB.Select(ref SQLReader, _Query, _Guid) == ReturnCode.OK && SQLReader.Read())
                 {
                     _PrivateBin = FactoryPrivate.Instance.CreateBin();
-                    _PrivateBin.SetFieldValue(SQLReader);
+                    _PrivateBin.SetFieldValue(SQLReader, false);
                 }
             }
             catch (Exception _e)

@@ -4,7 +4,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 	using System.Collections.Generic;
 
 	using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-	using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+	using static RenlaNix.CIPRemoteConstants;
 
 	using TORBETOR.IPDirector.Infrastructure;
 

@@ -8,7 +8,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     //DataBase doesn't know this table !
     [Serializable]
     [TableDBName("NO_TABLE")]
-    class Channel : DataObjectBase<IDAChannel, Channel> 
+    class Channel : DataObjectBase<IDAChannel, Channel>, IDAChannel
     {
         //Tous les attributs sont non nullable, et 'valent' leurs valeur par défaut
 

@@ -7,7 +7,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     //DataBase doesn't know this table !
     [Serializable]
     [TableDBName("NO_TABLE")]
-    class ChannelCapacity : DataObjectBase<IDAChannelCapacity, ChannelCapacity>
+    class ChannelCapacity : DataObjectBase<IDAChannelCapacity, ChannelCapacity>, IDAChannelCapacity
     {
         //Tous les attributs sont non nullable, et 'valent' leurs valeur par défaut
 

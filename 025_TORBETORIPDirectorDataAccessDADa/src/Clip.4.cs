@@ -2,7 +2,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
     using System;
     using System.Xml.Serialization;
-    using DADataAccessLayer;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using System.Resources;

@@ -75,12 +75,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         try
                         {
                             db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("PrivateLoadFromDB", m_LogType);
-                            if (db.Status == InfraRemoteDB.InfraEnumStatus.DATABASE_CONNECTED)
+                            if (db.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                             {
                                 string SQL;
                                 SQL = "SELECT [Value] FROM dbo.TorbetorFct_GetAssetItemKWs(@1) WHERE (TypeID=@2 OR TypeID=@3)";
                                 // Only keywords whose type is Selection or Dynamic are read.
-                                if (db.Select(ref reader, SQL, assetitem.ID.Value, (int)KeywordTypeEnum.Selection, (int)KeywordTypeEnum.Dynamic) == InfraLibrary.ReturnCode.OK)
+                                if (db.Select(ref reader, SQL, assetitem.ID.Value, (int)CIPRemoteConstants.KeywordTypeEnum.Selection, (int)CIPRemoteConstants.KeywordTypeEnum.Dynamic) == InfraLibrary.ReturnCode.OK)
                                 {
                                     // Stops at whichever comes first, the end of the rows or
                                     // Keywords.Length, so the list never holds more keywords than

@@ -4,12 +4,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     using System.Collections.Generic;
 
     using TORBETOR.IPDirector.Infrastructure;
-    using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-    using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Logger;
-    using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
     using CST = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+    using IpdDataObject;
 
     /// <summary>
     /// Classe interne representant un clip
@@ -102,6 +100,39 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             public const int keyword3 = 2;
             public const int keyword4 = 1;
             public const int keyword5 = 0;
+        }
+
+        /// <summary>
+        /// Selector bits the encoder raises, named after the fields; the positions are those of
+        /// FIELD_SELECTOR_POS_V1 that the decoder tests.
+        /// </summary>
+        internal enum ListFieldSelector
+        {
+            UsedByte = FIELD_SELECTOR_POS_V1.unicodeFlag, LsmSerialNum = FIELD_SELECTOR_POS_V1.numMulticam, LsmID = FIELD_SELECTOR_POS_V1.numClipLsm,
+            Camera = FIELD_SELECTOR_POS_V1.camera, CameraPref = FIELD_SELECTOR_POS_V1.camPref, ClipLouthID = FIELD_SELECTOR_POS_V1.louthId,
+            ClipMaterialID = FIELD_SELECTOR_POS_V1.materialId, ClipName = FIELD_SELECTOR_POS_V1.name, SourceLouthID = FIELD_SELECTOR_POS_V1.sourceLouthId,
+            SourceName = FIELD_SELECTOR_POS_V1.sourceName, FillAndKeyType = FIELD_SELECTOR_POS_V1.fillAndKeyType, FillAndKeyLouthID = FIELD_SELECTOR_POS_V1.fillAndKeyClip,
+            AudioType = FIELD_SELECTOR_POS_V1.audioType, VBI = FIELD_SELECTOR_POS_V1.VBI, InterestLevel = FIELD_SELECTOR_POS_V1.interestLevel,
+            ProtectedStatus = FIELD_SELECTOR_POS_V1.protectStatus, ThumbnailPath = FIELD_SELECTOR_POS_V1.thumbnailPath, FillAndKeyGuid = FIELD_SELECTOR_POS_V1.fillKeyGuid,
+            Timecodes = FIELD_SELECTOR_POS_V1.valuesTc, PrimaryType = FIELD_SELECTOR_POS_V1.primaryTc,
+            ClipKeywords1 = FIELD_SELECTOR_POS_V1.keyword1, ClipKeywords2 = FIELD_SELECTOR_POS_V1.keyword2, ClipKeywords3 = FIELD_SELECTOR_POS_V1.keyword3,
+            ClipKeywords4 = FIELD_SELECTOR_POS_V1.keyword4, ClipKeywords5 = FIELD_SELECTOR_POS_V1.keyword5,
+            AspectRatio = FIELD_SELECTOR_POS_V1.aspectRatio, VideoFormat = FIELD_SELECTOR_POS_V1.videoFormat, VideoFrequency = FIELD_SELECTOR_POS_V1.videoFrequency,
+            VideoCompressionType = FIELD_SELECTOR_POS_V1.videoCompType, VideoCompressionRate = FIELD_SELECTOR_POS_V1.videoCompRate, NbChannelAV = FIELD_SELECTOR_POS_V1.nbChannelAV,
+            XFileStatus = FIELD_SELECTOR_POS_V1.XFileStatus, DiffStatus = FIELD_SELECTOR_POS_V1.diffStatus, ClipVersion = FIELD_SELECTOR_POS_V1.version,
+            AudioMode = FIELD_SELECTOR_POS_V1.AudioMode, MSListID = FIELD_SELECTOR_POS_V1.MSListID, MSListPos = FIELD_SELECTOR_POS_V1.MSListPos,
+            VarID = FIELD_SELECTOR_POS_V1.varID, IPClipID = FIELD_SELECTOR_POS_V1.ipClipID
+        }
+
+        /// <summary>
+        /// Unicode-flag bits the encoder raises, at the positions of UNICODE_FLAGS_POS_V1.
+        /// </summary>
+        internal enum ListUnicodeField
+        {
+            VarID = UNICODE_FLAGS_POS_V1.varID, SourceName = UNICODE_FLAGS_POS_V1.sourceName, SourceLouthID = UNICODE_FLAGS_POS_V1.sourceLouthId,
+            FillAndKeyLouthID = UNICODE_FLAGS_POS_V1.fillAndKeyClip, ClipName = UNICODE_FLAGS_POS_V1.name, ClipLouthID = UNICODE_FLAGS_POS_V1.louthId,
+            Keyword1 = UNICODE_FLAGS_POS_V1.keyword1, Keyword2 = UNICODE_FLAGS_POS_V1.keyword2, Keyword3 = UNICODE_FLAGS_POS_V1.keyword3,
+            Keyword4 = UNICODE_FLAGS_POS_V1.keyword4, Keyword5 = UNICODE_FLAGS_POS_V1.keyword5
         }
 
         #endregion

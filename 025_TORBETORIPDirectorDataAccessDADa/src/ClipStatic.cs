@@ -183,7 +183,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     string unSql = "Select ID from LogsheetRelevantMedia " +
                         "where MediaID = (SELECT TOP 1 MediaID FROM MediaItem WHERE LouthID=@1 order by Online, ID) and LogsheetID = @2";
 
-                    if (dbTrans.IPRemoteDB.Select(
+                    if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Select(
                         ref dr,
                         unSql,
                         assetItem.SourceLouthID.Value,
@@ -211,7 +211,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // Online is ordered first, then ID, so among several MediaItems
                                 // sharing the LouthID the same one is always chosen.
                                 unSql = "SELECT TOP 1 MediaID FROM MediaItem WHERE LouthID=@1 order by Online, ID";
-                                if (dbTrans.IPRemoteDB.Scalar(
+                                if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(
                                     ref obj2,
                                     unSql,
                                     assetItem.SourceLouthID.Value) == ReturnCode.OK)
@@ -231,7 +231,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                                     unSql = "SELECT TOP 1 MediaID FROM MediaItem where LouthID IN" +
                                             "(SELECT SourceLouthID FROM AssetItem WHERE AssetID=@1 and Type=@2) AND Type=@3 AND Online=@4";
-                                    if (dbTrans.IPRemoteDB.Scalar(
+                                    if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(
                                         ref obj2,
                                         unSql,
                                         assetItem.AssetID.Value,
@@ -294,19 +294,19 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             }
                             // Recounts the logsheet's relevant media so NbrelevantMedia matches
                             // the number of LogsheetRelevantMedia rows after the insert.
-                            dbTrans.IPRemoteDB.Update("update logsheet set NbrelevantMedia=(SELECT Count(0) FROM LogsheetRelevantMedia where logsheetid=@1) where ID=@1", LogsheetID);
+                            ((PrivateDBTransaction)dbTrans).IPRemoteDB.Update("update logsheet set NbrelevantMedia=(SELECT Count(0) FROM LogsheetRelevantMedia where logsheetid=@1) where ID=@1", LogsheetID);
                         }
 
                         unSql = "Select count(0) from LogsheetAsset where LogsheetID = @1 and AssetID = @2";
 
                         // The LogsheetAsset row is inserted only when none exists for this
                         // logsheet and asset, which keeps the pair unique.
-                        if (dbTrans.IPRemoteDB.Scalar(ref obj, unSql, LogsheetID, assetItem.AssetID.Value) == ReturnCode.OK &&
+                        if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(ref obj, unSql, LogsheetID, assetItem.AssetID.Value) == ReturnCode.OK &&
                             obj != DBNull.Value && (Int32)obj <= 0)
                         {
                             string command = "Insert into LogsheetAsset (LogsheetID,AssetID,LogsheetRelevantMediaID,ProtectedMedia,Deactivated) Values (@1,@2,@3,@4,@5)";
 
-                            dbTrans.IPRemoteDB.Insert(
+                            ((PrivateDBTransaction)dbTrans).IPRemoteDB.Insert(
                                 command,
                                 LogsheetID,
                                 assetItem.AssetID.Value,
@@ -359,7 +359,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetClipInfoInElemPls", m_LogType);
 
-                if (iInfraRemoteDb.Status == InfraEnumStatus.OPEN)
+                if (iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string command;
 
@@ -658,7 +658,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     keywords = keywordsCollection[dAAssetItem.AssetID.Value];
                                 }
 
-                                clip.FillClipFromAssetAndAssetItem(dAAsset, dAAssetItem, keywords);
+                                ((IDAPrivateClip)clip).FillClipFromAssetAndAssetItem(dAAsset, dAAssetItem, keywords, false);
                                 String key = clip.ClipLouthID.Value + "###" + clip.ClipMaterialID.Value;
                                 IDAClip clipAlreadyPresent;
                                 if (!clips.TryGetValue(key, out clipAlreadyPresent))
@@ -792,7 +792,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 string str = "Select count(0) from LogsheetAsset where AssetID = @1";
 
                 Object o = null;
-                if (dbTrans.IPRemoteDB.Scalar(
+                if (((PrivateDBTransaction)dbTrans).IPRemoteDB.Scalar(
                     ref  o, str, _assetId) == ReturnCode.OK &&
                     o != DBNull.Value &&
                     o is Int32 &&

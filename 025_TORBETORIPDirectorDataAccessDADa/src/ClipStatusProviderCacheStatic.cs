@@ -132,7 +132,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
                     // finds ASSETITEM-typed rows that share the same group, meaning the key. A
                     // count of zero, or a group ID of null or zero, leaves the result false.
                     qry = "Select count(0) from Asset where FillAndKeyID in (Select Asset.FillAndKeyID from Asset where Asset.ID = @1 and Asset.FillAndKeyType = @2 AND Asset.FillAndKeyID IS NOT NULL AND Asset.FillAndKeyID > 0 AND Asset.FillAndKeyGuid IS NOT NULL) and Asset.FillAndKeyType = @3";
-                    ReturnCode scalarRet = infraRemoteBase.Scalar(ref res, qry, _AssetID, (byte)DAFilter.DAFillAndKeyType.ASSET, (byte)DAFilter.DAFillAndKeyType.ASSETITEM);
+                    ReturnCode scalarRet = infraRemoteBase.Scalar(ref res, qry, _AssetID, (byte)CIPRemoteConstants.FillAndKeyType.ASSET, (byte)CIPRemoteConstants.FillAndKeyType.ASSETITEM);
 
                     // Only an Int32 result is accepted. A COUNT boxed as any other type would
                     // leave the result false.

@@ -5,7 +5,7 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
     [TableDBName("NO_TABLE")]
-    class Clips : DataObjectBase<IDAClips, Clips>
+    class Clips : DataObjectBase<IDAClips, Clips>, IDAClips
     {
         #region Attributes
         static private Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;

@@ -5,7 +5,6 @@ using System.Data.Common;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.DataAccess.PublicServices;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

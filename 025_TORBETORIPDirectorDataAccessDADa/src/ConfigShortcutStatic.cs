@@ -8,7 +8,6 @@ using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.DataAccess.PublicServices;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -527,7 +527,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemote = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTargets", m_LogType);
-                if (infraRemote.Status == InfraEnumStatus.CONNECTED_DATABASE)
+                if (infraRemote.Status == InfraEnumStatus.CONNECTED)
                 {
                     query = "SELECT 1 as Temp, Target.* FROM Target "
                             + "WHERE " + _allTypeTargetClause + " AND [Type] = 1"
@@ -586,7 +586,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemote = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllTargets", m_LogType);
-                if (infraRemote.Status == InfraEnumStatus.CONNECTED_DATABASE)
+                if (infraRemote.Status == InfraEnumStatus.CONNECTED)
                 {
                     query = "SELECT * FROM Target WHERE " + _allTypeTargetClause + " ORDER BY Name";
                     rcexport = SelectFromDB(query, new object[0], false);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Infrastructure.Serialization;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLib;
 using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Windows.Forms;
-using TORBETOR.IPDirector.Infrastructure.InfraLogPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

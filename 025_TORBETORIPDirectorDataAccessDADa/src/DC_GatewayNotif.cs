@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraNet;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Data.SqlClient;
 

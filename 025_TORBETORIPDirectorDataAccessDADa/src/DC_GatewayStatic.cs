@@ -127,7 +127,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNotif", m_LogType);
 
-                if (remoteDB.Status == InfraEnumStatus.OK)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // @1 is the production, @2 TCIn, @3 TCOut, @4 the take. The ID >= bound
                     // assumes IDs grow with TimeCode. SourceByTakeID maps the cut's source index
@@ -262,7 +262,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("AddInputOnGateway", m_LogType);
 
-                if (remoteDB.Status == InfraEnumStatus.OK)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     query = @"INSERT INTO DC_GatewayInput (Name, [Index], GatewayID)
                       SELECT TOP (1) Name, [Index] + 1 AS Expr1, GatewayID
@@ -350,7 +350,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteNotifications", m_LogType);
 
-                if (remoteDB.Status == InfraEnumStatus.OK)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     query = @"DELETE FROM DC_GatewayNotif WHERE TimeCode < @1";
 
@@ -414,7 +414,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteInputOnDummyGateway", m_LogType);
 
-                if (remoteDB.Status == InfraEnumStatus.OK)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     query = @"DELETE FROM DC_GatewayInput WHERE ID IN 
             (SELECT TOP (1) ID

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Infrastructure.InfraNet;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -33,7 +33,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // on this cast, which is caught, logged and returned as NOT_OK.
                 m_infraDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sql;
                     // Increments and then reads back within the caller's transaction, so the
@@ -130,7 +130,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Opens its own connection outside any caller transaction, and the finally block
                 // always destroys it.
                 m_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTakes", m_LogType);
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Columns are read by ordinal from DC_Cut.*, so the code relies on DC_Cut's
                     // column order being ID, TCIn, TCOut, SourceByTakeID.
@@ -202,7 +202,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_infraDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sql;
                     // Returns the highest take index within the production's current scene. The
@@ -294,7 +294,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Uses its own connection rather than a caller transaction, so the update commits
                 // independently. The connection is destroyed in finally, even on the early return.
                 m_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("MarkTakeAsStopping", m_LogType);
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // An update that matches no take still returns whatever the Update call
                     // reports, and the method gives OK whenever that is OK.
@@ -394,7 +394,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_infraDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Nested-set containment: a production counts when its [Left]..[Right] range
                     // lies inside the father's range. The bounds are inclusive, so the father
@@ -442,7 +442,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_infraDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Uses the same inclusive nested-set test as the count query, so the list
                     // always contains _productionID itself when that production exists.
@@ -705,7 +705,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     string sql;
                     IInfraRemoteDb m_infraDB = ((PrivateDBTransaction)transaction).IPRemoteDB;
 
-                    if (m_infraDB.Status == InfraEnumStatus.OK)
+                    if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                     {
 
                         // Runs inside a Serializable transaction. The update and the optional
@@ -803,7 +803,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_infraDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strDeleteCuts = string.Format(@"DELETE FROM DC_Cut WHERE SourceByTakeID IN (
                                     SELECT ID
@@ -838,7 +838,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_infraDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strDeleteCuts = string.Format(@"DELETE FROM DC_SourceByTakeAsset WHERE SourceByTakeID IN (
                                     SELECT ID
@@ -871,7 +871,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_infraDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Must run after DeleteCuts and DeleteSourceByTakeAsset, whose subqueries go
                     // through DC_SourceByTake.
@@ -903,7 +903,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 m_infraDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-                if (m_infraDB.Status == InfraEnumStatus.OK)
+                if (m_infraDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Must run last, because every other delete locates its rows through DC_Take.
                     strDeleteCuts = string.Format(@"DELETE FROM DC_Take WHERE ProductionID = @1");

@@ -4,13 +4,10 @@ using System.Text;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryConstants;
 
-using DADataObjectInterace = TORBETOR.IPDirector.DataAccess.DADataObject.Interface;
-
+using DADataObjectInterace = TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -5,8 +5,6 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraNet;
 using TORBETOR.IPDirector.DataAccess;
 using System.Data.SqlClient;
 
@@ -105,7 +103,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 itemDbObj = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetIDFromOldAssetID", m_LogType);
-                if (itemDbObj.Status == InfraEnumStatus.RUNNING && _TakeID >0)
+                if (itemDbObj.Status == InfraEnumStatus.CONNECTED && _TakeID >0)
                 {
                     string strSelect = "SELECT DISTINCT AssetItem.AssetID,DC_SourceByTake.ID FROM AssetItem,DC_SourceByTake,DC_SourceByTakeAsset WHERE AssetItem.OldAssetID = DC_SourceByTakeAsset.AssetID AND DC_SourceByTake.ID = DC_SourceByTakeAsset.SourceByTakeID AND DC_SourceByTake.TakeID = @1";
                     if (itemDbObj.Select(out dataReader, strSelect, new object[] { _TakeID }) == ReturnCode.OK)
@@ -192,7 +190,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 itemDbObj = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Delete", m_LogType);
-                if (_TakeID > 0 && itemDbObj.Status == InfraEnumStatus.RUNNING)
+                if (_TakeID > 0 && itemDbObj.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The subquery keeps the take filter inside a single statement.
                     strSelect = string.Format("DELETE FROM DC_SourceByTakeAsset WHERE SourceByTakeID IN (SELECT ID FROM DC_SourceByTake WHERE TakeID = @1)");

@@ -6,7 +6,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.DataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -83,7 +82,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 itemDbObj = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteSourceByTakeFromTakeID", m_LogType);
-                if (_TakeID > 0 && itemDbObj.Status == InfraEnumStatus.RUNNING)
+                if (_TakeID > 0 && itemDbObj.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Goes through the shared static instance rather than this class directly.
                     ReturnCodeGeneric<bool> RetVal2 = DAStatic.Instance.DCSourceByTakeAssetStatic.DeleteSourceByTakeAssetFromTakeID(_TakeID);
@@ -132,7 +131,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 itemDbObj = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceByTakeListFromTakeID", m_LogType);
-                if (itemDbObj.Status == InfraEnumStatus.RUNNING && _ProductionID > 0)
+                if (itemDbObj.Status == InfraEnumStatus.CONNECTED && _ProductionID > 0)
                 {
                     strSelect = "Select DC_Take.ID,DC_SourceByTake.ID,DC_SourceByTake.SourceID FROM DC_SourceByTake,DC_Take WHERE DC_SourceByTake.TakeID = DC_Take.ID AND DC_Take.ProductionID = @1";
                     retVal.ReturnCode = itemDbObj.Select(out dataReader, strSelect, new object[] { _ProductionID });

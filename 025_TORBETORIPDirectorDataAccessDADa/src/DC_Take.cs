@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.Security.Keys;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.DataAccess.Interface;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
+using static TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.Security.Keys;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.DataAccess.Interface;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using TORBETOR.IPDirector.DataAccess.DAInterface;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Text;
 using System.Data.SqlClient;
+using IpdDataObject;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -672,7 +672,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 		#region IPDataObjectBase Members
 
-        public ReturnCodeGeneric<bool> ExistInDB(bool _withLock)
+        public ReturnCodeGeneric<bool> ExistInDB(bool _withLock = false)
         {
             IDADBTransaction dbTransaction = null;
 
@@ -720,7 +720,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (!string.IsNullOrEmpty(m_TableName) && m_TableName != "NO_TABLE")
                 {
-                    if(_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if(_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         Params = new List<object>();
                         // The WHERE clause comes from CreateClause over all fields, and only the
@@ -784,7 +784,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             return returnValue;
         }
 
-        public ReturnCode LoadFromDB(bool _setWasChanged)
+        public ReturnCode LoadFromDB(bool _setWasChanged = false)
         {
             return LoadFromDB(false, _setWasChanged);
         }
@@ -841,7 +841,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (!string.IsNullOrEmpty(m_TableName) && m_TableName != "NO_TABLE")
                 {
-                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         // The lookup uses the primary key when all of it is set, otherwise the
                         // secondary key. If both are incomplete, no query is built.
@@ -916,7 +916,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             return returnValue;
         }
 
-        public ReturnCodeGeneric<List<T>> SelectFromDB(IDADBTransaction _dbTransaction, bool _setWasChanged)
+        public ReturnCodeGeneric<List<T>> SelectFromDB(IDADBTransaction _dbTransaction, bool _setWasChanged = false)
         {
             return PrivateSelectFromDB(_dbTransaction as PrivateDBTransaction, false, _setWasChanged, null);
         }
@@ -933,7 +933,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             return PrivateSelectFromDB(_dbTransaction as PrivateDBTransaction, true, _setWasChanged, _orderBy);
         }
 
-        public ReturnCodeGeneric<List<T>> SelectFromDB(bool _setWasChanged)
+        public ReturnCodeGeneric<List<T>> SelectFromDB(bool _setWasChanged = false)
         {
             return PrivateSelectFromDB(false, _setWasChanged, null);
         }
@@ -986,7 +986,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (!string.IsNullOrEmpty(m_TableName) && m_TableName != "NO_TABLE")
                 {
-                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         // When the clause is empty, the whole table is read with no WHERE.
                         query = new StringBuilder(CreateClause(TypeClause.And, TypeField.Any, true, Params));
@@ -1103,7 +1103,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 dbTransaction = _dbTransaction as PrivateDBTransaction;
 
-                if (dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                if (dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     if (_WithLock)
                     {
@@ -1197,7 +1197,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     dbTransaction = (PrivateDBTransaction)DAFactory.Instance.CreateIDADBTransaction("DataObjectBase");
 
-                    if (dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if (dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         if ((_withLock && dbTransaction.IPRemoteDB.SelectWithLock(ref reader, query) == ReturnCode.OK) ||
                             (!_withLock && dbTransaction.IPRemoteDB.Select(ref reader, query) == ReturnCode.OK))
@@ -1258,7 +1258,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     dbTransaction = (PrivateDBTransaction)DAFactory.Instance.CreateIDADBTransaction("DataObjectBase");
 
-                    if (dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if (dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         if ((_withLock && dbTransaction.IPRemoteDB.SelectWithLock(ref reader, query) == ReturnCode.OK) ||
                             (!_withLock && dbTransaction.IPRemoteDB.Select(ref reader, query) == ReturnCode.OK))
@@ -1297,7 +1297,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             return returnValue;
         }
 
-        public ReturnCode InsertInDB(bool _ResetWasChanged)
+        public ReturnCode InsertInDB(bool _ResetWasChanged = false)
         {
             IDADBTransaction dbTransaction = null;
             ReturnCode returnValue = ReturnCode.NOT_OK;
@@ -1325,7 +1325,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// <summary>
         ///  ATTENTION BIEN SE RAPPELLER QUE LE REMOTEDB n'est QU'UNE VUE SUR L'IPREMOTEDB; A CE TITRE IL CONTIENT LUI AUSSI DES BEGIN TRAN ET DES COMMIT /ROLLBACKTRAN
         /// </summary>
-        public ReturnCode InsertInDB(IDADBTransaction _dbTransaction, bool _ResetWasChanged)
+        public ReturnCode InsertInDB(IDADBTransaction _dbTransaction, bool _ResetWasChanged = false)
         {
             return PrivateInsertInDB(_dbTransaction as PrivateDBTransaction, _ResetWasChanged);
         }
@@ -1342,7 +1342,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (!string.IsNullOrEmpty(m_TableName) && m_TableName != "NO_TABLE")
                 {
-                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         Params = new List<object>();
                         returnValueInsertRequest = GetRequestInsert(Params);
@@ -1528,7 +1528,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// <summary>
         /// En cas d'update de tous les champs de la base, on peut utiliser le lhs.FieldSelector à tous 0 pour prendre tous les attributs.
         /// </summary>
-        public ReturnCode UpdateInDB(bool _resetWasChanged)
+        public ReturnCode UpdateInDB(bool _resetWasChanged = false)
         {
             IDADBTransaction dbTransaction = null;
             ReturnCode returnValue = ReturnCode.NOT_OK;
@@ -1571,7 +1571,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (!string.IsNullOrEmpty(m_TableName) && m_TableName != "NO_TABLE")
                 {
-                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         Params = new List<object>();
                         returnValueUpdateRequest = GetRequestUpdate(Params);
@@ -1714,7 +1714,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (!string.IsNullOrEmpty(m_TableName)  && m_TableName != "NO_TABLE")
                 {
-                    if(_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if(_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {   
                         // Save tries UPDATE first and falls back to INSERT on any non-OK result,
                         // including zero rows affected. Both steps run on the same transaction.
@@ -1784,7 +1784,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (!string.IsNullOrEmpty(m_TableName) && m_TableName != "NO_TABLE")
                 {
-                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         Params = new List<object>();
 
@@ -1851,7 +1851,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (!string.IsNullOrEmpty(m_TableName) && m_TableName != "NO_TABLE")
                 {
-                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Connected)
+                    if (_dbTransaction.IPRemoteDB.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
 
                         query = "TRUNCATE TABLE " + m_TableName;
@@ -2086,7 +2086,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             for (int i = 0; i < _reader.FieldCount; i++)
             {
                 string name = _reader.GetName(i);
-                DataObjectBaseBinding myBinding = null;
+                DataObjectBaseBinding myBinding;
                 // Reader columns are matched to DBPropertiesBinding by column name. An unmatched
                 // column is logged and leaves a null slot.
                 if (DBPropertiesBinding.TryGetValue(name, out myBinding))
@@ -2337,7 +2337,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (_PropertyInfo != null)
                 {
-                    DataObjectBaseBinding myDataObjectBaseBinding = null;
+                    DataObjectBaseBinding myDataObjectBaseBinding;
                     // The lookup is by property name in a map keyed by DB field name. It hits only
                     // when the two names match, and otherwise falls back to the reflection getter.
                     if (DBPropertiesBinding.TryGetValue(_PropertyInfo.Name, out myDataObjectBaseBinding))

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraDataAccessPublic;
 using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -19,7 +18,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     //
     [Serializable]
     [TableDBNameAttribute("NO_TABLE")]
-    internal class PlaylistList : DataObjectBase<IDAPlaylistList, PlaylistList>
+    internal class PlaylistList : DataObjectBase<IDAPlaylistList, PlaylistList>, IDAPlaylistList
     {
         #region Bindings
         /// <summary>
@@ -163,7 +162,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// </summary>
     [Serializable]
     [TableDBNameAttribute("NO_TABLE")]
-    internal class Playlists : DataObjectBase<IDAPlaylists, Playlists>
+    internal class Playlists : DataObjectBase<IDAPlaylists, Playlists>, IDAPlaylists
     {
         #region Bindings
         private static Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;
@@ -297,7 +296,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// </summary>
     [Serializable]
     [TableDBNameAttribute("NO_TABLE")]
-    internal class PlaylistTagList : DataObjectBase<IDAPlaylistTagList, PlaylistTagList>
+    internal class PlaylistTagList : DataObjectBase<IDAPlaylistTagList, PlaylistTagList>, IDAPlaylistTagList
     {
         #region Bindings
         private static Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;

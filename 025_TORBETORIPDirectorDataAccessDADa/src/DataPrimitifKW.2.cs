@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Result;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

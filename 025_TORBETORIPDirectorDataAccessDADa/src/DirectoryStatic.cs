@@ -32,9 +32,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMoveMediaItemInfo", m_LogType);
-                // Unlike the other readers, a status other than IP_DIRECTOR here leaves NOT_OK
+                // Unlike the other readers, a status other than CONNECTED here leaves NOT_OK
                 // rather than NONE_DATABASE_CONNECTED.
-                if (_iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (_iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     sSQL = "SELECT TOP 1 FullPath, StorageID, Storage.Name, Storage.UncPath FROM Directory INNER JOIN Storage ON  Storage.ID=Directory.StorageID WHERE Directory.ID = @1"; 
                     _returnValue.ReturnCode = _iInfraRemoteDb.Select(out _DataReader, sSQL, _directoryID);
@@ -115,7 +115,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDirectoryFromFullPath", m_LogType);
                 // A null or blank path skips the query and returns NOT_OK with a null value.
                 // Passing the check also keeps EndsWith and Substring from failing below.
-                if (!string.IsNullOrWhiteSpace(_fullPath) && _iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (!string.IsNullOrWhiteSpace(_fullPath) && _iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     sSQL = "SELECT TOP 1 ID FROM Directory WHERE (FullPath = @1 OR FullPath = @2) AND StorageID = @3";
 
@@ -180,7 +180,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDirectoryMemberFromID", m_LogType);
-                if (_iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (_iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Nested-set query: it returns the folder with ID @1 and every folder below
                     // it, ordered by [Left] so parents come before subfolders.
@@ -254,7 +254,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDirectoryMemberFromID", m_LogType);
-                if (_iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (_iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string pathWithBackSlash, pathWithoutBackSlash;
                     // A null path throws here; the catch then returns NOT_OK. Both spellings, with
@@ -469,7 +469,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The connection is tagged with another method's name; this only affects the label
                 // passed to the factory.
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDirectoryMemberFromID", m_LogType);
-                if (_iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (_iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string pathWithBackSlash, pathWithoutBackSlash;
                     if (_path.EndsWith("\\"))
@@ -654,7 +654,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetScanInProgressForStorage", m_LogType);
-                if (_iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (_iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Parameters bind in order: @1 is the storage, @2 ScanInProgress is set to
                     // true, @3 ScanCancelled to false, and @4 Error to 0. This applies to every
@@ -794,7 +794,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdatePath", m_LogType);
-                if (_iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (_iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The comparisons are strict, so rows whose [Left] equals _left or whose
                     // [Right] equals _right are not updated. Only the subfolders inside that range
@@ -916,7 +916,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateScanInProgress", m_LogType);
-                if (_iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (_iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // This sets the flag on every folder of the storage, not just one.
                     sSQL = "UPDATE Directory SET ScanInProgress=@2 WHERE StorageID = @1";
@@ -963,7 +963,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDirectoryIDFromFullPath", m_LogType);
-                if (!string.IsNullOrWhiteSpace(_fullPath) && _iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (!string.IsNullOrWhiteSpace(_fullPath) && _iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Unlike GetDirectoryFromFullPath, this has no storage filter. When several
                     // storages hold the same path, one of the matching IDs is returned.
@@ -1025,7 +1025,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDirectoryIDFromFullPath", m_LogType);
-                if (_iInfraRemoteDb.Status == InfraEnumStatus.IP_DIRECTOR)
+                if (_iInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // MAX over an empty table gives NULL, so ReturnValue stays null while the code
                     // is OK. A new root would be placed after this value.

@@ -406,6 +406,21 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			m_DirectoryTree.RemoveFatherAndMoveSonsInMemory(_NodeID);
 		}
 
+		public Int32 FromByte(Int32 _StartCounterSource, Byte[] _byteData)
+		{
+			return m_DirectoryTree.FromByte(_StartCounterSource, _byteData);
+		}
+
+		public Int32 FromByte(params Byte[] _byteData)
+		{
+			return m_DirectoryTree.FromByte(_byteData);
+		}
+
+		public Byte[] ToByte()
+		{
+			return m_DirectoryTree.ToByte();
+		}
+
 
 		#endregion
 

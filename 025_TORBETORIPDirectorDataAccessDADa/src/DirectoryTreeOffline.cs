@@ -1,8 +1,8 @@
 using System;
 
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -36,7 +36,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			}
 			catch (Exception Ex)
 			{
-                InfraSender.Instance.Log.AddException(m_LogType, Ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
 			}
 		}
 		#endregion
@@ -61,7 +61,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			}
 			catch (Exception Ex)
 			{
-                InfraSender.Instance.Log.AddException(m_LogType, Ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
 			}
 
 			return Result;

@@ -1,7 +1,7 @@
 using System;
 
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
@@ -46,7 +46,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			}
 			catch (Exception Ex)
 			{
-                InfraSender.Instance.Log.AddException(m_LogType, Ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
 			}
 		}
 		#endregion
@@ -78,7 +78,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception Ex)
             {
-                InfraSender.Instance.Log.AddException(m_LogType, Ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
             }
 
             return Result;

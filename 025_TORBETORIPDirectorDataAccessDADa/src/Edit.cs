@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.DataAccess.DACodecManager;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.DataAccess.DAIPRemote;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Documentation;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

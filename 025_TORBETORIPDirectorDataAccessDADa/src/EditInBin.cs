@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

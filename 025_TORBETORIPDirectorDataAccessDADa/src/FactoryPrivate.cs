@@ -4,12 +4,8 @@ using System.Windows.Forms;
 using System.Data.Entity;
 using System.Data.SqlClient;
 
-using TORBETOR.IPDirector.DataAccess.InternalCommon;
-using TORBETOR.IPDirector.DataAccess.IPDirectorDatabaseUtilities;
 using TORBETOR.IPDirector.DataAccess.DACodecManager;
-using TORBETOR.IPDirector.DataAccess.PrivateDataAccess;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -80,6 +76,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public PrivateDBTransaction CreateDBTransaction()
         {
             return CreateInstance<PrivateDBTransaction>(typeof(DBTransaction));
+        }
+        public DASOMessageParameter CreateDASOMessageParameter()
+        {
+            return new DASOMessageParameter();
         }
         public IDAPrivateIPBrowseSelectedColumn CreateIPBrowseSelectedColumn()
         {

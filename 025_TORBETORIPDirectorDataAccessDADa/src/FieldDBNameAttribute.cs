@@ -26,6 +26,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public String FieldName
         {
             get { return m_FieldName; }
+            set { m_FieldName = value; }
         }
 
 
@@ -33,6 +34,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public Boolean IsPrimaryKey
         {
             get { return m_Primary; }
+            set { m_Primary = value; }
         }
 
 
@@ -40,6 +42,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public Boolean IsNullable
         {
             get { return m_Nullable; }
+            set { m_Nullable = value; }
         }
 
         private Boolean m_Identity;
@@ -88,7 +91,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// Constructeur
         /// </summary>
         /// <param name="_fieldName">Field Name</param>
-        public FieldDBNameAttribute(bool _ExistInDB, String _fieldName, Boolean _primary, Boolean _nullableOrWithDefaultValue, Boolean _identity, Boolean _IsSecondaryKey, Boolean _UseInToString)
+        public FieldDBNameAttribute(bool _ExistInDB, String _fieldName = "", Boolean _primary = false, Boolean _nullableOrWithDefaultValue = false, Boolean _identity = false, Boolean _IsSecondaryKey = false, Boolean _UseInToString = false)
             : this(_ExistInDB, _fieldName, _primary, _nullableOrWithDefaultValue, _identity, _IsSecondaryKey, _UseInToString, true)
         { }
 
@@ -111,6 +114,47 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             this.m_Updatable = _Updatable;
             this.m_UseCache = _UseCache;
         }
+
+        /// <summary>
+        /// Name-first form: the field is in the database unless its name is empty or "." (fields held in memory only).
+        /// </summary>
+        public FieldDBNameAttribute(String _fieldName, Boolean _primary = false, Boolean _nullable = false, Boolean _IsSecondaryKey = false, Boolean _identity = false, Boolean _UseInToString = false, Boolean _Updatable = true)
+            : this(!string.IsNullOrEmpty(_fieldName) && _fieldName != ".", _fieldName, _primary, _nullable, _identity, _IsSecondaryKey, _UseInToString, _Updatable)
+        { }
+
+        #region Named forms (other spellings of the same flags)
+        public Boolean SaveField { get { return m_ExistInDB; } set { m_ExistInDB = value; } }
+        public String PropertyName { get { return m_FieldName; } set { m_FieldName = value; m_ExistInDB = true; } }
+        public String DBName { get { return m_FieldName; } set { m_FieldName = value; m_ExistInDB = true; } }
+        public String dbName { get { return m_FieldName; } set { m_FieldName = value; m_ExistInDB = true; } }
+        public Boolean PrimaryKey { get { return m_Primary; } set { m_Primary = value; } }
+        public Boolean Key { get { return m_Primary; } set { m_Primary = value; } }
+        public Boolean IsKey { get { return m_Primary; } set { m_Primary = value; } }
+        public Boolean isKey { get { return m_Primary; } set { m_Primary = value; } }
+        public Boolean NullAuthorized { get { return m_Nullable; } set { m_Nullable = value; } }
+        public Boolean DbNullable { get { return m_Nullable; } set { m_Nullable = value; } }
+        public Boolean isNullable { get { return m_Nullable; } set { m_Nullable = value; } }
+        public Boolean Mandatory { get { return !m_Nullable; } set { m_Nullable = !value; } }
+        /// <summary>A field with a default value (or one that may be null) counts as nullable, as in the constructors.</summary>
+        public Boolean DefaultValueAvailable { get { return m_Nullable; } set { m_Nullable |= value; } }
+        public Boolean CanBeNul { get { return m_Nullable; } set { m_Nullable |= value; } }
+        public Boolean AutoInc { get { return m_Identity; } set { m_Identity = value; } }
+        public Boolean IsID { get { return m_Identity; } set { m_Identity = value; } }
+        public Boolean isPkIdentity { get { return m_Identity; } set { m_Identity = value; } }
+        public Boolean CanUpdate { get { return m_Updatable; } set { m_Updatable = value; } }
+        public Boolean ReadOnly { get { return !m_Updatable; } set { m_Updatable = !value; } }
+        public Boolean IsReadOnly { get { return !m_Updatable; } set { m_Updatable = !value; } }
+        public Boolean isReadOnly { get { return !m_Updatable; } set { m_Updatable = !value; } }
+        /// <summary>Flags that the data layer keeps but does not act on.</summary>
+        public Boolean isEditable { get; set; }
+        public Boolean StaticAsset { get; set; }
+        public Boolean Tracking { get; set; }
+        public Boolean PropertyChangedCall { get; set; }
+        public Boolean CanUseForSearch { get; set; }
+        public Boolean WsdlIgnore { get; set; }
+        public Boolean IsFilterParameter { get; set; }
+        public Boolean UsedForClone { get; set; }
+        #endregion
 
         /// <summary>
         /// The default is not in the database, has no name, is nullable, and is neither a key nor

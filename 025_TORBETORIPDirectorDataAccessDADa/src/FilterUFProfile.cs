@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

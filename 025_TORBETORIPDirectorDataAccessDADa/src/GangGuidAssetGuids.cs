@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Repository.Data;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -4,6 +4,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     using System.Collections;
     using System.Collections.Generic;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using TORBETOR.IPDirector.Infrastructure;
 
     /// <summary>
     /// Class implementing the IDAGroupList interface

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Result;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -3,7 +3,6 @@ using System;
 using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using IF = TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraTools;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;

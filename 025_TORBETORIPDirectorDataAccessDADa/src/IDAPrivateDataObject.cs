@@ -31,6 +31,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     ReturnCodeGeneric<List<T>> SelectFromDB(IDADBTransaction _dbTransaction, string _Query, object[] _Params, bool _SetWasChanged);
     ReturnCodeGeneric<List<T>> SelectFromDB(IDADBTransaction _dbTransaction, string _Query, object[] _Params, bool _SetWasChanged, ref IDAAbortObject _AbortObject);
     ReturnCodeGeneric<List<T>> SelectFromDB(string _Query, object[] _Params, bool _SetWasChanged);
+    ReturnCodeGeneric<List<T>> SelectFromDB(string _Query, params object[] _Params);
+    ReturnCodeGeneric<List<T>> SelectFromDB(IDADBTransaction _dbTransaction, string _Query, params object[] _Params);
     ReturnCodeGeneric<List<T>> SelectFromDB(string _Query, object[] _Params, bool _SetWasChanged, ref IDAAbortObject _AbortObject);
     ReturnCodeGeneric<List<T>> SelectFromDBWithLock(IDADBTransaction _dbTransaction, string _Query, object[] _Params, bool _SetWasChanged);
     ReturnCodeGeneric<List<T>> SelectFromDBWithLock(IDADBTransaction _dbTransaction, string _Query, object[] _Params, bool _SetWasChanged, ref IDAAbortObject _AbortObject);

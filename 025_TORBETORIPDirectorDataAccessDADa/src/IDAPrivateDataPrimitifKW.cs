@@ -1,5 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using IpdDataObject;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

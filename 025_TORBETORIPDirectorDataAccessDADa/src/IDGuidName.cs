@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Repository.Data;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -4,6 +4,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     using System.Collections;
     using System.Collections.Generic;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using TORBETOR.IPDirector.Infrastructure;
 
 
     /// <summary>
@@ -58,6 +59,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// </summary>
         public IDLSM()
             : base("IDLSM", 0, 0)
+        {
+        }
+
+        protected IDLSM(string _className)
+            : base(_className, 0, 0)
         {
         }
         #endregion Constructors & Destructor

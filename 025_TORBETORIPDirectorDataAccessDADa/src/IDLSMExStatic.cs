@@ -61,7 +61,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         ";
         infraFinalDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "IDLSMExFromAssetItemId", m_LogType);
 		  
-        if  ( infraFinalDb.Select( ref infraReader, request, (int) InfraRemoteDbConstants.StorageType.e_FTP_RO, _assetItemId ) != ReturnCode.OK )
+        if  ( infraFinalDb.Select( ref infraReader, request, (int) CIPRemoteConstants.StorageType.e_FTP_RO, _assetItemId ) != ReturnCode.OK )
         {
           return null;
         }//if

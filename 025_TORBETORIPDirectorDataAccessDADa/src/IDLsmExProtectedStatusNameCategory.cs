@@ -2,13 +2,8 @@
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraFileSystem;
 
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.InfraLM;
-using TORBETOR.IPDirector.Infrastructure.InfraUserConfig;
-using TORBETOR.IPDirector.Infrastructure.InfraConstants.Core;
-using TORBETOR.IPDirector.Infrastructure.InfraConstants.Core.Thumb;
 #endregion
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

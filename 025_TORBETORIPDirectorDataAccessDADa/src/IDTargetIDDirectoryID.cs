@@ -1,6 +1,5 @@
 #region Usings
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraConstants.Core;
 #endregion
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -32,7 +32,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // When the database is not available this overload falls through to the final
                 // NOT_OK result with value -1. It does not report NONE_DATABASE_CONNECTED the way
                 // the Guid overload does.
-                if (remoteDb.Status == InfraEnumStatus.AVAILABLE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The caller knows the asset by its integer ID, so the subquery turns it into
                     // the Asset.Guid that links rows in this table. Every row pointing at that
@@ -81,7 +81,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateVarID", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.AVAILABLE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Matches the asset Guid directly with no join, so only rows already linked to
                     // that Guid change.
@@ -131,7 +131,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlayListId", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.AVAILABLE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // TOP 1 makes the result a single ID even if several valid elements share the
                     // same playlist number, element number and serial number. Without an ORDER BY,
@@ -140,7 +140,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         " and IpdBasedPlaylistElem.PlaylistElemNum = @1 AND IpdBasedPlaylistItem.LsmPlaylistNum = @2 and LsmSerialNum = @3 AND IpdBasedPlaylistItem.SQLStatus = @4";
                     // The status is cast to byte to match the column type. Only items whose
                     // SQLStatus equals VALID are considered.
-                    rc = remoteDb.Scalar<int?>(sql, _LsmElemPlsNum, _PlstNum, _LsmSerialNumber, (byte)EnumElemStatus.VALID);
+                    rc = remoteDb.Scalar<int?>(sql, _LsmElemPlsNum, _PlstNum, _LsmSerialNumber, (byte)CIPRemoteConstants.SQLStatus.VALID);
                 }
             }
             catch (Exception ex)
@@ -180,7 +180,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlayListIdByPosition", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.AVAILABLE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Same query as GetPlayListId, except the first parameter is compared with
                     // Position instead of PlaylistElemNum.
@@ -188,7 +188,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         " and IpdBasedPlaylistElem.Position = @1 AND IpdBasedPlaylistItem.LsmPlaylistNum = @2 and LsmSerialNum = @3 AND IpdBasedPlaylistItem.SQLStatus = @4";
                     // The serial number is an int here but a uint in GetPlayListId, so the two
                     // overloads can bind the parameter with different types.
-                    rc = remoteDb.Scalar<int?>(sql, _LsmElemPlsNum, _PlstNum, _LsmSerialNumber, (byte)EnumElemStatus.VALID);
+                    rc = remoteDb.Scalar<int?>(sql, _LsmElemPlsNum, _PlstNum, _LsmSerialNumber, (byte)CIPRemoteConstants.SQLStatus.VALID);
                 }
             }
             catch (Exception ex)
@@ -225,14 +225,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemId", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.AVAILABLE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The last element sits at Position ClipCount - 1 because positions start at
                     // 0. For example, a playlist with ClipCount 5 ends at Position 4. A ClipCount
                     // of 0 looks for Position -1.
                     string sql = "Select TOP 1 IpdBasedPlaylistElem.ID from IpdBasedPlaylistElem, IpdBasedPlaylistItem where IpdBasedPlaylistElem.IpdBasedPlaylistItemID = IpdBasedPlaylistItem.ID " +
                         " and IpdBasedPlaylistElem.Position = (IpdBasedPlaylistItem.ClipCount -1) AND IpdBasedPlaylistItem.LsmPlaylistNum = @1 and LsmSerialNum = @2 AND IpdBasedPlaylistItem.SQLStatus = @3";
-                    rc = remoteDb.Scalar<int?>(sql, _PlstNum, _LsmSerialNumber, (byte)EnumElemStatus.VALID);
+                    rc = remoteDb.Scalar<int?>(sql, _PlstNum, _LsmSerialNumber, (byte)CIPRemoteConstants.SQLStatus.VALID);
                 }
             }
             catch (Exception ex)
@@ -271,7 +271,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateAssetGuid", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.AVAILABLE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The AssetGuid filter reads the old Guid of asset @3, and the SET moves
                     // matching rows to the new Guid and clip ID in one statement. If the asset's
@@ -320,7 +320,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("PhysicalDelete", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.AVAILABLE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Removes every row whose PlaylistElemID no longer has a matching
                     // IpdBasedPlaylistElem. It takes no parameters and acts on the whole table, so

@@ -1288,10 +1288,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				// turns an unknown loop type into NONE.
 				switch (m_ClipLoopType.Value)							
 				{		
-				    case (byte)IPDirectorV2LibraryConstants.CIPDirector.LSM_LOOP_TYPE.SOFT:							
+				    case (byte)CIPRemoteConstants.LSM_LOOP_TYPE.SOFT:							
 					    bitField |= (Byte)(0x04);				    							
 					    break;							    							
-				    case (byte)IPDirectorV2LibraryConstants.CIPDirector.LSM_LOOP_TYPE.HARD:							
+				    case (byte)CIPRemoteConstants.LSM_LOOP_TYPE.HARD:							
 					    bitField |= (Byte)(0x08);				    							
 					    break;							    							
 				}																			    							
@@ -1551,13 +1551,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				switch (_ByteData[cpt] & 0x0C)						
 				{				
 					case 0x04:   					
-						m_ClipLoopType.ForceValue = (byte)IPDirectorV2LibraryConstants.CIPDirector.LSM_LOOP_TYPE.SOFT;    				
+						m_ClipLoopType.ForceValue = (byte)CIPRemoteConstants.LSM_LOOP_TYPE.SOFT;    				
 						break;     				
 					case 0x08:	
-						m_ClipLoopType.ForceValue = (byte)IPDirectorV2LibraryConstants.CIPDirector.LSM_LOOP_TYPE.HARD;				
+						m_ClipLoopType.ForceValue = (byte)CIPRemoteConstants.LSM_LOOP_TYPE.HARD;				
 						break;	
 					default:   		
-						m_ClipLoopType.ForceValue = (byte)IPDirectorV2LibraryConstants.CIPDirector.LSM_LOOP_TYPE.NONE;	
+						m_ClipLoopType.ForceValue = (byte)CIPRemoteConstants.LSM_LOOP_TYPE.NONE;	
 						break;			
 				}																		
 				cpt ++;						

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using static TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -52,7 +51,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             for (int lCounter = 0; lCounter < m_InfoRecorderList.Length; lCounter++)
             {
                 m_InfoRecorderList[lCounter] = new DataObject<IDAInfoRecorder>();
-                m_InfoRecorderList[lCounter].Value = DAFactory.DAFactory.Instance.CreateIDAInfoRecorder("InfoRecorders");
+                m_InfoRecorderList[lCounter].Value = DAFactory.Instance.CreateIDAInfoRecorder("InfoRecorders");
              }
         }
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -39,7 +40,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGroup", m_LogType);
 
-                if (remoteDB.Status == InfraEnumStatus.OK)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     query = @"Select * from IngestGroup where GroupGuid = @1";
 
@@ -153,7 +154,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (_withRecordingClip)
                     {
                         query = "Select ID, AssetID from AssetItem where GroupGuid = @1 AND (Status != @2 or DiffStatus = @3)";
-                        remoteDB.Select(ref reader, query, _group, (byte)TORBETOR.IPDirector.ENUM.ClipInIPDirectorStatus.not_finished, (byte)TORBETOR.IPDirector.ENUM.ClipInIPDirectorDiffStatus.TO_BE_IMPORTED);
+                        remoteDB.Select(ref reader, query, _group, (byte)CIPRemoteConstants.SQLStatus.not_finished, (byte)CIPRemoteConstants.DiffStatus.TO_BE_IMPORTED);
                     }
                     else
                     {

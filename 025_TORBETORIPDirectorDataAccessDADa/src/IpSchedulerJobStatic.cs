@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 
 using System.Xml.XPath;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -34,7 +35,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckDB", m_LogType);
                 // When the connection is not OK, nothing is written and the method still reports
                 // OK.
-                if (remoteDB.Status == InfraRemoteDB.InfraEnumStatus.DATABASE_OK)
+                if (remoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "UPDATE JobType SET Name = 'TORBETOR_TO_DB', Description = 'TORBETOR Logging System' WHERE ID = 1";
                     ret = remoteDB.Update(request);
@@ -598,7 +599,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The due job is looked up on its own connection before this one is opened.
                 int torbetorJobId = GetCurrentJobID();
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("functionName", m_LogType);
-                if (remoteDB.Status == InfraRemoteDB.InfraEnumStatus.DATABASE_OK)
+                if (remoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
 
                     // Joins each job setting to its type definition, so [Key] is the name seeded
@@ -684,7 +685,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCurrentJobID", m_LogType);
-                if (remoteDB.Status == InfraRemoteDB.InfraEnumStatus.DATABASE_OK)
+                if (remoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // A job is due when it is ACTIVE and NextExec plus one period is already past,
                     // or NextExec minus one period is still ahead. The period is turned into

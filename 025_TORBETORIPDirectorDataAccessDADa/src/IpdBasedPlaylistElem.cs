@@ -1670,7 +1670,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // The query runs only when the remote database reports an OK status. Otherwise the
                 // counters keep the zeros set above.
-                if (((PrivateDBTransaction)(_ipRemoteDb)).IPRemoteDB.Status == (InfraEnumStatus)EnumStatus.STS_OK)
+                if (((PrivateDBTransaction)(_ipRemoteDb)).IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The subquery finds the asset of the given item, and the outer query lists
                     // every item of that asset. An item is kept if its status is ready, read-write

@@ -529,7 +529,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     sqlSelect += @" and AssetItem.LsmSerialNum = " + _LsmSerialNum;
                 }
-                sqlSelect += @" and AssetItem.Type = " + (byte)IpdBasedPlaylistElem.ElemType.Clip;
+                sqlSelect += @" and AssetItem.Type = " + (byte)CIPRemoteConstants.AssetItemType.Clip;
                 if (m_IDB.Select(ref m_dr, sqlSelect, new object[] { _clipLouthID }) == ReturnCode.OK)
                 {
                     // Only the first row is read, and there is no ORDER BY, so when several asset

@@ -37,7 +37,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // row with that serial number and LsmID 0.
                     if (_lsmSerialNum > 0)
                     {
-                        sSQL = "Select VideoFormat from " + ((InfraEnumLib.sTable.AssetItem.ToString())) + " where LsmSerialNum = @1 and LsmID = 0";
+                        sSQL = "Select VideoFormat from " + (("AssetItem")) + " where LsmSerialNum = @1 and LsmID = 0";
                         // The value passes only when Scalar returns a boxed byte. A null or DBNull
                         // result leaves the return code NOT_OK and the value 0.
                         if (ipRemoteDb.Scalar(ref VideoFormat, sSQL, _lsmSerialNum) == ReturnCode.OK && VideoFormat as byte? != null)
@@ -55,8 +55,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         // A serial number of 0 takes the VideoFormat of an online train asset
                         // item. Scalar reads the first column of the first row, so if several rows
                         // match, the row chosen depends on the order the server returns them in.
-                        sSQL = "Select VideoFormat from " + ((InfraEnumLib.sTable.AssetItem.ToString())) + " where (IsTrain = 1) AND Online =@1";
-                        if (ipRemoteDb.Scalar(ref VideoFormat, sSQL, (byte)CXMLRemoteConstants.EnumeOnline.IS_ONLINE) == ReturnCode.OK && VideoFormat as byte? != null)
+                        sSQL = "Select VideoFormat from " + (("AssetItem")) + " where (IsTrain = 1) AND Online =@1";
+                        if (ipRemoteDb.Scalar(ref VideoFormat, sSQL, (byte)CIPRemoteConstants.OnlineStatus.IS_ONLINE) == ReturnCode.OK && VideoFormat as byte? != null)
                         {
                             resultGeneric.ReturnValue = (byte)((byte)VideoFormat & 7);
                             resultGeneric.ReturnCode = ReturnCode.OK;
@@ -99,7 +99,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
-                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(EnumLib.sMethod.GetNbAssetItemInAsset.ToString(), m_LogType);
+                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNbAssetItemInAsset", m_LogType);
 
                 if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
@@ -107,7 +107,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     // The subquery widens the given item IDs to every item of the same assets. The
                     // dictionary is keyed by AssetID, not by the IDs passed in.
-                    string sqlquery = "Select Type, Mode, Online,AssetID from " + ((InfraEnumLib.sTable.AssetItem.ToString())) + " where AssetID in(select AssetID from AssetItem where ID in (";
+                    string sqlquery = "Select Type, Mode, Online,AssetID from " + (("AssetItem")) + " where AssetID in(select AssetID from AssetItem where ID in (";
                     for (int i = 0; i < _AssetItemIDs.Count; i++)
                     {
                         sqlquery += _AssetItemIDs[i] + ",";
@@ -123,7 +123,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (ipRemoteDb.Select(ref sqlReadCursor, sqlquery, (byte)6,
                                                                 (byte)128,
                                                                 (byte)3,
-                                                                (byte)CXMLRemoteConstants.EnumeOnline.OFFLINE, (byte)InfraEnumLib.AssetTypeEnum.MEDIA) == ReturnCode.OK)
+                                                                (byte)CIPRemoteConstants.OnlineStatus.OFFLINE, (byte)CIPRemoteConstants.AssetType.MEDIA) == ReturnCode.OK)
                     {
                         while (sqlReadCursor.Read())
                         {
@@ -146,12 +146,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // For media rows, Mode 0 counts as HI and any other Mode counts as
                                 // LO. Each of these is then split by Online into an offline count
                                 // and an online count.
-                                if (sqlReadCursor.GetByte(0) == (byte)InfraEnumLib.AssetTypeEnum.MEDIA)
+                                if (sqlReadCursor.GetByte(0) == (byte)CIPRemoteConstants.AssetType.MEDIA)
                                 {
                                     // HI file
                                     if (sqlReadCursor.GetByte(1) == 0)
                                     {
-                                        if (sqlReadCursor.GetByte(2) == (byte)(int)CXMLRemoteConstants.EnumeOnline.OFFLINE)
+                                        if (sqlReadCursor.GetByte(2) == (byte)(int)CIPRemoteConstants.OnlineStatus.OFFLINE)
                                         {
                                             nbAssetItemInAsset.NbFileHIOffline++;
                                         }
@@ -163,7 +163,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     // LO file
                                     else
                                     {
-                                        if (sqlReadCursor.GetByte(2) == (byte)(int)CXMLRemoteConstants.EnumeOnline.OFFLINE)
+                                        if (sqlReadCursor.GetByte(2) == (byte)(int)CIPRemoteConstants.OnlineStatus.OFFLINE)
                                         {
                                             nbAssetItemInAsset.NbFileLOOffline++;
                                         }
@@ -175,7 +175,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 }
                                 #endregion
                                 #region Count nb xt
-                                else if (sqlReadCursor.GetByte(0) == (byte)InfraEnumLib.AssetTypeEnum.XT)
+                                else if (sqlReadCursor.GetByte(0) == (byte)CIPRemoteConstants.AssetType.XT)
                                 {
                                     // XT HI
                                     if (sqlReadCursor.GetByte(1) == 0)
@@ -244,7 +244,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
-                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(EnumLib.sMethod.GetPlaylistTag.ToString(), m_LogType);
+                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistTag", m_LogType);
                 IDAPrivateIpdBasedPlaylistTag ipdBasedPlaylistTag = FactoryPrivate.Instance.CreateIDAIpdBasedPlaylistTag();
 
                 if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
@@ -342,7 +342,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
-                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(EnumLib.sMethod.GetIdentifiantPlaylistElem.ToString(), m_LogType);
+                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdentifiantPlaylistElem", m_LogType);
 
                 if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
@@ -539,7 +539,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     sSQL = "SELECT count(*) from IpdBasedPlaylistElem where IpdBasedPlaylistItemID = @1 and ElemType=@2";
 
-                    error = ipRemoteDb.Scalar(ref oCount, sSQL, _plId, (byte)CXMLRemoteConstants.PlaylistElemType.LOOP);
+                    error = ipRemoteDb.Scalar(ref oCount, sSQL, _plId, (byte)CIPRemoteConstants.PlaylistElemType.LOOP);
                     // The type test means the result is only accepted when count(*) comes back as
                     // a boxed int.
                     if (error == ReturnCode.OK && oCount != null && oCount is int && (int)oCount > 0)
@@ -582,7 +582,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
-                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(EnumLib.sMethod.UpdateVarID.ToString(), m_LogType);
+                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateVarID", m_LogType);
                 if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sSQL = "Update IpdBasedPlaylistElem set BoundariesMode = @1 where ID in(select PlaylistElemID from IdentifiantPlaylistElem where AssetGuid in(select Asset.Guid from Asset where ID = @2 )) AND BoundariesMode = @3";
@@ -632,14 +632,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
-                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(EnumLib.sClass.PlaylistElemStatic.ToString(), m_LogType);
+                ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("PlaylistElemStatic", m_LogType);
 
                 if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // TOP 1 has no ORDER BY, so if several playlists share a name, which one is
                     // used depends on the order the server returns. The status is written into the
                     // query text as a number, not bound as a parameter.
-                    sSQL = "SELECT * FROM IpdBasedPlaylistElem WHERE SQLStatus = " + (byte)CXMLRemoteConstants.EnumSQLStatus.ACTIVE +
+                    sSQL = "SELECT * FROM IpdBasedPlaylistElem WHERE SQLStatus = " + (byte)CIPRemoteConstants.SQLStatus.ACTIVE +
                            " AND IpdBasedPlaylistItemID = (SELECT TOP 1 id FROM IpdBasedPlaylistItem WHERE [Name] = @1) ORDER BY [Left]";
 
                     w_Result.ReturnCode = ipRemoteDb.Select(ref sqlReadCursor, sSQL, _name);

@@ -5,12 +5,8 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System;
 using System.Windows.Forms;
-using TORBETOR.IPDirector.Infrastructure.InfraXmlWrapper;
-using TORBETOR.IPDirector.Infrastructure.InfraIpdXML;
 using Microsoft.Win32;
-using TORBETOR.IPDirector.Infrastructure.InfraFileInfo;
 using System.Data.OleDb;
-using TORBETOR.IPDirector.Infrastructure.InfraDBTranslate;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -124,7 +120,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistElemIdentifiantFromPlaylistElem", m_LogType);
-                if (iRemoteDb.Status == InfraEnumStatus.ON)
+                if (iRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The inner join with IdentifiantPlaylistElem means an element with no
                     // identifiant row is left out. An element with several identifiant rows
@@ -229,7 +225,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemId", m_LogType);
-                if (iRemoteDb.Status == InfraEnumStatus.ON)
+                if (iRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sSQLString = "Select TOP 1 IpdBasedPlaylistElem.ID from IpdBasedPlaylistElem, IpdBasedPlaylistItem "
                                         + "where IpdBasedPlaylistElem.IpdBasedPlaylistItemID = IpdBasedPlaylistItem.ID "
@@ -279,7 +275,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
 
                 iRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemId", m_LogType);
-                if (iRemoteDb.Status == InfraEnumStatus.ON)
+                if (iRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sSQLString = "Select TOP 1 IpdBasedPlaylistElem.ID from IpdBasedPlaylistElem, IpdBasedPlaylistItem "
                                         + "where IpdBasedPlaylistElem.IpdBasedPlaylistItemID = IpdBasedPlaylistItem.ID "
@@ -327,7 +323,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemId", m_LogType);
-                if (iRemoteDb.Status == InfraEnumStatus.ON)
+                if (iRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The join condition is the last predicate of this query. TOP 1 without ORDER
                     // BY returns an arbitrary row when several elements share the IPD position.
@@ -381,7 +377,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
 
                 iRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("FindPlaylistElemIdOnPos", m_LogType);
-                if (iRemoteDb.Status == InfraEnumStatus.ON)
+                if (iRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The order of this list fixes the parameter numbers used in the query below:
                     // @1 is the reference guid, @2 the status, @3 the playlist item and @4 the
@@ -472,7 +468,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
 
                 iRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetElemIpdPos", m_LogType);
-                if (iRemoteDb.Status == InfraEnumStatus.ON)
+                if (iRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     if (iRemoteDb.Scalar(out result, "Select IpdPosition from IpdBasedPlaylistElem where ID = @1", _ElemPlID) == ReturnCode.OK)
                     {
@@ -570,7 +566,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistElemsSerialNumbers", m_LogType);
-                if (iRemoteDb.Status == InfraEnumStatus.ON)
+                if (iRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
 
                     // The inner join with AssetItem drops elements that have no matching asset.

@@ -33,7 +33,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
-                if (_operationDbTransaction.IPRemoteDB.Status == InfraEnumStatus.READY)
+                if (_operationDbTransaction.IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     aSQLstringXP = "SELECT ElemType from IpdBasedPlaylistElem where ElemGuid = @1 and " +
                               "IpdBasedPlaylistItemID = @2;";
@@ -110,7 +110,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 aIpRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LoadClipInfoInElemPls", m_LogType);
                 // A clip id of zero or less skips the query entirely, and the caller gets the
                 // empty element built above with no error logged.
-                if (aIpRemoteDb.Status == InfraEnumStatus.READY && _clipID > 0)
+                if (aIpRemoteDb.Status == InfraEnumStatus.CONNECTED && _clipID > 0)
                 {
                     //IPD-41175 - MulticamClipID rename to IPClipID
                     aSQLstringLCIIEP = "";
@@ -307,7 +307,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 aIpRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetByThirdPartyID", m_LogType);
-                if (aIpRemoteDb.Status == InfraEnumStatus.READY)
+                if (aIpRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // TOP 1 with ID descending keeps only the most recently inserted element when
                     // several share the third-party id in the same playlist.
@@ -377,7 +377,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 aIpRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetByThirdPartyID", m_LogType);
-                if (aIpRemoteDb.Status == InfraEnumStatus.READY)
+                if (aIpRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     aSqlRequest = "SELECT IpdBasedPlaylistElem.* " +
                                       "FROM IpdBasedPlaylistElem, IpdBasedPlaylistItem " +
@@ -476,7 +476,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // behaves as an equality test; "%" or "_" already inside the id still act as LIKE
                 // wildcards, since they are not escaped here.
                 _ThirdPartyID = _Prefix + _ThirdPartyID + _Suffix;
-                if (aIpRemoteDb.Status == InfraEnumStatus.READY)
+                if (aIpRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     aSqlRequest = "SELECT IpdBasedPlaylistElem.* " +
                                       "FROM IpdBasedPlaylistElem, IpdBasedPlaylistItem " +
@@ -552,7 +552,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // asset item and field; the tag is only a label for the connection.
                 aIpRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetByThirdPartyID", m_LogType);
 
-                if (aIpRemoteDb.Status == InfraEnumStatus.READY)
+                if (aIpRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // An element counts as growing when its video out boundary is at or past the
                     // given field, or has no boundary at all (null or -1). For example, with
@@ -624,7 +624,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // The lock is only checked for being ready, not for belonging to this playlist;
                 // the caller must already hold it, as the summary states.
-                if (_lock != null && ((IDAPrivateIpdBasedPlaylistLock)_lock).Status == InfraEnumStatus.READY)
+                if (_lock != null && ((IDAPrivateIpdBasedPlaylistLock)_lock).Status == InfraEnumStatus.CONNECTED)
                 {
                     // A failed refresh leaves NOT_OK but still returns the empty tree, so the
                     // value is never null.

@@ -7,6 +7,7 @@ using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 
 
@@ -35,7 +36,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // Every database change here runs through the caller's lock transaction. Without
                 // an operational lock the method does nothing.
-                if (_playlistLock != null && ((IDAPrivateIpdBasedPlaylistLock)_playlistLock).Status == InfraRemoteDB.InfraEnumStatus.OPERATIONNAL)
+                if (_playlistLock != null && ((IDAPrivateIpdBasedPlaylistLock)_playlistLock).Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     List<IDAIpdBasedPlaylistElem> LstElemToDelete = new List<IDAIpdBasedPlaylistElem>();
                     List<IDAIpdBasedPlaylistElem> LstElem = _tree.Root.GetRecursiveChildrenSorted();
@@ -416,7 +417,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 
                 playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("ModifyAll", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-                if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.OPERATIONNAL && playlistLock.Lock() == true)
+                if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED && playlistLock.Lock() == true)
                 {
                     returnCode = playlistLock.OperationDbTransactionPrivate.IPRemoteDB.Update(sRequest, parameters.ToArray());
                     if (returnCode != ReturnCode.OK)
@@ -472,7 +473,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 dbTransaction = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("OrderElements", m_LogType);
-                if (dbTransaction.Status == InfraRemoteDB.InfraEnumStatus.OPERATIONNAL)
+                if (dbTransaction.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "SELECT Guid FROM IpdBasedPlaylistElem WHERE Guid IN(";
                     object[] arrayElem = new object[_elemsGuid.Count];
@@ -551,7 +552,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 dbTransaction = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIpdPositionFromElemGuid", m_LogType);
-                if (dbTransaction.Status == InfraRemoteDB.InfraEnumStatus.OPERATIONNAL)
+                if (dbTransaction.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "SELECT Count(0) FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = (SELECT IpdBasedPlaylistItemID FROM IpdBasedPlaylistElem where Guid=@1) AND [Left]<= (SELECT [Left] FROM IpdBasedPlaylistElem where Guid=@1)";
                     returnCode.ReturnCode = dbTransaction.Select(ref reader, request, _playlistElemGuid);
@@ -617,7 +618,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 dbTransaction = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIpdPositionFromElemGuid", m_LogType);
-                if (dbTransaction.Status == InfraRemoteDB.InfraEnumStatus.OPERATIONNAL)
+                if (dbTransaction.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "SELECT * FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = (SELECT IpdBasedPlaylistItemID FROM IpdBasedPlaylistElem where Guid=@1) AND [Left]<= (SELECT [Left] FROM IpdBasedPlaylistElem where Guid=@1) AND [Right] >= (SELECT [Right] FROM IpdBasedPlaylistElem where Guid=@1) AND ElemType=@2";
                     returnCode1 = playlistElem.SelectFromDB(request, new object[] { _playlistElemGuid, (byte)CIPRemoteConstants.ElemPlsType.Loop }, false);
@@ -671,7 +672,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 dbTransaction = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIpdPositionFromElemGuid", m_LogType);
-                if (dbTransaction.Status == InfraRemoteDB.InfraEnumStatus.OPERATIONNAL)
+                if (dbTransaction.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     request = "SELECT Guid FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = (SELECT IpdBasedPlaylistItemID FROM IpdBasedPlaylistElem where Guid=@1) AND [Left]<= (SELECT [Left] FROM IpdBasedPlaylistElem where Guid=@1) AND [Right] >= (SELECT [Right] FROM IpdBasedPlaylistElem where Guid=@1) AND ElemType=@2";
                     returnCode.ReturnCode = dbTransaction.Select(ref reader, request, _playlistElemGuid, (byte)CIPRemoteConstants.ElemPlsType.GROUP);

@@ -8,7 +8,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.IpdLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -433,7 +432,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     //Pour chaque element dans la playlist, on recupere son parent
                     command = "select ID,NParentID from IpdBasedPlaylistElem where IpdBasedPlaylistItemID = @1 and ElemType=@3 and (NParentID in(SELECT ID FROM IpdBasedPlaylistElem where ElemType=@2 and IpdBasedPlaylistItemID = @1))OR (NParentID in(SELECT ID FROM IpdBasedPlaylistElem where ElemType=@4 and IpdBasedPlaylistItemID = @1 and NParentID in(SELECT ID FROM IpdBasedPlaylistElem where ElemType=@2 and IpdBasedPlaylistItemID = @1)))";
-                    res.ReturnCode = remote.Select(ref queryResult, command, _PlaylistItemID, (byte)CIPLibElement.Type.GROUP, (byte)CIPLibElement.Type.CLIP, (byte)CIPLibElement.Type.EVENT);
+                    res.ReturnCode = remote.Select(ref queryResult, command, _PlaylistItemID, (byte)CIPRemoteConstants.ElemPlsType.GROUP, (byte)CIPRemoteConstants.ElemPlsType.CLIP, (byte)CIPRemoteConstants.ElemPlsType.EVENT);
                     // A failed select leaves resTable empty, so the result stays false.
                     if (res == ReturnCode.OK)
                     {
@@ -460,7 +459,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         // 10 holds clips 1 and 2 and event 20 holds clip 3; {10:[1,2], 20:[3]}
                         // becomes {10:[1,2,3]}.
                         command = "SELECT ID,NParentID FROM IpdBasedPlaylistElem where ElemType=@3 and IpdBasedPlaylistItemID = @1 and NParentID in(SELECT ID FROM IpdBasedPlaylistElem where ElemType=@2 and IpdBasedPlaylistItemID = @1)";
-                        res.ReturnCode = remote.Select(ref queryResult, command, _PlaylistItemID, (byte)CIPLibElement.Type.GROUP, (byte)CIPLibElement.Type.EVENT);
+                        res.ReturnCode = remote.Select(ref queryResult, command, _PlaylistItemID, (byte)CIPRemoteConstants.ElemPlsType.GROUP, (byte)CIPRemoteConstants.ElemPlsType.EVENT);
                         if (res == ReturnCode.OK)
                         {
                             while (queryResult.Read())

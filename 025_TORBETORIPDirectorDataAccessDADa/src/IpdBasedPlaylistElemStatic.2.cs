@@ -33,7 +33,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (playlistLock != null)
                 {
-                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         if (_CheckOperation)
                         {
@@ -381,7 +381,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("UpdateElems", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
                 if (playlistLock != null)
                 {
-                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
 
                         //Lock
@@ -554,7 +554,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("UpdateElemsStatus", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
                 if (playlistLock != null)
                 {
-                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         //Lock
                         if (playlistLock.Lock())
@@ -791,7 +791,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("InsertTag", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
                 if (playlistLock != null)
                 {
-                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         if (playlistLock.Lock())
                         {
@@ -911,7 +911,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if (_playlistLock != null)
                 {
-                    if (_playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                    if (_playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         // Tags are not physically deleted. Their OperationType is set to Delete.
                         // With an empty list no query runs and NOT_OK is returned.
@@ -947,7 +947,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 //Sauvegarde dans la DB
                 if (playlistLock != null)
                 {
-                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                    if (playlistLock.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         if (playlistLock.Lock())
                         {

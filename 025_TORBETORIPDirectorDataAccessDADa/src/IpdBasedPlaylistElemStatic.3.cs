@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using System.Data;
-using TORBETOR.IPDirector.DataAccess.HelperDataAccess;
 
 using InfraLibrary = TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using InfraStatic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
@@ -32,7 +31,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 lockIpdPlaylist = DataAccess.DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("InsertTagForAudioLevel", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
                 // Nothing runs unless the lock object is ready and the playlist lock is obtained.
                 // Otherwise rc stays NOT_OK and only Dispose is called.
-                if (lockIpdPlaylist != null && lockIpdPlaylist.Status == InfraRemoteDB.InfraEnumStatus.Ready && lockIpdPlaylist.Lock())
+                if (lockIpdPlaylist != null && lockIpdPlaylist.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED && lockIpdPlaylist.Lock())
                 {
                     rc = InsertTag(_tagToInsert, lockIpdPlaylist.OperationDbTransactionPrivate);
                     if (rc)
@@ -83,7 +82,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 lockIpdPlaylist = DataAccess.DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("UpdateTagForAudioLevel", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-                if (lockIpdPlaylist != null && lockIpdPlaylist.Status == InfraRemoteDB.InfraEnumStatus.Ready && lockIpdPlaylist.Lock())
+                if (lockIpdPlaylist != null && lockIpdPlaylist.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED && lockIpdPlaylist.Lock())
                 {
                     // The tag rows are only written after the target elements pass the
                     // pending-operation check and are marked for an audio-level update. Any other
@@ -209,7 +208,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 lockPlaylistMgnt = DataAccess.DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("AddLoop", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.Ready && lockPlaylistMgnt.Lock())
+                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED && lockPlaylistMgnt.Lock())
                 {
                     // The lock-taking overload returns ReturnCodeGeneric, and here only its return
                     // code is kept.
@@ -274,7 +273,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 lockPlaylistMgnt = _playlistLock as IDAPrivateIpdBasedPlaylistLock;
-                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.Ready)
+                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     IDAIpdBasedPlaylistElem elemLoop = this.CreateLoopElem(_nbRunLoop, _ElemGuid, _Guid);
                     if (_PlaylistElemNum > 0)
@@ -426,7 +425,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 lockPlaylistMgnt = DataAccess.DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("RemoveLoop", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.Ready && lockPlaylistMgnt.Lock())
+                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED && lockPlaylistMgnt.Lock())
                 {
                     rc = RemoveLoop(lockPlaylistMgnt, _IpdPlaylistItemID, _elemLoop, _SetOperationType);
                     if (rc)
@@ -470,7 +469,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 IDAPrivateIpdBasedPlaylistLock lockPlaylistMgnt = _playlistLock as IDAPrivateIpdBasedPlaylistLock;
-                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.Ready)
+                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Without an operation type, the loop's children are moved up to the loop's
                     // parent, after the element before the loop, in managed code. With an
@@ -550,9 +549,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
-                // A transaction that is null or not Ready leaves rc at NOT_OK without doing any
+                // A transaction that is null or not CONNECTED leaves rc at NOT_OK without doing any
                 // work.
-                if (_OperationDbTransactionPrivate != null && _OperationDbTransactionPrivate.IPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.Ready)
+                if (_OperationDbTransactionPrivate != null && _OperationDbTransactionPrivate.IPRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     List<IDAIpdBasedPlaylistElem> listCHildElems = this.GetChildElem(_OperationDbTransactionPrivate, _elemLoop.ID.Value).ReturnValue;
                     rc = this.DoMoveElems(_OperationDbTransactionPrivate, _IpdPlaylistItemID, listCHildElems,
@@ -580,7 +579,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The lock is requested under the name "UpdateElems", and _plID is the playlist
                 // item ID.
                 lockIpdPlaylist = DataAccess.DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("UpdateElems", _plID) as IDAPrivateIpdBasedPlaylistLock;
-                if (lockIpdPlaylist != null && lockIpdPlaylist.Status == InfraRemoteDB.InfraEnumStatus.Ready && lockIpdPlaylist.Lock())
+                if (lockIpdPlaylist != null && lockIpdPlaylist.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED && lockIpdPlaylist.Lock())
                 {
                     // The loop is marked PushUp along with its new repeat count. The operation
                     // type is cast to byte so that it matches the column, and the parameters are
@@ -640,7 +639,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 lockPlaylistMgnt = DataAccess.DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("AddGroup", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.Ready && lockPlaylistMgnt.Lock())
+                if (lockPlaylistMgnt != null && lockPlaylistMgnt.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED && lockPlaylistMgnt.Lock())
                 {
                     // The two trailing true arguments are passed to the lock-taking AddGroup, and
                     // a new Guid is passed along with the element Guid.

@@ -21,7 +21,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             ReturnCodeGeneric<IDAIpdBasedPlaylistElem> result = new ReturnCodeGeneric<IDAIpdBasedPlaylistElem>(ReturnCode.NOT_OK, null);
             try
             {
-                if (playlistLock != null && playlistLock.Status == InfraEnumStatus.Created)
+                if (playlistLock != null && playlistLock.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The group start row is inserted with zeroed nested-set bounds and no parent;
                     // the stored procedure run by AddElemInGroup then places it and moves the
@@ -228,7 +228,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("RemoveGroup", _IpdPlaylistItemID) as
                     IDAPrivateIpdBasedPlaylistLock;
-                if (playlistLock != null && playlistLock.Status == InfraEnumStatus.Created && playlistLock.Lock())
+                if (playlistLock != null && playlistLock.Status == InfraEnumStatus.CONNECTED && playlistLock.Lock())
                 {
                     // The cast to the interface selects the three-argument overload instead of
                     // recursing into this one.
@@ -277,7 +277,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             ReturnCode result = ReturnCode.NOT_OK;
             try
             {
-                if (playlistLock != null && playlistLock.Status == InfraEnumStatus.Created)
+                if (playlistLock != null && playlistLock.Status == InfraEnumStatus.CONNECTED)
                 {
 
                     IInfraParameterData retCode = InfraFactoryDataAccess.Instance.CreateIInfraParameterData("RemoveGroup", "@ReturnCode", ParameterDirection.ReturnValue,
@@ -334,9 +334,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // never locked if locking the destination fails. Both locks are released in
                 // finally whatever happens.
                 if (playlistLockDest != null &&
-                    playlistLockDest.Status == InfraEnumStatus.Created &&
+                    playlistLockDest.Status == InfraEnumStatus.CONNECTED &&
                     playlistLockSrc != null &&
-                    playlistLockSrc.Status == InfraEnumStatus.Created &&
+                    playlistLockSrc.Status == InfraEnumStatus.CONNECTED &&
                     playlistLockDest.Lock() &&
                     playlistLockSrc.Lock())
                 {
@@ -472,7 +472,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("PlaylistContainsFiles", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.Created)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
 
                     object outId = null;

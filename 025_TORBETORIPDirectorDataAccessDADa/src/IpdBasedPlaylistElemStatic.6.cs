@@ -429,9 +429,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 lockPL = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("DeleteElems", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-                // An empty list, or a lock that is not NEW or cannot be taken, leaves the result
+                // An empty list, or a lock that is not CONNECTED or cannot be taken, leaves the result
                 // at NOT_OK without running a query.
-                if (lockPL != null && lockPL.Status == InfraEnumStatus.NEW && _ElemsToCheck.Count > 0)
+                if (lockPL != null && lockPL.Status == InfraEnumStatus.CONNECTED && _ElemsToCheck.Count > 0)
                 {
                     if (lockPL.Lock())
                     {

@@ -616,10 +616,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 // Unlike the transaction overloads, this opens its own connection and does nothing
-                // unless the instance reports INSTANCE_GOOD.
+                // unless the instance reports CONNECTED.
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetParentGuid", m_LogType);
 
-                if (db.Status == InfraEnumStatus.INSTANCE_GOOD)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The GUID lookup is restricted to one playlist item. If the inner select
                     // returns more than one row, SQL Server raises an error, which is caught and
@@ -811,7 +811,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLastElemGuid", m_LogType);
 
-                if (db.Status == InfraEnumStatus.INSTANCE_GOOD)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Picks the row whose [Left] equals the playlist's maximum. If several rows
                     // share that value, Scalar takes only the first returned.
@@ -870,7 +870,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(functionName, m_LogType);
 
-                if (db.Status == InfraEnumStatus.INSTANCE_GOOD)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlRequest = "SELECT ElemType from IpdBasedPlaylistElem where IpdBasedPlaylistItemID = @1 and ElemGuid = @2";//valeur contrainte
                     result = db.Select(out reader, sqlRequest, _playlistItemId, _elemGuid);
@@ -937,7 +937,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("functionName", m_LogType);
 
-                if (db.Status == InfraEnumStatus.INSTANCE_GOOD)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     object o = null;
                     int trainCount = 0;
@@ -1032,7 +1032,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOperation", m_LogType);
 
-                if (db.Status == InfraEnumStatus.INSTANCE_GOOD)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlRequest = "Update IpdBasedPlaylistElem SET OperationType = @1 where IpdBasedPlaylistItemID = @2";
                     // @1 is the operation type and @2 the playlist item ID, in that order.

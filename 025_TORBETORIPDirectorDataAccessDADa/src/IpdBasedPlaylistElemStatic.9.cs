@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.DataObject.FactoryManager;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -505,7 +504,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     "AND IpdBasedPlaylistItem.LsmPlaylistNum = @2 and IpdBasedPlaylistItem.LsmSerialNum = @3 " +
                                     "AND IpdBasedPlaylistItem.SQLStatus = @4";
 
-                    retInt32 = remoteDB.Scalar<Int32?>(strSQL, _LsmElemPlsNum, _PlstNum, _LsmSerialNumber, (byte)DataAccessLib.SQLConstants.SQLStatus.BROWSABLE);
+                    retInt32 = remoteDB.Scalar<Int32?>(strSQL, _LsmElemPlsNum, _PlstNum, _LsmSerialNumber, (byte)CIPRemoteConstants.SQLStatus.BROWSABLE);
                 }
             }
             catch (Exception e)
@@ -665,7 +664,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // and only in BROWSABLE items of the given player and playlist number.
                     String strSQL = "Select TOP 1 IpdBasedPlaylistElem.PlaylistElemNum from IpdBasedPlaylistElem, IpdBasedPlaylistItem where (ElemGuid =@1) and IpdBasedPlaylistItem.LsmPlaylistNum = @2 and IpdBasedPlaylistItem.LsmSerialNum = @3 AND IpdBasedPlaylistItem.SQLStatus = @4 and IpdBasedPlaylistElem.IpdBasedPlaylistItemID = IpdBasedPlaylistItem.ID";
 
-                    retPlstElemNum = remoteDB.Scalar<Int32?>(strSQL, _Guid, _numpls, _LsmSerialNum, (byte)DataAccessLib.SQLConstants.SQLStatus.BROWSABLE);
+                    retPlstElemNum = remoteDB.Scalar<Int32?>(strSQL, _Guid, _numpls, _LsmSerialNum, (byte)CIPRemoteConstants.SQLStatus.BROWSABLE);
                 }
             }
             catch (Exception e)

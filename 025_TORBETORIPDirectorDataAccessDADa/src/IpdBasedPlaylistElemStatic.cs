@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -148,7 +149,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       ReturnCode retVal = ReturnCode.NOT_OK; ;
       try
       {
-        if (ipRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY && _elemIds.Count > 0)
+        if (ipRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED && _elemIds.Count > 0)
         {
 
           sSql = "Update IpdBasedPlaylistElem SET OperationType = @1 where ID IN (" + string.Join(", ", _elemIds) + ")";
@@ -173,7 +174,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOperation", m_LogType);
-        if (remoteDb.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (remoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
 
           sSql = "Update IpdBasedPlaylistElem SET OperationType = @1 where ID = @2";
@@ -214,7 +215,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("InsertElems", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           if (playlistLock.Lock())
           {
@@ -262,7 +263,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       IDAPrivateIpdBasedPlaylistLock playlistLock = _playlistLock as IDAPrivateIpdBasedPlaylistLock;
       try
       {
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           retVal = DoInsertElems(playlistLock.OperationDbTransactionPrivate, _IpdPlaylistItemID, _ElemsToInsert, _ParentElemPlaylistGuid, _PreviousElemPlaylistGuid);
 
@@ -288,7 +289,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("DeleteElems", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           if (_ElemsToDelete.Count > 0)
           {
@@ -346,7 +347,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       SqlDataReader dataReader = null;
       try
       {
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           if (_ElemsToCheck.Count > 0)
           {
@@ -421,7 +422,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       IDAPrivateIpdBasedPlaylistLock playlistLock = _playlistLock as IDAPrivateIpdBasedPlaylistLock;
       try
       {
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           if (playlistLock.Lock())
           {
@@ -451,7 +452,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("DeleteElems", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           if (playlistLock.Lock())
           {
@@ -576,7 +577,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
 
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           if (playlistLock.Lock())
           {
@@ -605,7 +606,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("MoveElems", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           if (playlistLock.Lock())
           {
@@ -657,7 +658,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         playlistLock = DAFactory.Instance.CreateIDAIpdBasedPlaylistLock("UpdateElems", _IpdPlaylistItemID) as IDAPrivateIpdBasedPlaylistLock;
-        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.IN_STANDBY)
+        if (playlistLock != null && playlistLock.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           if (playlistLock.Lock())
           {

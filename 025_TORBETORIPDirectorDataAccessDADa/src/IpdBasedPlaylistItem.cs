@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryInternal;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -15,7 +11,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// </summary>
     [TableDBName("IpdBasedPlaylistItem")]
     [Serializable]
-    internal class IpdBasedPlaylistItem : DataObjectBase<IDAIpdBasedPlaylistItem, IpdBasedPlaylistItem>, IDAPrivateIpdBasedPlaylistItem  
+    internal class IpdBasedPlaylistItem : DataObjectBase<IDAIpdBasedPlaylistItem, IpdBasedPlaylistItem>, IDAPrivateIpdBasedPlaylistItem, IEqualityComparer<IDAIpdBasedPlaylistItem>
     {
         #region Constructor
 

@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryInternal;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -35,7 +35,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistDuration", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string query = "SELECT [dbo].[TorbetorFct_GetPlaylistTotalVideoDuration](" + _playlistItemID.ToString() + ",1,1)";
                     rcReturnCode.ReturnCode = infraRemoteDB.Select(out sqldrReturnReader, query);
@@ -105,7 +105,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("InsertPlaylistAccess", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "INSERT INTO IpdBasedPlayListAccess (UserID, IpdBasedPlayListItemID, IsProprio) VALUES (@1, @2,@3)";
                     rcReturnCode = infraRemoteDB.Insert(strQuery, _userID, _playlistItemID, _isProprio);
@@ -152,7 +152,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeletePlaylistAccess", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "DELETE FROM IpdBasedPlaylistAccess WHERE IpdBasedPlayListItemID=@1 AND IsProprio=0";
                     rcReturnCode = infraRemoteDB.Delete(strQuery, _playlistItemID);
@@ -202,7 +202,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIdsFromPL", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "SELECT DISTINCT ID FROM AssetItem where ((Status = 1 or Status = 2) and (ID in (select AssetItemID from IpdBasedPlaylistElem where ipdbasedPlaylistItemID = @1 and SQLStatus=@2)))";
                     
@@ -297,7 +297,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 infraRemoteDB = (_DBTransaction as PrivateDBTransaction).IPRemoteDB;
                     
                     
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Delete from IpdBasedPlayListAccess
                     strQuery = "Delete from IpdBasedPlayListAccess where IpdBasedPlayListItemID = @1";
@@ -424,7 +424,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetPlaylistAsOffline", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Update all position to 0
                     //First update the Pl for the playlistClip list
@@ -538,7 +538,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetContinuousTrack", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "Update IpdBasedPlaylistItem SET RegenMode = @1, RegenTC = @2 where ID = @3";
                     rcReturnCode = infraRemoteDB.Update(strQuery, _regenMode, (Int64)_tcIn.ToIRQ(), _plID);
@@ -592,7 +592,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("OpenPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = BuildLoadPlaylistQuery(-1, _name, _caseSensitive, _lsmSerialNum, _varID, _fillKeyType );
                     
@@ -659,7 +659,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("OpenPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = BuildLoadPlaylistQuery(_plLsmID, _name, _caseSensitive, _lsmSerialNum, _varID, _fillKeyType );
                     
@@ -941,7 +941,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOperation", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "Update IpdBasedPlaylistItem SET OperationType = @1 where ID = @2";
                     rcReturnCode = infraRemoteDB.Update(strQuery, _opType, _plId);
@@ -978,7 +978,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOperation", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "Update IpdBasedPlaylistItem SET OperationType = @1 where ID IN(" + String.Join(",", _plId) + ")";
                     rcReturnCode = infraRemoteDB.Update(strQuery, _opType);
@@ -1022,7 +1022,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateLastUseDateOfPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "Update IpdBasedPlaylistItem set LastUseDate = @1 where ID = @2";
                     rcReturnCode = infraRemoteDB.Update(sqlQuery, _Date, _PlaylistItemID);
@@ -1071,7 +1071,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateLastUseDateOfPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "Select VarID from IpdBasedPlaylistElem where PlaylistElemNum in(";
                     for (int i = 0; i < _PlaylistElemNumList.Count; i++)
@@ -1151,7 +1151,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDatabaseId", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "Select TOP 1 ID from IpdBasedPlaylistItem where LsmSerialNum = @1 and LsmPlaylistNum = @2 AND IpdBasedPlaylistItem.SQLStatus = @3";
                     rcReturnCode = infraRemoteDB.Scalar<int?>(sqlQuery, _LsmSerialNum, _NumPls, (Byte)CIPRemoteConstants.SQLStatus.SQL_OFFLINE);
@@ -1197,7 +1197,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistItemInformation", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "SELECT LsmSerialNum, clipCount FROM ipdBasedPlaylistItem WHERE ID = @1";
                     rcReturnCode.ReturnCode = infraRemoteDB.Select(out sqldrReturnReader, sqlQuery, _PlaylistID);
@@ -1278,7 +1278,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
 
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistItemIDLsmNumPlaylistElemIDbyAssetItem", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
 
                     strQuery = "SELECT IpdBasedPlaylistElem.ID,IpdBasedPlaylistItem.LsmSerialNum, IpdBasedPlaylistItem.ID, IpdBasedPlaylistElem.AssetID, IpdBasedPlaylistElem.AssetItemID " +
@@ -1704,7 +1704,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CanILink_UnlinkPlaylists", m_LogType);
 
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK && _PlaylistIDs != null && _PlaylistIDs.Count > 0)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED && _PlaylistIDs != null && _PlaylistIDs.Count > 0)
                 {
                     string strArgument = string.Empty;
 
@@ -1853,7 +1853,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistItemInformation", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "SELECT IpdBasedPlaylistItem.UmID, IpdBasedPlaylistItem.VarID, IpdBasedPlaylistItem.Name, IpdBasedPlaylistElem.[Position], IpdBasedPlaylistElem.ClipLouthID,IpdBasedPlaylistElem.[IpdPosition] ";
                     sqlQuery += "FROM IpdBasedPlaylistItem INNER JOIN IpdBasedPlaylistElem ON IpdBasedPlaylistItem.ID = IpdBasedPlaylistElem.IpdBasedPlaylistItemID ";
@@ -1964,7 +1964,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     String sqlQuery = "select top 1 ID from IpdBasedPlaylistItem where LsmSerialNum = @1 and SQlStatus = @3 and Guid in (select Guid from IpdBasedPlaylistItem where ID = @2)";
 
@@ -2027,7 +2027,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
 
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "Select TOP 1 Position from IpdBasedPlaylistItem, IpdBasedPlaylistElem where IpdBasedPlaylistItem.ID=IpdBasedPlaylistElem.IpdBasedPlaylistItemID AND IpdBasedPlaylistItem.LsmPlaylistNum = @1 and IpdBasedPlaylistItem.LsmSerialNum = @2 AND PlaylistElemNum = @3 AND IpdBasedPlaylistItem.SQLStatus = @4";
                     rcReturnCode = infraRemoteDB.Scalar<int?>(sqlQuery, _LsmPlaylistNum, _LsmSerialNum, _PlaylistElemNum, (Byte)CIPRemoteConstants.SQLStatus.SQL_OFFLINE);
@@ -2069,7 +2069,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistInfo", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     playlistItems.ID.Value = _plID;
                     if (playlistItems.LoadFromDB() == ReturnCode.OK)
@@ -2118,7 +2118,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUnusedPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     /*Get the playlist not used, and where the clips are not used in others playlists*/
                     //********Query Explanation********//
@@ -2290,7 +2290,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsPlaylistEmpty", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "Select count(*) from IpdBasedPlaylistElem where IpdBasedPlaylistItemID = @1";
 
@@ -2349,7 +2349,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPublishedGroupsIds", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlQuery = "Select UserID From IpdBasedPlaylistAccess where IpdBasedPlayListItemID = @1 and IsProprio = 0";
                     rcReturnCode = infraRemoteDB.Select(out sqldrReader, sqlQuery, _plID);
@@ -2408,7 +2408,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAutoCompleteValues", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = @"
             SELECT pli.ID, pli.Name, pli.VarID, pl.TapeID
@@ -2543,7 +2543,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ExistVarIdInThisXT", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "Select count(*) from IpdBasedPlaylistItem where VarID = @1 and SQLStatus = @2 and LsmSerialNum = @3 ";
 
@@ -2594,7 +2594,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsAssetInOtherPl", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string plList = "";
                     foreach (Int32 playlistID in _plIds)
@@ -2685,7 +2685,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemInPlaylistList", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string plList = "";
                     foreach (Int32 playlistID in _plIds)
@@ -2766,7 +2766,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDFromUserChoice", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "select ID from AssetItem where AssetID = @1 and online = @2";
                     sqlQuery += queryfilter;
@@ -2829,7 +2829,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetFillKeyPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     int fillKeyId = 0;
                     Guid fillKeyGuid = Guid.Empty;
@@ -2976,7 +2976,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetGangPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The query is common, so it's just written once, and we use always the reference to the string
                     // Update MSListId, Order, master and guid
@@ -3112,7 +3112,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
 
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetGangPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Get the first linked playlist
                     string selectquery = "Select MSListPos, MSListID, FillKeyPos, FillKeyID, FillKeyType from IpdBasedPlaylist where ID = @1";
@@ -3294,7 +3294,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ExistVarIdInThisXT", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "Select ID, LsmSerialNum from IpdBasedPlaylistItem where VarID = @1 and SQLStatus = @2";
                     if (infraRemoteDB.Select(out sqldrReader, sqlQuery, _varID, CIPRemoteConstants.SQLStatus.SQL_OFFLINE) == ReturnCode.OK)
@@ -3380,7 +3380,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("functionName", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     if (_PlaylistItemID > 0)
                     {
@@ -3506,7 +3506,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 }
 
 
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string Strquery = "Select distinct " + QueryisTrain + " IpdBasedPlaylistItem.DisplayLsmPlaylistNum,Asset.PrimaryType,Asset.LimitDuration, AssetItem.AssetItemTodLimitIn, AssetItem.AssetItemTodLimitOut, AssetItem.AssetItemUserLimitIn, AssetItem.AssetItemUserLimitOut,IpdBasedPlaylistElem.INVirtual,IpdBasedPlaylistElem.OUTVirtual,IpdBasedPlaylistElem.BoundariesMode, AssetItem.Name, AssetItem.DisplayLsmKey, AssetItem.VideoFormat from AssetItem,IpdBasedPlaylistItem,IpdBasedPlaylistElem, Asset where AssetItem.ID in (select distinct IpdBasedPlaylistElem.AssetItemID from IpdBasedPlaylistElem, IdentifiantPlaylistElem,IpdBasedPlaylistItem where IpdBasedPlaylistElem.ID = IdentifiantPlaylistElem.PlaylistElemID and IpdBasedPlaylistElem.SQLStatus = @3 and IpdBasedPlaylistElem.ClipStatus = @2  and IdentifiantPlaylistElem.VarID IN (Select VarID from AssetItem where AssetItem.ID = @1)) and IpdBasedPlaylistElem.AssetItemID = AssetItem.ID and IpdBasedPlaylistItem.ID = IpdBasedPlaylistElem.IpdBasedPlaylistItemID and (IpdBasedPlaylistElem.ClipLouthID = @4 OR IpdBasedPlaylistItem.LsmSerialNum != AssetItem.LsmSerialNum) and AssetItem.AssetID = Asset.ID";
 
@@ -3524,7 +3524,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     outPoint.FromDB((ulong)sqldrReader.GetInt64(8));
                                 }
 
-                                if (sqldrReader.GetByte(10) == (byte)AAFTiming.AAF_SRC_CLIP)
+                                if (sqldrReader.GetByte(10) == (byte)CIPRemoteConstants.AAFTiming.AAF_SRC_CLIP)
                                 {
                                     TimeCode tcSrcTotalDuration = new TimeCode((CIPRemoteConstants.LSM_Video)(sqldrReader.GetByte(13) & 7));
                                     tcSrcTotalDuration.SetIRQ((UInt32)sqldrReader.GetInt32(3));
@@ -3543,7 +3543,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         }
                                     }
                                 }
-                                else if (sqldrReader.GetByte(2) == (byte)AAFTiming.AAF_TOD_ONLY)
+                                else if (sqldrReader.GetByte(2) == (byte)CIPRemoteConstants.AAFTiming.AAF_TOD_ONLY)
                                 {
                                     TimeCode todLimitIn = new TimeCode();
                                     todLimitIn.FromDB((ulong)sqldrReader.GetInt64(4));
@@ -3569,7 +3569,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         }
                                     }
                                 }
-                                else if (sqldrReader.GetByte(2) == (byte)AAFTiming.AAF_USER_ONLY)
+                                else if (sqldrReader.GetByte(2) == (byte)CIPRemoteConstants.AAFTiming.AAF_USER_ONLY)
                                 {
                                     TimeCode usrLimitIn = new TimeCode();
                                     usrLimitIn.FromDB((ulong)sqldrReader.GetInt64(6));
@@ -3639,7 +3639,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistFromLsmAndNum", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlQuery = "SELECT * FROM IpdBasedPlaylistItem WHERE LsmSerialNum = @1 AND LsmPlaylistNum = @2";
                     ReturnCodeGeneric<List<IDAIpdBasedPlaylistItem>> rcTableResult = _RefPlItem.SelectFromDB(sqlQuery, new object[] { LsmSerialNum, PlaylistLsmNum }, _SetWasChanged);
@@ -3689,7 +3689,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistFromLsmAndNum", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlQuery = "SELECT * FROM IpdBasedPlaylistItem WHERE LsmSerialNum = @1 AND LsmPlaylistNum = @2 AND SQLStatus = @3";
                     ReturnCodeGeneric<List<IDAIpdBasedPlaylistItem>> rcTableResult = _RefPlItem.SelectFromDB(sqlQuery, new object[] { LsmSerialNum, PlaylistLsmNum, CIPRemoteConstants.SQLStatus.SQL_MOVING }, _SetWasChanged);
@@ -3747,7 +3747,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckPlaylistGuid", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {   // Check if exist Guid with lsmSerialNum
                     string sqlCommand = " select top(1) ID from IpdBasedPlaylistItem where LsmSerialNum = @1 and SQlStatus = @3 and PlaylistGuid in (select PlaylistGuid from IpdBasedPlaylistItem where ID = @2)";
 
@@ -3826,7 +3826,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateSourcePlaylistGuid", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "Update IpdBasedPlaylistItem set PlaylistGuid =(select PlaylistGuid from IpdBasedPlaylistItem where Guid = @1) where ID = @2";
                     rcReturnCode = infraRemoteDB.Update(strQuery, _playlistSourceGuid, _ipdBasedPlaylistItemID);
@@ -3872,7 +3872,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 string clipName = "";
                 string displayLsmKey = "";
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckClipInPlaylistAuxClip", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlCommand = "select ClipLouthID, Name, DisplayLsmKey from AssetItem where AssetItem.ID = @1 AND AssetItem.Type=@2 AND AssetItem.Status=@3";
 
@@ -3993,7 +3993,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 string displayLsmKey = string.Empty;
                 string plTapeName = string.Empty;
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckClipInPlaylist", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     if (_CheckInPlaylistOffline)
                     {
@@ -4135,7 +4135,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetNbAudioOutput", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "Update IpdBasedPlaylistItem set NbOutputAudio = @1 where ID = @2";
                     rcReturnCode = infraRemoteDB.Update(sqlQuery, _NbAudioOutput, _PlaylistItemID);
@@ -4176,7 +4176,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNbAudioOutput", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlQuery = "SELECT NbOutputAudio FROM IpdBasedPlaylistItem WHERE ID = @1";
                     rcReturnCode = infraRemoteDB.Scalar<short>(sqlQuery, _PlaylistItemID);
@@ -4302,7 +4302,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlaylistMaxAudioType", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlCommand = "SELECT Max(AudioType) FROM assetitem WHERE assetid IN(SELECT AssetId FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID=@1) AND AudioType<" + (int)DAIpDirectorAudioType.AUDIOTYPE_CORRUPTED;
 
@@ -4362,7 +4362,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_playlistNum != 0)
                 {
                     infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ExistPLaylistNum", m_LogType);
-                    if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                    if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                     {
                         strQuery = "Select count(0) from ipdBasedPlaylistItem where LsmSerialNum = @1 AND LsmPlaylistNum = @2 and SQLStatus = @3";
 
@@ -4436,7 +4436,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetOriginalGuidForPlaylistItemID", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "SELECT OriginalPlGuid From IpdBasedPLaylistItem where ID=@1";
 
@@ -4504,7 +4504,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetPlFKType", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "SELECT FillKeyType from IpdBasedPlaylist where ID in (select IPdBasedPlaylistID from IpdBasedPLaylistItem where ID = @1)";
 
@@ -4662,7 +4662,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("functionName", m_LogType);
-                if (infraRemoteDB.Status == InfraEnumStatus.STATUS_OK)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     strQuery = "SELECT count(*) from IpdBasedPLaylistElem where IsTrain=1 and (TypeBorneIn = @2 or TypeBorneOut = @3) and IpdBasedPlaylistItemID=@1";
 

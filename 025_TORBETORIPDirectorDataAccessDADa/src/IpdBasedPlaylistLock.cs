@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Diagnostics;
-using TORBETOR.IPDirector.DataAccess.DABase;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAEnum;
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
     /// <summary>

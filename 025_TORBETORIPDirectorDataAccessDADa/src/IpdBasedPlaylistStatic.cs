@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 
-using TORBETOR.IPDirector.DataAccess.DABase;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
@@ -27,7 +26,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNextPlaylistFillKeyID", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // preparation des parametres d'entree sortie
                     IInfraParameterData[] parameters = new IInfraParameterData[1];
@@ -134,7 +133,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNextPlaylistMSListID", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.CONNECTED_TO_DATABASE)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // preparation des parametres d'entree sortie
                     IInfraParameterData[] parameters = new IInfraParameterData[1];

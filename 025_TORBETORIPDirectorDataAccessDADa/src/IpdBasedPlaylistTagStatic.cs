@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.DataAccess.DADataObject.Contract;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Enumerator.EnumGlobal;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -33,14 +31,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // Create an instance of database connection
                 oRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNbTag", m_LogType);
-                if (oRemoteDB.Status == InfraEnumStatus.OK)
+                if (oRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // build the query
                     szSQL = "Select count(0) from IpdBasedPlaylistTag where IpdBasedPlaylistElemID = @1 and "
                         + "Command <> @2 and Command <> @3 and Command <> @4";
 
                     // execute the query
-                    rc = oRemoteDB.Scalar(ref returnScalar, szSQL, _elemId, (byte)EnumTag.NOTLOCAL_TEXT, (byte)EnumTag.SYNCS, (byte)EnumTag.STRATO_TXT);
+                    rc = oRemoteDB.Scalar(ref returnScalar, szSQL, _elemId, (byte)CIPRemoteConstants.PlsTagCommand.NOTLOCAL_TEXT, (byte)CIPRemoteConstants.PlsTagCommand.SYNCS, (byte)CIPRemoteConstants.PlsTagCommand.STRATO_TXT);
                     if (ReturnCode.OK == rc)
                     {
                         // SQL COUNT is returned as Int32 here; any other type, null or DBNull
@@ -99,7 +97,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // Create an instance of database connection
                 oRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTagList", m_LogType);
-                if (oRemoteDB.Status == InfraEnumStatus.OK)
+                if (oRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The tag object acts as a filter template: setting IpdBasedPlaylistElemID
                     // makes SelectFromDB return the tags of that element.
@@ -151,7 +149,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // Create an instance of database connection
                 oRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("PhysicalDelete", m_LogType);
-                if (oRemoteDB.Status == InfraEnumStatus.OK)
+                if (oRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Removes orphan tags, meaning tags whose element ID no longer matches any
                     // IpdBasedPlaylistElem row. It is not limited to one element and sweeps the

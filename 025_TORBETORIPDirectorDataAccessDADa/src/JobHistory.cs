@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.InfraTools;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject {

@@ -394,10 +394,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Any other _type leaves the file directly in the archive root.
                 switch (_type)
                 {
-                    case DABackupDirectoryType.sent:
+                    case DABackupDirectoryType.Sent:
                         _directory += "History\\Sent\\";
                         break;
-                    case DABackupDirectoryType.receive:
+                    case DABackupDirectoryType.Received:
                         _directory += "History\\Received\\";
                         break;
                 }
@@ -460,11 +460,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     TargetHistoryJob _jobHistory = new TargetHistoryJob();
                     _jobHistory.ID.Value = _jobId;
-                    if (_type == DABackupDirectoryType.receive)
+                    if (_type == DABackupDirectoryType.Received)
                     {
                         _jobHistory.XMLFileReceived.Value = _directory + _DirectoryDate + _fileInfo.Name;
                     }
-                    else if (_type == DABackupDirectoryType.sent)
+                    else if (_type == DABackupDirectoryType.Sent)
                     {
                         _jobHistory.XMLFileSent.Value = _directory + _DirectoryDate + _fileInfo.Name;
                     }

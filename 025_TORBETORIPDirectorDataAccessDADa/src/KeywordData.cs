@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.Framework;
 using System.Drawing;
 using System.Data.Entity;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.InfraTools;
 using DA = TORBETOR.IPDirector.DataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject {
@@ -164,7 +163,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
             ReturnCodeGeneric<List<int>> returnCodeGeneric = new ReturnCodeGeneric<List<int>>(ReturnCode.NOT_OK, new List<int>());
             try {
                 infraRemoteDb = Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetKeywordGridTabList", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.Connected) {
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED) {
                     // The number column is selected only so the results can be ordered by it;
                     // distinct applies to the id and number pair.
                     string strSql = "select distinct id, number from KeywordGridTab where kwgridid =@1 order by number";

@@ -35,7 +35,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 l_RemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByGrid", m_LogType);
                 // The delete is tried only on a connected database; any other status returns
                 // NONE_DATABASE_CONNECTED without running a query.
-                if (l_RemoteDb.Status == InfraEnumStatus.Connected)
+                if (l_RemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The @1 placeholder is bound to the first element of the argument array, so
                     // the grid id is never concatenated into the SQL.

@@ -6,7 +6,6 @@ using System.Drawing;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.InfraTools;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject {
     /// <summary>

@@ -20,7 +20,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "Move", m_LogType );
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     // Two nested IF guards: the entry must exist on tab @3 of grid @2, and number
                     // @5 must be free on destination tab @4. If either check fails, nothing is
@@ -101,7 +101,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     remoteDB = ( _transaction as PrivateDBTransaction ).IPRemoteDB;
                 }
 
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     string sql = "DELETE FROM KeywordGridElem WHERE TabID = @1";
 
@@ -155,7 +155,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     remoteDB = ( _transaction as PrivateDBTransaction ).IPRemoteDB;
                 }
 
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     // Removes entries on every tab of the grid. The tab rows themselves are left
                     // in place, so delete them after their elements, never before.
@@ -203,7 +203,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "DeleteAtNum", m_LogType );
 
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     // Delete element from KeywordGridElem.
                     string sql = "DELETE From KeywordGridElem WHERE TabID=(SELECT ID FROM KeywordGridTab WHERE KWGridID = @1 AND Number = @2) AND Num = @3";
@@ -259,7 +259,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     remoteDB = ( _transaction as PrivateDBTransaction ).IPRemoteDB;
                 }
 
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     // Takes an already resolved tab ID; use InsertKeywordGridElemInTabNum when
                     // only the grid ID and tab number are known.
@@ -305,7 +305,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     remoteDB = ( _transaction as PrivateDBTransaction ).IPRemoteDB;
                 }
 
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     // @TabID is looked up from grid @1 and tab number @2. If no such tab exists,
                     // it is NULL and the INSERT is attempted with a NULL TabID, which the database
@@ -346,7 +346,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb ( "UpdateGridElemColor", m_LogType );
 
 
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     // Placeholders are numbered to match argument order: keyword, tab and number
                     // select the row; the colours are @4 and @5.
@@ -398,7 +398,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb ( "UpdateGridElemColor", m_LogType );
 
 
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     // Same guard pattern as Move, but all three checks use tab @3. The entry stays
                     // on its tab and only its number, position and colours change. @4 (_oldNum) is
@@ -444,7 +444,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "InsertKeywordGridElem", m_LogType );
 
-                if( remoteDB.Status == InfraEnumStatus.DB_CONNECTED )
+                if( remoteDB.Status == InfraEnumStatus.CONNECTED )
                 {
                     // The DELETE runs unconditionally first and empties slot @3 on tab @1,
                     // whatever keyword held it. The slot is cleared even when the INSERT is then

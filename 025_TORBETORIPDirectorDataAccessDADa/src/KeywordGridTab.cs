@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.Serialization;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
@@ -45,7 +44,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         #region Constructors
 
         public KeywordGridTab()
-            : base("KeywordGridTab")
+            : base("KeywordGridTab", 0, 0)
         { }
 
         #endregion
@@ -75,7 +74,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     "where kw.ID = kwge.kwid " +
                                     "and kwge.tabid = @1 " +
                                     "order by kwge.num asc";
-                    temp = infraRemoteDB.Select(out sqlData, tabSql, this.ID.Value);
+                    temp = infraRemoteDB.Select(ref sqlData, tabSql, this.ID.Value);
                     if (temp)
                     {
                         // The grid is replaced with a new dictionary, so a reload never mixes in
@@ -138,12 +137,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetKeywordGridElemNumList", m_LogType);
                 // Without a connection no query runs and the caller gets NONE_DATABASE_CONNECTED
                 // instead of NOT_OK.
-                if (infraRemoteDB.Status == InfraEnumStatus.CONNECT)
+                if (infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     String selectSql = String.Empty;
                     // Distinct guards against the same position being returned twice.
                     selectSql = "select distinct Num from KeywordGridElem where tabId = @1";
-                    temp.ReturnCode = infraRemoteDB.Select(out sqlData, selectSql, this.ID.Value);
+                    temp.ReturnCode = infraRemoteDB.Select(ref sqlData, selectSql, this.ID.Value);
                     if (temp == ReturnCode.OK)
                     {
                         while (sqlData.Read())

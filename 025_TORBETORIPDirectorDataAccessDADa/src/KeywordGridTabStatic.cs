@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using TORBETOR.IPDirector.DataAccess.DADataDescriptor;
-using TORBETOR.IPDirector.DataAccess.DADataQuery;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;

@@ -46,32 +46,32 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     switch (_type)
                     {
                         //Get keyword of asset
-                        case DAElementType.DAASSET:
+                        case DAElementType.Asset:
                             l_strQuery = "SELECT * FROM [dbo].[TorbetorFct_GetAllAssetKWs](@1) ORDER BY [Num]";
                             l_oParamArray = new object[] { _id };
                             break;
                         //Get keyword of asset item
-                        case DAElementType.DAASSETITEM:
+                        case DAElementType.AssetItem:
                             l_strQuery = "SELECT * FROM [dbo].[TorbetorFct_GetAssetItemKWs](@1)";
                             l_oParamArray = new object[] { _id };
                             break;
                         //Get edit keywords
-                        case DAElementType.DAEDITKEYWORD:
+                        case DAElementType.Edit:
                             l_strQuery = "SELECT Keyword.* FROM EditKeyword, Keyword WHERE KeywordID=Keyword.ID AND EditID=@1";
                             l_oParamArray = new object[] { _id };
                             break;
                         //Get log keywords
-                        case DAElementType.DALOG:
+                        case DAElementType.Log:
                             l_strQuery = "SELECT Keyword.* FROM LogKeyWord, Keyword WHERE KWID=Keyword.ID AND LogID=@1 ORDER BY LogKeyWord.Num";
                             l_oParamArray = new object[] { _id };
                             break;
-                        case DAElementType.DAPLAYLIST:
+                        case DAElementType.PlayList:
                             // Here _id is a playlist item ID. The keywords come from the five
                             // keyword slots of the playlist that owns it.
                             l_strQuery = "SELECT Keyword.* FROM IpdBasedPlaylist, Keyword WHERE IpdBasedPlaylist.ID=(SELECT IpdBasedPlaylistID FROM IpdBasedPlaylistItem WHERE ID= @1) AND (KWID1=Keyword.ID OR KWID2=Keyword.ID OR KWID3=Keyword.ID OR KWID4=Keyword.ID OR KWID5=Keyword.ID)";
                             l_oParamArray = new object[] { _id };
                             break;
-                        case DAElementType.DATIMELINE:
+                        case DAElementType.Timeline:
                             // A keyword used in several slots of one timeline appears once,
                             // because the OR matches each keyword row once per timeline row.
                             l_strQuery = "SELECT Keyword.* FROM TimeLine, Keyword WHERE TimeLine.ID=@1 AND (KWID1=Keyword.ID OR KWID2=Keyword.ID OR KWID3=Keyword.ID OR KWID4=Keyword.ID OR KWID5=Keyword.ID)";
@@ -88,7 +88,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         if (l_InfraReturnCode == ReturnCode.OK)
                         {
                             IDAPrivateKeyword l_Object = DAFactory.Instance.CreateIDAKeyword(m_LogType) as IDAPrivateKeyword;
-                            l_ReturnCode.ReturnValue = l_Object.FillObjects(l_Reader);
+                            l_ReturnCode.ReturnValue = l_Object.FillObjects(l_Reader, false);
                         }
                         l_ReturnCode.ReturnCode = l_InfraReturnCode;
 

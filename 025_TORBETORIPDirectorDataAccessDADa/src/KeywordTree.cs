@@ -14,7 +14,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// </summary>
     [Serializable]
     [TableDBNameAttribute("KeywordTree")]
-    internal class KeywordTree : DataObjectBase<IDAKeywordTree, KeywordTree>, IDAPrivateKeywordTree
+    internal class KeywordTree : DataObjectBase<IDAKeywordTree, KeywordTree>, IDAPrivateKeywordTree, IDisposable
     {
         #region Properties
 

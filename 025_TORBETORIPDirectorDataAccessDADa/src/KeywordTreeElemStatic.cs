@@ -7,7 +7,6 @@ using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.DataAccess.PublicServices;
 
 using System.Data.SqlClient;
 
@@ -37,7 +36,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 l_DBClient = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getDescription", m_LogType);
                 // A client that is not open returns NONE_DATABASE_CONNECTED instead of NOT_OK, so
                 // callers can tell a missing connection apart from a failed query.
-                if (l_DBClient.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Open)
+                if (l_DBClient.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     String l_Query = "Select KWID from KeywordTreeElem where ID = @1";
 					
@@ -129,7 +128,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 l_DBClient = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTreeIDsWithElem", m_LogType);
-                if (l_DBClient.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Open)
+                if (l_DBClient.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // NULL tree ids are filtered out because GetInt32 would throw on them.
                     String l_Query = "SELECT DISTINCT KeywordTreeID FROM KeywordTreeElem WHERE KeywordTreeID IS NOT NULL";
@@ -189,7 +188,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 l_DBClient = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTreeIDs", m_LogType);
-                if (l_DBClient.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.Open)
+                if (l_DBClient.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // DISTINCT makes a keyword that appears several times in one tree list that
                     // tree only once.

@@ -48,6 +48,21 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
         #region IDANestedSetTree<IDAKeywordTreeElem> Membres
 
+        public Int32 FromByte(Int32 _StartCounterSource, Byte[] _byteData)
+        {
+            return m_DirectoryTree.FromByte(_StartCounterSource, _byteData);
+        }
+
+        public Int32 FromByte(params Byte[] _byteData)
+        {
+            return m_DirectoryTree.FromByte(_byteData);
+        }
+
+        public Byte[] ToByte()
+        {
+            return m_DirectoryTree.ToByte();
+        }
+
         public bool AcceptMoveInSameParent
         {
             get

@@ -27,7 +27,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllLayoutsWithRight", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{ 
                     //Compute the query to get only the layouts with the correct rights for the current user
                     l_sSqlQuery = "SELECT (SELECT Login FROM Users WHERE ID=(SELECT UserID FROM LayoutAccess WHERE LayoutID=Layout.ID AND IsProprio=1)) AS Owner,* FROM Layout";
@@ -35,13 +35,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // Any other right type adds no WHERE clause and returns every layout.
                     switch(_type)
                     {
-                        case DALayoutRightType.ALL:
+                        case DALayoutRightType.Visibility:
                             l_sSqlQuery += " WHERE " + _CurrentUserManager.LayoutClause;
                             break;
-                        case DALayoutRightType.DELETE:
+                        case DALayoutRightType.Delete:
                             l_sSqlQuery += " WHERE " + _CurrentUserManager.LayoutClauseWithDeleteRight;
                             break;
-                        case DALayoutRightType.PUBLISH:
+                        case DALayoutRightType.Publish:
                             l_sSqlQuery += " WHERE " + _CurrentUserManager.LayoutClauseWithPublishRight;
                             break;
                     }
@@ -128,7 +128,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLayoutData", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{ 
                     //Get all different forms in the layout
                     l_sSqlQuery = "SELECT * FROM LayoutForm WHERE LayOutID = @1 ORDER BY ID";
@@ -232,7 +232,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_DBTransaction = DAFactory.Instance.CreateIDADBTransaction("AddLoop") as PrivateDBTransaction;
-				if(l_DBTransaction.IPRemoteDB.Status == InfraEnumStatus.OK)
+				if(l_DBTransaction.IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
 				{	
 					// Serializable isolation keeps the delete-and-rewrite of forms and tags from
 					// interleaving with other saves of the same layout.
@@ -264,7 +264,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             _layout.ID.WasChanged = false;
                         }                        
 
-                        if (!l_saveError && !_layout.SaveIntoDB(l_DBTransaction))
+                        if (!l_saveError && !_layout.SaveIntoDB(l_DBTransaction, false))
                         {
                             l_saveError = true;
                         }
@@ -291,7 +291,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // The parent key is copied into each form only after the layout is
                                 // saved, so a new layout's ID is already known here.
                                 l_layoutForm.LayOutID.Value = _layout.ID.Value;
-                                if (!l_saveError && !l_layoutForm.SaveIntoDB(l_DBTransaction))
+                                if (!l_saveError && !l_layoutForm.SaveIntoDB(l_DBTransaction, false))
                                 {                                    
                                     l_saveError = true;
                                 }
@@ -303,7 +303,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     // failure the remaining saves are skipped but the keys are
                                     // still assigned.
                                     l_tag.FormID.Value = l_layoutForm.ID.Value;
-                                    if (!l_saveError && !l_tag.SaveIntoDB(l_DBTransaction))
+                                    if (!l_saveError && !l_tag.SaveIntoDB(l_DBTransaction, false))
                                     {
                                         l_saveError = true;
                                     }
@@ -370,7 +370,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try 
 			{
 				l_DBTransaction = DAFactory.Instance.CreateIDADBTransaction("LayoutStatic") as PrivateDBTransaction;
-				if(l_DBTransaction.IPRemoteDB.Status == InfraEnumStatus.OK)
+				if(l_DBTransaction.IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
 				{	
 					
 					if (l_DBTransaction.BeginTransaction(System.Data.IsolationLevel.Serializable) == true)
@@ -570,7 +570,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     XmlElement l_tagsNode = xmlDoc.CreateElement("Tags");
                     // Tags are written as flat Object/Type pairs inside Tags. Import depends on
                     // this order to rebuild each tag.
-                    foreach (LayOutTag l_tag in l_form.Tag)
+                    foreach (IDALayOutTag l_tag in l_form.Tag)
                     {
                         l_layoutSubNode = xmlDoc.CreateElement("Object");
                         l_layoutSubNode.InnerText = l_tag.Object.Value;
@@ -781,7 +781,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 while (l_bQuery)
                 {
-                    if (l_IInfraRemoteDB.Status == InfraEnumStatus.OK)
+                    if (l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                     {
                         l_bQuery = false;
                         // The first pass tests the bare name. From the second pass the counter,
@@ -853,7 +853,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserLayouts", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{ 
                     l_sSqlQuery = "SELECT Layout.ID,Layout.Type,Layout.Icon,Layout.Name,Layout.ButtonColour,Layout.IsFixed,Layout.Description,Layout.Date ";
                     l_sSqlQuery += "FROM Layout INNER JOIN LayoutAccess ON LayoutAccess.LayOutID = Layout.ID WHERE (LayoutAccess.UserID = @1)";
@@ -919,7 +919,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_DBTransaction = DAFactory.Instance.CreateIDADBTransaction("LinkUserLayouts") as PrivateDBTransaction;
-				if(l_DBTransaction.IPRemoteDB.Status == InfraEnumStatus.OK)
+				if(l_DBTransaction.IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
 				{	
 					if (l_DBTransaction.BeginTransaction(System.Data.IsolationLevel.Serializable) == true)
 					{
@@ -1054,7 +1054,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
                 l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserLayouts", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{
                     l_sSqlQuery = "SELECT * FROM Layout WHERE Name = @1";
 					
@@ -1121,7 +1121,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserLayouts", m_LogType);
-                if (l_IInfraRemoteDB.Status == InfraEnumStatus.OK)
+                if (l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     l_sSqlQuery = "SELECT (SELECT Login FROM Users WHERE ID=(SELECT UserID FROM LayoutAccess WHERE LayoutID=Layout.ID AND IsProprio=1)) AS Owner,* FROM Layout WHERE ID = @1";
 
@@ -1198,7 +1198,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLayoutToolBarList", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{ 
                     // Only toolbars this user has an access row for are returned, ordered by ID.
                     l_sSqlQuery = "SELECT ID, Name, Date FROM ToolBar,ToolBarAccess WHERE ToolBar.ID = ToolBarAccess.ToolBarID AND ToolBarAccess.UserID = @1 ORDER BY ToolBar.ID";
@@ -1265,7 +1265,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("AddShortcutLayoutToolbarItem", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{ 
                     // The new item goes after the last one on this toolbar. COALESCE gives 0 when
                     // the toolbar has no items yet, because MAX is NULL then. For example, with
@@ -1307,7 +1307,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("RenameShortcutLayoutToolbarItem", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{ 
                     // The rename applies to every toolbar item pointing at this layout, because
                     // _id is matched against LayoutID and not the item ID.
@@ -1347,7 +1347,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteShortcutLayoutToolbarItem", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{ 
                     // Here _id is the toolbar item ID. The positions of the remaining items are
                     // not repacked.
@@ -1389,7 +1389,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLayoutToolBarItemList", m_LogType);
-                if (l_IInfraRemoteDB.Status == InfraEnumStatus.OK)
+                if (l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The label falls back to the layout's own name when no custom name was set.
                     // Only type 0 items on this toolbar are listed, limited by the current user's
@@ -1458,7 +1458,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				l_IInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("AddShortcutLayoutToolbar", m_LogType);
-				if(l_IInfraRemoteDB.Status == InfraEnumStatus.OK) 
+				if(l_IInfraRemoteDB.Status == InfraEnumStatus.CONNECTED) 
 				{ 					
 					// The toolbar row and its owner access row (IsProprio=1) are written together,
 					// so a toolbar never exists without an owner.

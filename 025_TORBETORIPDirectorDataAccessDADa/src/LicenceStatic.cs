@@ -30,7 +30,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CleanUpFloatingLicence", m_LogType);
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The procedure takes no arguments. The result of the procedure replaces the
                     // whole ret object, so the int payload stays whatever the call returns.
@@ -84,7 +84,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeepAliveFloatingLicence", m_LogType);
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     var prm1 = InfraFactoryDataAccess.Instance.CreateIInfraParameterData(m_LogType,
                                                                                          "@RetVal",
@@ -179,7 +179,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ReleaseFloatingLicence", m_LogType);
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     var prm1 = InfraFactoryDataAccess.Instance.CreateIInfraParameterData(m_LogType,
                                                                                          "@RetVal",
@@ -308,7 +308,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("TakeFloatingLicence", m_LogType);
                 }
 
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     var prm1 = InfraFactoryDataAccess.Instance.CreateIInfraParameterData(m_LogType,
                                                                                          "@StartDate",
@@ -489,7 +489,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // The connection is tagged with the procedure name rather than the method name.
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsUseKey2OK", m_LogType);
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // This parameter uses ReturnValue direction, so it receives the procedure's
                     // RETURN value. That value is the bit field checked by TestReturn.
@@ -593,7 +593,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsExpectedDLL", m_LogType);
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Unlike GetMaxFloatingLicence, this parameter is declared as Output rather
                     // than ReturnValue. The procedure must assign it explicitly for ReturnValue to
@@ -758,7 +758,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("TakeFloatingLicence", m_LogType);
                 }
 
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // ret keeps only the last insert's result, so an earlier failed insert can be
                     // hidden. With _nbToAdd of zero or less, nothing is inserted and NOT_OK is
@@ -830,7 +830,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("TakeFloatingLicence", m_LogType);
                 }
 
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Rows are removed in Watchdog order, oldest first, so stale seats go before
                     // recently refreshed ones. TOP takes the count by text formatting because it
@@ -907,7 +907,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("TakeFloatingLicence", m_LogType);
                 }
 
-                if (db.Status == InfraEnumStatus.TEST_PERMANENT_OK)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // This counts every row for the pair, whether or not the seat is currently
                     // taken.
@@ -969,7 +969,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 var order = DAFactory.Instance.CreateIDAOrderBy<IDAFloatingLicence>("GetFloatingLicenceInfo");
                 order.Add(fl,
                           fl.ID,
-                          DAOrderType.OrderByAscending);
+                          DAOrderType.inc);
 
                 ret = fl.SelectFromDB(false,
                                        order);
@@ -1009,7 +1009,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // This only checks the shared connection's last known status and does not query the
             // database.
             bool bValid = (null != InfraStaticDataAccess.Instance.RemoteDB) &&
-                          (InfraStaticDataAccess.Instance.RemoteDB.TestConnectionStatus == InfraEnumStatus.TEST_PERMANENT_OK);
+                          (InfraStaticDataAccess.Instance.RemoteDB.TestConnectionStatus == InfraEnumStatus.CONNECTED);
 
             return bValid;
         }

@@ -188,8 +188,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // A tree with one element only has its main pair to match.
                 if (Count > 1)
                 {
-                    bool isMainTemplate = (MainElement.FillKeyParent.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.TemplateCGElementDataOffset);
-                    bool isMainItem = (MainElement.FillKeyParent.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.ItemDataOffset);
+                    bool isMainTemplate = (MainElement.FillKeyParent.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.TemplateCGElementDataOffset);
+                    bool isMainItem = (MainElement.FillKeyParent.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.ItemDataOffset);
 
                     ((IDAPrivateLinkedTree<U>)_matchingtree).SetMainElementFirstGangChild();
                     SetMainElementFirstGangChild();
@@ -224,12 +224,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // is always the main element's own, so one of the main flags
                                 // decides it; other unmatched siblings are left out of the map.
                                 if (isMainTemplate &&
-                                   element.FillKeyParent.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.ItemDataOffset)
+                                   element.FillKeyParent.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.ItemDataOffset)
                                 {
                                     ret_Dict.Add(element, dummyElement);
                                 }
                                 else if (isMainItem &&
-                                          element.FillKeyParent.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.TemplateCGElementDataOffset)
+                                          element.FillKeyParent.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.TemplateCGElementDataOffset)
                                 {
                                     ret_Dict.Add(element, dummyElement);
                                 }
@@ -257,7 +257,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             {
 
                                 //! AssetItem_TC (11.2010): change for Matching List with Playlists
-                                if (isTemplateAndStillSameAsset || elementFillKey.FillKeyType != (byte)IPC.RDC_FILL_KEY_TYPE.ItemDataOffset ||
+                                if (isTemplateAndStillSameAsset || elementFillKey.FillKeyType != (byte)CIPRemoteConstants.FillAndKeyType.ItemDataOffset ||
                                     _matchingtree.GangedElements[0].FillKeyElements[0].Elements[0].Value is IpdBasedPlaylistItem)
                                 {
                                     LinkedTreeFillKeyElement<U> tmpElement = null;
@@ -282,7 +282,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         // Once a template fill key is matched in a later group,
                                         // item fill keys after it in that group also count as the
                                         // same asset.
-                                        if (elementFillKey.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.TemplateCGElementDataOffset)
+                                        if (elementFillKey.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.TemplateCGElementDataOffset)
                                             isTemplateAndStillSameAsset = true;
 
                                         // The main fill key was paired above; pairing it again
@@ -317,7 +317,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         //remove all elements with item as fillkeytype
                                         //to prevent unsynchronized CGs
                                         if (isTemplateAndStillSameAsset &&
-                                           elementFillKey.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.ItemDataOffset)
+                                           elementFillKey.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.ItemDataOffset)
                                         {
                                             foreach (LinkedTreeElement<T> element in elementFillKey.Elements)
                                             {
@@ -330,7 +330,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 
                                         if (isItem_and_FrameNum_CheckNeeded &&
-                                            elementFillKey.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.TemplateCGElementDataOffset)
+                                            elementFillKey.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.TemplateCGElementDataOffset)
                                         {
                                             foreach (LinkedTreeElement<T> element in elementFillKey.Elements)
                                             {
@@ -347,7 +347,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     //remove all elements with item as fillkeytype
                                     //to prevent unsynchronized CGs
                                     if (isTemplateAndStillSameAsset &&
-                                      elementFillKey.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.ItemDataOffset)
+                                      elementFillKey.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.ItemDataOffset)
                                     {
                                         foreach (LinkedTreeElement<T> element in elementFillKey.Elements)
                                         {
@@ -359,7 +359,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 
                                     if (isItem_and_FrameNum_CheckNeeded &&
-                                        elementFillKey.FillKeyType == (byte)IPC.RDC_FILL_KEY_TYPE.TemplateCGElementDataOffset)
+                                        elementFillKey.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.TemplateCGElementDataOffset)
                                     {
                                         foreach (LinkedTreeElement<T> element in elementFillKey.Elements)
                                         {
@@ -767,5 +767,29 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
 
 
+
+        /// <summary>
+        /// Fill and key type of the group holding the player item (same PlayerID and Num); None when
+        /// no group holds it or the elements are not player items.
+        /// </summary>
+        public CIPRemoteConstants.FillAndKeyType GetParentType(IDAPlayerItem elem)
+        {
+            try
+            {
+                foreach (IDAGangedElement<T> ganged in m_GangedElements)
+                    foreach (IDALinkedTreeFillKeyElement<T> fillKey in ganged.FillKeyElements)
+                        foreach (IDALinkedTreeElement<T> element in fillKey.Elements)
+                        {
+                            IDAPlayerItem item = element.Value as IDAPlayerItem;
+                            if (item != null && item.PlayerID.Value == elem.PlayerID.Value && item.Num.Value == elem.Num.Value)
+                                return (CIPRemoteConstants.FillAndKeyType)fillKey.FillKeyType;
+                        }
+            }
+            catch (Exception except)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, except);
+            }
+            return CIPRemoteConstants.FillAndKeyType.None;
+        }
     }
 }

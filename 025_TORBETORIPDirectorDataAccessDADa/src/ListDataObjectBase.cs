@@ -5,6 +5,7 @@ using System.Reflection;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using IpdDataObject;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlTypes;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -22,7 +22,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				l_RemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Delete", m_LogType);
 
 				// When the connection is not open nothing is deleted and NOT_OK is returned.
-				if (l_RemoteDb.Status == InfraEnumStatus.OPENED)
+				if (l_RemoteDb.Status == InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "Delete from Locator where ElementId = @1 and TimeCodeTod = @2";
 					return l_RemoteDb.Delete(sqlQuery, _elementId, (long)_timeCodeTod.ToDB());

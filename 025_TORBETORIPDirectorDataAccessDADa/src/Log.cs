@@ -4,10 +4,8 @@ using System.Linq;
 using System.Xml;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

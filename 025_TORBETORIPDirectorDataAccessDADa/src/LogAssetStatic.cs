@@ -833,7 +833,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// NOT_OK with a null list.
     /// </summary>
     public ReturnCodeGeneric<List<IDAAssetIDKWIDKWValueKWTypeKWNumKWIL>> AssociateKwToAssetByLog(int _logID,
-                                                                                                  CIPRemoteConstants.MaxKeyword _minKW,
+                                                                                                  int _minKW,
                                                                                                   int _assetID,
                                                                                                   CIPRemoteConstants.LogLinkClipType _logClipTypeRejected)
     {

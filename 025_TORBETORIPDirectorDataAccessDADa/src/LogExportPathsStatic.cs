@@ -30,11 +30,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTimeCodeLimits", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.DB_CONNECTED)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     const string sQuery = "SELECT DirectoryExport, version, TCOffset FROM LogExportPaths";
                     // set the query
-                    iReturn.ReturnCode = remoteDb.Select(out reader, sQuery);
+                    iReturn.ReturnCode = remoteDb.Select(ref reader, sQuery);
                     if (iReturn == ReturnCode.OK)
                     {
                         var export = new List<IDAAutoExportFilenameWithXmlVersion>();
@@ -121,7 +121,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteAllExportPaths", m_LogType);
 
-                if (remoteDb.Status == InfraEnumStatus.DB_CONNECTED)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     ReturnCode cr = remoteDb.Delete(query.ToString());
                     // Only an OK result is copied. Any other code from Delete leaves NOT_OK with
@@ -165,12 +165,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 const string sQuery = "Select count(0) from LogExportPaths";
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetId", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.DB_CONNECTED)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
-                    object obj;
+                    object obj = null;
                     // COUNT returns an int, which is the only type accepted below. Any other type,
                     // null or DBNull is treated as a failure.
-                    ReturnCode c = remoteDb.Scalar(out obj, sQuery.ToString());
+                    ReturnCode c = remoteDb.Scalar(ref obj, sQuery.ToString());
                     if (c != null)
                     {
                         iReturn.ReturnCode = c;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraLicences;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraProtocol;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

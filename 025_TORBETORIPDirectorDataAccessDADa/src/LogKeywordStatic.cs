@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.DataAccess.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
@@ -28,7 +27,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogIds", m_LogType);
-				if (remoteDb.Status == InfraEnumStatus.OPENED)
+				if (remoteDb.Status == InfraEnumStatus.CONNECTED)
 				{
 					// The ids are joined into the SQL text rather than bound as parameters, e.g.
 					// [3, 7] gives "LogID in (3, 7)"; an empty list yields "in ()".
@@ -91,7 +90,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetKeywords", m_LogType);
-				if (remoteDb.Status == InfraEnumStatus.OPENED)
+				if (remoteDb.Status == InfraEnumStatus.CONNECTED)
 				{
 
 					sql = "Select KWID from LogKeyWord where LogID = @1"; 

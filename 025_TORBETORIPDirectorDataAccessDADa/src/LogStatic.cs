@@ -44,7 +44,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if (_logIds != null && _logIds.Count > 0)
         {
           infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogsCountFromLogsheetActivatedFromLogIDList", m_LogType);
-          if (infraRemoteDb.Status == InfraEnumStatus.OK)
+          if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
           {
             query.Append("SELECT Count(Log.ID) FROM Log, Logsheet WHERE Logsheet.ID = Log.LogsheetID AND Logsheet.Deactivated = 0 AND Log.ID IN (");
             query.Append(string.Join(", ", _logIds));
@@ -102,7 +102,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTimeCodeLimits", m_LogType);
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest =
               "SELECT" +
@@ -204,7 +204,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogsheetIds", m_LogType);
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest = "SELECT Log.ID, Log.LogsheetID FROM Log" +
                              " WHERE Log.ID IN (" + string.Join(", ", _logIds) + ")";
@@ -287,7 +287,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if (_count > 0)
         {
           loIpRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogIDFromThumbnail", m_LogType);
-          if (loIpRemoteDB.Status == InfraEnumStatus.OK)
+          if (loIpRemoteDB.Status == InfraEnumStatus.CONNECTED)
           {
             /*
               Request :
@@ -414,7 +414,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckLogsAsSameProfile", m_LogType);
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest =
               "select distinct profileID from log where ID IN (" + string.Join(", ", _logIds) + ")";
@@ -479,7 +479,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIpRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsLogDeactivated", m_LogType);
-        if (oIpRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIpRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest =
             @"SELECT Deactivated FROM Log WHERE ID = @1";
@@ -541,7 +541,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIpRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsOneLogDeactivated", m_LogType);
-        if (oIpRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIpRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest =
             @"select top 1 0 from log where Deactivated = 1 and id in (" + string.Join(", ", _logIds) + ")";
@@ -595,7 +595,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         string lsRequest = @"SELECT TOP 1 ID FROM Log WHERE ThirdParty_ID LIKE @1";
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdByThirdPartyId", m_LogType);
 
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           return oIInfraRemoteDb.Scalar<int?>(lsRequest.ToString(), _thirdPartyId);
         }
@@ -716,7 +716,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         string lsRequest = @"SELECT ID FROM Log WHERE ID=@1";
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsLogIdInDb", m_LogType);
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           object loResult = null;
           ReturnCode lReturnCode = oIInfraRemoteDb.Scalar(ref loResult, lsRequest.ToString(), _logId);
@@ -767,7 +767,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogIds", m_LogType);
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest = "DELETE FROM Log WHERE LogsheetID = @1";
           ReturnCodeGeneric<int> lReturnCode = oIInfraRemoteDb.Delete(lsRequest, _logsheetId);
@@ -881,7 +881,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToSomething", m_LogType);
 
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest =
             "SELECT TOP 1 1 FROM Log JOIN LogAsset" +
@@ -937,7 +937,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToSomething", m_LogType);
 
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest =
             "SELECT Top 1 1 FROM Log JOIN LogsheetRelevantMedia ON Log.LogsheetID = LogsheetRelevantMedia.LogsheetID " +
@@ -993,7 +993,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UnlockAllFromUser", m_LogType);
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest = "UPDATE Log SET Version= Version+1 WHERE ID in (" + string.Join(",", _logIds) + ")";
 
@@ -1610,7 +1610,7 @@ END";
       try
       {
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetID", m_LogType);
-        if (oIInfraRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest = "SELECT ID FROM Log WHERE LogsheetID = @1";
 
@@ -1816,7 +1816,7 @@ END";
       {
         oIpRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGuidsByAssetGuid", m_LogType);
 
-        if (oIpRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIpRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest = @"
             SELECT l.[Guid]
@@ -2127,7 +2127,7 @@ END";
       {
         oIpRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAutoCompleteValues", m_LogType);
 
-        if (oIpRemoteDb.Status == InfraEnumStatus.OK)
+        if (oIpRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string lsRequest = @"SELECT ID, Description, TapeID FROM Log";
           ReturnCode rCode = oIpRemoteDb.Select(ref oSqlReader, lsRequest);

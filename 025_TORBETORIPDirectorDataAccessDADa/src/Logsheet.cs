@@ -2,7 +2,6 @@ using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Mapping;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
@@ -496,7 +495,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 Log a_log = new Log();
                 // The default order is by TimeCodePrimary ascending. UpdatePrimaryType fills that
                 // column from either the user or the time-of-day timecode.
-                orderBy.Add(a_log, a_log.TimeCodePrimary, DAOrderType.ASC);
+                orderBy.Add(a_log, a_log.TimeCodePrimary, DAOrderType.inc);
                 returnList = GetLogs(orderBy);
 
             }

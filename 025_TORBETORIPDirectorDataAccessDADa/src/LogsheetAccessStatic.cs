@@ -1,5 +1,3 @@
-using TORBETOR.IPDirector.DataAccess.DADataDescriptor;
-using TORBETOR.IPDirector.DataAccess.DADataQuery;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;

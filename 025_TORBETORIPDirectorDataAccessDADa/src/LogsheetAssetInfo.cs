@@ -1,6 +1,4 @@
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

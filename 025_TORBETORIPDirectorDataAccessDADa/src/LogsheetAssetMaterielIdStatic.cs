@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteById", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.DB_CONNECTED)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Inserts one row per AssetItem whose ID matches @2; an unknown item id
                     // inserts nothing and still reaches the database as a normal update.
@@ -100,7 +100,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("InsertWithMaterialIdFromAssetItemClipMaterialId", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.DB_CONNECTED)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Parameters are positional: @1 logsheet, @2 asset, @3 material id, @4
                     // protected flag, in the order passed to Update.
@@ -155,7 +155,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("InsertWithMaterialIdFromAssetItemClipMaterialId", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.DB_CONNECTED)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // @2 is used both as the inserted AssetID and as the filter. TOP 1 inserts at
                     // most one row, and nothing is inserted when the asset has no item with a
@@ -215,7 +215,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogIds", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.DB_CONNECTED)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Only the logsheet id is a parameter. The ids are ints joined into the text,
                     // so [3, 7] gives "AssetID IN  (3, 7)".
@@ -269,7 +269,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogIds", m_LogType);
-                if (remoteDb.Status == InfraEnumStatus.DB_CONNECTED)
+                if (remoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Deleting no rows is not an error; the return value is then 0.
                     const string sQuery = "DELETE LogsheetAssetMaterielID WHERE LogsheetID = @1";

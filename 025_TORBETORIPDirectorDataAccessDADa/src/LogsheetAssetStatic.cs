@@ -30,7 +30,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LogsheetHasProtectMedia", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlCommandText = @"SELECT COUNT(*) FROM LogsheetAsset
                     WHERE LogsheetID = @1
@@ -79,7 +79,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UnlockAllFromUser", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // One row is inserted for each distinct asset whose item matches a materiel ID already
           // recorded for this logsheet and whose source matches a MediaItem of the given media.
@@ -139,7 +139,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToSomething", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The inner join drops links without a relevant media. If several rows match, only the
           // first value that Scalar returns is used.
@@ -196,7 +196,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteById", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           const string sqlCommandText = @"
               INSERT INTO LogsheetAsset
@@ -259,7 +259,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogsheeIdAndAssetIds", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The IDs are joined as integers into a literal IN list, and only the logsheet ID is
           // passed as a parameter. For example, logsheet 7 with assets {3, 9} deletes rows WHERE
@@ -312,7 +312,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogIds", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           const string sqlCommandText = @"DELETE LogsheetAsset WHERE LogsheetID = @1";
           ReturnCodeGeneric<int> ret = infraRemoteDb.Delete(sqlCommandText, _logsheetId);
@@ -362,7 +362,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogsheetIDsFromAsset", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlCommandText = "SELECT LogsheetID FROM LogsheetAsset WHERE ProtectedMedia=1 AND AssetID = @1";
           retGen.ReturnCode = infraRemoteDb.Select(ref anTorbetorDataReader, sqlCommandText, _assetID);
@@ -432,7 +432,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("AssetIsLongestPMOnRelevantMedia", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The logsheet filter sits inside the last JOIN's ON clause rather than a WHERE. With
           // inner joins the effect is the same.
@@ -498,7 +498,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("AssetIsPMOnPreviewRec", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlCommandText = @"SELECT TOP 1 1 FROM Logsheet l
                       INNER JOIN LogsheetRelevantMedia lrm ON l.ID = lrm.LogsheetID
@@ -558,7 +558,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogsheetFromAsset", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlCommandText = "SELECT TOP 1 1 FROM AssetItem WHERE AssetID = @1 AND [Type] = @2 AND LsmID = 0";
           ReturnCodeGeneric<int?> nbrClip = infraRemoteDb.Scalar<int?>(sqlCommandText, _assetId, CIPRemoteConstants.AssetItemType.CLIP);
@@ -699,7 +699,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogsheetIDsFromAsset", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlCommandText = "SELECT * FROM Logsheet where ID IN(SELECT LogsheetID FROM LogsheetAsset WHERE ProtectedMedia=1 AND AssetID = @1)";
           retGen.ReturnCode = infraRemoteDb.Select(ref anTorbetorDataReader, sqlCommandText, _assetID);
@@ -766,7 +766,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogsheetIDsFromAssetItem", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           const string sqlCommandText = @"
             SELECT LogsheetID
@@ -829,7 +829,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UnlockAllFromUser", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Add in LogsheetAsset
           const string sqlCommandText = @"
@@ -983,7 +983,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogsheetAssetInfoByMedia", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sqlCommandText = "SELECT distinct Asset.Name, ProtectedMedia,LogsheetAsset.AssetID, Asset.LimitIn, Asset.LimitOut, dbo.TorbetorFct_IsAssetOnline(Asset.ID) AS AssetOnline FROM LogsheetAsset JOIN Asset on Asset.ID = LogsheetAsset.AssetID" +
             "  JOIN AssetItem on AssetItem.AssetID = Asset.ID" +
@@ -1072,7 +1072,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckAssociatedAssetByAssetIdForALogSheet", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The IDs are joined as integers, so only digits, minus signs and commas reach the SQL
           // text. For example, {12, 40} becomes " IN (12, 40) ".
@@ -1290,7 +1290,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetId", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           const string sqlCommandText = @"
             (
@@ -1366,7 +1366,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAsset", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The COUNT subquery keeps only assets that still have at least one item.
           const string sqlCommandText = @"
@@ -1428,7 +1428,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstLogsheetIDFromAssetItemID", m_LogType);
 
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.InfraConnected)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Without ORDER BY, TOP 1 picks an arbitrary logsheet when several protected links
           // exist.

@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
@@ -29,7 +28,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				// The connection is created under the name "DeleteByLogIds", so log entries from
 				// this method carry that name.
 				remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogIds", m_LogType);
-				if (remoteDb.Status == InfraEnumStatus.OPENED)
+				if (remoteDb.Status == InfraEnumStatus.CONNECTED)
 				{
 					// "DELETE table" without FROM is accepted by SQL Server; the id is bound as
 					// parameter @1.

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraDAFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraRemoteClientServer;
-using TORBETOR.IPDirector.Infrastructure.InfraDataAccessInterface;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

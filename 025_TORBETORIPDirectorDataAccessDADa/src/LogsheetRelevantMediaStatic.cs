@@ -10,7 +10,8 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -42,7 +43,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteById", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           string l_SQL = "DELETE LogsheetRelevantMedia WHERE ID = @1";
 
@@ -98,7 +99,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllLogSheetProtectedAssetItemID", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           StringBuilder l_SQL = new StringBuilder();
           
@@ -121,7 +122,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             l_SQL.Append(" AND ").Append(_userManager.AssetItemClause);
           }
 
-          l_Result.ReturnCode = l_DB.Select(out l_Reader, l_SQL.ToString(), _logsheetId);
+          l_Result.ReturnCode = l_DB.Select(ref l_Reader, l_SQL.ToString(), _logsheetId);
 
           if (l_Result.ReturnCode == ReturnCode.OK)
           {
@@ -198,7 +199,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteById", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           // The order matters. The first UPDATE clears the flag on every medium of the logsheet,
           // then the second sets it on one, which leaves at most one preview per logsheet. If
@@ -258,7 +259,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteById", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           string l_SQL = @"UPDATE LogsheetRelevantMedia SET MediaID=@1 WHERE MediaID IN (SELECT MediaID FROM MediaItem WHERE ID=@2)";
 
@@ -304,7 +305,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssociationTypeByLogsheetAndAssetItem", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           StringBuilder l_strSQL = new StringBuilder();
           // TOP 1 with no ORDER BY: when several links match, which association type is returned
@@ -320,7 +321,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           object l_AssociationType = null;
 
-          ReturnCode rc = l_DB.Scalar(out l_AssociationType, l_strSQL.ToString(), _logsheetId, _assetId);
+          ReturnCode rc = l_DB.Scalar(ref l_AssociationType, l_strSQL.ToString(), _logsheetId, _assetId);
 
           if (rc != null)
           {
@@ -385,7 +386,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssociationTypeByLogsheetAndAssetItem", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           // Only train items with LsmID 0 count. The lowest Mode is taken first, so with several
           // asset items the one with the smallest Mode decides.
@@ -466,11 +467,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsMediaItemInLogsheetRevelantMediaFromLog", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           object l_Result2 = null;
 
-          ReturnCode rc = l_DB.Scalar(out l_Result2, l_strSQL.ToString(), _logId, _mediaItemId);
+          ReturnCode rc = l_DB.Scalar(ref l_Result2, l_strSQL.ToString(), _logId, _mediaItemId);
 
           if (rc != null)
           {
@@ -525,11 +526,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CountLog", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           object l_Count = null;
 
-          ReturnCode rc = l_DB.Scalar(out l_Count, l_strSQL.ToString(), _logsheetId);
+          ReturnCode rc = l_DB.Scalar(ref l_Count, l_strSQL.ToString(), _logsheetId);
 
           if (rc != null)
           {
@@ -584,7 +585,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogIds", m_LogType);
 
-        if (l_DB.Status == InfraEnumStatus.OK)
+        if (l_DB.Status == InfraEnumStatus.CONNECTED)
         {
           string l_SQL = "DELETE LogsheetRelevantMedia WHERE LogsheetID = @1";
 

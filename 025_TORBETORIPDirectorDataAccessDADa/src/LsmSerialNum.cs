@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPublic;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPublic.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

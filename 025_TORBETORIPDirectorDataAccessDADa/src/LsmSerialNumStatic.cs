@@ -3,9 +3,10 @@ using System.Diagnostics.CodeAnalysis;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.Infrastructure;
+using InfraEnumState = RenlaNix.CIPRemoteConstants.OnlineStatus;
+using MetaDataType = RenlaNix.CIPRemoteConstants.AssetItemType;
 
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -27,7 +28,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOffline", m_LogType);
-				if (infraDB.Status == InfraEnumStatus.ACTIVE)
+				if (infraDB.Status == InfraEnumStatus.CONNECTED)
 				{
 					String SQLQuery;
                     
@@ -56,7 +57,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			}
 			catch (Exception Ex)
 			{
-                InfraSender.Instance.Log.AddException(m_LogType, Ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
 				return ReturnCode.NOT_OK;
 			}
 			finally
@@ -73,7 +74,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				}
 				catch (Exception Ex)
 				{
-                    InfraSender.Instance.Log.AddException(m_LogType, Ex);
+                    InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
 				}
 			}
 		}
@@ -88,20 +89,20 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOnline", m_LogType);
-				if (infraDB.Status == InfraEnumStatus.ACTIVE)
+				if (infraDB.Status == InfraEnumStatus.CONNECTED)
 				{
 					String SQLQuery;
 					// Assets in CREATING or CREATED state are set to CREATED (@4), and rows with
 					// LsmID equal to 0 are left offline.
 					SQLQuery = "UPDATE AssetItem SET Online=@1, Status=@4 WHERE Type=@2 AND LsmSerialNum=@3 AND (Status=@4 OR Status=@5) AND (LsmID IS NULL OR LsmID <> 0)";
 					// The result of the update is returned as is.
-					return infraDB.Update(SQLQuery, (byte)InfraEnumState.ON_LINE, (byte)MetaDataType.ASSET, (Int32)_serialNum, (byte)AssetItem.AssetStatus.CREATING, (byte)AssetItem.AssetStatus.CREATED);
+					return infraDB.Update(SQLQuery, (byte)InfraEnumState.ON_LINE, (byte)MetaDataType.ASSET, (Int32)_serialNum, (byte)CIPRemoteConstants.SQLStatus.Creating, (byte)CIPRemoteConstants.SQLStatus.Created);
 				}
 				return ReturnCode.NONE_DATABASE_CONNECTED;
 			}
 			catch (Exception Ex)
 			{
-                InfraSender.Instance.Log.AddException(m_LogType, Ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
 				return ReturnCode.NOT_OK;
 			}
 			finally
@@ -116,7 +117,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				}
 				catch (Exception Ex)
 				{
-                    InfraSender.Instance.Log.AddException(m_LogType, Ex);
+                    InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
 				}
 			}
 		}

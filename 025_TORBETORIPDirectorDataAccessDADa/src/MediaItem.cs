@@ -2,9 +2,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
     using System;
     using System.Collections.Generic;
-    using TORBETOR.IPDirector.DataAccess.Base;
-    using TORBETOR.IPDirector.DataAccess.Base.SQLCommandManager;
-    using TORBETOR.IPDirector.DataAccess.Base.SQLCommands;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraDAFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraRemoteClientServer;
-using TORBETOR.IPDirector.Infrastructure.InfraDataAccessInterface;
 
 using System.Runtime.CompilerServices;
 

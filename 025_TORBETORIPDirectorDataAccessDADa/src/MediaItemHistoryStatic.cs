@@ -554,6 +554,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             return storageManagingModeByMediaItemID;
         }
 
+        /// <summary>
+        /// Managing mode of one media item, read as by the list form; false when the item has none.
+        /// </summary>
+        public bool GetManagingMode(IDADBTransaction _ipRemoteDB, int _mediaItemID, out CIPRemoteConstants.NearlineManagingMode _managingMode)
+        {
+            Dictionary<int, CIPRemoteConstants.NearlineManagingMode> modes = GetManagingMode(_ipRemoteDB, new List<int> { _mediaItemID });
+            _managingMode = default(CIPRemoteConstants.NearlineManagingMode);
+            return modes != null && modes.TryGetValue(_mediaItemID, out _managingMode);
+        }
+
 
 
         /// <summary>
@@ -569,7 +579,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeletePendingUpdateXMLOperation", m_LogType);
-                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED_OPEN)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sql = "DELETE FROM MediaItemHistory " +
                         "WHERE EXISTS " +
@@ -621,7 +631,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetStatus", m_LogType);
-                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED_OPEN)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The parameters bind in argument order: @1 is the media item ID, @2 the old
                     // status and @3 the new status.
@@ -672,7 +682,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetStatusFromValidatedToDone", m_LogType);
-                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED_OPEN)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Moves only the six location and metadata operation types from
                     // PendingValidation to Done. Other operation types on the same item keep their
@@ -720,7 +730,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateOperationStatusTodoToDone", m_LogType);
-                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED_OPEN)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sql = "UPDATE MediaItemHistory SET Status=@2 WHERE MediaItemID=@1 and Operation=@3 AND Status IN (@4,@5)";
 
@@ -765,7 +775,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateOtherOperationStatusTodoToIgnored", m_LogType);
-                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED_OPEN)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sql = "UPDATE MediaItemHistory SET Status=@2 WHERE Status=@3 AND ID<>@4 AND MediaItemID=@1";
 
@@ -812,7 +822,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateOperationStatusTodoToDone", m_LogType);
-                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED_OPEN)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     sql = "UPDATE MediaItemHistory SET Status=@2 WHERE MediaItemID=@1 AND Status IN (@3,@4,@5)";
 
@@ -859,7 +869,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 ipRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Delete", m_LogType);
-                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED_OPEN)
+                if (ipRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The result of the delete is returned directly. Reaching the final return
                     // means there was no open connection or an exception occurred, and both give

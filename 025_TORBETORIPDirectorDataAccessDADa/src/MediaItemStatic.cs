@@ -66,7 +66,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         // Only a tinyint value is accepted. Any other result, a NULL or an error leaves the AUTRE
         // default.
-        if (IPRemoteDB.Scalar(out objectScalar, "SELECT MetadataSource FROM MediaItem WHERE ID=@1", _MediaItemID) == ReturnCode.OK && objectScalar != null && objectScalar != DBNull.Value && objectScalar is Byte)
+        if (IPRemoteDB.Scalar(ref objectScalar, "SELECT MetadataSource FROM MediaItem WHERE ID=@1", _MediaItemID) == ReturnCode.OK && objectScalar != null && objectScalar != DBNull.Value && objectScalar is Byte)
         {
           returnMetadataSource = (CIPRemoteConstants.MediaMetadataSource)objectScalar;
         }
@@ -107,10 +107,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceItemID", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           query = "SELECT TOP 1 SourceItemID FROM MediaItem WHERE LouthID=@1";
-          ofReturnCode = IPRemoteDB.Scalar(out objectScalar, query, _louthID);
+          ofReturnCode = IPRemoteDB.Scalar(ref objectScalar, query, _louthID);
           if (ofReturnCode == ReturnCode.OK && objectScalar != null && objectScalar != DBNull.Value && objectScalar is int)
           {
             rc.ReturnValue = (int)objectScalar;
@@ -160,12 +160,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCountAssetItem", m_LogType);
 
-          if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+          if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
           {
             // The IN list is built from ints, so it contains only digits, minus signs and commas.
             query = "SELECT Count(0) FROM AssetItem WHERE MediaItemID IN (" + string.Join(",", _mediaItemIDs) + ")";
 
-            rc.ReturnCode = IPRemoteDB.Scalar(out objectScalar, query);
+            rc.ReturnCode = IPRemoteDB.Scalar(ref objectScalar, query);
             if (rc == ReturnCode.OK && objectScalar != null && objectScalar != DBNull.Value && objectScalar is int)//we can't have count not int
             {
               rc.ReturnValue = (int)objectScalar;
@@ -206,7 +206,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCountAssetItem", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = "SELECT Count(0) FROM AssetItem WHERE MediaItemID=@1";
 
@@ -262,7 +262,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemStorageInfo", m_LogType);
 
-          if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+          if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
           {
             string stringListOfmediaItemIDs = String.Join(",", _mediaItemIDs);
 
@@ -270,7 +270,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // tied to the input order.
             query = "SELECT StorageID, FullPath, FileName FROM MediaItem WHERE (StorageID IS NOT NULL) AND ID IN (" + stringListOfmediaItemIDs + ")";
 
-            rc.ReturnCode = IPRemoteDB.Select(out reader, query);
+            rc.ReturnCode = IPRemoteDB.Select(ref reader, query);
 
             if (rc == ReturnCode.OK)
             {
@@ -335,7 +335,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsTrainMediaItemHavingSourceItem", m_LogType);
 
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           // "TOP 1 1" is an existence test: any clip with a source item makes ReturnValue true. A
           // null list makes string.Join throw, which the catch reports as NOT_OK.
@@ -384,13 +384,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTimeCodeLimits", m_LogType);
 
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           // The scalar subquery yields one AssetItem's MediaItemID, so at most one media item is
           // read.
           string query = "SELECT ID, Type, MetadataSource FROM MediaItem WHERE ID=(SELECT MediaItemID FROM AssetItem WHERE ID=@1)";
 
-          returnValue.ReturnCode = rmtDB.Select(out reader, query, _assetItemId);
+          returnValue.ReturnCode = rmtDB.Select(ref reader, query, _assetItemId);
 
           if (returnValue.ReturnCode == ReturnCode.OK && reader.Read())
           {
@@ -468,7 +468,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemIDsFromAssetIDs", m_LogType);
 
-          if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+          if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
           {
             foreach (int item in _AssetIDs)
             {
@@ -478,7 +478,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             query = "SELECT AssetItem.MediaItemID FROM Asset INNER JOIN AssetItem ON Asset.ID = AssetItem.AssetID WHERE Asset.ID IN (" + strAssetId + ") AND AssetItem.Type=@1";
             // The clip type is sent as a byte to match the column's storage type.
-            ReturnCode ofReturnCode = IPRemoteDB.Select(out reader, query, (byte)CIPRemoteConstants.AssetItemType.Clip);//as it is used by number (not ENUM)
+            ReturnCode ofReturnCode = IPRemoteDB.Select(ref reader, query, (byte)CIPRemoteConstants.AssetItemType.Clip);//as it is used by number (not ENUM)
             if (ofReturnCode == ReturnCode.OK)
             {
               returnedValue = new List<int>();
@@ -542,7 +542,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemIDsFromAssetItemIDs", m_LogType);
 
-          if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+          if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
           {
             foreach (int item in _AssetItemIDs)
             {
@@ -550,7 +550,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
               indexer++;
             }
             query = "SELECT MediaItemID FROM AssetItem WHERE ID IN (" + strAssetIds + ") AND Type=@1";
-            ReturnCode ofReturnCode = IPRemoteDB.Select(out reader, query, (byte)CIPRemoteConstants.AssetItemType.Clip);//as it used by number (not ENUM)
+            ReturnCode ofReturnCode = IPRemoteDB.Select(ref reader, query, (byte)CIPRemoteConstants.AssetItemType.Clip);//as it used by number (not ENUM)
             if (ofReturnCode == ReturnCode.OK)
             {
               returnedValue = new List<int>();
@@ -608,11 +608,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemIdTypeMetadataSourceByAsset", m_LogType);
 
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = "SELECT ID, Type, MetadataSource FROM MediaItem WHERE ID in (SELECT MediaItemID FROM AssetItem WHERE AssetID=@1)";
 
-          returnValue.ReturnCode = rmtDB.Select(out reader, query, _assetId);
+          returnValue.ReturnCode = rmtDB.Select(ref reader, query, _assetId);
 
           if (returnValue.ReturnCode == ReturnCode.OK)
           {
@@ -736,7 +736,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         // because the caller's transaction still needs it.
         IPRemoteDB = ((PrivateDBTransaction)_transaction).IPRemoteDB;
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Only local items (LsmID = 0) that are online qualify. TOP 1 without ORDER BY returns
           // an arbitrary match when several exist.
@@ -751,7 +751,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           {
             query += "AND SourceItemID=@2";
           }
-          rc.ReturnCode = IPRemoteDB.Scalar(out objectScalar, query, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, _sourceItemID);
+          rc.ReturnCode = IPRemoteDB.Scalar(ref objectScalar, query, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, _sourceItemID);
           if (rc == ReturnCode.OK && objectScalar != null && objectScalar != DBNull.Value && objectScalar is int)
           {
             rc.ReturnValue = (int)objectScalar;
@@ -781,7 +781,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStreamStatus", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
 
           // The subquery is used as a scalar value. SQL Server raises an error if it returns more
@@ -840,7 +840,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOnlineStatusByStorageID", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           query = "UPDATE MediaItem SET Online=@2 WHERE DirectoryID IN (SELECT ID FROM Directory WHERE StorageID = @1)";
           ofReturnCode = IPRemoteDB.Update(query, _storageID, (byte)_online);
@@ -881,7 +881,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOnlineStatus", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = "UPDATE MediaItem SET Online=@5 WHERE LsmSerialNum=@1 AND LsmID=@2 AND Camera=@3 AND Online=@4 AND Type=@6";
           // Arguments bind by position to @1..@6, not by their order in the query text. The fifth
@@ -934,7 +934,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMediaItemStatusFromSourceItemID", m_LogType);
 
-          if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+          if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
           {
             query = "UPDATE MediaItem SET Online = @1 WHERE [Type] = @2 AND SourceItemID = @3";
 
@@ -980,7 +980,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOnlineStatusByStorageID", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           query = "UPDATE MediaItem SET Status=@1, Online=@2, DirectoryID=@3, StorageID=@4 WHERE ID=@5";
           // The two nulls clear DirectoryID and StorageID, detaching the item from its storage.
@@ -1028,7 +1028,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetToBeDeleted", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Every item in the directory is marked missing and deleted and loses its directory link
           // in one statement.
@@ -1072,7 +1072,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Delete", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Order matters. The clip asset items of deleted media items are flagged first. Then the
           // history jobs and MediaItemHistory rows that point at removable media items are
@@ -1126,7 +1126,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUpdateXmlFileInfo", m_LogType);
 
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Picks up to 50 media items with NEW_DATA or NEW_METADATA history older than 10
           // seconds. Each must be online, below DELETE, on the given storage, and either have
@@ -1150,7 +1150,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           // Parameter positions matter: @4 is the storage, @5 the DELETE threshold and @6 the
           // ONLINE value.
-          rc.ReturnCode = rmtDB.Select(out reader, query,
+          rc.ReturnCode = rmtDB.Select(ref reader, query,
             (byte)CIPRemoteConstants.LsmClipStatus.Cicm_NEW_DATA,
             (byte)CIPRemoteConstants.LsmClipStatus.NEW_METADATA,
             (byte)CIPRemoteConstants.LsmClipOperation.Cicm_ADD,
@@ -1225,7 +1225,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStreamStatus", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Clears all XML update tracking and marks the metadata as coming from the SAN file,
           // with the new import retry count.
@@ -1272,7 +1272,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStreamStatus", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Like the two-argument overload, but also records the error code and resets
           // ImportStatus to NONE.
@@ -1319,7 +1319,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStreamStatus", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // The last-try time comes from the database server clock, so retry ages compare against
           // server time.
@@ -1366,7 +1366,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStreamStatus", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Records a finished update: retry tracking cleared, XMLLastUpdate stamped, and import
           // status set to Cicm_DATA.
@@ -1412,7 +1412,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStreamStatus", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // With true, the general ErrorCode column is left as it is; otherwise it is cleared too.
           if (_doNotModifyErrorCode)
@@ -1465,13 +1465,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFullPathFromFile", m_LogType);
 
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           string selectQuery = "SELECT TOP 1 FullPath FROM MediaItem WHERE Name = @1 AND DirectoryID = @2 AND MetadataSource = @3";
 
           // Name is the file name without extension. TOP 1 returns an arbitrary match when several
           // items share it.
-          rc.ReturnCode = rmtDB.Scalar(out objectScalar, selectQuery, _nameWithoutExtention, _directoryID, _metadatasource);
+          rc.ReturnCode = rmtDB.Scalar(ref objectScalar, selectQuery, _nameWithoutExtention, _directoryID, _metadatasource);
 
           if (rc == ReturnCode.OK &&
             objectScalar != null && objectScalar != DBNull.Value && objectScalar is string)
@@ -1585,7 +1585,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdatePath", m_LogType);
 
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           // REPLACE substitutes every occurrence of the old text anywhere in FullPath, not just a
           // leading prefix. For example, replacing "\A" with "\B" turns "\A\x\A.dat" into
@@ -1805,7 +1805,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUpdateXmlFileInfo", m_LogType);
 
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Items already tried come first, oldest attempt first. Never-tried items
           // (XMLUpdateLastTry NULL) sort after them through the CASE key 1/2. At most 10 rows are
@@ -1816,7 +1816,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             "AND StorageID=@4 " +
             "ORDER BY (CASE WHEN XMLUpdateLastTry IS NULL THEN 2 ELSE 1 END), XMLUpdateLastTry ASC ";
 
-          rc.ReturnCode = rmtDB.Select(out reader, query,
+          rc.ReturnCode = rmtDB.Select(ref reader, query,
             (byte)CIPRemoteConstants.LsmClipStatus.Cicm_NEW_DATA,
             (byte)CIPRemoteConstants.LsmClipStatus.NEW_METADATA,
             (byte)CIPRemoteConstants.LsmClipOperation.Cicm_ADD,
@@ -1886,11 +1886,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIds", m_LogType);
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           List<int> returnedValue = new List<int>();
           // Excludes _excludeID so that a record can look for others sharing its LouthID and type.
-          ReturnCode rc = IPRemoteDB.Select(out reader, "SELECT ID FROM MediaItem WHERE ID <> @1 AND Type = @2 AND LouthID = @3", _excludeID, (byte)_type, _louthID);
+          ReturnCode rc = IPRemoteDB.Select(ref reader, "SELECT ID FROM MediaItem WHERE ID <> @1 AND Type = @2 AND LouthID = @3", _excludeID, (byte)_type, _louthID);
           if (rc == ReturnCode.OK)
           {
             while (reader.Read())
@@ -1935,7 +1935,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDSourceItemModeSourceItemLsmSerialNum", m_LogType);
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = @"
             SELECT MediaItem.ID, SourceItem.Mode, SourceItem.LsmSerialNum
@@ -1947,7 +1947,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           // @2 finds the MediaID of the given item; every online sibling with a source item is
           // returned.
-          ReturnCode rc = IPRemoteDB.Select(out reader, query, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, _id);
+          ReturnCode rc = IPRemoteDB.Select(ref reader, query, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, _id);
           if (rc == ReturnCode.OK)
           {
             List<IDAMediaItemIdSourceItemModeSourceItemLsmSerialNum> returnedValue = new List<IDAMediaItemIdSourceItemModeSourceItemLsmSerialNum>();
@@ -2054,7 +2054,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDALsmSerialNumNum", m_LogType);
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // query string
           string query =
@@ -2080,7 +2080,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           }
 
           // do query
-          ReturnCode rc = IPRemoteDB.Select(out reader, query, _mediaID, _status.HasValue ? (byte)_status.Value : (byte)0, _lsmID.HasValue ? _lsmID.Value : (short)0);
+          ReturnCode rc = IPRemoteDB.Select(ref reader, query, _mediaID, _status.HasValue ? (byte)_status.Value : (byte)0, _lsmID.HasValue ? _lsmID.Value : (short)0);
           if (rc == ReturnCode.OK)
           {
             List<IDALsmSerialNumNum> returnedValue = new List<IDALsmSerialNumNum>();
@@ -2151,7 +2151,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("MediaItemStatic.GetMediaID", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           query = "SELECT TOP 1 MediaID FROM MediaItem  WHERE LsmSerialNum=@1 AND LsmID=0 ";
           if (_mediaItemType.HasValue)
@@ -2160,7 +2160,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           // wildcard. ORDER BY ID DESC makes TOP 1 the newest matching row.
           query += "AND Camera LIKE @3 AND online = @4 ORDER BY ID DESC";
           // When no type is given, 0 fills @2 only to keep @3 and @4 at their positions.
-          ofReturnCode = IPRemoteDB.Scalar(out objectScalar, query, _LsmSerialNum, _mediaItemType.HasValue ? _mediaItemType.Value : 0, _camera, _onlineStatus);
+          ofReturnCode = IPRemoteDB.Scalar(ref objectScalar, query, _LsmSerialNum, _mediaItemType.HasValue ? _mediaItemType.Value : 0, _camera, _onlineStatus);
           if (ofReturnCode == ReturnCode.OK && objectScalar != null && objectScalar != DBNull.Value && objectScalar is int)
           {
             rc.ReturnValue = (int)objectScalar;
@@ -2202,7 +2202,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCorrespondingLouthID", m_LogType);
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // TOP n is built into the text from an int, so only digits are inserted. With no limit,
           // every matching LouthID is returned, newest ID first.
@@ -2218,7 +2218,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           // @3 is the media item ID. Its MediaID selects the sibling items, and the scalar
           // subquery yields at most one value because ID is the key.
-          ReturnCode rc = IPRemoteDB.Select(out reader, query, (byte)_mode, (byte)_type, _id, (byte)_status);
+          ReturnCode rc = IPRemoteDB.Select(ref reader, query, (byte)_mode, (byte)_type, _id, (byte)_status);
           if (rc == ReturnCode.OK)
           {
             List<string> returnedValue = new List<string>();
@@ -2271,12 +2271,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("MediaItemStatic.GetMediaIDFromUmId", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Prefers the highest Type, then the lowest Online value, then the newest ID among items
           // sharing the LouthID.
           query = "SELECT TOP 1 MediaID FROM MediaItem  WHERE LouthID=@1 ORDER BY Type DESC, ONLINE ASC, ID DESC";
-          ofReturnCode = IPRemoteDB.Scalar(out objectScalar, query, _louthId);
+          ofReturnCode = IPRemoteDB.Scalar(ref objectScalar, query, _louthId);
           if (ofReturnCode == ReturnCode.OK && objectScalar != null && objectScalar != DBNull.Value && objectScalar is int)
           {
             rc.ReturnValue = (int)objectScalar;
@@ -2324,13 +2324,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemIDFromDirectories", m_LogType);
 
-          if (rmtDB.Status == InfraEnumStatus.Connected)
+          if (rmtDB.Status == InfraEnumStatus.CONNECTED)
           {
             string stringListOfDirectoryIDs = String.Join(",", _directoryIDs);
 
             query = "SELECT ID FROM MediaItem WHERE DirectoryID IN (" + stringListOfDirectoryIDs + ")";
 
-            rc.ReturnCode = rmtDB.Select(out reader, query);
+            rc.ReturnCode = rmtDB.Select(ref reader, query);
 
             if (rc == ReturnCode.OK)
             {
@@ -2386,13 +2386,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFileNameStorageName", m_LogType);
 
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           // The ID filter sits in the join condition; for an inner join this behaves like a WHERE
           // clause.
           query = "SELECT MediaItem.FileName, Storage.Name FROM MediaItem Inner Join Storage on MediaItem.StorageID = Storage.ID AND MediaItem.ID = @1";
 
-          rc.ReturnCode = rmtDB.Select(out reader, query, _mediaItemID);
+          rc.ReturnCode = rmtDB.Select(ref reader, query, _mediaItemID);
 
           if (rc == ReturnCode.OK)
           {
@@ -2508,11 +2508,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDName", m_LogType);
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = "SELECT TOP 1 ID, Name, Camera FROM MediaItem WHERE Type=@1 AND LouthID=@2 ORDER BY ID desc";
 
-          ReturnCode rc = rmtDB.Select(out reader, query, (byte)_type, _louthID);
+          ReturnCode rc = rmtDB.Select(ref reader, query, (byte)_type, _louthID);
           if (rc == ReturnCode.OK)
           {
             IDAIDName returnedValue = null;
@@ -2566,7 +2566,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDName", m_LogType);
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = @"
             SELECT TOP 1 ID, Name
@@ -2583,7 +2583,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             )
           ";
 
-          ReturnCode rc = rmtDB.Select(out reader, query, (byte)_type, _louthID, _lsmSerialNum, (byte)_siType, _cameraIndex);
+          ReturnCode rc = rmtDB.Select(ref reader, query, (byte)_type, _louthID, _lsmSerialNum, (byte)_siType, _cameraIndex);
           if (rc == ReturnCode.OK)
           {
             IDAIDName returnedValue = null;
@@ -2722,11 +2722,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         iPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDName", m_LogType);
 
-        if (iPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (iPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = "SELECT TOP 1 MediaItem.Name, AssetItem.ID FROM MediaItem INNER JOIN AssetItem ON MediaItem.ID = AssetItem.MediaItemID WHERE AssetItem.LsmSerialNum = @1 AND AssetItem.LsmID = @2 AND AssetItem.Camera = @3";
 
-          ReturnCode rc = iPRemoteDB.Select(out reader, query, _LsmSerialNum, _LsmID, _Camera.ToString());
+          ReturnCode rc = iPRemoteDB.Select(ref reader, query, _LsmSerialNum, _LsmID, _Camera.ToString());
           if (rc == ReturnCode.OK)
           {
             IDAIDName iDAIDName = null;
@@ -2822,7 +2822,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceItemID", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = "SELECT SourceItemID FROM MediaItem where ID=@1";
 
@@ -2860,11 +2860,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFilesFromMediaItem", m_LogType);
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = "SELECT FullPath, StorageID, FileWrapper FROM MediaItem WHERE Type=@1 AND ID=@2";
 
-          ReturnCode rcResultOfQuery = rmtDB.Select(out reader, query, (byte)CIPRemoteConstants.MediaItemType.CLIP_MASTER, _mediaItemID);
+          ReturnCode rcResultOfQuery = rmtDB.Select(ref reader, query, (byte)CIPRemoteConstants.MediaItemType.CLIP_MASTER, _mediaItemID);
           if (rcResultOfQuery == ReturnCode.OK)
           {
             IDAFullPathStorageIDFileWrapper fileWrapperInformation = null;
@@ -2945,7 +2945,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IPRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetByAssetItemGuid", m_LogType);
 
-        if (IPRemoteDB.Status == InfraEnumStatus.Connected)
+        if (IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           string query = @"
             SELECT mi.*
@@ -3158,7 +3158,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         rmtDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemNearlineId", m_LogType);
-        if (rmtDB.Status == InfraEnumStatus.Connected)
+        if (rmtDB.Status == InfraEnumStatus.CONNECTED)
         {
           string selectQuery = "SELECT DirectoryID FROM MediaItem WHERE ID = @1";
 

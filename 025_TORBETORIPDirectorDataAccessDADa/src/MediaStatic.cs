@@ -57,7 +57,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdByGuid", m_LogType);
 
-                if (db.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     object mediaID = null;
                     // Select
@@ -134,7 +134,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // -----
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("PhysicalRemove", m_LogType);
 
-                if (db.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // -----
                     //Execute procedure
@@ -193,7 +193,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAll", m_LogType);
-                if (db.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Create query
                     string query = @"
@@ -266,7 +266,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAll", m_LogType);
-                if (db.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Create query
                     string strQuery = "SELECT TOP 1 Media.*"
@@ -316,7 +316,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAll", m_LogType);
-                if (db.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Create query
                     string strQuery = " SELECT TOP 1 Media.*"
@@ -367,7 +367,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAll", m_LogType);
-                if (db.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Create query
                     string strQuery = "SELECT TOP 1 Media.*"
@@ -417,7 +417,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAll", m_LogType);
-                if (db.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Create query
                     string strQuery = "SELECT Media.*" + " FROM Media "
@@ -589,7 +589,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 // A null ID list returns NOT_OK without creating the dictionary. The dictionary is
                 // also not created when the connection fails.
-                if (remoteDB.Status == InfraEnumStatus.DATABASE_CONNECTED && _AssetItemIDList != null)
+                if (remoteDB.Status == InfraEnumStatus.CONNECTED && _AssetItemIDList != null)
                 {
 
                     if (_MediaListDico == null)

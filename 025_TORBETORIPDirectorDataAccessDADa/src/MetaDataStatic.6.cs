@@ -8,6 +8,7 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -37,7 +38,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LoadValues", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     returnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return returnCode;
@@ -249,7 +250,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteUserSessionProfiles", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     returnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return returnCode;
@@ -337,7 +338,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getOrderUFComboFieldValue", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     returnCode.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return returnCode;
@@ -410,7 +411,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getCountFromLogsheet", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     returnCode.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return returnCode;
@@ -476,7 +477,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateUserSessionProfiles", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     returnCode.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return returnCode;
@@ -544,7 +545,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getUsersIDLogin", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     resultDA.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return resultDA;
@@ -621,7 +622,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getUsersIDName", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     resultDA.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return resultDA;
@@ -704,7 +705,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getUserName", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     resultDA.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return resultDA;
@@ -773,7 +774,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 localDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getUserNameForAssetItemAccess", m_LogType);
-                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.INFRA_DB_CONNECTED) // not connected to the DB
+                if (localDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED) // not connected to the DB
                 {
                     resultDA.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
                     return resultDA;

@@ -26,7 +26,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getUserNameForBinAccess", m_LogType);
-                if(DB.Status == InfraEnumStatus.OK)								
+                if(DB.Status == InfraEnumStatus.CONNECTED)								
                 {
                     string query = "SELECT ID, Name " +
                           "FROM Users " +
@@ -107,7 +107,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getTorbetorFct_GetAllPlaylistKWs", m_LogType);
-                if(DB.Status == InfraEnumStatus.OK)
+                if(DB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The table function gives a tinyint Type, read with GetByte. A column type
                     // other than tinyint would throw on read.
@@ -179,7 +179,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getTorbetorFct_GetAllTimelineKWs", m_LogType);
-                if(DB.Status == InfraEnumStatus.OK)
+                if(DB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string query = "SELECT Value, Type FROM dbo.TorbetorFct_GetAllTimelineKWs(@1)";
                     if (DB.Select(ref reader, query, _ID) == ReturnCode.OK)
@@ -250,7 +250,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetKeywords", m_LogType);
-                if (DB.Status == InfraEnumStatus.OK)
+                if (DB.Status == InfraEnumStatus.CONNECTED)
                 {
                     query =
             @"
@@ -320,7 +320,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getTorbetorFct_GetAssetItemKWs", m_LogType);
-                if(DB.Status == InfraEnumStatus.OK)
+                if(DB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // TypeID is read as a byte. Keywords are kept when their type matches either
                     // of the two given type IDs. Passing the same ID twice filters on one type.
@@ -391,7 +391,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ExecuteGetSuffixTableForNewUserField", m_LogType);
 
-                if(DB.Status == InfraEnumStatus.OK)
+                if(DB.Status == InfraEnumStatus.CONNECTED)
                 {
                     List<IInfraParameterData> oParams = new List<IInfraParameterData>();
                     oParams.Add(InfraFactoryDataAccess.Instance.CreateIInfraParameterData("GetSuffixTableForNewUserField", "Size", _columnSize, System.Data.ParameterDirection.Input, System.Data.SqlDbType.Int, 0));
@@ -461,7 +461,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ExecuteGetSuffixTableForNewUserField", m_LogType);
 
-                if(DB.Status == InfraEnumStatus.OK)
+                if(DB.Status == InfraEnumStatus.CONNECTED)
                 {
                     List<IInfraParameterData> oParams = new List<IInfraParameterData>();
                     // NextValue is added as an Input parameter of Int type. The method returns
@@ -521,7 +521,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteOldValues", m_LogType);
-                if(DB.Status == InfraEnumStatus.OK)						
+                if(DB.Status == InfraEnumStatus.CONNECTED)						
                 {
                     // If GetListOfTables returns null or an empty list, nothing is deleted and the
                     // result is OK.
@@ -585,7 +585,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // connect to database
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteCurrentUFValuesForLogsheet", m_LogType);
-                if(DB.Status == InfraEnumStatus.OK)						
+                if(DB.Status == InfraEnumStatus.CONNECTED)						
                 {
                     // Only a connected database runs the delete. On a failed connection or an
                     // exception, outCode stays NOT_OK. There is no separate

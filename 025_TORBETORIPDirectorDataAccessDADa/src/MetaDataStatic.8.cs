@@ -34,7 +34,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 				// Config the order
 				IDAOrderBy<IDAProfileUFs> m_OrderObj = DAFactory.Instance.CreateIDAOrderBy<IDAProfileUFs>("GetUserFieldsForProfile");
-				m_OrderObj.Add(m_ProfileUFObj, m_ProfileUFObj.DisplayOrder, DAOrderType.Ascending);
+				m_OrderObj.Add(m_ProfileUFObj, m_ProfileUFObj.DisplayOrder, DAOrderType.inc);
 
 				// Do select
 				ReturnCodeGeneric<List<IDAProfileUFs>> m_CodeProfileUF = m_ProfileUFObj.SelectFromDB(false, m_OrderObj);
@@ -214,7 +214,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				m_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAutoCompleteFields", m_LogType);
-				if (m_InfraBD.Status == InfraEnumStatus.STATUS_CONNECTED)
+				if (m_InfraBD.Status == InfraEnumStatus.CONNECTED)
 				{				
 					string m_Request = @"
             SELECT
@@ -402,7 +402,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				m_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAutoCompleteColumnValues", m_LogType);
-				if (m_InfraBD.Status == InfraEnumStatus.STATUS_CONNECTED)
+				if (m_InfraBD.Status == InfraEnumStatus.CONNECTED)
 				{					
 					// The key column is the item type's name plus "ID", except Playlist, which
 					// uses IpdBasedPlaylistID. Example: TimeLine gives "TimeLineID", while
@@ -509,7 +509,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				m_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetListUFForCache", m_LogType);
-				if (m_InfraBD.Status == InfraEnumStatus.STATUS_CONNECTED)
+				if (m_InfraBD.Status == InfraEnumStatus.CONNECTED)
 				{
 					m_szRequest = "SELECT ID, FieldName FROM UFProfileDefinition WHERE ToBeDeleted = 0;";
 					ReturnCode m_Code2 = m_InfraBD.Select(ref m_DR, m_szRequest);
@@ -597,7 +597,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_UFID > 0)
                 {
                     m_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFieldNameFromID", m_LogType);
-                    if (m_InfraBD.Status == InfraEnumStatus.STATUS_CONNECTED)
+                    if (m_InfraBD.Status == InfraEnumStatus.CONNECTED)
                     {
                         m_szRequest = "SELECT TOP 1 FieldName FROM UFProfileDefinition WHERE ToBeDeleted = 0 AND ID = @1;";
                         ReturnCode m_CodeRead = m_InfraBD.Select(ref m_DR, m_szRequest, _UFID);
@@ -657,7 +657,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (!string.IsNullOrEmpty(_UFFieldName))
                 {
                     m_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDFromFieldName", m_LogType);
-                    if (m_InfraBD.Status == InfraEnumStatus.STATUS_CONNECTED)
+                    if (m_InfraBD.Status == InfraEnumStatus.CONNECTED)
                     {
                         // The match ignores case because both sides are lower-cased. TOP 1 picks
                         // one id when names are duplicated, and no ORDER BY is given, so which one

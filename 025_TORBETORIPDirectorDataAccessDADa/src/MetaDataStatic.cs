@@ -8,7 +8,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.DAInternal;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -38,7 +37,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 l_IDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(C_FunctionName, m_LogType);
                 // When the connection is not established the method returns NOT_OK and nothing is
                 // checked or deleted.
-                if (l_IDb.Status == InfraEnumStatus.DATABASE_CONNECTED)
+                if (l_IDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Verify that at least one Logsheet is using one of the profile.
                     // No need to check that the Logsheet UsedInPump is true,
@@ -186,7 +185,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 l_IDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(C_FunctionName, m_LogType);
-                if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_CONNECTED)
+                if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // The column name is placed directly in the statement text and the table name
                     // is swapped in for the @@1 marker. For example, ColumnName "UF3" with
@@ -340,7 +339,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (!_ufDef.ID.IsNull && _ufDef.ID.Value > 0)
                     {
                         l_IDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckIfUFUsed", m_LogType);
-                        if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_CONNECTED)
+                        if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                         {
 
                             l_sb = new System.Text.StringBuilder();
@@ -447,7 +446,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     l_orderBy = DAFactory.Instance.CreateIDAOrderBy<IDAProfile>(m_LogType);
                     // The ordering is set on the Name field, so results come back in ascending
                     // name order, the same order as the SQL path below.
-                    l_orderBy.Add(l_Profile, l_Profile.Name, DAOrderType.ASC);
+                    l_orderBy.Add(l_Profile, l_Profile.Name, DAOrderType.inc);
 
                     l_ReturnCode = l_Profile.SelectFromDB(false, l_orderBy);
                 }
@@ -515,7 +514,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
 
                     l_IDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(C_FunctionName, m_LogType);
-                    if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_CONNECTED)
+                    if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         // Combo values are removed explicitly before the profile row. Everything
                         // else tied to the profile is left to the cascade described below.
@@ -579,7 +578,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 l_IDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckIfUFDefinitionNameExist", m_LogType);
 
-                if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_CONNECTED)
+                if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Definitions flagged for deletion are ignored, so a name stays available once
                     // its definition is flagged. A NULL or 0 flag counts as live.
@@ -650,7 +649,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 l_IDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetProfileUFLightForAllProfile", m_LogType);
 
-                if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_CONNECTED)
+                if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     l_SQLPath = "SELECT Profile.ID,UFProfileDefinition.ID,UFProfileDefinition.FieldName FROM [Profile] " +
                         ",ProfileUFs,UFProfileDefinition " +
@@ -767,7 +766,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 l_IDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckIfProfileNameExists", m_LogType);
 
-                if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.DATABASE_CONNECTED)
+                if (l_IDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Every LogsheetMetaProfile row is counted whatever its state, and the name is
                     // matched as given.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using System.Xml.Serialization;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -14,7 +13,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 	/// </summary>
 	[Serializable()]
 	[TableDBNameAttribute("NO_TABLE")]
-	internal class MulticamCapacity : DataObjectBase<IDAMulticamCapacity, MulticamCapacity>
+	internal class MulticamCapacity : DataObjectBase<IDAMulticamCapacity, MulticamCapacity>, IDAMulticamCapacity
 	{
 		/// <summary>
 		/// Structure qui décrit la signification des bits du champ FieldSelector

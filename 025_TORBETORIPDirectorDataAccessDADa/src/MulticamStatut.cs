@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
@@ -17,7 +16,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 	/// </summary>
 	[Serializable()]
 	[TableDBNameAttribute("NO_TABLE")]
-	internal class MulticamStatut: DataObjectBase<IDAMulticamStatut, MulticamStatut>
+	internal class MulticamStatut: DataObjectBase<IDAMulticamStatut, MulticamStatut>, IDAMulticamStatut
 	{
 		#region Membres de DataObjectBase
 

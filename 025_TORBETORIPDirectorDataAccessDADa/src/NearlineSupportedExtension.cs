@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
-using TORBETOR.IPDirector.DataAccess.DASafeAction;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

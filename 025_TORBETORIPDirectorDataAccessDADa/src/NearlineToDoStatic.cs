@@ -4,8 +4,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
@@ -35,7 +33,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 dbConn = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTargetIDAssetIDFromAssetItemID", m_LogType);
-                if (dbConn.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+                if (dbConn.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     IDATargetIDAssetID tmpIDATargetIDAssetID;
                     int directoryID;
@@ -113,7 +111,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 dbConn = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteFromAssetItemID", m_LogType);
-                if (dbConn.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+                if (dbConn.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     string strSQL = string.Format(
                             "DELETE FROM NearlineToDo WHERE AssetID IN (SELECT AssetID FROM AssetItem WHERE ID=@1)");

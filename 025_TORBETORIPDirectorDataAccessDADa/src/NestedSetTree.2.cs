@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Result;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

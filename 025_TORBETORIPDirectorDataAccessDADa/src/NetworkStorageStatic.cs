@@ -2,7 +2,7 @@ using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.InfraLibGeneric;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -32,7 +32,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				_db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetModeFromLsmSerialNum",this.m_LogType);
                 // Only a connected master is queried; any other state gives
                 // NONE_DATABASE_CONNECTED without running the query.
-                if (_db.Status == InfraRemoteDB.InfraEnumStatus.MASTER_CONNECTED)
+                if (_db.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
 					// Build the SQL query ...
 					_strSQL = "SELECT TOP 1 Mode FROM NetworkStorage WHERE ID=" +
@@ -83,7 +83,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMode", this.m_LogType);
-                if (_db.Status == InfraRemoteDB.InfraEnumStatus.MASTER_CONNECTED)
+                if (_db.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
 					// Build the SQL query ...
 					_strSQL = "SELECT TOP 1 Mode FROM NetworkStorage WHERE ID=@1";

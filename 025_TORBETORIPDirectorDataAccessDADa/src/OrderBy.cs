@@ -103,7 +103,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 foreach (OrderItem l_item in m_ListOrder)
                 {
-                    if (l_item.OrderType == DAOrderType.Native)
+                    if (l_item.OrderType == DAOrderType.desc)
                     {//native correspond to DESC
                         l_Return += " " + l_item.DbField + " DESC,";
                     }

@@ -3,10 +3,7 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraFileSystem;
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.InfraConstants.Core;
-using TORBETOR.IPDirector.Infrastructure.InfraConstants.Core.Thumb;
 
 #endregion
 

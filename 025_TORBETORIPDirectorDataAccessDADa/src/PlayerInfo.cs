@@ -1,9 +1,7 @@
 #region using
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraConstants.Core;
 #endregion
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

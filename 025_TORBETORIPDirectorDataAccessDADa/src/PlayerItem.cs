@@ -3,13 +3,10 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Infrastructure.InfraFileSystem;
 using System.Text;
-using TORBETOR.IPDirector.Infrastructure.InfraConstants.Core;
 
 #endregion
 

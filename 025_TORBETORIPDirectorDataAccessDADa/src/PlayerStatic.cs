@@ -95,7 +95,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CountPlayerByMSListID", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           if (_PlayerID > 0)
           {
@@ -142,7 +142,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CountPlayerByMSListID", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
           return remoteDb.Scalar<int>("SELECT COUNT(0) FROM Player WHERE MSListID=@1", _msListId);
       }
       catch (Exception ex)
@@ -177,7 +177,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CountPlayerByFillKeyID", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
           return remoteDb.Scalar<int>("SELECT COUNT(*) FROM Player WHERE FillKeyID=@1", _fillkeyId);
       }
       catch (Exception ex)
@@ -216,7 +216,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sQuery = "SELECT TOP 1 MSUnsync FROM Player,PlayerItem WHERE Player.ID = PlayerItem.PlayerID and PlayerItem.LsmSerialNum = @1 AND PlayerItem.Num = @2";
 
@@ -253,7 +253,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sQuery = "UPDATE Player SET MSUnsync = @1 FROM Player,PlayerItem WHERE Player.ID = PlayerItem.PlayerID and PlayerItem.LsmSerialNum = @2 AND PlayerItem.Num = @3";
 
@@ -291,7 +291,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sQuery = "UPDATE Player SET MSUnsync = @1, MSListType = @2 WHERE MSListID = @3 and MSListPos = @4";
 
@@ -329,7 +329,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sQuery = "UPDATE Player SET MSListID = @1, MSListPos = @2 from Player, PlayerItem where Player.ID = PlayerItem.PlayerID and PlayerItem.LsmSerialNum = @3 AND PlayerItem.Num = @4";
 
@@ -368,7 +368,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // The MSListPos subquery reads the table before the update applies. Example: if rows of
           // list 12 hold positions 1 and 2, the player gets position 3. If no row carries the list
@@ -409,7 +409,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           /*  Change in the request: Two PlayerItems can be of different MSListId array (for unsync case). **/
           string sQuery = "UPDATE Player SET MSListID = NULL, MSListPos = NULL, MSListType = NULL, MSUnsync = NULL "
@@ -455,7 +455,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sQuery = "UPDATE Player SET MSListID = NULL, MSListPos = NULL, MSListType = NULL, MSUnsync = NULL "
                           + "from Player, PlayerITem "
@@ -496,7 +496,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sQuery = "UPDATE Player SET MSListID = NULL, MSListPos = NULL, MSListType = NULL, MSUnsync = NULL "
                           + "WHERE MSListID = @1 AND (SELECT COUNT(0) FROM Player WHERE MSListID = @1) < 2 ";
@@ -548,7 +548,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetListLinkedPlayerInfo", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sQuery = "select Player.Name, Player.MSListID, Player.FillKeyId, Player.MSListType, Player.FillKeyType, Player.MSListPos, Player.FillKeyPos from Player "
                           + "where MSListID = @1 OR FillKeyId = @2 order by Player.MSListPos";
@@ -623,7 +623,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateRollGroupOfPlayer", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sQuery = "Update PlayerItem set RollGroupID = @1, IndexChannel = @2 where LsmSerialNum =@3 and Num =@4";
           // The serial number is passed as int, so values above int.MaxValue are stored negative;
@@ -665,7 +665,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LinkPlayerAsRollGroup", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // The procedure's return value carries the next id. The parameter must be created with
           // direction ReturnValue, or Value is not filled.
@@ -710,7 +710,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {      
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetChannelInfo", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           // _playerClause and _sourceItemClause are inserted verbatim and must be valid SQL
           // conditions; an empty clause leaves a dangling AND and the query fails. The player half
@@ -761,9 +761,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
               // already added but leaving the code OK.
               switch (System.Convert.ToByte(rd.GetInt32(1)))
               {
-                case (byte)CIPRemoteConstants.DeviceType.PLAYER: { o.Type.Value = CIPRemoteConstants.ChannelType.Player; } break;
-                case (byte)CIPRemoteConstants.DeviceType.SOURCE: { o.Type.Value = CIPRemoteConstants.ChannelType.Source; } break;
-                case 255: { o.Type.Value = CIPRemoteConstants.ChannelType.File; } break;
+                case (byte)CIPRemoteConstants.DeviceType.PLAYER: { o.Type.Value = (byte)CIPRemoteConstants.ChannelType.Player; } break;
+                case (byte)CIPRemoteConstants.DeviceType.SOURCE: { o.Type.Value = (byte)CIPRemoteConstants.ChannelType.Source; } break;
+                case 255: { o.Type.Value = (byte)CIPRemoteConstants.ChannelType.File; } break;
               }
               ret.ReturnValue.Add(o);
             }
@@ -803,7 +803,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNextId", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           requette = "SELECT MAX(tmpID) AS EXPR1 FROM ";
           requette += "(SELECT MSListID as tmpID FROM  Source WHERE NOT MSListID IS NULL ";
@@ -854,7 +854,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGangPosition", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {            
           // The list id is an int formatted into the SQL text, so only digits and a sign can reach
           // the query.
@@ -905,7 +905,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdatePlayerForGang", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           /* This update request is bad for a gang channels, because it has a embeded request (it update all corresponding players 
            * in the DB )  
@@ -956,7 +956,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdatePlayerForGang", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           String requette = "UPDATE Player SET MSListID = @1, MSListPos = @2, MSListType = @3, MSUnsync = @4 WHERE ID = @5";
           // Same values as the channel-based overload, but the player is addressed directly by ID.
@@ -1004,7 +1004,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateFillKey", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           String requette = "UPDATE Player SET FillKeyID = @1, FillKeyPos = @2, FillKeyType = @3, MSUnsync = @4 WHERE ID = @5";
           // MSUnsync is cleared to NULL together with the fill/key fields.
@@ -1060,7 +1060,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
         }
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           String requette =
             @"UPDATE Player SET MSListID = @1, MSListPos = @2, MSListType = @3, MSUnSync = @4
@@ -1128,7 +1128,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateUnsyncPlayer", m_LogType);
         }
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           String requette =
             @"UPDATE Player SET MSListID = @1, MSListPos = @2, MSListType = @3, MSUnSync = @4 WHERE MSListID = @5";
@@ -1176,7 +1176,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateResetFillKey", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           String requette =
             @"UPDATE Player SET FillKeyID = @1, FillKeyPos = @2, FillKeyType = @3 WHERE FillKeyID = @4 and FillKeyType = @5";
@@ -1236,7 +1236,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateResetFillKey", m_LogType);
         }
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           String requette =
             @"UPDATE Player SET FillKeyID = @1, FillKeyPos = @2, FillKeyType = @3 WHERE FillKeyID = @4";
@@ -1306,7 +1306,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdatePlayerPosition", m_LogType);
         }
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           String requette =
             @"UPDATE Player SET MSListPos = @1 from Player, PlayerItem WHERE Player.ID = PlayerItem.PlayerID and MSListID = @2 and MSListPos = @3 and PlayerItem.LsmSerialNum = @4 and PlayerItem.Num = @5";
@@ -1356,7 +1356,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNbGangPlayerForbyGroup", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           requette = "SELECT COUNT(*) FROM Player WHERE MSListID= @1";
           rc = remoteDb.Scalar(ref _oCmd, requette,_msListId);
@@ -1399,7 +1399,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFillKeyId", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           requette =
             @"SELECT FillKeyId, FillKeyType, FillKeyPos FROM Player,PlayerItem WHERE Player.ID = PlayerItem.PlayerID and PlayerItem.LsmSerialNum = @1 AND PlayerItem.Num = @2";
@@ -1461,7 +1461,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         try
         {
             remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetEndCueConfig", m_LogType);
-            if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+            if (remoteDb.Status == InfraEnumStatus.CONNECTED)
             {
                 requette = "Select Duration, GpiNb, GpiType, pulseDuration from EndCueConfig where LsmSerialNum=@1 and Channel = @2";
                 ReturnCode rc = remoteDb.Select(ref rd, requette, _lsmSerialNum, _channelNum);
@@ -1520,7 +1520,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         try
         {
             remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SaveEndCueConfigInDB", m_LogType);
-            if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+            if (remoteDb.Status == InfraEnumStatus.CONNECTED)
             {
                 // The existence check uses its own connection, so the check and the write are
                 // separate statements. If the check fails, it reports true and the UPDATE path
@@ -1576,7 +1576,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         try
         {
             remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsEndCueConfigInDB", m_LogType);
-            if (remoteDb.Status == InfraEnumStatus.IPDirectorDbConnected)
+            if (remoteDb.Status == InfraEnumStatus.CONNECTED)
             {
                 requette = "Select count(*) from EndCueConfig where LsmSerialNum = @1 and Channel = @2";
                 rc = remoteDb.Scalar(ref _oObj, requette, _lsmSerialNum, _channelNum);

@@ -1,6 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

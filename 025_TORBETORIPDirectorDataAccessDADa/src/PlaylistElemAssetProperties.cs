@@ -1,6 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -3,8 +3,8 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraDataAccessPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -15,7 +15,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// </summary>
     [Serializable]
     [TableDBNameAttribute("PlaylistToDo")]
-    internal class PlaylistToDo : DataObjectBase<IDAPlaylistToDo, PlaylistToDo>
+    internal class PlaylistToDo : DataObjectBase<IDAPlaylistToDo, PlaylistToDo>, IDAPlaylistToDo
     {
         #region Bindings
         private static Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;

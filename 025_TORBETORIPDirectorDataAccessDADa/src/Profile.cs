@@ -5,11 +5,7 @@ using System.Data.SqlTypes;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
-using TORBETOR.IPDirector.Infrastructure.InfraExceptions;
-using TORBETOR.IPDirector.Infrastructure.InfraStructureConfig;
-using TORBETOR.IPDirector.Infrastructure.InfraConstantAndStatic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraXMLSerializer;
 using System.Xml.Serialization;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

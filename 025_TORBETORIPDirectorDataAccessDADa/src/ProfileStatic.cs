@@ -3,11 +3,7 @@ using System.Data.SqlTypes;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
-using TORBETOR.IPDirector.Infrastructure.InfraExceptions;
-using TORBETOR.IPDirector.Infrastructure.InfraStructureConfig;
-using TORBETOR.IPDirector.Infrastructure.InfraConstantAndStatic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraXMLSerializer;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 
@@ -49,7 +45,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDByGuid", m_LogType);
 					// The Guid is passed as the parameter @1 and is not concatenated into the SQL
 					// text.
-					if (db.Scalar(out o, "SELECT ID FROM Profile WHERE Guid = @1", _Guid) == ReturnCode.OK)
+					if (db.Scalar(ref o, "SELECT ID FROM Profile WHERE Guid = @1", _Guid) == ReturnCode.OK)
 					{
 						if (o != null && o != DBNull.Value)
 						{
@@ -103,7 +99,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				if (_ID > 0)
 				{
 					db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGuidByID", m_LogType);
-					if (db.Scalar(out o, "SELECT Guid FROM Profile WHERE ID = @1", _ID) == ReturnCode.OK)
+					if (db.Scalar(ref o, "SELECT Guid FROM Profile WHERE ID = @1", _ID) == ReturnCode.OK)
 					{
 						if (o != null && o != DBNull.Value)
 						{
@@ -154,7 +150,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 					// Load Profile
 					db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("FullLoadByGuid", m_LogType);
-					if (db.Select(out dr, myRequest, _ID) == ReturnCode.OK)
+					if (db.Select(ref dr, myRequest, _ID) == ReturnCode.OK)
 					{
 						if (dr.Read())
 						{

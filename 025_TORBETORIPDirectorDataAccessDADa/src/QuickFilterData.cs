@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
-using TORBETOR.IPDirector.Infrastructure.InfraExceptions;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using System.Data.SqlClient;
 using System.Linq.Expressions;
-using TORBETOR.IPDirector.Infrastructure.InfraStructureConfig;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

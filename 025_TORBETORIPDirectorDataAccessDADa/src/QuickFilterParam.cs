@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
-using TORBETOR.IPDirector.Infrastructure.InfraExceptions;
-using TORBETOR.IPDirector.Infrastructure.InfraStructureConfig;
-using TORBETOR.IPDirector.Infrastructure.InfraConstantAndStatic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
 

@@ -3,7 +3,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using TORBETOR.IPDirector.DataAccess.DAManager;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Infrastructure.InfraDataAccessPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 
@@ -15,7 +14,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// </summary>
     [Serializable]
     [TableDBNameAttribute("RemoteBFavouriteChannel")]
-    internal class RemoteBFavouriteChannel : DataObjectBase<IDARemoteBFavouriteChannel, RemoteBFavouriteChannel>
+    internal class RemoteBFavouriteChannel : DataObjectBase<IDARemoteBFavouriteChannel, RemoteBFavouriteChannel>, IDARemoteBFavouriteChannel
     {
         #region Bindings
         private static Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;

@@ -4,8 +4,9 @@ using System.Text;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using InfraLibrary = TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using DataAccess.DAConstants;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -38,7 +39,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 l_aQueryParam[0] = _RemoteKey;
                 l_aQueryParam[1] = _machineGuid;        
 
-                if (l_RemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION)
+                if (l_RemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Both key and workstation are matched, so the same key on another workstation
                     // is untouched.
@@ -166,7 +167,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // so this relies on the table's column order; reordering columns breaks the reads.
                 l_inlineQuery = "Select * from RemoteBFavouriteChannel where MachineGuid = @1";
 
-                if (l_RemoteDb.Select(out l_RemoteDbReader, l_inlineQuery, _MachineGuid) == ReturnCode.OK)
+                if (l_RemoteDb.Select(ref l_RemoteDbReader, l_inlineQuery, _MachineGuid) == ReturnCode.OK)
                 {
                     while (l_RemoteDbReader.Read())
                     {
@@ -293,7 +294,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 l_inlineQuery = "Select Layout from RemoteBFavouriteLayout where MachineGuid = @1";
 
-                if (l_RemoteDb.Select(out l_RemoteDbReader, l_inlineQuery, _MachineGuid) == ReturnCode.OK)
+                if (l_RemoteDb.Select(ref l_RemoteDbReader, l_inlineQuery, _MachineGuid) == ReturnCode.OK)
                 {
                     // Should several rows exist for one workstation, the last non-null one read
                     // wins.

@@ -5,7 +5,6 @@ using System.Text;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using DataAccess.DAConstants;
 using System.Data.SqlClient;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -121,7 +120,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 
                 l_inlineQuery = "Select ID, FullPath,IsDefault,Type from RemoteBSendToList where MachineGuid = @1";
 
-                if (l_RemoteDb.Select(out l_RemoteDbReader, l_inlineQuery, _MachineGuid) == ReturnCode.OK)
+                if (l_RemoteDb.Select(ref l_RemoteDbReader, l_inlineQuery, _MachineGuid) == ReturnCode.OK)
                 {
                     while (l_RemoteDbReader.Read())
                     {

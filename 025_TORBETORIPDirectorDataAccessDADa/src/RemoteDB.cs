@@ -3,6 +3,7 @@ using System.Reflection;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using ConfigurationSection = TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -85,24 +86,24 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // are added.
             switch (_status)
             {
-                case InfraEnumStatus.Connected:
-                    return DAConnectionStatus.Connected;
+                case InfraEnumStatus.NOT_CONNECTED:
+                    return DAConnectionStatus.NOT_CONNECTED;
 
-                case InfraEnumStatus.Disconnected:
-                    return DAConnectionStatus.Disconnected;
+                case InfraEnumStatus.CONNECTED:
+                    return DAConnectionStatus.CONNECTED;
 
-                case InfraEnumStatus.Failed:
-                    return DAConnectionStatus.Failed;
+                case InfraEnumStatus.BAD_DB_VERSION:
+                    return DAConnectionStatus.BAD_DB_VERSION;
 
-                case InfraEnumStatus.Recovering:
-                    return DAConnectionStatus.Recovering;
+                case InfraEnumStatus.INCORRECT_DB_PARAM:
+                    return DAConnectionStatus.INCORRECT_DB_PARAM;
 
-                case InfraEnumStatus.Unknown:
-                    return DAConnectionStatus.Unknown;
+                case InfraEnumStatus.EXPIRED_LICENCE:
+                    return DAConnectionStatus.EXPIRED_LICENCE;
 
-                // Any status without its own case is reported as Unknown rather than throwing.
+                // Any status without its own case is reported as not connected rather than throwing.
                 default:
-                    return DAConnectionStatus.Unknown;
+                    return DAConnectionStatus.NOT_CONNECTED;
             }
         }
         #endregion

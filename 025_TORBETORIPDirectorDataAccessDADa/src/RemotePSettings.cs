@@ -19,13 +19,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 		/// <summary>
 		/// Shared static mapping, as in the other data objects.
 		/// </summary>
-		internal override Dictionary<String, DataObjectBase.DataObjectBaseBinding> PropertiesBinding
+		internal override Dictionary<String, DataObjectBaseBinding> PropertiesBinding
 		{
 			get { return s_PropertiesBinding; }
 			set { s_PropertiesBinding = value; }
 		}
 
-		public override Dictionary<String, DataObjectBase.DataObjectBaseBinding> DBPropertiesBinding
+		public override Dictionary<String, DataObjectBaseBinding> DBPropertiesBinding
 		{
 			get { return s_DBPropertiesBinding; }
 			set { s_DBPropertiesBinding = value; }
@@ -105,8 +105,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 		}
 		#endregion
 
-		private static Dictionary<String, DataObjectBase.DataObjectBaseBinding> s_PropertiesBinding = null;
-		private static Dictionary<String, DataObjectBase.DataObjectBaseBinding> s_DBPropertiesBinding = null;
+		private static Dictionary<String, DataObjectBaseBinding> s_PropertiesBinding = null;
+		private static Dictionary<String, DataObjectBaseBinding> s_DBPropertiesBinding = null;
 		private static String s_TableName = String.Empty;
 
 	}

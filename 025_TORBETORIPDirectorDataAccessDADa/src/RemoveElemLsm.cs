@@ -214,7 +214,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         #region Constructor and initialization
 
         public RemoveElems() : 
-            base("RemoveElems", 2)
+            base("RemoveElems", 2, 0)
         {
             // Every slot is filled here, so FromByte can write into any slot the mask selects.
             for (int i = 0; i < m_RemoveElemList.Length; i++)
@@ -490,7 +490,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         #region Constructor and initialization
 
         public RemoveElemsLsm() : 
-            base("RemoveElemsLsm", 2)
+            base("RemoveElemsLsm", 2, 0)
         {
             // Every slot is filled up front so that FromByte can parse into any slot the mask
             // selects.

@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -35,7 +36,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNumRoutageSynchroDBManagingThisLsm", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // TOP 1 returns a single manager even if several rows match. Rows with SynchroManaging =
           // -1 are left out, so an unmanaged LSM yields no value and not -1.
@@ -86,7 +87,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "ResetLSMManaging", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // This procedure takes no parameters, so an empty array is passed.
           return infraRemoteDb.ExecuteProcedure("TorbetorSP_ResetLSMManaging", new IInfraParameterData[0]);
@@ -121,7 +122,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "SetToUnmanaged", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Releases everything held by one synchro, resetting requester, manager and Mode. Rows
           // this synchro has only requested are not matched, because the filter reads
@@ -162,7 +163,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "CreateNew", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Creates one management row for each storage that has none yet, with no requester, no
           // manager (-1), the current time as watchdog and Mode 0. NOT EXISTS keeps it to one row
@@ -220,7 +221,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "UpdateSynchroManaging", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Order matters. The first UPDATE promotes rows this machine already requested or holds
           // to SynchroManaging=@1. The second marks the remaining listed rows as requested by @1.
@@ -284,7 +285,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "UpdateSynchroManagingForDirectory", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Each path is given a trailing backslash so it matches UncPath as stored, then quoted
           // with inner quotes doubled, because the list is put into the SQL text and not passed as
@@ -357,7 +358,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "UpdateLiveBit", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The heartbeat is refreshed both on rows held and on rows only requested by this
           // machine, so a pending request keeps a recent WatchDogManaging as well.
@@ -401,7 +402,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "GetMonitoring", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // One branch per storage type, so each type keeps its own parameter. UNION also removes
           // rows that repeat across branches.
@@ -490,7 +491,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "GetStorageManagingStatus", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string sqlRequest = @"SELECT UncPath, SynchroManaging
                              FROM Storage INNER JOIN RessourceManagement ON Storage.ID = RessourceManagement.RessourceID
@@ -560,7 +561,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "VerifyLsmManagingNetwork", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The parameter names and SQL types must match the stored procedure signature.
           // RessourceType is sent as TinyInt, and _numSynchro is cast to int to fit an Int
@@ -609,7 +610,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "VerifyDirectoryManagingNetwork", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Same parameter layout as the LSM check, with the directory percentage and the
           // Directory ressource type.
@@ -657,7 +658,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "GetNumRoutageSynchroDBManagingThisRessource", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Unlike the LSM lookup, this query does not exclude SynchroManaging = -1.
           string sqlRequest = "SELECT TOP 1 SynchroManaging " +
@@ -703,7 +704,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
           "CountManaged", m_LogType);
-        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.Open)
+        if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Counts enabled storages of the given type and serial number whose manager is set and
           // whose watchdog is fresher than the delay. DateDiff(s, ...) counts second boundaries

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraExceptionManagement;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.DataAccess.DARessourceStringManagement;
 
@@ -44,13 +43,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LoadLanguages", m_LogType);
 
-        if (_db.Status == InfraEnumStatus.AVAILABLE)
+        if (_db.Status == InfraEnumStatus.CONNECTED)
         {
           // Each row of Ressources names one language column; these names are what LoadRessources
           // expects as its language list.
           _sqlSelect = "SELECT ColumnName FROM Ressources";
 
-          _getReturnCode = _db.Select(out _reader, _sqlSelect);
+          _getReturnCode = _db.Select(ref _reader, _sqlSelect);
 
           if (_getReturnCode == ReturnCode.OK)
           {
@@ -117,7 +116,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LoadRessources", m_LogType);
 
-        if (_db.Status == InfraEnumStatus.AVAILABLE)
+        if (_db.Status == InfraEnumStatus.CONNECTED)
         {
           _sqlSelect = "SELECT [Key] ";
 
@@ -134,7 +133,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           }
           _sqlSelect += " FROM RessourcesStrings";
 
-          _getReturnCode = _db.Select(out _reader, _sqlSelect);
+          _getReturnCode = _db.Select(ref _reader, _sqlSelect);
 
           if (_getReturnCode == ReturnCode.OK)
           {
@@ -233,7 +232,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetErrorRessourcesString", m_LogType);
 
-        if (_db.Status == InfraEnumStatus.AVAILABLE)
+        if (_db.Status == InfraEnumStatus.CONNECTED)
         {
           // The nine fixed columns take ordinals 0 to 8, so language columns start at 9 and the
           // reads below depend on this exact order.
@@ -247,7 +246,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           }
           _sqlSelect += " FROM RessourcesErrorStrings";
 
-          _getReturnCode = _db.Select(out _reader, _sqlSelect);
+          _getReturnCode = _db.Select(ref _reader, _sqlSelect);
 
           if (_getReturnCode == ReturnCode.OK)
           {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraExceptionManagement;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 

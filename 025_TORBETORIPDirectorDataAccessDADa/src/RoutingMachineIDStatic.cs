@@ -5,7 +5,6 @@ using System.Net;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraExceptionManagement;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 
@@ -61,7 +60,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         _db = DataAccess.DAFactory.Instance.CreateIDADBTransaction(String.Format("GetRoutingMachineIDFrom{0}", _fieldName)) as PrivateDBTransaction;
 
-        if (_db != null && _db.IPRemoteDB.Status == InfraEnumStatus.AVAILABLE)
+        if (_db != null && _db.IPRemoteDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Serializable isolation with TABLOCKX keeps two machines from reading the same MAX and
           // receiving the same ID.
@@ -69,7 +68,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           _sqlSelect = String.Format("SELECT MachineID FROM RoutingMachineID WITH(TABLOCKX) WHERE {0}=@1", _fieldName);
 
-          _functionReturn.ReturnCode = _db.IPRemoteDB.SelectWithLock(out _reader, _sqlSelect, _value);
+          _functionReturn.ReturnCode = _db.IPRemoteDB.SelectWithLock(ref _reader, _sqlSelect, _value);
 
           if (_functionReturn)
           {
@@ -93,7 +92,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
               object _maxValue = null;
               
-              _functionReturn.ReturnCode = _db.IPRemoteDB.ScalarWithLock(out _maxValue, _sqlSelect);
+              _functionReturn.ReturnCode = _db.IPRemoteDB.ScalarWithLock(ref _maxValue, _sqlSelect);
 
               if (_functionReturn)
               {

@@ -5,8 +5,8 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -429,7 +429,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     + " (SELECT Count(0) FROM SourceItem WHERE LsmSerialNum=@1 AND Online=@2 AND Type=@3) "
                                     + "FROM Storage WHERE SerialNumber=@1 AND State=@4";
 
-                    if (_InfraRemoteDB.Select(ref sqlDataReader, _query, _MachineID, (byte)ItemOnline.ONLINE, (byte)ItemType.SOURCE, (byte)ItemState.OPERATIONAL) != ReturnCode.OK)
+                    if (_InfraRemoteDB.Select(ref sqlDataReader, _query, _MachineID, (byte)OnlineStatus.ONLINE, (byte)ItemType.SOURCE, (byte)StorageState.OPERATIONNAL) != ReturnCode.OK)
                     {
                         result.ReturnCode = ReturnCode.NOT_OK;
                         return result;

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraExceptionManagement;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -47,12 +46,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("functionName", m_LogType);
 
-        if (_db.Status == InfraEnumStatus.AVAILABLE)
+        if (_db.Status == InfraEnumStatus.CONNECTED)
         {
           // Results are grouped per owner, and a repeated name for the same owner is listed once.
           _sqlSelect = "SELECT Owner, [Name] FROM SearchFilter WHERE Type = @1 ORDER BY Owner";
 
-          _getReturnCode = _db.Select(out _reader, _sqlSelect, _type);
+          _getReturnCode = _db.Select(ref _reader, _sqlSelect, _type);
 
           if (_getReturnCode)
           {
@@ -114,12 +113,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserID", m_LogType);
           
-          if (_db != null && _db.Status == InfraEnumStatus.AVAILABLE)
+          if (_db != null && _db.Status == InfraEnumStatus.CONNECTED)
           {
             // The filter type is passed as a byte here, matching the Type column.
             _sqlSelect = "SELECT COUNT(ID) FROM SearchFilter WHERE Name = @1 AND Type = @2 AND Owner = @3";
     
-            ReturnCode _getReturnCode = _db.Scalar(out _val, _sqlSelect, _name,(byte)_pluginType, _userID);
+            ReturnCode _getReturnCode = _db.Scalar(ref _val, _sqlSelect, _name,(byte)_pluginType, _userID);
 
             if (_getReturnCode != null)
             {
@@ -177,7 +176,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         _db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserID", m_LogType);
 
-        if (_db != null && _db.Status == InfraEnumStatus.AVAILABLE)
+        if (_db != null && _db.Status == InfraEnumStatus.CONNECTED)
         {
           // The clone keeps every field of the original; only owner, name and ID are changed, and
           // a null ID makes the save insert a new row.

@@ -2,9 +2,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
     using System;
     using System.Collections.Generic;
-    using TORBETOR.IPDirector.DataAccess.DAManager;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-    using TORBETOR.IPDirector.DataAccess.DAProperties;
 
     /// <summary>
     /// This class represent a source

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using System.Xml.Serialization;
 using System.Data.Entity;
 using System.Windows.Forms;
-using System.Data.Entity.Infrastructure;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -349,7 +348,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// so nothing more is done here.
     /// </summary>
     public SourceCtrlSourceItem()
-      : base("SourceCtrlSourceItem")
+      : base("SourceCtrlSourceItem", 0, 0)
     {
     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
@@ -152,11 +151,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceItemTargetID", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = "SELECT TargetID, DirectoryID FROM SourceItem WHERE ID IN (SELECT SourceItemID FROM MediaItem WHERE ID = @1)";
 
-          oResult.ReturnCode = oIInfraRemoteDB.Select(out oReader, sRequest, _assetItem.MediaItemID.Value);//To now the sourceItemId of an assetItem, it's the way to get with MediaItemId wit Zsys
+          oResult.ReturnCode = oIInfraRemoteDB.Select(ref oReader, sRequest, _assetItem.MediaItemID.Value);//To now the sourceItemId of an assetItem, it's the way to get with MediaItemId wit Zsys
           if (oResult.ReturnCode == ReturnCode.OK)
           {
             // If no row matches, the destination keeps its defaults: DIRECTORY with ID -1.
@@ -242,13 +241,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if( _sourceItemID > 0 )
         {
           oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetStreamSourceItemIDFromSourceItemID", m_LogType);
-          if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+          if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
           {
             // The requests make in short that :
             //  we search the stream (secondary source which has the SourceItemType.STREAM type) linked to a primary SourceItem.
             sRequest = "SELECT s2.ID FROM SourceItem s1, sourceItem s2 WHERE s1.LsmSerialNum=s2.LsmSerialNum AND s1.Num=s2.Num AND s2.Type=@2 AND s1.ID=@1 ";
 
-            code = oIInfraRemoteDB.Select(out oReader, sRequest, _sourceItemID, (Byte)CIPRemoteConstants.SourceItemType.STREAM);
+            code = oIInfraRemoteDB.Select(ref oReader, sRequest, _sourceItemID, (Byte)CIPRemoteConstants.SourceItemType.STREAM);
             _ret.ReturnCode = code;
 
             if (code == ReturnCode.OK && oReader != null)
@@ -321,14 +320,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToAsset", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           String requete = "SELECT Name FROM SourceItem WHERE LsmSerialNum = @1 AND Num = @2 and Type = @3 and Online = @4";
           // The LSM serial is cast to int for the parameter; Type and Online restrict the match to
           // online recorders.
           Object[] reqArgs = new Object[] { (int)_lsmSerialNumber, _cameraNumber, CIPRemoteConstants.SourceItemType.RECORDER, CIPRemoteConstants.OnlineStatus.ONLINE };
 
-          _ret.ReturnCode = oIInfraRemoteDB.Select(out oDbReader, requete, reqArgs);
+          _ret.ReturnCode = oIInfraRemoteDB.Select(ref oDbReader, requete, reqArgs);
           // Only the first row's Name is read; a NULL Name leaves the value null with an OK code.
           if (_ret == ReturnCode.OK && oDbReader != null)
           {
@@ -399,13 +398,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToAsset", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           Object resultat = null;
           String requete = "SELECT PlayerLiveTrainCamera FROM SourceItem WHERE LsmSerialNum = @1 AND Num = @2 AND Type = @3 AND Online = @4";
           Object[] reqArgs = new Object[] { _lsmSerialNumber, _cameraNumber, CIPRemoteConstants.SourceItemType.RECORDER, CIPRemoteConstants.OnlineStatus.ONLINE };
 
-          var result = oIInfraRemoteDB.Scalar(out resultat, requete, reqArgs);
+          var result = oIInfraRemoteDB.Scalar(ref resultat, requete, reqArgs);
           // A Scalar result that is null keeps NOT_OK; otherwise its code becomes the method's
           // code.
           if( result != null )
@@ -476,11 +475,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetRecorderId", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string request = "SELECT ID FROM SourceItem WHERE LsmSerialNum = @1 and Type = @2 and Num = @3";
           // The serial number and type are cast to int for the parameters; Num is passed as given.
-          if (oIInfraRemoteDB.Select(out reader, request, (int)_serialNum, (int)CIPRemoteConstants.SourceItemType.RECORDER, _num) == ReturnCode.OK)
+          if (oIInfraRemoteDB.Select(ref reader, request, (int)_serialNum, (int)CIPRemoteConstants.SourceItemType.RECORDER, _num) == ReturnCode.OK)
           {
             if (reader.Read())
             {
@@ -730,7 +729,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSourceItemIdSourceId", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           StringBuilder myRequest = new StringBuilder("SELECT");
           if (_maxResultsCount.HasValue)
@@ -749,7 +748,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             myRequest.Append(" AND Online=@4");
           }
 
-          ReturnCode requestResult =  oIInfraRemoteDB.Select(out oReader, myRequest.ToString(),
+          ReturnCode requestResult =  oIInfraRemoteDB.Select(ref oReader, myRequest.ToString(),
             _type, _lsmSerialNum, _num.HasValue ? _num.Value : 0, 
             _online.HasValue ? _online.Value : CIPRemoteConstants.OnlineStatus.OFFLINE);
 
@@ -935,7 +934,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "ChangeOnlineStatus", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string sRequest = "UPDATE SourceItem SET Online=@1 WHERE LsmSerialNum=@2";
           // Sets Online on every SourceItem of the LSM, whatever its type, and returns the Update
@@ -1049,7 +1048,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                               "AND SerialNumber=@2 " +
                                               "AND SourceItem.Num=@3 ) " +
                                       "AND SourceItem.Type=@4 AND Online=@5";
-         o_tResult.ReturnCode = oIInfraRemoteDB.Select(out oReader, sRequest, (byte)_StorageType, _MachineId, _Num, (byte)_SourceItemType, (byte)_OnlineStatus);
+         o_tResult.ReturnCode = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)_StorageType, _MachineId, _Num, (byte)_SourceItemType, (byte)_OnlineStatus);
          if (o_tResult == ReturnCode.OK)
          {
            while (oReader.Read())
@@ -1130,7 +1129,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
            sRequest += " AND " + _userManager.SourceItemControlClause;
          }
 
-         o_tResult.ReturnCode = oIInfraRemoteDB.Select(out oReader, sRequest, _SourceItemType, (Int32)_LsmSerialNum, _cameraId);
+         o_tResult.ReturnCode = oIInfraRemoteDB.Select(ref oReader, sRequest, _SourceItemType, (Int32)_LsmSerialNum, _cameraId);
          if (o_tResult == ReturnCode.OK)
          {
            while (oReader.Read())
@@ -1219,7 +1218,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         // Arguments map in order to @1 to @6: @5 is always ONLINE and @6 is the offline storage
         // state that gets excluded.
-        oResult.ReturnCode = oIInfraRemoteDB.Select(out oReader, sRequest, _OnlineStatus, _SourceItemType, _Mode, _RequestedMode, (int)CIPRemoteConstants.OnlineStatus.ONLINE, (byte) CIPRemoteConstants.StorageState.StorageStateOffline );
+        oResult.ReturnCode = oIInfraRemoteDB.Select(ref oReader, sRequest, _OnlineStatus, _SourceItemType, _Mode, _RequestedMode, (int)CIPRemoteConstants.OnlineStatus.ONLINE, (byte) CIPRemoteConstants.StorageState.StorageStateOffline );
 
         if (oResult.ReturnCode == ReturnCode.OK)
         {
@@ -1312,7 +1311,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "GetRecorderChannels", m_LogType);
-        if (oIInfraRemoteDB.Status== InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status== InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string sRequest = @"
             SELECT
@@ -1347,7 +1346,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           // (byte)0 is always bound to @4, but @4 only exists in the SQL when _onlyHiRec is set;
           // in that case only Mode 0 rows are returned.
-          ReturnCode val = oIInfraRemoteDB.Select(out oReader, sRequest, (int)_status, (byte)_sourceItemType, (byte)_storageStateIsnt, (byte)0);
+          ReturnCode val = oIInfraRemoteDB.Select(ref oReader, sRequest, (int)_status, (byte)_sourceItemType, (byte)_storageStateIsnt, (byte)0);
           if (val == ReturnCode.OK)
           {
             var result = new List<IDARecorderChannel>();
@@ -1430,7 +1429,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "GetLinkedChannels", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // TOP 1 picks a single MSListID even if several items match. Sources with a NULL
           // MSListID, or with MSUnsync set to a non-zero value, are left out.
@@ -1461,7 +1460,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             AND Storage.Type = @4
             ORDER BY Storage.SerialNumber
           ";
-          ReturnCode val = oIInfraRemoteDB.Select(out oReader, sRequest, _recorderChannelNumber, (Int32)_recorderMachineID, (byte)_storageState, (byte)_storageType, (byte)_sourceItemType, (byte)_status);
+          ReturnCode val = oIInfraRemoteDB.Select(ref oReader, sRequest, _recorderChannelNumber, (Int32)_recorderMachineID, (byte)_storageState, (byte)_storageType, (byte)_sourceItemType, (byte)_status);
           if (val == ReturnCode.OK)
           {
             var result = new List<IDALsmSerialNumNum>();
@@ -1596,7 +1595,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetScheduledDurationInIRQ", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string sRequest = @"
             SELECT sum(LimitDuration)
@@ -1610,7 +1609,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           ";
           // SUM over a GROUP BY on one SourceItemID yields no row when nothing matches, so the
           // scalar call decides what a recorder with nothing scheduled returns.
-          var result = oIInfraRemoteDB.Scalar<Int32>(sRequest, _id, (byte)Asset.AssetStatusEnum.SCHEDULED, (byte)Asset.AssetStatusEnum.PREPARING);
+          var result = oIInfraRemoteDB.Scalar<Int32>(sRequest, _id, (byte)CIPRemoteConstants.SQLStatus.SCHEDULED, (byte)CIPRemoteConstants.SQLStatus.PREPARING);
           // The code and the value are copied separately because the scalar is typed Int32 while
           // this method returns long.
           toReturn.ReturnCode = (ReturnCode)result;
@@ -1652,7 +1651,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetScheduledDurationOnTrainsInSeconds", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Both time codes are divided by 16 before subtracting, and each row's difference is
           // integer-divided on its own before SUM. Per-row truncation therefore adds up, so the
@@ -1670,7 +1669,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           ";
           // @3 is used twice: it is subtracted from each limit-out and it keeps only limit-outs
           // later than _ltc, so every summed term is non-negative.
-          var result = oIInfraRemoteDB.Scalar<Int32>(sRequest, _id, (byte)Asset.AssetDiffStatusEnum.DIFFUSION_OK, (long)_ltc.ToDB() );
+          var result = oIInfraRemoteDB.Scalar<Int32>(sRequest, _id, (byte)CIPRemoteConstants.DiffStatus.DIFFUSION_OK, (long)_ltc.ToDB() );
           toReturn.ReturnCode = (ReturnCode)result;
           toReturn.ReturnValue = result.ReturnValue;
         }
@@ -1711,10 +1710,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDTargetIDDirectoryID", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = "SELECT ID, TargetID, DirectoryID FROM SourceItem WHERE SourceID = @1 AND Type = @2";
-          ReturnCode requestResult = oIInfraRemoteDB.Select(out oReader, sRequest, _sourceID, _type);
+          ReturnCode requestResult = oIInfraRemoteDB.Select(ref oReader, sRequest, _sourceID, _type);
           if (requestResult == ReturnCode.OK)
           {
             List<IDAIDTargetIDDirectoryID> result = new List<IDAIDTargetIDDirectoryID>();
@@ -1773,7 +1772,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "GetIDs", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string sRequest = @"
             SELECT SourceItem.ID
@@ -1783,7 +1782,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             ORDER BY Storage.NumUser, Storage.Name, Storage.SerialNumber, Num
           ";
           // The storage-state parameter names the state to exclude, not the one to match.
-          ReturnCode val = oIInfraRemoteDB.Select(out oReader, sRequest, (byte)_status, (byte)_stateIsnt);
+          ReturnCode val = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)_status, (byte)_stateIsnt);
           if (val == ReturnCode.OK)
           {
             var result = new List<Int32>();
@@ -1837,7 +1836,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDType", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string sRequest = @"
             SELECT SourceItem.ID, SourceItem.Type
@@ -1854,7 +1853,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           // Online is always bound to @3 (0 when no status is given); the placeholder only exists
           // when _status has a value.
-          ReturnCode val = oIInfraRemoteDB.Select(out oReader, sRequest, (int) _lsmSerialNum, (byte) _storageType, _status.HasValue ? (byte) _status.Value : (byte) 0);
+          ReturnCode val = oIInfraRemoteDB.Select(ref oReader, sRequest, (int) _lsmSerialNum, (byte) _storageType, _status.HasValue ? (byte) _status.Value : (byte) 0);
           if (val == ReturnCode.OK)
           {
             var result = new List<IDASourceItemIDType>();
@@ -1919,7 +1918,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         // Only the first matching MediaID is used, with no ordering.
         request = "SELECT MediaID FROM MediaItem WHERE SourceItemID=@4 AND Online=@1 AND Type=@2 AND EXISTS(SELECT 0 FROM AssetItem WHERE LsmID=0 AND Type=@3 AND Online=@1 AND MediaItemID=MediaItem.ID)";
-        if (oIInfraRemoteDB.Scalar(out theResult, request, (byte)CIPRemoteConstants.OnlineStatus.ONLINE,
+        if (oIInfraRemoteDB.Scalar(ref theResult, request, (byte)CIPRemoteConstants.OnlineStatus.ONLINE,
           (byte)CIPRemoteConstants.MediaType.WHOLE, (byte)CIPRemoteConstants.AssetType.PROGRAM_ASSET,
           _id) == ReturnCode.OK)
         {
@@ -1994,7 +1993,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetCorrespondingMediaID", m_LogType);
 
         request = "SELECT Top 1 ID FROM MediaItem WHERE SourceItemID=@1 AND Online=@2 order by id desc";
-        if (oIInfraRemoteDB.Scalar(out tmpscalar, request, _id, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == ReturnCode.OK)
+        if (oIInfraRemoteDB.Scalar(ref tmpscalar, request, _id, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == ReturnCode.OK)
         {
           if (tmpscalar!=null && tmpscalar != DBNull.Value && tmpscalar is Int32)
           {
@@ -2008,7 +2007,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if (!foundOnline)
         {
           request = "SELECT Top 1 ID FROM MediaItem WHERE SourceItemID=@1 order by id desc";
-          if (oIInfraRemoteDB.Scalar(out tmpscalar, request, _id) == ReturnCode.OK)
+          if (oIInfraRemoteDB.Scalar(ref tmpscalar, request, _id) == ReturnCode.OK)
           {
             if (tmpscalar != null && tmpscalar != DBNull.Value && tmpscalar is Int32)
             {
@@ -2063,7 +2062,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "HasScheduledRecordings", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // assetInTheMinute and assetInTheHour share every filter except the upper time bound (@5
           // against @6), so the minute flag only matters when it is inside the hour window.
@@ -2099,8 +2098,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           ";
           // The literal 3 fills @3; an asset matches when RetryCounter is NULL or equals exactly
           // that value.
-          ReturnCode val = oIInfraRemoteDB.Select(out oReader, sRequest,
-            (byte)Asset.AssetStatusEnum.SCHEDULED, (byte)CIPRemoteConstants.AssetType.PROGRAM_ASSET, 3, (long)_ltc.ToDB(), (long)_tcInOneMinute.ToDB(), (long)_tcInOneHour.ToDB(),
+          ReturnCode val = oIInfraRemoteDB.Select(ref oReader, sRequest,
+            (byte)CIPRemoteConstants.SQLStatus.SCHEDULED, (byte)CIPRemoteConstants.AssetType.PROGRAM_ASSET, 3, (long)_ltc.ToDB(), (long)_tcInOneMinute.ToDB(), (long)_tcInOneHour.ToDB(),
             (byte)CIPRemoteConstants.SourceItemType.RECORDER);
 
           if (val == ReturnCode.OK)
@@ -2171,7 +2170,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         // The handle name passed here is the literal "methodName".
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("methodName", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Each column is NULL when any link in its chain is missing, for example no TargetID or
           // no fallback XFile; the reader then leaves the flag unset.
@@ -2188,7 +2187,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             WHERE Type = @1
           ";
 
-          ReturnCode val = oIInfraRemoteDB.Select(out oReader, sRequest, (byte)_type);
+          ReturnCode val = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)_type);
           if (val == ReturnCode.OK)
           {
             var result = new List<IDAStreamAliveState>();
@@ -2284,13 +2283,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         // This null check is the only guard on the handle; the other methods call Status directly.
         if (oIInfraRemoteDB != null)
         {
-          if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+          if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
           {
             // _Top is concatenated into the SQL, so the caller controls the row count; SQL Server
             // rejects a negative TOP.
             sRequest = "SELECT TOP " + _Top + " Storage.SerialNumber, SourceItem.Num FROM SourceItem, Storage" +
                  " WHERE Storage.SerialNumber = SourceItem.LsmSerialNum AND Storage.Type = @1 AND Storage.State = @2 AND Storage.TypeMachine = @3 AND SourceItem.Online = @4 AND SourceItem.Type = @5;";
-            oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, (byte)CIPRemoteConstants.StorageType.RECORDER_LD, (byte)CIPRemoteConstants.StorageState.StorageStateOnline,
+            oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)CIPRemoteConstants.StorageType.RECORDER_LD, (byte)CIPRemoteConstants.StorageState.StorageStateOnline,
                 (byte)CIPRemoteConstants.StorageTypeMachine.StorageTypeMachine_Lsm, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, (byte)CIPRemoteConstants.SourceItemType.RECORDER);
 
             if (oDBResult == ReturnCode.OK)
@@ -2349,7 +2348,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTopListOfSourceSerialNumAndNum", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Same shape as the overload above, limited to one storage serial number and with no
           // SourceItem.Type filter.
@@ -2362,7 +2361,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         "AND Storage.SerialNumber = @5 ";
 
 
-          oResult = oIInfraRemoteDB.Select(out oReader, sRequest, (byte)CIPRemoteConstants.StorageType.RECORDER_LD, 
+          oResult = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)CIPRemoteConstants.StorageType.RECORDER_LD, 
                                                                   (byte)CIPRemoteConstants.StorageState.StorageStateOnline,
                                                                   (byte)CIPRemoteConstants.StorageTypeMachine.StorageTypeMachine_Lsm,
                                                                   (byte)CIPRemoteConstants.OnlineStatus.ONLINE, _LsmSerialNum);
@@ -2419,11 +2418,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetRecorderInfo", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = "SELECT PlayerLiveTrainCamera, Name FROM SourceItem WHERE LsmSerialNum = @1 and Type = @2 and online = @3";
 
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, _lsmSerialNum, _type, _onlineStatus);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, _lsmSerialNum, _type, _onlineStatus);
           if (oDBResult == ReturnCode.OK)
           {
             result.ReturnCode = oDBResult;
@@ -2606,13 +2605,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllVtrNums", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = "SELECT Num ";
           sRequest += "FROM SourceItem ";
           sRequest += "WHERE Type = @1 AND VtrRoutageMachineNum = @2 ORDER BY Num asc";
 
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, (byte)CIPRemoteConstants.SourceItemType.VTR, _vtrRoutageMachineNum);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)CIPRemoteConstants.SourceItemType.VTR, _vtrRoutageMachineNum);
           if (oDBResult == ReturnCode.OK)
           {
             List<Byte> theresult = new List<Byte>();
@@ -2674,7 +2673,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CountRecorders", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = @"
                     SELECT count (Num) 
@@ -2682,7 +2681,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     WHERE LsmSerialNum=@1 
                       AND Type=@2 
                       AND Online=@3";
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, _serialNum, (int)CIPRemoteConstants.SourceItemType.RECORDER, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, _serialNum, (int)CIPRemoteConstants.SourceItemType.RECORDER, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
           if (oDBResult == ReturnCode.OK)
           {
             result.ReturnCode = ReturnCode.OK;
@@ -2774,7 +2773,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdBySourceIdGanged", m_LogType);
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = @"
                   SELECT SourceItem.ID 
@@ -2783,7 +2782,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     AND MSListType = @2 
                     AND Source.ID = SourceItem.SourceID";
           
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, _msListId, _msListType);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, _msListId, _msListType);
           if (oDBResult == ReturnCode.OK)
           {
             result.ReturnCode = ReturnCode.OK;
@@ -2847,7 +2846,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdBySourceId", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = @"
                     SELECT SourceItem.ID 
@@ -2855,7 +2854,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     WHERE (Role = @1 OR Mode = @2) 
                       AND SourceItem.SourceID = @3";
 
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, _searchRole, _searchMode, _sourceItemSourceId);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, _searchRole, _searchMode, _sourceItemSourceId);
           if (oDBResult == ReturnCode.OK)
           {
             result.ReturnCode = ReturnCode.OK;
@@ -2916,7 +2915,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIsRecHiAssociated", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = @"
                 SELECT ID 
@@ -2925,7 +2924,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                   AND Mode = @2 
                   AND Type = @3";
           object scalar = null;
-          oDBResult = oIInfraRemoteDB.Scalar(out scalar, sRequest, _sourceId, (byte)CIPRemoteConstants.Mode.HI_RESOLUTION, (byte)CIPRemoteConstants.SourceItemType.RECORDER);
+          oDBResult = oIInfraRemoteDB.Scalar(ref scalar, sRequest, _sourceId, (byte)CIPRemoteConstants.Mode.HI_RESOLUTION, (byte)CIPRemoteConstants.SourceItemType.RECORDER);
           if (oDBResult == ReturnCode.OK)
           {
             oResult.ReturnCode = ReturnCode.OK;
@@ -2978,7 +2977,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIsSomeLsmHiAndOtherLo", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = @"
                 SELECT SourceItem.Mode 
@@ -2996,7 +2995,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           // @2 appears both as the storage State and as SourceItem.Type, so both receive
           // StorageStateOnline. The third argument (RECORDER) has no @3 in the SQL.
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, (byte)CIPRemoteConstants.StorageState.StorageStateOnline, (byte)CIPRemoteConstants.SourceItemType.RECORDER);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)CIPRemoteConstants.OnlineStatus.ONLINE, (byte)CIPRemoteConstants.StorageState.StorageStateOnline, (byte)CIPRemoteConstants.SourceItemType.RECORDER);
           if (oDBResult == ReturnCode.OK)
           {
             int count = 0;
@@ -3065,13 +3064,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFillKeySourceItem", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = @"SELECT SourceItem.ID 
                       FROM SourceItem, Source 
                       WHERE FillKeyID = @1 
                         AND Source.ID = SourceItem.SourceID";
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, _fillkeyId);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, _fillkeyId);
           if (oDBResult == ReturnCode.OK)
           {
             oResult.ReturnCode = ReturnCode.OK;
@@ -3139,7 +3138,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "GetSourcesItemsOfStorage", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // _sourceItemClause is inserted as raw SQL and must be a valid boolean condition, never
           // empty.
@@ -3156,7 +3155,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
               AND " + _sourceItemClause+ @"
             ORDER BY Storage.NumUser,Storage.Name,Storage.SerialNumber,SourceItem.Num";
 
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, _serialNum,(byte) CIPRemoteConstants.StorageType.RECORDER_LD, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, _serialNum,(byte) CIPRemoteConstants.StorageType.RECORDER_LD, (byte)CIPRemoteConstants.OnlineStatus.ONLINE);
           if (oDBResult == ReturnCode.OK)
           {
             oResult.ReturnCode = oDBResult;
@@ -3225,7 +3224,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if (_Guid != Guid.Empty)
         {
           oInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "GetIDByGuidForHiRec", m_LogType );
-          if (oInfraRemoteDB.Scalar(out oResult, "SELECT ID FROM [SourceItem] WHERE Guid = @1 AND [SourceItem].Type = @2 AND [SourceItem].Mode = @3 AND [SourceItem].Online = @4", _Guid, CIPRemoteConstants.SourceItemType.RECORDER, CIPRemoteConstants.Mode.HI_RESOLUTION, CIPRemoteConstants.OnlineStatus.ONLINE))
+          if (oInfraRemoteDB.Scalar(ref oResult, "SELECT ID FROM [SourceItem] WHERE Guid = @1 AND [SourceItem].Type = @2 AND [SourceItem].Mode = @3 AND [SourceItem].Online = @4", _Guid, CIPRemoteConstants.SourceItemType.RECORDER, CIPRemoteConstants.Mode.HI_RESOLUTION, CIPRemoteConstants.OnlineStatus.ONLINE))
           {
             if (oResult != null && oResult != DBNull.Value)
             {
@@ -3275,7 +3274,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if (_StorageID > 0)
         {
           oInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNbOfOnlineSourceItemFromStorage", m_LogType);
-          if (oInfraRemoteDB.Scalar(out oResult, "SELECT COUNT(ID) FROM SourceItem WHERE StorageID=@1 AND Online=@2 AND [Type]=@3", _StorageID, CIPRemoteConstants.OnlineStatus.ONLINE, (CIPRemoteConstants.SourceItemType)6))
+          if (oInfraRemoteDB.Scalar(ref oResult, "SELECT COUNT(ID) FROM SourceItem WHERE StorageID=@1 AND Online=@2 AND [Type]=@3", _StorageID, CIPRemoteConstants.OnlineStatus.ONLINE, (CIPRemoteConstants.SourceItemType)6))
           {
             if (oResult != null && oResult != DBNull.Value)
             {
@@ -3326,7 +3325,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           oInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "GetIDBySourceID", m_LogType);
           // Without ORDER BY, which ID comes back when several items share the SourceID is up to
           // SQL Server.
-          if (oInfraRemoteDB.Scalar(out oResult, "SELECT ID FROM SourceItem WHERE SourceID = @1", _SourceID))
+          if (oInfraRemoteDB.Scalar(ref oResult, "SELECT ID FROM SourceItem WHERE SourceID = @1", _SourceID))
           {
             if (oResult != null && oResult != DBNull.Value)
             {
@@ -3380,7 +3379,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           oInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNumBySourceIDForFirstItem", m_LogType);
           // Num is a tinyint column, so the value must be a boxed Byte to pass the type check.
-          if (oInfraRemoteDB.Scalar(out oResult, "SELECT TOP 1 Num FROM SourceItem WHERE SourceID = @1", _SourceID))
+          if (oInfraRemoteDB.Scalar(ref oResult, "SELECT TOP 1 Num FROM SourceItem WHERE SourceID = @1", _SourceID))
           {
             if (oResult != null && oResult != DBNull.Value && oResult is Byte)
             {
@@ -3437,7 +3436,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           request = "SELECT Target.Directory FROM Target,SourceItem WHERE Target.ID = SourceItem.TargetID AND SourceItem.ID = @1";
           // Only a string directory counts as found; a NULL or missing target leaves an empty
           // string.
-          if (oInfraRemoteDB.Scalar(out oResult, request, _ID))
+          if (oInfraRemoteDB.Scalar(ref oResult, request, _ID))
           {
             if (oResult != null && oResult != DBNull.Value && oResult is string)
             {
@@ -3605,7 +3604,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         queryText = "SELECT SourceItemID FROM MediaItem JOIN AssetItem ON MediaItem.ID = AssetItem.MediaItemID WHERE AssetItem.ID = @1";
 
-        if (oIInfraRemoteDB.Scalar(out theResult, queryText, _assetItemId) == ReturnCode.OK)
+        if (oIInfraRemoteDB.Scalar(ref theResult, queryText, _assetItemId) == ReturnCode.OK)
         {
           if (theResult != null && theResult != DBNull.Value && theResult is int)
           {
@@ -3650,7 +3649,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "GetStreamSourceItem", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           sRequest = "SELECT [ID], [SourceID] FROM SourceItem si1 WHERE [Type] = @1";
           if (_forceAll)
@@ -3663,7 +3662,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           // manager's ingest clause.
           sRequest += " AND SourceID IN (SELECT Distinct SourceID FROM SourceItem WHERE " + DAStatic.Instance.UserManager.IngestSourceItemClause + " )";
 
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, CIPRemoteConstants.SourceItemType.STREAM);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, CIPRemoteConstants.SourceItemType.STREAM);
           if (oDBResult == ReturnCode.OK)
           {
             while (oReader.Read())
@@ -3733,12 +3732,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         oIInfraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb( "GetRecorderSI", m_LogType);
 
-        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTION_OK)
+        if (oIInfraRemoteDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Only recorders that have been online at least once, sorted by Mode, then storage
           // NumUser, then Num.
           sRequest = "SELECT LsmSerialNum, SourceItem.Type, Num, SourceItem.Name, AccessOnlyViaSDTI, NumUser, Storage.Name, SourceItem.ID, Storage.NumUser, SourceItem.Mode, SourceItem.SourceID FROM SourceItem, Storage WHERE LsmSerialNum=SerialNumber AND SourceItem.HasAlreadyBeenOnline = 1 AND Storage.Type=@1 AND SourceItem.Type=@2 ORDER BY SourceItem.Mode, Storage.NumUser, SourceItem.Num";
-          oDBResult = oIInfraRemoteDB.Select(out oReader, sRequest, (byte)CIPRemoteConstants.StorageType.RECORDER_LD, (byte)CIPRemoteConstants.SourceItemType.RECORDER);
+          oDBResult = oIInfraRemoteDB.Select(ref oReader, sRequest, (byte)CIPRemoteConstants.StorageType.RECORDER_LD, (byte)CIPRemoteConstants.SourceItemType.RECORDER);
           if (oDBResult == ReturnCode.OK)
           {
             oResult = new List<IDARecorderInfos>();

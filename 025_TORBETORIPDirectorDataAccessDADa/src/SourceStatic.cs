@@ -6,16 +6,10 @@ using System.Data.SqlClient;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 
-using TORBETOR.IPDirector.DataAccess.DAStorageManager;
-using TORBETOR.IPDirector.DataAccess.DAStorageItem;
-using TORBETOR.IPDirector.DataAccess.DAConfiguration;
-using TORBETOR.IPDirector.DataAccess.DAUser;
-using TORBETOR.IPDirector.DataAccess.DALSM;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
@@ -99,7 +93,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetChannelInfo", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string sql =
             @"
@@ -355,7 +349,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMslListPos", m_LogType);
 
-        if (thisNodeDB.Status == InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraEnumStatus.CONNECTED)
         {
           // Follows media item to source item to source. The result is null if any link in the
           // chain is missing.
@@ -407,7 +401,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSource", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = @"
                 SELECT SourceID,Source.Name, Source.MSListID, Source.MSListPos,MSListType,MSUnsync 
@@ -497,7 +491,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("functionName", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           requete = "SELECT SourceItem.SourceID FROM SourceItem,MediaItem,AssetItem WHERE SourceItem.ID = MediaItem.SourceItemID AND MediaItem.ID = AssetItem.MediaItemID AND AssetItem.AssetID = @1";
 
@@ -546,7 +540,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSource", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = @"
                 SELECT SourceID,Source.Name, Source.MSListID, Source.MSListPos,MSListType,MSUnsync 
@@ -634,7 +628,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFillKeySources", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = @"Select ID FROM Source WHERE FillKeyID = @1";
           rc = thisNodeDB.Select(ref dataReader, strSQL, _fillKeyId);
@@ -710,7 +704,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGangSources", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = @"Select ID from Source where MSListID = @1 and MSListType = @2";
           rc = thisNodeDB.Select(ref dataReader, strSQL, _msListId, _msListType);
@@ -787,7 +781,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLoResSourcesOfStorage", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {       
           strSQL = @"
             SELECT SourceID, 
@@ -891,7 +885,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMaxPosition", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = "SELECT MAX(MSListPos) AS EXPR1 FROM Source WHERE MSListID = @1";
           rc = thisNodeDB.Scalar(ref val, strSQL, _listId);
@@ -959,7 +953,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfoBySourceId", m_LogType);
         }
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = "UPDATE Source SET MSListID = @1, MSListPos = @2, MSListType = @3 WHERE Source.ID = @4";
           // The sync enum is converted to byte to match the MSListType column. The return value
@@ -1017,7 +1011,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListInfoBySourceId", m_LogType);
         }
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = "UPDATE Source SET MSListID = @1, MSListPos = @2, MSListType = @3 WHERE MSListID = @4";
           ret = thisNodeDB.Update(strSQL, _newMsListID, _newMsListPos, _newMsListType, _currentMsListId);
@@ -1073,7 +1067,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListPos", m_LogType);
         }
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = "UPDATE Source SET MSListPos = @1 WHERE MSListID = @2 and MSListPos = @3";
           ret = thisNodeDB.Update(strSQL, _newMsListPos, _currentMsListId, _currentMsListPos);         
@@ -1127,7 +1121,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListPos", m_LogType);
         }
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = "UPDATE Source SET MSListID = @1, MSListPos = @2, MSListType = @3 WHERE MSListID = @4 and MSListPos = @5";
           ret = thisNodeDB.Update(strSQL, _newMSListID, _newMSListPos, _newMSListType, _msListID, _msListPos);
@@ -1177,7 +1171,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMsListPos", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = @"SELECT MSListPos FROM Source WHERE MSListID= @1 ORDER BY MSListPos asc";
           rc = thisNodeDB.Select(ref dataReader, strSQL, _msListId);
@@ -1254,7 +1248,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListPos", m_LogType);
         }
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = "UPDATE Source SET FillKeyID = @1, FillKeyPos = @2, FillKeyType = @3 WHERE ID = @4";
           ret = thisNodeDB.Update(strSQL, _newFillKeyid, _newFillKeyPos, _newFillKeyType, _sourceId);
@@ -1308,7 +1302,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateMSListPos", m_LogType);
         }
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = "UPDATE Source SET FillKeyID = @1, FillKeyPos = @2, FillKeyType = @3 WHERE FillKeyID = @4 and FillKeyType = @5";
           ret = thisNodeDB.Update(strSQL, _newFillKeyid, _newFillKeyPos, _newFillKeyType, _fillKeyID, _fillKeyType);
@@ -1362,7 +1356,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateFillKeyInfo", m_LogType);
         }
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           strSQL = "UPDATE Source SET FillKeyID = @1, FillKeyPos = @2, FillKeyType = @3 WHERE FillKeyID = @4";
           ret = thisNodeDB.Update(strSQL, _newFillKeyid, _newFillKeyPos, _newFillKeyType, _currentFillKeyID);
@@ -1412,7 +1406,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSources", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // Enum constants are written into the SQL as numbers, so the two parameters passed to
           // Select are unused by the text. The clause goes in raw and must not be empty.
@@ -1496,7 +1490,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CountSourceByFillKeyID", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           return thisNodeDB.Scalar<int>(
             "SELECT COUNT(*) FROM Source WHERE MSListID = @1",
@@ -1543,7 +1537,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         thisNodeDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CountSourceByFillKeyID", m_LogType);
 
-        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.Connected)
+        if (thisNodeDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           return thisNodeDB.Scalar<int>(
             "SELECT COUNT(*) FROM Source WHERE FillKeyID = @1",

@@ -2,7 +2,6 @@ using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -35,7 +34,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteForMachineAndApplication", m_LogType);
                 // Any status other than CONNECT is reported as NONE_DATABASE_CONNECTED, so callers
                 // can tell a missing connection apart from a failed statement.
-                if (infraRemoteDb.Status == InfraEnumStatus.CONNECT)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     String cmd = "DELETE FROM StatusPollingRequest WHERE RequestByMachine = @1 AND RequestByApplication = @2";
                     // The arguments bind by position to @1 and @2, so they must stay in the order
@@ -94,7 +93,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteForMachineAndApplication", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.CONNECT)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     String cmd = "DELETE FROM StatusPollingRequest WHERE RequestByMachine = @1 AND RequestByApplication = @2 AND RequestForMachine = @3";
                     // The argument order differs from the parameter list: @2 is the application
@@ -151,7 +150,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStatusPollingRequest", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.CONNECT)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     String query = "UPDATE StatusPollingRequest SET MaskRec = @1 WHERE ID = @2";
                     if (infraRemoteDb.Update(query, _maskRec, _ID) != ReturnCode.OK)
@@ -206,7 +205,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStatusPollingVTRRequest", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.CONNECT)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     String query = "UPDATE StatusPollingRequest SET MaskVTR = @1 WHERE ID = @2";
                     if (infraRemoteDb.Update(query, _maskVTR, _ID) != ReturnCode.OK)
@@ -270,7 +269,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The handle is labelled "UpdateStatusPollingRequest" even though this method
                 // inserts, so log entries from it carry that name.
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStatusPollingRequest", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.CONNECT)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     String query = "INSERT INTO StatusPollingRequest (RequestByMachine,RequestByApplication,RequestForMachine,MaskPlay,MaskRec,MaskVTR) VALUES (@1 ,@2 ,@3 ,@4, @5, @6)";
                     // @2 receives the application and @3 receives the target machine, matching the
@@ -330,7 +329,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateStatusPollingRequest", m_LogType);
-                if (infraRemoteDb.Status == InfraEnumStatus.CONNECT)
+                if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     String query = "INSERT INTO StatusPollingRequest (RequestByMachine,RequestByApplication,RequestForCdm) VALUES (@1, @2, @3)";
                     result = infraRemoteDb.Insert(query, _byMachine, _application, _SourceItem);

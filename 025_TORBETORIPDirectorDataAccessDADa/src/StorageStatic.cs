@@ -257,7 +257,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 				// With no live connection the method reports NONE_DATABASE_CONNECTED and runs no
 				// query. The other methods in this class use the same pattern.
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Default is bracketed because it is a reserved word in SQL Server. If several
 					// rows match, Scalar takes the first one.
@@ -304,7 +304,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDefaultStorageDirectoryCount", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// COUNT returns an SQL int, which is why the unboxing cast to int further down
 					// works.
@@ -370,7 +370,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllNetworkXT", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// The result is keyed by SerialNumber, so the selected rows must not repeat a
 					// serial, or Dictionary.Add throws. Ordered by NumUser. IFMS machines, virtual
@@ -448,7 +448,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllNetworkXTWithoutModeFilter", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Same filter as GetAllNetworkXT without the Mode condition, ordered by Name
 					// instead of NumUser.
@@ -521,7 +521,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllNetworkXTWithIP", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Both NULL and empty IpAddress are excluded. Only the first address column is
 					// tested, not IpAddress2.
@@ -594,7 +594,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllNetworkXTWithoutModeFilter", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Keyed by storage ID, not serial number, unlike the other GetAllNetworkXT
 					// variants. Ordered by SerialNumber. HasAlreadyBeenOnline is not filtered, so
@@ -669,7 +669,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetAllThumbnails", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Two updates in sequence on one connection, with no transaction. The
 					// AssetItem flag is set only if clearing the Asset thumbnail fields succeeded,
@@ -729,7 +729,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetXTSerialNumHavingAGbEhtInterface", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// A row qualifies if either address column is non-NULL. An empty string counts
 					// as present here, unlike the queries that also test for ''.
@@ -805,7 +805,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetXMLUnitTypeIPIsXTWithGbEth", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Placeholders bind by position in the argument list (@1 type, @2 state, @3
 					// backup unit type, @4 serial), not by the order they appear in the text. The
@@ -880,7 +880,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLsmNumUser", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					System.Text.StringBuilder sql = new System.Text.StringBuilder();
 					sql.Append("SELECT NumUser FROM Storage ");
@@ -962,7 +962,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLsmNumUser", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// TOP 1 picks an arbitrary row if a serial has several component LSM rows,
 					// since there is no ORDER BY.
@@ -1004,7 +1004,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLsmSerialNumber", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Matches any storage type. Only the state and NumUser restrict the row, and
 					// TOP 1 without ORDER BY picks an arbitrary match.
@@ -1046,7 +1046,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLsmSerialNumber", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "SELECT " +
 										"SerialNumber " +
@@ -1117,7 +1117,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLsmSerialNumber", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// A storage counts as unmanaged only when it has no management row of this
 					// type in which either column differs from -1. So a row with -1 in both
@@ -1196,7 +1196,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetXMLUnitID", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					sqlQuery = "SELECT XMLUnitID FROM Storage WHERE ID=@1";
 					returnCode = dbConnection.Scalar(ref aSDDInfoID, sqlQuery, _StorageID);
@@ -1254,7 +1254,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNameById", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					sqlQuery = "SELECT Name FROM Storage WHERE ID=@1";
 					rc.ReturnCode = dbConnection.Scalar(ref storageName, sqlQuery, _storageID);
@@ -1311,7 +1311,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNameByLsmSerialNumber", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					sqlQuery = "SELECT Name FROM Storage WHERE SerialNumber=@1";
 					// The second argument is always passed. When _type is null the text has no @2,
@@ -1369,7 +1369,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsSerialNumberPresent", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Selects the constant 1 only to test existence. A non-null result means at
 					// least one row matches, whatever the storage type.
@@ -1428,7 +1428,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getRoutageMachineNumList", m_LogType);
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// The three arguments are exclusions and a filter: any state except _state,
 					// the given type, and any machine type except _typeMachine. Rows with a NULL
@@ -1500,7 +1500,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsSerialNumberPresent", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// With several rows for one serial, Scalar returns the first row's address.
 					string sqlQuery = "SELECT IpAddress FROM Storage WHERE SerialNumber=@1";
@@ -1555,7 +1555,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsSerialNumberPresent", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// The wrapper's result is returned as is. With several matches only the first
 					// serial comes back, and with none the value is null.
@@ -1603,7 +1603,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{			
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UnlockAllFromUser", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "UPDATE Storage SET Accessible=0 "
 									+ "WHERE Type=@1 AND DetectedByIpdDrive=1 "
@@ -1691,7 +1691,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getRoutageMachineNumList", m_LogType);
 					
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED) 
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED) 
 				{
 					// Columns are read by ordinal, so this select list must keep its order: 0 ID,
 					// 1 UncPath, 2 AuthenticationMethod, 3 User, 4 Pass, 5 Accessible, 6
@@ -1803,7 +1803,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				{
 					dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetOtherXtToNotAccessible", m_LogType);
 
-					if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+					if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 					{
 						sqlQuery = "UPDATE Storage SET Accessible = 0, SdtiNetworkId = 0 WHERE SerialNumber NOT IN (" + string.Join(",", _xtSerialNumbers) + ")";
 
@@ -1852,7 +1852,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteDuplicatedXT", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// For each serial that appears more than once across all storage types, every
 					// TYPE_MACHINE row except the one with the smallest ID is deleted. Example:
@@ -1903,7 +1903,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMode", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// TOP 1 without ORDER BY: with several rows for one serial, an arbitrary row's
 					// mode is returned.
@@ -1952,7 +1952,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetID", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "SELECT TOP 1 ID From Storage WHERE SerialNumber = @1";
 					rtCd = dbConnection.Scalar<int?>(sqlQuery, _lsmSerialNum);
@@ -1997,7 +1997,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Count", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = string.Format("SELECT count(0) FROM Storage WHERE SerialNumber IN ({0}) AND State = @1", string.Join(", ", _lsmSerialNumber.Cast<int>()));
 
@@ -2041,7 +2041,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Count", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = string.Format("SELECT count(0) FROM Storage WHERE SerialNumber IN ({0}) AND State = @1 AND AccessOnlyViaSDTI =@2", string.Join(", ", _lsmSerialNumber.Cast<int>()));
 
@@ -2086,7 +2086,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDefaultXT", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// The left join keeps XTs without a network, but adding the Mode filter drops
 					// them, because NetworkStorage.Mode is NULL for those rows.
@@ -2177,7 +2177,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDefaultXT", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// The result is ordered by network name and only the first name seen for a
 					// serial is kept, so a serial in several networks gets the alphabetically
@@ -2417,7 +2417,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Only storages reachable without the serial link (AccessOnlyViaSDTI=0) are
 					// candidates. TOP 1 without ORDER BY picks any match.
@@ -2466,7 +2466,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// _NOTStorageState is an exclusion, so any other state qualifies.
 					string sqlCommand = "select TOP 1 SerialNumber from Storage where State <> @1 and NumUser=@2 AND Mode=@3";
@@ -2516,7 +2516,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlCommand = "SELECT TOP 1 SerialNumber FROM Storage WHERE SerialNumber=@1";
 					resultReturn = dbConnection.Scalar<uint?>(sqlCommand, _SerialNumber);
@@ -2564,7 +2564,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSerialNumber", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// No TOP or ORDER BY, so with several matches Scalar takes the first row the
 					// server returns.
@@ -2614,7 +2614,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlCommand = "Select TOP 1 State from Storage where SerialNumber=@1";
 					resultReturn = dbConnection.Scalar<CIPRemoteConstants.StorageState?>(sqlCommand, _SerialNumber);
@@ -2661,7 +2661,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSynchroManagingName", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = @"SELECT Name, SynchroManaging FROM Storage, RessourceManagement WHERE Storage.ID=RessourceManagement.RessourceID AND Storage.SerialNumber=@1";
 					ReturnCode code = dbConnection.Select(ref reader, sqlQuery, (int)_serialNum);
@@ -2727,7 +2727,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIsLsmManaged", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					ReturnCodeGeneric<int?> result = dbConnection.Scalar<int?>("SELECT TOP 1 0 FROM Storage WHERE SerialNumber = @1 AND State = @2", (int)_serialNumber, (int)CIPRemoteConstants.StorageState.STATE_COMPONENT);
 					// The scalar's own code is passed through. True means OK and a row exists; the
@@ -2771,7 +2771,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDirectoryManaging", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = @"
             SELECT
@@ -2868,7 +2868,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFirstIdByPlayListIdLsmSerialNum", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					// Succeeds only for an int value. A missing row leaves the code at the value
 					// given by the single-argument constructor and the value at 0.
@@ -2919,7 +2919,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSlaveID", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "SELECT ID FROM Storage WHERE E2aSlaveServerSN = @1 AND Type=@2 AND TypeMachine = @3";
 					resultReturn = dbConnection.Scalar<int?>(sqlQuery, _serialNum, _storageType, _typeMachine);
@@ -2968,7 +2968,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSlaveID", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "SELECT ID, E2aSlaveServerSN FROM Storage WHERE SerialNumber = @1 AND Type=@2 AND TypeMachine = @3";
 					int slaveID = 0;
@@ -3041,7 +3041,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSlaveID", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "SELECT E2aSlaveServerSN FROM Storage WHERE SerialNumber = @1 AND Type=@2 AND TypeMachine = @3";
 					resultReturn = dbConnection.Scalar<int?>(sqlQuery, _serialNum, _storageType, _typeMachine);
@@ -3090,7 +3090,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSlaveID", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "SELECT ID FROM Storage WHERE SerialNumber = @1 AND Type=@2 AND TypeMachine = @3";
 					ReturnCode result = dbConnection.Select(ref reader, sqlQuery, _serialNum, _storageType, _typeMachine);
@@ -3291,7 +3291,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetStorageAccessSDTI", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					sqlQuery = "SELECT AccessOnlyViaSDTI FROM Storage WHERE SerialNumber=@1";
 					// The column must come back as a tinyint for the byte? conversion. Only the
@@ -3341,7 +3341,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTypeMachine", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "SELECT TypeMachine FROM Storage WHERE SerialNumber=@1";
 					retValue = dbConnection.Scalar<CIPRemoteConstants.TypeMachine?>(sqlQuery, (int)_serialNum);
@@ -3385,7 +3385,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTypeMachine", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string sqlQuery = "SELECT DetectedByIpdDrive FROM Storage WHERE ID=@1";
 					ReturnCodeGeneric<bool?> result = dbConnection.Scalar<bool?>(sqlQuery, _StorageID);
@@ -3514,7 +3514,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
                dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetXFiles", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					sqlQuery = "Select Name, NumUser, State, TypeMachine, TypeSDTI, SpeedSDTI, AccessOnlyViaSDTI, SerialNumber, NetworkID from Storage where Type = @1 and TypeMachine = @2 order by NumUser";
 					returnCode = dbConnection.Select(ref Listedesxt, sqlQuery, CIPRemoteConstants.TypeMachine.TYPE_MACHINE_IFMS, CIPRemoteConstants.StorageState.STATE_VIRTUAL);
@@ -3671,7 +3671,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				{
 					dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetMaxManagedNLReachedFlag", m_LogType);
 
-					if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+					if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 					{
 						// Builds the list by hand from the IDs, which are integers. Example: IDs
 						// 3, 8 give "ID IN (3, 8)". Only rows whose flag is currently 1 are
@@ -3731,7 +3731,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 					dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetMaxManagedNLReached", m_LogType);
 
-					if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+					if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 					{
 						// The values are ints concatenated into the text; any integer is written
 						// as given, with no restriction to 0 or 1.
@@ -3789,7 +3789,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetStorageState", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					sqlQuery = "Select State from Storage where SerialNumber =@1";
 					returnCode = dbConnection.Scalar(ref dbData, sqlQuery, _lsmSerialNum);
@@ -4051,7 +4051,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsXtManaged", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					sqlQuery = "SELECT ID FROM Storage WHERE SerialNumber=@1 AND Type=@2 AND State=@3";
 					// True only when a component machine row exists for the serial. A missing row
@@ -4162,7 +4162,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAuthentificationMethod", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					sqlQuery = "Select AuthenticationMethod from Storage where ID =@1";
 					returnCode = dbConnection.Scalar(ref dbData, sqlQuery, _id);
@@ -4210,7 +4210,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				dbConnection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDefaultName", m_LogType);
 
-				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.DB_STATUS_CONNECTED)
+				if (dbConnection.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
 				{
 					string cmd = "SELECT [User], Pass FROM Storage WHERE ID=@1";
 

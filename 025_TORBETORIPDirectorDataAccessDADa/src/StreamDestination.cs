@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfrastructureInternal;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

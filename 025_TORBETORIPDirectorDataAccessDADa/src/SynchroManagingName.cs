@@ -1,6 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

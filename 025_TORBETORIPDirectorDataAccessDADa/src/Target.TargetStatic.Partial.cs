@@ -34,14 +34,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             // Get Requester from the pool
             IInfraRemoteDb requester = null;
-            InfraRemoteDB.InfraEnumStatus status = InfraRemoteDB.InfraEnumStatus.IDLE;
+            InfraRemoteDB.InfraEnumStatus status = InfraRemoteDB.InfraEnumStatus.NOT_CONNECTED;
             SqlDataReader reader = null;
             try
             {
                 requester = (InfraRemoteDB.IInfraRemoteDb)InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTargetIDs", m_LogType);
 
                 status = requester.Status;
-                if (status == InfraRemoteDB.InfraEnumStatus.IDLE)
+                if (status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // The first branch expands a backup node into the target IDs of its group
                     // members; the second returns the ID itself for any other type. Since the two
@@ -53,7 +53,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // type used in both branches.
                     object[] parameters = { _backupUnitID, (CIPRemoteConstants.XFileBackupType.BackupNode) };
 
-                    ReturnCode retCode = requester.Select(out reader, query, parameters);
+                    ReturnCode retCode = requester.Select(ref reader, query, parameters);
                     if (retCode == ReturnCode.OK)
                     {
 
@@ -148,7 +148,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 requester = (InfraRemoteDB.IInfraRemoteDb)InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("AddTarget", m_LogType);
 
-                if (requester.Status == InfraRemoteDB.InfraEnumStatus.IDLE)
+                if (requester.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // The XML unit is looked up by name in the same batch, taking the first one
                     // that has a non-empty backup path. If none matches, @IDXFILE stays NULL and
@@ -215,7 +215,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // under that name.
                 requester = (InfraRemoteDB.IInfraRemoteDb)InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("AddTarget", m_LogType);
 
-                if (requester.Status == InfraRemoteDB.InfraEnumStatus.IDLE)
+                if (requester.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     query = "INSERT INTO TargetAccess (TargetID, UserID,IsProprio) VALUES(@1,@2,@3)";
                     // The third value marks this user as the owner of the target.
@@ -270,7 +270,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_targetIDs != null && _targetIDs.Count > 0)
                 {
                     requester = (InfraRemoteDB.IInfraRemoteDb)InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("RemoteTarget", m_LogType);
-                    if (requester.Status == InfraRemoteDB.InfraEnumStatus.IDLE)
+                    if (requester.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                     {
                         // The IDs are joined into the IN list as text. They are ints, so only
                         // digits and commas reach the SQL, e.g. {3, 7} gives "3,7".
@@ -437,7 +437,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 requester = (InfraRemoteDB.IInfraRemoteDb)InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("TargetNameAlreadyExist", m_LogType);
-                if (requester.Status == InfraRemoteDB.InfraEnumStatus.IDLE)
+                if (requester.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // LIKE is used, so any % or _ in the name acts as a wildcard. Only targets
                     // visible to the current user are counted.
@@ -445,7 +445,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // Only @1 appears in the query; the trimmed name matches how AddTarget stores
                     // names.
                     object[] parameters = { _Name.Trim(), (byte)0 };
-                    retRequest = requester.Scalar(out result, query, parameters);
+                    retRequest = requester.Scalar(ref result, query, parameters);
                     if (retRequest == ReturnCode.OK)
                     {
                         // OK means the name is taken. NOT_OK covers a free name and a failed query
@@ -514,7 +514,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // runs through the target object, and using releases the requester.
                     using (InfraRemoteDB.IInfraRemoteDb requester = (InfraRemoteDB.IInfraRemoteDb)InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTargetIdFromGuid", m_LogType))
                     {
-                        if (requester.Status == InfraRemoteDB.InfraEnumStatus.IDLE)
+                        if (requester.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                         {
                             string query = string.Format("SELECT * FROM Target WHERE Target.Guid = @1 AND {0}",_userManager.AllTypeTargetClause);
                             ReturnCodeGeneric<List<IDATarget>> retCode = target.SelectFromDB(query, new object[] { _targetGuid }, false);
@@ -571,7 +571,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 requester = (InfraRemoteDB.IInfraRemoteDb)InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTargetIDFromFullPath", m_LogType);
 
                 // A blank path skips the query and returns NOT_OK with a null ID.
-                if ((!String.IsNullOrWhiteSpace(_fullPath)) && (requester.Status == InfraRemoteDB.InfraEnumStatus.IDLE))
+                if ((!String.IsNullOrWhiteSpace(_fullPath)) && (requester.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED))
                 {
                     query = "SELECT ID FROM Target WHERE (Directory = @1 OR Directory = @2) ";
 
@@ -592,7 +592,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     }
 
                     object[] parameters = { tmpWithSlash, tmpWhithoutSlash };
-                    returned.ReturnCode = requester.Scalar(out result, query, parameters);
+                    returned.ReturnCode = requester.Scalar(ref result, query, parameters);
                     // A query that finds no row can still return OK, so check for a null value
                     // before using the ID. Where several targets share the folder, the first row's
                     // ID is taken.
@@ -646,7 +646,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 // Same matching as for the full path, applied to LoResPath: a blank path returns
                 // NOT_OK, and trailing-backslash variants both match.
-                if ((!String.IsNullOrWhiteSpace(_fullPath)) && (requester.Status == InfraRemoteDB.InfraEnumStatus.IDLE))
+                if ((!String.IsNullOrWhiteSpace(_fullPath)) && (requester.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED))
                 {
                     query = "SELECT ID FROM Target WHERE (LoResPath = @1 OR LoResPath = @2) ";
 
@@ -667,7 +667,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     }
 
                     object[] parameters = { tmpWithSlash, tmpWhithoutSlash };
-                    returned.ReturnCode = requester.Scalar(out result, query, parameters);
+                    returned.ReturnCode = requester.Scalar(ref result, query, parameters);
                     if ((returned.ReturnCode == ReturnCode.OK) && (result != null)
                         && (result != DBNull.Value) && result is int)
                     {

@@ -5,8 +5,7 @@ using System.Security.Cryptography;
 using System.ComponentModel;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -182,7 +181,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // An exception here is logged, not rethrown. The bytes appended before the failing
                 // field are still returned, so the array can be shorter than a full record.
                 // Nothing in the result marks that it is incomplete.
-                InfraSingleton<IIPDirectorInfra>.Instance.Log.AddException(m_LogType, _e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _e);
             }
 
             // Converted to an array whether or not packing completed.
@@ -275,7 +274,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // therefore stops instead of reading the rest at a misaligned offset. Fields read
                 // before the failure keep their new values, and the remaining fields keep whatever
                 // they held before the call.
-                InfraSingleton<IIPDirectorInfra>.Instance.Log.AddException(m_LogType, _e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _e);
                 // This position is returned even when the failure happened partway through.
                 // Callers cannot tell a failed read from a complete one by the return value alone.
                 ll_StartCounter = _ByteData.Length;

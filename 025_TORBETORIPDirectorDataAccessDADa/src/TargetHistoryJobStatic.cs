@@ -9,6 +9,7 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -45,7 +46,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         // The descending ID order is what makes row 0 the latest job. Removing it would return an
         // arbitrary matching row.
-        l_orderedBy.Add(l_theDAPrivateTargetHistoryJob, l_theDAPrivateTargetHistoryJob.ID, DAOrderType.DESC);
+        l_orderedBy.Add(l_theDAPrivateTargetHistoryJob, l_theDAPrivateTargetHistoryJob.ID, DAOrderType.desc);
 
         l_rcDao = ((IDADataObjectBase<IDATargetHistoryJob>)l_theDAPrivateTargetHistoryJob).SelectFromDB(false, l_orderedBy);
 
@@ -78,7 +79,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         IDAOrderBy<IDATargetHistoryJob> l_orderedBy = DataAccess.DAFactory.Instance.CreateIDAOrderBy<IDATargetHistoryJob>("GetLastJobForAssetItem");
 
-        l_orderedBy.Add(l_theDAPrivateTargetHistoryJob, l_theDAPrivateTargetHistoryJob.ID, DAOrderType.DESC);
+        l_orderedBy.Add(l_theDAPrivateTargetHistoryJob, l_theDAPrivateTargetHistoryJob.ID, DAOrderType.desc);
 
         l_rcDao = ((IDADataObjectBase<IDATargetHistoryJob>)l_theDAPrivateTargetHistoryJob).SelectFromDB(false, l_orderedBy);
 
@@ -115,13 +116,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLastJobProgressTCForAssetItemID", m_LogType);
 
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The first attempt looks for a PRIMARY item of the same asset that also has the same
           // Mode as the given item.
           l_query = "SELECT ID FROM AssetItem,(SELECT AssetID, Mode FROM AssetItem WHERE ID = @1)t " +
                 "WHERE AssetItem.AssetID = t.AssetID AND Type = @2 AND (AssetItem.Mode = t.Mode);";
-          l_returnCode = l_infraDB.Select(out l_reader, l_query, _assetItemID, CIPRemoteConstants.AssetItemType.PRIMARY);
+          l_returnCode = l_infraDB.Select(ref l_reader, l_query, _assetItemID, CIPRemoteConstants.AssetItemType.PRIMARY);
           if (l_returnCode == ReturnCode.OK && l_reader.Read())
           {
             l_assetID = l_reader.GetInt32(0);
@@ -139,7 +140,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // asset.
             l_query = "SELECT TOP 1 ID FROM AssetItem,(SELECT AssetID, Mode FROM AssetItem WHERE ID = @1)t " +
             "WHERE AssetItem.AssetID = t.AssetID AND AssetItem.Type = @2 ORDER BY t.Mode Desc;";
-            l_returnCode = l_infraDB.Select(out l_reader, l_query, _assetItemID, CIPRemoteConstants.AssetItemType.PRIMARY);
+            l_returnCode = l_infraDB.Select(ref l_reader, l_query, _assetItemID, CIPRemoteConstants.AssetItemType.PRIMARY);
             if (l_returnCode == ReturnCode.OK && l_reader.Read())
             {
               l_assetID = l_reader.GetInt32(0);
@@ -271,11 +272,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserID", m_LogType);
 
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           l_query = "SELECT UserID FROM TargetHistoryJob WHERE ID=@1";
 
-          l_rc.ReturnCode = l_infraDB.Scalar(out l_valueObj, l_query, _targetHistoryJobID);
+          l_rc.ReturnCode = l_infraDB.Scalar(ref l_valueObj, l_query, _targetHistoryJobID);
           if (l_rc == ReturnCode.OK && l_valueObj != null && l_valueObj != DBNull.Value && l_valueObj is int)
           {
             l_rc.ReturnValue = (int)l_valueObj;
@@ -382,7 +383,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetID", m_LogType);
 
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string l_query = "SELECT TOP 1 ID FROM TargetHistoryJob WHERE ElementID = @1 AND ElementType = @2 AND Status IN (@3, @4)";
           // Returning from inside try still runs finally, so the connection is destroyed before
@@ -434,7 +435,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetStatus", m_LogType);
 
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           string l_query = @"
             SELECT TOP 1 Status
@@ -489,7 +490,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetToFinished", m_LogType);
 
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           StringBuilder l_queryBuilder
             = new StringBuilder(@"
@@ -562,14 +563,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLastestCreatedClipInfo", m_LogType);
 
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           // The left outer join keeps jobs whose TargetID has no Target row. That is why Type and
           // Name are read with IsDBNull checks.
           l_query = "SELECT TargetHistoryJob.ID, Status, ErrorMsg, Target.[Type], Target.[Name], CreationDate, LastUpdate " +
                     "FROM TargetHistoryJob left outer Join Target on TargetID=Target.ID " +
                     "WHERE ElementID=@1 AND UserID=@2 AND TargetHistoryJob.ElementType=@3";
-          l_returnCode = l_infraDB.Select(out l_reader, l_query, _CurrentAssetItem, _UserID, _ItemType);
+          l_returnCode = l_infraDB.Select(ref l_reader, l_query, _CurrentAssetItem, _UserID, _ItemType);
           if (l_returnCode == ReturnCode.OK)
           {
             while (l_reader.Read())
@@ -671,7 +672,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTotalTransferDurationRunning", m_LogType);
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           l_query = "SELECT Asset.LimitDuration, AssetItem.VideoFormat FROM Asset,AssetItem,TargetHistoryJob,Target " +
                     "WHERE TargetHistoryJob.Status IN (@1,@2,@3) AND AssetItem.ID = TargetHistoryJob.ElementID " +
@@ -682,7 +683,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             l_query += " AND TargetHistoryJob.UserID = @5";
           }
 
-          if ( l_infraDB.Select(out l_reader, l_query, CIPRemoteConstants.TargetJobHistoryStatus.WAITING,
+          if ( l_infraDB.Select(ref l_reader, l_query, CIPRemoteConstants.TargetJobHistoryStatus.WAITING,
                                                       CIPRemoteConstants.TargetJobHistoryStatus.PENDING,
                                                       CIPRemoteConstants.TargetJobHistoryStatus.RUNNING,
                                                       CIPRemoteConstants.DragDropItemType.NONE,
@@ -757,7 +758,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteHistory", m_LogType);
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           //Mark the record as to be deleted.
           l_query = "UPDATE TargetHistoryJob SET Deleted=1 WHERE STATUS IN (@1,@2,@3,@4,@5) ";
@@ -838,7 +839,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteAll", m_LogType);
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY )
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED )
         {
           l_query = "DELETE FROM TargetHistoryJob ";
           if (_OnlyForCurrentUser)
@@ -911,7 +912,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         l_infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteSelected", m_LogType);
-        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.READY)
+        if (l_infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
           //Mark the record as to be deleted.
           StringBuilder updateQuery;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.DataAccess.DAEnum;
-using TORBETOR.IPDirector.DataAccess.PropertyCollection;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraBankDB;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
@@ -32,7 +28,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 InfraBankDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(@"GetTargetIDAssetIDFromAssetItemID", m_LogType);
-                if (InfraBankDB.Status == InfraEnumStatus.INITIALISED)
+                if (InfraBankDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The subquery resolves the asset item to its asset, so every target row for
                     // that asset is returned, not only those tied to this item.
@@ -121,7 +117,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 InfraBankDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(@"DeleteFromAssetItemID", m_LogType);
-                if (InfraBankDB.Status == InfraEnumStatus.INITIALISED)
+                if (InfraBankDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     string sqlCommand = @"DELETE FROM TargetToDo WHERE AssetID IN (SELECT AssetID FROM AssetItem WHERE ID=@1)";
 

@@ -1,5 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

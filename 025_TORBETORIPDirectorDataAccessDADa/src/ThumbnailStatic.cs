@@ -34,7 +34,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     sqlstr = "SELECT count(0) FROM Thumbnail WHERE GrabType=@1";
-                    returnCode = infraRemoteDb.Scalar(out countObj, sqlstr, _type);
+                    returnCode = infraRemoteDb.Scalar(ref countObj, sqlstr, _type);
                     result.ReturnCode = returnCode;
 
                     // The scalar is used only when it came back as a boxed Int32; any other type
@@ -96,7 +96,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                            + "WHERE BackupPath IS NOT NULL "
                            + "AND BackupPath !=''";
 
-                    result.ReturnCode = infraRemoteDb.Select(out sqlRdr, sqlstr);
+                    result.ReturnCode = infraRemoteDb.Select(ref sqlRdr, sqlstr);
 
                     if (result.ReturnCode == ReturnCode.OK)
                     {
@@ -186,7 +186,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // Every storage that is not in error, plus any file transfer machine whatever
                     // its state, is collected here and then excluded from the clip query below.
                     sqlstr = "SELECT ID FROM Storage WHERE State<>@1 OR TypeMachine=@2";
-                    result.ReturnCode = infraRemoteDb.Select(out sqlRdr, sqlstr, CIPRemoteConstants.StorageState.ERROR,
+                    result.ReturnCode = infraRemoteDb.Select(ref sqlRdr, sqlstr, CIPRemoteConstants.StorageState.ERROR,
                                                                                                                                 CIPRemoteConstants.TypeMachine.FILE_TRANSFER);
                     if (result.ReturnCode == ReturnCode.OK)
                     {
@@ -230,7 +230,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                             "ORDER BY AssetID ASC,AssetItem.Mode ASC", _count, local);
                     // Parameter order matches @1, @2 and @3 in the statement; modes are passed as
                     // bytes to match the column type.
-                    result.ReturnCode = infraRemoteDb.Select(out sqlRdr, sqlstr,
+                    result.ReturnCode = infraRemoteDb.Select(ref sqlRdr, sqlstr,
                                                                 CIPRemoteConstants.AssetItemType.CLIP,
                                                                 (byte)CIPRemoteConstants.AssetItemMode.PROXY,
                                                                 (byte)CIPRemoteConstants.AssetItemMode.HIGHRES);
@@ -367,7 +367,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     // Note the parameters are given in @1, @2 order even though @2 appears first
                     // in the statement.
-                    result.ReturnCode = infraRemoteDb.Select(out sqlRdr, sqlstr, CIPRemoteConstants.AssetItemType.CLIP_PLAYLIST,
+                    result.ReturnCode = infraRemoteDb.Select(ref sqlRdr, sqlstr, CIPRemoteConstants.AssetItemType.CLIP_PLAYLIST,
                                                                                     CIPRemoteConstants.SQLStatus.CURRENT);
 
                     if (result.ReturnCode == ReturnCode.OK)

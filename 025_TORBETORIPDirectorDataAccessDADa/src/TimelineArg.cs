@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -299,7 +297,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 // A new large-representation TimeCode is always created, even when the bytes are
                 // all zero, so after reading the value is never null.
-                m_TimeLineRefTimeCode.ForceValue = new TimeCode(TimeCode.TIMECODE_REPRESENTATION.TIMECODE_LARGE);
+                m_TimeLineRefTimeCode.ForceValue = new TimeCode((byte)4);
                 m_TimeLineRefTimeCode.Value.FromByte(
                     _byteData[startCounter],
                     _byteData[startCounter + 1],

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -15,7 +13,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// </summary>
     [Serializable]
     [TableDBNameAttribute("NO_TABLE")]
-    class TimelineArgBase : DataObjectBase<IDATimelineArgBase, TimelineArgBase>
+    class TimelineArgBase : DataObjectBase<IDATimelineArgBase, TimelineArgBase>, IDATimelineArgBase
     {
         /// <summary>
         /// Backed by a static field, so every instance shares one binding table, and setting it

@@ -2,17 +2,7 @@ using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Result;
 using System.Xml.Serialization;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.DBSerializer;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Detail;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.DriveSelection;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.TORBETORDatabase;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Filter;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDAppli;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDTransfer;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Log;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.PlaylistList;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -2,17 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPublic;
-using TORBETOR.IPDirector.DataAccess.DADataObjectInternal;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
     /// <summary>
     /// Convert timeline selection to a playlist.
     /// </summary>
-    [TableDBName(name = "NO_TABLE")]
+    [TableDBName("NO_TABLE")]
     [Serializable]
     internal class TimelineConvertPlaylistArg : DataObjectBase<IDATimelineConvertPlaylistArg, TimelineConvertPlaylistArg>, IDATimelineConvertPlaylistArg
     {

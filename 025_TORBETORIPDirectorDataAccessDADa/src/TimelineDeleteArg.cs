@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPublic;
-using TORBETOR.IPDirector.DataAccess.DADataObjectInternal;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStruct;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -30,7 +28,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       // Returns OK only when the update call reports OK; a thrown exception or a non-OK call
       // yields NOT_OK, and an update that matches no row is not treated as a failure here.
       IInfraRemoteDb    infraRemote = null;
-      ReturnCode        resource    = 0;
+      ReturnCode        resource    = ReturnCode.NOT_OK;
 
       // Create infra query
       try
@@ -572,7 +570,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           if (sql_selection.Length > 0) query += " AND (" + sql_selection + ") ";
           query += " ))";
 
-          ReturnCode result = infraRemote.Select(out reader, query, (uint)_irqIn, (uint)_irqOut, CIPRemoteConstants.SQLStatus.VALID, (int)_serialNum, _numTimeline);
+          ReturnCode result = infraRemote.Select(ref reader, query, (uint)_irqIn, (uint)_irqOut, CIPRemoteConstants.SQLStatus.VALID, (int)_serialNum, _numTimeline);
           if (result == ReturnCode.OK)
           {
             List<uint> list = new List<uint>();

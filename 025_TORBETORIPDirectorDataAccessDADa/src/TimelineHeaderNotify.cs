@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Data.Common;
 using System.Data.SqlTypes;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -3,7 +3,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     #region using
     using System;
     using System.Collections.Generic;
-    using TORBETOR.IPDirector.IPDataAccessFactories;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Infrastructure;
     #endregion

@@ -22,6 +22,21 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     [TableDBNameAttribute("NO_TABLE")]
 	internal class TimelineNotify : DataObjectBase<IDATimelineNotify, TimelineNotify>, IDATimelineNotify
 	{
+        /// <summary>
+        /// Notification types whose body is a TimelineHeaderNotify. New and deleted are the
+        /// CREATE_TIMELINE and DELETE_TIMELINE codes; the others take codes of their own.
+        /// </summary>
+        internal enum TimelineNotification : byte
+        {
+            TIMELINE_NEW = (byte)DANotificationType.CREATE_TIMELINE,
+            TIMELINE_DELETED = (byte)DANotificationType.DELETE_TIMELINE,
+            TIMELINE_FILLED = 51,
+            TIMELINE_MARK,
+            TIMELINE_OUT_SET,
+            TIMELINE_SOFT_MARKED,
+            TIMELINE_SOFT_UNLOCK
+        }
+
 		#region Fields
 
         /// <summary>
@@ -648,10 +663,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 m_ClipLouthID.ForceValue = m_ClipLouthID.ForceValue.IPD_FromByteArray(false, _byteData[counter], _byteData[counter + 1], _byteData[counter + 2], _byteData[counter + 3], _byteData[counter + 4], _byteData[counter + 5], _byteData[counter + 6], _byteData[counter + 7]);
                 counter += CIPRemoteConstants.ClipLouthIdSize;
                 // The timecode object is created as TC_ORIGINAL and then filled from its 8 bytes.
-                m_TCIn.ForceValue = new TimeCode((Byte)TimeCode.TcType.TC_ORIGINAL);
+                m_TCIn.ForceValue = new TimeCode((Byte)CIPRemoteConstants.TC_PRIMARY.TC_ORIGINAL);
                 m_TCIn.Value.FromByte(_byteData[counter], _byteData[counter + 1], _byteData[counter + 2], _byteData[counter + 3], _byteData[counter + 4], _byteData[counter + 5], _byteData[counter + 6], _byteData[counter + 7]);
                 counter += 8;
-                m_TCOut.ForceValue = new TimeCode((Byte)TimeCode.TcType.TC_ORIGINAL);
+                m_TCOut.ForceValue = new TimeCode((Byte)CIPRemoteConstants.TC_PRIMARY.TC_ORIGINAL);
                 m_TCOut.Value.FromByte(_byteData[counter], _byteData[counter + 1], _byteData[counter + 2], _byteData[counter + 3], _byteData[counter + 4], _byteData[counter + 5], _byteData[counter + 6], _byteData[counter + 7]);
                 counter += 8;
                 m_TcTypeTransmitted.ForceValue = _byteData[counter];

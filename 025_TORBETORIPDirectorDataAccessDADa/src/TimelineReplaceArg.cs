@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.DataAccessEntity;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -345,7 +344,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // On any failure the whole buffer is dropped, so the caller receives an empty
                 // array rather than a partial message.
-                DAFactory.Instance.Log.AddException(m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                 xlistByteData.Clear();
             }
             return xlistByteData.ToArray();
@@ -452,7 +451,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception e)
             {
-                DAFactory.Instance.Log.AddException(m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                 // On a failure the position jumps to the end of the array, so an enclosing reader
                 // stops instead of parsing garbage.
                 xCounterSource = _byteData.Length;

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.DataAccessEntity;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -100,7 +99,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception e)
             {
-                DAFactory.Instance.Log.AddException(m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                 // On failure an empty array is returned, and the enclosing ToByte would then write
                 // this tag as zero bytes.
                 xlistByteData.Clear();
@@ -152,7 +151,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception e)
             {
-                DAFactory.Instance.Log.AddException(m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                 // On failure the count becomes the remainder of the array from the start position,
                 // which moves the caller's counter to the end of the data.
                 xCounterSource = _byteData.Length;

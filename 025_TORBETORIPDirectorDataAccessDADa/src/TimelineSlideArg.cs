@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.DataAccessEntity;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -98,7 +97,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception e)
             {
-                DAFactory.Instance.Log.AddException(m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                 // On failure the base header is also dropped, and an empty array is returned.
                 xlistByteData.Clear();
             }
@@ -136,7 +135,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception e)
             {
-                DAFactory.Instance.Log.AddException(m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                 // On failure the position moves to the end of the array, so a caller stops reading
                 // there.
                 xCounterSource = _byteData.Length;

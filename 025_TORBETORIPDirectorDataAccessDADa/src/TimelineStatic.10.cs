@@ -55,7 +55,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         "ORDER by State Desc ";
 
                     //Request the result
-                    if (objInfraRemoteDb.Select(out myReader, requestString, new object[] { (Int32)_LsmSerialNum, _NumUser }) != ReturnCode.OK)
+                    if (objInfraRemoteDb.Select(ref myReader, requestString, new object[] { (Int32)_LsmSerialNum, _NumUser }) != ReturnCode.OK)
                     {
                         // The reader is not opened on this path, so it is left untouched here.
                         objReturnResult.ReturnCode = ReturnCode.NOT_OK;
@@ -162,7 +162,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     //Request the result
                     object objResult = null;
                     // If Scalar does not return OK, the code stays NOT_OK and the value stays 255.
-                    if (objInfraRemoteDb.Scalar(out objResult, requestString, new object[] { (Int32)_serialNumber }) == ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref objResult, requestString, new object[] { (Int32)_serialNumber }) == ReturnCode.OK)
                     {
                         objReturnResult.ReturnCode = ReturnCode.OK;
                         objReturnResult.ReturnValue = Convert.ToByte(objResult);
@@ -235,7 +235,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     //Request the result
                     object objResult = null;
-                    if (objInfraRemoteDb.Scalar(out objResult, requestString, new object[] { _numUser, _state}) == ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref objResult, requestString, new object[] { _numUser, _state}) == ReturnCode.OK)
                     {
                         objReturnResult.ReturnCode = ReturnCode.OK;
                         objReturnResult.ReturnValue = Convert.ToByte(objResult);
@@ -306,7 +306,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     //Request the result
                     object objResult = null;
-                    if (objInfraRemoteDb.Scalar(out objResult, requestString, new object[] { (Int32)_serialNumber }) == ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref objResult, requestString, new object[] { (Int32)_serialNumber }) == ReturnCode.OK)
                     {
                         objReturnResult.ReturnCode = ReturnCode.OK;
                         objReturnResult.ReturnValue = Convert.ToString(objResult);
@@ -378,7 +378,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     String requestString = "Select Name, NumUser from Storage where SerialNumber = @1";
 
                     //Request the result
-                    if (objInfraRemoteDb.Select(out myReader, requestString, new object[] { (Int32)_lsmSerailNum }) == ReturnCode.OK)
+                    if (objInfraRemoteDb.Select(ref myReader, requestString, new object[] { (Int32)_lsmSerailNum }) == ReturnCode.OK)
                     {
                         while (myReader.Read())
                         {
@@ -478,7 +478,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 //If the database is connected
                 if (objInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
-                    if (objInfraRemoteDb.Select(out myReader, requestString, new object[] { _numUser }) == ReturnCode.OK)
+                    if (objInfraRemoteDb.Select(ref myReader, requestString, new object[] { _numUser }) == ReturnCode.OK)
                     {
                         if (myReader != null)
                         {
@@ -568,7 +568,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     //Request the result
                     object objResult = null;
-                    if (objInfraRemoteDb.Scalar(out objResult, requestString, new object[] { (Int32)_serialNumber}) == ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref objResult, requestString, new object[] { (Int32)_serialNumber}) == ReturnCode.OK)
                     {
                         objReturnResult.ReturnCode = ReturnCode.OK;
                         // Unboxing to the enum only works when the boxed value has the enum's
@@ -650,7 +650,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     //Request the result
                     object objResult = null;
-                    if (objInfraRemoteDb.Scalar(out objResult, requestString, new object[] { (Int32)_serialNumber}) == ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref objResult, requestString, new object[] { (Int32)_serialNumber}) == ReturnCode.OK)
                     {
                         objReturnResult.ReturnCode = ReturnCode.OK;
                         objReturnResult.ReturnValue = Convert.ToInt16(objResult);
@@ -733,7 +733,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     object scalar = null;
 
                     //Request the result
-                    if (objInfraRemoteDb.Scalar(out scalar, requestString, new object[] { _varID, (Int32)_serialNum }) != ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref scalar, requestString, new object[] { _varID, (Int32)_serialNum }) != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "Timeline - CheckIfVarIDAlreadyUsed - error ");
                         objReturnResult.ReturnValue = false;
@@ -745,7 +745,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     requestString = "Select ID From TimeLine where VarID = @1 and LsmSerialNum = @2 and LsmTimeLineNum != 0";
 
                     //Request the result
-                    if (objInfraRemoteDb.Scalar(out scalar, requestString, new object[] { _varID, (Int32)_serialNum }) != ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref scalar, requestString, new object[] { _varID, (Int32)_serialNum }) != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "Timeline - CheckIfVarIDAlreadyUsed - error ");
                         objReturnResult.ReturnValue = false;
@@ -852,7 +852,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     object scalar = null;
 
                     //Request the result
-                    if (objInfraRemoteDb.Scalar(out scalar, requestString, new object[] { _varID, (Int32)_serialNum }) != ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref scalar, requestString, new object[] { _varID, (Int32)_serialNum }) != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "Timeline - CheckIfVarIDAlreadyUsedForClip - error ");
                         objReturnResult.ReturnValue = false;
@@ -943,7 +943,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     object scalar = null;
 
                     //Request the result
-                    if (objInfraRemoteDb.Scalar(out scalar, requestString, new object[] { _num, (Int32)_serialNum }) != ReturnCode.OK)
+                    if (objInfraRemoteDb.Scalar(ref scalar, requestString, new object[] { _num, (Int32)_serialNum }) != ReturnCode.OK)
                     {
                         objReturnResult.ReturnValue = false;
                         return objReturnResult;

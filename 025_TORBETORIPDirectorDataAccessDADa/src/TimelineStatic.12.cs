@@ -5,9 +5,9 @@ using System.Text;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using InfraLibrary = TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Linq;
-using TORBETOR.IPDirector.Infrastructure.InfraModelPublic;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 
 

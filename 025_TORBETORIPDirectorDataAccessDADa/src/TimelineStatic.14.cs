@@ -9,7 +9,7 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
-    class TimelineStatic : IDATimelineStatic
+    partial class TimelineStatic : IDATimelineStatic
     {
         #region Variables
         /// <summary>
@@ -40,7 +40,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     }
                     strBuild[strBuild.Length - 1] = ')';
                     remSql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CanBeSendToArchive", m_LogType);
-                    if (remSql.Status == InfraEnumStatus.OPEN)
+                    if (remSql.Status == InfraEnumStatus.CONNECTED)
                     {
                         ReturnCode retScalar = remSql.ExecScalar(ref res, strBuild.ToString(), true);
                         if (retScalar == ReturnCode.OK && _Ids.IPD_CountDistinct<int>() == Convert.ToInt32(res.ToString()))
@@ -99,7 +99,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 remSql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CheckIfEmplacementFree", m_LogType);
-                if (remSql.Status == InfraEnumStatus.OPEN)
+                if (remSql.Status == InfraEnumStatus.CONNECTED)
                 {
                     object value = null;
                     string strSql = " SELECT " + IDAPlayerItemDal.ATTRIBUTE_Online
@@ -170,7 +170,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     + " order by LsmTimeLineNum";
 
                 remSql = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetTimeLinesNum", m_LogType);
-                if (remSql.Status == InfraEnumStatus.OPEN)
+                if (remSql.Status == InfraEnumStatus.CONNECTED)
                 {
                     if (remSql.Select(ref dr, sqlStrSelect, _serialNumber, (byte)CIPRemoteConstants.SqlStatus.PRELOAD) == ReturnCode.OK)
                     {

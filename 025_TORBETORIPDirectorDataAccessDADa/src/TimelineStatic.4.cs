@@ -35,7 +35,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("doLoadTimeLine", m_LogType);
-                if (DB.Status == InfraEnumStatus.OPEN)
+                if (DB.Status == InfraEnumStatus.CONNECTED)
                 {
 					timeLine.Tracks = new List<IDATimelineTrack>();
                     timeLine.ID.Value = _timeLineID;
@@ -267,7 +267,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getTimeLineInfo", m_LogType);
 
-                if (DB.Status == InfraEnumStatus.OPEN)
+                if (DB.Status == InfraEnumStatus.CONNECTED)
 				{
 					szRequest = "Select LsmSerialNum, LsmTimeLineNum, Name, AudioConfiguration, NumberOfTracks, VarID, Owner, InitialTC, Description, KWID1, KWID2, KWID3, KWID4, KWID5, ProfileID, ID"
                         + ", EstimatedDuration"
@@ -428,7 +428,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				
 				IDATimeline timeLine = DAFactory.Instance.CreateIDATimeline("getTimeLineProperties");
 				
-				if (DB.Status == InfraEnumStatus.OPEN)
+				if (DB.Status == InfraEnumStatus.CONNECTED)
 				{
 					if (DB.Select(ref myReader, szRequest, new object[] { _id }) == ReturnCode.OK)
 					{
@@ -545,7 +545,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getTimeLineIDFromLsmNum", m_LogType);
 				
-				if (DB.Status == InfraEnumStatus.OPEN)
+				if (DB.Status == InfraEnumStatus.CONNECTED)
 				{
                     string request = @"Select ID from TimeLine where LsmSerialNum = @1 and LsmTimeLineNum = @2";
 					
@@ -611,7 +611,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			{
 				DB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getTimeLineIDFromVarID", m_LogType);
                 
-				if (DB.Status == InfraEnumStatus.OPEN)
+				if (DB.Status == InfraEnumStatus.CONNECTED)
 				{
 					string request = @"Select ID from TimeLine where LsmSerialNum = @1 and VarID = @2";
 					

@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Every method checks that the connection is open before querying. When it is not,
                 // the result is NONE_DATABASE_CONNECTED, which callers can tell apart from a plain
                 // NOT_OK.
-                if (l_lRemoteDb.Status == InfraEnumStatus.CONNEXION_OPEN)
+                if (l_lRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // request
                     string s_sql = "Select LsmTimeLineNum from TimeLine where ID = @1";
@@ -107,7 +107,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // create a remote db access
                 l_lRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getPlaylistInfo", m_LogType);
 
-                if (l_lRemoteDb.Status == InfraEnumStatus.CONNEXION_OPEN)
+                if (l_lRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // request
                     l_sql = "Select LsmPlaylistNum, LsmSerialNum, Name, VarID, IpdBasedPlaylistID from IpdBasedPlaylistItem where ID = @1";
@@ -209,7 +209,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // create a remote db access
                 l_lRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getFirstTrainVideoFormat", m_LogType);
 
-                if (l_lRemoteDb.Status == InfraEnumStatus.CONNEXION_OPEN)
+                if (l_lRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // request
                     string s_sql = " SELECT VideoFormat FROM AssetItem " +
@@ -295,7 +295,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // create a remote db access
                 l_lRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getElemID", m_LogType);
 
-                if (l_lRemoteDb.Status == InfraEnumStatus.CONNEXION_OPEN)
+                if (l_lRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // request
                     string s_sql = "SELECT TimeLineElem.ID FROM (TimeLineTrack INNER JOIN TimeLineElem ON TimeLineTrack.ID = TimeLineElem.TrackID) " +
@@ -372,7 +372,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // create a remote db access
                 l_lRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getClipInfo", m_LogType);
 
-                if (l_lRemoteDb.Status == InfraEnumStatus.CONNEXION_OPEN)
+                if (l_lRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // request
                     string s_sql = " SELECT AssetItem.AssetItemTodLimitIn, AssetItem.AssetItemTodLimitOut, AssetItem.AssetItemTodTCIn, AssetItem.AssetItemTodTCOut,  " +

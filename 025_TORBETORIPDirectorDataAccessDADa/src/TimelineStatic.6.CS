@@ -21,7 +21,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getClipInfo", m_LogType);
-                if (infraRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.connected)
+                if (infraRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
 
                     String strRequest = " SELECT AssetItem.AssetItemTodLimitIn, AssetItem.AssetItemTodLimitOut, AssetItem.AssetItemTodTCIn, AssetItem.AssetItemTodTCOut, " +
@@ -229,7 +229,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetClipIDs", m_LogType);
-                if (infraRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.connected)
+                if (infraRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
 
                     String strRequest = "Select ID from AssetItem where ClipLouthID in (select ClipLouthID from TimeLineElem where TrackID in (select ID from TimeLineTrack where TimeLineID = @1))";
@@ -309,7 +309,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("getClipInfoForElem", m_LogType);
-                if (infraRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.connected)
+                if (infraRemoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     String strRequest = "Select AssetItem.ID, " +
                                         "AssetItem.VideoFormat, " +

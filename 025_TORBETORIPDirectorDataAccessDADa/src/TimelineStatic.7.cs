@@ -35,7 +35,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // 0, which would make every row match below.
                     ushort currentTrack = (ushort)(1 << _elem.Track.TrackNumber.Value);
 
-                    ReturnCode Status = remoteDb.Select(out dataReader, strSql, (int)_serialNum, _elem.Track.LsmTimeLineNum.Value, _elem.IRQIn.Value);
+                    ReturnCode Status = remoteDb.Select(ref dataReader, strSql, (int)_serialNum, _elem.Track.LsmTimeLineNum.Value, _elem.IRQIn.Value);
                     if (Status == ReturnCode.OK)
                     {
                         // All five lists are replaced before any row is read. An element that had
@@ -164,7 +164,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // This is the same per-track bit as in getTagInfoForElem. Track 2 gives 4.
                     ushort currentTrack = (ushort)(1 << _elem.Track.TrackNumber.Value);
 
-                    ReturnCode Status = remoteDb.Select(out dataReader, strSql, _tlID, _elem.IRQIn.Value);
+                    ReturnCode Status = remoteDb.Select(ref dataReader, strSql, _tlID, _elem.IRQIn.Value);
                     if (Status == ReturnCode.OK)
                     {
                         _elem.TagsSwap = new List<IDATimelineTag>();
@@ -273,7 +273,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     strSql = "Select TimeCodeTod, Description, Color, TCNegative from Locator where ElementId= @1";
 
-                    ReturnCode Status = remoteDb.Select(out dataReader, strSql, _elem.ID.Value);
+                    ReturnCode Status = remoteDb.Select(ref dataReader, strSql, _elem.ID.Value);
                     if (Status == ReturnCode.OK)
                     {
                         // The list is replaced on every successful query. When there are no rows,
@@ -371,7 +371,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // When the scalar is null (no row found), the code stays NOT_OK. A DBNull
                     // column value, however, is not null here, and Convert.ToString turns it into
                     // an empty string that is reported as OK.
-                    if (remoteDb.Scalar(out scalar, strSql, _id) == ReturnCode.OK && scalar != null)
+                    if (remoteDb.Scalar(ref scalar, strSql, _id) == ReturnCode.OK && scalar != null)
                     {
                         result.ReturnCode = ReturnCode.OK;
                         result.ReturnValue = Convert.ToString(scalar);
@@ -424,7 +424,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // matches, Convert.ToString(null) gives an empty string and the result is
                     // still OK. If several online items share the source, the scalar takes the
                     // first row's value.
-                    if (remoteDb.Scalar(out scalar, strSql, _id) == ReturnCode.OK)
+                    if (remoteDb.Scalar(ref scalar, strSql, _id) == ReturnCode.OK)
                     {
                         result.ReturnCode = ReturnCode.OK;
                         result.ReturnValue = Convert.ToString(scalar);
@@ -478,7 +478,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // which cannot be told apart from camera "A". A DBNull value makes Convert
                     // throw, and the result becomes NOT_OK. The subquery also throws if more than
                     // one asset item has this louth ID.
-                    if (remoteDb.Scalar(out scalar, strSql, _louthID) == ReturnCode.OK)
+                    if (remoteDb.Scalar(ref scalar, strSql, _louthID) == ReturnCode.OK)
                     {
                         result.ReturnCode = ReturnCode.OK;
                         result.ReturnValue = Convert.ToInt32(scalar);
@@ -530,7 +530,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     string strSql=" SELECT Asset.PrimaryType, AssetItem.VideoFormat, AssetItem.AssetItemTodTCIn, AssetItem.AssetItemUserTCIn FROM Asset,AssetItem WHERE AssetItem.ClipLouthID = @1 and Asset.ID = AssetItem.AssetID";
 
-                    ReturnCode Status = remoteDb.Select(out dataReader, strSql, _louthID);
+                    ReturnCode Status = remoteDb.Select(ref dataReader, strSql, _louthID);
 
                     if (Status == ReturnCode.OK)
                     {
@@ -617,7 +617,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     // Only asset items of type LOUTH match. Items that share the louth ID but have
                     // another Type are ignored.
-                    ReturnCode Status = remoteDb.Select(out dataReader, strSql, _louthId, CIPRemoteConstants.AssetItemType.LOUTH);
+                    ReturnCode Status = remoteDb.Select(ref dataReader, strSql, _louthId, CIPRemoteConstants.AssetItemType.LOUTH);
                     if (Status == ReturnCode.OK)
                     {
 
@@ -724,7 +724,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     object scalar = null;
                     // When no track matches, the scalar is null and Convert.ToInt32(null) returns
                     // 0, so the result is OK with a value of 0 rather than NOT_OK.
-                    if (remoteDb.Scalar(out scalar, strSql, _timelineID, _number) == ReturnCode.OK)
+                    if (remoteDb.Scalar(ref scalar, strSql, _timelineID, _number) == ReturnCode.OK)
                     {
                         result.ReturnCode = ReturnCode.OK;
                         result.ReturnValue = Convert.ToInt32(scalar);

@@ -46,7 +46,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 								"WHERE (TimeLineElem.ID = @1) " +
 								"ORDER BY TimeLineTrack.Type, TimeLineTrack.TrackNumber, TimeLineElem.IRQIn";
 
-					if (infraDB.Select(out sqlMyReader, query, _id) == ReturnCode.OK)
+					if (infraDB.Select(ref sqlMyReader, query, _id) == ReturnCode.OK)
 					{
 						// timelineElem found
 						short trackNumber = 0;
@@ -535,7 +535,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 						" TimeLineElem.ClipLouthID != '@BLKCLP!' AND " +
 						" TimeLineElem.ClipLouthID != '@WHTCLP!'";
 
-					if (infraDB.Select(out sqlMyReader, query, _timelineNum, (int)_serialNum, CIPRemoteConstants.SQLStatus.ACTIVE) == ReturnCode.OK)
+					if (infraDB.Select(ref sqlMyReader, query, _timelineNum, (int)_serialNum, CIPRemoteConstants.SQLStatus.ACTIVE) == ReturnCode.OK)
 					{
 						while (sqlMyReader.Read())
 						{

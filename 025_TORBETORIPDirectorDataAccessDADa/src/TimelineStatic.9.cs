@@ -5,6 +5,7 @@ using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using InfraEnumSourceItemStatus = RenlaNix.CIPRemoteConstants.SQLStatus;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

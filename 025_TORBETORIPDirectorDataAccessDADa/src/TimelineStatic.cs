@@ -5,13 +5,10 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Text;
 
-using DAFactory = TORBETOR.IPDirector.DataAccess.DAFactory.Instance;
-using DAStatic = TORBETOR.IPDirector.DataAccess.DAStatic.Instance;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.DataAccess.DADataObjectInterface;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
 #endregion
 
@@ -39,7 +36,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remote = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("InsertTimelineTag", m_LogType);
 
-                if (remote.Status == InfraRemoteDB.InfraEnumStatus.OK)
+                if (remote.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     //Execute the query
                     string sql = "Insert Into TimeLineTag (SerialNum, TimeLineNum, TrackNum, IRQIn, Offset, Type, Param) values (@1,@2,@3,@4,@5,@6,@7)";
@@ -110,7 +107,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remote = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("updateTimelineElem", m_LogType);
 
-                if (remote.Status == InfraRemoteDB.InfraEnumStatus.OK)
+                if (remote.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     //Execute the query
                     string sql = "Update TimeLineElem set LsmID = @1, LsmSerialNum = @2 where ID = @3";
@@ -176,7 +173,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // show that name and not the method name.
                 remote = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateTimeline", m_LogType);
 
-                if (remote.Status == InfraRemoteDB.InfraEnumStatus.OK)
+                if (remote.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     String sql;
 
@@ -282,7 +279,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Opens the connection the clip owner updates run on.
                 remote = remote = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateClipsOwner", m_LogType);
 
-                if (remote.Status == InfraRemoteDB.InfraEnumStatus.OK)
+                if (remote.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     //Request the Louths IDs from the TimeLine
                     List<IDAPairLouthIDAssetItemID> listLouthIDs = new List<IDAPairLouthIDAssetItemID>();
@@ -308,7 +305,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         while (reader.Read())
                         {
-                            IDAPairLouthIDAssetItemID tmpPair = DAFactory.CreateIDAPairLouthIDAssetItemID("UpdateClipsOwner");
+                            IDAPairLouthIDAssetItemID tmpPair = DAFactory.Instance.CreateIDAPairLouthIDAssetItemID("UpdateClipsOwner");
 
                             tmpPair.LouthID = reader.GetString(0);
                             tmpPair.ID = reader.GetInt32(1);
@@ -432,14 +429,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remote = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateTimelineMetadata", m_LogType);
 
-                if (remote.Status == InfraRemoteDB.InfraEnumStatus.OK)
+                if (remote.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     //Get the Timeline ID
                     ReturnCodeGeneric<Int32?> timeLineIDDest = getTimeLineIDFromLsmNum(_serialNumDestination, (short)_numTLDestination);
 
                     // The destination must resolve to an ID of 0 or more. If it does not, nothing
                     // is changed and NOT_OK is returned, without a log entry.
-                    if (timeLineIDDest.ReturnCodeValue == ReturnCode.OK &&
+                    if (timeLineIDDest.ReturnCode == ReturnCode.OK &&
                         timeLineIDDest.ReturnValue != null &&
                         timeLineIDDest.ReturnValue > -1)
                     {
@@ -484,23 +481,23 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 
                         //Update the Profile
-                        ReturnCodeGeneric<IDAProfile> retProfile = DAStatic.MetadataStatic.GetProfile(CIPRemoteConstants.ProfileType.TIMELINE, oldTimeLine.ID.Value);
+                        ReturnCodeGeneric<IDAProfile> retProfile = DAStatic.Instance.MetadataStatic.GetProfile(CIPRemoteConstants.ProfileType.TIMELINE, oldTimeLine.ID.Value);
 
-                        if (retProfile.ReturnCodeValue == ReturnCode.OK)
+                        if (retProfile.ReturnCode == ReturnCode.OK)
                         {
                             if (retProfile.ReturnValue != null)
                             {
                                 // The profile's user fields are loaded first, because LoadValues
                                 // fills values for those fields.
-                                retProfile.ReturnValue.ProfileUFs = DAStatic.MetadataStatic.GetUserFieldsForProfile(retProfile.ReturnValue.ID.Value).ReturnValue;
+                                retProfile.ReturnValue.ProfileUFs = DAStatic.Instance.MetadataStatic.GetUserFieldsForProfile(retProfile.ReturnValue.ID.Value).ReturnValue;
 
-                                DAStatic.MetadataStatic.LoadValues(retProfile.ReturnValue, CIPRemoteConstants.ProfileType.TIMELINE, oldTimeLine.ID.Value);
-                                DAStatic.MetadataStatic.SaveProfileValue(CIPRemoteConstants.ProfileType.TIMELINE, intTimeLineIDDest, retProfile.ReturnValue);
+                                DAStatic.Instance.MetadataStatic.LoadValues(retProfile.ReturnValue, CIPRemoteConstants.ProfileType.TIMELINE, oldTimeLine.ID.Value);
+                                DAStatic.Instance.MetadataStatic.SaveProfileValue(CIPRemoteConstants.ProfileType.TIMELINE, intTimeLineIDDest, retProfile.ReturnValue);
                             }
                             else
                             {
                                 //If there is no Profile (None) we should delete the old one
-                                DAStatic.MetadataStatic.DeleteOldValues(CIPRemoteConstants.ProfileType.TIMELINE, intTimeLineIDDest);
+                                DAStatic.Instance.MetadataStatic.DeleteOldValues(CIPRemoteConstants.ProfileType.TIMELINE, intTimeLineIDDest);
                             }
                         }
 
@@ -515,7 +512,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // Every bin that holds the source timeline gets a new BinElem row
                                 // for the destination, marked VALIDATE. Existing destination rows
                                 // are not removed first, so calling this again adds rows again.
-                                if (remote.Select(ref reader, sql, oldTimeLine.ID.Value, (int)DataObjectType.TIMELINE) == ReturnCode.OK)
+                                if (remote.Select(ref reader, sql, oldTimeLine.ID.Value, (int)CIPRemoteConstants.BinElemType.TIMELINE) == ReturnCode.OK)
                                 {
                                     while (reader.Read())
                                     {
@@ -534,7 +531,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         sql = "Insert into BinElem (BinID, ElemID, ElemType, PostProcessStatus) values (@1, @2, @3, @4)";
                                         foreach (Int32 IDBin in listBins)
                                         {
-                                            if (remote.Insert(sql, IDBin, intTimeLineIDDest, (int)DataObjectType.TIMELINE, (int)PostProcessStatus.VALIDATE) != ReturnCode.OK)
+                                            if (remote.Insert(sql, IDBin, intTimeLineIDDest, (int)CIPRemoteConstants.BinElemType.TIMELINE, (int)CIPRemoteConstants.PostProcessStatus.Valid) != ReturnCode.OK)
                                             {
                                                 // A failed bin insert is only logged. The other bins
                                                 // are still tried and the method still returns OK.
@@ -610,7 +607,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             //Load the Source TimeLine to copy the Locators
                             ReturnCodeGeneric<IDATimeline> timeLineSource = doLoadTimeLine(oldTimeLine.ID.Value);
 
-                            if (timeLineSource.ReturnCodeValue == ReturnCode.OK && timeLineSource.ReturnValue != null)
+                            if (timeLineSource.ReturnCode == ReturnCode.OK && timeLineSource.ReturnValue != null)
                             {
                                 IDATimeline inputTimeLine = timeLineSource.ReturnValue;
 
@@ -631,7 +628,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                 //Get the new corresponding Element inside the newly updated TimeLine
                                                 ReturnCodeGeneric<Int32?> elemID = getElemID(intTimeLineIDDest, track.TrackNumber.Value, tmpElem.IRQIn.Value);
 
-                                                if (elemID.ReturnCodeValue == ReturnCode.OK)
+                                                if (elemID.ReturnCode == ReturnCode.OK)
                                                 {
 
                                                     if (elemID.ReturnValue != null)
@@ -639,7 +636,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                         int idElem = elemID.ReturnValue.Value;
 
                                                         //Create the new Locator based on the Source one
-                                                        IDALocator newLocator = DAFactory.CreateIDALocator("UpdateTimelineMetadata");
+                                                        IDALocator newLocator = DAFactory.Instance.CreateIDALocator("UpdateTimelineMetadata");
                                                         // The locator is attached to the destination element
                                                         // and timeline, and its color, text, type, timecodes
                                                         // and video format are copied from the source.

@@ -91,7 +91,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 // The statement runs only on a connection whose status is OK. Any other status
                 // falls through to NOT_OK after cleanup.
-                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     return remoteDB.Delete("Delete from TimeLineTag where TimeLineNum = @1 and TrackNum = @2 and IRQIn = @3",
                                                                 _timeLineNum, _trackNum, _irqIn);
@@ -144,7 +144,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                             "Delete",
                                                             m_LogType);
 
-                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     return remoteDB.Delete("Delete from TimeLineTag where SerialNum = @1 and TimeLineNum = @2 and TrackNum = @3 and IRQIn = @4 AND Offset = @5 AND Type = @6",
                                                                 (int)_serialNum, _timeLineNum, _trackNum, _irqIn, _offset, _type);
@@ -343,7 +343,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                             "DeleteWithTrackFlags",
                                                             m_LogType);
 
-                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // build sql query
                     string sql = "Delete from TimeLineTag where SerialNum = @1 and TimeLineNum = @2 and IRQIn = @3 and Offset >= @4 and Offset <= @5";
@@ -401,7 +401,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
                     "GetParam", m_LogType);
 
-                if (remoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // TOP 1 keeps the result to a single row even if duplicate keys exist. Which
                     // row is returned is then not fixed, because there is no ORDER BY.
@@ -484,7 +484,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
                     "GetIrqInOffsetParam", m_LogType);
 
-                if (remoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // The last condition makes the range half-open for tags that start at the end
                     // point. With _irqIn 100 and _irqOut 200, a row with IRQIn 200 and Offset 0 is
@@ -568,7 +568,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(
                     "GetIrqInOffsetParam", m_LogType);
 
-                if (remoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     string sql = @"
             SELECT IRQIn, Offset, Param
@@ -650,7 +650,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                             "UpdateParam",
                                                             m_LogType);
 
-                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     string sql = @"
             UPDATE TimeLineTag
@@ -711,7 +711,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                             "UpdateParamWithTrackFlags",
                                                             m_LogType);
 
-                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // build sql query
                     string sql = "Update TimeLineTag set Param = @1 where SerialNum = @2 and TimeLineNum = @3 and IRQIn = @4 and Offset = @5 and Type = @6";
@@ -1186,7 +1186,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     "Create",
                     m_LogType);
 
-                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     string sql = "Insert into TimeLineTag(SerialNum,TimeLineNum,TrackNum,IRQIn,Offset,Type,Param)" +
                         " values(@1,@2,@3,@4,@5,@6,@7)";
@@ -1247,7 +1247,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                             "Create",
                                                             m_LogType);
 
-                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     string sql = "Insert into TimeLineTag(SerialNum,TimeLineNum,TrackNum,IRQIn,Offset,Type,Param,TimeLineID)" +
                         " values(@1,@2,@3,@4,@5,@6,@7,@8)";
@@ -1321,7 +1321,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                             "IncreaseOffset",
                                                             m_LogType);
 
-                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.OK)
+                if (remoteDB.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // The range is checked against Offset values before the update. A row moved
                     // outside the range by _inc is still updated, because each row is tested only

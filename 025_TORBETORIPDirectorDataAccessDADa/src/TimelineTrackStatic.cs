@@ -97,7 +97,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The connection is always released in the finally block, including when Status is
                 // not OK and no query runs.
                 dbTransaction = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetID", m_LogType);
-                if (dbTransaction.Status == InfraEnumStatus.OK)
+                if (dbTransaction.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Select TimeLine
                     string query = "Select TOP 1 TimeLineTrack.ID from TimeLineTrack, TimeLine where TimeLine.ID = TimeLineTrack.TimeLineID and TimeLine.LsmSerialNum = @1 and TimeLine.LsmTimeLineNum = @2 and TimeLineTrack.TrackNumber = @3 and TimeLineTrack.SQLStatus = @4";
@@ -147,7 +147,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 // The connection is opened under the name "GetID", the same name GetID uses.
                 dbTransaction = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetID", m_LogType);
-                if (dbTransaction.Status == InfraEnumStatus.OK)
+                if (dbTransaction.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Select TimeLine
                     string query = @"

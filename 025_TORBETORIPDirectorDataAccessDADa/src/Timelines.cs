@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using TORBETOR.IPDirector.Infrastructure.DataAccessEntity;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -139,7 +138,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         {
                             // An unknown header stops parsing. The elements read so far stay in
                             // the list, but the unknown one is not added.
-                            DAFactory.Instance.Log.AddCritical(m_LogType, "TimeLines>Invalid header found at index " + I + " and has a value of " + _ByteData[I]);
+                            InfraStaticPublic.Instance.Log.AddCritical(m_LogType, "TimeLines>Invalid header found at index " + I + " and has a value of " + _ByteData[I]);
                             I = _ByteData.Length;
                             break;
                         }
@@ -149,7 +148,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception e)
             {
-                DAFactory.Instance.Log.AddException(m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                 // Any exception, including running past the end with no 255 terminator, leaves the
                 // partial list and returns the array length.
                 I = _ByteData.Length;

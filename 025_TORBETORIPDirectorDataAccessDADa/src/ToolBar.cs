@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.InfrastructureFactory.InfrastructurePublic;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -30,7 +30,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				// One connection per call; it is created here and destroyed in finally, so callers
 				// never hold it open across calls.
 				m_infraDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAllAvailableUFProfileDefinitions", m_LogType);
-				if (m_infraDb.Status == InfraEnumStatus.Connected)
+				if (m_infraDb.Status == InfraEnumStatus.CONNECTED)
 				{
 					// Only rows whose ToBeDeleted flag is 0 are listed; rows marked for deletion
 					// stay in the table but are hidden here.
@@ -202,7 +202,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				o_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserFieldList", m_LogType);
-				if (o_InfraBD.Status == InfraEnumStatus.Connected)
+				if (o_InfraBD.Status == InfraEnumStatus.CONNECTED)
 				{
 
 					// Sorting by name and then by profile ID keeps two profiles with the same name
@@ -277,7 +277,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				o_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserFieldListIDs", m_LogType);
-				if (o_InfraBD.Status == InfraEnumStatus.Connected)
+				if (o_InfraBD.Status == InfraEnumStatus.CONNECTED)
 				{
 
 					sql = "SELECT UFProfileDefinition.ID, [Profile].ID As ProfileID, [Profile].[Name], UFProfileDefinition.FieldName " +
@@ -351,7 +351,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
 
                     o_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogsheetUserFieldList", m_LogType);
-                    if (o_InfraBD.Status == InfraEnumStatus.Connected)
+                    if (o_InfraBD.Status == InfraEnumStatus.CONNECTED)
                     {
                         // The tautologies 1=1 and 2=2 are placeholders that later Replace calls
                         // rewrite to switch each half of the UNION on or off.

@@ -1,5 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -8,7 +8,6 @@ using System.Linq;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.DataAccess.Interfaces.DAExpression;
 
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
@@ -45,7 +44,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 string Querry = @"SELECT * FROM UserSetting WHERE UserID = @1 ORDER BY SettingID";
 
                 _list = new List<IDAUserSetting>();
-                ReturnCode _retCode = iRemoteDb.Select(out reader, Querry, _userID);
+                ReturnCode _retCode = iRemoteDb.Select(ref reader, Querry, _userID);
 
                 if (_retCode == ReturnCode.OK)
                 {
@@ -111,12 +110,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 iRemoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsSerialNumberPresent", m_LogType);
                 // The query only runs when the status reads Close. Any other status returns
                 // NONE_DATABASE_CONNECTED without touching the database.
-                if (iRemoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.Close)// Database is close
+                if (iRemoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.NOT_CONNECTED)// Database is close
                 {
                     string querry = @"SELECT Value FROM UserSettings WHERE UserId = @1 And SettingId = @2";
 
                     object _obj = null;
-                    returnCode.ReturnCode = iRemoteDb.Scalar(out _obj, querry, _userId, _settingId);
+                    returnCode.ReturnCode = iRemoteDb.Scalar(ref _obj, querry, _userId, _settingId);
 
                     // The null and DBNull checks come before the type test so a missing or NULL
                     // value leaves ReturnValue at null instead of failing the cast.
@@ -164,7 +163,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 iRemoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateUserSettingValue", m_LogType);
-                if (iRemoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.Close)// Database is close
+                if (iRemoteDb.Status == TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.InfraEnumStatus.NOT_CONNECTED)// Database is close
                 {
                     string querry = @"Update UserSettings set Value = @3 WHERE UserId=@1 And SettingId=@2";
 

@@ -4,7 +4,6 @@ using System.Data.Metadata.Edm;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Result;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

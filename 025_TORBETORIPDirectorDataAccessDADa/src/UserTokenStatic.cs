@@ -7,7 +7,6 @@ using TORBETOR.IPDirector.DataAccess.DAExpression;
 using TORBETOR.IPDirector.DataAccess.Interfaces.DAExpression;
 using TORBETOR.IPDirector.DataAccess.Interfaces.DAExpression.Entity;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.Entity;
@@ -149,7 +148,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 _szQuerry = @"SELECT Users.Login, Users.IsAdmin, UserToken.* FROM UserToken,Users WHERE UserToken.ExpiryDate > GETDATE() AND UserToken.UserID = Users.ID";
                 iRemoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetByToken", m_LogType);
 
-                if (iRemoteDb.Select(out reader, _szQuerry) == ReturnCode.OK)
+                if (iRemoteDb.Select(ref reader, _szQuerry) == ReturnCode.OK)
                 {
 					_tokens = new List<System.Tuple<IDAUserToken, string, bool>>();
 					while (reader.Read())
@@ -218,14 +217,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     @"SELECT UserToken.* FROM UserToken" + (_withExpired ? string.Empty : " WHERE UserToken.ExpiryDate > GETDATE()");
                  iRemoteDb = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetByToken", m_LogType);
 
-                if (iRemoteDb.Select(out reader, _szQuerry) == ReturnCode.OK)
+                if (iRemoteDb.Select(ref reader, _szQuerry) == ReturnCode.OK)
                 {
 					_tokens = new List<IDAUserToken>();
 					while (reader.Read())
                     {
 
                         UserToken _userToken = new UserToken();
-                        _userToken.SetFieldValue(reader);
+                        _userToken.SetFieldValue(reader, false);
                         _tokens.Add(_userToken);
 
                         InfraStaticPublic.Instance.Log.AddLog("UserTokenErrorCache",

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DADataObjectInternal;
-using TORBETOR.IPDirector.DataAccess.DADataObjectInternal.DADataObjectLink;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -283,15 +283,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (db.Status == InfraEnumStatus.CONNECTED)
                 {
                     string specificText = "";
-                    if (modeId == DAModeID.UMID)
+                    if (modeId == DAModeID.UmId)
                     {
                         specificText = specificText + "IpdBasedPlaylistItem.UmID, ";
                     }
-                    else if (modeId == DAModeID.VARID)
+                    else if (modeId == DAModeID.VarId)
                     {
                         specificText = specificText + "IpdBasedPlaylistItem.VarID, ";
                     }
-                    else if (modeId == DAModeID.NAME)
+                    else if (modeId == DAModeID.Name)
                     {
                         specificText = specificText + "IpdBasedPlaylistItem.Name, ";
                     }

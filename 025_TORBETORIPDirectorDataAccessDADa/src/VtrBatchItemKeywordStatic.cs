@@ -1,9 +1,9 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.Infrastructure;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -28,12 +28,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserIdLoginForBatchItemId", m_LogType);
 
-                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.INITIALIZED)
+                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // ORDER BY Position lets callers rely on list order matching keyword position
                     // without sorting again.
                     string request = "SELECT VtrBatchItemKeyword.KeywordID, KeyWord.[Value], VtrBatchItemKeyword.[Position] FROM VtrBatchItemKeyword INNER JOIN KeyWord ON VtrBatchItemKeyword.KeywordID = KeyWord.ID WHERE (VtrBatchItemKeyword.VtrBatchItemID = @1) ORDER BY VtrBatchItemKeyword.[Position]";
-                    returnCode.ReturnCode = infraDB.Select(out reader, request, new object[] { _vtrBatchItemID });
+                    returnCode.ReturnCode = infraDB.Select(ref reader, request, new object[] { _vtrBatchItemID });
 
                     // If the select fails or gives no reader, the code stays at the select result
                     // and the list stays empty.

@@ -1,12 +1,10 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
-using TORBETOR.IPDirector.DataAccess.DAStatic;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.Infrastructure;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -28,12 +26,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToAsset", m_LogType);
 
-                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.INITIALIZED)
+                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Rows come back sorted by Type, so destinations of the same kind are grouped
                     // together.
                     string request = "SELECT VtrBatchItemSendTo.SendToID, VtrBatchItemSendTo.Type FROM VtrBatchItemSendTo WHERE (VtrBatchItemSendTo.VtrBatchItemID = @1) ORDER BY VtrBatchItemSendTo.Type";
-                    returnCode.ReturnCode = infraDB.Select(out reader, request, new object[] { _vtrBatchItemID });
+                    returnCode.ReturnCode = infraDB.Select(ref reader, request, new object[] { _vtrBatchItemID });
 
                     if (returnCode == ReturnCode.OK && reader != null)
                     {
@@ -96,7 +94,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToAsset", m_LogType);
 
-                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.INITIALIZED)
+                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // DISTINCT collapses items that share the same destination, ID, type and path.
                     string request = "SELECT DISTINCT VtrBatchItemSendTo.SendToID, VtrBatchItemSendTo.Type, VtrBatchItemSendTo.FullPath FROM VtrBatchItemSendTo ";
@@ -113,7 +111,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // Removing 3 characters drops "OR " and leaves a single space before the
                     // closing parenthesis.
                     request = request.Substring(0, request.Length - 3) + ") ORDER BY VtrBatchItemSendTo.Type";
-                    returnCode.ReturnCode = infraDB.Select(out reader, request, parameters.ToArray());
+                    returnCode.ReturnCode = infraDB.Select(ref reader, request, parameters.ToArray());
 
                     if (returnCode == ReturnCode.OK && reader != null)
                     {

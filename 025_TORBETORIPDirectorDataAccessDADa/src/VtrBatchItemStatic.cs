@@ -5,9 +5,9 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -64,7 +64,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateJobItem", m_LogType);
 
-                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.INITIALIZED)
+                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Placeholders are numbered by position in the parameter array, not in text
                     // order. @4 is COMPLETE and @5 is the error text.
@@ -110,12 +110,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToAsset", m_LogType);
 
-                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.INITIALIZED)
+                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // Reader ordinals below follow this column order: ClipName 0 through PrimaryTC
                     // 12. Reordering the SELECT requires changing every index.
                     string request = "SELECT ClipName,Level,Type,ID,TcIn,TcOut,VideoFormat,TapeID,UserID,UmID,VarID,Job,PrimaryTC FROM VtrBatchItem WHERE VtrBatchListID=@1 ORDER BY DigitizePosition";
-                    returnCode.ReturnCode = infraDB.Select(out reader, request, _jobListId);
+                    returnCode.ReturnCode = infraDB.Select(ref reader, request, _jobListId);
 
                     if (returnCode == ReturnCode.OK && reader != null)
                     {
@@ -195,10 +195,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("KeywordBelongsToAsset", m_LogType);
 
-                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.INITIALIZED)
+                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     string request = "SELECT ClipName,Level,Type,ID,TcIn,TcOut,VideoFormat,TapeID,UserID,UmID,VarID,Job,PrimaryTC FROM VtrBatchItem WHERE ID=@1 AND Status!=@2";
-                    returnCode.ReturnCode = infraDB.Select(out reader, request, _jobId, _whereNotVtrBatchStatus);
+                    returnCode.ReturnCode = infraDB.Select(ref reader, request, _jobId, _whereNotVtrBatchStatus);
 
                     if (returnCode == ReturnCode.OK && reader != null)
                     {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 #endregion

@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.DAInterface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.DAInterface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
@@ -146,7 +145,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // The private bin fills its typed fields from the current row.
                     // LoadFromDAObject then copies them across, so the column mapping lives in one
                     // place.
-                    m_PrivateBin.SetFieldValue( _Reader );
+                    m_PrivateBin.SetFieldValue( _Reader, false );
                     LoadFromDAObject( m_PrivateBin, _Bin );
 
                     // The column is looked up by name because the query returns Bin.* ahead of it,

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.DataAccess.DACodecManager;
-using TORBETOR.IPDirector.DataAccess.InfraDuplicatedClasses;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject {

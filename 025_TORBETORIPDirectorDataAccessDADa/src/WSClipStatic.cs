@@ -49,7 +49,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFullClipByGuid", m_LogType);
-                if (_infraRemoteDB.Status == InfraEnumStatus.OK)
+                if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Only the first row is used; further rows matching the same Guid are ignored.
                     if (_infraRemoteDB.Select(ref _SqlDataReader, GetFullRequest(_Guid, 0, string.Empty, null))
@@ -118,7 +118,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFullClipListByGuidList", m_LogType);
-                if (_infraRemoteDB.Status == InfraEnumStatus.OK)
+                if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Guid.Empty and ID 0 turn those filters off, so only the Guid list and the
                     // user clause narrow the query.
@@ -203,7 +203,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFullClipListByVarID", m_LogType);
-                if (_infraRemoteDB.Status == InfraEnumStatus.OK)
+                if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Only the VarID filter and the user clause are used here. A null _UserManager
                     // returns clips whatever the user may see.
@@ -267,7 +267,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSmallClipList", m_LogType);
-                if (_infraRemoteDB.Status == InfraEnumStatus.OK)
+                if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The small request selects only identity and naming columns, so the small
                     // clips have no timecodes, format or storage. Resolution stays SD and no
@@ -333,7 +333,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb(methodName, m_LogType);
-                if (_infraRemoteDB.Status == InfraEnumStatus.OK)
+                if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     if (_infraRemoteDB.Select(ref _SqlDataReader, GetSmallRequestForClipBin(_BinGuid, _UserManager)) && _SqlDataReader != null)
                     {
@@ -403,7 +403,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSmallClipByGuid", m_LogType);
-                if (_infraRemoteDB.Status == InfraEnumStatus.OK)
+                if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Passing a null user manager means this lookup by Guid is not filtered by
                     // user visibility.
@@ -464,7 +464,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSmallClipByID", m_LogType);
-                if (_infraRemoteDB.Status == InfraEnumStatus.OK)
+                if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // An _ID of 0 or less adds no ID filter, so the query returns every visible
                     // clip and only the first row is kept.
@@ -525,7 +525,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 _infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetProtectMediaForLS", m_LogType);
-                if (_infraRemoteDB.Status == InfraEnumStatus.OK)
+                if (_infraRemoteDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The clips are those linked to the logsheet through LogsheetAsset; the user
                     // clause is added only when a user manager is given.

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 #endregion

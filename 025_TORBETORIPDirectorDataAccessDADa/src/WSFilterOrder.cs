@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.DataAccess.DAStaticObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

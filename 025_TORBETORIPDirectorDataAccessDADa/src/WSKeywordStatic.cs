@@ -73,7 +73,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (m_InfraDB != null)
                 {
                     //Select object informations
-                    ReturnCode m_RetCode = m_InfraDB.Select(out m_Reader, _getRequest.Invoke(_XID, _nbKeyword));
+                    ReturnCode m_RetCode = m_InfraDB.Select(ref m_Reader, _getRequest.Invoke(_XID, _nbKeyword));
                     if (m_RetCode && m_Reader != null)
                     {
                         m_ListKeyword = new List<IDAWSKeyword>();

@@ -34,7 +34,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Passing -1 leaves out the ID filter, because the query builder adds one only for
                 // IDs above zero.
                 query = GetQueryForGettingAllSmallLogForAPI(_UserManagerClause, -1 /*no specific ID*/);
-                if (wiInfraRemoteDb.Select(out sqlReader, query) == true)
+                if (wiInfraRemoteDb.Select(ref sqlReader, query) == true)
                 {
                     RC.ReturnValue = new List<IDAWSLog>();
                     while (sqlReader.Read())
@@ -95,7 +95,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // No user manager clause is applied here, so this lookup does not restrict by
                 // user.
                 query = GetQueryForGettingAllSmallLogForAPI(null /*no specific user manager*/, _ID);
-                if (wiInfraRemoteDb.Select(out sqlReader, query) == true)
+                if (wiInfraRemoteDb.Select(ref sqlReader, query) == true)
                 {
                     while (sqlReader.Read())
                     {
@@ -157,7 +157,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 wiInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogByIDForAPI", m_LogType);
                 query = GetQueryForGettingLogByIDForAPI(_UserManagerClause, _ID, _ThirdPartyID, _IID);
-                if (wiInfraRemoteDb.Select(out sqlReader, query) == true)
+                if (wiInfraRemoteDb.Select(ref sqlReader, query) == true)
                 {
                     RC.ReturnValue = new List<IDAWSLog>();
                     while (sqlReader.Read())
@@ -216,7 +216,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 wiInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogByIDForAPI", m_LogType);
                 query = GetQueryForGettingLogByLogSheetIDForAPI(_UserManagerClause, _LogSheetID);
-                if (wiInfraRemoteDb.Select(out sqlReader, query) == true)
+                if (wiInfraRemoteDb.Select(ref sqlReader, query) == true)
                 {
                     RC.ReturnValue = new List<IDAWSLog>();
                     while (sqlReader.Read())
@@ -515,7 +515,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 wiInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLogByGuid", m_LogType);
                 var query = string.Format("{0} AND [Log].Guid=@1",BaseQueryForGettingLogForAPI);
                 // Only the first matching row is read.
-                if (wiInfraRemoteDb.Select(out sqlReader, query,_guid) == true && sqlReader.Read())
+                if (wiInfraRemoteDb.Select(ref sqlReader, query,_guid) == true && sqlReader.Read())
                 {
                     IDAWSLog Log = DAFactory.Instance.CreateIDAWSLog("GetLogByIDForAPI");
                     LoadLogFromReader(ref Log, sqlReader);

@@ -35,7 +35,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 wiInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUFProfileDetailFromHeader", m_LogType);
                 // Unlike WSLogStatic, the result of Select is compared with ReturnCode.OK here.
-                if (wiInfraRemoteDb.Select(out sqlReader, GetRequestUFMetadata(_ListHeader))  == ReturnCode.OK)
+                if (wiInfraRemoteDb.Select(ref sqlReader, GetRequestUFMetadata(_ListHeader))  == ReturnCode.OK)
                 {
                     if(sqlReader != null)
                     {
@@ -125,7 +125,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 wiInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LoadComboValuesFromUFList", m_LogType);
                 // The ID list is left out when _ChargeAll is true or the list is empty, so all
                 // values are read and then filtered by the ContainsKey check below.
-                if (wiInfraRemoteDb.Select(out sqlReader, GetRequestComboValues(ListID, _ChargeAll)) == ReturnCode.OK)
+                if (wiInfraRemoteDb.Select(ref sqlReader, GetRequestComboValues(ListID, _ChargeAll)) == ReturnCode.OK)
                 {
                     if (sqlReader != null)
                     {

@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.DAEnum;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -42,7 +42,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // null. When the query runs but matches no rows, the list is empty. Callers can
                 // tell the two apart.
                 if ((remoteDB.Status == InfraEnumStatus.CONNECTED)
-                    && (remoteDB.Select(out reader, GetSmallRequest(Guid.Empty, 0, String.Empty, _UserClause))))
+                    && (remoteDB.Select(ref reader, GetSmallRequest(Guid.Empty, 0, String.Empty, _UserClause))))
                 {
                     if (reader != null)
                     {                       
@@ -112,7 +112,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSmallTimelineListInBin", m_LogType);
                 if ((remoteDB.Status == InfraEnumStatus.CONNECTED)
-                    && (remoteDB.Select(out reader, GetSmallRequestForTimelineInBin(_BinGuid, _UserClause))))
+                    && (remoteDB.Select(ref reader, GetSmallRequestForTimelineInBin(_BinGuid, _UserClause))))
                 {
                     if (reader != null)
                     {
@@ -176,7 +176,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSmallTimelineListInBin", m_LogType);
                 if ((remoteDB.Status == InfraEnumStatus.CONNECTED)
-                    && (remoteDB.Select(out reader, GetSmallRequestForTimelineInBin(_BinGuid, _UserManager.TimelineClause))))
+                    && (remoteDB.Select(ref reader, GetSmallRequestForTimelineInBin(_BinGuid, _UserManager.TimelineClause))))
                 {
                     if (reader != null)
                     {
@@ -250,7 +250,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFullTimelineByGuid", m_LogType);
                 if ((remoteDB.Status == InfraEnumStatus.CONNECTED)
-                    && (remoteDB.Select(out reader, GetFullRequest(_Guid, 0, String.Empty, String.Empty))))
+                    && (remoteDB.Select(ref reader, GetFullRequest(_Guid, 0, String.Empty, String.Empty))))
                 {
                     // Only the first row is used. Rows are ordered by LsmSerialNum, and the Guid
                     // filter is expected to match at most one.
@@ -316,7 +316,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSmallTimelineByID", m_LogType);
                 if ((remoteDB.Status == InfraEnumStatus.CONNECTED)
-                    && (remoteDB.Select(out reader, GetSmallRequest(Guid.Empty, _ID, String.Empty, String.Empty))))
+                    && (remoteDB.Select(ref reader, GetSmallRequest(Guid.Empty, _ID, String.Empty, String.Empty))))
                 {
                     if (reader != null && reader.Read())
                     {
@@ -377,7 +377,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSmallTimelineByGuid", m_LogType);
                 if ((remoteDB.Status == InfraEnumStatus.CONNECTED)
-                    && (remoteDB.Select(out reader, GetSmallRequest(_Guid, 0, String.Empty, String.Empty))))
+                    && (remoteDB.Select(ref reader, GetSmallRequest(_Guid, 0, String.Empty, String.Empty))))
                 {
                     if (reader != null && reader.Read())
                     {
@@ -440,7 +440,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSmallTimelineByNumAndLsmNum", m_LogType);
                 // Unlike the Guid and ID lookups, a timeline that is not found here is not logged.
                 if ((remoteDB.Status == InfraEnumStatus.CONNECTED)
-                    && (remoteDB.Select(out reader, GetSmallRequest(_LsmSerialNum, _TimelineNum))))
+                    && (remoteDB.Select(ref reader, GetSmallRequest(_LsmSerialNum, _TimelineNum))))
                 {
                     if (reader != null && reader.Read())
                     {
@@ -498,7 +498,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFullTimelineListByVarID", m_LogType);
                 if ((remoteDB.Status == InfraEnumStatus.CONNECTED)
-                    && (remoteDB.Select(out reader, GetFullRequest(Guid.Empty, 0, _VarID, _UserClause))))
+                    && (remoteDB.Select(ref reader, GetFullRequest(Guid.Empty, 0, _VarID, _UserClause))))
                 {
                     if (reader != null)
                     {
@@ -779,7 +779,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // stays at the default.
                 ret = "SELECT Timeline.ID,Timeline.Guid, Timeline.LsmSerialNum, Timeline.LsmTimeLineNum, Timeline.[Name], Timeline.VarID " +
                         "FROM Timeline, Storage WHERE Timeline.LsmSerialNum = Storage.SerialNumber " +
-                        "AND Storage.State > " + (byte)StorageState.FAILED + " " +
+                        "AND Storage.State > " + (byte)CIP.StorageState.FAILED + " " +
                         "AND Timeline.SQLStatus = " + (byte)CIP.SQLStatus.VALID + " " +
                         clause +
                         " ORDER BY Timeline.LsmSerialNum";
@@ -806,7 +806,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // serial number and slot number instead of the generic parameters.
                 ret = "SELECT Timeline.ID,Timeline.Guid, Timeline.LsmSerialNum, Timeline.LsmTimeLineNum, Timeline.[Name], Timeline.VarID " +
                         "FROM Timeline, Storage WHERE Timeline.LsmSerialNum = Storage.SerialNumber " +
-                        "AND Storage.State > " + (byte)StorageState.FAILED + " " +
+                        "AND Storage.State > " + (byte)CIP.StorageState.FAILED + " " +
                         "AND Timeline.SQLStatus = " + (byte)CIP.SQLStatus.VALID + " " +
                         "AND Timeline.LsmSerialNum =  " + _LsmSerialNum + " " + 
                         "AND Timeline.LsmTimeLineNum = " + _TimelineNum + " " +     
@@ -838,7 +838,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Timeline.* brings every column, which lets LoadFromDataReader fill duration,
                 // start point and the other descriptive fields.
                 ret = "SELECT Timeline.* FROM Timeline, Storage WHERE Timeline.LsmSerialNum = Storage.SerialNumber " +
-                        "AND Storage.State > " + (byte)StorageState.FAILED + " " +
+                        "AND Storage.State > " + (byte)CIP.StorageState.FAILED + " " +
                         "AND Timeline.SQLStatus = " + (byte)CIP.SQLStatus.VALID + " " +
                         clause +  
                         " ORDER BY Timeline.LsmSerialNum";

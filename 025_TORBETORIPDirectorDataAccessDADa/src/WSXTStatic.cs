@@ -48,12 +48,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 RemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetFullXTList", m_LogType);
 
                 // Check the status of the instance 
-                if (RemoteDb.Status == InfraEnumStatus.NO_ERROR)
+                if (RemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // Set the query (Select) 
                     QueryString = "SELECT Storage.*, NetworkStorage.Name AS NetworkName FROM Storage LEFT JOIN NetworkStorage ON Storage.NetworkID = NetworkStorage.ID WHERE Type = @1 AND Storage.State = @2;";
 
-                    if (RemoteDb.Select(out Reader, QueryString, CIPRemoteConstants.StorageType.XTREAM, CIPRemoteConstants.StorageState.ONLINE))
+                    if (RemoteDb.Select(ref Reader, QueryString, CIPRemoteConstants.StorageType.XTREAM, CIPRemoteConstants.StorageState.ONLINE))
                     {
                         // Check if the reader is not null 
                         if (Reader != null)
@@ -288,7 +288,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 Reader = null;
                             }
 
-                            if (RDB.Select(out Reader, QueryForVideoStorage, _SerialNumber))
+                            if (RDB.Select(ref Reader, QueryForVideoStorage, _SerialNumber))
                             {
                                 // COUNT(*) always returns one row, so HasRows guards only against
                                 // an unexpected empty result.
@@ -308,7 +308,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 Reader = null;
                             }
 
-                            if (RDB.Select(out Reader, QueryForRecStorage, _SerialNumber, CIPRemoteConstants.SourceItemType.VIDEO))
+                            if (RDB.Select(ref Reader, QueryForRecStorage, _SerialNumber, CIPRemoteConstants.SourceItemType.VIDEO))
                             {
                                 if (Reader.HasRows)
                                 {
@@ -324,7 +324,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 Reader = null;
                             }
 
-                            if (RDB.Select(out Reader, QueryForVideoInfos, _SerialNumber))
+                            if (RDB.Select(ref Reader, QueryForVideoInfos, _SerialNumber))
                             {
                                 if (Reader.HasRows)
                                 {

@@ -6,6 +6,7 @@ using System.Text;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using IpdDataObject;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

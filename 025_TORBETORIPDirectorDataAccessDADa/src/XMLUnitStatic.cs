@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.FactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
@@ -75,7 +74,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if (_xmlUnitSerialNums != null && _xmlUnitSerialNums.Count > 0)
         {
           db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDOfFirstXmlUnitForStream", m_LogType);
-          if (db.Status == InfraEnumStatus.OK)
+          if (db.Status == InfraEnumStatus.CONNECTED)
           {
             String ids = string.Join(",", _xmlUnitSerialNums);
             // Despite the method name, this filters on FunctClipBackup, not FunctStream. TOP 1 has
@@ -132,7 +131,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNamesWhereBackupPathIsNotEmpty", m_LogType);
-        if (db.Status == InfraEnumStatus.OK)
+        if (db.Status == InfraEnumStatus.CONNECTED)
         {
           // Rows with a NULL BackupPath are also excluded, since NULL != '' is not true in SQL.
           sql = "SELECT Name FROM XMLUnit WHERE BackupPath!='' ORDER BY Name";
@@ -340,7 +339,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       try
       {
         remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetNbChannels", m_LogType);
-        if (remoteDb.Status == InfraEnumStatus.OK)
+        if (remoteDb.Status == InfraEnumStatus.CONNECTED)
         {
           string sql = @"
             SELECT

@@ -1,12 +1,10 @@
 using System;
 
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
-using TORBETOR.IPDirector.DataAccess.DAStatic;
 
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using InfraRemoteDB = TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -27,7 +25,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("Chain", m_LogType);
 
-                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.INITIALIZED)
+                if (infraDB.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                     // With _backward false, {0} becomes XTNotifiedClipSN and {1} becomes
                     // XTNotifyClipSN; _backward swaps them. A gateway row (other, @2) gives a new

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using LogTools=TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.InfraStaticPublic;
+using TORBETOR.IPDirector.Infrastructure;
+using LogTools=TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 namespace TORBETOR.IPDirector.DataAccess.DAFilter
 {
     /// <summary>
@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         /// For Metadata column, those names are encapsulated parameter.
         /// </summary>
         public virtual string Name { get { return string.Empty; } }
-        public virtual DAColumnName ColumnName { get { return DAColumnName.Undefined; } }
+        public virtual DAColumnName ColumnName { get { return DAColumnName.UnDefined; } }
         public virtual CIPRemoteConstants.UFType UFType { get; set; }
         public virtual DAColumnOrigin Origin { get { return DAColumnOrigin.Metadata; } }
         /// <summary>

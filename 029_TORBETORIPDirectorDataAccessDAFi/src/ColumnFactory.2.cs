@@ -4,7 +4,6 @@ using System.Text;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraTimeCode;
 using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DAFilter

@@ -62,7 +62,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             catch (Exception x)
             {
                 // Errors are logged and swallowed, and null is returned.
-                _ = InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
             }
 
             return Return;
@@ -84,7 +84,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception x)
             {
-                _ = InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
             }
         }
         #endregion
@@ -110,7 +110,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception x)
             {
-                _ = InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
             }
         }
         #endregion
@@ -156,7 +156,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception x)
             {
-                _ = InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
             }
         }
         #endregion
@@ -196,7 +196,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception x)
             {
-                _ = InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
             }
         }
 
@@ -556,7 +556,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             else
                             {
                                 // Index non reconnu
-                                _ = InfraStaticPublic.Instance.Log.AddException(m_LogType, "ColumnFactory - GetJointureColumnField - Pas de correspondance pour la clé : " + sIndex);
+                                InfraStaticPublic.Instance.Log.AddException(m_LogType, "ColumnFactory - GetJointureColumnField - Pas de correspondance pour la clé : " + sIndex);
                             }
                             break;
                     }
@@ -564,7 +564,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception x)
             {
-                _ = InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, x);
             }
 
             return Return;
@@ -607,7 +607,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception x)
             {
-                _ = InfraStaticPublic.Instance.Log.AddException("DAFilter", x);
+                InfraStaticPublic.Instance.Log.AddException("DAFilter", x);
             }
             return Return;
         }
@@ -677,7 +677,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception x)
             {
-                _ = InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
             }
 
             return Return;
@@ -730,7 +730,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     {
                         // On an exception the timestamp is not updated, so the next call queries
                         // again. This call returns whatever was added before the failure.
-                        _ = InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
+                        InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
                     }
                     finally
                     {
@@ -745,13 +745,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                             if (MyBase != null)
                             {
-                                _ = InfraFactoryDataAccess.Instance.Destroy(MyBase);
+                                InfraFactoryDataAccess.Instance.Destroy(MyBase);
                                 MyBase = null;
                             }
                         }
                         catch (Exception x)
                         {
-                            _ = InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
+                            InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
                         }
                     }
                 }
@@ -823,7 +823,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception x)
             {
-                _ = InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
             }
 
             return Return;
@@ -872,7 +872,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     }
                     catch (Exception x)
                     {
-                        _ = InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
+                        InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
                     }
                     finally
                     {
@@ -887,13 +887,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                             if (MyBase != null)
                             {
-                                _ = InfraFactoryDataAccess.Instance.Destroy(MyBase);
+                                InfraFactoryDataAccess.Instance.Destroy(MyBase);
                                 MyBase = null;
                             }
                         }
                         catch (Exception x)
                         {
-                            _ = InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
+                            InfraStaticPublic.Instance.Log.AddException(s_LogType, x);
                         }
                     }
                 }

@@ -13,8 +13,6 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 {
     internal sealed partial class ColumnFactory : IDAColumnFactoryPrivate, IDAColumnFactory
     {
-        private static Dictionary<CIPRemoteConstants.TargetJobHistoryType, string> s_TargetJobHistoryTransferTypeText = null;
-        private static object s_TargetJobHistoryTransferTypeTextLock = new object();
         private string m_LogType = "DAFilter";
         #region Constructors
 

@@ -4,14 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-using TORBETOR.IPDirector.DataAccess.DAGridPublic;
 using TORBETOR.IPDirector.DataAccess.DAFilter;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraErrorMessage;
-using TORBETOR.IPDirector.Infrastructure.OrderedHashtableEx;
 
 #endregion Using Directives
 
@@ -778,7 +775,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             default:
                                 sValue = "";
 
-                                System.Collections.Generic.List<ColumnField> fields = null;
+                                System.Collections.Generic.List<IDAColumnField> fields = null;
                                 // When offline rows are shown, columns that have an offline field
                                 // set read that set.
                                 if (_showOffline && col.IsFieldOffline)

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Sql;

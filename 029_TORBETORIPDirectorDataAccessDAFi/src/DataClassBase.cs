@@ -13,7 +13,6 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
     using TORBETOR.IPDirector.DataAccess;
-    using TORBETOR.IPDirector.Infrastructure.InfraDBBase;
 
     internal abstract class DataClassBase : IDADataClass, IDAListTypeElem, IDisposable
     {
@@ -103,7 +102,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     List<IDAColumnField> listField;
                     foreach (Column col in _listColumn)
                     {
-                        if (col.ColumnName == DA_METADATA_COLUMN.PRIVATE_BINELEMENT_TEXT)
+                        if (col.ColumnName == DAColumnName.PRIVATE_BINELEMENT_TEXT)
                         {
                             isSlectiveBinDisplay = true;
                         }

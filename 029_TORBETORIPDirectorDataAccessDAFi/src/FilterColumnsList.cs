@@ -6,9 +6,7 @@ using System.Text.RegularExpressions;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibraryPublic;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DAFilter

@@ -248,7 +248,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 foreach (var sonToken in _tokenTupleItem.Item1.Sons)
                 {
                     if (sonToken.Type == DADetectFormatType.OPERATOR)
-                        output.Append(this.BuildRequestForAOperator(sonToken.Value, true));
+                        output.Append(this.BuildRequestForAOperator((DATokenOperator)sonToken.Value, true));
                     else
                     {
                         listTemp.Clear();
@@ -304,7 +304,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 foreach (var sonToken in _tokenTupleItem.Item1.Sons)
                 {
                     if (sonToken.Type == DADetectFormatType.OPERATOR)
-                        output.Append(this.BuildRequestForAOperator(sonToken.Value, true));
+                        output.Append(this.BuildRequestForAOperator((DATokenOperator)sonToken.Value, true));
                     else
                     {
                         // The enum clause is appended once per column, with no operator between
@@ -463,7 +463,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 foreach (var sonToken in _tokenTupleItem.Item1.Sons)
                 {
                     if (sonToken.Type == DADetectFormatType.OPERATOR)
-                        output.Append(BuildRequestForAOperator(sonToken.Value, true));
+                        output.Append(BuildRequestForAOperator((DATokenOperator)sonToken.Value, true));
                     else
                     {
                         for (int index = 0; index < columns.Count; index++)
@@ -536,7 +536,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         foreach (var sonToken in tokenTupleItem.Item1.Sons)
                         {
                             if (sonToken.Type == DADetectFormatType.OPERATOR)
-                                filterRequest += this.BuildRequestForAOperator(sonToken.Value, false);
+                                filterRequest += this.BuildRequestForAOperator((DATokenOperator)sonToken.Value, false);
                             else
                             {
                                 columnFilterValue.Clear();
@@ -701,7 +701,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             for (var sonTokenIndex = 0; sonTokenIndex < tokenTupleItem.Item1.Sons.Count; sonTokenIndex++)
                             {
                                 if (tokenTupleItem.Item1.Sons[sonTokenIndex].Type == DADetectFormatType.OPERATOR)
-                                    tempQuery += this.BuildRequestForAOperator(tokenTupleItem.Item1.Sons[sonTokenIndex].Value, true);
+                                    tempQuery += this.BuildRequestForAOperator((DATokenOperator)tokenTupleItem.Item1.Sons[sonTokenIndex].Value, true);
                                 else
                                 {
                                     // When a field has a Function, the function expression is

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using static TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 using DADO = TORBETOR.IPDirector.DataAccess.DADataObject;
 using InfraLibrary = TORBETOR.IPDirector.Infrastructure.InfraLibrary;
@@ -15,7 +15,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
     /// Column list for one level of a filtered grid. It is itself the list of IDAColumn, so the
     /// explicit IFrameworkList members below only forward to List&lt;T&gt;.
     /// </summary>
-    class ListColumn : List<DADO.IDAColumn>, DADO.IDAListColumn
+    class ListColumn : List<IDAColumn>, IDAListColumn
     {
         #region variables
         private string m_LogType = "DAFilter";
@@ -26,7 +26,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         /// Level and Type are fixed here, and the private setters keep them fixed. IsLastLevel
         /// starts false and is set by the caller.
         /// </summary>
-        public ListColumn(int _level, DADO.DAElementType _type)
+        public ListColumn(int _level, DAElementType _type)
         {
             try
             {
@@ -70,14 +70,14 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         /// </summary>
         public object Clone()
         {
-            DADataObject.IDAListColumn localListColumnClone = null;
+            IDAListColumn localListColumnClone = null;
             try
             {
                 localListColumnClone = DAFactory.Instance.CreateFilterIDAListColumn("ListColumn", Level, Type);
                 localListColumnClone.IsLastLevel = IsLastLevel;
-                foreach (DADataObject.IDAColumn localColumn in this)
+                foreach (IDAColumn localColumn in this)
                 {
-                    localListColumnClone.Add((DADataObject.IDAColumn)localColumn.Clone());
+                    localListColumnClone.Add((IDAColumn)localColumn.Clone());
                 }
             }
             catch (Exception e)
@@ -91,7 +91,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
         #region IDAListColumn Membres
         public int Level { get; private set; }
-        public DADO.DAElementType Type { get; private set; }
+        public DAElementType Type { get; private set; }
         public bool IsLastLevel { get; set; }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 {
                     // Reading UFDefinition.ID.Value throws if the ID has no value. The catch then
                     // logs it and returns false, even if a later column would have matched.
-                    if (this[i] is DADO.IDAUserfieldColumn && ((DADO.IDAUserfieldColumn)this[i]).UFDefinition.ID.Value == _Id)
+                    if (this[i] is IDAUserfieldColumn && ((IDAUserfieldColumn)this[i]).UFDefinition.ID.Value == _Id)
                     {
                         localResult = true;
                     }
@@ -140,7 +140,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         /// filter state across a column-set change. Example: old "Name" has Order 2, so the new
         /// "Name" gets Order 2, while a new "Date" with no old match keeps its own values.
         /// </summary>
-        public void SetListColumn(DADO.IDAListColumn _NewListColumn)
+        public void SetListColumn(IDAListColumn _NewListColumn)
         {
             bool localPositionOk = false;
 
@@ -190,7 +190,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 // item down into slot i, so advancing after a removal would skip it.
                 for (i = 0; i < this.Count; )
                 {
-                    if (this[i] is DADO.IDAUserfieldColumn)
+                    if (this[i] is IDAUserfieldColumn)
                     {
                         this.RemoveAt(i);
                     }
@@ -209,198 +209,198 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
         #region IFrameworkList<IDAColumn> Membres
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.AddRange(IEnumerable<DADataObject.IDAColumn> _collection)
+        void InfraLibrary.IFrameworkList<IDAColumn>.AddRange(IEnumerable<IDAColumn> _collection)
         {
             this.AddRange(_collection);
         }
 
-        System.Collections.ObjectModel.ReadOnlyCollection<DADataObject.IDAColumn> InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.AsReadOnly()
+        System.Collections.ObjectModel.ReadOnlyCollection<IDAColumn> InfraLibrary.IFrameworkList<IDAColumn>.AsReadOnly()
         {
             return this.AsReadOnly();
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.BinarySearch(DADataObject.IDAColumn _item)
+        int InfraLibrary.IFrameworkList<IDAColumn>.BinarySearch(IDAColumn _item)
         {
             return this.BinarySearch(_item);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.BinarySearch(DADataObject.IDAColumn _item, IComparer<DADataObject.IDAColumn> _comparer)
+        int InfraLibrary.IFrameworkList<IDAColumn>.BinarySearch(IDAColumn _item, IComparer<IDAColumn> _comparer)
         {
             return this.BinarySearch(_item, _comparer);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.BinarySearch(int _index, int _count, DADataObject.IDAColumn _item, IComparer<DADataObject.IDAColumn> _comparer)
+        int InfraLibrary.IFrameworkList<IDAColumn>.BinarySearch(int _index, int _count, IDAColumn _item, IComparer<IDAColumn> _comparer)
         {
             return this.BinarySearch(_index, _count, _item, _comparer);
         }
 
-        List<TOutput> InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.ConvertAll<TOutput>(Converter<DADataObject.IDAColumn, TOutput> _converter)
+        List<TOutput> InfraLibrary.IFrameworkList<IDAColumn>.ConvertAll<TOutput>(Converter<IDAColumn, TOutput> _converter)
         {
             return this.ConvertAll<TOutput>(_converter);
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.CopyTo(DADataObject.IDAColumn[] _array)
+        void InfraLibrary.IFrameworkList<IDAColumn>.CopyTo(IDAColumn[] _array)
         {
             this.CopyTo(_array);
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.CopyTo(int _index, DADataObject.IDAColumn[] _array, int _arrayIndex, int _count)
+        void InfraLibrary.IFrameworkList<IDAColumn>.CopyTo(int _index, IDAColumn[] _array, int _arrayIndex, int _count)
         {
             this.CopyTo(_index, _array, _arrayIndex, _count);
         }
 
 
-        bool InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Exists(Predicate<DADataObject.IDAColumn> _match)
+        bool InfraLibrary.IFrameworkList<IDAColumn>.Exists(Predicate<IDAColumn> _match)
         {
             return this.Exists(_match);
         }
 
 
-        DADataObject.IDAColumn InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Find(Predicate<DADataObject.IDAColumn> _match)
+        IDAColumn InfraLibrary.IFrameworkList<IDAColumn>.Find(Predicate<IDAColumn> _match)
         {
             return this.Find(_match);
         }
 
 
-        List<DADataObject.IDAColumn> InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.FindAll(Predicate<DADataObject.IDAColumn> _match)
+        List<IDAColumn> InfraLibrary.IFrameworkList<IDAColumn>.FindAll(Predicate<IDAColumn> _match)
         {
             return this.FindAll(_match);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.FindIndex(Predicate<DADataObject.IDAColumn> _match)
+        int InfraLibrary.IFrameworkList<IDAColumn>.FindIndex(Predicate<IDAColumn> _match)
         {
             return this.FindIndex(_match);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.FindIndex(int _startIndex, Predicate<DADataObject.IDAColumn> _match)
+        int InfraLibrary.IFrameworkList<IDAColumn>.FindIndex(int _startIndex, Predicate<IDAColumn> _match)
         {
             return this.FindIndex(_startIndex, _match);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.FindIndex(int _startIndex, int _count, Predicate<DADataObject.IDAColumn> _match)
+        int InfraLibrary.IFrameworkList<IDAColumn>.FindIndex(int _startIndex, int _count, Predicate<IDAColumn> _match)
         {
             return this.FindIndex(_startIndex, _count, _match);
         }
 
-        DADataObject.IDAColumn InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.FindLast(Predicate<DADataObject.IDAColumn> _match)
+        IDAColumn InfraLibrary.IFrameworkList<IDAColumn>.FindLast(Predicate<IDAColumn> _match)
         {
             return this.FindLast(_match);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.FindLastIndex(Predicate<DADataObject.IDAColumn> _match)
+        int InfraLibrary.IFrameworkList<IDAColumn>.FindLastIndex(Predicate<IDAColumn> _match)
         {
             return this.FindLastIndex(_match);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.FindLastIndex(int _startIndex, Predicate<DADataObject.IDAColumn> _match)
+        int InfraLibrary.IFrameworkList<IDAColumn>.FindLastIndex(int _startIndex, Predicate<IDAColumn> _match)
         {
             return this.FindLastIndex(_startIndex, _match);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.FindLastIndex(int _startIndex, int _count, Predicate<DADataObject.IDAColumn> _match)
+        int InfraLibrary.IFrameworkList<IDAColumn>.FindLastIndex(int _startIndex, int _count, Predicate<IDAColumn> _match)
         {
             return this.FindLastIndex(_startIndex, _count, _match);
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.ForEach(Action<DADataObject.IDAColumn> _action)
+        void InfraLibrary.IFrameworkList<IDAColumn>.ForEach(Action<IDAColumn> _action)
         {
             this.ForEach(_action);
         }
 
-        List<DADataObject.IDAColumn> InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.GetRange(int _index, int _count)
+        List<IDAColumn> InfraLibrary.IFrameworkList<IDAColumn>.GetRange(int _index, int _count)
         {
             return this.GetRange(_index, _count);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.IndexOf(DADataObject.IDAColumn _item, int _index)
+        int InfraLibrary.IFrameworkList<IDAColumn>.IndexOf(IDAColumn _item, int _index)
         {
             return this.IndexOf(_item, _index);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.IndexOf(DADataObject.IDAColumn _item, int _index, int _count)
+        int InfraLibrary.IFrameworkList<IDAColumn>.IndexOf(IDAColumn _item, int _index, int _count)
         {
             return this.IndexOf(_item, _index, _count);
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.InsertRange(int _index, IEnumerable<DADataObject.IDAColumn> _collection)
+        void InfraLibrary.IFrameworkList<IDAColumn>.InsertRange(int _index, IEnumerable<IDAColumn> _collection)
         {
             this.InsertRange(_index, _collection);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.LastIndexOf(DADataObject.IDAColumn _item)
+        int InfraLibrary.IFrameworkList<IDAColumn>.LastIndexOf(IDAColumn _item)
         {
             return this.LastIndexOf(_item);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.LastIndexOf(DADataObject.IDAColumn _item, int _index)
+        int InfraLibrary.IFrameworkList<IDAColumn>.LastIndexOf(IDAColumn _item, int _index)
         {
             return this.LastIndexOf(_item, _index);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.LastIndexOf(DADataObject.IDAColumn _item, int _index, int _count)
+        int InfraLibrary.IFrameworkList<IDAColumn>.LastIndexOf(IDAColumn _item, int _index, int _count)
         {
             return this.LastIndexOf(_item, _index, _count);
         }
 
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.RemoveAll(Predicate<DADataObject.IDAColumn> _match)
+        int InfraLibrary.IFrameworkList<IDAColumn>.RemoveAll(Predicate<IDAColumn> _match)
         {
             return this.RemoveAll(_match);
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.RemoveRange(int _index, int _count)
+        void InfraLibrary.IFrameworkList<IDAColumn>.RemoveRange(int _index, int _count)
         {
             this.RemoveRange(_index, _count);
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Reverse()
+        void InfraLibrary.IFrameworkList<IDAColumn>.Reverse()
         {
             this.Reverse();
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Reverse(int _index, int _count)
+        void InfraLibrary.IFrameworkList<IDAColumn>.Reverse(int _index, int _count)
         {
             this.Reverse(_index, _count);
         }
 
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Sort()
+        void InfraLibrary.IFrameworkList<IDAColumn>.Sort()
         {
             this.Sort();
         }
 
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Sort(Comparison<DADataObject.IDAColumn> _comparison)
+        void InfraLibrary.IFrameworkList<IDAColumn>.Sort(Comparison<IDAColumn> _comparison)
         {
             this.Sort(_comparison);
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Sort(IComparer<DADataObject.IDAColumn> _comparer)
+        void InfraLibrary.IFrameworkList<IDAColumn>.Sort(IComparer<IDAColumn> _comparer)
         {
             this.Sort(_comparer);
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Sort(int _index, int _count, IComparer<DADataObject.IDAColumn> _comparer)
+        void InfraLibrary.IFrameworkList<IDAColumn>.Sort(int _index, int _count, IComparer<IDAColumn> _comparer)
         {
             this.Sort(_index, _count, _comparer);
         }
 
-        DADataObject.IDAColumn[] InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.ToArray()
+        IDAColumn[] InfraLibrary.IFrameworkList<IDAColumn>.ToArray()
         {
             return this.ToArray();
         }
 
-        void InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.TrimExcess()
+        void InfraLibrary.IFrameworkList<IDAColumn>.TrimExcess()
         {
             this.TrimExcess();
         }
 
-        bool InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.TrueForAll(Predicate<DADataObject.IDAColumn> _match)
+        bool InfraLibrary.IFrameworkList<IDAColumn>.TrueForAll(Predicate<IDAColumn> _match)
         {
             return this.TrueForAll(_match);
         }
 
-        int InfraLibrary.IFrameworkList<DADataObject.IDAColumn>.Capacity
+        int InfraLibrary.IFrameworkList<IDAColumn>.Capacity
         {
             get
             {

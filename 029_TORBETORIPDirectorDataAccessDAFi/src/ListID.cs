@@ -2,7 +2,7 @@
 using System;
 using System.Collections.Generic;
 
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using TORBETOR.IPDirector.Infrastructure;
 
 using DADO = TORBETOR.IPDirector.DataAccess.DADataObject;
 #endregion
@@ -13,20 +13,20 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
     /// Element list for one level and element type. Level and Type are read-only after
     /// construction.
     /// </summary>
-    class ListID : DADO.IDAListID
+    class ListID : IDAListID
     {
         #region variables
         private int m_level = -1;
         #endregion
 
         #region constructor
-        public ListID(int _level, DADO.DAElementType _type)
+        public ListID(int _level, DAElementType _type)
         {
             m_level = _level;
             m_elementType = _type;
 
             // Value starts as an empty list, never null, until Dispose.
-            m_value = new List<DADataObject.IDAManagedDataIndexGridElement>();
+            m_value = new List<IDAManagedDataIndexGridElement>();
         }
         #endregion
 
@@ -49,8 +49,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
         }
 
-        DADataObject.DAElementType m_elementType;
-        public DADataObject.DAElementType Type
+        DAElementType m_elementType;
+        public DAElementType Type
         {
             get
             {
@@ -58,8 +58,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
         }
 
-        List<DADataObject.IDAManagedDataIndexGridElement> m_value;
-        public List<DADataObject.IDAManagedDataIndexGridElement> Value
+        List<IDAManagedDataIndexGridElement> m_value;
+        public List<IDAManagedDataIndexGridElement> Value
         {
             get
             {

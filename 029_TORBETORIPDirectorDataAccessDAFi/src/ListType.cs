@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Collections;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using static TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 using DADO = TORBETOR.IPDirector.DataAccess.DADataObject;
 
@@ -15,7 +15,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
     /// Table of per-level objects keyed by the level as a string, so it holds at most one entry per
     /// level. Example: level 2 is stored under "2".
     /// </summary>
-    class ListType<T> : Hashtable, IDAListType<T> where T : class, DADO.IDAListTypeElem
+    class ListType<T> : Hashtable, IDAListType<T> where T : class, IDAListTypeElem
     {
         #region constructor
         public ListType()

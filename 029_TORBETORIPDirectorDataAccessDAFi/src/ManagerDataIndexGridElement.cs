@@ -1,6 +1,6 @@
 #region Using Directives
 
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using TORBETOR.IPDirector.Infrastructure;
 
 using DADO = TORBETOR.IPDirector.DataAccess.DADataObject;
 #endregion

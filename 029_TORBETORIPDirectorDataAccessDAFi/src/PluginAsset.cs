@@ -21,10 +21,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             {
                 Boolean subdataclassassetitem = (!_Datas.Contains("NeverDisplaySubDataClassAssetItem") && ((_Datas != null && _Datas.Contains("VisibleAssetItem")) || this.IsBin));
 
-                m_DataClass.Add(FactoryPrivate.Instance.CreateIDADataClassAsset(m_CurrentPlugin, EDADataClass.DA_DC_ASSET, false, 0, m_IsBin, false));
+                m_DataClass.Add(FactoryPrivate.Instance.CreateIDADataClassAsset(m_CurrentPlugin, 0, false, 0, m_IsBin, false));
                 if (subdataclassassetitem)
                 {
-                    m_DataClass.Add((IDADataClass)FactoryPrivate.Instance.CreateIDADataClassAssetItem(m_CurrentPlugin, EDADataClass.DA_DC_ASSETITEM, true, 1, m_IsBin));
+                    m_DataClass.Add((IDADataClass)FactoryPrivate.Instance.CreateIDADataClassAssetItem(m_CurrentPlugin, 1, true, 1, m_IsBin));
                 }
 
                 // Check what media the user is allowed to see: Asset item clause
@@ -37,11 +37,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                 if (subdataclassassetitem)
                 {
-                    ((DataClassAsset)m_DataClass.Get(EDADataClass.DA_DC_ASSET)).IsVisibleAssetItem = true;
+                    ((DataClassAsset)m_DataClass.Get(0)).IsVisibleAssetItem = true;
                 }
                 else
                 {
-                    ((DataClassAsset)m_DataClass.Get(EDADataClass.DA_DC_ASSET)).IsVisibleAssetItem = false;
+                    ((DataClassAsset)m_DataClass.Get(0)).IsVisibleAssetItem = false;
                 }
             }
             catch (Exception _e)
@@ -71,11 +71,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                     if (!ShowOffline)  // Show only onp-line asset
                     {
-                        m_SQLWhere.Add(DAFiltersOrigin.External, "(AssetItem.Online = " + (byte)EDAOnlineOffline.ONLINE + ")");
+                        m_SQLWhere.Add(DAFiltersOrigin.External, "(AssetItem.Online = " + (byte)CIPRemoteConstants.OnlineStatus.ONLINE + ")");
                     }
                     else  // Show both on-line and off-line assets
                     {
-                        m_SQLWhere.Add(DAFiltersOrigin.External, "(AssetItem.Online = " + (byte)EDAOnlineOffline.ONLINE + " OR (AssetItem.Type = 2 AND AssetItem.Status < 128))");
+                        m_SQLWhere.Add(DAFiltersOrigin.External, "(AssetItem.Online = " + (byte)CIPRemoteConstants.OnlineStatus.ONLINE + " OR (AssetItem.Type = 2 AND AssetItem.Status < 128))");
                     }
 
                     // Which assets to show (essence, placeholder or both) ?
@@ -101,7 +101,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                 {
                                     FactoryPrivate.Instance.ColumnFactory.SetJointure("asset", "binelem", DAFiltersOrigin.External, this.m_SQLFrom);
                                     
-                                    if (_datas["BinType"].ToString() == ((int)DABinType.DA_BIN).ToString())
+                                    if (_datas["BinType"].ToString() == ((int)CIPRemoteConstants.BinType.DA_BIN).ToString())
                                     {
                                         m_SQLWhere.Add(DAFiltersOrigin.External, "BinElem.BinID = " + IDGroup.ToString() + " AND " +
                                                                             "BinElem.BinID IN (SELECT ID FROM Bin WHERE " + DAStatic.Instance.UserManager.BinClause + ")");
@@ -117,7 +117,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                 else  // no bank no page selected
                                 {
                                     m_SQLWhere.Add(DAFiltersOrigin.External, "(Asset.ID IN (SELECT BinElem.ElemID FROM BinElem WHERE BinElem.ElemType = " + 
-                                        ((int)EDALinkedClip.DA_ELEM_ASSET).ToString() + " AND BinElem.BinID IN (SELECT ID FROM Bin WHERE " + DAStatic.Instance.UserManager.BinClause + ")))");
+                                        ((int)CIPRemoteConstants.BinElemType.DA_ELEM_ASSET).ToString() + " AND BinElem.BinID IN (SELECT ID FROM Bin WHERE " + DAStatic.Instance.UserManager.BinClause + ")))");
                                 }
                             }
                         }
@@ -129,7 +129,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                 if (storage == CIPRemoteConstants.StorageType.THESAURUS.ToString())
                                 {
                                     FactoryPrivate.Instance.ColumnFactory.SetJointure("asset", "assetitem", DAFiltersOrigin.External, this.m_SQLFrom);
-                                    m_SQLWhere.Add(DAFiltersOrigin.External, "(AssetItem.Type = " + (byte)EDAInternalExternalType.EXTERNAL + ")");
+                                    m_SQLWhere.Add(DAFiltersOrigin.External, "(AssetItem.Type = " + (byte)CIPRemoteConstants.AssetItemType.EXTERNAL + ")");
                                     if (_datas.ContainsKey("Page"))
                                     {
                                         iBankID = -1;
@@ -151,17 +151,17 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                         {
                                             iBankID = iPage + 100;
                                         }
-                                        m_SQLWhere.Add(DAFiltersOrigin.External, String.Format("(AssetItem.AssetID IN (SELECT AssetItem.AssetID FROM AssetItem WHERE AssetItem.LsmSerialNum = {0} AND AssetItem.Type = {1} AND AssetItem.LsmID >= " + iPage + " AND AssetItem.LsmID < " + iBankID + " AND AssetItem.LsmID <> 0))", Convert.ToInt64(_datas["ID"]).ToString(), (byte)EDAInternalExternalType.EXTERNAL));
+                                        m_SQLWhere.Add(DAFiltersOrigin.External, String.Format("(AssetItem.AssetID IN (SELECT AssetItem.AssetID FROM AssetItem WHERE AssetItem.LsmSerialNum = {0} AND AssetItem.Type = {1} AND AssetItem.LsmID >= " + iPage + " AND AssetItem.LsmID < " + iBankID + " AND AssetItem.LsmID <> 0))", Convert.ToInt64(_datas["ID"]).ToString(), (byte)CIPRemoteConstants.AssetItemType.EXTERNAL));
                                     }
                                     else if (_datas.ContainsKey("ID"))
                                     {
-                                        m_SQLWhere.Add(DAFiltersOrigin.External, String.Format("(AssetItem.AssetID IN (SELECT AssetItem.AssetID FROM AssetItem WHERE AssetItem.LsmSerialNum = {0} AND AssetItem.Type = {1}))", Convert.ToInt64(_datas["ID"]).ToString(), (byte)EDAInternalExternalType.EXTERNAL));
+                                        m_SQLWhere.Add(DAFiltersOrigin.External, String.Format("(AssetItem.AssetID IN (SELECT AssetItem.AssetID FROM AssetItem WHERE AssetItem.LsmSerialNum = {0} AND AssetItem.Type = {1}))", Convert.ToInt64(_datas["ID"]).ToString(), (byte)CIPRemoteConstants.AssetItemType.EXTERNAL));
                                     }
                                 }
                                 else if (storage == CIPRemoteConstants.StorageType.FOLDER.ToString() && _datas.ContainsKey("Online"))
                                 {
                                     FactoryPrivate.Instance.ColumnFactory.SetJointure("asset", "assetitem", DAFiltersOrigin.External, this.m_SQLFrom);
-                                    m_SQLWhere.Add(DAFiltersOrigin.External, "(AssetItem.Type = " + (byte)EDAInternalExternalType.INTERNAL + ")");
+                                    m_SQLWhere.Add(DAFiltersOrigin.External, "(AssetItem.Type = " + (byte)CIPRemoteConstants.AssetItemType.INTERNAL + ")");
                                     storage = _datas["Online"].ToString();
                                     if (!_datas.ContainsKey("ID"))
                                     {
@@ -169,13 +169,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                         {
                                             FactoryPrivate.Instance.ColumnFactory.SetJointure("asset", "storage", DAFiltersOrigin.External, this.m_SQLFrom);
                                             m_SQLWhere.Add(DAFiltersOrigin.External, "(Storage.Accessible = 1)");
-                                            m_SQLWhere.Add(DAFiltersOrigin.External, "(Storage.State = " + (byte)EDADataClassStorageState.DA_DC_STORAGE_READY + ")");
+                                            m_SQLWhere.Add(DAFiltersOrigin.External, "(Storage.State = " + (byte)CIPRemoteConstants.StorageState.DA_DC_STORAGE_READY + ")");
                                         }
                                         else if (storage == "OFFLINE")
                                         {
                                             FactoryPrivate.Instance.ColumnFactory.SetJointure("asset", "storage", DAFiltersOrigin.External, this.m_SQLFrom);
                                             m_SQLWhere.Add(DAFiltersOrigin.External, "(Storage.Accessible = 0)");
-                                            m_SQLWhere.Add(DAFiltersOrigin.External, "(Storage.State = " + (byte)EDADataClassStorageState.DA_DC_STORAGE_UNREACHABLE + ")");
+                                            m_SQLWhere.Add(DAFiltersOrigin.External, "(Storage.State = " + (byte)CIPRemoteConstants.StorageState.DA_DC_STORAGE_UNREACHABLE + ")");
                                         }
                                     }
                                     else
@@ -619,16 +619,16 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     {
                         where1 = "Asset.VirtualKeywords = '" + Keyword + "' OR(";
                         where1 += " EXISTS (select 1 from AssetKeyword, Keyword where AssetKeyword.KeywordID = Keyword.ID";
-                        where1 += " AND Keyword.Type = " +  (int)EDAKeywordType.WDTAG + " AND Keyword.Value = '" + Keyword + "' and AssetKeyword.AssetID = Asset.ID))";
+                        where1 += " AND Keyword.Type = " +  (int)CIPRemoteConstants.KeywordType.WDTAG + " AND Keyword.Value = '" + Keyword + "' and AssetKeyword.AssetID = Asset.ID))";
 
                         where2 = "Asset.VirtualParticipantKeywords = '" + Keyword + "' OR(";
                         where2 += " EXISTS (select 1 from AssetKeyword, Keyword where AssetKeyword.KeywordID = Keyword.ID ";
-                        where2 += " AND Keyword.Type = " + (int)EDAKeywordType.PARTICIPANTTAG + " AND Keyword.Value = '" + Keyword + "' and AssetKeyword.AssetID = Asset.ID))";
+                        where2 += " AND Keyword.Type = " + (int)CIPRemoteConstants.KeywordType.PARTICIPANTTAG + " AND Keyword.Value = '" + Keyword + "' and AssetKeyword.AssetID = Asset.ID))";
                     }
                     else if (FactoryPrivate.Instance.Token2SQL.ContainsMagicChaf(Keyword))
                     {
-                        where1 = DAExpression.SQLHelper.GenerateFullTextCriteriaTrick("VirtualKeywords", s, base.UseThesaurus, _Elem.Suffix == DAStringOption.Any);
-                        where2 = DAExpression.SQLHelper.GenerateFullTextCriteriaTrick("VirtualParticipantKeywords", s, base.UseThesaurus, _Elem.Suffix == DAStringOption.Any);
+                        where1 = SQLHelper.GenerateFullTextCriteriaTrick("VirtualKeywords", s, base.UseThesaurus, _Elem.Suffix == DAStringOption.Any);
+                        where2 = SQLHelper.GenerateFullTextCriteriaTrick("VirtualParticipantKeywords", s, base.UseThesaurus, _Elem.Suffix == DAStringOption.Any);
                     }
                     else
                     {
@@ -637,8 +637,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             Keyword += '*';
                         }
 
-                        where1 = "contains(Asset.VirtualKeywords, '\"" + DAExpression.SQLHelper.EncodeFullText(Keyword) + "\"')";
-                        where2 = "contains(Asset.VirtualParticipantKeywords, '\"" + DAExpression.SQLHelper.EncodeFullText(Keyword) + "\"')";
+                        where1 = "contains(Asset.VirtualKeywords, '\"" + SQLHelper.EncodeFullText(Keyword) + "\"')";
+                        where2 = "contains(Asset.VirtualParticipantKeywords, '\"" + SQLHelper.EncodeFullText(Keyword) + "\"')";
                     }
 
                     temp = "(SELECT Asset.ID FROM Asset WHERE " + where1 + " OR " + where2 + ") ";

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Metadata;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression;
 

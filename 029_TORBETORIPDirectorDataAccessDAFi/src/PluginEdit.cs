@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
-using TORBETOR.IPDirector.DataAccess.DAFilterCommonPublic;
-using TORBETOR.IPDirector.DataAccess.DAFilterCommonInternal;
 using System.Data.Common;
 
 namespace TORBETOR.IPDirector.DataAccess.DAFilter
@@ -387,7 +385,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 {
                     // For category columns each child token is turned into its own subquery. Other
                     // columns use the base behaviour.
-                    if (_Column.ColumnName == CIPRemoteConstants.ColumnType.VIDEOCATEGORY || _Column.ColumnName == CIPRemoteConstants.ColumnType.AUDIOCATEGORY) // Category spéciaux, on fait l'opération pour chaque enfant.
+                    if (_Column.ColumnName == DAColumnName.VIDEOCATEGORY || _Column.ColumnName == DAColumnName.AUDIOCATEGORY) // Category spéciaux, on fait l'opération pour chaque enfant.
                     {
                         foreach (Token acTok in _Data.Sons) // Découpe la requete avec les opérateurs OU et ET
                         {

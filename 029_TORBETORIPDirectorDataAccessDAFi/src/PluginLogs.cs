@@ -468,7 +468,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             _TCMax = new TimeCode((TimeCode)_Elem.Value);
                             _TCMax.AddSecond((UInt64)(UInt32)DAStatic.Instance.UserManager.RangeForSearch);
 
-                            _Requete += " (SELECT ID FROM " + _Colonne.Field[0].Table + " WHERE " + TimeCode.GetRequestBeween(_Colonne.Field[0].TableField, _TCMin, _TCMax) + ")";
+                            _Requete += " (SELECT ID FROM " + _Colonne.Field[0].Table + " WHERE " + TimeCode.GetRequestBeween(_Colonne.Field[0].TableField, _TCMin, _TCMax, !_TCMin.IsDateNull()) + ")";
                             break;
                     }
                 }

@@ -6,10 +6,9 @@ using System.Data.Entity;
 using System.Data.SqlClient;
 
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure;
 
-using TORBETOR.Connect.BusinessProtocol;
 
 namespace TORBETOR.IPDirector.DataAccess.DAFilter
 {
@@ -30,7 +29,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         /// <param name="_datas">Hashtable contenant les filtres à charger</param>
         public PluginMedia(Hashtable _datas)
             : base(CIPRemoteConstants.PluginGridType.MEDIA, DAElementType.MEDIA_ITEM,
-                "MediaItem", "ID", "MediaItem.Name", "ASC", (int)MEDIA_TYPE.MANAGER_CLIP_LIST,
+                "MediaItem", "ID", "MediaItem.Name", "ASC", (int)CIPRemoteConstants.MediaItemType.MANAGER_CLIP_LIST,
                 _datas, false)
         {
             try
@@ -43,7 +42,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                 // This uses the STATIC origin, so the clip-list type clause survives every
                 // CalculateWhere call, which removes only SQLRAW clauses.
-                m_SQLWhere.Add(DAFiltersOrigin.STATIC, "(MediaItem.Type = " + (int)MEDIA_TYPE.MANAGER_CLIP_LIST + " )");
+                m_SQLWhere.Add(DAFiltersOrigin.STATIC, "(MediaItem.Type = " + (int)CIPRemoteConstants.MediaItemType.MANAGER_CLIP_LIST + " )");
             }
             catch (Exception ex)
             {
@@ -79,8 +78,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     // and be online.
                     if (!ShowOffline)
                     {
-                        m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(MediaItem.Status = " + ((int)DADataClass.DASTATUS.SERVER_FILE_EXISTS).ToString() + " )");
-                        m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(MediaItem.Online = " + ((int)DADataClass.DAONLINE.ONLINE).ToString() + " )");
+                        m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(MediaItem.Status = " + ((int)CIPRemoteConstants.SQLStatus.SERVER_FILE_EXISTS).ToString() + " )");
+                        m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(MediaItem.Online = " + ((int)CIPRemoteConstants.OnlineStatus.ONLINE).ToString() + " )");
                     }
                     else
                     {
@@ -113,14 +112,14 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                             FactoryPrivate.Instance.ColumnFactory.SetJointure("MediaItem", "Storage", DAFiltersOrigin.SQLRAW, m_SQLFrom);
 
                                             m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(Storage.Accessible = 1)");
-                                            m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(Storage.State = " + ((byte)DADataClass.CxmState.READY) + ")");
+                                            m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(Storage.State = " + ((byte)CIPRemoteConstants.StorageState.READY) + ")");
                                         }
                                         else
                                             if (Online == "OFFLINE")
                                             {
                                                 FactoryPrivate.Instance.ColumnFactory.SetJointure("MediaItem", "Storage", DAFiltersOrigin.SQLRAW, m_SQLFrom);
                                                 m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(Storage.Accessible = 0)");
-                                                m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(Storage.State = " + ((byte)DADataClass.CxmState.NEEDS_RECONSIDERATION) + ")");
+                                                m_SQLWhere.Add(DAFiltersOrigin.SQLRAW, "(Storage.State = " + ((byte)CIPRemoteConstants.StorageState.NEEDS_RECONSIDERATION) + ")");
                                             }
                                     }
                                     else

@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.DAInfra;
-using TORBETOR.IPDirector.DataAccess.DAStructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStructure;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using TORBETOR.IPDirector.Infrastructure;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DAFilter
@@ -178,7 +175,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
 				if (_Column != null && _Data != null && _Data.Sons != null && _Data.Sons.Count > 0)
 				{
-					if (_Column.ColumnName == DAElementField.IPDBASEDPLAYLISTS_MOTEURM_PROFILE)
+					if (_Column.ColumnName == DAColumnName.IPDBASEDPLAYLISTS_MOTEURM_PROFILE)
 					{
 						sRequest = "(SELECT IpdBasedPlaylistItem.ID FROM IpdBasedPlaylistItem, IpdBasedPlaylist WHERE IpdBasedPlaylist.ID = IpdBasedPlaylistItem.IpdBasedPlaylistID AND ";
 						bool orWithNullProfile = false;
@@ -227,7 +224,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
 						sRequest += ")";
 					}
-					else if (_Column.ColumnName == DAElementField.PLAYLIST_MSCONTRIB_ASSETST)
+					else if (_Column.ColumnName == DAColumnName.PLAYLIST_MSCONTRIB_ASSETST)
 					{
 						FactoryPrivate.Instance.ColumnFactory.GetJointuresColumnField(m_MainTableName, new ColumnField(string.Empty, "IpdBasedPlaylist", string.Empty, false), joinTables, false);
 

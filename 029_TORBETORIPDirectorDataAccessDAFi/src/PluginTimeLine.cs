@@ -33,12 +33,12 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 				m_DataClass.Add( FactoryPrivate.Instance.CreateIDADataClassTimeLine(m_CurrentPlugin, 0, true, 0, m_IsBin));
 				FactoryPrivate.Instance.ColumnFactory.SetJointure( m_MainTableName, "storage", DAFiltersOrigin.FilterPluginSecurity, m_SQLFrom);
 
-				m_SQLWhere.Add(DAFiltersOrigin.FilterPluginSecurity, "(Storage.State != " + (byte)DAStorageState.Offline + ") ");
+				m_SQLWhere.Add(DAFiltersOrigin.FilterPluginSecurity, "(Storage.State != " + (byte)CIPRemoteConstants.StorageState.Offline + ") ");
 
-				m_SQLWhere.Add(DAFiltersOrigin.FilterPluginSecurity,"(TimeLine.SQLStatus = " + (byte)DATimeLineSQLStatus.Completed+" )");
+				m_SQLWhere.Add(DAFiltersOrigin.FilterPluginSecurity,"(TimeLine.SQLStatus = " + (byte)CIPRemoteConstants.SQLStatus.Completed+" )");
 				m_SQLWhere.Add(DAFiltersOrigin.FilterPluginSecurity, DAStatic.Instance.UserManager.TimelineClause);
 
-				m_FilterRequestCondition = "(TimeLine.SQLStatus = " + (byte)DATimeLineSQLStatus.Completed + " )"; 
+				m_FilterRequestCondition = "(TimeLine.SQLStatus = " + (byte)CIPRemoteConstants.SQLStatus.Completed + " )"; 
 			}
 			catch (System.Exception e)
 			{

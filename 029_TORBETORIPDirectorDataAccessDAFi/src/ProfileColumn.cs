@@ -9,7 +9,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAStructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DAFilter
 {
@@ -70,7 +69,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(DAStatic.s_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
             }
             return column;
         }
@@ -105,7 +104,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                         sql = "SELECT ID, Name FROM Profile WHERE Name is not null AND Name != '' ORDER BY Name;";
 
-                        remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetProfiles", DAStatic.s_LogType);
+                        remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetProfiles", s_LogType);
                         if (remoteDb.Select(out dataReader, sql) == ReturnCode.OK)
                         {
                             while (dataReader.Read())
@@ -123,7 +122,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(DAStatic.s_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
             }
             finally
             {
@@ -144,7 +143,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 }
                 catch (Exception e)
                 {
-                    InfraStaticPublic.Instance.Log.AddException(DAStatic.s_LogType, e);
+                    InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
                 }
             }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAStructure;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
@@ -23,7 +22,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         }
 
         public StatusColumn(string _DisplayNameDefinition, DAColumnName _Name, int _Level, DAElementType _Type, bool _Sortable, DAColumnType _ColumnType)
-            : base(_DisplayNameDefinition, _Name, _Level, _Type, _Sortable, _ColumnType, DAFilterUCType.ucList)
+            : base(_DisplayNameDefinition, _Name, _Level, _Type, _Sortable, _ColumnType, DAFilterUCType.ucList, null)
         {
 
         }
@@ -88,7 +87,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(DAStatic.s_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
             }
             return choices;
         }
@@ -118,7 +117,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(DAStatic.s_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
             }
             return column;
         }

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.DataAccess.DAStructure;
 
 namespace TORBETOR.IPDirector.DataAccess.DAFilter
 {
@@ -62,7 +61,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(DAStatic.s_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
             }
             return column;
         }
@@ -100,7 +99,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         // entry.
                         sql = "SELECT ID, Login, Name, Type FROM Users WHERE ID != @1 AND Type != @2 ORDER BY Type, Login;";
 
-                        remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUsers", DAStatic.s_LogType);
+                        remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUsers", s_LogType);
                         if (remoteDb.Select(out dataReader, sql, userID, CIPRemoteConstants.UserType.UTGeneric) == ReturnCode.OK)
                         {
                             // These entries are added only when the select succeeds, so a failed
@@ -136,7 +135,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(DAStatic.s_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
             }
             finally
             {
@@ -155,7 +154,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 }
                 catch (Exception e)
                 {
-                    InfraStaticPublic.Instance.Log.AddException(DAStatic.s_LogType, e);
+                    InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
                 }
             }
 

@@ -61,7 +61,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         /// type.
         /// </summary>
         public UserfieldColumn(IDAUFProfileDefinition _UserFieldDefinition, int _Level, DAElementType _Type, bool _Sortable, DAFilterUCType _UCFilterType)
-            : base(_Level, _Type, _Sortable, DAColumnType.ntScalar, _UCFilterType, null)
+            : base(_Level, _Type, _Sortable, DAColumnType.ntScalar, _UCFilterType, null, DADetectFormatType.NONE, DATokenOperator.UNDEFINED)
         {
             string tableName = string.Empty;
             try

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraTask;
 using TORBETOR.IPDirector.Infrastructure.InfraRessourceStringManagement;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DARessourcesStatic;
 
 namespace TORBETOR.IPDirector.DataAccess.DARessourceStringManagement
 {
@@ -140,7 +138,7 @@ namespace TORBETOR.IPDirector.DataAccess.DARessourceStringManagement
                     // The stored message is cloned before placeholders are filled, so the
                     // substitution never writes back into the cached dictionary shared by later
                     // calls.
-                    ReturnValue = (IInfraErrorMessage)ReturnValue.Clone();
+                    ReturnValue = (IInfraErrorMessage)((ICloneable)ReturnValue).Clone();
 
                     if (param != null && param.Length > 0)
                     {

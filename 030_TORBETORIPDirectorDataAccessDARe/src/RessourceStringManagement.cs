@@ -11,11 +11,6 @@ namespace TORBETOR.IPDirector.DataAccess.DARessourceStringManagement
     {
         #region Member Variables
 
-        /// <summary>
-        /// Fallback language when no other language is chosen.
-        /// </summary>
-        private const String m_DefaultLanguage = "English";
-        private List<String> m_AvailableLanguages; // Example: List<String> { "English", "French", etc. }
 
         #endregion
 

@@ -1,6 +1,5 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.DataAccess.InfraLibrary;
+using TORBETOR.IPDirector.DataAccess;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DAUserManager

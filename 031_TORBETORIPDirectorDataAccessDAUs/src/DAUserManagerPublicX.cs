@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

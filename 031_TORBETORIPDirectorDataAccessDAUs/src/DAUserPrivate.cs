@@ -1,17 +1,10 @@
 using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal;
-using TORBETOR.IPDirector.DataAccess.DADataBase;
-using TORBETOR.IPDirector.DataAccess.DADataBase.SQLite;
-using TORBETOR.IPDirector.DataAccess.DADataBase.SQLServer;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
-using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.Implementation;
 
 namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 {

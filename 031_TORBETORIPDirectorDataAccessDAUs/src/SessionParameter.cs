@@ -8,7 +8,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
     /// <summary>
     /// Values are stored per session tag, so each tag holds only the latest value given to Add.
     /// </summary>
-    internal class SessionParameter : TORBETOR.IPDirector.Infrastructure.IDASessionParameter 
+    internal class SessionParameter : IDASessionParameter
     {
         #region Public Methods
         public SessionParameter()

@@ -1,7 +1,4 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.Factory;
-using TORBETOR.Infrastructure;
-using TORBETOR.IPDirector.Log;
 using System.Data.SqlClient;
 
 namespace TORBETOR.IPDirector.DataAccess.DAUserManager

@@ -1,14 +1,6 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.DAFactory.Parameter;
-using TORBETOR.IPDirector.DataAccess.DAFactory.Request;
-using TORBETOR.IPDirector.DataAccess.DAFactory.Select;
-using TORBETOR.IPDirector.DataAccess.DAFactoryInternal.Select;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPublic;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPublic.Rights;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPublic.Select;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Exceptions;
 
 namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 {
@@ -157,7 +149,7 @@ InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                     // in its own parentheses and joined with OR, giving "((clip) OR(playlist)
                     // OR(timeline) OR(edit))". Every branch below must append exactly one group
                     // body so the parentheses stay balanced.
-                    elemType = ((Byte)DAElementType.BINCLIP).ToString();
+                    elemType = ((Byte)CIPRemoteConstants.BinElemType.BINCLIP).ToString();
                   
                     if (Rights.CanDo(DAElements.ASSET, 64, DARightLevel.ALL))
                     {
@@ -194,7 +186,7 @@ InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                     // The ElemType values are the byte value of the DAElementType member written
                     // as decimal text, so they must match the values stored in the ElemType
                     // column.
-                    elemType =((Byte)DAElementType.PLAYLIST).ToString(); ;
+                    elemType =((Byte)CIPRemoteConstants.BinElemType.PLAYLIST).ToString(); ;
                     
                     if (Rights.CanDo(DAElements.PLAYLIST, 32, DARightLevel.ALL))
                     {
@@ -218,7 +210,7 @@ InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
 
                     //Timeline right Right
                     clause = clause + ") OR(";
-                    elemType = ((Byte)DAElementType.TIMELINE).ToString(); ;
+                    elemType = ((Byte)CIPRemoteConstants.BinElemType.TIMELINE).ToString(); ;
                  
                     if (Rights.CanDo(DAElements.TIMELINE, 32, DARightLevel.ALL))
                     {
@@ -245,7 +237,7 @@ InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                     // Edits are tagged with the SOURCESEQUENCE element type but are checked
                     // against TIMELINE rights with right value 16, while timelines themselves use
                     // right value 32.
-                    elemType = ((Byte)DAElementType.SOURCESEQUENCE).ToString(); ;
+                    elemType = ((Byte)CIPRemoteConstants.BinElemType.SOURCESEQUENCE).ToString(); ;
                     
                     if (Rights.CanDo(DAElements.TIMELINE, 16, DARightLevel.ALL))
                     {

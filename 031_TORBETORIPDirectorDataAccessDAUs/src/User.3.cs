@@ -6,14 +6,10 @@ using System.Data.SqlClient;
 
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DADataObject.Layout;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
-using TORBETOR.IPDirector.DataAccess.Utils;
-using TorbetorMulticonfLib;
-using TORBETOR.IPDirector.DataAccess.DAUtils;
 
 namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 {
@@ -29,7 +25,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         #endregion
 
         #region byte Type
-        private byte m_Type = (byte)DAUserType.Client;
+        private byte m_Type = (byte)DAUsersType.Client;
         #endregion
 
         #region string Name
@@ -102,15 +98,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                     if (IsAdmin) return " 1=1 ";
 
-                    if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)(DALWTRIGHT.Read), DARightLevel.All))
+                    if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)(DATARGET.Read), DARightLevel.All))
                     {
                         return " 1=1 ";
                     }
-                    else if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)(DALWTRIGHT.Read), DARightLevel.Owned))
+                    else if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)(DATARGET.Read), DARightLevel.Owned))
                     {
                         return " (EXISTS(SELECT 0 FROM TargetAccess WHERE TargetAccess.TargetID = Target.ID AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
                     }
-                    else if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)(DALWTRIGHT.Read), DARightLevel.Unowned))
+                    else if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)(DATARGET.Read), DARightLevel.Unowned))
                     {
                         return " EXISTS(SELECT 0 FROM TargetAccess WHERE TargetAccess.TargetID = Target.ID AND UserID " + m_sql_IN_UserID + ") ";
                     }
@@ -137,15 +133,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                     if (IsAdmin) return " 1=1 ";
 
-                    if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)DALWTRIGHT.Delete, DARightLevel.All))
+                    if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)DATARGET.Delete, DARightLevel.All))
                     {
                         return " 1=1 ";
                     }
-                    else if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)DALWTRIGHT.Delete, DARightLevel.Owned))
+                    else if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)DATARGET.Delete, DARightLevel.Owned))
                     {
                         return " (EXISTS(SELECT 0 FROM TargetAccess WHERE TargetAccess.IsProprio=1 AND TargetAccess.TargetID = Target.ID AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
                     }
-                    else if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)DALWTRIGHT.Delete, DARightLevel.Unowned))
+                    else if (Rights.CanDo(DAElements.WebTargetCurrent, (byte)DATARGET.Delete, DARightLevel.Unowned))
                     {
                         return " EXISTS(SELECT 0 FROM TargetAccess WHERE TargetAccess.IsProprio=1 AND TargetAccess.TargetID = Target.ID AND UserID " + m_sql_IN_UserID + ") ";
                     }
@@ -172,15 +168,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                     if (IsAdmin) return " 1=1 ";
 
-                    if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DAUSERTREERIGHT.Read), DARightLevel.All))
+                    if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DADICTIONARY.Read), DARightLevel.All))
                     {
                         return " 1=1 ";
                     }
-                    else if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DAUSERTREERIGHT.Read), DARightLevel.Owned))
+                    else if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DADICTIONARY.Read), DARightLevel.Owned))
                     {
                         return " (EXISTS(SELECT 0 FROM KeyWordTreeAccess WHERE KeyWordTreeAccess.KeyWordTreeID = KeyWordTree.ID AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
                     }
-                    else if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DAUSERTREERIGHT.Read), DARightLevel.Unowned))
+                    else if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DADICTIONARY.Read), DARightLevel.Unowned))
                     {
                         return " EXISTS(SELECT 0 FROM KeyWordTreeAccess WHERE KeyWordTreeAccess.KeyWordTreeID = KeyWordTree.ID AND UserID " + m_sql_IN_UserID + ") ";
                     }
@@ -207,15 +203,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                     if (IsAdmin) return " 1=1 ";
 
-                    if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DAUSERTREERIGHT.Read), DARightLevel.All))
+                    if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DADICTIONARY.Read), DARightLevel.All))
                     {
                         return " 1=1 ";
                     }
-                    else if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DAUSERTREERIGHT.Read), DARightLevel.Owned))
+                    else if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DADICTIONARY.Read), DARightLevel.Owned))
                     {
                         return " (EXISTS(SELECT 0 FROM KeyWordGridAccess WHERE KeyWordGridAccess.KeyWordGridID = KeyWordGrid.ID AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
                     }
-                    else if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DAUSERTREERIGHT.Read), DARightLevel.Unowned))
+                    else if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DADICTIONARY.Read), DARightLevel.Unowned))
                     {
                         return " EXISTS(SELECT 0 FROM KeyWordGridAccess WHERE KeyWordGridAccess.KeyWordGridID = KeyWordGrid.ID AND UserID " + m_sql_IN_UserID + ") ";
                     }
@@ -242,15 +238,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                     if (IsAdmin) return " 1=1 ";
 
-                    if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DAUSERTREERIGHT.Delete), DARightLevel.All))
+                    if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DADICTIONARY.Delete), DARightLevel.All))
                     {
                         return " 1=1 ";
                     }
-                    else if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DAUSERTREERIGHT.Delete), DARightLevel.Owned))
+                    else if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DADICTIONARY.Delete), DARightLevel.Owned))
                     {
                         return " (EXISTS(SELECT 0 FROM KeyWordGridAccess WHERE KeyWordGridAccess.IsProprio=1 AND KeyWordGridAccess.KeyWordGridID = KeyWordGrid.ID AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
                     }
-                    else if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DAUSERTREERIGHT.Delete), DARightLevel.Unowned))
+                    else if (Rights.CanDo(DAElements.Dictionnary_Grilles, (byte)(DADICTIONARY.Delete), DARightLevel.Unowned))
                     {
                         return " EXISTS(SELECT 0 FROM KeyWordGridAccess WHERE  IsProprio=1 AND KeyWordGridAccess.KeyWordGridID = KeyWordGrid.ID AND UserID =" + ID + ") ";
                     }
@@ -277,15 +273,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                     if (IsAdmin) return " 1=1 ";
 
-                    if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DAUSERTREERIGHT.Delete), DARightLevel.All))
+                    if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DADICTIONARY.Delete), DARightLevel.All))
                     {
                         return " 1=1 ";
                     }
-                    else if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DAUSERTREERIGHT.Delete), DARightLevel.Owned))
+                    else if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DADICTIONARY.Delete), DARightLevel.Owned))
                     {
                         return " (EXISTS(SELECT 0 FROM KeyWordTreeAccess WHERE KeyWordTreeAccess.IsProprio=1 AND KeyWordTreeAccess.KeyWordTreeID = KeyWordTree.ID AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
                     }
-                    else if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DAUSERTREERIGHT.Delete), DARightLevel.Unowned))
+                    else if (Rights.CanDo(DAElements.Dictionnary_Utilisateurs, (byte)(DADICTIONARY.Delete), DARightLevel.Unowned))
                     {
                         return " EXISTS(SELECT 0 FROM KeyWordTreeAccess WHERE KeyWordTreeAccess.IsProprio=1 AND KeyWordTreeAccess.KeyWordTreeID = KeyWordTree.ID AND UserID =" + ID + ") ";
                     }
@@ -397,15 +393,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                     if (IsAdmin) return " 1=1 ";
 
-                    if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBARRIGHT.Read), DARightLevel.All))
+                    if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBAR.Read), DARightLevel.All))
                     {
                         return " 1=1 ";
                     }
-                    else if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBARRIGHT.Read), DARightLevel.Owned))
+                    else if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBAR.Read), DARightLevel.Owned))
                     {
                         return " (EXISTS(SELECT 0 FROM ToolBarAccess WHERE ToolBarAccess.ToolBarID = ToolBar.ID AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
                     }
-                    else if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBARRIGHT.Read), DARightLevel.Unowned))
+                    else if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBAR.Read), DARightLevel.Unowned))
                     {
                         return " EXISTS(SELECT 0 FROM ToolBarAccess WHERE ToolBarAccess.ToolBarID = ToolBar.ID AND UserID " + m_sql_IN_UserID + ") ";
                     }
@@ -433,15 +429,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                     if (IsAdmin) return " 1=1 ";
 
-                    if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBARRIGHT.Delete), DARightLevel.All))
+                    if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBAR.Delete), DARightLevel.All))
                     {
                         return " 1=1 ";
                     }
-                    else if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBARRIGHT.Delete), DARightLevel.Owned))
+                    else if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBAR.Delete), DARightLevel.Owned))
                     {
                         return " (EXISTS(SELECT 0 FROM ToolBarAccess WHERE IsProprio=1 AND ToolBarAccess.ToolBarID = ToolBar.ID AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
                     }
-                    else if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBARRIGHT.Delete), DARightLevel.Unowned))
+                    else if (Rights.CanDo(DAElements.ToolBarManagement, (byte)(DATOOLBAR.Delete), DARightLevel.Unowned))
                     {
                         return " EXISTS(SELECT 0 FROM ToolBarAccess WHERE IsProprio=1 AND ToolBarAccess.ToolBarID = ToolBar.ID AND UserID =" + ID + ") ";
                     }
@@ -576,7 +572,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         {
             try
             {
-                m_Rights = new TORBETOR.IPDirector.DataAccess.Rights();
+                m_Rights = new Rights();
                 for (int i = 0; i < m_Groups.Count; ++i)
                 {
                     m_Rights = m_Rights.simpleOr(m_Groups[i].Rights);
@@ -617,8 +613,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 ReturnCode _ReturnCode = _IDBRequest.Select(ref _DataReader, _sql,
                     _Login.Trim(),
                     _sPassword,
-                    (byte)DAUserType.Client/*Client only are allowed to connect to website*/,
-                    (byte)DAUserStatus.Enable);
+                    (byte)DAUsersType.Client/*Client only are allowed to connect to website*/,
+                    (byte)DAUsersStatus.Enable);
                 if (_ReturnCode)
                 {
                     if (_DataReader.Read())
@@ -686,8 +682,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 _sql = "SELECT ID from Users WHERE ID = @1 AND Type = @2 AND Status = @3";
                 _ReturnCode = _IDBRequest.Select(ref _DataReader, _sql,
                     _ID,
-                    (byte)DAUserType.Client/*Client only are allowed to connect to website*/,
-                    (byte)DAUserStatus.Enable);
+                    (byte)DAUsersType.Client/*Client only are allowed to connect to website*/,
+                    (byte)DAUsersStatus.Enable);
                 
                 if (_ReturnCode == ReturnCode.OK)
                 {

@@ -26,7 +26,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             {
                 string sql = "SELECT Login, Name, IsAdmin, Language, Surname, Job, OfficePhone, OfficeExt, OfficeLocation, PrivatePhone, PrivateMobile, PrivateAddress, AdditionnalInfo, Email, Type, Status " +
                              "from Users WHERE ID = @1 and Status != @2";
-                rCode = ipRemoteDb.Select(ref dataReader, sql, m_ID, (byte)UserStatusCode.Deleted);
+                rCode = ipRemoteDb.Select(ref dataReader, sql, m_ID, (byte)DAUsersStatus.Deleted);
 
                 bool ok = (rCode == ReturnCode.OK);
                 if (ok && dataReader.Read())
@@ -541,7 +541,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                         
                 // Get Guid
                 sql = "Select Guid from Users WHERE ID = @1 and Status != @2";
-                if (ipRemoteDb.Select(ref dataReader, sql, m_ID, (byte)UserStatusCode.Deleted) == ReturnCode.OK)
+                if (ipRemoteDb.Select(ref dataReader, sql, m_ID, (byte)DAUsersStatus.Deleted) == ReturnCode.OK)
                 {
                     ok = dataReader.Read();
                     if (ok && !dataReader.IsDBNull(0))

@@ -6,11 +6,8 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Resource;
-using TORBETOR.IPDirector.Authorization.Interface;
 
 namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 {

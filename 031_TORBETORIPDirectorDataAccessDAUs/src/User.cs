@@ -532,7 +532,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     if (Rights.ViewAllIngestRec)
                     {
                         // Access everything
-                        l_Sql = " ((SourceItem.Type=" + ((byte)IDataAccess.Recorder_ASyncUDP) + " OR (  EXISTS(SELECT 0 FROM GroupIngestSourceItemRessource WHERE GroupIngestSourceItemRessource.SourceItemID=SourceItem.ID  AND GroupID " + m_sql_IN_GroupID + ")))) ";
+                        l_Sql = " ((SourceItem.Type=" + ((byte)CIPRemoteConstants.SourceItemType.Recorder_ASyncUDP) + " OR (  EXISTS(SELECT 0 FROM GroupIngestSourceItemRessource WHERE GroupIngestSourceItemRessource.SourceItemID=SourceItem.ID  AND GroupID " + m_sql_IN_GroupID + ")))) ";
                     }
                     else
                     {
@@ -565,7 +565,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     if (Rights.ViewAllRec)
                     {
                         // Access everything
-                        l_Sql = " ((SourceItem.Type=" + ((byte)IDataAccess.Recorder_ASyncUDP) + " OR (  EXISTS(SELECT 0 FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.SourceItemID=SourceItem.ID  AND GroupID " + m_sql_IN_GroupID + ")))) ";
+                        l_Sql = " ((SourceItem.Type=" + ((byte)CIPRemoteConstants.SourceItemType.Recorder_ASyncUDP) + " OR (  EXISTS(SELECT 0 FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.SourceItemID=SourceItem.ID  AND GroupID " + m_sql_IN_GroupID + ")))) ";
                     }
                     else
                     {
@@ -604,7 +604,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     if (Rights.ViewAllRec)
                     {
                         // Access everything
-                        l_Sql = " ((SourceItem.Type=" + ((byte)IDataAccess.Recorder_ASyncUDP) + " OR (  EXISTS(SELECT 0 FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.SourceItemID=SourceItem.ID  AND GroupID " + m_sql_IN_GroupID + "))) " + l_SqlEndModeCondition + " ) ";
+                        l_Sql = " ((SourceItem.Type=" + ((byte)CIPRemoteConstants.SourceItemType.Recorder_ASyncUDP) + " OR (  EXISTS(SELECT 0 FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.SourceItemID=SourceItem.ID  AND GroupID " + m_sql_IN_GroupID + "))) " + l_SqlEndModeCondition + " ) ";
                     }
                     else
                     {
@@ -690,7 +690,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     if (Rights.ContAllRec)
                     {
                         // Access everything
-                        l_Sql = " (SourceItem.Type=" + ((byte)IDataAccess.Recorder_ASyncUDP) + " OR (  EXISTS(SELECT 0 FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.SourceItemID=SourceItem.ID  AND GroupID " + m_sql_IN_GroupID + " AND CanControl=1))) ";
+                        l_Sql = " (SourceItem.Type=" + ((byte)CIPRemoteConstants.SourceItemType.Recorder_ASyncUDP) + " OR (  EXISTS(SELECT 0 FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.SourceItemID=SourceItem.ID  AND GroupID " + m_sql_IN_GroupID + " AND CanControl=1))) ";
                     }
                     else
                     {
@@ -741,11 +741,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 // File assets must also pass the near-line storage check, so any branch that
                 // admits them is still limited to storages the user's groups can reach. Other
                 // asset types skip this check.
-                l_FileSystemCondition = " AND (" + _AssetItemTableAlias + ".Type!=" + (byte) IDataAccess.LSM_ASyncFILE +" OR " + DirectoryClauseByAssetItem(_AssetItemTableAlias) + ") ";
+                l_FileSystemCondition = " AND (" + _AssetItemTableAlias + ".Type!=" + (byte) CIPRemoteConstants.AssetItemType.LSM_ASyncFILE +" OR " + DirectoryClauseByAssetItem(_AssetItemTableAlias) + ") ";
                 // The levels are tested from widest to narrowest, GroupRight then UserRight then
                 // NoRight, and the first one held returns. Reordering them would hand a user the
                 // narrower filter.
-                if (Rights.CanDo(DAElements.Node, (byte)DANodeRight.ViewRec, DARightLevel.GroupRight))
+                if (Rights.CanDo(DAElements.Node, (byte)DADIRECTORYOp.ViewRec, DARightLevel.GroupRight))
                 {
                     if (Rights.ViewAllRec)
                     {
@@ -759,38 +759,38 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                         // that are file assets pass outright; the remaining server clips pass only
                         // when their LSM serial number and camera letter match a recorder granted
                         // to one of the user's groups.
-                        l_Sql += "(" + _AssetItemTableAlias + ".ID IN ((SELECT AssetItem.ID FROM AssetItem WHERE  (AssetItem.LsmID != 0 OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncFILE) + ")) UNION (SELECT AssetItem.ID FROM AssetItem,SourceItem WHERE SourceItem.ID IN( SELECT SourceItemID FROM GroupSourceItemRessource WHERE GroupID " + m_sql_IN_GroupID + ")  AND (LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND SourceItem.LsmSerialNum=AssetItem.LsmSerialNum AND SourceItem.Num = CASE AssetItem.Camera WHEN 'A' THEN CAST(1 AS tinyint) WHEN 'B' THEN CAST(2 AS tinyint) WHEN 'C' THEN CAST(3 AS tinyint) WHEN 'D' THEN CAST(4 AS tinyint) WHEN 'E' THEN CAST(5 AS tinyint) WHEN 'F' THEN CAST(6 AS tinyint) END)))) " + l_SqlEndModeCondition + l_FileSystemCondition;
+                        l_Sql += "(" + _AssetItemTableAlias + ".ID IN ((SELECT AssetItem.ID FROM AssetItem WHERE  (AssetItem.LsmID != 0 OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncFILE) + ")) UNION (SELECT AssetItem.ID FROM AssetItem,SourceItem WHERE SourceItem.ID IN( SELECT SourceItemID FROM GroupSourceItemRessource WHERE GroupID " + m_sql_IN_GroupID + ")  AND (LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND SourceItem.LsmSerialNum=AssetItem.LsmSerialNum AND SourceItem.Num = CASE AssetItem.Camera WHEN 'A' THEN CAST(1 AS tinyint) WHEN 'B' THEN CAST(2 AS tinyint) WHEN 'C' THEN CAST(3 AS tinyint) WHEN 'D' THEN CAST(4 AS tinyint) WHEN 'E' THEN CAST(5 AS tinyint) WHEN 'F' THEN CAST(6 AS tinyint) END)))) " + l_SqlEndModeCondition + l_FileSystemCondition;
                     }
                     return l_Sql;
                 }
-                if (Rights.CanDo(DAElements.Node, (byte)DANodeRight.ViewRec, DARightLevel.UserRight))
+                if (Rights.CanDo(DAElements.Node, (byte)DADIRECTORYOp.ViewRec, DARightLevel.UserRight))
                 {
                     if (Rights.ViewAllRec)
                     {
                         // Access everything
-                        l_Sql = "(" + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0 OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncFILE) + ") AND AssetItemAccess.AssetItemID = AssetItem.ID AND (AssetItemAccess.UserID  " + m_sql_IN_UserID + "  OR EXISTS(SELECT 0 FROM UserTree WHERE UserTree.ChildID = AssetItemAccess.UserID AND UserTree.ParentID " + m_sql_IN_UserID + " )) ) UNION (SELECT AssetItem.ID FROM AssetItem WHERE AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncCLIP) + "))) " + l_SqlEndModeCondition + l_FileSystemCondition;
+                        l_Sql = "(" + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0 OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncFILE) + ") AND AssetItemAccess.AssetItemID = AssetItem.ID AND (AssetItemAccess.UserID  " + m_sql_IN_UserID + "  OR EXISTS(SELECT 0 FROM UserTree WHERE UserTree.ChildID = AssetItemAccess.UserID AND UserTree.ParentID " + m_sql_IN_UserID + " )) ) UNION (SELECT AssetItem.ID FROM AssetItem WHERE AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncCLIP) + "))) " + l_SqlEndModeCondition + l_FileSystemCondition;
                     }
                     else
                     {
                         // User-right branch: owned clips are those with an AssetItemAccess row for
                         // this user or for any child of this user in UserTree. The group recorders
                         // then add the LsmID = 0 clips of the matching camera.
-                        l_Sql = "(" + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0  OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncFILE) + ") AND AssetItemAccess.AssetItemID = AssetItem.ID AND (AssetItemAccess.UserID  " + m_sql_IN_UserID + "  OR EXISTS(SELECT 0 FROM UserTree WHERE UserTree.ChildID = AssetItemAccess.UserID AND UserTree.ParentID " + m_sql_IN_UserID + " )) ) UNION (SELECT AssetItem.ID FROM AssetItem,SourceItem WHERE SourceItem.ID IN( SELECT GroupSourceItemRessource.SourceItemID FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.GroupID " + m_sql_IN_GroupID + ")  AND (AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncCLIP) + " AND SourceItem.LsmSerialNum=AssetItem.LsmSerialNum AND SourceItem.Num = CASE AssetItem.Camera WHEN 'A' THEN CAST(1 AS tinyint) WHEN 'B' THEN CAST(2 AS tinyint) WHEN 'C' THEN CAST(3 AS tinyint) WHEN 'D' THEN CAST(4 AS tinyint) WHEN 'E' THEN CAST(5 AS tinyint) WHEN 'F' THEN CAST(6 AS tinyint) END)))) " + l_SqlEndModeCondition + l_FileSystemCondition;
+                        l_Sql = "(" + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0  OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncFILE) + ") AND AssetItemAccess.AssetItemID = AssetItem.ID AND (AssetItemAccess.UserID  " + m_sql_IN_UserID + "  OR EXISTS(SELECT 0 FROM UserTree WHERE UserTree.ChildID = AssetItemAccess.UserID AND UserTree.ParentID " + m_sql_IN_UserID + " )) ) UNION (SELECT AssetItem.ID FROM AssetItem,SourceItem WHERE SourceItem.ID IN( SELECT GroupSourceItemRessource.SourceItemID FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.GroupID " + m_sql_IN_GroupID + ")  AND (AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncCLIP) + " AND SourceItem.LsmSerialNum=AssetItem.LsmSerialNum AND SourceItem.Num = CASE AssetItem.Camera WHEN 'A' THEN CAST(1 AS tinyint) WHEN 'B' THEN CAST(2 AS tinyint) WHEN 'C' THEN CAST(3 AS tinyint) WHEN 'D' THEN CAST(4 AS tinyint) WHEN 'E' THEN CAST(5 AS tinyint) WHEN 'F' THEN CAST(6 AS tinyint) END)))) " + l_SqlEndModeCondition + l_FileSystemCondition;
                     }
                     return l_Sql;
                 }
-                if (Rights.CanDo(DAElements.Node, (byte)DANodeRight.ViewRec, DARightLevel.NoRight))
+                if (Rights.CanDo(DAElements.Node, (byte)DADIRECTORYOp.ViewRec, DARightLevel.NoRight))
                 {
                     if (Rights.ViewAllRec)
                     {
                         // Access everything
-                        l_Sql = "(" + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE ((AssetItem.LsmID != 0 OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncFILE) + ") AND AssetItemAccess.AssetItemID = AssetItem.ID AND (AssetItemAccess.UserID  " + m_sql_IN_UserID + ") ) UNION (SELECT AssetItem.ID FROM AssetItem WHERE AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncCLIP) + "))) " + l_SqlEndModeCondition + l_FileSystemCondition;
+                        l_Sql = "(" + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE ((AssetItem.LsmID != 0 OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncFILE) + ") AND AssetItemAccess.AssetItemID = AssetItem.ID AND (AssetItemAccess.UserID  " + m_sql_IN_UserID + ") ) UNION (SELECT AssetItem.ID FROM AssetItem WHERE AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncCLIP) + "))) " + l_SqlEndModeCondition + l_FileSystemCondition;
                     }
                     else
                     {
                         // No-right branch: same shape as the user-right one, but only this user's
                         // own AssetItemAccess rows count, with no UserTree lookup of child users.
-                        l_Sql = "(" + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0 OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncFILE) + ") AND AssetItemAccess.AssetItemID = AssetItem.ID AND (AssetItemAccess.UserID  " + m_sql_IN_UserID + ") ) UNION (SELECT AssetItem.ID FROM AssetItem,SourceItem WHERE SourceItem.ID IN( SELECT SourceItemID FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.GroupID " + m_sql_IN_GroupID + ") AND (AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncCLIP) + " AND SourceItem.LsmSerialNum=AssetItem.LsmSerialNum AND SourceItem.Num = CASE AssetItem.Camera WHEN 'A' THEN CAST(1 AS tinyint) WHEN 'B' THEN CAST(2 AS tinyint) WHEN 'C' THEN CAST(3 AS tinyint) WHEN 'D' THEN CAST(4 AS tinyint) WHEN 'E' THEN CAST(5 AS tinyint) WHEN 'F' THEN CAST(6 AS tinyint) END)))) " + l_SqlEndModeCondition + l_FileSystemCondition;
+                        l_Sql = "(" + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0 OR AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncFILE) + ") AND AssetItemAccess.AssetItemID = AssetItem.ID AND (AssetItemAccess.UserID  " + m_sql_IN_UserID + ") ) UNION (SELECT AssetItem.ID FROM AssetItem,SourceItem WHERE SourceItem.ID IN( SELECT SourceItemID FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.GroupID " + m_sql_IN_GroupID + ") AND (AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncCLIP) + " AND SourceItem.LsmSerialNum=AssetItem.LsmSerialNum AND SourceItem.Num = CASE AssetItem.Camera WHEN 'A' THEN CAST(1 AS tinyint) WHEN 'B' THEN CAST(2 AS tinyint) WHEN 'C' THEN CAST(3 AS tinyint) WHEN 'D' THEN CAST(4 AS tinyint) WHEN 'E' THEN CAST(5 AS tinyint) WHEN 'F' THEN CAST(6 AS tinyint) END)))) " + l_SqlEndModeCondition + l_FileSystemCondition;
                     }
                     return l_Sql;
                 }
@@ -799,14 +799,14 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     if (Rights.ViewAllRec)
                     {
                         // Access everything
-                        l_Sql = " " + _AssetItemTableAlias + ".LsmID=0 AND ISNULL(" + _AssetItemTableAlias + ".IsLight,0)=0 AND " + _AssetItemTableAlias + ".Type=" + ((byte)IDataAccess.LSM_ASyncCLIP) + " " + l_SqlEndModeCondition + l_FileSystemCondition;
+                        l_Sql = " " + _AssetItemTableAlias + ".LsmID=0 AND ISNULL(" + _AssetItemTableAlias + ".IsLight,0)=0 AND " + _AssetItemTableAlias + ".Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncCLIP) + " " + l_SqlEndModeCondition + l_FileSystemCondition;
                     }
                     else
                     {
                         // Without any ViewRec level, only server clips (LsmID = 0, not light, clip
                         // type) on the groups' recorders remain; owned or light clips are never
                         // reachable here.
-                        l_Sql = " (" + _AssetItemTableAlias + ".LsmID = 0 AND " + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,SourceItem WHERE SourceItem.ID IN (SELECT SourceItemID FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.GroupID " + m_sql_IN_GroupID + ") AND (AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncCLIP) + " AND SourceItem.LsmSerialNum=AssetItem.LsmSerialNum AND SourceItem.Num = CASE AssetItem.Camera WHEN 'A' THEN CAST(1 AS tinyint) WHEN 'B' THEN CAST(2 AS tinyint) WHEN 'C' THEN CAST(3 AS tinyint) WHEN 'D' THEN CAST(4 AS tinyint) WHEN 'E' THEN CAST(5 AS tinyint) WHEN 'F' THEN CAST(6 AS tinyint) END)))" + l_SqlEndModeCondition + l_FileSystemCondition;
+                        l_Sql = " (" + _AssetItemTableAlias + ".LsmID = 0 AND " + _AssetItemTableAlias + ".ID IN (SELECT AssetItem.ID FROM AssetItem,SourceItem WHERE SourceItem.ID IN (SELECT SourceItemID FROM GroupSourceItemRessource WHERE GroupSourceItemRessource.GroupID " + m_sql_IN_GroupID + ") AND (AssetItem.LsmID = 0 AND ISNULL(AssetItem.IsLight,0)=0 AND AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncCLIP) + " AND SourceItem.LsmSerialNum=AssetItem.LsmSerialNum AND SourceItem.Num = CASE AssetItem.Camera WHEN 'A' THEN CAST(1 AS tinyint) WHEN 'B' THEN CAST(2 AS tinyint) WHEN 'C' THEN CAST(3 AS tinyint) WHEN 'D' THEN CAST(4 AS tinyint) WHEN 'E' THEN CAST(5 AS tinyint) WHEN 'F' THEN CAST(6 AS tinyint) END)))" + l_SqlEndModeCondition + l_FileSystemCondition;
                     }
                     return l_Sql;
                 }
@@ -834,24 +834,24 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                         // Access everything
                         return " 1=1 ";
                     }
-                    if (Rights.CanDo(DAElements.Node, (byte)DANodeRight.DeleteRec, DARightLevel.GroupRight))
+                    if (Rights.CanDo(DAElements.Node, (byte)DADIRECTORYOp.DeleteRec, DARightLevel.GroupRight))
                     {
                         // With the group-right level, deletion is allowed for every non-server
                         // clip (non-zero LsmID, light, or file), with no ownership test.
-                        l_Sql = l_Sql + " (AssetItem.LsmID != 0 or AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncFILE) + ") ";
+                        l_Sql = l_Sql + " (AssetItem.LsmID != 0 or AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncFILE) + ") ";
                         return l_Sql;
                     }
-                    if (Rights.CanDo(DAElements.Node, (byte)DANodeRight.DeleteRec, DARightLevel.UserRight))
+                    if (Rights.CanDo(DAElements.Node, (byte)DADIRECTORYOp.DeleteRec, DARightLevel.UserRight))
                     {
                         // With the user-right level, the user can delete items where the user or a
                         // UserTree child of the user holds an AssetItemAccess row with
                         // IsProprio=1. LsmID = 0 server clips are never included.
-                        l_Sql = l_Sql + " AssetItem.ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0 or AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncFILE) + ") AND AssetItemAccess.IsProprio=1 AND AssetItemAccess.AssetItemID = AssetItem.ID AND (UserID  " + m_sql_IN_UserID + "  OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + " )) ))";
+                        l_Sql = l_Sql + " AssetItem.ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0 or AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncFILE) + ") AND AssetItemAccess.IsProprio=1 AND AssetItemAccess.AssetItemID = AssetItem.ID AND (UserID  " + m_sql_IN_UserID + "  OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + " )) ))";
                         return l_Sql;
                     }
-                    if (Rights.CanDo(DAElements.Node, (byte)DANodeRight.DeleteRec, DARightLevel.NoRight))
+                    if (Rights.CanDo(DAElements.Node, (byte)DADIRECTORYOp.DeleteRec, DARightLevel.NoRight))
                     {
-                        l_Sql = l_Sql + "AssetItem.ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0 or AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)IDataAccess.LSM_ASyncFILE) + ") AND AssetItemAccess.IsProprio=1 AND AssetItemAccess.AssetItemID = AssetItem.ID AND (UserID  " + m_sql_IN_UserID + ") )) ";
+                        l_Sql = l_Sql + "AssetItem.ID IN (SELECT AssetItem.ID FROM AssetItem,AssetItemAccess WHERE  ((AssetItem.LsmID != 0 or AssetItem.IsLight=1 or AssetItem.Type=" + ((byte)CIPRemoteConstants.AssetItemType.LSM_ASyncFILE) + ") AND AssetItemAccess.IsProprio=1 AND AssetItemAccess.AssetItemID = AssetItem.ID AND (UserID  " + m_sql_IN_UserID + ") )) ";
                         return l_Sql;
                     }
                     // With no DeleteRec level at all, nothing can be deleted.

@@ -5,7 +5,8 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 
-namespace TORBETOR.IPDirector.DataAccess.DAUserManager;
+namespace TORBETOR.IPDirector.DataAccess.DAUserManager
+{
 
 internal partial class UserManager : IDAUserManager, IDisposable
 {
@@ -316,4 +317,5 @@ internal partial class UserManager : IDAUserManager, IDisposable
             InfraStaticPublic.Instance.Log.AddException(m_LogType, ex3);
         }
     }
+}
 }

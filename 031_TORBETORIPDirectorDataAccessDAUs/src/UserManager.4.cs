@@ -7,7 +7,7 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
+using TORBETOR.IPDirector.DataAccess;
 
 
 

@@ -37,7 +37,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     request = "UPDATE Users SET Login = null, Status = @1 WHERE ID = @2 AND [Status] <> @3 ";
                     // The arguments bind in order: @1 is the DELETED status to write, @2 is the
                     // user ID and @3 is the DELETED status to exclude.
-                    ReturnCodeGeneric<int> deleteReturnCode = cDacdm.Update(request, (byte)DAUserStatus.DELETED, _UserID, (byte)DAUserStatus.DELETED);
+                    ReturnCodeGeneric<int> deleteReturnCode = cDacdm.Update(request, (byte)DAUsersStatus.DELETED, _UserID, (byte)DAUsersStatus.DELETED);
                     // The settings and shortcuts are removed only when the update both succeeded
                     // and changed at least one row.
                     if ((ReturnCode)deleteReturnCode && deleteReturnCode.ReturnValue > 0)
@@ -178,7 +178,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                         cDAUser.PrivatePhone = _User.PrivatePhone.Value;
                         cDAUser.AdditionnalInfo = _User.AdditionnalInfo.Value;
                         // A created user is always NORMAL, whatever type the source profiles had.
-                        cDAUser.Type = (Byte)DAUserType.NORMAL;
+                        cDAUser.Type = (Byte)DAUsersType.NORMAL;
                         // cDAUser.ID still holds the first profile ID here, so that ID is removed
                         // from the merged ListID. This step must run before ID is reset to -1
                         // below, or it would look for -1 instead.
@@ -354,7 +354,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     }
                     // The arguments bind in order: @1 is the GROUP type, @2 is the ACTIVE status
                     // and @3 is _ElementID.
-                    if (cDacdm.Select(out sqlReader, request, (byte)DAUserType.GROUP, (byte)DAUserStatus.ACTIVE, _ElementID) == ReturnCode.OK)
+                    if (cDacdm.Select(out sqlReader, request, (byte)DAUsersType.GROUP, (byte)DAUsersStatus.ACTIVE, _ElementID) == ReturnCode.OK)
                     {
                         while (sqlReader.Read())
                         {
@@ -466,7 +466,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     }
                     // The arguments bind in order: @1 is the GROUP type, @2 is the ACTIVE status
                     // and @3 is _ElementID.
-                    if (cDacdm.Select(out sqlReader, request, (byte)DAUserType.GROUP, (byte)DAUserStatus.ACTIVE, _ElementID) == ReturnCode.OK)
+                    if (cDacdm.Select(out sqlReader, request, (byte)DAUsersType.GROUP, (byte)DAUsersStatus.ACTIVE, _ElementID) == ReturnCode.OK)
                     {
                         while (sqlReader.Read())
                         {
@@ -529,7 +529,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     request = "SELECT ID, Login, Name, Surname FROM Users WHERE Type=@1 AND Status = @2 ORDER BY Login"; 
                     // The arguments bind in order: @1 is the NORMAL type and @2 is the ACTIVE
                     // status.
-                    if (cDacdm.Select(out sqlReader, request, (byte)DAUserType.NORMAL, (byte)DAUserStatus.ACTIVE) == ReturnCode.OK)
+                    if (cDacdm.Select(out sqlReader, request, (byte)DAUsersType.NORMAL, (byte)DAUsersStatus.ACTIVE) == ReturnCode.OK)
                     {
                         while (sqlReader.Read())
                         {

@@ -434,7 +434,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 IDAUserIdLogin value = null;
                 // Expired entries are purged before the lookup, so a stale entry is not returned.
                 m_CacheForUserID.CleanupWhenNeeded();
-                if (m_CacheForUserID.TryGetValue(_login, out value)) //false = not found
+                if (m_CacheForUserID.TryGetValue(_login, ref value)) //false = not found
                 {
                     rc.ReturnValue = value;
                     rc.ReturnCode = ReturnCode.OK;

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticDataAccess;
+using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticProtected;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPrivate;
 
 
 

@@ -37,7 +37,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             string cmd;
             int count = 0;
 
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UserExists", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UserExists", m_LogType);
 
             try
             {
@@ -116,10 +116,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("InsertDefaultSettingInDBIfNotExists", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("InsertDefaultSettingInDBIfNotExists", m_LogType);
             try
             {
-                if( infraDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED )
+                if( infraDB.Status != Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED )
                 {
                     throw new System.ApplicationException("Problem with French connection to the database...");
                 }
@@ -176,7 +176,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             string cmd ;
             ReturnCodeGeneric<Dictionary<string, IDASettingDBBase>> result = new ReturnCodeGeneric<Dictionary<string, IDASettingDBBase>>(ReturnCode.NOT_OK, new Dictionary<string, IDASettingDBBase>());
 
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserSettings", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserSettings", m_LogType);
             try
             {
 
@@ -227,7 +227,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             string cmd ;
             ReturnCodeGeneric<Dictionary<string, IDASettingDBBase>> result = new ReturnCodeGeneric<Dictionary<string, IDASettingDBBase>>(ReturnCode.NOT_OK, new Dictionary<string, IDASettingDBBase>());
 
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserSettings", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserSettings", m_LogType);
             try
             {
                     // For a global setting the default is returned as the user's value, whatever
@@ -407,7 +407,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 swopConfigID.Clear();
             }
 
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSwopAudioConfiguration", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSwopAudioConfiguration", m_LogType);
             try
             {
                 ReturnCode returnCode;
@@ -475,7 +475,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             string cmd;
             List<IDAConfigSwapAudio> intermediaryList = new List<IDAConfigSwapAudio>();
 
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSwopAudioConfiguration", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetSwopAudioConfiguration", m_LogType);
             // Unlike GetSwopAudioConfiguration, this also reads UserId.
             try
             {
@@ -550,7 +550,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             string cmd;
             IDASettingDBBase setting = null;
 
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserSettingFromDB", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetUserSettingFromDB", m_LogType);
 
             try
             {
@@ -603,7 +603,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             string cmd;
             IDASettingDBBase setting = null;
 
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDefaultSettingFromDB", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDefaultSettingFromDB", m_LogType);
 
             try
             {
@@ -651,7 +651,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             // The value starts as false with OK, and is replaced only when the scalar query
             // returns a non-null value.
             ReturnCodeGeneric<bool> result = new ReturnCodeGeneric<bool>(ReturnCode.OK, false) ;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsSettingGlobal", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IsSettingGlobal", m_LogType);
             try
             {
                 string cmd = ("SELECT IsGlobal FROM Settings WHERE Name = @1");
@@ -676,7 +676,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         {
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetOneUserSetting", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetOneUserSetting", m_LogType);
             try
             {
                 // The delete and the re-insert run in one transaction, so the user never keeps a
@@ -720,7 +720,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         {
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetEveryUserSetting", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ResetEveryUserSetting", m_LogType);
             try
             {
                 infraDB.BeginTransaction(System.Data.IsolationLevel.ReadCommitted );
@@ -774,7 +774,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateDefaultSettingInDB", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateDefaultSettingInDB", m_LogType);
 
             try
             {
@@ -810,7 +810,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         {
             ReturnCodeGeneric<int> result = new ReturnCodeGeneric<int>(ReturnCode.NOT_OK, 0);
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SaveLanguageInDb", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SaveLanguageInDb", m_LogType);
             try
             {
                // The parameter order is language first, then the user ID, matching @1 and @2.
@@ -843,7 +843,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             SqlDataReader dataReader = null;
             ReturnCodeGeneric<int> result = new ReturnCodeGeneric<int>(ReturnCode.NOT_OK, 0);
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateUserSettingInDB", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateUserSettingInDB", m_LogType);
 
             try
             {
@@ -916,7 +916,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         /// </summary>
         public ReturnCode DeleteUserSettings(IDADBTransaction _dBTransaction, int _userId)
         {
-            InfraRemoteDB.IInfraRemoteDb infraDB = ((PrivateDBTransaction)_dBTransaction).IPRemoteDB;
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = ((PrivateDBTransaction)_dBTransaction).IPRemoteDB;
 
             string cmd = "DELETE UserSettings WHERE UserID = @1";
             return infraDB.Delete(cmd, _userId);
@@ -928,7 +928,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         /// </summary>
         public ReturnCode InsertDefaultDbSettingInUser(IDADBTransaction _dBTransaction, int _userId, string _differentFromThisOne)
         {
-            InfraRemoteDB.IInfraRemoteDb infraDB = ((PrivateDBTransaction)_dBTransaction).IPRemoteDB;
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = ((PrivateDBTransaction)_dBTransaction).IPRemoteDB;
 
             string cmd = "INSERT INTO UserSettings (UserID, SettingID, Value) Select @1, ID, DefaultValue FROM Settings WHERE Name != @2";
             return infraDB.Insert(cmd, _userId, _differentFromThisOne);
@@ -944,7 +944,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteNonExistingUser", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteNonExistingUser", m_LogType);
             try
             {
                 // Settings are only deleted for an ID that UserExists rejects. UserExists opens
@@ -991,7 +991,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CopyOneSettingFromOneUserToAnother", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CopyOneSettingFromOneUserToAnother", m_LogType);
             try
             {
                 // Both users are checked first, so that settings rows are not created for an ID
@@ -1047,7 +1047,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         {
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ApplyOneDefaultSettingToEveryUser", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ApplyOneDefaultSettingToEveryUser", m_LogType);
             try
             {
                 // Only rows of users with Type 1 are overwritten with the current default.
@@ -1072,7 +1072,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
         public bool SetUserOrGlobal(string _settingName, bool _IsGlobal)
         {
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetUserOrGlobal", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SetUserOrGlobal", m_LogType);
             try
             {
 
@@ -1130,7 +1130,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
            // The result starts as NOT_OK/false and is replaced by the scalar query's return code.
            ReturnCodeGeneric<bool> result = new ReturnCodeGeneric<bool>(ReturnCode.NOT_OK, false) ;
 
-           InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UserExistsInUserSettings", m_LogType);
+           Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UserExistsInUserSettings", m_LogType);
            try
            {
                //Must be "SELECT TOP 1 1 FROM..." to be compatible wiht "Scalar"
@@ -1182,7 +1182,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             * 3 : System user.
              */
            string cmd;
-           InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CreateNewProfile", m_LogType);
+           Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CreateNewProfile", m_LogType);
            try
            {
                // A profile is a Users row of Type 3 with no login. Nothing is inserted when a
@@ -1223,7 +1223,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             * 3 : System user.
              */
            string cmd;
-           InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetProfileID", m_LogType);
+           Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetProfileID", m_LogType);
            try
            {
                cmd = "SELECT TOP 1 ID FROM Users WHERE UPPER(Name) = @1 and Type = 3";
@@ -1257,7 +1257,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 * 2 : Active Directory user
 * 3 : System user.
  */
-           InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetEveryProfileName", m_LogType);
+           Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetEveryProfileName", m_LogType);
            try
            {
                cmd = "SELECT Name FROM Users WHERE Type = 3 ";
@@ -1322,7 +1322,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
            string cmd;
            ReturnCodeGeneric<int> returnCode = new ReturnCodeGeneric<int>(ReturnCode.NOT_OK, 0);
-           InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateNameAndDescriptionProfile", m_LogType);
+           Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateNameAndDescriptionProfile", m_LogType);
            try
            {
                cmd = "UPDATE Users SET Name = @1, AdditionnalInfo = @2 WHERE ID = @3";
@@ -1366,7 +1366,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CopyEverySettingFromOneUserToAnother", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("CopyEverySettingFromOneUserToAnother", m_LogType);
             try
             {
                 // The existence checks go through the DAStatic instance rather than this object.
@@ -1436,7 +1436,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
             ReturnCode returnCode = ReturnCode.NOT_OK;
             string cmd;
-            InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteProfileFromDB", m_LogType);
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteProfileFromDB", m_LogType);
             try
             {
                 infraDB.BeginTransaction(System.Data.IsolationLevel.ReadCommitted );
@@ -1477,14 +1477,14 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         }
         public ReturnCode SaveAudioConfig(IDAConfigSwapAudio _config)
         {
-            InfraRemoteDB.IInfraRemoteDb _infraDB = null;
+            Infrastructure.InfraRemoteDB.IInfraRemoteDb _infraDB = null;
             ReturnCode result = ReturnCode.NOT_OK;
             try
             {
                 _infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("SaveAudioConfig", m_LogType);
                 // This connection is only used to check that the database is reachable. When it is
                 // not connected, NOT_OK is returned and SaveIntoDB is never called.
-                if (_infraDB.Status != InfraRemoteDB.InfraEnumStatus.CONNECTED)
+                if (_infraDB.Status != Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
                 return result;
                 }

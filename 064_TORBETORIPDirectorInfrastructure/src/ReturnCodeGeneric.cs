@@ -13,6 +13,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 
         public T ReturnValue { get; set; }
 
+        public ReturnCodeGeneric() : this(ReturnCode.NOT_OK) { }
+
         public ReturnCodeGeneric(T _value) : this(ReturnCode.NOT_OK, _value)
         {
         }
@@ -22,6 +24,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             ReturnCode = _returnCode;
             ReturnValue = _value;
         }
+
+        public static implicit operator ReturnCode(ReturnCodeGeneric<T> _this) { return _this == null ? null : _this.ReturnCode; }
 
         public static implicit operator bool(ReturnCodeGeneric<T> _this)
         {

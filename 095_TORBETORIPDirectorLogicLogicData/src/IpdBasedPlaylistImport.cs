@@ -1,6 +1,6 @@
 #region Using Directives
 
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 #endregion Using Directives
 
 

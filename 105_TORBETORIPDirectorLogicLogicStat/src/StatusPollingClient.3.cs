@@ -10,7 +10,7 @@ using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
 
 using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDebug;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.Xt;
 using static TORBETOR.IPDirector.Logic.LogicIpdp.CIPdpConstants;
 using static TORBETOR.IPDirector.DataAccess.DAStatic;

@@ -80,6 +80,13 @@ namespace RenlaNix
         };
         #endregion
 
+        public enum AAFTiming : byte
+        {
+            AAF_SRC_CLIP = 0,
+            AAF_TOD_ONLY = 1,
+            AAF_USER_ONLY = 2,
+        }
+
         public enum ABRollElemStatus
         {
             ABROLL_STATUS_NONE = 0,
@@ -526,6 +533,9 @@ namespace RenlaNix
             XT = 146,
             Xt = 146,
             XT_CLIP = 147,
+            INTERNAL = 148,
+            LSM_ASyncCLIP = 149,
+            LSM_ASyncFILE = 150,
         }
 
         [Flags]
@@ -618,8 +628,12 @@ namespace RenlaNix
             FILL = 2,
             GlobalAsset = 3,
             IP_TRAIN = 4,
+            ISO = 9,
             Logo = 5,
+            MEDIA = 10,
+            NORMAL = 7,
             PROGRAM_ASSET = 6,
+            XT = 8,
         }
 
         public enum Assoc
@@ -640,6 +654,7 @@ namespace RenlaNix
             None = 0,
             AT_NONE = 1,
             AUDIO_TRACK = 2,
+            CUE = 33,
             DefaultBraveren = 3,
             DefaultExternal = 4,
             EVENT = 5,
@@ -662,6 +677,7 @@ namespace RenlaNix
             primaryLTC = 19,
             PRIMARY_USER = 20,
             primaryUSER = 20,
+            PROGRAM = 34,
             RECORDER = 21,
             TIMECODE_PRIMARY_TO_TIMECODE_PRIMARY = 22,
             TIMECODE_PRIMARY_TO_TIMECODE_TOD = 23,
@@ -882,6 +898,10 @@ namespace RenlaNix
             TYPE_BINELEM_PLAYLIST = 47,
             TYPE_BINELEM_TIMELINE = 48,
             VirtualClip = 49,
+            DA_ELEM_ASSET = ASSET,
+            BINCLIP = ASSET,
+            SOURCESEQUENCE = EDIT,
+            eEdit = EDIT,
         }
 
         public enum BinSearchType
@@ -952,6 +972,7 @@ namespace RenlaNix
             USER_CLIP_BIN = 55,
             USER_DIRECTORY = 56,
             USER_DIRECTORY_BIN = 57,
+            DA_BIN = BIN,
         }
 
         public enum Bool
@@ -1602,6 +1623,7 @@ namespace RenlaNix
         {
             eStatusNone = 0,
             DiffOnShortField = 1,
+            DIFFUSION_OK = 14,
             Done = 2,
             ERROR = 3,
             eStatusNew = 4,
@@ -1613,6 +1635,7 @@ namespace RenlaNix
             SAN = 10,
             SANinArchive = 11,
             Time = 12,
+            TO_BE_IMPORTED = 13,
         }
 
         public enum DiffusedStatus
@@ -2034,6 +2057,7 @@ namespace RenlaNix
             VideoAudio = 99,
             VirtualElem = 100,
             HiddenRoot = 128,
+            EVENT = 129,
         }
 
         public enum ElemPlsTypeBorneIn : byte
@@ -2142,6 +2166,11 @@ namespace RenlaNix
             TYPE_DUREE = 59,
             TYPE_ILLIMITE = 60,
             VIDEO = 61,
+        }
+
+        public enum ElemStatus
+        {
+            ELEM_STATUS_ON_OK = 0,
         }
 
         public enum ElemTagInfo
@@ -2320,6 +2349,7 @@ namespace RenlaNix
             FILL_TYPE = 24,
             FILL_WITH_KEY = 25,
             Independent = 26,
+            ItemDataOffset = Playlist,
             KEY = 27,
             Key = 27,
             KeyFill = 28,
@@ -2346,9 +2376,12 @@ namespace RenlaNix
             Specific = 48,
             Standard = 49,
             SWITCH_TO_INTERNAL = 50,
+            TemplateCGElementDataOffset = RI,
             VARIABLE = 51,
             VTR_FILL = 52,
             VTR_KEY = 53,
+            ASSET = FILL,
+            ASSETITEM = KEY,
         }
 
         public enum FormLayoutUsage
@@ -2632,6 +2665,7 @@ namespace RenlaNix
         public enum ItemType : byte
         {
             MULTI_CAMERA_ANGLE = 0,
+            SOURCE = 2,
             TRAIN = 1,
         }
 
@@ -2706,6 +2740,10 @@ namespace RenlaNix
             USER = 29,
             User = 29,
             WATCH_FOLDER_DATE_KEYWORD = 30,
+            KW = KEYWORD,
+            PARTICIPANTS = PARTICIPANT,
+            PARTICIPANTTAG = PARTICIPANT,
+            WDTAG = KEYWORD,
         }
 
         public enum KeyWordType
@@ -2716,8 +2754,10 @@ namespace RenlaNix
 
         public enum KeywordTypeEnum : byte
         {
+            Dynamic = 3,
             MATERIAL = 0,
             PRODUCTION = 1,
+            Selection = 2,
         }
 
         public enum KType : byte
@@ -2886,6 +2926,13 @@ namespace RenlaNix
         public enum LSM_AudioConf
         {
             MONOS_16CH = 0,
+        }
+
+        public enum LSM_LOOP_TYPE : byte
+        {
+            HARD = 2,
+            NONE = 0,
+            SOFT = 1,
         }
 
         public enum LSM_Online
@@ -3380,6 +3427,7 @@ namespace RenlaNix
             SgClip = 16,
             Simple = 17,
             VIDEO = 18,
+            MANAGER_CLIP_LIST = 19,
         }
 
         public enum MediaMetadataSource : byte
@@ -3577,6 +3625,7 @@ namespace RenlaNix
             VTR = 136,
             WORKGROUP = 137,
             Writable = 138,
+            LINKED_CLIP = ClipLink,
         }
 
         public enum ModeType : byte
@@ -3724,6 +3773,7 @@ namespace RenlaNix
             True = 31,
             YES = 32,
             Yes = 32,
+            eStatus_Online = ONLINE,
         }
 
         public enum OpComeFrom : byte
@@ -3952,6 +4002,7 @@ namespace RenlaNix
         {
             CLIP = 0,
             Clip = 0,
+            LOOP = 1,
         }
 
         public enum PlaylistInsertMode : byte
@@ -4087,9 +4138,12 @@ namespace RenlaNix
 
         public enum PlsTagCommand : byte
         {
+            NOTLOCAL_TEXT = 3,
             Play = 0,
             Record = 1,
             Stop = 2,
+            STRATO_TXT = 5,
+            SYNCS = 4,
         }
 
         [Flags]
@@ -4835,6 +4889,7 @@ namespace RenlaNix
             VST = 72,
             VTR = 73,
             XML = 74,
+            Recorder_ASyncUDP = 75,
         }
 
         public enum SourceItemWarning : short
@@ -4946,6 +5001,7 @@ namespace RenlaNix
             PEND_REC_NOW = 71,
             PERMANENT_LOSS = 72,
             PlannedTransfer = 73,
+            PREPARING = 115,
             PRESENT = 74,
             ReadPartially = 75,
             Ready = 76,
@@ -4989,6 +5045,10 @@ namespace RenlaNix
             VALIDATED = 110,
             Valide = 111,
             Waiting = 112,
+            SERVER_FILE_EXISTS = Exist,
+            Completed = ITEM_COMPLETED,
+            BROWSABLE = 114,
+            not_finished = 113,
         }
 
         public enum SqlStatus : byte
@@ -5060,6 +5120,7 @@ namespace RenlaNix
             Enabled = 9,
             eONLINE = 10,
             ERROR = 11,
+            FAILED = INVALID,
             Fault = 12,
             ffError = 13,
             ffOnline = 14,
@@ -5098,6 +5159,12 @@ namespace RenlaNix
             StorageStateOnline = 46,
             STORAGE_STATE_TO_BE_DELETED = 47,
             SYNCSTATE_DISCONNECTED = 48,
+            DA_DC_STORAGE_READY = Ready,
+            DA_DC_STORAGE_UNREACHABLE = NOT_AVAILABLE,
+            NEEDS_RECONSIDERATION = 49,
+            Offline = OFFLINE,
+            READY = Ready,
+            DISPATCH = 50,
         }
 
         public enum StorageStatus : byte
@@ -5181,6 +5248,7 @@ namespace RenlaNix
             XTREAM = 60,
             XtStd = 61,
             XTVISION = 62,
+            e_FTP_RO = 63,
         }
 
         public enum StorageTypeForEDL : byte

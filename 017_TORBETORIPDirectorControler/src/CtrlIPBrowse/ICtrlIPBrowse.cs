@@ -6,7 +6,7 @@ using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Windows.Input;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.Controler.CtrlIPBrowse
 {

@@ -6,7 +6,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicListViewSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicListViewSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicListTypeTabSF;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 using System.Windows;
 

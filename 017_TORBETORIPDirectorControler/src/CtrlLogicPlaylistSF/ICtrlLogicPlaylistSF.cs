@@ -21,7 +21,7 @@ using System.Windows.Threading;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicSecuritySF;
 

@@ -19,7 +19,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicGPISF;
 using TORBETOR.IPDirector.Controler.CtrlLogicSecuritySF;
 using TORBETOR.IPDirector.Controler.CtrlLogicLinkedPlaylistSF;
 
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using System.Windows.Markup;
 using TORBETOR.IPDirector.Util;
 using TORBETOR.IPDirector.Controler.CtrlLogicEvoLinkSL;

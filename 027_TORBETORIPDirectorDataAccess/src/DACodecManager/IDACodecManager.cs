@@ -32,7 +32,9 @@ namespace TORBETOR.IPDirector.DataAccess.DACodecManager
 		WAVE = 28,
 		PICTURE_FILE = 29,
 		KM = 30,
-		CG_TEMPLATE = 31
+		CG_TEMPLATE = 31,
+        // Spellings used by the DataAccess parts: other names for the values above.
+        UNKNOWN = Unknown,
     }
 
     enum DAIpDirectorResolution
@@ -149,7 +151,46 @@ namespace TORBETOR.IPDirector.DataAccess.DACodecManager
 		NTSC_No_Drop_Frame_progressive_unknown = 263,
 		NTSC_Drop_Frame_Proxy = 260,
 		NTSC_Drop_Frame_interlaced_unknown,
-		NTSC_Drop_Frame_progressive_unknown = 264
+		NTSC_Drop_Frame_progressive_unknown = 264,
+		// Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+		_IPD_VIDEO_FORMAT_UNKNOWN = N_A,
+		NO_VIDEO = 265,
+		IPD_FORMAT_SD_625_50I = PAL_SD_625i,
+		IPD_FORMAT_SD_625_50I_AUTO = 266,
+		IPD_FORMAT_SD_625_50I_EXTERNAL = 267,
+		IPD_FORMAT_SD_625_50P = 268,
+		IPD_FORMAT_SD_625_50P_AUTO = 269,
+		IPD_FORMAT_SD_625_50P_EXTERNAL = 270,
+		IPD_FORMAT_SD_525_60I = 271,
+		IPD_FORMAT_SD_525_60I_AUTO = 272,
+		IPD_FORMAT_SD_525_60I_EXTERNAL = 273,
+		IPD_FORMAT_SD_525_50P = 274,
+		IPD_FORMAT_SD_525_50P_AUTO = 275,
+		IPD_FORMAT_SD_525_50P_EXTERNAL = 276,
+		IPD_FORMAT_HD_720_50P = PAL_HD_720p,
+		IPD_FORMAT_HD_720_50P_B = 277,
+		IPD_FORMAT_HD_720_50P_AUTO = 278,
+		IPD_FORMAT_HD_720_50P_EXTERNAL = 279,
+		IPD_FORMAT_HD_720_60P = 280,
+		IPD_FORMAT_HD_720_60P_B = 281,
+		IPD_FORMAT_HD_720_60P_AUTO = 282,
+		IPD_FORMAT_HD_720_60P_EXTERNAL = 283,
+		IPD_FORMAT_HD_720_24P = 284,
+		IPD_FORMAT_HD_720_24P_AUTO = 285,
+		IPD_FORMAT_HD_720_24P_EXTERNAL = 286,
+		IPD_FORMAT_HD_1080_59I = 287,
+		IPD_FORMAT_HD_1080_59I_AUTO = 288,
+		IPD_FORMAT_HD_1080_59I_EXTERNAL = 289,
+		IPD_FORMAT_HD_1080_50P = PAL_HD_1080p,
+		IPD_FORMAT_HD_1080_50P_B = 290,
+		IPD_FORMAT_HD_1080_50P_AUTO = 291,
+		IPD_FORMAT_HD_1080_50P_EXTERNAL = 292,
+		IPD_FORMAT_HD_1080_25P = 293,
+		IPD_FORMAT_HD_1080_25P_AUTO = 294,
+		IPD_FORMAT_HD_1080_25P_EXTERNAL = 295,
+		IPD_FORMAT_HD_1080_24P = 296,
+		IPD_FORMAT_HD_1080_24P_AUTO = 297,
+		IPD_FORMAT_HD_1080_24P_EXTERNAL = 298,
 	};
 
     	/// <summary>
@@ -176,7 +217,9 @@ namespace TORBETOR.IPDirector.DataAccess.DACodecManager
 		N_A = -1,
 		Mode_Standard = 1,
 		Mode_SLMS_2x,
-		Mode_SLSM_3x
+		Mode_SLSM_3x,
+		// Spellings used by the DataAccess parts: other names for the values above.
+		UNKNOWN = N_A,
 	};
  
     /// <summary>
@@ -202,7 +245,10 @@ namespace TORBETOR.IPDirector.DataAccess.DACodecManager
 		Still,
 		Logo,
 		CGTemplate,
-		N_A = 255
+		N_A = 255,
+       // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+       NOT_INITIALIZED = N_A,
+       Undefined = N_A,
     };
 
     enum DAIpDirectorXTConfigVideoStd
@@ -229,7 +275,12 @@ namespace TORBETOR.IPDirector.DataAccess.DACodecManager
 		Dual_Stereo,
 		_8_Mono,
 		_16_Mono,
-		N_A = 255
+		N_A = 255,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        AUDIOTYPE_CORRUPTED = 6,
+        NOT_DEFINED = N_A,
+        NO_AUDIO = No_Audio,
+        NotApplicable = N_A,
     };
 
  

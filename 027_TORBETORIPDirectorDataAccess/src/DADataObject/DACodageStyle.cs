@@ -10,6 +10,20 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {
         IPCLIENT = 2,
         XT = 1,
-        XT_TYPE2 = 3
+        XT_TYPE2 = 3,
+        // Spellings used by the DataAccess parts. The older IpdDataObject classes (077) test
+        // XT, IPCLIENT and XT_TYPE2 at the same places, so most are other names for those.
+        CClipType = XT,
+        CCliplId = IPCLIENT,
+        CodageStylePseudoBit = XT,
+        eUnicodeWithFlag = IPCLIENT,
+        InIPv6 = IPCLIENT,
+        NewClipCodage = IPCLIENT,
+        OCTET = 4,
+        OldClipCodage = XT,
+        OldNewClipMIX = XT_TYPE2,
+        SE7EN_INFO = XT_TYPE2,
+        UpdateCacheFromLocator = IPCLIENT,
+        V2Name = IPCLIENT,
     }
 }

@@ -1,6 +1,5 @@
 using System;
 
-using TORBETOR.IPDirector.DataAccess.Sqlite.GeneratedDataAccessProvider;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
@@ -11,7 +10,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {
         NUMERIC = 0,
         CHAR = 1,
-        RAW = 2
+        RAW = 2,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        INT = NUMERIC,
+        STRING = CHAR,
+        e_NUMERIC = NUMERIC,
+        e_RAW = RAW,
+        e_STRING = CHAR,
     }
 
     /// <summary>
@@ -58,14 +63,22 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {
         CFG_VALUE_NET_HARDWARE_TYPE_LSM = 0,
         CFG_VALUE_NET_HARDWARE_TYPE_XFILE,
-        CFG_VALUE_NET_HARDWARE_TYPE_MAX
+        CFG_VALUE_NET_HARDWARE_TYPE_MAX,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        e_NET_HARDWARE_Channels_1 = 3,
+        e_NET_HARDWARE_Legacy = 4,
+        e_NET_HARDWARE_Remote_2 = 5,
     }
 
     internal enum DACONFIG_NET_TYPE : uint
     {
         CFG_VALUE_NET_TYPE_OFF = 0,
         CFG_VALUE_NET_TYPE_NO_RELAY_1485,
-        CFG_VALUE_NET_TYPE_MAX
+        CFG_VALUE_NET_TYPE_MAX,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        e_NET_NTSC = 3,
+        e_NET_NTSC_59_94 = 4,
+        e_NET_PAL = 5,
     }
 
     /// <summary>
@@ -91,7 +104,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         CFG_VALUE_AUDIO_TYPE_4_MONO,
         CFG_VALUE_AUDIO_TYPE_8_MONO,
         CFG_VALUE_AUDIO_TYPE_16_MONO,
-        CFG_VALUE_AUDIO_TYPE_MAX
+        CFG_VALUE_AUDIO_TYPE_MAX,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        e_AudioAES3 = 6,
+        e_AudioDolbyE = 7,
+        e_AudioDolbyE_and_AES3 = 8,
+        e_AudioDolbyE_and_AES3_D2 = 9,
+        e_AudioMono = 10,
+        e_AudioStereo = 11,
     }
 
     internal enum DACONFIG_REC_TYPE : uint
@@ -101,7 +121,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         CFG_VALUE_REC_TYPE_SD_3X_ALTERNATE,
         CFG_VALUE_REC_TYPE_HD_2X_ALTERNATE,
         CFG_VALUE_REC_TYPE_HD_3X_ALTERNATE,
-        CFG_VALUE_REC_TYPE_MAX
+        CFG_VALUE_REC_TYPE_MAX,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        e_REC_ESSENCE_DV = 6,
+        e_REC_HELICAL_DV = 7,
+        e_REC_HELICAL_DVCAM = 8,
+        e_REC_HELICAL_DVC_PRO = 9,
+        e_REC_HELICAL_DVC_PRO_3_1 = 10,
+        e_REC_HELICAL_DVC_PRO_4_1 = 11,
     }
 
     /// <summary>

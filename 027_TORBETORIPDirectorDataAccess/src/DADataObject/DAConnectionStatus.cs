@@ -11,5 +11,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         BAD_DB_VERSION,
         INCORRECT_DB_PARAM,
         EXPIRED_LICENCE,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        OK = CONNECTED,
     }
 }

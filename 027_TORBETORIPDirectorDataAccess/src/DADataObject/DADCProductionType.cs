@@ -7,6 +7,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// </summary>
         None = 0,
         Production,
-        Directory
+        Directory,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        DCRoot = Directory,
     }
 }

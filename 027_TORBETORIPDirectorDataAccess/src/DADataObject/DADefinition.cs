@@ -249,7 +249,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// Link between two clips, each identified by a UInt32 serial number: the notifying one and the
     /// notified one.
     /// </summary>
-    internal interface IDAXTNotifyClip : TORBETOR.IPDirector.Infrastructure.InfraLibrary.IDADataObjectBase<TORBETOR.IPDirector.DataAccess.DADataObject.IDAXTNotifyClip>
+    internal interface IDAXTNotifyClip : TORBETOR.IPDirector.DataAccess.DADataObject.IDADataObjectBase<TORBETOR.IPDirector.DataAccess.DADataObject.IDAXTNotifyClip>
     {
         TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<System.UInt32> XTNotifiedClipSN
         {

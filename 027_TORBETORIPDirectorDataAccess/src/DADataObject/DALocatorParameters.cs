@@ -11,7 +11,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         None = 0,
         Asset = 1,
         Playlist = 2,
-        Timeline = 4
+        Timeline = 4,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        ASSET = Asset,
+        PLAYLIST = Playlist,
+        TIMELINE = Timeline,
     }
 
     internal enum DAMoveNowLineMode

@@ -10,5 +10,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         Name,
         VarId,
         UmId,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        LOUTH = 3,
+        LSM = 4,
+        MIX = 5,
     }
 }

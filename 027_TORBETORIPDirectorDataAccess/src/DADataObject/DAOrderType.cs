@@ -7,5 +7,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// </summary>
         inc,
         desc,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        ASC = inc,
+        DESC = desc,
     }
 }

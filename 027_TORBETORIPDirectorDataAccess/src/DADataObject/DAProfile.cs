@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.BusinessObject.Database;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 #endregion

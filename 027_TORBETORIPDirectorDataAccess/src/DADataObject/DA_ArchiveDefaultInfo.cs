@@ -53,7 +53,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// </summary>
         Pal,
         Ntsc,
-        None
+        None,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Video_525 = Ntsc,
+        Video_625 = Pal,
+        Video_Unknown = None,
     }
 
     [Serializable]
@@ -61,6 +65,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {
         Half,
         Full,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        V_Filtered = Half,
+        V_Unfiltered = Full,
     }
 
     [Serializable]
@@ -68,6 +75,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {
         OneField,
         TwoField,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Field = OneField,
+        Frame = TwoField,
     }
 
     /// <summary>

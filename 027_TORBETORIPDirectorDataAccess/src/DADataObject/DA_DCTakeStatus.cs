@@ -26,5 +26,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         NONE = 0,
         STARTED,
         STOPPED,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        New = 3,
     }
 }

@@ -9,6 +9,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         Undefined = 0,
         Xt = 1,
         File = 2,
-        Stream = 3
+        Stream = 3,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        AUDIO = 4,
+        AUDIO_VIDEO = 5,
+        LOW_RES = 6,
+        Normal = 8,
+        VIDEO = 7,
     }
 }

@@ -2,7 +2,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
     using System;
     using System.Collections.Generic;
-    using TORBETOR.IPDirector.DataAccess.DAMediaItemReference;
     using TORBETOR.IPDirector.DataAccess.DAUserManager;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

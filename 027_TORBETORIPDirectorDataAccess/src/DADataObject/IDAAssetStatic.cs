@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using TORBETOR.IPDirector.DataAccess.Entity;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.Infrastructure.InfraResource;
-using TORBETOR.IPDirector.Infrastructure.InfraEventLoggerInterface;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 

@@ -1,7 +1,5 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.DAData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using LSMService;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {

@@ -1,6 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Manager;
-using LSMService;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

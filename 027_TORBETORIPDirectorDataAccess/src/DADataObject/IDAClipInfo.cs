@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using InfraLibrary.Attributes;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
-using TORBETOR.IPDirector.DataAccess.DAData;
-using TORBETOR.IPDirector.DataAccess.DADataAccess;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

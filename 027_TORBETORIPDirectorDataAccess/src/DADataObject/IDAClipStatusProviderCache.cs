@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using TORBETOR.IPDirector.DataAccess.DAFilter;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DADataAccess;
-using TORBETOR.IPDirector.DataAccess.DAData;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

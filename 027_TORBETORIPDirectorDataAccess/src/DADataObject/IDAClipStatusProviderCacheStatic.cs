@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using TORBETOR.IPDirector.DataAccess.DADataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.DataAccess.DAFilter;
-using TORBETOR.IPDirector.DataAccess.DAData;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -1,4 +1,3 @@
-using System.Data.Entity.Design;
 using System.Data.Entity;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using Microsoft.CSharp;

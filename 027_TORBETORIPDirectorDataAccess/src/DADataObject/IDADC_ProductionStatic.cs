@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.Logs.Tracing;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 
 

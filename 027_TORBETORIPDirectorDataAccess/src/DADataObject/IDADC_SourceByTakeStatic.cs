@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.Logs.Tracing;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

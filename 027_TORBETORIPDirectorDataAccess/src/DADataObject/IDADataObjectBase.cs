@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.Logs.Tracing;
 
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
@@ -76,10 +75,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// Overloads without a transaction run on their own; pass the caller's transaction to stay
         /// in the same unit of work.
         /// </summary>
-        ReturnCodeGeneric<bool> ExistInDB(bool _withLock);
+        ReturnCodeGeneric<bool> ExistInDB(bool _withLock = false);
         ReturnCodeGeneric<bool> ExistInDB(IDADBTransaction _dbTransaction, bool _withLock);
 
-        ReturnCode LoadFromDB(bool _setWasChanged);
+        ReturnCode LoadFromDB(bool _setWasChanged = false);
         /// <summary>
         /// The WithLock variants lock the rows read, so call them inside a transaction that later
         /// writes those rows.
@@ -95,12 +94,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// The filter comes from this instance and its FieldSelector; the list holds every matching
         /// row.
         /// </summary>
-        ReturnCodeGeneric<List<T>> SelectFromDB(IDADBTransaction _dbTransaction, bool _setWasChanged);
+        ReturnCodeGeneric<List<T>> SelectFromDB(IDADBTransaction _dbTransaction, bool _setWasChanged = false);
         ReturnCodeGeneric<List<T>> SelectFromDB(IDADBTransaction _dbTransaction, bool _setWasChanged, IDAOrderBy<T> _orderBy);
         ReturnCodeGeneric<List<T>> SelectFromDBWithLock(IDADBTransaction _dbTransaction, bool _setWasChanged);
         ReturnCodeGeneric<List<T>> SelectFromDBWithLock(IDADBTransaction _dbTransaction, bool _setWasChanged, IDAOrderBy<T> _orderBy);
 
-        ReturnCodeGeneric<List<T>> SelectFromDB(bool _setWasChanged);
+        ReturnCodeGeneric<List<T>> SelectFromDB(bool _setWasChanged = false);
         ReturnCodeGeneric<List<T>> SelectFromDB(bool _setWasChanged, IDAOrderBy<T> _orderBy);
         ReturnCodeGeneric<List<T>> SelectFromDBWithLock(bool _setWasChanged);
         ReturnCodeGeneric<List<T>> SelectFromDBWithLock(bool _setWasChanged, IDAOrderBy<T> _orderBy);
@@ -109,10 +108,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// <summary>
         /// Passing true clears the wasChanged flags after the write.
         /// </summary>
-        ReturnCode InsertInDB(bool _resetWasChanged);
-        ReturnCode InsertInDB(IDADBTransaction _dbTransaction, bool _resetWasChanged);
+        ReturnCode InsertInDB(bool _resetWasChanged = false);
+        ReturnCode InsertInDB(IDADBTransaction _dbTransaction, bool _resetWasChanged = false);
 
-        ReturnCode UpdateInDB(bool _resetWasChanged);
+        ReturnCode UpdateInDB(bool _resetWasChanged = false);
         ReturnCode UpdateInDB(IDADBTransaction _dbTransaction, bool _resetWasChanged);
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 
 using System.ComponentModel;
 
-using TORBETOR.IPDirector.Infrastructure.Logs.Tracing;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 

@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.DAUserGroup;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Collections;

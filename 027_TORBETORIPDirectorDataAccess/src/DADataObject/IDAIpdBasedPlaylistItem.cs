@@ -7,7 +7,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// Playlist row as the data layer sees it; it is gangable with other playlist items of the same
     /// type.
     /// </summary>
-    internal interface IDAIpdBasedPlaylistItem : IDAGangable<IDAIpdBasedPlaylistItem>
+    internal interface IDAIpdBasedPlaylistItem : IDAGangable<IDAIpdBasedPlaylistItem>, IDASendTo
     {
         DataPrimitif<int> ID { get; }
         DataPrimitif<string> Description { get; }

@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
-    using TORBETOR.IPDirector.DataAccess.DAImportExport;
 
     // ReSharper disable once InconsistentNaming
     internal interface IDAIpdbasedPlaylistItemImport

@@ -79,7 +79,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// <param name="_assetID"></param>
         /// <param name="_logClipTypeRejected"></param>
         /// <returns>list of kw used</returns>
-        ReturnCodeGeneric<List<IDAAssetIDKWIDKWValueKWTypeKWNumKWIL>> AssociateKwToAssetByLog(int _logID, CIPRemoteConstants.MaxKeyword _minKW, int _assetID,
+        ReturnCodeGeneric<List<IDAAssetIDKWIDKWValueKWTypeKWNumKWIL>> AssociateKwToAssetByLog(int _logID, int _minKW, int _assetID,
                                                                         CIPRemoteConstants.LogLinkClipType _logClipTypeRejected);
 
         /// <summary>

@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
 
-using DbManager;
 
-using TORBETOR.IPDirector.DataAccess.DAEntityManager;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

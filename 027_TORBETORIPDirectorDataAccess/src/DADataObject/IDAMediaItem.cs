@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.SharedLib;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -1,7 +1,6 @@
 #region USING
 
 using System.Collections.Generic;
-using TORBETOR.IPDirector.BusinessObject.Database;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 #endregion

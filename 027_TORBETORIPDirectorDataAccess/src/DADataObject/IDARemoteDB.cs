@@ -2,6 +2,7 @@
 
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using ConfigurationSection = TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection;
 
 #endregion
 

@@ -1,6 +1,5 @@
 #region USING
 
-using TORBETOR.IPDirector.BusinessObject.Database;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 #endregion

@@ -2,7 +2,6 @@
 
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.BusinessObject.Database;
 #endregion
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

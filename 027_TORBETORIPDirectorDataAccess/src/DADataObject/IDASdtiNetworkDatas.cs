@@ -1,7 +1,6 @@
 #region USING
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.BusinessObject.Database;
 #endregion
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

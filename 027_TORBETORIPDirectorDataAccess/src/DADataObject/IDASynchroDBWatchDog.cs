@@ -2,7 +2,6 @@ using System;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
-using CSO = TORBETOR.IPDirector.Infrastructure.CSO;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

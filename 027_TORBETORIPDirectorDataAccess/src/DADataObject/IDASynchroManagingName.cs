@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.CSO;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Interface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

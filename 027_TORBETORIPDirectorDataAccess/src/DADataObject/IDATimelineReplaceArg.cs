@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Interface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

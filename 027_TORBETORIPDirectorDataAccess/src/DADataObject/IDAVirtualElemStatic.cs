@@ -14,11 +14,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         ReturnCode GetGroupVarIDOfStorageXT( ref List<int> _xts, ref List<string> _groups , 
             ref Dictionary<int , List<int>> _groupStorageOnlineDico, ref Dictionary<int, List<int>> _groupStorageOfflineDico );
         
-        /// <summary>
-        /// Returns whether the assetItem is deleted or not. No exceptions.
-        /// If deleted, LimitInPrimary is initialized with 0, protectIn 0, clipStatus ClipDeletedFromSan and varID with an empty string
-        /// </summary>
-        ReturnCodeGeneric<bool> IsAssetItemDeleted(int _assetItemID, out TimeCode LimitInPrimary, out int protectIn, out CIPRemoteConstants.SQLStatus _clipStatus, out string _varID);
 
 
         /// <summary>
@@ -60,12 +55,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// </summary>
         void CheckTagInfo(IDAIpdBasedPlaylistElem curElem, uint _oldFieldIn, bool _isTrain);
 
-        /// <summary>
-        /// Chooses among online and offline servers for an element; the many ref flags report back
-        /// which clip was found, where, and whether it must be replaced after a retrim.
-        /// </summary>
-        ReturnCodeGeneric<List<string>> CheckForTheBest(string xtOnlineListstring , string xtOfflineListstring , IDAIpdBasedPlaylistElem _elem , uint _PlaylistSN , IDAStorage _localXT , bool _dueToARetrimOfTheClip,
-                                          ref bool forceReplaceDueToARetrimOfTheClip, ref bool ClipFound, ref int newAssetItemID, ref bool _ElemInsertedFromRemote, ref bool elemFoundIsClipOnline, ref CIPRemoteConstants.TC_PRIMARY assetPrimaryType , ref List<string> varIDList);
 
         /// <summary>
         /// Return true if the network element belongs to an activeGroupVarID

@@ -2,7 +2,6 @@
 
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAFrameManager;
 #endregion
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAKeywordManager;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 
 namespace TORBETOR.IPDirector.DataAccess.DADataObject

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DABinManager;
 
 #endregion
 

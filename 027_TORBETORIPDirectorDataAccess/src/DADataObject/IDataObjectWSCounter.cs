@@ -1,7 +1,6 @@
 #region using
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DACounterManager;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAUpdate;
 
 namespace TORBETOR.IPDirector.DataAccess.DADatabaseManagement
 {

@@ -30,13 +30,59 @@ namespace TORBETOR.IPDirector.DataAccess.DAExpression
         /// name.
         /// </summary>
         StartWithFullText,
-        In
+        In,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Different = NotEqual,
+        EndWith = EndsWith,
+        HigherOrEquaThan = GreaterThanOrEqual,
+        HigherThan = GreaterThan,
+        LowerOrEqualThan = LessThanOrEqual,
+        LowerThan = LessThan,
+        StartWith = StartsWith,
+        cmpEqual = Equal,
+        cmpGreater = GreaterThan,
     }
 
     public enum eLogicOperator
     {
         And,
-        Or
+        Or,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        logAND = And,
+        logOR = Or,
+    }
+
+    /// <summary>
+    /// Root of every search expression node (compare, logic, constant, column, free text, tree node).
+    /// </summary>
+    public interface IExpression
+    {
+    }
+
+    /// <summary>
+    /// Restricts a search to a place of the tree (bin, logsheet, nearline directory, XT server).
+    /// </summary>
+    public interface INodeExpression : IExpression
+    {
+    }
+
+    /// <summary>
+    /// Every bin: the search keeps the items that stand in some bin.
+    /// </summary>
+    public interface IAllBinNodeExpression : INodeExpression, IExpression
+    {
+    }
+
+    public interface IBinNodeExpression : INodeWithGuidExpression, INodeExpression, IExpression
+    {
+    }
+
+    public interface ILogsheetNodeExpression : INodeWithGuidExpression, INodeExpression, IExpression
+    {
+    }
+
+    public interface INearlineNodeExpression : INodeWithGuidExpression, INodeExpression, IExpression
+    {
     }
 
     public interface IColumnExpression : IExpression

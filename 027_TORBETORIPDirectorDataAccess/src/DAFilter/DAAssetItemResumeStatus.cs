@@ -10,6 +10,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
     {
         None = 0x00000000,
         With = 0x00000001,
-        WithNo = 0x00000002
+        WithNo = 0x00000002,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        DA_ASSET_ITEM_RESUME_IS = With,
+        DA_ASSET_ITEM_RESUME_NOT_TEST = None,
     }
 }

@@ -13,6 +13,23 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
     {
         None,
         Predefined,
-        UserField
+        UserField,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Metadata = 3,
+        Bin = Predefined,
+        CLIP = Predefined,
+        DATABASE = Predefined,
+        Database = Predefined,
+        Default = Predefined,
+        ENTITY = Predefined,
+        Extend = Predefined,
+        GENERICTABLE = Predefined,
+        ID = Predefined,
+        Request = Predefined,
+        SPECIAL_LANCASTER = Predefined,
+        STATIC = Predefined,
+        USERFIELD = UserField,
+        coUF = UserField,
+        doIpdTable = Predefined,
     }
 }

@@ -22,6 +22,20 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         Last4Days = 10,
         Last5Days = 11,
         Last6Days = 12,
-        Last7Days = 13
+        Last7Days = 13,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        DA_DATE_SINCE_1_MONTH = 14,
+        DA_DATE_SINCE_2_MONTHS = 15,
+        DA_DATE_SINCE_2_WEEKS = 16,
+        DA_DATE_SINCE_1_DAY = 17,
+        DA_DATE_SINCE_1_WEEK = Last7Days,
+        DA_DATE_SINCE_2_DAYS = Last2Days,
+        DA_DATE_TODAY = Today,
+        DA_DATE_TODAY_AND_PAST_12_HOURS = Last12Hours,
+        DA_DATE_TODAY_AND_PAST_24_HOURS = Last24Hours,
+        DA_DATE_TODAY_AND_PAST_2_HOURS = Last2Hours,
+        DA_DATE_TODAY_AND_PAST_6_HOURS = Last6Hours,
+        DA_DATE_TODAY_AND_PAST_HOUR = LastHour,
+        DA_DATE_YESTERDAY = Yesterday,
     }
 }

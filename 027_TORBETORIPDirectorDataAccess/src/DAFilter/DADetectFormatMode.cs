@@ -17,6 +17,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         /// <summary>
         /// Recherche avec l'application en Anglais
         /// </summary>
-        English = 1
+        English = 1,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        QTS = 2,
+        QuickTextSearch = 3,
+        eDAFormat_US = English,
     }
 }

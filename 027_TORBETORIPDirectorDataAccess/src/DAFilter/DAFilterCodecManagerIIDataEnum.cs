@@ -15,6 +15,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         VideoMode,
         AudioType,
         ContentType,
-        None
+        None,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        FileWrapper = 11,
+        LsmVideoFormat = 12,
+        VideoCompressionType = 13,
     }
 }

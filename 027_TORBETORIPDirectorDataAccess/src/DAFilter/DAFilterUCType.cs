@@ -13,6 +13,26 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         FilterNumber,
         FilterSendTo,
         FilterTimeCode,
-        FilterKeyword
+        FilterKeyword,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Bool = 9,
+        Text = 10,
+        CONTROLBOOL = Bool,
+        CONTROLCOMBO = FilterCombo,
+        CONTROLTEXTINT = FilterNumber,
+        CONTROLTEXTSTRING = Text,
+        Default = None,
+        FilterUCTypeAutomatic = None,
+        FilterUCTypeComboBox = FilterCombo,
+        FilterUCTypeDateTimePicker = FilterDate,
+        FilterUCTypeDurationTextBox = FilterDuration,
+        FilterUCTypeKeyword = FilterKeyword,
+        FilterUCTypeNumTextBox = FilterNumber,
+        FilterUCTypeTCTextBox = FilterTimeCode,
+        FilterUCTypeTextBox = Text,
+        Num = FilterNumber,
+        Options = FilterCombo,
+        UNKNOWN = None,
+        ucList = FilterCombo,
     }
 }

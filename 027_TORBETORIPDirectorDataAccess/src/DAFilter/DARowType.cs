@@ -16,6 +16,12 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         Father = 0x40,
         Expended = 0x080,
         SpecificColor = 0x100,
-        Offline = 0x200
+        Offline = 0x200,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        drtOnline = 0x400,
+        Empty = Null,
+        OFFLINE = Offline,
+        ROW_HIGHLIGHT_COLOR = SpecificColor,
+        TRAIN = Train,
     }
 }

@@ -14,6 +14,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         Not_Sent = 0x01,
         In_Progress = 0x02,
         Failled = 0x04,
-        Succeed = 0x08
+        Succeed = 0x08,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        IPD_SLOT_NOT_EXIST = 0x10,
+        XFS_FILE_PROTECTED = 0x20,
+        XFS_COMPLETED = Succeed,
+        XFS_ERROR = Failled,
+        XFS_NEW = Not_Sent,
+        XFS_UNKNOWN = None,
     }
 }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAQuery;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 #endregion
 

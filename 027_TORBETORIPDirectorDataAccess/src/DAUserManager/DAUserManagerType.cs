@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.DataAccess.DAUserManager
@@ -15,7 +14,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         /// Bit flags, so a read and write right is the value 0x03.
         /// </summary>
         READ = 0x01,
-        WRITE = 0x02
+        WRITE = 0x02,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        ViewRec = READ,
+        DeleteRec = WRITE,
 	}
 
     /// <summary>
@@ -131,6 +133,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         VIEW_DICTIONARY = 0x10,
         IMPORT_DICTIONARY = 0x20,
         EXPORT_DICTIONARY = 0x40,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Read = VIEW_DICTIONARY,
+        Delete = DELETE_DICTIONARY,
     }
 
     /// <summary>
@@ -146,6 +151,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         MODIFY_TARGET = 0x02,
         DELETE_TARGET = 0x04,
         VIEW_TARGET = 0x08,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Read = VIEW_TARGET,
+        Delete = DELETE_TARGET,
     }
 
     /// <summary>
@@ -163,6 +171,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         COPY_LAYOUT = 0x08,
         PUBLISH_LAYOUT = 0x10,
         VIEW_LAYOUT = 0x20,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Delete = DELETE_LAYOUT,
+        Publish = PUBLISH_LAYOUT,
+        Read = VIEW_LAYOUT,
     }
 
     /// <summary>
@@ -180,6 +192,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         COPY_TOOLBAR = 0x08,
         PUBLISH_TOOLBAR = 0x10,
         VIEW_TOOLBAR = 0x20,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Read = VIEW_TOOLBAR,
+        Delete = DELETE_TOOLBAR,
     }
 
     /// <summary>
@@ -231,6 +246,22 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         User = 2,
         // UNUSED
         None = 3,
+        // Names of the levels in the rights engine (Rights.HasRight/CanDo)
+        eAll = All, eGroup = Group, eUser = User,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        CONSULTATION = 4,
+        CREATION = 5,
+        DENIED = 6,
+        Deny = 7,
+        MODIFICATION = 8,
+        Owned = 9,
+        PROPERTIES = 10,
+        STATUS = 11,
+        Unowned = 12,
+        ALL = All,
+        GroupRight = Group,
+        NoRight = None,
+        UserRight = User,
     }
 
     /// <summary>
@@ -410,7 +441,48 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         MediaMgmt,
         ABRoll,
         Edit,
-        Production
+        Production,
+        // Rights engine (Rights.HasRight/CanDo) and access-table names
+        eAssetAccess, eAssetItemAccess, eBinAccess, eBinTreeAccess, eBins, eConsole, eDelete, eDictionaries, eEditAccess, eEditPlayMode, eEditions, eIngestMediaProfile, eItems, eKeyWordsList, eKeyWordsListGrid, eKeywordGridAccess, eKeywordTreeAccess, eLayOutAccess, eLayout, eLogClasseur, eLogSeason, eLogSheetAccess, eMediaAccess, eMultiViewerTargetAccess, ePlaylists, eProduction, eProfileToolBar, eRestore, eRestoreXt, eTargetAccess, eTargeting, eTimeline, eTimelineAccess, eTimelineBinAccess, eToolBarAccess,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        AssetManager = 61,
+        BACKUPUNIT = 62,
+        BIN_SESSION = 63,
+        BIN_SYSTEM = 64,
+        CATEGORY = 65,
+        ConformingContent = 66,
+        DC_PRODUCTIONITEM = 67,
+        K1 = 68,
+        K2 = 69,
+        K3 = 70,
+        LC_ASSET_ADDON = 71,
+        LOGSHEET = 72,
+        Logsheet = LOGSHEET,
+        Node = 74,
+        None = 75,
+        RECORDUNIT = 76,
+        TRANSCODEUNIT = 77,
+        WebTargetCurrent = 78,
+        ASSET = Asset,
+        ASSETITEM = Asset_Item,
+        AssetItem = Asset_Item,
+        BIN = Bin,
+        DC_PRODUCTION = Production,
+        Dictionnary_Grilles = KeywordGrid,
+        Dictionnary_Utilisateurs = Dictionary,
+        EDIT = Edit,
+        IPDBASEDPLAYLIST = Playlist,
+        IpdBasedPlaylist = Playlist,
+        KEYWORD = Keyword,
+        KeyWordGrid = KeywordGrid,
+        KeyWordTree = Keyword,
+        LOG = Log,
+        LayOut = Layout,
+        LayoutManagement = Layout,
+        PLAYLIST = Playlist,
+        PRODUCTION = Production,
+        TIMELINE = TimeLine,
+        ToolBarManagement = ToolBar,
     }
 
     /// <summary>
@@ -450,6 +522,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         /// </summary>
         Real = 0,
         Virtual = 1,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        LSM = 2,
+        REAL = Real,
+        VIRTUAL = Virtual,
     }
 
     /// <summary>
@@ -463,6 +539,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         Active = 0,
         Inactive = 1,
         Deleted = 2,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        ACTIVE = Active,
+        DELETE = Deleted,
+        ENABLE = Active,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Enable = Active,
+        DELETED = Deleted,
     }
 
     /// <summary>
@@ -477,6 +560,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         User = 1,
         Profile = 2,
         SettingsProfile = 3,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        LOCAL = 4,
+        GROUP = Group,
+        USER = User,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Client = User,
+        NORMAL = User,
     }
 
     /// <summary>
@@ -740,6 +830,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         TIMELINE_VIDEO_PREVIEW_DISPLAY_OPTION = 1042,
 
         #endregion
-        #endregion
+        #endregion,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        UN_KNOWN = VOID,
     }
 }

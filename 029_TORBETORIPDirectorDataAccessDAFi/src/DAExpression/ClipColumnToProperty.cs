@@ -193,12 +193,12 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
         /// </summary>
         protected static ComplexColumnProperty GetAssetKW()
         {
-            return new ComplexColumnProperty("Keyword", "value", "INNER JOIN [>AssetKeyword<] on #table#.id = [>AssetKeyword<].KeywordID WHERE #table#.Type = " + (byte)TORBETOR.IPDirector.DataAccess.DAPersistence.Keyword.tagType.KW + " AND [>AssetKeyword<].AssetID = [Asset].id ", @"[dbo].[TorbetorFct_GetAssetKWsConcat]([Asset].id," + (byte)TORBETOR.IPDirector.DataAccess.DAPersistence.Keyword.tagType.KW + ",100)", "id");
+            return new ComplexColumnProperty("Keyword", "value", "INNER JOIN [>AssetKeyword<] on #table#.id = [>AssetKeyword<].KeywordID WHERE #table#.Type = " + (byte)CIPRemoteConstants.KeywordType.KW + " AND [>AssetKeyword<].AssetID = [Asset].id ", @"[dbo].[TorbetorFct_GetAssetKWsConcat]([Asset].id," + (byte)CIPRemoteConstants.KeywordType.KW + ",100)", "id");
         }
 
         protected static ComplexColumnProperty GetAssetParticipant()
         {
-            return new ComplexColumnProperty("Keyword", "value", "INNER JOIN [>AssetKeyword<] on #table#.id = [>AssetKeyword<].KeywordID WHERE #table#.Type = " + (byte)TORBETOR.IPDirector.DataAccess.DAPersistence.Keyword.tagType.PARTICIPANTS + " AND [>AssetKeyword<].AssetID = [Asset].id ", @"[dbo].[TorbetorFct_GetAssetKWsConcat]([Asset].id," + (byte)TORBETOR.IPDirector.DataAccess.DAPersistence.Keyword.tagType.PARTICIPANTS + ",100)", "id");
+            return new ComplexColumnProperty("Keyword", "value", "INNER JOIN [>AssetKeyword<] on #table#.id = [>AssetKeyword<].KeywordID WHERE #table#.Type = " + (byte)CIPRemoteConstants.KeywordType.PARTICIPANTS + " AND [>AssetKeyword<].AssetID = [Asset].id ", @"[dbo].[TorbetorFct_GetAssetKWsConcat]([Asset].id," + (byte)CIPRemoteConstants.KeywordType.PARTICIPANTS + ",100)", "id");
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
         /// </summary>
         protected static ComplexColumnProperty GetAssetKWParticipant()
         {
-            return new ComplexColumnProperty("Keyword", "value", "INNER JOIN [>AssetKeyword<] on #table#.id = [>AssetKeyword<].KeywordID WHERE [>AssetKeyword<].AssetID = [Asset].id ", @"[dbo].[TorbetorFct_GetAssetKWsConcat]([Asset].id," + (byte)TORBETOR.IPDirector.DataAccess.DAPersistence.Keyword.tagType.KW + ",100)", "id");
+            return new ComplexColumnProperty("Keyword", "value", "INNER JOIN [>AssetKeyword<] on #table#.id = [>AssetKeyword<].KeywordID WHERE [>AssetKeyword<].AssetID = [Asset].id ", @"[dbo].[TorbetorFct_GetAssetKWsConcat]([Asset].id," + (byte)CIPRemoteConstants.KeywordType.KW + ",100)", "id");
         }
 
         /// <summary>

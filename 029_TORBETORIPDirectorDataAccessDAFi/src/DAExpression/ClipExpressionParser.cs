@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data.Objects;
 using System.Linq.Expressions;
 
-using TORBETOR.IPDirector.ExceptionManager;
 using TORBETOR.IPDirector.DataAccess.DAExpression;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.DataAccess.Interfaces.DAExpression.Entity;

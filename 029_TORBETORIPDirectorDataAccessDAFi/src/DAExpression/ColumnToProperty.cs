@@ -25,7 +25,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
         /// The function takes as argument a string representing the WS Column name and returns the list of matching IPD Column
         ///</summary>
         /// <returns>List<DAColumn> - Can return null if it was not found</returns>
-        public abstract Func<string, List<Interfaces.DAColumns.IDAColumn>> GetIPDColumnForWSColumn { get; }
+        public abstract Func<string, List<IDAColumn>> GetIPDColumnForWSColumn { get; }
 
         /// <summary>
         /// Determines if a column if a UF column based on it's name
@@ -130,7 +130,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
         /// <param name="_name">The name of the UF - Only Used to provide more specific exception message</param>
         /// <param name="_cols">List of IDA</param>
         /// <returns></returns>
-        protected ColumnProperty GetUfColumnProperty(string _name, List<Interfaces.DAColumns.IDAColumn> _cols)
+        protected ColumnProperty GetUfColumnProperty(string _name, List<IDAColumn> _cols)
         {
             if (_name == null) { throw new ArgumentNullException("_name"); }
             if (_cols == null) { throw new ArgumentNullException("_cols"); }
@@ -157,7 +157,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
                 default: owner = (col.Type).ToString(); break;
             }
 
-            return new UFColumnProperty(col as Interfaces.DAColumns.UserfieldColumn, owner);
+            return new UFColumnProperty(col as UserfieldColumn, owner);
         }
     }
 }

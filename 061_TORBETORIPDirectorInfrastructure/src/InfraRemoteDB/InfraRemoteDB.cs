@@ -21,7 +21,15 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
         CONNECTED,
         BAD_DB_VERSION,
         INCORRECT_DB_PARAM,
-        EXPIRED_LICENCE
+        EXPIRED_LICENCE,
+        // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
+        Available = CONNECTED,
+        Connected = CONNECTED,
+        OK = CONNECTED,
+        OPEN = CONNECTED,
+        Open = CONNECTED,
+        STATUS_CONNECTION = CONNECTED,
+        Success = CONNECTED,
     }
 
     /// <summary>

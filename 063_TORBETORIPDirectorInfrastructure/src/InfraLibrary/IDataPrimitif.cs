@@ -3,7 +3,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
     /// <summary>
     /// Marks a DataPrimitif, whatever its value type (tested with "is" where the type is not known).
     /// </summary>
-    public interface IDataPrimitif
+    public interface IDataPrimitif : IpdDataObject.IData
     {
     }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using ExtensionMethods;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicKeyword;
 using TORBETOR.IPDirector.Logic.LogicManager;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Logic.LogicPreference;
 using ExtensionMethods;
 using TORBETOR.IPDirector.Utilities;

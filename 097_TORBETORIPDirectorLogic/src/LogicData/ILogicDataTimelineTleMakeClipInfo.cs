@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {
-    using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
 
     /// <summary>
     /// Options used when making a clip from a timeline element.

@@ -5,7 +5,7 @@ using TORBETOR.IPDirector.Logic.LogicLsm;
 using TORBETOR.IPDirector.Logic.LogicPreference;
 using ExtensionMethods;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Logic.LogicCpu;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -1,6 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Logic.LogicData;
 using System.Data.SqlClient;
 using Version = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.Version;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Logic.LogicCloner;
 using TORBETOR.IPDirector.Logic.LogicKeyword;
 using TORBETOR.IPDirector.Logic.LogicManager;

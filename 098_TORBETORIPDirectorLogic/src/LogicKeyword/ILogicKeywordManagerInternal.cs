@@ -3,7 +3,7 @@ namespace TORBETOR.IPDirector.Logic.LogicKeyword
     using TORBETOR.IPDirector.DataAccess.DADataObject;
     using TORBETOR.IPDirector.Logic.LogicAction;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-    using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
 
     /// <summary>
     /// Interface for internal actions on the keyword manager

@@ -1,7 +1,7 @@
 namespace TORBETOR.IPDirector.Logic.LogicManagingDuplicateChecker
 {
     using System;
-    using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
+    using static RenlaNix.CIPRemoteConstants;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using System.Collections.Concurrent;
     using System.Collections;

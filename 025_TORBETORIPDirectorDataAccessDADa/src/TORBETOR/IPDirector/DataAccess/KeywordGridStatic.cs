@@ -26,10 +26,10 @@ namespace TORBETOR.IPDirector.DataAccess
                 try
                 {
                     l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetDictionariesUsingKeyword", m_LogType);
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string sqlCommand = "SELECT DISTINCT KWGridID FROM KeywordGridTab WHERE ID IN(SELECT TabID FROM KeywordGridElem WHERE KWID = @1)";
-                        returnCodeMethod.ReturnCode = l_ipRemoteDb.Select(out l_oSqlReader, sqlCommand, _KeywordID);
+                        returnCodeMethod.ReturnCode = l_ipRemoteDb.Select(ref l_oSqlReader, sqlCommand, _KeywordID);
                         if (returnCodeMethod == ReturnCode.OK)
                         {
                             while (l_oSqlReader.Read())
@@ -186,10 +186,10 @@ namespace TORBETOR.IPDirector.DataAccess
                 ReturnCodeGeneric<List<Int32>> returnCodeMethod = new ReturnCodeGeneric<List<int>>(ReturnCode.NOT_OK, new List<int>());
                 try
                 {
-                    if (_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string sqlCommand = "SELECT KWID FROM KeywordGridElem WHERE TabID IN(SELECT ID FROM KeywordGridTab WHERE KWGridID = @1)";
-                        returnCodeMethod.ReturnCode = _ipRemoteDb.Select(out l_oSqlReader, sqlCommand, _GridId);
+                        returnCodeMethod.ReturnCode = _ipRemoteDb.Select(ref l_oSqlReader, sqlCommand, _GridId);
                         if (returnCodeMethod == ReturnCode.OK)
                         {
                             while (l_oSqlReader.Read())
@@ -236,11 +236,11 @@ namespace TORBETOR.IPDirector.DataAccess
                 try
                 {
                     l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("isLockedAndWithWho", m_LogType);
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         // Mantis #8637: Add WithWho function
                         string sqlCommand = "SELECT TOP 1 LockedBy, Users.Login FROM KeywordGrid JOIN Users ON LockedBy = Users.ID WHERE KeywordGrid.ID= @1";
-                        returnCodeMethod.ReturnCode = l_ipRemoteDb.Select(out l_oSqlReader, sqlCommand, _KeywordGridId);
+                        returnCodeMethod.ReturnCode = l_ipRemoteDb.Select(ref l_oSqlReader, sqlCommand, _KeywordGridId);
                         if (returnCodeMethod == ReturnCode.OK && l_oSqlReader.HasRows && l_oSqlReader.Read())
                         {
                             // This guard is kept even though the join already excludes NULL
@@ -291,7 +291,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 try
                 {
                     l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UnlockAllFromUser", m_LogType);
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string sqlCommand = "UPDATE KeywordGrid SET LockedBy = NULL WHERE LockedBy = @1";
                         ReturnCodeGeneric<int> l_returnCodeUpdate = l_ipRemoteDb.Update(sqlCommand, _userId);
@@ -375,7 +375,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 try
                 {
                     l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdateNameAndDescription", m_LogType);
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string l_sqlCommand = string.Empty;
                         object[] l_inParams = null;
@@ -431,7 +431,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 try
                 {
                     l_ipRemoteDb = ((PrivateDBTransaction)_dbTransaction).IPRemoteDB;
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string l_sqlCommand = "UPDATE KeywordGrid SET LockedBy = @1 WHERE ID = @2";
                         ReturnCodeGeneric<int> l_returnCodeUpdate = l_ipRemoteDb.Update(l_sqlCommand, _userId, _keywordGridId);
@@ -469,7 +469,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 try
                 {
                     l_ipRemoteDb = ((PrivateDBTransaction)_dbTransaction).IPRemoteDB;
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string l_sqlCommand = "UPDATE KeywordGrid SET LockedBy = NULL WHERE ID = @1 AND LockedBy = @2";
                         ReturnCodeGeneric<int> l_returnCodeUpdate = l_ipRemoteDb.Update(l_sqlCommand, _keywordGridId, _userId);
@@ -514,7 +514,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 {
 
                     l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IncrementTabsNumbers", m_LogType);
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string l_sqlCommand = "UPDATE KeywordGrid SET NumberOfTabs = NumberOfTabs + 1 WHERE ID = @1";
                         ReturnCodeGeneric<int> l_returnCodeUpdate = l_ipRemoteDb.Update(l_sqlCommand, _keywordGridTabId);
@@ -559,7 +559,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 try
                 {
                     l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("IncrementTabsNumbers", m_LogType);
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string l_sqlCommand = "UPDATE KeywordGrid SET NumberOfTabs = NumberOfTabs - 1 WHERE ID = @1";
                         l_returnCode = l_ipRemoteDb.Update(l_sqlCommand, _keywordGridTabId);
@@ -647,7 +647,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 ReturnCodeGeneric<int> returnCodeMethod = new ReturnCodeGeneric<int>(ReturnCode.NOT_OK, -1);
                 try
                 {
-                    if (ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string sqlCommand = "INSERT INTO KeywordGridAccess (UserID, KeywordGridID, IsProprio) VALUES (@1,@2,@3)";
                         returnCodeMethod = ipRemoteDb.Insert(sqlCommand, _userId, _gridId, _isProprio);
@@ -679,7 +679,7 @@ namespace TORBETOR.IPDirector.DataAccess
                     else
                         ipRemoteDb = (_transaction as PrivateDBTransaction).IPRemoteDB;
 
-                    if (ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string sqlCommand = "UPDATE KeywordGrid SET NumberOfColumns=@1, NumberOfRows=@2, NumberOfTabs=@3 WHERE ID=@4";
                         ReturnCodeGeneric<int> l_returnCodeUpdate = ipRemoteDb.Update(sqlCommand, _colNb, _rowNb, _tabNb, _gridId);
@@ -722,7 +722,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 try
                 {
                     l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteKeywordGrid", m_LogType);
-                    if (l_ipRemoteDb.Status == InfraEnumStatus.INFRA_CONNECTED)
+                    if (l_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                     {
                         string l_sqlCommand = "DELETE FROM KeywordGrid WHERE ID = @1";
                         ReturnCodeGeneric<int> l_returnCodeDelete = l_ipRemoteDb.Delete(l_sqlCommand, _Id);
@@ -815,7 +815,7 @@ namespace TORBETOR.IPDirector.DataAccess
                     if (_Guid != Guid.Empty)
                     {
                         l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDByGuid", m_LogType);
-                        if (l_ipRemoteDb.Scalar(out value, "SELECT ID FROM [KeywordGrid] WHERE Guid = @1", _Guid))
+                        if (l_ipRemoteDb.Scalar(ref value, "SELECT ID FROM [KeywordGrid] WHERE Guid = @1", _Guid))
                         {
                             if (value != null && value != DBNull.Value)
                             {
@@ -875,7 +875,7 @@ namespace TORBETOR.IPDirector.DataAccess
                         sqlCommand = sqlCommand.TrimEnd(new char[] { ',' }) + ")";
 
                         l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDsByGuids", m_LogType);
-                        if (l_ipRemoteDb.Select(out sqlReader, sqlCommand))
+                        if (l_ipRemoteDb.Select(ref sqlReader, sqlCommand))
                         {
                             // The list is created only after a successful select, so a null
                             // ReturnValue distinguishes failure from an empty match.
@@ -929,7 +929,7 @@ namespace TORBETOR.IPDirector.DataAccess
                     if (_ID > 0)
                     {
                         l_ipRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetGuidByID", m_LogType);
-                        if (l_ipRemoteDb.Scalar(out value, "SELECT Guid FROM [KeywordGrid] WHERE ID = @1", _ID))
+                        if (l_ipRemoteDb.Scalar(ref value, "SELECT Guid FROM [KeywordGrid] WHERE ID = @1", _ID))
                         {
                             if (value != null && value != DBNull.Value)
                             {
@@ -1024,7 +1024,7 @@ namespace TORBETOR.IPDirector.DataAccess
 
                     if (_ThirdPartyID != string.Empty)
                     {
-                        if (_ipRemoteDb.Scalar(out value, "SELECT ID FROM [KeywordGrid] WHERE ThirdParty_ID = @1", _ThirdPartyID))
+                        if (_ipRemoteDb.Scalar(ref value, "SELECT ID FROM [KeywordGrid] WHERE ThirdParty_ID = @1", _ThirdPartyID))
                         {
                             if (value != null && value != DBNull.Value)
                             {

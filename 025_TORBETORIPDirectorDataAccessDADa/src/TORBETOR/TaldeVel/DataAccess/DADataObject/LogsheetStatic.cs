@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.TaldeVel.Infrastructure.InfraLibrary;
-using TORBETOR.TaldeVel.Infrastructure.InfraRemoteDB;
-using TORBETOR.TaldeVel.DataAccess.DAProcedureManager;
-using TORBETOR.TaldeVel.DataAccess.DAUserManager;
-using TORBETOR.TaldeVel.DataAccess.DAOrderBy;
-using TORBETOR.TaldeVel.Infrastructure;
-using TORBETOR.TaldeVel.DataAccess.DALogging;
-using TORBETOR.TaldeVel.DataAccess.DAConfManager;
 using System.Data.SqlClient;
 using System.Linq;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
+using TORBETOR.IPDirector.DataAccess.DAUserManager;
 
-namespace TORBETOR.TaldeVel.DataAccess.DADataObject
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
 {
   /// <summary>
   /// Stateless helpers for logsheet data. Each method opens its own connection or data object and
@@ -902,7 +898,7 @@ namespace TORBETOR.TaldeVel.DataAccess.DADataObject
             Log l_log = new Log();
             // The default order is ascending primary timecode. The Log instance only names the
             // column to sort on.
-            l_orderby.Add(l_log, l_log.TimeCodePrimary, DAOrderType.ASC);
+            l_orderby.Add(l_log, l_log.TimeCodePrimary, DAOrderType.inc);
             l_retour = GetLogs(l_orderby, _logsheetId);
         }
         catch (Exception _e)

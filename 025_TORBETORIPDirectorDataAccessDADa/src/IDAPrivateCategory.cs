@@ -1,0 +1,6 @@
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+  internal interface IDAPrivateCategory : IDACategory, IDAPrivateDataObject<IDACategory>
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+  internal interface IDAPrivateMedia : IDAMedia, IDAPrivateDataObject<IDAMedia>
+  {
+  }
+}

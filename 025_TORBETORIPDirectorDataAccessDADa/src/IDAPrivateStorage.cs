@@ -1,0 +1,6 @@
+namespace TORBETOR.IPDirector.DataAccess.DADataObject
+{
+  internal interface IDAPrivateStorage : IDAStorage, IDAPrivateDataObject<IDAStorage>
+  {
+  }
+}

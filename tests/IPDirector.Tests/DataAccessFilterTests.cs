@@ -1,0 +1,92 @@
+using TORBETOR.IPDirector.DataAccess;
+using TORBETOR.IPDirector.DataAccess.DAFilter;
+using TORBETOR.IPDirector.DataAccess.DAUserManager;
+using Xunit;
+using FilterFactory = TORBETOR.IPDirector.DataAccess.DAFilter.FactoryPrivate;
+
+namespace IPDirector.Tests
+{
+    // 029-031: the search filter engine, the resource strings and the user manager of the layered data access.
+    public class DataAccessFilterTests
+    {
+        private static Rights Grant(DAElements _elem, byte _bit, DARightLevel _level)
+        {
+            Rights rights = new Rights();
+            rights.SetCanDo(_elem, _bit, _level);
+            return rights;
+        }
+
+        // 031: a user's rights are the OR of his groups' rights (LoadGroups -> AddGroup); CanDo lets a right
+        // granted at a wider level (All) serve a narrower one (User), HasRight does not, and removing a group
+        // takes its rights away again.
+        [Fact]
+        public void UserRightsMergeGroupsAndWiderLevelsGrantNarrowerOnes()
+        {
+            User user = new User();
+            Group editors = new Group(1, "Editors", Grant(DAElements.eBins, 4, DARightLevel.eAll));
+            user.AddGroup(editors);
+            user.AddGroup(new Group(2, "Owners", Grant(DAElements.eBins, 2, DARightLevel.eUser)));
+
+            Assert.True(user.Rights.CanDo(DAElements.eBins, 4, DARightLevel.eUser));
+            Assert.False(user.Rights.HasRight(DAElements.eBins, 4, DARightLevel.eUser));
+            Assert.True(user.Rights.HasRight(DAElements.eBins, 2, DARightLevel.eUser));
+            Assert.False(user.Rights.CanDo(DAElements.eBins, 2, DARightLevel.eAll));
+            Assert.False(user.Rights.CanDo(DAElements.eBins, 8, DARightLevel.eUser));
+
+            user.RemoveGroup(editors);
+            Assert.False(user.Rights.CanDo(DAElements.eBins, 4, DARightLevel.eUser));
+            Assert.True(user.Rights.CanDo(DAElements.eBins, 2, DARightLevel.eUser));
+        }
+
+        // 031: the level a user stands at towards another user's elements: his own (or a profile's) are at
+        // User level, anyone else's at All level when he has no group.
+        [Fact]
+        public void AccessLevelFromOwnerIsUserForOwnElementsAndAllForOthers()
+        {
+            User user = new User();
+            user.ID = 7;
+
+            Assert.Equal(DARightLevel.User, user.GetAccessTypeFromUser(7));
+            Assert.Equal(DARightLevel.All, user.GetAccessTypeFromUser(8));
+        }
+
+        // 029: a number filter as the Logic hands it (operator and value tokens on a factory column) is turned
+        // into SQL by Token2SQL through IDAColumn.GenerateRequestFromColumn: comparison kept, OR joins, default "=".
+        [Fact]
+        public void NumberColumnFilterBecomesSqlThroughToken2Sql()
+        {
+            IDAColumn column = FilterFactory.Instance.ColumnFactory.GetColumn(DAColumnName.GRIDCTRL_COLUMN_PROGRESS, 0, DAElementType.Asset);
+            IDAToken filter = DAFactory.Instance.CreateFilterIDAToken("test");
+            filter.AddSon(DADetectFormatType.Operator, ">=", DATokenOperator.GreaterEquals);
+            filter.AddSon(DADetectFormatType.None, "40", "40");
+            filter.AddSon(DADetectFormatType.Operator, "|", DATokenOperator.Or);
+            filter.AddSon(DADetectFormatType.None, "7", "7");
+            column.FilterData.FilterToken = filter;
+
+            column.GenerateRequestFromColumn();
+
+            Assert.Equal("( (dbo.TorbetorFct_GetAssetTransfertProgress(Asset.ID) >= 40)  OR  (dbo.TorbetorFct_GetAssetTransfertProgress(Asset.ID) = 7) )",
+                column.FilterData.SQLRequest);
+        }
+
+        // 029: quick text search: DetectFormat splits the text on "|", a leading '*' or '=' becomes the token's
+        // prefix, and Token2SQL.FilterText turns '*' into a LIKE with a leading % (LIKE wildcards escaped with
+        // '&') and '=' into an exact match.
+        [Fact]
+        public void QuickTextSearchPrefixesBecomeLikeOrExactMatch()
+        {
+            IDADetectFormat parser = DAFactory.Instance.CreateFilterIDADetectFormat("test", DADetectFormatMode.French);
+            IDAToken search = parser.Parse("*news_1 | =tape", DADetectFormatType.TIMECODE | DADetectFormatType.INT32 | DADetectFormatType.DATE | DADetectFormatType.STRING,
+                DATokenOperator.UNDETERMINED, true);
+            IDAColumn column = FilterFactory.Instance.ColumnFactory.GetColumn(DAColumnName.GRIDCTRL_COLUMN_AI_IDMATERIAL, 0, DAElementType.AssetItem);
+
+            Assert.Equal(3, search.Sons.Count);
+            Assert.Equal(DATokenOperator.Or, search.Sons[1].Value);
+            IDASQLTokenDetail like = FilterFactory.Instance.Token2SQL.FilterText("AssetItem", "ID", column, search.Sons[0].Value.ToString(), null, search.Sons[0], false);
+            IDASQLTokenDetail exact = FilterFactory.Instance.Token2SQL.FilterText("AssetItem", "ID", column, search.Sons[2].Value.ToString(), null, search.Sons[2], false);
+
+            Assert.Equal("(RTRIM(AssetItem.ClipMaterialID) LIKE N'%news&_1' ESCAPE '&') OR (AssetItem.ClipMaterialID LIKE N'%news&_1 %' ESCAPE '&')", like.SQL);
+            Assert.Equal("(RTRIM(AssetItem.ClipMaterialID) = N'tape')", exact.SQL);
+        }
+    }
+}

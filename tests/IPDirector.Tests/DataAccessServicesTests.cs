@@ -1,0 +1,131 @@
+using System.Collections.Generic;
+using TORBETOR.IPDirector.DataAccess;
+using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using Xunit;
+
+namespace IPDirector.Tests
+{
+    // 025 services (J..Z): the nested-set trees in memory and in byte form, the recorder status
+    // of the IPDP frames, and the floating licence refusing without a database.
+    public class DataAccessServicesTests
+    {
+        // A keyword tree row as the database hands it: Left/Right/Level are the stored numbers.
+        private static IDAKeywordTreeElem Elem(int _id, int _parentID, int _left, int _right, byte _level)
+        {
+            IDAKeywordTreeElem elem = DAFactory.Instance.CreateIDAKeywordTreeElem("test");
+            elem.ID.Value = _id;
+            elem.NParentID.Value = _parentID;
+            elem.Left.Value = _left;
+            elem.Right.Value = _right;
+            elem.Level.Value = _level;
+            return elem;
+        }
+
+        // root(0) > 1 > (2, 3), root > 4; rows ordered by NParentID as the SQL query gives them.
+        private static IDAKeywordTreeElemTree Tree()
+        {
+            IDAKeywordTreeElemTree tree = DAFactory.Instance.CreateIDAKeywordTreeElemTree("test", 5);
+            Assert.True(tree.InitTree(new List<IDAKeywordTreeElem> { Elem(1, 0, 1, 6, 1), Elem(4, 0, 7, 8, 1), Elem(2, 1, 2, 3, 2), Elem(3, 1, 4, 5, 2) }));
+            return tree;
+        }
+
+        [Fact]
+        public void InitTreeLinksTheFlatRowsUnderTheirParents()
+        {
+            IDAKeywordTreeElemTree tree = Tree();
+
+            Assert.Equal(5, tree.Count);
+            Assert.False(tree.Error);
+            Assert.Equal(new[] { 1, 4 }, tree.Root.Children.ConvertAll(x => x.ID.Value));
+            Assert.Equal(new[] { 2, 3 }, tree.Find(1).Children.ConvertAll(x => x.ID.Value));
+            Assert.Same(tree.Find(1), tree.Find(3).Parent);
+            Assert.Equal(9, tree.Root.Right.Value);   // 5 nodes, root included: 0..2n-1
+
+            // An initialised tree is rebuilt only when forced.
+            Assert.False(tree.InitTree(new List<IDAKeywordTreeElem>()));
+            Assert.True(tree.InitTree(new List<IDAKeywordTreeElem>(), true));
+            Assert.Equal(1, tree.Count);
+        }
+
+        [Fact]
+        public void RowWithAnUnknownParentFlagsTheTreeAndStaysOut()
+        {
+            IDAKeywordTreeElemTree tree = DAFactory.Instance.CreateIDAKeywordTreeElemTree("test", 5);
+            tree.InitTree(new List<IDAKeywordTreeElem> { Elem(1, 0, 1, 2, 1), Elem(7, 99, 3, 4, 1) });
+
+            Assert.True(tree.Error);
+            Assert.Equal(2, tree.Count);
+            Assert.Null(tree.Find(7));
+        }
+
+        [Fact]
+        public void MoveAndRemoveInMemoryRenumberTheNestedSet()
+        {
+            IDAKeywordTreeElemTree tree = Tree();
+
+            // 4 goes under 1 after 2: depth-first numbering from the children lists.
+            tree.MoveInMemory(tree.Find(4), tree.Find(1), tree.Find(2));
+            Assert.Equal(new[] { 2, 4, 3 }, tree.Find(1).Children.ConvertAll(x => x.ID.Value));
+            Assert.Equal(new[] { 1, 8 }, new[] { tree.Find(1).Left.Value, tree.Find(1).Right.Value });
+            Assert.Equal(new[] { 4, 5 }, new[] { tree.Find(4).Left.Value, tree.Find(4).Right.Value });
+            Assert.Equal(2, tree.Find(4).Level.Value);
+            Assert.Equal(1, tree.Find(4).NParentID.Value);
+            Assert.Equal(9, tree.Root.Right.Value);
+
+            // Removing 1 with its sons closes the gap of its whole block (1..8).
+            tree.RemoveRecursivInMemory(1);
+            Assert.Equal(1, tree.Count);
+            Assert.Equal(1, tree.Root.Right.Value);
+            Assert.Empty(tree.Root.Children);
+        }
+
+        [Fact]
+        public void ByteFormRebuildsTheSameTree()
+        {
+            IDAKeywordTreeElemTree source = Tree();
+            byte[] bytes = source.ToByte();
+
+            IDAKeywordTreeElemTree copy = DAFactory.Instance.CreateIDAKeywordTreeElemTree("test", 5);
+            Assert.Equal(bytes.Length, copy.FromByte(bytes));
+
+            Assert.Equal(5, copy.Count);
+            Assert.Equal(new[] { 2, 3 }, copy.Find(1).Children.ConvertAll(x => x.ID.Value));
+            Assert.Equal(new[] { 7, 8 }, new[] { copy.Find(4).Left.Value, copy.Find(4).Right.Value });
+            Assert.Same(copy.Find(1), copy.Find(2).Parent);
+        }
+
+        [Fact]
+        public void RecorderStatusCrossesTheIpdpByteForm()
+        {
+            IDACydaRiaRecStatus status = DAFactory.Instance.CreateIDACydaRiaRecStatus("test");
+            Assert.Equal(long.MinValue, status.RecProgress.Value);   // no progress yet
+            status.SourceItemID.Value = 12;
+            status.StorageID.Value = 3;
+            status.JobStatus.Value = CIPRemoteConstants.CydaRiaRecorderJobStatus.Recording;
+            status.RecProgress.Value = 0;
+
+            byte[] bytes = status.ToByte();
+            byte[] framed = new byte[bytes.Length + 1];
+            bytes.CopyTo(framed, 1);
+            IDACydaRiaRecStatus decoded = DAFactory.Instance.CreateIDACydaRiaRecStatus("Decode");
+            Assert.Equal(framed.Length, decoded.FromByte(1, framed));
+
+            Assert.Equal(12, decoded.SourceItemID.Value);
+            Assert.Equal(3, decoded.StorageID.Value);
+            Assert.Equal(CIPRemoteConstants.CydaRiaRecorderJobStatus.Recording, decoded.JobStatus.Value);
+            Assert.Equal(0L, decoded.RecProgress.Value);
+        }
+
+        [Fact]
+        public void FloatingLicenceIsRefusedWithoutADatabase()
+        {
+            IDALicenceStatic licence = DAStatic.Instance.LicenceStatic;
+
+            ReturnCodeGeneric<uint> seats = licence.GetMaxFloatingLicence(30, 90, 0);
+            Assert.Equal(0u, seats.ReturnValue);
+            Assert.False(seats.ReturnCode == ReturnCode.OK);
+            Assert.False(licence.IsIPEngineValid());
+        }
+    }
+}
