@@ -6,24 +6,15 @@ using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.Logic.LogicClip;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Logic.LogicSerialization;
-using TORBETOR.IPDirector.Logic.LogicSerializer;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DataAccessFactory;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using m = TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 
 #region StatusThreadPattern
-using TORBETOR.IPDirector.Logic.LogicClipPrivate;
-using TORBETOR.IPDirector.Logic.LogicUserManagerPrivate;
-using TORBETOR.IPDirector.Logic.LogicTenantManagerPrivate;
-using TORBETOR.IPDirector.Logic.LogicIpdpPrivate;
-using TORBETOR.IPDirector.Logic.LogicPermissionPrivate;
 using TORBETOR.IPDirector.Logic.LogicStatusPollingClient;
-using LSPC=TORBETOR.IPDirector.Logic.LogicStatusPollingClientPrivate;
 
 #endregion
 

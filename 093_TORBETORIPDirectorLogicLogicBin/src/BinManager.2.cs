@@ -11,7 +11,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.DataAccess.DADataBaseEngine;
 using TORBETOR.IPDirector.Logic.LogicXFile;
 using TORBETOR.IPDirector.Logic.LogicClip;
 
@@ -733,6 +732,77 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
             }
         }
+        #region bin elements and rules
+        /// <summary>
+        /// Gives the IDs of the elements and their element type; false when there is no element
+        /// or when they are not all of one type.
+        /// </summary>
+        public bool GetBinIDFromElems(ILogicBinElem[] _elems, out int[] _elemIDs, out CIPRemoteConstants.BinElemType _type)
+        {
+            _elemIDs = null;
+            _type = default(CIPRemoteConstants.BinElemType);
+            if (_elems == null || _elems.Length == 0)
+            {
+                return false;
+            }
+            _type = _elems[0].BinElemType;
+            int[] ids = new int[_elems.Length];
+            for (int i = 0; i < _elems.Length; i++)
+            {
+                if (_elems[i].BinElemType != _type)
+                {
+                    return false;
+                }
+                ids[i] = _elems[i].ID.Value;
+            }
+            _elemIDs = ids;
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the bin's rules row (updated, or inserted when the bin has none yet).
+        /// </summary>
+        public ReturnCode SaveData(ILogicInternalBinRules _logicBinRules)
+        {
+            ReturnCode returnValue = ReturnCode.NOT_OK;
+            try
+            {
+                ILogicBinEnumConversionStatic conversion = LogicStaticInternal.Instance.BinEnumConversion;
+                IDABinRules objBinRules = DAFactory.Instance.CreateIDABinRules("SaveData");
+                objBinRules.BinID.CopyFrom(_logicBinRules.BinID);
+                objBinRules.IsFilter.CopyFrom<LogicBinRulesFilter>(_logicBinRules.IsFilter, conversion.ConvertDAeBinRulesFilter);
+                objBinRules.IsPostProcess.CopyFrom<LogicBinRulesFilter>(_logicBinRules.IsPostProcess, conversion.ConvertDAeBinRulesFilter);
+                objBinRules.KeywordRecursive.CopyFrom(_logicBinRules.KeywordRecursive);
+                objBinRules.ValidityFrom.CopyFrom(_logicBinRules.ValidityFrom);
+                objBinRules.ValidityTo.CopyFrom(_logicBinRules.ValidityTo);
+                objBinRules.AssetPostProcess.CopyFrom(_logicBinRules.AssetPostProcess);
+                objBinRules.AssetQuickTCSearch.CopyFrom(_logicBinRules.AssetQuickTCSearch);
+                objBinRules.AssetQuickTextSearch.CopyFrom(_logicBinRules.AssetQuickTextSearch);
+                objBinRules.AssetSQLRequest = ToDAFilterRequest(_logicBinRules.AssetRequestSQL);
+                objBinRules.PlaylistPostProcess.CopyFrom(_logicBinRules.PlaylistPostProcess);
+                objBinRules.PlaylistQuickTCSearch.CopyFrom(_logicBinRules.PlaylistQuickTCSearch);
+                objBinRules.PlaylistQuickTextSearch.CopyFrom(_logicBinRules.PlaylistQuickTextSearch);
+                objBinRules.PlaylistSQLRequest = ToDAFilterRequest(_logicBinRules.PlaylistRequestSQL);
+                objBinRules.TimelinePostProcess.CopyFrom(_logicBinRules.TimelinePostProcess);
+                objBinRules.TimelineQuickTCSearch.CopyFrom(_logicBinRules.TimelineQuickTCSearch);
+                objBinRules.TimelineQuickTextSearch.CopyFrom(_logicBinRules.TimelineQuickTextSearch);
+                objBinRules.TimelineSQLRequest = ToDAFilterRequest(_logicBinRules.TimelineRequestSQL);
+                returnValue = objBinRules.SaveIntoDB(false);
+            }
+            catch (Exception e)
+            {
+                InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
+            }
+            return returnValue;
+        }
+
+        private static DataAccess.DAFilter.IDAFilterRequest ToDAFilterRequest(ILogicFilterRequest _request)
+        {
+            ILogicFilterRequestInternal request = _request as ILogicFilterRequestInternal;
+            return request == null ? null : request.To();
+        }
+        #endregion bin elements and rules
+
         #endregion private methods
     }
 }

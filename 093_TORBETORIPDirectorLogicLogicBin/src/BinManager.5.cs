@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicBin.Action;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicSecurity.Action;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using System.Linq;
-using TORBETOR.IPDirector.Logic.LogicBin.NestedSetCache;
-using TORBETOR.IPDirector.Logic.LogicBin.SQLProcedures;
-using TORBETOR.IPDirector.Logic.LogicBin.Import;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {

@@ -1,4 +1,5 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 using System.Collections.Generic;
 using System.Text;
 using TORBETOR.IPDirector.DataAccess;
@@ -7,14 +8,9 @@ using TORBETOR.IPDirector.DataAccess.DAFilter;
 using TORBETOR.IPDirector.DataAccess.Interfaces;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraSocket;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicFilter;
-using TORBETOR.IPDirector.Logic.LogicSocket;
-using TORBETOR.IPDirector.Logic.LogicStatic;
-using TORBETOR.IPDirector.Logic.LogicUtilities;
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {
     internal partial class BinManager : MngtActionBase, ILogicPrivateBinManager, ILogicInternalBinManager, ILogicBinManager

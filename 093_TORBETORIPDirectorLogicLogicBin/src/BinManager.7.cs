@@ -3,15 +3,12 @@ using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicLibrary;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicIngest;
-using TORBETOR.IPDirector.Logic.LogicViewList;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.DAIngest;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 
@@ -330,7 +327,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                 {
                     // The refresh runs later on the global command queue; exceptions raised inside
                     // it are not caught by this try block.
-                    CommandQueue.GlobalInstance.Enqueue(new Command("RefreshNestedSetTree", s_LogType, delegate { RefreshNestedSetTreeQueue(); }, null));
+                    CommandQueue.GlobalInstance.Enqueue(new Infrastructure.InfraLibrary.Command("RefreshNestedSetTree", s_LogType, delegate { RefreshNestedSetTreeQueue(); }, null));
                 }
                 else
                 {

@@ -15,7 +15,6 @@ using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicStatusPollingClient;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Logic.LogicStepExecution;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {
@@ -260,7 +259,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                     UserManager.eUserHasChanged += new IPEvent<ILogicUserManager, int>.IPEventEventHandler(UserManager_UserHasChanged);
                     
                     //gerer le changement de celui par défaut
-                    DAStatic.Instance.UserManager.DefaultBinChanged += new IPEvent<DAUserManager.IDAUserManager, IDABin>.IPEventEventHandler(UserManager_DefaultBinChanged);
+                    DAStatic.Instance.UserManager.DefaultBinChanged += new IPEvent<DataAccess.DAUserManager.IDAUserManager, IDABin>.IPEventEventHandler(UserManager_DefaultBinChanged);
                   
                     //abonnement à l'heure début
                     LogicStaticInternal.Instance.StatusPollingClient.DateChanged += new IPEvent<ILogicStatusPollingClient, TimeCode>.IPEventEventHandler(StatusPollingClient_DateChanged);

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 
 using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicSystem;
 using TORBETOR.IPDirector.DataAccess;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin

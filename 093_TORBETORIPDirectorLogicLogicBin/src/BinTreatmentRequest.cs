@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicSystem;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.DataAccess;
 

@@ -368,7 +368,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                         if (transation == null)
                             loadFromDB = dbBin.LoadFromDB();
                         else
-                            loadFromDB = dbBin.LoadFromDB(transation);
+                            loadFromDB = dbBin.LoadFromDB(transation, false);
 
                         // The bin is reloaded so its database-assigned ID is available; the
                         // ownership row, publishing and the broadcast below all use that ID.
@@ -410,9 +410,9 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
                                 ReturnCode iReturnCode;
                                 if (transation == null)
-                                    iReturnCode = binAccess.SaveIntoDB();
+                                    iReturnCode = binAccess.SaveIntoDB(false);
                                 else
-                                    iReturnCode = binAccess.SaveIntoDB(transation);
+                                    iReturnCode = binAccess.SaveIntoDB(transation, false);
 
                                 if (iReturnCode == ReturnCode.OK)
                                 {

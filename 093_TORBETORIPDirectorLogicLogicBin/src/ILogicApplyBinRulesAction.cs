@@ -1,15 +1,9 @@
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.IPDClientAPIRequest;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.ScriptEngine.ClassLibrary;
-using TORBETOR.IPDirector.Transfer.TransferBin;
-using TORBETOR.IPDirector.Logic.LogicTransfer;
-using TORBETOR.IPDirector.Logic.LogicSecurity;
-using TORBETOR.IPDirector.Logic.LogicQuery;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {

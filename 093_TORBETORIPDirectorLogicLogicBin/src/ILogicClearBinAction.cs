@@ -1,19 +1,9 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicTransfer;
-using TORBETOR.IPDirector.Logic.LogicQuery;
-using TORBETOR.IPDirector.Transfer.TransferAsset;
-using TORBETOR.IPDirector.DataAccess.IPDClientAPIRequest;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Logic.LogicSecurity;
-using TORBETOR.IPDirector.Logic.LogicWorkflow;
-using TORBETOR.IPDirector.TORBETORJobExchange;
-using TORBETOR.IPDirector.Logic.LogicBinRules;
-using TORBETOR.IPDirector.Logic.LogicDataCarbonAssetPamAudit;
-using TORBETOR.IPDirector.Logic.LogicJob;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {

@@ -3,15 +3,9 @@ using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.IPDClientAPIRequest;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Transfer.TransferAsset;
-using TORBETOR.IPDirector.Logic.LogicSecurity;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicTransfer;
-using TORBETOR.IPDirector.Logic.LogicQuery;
-using TORBETOR.IPDirector.Property;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {

@@ -2,12 +2,8 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.IPDClientAPIRequest;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicTransfer;
-using TORBETOR.IPDirector.Logic.LogicSecurity;
-using TORBETOR.IPDirector.Logic.LogicQuery;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicBin

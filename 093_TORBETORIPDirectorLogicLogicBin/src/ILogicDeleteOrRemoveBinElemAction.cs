@@ -4,19 +4,8 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.IPDClientAPIRequest;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.ScriptEngine.ClassLibrary;
-using TORBETOR.IPDirector.Logic.LogicTransfer;
-using TORBETOR.IPDirector.Logic.LogicSecurity;
-using TORBETOR.IPDirector.Logic.LogicQuery;
-using TORBETOR.IPDirector.Logic.LogicBinRules;
-using TORBETOR.IPDirector.Logic.LogicProxy;
-using TORBETOR.IPDirector.Logic.LogicOrder;
-using TORBETOR.IPDirector.Logic.LogicOrderTask;
-using TORBETOR.IPDirector.Logic.LogicWorkflow;
-using TORBETOR.IPDirector.Logic.LogicAssetData;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {

@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicTransfer;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {

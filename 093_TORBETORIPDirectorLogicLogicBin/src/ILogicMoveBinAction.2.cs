@@ -4,15 +4,7 @@ using System.Runtime.InteropServices;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.AccessControl.AccessControlData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicInfo;
-using TORBETOR.IPDirector.Logic.LogicInfo.AccessControlInfo;
-using TORBETOR.IPDirector.Logic.LogicInfo.AssetInfo;
-using TORBETOR.IPDirector.Logic.LogicLibrary;
-using TORBETOR.IPDirector.Logic.LogicLibrary.Expression;
-using TORBETOR.IPDirector.Logic.LogicLibrary.MessageQueue;
-using TORBETOR.IPDirector.Logic.LogicScriptEngine;
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {
     /// <summary>

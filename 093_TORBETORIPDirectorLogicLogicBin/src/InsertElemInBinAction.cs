@@ -1,23 +1,15 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.DataAccess;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Logic.LogicAction.Internal;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAImplementation;
-using TORBETOR.IPDirector.DataAccess.DataObject;
-using TORBETOR.IPDirector.Logic.LogicStaticPublic;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.Logic.LogicActionGuid;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.Logic.LogicStatic;
 
 
 
@@ -50,7 +42,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             }
             catch (Exception _e)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, _e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _e);
             }
 
             return returnValue;
@@ -107,23 +99,23 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                                         returnExecute.ReturnCode = binElement.InsertInDB(false);
                                         if (returnExecute.ReturnCode == ReturnCode.OK)
                                         {
-                                            InfraStatic.Instance.Log.AddLog(m_LogType, string.Format("BinID:{0} ElemID:{1} ElemType:{2} Position:{3} : succeed", binElement.BinID.Value, binElement.ElemID.Value, binElement.ElemType.Value, binElement.UserOrder.Value));
+                                            InfraStaticPublic.Instance.Log.AddLog(m_LogType, string.Format("BinID:{0} ElemID:{1} ElemType:{2} Position:{3} : succeed", binElement.BinID.Value, binElement.ElemID.Value, binElement.ElemType.Value, binElement.UserOrder.Value));
                                             elemsID.Add(_checkParams.Params.Elems[iLoop].ID.Value);
                                             elemsGuids.Add(listGuid[iLoop]);
                                             userOrder++;
                                         }
                                         else
-                                            InfraStatic.Instance.Log.AddLog(m_LogType, string.Format("BinID:{0} ElemID:{1} ElemType:{2} Position:{3} : Failed", binElement.BinID.Value, binElement.ElemID.Value, binElement.ElemType.Value, binElement.UserOrder.Value));
+                                            InfraStaticPublic.Instance.Log.AddLog(m_LogType, string.Format("BinID:{0} ElemID:{1} ElemType:{2} Position:{3} : Failed", binElement.BinID.Value, binElement.ElemID.Value, binElement.ElemType.Value, binElement.UserOrder.Value));
                                     }
                                 }
                             }
                             else if (bin == null)
-                                InfraStatic.Instance.Log.AddError(m_LogType, "Bin with ID " + binID.ToString() + " not found (bin == null)");
+                                InfraStaticPublic.Instance.Log.AddError(m_LogType, "Bin with ID " + binID.ToString() + " not found (bin == null)");
                             else
-                                InfraStatic.Instance.Log.AddError(m_LogType, "Bin with ID " + binID + " : wrong bin type (is [" + (byte)bin.Type.Value + "] " + bin.Type.Value.ToString() + ")");
+                                InfraStaticPublic.Instance.Log.AddError(m_LogType, "Bin with ID " + binID + " : wrong bin type (is [" + (byte)bin.Type.Value + "] " + bin.Type.Value.ToString() + ")");
                         }
                         else
-                            InfraStatic.Instance.Log.AddError(m_LogType, "User rights restriction.");
+                            InfraStaticPublic.Instance.Log.AddError(m_LogType, "User rights restriction.");
 
                         if ((elemsID != null) && (elemsID.Count > 0))
                         {
@@ -146,15 +138,15 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                         }
                     }
                     else
-                        InfraStatic.Instance.Log.AddError(m_LogType, "Elems not provided.");
+                        InfraStaticPublic.Instance.Log.AddError(m_LogType, "Elems not provided.");
                 }
                 else
-                    InfraStatic.Instance.Log.AddError(m_LogType, "Bad bin ID: " + _checkParams.Params.BinID);
+                    InfraStaticPublic.Instance.Log.AddError(m_LogType, "Bad bin ID: " + _checkParams.Params.BinID);
             }
             catch (Exception _e)
             {
                 returnExecute.ReturnCode = ReturnCode.NOT_OK;
-                InfraStatic.Instance.Log.AddException(m_LogType, _e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _e);
             }
 
             return returnExecute;

@@ -1,6 +1,5 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicAction.Internal;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {

@@ -50,7 +50,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
         /// <param name="_Params"></param>
         /// <returns></returns>
         // *********************************************************************
-        public Boolean Add(LogicBinTreatmentRequestType _Type, List<int> _ListIDs, object[] _Params)
+        public Boolean Add(LogicBinTreatmentRequestType _Type, List<int> _ListIDs, params object[] _Params)
         {
             Boolean lRet = false;
             try

@@ -1,23 +1,15 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.DataAccess;
 using System.Text;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Logic.LogicAction.Internal;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAImplementation;
-using TORBETOR.IPDirector.DataAccess.DataObject;
-using TORBETOR.IPDirector.Logic.LogicStaticPublic;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.Logic.LogicActionGuid;
-using TORBETOR.IPDirector.Logic.LogicStatic;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
@@ -47,7 +39,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             }
             catch (Exception _e)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, _e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _e);
             }
 
             return returnValue;
@@ -68,9 +60,9 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                 if (returnValue.ReturnValue != null)
                 {
                     ReturnCodeGeneric<string> binName = DAStatic.Instance.BinStatic.GetName(_ILogicActionParamsBase.Bin.ID.Value);
-                    returnQuery = LogicFactory.LogicFactory.Instance.CreateILogicQuery("DeleteBin:CheckParams", LogicActionGuid.Query.LogicBin_DeleteBin);
-                    returnQuery.AnswerList.Add(LogicFactory.LogicFactory.Instance.CreateILogicAnswerItem("RemoveElemFromBin:CheckParams", InfraStatic.Instance.RessourceStringManagement.GetString("YES"), true, false, false, true, LogicActionGuid.Answer.General_YES));
-                    returnQuery.AnswerList.Add(LogicFactory.LogicFactory.Instance.CreateILogicAnswerItem("RemoveElemFromBin:CheckParams", InfraStatic.Instance.RessourceStringManagement.GetString("NO"), false, true, false, false, LogicActionGuid.Answer.General_NO));
+                    returnQuery = LogicFactory.Instance.CreateILogicQuery("DeleteBin:CheckParams", LogicActionGuid.Query.LogicBin_DeleteBin);
+                    returnQuery.AnswerList.Add(LogicFactory.Instance.CreateILogicAnswerItem("RemoveElemFromBin:CheckParams", InfraStaticPublic.Instance.RessourceStringManagement.GetString("YES"), true, false, false, true, LogicActionGuid.Answer.General_YES));
+                    returnQuery.AnswerList.Add(LogicFactory.Instance.CreateILogicAnswerItem("RemoveElemFromBin:CheckParams", InfraStaticPublic.Instance.RessourceStringManagement.GetString("NO"), false, true, false, false, LogicActionGuid.Answer.General_NO));
 
                     ILogicBinElem currentElem = _ILogicActionParamsBase.Elems[0];
 
@@ -106,9 +98,9 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                             break;
                     }
                     if (_ILogicActionParamsBase.Elems.Length == 1)
-                        queryItem = LogicFactory.LogicFactory.Instance.CreateILogicQueryItem("RemoveElemFromBin:CheckParams", InfraStatic.Instance.RessourceStringManagement.GetString(titreID), InfraStatic.Instance.RessourceStringManagement.GetString(messageID, new object[] { binName.ReturnValue }));
+                        queryItem = LogicFactory.Instance.CreateILogicQueryItem("RemoveElemFromBin:CheckParams", InfraStaticPublic.Instance.RessourceStringManagement.GetString(titreID), InfraStaticPublic.Instance.RessourceStringManagement.GetString(messageID, new object[] { binName.ReturnValue }));
                     else
-                        queryItem = LogicFactory.LogicFactory.Instance.CreateILogicQueryItem("RemoveElemFromBin:CheckParams", InfraStatic.Instance.RessourceStringManagement.GetString(titreID), InfraStatic.Instance.RessourceStringManagement.GetString(messageID, new object[] { _ILogicActionParamsBase.Elems.Length.ToString(), binName.ReturnValue }));
+                        queryItem = LogicFactory.Instance.CreateILogicQueryItem("RemoveElemFromBin:CheckParams", InfraStaticPublic.Instance.RessourceStringManagement.GetString(titreID), InfraStaticPublic.Instance.RessourceStringManagement.GetString(messageID, new object[] { _ILogicActionParamsBase.Elems.Length.ToString(), binName.ReturnValue }));
 
                     returnQuery.QueryList.Add(queryItem);
                     returnValue.ReturnValue.QueryList.Add(returnQuery);
@@ -118,7 +110,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             }
             catch (Exception _e)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, _e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _e);
             }
 
             return returnValue;
@@ -155,7 +147,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             }
             catch (Exception _e)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, _e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _e);
             }
 
             return returnExecute;

@@ -2,7 +2,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.Logic.LogicAction.Internal;
 
 namespace TORBETOR.IPDirector.Logic.LogicBin
 {

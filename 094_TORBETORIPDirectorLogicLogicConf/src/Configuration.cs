@@ -1577,5 +1577,97 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         }
 
         #endregion
+
+        #region Save lists
+
+        /// <summary>
+        /// Saves the targets; in clean mode the stored targets missing from the list are deleted.
+        /// </summary>
+        public ReturnCodeGeneric<string> SaveTargets(List<ILogicTarget> _newList, bool _cleanMode)
+        {
+            return SaveList("target", _newList, _cleanMode ? GetAllTargets() : null, target => ((ILogicInternalTarget)target).To(), true);
+        }
+
+        /// <summary>
+        /// Saves the nearline storages.
+        /// </summary>
+        public ReturnCodeGeneric<string> SaveNearlines(List<ILogicStorage> _newList)
+        {
+            return SaveList("nearline", _newList, null, storage => ((ILogicInternalStorage)storage).To(), true);
+        }
+
+        /// <summary>
+        /// In clean mode, deletes the stored XML units missing from the list; the list itself is
+        /// not saved.
+        /// </summary>
+        public ReturnCodeGeneric<string> DeleteXMLUnits(List<ILogicXMLUnit> _newList, bool _cleanMode)
+        {
+            return SaveList("XML unit", _newList, _cleanMode ? GetAllXMLUnits() : null, unit => unit.To(), false);
+        }
+
+        /// <summary>
+        /// Saves the XML units; for those of the second list an XML scan of their backup path is
+        /// also set up on the Xsquare service named by the unit (CreateXSquareXMLUnit).
+        /// </summary>
+        public ReturnCodeGeneric<string> SaveXMLUnits(List<ILogicXMLUnit> _newList, List<ILogicXMLUnit> _xsquareList)
+        {
+            ReturnCodeGeneric<string> obj = SaveList("XML unit", _newList, null, unit => unit.To(), true);
+            if (_xsquareList != null)
+            {
+                foreach (ILogicXMLUnit unit in _xsquareList)
+                {
+                    if (unit != null && !CreateXSquareXMLUnit(unit.Name.Value, unit.BackupPath.Value))
+                    {
+                        obj.ReturnValue += "Failed to configure XSquare for '" + unit.Name.Value + "'. ";
+                        obj.ReturnCode = ReturnCode.NOT_OK;
+                    }
+                }
+            }
+            return obj;
+        }
+
+        /// <summary>
+        /// Deletes the old items missing from the new list (when an old list is given), then saves
+        /// the new ones (when asked). The messages of the failures are gathered in the result.
+        /// </summary>
+        private ReturnCodeGeneric<string> SaveList<T, U>(string _kind, List<T> _newList, List<T> _oldList, Func<T, U> _toDA, bool _save)
+            where T : class
+            where U : IDADataObjectBase<U>
+        {
+            ReturnCodeGeneric<string> obj = new ReturnCodeGeneric<string>(ReturnCode.OK, string.Empty);
+            try
+            {
+                if (_oldList != null)
+                {
+                    foreach (T oldItem in _oldList)
+                    {
+                        if (oldItem != null && !_newList.Contains(oldItem) && !_toDA(oldItem).DeleteFromDB())
+                        {
+                            obj.ReturnValue += "Failed to delete " + _kind + " '" + oldItem + "'. ";
+                            obj.ReturnCode = ReturnCode.NOT_OK;
+                        }
+                    }
+                }
+                if (_save)
+                {
+                    foreach (T newItem in _newList)
+                    {
+                        if (newItem != null && _toDA(newItem).SaveIntoDB(false) != ReturnCode.OK)
+                        {
+                            obj.ReturnValue += "Failed to save " + _kind + " '" + newItem + "'. ";
+                            obj.ReturnCode = ReturnCode.NOT_OK;
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
+                obj.ReturnCode = ReturnCode.NOT_OK;
+            }
+            return obj;
+        }
+
+        #endregion
     }
 }

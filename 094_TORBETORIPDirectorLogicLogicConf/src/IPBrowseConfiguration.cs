@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.LogicFilter;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicFilter;
@@ -204,6 +203,59 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration
 		}
 		#endregion
 
+		#region Columns from the database
+
+		/// <summary>
+		/// The default search columns of the user, or the shared ones when no user is given or when
+		/// the defaults are asked for (_isReset).
+		/// </summary>
+		public ReturnCodeGeneric<List<ILogicIPBrowseSelectedColumn>> GetIpBrowseDefaultSearch(LogicDataGridDisplayMode _displayMode, int? _userId, bool _isReset)
+		{
+			ReturnCodeGeneric<List<ILogicIPBrowseSelectedColumn>> l_Return = new ReturnCodeGeneric<List<ILogicIPBrowseSelectedColumn>>(ReturnCode.NOT_OK, null);
+			try
+			{
+				DADataGridDisplayMode l_DisplayMode = LogicStaticInternal.Instance.FilterEnumConversion.ConvertDADataGridDisplayMode(_displayMode);
+				ReturnCodeGeneric<List<IDAIPBrowseSelectedColumn>> l_Columns = (_isReset || _userId == null)
+					? DAStatic.Instance.IPBrowseSelectedColumnStatic.GetIpBrowseDefaultSearch(l_DisplayMode)
+					: DAStatic.Instance.IPBrowseSelectedColumnStatic.GetIpBrowseDefaultSearch(l_DisplayMode, _userId);
+				l_Return.ReturnCode = l_Columns;
+				if (l_Columns == ReturnCode.OK && l_Columns.ReturnValue != null)
+				{
+					l_Return.ReturnValue = l_Columns.ReturnValue.ConvertAll(ToLogicColumn);
+				}
+			}
+			catch (Exception e)
+			{
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+				l_Return.ReturnCode = ReturnCode.NOT_OK;
+			}
+			return l_Return;
+		}
+
+		/// <summary>
+		/// Puts each loaded column in the slot of its ColumnIndex; a column whose index has no slot
+		/// is left out.
+		/// </summary>
+		private void ToLogicMadColumns(List<ILogicIPBrowseSelectedColumn> _slots, ReturnCodeGeneric<List<IDAIPBrowseSelectedColumn>> _columns)
+		{
+			foreach (IDAIPBrowseSelectedColumn l_DAColumn in _columns.ReturnValue)
+			{
+				ILogicIPBrowseSelectedColumn l_Column = ToLogicColumn(l_DAColumn);
+				if (l_Column.ColumnIndex >= 0 && l_Column.ColumnIndex < _slots.Count)
+				{
+					_slots[l_Column.ColumnIndex] = l_Column;
+				}
+			}
+		}
+
+		private static ILogicIPBrowseSelectedColumn ToLogicColumn(IDAIPBrowseSelectedColumn _column)
+		{
+			ILogicIPBrowseSelectedColumnInternal l_Column = (ILogicIPBrowseSelectedColumnInternal)TORBETOR.IPDirector.Logic.LogicFactory.Instance.CreateILogicIPBrowseSelectedColumn("IPBrowseConfiguration");
+			l_Column.From(_column);
+			return l_Column;
+		}
+
+		#endregion
 		#region ILogicIPBrowseConfiguration Members
 
 		/// <summary>

@@ -8,8 +8,6 @@ using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DACodecManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicUtilities;
-using TORBETOR.IPDirector.Logic.LogicPlaylist.IPDirectorPlaylist;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

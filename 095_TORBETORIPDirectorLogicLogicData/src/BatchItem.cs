@@ -1,7 +1,7 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicData;
 

@@ -1,17 +1,9 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.MLNETP;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess.DAFilter;
-using TORBETOR.IPDirector.DataAccess.DAInterfaceFilter;
-using TORBETOR.IPDirector.DataAccess.AssetContext;
-using TORBETOR.IPDirector.DataAccess.DAInterfaceFactory;
-using TORBETOR.IPDirector.Logic.LogicInterfaceInternal;
-using TORBETOR.IPDirector.Logic.LogicInterface;
 using TORBETOR.IPDirector.Logic.LogicBin;
-using TORBETOR.IPDirector.Logic.LogicContextInternal;
-using TORBETOR.IPDirector.Logic.LogicBinRules;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

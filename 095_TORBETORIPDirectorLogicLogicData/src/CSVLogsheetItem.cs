@@ -1,9 +1,8 @@
 #region Using directives
 
 using System;
+using TORBETOR.IPDirector.Logic;
 using System.Reflection;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 #endregion
@@ -121,7 +120,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         /// </summary>
         protected override ILogicCSVTreeItem Create()
         {
-            return LogicFactory.LogicFactory.Instance.CreateILogicCSVLogsheetItem(MethodBase.GetCurrentMethod().Name);            
+            return LogicFactory.Instance.CreateILogicCSVLogsheetItem(MethodBase.GetCurrentMethod().Name);            
         }
         #endregion Methods
 

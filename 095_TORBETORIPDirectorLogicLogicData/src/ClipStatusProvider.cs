@@ -1,6 +1,6 @@
 using System.Collections.Generic;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 namespace TORBETOR.IPDirector.Logic.LogicData
 {
     //BMA Class

@@ -1,15 +1,13 @@
 #region Using directives
 
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicFilter;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 using System.Collections.Generic;
 using System;
 using TORBETOR.IPDirector.DataAccess.DAFilter;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using System.Reflection;
 using System.Xml;
 
@@ -215,7 +213,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             ILogicColumnInternal newColumn = null;
             try
             {
-                newColumn = LogicFactoryInternal.LogicFactoryInternal.Instance.CreateFilterILogicColumnInternal(MethodBase.GetCurrentMethod().Name);
+                newColumn = LogicFactoryInternal.Instance.CreateFilterILogicColumnInternal(MethodBase.GetCurrentMethod().Name);
                 newColumn.AcceptedTokenOperator = this.AcceptedTokenOperator;
                 newColumn.ColumnName = this.ColumnName;
                 newColumn.ColumnType = this.ColumnType;
@@ -311,7 +309,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                                         // the list keeps alternating operand, operator, operand.
                                         if (!same)
                                         {
-                                            FilterData.FilterToken.Sons.Add(LogicFactory.LogicFactory.Instance.CreateFilterILogicToken("Column",
+                                            FilterData.FilterToken.Sons.Add(LogicFactory.Instance.CreateFilterILogicToken("Column",
                                                 LogicDetectFormatType.Operator,
                                                 " OR ",
                                                 LogicTokenOperator.OperatorOR,
@@ -344,7 +342,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                                         }
                                         if (!same)
                                         {
-                                            FilterData.FilterToken.Sons.Add(LogicFactory.LogicFactory.Instance.CreateFilterILogicToken("Column",
+                                            FilterData.FilterToken.Sons.Add(LogicFactory.Instance.CreateFilterILogicToken("Column",
                                                 LogicDetectFormatType.Operator,
                                                 " AND ",
                                                 LogicTokenOperator.OperatorAND,
@@ -374,7 +372,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                                         }
                                         if (!same)
                                         {
-                                            FilterData.FilterToken.Sons.Add(LogicFactory.LogicFactory.Instance.CreateFilterILogicToken("Column",
+                                            FilterData.FilterToken.Sons.Add(LogicFactory.Instance.CreateFilterILogicToken("Column",
                                                 LogicDetectFormatType.Operator,
                                                 " OR ",
                                                 LogicTokenOperator.OperatorOR,
@@ -435,7 +433,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     FilterChoiceValues = new List<ILogicChoiceValue>();
                     for (int nIndex = 0; nIndex < colChoiceValue.Count; nIndex++)
                     {
-                        internalChoiceValue = LogicFactoryInternal.LogicFactoryInternal.Instance.CreateFilterILogicChoiceValueInternal("LogicData.Column");
+                        internalChoiceValue = LogicFactoryInternal.Instance.CreateFilterILogicChoiceValueInternal("LogicData.Column");
                         internalChoiceValue.From(colChoiceValue[nIndex]);
                         FilterChoiceValues.Add(internalChoiceValue);
                     }
@@ -471,7 +469,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 UFType = _obj.UFType;
                 if (_obj.FilterData != null)
                 {
-                    FilterData = LogicFactory.LogicFactory.Instance.CreateFilterILogicFilterData("Column.From");
+                    FilterData = LogicFactory.Instance.CreateFilterILogicFilterData("Column.From");
                     (FilterData as ILogicFilterDataInternal).From(_obj.FilterData);
                 }
                 // This runs after m_DAColumn is assigned at line 638, because it reads its choice

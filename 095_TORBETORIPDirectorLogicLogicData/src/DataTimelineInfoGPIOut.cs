@@ -2,7 +2,6 @@ using System;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -1,8 +1,6 @@
 using TORBETOR.IPDirector.Logic.LogicTimeline;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
-using TORBETOR.IPDirector.Logic.LogicStatic;
+using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Infrastructure.InfraService;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Collections.Generic;
 

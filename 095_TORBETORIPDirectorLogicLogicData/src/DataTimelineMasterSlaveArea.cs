@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Logic.LogicTimeline;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

@@ -1,9 +1,9 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

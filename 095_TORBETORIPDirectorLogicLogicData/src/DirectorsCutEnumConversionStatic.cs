@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicDirectorsCutClasses;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

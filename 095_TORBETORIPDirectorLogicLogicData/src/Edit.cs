@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Utils;
 using TORBETOR.IPDirector.DataAccess.DACodecManager;
 using TORBETOR.IPDirector.Logic.LogicBin;
 

@@ -2,7 +2,6 @@ using System;
 using TORBETOR.IPDirector.DataAccess.DAFilter;
 using DADataObject = TORBETOR.IPDirector.DataAccess.DADataObject;
 
-using GenericLogicInterface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using TORBETOR.IPDirector.Infrastructure;

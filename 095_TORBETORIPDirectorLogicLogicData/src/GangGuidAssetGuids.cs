@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicInterfaceInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,10 +1,10 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
@@ -47,8 +47,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             {
                 Enabled         = _other.Enabled.Value == 1;
                 Delay           = _other.Delay.Value ;
-                Action          = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPIAction( _other.Action.Value );
-                Trigger         = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPITrigger( _other.Trigger.Value );
+                Action          = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPIAction( _other.Action.Value );
+                Trigger         = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPITrigger( _other.Trigger.Value );
                 Channel         = _other.Channel.Value ;
             }
             catch ( Exception  _ex )
@@ -62,8 +62,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             {
                 Enabled         = _obj.Enabled.Value == 1;
                 Delay           = _obj.Delay.Value;
-                Action          = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPIAction(_obj.Action.Value);
-                Trigger         = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPITrigger(_obj.Trigger.Value);
+                Action          = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPIAction(_obj.Action.Value);
+                Trigger         = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPITrigger(_obj.Trigger.Value);
                 Channel         = _obj.Channel.Value;
             }
             catch ( Exception _ex)
@@ -82,8 +82,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             {
                 l_object.Enabled.Value      = (byte)(Enabled == true ? 1 : 0);
                 l_object.Delay.Value        = Delay;
-                l_object.Action.Value       = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGPIAction(Action);
-                l_object.Trigger.Value      = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGPITrigger(Trigger);
+                l_object.Action.Value       = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGPIAction(Action);
+                l_object.Trigger.Value      = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGPITrigger(Trigger);
                 // Channel is an int here but stored as a byte, so values above 255 keep only the
                 // low 8 bits, e.g. 300 is stored as 44.
                 l_object.Channel.Value      = (byte)Channel;

@@ -1,10 +1,10 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {
@@ -59,8 +59,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 Enabled         = _obj.Enabled.Value == 1;
                 Delay           = _obj.Delay.Value;
                 PulseDuration   = _obj.PulseDuration.Value;
-                Action          = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPIAction(_obj.Action.Value);
-                Trigger         = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPITrigger(_obj.Trigger.Value);
+                Action          = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPIAction(_obj.Action.Value);
+                Trigger         = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGPITrigger(_obj.Trigger.Value);
             }
             catch ( Exception _ex)
             {
@@ -79,8 +79,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 l_object.Enabled.Value = (byte)(Enabled == true ? 1 : 0);
                 l_object.Delay.Value = Delay;
                 l_object.PulseDuration.Value = PulseDuration;
-                l_object.Action.Value = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGPIAction(Action);
-                l_object.Trigger.Value = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGPITrigger(Trigger);
+                l_object.Action.Value = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGPIAction(Action);
+                l_object.Trigger.Value = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGPITrigger(Trigger);
             }
             catch ( Exception _ex)
             {

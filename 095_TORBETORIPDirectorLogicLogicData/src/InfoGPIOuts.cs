@@ -1,11 +1,9 @@
 using TORBETOR.IPDirector.Logic.LogicUserManager;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicStaticPublic;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

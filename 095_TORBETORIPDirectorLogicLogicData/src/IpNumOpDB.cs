@@ -3,8 +3,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAInterfaceFactory;
-using TORBETOR.IPDirector.Logic.LogicInterfaceInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -322,9 +322,9 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 ret.Date.CopyFrom(this.Date);
                 if (this.Tabs != null && this.Tabs.Count > 0)
                 {
-                    foreach (TORBETOR.IPDirector.Logic.LogicFilter.ILogicKeywordGridTab tab in this.Tabs)
+                    foreach (TORBETOR.IPDirector.Logic.LogicData.ILogicKeywordGridTab tab in this.Tabs)
                     {
-                        ret.Tabs.Add((TORBETOR.IPDirector.Logic.LogicFilter.ILogicKeywordGridTab)((ICloneable)tab).Clone());
+                        ret.Tabs.Add((TORBETOR.IPDirector.Logic.LogicData.ILogicKeywordGridTab)((ICloneable)tab).Clone());
                     }
                 }
                 ret.LockedByUserID.CopyFrom(this.LockedByUserID);
@@ -345,7 +345,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         /// <summary>
         /// Two grids are equal only by ID; a grid of another implementation is never equal.
         /// </summary>
-        public bool Equals(TORBETOR.IPDirector.Logic.LogicFilter.ILogicKeywordGrid _other)
+        public bool Equals(TORBETOR.IPDirector.Logic.LogicData.ILogicKeywordGrid _other)
         {
             bool bResult = false;
             try

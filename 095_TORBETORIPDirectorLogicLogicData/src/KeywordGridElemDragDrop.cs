@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.DataLogic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Drawing;

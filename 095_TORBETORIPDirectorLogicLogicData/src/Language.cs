@@ -1,8 +1,8 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.DataAccess;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -1,14 +1,8 @@
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicGLF;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicLayout;
-using TORBETOR.IPDirector.Logic.LogicNRS;
 using TORBETOR.IPDirector.Logic.LogicPlayer;
-using TORBETOR.IPDirector.Logic.LogicRemoting;
-using TORBETOR.IPDirector.Logic.LogicRundown;
-using TORBETOR.IPDirector.Logic.LogicTag;
-using TORBETOR.IPDirector.Logic.LogicTemplate;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -1,6 +1,4 @@
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicGLF;
-using TORBETOR.IPDirector.Logic.LogicSafeGuard;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

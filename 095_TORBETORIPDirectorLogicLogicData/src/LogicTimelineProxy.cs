@@ -1,13 +1,9 @@
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicGLF;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicLayout;
-using TORBETOR.IPDirector.Logic.LogicNRS;
 using TORBETOR.IPDirector.Logic.LogicPlayer;
 using TORBETOR.IPDirector.Logic.LogicPlaylist;
-using TORBETOR.IPDirector.Logic.LogicRemoting;
-using TORBETOR.IPDirector.Logic.LogicTag;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 
 

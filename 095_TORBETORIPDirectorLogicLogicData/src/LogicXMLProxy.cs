@@ -1,9 +1,6 @@
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicGLF;
 using TORBETOR.IPDirector.Logic.LogicLayout;
-using TORBETOR.IPDirector.Logic.LogicNRS;
 using TORBETOR.IPDirector.Logic.LogicPlaylist;
-using TORBETOR.IPDirector.Logic.LogicRemoting;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -1,11 +1,10 @@
 #region Using directives
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicFilter;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 using System;
 
 #endregion

@@ -1,9 +1,7 @@
 using System;
 using System.Xml;
-using TORBETOR.IPDirector.DataAccess.DataLogic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicData.Data;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicData

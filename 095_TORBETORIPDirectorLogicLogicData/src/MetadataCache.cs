@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Logic.LogicAudio;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;

@@ -12,7 +12,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
   /// usable as T.
   /// </summary>
   internal class NestedSetTreeInternal<T, U, V> : ILogicNestedSetTreeInternal<T, U, V>
-    where T : class
+    where T : class, ICloneable
     where U : T, IConvertible<V>
     where V : class, IDANestedSet<V> 
     

@@ -1,10 +1,10 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {
@@ -64,25 +64,25 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             try
             {
-                Chan1GlobalMode     = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan1GlobalMode.Value);
-                Chan2GlobalMode     = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan2GlobalMode.Value);
-                Chan3GlobalMode     = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan3GlobalMode.Value);
-                Chan4GlobalMode     = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan4GlobalMode.Value);
-                Chan5GlobalMode     = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan5GlobalMode.Value);
-                Chan6GlobalMode     = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan6GlobalMode.Value);
-                Chan1Mode           = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan1Mode.Value);
-                Chan2Mode           = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan2Mode.Value);
-                Chan3Mode           = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan3Mode.Value);
-                Chan4Mode           = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan4Mode.Value);
-                Chan5Mode           = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan5Mode.Value);
-                Chan6Mode           = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan6Mode.Value);
+                Chan1GlobalMode     = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan1GlobalMode.Value);
+                Chan2GlobalMode     = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan2GlobalMode.Value);
+                Chan3GlobalMode     = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan3GlobalMode.Value);
+                Chan4GlobalMode     = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan4GlobalMode.Value);
+                Chan5GlobalMode     = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan5GlobalMode.Value);
+                Chan6GlobalMode     = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAGlobalOSDMode(_obj.Chan6GlobalMode.Value);
+                Chan1Mode           = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan1Mode.Value);
+                Chan2Mode           = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan2Mode.Value);
+                Chan3Mode           = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan3Mode.Value);
+                Chan4Mode           = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan4Mode.Value);
+                Chan5Mode           = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan5Mode.Value);
+                Chan6Mode           = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDMode(_obj.Chan6Mode.Value);
                 // The stored TC is a byte; only 1 reads as true.
                 TC                  = _obj.TC.Value == 1;
-                Info                = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDClipInfo(_obj.Info.Value);
+                Info                = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDClipInfo(_obj.Info.Value);
                 // Both remaining-time settings come from the one stored Time byte; each converter
                 // reads its own part of that value.
-                TimeTransition      = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDDisplayRemainingTimeTransition(_obj.Time.Value);
-                TimePlaylistElement = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDDisplayRemainingTimePlaylistElement(_obj.Time.Value);
+                TimeTransition      = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDDisplayRemainingTimeTransition(_obj.Time.Value);
+                TimePlaylistElement = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAPLOSDDisplayRemainingTimePlaylistElement(_obj.Time.Value);
             }
             catch ( Exception _ex)
             {
@@ -94,26 +94,26 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             IDAPLOSDConfig l_object = DAFactory.Instance.CreateIDAPLOSDConfig(m_LogType);
             try
             {
-                l_object.Chan1GlobalMode.Value  = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan1GlobalMode);
-                l_object.Chan2GlobalMode.Value  = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan2GlobalMode);
-                l_object.Chan3GlobalMode.Value  = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan3GlobalMode);
-                l_object.Chan4GlobalMode.Value  = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan4GlobalMode);
-                l_object.Chan5GlobalMode.Value  = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan5GlobalMode);
-                l_object.Chan6GlobalMode.Value  = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan6GlobalMode);
-                l_object.Chan1Mode.Value        = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan1Mode);
-                l_object.Chan2Mode.Value        = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan2Mode);
-                l_object.Chan3Mode.Value        = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan3Mode);
-                l_object.Chan4Mode.Value        = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan4Mode);
-                l_object.Chan5Mode.Value        = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan5Mode);
-                l_object.Chan6Mode.Value        = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan6Mode);
+                l_object.Chan1GlobalMode.Value  = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan1GlobalMode);
+                l_object.Chan2GlobalMode.Value  = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan2GlobalMode);
+                l_object.Chan3GlobalMode.Value  = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan3GlobalMode);
+                l_object.Chan4GlobalMode.Value  = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan4GlobalMode);
+                l_object.Chan5GlobalMode.Value  = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan5GlobalMode);
+                l_object.Chan6GlobalMode.Value  = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicGlobalOSDMode(Chan6GlobalMode);
+                l_object.Chan1Mode.Value        = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan1Mode);
+                l_object.Chan2Mode.Value        = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan2Mode);
+                l_object.Chan3Mode.Value        = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan3Mode);
+                l_object.Chan4Mode.Value        = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan4Mode);
+                l_object.Chan5Mode.Value        = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan5Mode);
+                l_object.Chan6Mode.Value        = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDMode(Chan6Mode);
                 // Written back as exactly 0 or 1.
                 l_object.TC.Value               = TC == true ? (byte)1 : (byte)0;
-                l_object.Info.Value             = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDClipInfo(Info);
+                l_object.Info.Value             = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDClipInfo(Info);
                 // Each converter gives its own byte for the shared Time field; the two are OR'd
                 // together, so their set bits must not overlap or one choice would corrupt the
                 // other on reload.
-                byte l_iTransition              = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDDisplayRemainingTimeTransition(TimeTransition);
-                byte l_iElement                 = LogicStaticInstanceInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDDisplayRemainingTimePlaylistElement(TimePlaylistElement);
+                byte l_iTransition              = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDDisplayRemainingTimeTransition(TimeTransition);
+                byte l_iElement                 = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertLogicPLOSDDisplayRemainingTimePlaylistElement(TimePlaylistElement);
                 // For example, 0x01 from the transition and 0x04 from the element give a stored
                 // 0x05.
                 l_object.Time.Value             = (byte)(l_iTransition|l_iElement);

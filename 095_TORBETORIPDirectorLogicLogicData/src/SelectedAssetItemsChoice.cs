@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Logic.LogicInterfaceInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

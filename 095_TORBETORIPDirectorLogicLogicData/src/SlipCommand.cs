@@ -1,9 +1,7 @@
 using System;
-using TORBETOR.IPDirector.Logic.LogicLog;
+using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
-using TORBETOR.IPDirector.Logic.LogicStatic;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.DataAccess;

@@ -2,14 +2,9 @@ using System;
 using System.Data.Common;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.SessionMgtPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Interfaces;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Infrastructure.InfraLogicPublic;
-using TORBETOR.IPDirector.Infrastructure.CacheMgtPublic;
 using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -1,9 +1,9 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicData
@@ -332,7 +332,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             // The clone is made through the factory with a null record, so it starts empty and
             // every field is copied in below. Keep this list in step with From, To and the
             // constructor when a field is added.
-            ILogicInternalTarget _lgObject = LogicFactoryInternal.LogicFactoryInternal.Instance.CreateILogicTarget("Target - Clone", null) as ILogicInternalTarget;
+            ILogicInternalTarget _lgObject = LogicFactoryInternal.Instance.CreateILogicTarget("Target - Clone", null) as ILogicInternalTarget;
             try
             {
                 _lgObject.ID.CopyFrom(ID);

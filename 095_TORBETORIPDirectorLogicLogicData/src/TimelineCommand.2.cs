@@ -7,7 +7,6 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
-using TORBETOR.IPDirector.Logic.LogicCommandManager;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicData

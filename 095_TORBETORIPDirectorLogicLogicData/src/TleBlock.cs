@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
 using TC_PRIMARY = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.TC_PRIMARY;
 using AssetItemSLSMType = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.AssetItemSLSMType;
 using LSM_Video = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.LSM_Video;

@@ -3,7 +3,6 @@ using TORBETOR.IPDirector.Logic.LogicTimeline;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using System.Drawing;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -5,7 +5,6 @@ using TORBETOR.IPDirector.Logic.LogicTimeline;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicTsc;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
-using TORBETOR.IPDirector.Logic.LogicDataLocators;
-using TORBETOR.IPDirector.Logic.LogicDataTimeline;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,5 +1,5 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.DataAccess.DataLogic;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,12 +1,9 @@
 using System;
-using TORBETOR.IPDirector.Logic.LogicLog;
+using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
-using TORBETOR.IPDirector.Logic.LogicStatic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAConstant;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,7 +1,7 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,11 +1,7 @@
 using System;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraInterface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.VdcpMessage;
-using TORBETOR.IPDirector.Logic.LogicInterface.LogicData;
-using TORBETOR.IPDirector.Logic.LogicInterface.LogicIface;
 using TORBETOR.IPDirector.DataAccess;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -1,9 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraInterface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicInterface.LogicData;
-using TORBETOR.IPDirector.Logic.LogicInterface.LogicIface;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicData

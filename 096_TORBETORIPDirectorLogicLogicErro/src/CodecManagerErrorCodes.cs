@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Resources;
 
 namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 {

@@ -387,10 +387,10 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
                     {
                         // IPD_SafeToString is used here, unlike in the sibling overloads that call
                         // ToString.
-                        m_ErrorMessage = m_ErrorMessage.Replace("%" + (_i + 1).ToString(), InfraLibrary.ObjectExtend.IPD_SafeToString(_Params[_i]).Trim(' ', '\0'));
+                        m_ErrorMessage = m_ErrorMessage.Replace("%" + (_i + 1).ToString(), Infrastructure.InfraLibrary.ObjectExtend.IPD_SafeToString(_Params[_i]).Trim(' ', '\0'));
                         // m_Error.Text keeps the partly substituted text, so Level and other
                         // readers of Error see the filled-in message.
-                        m_Error.Text = m_ErrorMessage.Replace("%" + (_i + 1).ToString(), InfraLibrary.ObjectExtend.IPD_SafeToString(_Params[_i]).Trim(' ', '\0'));
+                        m_Error.Text = m_ErrorMessage.Replace("%" + (_i + 1).ToString(), Infrastructure.InfraLibrary.ObjectExtend.IPD_SafeToString(_Params[_i]).Trim(' ', '\0'));
                     }
                 }
                 catch (Exception _Exception)

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
 
@@ -313,7 +312,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
             {
                 // Looks up the text for a string tag without parameters; on failure an empty
                 // string is returned.
-                IInfraError _Err = InfraStaticPublic.Instance.RessourceStringManagement.GetError(_ErrorCode);
+                Infrastructure.InfraRessourceStringManagement.IInfraErrorMessage _Err = InfraStaticPublic.Instance.RessourceStringManagement.GetError(_ErrorCode);
                 return _Err.Text;
             }
             catch (Exception ex)
@@ -350,7 +349,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
         {
             try
             {
-                IInfraError _Err = InfraStaticPublic.Instance.RessourceStringManagement.GetError(_Error, _Params);
+                Infrastructure.InfraRessourceStringManagement.IInfraErrorMessage _Err = InfraStaticPublic.Instance.RessourceStringManagement.GetError(_Error, _Params);
                 return _Err.Text;
             }
             catch (Exception ex)

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using TORBETOR.Infra;
 
 namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 {

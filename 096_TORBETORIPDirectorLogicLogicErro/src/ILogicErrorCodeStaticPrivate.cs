@@ -1,5 +1,3 @@
-using TORBETOR.IPDirector.IO;
-using TORBETOR.IPDirector.Global;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicErrorServer {

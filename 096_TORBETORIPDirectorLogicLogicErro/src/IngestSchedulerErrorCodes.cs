@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Resources;
 
 namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 {

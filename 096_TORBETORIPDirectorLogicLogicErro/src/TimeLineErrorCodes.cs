@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
  
 

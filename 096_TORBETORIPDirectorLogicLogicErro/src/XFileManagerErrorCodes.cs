@@ -1,4 +1,3 @@
-using TORBETOR.Infra;
 
 namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 {

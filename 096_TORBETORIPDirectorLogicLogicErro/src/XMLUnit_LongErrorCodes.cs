@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Logic;
-using TORBETOR.IPDirector.Infra;
 
 namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 {

@@ -1,21 +1,3 @@
-using PKI.InfraFactoryPublic;
-using Storm.DataObjectsPublic;
-using Storm.SQLPublic;
-using Storm.SQLParametersPublic;
-using PKI.InfraLibrary;
-using Storm.ExceptionsPublic;
-using Storm.ActionsPublic;
-using Storm.ActionDataPublic;
-using TORBETOR.IPDirector.Infrastructure.Configuration;
-using TORBETOR.IPDirector.Infrastructure.Interface;
-using TORBETOR.IPDirector.Infrastructure.Objects;
-using Storm.Graph.GraphProject.MultiProject;
-using PKI.ExceptionsPublic;
-using Storm.Logic.Graph.Project;
-using TORBETOR.IPDirector.Logic.LogicErrorServerPublic;
-using TORBETOR.IPDirector.Infrastructure.BusinessInterface;
-using Storm.Logic.Graph.DataSource;
-using TORBETOR.IPDirector.Logic.LogicSessionServerPublic;
 
 namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 {

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 {
     /// <summary>

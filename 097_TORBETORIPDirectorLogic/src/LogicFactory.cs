@@ -880,7 +880,7 @@ namespace TORBETOR.IPDirector.Logic
 
         #region LogicIPWS
 
-        internal LogicIPWS.ILogicIPWS CreateILogicIPWS(string _Creator, CIPRemoteConstants.IPWSState _StartingMode, ConfigurationSection.DatabaseConfigSection _DBConfigSection, int _IPWSPortClient, bool _startAutoCompleteIndexer)
+        internal LogicIPWS.ILogicIPWS CreateILogicIPWS(string _Creator, CIPRemoteConstants.IPWSState _StartingMode, Infrastructure.InfraLibrary.ConfigurationSection.DatabaseConfigSection _DBConfigSection, int _IPWSPortClient, bool _startAutoCompleteIndexer)
         {
             return m_InstanceManagement.CreateInstance<LogicIPWS.ILogicIPWS>(_Creator, _StartingMode, _DBConfigSection, _IPWSPortClient, _startAutoCompleteIndexer);
         }
@@ -1564,9 +1564,9 @@ namespace TORBETOR.IPDirector.Logic
             return m_InstanceManagement.CreateInstance<LogicData.ILogicSendToStatus>(_creator);
         }
 
-        internal LogicData.ILogicToken CreateFilterILogicToken(string _creator)
+        internal LogicFilter.ILogicToken CreateFilterILogicToken(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<LogicData.ILogicToken>(_creator);
+            return m_InstanceManagement.CreateInstance<LogicFilter.ILogicToken>(_creator);
         }
 
         /// <summary>
@@ -1574,9 +1574,9 @@ namespace TORBETOR.IPDirector.Logic
         /// after the creator even when the caller omits it. Defaults are fixed into each call site
         /// at compile time.
         /// </summary>
-        internal LogicData.ILogicToken CreateFilterILogicToken(string _creator, LogicFilter.LogicDetectFormatType _type, String _originalValue, Object _value, LogicData.ILogicToken _father, int _param = -1)
+        internal LogicFilter.ILogicToken CreateFilterILogicToken(string _creator, LogicFilter.LogicDetectFormatType _type, String _originalValue, Object _value, LogicFilter.ILogicToken _father, int _param = -1)
         {
-            return m_InstanceManagement.CreateInstance<LogicData.ILogicToken>(_creator, _type, _originalValue, _value, _father, _param);
+            return m_InstanceManagement.CreateInstance<LogicFilter.ILogicToken>(_creator, _type, _originalValue, _value, _father, _param);
         }
         #endregion
 

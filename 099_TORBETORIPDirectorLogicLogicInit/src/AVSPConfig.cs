@@ -5,7 +5,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
-using TORBETOR.IPDirector.Infrastructure.InfraType;
 
 namespace TORBETOR.IPDirector.Logic.LogicInitializer
 {

@@ -11,7 +11,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigSection;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicNetwork;
 using TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement;

@@ -1,7 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicIdentification;
 using TORBETOR.IPDirector.Logic.LogicInitializer;
 
 namespace TORBETOR.IPDirector.Logic.LogicInitializer

@@ -87,7 +87,7 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
         /// unhandled exceptions. Otherwise all flags stay false and Initialize starts nothing.
         /// </summary>
         public ReturnCode Load(LogicApplicationList _appName, ILogicLogConfig _logConfig,
-                                Infrastructure.InfraLibrary.ConfigurationSection.SettingsConfigSection _settingsConfig = null)
+                                Infrastructure.InfraLibrary.ConfigSection.SettingsConfigSection _settingsConfig = null)
         {
             ReturnCode l_retCode = ReturnCode.OK;
             try

@@ -2,13 +2,7 @@ using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.Common;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPrivate;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

@@ -1,13 +1,12 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Collections.Generic;
 using System.Text;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 using System.Drawing;
-using TORBETOR.IPDirector.DataAccess.DAStaticInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

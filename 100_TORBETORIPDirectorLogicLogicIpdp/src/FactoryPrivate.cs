@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

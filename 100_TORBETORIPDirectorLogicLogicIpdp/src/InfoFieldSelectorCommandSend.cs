@@ -1,7 +1,6 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

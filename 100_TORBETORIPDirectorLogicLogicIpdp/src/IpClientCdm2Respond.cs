@@ -1,4 +1,6 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Text;
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
@@ -6,10 +8,7 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
 
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

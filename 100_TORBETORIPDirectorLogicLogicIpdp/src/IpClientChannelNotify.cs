@@ -1,14 +1,12 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Collections.Generic;
 using System.Linq;
 
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
@@ -90,7 +88,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     FactoryPrivate.Instance.CreateILogicEventData
                     (
                         _CDataBufferIn.Commande,
-                        LogicFactoryInternal.LogicFactoryInternal.Instance.CreateILogicMsgInfo
+                        LogicFactoryInternal.Instance.CreateILogicMsgInfo
                                                                     (
                                                                         "LogicIpdp",
                                                                         _CDataBufferIn.MachineID,
@@ -115,7 +113,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     FactoryPrivate.Instance.CreateILogicEventData
                     (
                         _CDataBufferIn.Commande,
-                        LogicFactoryInternal.LogicFactoryInternal.Instance.CreateILogicMsgInfo
+                        LogicFactoryInternal.Instance.CreateILogicMsgInfo
                                                                     (
                                                                         "LogicIpdp",
                                                                         _CDataBufferIn.MachineID,

@@ -2,7 +2,6 @@ using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicEnum;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

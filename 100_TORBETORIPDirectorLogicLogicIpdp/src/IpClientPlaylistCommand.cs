@@ -1,12 +1,10 @@
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     using TORBETOR.IPDirector.DataAccess.DADataObject;
+    using TORBETOR.IPDirector.Logic;
     using TORBETOR.IPDirector.Infrastructure;
-    using TORBETOR.IPDirector.Infrastructure.DMCPLib;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-    using TORBETOR.IPDirector.Infrastructure.InfraStaticPublicStatic;
-    using TORBETOR.IPDirector.Logic.LogicFactory;
     using System;
     using System.Collections.Generic;
 

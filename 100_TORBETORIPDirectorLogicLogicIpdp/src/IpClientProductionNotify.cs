@@ -1,8 +1,8 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

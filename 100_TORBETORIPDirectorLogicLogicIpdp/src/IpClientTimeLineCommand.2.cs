@@ -1,26 +1,14 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Net.Sockets;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Socket;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Timer;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Business.LogicFactory;
-using TORBETOR.IPDirector.DataAccess.DADataObject.itf;
-using TORBETOR.IPDirector.DataAccess.Common;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic.itf;
-using TORBETOR.IPDirector.Business.DataAccessLogic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
-        /// <summary>
-        /// The parent owns the ticket counter and the outgoing queue. Every command here uses it,
-        /// so it must be set before any method is called.
-        /// </summary>
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
         #region IFCT : CreateNewTimeline
 
         /// <summary>

@@ -2,14 +2,12 @@ using System;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         # region CMD Copy Timeline 
         /// <summary>

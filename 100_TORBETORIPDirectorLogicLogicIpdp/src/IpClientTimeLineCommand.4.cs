@@ -8,11 +8,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
-        /// <summary>
-        /// Parent context that issues tickets and owns the outgoing queue; every frame builder and
-        /// send method here depends on it being set.
-        /// </summary>
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         #region CMD_CREATE_TIMELINE_AIREDIT
 

@@ -1,13 +1,12 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
 
         /// <summary>

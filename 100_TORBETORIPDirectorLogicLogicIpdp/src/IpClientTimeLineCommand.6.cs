@@ -1,22 +1,15 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
    internal partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
    {
-      /// <summary>
-      /// Parent that issues tickets and queues the encoded frames. Every command method below
-      /// relies on it being set before use.
-      /// </summary>
-      private ILogicIpdpStaticPrivate m_LogicIpdp_Parent = null;
 
 
       //_____________________________________________________________________________

@@ -11,11 +11,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
-        /// <summary>
-        /// Parent that hands out tickets and owns the outgoing queue; every command below uses it
-        /// for both, so it must be set before any command is called.
-        /// </summary>
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
         
         #region ILogicIpClientTimeLineCommand Members
 

@@ -1,20 +1,14 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal partial class IpClientTimeLineCommand : IpdpEncoder, TORBETOR.IPDirector.Logic.LogicIpdp.ILogicIpClientTimeLineCommand
     {
-        /// <summary>
-        /// Every command reads its ticket from this parent and queues its frame through it. It must
-        /// be assigned before any public method is called. While it is null, frame building throws,
-        /// the catch swallows the exception, and the method returns NOT_OK with ticket 0.
-        /// </summary>
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent=null;
 
         // CMD_OSD_DISPLAY_MODE_V1
         private void MakeFrame_CMD_OSD_DISPLAY_MODE_V1

@@ -6,10 +6,8 @@ using ReturnCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.ReturnCode;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
-    [Serializable]
-    internal class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
+    internal partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         public ReturnCode SetE2A(uint _MachineID, LogicSocketStaticType _ApplicationID, ILogicTimeStamp _TimeStamp, bool _AddInFifo, IDALsmSerialNum _LsmSerialNum, byte _Instance, byte _OnOff, int _userID, out uint _Ticket)
         {

@@ -8,8 +8,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     /// <summary>
     /// Class used to decode timeline command replies.
     /// </summary>
-    [Serializable]
-    internal class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
+    internal partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
         #region Receive data encode command
 

@@ -1,19 +1,12 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.DataAccess.DAObject;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.Logic.LogicObject;
-using TORBETOR.IPDirector.Logic.LogicDataObject;
 /***********************************************************************
 	DESCRIPTION
  ---------------------------------------------------------------------
@@ -27,7 +20,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 	/// Encodes and decodes the ipdp timeline notification messages.
 	/// </summary>
 	[Serializable]
-	internal class IpClientTimeLineNotify : IpdpEncoder, TORBETOR.IPDirector.Logic.LogicFactory.ILogicIpClientTimeLineNotify
+	internal class IpClientTimeLineNotify : IpdpEncoder, ILogicIpClientTimeLineNotify
 	{
 
     #region Members
@@ -533,7 +526,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 			{
 				// The event carries the raw command byte, with bit 7 still set if present, not the
 				// masked _msgId. Listeners that compare ids must mask it themselves.
-				LogicStaticInternal.Instance.IpClientTimeLineNotifyStatic.RaiseEventDataReceived( this, TORBETOR.IPDirector.Logic.LogicFactoryInternal.FactoryPrivate.Instance.CreateILogicEventData( (byte)(_CDataBufferIn.Commande), TORBETOR.IPDirector.Logic.LogicFactoryInternal.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, TORBETOR.IPDirector.Logic.LogicIpdp.IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _params) );
+				LogicStaticInternal.Instance.IpClientTimeLineNotifyStatic.RaiseEventDataReceived( this, TORBETOR.IPDirector.Logic.LogicFactoryInternal.FactoryPrivate.Instance.CreateILogicEventData( (byte)(_CDataBufferIn.Commande), TORBETOR.IPDirector.Logic.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, TORBETOR.IPDirector.Logic.LogicIpdp.IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _params) );
 				return true;
 			}
 			else
@@ -544,7 +537,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				_params = new object[1] ;
 				_params[0] = _rc;
 				
-				LogicStaticInternal.Instance.IpClientTimeLineNotifyStatic.RaiseEventDataReceivedError( this, TORBETOR.IPDirector.Logic.LogicFactoryInternal.FactoryPrivate.Instance.CreateILogicEventData( (byte)(_CDataBufferIn.Commande), TORBETOR.IPDirector.Logic.LogicFactoryInternal.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, TORBETOR.IPDirector.Logic.LogicIpdp.IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket),_params)  );
+				LogicStaticInternal.Instance.IpClientTimeLineNotifyStatic.RaiseEventDataReceivedError( this, TORBETOR.IPDirector.Logic.LogicFactoryInternal.FactoryPrivate.Instance.CreateILogicEventData( (byte)(_CDataBufferIn.Commande), TORBETOR.IPDirector.Logic.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, TORBETOR.IPDirector.Logic.LogicIpdp.IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket),_params)  );
 				
 			}
 

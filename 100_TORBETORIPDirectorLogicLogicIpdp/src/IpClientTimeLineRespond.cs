@@ -3,8 +3,6 @@ using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
-using TORBETOR.IPDirector.Logic.LogicSvrCltTransactionIpClientTimeline;
 
 using TORBETOR.IPDirector.Logic;
 

@@ -1,8 +1,5 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DataAccessFactory;
-using TORBETOR.IPDirector.Infrastructure.Common;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
+using TORBETOR.IPDirector.Logic;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

@@ -3,8 +3,6 @@ using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

@@ -2,20 +2,10 @@ using System;
 
 
 
-using Ntsc = TORBETOR.Core.Ntsc;
 
-using TORBETOR.Core;
 
-using COMMON; // InfraKernel
-using COMMON.ResourceModels;
-using COMMON.ServiceInterfaces.Sys;
-using COMMON.DbEntities.Ipdp;
-using COMMON.DbEntities.Ipdp.Enum;
-using COMMON.Diagnosis;
 
-using COMMON.ServiceInterfaces.LogicIntf;
 
-using General = COMMON.General;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

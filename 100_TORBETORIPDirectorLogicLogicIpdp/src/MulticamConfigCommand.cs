@@ -1,9 +1,8 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
@@ -109,7 +108,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             }
             catch (Exception e)
             {
-                InfraStatic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
                 _Ticket = 0;
                 retcode = ReturnCode.NOT_OK;
             }
@@ -150,7 +149,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             }
             catch (Exception e)
             {
-                InfraStatic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
                 _Ticket = 0;
                 retcode = ReturnCode.NOT_OK;
             }
@@ -193,14 +192,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 for (int i = 0; i < DAStatic.Instance.IDAConfigStatic.ConfigTags.Length; i++)
                 {
                     DADataObject.DACONFIGPARAM config_Index = DAStatic.Instance.IDAConfigStatic.ConfigTags[i];
-                    InfraStatic.Instance.Log.AddLog(IpdpEncoder.m_LogType, "Asking config tag: " + Enum.GetName(typeof(DADataObject.DACONFIGPARAM), config_Index) + "  = " + (uint)config_Index);
+                    InfraStaticPublic.Instance.Log.AddLog(IpdpEncoder.m_LogType, "Asking config tag: " + Enum.GetName(typeof(DADataObject.DACONFIGPARAM), config_Index) + "  = " + (uint)config_Index);
                     _rParam[idxParam + i] = (uint)config_Index;
                 }
 
             }
             catch (Exception e)
             {
-                InfraStatic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
                 // On failure the array is empty, so reading _param[1] in the caller throws and is
                 // caught there as NOT_OK.
                 _rParam = new Object[] { };
@@ -245,7 +244,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             }
             catch (Exception e)
             {
-                InfraStatic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
                 retcode = ReturnCode.NOT_OK;
             }
 
@@ -277,7 +276,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             }
             catch (Exception e)
             {
-                InfraStatic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
+                InfraStaticPublic.Instance.Log.AddException(IpdpEncoder.m_LogType, e);
                 _rParam = new Object[] { };
             }
         }

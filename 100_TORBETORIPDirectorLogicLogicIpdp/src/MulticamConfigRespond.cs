@@ -1,7 +1,7 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 

@@ -1,13 +1,8 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
-using TORBETOR.IPDirector.DataAccess.DAFactoryStaticPublic;
-using TORBETOR.IPDirector.DataAccess.DAFactoryStaticPrivate;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPrivate;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

@@ -1,8 +1,8 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

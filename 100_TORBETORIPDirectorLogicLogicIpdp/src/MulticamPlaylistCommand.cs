@@ -1,9 +1,7 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryInterface;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicFactoryInterface;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

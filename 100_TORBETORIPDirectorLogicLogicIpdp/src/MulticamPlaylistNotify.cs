@@ -1,14 +1,11 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.DataAccess;
 using System.Runtime.Remoting;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.DataAccess.DALibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

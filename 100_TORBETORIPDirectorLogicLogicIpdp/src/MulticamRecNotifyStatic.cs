@@ -1,6 +1,6 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

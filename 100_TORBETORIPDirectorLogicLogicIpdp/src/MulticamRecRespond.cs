@@ -1,10 +1,10 @@
 using System;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
@@ -139,7 +139,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             {
                 LogicStaticInternal.Instance.MulticamRecRespondStatic.RaiseEventDataReceived(this,
                                                                                                FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande,
-                                                                                                                                               LogicFactoryInternal.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
+                                                                                                                                               LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
                                                                                                                                                                                                                     _CDataBufferIn.MachineID,
                                                                                                                                                                                                                     ConvertSocketStaticType(_CDataBufferIn.ApplicationID),
                                                                                                                                                                                                                     _CDataBufferIn.HasTimeStamp,
@@ -161,7 +161,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 DecodedParam[0] = ReturnCodeToUser;
                 LogicStaticInternal.Instance.MulticamRecRespondStatic.RaiseEventDataReceivedError(this,
                                                                                                     FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande,
-                                                                                                                                                   LogicFactoryInternal.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
+                                                                                                                                                   LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
                                                                                                                                                                                                                         _CDataBufferIn.MachineID,
                                                                                                                                                                                                                         ConvertSocketStaticType(_CDataBufferIn.ApplicationID),
                                                                                                                                                                                                                         _CDataBufferIn.HasTimeStamp,

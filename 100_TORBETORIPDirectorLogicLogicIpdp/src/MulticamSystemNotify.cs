@@ -1,7 +1,7 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

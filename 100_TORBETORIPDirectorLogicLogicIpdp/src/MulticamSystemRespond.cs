@@ -3,8 +3,6 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicIpdp._4_impl;
-using TORBETOR.IPDirector.Logic.LogicIpdp._5_main.Contracts;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

@@ -8,11 +8,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     internal partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
     {
         #region Variables globales
-        /// <summary>
-        /// Parent that issues tickets and owns the outgoing queue. Every command reads its ticket
-        /// from here and enqueues its frame here.
-        /// </summary>
-        ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
         #endregion
 
         #region Méthodes et fonctions

@@ -1,7 +1,7 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using A = TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
@@ -11,11 +11,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     #region MulticamTimeLineCommand
     internal partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
     {
-        /// <summary>
-        /// Parent object that hands out ticket numbers and owns the outgoing send queue; every
-        /// command in this class goes through it.
-        /// </summary>
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         #region IpdpEncoder interface
         /// <summary>

@@ -1,8 +1,6 @@
 using System;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
@@ -12,11 +10,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     {
         #region Member variables
 
-        /// <summary>
-        /// The parent supplies both ticket numbers and the outgoing queue. It must be set before
-        /// any command is built, or every call fails with NOT_OK.
-        /// </summary>
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
         #endregion Member variables
 
         #region Public primitives

@@ -1,12 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryInternal;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Logic.LogicFactoryPrivate;
-using TORBETOR.IPDirector.Logic.LogicFactoryPublic;
-using TORBETOR.IPDirector.Logic.LogicIpdpPrivate;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
@@ -14,11 +8,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 	#region Class MulticamTimeLineCommand
 	internal partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
 	{
-		/// <summary>
-		/// Parent that supplies ticket numbers and owns the outgoing queue. Every command in this
-		/// class depends on it being set.
-		/// </summary>
-		private ILogicIpdpStaticPrivate		m_LogicIpdp_Parent;
 
 		#region Method UpdateSpeed
 		/// <summary>This method allows to the update the speed's tag.</summary>

@@ -7,11 +7,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     
     partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
     {
-        /// <summary>
-        /// Parent that issues tickets and owns the send queue. Every command depends on it, so it
-        /// must be set before any of them is called.
-        /// </summary>
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         #region RESET_RANGE_TAG
         /// <summary>

@@ -1,9 +1,9 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
+using TORBETOR.IPDirector.Logic;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
@@ -13,10 +13,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     /// path. Each public call returns the ticket that was written into the frame, so a later reply
     /// can be matched to its request.
     /// </summary>
-    [Serializable]
-    internal class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
+    internal partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
     {
-        private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         /// <summary>
         /// Builds a PULL frame, encodes it and queues it for the given machine and application.

@@ -8,11 +8,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
 	internal partial class MulticamTimeLineCommand: IpdpEncoder, ILogicMulticamTimeLineCommand
 	{
-		/// <summary>
-		/// This field must be set before any command is sent. It supplies the tickets and receives
-		/// the encoded buffers.
-		/// </summary>
-		private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 		#region IN command
         public ReturnCode getAllNumTimeline(uint _MachineID, LogicSocketStaticType _ApplicationID, bool _AddInFifo, IDALsmSerialNum _LsmSerialNum, byte _Instance, out uint _Ticket)
         {

@@ -2,19 +2,8 @@ using System;
 using System.Management;
 
 
-using TORBETOR.IPDirector.Common;
-using TORBETOR.IPDirector.Logic.Contract;
-using TORBETOR.IPDirector.Logic.LogicIpdpInternal;
-using TORBETOR.IPDirector.Logic.LogicAvsp;
-using TORBETOR.IPDirector.Infrastructures;
-using TORBETOR.IPDirector.Infrastructures.Library.Keywords;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.Contract;
 using TORBETOR.IPDirector.Logic;
-using TORBETOR.IPDirector.Infrastructures.Configuration.Coding;
-using TORBETOR.IPDirector.Infrastructures.Library.Logging;
-using TORBETOR.IPDirector.Infrastructures.Configuration;
-using TORBETOR.IPDirector.Infrastructures.Library.Common;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

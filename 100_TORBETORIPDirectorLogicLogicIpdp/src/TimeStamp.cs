@@ -1,8 +1,7 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

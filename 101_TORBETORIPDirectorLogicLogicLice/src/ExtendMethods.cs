@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 using TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement;
 
 namespace TORBETOR.IPDirector.Logic.LogicLicenceManagement

@@ -30,8 +30,8 @@ namespace TORBETOR.IPDirector.Logic.LogicLicenceManagement
         public bool UseLocalLicences { get; set; }
         public bool UseFloatingLicences { get; set; }
 
-        private ObservableCollection<ILogicLicenceOption> m_LocalOptionsLogic;
-        private ObservableCollection<ILogicLicenceOption> m_FloatingOptionsLogic;
+        private System.Collections.ObjectModel.ObservableCollection<ILogicLicenceOption> m_LocalOptionsLogic;
+        private System.Collections.ObjectModel.ObservableCollection<ILogicLicenceOption> m_FloatingOptionsLogic;
 
         private IPThread m_ThreadKeepAliveFloatingLicence = null;
 
@@ -53,8 +53,8 @@ namespace TORBETOR.IPDirector.Logic.LogicLicenceManagement
         {
             try
             {
-                m_LocalOptionsLogic = new ObservableCollection<ILogicLicenceOption>();
-                m_FloatingOptionsLogic = new ObservableCollection<ILogicLicenceOption>();
+                m_LocalOptionsLogic = new System.Collections.ObjectModel.ObservableCollection<ILogicLicenceOption>();
+                m_FloatingOptionsLogic = new System.Collections.ObjectModel.ObservableCollection<ILogicLicenceOption>();
 
                 InfraStaticPublic.Instance.Monitoring.RegisterMe(this);
 
@@ -71,11 +71,11 @@ namespace TORBETOR.IPDirector.Logic.LogicLicenceManagement
         /// <summary>
         /// Insieme di opzioni presenti nel sistema
         /// </summary>
-        public ObservableCollection<ILogicLicenceOption> Options
+        public System.Collections.ObjectModel.ObservableCollection<ILogicLicenceOption> Options
         {
             get
             {
-                ObservableCollection<ILogicLicenceOption> options = new ObservableCollection<ILogicLicenceOption>();
+                System.Collections.ObjectModel.ObservableCollection<ILogicLicenceOption> options = new System.Collections.ObjectModel.ObservableCollection<ILogicLicenceOption>();
                 try
                 {
                     // Builds the list from every value of the logic enum. Modules whose option

@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Logic.LogicStaticInternal;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement;
 

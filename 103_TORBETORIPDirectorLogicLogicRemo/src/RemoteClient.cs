@@ -6,6 +6,7 @@ using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using TORBETOR.IPDirector.Logic;
+using LogicProtocol = RemoteProtocol.Protocol;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
+using LogicProtocol = RemoteProtocol.Protocol;
 
 namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
 {

@@ -9,6 +9,7 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
+using LogicProtocol = RemoteProtocol.Protocol;
 
 namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Net;
 using System.Text;
+using LogicProtocol = RemoteProtocol.Protocol;
 
 namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 {

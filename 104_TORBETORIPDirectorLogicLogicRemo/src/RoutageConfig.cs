@@ -11,6 +11,7 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraSerial;
 
 using System.Configuration;
+using InfraAvhWrapper = TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper;
 
 namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 {

@@ -5,9 +5,7 @@ using System.Text;
 using System.IO;
 using System.Xml;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 {

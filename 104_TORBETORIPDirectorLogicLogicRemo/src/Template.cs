@@ -1,8 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 
 namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 {

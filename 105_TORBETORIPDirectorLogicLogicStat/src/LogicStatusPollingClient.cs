@@ -1,12 +1,8 @@
 using System;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.EnumLibrary;
-using TORBETOR.IPDirector.Logic.LogicComponentsInterfaces;
-using TORBETOR.IPDirector.Logic.LogicStatusPollingInterface;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
-using TORBETOR.IPDirector.DataAccess.DADataBase;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.InfraComponentsInterfaces;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {

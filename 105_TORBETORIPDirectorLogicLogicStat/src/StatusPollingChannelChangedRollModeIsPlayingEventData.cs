@@ -2,7 +2,6 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess;
 using System.Net.Sockets;
 
-using TORBETOR.IPDirector.Infrastructure.InfraInterface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using System.Collections.Concurrent;

@@ -1,15 +1,9 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraStatusPolling;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
-using TORBETOR.IPDirector.Infrastructure.InfraLogicStatusPollingServer;
-using TORBETOR.IPDirector.Infrastructure.InfraMediaInfo;
-using TORBETOR.IPDirector.Infrastructure.InfraApplicationLayer;
-using TORBETOR.IPDirector.Infrastructure.InfraTimeCode;
-using TORBETOR.IPDirector.Logic.LogicStatusPollingClient.Properties;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {

@@ -3,20 +3,14 @@ using System.Threading;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStream;
-using TORBETOR.IPDirector.Infrastructure.InfraData;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
 
-using TORBETOR.IPDirector.DataAccess.DAStreamObject;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DADataTable;
 
 using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {
-    using TORBETOR.IPDirector.DataAccess.DAMain;
-    using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 
     /// <summary>
     /// StatusPollingClient

@@ -8,7 +8,6 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
-    using TORBETOR.IPDirector.Logic.LogicIPDirectorClient;
     using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
 
     internal partial class StatusPollingClient : IInfraMonitorable, ILogicStatusPollingClientInternal, ILogicStatusPollingClient

@@ -12,7 +12,6 @@ using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
 using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDebug;
 using static RenlaNix.CIPRemoteConstants;
 using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.Xt;
-using static TORBETOR.IPDirector.Logic.LogicIpdp.CIPdpConstants;
 using static TORBETOR.IPDirector.DataAccess.DAStatic;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
@@ -20,6 +19,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
     #region Class StatusPollingClient
     internal partial class StatusPollingClient : IInfraMonitorable, ILogicStatusPollingClientInternal, ILogicStatusPollingClient
     {
+        [System.Runtime.InteropServices.DllImport("kernel32.dll")]
+        private static extern bool Beep(uint _frequency, uint _duration);
+
         public void Register(Guid _appSource, bool _CalculateInfo, bool _MasterStatusPooling = false)
         {
             string[] lStack;

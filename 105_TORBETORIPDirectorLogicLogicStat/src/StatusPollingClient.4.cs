@@ -5,10 +5,8 @@ using System.Diagnostics.CodeAnalysis;
 
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
-using TORBETOR.IPDirector.Tools.Conversion;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {

@@ -24,9 +24,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             {
                 ILogicMsgInfo header = ((ILogicMsgInfo)(((object[])e.Parameters)[0]));
                 uint proxyID = header.MachineID;
-                uint proxyApplicationID = header.ApplicationID;
-                uint proxyHasHostID = header.HasTimeStamp;
-                uint proxyTimeStamp = header.TimeStamp;
+                LogicSocketStaticType proxyApplicationID = header.ApplicationID;
+                bool proxyHasHostID = header.HasTimeStamp;
+                ILogicTimeStamp proxyTimeStamp = header.TimeStamp;
                 uint proxyTicket = header.Ticket;
                 
                 if (e.Commande == Convert.ToInt32(LogicIpClientGetDataNotify.SetLogicIpnclientNextValue))
@@ -125,9 +125,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             {
                 ILogicMsgInfo header = ((ILogicMsgInfo)(((object[])e.Parameters)[0]));
                 uint proxyID = header.MachineID;
-                uint proxyApplicationID = header.ApplicationID;
-                uint proxyHasHostID = header.HasTimeStamp;
-                uint proxyTimeStamp = header.TimeStamp;
+                LogicSocketStaticType proxyApplicationID = header.ApplicationID;
+                bool proxyHasHostID = header.HasTimeStamp;
+                ILogicTimeStamp proxyTimeStamp = header.TimeStamp;
                 uint proxyTicket = header.Ticket;
     
                 if (e.Commande == Convert.ToInt32(LogicIpClientGetDataNotify.SetLogicIpnclientInfoGpiIn))
@@ -192,9 +192,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             {
                 ILogicMsgInfo header = ((ILogicMsgInfo)(((object[])e.Parameters)[0]));
                 uint proxyID = header.MachineID;
-                uint proxyApplicationID = header.ApplicationID;
-                uint proxyHasHostID = header.HasTimeStamp;
-                uint proxyTimeStamp = header.TimeStamp;
+                LogicSocketStaticType proxyApplicationID = header.ApplicationID;
+                bool proxyHasHostID = header.HasTimeStamp;
+                ILogicTimeStamp proxyTimeStamp = header.TimeStamp;
                 uint proxyTicket = header.Ticket;
     
                 if (e.Commande == Convert.ToInt32(LogicIpClientGetDataNotify.SetLogicIpnclientInfoGpiOut))

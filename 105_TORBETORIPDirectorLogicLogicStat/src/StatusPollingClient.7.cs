@@ -18,9 +18,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 uint machineID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).MachineID;
-                uint applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
+                LogicSocketStaticType applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
                 bool hasTimeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).HasTimeStamp;
-                DateTime timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
+                ILogicTimeStamp timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
                 uint ticket = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).Ticket;
 
                 if (data.Commande == Convert.ToInt32(LogicIpClientGetDataNotify.IPC_CONFIG_NOTIFY))
@@ -67,9 +67,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 uint machineID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).MachineID;
-                uint applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
+                LogicSocketStaticType applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
                 bool hasTimeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).HasTimeStamp;
-                DateTime timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
+                ILogicTimeStamp timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
                 uint ticket = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).Ticket;
                 if (data.Commande == Convert.ToInt32(LogicIpClientGetDataNotify.IPC_INFOTIMELINE_NOTIFY))
                 {
@@ -81,7 +81,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                         client.InfoTimeLine = (IDAInfoTimeLine) ((object[]) ((object[]) data.Parameters)[1])[1];
                         // The calculated now-line is read only for the getter's side effects; the
                         // value itself is not kept.
-                        IDAInfoTimeLine infoTimeLine = client.TimeLineNowLineCalculcated;
+                        InfoPlayerCalculcated infoTimeLine = client.TimeLineNowLineCalculcated;
                     }
                     this.s_CounterReceiveTimeLine++;
                 }
@@ -98,9 +98,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 uint machineID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).MachineID;
-                uint applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
+                LogicSocketStaticType applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
                 bool hasTimeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).HasTimeStamp;
-                DateTime timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
+                ILogicTimeStamp timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
                 uint ticket = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).Ticket;
 
                 if (data.Commande == Convert.ToInt32(LogicIpClientGetDataNotify.IPC_CDM2_ENCODER_STATUS_NOTIFY))
@@ -132,9 +132,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 uint machineID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).MachineID;
-                uint applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
+                LogicSocketStaticType applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
                 bool hasTimeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).HasTimeStamp;
-                DateTime timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
+                ILogicTimeStamp timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
                 uint ticket = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).Ticket;
 
                 if (data.Commande == Convert.ToInt32(LogicIpClientGetDataNotify.IPC_CDM2_SERVER_STATUS_NOTIFY))
@@ -196,9 +196,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 IDAVtrInfos newData;
                 uint machineID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).MachineID;
                 uint key = machineID;
-                uint applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
+                LogicSocketStaticType applicationID = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).ApplicationID;
                 bool hasTimeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).HasTimeStamp;
-                DateTime timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
+                ILogicTimeStamp timeStamp = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).TimeStamp;
                 uint ticket = ((ILogicMsgInfo) ((object[]) data.Parameters)[0]).Ticket;
 
                 if (data.Commande == Convert.ToInt32(LogicIpClientVtrNotify.INFO_CHANGED_NOTIFY))

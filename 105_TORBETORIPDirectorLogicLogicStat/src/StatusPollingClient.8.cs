@@ -6,7 +6,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.Logic.LogicAdmin;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {
@@ -471,9 +470,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 uint MachineID = 0;
-                uint ApplicationID = 0;
+                LogicSocketStaticType ApplicationID = 0;
                 bool bTimeStamp = false;
-                DateTime TimeStamp = new DateTime();
+                ILogicTimeStamp TimeStamp = null;
                 uint Ticket = 0;
                 MachineID = ((ILogicMsgInfo)((object[])e.Parameters)[0]).MachineID;
                 ApplicationID = ((ILogicMsgInfo)((object[])e.Parameters)[0]).ApplicationID;

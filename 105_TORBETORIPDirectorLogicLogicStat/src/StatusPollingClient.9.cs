@@ -9,7 +9,7 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
-using DAF = TORBETOR.IPDirector.DataAccess.DAFactory.DAFactory;
+using DAF = TORBETOR.IPDirector.DataAccess.DAFactory;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {
@@ -28,10 +28,10 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             {
                 ILogicEventData Event = (ILogicEventData)e;
 
-                byte SenderMachineID = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).MachineID;
-                byte SenderApplicationID = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).ApplicationID;
+                uint SenderMachineID = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).MachineID;
+                LogicSocketStaticType SenderApplicationID = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).ApplicationID;
                 bool HasTimeStamp = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).HasTimeStamp;
-                int TimeStamp = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).TimeStamp;
+                ILogicTimeStamp TimeStamp = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).TimeStamp;
                 uint Ticket = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).Ticket;
 
                 // A ticket that matches none of the stored request tickets belongs to another
@@ -80,10 +80,10 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             {
                 ILogicEventData Event = (ILogicEventData)e;
 
-                byte SenderMachineID = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).MachineID;
-                byte SenderApplicationID = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).ApplicationID;
+                uint SenderMachineID = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).MachineID;
+                LogicSocketStaticType SenderApplicationID = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).ApplicationID;
                 bool HasTimeStamp = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).HasTimeStamp;
-                int TimeStamp = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).TimeStamp;
+                ILogicTimeStamp TimeStamp = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).TimeStamp;
                 uint Ticket = ((ILogicMsgInfo)((object[])Event.Parameters)[0]).Ticket;
 
                 if (Ticket == s_TicketTcIn)

@@ -7,11 +7,8 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
-using TORBETOR.IPDirector.Logic.LogicOrchestrator;
 
-using TORBETOR.IPDirector.Logic.LogicReportService.Info;
 
-using TORBETOR.IPDirector.Logic.LogicGlobal;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient

@@ -6,8 +6,6 @@ using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicIpdp ;
 using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {
@@ -27,9 +25,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             {
                 ILogicMsgInfo evtMsgInfo = (ILogicMsgInfo)((object[])e.Parameters)[0];
                 uint nMachineId = evtMsgInfo.MachineID;
-                uint nApplicationId = evtMsgInfo.ApplicationID;
+                LogicSocketStaticType nApplicationId = evtMsgInfo.ApplicationID;
                 Boolean bHasTimeStamp = evtMsgInfo.HasTimeStamp;
-                ulong ulTimeStamp = evtMsgInfo.TimeStamp;
+                ILogicTimeStamp ulTimeStamp = evtMsgInfo.TimeStamp;
                 uint nTicket = evtMsgInfo.Ticket;
 
                 // Only the players-info notification is handled here. Any other command is
@@ -137,7 +135,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                                             // not share the reply's object.
                                             xtInfoPolling.SnapToLiveInfo[i].Train.Camera.ForceValue = infoPlayers.InfoPlayerList[i].Value.IdClip.Value.Camera.Value;
                                             xtInfoPolling.SnapToLiveInfo[i].Train.LsmSerialNum.ForceValue = infoPlayers.InfoPlayerList[i].Value.IdClip.Value.LsmSerialNum.Value;
-                                            xtInfoPolling.SnapToLiveInfo[i].TC = infoPlayers.InfoPlayerList[i].Value.TcClip.Value.PrimaryTc.Clone();
+                                            xtInfoPolling.SnapToLiveInfo[i].TC = (TimeCode)infoPlayers.InfoPlayerList[i].Value.TcClip.Value.PrimaryTc.Clone();
                                             xtInfoPolling.SnapToLiveInfo[i].TCType = infoPlayers.InfoPlayerList[i].Value.TcClip.Value.PrimaryTcType;
                                         }
                                     }
@@ -152,7 +150,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                                         xtInfoPolling.SnapToLiveInfo[i].Train.LsmID.ForceValue = infoPlayers.InfoPlayerList[i].Value.IdClip.Value.LsmID.Value;
                                         xtInfoPolling.SnapToLiveInfo[i].Train.Camera.ForceValue = infoPlayers.InfoPlayerList[i].Value.IdClip.Value.Camera.Value;
                                         xtInfoPolling.SnapToLiveInfo[i].Train.LsmSerialNum.ForceValue = infoPlayers.InfoPlayerList[i].Value.IdClip.Value.LsmSerialNum.Value;
-                                        xtInfoPolling.SnapToLiveInfo[i].TC = infoPlayers.InfoPlayerList[i].Value.TcClip.Value.PrimaryTc.Clone();
+                                        xtInfoPolling.SnapToLiveInfo[i].TC = (TimeCode)infoPlayers.InfoPlayerList[i].Value.TcClip.Value.PrimaryTc.Clone();
                                         xtInfoPolling.SnapToLiveInfo[i].TCType = infoPlayers.InfoPlayerList[i].Value.TcClip.Value.PrimaryTcType;
                                     }
 

@@ -5,14 +5,12 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 
 using TORBETOR.IPDirector.Logic.LogicStatusPollingServer;
 
 namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {
     using TORBETOR.IPDirector.DataAccess;
-    using TORBETOR.IPDirector.DataAccess.DAMain;
 
     /// <summary>
     /// XtConfigurationStatusPoolings

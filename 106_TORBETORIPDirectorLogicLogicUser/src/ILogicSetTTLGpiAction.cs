@@ -6,10 +6,6 @@ using txtType = System.String;
 using uintType = System.UInt32;
 
 //namespaces Logic
-using DaDatabase = TORBETOR.IPDirector.DataAccess.DAUserManager.DADatabase;
-using InfraSingleton = TORBETOR.IPDirector.Infrastructure.InfraLibrary.InfraSingleton;
-using LogicActionManager = TORBETOR.IPDirector.Logic.LogicAction.LogicActionManager;
-using LogicUserManagerSingleton = TORBETOR.IPDirector.Logic.LogicUserManager.LogicUserManagerSingleton;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
 

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using DaDatabase = TORBETOR.IPDirector.DataAccess.DAUserManager.DADatabase;
-using DAUserShortcut = TORBETOR.IPDirector.DataAccess.DAUserManager.DAUserShortcut;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

@@ -6,11 +6,6 @@ using Txt = System.String;
 using DATab = System.Int64;
 
 using DAUserManager       = TORBETOR.IPDirector.DataAccess.DAUserManager;
-using DADatabase          = TORBETOR.IPDirector.DataAccess.DAUserManager.DADatabase;
-using DASetting	          = TORBETOR.IPDirector.DataAccess.DAUserManager.DASetting;
-using DACopyProfile       = TORBETOR.IPDirector.DataAccess.DAUserManager.DACopyProfile;
-using DATab_userSetting   = TORBETOR.IPDirector.DataAccess.DAUserManager.DATab_userSetting;
-using DITab_userSetting   = TORBETOR.IPDirector.DataAccess.DAUserManager.DITab_userSetting;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager

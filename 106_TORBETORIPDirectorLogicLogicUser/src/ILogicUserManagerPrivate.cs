@@ -2,7 +2,6 @@ using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
 
-using LogicActionManager			  = TORBETOR.IPDirector.Logic.LogicAction.LogicActionManager;
 using ILogicInfoGPIIns            = TORBETOR.IPDirector.Logic.LogicData.ILogicInfoGPIIns;
 using ILogicInfoGPIOuts           = TORBETOR.IPDirector.Logic.LogicData.ILogicInfoGPIOuts;
 using ILogicPLOSDConfig           = TORBETOR.IPDirector.Logic.LogicData.ILogicPLOSDConfig;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using InfraSingleton = TORBETOR.IPDirector.Infrastructure.InfraLibrary.InfraSingleton;
 
 
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using InfraSingleton = TORBETOR.IPDirector.Infrastructure.InfraLibrary.InfraSingleton;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager

@@ -1,42 +1,15 @@
 using System.Windows.Forms;
+using TORBETOR.IPDirector.Logic;
 using System;
 using System.Timers;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicBank;
-using TORBETOR.IPDirector.Logic.LogicModule;
-using TORBETOR.IPDirector.Logic.LogicPublic;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicInspector;
-using TORBETOR.IPDirector.Logic.LogicStatus;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicController;
-using TORBETOR.IPDirector.Logic.LogicMedia;
-using TORBETOR.IPDirector.Logic.Factory;
-using TORBETOR.IPDirector.Logic.LogicFactoryPublic;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
-using TORBETOR.IPDirector.InterfaceManager;
-using TORBETOR.IPDirector.Logic.LogicJob;
-using TORBETOR.IPDirector.Logic.LogicLocalTransfer;
-using TORBETOR.IPDirector.Logic.LogicLocalRestore;
-using TORBETOR.IPDirector.Logic.LogicCopyMedia;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Logic.LogicProject;
 using TORBETOR.IPDirector.Logic.LogicErrorServer;
-using TORBETOR.IPDirector.Logic.LogicRss;
-using TORBETOR.IPDirector.Logic.LogicAlarm;
-using TORBETOR.IPDirector.Logic.LogicJupiter;
-using TORBETOR.IPDirector.Logic.LogicPlayList;
-using TORBETOR.IPDirector.Logic.LogicAlarmPRM;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DAAlarmPRM;
-using TORBETOR.IPDirector.DataAccess.DAErrorServer;
-using TORBETOR.IPDirector.DataAccess.DAFactoryPublic;
-using TORBETOR.IPDirector.DataAccess.DALicence;
-using TORBETOR.IPDirector.Logic.LogicACL;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.DataAccess.DAJobManager;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

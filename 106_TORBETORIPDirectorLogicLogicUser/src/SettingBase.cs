@@ -2,7 +2,6 @@ using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicDB;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Ccnu_GenI_Interface_vs2005_c_v_3_0_25;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

@@ -1,8 +1,8 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 using System.Collections.Generic;
 using System.Text;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

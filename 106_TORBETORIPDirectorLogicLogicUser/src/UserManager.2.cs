@@ -9,7 +9,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
-using TORBETOR.IPDirector.Logic.LogicStaticExternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

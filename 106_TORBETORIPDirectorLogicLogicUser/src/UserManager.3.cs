@@ -1,4 +1,5 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure;
@@ -6,20 +7,8 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.DataAccess.DASession;
-using TORBETOR.IPDirector.DataAccess.DAAsset;
-using TORBETOR.IPDirector.DataAccess.DAPreview;
-using TORBETOR.IPDirector.Core;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
-using TORBETOR.IPDirector.DataAccess.DAAction;
-using TORBETOR.IPDirector.Logic.LogicLibrary;
 using System.Diagnostics.CodeAnalysis;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.DataAccess.DAFactory;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Status;
-using TORBETOR.IPDirector.Logic.LogicFactory.Internal;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

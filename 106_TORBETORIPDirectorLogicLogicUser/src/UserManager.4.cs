@@ -1,9 +1,7 @@
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {
     using TORBETOR.IPDirector.DataAccess;
-    using TORBETOR.IPDirector.DataAccess.BinManager;
     using TORBETOR.IPDirector.DataAccess.DADataObject;
-    using TORBETOR.IPDirector.DataAccess.DAStructureManager;
     using TORBETOR.IPDirector.DataAccess.DAUserManager;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
@@ -865,6 +863,63 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             }
 
             return bReturn;
+        }
+
+        /// <summary>
+        /// Same check on the logsheets' IDs.
+        /// </summary>
+        public Boolean CanI(LogicEvent _logicEvent, params ILogicLogsheet[] _logsheets)
+        {
+            return CanI(_logicEvent, Array.ConvertAll(_logsheets, logsheet => logsheet.ID.Value));
+        }
+
+        /// <summary>
+        /// Same check on the timelines' IDs.
+        /// </summary>
+        public Boolean CanI(LogicEvent _logicEvent, params ILogicDataTimeline[] _timelines)
+        {
+            return CanI(_logicEvent, Array.ConvertAll(_timelines, timeline => timeline.ID.Value));
+        }
+
+        /// <summary>
+        /// The "send to" destinations stored for a remote panel workstation; empty when none or
+        /// when the read fails.
+        /// </summary>
+        public List<ILogicRemoteBSendToList> GetSendToListRemoteB(Guid _machineGuid)
+        {
+            List<ILogicRemoteBSendToList> sendToList = new List<ILogicRemoteBSendToList>();
+            try
+            {
+                ReturnCodeGeneric<List<IDARemoteBSendToList>> daList = DAStatic.Instance.RemoteBSendToListStatic.GetSendToListRemoteB(_machineGuid);
+                if (daList && daList.ReturnValue != null)
+                {
+                    foreach (IDARemoteBSendToList daItem in daList.ReturnValue)
+                    {
+                        sendToList.Add(new RemoteBSendToList(daItem));
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+            }
+            return sendToList;
+        }
+
+        /// <summary>
+        /// Replaces the workstation's stored "send to" destinations with the given ones.
+        /// </summary>
+        public void SaveSendToListInDB(Guid _machineGuid, List<ILogicRemoteBSendToList> _sendToList)
+        {
+            try
+            {
+                List<IDARemoteBSendToList> daList = _sendToList.ConvertAll(item => ((IConvertible<IDARemoteBSendToList>)item).To());
+                DAStatic.Instance.RemoteBSendToListStatic.SaveSendToListRemoteBInDB(_machineGuid, daList);
+            }
+            catch (Exception e)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+            }
         }
 
         // REV 1.0

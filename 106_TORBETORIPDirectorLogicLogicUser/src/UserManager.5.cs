@@ -545,6 +545,34 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         }
 
         /// <summary>
+        /// Sends the GPI input settings to the machine; only the return code is passed back.
+        /// </summary>
+        public InfraLibrary.ReturnCode SetInfoGPIIns(uint _machineId, LogicData.ILogicInfoGPIIns _infoGPIIns)
+        {
+            uint rtValue;
+            return LogicStaticInternal.Instance.IpdpStatic.MulticamGPICommand.SetGpiInfoIn(_machineId, LogicIpdp.LogicSocketStaticType.BEPS, ((LogicData.ILogicInfoGPIInsInternal)_infoGPIIns).To(), out rtValue);
+        }
+
+        /// <summary>
+        /// Sends the GPI output settings to the machine; only the return code is passed back.
+        /// </summary>
+        public InfraLibrary.ReturnCode SetInfoGPIOuts(uint _machineId, LogicData.ILogicInfoGPIOuts _infoGPIOuts)
+        {
+            uint rtValue;
+            return LogicStaticInternal.Instance.IpdpStatic.MulticamGPICommand.SetGpiInfoOut(_machineId, LogicIpdp.LogicSocketStaticType.BEPS, ((LogicData.ILogicInfoGPIOutsInternal)_infoGPIOuts).To(), out rtValue);
+        }
+
+        /// <summary>
+        /// Sends the playlist on-screen display settings to the machine; only the return code is
+        /// passed back.
+        /// </summary>
+        public InfraLibrary.ReturnCode SetPLOSDConfig(uint _machineId, LogicData.ILogicPLOSDConfig _config)
+        {
+            uint rtValue;
+            return LogicStaticInternal.Instance.IpdpStatic.MulticamSystemCommand.SetPLOSD(_machineId, LogicIpdp.LogicSocketStaticType.BEPS, ((LogicData.ILogicPLOSDConfigInternal)_config).To(), out rtValue);
+        }
+
+        /// <summary>
         /// The default profiles are applied only for an authenticated user who cannot change
         /// profiles.
         /// </summary>

@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using TORBETOR.IPDirector.Logic;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -12,9 +13,6 @@ using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.DAStorageProfileManager;
-using TORBETOR.IPDirector.DataAccess.DATransferManager;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 #endregion
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager

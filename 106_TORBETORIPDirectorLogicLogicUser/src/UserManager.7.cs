@@ -1,4 +1,5 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure;
@@ -6,13 +7,9 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicRemote;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
-using TORBETOR.IPDirector.Logic.LogicStatic;
 using System.Resources;
 using TORBETOR.IPDirector.DataAccess;
-using TORBETOR.IPDirector.DataAccess.DataAccessStatic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DataAccessInternal;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {
@@ -289,7 +286,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                     newSetting.Pau.Value = "Pause";
                     newSetting.Ply.Value = "Play";
                     newSetting.Cue.Value = "GotoMarkIn";
-                    newSetting.SaveIntoDB();
+                    newSetting.SaveIntoDB(false);
 
                 }
             }

@@ -2,23 +2,19 @@ using System;
 using System.Collections.Generic;
 using Infra = TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using BaseObj = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using BaseStatic = TORBETOR.IPDirector.BaseClass.BaseStatic;
 using DA = TORBETOR.IPDirector.DataAccess.DAStatic;
 using DAFactory = TORBETOR.IPDirector.DataAccess.DAFactory;
 using DAO = TORBETOR.IPDirector.DataAccess.DADataObject;
-using DAOI = TORBETOR.IPDirector.DataAccess.DADataObjectInternal;
 using Logic = TORBETOR.IPDirector.Logic.LogicFactory;
 using LogicInternal = TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using LogicData = TORBETOR.IPDirector.Logic.LogicData;
 using LogicAction = TORBETOR.IPDirector.Logic.LogicAction;
-using LogicDataInternal = TORBETOR.IPDirector.Logic.LogicDataInternal;
-using TORBETOR.IPDirector.BaseClass;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {
     #region UserManager
 
-    internal partial class UserManager : LogicAction.MngtActionBase, LogicAction.ILogicUserManager, LogicAction.ILogicUserManagerPrivate, LogicAction.ILogicUserManagerInternal
+    internal partial class UserManager : LogicAction.MngtActionBase, ILogicUserManager, ILogicUserManagerPrivate, ILogicUserManagerInternal
     {
         #region ILogicUserManager Members
 
@@ -206,20 +202,20 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// <param name="_Password"></param>
         /// <param name="_DisplayId">specific id for client (IPDisplay, IPInput, etc.)</param>
         /// <returns>ILogicAuthentifyUser</returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicAuthentifyUserCheck> CreateAuthentifyUserAction(string _Login, string _Password, Nullable<Guid> _DisplayId = null)
+        public Infra.ReturnCodeGeneric<ILogicAuthentifyUserCheck> CreateAuthentifyUserAction(string _Login, string _Password, Nullable<Guid> _DisplayId = null)
         {
             // Every Create*Action method follows the same pattern: create the action, build its
             // params, check them, and always destroy the action in finally.
-            LogicAction.ILogicAuthentifyUserAction action = null;
+            ILogicAuthentifyUserAction action = null;
 
-            Infra.ReturnCodeGeneric<LogicAction.ILogicAuthentifyUserParams> actionParams = null;
+            Infra.ReturnCodeGeneric<ILogicAuthentifyUserParams> actionParams = null;
             // Default result: NOT_OK with a null value. It is returned when the action cannot be
             // created or when an exception occurs before CheckParams assigns a result.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicAuthentifyUserCheck> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicAuthentifyUserCheck>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicAuthentifyUserCheck> returnCode = new Infra.ReturnCodeGeneric<ILogicAuthentifyUserCheck>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicAuthentifyUserAction>("ILogicuserManager - CreateAuthentifyUserAction");
+                action = Logic.Instance.CreateInstance<ILogicAuthentifyUserAction>("ILogicuserManager - CreateAuthentifyUserAction");
 
                 // A null action leaves the default NOT_OK result in place.
                 if (action != null)
@@ -265,19 +261,19 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// </summary>
         /// <param name="_checkParams"></param>
         /// <returns></returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicAuthentifyUserExecute> Execute(LogicAction.ILogicAuthentifyUserCheck _checkParams)
+        public Infra.ReturnCodeGeneric<ILogicAuthentifyUserExecute> Execute(ILogicAuthentifyUserCheck _checkParams)
         {
-            LogicAction.ILogicAuthentifyUserAction action = null;
+            ILogicAuthentifyUserAction action = null;
 
             // Default result: NOT_OK with a null value. It is returned if creating or running the
             // action throws.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicAuthentifyUserExecute> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicAuthentifyUserExecute>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicAuthentifyUserExecute> returnCode = new Infra.ReturnCodeGeneric<ILogicAuthentifyUserExecute>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
                 // Unlike the Create methods, there is no null check. If this returns null, the
                 // next call throws, the exception is logged, and the default NOT_OK is returned.
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicAuthentifyUserAction>("ILogicUserManager - Execute - AuthentifyUser");
+                action = Logic.Instance.CreateInstance<ILogicAuthentifyUserAction>("ILogicUserManager - Execute - AuthentifyUser");
 
                 // Runs the checked params on a new instance, not on the one used during creation,
                 // so the params must carry everything Execute needs.
@@ -305,7 +301,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// </summary>
         /// <param name="_settings"></param>
         /// <returns>ILogicSaveUserSettings</returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSaveUserSettingsCheck> CreateSaveUserSettingsAction(System.Collections.Generic.Dictionary<LogicSettings, object> _settings)
+        public Infra.ReturnCodeGeneric<ILogicSaveUserSettingsCheck> CreateSaveUserSettingsAction(System.Collections.Generic.Dictionary<LogicSettings, object> _settings)
         {
             // Keeps the single-argument overload's behaviour: the settings event is fired.
             return CreateSaveUserSettingsAction(_settings, true);
@@ -317,16 +313,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// <param name="_settings"></param>
         /// <param name="_fireEvent">true: event is fired, false: event is not fired</param>
         /// <returns>ILogicSaveUserSettings</returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSaveUserSettingsCheck> CreateSaveUserSettingsAction(System.Collections.Generic.Dictionary<LogicSettings, object> _settings, bool _fireEvent)
+        public Infra.ReturnCodeGeneric<ILogicSaveUserSettingsCheck> CreateSaveUserSettingsAction(System.Collections.Generic.Dictionary<LogicSettings, object> _settings, bool _fireEvent)
         {
-            LogicAction.ILogicSaveUserSettingsAction action = null;
+            ILogicSaveUserSettingsAction action = null;
 
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSaveUserSettingsParams> actionParams = null;
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSaveUserSettingsCheck> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicSaveUserSettingsCheck>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicSaveUserSettingsParams> actionParams = null;
+            Infra.ReturnCodeGeneric<ILogicSaveUserSettingsCheck> returnCode = new Infra.ReturnCodeGeneric<ILogicSaveUserSettingsCheck>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicSaveUserSettingsAction>("ILogicUserManager - CreateSaveUserSettingsAction");
+                action = Logic.Instance.CreateInstance<ILogicSaveUserSettingsAction>("ILogicUserManager - CreateSaveUserSettingsAction");
 
                 if (action != null)
                 {
@@ -368,18 +364,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// </summary>
         /// <param name="_checkParams"></param>
         /// <returns></returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSaveUserSettingsExecute> Execute(LogicAction.ILogicSaveUserSettingsCheck _checkParams)
+        public Infra.ReturnCodeGeneric<ILogicSaveUserSettingsExecute> Execute(ILogicSaveUserSettingsCheck _checkParams)
         {
-            LogicAction.ILogicSaveUserSettingsAction action = null;
+            ILogicSaveUserSettingsAction action = null;
 
             // Default NOT_OK with a null value, returned if creating or running the action throws.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSaveUserSettingsExecute> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicSaveUserSettingsExecute>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicSaveUserSettingsExecute> returnCode = new Infra.ReturnCodeGeneric<ILogicSaveUserSettingsExecute>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
                 // No null check. A null action causes an exception that is logged, and the default
                 // is returned.
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicSaveUserSettingsAction>("ILogicUserManager - Execute - SaveUserSettings");
+                action = Logic.Instance.CreateInstance<ILogicSaveUserSettingsAction>("ILogicUserManager - Execute - SaveUserSettings");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -406,18 +402,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// <param name="_IDs">List of Elements IDs</param>
         /// <param name="_IDsGroup">List of Groups IDs</param>
         /// <returns>ILogicPublish</returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicPublishCheck> CreatePublishAction(LogicElements _Element, List<int> _IDs, List<int> _IDsGroup)
+        public Infra.ReturnCodeGeneric<ILogicPublishCheck> CreatePublishAction(LogicElements _Element, List<int> _IDs, List<int> _IDsGroup)
         {
-            LogicAction.ILogicPublishAction action = null;
+            ILogicPublishAction action = null;
 
-            Infra.ReturnCodeGeneric<LogicAction.ILogicPublishParams> actionParams = null;
+            Infra.ReturnCodeGeneric<ILogicPublishParams> actionParams = null;
             // Default NOT_OK with a null value, kept when the action cannot be created or an
             // exception occurs.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicPublishCheck> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicPublishCheck>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicPublishCheck> returnCode = new Infra.ReturnCodeGeneric<ILogicPublishCheck>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicPublishAction>("ILogicUserManager - CreatePublishAction");
+                action = Logic.Instance.CreateInstance<ILogicPublishAction>("ILogicUserManager - CreatePublishAction");
 
                 if (action != null)
                 {
@@ -457,16 +453,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// </summary>
         /// <param name="_checkParams"></param>
         /// <returns></returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicPublishExecute> Execute(LogicAction.ILogicPublishCheck _checkParams)
+        public Infra.ReturnCodeGeneric<ILogicPublishExecute> Execute(ILogicPublishCheck _checkParams)
         {
-            LogicAction.ILogicPublishAction action = null;
+            ILogicPublishAction action = null;
 
             // Default NOT_OK with a null value, returned if creating or running the action throws.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicPublishExecute> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicPublishExecute>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicPublishExecute> returnCode = new Infra.ReturnCodeGeneric<ILogicPublishExecute>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicPublishAction>("ILogicUserManager - Execute - Publish");
+                action = Logic.Instance.CreateInstance<ILogicPublishAction>("ILogicUserManager - Execute - Publish");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -493,18 +489,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// <param name="_OlsPass"></param>
         /// <param name="_NewPass"></param>
         /// <returns>ILogicChangePassword</returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicChangePasswordCheck> CreateChangePasswordAction(int _UserID, string _OlsPass, string _NewPass)
+        public Infra.ReturnCodeGeneric<ILogicChangePasswordCheck> CreateChangePasswordAction(int _UserID, string _OlsPass, string _NewPass)
         {
-            LogicAction.ILogicChangePasswordAction action = null;
+            ILogicChangePasswordAction action = null;
 
-            Infra.ReturnCodeGeneric<LogicAction.ILogicChangePasswordParams> actionParams = null;
+            Infra.ReturnCodeGeneric<ILogicChangePasswordParams> actionParams = null;
             // Default NOT_OK with a null value, kept when the action cannot be created or an
             // exception occurs.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicChangePasswordCheck> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicChangePasswordCheck>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicChangePasswordCheck> returnCode = new Infra.ReturnCodeGeneric<ILogicChangePasswordCheck>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicChangePasswordAction>("IlogicUserManager - CreateChangePasswordAction");
+                action = Logic.Instance.CreateInstance<ILogicChangePasswordAction>("IlogicUserManager - CreateChangePasswordAction");
 
                 if (action != null)
                 {
@@ -544,16 +540,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// </summary>
         /// <param name="_checkParams"></param>
         /// <returns></returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicChangePasswordExecute> Execute(LogicAction.ILogicChangePasswordCheck _checkParams)
+        public Infra.ReturnCodeGeneric<ILogicChangePasswordExecute> Execute(ILogicChangePasswordCheck _checkParams)
         {
-            LogicAction.ILogicChangePasswordAction action = null;
+            ILogicChangePasswordAction action = null;
 
             // Default NOT_OK with a null value, returned if creating or running the action throws.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicChangePasswordExecute> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicChangePasswordExecute>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicChangePasswordExecute> returnCode = new Infra.ReturnCodeGeneric<ILogicChangePasswordExecute>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicChangePasswordAction>("IlogicUserManager - Execute - ChangePassword");
+                action = Logic.Instance.CreateInstance<ILogicChangePasswordAction>("IlogicUserManager - Execute - ChangePassword");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -579,18 +575,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// <param name="_machineId">machine Id which request the change</param>
         /// <param name="_values"></param>
         /// <returns>ILogicSetInfoGPIIns</returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIInsCheck> CreateSetInfoGPIInsAction(uint _machineId, LogicData.ILogicInfoGPIIns _values)
+        public Infra.ReturnCodeGeneric<ILogicSetInfoGPIInsCheck> CreateSetInfoGPIInsAction(uint _machineId, LogicData.ILogicInfoGPIIns _values)
         {
-            LogicAction.ILogicSetInfoGPIInsAction action = null;
+            ILogicSetInfoGPIInsAction action = null;
 
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIInsParams> actionParams = null;
+            Infra.ReturnCodeGeneric<ILogicSetInfoGPIInsParams> actionParams = null;
             // Default NOT_OK with a null value, kept when the action cannot be created or an
             // exception occurs.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIInsCheck> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIInsCheck>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicSetInfoGPIInsCheck> returnCode = new Infra.ReturnCodeGeneric<ILogicSetInfoGPIInsCheck>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicSetInfoGPIInsAction>("ILogicUserManager - CreateSetInfoGPIInsAction");
+                action = Logic.Instance.CreateInstance<ILogicSetInfoGPIInsAction>("ILogicUserManager - CreateSetInfoGPIInsAction");
 
                 if (action != null)
                 {
@@ -630,16 +626,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// </summary>
         /// <param name="_checkParams"></param>
         /// <returns></returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIInsExecute> Execute(LogicAction.ILogicSetInfoGPIInsCheck _checkParams)
+        public Infra.ReturnCodeGeneric<ILogicSetInfoGPIInsExecute> Execute(ILogicSetInfoGPIInsCheck _checkParams)
         {
-            LogicAction.ILogicSetInfoGPIInsAction action = null;
+            ILogicSetInfoGPIInsAction action = null;
 
             // Default NOT_OK with a null value, returned if creating or running the action throws.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIInsExecute> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIInsExecute>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicSetInfoGPIInsExecute> returnCode = new Infra.ReturnCodeGeneric<ILogicSetInfoGPIInsExecute>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicSetInfoGPIInsAction>("ILogicUserManager - Execute - SetInfoGPIIns");
+                action = Logic.Instance.CreateInstance<ILogicSetInfoGPIInsAction>("ILogicUserManager - Execute - SetInfoGPIIns");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -665,18 +661,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// <param name="_machineId">machine Id which request the change</param>
         /// <param name="_infoGPIOuts"></param>
         /// <returns>ILogicInfoGPIOuts</returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIOutsCheck> CreateSetInfoGPIOutsAction(uint _machineId, LogicData.ILogicInfoGPIOuts _infoGPIOuts)
+        public Infra.ReturnCodeGeneric<ILogicSetInfoGPIOutsCheck> CreateSetInfoGPIOutsAction(uint _machineId, LogicData.ILogicInfoGPIOuts _infoGPIOuts)
         {
-            LogicAction.ILogicSetInfoGPIOutsAction action = null;
+            ILogicSetInfoGPIOutsAction action = null;
 
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIOutsParams> actionParams = null;
+            Infra.ReturnCodeGeneric<ILogicSetInfoGPIOutsParams> actionParams = null;
             // Default NOT_OK with a null value, kept when the action cannot be created or an
             // exception occurs.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIOutsCheck> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIOutsCheck>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicSetInfoGPIOutsCheck> returnCode = new Infra.ReturnCodeGeneric<ILogicSetInfoGPIOutsCheck>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicSetInfoGPIOutsAction>("ILogicUserManager - CreateSetInfoGPIOutsAction");
+                action = Logic.Instance.CreateInstance<ILogicSetInfoGPIOutsAction>("ILogicUserManager - CreateSetInfoGPIOutsAction");
 
                 if (action != null)
                 {
@@ -716,16 +712,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// </summary>
         /// <param name="_checkParams"></param>
         /// <returns></returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIOutsExecute> Execute(LogicAction.ILogicSetInfoGPIOutsCheck _checkParams)
+        public Infra.ReturnCodeGeneric<ILogicSetInfoGPIOutsExecute> Execute(ILogicSetInfoGPIOutsCheck _checkParams)
         {
-            LogicAction.ILogicSetInfoGPIOutsAction action = null;
+            ILogicSetInfoGPIOutsAction action = null;
 
             // Default NOT_OK with a null value, returned if creating or running the action throws.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIOutsExecute> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicSetInfoGPIOutsExecute>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicSetInfoGPIOutsExecute> returnCode = new Infra.ReturnCodeGeneric<ILogicSetInfoGPIOutsExecute>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicSetInfoGPIOutsAction>("ILogicUserManager - Execute - SetInfoGPIOuts");
+                action = Logic.Instance.CreateInstance<ILogicSetInfoGPIOutsAction>("ILogicUserManager - Execute - SetInfoGPIOuts");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -753,18 +749,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// <param name="_machineId">machine Id which request the change</param>
         /// <param name="_configAuxClipOutput"></param>
         /// <returns>ILogicConfigAuxClipOutput</returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSetConfigAuxClipOutputCheck> CreateSetConfigAuxClipOutputAction(uint _machineId, LogicConfigAuxClipOutput _configAuxClipOutput)
+        public Infra.ReturnCodeGeneric<ILogicSetConfigAuxClipOutputCheck> CreateSetConfigAuxClipOutputAction(uint _machineId, LogicConfigAuxClipOutput _configAuxClipOutput)
         {
-            LogicAction.ILogicSetConfigAuxClipOutputAction action = null;
+            ILogicSetConfigAuxClipOutputAction action = null;
 
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetConfigAuxClipOutputParams> actionParams = null;
+            Infra.ReturnCodeGeneric<ILogicSetConfigAuxClipOutputParams> actionParams = null;
             // Default NOT_OK with a null value, kept when the action cannot be created or an
             // exception occurs.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetConfigAuxClipOutputCheck> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicSetConfigAuxClipOutputCheck>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicSetConfigAuxClipOutputCheck> returnCode = new Infra.ReturnCodeGeneric<ILogicSetConfigAuxClipOutputCheck>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicSetConfigAuxClipOutputAction>("ILogicUserManager - CreateSetConfigAuxClipOutputAction");
+                action = Logic.Instance.CreateInstance<ILogicSetConfigAuxClipOutputAction>("ILogicUserManager - CreateSetConfigAuxClipOutputAction");
 
                 if (action != null)
                 {
@@ -804,16 +800,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// </summary>
         /// <param name="_checkParams"></param>
         /// <returns></returns>
-        public Infra.ReturnCodeGeneric<LogicAction.ILogicSetConfigAuxClipOutputExecute> Execute(LogicAction.ILogicSetConfigAuxClipOutputCheck _checkParams)
+        public Infra.ReturnCodeGeneric<ILogicSetConfigAuxClipOutputExecute> Execute(ILogicSetConfigAuxClipOutputCheck _checkParams)
         {
-            LogicAction.ILogicSetConfigAuxClipOutputAction action = null;
+            ILogicSetConfigAuxClipOutputAction action = null;
 
             // Default NOT_OK with a null value, returned if creating or running the action throws.
-            Infra.ReturnCodeGeneric<LogicAction.ILogicSetConfigAuxClipOutputExecute> returnCode = new Infra.ReturnCodeGeneric<LogicAction.ILogicSetConfigAuxClipOutputExecute>(Infra.ReturnCode.NOT_OK, null);
+            Infra.ReturnCodeGeneric<ILogicSetConfigAuxClipOutputExecute> returnCode = new Infra.ReturnCodeGeneric<ILogicSetConfigAuxClipOutputExecute>(Infra.ReturnCode.NOT_OK, null);
 
             try
             {
-                action = Logic.Instance.CreateInstance<LogicAction.ILogicSetConfigAuxClipOutputAction>("ILogicUserManager - Execute - SetConfigAuxClipOutput");
+                action = Logic.Instance.CreateInstance<ILogicSetConfigAuxClipOutputAction>("ILogicUserManager - Execute - SetConfigAuxClipOutput");
 
                 // Runs on a new instance; the instance used to create the check object was already
                 // destroyed.

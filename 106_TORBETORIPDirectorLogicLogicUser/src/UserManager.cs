@@ -1,4 +1,5 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TORBETOR.IPDirector.DataAccess;
@@ -6,21 +7,13 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using System.Threading;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {
-    interface ILogicUserManagerPrivate
-    {
-    }
-
-    interface ILogicUserManagerInternal
-    {
-    }
-
     partial class UserManager : MngtActionBase, ILogicUserManagerPrivate, ILogicUserManagerInternal, ILogicUserManager
     {
         #region Events
@@ -197,6 +190,13 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                     m_DefaultPlaylist = LogicFactoryInternal.Instance.CreateILogicIpdBasedPlaylistItem("DefaultPlaylist", playlist);
                 return m_DefaultPlaylist;
             }
+            set
+            {
+                // The data layer keeps the default and raises DefaultPlaylistChanged, which
+                // clears the cached item.
+                IConvertible<IDAIpdBasedPlaylistItem> playlist = value as IConvertible<IDAIpdBasedPlaylistItem>;
+                DAUserManager.DefaultPlayList = playlist == null ? null : playlist.To();
+            }
         }
 
         public ILogicPlayerItem DefaultPlayer
@@ -215,6 +215,11 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                     m_DefaultPlayer = LogicFactoryInternal.Instance.CreateILogicPlayerItem("DefaultPlayer", dataAccessItem);
 
                 return m_DefaultPlayer;
+            }
+            set
+            {
+                ILogicPlayerItemInternal player = value as ILogicPlayerItemInternal;
+                DAUserManager.DefaultPlayer = player == null ? null : player.To();
             }
         }
 

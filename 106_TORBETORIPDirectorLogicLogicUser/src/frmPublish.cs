@@ -1,10 +1,8 @@
 using System.Windows.Forms;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Localization;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.DataAccess.DAUserManager.DAStructs;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Localization;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using TORBETOR.IPDirector.Logic.LogicDB;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

@@ -51,6 +51,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraSerial
         /// </summary>
         FT2232 = 0,     // Devices D2XX
         COM,            // Serial Com
+        ST_USB = FT2232, ST_SERIE = COM,
     };
 
     //************************************

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure.ToDelete;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicChannelManager;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicFilter;
-using TORBETOR.IPDirector.Logic.LogicUser;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

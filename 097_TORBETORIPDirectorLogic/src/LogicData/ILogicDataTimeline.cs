@@ -1,22 +1,16 @@
 using System;
 using System.Collections.Generic;
 
-using ExtensionMethods;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicKeyword;
-using TORBETOR.IPDirector.Logic.LogicManager;
-using TORBETOR.IPDirector.Logic.LogicMetaDataProfile;
-using TORBETOR.IPDirector.Logic.LogicPlayList;
 using TORBETOR.IPDirector.Logic.LogicPlayer;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
-using TORBETOR.IPDirector.Logic.LogicStorage;
 using TORBETOR.IPDirector.Logic.LogicBin;
 using System.Windows.Forms;
 
 using System.Data.SqlClient;
-using TORBETOR.IPDirector.Logic.LogicEncodingManager;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using ExtensionMethods;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using static RenlaNix.CIPRemoteConstants;
-using TORBETOR.IPDirector.Logic.LogicPreference;
-using ExtensionMethods;
-using TORBETOR.IPDirector.Utilities;
-using TORBETOR.IPDirector.Logic.LogicCpu;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicStorage;
 using static RenlaNix.CIPRemoteConstants;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

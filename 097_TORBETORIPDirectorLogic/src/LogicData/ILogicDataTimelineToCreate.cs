@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
-using ExtensionMethods;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

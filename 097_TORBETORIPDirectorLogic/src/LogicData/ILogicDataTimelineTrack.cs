@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicLsm;
-using TORBETOR.IPDirector.Logic.LogicPreference;
-using ExtensionMethods;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using static RenlaNix.CIPRemoteConstants;
-using TORBETOR.IPDirector.Logic.LogicCpu;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -2,20 +2,8 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using static RenlaNix.CIPRemoteConstants;
-using TORBETOR.IPDirector.Logic.LogicCloner;
 using TORBETOR.IPDirector.Logic.LogicKeyword;
-using TORBETOR.IPDirector.Logic.LogicManager;
-using TORBETOR.IPDirector.Logic.LogicMetaDataProfile;
-using TORBETOR.IPDirector.Logic.LogicRuleValidation;
-using TORBETOR.IPDirector.Logic.LogicStorage;
-using TORBETOR.IPDirector.Logic.LogicTimeCode;
-using TORBETOR.IPDirector.Logic.LogicPreference;
-using TORBETOR.IPDirector.Logic.LogicClipAttribut;
-using TORBETOR.IPDirector.Logic.LogicTransferManager;
-using TORBETOR.IPDirector.Logic.LogicEncodingManager;
-using TORBETOR.IPDirector.Logic.LogicXmlMetaData;
 using TORBETOR.IPDirector.Logic.LogicBin;
-using ExtensionMethods;
 using System.Data.SqlClient;
 
 namespace TORBETOR.IPDirector.Logic.LogicData

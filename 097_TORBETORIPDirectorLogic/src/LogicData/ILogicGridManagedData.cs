@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Logic.LogicLoadMoreItemsManagement;
 using System.Collections;
 using TORBETOR.IPDirector.Logic.LogicFilter;
 using System;

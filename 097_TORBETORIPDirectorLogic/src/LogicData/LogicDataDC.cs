@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicRemoteExport;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

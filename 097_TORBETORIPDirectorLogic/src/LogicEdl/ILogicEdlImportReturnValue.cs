@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Logic.LogicEdl
 {
@@ -12,4 +13,9 @@ namespace TORBETOR.IPDirector.Logic.LogicEdl
         List<T> Items { get; }
         List<XMLReturnCode> Errors { get; }
     }
+
+    // The import results of ILogicEdl, one per kind of imported item.
+    internal interface ILogicImportIpdBasedPlaylistsReturnValue : ILogicEdlImportReturnValue<ILogicIpdBasedPlaylistItem> { }
+    internal interface ILogicImportTimelinesReturnValue : ILogicEdlImportReturnValue<ILogicDataTimeline> { }
+    internal interface ILogicImportEditsReturnValue : ILogicEdlImportReturnValue<ILogicEdit> { }
 }

@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraSafetyLine;
 using TORBETOR.IPDirector.Logic.LogicAction;
 
 namespace TORBETOR.IPDirector.Logic.LogicEdl

@@ -8,6 +8,22 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
     {
         Error,
         Warning,
-        Info
+        Info,
+        // Messages with no level, and the high-level messages of the general codes.
+        None,
+        HighLevel,
+        // The other names of the same levels.
+        ERROR = Error,
+        Error_User = Error,
+        LogicUserMessageType_ErrorMessage = Error,
+        WARNING = Warning,
+        LogicUserMessageType_WarningMessage = Warning,
+        INFO = Info,
+        INFO_MSG = Info,
+        Information = Info,
+        Info_User = Info,
+        User = Info,
+        LogicUserMessageType_InformationMessage = Info,
+        NONE = None
     }
 }

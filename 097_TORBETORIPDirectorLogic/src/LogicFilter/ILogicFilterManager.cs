@@ -160,7 +160,7 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         /// </summary>
         InfraLibrary.ReturnCodeGeneric<string> SetQuickTextSearch(string _value, LogicData.ILogicListColumn _columns, bool _needRefresh);
         InfraLibrary.ReturnCodeGeneric<InfraLibrary.TimeCode> SetQuickTCSearch(InfraLibrary.TimeCode _value);
-        InfraLibrary.ReturnCodeGeneric<LogicData.ILogicToken> GetTokenByString(string _value, LogicData.ILogicColumn _column);
+        InfraLibrary.ReturnCodeGeneric<LogicFilter.ILogicToken> GetTokenByString(string _value, LogicData.ILogicColumn _column);
         InfraLibrary.ReturnCode RemoveOnPlugin(LogicFilterType _PluginGrid, InfraLibrary.CIPRemoteConstants.ColumnSavedOrigin _Origin, int _OriginID);
         InfraLibrary.ReturnCode SaveOnPlugin(LogicData.ILogicListColumn _ColumnList, LogicFilterType _PluginGrid, InfraLibrary.CIPRemoteConstants.ColumnSavedOrigin _Origin, int _OriginID);
         /// <summary>
@@ -205,6 +205,6 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         /// </summary>
         InfraLibrary.ReturnCodeGeneric<ILogicPublishCurrentFilterCheck> CreatePublishCurrentFilterAction(List<LogicData.ILogicUser> _user,List<LogicData.ILogicSearchFilter> _searchFilter);
         InfraLibrary.ReturnCodeGeneric<ILogicPublishCurrentFilterExecute> Execute(ILogicPublishCurrentFilterCheck _checkParams);
-        InfraLibrary.ReturnCodeGeneric<LogicData.ILogicToken> GetQuickTextSearchToken(string _value);
+        InfraLibrary.ReturnCodeGeneric<LogicFilter.ILogicToken> GetQuickTextSearchToken(string _value);
     }
 }

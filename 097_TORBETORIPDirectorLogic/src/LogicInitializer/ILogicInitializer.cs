@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigSection;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection;
 using TORBETOR.IPDirector.Logic.LogicData;
 

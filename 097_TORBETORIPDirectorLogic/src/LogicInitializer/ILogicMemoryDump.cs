@@ -2,6 +2,7 @@ using System;
 using System.IO;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigSection;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection;
 
 namespace TORBETOR.IPDirector.Logic.LogicInitializer

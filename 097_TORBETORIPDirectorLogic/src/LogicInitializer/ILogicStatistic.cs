@@ -8,7 +8,8 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
     enum LogicStatisticState
     {
         idle,
-        running
+        running,
+        RUNNING = running, STOPED = idle
     }
 
     /// <summary>

@@ -10,6 +10,7 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
         Monitoring = 2,
         Database = 3,
         PerformanceCouter = 4,
+        PerformanceCounter = 4,
         Licence = 5,
         Firewall = 6,
         WorkingSet = 7,

@@ -2,21 +2,72 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     /// <summary>
     /// Stored in one byte; values identify socket roles and must stay stable.
+    /// The callers name the same role in several ways: every other name of a role stands under its
+    /// first name with the same value. The App* roles each keep a value of their own, because the
+    /// IPDP encoder converts them one by one.
     /// </summary>
     enum LogicSocketStaticType : byte
     {
         Undefined = 0,
+        None = 0,
         Multicam = 1,
+        XT = 1,
+        C = 1,
+        LogicSocketXTServer = 1,
+        LOGIC_IPCLIENT_XT = 1,
+        IPDP_TCP = 1,
+        TCP = 1,
+        UDP_UNICAST_MUX = 1,
+        HIGH_PRIORITY = 1,
+        LOGIC_SOCKET_IPDIRECTOR_INTERRUPTIBLE_PRIO = 1,
+        RemoteSocket = 1,
+        BEPS = 1,
+        Url = 1,
+        LogicSocketStaticType_GPICommManager = 1,
         Routage = 2,
+        D = 2,
+        RI = 2,
         ClientIP = 3,
+        A = 3,
+        IPD = 3,
+        CTRLR = 3,
         SynchroDB = 4,
+        B = 4,
+        SDB = 4,
+        LogicSocketDBServer = 4,
+        Database = 4,
+        RA_SOCKET = 4,
+        Default = 4,
+        ConnInMemory = 4,
         Scheduler = 5,
+        E = 5,
+        ISCH = 5,
+        LogicSocketSchedulerServer = 5,
         RemoteCtrl = 6,
         VtrEngine = 7,
+        F = 7,
+        VTR = 7,
+        LogicSocketVtrServer = 7,
         IPWSService = 8,
+        H = 8,
+        AppWebService = 8,
         IPDTest = 9,
         IPBrowse = 10,
+        AppBrowser = 10,
         DBActiveX = 11,
-        ClipLogging = 12
+        ClipLogging = 12,
+        I = 13,
+        K = 14,
+        L = 15,
+        M = 16,
+        AppRecorder = 17,
+        AppPlayer = 18,
+        AppData = 19,
+        AppConfigurator = 20,
+        AppControlPanel = 21,
+        AppTimeline = 22,
+        AppTrsfrt = 23,
+        AppConform = 24,
+        UNKNOWN = 0xFF
     }
 }

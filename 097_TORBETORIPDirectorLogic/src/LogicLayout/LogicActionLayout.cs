@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;

@@ -46,7 +46,7 @@ namespace TORBETOR.IPDirector.Logic.LogicLicenceManagement
 
         bool IsIPEngineValid();
 
-        ObservableCollection<ILogicLicenceOption> Options { get; }
+        System.Collections.ObjectModel.ObservableCollection<ILogicLicenceOption> Options { get; }
 
         bool IsOptionValid(LogicLicenceCodeModule _code);
 

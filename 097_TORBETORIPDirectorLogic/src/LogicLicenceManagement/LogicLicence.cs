@@ -77,7 +77,37 @@ namespace TORBETOR.IPDirector.Logic.LogicLicenceManagement
         /// <summary>
         /// L'option permettant l'utilisation de 'Clip Logging' pou FDM et autres only
         /// </summary>
-        CLIP_LOGGING            = 100
+        CLIP_LOGGING            = 100,
+
+        // The other names of the same modules (values shared with InfraLicenceCodeModule, so a
+        // value cast from one enum to the other keeps its module).
+        none                    = NONE,
+        LOGGER                  = IP_LOGGER,
+        INGEST                  = INGEST_SCHEDULER,
+        EDITOR                  = IP_EDIT,
+        AUDIO_REPLACE_PACKAGE   = 101,
+        TIMELINE_PACKAGE,
+        HISTORY,
+        SDI_ENABLE_FOR_CLIP_LOGGING,
+        All,
+        CoreModule,
+        ProfileModule,
+        OptionModule,
+        CMCModule,
+        EmailModule,
+        ExternalDatabaseModule,
+        BCGModule,
+        FormModule,
+        ProductionPortalModule,
+        BCastLogModule,
+        TransmissionModule,
+        AutoImportModule,
+        // Modules named only by the logic layer (floating licences, view dispatcher).
+        VideoPlayout,
+        VideoRecording,
+        IPDirectorPlayout,
+        BROADCAST,
+        BROADCAST_ESSENTIAL
     }
 
     /// <summary>
@@ -120,6 +150,28 @@ namespace TORBETOR.IPDirector.Logic.LogicLicenceManagement
         /// Licence expire dans 24 heures
         /// </summary>
         LIMITED_VALID_FOR_24_HOURS = 5,
+
+        // The other names of the statuses (values shared with InfraLicenceStatus).
+        None                    = UNCHANGED,
+        Invalid                 = 6,
+        Unlicenced,
+        Valid,
+        Evaluation,
+        ValidUntilIsInOneMonth,
+        ValidUntilIsInFifteenDays,
+        ValidSerial             = 13,
+        ExpiredDemoPeriod,
+        ExpiredSerial,
+        Unlisenced              = Unlicenced,
+        InvalidLicence          = Invalid,
+        ValidKey                = Valid,
+        ValidDemoPeriod         = Evaluation,
+        UnRegister              = Unlicenced,
+        Register                = Valid,
+        Demo                    = Evaluation,
+        UnRegister_WithExcessTime = 16,
+        Register_WithExcessTime,
+        Demo_WithExpiration,
     }
 
     /// <summary>
@@ -136,6 +188,12 @@ namespace TORBETOR.IPDirector.Logic.LogicLicenceManagement
         KEY_TYPE__PERMANENT         = 3,
         
         KEY_TYPE__DEF_GLOBALE       = 4,
+
+        KeyType1                    = KEY_TYPE__TEMPORAIRE,
+        KeyType2                    = KEY_TYPE__GLOBALE,
+        KeyType3                    = KEY_TYPE__PERMANENT,
+        KeyType4                    = KEY_TYPE__DEF_GLOBALE,
+        KeyTypeVELDEVIO             = 5,
     }
 
 }

@@ -1,18 +1,6 @@
-using TORBETOR.IPDirector.LogicFactory.PlaylistElemValidator;
-using TORBETOR.IPDirector.LogicFactory.PostLoad;
 
-using TORBETOR.IPDirector.LogicFactory.Media;
-using TORBETOR.IPDirector.LogicFactory.MediaEventValidator;
-using TORBETOR.IPDirector.Logic.Subset;
-using TORBETOR.IPDirector.LogicFactory.Settings;
 
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LicenseData;
-using TORBETOR.IPDirector.Logic.PmtData;
-using TORBETOR.IPDirector.Logic.EffectData;
-using TORBETOR.IPDirector.Logic.ObjectTransform;
-using TORBETOR.IPDirector.Logic.SerializationData;
-using TimeTickets = TORBETOR.IPDirector.Logic.LogicData.ILogicChannelTimeTicketTableEntry;
 
 using TORBETOR.IPDirector.Logic.LogicAction;
 

@@ -1,20 +1,10 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.LogicFactory.PlaylistElemValidator;
 
-using TORBETOR.IPDirector.LogicFactory.Media;
-using TORBETOR.IPDirector.LogicFactory.MediaEventValidator;
-using TORBETOR.IPDirector.Logic.Subset;
-using TORBETOR.IPDirector.LogicFactory.Settings;
 
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LicenseData;
-using TORBETOR.IPDirector.Logic.EffectData;
-using TORBETOR.IPDirector.Logic.SerializationData;
-using DateTickets = TORBETOR.IPDirector.Logic.LogicData.ILogicChannelDateTicketTableEntry;
 
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicJournal;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

@@ -1,13 +1,8 @@
 using System;
-using TORBETOR.IPDirector.LogicFactory.PlaylistElemValidator;
 
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LicenseData;
-using TORBETOR.IPDirector.Logic.EffectData;
-using DateTickets = TORBETOR.IPDirector.Logic.LogicData.ILogicChannelDateTicketTableEntry;
 
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicJournal;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

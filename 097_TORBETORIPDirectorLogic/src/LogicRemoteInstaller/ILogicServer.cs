@@ -15,7 +15,8 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
         Closed,
         Opened,
         Opening,
-        OpeningSocket
+        OpeningSocket,
+        Stop = Closed, WaitForAppelOfClient = Opened, WaitBeforeTryAgainWithAnotherPort = Opening, WaitForACreationOfTheSocket = OpeningSocket
     }
 
     /// <summary>

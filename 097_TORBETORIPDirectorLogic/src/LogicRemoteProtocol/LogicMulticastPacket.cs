@@ -29,7 +29,9 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         IpDrive = 7,
         IpAPI = 8,
         EasySetupConfigurator = 9,
-        UserManager = 10
+        UserManager = 10,
+        // every application of a client mode (RemoteClient.StartAllApplication); 11 is DBActiveX in RemoteProtocol's copy
+        AllRoutage = 12, AllIPDrive = 13, AllIpAPI = 14
     }
 
     /// <summary>

@@ -20,7 +20,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         /// <summary>
         /// On the current machine, we detected an api proxy
         /// </summary>
-        APIProxy = 0x02
+        APIProxy = 0x02,
+        Routage = Ipdirector, App = Ipdirector, CM_None = Ipdirector,
+        IPDrive = Storage, Drive = Storage,
+        IpAPI = APIProxy, API = APIProxy
     }
 
     /// <summary>
@@ -39,11 +42,13 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         /// <summary>
         /// Connection type not known
         /// </summary>
-        UnDefined
+        UnDefined,
+        CT_SERIE = Serial, Win_COM = Serial,
+        CT_USB = Usb, AVH_RS422 = Usb
     }
 
     /// <summary>
-    /// Service states start at 1, so a zero byte matches no named status.
+    /// Service states start at 1; a zero byte means the status is not known yet.
     /// </summary>
     internal enum EnumStatus : byte
     {
@@ -55,6 +60,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         Running,
         NotResponding,
         ServiceNotInstalled,
-        Debug
+        Debug,
+        ProcessDisable,
+        Unknown = 0, UnInitialized = Unknown, UNINITIALIZED = Unknown,
+        Stop = Closed, Stopped = Closed, NotRunning = Closed,
+        NotInstalled = ServiceNotInstalled
     };
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Logic.LogicPlayer;
-using TORBETOR.IPDirector.Logic.LogicUser;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicErrorServer;
 using TORBETOR.IPDirector.Logic.LogicTimelineEdit;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraPresentationInterface;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicTranslation;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicTimeline

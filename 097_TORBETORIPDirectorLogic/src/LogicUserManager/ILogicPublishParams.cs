@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicDataProxy;
 using System.Collections.Generic;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager

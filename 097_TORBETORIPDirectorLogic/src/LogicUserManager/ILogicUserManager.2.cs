@@ -2,8 +2,6 @@
 
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicLogservice;
-using TORBETOR.IPDirector.Logic.LogicGUIProfile;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 #endregion

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Logic.LogicElt;
-using TORBETOR.IPDirector.Logic.LogicEvt;
 using System.Windows.Forms;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicTls;
-using TORBETOR.IPDirector.Logic.LogicSettings;
-using TORBETOR.IPDirector.Logic.LogicWorkstation;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Logic.LogicElt;
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager
 {

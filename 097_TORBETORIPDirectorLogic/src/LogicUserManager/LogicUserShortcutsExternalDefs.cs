@@ -22,7 +22,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         ABROLL_PLAYLIST = 0xcf,
         IPBROWSE = 0xe4,
         CLIPLOGGING = 0x3e8,
-        NEWINGESTWINDOW = 0x7d0
+        NEWINGESTWINDOW = 0x7d0,
+        IpDirector = IPDIRECTOR, IpTfc = 27 // IpTfc: its number in LogicApplicationList, as IPDIRECTOR is IPDirector's
     }
 
     /// <summary>

@@ -422,6 +422,13 @@ namespace TORBETOR.IPDirector.Logic.LogicVTRController
         bool SetDefaultRecorder { get; }
     }
 
+    /// <summary>
+    /// Data of eSetFocusTcOutBox: the screen moves the focus to the TC-out box; it carries nothing.
+    /// </summary>
+    internal interface ILogicSetFocusTcOutBoxData
+    {
+    }
+
     internal interface ILogicRefreshVtrSpeedData
     {
         int Speed { get; }

@@ -5,8 +5,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicPlayerGroup;
-using TORBETOR.IPDirector.DataAccess.DAMediaObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicChannelManager
 {

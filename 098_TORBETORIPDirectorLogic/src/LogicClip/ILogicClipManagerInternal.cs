@@ -6,14 +6,8 @@ using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DADataAccess;
 using TORBETOR.IPDirector.Logic.LogicBin;
-using TORBETOR.IPDirector.Logic.LogicSession;
-using TORBETOR.IPDirector.Logic.LogicMissingAsset;
-using TORBETOR.IPDirector.Logic.LogicTrainMakeClip;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
 
-using TORBETOR.IPDirector.DA;
 
 namespace TORBETOR.IPDirector.Logic.LogicClip
 {

@@ -2,12 +2,10 @@ using System;
 
 using  TORBETOR.IPDirector.Logic.LogicBin;
 using  TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicSession;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DA;
 
 
 

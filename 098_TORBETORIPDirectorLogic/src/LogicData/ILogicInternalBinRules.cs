@@ -14,6 +14,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 	{
 		DataPrimitif<Int32> BinID { get; }
 		DataPrimitif<String> AssetPostProcess { get; }
+		DataPrimitif<bool> KeywordRecursive { get; }
 		DataPrimitif<String> PlaylistPostProcess { get; }
 		DataPrimitif<String> TimelinePostProcess { get; }
     }

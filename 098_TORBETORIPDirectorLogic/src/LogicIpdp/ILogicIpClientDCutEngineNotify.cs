@@ -1,6 +1,5 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraLogic;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLogic;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

@@ -1,7 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Infrastructure.InfraLogic;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

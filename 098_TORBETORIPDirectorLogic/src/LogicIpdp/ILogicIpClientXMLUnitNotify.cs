@@ -1,8 +1,4 @@
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DADataObjectType.MulticamDataObjectType;
-using TORBETOR.IPDirector.DataAccess.DaInterface;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

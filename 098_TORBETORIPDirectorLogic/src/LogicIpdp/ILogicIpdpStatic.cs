@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using System.Threading;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DADataObjectType.MulticamDataObjectType;
-using TORBETOR.IPDirector.DataAccess.DaInterface;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

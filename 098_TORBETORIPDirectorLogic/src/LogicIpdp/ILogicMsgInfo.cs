@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.DataAccess.DADataObjectType.MulticamDataObjectType;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DADataObjectType.MulticamDataObjectType;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp

@@ -1,7 +1,6 @@
 using System.ServiceModel;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 
 namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {

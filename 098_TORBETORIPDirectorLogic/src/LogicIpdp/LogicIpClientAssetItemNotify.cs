@@ -7,6 +7,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     internal enum LogicIpClientAssetItemNotify
     {
         CMD_START_MANAGING_LSM_V1                       = 0x001,
+        CHANGE_XT = CMD_START_MANAGING_LSM_V1, REMOVE_XT = CMD_STOP_MANAGING_LSM_V1,
         CMD_STOP_MANAGING_LSM_V1                        = 0x002,
         CMD_ASSETITEM_CREATED_V1                        = 0x003,
         CMD_ASSETITEM_CREATION_FAILURE_V1               = 0x004,

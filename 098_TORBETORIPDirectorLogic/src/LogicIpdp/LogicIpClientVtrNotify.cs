@@ -14,5 +14,6 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         CMD_NOTIFY_INFO_V1,
         CMD_ASK_NEXT_TAPE,
         CMD_DERUSH_CLIP_CREATED,
+        INFO_CHANGED_NOTIFY = CMD_NOTIFY_INFO_V1
     }
 }

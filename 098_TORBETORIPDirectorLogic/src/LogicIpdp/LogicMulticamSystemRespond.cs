@@ -20,7 +20,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 		/// <summary>
 		/// Counting on gives 12 here.
 		/// </summary>
-		CMD_REPLY_GET_PL_OSD			//not usefull here!!
+		CMD_REPLY_GET_PL_OSD,			//not usefull here!!
+        MCS_GET_TC_IN = CMD_REPLY_GET_TC_IN_V1, MCS_GET_FIELD_TO_TC = CMD_REPLY_GET_FIELD_TO_TC_V1, MCS_GET_TC_TO_FIELD = CMD_REPLY_GET_TC_TO_FIELD_V1
 
 	}
 }

@@ -13,5 +13,16 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         Lost = 6,
         Available = 7,
         Loop = 8,
+        // The same states as IpdpStatic.ConvertToLogicStatus and the Initializer name them.
+        REQUESTED = Requested,
+        ASKED = Asked,
+        OPENED = Opened,
+        CLOSED = Closed,
+        NEVER = Never,
+        LOST = Lost,
+        AVAILABLE = Available,
+        LOOP = Loop,
+        LogicStatusActive = Opened,
+        LogicStatusReady = Available,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicData.LogicBusiness;
 using TORBETOR.IPDirector.Logic.LogicMagicManager;
 
 namespace TORBETOR.IPDirector.Logic.LogicPlaylist

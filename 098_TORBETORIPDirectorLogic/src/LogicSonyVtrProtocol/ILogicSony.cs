@@ -1,6 +1,5 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.DataAccess.DADataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraSerial;
 using System.IO.Ports;

@@ -1,15 +1,10 @@
 using System.IO.Ports;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraException;
-using TORBETOR.IPDirector.DataAccess.DADataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Transactions;
-using TORBETOR.IPDirector.Logic.LogicRemoteClip;
-using TORBETOR.IPDirector.Logic.LogicRemoteJob;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Infrastructure.InfraSerial;
-using TORBETOR.IPDirector.Logic.LogicGroup;
 
 namespace TORBETOR.IPDirector.Logic.LogicSonyVtrProtocol
 {

@@ -5,11 +5,9 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 
 
-using TORBETOR.IPDirector.DataAccess.DADataAccess;
 
 
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DADataAccess.DASelectFilter;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
 

@@ -3,14 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using TORBETOR.IPDirector.DataAccess.DADataManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraLogic;
 
 #endregion
 

@@ -2,28 +2,11 @@
 using System;
 using System.Collections.Generic;
 
-using TORBETOR.IPDirector.DataAccess.DADataManager;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.DADataPersistent;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraLogic;
 
-using TORBETOR.IPDirector.Logic.LogicActiveX;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicArchive;
-using TORBETOR.IPDirector.Logic.LogicAsset;
-using TORBETOR.IPDirector.Logic.LogicDataManagement;
-using TORBETOR.IPDirector.Logic.LogicLibrary;
-using TORBETOR.IPDirector.Logic.LogicLock;
-using TORBETOR.IPDirector.Logic.LogicLSMRemote;
-using TORBETOR.IPDirector.Logic.LogicMetadata;
-using TORBETOR.IPDirector.Logic.LogicMgtEventProcess;
-using TORBETOR.IPDirector.Logic.LogicScheduling;
-using TORBETOR.IPDirector.Logic.LogicStorage;
-using TORBETOR.IPDirector.Logic.LogicTimelineMgt;
 using TORBETOR.IPDirector.Logic.LogicThirdPartyMetadata;
-using LogicRequest = InfraFactoryLogic.LogicRequest;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 

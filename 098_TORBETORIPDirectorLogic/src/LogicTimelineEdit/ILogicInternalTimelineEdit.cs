@@ -2,11 +2,8 @@ using System;
 using System.Linq;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.DataAccess.DAAction;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
 using Elements = TORBETOR.IPDirector.DataAccess.DAUserManager.DAElements;
-using TORBETOR.IPDirector.DataAccess.WSAccess;
-using TORBETOR.IPDirector.Logic.LogicCache;
 using Announced_Time = System.UInt32;
 
 namespace TORBETOR.IPDirector.Logic.LogicTimelineEdit

@@ -1,13 +1,8 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.DataAccess.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
-using TORBETOR.IPDirector.DataAccess.WSAccess;
-using TORBETOR.IPDirector.DataAccess.DAAction;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using LogicGeneric;
-using TORBETOR.IPDirector.Infrastructure.InfraWSAccess;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicUserManager

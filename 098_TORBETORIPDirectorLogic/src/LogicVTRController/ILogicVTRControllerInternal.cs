@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.DataAccess.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
-using LogicGeneric;
 using Length = System.Int32;
 using Frame = System.Int32;
-using TORBETOR.IPDirector.Infrastructure.InfraWCFWebAccess;
-using TORBETOR.IPDirector.Infrastructure.InfraLoggingManager;
-using TORBETOR.IPDirector.Infrastructure.InfraConfigurationManager;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicVTRController

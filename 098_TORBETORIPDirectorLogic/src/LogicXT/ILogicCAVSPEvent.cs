@@ -1,11 +1,8 @@
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
-using TORBETOR.IPDirector.Logic.LogicUtilities;
 using TORBETOR.IPDirector.Logic.LogicXTPlaylist;
 using TORBETOR.IPDirector.Logic.LogicVirtualElem;
-using TORBETOR.IPDirector.Infrastructure.InfraData;
-using TORBETOR.IPDirector.Logic.LogicVirtualElemTDClient;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 
 namespace TORBETOR.IPDirector.Logic.LogicXT

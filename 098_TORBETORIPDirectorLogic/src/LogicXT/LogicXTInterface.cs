@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
-using TORBETOR.IPDirector.Logic.LogicUtilities;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
-using TORBETOR.IPDirector.Infrastructure.InfraData;
 
 namespace TORBETOR.IPDirector.Logic.LogicXT
 {

@@ -1,4 +1,5 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector
 {
@@ -6,19 +7,13 @@ namespace TORBETOR.IPDirector
 	{
 		namespace LogicIpdp
 		{
-			using TORBETOR.IPDirector.Logic.LogicIpdp.Debug;
-			using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
-			using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 			using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-			using TORBETOR.IPDirector.Data.DataBase;
 			using TORBETOR.IPDirector.DataAccess.DADataObject;
-			using TORBETOR.IPDirector.Data.DataAccess;
 
 			internal partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
 			{
 				#region Private Members
 
-				private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
 				#endregion
 

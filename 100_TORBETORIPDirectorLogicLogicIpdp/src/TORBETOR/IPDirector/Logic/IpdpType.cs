@@ -3,12 +3,8 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryLogic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Logic.LogicFactoryInternal;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryAVSP;
 
 namespace TORBETOR.IPDirector.Logic
 {

@@ -1,6 +1,5 @@
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicLog;
 
 namespace TORBETOR.IPDirector.Logic.LogicTimeline
 {

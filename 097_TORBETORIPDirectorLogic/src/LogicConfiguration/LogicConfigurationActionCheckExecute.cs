@@ -1,0 +1,10 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicAction;
+
+namespace TORBETOR.IPDirector.Logic.LogicConfiguration
+{
+    // The check (questions) and execute (result) faces of this namespace's actions, named by the
+    // managers; each carries its params and the key type of its question map.
+    internal interface ILogicSaveIPBrowseConfigCheck : ILogicActionCheckBase<ILogicSaveIPBrowseConfigParams, IEmpty> { }
+    internal interface ILogicSaveIPBrowseConfigExecute : ILogicActionExecuteBase<ILogicSaveIPBrowseConfigParams, ILogicSaveIPBrowseConfigCheck, IEmpty> { }
+}

@@ -1,0 +1,14 @@
+using System;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.Logic.LogicTimeline;
+
+namespace TORBETOR.IPDirector.Logic.LogicData
+{
+    /// <summary>
+    /// What TleReplaceGPI offers through this interface.
+    /// </summary>
+    internal interface ILogicTleReplaceGPI
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using TORBETOR.IPDirector.Logic.LogicAction;
+
+namespace TORBETOR.IPDirector.Logic.LogicUserManager
+{
+    /// <summary>
+    /// Input of ResetTimeStampedSettingsAction, which needs none.
+    /// </summary>
+    internal interface ILogicResetTimeStampedSettingsParams : ILogicActionParamsBase
+    {
+    }
+}
