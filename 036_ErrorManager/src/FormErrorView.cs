@@ -5,11 +5,11 @@ namespace ErrorManager
     using System.Drawing;
     using System.Windows.Forms;
 
-    public class FormErrorView : LorviDor.QuatatraForm
+    public class FormErrorView : LorviDor.IpdForm
     {
         private IContainer components;
-        private LorviDor.QuatatraButton btnClean;
-        private LorviDor.QuatatraButton btnClose;
+        private LorviDor.IpdButton btnClean;
+        private LorviDor.IpdButton btnClose;
         private DataGridView dgvErrorMsg;
         private DataGridViewTextBoxColumn ColErrDate;
         private DataGridViewTextBoxColumn ColErrorCode;
@@ -156,8 +156,8 @@ namespace ErrorManager
 
         private void InitializeComponent()
         {
-            btnClose = new LorviDor.QuatatraButton();
-            btnClean = new LorviDor.QuatatraButton();
+            btnClose = new LorviDor.IpdButton();
+            btnClean = new LorviDor.IpdButton();
             dgvErrorMsg = new DataGridView();
             ColErrDate = new DataGridViewTextBoxColumn();
             ColErrorCode = new DataGridViewTextBoxColumn();
@@ -186,11 +186,11 @@ namespace ErrorManager
             btnClose.ButtonColorFrom = Color.White;
             btnClose.ButtonColorTo = Color.Gray;
             btnClose.Checked = false;
-            btnClose.CheckedState = LorviDor.QuatatraButton.enumCheckState.Unchecked;
+            btnClose.CheckedState = LorviDor.IpdButton.enumCheckState.Unchecked;
             btnClose.DialogResult = DialogResult.None;
             btnClose.FontButton = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             btnClose.ForeColorButton = Color.Black;
-            btnClose.ImageAlign = LorviDor.QuatatraButton.enumImageAlign.MiddleCenter;
+            btnClose.ImageAlign = LorviDor.IpdButton.enumImageAlign.MiddleCenter;
             btnClose.IndexImageChecked = -1;
             btnClose.IndexImageDisable = -1;
             btnClose.IndexImageEnable = -1;
@@ -207,13 +207,13 @@ namespace ErrorManager
             btnClose.Surround = false;
             btnClose.SurroundAllow = false;
             btnClose.SurroundColor = Color.Empty;
-            btnClose.SurroundType = LorviDor.QuatatraButton.enumSurroundType.Rectangle;
+            btnClose.SurroundType = LorviDor.IpdButton.enumSurroundType.Rectangle;
             btnClose.TabIndex = 0;
             btnClose.Text = "Close";
-            btnClose.TextAjust = LorviDor.QuatatraButton.enumTextAjust.Normal;
-            btnClose.TextAlign = LorviDor.QuatatraButton.enumTextAlign.MiddleCenter;
+            btnClose.TextAjust = LorviDor.IpdButton.enumTextAjust.Normal;
+            btnClose.TextAlign = LorviDor.IpdButton.enumTextAlign.MiddleCenter;
             btnClose.TextButton = "Close";
-            btnClose.TextImageRelation = LorviDor.QuatatraButton.enumTextImageRelation.Overlay;
+            btnClose.TextImageRelation = LorviDor.IpdButton.enumTextImageRelation.Overlay;
             btnClose.Click += new EventHandler(btnClose_Click);
             // 
             // btnClean
@@ -225,11 +225,11 @@ namespace ErrorManager
             btnClean.ButtonColorFrom = Color.White;
             btnClean.ButtonColorTo = Color.Gray;
             btnClean.Checked = false;
-            btnClean.CheckedState = LorviDor.QuatatraButton.enumCheckState.Unchecked;
+            btnClean.CheckedState = LorviDor.IpdButton.enumCheckState.Unchecked;
             btnClean.DialogResult = DialogResult.None;
             btnClean.FontButton = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             btnClean.ForeColorButton = Color.Black;
-            btnClean.ImageAlign = LorviDor.QuatatraButton.enumImageAlign.MiddleCenter;
+            btnClean.ImageAlign = LorviDor.IpdButton.enumImageAlign.MiddleCenter;
             btnClean.IndexImageChecked = -1;
             btnClean.IndexImageDisable = -1;
             btnClean.IndexImageEnable = -1;
@@ -246,13 +246,13 @@ namespace ErrorManager
             btnClean.Surround = false;
             btnClean.SurroundAllow = false;
             btnClean.SurroundColor = Color.Empty;
-            btnClean.SurroundType = LorviDor.QuatatraButton.enumSurroundType.Rectangle;
+            btnClean.SurroundType = LorviDor.IpdButton.enumSurroundType.Rectangle;
             btnClean.TabIndex = 1;
             btnClean.Text = "Clean";
-            btnClean.TextAjust = LorviDor.QuatatraButton.enumTextAjust.Normal;
-            btnClean.TextAlign = LorviDor.QuatatraButton.enumTextAlign.MiddleCenter;
+            btnClean.TextAjust = LorviDor.IpdButton.enumTextAjust.Normal;
+            btnClean.TextAlign = LorviDor.IpdButton.enumTextAlign.MiddleCenter;
             btnClean.TextButton = "Clean";
-            btnClean.TextImageRelation = LorviDor.QuatatraButton.enumTextImageRelation.Overlay;
+            btnClean.TextImageRelation = LorviDor.IpdButton.enumTextImageRelation.Overlay;
             btnClean.Click += new EventHandler(btnClean_Click);
             // 
             // dgvErrorMsg

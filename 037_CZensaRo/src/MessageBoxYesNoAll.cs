@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using LorviDor;
 using RenlaNix;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using ScreenManager;
 
-namespace CZensaRo
+namespace TORVOLINMessageBox
 {
 	/// <summary>
 	/// Modal Yes / Yes to all / No / No to all prompt. The chosen button is written into the shared

@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 
-namespace CZensaRo
+namespace TORVOLINMessageBox
 {
 	/// <summary>
 	/// Summary description for TORBETORInputBox.

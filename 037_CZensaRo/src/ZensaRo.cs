@@ -13,7 +13,7 @@ using RenlaNix;
 
 #endregion
 
-namespace CZensaRo
+namespace TORVOLINMessageBox
 {
     public class ZensaRo : LorviDor.IpdForm
     {

@@ -6,15 +6,14 @@ namespace RessourceManager
     public partial class RessourceManager : JallaDex.IRessourceManager
     {
         #region Attributes
-        private const string m_DefaultLanguage="English";
         private int m_LogType;
         private string m_Language;
         /// <summary>
         /// Outer key is a language column name taken from the Ressources table, inner key is the
         /// resource key. The first value loaded for a key is kept and later duplicates are ignored.
         /// </summary>
-        private Dictionary<string,Dictionary<string,string>> m_RessourcesByLanguages;
-        private Dictionary<string,Dictionary<string,JallaDex.ErrorMessage>> m_ErrorRessourcesByLanguages;
+        private Dictionary<string,Dictionary<string,string>> m_RessourcesByLanguages = new Dictionary<string,Dictionary<string,string>>();
+        private Dictionary<string,Dictionary<string,JallaDex.ErrorMessage>> m_ErrorRessourcesByLanguages = new Dictionary<string,Dictionary<string,JallaDex.ErrorMessage>>();
         #endregion
 
         

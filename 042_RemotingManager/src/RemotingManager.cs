@@ -6,7 +6,7 @@ using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Remoting.Activation;
 using CLog = Log.CLog.Log;
-using CIpDbParamManager.CIpDbParamManager;
+using static CIpDbParamManager.CIpDbParamManager;
 
 namespace RemotingManager
 {
@@ -73,6 +73,22 @@ namespace RemotingManager
         #endregion
 
         #region METHODES PUBLIQUES
+
+        /// <summary>
+        /// Mode du canal : Client ouvre le canal sur un port libre, pour atteindre des objets distants.
+        /// </summary>
+        public enum RemotingType
+        {
+            Client
+        }
+
+        /// <summary>
+        /// Initialise le canal dans le mode donné, avec les identifiants du service.
+        /// </summary>
+        public void Init(RemotingType _Type)
+        {
+            Init(0);
+        }
 
         /// <summary>
         /// Initialise le canal .net remoting

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 using TorbetorSystemPerformance;
 
@@ -10,11 +10,12 @@ using TorvoLinDll;
 using TorvoLinReturnCode.General;
 
 using RenlaNix;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// This class contain all information about mark that the user could create.
     /// UserMarks are :
@@ -89,7 +90,7 @@ namespace IpdDataObject
         /// 3 = Akin
         /// </summary>
         [FieldDBName(true, "Type", true, false, false, false, false)]
-        public DataObject<byte> Type
+        public DataPrimitif<byte> Type
         {
             get { return this.m_Type; }
         }
@@ -119,7 +120,7 @@ namespace IpdDataObject
         /// 2 = Out
         /// 3 = Akin
         /// </summary>
-        protected DataObject<byte> m_Type = new DataObject<byte>();
+        protected DataPrimitif<byte> m_Type = new DataPrimitif<byte>();
         #endregion
         #region Methods
         /// <summary>

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using Log.CLog;
-using RenlaNix.CConvert;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Database-only template. The byte conversion methods throw, so this type must not be sent
     /// through the device byte path.

@@ -10,6 +10,7 @@ using CIpRemoteDb;
 using IpdDataObject;
 using RenlaNix;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.General;
 
 using ErrorManagerToolsApi;
@@ -17,6 +18,7 @@ using UserManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Describe an Asset in Database
     /// </summary>
@@ -266,7 +268,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
         }
 
@@ -320,7 +322,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -334,7 +336,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return AssetItemID;
@@ -370,7 +372,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -389,7 +391,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return _IDLsmEx;
@@ -447,7 +449,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -466,7 +468,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
         }
@@ -552,7 +554,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
         }
 
@@ -596,7 +598,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 // On an exception null is returned and nothing is cached, so the next call queries
                 // again; a select that fails without an exception caches an empty list instead.
                 result = null;
@@ -618,7 +620,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return result;
@@ -647,7 +649,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return result;
         }
@@ -665,7 +667,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return result;
         }
@@ -683,7 +685,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return result;
         }
@@ -725,7 +727,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return QueryText.ToString();
         }
@@ -762,7 +764,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
         }
 
@@ -788,7 +790,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
         }
 
@@ -812,7 +814,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return result;
         }
@@ -864,7 +866,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             finally
@@ -884,7 +886,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -924,7 +926,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             finally
@@ -944,7 +946,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -978,7 +980,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -997,7 +999,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -1019,7 +1021,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1040,7 +1042,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1062,7 +1064,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1118,7 +1120,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1137,7 +1139,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -1167,7 +1169,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1197,7 +1199,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1247,7 +1249,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1266,7 +1268,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -1307,7 +1309,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1326,7 +1328,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -1392,7 +1394,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1447,7 +1449,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1472,7 +1474,7 @@ namespace IpdDataObject
             catch (Exception e)
             {
                 anAsset = null;
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return anAsset;
         }
@@ -1492,7 +1494,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1506,7 +1508,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
         }
@@ -1536,7 +1538,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1551,7 +1553,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return _guid;
@@ -1591,7 +1593,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                     return null;
                 }
             }
@@ -1623,7 +1625,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                     return null;
                 }
             }
@@ -1645,7 +1647,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                     return null;
                 }
             }
@@ -1670,7 +1672,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return false;
         }

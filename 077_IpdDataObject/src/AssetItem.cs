@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 
-using Log;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 using IpdDataObject;
 using TorvoLinReturnCode;
@@ -15,6 +15,7 @@ using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [TableDBName("AssetItem")]
     [Serializable]
     public class AssetItem : DataObjectBase, IEquatable<AssetItem>

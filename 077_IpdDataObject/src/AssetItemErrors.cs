@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 
 using TorvoLinDll;
@@ -14,6 +14,7 @@ using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("AssetItemErrors")]
     public class AssetItemErrors : DataObjectBase, IEquatable<AssetItemErrors>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 using TorbetorSystemPerformance;
 
@@ -10,11 +10,12 @@ using TorvoLinDll;
 using TorvoLinReturnCode.General;
 
 using RenlaNix;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Use to described the changes performed by clients
     /// </summary>

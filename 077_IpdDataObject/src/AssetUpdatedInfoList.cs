@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 
 using TorvoLinDll;
 using TorvoLinReturnCode.General;
 
 using RenlaNix;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System.Data.SqlClient;
 
 namespace IpdDataObject

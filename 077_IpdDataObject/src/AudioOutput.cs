@@ -2,11 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Log.CLog;
-using RenlaNix.CConvert;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Holds per-channel routing and gain for 8 analog and 24 embedded outputs, but only the audio
     /// type byte travels in the device byte form.

@@ -7,10 +7,11 @@ using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using CIpDbParamManager;
 using CIpRemoteDb;
 using System.Data.SqlClient;
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Classe gérant les niveaux de sortie par sortie.
     /// </summary>

@@ -2,11 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Log.CLog;
-using RenlaNix.CConvert;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// User permission flags. Which flags travel in the byte form is chosen by the first four bytes
     /// of m_FieldSelector.

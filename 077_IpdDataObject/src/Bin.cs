@@ -7,12 +7,13 @@ using TorvoLinReturnCode;
 using CIpDbParamManager;
 using CIpRemoteDb;
 using System.Data.SqlClient;
-using Log;
+using CLog = global::Log.CLog;
 using System.ComponentModel;
 using XFileManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Bin.
     /// </summary>

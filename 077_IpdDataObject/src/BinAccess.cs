@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// BinAccess.
     /// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 
 using TorvoLinDll;
@@ -10,11 +10,12 @@ using TorvoLinReturnCode.General;
 
 
 using RenlaNix;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Class to handle BinElem DataBase
     /// </summary>

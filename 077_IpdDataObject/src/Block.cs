@@ -3,7 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 
 using TorvoLinDll;
@@ -15,6 +15,7 @@ using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     public class Block : DataObjectBase
     {

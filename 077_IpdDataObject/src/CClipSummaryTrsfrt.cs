@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using RenlaNix;
 
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 using IpdDataObject;
 
@@ -17,6 +17,7 @@ using IpdDataObject;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Clip summary that is only sent as bytes, since every field has an empty column name and the
     /// base takes the name CClipSummaryTrsfrt.

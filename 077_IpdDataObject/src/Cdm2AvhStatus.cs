@@ -1,7 +1,7 @@
 namespace IpdDataObject
 {
     using System;
-    using Log.CLog;
+    using CLog = global::Log.CLog;
 
     /// <summary>
     /// Decodes one status byte from the capture hardware into flags; Status keeps the raw byte so

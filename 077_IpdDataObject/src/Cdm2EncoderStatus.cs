@@ -1,9 +1,10 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
     using System.Collections.Generic;
-    using Log.CLog;
-    using RenlaNix.CConvert;
+    using CLog = global::Log.CLog;
+    using static RenlaNix.CConvert;
     using System.Text;
 
     /// <summary>

@@ -3,8 +3,8 @@ namespace IpdDataObject
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using Log.CLog;
-    using RenlaNix.CConvert;
+    using CLog = global::Log.CLog;
+    using static RenlaNix.CConvert;
 
     /// <summary>
     /// Server status parsed from a "Name=value;..." string; only SrvStatus and the raw string

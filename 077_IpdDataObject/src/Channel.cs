@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Runtime.CompilerServices;
 using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Data object for a recording or playout channel. Its binary conversion methods all throw, so
     /// it is only filled through its constructors and properties.

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Runtime.CompilerServices;
 using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Storage capacity of one source, given both in megabytes and as a timecode count, with a
     /// warning flag. Its byte conversion methods all throw.

@@ -9,10 +9,11 @@ using ZaltaRel;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Clip exchanged with recorders and clients and stored as asset item plus asset. The m_ fields
     /// each track their own null and WasChanged state, which drives which fields ToByte sends.

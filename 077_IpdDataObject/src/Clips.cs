@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Runtime.CompilerServices;
 using RenlaNix;
 

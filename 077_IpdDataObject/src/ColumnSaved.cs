@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Runtime.CompilerServices;
 using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Objet non manipulable par le database manager server que nous utilisons seulement à travers l'objet ColumnSavedManager
     /// </summary>

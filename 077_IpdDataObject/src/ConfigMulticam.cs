@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System.Collections;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Groups the multicam sub-configurations into one frame, chosen by a 16-bit field selector
     /// made from the first two selector bytes.
@@ -48,7 +49,7 @@ namespace IpdDataObject
         /// Stored as a DataObject rather than a DataPrimitif, unlike the single-byte fields of the
         /// other types.
         /// </summary>
-        protected DataObject<byte> m_IPDP_UserNum = new DataObject<byte>();
+        protected DataPrimitif<byte> m_IPDP_UserNum = new DataPrimitif<byte>();
         #endregion
         #region Properties
         [FieldDBName(false, "", false, false, false, false, false)]
@@ -64,7 +65,7 @@ namespace IpdDataObject
         [FieldDBName(false, "", false, false, false, false, false)]
         public DataObject<ConfigSerial> ConfigSerial { get { return m_ConfigSerial; } }
         [FieldDBName(false, "", false, false, false, false, false)]
-        public DataObject<byte> IPDP_UserNum { get { return m_IPDP_UserNum; } }
+        public DataPrimitif<byte> IPDP_UserNum { get { return m_IPDP_UserNum; } }
         #endregion
         #endregion
         //////////////////////////////////////////////////

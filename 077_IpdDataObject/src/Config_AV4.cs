@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
@@ -7,8 +8,8 @@ namespace IpdDataObject
     using System.Linq;
     using System.Windows.Forms;
     using RenlaNix;
-    using RenlaNix.CConvert;
-    using Log.CLog;
+    using static RenlaNix.CConvert;
+    using CLog = global::Log.CLog;
     using IpdDataObject;
 
     /// <summary>

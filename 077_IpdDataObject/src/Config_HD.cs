@@ -2,10 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// HD output options. Only bits 0x10 down to 0x01 of the first selector byte are used; with all
     /// set the frame is 1 + 1 + 2 + 2 + 1 = 7 bytes.

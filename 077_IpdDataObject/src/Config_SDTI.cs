@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using RenlaNix;
 using System.Collections;
-using Log;
+using CLog = global::Log.CLog;
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Link configuration record whose binary form carries only the fields selected by bits 32 down
     /// to 1 of the first field selector, always in the order host name, type, net number, net edit,

@@ -4,6 +4,7 @@ using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Current value of a user field for a profile. It can optionally be tied to a logsheet and a
     /// user.

@@ -6,12 +6,14 @@ using System.Text;
 using CIpRemoteDb;
 using System.Data.SqlClient;
 using TorvoLinReturnCode;
-using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using CLog = global::Log.CLog;
 
 using CIpDbParamManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     public abstract class DataObjectBase : ICloneable, IComparable
     {

@@ -2,11 +2,12 @@ using System;
 using TorvoLinReturnCode;
 using CIpRemoteDb;
 using RenlaNix;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A storage directory held as a nested-set node. The Left, Right and Level fields from the
     /// base class place it in the tree.

@@ -30,8 +30,8 @@ namespace IpdDataObject {
 		/// <summary>
 		/// The 7-argument form defaults both Updatable and UseCache to true.
 		/// </summary>
-		public FieldDBNameAttribute(bool _ExistInDB, String _fieldName, bool _primary, bool _nullableOrWithDefaultValue, bool _identity, bool _IsSecondaryKey, bool _UseInToString)
-			:this(_ExistInDB,_fieldName,_primary,_nullableOrWithDefaultValue,_identity,_IsSecondaryKey,_UseInToString, true) {
+		public FieldDBNameAttribute(bool HaveDataBase, String DBName = "", bool PrimaryKey = false, bool NotNull = true, bool IsIdentity = false, bool IsReadOnly = false, bool selectable = false)
+			:this(HaveDataBase, DBName, PrimaryKey, NotNull, IsIdentity, IsReadOnly, selectable, true) {
 		}
 
 		public FieldDBNameAttribute(bool _ExistInDB, String _fieldName, bool _primary, bool _nullableOrWithDefaultValue, bool _identity, 

@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using RenlaNix;
 using System.Collections;
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Holds one function byte for each of eight general-purpose inputs; bit 128 of the first field
     /// selector stands for input 0 down to bit 1 for input 7.

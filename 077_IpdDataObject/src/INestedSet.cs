@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 namespace IpdDataObject {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Interface pour les objets stockés en arbre (nested set)
 	/// </summary>

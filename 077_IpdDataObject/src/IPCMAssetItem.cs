@@ -6,6 +6,7 @@ using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Asset item that adds a ticket, in and out timecodes, limits and operation-completion flags
     /// to the AssetItem fields.
@@ -46,8 +47,8 @@ namespace IpdDataObject
         protected DataObject<TimeCode> m_TCOut = new DataObject<TimeCode>();
         protected DataObject<TimeCode> m_LimitIn = new DataObject<TimeCode>();
         protected DataObject<TimeCode> m_LimitOut = new DataObject<TimeCode>();
-        protected DataObject<bool> m_OpFinished = new DataObject<bool>();
-        protected DataObject<bool> m_OpFinishedWithError = new DataObject<bool>();
+        protected DataPrimitif<bool> m_OpFinished = new DataPrimitif<bool>();
+        protected DataPrimitif<bool> m_OpFinishedWithError = new DataPrimitif<bool>();
 
         private static Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;//For this class
         private static Dictionary<string, DataObjectBaseBinding> s_DBPropertiesBinding = null; //For this class
@@ -92,13 +93,13 @@ namespace IpdDataObject
         }
 
         [FieldDBName(false, "OpFinished", false, false, false, false, false)]
-        public DataObject<bool> OpFinished 
+        public DataPrimitif<bool> OpFinished 
         {
             get { return m_OpFinished; } 
         }
 
         [FieldDBName(false, "OpFinishedWithError", false, false, false, false, false)]
-        public DataObject<bool> OpFinishedWithError 
+        public DataPrimitif<bool> OpFinishedWithError 
         {
             get { return m_OpFinishedWithError; } 
         }

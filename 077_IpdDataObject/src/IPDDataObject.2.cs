@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using Log.CLog;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 using IpRemoteDB;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region TakeInfo
     /// <summary>
     /// One channel's take settings. The wire record is always 8 bytes: four single bytes, then two

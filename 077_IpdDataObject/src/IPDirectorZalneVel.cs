@@ -1,9 +1,10 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
     using System.Collections.Generic;
-    using RenlaNix.CConvert;
-    using RenlaNix.CManageBitmap;
+    using static RenlaNix.CConvert;
+    using static RenlaNix.CManageBitmap;
 
     /// <summary>
     /// Live state of one playback channel, packed as a binary message in which only the fields

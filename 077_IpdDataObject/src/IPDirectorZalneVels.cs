@@ -1,9 +1,10 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
     using System.Collections.Generic;
-    using RenlaNix.CConvert;
-    using RenlaNix.CManageBitmap;
+    using static RenlaNix.CConvert;
+    using static RenlaNix.CManageBitmap;
 
     /// <summary>
     /// Set of 16 channels. The 6-byte selector is split into 2 bytes that choose which channels are

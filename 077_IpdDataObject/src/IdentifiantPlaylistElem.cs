@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Runtime.CompilerServices;
 using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region Idntifiant Playlist Elem
     /// <summary>
     /// Container pour les contenus des playlist

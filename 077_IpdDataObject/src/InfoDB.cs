@@ -4,6 +4,7 @@ using IpdDataObject;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     public class InfoDB : DataObjectBase
     {
@@ -149,7 +150,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             // If a conversion throws, the bytes gathered up to that point are still returned.
             return RetVal.ToArray();
@@ -204,7 +205,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On a short or bad frame this returns the buffer length, so a caller chaining
                 // parses stops instead of reading misaligned data.
                 CounterSource = _ByteData.Length;

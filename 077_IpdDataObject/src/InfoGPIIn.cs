@@ -4,6 +4,7 @@ using IpdDataObject;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     public class InfoGPIIn : DataObjectBase, IEquatable<InfoGPIIn>
     {
@@ -115,7 +116,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return RetVal.ToArray();
         }
@@ -153,7 +154,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On failure the whole rest of the buffer is treated as consumed, which stops any
                 // caller parsing further objects from it.
                 CounterSource = _ByteData.Length;

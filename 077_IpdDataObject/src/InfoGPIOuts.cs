@@ -4,6 +4,7 @@ using IpdDataObject;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     public class InfoGPIOuts : DataObjectBase
     {
@@ -90,7 +91,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return RetVal.ToArray();
         }
@@ -118,7 +119,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // Any failure inside a slot ends the parse with the buffer length, leaving the
                 // later slots unread.
                 CounterSource = _ByteData.Length;

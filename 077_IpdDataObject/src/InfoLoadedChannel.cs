@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Runtime.CompilerServices;
 using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Objet qui contient les champs Id et ChannelNum
     /// Doit être utilisé pour charger les clips d'une chaîne dans les grilles (l'ID est l'indentifiant unique et le numéro de chaine sert pour le côté affichage (lorsque l'utilisateur parcourt les chaines))

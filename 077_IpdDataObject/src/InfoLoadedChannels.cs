@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Holds the list of loaded channels. Its binary form is a one-byte count followed by each
     /// channel's own bytes in list order.

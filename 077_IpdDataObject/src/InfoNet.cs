@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Status of the network link; which of its fields travel in the byte stream is decided by the
     /// bits of m_FieldSelector, tested in the order given by FIELD_SELECTOR_POS_V1.

@@ -3,13 +3,14 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using RenlaNix.CManageBitmap;
-using RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Set of six players, each sent only when its bit in the first selector byte is set.
     /// </summary>

@@ -4,13 +4,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using RenlaNix;
-using RenlaNix.CManageBitmap;
-using RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Status of one recorder: timecodes, in/out marks, capacity, field counter and state, written
     /// in the order of FIELD_SELECTOR_POS_V1.

@@ -3,13 +3,14 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using RenlaNix.CManageBitmap;
-using RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Up to twelve recorders. The first two selector bytes say which recorders are present, and
     /// the third byte is the field selector given to every recorder.

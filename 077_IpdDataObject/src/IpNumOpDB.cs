@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using Log.CLog;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Identifies one operation by the sync machine, client machine, socket type and a 16-bit
     /// counter.

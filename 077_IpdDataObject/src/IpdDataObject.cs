@@ -6,14 +6,15 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 
 using RenlaNix;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 
-using Log;
+using CLog = global::Log.CLog;
 using ErrorManager;
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Holds one row of transfer or backup job history: the element concerned, source, target,
 	/// timing, progress, status and error details. Each public property wraps a protected field and

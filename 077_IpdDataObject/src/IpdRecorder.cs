@@ -5,10 +5,11 @@ using IpdDataObject;
 using IpdDataObject.Enum;
 using IpdDataObject.Extractor;
 using IpdDataObject.Platinium;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using XFileManager;
 
 namespace IpdDataObject {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Recorder describes one recorder channel. It has no byte form: all three IIPSerializable
 	/// members throw.

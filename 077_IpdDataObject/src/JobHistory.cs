@@ -7,11 +7,11 @@ using System.Data.SqlClient;
 
 using TorvoLinReturnCode;
 using RenlaNix;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 using CIpDbParamManager.CIpDbParamManager;
 using CIpRemoteDb;
-using RenlaNix.CIPRemoteConstants;
-using Log.CLog;
+using static RenlaNix.CIPRemoteConstants;
+using CLog = global::Log.CLog;
 using XFileManager;
 
 
@@ -19,6 +19,7 @@ using XFileManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps the JobHistory table. The binding dictionaries and table name are static, so every
     /// instance shares one mapping.

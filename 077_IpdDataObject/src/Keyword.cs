@@ -5,12 +5,13 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using CIpRemoteDb;
-using Log;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("Keyword")]
     public class Keyword : DataObjectBase, IEquatable<Keyword>

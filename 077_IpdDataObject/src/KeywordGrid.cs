@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Log.CLog;
-using Log;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
 
 using CIpRemoteDb;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("KeywordGrid")]
     public class KeywordGrid : DataObjectBase
@@ -222,7 +222,7 @@ namespace IpdDataObject
 
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
 
             }
             finally
@@ -237,7 +237,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -284,7 +284,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {
@@ -303,7 +303,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -340,7 +340,7 @@ namespace IpdDataObject
 
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
 
             }
             finally
@@ -355,7 +355,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -394,7 +394,7 @@ namespace IpdDataObject
 
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
 
             }
             finally
@@ -409,7 +409,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -464,7 +464,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return m_KGlist;
@@ -494,7 +494,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return m_KGlist;
@@ -526,7 +526,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             return ret;
         }
@@ -559,7 +559,7 @@ namespace IpdDataObject
 
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return listKg;

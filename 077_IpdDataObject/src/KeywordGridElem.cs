@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
 using PlaylistDataObject;
-using Log;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
 using System.Data.SqlClient;
-using Log.CLog;
 
 
 using CIpRemoteDb;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("KeywordGridElem")]
     public class  KeywordGridElem : DataObjectBase
@@ -194,7 +194,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return ret;

@@ -5,13 +5,13 @@ using PlaylistDataObject;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
 using System.Data.SqlClient;
-using Log;
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 
 using CIpRemoteDb;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("KeywordGridTab")]
     public class KeywordGridTab : DataObjectBase
@@ -243,7 +243,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {
@@ -262,7 +262,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -296,7 +296,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return ret;

@@ -2,6 +2,7 @@ using System;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A Keyword carrying list display state. The three flags have no database column name.
     /// </summary>
@@ -9,7 +10,7 @@ namespace IpdDataObject
     public class KeywordListItem : Keyword
     {
         [FieldDBName()]
-        public DataObject<Boolean> IsSelected
+        public DataPrimitif<Boolean> IsSelected
         {
             get
             {
@@ -17,7 +18,7 @@ namespace IpdDataObject
             }
         }
         [FieldDBName()]
-        public DataObject<Boolean> IsCursor
+        public DataPrimitif<Boolean> IsCursor
         {
             get
             {
@@ -25,7 +26,7 @@ namespace IpdDataObject
             }
         }
         [FieldDBName()]
-        public DataObject<Boolean> IsInTheSearch
+        public DataPrimitif<Boolean> IsInTheSearch
         {
             get
             {
@@ -33,9 +34,9 @@ namespace IpdDataObject
             }
         }
 
-        protected DataObject<Boolean> m_IsSelected = new DataObject<Boolean>();
-        protected DataObject<Boolean> m_IsCursor = new DataObject<Boolean>();
-        protected DataObject<Boolean> m_IsInTheSearch = new DataObject<Boolean>();
+        protected DataPrimitif<Boolean> m_IsSelected = new DataPrimitif<Boolean>();
+        protected DataPrimitif<Boolean> m_IsCursor = new DataPrimitif<Boolean>();
+        protected DataPrimitif<Boolean> m_IsInTheSearch = new DataPrimitif<Boolean>();
 
         /// <summary>
         /// A new item counts as part of the search until it is cleared, while selection and cursor

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 using System.Data.SqlClient;
 using CIpRemoteDb;
 using System.Data;
@@ -10,6 +10,7 @@ using IpdDataObject;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Data object for one keyword dictionary. Its keyword nodes are held in a nested-set tree that
 	/// is only usable after InitTree has set the tree's SQL and root.

@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 using System.Data.SqlClient;
 using CIpRemoteDb;
 using IpdDataObject;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// One node of a keyword dictionary's nested-set tree, holding the linked Keyword joined from
 	/// the Keyword table.

@@ -1,12 +1,13 @@
 using TorvoLinReturnCode;
 using CIpRemoteDb;
 using RenlaNix;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System;
 using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A timeline marker. It has three timecodes: primary, time-of-day and user. It is stored in
     /// the Locator table and has no binary form.

@@ -8,14 +8,15 @@ using CLog = Log.CLog.Log;
 using RenlaNix;
 using System.Text;
 using System.Xml;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using KeywordOperations;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix.DVS_Utility;
 using MetadataII;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// One logged event of a logsheet, persisted to the Log table through the DataObjectBase field
     /// bindings declared by the FieldDBName attributes below. Keywords are not a bound field; they

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Links one keyword to one log entry. The key is the pair LogID and KWID, both marked true in
     /// the third flag.

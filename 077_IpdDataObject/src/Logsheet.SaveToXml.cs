@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Text;
 using RenlaNix;
 using JallaDex;
-using CLog = Log.CLog;
+using CLog = global::Log.CLog;
 
 using MetadataII;
 
@@ -18,6 +18,7 @@ using System.Xml;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     public partial class Logsheet
     {
         /// <summary>

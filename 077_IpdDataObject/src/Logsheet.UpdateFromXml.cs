@@ -4,7 +4,7 @@ using System.Text;
 using System.Xml;
 using JallaDex;
 using RenlaNix;
-using CLog = Log.CLog;
+using CLog = global::Log.CLog;
 
 using MetadataII;
 

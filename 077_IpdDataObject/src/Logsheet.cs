@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RenlaNix;
-using CLog = Log.CLog;
+using CLog = global::Log.CLog;
 
 #region using IpRemoteDb
 
@@ -11,6 +11,7 @@ using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	[TableDBNameAttribute("Logsheet")]
 	[Serializable]
 	public partial class Logsheet : NestedSetNode<Logsheet>, IEquatable<Logsheet>, IComparable<Logsheet>

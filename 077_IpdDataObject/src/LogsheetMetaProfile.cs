@@ -6,10 +6,11 @@ using System.Xml;
 
 using CIpRemoteDb;
 using RenlaNix;
-using CLog = Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region LogsheetMetadataProfile class
     [Serializable, TableDBName("LogsheetMetaProfile")]
     public class LogsheetMetaProfile : DataObjectBase, IXMLProfile

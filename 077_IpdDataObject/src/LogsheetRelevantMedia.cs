@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using RenlaNix.CIPRemoteConstants;
-using Log.CLog;
+using static RenlaNix.CConvert;
+using static RenlaNix.CIPRemoteConstants;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A database row linking a logsheet to a media item. It has no binary form: the three wire
     /// methods throw.

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using Log.CLog;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// The serial number goes on the wire divided by ten, as a 16-bit value.
     /// </summary>

@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using TorvoLinReturnCode;
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
   /// <summary>
   /// Implementation of the Media class (DataObject super class Content blocks)
   /// </summary>

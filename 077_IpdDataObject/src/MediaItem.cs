@@ -2,13 +2,14 @@ using System;
 using System.Collections.Generic;
 using TorvoLinReturnCode;
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 using System.Xml.XPath;
 using System.Text.RegularExpressions;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
   /// <summary>
   /// Implementation of the MediaItem class (DataObject super class Content blocks)
   /// </summary>

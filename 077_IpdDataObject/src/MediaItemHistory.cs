@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Data.SqlClient;
 using TorbetorMetadata;
 using System.Data;
@@ -11,6 +11,7 @@ using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// One row of the MediaItemHistory table describes one metadata update operation on a media
     /// item. Only properties carrying FieldDBName map to columns; VarID, UmID, GuidIsNew,
@@ -85,6 +86,11 @@ namespace IpdDataObject
             }
         }
         #endregion PropertiesBinding management
+
+        // History rows are only read from and written to the database, as sessions and quick filters are.
+        public override byte[] ToByte() { throw new Exception("The method or operation is not implemented."); }
+        public override int FromByte(params byte[] _ByteData) { throw new Exception("The method or operation is not implemented."); }
+        public override int FromByte(int _StartCounterSource, byte[] _ByteData) { throw new Exception("The method or operation is not implemented."); }
 
         public MediaItemHistory()
             : base("MediaItemHistory", 0, 0)

@@ -1,5 +1,6 @@
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Holds the in and out time codes as two separate data objects; both start as new empty
     /// instances, and the setters may replace them with null.

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using RenlaNix.CConvert;
-using RenlaNix.CIPRemoteConstants;
-using Log.CLog;
+using static RenlaNix.CConvert;
+using static RenlaNix.CIPRemoteConstants;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Describes one clip move or copy job between two servers; it has no database columns, since
     /// every field is marked FieldDBName(false).

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CManageBitmap;
-using RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Carries the total, real, free and clip capacities plus six per-train capacities. Each field
 	/// is sent only when its field-selector bit is raised.

@@ -6,6 +6,7 @@ using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Status of a recorder card decoded from a fixed-layout byte stream. FromByte must read fields
     /// in exactly the order and widths that ToByte writes them.
@@ -274,7 +275,7 @@ namespace IpdDataObject
             catch (Exception e)
             {
                 //others in Log file
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 // On any failure the caller gets an empty array rather than a partial one.
                 datas.Clear();
             }
@@ -365,7 +366,7 @@ namespace IpdDataObject
             catch (Exception e)
             {
                 // others in Log file
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 m_Counter = _ByteData.Length;
             }
             return m_Counter;

@@ -4,6 +4,7 @@ using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A nearline transfer task that links an asset to a directory. It is mapped to the
     /// NearlineToDo table. It has no byte serialization.

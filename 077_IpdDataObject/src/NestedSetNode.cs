@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using Log.CLog;
-using RenlaNix.CConvert;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
 using CIpRemoteDb.CIpData;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Tree node stored as a nested set: Left and Right bound each subtree, and T must be the
     /// concrete subclass itself.

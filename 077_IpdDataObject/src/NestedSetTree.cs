@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 using RenlaNix;
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {

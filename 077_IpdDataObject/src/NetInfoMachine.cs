@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CManageBitmap;
-using RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// The base block is 36 bytes: 1 unicode-flag byte, 2 bytes of NumMulticam, 4 + 4 bytes of
     /// bitmaps, 21 bytes of name, 3 single-byte counters and 1 packed type byte. FromByte may read

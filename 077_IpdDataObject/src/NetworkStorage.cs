@@ -6,6 +6,7 @@ using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A storage network mapped to the NetworkStorage table. The node and sub-network lists have no
     /// FieldDBName attribute, so they are not bound to columns.
@@ -140,7 +141,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType,e);
+                global::Log.CLog.Log.AddException(m_LogType,e);
             }
             
         }

@@ -69,7 +69,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             return m_Type;
         }
@@ -139,7 +139,7 @@ namespace IpdDataObject
             {
                 // On any failure the unconverted object is returned, so the caller gets the raw
                 // value rather than an error.
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return result;
@@ -180,7 +180,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
         }
 

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using Log.CLog;
-using RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Routes program output to a main and a secondary destination, each with a port; every field
     /// is one byte on the wire.

@@ -5,13 +5,14 @@ using RenlaNix;
 
 using DBManager;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 using TheResolve;
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// On-screen display settings for six channels plus info, timecode and time flags, each held as
 	/// one byte.

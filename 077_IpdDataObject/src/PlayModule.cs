@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
@@ -5,7 +6,7 @@ namespace IpdDataObject
     using System.Linq;
     using System.Windows.Forms;
     using RenlaNix;
-    using Log.CLog;
+    using CLog = global::Log.CLog;
 
     /// <summary>
     /// One play channel: three single-byte fields selected by the top three bits of one selector

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using Log.CLog;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Player row that maps to the "Player" table through its attributes. It is never sent as
 	/// bytes.

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Levels of six playback channels, each an AudioOutputLevels, exchanged as bytes under the
     /// two-byte field selector.
@@ -54,7 +55,7 @@ namespace IpdDataObject
             }
             catch (Exception _Exception)
             {
-                Log.CLog.Log.AddException(m_LogType, _Exception);
+                global::Log.CLog.Log.AddException(m_LogType, _Exception);
             }
         } 
         #endregion
@@ -100,7 +101,7 @@ namespace IpdDataObject
             }
             catch (Exception _Exception)
             {
-                Log.CLog.Log.AddException(m_LogType, _Exception);
+                global::Log.CLog.Log.AddException(m_LogType, _Exception);
                 // On any exception the partial output is dropped and an empty array is returned
                 // rather than a truncated message.
                 res.Clear();
@@ -155,7 +156,7 @@ namespace IpdDataObject
             }
             catch (Exception _Exception)
             {
-                Log.CLog.Log.AddException(m_LogType, _Exception);
+                global::Log.CLog.Log.AddException(m_LogType, _Exception);
             }
             return StartCounter;
         }

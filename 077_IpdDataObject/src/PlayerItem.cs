@@ -7,6 +7,7 @@ using System.Diagnostics;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Record for one player channel, identified by PlayerID and located on its storage unit by
     /// LsmSerialNum and Num.
@@ -83,7 +84,7 @@ namespace IpdDataObject
         /// CanControl and DefaultName are marked as not stored in the database.
         /// </summary>
         [FieldDBName((true), "PlayerID", false, false, false, false, true)]
-        public IpdDataObject.DataPrimitif<int> PlayerID
+        public DataPrimitif<int> PlayerID
         {
             get
             {
@@ -92,7 +93,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "LsmSerialNum", true, false, false, false, true)]
-        public IpdDataObject.DataPrimitif<int> LsmSerialNum
+        public DataPrimitif<int> LsmSerialNum
         {
             get
             {
@@ -101,7 +102,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "Num", true, false, false, false, true)]
-        public IpdDataObject.DataPrimitif<byte> Num
+        public DataPrimitif<byte> Num
         {
             get
             {
@@ -110,7 +111,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "Name", false, true, false, false, true)]
-        public IpdDataObject.DataPrimitif<string> Name
+        public DataPrimitif<string> Name
         {
             get
             {
@@ -119,7 +120,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "Online", false, true, false, false, true)]
-        public IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.OnlineStatus, byte> Online
+        public DataEnum<RenlaNix.CIPRemoteConstants.OnlineStatus, byte> Online
         {
             get
             {
@@ -128,7 +129,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "PlayerLiveTrainLsmSN", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> PlayerLiveTrainLsmSN
+        public DataPrimitif<int> PlayerLiveTrainLsmSN
         {
             get
             {
@@ -137,7 +138,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "PlayerLiveTrainCamera", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<string> PlayerLiveTrainCamera
+        public DataPrimitif<string> PlayerLiveTrainCamera
         {
             get
             {
@@ -149,7 +150,7 @@ namespace IpdDataObject
         /// not present in the db
         /// </summary>
         [FieldDBName((false), "", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> LockUserID
+        public DataPrimitif<int> LockUserID
         {
             get
             {
@@ -158,7 +159,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "PgmPrvMode", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<byte> PgmPrvMode
+        public DataPrimitif<byte> PgmPrvMode
         {
             get
             {
@@ -167,7 +168,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "HasAlreadyBeenOnline", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<bool> HasAlreadyBeenOnline
+        public DataPrimitif<bool> HasAlreadyBeenOnline
         {
             get
             {
@@ -179,7 +180,7 @@ namespace IpdDataObject
         /// not present in the db
         /// </summary>
         [FieldDBName((false), "", false, false, false, false, false)]
-        public IpdDataObject.DataPrimitif<bool> CanControl
+        public DataPrimitif<bool> CanControl
         {
             get
             {
@@ -188,7 +189,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "Mode", false, true, false, false, false)]
-        public IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.Mode, byte> Mode
+        public DataEnum<RenlaNix.CIPRemoteConstants.Mode, byte> Mode
         {
             get
             {
@@ -197,7 +198,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "Role", false, true, false, false, false)]
-        public IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.Role, byte> Role
+        public DataEnum<RenlaNix.CIPRemoteConstants.Role, byte> Role
         {
             get
             {
@@ -209,7 +210,7 @@ namespace IpdDataObject
         /// Property metier not linked to the database.
         /// </summary>
         [FieldDBName((false), "DefaultName", false, true, false, false, true)]
-        public IpdDataObject.DataPrimitif<string> DefaultName
+        public DataPrimitif<string> DefaultName
         {
             get
             {
@@ -218,7 +219,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "AsWillRunLog", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<bool> AsWillRunLog
+        public DataPrimitif<bool> AsWillRunLog
         {
             get
             {
@@ -227,7 +228,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "Guid", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<Guid> Guid
+        public DataPrimitif<Guid> Guid
         {
             get
             {
@@ -236,7 +237,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "RollGroupID", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<byte> RollGroupID
+        public DataPrimitif<byte> RollGroupID
         {
             get
             {
@@ -244,7 +245,7 @@ namespace IpdDataObject
             }
         }
         [FieldDBName((true), "IndexChannel", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<byte> IndexChannel
+        public DataPrimitif<byte> IndexChannel
         {
             get
             {
@@ -473,7 +474,7 @@ namespace IpdDataObject
         #endregion
 
         #region Exported Members
-        public IpdDataObject.DataPrimitif<int> MSListID
+        public DataPrimitif<int> MSListID
         {
             get
             {
@@ -481,7 +482,7 @@ namespace IpdDataObject
             }
         }
 
-        public IpdDataObject.DataPrimitif<byte> MSListPos
+        public DataPrimitif<byte> MSListPos
         {
             get
             {
@@ -489,7 +490,7 @@ namespace IpdDataObject
             }
         }
 
-        public IpdDataObject.DataPrimitif<byte> MSListType
+        public DataPrimitif<byte> MSListType
         {
             get
             {
@@ -497,7 +498,7 @@ namespace IpdDataObject
             }
         }
 
-        public IpdDataObject.DataPrimitif<byte> MSUnsync
+        public DataPrimitif<byte> MSUnsync
         {
             get
             {
@@ -505,7 +506,7 @@ namespace IpdDataObject
             }
         }
 
-        public IpdDataObject.DataPrimitif<int> FillKeyID
+        public DataPrimitif<int> FillKeyID
         {
             get
             {
@@ -513,7 +514,7 @@ namespace IpdDataObject
             }
         }
 
-        public IpdDataObject.DataPrimitif<byte> FillKeyPos
+        public DataPrimitif<byte> FillKeyPos
         {
             get
             {
@@ -521,7 +522,7 @@ namespace IpdDataObject
             }
         }
 
-        public IpdDataObject.DataPrimitif<byte> FillKeyType
+        public DataPrimitif<byte> FillKeyType
         {
             get
             {
@@ -529,7 +530,7 @@ namespace IpdDataObject
             }
         }
 
-        public IpdDataObject.DataPrimitif<bool> LockTimeline
+        public DataPrimitif<bool> LockTimeline
         {
             get
             {

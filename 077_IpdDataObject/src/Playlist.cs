@@ -4,6 +4,7 @@ using IpdDataObject;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Record for one playlist row. Up to five keyword IDs are stored in KWID1 to KWID5, and the
     /// matching Keyword objects are loaded on demand through Keywords.
@@ -73,7 +74,7 @@ namespace IpdDataObject
         #region Exported Members
 
         [FieldDBName((true), "ID", true, false, true, false, true)]
-        public IpdDataObject.DataPrimitif<int> ID
+        public DataPrimitif<int> ID
         {
             get
             {
@@ -82,7 +83,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "Name", false, true, false, false, true)]
-        public IpdDataObject.DataPrimitif<string> Name
+        public DataPrimitif<string> Name
         {
             get
             {
@@ -91,7 +92,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "MSListID", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> MSListID
+        public DataPrimitif<int> MSListID
         {
             get
             {
@@ -100,7 +101,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "MSListPos", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<byte> MSListPos
+        public DataPrimitif<byte> MSListPos
         {
             get
             {
@@ -109,7 +110,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "MSListType", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<byte> MSListType
+        public DataPrimitif<byte> MSListType
         {
             get
             {
@@ -118,7 +119,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "GangGuid", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<Guid> GangGuid
+        public DataPrimitif<Guid> GangGuid
         {
             get
             {
@@ -127,7 +128,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "FillKeyID", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> FillKeyID
+        public DataPrimitif<int> FillKeyID
         {
             get
             {
@@ -136,7 +137,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "FillKeyPos", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<byte> FillKeyPos
+        public DataPrimitif<byte> FillKeyPos
         {
             get
             {
@@ -145,7 +146,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "FillKeyType", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<byte> FillKeyType
+        public DataPrimitif<byte> FillKeyType
         {
             get
             {
@@ -154,7 +155,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "FillKeyGuid", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<Guid> FillKeyGuid
+        public DataPrimitif<Guid> FillKeyGuid
         {
             get
             {
@@ -163,7 +164,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "KWID1", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> KWID1
+        public DataPrimitif<int> KWID1
         {
             get
             {
@@ -172,7 +173,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "KWID2", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> KWID2
+        public DataPrimitif<int> KWID2
         {
             get
             {
@@ -181,7 +182,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "KWID3", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> KWID3
+        public DataPrimitif<int> KWID3
         {
             get
             {
@@ -190,7 +191,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "KWID4", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> KWID4
+        public DataPrimitif<int> KWID4
         {
             get
             {
@@ -199,7 +200,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "KWID5", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> KWID5
+        public DataPrimitif<int> KWID5
         {
             get
             {
@@ -208,7 +209,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "TapeID", false, true, false, false, true)]
-        public IpdDataObject.DataPrimitif<string> TapeID
+        public DataPrimitif<string> TapeID
         {
             get
             {
@@ -217,7 +218,7 @@ namespace IpdDataObject
         }
 
         [FieldDBName((true), "ProfileID", false, true, false, false, false)]
-        public IpdDataObject.DataPrimitif<int> ProfileID
+        public DataPrimitif<int> ProfileID
         {
             get
             {

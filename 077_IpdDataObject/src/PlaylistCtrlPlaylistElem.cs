@@ -5,12 +5,13 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using CIpRemoteDb;
 using IPDirector.UserManagement;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Data;
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable()]
     public class PlaylistCtrlPlaylistElem : PlaylistElem , IEquatable<PlaylistCtrlPlaylistElem>
     {

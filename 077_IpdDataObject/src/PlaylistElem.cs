@@ -2,17 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 using CIpRemoteDb;
 using TorvoLinReturnCode;
 using RenlaNix;
-using RenlaNix.CManageBitmap;
-using RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
 using RenlaNix.CTimecode;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("PlaylistElem")]
     public class PlaylistElem : DataObjectBase
@@ -719,7 +720,7 @@ namespace IpdDataObject
             }
             catch (Exception exp)
             {
-                Log.CLog.Log.AddException(m_LogType, exp);
+                global::Log.CLog.Log.AddException(m_LogType, exp);
                 // Any failure, including a count that does not fit in a byte, discards the whole
                 // message. Callers then get an empty array rather than a partial one.
                 tempBytes.Clear();
@@ -963,7 +964,7 @@ namespace IpdDataObject
             }
             catch (Exception exp)
             {
-                Log.CLog.Log.AddException(m_LogType, exp);
+                global::Log.CLog.Log.AddException(m_LogType, exp);
                 // On any failure, including reading past the end of the buffer, the returned
                 // offset is the buffer length. A caller that walks the buffer therefore stops
                 // instead of re-reading. Fields decoded before the failure keep their new values.
@@ -1046,7 +1047,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
 
             return oRet;
@@ -1062,11 +1063,11 @@ namespace IpdDataObject
             try
             {
                 if (LOGINFOS)
-                    Log.CLog.Log.AddLog(-54, _Log);
+                    global::Log.CLog.Log.AddLog(-54, _Log);
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -1093,14 +1094,14 @@ namespace IpdDataObject
                         }
                         else
                         {
-                            Log.CLog.Log.AddError(m_LogType, "PlaylistElem.GetIDByGuid>" + " The Guid " + _Guid.ToString() + " not found in the DB !!!!!");
+                            global::Log.CLog.Log.AddError(m_LogType, "PlaylistElem.GetIDByGuid>" + " The Guid " + _Guid.ToString() + " not found in the DB !!!!!");
                         }
                     }
                 }
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             finally
             {
@@ -1114,7 +1115,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(m_LogType, e);
+                    global::Log.CLog.Log.AddException(m_LogType, e);
                 }
             }
             return ret;
@@ -1149,7 +1150,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             finally
             {
@@ -1163,7 +1164,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(m_LogType, e);
+                    global::Log.CLog.Log.AddException(m_LogType, e);
                 }
             }
             return ret;
@@ -1193,7 +1194,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             finally
             {
@@ -1207,7 +1208,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(m_LogType, e);
+                    global::Log.CLog.Log.AddException(m_LogType, e);
                 }
             }
             return ret;
@@ -1238,7 +1239,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             finally
             {
@@ -1252,7 +1253,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(m_LogType, e);
+                    global::Log.CLog.Log.AddException(m_LogType, e);
                 }
             }
             return ret;

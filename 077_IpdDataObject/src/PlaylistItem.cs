@@ -3,12 +3,12 @@ using System.Data;
 using System.Collections.Generic;
 using System.Text;
 
-using Log;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 using RenlaNix;
-using RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
-using RenlaNix.CUtilities;
+using static RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CUtilities;
 using System.Data.SqlClient;
 
 using ErrorManager;
@@ -18,6 +18,7 @@ using PlaylistII;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Classe representant une Playlist
 	/// </summary>

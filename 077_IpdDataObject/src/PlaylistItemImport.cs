@@ -6,6 +6,7 @@ using TheResolve;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	public class PlaylistItemImport:PlaylistItem
 	{
 		protected IMetadataController m_MetadataController;

@@ -2,11 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Log.CLog;
-using RenlaNix.CConvert;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A count-prefixed list of playlist IDs: a two-byte count followed by two bytes per ID, so
     /// three IDs take 8 bytes.

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using RenlaNix.CConvert;
-using Log.CLog;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Playlist tag row that is also exchanged as bytes. The extra trailing block is written and
     /// read only when CodageStyle is IPCLIENT, so both ends must agree on that style.

@@ -10,6 +10,7 @@ using TheResolve;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Pending playlist update record mapped to the PlaylistToDo table; it has no binary form, so
 	/// only its database fields are meaningful.

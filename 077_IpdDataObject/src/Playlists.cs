@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using RenlaNix;
 
 

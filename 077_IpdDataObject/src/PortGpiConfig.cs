@@ -1,10 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Eight GPI port bytes, sent selectively. Bit 7 (0x80) of the first selector byte selects port
     /// 0, and bit 0 (0x01) selects port 7.

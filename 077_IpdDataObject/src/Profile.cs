@@ -5,16 +5,17 @@ using System.Xml;
 using System.Data.SqlClient;
 using TorvoLinReturnCode;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 using MetadataII;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	[TableDBName("Profile")]
 	[Serializable]
 	public class Profile : DataObjectBase, IEquatable<Profile>, IXMLProfile, IXMLMetadataValues
@@ -1596,7 +1597,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {
@@ -1651,7 +1652,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {

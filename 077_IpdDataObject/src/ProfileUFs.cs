@@ -4,7 +4,7 @@ using System.Text;
 using JallaDex;
 
 #region Added for Log SA3
-using Log;
+using CLog = global::Log.CLog;
 
 using RenlaNix; 
 using System.Xml;
@@ -12,6 +12,7 @@ using System.Xml;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Must be used to deal with a UF
     /// For persistance, all the UFProfileDefinition fields must be updated

@@ -1,11 +1,12 @@
 using System;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
     #region Class QuickFilter
     [Serializable()]
     [TableDBName("QuickFilter")]
-    public class QuickFilter : System.Data.IpdDataObject.DataObjectBase
+    public class QuickFilter : DataObjectBase
     {
         #region Variables
 
@@ -15,12 +16,12 @@ namespace IpdDataObject
         /// Each subclass keeps its own static binding tables, so every instance of QuickFilter
         /// shares them and they start as null until filled elsewhere.
         /// </summary>
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> PropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> PropertiesBinding
         {
             get { return m_PropertiesBinding; }
             set { m_PropertiesBinding = value; }
         }
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> DBPropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> DBPropertiesBinding
         {
             get { return m_DBPropertiesBinding; }
             set { m_DBPropertiesBinding = value; }
@@ -35,43 +36,43 @@ namespace IpdDataObject
         /// ID is declared with new, hiding the base member, so code holding a DataObjectBase
         /// reference does not see this field.
         /// </summary>
-        [System.Data.IpdDataObject.FieldDBName(true, "ID", true, false, true, false, true)]
-        public new System.Data.IpdDataObject.DataPrimitif<Int32> ID
+        [FieldDBName(true, "ID", true, false, true, false, true)]
+        public new DataPrimitif<Int32> ID
         {
             get { return m_ID; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "Guid", false, false, false, true, true)]
-        public System.Data.IpdDataObject.DataPrimitif<System.Guid> Guid
+        [FieldDBName(true, "Guid", false, false, false, true, true)]
+        public DataPrimitif<System.Guid> Guid
         {
             get { return m_Guid; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "Name", false, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<String> Name
+        [FieldDBName(true, "Name", false, false, false, false, true)]
+        public DataPrimitif<String> Name
         {
             get { return m_Name; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "Description", false, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<String> Description
+        [FieldDBName(true, "Description", false, false, false, false, true)]
+        public DataPrimitif<String> Description
         {
             get { return m_Description; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "Display", false, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<bool> Display
+        [FieldDBName(true, "Display", false, false, false, false, true)]
+        public DataPrimitif<bool> Display
         {
             get { return m_Display; }
         }
         #endregion
         #region Internal data
 
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_ID = new System.Data.IpdDataObject.DataPrimitif<Int32>();
-        protected System.Data.IpdDataObject.DataPrimitif<Guid> m_Guid = new System.Data.IpdDataObject.DataPrimitif<Guid>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Name = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Description = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<bool> m_Display = new System.Data.IpdDataObject.DataPrimitif<bool>();
+        protected DataPrimitif<Int32> m_ID = new DataPrimitif<Int32>();
+        protected DataPrimitif<Guid> m_Guid = new DataPrimitif<Guid>();
+        protected DataPrimitif<String> m_Name = new DataPrimitif<String>();
+        protected DataPrimitif<String> m_Description = new DataPrimitif<String>();
+        protected DataPrimitif<bool> m_Display = new DataPrimitif<bool>();
         #endregion
         #region Constructors
         /// <summary>
@@ -108,8 +109,8 @@ namespace IpdDataObject
         /// These statics are per class, not per instance, so a value set through one object's
         /// property is seen by all QuickFilter objects.
         /// </summary>
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_PropertiesBinding = null;
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_DBPropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_DBPropertiesBinding = null;
         private static string m_TableName = "";
         #endregion
 	}
@@ -118,18 +119,18 @@ namespace IpdDataObject
     #region Class QuickFilterQuery
     [Serializable()]
     [TableDBName("QuickFilterQuery")]
-    public class QuickFilterQuery : System.Data.IpdDataObject.DataObjectBase
+    public class QuickFilterQuery : DataObjectBase
     {
         #region Variables
 
         #endregion
         #region Properties
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> PropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> PropertiesBinding
         {
             get { return m_PropertiesBinding; }
             set { m_PropertiesBinding = value; }
         }
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> DBPropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> DBPropertiesBinding
         {
             get { return m_DBPropertiesBinding; }
             set { m_DBPropertiesBinding = value; }
@@ -140,8 +141,8 @@ namespace IpdDataObject
             set { m_TableName = value; }
         }
  
-        [System.Data.IpdDataObject.FieldDBName(true, "QuickFilterID", true, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<Int32> QuickFilterID
+        [FieldDBName(true, "QuickFilterID", true, false, false, false, true)]
+        public DataPrimitif<Int32> QuickFilterID
         {
             get { return m_QuickFilterID; }
         }
@@ -150,23 +151,23 @@ namespace IpdDataObject
         /// Plugin is a 16-bit value compared against the PluginGridType enum cast to int when
         /// picking the query for a grid.
         /// </summary>
-        [System.Data.IpdDataObject.FieldDBName(true, "Plugin", true, false, true, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<Int16> Plugin
+        [FieldDBName(true, "Plugin", true, false, true, false, true)]
+        public DataPrimitif<Int16> Plugin
         {
             get { return m_Plugin; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "Request", false, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<String> Request
+        [FieldDBName(true, "Request", false, false, false, false, true)]
+        public DataPrimitif<String> Request
         {
             get { return m_Request; }
         }
         #endregion
         #region Internal data
 
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_QuickFilterID = new System.Data.IpdDataObject.DataPrimitif<Int32>();
-        protected System.Data.IpdDataObject.DataPrimitif<Int16> m_Plugin = new System.Data.IpdDataObject.DataPrimitif<Int16>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Request = new System.Data.IpdDataObject.DataPrimitif<String>();
+        protected DataPrimitif<Int32> m_QuickFilterID = new DataPrimitif<Int32>();
+        protected DataPrimitif<Int16> m_Plugin = new DataPrimitif<Int16>();
+        protected DataPrimitif<String> m_Request = new DataPrimitif<String>();
         #endregion
         #region Constructors
         /// <summary>
@@ -198,8 +199,8 @@ namespace IpdDataObject
         }
         #endregion
         #region Binding
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_PropertiesBinding = null;
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_DBPropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_DBPropertiesBinding = null;
         private static string m_TableName = "";
         #endregion
 	}
@@ -208,18 +209,18 @@ namespace IpdDataObject
     #region Class QuickFilterParam
     [Serializable()]
     [TableDBName("QuickFilterParam")]
-    public class QuickFilterParam : System.Data.IpdDataObject.DataObjectBase
+    public class QuickFilterParam : DataObjectBase
     {
         #region Variables
 
         #endregion
         #region Properties
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> PropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> PropertiesBinding
         {
             get { return m_PropertiesBinding; }
             set { m_PropertiesBinding = value; }
         }
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> DBPropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> DBPropertiesBinding
         {
             get { return m_DBPropertiesBinding; }
             set { m_DBPropertiesBinding = value; }
@@ -230,20 +231,20 @@ namespace IpdDataObject
             set { m_TableName = value; }
         }
  
-        [System.Data.IpdDataObject.FieldDBName(true, "ID", true, false, true, false, true)]
-        public new System.Data.IpdDataObject.DataPrimitif<Int32> ID
+        [FieldDBName(true, "ID", true, false, true, false, true)]
+        public new DataPrimitif<Int32> ID
         {
             get { return m_ID; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "QuickFilterID", true, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<Int32> QuickFilterID
+        [FieldDBName(true, "QuickFilterID", true, false, false, false, true)]
+        public DataPrimitif<Int32> QuickFilterID
         {
             get { return m_QuickFilterID; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "Name", false, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<String> Name
+        [FieldDBName(true, "Name", false, false, false, false, true)]
+        public DataPrimitif<String> Name
         {
             get { return m_Name; }
         }
@@ -251,25 +252,25 @@ namespace IpdDataObject
         /// <summary>
         /// Display is a string here, unlike the bool Display on QuickFilter.
         /// </summary>
-        [System.Data.IpdDataObject.FieldDBName(true, "Display", false, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<String> Display
+        [FieldDBName(true, "Display", false, false, false, false, true)]
+        public DataPrimitif<String> Display
         {
             get { return m_Display; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "Type", false, false, false, false, true)]
-        public System.Data.IpdDataObject.DataPrimitif<Int16> Type
+        [FieldDBName(true, "Type", false, false, false, false, true)]
+        public DataPrimitif<Int16> Type
         {
             get { return m_Type; }
         }
         #endregion
         #region Internal data
 
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_ID = new System.Data.IpdDataObject.DataPrimitif<Int32>();
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_QuickFilterID = new System.Data.IpdDataObject.DataPrimitif<Int32>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Name = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Display = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<Int16> m_Type = new System.Data.IpdDataObject.DataPrimitif<Int16>();
+        protected DataPrimitif<Int32> m_ID = new DataPrimitif<Int32>();
+        protected DataPrimitif<Int32> m_QuickFilterID = new DataPrimitif<Int32>();
+        protected DataPrimitif<String> m_Name = new DataPrimitif<String>();
+        protected DataPrimitif<String> m_Display = new DataPrimitif<String>();
+        protected DataPrimitif<Int16> m_Type = new DataPrimitif<Int16>();
         #endregion
         #region Constructors
         /// <summary>
@@ -301,8 +302,8 @@ namespace IpdDataObject
         }
         #endregion
         #region Binding
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_PropertiesBinding = null;
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_DBPropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_DBPropertiesBinding = null;
         private static string m_TableName = "";
         #endregion
 	}
@@ -376,7 +377,7 @@ namespace IpdDataObject
                 {
                     // Only after the parent has loaded is its database ID known, which the params
                     // and queries below are selected by.
-                    Log.CLog.Log.AddLog(m_LogType, "QuickFilter with Guid : '" + _guid.ToString() + "' loaded. Name is '" + QuickFilter.Name.Value + "'");
+                    global::Log.CLog.Log.AddLog(m_LogType, "QuickFilter with Guid : '" + _guid.ToString() + "' loaded. Name is '" + QuickFilter.Name.Value + "'");
 
                     QuickFilterParam quickFilterParam = new QuickFilterParam();
                     // Selecting with only QuickFilterID set fetches the params that belong to this
@@ -387,7 +388,7 @@ namespace IpdDataObject
                     m_QuickFilterParams = quickFilterParam.SelectFromDB<QuickFilterParam>(false);
                     for (int i = 0; i < QuickFilterParams.Count; i++)
                     {
-                        Log.CLog.Log.AddLog(m_LogType, "Param name : '" + QuickFilterParams[i].Name.Value + "' - Param display : '" + QuickFilterParams[i].Display.Value + "' - Param type : "+ QuickFilterParams[i].Type.Value.ToString());
+                        global::Log.CLog.Log.AddLog(m_LogType, "Param name : '" + QuickFilterParams[i].Name.Value + "' - Param display : '" + QuickFilterParams[i].Display.Value + "' - Param type : "+ QuickFilterParams[i].Type.Value.ToString());
                     }
 
                     QuickFilterQuery quickFilterQuery = new QuickFilterQuery();
@@ -397,7 +398,7 @@ namespace IpdDataObject
                     m_QuickFilterQuerys = quickFilterQuery.SelectFromDB<QuickFilterQuery>(false);
                     for (int i = 0; i < QuickFilterQuerys.Count; i++)
                     {
-                        Log.CLog.Log.AddLog(m_LogType, "Query request : '" + QuickFilterQuerys[i].Request.Value + "' - Param display : " + QuickFilterQuerys[i].Plugin.Value.ToString());
+                        global::Log.CLog.Log.AddLog(m_LogType, "Query request : '" + QuickFilterQuerys[i].Request.Value + "' - Param display : " + QuickFilterQuerys[i].Plugin.Value.ToString());
                     }
                     
                 }
@@ -405,12 +406,12 @@ namespace IpdDataObject
                 {
                     // On a failed parent load the old params and queries are left as they were.
                     bRet = false;
-                    Log.CLog.Log.AddLog(m_LogType, "Failed to load the QuickFilter with Guid : '" + _guid.ToString() + "'");
+                    global::Log.CLog.Log.AddLog(m_LogType, "Failed to load the QuickFilter with Guid : '" + _guid.ToString() + "'");
                 }
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             return bRet;
         }
@@ -435,7 +436,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             return bRet;
         }
@@ -495,7 +496,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             return sFromClause;
         }

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using Log.CLog;
-using RenlaNix.CConvert;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A recording timecode/field conversion event. A leading tag byte chooses the layout: 1 is
     /// TC-to-field success, 2 is its failure, 3 is field-to-TC success, and 4 is its failure.

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
@@ -6,7 +7,7 @@ namespace IpdDataObject
     using System.Linq;
     using System.Windows.Forms;
     using RenlaNix;
-    using Log.CLog;
+    using CLog = global::Log.CLog;
 
     /// <summary>
     /// One record channel. The selector byte chooses SLSM (0x80), up to four audio input bytes

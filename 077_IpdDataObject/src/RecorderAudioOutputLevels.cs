@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Levels of twelve recording channels, packed and read with the same selector scheme as the
     /// playback levels.
@@ -54,7 +55,7 @@ namespace IpdDataObject
             }
             catch (Exception _Exception)
             {
-                Log.CLog.Log.AddException(m_LogType, _Exception);
+                global::Log.CLog.Log.AddException(m_LogType, _Exception);
             }
         }
         #endregion
@@ -98,7 +99,7 @@ namespace IpdDataObject
             }
             catch (Exception _Exception)
             {
-                Log.CLog.Log.AddException(m_LogType, _Exception);
+                global::Log.CLog.Log.AddException(m_LogType, _Exception);
                 // Any exception yields an empty array, never a partial one.
                 res.Clear();
             }
@@ -150,7 +151,7 @@ namespace IpdDataObject
             }
             catch (Exception _Exception)
             {
-                Log.CLog.Log.AddException(m_LogType, _Exception);
+                global::Log.CLog.Log.AddException(m_LogType, _Exception);
             }
             return StartCounter;
         }

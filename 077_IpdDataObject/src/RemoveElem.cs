@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using CLog = Log.CLog;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 using System.Timers;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Wire form is three 4-byte integers in a fixed order with no field selector: playlist ID,
     /// first element ID, last element ID, so 12 bytes in all.

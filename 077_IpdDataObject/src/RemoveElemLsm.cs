@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using Log.CLog;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A request to remove a range of playlist elements: the playlist ID (2 bytes) and the first
     /// and last element IDs (4 bytes each), 10 bytes in all.

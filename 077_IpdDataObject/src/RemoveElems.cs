@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
-using RenlaNix.CManageBitmap;
+using CLog = global::Log.CLog;
+using static RenlaNix.CManageBitmap;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Up to 16 removal slots sent as a two-byte bitmap followed by the changed slots in index
     /// order.

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
-using CLog = Log.CLog;
+using static RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using CLog = global::Log.CLog;
 using System.Timers;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Container of up to 16 removal entries; a 16-bit selector before the entries says which slots
     /// follow.

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using CLog = Log.CLog;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 using System.Collections;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Holds one resource byte per trigger input, 8 in all; only the inputs flagged in the selector
     /// byte are sent.

@@ -73,7 +73,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+        global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
       }
 
       return result;
@@ -104,7 +104,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+        global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
         i = _ByteData.Length;
       }
       return i;
@@ -127,7 +127,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+        global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
       }
     }
 
@@ -155,7 +155,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+        global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
       }
       return result;
     }
@@ -172,7 +172,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+        global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
       }
     }
 
@@ -211,7 +211,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+        global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
       }
       return result;
     }
@@ -241,7 +241,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+        global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
       }
       return clone;
     }
@@ -311,7 +311,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+        global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
       }
     }
 

@@ -1,21 +1,22 @@
 using System;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
     #region Class SdtiNetworkData
     [Serializable()]
-    public class SdtiNetworkData : System.Data.IpdDataObject.DataObjectBase, IEquatable<SdtiNetworkData>
+    public class SdtiNetworkData : DataObjectBase, IEquatable<SdtiNetworkData>
     {
         #region Variables
 
         #endregion
         #region Properties
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> PropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> PropertiesBinding
         {
             get { return m_PropertiesBinding; }
             set { m_PropertiesBinding = value; }
         }
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> DBPropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> DBPropertiesBinding
         {
             get { return m_DBPropertiesBinding; }
             set { m_DBPropertiesBinding = value; }
@@ -30,54 +31,54 @@ namespace IpdDataObject
         /// None of these fields is mapped to a database column; the object only lives in memory and
         /// byte streams.
         /// </summary>
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, false, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<UInt32> MachineID
+        [FieldDBName(false, "", false, false, false, false, false)]
+        public DataPrimitif<UInt32> MachineID
         {
             get { return m_MachineID; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, false, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<Byte> NetworkId
+        [FieldDBName(false, "", false, false, false, false, false)]
+        public DataPrimitif<Byte> NetworkId
         {
             get { return m_NetworkId; }
         }
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, false, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<Byte> NumUser
+        [FieldDBName(false, "", false, false, false, false, false)]
+        public DataPrimitif<Byte> NumUser
         {
             get { return m_NumUser; }
         }
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<String> IpAddress
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataPrimitif<String> IpAddress
         {
             get { return m_IpAddress; }
         }
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<String> IpAddress2
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataPrimitif<String> IpAddress2
         {
             get { return m_IpAddress2; }
         }
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<Int32> Port
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataPrimitif<Int32> Port
         {
             get { return m_Port; }
         }
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<Int32> Port2
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataPrimitif<Int32> Port2
         {
             get { return m_Port2; }
         }
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<String> User
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataPrimitif<String> User
         {
             get { return m_User; }
         }
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<String> Pass
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataPrimitif<String> Pass
         {
             get { return m_Pass; }
         }
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<String> Name
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataPrimitif<String> Name
         {
             get { return m_Name; }
         }
@@ -85,20 +86,20 @@ namespace IpdDataObject
         /// <summary>
         /// The enum is kept as a byte in the data wrapper.
         /// </summary>
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.TypeMachine, Byte> TypeMachine
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataEnum<RenlaNix.CIPRemoteConstants.TypeMachine, Byte> TypeMachine
         {
             get { return m_TypeMachine; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.TypeSDTI, Byte> TypeSDTI
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataEnum<RenlaNix.CIPRemoteConstants.TypeSDTI, Byte> TypeSDTI
         {
             get { return m_TypeSDTI; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(false, "", false, true, false, false, false)]
-        public System.Data.IpdDataObject.DataPrimitif<Int32> NumSDTI
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataPrimitif<Int32> NumSDTI
         {
             get { return m_NumSDTI; }
         }
@@ -106,22 +107,22 @@ namespace IpdDataObject
         #endregion
         #region Internal data
 
-        protected System.Data.IpdDataObject.DataPrimitif<UInt32> m_MachineID = new System.Data.IpdDataObject.DataPrimitif<UInt32>();
-        protected System.Data.IpdDataObject.DataPrimitif<Byte> m_NumUser = new System.Data.IpdDataObject.DataPrimitif<Byte>();
-        protected System.Data.IpdDataObject.DataPrimitif<Byte> m_NetworkId = new System.Data.IpdDataObject.DataPrimitif<Byte>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_IpAddress = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_IpAddress2 = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_Port = new System.Data.IpdDataObject.DataPrimitif<Int32>();
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_Port2 = new System.Data.IpdDataObject.DataPrimitif<Int32>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_User = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Pass = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Name = new System.Data.IpdDataObject.DataPrimitif<String>();
+        protected DataPrimitif<UInt32> m_MachineID = new DataPrimitif<UInt32>();
+        protected DataPrimitif<Byte> m_NumUser = new DataPrimitif<Byte>();
+        protected DataPrimitif<Byte> m_NetworkId = new DataPrimitif<Byte>();
+        protected DataPrimitif<String> m_IpAddress = new DataPrimitif<String>();
+        protected DataPrimitif<String> m_IpAddress2 = new DataPrimitif<String>();
+        protected DataPrimitif<Int32> m_Port = new DataPrimitif<Int32>();
+        protected DataPrimitif<Int32> m_Port2 = new DataPrimitif<Int32>();
+        protected DataPrimitif<String> m_User = new DataPrimitif<String>();
+        protected DataPrimitif<String> m_Pass = new DataPrimitif<String>();
+        protected DataPrimitif<String> m_Name = new DataPrimitif<String>();
 
-        protected System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.TypeMachine, Byte> m_TypeMachine = new System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.TypeMachine, byte>();
+        protected DataEnum<RenlaNix.CIPRemoteConstants.TypeMachine, Byte> m_TypeMachine = new DataEnum<RenlaNix.CIPRemoteConstants.TypeMachine, byte>();
 
-        protected System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.TypeSDTI, Byte> m_TypeSDTI = new System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.TypeSDTI, byte>();
+        protected DataEnum<RenlaNix.CIPRemoteConstants.TypeSDTI, Byte> m_TypeSDTI = new DataEnum<RenlaNix.CIPRemoteConstants.TypeSDTI, byte>();
 
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_NumSDTI = new System.Data.IpdDataObject.DataPrimitif<Int32>();
+        protected DataPrimitif<Int32> m_NumSDTI = new DataPrimitif<Int32>();
         #endregion
         #region Constructors
         /// <summary>
@@ -167,7 +168,7 @@ namespace IpdDataObject
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException(m_LogType, _ex);
+                global::Log.CLog.Log.AddException(m_LogType, _ex);
             }
             return rByte.ToArray();
         }
@@ -198,7 +199,7 @@ namespace IpdDataObject
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException(m_LogType, _ex);
+                global::Log.CLog.Log.AddException(m_LogType, _ex);
                 // On a short or bad buffer the counter jumps to the end, so a caller looping on
                 // the return value stops.
                 iCounter = _ByteData.Length;
@@ -217,26 +218,26 @@ namespace IpdDataObject
         }
         #endregion
         #region Binding
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_PropertiesBinding = null;
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_DBPropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_DBPropertiesBinding = null;
         private static string m_TableName = "";
         #endregion
 	}
     #endregion
     #region Class SdtiNetworkDatas
     [Serializable()]
-    public class SdtiNetworkDatas : System.Data.IpdDataObject.DataObjectBase
+    public class SdtiNetworkDatas : DataObjectBase
     {
         #region Variables
 
         #endregion
         #region Properties
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> PropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> PropertiesBinding
         {
             get { return m_PropertiesBinding; }
             set { m_PropertiesBinding = value; }
         }
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> DBPropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> DBPropertiesBinding
         {
             get { return m_DBPropertiesBinding; }
             set { m_DBPropertiesBinding = value; }
@@ -281,7 +282,7 @@ namespace IpdDataObject
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException(m_LogType, _ex);
+                global::Log.CLog.Log.AddException(m_LogType, _ex);
             }
             return rByte.ToArray();
         }
@@ -315,7 +316,7 @@ namespace IpdDataObject
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException(m_LogType, _ex);
+                global::Log.CLog.Log.AddException(m_LogType, _ex);
                 // Any fault here also ends the read at the buffer end so callers moving through a
                 // larger buffer do not loop.
                 iCounter = _ByteData.Length;
@@ -325,8 +326,8 @@ namespace IpdDataObject
 
         #endregion
         #region Binding
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_PropertiesBinding = null;
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_DBPropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_DBPropertiesBinding = null;
         private static string m_TableName = "";
         #endregion
 	}

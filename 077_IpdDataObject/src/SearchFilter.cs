@@ -1,21 +1,22 @@
 using System;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region Class SearchFilter
     [Serializable()]
     [TableDBName("SearchFilter")]
-    public class SearchFilter : System.Data.IpdDataObject.DataObjectBase, IEquatable<SearchFilter>
+    public class SearchFilter : DataObjectBase, IEquatable<SearchFilter>
     {
         #region Variables
 
         #endregion
         #region Properties
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> PropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> PropertiesBinding
         {
             get { return m_PropertiesBinding; }
             set { m_PropertiesBinding = value; }
         }
-        internal override System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> DBPropertiesBinding
+        internal override System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> DBPropertiesBinding
         {
             get { return m_DBPropertiesBinding; }
             set { m_DBPropertiesBinding = value; }
@@ -29,27 +30,27 @@ namespace IpdDataObject
         /// <summary>
         /// ID hides the base ID with new, like the other table classes.
         /// </summary>
-        [System.Data.IpdDataObject.FieldDBName(true, "ID", true, false, true, false,true)]
-        public new System.Data.IpdDataObject.DataPrimitif<Int32> ID
+        [FieldDBName(true, "ID", true, false, true, false,true)]
+        public new DataPrimitif<Int32> ID
         {
             get { return m_ID; }
         }
-        [System.Data.IpdDataObject.FieldDBName(true, "Name", false, false, false, false,true)]
-        public System.Data.IpdDataObject.DataPrimitif<String> Name
+        [FieldDBName(true, "Name", false, false, false, false,true)]
+        public DataPrimitif<String> Name
         {
             get { return m_Name; }
         }
         /// <summary>
         /// Type is the plugin grid the filter belongs to, stored as a byte.
         /// </summary>
-        [System.Data.IpdDataObject.FieldDBName(true, "Type", false, false, false, false,true)]
-        public System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.PluginGridType,Byte> Type
+        [FieldDBName(true, "Type", false, false, false, false,true)]
+        public DataEnum<RenlaNix.CIPRemoteConstants.PluginGridType,Byte> Type
         {
             get { return m_Type; }
         }
 
-        [System.Data.IpdDataObject.FieldDBName(true, "Owner", false, false, false, false,true)]
-        public System.Data.IpdDataObject.DataPrimitif<Int32> Owner
+        [FieldDBName(true, "Owner", false, false, false, false,true)]
+        public DataPrimitif<Int32> Owner
         {
             get { return m_Owner; }
         }
@@ -57,36 +58,36 @@ namespace IpdDataObject
         /// These quick search fields carry a different fourth attribute flag from the ID, Name and
         /// Type fields above.
         /// </summary>
-        [System.Data.IpdDataObject.FieldDBName(true, "QuickTextSearch", false, true, false, false,true)]
-        public System.Data.IpdDataObject.DataPrimitif<String> QuickTextSearch
+        [FieldDBName(true, "QuickTextSearch", false, true, false, false,true)]
+        public DataPrimitif<String> QuickTextSearch
         {
             get { return m_QuickTextSearch; }
         }
-        [System.Data.IpdDataObject.FieldDBName(true, "QuickTCSearch", false, true, false, false,true)]
-        public System.Data.IpdDataObject.DataObject<TimeCode> QuickTCSearch
+        [FieldDBName(true, "QuickTCSearch", false, true, false, false,true)]
+        public DataObject<TimeCode> QuickTCSearch
         {
             get { return m_QuickTCSearch; }
         }
-        [System.Data.IpdDataObject.FieldDBName(true, "KeywordRecursive", false, true, false, false,true)]
-        public System.Data.IpdDataObject.DataPrimitif<bool> KeywordRecursive
+        [FieldDBName(true, "KeywordRecursive", false, true, false, false,true)]
+        public DataPrimitif<bool> KeywordRecursive
         {
             get { return m_KeywordRecursive; }
         }
         #endregion
         #region Internal data
 
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_ID = new System.Data.IpdDataObject.DataPrimitif<Int32>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Name = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.PluginGridType,Byte> m_Type = new System.Data.IpdDataObject.DataEnum<RenlaNix.CIPRemoteConstants.PluginGridType, Byte>();
+        protected DataPrimitif<Int32> m_ID = new DataPrimitif<Int32>();
+        protected DataPrimitif<String> m_Name = new DataPrimitif<String>();
+        protected DataEnum<RenlaNix.CIPRemoteConstants.PluginGridType,Byte> m_Type = new DataEnum<RenlaNix.CIPRemoteConstants.PluginGridType, Byte>();
         /// <summary>
         /// m_Description has no public property or FieldDBName attribute, so it is not bound to a
         /// column.
         /// </summary>
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_Description = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataPrimitif<Int32> m_Owner = new System.Data.IpdDataObject.DataPrimitif<Int32>();
-        protected System.Data.IpdDataObject.DataPrimitif<String> m_QuickTextSearch = new System.Data.IpdDataObject.DataPrimitif<String>();
-        protected System.Data.IpdDataObject.DataObject<TimeCode> m_QuickTCSearch = new System.Data.IpdDataObject.DataObject<TimeCode>();
-        protected System.Data.IpdDataObject.DataPrimitif<Boolean> m_KeywordRecursive = new System.Data.IpdDataObject.DataPrimitif<bool>();
+        protected DataPrimitif<String> m_Description = new DataPrimitif<String>();
+        protected DataPrimitif<Int32> m_Owner = new DataPrimitif<Int32>();
+        protected DataPrimitif<String> m_QuickTextSearch = new DataPrimitif<String>();
+        protected DataObject<TimeCode> m_QuickTCSearch = new DataObject<TimeCode>();
+        protected DataPrimitif<Boolean> m_KeywordRecursive = new DataPrimitif<bool>();
         #endregion
         #region Constructors
         /// <summary>
@@ -128,8 +129,8 @@ namespace IpdDataObject
         }
         #endregion
         #region Binding
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_PropertiesBinding = null;
-        private static System.Collections.Generic.Dictionary<string, System.Data.IpdDataObject.DataObjectBaseBinding> m_DBPropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<string, DataObjectBaseBinding> m_DBPropertiesBinding = null;
         private static string m_TableName = "";
         #endregion
 	}

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps to the Session table. Each column is a DataPrimitif wrapper exposed read-only, so
     /// callers change values through the wrapper and never replace it.
@@ -13,6 +14,12 @@ namespace IpdDataObject
     [TableDBName("Session")]
     public class Session : DataObjectBase, IEquatable<Session>
     {
+        private static Dictionary<String, DataObjectBaseBinding> s_PropertiesBinding = null;
+        private static Dictionary<String, DataObjectBaseBinding> s_DBPropertiesBinding = null;
+        private static String s_TableName = "Session";
+        internal override Dictionary<String, DataObjectBaseBinding> PropertiesBinding { get { return s_PropertiesBinding; } set { s_PropertiesBinding = value; } }
+        internal override Dictionary<String, DataObjectBaseBinding> DBPropertiesBinding { get { return s_DBPropertiesBinding; } set { s_DBPropertiesBinding = value; } }
+        public override string TableName { get { return s_TableName; } set { s_TableName = value; } }
         //------------------------------------------------//
         #region FIELD
 

@@ -1,10 +1,11 @@
 using System;
 using System.Data.Common;
-using Log;
+using CLog = global::Log.CLog;
 using IpdDataObject.Interfaces;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps to the SessionProfile join table; SessionID plus ProfileID form the key of a row.
     /// </summary>
@@ -12,6 +13,12 @@ namespace IpdDataObject
     [TableDBName("SessionProfile")]
     public class SessionProfile : DataObjectBase
     {
+        private static System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> s_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> s_DBPropertiesBinding = null;
+        private static String s_TableName = "SessionProfile";
+        internal override System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> PropertiesBinding { get { return s_PropertiesBinding; } set { s_PropertiesBinding = value; } }
+        internal override System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> DBPropertiesBinding { get { return s_DBPropertiesBinding; } set { s_DBPropertiesBinding = value; } }
+        public override string TableName { get { return s_TableName; } set { s_TableName = value; } }
         //------------------------------------------------//
         #region FIELD
         //------------------------------------------------//        

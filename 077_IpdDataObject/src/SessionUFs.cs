@@ -1,9 +1,10 @@
 using System;
 using System.Data.Common;
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps to the SessionUFs table and links one session to one user-field definition. It holds
     /// the value, default and display order of that field for the session.
@@ -12,6 +13,12 @@ namespace IpdDataObject
     [TableDBName("SessionUFs")]
     public class SessionUFs : DataObjectBase
     {
+        private static System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> s_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> s_DBPropertiesBinding = null;
+        private static String s_TableName = "SessionUFs";
+        internal override System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> PropertiesBinding { get { return s_PropertiesBinding; } set { s_PropertiesBinding = value; } }
+        internal override System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> DBPropertiesBinding { get { return s_DBPropertiesBinding; } set { s_DBPropertiesBinding = value; } }
+        public override string TableName { get { return s_TableName; } set { s_TableName = value; } }
         //------------------------------------------------//
         #region FIELD
         //------------------------------------------------//             

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
-using CLog = Log.CLog;
+using static RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using CLog = global::Log.CLog;
 using System.Timers;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Server setup message made of up to five optional sections. Which sections are present comes
     /// from the FieldSelector bits, which are not part of these bytes.

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CManageBitmap;
-using RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	
 	/// <summary>
 	/// One operator's basic replay setup, sent as an 8-byte bitmap followed by the values of the
@@ -411,7 +412,7 @@ namespace IpdDataObject {
 			catch (Exception e) {
 				// If a field fails, the error is logged and the bytes gathered so far are still
 				// returned. The caller can receive a shorter payload than the bitmap announces.
-				Log.CLog.Log.AddException( m_LogType, e ) ;
+				global::Log.CLog.Log.AddException( m_LogType, e ) ;
 			}
 			return bytes.ToArray() ;
 		}
@@ -712,7 +713,7 @@ namespace IpdDataObject {
 				// A truncated buffer raises an index exception part way through. Fields read
 				// before that point keep their new values. Returning the buffer length tells a
 				// chaining caller that nothing usable is left.
-				Log.CLog.Log.AddException( m_LogType, e ) ;
+				global::Log.CLog.Log.AddException( m_LogType, e ) ;
 				nextposition = _ByteData.Length ;
 			}
 			return nextposition ;

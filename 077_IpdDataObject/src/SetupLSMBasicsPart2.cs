@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
-using Log;
+using static RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Settings block for the replay controller, encoded as a selector followed by the fields it
     /// selects. FromByte reads a 4-byte selector and then walks the fields in the order of

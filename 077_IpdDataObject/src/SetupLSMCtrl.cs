@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CManageBitmap;
+using static RenlaNix.CManageBitmap;
 using IpdDataObject.Resource;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using ParamManager.CParamManagement;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Setup of the serial ports and of the primary and secondary controller and port slots. Each
     /// field is one byte, and a 32-bit field selector decides which fields travel in a message.

@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CManageBitmap;
+using static RenlaNix.CManageBitmap;
 using IpdDataObject.Resource;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using ParamManager.CParamManagement;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Setup of up to 8 trigger inputs, each with a device, command and port byte. A 32-bit field
     /// selector picks which of them are sent.

@@ -5,13 +5,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using CLog = Log.CLog;
+using CLog = global::Log.CLog;
 using CConvert = RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
+using static RenlaNix.CManageBitmap;
 #endregion
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     public class SetupLSMResources : DataObjectBase, IEquatable<SetupLSMResources>
     {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Video source record mapped to the "Source" table through its FieldDBName-tagged properties.
     /// </summary>

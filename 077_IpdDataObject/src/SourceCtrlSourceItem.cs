@@ -8,6 +8,7 @@ using IpdDataObject.Classes;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
   /// <summary>
   /// Data object for a source of type SourceCtrlSource. Beyond the base SourceItem fields, it holds
   /// growing-asset, encoder, gang and control state. LoadFromDB also fills its video format and
@@ -227,7 +228,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(m_LogType, ex);
+        global::Log.CLog.Log.AddException(m_LogType, ex);
         source = null;
       }
 
@@ -275,7 +276,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(m_LogType, ex);
+        global::Log.CLog.Log.AddException(m_LogType, ex);
       }
 
       return result;
@@ -326,7 +327,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(m_LogType, ex);
+        global::Log.CLog.Log.AddException(m_LogType, ex);
       }
       finally
       {
@@ -346,7 +347,7 @@ namespace IpdDataObject
         }
         catch (Exception ex)
         {
-          Log.CLog.Log.AddException(m_LogType, ex);
+          global::Log.CLog.Log.AddException(m_LogType, ex);
         }
       }
     }
@@ -391,7 +392,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(m_LogType, ex);
+        global::Log.CLog.Log.AddException(m_LogType, ex);
       }
       finally
       {
@@ -411,7 +412,7 @@ namespace IpdDataObject
         }
         catch (Exception ex)
         {
-          Log.CLog.Log.AddException(m_LogType, ex);
+          global::Log.CLog.Log.AddException(m_LogType, ex);
         }
       }
 
@@ -474,7 +475,7 @@ namespace IpdDataObject
       }
       catch (Exception ex)
       {
-        Log.CLog.Log.AddException(m_LogType, ex);
+        global::Log.CLog.Log.AddException(m_LogType, ex);
       }
       finally
       {
@@ -494,7 +495,7 @@ namespace IpdDataObject
         }
         catch (Exception ex)
         {
-          Log.CLog.Log.AddException(m_LogType, ex);
+          global::Log.CLog.Log.AddException(m_LogType, ex);
         }
       }
 

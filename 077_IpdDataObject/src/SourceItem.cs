@@ -12,10 +12,11 @@ using RenlaNix.CSystemBase;
 
 using CIpDbParamManager;
 
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// SourceItem class
     /// </summary>

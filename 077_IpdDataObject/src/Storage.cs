@@ -5,15 +5,16 @@ using System.Collections.Generic;
 using TorvoLinReturnCode.General;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.SynchroDB;
-using Log;
+using CLog = global::Log.CLog;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 using IpdDataObject.XFile;
 using System.Net;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Element of Storage Manager
     /// =========================

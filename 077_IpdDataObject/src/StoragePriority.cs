@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
   /// <summary>
   /// Maps one row of the StoragePriority table.
   /// </summary>

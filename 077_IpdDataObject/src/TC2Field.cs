@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Timestamp linking a timecode seen on one camera of an LSM to a video field number.
     /// </summary>

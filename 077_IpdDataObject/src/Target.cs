@@ -5,6 +5,7 @@ using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable()]
     [TableDBName("Target")]
     public class Target : DataObjectBase

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CIPRemoteConstants;
-using RenlaNix.CConvert;
+using static RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Définit une classe capable d'échanger les informations relatives aux progressions d'exécution des 
     /// jobs en rapport avec l'historique des jobs. En théorie les jobs en cours pour les quels une notion
@@ -263,7 +264,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return data.ToArray();
         }
@@ -336,7 +337,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On any parse failure the offset jumps to the end of the buffer, so a caller
                 // reading a list stops instead of reading from a misaligned position.
                 index = _ByteData.Length;
@@ -441,13 +442,13 @@ namespace IpdDataObject
                     }
                     else
                     {
-                        Log.CLog.Log.AddError(m_LogType, "Cannot found related recorder for JobID=" + this.ID.Value);
+                        global::Log.CLog.Log.AddError(m_LogType, "Cannot found related recorder for JobID=" + this.ID.Value);
                     }
                 }
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             finally
             {
@@ -468,7 +469,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(m_LogType, e);
+                    global::Log.CLog.Log.AddException(m_LogType, e);
                 }
             }
         }

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Définition d'une classe capable d'échanger les différentes progression de job compris dans la 
     /// liste target job history (c'est à dire les jobs fils des TargetToDo). La seule et unique liste 
@@ -84,7 +85,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return data.ToArray();
         }
@@ -131,7 +132,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // Entries parsed before the failure stay in the list.
                 index = _ByteData.Length;
             }

@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CIPRemoteConstants;
-using RenlaNix.CConvert;
+using static RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CConvert;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Pending target job: which asset (AssetID) the job works on and which target (TargetID) it
     /// goes to. It has no byte form; only the database binding carries it.

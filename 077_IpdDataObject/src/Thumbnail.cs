@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CConvert;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CConvert;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Thumbnail row: which XML unit it belongs to, how it was grabbed and where the image file is
     /// stored.

@@ -3,13 +3,14 @@ using System.Collections.Generic;
 
 
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 
 
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Information globale sur le timecode du player
     /// source = GIF

@@ -5,6 +5,7 @@ using RecorderManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Arguments of the timeline configuration command, serialized as a fixed 26-byte record
     /// (offsets 0 to 25) in which every field sits at a set position.
@@ -335,7 +336,7 @@ namespace IpdDataObject
             {
                 // On any failure the partial buffer is discarded, so callers get an empty array
                 // rather than a truncated record.
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 m_ByteArray.Clear();
             }    
             return m_ByteArray.ToArray();
@@ -443,7 +444,7 @@ namespace IpdDataObject
             }
             catch (Exception v_Excp)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 // If the buffer is too short or the read fails, the returned offset jumps to the
                 // buffer end, so a caller parsing more data stops there; fields read before the
                 // failure keep their new values.

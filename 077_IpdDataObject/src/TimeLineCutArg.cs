@@ -6,6 +6,7 @@ using RecorderManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Classe pour les arguments de la commande Timeline Cut
     /// </summary>
@@ -68,7 +69,7 @@ namespace IpdDataObject
             }
             catch (Exception v_Excp)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 // A failure clears the base bytes too, so the result is either complete or empty.
                 m_ByteArray.Clear();
             }
@@ -107,7 +108,7 @@ namespace IpdDataObject
             }
             catch (Exception v_Excp)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 // A short buffer moves the offset to the buffer end so that outer parsers stop.
                 v_StartCounter = _ByteData.Length;
             }

@@ -14,6 +14,7 @@ using EMXFBase;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Timeline element stored in the TimeLineElem table. Each FieldDBName property binds a column
     /// to a wrapper that tracks whether its value was set. Colours, the owning track and the tag
@@ -209,10 +210,10 @@ namespace IpdDataObject
         public DataObject<TimeCode> TCSourceUSR { get { return m_TCSourceUSR; } }
 
         [FieldDBName(false, "MSListID", false, false, false, true, true)]
-        public DataObject<int> MSListID { get { return m_MSListID; } }
+        public DataPrimitif<int> MSListID { get { return m_MSListID; } }
 
         [FieldDBName(false, "IsInJobRestoreList", false, false, false, false, false)]
-        public DataObject<Boolean> IsInJobRestoreList { get { return m_IsInJobRestoreList; } }
+        public DataPrimitif<Boolean> IsInJobRestoreList { get { return m_IsInJobRestoreList; } }
         #endregion
 
 
@@ -292,8 +293,8 @@ namespace IpdDataObject
         protected DataPrimitif<byte> m_DiffStatus = new DataPrimitif<byte>();
         protected DataObject<TimeCode> m_TCSourceTOD = new DataObject<TimeCode>();
         protected DataObject<TimeCode> m_TCSourceUSR = new DataObject<TimeCode>();
-        protected DataObject<int> m_MSListID = new DataObject<int>();
-        protected DataObject<Boolean> m_IsInJobRestoreList = new DataObject<Boolean>();
+        protected DataPrimitif<int> m_MSListID = new DataPrimitif<int>();
+        protected DataPrimitif<Boolean> m_IsInJobRestoreList = new DataPrimitif<Boolean>();
 
         /// <summary>
         /// Private, unlike the protected wrappers above, so a derived class can reach these only

@@ -5,21 +5,22 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
 using RenlaNix.Constants;
 using System.Windows.Forms;
 
 using TorvoLinReturnCode.General;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 
 #endregion
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Data object for one timeline row. The attributes on each field property drive both the
     /// database column mapping and the network encoding handled by the base class.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Create/edit timeline command: header from the base class followed by name, variable id,
     /// track and effect settings.
@@ -218,7 +219,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 result.Clear();
             }
             return result.ToArray();
@@ -335,7 +336,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 _CursorPos = _ByteData.Length;
             }
             return _CursorPos;

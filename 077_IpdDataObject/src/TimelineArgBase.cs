@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Common header shared by timeline commands; subclasses append their own fields after it, so
     /// the wire layout is this header followed by the subclass fields.
@@ -211,7 +212,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 result.Clear();
             }
             return result.ToArray();
@@ -277,7 +278,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 _CursorPos = _ByteData.Length;
             }
             return _CursorPos;

@@ -6,6 +6,7 @@ using RecorderManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Classe pour les arguments de la commande Timeline Delete
     /// </summary>
@@ -110,7 +111,7 @@ namespace IpdDataObject
             }
             catch (Exception v_Excp)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 // A failure empties the whole buffer, base bytes included.
                 m_ByteArray.Clear();
             }
@@ -157,7 +158,7 @@ namespace IpdDataObject
             }
             catch (Exception v_Excp)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 // On a failure the offset jumps to the buffer end, and fields read before it keep
                 // their values.
                 v_StartCounter = _ByteData.Length;

@@ -7,6 +7,7 @@ using RecorderManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Effect arguments: the base record, then IrqIn(4), duration(2), type(1), position(2), tag
 	/// count(1) = 10 bytes, followed by a variable list of GPI tags.
@@ -157,7 +158,7 @@ namespace IpdDataObject
             }
             catch (Exception v_Excp)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 m_ByteArray.Clear();
             }
             return m_ByteArray.ToArray();
@@ -235,7 +236,7 @@ namespace IpdDataObject
             }
             catch (Exception v_Excp)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 // A truncated tag list ends the parse at the buffer end, with m_GPIs partly
                 // filled.
                 v_StartCounter = _ByteData.Length;

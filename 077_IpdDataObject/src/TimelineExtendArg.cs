@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Timeline extend request. Its fields are written after the bytes of TimelineArgBase, so the
     /// base layout must stay first on both sides.
@@ -157,7 +158,7 @@ namespace IpdDataObject
             {
                 // Any encoding failure yields an empty array instead of throwing, so callers must
                 // check the length.
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 ByteArray.Clear();
             }
             return ByteArray.ToArray();
@@ -224,7 +225,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 // A short or bad buffer makes the returned index the buffer length. A caller
                 // reading a sequence therefore stops instead of misreading the rest.
                 _StartCounter = _ByteData.Length;

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using RenlaNix;
 using System.ComponentModel;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Timeline header notification. It is decode-only: ToByte produces no bytes.
     /// </summary>
@@ -339,7 +340,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 // On any failure the whole buffer is reported as consumed, and fields parsed
                 // before the failure keep their new values.
                 _StartCounter = _ByteData.Length;

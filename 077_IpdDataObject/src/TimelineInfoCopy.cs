@@ -1,15 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using RenlaNix.CConvert;
-using RenlaNix.CIPRemoteConstants;
-using RenlaNix.CManageBitmap;
+using static RenlaNix.CConvert;
+using static RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CManageBitmap;
 using RenlaNix.CPascalConvert;
-using RenlaNix.CUtilities;
-using Log.CLog;
+using static RenlaNix.CUtilities;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Embend en tant qu'information complementaire dans les TL en cours de copies.
     /// </summary>

@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Xml.Serialization;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using RenlaNix.CPascalConvert;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Class used to set the AirEdit arguments for the timeline
     /// </summary>
@@ -29,12 +30,12 @@ namespace IpdDataObject
             get { return m_ClipLouthID; }
         }
         [FieldDBName(false, "FieldShortIn", false, false, false, false, true)]
-        public DataObject<uint> FieldShortIn
+        public DataPrimitif<uint> FieldShortIn
         {
             get { return m_FieldShortIn; }
         }
         [FieldDBName(false, "FieldShortOut", false, false, false, false, true)]
-        public DataObject<uint> FieldShortOut
+        public DataPrimitif<uint> FieldShortOut
         {
             get { return m_FieldShortOut; }
         }
@@ -54,8 +55,8 @@ namespace IpdDataObject
         protected DataPrimitif<uint> m_PointIRQIn = new DataPrimitif<uint>();
         protected DataPrimitif<uint> m_PointIRQOut = new DataPrimitif<uint>();
         protected DataPrimitif<string> m_ClipLouthID = new DataPrimitif<string>();
-        protected DataObject<uint> m_FieldShortIn = new DataObject<uint>();
-        protected DataObject<uint> m_FieldShortOut = new DataObject<uint>();
+        protected DataPrimitif<uint> m_FieldShortIn = new DataPrimitif<uint>();
+        protected DataPrimitif<uint> m_FieldShortOut = new DataPrimitif<uint>();
         protected DataPrimitif<byte> m_InsertAtSecurityZone = new DataPrimitif<byte>();
         protected DataPrimitif<byte> m_FreezeOnShortIn = new DataPrimitif<byte>();
 

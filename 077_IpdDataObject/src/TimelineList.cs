@@ -1,7 +1,8 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
-    using RenlaNix.CConvert;
-    using Log.CLog;
+    using static RenlaNix.CConvert;
+    using CLog = global::Log.CLog;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
@@ -457,7 +458,7 @@ namespace IpdDataObject
             }
             catch (Exception Ex)
             {
-                Log.CLog.Log.AddException(m_LogType, Ex);
+                global::Log.CLog.Log.AddException(m_LogType, Ex);
 
                 Notification.Clear();
             }
@@ -673,7 +674,7 @@ namespace IpdDataObject
             {
                 // Failing mid-parse leaves earlier fields already overwritten. The fields after
                 // the failure point keep their old values.
-                Log.CLog.Log.AddException(m_LogType, Ex);
+                global::Log.CLog.Log.AddException(m_LogType, Ex);
 
                 // Returning the buffer length makes a batch parser stop instead of re-reading the
                 // same bytes.

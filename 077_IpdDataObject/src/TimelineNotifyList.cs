@@ -110,7 +110,7 @@ namespace IpdDataObject
             }
             catch (Exception Ex)
             {
-                Log.CLog.Log.AddException(m_LogType, Ex);
+                global::Log.CLog.Log.AddException(m_LogType, Ex);
 
                 retour = _ByteData.Length;
             }

@@ -2,12 +2,13 @@ using System;
 using System.Collections.Generic;
 
 using CConvert = RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
-using RenlaNix.CUtilities;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CUtilities;
 using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Replace-edit arguments, appended after the bytes written by TimelineArgBase. The order of
     /// the fields below is the wire order and is mirrored by FromByte.
@@ -375,7 +376,7 @@ namespace IpdDataObject
 
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 lResult.Clear();
             }
 
@@ -487,7 +488,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 liCounterRead = _ByteData.Length;
             }
 

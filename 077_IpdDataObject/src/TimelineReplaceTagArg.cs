@@ -5,6 +5,7 @@ using CConvert = RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// One tag inside a replace message. Its layout is TagTrack (2), IRQIn (4), Offset (4), Type
     /// (1), then TAG_MAX_PARAM_SIZE parameter bytes.
@@ -95,7 +96,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 lResult.Clear();
             }
 
@@ -145,7 +146,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 liCounterRead = _ByteData.Length;
             }
 

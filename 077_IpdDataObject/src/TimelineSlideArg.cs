@@ -5,6 +5,7 @@ using CConvert = RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Slide-edit arguments, appended after the TimelineArgBase bytes. The layout is EditInPointIrq
     /// (4), signed Offset (4) and ClipCreation (1).
@@ -100,7 +101,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 lResult.Clear();
             }
 
@@ -141,7 +142,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 liCounterRead = _ByteData.Length;
             }
 

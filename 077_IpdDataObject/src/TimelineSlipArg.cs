@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Slip argument: the base header followed by a 4-byte in-point, a 4-byte signed offset and a
     /// 1-byte clip-creation flag, 9 bytes after the header.
@@ -72,7 +73,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On any failure the whole buffer, header included, is dropped, so callers get an
                 // empty array and never a partial frame.
                 l_list.Clear();
@@ -111,7 +112,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On failure the index jumps to the end of the buffer so a caller parsing several
                 // objects in sequence stops instead of reading misaligned data.
                 l_Index = _ByteData.Length;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Status reply: 4-byte serial number, 2-byte timeline number, 1-byte error code and a 150-byte
     /// reason, 157 bytes with no base header.
@@ -152,7 +153,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 l_list.Clear();
             }
             return l_list.ToArray();
@@ -217,7 +218,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On failure the index is set to the buffer end so sequential parsing stops.
                 l_Index = _ByteData.Length;
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Tag record: 1-byte struct version, 4-byte in-point, 4-byte offset, 1-byte type and a 32-byte
     /// param block, 42 bytes on the wire.
@@ -173,7 +174,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 l_list.Clear();
             }
             return l_list.ToArray();
@@ -231,7 +232,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On failure the index moves to the buffer end so sequential parsing stops.
                 l_Index = _ByteData.Length;
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Tag argument: base header, then 4-byte in-point, 4-byte offset, 1-byte type, 32-byte param
     /// and 4-byte last offset, 45 bytes after the header.
@@ -96,7 +97,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // The base header is discarded too, so a failure gives an empty array.
                 l_list.Clear();
             }
@@ -157,7 +158,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // Jumping to the buffer end stops further parsing of this data.
                 l_Index = _ByteData.Length;
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Track record: version, timeline number, track number, LSM track number, fixed-size name,
     /// VarID size byte, fixed-size VarID, type, mute and element count.
@@ -271,7 +272,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 l_list.Clear();
             }
             return l_list.ToArray();
@@ -380,7 +381,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On failure the index moves to the buffer end so callers parsing several tracks
                 // stop here.
                 l_Index = _ByteData.Length;

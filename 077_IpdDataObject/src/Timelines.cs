@@ -137,7 +137,7 @@ namespace IpdDataObject
                         {
                             // An unknown header logs the offending byte and stops parsing. The
                             // element is not added, and the returned position is the buffer end.
-                            Log.CLog.Log.AddCritical(m_LogType, "TimeLines>Invalid header found at index " + liCounterRead + " and has a value of " + _ByteData[liCounterRead]);
+                            global::Log.CLog.Log.AddCritical(m_LogType, "TimeLines>Invalid header found at index " + liCounterRead + " and has a value of " + _ByteData[liCounterRead]);
                             liCounterRead = _ByteData.Length;
                             break;
                         }
@@ -147,7 +147,7 @@ namespace IpdDataObject
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 liCounterRead = _ByteData.Length;
             }
 

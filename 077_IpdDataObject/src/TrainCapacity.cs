@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Server capacity record. It has no TableDBName attribute and no FieldDBName properties, so
     /// the three capacities are not mapped to database columns through the attribute scheme shown
@@ -54,7 +55,7 @@ namespace IpdDataObject
         /// <summary>
         ///  capacité instantanée du serveur, En nombre de titres
         /// </summary>
-        public IpdDataObject.DataPrimitif<int> CapacitéRéelleInstantanée
+        public DataPrimitif<int> CapacitéRéelleInstantanée
         {
             get
             {
@@ -65,7 +66,7 @@ namespace IpdDataObject
         /// <summary>
         ///  capacité théorique du serveur calculée "maison"
         /// </summary>
-        public IpdDataObject.DataPrimitif<int> CapacitéThéorique
+        public DataPrimitif<int> CapacitéThéorique
         {
             get
             {
@@ -77,7 +78,7 @@ namespace IpdDataObject
         /// Third capacity figure, kept apart from CapacitéThéorique; it starts empty like the other
         /// two.
         /// </summary>
-        public IpdDataObject.DataPrimitif<int> CapacitéThéoriqueEstimée
+        public DataPrimitif<int> CapacitéThéoriqueEstimée
         {
             get
             {

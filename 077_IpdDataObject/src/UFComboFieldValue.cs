@@ -1,11 +1,12 @@
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Xml;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// One choice value of a custom list field. UFID and ProfileID are the two fields flagged
     /// differently from Value and Order in their FieldDBName attributes.

@@ -1,13 +1,14 @@
 using RenlaNix;
 using CIpRemoteDb;
 using IpdDataObject.Interfaces;
-using Log;
+using CLog = global::Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Xml;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Custom field definition. One row holds a separate storage table name for each record kind,
     /// plus the field's name, column and type.

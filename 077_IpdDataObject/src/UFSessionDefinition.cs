@@ -4,6 +4,7 @@ using System;
 using IpdDataObject.Interfaces;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps to the UFSessionDefinition table. It defines one user field: its name, storage column,
     /// type, allowed values and default. It implements IUserField so it can be handled alongside
@@ -13,6 +14,12 @@ namespace IpdDataObject
     [TableDBName("UFSessionDefinition")]
     public class UFSessionDefinition : DataObjectBase, IUserField
     {
+        private static System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> s_PropertiesBinding = null;
+        private static System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> s_DBPropertiesBinding = null;
+        private static String s_TableName = "UFSessionDefinition";
+        internal override System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> PropertiesBinding { get { return s_PropertiesBinding; } set { s_PropertiesBinding = value; } }
+        internal override System.Collections.Generic.Dictionary<String, DataObjectBaseBinding> DBPropertiesBinding { get { return s_DBPropertiesBinding; } set { s_DBPropertiesBinding = value; } }
+        public override string TableName { get { return s_TableName; } set { s_TableName = value; } }
         //------------------------------------------------//
         #region FIELD
         //------------------------------------------------//        

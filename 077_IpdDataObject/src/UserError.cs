@@ -4,11 +4,12 @@ using System.Data.SqlClient;
 
 using CIpDbParamManager;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps the UserError table: errors recorded against a session token and client IP, purged by
     /// age or when the token expires.

@@ -4,12 +4,13 @@ using System.Data.SqlClient;
 
 using CIpDbParamManager;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
-using Log.CLog;
-using RenlaNix.CIPRemoteConstants;
+using CLog = global::Log.CLog;
+using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps UserSessionProfiles: one row per user holding the IDs of the profile chosen for each
     /// workspace.

@@ -5,7 +5,7 @@ using IpdDataObject;
 using IpdDataObject.Enum;
 using IpdDataObject.Extractor;
 using IpdDataObject.Platinium;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using XFileManager;
 using System.Data;
 using System.Data.SqlClient;
@@ -16,6 +16,7 @@ using CIpRemoteDb;
 using TorvoLinReturnCode;
 
 namespace IpdDataObject {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// UserToken is a login session row in the UserToken table. It has no byte form.
     /// </summary>
@@ -197,7 +198,7 @@ namespace IpdDataObject {
 					sqlDelete = "DELETE FROM UserToken WHERE ExpiryDate < GETDATE();";
 					cIPRemote = new CIpRemoteDb.CIpRemoteDb("DeleteExpiredToken", m_LogType);
 					cIPRemote.Delete(out nbAffectedLine, sqlDelete);
-					Log.CLog.Log.AddLog(LogType.SYSTEM, "Delete expired token : " + nbAffectedLine.ToString());
+					global::Log.CLog.Log.AddLog(LogType.SYSTEM, "Delete expired token : " + nbAffectedLine.ToString());
 				}
 			}
 			catch (Exception ex) {

@@ -4,12 +4,13 @@ using System.Data.SqlClient;
 
 using CIpDbParamManager;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
-using Log.CLog;
-using RenlaNix.CIPRemoteConstants;
+using CLog = global::Log.CLog;
+using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps the Users table, which holds both individual user accounts and access profiles, told
     /// apart by the Type column. Every ID/Guid lookup below filters on Type, so a user Guid never

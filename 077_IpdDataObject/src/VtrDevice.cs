@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
@@ -5,7 +6,7 @@ namespace IpdDataObject
     using System.Linq;
     using System.Windows.Forms;
     using RenlaNix;
-    using Log.CLog;
+    using CLog = global::Log.CLog;
 
     /// <summary>
     /// Tape-deck description: always exactly two bytes, device type then video mode, with no

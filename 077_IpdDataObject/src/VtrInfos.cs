@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A count-prefixed array of VtrInfo entries used only in byte form; every field is marked as
     /// not stored in the database.

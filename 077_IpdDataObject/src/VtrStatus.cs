@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using RenlaNix;
 using ZaltaRel;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Holds the five status bytes reported by a tape deck and exposes each bit of interest as a
     /// property; bytes 0, 1, 2 and 4 are read, byte 3 is carried but no flag is taken from it.
@@ -97,7 +98,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 byteData.Clear();
             }
 
@@ -129,7 +130,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // On a short or missing buffer the returned position jumps to the end of the data
                 // so a caller walking the stream stops there; bytes already read stay applied.
                 counter = _ByteData.Length;
@@ -186,7 +187,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 

@@ -6,10 +6,11 @@ using System.Text;
 using CIpRemoteDb;
 using RenlaNix;
 using TorvoLinReturnCode;
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// This maps one row of the WSState table, one per processing machine. It holds the CPU and
     /// memory figures and the time until which they are valid.

@@ -3,14 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 using CIpRemoteDb;
 
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Classe servant à définir une Instance/Xfile contenant ses caractéristique défini dans la table XMLUnit
     /// </summary>

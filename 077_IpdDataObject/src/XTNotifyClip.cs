@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using CIpRemoteDb;
-using Log;
-using RenlaNix.CConvert;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region XTNotifyClip 
 
     /// <summary>

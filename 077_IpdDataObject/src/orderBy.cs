@@ -28,7 +28,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -67,7 +67,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
         }
@@ -89,7 +89,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
         }
@@ -105,7 +105,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -138,7 +138,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return strOrderBy;
@@ -180,7 +180,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 strFieldName = "";
             }
             return strFieldName;

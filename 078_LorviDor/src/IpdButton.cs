@@ -7,7 +7,7 @@ using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 
 using System.Drawing;
-using Log;
+using CLog = Log.CLog;
 
 namespace LorviDor
 {
@@ -27,7 +27,9 @@ namespace LorviDor
             MiddleRight = 5,
             BottomLeft = 6,
             BottomCenter = 7,
-            BottomRight = 8
+            BottomRight = 8,
+            // names that the dialogs of the message box, licence and error parts set
+            Center = MiddleCenter
         }
 
         public enum enumImageAlign
@@ -40,7 +42,9 @@ namespace LorviDor
             MiddleRight = 5,
             BottomLeft = 6,
             BottomCenter = 7,
-            BottomRight = 8
+            BottomRight = 8,
+            Center = MiddleCenter,
+            ImageBehindText = MiddleCenter
         }
 
         public enum enumTextImageRelation
@@ -56,13 +60,21 @@ namespace LorviDor
         public enum enumCheckState
         {
             Checked = 0,
-            Unchecked = 1
+            Unchecked = 1,
+            CentralColor = Unchecked,
+            NoCheck = Unchecked,
+            StateOff = Unchecked,
+            Fill = Unchecked
         }
 
         public enum enumSurroundType
         {
             Line = 0,
-            Fill = 1
+            Fill = 1,
+            RoundSurround = Line,
+            RecFlat = Line,
+            FullSurround = Fill,
+            Larger = Fill
         }
 
         [Category("IpDirector Style"), Description("Détermine la position du texte par rapport au bouton ")]
@@ -70,7 +82,10 @@ namespace LorviDor
         {
             Leftalign = 0,
             Center = 1,
-            Rightalign = 2
+            Rightalign = 2,
+            Normal = Center,
+            TextImage_Exact = Center,
+            Tout = Center
         }
         #endregion
 
@@ -136,7 +151,8 @@ namespace LorviDor
             Flat,
             Glass,
             Round,
-            Classic
+            Classic,
+            ImageAndText = Glass
         }
 
         public DisplayModes DisplayMode

@@ -72,6 +72,11 @@ namespace LorviDor
             this.m_Radius = radius;
         }
 
+        public RoundedRectangle(Point location, Size size, RoundedCorner RoundedCorn, float radius)
+            : this(location.X, location.Y, size.Width, size.Height, RoundedCorn, radius)
+        {
+        }
+
         #endregion
 
         #region " methodes "

@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure;
 
 namespace MonitoringManager
 {
@@ -8,7 +7,7 @@ namespace MonitoringManager
     /// Description are fixed at construction; only NumRow and RowData can change afterwards.
     /// </summary>
     [Serializable()]
-    internal class Command : ICommand
+    public class Command : ICommand
     {
         
         public ValueType Type
@@ -61,7 +60,6 @@ namespace MonitoringManager
         
         private MonitoringManager.ValueType m_Type;
         
-        private string m_LogType = "MonitoringManager";
         
         public Command(MonitoringManager.ValueType _Type, int _ID, int _NumCommand, string _Description)
         {
@@ -74,7 +72,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -90,7 +88,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,7 +9,7 @@ namespace MonitoringManager
     /// constructor and exposed directly, so callers may add to them without AddValue or AddCommand.
     /// </summary>
     [Serializable()]
-    internal class Grid : IGrid
+    public class Grid : IGrid
     {
         
         public System.Collections.Generic.List<IGridItem> ListValue
@@ -27,7 +26,6 @@ namespace MonitoringManager
         
         private System.Collections.Generic.List<ICommand> m_ListCommand;
         
-        private string m_LogType = "MonitoringManager";
         
         public Grid()
         {
@@ -38,7 +36,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -53,7 +51,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -65,7 +63,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -80,7 +78,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
     }

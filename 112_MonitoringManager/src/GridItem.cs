@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure;
 using System;
 using System.Drawing;
 
@@ -9,7 +8,7 @@ namespace MonitoringManager
     /// colour to white.
     /// </summary>
     [Serializable()]
-    internal class GridItem : IGridItem
+    public class GridItem : IGridItem
     {
         public string Name
         {
@@ -42,7 +41,6 @@ namespace MonitoringManager
         private string m_Value = "";
         
         private System.Drawing.Color m_Color = Color.White;
-        private string m_LogType = "MonitoringManager";
         
         public GridItem(string _Name, string _Value, System.Drawing.Color _Color)
         {
@@ -54,7 +52,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
     }

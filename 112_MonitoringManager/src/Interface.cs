@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure;
 
 namespace MonitoringManager
 {
@@ -7,7 +6,7 @@ namespace MonitoringManager
     /// Old-shape command. ICloneable lets a caller copy a command before changing NumRow or
     /// RowData.
     /// </summary>
-    internal interface ICommand : System.ICloneable
+    public interface ICommand : System.ICloneable
     {
         ValueType Type { get; }
         int ID { get; }
@@ -20,25 +19,25 @@ namespace MonitoringManager
     /// <summary>
     /// IGrid and IList both take commands through IListCommand.
     /// </summary>
-    internal interface IGrid : IListCommand
+    public interface IGrid : IListCommand
     {
         System.Collections.Generic.List<IGridItem> ListValue { get; }
         void AddValue(string _Name, string _Value);
         void AddValue(string _Name, string _Value, System.Drawing.Color _Color);
     }
-    internal interface IGridItem : IItemBase
+    public interface IGridItem : IItemBase
     {
         string Name { get; set; }
     }
     /// <summary>
     /// Shared by grid items, list cells and messages, so each carries a value and a colour.
     /// </summary>
-    internal interface IItemBase
+    public interface IItemBase
     {
         string Value { get; set; }
         System.Drawing.Color Color { get; set; }
     }
-    internal interface IList : IListCommand
+    public interface IList : IListCommand
     {
         int ID { get; }
         string Name { get; }
@@ -49,31 +48,31 @@ namespace MonitoringManager
         void AddRow(System.Drawing.Color _Color, string[] _Params);
         void AddRow(IListItem _ListItem);
     }
-    internal interface IListCommand
+    public interface IListCommand
     {
         System.Collections.Generic.List<ICommand> ListCommand { get; }
         void AddCommand(int _ID, string _Description);
     }
-    internal interface IListItem
+    public interface IListItem
     {
         System.Collections.Generic.List<IItemBase> ListValue { get; }
         void AddValue(string _Value);
         void AddValue(string _Value, System.Drawing.Color _Color);
     }
-    internal interface ILists
+    public interface ILists
     {
         System.Collections.Generic.List<IList> List { get; }
         void AddList(IList _List);
         IList CreateNewList(int _ID, string _Name);
     }
-    internal interface IMessage : IItemBase
+    public interface IMessage : IItemBase
     {
         int ID { get; set; }
         System.DateTime Time { get; set; }
         int IDComponent { get; set; }
         MonitoringType Type { get; set; }
     }
-    internal interface IMonitorableComponent
+    public interface IMonitorableComponent
     {
         int ID { get; }
         string Name { get; }
@@ -83,7 +82,7 @@ namespace MonitoringManager
     /// Remoting contract for old clients. Sessions come from GetIDSession and should be released
     /// with FreeIDSession.
     /// </summary>
-    internal interface IMonitoringRemoteObject
+    public interface IMonitoringRemoteObject
     {
         int GetIDSession();
         void FreeIDSession(int _IDSession);
@@ -97,12 +96,12 @@ namespace MonitoringManager
     /// <summary>
     /// ConvertMethod maps these to the infrastructure enums by name, not by number.
     /// </summary>
-    internal enum MonitoringType
+    public enum MonitoringType
     {
         Client,
         Debug,
     }
-    internal enum ValueType
+    public enum ValueType
     {
         Grid,
         List,

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,7 +9,7 @@ namespace MonitoringManager
     /// collections exist after construction and are handed out directly.
     /// </summary>
     [Serializable()]
-    internal class List : IList
+    public class List : IList
     {
         
         public int ID
@@ -47,7 +46,6 @@ namespace MonitoringManager
         private System.Collections.Generic.List<IListItem> m_ListValue;
         
         private System.Collections.Generic.List<ICommand> m_ListCommand;
-        private string m_LogType = "MonitoringManager";
         
         public List(int _ID, string _Name)
         {
@@ -61,7 +59,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
 
@@ -76,7 +74,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -88,7 +86,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -107,7 +105,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
 
@@ -122,7 +120,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -138,7 +136,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure;
 
 namespace MonitoringManager
 {
@@ -7,7 +6,7 @@ namespace MonitoringManager
     /// Serializable row of a list: an ordered set of cell values, each with its own colour.
     /// </summary>
     [Serializable()]
-    internal class ListItem : IListItem
+    public class ListItem : IListItem
     {
         
         public System.Collections.Generic.List<IItemBase> ListValue
@@ -17,7 +16,6 @@ namespace MonitoringManager
         
         private System.Collections.Generic.List<IItemBase> m_ListValue;
         
-        private string m_LogType = "MonitoringManager";
         
         public ListItem()
         {
@@ -27,7 +25,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -42,7 +40,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -54,7 +52,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
     }

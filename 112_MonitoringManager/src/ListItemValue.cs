@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure;
 
 namespace MonitoringManager
 {
@@ -7,7 +6,7 @@ namespace MonitoringManager
     /// Serializable single cell: a string and the colour to draw it in, white by default.
     /// </summary>
     [Serializable()]
-    internal class ListItemValue : IItemBase
+    public class ListItemValue : IItemBase
     {
         public string Value
         {
@@ -25,7 +24,6 @@ namespace MonitoringManager
 
         private string m_Value = string.Empty;
         
-        private string m_LogType = "MonitoringManager";
         
         public ListItemValue(string _Value, System.Drawing.Color _Color)
         {
@@ -36,7 +34,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
 

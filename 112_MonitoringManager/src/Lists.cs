@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure;
 using System;
 using System.Collections.Generic;
 
@@ -8,7 +7,7 @@ namespace MonitoringManager
     /// Serializable container of lists, in the order they are added.
     /// </summary>
     [Serializable()]
-    internal class Lists : ILists
+    public class Lists : ILists
     {
         
         public System.Collections.Generic.List<IList> List
@@ -17,7 +16,6 @@ namespace MonitoringManager
         }
         
         private System.Collections.Generic.List<IList> m_List;
-        private string m_LogType = "MonitoringManager";
         
         /// <summary>
         /// The collection is always created here; this constructor has no try/catch around it.
@@ -35,7 +33,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
         
@@ -52,7 +50,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
             return ret;
         }

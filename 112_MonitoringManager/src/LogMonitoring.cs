@@ -23,9 +23,9 @@ namespace MonitoringManager
             return "Log";
         }
 
-        public void GetData(MonitoringType _Type, ref RemotingManager.IGrid _Grid, ref RemotingManager.ILists _List)
+        public void GetData(MonitoringType _Type, ref IGrid _Grid, ref ILists _List)
         {
-            Log.iLogMonitoring oLog = Log.CLog.Log;
+            Log.iLogMonitoring oLog = Log.CLog.Log.Instance;
             try
             {
                 if (oLog.LogQueues != null)
@@ -43,7 +43,7 @@ namespace MonitoringManager
                             _Grid.AddValue(((Log.CLog.APPLICATIONS)lqi.Key).ToString(), Convert.ToString( lqi.Value.Criticals.Count +  lqi.Value.Errors.Count +  lqi.Value.Exceptions.Count +  lqi.Value.Logs.Count));
                             // The list is identified by the application key, which gives one table
                             // per queue.
-                            RemotingManager.List list = new RemotingManager.List(lqi.Key, ((Log.CLog.APPLICATIONS)lqi.Key).ToString());
+                            List list = new List(lqi.Key, ((Log.CLog.APPLICATIONS)lqi.Key).ToString());
                             list.AddColumn("Ordre");
                             list.AddColumn("Type");
                             list.AddColumn("Description");
@@ -73,14 +73,14 @@ namespace MonitoringManager
             }
             catch (System.Exception e)
             {
-                CLog.Log.AddException(m_LogType, e);
+                Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 
         /// <summary>
         /// No commands are handled, and any command sent to this component is ignored.
         /// </summary>
-        public void ExecuteCommand(int _IDSession, RemotingManager.ICommand _Command)
+        public void ExecuteCommand(int _IDSession, ICommand _Command)
         {
             
         }

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Infrastructure;
 using System;
 
 namespace MonitoringManager
@@ -7,7 +6,7 @@ namespace MonitoringManager
     /// Serializable monitoring message. IDComponent stays -1 unless set after construction.
     /// </summary>
     [Serializable()]
-    internal class Message : IMessage
+    public class Message : IMessage
     {
         
         public int ID
@@ -78,7 +77,6 @@ namespace MonitoringManager
         private System.DateTime m_Time = System.DateTime.Now;
         
         private MonitoringManager.MonitoringType m_Type;
-        private string m_LogType = "MonitoringManager";
         
         public Message(int _ID, System.DateTime _Time, string _Message, System.Drawing.Color _Color, MonitoringManager.MonitoringType _Type)
         {
@@ -92,7 +90,7 @@ namespace MonitoringManager
             }
             catch (System.Exception ex)
             {
-                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                Log.CLog.Log.AddException(MonitorManager.s_LogType, ex);
             }
         }
     }

@@ -1,10 +1,9 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure;
 
 namespace MonitoringManager
 {
     [Serializable()]
-    internal class MonitorableComponent : IMonitorableComponent
+    public class MonitorableComponent : IMonitorableComponent
     {
         
         public int ID

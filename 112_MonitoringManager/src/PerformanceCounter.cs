@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Diagnostics;
 
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using Log.CLog;
 
 namespace MonitoringManager

@@ -1,11 +1,14 @@
 namespace NetConfiguration
 {
     /// <summary>
-    /// Tells a VPN connection apart from a LAN connection.
+    /// Tells a VPN connection apart from a LAN connection (column VpnConfiguration.Type: a LAN
+    /// range is 1).
     /// </summary>
     public enum AddressType
     {
         VPN,
-        LAN
+        LAN,
+        Vpn = VPN,
+        Range = LAN
     }
 }

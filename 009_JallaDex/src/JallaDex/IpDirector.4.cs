@@ -5,8 +5,7 @@ namespace JallaDex
 	/// <summary>
 	/// Translations for IpDirector Client
 	/// </summary>
-    [Serializable]
-    public class IpDirector : JallaDexDefinition
+    public partial class IpDirector : JallaDexDefinition
 	{
         /// <summary>
         /// Texts for choosing which recorder and player channels are shown. Each entry pairs a

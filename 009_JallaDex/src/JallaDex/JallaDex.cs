@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Text;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
 
 namespace JallaDex

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using System.IO;
-using Log.CLog;
+using CLog = Log.CLog;
 
 namespace RenlaNix
 {

@@ -1,6 +1,5 @@
-using CUtilities;
+using static RenlaNix.CUtilities;
 using System.Windows.Forms;
-using CMessageBox;
 using JallaDex;
 
 namespace RenlaNix

@@ -1,6 +1,6 @@
 namespace RenlaNix
 {
-    using Log;
+    using CLog = Log.CLog;
     using MonitoringManager;
     using System;
     using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using CIPC;
 
-using logger;
 
 namespace RenlaNix
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Xml;
-using CUtilities;
+using static RenlaNix.CUtilities;
 using System.IO;
-using Log;
+using CLog = Log.CLog;
 
 namespace RenlaNix
 {

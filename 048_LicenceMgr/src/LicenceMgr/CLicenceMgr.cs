@@ -5,6 +5,7 @@ using RenlaNix;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Data.SqlClient;
+using LicenceMgr.CLicencePanel;
 
 namespace LicenceMgr
 {
@@ -577,6 +578,14 @@ namespace LicenceMgr
 				Log.CLog.Log.AddException(m_LogType, e);
 				return(false);
 			}	
+		}
+
+		/// <summary>
+		/// An option of the key that is none of the checked modules is never valid.
+		/// </summary>
+		public bool IsOptionValid(EOptionTypes _Option)
+		{
+			return false;
 		}
 
 		/// <summary>

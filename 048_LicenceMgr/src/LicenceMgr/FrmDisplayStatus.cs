@@ -7,7 +7,7 @@ using RenlaNix;
 using JallaDex;
 using X_Secure;
 
-namespace LicenceMgr
+namespace LicenceMgr.CLicencePanel
 {
 	public class FrmDisplayStatus : IpdForm
 	{

@@ -11,15 +11,16 @@ using System.Reflection;
 
 using MonitoringManager;
 using CIpDbParamManager;
-using Log;
+using CLog = Log.CLog;
 
 using LicenceMgr;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
-using RenlaNix.CPing;
-using RenlaNix.CUtilities;
+using static RenlaNix.CIPRemoteConstants;
+using CommandType = System.Data.CommandType;
+using static RenlaNix.CPing;
+using static RenlaNix.CUtilities;
 
 namespace CIpRemoteDb
 {
@@ -3418,7 +3419,7 @@ namespace CIpRemoteDb
                 _Grid.AddValue("My DateTime", nowTime.ToString("dd/MM/yyyy HH:mm:ss:ffff"));
                 _Grid.AddValue("My DateTime Corrected", nowTime.AddMilliseconds(CLog.Log.DateBaseTimeOffsetInMs).ToString("dd/MM/yyyy HH:mm:ss:ffff"));
 
-                if (_Type == MonitoringType.EXPERT)
+                if (_Type == MonitoringType.Debug)
                 {
                     _Grid.AddValue("Server Name", RenlaNix.CUtilities.CUtil.GetMachineNameFromIPAddress(WorkServerName));
                     _Grid.AddValue("Number Of Pooled Connections", s_NumberOfPooledConnections.NextValue().ToString());

@@ -1,5 +1,4 @@
 using System;
-using CLogReport;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 

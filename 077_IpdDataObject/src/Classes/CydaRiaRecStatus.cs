@@ -6,6 +6,7 @@ using Classe = IpdDataObject.Classes;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Progress and state of a recorder job. Its serialization delegates to each field, so the byte
     /// length follows the field types.
@@ -114,7 +115,7 @@ namespace IpdDataObject.Classes
             catch (Exception e)
             {
                 //others in Log file
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return datas.ToArray();
         }
@@ -142,7 +143,7 @@ namespace IpdDataObject.Classes
             catch (Exception e)
             {
                 //others in Log file
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 m_Counter = _ByteData.Length;
             }
             return m_Counter;

@@ -1,12 +1,13 @@
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region usings
 
     using TorvoLinReturnCode.TorvoLinReturnDefinition;
-    using RenlaNix.CConvert;
+    using static RenlaNix.CConvert;
     using CIpRemoteDb;
     using IpdDataObject.Errors;
-    using Log.CLog;
+    using CLog = global::Log.CLog;
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;

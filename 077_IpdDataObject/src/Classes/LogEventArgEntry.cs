@@ -1,5 +1,6 @@
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region usings
 
     using System;

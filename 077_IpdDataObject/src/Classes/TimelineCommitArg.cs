@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Commit command: the base header followed by 1 EditTL byte and 4 option bytes, 32 bytes in
     /// all.
@@ -47,7 +48,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 result.Clear();
             }
             return result.ToArray();
@@ -79,7 +80,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 _CursorPos = _ByteData.Length;
             }
             return _CursorPos;

@@ -6,6 +6,7 @@ using IpdDataObject;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Objet pour les arguments de timeline converttoplaylist
     /// </summary>
@@ -160,7 +161,7 @@ namespace IpdDataObject.Classes
             catch (Exception v_Excp)
             {
                 // Any failure empties the whole buffer, including the timeline part already added.
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
                 m_ByteArray.Clear();
             }
             return m_ByteArray.ToArray();

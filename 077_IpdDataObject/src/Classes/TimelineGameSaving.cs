@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System.ComponentModel;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Notification listing the growing clips and how far each has loaded. It carries a fixed
     /// header followed by NbGC TimelineGCInfo entries.
@@ -128,7 +129,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 ByteArray.Clear();
             }
             return ByteArray.ToArray();
@@ -184,7 +185,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 _StartCounter = _ByteData.Length;
             }
             // On success this is the index just past the last entry.
@@ -316,7 +317,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 ByteArray.Clear();
             }
             return ByteArray.ToArray();
@@ -375,7 +376,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 _StartCounter = _ByteData.Length;
             }
             return _StartCounter;

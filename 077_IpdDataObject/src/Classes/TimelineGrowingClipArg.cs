@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using RenlaNix;
 using System.Windows.Forms;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Growing-clip loading request: a count byte followed by the fixed-size Louth ids.
     /// </summary>
@@ -95,7 +96,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 ByteArray.Clear();
             }
             return ByteArray.ToArray();
@@ -138,7 +139,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 // A failed parse reports the whole buffer as consumed.
                 _StartCounter = _ByteData.Length;
             }

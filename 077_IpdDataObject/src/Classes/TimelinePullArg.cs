@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject.Classes
 {
     using System;
@@ -59,7 +60,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception Ex)
             {
-                Log.CLog.Log.AddException(m_LogType, Ex);
+                global::Log.CLog.Log.AddException(m_LogType, Ex);
 
                 Notification.Clear();
             }
@@ -100,7 +101,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception Ex)
             {
-                Log.CLog.Log.AddException(m_LogType, Ex);
+                global::Log.CLog.Log.AddException(m_LogType, Ex);
 
                 retour = _ByteData.Length;
             }

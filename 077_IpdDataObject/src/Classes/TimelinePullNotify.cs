@@ -5,6 +5,7 @@ using CConvert = RenlaNix.CConvert;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Copy-progress notice for a timeline pull. The wire layout is fixed at 13 bytes: Instance,
     /// NumUser, TicketUser (4), NetNumberSrc, NumTLSrc (2), NumTLDest (2), DuplicateRec and
@@ -166,7 +167,7 @@ namespace IpdDataObject.Classes
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 lresult.Clear();
             }
 
@@ -233,7 +234,7 @@ namespace IpdDataObject.Classes
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 liCounterRead = _ByteData.Length;
             }
 

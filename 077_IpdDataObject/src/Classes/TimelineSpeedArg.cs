@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Speed argument: base header, then 4-byte in-point, 2-byte signed numerator, 2-byte unsigned
     /// denominator and 1-byte mode, 9 bytes in all after the header.
@@ -104,7 +105,7 @@ namespace IpdDataObject.Classes
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // Clearing drops the base header as well, giving an empty result rather than a
                 // truncated one.
                 l_list.Clear();
@@ -156,7 +157,7 @@ namespace IpdDataObject.Classes
             }
             catch (System.Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
                 // Moving to the buffer end signals that nothing more can be parsed from this data.
                 l_Index = _ByteData.Length;
             }

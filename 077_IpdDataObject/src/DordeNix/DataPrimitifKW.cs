@@ -1,15 +1,16 @@
 using System;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Reflection;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 
-namespace DordeNix
+namespace IpdDataObject
 {
     /// <summary>
     /// Class permettant de generer un objet implementant <see cref="IData "/> dont la valeur est un int comportant des valeur de mot clef
     /// </summary>
     [Serializable()]
-    public class DataPrimitifKW : DataPrimitif<int>
+    public class DataPrimitifKW : DataPrimitif<int>, ICloneable
     {
         private Asset m_Owner = null;
 

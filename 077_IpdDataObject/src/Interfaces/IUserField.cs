@@ -1,6 +1,7 @@
 using System;
 
 namespace IpdDataObject.Interfaces {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// This is a user field identified by an ID and a field name.
 	/// </summary>

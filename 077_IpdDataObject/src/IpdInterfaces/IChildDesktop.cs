@@ -1,6 +1,6 @@
 using RenlaNix;
 using System.Windows.Forms;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using PlayerControler;
 using Shortcut;
 using IpdDataObject.LayOut.Objs;

@@ -1,5 +1,6 @@
 using System;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using System.Windows.Forms;
 
 namespace IpdInterfaces

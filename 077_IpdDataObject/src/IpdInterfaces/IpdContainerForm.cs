@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using RenlaNix;
 using PlayerControler;
 using Shortcut;

@@ -163,7 +163,7 @@ namespace MonitoringConnection
         static private ManualResetEvent m_MREGetInfo = new ManualResetEvent(true);
        
 
-        static private string m_LastDirectory = CLog.DefaultTORBETORLogDirectory;
+        static private string m_LastDirectory = CLog.Log.DefaultTORBETORLogDirectory;
 
         public MonitoringClient(MonitoringServer _MonitoringServer,Socket _ClientSocket)
         {

@@ -5,11 +5,13 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using IpdDataObject;
 using TorvoLinReturnCode;
-using Log;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using CLog = Log.CLog;
 using Settings;
 using UserManager;
 
 using CIpRemoteDb;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace Configuration {
 
@@ -1403,10 +1405,10 @@ namespace Configuration {
 		#endregion													
 		
 		#region CLIP													
-		public IpdDataObject.TimeCode Clip_GuardBands				  { get {
+		public TimeCode Clip_GuardBands				  { get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.CLIP_GUARDBANDS)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
-		public IpdDataObject.TimeCode Clip_DefaultDuration			  { get {
+		public TimeCode Clip_DefaultDuration			  { get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.CLIP_DEF_DUR)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		public bool Clip_SaveClipWindow								  { get {return (bool)this.GetUserSettingNoDB(CSettingInfo.SettingsID.CLIP_SAVE_CLIP_WDN).Value;}}
@@ -1425,10 +1427,10 @@ namespace Configuration {
 				return value;
 			}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return -1;}
 		}}
-		public IpdDataObject.TimeCode Clip_PreMark					  { get {
+		public TimeCode Clip_PreMark					  { get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.CLIP_PREMARK)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
-		public IpdDataObject.TimeCode Clip_PostMark					  { get {
+		public TimeCode Clip_PostMark					  { get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.CLIP_POSTMARK)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		public CSettingList.ModeId Clip_ModeId						  { get {return (CSettingList.ModeId)this.GetUserSettingNoDB(CSettingInfo.SettingsID.CLIP_MODEID).Value;}}
@@ -1436,11 +1438,11 @@ namespace Configuration {
 		
 		#region TAKE													
 		public CSettingList.VideoEffectType  Take_DefaultVideoFXType { get {return (CSettingList.VideoEffectType)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TAKE_DEF_FX_TYPE).Value;}}
-		public IpdDataObject.TimeCode Take_DefaultVideoFXDuration    { get {
+		public TimeCode Take_DefaultVideoFXDuration    { get {
 			   try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TAKE_DEF_FX_DUR)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 			   }}
 		public CSettingList.AudioEffectType Take_DefaultAudioFXType	  { get {return (CSettingList.AudioEffectType)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TAKE_DEF_AUDIO_TYPE).Value;}}
-		public IpdDataObject.TimeCode Take_DefaultAudioFXDuration	  { get {
+		public TimeCode Take_DefaultAudioFXDuration	  { get {
 			   try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TAKE_DEF_AUDIO_DUR)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 			   }}
 		#endregion													
@@ -1453,7 +1455,7 @@ namespace Configuration {
 		public bool PlayList_DisplayTimeUntilEnd							{ get {return (bool)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DSP_TIME_TILL_END).Value;}}
 		public bool PlayList_SetNewPLAsDefaultPL							{ get {return (bool)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_NEW_PL_DEF_PL).Value;}}
 		public bool PlayList_DisableDoubleClick								{ get {return (bool)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DISABLE_DBLCLK).Value;}}
-		public IpdDataObject.TimeCode PlayList_DefaultTcTrack				{ get {
+		public TimeCode PlayList_DefaultTcTrack				{ get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DEF_TC_TRACK)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		public bool PlayList_ValidateTcTrackAtBackup						{ get {return (bool)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_BACKUP_VALIDATE_TC_TRACK).Value;}}
@@ -1496,13 +1498,13 @@ namespace Configuration {
 		#endregion
 		#region default video fx
 		public CSettingList.VideoEffectType playList_DefaultVideoFXType { get {return (CSettingList.VideoEffectType)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DEF_VIDEO_FX_TYPE).Value;}}
-		public IpdDataObject.TimeCode PlayList_DefaultVideoFXDuration	{ get {
+		public TimeCode PlayList_DefaultVideoFXDuration	{ get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DEF_VIDEO_FX_DUR)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		#endregion		
 		#region default audio fx
 		public CSettingList.AudioEffectType PlayList_DefaultAudioFXType { get {return (CSettingList.AudioEffectType)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DEF_AUDIO_FX_TYPE).Value;}}
-		public IpdDataObject.TimeCode PlayList_DefaultAudioFXDuration	{ get {
+		public TimeCode PlayList_DefaultAudioFXDuration	{ get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DEF_AUDIO_FX_DUR)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		#endregion
@@ -1510,32 +1512,32 @@ namespace Configuration {
 		public CSettingList.PlayListDefTransport PlayList_DefaultStillMode { get {return (CSettingList.PlayListDefTransport)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DEF_STILL_MODE).Value;}}
 		#endregion
 		#region last to first timer
-		public IpdDataObject.TimeCode PlayList_LastToFirstTimer			{ get {
+		public TimeCode PlayList_LastToFirstTimer			{ get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DEF_LAST_FIRST_TIMER)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		#endregion
 		#region default start mode
 		public CSettingList.PlayListStartMode PlayList_DefaultStartMode	{ get {return (CSettingList.PlayListStartMode)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_DEF_START_MODE).Value;}}
-		public IpdDataObject.TimeCode PlayList_StartTime				{ get {
+		public TimeCode PlayList_StartTime				{ get {
 			try{return ((TimeSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_ONTIME)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		#endregion
 		#region Predefined effects
-		public IpdDataObject.TimeCode PlayList_PredefinedSlowEffectDuration	{ get {
+		public TimeCode PlayList_PredefinedSlowEffectDuration	{ get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_PDEF_FX_SLOW)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
-		public IpdDataObject.TimeCode PlayList_PredefinedMediumEffectDuration{ get {
+		public TimeCode PlayList_PredefinedMediumEffectDuration{ get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_PDEF_FX_MED)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
-		public IpdDataObject.TimeCode PlayList_PredefinedFastEffectDuration	{ get {
+		public TimeCode PlayList_PredefinedFastEffectDuration	{ get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_PDEF_FX_FAST)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		#endregion
 		#region roll
-		public IpdDataObject.TimeCode PlayList_PreRollDuration{ get { 
+		public TimeCode PlayList_PreRollDuration{ get { 
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_PREROLL)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 			}}
-		public IpdDataObject.TimeCode PlayList_PostrollDuration{ get { 
+		public TimeCode PlayList_PostrollDuration{ get { 
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_POSTROLL)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		#endregion
@@ -1601,19 +1603,19 @@ namespace Configuration {
 		#region TE manual
 		public CSettingList.TransitionEffectType	  TimelineManualTEType	    {get { return (CSettingList.TransitionEffectType)GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_TE_MANUAL_TYPE).Value;}} 
 		public CSettingList.TransitionEffectPosition  TimelineManualTEPosition  {get { return (CSettingList.TransitionEffectPosition)GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_TE_MANUAL_POSITION).Value;}} 
-		public IpdDataObject.TimeCode                 TimelineManualTEDuration  {get {
+		public TimeCode                 TimelineManualTEDuration  {get {
  			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_TE_MANUAL_DURATION)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 			}}
 		#endregion
 		#region TE video
 		public CSettingList.VideoEffectType	          TimelineVideoTEType       {get { return (CSettingList.VideoEffectType)GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_TE_VIDEO_TYPE).Value;}} 
 		public CSettingList.TransitionEffectPosition  TimelineVideoTEPosition   {get { return (CSettingList.TransitionEffectPosition)GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_TE_VIDEO_POSITION).Value;}} 
-		public IpdDataObject.TimeCode                 TimelineVideoTEDuration	{get {
+		public TimeCode                 TimelineVideoTEDuration	{get {
 				try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_TE_VIDEO_DURATION)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 				}}  
 		#endregion
 		#region TE audio
-		public IpdDataObject.TimeCode                 TimelineAudioTEDuration	{get {
+		public TimeCode                 TimelineAudioTEDuration	{get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_TE_AUDIO_DURATION)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}  
 		public CSettingList.TransitionEffectPosition  TimelineAudioTEPosition   {get { return (CSettingList.TransitionEffectPosition)GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_TE_AUDIO_POSITION).Value;}} 
@@ -1653,10 +1655,10 @@ namespace Configuration {
 		public CSettingList.GPIOutputDefaultType TimelineGPI6OutputType		{ get {return (CSettingList.GPIOutputDefaultType)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_GPI6_TYPE).Value;}}
 		public CSettingList.GPIOutputDefaultType TimelineGPI7OutputType		{ get {return (CSettingList.GPIOutputDefaultType)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_GPI7_TYPE).Value;}}
 		public CSettingList.GPIOutputDefaultType TimelineGPI8OutputType		{ get {return (CSettingList.GPIOutputDefaultType)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_GPI8_TYPE).Value;}}
-		public IpdDataObject.TimeCode TimelineGPIAdvanceOf { get {
+		public TimeCode TimelineGPIAdvanceOf { get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_GPI_ADVANCE_OF)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
-		public IpdDataObject.TimeCode TimelineGPIPulse { get {
+		public TimeCode TimelineGPIPulse { get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_GPI_PULSE)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
 		#endregion														
@@ -1705,10 +1707,10 @@ namespace Configuration {
 		public string Autoname_File_PlaylistName{get{
 				try{return this.GetUserSettingNoDB(CSettingInfo.SettingsID.AUTONAME_FILE_PLAYLISTNAME).ToString();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex); return "";}
 			}}
-		public IpdDataObject.TimeCode PlayList_StartOnTimeSecurityWarning { get {
+		public TimeCode PlayList_StartOnTimeSecurityWarning { get {
 				try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.PL_SOTSECURITY)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 			}}
-		public IpdDataObject.TimeCode IpEdit_InitialTimecode { get {
+		public TimeCode IpEdit_InitialTimecode { get {
 				try{return ((TimeSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.IPEDIT_INITTIMECODE)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 			}}
 		public int Timeline_GPIOnMarkIN { get {
@@ -1766,7 +1768,7 @@ namespace Configuration {
 		public TimeCode Timeline_PulseDuration_Out	{ get {
 			try{return ((DurationSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_PULSEDURATION_OUT)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 		}}
-		public IpdDataObject.TimeCode Timeline_RemainingCommitThresholdWarning { get {
+		public TimeCode Timeline_RemainingCommitThresholdWarning { get {
 				try{return ((TimeSetting)this.GetUserSettingNoDB(CSettingInfo.SettingsID.TIMELINE_COMMIT_THRESHOLD_WARNING)).ToTimeCode();}catch(Exception ex){CLog.Log.AddException(m_LogType,ex);return null;}
 			}}
 		public CSettingList.TimelineGrowingClipDisplayType Timeline_GrowingClipDisplayType { get {

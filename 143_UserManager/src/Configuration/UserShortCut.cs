@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using Log;
+using CLog = Log.CLog;
 using Shortcut;
 using System.Windows.Forms;
 using System.Data.SqlTypes;

@@ -1,5 +1,5 @@
 using System;
-using Log.CLog;
+using CLog = Log.CLog;
 using System.Collections;
 
 namespace PlayListSettings

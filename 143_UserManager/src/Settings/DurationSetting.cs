@@ -2,6 +2,7 @@
 
 using System;
 using IpdDataObject;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 #endregion
 
@@ -66,7 +67,7 @@ namespace Settings
 					return null;
 				}
 
-                IpdDataObject.TimeCode tc = new TimeCode();
+                TimeCode tc = new TimeCode();
                 tc.SetDateTime(0, 0, (uint)second, (uint)frame, false);
 
                 return tc;
@@ -113,7 +114,7 @@ namespace Settings
                         frm = 24;        
                     }
 
-                    IpdDataObject.TimeCode tc = new TimeCode(_lsm_video, RenlaNix.CIPRemoteConstants.TC_TYPE.TCT_DEFAULT);
+                    TimeCode tc = new TimeCode(_lsm_video, RenlaNix.CIPRemoteConstants.TC_TYPE.TCT_DEFAULT);
 
                     tc.SetDateTime(0, 0, (uint)sec, (uint)frm, false);
 

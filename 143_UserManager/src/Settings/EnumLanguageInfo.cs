@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 namespace Settings
 {

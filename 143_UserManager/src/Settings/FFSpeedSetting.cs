@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Log.CLog;
+using CLog = Log.CLog;
 
 namespace Settings
 {

@@ -1,8 +1,9 @@
 using System;
 using RenlaNix;
 using IpdDataObject;
-using Log.CLog;
+using CLog = Log.CLog;
 using CIpRemoteDb;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace Settings
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using IpdDataObject;
 using System.Windows.Forms;
-using Log.CLog;
+using CLog = Log.CLog;
 
 namespace Settings
 {

@@ -2,6 +2,7 @@
 
 using System;
 using IpdDataObject;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 #endregion
 
@@ -40,9 +41,9 @@ namespace Settings
 		#region Methods
 
 		/// <summary>
-		/// 25-10-07 returns IpdDataObject.TimeCode from the time setting 
+		/// 25-10-07 returns TimeCode from the time setting 
 		/// </summary>
-		/// <returns>IpdDataObject.TimeCode</returns>
+		/// <returns>TimeCode</returns>
 		public TimeCode ToTimeCode()
 		{
 			try
@@ -78,7 +79,7 @@ namespace Settings
 					return null;
 				}
 
-                IpdDataObject.TimeCode tc = new TimeCode();
+                TimeCode tc = new TimeCode();
 				tc.SetDateTime((uint)hour, (uint)minute, (uint)second, (uint)frame, false);
  
 				return tc;

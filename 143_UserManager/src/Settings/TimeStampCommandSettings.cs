@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace Settings
 {
@@ -621,7 +622,7 @@ namespace Settings
                 }
                 // The time code is built for the same _LSM_Video that was used for the cap above,
                 // so the frame count is read against that standard's rate.
-                IpdDataObject.TimeCode _Time = new IpdDataObject.TimeCode(_LSM_Video, RenlaNix.CIPRemoteConstants.TC_TYPE.TC_FLIP_FLOP_PLAY);
+                TimeCode _Time = new TimeCode(_LSM_Video, RenlaNix.CIPRemoteConstants.TC_TYPE.TC_FLIP_FLOP_PLAY);
                 // Hours and minutes are always zero here. The whole offset is carried by the
                 // seconds and frames.
                 _Time.SetDateTime(0, 0, (UInt32)_Sec, (UInt32)_Frame, false);

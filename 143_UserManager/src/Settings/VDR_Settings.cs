@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.Runtime.Remoting.Channels;
 
 using RenlaNix;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace Settings
 {
@@ -403,7 +404,7 @@ namespace Settings
                 if (_LSM_Video == 1 && tempFrame > 24)
                     tempFrame = 24; // Cap @ 24.
 
-                IpdDataObject.TimeCode TCGuardbands = new IpdDataObject.TimeCode();
+                TimeCode TCGuardbands = new TimeCode();
                 TCGuardbands.SetDateTime(0, 0, (uint)GuardbandsSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }
@@ -461,7 +462,7 @@ namespace Settings
 
                 // The variable name is shared across all these methods, but here it holds the
                 // default clip duration.
-                IpdDataObject.TimeCode TCGuardbands = new IpdDataObject.TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
+                TimeCode TCGuardbands = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
                 TCGuardbands.SetDateTime(0, 0, (uint)DefClipDurationSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }
@@ -515,7 +516,7 @@ namespace Settings
                 if (_LSM_Video == 1 && tempFrame > 24)
                     tempFrame = 24; // Cap @ 24.
 
-                IpdDataObject.TimeCode TCGuardbands = new IpdDataObject.TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
+                TimeCode TCGuardbands = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
                 TCGuardbands.SetDateTime(0, 0, (uint)PreMarkSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }
@@ -567,7 +568,7 @@ namespace Settings
                 if (_LSM_Video == 1 && tempFrame > 24)
                     tempFrame = 24;         // Cap @ 24.
 
-                IpdDataObject.TimeCode TCGuardbands = new IpdDataObject.TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
+                TimeCode TCGuardbands = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
                 TCGuardbands.SetDateTime(0, 0, (uint)PostMarkSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }
@@ -717,7 +718,7 @@ namespace Settings
                 if (_LSM_Video == 1 && tempFrame > 24)
                     tempFrame = 24; // Cap @ 24.
 
-                IpdDataObject.TimeCode TCGuardbands = new IpdDataObject.TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
+                TimeCode TCGuardbands = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
                 TCGuardbands.SetDateTime(0, 0, (uint)EffectDurAudioSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }
@@ -771,7 +772,7 @@ namespace Settings
                 if (_LSM_Video == 1 && tempFrame > 24)
                     tempFrame = 24; // Cap @ 24.
 
-                IpdDataObject.TimeCode TCGuardbands = new IpdDataObject.TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
+                TimeCode TCGuardbands = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
                 TCGuardbands.SetDateTime(0, 0, (uint)EffectDurVideoSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }
@@ -1027,7 +1028,7 @@ namespace Settings
                 if (_LSM_Video == 1 && tempFrame > 24)
                     tempFrame = 24; // Cap @ 24.
 
-                IpdDataObject.TimeCode TCGuardbands = new IpdDataObject.TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
+                TimeCode TCGuardbands = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
                 TCGuardbands.SetDateTime(0, 0, (uint)PreRollSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }
@@ -1082,7 +1083,7 @@ namespace Settings
                 if (_LSM_Video == 1 && tempFrame > 24)
                     tempFrame = 24; // Cap @ 24.
 
-                IpdDataObject.TimeCode TCGuardbands = new IpdDataObject.TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
+                TimeCode TCGuardbands = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.SMPTE_LTC);
                 TCGuardbands.SetDateTime(0, 0, (uint)PostRollSec, (uint)tempFrame, false);
                 IRQ = TCGuardbands.ToIRQ();
             }

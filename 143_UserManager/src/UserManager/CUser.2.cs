@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 namespace UserManager {
     public partial class CUser {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using TorvoLinDatabase;
 using ErrorManager;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using System.Data.SqlClient;
 using CIpRemoteDb;
 using IpdDataObject;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using CIpRemoteDb;
 using TorvoLinReturnCode;
-using Log;
+using CLog = Log.CLog;
 
 namespace UserManager
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using RenlaNix;
 using ErrorManager;

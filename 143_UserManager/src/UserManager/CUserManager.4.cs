@@ -9,7 +9,7 @@ using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 using IpdDataObject;
 using TorvoLinReturnCode;
-using Log;
+using CLog = Log.CLog;
 using MetadataII;
 
 namespace UserManager

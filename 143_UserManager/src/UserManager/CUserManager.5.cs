@@ -1,9 +1,10 @@
 using System;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using Configuration;
 using TorvoLinReturnCode;
 using MetadataII;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace UserManager
 {
@@ -1004,7 +1005,7 @@ namespace UserManager
         /// </summary>
         /// <param name="id">ID of the setting</param>
         /// <param name="setting">returned copy of element definition</param>
-        public void GetUserSetting(Settings.CSettingInfo.SettingsID id, ref IpdDataObject.TimeCode setting)
+        public void GetUserSetting(Settings.CSettingInfo.SettingsID id, ref TimeCode setting)
         {
             try
             {
@@ -1031,7 +1032,7 @@ namespace UserManager
                             // last field of the Timestr format.
                             if (Tenth > 29)
                                 return;
-                            setting = new IpdDataObject.TimeCode();
+                            setting = new TimeCode();
                             setting.SetDateTime(0, 0, (uint)Seconds, (uint)Tenth, false);
                         }
                         else if (_Setting.GetSetting(Settings.Setting.SettingType.Timestr, ref o))
@@ -1054,7 +1055,7 @@ namespace UserManager
                             int tH = Convert.ToInt32(sS.Substring(9, 2));
                             if (tH > 29)
                                 return;
-                            setting = new IpdDataObject.TimeCode();
+                            setting = new TimeCode();
                             setting.SetDateTime((uint)hH, (uint)mM, (uint)sE, (uint)tH, false);
                         }
                     }

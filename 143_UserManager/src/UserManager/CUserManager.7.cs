@@ -6,9 +6,11 @@ using JallaDex;
 
 using CIpRemoteDb;
 using Configuration;
-using Log;
+using CLog = Log.CLog;
 
 using TorvoLinReturnCode;
+
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 namespace UserManager
 {

@@ -1,7 +1,6 @@
 using System;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using JallaDex;
-using Log.LogFile;
 
 namespace TorvoLinReturnCode.IpRemoteDb
 {

@@ -1,11 +1,11 @@
-using CUtilities;
+using static RenlaNix.CUtilities;
 
 namespace RenlaNix
 {
     /// <summary>
     /// Objet générique pour le passage de paramètres
     /// </summary>
-    public class CExchangeObjects
+    public class CExchangeObject
     {
         /// <summary>
         /// Every setter is private, so these values can only be set from inside this class.

@@ -1,0 +1,23 @@
+namespace LicenceMgr
+{
+	/// <summary>
+	/// Options of the licence key that the clip manager asks for (074 makeClipWithForm). They are not
+	/// among the modules that CLicenceMgr reads from the key, so IsOptionValid refuses them.
+	/// </summary>
+	public enum EOptionTypes
+	{
+		VDCP,
+		ADI
+	}
+}
+
+namespace LicenceMgr.CLicenceStructures
+{
+	/// <summary>
+	/// Module codes as the player controler names them (compared with CLicenceOption.Code).
+	/// </summary>
+	public enum LicenceCode
+	{
+		LicencePlaylist = CLicenceMgr.PRODUCTION_PLAYLIST
+	}
+}

@@ -1,0 +1,93 @@
+namespace Log.CLog
+{
+    /// <summary>
+    /// The log types (the key of Log.LogQueues and the name of their files) and the applications
+    /// that user shortcuts belong to (column ConfigUserShortcut.Application). A value that the
+    /// parts log under as a bare number carries the name of that part's application; the names
+    /// callers spell in two ways share one value.
+    /// </summary>
+    public enum APPLICATIONS
+    {
+        Not_Defined = -1,
+        NONE = 0,
+        DBEXPLORER = 3,
+        CClientDb = DBEXPLORER,
+        INGESTPANEL = 17,
+        CIpDigitalVideoEditorDLL = 22,
+        IPLOGGER = 29,
+        CIpLogger = IPLOGGER,
+        PLAYLISTEDITOR = 38,
+        CIpPlayLists = PLAYLISTEDITOR,
+        CONTROLPANEL = 58,
+        CControlPanel = CONTROLPANEL,
+        CHANNELMGMT = 66,
+        CChannelManagement = CHANNELMGMT,
+        TIMELINE = 89,
+        CMetadataEditor = 101,
+        RECORDERPANEL = 113,
+        CRecorderPanel = RECORDERPANEL,
+        ABROLL = 188,
+        COMMONSHORTCUT = 230,
+        CHANNELEXPLORER,
+        CChannelExplorer = CHANNELEXPLORER,
+        CLIPEDITOR,
+        CClipEditor = CLIPEDITOR,
+        MINIDB,
+        VTRPANEL,
+        CVtrPanel = VTRPANEL,
+        SHORTCUTSETTINGS,
+        CIpDirector,
+        CIpTranscode,
+        CIpSeg,
+        Zeroconf,
+        LOGGING_PLAYERVIEW,
+        LOGGING_CLOGSHEETCONTROLER,
+        SERVICE_TIMELINE,
+        FCT,
+        PLAYLIST_GUI,
+        SHUTTLE_PRO,
+        E_StatusPolling,
+        Player,
+        DEBUGCLIENTIP,
+    }
+
+    /// <summary>Log types as int constants.</summary>
+    public static class LogType
+    {
+        public const int Zeroconf = (int)APPLICATIONS.Zeroconf;
+        public const int LOGGING_PLAYERVIEW = (int)APPLICATIONS.LOGGING_PLAYERVIEW;
+        public const int LOGGING_CLOGSHEETCONTROLER = (int)APPLICATIONS.LOGGING_CLOGSHEETCONTROLER;
+        public const int SERVICE_TIMELINE = (int)APPLICATIONS.SERVICE_TIMELINE;
+    }
+
+    public enum LOG_TYPE
+    {
+        FCT = (int)APPLICATIONS.FCT,
+    }
+
+    /// <summary>Log types of classes.</summary>
+    public static class ClassId
+    {
+        public const int MelvotroUser = 32;
+    }
+
+    /// <summary>
+    /// Severity of an entry, numbered as in the Level column of the test log and in the order
+    /// the monitoring view lists the queues.
+    /// </summary>
+    public enum eLogLevel
+    {
+        Critical = 1,
+        Exception,
+        Error,
+        Log,
+    }
+
+    /// <summary>
+    /// Program that wrote an entry of the test log (its column Application, shown by name in
+    /// the test log grid); no program of this code base writes that log, so it names none.
+    /// </summary>
+    public enum eLogApplication
+    {
+    }
+}
