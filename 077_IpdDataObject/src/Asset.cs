@@ -13,7 +13,6 @@ using TorvoLinReturnCode;
 using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.General;
 
-using ErrorManagerToolsApi;
 using UserManager;
 
 namespace IpdDataObject

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using CIpRemoteDb;
 using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
-using TorbetorSystemPerformance;
 
-using TorvoLinDll;
 using TorvoLinReturnCode.General;
 
 using RenlaNix;

@@ -5,7 +5,6 @@ using CIpRemoteDb;
 using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 
-using TorvoLinDll;
 using TorvoLinReturnCode.General;
 
 

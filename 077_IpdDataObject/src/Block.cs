@@ -6,7 +6,6 @@ using CIpRemoteDb;
 using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 
-using TorvoLinDll;
 using TorvoLinReturnCode.General;
 
 

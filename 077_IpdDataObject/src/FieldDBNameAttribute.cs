@@ -26,6 +26,13 @@ namespace IpdDataObject {
 		public bool UseInToString { get { return m_UseInToString; } }
 		public bool Updatable { get { return m_Updatable; } }
 		public bool UseCache { get { return m_UseCache; } }
+		// the named-property form of the attribute: [FieldDBName(DBFieldBinding = true, DBName = "ID", ...)]
+		public bool DBFieldBinding { get { return m_ExistInDB; } set { m_ExistInDB = value; } }
+		public string DBName { get { return m_FieldName; } set { m_FieldName = value; } }
+		public bool DBIsPrimaryKey { get { return m_Primary; } set { m_Primary = value; } }
+		public bool DBIsAutoIncremented { get { return m_Identity; } set { m_Identity = value; } }
+		public bool DBUpdated { get { return m_Updatable; } set { m_Updatable = value; } }
+		public bool DBCompared { get { return m_IsSecondaryKey; } set { m_IsSecondaryKey = value; } }
 
 		/// <summary>
 		/// The 7-argument form defaults both Updatable and UseCache to true.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using static RenlaNix.CConvert;
 using CLog = global::Log.CLog;
-using IpRemoteDB;
 
 namespace IpdDataObject
 {

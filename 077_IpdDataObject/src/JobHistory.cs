@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 using TorvoLinReturnCode;
 using RenlaNix;
 using static RenlaNix.CPing;
-using CIpDbParamManager.CIpDbParamManager;
+using static CIpDbParamManager.CIpDbParamManager;
 using CIpRemoteDb;
 using static RenlaNix.CIPRemoteConstants;
 using CLog = global::Log.CLog;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PlaylistDataObject;
 using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;

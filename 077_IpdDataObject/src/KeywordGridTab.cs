@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using PlaylistDataObject;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
 using System.Data.SqlClient;

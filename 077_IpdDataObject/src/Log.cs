@@ -11,7 +11,6 @@ using System.Xml;
 using static RenlaNix.CUtilities;
 using KeywordOperations;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.DVS_Utility;
 using MetadataII;
 
 namespace IpdDataObject

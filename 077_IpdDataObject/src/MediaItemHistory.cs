@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CLog = global::Log.CLog;
 using System.Data.SqlClient;
-using TorbetorMetadata;
 using System.Data;
 using CIpRemoteDb;
 using TorvoLinReturnCode;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using CLog = global::Log.CLog;
 using static RenlaNix.CConvert;
-using CIpRemoteDb.CIpData;
 
 namespace IpdDataObject
 {

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 
 using RenlaNix;
 
-using DBManager;
 
 using CLog = global::Log.CLog;
 
-using TheResolve;
 
 
 namespace IpdDataObject

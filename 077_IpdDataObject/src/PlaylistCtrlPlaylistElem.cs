@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using TorvoLinReturnCode;
 using RenlaNix;
 using CIpRemoteDb;
-using IPDirector.UserManagement;
 using CLog = global::Log.CLog;
 using System.Data;
 

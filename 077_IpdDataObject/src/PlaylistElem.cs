@@ -9,7 +9,6 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using static RenlaNix.CManageBitmap;
 using static RenlaNix.CConvert;
-using RenlaNix.CTimecode;
 
 namespace IpdDataObject
 {

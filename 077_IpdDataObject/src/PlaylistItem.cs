@@ -14,7 +14,6 @@ using System.Data.SqlClient;
 using ErrorManager;
 
 
-using PlaylistII;
 
 namespace IpdDataObject
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RenlaNix;
-using TheResolve;
 
 
 namespace IpdDataObject
@@ -15,7 +14,7 @@ namespace IpdDataObject
 		#region Properties
 
 		[FieldDBName(false, "VideoFormat", false, false, true, false, true)]
-		public TheResolve.DataEnum<CIPRemoteConstants.LSM_Video, byte> VideoFormat
+		public DataEnum<CIPRemoteConstants.LSM_Video, byte> VideoFormat
 		{
 			get 
 			{
@@ -24,7 +23,7 @@ namespace IpdDataObject
 		}
 
 		[FieldDBName(false, "WithDate", false, true, false, false, false)]
-		public TheResolve.DataPrimitif<bool> WithDate
+		public DataPrimitif<bool> WithDate
 		{
 			get
 			{
@@ -38,7 +37,7 @@ namespace IpdDataObject
 
 
 		[FieldDBName(false, "AuxTrackUmID", false, true, false, false, false)]
-		public TheResolve.DataPrimitif<String> AuxTrackUmID
+		public DataPrimitif<String> AuxTrackUmID
 		{
 			get
 			{
@@ -47,7 +46,7 @@ namespace IpdDataObject
 		}
 
 		[FieldDBName(false, "TCTrack", false, true, false, false, false)]
-		public TheResolve.DataObject<TimeCode> TCTrack
+		public DataObject<TimeCode> TCTrack
 		{
 			get 
 			{
@@ -103,10 +102,10 @@ namespace IpdDataObject
 		/// </summary>
 		#region Variable
 
-        protected TheResolve.DataEnum<CIPRemoteConstants.LSM_Video, byte> m_VideoFormat= new TheResolve.DataEnum<RenlaNix.CIPRemoteConstants.LSM_Video, byte>();
-        protected TheResolve.DataPrimitif<bool> m_WithDate = new TheResolve.DataPrimitif<bool>();
-        protected TheResolve.DataPrimitif<String> m_AuxTrackUmID = new TheResolve.DataPrimitif<String>();
-        protected TheResolve.DataObject<TimeCode> m_TCTrack = new TheResolve.DataObject<TimeCode>();
+        protected DataEnum<CIPRemoteConstants.LSM_Video, byte> m_VideoFormat= new DataEnum<RenlaNix.CIPRemoteConstants.LSM_Video, byte>();
+        protected DataPrimitif<bool> m_WithDate = new DataPrimitif<bool>();
+        protected DataPrimitif<String> m_AuxTrackUmID = new DataPrimitif<String>();
+        protected DataObject<TimeCode> m_TCTrack = new DataObject<TimeCode>();
         protected List<Int32> m_xtList = new List<Int32>();
         protected List<Int32> m_binIDs = new List<Int32>();
 	    protected List<Int32> m_PublishedGroupIds = new List<Int32>();

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 using RenlaNix;
 
-using DBManager;
 
-using TheResolve;
 
 
 namespace IpdDataObject

@@ -248,11 +248,11 @@ namespace IpdDataObject
             set { m_TableName = value; }
         }
  
-        public RenlaNix.Clonable.ClonableList<SdtiNetworkData> SdtiNetworkDataList
+        public ClonableList<SdtiNetworkData> SdtiNetworkDataList
         {
             get { return m_SdtiNetworkDataList; }
         }
-        private RenlaNix.Clonable.ClonableList<SdtiNetworkData> m_SdtiNetworkDataList = new RenlaNix.Clonable.ClonableList<SdtiNetworkData>();
+        private ClonableList<SdtiNetworkData> m_SdtiNetworkDataList = new ClonableList<SdtiNetworkData>();
         #endregion
         #region Internal data
 

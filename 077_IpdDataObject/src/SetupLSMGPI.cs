@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using static RenlaNix.CManageBitmap;
-using IpdDataObject.Resource;
 using CLog = global::Log.CLog;
-using ParamManager.CParamManagement;
 
 namespace IpdDataObject
 {

@@ -8,7 +8,6 @@ using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 using RenlaNix;
-using RenlaNix.CSystemBase;
 
 using CIpDbParamManager;
 

@@ -9,7 +9,6 @@ using CLog = global::Log.CLog;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
-using IpdDataObject.XFile;
 using System.Net;
 
 namespace IpdDataObject

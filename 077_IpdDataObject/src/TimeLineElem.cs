@@ -3,13 +3,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using IpRemoteClientSession.Manager;
-using InetSharedConst;
 using RenlaNix;
-using IpDbParamManager;
-using IpRemoteDb;
-using MXFMetadata;
-using EMXFBase;
 
 
 namespace IpdDataObject

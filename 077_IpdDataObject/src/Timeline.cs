@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 
 using static RenlaNix.CConvert;
 using static RenlaNix.CManageBitmap;
-using RenlaNix.Constants;
 using System.Windows.Forms;
 
 using TorvoLinReturnCode.General;

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using static RenlaNix.CConvert;
 using static RenlaNix.CIPRemoteConstants;
 using static RenlaNix.CManageBitmap;
-using RenlaNix.CPascalConvert;
 using static RenlaNix.CUtilities;
 using CLog = global::Log.CLog;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CLog = global::Log.CLog;
 using System.Xml.Serialization;
 using static RenlaNix.CConvert;
-using RenlaNix.CPascalConvert;
 using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataObject

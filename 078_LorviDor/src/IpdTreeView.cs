@@ -7,7 +7,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
-using TORVOLIN.Utils;
 
 namespace LorviDor
 {

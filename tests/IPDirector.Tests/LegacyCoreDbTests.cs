@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using Xunit;
 
@@ -18,7 +17,7 @@ namespace IPDirector.Tests
                 SqlDataReader reader = null;
                 TorvoLinCode code = db.Select(ref reader, "SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", "DB_GUID");
 
-                Assert.NotEqual((TorvoLinCode)General.Default.OK, code);
+                Assert.NotEqual((TorvoLinCode)TorvoLinReturnCode.General.Default.OK, code);
                 Assert.Null(reader);
                 Assert.Equal((int)CIpRemoteDb.CIpRemoteDb.EnumStatus.NOT_CONNECTED, db.Status);
                 Assert.Equal(CIpRemoteDb.CIpRemoteDb.EnumStatus.NOT_CONNECTED, CIpRemoteDb.CIpRemoteDb.TestConnectionStatus);

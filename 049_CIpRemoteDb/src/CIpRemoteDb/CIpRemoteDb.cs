@@ -260,7 +260,12 @@ namespace CIpRemoteDb
             CONNECTED = 1,
             BAD_DB_VERSION = 2,
             INCORRECT_DB_PARAM = 3,
-            EXPIRED_LICENCE = 4
+            EXPIRED_LICENCE = 4,
+            // other spellings of CONNECTED that callers use
+            OK = CONNECTED,
+            CONNECTION_OK = CONNECTED,
+            IPREMOTEDB_CONNECTED = CONNECTED,
+            Available = CONNECTED
         }
         
         /// <summary>	

@@ -6,7 +6,6 @@ namespace IpdDataObject.Classes
     using TorvoLinReturnCode.TorvoLinReturnDefinition;
     using static RenlaNix.CConvert;
     using CIpRemoteDb;
-    using IpdDataObject.Errors;
     using CLog = global::Log.CLog;
     using System;
     using System.Collections.Generic;

@@ -1,10 +1,7 @@
 using RenlaNix;
 using System.Windows.Forms;
 using CLog = global::Log.CLog;
-using PlayerControler;
 using Shortcut;
-using IpdDataObject.LayOut.Objs;
-using IpdDataObject.Global;
 
 namespace IpdInterfaces {
 	/// <summary>

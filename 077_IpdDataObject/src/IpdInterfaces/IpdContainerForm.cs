@@ -3,7 +3,6 @@ using CLog = global::Log.CLog;
 using RenlaNix;
 using PlayerControler;
 using Shortcut;
-using IpdDataObject.Global;
 
 namespace IpdInterfaces
 {

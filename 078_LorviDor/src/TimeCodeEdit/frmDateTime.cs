@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using TorvoLinDataObject;
 using JallaDex;
 using Log;
 using RenlaNix;

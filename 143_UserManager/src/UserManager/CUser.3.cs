@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using TorvoLinDatabase;
 using ErrorManager;
 using static RenlaNix.CUtilities;
 using System.Data.SqlClient;

@@ -212,7 +212,7 @@ namespace UserManager
         /// Checks an asset item action against items owned by the given user; admins are granted it
         /// without a database call.
         /// </summary>
-        public bool CanIFromUser(IpdDataObject.ASSET_ITEM _Action, int _UserID)
+        public bool CanIFromUser(ASSET_ITEM _Action, int _UserID)
         {
             try
             {

@@ -9,7 +9,6 @@ using TorvoLinReturnCode;
 using IpdDataObject;
 
 
-using RenlaNix.EventsArgsUtil;
 
 namespace UserManager
 {
