@@ -546,7 +546,7 @@ namespace IpdDataObject
                         {
                             // With no keyword left the batch holds only the DELETE, so it runs as
                             // a delete and every keyword row for the asset is removed.
-                            _IpRemoteDb.Delete(ref i, QueryText, Parameters.ToArray());
+                            _IpRemoteDb.Delete(out i, QueryText, Parameters.ToArray());
                         }
                     }
                 }
@@ -847,7 +847,7 @@ namespace IpdDataObject
                 tabparam[4] = new ParameterData("@AssetUpdated", ParameterDirection.Output, SqlDbType.Bit);
                 tabparam[5] = new ParameterData("@return_value", ParameterDirection.ReturnValue, SqlDbType.Int);
 
-                if (ipRemoteDB.ExecuteProcedure(out outStoreProc, "[TorbetorSP_UpdateVirtualLsmID]", tabparam) != General.Default.OK)
+                if (ipRemoteDB.ExecuteProcedure(out outStoreProc, "[TorbetorSP_UpdateVirtualLsmID]", tabparam) != TorvoLinReturnCode.General.Default.OK)
                     bResult = false;
                 else if (tabparam[5].Value != DBNull.Value && tabparam[5].Value != null && tabparam[5].Value is int && (int)tabparam[5].Value == 0)
                 {
@@ -916,7 +916,7 @@ namespace IpdDataObject
                 tabparam[4] = new ParameterData("@SQLStatusValid", (byte)1, ParameterDirection.Input, SqlDbType.TinyInt);
                 tabparam[5] = new ParameterData("@return_value", ParameterDirection.ReturnValue, SqlDbType.Int);
 
-                if (ipRemoteDB.ExecuteProcedure(out outStoreProc, "[TorbetorSp_UpdateVirtualLsmIDAfterDirectoryIsDeleted]", tabparam) != General.Default.OK)
+                if (ipRemoteDB.ExecuteProcedure(out outStoreProc, "[TorbetorSp_UpdateVirtualLsmIDAfterDirectoryIsDeleted]", tabparam) != TorvoLinReturnCode.General.Default.OK)
                     bResult = false;
                 else if (tabparam[5].Value != DBNull.Value && tabparam[5].Value != null && tabparam[5].Value is int && (int)tabparam[5].Value == 0)
                     bResult = true;
@@ -1489,7 +1489,7 @@ namespace IpdDataObject
 
                 _ipRemoteDB = new CIpRemoteDb.CIpRemoteDb("UpdateAssetsResume", m_LogType);
                 // IDs are ints joined as text, so the IN list holds numbers only.
-                _ipRemoteDB.Update(ref _resultUpdate, String.Format("UPDATE {0} SET AssetItemResume = dbo.TorbetorFct_GetResumeAssetItem([ID]) WHERE [ID] IN ({1})", "Asset", String.Join(", ", _assetIds.Select(id => id.ToString()).ToArray())));
+                _ipRemoteDB.Update(out _resultUpdate, String.Format("UPDATE {0} SET AssetItemResume = dbo.TorbetorFct_GetResumeAssetItem([ID]) WHERE [ID] IN ({1})", "Asset", String.Join(", ", _assetIds.Select(id => id.ToString()).ToArray())));
             }
             catch (Exception e)
             {

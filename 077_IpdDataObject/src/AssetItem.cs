@@ -1633,7 +1633,7 @@ namespace IpdDataObject
                                             //Forcage du mode
                                             string _updquery = "UPDATE MediaItem SET Mode=@1 " +
                                                            "  WHERE ID=@2";
-                                            OldNotUsed = _IpRemoteDb.Update(ref nbreRows, _updquery, (byte)m_Mode.Value, m_MediaItemID.Value) == TorvoLinReturnCode.General.Default.OK;
+                                            OldNotUsed = _IpRemoteDb.Update(out nbreRows, _updquery, (byte)m_Mode.Value, m_MediaItemID.Value) == TorvoLinReturnCode.General.Default.OK;
 
                                             if (mediaTemp.Count > 0)
                                             {
@@ -1648,7 +1648,7 @@ namespace IpdDataObject
                                                             //Update All With new MediaID
                                                             _updquery = "UPDATE MediaItem SET MediaID=@1 " +
                                                            "  WHERE MediaID=@2";
-                                                            if (_IpRemoteDb.Update(ref nbreRows, _updquery, mediaTemp[0].ID.Value, media.MediaID.Value) == TorvoLinReturnCode.General.Default.OK)
+                                                            if (_IpRemoteDb.Update(out nbreRows, _updquery, mediaTemp[0].ID.Value, media.MediaID.Value) == TorvoLinReturnCode.General.Default.OK)
                                                             {
                                                             }
                                                         }
@@ -1657,7 +1657,7 @@ namespace IpdDataObject
                                                             //Update All With previous
                                                             _updquery = "UPDATE MediaItem SET MediaID=@1 " +
                                                            "  WHERE MediaID=@2";
-                                                            if (_IpRemoteDb.Update(ref nbreRows, _updquery, media.MediaID.Value, mediaTemp[0].ID.Value) == TorvoLinReturnCode.General.Default.OK)
+                                                            if (_IpRemoteDb.Update(out nbreRows, _updquery, media.MediaID.Value, mediaTemp[0].ID.Value) == TorvoLinReturnCode.General.Default.OK)
                                                             {
                                                             }
                                                         }
@@ -1959,20 +1959,20 @@ namespace IpdDataObject
                                         if (associationWay == CIPRemoteConstants.AssociationClipElemType.MEPAS)
                                         {
                                             strSelect = "Update IdentifiantPlaylistElem set VarID = @1 where AssetGuid in(select Asset.Guid from Asset where ID = @2 )";
-                                            _IpRemoteDb.Update(ref count, strSelect, m_VarID.Value, s_Asset.ID.Value);
+                                            _IpRemoteDb.Update(out count, strSelect, m_VarID.Value, s_Asset.ID.Value);
                                             if (count > 0)
                                             {
                                                 strSelect = "Update PlaylistElem set VarID = @1 where ID in(select PlaylistElemID from IdentifiantPlaylistElem where AssetGuid in(select Asset.Guid from Asset where ID = @2 ))";
-                                                _IpRemoteDb.Update(ref count, strSelect, m_VarID.Value, s_Asset.ID.Value);
+                                                _IpRemoteDb.Update(out count, strSelect, m_VarID.Value, s_Asset.ID.Value);
                                             }
                                         }
                                         else
                                         {
                                             strSelect = "Update PlaylistElem set BoundariesMode = @1 where ID in(select PlaylistElemID from IdentifiantPlaylistElem where AssetGuid in(select Asset.Guid from Asset where ID = @2 )) AND BoundariesMode = @3";
-                                            _IpRemoteDb.Update(ref count, strSelect, (byte)CIPRemoteConstants.BoundariesMode.MANUAL, s_Asset.ID.Value, (byte)CIPRemoteConstants.BoundariesMode.OUTSIDE);
+                                            _IpRemoteDb.Update(out count, strSelect, (byte)CIPRemoteConstants.BoundariesMode.MANUAL, s_Asset.ID.Value, (byte)CIPRemoteConstants.BoundariesMode.OUTSIDE);
 
                                             strSelect = "Update IdentifiantPlaylistElem set AssetGuid = @1, ClipLouthID = @2 where AssetGuid in(select Asset.Guid from Asset where ID = @3 )";
-                                            _IpRemoteDb.Update(ref count, strSelect, System.Guid.Empty, string.Empty, s_Asset.ID.Value);
+                                            _IpRemoteDb.Update(out count, strSelect, System.Guid.Empty, string.Empty, s_Asset.ID.Value);
                                         }
                                         _varIDChanged = true;
                                     }
@@ -2090,7 +2090,7 @@ namespace IpdDataObject
                         req = "Update Asset set FillAndKeyID = NULL, FillAndKeyPos = NULL, FillAndKeyGuid = NULL where FillAndKeyID = @1";
                         if (!(s_Asset.FillKeyID.IsNull))
                         {
-                            _IpRemoteDb.Update(ref nbreRowAffected, req, s_Asset.FillKeyID.Value);
+                            _IpRemoteDb.Update(out nbreRowAffected, req, s_Asset.FillKeyID.Value);
                             s_Asset.FillKeyID.SetToNull();
                             s_Asset.FillKeyPos.SetToNull();
                             s_Asset.FillKeyGuid.SetToNull();
@@ -2101,14 +2101,14 @@ namespace IpdDataObject
                         req = "Update Asset set FillAndKeyID = NULL, FillAndKeyPos = NULL, FillAndKeyGuid = NULL where ID = @1";
                         if (!(s_Asset.FillKeyID.IsNull))
                         {
-                            _IpRemoteDb.Update(ref nbreRowAffected, req, s_Asset.ID.Value);
+                            _IpRemoteDb.Update(out nbreRowAffected, req, s_Asset.ID.Value);
                             s_Asset.FillKeyID.SetToNull();
                             s_Asset.FillKeyPos.SetToNull();
                             s_Asset.FillKeyGuid.SetToNull();
                         }
 
                         req = "Update Asset set FillAndKeyPos = FillAndKeyPos -1 where FillAndKeyID = @1 and FillAndKeyPos > @2";
-                        _IpRemoteDb.Update(ref nbreRowAffected, req, fillAndKeyID, fillAndKeyPos);
+                        _IpRemoteDb.Update(out nbreRowAffected, req, fillAndKeyID, fillAndKeyPos);
                     }
                  
                     if (historyToLog != null && historyToLog.Count > 0)
@@ -2191,7 +2191,7 @@ namespace IpdDataObject
                             _Asset.FillKeyGuid.Value = fillAndKeyGuid;
 
                             req = "Update Asset set FillAndKeyID = @1, FillAndKeyPos = @2, FillAndKeyType = @3, FillAndKeyGuid=@5, MSListID = NULL, MSListPos = NULL, GangGuid = NULL where ID IN(Select AssetID from AssetItem where ClipLouthID = @4 and AssetItem.Online = @6)";
-                            if (_IpRemoteDb.Update(ref assetIDTorbetorCode, req, fillAndKeyID, 0, CIPRemoteConstants.FillAndKeyType.SECONDARY, _Clip.FillAndKeyLouthID.Value, fillAndKeyGuid, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == TorvoLinReturnCode.General.Default.OK)
+                            if (_IpRemoteDb.Update(out assetIDTorbetorCode, req, fillAndKeyID, 0, CIPRemoteConstants.FillAndKeyType.SECONDARY, _Clip.FillAndKeyLouthID.Value, fillAndKeyGuid, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == TorvoLinReturnCode.General.Default.OK)
                             {
                             }
                         }
@@ -2222,7 +2222,7 @@ namespace IpdDataObject
                                 item.SelectFromDB<AssetItem>("Select * from AssetItem where ClipLouthID =@1 and Online = @2", new object[] { _Clip.FillAndKeyLouthID.Value, CIPRemoteConstants.OnlineStatus.ONLINE }, false, out assetItemsUpdated);
 
                                 req = "Update Asset set FillAndKeyID = @1, FillAndKeyPos = @2, FillAndKeyType = @3, FillAndKeyGuid=@5, MSListID = NULL, MSListPos = NULL, GangGuid=null where ID IN(Select AssetID from AssetItem where ClipLouthID = @4 and AssetItem.Online = @6)";
-                                if (_IpRemoteDb.Update(ref assetIDTorbetorCode, req, fillAndKeyIDAsset, 0, CIPRemoteConstants.FillAndKeyType.SECONDARY, _Clip.FillAndKeyLouthID.Value, newFillKey, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == TorvoLinReturnCode.General.Default.OK)
+                                if (_IpRemoteDb.Update(out assetIDTorbetorCode, req, fillAndKeyIDAsset, 0, CIPRemoteConstants.FillAndKeyType.SECONDARY, _Clip.FillAndKeyLouthID.Value, newFillKey, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == TorvoLinReturnCode.General.Default.OK)
                                 {
                                 }
                             }
@@ -2670,7 +2670,7 @@ namespace IpdDataObject
             {
                 string strSelect = "UPDATE AssetItemAccess SET UserID = @1 WHERE AssetItemID = @2 AND IsProprio = @3";
 
-                if (_ipRemoteDb.Update(ref _LineNb, strSelect, UserID, AssetItemID, true) == TorvoLinReturnCode.General.Default.OK)
+                if (_ipRemoteDb.Update(out _LineNb, strSelect, UserID, AssetItemID, true) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (_LineNb <= 0)
                     {
@@ -2684,7 +2684,7 @@ namespace IpdDataObject
                         else
                         {
                             strSelect = "UPDATE AssetItem SET Owner = (SELECT Login FROM Users WHERE ID = @1) WHERE ID = @2";
-                            if (_ipRemoteDb.Update(ref _LineNb, strSelect, UserID, AssetItemID) != TorvoLinReturnCode.General.Default.OK)
+                            if (_ipRemoteDb.Update(out _LineNb, strSelect, UserID, AssetItemID) != TorvoLinReturnCode.General.Default.OK)
                             {
                                 CLog.Log.AddError(m_LogType, "Cannot update AssetItem/Owner whith User " + UserID);
                                 _RetVal = false;
@@ -2694,7 +2694,7 @@ namespace IpdDataObject
                     else
                     {
                         strSelect = "UPDATE AssetItem SET Owner = (SELECT Login FROM Users where ID = @1) where ID = @2";
-                        if (_ipRemoteDb.Update(ref _LineNb, strSelect, UserID, AssetItemID) != TorvoLinReturnCode.General.Default.OK)
+                        if (_ipRemoteDb.Update(out _LineNb, strSelect, UserID, AssetItemID) != TorvoLinReturnCode.General.Default.OK)
                         {
                             CLog.Log.AddError(m_LogType, "Cannot update AssetItem/Owner whith User " + UserID);
                             _RetVal = false;

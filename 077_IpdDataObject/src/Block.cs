@@ -161,7 +161,7 @@ namespace IpdDataObject
                     // try to get a block from db
                     l_Db = new CIpRemoteDb.CIpRemoteDb("LoadFromDb", m_LogType);
 
-                    if (l_Db.Select(out l_DataReader, l_sReq) == TorvoLinReturnCode.General.Default.OK)
+                    if (l_Db.Select(ref l_DataReader, l_sReq) == TorvoLinReturnCode.General.Default.OK)
                     {
                         // Only the first row is used; when no row matches, the fields keep their
                         // previous values.
@@ -177,7 +177,7 @@ namespace IpdDataObject
 
                             // add Media Item
                             // required in this case because DataBaseView don't implement the primary key for MediaItem
-                            this.m_Asset.Value.ID.Value = l_DataReader.GetInt32(CIpRemoteDb.CIpRemoteDb.GetIndexColumnName("ID1", l_DataReader));
+                            this.m_Asset.Value.ID.Value = l_DataReader.GetInt32(l_DataReader.IPD_GetIndexColumnName("ID1"));
 
                             // set block properties
                             if (this.m_AssetItem.Value == null)
@@ -186,10 +186,10 @@ namespace IpdDataObject
                             }
                             this.m_AssetItem.Value.SetFieldValue(l_DataReader);
                             // Add Media Item
-                            m_AssetItem.Value.ID.Value = l_DataReader.GetInt32(CIpRemoteDb.CIpRemoteDb.GetIndexColumnName("ID2", l_DataReader));
+                            m_AssetItem.Value.ID.Value = l_DataReader.GetInt32(l_DataReader.IPD_GetIndexColumnName("ID2"));
 
                             // media Item
-                            this.SourceItemID.Value = l_DataReader.GetInt32(CIpRemoteDb.CIpRemoteDb.GetIndexColumnName("SourceItemID", l_DataReader));
+                            this.SourceItemID.Value = l_DataReader.GetInt32(l_DataReader.IPD_GetIndexColumnName("SourceItemID"));
 
                             l_oRet = TorvoLinReturnCode.General.Default.OK;
                         }

@@ -3938,7 +3938,7 @@ namespace IpdDataObject
                                     // Online COMPLETE media items for this serial, LsmID and
                                     // camera are set offline before the new item is saved, so only
                                     // the latest stays online.
-                                    _IpRemoteDb.Update(ref _ReturnValue, "UPDATE MediaItem SET Online=@5 WHERE LsmSerialNum=@1 AND LsmID=@2 AND Camera=@3 AND Online=@4 AND Type=@6"/*1..5*/,
+                                    _IpRemoteDb.Update(out _ReturnValue, "UPDATE MediaItem SET Online=@5 WHERE LsmSerialNum=@1 AND LsmID=@2 AND Camera=@3 AND Online=@4 AND Type=@6"/*1..5*/,
                                             m_LsmSerialNum.Value/*1*/, m_LsmID.Value/*2*/, m_Camera.Value/*3*/, OnlineStatus.ONLINE/*4*/, OnlineStatus.OFFLINE/*5*/, MediaItemType.COMPLETE/*6*/);
 
                                     s_MediaItem.LsmSerialNum.Value = m_LsmSerialNum.Value;
@@ -4481,7 +4481,7 @@ namespace IpdDataObject
                             Int32 _ReturnValue = -1;
                             // The logsheet's relevant-media count is recomputed from the table
                             // rather than incremented.
-                            _IpRemoteDb.Update(ref _ReturnValue, "update logsheet set NbrelevantMedia=(SELECT Count(0) FROM LogsheetRelevantMedia where logsheetid=@1) where ID=@1", LogsheetID);
+                            _IpRemoteDb.Update(out _ReturnValue, "update logsheet set NbrelevantMedia=(SELECT Count(0) FROM LogsheetRelevantMedia where logsheetid=@1) where ID=@1", LogsheetID);
                         }
 
                         _Req = "Select count(*) from LogsheetAsset where LogsheetID = @1 and AssetID = @2";
@@ -4533,7 +4533,7 @@ namespace IpdDataObject
             {
                 if (LOGINFOS == true)
                 {
-                    CLog.Log.AddLog((int)CLog.LogFile.DEBUGCLIENTIP, _Log);
+                    CLog.Log.AddLog((int)CLog.APPLICATIONS.DEBUGCLIENTIP, _Log);
                 }
             }
             catch (Exception _Ex)

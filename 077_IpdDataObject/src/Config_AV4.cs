@@ -20,6 +20,9 @@ namespace IpdDataObject
     [Serializable]
     public class Config_AV4 : DataObjectBase
     {
+        /// <summary>Grouping of a recorder module with the next ones (RecModule SLSM byte): off, or the 3G/DVC/SDI groupings.</summary>
+        public enum SimpleLSM : byte { simpleLSM_OFF = 0, simpleLSM_3G1, simpleLSM_3G2, simpleLSM_3G3, simpleLSM_3G4, simpleLSM_DVC, simpleLSM_SDI3G2 }
+
         /// <summary>
         /// Six record and six play modules. Each is chosen by bit i of a one-byte mapping, so this
         /// must stay at 8 or less.

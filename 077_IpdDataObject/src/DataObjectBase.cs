@@ -56,11 +56,15 @@ namespace IpdDataObject
 
         #region Public Constructor
 
+        // the shorter forms the row classes use; a row named only by its sizes keys the field cache with its type name
+        protected DataObjectBase(string _ClassName) : this(_ClassName, 0, 0) { }
+        protected DataObjectBase(int _FieldSelectorLenght, int _UnicodeFlagLength) : this(null, _FieldSelectorLenght, _UnicodeFlagLength) { }
+
         protected DataObjectBase(string _ClassName, int _FieldSelectorLenght, int _UnicodeFlagLength)
         {
             try
             {
-                m_ClassName = _ClassName;
+                m_ClassName = _ClassName ?? GetType().FullName;
 
                 //Initialize the FieldSelector array
                 m_myType = GetType();
@@ -258,7 +262,7 @@ namespace IpdDataObject
                         {
                             __Query = "SELECT TOP (1) " + __Query;
                             __Query += " FROM " + m_TableName + "  WHERE " + __WhereClause;
-                            __returnCode = _IpRemoteDb.SelectWithLock(out __Reader, __Query, __ListArgs.ToArray());
+                            __returnCode = _IpRemoteDb.SelectWithLock(ref __Reader, __Query, __ListArgs.ToArray());
                             if (__returnCode == TorvoLinReturnCode.General.Default.OK)
                             {
                                 if (__Reader.Read())
@@ -451,8 +455,8 @@ namespace IpdDataObject
                         }
                         // The || short-circuits, so exactly one of SelectWithLock or Select runs,
                         // chosen by _WithLock.
-                        if ((_WithLock && _IpRemoteDb.SelectWithLock(out __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK)
-                            || (!_WithLock && _IpRemoteDb.Select(out __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK))
+                        if ((_WithLock && _IpRemoteDb.SelectWithLock(ref __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK)
+                            || (!_WithLock && _IpRemoteDb.Select(ref __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK))
                         {
                             while (__reader.Read())
                             {
@@ -584,11 +588,11 @@ namespace IpdDataObject
                 {
                     if (_WithLock)
                     {
-                        __result = _ipRemoteDb.SelectWithLock(out __reader, _Query, _Params);
+                        __result = _ipRemoteDb.SelectWithLock(ref __reader, _Query, _Params);
                     }
                     else
                     {
-                        __result = _ipRemoteDb.Select(out __reader, _Query, _Params);
+                        __result = _ipRemoteDb.Select(ref __reader, _Query, _Params);
                     }
                     if (__result == TorvoLinReturnCode.General.Default.OK)
                     {
@@ -681,8 +685,8 @@ namespace IpdDataObject
                 
                     if (__IpRemoteDb.Status == 1)
                     {
-                        if ((_withLock && __IpRemoteDb.SelectWithLock(out __reader, __query) == TorvoLinReturnCode.General.Default.OK)
-                            || (!_withLock && __IpRemoteDb.Select(out __reader, __query) == TorvoLinReturnCode.General.Default.OK))
+                        if ((_withLock && __IpRemoteDb.SelectWithLock(ref __reader, __query) == TorvoLinReturnCode.General.Default.OK)
+                            || (!_withLock && __IpRemoteDb.Select(ref __reader, __query) == TorvoLinReturnCode.General.Default.OK))
                         {
                             while (__reader.Read())
                             {
@@ -770,8 +774,8 @@ namespace IpdDataObject
                         if (__QueryString != null && __QueryString.Length > 0 && !(__PKNull && __SecondaryPKNull))
                         {
                             __QueryString.Insert(0, "SELECT * FROM " + m_TableName + " WHERE ");
-                            if ((_WithLock && _IpRemoteDb.SelectWithLock(out __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK)
-                                || (!_WithLock && _IpRemoteDb.Select(out __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK))
+                            if ((_WithLock && _IpRemoteDb.SelectWithLock(ref __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK)
+                                || (!_WithLock && _IpRemoteDb.Select(ref __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK))
                             {
                                 // Only the first matching row is applied to this instance. Any
                                 // further rows are ignored.
@@ -998,6 +1002,7 @@ namespace IpdDataObject
             return __result;
         }//------------------------------------------------------------------------
 
+        public bool InsertInDB() { return InsertInDB(true); }
         public bool InsertInDB(bool _ResetWasChanged)
         {
             bool __result = false;
@@ -1684,6 +1689,7 @@ namespace IpdDataObject
             return __result;
         }//------------------------------------------------------------------------
 
+        public bool SaveIntoDB() { return SaveIntoDB(true); }
         public bool SaveIntoDB(bool _ResetWasChanged)
         {
             bool __result = false;
@@ -1846,6 +1852,7 @@ namespace IpdDataObject
             return __Result;
         }//------------------------------------------------------------------------
 
+        public List<T> FillObjects<T>(SqlDataReader _reader) where T : DataObjectBase, new() { return FillObjects<T>(_reader, false); }
         public List<T> FillObjects<T>(SqlDataReader _reader, bool _SetWasChanged) where T : DataObjectBase, new()
         {
             AbortObject __AbortToken = new AbortObject();
@@ -1886,6 +1893,7 @@ namespace IpdDataObject
         /// This fills this instance from the reader's current row. The caller must already have
         /// called Read.
         /// </summary>
+        public void SetFieldValue(SqlDataReader _reader) { SetFieldValue(_reader, false); }
         public void SetFieldValue(SqlDataReader _reader, bool _SetWasChanged)
         {
             try

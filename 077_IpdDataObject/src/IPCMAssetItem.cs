@@ -107,7 +107,7 @@ namespace IpdDataObject
 
         #region Constructors
 
-        public IPCMAssetItem() : base("IPCMAssetItem") { }
+        public IPCMAssetItem() : base("IPCMAssetItem", 0, 0) { }
                 
         #endregion
     }

@@ -18,12 +18,17 @@ namespace IpdDataObject {
 	public enum Cdm2FrameMode : int {
 		OneField = 0,
 		TwoField = 1,
+		// names Cdm2AvhStatus reads them by
+		FRAME = OneField,
+		INTERLACED = TwoField,
 	}
 
 	[Serializable]
 	public enum Cdm2HorizontalFilter : int {
 		Half = 0,
 		Full = 1,
+		NoFilter = Half,
+		AnalogFilter = Full,
 	}
 
 	/// <summary>
@@ -37,11 +42,26 @@ namespace IpdDataObject {
 		TargetFileSent = 2,
 	}
 
+	/// <summary>
+	/// Bits of the capture card's status byte (Cdm2AvhStatus).
+	/// </summary>
+	[Flags]
+	public enum Cdm2AvhStatusFlag : byte {
+		Initialized = 0x01,
+		Started = 0x02,
+		VideoFormatSDI = 0x04,
+		FrameModeI = 0x08,
+		HorFilter3645 = 0x10,
+		SendPreviewImg = 0x20,
+		VideoPresent = 0x40,
+	}
+
 	[Serializable]
 	public enum Cdm2VideoFormat : int {
 		Pal = 0,
 		Ntsc = 1,
 		None = 2,
+		PAL25 = Pal,
 	}
 
 	/// <summary>

@@ -167,7 +167,7 @@ namespace IpdDataObject
                         {
                             try
                             {
-                                Directory.CreateDirectory(directory);
+                                System.IO.Directory.CreateDirectory(directory);
                             }
                             catch
                             {
@@ -211,7 +211,7 @@ namespace IpdDataObject
                         }
                         try
                         {
-                            Directory.CreateDirectory(directory);
+                            System.IO.Directory.CreateDirectory(directory);
                         }
                         catch
                         {
@@ -233,19 +233,19 @@ namespace IpdDataObject
                 // History\Sent\ or History\Received\ without checking first.
                 if (!Ping.DirectoryExist(directory + @"History\"))
                 {
-                    Directory.CreateDirectory(directory + @"History\");
-                    Directory.CreateDirectory(directory + @"History\Sent\");
-                    Directory.CreateDirectory(directory + @"History\Received\");
+                    System.IO.Directory.CreateDirectory(directory + @"History\");
+                    System.IO.Directory.CreateDirectory(directory + @"History\Sent\");
+                    System.IO.Directory.CreateDirectory(directory + @"History\Received\");
                 }
                 else
                 {
                     if (!Ping.DirectoryExist(directory + @"History\Sent\"))
                     {
-                        Directory.CreateDirectory(directory + @"History\Sent\");
+                        System.IO.Directory.CreateDirectory(directory + @"History\Sent\");
                     }
                     if (!Ping.DirectoryExist(directory + @"History\Received\"))
                     {
-                        Directory.CreateDirectory(directory + @"History\Received\");
+                        System.IO.Directory.CreateDirectory(directory + @"History\Received\");
                     }
                 }
             }
@@ -332,8 +332,7 @@ namespace IpdDataObject
                         "Delete from JobHistory where XmlFileOUT = @1";
                     // The match is exact, so _fileName must be the full archived path as stored in
                     // XmlFileOUT.
-                    _ipRemoteDb.Delete(
-                        ref _linesAffected,
+                    _ipRemoteDb.Delete(out _linesAffected,
                         _deleteOldestJob,
                          new object[] { 
                             _fileName });
@@ -392,8 +391,7 @@ namespace IpdDataObject
                     //delete oldest job which xmlfile out is _directoryName
                     string _deleteOldestJob =
                         "Delete from JobHistory where XmlFileOUT like @1";
-                    _ipRemoteDb.Delete(
-                        ref _linesAffected,
+                    _ipRemoteDb.Delete(out _linesAffected,
                         _deleteOldestJob,
                          new object[] { 
                             _directoryName
@@ -496,7 +494,7 @@ namespace IpdDataObject
                 string _folder = _now.Year.ToString("0000") + _now.Month.ToString("00") + _now.Day.ToString("00") + "_" + _now.Hour.ToString("00") + "\\";
                 if (!Ping.DirectoryExist(_directory + _folder))
                 {
-                    Directory.CreateDirectory(_directory + _folder);
+                    System.IO.Directory.CreateDirectory(_directory + _folder);
                 }
                 if (_CopyFileInsteadOfMove)
                 {
@@ -585,7 +583,7 @@ namespace IpdDataObject
                 string _folder = _now.Year.ToString("0000") + _now.Month.ToString("00") + _now.Day.ToString("00") + "_" + _now.Hour.ToString("00") + "\\";
                 if (!Ping.DirectoryExist(_directory + _folder))
                 {
-                    Directory.CreateDirectory(_directory + _folder);
+                    System.IO.Directory.CreateDirectory(_directory + _folder);
                 }
                 // An existing file with the same name this hour is not overwritten.
                 if (!Ping.FileExist(_directory + _folder + _fileInfo.Name))
@@ -621,7 +619,7 @@ namespace IpdDataObject
                 string _folder = _now.Year.ToString("0000") + _now.Month.ToString("00") + _now.Day.ToString("00") + "_" + _now.Hour.ToString("00") + "\\";
                 if (!Ping.DirectoryExist(_directory + _folder))
                 {
-                    Directory.CreateDirectory(_directory + _folder);
+                    System.IO.Directory.CreateDirectory(_directory + _folder);
                 }
                 if (Ping.FileExist(_directory + _folder + _fileInfo.Name))
                 {

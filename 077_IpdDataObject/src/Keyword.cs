@@ -586,7 +586,7 @@ namespace IpdDataObject
             try
             {
                 // An empty Guid returns Int32.MinValue without a database call.
-                if (_Guid != Guid.Empty)
+                if (_Guid != System.Guid.Empty)
                 {
                     db = new CIpRemoteDb.CIpRemoteDb("GetIDByGuid",DataObjectBase.m_LogType);
                     if (db.Scalar(ref result, "SELECT ID FROM [Keyword] WHERE Guid = @1", _Guid) == (TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
@@ -741,7 +741,7 @@ namespace IpdDataObject
         public static Guid GetGuidByID(Int32 _ID)
         {
             Object result = null;
-            Guid retVal = Guid.Empty;
+            Guid retVal = System.Guid.Empty;
             CIpRemoteDb.CIpRemoteDb db = null;
             try
             {

@@ -209,7 +209,7 @@ namespace IpdDataObject
                     cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetIDByGuid", m_LogType);
 
                     if(cIpRemoteDb.Scalar(ref ID, "SELECT ID FROM [KeywordGrid] WHERE Guid = @1",_Guid)
-                            == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (ID != DBNull.Value)
                         {
@@ -270,7 +270,7 @@ namespace IpdDataObject
                     cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetIDsByGuids", m_LogType);
 
                     if(cIpRemoteDb.Select(ref dataReader,strSelect)
-                            == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         // Ids come back in database order, not the order of the input list, and
                         // unknown guids are simply absent.
@@ -327,7 +327,7 @@ namespace IpdDataObject
                     cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetGuidByID", m_LogType);
 
                     if (cIpRemoteDb.Scalar(ref Guid, "SELECT Guid FROM [KeywordGrid] WHERE ID = @1", _ID)
-                            == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (Guid != DBNull.Value)
                         {
@@ -381,7 +381,7 @@ namespace IpdDataObject
                     cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetIDByThirdPartyID", m_LogType);
 
                     if (cIpRemoteDb.Scalar(ref ID, "SELECT ID FROM [KeywordGrid] WHERE ThirdParty_ID = @1", _ThirdPartyID)
-                            == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (ID != DBNull.Value)
                         {

@@ -168,7 +168,7 @@ namespace IpdDataObject
                     // The inner join means a cell whose KWID has no Keyword row is not returned
                     // here and is later filled as an empty cell.
                     string strReq = "SELECT KeywordGridElem.Num,KeywordGridElem.KWID ,KeywordGridElem.PositionX ,KeywordGridElem.PositionY ,KeywordGridElem.Hide ,KeywordGridElem.BackColor,KeywordGridElem.ForeColor,  Keyword.Value, Keyword.Type, Keyword.Description, Keyword.Guid,Keyword.ThirdPartyID FROM KeywordGridElem,Keyword WHERE KeywordGridElem.KWID=Keyword.ID AND KeywordGridElem.TabID = @1";
-                    if (cIpRemoteDb.Select(ref dataReader, strReq, m_ID.Value) == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                    if (cIpRemoteDb.Select(ref dataReader, strReq, m_ID.Value) == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         int posX;
                         int posY;

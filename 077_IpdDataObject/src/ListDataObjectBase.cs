@@ -183,7 +183,7 @@ namespace IpdDataObject
                     // batch decides the returned code.
                     if (listObjectToSend.Count > 250)
                     {
-                        _IpRemoteDb.Update(ref nbRowAffected, strQuery, listObjectToSend.ToArray());
+                        _IpRemoteDb.Update(out nbRowAffected, strQuery, listObjectToSend.ToArray());
                         strQuery = "";
                         listObjectToSend.Clear();
                     }
@@ -191,7 +191,7 @@ namespace IpdDataObject
 
                 if (listObjectToSend.Count > 0)
                 {
-                    m_RC = _IpRemoteDb.Update(ref nbRowAffected, strQuery, listObjectToSend.ToArray());
+                    m_RC = _IpRemoteDb.Update(out nbRowAffected, strQuery, listObjectToSend.ToArray());
                 }
 
             }

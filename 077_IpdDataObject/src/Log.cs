@@ -418,7 +418,7 @@ namespace IpdDataObject
 
                     Int32 nbRowsAffected = 0;
 
-                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode deleteReturnCode = IpRemoteDb.Delete(ref nbRowsAffected, "DELETE FROM LogKeyword WHERE LogID = @1", new object[] { m_ID.Value });
+                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode deleteReturnCode = IpRemoteDb.Delete(out nbRowsAffected, "DELETE FROM LogKeyword WHERE LogID = @1", new object[] { m_ID.Value });
 
                     if (deleteReturnCode == (int)TorvoLinReturnCode.General.Default.OK)
                     {
@@ -814,7 +814,7 @@ namespace IpdDataObject
                     {
                         Node = _doc.CreateElement("Keyword");
                         Node.SetAttribute("Label", Keywords[i].Value.Value.Trim());
-                        Node.SetAttribute(XML_LOG_KWDTYPE, RenlaNix.StringUtilities.CapitalizeFirstChar(Keywords[i].Type.ToString().ToLower()));
+                        Node.SetAttribute(XML_LOG_KWDTYPE, StringExtend.IPD_CapitalizeFirstChar(Keywords[i].Type.ToString().ToLower()));
                         NodeKeywords.AppendChild(Node);
                     }
                     
@@ -1212,7 +1212,7 @@ namespace IpdDataObject
                 if (FlagComment.Value == 1)
                 {
                     // This overload also passes _prefix as the namespace argument.
-                    Node = RenlaNix.XmlTools.CreateOrUseExistingNode(_doc, RetVal, _prefix, XML_LOG_COMMENT, _prefix, _namespaceUri, !bMergeWithElement);
+                    Node = RenlaNix.XmlTools.CreateOrUseExistingNode(_doc, RetVal, _prefix, XML_LOG_COMMENT, _namespaceUri, !bMergeWithElement);
                     RenlaNix.XmlTools.SetElementValue(Node, FlagComment.ToString());
                 }
                 else
@@ -1286,7 +1286,7 @@ namespace IpdDataObject
                         }
 
                         RenlaNix.XmlTools.SetElementValue(Node, kwValue);
-                        Node.SetAttribute(XML_LOG_KWDTYPE, RenlaNix.StringUtilities.CapitalizeFirstChar(Keywords[i].Type.ToString().ToLower()));
+                        Node.SetAttribute(XML_LOG_KWDTYPE, StringExtend.IPD_CapitalizeFirstChar(Keywords[i].Type.ToString().ToLower()));
                     }
                 }
                 else
@@ -2132,7 +2132,7 @@ namespace IpdDataObject
                             {
                                 int kwdeletes = 0;
 
-                                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode kwReturnCode = _ipRemoteDb.Delete(ref kwdeletes, SqlDelRequest);
+                                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode kwReturnCode = _ipRemoteDb.Delete(out kwdeletes, SqlDelRequest);
                                 if (kwReturnCode != (int)TorvoLinReturnCode.General.Default.OK)
                                 {
                                     ErrorList.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR, XMLReturnCode.Code.DB_ERROR, "", "", "DB error deleting keyword"));
@@ -2145,7 +2145,7 @@ namespace IpdDataObject
                             string sqlQueryForKeywordID = "DELETE FROM LogAsset WHERE LogID=@1";
                             Int32 nbRowsAffected = 0;
 
-                            TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode returnCode = _ipRemoteDb.Delete(ref nbRowsAffected, sqlQueryForKeywordID, ID.Value);
+                            TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode returnCode = _ipRemoteDb.Delete(out nbRowsAffected, sqlQueryForKeywordID, ID.Value);
 
                             if (returnCode != (int)TorvoLinReturnCode.General.Default.OK)
                             {
@@ -2157,7 +2157,7 @@ namespace IpdDataObject
                             // again.
                             sqlQueryForKeywordID = "DELETE FROM UFLog WHERE LogID=@1";
 
-                            returnCode = _ipRemoteDb.Delete(ref nbRowsAffected, sqlQueryForKeywordID, ID.Value);
+                            returnCode = _ipRemoteDb.Delete(out nbRowsAffected, sqlQueryForKeywordID, ID.Value);
 
                             if (returnCode != (int)TorvoLinReturnCode.General.Default.OK)
                             {
@@ -2980,7 +2980,7 @@ namespace IpdDataObject
                             {
                                 int kwdeletes = 0;
 
-                                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode kwReturnCode = _ipRemoteDb.Delete(ref kwdeletes, SqlDelRequest);
+                                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode kwReturnCode = _ipRemoteDb.Delete(out kwdeletes, SqlDelRequest);
                                 if (kwReturnCode != (int)TorvoLinReturnCode.General.Default.OK)
                                 {
                                     ErrorList.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR, XMLReturnCode.Code.DB_ERROR, "", "", "Db error deleting log keywords"));
@@ -2993,7 +2993,7 @@ namespace IpdDataObject
                             string sqlQueryForKeywordID = "DELETE FROM LogAsset WHERE LogID=@1";
                             Int32 nbRowsAffected = 0;
 
-                            TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode returnCode = _ipRemoteDb.Delete(ref nbRowsAffected, sqlQueryForKeywordID, ID.Value);
+                            TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode returnCode = _ipRemoteDb.Delete(out nbRowsAffected, sqlQueryForKeywordID, ID.Value);
 
                             if (returnCode != (int)TorvoLinReturnCode.General.Default.OK)
                             {
@@ -3324,7 +3324,7 @@ namespace IpdDataObject
             try
             {
                 // Guid.Empty is never looked up and gives Int32.MinValue.
-                if (_Guid != Guid.Empty)
+                if (_Guid != System.Guid.Empty)
                 {
                     ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetIDByGuid", m_LogType);
 
@@ -3436,7 +3436,7 @@ namespace IpdDataObject
         public static Guid GetGuidByID(int _ID)
         {
             object GuidTmp = null;
-            Guid RetVal = Guid.Empty;
+            Guid RetVal = System.Guid.Empty;
 
             CIpRemoteDb.CIpRemoteDb ipRemoteDb = null;
 
@@ -3587,7 +3587,7 @@ namespace IpdDataObject
                 {
                     RetVal = RetVal + "AND " + _UserManager.LogClause + " ";
                 }
-                if (_ID != Guid.Empty)
+                if (_ID != System.Guid.Empty)
                 {
                     RetVal = RetVal + "AND [Log].Guid = '" + _ID.ToString() + "' ";
                 }

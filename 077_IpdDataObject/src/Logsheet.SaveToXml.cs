@@ -556,7 +556,7 @@ namespace IpdDataObject
                     {
                         ele = _doc.CreateElement("Keyword");
                         ele.SetAttribute("Label", this.Keywords[i].Value.Value.Trim());
-                        ele.SetAttribute("Type", StringUtilities.CapitalizeFirstChar(this.Keywords[i].Type.Value.ToString().ToLower()));
+                        ele.SetAttribute("Type", StringExtend.IPD_CapitalizeFirstChar(this.Keywords[i].Type.Value.ToString().ToLower()));
                         KeywordsNode.AppendChild(ele);
                     }
                 }
@@ -756,7 +756,7 @@ namespace IpdDataObject
                     {
                         ele = _doc.CreateElement("Keyword");
 						XmlTools.SetElementValue(ele, this.Keywords[i].Value.Value.Trim());
-                        ele.SetAttribute("Type", StringUtilities.CapitalizeFirstChar(this.Keywords[i].Type.Value.ToString().ToLower()));
+                        ele.SetAttribute("Type", StringExtend.IPD_CapitalizeFirstChar(this.Keywords[i].Type.Value.ToString().ToLower()));
                         KeywordsNode.AppendChild(ele);
                     }
                 }

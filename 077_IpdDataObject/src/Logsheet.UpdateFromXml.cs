@@ -390,7 +390,7 @@ namespace IpdDataObject
 				NbRelevantMedia.Value = listRelevantMedias.Count + recorderNotFound.Count;
 
 				string mediaclean = "";
-				_ipRemoteDb.GetParameter("AutomaticExportLog", ref mediaclean);
+				_ipRemoteDb.GetParameter("AutomaticExportLog", out mediaclean);
 				if (mediaclean != "")
 				{
 					// The AutomaticExportLog parameter must be "true" or "false" when it is set.
@@ -496,7 +496,7 @@ namespace IpdDataObject
 							if (bKwsToDelete)
 							{
 								int nbRowEffected = 0;
-								TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _ipRemoteDb.Delete(ref nbRowEffected
+								TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _ipRemoteDb.Delete(out nbRowEffected
 																					   , "DELETE FROM LogsheetKeyWord WHERE LogsheetID=@1"
 																					   , ID.Value);
 								if (_TorvoLinRet == TorvoLinReturnCode.General.Default.OK)
@@ -508,7 +508,7 @@ namespace IpdDataObject
 									  " AND NOT EXISTS (SELECT * FROM KeyWordTreeElem WHERE KWID=ID)"+
 									  " AND NOT EXISTS (SELECT * FROM KeyWordGridElem WHERE KWID=ID)";
 
-									_TorvoLinRet = _ipRemoteDb.Delete(ref nbRowEffected, strKeywords);
+									_TorvoLinRet = _ipRemoteDb.Delete(out nbRowEffected, strKeywords);
 
 									if (_TorvoLinRet != TorvoLinReturnCode.General.Default.OK)
 									{
@@ -1167,7 +1167,7 @@ namespace IpdDataObject
 				NbRelevantMedia.Value = listRelevantMedias.Count + recorderNotFound.Count;
 
 				string mediaclean = "";
-				_ipRemoteDb.GetParameter("AutomaticExportLog", ref mediaclean);
+				_ipRemoteDb.GetParameter("AutomaticExportLog", out mediaclean);
 				if (mediaclean != "")
 				{
 					AutomaticExport.Value = Boolean.Parse(mediaclean);
@@ -1281,7 +1281,7 @@ namespace IpdDataObject
 								if (bKwsToDelete)
 								{
 									int nbRowEffected = 0;
-									TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _ipRemoteDb.Delete(ref nbRowEffected
+									TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _ipRemoteDb.Delete(out nbRowEffected
 																						   , "DELETE FROM LogsheetKeyWord WHERE LogsheetID=@1"
 																						   , ID.Value);
 									if (_TorvoLinRet == TorvoLinReturnCode.General.Default.OK)
@@ -1293,7 +1293,7 @@ namespace IpdDataObject
 										  " AND NOT EXISTS (SELECT * FROM KeyWordTreeElem WHERE KWID=ID)" +
 										  " AND NOT EXISTS (SELECT * FROM KeyWordGridElem WHERE KWID=ID)";
 
-										_TorvoLinRet = _ipRemoteDb.Delete(ref nbRowEffected, strKeywords);
+										_TorvoLinRet = _ipRemoteDb.Delete(out nbRowEffected, strKeywords);
 
 										if (_TorvoLinRet != TorvoLinReturnCode.General.Default.OK)
 										{

@@ -1384,7 +1384,7 @@ namespace IpdDataObject
 				if (m_Keywords != null)
 				{
 					int nbRowEffected = 0;
-					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = IpRemoteDb.Delete(ref nbRowEffected
+					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = IpRemoteDb.Delete(out nbRowEffected
 																   , "DELETE FROM LogsheetKeyword WHERE LogsheetID = @1"
 																   , m_ID.Value);
 					if (_TorvoLinRet == TorvoLinReturnCode.General.Default.OK)
@@ -1931,7 +1931,7 @@ namespace IpdDataObject
 				if (m_PrimaryTCType.WasChanged)
 				{
 					int _nbAff = 0;
-					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _IpRemoteDb.Update(ref _nbAff
+					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _IpRemoteDb.Update(out _nbAff
 																				, "UPDATE Log SET "
 																				+ "Log.PrimaryType = @1 "
 																				+ ", "

@@ -151,7 +151,7 @@ namespace IpdDataObject
                 if (_ID != System.Guid.Empty)
                 {
                     l_Db = new CIpRemoteDb.CIpRemoteDb("GetNameByGuid", m_LogType);
-                    if (l_Db.Scalar(out l_Result, "SELECT Name FROM LogsheetMetaProfile WHERE Guid = @1", _ID) == (int)TorvoLinReturnCode.General.Default.OK)
+                    if (l_Db.Scalar(ref l_Result, "SELECT Name FROM LogsheetMetaProfile WHERE Guid = @1", _ID) == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         // A NULL Name column leaves the result as an empty string. So do a missing
                         // row, a non-OK return code and an exception, and the caller cannot tell
@@ -208,7 +208,7 @@ namespace IpdDataObject
                     // The arguments go in query order, not signature order: @1 is the metadata
                     // profile Guid matched against Profile, and @2 is this logsheet meta profile's
                     // own Guid.
-                    if (l_Db.Scalar(out l_Object, l_Query, _MetaDataUFProfile, _LogsheetProfile) == (int)TorvoLinReturnCode.General.Default.OK) 
+                    if (l_Db.Scalar(ref l_Object, l_Query, _MetaDataUFProfile, _LogsheetProfile) == (int)TorvoLinReturnCode.General.Default.OK) 
                     {
                         if (l_Object != System.DBNull.Value && l_Object != null)
                         {

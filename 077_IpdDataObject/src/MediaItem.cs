@@ -384,7 +384,7 @@ namespace IpdDataObject
           // Type is bracketed because it is also a SQL keyword. Every item of this type with that
           // source item is updated, not just one.
           query = "UPDATE MediaItem SET Online = @1 WHERE [Type] = @2 AND SourceItemID = @3";
-          if (remoteDB.Update(ref modifiedRow, query, _OnlineStatus, _Type, _SourceItemID) == TorvoLinReturnCode.General.Default.OK)
+          if (remoteDB.Update(out modifiedRow, query, _OnlineStatus, _Type, _SourceItemID) == TorvoLinReturnCode.General.Default.OK)
           {
             if (modifiedRow > 0)
               result = true;

@@ -280,7 +280,7 @@ namespace IpdDataObject
                     Boolean isMaster = false;
                     // Only essence asset items are selected. Any other return code from Select
                     // leaves retVal as an empty list rather than null.
-                    if (ipRemoteDB.Select(out reader, sqlQuery, (byte)CIPRemoteConstants.AssetType.Essence,_excludeAssetItemID) == TorvoLinReturnCode.General.Default.OK)
+                    if (ipRemoteDB.Select(ref reader, sqlQuery, (byte)CIPRemoteConstants.AssetType.Essence,_excludeAssetItemID) == TorvoLinReturnCode.General.Default.OK)
                     {
                         while (reader.Read())
                         {
@@ -431,7 +431,7 @@ namespace IpdDataObject
                     int xmlRevision;
                     MediaItemHistory operation;
                     // The query has only @1, so no exclusion parameter is passed.
-                    if (ipRemoteDB.Select(out reader, sqlQuery, (byte)CIPRemoteConstants.AssetType.Essence) == TorvoLinReturnCode.General.Default.OK)
+                    if (ipRemoteDB.Select(ref reader, sqlQuery, (byte)CIPRemoteConstants.AssetType.Essence) == TorvoLinReturnCode.General.Default.OK)
                     {
                         while (reader.Read())
                         {
@@ -686,7 +686,7 @@ namespace IpdDataObject
 
                     // Uses the caller's connection and never destroys it. That connection may also
                     // hold the caller's transaction.
-                    if (_ipRemoteDB.Select(out reader, sqlQuery) == TorvoLinReturnCode.General.Default.OK)
+                    if (_ipRemoteDB.Select(ref reader, sqlQuery) == TorvoLinReturnCode.General.Default.OK)
                     {
                         retVal=new Dictionary<int, CIPRemoteConstants.NearlineManagingMode>();
                         while (reader.Read())

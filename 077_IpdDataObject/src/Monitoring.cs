@@ -14,6 +14,10 @@ namespace IpdDataObject
   [System.SerializableAttribute()]
   public class Monitoring : DataObjectBase, IEquatable<Monitoring>
   {
+    /// <summary>Bits of the field selector: which values the byte form carries, in this order.</summary>
+    [Flags]
+    public enum HowToUse { Monitor = 0x01, Gain = 0x02 }
+
     /// <summary>
     /// Mapped propeties of Monitoring in DataObjectBase
     /// </summary>

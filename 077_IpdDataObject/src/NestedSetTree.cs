@@ -1254,7 +1254,7 @@ namespace IpdDataObject
 
             try
             {
-                l_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb(CThreadManager.GetDefaultThreadName(), m_LogType);
+                l_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("NestedSetTree", m_LogType);
 
                 l_IpRemoteDb.BeginTransaction(IsolationLevel.Serializable);
 
@@ -1380,7 +1380,7 @@ namespace IpdDataObject
             int l_forceCount = 0;
             try
             {
-                l_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb(CThreadManager.GetDefaultThreadName(), m_LogType);
+                l_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("NestedSetTree", m_LogType);
                 if (l_IpRemoteDb.Select(ref l_reader, m_SQLQuery) == TorvoLinReturnCode.General.Default.OK)
                 {
                     List<T> l_data = m_RootElement.FillObjects<T>(l_reader);

@@ -1177,7 +1177,7 @@ namespace IpdDataObject
                     case CIPRemoteConstants.PlaylistColumnsType.RecordedOn:
                         // The RecordedOn date is taken from OnAirTime. An empty or null OnAirTime
                         // leaves the cell blank.
-                        if (!m_OnAirTime.Value.IsNull() && m_OnAirTime.Value != TimeCode.Empty)
+                        if (!m_OnAirTime.Value.IsNull && m_OnAirTime.Value != TimeCode.Empty)
                         {
                                 resultString = m_OnAirTime.Value.ToDateTime().ToString("dd-MMM-yyyy");
                         }
@@ -1517,7 +1517,7 @@ namespace IpdDataObject
                         }
                         // A year of 1970 is treated as "no date", the same as a null timecode, and
                         // shows UNKNOWN.
-                        if (this.m_VideoTCInLTC.Value.IsNull() == false && m_VideoTCInLTC.Value.Year != 1970)
+                        if (this.m_VideoTCInLTC.Value.IsNull == false && m_VideoTCInLTC.Value.Year != 1970)
                         {
                             resultString = this.m_VideoTCInLTC.Value.ToDateTime().ToString("dd-MMM-yyyy");
                         }
@@ -1530,7 +1530,7 @@ namespace IpdDataObject
                         // date is used when IN is time-based, otherwise UNKNOWN.
                         if (m_isTrain == true)
                         {
-                            if (m_TrainVideoTCIN.Value.IsNull() == false && TypeBorneIn.Value == CIPRemoteConstants.ElemPlsTypeBorneIn.PIpInTime)
+                            if (m_TrainVideoTCIN.Value.IsNull == false && TypeBorneIn.Value == CIPRemoteConstants.ElemPlsTypeBorneIn.PIpInTime)
                             {
                                 resultString = m_TrainVideoTCIN.Value.ToDateTime().ToString("dd-MMM-yyyy");
                             }
@@ -1546,7 +1546,7 @@ namespace IpdDataObject
                             resultString = JallaDex.JallaDex.RsxMgr.GetString("UNKNOWN");
                             return resultString;
                         }
-                        if (this.m_VideoTCOutLTC.Value.IsNull() == false && m_VideoTCOutLTC.Value.Year != 1970)
+                        if (this.m_VideoTCOutLTC.Value.IsNull == false && m_VideoTCOutLTC.Value.Year != 1970)
                         {
                             resultString = this.m_VideoTCOutLTC.Value.ToDateTime().ToString("dd-MMM-yyyy");
                         }
@@ -1560,7 +1560,7 @@ namespace IpdDataObject
                             // A train OUT date comes from the recorded OUT when OUT is time-based.
                             // When IN is time-based and OUT is a duration, it comes from IN plus
                             // the delay duration. Otherwise it is UNKNOWN.
-                            if (m_TypeBorneOut == CIPRemoteConstants.ElemPlsTypeBorneOut.PIpOutTime && m_TrainVideoTCOUT.Value.IsNull() == false)
+                            if (m_TypeBorneOut == CIPRemoteConstants.ElemPlsTypeBorneOut.PIpOutTime && m_TrainVideoTCOUT.Value.IsNull == false)
                             {
                                 resultString = m_TrainVideoTCOUT.Value.ToDateTime().ToString("dd-MMM-yyyy");
                             }
@@ -1583,7 +1583,7 @@ namespace IpdDataObject
                             resultString = JallaDex.JallaDex.RsxMgr.GetString("UNKNOWN");
                             return resultString;
                         }
-                        if (this.m_VideoTCInUSR.Value.IsNull() == false && m_VideoTCInUSR.Value.Year != 1970)
+                        if (this.m_VideoTCInUSR.Value.IsNull == false && m_VideoTCInUSR.Value.Year != 1970)
                         {
                             resultString = this.m_VideoTCInUSR.Value.ToDateTime().ToString("dd-MMM-yyyy");
                         }
@@ -1594,7 +1594,7 @@ namespace IpdDataObject
 
                         if (m_isTrain == true)
                         {
-                            if (m_TrainVideoTCINUSR.Value.IsNull() == false && TypeBorneIn.Value == CIPRemoteConstants.ElemPlsTypeBorneIn.PIpInTime)
+                            if (m_TrainVideoTCINUSR.Value.IsNull == false && TypeBorneIn.Value == CIPRemoteConstants.ElemPlsTypeBorneIn.PIpInTime)
                             {
                                 resultString = m_TrainVideoTCINUSR.Value.ToDateTime().ToString("dd-MMM-yyyy");
                             }
@@ -1610,7 +1610,7 @@ namespace IpdDataObject
                             resultString = JallaDex.JallaDex.RsxMgr.GetString("UNKNOWN");
                             return resultString;
                         }
-                        if (this.m_VideoTCOutUSR.Value.IsNull() == false && m_VideoTCOutUSR.Value.Year != 1970)
+                        if (this.m_VideoTCOutUSR.Value.IsNull == false && m_VideoTCOutUSR.Value.Year != 1970)
                         {
                             resultString = this.m_VideoTCOutUSR.Value.ToDateTime().ToString("dd-MMM-yyyy");
                         }
@@ -1621,7 +1621,7 @@ namespace IpdDataObject
 
                         if (m_isTrain == true)
                         {
-                            if (m_TypeBorneOut == CIPRemoteConstants.ElemPlsTypeBorneOut.PIpOutTime && m_TrainVideoTCOUTUSR.Value.IsNull() == false)
+                            if (m_TypeBorneOut == CIPRemoteConstants.ElemPlsTypeBorneOut.PIpOutTime && m_TrainVideoTCOUTUSR.Value.IsNull == false)
                             {
                                 resultString = m_TrainVideoTCOUTUSR.Value.ToDateTime().ToString("dd-MMM-yyyy");
                             }
@@ -1644,7 +1644,7 @@ namespace IpdDataObject
                             resultString = JallaDex.JallaDex.RsxMgr.GetString("UNKNOWN");
                             return resultString;
                         }
-                        if (this.m_VideoTCInPrimary.Value.IsNull() == false && m_VideoTCInPrimary.Value.Year != 1970)
+                        if (this.m_VideoTCInPrimary.Value.IsNull == false && m_VideoTCInPrimary.Value.Year != 1970)
                         {
                             resultString = this.m_VideoTCInPrimary.Value.ToDateTime().ToString("dd-MMM-yyyy");
                         }
@@ -1655,7 +1655,7 @@ namespace IpdDataObject
 
                         if (m_isTrain == true)
                         {
-                            if (m_TrainVideoTCINPrimary.Value.IsNull() == false && TypeBorneIn.Value == CIPRemoteConstants.ElemPlsTypeBorneIn.PIpInTime)
+                            if (m_TrainVideoTCINPrimary.Value.IsNull == false && TypeBorneIn.Value == CIPRemoteConstants.ElemPlsTypeBorneIn.PIpInTime)
                             {
                                 resultString = m_TrainVideoTCINPrimary.Value.ToDateTime().ToString("dd-MMM-yyyy");
                             }
@@ -1671,7 +1671,7 @@ namespace IpdDataObject
                             resultString = JallaDex.JallaDex.RsxMgr.GetString("UNKNOWN");
                             return resultString;
                         }
-                        if (this.m_VideoTCOutPrimary.Value.IsNull() == false && m_VideoTCOutPrimary.Value.Year != 1970)
+                        if (this.m_VideoTCOutPrimary.Value.IsNull == false && m_VideoTCOutPrimary.Value.Year != 1970)
                         {
                             resultString = this.m_VideoTCOutPrimary.Value.ToDateTime().ToString("dd-MMM-yyyy");
                         }
@@ -1682,7 +1682,7 @@ namespace IpdDataObject
 
                         if (m_isTrain == true)
                         {
-                            if (m_TypeBorneOut == CIPRemoteConstants.ElemPlsTypeBorneOut.PIpOutTime && m_TrainVideoTCOUTPrimary.Value.IsNull() == false)
+                            if (m_TypeBorneOut == CIPRemoteConstants.ElemPlsTypeBorneOut.PIpOutTime && m_TrainVideoTCOUTPrimary.Value.IsNull == false)
                             {
                                 resultString = m_TrainVideoTCOUTPrimary.Value.ToDateTime().ToString("dd-MMM-yyyy");
                             }
@@ -2453,7 +2453,7 @@ namespace IpdDataObject
         {
             object result = null;
             String req = string.Empty;
-            Guid guid = Guid.Empty;
+            Guid guid = System.Guid.Empty;
             CIpRemoteDb.CIpRemoteDb _ipRemoteDb = null;
 
             try

@@ -261,11 +261,11 @@ namespace IpdDataObject
                 XmlNode ProfileHeader = _doc.CreateElement("header");
                 //name
                 XmlElement subElem = _doc.CreateElement("name");
-                subElem.SetElementValue(this.Name.Value);
+                XmlTools.SetElementValue(subElem, this.Name.Value);
                 ProfileHeader.AppendChild(subElem);
                 //description
                 subElem = _doc.CreateElement("description");
-                subElem.SetElementValue(this.Description.Value);
+                XmlTools.SetElementValue(subElem, this.Description.Value);
                 ProfileHeader.AppendChild(subElem);
 
                 returnNode.AppendChild(ProfileHeader);
@@ -413,10 +413,10 @@ namespace IpdDataObject
                 XmlElement headerElement = XmlTools.CreateOrUseExistingNode(_doc, returnNode, _prefix, XML_PROFILE_HEADER, _namespaceUri, !_merged);
                 
                 XmlElement subElem = XmlTools.CreateOrUseExistingNode(_doc, headerElement, _prefix, XML_PROFILE_NAME, _namespaceUri, !_merged);
-                subElem.SetElementValue(this.Name.Value);
+                XmlTools.SetElementValue(subElem, this.Name.Value);
                 
                 subElem = XmlTools.CreateOrUseExistingNode(_doc, headerElement, _prefix, XML_PROFILE_DESCRIPTION, _namespaceUri, !_merged);
-                subElem.SetElementValue(this.Description.Value);
+                XmlTools.SetElementValue(subElem, this.Description.Value);
 
                 bool UserFieldsCreated = false;
                 headerElement = XmlTools.CreateOrUseExistingNode(_doc, returnNode, _prefix, XML_PROFILE_USERFIELDS, _namespaceUri, !_merged, out UserFieldsCreated);

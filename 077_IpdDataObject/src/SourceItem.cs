@@ -615,7 +615,7 @@ namespace IpdDataObject
         /// <returns>result of the operation OK OR NOT_OK</returns>
         public TorvoLinCode GetRelatedRecorder(out long _RecorderSourceItemID)
         {
-            TorvoLinCode l_Return = General.Default.NOT_OK;
+            TorvoLinCode l_Return = TorvoLinReturnCode.General.Default.NOT_OK;
             _RecorderSourceItemID = 0;
             try
             {
@@ -629,10 +629,10 @@ namespace IpdDataObject
                     // subquery must return at most one row, so the IDs must be unique. When
                     // several recorders share the name, the first row returned is used.
                     string l_SqlCmd = string.Format("SELECT * FROM {0} WHERE Name = (SELECT Name FROM {0} WHERE ID=@1) AND Type=@2", m_TableName);
-                    if (l_SourceItemConditions.SelectFromDB<SourceItem>(l_SqlCmd, new object[] { ID, CIPRemoteConstants.SourceItemType.Recorder }, false, out l_SourceItemsResult) == General.Default.OK && l_SourceItemsResult.Count > 0)
+                    if (l_SourceItemConditions.SelectFromDB<SourceItem>(l_SqlCmd, new object[] { ID, CIPRemoteConstants.SourceItemType.Recorder }, false, out l_SourceItemsResult) == TorvoLinReturnCode.General.Default.OK && l_SourceItemsResult.Count > 0)
                     {
                         _RecorderSourceItemID = l_SourceItemsResult[0].ID.Value;
-                        l_Return = General.Default.OK;
+                        l_Return = TorvoLinReturnCode.General.Default.OK;
                     }
                 }
             }
@@ -663,7 +663,7 @@ namespace IpdDataObject
 
                 // The storage is matched on LSM type, a state other than Repair, and this item's
                 // LsmSerialNum. Only the first row read is used.
-                if (l_Db.Select(ref l_DataReader, l_Sql, (byte)CIPRemoteConstants.StorageType.Lsm, (byte)CIPRemoteConstants.StorageState.Repair, LsmSerialNum.Value) == General.Default.OK)
+                if (l_Db.Select(ref l_DataReader, l_Sql, (byte)CIPRemoteConstants.StorageType.Lsm, (byte)CIPRemoteConstants.StorageState.Repair, LsmSerialNum.Value) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (l_DataReader.Read())
                     {
@@ -739,7 +739,7 @@ namespace IpdDataObject
 
                 // The value is used only when it is boxed as an int. Any other numeric type also
                 // yields -1.
-                if (l_Db.Scalar(ref l_AssetItemID, "Select TOP 1 ID FROM AssetItem WHERE LsmID=0 AND Type=@2 AND Online=@3 AND MediaItemID in(SELECT ID FROM MediaItem WHERE SourceItemID=@1)", m_ID.Value, (int)CIPRemoteConstants.AssetItemType.Video, (int)CIPRemoteConstants.OnlineStatus.Online) == General.Default.OK && l_AssetItemID != null && l_AssetItemID != System.DBNull.Value && l_AssetItemID is int)
+                if (l_Db.Scalar(ref l_AssetItemID, "Select TOP 1 ID FROM AssetItem WHERE LsmID=0 AND Type=@2 AND Online=@3 AND MediaItemID in(SELECT ID FROM MediaItem WHERE SourceItemID=@1)", m_ID.Value, (int)CIPRemoteConstants.AssetItemType.Video, (int)CIPRemoteConstants.OnlineStatus.Online) == TorvoLinReturnCode.General.Default.OK && l_AssetItemID != null && l_AssetItemID != System.DBNull.Value && l_AssetItemID is int)
                 {
                     l_Return = ((int)l_AssetItemID);
                 }
@@ -780,7 +780,7 @@ namespace IpdDataObject
             {
                 l_Db = new CIpRemoteDb.CIpRemoteDb("GetCorrespondingAsset", DataObjectBase.m_LogType);
 
-                if (l_Db.Scalar(ref l_AssetID, "Select TOP 1 AssetID FROM AssetItem WHERE LsmID=0 AND Type=@2 AND Online=@3 AND MediaItemID in(SELECT ID FROM MediaItem WHERE SourceItemID=@1)", m_ID.Value, (int)CIPRemoteConstants.AssetItemType.Video, (int)CIPRemoteConstants.OnlineStatus.Online) == General.Default.OK && l_AssetID != null && l_AssetID != System.DBNull.Value && l_AssetID is int)
+                if (l_Db.Scalar(ref l_AssetID, "Select TOP 1 AssetID FROM AssetItem WHERE LsmID=0 AND Type=@2 AND Online=@3 AND MediaItemID in(SELECT ID FROM MediaItem WHERE SourceItemID=@1)", m_ID.Value, (int)CIPRemoteConstants.AssetItemType.Video, (int)CIPRemoteConstants.OnlineStatus.Online) == TorvoLinReturnCode.General.Default.OK && l_AssetID != null && l_AssetID != System.DBNull.Value && l_AssetID is int)
                 {
                     l_Return = ((int)l_AssetID);
                 }
@@ -826,7 +826,7 @@ namespace IpdDataObject
 
                     // A query that returns no row may give a null value rather than DBNull. In
                     // that case ToString throws, and the catch returns int.MinValue.
-                    if (l_Db.Scalar(ref l_Value, "SELECT ID FROM [SourceItem] WHERE Guid = @1 AND [SourceItem].Type = @2 AND [SourceItem].Mode = @3 AND [SourceItem].Online = @4", _Guid, CIPRemoteConstants.SourceItemType.Recorder, CIPRemoteConstants.Mode.Hi, CIPRemoteConstants.OnlineStatus.Online) == General.Default.OK && l_Value != System.DBNull.Value)
+                    if (l_Db.Scalar(ref l_Value, "SELECT ID FROM [SourceItem] WHERE Guid = @1 AND [SourceItem].Type = @2 AND [SourceItem].Mode = @3 AND [SourceItem].Online = @4", _Guid, CIPRemoteConstants.SourceItemType.Recorder, CIPRemoteConstants.Mode.Hi, CIPRemoteConstants.OnlineStatus.Online) == TorvoLinReturnCode.General.Default.OK && l_Value != System.DBNull.Value)
                     {
                         l_Return = Convert.ToInt32(l_Value.ToString());
                     }
@@ -874,7 +874,7 @@ namespace IpdDataObject
                     l_Db = new CIpRemoteDb.CIpRemoteDb("GetNbOfOnlineSourceItemFromStorage", DataObjectBase.m_LogType);
 
                     if (l_Db.Scalar(ref l_Value, "SELECT COUNT(ID) FROM SourceItem WHERE StorageID=@1 AND Online=@2 AND [Type]=@3",
-                        _StorageID, CIPRemoteConstants.OnlineStatus.Online, _SourceItemType) == General.Default.OK &&
+                        _StorageID, CIPRemoteConstants.OnlineStatus.Online, _SourceItemType) == TorvoLinReturnCode.General.Default.OK &&
                         l_Value != System.DBNull.Value)
                     {
                         l_Return = Convert.ToInt32(l_Value.ToString());
@@ -921,7 +921,7 @@ namespace IpdDataObject
                 {
                     l_Db = new CIpRemoteDb.CIpRemoteDb("GetIDBySourceID", DataObjectBase.m_LogType);
 
-                    if (l_Db.Scalar(ref l_Value, "SELECT ID FROM SourceItem WHERE SourceID = @1", _SourceID) == General.Default.OK &&
+                    if (l_Db.Scalar(ref l_Value, "SELECT ID FROM SourceItem WHERE SourceID = @1", _SourceID) == TorvoLinReturnCode.General.Default.OK &&
                         l_Value != System.DBNull.Value)
                     {
                         l_Return = Convert.ToInt32(l_Value.ToString());
@@ -975,7 +975,7 @@ namespace IpdDataObject
                     // TOP 1 has no ORDER BY, so which item counts as first is not defined when a
                     // source has several items.
                     if (l_Db.Scalar(ref l_Value, "SELECT TOP 1 Num FROM SourceItem WHERE SourceID = @1"
-                        , _SourceID) == General.Default.OK &&
+                        , _SourceID) == TorvoLinReturnCode.General.Default.OK &&
                         l_Value != System.DBNull.Value &&
                         l_Value is byte)
                     {
@@ -1029,7 +1029,7 @@ namespace IpdDataObject
                 {
                     l_Db = new CIpRemoteDb.CIpRemoteDb("getFullFileTargetPathFromID", DataObjectBase.m_LogType);
                     l_cSql = "SELECT Target.Directory FROM Target,SourceItem WHERE Target.ID = SourceItem.TargetID AND SourceItem.ID = @1";
-                    if (l_Db.Scalar(ref l_FullPath, l_cSql, _ID) == General.Default.OK &&
+                    if (l_Db.Scalar(ref l_FullPath, l_cSql, _ID) == TorvoLinReturnCode.General.Default.OK &&
                         l_FullPath != System.DBNull.Value &&
                         l_FullPath is string)
                     {

@@ -984,7 +984,7 @@ namespace IpdDataObject
                 if (!ID.IsNull && ID.Value > 0)
                 {
                     serrdbqueryStr = "UPDATE Storage SET [State]=@1 WHERE ID=@2";
-                    if (rdb.Update(ref notused, serrdbqueryStr, new object[] { _StorageState, ID.Value }) == TorvoLinReturnCode.General.Default.OK && notused > 0)
+                    if (rdb.Update(out notused, serrdbqueryStr, new object[] { _StorageState, ID.Value }) == TorvoLinReturnCode.General.Default.OK && notused > 0)
                     {
                         ret = true;
                     }

@@ -349,7 +349,7 @@ namespace IpdDataObject
                     tmptc = m_USR;
                 }
 
-                if (tmptc.IsNull())
+                if (tmptc.IsNull)
                 {
                     // A null timecode shows dashes and still keeps the drop-frame separator, so
                     // the display width stays the same.
@@ -397,7 +397,7 @@ namespace IpdDataObject
                     tmptc = m_USR;
                 }
 
-                if (tmptc.IsNull())
+                if (tmptc.IsNull)
                 {
                     tc = "--:--:--" + (tmptc.IsDrop() ? ";" : ":") + "--";
                 }

@@ -96,7 +96,7 @@ namespace IpdDataObject
                 {
                     _ValTemp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.UInt32ToByteArray(_ValTemp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.UInt32ToByteArray(_ValTemp));
 
                 if (m_SelectedEditPointIrq.WasChanged)
                 {
@@ -106,7 +106,7 @@ namespace IpdDataObject
                 {
                     _ValTemp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.UInt32ToByteArray(_ValTemp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.UInt32ToByteArray(_ValTemp));
 
                 // Each of the next two fields takes exactly one byte, whatever its value.
                 Byte _Ubyte;
@@ -141,7 +141,7 @@ namespace IpdDataObject
                 {
                     _IvalTemp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.Int32ToByteArray(_IvalTemp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.Int32ToByteArray(_IvalTemp));
 
                 if (m_OffsetIrq.WasChanged)
                 {
@@ -151,7 +151,7 @@ namespace IpdDataObject
                 {
                     _IvalTemp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.Int32ToByteArray(_IvalTemp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.Int32ToByteArray(_IvalTemp));
 
             }
             catch (Exception ex)
@@ -182,14 +182,14 @@ namespace IpdDataObject
                 
                 // ForceValue is used on every field, so it holds the received value even when that
                 // value is zero.
-                m_ExtendPointIRQ.ForceValue = CConverter.Converter.ByteArrayToUInt32(
+                m_ExtendPointIRQ.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
                     , _ByteData[_StartCounter + 3]
                     );
                 _StartCounter += 4;
-                m_SelectedEditPointIrq.ForceValue = CConverter.Converter.ByteArrayToUInt32(
+                m_SelectedEditPointIrq.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -205,7 +205,7 @@ namespace IpdDataObject
                 m_ClipCreation.ForceValue = Convert.ToBoolean(_ByteData[_StartCounter]);
                 _StartCounter++;
 
-                m_OffsetFld.ForceValue = CConverter.Converter.ByteArrayToInt32(
+                m_OffsetFld.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -213,7 +213,7 @@ namespace IpdDataObject
                     );
                 _StartCounter += 4;
 
-                m_OffsetIrq.ForceValue = CConverter.Converter.ByteArrayToInt32(
+                m_OffsetIrq.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]

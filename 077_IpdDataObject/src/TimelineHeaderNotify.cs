@@ -208,7 +208,7 @@ namespace IpdDataObject
                 m_NumUser.ForceValue = _ByteData[_StartCounter];
                 _StartCounter++;
 
-                m_TicketUser.ForceValue = CConverter.Converter.ByteArrayToUInt32(
+                m_TicketUser.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -216,14 +216,14 @@ namespace IpdDataObject
                     );
                 _StartCounter += 4;
 
-                m_NumTimeline.ForceValue = CConverter.Converter.ByteArrayToUInt16(
+                m_NumTimeline.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt16(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     );
                 _StartCounter += 2;
 
                 //Name
-                m_Name.ForceValue = CConverter.Converter.ByteArrayToString(
+                m_Name.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToString(
                    false
                    , _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
@@ -269,7 +269,7 @@ namespace IpdDataObject
                 }
 
                 //Varid
-                m_VarID.ForceValue = CConverter.Converter.ByteArrayToString(
+                m_VarID.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToString(
                   RenlaNix.CManageBitmap.ManageBitmap.isBitRised(0, m_UnicodeFlag)
                     , _arrayVarid
                     );
@@ -279,7 +279,7 @@ namespace IpdDataObject
                 m_ReadOnly.Value = _ByteData[_StartCounter];
                 _StartCounter++;
 
-                m_TrackNumber.ForceValue = CConverter.Converter.ByteArrayToUInt16(
+                m_TrackNumber.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt16(
                     _ByteData[_StartCounter]
                    , _ByteData[_StartCounter + 1]
                    );
@@ -289,7 +289,7 @@ namespace IpdDataObject
                 m_TimeLineRefTimeCode.Value.FromByte(_StartCounter, _ByteData);
                 _StartCounter += 8;
 
-                m_EffectiveDuration.ForceValue = CConverter.Converter.ByteArrayToUInt32(
+                m_EffectiveDuration.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt32(
                      _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -305,19 +305,19 @@ namespace IpdDataObject
                 m_DefaultEffect.Value = _ByteData[_StartCounter];
                 _StartCounter++;
 
-                m_DefaultEffectDuration.ForceValue = CConverter.Converter.ByteArrayToUInt16(
+                m_DefaultEffectDuration.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt16(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     );
                 _StartCounter += 2;
 
-                m_ReturnCode.ForceValue = CConverter.Converter.ByteArrayToUInt16(
+                m_ReturnCode.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt16(
                                    _ByteData[_StartCounter]
                                   , _ByteData[_StartCounter + 1]
                                   );
                 _StartCounter += 2;
 
-                m_ErrorCode.ForceValue = CConverter.Converter.ByteArrayToUInt16(
+                m_ErrorCode.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt16(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     );
@@ -325,7 +325,7 @@ namespace IpdDataObject
 
                 // The checksum is the last field; after it the cursor sits just past the
                 // notification.
-                m_CheckSumTimeLine.ForceValue = CConverter.Converter.ByteArrayToUInt64(
+                m_CheckSumTimeLine.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt64(
                       _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]

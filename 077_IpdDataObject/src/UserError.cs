@@ -150,7 +150,7 @@ namespace IpdDataObject
                     // Delete the UserError older than five days.
                     RequestSql = "DELETE FROM UserError WHERE DATEADD(day,5,UserError.Date) < GETDATE();";
 
-                    if (Database.Delete(ref _Count, RequestSql) == TorvoLinReturnCode.General.Default.OK)
+                    if (Database.Delete(out _Count, RequestSql) == TorvoLinReturnCode.General.Default.OK)
                     {
                         _Result = true;
                     }
@@ -300,7 +300,7 @@ namespace IpdDataObject
                 RequestSql = "DELETE FROM UserError WHERE Token IN (SELECT Token FROM UserToken WHERE ExpiryDate < GETDATE());";
 
                 Database = new CIpRemoteDb.CIpRemoteDb("DeleteUserErrorAssociateToExpiredToken", DataObjectBase.m_LogType);
-                Database.Delete(ref _Count, RequestSql);
+                Database.Delete(out _Count, RequestSql);
 
                 CLog.Log.AddLog(LogType.FCT_USER, "Delete expired UserError : " + _Count.ToString());
                 _Result = true;

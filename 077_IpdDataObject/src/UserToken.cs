@@ -103,7 +103,7 @@ namespace IpdDataObject {
 					            "WHERE Token = @1 AND ExpiryDate > GETDATE();";
 
 					cIPRemote = new CIpRemoteDb.CIpRemoteDb("GetByToken", m_LogType);
-					TorvoLinCode code = (TorvoLinCode) cIPRemote.Select(out sqlReader, sqlSelect, _Token, DateTime.Now);
+					TorvoLinCode code = (TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect, _Token, DateTime.Now);
 					if ((code == (TorvoLinCode) TorvoLinCode.General.OK) && (sqlReader.Read() == true)) {
 						returnVal = new UserToken();
 						returnVal.SetFieldValue(sqlReader, false);
@@ -277,7 +277,7 @@ namespace IpdDataObject {
 					sqlSelect = sqlSelect.TrimEnd(',') + ");";
 
 					cIPRemote = new CIpRemoteDb.CIpRemoteDb("GetByToken", m_LogType);
-					if ((TorvoLinCode) cIPRemote.Select(out sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
+					if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
 						// The result is null on query failure and an empty list when nothing
 						// matches.
 						returnVal = new List<UserToken>();
@@ -332,7 +332,7 @@ namespace IpdDataObject {
                 WHERE UserToken.ExpiryDate > GETDATE() AND UserToken.UserID = Users.ID";
 
 				cIPRemote = new CIpRemoteDb.CIpRemoteDb("GetByToken", m_LogType);
-				if ((TorvoLinCode) cIPRemote.Select(out sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
+				if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
 					returnList = new List<UserToken>();
 
 					while (sqlReader.Read() == true) {
@@ -397,7 +397,7 @@ namespace IpdDataObject {
 
                 cIPRemote = new CIpRemoteDb.CIpRemoteDb("GetByToken", m_LogType);
                 // The result is null on query failure and otherwise holds every unexpired token.
-                if ((TorvoLinCode) cIPRemote.Select(out sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
+                if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
                     returnList = new List<UserToken>();
 
                     while (sqlReader.Read() == true) {

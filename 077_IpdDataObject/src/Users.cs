@@ -273,7 +273,7 @@ namespace IpdDataObject
             try
             {
                 // An empty Guid skips the database entirely, and no connection is opened.
-                if (_Guid != Guid.Empty)
+                if (_Guid != System.Guid.Empty)
                 {
                     Database = new CIpRemoteDb.CIpRemoteDb("GetIDByGuid", DataObjectBase.m_LogType);
                     if (Database.Scalar(ref ResultRequest, "SELECT ID FROM [Users] WHERE Guid = @1 AND [Type] = @2", _Guid, UserType.User) == TorvoLinReturnCode.General.Default.OK && ResultRequest != DBNull.Value)
@@ -388,7 +388,7 @@ namespace IpdDataObject
         public static Guid GetGuidByIDForUser(int _ID)
         {
             object ResultRequest = null;
-            Guid _GuidResult = Guid.Empty;
+            Guid _GuidResult = System.Guid.Empty;
 
             CIpRemoteDb.CIpRemoteDb Database = null;
             try
@@ -438,7 +438,7 @@ namespace IpdDataObject
             CIpRemoteDb.CIpRemoteDb Database = null;
             try
             {
-                if (_Guid != Guid.Empty)
+                if (_Guid != System.Guid.Empty)
                 {
                     Database = new CIpRemoteDb.CIpRemoteDb("GetIDByGuid", DataObjectBase.m_LogType);
                     if (Database.Scalar(ref ResultRequest, "SELECT ID FROM [Users] WHERE Guid = @1 AND [Type] = @2", _Guid, UserType.Profil) == TorvoLinReturnCode.General.Default.OK && ResultRequest != DBNull.Value)
@@ -537,7 +537,7 @@ namespace IpdDataObject
         public static Guid GetGuidByIDForProfile(int _ID)
         {
             object ResultRequest = null;
-            Guid _GuidResult = Guid.Empty;
+            Guid _GuidResult = System.Guid.Empty;
 
             CIpRemoteDb.CIpRemoteDb Database = null;
             try

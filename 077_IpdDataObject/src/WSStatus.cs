@@ -465,7 +465,7 @@ namespace IpdDataObject
                     l_Db = new CIpRemoteDb.CIpRemoteDb("DeleteExpiredMachine", DataObjectBase.m_LogType);
                     if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EDBStatus.DB_STATUS_OK)
                     {
-                        if (l_Db.Delete(ref l_DeletedLinesCounter, l_sqlDelete) == TorvoLinReturnCode.General.Default.OK)
+                        if (l_Db.Delete(out l_DeletedLinesCounter, l_sqlDelete) == TorvoLinReturnCode.General.Default.OK)
                         {
                             // Only an actual removal is logged. A successful run that deletes
                             // nothing returns 0.

@@ -153,7 +153,7 @@ namespace IpdDataObject
                                              " WHERE XMLUnitID=@1 AND LSMSerialNum=@2";
                             // Success also requires at least one affected row, so updating a row
                             // that does not exist returns false and keeps the change flags.
-                            if (_IpRemoteDb.Update(ref l_NbLine, l_Query, l_ObjectList.ToArray()) == TorvoLinReturnCode.General.Default.OK &&
+                            if (_IpRemoteDb.Update(out l_NbLine, l_Query, l_ObjectList.ToArray()) == TorvoLinReturnCode.General.Default.OK &&
                                 l_NbLine > 0)
                             {
                                 l_Result = true;

@@ -1,6 +1,6 @@
 namespace LorviDor
 {
-    using Log;
+    using CLog = Log.CLog;
 
     using System;
     using System.Drawing;

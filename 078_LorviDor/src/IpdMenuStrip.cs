@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Log;
+using Log.CLog;
+using CLog = Log.CLog;
 
 namespace LorviDor
 {

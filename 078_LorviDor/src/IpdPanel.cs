@@ -4,7 +4,7 @@ using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Log.CLog;
+using CLog = Log.CLog;
 
 namespace LorviDor
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 
 namespace LorviDor

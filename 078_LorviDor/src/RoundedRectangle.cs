@@ -77,6 +77,11 @@ namespace LorviDor
         {
         }
 
+        public RoundedRectangle(Rectangle rectangle, RoundedCorner RoundedCorn, float radius)
+            : this(rectangle.Location, rectangle.Size, RoundedCorn, radius)
+        {
+        }
+
         #endregion
 
         #region " methodes "

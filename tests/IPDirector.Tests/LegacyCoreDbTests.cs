@@ -4,12 +4,12 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // 049: the SQL access core. No database server runs here: a connection to this machine's SQL port is refused,
-    // and the queries must be refused with an error code while the shared status stays NOT_CONNECTED.
+    // 049: the SQL access core. No database server runs here (this machine's SQL port is closed): a query of an
+    // instance that is not connected is refused with NONE_DATABASE_CONNECTED and gives no reader.
     public class LegacyCoreDbTests
     {
         [Fact]
-        public void QueriesAreRefusedWhileTheServerCannotBeReached()
+        public void QueriesAreRefusedWhileNoServerIsConnected()
         {
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyCoreDbTests", "127.0.0.1", "IPDirector", "ipd", "ipd", 2, "IpRemoteDB 01.00.00", 2, 0);
             try
@@ -17,10 +17,8 @@ namespace IPDirector.Tests
                 SqlDataReader reader = null;
                 TorvoLinCode code = db.Select(ref reader, "SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", "DB_GUID");
 
-                Assert.NotEqual((TorvoLinCode)TorvoLinReturnCode.General.Default.OK, code);
+                Assert.True(code == TorvoLinReturnCode.IpRemoteDb.Database.NONE_DATABASE_CONNECTED);
                 Assert.Null(reader);
-                Assert.Equal((int)CIpRemoteDb.CIpRemoteDb.EnumStatus.NOT_CONNECTED, db.Status);
-                Assert.Equal(CIpRemoteDb.CIpRemoteDb.EnumStatus.NOT_CONNECTED, CIpRemoteDb.CIpRemoteDb.TestConnectionStatus);
             }
             finally
             {

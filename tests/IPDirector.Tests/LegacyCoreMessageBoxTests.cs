@@ -12,6 +12,7 @@ namespace IPDirector.Tests
         public void MessageBoxAnswersWithTheClickedButton()
         {
             ZensaRo shown = null;
+            bool laidOut = false;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
@@ -21,7 +22,10 @@ namespace IPDirector.Tests
                     {
                         timer.Stop();
                         shown = (ZensaRo)form;
-                        ((IpdButton)form.Controls.Find("pYesNobYes", true)[0]).PerformClick();
+                        IpdButton yes = (IpdButton)form.Controls.Find("pYesNobYes", true)[0];
+                        // the button shows, inside the form's client area
+                        laidOut = yes.Visible && yes.Width > 0 && form.ClientRectangle.Contains(form.RectangleToClient(yes.RectangleToScreen(yes.ClientRectangle)));
+                        yes.PerformClick();
                         return;
                     }
                 }
@@ -33,6 +37,7 @@ namespace IPDirector.Tests
 
             Assert.NotNull(shown);
             Assert.Equal("Clip", shown.Text);
+            Assert.True(laidOut);
             Assert.Equal(DialogResult.Yes, answer);
         }
 

@@ -89,7 +89,7 @@ namespace IpdDataObject.Classes
                 // below, and the trailing comma is swapped for ")" only when at least one ID was
                 // added.
                 m_SqlReq = @"SELECT ID, [Left], [Right] FROM LogSheet WHERE ID IN(";
-                l_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("ToByte", m_LogType);
+                l_IpRemoteDb = new global::CIpRemoteDb.CIpRemoteDb("ToByte", m_LogType);
 
                 for (int m_LogSheetEntryCounter = 0; m_LogSheetEntryCounter < m_LogEventArgEntries.Count; m_LogSheetEntryCounter++)
                 {

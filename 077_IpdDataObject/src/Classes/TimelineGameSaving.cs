@@ -114,7 +114,7 @@ namespace IpdDataObject.Classes
                 {
                     _temp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.UInt32ToByteArray(_temp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.UInt32ToByteArray(_temp));
 
                 ByteArray.Add(m_NbGC.Value);
                 if (m_GCInfo.Length > 0)
@@ -155,7 +155,7 @@ namespace IpdDataObject.Classes
                 m_NumUser.ForceValue = _ByteData[_StartCounter];
                 _StartCounter++;
 
-                 m_TicketUser.ForceValue = CConverter.Converter.ByteArrayToUInt32(
+                 m_TicketUser.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -293,7 +293,7 @@ namespace IpdDataObject.Classes
                 }
                 // The id is written as a fixed-size field of ClipLouthIdSize bytes. An unset id is
                 // written as an empty string padded to that size.
-                ByteArray.AddRange(CConverter.Converter.StringToByteArray(_Temp, RenlaNix.CIPRemoteConstants.ClipLouthIdSize, out _isUnicode));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.StringToByteArray(_Temp, RenlaNix.CIPRemoteConstants.ClipLouthIdSize, out _isUnicode));
 
                 // Percent and TCTypeTransmitted are written even when unset, taking the
                 // primitive's current value.
@@ -335,7 +335,7 @@ namespace IpdDataObject.Classes
                 m_UnicodeFlag = new byte[1];
            
                 // The false argument selects the non-unicode string decoding.
-                m_LouthID.ForceValue = CConverter.Converter.ByteArrayToString(
+                m_LouthID.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToString(
                     false
                     , _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]

@@ -89,7 +89,7 @@ namespace IpdDataObject.Classes
                     {
                         // The unicode result is not used; each id always takes ClipLouthIdSize
                         // bytes.
-                        ByteArray.AddRange(CConverter.Converter.StringToByteArray(_Item, RenlaNix.CIPRemoteConstants.ClipLouthIdSize, out _ignoreUnicode));
+                        ByteArray.AddRange(RenlaNix.CConvert.Converter.StringToByteArray(_Item, RenlaNix.CIPRemoteConstants.ClipLouthIdSize, out _ignoreUnicode));
                     }
                 }
 
@@ -120,7 +120,7 @@ namespace IpdDataObject.Classes
                     {
                         // Ids are stored by index; an index of 10 or more throws into the catch
                         // below.
-                        m_LouthIDs[i] = CConverter.Converter.ByteArrayToString(
+                        m_LouthIDs[i] = RenlaNix.CConvert.Converter.ByteArrayToString(
                             false
                             , _ByteData[_StartCounter]
                             , _ByteData[_StartCounter + 1]

@@ -3,7 +3,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Globalization;
 using IpdDataObject;
-using Log;
+using Log.CLog;
+using CLog = Log.CLog;
 
 namespace LorviDor.IpdMaskedColumn
 {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using JallaDex;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 
 namespace LorviDor.TimeCodeEdit

@@ -78,7 +78,7 @@ namespace Configuration {
 	
 			int _rows = -1;
 			try {
-				if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) { throw new ApplicationException("Problem with French connection to the database..."); }	
+				if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) { throw new ApplicationException("Problem with French connection to the database..."); }	
 				string valu;
 				// A setting whose ToString throws cannot be stored, so it is reported as a failure
 				// rather than aborting the whole seeding loop.
@@ -168,7 +168,7 @@ namespace Configuration {
 			// The connection check sits outside the try, so a disconnected database throws to the
 			// caller instead of being logged.
 			if(settings == null) { return;}
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -279,7 +279,7 @@ namespace Configuration {
 			else { swopMixDuration.Clear();}
 			if(swopConfigID == null) {swopConfigID = new ArrayList();}
 			else { swopConfigID.Clear();}
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -341,7 +341,7 @@ namespace Configuration {
 			Setting.SettingType settingType;
 			bool bValue = false;
 			
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -393,7 +393,7 @@ namespace Configuration {
 			bool bValue = false;
 			bool bFoundInUsers = false;
 			
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -475,7 +475,7 @@ namespace Configuration {
 		public bool ResetDefaultSettingsToFactory() {
 			TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) 
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) 
 			{ 
 				throw new ApplicationException("Problem with French connection to the database...");	 
 			}	
@@ -505,7 +505,7 @@ namespace Configuration {
 			{
 				return true;
 			}
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) 
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) 
 			{	
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
@@ -541,7 +541,7 @@ namespace Configuration {
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) 
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) 
 			{	
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
@@ -578,7 +578,7 @@ namespace Configuration {
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			string valu;
@@ -626,7 +626,7 @@ namespace Configuration {
 			CSettingInfo.SettingsID SettingsID;
 			Setting.SettingType settingType;
 			bool bValue = false;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -689,7 +689,7 @@ namespace Configuration {
 			TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 
@@ -748,7 +748,7 @@ namespace Configuration {
 			TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}
 			string colorString;
@@ -828,7 +828,7 @@ namespace Configuration {
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -865,7 +865,7 @@ namespace Configuration {
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 
@@ -895,7 +895,7 @@ namespace Configuration {
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -936,7 +936,7 @@ namespace Configuration {
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -977,7 +977,7 @@ namespace Configuration {
 			{
 				return true;
 			}
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -1009,7 +1009,7 @@ namespace Configuration {
 			{
 				return true;
 			}
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -1050,7 +1050,7 @@ namespace Configuration {
 			TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode;
 			string query;
 			int count = 0;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -1100,7 +1100,7 @@ namespace Configuration {
 			int ID = -1;
 			string query;
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -1137,7 +1137,7 @@ namespace Configuration {
 			string query;
 			int _value = -1;
 
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -1177,7 +1177,7 @@ namespace Configuration {
 			string query;
 			ArrayList names = new ArrayList();
 
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -1248,7 +1248,7 @@ namespace Configuration {
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
 			string query;
 			int _rows = -1;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {
@@ -1294,7 +1294,7 @@ namespace Configuration {
 			int ID = -1;
 			string query;
 			TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.NOT_OK;
-			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.eDBState.STATUS_CONNECTED) {
+			if(this.m_IPRemoteDB.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED) {
 				throw new ApplicationException("Problem with French connection to the database...");	
 			}	
 			try {

@@ -87,7 +87,7 @@ namespace UserManager {
                     _sfiltre = "((";
                     // _type is reused for each branch as the byte value of the element enum,
                     // written as text.
-                    string _type = ((byte)ELEMENT_TYPE.CLIP).ToString();
+                    string _type = ((byte)CIPRemoteConstants.BinElemType.CLIP).ToString();
                     // Clips are governed by the asset-item sheet right, not by a bin right.
                     if (Rights.CanDo(Elements.Asset_Item, (int)Right.ASSET_ITEM_SHEET, RightLevel.All)) {
                         _sfiltre += " (ElemType = " + _type + ") ";
@@ -121,7 +121,7 @@ namespace UserManager {
                     
                     // Playlists are checked against Elements.Playlist and PLAYLIST_SHEET_TOOLS,
                     // the same right that PlayListClause uses.
-                    _type = ((byte)ELEMENT_TYPE.PLAYLIST).ToString();
+                    _type = ((byte)CIPRemoteConstants.BinElemType.PLAYLIST).ToString();
                     // At All level, every playlist element passes with no subquery.
                     if (Rights.CanDo(Elements.Playlist, (int)Right.PLAYLIST_SHEET_TOOLS, RightLevel.All)) {
                         _sfiltre += " ElemType = " + _type;
@@ -150,7 +150,7 @@ namespace UserManager {
 
                     // Timelines are checked against TIMELINE_SHEET_TOOLS, the same right that
                     // TimelineClause uses.
-                    _type = ((byte)ELEMENT_TYPE.TIMELINE).ToString();
+                    _type = ((byte)CIPRemoteConstants.BinElemType.TIMELINE).ToString();
                     // At All level, every timeline element passes.
                     if (Rights.CanDo(Elements.TimeLine, (int)Right.TIMELINE_SHEET_TOOLS, RightLevel.All)) {
                         _sfiltre += " ElemType = " + _type;

@@ -236,7 +236,7 @@ namespace UserManager
                     // Lazily initialises the connection when it has not been created yet.
                     if (this.m_IpRemoteDb == null)
                         this.Init(false);
-                    if (m_IpRemoteDb.Status != ConnectionState.open)
+                    if (m_IpRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                         throw new System.ApplicationException("No DB connection in UpdateUserShortcutsFromDB");
                     // User IDs below 1 are rejected before any object is built, so m_UserShortCut
                     // keeps its previous value.
@@ -284,7 +284,7 @@ namespace UserManager
                 {
                     if (this.m_IpRemoteDb == null)
                         this.Init(false);
-                    if (m_IpRemoteDb.Status != ConnectionState.open)
+                    if (m_IpRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                         throw new System.ApplicationException("No DB connection in UpdateUserSettingsFromDB()");
                     if (this.UserID < 1)
                         throw new System.ApplicationException("Invalid UserID in UpdateUserSettingsFromDB()");

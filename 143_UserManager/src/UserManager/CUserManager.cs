@@ -496,7 +496,7 @@ namespace UserManager
                         {
                             // If the database is not connected, the answer is false rather than an
                             // exception.
-                            if (m_IpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.DbStatus.Connected)
+                            if (m_IpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                             {
                                 l_SqlQueryResult = null;
 
@@ -566,7 +566,7 @@ namespace UserManager
                 l_DataReader = null;
                 try
                 {
-                    if (m_IpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.DbStatus.Connected)
+                    if (m_IpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         l_SelectedSourceItemID = -1;
 
@@ -944,7 +944,7 @@ namespace UserManager
                 }
                 lock (oLock)
                 {
-                    if (m_IpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.DbStatus.Connected)
+                    if (m_IpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         Object l_SqlQueryResult = null;
                         int l_PlaylistID = -1;
@@ -1013,7 +1013,7 @@ namespace UserManager
                 }
                 lock (oLock)
                 {
-                    if (m_IpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.DbStatus.Connected)
+                    if (m_IpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         Object l_SqlQueryResult = null;
                         int l_PlaylistID = -1;

@@ -58,6 +58,8 @@ namespace TorvoLinReturnCode.TorvoLinReturnDefinition
 				return false;
 		}
 
+		public static implicit operator int(TorvoLinCode _Code) { return _Code.Number; }
+
 		public static bool operator !=(TorvoLinCode rValueRight, TorvoLinCode rValueLeft)
 		{
 			if(rValueRight.Number != rValueLeft.Number)
