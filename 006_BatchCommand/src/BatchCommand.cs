@@ -1,3 +1,5 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using TorvoLinReturnCode;

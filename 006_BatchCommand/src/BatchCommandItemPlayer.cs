@@ -1,9 +1,11 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Runtime.CompilerServices;
 using CAVSP;
 using RenlaNix;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using CIpDbParamManager;
 
@@ -78,7 +80,6 @@ namespace BatchCommand
                 // together with the command's arguments, and the command is not retried here.
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     // Eight parts: a label and a value for the machine, the mask, the reason code
                     // and the element ID, joined with no separator.
@@ -91,7 +92,7 @@ namespace BatchCommand
                     textArray1[5] = code.ToString();
                     textArray1[6] = " - IDElem : ";
                     textArray1[7] = this.m_IDElem.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
@@ -100,7 +101,6 @@ namespace BatchCommand
                     // entry is lost.
                     try
                     {
-                        CLog log2 = CLog.Log;
                         int logType = this.m_LogType;
                         string[] textArray2 = new string[6];
                         textArray2[0] = "Send command Skip on ";
@@ -109,7 +109,7 @@ namespace BatchCommand
                         textArray2[3] = this.m_MaskPlayer.ToString();
                         textArray2[4] = " - IDElem : ";
                         textArray2[5] = this.m_IDElem.ToString();
-                        log2.AddLog(logType, string.Concat(textArray2));
+                        CLog.Log.AddLog(logType, string.Concat(textArray2));
                     }
                     catch (Exception exception)
                     {
@@ -165,7 +165,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     string[] textArray1 = new string[6];
                     textArray1[0] = "Could not send command StartRec on ";
@@ -174,7 +173,7 @@ namespace BatchCommand
                     textArray1[3] = this.m_MaskPlayer.ToString();
                     textArray1[4] = " because ";
                     textArray1[5] = code.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
@@ -234,7 +233,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     string[] textArray1 = new string[6];
                     textArray1[0] = "Could not send command StopRec on ";
@@ -243,7 +241,7 @@ namespace BatchCommand
                     textArray1[3] = this.m_MaskPlayer.ToString();
                     textArray1[4] = " because ";
                     textArray1[5] = code.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
@@ -319,7 +317,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     // 14 parts, four more than the other error lines because all three colour
                     // components are logged next to the black flag.
@@ -338,13 +335,12 @@ namespace BatchCommand
                     textArray1[11] = this.m_WallColorU.ToString();
                     textArray1[12] = " - WallColorV : ";
                     textArray1[13] = this.m_WallColorV.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
                     try
                     {
-                        CLog log2 = CLog.Log;
                         int logType = this.m_LogType;
                         string[] textArray2 = new string[12];
                         textArray2[0] = "Send command SetBlackScreen on ";
@@ -359,7 +355,7 @@ namespace BatchCommand
                         textArray2[9] = this.m_WallColorU.ToString();
                         textArray2[10] = " - WallColorV : ";
                         textArray2[11] = this.m_WallColorV.ToString();
-                        log2.AddLog(logType, string.Concat(textArray2));
+                        CLog.Log.AddLog(logType, string.Concat(textArray2));
                     }
                     catch (Exception exception)
                     {
@@ -417,7 +413,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     string[] textArray1 = new string[8];
                     textArray1[0] = "Could not send command ResetInOut on ";
@@ -428,13 +423,12 @@ namespace BatchCommand
                     textArray1[5] = code.ToString();
                     textArray1[6] = " - MaskReset : ";
                     textArray1[7] = this.m_MaskReset.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
                     try
                     {
-                        CLog log2 = CLog.Log;
                         int logType = this.m_LogType;
                         string[] textArray2 = new string[6];
                         textArray2[0] = "Send command ResetInOut on ";
@@ -443,7 +437,7 @@ namespace BatchCommand
                         textArray2[3] = this.m_MaskPlayer.ToString();
                         textArray2[4] = " - MaskReset : ";
                         textArray2[5] = this.m_MaskReset.ToString();
-                        log2.AddLog(logType, string.Concat(textArray2));
+                        CLog.Log.AddLog(logType, string.Concat(textArray2));
                     }
                     catch (Exception exception)
                     {
@@ -499,7 +493,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     string[] textArray1 = new string[8];
                     textArray1[0] = "Could not send command SetImgMode on ";
@@ -510,13 +503,12 @@ namespace BatchCommand
                     textArray1[5] = code.ToString();
                     textArray1[6] = " - ImgMode : ";
                     textArray1[7] = this.m_ImgMode.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
                     try
                     {
-                        CLog log2 = CLog.Log;
                         int logType = this.m_LogType;
                         string[] textArray2 = new string[6];
                         textArray2[0] = "Send command SetImgMode on ";
@@ -525,7 +517,7 @@ namespace BatchCommand
                         textArray2[3] = this.m_MaskPlayer.ToString();
                         textArray2[4] = " - ImgMode : ";
                         textArray2[5] = this.m_ImgMode.ToString();
-                        log2.AddLog(logType, string.Concat(textArray2));
+                        CLog.Log.AddLog(logType, string.Concat(textArray2));
                     }
                     catch (Exception exception)
                     {
@@ -591,7 +583,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     string[] textArray1 = new string[10];
                     textArray1[0] = "Could not send command SetIn on ";
@@ -604,13 +595,12 @@ namespace BatchCommand
                     textArray1[7] = this.m_TimeCode.ToString();
                     textArray1[8] = " - TCType : ";
                     textArray1[9] = this.m_TCType.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
                     try
                     {
-                        CLog log2 = CLog.Log;
                         int logType = this.m_LogType;
                         string[] textArray2 = new string[8];
                         textArray2[0] = "Send command SetIn on ";
@@ -621,7 +611,7 @@ namespace BatchCommand
                         textArray2[5] = this.m_TimeCode.ToString();
                         textArray2[6] = " - TCType : ";
                         textArray2[7] = this.m_TCType.ToString();
-                        log2.AddLog(logType, string.Concat(textArray2));
+                        CLog.Log.AddLog(logType, string.Concat(textArray2));
                     }
                     catch (Exception exception)
                     {
@@ -683,7 +673,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     string[] textArray1 = new string[10];
                     textArray1[0] = "Could not send command SetOut on ";
@@ -696,13 +685,12 @@ namespace BatchCommand
                     textArray1[7] = this.m_TimeCode.ToString();
                     textArray1[8] = " - TCType : ";
                     textArray1[9] = this.m_TCType.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
                     try
                     {
-                        CLog log2 = CLog.Log;
                         int logType = this.m_LogType;
                         string[] textArray2 = new string[8];
                         textArray2[0] = "Send command SetOut on ";
@@ -713,7 +701,7 @@ namespace BatchCommand
                         textArray2[5] = this.m_TimeCode.ToString();
                         textArray2[6] = " - TCType : ";
                         textArray2[7] = this.m_TCType.ToString();
-                        log2.AddLog(logType, string.Concat(textArray2));
+                        CLog.Log.AddLog(logType, string.Concat(textArray2));
                     }
                     catch (Exception exception)
                     {
@@ -856,7 +844,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     // 30 slots: a label and a value for each argument, plus the reason code.
                     // Adding a field means enlarging this array by two.
@@ -894,13 +881,12 @@ namespace BatchCommand
                     textArray1[27] = this.m_instance.ToString();
                     textArray1[28] = " - userID : ";
                     textArray1[29] = this.m_userID.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
                     try
                     {
-                        CLog log2 = CLog.Log;
                         int logType = this.m_LogType;
                         // The success line has no reason code, so it has two fewer slots than the
                         // error line.
@@ -933,7 +919,7 @@ namespace BatchCommand
                         textArray2[25] = this.m_instance.ToString();
                         textArray2[26] = " - userID : ";
                         textArray2[27] = this.m_userID.ToString();
-                        log2.AddLog(logType, string.Concat(textArray2));
+                        CLog.Log.AddLog(logType, string.Concat(textArray2));
                     }
                     catch (Exception exception)
                     {
@@ -992,7 +978,6 @@ namespace BatchCommand
                 }
                 if (code != TorvoLinReturnCode.General.Default.OK)
                 {
-                    CLog log = CLog.Log;
                     int type = this.m_LogType;
                     string[] textArray1 = new string[8];
                     textArray1[0] = "Could not send command ResyncPlayer on ";
@@ -1003,13 +988,12 @@ namespace BatchCommand
                     textArray1[5] = code.ToString();
                     textArray1[6] = " - irqToReach : ";
                     textArray1[7] = this.m_irqToReach.ToString();
-                    log.AddError(type, string.Concat(textArray1));
+                    CLog.Log.AddError(type, string.Concat(textArray1));
                 }
                 else
                 {
                     try
                     {
-                        CLog log2 = CLog.Log;
                         int logType = this.m_LogType;
                         string[] textArray2 = new string[6];
                         textArray2[0] = "Send command ResyncPlayer on ";
@@ -1018,7 +1002,7 @@ namespace BatchCommand
                         textArray2[3] = this.m_MaskPlayer.ToString();
                         textArray2[4] = " - irqToReach : ";
                         textArray2[5] = this.m_irqToReach.ToString();
-                        log2.AddLog(logType, string.Concat(textArray2));
+                        CLog.Log.AddLog(logType, string.Concat(textArray2));
                     }
                     catch (Exception exception)
                     {

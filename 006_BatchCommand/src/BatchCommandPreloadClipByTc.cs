@@ -1,7 +1,9 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using IpdDataObject;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 namespace BatchCommand
 {

@@ -1,8 +1,7 @@
 using System;
 
-using Log;
+using CLog = Log.CLog;
 using CAVSP;
-using CURL;
 
 namespace BatchCommand
 {

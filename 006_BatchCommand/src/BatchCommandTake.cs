@@ -1,6 +1,6 @@
 using System;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace BatchCommand
 {

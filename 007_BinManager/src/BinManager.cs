@@ -1,3 +1,5 @@
+using General = TorvoLinReturnCode.General;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Text;
 using System.Collections.Generic;
@@ -403,7 +405,7 @@ namespace BinManager
 
 			try
 			{
-				ret = NewBin(_ParentID, _Name, string.Empty, out _NewBinID, (byte)eIPRemoteConstants.BinType.TYPE_BIN, false);
+				ret = NewBin(_ParentID, _Name, string.Empty, out _NewBinID, (byte)RenlaNix.CIPRemoteConstants.BinType.BIN, false);
 			}
 			catch (Exception ex)
 			{
@@ -426,7 +428,7 @@ namespace BinManager
 
 			try
 			{
-				ret = NewBin(_ParentID, _Name, string.Empty, out _NewBinID, (byte)eIPRemoteConstants.BinType.TYPE_BIN, false, _BinGuid);
+				ret = NewBin(_ParentID, _Name, string.Empty, out _NewBinID, (byte)RenlaNix.CIPRemoteConstants.BinType.BIN, false, _BinGuid);
 			}
 			catch (Exception ex)
 			{
@@ -498,7 +500,7 @@ namespace BinManager
 
 			try
 			{
-				ret = NewBin(_ParentID, _Name, string.Empty, out _NewBinID, (byte)eIPRemoteConstants.BinType.TYPE_BIN, _IgnoreUserRights);
+				ret = NewBin(_ParentID, _Name, string.Empty, out _NewBinID, (byte)RenlaNix.CIPRemoteConstants.BinType.BIN, _IgnoreUserRights);
 			}
 			catch (Exception ex)
 			{
@@ -548,7 +550,7 @@ namespace BinManager
 
 			try
 			{
-				ret = NewBin(_ParentID, _Name, _Desc, out _NewBinID, (byte)eIPRemoteConstants.BinType.TYPE_BIN, _IgnoreUserRights);
+				ret = NewBin(_ParentID, _Name, _Desc, out _NewBinID, (byte)RenlaNix.CIPRemoteConstants.BinType.BIN, _IgnoreUserRights);
 			}
 			catch (Exception ex)
 			{
@@ -623,7 +625,7 @@ namespace BinManager
 
 				//verify if the parent exist and the type of this node
 				parentBin = GetBin(_ParentID);
-				if (parentBin == null || (byte)parentBin.Type.Value != (byte)eIPRemoteConstants.BinType.TYPE_BIN_DIRECTORIES)
+				if (parentBin == null || (byte)parentBin.Type.Value != (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY)
 				{
 					Log.CLog.Log.AddLog(m_LogType, "########## ParentBin not found or is not a bin directory: " + _ParentID);
 				}
@@ -2511,7 +2513,7 @@ namespace BinManager
 					}
 
 					m_IPD_Connection.pAVSP.IpClientBinCommand.PerformBinRules(	_machineID,
-																				(byte)eCLASS.eBinCommandeID.eBinCommandeID__PerformBinRules,
+																				(byte)eBinCommandeID.eBinCommandeID__PerformBinRules,
 																				_type,
 																				_elemsID,
 																				out myTicket

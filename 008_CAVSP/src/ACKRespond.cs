@@ -2,6 +2,7 @@ using System;
 
 using CIpRemoteCom;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
 using Log;
 

@@ -274,6 +274,9 @@ namespace CAVSP
             AVSP_OCRecStatus = 127
         }
 
+        /// <summary>Slot of the ticket in a frame: family, ticket, command ...</summary>
+        public const int AVSP_Ticket = 1;
+
         public bool blnWriteDebug = false;
         private CAVSP m_CAVSP_Parent = null;
         int m_LogType = 6;
@@ -284,6 +287,74 @@ namespace CAVSP
         }
 
         // TypeData contient AVSPEncoderType et la taille
+        /// <summary>
+        /// Writes the frame fields in order, each in the layout Decode reads back: integers through
+        /// CConvert; char[] as fixed-width text (UTF-16 when _UsedUnicode, else one byte a char);
+        /// byte[] (a field selector) after a one-byte length; int[], string[] and Guid[] after an
+        /// Int32 count; string as CConvert.StringToByteArray; DateTime as its ticks; bool and enums
+        /// as one byte; the data objects (TimeStamp, Version, clips, playlists ...) by their ToByte.
+        /// A null field or a type without a layout gives ERROR_WHILE_ENCODING and no frame.
+        /// </summary>
+        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode Encode(bool _UsedUnicode, object[] _aObjectData, out byte[] _EncodedData)
+        {
+            System.Collections.Generic.List<byte> l_Bytes = new System.Collections.Generic.List<byte>();
+            _EncodedData = null;
+            try
+            {
+                foreach (object l_Data in _aObjectData)
+                {
+                    if (l_Data is byte) l_Bytes.Add((byte)l_Data);
+                    else if (l_Data is bool) l_Bytes.Add((bool)l_Data ? (byte)1 : (byte)0);
+                    else if (l_Data is Enum) l_Bytes.Add(Convert.ToByte(l_Data));
+                    else if (l_Data is UInt64) l_Bytes.AddRange(CConvert.Converter.UInt64ToByteArray((UInt64)l_Data));
+                    else if (l_Data is Int32) l_Bytes.AddRange(CConvert.Converter.Int32ToByteArray((Int32)l_Data));
+                    else if (l_Data is UInt32) l_Bytes.AddRange(CConvert.Converter.UInt32ToByteArray((UInt32)l_Data));
+                    else if (l_Data is Int16) l_Bytes.AddRange(CConvert.Converter.Int16ToByteArray((Int16)l_Data));
+                    else if (l_Data is UInt16) l_Bytes.AddRange(CConvert.Converter.UInt16ToByteArray((UInt16)l_Data));
+                    else if (l_Data is DateTime) l_Bytes.AddRange(CConvert.Converter.Int64ToByteArray(((DateTime)l_Data).Ticks));
+                    else if (l_Data is Guid) l_Bytes.AddRange(((Guid)l_Data).ToByteArray());
+                    else if (l_Data is string) l_Bytes.AddRange(CConvert.Converter.StringToByteArray((string)l_Data));
+                    else if (l_Data is char[])
+                        l_Bytes.AddRange((_UsedUnicode ? System.Text.Encoding.Unicode : System.Text.Encoding.GetEncoding("iso-8859-1")).GetBytes((char[])l_Data));
+                    else if (l_Data is byte[])
+                    {
+                        l_Bytes.Add(Convert.ToByte(((byte[])l_Data).Length));
+                        l_Bytes.AddRange((byte[])l_Data);
+                    }
+                    else if (l_Data is int[])
+                    {
+                        l_Bytes.AddRange(CConvert.Converter.Int32ToByteArray(((int[])l_Data).Length));
+                        foreach (int l_Value in (int[])l_Data) l_Bytes.AddRange(CConvert.Converter.Int32ToByteArray(l_Value));
+                    }
+                    else if (l_Data is string[])
+                    {
+                        l_Bytes.AddRange(CConvert.Converter.Int32ToByteArray(((string[])l_Data).Length));
+                        foreach (string l_Value in (string[])l_Data) l_Bytes.AddRange(CConvert.Converter.StringToByteArray(l_Value));
+                    }
+                    else if (l_Data is Guid[])
+                    {
+                        l_Bytes.AddRange(CConvert.Converter.Int32ToByteArray(((Guid[])l_Data).Length));
+                        foreach (Guid l_Value in (Guid[])l_Data) l_Bytes.AddRange(l_Value.ToByteArray());
+                    }
+                    else
+                    {
+                        // The data objects write themselves; their FromByte reads the same bytes.
+                        System.Reflection.MethodInfo l_ToByte = l_Data == null ? null : l_Data.GetType().GetMethod("ToByte", Type.EmptyTypes);
+                        if (l_ToByte == null || l_ToByte.ReturnType != typeof(byte[]))
+                            throw new ArgumentException("No AVSP layout for " + (l_Data == null ? "null" : l_Data.GetType().FullName));
+                        l_Bytes.AddRange((byte[])l_ToByte.Invoke(l_Data, null));
+                    }
+                }
+                _EncodedData = l_Bytes.ToArray();
+                return TorvoLinReturnCode.General.Default.OK;
+            }
+            catch (Exception e)
+            {
+                Log.CLog.Log.AddException(m_LogType, e);
+                return TorvoLinReturnCode.IpRemoteCom.AVSP.ERROR_WHILE_ENCODING;
+            }
+        }
+
         public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode Decode(UInt32 MachineID, byte ApplicationID, UInt32 Ticket, bool UsedUnicode, CIpRemoteCom.CDataBufferIn _DataBufferIn, out object[] _aDecodeObjectData, params AVSPType[] TypeData)
         {
             CInfoFieldSelectorCommandSend aInfoFieldSelectorCommandSend = null;
@@ -558,8 +629,8 @@ namespace CAVSP
                                     // still returns OK.
                                     try
                                     {
-                                        aDecodeObjectData[itd] = new IpdDataObject.TimeCode();
-                                        ipt = ((TimeCode)aDecodeObjectData[itd]).FromByte(ipt, _buffer);
+                                        aDecodeObjectData[itd] = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                                        ipt = ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)aDecodeObjectData[itd]).FromByte(ipt, _buffer);
                                         itd = (byte)(itd + 1);
                                     }
                                     catch (Exception e)

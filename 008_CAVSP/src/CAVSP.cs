@@ -5,13 +5,13 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Threading;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
-using RenlaNix.CUtilities;
-using RenlaNix.Encode_Decode;
+using static RenlaNix.CUtilities;
 using System.Reflection;
 using TorvoLinReturnCode.IpRemoteCom;
 using CIpRemoteCom;
+using Status = CIpRemoteCom.CInfoApplication.Status;
 using IpdDataObject;
 using MonitoringManager;
 using System.Management;
@@ -2150,7 +2150,7 @@ namespace CAVSP
                 _MachineID = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).MachineID;
                 _ApplicationID = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).ApplicationID;
                 bool _HasTimeStamp = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).HasTimeStamp;
-                ulong _TimeStamp = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp _TimeStamp = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).TimeStamp;
                 _Ticket = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).Ticket;
                 if (Commande == 1)
                 {

@@ -9,6 +9,7 @@ using CIpRemoteCom;
 using RenlaNix;
 
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.IpRemoteCom;
 using TorvoLinReturnCode.General;
 using General = TorvoLinReturnCode.General;

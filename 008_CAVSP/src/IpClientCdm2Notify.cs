@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 
 using RenlaNix;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using CIpRemoteCom;
 
 

@@ -4,6 +4,7 @@ using IpdDataObject;
 using CIpRemoteCom;
 using RenlaNix;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace CAVSP
 {

@@ -5,11 +5,9 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using CIpRemoteCom;
 using Log;
-using IpeDevice;
 
 using IpdDataObject;
 
-using AVSP;
 
 namespace CAVSP
 {

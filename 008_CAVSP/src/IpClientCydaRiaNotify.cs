@@ -6,6 +6,7 @@ using CIpRemoteCom;
 using IpdDataObject;
 using CAVSP;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
+using General = TorvoLinReturnCode.General;
 
 namespace CAVSP
 {

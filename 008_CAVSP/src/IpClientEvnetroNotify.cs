@@ -5,12 +5,9 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using CIpRemoteCom;
 using Log;
-using IpeDevice;
 
 using IpdDataObject;
-using IpdFile;
 
-using AVSP;
 
 namespace CAVSP
 {

@@ -1,3 +1,4 @@
+using General = TorvoLinReturnCode.General;
 namespace CAVSP
 {
     using TorvoLinReturnCode;

@@ -2,7 +2,6 @@ using System;
 
 
 using RenlaNix;
-using TorvoLinLog;
 #region Definition des réponses / messages
 
 namespace CAVSP
@@ -992,7 +991,7 @@ namespace CAVSP
         /// <summary>
         /// Broadcast of a time code notice.
         /// </summary>
-        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode BroadCastNotifyGetTcIn (uint _MachineDest, IpdDataObject.TimeCode _TcIn)
+        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode BroadCastNotifyGetTcIn (uint _MachineDest, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TcIn)
         {
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CAVSPCode = TorvoLinReturnCode.General.Default.OK;
             object[] _rParamTab = null;
@@ -1018,7 +1017,7 @@ namespace CAVSP
         /// <summary>
         /// Addressed time code notice.
         /// </summary>
-        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode NotifyGetTcIn (uint _MachineID, byte _ApplicationID, byte _MachineDest, IpdDataObject.TimeCode _TcIn)
+        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode NotifyGetTcIn (uint _MachineID, byte _ApplicationID, byte _MachineDest, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TcIn)
         {
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CAVSPCode = TorvoLinReturnCode.General.Default.OK;
             object[] _rParamTab = null;
@@ -1045,7 +1044,7 @@ namespace CAVSP
         /// Four elements only: the time code frame carries no field selector, matching the decode
         /// list of that command.
         /// </summary>
-        void MakeFrame_CMD_NOTIFY_TC_IN_V1 (out object[] _rParam, uint _MachineDest, IpdDataObject.TimeCode _TcIn)
+        void MakeFrame_CMD_NOTIFY_TC_IN_V1 (out object[] _rParam, uint _MachineDest, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TcIn)
         {
             _rParam = new object[4]{FAMILLE_NUM,
                                                       CMD_NOTIFY_TC_IN_V1,

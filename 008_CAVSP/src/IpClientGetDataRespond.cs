@@ -166,7 +166,7 @@ namespace CAVSP
 			// info (machine, application, timestamp, ticket) and the decoded parameters.
 			if ((Delegate_Event_DataReceived != null) && (ErrorCode == TorvoLinReturnCode.General.Default.OK))
 			{
-				Delegate_Event_DataReceived (this, new RenlaNix.CEventData (_CDataBufferIn.Commande, new object [] {new IpdData.CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
+				Delegate_Event_DataReceived (this, new RenlaNix.CEventData (_CDataBufferIn.Commande, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
 				return true;
 			}
 			else
@@ -178,7 +178,7 @@ namespace CAVSP
 				{
 					AVSP_Param    = new object [1];
 					AVSP_Param [0] = ErrorCode;
-					Delegate_Event_DataReceivedError (this, new RenlaNix.CEventData (_CDataBufferIn.Commande, new object [] {new IpdData.CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
+					Delegate_Event_DataReceivedError (this, new RenlaNix.CEventData (_CDataBufferIn.Commande, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
 				}
 			}
 			// False is returned on any decode failure, whether or not an error subscriber exists.
@@ -324,7 +324,7 @@ namespace CAVSP
         /// <summary>
         /// Same send pattern, for the timecode reply.
         /// </summary>
-        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ReplyGetTcIn(uint _MachineID, byte _ApplicationID, uint _Ticket,  IpdDataObject.TimeCode _TcIn)
+        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ReplyGetTcIn(uint _MachineID, byte _ApplicationID, uint _Ticket,  TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TcIn)
         {
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ErrorCode = TorvoLinReturnCode.General.Default.OK;
             object[] AVSP_Param = null;
@@ -352,7 +352,7 @@ namespace CAVSP
             }
         }
 
-        private void MakeFrame_CMD_REPLY_GET_TC_IN_V1(out object[] _rParam, uint _Ticket, IpdDataObject.TimeCode _TcIn)
+        private void MakeFrame_CMD_REPLY_GET_TC_IN_V1(out object[] _rParam, uint _Ticket, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TcIn)
         {
             _rParam = new object[4];
             _rParam[0] = FAMILLE_NUM;				//UINT8

@@ -2,7 +2,6 @@ using System;
 using System.Net.Sockets;
 using System.Xml.Serialization;
 
-using CMessageDictionary;
 using TorvoLinReturnCode;
 using RenlaNix;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
@@ -10,10 +9,8 @@ using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
 using IpdTypes = IpdDataObject.Classes;
 using CIpRemoteCom;
 
-using IpdEvent = IpdDataObject.Events;
 using IpdDataObject;
-using IpdDataObject.Events;
-using IpdDataObject.Dictionnaries;
+using General = TorvoLinReturnCode.General;
 
 namespace CAVSP
 {

@@ -2,7 +2,6 @@ using System;
 using System.Net.Sockets;
 using System.Xml.Serialization;
 
-using CMessageDictionary;
 using TorvoLinReturnCode;
 using RenlaNix;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
@@ -10,7 +9,7 @@ using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
 using CIpRemoteCom;
 
 using IpdTypes = IpdDataObject.Classes;
-using IpdEvent = IpdDataObject.Events;
+using General = TorvoLinReturnCode.General;
 
 namespace CAVSP
 {

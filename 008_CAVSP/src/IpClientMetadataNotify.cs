@@ -112,7 +112,7 @@ namespace CAVSP
 			if ((Delegate_Event_DataReceived != null) && (ErrorCode == TorvoLinReturnCode.General.Default.OK))
 			{
 				// Subscribers receive the masked command, so both 0x01 and 0x81 arrive as 0x01.
-				Delegate_Event_DataReceived (this, new RenlaNix.CEventData (_CDataBufferIn.Commande & 0x7f, new object [] {new IpdData.CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
+				Delegate_Event_DataReceived (this, new RenlaNix.CEventData (_CDataBufferIn.Commande & 0x7f, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
 				return true;
 			}
 			else
@@ -123,7 +123,7 @@ namespace CAVSP
 					// returned even if no one listens for errors.
 					AVSP_Param    = new object [1];
 					AVSP_Param [0] = ErrorCode;
-					Delegate_Event_DataReceivedError (this, new RenlaNix.CEventData (_CDataBufferIn.Commande & 0x7f, new object [] {new IpdData.CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
+					Delegate_Event_DataReceivedError (this, new RenlaNix.CEventData (_CDataBufferIn.Commande & 0x7f, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
 				}
 			}
 			return false;

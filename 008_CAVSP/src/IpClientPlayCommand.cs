@@ -3,13 +3,10 @@ using System;
 using ipd = IpdDataObject;
 using CIpRemoteDb;
 using CIpRemoteCom;
-using ProtocolSonyVtr;
 
 using TorvoLinReturnCode;
-using CLogging;
 using CAVSP;
 using RenlaNix;
-using TorvoLinSystem;
 
 namespace CAVSP
 {

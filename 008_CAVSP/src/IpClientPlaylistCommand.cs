@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NetMgr;
-using AVSP; 
 using Log;
-using CImport;
 
 namespace CAVSP
 {

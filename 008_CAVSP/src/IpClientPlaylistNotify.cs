@@ -56,6 +56,11 @@ namespace CAVSP
 		public const byte CMD_PL_ELEM_GROUPED_V1 = 26;
 		public const byte CMD_THUMBNAILDONE_V1 = 27;
 		public const byte CMD_PL_MOVED_V1 = 28;
+		public const byte CMD_PL_MAKE_ONLINE_FAILED_V1 = CMD_PL_MADE_ONLINE_FAILLED_V1;
+		public const byte CMD_PL_ELEM_UPDATED_ITERATIVE_V1 = 29;
+		public const byte CMD_CLIP_PROGRESS_UPDATED_V1 = 30;
+		public const byte CMD_PL_DELETED_V1_CV = 31;
+		public const byte CMD_PL_ELEM_UPDATED_V2 = 32;
 
 		#endregion
 

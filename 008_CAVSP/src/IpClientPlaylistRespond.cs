@@ -47,7 +47,7 @@ namespace CAVSP
 					lCode = Decode(0, 0, 0, false,
 									_CDataBufferIn,
 									out rParam,
-									new AVSPEncoder.AVSPType[2]
+									new AVSPType[2]
 									{
 										AVSP_Int32,AVSP_IpNumOpDB
 									});

@@ -44,7 +44,7 @@ namespace CAVSP
 					lCode = Decode(0, 0, 0, true,
 									_CDataBufferIn,
 									out rParam,
-									new AVSPEncoder.AVSPType[1]{AVSP_byte});
+									new AVSPType[1]{AVSP_byte});
 					break;
 				// Field order is two UInt32 values then two bytes, matching
 				// MakeFrame_CMD_ASK_KEEP_ASKING_INFOPLAY.
@@ -52,7 +52,7 @@ namespace CAVSP
 					lCode = Decode(0, 0, 0, true,
 									_CDataBufferIn,
 									out rParam,
-									new AVSPEncoder.AVSPType[4]
+									new AVSPType[4]
 									{
 										AVSP_UInt32, AVSP_UInt32, AVSP_byte, AVSP_byte
 									});

@@ -5,10 +5,8 @@ using ipd = IpdDataObject;
 using CIpRemoteDb;
 using CIpRemoteCom;
 using TorvoLinReturnCode;
-using CLogging;
 using CAVSP;
 using RenlaNix;
-using TorvoLinSystem;
 
 
 namespace CAVSP

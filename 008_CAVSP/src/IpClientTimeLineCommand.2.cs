@@ -26,9 +26,9 @@ namespace CAVSP
       
       Object[] AVSPClient = null ;
 
-      // Without a handler in aj the reply is not decoded at all and the method reports true, even
-      // for an unknown command code, so ak is never reached from here in that case.
-      if (aj == null) return true ;
+      // Without a handler in eEvent_DataReceived the reply is not decoded at all and the method reports true, even
+      // for an unknown command code, so eEvent_DataReceivedError is never reached from here in that case.
+      if (eEvent_DataReceived == null) return true ;
 
       switch ( _CDataBufferIn.Commande )
       {
@@ -438,33 +438,33 @@ namespace CAVSP
           break ;
         }
           
-        // Any code not listed above is reported through ak with UNKNOWN_REPLY_TYPE, and AVSPClient
+        // Any code not listed above is reported through eEvent_DataReceivedError with UNKNOWN_REPLY_TYPE, and AVSPClient
         // stays null until it is replaced there.
         default : TorvoLinCodeReturn = TorvoLinReturnCode.IpRemoteCom.AVSP.UNKNOWN_REPLY_TYPE ; break ;
       }
       
-      // True is returned only on this path: aj is set and Decode gave OK. Any failed decode or
+      // True is returned only on this path: eEvent_DataReceived is set and Decode gave OK. Any failed decode or
       // unknown code falls through to the false return below.
-      if ((aj != null) && (TorvoLinCodeReturn == ((TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)))
+      if ((eEvent_DataReceived != null) && (TorvoLinCodeReturn == ((TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)))
       {
         // The listener receives the command code, the message header fields copied from the
         // buffer, and the decoded array in the order given by the type list of its case.
-        aj (this, new CEventData (_CDataBufferIn.Commande, new CMsgInfo (_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),AVSPClient)) ;
+        eEvent_DataReceived (this, new CEventData (_CDataBufferIn.Commande, new CMsgInfo (_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),AVSPClient)) ;
         return true ;
       }
       else
       {
-        if (ak != null)
+        if (eEvent_DataReceivedError != null)
         {
-          // The decoded values are discarded on failure. ak always receives a one-element array
+          // The decoded values are discarded on failure. eEvent_DataReceivedError always receives a one-element array
           // holding just the return code, so its handlers must not expect the field layout of the
           // command.
           AVSPClient = new object[] { TorvoLinCodeReturn};
-          ak (this, new CEventData (_CDataBufferIn.Commande,new CMsgInfo (_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),AVSPClient)) ;
+          eEvent_DataReceivedError (this, new CEventData (_CDataBufferIn.Commande,new CMsgInfo (_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),AVSPClient)) ;
         }
       }
-      // False is returned on failure whether or not ak is set, so the caller learns of the error
-      // even when no one is subscribed to ak.
+      // False is returned on failure whether or not eEvent_DataReceivedError is set, so the caller learns of the error
+      // even when no one is subscribed to eEvent_DataReceivedError.
       return false ;
     }
   } 

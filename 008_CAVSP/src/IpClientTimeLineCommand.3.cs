@@ -2,14 +2,11 @@ using System;
 using CAVSP;
 using CIpRemoteCom;
 using IpdDataObject;
-using IpdDataObject.ParamCode;
 using TorvoLinReturnCode;
 using Log;
-using CAVSP.Common;
 
 namespace CAVSP
 {
-    [Serializable]
     public partial class IpClientTimeLineCommand : AVSPEncoder
     {
         //CMD_CREATE_TIMELINE_V1

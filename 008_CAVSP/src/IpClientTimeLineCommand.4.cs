@@ -4,10 +4,7 @@ using CAVSP;
 
 using CIpRemoteCom;
 using RenlaNix;
-using dstLSM;
 using TorvoLinReturnCode;
-using dstCIpRemoteDB;
-using dstLog;
 using IpdDataObject;
 using IpdDataObject.Classes;
 

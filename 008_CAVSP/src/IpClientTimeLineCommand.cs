@@ -3,8 +3,6 @@ using System.Net.Sockets;
 
 using Log;
 using IpdDataObject;
-using IpRemoteCom;
-using IpCommunication.IpCommunication;
 
 namespace CAVSP
 {
@@ -98,6 +96,42 @@ namespace CAVSP
         public const byte CMD_OSD_ONAIR_V1 = 0x34;
 
         public const byte CMD_TIMELINE_MERGE = 0x43;
+
+        // The names the IpClientTimeLineCommand pieces .3, .5 and .7 give the family, the commands
+        // and the flags above: the timestamp flag of the command byte, and the FIFO flag byte.
+        private const byte SET_TIMESTAMP_IN_LSM = IpdDataObject.TimeStamp.ENCODE_MASK;
+        private enum ProtocolId : byte { AVSP = FAMILLE_NUM }
+        private enum TorvoLinCommandOut : byte { CMD_AVSP_IN = FAMILLE_NUM }
+        private enum TorvoLinCommandIn : byte
+        {
+            CMD_CREATE_TIMELINE_V1 = IpClientTimeLineCommand.CMD_CREATE_TIMELINE_V1, CMD_CLEAR_TIMELINE_V1 = IpClientTimeLineCommand.CMD_CLEAR_TIMELINE_V1,
+            CMD_DELETE_TIMELINE_V1 = IpClientTimeLineCommand.CMD_DELETE_TIMELINE_V1, CMD_UPDATE_TIMELINE_V1 = IpClientTimeLineCommand.CMD_UPDATE_TIMELINE_V1,
+            CMD_SET_TIMELINE_CONFIG_V1 = IpClientTimeLineCommand.CMD_SET_TIMELINE_CONFIG_V1, CMD_MERGE_BLACK_CLIPS_V1 = IpClientTimeLineCommand.CMD_MERGE_BLACK_CLIPS_V1,
+            CMD_COPY_TL_V1 = IpClientTimeLineCommand.CMD_COPY_TL_V1, CMD_COPY_TL_STOP_V1 = IpClientTimeLineCommand.CMD_COPY_TL_STOP_V1, CMD_UNDO_V1 = IpClientTimeLineCommand.CMD_UNDO_V1,
+        }
+        private enum e_AVSP_OrderId : byte
+        {
+            CMD_ADD_TAG_V1 = IpClientTimeLineCommand.CMD_ADD_TAG_V1, CMD_REMOVE_TAG_V1 = IpClientTimeLineCommand.CMD_REMOVE_TAG_V1, CMD_UPDATE_TAG_V1 = IpClientTimeLineCommand.CMD_UPDATE_TAG_V1,
+            CMD_OFFSET_TAG_V1 = IpClientTimeLineCommand.CMD_OFFSET_TAG_V1, CMD_UPDATE_RANGE_TAG_V1 = IpClientTimeLineCommand.CMD_UPDATE_RANGE_TAG_V1,
+            CMD_AUDIO_LEVEL_RANGE_TAG_V1 = IpClientTimeLineCommand.CMD_AUDIO_LEVEL_RANGE_TAG_V1, CMD_REMOVE_RANGE_TAG_V1 = IpClientTimeLineCommand.CMD_REMOVE_RANGE_TAG_V1,
+            CMD_RESET_RANGE_TAG_V1 = IpClientTimeLineCommand.CMD_RESET_RANGE_TAG_V1, CMD_GET_ALL_TIMELINES_V1 = IpClientTimeLineCommand.CMD_GET_ALL_TIMELINES_V1,
+            CMD_MAKE_ONLINE_TIMELINE_V1 = CMD_MAKE_ONLINE_V1,
+        }
+        private static class AVSPD
+        {
+            public enum TypeFunction : byte { CMD = FAMILLE_NUM }
+            public enum cmdByte : byte
+            {
+                CMD_INSERT_ELEM_OVERWRITE_V1 = IpClientTimeLineCommand.CMD_INSERT_ELEM_OVERWRITE_V1, CMD_INSERT_ELEM_OVERWRITE_AIREDIT_V1 = CMD_OVERWRITE_AIREDIT,
+                CMD_INSERT_ELEM_INSERT_V1 = IpClientTimeLineCommand.CMD_INSERT_ELEM_INSERT_V1, CMD_INSERT_ELEM_INSERT_AIREDIT_V1 = CMD_INSERT_AIREDIT,
+                CMD_DELETE_ELEM_V1 = IpClientTimeLineCommand.CMD_DELETE_ELEM_V1, CMD_DELETE_ELEM_AIREDIT = CMD_DELETE_AIREDIT,
+                CMD_CUT_ELEM_V1 = IpClientTimeLineCommand.CMD_CUT_ELEM_V1, CMD_CUT_ELEM_AIREDIT = CMD_CUT_AIREDIT,
+                CMD_EXTEND_ELEM_IN_V1 = IpClientTimeLineCommand.CMD_EXTEND_ELEM_IN_V1, CMD_EXTEND_ELEM_IN_AIREDIT = CMD_EXTEND_IN_AIREDIT,
+                CMD_EXTEND_ELEM_OUT_V1 = IpClientTimeLineCommand.CMD_EXTEND_ELEM_OUT_V1, CMD_EXTEND_ELEM_OUT_AIREDIT = CMD_EXTEND_OUT_AIREDIT,
+                CMD_MUTE_AIREDIT = IpClientTimeLineCommand.CMD_MUTE_AIREDIT,
+                _f1CMD_PRESENT = IpdDataObject.TimeStamp.ENCODE_MASK, _f1CMD_FALSE = 0, _f1CMD_TRUE = 1,
+            }
+        }
         public const byte CMD_TIMELINE_COMMIT = 0x44;
         public const byte CMD_TIMELINE_REQUEST_GC_PROGRESS = 0x45;
         public const byte CMD_TIMELINE_PULL = 0x46;

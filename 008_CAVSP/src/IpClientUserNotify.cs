@@ -40,7 +40,7 @@ namespace CAVSP
 					lCode = Decode(0, 0, 0, true,
 									_CDataBufferIn,
 									out rParam,
-									new AVSPEncoder.AVSPType[1]{AVSP_Int32});
+									new AVSPType[1]{AVSP_Int32});
 					break;
 				default:
 					lCode = TorvoLinReturnCode.IpRemoteCom.AVSP.UNKNOWN_REPLY_TYPE;

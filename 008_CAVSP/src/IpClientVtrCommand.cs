@@ -1547,7 +1547,7 @@ namespace CAVSP
 			byte applicationID,
 			byte maskVtr,
 			int jobId,
-			IpdDataObject.TimeCode tcIn,
+			TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn,
 			out uint ticket)
 		{
 			return (BatchDigitize(machineID, applicationID, null, maskVtr, jobId, tcIn, out ticket));
@@ -1561,7 +1561,7 @@ namespace CAVSP
 			byte applicationID, TimeStamp _TimeStamp,
 			byte maskVtr,
 			int jobId,
-			IpdDataObject.TimeCode tcIn,
+			TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn,
 			out uint ticket)
 		{
 			TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode eRet = TorvoLinReturnCode.General.Default.OK;
@@ -1596,7 +1596,7 @@ namespace CAVSP
 													 TimeStamp _TimeStamp,
 													 byte maskVtr,
 													 int jobId,
-													 IpdDataObject.TimeCode tcIn)
+													 TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn)
 		{
 			objects = null;
 			
@@ -1718,7 +1718,7 @@ namespace CAVSP
 			byte applicationID,
 			byte maskVtr,
 			int jobId,
-			IpdDataObject.TimeCode tcIn,
+			TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn,
 			out uint ticket)
 		{
 			return (AutoEdit(machineID, applicationID, null, maskVtr, jobId, tcIn, out ticket));
@@ -1731,7 +1731,7 @@ namespace CAVSP
 			byte applicationID, TimeStamp _TimeStamp,
 			byte maskVtr,
 			int jobId,
-			IpdDataObject.TimeCode tcIn,
+			TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn,
 			out uint ticket)
 		{
 			TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode eRet = TorvoLinReturnCode.General.Default.OK;
@@ -1765,7 +1765,7 @@ namespace CAVSP
 													 TimeStamp _TimeStamp,
 													 byte maskVtr,
 													 int jobId,
-													 IpdDataObject.TimeCode tcIn)
+													 TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn)
 		{
 			objects = null;
 			

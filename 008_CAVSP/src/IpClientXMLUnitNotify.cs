@@ -127,7 +127,7 @@ namespace CAVSP
             if ((eEvent_DataReceived != null) && (l_ret == TorvoLinReturnCode.General.Default.OK))
             {
                 eEvent_DataReceived(this, 
-                    new RenlaNix.CEventData(_CDataBufferIn.Commande, new RenlaNix.CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), l_rData));
+                    new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), l_rData));
                 return true;
             }
             else if (eEvent_DataReceivedError != null)
@@ -136,7 +136,7 @@ namespace CAVSP
                 l_rData = new object[1];
                 l_rData[0] = l_ret;
                 eEvent_DataReceivedError(this, 
-                                                         new RenlaNix.CEventData(_CDataBufferIn.Commande, new RenlaNix.CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), l_rData));
+                                                         new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), l_rData));
             }
             // False means the message was not delivered to a success subscriber.
             return false;

@@ -3,6 +3,7 @@ using System;
 using IpdDataObject;
 using CIpRemoteCom;
 using TorvoLinReturnCode;
+using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
 
 namespace CAVSP
@@ -13,6 +14,12 @@ namespace CAVSP
 	[Serializable]
 	public class MulticamConfigCommand : AVSPEncoder
 	{
+		/// <summary>
+		/// Slots of the frame header: family, ticket and command, then the timestamp when there is one
+		/// (else the first payload field).
+		/// </summary>
+		private enum eFrameIndex { Famille = 0, Ticket = 1, Commande = 2, TimeStamp = 3 }
+
 		#region Commands type
 		/// <summary>
 		/// LSM

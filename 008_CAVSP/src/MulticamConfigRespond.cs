@@ -5,10 +5,8 @@ using System;
 using TorvoLinReturnCode;
 using CIpRemoteCom;
 using CIpRemoteDb;
-using CLog;
 using RenlaNix;
 using IpdDataObject;
-using ProtocolSonyVtr;
 
 #endregion Using Directives
 

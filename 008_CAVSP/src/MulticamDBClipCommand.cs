@@ -5,6 +5,7 @@ using TorvoLinReturnCode.General;
 using TorvoLinReturnCode.IpRemoteCom;
 using CIpRemoteCom;
 using IpdDataObject;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace CAVSP
 {

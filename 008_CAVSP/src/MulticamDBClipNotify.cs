@@ -4,6 +4,7 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using IpdDataObject;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
+using General = TorvoLinReturnCode.General;
 
 namespace CAVSP
 {

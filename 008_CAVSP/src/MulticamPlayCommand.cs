@@ -2711,9 +2711,9 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode PreloadClipByTC(
 	IpdDataObject.IDLSMEx _IdLSM,
 	IpdDataObject.LsmSerialNum _LsmSerialNumTCRef,
 	byte _idxCamTCRef,
-	IpdDataObject.TimeCode _TC,
-	IpdDataObject.TimeCode _TCIn,
-	IpdDataObject.TimeCode _TCOut,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCIn,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCOut,
 	byte _loopType,
 	byte _TCType,
 	byte _Play,
@@ -2733,9 +2733,9 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode PreloadClipByTC(
 	IpdDataObject.IDLSMEx _IdLSM,
 	IpdDataObject.LsmSerialNum _LsmSerialNumTCRef,
 	byte _idxCamTCRef,
-	IpdDataObject.TimeCode _TC,
-	IpdDataObject.TimeCode _TCIn,
-	IpdDataObject.TimeCode _TCOut,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCIn,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCOut,
 	byte _loopType,
 	byte _TCType,
 	byte _Play,
@@ -2751,9 +2751,9 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode PreloadClipByTC(
 	byte _ApplicationID,
 	byte _maskPlayer,
 	IpdDataObject.IDLSMEx _IdLSM,
-	IpdDataObject.TimeCode _TC,
-	IpdDataObject.TimeCode _TCIn,
-	IpdDataObject.TimeCode _TCOut,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCIn,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCOut,
 	byte _loopType,
 	byte _TCType,
 	byte _Play,
@@ -2771,9 +2771,9 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode PreloadClipByTC(
 	IpdDataObject.TimeStamp _TimeStamp,
 	byte _maskPlayer,
 	IpdDataObject.IDLSMEx _IdLSM,
-	IpdDataObject.TimeCode _TC,
-	IpdDataObject.TimeCode _TCIn,
-	IpdDataObject.TimeCode _TCOut,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCIn,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCOut,
 	byte _loopType,
 	byte _TCType,
 	byte _Play,
@@ -2821,9 +2821,9 @@ private void MakeFrame_CMD_PRELOAD_CLIP_BY_TC_V1 ( out object[] _rParam
 	, TimeStamp _TimeStamp
 	, byte _maskPlayer
 	, IpdDataObject.IDLSMEx _IdLSM
-	, IpdDataObject.TimeCode _TC
-	, IpdDataObject.TimeCode _TCIn
-	, IpdDataObject.TimeCode _TCOut
+	, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC
+	, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCIn
+	, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TCOut
 	, byte _loopType
 	, byte _TCType
 	, byte _Play
@@ -3003,7 +3003,7 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode setIn(uint _Mach
 	byte _maskPlayer,
 	IpdDataObject.LsmSerialNum _LsmSerialNumTCRef,
 	byte _idxCamTCRef,
-	IpdDataObject.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
 	byte _TCType,
 	out uint _Ticket)
 {
@@ -3017,7 +3017,7 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode setIn(uint _Mach
 	byte _maskPlayer,
 	IpdDataObject.LsmSerialNum _LsmSerialNumTCRef,
 	byte _idxCamTCRef,
-	IpdDataObject.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
 	byte _TCType,
 	out uint _Ticket)
 {
@@ -3027,7 +3027,7 @@ return setIn(_MachineID, _ApplicationID, _TimeStamp, _maskPlayer, _TC, _TCType, 
 public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode setIn(uint _MachineID,
 	byte _ApplicationID,
 	byte _maskPlayer,
-	IpdDataObject.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
 	byte _TCType,
 	out uint _Ticket)
 {
@@ -3038,7 +3038,7 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode setIn(uint _Mach
 	byte _ApplicationID,
 	IpdDataObject.TimeStamp _TimeStamp,
 	byte _maskPlayer,
-	IpdDataObject.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
 	byte _TCType,
 	out uint _Ticket)
 {
@@ -3050,7 +3050,7 @@ try
 {
 // A clone is put in the frame so that changing the caller's TimeCode afterwards cannot alter the
 // queued data. A null _TC throws and the call returns NOT_OK.
-MakeFrame_CMD_SET_IN_V1(out _rcmd, _TimeStamp , _maskPlayer , (IpdDataObject.TimeCode) _TC.Clone() , _TCType );
+MakeFrame_CMD_SET_IN_V1(out _rcmd, _TimeStamp , _maskPlayer , (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode) _TC.Clone() , _TCType );
 if ((_returnCode = Encode(false,_rcmd,out _rTBuffer)) == TorvoLinReturnCode.General.Default.OK)
 {
 m_CAVSP_Parent.EnqueueData(	new CDataBufferOut(	_MachineID,
@@ -3074,7 +3074,7 @@ return TorvoLinReturnCode.General.Default.NOT_OK;
 private void MakeFrame_CMD_SET_IN_V1 ( out object[] _rParam
 	, TimeStamp _TimeStamp
 	, byte _maskPlayer
-	, IpdDataObject.TimeCode _TimeCodeIn
+	, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCodeIn
 	, byte _TCType )
 {
 int i = 0;
@@ -3163,7 +3163,7 @@ i=i+1;
 }
 
 _rParam[i + 3] = _maskPlayer;
-_rParam[i + 4] = IpdDataObject.TimeCode.Empty;
+_rParam[i + 4] = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
 _rParam[i + 5] = (byte) 0;
 }
 
@@ -3173,7 +3173,7 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode setOut(uint _Mac
 	byte _maskPlayer,
 	IpdDataObject.LsmSerialNum _LsmSerialNumTCRef,
 	byte _idxCamTCRef,
-	IpdDataObject.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
 	byte _TCType,
 	out uint _Ticket)
 {
@@ -3187,7 +3187,7 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode setOut(uint _Mac
 	byte _maskPlayer,
 	IpdDataObject.LsmSerialNum _LsmSerialNumTCRef,
 	byte _idxCamTCRef,
-	IpdDataObject.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
 	byte _TCType,
 	out uint _Ticket)
 {
@@ -3197,7 +3197,7 @@ return setOut(_MachineID, _ApplicationID, _TimeStamp, _maskPlayer, _TC, _TCType,
 public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode setOut(uint _MachineID,
 	byte _ApplicationID,
 	byte _maskPlayer,
-	IpdDataObject.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
 	byte _TCType,
 	out uint _Ticket)
 {
@@ -3208,7 +3208,7 @@ public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode setOut(uint _Mac
 	byte _ApplicationID,
 	IpdDataObject.TimeStamp _TimeStamp,
 	byte _maskPlayer,
-	IpdDataObject.TimeCode _TC,
+	TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC,
 	byte _TCType,
 	out uint _Ticket)
 {
@@ -3242,7 +3242,7 @@ return TorvoLinReturnCode.General.Default.NOT_OK;
 private void MakeFrame_CMD_SET_OUT_V1 ( out object[] _rParam
 	, TimeStamp _TimeStamp
 	, byte _maskPlayer
-	, IpdDataObject.TimeCode _TimeCodeOut
+	, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCodeOut
 	, byte _TCType )
 {
 int i = 0;
@@ -3330,7 +3330,7 @@ i=i+1;
 }
 
 _rParam[i + 3] = _maskPlayer;
-_rParam[i + 4] = IpdDataObject.TimeCode.Empty;
+_rParam[i + 4] = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
 _rParam[i + 5] = (byte) 0;
 }
 

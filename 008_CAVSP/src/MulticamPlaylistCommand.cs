@@ -1,7 +1,9 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 namespace CAVSP
 {
     using TorvoLinReturnCode;
-    using CIpRemoteCom;
+    using CDataBufferOut = CIpRemoteCom.CDataBufferOut;
+    using CDataBufferIn = CIpRemoteCom.CDataBufferIn;
     using IpdDataObject;
     using System;
 

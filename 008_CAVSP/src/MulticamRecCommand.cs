@@ -1070,7 +1070,7 @@ namespace CAVSP
                                                                 byte _ApplicationID,
                                                                 byte _maskRecorder, 
                                                                 IpdDataObject.LsmSerialNum _RecorderLsmSerialNum,
-                                                                IpdDataObject.TimeCode _TC, 
+                                                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, 
                                                                 byte _TCType, 
 																out UInt32 _Ticket)
     {
@@ -1081,7 +1081,7 @@ namespace CAVSP
 																IpdDataObject.TimeStamp _TimeStamp,
                                                                 byte _maskRecorder, 
                                                                 IpdDataObject.LsmSerialNum _RecorderLsmSerialNum,
-                                                                IpdDataObject.TimeCode _TC, 
+                                                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, 
                                                                 byte _TCType, 
 																out UInt32 _Ticket)
 	{
@@ -1095,7 +1095,7 @@ namespace CAVSP
 			this.MakeFrame_CMD_SET_IN_V1(out rData, _TimeStamp,
                                             _maskRecorder, 
                                             _RecorderLsmSerialNum,
-                                            ((IpdDataObject.TimeCode)(_TC.Clone())), 
+                                            ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)(_TC.Clone())), 
                                             _TCType);
 
 			//Encodage
@@ -1128,7 +1128,7 @@ namespace CAVSP
 											IpdDataObject.TimeStamp _TimeStamp,
                                             byte _maskRecorder, 
                                             IpdDataObject.LsmSerialNum _RecorderLsmSerialNum,
-                                            IpdDataObject.TimeCode _TimeCodeIn, 
+                                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCodeIn, 
                                             byte _TCType)
 	{
 		int i =0;
@@ -1250,7 +1250,7 @@ namespace CAVSP
         _rParam[++i] = _RecorderLsmSerialNum;
         // These two placeholders keep the slot count and order that Encode expects for this
         // layout.
-        _rParam[++i] = IpdDataObject.TimeCode.Empty;
+        _rParam[++i] = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
         _rParam[++i] = (byte)0;
     }
 	#endregion MarkIn
@@ -1260,7 +1260,7 @@ namespace CAVSP
 																byte _ApplicationID,
                                                                 byte _maskRecorder, 
                                                                 IpdDataObject.LsmSerialNum _RecorderLsmSerialNum, 
-                                                                IpdDataObject.TimeCode _TC, 
+                                                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, 
                                                                 byte _TCType, 
 																out UInt32 _Ticket)
 	{
@@ -1271,7 +1271,7 @@ namespace CAVSP
 																IpdDataObject.TimeStamp _TimeStamp,
                                                                 byte _maskRecorder, 
                                                                 IpdDataObject.LsmSerialNum _RecorderLsmSerialNum, 
-                                                                IpdDataObject.TimeCode _TC, 
+                                                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, 
                                                                 byte _TCType, 
 																out UInt32 _Ticket)
 	{
@@ -1318,7 +1318,7 @@ namespace CAVSP
 											IpdDataObject.TimeStamp _TimeStamp,
                                             byte _maskRecorder,
                                             IpdDataObject.LsmSerialNum _RecorderLsmSerialNum,	
-                                            IpdDataObject.TimeCode _TimeCodeOut, 
+                                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCodeOut, 
                                             byte _TCType)
 	{
 		int i =0;
@@ -1439,7 +1439,7 @@ namespace CAVSP
         //Paramètres spécifiques de la trame
         _rParam[++i] = _maskRecorder;
         _rParam[++i] = _RecorderLsmSerialNum;
-        _rParam[++i] = IpdDataObject.TimeCode.Empty;
+        _rParam[++i] = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
         _rParam[++i] = (byte)0;
     }
 	#endregion MarkOut

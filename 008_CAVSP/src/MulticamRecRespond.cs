@@ -7,6 +7,7 @@ using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using CIpRemoteCom;
 using CIpRemoteDb;
 using IpdDataObject;
+using General = TorvoLinReturnCode.General;
 
 
 namespace CAVSP
@@ -148,7 +149,7 @@ namespace CAVSP
                  default:
                     // An unknown command is not an exception. It sets an error code that falls
                     // through to the failure event, and the method returns false.
-                    eCode = IpRemoteCom.AVSP.UNKNOWN_REPLY_TYPE;
+                    eCode = TorvoLinReturnCode.IpRemoteCom.AVSP.UNKNOWN_REPLY_TYPE;
                     break;
             }
 

@@ -1,9 +1,7 @@
 using System;
 using CIpRemoteCom;
 using TorvoLinReturnCode;
-using IpdType;
-using ipdLib;
-using VDCP;
+using General = TorvoLinReturnCode.General;
 
 namespace CAVSP
 {
@@ -177,7 +175,7 @@ namespace CAVSP
                 // Any other code, including the timecode, channel-info and on-screen display codes
                 // this class sends, is reported as an unknown reply type.
                 default:
-                    CRet = IpRemoteCom.AVSP.UNKNOWN_REPLY_TYPE;
+                    CRet = TorvoLinReturnCode.IpRemoteCom.AVSP.UNKNOWN_REPLY_TYPE;
                     break;
             }
 
@@ -1055,12 +1053,12 @@ namespace CAVSP
         /// Inverse of GetFieldToTc. _TC_PRIMARY is sent as the last field with the timecode to
         /// convert.
         /// </summary>
-        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode GetTcToField(UInt32 _MachineID, Byte _ApplicationID, Byte _Type, UInt32 _Id, IpdDataObject.LsmSerialNum _LsmSerialNum, Byte _Camera, IpdDataObject.TimeCode _TC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TC_PRIMARY, out UInt32 _Ticket)
+        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode GetTcToField(UInt32 _MachineID, Byte _ApplicationID, Byte _Type, UInt32 _Id, IpdDataObject.LsmSerialNum _LsmSerialNum, Byte _Camera, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TC_PRIMARY, out UInt32 _Ticket)
         {
             return GetTcToField(_MachineID, _ApplicationID, null, _Type, _Id, _LsmSerialNum, _Camera, _TC, _TC_PRIMARY, out _Ticket);
         }
 
-        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode GetTcToField(UInt32 _MachineID, Byte _ApplicationID, IpdDataObject.TimeStamp _TimeStamp, Byte _Type, UInt32 _Id, IpdDataObject.LsmSerialNum _LsmSerialNum, Byte _Camera, IpdDataObject.TimeCode _TC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TC_PRIMARY, out UInt32 _Ticket)
+        public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode GetTcToField(UInt32 _MachineID, Byte _ApplicationID, IpdDataObject.TimeStamp _TimeStamp, Byte _Type, UInt32 _Id, IpdDataObject.LsmSerialNum _LsmSerialNum, Byte _Camera, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TC_PRIMARY, out UInt32 _Ticket)
         {
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CRet = General.Default.OK;
             Object[] oarrParam = null;
@@ -1090,7 +1088,7 @@ namespace CAVSP
         /// Layout is common fields, optional timestamp, type, id, serial number, camera, timecode,
         /// primary selector. That gives 9 slots, or 10 with a timestamp.
         /// </summary>
-        private void MakeFrame_CMD_GET_TC_TO_FIELD_V1(out Object[] _rParam, IpdDataObject.TimeStamp _TimeStamp, Byte _Type, UInt32 _Id, IpdDataObject.LsmSerialNum _LsmSerialNum, Byte _Camera, IpdDataObject.TimeCode _Tc, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TC_PRIMARY)
+        private void MakeFrame_CMD_GET_TC_TO_FIELD_V1(out Object[] _rParam, IpdDataObject.TimeStamp _TimeStamp, Byte _Type, UInt32 _Id, IpdDataObject.LsmSerialNum _LsmSerialNum, Byte _Camera, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TC_PRIMARY)
         {
             int Index = 0;
 

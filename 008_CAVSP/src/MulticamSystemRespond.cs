@@ -3,6 +3,8 @@ using TorvoLinReturnCode;
 using CIpRemoteCom;
 using IpdDataObject;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using General = TorvoLinReturnCode.General;
 
 namespace CAVSP {
     /// <summary>

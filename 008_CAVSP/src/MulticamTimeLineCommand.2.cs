@@ -1,6 +1,7 @@
 using CIpRemoteCom;
 using TorvoLinReturnCode;
 using System.Management;
+using General = TorvoLinReturnCode.General;
 
 namespace CAVSP
 {
@@ -14,8 +15,8 @@ namespace CAVSP
     {
         #region CRemoteReceip
 		/// <summary>
-		/// Decodes one received message by its command code, then raises DataReceivedHandler with
-		/// the decoded fields or DataReceivedErrorHandler with the failure code. Returns true when
+		/// Decodes one received message by its command code, then raises eEvent_DataReceived with
+		/// the decoded fields or eEvent_DataReceivedError with the failure code. Returns true when
 		/// the message was delivered or when no data listener is attached, and false when decoding
 		/// failed or the code is unknown.
 		/// </summary>
@@ -31,7 +32,7 @@ namespace CAVSP
 			// With no data listener attached, the message is not decoded at all and true is
 			// returned. In that state the error listener never hears of unknown or malformed
 			// commands.
-			if( DataReceivedHandler == null ) return true;
+			if( eEvent_DataReceived == null ) return true;
 
 			// The events below read Commande from the buffer again for their event id, so both
 			// uses see the same byte.
@@ -379,26 +380,26 @@ namespace CAVSP
 
 			// Only a message whose decode returned OK reaches the data listener. Any other code,
 			// from Decode or from the default case, takes the error path below.
-			if( lTorvoLinCode == TorvoLinReturnCode.General.Default.OK && DataReceivedHandler != null )
+			if( lTorvoLinCode == TorvoLinReturnCode.General.Default.OK && eEvent_DataReceived != null )
 			{
 				// The payload is a two-element array. The first element holds the sender details
 				// built from the buffer's MachineID, ApplicationID, time stamp flag and value, and
 				// Ticket. The second is lObject as a nested array, not spread out. The event id is
 				// the command byte widened to int, for example 101 for TimelineCut.
-				DataReceivedHandler(this, new RenlaNix.CEventData((int)(_CDataBufferIn.Commande), new object[]{ new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), lObject}) );
+				eEvent_DataReceived(this, new RenlaNix.CEventData((int)(_CDataBufferIn.Commande), new object[]{ new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), lObject}) );
 				// True tells the caller the message was decoded and delivered.
 				return true;
 			}
 
 			// Error reporting is optional. Without this listener, a failed decode is visible only
 			// through the false return.
-			if( DataReceivedErrorHandler != null )
+			if( eEvent_DataReceivedError != null )
 			{
 				// Replaces the decode result with a one-element array holding the failure code.
 				// Error listeners then receive the same [sender info, object[]] shape as data
 				// listeners and find the code at index 0 of the inner array.
 				lObject = new object[]{ lTorvoLinCode };
-				DataReceivedErrorHandler(this, new RenlaNix.CEventData((int)(_CDataBufferIn.Commande), new object[]{ new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), lObject}) );
+				eEvent_DataReceivedError(this, new RenlaNix.CEventData((int)(_CDataBufferIn.Commande), new object[]{ new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), lObject}) );
 			}
 
 			// Returned for unknown codes and decoding failures alike, whether or not an error

@@ -5,6 +5,7 @@ using CIpRemoteCom;
 using TorvoLinReturnCode;
 using RenlaNix;
 using MonitoringManager;
+using General = TorvoLinReturnCode.General;
 
 namespace CAVSP
 {

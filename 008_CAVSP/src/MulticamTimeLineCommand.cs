@@ -111,6 +111,23 @@ public partial class MulticamTimeLineCommand : AVSPEncoder
         public const byte CMD_OSD_ONAIR_V1 = 0x34;
 
         public const byte CMD_TIMELINE_MERGE = 0x43;
+
+        // The names MulticamTimeLineCommand.5 gives the family, the commands (air edit: per switcher),
+        // the timestamp flag of the command byte and the FIFO flag byte.
+        private static class Protocol
+        {
+            public enum CavspCommand : byte { CMD_API = FAMILLE_NUM }
+            public enum CmdApiCommand : byte
+            {
+                CMD_CUT_ELEM = CMD_CUT_ELEM_V1, CMD_CUT_ELEM_PER_SWITCHER = CMD_CUT_AIREDIT,
+                CMD_EXTEND_ELEM_IN = CMD_EXTEND_ELEM_IN_V1, CMD_EXTEND_ELEM_IN_PER_SWITCHER = CMD_EXTEND_IN_AIREDIT,
+                CMD_EXTEND_ELEM_OUT = CMD_EXTEND_ELEM_OUT_V1, CMD_EXTEND_ELEM_OUT_PER_SWITCHER = CMD_EXTEND_OUT_AIREDIT,
+                CMD_UPDATE_EFFECT = CMD_UPDATE_EFFECT_V1, CMD_UPDATE_EFFECT_PER_SWITCHER = CMD_UPDATE_EFFECT_AIREDIT,
+                CMD_MOVE_ELEM = CMD_MOVE_ELEM_V1, CMD_ROLL = CMD_ROLL_V1, CMD_SLIP = CMD_SLIP_V1, CMD_SLIDE = CMD_SLIDE_V1, CMD_REPLACE = CMD_REPLACE_V1,
+                TRC_TIME = IpdDataObject.TimeStamp.ENCODE_MASK,
+            }
+        }
+        private enum TakeType : byte { TakeDefault = 0, TakeAddInFifo = 1 }
         public const byte CMD_TIMELINE_COMMIT = 0x44;
         public const byte CMD_TIMELINE_REQUEST_GC_PROGRESS = 0x45;
         public const byte CMD_TIMELINE_PULL = 0x46;

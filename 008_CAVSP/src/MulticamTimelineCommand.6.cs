@@ -12,15 +12,8 @@ namespace CAVSP
 	/// <summary>
 	/// Encodes and queues the multicam timeline commands.
 	/// </summary>
-	[Serializable]
-	public class MulticamTimeLineCommand : AVSPEncoder
+	public partial class MulticamTimeLineCommand : AVSPEncoder
 	{
-		/// <summary>
-		/// Parent that hands out ticket numbers and owns the outgoing queue. Every command here
-		/// goes through it twice: once for the ticket while the frame is built, once to enqueue the
-		/// encoded bytes.
-		/// </summary>
-		private CAVSP m_CAVSP_Parent;
 
 		#region Mute Track
 		/// <summary>

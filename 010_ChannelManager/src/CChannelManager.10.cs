@@ -15,7 +15,7 @@ using TorvoLinReturnCode;
 using StatusPollingII;
 using JalreDor;
 using MonitoringManager;
-using Log;
+using CLog = Log.CLog;
 
 namespace ChannelManager
 {
@@ -60,8 +60,8 @@ namespace ChannelManager
                     // Callbacks go through the matrix's BeginInvoke so they run on the UI thread;
                     // with no matrix yet there is nowhere to marshal to, and the update is
                     // dropped.
-                    if (channel.SerialNumber > 0 && a != null && StaticMatrixFunction.matrix != null)
-                        StaticMatrixFunction.DoBeginInvoke(a, new Object[] { channel });
+                    if (channel.SerialNumber > 0 && eChannelUpdated != null && StaticMatrixFunction.matrix != null)
+                        StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new Object[] { channel });
                 }
             }
             catch (Exception ex)
@@ -96,8 +96,8 @@ namespace ChannelManager
                         // The poller counts channels from 0 while the UI counts from 1, so channel
                         // 0 becomes 1; the byte cast wraps values above 254.
                         channel.ChannelNum = (byte)(channumber + 1);
-                        if (a != null && (StaticMatrixFunction.matrix != null))
-                            StaticMatrixFunction.DoBeginInvoke(a, new Object[1] { channel });
+                        if (eChannelUpdated != null && (StaticMatrixFunction.matrix != null))
+                            StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new Object[1] { channel });
                     }
                 }
             }
@@ -124,8 +124,8 @@ namespace ChannelManager
                         RenlaNix.DragDropChannel channel = new RenlaNix.DragDropChannel();
                         channel.SerialNumber = lsmserialnum;
                         channel.ChannelNum = (byte)(channumber + 1);
-                        if (a != null && (StaticMatrixFunction.matrix != null))
-                            StaticMatrixFunction.DoBeginInvoke(a, new Object[1] { channel });
+                        if (eChannelUpdated != null && (StaticMatrixFunction.matrix != null))
+                            StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new Object[1] { channel });
                     }
                 }
             }
@@ -153,8 +153,8 @@ namespace ChannelManager
                         RenlaNix.DragDropChannel channel = new RenlaNix.DragDropChannel();
                         channel.SerialNumber = lsmserialnum;
                         channel.ChannelNum = (byte)(channumber + 1);
-                        if (a != null && (StaticMatrixFunction.matrix != null))
-                            StaticMatrixFunction.DoBeginInvoke(a, new Object[1] { channel });
+                        if (eChannelUpdated != null && (StaticMatrixFunction.matrix != null))
+                            StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new Object[1] { channel });
                     }
                 }
             }
@@ -186,8 +186,8 @@ namespace ChannelManager
                         // Type 1 is set here too, so preview and program updates reach the UI in
                         // the same shape.
                         channel.ChannelType = 1;
-                        if (a != null && (StaticMatrixFunction.matrix != null))
-                            StaticMatrixFunction.DoBeginInvoke(a, new Object[1] { channel });
+                        if (eChannelUpdated != null && (StaticMatrixFunction.matrix != null))
+                            StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new Object[1] { channel });
                     }
                 }
             }
@@ -215,8 +215,8 @@ namespace ChannelManager
                         channel.SerialNumber = lsmserialnum;
                         channel.ChannelNum = (byte)(channumber + 1);
                         channel.ChannelType = 1;
-                        if (a != null && (StaticMatrixFunction.matrix != null))
-                            StaticMatrixFunction.DoBeginInvoke(a, new Object[1] { channel });
+                        if (eChannelUpdated != null && (StaticMatrixFunction.matrix != null))
+                            StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new Object[1] { channel });
                     }
                 }
             }
@@ -244,8 +244,8 @@ namespace ChannelManager
                         channel.SerialNumber = lsmserialnum;
                         channel.ChannelNum = (byte)(channumber + 1); // +1 pour le front
                         channel.ChannelType = 1;
-                        if (a != null && (StaticMatrixFunction.matrix != null))
-                            StaticMatrixFunction.DoBeginInvoke(a, new Object[1] { channel });
+                        if (eChannelUpdated != null && (StaticMatrixFunction.matrix != null))
+                            StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new Object[1] { channel });
                     }
                 }
             }
@@ -314,8 +314,8 @@ namespace ChannelManager
         {
             try
             {
-                if (g != null && StaticMatrixFunction.matrix != null)
-                    StaticMatrixFunction.DoBeginInvoke(g, new object[1] { _lsmSerialNum });
+                if (eStopManagingLsm != null && StaticMatrixFunction.matrix != null)
+                    StaticMatrixFunction.DoBeginInvoke(eStopManagingLsm, new object[1] { _lsmSerialNum });
             }
             catch (Exception ex)
             {
@@ -330,8 +330,8 @@ namespace ChannelManager
         {
             try
             {
-                if (j != null && StaticMatrixFunction.matrix != null)
-                    StaticMatrixFunction.DoBeginInvoke(j, new object[1] { _lsmSerialNum });
+                if (eStartManagingLsm != null && StaticMatrixFunction.matrix != null)
+                    StaticMatrixFunction.DoBeginInvoke(eStartManagingLsm, new object[1] { _lsmSerialNum });
             }
             catch (Exception ex)
             {
@@ -353,13 +353,13 @@ namespace ChannelManager
                     if (evt.intCommande == Convert.ToInt32(IpdDataObject.CMD_ASSETITEM_V01.CMD_ASSETITEM_GOTOFIRSTFRAME_V01))
                     {
                         LsmSerialNum obj = (LsmSerialNum)((object[])evt.objParameters[1])[0];
-                        int myMachineID = m_AVSP.GetMachineIDFromSerialNumber((int)obj.SerialNum);
+                        int myMachineID = (int)m_AVSP.GetMachineIDFromSerialNumber((int)obj.SerialNum);
                         
                     }
                     else if (evt.intCommande == Convert.ToInt32(IpdDataObject.CMD_ASSETITEM_V01.CMD_ASSETITEM_GOTOLASTFRAME_V01))
                     {
                         LsmSerialNum obj = (LsmSerialNum)((object[])evt.objParameters[1])[0];
-                        int myMachineID = m_AVSP.GetMachineIDFromSerialNumber((int)obj.SerialNum);
+                        int myMachineID = (int)m_AVSP.GetMachineIDFromSerialNumber((int)obj.SerialNum);
 
                     }
                     else if (evt.intCommande == Convert.ToInt32(IpdDataObject.CMD_ASSETITEM_V01.CMD_ASSETITEM_PLAY_PAUSE_V01))
@@ -384,7 +384,7 @@ namespace ChannelManager
                 CEventData evt = (CEventData)e;
                 // evt is used here before its null check below, so a null argument throws at this
                 // line and is only logged.
-                if (evt.intCommande == Convert.ToInt32(CMD_CHANNEL_V2.CMD_CHANNEL_OBJECT_UPDATED_V2))
+                if (evt.intCommande == Convert.ToInt32(CAVSP.IpClientChannelNotify.CMD_CHANNEL_UPDATED_V1))
                 {
                     if (evt != null && evt.objParameters.Length > 0)
                     {
@@ -403,8 +403,8 @@ namespace ChannelManager
                             channelstruct.ChannelNum = channel;
                             channelstruct.ChannelType = type;
 
-                            if (a != null && (StaticMatrixFunction.matrix != null))
-                                StaticMatrixFunction.DoBeginInvoke(a, new Object[1] { channelstruct });
+                            if (eChannelUpdated != null && (StaticMatrixFunction.matrix != null))
+                                StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new Object[1] { channelstruct });
                         }
                     }
                 }
@@ -424,7 +424,7 @@ namespace ChannelManager
             {
                 CEventData evt = (CEventData)e;
 
-                if (evt.intCommande == Convert.ToInt32(IpdDataObject.CMD_VERIF_V01.CMD_START_MANAGING_VTRENGINE_V1))
+                if (evt.intCommande == Convert.ToInt32(CAVSP.IpClientVtrNotify.CMD_START_MANAGING_VTRENGINE_V1))
                 {
                     Log.CLog.Log.AddLog(m_LogType, "Event_IpClientVtrNotify -- CMD_START_MANAGING_VTRENGINE_V1");
                     uint vtrMachineID = (uint)((object[])evt.objParameters[1])[0];
@@ -439,16 +439,16 @@ namespace ChannelManager
                     }
                     // This call has no null check on l or the matrix, unlike the other relays; a
                     // failure here is only logged.
-                    StaticMatrixFunction.DoBeginInvoke(l, new object[0]);
+                    StaticMatrixFunction.DoBeginInvoke(eStartManagingVtr, new object[0]);
                 }
-                else if (evt.intCommande == Convert.ToInt32(IpdDataObject.CMD_VERIF_V01.CMD_STOP_MANAGING_VTRENGINE_V1))
+                else if (evt.intCommande == Convert.ToInt32(CAVSP.IpClientVtrNotify.CMD_STOP_MANAGING_VTRENGINE_V1))
                 {
                     Log.CLog.Log.AddLog(m_LogType, "Event_IpClientVtrNotify -- CMD_STOP_MANAGING_VTRENGINE_V1");
                     uint vtrMachineID = (uint)((object[])evt.objParameters[1])[0];
                     // byte.MaxValue is passed instead of a single channel number, so that one call
                     // covers every channel of the VTR.
                     m_StatusPolling.UnregisterVtrChannel(byte.MaxValue, vtrMachineID);
-                    StaticMatrixFunction.DoBeginInvoke(k, new object[0]);
+                    StaticMatrixFunction.DoBeginInvoke(eStopManagingVtr, new object[0]);
                 }
             }
             catch (Exception ex)
@@ -466,15 +466,15 @@ namespace ChannelManager
                 // every CydaRia notice must carry at least two entries.
                 int iStorageId = (int)((object[])evt.objParameters[1])[1];
 
-                if (evt.intCommande == Convert.ToInt32(IpdDataObject.CMD_VERIF_V01.CMD_CYDARIA_API_IS_MANAGED_V01))
+                if (evt.intCommande == Convert.ToInt32(CAVSP.IpClientCydaRiaNotify.CMD_CYDARIA_API_IS_MANAGED_V01))
                 {
                     Log.CLog.Log.AddLog(m_LogType, "IpClientCydaRiaNotify -- CMD_CYDARIA_API_IS_MANAGED_V01");                    
-                    StaticMatrixFunction.DoBeginInvoke(i, new object[1] { iStorageId });
+                    StaticMatrixFunction.DoBeginInvoke(eStartManagingCydaRia, new object[1] { iStorageId });
                 }
-                else if (evt.intCommande == Convert.ToInt32(IpdDataObject.CMD_VERIF_V01.CMD_CYDARIA_API_ISNT_MANAGED_V01))
+                else if (evt.intCommande == Convert.ToInt32(CAVSP.IpClientCydaRiaNotify.CMD_CYDARIA_API_ISNT_MANAGED_V01))
                 {
                     Log.CLog.Log.AddLog(m_LogType, "IpClientCydaRiaNotify -- CMD_CYDARIA_API_ISNT_MANAGED_V01");
-                    StaticMatrixFunction.DoBeginInvoke(h, new object[1] { iStorageId });
+                    StaticMatrixFunction.DoBeginInvoke(eStopManagingCydaRia, new object[1] { iStorageId });
                 }
             }
             catch (Exception ex)
@@ -502,8 +502,8 @@ namespace ChannelManager
                         // int.Parse and is only logged.
                         int lsmSerialNum = int.Parse(application.SerialNum);
 
-                        if (d!=null && StaticMatrixFunction.matrix != null)
-                            StaticMatrixFunction.DoBeginInvoke(d, new object[1] { lsmSerialNum });
+                        if (eMachineNoMoreAvailable!=null && StaticMatrixFunction.matrix != null)
+                            StaticMatrixFunction.DoBeginInvoke(eMachineNoMoreAvailable, new object[1] { lsmSerialNum });
                     }
                 }
             }
@@ -525,8 +525,8 @@ namespace ChannelManager
                     {
                         int lsmSerialNum = int.Parse(application.SerialNum);
 
-                        if (f != null && StaticMatrixFunction.matrix != null)
-                            StaticMatrixFunction.DoBeginInvoke(f, new object[1] { lsmSerialNum });
+                        if (eMachineAvailable != null && StaticMatrixFunction.matrix != null)
+                            StaticMatrixFunction.DoBeginInvoke(eMachineAvailable, new object[1] { lsmSerialNum });
                     }
                 }
             }
@@ -597,7 +597,7 @@ namespace ChannelManager
                     RenlaNix.DragDropChannel channel = (RenlaNix.DragDropChannel)evt.objParameters[0];
                     if (channel.SerialNumber <= 0 && channel.RoutageMachineNum > 0)
                     {
-                        StaticMatrixFunction.DoBeginInvoke(c, new Object[] { channel });
+                        StaticMatrixFunction.DoBeginInvoke(eVTRUpdated, new Object[] { channel });
                     }
                 }
             }
@@ -628,7 +628,7 @@ namespace ChannelManager
                     string query = "SELECT Num from SourceItem " +
                         "WHERE Type = @1 and VtrRoutageMachineNum = @2 ORDER BY Num asc";
 
-                    if (ipremoteDb.Status == CIpRemoteDb.CIpRemoteDb.DbStatus.STATUS_OPEN)
+                    if (ipremoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         if (ipremoteDb.Select(ref reader, query,
                             CIPRemoteConstants.SourceItemType.DB_SOURCEITEM_TYPE_VTR, (int) _vtrRoutageMachineNum) ==TorvoLinReturnCode.General.Default.OK)

@@ -7,7 +7,7 @@ using CIpRemoteCom;
 using System.Windows.Forms;
 using StatusPollingII;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using System.Data;
 using ErrorManager;
 
@@ -30,7 +30,7 @@ namespace ChannelManager
             {
                 db = new CIpRemoteDb.CIpRemoteDb("getXFiles", m_LogType);
 
-                if (db.Status == CIpRemoteCom.CIPRemoteConstants.ThreadState.CONNECTED)
+                if (db.Status == (int)RenlaNix.CIPRemoteConstants.ThreadState.CONNECTED)
                 {
                     //Get available LSM
                     strSql = "Select Name, NumUser, State, TypeMachine, TypeSDTI, SpeedSDTI, " + 
@@ -138,7 +138,7 @@ namespace ChannelManager
                 else
                     PlayerWhereClause = UserManager.CUserManager.UserManager.PlayerClause;
 
-                if (db.Status == CIpRemoteCom.CIPRemoteConstants.ThreadState.CONNECTED)
+                if (db.Status == (int)RenlaNix.CIPRemoteConstants.ThreadState.CONNECTED)
                 {
                     string strSql = "Select PlayerItem.LsmSerialNum, PlayerItem.Num, PlayerItem.Name, " +
                         "PlayerLiveTrainLsmSN, PlayerLiveTrainCamera, MSListID, MSListPos, MSListType," +
@@ -318,7 +318,7 @@ namespace ChannelManager
                 db = new CIpRemoteDb.CIpRemoteDb("getAllLsmPlayers", m_LogType);
                 List<PlayerInfo> playersList = new List<PlayerInfo>();
 
-                if (db.Status == CIpRemoteCom.CIPRemoteConstants.ThreadState.CONNECTED)
+                if (db.Status == (int)RenlaNix.CIPRemoteConstants.ThreadState.CONNECTED)
                 {
                     string strSql = "Select PlayerItem.LsmSerialNum, Num, PlayerItem.Name, " +
                         "PlayerLiveTrainLsmSN, PlayerLiveTrainCamera, MSListID, MSListPos, MSListType," +
@@ -479,7 +479,7 @@ namespace ChannelManager
 
                 db = new CIpRemoteDb.CIpRemoteDb("getAllLsmPlayers", m_LogType);
 
-                if (db.Status == CIpRemoteCom.CIPRemoteConstants.ThreadState.CONNECTED)
+                if (db.Status == (int)RenlaNix.CIPRemoteConstants.ThreadState.CONNECTED)
                 {
                     string strSql = "Select PlayerItem.LsmSerialNum, Num, PlayerItem.Name, " +
                         "PlayerLiveTrainLsmSN, PlayerLiveTrainCamera, MSListID, MSListPos, MSListType," +
@@ -669,7 +669,7 @@ namespace ChannelManager
                         // A server counts as connected only if an application entry of the Avsp
                         // socket type has a matching serial. SerialNum is compared as a string, so
                         // it must be formatted exactly as int.ToString gives it, with no padding.
-                        if (((CInfoApplication)m_AVSP.InfoApplicationList[i]).IdSocketStatic == (int)IpdApplicationType.Avsp &&
+                        if (((CInfoApplication)m_AVSP.InfoApplicationList[i]).IdSocketStatic == StatusPollingII.IpuDataDefinitions.IpuApplicationDefinition.LSM_ID &&
                             ((CInfoApplication)m_AVSP.InfoApplicationList[i]).SerialNum == _SerialNum.ToString())
                         {
                             return true;

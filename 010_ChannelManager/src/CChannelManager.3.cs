@@ -1,4 +1,5 @@
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
@@ -10,7 +11,7 @@ using StatusPollingII;
 using UserManager;
 using System.Windows.Forms;
 using MonitoringManager;
-using Log;
+using CLog = Log.CLog;
 
 namespace ChannelManager
 {
@@ -34,7 +35,7 @@ namespace ChannelManager
                 {
                     DB = new CIpRemoteDb.CIpRemoteDb("GetChannelInfos", this.m_LogType);
 
-                    if (DB.Status == TorbetorStatus.TorbetorStatusDefinition.Initialized)
+                    if (DB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         string Command = BuildLSMChannelsQuery(_SerialNum);
                         if (Command != null && DB.Select(ref dataReader, Command) == TorvoLinReturnCode.General.Default.OK)
@@ -239,7 +240,7 @@ namespace ChannelManager
                 List<Recorder> ListRecorder = new List<Recorder>();
                 try
                 {
-                    if (DB.Status == TorbetorStatus.TorbetorStatusDefinition.Initialized)
+                    if (DB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         string key = "Select PlayerLiveTrainCamera, Name from SourceItem where LsmSerialNum = @1 and Type = @2 and online = @3";
                         if (DB.Select(ref dataReader, key, _lsm.SerialNumber, CIPRemoteConstants.SourceItemType.Torbetor, 1) == TorvoLinReturnCode.General.Default.OK)
@@ -419,7 +420,7 @@ namespace ChannelManager
                     {
                         key = "Select ID, VtrRoutageMachineNum, Num, Name, Online from SourceItem WHERE Type = @1 ORDER BY Name asc";
                     }
-                    if (DB.Status == TorbetorStatus.TorbetorStatusDefinition.Initialized)
+                    if (DB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         if (DB.Select(ref dataReader, key, CIPRemoteConstants.SourceItemType.VTR, _VTRID) == TorvoLinReturnCode.General.Default.OK)
                         {
@@ -597,7 +598,7 @@ namespace ChannelManager
             try
             {
                 DB = new CIpRemoteDb.CIpRemoteDb("SynchronizePlayer", this.m_LogType);
-                if (DB.Status == TorbetorStatus.TorbetorStatusDefinition.Initialized)
+                if (DB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     if (!error)
                     {

@@ -1,6 +1,6 @@
 namespace ChannelManager
 {
-    using Log;
+    using CLog = Log.CLog;
     using MonitoringManager;
     using JalreDor;
     using System;
@@ -12,7 +12,7 @@ namespace ChannelManager
     using System.Windows.Forms;
     using UserManager;
     using ScreenManager;
-    using ZensaRo;
+    using TORVOLINMessageBox;
     using IpdDataObject;
     using StatusPollingII;
     using RenlaNix;
@@ -592,14 +592,14 @@ namespace ChannelManager
                     // Searches for the opposite role: BACKUP when the given item is OPERATIONAL,
                     // and OPERATIONAL otherwise.
                     byte m_RoleToSearch = (byte)CIPRemoteConstants.Role.OPERATIONAL;
-                    if (_sourceItem.Role.Value == (byte)CIPRemoteConstants.Role.OPERATIONAL)
+                    if ((byte)_sourceItem.Role.Value == (byte)CIPRemoteConstants.Role.OPERATIONAL)
                     {
                         m_RoleToSearch = (byte)CIPRemoteConstants.Role.BACKUP;
                     }
 
                     // Searches for MIX when the given item is NORMAL, and NORMAL otherwise.
                     byte m_ModeToSearch = (byte)CIPRemoteConstants.Mode.NORMAL;
-                    if (_sourceItem.Mode.Value == (byte)CIPRemoteConstants.Mode.NORMAL)
+                    if ((byte)_sourceItem.Mode.Value == (byte)CIPRemoteConstants.Mode.NORMAL)
                     {
                         m_ModeToSearch = (byte)CIPRemoteConstants.Mode.MIX;
                     }

@@ -1,3 +1,4 @@
+using CIpRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -6,7 +7,7 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using IpdDataObject;
 using UserManager;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
 using LorviDor;
 using RenlaNix;

@@ -1,4 +1,6 @@
 #region Using...
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using General = TorvoLinReturnCode.General;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -8,7 +10,7 @@ using System.Data.SqlClient;
 using TorvoLinReturnCode;
 using RenlaNix;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using CAVSP;
 using CIpRemoteCom;
 using CIpRemoteDb;
@@ -174,7 +176,7 @@ namespace ChannelManager
                             if (mSqlDataReader.GetByte(15) == 0)
                                 mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Copy;
                             else
-                                mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Clone;
+                                mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Copy;
 
                             // Live status is fetched only when the storage serial number is
                             // positive.
@@ -340,7 +342,7 @@ namespace ChannelManager
                             if (mSqlDataReader.GetByte(15) == 0)
                                 mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Copy;
                             else
-                                mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Clone;
+                                mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Copy;
 
                             if (mChannelSN > 0)
                             {
@@ -498,7 +500,7 @@ namespace ChannelManager
                             if (mSqlDataReader.GetByte(15) == 0)
                                 mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Copy;
                             else
-                                mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Clone;
+                                mPlayerInfo.Role.Value = RenlaNix.CIPRemoteConstants.Role.Copy;
 
                             if (mChannelSN > 0)
                             {

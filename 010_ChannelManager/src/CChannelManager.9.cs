@@ -10,7 +10,7 @@ using RenlaNix;
 using ErrorManager;
 using JalreDor;
 
-using Log;
+using CLog = Log.CLog;
 
 using IpdDataObject;
 
@@ -911,13 +911,13 @@ namespace ChannelManager
                     if (mCh.SerialNumber <= 0 && mCh.RoutageMachineNum > 0)
                         mCh.SerialNumber = m_AVSP.GetSerialNumberFromMachineID(mCh.RoutageMachineNum);
 
-                    if (mCh.SerialNumber > 0 && a != null && StaticMatrixFunction.matrix!=null)
-                        StaticMatrixFunction.DoBeginInvoke(a, new object[] { mCh });
+                    if (mCh.SerialNumber > 0 && eChannelUpdated != null && StaticMatrixFunction.matrix!=null)
+                        StaticMatrixFunction.DoBeginInvoke(eChannelUpdated, new object[] { mCh });
                 }
                 else
                 {
                     if (StaticMatrixFunction.matrix != null)
-                        StaticMatrixFunction.DoBeginInvoke(b, new object[0]);
+                        StaticMatrixFunction.DoBeginInvoke(eRegisterPlayChanged, new object[0]);
                 }
             }
             catch (Exception excep)

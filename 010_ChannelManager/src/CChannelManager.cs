@@ -4,17 +4,15 @@ namespace ChannelManager
    using System.Collections.Generic;
    using System.Data.SqlClient;
    using System.Windows.Forms;
-   using ZensaRo;
+   using TORVOLINMessageBox;
 
    using TorvoLinReturnCode;
    using TorvoLinReturnCode.General;
 
    using RenlaNix;
    using IpdDataObject;
-   using Log;
+   using CLog = Log.CLog;
    using MonitoringManager;
-   using SdtiInformation.Field;
-   using SdtiInformation.Fields;
    using StatusPollingII;
    using UserManager;
 
@@ -25,17 +23,6 @@ namespace ChannelManager
    {
       #region Event
 
-      public delegate void ChannelUpdatedHandler(Object _sender, CChannelUpdatedArgs _e);
-      public delegate void RegisterPlayChangedHandler(Object _sender, CEventArgs _e);
-      public delegate void VTRUpdatedHandler();
-      public delegate void MachineNoMoreAvailableHandler(Object _sender, CMachineNoMoreAvailableArgs _e);
-      public delegate void MachineAvailableHandler(Object _sender, CMachineAvailableArgs _e);
-      public delegate void StopManagingLsmHandler(Object _sender, CDeleteMachineArgs _e);
-      public delegate void StopManagingCydaRiaHandler(Object _sender, CDeleteMachineArgs _e);
-      public delegate void StartManagingCydaRiaHandler(Object _sender, CCreateMachineArgs _e);
-      public delegate void StartManagingLsmHandler(Object _sender, CCreateMachineArgs _e);
-      public delegate void StopManagingVtrHandler();
-      public delegate void StartManagingVtrHandler();
 
       /// <summary>
       /// Evénement de changement de feature d'un choix de channel
@@ -777,7 +764,7 @@ namespace ChannelManager
 
             sSelect += " ORDER BY NumUser ASC";
 
-            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.PLAYER, (byte)0 },false, ref lstStorage) == TorvoLinReturnCode.General.Default.OK)
+            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.PLAYER, (byte)0 },false, out lstStorage) == TorvoLinReturnCode.General.Default.OK)
             {
                tmpListStorage = new List<Storage>();
                foreach (Storage storageRecItem in lstStorage)
@@ -816,7 +803,7 @@ namespace ChannelManager
             sSelect = "SELECT * FROM Storage WHERE Type = @1 AND State != @2 ";
             sSelect += " ORDER BY NumUser ASC";
 
-            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.PLAYER, (byte)0 }, false, ref lstStorage) == TorvoLinReturnCode.General.Default.OK)
+            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.PLAYER, (byte)0 }, false, out lstStorage) == TorvoLinReturnCode.General.Default.OK)
             {
                tmpListStorage = new List<Storage>();
                foreach (Storage storageRecItem in lstStorage)
@@ -847,7 +834,7 @@ namespace ChannelManager
 
             sSelect += " ORDER BY NumUser ASC";
 
-            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.PLAYER, (byte)0 }, false, ref lstStorage) == TorvoLinReturnCode.General.Default.OK)
+            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.PLAYER, (byte)0 }, false, out lstStorage) == TorvoLinReturnCode.General.Default.OK)
             {
                tmpListStorage = new List<Storage>();
                foreach (Storage storageRecItem in lstStorage)
@@ -885,7 +872,7 @@ namespace ChannelManager
 
             sSelect += " ORDER BY Name ASC";
 
-            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.EVSBOX, (byte)0 }, false, ref lstStorage) == TorvoLinReturnCode.General.Default.OK)
+            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.EVSBOX, (byte)0 }, false, out lstStorage) == TorvoLinReturnCode.General.Default.OK)
             {
                tmpListStorage = new List<Storage>();
                foreach (Storage storageRecItem in lstStorage)
@@ -917,7 +904,7 @@ namespace ChannelManager
 
             sSelect += " ORDER BY NumUser ASC";
 
-            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.PLAYER, RenlaNix.CIPRemoteConstants.StorageType.EVSBOX, (byte)0 }, false, ref lstStorage) == TorvoLinReturnCode.General.Default.OK)
+            if (storage.SelectFromDB(sSelect, new object[] { RenlaNix.CIPRemoteConstants.StorageType.PLAYER, RenlaNix.CIPRemoteConstants.StorageType.EVSBOX, (byte)0 }, false, out lstStorage) == TorvoLinReturnCode.General.Default.OK)
             {
                tmpListStorage = new List<Storage>();
                foreach (Storage storageRecItem in lstStorage)

@@ -200,7 +200,7 @@ namespace ChannelManager
                 this.AccessOnlyViaSDTI = _accessOnlyViaSDTI;
                 this.RoutageMachineNum = _routageMachineNum;
                 // CydaRia storage keeps its plain name, with no user number prefix.
-                if (_typeStorage != (byte)CXTStorageType.STORAGE_CYDARIA)
+                if (_typeStorage != (byte)RenlaNix.CIPRemoteConstants.StorageType.CydaRia)
                 {
                     if (this.NumUser < 10)
                         this.XTName = "0";

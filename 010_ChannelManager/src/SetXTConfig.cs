@@ -8,7 +8,7 @@ using LorviDor;
 using IpdDataObject;
 using IpdConnection;
 using IpdContextMenu;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using CAVSP;
 using RenlaNix;
@@ -22,6 +22,11 @@ namespace ChannelManager
     /// </summary>
     public class SetXTConfig : IpdForm
     {
+        // the commands of the notify and respond families this dialog listens to, and the values it sends
+        private enum eNotify : byte { RUNNING = CAVSP.IpClientAssetItemNotify.CMD_START_MANAGING_LSM_V1, STOPPED = CAVSP.IpClientAssetItemNotify.CMD_STOP_MANAGING_LSM_V1 }
+        private enum eMulticamConfigCmd : byte { CONFIG_LIST_RESP = CAVSP.MulticamConfigRespond.CMD_REPLY_GET_MULTICAM_CONFIG_LIST_V1, GET_CURRENT_CONFIG_RESP = CAVSP.MulticamConfigRespond.CMD_REPLY_GET_MULTICAM_ACTIVE_CONFIG_V1 }
+        private enum eMultiAppType : byte { Multicam = 1 }
+        private enum eAudioModesType : byte { AUDIO_MODE_OFF = 0, AUDIO_MODE_ON = 1 }
         #region Private Members
         private delegate void DelegateVoidVoid();
 

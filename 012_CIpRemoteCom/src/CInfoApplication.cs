@@ -26,6 +26,13 @@ namespace CIpRemoteCom
             public const int Available = 7;
 
             public const int Loop      = 8;
+
+            /// <summary>The names CAVSP (008) gives these states (its monitor shows the names above).</summary>
+            public static class ApplicationStatus
+            {
+                public const int Listening_Requested = Requested, Listening_Asked = Asked, Is_Listening = Opened, Is_Closed = Closed,
+                    Is_availabe_never_checked = Never, NoMore_Available = Lost, Is_Available_willbechecked = Available, Is_availabe_checked = Loop;
+            }
         }
         uint m_IdMachine;
         byte m_IdSocketStatic;

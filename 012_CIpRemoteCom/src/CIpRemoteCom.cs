@@ -13,7 +13,7 @@ using System.Net.NetworkInformation;
 using System.Drawing;
 
 using IpdDataObject ;
-using RenlaNix.CUtilities ;
+using static RenlaNix.CUtilities;
 using IpdComm2 ;
 
 

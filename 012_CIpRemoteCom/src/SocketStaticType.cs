@@ -6,6 +6,7 @@ namespace CIpRemoteCom
     public enum SocketStaticType : byte
     {
         Undefined  = 0,
+        Unknwown   = Undefined, // the name RoutingProtocol (130) uses
         Multicam   = 1,
         Routage    = 2,
         ClientIP   = 3,
@@ -15,5 +16,6 @@ namespace CIpRemoteCom
         VtrEngine  = 7,
         IPWSService = 8,
         IPDTest    = 9,
+        IPDriveDetection = 10, Unknown = Undefined, IPDirector = ClientIP, VTREngine = VtrEngine, IpdScheduler = Scheduler, RoutingManager = Routage, IPDirectorAPI = IPWSService, // 112's monitoring console
     }
 }

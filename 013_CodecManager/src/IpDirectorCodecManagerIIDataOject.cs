@@ -51,7 +51,12 @@ namespace CodecManager
         AR_16_9 = 2,
         AR_4_3_CROP = 3,
         AR_1_1 = 4,
-        AR_221_1 = 5
+        AR_221_1 = 5,
+        Letter_Box_4_3 = AR_4_3_Letter_Box,
+        Letter_Box_16_9 = AR_16_9,
+        Letter_Crop_4_3 = AR_4_3_CROP,
+        Letter_Crop_Rectangle_1_1 = AR_1_1,
+        Letter_Crop_Rectangle_2_21 = AR_221_1
     }
 
     public enum IpDirectorVideoCodec : byte
@@ -84,22 +89,49 @@ namespace CodecManager
         DNxHD_10b_HI = 26,
         PRORES_422_LT = 27,
         XDCAM_HD_EX = 28,
-        AVC_INTRA_50 = 29
+        AVC_INTRA_50 = 29,
+        DNxHD_Lo = DNxHDLo,
+        MJpeg = MJPeg,
+        Mpeg2_I_Frame = MPeg2_I_Frame,
+        P2_Proxy = P2Proxy,
+        AVC_Intra_50 = AVC_INTRA_50,
+        AVC_Intra_100 = AVC_INTRA,
+        MJPeg_TORBETOR = MJPegTORBETOR,
+        DNxHD_8b_Hi = DNxHD_8b_HI,
+        MPeg4 = Mpeg4,
+        ProRes_422_LT = PRORES_422_LT,
+        XDCam_HD_EX = XDCAM_HD_EX
     }
 
     /// <summary>
-    /// N_A is -1 and the following members count up from 0, so inserting a member shifts every
-    /// later value.
+    /// Values are explicit and non-contiguous: they are the stored and exchanged wrapper codes.
     /// </summary>
     public enum IpDirectorVideoWrapper
     {
         N_A = -1,
-        XDCAM,
-        MXF,
-        GXF,
-        REF,
-        PURE_ES,
-        CLEAN
+        TORBETOR_MXF = 1,
+        OP1a_XDCAM = 2,
+        QuickTime_Movie = 3,
+        QuickTime_Reference = 4,
+        CleanEdit_REF = 6,
+        None = 10,
+        AVI = 11,
+        RAW = 12,
+        DV_DIF = 13,
+        MXF_P2 = 14,
+        Unknown = 17,
+        AudioFile = 18,
+        TransportStream = 19,
+        ProgramStream = 20,
+        ElementaryStream = 21,
+        P2_MXF_OPATOM = 23,
+        MP4 = 24,
+        Braveren_MXF_OPAtom = 25,
+        OP1a_SMPTE = 27,
+        WAVE = 28,
+        PICTURE_FILE = 29,
+        KM = 30,
+        CG_TEMPLATE = 31
     }
 
     public enum IpDirectorVideoFrequency : byte
@@ -113,7 +145,16 @@ namespace CodecManager
         Freq_29_97_fps = 0x14,
         Freq_30_fps = 0x15,
         Freq_59_94_fps = 0x16,
-        Freq_60_fps = 0x17
+        Freq_60_fps = 0x17,
+        FR23p976 = Freq_23_976_fps,
+        FR24p = Freq_24_fps,
+        FR25 = Freq_25_fps,
+        FR29p97 = Freq_29_97_fps,
+        FR30 = Freq_30_fps,
+        FR50 = Freq_50_fps,
+        FR59p94 = Freq_59_94_fps,
+        FR59p97 = Freq_59_97_fps,
+        FR60 = Freq_60_fps
     }
 
     public enum IpDirectorVideoMode
@@ -121,7 +162,8 @@ namespace CodecManager
         N_A = -1,
         Mode_Standard = 1,
         Mode_SLMS_2x = 2,
-        Mode_SLSM_3x = 3
+        Mode_SLSM_3x = 3,
+        Mode_Normal = 0
     }
 
     /// <summary>
@@ -136,7 +178,12 @@ namespace CodecManager
         Stereo = 2,
         Dual_Stereo = 3,
         _8_Mono = 4,
-        _16_Mono = 5
+        _16_Mono = 5,
+        Pair_1 = Mono,
+        Pair_2 = Stereo,
+        Pair_4 = Dual_Stereo,
+        Pair_8 = _8_Mono,
+        Pair_16 = _16_Mono
     }
 
     public enum IpDirectorAudioCodec : byte
@@ -148,7 +195,10 @@ namespace CodecManager
         DolbyDigital = 129,
         DolbyEmbedded = 130,
         Aes = 131,
-        Embedded = 132
+        Embedded = 132,
+        Dolby_E = DOLBY_E,
+        Dolby_Digital = DolbyDigital,
+        Dolby_Embedded = DolbyEmbedded
     }
 
     public enum IpDirectorResolution
@@ -161,15 +211,15 @@ namespace CodecManager
 
     public enum IpDirectorXTConfigVideoStd
     {
-        N_A,
-        Video_SD_625i_PAL_4_3,
-        Video_SD_525i_NTSC_4_3,
-        Video_HD_1080i_PAL_16_9,
-        Video_HD_1080p_PAL_16_9,
-        Video_HD_720p_NTSC_16_9,
-        Video_HD_1080i_NTSC_16_9,
-        Video_HD_1080p_NTSC_16_9,
-        Video_N525_4_3_LC
+        N_A = 0,
+        PAL_SD_625i,
+        PAL_HD_720p,
+        PAL_HD_1080i,
+        PAL_HD_1080p,
+        NTSC_SD_525i,
+        NTSC_HD_720p,
+        NTSC_HD_1080i,
+        NTSC_HD_1080p
     }
 
     /// <summary>

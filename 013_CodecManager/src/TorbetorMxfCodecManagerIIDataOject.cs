@@ -98,7 +98,9 @@ namespace CodecManager
         tcsystem30_NODROP,
         tcsystem50,
         tcsystem5994,
-        tcsystem60
+        tcsystem60,
+        TCSYSTEM_RESERVED_1 = 1,
+        TCSYSTEM_RESERVED_2 = 2
     }
 
     public enum TorbetorMXF_PRORESQuality

@@ -11,7 +11,15 @@ namespace CodecManager
         SYS_30 = 5,
         SYS_50 = 6,
         SYS_59_94 = 7,
-        SYS_60 = 8
+        SYS_60 = 8,
+        FQ_23_98 = SYS_23_976,
+        FQ_24 = SYS_24,
+        FQ_25 = SYS_25,
+        FQ_29_97 = SYS_29_97,
+        FQ_30 = SYS_30,
+        FQ_50 = SYS_50,
+        FQ_59_94 = SYS_59_94,
+        FQ_60 = SYS_60
     }
 
     public enum TorbetorXmlVideoStd
@@ -73,7 +81,11 @@ namespace CodecManager
         AR_1_0 = 1,
         AR_4_3 = 2,
         AR_16_9 = 3,
-        AR_221_1 = 4
+        AR_221_1 = 4,
+        SQ1_1 = AR_1_0,
+        LetterBox = AR_4_3,
+        LZ16_9 = AR_16_9,
+        Wide = AR_221_1
     }
 
     public enum TorbetorXmlFileFormat

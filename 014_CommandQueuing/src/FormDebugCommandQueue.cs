@@ -1,7 +1,7 @@
 using System;
 using RenlaNix;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 
 namespace CommandQueuing
 {

@@ -6,10 +6,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 
 #endregion
 

@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Windows.Forms;
 using System.Data;
@@ -9,7 +11,7 @@ using System.Data.SqlClient;
 
 
 using IpdDataObject;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 using IpdContextMenu;
 using UserManager;
 using PlayerControler;
@@ -19,7 +21,7 @@ using IPClipManager;
 using MetadataManager;
 using Log;
 using JalreDor;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using CIpRemoteDb;
 
 namespace ControlPanelUtils
@@ -726,7 +728,7 @@ namespace ControlPanelUtils
                     }
 
                     // Parameter of contextual menu
-                    Clip curClip = new Clip();
+                    IpdDataObject.Clip curClip = new IpdDataObject.Clip();
                     // The clip is loaded only to read IsTrain. A train clip keeps its default-bin
                     // entry visible but disabled.
                     curClip.IPClipID.Value = AssetItemID;
@@ -1151,7 +1153,7 @@ namespace ControlPanelUtils
                         // restored to this server serial.
                         if (CXFileManager.XFileManager.CanWeRestoreAsset(localSerial, m_ControlPanel.PlayerControler.CurrentAsset.ID.Value))
                         {
-                            Clip newClip = new Clip();
+                            IpdDataObject.Clip newClip = new IpdDataObject.Clip();
                             newClip.TCInTOD.Value = (TimeCode)m_PlayerControler.TcIN;
                             newClip.TCOutTOD.Value = (TimeCode)m_PlayerControler.TcOUT;
                             // The lower limit is TcIN minus the margin, but never earlier than the
@@ -1189,7 +1191,7 @@ namespace ControlPanelUtils
                                 String strTemp = "SELECT ID, [Value], Num FROM dbo.TorbetorFct_GetAssetItemKWs(@1) WHERE (TypeID=@2 OR TypeID=@3)";
                                 // Only shot-size and description keywords are copied to the new
                                 // clip.
-                                if (db.Select(out dataReader, strTemp, m_ControlPanel.PlayerControler.CurrentAssetItem.ID.Value, (int)RenlaNix.CIPRemoteConstants.KeyWordType.SHOTSIZE , (int)RenlaNix.CIPRemoteConstants.KeyWordType.DESCRIPTION) == TorvoLinReturnCode.General.Default.OK)
+                                if (db.Select(ref dataReader, strTemp, m_ControlPanel.PlayerControler.CurrentAssetItem.ID.Value, (int)RenlaNix.CIPRemoteConstants.KeyWordType.SHOTSIZE , (int)RenlaNix.CIPRemoteConstants.KeyWordType.DESCRIPTION) == TorvoLinReturnCode.General.Default.OK)
                                 {
                                     while (dataReader.Read())
                                     {
@@ -1570,7 +1572,7 @@ namespace ControlPanelUtils
                 // The Tag must be a boxed int bin ID, otherwise the click is ignored.
                 if (sender != null && sender is ToolStripMenuItem && ((ToolStripMenuItem)sender).Tag != null && ((ToolStripMenuItem)sender).Tag is int)
                 {
-                    BinManager.BinManager.Instance.InsertAssetItemInBin((int)((ToolStripMenuItem)sender).Tag,  m_IpClipIDForTheContextualMenu);
+                    BinManager.BinManager.Instance.InsertAssetItemInBin((int)((ToolStripMenuItem)sender).Tag, new int[] { m_IpClipIDForTheContextualMenu });
                 }
             }
             catch (Exception exception)
@@ -1618,7 +1620,7 @@ namespace ControlPanelUtils
                 // dictionary rather than null.
                 if (db.Status == 1)
                 {
-                    if (db.Select(out dataReader, strTemp, RenlaNix.CIPRemoteConstants.TypeMachine.XT, RenlaNix.CIPRemoteConstants.StorageState.OK) == TorvoLinReturnCode.General.Default.OK)
+                    if (db.Select(ref dataReader, strTemp, RenlaNix.CIPRemoteConstants.TypeMachine.XT, RenlaNix.CIPRemoteConstants.StorageState.OK) == TorvoLinReturnCode.General.Default.OK)
                     {
                         while (dataReader.Read())
                         {

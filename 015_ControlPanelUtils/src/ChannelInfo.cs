@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -7,19 +8,17 @@ using System.Text;
 using System.Windows.Forms;
 using Log;
 using IpdDataObject;
-using JallaDex.JallaDex;
+using static JallaDex.JallaDex;
 using ControlPanelUtils;
 using PlayerControler;
-using RenlaNix.IpdUtil;
 using IpdContextMenu;
 using LorviDor;
 using RenlaNix;
-using Settings.CSettingList;
+using static Settings.CSettingList;
 using UserManager;
-using Settings.CSettingInfo;
+using static Settings.CSettingInfo;
 using ErrorManager;
 using ChannelManager;
-using IpdTools;
 using CIpRemoteDb;
 using TorvoLinReturnCode;
 
@@ -30,7 +29,7 @@ namespace ControlPanelUtils
   {
     #region Members
 
-    private int                 m_LogType                 = (int)CLog.CLogLogTypes.CONTROLPANEL;
+    private int                 m_LogType                 = (int)Log.CLog.APPLICATIONS.CONTROLPANEL;
     private CVdrEventCatcher    m_VdrEventCatcher         = null;
     private bool                m_IsLinkedToShuttle       = false;
     private int                 m_NumUser                 = 0;

@@ -1,9 +1,12 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using RenlaNix;
 using LorviDor;
+using TimeCodeEdit = LorviDor.TimeCodeEdit;
 using IpdDataObject;
 using PlayerControler;
 using System.Data;
@@ -259,7 +262,7 @@ namespace ControlPanelUtils
                             // preloaded.
                             if ( (byte)_pg.NumPgm == m_PlayerContainer.PlayerControler.CurrentChannelInfo.ChannelIndex)
                             {
-                                m_PlayerContainer.PlayerControler.PreloadTimeLine(((DataPrimitif<byte>)_pg.NumTL).Value, 0, 0, 0, 0, 0, 0, 600, 600, 0, false);
+                                m_PlayerContainer.PlayerControler.PreloadTimeLine(((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<byte>)_pg.NumTL).Value, 0, 0, 0, 0, 0, 0, 600, 600, 0, false);
                                 break;
                             }
                         }
@@ -332,9 +335,9 @@ namespace ControlPanelUtils
                             && UserManager.CUserManager.UserManager.DefaultPlayList.PlaylistID.Value > 0)
                 {
                     // Si l'IN ou l'out est null, on grise le boutton append
-                    if (_Value.IsNull())
+                    if (_Value.IsNull)
                     {
-                        if (!this.TCOutBox.Value.PrimaryTc.Value.IsNull())
+                        if (!this.TCOutBox.Value.PrimaryTc.Value.IsNull)
                         {
                             this.btnAppendClip.Enabled = false;
                         }
@@ -421,9 +424,9 @@ namespace ControlPanelUtils
                             && UserManager.CUserManager.UserManager.DefaultPlayList.PlaylistID.Value > 0)
                 {
                         // Si l'IN ou l'out est null, on grise le boutton append
-                        if (!_Value.IsNull())
+                        if (!_Value.IsNull)
                         {
-                            if (this.TCInBox.Value.PrimaryTc.Value.IsNull())
+                            if (this.TCInBox.Value.PrimaryTc.Value.IsNull)
                             {
                                 this.btnAppendClip.Enabled = false;
                             }
@@ -519,7 +522,7 @@ namespace ControlPanelUtils
         {
             try
             {
-                if (!@TCInBox.Value.PrimaryTc.Value.IsNull() && !@TCOutBox.Value.PrimaryTc.Value.IsNull())
+                if (!@TCInBox.Value.PrimaryTc.Value.IsNull && !@TCOutBox.Value.PrimaryTc.Value.IsNull)
                 {
                     // Duration is shown only when both IN and OUT are set; otherwise an empty
                     // timecode.
@@ -575,7 +578,7 @@ namespace ControlPanelUtils
                         {
                             // Same rule as on the memory TC events: a set OUT without an IN
                             // disables append.
-                            if (this.TCInBox.Value.PrimaryTc.Value.IsNull() && !this.TCOutBox.Value.PrimaryTc.Value.IsNull())
+                            if (this.TCInBox.Value.PrimaryTc.Value.IsNull && !this.TCOutBox.Value.PrimaryTc.Value.IsNull)
                             {
                                 btnAppendClip.Enabled = false;
                             }
@@ -878,7 +881,7 @@ namespace ControlPanelUtils
             {                
                 // Save is offered as soon as either IN or OUT is set, not only when both are, and
                 // only if the clip creation right is held.
-                if( !@TCInBox.Value.PrimaryTc.Value.IsNull() || !@TCOutBox.Value.PrimaryTc.Value.IsNull())
+                if( !@TCInBox.Value.PrimaryTc.Value.IsNull || !@TCOutBox.Value.PrimaryTc.Value.IsNull)
                 {
                     this.btnNewClip.Enabled = m_CanUserMakeClip; //permet o ouvrir la fenetre d'ajout de clip
                 }
@@ -1297,7 +1300,7 @@ namespace ControlPanelUtils
             try
             {
                 // With no IN, there is nothing to clear or cue to.
-                if (this.TCInBox.Value.PrimaryTc.Value.IsNull())
+                if (this.TCInBox.Value.PrimaryTc.Value.IsNull)
                 {
                     btnClearIN.Enabled = false;
                     btnCueIN.Enabled = false;
@@ -1307,7 +1310,7 @@ namespace ControlPanelUtils
                     btnClearIN.Enabled = true;
                     btnCueIN.Enabled = true;
                 }
-                if (this.TCOutBox.Value.PrimaryTc.Value.IsNull())
+                if (this.TCOutBox.Value.PrimaryTc.Value.IsNull)
                 {
                     btnClearOUT.Enabled = false;
                     // With no OUT, cue OUT stays possible for a clip (LSM ID not zero) or a

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,7 +9,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 using LorviDor;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 
 using ControlPanel;
 

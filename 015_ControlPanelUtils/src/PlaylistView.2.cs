@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,8 +15,6 @@ using ChannelManager;
 using Settings;
 using KeywordOperations;
 using RenlaNix;
-using XmlUtils;
-using LorviDor.CrossTable;
 
 namespace ControlPanelUtils {
     public partial class PlaylistView : UserControl, PlaylistControler.IPlaylistView, IChildDesktop {

@@ -1,5 +1,6 @@
 namespace ControlPanelUtils
 {
+using CLog = Log.CLog;
 	using Log;
 	using System;
     using System.Collections.Generic;
@@ -484,7 +485,7 @@ namespace ControlPanelUtils
 
 				// Paste is enabled only when the first clipboard format holds a list of playlist
 				// elements, as put there by cut or copy.
-				IDataObject myDataObject = Clipboard.GetDataObject();
+				System.Windows.Forms.IDataObject myDataObject = Clipboard.GetDataObject();
 				if ((myDataObject != null) && (myDataObject.GetFormats().Length > 0) && (myDataObject.GetData(myDataObject.GetFormats()[0]) is List<PlaylistCtrlPlaylistElem>))
 				{
 					this.tmiPaste.Enabled = true;
@@ -499,7 +500,7 @@ namespace ControlPanelUtils
 				// this runs after InitializePlaylistElemMenu and so overrides what it set.
 				if (this.m_CurrentPlaylist != null && this.m_CurrentPlaylist.PlaylistElems.Count > 0)
 				{
-					if (UserManager.CUserManager.UserManager.CanI(PLAYLIST.CHANGE_CONTENT, this.m_CurrentPlaylist.ID.Value))
+					if (global::UserManager.CUserManager.UserManager.CanI(PLAYLIST.CHANGE_CONTENT, this.m_CurrentPlaylist.ID.Value))
 					{
 						this.tmiRemoveAll.Enabled = true;
 						this.tmiRemoveSelected.Enabled = true;

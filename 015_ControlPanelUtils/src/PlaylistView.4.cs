@@ -1,4 +1,5 @@
 namespace ControlPanelUtils {
+using CLog = Log.CLog;
 	using System;
 	using System.Drawing;
 	using System.Windows.Forms;
@@ -6,42 +7,25 @@ namespace ControlPanelUtils {
 	using Settings;
 	using Log;
 
-	using RenlaNix.TorbetorCulture;
-	using RenlaNix.TorbetorCulture.ControlPanel;
-	using RenlaNix.TorbetorVersions;
 
-	using IpdCommonTypes;
-	using IpdConstants;
 	using IpdDataObject;
 
-	using TorbetorRemoteManager;
-	using TorbetorRemoteDb.MetadataDB;
 
 	using ChannelManager;
-	using ControlPanelUtils.ClipManager;
 	using ErrorManager;
-	using TorbetorColorPanel;
-	using ZensaRo;
+	using ZensaRo = TORVOLINMessageBox.ZensaRo;
 	using IpdContextMenu;
-	using IpdDataGridView;
-	using IpdDataGridView.DataGridView;
+	using IpdDataGridControl;
 	using LorviDor;
 	using KeywordOperations;
 	using MetadataUI;
-	using MetadataUI.File;
 	using PlayerControler;
 	using PlaylistControler;
-	using PlaylistII;
-	using PlaylistII.PreReadEditor;
-	using Remote.Keypad;
 	using ScreenManager;
 	using TimeLineObjects;
 	using UserManager;
 	using VideoPanel;
-	using VITTools;
 	using XFileManager;
-	using XFileManager.MetaData;
-	using TorbetorRemoteManager.Models;
 	using IpdInterfaces;
 
 	using RenlaNix;
@@ -94,11 +78,11 @@ namespace ControlPanelUtils {
 						displayLoop = false;
 					}
 					else {
-						this.m_loopOffset = this.m_loopOffsetConst - this.ClipListDataGrid.HorizontalScrollingOffset;
+						this.m_loopOffset = m_loopOffsetConst - this.ClipListDataGrid.HorizontalScrollingOffset;
 					}
 				}
 				else {
-					this.m_loopOffset = this.m_loopOffsetConst;
+					this.m_loopOffset = m_loopOffsetConst;
 				}
 
 				// The width of visible columns shown left of the loop column is added after the
@@ -369,7 +353,7 @@ namespace ControlPanelUtils {
 
 								//On air duration of the group
 								if (this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.GroupOnAirDuration.Value > 0) {
-									IpdDataObject.TimeCode onAirDuration = new IpdDataObject.TimeCode(this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.VideoFormat.Value);
+									TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode onAirDuration = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.VideoFormat.Value);
 									onAirDuration.SetIRQ((uint)this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.GroupOnAirDuration.Value);
 									text = text + "  " + JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_ON_AIR_DURATION").Replace("%1", onAirDuration.ToString());
 								}

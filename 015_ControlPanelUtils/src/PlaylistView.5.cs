@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -7,25 +8,11 @@ using System.Data;
 using System.Text;
 using System.Drawing.Drawing2D;
 using RenlaNix;
-using TorvoLinControls;
-using TorvoLinFormsUtils;
-using SpecialBox;
 
 using IpdInterfaces;
-using IpdXFileManager;
-using IpdKeywordOperations;
-using IpdIPClipManager;
 using CIpRemoteDb;
-using CIpRemoteManager;
-using IpdCContextMenu;
-using CStatusPollingUtil;
-using IpdBinManager;
 using PlayerControler;
-using IpdMetadataEditorUI;
-using IpdRemoteB;
-using Dave.Controls;
 
-using SaveFileResult = TorvoLinControls.NNetFileDialog.SaveFileResult;
 
 namespace ControlPanelUtils
 {
@@ -373,7 +360,7 @@ namespace ControlPanelUtils
                                 // inserted into the localized "%1" template.
                                 if (m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.GroupOnAirDuration.Value > 0)
                                 {
-                                    IpdDataObject.TimeCode tc = new IpdDataObject.TimeCode(m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.VideoFormat.Value);
+                                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.VideoFormat.Value);
                                     tc.SetIRQ((uint)m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.GroupOnAirDuration.Value);
                                     comment = comment + "  " + JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_ON_AIR_DURATION").Replace("%1", tc.ToString());
                                 }

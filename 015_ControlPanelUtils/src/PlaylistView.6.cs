@@ -3,22 +3,13 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using ControlPanelUtils;
-using TORBETOR_MessageBox;
 using IpdContextMenu;
-using IpdDataObject.Exchange;
-using IpdDataObject.Platine;
-using IpdDataObject.PlayerControler;
-using IpdDataObject.PlaylistII;
-using IpdDataObject.Remote;
 using LorviDor;
 using LorviDor.IpdMaskedColumn;
 using LorviDor.TimeCodeEdit;
 using IpdInterfaces;
-using IpdXt;
 using PlaylistControler;
-using PlaylistManager;
 
-using HF = RenlaNix.HighFrequenceTimer;
 namespace ControlPanelUtils {
 	public partial class PlaylistView : UserControl, IPlaylistView, IChildDesktop {
         /// <summary>

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System.Windows.Forms;
 using PlaylistControler;
 using IpdDataObject;
@@ -6,8 +7,6 @@ using ChannelManager;
 using MetadataII;
 using MetadataUI;
 using RenlaNix;
-using RenlaNix.CClipInformations;
-using CIPRemoteDatabase;
 using UserManager;
 using LorviDor;
 using PlayerControler;

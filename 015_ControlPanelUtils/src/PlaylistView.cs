@@ -1,3 +1,5 @@
+using LogType = Log.CLog.LogType;
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -7,33 +9,23 @@ using IpdDataObject;
 using IpdContextMenu;
 using Log;
 using System.Data;
-using IpdLocalization;
-using RemoteB;
-using IpdUtils;
+using RemoteController;
 using MetadataII;
-using ctlClipInformation;
 using ErrorManager;
 using System.Runtime.InteropServices;
 using StatusPollingII;
 using PlayerControler;
 using PlaylistControler;
-using Keywords;
 using XFileManager;
 using Settings;
-using Policy;
 using KeywordOperations;
-using IpdDataObjectDesktop;
-using WinFormsTB;
 
 using System.ServiceModel;
-using LockingAndLock;
 using System.Threading;
 using System.Data.SqlClient;
-using ClipHelper;
 using ChannelManager;
 using System.Collections;
 
-using RenlaNix.TORBETORDateFormatLib;
 
 
 namespace ControlPanelUtils
@@ -191,7 +183,7 @@ namespace ControlPanelUtils
         private IpdContextMenu.SendTo m_SentoMenu = null;
         private IpdContextMenu.CopyByGigE m_FlattenToXT = null;
         private IpdContextMenu.BckNearline m_bckNearline;
-        private IPClipManager.CIPClipManager m_IPClipManager = new IPClipManager.CIPClipManager();
+        private IPClipManager.CIPClipManager m_IPClipManager = new IPClipManager.CIPClipManager(RenlaNix.StaticMatrixFunction.FormMatrix, "Form Playlist", "");
         /// <summary>
         /// Guards against attaching the grid event handlers twice. Linking them again would make
         /// every event fire more than once.

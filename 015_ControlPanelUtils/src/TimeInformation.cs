@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -234,7 +235,7 @@ namespace ControlPanelUtils
             }
         }
 
-        public void CapacityChanged(IpdDataObject.TimeCode _Tc, byte _RemainingType)
+        public void CapacityChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc, byte _RemainingType)
         {
             try
             {
@@ -270,7 +271,7 @@ namespace ControlPanelUtils
                         // The value is shown only when the whole chain down to the current asset
                         // exists and its TOD limit out is null. If any link in the chain is
                         // missing, the box displays null.
-                        if (this.m_PlayerContainer != null && this.m_PlayerContainer.PlayerControler != null && this.m_PlayerContainer.PlayerControler.CurrentAssetItem != null && this.m_PlayerContainer.PlayerControler.CurrentAssetItem.AssetItemTodLimitOut.Value.IsNull())
+                        if (this.m_PlayerContainer != null && this.m_PlayerContainer.PlayerControler != null && this.m_PlayerContainer.PlayerControler.CurrentAssetItem != null && this.m_PlayerContainer.PlayerControler.CurrentAssetItem.AssetItemTodLimitOut.Value.IsNull)
                             this.tcRemainingTime.IsDisplayNull = false;
                         else
                             this.tcRemainingTime.IsDisplayNull = true;
@@ -315,7 +316,7 @@ namespace ControlPanelUtils
                 // The threshold is built in the same video format as _Tc so that the comparison
                 // counts frames of one format. A new TimeCode plus 60 seconds gives a one-minute
                 // limit.
-                IpdDataObject.TimeCode TargetCapacity = new IpdDataObject.TimeCode(_Tc.VideoFormat);
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TargetCapacity = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(_Tc.VideoFormat);
                 TargetCapacity.AddSecond(60);
 
                 // Below one minute the remaining-time box is always shown. From one minute up, the

@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,7 +15,7 @@ using Log;
 using PlayerControler;
 using UserManager;
 using IpdDataObject;
-using PlaylistControler.PlaylistElemManager;
+using static PlaylistControler.PlaylistElemManager;
 using ScreenManager;
 using PlaylistControler;
 using Settings;
@@ -1516,7 +1518,7 @@ namespace ControlPanelUtils
                     if (playlist.tags != null && playlist.tags.Count != 0)
                     {
                         //Take all the tags. Order them by time code.
-                        foreach (DataObject<PlaylistTag> tag in PlaylistControler.CPlaylistControler.OrderTagsByTC(playlist.tags))
+                        foreach (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistTag> tag in PlaylistControler.CPlaylistControler.OrderTagsByTC(playlist.tags))
                         {
                             //Don't show some specific tags
                             if (tag.Value.Command.Value != 18 &&
@@ -1646,7 +1648,7 @@ namespace ControlPanelUtils
         /// creates the list or shows it. The window is kept within the matrix width by moving it
         /// left by its overflow plus 10.
         /// </summary>
-        void jogBar_MouseOnTag(List<DataObject<PlaylistTag>> _tags, Point _position, bool _MouseClick)
+        void jogBar_MouseOnTag(List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistTag>> _tags, Point _position, bool _MouseClick)
         {
             try
             {
@@ -1730,7 +1732,7 @@ namespace ControlPanelUtils
             }
         }
 
-        void jogBar_TagDoubleClick(List<DataObject<PlaylistTag>> _tag)
+        void jogBar_TagDoubleClick(List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistTag>> _tag)
         {
             try
             {

@@ -1,9 +1,10 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 
 using Log.CLog;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 namespace DeviceConnection
 {
@@ -122,6 +123,7 @@ namespace DeviceConnection
             /// Spelled as shown. Callers compare against this name.
             /// </summary>
             Openned
+            , DEVICE_CONNECTION_STATE_DOWN = Closed
         }
 
         protected DeviceConnectionState m_ConnectionState = DeviceConnectionState.Closed;

@@ -1,10 +1,11 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.IO.Ports;
 
 using Log.CLog;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using TorbetorSerial;
 
 namespace DeviceConnection
@@ -76,7 +77,7 @@ namespace DeviceConnection
                 }
                 // Runs after the base constructor, whose read thread may already have called Open.
                 IsUSBConnection = false;
-                m_SerialSettings.PortNb = aPortNumber;           // Port number
+                m_SerialSettings.PortNb = (int)aPortNumber;           // Port number
             }
             catch (Exception e)
             {

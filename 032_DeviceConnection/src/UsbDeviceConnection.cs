@@ -1,10 +1,11 @@
+using CLog = Log.CLog;
 using System;
 using System.Threading;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
 using Log.CLog;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 namespace DeviceConnection
 {

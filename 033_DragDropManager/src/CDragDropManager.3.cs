@@ -7,7 +7,7 @@ using JalreDor;
 using IPClipManager;
 using TORVOLINMessageBox;
 using UserManager;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 using TorvoLinReturnCode;
 using ScreenManager;
@@ -526,7 +526,7 @@ namespace DragDropManager
                         db = new CIpRemoteDb.CIpRemoteDb( "SelectionContainsTrain", m_LogType );
                         // The parameters bind in order to @1, @2 and @3: item type 1, IsTrain true
                         // and Online 1.
-                        if ( db.ExecScalar( out countObj, request, false, 
+                        if ( db.ExecScalar( ref countObj, request, false, 
                             (byte)1 /*AssetItemType.CLIP*/, 
                             (bool)true,
                             (byte)1 /*IsOffline*/ 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using RenlaNix;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 
 namespace DragDropManager
 {

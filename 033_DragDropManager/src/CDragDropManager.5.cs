@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using XFileManager;
 using IPClipManager;
@@ -14,7 +14,7 @@ using ScreenManager;
 using JalreDor;
 using IpdDataObject;
 using UserManager;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using LorviDor;
 
 namespace DragDropManager

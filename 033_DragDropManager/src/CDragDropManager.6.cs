@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 namespace DragDropManager
 {

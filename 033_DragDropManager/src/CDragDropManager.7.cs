@@ -15,7 +15,7 @@ using CXFileManager = XFileManager.CXFileManager;
 using IpdDataObject;
 using IPClipManager;
 using JalreDor;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using IpdClientDB;
 using LorviDor;
 

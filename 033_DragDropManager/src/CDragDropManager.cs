@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using Log.CLog;
 using ErrorManager;
-using Common;
 using RenlaNix;
-using ClientDBSpace;
 
 namespace DragDropManager
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Log;
+using CLog = Log.CLog;
 
 namespace DragDropManager
 {

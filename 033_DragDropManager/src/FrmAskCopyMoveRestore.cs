@@ -1,8 +1,8 @@
 namespace DragDropManager
 {
-    using RenlaNix.TorvoLinSystemColors;
+    using static RenlaNix.TorvoLinSystemColors;
     using LorviDor;
-    using Log;
+    using CLog = Log.CLog;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -3,7 +3,7 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Text;
 
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using RenlaNix;
 
@@ -17,6 +17,10 @@ namespace EdlManager
             private Guid m_BinGuid = System.Guid.Empty;
             private int? m_ID = null;
             private int? m_UserID = null;
+            private string m_Name = "";
+            private Dictionary<string, int> m_PublishedTo;
+            private int[] m_PublishedToID;
+            private XmlElement m_XMLElement;
             private static int m_LogType = 101;
             #endregion
 
@@ -66,7 +70,7 @@ namespace EdlManager
             /// </summary>
             static public XmlElement ToXML(XmlDocument _doc, CBin _bin)
             {
-                XmlElement xmlBin = _doc.CreateElement(TorvoLinMetadataNames.namespaceMetadata, TorvoLinMetadataNames.XML_TORBETOR_EDL_BIN, TorvoLinMetadataNames.evsmd);
+                XmlElement xmlBin = _doc.CreateElement(namespaceMetadata, XML_TORBETOR_EDL_BIN, evsmd);
                 try
                 {
                     //  Bin guid
@@ -93,7 +97,7 @@ namespace EdlManager
                         if (groups.Length > 0)
                             groups = groups.Substring(0, groups.Length - 1);
                         if (groups != "")
-                            xmlBin.SetAttribute(TorvoLinMetadataNames.XML_TORBETOR_EDL_BINPUBLISHEDGRP, groups);
+                            xmlBin.SetAttribute(XML_TORBETOR_EDL_BINPUBLISHEDGRP, groups);
                     }
 
                     // The bin name goes in the element text, not an attribute. TryParse reads it
@@ -123,7 +127,7 @@ namespace EdlManager
                 System.Data.SqlClient.SqlDataReader sqlDataReader = null;
                 try
                 {
-                    if (_xmlElem.LocalName == TorvoLinMetadataNames.XML_TORBETOR_EDL_BIN)
+                    if (_xmlElem.LocalName == XML_TORBETOR_EDL_BIN)
                     {
                         _bin = new CBin();
                         // One connection is shared by the owner and group lookups and destroyed in
@@ -132,12 +136,12 @@ namespace EdlManager
                         _bin.XMLElement = _xmlElem;
 
                         //  Identification
-                        if (_xmlElem.HasAttribute(TorvoLinMetadataNames.XML_TORBETOR_EDL_GUID))
+                        if (_xmlElem.HasAttribute(XML_TORBETOR_EDL_GUID))
                         {
                             string guid = string.Empty;
                             try
                             {
-                                guid = _xmlElem.GetAttribute(TorvoLinMetadataNames.XML_TORBETOR_EDL_GUID);
+                                guid = _xmlElem.GetAttribute(XML_TORBETOR_EDL_GUID);
                                 // An empty guid attribute leaves BinGuid at Guid.Empty, but the ID
                                 // lookup still runs with that value. A malformed guid throws
                                 // FormatException, which is reported as an invalid value.
@@ -154,15 +158,15 @@ namespace EdlManager
                                 _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.e_sev_error,
                                     XMLReturnCode.Code.e_code_invalid_value,
                                     guid,
-                                    TorvoLinMetadataNames.XML_TORBETOR_EDL_GUID,
+                                    XML_TORBETOR_EDL_GUID,
                                     string.Empty));
                             }
                         }
 
                         //  Owner
-                        if (_xmlElem.HasAttribute(TorvoLinMetadataNames.XML_TORBETOR_EDL_OWNER))
+                        if (_xmlElem.HasAttribute(XML_TORBETOR_EDL_OWNER))
                         {
-                            string owner = _xmlElem.GetAttribute(TorvoLinMetadataNames.XML_TORBETOR_EDL_OWNER);
+                            string owner = _xmlElem.GetAttribute(XML_TORBETOR_EDL_OWNER);
 
                             try
                             {
@@ -191,7 +195,7 @@ namespace EdlManager
                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.e_sev_error,
                                             XMLReturnCode.Code.e_code_not_found,
                                             owner,
-                                            TorvoLinMetadataNames.XML_TORBETOR_EDL_OWNER,
+                                            XML_TORBETOR_EDL_OWNER,
                                             string.Empty));
                                     }
                                 }
@@ -200,7 +204,7 @@ namespace EdlManager
                                     _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.e_sev_fatal,
                                         XMLReturnCode.Code.e_code_select_failed,
                                         owner,
-                                        TorvoLinMetadataNames.XML_TORBETOR_EDL_OWNER,
+                                        XML_TORBETOR_EDL_OWNER,
                                         string.Empty));
                                 }
 
@@ -235,7 +239,7 @@ namespace EdlManager
                         }
 
                         //  Published to
-                        if (_xmlElem.HasAttribute(TorvoLinMetadataNames.XML_TORBETOR_EDL_BINPUBLISHEDGRP))
+                        if (_xmlElem.HasAttribute(XML_TORBETOR_EDL_BINPUBLISHEDGRP))
                         {
                             // All enabled groups are loaded, keyed by lowercase name, so names in
                             // the attribute can be matched without regard to case. Two groups
@@ -284,7 +288,7 @@ namespace EdlManager
                                 }
                             }
 
-                            string groupsAttr = _xmlElem.GetAttribute(TorvoLinMetadataNames.XML_TORBETOR_EDL_BINPUBLISHEDGRP);
+                            string groupsAttr = _xmlElem.GetAttribute(XML_TORBETOR_EDL_BINPUBLISHEDGRP);
                             if (groupsAttr != null)
                             {
                                 // The attribute is lowercased before splitting, to match the
@@ -299,7 +303,7 @@ namespace EdlManager
                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.e_sev_error,
                                             XMLReturnCode.Code.e_code_group_not_found,
                                             elem,
-                                            TorvoLinMetadataNames.XML_TORBETOR_EDL_BINPUBLISHEDGRP,
+                                            XML_TORBETOR_EDL_BINPUBLISHEDGRP,
                                             string.Empty));
                                 }
 
@@ -466,6 +470,18 @@ namespace EdlManager
 
 
             #region Properties
+            public Guid BinGuid
+            {
+                get { return (m_BinGuid); }
+                set { m_BinGuid = value; }
+            }
+
+            public int? ID
+            {
+                get { return (m_ID); }
+                set { m_ID = value; }
+            }
+
             /// <summary>
             /// User ID of the Bin owner
             /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using RenlaNix;
 using Log.CLog;
+using CLog = Log.CLog;
 namespace EdlManager
 {
     public partial class EdlManager

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Xml;
 using RenlaNix;
 using TimeLineObjects;
-using TimeLineObjects.TimeLineCommon;
 using Log.CLog;
+using CLog = Log.CLog;
 namespace EdlManager
 {
     public partial class EdlManager

@@ -1,8 +1,8 @@
 using System;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using System.Xml;
-using EdlManager.Xsd;
 using Log.CLog;
+using CLog = Log.CLog;
 
 namespace EdlManager
 {

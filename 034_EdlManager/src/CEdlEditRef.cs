@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using RenlaNix;
 using TimeLineObjects;
-using TimeLineObjects.TimeLineCommon;
 using Log.CLog;
 namespace EdlManager
 {

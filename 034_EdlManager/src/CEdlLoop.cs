@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TimeLineObjects.TimeLineTracks;
-using TimeLineObjects.TimeLineAbstract;
-using TimeLineObjects.TimeLineCommon;
 using Log.CLog;
 namespace EdlManager
 {

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using IpdDataObject;
 using System;
 using System.Collections.Generic;
@@ -226,10 +227,10 @@ namespace EdlManager
 
                             // An empty primary time code is omitted; otherwise it is written in
                             // IRQ units.
-                            if (((DataPrimitif<TimeCode>)_log.TimeCodePrimary).Value != TimeCode.Empty)
+                            if (((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)_log.TimeCodePrimary).Value != TimeCode.Empty)
                             {
                                 _eAttr = _doc.CreateElement(XML_TORBETOR_EDL_INSERTION);
-                                _eAttr.InnerText = ((DataPrimitif<TimeCode>)_log.TimeCodePrimary).Value.ToIRQ().ToString();
+                                _eAttr.InnerText = ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)_log.TimeCodePrimary).Value.ToIRQ().ToString();
                                 _logElem.AppendChild(_eAttr);
                             }
 

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using TimeLineObjects;
-using TimeLineObjects.TimeLineTracks;
 using RenlaNix;
-using RenlaNix.CUtilities;
-using TimeLineObjects.TimeLineCommon;
-using EdlManager.Xsd;
+using static RenlaNix.CUtilities;
 using Log.CLog;
+using CLog = Log.CLog;
 namespace EdlManager
 {
     public partial class EdlManager

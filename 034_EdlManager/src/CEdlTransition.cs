@@ -120,7 +120,7 @@ namespace EdlManager
                                             // when parsing succeeds.
                                             short? _nullableDuration = (short)0;
 
-                                            if (!CConvert.TryParseNullable(_ele.InnerText, ref _nullableDuration, short.TryParse))
+                                            if (!CConvert.TryParseNullable(_ele.InnerText, out _nullableDuration, short.TryParse))
                                                 _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, _ele.InnerText, XML_TORBETOR_EDL_DURATION, string.Empty));
                                             else
                                                 _transition.Duration = (short)_nullableDuration;
@@ -134,7 +134,7 @@ namespace EdlManager
                                         {
                                             short? _nullablePartIn = (short)0;
 
-                                            if (!CConvert.TryParseNullable(_ele.InnerText, ref _nullablePartIn, short.TryParse))
+                                            if (!CConvert.TryParseNullable(_ele.InnerText, out _nullablePartIn, short.TryParse))
                                                 _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, _ele.InnerText, XML_TORBETOR_EDL_PARTIN, string.Empty));
                                             else
                                                 _transition.PartIn = (short)_nullablePartIn;
@@ -148,7 +148,7 @@ namespace EdlManager
                                         {
                                             short? _nullablePartOut = (short)0;
 
-                                            if (!CConvert.TryParseNullable(_ele.InnerText, ref _nullablePartOut, short.TryParse))
+                                            if (!CConvert.TryParseNullable(_ele.InnerText, out _nullablePartOut, short.TryParse))
                                                 _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, _ele.InnerText, XML_TORBETOR_EDL_PARTOUT, string.Empty));
                                             else
                                                 _transition.PartOut = (short)_nullablePartOut;

@@ -1,4 +1,5 @@
 #define _DEBUG_SIGNAL
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Xml;
 using System.Collections.Generic;
@@ -6,38 +7,18 @@ using System.Linq;
 using IpdDataObject;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.TorvoLinEnums;
-using RenlaNix.TorvoLinEnums.CPriority;
-using RenlaNix.TorvoLinEnums.CTlElementEvent;
-using RenlaNix.TorvoLinEnums.CTlElementEvent.CEventEnformcer;
-using RenlaNix.CErrorManager;
-using RenlaNix.CErrorManager.ErrorCodes;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using CAVSP;
-using CipRemoteDB;
-using TlHeaderLib;
 using TimeLineObjects;
-using MdtData;
 using MonitoringManager;
 using LorviDor;
-using TimeLineObjects.timelines;
-using Timeline;
-using TimelineDataSource;
-using PrmDataDB;
-using TimeLineObjects.db;
 using MetadataII;
 using ThirdPartyMetadataManager;
 using Log.CLog;
-using CIpRemoteClt.CEventCache;
-using TlElementList;
-using StatusPollingManager;
-using PlaylistManager;
+using CLog = Log.CLog;
 using BinManager;
 using PriorityManager;
-using TimeLineObjects.operation;
-using TlElement.TlElement;
 using UserManager;
-using RenlaNix.CLicenseManager;
 namespace EdlManager
 {
 	public partial class EdlManager
@@ -754,7 +735,7 @@ namespace EdlManager
 			/// <summary>
 			/// Starts as TimeCode.Empty and not as a zero timecode.
 			/// </summary>
-			private IpdDataObject.TimeCode m_startModeTime = IpdDataObject.TimeCode.Empty;
+			private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_startModeTime = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
 			private byte m_startModeGpi;
 			private CIPRemoteConstants.ElemPlsStillMode m_stopModeType;
 			

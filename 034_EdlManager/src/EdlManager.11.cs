@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Xml;
@@ -63,7 +64,7 @@ namespace EdlManager
                                         // insertion", so it is the value to keep when insertion is
                                         // absent.
                                         uint? insertionValue = uint.MaxValue;
-                                        if (!CConvert.TryParseNullable(elem.InnerText, ref insertionValue, uint.TryParse))
+                                        if (!CConvert.TryParseNullable(elem.InnerText, out insertionValue, uint.TryParse))
                                         {
                                             _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badparameter,
                                                 elem.InnerText, XML_TORBETOR_EDL_INSERTION, string.Empty));
@@ -77,7 +78,7 @@ namespace EdlManager
 
                                     case XML_TORBETOR_IN:
                                         uint? inValue = uint.MaxValue;
-                                        if (!CConvert.TryParseNullable(elem.InnerText, ref inValue, uint.TryParse))
+                                        if (!CConvert.TryParseNullable(elem.InnerText, out inValue, uint.TryParse))
                                         {
                                             _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badparameter,
                                                 elem.InnerText, XML_TORBETOR_IN, string.Empty));
@@ -92,7 +93,7 @@ namespace EdlManager
                                         // 4294967295, which is uint.MaxValue, and ToXML treats
                                         // that as "no duration" and omits it.
                                         int? durationValue = 0;
-                                        if (!CConvert.TryParseNullable(elem.InnerText, ref durationValue, int.TryParse))
+                                        if (!CConvert.TryParseNullable(elem.InnerText, out durationValue, int.TryParse))
                                         {
                                             _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badparameter,
                                                 elem.InnerText, XML_TORBETOR_EDL_DURATION, string.Empty));
@@ -171,7 +172,7 @@ namespace EdlManager
                                                 if (node2.Name == XML_TORBETOR_SPEED_NUM)
                                                 {
                                                     Int16? nSpeedValue = 0;
-                                                    if (!CConvert.TryParseNullable(node2.InnerText, ref nSpeedValue, Int16.TryParse))
+                                                    if (!CConvert.TryParseNullable(node2.InnerText, out nSpeedValue, Int16.TryParse))
                                                     {
                                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badparameter,
                                                             node2.InnerText, XML_TORBETOR_SPEED_NUM, string.Empty));
@@ -185,7 +186,7 @@ namespace EdlManager
                                                 if (node2.Name == XML_TORBETOR_SPEED_DEN)
                                                 {
                                                     Int16? dSpeedValue = 0;
-                                                    if (!CConvert.TryParseNullable(node2.InnerText, ref dSpeedValue, Int16.TryParse))
+                                                    if (!CConvert.TryParseNullable(node2.InnerText, out dSpeedValue, Int16.TryParse))
                                                     {
                                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badparameter,
                                                             node2.InnerText, XML_TORBETOR_SPEED_DEN, string.Empty));

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using CAVSP;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using StatusPollingII;
 using TimeLineObjects;

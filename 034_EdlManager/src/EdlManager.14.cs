@@ -4,24 +4,17 @@ using System.Xml;
 using System.Security.Cryptography;
 
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 using CIpRemoteDb;
 
 using IpdDataObject;
-using IpdDataObject.DataObjectEvents;
-using IpdDataObject.DataObjectParsers;
-using IpdDataObject.DataObjectCollections;
-using IpdDataObject.DataObjectInterfaces;
 
 // Ne pas supprimer
-using Log;
+using CLog = Log.CLog;
 using Log.CLog;
 
-using PlaylistII;
 using MetadataII;
-using MediaStatusMonitoring;
-using EdlManager.EdlCommentaryConstants;
 
 namespace EdlManager
 {
@@ -91,7 +84,7 @@ namespace EdlManager
                                                     // skipped, so the list keeps only the valid
                                                     // integers. For example, "3", "x", "7" gives [3, 7]
                                                     // plus one error.
-                                                    if (!CConvert.TryParseNullable<Int32>(_child.InnerText, ref _xt, int.TryParse))
+                                                    if (!CConvert.TryParseNullable<Int32>(_child.InnerText, out _xt, int.TryParse))
                                                     {
                                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR, XMLReturnCode.Code.XML_INVALID_ATTRIBUTE_VALUE, _child.InnerText, XML_TORBETOR_EDL_XTLIST, string.Empty));
                                                     }
@@ -326,7 +319,7 @@ namespace EdlManager
                                 if (_ssElem_2.LocalName.ToLower() == XML_TORBETOR_EDL_TYPE_INTEGER.ToLower())
                                 {
                                     Int32? _iVal = 0;
-                                    if (!CConvert.TryParseNullable<Int32>(_ssElem_2.InnerText, ref _iVal, Int32.TryParse))
+                                    if (!CConvert.TryParseNullable<Int32>(_ssElem_2.InnerText, out _iVal, Int32.TryParse))
                                     {
                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR, XMLReturnCode.Code.XML_INVALID_ATTRIBUTE_VALUE, _ssElem_2.InnerText, XML_TORBETOR_EDL_ESTIMATEDDURATION, string.Empty));
                                     }
@@ -450,7 +443,7 @@ namespace EdlManager
                                 List<XMLReturnCode> _decodeErrors = new List<XMLReturnCode>();
                                 // The controller is attached only when its profile loaded and the
                                 // values decoded; decode errors are reported either way.
-                                if (_mdCtrl.CurrentProfile != null && _mdCtrl.CurrentProfile.DecodeDataXMLV2(_xmlMetadataClone, ref _decodeErrors))
+                                if (_mdCtrl.CurrentProfile != null && _mdCtrl.CurrentProfile.DecodeDataXMLV2(_xmlMetadataClone, out _decodeErrors))
                                 {
                                     _metadata.MetadataCtrl = _mdCtrl;
                                 }

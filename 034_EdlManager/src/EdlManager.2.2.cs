@@ -1,4 +1,4 @@
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using System;
 using System.Collections.Generic;
 using RenlaNix;

@@ -165,11 +165,11 @@ namespace EdlManager
                                         tcSystem = 0;
                                         // The clip id and VarID are read from the TORBETOR metadata
                                         // block. When it lacks them, empty strings are stored.
-                                        ThirdPartyMetadataManager.ThirdPartyMetadataManager.Instance.GetUmIdVarIDFromTORBETORMetadata(elem, ref strVarID, ref strClipLoutID);
+                                        ThirdPartyMetadataManager.ThirdPartyMetadataManager.Instance.GetUmIdVarIDFromTORBETORMetadata(elem, out strVarID, out strClipLoutID);
                                         _mediaItem.AssetItem.ClipLouthID.Value = strClipLoutID;
                                         _mediaItem.AssetItem.VarID.Value = strVarID;
                                         // Extract Clip TcSystem
-                                        ThirdPartyMetadataManager.ThirdPartyMetadataManager.Instance.GetTcSystemFromTORBETORMetadata(elem, ref tcSystem);
+                                        ThirdPartyMetadataManager.ThirdPartyMetadataManager.Instance.GetTcSystemFromTORBETORMetadata(elem, out tcSystem);
                                         _mediaItem.VideoFormat = tcSystem;
 
                                         break;

@@ -1,9 +1,10 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using TimeLineObjects;
 using MonitoringManager;
 using RenlaNix;
@@ -141,14 +142,14 @@ namespace EdlManager
                 {
                         for (int Index = 0; Index < _pl.PlaylistElems.Count; Index++)
                         {
-                            DataObject<PlaylistCtrlPlaylistElem> WorkingElemDO =_pl.PlaylistElems[Index];
+                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem> WorkingElemDO =_pl.PlaylistElems[Index];
                             // Loop case: a non-zero IDLoop starts a run of consecutive elements
                             // that share that loop ID; the whole run becomes one edit item.
                             if (WorkingElemDO.Value.IDLoop.Value > 0)
                             {
                                 // Manage Loop Case
                                 uint IDLoopPlayed = WorkingElemDO.Value.IDLoop.Value;
-                                List<DataObject<PlaylistCtrlPlaylistElem>> ElemInLoop = new List<DataObject<PlaylistCtrlPlaylistElem>>();
+                                List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>> ElemInLoop = new List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>();
                                 // Extract All Playlist Elem in this Loop
                                 while (Index < _pl.PlaylistElems.Count && _pl.PlaylistElems[Index].Value.IDLoop.Value == IDLoopPlayed) // Stop when End Of Loop or End of Playlist
                                 {
@@ -209,7 +210,7 @@ namespace EdlManager
                                 {
                                     // Manage Loop Case
                                     int IDLoopPlayed = iIndex;
-                                    List<DataObject<PlaylistCtrlPlaylistElem>> ElemInLoop = new List<DataObject<PlaylistCtrlPlaylistElem>>();
+                                    List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>> ElemInLoop = new List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>();
                                     // Add the Elements preceding the First Clip
                                     while (Index < _pl.PlaylistElems.Count && _pl.PlaylistElems[Index].Value.ElemType.Value != CIPRemoteConstants.ElemPlsType.CLIP)
                                     {
@@ -238,7 +239,7 @@ namespace EdlManager
                                     // Not looped: the rundown header and the contiguous elements
                                     // whose IsInGroupID equals the rundown ID become one group
                                     // item; the run stops at the first element outside the group.
-                                    List<DataObject<PlaylistCtrlPlaylistElem>> ElemInGroup = new List<DataObject<PlaylistCtrlPlaylistElem>>();
+                                    List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>> ElemInGroup = new List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>();
                                     // Restart At Index = Rundown
                                     ElemInGroup.Add(WorkingElemDO);
                                     Index++;

@@ -18,6 +18,8 @@ namespace EdlManager
             private List<CEdlMarker> m_marker;
             private List<IpdDataObject.Log> m_log;
             private CIPRemoteConstants.BoundariesMode m_boundaryMode;
+            private string m_cameraId;
+            private string m_varID;
 
             public int Id
             {

@@ -1,6 +1,8 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using RenlaNix;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 

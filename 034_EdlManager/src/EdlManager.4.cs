@@ -1,15 +1,11 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using Log;
+using CLog = Log.CLog;
 
 using IpdDataObject;
-using IpdDataObject.DataIpd;
-using IpdDataObject.DataLib;
-using IpdDataObject.DataMam;
-using IpdDataObject.DataPbx;
-using IpdDataObject.DataPlaylist;
-using IpdDataObject.DataTools;
 using RenlaNix;
 
 using CIpRemoteDb;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -17,7 +18,6 @@ using EdlManager;
 using System.Windows.Forms;
 using Cursors = System.Windows.Forms.Cursors;
 using BinManager;
-using PlaylistII;
 using System.Net.NetworkInformation;
 using System.Linq;
 using MonitoringManager;
@@ -201,7 +201,7 @@ namespace EdlManager
                 // rows removed by DISTINCT.
                 string requete = "Select distinct [Log].* from [Log],LogAsset,LogSheet,AssetItem where  LogAsset.AssetID in (select AssetItem.AssetID FROM AssetItem  where AssetItem.ID = @1) and LogAsset.LogID = [Log].ID";
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retVal = Logiot.SelectFromDB(requete, new object[] { _assetItemId }, false, ref Logi);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retVal = Logiot.SelectFromDB(requete, new object[] { _assetItemId }, false, out Logi);
                 if ((retVal == TorvoLinReturnCode.General.Default.OK) && Logi.Count > 0)
                 {
                     //retrait de la liste selon tcin tcout
@@ -372,7 +372,7 @@ namespace EdlManager
                     // Groups are stored in the Users table with Type and Status both 0. groupId
                     // receives the ID from the insert call.
                     string dbCommand = "INSERT INTO Users(Type, Status, Name) VALUES(@1,@2,@3)";
-                    ripDb.Insert(ref groupId, dbCommand,
+                    ripDb.Insert(out groupId, dbCommand,
                                         (byte)0,
                                         (byte)0, _name);
                 }
@@ -401,7 +401,7 @@ namespace EdlManager
 
         #region TimeCodes utils
 
-        private static bool GetClipTc(string _clipLouthId, CIPRemoteConstants.TC_PRIMARY _tcType, out int _protectIn, out IpdDataObject.TimeCode _limitIn)
+        private static bool GetClipTc(string _clipLouthId, CIPRemoteConstants.TC_PRIMARY _tcType, out int _protectIn, out TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _limitIn)
         {
             CIpRemoteDb.CIpRemoteDb ripDb = null;
             SqlDataReader sdrReader = null;
@@ -473,7 +473,7 @@ namespace EdlManager
         }
 
 
-        public static bool GetTcValue(string _val, out IpdDataObject.TimeCode _timeCode, ref byte _standardVideo)
+        public static bool GetTcValue(string _val, out TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _timeCode, ref byte _standardVideo)
         {
             bool done = false;
             _timeCode = TimeCode.Empty;

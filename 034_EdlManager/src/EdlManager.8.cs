@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace EdlManager
 {
     #region using
@@ -5,17 +6,12 @@ namespace EdlManager
     using System.Collections.Generic;
     using System.Xml;
 
-    using Device;
-    using Device.Edl;
-    using Playlist;
 
-    using RenlaNix.XMLEnums;
     using RenlaNix;
-    using RenlaNix.CUtilities;
+    using static RenlaNix.CUtilities;
     using IpdDataObject;
     using Log;
     using System.Runtime.InteropServices;
-    using PlaylistII;
     #endregion
 
     #region Classes
@@ -94,7 +90,7 @@ namespace EdlManager
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException(m_LogType, _ex);
+                global::Log.CLog.Log.AddException(m_LogType, _ex);
             }
             return _result;
         }
@@ -175,7 +171,7 @@ namespace EdlManager
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException(m_LogType, _ex);
+                global::Log.CLog.Log.AddException(m_LogType, _ex);
             }
             return _result;
         }
@@ -315,7 +311,7 @@ namespace EdlManager
             }
             catch (Exception _ex)
             {
-                Log.CLog.Log.AddException(m_LogType, _ex);
+                global::Log.CLog.Log.AddException(m_LogType, _ex);
             }
             return _plTrans;
 
@@ -496,7 +492,7 @@ namespace EdlManager
                             // TryParseNullable overwrites it. The warning is recorded, but the
                             // value is still assigned.
                             int? _iteration = -1;
-                            if (!CConvert.TryParseNullable<int>(CUtil.GetAttributeValue(_xmlElem, XML_TORBETOR_EDL_EDIT_ITERATION), ref _iteration, int.TryParse))
+                            if (!CConvert.TryParseNullable<int>(CUtil.GetAttributeValue(_xmlElem, XML_TORBETOR_EDL_EDIT_ITERATION), out _iteration, int.TryParse))
                             {
                                 _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.warning, XMLReturnCode.Code.wrongIterationValue, _xmlElem.GetAttribute(XML_TORBETOR_EDL_EDIT_ITERATION).ToString(), XML_TORBETOR_EDL_EDIT_ITERATION));
                             }
@@ -551,7 +547,7 @@ namespace EdlManager
                                         #region duration
                                         {
                                             int? _duration = 0;
-                                            if (!CConvert.TryParseNullable(_xmlChilds.InnerText, ref _duration, int.TryParse))
+                                            if (!CConvert.TryParseNullable(_xmlChilds.InnerText, out _duration, int.TryParse))
                                             {
                                                 _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.warning, XMLReturnCode.Code.wrongDurationValue, _xmlChilds.InnerText, XML_TORBETOR_EDL_DURATION));
                                             }
@@ -612,7 +608,7 @@ namespace EdlManager
                 }
                 catch (Exception _ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, _ex);
+                    global::Log.CLog.Log.AddException(m_LogType, _ex);
                 }
 
                 return _return;
@@ -679,7 +675,7 @@ namespace EdlManager
                 }
                 catch (Exception _ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, _ex);
+                    global::Log.CLog.Log.AddException(m_LogType, _ex);
                 }
                 return _result;
             }
@@ -977,7 +973,7 @@ namespace EdlManager
                 catch (Exception _ex)
                 {
                     _return = false;
-                    Log.CLog.Log.AddException(m_LogType, _ex);
+                    global::Log.CLog.Log.AddException(m_LogType, _ex);
                 }
                 return _return;
             }

@@ -1,4 +1,4 @@
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,7 +54,7 @@ namespace EdlManager
 
                                 // On a failed parse an error is recorded but the loop still takes
                                 // a value below, so reading goes on instead of stopping here.
-                                if (CConvert.TryParseNullable(strValue, ref iTmpIteration, int.TryParse) == false)
+                                if (CConvert.TryParseNullable(strValue, out iTmpIteration, int.TryParse) == false)
                                 {
                                     _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR,
                                                                 XMLReturnCode.Code.XML_CONVERSION_ERROR,

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Text;
 using System.Xml;
@@ -5,7 +6,7 @@ using System.Xml.XPath;
 using System.Xml.Schema;
 using System.Windows.Forms;
 using System.Drawing;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using IpdDataObject;
 using ErrorManager;
@@ -213,7 +214,7 @@ namespace EdlManager
             {
                 db = new CIpRemoteDb.CIpRemoteDb("EdlManager", m_LogType);
                 string exportLogsWithEDLStr = "";
-                db.GetParameter("ExportLogsWithEDL", ref exportLogsWithEDLStr);
+                db.GetParameter("ExportLogsWithEDL", out exportLogsWithEDLStr);
                 // An empty or unparsable value leaves the default true. TryParse sets the field to
                 // false on failure, so it has to be reset here.
                 if (exportLogsWithEDLStr == "" || !bool.TryParse(exportLogsWithEDLStr, out s_ExportLogsWithEDL))

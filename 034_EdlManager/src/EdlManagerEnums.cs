@@ -74,7 +74,8 @@ namespace EdlManager
             //Use for effect
             transitionEffect = 0x4,
             group = 0x05,
-            marker = 0x06
+            marker = 0x06,
+            commentary = Commentary
         }
 
         public enum eventType

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using JallaDex;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using Log.CLog;
 using LorviDor;
 

@@ -1,5 +1,5 @@
 using System;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
 using System.Collections.Generic;
 using System.Text;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using CAVSP;
 using System.Resources;
-using ErrorManagerRessources;
 using RenlaNix;
 using JallaDex;
 
@@ -191,7 +190,7 @@ namespace ErrorManager
             {
                 // Each read touches one error-code group, and the value itself is discarded. An
                 // exception from any group is logged and stops the reads of the groups after it.
-                ErrorCode test = ErrorCode.General.StartRange;
+                int test = ErrorCode.General.StartRange;
                 test = ErrorCode.IPClipManager.StartRange;
                 test = ErrorCode.ControlPanel.StartRange;
                 test = ErrorCode.Logging.StartRange;

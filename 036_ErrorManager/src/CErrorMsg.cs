@@ -1,5 +1,4 @@
 using System;
-using ErrorManagerRessources;
 
 namespace ErrorManager
 {

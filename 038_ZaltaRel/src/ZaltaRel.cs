@@ -1,7 +1,8 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using CIpDbParamManager;
 using IpdDataObject;

@@ -10,14 +10,11 @@ using MonitoringManager;
 
 using TcpComm;
 using IprRouting;
-using IprRouting.Packet;
-using IprRouting.PckTcpInit;
 using NetConfiguration;
 using CIpRemoteCom;
 
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
-using TORBETORCapabilities;
 
 namespace RoutingRemote
 {

@@ -1,4 +1,5 @@
 using System;
+using RemotingManager;
 using System.Windows.Forms;
 
 namespace CloseApp

@@ -1,4 +1,5 @@
 using System;
+using RemotingManager;
 using System.Collections;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;

@@ -91,6 +91,14 @@ namespace RemotingManager
         }
 
         /// <summary>
+        /// Initialise le canal dans le mode donné, avec le compte donné.
+        /// </summary>
+        public void Init(RemotingType _Type, string _Login, string _Password, bool _EnableRemotingSecurity)
+        {
+            Init(0, _Login, _Password, _EnableRemotingSecurity);
+        }
+
+        /// <summary>
         /// Initialise le canal .net remoting
         /// Réinitialise le canal s'il le port est différent de celui avec lequel il a été créé.
         /// </summary>
@@ -188,7 +196,7 @@ namespace RemotingManager
                         {
                             CLog.AddException(s_LogType, exp);
                         }
-                        ChannelServices.RegisterChannel(this.m_Channel, true);
+                        ChannelServices.RegisterChannel(this.m_Channel, _EnableRemotingSecurity);
                         m_IsInitialized = true;
                     }
                 }

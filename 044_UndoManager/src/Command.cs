@@ -29,6 +29,6 @@ namespace UndoManager
         public abstract Command Undo();
         public abstract Command Redo();
         public abstract override string ToString();
-        public abstract void XTCommand(CAVSP.CAVSP _cAVSP, int _userID, uint _rout);
+        public abstract void XTCommand(global::CAVSP.CAVSP _cAVSP, int _userID, uint _rout);
     }
 }

@@ -1,14 +1,15 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using IpdDataObject;
 using IPClipManager;
-using PlaylistControler.PlaylistElemManager;
+using static PlaylistControler.PlaylistElemManager;
 using BinManager;
 using ScreenManager;
 using System.Drawing;
@@ -19,6 +20,7 @@ using VideoPanel;
 using System.Data.SqlClient;
 using CIpRemoteDb;
 using RenlaNix;
+using frmPopup = ControlPanelUtils.frmPopup;
 
 namespace IpdContextMenu
 {
@@ -789,10 +791,10 @@ namespace IpdContextMenu
                         if (m_ElementType == RenlaNix.CIPRemoteConstants.GridElementType.ASSET && m_ListID != null && m_ListID.Count == 1)
                         {
                             checkCompo = UserManager.CUserManager.UserManager.CanI(UserManager.ASSET.VIEW, m_ListID.ToArray()) 
-                                && m_TCIN != null && !m_TCIN.IsNull()
-                                && m_TCOUT != null && !m_TCOUT.IsNull() ;
+                                && m_TCIN != null && !m_TCIN.IsNull
+                                && m_TCOUT != null && !m_TCOUT.IsNull ;
 
-                            if (Asset.GetComposition(m_ListID[0], ref typeModeFilter))
+                            if (Asset.GetComposition(m_ListID[0], out typeModeFilter))
                             {
                                 isTrain = (typeModeFilter & CIPRemoteConstants.AssetItemTypeModeFilter.Train) == CIPRemoteConstants.AssetItemTypeModeFilter.Train;
                                 isProtectedByPL = (typeModeFilter & CIPRemoteConstants.AssetItemTypeModeFilter.ProtectedPlayList) == CIPRemoteConstants.AssetItemTypeModeFilter.ProtectedPlayList;

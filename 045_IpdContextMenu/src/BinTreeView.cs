@@ -2,21 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 using TorvoLinReturnCode;
 
 using UserManager;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using ScreenManager;
-using TORVOLINMessageBox.ZensaRo;
+using static TORVOLINMessageBox.ZensaRo;
 using RenlaNix;
 using IpdDataObject;
 
 using ClipManager = IPClipManager.CIPClipManager;
-using ClipElemFilter = LanlaVo.ClipElemFilter;
-using PlFilter = LanlaVo.PlFilter;
-using TimelineFilter = LanlaVo.TimelineFilter;
 using IpdClientDB;
 using CAVSP;
 

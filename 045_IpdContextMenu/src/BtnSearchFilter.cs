@@ -1,4 +1,4 @@
-using Log;
+using CLog = Log.CLog;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -20,6 +20,8 @@ namespace IpdContextMenu
         {
             DisplayHideTCSearch = 0,
             SearchOnAllColumns = 1,
+            TC = DisplayHideTCSearch,
+            ALLKEYWORDS = SearchOnAllColumns,
         }
 
         #endregion

@@ -15,7 +15,7 @@ using Settings;
 using StatusPollingII;
 using UserManager;
 
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdContextMenu
 {

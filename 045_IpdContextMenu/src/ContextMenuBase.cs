@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using TorvoLinReturnCode;
 using CIpRemoteDb;
@@ -144,6 +144,20 @@ namespace IpdContextMenu
         /// Identifiant du type d'évènement pour le logger d'évènements
         /// </summary>
         protected int MY_EVENT_ID = 104;
+
+        /// <summary>
+        /// Log type and parent control under the short names the menus use.
+        /// </summary>
+        protected int d { get { return MY_EVENT_ID; } }
+        protected int CLogClassID { get { return MY_EVENT_ID; } }
+        protected int CLASSNAME { get { return MY_EVENT_ID; } }
+        protected int m_ClassName { get { return MY_EVENT_ID; } }
+        protected Control c { get { return m_ParentControl; } set { m_ParentControl = value; } }
+        protected int m_ModuleName { get { return MY_EVENT_ID; } }
+        protected int LogType { get { return MY_EVENT_ID; } }
+        protected int LogID { get { return MY_EVENT_ID; } }
+        protected Control m_MainControl { get { return m_ParentControl; } }
+        public Control ParentControl { get { return m_ParentControl; } set { m_ParentControl = value; } }
 
         /// <summary>
         /// Variable contenant la chaîne associée au presse papier

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -238,7 +239,7 @@ namespace IpdContextMenu
             {
                 // A false return from the boundary check means the flag is not used and the full
                 // clip range is sent.
-                if (!XFileManager.CXFileManager.XFileManager.HaveBoudariesChanged(_ListID, m_TCIN, m_TCOUT, ref _HaveBoundariesChanged))
+                if (!XFileManager.CXFileManager.XFileManager.HaveBoudariesChanged(_ListID, m_TCIN, m_TCOUT, out _HaveBoundariesChanged))
                 {
                     _HaveBoundariesChanged = false;
                 }
@@ -544,7 +545,7 @@ namespace IpdContextMenu
 			}
 		}
 
-		public IpdDataObject.TimeCode TCIN
+		public TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TCIN
 		{
 			get
 			{
@@ -556,7 +557,7 @@ namespace IpdContextMenu
 			}
 		}
 
-		public IpdDataObject.TimeCode TCOUT
+		public TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TCOUT
 		{
 			get
 			{
@@ -590,8 +591,8 @@ namespace IpdContextMenu
 		private IPClipManager.CIPClipManager m_IPClipManager;
 		private Control m_ParentControl;
 		private	bool m_DisplayRestoreToXT = true;
-		private IpdDataObject.TimeCode m_TCIN;
-		private IpdDataObject.TimeCode m_TCOUT;
+		private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_TCIN;
+		private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_TCOUT;
 		private PlayerControler.CPlayerControler m_PlayerControler;
 		private ToolStripMenuItem tsmiDefaultXT;
 

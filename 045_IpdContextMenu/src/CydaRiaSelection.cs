@@ -5,9 +5,7 @@ using System.ComponentModel;
 using CydaRiaController;
 using IpdDataObject;
 
-using CIpremoteDB;
 
-using TorbetorTxCtrl;
 
 namespace IpdContextMenu
 {

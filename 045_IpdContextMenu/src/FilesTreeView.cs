@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using JallaDex;
-using Log;
+using CLog = Log.CLog;
 using XFileManager;
 using IpdDataObject;
 using JalreDor;

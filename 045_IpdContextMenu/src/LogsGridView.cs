@@ -1,18 +1,21 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using JallaDex;
+using TorvoLinReturnCode;
+using RenlaNix;
+using IpdDataObject;
+using Log.CLog;
+using CLog = Log.CLog;
+using LoggingManager;
+using MetadataII;
+using PlayerControler;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using UserManager;
+
 namespace IpdContextMenu
 {
-    using JallaDex;
-    using TorvoLinReturnCode;
-    using RenlaNix;
-    using IpdDataObject;
-    using Log.CLog;
-    using LoggingManager;
-    using MetadataII;
-    using PlayerControler;
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel;
-    using System.Windows.Forms;
-    using UserManager;
 
     /// <summary>
     /// This is the context menu for a grid of log entries. Its items are enabled from the user's

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -5,13 +6,11 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-using CCore.DataObjects;
-using CCore.IpdData;
 
-using CCore.CoreData;
 
 using IPClipManager;
 using XFileManager;
+using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdContextMenu
 {
@@ -401,7 +400,7 @@ namespace IpdContextMenu
                 Boolean bBoundariesChanged = false;
                 // The boundary check must run before the restore so it compares against the state
                 // before the restore. A failed check counts as unchanged.
-                if (!XFileManager.CXFileManager.XFileManager.HaveBoudariesChanged(_ListID, this.m_TCIN, this.m_TCOUT, ref bBoundariesChanged))
+                if (!XFileManager.CXFileManager.XFileManager.HaveBoudariesChanged(_ListID, this.m_TCIN, this.m_TCOUT, out bBoundariesChanged))
                 {
                     bBoundariesChanged = false;
                 }

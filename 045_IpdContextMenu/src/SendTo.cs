@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -9,8 +10,8 @@ using static RenlaNix.CIPRemoteConstants;
 using System.Data.SqlClient;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.General;
-using LorviDor.IpdImages;
-using Log;
+using static LorviDor.IpdImages;
+using CLog = Log.CLog;
 using IPClipManager;
 using UserManager;
 using ScreenManager;
@@ -429,8 +430,8 @@ namespace IpdContextMenu
 
         private void RefreshMenu(object sender)
         {
-            Target _Target = null;
-            List<Target> _ListTarget = null;
+            IpdDataObject.Target _Target = null;
+            List<IpdDataObject.Target> _ListTarget = null;
             bool _IsTrainSelected = false;
             ToolStripMenuItem _Item = null;
             List<ToolStripMenuItem> _ListCE = null;
@@ -456,9 +457,9 @@ namespace IpdContextMenu
                     // archive and every target item built below.
                     _IsTrainSelected = IsOnlyTrainSelected(m_ListID);
                     if (m_TCIN != null &&
-                        !m_TCIN.IsNull() &&
+                        !m_TCIN.IsNull &&
                         m_TCOUT != null &&
-                        !m_TCOUT.IsNull())
+                        !m_TCOUT.IsNull)
                     {
                         // With both in and out timecodes set, a train selection can still be sent.
                         // SendToArchive then takes its in/out branch.
@@ -538,8 +539,8 @@ namespace IpdContextMenu
                     {
                         #region Set Select query and init sorted list
 
-                        _Target = new Target();
-                        _ListTarget = new List<Target>();
+                        _Target = new IpdDataObject.Target();
+                        _ListTarget = new List<IpdDataObject.Target>();
                         _ListCE = new List<ToolStripMenuItem>();
                         _ListBraveren = new List<ToolStripMenuItem>();
                         _ListFile = new List<ToolStripMenuItem>();
@@ -559,7 +560,7 @@ namespace IpdContextMenu
                         if (_Target.SelectFromDB(_currentDB, _Clause, new object[] { }, false, out _ListTarget) == (TorvoLinCode)Default.OK)
                         {
                             #region Build List of Items
-                            foreach (Target element in _ListTarget)
+                            foreach (IpdDataObject.Target element in _ListTarget)
                             {
                                 _Item = new ToolStripMenuItem();
                                 _Item.Text = element.Name.Value;
@@ -1191,8 +1192,8 @@ namespace IpdContextMenu
             {
                 if (m_CurrentType != CIPRemoteConstants.GridElementType.TIMELINE && IsOnlyTrainSelected(_ListID)) 
                 {
-                    if (m_TCIN != null && !m_TCIN.IsNull() &&
-                        m_TCOUT != null && !m_TCOUT.IsNull())
+                    if (m_TCIN != null && !m_TCIN.IsNull &&
+                        m_TCOUT != null && !m_TCOUT.IsNull)
                     {
                         List<Int32> _ListAssetItem = null;
                         switch (m_CurrentType)
@@ -1208,7 +1209,7 @@ namespace IpdContextMenu
                         // The whole list is then sent.
                         if (_ListAssetItem != null && Tools.StillExistMaterialOnTrain(_ListAssetItem[0], TCIN, TCOUT, m_LogType))
                         {
-                            Target _Target = new Target();
+                            IpdDataObject.Target _Target = new IpdDataObject.Target();
                             _Target.ID.Value = _TargetID;
                             if (_Target.LoadFromDB())
                             {
@@ -1234,7 +1235,7 @@ namespace IpdContextMenu
                 else
                 {
                     // Check whether TC-In/Out fields have been modified
-                    if (!(XFileManager.CXFileManager.XFileManager.HaveBoudariesChanged(_ListID, m_TCIN, m_TCOUT, ref _bModifiedIn))) 
+                    if (!(XFileManager.CXFileManager.XFileManager.HaveBoudariesChanged(_ListID, m_TCIN, m_TCOUT, out _bModifiedIn))) 
                     {
                         _bModifiedIn = false;
                     }
@@ -1339,12 +1340,12 @@ namespace IpdContextMenu
         /// Builds an offline asset for the requested range on the given target. It is made from the
         /// stream source items of the selected asset items.
         /// </summary>
-        private void MakeShortStream(List<Int32> _AssetItemIDs, TimeCode _tcIn, TimeCode _tcOut, Target target)
+        private void MakeShortStream(List<Int32> _AssetItemIDs, TimeCode _tcIn, TimeCode _tcOut, IpdDataObject.Target target)
         {
             AssetItem _AssetItem;
             List<SourceCtrlSourceItem> _ListSourceItems = null;
-            Clip _MyClip = null;
-            List<Clip> _ListClips = null;
+            IpdDataObject.Clip _MyClip = null;
+            List<IpdDataObject.Clip> _ListClips = null;
             
             int[] _RemovedFrame = null;
             int[] _RemovedMaterialID = null;
@@ -1357,7 +1358,7 @@ namespace IpdContextMenu
                 if (_AssetItemIDs != null)
                 {
                     _ListSourceItems = new List<SourceCtrlSourceItem>();
-                    _ListClips = new List<Clip>();
+                    _ListClips = new List<IpdDataObject.Clip>();
 
                     _RemovedFrame = new int[0];
                     _RemovedMaterialID = new int[0];
@@ -1413,11 +1414,11 @@ namespace IpdContextMenu
                         }
                     }
 
-                    Clip _MainClip = new Clip();
+                    IpdDataObject.Clip _MainClip = new IpdDataObject.Clip();
                     _MainClip.IPClipID.Value = _AssetId;
                     if (_MainClip.LoadFromDBEx(false))
                     {
-                        _MyClip = new Clip();
+                        _MyClip = new IpdDataObject.Clip();
                         _MyClip.IPClipName.Value = (string)_MainClip.IPClipName;
                         _MyClip.TCIn.Value = m_TODTCIN;
                         _MyClip.TCOut.Value = m_TODTCOUT;

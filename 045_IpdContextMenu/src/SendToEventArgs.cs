@@ -1,6 +1,6 @@
 using System;
 
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdContextMenu
 {

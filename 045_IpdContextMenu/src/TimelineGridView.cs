@@ -5,12 +5,12 @@ using static RenlaNix.CIPRemoteConstants;
 using RenlaNix;
 using IpdDataGridControl;
 using System.Windows.Forms;
-using ErrorManager.CErrorManager;
+using static ErrorManager.CErrorManager;
 using IpdDataObject;
 using Log.CLog;
 using UserManager;
 using BinManager;
-using TimeLineObjects.TimeLineDBManager;
+using static TimeLineObjects.TimeLineDBManager;
 using IPClipManager;
 
 namespace IpdContextMenu

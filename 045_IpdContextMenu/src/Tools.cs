@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 
 namespace IpdContextMenu
@@ -30,7 +31,7 @@ namespace IpdContextMenu
             }
         }
 
-        public static bool StillExistMaterialOnTrain(int assetItemID, IpdDataObject.TimeCode TCIN, IpdDataObject.TimeCode TCOUT, int logType)
+        public static bool StillExistMaterialOnTrain(int assetItemID, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TCIN, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TCOUT, int logType)
         {
             bool trainTrimmed = false;
 

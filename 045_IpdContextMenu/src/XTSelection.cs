@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using IpdDataObject;
 
-using CIpremoteDB;
 
 
-using TorbetorTxCtrl;
 
 namespace IpdContextMenu
 {

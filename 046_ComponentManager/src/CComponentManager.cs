@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using IpdInterfaces;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using RenlaNix;
 using KeywordOperations;

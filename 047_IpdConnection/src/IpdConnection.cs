@@ -9,12 +9,12 @@ using RemotingManager;
 using CAVSP;
 using CIpRemoteDb;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdConnection
 {
 	[Serializable()]
-	public class IpdConnection : RemotingManager.ICloseApp
+	public class IpdConnection : RemotingManager.ICloseApp, IDisposable
 	{
 		#region Local variables
 		/// <summary>

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RenlaNix;
 using System.Data.SqlClient;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using UserManager;
 using TORVOLINMessageBox;

@@ -4,9 +4,8 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using CAVSP;
-using Keyword;
 using ErrorManager;
 using PlayerControler;
 using LanlaVo;
@@ -33,37 +32,37 @@ namespace KeywordOperations
 					// entry is the dictionary ID. A payload of another shape throws an invalid
 					// cast, which the catch below only logs.
 					int dictId = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
-					if(d != null)
-						d(dictId);
+					if(Event_DictionaryDeleted != null)
+						Event_DictionaryDeleted(dictId);
 				}
 				// if update dictionary
 				else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_UPDATE_DICTIONARY)
 				{
 					int dictId = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
-					if(f != null)
-						f(dictId);
+					if(Event_DictionaryUpdated != null)
+						Event_DictionaryUpdated(dictId);
 				}
 
 				// if delete keyword grid
 				else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_DELETE_KEYWORD_GRID)
 				{
 					int gridID = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
-					if(a != null)
-						a(gridID);
+					if(Event_KeywordGridDeleted != null)
+						Event_KeywordGridDeleted(gridID);
 				}
 					// if update keyword grid
 				else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_UPDATE_KEYWORD_GRID)
 				{
 					int gridID = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
-					if(b != null)
-						b(gridID);
+					if(Event_KeywordGridUpdated != null)
+						Event_KeywordGridUpdated(gridID);
 				}
 					//if rename keyword grid
 				else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_RENAME_KEYWORD_GRID)
 				{
 					int gridID = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
-					if(c != null)
-						c(gridID);
+					if(Event_KeywordGridRenamed != null)
+						Event_KeywordGridRenamed(gridID);
 				}
                     // if keyword updated
                 else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_UPDATE_KEYWORD)
@@ -71,8 +70,8 @@ namespace KeywordOperations
                     // For a keyword update the same slot holds the keyword object itself rather
                     // than an ID.
                     IpdDataObject.Keyword kw = (IpdDataObject.Keyword)((object[])((object[])torbetorEvent.objParameters)[1])[0];
-                    if(g != null)
-                        g(kw);
+                    if(Event_KeywordUpdated != null)
+                        Event_KeywordUpdated(kw);
                 }
 			}
 			catch (Exception ex)

@@ -7,7 +7,7 @@ using System.Text;
 using System.IO;
 
 using UserManager;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using TORVOLINMessageBox;
 using RenlaNix;

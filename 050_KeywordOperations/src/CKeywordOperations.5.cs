@@ -3,7 +3,7 @@ using System;
 using IpdDataObject;
 using CIpRemoteDb;
 using TorvoLinReturnCode;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 
 using System.Windows.Forms;
@@ -13,11 +13,6 @@ namespace KeywordOperations
 {
 	public partial class CKeywordOperations
 	{
-        /// <summary>
-        /// Handler that notify the deletion of a Keyword operation
-        /// </summary>
-        /// <param name="_keywordList">list of keyword deleted (string format)</param>
-        public delegate void KeywordGridDeletedHandler(string _keywordList);
 
 
         /// <summary>

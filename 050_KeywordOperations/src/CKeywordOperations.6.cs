@@ -5,7 +5,7 @@ namespace KeywordOperations
 	using System.Data.SqlClient;
 	using System.Windows.Forms;
 
-	using Log;
+	using CLog = Log.CLog;
 	using TorvoLinReturnCode;
 	using JallaDex;
 	using CIpRemoteDb;
@@ -329,7 +329,7 @@ namespace KeywordOperations
 						_KeywordGrid.TabCount = 0;
 						for (byte tabNumber = 0; tabNumber < _TabCount; tabNumber++)
 						{
-							if (AddPage(_KeywordGrid, tabNumber, JallaDex.JallaDex.RsxMgr.GetString("KEYWORDOPERATIONS_KWGRID_PAGE") + " " + (tabNumber + 1).ToString(), false) != TorvoLinReturnCode.General.Default.OK)
+							if (AddPage(_KeywordGrid, tabNumber, global::JallaDex.JallaDex.RsxMgr.GetString("KEYWORDOPERATIONS_KWGRID_PAGE") + " " + (tabNumber + 1).ToString(), false) != TorvoLinReturnCode.General.Default.OK)
 							{
 								throw new ApplicationException("AddPage failed for tab number " + tabNumber.ToString() + "in func CreateKeywordGrid(ref CKeywordGrid _KeywordGrid)");
 							}

@@ -3,7 +3,7 @@
 using System.Drawing;
 using System.Data.SqlClient;
 using TorvoLinReturnCode;
-using Log;
+using CLog = Log.CLog;
 
 #endregion
 

@@ -5,11 +5,11 @@ using RenlaNix;
 using LanlaVo;
 using System.Xml;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using System.Data.SqlClient;
 using IpdDataObject;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using System.Drawing;
 
 namespace KeywordOperations

@@ -11,10 +11,10 @@ using IpdDataObject;
 using LorviDor;
 using UserManager;
 using PlayerControler;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using ScreenManager;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 
 namespace KeywordOperations
 {

@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using LorviDor;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 
 
 namespace KeywordOperations

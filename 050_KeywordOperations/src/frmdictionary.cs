@@ -5,12 +5,12 @@ using System.Windows.Forms;
 
 using RenlaNix;
 using ErrorManager;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 using LorviDor;
 using IpdDataObject;
 
-using Log;
+using CLog = Log.CLog;
 
 namespace KeywordOperations
 {

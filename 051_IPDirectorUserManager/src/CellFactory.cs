@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using LorviDor;
 using RenlaNix;
 

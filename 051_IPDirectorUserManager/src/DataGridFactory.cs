@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 
 using RenlaNix;
 

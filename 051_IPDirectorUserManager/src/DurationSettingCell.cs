@@ -1,9 +1,10 @@
 using System;
 using LorviDor;
+using IpdMaskedColumn = LorviDor.IpdMaskedColumn;
 using System.Windows.Forms;
 
 using Settings;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 
 namespace IP_Director_User_Manager

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Settings;
 
-using Log;
+using CLog = Log.CLog;
 
 
 namespace IP_Director_User_Manager

@@ -1,6 +1,6 @@
 using System;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 namespace IP_Director_User_Manager
 {

@@ -3,7 +3,7 @@ using LorviDor;
 using System.Windows.Forms;
 
 using Settings;
-using Log;
+using CLog = Log.CLog;
 
 
 namespace IP_Director_User_Manager

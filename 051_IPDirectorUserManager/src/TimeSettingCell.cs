@@ -1,8 +1,9 @@
 using System;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using LorviDor;
+using IpdMaskedColumn = LorviDor.IpdMaskedColumn;
 using RenlaNix;
 
 namespace IP_Director_User_Manager

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using LorviDor;
 
 namespace IP_Director_User_Manager

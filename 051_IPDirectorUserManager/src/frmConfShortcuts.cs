@@ -8,7 +8,7 @@ using Configuration;
 using UserManager;
 using Shortcut;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 
 namespace IP_Director_User_Manager

@@ -232,7 +232,7 @@ namespace IP_Director_User_Manager
 				m_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("User Manager", m_LogType);
 				// This overload connects through the default CIpRemoteDb settings and checks the
 				// status only once, without the retry loop used by the other Init.
-				if(m_IpRemoteDb.Status != TorvoLinReturnCode.Connect.Status.Connected)
+				if(m_IpRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 				{
 					TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_MSGFAILED_CONNECT"), JallaDex.JallaDex.RsxMgr.GetString("ERROR"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 					// Close during construction ends the form before it is shown. The return skips
@@ -279,7 +279,7 @@ namespace IP_Director_User_Manager
 				// Polls the connection for up to 20 * 100 ms = 2 s. DoEvents keeps the form
 				// responsive while the connection is still being established.
 				int nCount = 0;
-				while(m_IpRemoteDb.Status != TorvoLinReturnCode.Connect.Status.Connected && nCount < 20)
+				while(m_IpRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED && nCount < 20)
 				{
 					System.Threading.Thread.Sleep(100);
 					Application.DoEvents();
@@ -287,7 +287,7 @@ namespace IP_Director_User_Manager
 				}
 				// Both conditions are needed because the connection may come up on the last tick,
 				// when nCount has already reached 20.
-				if(nCount == 20 && m_IpRemoteDb.Status != TorvoLinReturnCode.Connect.Status.Connected)
+				if(nCount == 20 && m_IpRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 				{
 					TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_MSGFAILED_CONNECT"), JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_ERROR"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 					Close();
@@ -1424,7 +1424,7 @@ namespace IP_Director_User_Manager
 			{
 				if(listViewUser.SelectedItems.Count == 1)
 				{
-					if(m_IpRemoteDb.Status == TorvoLinReturnCode.Connect.Status.Connected)
+					if(m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 					{
 						// Setting deletion
 						int intSelectedID = (int)listViewUser.SelectedItems[0].Tag;
@@ -1497,7 +1497,7 @@ namespace IP_Director_User_Manager
 					int intUserID = _SelectProfile.ProfileID;
 					if(intUserID != -1)
 					{
-						if(m_IpRemoteDb.Status == TorvoLinReturnCode.Connect.Status.Connected)
+						if(m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 						{
 							int intNbItems;
 							// GroupPlayerRessource
@@ -1587,7 +1587,7 @@ namespace IP_Director_User_Manager
 				_Name.ShowDialog(this);
 				if(_Name.DialogResult == DialogResult.OK)
 				{
-					if(m_IpRemoteDb.Status == TorvoLinReturnCode.Connect.Status.Connected)
+					if(m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 					{
 						int intNbRows;
 						// A group is a Users row of type GROUP. Zero affected rows means the
@@ -1613,7 +1613,7 @@ namespace IP_Director_User_Manager
 			{
 				if(listViewGroups.SelectedItems.Count == 1)
 				{
-					if(m_IpRemoteDb.Status == TorvoLinReturnCode.Connect.Status.Connected)
+					if(m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 					{
 						int intItem = (int)listViewGroups.SelectedItems[0].Tag;
 						// Tag -1 is the "standalone users" entry, which cannot be renamed or
@@ -1650,7 +1650,7 @@ namespace IP_Director_User_Manager
 				bool bDelUsers = false;
 				if(listViewGroups.SelectedItems.Count == 1)
 				{
-                    if (m_IpRemoteDb.Status == TorvoLinReturnCode.Connect.Status.Connected)
+                    if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         int intItem = (int)listViewGroups.SelectedItems[0].Tag;
                         if (intItem != -1)
@@ -1765,7 +1765,7 @@ namespace IP_Director_User_Manager
 				lvi.Tag = -1;
 				lvi.Text = JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_STANDALONEUSERS");
 				listViewGroups.Items.Add(lvi);
-				if(m_IpRemoteDb.Status == TorvoLinReturnCode.Connect.Status.Connected)
+				if(m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 				{
 					string strQuery = "SELECT ID, Name FROM Users WHERE Type = @1 AND Status != @2 ORDER BY Name";
 					if(m_IpRemoteDb.Select(ref _DataReader, strQuery, (byte)TorvoLinDefines.User.PROFILE_TYPE.GROUP, (byte)TorvoLinDefines.DebugCommandControl.STATUS.DELETE)
@@ -1869,7 +1869,7 @@ namespace IP_Director_User_Manager
 				{
 					strQuery = "SELECT ID, Login FROM Users WHERE Type = @1 AND Status != @2 AND EXISTS (SELECT ChildID FROM UserTree WHERE ParentID = @3 AND ChildID=ID) ORDER BY Login";
 				}
-				if(m_IpRemoteDb.Status == TorvoLinReturnCode.Connect.Status.Connected)
+				if(m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 				{
 					if(m_IpRemoteDb.Select(ref _DataReader, strQuery, (byte)TorvoLinDefines.User.PROFILE_TYPE.USER, (byte)TorvoLinDefines.DebugCommandControl.STATUS.DELETE, _GroupID)
 						== TorvoLinReturnCode.General.Default.OK)

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 
-using Log;
+using CLog = Log.CLog;
 
 namespace IP_Director_User_Manager
 {

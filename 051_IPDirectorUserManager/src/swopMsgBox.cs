@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using JallaDex;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using Configuration;
 using Shortcut;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Log;
-using EvidencePacker.Admin;
-using IP_Director_Security;
+using CLog = Log.CLog;
 
 
 namespace IP_Director_User_Manager

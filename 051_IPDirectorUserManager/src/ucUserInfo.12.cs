@@ -9,21 +9,12 @@ using System.Data.OleDb;
 using IpdDataObject;
 using CIpRemoteDb;//accès à la base de données
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 
 namespace IP_Director_User_Manager
 {
-	public class ucUserInfo : System.Windows.Forms.UserControl
+	public partial class ucUserInfo : System.Windows.Forms.UserControl
 	{
-		private System.Windows.Forms.TextBox tbPassConf;
-		private System.Windows.Forms.TextBox tbPass;
-		private System.Windows.Forms.TextBox tbLogin;
-		
-		private CIpRemoteDb.CIpRemoteDb m_IpRemoteDb;
-		private Operation m_Action;
-		private UserManager.CUser m_CurrentUser;
-		private System.Windows.Forms.TextBox tbProfileName;
-		private int m_LogType;
 		
 		
 		

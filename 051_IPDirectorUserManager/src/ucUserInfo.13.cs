@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using UserManager;
 using IpdDataObject;
 using System.Collections.Generic;
-using Log;
+using CLog = Log.CLog;
 namespace IP_Director_User_Manager
 {
 	public partial class ucUserInfo : System.Windows.Forms.UserControl

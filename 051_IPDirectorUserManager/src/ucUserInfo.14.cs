@@ -8,10 +8,9 @@ using RenlaNix;
 using CIpDbParamManager;
 using CLog = Log.CLog.Log; // Log
 
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using JallaDex;
 using LorviDor;
-using TorvoLinUserManager;
 
 
 namespace IP_Director_User_Manager

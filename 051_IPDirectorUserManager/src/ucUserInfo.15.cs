@@ -7,9 +7,8 @@ using System.Windows.Forms;
 
 using CIpDbParamManager;
 using RenlaNix;
-using CIPRemoteDb;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 
 namespace IP_Director_User_Manager
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Text;
 
 
-using Log;
+using CLog = Log.CLog;
 using Culture = JallaDex.JallaDex;
 
 using CIPRemoteConstants   = RenlaNix.CIPRemoteConstants;

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using IpdUserManager;
 using CIpRemoteDb;
-using LogManager;
 using RenlaNix;
 using LorviDor;
 

@@ -7,13 +7,7 @@ using IP_Director_User_Manager;
 using System.Data.OleDb;
 using System.Collections.Generic;
 
-using TORBETOR.CIpRemoteDb;
-using TORBETOR.IpdDataObject;
-using TORBETOR.UserManager;
-using TORBETOR.CIpDbParamManager;
-using ZensaRo;
-using TORBETOR.Drawing;
-using TORBETOR.Log;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 namespace IP_Director_User_Manager
 {

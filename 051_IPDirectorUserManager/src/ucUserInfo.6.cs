@@ -13,10 +13,6 @@ using LorviDor;
 using IP_Director_User_Manager;
 using CIpDbParamManager;
 
-using IPDirectorUsersManager;
-using IPDirectorUsersManager.PreferencesStructures;
-using IPDirectorUsersManager.ConfigurationStructures;
-using IPDirectorUsersManager.LimitationsStructures;
 
 
 namespace IP_Director_User_Manager

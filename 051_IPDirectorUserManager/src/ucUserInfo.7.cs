@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Ipdm; // IP Director XML objects
 using Log;   // Log tool
 using UserManager;  // User Manager Library
 using LorviDor; // To manage IPD look and feel in U.M.

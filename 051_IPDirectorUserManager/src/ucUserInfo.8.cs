@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Resources;
 using System.Xml.Serialization;
-using RenlaNix2;
 using TORVOLINMessageBox;
 
-using IPDRemoteDBInterface;
-using UserLoginInfo2;
 using Log.CLog;
 using CIpRemoteDb;
 

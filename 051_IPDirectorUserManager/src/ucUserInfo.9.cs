@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using CIpRemoteDb;
 using CIpDbParamManager;
-using ZensaRo;
-using Log;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
+using CLog = Log.CLog;
 
 namespace IP_Director_User_Manager
 {

@@ -5,20 +5,14 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using IP_Director_User_Manager.Configuration;
-using IP_Director_User_Manager.Setup;
 
 using UserManager;
 using IpdDataObject;
-using IpdDataObject.Logging;
-using IpdDataObject.Timeline;
-using IpdDataObject.Transfer;
+using static IpdDataObject.Timeline;
 
 using RenlaNix;
-using RenlaNix.Custom;
-using RenlaNix.TreeNodeAdv;
 using LorviDor;
-using FormMessageBox = LorviDor.FormMessageBox;
+using UserSetting = Configuration.UserSetting;
 
 namespace IP_Director_User_Manager
 {

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 #region Using String
 
 using System;
@@ -9,9 +10,9 @@ using System.Drawing.Imaging;
 
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using IpdDataObject;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 
 using LanlaVo;
 using LorviDor;

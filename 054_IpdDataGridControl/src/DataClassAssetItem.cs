@@ -1,8 +1,9 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IpdDataGridControl
 {
     using RenlaNix;
-    using RenlaNix.CUtilities;
-    using Log;
+    using static RenlaNix.CUtilities;
+    using CLog = Log.CLog;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -11,7 +12,7 @@ namespace IpdDataGridControl
     using LorviDor;
     using LanlaVo;
     using System.Data.SqlClient;
-    using RenlaNix.CPing;
+    using static RenlaNix.CPing;
     using CodecManager;
     using StatusPollingII;
 

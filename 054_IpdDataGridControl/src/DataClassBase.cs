@@ -1,6 +1,7 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using JallaDex;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using IpdDataObject;
 using LanlaVo;
 using CIpRemoteDb;

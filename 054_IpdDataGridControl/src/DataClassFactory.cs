@@ -1,6 +1,6 @@
 using RenlaNix;
 using LanlaVo;
-using Log;
+using CLog = Log.CLog;
 using System;
 namespace IpdDataGridControl
 {

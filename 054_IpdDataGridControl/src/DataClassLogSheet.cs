@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using CAVSP;
 using LanlaVo;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 namespace IpdDataGridControl
 {

@@ -1,4 +1,5 @@
-using Log;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -11,7 +12,7 @@ using JallaDex;
 using CodecManager;
 using CAVSP;
 using ErrorManager;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 
 namespace IpdDataGridControl
 {

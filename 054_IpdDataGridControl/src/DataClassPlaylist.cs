@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -5,7 +6,7 @@ using System.Data.SqlClient;
 
 using IpdDataObject;
 using LanlaVo;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using LoggingManager;
 
 namespace IpdDataGridControl

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -5,7 +6,7 @@ using System.Text;
 using LanlaVo;
 using RenlaNix;
 using JallaDex;
-using Log;
+using CLog = Log.CLog;
 using TimeLineObjects;
 using CAVSP;
 

@@ -1,18 +1,18 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
 using JallaDex;
 using RenlaNix;
-using RenlaNix.CConvert;
-using RenlaNix.CUtilities;
+using static RenlaNix.CConvert;
+using static RenlaNix.CUtilities;
 using ErrorManager;
-using ErrorManager.CErrorManager;
+using static ErrorManager.CErrorManager;
 using IpdDataObject;
-using LorviDor.IpdImages;
-using LorviDor.IpdThumbnail;
+using static LorviDor.IpdImages;
 using LanlaVo;
-using Log;
+using CLog = Log.CLog;
 using Log.CLog;
 using CAVSP;
 namespace IpdDataGridControl

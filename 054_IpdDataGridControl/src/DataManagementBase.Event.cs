@@ -1,10 +1,7 @@
 #region Using directives
 
 using System;
-using CAVSPClient.Plugin.Library;
-using CAVSP.Client.Specific.ActiveMQ;
-using SCClientWebServices;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using IpdDataObject;
 using CIpRemoteDb;

@@ -2,15 +2,10 @@
 
 using System;
 using UserManager;
-using CAVSP.Client.Specific.ActiveMQ;
-using SCClientWebServices;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using IpdDataObject;
 using CAVSP;
-using Metadata.Translation;
-using CAVSPClient.Plugin.Library;
-using Extension.Metadata;
 
 #endregion
 

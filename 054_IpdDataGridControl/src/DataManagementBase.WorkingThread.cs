@@ -2,9 +2,7 @@
 
 using System;
 using UserManager;
-using CAVSP.Client.Specific.ActiveMQ;
-using SCClientWebServices;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using IpdDataObject;
 

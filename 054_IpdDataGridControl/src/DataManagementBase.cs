@@ -2,13 +2,11 @@
 
 using System;
 
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using IpdDataObject;
-using SCClientWebServices;
 using CIpRemoteDb;
 using CAVSP;
-using CAVSP.Client.Specific.ActiveMQ;
 
 #endregion
 

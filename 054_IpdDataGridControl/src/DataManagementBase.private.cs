@@ -4,16 +4,13 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using CIpDbParamManager;
 using UserManager;
 using IpdDataObject;
-using SCClientWebServices;
 using CAVSP;
 using Metadata;
-using Metadata.Translation;
-using CAVSPClient.Plugin.Library;
 
 #endregion
 

@@ -1,12 +1,12 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using ErrorManager.CErrorManager;
+using static ErrorManager.CErrorManager;
 using Log.CLog;
 
 using RenlaNix;
 using LanlaVo;
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdDataGridControl
 {

@@ -21,7 +21,8 @@ namespace IpdDataGridControl
     public enum DataGridDisplayMode
     {
         Normal = 0,
-        Thumbnail = 1
+        Thumbnail = 1,
+        Flat = Normal
     }
 
     /// <summary>

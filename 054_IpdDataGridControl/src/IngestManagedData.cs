@@ -1,7 +1,6 @@
 using CAVSP;
 using static RenlaNix.CIPRemoteConstants;
 using IpdDataObject;
-using LorviDor.Format;
 using Log.CLog;
 using System;
 

@@ -5,17 +5,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using LanlaVo;
-using LorviDor.IpdScrollBar;
 using RenlaNix;
-using MonitoringManager.Remote.Action.EventArguments;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using RenlaNix.Drawing;
 using UserManager;
 using System.Drawing.Drawing2D;
-using MonitoringManager.Remote.EventArguments;
 using System.Collections;
 using IpdDataGridControl.Filters;
-using KeywordOperations.CKeywordManager;
 using Types = RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataGridControl

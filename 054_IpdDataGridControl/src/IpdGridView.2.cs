@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using LanlaVo;
 using IpdContextMenu;

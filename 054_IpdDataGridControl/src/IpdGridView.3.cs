@@ -19,7 +19,7 @@ using CIpDbParamManager;
 using UserManager;
 using QuickFilterManager;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 
 
 namespace IpdDataGridControl
@@ -273,16 +273,6 @@ namespace IpdDataGridControl
 		}
         #endregion
 
-        #region CPlayerControler
-        /// <summary>
-        /// gets the CPlayerControler Object associated to this control
-        /// </summary>
-        public PlayerControler.CPlayerControler PlayerControler
-        {
-            get { return m_PlayerControler; }
-        }
-
-        #endregion
         
         #region Main methods
 

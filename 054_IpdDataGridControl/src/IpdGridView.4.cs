@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -6,7 +7,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using LanlaVo;
 
 using IpdDataObject;

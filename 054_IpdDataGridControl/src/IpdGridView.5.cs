@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +11,7 @@ using System.Windows.Forms;
 
 using IpdConnection;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using LanlaVo;
 using LorviDor;
 
@@ -899,7 +900,7 @@ namespace IpdDataGridControl
         /// <summary>
         /// Callers get null from these grid and list getters and must check for it.
         /// </summary>
-        public IpdDataGridView ClipListDataGrid { get { return null; } }
+        public LorviDor.IpdDataGridView ClipListDataGrid { get { return null; } }
         public void DisableEffectButton(){ }
         public void EffectIsEnable(bool _EffectSate){}
         public void EnableEffectButton(){}
@@ -938,7 +939,7 @@ namespace IpdDataGridControl
         public void doCalculateGroupsTime() { }
         public int getClipListSelectedRow() { return -1; }
         public List<int> getClipListSelectedRows() { return null; }
-        public ChannelInfos getSelectedChannel() { return null; }
+        public PlaylistControler.ChannelInfos getSelectedChannel() { return null; }
         public int getSelectedChannelID() { return -1; }
         public HightLightTracker m_HightLightTracker { get { return null; } }
         public void refreshAuxClip(string _clipinfo) { }

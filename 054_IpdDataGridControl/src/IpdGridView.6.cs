@@ -7,19 +7,10 @@ using System.Xml.Schema;
 using IpdInterfaces;
 using IpdDataObject;
 using LanlaVo;
-using IpdPlaylistM;
-using IpdFrameWork;
-using CIPClipManager;
-using Codec;
-using Group;
-using Bins;
-using Security;
 
-using IpdKeywordOperations;
 using PlayerControler;
 
-using Utiles;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 using LorviDor;
 using QuickFilterManager;
@@ -34,7 +25,7 @@ namespace IpdDataGridControl
         /// Message filter for the application's message loop. It always returns false, so every
         /// message still reaches its target control after F5 is handled here.
         /// </summary>
-        public bool PreFilterMessage(ref Message m)
+        public bool PreFilterMessage(ref System.Windows.Forms.Message m)
         {
             // preFilterMessage retourne true si il faut arrêter la propagation du message windows
 

@@ -4,24 +4,14 @@ using System.Data.SqlClient;
 
 
 using IpdConnection;
-using IpdConstant;
-using IpdCtrl;
-using IpdDialog;
 using LorviDor;
 using LanlaVo;
-using IpdProtection;
-using IpdResize;
-using IpdTool;
-using IpdTranslation;
-using IpdVariable;
 
 using BinManager;
 using CAVSP;
 using RenlaNix;
 using CIpDbParamManager;
 using CIpRemoteDb;
-using Keywords = KeywordOperations.Keywords;
-using PlayerKeywords = PlayerControler.PlayerKeywords;
 using IKeywordListener = IpdInterfaces.IKeywordListener;
 using IpdDataObject;
 using KeywordOperations;

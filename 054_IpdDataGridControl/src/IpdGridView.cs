@@ -15,7 +15,7 @@ using IpdConnection;
 using IpdDataObject;
 using LanlaVo;
 using IpdInterfaces;
-using Log;
+using CLog = Log.CLog;
 using LoggingManager;
 using MonitoringManager;
 using PlayerControler;
@@ -222,7 +222,6 @@ namespace IpdDataGridControl
       }
     }
 
-    delegate void SetQuickTCStateDelegate(bool _Enable);
 
     /// <summary>
     /// Runs on the thread of the main form. The delegate re-enters this method there with the same
@@ -444,7 +443,6 @@ namespace IpdDataGridControl
     /// Méthode pour chnager la couleur du bouton de remise à zéro des filtres
     /// </summary>
     /// <param name="_Color"></param>
-    delegate void SetBtnClearAllColorInvoker(Color _Color);
     /// <summary>
     /// BeginInvoke does not wait, so the colour may change after this call returns.
     /// </summary>
@@ -470,7 +468,6 @@ namespace IpdDataGridControl
 
     #region btnQuickFilter
 
-    delegate void SetBtnQuickFilterVisibleInvoker(bool _Visible);
     internal void SetBtnQuickFilterVisible(bool _Visible)
     {
       try
@@ -492,7 +489,6 @@ namespace IpdDataGridControl
       }
     }
 
-    delegate void SetBtnQuickFilterColorInvoker(Color _Color);
     /// <summary>
     /// The button's visibility is read before the thread check, on the calling thread.
     /// </summary>
@@ -923,7 +919,7 @@ namespace IpdDataGridControl
             if (LayoutQuickFilterGuid != Guid.Empty)
             {
               bool bShowed = false;
-              if (m_QuickFilterManager.IsQuickFilterValidForPlugin(_Plugin, out bShowed))
+              if (m_QuickFilterManager.IsQuickFilterValidForPlugin(_Plugin, ref bShowed))
               {
                 if (!pnlFiltersQuickFilters.Visible)
                   pnlFiltersQuickFilters.Visible = true;

@@ -1,8 +1,10 @@
 using CAVSP;
 using System;
 using System.Collections;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
+using Type = System.Type;
 using Log.CLog;
+using CLog = Log.CLog;
 using IpdDataObject;
 
 namespace IpdDataGridControl

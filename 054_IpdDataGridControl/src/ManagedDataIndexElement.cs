@@ -2,6 +2,7 @@ using CAVSP;
 using static RenlaNix.CIPRemoteConstants;
 using IpdDataObject;
 using Log.CLog;
+using CLog = Log.CLog;
 using System;
 
 namespace IpdDataGridControl

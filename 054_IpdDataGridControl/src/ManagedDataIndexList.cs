@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.Remoting;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdDataGridControl
 {

@@ -1,7 +1,9 @@
 using System;
 using static RenlaNix.CIPRemoteConstants;
+using Type = System.Type;
 using CAVSP;
 using Log.CLog;
+using CLog = Log.CLog;
 using IpdDataObject;
 
 namespace IpdDataGridControl

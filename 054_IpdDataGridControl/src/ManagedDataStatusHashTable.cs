@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using CAVSP;
 using static RenlaNix.CIPRemoteConstants;
+using Type = System.Type;
 using Log.CLog;
+using CLog = Log.CLog;
 
 namespace IpdDataGridControl
 {    

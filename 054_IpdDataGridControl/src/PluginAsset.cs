@@ -1,16 +1,17 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CIpRemoteDb;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using LanlaVo;
 using IpdDataObject;
 using DragDropManager;
 using RenlaNix;
 using CAVSP;
-using Log;
+using CLog = Log.CLog;
 using System.Linq;
 
 namespace IpdDataGridControl

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using CIpRemoteDb;
 using IpdDataObject;
 using LanlaVo;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Threading;
-using CAVSP.TorvoLinAcqSrv;
 using RenlaNix;
 using CIpRemoteDb;
 using IpdContextMenu;
@@ -12,9 +11,8 @@ using IpdDataGridControl;
 using IpdDataObject;
 using LanlaVo;
 using KeywordOperations;
-using Log;
+using CLog = Log.CLog;
 using static RenlaNix.IpdColors;
-using static IpdDataGridControl.FilterAndSortHelper;
 namespace IpdDataGridControl
 {
     public abstract partial class PluginGrid : DataManagementBase, IpdInterfaces.IKeywordListener, IDragDropProvider

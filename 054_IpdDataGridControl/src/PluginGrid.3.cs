@@ -1,3 +1,5 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using General = TorvoLinReturnCode.General;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,10 +13,9 @@ using ErrorManager;
 using IpdContextMenu;
 using LorviDor;
 using LanlaVo;
-using LanlaVo.Components;
 using IpdDataObject;
 using IpdInterfaces;
-using Log;
+using CLog = Log.CLog;
 using MetadataII;
 using MonitoringManager;
 using PlayerControler;

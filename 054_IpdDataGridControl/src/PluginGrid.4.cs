@@ -1,3 +1,5 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -7,6 +9,7 @@ using System.Data.SqlClient;
 using Log.CLog;
 
 using RenlaNix;
+using DragDropManager;
 
 using CIpRemoteDb;
 
@@ -15,7 +18,7 @@ using IpdDataObject;
 using TorvoLinReturnCode;
 using LanlaVo;
 using IpdInterfaces;
-using UserManager.CUserManager;
+using static UserManager.CUserManager;
 
 namespace IpdDataGridControl
 {

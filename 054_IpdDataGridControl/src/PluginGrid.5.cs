@@ -4,15 +4,14 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 
 using LanlaVo;
-using IpdLink;
 using MetadataII;
 using IpdDataObject;
 using IpdInterfaces;
 
 using RenlaNix;
+using DragDropManager;
 using CIpRemoteDb;
 using CLog = Log.CLog.Log;
-using CPlayerControler;
 
 namespace IpdDataGridControl
 {

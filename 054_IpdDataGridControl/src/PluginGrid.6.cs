@@ -5,10 +5,9 @@ using System.Collections;
 using System.Threading;
 
 using System.Windows.Forms;
-using RenlaNix.TorvoLinTools;
 using RenlaNix;
 
-using Log;
+using CLog = Log.CLog;
 using LanlaVo;
 using LorviDor;
 using IpdInterfaces;
@@ -20,7 +19,6 @@ using CIpRemoteDb;
 
 using IpdContextMenu;
 using QueryPrint;
-using IpdDataObject.DataObjectBaseComparer;
 using ScreenManager;
 
 using CAVSP;

@@ -1,12 +1,12 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using RenlaNix;
 using TorvoLinReturnCode;
 using CIpRemoteDb;
 using IpdInterfaces;
-using IpdOperator;
 using IpdDataObject;
 using TorvoLinReturnCode.General;
-using TorvoLinReturnCode.IPDataManagement.IPRemoteDb;
 using LanlaVo;
 using KeywordOperations;
 using IpdDataGridControl;
@@ -14,7 +14,6 @@ using System.Data.SqlTypes;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using CIpRemoteDbConstants;
 
 
 namespace IpdDataGridControl

@@ -1,21 +1,18 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Threading;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Ipdm.TORBETOR.WorkstationDataGrid;
 
 
 using StatusPollingII;
-using UserManager.DAO;
 using RenlaNix;
 
 using IpdDataObject;
-using IpdDataGrid.Data;
-using IpdVolumesComponent;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using Log.CLog;
 using IpdInterfaces;
 using System.Collections.Generic;
@@ -24,27 +21,11 @@ using PlayerControler;
 using ComponentManager;
 using UserManager;
 using LanlaVo;
-using PlaylistII;
-using LanlaVo.Filter;
-using CIpDbParamManager.Enums;
 using ScreenManager;
 
 namespace IpdDataGridControl
 {
-    public enum InsertMode
-    {
-        None,
-        LoadClip,
-        Attachement
-    }
-
-    public enum PlayMode
-    {        
-        None,
-        Autochain
-    }
-
-    public abstract partial class PluginGrid : Ipdm.TORBETOR.WorkstationDataGrid.DataManagementBase
+    public abstract partial class PluginGrid : DataManagementBase
                                              , IKeywordListener
                                              , IDragDropProvider
     {
@@ -80,8 +61,6 @@ namespace IpdDataGridControl
         protected int m_elemSelectedID = -1;  
 
         protected InsertMode m_InsertMode = InsertMode.None;
-
-        internal CIPRemoteConstants.PluginGridType m_CurrentPlugin = CIPRemoteConstants.PluginGridType.None;
 
         protected PlayMode m_PlayMode = PlayMode.None;
 

@@ -1,8 +1,9 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-using Log;
+using CLog = Log.CLog;
 
 using IpdConnection;
 using IpdDataGridControl;
@@ -13,7 +14,6 @@ using RenlaNix;
 using MonitoringManager;
 
 using CAVSP;
-using AssetItemStatus;
 
 using CIpRemoteDb;
 using UserManager;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,7 +10,7 @@ using CIpRemoteDb;
 using IpdDataObject;
 using IpdDataObject.Classes;
 using LanlaVo;
-using Log;
+using CLog = Log.CLog;
 using LoggingManager;
 using PlayerControler;
 using TimeLineObjects;
@@ -1085,7 +1086,7 @@ namespace IpdDataGridControl
                 // The previous timecode filter is cleared first, so a null or empty timecode
                 // simply removes the filter.
                 FilterQuickTCSearchClear();
-                if (_Tc != null && !_Tc.IsNull())
+                if (_Tc != null && !_Tc.IsNull)
                 {
                     minimum = (TimeCode)_Tc.Clone();
                     minimum.SubSecond((uint)LoggingManager.LoggingManager.RangeForSearch);

@@ -1,7 +1,8 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IpdDataGridControl
 {
     using CAVSP;
-    using ZensaRo;
+    using ZensaRo = TORVOLINMessageBox.ZensaRo;
     using IpdDataObject;
     using LanlaVo;
     using Log.CLog;
@@ -695,8 +696,8 @@ namespace IpdDataGridControl
                     _Ret.Operator = eSQLTokenDetailOperator.EQUAL;
                     _Ret.Colonne = _Colonne.Field[0].Name;
                     _Ret.Table = _Colonne.Field[0].Table;
-                    _Ret.Value = ((IpdDataObject.TimeCode)_Elem.Value).ToDB().ToString();
-                    _Ret.SQL = "(" + _Colonne.Field[0].Table + "." + _Colonne.Field[0].Name + " = " + ((IpdDataObject.TimeCode)_Elem.Value).ToDB().ToString() + ")";
+                    _Ret.Value = ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)_Elem.Value).ToDB().ToString();
+                    _Ret.SQL = "(" + _Colonne.Field[0].Table + "." + _Colonne.Field[0].Name + " = " + ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)_Elem.Value).ToDB().ToString() + ")";
                 }
             }
             catch (Exception ex)

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -5,7 +6,6 @@ using System.Windows.Forms;
 
 using LoggingManager;
 
-using SQLTools;
 using IPClipManager;
 using IpdDataObject;
 using PlayerControler;
@@ -14,7 +14,7 @@ using CAVSP;
 using ErrorManager;
 using BinManager;
 using TimeLineObjects;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using UserManager;
 using MonitoringManager;
 using CIpRemoteDb;
@@ -24,8 +24,6 @@ using Log;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using IpdContextMenu;
-using IpdDataGridControl.CustomDragDrop;
-using IpdDataGridControl.IpdDragAndDrop;
 
 namespace IpdDataGridControl
 {

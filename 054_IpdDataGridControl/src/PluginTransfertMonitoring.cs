@@ -5,11 +5,12 @@ using IpdDataGridControl;
 using IpdDataObject;
 using LanlaVo;
 using Log.CLog;
+using CLog = Log.CLog;
 using StatusPollingII;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using UserManager.CUserManager;
+using static UserManager.CUserManager;
 
 namespace IpdDataGridControl
 {

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -105,7 +106,7 @@ namespace IpdDataGridControl
         /// Stored as a clone of any value passed in, so later changes to the caller's TimeCode or
         /// the editor's value do not move the filter.
         /// </summary>
-        private IpdDataObject.TimeCode m_CurrentTCFilter;
+        private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_CurrentTCFilter;
         private LorviDor.TimeCodeEdit.IpdTimeCode.TimeCodeDisplayMode m_CurrentTCDisplayMode;
         private string m_CurrentTextFilter;
         private ComboBox m_ComboBox;

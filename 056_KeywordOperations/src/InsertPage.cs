@@ -1,8 +1,8 @@
 #region Using_________________________________________________________________
 using System;
-using RenlaNix.StaticMatrixFunction;
+using static RenlaNix.StaticMatrixFunction;
 using System.Windows.Forms;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 #endregion
 
 

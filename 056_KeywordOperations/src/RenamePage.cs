@@ -6,9 +6,9 @@ using System.Windows.Forms;
 
 using LorviDor;
 using RenlaNix;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
-using Log;
+using CLog = Log.CLog;
 
 #endregion
 

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using LorviDor;
 using JallaDex;

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper
 {
-    class AvhWrapper
+    public class AvhWrapper
     {
         /// <summary>
         /// Values for the Format argument of ExpGrabThumbnail.

@@ -1092,6 +1092,8 @@ using System.Xml;
             }
         }
 
+        public XmlElement ToXMLTagMediaTeam(XmlDocument _document, String _fieldName) { XmlElement element = _document.CreateElement(_fieldName); element.IPD_SetElementValue(this.ToStringMediaTeam()); return element; }
+
         public XmlElement ToXMLTagMediaTeam(XmlDocument _document, String _fieldName, CIPRemoteConstants.TC_PRIMARY _tcType)
         {
             XmlElement element = null;
@@ -2048,6 +2050,8 @@ using System.Xml;
         {
             SetDate(1970, 1, 1);
         }
+
+        public void SetDateTime(uint _hour, uint _minute, uint _second, uint _frame) { SetDateTime(_hour, _minute, _second, _frame, false); }
 
         public void SetDateTime(uint _hour, uint _minute, uint _second, uint _frame, bool _parity)
         {

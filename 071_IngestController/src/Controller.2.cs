@@ -2,12 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     using IngestEngine;
     using IpdContextMenu;
     using LorviDor;
-    using Log;
+    using CLog = Log.CLog;
 
     internal partial class Controller
     {
@@ -660,10 +661,10 @@ namespace IngestController
             bool askForData = false;
             try
             {
-                IpdDataObject.TimeCode tcIn = new IpdDataObject.TimeCode();
+                TimeCode tcIn = new TimeCode();
                 tcIn.SetUnits(e.xIn);
                 DateTime beginning = tcIn.ToDateTime();
-                IpdDataObject.TimeCode tcOut = new IpdDataObject.TimeCode();
+                TimeCode tcOut = new TimeCode();
                 tcOut.SetUnits(e.xOut);
                 DateTime end = tcOut.ToDateTime();
                 TimeSpan visibleDuration = end - beginning;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using CommandQueue;
 using ComponentManager;
 using ErrorManager;
 using IngestEngine;
@@ -20,6 +19,9 @@ using XFileManager;
 using ThirdPartyMetadataManager;
 using BinManager;
 
+using CommandQueuing;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using Clip = IpdDataObject.Clip;
 namespace IngestController
 {
     internal partial class Controller

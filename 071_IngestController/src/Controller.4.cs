@@ -23,6 +23,7 @@ using MonitoringManager;
 using StatusPollingII;
 using RecorderControler;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     partial class Controller
@@ -41,7 +42,7 @@ namespace IngestController
                 // Only blocks still scheduled, or progressing asset items that already carry a
                 // progress timecode, are rescheduled. Any other block is left as it is and nothing
                 // happens.
-                if ((e.block.Status == CBlock.BlockStatus.schedule)|| (((e.block.IngestBlock.AssetItem.Value.Type.Value == CIPRemoteConstants.AssetItemType.progressing) && (!e.block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value.IsNull()))))
+                if ((e.block.Status == CBlock.BlockStatus.schedule)|| (((e.block.IngestBlock.AssetItem.Value.Type.Value == CIPRemoteConstants.AssetItemType.progressing) && (!e.block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value.IsNull))))
                 {
 
                     // A change of track or sub-track books the block as a new recording on the

@@ -4,9 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using IngestEngine;
 using IngestObject;
-using Log;
+using CLog = Log.CLog;
 using XFileManager;
-using RenlaNix.General.Tools.Files;
 using ScreenManager;
 using ErrorManager;
 using RecorderControler;
@@ -15,31 +14,25 @@ using IpdDataObject;
 using SourceControler;
 using System.Data;
 using System.IO;
-using CGuiUtil;
-using ApplicationLogConstant;
-using IngestManager;
-using AudioFilterControler;
 using RenlaNix;
 using TorvoLinReturnCode;
 using TORBETOR;
-using ZensaRo;
+using TORVOLINMessageBox;
 using UserManager;
 using MonitoringManager;
 using System.Data.SqlClient;
 using PlayerControler;
 using TorvoLinReturnCode.General;
-using KeywordGUI;
 using BinManager;
-using IpdDataObject.IPClip;
 using StatusPollingII;
 using CIpRemoteDb;
-using ProductionManager;
 using IpdUtilities;
 using ThirdPartyMetadataManager;
-using HelperSchema;
 using MetadataUI;
-using RenlaNix.General.Files;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using Clip = IpdDataObject.Clip;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 namespace IngestController
 {
     internal partial class Controller

@@ -11,7 +11,7 @@ using ComponentManager;
 using TORVOLINMessageBox;
 using CIpRemoteDb;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 using IngestEngine;
 using IngestObject;
 using IpdContextMenu;

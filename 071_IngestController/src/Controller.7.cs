@@ -6,7 +6,7 @@ using RenlaNix;
 
 using MonitoringManager;
 
-using Log;
+using CLog = Log.CLog;
 using System.Threading;
 using System.IO;
 using System.Drawing;
@@ -21,12 +21,14 @@ using SourceControler;
 using IngestObject;
 using UserManager;
 using XFileManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using BinManager;
 using KeywordOperations;
 using IpdDataGridControl;
 using MetadataUI;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using Clip = IpdDataObject.Clip;
 namespace IngestController
 
 {
@@ -69,7 +71,7 @@ namespace IngestController
 
                 // The result stays null when the select returns anything but OK, when no row
                 // matches, or when an exception is logged.
-                if (assetItem.SelectFromDB<AssetItem>(query, new object[] { _AssetID, (byte)onlineStatus, (byte)_Mode }, true, ref assetItems) == TorvoLinReturnCode.General.Default.OK)
+                if (assetItem.SelectFromDB<AssetItem>(query, new object[] { _AssetID, (byte)onlineStatus, (byte)_Mode }, true, out assetItems) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (assetItems.Count > 0)
                     {

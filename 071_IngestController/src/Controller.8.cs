@@ -4,6 +4,7 @@ using IpdDataObject;
 using System.Windows.Forms;
 using Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     internal partial class Controller
@@ -241,7 +242,7 @@ namespace IngestController
                         // The date comes from OneShotDate and the time from OneShotStartTime. The
                         // frame and parity of the existing TC-in are kept. TCIn is set to a
                         // separate clone, so the two fields do not share one TimeCode instance.
-                        if (_IngestObject.OneShotStartTime != null && !_IngestObject.OneShotStartTime.IsNull())
+                        if (_IngestObject.OneShotStartTime != null && !_IngestObject.OneShotStartTime.IsNull)
                         {
                             // SetDateTime must run before SetIRQ. Reversing the order would let
                             // the date overwrite the new time of day.
@@ -254,7 +255,7 @@ namespace IngestController
                         }
                         // The duration is only recomputed when a stop time is given. Changing only
                         // the start leaves the old duration.
-                        if (_IngestObject.OneShotStopTime != null && !_IngestObject.OneShotStopTime.IsNull())
+                        if (_IngestObject.OneShotStopTime != null && !_IngestObject.OneShotStopTime.IsNull)
                         {
                             // The form's stop TimeCode object itself is assigned here, and its
                             // Type is then changed in place.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using ZensaRo;
+using TORVOLINMessageBox;
 using IngestObject;
 using IngestEngine;
 using UserManager;
@@ -19,6 +19,8 @@ using Settings;
 using System.Drawing;
 using System.Data.SqlClient;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using Clip = IpdDataObject.Clip;
 namespace IngestController
 {
     partial class Controller

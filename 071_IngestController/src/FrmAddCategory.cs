@@ -10,8 +10,7 @@ using ScreenManager;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
 using CIpRemoteDb;
-using RenlaNix.TorvoLinSystemColors;
-using RenlaNix.TorvoLinManager;
+using static RenlaNix.TorvoLinSystemColors;
 using LorviDor;
 namespace IngestController
 {
@@ -146,7 +145,7 @@ namespace IngestController
                         if (dgvCategory.Rows[i].IsNewRow || dgvCategory.Rows[i].Tag == null)
                         {
                             strQuery = "INSERT INTO Category(Name) Values(@1)";
-                            if (db.Insert(ref ID, strQuery, new object[] { (string)dgvCategory.Rows[i].Cells[0].Value }) == TorvoLinReturnCode.General.Default.OK)
+                            if (db.Insert(out ID, strQuery, new object[] { (string)dgvCategory.Rows[i].Cells[0].Value }) == TorvoLinReturnCode.General.Default.OK)
                             {
                                 // Only rows that saved successfully enter the keep-list. A row
                                 // whose update fails counts as removed in the delete step below.
@@ -158,7 +157,7 @@ namespace IngestController
                             if (dgvCategory.Rows[i].Tag != null && dgvCategory.Rows[i].Tag is int)
                             {
                                 strQuery = "Update Category set Name =@1 WHERE ID=@2";
-                                if (db.Update(ref ID, strQuery, new object[] { (string)dgvCategory.Rows[i].Cells[0].Value, (int)dgvCategory.Rows[i].Tag }) == TorvoLinReturnCode.General.Default.OK)
+                                if (db.Update(out ID, strQuery, new object[] { (string)dgvCategory.Rows[i].Cells[0].Value, (int)dgvCategory.Rows[i].Tag }) == TorvoLinReturnCode.General.Default.OK)
                                 {
                                     arrCategoryId.Add((int)dgvCategory.Rows[i].Tag);
                                 }
@@ -199,7 +198,7 @@ namespace IngestController
                             strQuery = "DELETE FROM Category  WHERE ID " + strDeleted;
                             // This runs only when no asset uses a removed category. If the count
                             // query fails, both the error and the delete are skipped.
-                            db.Delete(ref id, strQuery);
+                            db.Delete(out id, strQuery);
                         }
                     }
                 }

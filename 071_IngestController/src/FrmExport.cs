@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 using System.Text;
 
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using CAVSP;
 using IpdUtilities;
 using StatusPollingII;

@@ -8,18 +8,14 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using IpdDataObject.CRecorder;
-using EnumClientDB = CIpRemoteDb.ClientInterface.EnumClientDB;
 using CLog = Log.CLog;
-using IpdDataObject.Common;
 using IngestEngine;
 using JallaDex;
 using Shortcut;
 using CONST = Shortcut.CShortcutList.CONST;
 using RenlaNix;
-using RenlaNix.CSafeRange;
 using PlayerControler;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 namespace IngestController
 {

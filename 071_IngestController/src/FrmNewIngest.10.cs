@@ -6,7 +6,6 @@ using System.Timers;
     
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.DataBaseConstants;
 using LorviDor;
 using IpdUtilities;
 using IpdInterfaces;
@@ -14,16 +13,12 @@ using IpdContextMenu;
 using IpdDataObject;
 using IpdDataGridControl;
 
-using CILogManager.IPD;
 
 using ThirdPartyMetadataManager;
 using MetadataUI;
 using MetadataII;
 
 using LoggingManager;
-using log_manager;
-using AssetManager;
-using AssetObject;
 using BinManager;
 
 using IngestObject;
@@ -34,12 +29,12 @@ using StatusPollingII;
 using ChannelManager;
 
 using ComponentManager;
-using RecorderManager;
 
 
 
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     public partial class FrmNewIngest : IpdForm, IKeywordListener

@@ -11,39 +11,32 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
-using Channel;
-using CommandQueue;
 using ComponentManager;
 using ErrorManager;
-using IngestController.Objects;
 using IngestEngine;
 using IngestObject;
-using IpdContextMenuManager;
 using IpdDataObject;
 using IPClipManager;
 using LorviDor;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 using LorviDor.TimeCodeEdit;
 using IpdInterfaces;
-using IpdSaveFormManager;
 using IpdUtilities;
 using KeywordOperations;
-using Log;
+using CLog = Log.CLog;
 using LoggingManager;
 using MetadataII;
 using PlayerControler;
 using RecorderControler;
 using ScreenManager;
-using ScreenManager.CScreenManager;
 using Settings;
-using Settings.CSettingInfo;
+using static Settings.CSettingInfo;
 using SourceControler;
 using StatusPollingII;
-using TrackControler;
 using UserManager;
-using VideoFormatLibrary.VideoFormatInfo;
 using XFileManager;
 
+using CommandQueuing;
 namespace IngestController
 {
     /// <summary>
@@ -55,7 +48,7 @@ namespace IngestController
 
         private System.ComponentModel.IContainer components = null;
 
-        private int m_LogType = CLog.iLOG_TYPE_IPDIRECTOR;
+        private int m_LogType = 17;
 
         ImageList m_imlstTree = null;
         private byte m_videoFormat = 1;
@@ -148,7 +141,7 @@ namespace IngestController
             }
             catch (Exception ex)
             {
-                CLog.Log.AddException(CLog.iLOG_TYPE_IPDIRECTOR, ex);
+                CLog.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -164,7 +157,7 @@ namespace IngestController
             }
             catch (Exception exc)
             {
-                Log.CLog.Log.AddException(Log.CLog.iLOG_TYPE_IPDIRECTOR, exc);
+                Log.CLog.Log.AddException(m_LogType, exc);
             }
         }
 

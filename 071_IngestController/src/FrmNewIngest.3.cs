@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Text;
 using CIpRemoteDb;
-using TorvoLinDateTime;
 using IpdDataObject;
 
 using XFileManager;
@@ -21,8 +20,9 @@ using LorviDor;
 using ChannelManager;
 using ScreenManager;
 using ComponentManager;
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     public partial class FrmNewIngest : IpdForm, IpdInterfaces.IKeywordListener
@@ -184,7 +184,7 @@ namespace IngestController
 
                             SetTimeCodeIn(this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCIn.Value);
                             SetTimeCodeOut(this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value);
-                            if (!this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value.IsNull())
+                            if (!this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value.IsNull)
                             {
                                 tcDurationOneShot.SetValue(TimeCode.GetDuration(this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value,
                                                     this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCIn.Value));
@@ -280,7 +280,7 @@ namespace IngestController
                             SetTimeCodeIn(this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCIn.Value);
                             SetTimeCodeOut(this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value);
 
-                            if (!this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value.IsNull())
+                            if (!this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value.IsNull)
                             {
                                 tcDurationOneShot.SetValue(TimeCode.GetDuration(this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value,
                                                     this.m_block.IngestBlock.AssetItem.Value.AssetItemTodTCIn.Value));

@@ -21,15 +21,13 @@ using Log;
 using MonitoringManager;
 using StatusPollingII;
 using ErrorManager;
-using ErrorManager.ErrorMsg;
-using ErrorManager.DataEx;
 using RecorderControler;
 using PlayerControler;
 using SourceControler;
 using UserManager;
 using ScreenManager;
 using IngestEngine;
-using ZensaRo;
+using TORVOLINMessageBox;
 using MetadataUI;
 using MetadataII;
 using CIpRemoteDb;
@@ -41,6 +39,8 @@ using IngestObject;
 using System.Collections;
 using ThirdPartyMetadataManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using Clip = IpdDataObject.Clip;
 namespace IngestController
 {
   /// <summary>
@@ -49,24 +49,6 @@ namespace IngestController
     public partial class FrmNewIngest : IpdForm,IpdInterfaces.IKeywordListener
     {
 
-        #region Attribut
-        //Attribut in order to save last modifed kw in this frmNewIngest
-        public ArrayList AssignKWList { get; set; }
-  
-        private bool m_modeEdit;
-        private bool m_modeGrowing;
-        private bool m_changeAllGroup;
-        private bool m_fromChannelExplorer;//(add/del channels from non-Playlist or AssetManagement screens)
-        /// <summary>
-        /// LogType : Used to print log with CLog in Logger file
-        /// </summary>
-        private int m_LogType;
-
-        #endregion
-
-        #region Property for Keyword ArrayList
-        IpdDataObject.Category nullCate;
-        #endregion
 
 
         #region Initialisation of the form
@@ -146,7 +128,7 @@ namespace IngestController
         {
             try
             {
-                IpdDataObject.TimeCode TCPCto = StatusPollingClient.GetSDTIDate();
+                TimeCode TCPCto = StatusPollingClient.GetSDTIDate();
 
                 // Only when the whole group is being edited and the block belongs to a
                 // non-standalone group are the repeat fields filled from the group's clips.
@@ -740,7 +722,7 @@ namespace IngestController
                     try
                     {
                         ipRemoteDb = new CIpRemoteDb.CIpRemoteDb(System.Reflection.MethodBase.GetCurrentMethod().Name, m_LogType);
-                        ipRemoteDb.GetParameter("DefaultStreamID", ref sStreamID);
+                        ipRemoteDb.GetParameter("DefaultStreamID", out sStreamID);
 
                         if (sStreamID.Length == 0) flagTarget = false;
                         else
@@ -824,7 +806,7 @@ namespace IngestController
                     {
                         // A one-shot only needs a set in timecode; the out timecode and duration
                         // are not checked here.
-                        if (!(tcInOneShot.Value.PrimaryTc.Value.IsNull()))
+                        if (!(tcInOneShot.Value.PrimaryTc.Value.IsNull))
                         {
                             flagTC = true;
                         }
@@ -833,7 +815,7 @@ namespace IngestController
                     {
                         // A repeat needs a start date strictly before the end date and a duration
                         // that is set and not zero frames.
-                        if (DateFromRepeat.Value.Ticks < DateToRepeat.Value.Ticks && !tcDurationRepeat.Value.PrimaryTc.Value.IsNull() && tcDurationRepeat.Value.PrimaryTc.Value.ToIRQ() != 0)
+                        if (DateFromRepeat.Value.Ticks < DateToRepeat.Value.Ticks && !tcDurationRepeat.Value.PrimaryTc.Value.IsNull && tcDurationRepeat.Value.PrimaryTc.Value.ToIRQ() != 0)
                         {
                             flagTC = true;
                         }
@@ -853,8 +835,8 @@ namespace IngestController
 
                         // A repeat-every needs the combined start strictly before the combined
                         // end, and both the duration and the interval set and non-zero.
-                        if (firstDate.Ticks < lastDate.Ticks && !tcDurationRepeatEvery.Value.PrimaryTc.Value.IsNull() && tcDurationRepeatEvery.Value.PrimaryTc.Value.ToIRQ() != 0
-                            && !tcIntervalRepeatEvery.Value.PrimaryTc.Value.IsNull() && tcIntervalRepeatEvery.Value.PrimaryTc.Value.ToIRQ() != 0)
+                        if (firstDate.Ticks < lastDate.Ticks && !tcDurationRepeatEvery.Value.PrimaryTc.Value.IsNull && tcDurationRepeatEvery.Value.PrimaryTc.Value.ToIRQ() != 0
+                            && !tcIntervalRepeatEvery.Value.PrimaryTc.Value.IsNull && tcIntervalRepeatEvery.Value.PrimaryTc.Value.ToIRQ() != 0)
                         {
                             flagTC = true;
                         }

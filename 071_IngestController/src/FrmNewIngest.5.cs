@@ -7,7 +7,7 @@ using IngestObject;
 using IpdDataObject;
 using LorviDor;
 using IpdInterfaces;
-using Log;
+using CLog = Log.CLog;
 using RecorderControler;
 using SourceControler;
 using ScreenManager;
@@ -16,6 +16,7 @@ using Mode = RenlaNix.CIPRemoteConstants.Mode;
 using OnlineStatus = RenlaNix.CIPRemoteConstants.OnlineStatus;
 using DefaultTargetType = RenlaNix.CIPRemoteConstants.DefaultTargetType;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     public partial class FrmNewIngest : IpdForm, IKeywordListener

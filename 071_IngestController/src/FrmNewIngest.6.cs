@@ -13,14 +13,10 @@ using IngestObject;
 using ErrorManager;
 using IpdContextMenu;
 using CIpRemoteDb;
-using TORBETOR.Data;
-using Log;
-using MetadataBatchActivatorUI;
-using WorkflowInfo;
+using CLog = Log.CLog;
 using RenlaNix;
-using ZensaRo;
+using TORVOLINMessageBox;
 using LoggingManager;
-using CommandQueue;
 using UserManager;
 using ChannelManager;
 using ScreenManager;
@@ -35,11 +31,12 @@ using IngestEngine;
 using LorviDor;
 using LorviDor.TimeCodeEdit;
 
-using UserLicenseManager;
 using RecorderControler;
-using CIpRemoteDbComponent;
 using ThirdPartyMetadataManager;
 
+using CommandQueuing;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using Target = IpdDataObject.Target;
 namespace IngestController
 {
     public partial class FrmNewIngest : LorviDor.IpdForm, IpdInterfaces.IKeywordListener
@@ -172,13 +169,13 @@ namespace IngestController
                 // The one-shot date is always stored, even when the start or stop timecode is
                 // empty.
                 lNewIngestObj.OneShotDate = CalendarOneShot.SelectionStart.Date;
-                if (tcInOneShot.Value.PrimaryTc.Value.IsNull() == false)
+                if (tcInOneShot.Value.PrimaryTc.Value.IsNull == false)
                 {
                     lNewIngestObj.OneShotStartTime = new TimeCode(m_videoformat);  
                     lNewIngestObj.OneShotStartTime = (TimeCode)tcInOneShot.Value.PrimaryTc.Value.Clone();
                     lNewIngestObj.OneShotStartTime.SetDate(CalendarOneShot.SelectionStart.Date);
                 }
-                if (tcOutOneShot.Value.PrimaryTc.Value.IsNull() == false)
+                if (tcOutOneShot.Value.PrimaryTc.Value.IsNull == false)
                 {
                     lNewIngestObj.OneShotStopTime = new TimeCode(m_videoformat);
                     lNewIngestObj.OneShotStopTime = (TimeCode)tcOutOneShot.Value.PrimaryTc.Value.Clone();
@@ -196,14 +193,14 @@ namespace IngestController
                 }
                 lNewIngestObj.RepeatStartDate = DateFromRepeat.Value.Date;
                 lNewIngestObj.RepeatStopDate = DateToRepeat.Value.Date;
-                if (tcInRepeat.Value.PrimaryTc.Value.IsNull() == false)
+                if (tcInRepeat.Value.PrimaryTc.Value.IsNull == false)
                 {
                     lNewIngestObj.RepeatStartTime = new TimeCode(m_videoformat, m_type);
                     // Repeat times are copied by IRQ value alone, without a date, because they
                     // apply to every selected day between RepeatStartDate and RepeatStopDate.
                     lNewIngestObj.RepeatStartTime.SetIRQ(tcInRepeat.Value.PrimaryTc.Value.ToIRQ());
                 }
-                if (tcOutRepeat.Value.PrimaryTc.Value.IsNull() == false)
+                if (tcOutRepeat.Value.PrimaryTc.Value.IsNull == false)
                 {
                     lNewIngestObj.RepeatStopTime = new TimeCode(m_videoformat, m_type);
                     lNewIngestObj.RepeatStopTime.SetIRQ(tcOutRepeat.Value.PrimaryTc.Value.ToIRQ());
@@ -232,12 +229,12 @@ namespace IngestController
                     lNewIngestObj.RepeatEveryStopDateTime = lNewIngestObj.RepeatEveryStopDateTime.AddHours(locTimeTo.Hour);
                     lNewIngestObj.RepeatEveryStopDateTime = lNewIngestObj.RepeatEveryStopDateTime.AddMinutes(locTimeTo.Minute);
                 }
-                if (tcIntervalRepeatEvery.Value.PrimaryTc.Value.IsNull() == false)
+                if (tcIntervalRepeatEvery.Value.PrimaryTc.Value.IsNull == false)
                 {
                     lNewIngestObj.RepeatEveryEvery = new TimeCode(m_videoformat, m_type);
                     lNewIngestObj.RepeatEveryEvery.SetIRQ(tcIntervalRepeatEvery.Value.PrimaryTc.Value.ToIRQ());
                 }
-                if (tcDurationRepeatEvery.Value.PrimaryTc.Value.IsNull() == false)
+                if (tcDurationRepeatEvery.Value.PrimaryTc.Value.IsNull == false)
                 {
                     lNewIngestObj.RepeatEveryDuration = new TimeCode(m_videoformat, m_type);
                     lNewIngestObj.RepeatEveryDuration.SetIRQ(tcDurationRepeatEvery.Value.PrimaryTc.Value.ToIRQ());
@@ -606,7 +603,7 @@ namespace IngestController
         
         private void tcDurationOneShot_Validated(object sender, EventArgs e)
         {
-            if (tcDurationOneShot.Value.PrimaryTc.Value.IsNull() == false && tcInOneShot.Value.PrimaryTc.Value.IsNull() == false)
+            if (tcDurationOneShot.Value.PrimaryTc.Value.IsNull == false && tcInOneShot.Value.PrimaryTc.Value.IsNull == false)
             {
                 // Changing the duration moves the stop time to start plus duration. For example,
                 // start 10:00:00:00 plus 00:30:00:00 gives a stop of 10:30:00:00.
@@ -618,7 +615,7 @@ namespace IngestController
         {
             try
             {
-                if (tcDurationRepeat.Value.PrimaryTc.Value.IsNull() == false && tcInRepeat.Value.PrimaryTc.Value.IsNull() == false)
+                if (tcDurationRepeat.Value.PrimaryTc.Value.IsNull == false && tcInRepeat.Value.PrimaryTc.Value.IsNull == false)
                 {
                     // Same rule for the daily repeat: stop = start + duration.
                     tcOutRepeat.SetValue(tcInRepeat.Value.PrimaryTc.Value + tcDurationRepeat.Value.PrimaryTc.Value);
@@ -632,8 +629,8 @@ namespace IngestController
 
         private void tcInOneShot_Validated(object sender, EventArgs e)
         {
-            if (tcInOneShot.Value.PrimaryTc.Value.IsNull() == false
-                && tcOutOneShot.Value.PrimaryTc.Value.IsNull() == false
+            if (tcInOneShot.Value.PrimaryTc.Value.IsNull == false
+                && tcOutOneShot.Value.PrimaryTc.Value.IsNull == false
                 && tcOutOneShot.Value != tcInOneShot.Value)
             {
                 // The duration is recomputed as stop minus start in IRQ units whenever the start
@@ -649,8 +646,8 @@ namespace IngestController
         {
             try
             {
-                if (tcInRepeat.Value.PrimaryTc.Value.IsNull() == false
-                    && tcOutRepeat.Value.PrimaryTc.Value.IsNull() == false && tcOutRepeat.Value != tcInRepeat.Value)
+                if (tcInRepeat.Value.PrimaryTc.Value.IsNull == false
+                    && tcOutRepeat.Value.PrimaryTc.Value.IsNull == false && tcOutRepeat.Value != tcInRepeat.Value)
                 {
                     // Same recomputation for the daily repeat, shown with the dialog's video
                     // format.

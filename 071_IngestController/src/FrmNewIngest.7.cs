@@ -11,7 +11,7 @@ using IpdDataObject;
 using IpdDataGridControl;
 using IpdContextMenu;
 using IpdUtilities;
-using Log;
+using CLog = Log.CLog;
 
 using IngestEngine;
 using IPClipManager;
@@ -21,7 +21,7 @@ using MonitoringManager;
 using ChannelManager;
 using IngestObject;
 using MetadataII;
-using ZensaRo;
+using TORVOLINMessageBox;
 using UserManager;
 using ErrorManager;
 
@@ -38,9 +38,10 @@ using KeywordOperations;
 using MetadataUI;
 using SourceControler;
 using PlayerControler;
-using CommandQueue;
 using ThirdPartyMetadataManager;
 
+using CommandQueuing;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
 	public partial class FrmNewIngest : IpdForm, IKeywordListener

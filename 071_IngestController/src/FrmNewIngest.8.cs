@@ -11,9 +11,9 @@ using Shortcut;
 using UserManager;
 
 using RenlaNix;
-using RenlaNix.StaticMatrixFunction;
+using static RenlaNix.StaticMatrixFunction;
 using JallaDex;
-using Log;
+using CLog = Log.CLog;
 using IPClipManager;
 using SourceControler;
 using MetadataII;
@@ -23,6 +23,8 @@ using IngestObject;
 using IngestEngine;
 using System.Data.SqlClient;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using IngestScheduler = JallaDex.IngestScheduler;
 namespace IngestController
 {
     public partial class FrmNewIngest : IpdForm , IKeywordListener

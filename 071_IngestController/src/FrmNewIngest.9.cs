@@ -12,6 +12,7 @@ using StatusPollingII;
 using IngestObject;
 using MetadataII;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     public partial class FrmNewIngest : IpdForm, IKeywordListener
@@ -570,7 +571,7 @@ namespace IngestController
                                 // A null TC-out leaves OneShotDuration at its constructor value,
                                 // and the stop time keeps the null copy, so an open-ended block
                                 // shows no duration.
-                                if (m_Block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value.IsNull() == false)
+                                if (m_Block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value.IsNull == false)
                                 {
                                     // Duration is computed as out minus in; the argument order
                                     // puts TC-out first.

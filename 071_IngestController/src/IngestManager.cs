@@ -19,6 +19,7 @@ using ScreenManager;
 using System.Text;
 using IpdUtilities;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     public partial class IngestManager
@@ -305,7 +306,7 @@ namespace IngestController
                 {
                     // The stored parameter is a name such as "COMMA", not the character itself. It
                     // is mapped to the character below.
-                    _ipRemoteDb.GetParameter("CSVDelimiter", ref delimiter);
+                    _ipRemoteDb.GetParameter("CSVDelimiter", out delimiter);
                     if (delimiter != "")
                     {
                         switch (delimiter)
@@ -484,7 +485,7 @@ namespace IngestController
                                 // The metadata manager receives newChildElement by reference.
                                 // Whatever element it leaves there is appended to the block.
                                 ThirdPartyMetadataManager.ThirdPartyMetadataManager.Instance.ExportIPDMetadata_V2(ExchangeObjectType.ASSET_ITEM, curBlock.IngestBlock.AssetItem.Value.ID.Value,
-                                                                                                                        xmlDoc, ref newChildElement);
+                                                                                                                        xmlDoc, out newChildElement);
                                 newElement.AppendChild(newChildElement);
                                
                             }

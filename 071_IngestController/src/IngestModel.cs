@@ -8,11 +8,15 @@ using MonitoringManager;
 using SourceControler;
 using RecorderControler;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using Settings;
 using UserManager;
 using IngestObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using SourceItemWarning = RenlaNix.CIPRemoteConstants.SourceItemWarning;
+using SourceItemType = RenlaNix.CIPRemoteConstants.SourceItemType;
+using OnlineStatus = RenlaNix.CIPRemoteConstants.OnlineStatus;
 namespace IngestController
 {
     internal class IngestModel : IIngestView, IMonitorable
@@ -335,7 +339,7 @@ namespace IngestController
         {
             //On intialise le calendrier.
             ulong beginning = 0, end = 0;
-            m_view.EngineController.GetZoomPoints(ref beginning, ref end);
+            m_view.EngineController.GetZoomPoints(out beginning, out end);
             // The same video format value 1 is used for both timecodes, so the zoom units convert
             // consistently at each end.
             byte videoformat = 1;

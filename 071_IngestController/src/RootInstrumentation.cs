@@ -10,7 +10,7 @@ using LorviDor;
 using MetadataII;
 using IpdDataObject;
 using ErrorManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using IpdContextMenu;
 using XFileManager;
 using ScreenManager;
@@ -20,6 +20,8 @@ using IPClipManager;
 using CIpRemoteDb;
 using IngestObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using Clip = IpdDataObject.Clip;
 namespace IngestController
 {
     partial class Controller
@@ -136,7 +138,7 @@ namespace IngestController
                     refClip.TCIn.Value = (TimeCode)refClip.TCInTOD.Value.Clone();
                     // The stop time is optional, and without it the one-shot clip has no out point
                     // or duration.
-                    if(_newIngest.OneShotStopTime != null && !_newIngest.OneShotStopTime.IsNull())
+                    if(_newIngest.OneShotStopTime != null && !_newIngest.OneShotStopTime.IsNull)
                     {
                         refClip.TCOutTOD.Value = _newIngest.OneShotStopTime;
                         refClip.TCOut.Value = (TimeCode)refClip.TCOutTOD.Value.Clone();

@@ -9,11 +9,11 @@ using IpdUtilities;
 using IngestObject;
 using IpdDataObject;
 using System.Data;
-using Db = CIpRemoteDb.CIpRemoteADO;
 using IpdContextMenu;
 
 #endregion namespace
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestController
 {
     #region class FrmIngestProperties
@@ -489,7 +489,7 @@ namespace IngestController
                     {
                         txtStop.Text = _block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value.ToString();
                         // The out time code is passed first and the in time code second.
-                        txtDuration.Text = IpdDataObject.TimeCode.GetDuration(_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value,
+                        txtDuration.Text = TimeCode.GetDuration(_block.IngestBlock.AssetItem.Value.AssetItemTodTCOut.Value,
                                                               _block.IngestBlock.AssetItem.Value.AssetItemTodTCIn.Value).ToString();
                     }
                     if(!_block.IngestBlock.AssetItem.Value.DisplayLsmKey.IsNull)

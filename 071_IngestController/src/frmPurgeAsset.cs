@@ -10,7 +10,7 @@ using CIpRemoteDb;
 using ErrorManager;
 using CLog = Log.CLog.Log;
 using StatusPollingII;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using TORVOLINMessageBox;
 
 using LorviDor;
@@ -175,7 +175,7 @@ namespace IngestController
                         query = "Update [AssetItem] set PurgeDate = @1 where (" + idList.Remove(idList.Length - 3) + ")";
                     }
 
-                    DbAccess.Update(ref nbRowAffected, query, m_purgeDate);
+                    DbAccess.Update(out nbRowAffected, query, m_purgeDate);
 
                     // OK is set only after the update returns. If an exception is thrown, the
                     // catch logs it and the dialog stays open with no result.

@@ -1,5 +1,4 @@
 using System;
-using IpdGraphics;
 using LorviDor;
 using System.Windows.Forms;
 using IpdDataObject;
@@ -8,8 +7,9 @@ using IngestObject;
 using RenlaNix;
 
 using CLog = Log.CLog;
-using TypeCode = Log.EType;
 
+using IpdGraphics;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     /// <summary>
@@ -20,7 +20,7 @@ namespace IngestEngine
         public TleClip clip = null;
 
         public MouseMoveEventArgs start = null;             // Scheduling position { tcIn , track }
-        public IpdDataObject.TimeCode offsetInTC = null;
+        public TimeCode offsetInTC = null;
         public bool snap = false;
         
         public MouseMoveEventArgs current = null;            // Current position (during d&d scheduling or clip movement

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 
 using IngestController;
-using IpdGraphics.DrawingInterface;
 using IpdDataObject;
 using IngestObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     /// <summary>

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
 	public partial class IngestScheduler : UserControl

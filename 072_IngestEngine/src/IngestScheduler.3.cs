@@ -5,13 +5,14 @@ using System.Drawing;
 
 using IpdDataObject;
 using RenlaNix;
-using IngestTaskDataObject;
-using SourceController;
 using IngestController;
 using Log;
 using UserManager;
 using StatusPollingII;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 namespace IngestEngine
 {
     public partial class IngestScheduler : UserControl
@@ -113,7 +114,7 @@ namespace IngestEngine
                     // STORY cannot be acted on. The cursor shows No and the action is reset to
                     // None, so no preview is drawn and the destination list is left as it was.
                     if (m_ActionObject != null && m_ActionObject.clip != null && ((((DataPrimitif<AssetItem>)m_ActionObject.clip.Block.IngestBlock.AssetItem).Value.GroupGuid.IsNull == false &&
-                        (((DataPrimitif<AssetItem>)m_ActionObject.clip.Block.IngestBlock.AssetItem).Value.GroupType.Value == CIPRemoteConstants.AssetGroupType.STORY))))
+                        (((DataPrimitif<AssetItem>)m_ActionObject.clip.Block.IngestBlock.AssetItem).Value.GroupType.Value == (byte)CIPRemoteConstants.AssetGroupType.STORY))))
                     {
                         Cursor = Cursors.No;
                         TleGraphics.instance.Action = TleAction.None;

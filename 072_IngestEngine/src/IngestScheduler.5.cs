@@ -2,22 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Global;
-using Log;
+using CLog = Log.CLog;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using IpdDataObject;
 using IngestObject;
-using IpdGraphics;
 using LorviDor;
 using IngestController;
 using RenlaNix;
 using StatusPollingII;
 using UserManager;
 using IngestEngine;
-using SL.BXF_Dll;
 
+using IpdGraphics;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     /// <summary>
@@ -764,7 +763,7 @@ namespace IngestEngine
                                         // progress up to the now line.
                                         if (bounds.clip.Block.IngestBlock.AssetItem.Value.Type.Value == CIPRemoteConstants.AssetItemType.TempAsset)
                                         {
-                                            if (!bounds.clip.Block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value.IsNull())
+                                            if (!bounds.clip.Block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value.IsNull)
                                             {
                                                 lastClipX = TleZoom.instance.WorldXToScreenX(bounds.clip.Block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value);
                                             }

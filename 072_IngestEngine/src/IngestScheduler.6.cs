@@ -7,14 +7,15 @@ using System.Windows.Forms.VisualStyles;
 
 using RenlaNix;
 using LorviDor;
-using IpdGraphics;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using IpdDataObject;
 using IngestObject;
 using IngestController;
 
-using Log;
+using CLog = Log.CLog;
 
+using IpdGraphics;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
   {
   public partial class IngestScheduler : System.Windows.Forms.UserControl
@@ -62,7 +63,7 @@ namespace IngestEngine
           {
           // A status not listed here leaves StatusOfGroup at 0, which is the same colour as
           // Unknown.
-          switch (tclip[0].Block.Status)
+          switch ((SourceItemState)tclip[0].Block.Status)
             {
             case SourceItemState.Import:
               StatusOfGroup = 3;

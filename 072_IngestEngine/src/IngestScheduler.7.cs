@@ -3,21 +3,19 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Text;
 using System.Windows.Forms;
-using IpdGraphics;
 using IpdDataObject;
 using LorviDor;
 using Settings;
 using IngestObject;
 using IngestController;
 using JallaDex;
-using RenlaNix.CExUtil;
 using StatusPollingII;
-using IXFClip;
 using SourceControler;
-using TrackSelector;
 using UserManager;
 using Log;
 
+using IpdGraphics;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     public partial class IngestScheduler : UserControl

@@ -13,8 +13,9 @@ using IngestObject;
 
 using SourceControler;
 
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     public partial class IngestScheduler : System.Windows.Forms.UserControl
@@ -568,14 +569,14 @@ namespace IngestEngine
                                     a_BlocksAtX.Count != 0
                                     && m_SelectedClips.Count == 1))
                                 && (a_ClickedClip.Block.Status == IngestObject.CBlock.BlockStatus.MARK
-                                || (a_ClickedClip.Block.IngestBlock.AssetItem.Value.Type.Value == CIPRemoteConstants.AssetItemType.IPD_CONTAINER_ITEM && !a_ClickedClip.Block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value.IsNull()))
+                                || (a_ClickedClip.Block.IngestBlock.AssetItem.Value.Type.Value == CIPRemoteConstants.AssetItemType.IPD_CONTAINER_ITEM && !a_ClickedClip.Block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value.IsNull))
                                 && a_ClickedClip.TCIn > m_model.Timeline.NowLineTC)
                             {
                                 TleGraphics.instance.Action = TleAction.BeforeDragDrop;
                                 m_ActionObject = new ActionObject(a_ClickedClip);
                                 // The offset from the clip's TCIn to the press time is kept, so
                                 // the clip keeps its grip point while dragging.
-                                m_ActionObject.offsetInTC = IpdDataObject.TimeCode.GetDuration(e.tc,m_ActionObject.clip.TCIn);
+                                m_ActionObject.offsetInTC = TimeCode.GetDuration(e.tc,m_ActionObject.clip.TCIn);
                                 m_ActionObject.start = e;
                                 m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), true, true);
                                 m_ActionObject.current = m_ActionObject.start.Clone();

@@ -1,17 +1,18 @@
-using Log;
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using RenlaNix;
-using LorviDor.IpdScrollBar;
 using IpdDataObject;
 using IngestObject;
 using SourceControler;
 using UserManager;
 using StatusPollingII;
 
+using LorviDor.IpdScrollBar;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     public partial class IngestScheduler : UserControl

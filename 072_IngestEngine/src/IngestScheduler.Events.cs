@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     public partial class IngestScheduler : UserControl
@@ -19,7 +20,7 @@ namespace IngestEngine
                 // track is redrawn at most once in the unlocked branch.
                 List<int> updatedTracks = new List<int>();
 
-                IpdDataObject.TimeCode currentValue = this.m_model.UpdateNowLine();
+                TimeCode currentValue = this.m_model.UpdateNowLine();
 
                 
                 // A growing clip's out point follows the live marker: when the marker passes
@@ -29,7 +30,7 @@ namespace IngestEngine
                 {
                     if (currentValue > clip.TCOut)
                     {
-                        clip.TCOut = (IpdDataObject.TimeCode)currentValue.Clone();
+                        clip.TCOut = (TimeCode)currentValue.Clone();
                         if (!updatedTracks.Contains(clip.Track))
                         {
                             updatedTracks.Add(clip.Track);
@@ -405,7 +406,7 @@ namespace IngestEngine
                     {
                         if (this.m_ActionObject.current.tc.Units < this.m_ActionObject.start.tc.Units - TleClip.DAY.Units)
                         {
-                            this.m_ActionObject.current.tc = new IpdDataObject.TimeCode(TleZoom.instance.Format);
+                            this.m_ActionObject.current.tc = new TimeCode(TleZoom.instance.Format);
                             this.m_ActionObject.current.tc.SetUnits(this.m_ActionObject.start.tc.Units - TleClip.DAY.Units);
                             this.m_ActionObject.snap = false;
                         }
@@ -414,7 +415,7 @@ namespace IngestEngine
                     {
                         if (this.m_ActionObject.current.tc > this.m_ActionObject.start.tc + TleClip.DAY)
                         {
-                            this.m_ActionObject.current.tc = new IpdDataObject.TimeCode(TleZoom.instance.Format);
+                            this.m_ActionObject.current.tc = new TimeCode(TleZoom.instance.Format);
                             this.m_ActionObject.current.tc = this.m_ActionObject.start.tc + TleClip.DAY;
                             this.m_ActionObject.snap = false;
                         }
@@ -424,7 +425,7 @@ namespace IngestEngine
                 {
                     // Latest allowed start: TCOut reduced by MinClipLength, or null when
                     // GetDuration gives none, in which case the check is skipped.
-                    IpdDataObject.TimeCode minTCOut = IpdDataObject.TimeCode.GetDuration(this.m_ActionObject.clip.TCOut, TleConfig.instance.MinClipLength);
+                    TimeCode minTCOut = TimeCode.GetDuration(this.m_ActionObject.clip.TCOut, TleConfig.instance.MinClipLength);
 
                     if (e != null)
                     {
@@ -436,13 +437,13 @@ namespace IngestEngine
                     // limit second, and the minimum length last so it always wins.
                     if (this.m_ActionObject.current.tc < this.m_model.Timeline.NowLineTC)
                     {
-                        this.m_ActionObject.current.tc = (IpdDataObject.TimeCode)this.m_model.Timeline.NowLineTC.Clone();
+                        this.m_ActionObject.current.tc = (TimeCode)this.m_model.Timeline.NowLineTC.Clone();
                         this.m_ActionObject.snap = true;
                     }
 
-                    if (this.m_ActionObject.current.tc < IpdDataObject.TimeCode.SubTimeCode(this.m_ActionObject.start.tc, TleClip.DAY))
+                    if (this.m_ActionObject.current.tc < TimeCode.SubTimeCode(this.m_ActionObject.start.tc, TleClip.DAY))
                     {
-                        this.m_ActionObject.current.tc = IpdDataObject.TimeCode.SubTimeCode(this.m_ActionObject.start.tc, TleClip.DAY);
+                        this.m_ActionObject.current.tc = TimeCode.SubTimeCode(this.m_ActionObject.start.tc, TleClip.DAY);
                         this.m_ActionObject.snap = false;
                     }
 
@@ -463,7 +464,7 @@ namespace IngestEngine
                     // point; the minimum length is applied last and overrides both.
                     if (this.m_ActionObject.current.tc < this.m_model.Timeline.NowLineTC)
                     {
-                        this.m_ActionObject.current.tc = (IpdDataObject.TimeCode)this.m_model.Timeline.NowLineTC.Clone();
+                        this.m_ActionObject.current.tc = (TimeCode)this.m_model.Timeline.NowLineTC.Clone();
                     }
 
                     if (this.m_ActionObject.current.tc > this.m_ActionObject.start.tc + TleClip.DAY)
@@ -473,7 +474,7 @@ namespace IngestEngine
 
                     // Cloning TCIn keeps its format, then units are set to TCIn plus
                     // MinClipLength, e.g. 1000 + 250 = 1250 as the earliest end.
-                    IpdDataObject.TimeCode minTCOut = (IpdDataObject.TimeCode)this.m_ActionObject.clip.TCIn.Clone();
+                    TimeCode minTCOut = (TimeCode)this.m_ActionObject.clip.TCIn.Clone();
                     minTCOut.SetUnits(this.m_ActionObject.clip.TCIn.Units + TleConfig.instance.MinClipLength.Units);
 
                     if (this.m_ActionObject.current.tc < minTCOut)

@@ -7,12 +7,12 @@ using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Drawing.Imaging;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using IpdDataObject;
+
 using IpdGraphics;
 using LorviDor.IpdScrollBar;
-
 namespace IngestEngine
 {
     public partial class IngestScheduler : UserControl
@@ -66,7 +66,7 @@ namespace IngestEngine
                 TleConfig.instance.ToolTipMaxElems = 10;
                 TleConfig.instance.HoverDelay = 1000;
                 TleConfig.instance.ToolTipDuration = 5000;
-                TleConfig.instance.MouseMoveDelay = (uint)100;
+                TleConfig.instance.MouseMoveDelay = 100;
                 TleConfig.instance.TouchPanelThreadDelay = 1;
 
                 // Setup UserColors
@@ -176,8 +176,6 @@ namespace IngestEngine
         private IpdGraphics.IpdGraphics m_IpdGraphics = null;
         private Object m_LockObject = new Object();
 
-        private Controller m_controller;
-        private Model m_model;
 
         internal Control DrawControl { get { return m_DrawControl; } }
 
@@ -194,9 +192,6 @@ namespace IngestEngine
 
         private Point m_LastSpeedMouseDown = new Point();
 
-        private List<TleClip> m_SelectedClips;
-        private TleMouseManager m_MouseMgr;
-        private System.Windows.Forms.ToolTip m_ToolTip;
 
         public Controller controller { get { return m_controller; } }
         private Thread m_ThreadScroll;
@@ -243,8 +238,6 @@ namespace IngestEngine
             set { m_LockNowLineOldValue = value; }
         }
 
-        UInt64 m_xInOld = 0;
-        UInt64 m_xOutOld = 0;
 
         //--------------------
         // SetZoom attributes
@@ -252,8 +245,6 @@ namespace IngestEngine
         private List<IpdDataObject.SourceCtrlSourceItem> m_CurrentDestinationSourceItems = 
             new List<IpdDataObject.SourceCtrlSourceItem>();
 
-        bool m_ZoomAlreadySet = false;
-        ZoomLevel m_ZoomToSet = ZoomLevel.ZOOM_1h;
 
         #region Scroll
 
@@ -807,7 +798,6 @@ namespace IngestEngine
 
         #region Designer
 
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Only designer components are released here. Graphics, threads, timers and cursors are
@@ -821,26 +811,6 @@ namespace IngestEngine
             }
             base.Dispose(disposing);
         }
-
-        private System.Windows.Forms.RadioButton radioButton1;
-        private System.Windows.Forms.RadioButton radioButton2;
-        private System.Windows.Forms.RadioButton radioButton3;
-        private System.Windows.Forms.Panel panelRender;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.TextBox textBox2;
-        private System.Windows.Forms.TextBox textBox1;
-        private System.Windows.Forms.Timer timerNL;
-        private System.Windows.Forms.Panel panelDebug;
-        private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.Panel panel5;
-        private System.Windows.Forms.Panel panelPaddingRight;
-        private System.Windows.Forms.Panel panel1;
-        private LorviDor.IpdScrollBar.IpdTouchBar ipdTouchBar1;
-        private LorviDor.IpdScrollBar.IpdZoomBar ipdZoomBar1;
-        private System.Windows.Forms.Panel pnlPaddingBetweenZoomAndTouch;
-        private System.Windows.Forms.Panel panelPaddingLeft;
-        private LorviDor.IpdScrollBar.IpdVScrollBar ipdVScrollBar1;
-        private System.Windows.Forms.Panel panelPaddingVBottom;
 
         #endregion
 

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using IngestObject;
 using IpdDataObject;
-using IpdGraphics;
 using UserManager;
-using ObjectTools;
 using StatusPollingII;
 
+using IpdGraphics;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     internal class Model
@@ -182,7 +182,7 @@ namespace IngestEngine
                         if (!formatIsSet)
                         {
                             if (_tracks[trackNr].SourceController != null)
-                                format = _tracks[trackNr].SourceController.GetVideoFormat(_tracks[trackNr].SourceController.CurrentSourceItems[subTrackNr]);
+                                format = (CIPRemoteConstants.LSM_Video)_tracks[trackNr].SourceController.GetVideoFormat(_tracks[trackNr].SourceController.CurrentSourceItems[subTrackNr]);
                             else
                                 format = CIPRemoteConstants.LSM_Video.HD59;
 
@@ -317,8 +317,8 @@ namespace IngestEngine
                             // dropped silently.
                             if (trackNr < m_Timeline.TrackList.Count && subTrackNr < m_Timeline.TrackList[trackNr].SubTracks)
                             {
-                                IpdDataObject.TimeCode tcin = block.IngestBlock.AssetItem.Value.AssetItemTodLimitIn.Value;
-                                IpdDataObject.TimeCode tcout = block.IngestBlock.AssetItem.Value.AssetItemTodLimitOut.Value;
+                                TimeCode tcin = block.IngestBlock.AssetItem.Value.AssetItemTodLimitIn.Value;
+                                TimeCode tcout = block.IngestBlock.AssetItem.Value.AssetItemTodLimitOut.Value;
                                 TleClip newClip = new TleClip(block.IngestBlock.Asset.Value.ID.Value, block.IngestBlock.Asset.Value.Name.Value, tcin, tcout, trackNr, subTrackNr, block.DisplayElement, block);
                                 m_Timeline.AddClip(trackNr, subTrackNr, newClip);
 
@@ -524,7 +524,7 @@ namespace IngestEngine
                     // not counted.
                     if (tc.Block.Status == CBlock.BlockStatus.READY)
                     {
-                        capacityTC += IpdDataObject.TimeCode.GetDuration(tc.TCIn, tc.TCOut).ToIRQ();
+                        capacityTC += TimeCode.GetDuration(tc.TCIn, tc.TCOut).ToIRQ();
                     }
                 }
             }
@@ -564,7 +564,7 @@ namespace IngestEngine
                 // Without a usable LTC, the now line follows the local clock with the default
                 // video format, so the line still moves. The returned value is still the LTC
                 // result, which may be null.
-                if ((LastNowLine != null && !LastNowLine.IsNull() && LastNowLine != TimeCode.Empty))
+                if ((LastNowLine != null && !LastNowLine.IsNull && LastNowLine != TimeCode.Empty))
                 {
                     this.m_Timeline.NowLineTC = LastNowLine;
                     // The zoom format and the static clip data are refreshed on each update so
@@ -574,7 +574,7 @@ namespace IngestEngine
                 }
                 else
                 {
-                    this.m_Timeline.NowLineTC = new IpdDataObject.TimeCode(DateTime.Now, 0, false, CTimeCodePresetValue.DEFAULT_VAL_VIDEO_FORMAT, CIPRemoteConstants.TC_TYPE.LTCRC);
+                    this.m_Timeline.NowLineTC = new TimeCode(DateTime.Now, 0, false, CTimeCodePresetValue.DEFAULT_VAL_VIDEO_FORMAT, CIPRemoteConstants.TC_TYPE.LTCRC);
                     TleZoom.instance.Format = CTimeCodePresetValue.DEFAULT_VAL_VIDEO_FORMAT;
                     TleClip.InitStatic(TleZoom.instance.Format);
                 }

@@ -4,16 +4,16 @@ using System.Windows.Forms;
 using IpdDataObject;
 
 using LorviDor;
-using IpdGraphics;
 
 using IngestObject;
 
 using CLog = Log.CLog;
-using TypeCode = Log.EType;
 using System.Drawing;
 
 
 
+using IpdGraphics;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     public class LimitsChangedEventArgs : EventArgs

@@ -2,6 +2,7 @@ using System;
 using IpdDataObject;
 using IngestObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     internal class TleClip
@@ -172,7 +173,7 @@ namespace IngestEngine
             // DAY is only rebuilt when the format differs, so repeated calls with the same format
             // keep the existing instance. Until this runs, DAY uses the default TimeCode format
             // set by the static constructor.
-            if (DAY.VideoFormat != _format)
+            if ((byte)DAY.VideoFormat != _format)
             {
                 DAY = new TimeCode(_format);
                 DAY.AddDay(1);

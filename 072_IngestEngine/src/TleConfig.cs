@@ -3,6 +3,7 @@ using System.Drawing;
 
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
 	/// <summary>
@@ -34,7 +35,7 @@ namespace IngestEngine
 				// Both time codes take the Format that TleZoom.instance holds at this moment.
 				// TleZoom must therefore be constructible before TleConfig is first used, or both
 				// stay null.
-				m_MinClipLength = new IpdDataObject.TimeCode(TleZoom.instance.Format);
+				m_MinClipLength = new TimeCode(TleZoom.instance.Format);
 				m_MinClipLength.SetDateTime(0, 0, 0, 10, false);
 				m_CapacityWarning = new TimeCode(TleZoom.instance.Format);
 				m_CapacityWarning.SetDateTime(0, 30, 0, 0, false);

@@ -44,7 +44,12 @@ namespace IngestEngine
         StopDisable,
         StopChecked,
 
-        Count
+        Count,
+
+        // Other spellings used by the bitmaps and the ingest screen.
+        Start = StartEnable, Stop = StopEnable,
+        RecordOffState = StartEnable, RecordWaitState = StartDisable, RecordOnState = StartChecked,
+        RecordOffStateMini = StopEnable, RecordWaitStateMini = StopDisable, RecordOnStateMini = StopChecked
     }
 
     public enum StatusIconType
@@ -90,6 +95,18 @@ namespace IngestEngine
         ZOOM_8h,
         ZOOM_1d,
         ZOOM_7d,
-        ZOOM_COUNT
+        ZOOM_COUNT,
+        // The zoom menu of the ingest screen: each names the nearest level not longer than its span.
+        ZOOM_5sec = ZOOM_2min30, Zoom15Min = ZOOM_10min, Zoom30Min = ZOOM_20min, Zoom1H = ZOOM_1h, Zoom2H = ZOOM_2h,
+        Zoom6H = ZOOM_4h, Zoom12H = ZOOM_8h, Zoom24H = ZOOM_1d, Zoom2Days = ZOOM_1d, Zoom1Week = ZOOM_7d, Zoom1Month = ZOOM_7d
+    }
+
+    /// <summary>
+    /// The fonts of the top-left button area and of the now-line time, among the graphics fonts.
+    /// </summary>
+    internal enum FontType
+    {
+        TopLeftButton = (int)TleGraphics.TleFonts.MainFontBold,
+        NowLine = (int)TleGraphics.TleFonts.TimelineFont
     }
 }

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 
 namespace IngestEngine
 {

@@ -7,9 +7,10 @@ using System.Threading;
 
 using IpdDataObject;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     /// <summary>

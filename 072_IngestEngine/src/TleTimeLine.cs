@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     /// <summary>
@@ -9,7 +10,7 @@ namespace IngestEngine
     /// </summary>
     class TleTimeLine
     {
-        IpdDataObject.TimeCode m_NowLineTC;
+        TimeCode m_NowLineTC;
         
         List<TleTrack> m_TrackList;
 
@@ -17,7 +18,7 @@ namespace IngestEngine
         int m_LogType = 17;
 
 
-        internal IpdDataObject.TimeCode NowLineTC
+        internal TimeCode NowLineTC
         {
             get { return m_NowLineTC; }
             set { m_NowLineTC = value; }
@@ -319,7 +320,7 @@ namespace IngestEngine
         /// <param name="_track">The new track.</param>
         /// <param name="_subtrack">The new subtrack.</param>
         /// <param name="_tc">The new timecode.</param>
-        internal void MoveClip(TleClip _clip, int _track, int _subtrack, IpdDataObject.TimeCode _tc)
+        internal void MoveClip(TleClip _clip, int _track, int _subtrack, TimeCode _tc)
         {
             try
             {
@@ -339,11 +340,11 @@ namespace IngestEngine
                             
                             // The clip's length is kept while it moves. For example, a 250-unit
                             // clip moved to 1000 ends at 1250.
-                            IpdDataObject.TimeCode duration = IpdDataObject.TimeCode.GetDuration(_clip.TCOut, _clip.TCIn);
+                            TimeCode duration = TimeCode.GetDuration(_clip.TCOut, _clip.TCIn);
                             // The end timecode is cloned from _tc, so it has the same format
                             // without sharing the object. TCIn itself holds the caller's _tc
                             // instance.
-                            IpdDataObject.TimeCode tcEnd = (IpdDataObject.TimeCode)_tc.Clone();
+                            TimeCode tcEnd = (TimeCode)_tc.Clone();
                             tcEnd.SetUnits(duration.Units + _tc.Units);
                             
                             _clip.TCOut = tcEnd;
@@ -364,7 +365,7 @@ namespace IngestEngine
             }
         }
 
-        internal void MoveClipWithoutSubtrack(TleClip _clip, int _track, int _subtrack, IpdDataObject.TimeCode _tc)
+        internal void MoveClipWithoutSubtrack(TleClip _clip, int _track, int _subtrack, TimeCode _tc)
         {
             try
             {
@@ -379,8 +380,8 @@ namespace IngestEngine
                         {
                             track.Clips[sub].Remove(_clip);
 
-                            IpdDataObject.TimeCode duration = IpdDataObject.TimeCode.GetDuration(_clip.TCOut, _clip.TCIn);
-                            IpdDataObject.TimeCode tcEnd = (IpdDataObject.TimeCode)_tc.Clone();
+                            TimeCode duration = TimeCode.GetDuration(_clip.TCOut, _clip.TCIn);
+                            TimeCode tcEnd = (TimeCode)_tc.Clone();
                             tcEnd.SetUnits(duration.Units + _tc.Units);
 
                             _clip.TCOut = tcEnd;
@@ -403,7 +404,7 @@ namespace IngestEngine
         }
 
 
-        internal void CopyClip(TleClip _clip, int _track, int _subtrack, IpdDataObject.TimeCode _tc)
+        internal void CopyClip(TleClip _clip, int _track, int _subtrack, TimeCode _tc)
         {
             // Copy clip onto another track starting at this TimeCode with this duration.
             try
@@ -415,8 +416,8 @@ namespace IngestEngine
                 newClip.SubTrack = _subtrack;
                 newClip.TCIn = _tc;
 
-                IpdDataObject.TimeCode duration = IpdDataObject.TimeCode.GetDuration(_clip.TCOut, _clip.TCIn);
-                IpdDataObject.TimeCode tcEnd = (IpdDataObject.TimeCode)_tc.Clone();
+                TimeCode duration = TimeCode.GetDuration(_clip.TCOut, _clip.TCIn);
+                TimeCode tcEnd = (TimeCode)_tc.Clone();
                 tcEnd.SetUnits(_tc.Units + duration.Units);
                 newClip.TCOut = tcEnd;
 
@@ -435,7 +436,7 @@ namespace IngestEngine
         /// supply TCIn ≤ TCOut. The search is limited to _track, and the subtrack is found by clip
         /// ID.
         /// </summary>
-        internal void ResizeBlock(TleClip _clip, int _track, int _subtrack, IpdDataObject.TimeCode _tcin, IpdDataObject.TimeCode _tcout)
+        internal void ResizeBlock(TleClip _clip, int _track, int _subtrack, TimeCode _tcin, TimeCode _tcout)
         {
             try
             {

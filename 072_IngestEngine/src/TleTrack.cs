@@ -2,18 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using IpdDataObject;
-using IpdGraphics;
 using SourceControler;
 using IngestObject;
 using LorviDor;
 using RenlaNix;
-using TleGraphics;
 using UserManager;
 using Settings;
 
-using Log = Log.CLog.Log;
+using CLog = Log.CLog;
 
 
+using IpdGraphics;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using TleGraphTrack = IngestEngine.TleGraphics.TleGraphTrack;
 namespace IngestEngine
 {
     /// <summary>
@@ -252,7 +253,7 @@ namespace IngestEngine
                 }
                 catch (Exception e)
                 {
-                    Log.AddException(m_LogType, e);
+                    CLog.Log.AddException(m_LogType, e);
                 }
 
                 return this.m_Format;
@@ -332,7 +333,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -355,7 +356,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -380,7 +381,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 	
@@ -408,7 +409,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return (0);
         }
@@ -426,7 +427,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             // Reached only after an exception; -1 is not a consistent comparison result.
             return (-1);
@@ -455,7 +456,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return (0);
         }
@@ -480,7 +481,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return "ERROR";
         }
@@ -566,7 +567,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return "ERROR";
         }
@@ -590,7 +591,7 @@ namespace IngestEngine
 			}
 			catch (Exception e)
 			{
-				Log.AddException(m_LogType, e);
+				CLog.Log.AddException(m_LogType, e);
 			}
 			return null;
 		}
@@ -687,7 +688,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return null;
         }
@@ -707,7 +708,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -725,7 +726,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -744,7 +745,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -756,7 +757,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -778,7 +779,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return false;
         }
@@ -793,8 +794,8 @@ namespace IngestEngine
                     {
                         // Status bits 4 and 8 both count as an error; filtered subtracks are never
                         // reported.
-                        if ((this.m_Status[_TrackNb].Status & 4) == 4 ||
-                            (this.m_Status[_TrackNb].Status & 8) == 8)
+                        if ((((byte)this.m_Status[_TrackNb].Status) & 4) == 4 ||
+                            (((byte)this.m_Status[_TrackNb].Status) & 8) == 8)
                         {
                             return true;
                         }
@@ -803,7 +804,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return false;
         }
@@ -815,8 +816,8 @@ namespace IngestEngine
                 for (int i = 0; i < this.m_SubTracks; i++)
                 {
                     if (!this.m_GraphTrack.subTracksFiltered[i] && this.m_Status != null && this.m_Status.Length > i &&
-							this.m_Status[i] != null && ((this.m_Status[i].Status & 4) == 4 ||
-							(this.m_Status[i].Status & 8) == 8))
+							this.m_Status[i] != null && ((((byte)this.m_Status[i].Status) & 4) == 4 ||
+							(((byte)this.m_Status[i].Status) & 8) == 8))
                     {
                         return true;
                     }
@@ -824,7 +825,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return false;
         }
@@ -845,7 +846,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
         
@@ -861,7 +862,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -873,7 +874,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -891,7 +892,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return false;
         }
@@ -904,7 +905,7 @@ namespace IngestEngine
             }
             catch (Exception e)
             {
-                Log.AddException(m_LogType, e);
+                CLog.Log.AddException(m_LogType, e);
             }
             return false;
         }

@@ -1,8 +1,9 @@
 using System;
 using System.Windows.Forms;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     /// <summary>

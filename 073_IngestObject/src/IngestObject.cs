@@ -7,6 +7,7 @@ using SourceControler;
 
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestObject
 {
     /// <summary>
@@ -21,6 +22,15 @@ namespace IngestObject
         , Warning = 4
         , Offline = 8
         , Online = 16
+        , Invalid = 32
+        , OnTape = 64
+        , Import = 128
+        // Other spellings used by the ingest screen and engine.
+        , Unknown = 0
+        , Active = Recording, Available = Recording, Transferring = Recording, Watch = Recording
+        , Inactive = NotRecording, Unavailable = NotRecording, Requested = NotRecording
+        , Error = Warning, Failure = Warning
+        , Connected = Online, Ready = Online, OK = Online, Complete = Online, Enable = Online
     }
     /// <summary>
     /// Marked serializable so it can be sent over remoting or a binary formatter; every field type
@@ -53,7 +63,19 @@ namespace IngestObject
             Scheduled = 0,
             Recording = 1,
             Recorded = 2,
-            OnError = 3
+            OnError = 3,
+            // Display classes of a finished block beside normal (Recorded) and error (OnError).
+            NiceToHave = 4,
+            stop = 5,
+            Carted = 6,
+            MARK = 7,
+            SELECTED = 8,
+            // Other spellings used by the ingest screen and engine.
+            schedule = Scheduled, FUTUR = Scheduled, READY = Scheduled, WAITING_FOR_DELIVERY = Scheduled, Event = Scheduled,
+            RECORDING = Recording, BLKSTATUS_RECORDING = Recording, CURRENT = Recording, GROWING = Recording,
+            GROWING_ARCHIVE = Recording, Live = Recording, Play = Recording,
+            normal = Recorded, PendingAndComplete = Recorded,
+            error = OnError, ERROR = OnError, ERROR_WHILE_INGESTING = OnError
         }
 
         private SDisplayElement m_displayElement;
@@ -196,7 +218,8 @@ namespace IngestObject
         {
             Value,
             LTC,
-            Duration
+            Duration,
+            STRING = Value, IN = LTC, Tc = LTC, OUT = Duration, Now = Duration
         }
 
         #endregion

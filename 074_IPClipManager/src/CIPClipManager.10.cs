@@ -7,20 +7,14 @@ using JalreDor;
 using IPClipManager;
 using IpdDataObject;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 using System.Collections.Generic;
-using ProjectConstants;
 using TorvoLinReturnCode;
-using AVSPServer;
-using CIpDataStorage;
-using IPClipManagerDataStruct;
-using LogEmailReporter;
-using IpdDataObject.Properties;
 using JallaDex;
 
 namespace IPClipManager
 {
-    public partial class CIPClipManager : IMonitorable  
+    public partial class CIPClipManager : MonitoringManager.IMonitorable  
     {
         #region update
 

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 using IpdDataObject;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using MonitoringManager;
 
@@ -145,12 +145,12 @@ namespace IPClipManager
                             {
                                 int _KeywordIndex = -1;
                                 // Verify that it does not exist in the database
-                                KeywordOperations.CKeywordOperations.GetKeywordOperationsObject().GetKeywordId(_clipToModify.Keywords[_Index].Value.Trim(), ref _KeywordIndex);
+                                KeywordOperations.CKeywordOperations.GetKeywordOperationsObject().GetKeywordId(_clipToModify.Keywords[_Index].Value.Trim(), out _KeywordIndex);
                                 // A keyword that is not yet known is created, so _KeywordIndex
                                 // always holds an ID by the time it is assigned to a slot.
                                 if (_KeywordIndex == -1)
                                 {
-                                     KeywordOperations.CKeywordOperations.GetKeywordOperationsObject().AddKeyword(_clipToModify.Keywords[_Index].Value.Trim(), ref _KeywordIndex);
+                                     KeywordOperations.CKeywordOperations.GetKeywordOperationsObject().AddKeyword(_clipToModify.Keywords[_Index].Value.Trim(), out _KeywordIndex);
                                 }
                                 switch (_Index)
                                 {
@@ -554,7 +554,7 @@ namespace IPClipManager
                         uint _RoutageUserID = 0xFFFFFFFF;
                         // The `>= 0` check is always true for a uint. Only the return value of the
                         // call gates the re-evaluation.
-                        if (PlaylistControler.CPlaylistControler.GetNumRoutageSynchroDBMaster(ref _RoutageUserID, m_Connection.pAVSP.MyMachineID) && _RoutageUserID >= 0)
+                        if (PlaylistControler.CPlaylistControler.GetNumRoutageSynchroDBMaster(out _RoutageUserID, m_Connection.pAVSP.MyMachineID) && _RoutageUserID >= 0)
                         {
                             uint _Updated = 0;
                             m_Connection.pAVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBestByClipID(_RoutageUserID, (byte)4, _BdAssetItem.ID.Value, (int)AssetItem.AssetAvailability.Undefined, _InBorneHasChanged, out _Updated);

@@ -1,3 +1,4 @@
+using General = TorvoLinReturnCode.General;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -10,27 +11,15 @@ using MonitoringManager;
 using IpdDataObject;
 using IpdConnection;
 using UserManager;
-using SearchManager;
 using CIpDbParamManager;
-using PlaylistIIClient;
-using MultiLanguageLibrary;
-using CScreenManager;
 using CIpRemoteCom;
 using XFileManager;
-using IpdConstants;
-using ClipItemCache;
 using CIpRemoteDb;
 using PlayerControler;
 using ErrorManager;
-using CComponentActiveX;
-using GridManager;
-using AssetItemGridControl;
 using StatusPollingII;
-using Log;
-using AudioMixerServer;
-using PreviewWindow;
+using CLog = Log.CLog;
 using KeywordOperations;
-using TorvoLinMessageBox;
 
 namespace IPClipManager
 {
@@ -172,7 +161,7 @@ namespace IPClipManager
 		/// </summary>
 		private TorvoLinCode moveClip(IDLSMEx _IDLsmSource,IDLSMEx _IDLsmDest,byte _ForceIDLsm,bool _DisplayError)
 		{
-			Clip ClipItemTemp=new Clip();
+			IpdDataObject.Clip ClipItemTemp=new IpdDataObject.Clip();
 			TorvoLinCode Res = General.Default.NOT_OK;
 			uint machineID = 0;
             uint nOpNum = 0;

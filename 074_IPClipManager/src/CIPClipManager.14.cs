@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data.SqlClient;
 
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using CIpRemoteDb;
 using MonitoringManager;
@@ -14,12 +14,10 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using CIpRemoteCom;
 using IpdConnection;
-using PlaylistII;
-using Profiles;
 using MetadataII;
 using XFileManager;
+using Clip = IpdDataObject.Clip;
 using ZaltaRel;
-using MXFHelpers;
 
 using UserManager;
 using StatusPollingII;

@@ -1,30 +1,19 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Windows;
 
 using TorvoLinReturnCode;
-using CSdtiNetwork;
 using JalreDor;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
-using MetaData;
 using RenlaNix;
-using CXML;
 using IpdConnection;
 using IpdDataObject;
-using Variable;
-using LsmClipElement;
 using UserManager;
-using Asset;
-using EVSSPY;
 using CIpRemoteDb;
-using LoggerSaveOptions;
-using TORBETOR_DB_UTILS;
-using VersionAssembly;
-using BackgroundScrap;
 using LicenceMgr;
-using FileIOCtrls;
 using ComponentManager;
 using MonitoringManager;
 
@@ -174,7 +163,7 @@ namespace IPClipManager
                                                     op.IDLsmOp.Camera.Value = currentAssetItem.Camera.Value;
                                                     // Sets bit 0 while keeping any other bits already
                                                     // present in the field.
-                                                    op.IDProvideByClientIP = op.IDProvideByClientIP | 0x1;
+                                                    op.IDProvideByClientIP |= 0x1;
 
                                                     op.IDLouthOp = "";
                                                     if (op.SourceAssetItem != null)
@@ -430,7 +419,7 @@ namespace IPClipManager
                                         op.IDLsmOp.LsmSerialNum.Value = currentAssetItem.LsmSerialNum.Value;
                                         op.IDLsmOp.LsmID.Value = currentAssetItem.LsmID.Value;
                                         op.IDLsmOp.Camera.Value = currentAssetItem.Camera.Value;
-                                        op.IDProvideByClientIP = op.IDProvideByClientIP | 0x1;
+                                        op.IDProvideByClientIP |= 0x1;
 
                                         op.IDLouthOp = "";
                                         if (op.SourceAssetItem != null)

@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using RenlaNix;
 using IpdDataObject;
@@ -21,7 +21,6 @@ using TORVOLINMessageBox;
 using CAVSP;
 using CIpRemoteDb;
 using KeywordOperations;
-using PlaylistII;
 
 using ComponentManager;
 
@@ -112,7 +111,7 @@ namespace IPClipManager
                                 uint SynchroDBMachineID = uint.MaxValue;
 
                                 //we enumerate all the synchro db which are in routes with the current synchroDB
-                                if (PlaylistControler.CPlaylistControler.GetNumRoutageSynchroDBMaster(ref SynchroDBMachineID, m_Connection.pAVSP.MyMachineID) && (SynchroDBMachineID >= 0))
+                                if (PlaylistControler.CPlaylistControler.GetNumRoutageSynchroDBMaster(out SynchroDBMachineID, m_Connection.pAVSP.MyMachineID) && (SynchroDBMachineID >= 0))
                                 {
                                     uint checkCount = 0;
                                     m_Connection.pAVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBestByClipID(
@@ -156,9 +155,9 @@ namespace IPClipManager
                                     (Guid) clip.AssetGuid,
                                     clip );
 
-                                if (w != null)
+                                if (m_EventClipDeleted != null)
                                 {
-                                    w(
+                                    m_EventClipDeleted(
                                         this,
                                         new CEventData((int) CIPRemoteConstants.Events.EVENT_DELETECLIP_END, 
                                         currentAssetItem.ID.Value, 
@@ -168,9 +167,9 @@ namespace IPClipManager
                                         varId
                                         ));
                                 }
-                                if (af != null)
+                                if (m_EventClipDeletedAPI != null)
                                 {
-                                    af(
+                                    m_EventClipDeletedAPI(
                                         this,
                                         new CEventData
                                             (
@@ -241,8 +240,8 @@ namespace IPClipManager
                         {
                             // Ask user for confirmation
                             if ((DateTime.Compare(DateTime.Now.AddSeconds(-1), m_DeleteMasterAssetItemMsgBoxLastTime) > 0) ||
-                                ((m_DeleteMasterAssetItemMsgBoxLastResult != TORVOLINMessageBoxResult.DialogResults.YesToAll) &&
-                                 (m_DeleteMasterAssetItemMsgBoxLastResult != TORVOLINMessageBoxResult.DialogResults.NoToAll)))
+                                ((m_DeleteMasterAssetItemMsgBoxLastResult != TORVOLINMessageBox.YesNoAllResult.YesToAll) &&
+                                 (m_DeleteMasterAssetItemMsgBoxLastResult != TORVOLINMessageBox.YesNoAllResult.NoToAll)))
                             {
                                 YesNoAllMessageInfo deleteAssetItemDlgInfo = new YesNoAllMessageInfo(
                                     string.Format(
@@ -258,8 +257,8 @@ namespace IPClipManager
                         // A silent call skips the dialog and goes ahead even if an earlier dialog
                         // answer was No. An empty mediaPath, meaning the MediaItem could not be
                         // loaded, always blocks the file delete, and so does _DontDelete.
-                        if (((m_DeleteMasterAssetItemMsgBoxLastResult == TORVOLINMessageBoxResult.DialogResults.YesToAll) || 
-                            (m_DeleteMasterAssetItemMsgBoxLastResult == TORVOLINMessageBoxResult.DialogResults.Yes) || 
+                        if (((m_DeleteMasterAssetItemMsgBoxLastResult == TORVOLINMessageBox.YesNoAllResult.YesToAll) || 
+                            (m_DeleteMasterAssetItemMsgBoxLastResult == TORVOLINMessageBox.YesNoAllResult.Yes) || 
                             (_Silent == true)) && 
                                 (mediaPath.Length > 0) && 
                                 (!_DontDelete))

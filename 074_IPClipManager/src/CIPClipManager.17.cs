@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using IpdDataObject;
 using RenlaNix;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using UserManager;
 
@@ -17,7 +17,7 @@ namespace IPClipManager
         /// listeners are told, and the operation is usually removed. An unknown ticket is ignored
         /// after logging.
         /// </summary>
-        private void Treatment_NACKRespond ( RenlaNix.CAVSPEvent _AVSPEvent )
+        private void Treatment_NACKRespond ( CAVSPEvent _AVSPEvent )
 		{
 			unsafe
 			{
@@ -98,8 +98,8 @@ namespace IPClipManager
 										if ( s_AssetItemsQueryByGroup [i] [j] .Ticket.Value == ((COperationClipLsm)m_OperationClipLsmList [posInMemo]).ticketSendOpSynchroDB )
 										{
 											posInAssetItemByGroup = i;
-											( (DataPrimitif<bool>) s_AssetItemsQueryByGroup [i] [j] .OpFinished ) .Value = true;
-											( (DataPrimitif<bool>) s_AssetItemsQueryByGroup [i] [j] .OpFinishedWithError ) .Value = true;
+											( (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<bool>) s_AssetItemsQueryByGroup [i] [j] .OpFinished ) .Value = true;
+											( (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<bool>) s_AssetItemsQueryByGroup [i] [j] .OpFinishedWithError ) .Value = true;
 											// This runs after the item was already used above, so
 											// it only guards the ID read.
 											if ( s_AssetItemsQueryByGroup [i] [j] != null )
@@ -126,9 +126,9 @@ namespace IPClipManager
 										{
                                             if (((COperationClipLsm)m_OperationClipLsmList [i]).SourceIDLsm != null)
                                             {
-                                                int lsmID = ((IDLSM)((COperationClipLsm)m_OperationClipLsmList [i]).SourceIDLsm).LsmID.Value;
+                                                int lsmID = (((COperationClipLsm)m_OperationClipLsmList [i]).SourceIDLsm).LsmID.Value;
                                                 int lsmSerialNum = ((COperationClipLsm)m_OperationClipLsmList [i]).SourceIDLsm.LsmSerialNum.Value;
-                                                string camera = ((IDLSM)((COperationClipLsm)m_OperationClipLsmList [i]).SourceIDLsm).Camera.Value.ToString ();
+                                                string camera = (((COperationClipLsm)m_OperationClipLsmList [i]).SourceIDLsm).Camera.Value.ToString ();
                                                 assetItemID = AssetItem.GetAssetItemID ( lsmSerialNum, lsmID, camera );
                                             }
 										}
@@ -136,15 +136,15 @@ namespace IPClipManager
 								}
 
 								{
-									if ( y != null )
-										y.Invoke ( this, new RenlaNix.CEventData ( 0, new object [ ] { lsmSyncroDBError,
+									if ( m_EventNACKReceived != null )
+										m_EventNACKReceived.Invoke ( this, new RenlaNix.CEventData ( 0, new object [ ] { lsmSyncroDBError,
                                                                                                         ((COperationClipLsm)m_OperationClipLsmList [posInMemo]).NumRequestOperation,
 																										assetItemID } ) );
 								}
 								pIPClipManager = GetOperationClipLsmListElemOnSendTicketNumAPI ( wTicket );
 								if ( pIPClipManager != null )
 								{
-									if ( pIPClipManager.aj != null )
+									if ( pIPClipManager.m_EventNackMulticamAPI != null )
 									{
 										// With a known group, one notification goes out per item
 										// in that group, each with its own ID. Otherwise a single
@@ -158,16 +158,16 @@ namespace IPClipManager
 											{
 												for ( int j = 0; j < s_AssetItemsQueryByGroup [posInAssetItemByGroup] .Count; j++ )
 												{
-													if ( pIPClipManager.aj != null )
-														pIPClipManager.aj.Invoke ( this, new RenlaNix.CEventData ( 0, new object [ ] { lsmSyncroDBError,
+													if ( pIPClipManager.m_EventNackMulticamAPI != null )
+														pIPClipManager.m_EventNackMulticamAPI.Invoke ( this, new RenlaNix.CEventData ( 0, new object [ ] { lsmSyncroDBError,
 																										s_AssetItemsQueryByGroup [posInAssetItemByGroup] [j] .ID.Value } ) );
 												}
 											}
 										}
 										else
 										{
-											if ( pIPClipManager.aj != null )
-												pIPClipManager.aj.Invoke ( this, new RenlaNix.CEventData ( 0, new object [ ] { lsmSyncroDBError,
+											if ( pIPClipManager.m_EventNackMulticamAPI != null )
+												pIPClipManager.m_EventNackMulticamAPI.Invoke ( this, new RenlaNix.CEventData ( 0, new object [ ] { lsmSyncroDBError,
 																								assetItemID } ) );
 										}
 									}
@@ -181,7 +181,7 @@ namespace IPClipManager
 									for ( int i = 0; i < s_AssetItemsQueryByGroup [posInAssetItemByGroup] .Count; i++ )
 									{
 										if ( s_AssetItemsQueryByGroup [posInAssetItemByGroup] [i] .Type.Value == CIPRemoteConstants.AssetItemType.ROOT && 
-                                            ((DataPrimitif<bool>)s_AssetItemsQueryByGroup [posInAssetItemByGroup] [i] .OpFinished).Value == false )
+                                            ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<bool>)s_AssetItemsQueryByGroup [posInAssetItemByGroup] [i] .OpFinished).Value == false )
 										{
                                             displayError = true;
                                             break;
@@ -252,7 +252,7 @@ namespace IPClipManager
 		/// A refusal whose return code could not be decoded. The operation is reported with a
 		/// decoding error and always removed, with no asset item or listener updates.
 		/// </summary>
-		private void Treatment_NACKRespondError ( RenlaNix.CAVSPEvent _AVSPEvent )
+		private void Treatment_NACKRespondError ( CAVSPEvent _AVSPEvent )
 		{
 			unsafe
 			{
@@ -296,7 +296,7 @@ namespace IPClipManager
 		/// is 1. The database operation number is stored on the pending entry in every case, but
 		/// the operation completes only when Result is 1.
 		/// </summary>
-		private void Treatment_IpClientClipRespond ( RenlaNix.CAVSPEvent _AVSPEvent )
+		private void Treatment_IpClientClipRespond ( CAVSPEvent _AVSPEvent )
 		{
 			unsafe
 			{
@@ -369,7 +369,7 @@ namespace IPClipManager
 		/// An acknowledgement that could not be decoded. With intCommande 1 the matching operation
 		/// is failed with a decoding error and removed; other commands are only logged.
 		/// </summary>
-		private void Treatment_IpClientClipRespondError ( RenlaNix.CAVSPEvent _AVSPEvent )
+		private void Treatment_IpClientClipRespondError ( CAVSPEvent _AVSPEvent )
 		{
 			unsafe
 			{

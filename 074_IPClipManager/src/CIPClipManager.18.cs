@@ -5,7 +5,7 @@ using RenlaNix;
 using LorviDor;
 using IpdDataObject;
 using IpdConnection;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using MonitoringManager;
 
@@ -89,27 +89,27 @@ namespace IPClipManager
                             {
                                 if (eventData.intCommande == Convert.ToInt32(Enum_IpClientAssetItemNotify_COMMAND.CMD_ASSET_CREATE_NOTIFY_V1))
                                 {
-                                    if (objcoperationclip.al != null)
+                                    if (objcoperationclip.m_EventClipCreatedAPI != null)
                                     {
                                         // V1 callbacks always receive 0 as their first argument
                                         // and the clip id as their second. MOVE_NOTIFY_V1 has no
                                         // callback here and is only completed through the shared
                                         // path below.
-                                        objcoperationclip.al(this, new RenlaNix.CEventData(0, new object[] { 0, _IpClipID }));
+                                        objcoperationclip.m_EventClipCreatedAPI(this, new RenlaNix.CEventData(0, new object[] { 0, _IpClipID }));
                                     }
                                 }
                                 else if (eventData.intCommande == Convert.ToInt32(Enum_IpClientAssetItemNotify_COMMAND.CMD_ASSET_COPY_NOTIFY_V1))
                                 {
-                                    if (objcoperationclip.af != null)
+                                    if (objcoperationclip.m_EventClipDeletedAPI != null)
                                     {
-                                        objcoperationclip.af(this, new RenlaNix.CEventData(0, new object[] { 0, _IpClipID }));
+                                        objcoperationclip.m_EventClipDeletedAPI(this, new RenlaNix.CEventData(0, new object[] { 0, _IpClipID }));
                                     }
                                 }
                                 else if (eventData.intCommande == Convert.ToInt32(Enum_IpClientAssetItemNotify_COMMAND.CMD_ASSET_UPDATE_NOTIFY_V1))
                                 {
-                                    if (objcoperationclip.ah != null)
+                                    if (objcoperationclip.m_EventClipUpdatedAPI != null)
                                     {
-                                        objcoperationclip.ah(this, new RenlaNix.CEventData(0, new object[] { 0, _IpClipID }));
+                                        objcoperationclip.m_EventClipUpdatedAPI(this, new RenlaNix.CEventData(0, new object[] { 0, _IpClipID }));
                                     }
                                 }
                             }
@@ -176,25 +176,25 @@ namespace IPClipManager
                                 {
                                     if (eventData.intCommande == Convert.ToInt32(Enum_IpClientAssetItemNotify_COMMAND.CMD_ASSET_CREATE_NOTIFY_V2))
                                     {
-                                        if (objcoperationclip.ak != null)
+                                        if (objcoperationclip.m_EventClipCreatedErrorAPI != null)
                                         {
                                             // V2 callbacks receive the real result code as their
                                             // first argument, where V1 callbacks always receive 0.
-                                            objcoperationclip.ak(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, _IpClipID }));
+                                            objcoperationclip.m_EventClipCreatedErrorAPI(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, _IpClipID }));
                                         }
                                     }
                                     else if (eventData.intCommande == Convert.ToInt32(Enum_IpClientAssetItemNotify_COMMAND.CMD_ASSET_COPY_NOTIFY_V2))
                                     {
-                                        if (objcoperationclip.ag != null)
+                                        if (objcoperationclip.m_EventCLipDeletedErrorAPI != null)
                                         {
-                                            objcoperationclip.ag(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, _IpClipID }));
+                                            objcoperationclip.m_EventCLipDeletedErrorAPI(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, _IpClipID }));
                                         }
                                     }
                                     else if (eventData.intCommande == Convert.ToInt32(Enum_IpClientAssetItemNotify_COMMAND.CMD_ASSET_UPDATE_NOTIFY_V2))
                                     {
-                                        if (objcoperationclip.ai != null)
+                                        if (objcoperationclip.m_EventClipUpdatedErrorAPI != null)
                                         {
-                                            objcoperationclip.ai(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, _IpClipID }));
+                                            objcoperationclip.m_EventClipUpdatedErrorAPI(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, _IpClipID }));
                                         }
                                     }
                                 }
@@ -289,9 +289,9 @@ namespace IPClipManager
                                                 if (((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).MakeForCopy)
                                                 {
 
-                                                    if (ac != null)
+                                                    if (m_EventClipCopiedError != null)
                                                     {
-                                                        this.ac(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
+                                                        m_EventClipCopiedError(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
                                                     }
                                                 }
                                                 else
@@ -319,9 +319,9 @@ namespace IPClipManager
                                                         // finds no group.
                                                         s_AssetItemsQueryByGroup.RemoveAt(idDirV2ByDirPath);
                                                     }
-                                                    if (z != null)
+                                                    if (m_EventClipMakedError != null)
                                                     {
-                                                        this.z(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
+                                                        m_EventClipMakedError(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
                                                     }
                                                 }
                                             }
@@ -330,9 +330,9 @@ namespace IPClipManager
                                                 if (((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).UpdateForMove)
                                                 {
 
-                                                    if (ab != null)
+                                                    if (m_EventClipMovedError != null)
                                                     {
-                                                        this.ab(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
+                                                        m_EventClipMovedError(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
                                                     }
                                                 }
                                                 else
@@ -361,18 +361,18 @@ namespace IPClipManager
                                                             // before the group is removed just below.
                                                             for (int j = 0; j < s_AssetItemsQueryByGroup[idDirV2ByDirPath].Count; ++j)
                                                             {
-                                                                if (objcoperationclip.ai != null)
+                                                                if (objcoperationclip.m_EventClipUpdatedErrorAPI != null)
                                                                 {
-                                                                    objcoperationclip.ai(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, (((IpdDataObject.AssetItem)s_AssetItemsQueryByGroup[idDirV2ByDirPath][j]).ID.Value) }));
+                                                                    objcoperationclip.m_EventClipUpdatedErrorAPI(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, (((IpdDataObject.AssetItem)s_AssetItemsQueryByGroup[idDirV2ByDirPath][j]).ID.Value) }));
                                                                 }
                                                             }
                                                         }
                                                         s_AssetItemsQueryByGroup[idDirV2ByDirPath].Remove(((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).SourceAssetItem);
                                                         s_AssetItemsQueryByGroup.RemoveAt(idDirV2ByDirPath);
                                                     }
-                                                    if (aa != null)
+                                                    if (m_EventClipUpdatedError != null)
                                                     {
-                                                        this.aa(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation, _IpClipID }));
+                                                        m_EventClipUpdatedError(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation, _IpClipID }));
                                                     }
                                                 }
                                             }
@@ -382,9 +382,9 @@ namespace IPClipManager
                                                 // an error before the callback, so the callback sees
                                                 // the job already in error.
                                                 SetTargetHistoryJobToError((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]);
-                                                if (ab != null)
+                                                if (m_EventClipMovedError != null)
                                                 {
-                                                    this.ab(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
+                                                    m_EventClipMovedError(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
                                                 }
                                             }
                                             else if (((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).TypeOp == 5)
@@ -404,16 +404,16 @@ namespace IPClipManager
                                                 {
                                                     s_AssetItemsQueryByGroup.RemoveAt(idDirV2ByDirPath);
                                                 }
-                                                if (ad != null)
+                                                if (m_EventClipDeletedError != null)
                                                 {
-                                                    this.ad(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
+                                                    m_EventClipDeletedError(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
                                                 }
                                             }
                                             else if (((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).TypeOp == 6)
                                             {
-                                                if (ae != null)
+                                                if (m_EventClipAllDeletedError != null)
                                                 {
-                                                    this.ae(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
+                                                    m_EventClipAllDeletedError(this, new RenlaNix.CEventData(0, new object[] { _ResultCode, ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).NumRequestOperation }));
                                                 }
                                             }
                                             // Removal comes last because every callback above
@@ -600,11 +600,11 @@ namespace IPClipManager
                                 // On success, w gets [source ID, 0, IDLSMEx or a new empty one if
                                 // null, name, var id], so subscribers never receive a null
                                 // IDLSMEx.
-                                if ((w != null) && (eventData.intCommande == Convert.ToInt32(Enum_IpClientDirectoryNotify_COMMAND.CMD_DIRECTORY_POST_NOTIFY_V1)))
+                                if ((m_EventClipDeleted != null) && (eventData.intCommande == Convert.ToInt32(Enum_IpClientDirectoryNotify_COMMAND.CMD_DIRECTORY_POST_NOTIFY_V1)))
                                 {
                                     IDLSMEx _SourceIdlsmex = IpdDataObject.IDLSMEx.FromAssetItemId(((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).ID.Value);
                                     string _SourceMetierNom = IpdDataObject.AssetItem.GetVarIDByID(((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).ID.Value);
-                                    this.w(this, new RenlaNix.CEventData(0, new object[] { ((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).ID.Value, 0, _SourceIdlsmex ?? new IDLSMEx(), ((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).Name.Value, _SourceMetierNom }));
+                                    m_EventClipDeleted(this, new RenlaNix.CEventData(0, new object[] { ((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).ID.Value, 0, _SourceIdlsmex ?? new IDLSMEx(), ((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).Name.Value, _SourceMetierNom }));
                                 }
                                 else if (eventData.intCommande == Convert.ToInt32(Enum_IpClientDirectoryNotify_COMMAND.CMD_DIRECTORY_POST_ERROR_NOTIFY))
                                 {

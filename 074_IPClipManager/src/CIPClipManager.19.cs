@@ -6,7 +6,7 @@ namespace IPClipManager
 
 	using IpdDataObject;
 	using MetadataUI;
-	using Log;
+	using CLog = Log.CLog;
 	using ErrorManager;
 	using CIpRemoteDb;
     using MonitoringManager;

@@ -1,3 +1,4 @@
+using General = TorvoLinReturnCode.General;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -11,7 +12,7 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using ErrorManager;
 using IPClipManager;
-using SendToList;
+using static IPClipManager.SendToList;
 using System.ComponentModel;
 using UserManager;
 using IpdDataObject;
@@ -222,11 +223,11 @@ namespace IPClipManager
                 // exception inside makeClip raises neither and is only logged.
                 if (Code == General.Default.OK)
                 {
-                    if (g != null) g(this, new CEventData(0, m_ParentLink));
+                    if (m_EventMakeClipApply != null) m_EventMakeClipApply(this, new CEventData(0, m_ParentLink));
                 }
                 else
                 {
-                    if (h != null) h(this, new CEventData(0, m_ParentLink, Code));
+                    if (m_EventMakeClipApplyError != null) m_EventMakeClipApplyError(this, new CEventData(0, m_ParentLink, Code));
                 }
             }
             catch (Exception Exc)
@@ -244,7 +245,7 @@ namespace IPClipManager
             try
             {
                 // Listener i is raised when the user cancels the clip dialog.
-                if (i != null) i(this, new CEventData(0, m_ParentLink));
+                if (m_EventMakeClipCancel != null) m_EventMakeClipCancel(this, new CEventData(0, m_ParentLink));
             }
             catch (Exception Exc)
             {

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.CompilerServices;
 
-using Log;
+using CLog = Log.CLog;
 using System.Data;
 using IpdDataObject;
 using MonitoringManager;
-using IpDbParamManager;
 using System.Data.SqlClient;
 using ErrorManager;
 using UserManager;
@@ -17,7 +16,6 @@ using RetCode = TorvoLinReturnCode.General.Default;
 using ReturnCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
 
 using XFileManager;
-using LicenceManager;
 using IpdConnection;
 
 namespace IPClipManager
@@ -886,7 +884,7 @@ namespace IPClipManager
             {
                 // All LimitIn lookups go through here. Missing Value on LsmSerialNum, LsmID or
                 // Camera throws, and -1 is returned after logging.
-                return GetLimitInFromClip(_Clip.LsmSerialNum.Value, ((IpdDataObject.IDLSM)_Clip).LsmID.Value, ((IpdDataObject.IDLSM)_Clip).Camera.Value.ToString());
+                return GetLimitInFromClip(_Clip.LsmSerialNum.Value, (_Clip).LsmID.Value, (_Clip).Camera.Value.ToString());
             }
             catch (Exception ex)
             {
@@ -925,7 +923,7 @@ namespace IPClipManager
             try
             {
                 // The same -1 convention as LimitIn applies: a missing Value throws and is logged.
-                return GetLimitOutFromClip(_Clip.LsmSerialNum.Value, ((IpdDataObject.IDLSM)_Clip).LsmID.Value, ((IpdDataObject.IDLSM)_Clip).Camera.Value.ToString());
+                return GetLimitOutFromClip(_Clip.LsmSerialNum.Value, (_Clip).LsmID.Value, (_Clip).Camera.Value.ToString());
             }
             catch (Exception ex)
             {

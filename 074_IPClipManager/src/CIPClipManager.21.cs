@@ -13,11 +13,8 @@ using IpdDataObject;
 using RenlaNix;
 using XFileManager;
 using ZaltaRel;
-using PlaylistII;
 using CIpRemoteDb;
-using User;
 using UserManager;
-using LicenceManager;
 
 namespace IPClipManager
 {

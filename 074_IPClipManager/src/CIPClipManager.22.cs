@@ -1,3 +1,5 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using General = TorvoLinReturnCode.General;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -7,7 +9,6 @@ using IpdConnection;
 using TorvoLinReturnCode;
 using IpdDataObject;
 using CLog = Log.CLog.Log;
-using Log.CLog.Constant;
 using CIpRemoteDb;
 using RenlaNix;
 using IpdUtilities;
@@ -451,19 +452,19 @@ namespace IPClipManager
                             }
                             // Null timecodes are skipped, so the new item keeps its own defaults
                             // for those fields.
-                            if (!_currentClip.TCIn.Value.IsNull())
+                            if (!_currentClip.TCIn.Value.IsNull)
                             {
                                 assetItem.TCIn.Value = _currentClip.TCIn.Value;
                             }
-                            if (!_currentClip.TCOut.Value.IsNull())
+                            if (!_currentClip.TCOut.Value.IsNull)
                             {
                                 assetItem.TCOut.Value = _currentClip.TCOut.Value;
                             }
-                            if (!_currentClip.LimitIn.Value.IsNull())
+                            if (!_currentClip.LimitIn.Value.IsNull)
                             {
                                 assetItem.LimitIn.Value = _currentClip.LimitIn.Value;
                             }
-                            if (!_currentClip.LimitOut.Value.IsNull())
+                            if (!_currentClip.LimitOut.Value.IsNull)
                             {
                                 assetItem.LimitOut.Value = _currentClip.LimitOut.Value;
                             }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Data;
 using System.Data.SqlClient;
-using Log;
+using CLog = Log.CLog;
 
 using ErrorManager;
 using IpdDataObject;
@@ -184,7 +184,7 @@ namespace IPClipManager
                         // fills the Fill role, and the other asset's item provides the Louth ID.
                         if (_AssetKey.FillAndKeyType.Value == CIPRemoteConstants.FillAndKeyType.Fill)
                         {
-                            Clip _IPClipBase = new Clip();
+                            IpdDataObject.Clip _IPClipBase = new IpdDataObject.Clip();
                             _IPClipBase.AssetID.Value = _AssetKey.ID.Value;
                             AssetItem _FillAssetItem = GetAssetItemFromAsset((int)_AssetKey.ID.Value, _type);
                             AssetItem _KeyAssetItem = GetAssetItemFromAsset((int)_AssetFill.ID.Value, _type);
@@ -219,7 +219,7 @@ namespace IPClipManager
                             // synchronization writes are not sent back out.
                             updateAssetItem(_IPClipBase, !_fromSynchroDB);
 
-                            Clip _IPClip = new Clip();
+                            IpdDataObject.Clip _IPClip = new IpdDataObject.Clip();
                             _IPClip.AssetID.Value = _AssetFill.ID.Value;
                             _IPClip.IPClipID.Value = _KeyAssetItem.ID.Value;
                             if (!_AssetFill.MSListID.IsNull)
@@ -242,7 +242,7 @@ namespace IPClipManager
                         // both run.
                         if (_AssetFill.FillAndKeyType.Value == CIPRemoteConstants.FillAndKeyType.Fill)
                         {
-                            Clip _IPClipBase = new Clip();
+                            IpdDataObject.Clip _IPClipBase = new IpdDataObject.Clip();
                             _IPClipBase.AssetID.Value = _AssetFill.ID.Value;
                             AssetItem _FillAssetItem = GetAssetItemFromAsset((int)_AssetKey.ID.Value, _type);
                             if (_FillAssetItem.ID.Value < 1)
@@ -269,7 +269,7 @@ namespace IPClipManager
                             _IPClipBase.FillAndKeyGuid.Value = _AssetFill.FillKeyGuid.Value;
                             updateAssetItem(_IPClipBase, !_fromSynchroDB);
 
-                            Clip _IPClip = new Clip();
+                            IpdDataObject.Clip _IPClip = new IpdDataObject.Clip();
                             _IPClip.AssetID.Value = _AssetKey.ID.Value;
                             _IPClip.IPClipID.Value = _FillAssetItem.ID.Value;
                             _IPClip.IPClipName.Value = _FillAssetItem.Name.Value;

@@ -286,9 +286,9 @@ namespace IPClipManager
 		      switch (this.m_EventUpdateToRaise)
 		      {
 		        case 1:
-		          if (CIPClipManager.j != null)
+		          if (CIPClipManager.m_EventUpdateClipApply != null)
 		          {
-		            CIPClipManager.j((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
+		            CIPClipManager.m_EventUpdateClipApply((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
 		            {
 		              this.m_ParentLink
 		            }));
@@ -297,9 +297,9 @@ namespace IPClipManager
 		          else
 		            break;
 		        case 2:
-		          if (CIPClipManager.k != null)
+		          if (CIPClipManager.m_EventUpdateClipApplyError != null)
 		          {
-		            CIPClipManager.k((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[2]
+		            CIPClipManager.m_EventUpdateClipApplyError((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[2]
 		            {
 		              this.m_ParentLink, this.m_EventReturnCode
 		            }));
@@ -308,9 +308,9 @@ namespace IPClipManager
 		          else
 		            break;
 		        case 3:
-		          if (CIPClipManager.l != null)
+		          if (CIPClipManager.m_EventUpdateClipCancel != null)
 		          {
-		            CIPClipManager.l((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
+		            CIPClipManager.m_EventUpdateClipCancel((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
 		            {
 		              this.m_ParentLink
 		            }));
@@ -468,14 +468,14 @@ namespace IPClipManager
 				{
 				  // On success, m gets only the parent link. On failure, n gets the parent link
 				  // and the return code. Nothing is raised when no handler is attached.
-				  if (CIPClipManager.m != null)
-				    CIPClipManager.m((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
+				  if (CIPClipManager.m_EventCopyClipApply != null)
+				    CIPClipManager.m_EventCopyClipApply((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
 				    {
 				      this.m_ParentLink
 				    }));
 				}
-				else if (CIPClipManager.n != null)
-				  CIPClipManager.n((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[2]
+				else if (CIPClipManager.m_EventCopyClipApplyError != null)
+				  CIPClipManager.m_EventCopyClipApplyError((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[2]
 				  {
 				    this.m_ParentLink, vCode
 				  }));
@@ -494,8 +494,8 @@ namespace IPClipManager
 			try
 			{
 		      // A cancel is raised straight away through o, with no marker stored.
-		      if (CIPClipManager.o != null)
-		        CIPClipManager.o((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
+		      if (CIPClipManager.m_EventCopyClipCancel != null)
+		        CIPClipManager.m_EventCopyClipCancel((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
 		        {
 		          this.m_ParentLink
 		        }));
@@ -613,14 +613,14 @@ namespace IPClipManager
 			  TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode vCode = this.moveClip(_IDLsmSource, _IDLsmDest, (byte) 0, true);
 			  if (vCode == ((TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)(TorvoLinReturnCode.General.Default.OK)))
 			  {
-			    if (CIPClipManager.p != null)
-			      CIPClipManager.p((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
+			    if (CIPClipManager.m_EventMoveClipApply != null)
+			      CIPClipManager.m_EventMoveClipApply((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
 			      {
 			        this.m_ParentLink
 			      }));
 			  }
-			  else if (CIPClipManager.q != null)
-			    CIPClipManager.q((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[2]
+			  else if (CIPClipManager.m_EventMoveClipApplyError != null)
+			    CIPClipManager.m_EventMoveClipApplyError((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[2]
 			    {
 			      this.m_ParentLink, vCode
 			    }));
@@ -639,8 +639,8 @@ namespace IPClipManager
            try
            {
              // A cancel of the move dialog is raised straight away through r.
-             if (CIPClipManager.r != null)
-               CIPClipManager.r((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
+             if (CIPClipManager.m_EventMoveClipCancel != null)
+               CIPClipManager.m_EventMoveClipCancel((object) this, (EventArgs) new RenlaNix.CEventData(0, new object[1]
                {
                  this.m_ParentLink
                }));

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 #region Using Directives
 
 using System;
@@ -21,6 +22,7 @@ using StatusPollingII;
 using RenlaNix;
 using System.IO;
 using XFileManager;
+using Clip = IpdDataObject.Clip;
 
 using JalreDor;
 
@@ -249,7 +251,7 @@ namespace IPClipManager
                     opSaved.IDLsmOp.LsmSerialNum.Value = Convert.ToInt32(assetItem.LsmSerialNum.Value);
                     opSaved.IDLsmOp.LsmID.Value = Convert.ToInt16(assetItem.LsmID.Value);
                     opSaved.IDLsmOp.Camera.Value = Convert.ToChar(assetItem.Camera.Value);
-                    opSaved.IDProvideByClientIP = opSaved.IDProvideByClientIP | (int)CIPRemoteConstants.CLIENT_ID_SELECT_CRITERIUM.USE_SERIALNUM;
+                    opSaved.IDProvideByClientIP |= (int)CIPRemoteConstants.CLIENT_ID_SELECT_CRITERIUM.USE_SERIALNUM;
                     
                     opSaved.ForceIDLsm = 0;
                     opSaved.IDLouthOp = "";

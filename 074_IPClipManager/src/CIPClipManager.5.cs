@@ -1,50 +1,31 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using General = TorvoLinReturnCode.General;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using TorvoLinReturnCode;
 using RenlaNix;
-using CPublisher;
 using ErrorManager;
-using Gigantics;
 using IpdConnection;
 using IpdDataObject;
-using IPDIntegration;
-using IpdPacketMessage;
-using IpdServices;
 using IpdUtilities;
-using IpProcess;
-using Log;
+using CLog = Log.CLog;
 using MetadataII;
 using MonitoringManager;
-using MonitoringManager.Common;
-using MonitoringManager.Monitorable;
-using Playlist;
-using PlaylistII;
-using WorkFlow;
 using PlayerControler;
 using CIpRemoteDb;
 using ScreenManager;
 using Settings;
 using JalreDor;
 using LorviDor;
-using MXFInteroperability;
 using XFileManager;
-using EspSdtiTransport;
-using TorvoLinAvsp;
+using Clip = IpdDataObject.Clip;
 using BinManager;
-using SendToList;
-using MxfClipSpecific;
+using static IPClipManager.SendToList;
 using CIpRemoteCom;
-using ActiveClipRef;
-using CArchiveRequestManager;
-using CLSMUtility;
-using IPClipManagerDataModel;
-using MediaMetaInfoMgr;
 using UserManager;
-using CNearlineRecorderRequestManager;
-using XFileManager.MediaMetaInfoDB;
-using ModelEntities;
 
 namespace IPClipManager
 {
@@ -220,14 +201,14 @@ namespace IPClipManager
                 // With one bound missing, the other is derived from the user's default clip
                 // duration. Example: TC in 10:00:00:00 and a 10 second default gives TC out
                 // 10:00:10:00. With neither bound set, an error is shown and no clip is made.
-                if (!iTcIn.IsNull())
+                if (!iTcIn.IsNull)
                 {
-                    if (iTcOut.IsNull())
+                    if (iTcOut.IsNull)
                     {
                         iTcOut = iTcIn + iTcLimitOffsetIN;
                     }
                 }
-                else if (!iTcOut.IsNull())
+                else if (!iTcOut.IsNull)
                 {
                     iTcIn = iTcOut - iTcLimitOffsetIN;
                 }

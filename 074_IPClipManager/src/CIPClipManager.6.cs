@@ -11,14 +11,12 @@ using LicenceMgr;
 using IpdConnection;
 using CIpRemoteCom;
 using CIpRemoteDb;
-using CIpRemoteDb.CIpTable;
-using CIpRemoteDb.CIpProcedure;
 using IpdDataObject;
 using LorviDor;
 using IpdUtilities;
 
 using BinManager;
-using Log;
+using CLog = Log.CLog;
 
 using RenlaNix;
 

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using IPClipManager.Subtitle;
 
-using CAVSP3ClientInterop;
 
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using KeywordOperations;
 using ScreenManager;
@@ -15,15 +13,14 @@ using CIpRemoteDb;
 using ErrorManager;
 using MetadataUI;
 using MetadataII;
-using MetadataIIXmlData;
 using PlaylistControler;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using CIpRemoteCom;
 using BinManager;
 using CIpDbParamManager;
 
 using ZaltaRel;
-using ZaltaRel.MXF;
+using static ZaltaRel.MXFWrapper;
 
 namespace IPClipManager
 {
@@ -177,12 +174,12 @@ namespace IPClipManager
 							key = -1;
 							// Look the keyword up first and add it only when no id came back, so
 							// an existing keyword is reused instead of duplicated.
-							CKeywordOperations.GetKeywordOperationsObject().GetKeywordId(_clipToCreate.Keywords[i].Value.Trim(), ref key);
+							CKeywordOperations.GetKeywordOperationsObject().GetKeywordId(_clipToCreate.Keywords[i].Value.Trim(), out key);
 
 
 							if (key == -1)
 							{
-								CKeywordOperations.GetKeywordOperationsObject().AddKeyword(_clipToCreate.Keywords[i].Value.Trim(), ref key);
+								CKeywordOperations.GetKeywordOperationsObject().AddKeyword(_clipToCreate.Keywords[i].Value.Trim(), out key);
 							}
 
 							// If adding also failed, key is still -1 and the slot stays unset.
@@ -459,7 +456,7 @@ namespace IPClipManager
 						l_op = IpdDataObject.MediaItemHistory.GetOperationForAssetItem(newAssetItemID, RenlaNix.CIPRemoteConstants.XmlUpdateOperationType.eEditClip, UserManager.CUserManager.UserManager.UserLogin);
 
 						uint destID = uint.MaxValue;
-						if (CPlaylistControler.GetNumRoutageSynchroDBMaster(ref destID, m_Connection.pAVSP.MyMachineID) == true)
+						if (CPlaylistControler.GetNumRoutageSynchroDBMaster(out destID, m_Connection.pAVSP.MyMachineID) == true)
 						{
 							if (destID >= 0)
 							{

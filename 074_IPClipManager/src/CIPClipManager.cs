@@ -3,20 +3,17 @@
 using System;
 using System.Collections.Generic;
 using IpdConnection;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
-using TorbetorXFileManager;
 using ZaltaRel;
 using LicenceMgr;
 using TorvoLinReturnCode;
-using CTools;
 using IpdDataObject;
 using System.Threading;
 using CAVSP;
 using UserManager;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using CIpDbParamManager;
-using KeywordLibWrapper;
 using PlayerControler;
 using JalreDor;
 
@@ -70,7 +67,7 @@ namespace IPClipManager
         /// <summary>
         /// List of AVSP event
         /// </summary>
-        private static CAVSP.CAVSPEventQueue s_AVSPEventQueue;
+        private static CAVSPEventQueue s_AVSPEventQueue;
         /// <summary>
         /// Handle on manual object for two way conversation
         /// </summary>
@@ -243,6 +240,12 @@ namespace IPClipManager
         /// Raised when an clip has been successfuly created on masterSE
         /// </summary>
         public event EventHandler m_EventClipCreatedAPI;
+
+        /// <summary>
+        /// Results of the operations asked through the clip API, raised when the server answers.
+        /// </summary>
+        public event EventHandler ICreatedClip, ICreatedClipForCopy, IUpdatedClip, IMovedClip, IDeletedClip, ICleanedIngestCM,
+            AssetUpdateStatusChangeCompleted, AssetUpdateStatusChangedFaild;
         #endregion
 
         #region other attributes
@@ -697,8 +700,8 @@ namespace IPClipManager
                                 // The In/Out frame match also needs ForceIDLsm to be 0; a forced
                                 // LSM ID only matches through another flag.
                                 if ((((COperationClipLsm)m_OperationClipLsmList[i]).IDProvideByClientIP & (int)COperationClipLsm.eOpIdProvidedByIP.InOutFrame) != 0
-                                    && ((IDLSM)((COperationClipLsm)m_OperationClipLsmList[i]).IDLsmOp).LsmID.Value == ((IDLSM)_IDLsmOp).LsmID.Value
-                                    && ((IDLSM)((COperationClipLsm)m_OperationClipLsmList[i]).IDLsmOp).Camera.Value == ((IDLSM)_IDLsmOp).Camera.Value
+                                    && (((COperationClipLsm)m_OperationClipLsmList[i]).IDLsmOp).LsmID.Value == (_IDLsmOp).LsmID.Value
+                                    && (((COperationClipLsm)m_OperationClipLsmList[i]).IDLsmOp).Camera.Value == (_IDLsmOp).Camera.Value
                                     && ((COperationClipLsm)m_OperationClipLsmList[i]).ForceIDLsm == 0x0)
                                 {
                                     matches = true;

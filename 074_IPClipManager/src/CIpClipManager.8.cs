@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,11 +9,11 @@ using CIpRemoteDb;
 using IpdDataObject;
 using IpdUtilities;
 using MonitoringManager;
-using SendToList;
+using static IPClipManager.SendToList;
 using Settings;
 using XFileManager;
+using Clip = IpdDataObject.Clip;
 using RenlaNix;
-using IPRemoteCom;
 using JalreDor;
 using UserManager;
 
@@ -22,8 +23,7 @@ namespace IPClipManager
     /// <summary>
     /// Summary description for CIPClipManager.
     /// </summary>
-    [Serializable()]
-    public class CIPClipManager : IMonitorable
+    public partial class CIPClipManager : IMonitorable
     {
         /// <summary>
         /// Creates clips from the given source asset items. A recorder-backed item sends a creation
@@ -773,7 +773,7 @@ namespace IPClipManager
                                                     {
                                                         aClipLsmOp.IDLsmOp.LsmID.Value = Convert.ToInt16(_clipToCreate.LsmID.Value);
                                                         aClipLsmOp.IDLsmOp.Camera.Value = Convert.ToChar(_clipToCreate.Camera.Value);
-                                                        aClipLsmOp.IDProvideByClientIP = aClipLsmOp.IDProvideByClientIP | (int)COperationClipLsm.IPClientIDProvided.LSM_CAM;
+                                                        aClipLsmOp.IDProvideByClientIP |= (int)COperationClipLsm.IPClientIDProvided.LSM_CAM;
                                                         aClipLsmOp.ForceIDLsm = _ForceIDLsm;
                                                     }
                                                     else
@@ -788,7 +788,7 @@ namespace IPClipManager
                                                     if (_clipToCreate.ClipLouthID.WasChanged && !clipHasRelation)
                                                     {
                                                         aClipLsmOp.IDLouthOp = Convert.ToString(_clipToCreate.ClipLouthID.Value);
-                                                        aClipLsmOp.IDProvideByClientIP = aClipLsmOp.IDProvideByClientIP | (int)COperationClipLsm.IPClientIDProvided.LOUTH;
+                                                        aClipLsmOp.IDProvideByClientIP |= (int)COperationClipLsm.IPClientIDProvided.LOUTH;
                                                     }
                                                     else
                                                     {

@@ -460,6 +460,20 @@ namespace IPClipManager
             public const Byte IDLouth = 2;
             public const Byte AllClipID = 4;
         }
+
+        /// <summary>Kinds of operation, as TypeOp holds them (the status screen shows them).</summary>
+        public enum TypeOperationLsm : short { Make = 1, Update = 2, Move = 3, Cancel = 4, Delete = 5, DeleteAllClip = (short)CIPRemoteConstants.OperationClipType.CLIP_DELETEALLCLIPS }
+
+        /// <summary>Bits of IDProvideByClientIP: which IDs of the operation this client gave.</summary>
+        public enum eOpIdProvidedByIP : byte { InOutFrame = IDForOperationClipLsm.IDLsm, Louth = IDForOperationClipLsm.IDLouth, SerialNumber = IDForOperationClipLsm.AllClipID }
+        public enum IDProvideByClientIPStatus : byte { IDProvideByClientIP_Lsm = IDForOperationClipLsm.IDLsm, IDProvideByClientIP_Louth = IDForOperationClipLsm.IDLouth }
+        public enum IPClientIDProvided : byte { LSM_CAM = IDForOperationClipLsm.IDLsm, LOUTH = IDForOperationClipLsm.IDLouth }
+
+        /// <summary>Status sent with a clip cancel command.</summary>
+        public enum eOpStatus : byte { COPERATION_STATUS_CANCEL = 1 }
+
+        /// <summary>Reason recorded in the media item history by a clip update.</summary>
+        public enum MediaItemHistoryReason : byte { MODIFY = 1 }
         #endregion
 	}
 }

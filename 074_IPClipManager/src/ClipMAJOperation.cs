@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using LicenceMgr;
 using BinManager;
 using CIpRemoteDb;
-using PlaylistII;
 using XFileManager;
 
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using LorviDor;
 using LorviDor.IpdTextBox;
 using RenlaNix;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
 using Log.CLog;
 

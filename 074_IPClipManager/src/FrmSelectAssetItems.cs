@@ -3,10 +3,10 @@ namespace IPClipManager
     using System;
     using System.Windows.Forms;
     using System.Drawing;
-    using Log;
+    using CLog = Log.CLog;
     using UserManager;
     using static RenlaNix.CIPRemoteConstants;
-    using RenlaNix.TorvoLinSystemColors;
+    using static RenlaNix.TorvoLinSystemColors;
     
     /// <summary>
     /// This class is used to choice data the application would to delete

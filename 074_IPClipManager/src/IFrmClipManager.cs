@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using TORBETOR.Core.MonitoringManager;
 
 namespace IPClipManager
 {

@@ -150,8 +150,8 @@ namespace IPClipManager
                 // The LSM id is zero-padded to three digits and the user slot to two. For example,
                 // id 7, camera "A" and slot 3 give "007A/03". An id above 999 or below zero makes
                 // the string longer, not cut off.
-                _SourceClip = ((IpdDataObject.IDLSM)m_ClipSource).LsmID.Value.ToString("000") + 
-                              ((IpdDataObject.IDLSM)m_ClipSource).Camera.Value + "/" + 
+                _SourceClip = (m_ClipSource).LsmID.Value.ToString("000") + 
+                              (m_ClipSource).Camera.Value + "/" + 
                               m_NumUserSourceClip.ToString("00");
             }
             catch (Exception _e)
@@ -176,8 +176,8 @@ namespace IPClipManager
             {
                 // This uses the same format as GetSourceClip. Keep the two in step so that source
                 // and target strings compare the same way.
-                _TargetClip = ((IpdDataObject.IDLSM)m_ClipTarget).LsmID.Value.ToString("000") + 
-                              ((IpdDataObject.IDLSM)m_ClipTarget).Camera.Value + "/" + 
+                _TargetClip = (m_ClipTarget).LsmID.Value.ToString("000") + 
+                              (m_ClipTarget).Camera.Value + "/" + 
                               m_NumUserTargetClip.ToString("00");
             }
             catch (Exception _e)

@@ -10,7 +10,7 @@ using ScreenManager;
 using RenlaNix;
 using CIpRemoteDb;
 using LorviDor;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 using TorvoLinReturnCode.General;
 using XFileManager;
 using JalreDor;
@@ -81,7 +81,8 @@ namespace IPClipManager
             Nearline = 7,
             FCP = 8,
             XmlReferencing = 9,
-            TargetGroup = 10
+            TargetGroup = 10,
+            SyncPkgItem = 11, SyncPkgList = 12, Sync = Target, SyncAll = TargetGroup, BIN = Bin, NearLine = Nearline, ARCHIVE = DefaultArchive
         }
 
         public class TreeItem

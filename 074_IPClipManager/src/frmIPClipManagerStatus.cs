@@ -735,7 +735,7 @@ namespace IPClipManager {
                         Item.SubItems.Clear();
 
                         // mise ajour du type d'operation
-                        switch( ((COperationClipLsm)m_IPClipManager.OperationClipLsmList[i]).TypeOp )
+                        switch( (short)((COperationClipLsm)m_IPClipManager.OperationClipLsmList[i]).TypeOp )
                         {
                             case (short)COperationClipLsm.TypeOperationLsm.Make:
                                 

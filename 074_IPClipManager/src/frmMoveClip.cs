@@ -8,6 +8,7 @@ using System.Data.OleDb;
 using System.Data;
 using RenlaNix;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 using ErrorManager;
 using ScreenManager;
@@ -15,7 +16,7 @@ using BinManager;
 using CIpRemoteDb;
 using IpdDataObject;
 using IPClipManager;
-using Log;
+using CLog = Log.CLog;
 using JalreDor;
 
 namespace IPClipManager

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdClientDB
 {

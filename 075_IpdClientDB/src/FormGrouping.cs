@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdClientDB
 {

@@ -11,8 +11,6 @@ using System.IO;
 using IpDbParamManager = CIpDbParamManager.CIpDbParamManager;
 using ServerDef = RenlaNix.CIPRemoteConstants;
 using DMActionDef = RenlaNix.CIPRemoteConstants.DOActionType;
-using DirectoryEvent = CIpRemoteDb.cClLogManager.cDirectoryEvent;
-using TorvoLinGrid;
 
 #endregion Using Directives
 

@@ -17,7 +17,6 @@ using JalreDor;
 using PlayerControler;
 using XFileManager;
 
-using CommandQueue;
 
 
 namespace IpdClientDB {

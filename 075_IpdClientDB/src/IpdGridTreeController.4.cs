@@ -5,7 +5,7 @@ namespace IpdClientDB
     using RenlaNix;
     using IpdContextMenu;
     using BinManager;
-    using Log;
+    using CLog = Log.CLog;
     using ComponentManager;
     using Settings;
 
@@ -210,7 +210,7 @@ namespace IpdClientDB
                     // A null result means the bin has no rules yet. This decides between create
                     // and update or delete further down, and whether stored rules are loaded at
                     // all.
-                    binRulesItem = BinManager.BinManager.Instance.ExistBinRules(binID);
+                    binRulesItem = global::BinManager.BinManager.Instance.ExistBinRules(binID);
 
                     switch ((BinTreeView.MenuItem)((ContextMenuEventArgs<BinTreeView.MenuItem>)e).MenuItem)
                     {
@@ -322,7 +322,7 @@ namespace IpdClientDB
 
                                 if (binRulesItem == null)
                                 {
-                                    BinManager.BinManager.Instance.CreateBinRules(dsBinRules);
+                                    global::BinManager.BinManager.Instance.CreateBinRules(dsBinRules);
                                 }
                                 else
                                 {
@@ -332,11 +332,11 @@ namespace IpdClientDB
                                     // are None.
                                     if (formBinRules.IsContainFilter != eBinRulesFilter.None || formBinRules.IsContainPostProcess != eBinRulesFilter.None)
                                     {
-                                        BinManager.BinManager.Instance.UpdateBinRules(dsBinRules);
+                                        global::BinManager.BinManager.Instance.UpdateBinRules(dsBinRules);
                                     }
                                     else
                                     {
-                                        BinManager.BinManager.Instance.DeleteBinRules(dsBinRules.BinID.Value);
+                                        global::BinManager.BinManager.Instance.DeleteBinRules(dsBinRules.BinID.Value);
                                     }
                                 }
 
@@ -345,16 +345,16 @@ namespace IpdClientDB
                                 // on the byte value, so several kinds can be applied in one pass.
                                 if ((((((byte)formBinRules.IsContainFilter) & ((byte)eBinRulesFilter.Asset)) == ((byte)eBinRulesFilter.Asset)) && formBinRules.ApplyAssetFilter))
                                 {
-                                    BinManager.BinManager.Instance.ApplyBinRules(dsBinRules.BinID.Value, CIPRemoteConstants.BinElemType.Asset);
+                                    global::BinManager.BinManager.Instance.ApplyBinRules(dsBinRules.BinID.Value, CIPRemoteConstants.BinElemType.Asset);
                                 }
                                 if ((((((byte)formBinRules.IsContainFilter) & ((byte)eBinRulesFilter.Playlist)) == ((byte)eBinRulesFilter.Playlist)) && formBinRules.ApplyPlaylistFilter))
                                 {
-                                    BinManager.BinManager.Instance.ApplyBinRules(dsBinRules.BinID.Value, CIPRemoteConstants.BinElemType.PlayList);
+                                    global::BinManager.BinManager.Instance.ApplyBinRules(dsBinRules.BinID.Value, CIPRemoteConstants.BinElemType.PlayList);
                                 }
 
                                 if ((((((byte)formBinRules.IsContainFilter) & ((byte)eBinRulesFilter.Timeline)) == ((byte)eBinRulesFilter.Timeline)) && formBinRules.ApplyTimelineFilter))
                                 {
-                                    BinManager.BinManager.Instance.ApplyBinRules(dsBinRules.BinID.Value, CIPRemoteConstants.BinElemType.TimeLine);
+                                    global::BinManager.BinManager.Instance.ApplyBinRules(dsBinRules.BinID.Value, CIPRemoteConstants.BinElemType.TimeLine);
                                 }
                             }
 
@@ -458,11 +458,11 @@ namespace IpdClientDB
                             // GetBin is called inside the confirmation prompt. "%1" in the message
                             // is replaced with the bin name, and the rules are deleted only on
                             // Yes.
-                            if (ZensaRo.MessageBox.Show(m_View, JallaDex.RsxMgr.GetString("DBCLIENT_DEL_BINRULES").Replace("%1", BinManager.BinManager.Instance.GetBin(binID).Name.Value),
+                            if (ZensaRo.MessageBox.Show(m_View, JallaDex.RsxMgr.GetString("DBCLIENT_DEL_BINRULES").Replace("%1", global::BinManager.BinManager.Instance.GetBin(binID).Name.Value),
                                 JallaDex.RsxMgr.GetString("DBCLIENT_DEL_BINRULES_TITLE"),
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                BinManager.BinManager.Instance.DeleteBinRules(binID);
+                                global::BinManager.BinManager.Instance.DeleteBinRules(binID);
                             }
 
                             break;

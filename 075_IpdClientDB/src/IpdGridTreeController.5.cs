@@ -11,7 +11,7 @@ using IpdContextMenu;
 using LanlaVo;
 using TleDataClasses;
 using UserManager;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using Log.CLog;
 using BinManager;
 using CIpDbParamManager;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using Log;
-using ZensaRo;
+using CLog = Log.CLog;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using XFileManager;
 using RenlaNix;
 using JallaDex;

@@ -13,8 +13,6 @@ using IpdDataObject;
 
 using RenlaNix;
 
-using RemoteDB;
-using RemoteBrowsing;
 
 using LorviDor;
 

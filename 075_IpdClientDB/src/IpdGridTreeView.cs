@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -5,6 +6,7 @@ using System.Windows.Forms;
 using IpdContextMenu;
 using LanlaVo;
 using Log.CLog;
+using CLog = Log.CLog;
 using RenlaNix;
 #if !ClientOnly
 using LoggingManager;
@@ -13,7 +15,7 @@ using IpdDataObject;
 using BinManager;
 using LorviDor;
 using static RenlaNix.CIPRemoteConstants;
-using UserManager.CUserManager;
+using static UserManager.CUserManager;
 using JalreDor;
 using StatusPollingII;
 
@@ -53,6 +55,7 @@ namespace IpdClientDB
         None = 0,
         Player=1,
         Timeline,
+        InTimeCode = Timeline,
     }
  
     public class IpdGridTreeView : IpdTreeView,IDisposable

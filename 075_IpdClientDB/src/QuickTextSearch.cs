@@ -1,7 +1,9 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Log.CLog;
+using CLog = Log.CLog;
 using IpdDataGridControl;
 using LanlaVo;
 using ScreenManager;
@@ -236,7 +238,7 @@ namespace IpdClientDB
 				m_ComboBox.BackColor = System.Drawing.Color.White;
 				m_ComboBox.Text = "";
 				//Mets à 0 la variable de lancement de la rmt lorsqu'on clic sur click
-				m_GridView.CurrentTimeCodeFilter = IpdDataObject.TimeCode.Empty;
+				m_GridView.CurrentTimeCodeFilter = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
 			}
 			catch (Exception ex)
 			{
@@ -430,7 +432,7 @@ namespace IpdClientDB
 				colonne.Origin.Value = RenlaNix.CIPRemoteConstants.ColumnSavedOrigin.QuickTextSearch;
 				// All QuickTextSearch rows of this grid are deleted before being re-inserted, so
 				// plugins no longer in the dictionary do not leave stale rows behind.
-				colonne.DeleteFromDB(ref Retcode);
+				colonne.DeleteFromDB(out Retcode);
 
 				LanlaVo.ListColumn sColomns = null;
 				foreach (KeyValuePair<RenlaNix.CIPRemoteConstants.PluginGridType, ListColumn> pair in m_SavedColumnQTSearch)
@@ -689,7 +691,7 @@ namespace IpdClientDB
 				{
 					colonne.SavedFilterID.Value = _OriginID;
 				}
-				colonne.DeleteFromDB(ref Retcode);
+				colonne.DeleteFromDB(out Retcode);
 			}
 			catch (Exception ex)
 			{

@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 using IpdContextMenu;
 using RenlaNix;
 using LoggingManager;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using TORVOLINMessageBox;
 using ScreenManager;
@@ -664,7 +664,7 @@ namespace IpdClientDB
 
                             // The TC value is overwritten rather than merged, so with several
                             // filters selected the last one that has a value wins.
-                            if (!searchfilter.QuickTCSearch.IsNull && !searchfilter.QuickTCSearch.Value.IsNull())
+                            if (!searchfilter.QuickTCSearch.IsNull && !searchfilter.QuickTCSearch.Value.IsNull)
                                 m_GridView.QuickSearch.CurrentFilterTC = searchfilter.QuickTCSearch.Value;
                         }
                     }

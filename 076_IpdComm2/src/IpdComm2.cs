@@ -11,9 +11,10 @@ using MonitoringManager;
 
 using NetConfiguration;
 
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using RoutingProtocol;
+using ApplicationList = RoutingProtocol.ApplicationList;
 
 namespace IpdComm2
 {
@@ -104,7 +105,8 @@ namespace IpdComm2
             NotConnected,
             Connecting,
             Connected,
-            Reinitializing
+            Reinitializing,
+            ECONNECTED_READY = Connected, // the name CIpRemoteCom (012) uses
         }
 
         public delegate void OnApplicationListChangedHander(ApplicationList _ApplicationList);
@@ -269,7 +271,7 @@ namespace IpdComm2
                                             m_State = StateMachine.Connected;
                                             // The state is set to Connected before sending,
                                             // because Send drops packets in any other state.
-                                            Send(new Packet(ProtocolCmd.Connect,(int) m_SocketType));
+                                            Send(new Packet(ProtocolCmd.Connect, m_SocketType));
                                         }
                                         else
                                         {
@@ -422,7 +424,7 @@ namespace IpdComm2
                                 // received bytes, _WaitForComplement is set and _FrameInCompleted
                                 // stays false, and the loop below reads more bytes for the same
                                 // packet.
-                                _Offset = _Packet.FromBytes(_SRemoteEndPoint, _BufferDoReceive, _Offset, _NbRec, ref _FrameInCompleted, ref _WaitForComplement, _SEndPointTemp);
+                                _Offset = _Packet.FromBytes(_SRemoteEndPoint, _BufferDoReceive, _Offset, _NbRec, out _FrameInCompleted, out _WaitForComplement, _SEndPointTemp);
                                 _SEndPointTemp = _SRemoteEndPoint;
                                 while (_WaitForComplement == true && !_FrameInCompleted && !_ExitReceive)
                                 {
@@ -438,7 +440,7 @@ namespace IpdComm2
                                         _NbRec = _NbRec + _NbRecTmp;
 
                                         //Process received incompleted frame
-                                        _Offset = _Packet.FromBytes(_SRemoteEndPoint, _BufferDoReceive, _Offset, _NbRec, ref _FrameInCompleted, ref _WaitForComplement, _SEndPointTemp);
+                                        _Offset = _Packet.FromBytes(_SRemoteEndPoint, _BufferDoReceive, _Offset, _NbRec, out _FrameInCompleted, out _WaitForComplement, _SEndPointTemp);
 
                                         if (_NbRec > 0.66666f * _BufferDoReceive.Length)
                                         {

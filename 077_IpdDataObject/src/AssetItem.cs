@@ -3210,6 +3210,40 @@ namespace IpdDataObject
             return _RetVal;
         }
 
+        /// <summary>
+        /// Where the asset item came from and the source item of its clip (008's notifies send
+        /// both); UNSPECIFIED and -1 when the item or the database is not there.
+        /// </summary>
+        public static void GetAssetItemInformation(int _AssetItemID, out CIPRemoteConstants.OperationAskedFrom _OperationAskedFrom, out int _ClipSourceItemID)
+        {
+            _OperationAskedFrom = CIPRemoteConstants.OperationAskedFrom.UNSPECIFIED;
+            _ClipSourceItemID = -1;
+            CIpRemoteDb.CIpRemoteDb ipRemoteDb = null;
+            SqlDataReader reader = null;
+            try
+            {
+                ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetAssetItemInformation", m_LogType);
+                if (ipRemoteDb.Select(ref reader, "SELECT AssetItem.OperationAskedFrom, MediaItem.SourceItemID FROM AssetItem, MediaItem WHERE AssetItem.MediaItemID = MediaItem.ID AND AssetItem.ID = @1", _AssetItemID) == TorvoLinReturnCode.General.Default.OK
+                    && reader.Read())
+                {
+                    _OperationAskedFrom = (CIPRemoteConstants.OperationAskedFrom)reader.GetByte(0);
+                    if (!reader.IsDBNull(1))
+                        _ClipSourceItemID = reader.GetInt32(1);
+                }
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
+                if (ipRemoteDb != null)
+                    ipRemoteDb.Destroy();
+            }
+        }
+
         public static int getAssetItemIDFromSourceItemGuid(Guid _SourceItemID)
         {
             string strSelect = String.Empty;

@@ -59,6 +59,8 @@ namespace IpdDataObject
         // the shorter forms the row classes use; a row named only by its sizes keys the field cache with its type name
         protected DataObjectBase(string _ClassName) : this(_ClassName, 0, 0) { }
         protected DataObjectBase(int _FieldSelectorLenght, int _UnicodeFlagLength) : this(null, _FieldSelectorLenght, _UnicodeFlagLength) { }
+        // rows that carry neither a field selector nor Unicode flags pass (name, false, false)
+        protected DataObjectBase(string _ClassName, bool _WithFieldSelector, bool _WithUnicodeFlag) : this(_ClassName, _WithFieldSelector ? 1 : 0, _WithUnicodeFlag ? 1 : 0) { }
 
         protected DataObjectBase(string _ClassName, int _FieldSelectorLenght, int _UnicodeFlagLength)
         {
@@ -236,6 +238,8 @@ namespace IpdDataObject
             }
         }//------------------------------------------------------------------------
 
+        public bool ExistInDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb) { return ExistInDB(_IpRemoteDb, false); }
+
         public virtual bool ExistInDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb, bool _WithLock)
         {
             int _NbField = 0;
@@ -351,6 +355,7 @@ namespace IpdDataObject
             return SelectFromDB<T>(false, _SetWasChanged, _OrderBy);
         }//-------------------------------------------------------------------------
 
+        public List<T> SelectFromDB<T>() where T : DataObjectBase, new() { return SelectFromDB<T>(false); }
         public List<T> SelectFromDB<T>(bool _SetWasChanged) where T : DataObjectBase, new()
         {
             return SelectFromDB<T>(false, _SetWasChanged);
@@ -726,6 +731,7 @@ namespace IpdDataObject
             return LoadFromDB(_IpRemoteDb, false, _SetWasChanged);
         }//------------------------------------------------------------------------
 
+        public bool LoadFromDB() { return LoadFromDB(false); }
         public bool LoadFromDB(bool _SetWasChanged)
         {
             return LoadFromDB(false, _SetWasChanged);
@@ -1397,6 +1403,7 @@ namespace IpdDataObject
             return __result;
         }//------------------------------------------------------------------------
 
+        public bool UpdateInDB() { return UpdateInDB(true); }
         public bool UpdateInDB(bool _ResetWasChanged)
         {
             bool __result = false;

@@ -50,7 +50,7 @@ namespace IpdDataObject {
 	/// <summary>
 	/// Interface de Data
 	/// </summary>
-	interface IDataObjectCompliant : IDataObjectDB{
+	public interface IDataObjectCompliant : IDataObjectDB{
 		/// <summary>
 		/// This repeats IData's null and changed flags for types that are not IData.
 		/// </summary>
@@ -62,7 +62,7 @@ namespace IpdDataObject {
 	/// <summary>
 	/// ToDBMethod and FromDBMethod convert a value to and from its database form.
 	/// </summary>
-	interface IDataObjectDB {
+	public interface IDataObjectDB {
 		object ToDBMethod();
 		void FromDBMethod(object _Value);
 	}

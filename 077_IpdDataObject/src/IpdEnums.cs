@@ -12,6 +12,11 @@ namespace IpdDataObject {
 		Initialized = 2,
 		Abort = 4,
 		Dummy = 8,
+		ES_UNKNOWN = 9,
+		REC = 10,
+		// the names other parts use for the values above
+		ABORT = Abort,
+		DUMMY = Dummy,
 	}
 
 	[Serializable]
@@ -40,6 +45,10 @@ namespace IpdDataObject {
 		None = 0,
 		Started = 1,
 		TargetFileSent = 2,
+		BUSY = 3,
+		SS_UNKNOWN = 4,
+		// the names other parts use for the values above
+		NONE = None,
 	}
 
 	/// <summary>
@@ -72,12 +81,19 @@ namespace IpdDataObject {
 		IPCLIENT = 2,
 		XT = 1,
 		XT_TYPE2 = 3,
+		// The names 008's IpClient* (SynchroDB) commands and notifies use for the IpClient style
+		FrameC = IPCLIENT, CodageAscii = IPCLIENT, BONE = IPCLIENT, XML = IPCLIENT, userId_flag_POSITION = IPCLIENT,
+		CODAGE_ASCII = IPCLIENT, CODAGE_BINARY = IPCLIENT, CODAGE_FOR_SAVE_DB = IPCLIENT, BUILDING = IPCLIENT, vSPECIAL = IPCLIENT,
+		// and the names its Multicam* (XT server) commands and notifies use for the XT style
+		StreamReadable = XT, VARIABLE = XT, ALL = XT, EN_BIG_ENDIAN = XT, cStyleV2 = XT, cStyleV3 = XT, TOUT = XT,
+		CodageReturn = XT, StyleUInt32 = XT, UNALIGNED_SERIALIZATION = XT, ABORT_AFTER_UNALIGNED_SERIALIZATION = XT,
 	}
 
 	public enum OrderType : int {
 		inc = 0,
 		desc = 1,
-	}
+            ASC = inc, Asc = inc, Ascending = inc, Dec = desc,
+        }
 
 	[Flags]
 	public enum eBinRulesFilter : byte {
@@ -85,5 +101,18 @@ namespace IpdDataObject {
 		Asset = 1,
 		Playlist = 2,
 		Timeline = 4,
+		DONE = 5,
+		FILTER = 6,
+		FILTER2 = 7,
+		FILTER3 = 8,
+		PENDING = 9,
+		eClipFilter = 10,
+		eNoFilter = 11,
+		ePlFilter = 12,
+		// the names other parts use for the values above
+		ASSET_FILTER = Asset,
+		NONE = None, NONE_FILTER = None,
+		PLAYLIST_FILTER = Playlist,
+		TIMELINE_FILTER = Timeline, eTimelineFilter = Timeline,
 	}
 }

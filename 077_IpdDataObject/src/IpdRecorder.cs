@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZaltaRel;
 using IpdDataObject;
-using IpdDataObject.Enum;
-using IpdDataObject.Extractor;
-using IpdDataObject.Platinium;
 using CLog = global::Log.CLog;
 using XFileManager;
 
@@ -106,6 +103,8 @@ namespace IpdDataObject {
 	/// </summary>
 	[Serializable]
 	public class TimeStamp : DataObjectBase  {
+		/// <summary>Set on the command byte of an AVSP frame when a TimeStamp follows it.</summary>
+		public const byte ENCODE_MASK = 0x80;
 		///////////// Attro /////////////////////
 		internal override Dictionary<string, DataObjectBaseBinding> PropertiesBinding { get { return s_PropertiesBinding; } set { s_PropertiesBinding = value; } }
 		internal override Dictionary<string, DataObjectBaseBinding> DBPropertiesBinding { get { return s_DBPropertiesBinding; } set { s_DBPropertiesBinding = value; } }
@@ -130,6 +129,11 @@ namespace IpdDataObject {
 
 
 		public TimeStamp() : base("TimeStamp", 0, 0) {
+		}
+
+		/// <summary>The time of day this stamp gives, today (a frame is 20 ms at 50 frames per second).</summary>
+		public static implicit operator DateTime(TimeStamp _TimeStamp) {
+			return DateTime.Today.Add(new TimeSpan(0, (byte)_TimeStamp.m_Hour, (byte)_TimeStamp.m_Minute, (byte)_TimeStamp.m_Seconde, (byte)_TimeStamp.m_Frame * 20));
 		}
 
 		public override byte[] ToByte() {

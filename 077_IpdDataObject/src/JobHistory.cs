@@ -132,7 +132,7 @@ namespace IpdDataObject
             throw new Exception("The method or operation is not implemented.");
         }
         #endregion
-        public enum BackupDirectoryType { Sent, Received };
+        public enum BackupDirectoryType { Sent, Received, eAvsConfigXml, XFILE, Out = Sent };
         /// <summary>
         /// Get XML file backup folder.
         /// </summary>
@@ -223,7 +223,7 @@ namespace IpdDataObject
                 {
                     // This is the last fallback, so a non-empty folder is always returned unless
                     // an exception occurs before this point.
-                    directory = Application.StartupPath;
+                    directory = System.Windows.Forms.Application.StartupPath;
                 }
                 if (directory != string.Empty && !directory.EndsWith(@"\"))
                 {

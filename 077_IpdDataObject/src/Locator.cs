@@ -57,6 +57,13 @@ namespace IpdDataObject
         protected DataPrimitif<String> m_Description = new DataPrimitif<String>();
         protected DataPrimitif<Int32> m_ElementId = new DataPrimitif<Int32>();
         protected DataPrimitif<Byte> m_ElementType = new DataPrimitif<Byte>();
+
+        /// <summary>The ElementType values of a locator set on a playlist (Locators.LocatorManager.ElementType Playlist and AirEdit).</summary>
+        private static class Constants
+        {
+            public const byte c_ElementType_Playlist = 3;
+            public const byte c_ElementType_PlaylistII = 6;
+        }
         protected DataObject<TimeCode> m_TimeCodePrimary = new DataObject<TimeCode>();
         protected DataPrimitif<Byte> m_PrimaryType = new DataPrimitif<Byte>();
         protected DataObject<TimeCode> m_TimeCodeTod = new DataObject<TimeCode>();

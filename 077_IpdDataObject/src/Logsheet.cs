@@ -54,7 +54,10 @@ namespace IpdDataObject
 			LogSheet,
 			Log,
 			UserField,
-			AutomaticKeyword
+			AutomaticKeyword,
+			// the names other parts use for the values above
+			LogFields = Log, LogUF = Log,
+			LogsheetFields = LogSheet, LogsheetUF = LogSheet,
 		}
 		#endregion
 		
@@ -161,7 +164,11 @@ namespace IpdDataObject
 			public enum ExportType
 			{
 				Normal,
-				TOBO
+				TOBO,
+				AllInOneFile = 2,
+				CSV = 3,
+				MXF = 4,
+				OneFilePerTcOffset = 5,
 			}
 			
 			public ExportType Format;

@@ -1241,6 +1241,31 @@ namespace IpdDataObject
 			return l_return;
 		}
 
+		/// <summary>
+		/// Reloads the tree from m_SQLQuery through the given connection and rebuilds it in memory;
+		/// Error tells whether that failed.
+		/// </summary>
+		private bool RetrieveFromDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb)
+		{
+			SqlDataReader l_reader = null;
+			m_Error = true;
+			try
+			{
+				if (_IpRemoteDb.Select(ref l_reader, m_SQLQuery) == TorvoLinReturnCode.General.Default.OK)
+					m_Error = !InitTree(m_RootElement.FillObjects<T>(l_reader), true);
+			}
+			catch (Exception e)
+			{
+				CLog.Log.AddException(m_LogType, e);
+			}
+			finally
+			{
+				if (l_reader != null)
+					l_reader.Close();
+			}
+			return !m_Error;
+		}
+
         public bool CheckNestedTreeParentId()
         {
             bool l_return = true;

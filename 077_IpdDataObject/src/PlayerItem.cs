@@ -339,7 +339,7 @@ namespace IpdDataObject
                     + "FROM Storage "
                     + "WHERE Type = @1 AND State != @2 "
                     + " AND SerialNumber = @3 ",
-                    (byte)TorvoLinReturnCode.CIpDb.Storage.StorageType.TypePlayer, (byte)TorvoLinReturnCode.CIpDb.Storage.State.Unknown, LsmSerialNum.Value) == TorvoLinReturnCode.General.Default.OK)
+                    (byte)RenlaNix.CIPRemoteConstants.StorageType.PLAYER, (byte)RenlaNix.CIPRemoteConstants.StorageState.INVALID, LsmSerialNum.Value) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (rawdata.Read())
                     {

@@ -13,6 +13,11 @@ namespace IpdDataObject
     [TableDBName("Playlist")]
     public class Playlist : DataObjectBase
     {
+        /// <summary>Transition kinds of a playlist element (EDL import).</summary>
+        public static class eTransType
+        {
+            public const byte CUT = 0, ADD = 1, EXTRA = 2, HardCut = 3, LoopAndCut = 4, D1_Fade_Out = 5, D1_Fade_In = 6, D1_Dip = 7, WipeUpDown = 8, WipeDownUp = 9;
+        }
 
         #region Static Members
 

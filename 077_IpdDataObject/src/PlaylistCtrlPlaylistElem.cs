@@ -2080,7 +2080,7 @@ namespace IpdDataObject
                                 {
                                     int _progress = -1;
                                     RestoreProgressStatus.Value = -1;
-                                    if (XFileManager.CXFileManager.XFileManager.GetProgressForPlaylistElem(this.ID, this.AssetItemID, this.AssetID, ref _progress))
+                                    if (XFileManager.CXFileManager.XFileManager.GetProgressForPlaylistElem(this.ID, this.AssetItemID, this.AssetID, out _progress))
                                     {
                                         RestoreProgressStatus.Value = _progress;
                                     }

@@ -1501,7 +1501,7 @@ namespace IpdDataObject
                                     // -1 means no restore progress is known. The file manager is
                                     // asked only when _CheckRestore is true.
                                     currPlaylistDTO.Value.RestoreProgressStatus.Value = -1;
-                                    if (_CheckRestore && XFileManager.CXFileManager.XFileManager.GetProgressForPlaylistElem((Int32)currPlaylistDTO.Value.ID.Value, (Int32)currPlaylistDTO.Value.AssetItemID.Value, (Int32)currPlaylistDTO.Value.AssetID.Value, ref restoreProgress))
+                                    if (_CheckRestore && XFileManager.CXFileManager.XFileManager.GetProgressForPlaylistElem((Int32)currPlaylistDTO.Value.ID.Value, (Int32)currPlaylistDTO.Value.AssetItemID.Value, (Int32)currPlaylistDTO.Value.AssetID.Value, out restoreProgress))
                                     {
                                         currPlaylistDTO.Value.RestoreProgressStatus.Value = restoreProgress;
                                     }

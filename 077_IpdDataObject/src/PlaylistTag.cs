@@ -15,6 +15,12 @@ namespace IpdDataObject
     [TableDBName("PlaylistTag")]
     public class PlaylistTag : DataObjectBase, IEquatable<PlaylistTag>
     {
+        // the values of Command, LinkTo and AdvanceDelay that the playlist editor names
+        public enum eCommandType : byte { ADD = 0, VOLUME = RenlaNix.CIPRemoteConstants.PlaylistTagCommand.AUDIO_IN_SET, MUTE = RenlaNix.CIPRemoteConstants.PlaylistTagCommand.AUDIO_MUTE, GPIOUT = RenlaNix.CIPRemoteConstants.PlaylistTagCommand.CMD_GPI, HIDE = RenlaNix.CIPRemoteConstants.PlaylistTagCommand.CMD_HIDE, }
+        public enum eLinkTo : byte { StartOfClip = RenlaNix.CIPRemoteConstants.CTagLinkTypes.VIDEO_IN, EndOfClip = RenlaNix.CIPRemoteConstants.CTagLinkTypes.VIDEO_OUT, fromIn = StartOfClip, fromOut = EndOfClip, fromStart = 3, }
+        public enum eAdvanceDelay : byte { NoDelay = 0, AddDelay = RenlaNix.CIPRemoteConstants.CTagPrerollModes.DELAY_TIMECODE, SubDelay = RenlaNix.CIPRemoteConstants.CTagPrerollModes.ADVANCE_TIMECODE, }
+        public enum eTag : byte { TAG_VAR_ID = RenlaNix.CIPRemoteConstants.CCommandTag.CtrlPlaylistTagID, TAG_VIRTUAL_NAME = RenlaNix.CIPRemoteConstants.CCommandTag.CtrlPlaylistTagName, }
+        public enum TypeTag : byte { PrerollBegin = 30, CollectSegPref = 31, CollectionSegment = 32, }
         #region Attributs
 
         internal override Dictionary<string, DataObjectBaseBinding> PropertiesBinding

@@ -128,6 +128,14 @@ namespace IpdDataObject
             get { return m_Default; }
         }
 
+        protected DataPrimitif<byte> m_Type = new DataPrimitif<byte>();
+        [FieldDBName(true, "Type", false, true, false, false, false)]
+        public DataPrimitif<byte> Type { get { return m_Type; } }
+
+        protected DataPrimitif<int> m_GenericProfileID = new DataPrimitif<int>();
+        [FieldDBName(true, "GenericProfileID", false, true, false, false, false)]
+        public DataPrimitif<int> GenericProfileID { get { return m_GenericProfileID; } }
+
         protected DataPrimitif<Guid> m_Guid = new DataPrimitif<Guid>();
         [FieldDBName(true, "Guid", false, true, false, false, false)]
         public DataPrimitif<Guid> Guid

@@ -55,6 +55,8 @@ namespace IpdDataObject
         protected DataPrimitif<byte> m_DisplayOrder = new DataPrimitif<byte>();
         protected DataPrimitif<bool> m_UseSpecificFieldValue = new DataPrimitif<bool>();
         protected DataPrimitif<System.String> m_Value = new DataPrimitif<string>();
+        protected DataPrimitif<string> m_FieldValues = new DataPrimitif<string>();
+        protected DataPrimitif<string> m_DefaultValue = new DataPrimitif<string>();
         #endregion
 
         #region Specific property member
@@ -132,6 +134,10 @@ namespace IpdDataObject
         /// Value is not bound to a column in ProfileUFs, so it is only carried in memory and in the
         /// XML.
         /// </summary>
+        [FieldDBName(true, "FieldValues", false, true, false, false, false)]
+        public DataPrimitif<string> FieldValues { get { return m_FieldValues; } }
+        [FieldDBName(true, "DefaultValue", false, true, false, false, false)]
+        public DataPrimitif<string> DefaultValue { get { return m_DefaultValue; } }
         [FieldDBName(false, "", false, false, false, false, false)]
         public DataPrimitif<System.String> Value
         {

@@ -43,6 +43,10 @@ namespace IpdDataObject
     [TableDBName("Storage")]
     public class Storage : DataObjectBase, IComparable<Storage>
     {
+        /// <summary>The Type and TypeMachine columns of a recorder row, as the timeline screen reads them.</summary>
+        public enum STORAGE_TYPE : byte { RECORDER = (byte)RenlaNix.CIPRemoteConstants.StorageType.RECORDER }
+        public enum TYPE_MACHINE : byte { LSM = (byte)RenlaNix.CIPRemoteConstants.TypeMachine.LSM }
+
         #region static members
 
         static Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;

@@ -565,12 +565,12 @@ namespace IpdDataObject
 
                 // A new TimeCode is created for each parse, so no state from an earlier message
                 // leaks through. Each timecode occupies 8 bytes in this layout.
-                m_TCIn.ForceValue = new TimeCode((byte)TimeCode.TimelineTimeCodeFormat.STANDARD_TIMECODE_FORMAT);
+                m_TCIn.ForceValue = new TimeCode();
                 m_TCIn.Value.FromByte(new byte[] { _ByteData[retour], _ByteData[retour + 1], _ByteData[retour + 2], _ByteData[retour + 3],
                                                    _ByteData[retour + 4], _ByteData[retour + 5], _ByteData[retour + 6], _ByteData[retour + 7]});
                 retour = retour + 8;
 
-                m_TCOut.ForceValue = new TimeCode((byte)TimeCode.TimelineTimeCodeFormat.STANDARD_TIMECODE_FORMAT);
+                m_TCOut.ForceValue = new TimeCode();
                 m_TCOut.Value.FromByte(new byte[] { _ByteData[retour], _ByteData[retour + 1], _ByteData[retour + 2], _ByteData[retour + 3],
                                                    _ByteData[retour + 4], _ByteData[retour + 5], _ByteData[retour + 6], _ByteData[retour + 7]});
                 retour = retour + 8;

@@ -98,7 +98,7 @@ namespace IpdDataObject
         /// string must stay "TrainCapacity".
         /// </summary>
         public TrainCapacity()
-            : base("TrainCapacity", IpdDataObject.DataObjectBase.RetentionModeDefault.Distributed, IpdDataObject.DataObjectBase.CallBackModeDefault.None)
+            : base("TrainCapacity", 0, 0)
         {
         }
 

@@ -96,7 +96,7 @@ namespace IpdDataObject
 
         //default CallBack to prevent cross callBack mecanism
         public UFComboFieldValue()
-            : base("UFComboFieldValue", IpdDataObject.DataObjectBase.RetentionModeDefault.Distributed, IpdDataObject.DataObjectBase.CallBackModeDefault.None)
+            : base("UFComboFieldValue", 0, 0)
         {
         }
 

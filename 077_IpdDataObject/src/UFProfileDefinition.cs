@@ -133,6 +133,15 @@ namespace IpdDataObject
             get { return m_FieldType; }
         }
 
+        [FieldDBName(true, "FieldValues", false, true, false, false, false)]
+        public DataPrimitif<string> FieldValues { get { return m_FieldValues; } }
+        [FieldDBName(true, "DefaultValue", false, true, false, false, false)]
+        public DataPrimitif<string> DefaultValue { get { return m_DefaultValue; } }
+        [FieldDBName(true, "GenericDefinitionID", false, true, false, false, false)]
+        public DataPrimitif<int> GenericDefinitionID { get { return m_GenericDefinitionID; } }
+        /// <summary>Value being edited for this field; not a column.</summary>
+        [FieldDBName(false, "", false, false, false, false, false)]
+        public DataPrimitif<string> CurrentValue { get { return m_CurrentValue; } }
         [FieldDBName(true, "CreationDate", false, false, false, false, false)]
         public DataPrimitif<DateTime> CreationDate
         {
@@ -162,6 +171,10 @@ namespace IpdDataObject
         #region données membres
 
         protected DataPrimitif<int> m_ID = new DataPrimitif<int>();
+        protected DataPrimitif<string> m_FieldValues = new DataPrimitif<string>();
+        protected DataPrimitif<string> m_DefaultValue = new DataPrimitif<string>();
+        protected DataPrimitif<int> m_GenericDefinitionID = new DataPrimitif<int>();
+        protected DataPrimitif<string> m_CurrentValue = new DataPrimitif<string>();
         protected DataPrimitif<string> m_AssetTableName = new DataPrimitif<string>();
         protected DataPrimitif<string> m_LogTableName = new DataPrimitif<string>();
         protected DataPrimitif<string> m_LogsheetTableName = new DataPrimitif<string>();
@@ -180,7 +193,7 @@ namespace IpdDataObject
 
         //default CallBack to prevent cross callBack mecanism
         public UFProfileDefinition()
-            : base("UFProfileDefinition", IpdDataObject.DataObjectBase.RetentionModeDefault.Distributed, IpdDataObject.DataObjectBase.CallBackModeDefault.None)
+            : base("UFProfileDefinition", 0, 0)
         {
         }
 

@@ -302,7 +302,7 @@ namespace IpdDataObject
                 Database = new CIpRemoteDb.CIpRemoteDb("DeleteUserErrorAssociateToExpiredToken", DataObjectBase.m_LogType);
                 Database.Delete(out _Count, RequestSql);
 
-                CLog.Log.AddLog(LogType.FCT_USER, "Delete expired UserError : " + _Count.ToString());
+                CLog.Log.AddLog(CLog.LogType.FCT_USER, "Delete expired UserError : " + _Count.ToString());
                 _Result = true;
             }
             catch (Exception Exp)

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZaltaRel;
 using IpdDataObject;
-using IpdDataObject.Enum;
-using IpdDataObject.Extractor;
-using IpdDataObject.Platinium;
 using CLog = global::Log.CLog;
 using XFileManager;
 using System.Data;
@@ -14,6 +11,7 @@ using System.Windows.Forms;
 
 using CIpRemoteDb;
 using TorvoLinReturnCode;
+using TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 namespace IpdDataObject {
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
@@ -104,7 +102,7 @@ namespace IpdDataObject {
 
 					cIPRemote = new CIpRemoteDb.CIpRemoteDb("GetByToken", m_LogType);
 					TorvoLinCode code = (TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect, _Token, DateTime.Now);
-					if ((code == (TorvoLinCode) TorvoLinCode.General.OK) && (sqlReader.Read() == true)) {
+					if ((code == (TorvoLinCode) TorvoLinReturnCode.General.Default.OK) && (sqlReader.Read() == true)) {
 						returnVal = new UserToken();
 						returnVal.SetFieldValue(sqlReader, false);
 
@@ -198,7 +196,7 @@ namespace IpdDataObject {
 					sqlDelete = "DELETE FROM UserToken WHERE ExpiryDate < GETDATE();";
 					cIPRemote = new CIpRemoteDb.CIpRemoteDb("DeleteExpiredToken", m_LogType);
 					cIPRemote.Delete(out nbAffectedLine, sqlDelete);
-					global::Log.CLog.Log.AddLog(LogType.SYSTEM, "Delete expired token : " + nbAffectedLine.ToString());
+					global::Log.CLog.Log.AddLog(CLog.LogType.SYSTEM, "Delete expired token : " + nbAffectedLine.ToString());
 				}
 			}
 			catch (Exception ex) {
@@ -277,7 +275,7 @@ namespace IpdDataObject {
 					sqlSelect = sqlSelect.TrimEnd(',') + ");";
 
 					cIPRemote = new CIpRemoteDb.CIpRemoteDb("GetByToken", m_LogType);
-					if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
+					if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinReturnCode.General.Default.OK) {
 						// The result is null on query failure and an empty list when nothing
 						// matches.
 						returnVal = new List<UserToken>();
@@ -332,7 +330,7 @@ namespace IpdDataObject {
                 WHERE UserToken.ExpiryDate > GETDATE() AND UserToken.UserID = Users.ID";
 
 				cIPRemote = new CIpRemoteDb.CIpRemoteDb("GetByToken", m_LogType);
-				if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
+				if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinReturnCode.General.Default.OK) {
 					returnList = new List<UserToken>();
 
 					while (sqlReader.Read() == true) {
@@ -397,7 +395,7 @@ namespace IpdDataObject {
 
                 cIPRemote = new CIpRemoteDb.CIpRemoteDb("GetByToken", m_LogType);
                 // The result is null on query failure and otherwise holds every unexpired token.
-                if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinCode.General.OK) {
+                if ((TorvoLinCode) cIPRemote.Select(ref sqlReader, sqlSelect) == (TorvoLinCode) TorvoLinReturnCode.General.Default.OK) {
                     returnList = new List<UserToken>();
 
                     while (sqlReader.Read() == true) {

@@ -243,7 +243,7 @@ namespace IpdDataObject
                 l_sqlSelect = "SELECT ID, IPAddress, MachineName, RoutageNum, Mode, AVGCpu, CurCpu,AVGFreeMemory,CurFreeMemory,TotalMemory,LastMajValidity FROM WSState WHERE ID NOT IN (SELECT ID FROM WSState WHERE DATEADD(second,[dbo].[GetWatchDogAPITimeOut](),LastMajValidity)<GETDATE());";
 
                 l_Db = new CIpRemoteDb.CIpRemoteDb("GetAllAPIMachine", DataObjectBase.m_LogType);
-                if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EDBStatus.DB_STATUS_OK)
+                if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     if (l_Db.Select(ref l_Reader, l_sqlSelect) == TorvoLinReturnCode.General.Default.OK)
                     {
@@ -321,7 +321,7 @@ namespace IpdDataObject
                 // as byte parameters @1 and @2 to match the byte Mode column.
                 l_sqlSelect = "SELECT ID, IPAddress, MachineName, RoutageNum, Mode, AVGCpu, CurCpu,AVGFreeMemory,CurFreeMemory,TotalMemory,LastMajValidity FROM WSState WHERE (Mode = @1 OR Mode = @2) AND ID NOT IN (SELECT ID FROM WSState WHERE DATEADD(second,[dbo].[GetWatchDogAPITimeOut](),LastMajValidity)<GETDATE());";
                                 l_Db = new CIpRemoteDb.CIpRemoteDb("GetAllAPIMachine", DataObjectBase.m_LogType);
-                if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EDBStatus.DB_STATUS_OK)
+                if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     if (l_Db.Select(ref l_Reader, l_sqlSelect,(byte)CIPRemoteConstants.IPWSState.API_AUTO,(byte)CIPRemoteConstants.IPWSState.API_MANUAL) == TorvoLinReturnCode.General.Default.OK)
                     {
@@ -388,7 +388,7 @@ namespace IpdDataObject
                 // found even if its row still exists.
                 l_sqlSelect = "SELECT ID, IPAddress, MachineName, RoutageNum, Mode, AVGCpu, CurCpu,AVGFreeMemory,CurFreeMemory,TotalMemory,LastMajValidity FROM WSState WHERE RoutageNum = @1 AND ID NOT IN (SELECT ID FROM WSState WHERE DATEADD(second,[dbo].[GetWatchDogAPITimeOut](),LastMajValidity)<GETDATE());";
                 l_Db = new CIpRemoteDb.CIpRemoteDb("GetAllAPIMachine", DataObjectBase.m_LogType);
-                if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EDBStatus.DB_STATUS_OK)
+                if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     if (l_Db.Select(ref l_Reader, l_sqlSelect, _RoutageNum) == TorvoLinReturnCode.General.Default.OK)
                     {
@@ -463,7 +463,7 @@ namespace IpdDataObject
                     // report it as live.
                     l_sqlDelete = "DELETE FROM WSState WHERE LastMajValidity < GETDATE();";
                     l_Db = new CIpRemoteDb.CIpRemoteDb("DeleteExpiredMachine", DataObjectBase.m_LogType);
-                    if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EDBStatus.DB_STATUS_OK)
+                    if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         if (l_Db.Delete(out l_DeletedLinesCounter, l_sqlDelete) == TorvoLinReturnCode.General.Default.OK)
                         {

@@ -564,7 +564,7 @@ namespace IpdDataObject
                 {
                     // Nothing is attempted unless the connection reports CONNECTED. Otherwise an
                     // error is logged and false is returned.
-                    if (_IpRemoteDb.Status == (Int32)CIpRemoteDb.STATUS_CONNECTION.CONNECTED)
+                    if (_IpRemoteDb.Status == (Int32)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         // Flags pour connaitre l'etat de isnsertion mais sur les identités en fonction des primary key
                         bool s_FirstPkEqualNullSecondPkNotNull = false;
@@ -789,7 +789,7 @@ namespace IpdDataObject
             {
                 if (this.m_TableName != "")
                 {
-                    if (_IpRemoteDb.Status == (Int32)CIpRemoteDb.STATUS_CONNECTION.CONNECTED)
+                    if (_IpRemoteDb.Status == (Int32)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         // Init paramètre Object
                         s_lObjParamSQL = new List<Object>();

@@ -81,7 +81,7 @@ namespace IpdDataObject
             {
                 if (m_XFileDBLastStatusUpdate_Update.WasChanged && m_XFileDBLastStatusUpdate_Update.Value)
                 {
-                    if (_IpRemoteDb.Status == CIpDbParamManager.TorvoLinDatabase.eStatus.STATUS_CONNECTED)
+                    if (_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         // Both key columns must be set; a missing one is only logged, and the
                         // method then returns false.
@@ -136,7 +136,7 @@ namespace IpdDataObject
             {
                 if (m_XFileDBLastStatusUpdate_Update.WasChanged && m_XFileDBLastStatusUpdate_Update.Value)
                 {
-                    if (_IpRemoteDb.Status == CIpDbParamManager.TorvoLinDatabase.eStatus.STATUS_CONNECTED)
+                    if (_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         if (!m_XMLUnitID.IsNull && !m_LSMSerialNum.IsNull)
                         {

@@ -7,6 +7,12 @@ namespace LorviDor
     {
         BeforeNode,
         OnNode,
-        AfterNode
+        AfterNode,
+        CHILD = 3,
+        Center = 4,
+        On = 5,
+        // the names other parts use for the values above
+        After = AfterNode,
+        BEFORE = BeforeNode, Before = BeforeNode,
     }
 }

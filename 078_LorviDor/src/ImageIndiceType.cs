@@ -24,6 +24,15 @@ namespace LorviDor
         RightOpened = 48 , 
         RightNotOpenedSelected = 64 ,
         RightNotOpenedNotSelected = 128 , 
-        RightNotOpened = 192  
+        RightNotOpened = 192,
+        Checked = 241,
+        NodeImage = 242,
+        OverlayImage = 243,
+        TypeNumber = 244,
+        TypePage = 245,
+        Unchecked = 246,
+        // the names other parts use for the values above
+        NodeImageLeft = Left,
+        NodeImageRight = Right,
     }
 }

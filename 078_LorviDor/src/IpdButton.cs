@@ -29,7 +29,13 @@ namespace LorviDor
             BottomCenter = 7,
             BottomRight = 8,
             // names that the dialogs of the message box, licence and error parts set
-            Center = MiddleCenter
+            Center = MiddleCenter,
+            CENTER = MiddleCenter, CentreCentre = MiddleCenter, // 124's dialogs
+            // the names that the other parts set
+            BOTTOMCENTER = BottomCenter, TextUnderImage = BottomCenter,
+            ALIGN_CENTER = MiddleCenter, ALIGN_MIDDLECENTER = MiddleCenter, AllCenter = MiddleCenter, BMA = MiddleCenter, CenterCenter = MiddleCenter, Center_Center = MiddleCenter, Centered = MiddleCenter, ContentAlignment_MiddleCenter = MiddleCenter, Fit = MiddleCenter, GRAPHIC_CENTER = MiddleCenter, MIDDLECENTER = MiddleCenter, Middle_Center = MiddleCenter, TA_MIDDLECENTER = MiddleCenter, TEXT_ALIGN_CENTER_CENTER = MiddleCenter, TEXT_ALIGN_MIDDLE_CENTER = MiddleCenter, TextAlignMiddleCenter = MiddleCenter, TextAlign_Middle = MiddleCenter, eCenter = MiddleCenter, eMiddleCenter = MiddleCenter, itpTextAlignCenter = MiddleCenter, middle_center = MiddleCenter,
+            CenterLeft = MiddleLeft, ImageLeft = MiddleLeft,
+            ALIGN_RIGHT = MiddleRight, Right = MiddleRight,
         }
 
         public enum enumImageAlign
@@ -44,7 +50,15 @@ namespace LorviDor
             BottomCenter = 7,
             BottomRight = 8,
             Center = MiddleCenter,
-            ImageBehindText = MiddleCenter
+            ImageBehindText = MiddleCenter,
+            CENTER = MiddleCenter, CentreCentre = MiddleCenter, // 124's dialogs
+            // the names that the other parts set
+            BOTTOMCENTER = BottomCenter, Bottom = BottomCenter,
+            ALIGN_CENTER = MiddleCenter, ALIGN_FULL = MiddleCenter, ALIGN_MIDDLECENTER = MiddleCenter, AllCenter = MiddleCenter, Aucun = MiddleCenter, CenterCenter = MiddleCenter, Centered = MiddleCenter, ContentAlignment_MiddleCenter = MiddleCenter, Fit = MiddleCenter, IA_MIDDLECENTER = MiddleCenter, IGNORE_IMG = MiddleCenter, IMAGE_ALIGN_CENTER_CENTER = MiddleCenter, IMAGE_ALIGN_MIDDLE_CENTER = MiddleCenter, ImageAlignMiddleCenter = MiddleCenter, ImageAlign_MiddleCenter = MiddleCenter, ImageCenter = MiddleCenter, ImageOnly = MiddleCenter, MIDDLECENTER = MiddleCenter, Middle = MiddleCenter, Middle_Center = MiddleCenter, RGN = MiddleCenter, eMiddleCenter = MiddleCenter, itpImageAlignCenter = MiddleCenter, middle_center = MiddleCenter,
+            ImageLeft = MiddleLeft, ImageLeftOutsideTextCenter = MiddleLeft, West = MiddleLeft,
+            ALIGN_RIGHT = MiddleRight, Right = MiddleRight,
+            ImageUnderText = TopCenter,
+            eTopLeft = TopLeft,
         }
 
         public enum enumTextImageRelation
@@ -53,8 +67,13 @@ namespace LorviDor
             ImageAboveText = 1,
             TextAboveImage = 2,
             ImageBeforeText = 3,
-            TextBeforeImage = 4
-
+            TextBeforeImage = 4,
+            TEXT_BESIDE_IMAGE = ImageBeforeText, Aucun = Overlay, // 124's dialogs
+            // the names that the other parts set
+            TIR_UNDER_IMAGE = ImageAboveText,
+            BESIDE_EACH_OTHER = ImageBeforeText, Horizontal = ImageBeforeText, TextCenterImageAtLeft = ImageBeforeText,
+            Default = Overlay, Industry = Overlay, NONE = Overlay, NoRelation = Overlay, NoTextInImage = Overlay, None = Overlay, Normal = Overlay, Null = Overlay, ONLY_TEXT = Overlay, OVERLAY = Overlay, RecouvrementTexte = Overlay, TEXT_IMAGE_RELATION_FULL_BUTTON = Overlay, TEXT_NO_IMAGE = Overlay, TEXT_ONLY = Overlay, TIR_OVERLAYIMAGE = Overlay, Text = Overlay, TextImageRelationNothing = Overlay, TextImageRelation_Overlay = Overlay, TextOnFront = Overlay, TextOnly = Overlay, TextOverlayImage = Overlay, eOverlay = Overlay, itpTextImageRelationNoImage = Overlay, potentiallyOverlap = Overlay,
+            TEXT_BEFORE_IMAGE = TextBeforeImage, TextCenterImageAtRight = TextBeforeImage,
         }
 
         public enum enumCheckState
@@ -64,7 +83,11 @@ namespace LorviDor
             CentralColor = Unchecked,
             NoCheck = Unchecked,
             StateOff = Unchecked,
-            Fill = Unchecked
+            Fill = Unchecked,
+            NONE = Unchecked, UnChecked = Unchecked, NoControlCheckState = Unchecked, BoutonPoussoire = Unchecked, // 124's dialogs
+            // the names that the other parts set
+            AlwaysChecked = Checked, CHECKED_LOW = Checked, Check = Checked, CheckedEnabled = Checked, CheckedFull = Checked, HalfChecked = Checked, eCoched = Checked,
+            ALLWAYNOT = Unchecked, ALWAYSWHILEACTION = Unchecked, Absolute = Unchecked, Alternate = Unchecked, AlwaysUnchecked = Unchecked, BS_EMBOSSED = Unchecked, Black = Unchecked, Button = Unchecked, CHECK_IS_TAB = Unchecked, CHECK_STATE_MOUSE_HOVER = Unchecked, CHECK_STATE_UNCHECK = Unchecked, CS_CheckOnClickButton = Unchecked, CS_ENABLE = Unchecked, CS_GRADIENTECOLOR = Unchecked, CS_NONE = Unchecked, CS_True_No_Controled = Unchecked, ChangeOnClick = Unchecked, CheckIsWith = Unchecked, CheckOnClick = Unchecked, CheckOnFocus = Unchecked, CheckedBottomDisable = Unchecked, CheckedByColor = Unchecked, CheckedOFF = Unchecked, CheckedOnImageUncheckedOffImage = Unchecked, CheckedOnMouseOver = Unchecked, Checked_OnMouseLeave = Unchecked, Circular = Unchecked, ClickFromButton = Unchecked, ClickOnly = Unchecked, DontChange = Unchecked, Double = Unchecked, Down = Unchecked, Enable = Unchecked, EnableUnChecked = Unchecked, EnabledBtn = Unchecked, EnabledColorForeColor = Unchecked, EnabledWhenChecked = Unchecked, Flat = Unchecked, ForeColor = Unchecked, FromColorTo = Unchecked, FullButton = Unchecked, GroupClick = Unchecked, IPD_BUTTON_CHECK_STATE_NORMAL = Unchecked, Indeterminate = Unchecked, LINK_TO_INTERNAL_VALUE = Unchecked, MAN = Unchecked, NOCHEK = Unchecked, NOT_CHECKED = Unchecked, None = Unchecked, Normal = Unchecked, Not = Unchecked, NotCheckable = Unchecked, NotChecked = Unchecked, Polished = Unchecked, Radio = Unchecked, RemiseACheckedState = Unchecked, SAME = Unchecked, STATE1 = Unchecked, STATE_NORMAL = Unchecked, ScrewCheck = Unchecked, Simple = Unchecked, Standard = Unchecked, StayUp = Unchecked, TextAndColorChanged = Unchecked, Triangle = Unchecked, UNCHECKED = Unchecked, UnCheck = Unchecked, Uncheck = Unchecked, UncheckedEnabled = Unchecked, Viceversa = Unchecked, VisibleValueToOne = Unchecked, b_None = Unchecked, eNotChecked = Unchecked, itpCheckStateNoCheck = Unchecked, state2 = Unchecked,
         }
 
         public enum enumSurroundType
@@ -74,7 +97,11 @@ namespace LorviDor
             RoundSurround = Line,
             RecFlat = Line,
             FullSurround = Fill,
-            Larger = Fill
+            Larger = Fill,
+            Rectangle = Line, ROUNDED = Line, RoundedRectangle = Line, Classique = Line, // 124's dialogs
+            // the names that the other parts set
+            Background = Fill, Filled = Fill, LineAndTrame = Fill, Total = Fill,
+            All = Line, AllButtonRadius = Line, AllLines = Line, AllwaysVisible = Line, Around = Line, Auto = Line, BorderColor = Line, BorderOut = Line, BorderSingle = Line, Both = Line, Button = Line, CENTER = Line, Circle = Line, Circled = Line, ColorEdge = Line, Corner = Line, CornerFour = Line, Default = Line, Dot = Line, Dotted = Line, Externe = Line, Fit = Line, Flat = Line, IN = Line, INSIDE = Line, ImageAndText = Line, ImageText = Line, Include = Line, Inside = Line, Internal = Line, Interne = Line, LIKEFONCTIONAL = Line, LIKESTARTSHORTCUT = Line, NONE = Line, NORMAL = Line, NoDraw = Line, None = Line, Normal = Line, Normally = Line, Nothing = Line, Outside = Line, OutsideButton = Line, Oval = Line, Polished = Line, RECTANGLE_INSIDE_SURROUND = Line, Rect = Line, RectanglePen = Line, Reduction = Line, ResizeOfButton = Line, RoundF = Line, RoundRect = Line, RoundRectangle = Line, RoundRectangleStd = Line, Rounded = Line, RoundedRect = Line, ST_RECTANGLE = Line, ST_RIGHT = Line, ST_RoundRect = Line, SURROUND_DASHED_LINE = Line, SURROUND_INSIDE = Line, SURROUND_TYPE_TOP_LEFT = Line, Side = Line, SqareSurround = Line, Square = Line, Surround = Line, SurroundSmall = Line, SurroundTextOnly = Line, SurroundType_InnerBorder = Line, SurroundedByARectangle = Line, Svelte = Line, ToLeft = Line, Top = Line, Type1 = Line, UncheckedOnly = Line, WITH_OUT_O = Line, eNoSurround = Line, eRectangle = Line, itpSurroundTypeVertical = Line, rectangle = Line,
         }
 
         [Category("IpDirector Style"), Description("Détermine la position du texte par rapport au bouton ")]
@@ -85,7 +112,12 @@ namespace LorviDor
             Rightalign = 2,
             Normal = Center,
             TextImage_Exact = Center,
-            Tout = Center
+            Tout = Center,
+            None = Center, ADAPTATIVE = Center, AjustableText = Center, Centre = Center, // 124's dialogs
+            // the names that the other parts set
+            Accurate = Center, Adjusted = Center, Ajust = Center, AjustCenter = Center, AjustOuterText = Center, AjustParentControl = Center, AjustWide = Center, All = Center, AlwaysAdjust = Center, Anywhere = Center, Auto = Center, AutoShrink = Center, AutoSize = Center, Automatic = Center, Big = Center, Both = Center, Bottom = Center, BottomCenter = Center, CENTER = Center, CenterAligned = Center, CenterCenter = Center, CenterImage = Center, CentreHauteurExacte = Center, Collide = Center, ColorTextCorrection = Center, DISPLACE = Center, Default = Center, Dynamic = Center, EAT_DECREASE_SIZE = Center, Ellastic = Center, Ellipsis = Center, Enabled = Center, Fill = Center, FillButton = Center, Fit = Center, FontCompress = Center, Free = Center, Gradient = Center, HardAjust = Center, Height = Center, HorizAndVertWordWrap = Center, HorizontalVertical = Center, InContour = Center, LIGHT = Center, MakeEllipsisIfTooLong = Center, Max = Center, Middle = Center, MiddleCenter = Center, NOChange = Center, NONE = Center, NORMAL = Center, NoAutomatic = Center, NoSpace = Center, NotPropotional = Center, ONLY_REDUCE_FONT = Center, OUTSIDE = Center, Polished = Center, Proportional = Center, RECTANGLE = Center, RESIZE_FONT = Center, ResizeIfOverflow = Center, Shadow = Center, Shrink = Center, SixPixels = Center, SpaceFixed = Center, Split = Center, Standard = Center, Stretch = Center, TA_ONSINGLELINE = Center, TA_true_no_scale_character = Center, TEXT_AJUST_BUTTON_HEIGHT = Center, TEXT_DEFAULT = Center, TextAddSpace = Center, TextAjust_Normal = Center, TextAndImageAjustOK = Center, TextBoundBox = Center, TextCenter = Center, TextShortened = Center, TextShrinkImageCentered = Center, TextSmall = Center, Text_Image = Center, With = Center, XOYORIGINAL = Center, eGeneralCenterCenter = Center, eNone = Center, itpTextAjustIfFit = Center, modeNormalAdjust = Center, onButton = Center,
+            Left = Leftalign, LeftTop = Leftalign, TEXT_AJUST_LEFT = Leftalign,
+            RightUp = Rightalign, TextCenterRight = Rightalign, ToRight = Rightalign,
         }
         #endregion
 
@@ -152,7 +184,13 @@ namespace LorviDor
             Glass,
             Round,
             Classic,
-            ImageAndText = Glass
+            ImageAndText = Glass,
+            Normal = Flat, Text = Flat, // 124's dialogs
+            // the names that the other parts set
+            Bevel = Classic, BoundedRaised = Classic, Standard = Classic,
+            Action_Button = Flat, AutomaticParameter = Flat, Both = Flat, ButtonMono = Flat, ButtonText = Flat, Content = Flat, DisplayAllways = Flat, DisplayNormal = Flat, DisplayText = Flat, DisplayTextOnly = Flat, EnableAsDefault = Flat, Etat = Flat, Filled = Flat, Free = Flat, ModeAlarm = Flat, NoFocusSquare = Flat, None = Flat, NotBoardered = Flat, Paint = Flat, PaintMode = Flat, RECTANGULAR = Flat, RectAndText = Flat, TEXT = Flat, TextButton = Flat, TextOnly = Flat, UNDER_MOUSSE_ONLY_WITH_NO_FB_AND_NO_CHECKED_MODE = Flat, andEndUser = Flat, none = Flat,
+            Color = Glass, ColorButton = Glass, ColorGradient = Glass, ColorImageText = Glass, DISPLAY_MODE_BLENDED = Glass, DM_IMAGE_TEXT = Glass, DisplayMode_BitmapBlend = Glass, Gradient = Glass, IMAGEANDTEXT = Glass, Icon = Glass, IconText = Glass, Image = Glass, ImageOnly = Glass, Image_Text = Glass, Images = Glass, ON_IMAGE = Glass, TextImage = Glass, TextOnImage = Glass, WithColor = Glass,
+            DisplaySurround = Round, JUST_SURROUND = Round, OwnerDrawRounded = Round, ROUNDED = Round,
         }
 
         public DisplayModes DisplayMode
@@ -2271,5 +2309,10 @@ namespace LorviDor
         }
 #endregion
   
+    }
+
+    /// <summary>Older name of IpdButton that some designers still create.</summary>
+    public class QuatatraButton : IpdButton
+    {
     }
 }

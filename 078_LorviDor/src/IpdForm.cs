@@ -19,6 +19,9 @@ namespace LorviDor
 		private static int m_LogType = 78;
 
 		protected Panel pnlControls;
+
+		/// <summary>The controls the form holds in pnlControls.</summary>
+		public Control.ControlCollection IpdControls { get { return pnlControls.Controls; } }
 		private bool m_CanBeMinimized = false;
 		private bool m_CanBeMaximized = false;
 		private bool m_CanBeResize = false;

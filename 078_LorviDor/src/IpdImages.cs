@@ -1259,10 +1259,11 @@ namespace LorviDor
                         m_imageList10x10.ColorDepth = ColorDepth.Depth32Bit;
                         m_imageList10x10.ImageSize = new Size(10, 10);
                         Bitmap bm = GetBitmap("10x10.Combobox_Arrow.png");
-                        // GetBitmap returns null for a missing resource, and Images.Add throws
-                        // ArgumentNullException on null. The outer catch turns that into the end
-                        // of loading for this block and every later one. Every GetBitmap result in
-                        // this constructor goes through the same path.
+                        // GetBitmap returns a blank placeholder for an image that is not embedded,
+                        // and null only when reading one fails; Images.Add throws ArgumentNullException
+                        // on null, and the outer catch turns that into the end of loading for this
+                        // block and every later one. Every GetBitmap result in this constructor goes
+                        // through the same path.
                         m_imageList10x10.Images.Add(bm);
                         #endregion
 
@@ -3304,7 +3305,18 @@ namespace LorviDor
                     strName += ".ico";
                 // The resource stream is left open; GDI+ needs the stream a Bitmap was built from
                 // for as long as that Bitmap is used.
-                Bitmap m_bitmap = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream(strName));
+                System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(strName);
+                if (stream == null)
+                {
+                    // The image files are not shipped: a blank placeholder of the folder's size
+                    // ("16x16.Play.png" gives 16 x 16) keeps every list at the length of its enum.
+                    string[] size = _val.Split('.')[0].Split('x');
+                    int width, height;
+                    if (size.Length != 2 || !int.TryParse(size[0], out width) || !int.TryParse(size[1], out height))
+                        width = height = 16;
+                    return new Bitmap(width, height);
+                }
+                Bitmap m_bitmap = new Bitmap(stream);
                 return m_bitmap;
             }
             catch (Exception ex)
@@ -3411,6 +3423,27 @@ namespace LorviDor
         public ImageList ImageList32x32
         {
             get { return m_imageList32x32; }
+        }
+
+        /// <summary>
+        /// Index in ImageList32x32 of a transport button image named as "PauseEnable", "PlayDisable",
+        /// "FFCheck" or "EEMouseHover" (the Image32x32Index member Pause_Enabled, Play_Disabled ...);
+        /// -1, no image, for a name that the list does not hold.
+        /// </summary>
+        public int GetIndex(string _Name)
+        {
+            string[,] states = { { "MouseHover", "_Hover" }, { "Enable", "_Enabled" }, { "Disable", "_Disabled" }, { "Check", "_Checked" } };
+            for (int i = 0; i < states.GetLength(0); i++)
+            {
+                if (_Name.EndsWith(states[i, 0]))
+                {
+                    string member = _Name.Substring(0, _Name.Length - states[i, 0].Length) + states[i, 1];
+                    if (Enum.IsDefined(typeof(Image32x32Index), member))
+                        return (int)Enum.Parse(typeof(Image32x32Index), member);
+                    break;
+                }
+            }
+            return -1;
         }
         public ImageList ImageList64x32
         {

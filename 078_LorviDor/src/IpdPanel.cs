@@ -25,8 +25,9 @@ namespace LorviDor
 			MiddleRight,   
 			BottomLeft, 
 			BottomCenter,
-			BottomRight	 
-			
+			BottomRight,
+			// the names that the other parts set
+			CenterCenter = MiddleCenter,
 		}
 
 		public enum enumTextImageRelation
@@ -35,7 +36,9 @@ namespace LorviDor
 			ImageAboveText,
 			TextAboveImage,
 			ImageBeforeText,
-			TextBeforeImage
+			TextBeforeImage,
+			// the names that the other parts set
+			None = Overlay,
 		}
 
 		[Category("Icons")]
@@ -225,8 +228,9 @@ namespace LorviDor
 			MiddleRight,   
 			BottomLeft, 
 			BottomCenter,
-			BottomRight	 
-			
+			BottomRight,
+			// the names that the other parts set
+			CenterCenter = MiddleCenter,
 		}
 		private enumTextAlign m_buttonTextAlign=enumTextAlign.MiddleCenter;
 

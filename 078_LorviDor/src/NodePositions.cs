@@ -8,6 +8,7 @@ namespace LorviDor
         First,
         Next,
         Previous,
-        Last
-    }
+        Last,
+            After = Next, Before = Previous,
+        }
 }

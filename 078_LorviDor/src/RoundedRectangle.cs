@@ -19,7 +19,7 @@ namespace LorviDor
 		}
 
     /// <summary>
-    /// Fixed at construction. ToGraphicsPath always rounds all four corners.
+    /// Size and radius are fixed at construction; Location moves it. ToGraphicsPath always rounds all four corners.
     /// </summary>
     public class RoundedRectangle
     {
@@ -47,6 +47,16 @@ namespace LorviDor
         public int Height
         {
             get { return m_Height; }
+        }
+        public Size Size
+        {
+            get { return new Size(m_Width, m_Height); }
+        }
+        /// <summary>Top-left corner; moving it keeps the size.</summary>
+        public Point Location
+        {
+            get { return new Point(m_X, m_Y); }
+            set { m_X = value.X; m_Y = value.Y; }
         }
         public float Radius
         {

@@ -13,8 +13,11 @@ namespace LorviDor
     /// one "Name=AARRGGBB" line (hexadecimal ARGB) per colour. Lines of unknown names or bad values
     /// are skipped, so an older or partial file keeps the defaults for what it lacks.
     /// </summary>
-    public static class TORBETORColors
+    public class TORBETORColors
     {
+        /// <summary>Only static members: RenlaNix.IpdColors, the name most callers use, derives from it.</summary>
+        protected TORBETORColors() { }
+
         private static int m_LogType = 78;
 
         public static Color FormBackColor { get; set; } = SystemColors.Control;
@@ -68,6 +71,62 @@ namespace LorviDor
         public static Color DataGridViewRowsDefaultCellForeColor { get; set; } = SystemColors.WindowText;
         public static Color DataGridViewRowsDefaultCellSelectionBackColor { get; set; } = SystemColors.Highlight;
         public static Color DataGridViewRowsDefaultCellSelectionForeColor { get; set; } = SystemColors.HighlightText;
+        public static Color ComboBoxBackColor { get; set; } = SystemColors.Window;
+        public static Color Red { get; set; } = Color.Red;
+        public static Color Green { get; set; } = Color.LimeGreen;
+        public static Color Yellow { get; set; } = Color.Yellow;
+        /// <summary>Back colour of a field that holds different values in a multiple edit.</summary>
+        public static Color Grid_MultiEdit { get; set; } = Color.LightSteelBlue;
+        public static Color TitleBarFocusedBackColorActivePlaylistFrom { get; set; } = Color.DarkOrange;
+        public static Color TitleBarUnfocusedBackColorActivePlaylistFrom { get; set; } = Color.Peru;
+        public static Color TitleBarUnfocusedBackColorActivePlaylistTo { get; set; } = Color.SaddleBrown;
+
+        /// <summary>
+        /// Colour of a log highlight: COLOR1..COLOR5 are the five logging colours (named by
+        /// Logging.NAMECOLOR1..5: yellow, green, orange, blue, red), the other values the colour they name;
+        /// _isDark gives the darker shade used as the gradient start of buttons and cells.
+        /// </summary>
+        public static Color GetLogColor(RenlaNix.CIPRemoteConstants.LogColor _logColor, bool _isDark)
+        {
+            Color color;
+            switch (_logColor)
+            {
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR1: color = Color.Yellow; break;
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR2: color = Color.Green; break;
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR3: color = Color.Orange; break;
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR4: color = Color.Blue; break;
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR5: color = Color.Red; break;
+                case RenlaNix.CIPRemoteConstants.LogColor.NONE:
+                case RenlaNix.CIPRemoteConstants.LogColor.LogColorNone:
+                case RenlaNix.CIPRemoteConstants.LogColor.TypeUnknown: return Color.Transparent;
+                default: color = Color.FromName(_logColor.ToString()); break;
+            }
+            return _isDark ? ControlPaintDark(color) : color;
+        }
+
+        private static Color ControlPaintDark(Color _color)
+        {
+            return Color.FromArgb(_color.A, _color.R * 2 / 3, _color.G * 2 / 3, _color.B * 2 / 3);
+        }
+
+        /// <summary>Localised name of a log colour (Logging.NAMECOLOR1..5); empty for a colour without a name.</summary>
+        public static string GetLogColorName(RenlaNix.CIPRemoteConstants.LogColor _logColor)
+        {
+            switch (_logColor)
+            {
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR1:
+                case RenlaNix.CIPRemoteConstants.LogColor.YELLOW: return JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.NAMECOLOR1);
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR2:
+                case RenlaNix.CIPRemoteConstants.LogColor.GREEN: return JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.NAMECOLOR2);
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR3:
+                case RenlaNix.CIPRemoteConstants.LogColor.Orange: return JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.NAMECOLOR3);
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR4:
+                case RenlaNix.CIPRemoteConstants.LogColor.BLUE: return JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.NAMECOLOR4);
+                case RenlaNix.CIPRemoteConstants.LogColor.COLOR5:
+                case RenlaNix.CIPRemoteConstants.LogColor.RED: return JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.NAMECOLOR5);
+                default: return string.Empty;
+            }
+        }
 
         private static PropertyInfo[] ColorProperties
         {

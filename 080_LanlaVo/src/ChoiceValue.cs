@@ -2,7 +2,6 @@ using System.Drawing;
 
 namespace LanlaVo {
 	/// These are the display modes used for ChoiceValue instances.
-	public enum ChoiceValueDisplay { Text, Icon,TextAndIcon }
 
 	/// <summary>
 	/// This object holds the text and image for an instance of
@@ -48,6 +47,12 @@ namespace LanlaVo {
 		/// <param name="_DisplayValue">Text to display.</param>
 		/// <param name="_Image">Image to display.</param>
 		/// <param name="_ChoiceValueDisplay">Current display mode.</param>
+		public ChoiceValue(string _DisplayValue) : this(_DisplayValue, null, ChoiceValueDisplay.Text) {
+		}
+
+		public ChoiceValue(int _Id, string _DisplayValue) : this(_Id, _DisplayValue, null, ChoiceValueDisplay.Text) {
+		}
+
 		public ChoiceValue(string _DisplayValue, Image _Image, ChoiceValueDisplay _ChoiceValueDisplay) {
 			m_Id				  = int.MinValue;
 			m_DisplayValue		  = _DisplayValue;

@@ -10,6 +10,12 @@ namespace LanlaVo
 		// Token: 0x04000C41 RID: 3137
 		TimeLine,
 		// Token: 0x04000C42 RID: 3138
-		ABRollPlaylist
+		ABRollPlaylist,
+		DBClientForTimeLine = TimeLine,
+		MiniDB = Mini,
+		P2,
+		DanMux,
+		Intraplay,
+		IP_r5
 	}
 }

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -8,7 +9,7 @@ using JallaDex;
 using RenlaNix;
 using IpdDataObject;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using KeywordManager;
 
 namespace LanlaVo

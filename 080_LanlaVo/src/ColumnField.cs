@@ -31,6 +31,10 @@ namespace LanlaVo
 			get { return m_SearchFullText; }
 		}
 
+		public ColumnField(String _SQLName, String _SQLTable)
+			: this(_SQLName, _SQLTable, "")
+		{
+		}
 		public ColumnField(String _SQLName, String _SQLTable, String _SQLFunction)
 			: this(_SQLName, _SQLTable, _SQLFunction, false)
 		{

@@ -7,6 +7,7 @@ namespace LanlaVo
 	{
 		None,
 		Predefined,
-		UserField
+		UserField,
+		ASSET, CIP, CLIP, COLORIGIN_KEYWORD, MARKER, PLAYLIST_ITEM, SQL, STATIC, UserRequest, Normal = Predefined
 	}
 }

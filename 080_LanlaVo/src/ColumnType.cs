@@ -20,6 +20,10 @@ namespace LanlaVo
 		Participant,
 		Status,
 		AssetItem,
-		TimeLineID
+		TimeLineID,
+		ALL, Alphanumeric, BINNUMBER, BinChannel, BoolYesNo, CLIPID, ClipID, Count, DateTime, DateTimeMilliSecond, File_TF, HistoricalColumn, Icon,
+		KeyWordUsage, KeywordExtended, LOTNUMBER, List, LongList, MosUsName, PlaylistIDLSM, SOMChain, SimpleLongList, Time, TimelineIDLSM, USERFIELD,
+		VirtualColumn, VirtualSearchColumn, KEYWORD = Keywork, Keyword = Keywork, KeyWord = Keywork, String = Text, TIMECODE = Timecode,
+		PLAYLISTID = PlaylistID, TIMELINEID = TimeLineID, PARTIC = Participant, NUMBER = Number, Numeric = Number
 	}
 }

@@ -6,6 +6,9 @@ namespace LanlaVo
 		// Token: 0x04001424 RID: 5156
 		French,
 		// Token: 0x04001425 RID: 5157
-		English
+		English,
+		France = French,
+		USA = English,
+		QuickTextSearch
 	}
 }

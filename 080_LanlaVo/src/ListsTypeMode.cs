@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using static RenlaNix.CIPRemoteConstants;
-using Log;
+using CLog = Log.CLog;
 
 namespace LanlaVo
 {

@@ -1,3 +1,4 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using System;
 using System.Collections.Generic;
 
@@ -5,7 +6,7 @@ using JallaDex;
 using TorvoLinReturnCode;
 using RenlaNix;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using System.Xml;
 using System.Data.SqlClient;

@@ -1,3 +1,4 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using System;
 using System.Collections.Generic;
 
@@ -6,7 +7,7 @@ using TorvoLinReturnCode;
 using RenlaNix;
 using IpdDataObject;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using System.Data.SqlClient;
 
@@ -45,8 +46,8 @@ namespace LanlaVo
         /// </summary>
         private List<ChoiceValue> GetTarget()
         {
-            Target target = null;
-            List<Target> listTarget;
+            IpdDataObject.Target target = null;
+            List<IpdDataObject.Target> listTarget;
             CIpRemoteDb.CIpRemoteDb bd = null;
             SqlDataReader dataReader = null;
             List<ChoiceValue> choices = new List<ChoiceValue>();
@@ -56,9 +57,9 @@ namespace LanlaVo
                 // Add Archive by default                
                 choices.Add(new ChoiceValue(0, JallaDex.JallaDex.RsxMgr.GetString("DBCLIENT_MENU_ARCHIVE"), IpdImages.ipdImage.ImageList16x16.Images[201], ChoiceValueDisplay.IconAndText));
 
-                target = new Target();
+                target = new IpdDataObject.Target();
 
-                listTarget = new List<Target>();
+                listTarget = new List<IpdDataObject.Target>();
                 // The Temp column exists only to impose the group order; UNION also drops rows
                 // that repeat exactly, and the final ORDER BY sorts the whole union.
                 string query = "SELECT 1 as Temp, Target.* FROM Target WHERE " + CUserManager.UserManager.AllTypeTargetClause + " AND [Type] = 1 " +
@@ -80,9 +81,9 @@ namespace LanlaVo
 
                 // On a non-OK return code the list stays at the Archive entry alone and no error
                 // is logged here.
-                if (target.SelectFromDB<Target>(bd, query, new object[0], false, out listTarget) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
+                if (target.SelectFromDB<IpdDataObject.Target>(bd, query, new object[0], false, out listTarget) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
                 {
-                    foreach (Target targetItem in listTarget)
+                    foreach (IpdDataObject.Target targetItem in listTarget)
                     {
                         // A target whose type matches none of these cases is left out of the list.
                         switch (targetItem.Type.Value)

@@ -11,6 +11,8 @@ namespace LanlaVo
 		// Token: 0x04001A13 RID: 6675
 		Wildcart = 1U,
 		// Token: 0x04001A14 RID: 6676
-		Equals = 2U
+		Equals = 2U,
+		LIKE = Wildcart, EXACT = Equals, AT_THE_BEGINNING = 4U, AT_THE_END = 5U, BOTH = 6U, COMPLETE = 7U, ENTIRE_LENGTH = 8U, EXACT_DOOR = 9U,
+		Forced = 10U, Prefix = 11U, STRING = 12U, Suffix = 13U
 	}
 }

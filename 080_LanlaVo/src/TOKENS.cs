@@ -1,43 +1,15 @@
 using Log;
 
 using MetadataII;
-using MetadataII.DATA;
-using MetadataII.FIELD;
-using MetadataII.Expressions;
-using MetadataII.Operand;
-using UserManagerII.DATA;
 
 using ScreenManager;
-using LoggingManagerII;
-using CodecManagerII;
-using LoggingManagerII.DATA;
 
 using RenlaNix;
-using CodecManagerII.DATA;
 
 namespace LanlaVo
 {
 	#region Basic Tokens
 
-	/// <summary>
-	/// all possible Tokens
-	/// </summary>
-	public enum TokenOperator
-	{
-		/// <summary>
-		/// Each kind has its own power of two, so no two kinds share a value.
-		/// </summary>
-		None = 0,
-		And = 1,
-		Or = 2,
-		Not = 4,
-		From = 8,
-		To = 16,
-		Smaller = 32,
-		Largest = 64,
-		SmallerEqual = 128,
-		LargestEqual = 256
-	}
 	#endregion
 
 	public class LogicalOperators

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 #region USINGS
 using System;
 using System.Collections.Generic;
@@ -555,7 +556,7 @@ namespace LanlaVo
 						case "LanlaVo.AssetItemResume": // resume
 							valueStr = ((AssetItemResume) Value).Serialize();
 							break;
-						case "IpdDataObject.TimeCode":
+						case "TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode":
 							valueStr = (((TimeCode) Value).SerializeUint64().ToString());
 							break;
 						case "System.DateTime":
@@ -672,7 +673,7 @@ namespace LanlaVo
 					case "null":
 						Value = null;
 						break;
-					case "IpdDataObject.TimeCode":
+					case "TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode":
 						TimeCode tc = new TimeCode();
 						tc.UnSerializeUInt64(Convert.ToUInt64(value));
 						Value = tc;

@@ -1,7 +1,7 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using IpdDataObject;
-using LanlaVo.Database;
 
 namespace LanlaVo
 {

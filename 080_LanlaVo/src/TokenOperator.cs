@@ -25,6 +25,8 @@ namespace LanlaVo
 		// Token: 0x04000618 RID: 1560
 		Largest = 128U,
 		// Token: 0x04000619 RID: 1561
-		LargestEqual = 256U
+		LargestEqual = 256U,
+		Default = And | Or | Not,
+		AND = And, OR = Or, NA = None, TOKEN_OPERATOR_AND = And, TOKEN_OPERATOR_OR = Or
 	}
 }

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 
 namespace LanlaVo

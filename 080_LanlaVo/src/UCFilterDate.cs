@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using Log;
-using RenlaNix.CUtilities;
-using RenlaNix.TorvoLinSystemColors;
+using CLog = Log.CLog;
+using static RenlaNix.CUtilities;
+using static RenlaNix.TorvoLinSystemColors;
 
 namespace LanlaVo
 {

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -6,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using JallaDex;
 using RenlaNix;
-using DataObjectTools;
 using IpdDataObject;
 
 namespace LanlaVo

@@ -1,12 +1,14 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Log.CLog;
-using RenlaNix.TorvoLinSystemColors;
+using CLog = Log.CLog;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
 using IpdDataObject;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using System.Threading;
 using RenlaNix;
 using LorviDor.TimeCodeEdit;

@@ -10,6 +10,7 @@ namespace LanlaVo
 		// Token: 0x040011AC RID: 4524
 		Other,
 		// Token: 0x040011AD RID: 4525
-		None
+		None,
+		EQUAL, AND, OR, LIKE, eSQLTokenDetailOperator_Union, NONE = None, NA = None, eSQLTokenDetailOperator_Contains = Contains
 	}
 }

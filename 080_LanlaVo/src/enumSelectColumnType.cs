@@ -7,6 +7,7 @@ namespace LanlaVo
 		/// QuickTextSearch is zero, so an unset value means QuickTextSearch.
 		/// </summary>
 		QuickTextSearch,
-		DataGrid
+		DataGrid,
+		ColumnForQTS, ColumnGrid, Quicktimeline
 	}
 }

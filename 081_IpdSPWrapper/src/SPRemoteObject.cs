@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Runtime.Remoting;
 using MMEPlayerWrapper;
-using TorvoLinEnums;
 using CIpDbParamManager;
 
 namespace IpdSPWrapper
@@ -87,7 +86,7 @@ namespace IpdSPWrapper
                     {
                         // The inner try keeps a logging failure from reaching the outer catch, so
                         // a second construction always completes with the existing player.
-                        IpdSPWrapper.Log.CLog.Log.AddCritical(m_LogType, "MMEPlayer will not be instancied 2 times : " + System.Environment.StackTrace);
+                        global::Log.CLog.Log.AddCritical(m_LogType, "MMEPlayer will not be instancied 2 times : " + System.Environment.StackTrace);
                     }
                     catch { }
                 }
@@ -96,7 +95,7 @@ namespace IpdSPWrapper
             {
                 // Construction failures are only logged. The object is still handed to the caller,
                 // and later wrappers return their default values when the player is null.
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         /// <summary>
@@ -184,16 +183,16 @@ namespace IpdSPWrapper
                     m_OldSize = _Size;
                     // Log type 211 gets a short trace of the player call, separate from the
                     // BEGIN/END lines under m_LogType.
-                    IpdSPWrapper.Log.CLog.Log.AddLog(211, "m_MMEPlayer.DoSizeChanged " + _Size.ToString());
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoSizeChanged BEGIN - Size " + _Size.ToString());
+                    global::Log.CLog.Log.AddLog(211, "m_MMEPlayer.DoSizeChanged " + _Size.ToString());
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoSizeChanged BEGIN - Size " + _Size.ToString());
                     s_MMEPlayer.DoSizeChanged(_Size.Width, _Size.Height);
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoSizeChanged END");
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoSizeChanged END");
+                    global::Log.CLog.Log.AddLog(m_LogType, "");
                 }
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         /// <summary>
@@ -206,21 +205,21 @@ namespace IpdSPWrapper
             {
                 if (s_MMEVUAudio != null)
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(211, "s_MMEVUAudio.DoSizeChanged ");
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioSizeChanged BEGIN");
+                    global::Log.CLog.Log.AddLog(211, "s_MMEVUAudio.DoSizeChanged ");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioSizeChanged BEGIN");
                     s_MMEVUAudio.DoSizeChanged( _Sizes);
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioSizeChanged END");
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioSizeChanged END");
+                    global::Log.CLog.Log.AddLog(m_LogType, "");
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioSizeChanged");
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "s_MMEVUAudio is null...");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioSizeChanged");
+                    global::Log.CLog.Log.AddLog(m_LogType, "s_MMEVUAudio is null...");
                 }
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -232,16 +231,16 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(211, "m_MMEPlayer.DoInvalidate");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoInvalidate BEGIN");
+                global::Log.CLog.Log.AddLog(211, "m_MMEPlayer.DoInvalidate");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoInvalidate BEGIN");
                 s_MMEPlayer.DoInvalidate();
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoInvalidate END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoInvalidate END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
                 DoAudioInvalidate();
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void DoAudioInvalidate()
@@ -250,21 +249,21 @@ namespace IpdSPWrapper
             {
                 if (s_MMEVUAudio != null)
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(211, "s_MMEVUAudio.DoAudioInvalidate ");
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioInvalidate BEGIN");
+                    global::Log.CLog.Log.AddLog(211, "s_MMEVUAudio.DoAudioInvalidate ");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioInvalidate BEGIN");
                     s_MMEVUAudio.DoInvalidate();
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioInvalidate END");
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioInvalidate END");
+                    global::Log.CLog.Log.AddLog(m_LogType, "");
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioInvalidate");
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "s_MMEVUAudio is null...");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoAudioInvalidate");
+                    global::Log.CLog.Log.AddLog(m_LogType, "s_MMEVUAudio is null...");
                 }
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         /// <summary>
@@ -276,17 +275,17 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(211, "m_MMEPlayer.DoToggleDebugScreen");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoToggleDebugScreen BEGIN");
+                global::Log.CLog.Log.AddLog(211, "m_MMEPlayer.DoToggleDebugScreen");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoToggleDebugScreen BEGIN");
                 s_MMEPlayer.DoToggleDebugScreen();
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoToggleDebugScreen END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoToggleDebugScreen END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
 
                 new Thread(new ThreadStart(DoInvalidate), 10240).Start();
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         /// <summary>
@@ -299,14 +298,14 @@ namespace IpdSPWrapper
             try
             {
                 m_OldPos = (System.Drawing.Point)_oPos;
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoWindowsPosChanged BEGIN - Size " + ((System.Drawing.Point)_oPos).ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoWindowsPosChanged BEGIN - Size " + ((System.Drawing.Point)_oPos).ToString());
                 s_MMEPlayer.DoWindowsPosChanged();
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoWindowsPosChanged END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoWindowsPosChanged END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -321,21 +320,21 @@ namespace IpdSPWrapper
             uint uiRetVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Open BEGIN - Path = \'" + _Path + "\'");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Open BEGIN - Path = \'" + _Path + "\'");
                 if (s_MMEPlayer != null)
                 {
                     uiRetVal = s_MMEPlayer.Open(_Path);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Open MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Open MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Open END - result = " + uiRetVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Open END - result = " + uiRetVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return uiRetVal;
         }
@@ -348,21 +347,21 @@ namespace IpdSPWrapper
             uint uiRetVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.OpenAtTC BEGIN - Path = \'" + _path + "\' - tc = " + _tc + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.OpenAtTC BEGIN - Path = \'" + _path + "\' - tc = " + _tc + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     uiRetVal = s_MMEPlayer.OpenAtTC(_path, (UInt64)_tc, (UInt32)_tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.OpenAtTC MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.OpenAtTC MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.OpenAtTC END - result = " + uiRetVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.OpenAtTC END - result = " + uiRetVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return uiRetVal;
         }
@@ -372,21 +371,21 @@ namespace IpdSPWrapper
             uint uiRetVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Pause BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Pause BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     uiRetVal = s_MMEPlayer.Pause();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Pause MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Pause MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Pause END - result = " + uiRetVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Pause END - result = " + uiRetVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return uiRetVal;
         }
@@ -396,21 +395,21 @@ namespace IpdSPWrapper
             uint uiRetVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Play BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Play BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     uiRetVal = s_MMEPlayer.Play();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Play MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Play MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Play END - result = " + uiRetVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Play END - result = " + uiRetVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return uiRetVal;
         }
@@ -419,42 +418,42 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearIn BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearIn BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.Clip_ClearIn();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearIn MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearIn MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearIn END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearIn END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void Clip_ClearOut()
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearOut BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearOut BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.Clip_ClearOut();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearOut MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearOut MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearOut END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_ClearOut END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public long Clip_GetIn(uint _tcKind)
@@ -462,21 +461,21 @@ namespace IpdSPWrapper
             long lRetVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetIn BEGIN - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetIn BEGIN - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     lRetVal = s_MMEPlayer.Clip_GetIn(_tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetIn MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetIn MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetIn END - result = " + lRetVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetIn END - result = " + lRetVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return lRetVal;
         }
@@ -485,21 +484,21 @@ namespace IpdSPWrapper
             long lRetVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetOut BEGIN - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetOut BEGIN - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     lRetVal = s_MMEPlayer.Clip_GetOut(_tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetOut MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetOut MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetOut END - result = " + lRetVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_GetOut END - result = " + lRetVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return lRetVal;
         }
@@ -508,21 +507,21 @@ namespace IpdSPWrapper
             uint uiRetVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetIn BEGIN - tcin = " + _tcin + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetIn BEGIN - tcin = " + _tcin + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     uiRetVal = s_MMEPlayer.Clip_SetIn(_tcin, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetIn MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetIn MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetIn END - result = " + uiRetVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetIn END - result = " + uiRetVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return uiRetVal;
         }
@@ -531,21 +530,21 @@ namespace IpdSPWrapper
             uint uiRetVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetOut BEGIN - tcout_excl = " + _tcout_excl + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetOut BEGIN - tcout_excl = " + _tcout_excl + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     uiRetVal = s_MMEPlayer.Clip_SetOut(_tcout_excl, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetOut MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetOut MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetOut END - result = " + uiRetVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Clip_SetOut END - result = " + uiRetVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return uiRetVal;
         }
@@ -557,21 +556,21 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.CloseFile BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.CloseFile BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.Close();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.CloseFile MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.CloseFile MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.CloseFile END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.CloseFile END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -593,8 +592,8 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "[SPRemoteObject.DoDestroy] ENTER");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "Disconnect and Close Service : ...");
+                global::Log.CLog.Log.AddLog(m_LogType, "[SPRemoteObject.DoDestroy] ENTER");
+                global::Log.CLog.Log.AddLog(m_LogType, "Disconnect and Close Service : ...");
                 // After this, remote calls on this instance's proxy no longer reach it, while the
                 // static player is still alive until the next step.
                 RemotingServices.Disconnect(this);
@@ -602,9 +601,9 @@ namespace IpdSPWrapper
                 {
                     ClosePortApp();
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "Disconnect and Close Service : OK");
+                global::Log.CLog.Log.AddLog(m_LogType, "Disconnect and Close Service : OK");
 
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "[s_MMEPlayer] Self Delete BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "[s_MMEPlayer] Self Delete BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SelfDelete();
@@ -613,9 +612,9 @@ namespace IpdSPWrapper
                     // new player.
                     s_MMEPlayer = null;
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "[s_MMEPlayer] END");
+                global::Log.CLog.Log.AddLog(m_LogType, "[s_MMEPlayer] END");
 
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "[s_MMEVUAudio] Self Delete BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "[s_MMEVUAudio] Self Delete BEGIN");
                 if (s_MMEVUAudio != null)
                 {
                     // The meters are disposed after the player has been deleted, even though the
@@ -623,13 +622,13 @@ namespace IpdSPWrapper
                     s_MMEVUAudio.Dispose();
                     s_MMEVUAudio = null;
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "[s_MMEVUAudio] END");
+                global::Log.CLog.Log.AddLog(m_LogType, "[s_MMEVUAudio] END");
 
                 // A fixed 5000 ms wait before CloseApp. It gives the deleted player and meters
                 // time before the host is asked to close.
                 Thread.Sleep(5000);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "[SPRemoteObject.DoDestroy] Finished");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "[SPRemoteObject.DoDestroy] Finished");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
 
                 if (CloseApp != null)
                 {
@@ -638,7 +637,7 @@ namespace IpdSPWrapper
             }
             catch (Exception e)
             {
-               IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+               global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -647,21 +646,21 @@ namespace IpdSPWrapper
             UInt64 retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Convertms2TC BEGIN - ms = " + _ms + " - sys = " + _sys + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Convertms2TC BEGIN - ms = " + _ms + " - sys = " + _sys + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.Convertms2TC(_ms, _sys, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Convertms2TC MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Convertms2TC MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Convertms2TC END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Convertms2TC END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -670,21 +669,21 @@ namespace IpdSPWrapper
             Double retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ConvertTC2ms BEGIN - tc = " + _tc + " - sys = " + _sys + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ConvertTC2ms BEGIN - tc = " + _tc + " - sys = " + _sys + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.ConvertTC2ms(_tc, _sys, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ConvertTC2ms MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ConvertTC2ms MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ConvertTC2ms END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ConvertTC2ms END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -693,21 +692,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoNext BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoNext BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.Cue_GotoNext();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoNext MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoNext MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoNext END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoNext END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -716,21 +715,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoPrevious BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoPrevious BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.Cue_GotoPrevious();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoPrevious MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoPrevious MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoPrevious END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_GotoPrevious END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -739,21 +738,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Insert BEGIN - tc = " + _tc + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Insert BEGIN - tc = " + _tc + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.Cue_Insert(_tc, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Insert MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Insert MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Insert END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Insert END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -762,21 +761,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Remove BEGIN - tc = " + _tc + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Remove BEGIN - tc = " + _tc + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.Cue_Remove(_tc, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Remove MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Remove MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Remove END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.Cue_Remove END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -785,21 +784,21 @@ namespace IpdSPWrapper
             UInt64 retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromTimecodeStructToUINT64 BEGIN - tc = " + _mmepTC + " - tcKind = " + _mmepTC.TimeCodeType);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromTimecodeStructToUINT64 BEGIN - tc = " + _mmepTC + " - tcKind = " + _mmepTC.TimeCodeType);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.From_TimecodeStruct_ToUINT64(_mmepTC);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromTimecodeStructToUINT64 MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromTimecodeStructToUINT64 MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromTimecodeStructToUINT64 END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromTimecodeStructToUINT64 END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -808,21 +807,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromUINT64ToTimecodeStruct BEGIN - tc = " + _tc);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromUINT64ToTimecodeStruct BEGIN - tc = " + _tc);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.From_UINT64_ToTimecodeStruct(_tc, ref _retStruct);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromUINT64ToTimecodeStruct MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromUINT64ToTimecodeStruct MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromUINT64ToTimecodeStruct END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FromUINT64ToTimecodeStruct END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -831,21 +830,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastForward BEGIN - speed = " + _speed);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastForward BEGIN - speed = " + _speed);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.FastForward(_speed);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastForward MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastForward MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastForward END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastForward END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -854,21 +853,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastRewind BEGIN - speed = " + _speed);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastRewind BEGIN - speed = " + _speed);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.FastRewind(_speed);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastRewind MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastRewind MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastRewind END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FastRewind END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -878,21 +877,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FetchtoTimeCode BEGIN - tc = " + _tc + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FetchtoTimeCode BEGIN - tc = " + _tc + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.FetchtoTimeCode(_tc, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FetchtoTimeCode MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FetchtoTimeCode MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FetchtoTimeCode END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.FetchtoTimeCode END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -901,21 +900,21 @@ namespace IpdSPWrapper
             UInt64 retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAnchorPoint BEGIN - tcKind = " + tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAnchorPoint BEGIN - tcKind = " + tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetAnchorPoint(tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAnchorPoint MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAnchorPoint MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAnchorPoint END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAnchorPoint END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -924,21 +923,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannel BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannel BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetAudioOutputChannel();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannel MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannel MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannel END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannel END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -951,21 +950,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelConfig BEGIN - config_audio = " + _config_audio.ToString() + " - bufferSize = " + bufferSize);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelConfig BEGIN - config_audio = " + _config_audio.ToString() + " - bufferSize = " + bufferSize);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetAudioOutputChannelConfig(_config_audio, bufferSize);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelConfig MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelConfig MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelConfig END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelConfig END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -974,21 +973,21 @@ namespace IpdSPWrapper
             string retVal = "";
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelStr BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelStr BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetAudioOutputChannelStr();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelStr MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelStr MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelStr END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetAudioOutputChannelStr END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1002,21 +1001,21 @@ namespace IpdSPWrapper
             bool retVal = false;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetConfig BEGIN - name = " + _name);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetConfig BEGIN - name = " + _name);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetConfig(_name, ref _value);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetConfig MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetConfig MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetConfig END - result = " + retVal + " - value = " + _value);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetConfig END - result = " + retVal + " - value = " + _value);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1025,21 +1024,21 @@ namespace IpdSPWrapper
             double retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetDisplayFrameRate BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetDisplayFrameRate BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetDisplayFrameRate();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetDisplayFrameRate MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetDisplayFrameRate MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetDisplayFrameRate END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetDisplayFrameRate END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1048,21 +1047,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetFreezeFrameCounter BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetFreezeFrameCounter BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetFreezeFrameCounter();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetFreezeFrameCounter MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetFreezeFrameCounter MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetFreezeFrameCounter END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetFreezeFrameCounter END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1071,21 +1070,21 @@ namespace IpdSPWrapper
             long retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetGain BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetGain BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetGain();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetGain MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetGain MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetGain END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetGain END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1098,21 +1097,21 @@ namespace IpdSPWrapper
             bool retVal = false;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetLastPerformanceMeasure BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetLastPerformanceMeasure BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetLastPerformanceMeasure(ref _duration, ref _name);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetLastPerformanceMeasure MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetLastPerformanceMeasure MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetLastPerformanceMeasure END - result = " + retVal + " - duration = " + _duration + " - name = " + _name);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetLastPerformanceMeasure END - result = " + retVal + " - duration = " + _duration + " - name = " + _name);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1121,21 +1120,21 @@ namespace IpdSPWrapper
             UInt32 retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetOffsetTC BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetOffsetTC BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetOffsetTC();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetOffsetTC MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetOffsetTC MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetOffsetTC END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetOffsetTC END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1148,21 +1147,21 @@ namespace IpdSPWrapper
             IntPtr retVal = IntPtr.Zero;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerPtr BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerPtr BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetPlayerPtr();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerPtr MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerPtr MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerPtr END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerPtr END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1171,21 +1170,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerType BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerType BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetPlayerType();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerType MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerType MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerType END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerType END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1197,21 +1196,21 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerVersion BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerVersion BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.GetPlayerVersion(ref _versionString);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerVersion MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerVersion MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerVersion END - versionString = " + _versionString);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetPlayerVersion END - versionString = " + _versionString);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public Int64 GetTimeCode(uint _tcPos, uint _tcKind)
@@ -1219,21 +1218,21 @@ namespace IpdSPWrapper
             Int64 retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCode BEGIN - tcPos = " + _tcPos + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCode BEGIN - tcPos = " + _tcPos + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetTimeCode(_tcPos, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCode MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCode MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCode END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCode END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1242,21 +1241,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCodeKind BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCodeKind BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetTimeCodeKind();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCodeKind MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCodeKind MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCodeKind END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetTimeCodeKind END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1265,21 +1264,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoAspectRatio BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoAspectRatio BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetVideoAspectRatio();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoAspectRatio MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoAspectRatio MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoAspectRatio END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoAspectRatio END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1288,21 +1287,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoSystem BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoSystem BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GetVideoSystem();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoSystem MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoSystem MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoSystem END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GetVideoSystem END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1311,21 +1310,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoEnd BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoEnd BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GotoEnd();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoEnd MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoEnd MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoEnd END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoEnd END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1334,21 +1333,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GoToRemainingTime BEGIN - nbField = " + _nbField);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GoToRemainingTime BEGIN - nbField = " + _nbField);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GoToRemainingTime(_nbField);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GoToRemainingTime MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GoToRemainingTime MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GoToRemainingTime END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GoToRemainingTime END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1357,21 +1356,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoStart BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoStart BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GotoStart();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoStart MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoStart MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoStart END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoStart END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1380,21 +1379,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoTimeCode BEGIN - tc = " + _tc + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoTimeCode BEGIN - tc = " + _tc + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.GotoTimeCode(_tc, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoTimeCode MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoTimeCode MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoTimeCode END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.GotoTimeCode END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1403,21 +1402,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.NextFrame BEGIN - step = " + _step);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.NextFrame BEGIN - step = " + _step);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.NextFrame(_step);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.NextFrame MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.NextFrame MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.NextFrame END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.NextFrame END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1426,21 +1425,21 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_ClearPlaylist BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_ClearPlaylist BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.PL_ClearPlaylist();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_ClearPlaylist MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_ClearPlaylist MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_ClearPlaylist END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_ClearPlaylist END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public int PL_FetchtoTimeCode(string guid, UInt64 tc, UInt32 tcKind)
@@ -1448,21 +1447,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_FetchtoTimeCode BEGIN - guid = " + guid + " - tc = " + tc + " - tcKind = " + tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_FetchtoTimeCode BEGIN - guid = " + guid + " - tc = " + tc + " - tcKind = " + tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_FetchtoTimeCode(guid, tc, tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_FetchtoTimeCode MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_FetchtoTimeCode MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_FetchtoTimeCode END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_FetchtoTimeCode END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1471,21 +1470,21 @@ namespace IpdSPWrapper
             Double retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetDuration BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetDuration BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetDuration();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetDuration MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetDuration MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetDuration END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetDuration END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1498,21 +1497,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElement BEGIN - guid = " + guid);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElement BEGIN - guid = " + guid);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetElement(guid, ref pEDL_ElemStruct);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1525,21 +1524,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementEffects BEGIN - guid = " + guid + " - nbEffects = " + nbEffects);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementEffects BEGIN - guid = " + guid + " - nbEffects = " + nbEffects);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetElementEffects(guid, pEffectStructs, nbEffects);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementEffects MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementEffects MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementEffects END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementEffects END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1548,21 +1547,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementNbEffects BEGIN - guid = " + guid);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementNbEffects BEGIN - guid = " + guid);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetElementNbEffects(guid);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementNbEffects MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementNbEffects MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementNbEffects END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetElementNbEffects END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1575,21 +1574,21 @@ namespace IpdSPWrapper
             string retVal = "";
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetFirstElementGuid BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetFirstElementGuid BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetFirstElementGuid();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetFirstElementGuid MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetFirstElementGuid MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetFirstElementGuid END - result = " + retVal.ToString());
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetFirstElementGuid END - result = " + retVal.ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1598,21 +1597,21 @@ namespace IpdSPWrapper
             string retVal = "";
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetLastElementGuid BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetLastElementGuid BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetLastElementGuid();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetLastElementGuid MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetLastElementGuid MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetLastElementGuid END - result = " + retVal.ToString());
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetLastElementGuid END - result = " + retVal.ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1621,21 +1620,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNbElements BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNbElements BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetNbElements();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNbElements MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNbElements MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNbElements END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNbElements END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1644,21 +1643,21 @@ namespace IpdSPWrapper
             string retVal = "";
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNextElementGuid BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNextElementGuid BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetNextElementGuid();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNextElementGuid MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNextElementGuid MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNextElementGuid END - result = " + retVal.ToString());
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetNextElementGuid END - result = " + retVal.ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1667,21 +1666,21 @@ namespace IpdSPWrapper
             string retVal = "";
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetPreviousElementGuid BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetPreviousElementGuid BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GetPreviousElementGuid();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetPreviousElementGuid MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetPreviousElementGuid MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetPreviousElementGuid END - result = " + retVal.ToString());
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GetPreviousElementGuid END - result = " + retVal.ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1690,21 +1689,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoEnd BEGIN - guid = " + guid);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoEnd BEGIN - guid = " + guid);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GotoEnd(guid);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoEnd MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoEnd MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoEnd END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoEnd END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1713,21 +1712,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoStart BEGIN - guid = " + guid);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoStart BEGIN - guid = " + guid);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GotoStart(guid);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoStart MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoStart MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoStart END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoStart END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1736,21 +1735,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoTimeCode BEGIN - guid = " + guid + " - tc = " + tc + " - tcKind = " + tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoTimeCode BEGIN - guid = " + guid + " - tc = " + tc + " - tcKind = " + tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_GotoTimeCode(guid, tc, tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoTimeCode MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoTimeCode MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoTimeCode END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_GotoTimeCode END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1761,21 +1760,21 @@ namespace IpdSPWrapper
             {
                 // pEDL_ElemStruct.guid is read for the log before the player call. The struct
                 // itself is passed unchanged.
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_InsertElement BEGIN - pEDL_ElemStruct.guid = " + pEDL_ElemStruct.guid + " - guid = " + guid);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_InsertElement BEGIN - pEDL_ElemStruct.guid = " + pEDL_ElemStruct.guid + " - guid = " + guid);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_InsertElement(pEDL_ElemStruct, guid);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_InsertElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_InsertElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_InsertElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_InsertElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1784,21 +1783,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_MoveElement BEGIN - fromIDGuid = " + fromIDGuid + " - toIDGuid = " + toIDGuid + " - after = " + after);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_MoveElement BEGIN - fromIDGuid = " + fromIDGuid + " - toIDGuid = " + toIDGuid + " - after = " + after);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_MoveElement(fromIDGuid, toIDGuid, after);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_MoveElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_MoveElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_MoveElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_MoveElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1807,21 +1806,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_NextElement BEGIN - nextDistance = " + nextDistance);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_NextElement BEGIN - nextDistance = " + nextDistance);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_NextElement(nextDistance);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_NextElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_NextElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_NextElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_NextElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1830,21 +1829,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PreviousElement BEGIN - previousDistance = " + previousDistance);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PreviousElement BEGIN - previousDistance = " + previousDistance);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_PreviousElement(previousDistance);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PreviousElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PreviousElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PreviousElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PreviousElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1853,21 +1852,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PushElement BEGIN - pEDL_ElemStruct.guid = " + pEDL_ElemStruct.guid + " - bBack = " + bBack);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PushElement BEGIN - pEDL_ElemStruct.guid = " + pEDL_ElemStruct.guid + " - bBack = " + bBack);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_PushElement(pEDL_ElemStruct, bBack);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PushElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PushElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PushElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_PushElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1876,21 +1875,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_RemoveElement BEGIN - guid = " + guid);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_RemoveElement BEGIN - guid = " + guid);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_RemoveElement(guid);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_RemoveElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_RemoveElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_RemoveElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_RemoveElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1899,21 +1898,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipNextElement BEGIN - nextSkips = " + nextSkips);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipNextElement BEGIN - nextSkips = " + nextSkips);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_SkipNextElement(nextSkips);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipNextElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipNextElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipNextElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipNextElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1922,21 +1921,21 @@ namespace IpdSPWrapper
             int retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipPreviousElement BEGIN - previousSkips = " + previousSkips);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipPreviousElement BEGIN - previousSkips = " + previousSkips);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_SkipPreviousElement(previousSkips);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipPreviousElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipPreviousElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipPreviousElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_SkipPreviousElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1946,21 +1945,21 @@ namespace IpdSPWrapper
             {
                 // The full XML is written into the log on every call, so log size grows with the
                 // playlist.
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateEdl BEGIN - xml = " + xml);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateEdl BEGIN - xml = " + xml);
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.PL_UpdateEdl(xml);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateEdl MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateEdl MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateEdl END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateEdl END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public int PL_UpdateElement(EDL_Elem pEDL_ElemStruct, string guid)
@@ -1970,21 +1969,21 @@ namespace IpdSPWrapper
             {
                 // guid.ToString() throws on a null guid before the player is reached, and the
                 // method returns 0.
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElement BEGIN - guid = " + guid.ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElement BEGIN - guid = " + guid.ToString());
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_UpdateElement(pEDL_ElemStruct, guid);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElement MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElement MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElement END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElement END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -1995,21 +1994,21 @@ namespace IpdSPWrapper
             {
                 // A null guid throws in this log line, so the player is never called and the
                 // method returns 0.
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElementEffects BEGIN - nbEffects = " + nbEffects + " - guid = " + guid.ToString() + " - sys = " + sys);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElementEffects BEGIN - nbEffects = " + nbEffects + " - guid = " + guid.ToString() + " - sys = " + sys);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PL_UpdateElementEffects(pEffectStructs, nbEffects, guid, sys);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElementEffects MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElementEffects MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElementEffects END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PL_UpdateElementEffects END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -2018,21 +2017,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PreviousFrame BEGIN - step = " + _step);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PreviousFrame BEGIN - step = " + _step);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.PreviousFrame(_step);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PreviousFrame MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PreviousFrame MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PreviousFrame END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.PreviousFrame END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -2040,21 +2039,21 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ResetFreezeFrameCounter BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ResetFreezeFrameCounter BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.ResetFreezeFrameCounter();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ResetFreezeFrameCounter MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ResetFreezeFrameCounter MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ResetFreezeFrameCounter END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ResetFreezeFrameCounter END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public uint ReversePlay()
@@ -2062,21 +2061,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ReversePlay BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ReversePlay BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.ReversePlay();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ReversePlay MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ReversePlay MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ReversePlay END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.ReversePlay END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -2088,63 +2087,63 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SelfDelete BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SelfDelete BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SelfDelete();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SelfDelete MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SelfDelete MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SelfDelete END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SelfDelete END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetAnchorPoint(UInt64 tc, uint tcKind)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAnchorPoint BEGIN - tc = " + tc + " - tcKind = " + tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAnchorPoint BEGIN - tc = " + tc + " - tcKind = " + tcKind);
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetAnchorPoint(tc, tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAnchorPoint MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAnchorPoint MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAnchorPoint END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAnchorPoint END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetAudioOutputChannel(uint _stereo_nb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannel BEGIN - stereo_nb = " + _stereo_nb);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannel BEGIN - stereo_nb = " + _stereo_nb);
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetAudioOutputChannel(_stereo_nb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannel MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannel MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannel END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannel END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetAudioOutputChannelConfig(byte[] _config_audio)
@@ -2153,21 +2152,21 @@ namespace IpdSPWrapper
             {
                 // Logs the array type name, not its content. A null array throws here and the
                 // setting is not applied.
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelConfig BEGIN - config_audio = " + _config_audio.ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelConfig BEGIN - config_audio = " + _config_audio.ToString());
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetAudioOutputChannelConfig(_config_audio);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelConfig MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelConfig MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelConfig END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelConfig END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetAudioOutputChannelStr(string _config_audio)
@@ -2175,21 +2174,21 @@ namespace IpdSPWrapper
             try
             {
                 // A null string throws in this log line, so the player is never called.
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelStr BEGIN - config_audio = " + _config_audio.ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelStr BEGIN - config_audio = " + _config_audio.ToString());
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetAudioOutputChannelStr(_config_audio);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelStr MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelStr MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelStr END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAudioOutputChannelStr END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         /// <summary>
@@ -2200,21 +2199,21 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAuVuMetersPtr BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAuVuMetersPtr BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetAuVuMetersPtr(pMMEVUAudio);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAuVuMetersPtr MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAuVuMetersPtr MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAuVuMetersPtr END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetAuVuMetersPtr END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public bool SetConfig(string _name, string _value)
@@ -2224,21 +2223,21 @@ namespace IpdSPWrapper
             {
                 // A null _name or _value throws in the log line, and the method returns false
                 // without reaching the player.
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetConfig BEGIN - name = " + _name.ToString() + " - value = " + _value.ToString());
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetConfig BEGIN - name = " + _name.ToString() + " - value = " + _value.ToString());
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.SetConfig(_name, _value);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetConfig MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetConfig MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetConfig END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetConfig END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -2251,399 +2250,399 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireClipInChangedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireClipInChangedCallBack(FireClipInChangedCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireClipInChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireClipInChangedCallBack(FireClipInChangedCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireClipInChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipInChangedCallBack(FireClipInChangedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireClipOutChangedCallBack()
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireClipOutChangedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireClipOutChangedCallBack(FireClipOutChangedCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireClipOutChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireClipOutChangedCallBack(FireClipOutChangedCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireClipOutChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireClipOutChangedCallBack(FireClipOutChangedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireCueChangedCallBack()
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireCueChangedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireCueChangedCallBack(FireCueChangedCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireCueChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireCueChangedCallBack(FireCueChangedCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireCueChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireCueChangedCallBack(FireCueChangedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireLimitsChangedCallBack()
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireLimitsChangedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireLimitsChangedCallBack(FireLimitsChangedCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireLimitsChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireLimitsChangedCallBack(FireLimitsChangedCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireLimitsChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireLimitsChangedCallBack(FireLimitsChangedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireMediaLimitsChangedCallBack()
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireMediaLimitsChangedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireMediaLimitsChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireMediaLimitsChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMediaLimitsChangedCallBack(FireMediaLimitsChangedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireMouseClickedCallBack()
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireMouseClickedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireMouseClickedCallBack(FireMouseClickedCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireMouseClickedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireMouseClickedCallBack(FireMouseClickedCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireMouseClickedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireMouseClickedCallBack(FireMouseClickedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFirePlaylistElementChangedCallBack()
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFirePlaylistElementChangedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         /// <summary>
@@ -2654,42 +2653,42 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFirePlaylistElementChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFirePlaylistElementChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFirePlaylistElementChangedCallBack(FirePlaylistElementChangedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         /// <summary>
@@ -2700,105 +2699,105 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireSnapShotDoneCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireSnapShotDoneCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireSnapShotDoneCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireSnapShotDoneCallBack(FireSnapShotDoneCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireStateChangedCallBack()
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireStateChangedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireStateChangedCallBack(FireStateChangedCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireStateChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
 
             }
         }
@@ -2806,21 +2805,21 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireStateChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireStateChangedCallBack(FireStateChangedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
 
             }
         }
@@ -2828,84 +2827,84 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack() BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack() BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireTimeCodeChangedCallBack();
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack() MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack() MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack() END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack() END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBack _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBack _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBack _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireTimeCodeChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBack _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBack _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBack _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBack _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBackWithPtr _cb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBackWithPtr _cb) BEGIN");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBackWithPtr _cb) BEGIN");
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetFireTimeCodeChangedCallBack(_cb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBackWithPtr _cb) MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBackWithPtr _cb) MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBackWithPtr _cb) END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetFireTimeCodeChangedCallBack(FireTimeCodeChangedCallBackWithPtr _cb) END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetGain(int gainDb)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetGain BEGIN - gainDb = " + gainDb);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetGain BEGIN - gainDb = " + gainDb);
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetGain(gainDb);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetGain MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetGain MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetGain END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetGain END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public uint SetLimits(UInt64 _tcin, UInt64 _tcout_excl, uint _tcKind)
@@ -2913,21 +2912,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetLimits BEGIN - tcin = " + _tcin + " - tcout_excl = " + _tcout_excl + " - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetLimits BEGIN - tcin = " + _tcin + " - tcout_excl = " + _tcout_excl + " - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.SetLimits(_tcin, _tcout_excl, _tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetLimits MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetLimits MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetLimits END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetLimits END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -2935,42 +2934,42 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetOffsetTC BEGIN - tc = " + _tc);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetOffsetTC BEGIN - tc = " + _tc);
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetOffsetTC(_tc);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetOffsetTC MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetOffsetTC MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetOffsetTC END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetOffsetTC END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetSMEnable(bool enable)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetSMEnable BEGIN - enable = " + enable);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetSMEnable BEGIN - enable = " + enable);
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetSMEnable(enable);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetSMEnable MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetSMEnable MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetSMEnable END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetSMEnable END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public uint SetTimeCodeKind(uint _tcKind)
@@ -2978,21 +2977,21 @@ namespace IpdSPWrapper
             uint retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetTimeCodeKind BEGIN - tcKind = " + _tcKind);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetTimeCodeKind BEGIN - tcKind = " + _tcKind);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.SetTimeCodeKind(_tcKind);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetTimeCodeKind MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetTimeCodeKind MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetTimeCodeKind END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetTimeCodeKind END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }
@@ -3000,42 +2999,42 @@ namespace IpdSPWrapper
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetVideoAspectRatio BEGIN - videoAspectRatio = " + _videoAspectRatio);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetVideoAspectRatio BEGIN - videoAspectRatio = " + _videoAspectRatio);
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetVideoAspectRatio(_videoAspectRatio);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetVideoAspectRatio MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetVideoAspectRatio MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetVideoAspectRatio END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetVideoAspectRatio END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         public void SetXTPriority(uint _priority)
         {
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetXTPriority BEGIN - priority = " + _priority);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetXTPriority BEGIN - priority = " + _priority);
                 if (s_MMEPlayer != null)
                 {
                     s_MMEPlayer.SetXTPriority(_priority);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetXTPriority MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetXTPriority MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetXTPriority END");
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SetXTPriority END");
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
         /// <summary>
@@ -3047,21 +3046,21 @@ namespace IpdSPWrapper
             long retVal = 0;
             try
             {
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SnapShotToFile BEGIN - filename = " + filename);
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SnapShotToFile BEGIN - filename = " + filename);
                 if (s_MMEPlayer != null)
                 {
                     retVal = s_MMEPlayer.SnapShotToFile(filename);
                 }
                 else
                 {
-                    IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SnapShotToFile MMEPlayer is NULL");
+                    global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SnapShotToFile MMEPlayer is NULL");
                 }
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SnapShotToFile END - result = " + retVal);
-                IpdSPWrapper.Log.CLog.Log.AddLog(m_LogType, "");
+                global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.SnapShotToFile END - result = " + retVal);
+                global::Log.CLog.Log.AddLog(m_LogType, "");
             }
             catch (Exception e)
             {
-                IpdSPWrapper.Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
             return retVal;
         }

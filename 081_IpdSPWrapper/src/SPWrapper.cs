@@ -13,9 +13,9 @@ using System.Runtime.Remoting.Channels.Tcp;
 
 using System.Drawing;
 
-using Log;
+using CLog = Log.CLog;
 using MMEPlayerWrapper;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 
 namespace IpdSPWrapper
@@ -550,7 +550,7 @@ namespace IpdSPWrapper
                         try
                         {
                             //connect to remote object
-                            this.m_SPRemoteObject = (SPRemoteObject)RemotingManager.RemotingManager.Instance.GetObject("127.0.0.1", (uint)(this.m_SPParameters.Port + cpt), "SoftwarePlayerServer", true, typeof(IpdSPWrapper.SPRemoteObject));
+                            this.m_SPRemoteObject = (SPRemoteObject)RemotingManager.RemotingManager.Instance.GetObject("127.0.0.1", (int)(this.m_SPParameters.Port + cpt), "SoftwarePlayerServer", true, typeof(IpdSPWrapper.SPRemoteObject));
 
                             if (this.m_SPRemoteObject == null)
                             {

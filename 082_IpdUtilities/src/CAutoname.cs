@@ -1,8 +1,9 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using Settings;
 
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using CIpRemoteDb;
 using CAVSP;
@@ -65,7 +66,11 @@ namespace IpdUtilities
             ClipFileName,
             StreamFileName,
             PlaylistFileName,
-            ImageFileName
+            ImageFileName,
+            // the names other parts use
+            CLIP = ClipName, Clip = ClipName, MAKECLIP = ClipName, TYPE_AUTONAME_CLIP = ClipName, Source = ClipName,
+            NewIngest = ClipName, AutonameType_New_Ingest = ClipName, CAL_START_INGEST = ClipName, TYPE_AUTONAME_FROM_INGEST = ClipName,
+            TYPE_AUTONAME_FILE = ClipFileName, DESTINATION = ClipFileName, Nearline = ClipFileName,
         }
 
         /// <summary>
@@ -116,7 +121,7 @@ namespace IpdUtilities
             return _autoname;
         }
 
-        public string GrabAutoname(IpdDataObject.Clip _clip, IpdDataObject.SourceCtrlSourceItem _sourceitem, IpdDataObject.TimeCode _tc)
+        public string GrabAutoname(IpdDataObject.Clip _clip, IpdDataObject.SourceCtrlSourceItem _sourceitem, TimeCode _tc)
         {
             string _autoname = string.Empty;
 
@@ -267,7 +272,7 @@ namespace IpdUtilities
             return _autoname;
         }
 
-        public string PlaylistGrabAutoname(IpdDataObject.PlaylistItem _playlistItem, IpdDataObject.Playlist _playlist, IpdDataObject.SourceCtrlSourceItem _sourceitem, IpdDataObject.TimeCode _tc)
+        public string PlaylistGrabAutoname(IpdDataObject.PlaylistItem _playlistItem, IpdDataObject.Playlist _playlist, IpdDataObject.SourceCtrlSourceItem _sourceitem, TimeCode _tc)
         {
             string _autoname = string.Empty;
 
@@ -406,7 +411,7 @@ namespace IpdUtilities
             return _autoname;
         }
 
-        public string TimeLineGrabAutoname(IpdDataObject.Timeline _timeline, IpdDataObject.SourceCtrlSourceItem _sourceitem, IpdDataObject.TimeCode _tc)
+        public string TimeLineGrabAutoname(IpdDataObject.Timeline _timeline, IpdDataObject.SourceCtrlSourceItem _sourceitem, TimeCode _tc)
         {
             string _autoname = string.Empty;
 
@@ -710,7 +715,7 @@ namespace IpdUtilities
                 {
                     // The duration is held as a count in the timeline's video format and turned
                     // into a timecode, so it prints like other timecodes.
-                    IpdDataObject.TimeCode duration = new TimeCode(_timeline.VideoFormat.Value);
+                    TimeCode duration = new TimeCode(_timeline.VideoFormat.Value);
                     duration.SetIRQ(_timeline.EffectiveDuration.Value);
                     _autoname = _autoname.Replace("%Duration", duration.ToString());
                 }

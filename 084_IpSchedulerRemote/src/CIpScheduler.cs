@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
@@ -335,7 +336,7 @@ namespace IpSchedulerRemote
                         // reports status 1. Otherwise the row is left in place.
                         if (this.m_IpRemoteDb.Status == 1)
                         {
-                            if (this.m_IpRemoteDb.Delete(ref DbCode, "DELETE FROM WatchDog WHERE NumRoutage=@1", this.MachineID) != TorvoLinReturnCode.General.Default.OK)
+                            if (this.m_IpRemoteDb.Delete(out DbCode, "DELETE FROM WatchDog WHERE NumRoutage=@1", this.MachineID) != TorvoLinReturnCode.General.Default.OK)
                                 Log.CLog.Log.AddError(m_LogType, "delete error for NumRoutage = " + this.MachineID.ToString());
                         }
                     }
@@ -396,10 +397,10 @@ namespace IpSchedulerRemote
                 // Each block is an upsert. It updates by ID first and inserts only when the update
                 // fails or DbCode reports zero rows affected. A duplicate key or duplicate unique
                 // index on the insert means the row already exists, and it is not logged.
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobType(ID,Name,Description) VALUES (1,'TORBETOR_TO_DB','TORBETOR Logging System')";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -410,10 +411,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobType SET Name = 'IDF_TO_TORBETOR', Description = 'Convert Start List to Keyword Grid' WHERE ID = 2";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode==0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode==0)
                 {
                     Requete = "INSERT INTO JobType(ID,Name,Description) VALUES (2,'IDF_TO_TORBETOR','Convert Start List to Keyword Grid')";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -424,10 +425,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobType SET Name = 'Evnetro', Description = 'Handles communication with the XML engine service' WHERE ID = 5";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobType(ID,Name,Description) VALUES (5,'Evnetro','Handles communication with the XML engine service')";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -438,10 +439,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobType SET Name = 'GetCleanEditEDL', Description = 'Receives the CleanEdit edit timelines' WHERE ID = 6";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobType(ID,Name,Description) VALUES (6,'GetCleanEditEDL','Receives the CleanEdit edit timelines')";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -452,10 +453,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 1, [Key] = 'TORBETOR_TO_TODO', isDirectory = 1  WHERE ID = 1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (1,1,'TORBETOR_TO_TODO',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -466,10 +467,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 1, [Key] = 'TORBETOR_TO_TREATED', isDirectory = 1  WHERE ID = 2";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (2,1,'TORBETOR_TO_TREATED',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -480,10 +481,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 1, [Key] = 'TORBETOR_FROM_TODO', isDirectory = 1  WHERE ID = 3";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (3,1,'TORBETOR_FROM_TODO',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -494,10 +495,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 1, [Key] = 'TORBETOR_FROM_TREATED', isDirectory = 1  WHERE ID = 4";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (4,1,'TORBETOR_FROM_TREATED',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -508,10 +509,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 2, [Key] = 'TORBETOR_IDF_TODO', isDirectory = 1  WHERE ID = 5";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (5,2,'TORBETOR_IDF_TODO',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -522,10 +523,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 2, [Key] = 'TORBETOR_IDF_TREATED', isDirectory = 1  WHERE ID = 6";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (6,2,'TORBETOR_IDF_TREATED',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -536,10 +537,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 2, [Key] = 'TORBETOR_TO_TODO', isDirectory = 1  WHERE ID = 7";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (7,2,'TORBETOR_TO_TODO',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -581,10 +582,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'ARCHIVE', isDirectory = 1  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.ARCHIVE) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.ARCHIVE) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'ARCHIVE',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.ARCHIVE);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.ARCHIVE);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -680,10 +681,10 @@ namespace IpSchedulerRemote
 
                 /**************** Clean Edit ****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 6, [Key] = 'GET_CE_EDL_TODO', isDirectory = 1  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.GET_CE_EDL_TODO) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.GET_CE_EDL_TODO) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,6,'GET_CE_EDL_TODO',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.GET_CE_EDL_TODO);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.GET_CE_EDL_TODO);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -694,10 +695,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 6, [Key] = 'GET_CE_EDL_TREATED', isDirectory = 1  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.GET_CE_EDL_TREATED) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.GET_CE_EDL_TREATED) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,6,'GET_CE_EDL_TREATED',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.GET_CE_EDL_TREATED);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.GET_CE_EDL_TREATED);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -745,7 +746,7 @@ namespace IpSchedulerRemote
                             // Only text that parses as true sets the flag. A null, unparsable or
                             // false value leaves any restart already asked for through Restart()
                             // still pending.
-                            this.m_IpRemoteDbThreadConnectionManager.GetParameter("RestartIPScheduler", ref Status);
+                            this.m_IpRemoteDbThreadConnectionManager.GetParameter("RestartIPScheduler", out Status);
                             if (bool.TryParse(Status, out Res))
                             {
                                 if (Res)
@@ -767,7 +768,7 @@ namespace IpSchedulerRemote
                             // 3rd param = out ID Master
                             Parameters[2] = new ParameterData("@_OutMasterID", ParameterDirection.Output, SqlDbType.Int);
 
-                            if (m_IpRemoteDbThreadConnectionManager.ExecuteProcedure(ref DbCode, "TorbetorSp_WatchDog", Parameters) == TorvoLinReturnCode.General.Default.OK)
+                            if (m_IpRemoteDbThreadConnectionManager.ExecuteProcedure(out DbCode, "TorbetorSp_WatchDog", Parameters) == TorvoLinReturnCode.General.Default.OK)
                             {
                                 // analyse outputs
                                 // analyse outStatus :  
@@ -800,7 +801,7 @@ namespace IpSchedulerRemote
                                         { }
                                         StopJobs();
                                         //Update WatchDog status to 3
-                                        m_IpRemoteDbThreadConnectionManager.Update(ref DbCode, "UPDATE WatchDog SET Status = 3 WHERE NumRoutage = @1", this.MachineID);
+                                        m_IpRemoteDbThreadConnectionManager.Update(out DbCode, "UPDATE WatchDog SET Status = 3 WHERE NumRoutage = @1", this.MachineID);
 
                                         // The continue skips the 15 s sleep, so the watchdog
                                         // procedure is called again at once after the machine is
@@ -825,7 +826,7 @@ namespace IpSchedulerRemote
                             // state.
                             StopJobs();
                             //Update WatchDog status to 3
-                            m_IpRemoteDbThreadConnectionManager.Update(ref DbCode, "UPDATE WatchDog SET Status = 3 WHERE NumRoutage = @1", this.MachineID);
+                            m_IpRemoteDbThreadConnectionManager.Update(out DbCode, "UPDATE WatchDog SET Status = 3 WHERE NumRoutage = @1", this.MachineID);
                             return;
                         }
                         catch (Exception e)
@@ -848,7 +849,7 @@ namespace IpSchedulerRemote
                             { }
                             StopJobs();
                             //Update WatchDog status to 3
-                            m_IpRemoteDbThreadConnectionManager.Update(ref DbCode, "UPDATE WatchDog SET Status = 3 WHERE NumRoutage = @1", this.MachineID);
+                            m_IpRemoteDbThreadConnectionManager.Update(out DbCode, "UPDATE WatchDog SET Status = 3 WHERE NumRoutage = @1", this.MachineID);
                         }
                         // Always reset after the check, so the monitoring grid shows NOT_DEFINED
                         // while any condition in the test above is unmet.
@@ -1239,7 +1240,7 @@ namespace IpSchedulerRemote
                 // logged.
                 if (_db.Status == 1)
                 {
-                    if (_db.Update(ref Code, Requete, _msg, _jobID) != TorvoLinReturnCode.General.Default.OK)
+                    if (_db.Update(out Code, Requete, _msg, _jobID) != TorvoLinReturnCode.General.Default.OK)
                         Log.CLog.Log.AddError(m_LogType, "could not update status");
                 }
             }

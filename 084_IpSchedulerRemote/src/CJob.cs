@@ -3,15 +3,12 @@ using System.Data.SqlClient;
 using System.Threading;
 
 using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
-using RenlaNix = RenlaNix.CUtilities.CUtil;
-using CIpRemoteDb = CIpRemoteDb.CIpRemoteDb;
 using CLog = Log.CLog;
-using CLt = Log.CLog.TORBETORLog;
-using CRt = Log.CLog.EReturnToCaller;
-using CLogin = UserManager.CLogin;
 
 namespace IpSchedulerRemote
 {
+    using RenlaNix = RenlaNix.CUtilities.CUtil;
+    using CIpRemoteDb = CIpRemoteDb.CIpRemoteDb;
     /// <summary>
     /// All different JOBs inherits this abstract class    
     /// </summary>
@@ -106,7 +103,7 @@ namespace IpSchedulerRemote
                     {
                         strQuery = "SELECT LastExec, NextExec FROM Job WHERE ID=" + JobID;
 
-                        if (m_IpRemoteDb.Select(out _DataReader, strQuery, 0) == TorvoLinReturnCode.General.Default.OK)
+                        if (m_IpRemoteDb.Select(ref _DataReader, strQuery, 0) == TorvoLinReturnCode.General.Default.OK)
                         {
 
                             if (_DataReader.Read())

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Data;
 using System.IO;
@@ -62,7 +63,7 @@ namespace IpSchedulerRemote
             try
             {
                 #region Initializing
-                if (m_IpRemoteDb.Status == CIpRemoteDb.CIpRemoteDb.DataBaseStatus.CONNECTED)
+                if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                 }
                 #endregion
@@ -108,6 +109,8 @@ namespace IpSchedulerRemote
         private ArrayList m_KeywordTypes;
         private string[] m_FilesToImport;
         private ArrayList MachineIDs;
+        /// <summary>Log category of this job (set by the constructor).</summary>
+        internal int m_ManagerId;
         #endregion
 
         public EVNETRO_JOB(CIpScheduler _parent
@@ -149,7 +152,7 @@ namespace IpSchedulerRemote
                     if (m_IpRemoteDb == null)
                     {
                         m_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("EVNETRO_JOB", m_ManagerId);
-                        if (m_IpRemoteDb.Status != CIpRemoteDb.CIpRemoteDb.DataBaseStatus.CONNECTED)	// not connected
+                        if (m_IpRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)	// not connected
                         {
                             m_IpRemoteDb.StatusChanged += new EventHandler(m_IpRemoteDb_StatusChanged);
                         }
@@ -959,7 +962,7 @@ namespace IpSchedulerRemote
                         else
                         {
                             newBinName = "";
-                            BinManager.BinManager.Instance.GetBinName(binId, out newBinName);
+                            BinManager.BinManager.Instance.GetBinName(binId, ref newBinName);
                             // When the bin already exists, only the total (the part after "/")
                             // grows by one. The current count before "/" is raised later, once per
                             // clip at status 124.
@@ -1004,7 +1007,7 @@ namespace IpSchedulerRemote
                         }
                         // increment number of clips in bin in DB.
                         newBinName = "";
-                        BinManager.BinManager.Instance.GetBinName(binId, out newBinName);
+                        BinManager.BinManager.Instance.GetBinName(binId, ref newBinName);
                         newBinName = IncrementCurrentNumberOfClips(newBinName);
                         BinManager.BinManager.Instance.RenameBin(binId, newBinName, true);
                         break;
@@ -1227,7 +1230,7 @@ namespace IpSchedulerRemote
                 // The UPDATE is tried first and the INSERT follows only when no row matched. If a
                 // concurrent insert makes the INSERT hit a duplicate key or unique index, the row
                 // already exists, so that also counts as success.
-                if (m_IpRemoteDb.Update(ref nbRow, strSQL, dataProd.Status , dataProd.Acronyme_Emission,
+                if (m_IpRemoteDb.Update(out nbRow, strSQL, dataProd.Status , dataProd.Acronyme_Emission,
                     dataProd.Titre_Emission, dataProd.Numero_Production, idBin,
                      dataProd.Commentaire, now, dataProd.UniqueID,
                      strID, m_StudioID) != TorvoLinReturnCode.General.Default.OK || nbRow == 0)
@@ -1239,7 +1242,7 @@ namespace IpSchedulerRemote
                         "@7, 0, 0, 0, 0, " +
                          "@8, @9, @10)";
                     TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CEV =
-                        m_IpRemoteDb.Insert(ref nbRow, strSQL, strID, m_StudioID, dataProd.Status, dataProd.Acronyme_Emission,
+                        m_IpRemoteDb.Insert(out nbRow, strSQL, strID, m_StudioID, dataProd.Status, dataProd.Acronyme_Emission,
                                                 dataProd.Titre_Emission, dataProd.Numero_Production, idBin,
                                                   dataProd.Commentaire, now, dataProd.UniqueID);
                     if (CEV != TorvoLinReturnCode.General.Default.OK
@@ -1270,7 +1273,7 @@ namespace IpSchedulerRemote
                 string strSQL = "DELETE EvnetroMetaDataProd WHERE VarID = @1 AND StudioID = @2";
                 int nbRow = 0;
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CEV =
-                        m_IpRemoteDb.Delete(ref nbRow, strSQL, uniqueID, m_StudioID);
+                        m_IpRemoteDb.Delete(out nbRow, strSQL, uniqueID, m_StudioID);
                 if (CEV != TorvoLinReturnCode.General.Default.OK) //lost connection to DB
                     throw new ApplicationException(m_IpRemoteDb.QueryForDebug);
                 if (nbRow > 0)
@@ -1308,7 +1311,7 @@ namespace IpSchedulerRemote
                 if (updateProdStatus != 54 && updateProdStatus != 59)
                 {
                     strSQL = "UPDATE EvnetroMetaDataProd SET Status = @1 WHERE VarID = @2 AND StudioID = @3";
-                    if (m_IpRemoteDb.Update(ref nbRow, strSQL,
+                    if (m_IpRemoteDb.Update(out nbRow, strSQL,
                         updateProdStatus,
                         uniqueID, m_StudioID) != TorvoLinReturnCode.General.Default.OK || nbRow == 0)
                     {
@@ -1332,7 +1335,7 @@ namespace IpSchedulerRemote
                     if (strSQL == "") return false;
                     // Both relative statements receive the same four arguments. The 59 statement
                     // uses only @3 and @4, so 43 and 53 bind to unused parameters.
-                    if (m_IpRemoteDb.Update(ref nbRow, strSQL,
+                    if (m_IpRemoteDb.Update(out nbRow, strSQL,
                         43,
                         53,
                         uniqueID, m_StudioID) != TorvoLinReturnCode.General.Default.OK || nbRow == 0)
@@ -1365,7 +1368,7 @@ namespace IpSchedulerRemote
                 #region Document Method
 
                 string strSQL = "IF NOT EXISTS(SELECT * FROM BinElem WHERE BinID = @1 AND ElemID = @2 AND ElemType=@3) INSERT INTO BinElem(BinID, ElemID, ElemType) VALUES(@1, @2, @3)";
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CEV = m_IpRemoteDb.Insert(ref nbRow, strSQL, binId, clipID, 0);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CEV = m_IpRemoteDb.Insert(out nbRow, strSQL, binId, clipID, 0);
                 if (CEV != TorvoLinReturnCode.General.Default.OK || nbRow == -1)
                 {
                     return false;
@@ -1431,7 +1434,7 @@ namespace IpSchedulerRemote
             try
             {
                 string name = "";
-                BinManager.BinManager.Instance.GetBinName(codeBin, out name);
+                BinManager.BinManager.Instance.GetBinName(codeBin, ref name);
                 return RemoveRightPartOfName(name.Trim(), out rightpart);
                 #endregion
             }
@@ -1607,7 +1610,7 @@ namespace IpSchedulerRemote
                 string strSQL = "UPDATE JobHistory SET XmlFileOUT=@1 WHERE XmlFileOUT=@2";
                 string _StrDestPath = _FilePath.Replace(m_IP_IN, m_ARCHIVE);
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CEV =
-                    m_IpRemoteDb.Update(ref nbRow, strSQL, _StrDestPath, _FilePath);
+                    m_IpRemoteDb.Update(out nbRow, strSQL, _StrDestPath, _FilePath);
                 if (CEV != TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_ManagerId, "Error while updating  JobHistory");

@@ -7,19 +7,16 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Data.SqlClient;
 
-using CAVSP = CAVSP.CAVSP;
 using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
-using CIpRemoteDb = CIpRemoteDb.CIpRemoteDb;
 using CLog = Log.CLog;
-using CLt = Log.CLog.TORBETORLog;
-using CRt = Log.CLog.EReturnToCaller;
 using CIpCom = CIpRemoteCom.CIpRemoteCom;
 using Evnetro;
-using CPLSTII = PlaylistII.CPLSTII;
 using StatusPollingII;
 
 namespace IpSchedulerRemote
 {
+    using CAVSP = CAVSP.CAVSP;
+    using CIpRemoteDb = CIpRemoteDb.CIpRemoteDb;
     [Serializable()]
     public class GET_CE_EDL_JOB : CJob
     {
@@ -76,7 +73,7 @@ namespace IpSchedulerRemote
                     string strQuery = "SELECT [Key],[Value] FROM JobCaract, JobTypeCaract WHERE CaractID=ID AND JobID=@1";
                     string key;
 
-                    if (m_IpRemoteDb.Select(out _DataReader, strQuery, JobID) == TorvoLinReturnDefinition.TorvoLinCode.OK)
+                    if (m_IpRemoteDb.Select(ref _DataReader, strQuery, JobID) == TorvoLinReturnDefinition.TorvoLinCode.OK)
                     {
 
                         while (_DataReader.Read())

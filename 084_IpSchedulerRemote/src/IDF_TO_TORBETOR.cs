@@ -1,3 +1,5 @@
+using General = TorvoLinReturnCode.General;
+using CLog = Log.CLog;
 using System;
 using System.IO;
 using System.Threading;
@@ -1076,7 +1078,7 @@ namespace IpSchedulerRemote
                 _SelectSQLCommand = "Update Job set LastExec=GetDate() WHERE ID=@1";
                 DateTime _LastExec = DateTime.MinValue;
                 DateTime _NextExec = DateTime.MinValue;
-                if (m_IpRemoteDb.Update(ref _Result, _SelectSQLCommand, JobID) == (Int32)General.Default.OK)
+                if (m_IpRemoteDb.Update(out _Result, _SelectSQLCommand, JobID) == (Int32)General.Default.OK)
                 {
                     _SelectSQLCommand = "SELECT LastExec, NextExec FROM Job WHERE ID=@1";
                     if (m_IpRemoteDb.Select(ref _DataReader, _SelectSQLCommand, JobID) == (Int32)General.Default.OK)
@@ -1130,7 +1132,7 @@ namespace IpSchedulerRemote
                     _SelectSQLCommand = "Update Job set NextExec=@1, ExecBy=@2,Error=@3 WHERE ID=@4";
                     // The stored error flag reflects only the last file of the pass that failed,
                     // or false when no file failed.
-                    if (m_IpRemoteDb.Update(ref _Result, _SelectSQLCommand, _NextExec, (int)parent.MachineID, m_TerminateWithError, JobID) != (Int32)General.Default.OK)
+                    if (m_IpRemoteDb.Update(out _Result, _SelectSQLCommand, _NextExec, (int)parent.MachineID, m_TerminateWithError, JobID) != (Int32)General.Default.OK)
                     {
                         CLog.Log.AddError(m_LogType, "Fail to update nextexec, NextExec " + _SelectSQLCommand);
                     }

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Threading;
 using Log;
@@ -92,7 +93,7 @@ namespace IpSchedulerRemote
 
                 m_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("Recorder", m_LogType);
 
-                if (m_IpRemoteDb.Status == EDbConnectState.e_Connected)
+                if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     m_IsConnectedToDatabase = true;
                 else
                     m_IsConnectedToDatabase = false;
@@ -143,7 +144,7 @@ namespace IpSchedulerRemote
         {
             try
             {
-                if (m_IpRemoteDb.Status == EDbConnectState.e_Connected)
+                if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     m_IsConnectedToDatabase = true;
                 }

@@ -47,7 +47,7 @@ namespace IpSchedulerRemote
 					// used, and other keys are ignored.
 					_Sql = "SELECT [Key],[Value] FROM JobCaract, JobTypeCaract WHERE CaractID=ID AND JobID=@1";
 				
-					if( (int)CGlobalReturnCode.ReturnCode.OK==_Db.Select(ref _resdb,_Sql,m_JobID))
+					if( TorvoLinReturnCode.General.Default.OK==_Db.Select(ref _resdb,_Sql,m_JobID))
 					{
 						string _CaractName;
 					

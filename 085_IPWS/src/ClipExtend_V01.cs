@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -286,56 +287,56 @@ namespace IPWS
                                 // year, month or day is out of range, and that aborts the rest of
                                 // the load.
                                 string LTCLimitIn = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc5 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc5 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc5.FromDB(Convert.ToUInt64(LTCLimitIn));
                                 _wsClipDetails_V01.LTCLimitIn = tc5.ToString();
                                 _wsClipDetails_V01.LTCLimitInDate = new DateTime(tc5.Year, tc5.Month, tc5.Day);
                                 break;
                             case "AssetItemTodLimitOut":
                                 string LTCLimitOut = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc6 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc6 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc6.FromDB(Convert.ToUInt64(LTCLimitOut));
                                 _wsClipDetails_V01.LTCLimitOut = tc6.ToString();
                                 _wsClipDetails_V01.LTCLimitOutDate = new DateTime(tc6.Year, tc6.Month, tc6.Day);
                                 break;
                             case "AssetItemTodTCIn":
                                 string LTCIn = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc7 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc7 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc7.FromDB(Convert.ToUInt64(LTCIn));
                                 _wsClipDetails_V01.LTCIn = tc7.ToString();
                                 _wsClipDetails_V01.LTCInDate = new DateTime(tc7.Year, tc7.Month, tc7.Day);
                                 break;
                             case "AssetItemTodTCOut":
                                 string LTCOut = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc8 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc8 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc8.FromDB(Convert.ToUInt64(LTCOut));
                                 _wsClipDetails_V01.LTCOut = tc8.ToString();
                                 _wsClipDetails_V01.LTCOutDate = new DateTime(tc8.Year, tc8.Month, tc8.Day);
                                 break;
                             case "AssetItemUserLimitIn":
                                 string ULimitIn = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc9 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc9 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc9.FromDB(Convert.ToUInt64(ULimitIn));
                                 _wsClipDetails_V01.UserLimitIn = tc9.ToString();
                                 _wsClipDetails_V01.UserLimitInDate = new DateTime(tc9.Year, tc9.Month, tc9.Day);
                                 break;
                             case "AssetItemUserLimitOut":
                                 string ULimitOut = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc10 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc10 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc10.FromDB(Convert.ToUInt64(ULimitOut));
                                 _wsClipDetails_V01.UserLimitOut = tc10.ToString();
                                 _wsClipDetails_V01.UserLimitOutDate = new DateTime(tc10.Year, tc10.Month, tc10.Day);
                                 break;
                             case "AssetItemUserTCIn":
                                 string UTCIn = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc11 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc11 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc11.FromDB(Convert.ToUInt64(UTCIn));
                                 _wsClipDetails_V01.UserTCIn = tc11.ToString();
                                 _wsClipDetails_V01.UserTCInDate = new DateTime(tc11.Year, tc11.Month, tc11.Day);
                                 break;
                             case "AssetItemUserTCOut":
                                 string UTCOut = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc12 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc12 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc12.FromDB(Convert.ToUInt64(UTCOut));
                                 _wsClipDetails_V01.UserTCOut = tc12.ToString();
                                 _wsClipDetails_V01.UserTCOutDate = new DateTime(tc12.Year, tc12.Month, tc12.Day);
@@ -442,25 +443,25 @@ namespace IPWS
                                 break;
                             case "LimitDuration":
                                 string limitDur = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc1 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc1 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 // A duration that decodes to TimeCode.Empty leaves LimitDuration
                                 // unset rather than writing an empty timecode string.
                                 tc1.SetIRQ(Convert.ToUInt32(limitDur));
-                                if (tc1 != IpdDataObject.TimeCode.Empty)
+                                if (tc1 != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
                                 {
                                     _wsClipDetails_V01.LimitDuration = tc1.ToString();
                                 }
                                 break;
                             case "LimitIn":
                                 string limitIn = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc2 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc2 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc2.FromDB(Convert.ToUInt64(limitIn));
                                 _wsClipDetails_V01.LimitIn = tc2.ToString();
                                 _wsClipDetails_V01.LimitInDate = new DateTime(tc2.Year, tc2.Month, tc2.Day);
                                 break;
                             case "LimitOut":
                                 string limitOut = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc3 = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc3 = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc3.FromDB(Convert.ToUInt64(limitOut));
                                 _wsClipDetails_V01.LimitOut = tc3.ToString();
                                 _wsClipDetails_V01.LimitOutDate = new DateTime(tc3.Year, tc3.Month, tc3.Day);
@@ -521,24 +522,24 @@ namespace IPWS
                                 break;
                             case "TCDuration":
                                 string dur = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc.SetIRQ(Convert.ToUInt32(dur));
                                 // As with LimitDuration, an empty timecode leaves Duration unset.
-                                if (tc != IpdDataObject.TimeCode.Empty)
+                                if (tc != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
                                 {
                                     _wsClipDetails_V01.Duration = tc.ToString();
                                 }
                                 break;
                             case "TCIn":
                                 string tcIn = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc1a = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc1a = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc1a.FromDB(Convert.ToUInt64(tcIn));
                                 _wsClipDetails_V01.TCIn = tc1a.ToString();
                                 _wsClipDetails_V01.TCInDate = new DateTime(tc1a.Year, tc1a.Month, tc1a.Day);
                                 break;
                             case "TCOut":
                                 string tcOut = _Reader.GetValue(i).ToString();
-                                IpdDataObject.TimeCode tc2a = new IpdDataObject.TimeCode(videoFormat);
+                                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc2a = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(videoFormat);
                                 tc2a.FromDB(Convert.ToUInt64(tcOut));
                                 _wsClipDetails_V01.TCOut = tc2a.ToString();
                                 _wsClipDetails_V01.TCOutDate = new DateTime(tc2a.Year, tc2a.Month, tc2a.Day);

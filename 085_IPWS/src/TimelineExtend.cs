@@ -1,11 +1,11 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.CInstMsg;
-using RenlaNix.CInstMsgWriter;
 
 using IpdDataObject;
 using CIpRemoteDb;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace KeywordManager
 {

@@ -12,7 +12,7 @@ using TORVOLINMessageBox;
 using CIpRemoteDb;
 
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using UserManager;
 using ScreenManager;

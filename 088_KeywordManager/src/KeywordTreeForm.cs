@@ -22,7 +22,7 @@ using Shortcut;
 using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using CultureManager = JallaDex.JallaDex;
 
-using Log;
+using CLog = Log.CLog;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 using ComponentManager;

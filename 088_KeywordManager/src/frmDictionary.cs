@@ -3,11 +3,10 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LorviDor;
-using CAVSP.CArrayList;
 using CErrorManager = ErrorManager.CErrorManager;
 using CLog = Log.CLog;
 using JallaDex;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 
 namespace KeywordManager
 {

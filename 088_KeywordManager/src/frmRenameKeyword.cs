@@ -6,10 +6,9 @@ using System.Windows.Forms;
 using CLog = Log.CLog;
 using JallaDex;
 using IpdDataObject;	
-using CAVSP.CArrayList;
 using LorviDor.IpdTextBox;
 using CIpDbParamManager;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 
 namespace KeywordManager
 {

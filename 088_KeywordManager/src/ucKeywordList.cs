@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using LanlaVo;
 using CommandQueuing;
-using Log;
+using CLog = Log.CLog;
 
 
 namespace KeywordManager

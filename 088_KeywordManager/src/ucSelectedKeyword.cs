@@ -7,9 +7,8 @@ using System.Drawing;
 
 using RenlaNix;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using LorviDor;
-using LorviDor.IpdScrollBar;
 using JallaDex;
 
 namespace KeywordManager{

@@ -1,7 +1,8 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System.Collections.Generic;
 using System.Drawing;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using System;
 
 namespace Locators
@@ -488,7 +489,7 @@ namespace Locators
             Clip = 1,
             ClipElement = 2,
             Playlist = 3,
-            Timeline = 4,
+            Timeline = 4, ELEMENT_TIMELINE = Timeline, TIMELINE = Timeline,
             TimelineElement = 5,
             AirEdit = 6,
         }

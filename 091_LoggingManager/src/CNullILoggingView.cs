@@ -1,5 +1,7 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 
+using LogsheetControler;
 namespace LoggingManager
 {
     /// <summary>
@@ -33,7 +35,7 @@ namespace LoggingManager
         {
         }
 
-        public void SetPlayerTC(IpdDataObject.TimeCode _tc)
+        public void SetPlayerTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tc)
         {
         }
 
@@ -126,7 +128,7 @@ namespace LoggingManager
         {
         }
 
-        public void SetRecorderTC(IpdDataObject.TimeCode _tc)
+        public void SetRecorderTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tc)
         {
         }
 

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
@@ -6,6 +7,7 @@ using IpdDataGridControl;
 using RenlaNix;
 using MetadataII;
 
+using LogsheetControler;
 namespace LoggingManager
 {
     /// <summary>

@@ -1,8 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using MetadataII;
 
+using LogsheetControler;
 namespace LoggingManager
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -8,7 +9,7 @@ using ScreenManager;
 using RenlaNix;
 using MetadataII;
 using System.IO;
-using Log;
+using CLog = Log.CLog;
 using XFileManager;
 using IpdDataObject.Classes;
 using ComponentManager;
@@ -85,15 +86,6 @@ namespace LoggingManager
         }
         #endregion
 
-        #region Private type
-
-        private class DoUpdateMultiLogParams
-        {
-            public IpdDataObject.Log Log { get; set; }
-            public List<int> ListIDs { get; set; }
-        }
-
-        #endregion Private type
 
         #region Public methode
 

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -49,12 +50,12 @@ namespace LoggingManager
                     myRemoteDB = new CIpRemoteDb.CIpRemoteDb("DoProtectAllLogs", m_LogType);
 
                     //recuperation de l'ensemble des informations.
-                    IpdDataObject.TimeCode myInPrimary=null;
-                    IpdDataObject.TimeCode myOutPrimary=null;
-                    IpdDataObject.TimeCode myInTod = null;
-                    IpdDataObject.TimeCode myOutTod = null;
-                    IpdDataObject.TimeCode myInUsr = null;
-                    IpdDataObject.TimeCode myOutUsr = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myInPrimary=null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myOutPrimary=null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myInTod = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myOutTod = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myInUsr = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myOutUsr = null;
                     // If the select fails, all six timecodes remain null and InternalProtectLogs
                     // still runs; it then only logs an error for each medium.
                     if (myRemoteDB.Select(ref myReader, sSql) == TorvoLinReturnCode.General.Default.OK)
@@ -63,33 +64,33 @@ namespace LoggingManager
                         {
                             if (!myReader.IsDBNull(0))
                             {
-                                myInPrimary = new IpdDataObject.TimeCode();
+                                myInPrimary = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myInPrimary.FromDB((UInt64)myReader.GetInt64(0));
                             }
                             if (!myReader.IsDBNull(1))
                             {
-                                myOutPrimary = new IpdDataObject.TimeCode();
+                                myOutPrimary = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myOutPrimary.FromDB((UInt64)myReader.GetInt64(1));
                             }
 
                             if (!myReader.IsDBNull(2))
                             {
-                                myInTod = new IpdDataObject.TimeCode();
+                                myInTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myInTod.FromDB((UInt64)myReader.GetInt64(2));
                             }
                             if (!myReader.IsDBNull(3))
                             {
-                                myOutTod = new IpdDataObject.TimeCode();
+                                myOutTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myOutTod.FromDB((UInt64)myReader.GetInt64(3));
                             }
                             if (!myReader.IsDBNull(4))
                             {
-                                myInUsr = new IpdDataObject.TimeCode();
+                                myInUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myInUsr.FromDB((UInt64)myReader.GetInt64(4));
                             }
                             if (!myReader.IsDBNull(5))
                             {
-                                myOutUsr = new IpdDataObject.TimeCode();
+                                myOutUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myOutUsr.FromDB((UInt64)myReader.GetInt64(5));
                             }
 
@@ -199,45 +200,45 @@ namespace LoggingManager
                     myRemoteDB = new CIpRemoteDb.CIpRemoteDb("LogsheetController.ProtectLogs", m_LogType);
 
                     //recuperation de l'ensemble des informations.
-                    IpdDataObject.TimeCode myInPrimary = null;
-                    IpdDataObject.TimeCode myOutPrimary = null;
-                    IpdDataObject.TimeCode myInTod = null;
-                    IpdDataObject.TimeCode myOutTod = null;
-                    IpdDataObject.TimeCode myInUsr = null;
-                    IpdDataObject.TimeCode myOutUsr = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myInPrimary = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myOutPrimary = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myInTod = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myOutTod = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myInUsr = null;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myOutUsr = null;
                     if (myRemoteDB.Select(ref myReader, sSql.ToString()) == TorvoLinReturnCode.General.Default.OK)
                     {
                         if (myReader.Read())
                         {
                             if (!myReader.IsDBNull(0))
                             {
-                                myInPrimary = new IpdDataObject.TimeCode();
+                                myInPrimary = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myInPrimary.FromDB((UInt64)myReader.GetInt64(0));
                             }
                             if (!myReader.IsDBNull(1))
                             {
-                                myOutPrimary = new IpdDataObject.TimeCode();
+                                myOutPrimary = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myOutPrimary.FromDB((UInt64)myReader.GetInt64(1));
                             }
 
                             if (!myReader.IsDBNull(2))
                             {
-                                myInTod = new IpdDataObject.TimeCode();
+                                myInTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myInTod.FromDB((UInt64)myReader.GetInt64(2));
                             }
                             if (!myReader.IsDBNull(3))
                             {
-                                myOutTod = new IpdDataObject.TimeCode();
+                                myOutTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myOutTod.FromDB((UInt64)myReader.GetInt64(3));
                             }
                             if (!myReader.IsDBNull(4))
                             {
-                                myInUsr = new IpdDataObject.TimeCode();
+                                myInUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myInUsr.FromDB((UInt64)myReader.GetInt64(4));
                             }
                             if (!myReader.IsDBNull(5))
                             {
-                                myOutUsr = new IpdDataObject.TimeCode();
+                                myOutUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                 myOutUsr.FromDB((UInt64)myReader.GetInt64(5));
                             }
 
@@ -289,15 +290,15 @@ namespace LoggingManager
         /// family that matches each medium's association type, then stores the next clip index on
         /// the sheet. The TimeCode arguments are changed in place by the guard-band padding.
         /// </summary>
-        private void InternalProtectLogs(IpdDataObject.Logsheet _LogSheet, IpdDataObject.TimeCode TcInPrimary, IpdDataObject.TimeCode TcOutPrimary, IpdDataObject.TimeCode TcInTod, IpdDataObject.TimeCode TcOutTod, IpdDataObject.TimeCode TcInUser, IpdDataObject.TimeCode TcOutUser, List<IpdDataObject.LogsheetRelevantMedia> _onMedias)
+        private void InternalProtectLogs(IpdDataObject.Logsheet _LogSheet, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcInPrimary, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcOutPrimary, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcInTod, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcOutTod, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcInUser, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcOutUser, List<IpdDataObject.LogsheetRelevantMedia> _onMedias)
         {
             int MSListID = 0;
             bool m_bAutoArchiveProtectMedia = true;
             CIpRemoteDb.CIpRemoteDb pIpRemoteDb = null;
             Guid myGangGuid = Guid.NewGuid();
 
-            IpdDataObject.TimeCode myCurrentIn = null;
-            IpdDataObject.TimeCode myCurrentOut = null;
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myCurrentIn = null;
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode myCurrentOut = null;
             try
             {
                 pIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("LogsheetController.ProtectLogs", m_LogType);
@@ -441,7 +442,7 @@ namespace LoggingManager
         /// Builds and submits a single protected clip for one medium. Errors are logged rather than
         /// thrown, so one failing medium does not stop the others.
         /// </summary>
-        private void SaveTrain(IpdDataObject.LogsheetRelevantMedia _logRec, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, int _MSListID, int _Cpt, bool m_bAutoArchiveProtectMedia, Boolean _LinkClips, IpdDataObject.Logsheet _ls, Guid _GangGuid)
+        private void SaveTrain(IpdDataObject.LogsheetRelevantMedia _logRec, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, int _MSListID, int _Cpt, bool m_bAutoArchiveProtectMedia, Boolean _LinkClips, IpdDataObject.Logsheet _ls, Guid _GangGuid)
         {
             try
             {
@@ -450,8 +451,8 @@ namespace LoggingManager
 
                 Int32 lAssetID = 0;
                 UInt32[] pClipIRIDs = null;
-                IpdDataObject.TimeCode TcIn = null; ;
-                IpdDataObject.TimeCode TcOut = null;
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcIn = null; ;
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcOut = null;
 
                 // Do the Clip
                 pClip = new IpdDataObject.Clip();
@@ -601,7 +602,7 @@ namespace LoggingManager
             uint val = 0;
             try
             {
-                IpdDataObject.TimeCode TC = this.UserManager.MUserSetting.Clip_GuardBands;
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TC = this.UserManager.MUserSetting.Clip_GuardBands;
                 val = TC.ToIRQ();
             }
             catch (Exception e)
@@ -630,7 +631,7 @@ namespace LoggingManager
                         // player behind the log still gives a negative value.
                         long diff = (long)(_player.Tc.Units - pLog.TimeCodePrimary.Value.Units);
                         diff += pLs.Offset.Value;
-                        IpdDataObject.TimeCode pDiff = new IpdDataObject.TimeCode();
+                        TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode pDiff = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                         // The value is shown as a magnitude with a separate minus sign because a
                         // TimeCode holds only unsigned units.
                         pDiff.SetUnits((UInt64)(diff < 0 ? -1 * diff : diff));

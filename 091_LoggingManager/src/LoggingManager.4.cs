@@ -7,7 +7,7 @@ using RenlaNix;
 using CIpRemoteDb;
 using ErrorManager;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using ScreenManager;
 
 namespace LoggingManager

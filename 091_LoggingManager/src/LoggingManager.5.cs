@@ -1,8 +1,9 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using DragDropManager;
 using KeywordOperations;
@@ -11,13 +12,10 @@ using LorviDor;
 using IpdDataGridControl;
 
 
-using CommandQueue;
 using LoggingManager;
 using StatusPollingII;
 
 using PlayerControler;
-using IpdContextMenu = IpdContextMenu.CIpdContextMenu;
-using IpdUtil = IpdUtilities.CIpdUtilities;
 
 using ScreenManager;
 
@@ -45,7 +43,6 @@ using XFileManager;
 
 using MetadataII;
 using ComponentManager;
-using Notify_IpClientLogging;
 using System.Linq;
 
 namespace LoggingManager
@@ -69,7 +66,7 @@ namespace LoggingManager
             {
                 m_IPClipManager = new IPClipManager.CIPClipManager(this, "LoggingManager", "");;
 
-                Clip aClip;
+                IpdDataObject.Clip aClip;
                 LsmSerialNum LSM;
                 byte cameraIndex;
 
@@ -118,7 +115,7 @@ namespace LoggingManager
                 // different timecodes produce clips at their own positions.
                 foreach (AssetItem aAssetItem in lAssetItem)
                 {
-                    aClip = new Clip();
+                    aClip = new IpdDataObject.Clip();
                     TimeCode tcPreload = new TimeCode();
                     RenlaNix.CIPRemoteConstants.TC_PRIMARY aPreloadType = 0;
                     // The preload timecode and primary type depend on both the log and the asset,

@@ -24,7 +24,7 @@ using IpdDataObject;
 using RenlaNix;
 using TORVOLINMessageBox;
 using System.Runtime.Remoting.Messaging;
-using Log;
+using CLog = Log.CLog;
 using CAVSP;
 using Settings;
 

@@ -1,21 +1,20 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Common;
 using System.Xml;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using IpdDataObject;
 using IpdDataObject.Classes;
 using CIpRemoteDb;
 using StatusPollingII;
-using Log.CLog.Msg;
 using IpdConnection;
 
-using Log.CLog;
-using XFileManager.CXFileManager;
+using CLog = Log.CLog;
+using static XFileManager.CXFileManager;
 using System.Windows.Forms;
 using RenlaNix;
-using CommandQueue.CCommandQueueCollection;
 using MetadataII;
 using UserManager;
 
@@ -35,12 +34,12 @@ namespace LoggingManager
         {
             try
             {
-                Dictionary<Log, AssetItem> LogsMedias = new Dictionary<Log, AssetItem>();
-                Log _ExportLog;
+                Dictionary<IpdDataObject.Log, AssetItem> LogsMedias = new Dictionary<IpdDataObject.Log, AssetItem>();
+                IpdDataObject.Log _ExportLog;
                 AssetItem l_AssetItem;
                 foreach (Int32 id in _Ids)
                 {
-                    _ExportLog = new Log();
+                    _ExportLog = new IpdDataObject.Log();
                     _ExportLog.ID.Value = id;
                     _ExportLog.LoadFromDB();
 
@@ -62,7 +61,7 @@ namespace LoggingManager
                 CLog.Log.AddException(this.m_LogType, e);
             }
         }
-        private void GrabThumbnail(Log _log, AssetItem _AssetItem, Boolean _launchXFileError)
+        private void GrabThumbnail(IpdDataObject.Log _log, AssetItem _AssetItem, Boolean _launchXFileError)
         {
             try
             {
@@ -335,7 +334,7 @@ namespace LoggingManager
                                 foreach (XmlNode LogNode in logsNode.ChildNodes)
                                 {
                                     List<XMLReturnCode> newErrors;
-                                    Log _Newlog = new Log();
+                                    IpdDataObject.Log _Newlog = new IpdDataObject.Log();
                                     // Each log gets a fresh Log instance; errors from every log
                                     // are accumulated into the logsheet error list.
                                     DoImportLogV2(_ipRemoteDB, _logsheet, LogNode, checkversion, out _isNewVersion, out newErrors, ref _Newlog);
@@ -397,7 +396,7 @@ namespace LoggingManager
                                 foreach (XmlNode LogNode in logsNode.ChildNodes)
                                 {
                                     List<XMLReturnCode> newErrors;
-                                    Log _Newlog = new Log();
+                                    IpdDataObject.Log _Newlog = new IpdDataObject.Log();
                                     this.DoImportLogV1(_ipRemoteDB, _logsheet, LogNode, checkversion, out _isNewVersion, out newErrors, ref _Newlog);
                                     _errors.AddRange(newErrors);               
                                 }
@@ -490,7 +489,7 @@ namespace LoggingManager
         /// <summary>
         /// Exécuté au import d'un log seulement
         /// </summary>
-        public Boolean DoImportLog(XmlElement _LogNode, CIPRemoteConstants.AutoExportMode _autoExportMode, out Log _log, out Boolean _isNewVersion, out List<XMLReturnCode> _errors)
+        public Boolean DoImportLog(XmlElement _LogNode, CIPRemoteConstants.AutoExportMode _autoExportMode, out IpdDataObject.Log _log, out Boolean _isNewVersion, out List<XMLReturnCode> _errors)
         {
             Boolean _result = false;
             _isNewVersion = false;
@@ -529,13 +528,13 @@ namespace LoggingManager
             return _result;
         }
 
-        public Boolean DoImportLog(CIpRemoteDb.CIpRemoteDb _ipRemoteDB, XmlElement _LogNode, CIPRemoteConstants.AutoExportMode _autoExportMode, out Log _log, out Boolean _isNewVersion, out List<XMLReturnCode> _errors)
+        public Boolean DoImportLog(CIpRemoteDb.CIpRemoteDb _ipRemoteDB, XmlElement _LogNode, CIPRemoteConstants.AutoExportMode _autoExportMode, out IpdDataObject.Log _log, out Boolean _isNewVersion, out List<XMLReturnCode> _errors)
         {
             Boolean _result = false;
             // Starts as true, but the V1/V2 import always resets it to false before parsing.
             _isNewVersion = true;
 
-            _log = new Log();
+            _log = new IpdDataObject.Log();
             // Default timecode uses the current SDTI date; the V1/V2 import replaces it with one
             // dated from the parent logsheet.
             _log.TimeCodePrimary.Value = new TimeCode();
@@ -615,7 +614,7 @@ namespace LoggingManager
             return _result;
         }
 
-        private Boolean DoImportLogV1(CIpRemoteDb.CIpRemoteDb _ipRemoteDB, Logsheet ParentLogsheet, XmlNode LogNode, Boolean CheckVersion, out Boolean _isNewVersion, out List<XMLReturnCode> newErrors, ref Log _NewLog)
+        private Boolean DoImportLogV1(CIpRemoteDb.CIpRemoteDb _ipRemoteDB, Logsheet ParentLogsheet, XmlNode LogNode, Boolean CheckVersion, out Boolean _isNewVersion, out List<XMLReturnCode> newErrors, ref IpdDataObject.Log _NewLog)
         {
             Boolean _result = true;
             _isNewVersion = false;
@@ -667,7 +666,7 @@ namespace LoggingManager
             return _result;
         }
 
-        private Boolean DoImportLogV2(CIpRemoteDb.CIpRemoteDb _ipRemoteDB, Logsheet ParentLogsheet, XmlNode LogNode, Boolean CheckVersion, out Boolean _isNewVersion, out List<XMLReturnCode> newErrors, ref Log _NewLog)
+        private Boolean DoImportLogV2(CIpRemoteDb.CIpRemoteDb _ipRemoteDB, Logsheet ParentLogsheet, XmlNode LogNode, Boolean CheckVersion, out Boolean _isNewVersion, out List<XMLReturnCode> newErrors, ref IpdDataObject.Log _NewLog)
         {
             Boolean _result = true;
             newErrors = new List<XMLReturnCode>();

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using MetadataII;
 using ErrorManager;

@@ -3,33 +3,28 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using DragDropManager;
-using RenlaNix.CUtilities;
-using RenlaNix.CCShowDelegate;
+using static RenlaNix.CUtilities;
+using static RenlaNix.CCShowDelegate;
 using ScreenManager;
 using XFileManager;
 using UserManager;
 using CommandQueuing;
 using TorvoLinReturnCode;
 using JallaDex;
-using Log.CLog;
+using CLog = Log.CLog;
 using IpdDataObject;
 using CIpRemoteDb;
 using IpdContextMenu;
 using System.Xml;
 using RenlaNix;
 using MetadataII;
-using ContainerII;
 using IpdDataGridControl;
 using KeywordOperations;
 using IPClipManager;
 using LorviDor;
-using CommandQueue;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using System.Security.Principal;
-using WildMatch;
-using StatusPolling;
 using ErrorManager;
-using Id;
 
 
 namespace LoggingManager
@@ -233,7 +228,7 @@ namespace LoggingManager
         /// </summary>
         /// <param name="_log">Log to export</param>
         /// <param name="_parentLogsheet">Parent logheet to use for extraction proficle</param>
-        public void AutoExportLog(Log _log, Logsheet _parentLogsheet)
+        public void AutoExportLog(IpdDataObject.Log _log, Logsheet _parentLogsheet)
         {
             try
             {
@@ -366,7 +361,7 @@ namespace LoggingManager
         /// Automatically export the deleted log
         /// </summary>
         /// <param name="_log"> deleted log to export</param>
-        public void AutoExportDeletedLog(Log _log)
+        public void AutoExportDeletedLog(IpdDataObject.Log _log)
         {
             try
             {
@@ -625,7 +620,7 @@ namespace LoggingManager
         /// </summary>
         /// <param name="_log">log</param>
         /// <returns></returns>
-        private AssetItem GetLogProtectedAssetItem(Log _log, bool _UseRights)
+        private AssetItem GetLogProtectedAssetItem(IpdDataObject.Log _log, bool _UseRights)
         {
             AssetItem retour = new AssetItem();
 

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -12,8 +13,7 @@ using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 
 using IpdConnection;
 using IpdDataObject;
-using Log;
-using DataTypes = MetadataII.DataTypes;
+using CLog = Log.CLog;
 
 using UserManager;
 
@@ -21,13 +21,11 @@ using IpdUtilities;
 
 using IpdDataGridControl;
 using IpdContextMenu;
-using IpdDataGridControl.Fields;
 
 using XFileManager;
 using CIpDbParamManager;
 using MetadataII;
-using ZensaRo;
-using XmlVersion = MetadataII.XmlUtils.TorbetorXmlVersion;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 
 namespace LoggingManager
@@ -593,7 +591,7 @@ namespace LoggingManager
                 // hi-res type. Rules 1 and 2 differ only in Exists versus not Exists on the same
                 // subquery. A preview asset therefore falls under exactly one of them, depending
                 // on whether an online hi-res item with LsmID=0 exists for its logsheet media.
-                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)IpdDataObject.AssetItemBase.ItemOnlineState.ONLINE_BY_AUTO, (byte)IpdDataObject.AssetItemBase.AssetItemType.TYPE_HI_RES }, false, out queryAssetItems);
+                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)RenlaNix.CIPRemoteConstants.OnlineStatus.ONLINE, (byte)RenlaNix.CIPRemoteConstants.AssetItemType.HIRES }, false, out queryAssetItems);
 
                 if (queryAssetItems != null && queryAssetItems.Count > 0)
                     lstPreviewFoundAssetItems.AddRange(queryAssetItems);
@@ -620,7 +618,7 @@ namespace LoggingManager
 
                 // Same parameters and order as rule 1, because the query text uses @2 and @3 the
                 // same way.
-                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)IpdDataObject.AssetItemBase.ItemOnlineState.ONLINE_BY_AUTO, (byte)IpdDataObject.AssetItemBase.AssetItemType.TYPE_HI_RES }, false, out queryAssetItems);
+                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)RenlaNix.CIPRemoteConstants.OnlineStatus.ONLINE, (byte)RenlaNix.CIPRemoteConstants.AssetItemType.HIRES }, false, out queryAssetItems);
 
                 if (queryAssetItems != null && queryAssetItems.Count > 0)
                     lstPreviewFoundAssetItems.AddRange(queryAssetItems);
@@ -643,7 +641,7 @@ namespace LoggingManager
 
                 // In this query @2 is the item type and @3 the online state, which is the reverse
                 // of rules 1 and 2. The array order has to follow that.
-                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)IpdDataObject.AssetItemBase.AssetItemType.TYPE_HI_RES, (byte)IpdDataObject.AssetItemBase.ItemOnlineState.ONLINE_BY_AUTO }, false, out queryAssetItems);
+                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)RenlaNix.CIPRemoteConstants.AssetItemType.HIRES, (byte)RenlaNix.CIPRemoteConstants.OnlineStatus.ONLINE }, false, out queryAssetItems);
 
                 if (queryAssetItems != null && queryAssetItems.Count > 0)
                     lstPreviewFoundAssetItems.AddRange(queryAssetItems);
@@ -661,7 +659,7 @@ namespace LoggingManager
                          " ORDER BY LimitDuration DESC";
 
                 // Only two parameters are bound, because this query uses @1 and @2 only.
-                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)IpdDataObject.AssetItemBase.ItemOnlineState.ONLINE_BY_AUTO }, false, out queryAssetItems);
+                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)RenlaNix.CIPRemoteConstants.OnlineStatus.ONLINE }, false, out queryAssetItems);
 
                 if (queryAssetItems != null && queryAssetItems.Count > 0)
                     lstPreviewFoundAssetItems.AddRange(queryAssetItems);
@@ -690,7 +688,7 @@ namespace LoggingManager
 
                 // Unlike rule 1, this query has no Exists test on hi-res items. Every online item
                 // of a non-preview logsheet asset tied to the log is returned.
-                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)IpdDataObject.AssetItemBase.ItemOnlineState.ONLINE_BY_AUTO }, false, out queryAssetItems);
+                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)RenlaNix.CIPRemoteConstants.OnlineStatus.ONLINE }, false, out queryAssetItems);
 
                 if (queryAssetItems != null && queryAssetItems.Count > 0)
                     lstPreviewFoundAssetItems.AddRange(queryAssetItems);
@@ -707,7 +705,7 @@ namespace LoggingManager
                             "AND IsPreview = 0 AND " + this.UserManager.AssetItemClause;
 
                 // The parameter order matches rule 3: @2 is the type and @3 the online state.
-                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)IpdDataObject.AssetItemBase.AssetItemType.TYPE_HI_RES, (byte)IpdDataObject.AssetItemBase.ItemOnlineState.ONLINE_BY_AUTO }, false, out queryAssetItems);
+                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)RenlaNix.CIPRemoteConstants.AssetItemType.HIRES, (byte)RenlaNix.CIPRemoteConstants.OnlineStatus.ONLINE }, false, out queryAssetItems);
 
                 if (queryAssetItems != null && queryAssetItems.Count > 0)
                     lstPreviewFoundAssetItems.AddRange(queryAssetItems);
@@ -723,7 +721,7 @@ namespace LoggingManager
                             " AND " + this.UserManager.AssetItemClause +
                          " ORDER BY LimitDuration DESC";
 
-                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)IpdDataObject.AssetItemBase.ItemOnlineState.ONLINE_BY_AUTO }, false, out queryAssetItems);
+                assetItem.SelectFromDB<IpdDataObject.AssetItem>(query, new object[] { _logID, (byte)RenlaNix.CIPRemoteConstants.OnlineStatus.ONLINE }, false, out queryAssetItems);
 
                 if (queryAssetItems != null && queryAssetItems.Count > 0)
                     lstPreviewFoundAssetItems.AddRange(queryAssetItems);

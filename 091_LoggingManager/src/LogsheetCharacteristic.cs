@@ -6,7 +6,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using IpdDataObject;
 
 using ComponentManager;
-using Recorder;
 
 namespace LoggingManager
 {

@@ -1,11 +1,10 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 #region > Usings
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using IpdContextMenu.CMenu;
-using IpdContextMenu.CMenu.CPrimitif;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using IpdDataObject;
 using CLog = Log.CLog.Log;
 #endregion

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 
 namespace LoggingManager

@@ -1,9 +1,10 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Threading;
 using PlayerControler;
-using Log;
+using CLog = Log.CLog;
 
 namespace LoggingManager
 {
@@ -195,7 +196,7 @@ namespace LoggingManager
 		public void BorneOutChanged(uint _Fields)
 		{}
 
-		public void CapacityChanged(IpdDataObject.TimeCode _Tc, byte _RemainingType)
+		public void CapacityChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc, byte _RemainingType)
 		{}
 
 		public void ChangeLoopButtonState(Boolean _State)
@@ -240,10 +241,10 @@ namespace LoggingManager
 		public void LatestCreatedClipChanged(PlayerControler.CClipSummary _LatestClip)
 		{}
 
-		public void LimitInChanged(IpdDataObject.TimeCode _Value, Byte _VideoFormat)
+		public void LimitInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, Byte _VideoFormat)
 		{}
 
-		public void LimitOutChanged(IpdDataObject.TimeCode _Value, Byte _VideoFormat)
+		public void LimitOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, Byte _VideoFormat)
 		{}
 
 		/// <summary>
@@ -277,7 +278,7 @@ namespace LoggingManager
 							if (bError)
 							{
 								backColor = System.Drawing.Color.Red;
-								m_LoggingView.SetPlayerTC(IpdDataObject.TimeCode.Empty);
+								m_LoggingView.SetPlayerTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty);
 							}
 							else
 								backColor = System.Drawing.Color.Green;
@@ -313,7 +314,7 @@ namespace LoggingManager
 					Unlink();
 					m_LoggingView.RefreshChannelName(JallaDex.JallaDex.RsxMgr.GetString("DBCLIENT_MENU_NONE"), System.Drawing.Color.White, System.Drawing.Color.Orange);
 					m_LoggingView.EnableBtnNewPlayer(false);
-					m_LoggingView.SetPlayerTC(IpdDataObject.TimeCode.Empty);
+					m_LoggingView.SetPlayerTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty);
 					m_LoggingView.LoggingDataGrid.UnLink();
 				}
 			}
@@ -357,10 +358,10 @@ namespace LoggingManager
 		public void MemoryFieldOutChanged(uint _Fields, Byte _VideoFormat)
 		{}
 
-		public void MemoryTCInChanged(IpdDataObject.TimeCode _Value, Byte _VideoFormat)
+		public void MemoryTCInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, Byte _VideoFormat)
 		{}
 
-		public void MemoryTCOutChanged(IpdDataObject.TimeCode _Value, Byte _VideoFormat)
+		public void MemoryTCOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, Byte _VideoFormat)
 		{}
 
 		public void MessageBoxShowError(string _texte, string _caption, MessageBoxButtons _button, MessageBoxIcon _Icon)
@@ -465,10 +466,10 @@ namespace LoggingManager
 		public void SpeedFRLabelChanged(string _Speed)
 		{}
 
-		public void TCInChanged(IpdDataObject.TimeCode _Value, Byte _VideoFormat)
+		public void TCInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, Byte _VideoFormat)
 		{}
 
-		public void TCOutChanged(IpdDataObject.TimeCode _Value, Byte _VideoFormat)
+		public void TCOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, Byte _VideoFormat)
 		{}
 
 
@@ -490,7 +491,7 @@ namespace LoggingManager
         public void TimeCodeInFieldChanged(uint _Fields)
         {}
 
-        public void UpdateElemPL(IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut)
+        public void UpdateElemPL(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut)
         { }
 
         public void UpdateGC_Infos(System.Collections.Generic.List<CChannelInfos> _lChInfos)

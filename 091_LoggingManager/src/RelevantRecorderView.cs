@@ -1,10 +1,13 @@
+using CRecorderControler = RecorderControler.CRecorderControler;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using RecorderControler;
 using CIpRemoteDb;
 using System.Data.SqlClient;
-using Log;
+using CLog = Log.CLog;
 
+using LogsheetControler;
 namespace LoggingManager
 {
     /// <summary>
@@ -102,7 +105,7 @@ namespace LoggingManager
                     {
                         // The recorder timecode is cleared whenever a match is found, even if
                         // access is then refused.
-                        m_LoggingView.SetRecorderTC(IpdDataObject.TimeCode.Empty);
+                        m_LoggingView.SetRecorderTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty);
 
                         // Zero IDs or no view right give false and leave any current link in
                         // place.
@@ -170,7 +173,7 @@ namespace LoggingManager
                     m_RecControler.UnLink();
                     if (m_LoggingView != null)
                     {
-                        m_LoggingView.SetRecorderTC(IpdDataObject.TimeCode.Empty);
+                        m_LoggingView.SetRecorderTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty);
                     }
                 }
             }
@@ -201,7 +204,7 @@ namespace LoggingManager
 
         #region IRecView Members
 
-        public void CapacityChanged(IpdDataObject.TimeCode _TimeCode)
+        public void CapacityChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCode)
         { }
 
 		public void DisplayTCTypeChanged(RenlaNix.CIPRemoteConstants.TC_PRIMARY _NewDisplayTCType)
@@ -246,10 +249,10 @@ namespace LoggingManager
         public void StateChanged(RecorderControler.StateRecorder _State)
         { }
 
-        public void TcInChanged(IpdDataObject.TimeCode _TimeCode)
+        public void TcInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCode)
         { }
 
-        public void TcOutChanged(IpdDataObject.TimeCode _TimeCode)
+        public void TcOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCode)
         { }
 
         public void TimeCodeChanged(IpdDataObject.TimeCodeGlobalInfo _TimeCode)

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,8 +8,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using IpdDataObject.Logsheet;
-using RenlaNix.TorvoLinSystemColors;
+using static IpdDataObject.Logsheet;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
 using IpdDataObject;
 using LorviDor;

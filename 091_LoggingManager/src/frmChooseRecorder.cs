@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using IpdDataObject;
 using LorviDor;
 using JallaDex;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using CIpDbParamManager;
 using RenlaNix;
 using UserManager;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -6,7 +7,7 @@ using System.Windows.Forms;
 
 using IpdDataObject;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 
 namespace LoggingManager
 {
@@ -34,13 +35,13 @@ namespace LoggingManager
         #region Public Properties
         public TimeCode TCLogsheet
         {
-            get { return ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)tcLogsheet.Value.PrimaryTc) .Value; }
+            get { return ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode>)tcLogsheet.Value.PrimaryTc) .Value; }
             set { tcLogsheet.SetValue(value); }
         }
 
         public TimeCode TCClip
         {
-            get { return ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)tcClip.Value.PrimaryTc).Value; }
+            get { return ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode>)tcClip.Value.PrimaryTc).Value; }
             set { tcClip.SetValue(value); }
         }
 
@@ -51,7 +52,7 @@ namespace LoggingManager
                 // The offset field shows only the magnitude and the sign lives in m_signe, so the
                 // signed value is rebuilt here as magnitude times sign.
                 long signe = m_signe;
-                return (long)((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)tcOffset.Value.TOD).Value.Units * signe;
+                return (long)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode>)tcOffset.Value.TOD).Value.Units * signe;
             }
             set 
             {
@@ -182,7 +183,7 @@ namespace LoggingManager
             {
                 // The logsheet value is stored before the offset is recomputed, so the difference
                 // uses the new entry.
-                TCLogsheet = ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)e.TimeCodeGlobalInfo.PrimaryTc).Value;
+                TCLogsheet = ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode>)e.TimeCodeGlobalInfo.PrimaryTc).Value;
                 RecalculateOffset();
             }
             catch (Exception ex)
@@ -197,7 +198,7 @@ namespace LoggingManager
             {
                 // The clip value is stored first for the same reason. Editing the clip changes the
                 // offset, not the logsheet.
-                TCClip = ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)e.TimeCodeGlobalInfo.PrimaryTc).Value;
+                TCClip = ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode>)e.TimeCodeGlobalInfo.PrimaryTc).Value;
                 RecalculateOffset();
             }
             catch (Exception ex)
@@ -226,7 +227,7 @@ namespace LoggingManager
                 // The edited field yields an unsigned magnitude. The current sign is reapplied so
                 // that editing the digits keeps the sign the user chose. The clip timecode is then
                 // moved to match.
-                TCOffset = m_signe * (long)((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)e.TimeCodeGlobalInfo.PrimaryTc).Value.Units;
+                TCOffset = m_signe * (long)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode>)e.TimeCodeGlobalInfo.PrimaryTc).Value.Units;
                 RecalculateTCClip();
             }
             catch (Exception ex)

@@ -8,10 +8,11 @@ using System.Windows.Forms;
 using JallaDex;
 using RenlaNix;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using LorviDor;
 
+using LogsheetControler;
 namespace LoggingManager
 {
     public partial class frmLogsheetCoverage : IpdForm
@@ -72,7 +73,7 @@ namespace LoggingManager
 
                         Asset asset = new Asset();
 
-                        string MediaName = ((DataPrimitif<Media>)relmedia.Media).Value.Name.Value;
+                        string MediaName = ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<Media>)relmedia.Media).Value.Name.Value;
 
                         object obj_primary = null;
                         if (RemoteDb.Scalar(ref obj_primary, "SELECT TOP 1 MediaItem.Name, Asset.PrimaryType \r\n  FROM Asset JOIN AssetItem ON Asset.ID = AssetItem.AssetID \r\n\t\t\t\t\t JOIN MediaItem ON AssetItem.MediaItemID = MediaItem.ID AND AssetItem.IsTrain = 1 \r\n\t\t\t\t\tAND AssetItem.LsmID = 0 \r\n WHERE MediaItem.MediaID = @1 \r\n AND " + UserManager.CUserManager.UserManager.AssetItemClause + " ORDER BY AssetItem.Mode ASC ", new object[1] { relmedia.MediaID.Value }) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
@@ -87,7 +88,7 @@ namespace LoggingManager
 
                         // The row uses the asset list filled by the select above: assets of this
                         // logsheet and media that are protected and have at least one asset item.
-                        AddLine(logs, lsta, pos, 20, ((DataPrimitif<Media>)relmedia.Media).Value.Name.Value, ii);
+                        AddLine(logs, lsta, pos, 20, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<Media>)relmedia.Media).Value.Name.Value, ii);
 
                         // Rows are 20 high and 30 apart, leaving a 10 pixel gap. The height
                         // formula below depends on this step.

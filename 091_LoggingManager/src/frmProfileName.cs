@@ -10,8 +10,8 @@ using RenlaNix;
 using TorvoLinReturnCode;
 using JallaDex;
 using TorvoLinReturnCode.General;
-using RenlaNix.StaticMatrixFunction;
-using Log;
+using static RenlaNix.StaticMatrixFunction;
+using CLog = Log.CLog;
 
 namespace LoggingManager
 {

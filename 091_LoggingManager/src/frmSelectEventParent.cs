@@ -3,12 +3,12 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using JallaDex;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using RenlaNix;
 using ErrorManager;
 using LorviDor;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace LoggingManager
 {

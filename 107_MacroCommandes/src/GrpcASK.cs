@@ -1,10 +1,11 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using RenlaNix;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using System.IO;
@@ -53,7 +54,7 @@ namespace MacroCommandes
                 string l_Query = "Select NumCommande, ActionType, XMLCommande from MacroCommande where UserID = @1";
                 // If the select does not return OK, no rows are read and the dictionary stays
                 // empty without any error being raised.
-                if (l_Db.Select(out l_SqlReader, l_Query, m_UserID) == TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                if (l_Db.Select(ref l_SqlReader, l_Query, m_UserID) == TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
                 {
                     while (l_SqlReader.Read())
                     {

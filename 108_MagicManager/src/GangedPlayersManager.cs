@@ -49,7 +49,9 @@ namespace MagicManager
             public enum LoadOperation
             {
                 LOAD = 0,
-                SETBLACKSCREEN = 1
+                SETBLACKSCREEN = 1,
+                // the player controller's names
+                Load = LOAD, Black = SETBLACKSCREEN
             }
 
             public LoadAction(PlayerItem _player, LoadOperation _operation, IDLSMEx _IDLsm)

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using IpdDataObject;
 using Log.CLog;
 using RenlaNix;
-using ErrorManager.CErrorManager;
+using static ErrorManager.CErrorManager;
 using CIpRemoteDb;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using UserManager.CUserManager;
+using static UserManager.CUserManager;
 using Settings;
 
 namespace MagicManager
@@ -206,7 +206,15 @@ namespace MagicManager
                 /// <summary>
                 /// insert black linked
                 /// </summary>
-                INSERTBLACKCLIP
+                INSERTBLACKCLIP,
+                /// <summary>
+                /// Update the data of a virtual clip in every linked playlist
+                /// </summary>
+                apeoUpdateDatasVirtualClip,
+                // the spellings of the playlist controller
+                Insert = INSERTASSET, InsertBlackClip = INSERTBLACKCLIP, DoNothing = NONE, NoOp = NONE, ReplaceByLinkedClip = REPLACEBYLINKEDCLIP, LinkedAction = REPLACEBYLINKEDCLIP,
+                ModifyAudioLevel = TAG, SetAuxClip = AUXCLIP, UPDATE_PLAYLIST = UPDATEPLAYLIST, UPDATECOMMENT = INSERTCOMMENT, MAKEMATERIAONLINE = UPDATEPLAYLIST, MAKEMATERIAOFFLINE = UPDATEPLAYLIST,
+                Export = COPYPLAYLIST, Copy = COPYPLAYLIST, DUPLICATE = COPYPLAYLIST, CREATE_OFFLINE_PLAYLIST = COPYPLAYLIST, FLATTEN = COPYPLAYLIST, DELETE = DELETEPLAYLIST
             }
         }
 
@@ -765,7 +773,7 @@ namespace MagicManager
                 {
                     // For a standalone playlist the search runs over its loaded elements, not the
                     // database, and stops at the first Guid match.
-                    foreach (DataObject<PlaylistCtrlPlaylistElem> _elem in (List<DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
+                    foreach (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem> _elem in (List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
                     {
                         PlaylistCtrlPlaylistElem _tmpElem = (PlaylistCtrlPlaylistElem)_elem;
                         if (_tmpElem.ElemGuid.Value == _ElemGuid)
@@ -844,7 +852,7 @@ namespace MagicManager
                 }
                 else
                 {
-                    foreach (DataObject<PlaylistCtrlPlaylistElem> _elem in (List<DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
+                    foreach (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem> _elem in (List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
                     {
                         PlaylistCtrlPlaylistElem _tmpElem = (PlaylistCtrlPlaylistElem)_elem;
                         if (_tmpElem.ElemGuid.Value == _ElemGuid)
@@ -857,7 +865,7 @@ namespace MagicManager
                     // instead, of any element type.
                     if (_returnPlaylistItem.Count == 0)
                     {
-                        foreach (DataObject<PlaylistCtrlPlaylistElem> _elem in (List<DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
+                        foreach (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem> _elem in (List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
                         {
                             PlaylistCtrlPlaylistElem _tmpElem = (PlaylistCtrlPlaylistElem)_elem;
                             if (_tmpElem.Position.Value == _position)

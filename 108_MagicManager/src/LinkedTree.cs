@@ -5,7 +5,7 @@ using CIpRemoteDb;
 using RenlaNix;
 using System.Data;
 using System.Data.SqlClient;
-using Log;
+using CLog = Log.CLog;
 
 namespace MagicManager
 {
@@ -643,8 +643,8 @@ namespace MagicManager
                 AssetItem main = new AssetItem();
                 //set our search parameters
                 main.LsmSerialNum.Value = _AssetIDLsmEx.LsmSerialNum.Value;
-                main.LsmID.Value = ((IDLSM)_AssetIDLsmEx).LsmID.Value;
-                main.Camera.Value = ((IDLSM)_AssetIDLsmEx).Camera.Value;
+                main.LsmID.Value = (_AssetIDLsmEx).LsmID.Value;
+                main.Camera.Value = (_AssetIDLsmEx).Camera.Value;
                 main.Online.Value = CIPRemoteConstants.OnlineStatus.Online;
                 main.Type.Value = CIPRemoteConstants.AssetItemType.LineScan;
 
@@ -669,7 +669,7 @@ namespace MagicManager
                         + " AND MainAssetItem.Type=@5 ";
 
                         returnval=LoadFromDB(_Where, delegate(AssetItem a) { return a.AssetID.Value == main.AssetID.Value && (int)a.Mode.Value == _Mode; },
-                            _Mode, ((IDLSM)_AssetIDLsmEx).LsmID.Value, _AssetIDLsmEx.LsmSerialNum.Value, ((IDLSM)_AssetIDLsmEx).Camera.Value,
+                            _Mode, (_AssetIDLsmEx).LsmID.Value, _AssetIDLsmEx.LsmSerialNum.Value, (_AssetIDLsmEx).Camera.Value,
                                                 (byte)CIPRemoteConstants.AssetItemType.LineScan);
                     }
                 }

@@ -6,7 +6,7 @@ using System.Xml;
 using RenlaNix;
 using CIpRemoteDb;
 using IpdDataObject;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using System.Data;
 using System.Data.SqlClient;
 using ErrorManager;

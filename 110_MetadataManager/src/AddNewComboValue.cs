@@ -212,7 +212,7 @@ namespace MetadataManager
 						"where ( (ProfileID in (select ID from Profile where GenericProfileID = @1))" +
 						"and" +
 						"(UFProfileDefinitionID in (Select ID from UFProfileDefinition where GenericDefinitionID = @2 )))";
-					_dbCommun.Update(ref _selectCount, _strSelect, this.m_uf.ProfileID.Value,this.m_uf.UFProfileDefinitionID.Value,this.m_uf.FieldValues.Value);
+					_dbCommun.Update(out _selectCount, _strSelect, this.m_uf.ProfileID.Value,this.m_uf.UFProfileDefinitionID.Value,this.m_uf.FieldValues.Value);
 				}
 				catch (Exception ex)
 				{

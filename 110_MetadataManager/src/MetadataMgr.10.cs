@@ -4,16 +4,11 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
-using RenlaNix.IniFileGeneric;
 using IpdDataObject;
-using IpdDataObject.BlackMgt;
-using IpdDataObject.Exception;
 using UserManager;
-using ExceptionManager;
 using System.Linq.Expressions;
-using Connection;
 
 namespace MetadataManager
 {
@@ -587,7 +582,7 @@ namespace MetadataManager
                             if (ret == true)
                             {
                                 SessionProfile filter = new SessionProfile() { SessionID = { Value = LocalSession.ID.Value } };
-                                ret = filter.DeleteFromDB(MyDb, ref deletedRows2);
+                                ret = filter.DeleteFromDB(MyDb, out deletedRows2);
                             }
                         }//if (Updated)
                         if (_SessionResult.SessionProfiles != null)
@@ -649,7 +644,7 @@ namespace MetadataManager
                                 SessionUFs filter = new SessionUFs();
                                 filter.SessionID.Value = LocalSession.ID.Value;
                                 int deletedRows = 0;
-                                ret = filter.DeleteFromDB(MyDb, ref deletedRows);
+                                ret = filter.DeleteFromDB(MyDb, out deletedRows);
                             }
 
                         }//if (Updated)

@@ -52,12 +52,12 @@ namespace MetadataManager
                 {
                     // At this point the profile name has not been read yet, so %2 is filled from
                     // the new profile's default name.
-                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.TAG_MISSING, "", "header", JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_TAG_MISSING).Replace("%1", "header").Replace("%2",_profile.Name.Value)));
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.TAG_MISSING, "", "header", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_TAG_MISSING).Replace("%1", "header").Replace("%2",_profile.Name.Value)));
                     success = false;
                 }
                 else if (xl.Count > 1)
                 {
-                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.DUPLICATE_TAG, "", "header", JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_DUPLICATE_TAG).Replace("%1", "header").Replace("%2", _profile.Name.Value)));
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.DUPLICATE_TAG, "", "header", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_DUPLICATE_TAG).Replace("%1", "header").Replace("%2", _profile.Name.Value)));
                     success = false;
                 }
                 else
@@ -67,13 +67,13 @@ namespace MetadataManager
                 xl = child.SelectNodes("./name");
                 if (xl.Count == 0)
                 {
-                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.TAG_MISSING, "", "name", JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_TAG_MISSING).Replace("%1","name").Replace("%2", _profile.Name.Value)));
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.TAG_MISSING, "", "name", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_TAG_MISSING).Replace("%1","name").Replace("%2", _profile.Name.Value)));
                     success = false;
                 }
                 else if (xl.Count > 1)
                 {
                     _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.DUPLICATE_TAG, "", "name", 
-                        JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_DUPLICATE_TAG).Replace("%1", "name").Replace("%2", _profile.Name.Value)));
+                        JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_DUPLICATE_TAG).Replace("%1", "name").Replace("%2", _profile.Name.Value)));
                     success = false;
                 }
                 else
@@ -84,7 +84,7 @@ namespace MetadataManager
                     if (profileName == "")
                     {
                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.EMTPY_TAG, "", "name",
-                            JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_EMPTY_TAG).Replace("%1", "name").Replace("%2", _profile.Name.Value)));
+                            JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_EMPTY_TAG).Replace("%1", "name").Replace("%2", _profile.Name.Value)));
                         success = false;
                     }
                     else
@@ -92,7 +92,7 @@ namespace MetadataManager
                         if (profileName.Length > MAX_HEADER_LENGTH)
                         {
                             _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.TAG_TOO_LONG, profileName, "name",
-                                JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_TAG_TOO_LONG).Replace("%1", "name").Replace("%2", _profile.Name.Value).Replace("%3", MAX_HEADER_LENGTH.ToString())));
+                                JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_TAG_TOO_LONG).Replace("%1", "name").Replace("%2", _profile.Name.Value).Replace("%3", MAX_HEADER_LENGTH.ToString())));
                             success = false;
                         }
                         // The name is stored even when it is too long, so later messages and the
@@ -110,7 +110,7 @@ namespace MetadataManager
                     if (xl.Count > 1)
                     {
                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.DUPLICATE_TAG, "", "description",
-                            JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_DUPLICATE_TAG).Replace("%1", "description").Replace("%2", _profile.Name.Value)));
+                            JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_DUPLICATE_TAG).Replace("%1", "description").Replace("%2", _profile.Name.Value)));
                         success = false;
                     }
                     else if (xl.Count == 1)
@@ -121,7 +121,7 @@ namespace MetadataManager
                         if (profileDesc.Length > MAX_DESCRIPTION_LENGTH)
                         {
                             _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.TAG_TOO_LONG, profileDesc, "description",
-                                JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_TAG_TOO_LONG).Replace("%1", "description").Replace("%2", _profile.Name.Value).Replace("%3", MAX_DESCRIPTION_LENGTH.ToString())));
+                                JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_TAG_TOO_LONG).Replace("%1", "description").Replace("%2", _profile.Name.Value).Replace("%3", MAX_DESCRIPTION_LENGTH.ToString())));
                             success = false;
                         }
                         else
@@ -159,7 +159,7 @@ namespace MetadataManager
                                     // Each sub-profile error gets the localized "could not import"
                                     // text for the sub-profile name put in front, so the caller
                                     // can tell which part failed.
-                                    ufErrors[i].Description = JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_COULD_NOT_IMPORT).Replace("%1",ufProfileName) +""+ ufErrors[i].Description;
+                                    ufErrors[i].Description = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_COULD_NOT_IMPORT).Replace("%1",ufProfileName) +""+ ufErrors[i].Description;
                                 }
                                 success = false;
                                 _errors.AddRange(ufErrors);
@@ -168,7 +168,7 @@ namespace MetadataManager
                             {
                                 Profile logsheetUFProfile = new Profile();
                                 logsheetUFProfile.Name.Value = ufProfile.Name.Value;
-                                logsheetUFProfile.Type.Value = (byte)Profile.ProfileType.LOGSHEETUF;
+                                logsheetUFProfile.Type.Value = (byte)PROFILETYPE.LOGSHEETUF;
                                 // After the sub-profile is parsed, its stored row is looked up by
                                 // name and type LOGSHEETUF. Only its ID is linked, and the first
                                 // match is taken if there are several.
@@ -211,7 +211,7 @@ namespace MetadataManager
                             {
                                 for (int i = 0; i < akErrors.Count; i++)
                                 {
-                                    akErrors[i].Description = JallaDex.JallaDex.RsxMgr.GetString(Metadata.Import.PROFILE_COULD_NOT_IMPORT).Replace("%1",akProfileName) + "" + akErrors[i].Description;
+                                    akErrors[i].Description = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_COULD_NOT_IMPORT).Replace("%1",akProfileName) + "" + akErrors[i].Description;
                                 }
                                 success = false;
                                 _errors.AddRange(akErrors);
@@ -220,7 +220,7 @@ namespace MetadataManager
                             {
                                 Profile logsheetAKProfile = new Profile();
                                 logsheetAKProfile.Name.Value = akProfile.Name.Value;
-                                logsheetAKProfile.Type.Value = (byte)Profile.ProfileType.LOGSHEETAK;
+                                logsheetAKProfile.Type.Value = (byte)PROFILETYPE.LOGSHEETAK;
                                 // The stored row is looked up by name and type LOGSHEETAK, and the
                                 // first match's ID becomes AKProfileID.
                                 List<Profile> profiles = logsheetAKProfile.SelectFromDB<Profile>(false);
@@ -569,7 +569,7 @@ namespace MetadataManager
                             {
                                 Profile profile = new Profile();
                                 profile.Guid.Value = element.Attributes["GUID"].Value;
-                                profile.Type.Value = (byte)Profile.ProfileType.LOGSHEETUF;
+                                profile.Type.Value = (byte)PROFILETYPE.LOGSHEETUF;
                                 // A GUID lookup goes through the given remote database, while the
                                 // name lookup below uses the default connection.
                                 List<Profile> profiles = profile.SelectFromDB<Profile>(_ipRemoteDb, false);
@@ -592,7 +592,7 @@ namespace MetadataManager
                             {
                                 Profile logsheetUFProfile = new Profile();
                                 logsheetUFProfile.Name.Value = element.InnerText;
-                                logsheetUFProfile.Type.Value = (byte)Profile.ProfileType.LOGSHEETUF;
+                                logsheetUFProfile.Type.Value = (byte)PROFILETYPE.LOGSHEETUF;
                                 List<Profile> profiles = logsheetUFProfile.SelectFromDB<Profile>(false);
                                 if (profiles == null || profiles.Count == 0)
                                 {
@@ -627,7 +627,7 @@ namespace MetadataManager
                             {
                                 Profile profile = new Profile();
                                 profile.Guid.Value = element.Attributes["GUID"].Value;
-                                profile.Type.Value = (byte)Profile.ProfileType.LOGSHEETAK;
+                                profile.Type.Value = (byte)PROFILETYPE.LOGSHEETAK;
                                 List<Profile> profiles = profile.SelectFromDB<Profile>(_ipRemoteDb, false);
                                 if (profiles == null || profiles.Count == 0)
                                 {
@@ -647,7 +647,7 @@ namespace MetadataManager
                             else
                             {
                                 Profile akProfile = new Profile();
-                                akProfile.Type.Value = (byte)Profile.ProfileType.LOGSHEETAK;
+                                akProfile.Type.Value = (byte)PROFILETYPE.LOGSHEETAK;
                                 akProfile.Name.Value = element.InnerText;
                                 List<Profile> profiles = akProfile.SelectFromDB<Profile>(false);
                                 if (profiles == null || profiles.Count == 0)

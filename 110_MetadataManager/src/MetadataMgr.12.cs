@@ -9,7 +9,7 @@ using System.Xml.XPath;
 
 
 
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using CIpRemoteDb;
 using LorviDor;
 using IpdDataObject;

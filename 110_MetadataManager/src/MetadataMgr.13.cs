@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.IO;
 using System.Text;
@@ -8,7 +9,7 @@ using System.Collections.Generic;
 using IpdDataObject;
 using System.Windows.Forms;
 using Log.CLog;
-using UserManager.CUserManager;
+using static UserManager.CUserManager;
 using RenlaNix;
 
 

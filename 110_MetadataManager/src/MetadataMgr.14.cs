@@ -1,16 +1,15 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Xml;
 using System.Data.SqlClient;
-using VDCP;
 using IpdDataObject;
 using RenlaNix;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
-using VDCP.Attributes;
 using ErrorManager;
 using StatusPollingII;
 
@@ -845,7 +844,7 @@ namespace MetadataManager
                 Profile p = new Profile();
                 p.SelectFromDB<Profile>(_CIpRemoteDb, strQuery, 
                     new object[] {_oldProfile.GenericProfileID.Value, (byte)_type}, false, 
-                    ref profileList);
+                    out profileList);
                 profileList[0].ProfileUFs = Manager.getUserFieldsForProfile(profileList[0].ID.Value);
                 foreach(ProfileUFs pUf in profileList[0].ProfileUFs)
                 {

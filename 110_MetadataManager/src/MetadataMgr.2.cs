@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using TorvoLinReturnCode;
 using UserManager;
@@ -30,7 +30,7 @@ namespace MetadataManager
             {
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - getAllUserFields", m_LogType);
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     // Definitions with a GenericDefinitionID are never listed here, and a
                     // definition is left out as soon as it is linked to this profile.
@@ -106,7 +106,7 @@ namespace MetadataManager
             {
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - getAllUserFieldsNotUsedForSession", m_LogType);
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     // The inner joins keep only definitions linked to at least one session, so a
                     // definition with no session links is never offered, even though this session
@@ -184,7 +184,7 @@ namespace MetadataManager
             {
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - getAllUserFields", m_LogType);
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
 
                     string sql = "Select UFProfileDefinition.ID, UFProfileDefinition.FieldName, UFProfileDefinition.ColumnName " +
@@ -299,7 +299,7 @@ namespace MetadataManager
             {
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - getUserFieldsForSession", m_LogType);
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
 
                     string sql = "Select UFSessionDefinition.ID, UFSessionDefinition.FieldName, UFSessionDefinition.ColumnName, UFSessionDefinition.FieldType, "
@@ -475,7 +475,7 @@ namespace MetadataManager
             {
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("getProfileUFsForProfile", m_LogType);
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     // The connection opened here is passed on and destroyed in the finally block;
                     // the local reader is never assigned and stays null.
@@ -530,7 +530,7 @@ namespace MetadataManager
             {
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("getSessionUFsForSession", m_LogType);
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
 
                     string sql = "Select SessionUFs.SessionID, SessionUFs.UFSessionDefinitionID,SessionUFs.FieldValues, SessionUFs.DefaultValue, SessionUFs.DisplayOrder from SessionUFs where SessionID = @1 "
@@ -688,7 +688,7 @@ namespace MetadataManager
             {
                 string cmd = "Select count(ID) from Profile where Name = @1 and Type = @2";
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     object val = 0;
                     if (ipRemoteDb.Scalar(ref val, cmd, new object[] { _name, _type }) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
@@ -744,7 +744,7 @@ namespace MetadataManager
             {
                 string cmd = "Select count(ID) from Session where Name = @1";
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     object val = 0;
                     if (ipRemoteDb.Scalar(ref val, cmd, new object[] { _name }) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
@@ -800,7 +800,7 @@ namespace MetadataManager
 
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - checkIfProfileUFsExistsForProfile", m_LogType);
 
-                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     object val = 0;
                     if (ipRemoteDb.Scalar(ref val, cmd, new object[] { _profileID }) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
@@ -874,7 +874,7 @@ namespace MetadataManager
                     // the whole transaction is rolled back below with nothing left half deleted.
                     for (int i = 0; i < profileList.Count && ok != false; i++)
                     {
-                        ok = deleteProfileUFsForAProfile(ipRemoteDb, profileList[i]) && profileList[i].DeleteFromDB(ipRemoteDb, ref nbRemovedRows);
+                        ok = deleteProfileUFsForAProfile(ipRemoteDb, profileList[i]) && profileList[i].DeleteFromDB(ipRemoteDb, out nbRemovedRows);
                     }
                 }
 
@@ -884,7 +884,7 @@ namespace MetadataManager
                     // marked changed here to make it part of the delete of the default profile
                     // itself.
                     _profile.ID.WasChanged = true;
-                    ok = deleteProfileUFsForAProfile(ipRemoteDb, _profile) && _profile.DeleteFromDB(ipRemoteDb, ref nbRemovedRows);
+                    ok = deleteProfileUFsForAProfile(ipRemoteDb, _profile) && _profile.DeleteFromDB(ipRemoteDb, out nbRemovedRows);
                 }
 
                 if (ok)
@@ -943,19 +943,19 @@ namespace MetadataManager
                 // The return codes of these five updates are not checked, so only the result of
                 // the ProfileUFs delete decides the value returned.
                 string cmd = "Update Asset Set ProfileID = null where ProfileID = @1";
-                _ipRemoteDb.Update(ref nbRows, cmd, new object[] { _profile.ID.Value });
+                _ipRemoteDb.Update(out nbRows, cmd, new object[] { _profile.ID.Value });
 
                 cmd = "Update PlaylistItem Set ProfileID = null where ProfileID = @1";
-                _ipRemoteDb.Update(ref nbRows, cmd, new object[] { _profile.ID.Value });
+                _ipRemoteDb.Update(out nbRows, cmd, new object[] { _profile.ID.Value });
 
                 cmd = "Update Timeline Set ProfileID = null where ProfileID = @1";
-                _ipRemoteDb.Update(ref nbRows, cmd, new object[] { _profile.ID.Value });
+                _ipRemoteDb.Update(out nbRows, cmd, new object[] { _profile.ID.Value });
 
                 cmd = "Update Bin Set ProfileID = null where ProfileID = @1";
-                _ipRemoteDb.Update(ref nbRows, cmd, new object[] { _profile.ID.Value });
+                _ipRemoteDb.Update(out nbRows, cmd, new object[] { _profile.ID.Value });
 
                 cmd = "Update Logsheet Set ProfileID = null where ProfileID = @1";
-                _ipRemoteDb.Update(ref nbRows, cmd, new object[] { _profile.ID.Value });
+                _ipRemoteDb.Update(out nbRows, cmd, new object[] { _profile.ID.Value });
 
                 // This one statement removes the links of the profile and of every profile whose
                 // GenericProfileID points to it, so calling it for a default profile also covers
@@ -964,11 +964,11 @@ namespace MetadataManager
 
                 // The connection status is checked only after the updates above have already run
                 // on this connection.
-                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.CONNECTION_STATUS.CONNECTED)
+                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     int nbRemovedRows = 0;
 
-                    if (_ipRemoteDb.Delete(ref nbRemovedRows, cmd, new object[] { _profile.ID.Value }) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (_ipRemoteDb.Delete(out nbRemovedRows, cmd, new object[] { _profile.ID.Value }) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         CLog.Log.AddError(m_LogType, "MetaData - deleteProfileUFsForAProfile - Error : Select not OK");
                     }

@@ -8,7 +8,7 @@ using CIpRemoteDb;
 using IpdDataObject;
 using RenlaNix;
 using IpdConnection;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using CAVSP;
 
 namespace MetadataManager
@@ -37,7 +37,7 @@ namespace MetadataManager
                     int n_RowsAffected=0;
                     // Deleting zero rows is not treated as an error. Only a non-OK return code is
                     // logged.
-                    if (c_db.Delete(ref n_RowsAffected,sql,
+                    if (c_db.Delete(out n_RowsAffected,sql,
                                 _session.ID.Value) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         Log.CLog.Log.AddError(m_LogType, "MetaData - deleteSessionUFsForASession - Error : Select not OK");
@@ -83,7 +83,7 @@ namespace MetadataManager
                 if (c_db.Status == (int)CIPRemoteConstants.DBConnectionStatus.CONNECTED)
                 {
                     int n_RowsAffected = 0;
-                    if (c_db.Delete(ref n_RowsAffected, sql,
+                    if (c_db.Delete(out n_RowsAffected, sql,
                                 _session.ID.Value) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         Log.CLog.Log.AddError(m_LogType, "MetaData - deleteSessionProfilesForASession - Error : Select not OK");
@@ -144,7 +144,7 @@ namespace MetadataManager
                     // The first pass removes the definitions derived from the listed ones (matched
                     // on GenericDefinitionID), so their columns and rows are gone before the
                     // listed definitions themselves are removed.
-                    ret = (new UFProfileDefinition()).SelectFromDB(cIpRemoteDb, "SELECT * FROM UFProfileDefinition WHERE UFProfileDefinition.GenericDefinitionID IN " + ids, new object[0], false, ref ufpdSearchResult)
+                    ret = (new UFProfileDefinition()).SelectFromDB(cIpRemoteDb, "SELECT * FROM UFProfileDefinition WHERE UFProfileDefinition.GenericDefinitionID IN " + ids, new object[0], false, out ufpdSearchResult)
                                     == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK;
 
                     if (ret)
@@ -160,7 +160,7 @@ namespace MetadataManager
                     {
                         // The second pass removes the listed definitions by their own ID. It only
                         // runs if every derived definition was deleted.
-                        ret = (new UFProfileDefinition()).SelectFromDB(cIpRemoteDb, "SELECT * FROM UFProfileDefinition WHERE UFProfileDefinition.ID IN "+ids, new object[0], false, ref ufpdSearchResult)
+                        ret = (new UFProfileDefinition()).SelectFromDB(cIpRemoteDb, "SELECT * FROM UFProfileDefinition WHERE UFProfileDefinition.ID IN "+ids, new object[0], false, out ufpdSearchResult)
                                     == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK;
                         foreach (UFProfileDefinition ufp in ufpdSearchResult)
                         {
@@ -285,7 +285,7 @@ namespace MetadataManager
                                 }
                             }
                         }
-                        cIpRemoteDb.Update(ref nbr, query);
+                        cIpRemoteDb.Update(out nbr, query);
                         
                         // Once the values have been sent, connected clients are told to refresh
                         // their asset grids.
@@ -339,7 +339,7 @@ namespace MetadataManager
                 List<UFProfileDefinition> ufpdSearchResult = new List<UFProfileDefinition>();
                 // This pass is limited to derived definitions, so they are removed before any
                 // generic definition they come from.
-                ret = (new UFProfileDefinition()).SelectFromDB(cIpRemoteDb, "SELECT * FROM UFProfileDefinition WHERE UFProfileDefinition.ID NOT IN (SELECT  ProfileUFs.UFProfileDefinitionID FROM ProfileUFs) AND UFProfileDefinition.GenericDefinitionID is not null ", new object[0], false, ref ufpdSearchResult)
+                ret = (new UFProfileDefinition()).SelectFromDB(cIpRemoteDb, "SELECT * FROM UFProfileDefinition WHERE UFProfileDefinition.ID NOT IN (SELECT  ProfileUFs.UFProfileDefinitionID FROM ProfileUFs) AND UFProfileDefinition.GenericDefinitionID is not null ", new object[0], false, out ufpdSearchResult)
                                 == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK;
 
                 if (ret)
@@ -353,7 +353,7 @@ namespace MetadataManager
                 {
                     // The second pass catches the remaining unreferenced definitions, including
                     // generic ones.
-                    ret = (new UFProfileDefinition()).SelectFromDB(cIpRemoteDb, "SELECT * FROM UFProfileDefinition WHERE UFProfileDefinition.ID NOT IN (SELECT  ProfileUFs.UFProfileDefinitionID FROM ProfileUFs) ", new object[0], false, ref ufpdSearchResult)
+                    ret = (new UFProfileDefinition()).SelectFromDB(cIpRemoteDb, "SELECT * FROM UFProfileDefinition WHERE UFProfileDefinition.ID NOT IN (SELECT  ProfileUFs.UFProfileDefinitionID FROM ProfileUFs) ", new object[0], false, out ufpdSearchResult)
                                 == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK;
                     foreach (UFProfileDefinition ufp in ufpdSearchResult)
                     {
@@ -399,7 +399,7 @@ namespace MetadataManager
                 if (_ipRemoteDb.Status == (int)CIPRemoteConstants.DBConnectionStatus.CONNECTED)
                 {
                     int n_RowsAffected = 0;
-                    if (_ipRemoteDb.Delete(ref n_RowsAffected, sql,
+                    if (_ipRemoteDb.Delete(out n_RowsAffected, sql,
                                 _profileID, _ufID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         Log.CLog.Log.AddError(m_LogType, "MetaData - deleteProfileUFsForAProfileAndUF - Error : Delete ProfileUF not OK");
@@ -497,7 +497,7 @@ namespace MetadataManager
                     m_IpdConnection.pAVSP.IpClientMetadataNotify.BroadCastColumnRemoved(_ufp.ID.Value);
 
                     // remove from the table
-                    ret = _ufp.DeleteFromDB(_ipRemoteDb, ref nbr);
+                    ret = _ufp.DeleteFromDB(_ipRemoteDb, out nbr);
                 }
             }
             catch (Exception ex)
@@ -529,7 +529,7 @@ namespace MetadataManager
                 if (c_db.Status == (int)CIPRemoteConstants.DBConnectionStatus.CONNECTED)
                 {
                     int n_RowsAffected = 0;
-                    if (c_db.Delete(ref n_RowsAffected, sql,
+                    if (c_db.Delete(out n_RowsAffected, sql,
                                 _profileID, _ufID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         Log.CLog.Log.AddError(m_LogType, "MetaData - deleteProfileUFsForAProfileAndUF - Error : Delete ProfileUF not OK");
@@ -542,7 +542,7 @@ namespace MetadataManager
                         {
                             sql = "Delete from UFProfileDefinition where ID = @1";
 
-                            if (c_db.Delete(ref n_RowsAffected, sql, _ufID ) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                            if (c_db.Delete(out n_RowsAffected, sql, _ufID ) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
                                 Log.CLog.Log.AddError(m_LogType, "MetaData - deleteProfileUFsForAProfileAndUF - Error : Delete UF not OK");
                             }
@@ -589,7 +589,7 @@ namespace MetadataManager
                 if (c_db.Status == (int)CIPRemoteConstants.DBConnectionStatus.CONNECTED)
                 {
                     int n_RowsAffected = 0;
-                    if (c_db.Delete(ref n_RowsAffected, sql,
+                    if (c_db.Delete(out n_RowsAffected, sql,
                                 _sessionID, _ufID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         Log.CLog.Log.AddError(m_LogType, "MetaData - deleteSessionUFsForASessionAndUF - Error : Delete ProfileUF not OK");
@@ -601,7 +601,7 @@ namespace MetadataManager
                         {
                             sql = "Delete from UFSessionDefinition where ID = @1";
 
-                            if (c_db.Delete(ref n_RowsAffected, sql, _ufID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                            if (c_db.Delete(out n_RowsAffected, sql, _ufID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
                                 Log.CLog.Log.AddError(m_LogType, "MetaData - deleteSessionUFsForASessionAndUF - Error : Delete UF not OK");
                             }

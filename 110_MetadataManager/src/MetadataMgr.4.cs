@@ -2,14 +2,12 @@ using System;
 using System.Threading;
 using System.Data.SqlClient;
 
-using Log;
+using CLog = Log.CLog;
 using Log.CLog;
 using CIpRemoteDb;
 using IpdDataObject;
-using IpdDataObject.Schema;
 
 using TorvoLinReturnCode;
-using TORBETOR_Error_Management;
 
 namespace MetadataManager
 {
@@ -27,7 +25,7 @@ namespace MetadataManager
                 _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - checkSessionUFUsed", m_LogType);
                 object obj = null;
 
-                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - checkSessionUFUsed - Error : DB not Connected");
                     return false;
@@ -101,7 +99,7 @@ namespace MetadataManager
                 _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataMgr - checkUFUsed", m_LogType);
                 object obj = null;
 
-                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - checkUFUsed - Error : DB not Connected");
                     return false;
@@ -154,13 +152,13 @@ namespace MetadataManager
                 string sqlString = "Update Profile set [Default] = @1 where [Default] = @2";
                 int nbLignes = 0;
 
-                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - setDefaultSession - Error : DB not Connected");
                     return;
                 }
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(ref nbLignes, sqlString, false, true);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(out nbLignes, sqlString, false, true);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - setDefaultSession - Error : Update not OK");
@@ -169,7 +167,7 @@ namespace MetadataManager
 
                 sqlString = "Update Profile set [Default] = @1 where id = @2 OR GenericProfileID = @2 ";
 
-                retCode = _ipRemoteDb.Update(ref nbLignes, sqlString, true, _id);
+                retCode = _ipRemoteDb.Update(out nbLignes, sqlString, true, _id);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - setDefaultSession - Error : Update not OK");
@@ -206,13 +204,13 @@ namespace MetadataManager
                 string sqlString = "Update Profile set [Default] = @1 where [Default] = @2";
                 int nbLignes = 0;
 
-                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - RemoveDefaultProfile - Error : DB not Connected");
                     return;
                 }
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(ref nbLignes, sqlString, false, true);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(out nbLignes, sqlString, false, true);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - RemoveDefaultProfile - Error : Update not OK");
@@ -251,13 +249,13 @@ namespace MetadataManager
                 string sqlString = "Update Session set IsDefault = @1 where IsDefault = @2";
                 int nbLignes = 0;
 
-                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - setDefaultSession - Error : DB not Connected");
                     return;
                 }
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(ref nbLignes, sqlString, false, true);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(out nbLignes, sqlString, false, true);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - setDefaultSession - Error : Update not OK");
@@ -266,7 +264,7 @@ namespace MetadataManager
 
                 sqlString = "Update Session set IsDefault = @1 where id = @2";
 
-                retCode = _ipRemoteDb.Update(ref nbLignes, sqlString, true, _id);
+                retCode = _ipRemoteDb.Update(out nbLignes, sqlString, true, _id);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - setDefaultSession - Error : Update not OK");
@@ -301,13 +299,13 @@ namespace MetadataManager
                 string sqlString = "Update Session set IsDefault = @1 where IsDefault = @2";
                 int nbLignes = 0;
 
-                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - removeDefaultSession - Error : DB not Connected");
                     return;
                 }
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(ref nbLignes, sqlString, false, true);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(out nbLignes, sqlString, false, true);
                 if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - removeDefaultSession - Error : Update not OK");
@@ -344,7 +342,7 @@ namespace MetadataManager
             {
                 object obj = null;
 
-                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - getMaxDisplayOrder - Error : DB not Connected");
                     return 0;
@@ -395,7 +393,7 @@ namespace MetadataManager
             {
                 object obj = null;
 
-                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status != (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     CLog.Log.AddError(m_LogType, "MetaData - getMaxSessionDisplayOrder - Error : DB not Connected");
                     return 0;
@@ -501,7 +499,7 @@ namespace MetadataManager
                     queryString += " ADD " + quoteColumnName(_name) + getColumnType(_columnType);
                     int i = 0;
 
-                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(ref i, queryString);
+                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Update(out i, queryString);
                     if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         CLog.Log.AddError(m_LogType, "MetadataMgr - addColumn - Error while add column");
@@ -554,7 +552,7 @@ namespace MetadataManager
                     try
                     {
                         _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("CreateFullTextIndex", m_LogType);
-                        _ipRemoteDb.Update(ref retCode, SqlStr);
+                        _ipRemoteDb.Update(out retCode, SqlStr);
                     }
                     catch (Exception ex)
                     {
@@ -603,7 +601,7 @@ namespace MetadataManager
 
                     if (_index == INDEXACTION.Remove || (_index == INDEXACTION.Nothing && (_columnType == (int)(UserFieldType.UFFieldType.Edit) || _columnType == (int)(UserFieldType.UFFieldType.MultiLineRTF) || _columnType == (int)(UserFieldType.UFFieldType.Display))))
                     {
-                        TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret1 = _ipRemoteDb.Update(ref retCode, " ALTER FULLTEXT INDEX ON [" + oldTableName + "] DROP  ( " + quoteColumnName(_name) + ")");
+                        TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret1 = _ipRemoteDb.Update(out retCode, " ALTER FULLTEXT INDEX ON [" + oldTableName + "] DROP  ( " + quoteColumnName(_name) + ")");
 
                         if (ret1 == (int)TorvoLinReturnCode.General.Default.OK)
                         {
@@ -625,7 +623,7 @@ namespace MetadataManager
 
                     SqlStr += " ALTER COLUMN " + quoteColumnName(_name) + getColumnType(_columnType);
 
-                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret = _ipRemoteDb.Update(ref retCode, SqlStr);
+                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret = _ipRemoteDb.Update(out retCode, SqlStr);
 
                     if (ret != (int)TorvoLinReturnCode.General.Default.OK)
                     {
@@ -636,7 +634,7 @@ namespace MetadataManager
 
                     if (dropIndex || _index == INDEXACTION.Add)
                     {
-                        TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret2 = _ipRemoteDb.Update(ref retCode, " ALTER FULLTEXT INDEX ON [" + oldTableName + "] ADD  ( " + quoteColumnName(_name) + ")");
+                        TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret2 = _ipRemoteDb.Update(out retCode, " ALTER FULLTEXT INDEX ON [" + oldTableName + "] ADD  ( " + quoteColumnName(_name) + ")");
 
                         if (ret2 == (int)TorvoLinReturnCode.General.Default.OK)
                         {
@@ -691,7 +689,7 @@ namespace MetadataManager
                 string queryString = "EXEC sp_rename '" + escapeSqlLiteral(_tableName) + "." + escapeSqlLiteral(_oldName) + "', '" + escapeSqlLiteral(_newName) + "', 'COLUMN'";
                 int retCode = 0;
 
-                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret = _ipRemoteDb.Update(ref retCode, queryString);
+                TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret = _ipRemoteDb.Update(out retCode, queryString);
 
                 if (ret != (int)TorvoLinReturnCode.General.Default.OK)
                 {
@@ -917,7 +915,7 @@ namespace MetadataManager
 
             try
             {
-                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     object obj = null;
                     TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref obj, queryString, _columnName.Replace("[","").Replace("]",""), _tableName);
@@ -957,7 +955,7 @@ namespace MetadataManager
             {
                 _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("getUserCurrentSession", m_LogType);
 
-                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     object obj = null;
                     TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref obj, queryString,
@@ -1028,7 +1026,7 @@ namespace MetadataManager
             {
                 _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("getUserCurrentSession", m_LogType);
 
-                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     object obj = null;
                     TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref obj, queryString,
@@ -1104,7 +1102,7 @@ namespace MetadataManager
             {
                 _ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("getUserCurrentProfile", m_LogType);
 
-                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     object obj = null;
                     TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Scalar(ref obj, queryString,
@@ -1174,10 +1172,10 @@ namespace MetadataManager
             try
             {
                 int nbrows = 0;
-                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.DBStatus.Connected)
+                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     string sqlUF = "delete from CurrentUFValues where UserID = @1 and Type = @2";
-                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Delete(ref nbrows, sqlUF, _userID, _type);
+                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = _ipRemoteDb.Delete(out nbrows, sqlUF, _userID, _type);
                     if (retCode != (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         CLog.Log.AddError(m_LogType, "MetaData - removeAllCurrentUFValuesForUser - Error : Delete UFS not OK");

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using UserManager;
 using CIpRemoteDb;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using StatusPollingII;
 using RenlaNix;
 using ErrorManager;
@@ -59,7 +59,7 @@ namespace MetadataManager
                     sql += "(select UFProfileDefinitionID from ProfileUFs where ProfileID = @3)";
 
                 // Deleting zero rows still counts as success; only a non-OK return code is logged.
-                if (Database.Delete(ref _rows, sql, _userID, _type, _sessProfID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                if (Database.Delete(out _rows, sql, _userID, _type, _sessProfID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     CLog.Log.AddError(m_LogType, "MetaData - removeCurrentUFValues - Error : Delete UFS not OK");
             }
             catch (Exception ex)
@@ -343,13 +343,13 @@ namespace MetadataManager
 
                 if (Database.Status == 1)
                 {
-                    if (Database.Update(ref _rows, sql, _sessionID, _userID, (Byte)MetadataType.SESSION) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (Database.Update(out _rows, sql, _sessionID, _userID, (Byte)MetadataType.SESSION) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (_rows == 0)
                         {
                             sql = "insert into UserSessionProfiles (UserID,SessProfID,Type) values(@1,@2,@3)";
 
-                            if (Database.Insert(ref _rows, sql, _userID, _sessionID, (Byte)MetadataType.SESSION) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                            if (Database.Insert(out _rows, sql, _userID, _sessionID, (Byte)MetadataType.SESSION) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                                 CLog.Log.AddError(m_LogType, "MetaData - setUserCurrentSession - Error : Insert not OK");
                         }
                     }
@@ -406,13 +406,13 @@ namespace MetadataManager
 
                 if (Database.Status == 1)
                 {
-                    if (Database.Update(ref _rows, sql, _MetaProfileID, _userID, (Byte)MetadataType.METAPROFILE) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (Database.Update(out _rows, sql, _MetaProfileID, _userID, (Byte)MetadataType.METAPROFILE) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (_rows == 0)
                         {
                             sql = "insert into UserSessionProfiles (UserID,SessProfID,Type) values(@1,@2,@3)";
 
-                            if (Database.Insert(ref _rows, sql, _userID, _MetaProfileID, (Byte)MetadataType.METAPROFILE) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                            if (Database.Insert(out _rows, sql, _userID, _MetaProfileID, (Byte)MetadataType.METAPROFILE) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                                 CLog.Log.AddError(m_LogType, "MetaData - setUserCurrentMetaProfile - Error : Insert not OK");
                         }
                     }
@@ -526,7 +526,7 @@ namespace MetadataManager
                 {
                     // A zero profile ID is stored as NULL to mean "no profile". The update
                     // therefore clears the slot instead of pointing at profile zero.
-                    if (Database.Update(ref _rows, sql, (_profileID != 0 ? ((Object)_profileID) : DBNull.Value), _userID, (Byte) MetadataType.PROFILE, _type) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (Database.Update(out _rows, sql, (_profileID != 0 ? ((Object)_profileID) : DBNull.Value), _userID, (Byte) MetadataType.PROFILE, _type) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (_rows == 0)
                         {
@@ -534,7 +534,7 @@ namespace MetadataManager
 
                             // The insert passes _profileID as is, so a first-time zero ID is
                             // stored as zero rather than NULL.
-                            if (Database.Insert(ref _rows, sql, _userID, _profileID, (Byte)MetadataType.PROFILE, _type) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                            if (Database.Insert(out _rows, sql, _userID, _profileID, (Byte)MetadataType.PROFILE, _type) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                                 CLog.Log.AddError(m_LogType, "MetaData - setUserCurrentProfile - Error : Insert not OK");
                         }
                     }
@@ -589,7 +589,7 @@ namespace MetadataManager
                     // stay.
                     String sql = "Delete from UserSessionProfiles where UserID = @1 and Type = @2";
 
-                    if (Database.Delete(ref _rows, sql, _userID, (Byte)MetadataType.SESSION) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (Database.Delete(out _rows, sql, _userID, (Byte)MetadataType.SESSION) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         CLog.Log.AddError(m_LogType, "MetaData - removeUserCurrentSession - Error : Delete not OK");
                 }
                 else
@@ -698,7 +698,7 @@ namespace MetadataManager
                 {
                     // UF values are removed only after the rows were deleted, so a failed delete
                     // leaves both tables as they were. A failed connection is not logged.
-                    if (Database.Delete(ref _rows, sql, _userID, (Byte)MetadataType.PROFILE) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (Database.Delete(out _rows, sql, _userID, (Byte)MetadataType.PROFILE) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         removeAllCurrentUFValuesForUser(_userID,(Byte)MetadataType.PROFILE);
                     else
                         CLog.Log.AddError(m_LogType, "MetaData - removeAllUserCurrentProfile - Error : Delete not OK");  
@@ -752,7 +752,7 @@ namespace MetadataManager
                     {
                         sql = "Insert into UserSessionProfiles (UserID, SessProfID, Type, ProfileType) values (@1,@2,@3,@4)";
                         // This insert does not check Status first, unlike the update branch.
-                        if (Database.Insert(ref _rows, sql, _userID, null, (Byte)MetadataType.PROFILE, _type) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                        if (Database.Insert(out _rows, sql, _userID, null, (Byte)MetadataType.PROFILE, _type) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             CLog.Log.AddError(m_LogType, "MetaData - removeUserCurrentProfile - Error : Insert not OK");
                     }
                     else
@@ -771,7 +771,7 @@ namespace MetadataManager
                             }
                             // The update clears only this profile type's row, leaving the row in
                             // place.
-                            if (Database.Update(ref _rows, sql, null, _userID, (Byte)MetadataType.PROFILE, _type) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                            if (Database.Update(out _rows, sql, null, _userID, (Byte)MetadataType.PROFILE, _type) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                                 CLog.Log.AddError(m_LogType, "MetaData - removeUserCurrentProfile - Error : Delete not OK");
                         }
                         else

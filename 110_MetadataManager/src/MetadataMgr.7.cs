@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 #region imports
 using System;
 using System.Collections.Generic;
@@ -8,11 +9,12 @@ using CIpRemoteDb;
 using System.Reflection;
 using System.Data.SqlClient;
 using Log.CLog;
+using CLog = Log.CLog;
 using RenlaNix;
 using IpdDataObject;
 using System.Xml;
 using JallaDex;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using TORVOLINMessageBox;
 using System.Windows.Forms;
 using System.IO;
@@ -43,7 +45,7 @@ namespace MetadataManager
                         // empty or null value is accepted and kept as it is.
                         if (_value != null && _value != "" && !(new List<string>(_definition.FieldValues.Value.Split(COMBOVALUES_SEPARATOR.ToCharArray()))).Contains(_value) && !(new List<string>(_ComboSpecificPredefinedValues.Split(COMBOVALUES_SEPARATOR.ToCharArray()))).Contains(_value))
                         {
-                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.INVALID_UF, _value, "Default", RsxMgr.GetString(Metadata.Import.UF_TAG_INVALID).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value)));
+                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.INVALID_UF, _value, "Default", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_TAG_INVALID).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value)));
                             retour = false;
                         }
                         else
@@ -63,7 +65,7 @@ namespace MetadataManager
                             DateTime tmp;
                             if (!RenlaNix.CUtilities.CUtil.DateStringToDateTime(_value, out tmp))
                             {
-                                _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.INVALID_UF, _value, "Default", RsxMgr.GetString(Metadata.Import.UF_TAG_INVALID).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value)));
+                                _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.INVALID_UF, _value, "Default", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_TAG_INVALID).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value)));
                                 retour = false;
                             }
                             else
@@ -83,7 +85,7 @@ namespace MetadataManager
                         }
                         else if (!int.TryParse(_value, out tmpInt))
                         {
-                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.INVALID_UF, _value, "Default", RsxMgr.GetString(Metadata.Import.UF_TAG_INVALID).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value)));
+                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.INVALID_UF, _value, "Default", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_TAG_INVALID).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value)));
                             retour = false;
                         }
                         else
@@ -114,7 +116,7 @@ namespace MetadataManager
                             }
                             else if (!tmpTC.hhmmssff2tc(_value))
                             {
-                                _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.INVALID_UF, _value, "Default", RsxMgr.GetString(Metadata.Import.UF_TAG_INVALID).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value)));
+                                _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.INVALID_UF, _value, "Default", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_TAG_INVALID).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value)));
                                 retour = false;
                             }
                             else
@@ -134,7 +136,7 @@ namespace MetadataManager
                         }
                         if (_value.Length > MAX_TEXT_LENGTH)
                         {
-                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.UF_TOO_LONG, _value, "Default", RsxMgr.GetString(Metadata.Import.UF_TAG_TOO_LONG).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value).Replace("%3", MAX_TEXT_LENGTH.ToString())));
+                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.UF_TOO_LONG, _value, "Default", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_TAG_TOO_LONG).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value).Replace("%3", MAX_TEXT_LENGTH.ToString())));
                             retour = false;
                         }
                         else
@@ -149,7 +151,7 @@ namespace MetadataManager
                         }
                         if (_value.Length > MAX_MEMO_LENGTH)
                         {
-                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.UF_TOO_LONG, _value, "Default", RsxMgr.GetString(Metadata.Import.UF_TAG_TOO_LONG).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value).Replace("%3", MAX_MEMO_LENGTH.ToString())));
+                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.UF_TOO_LONG, _value, "Default", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_TAG_TOO_LONG).Replace("%1", "Default").Replace("%2", _definition.FieldName.Value).Replace("%3", MAX_MEMO_LENGTH.ToString())));
                             retour = false;
                         }
                         else
@@ -241,7 +243,7 @@ namespace MetadataManager
                     // so the next profile's name can be inserted into it again.
                     string msgBase = msg.Message;
                     msg.Message = msg.Message.Replace("%1", _profile.Name);
-                    MessageBoxYesNoAll frm = new MessageBoxYesNoAll(msg, RsxMgr.GetString(Metadata.Import.IMPORT_PROFILE));
+                    MessageBoxYesNoAll frm = new MessageBoxYesNoAll(msg, JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.IMPORT_PROFILE));
                     frm.ShowDialog();
                     retour = (msg.DialogResult == DialogResult.YesToAll || msg.DialogResult == DialogResult.Yes);
                     msg.Message = msgBase;
@@ -291,7 +293,7 @@ namespace MetadataManager
                 {
                     string msgBase = msg.Message;
                     msg.Message = msg.Message.Replace("%1", _session.Name);
-                    MessageBoxYesNoAll frm = new MessageBoxYesNoAll(msg, RsxMgr.GetString(Metadata.Import.IMPORT_METADATA));
+                    MessageBoxYesNoAll frm = new MessageBoxYesNoAll(msg, JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.IMPORT_METADATA));
                     frm.ShowDialog();
                     retour = (msg.DialogResult == DialogResult.YesToAll || msg.DialogResult == DialogResult.Yes);
                     msg.Message = msgBase;
@@ -376,11 +378,11 @@ namespace MetadataManager
                 // Each import starts with a None answer on all three prompts; a YesToAll or
                 // NoToAll remembered from an earlier import would otherwise skip the questions
                 // without asking.
-                m_AllUpdateWithLoss = new YesNoAllMessageInfo(RsxMgr.GetString(Metadata.Import.ASK_PROFILE_USED_LOSS));
+                m_AllUpdateWithLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_USED_LOSS));
                 m_AllUpdateWithLoss.DialogResult = DialogResult.None;
-                m_AllUpdateWithNoLoss = new YesNoAllMessageInfo(RsxMgr.GetString(Metadata.Import.ASK_PROFILE_USED_NOLOSS));
+                m_AllUpdateWithNoLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_USED_NOLOSS));
                 m_AllUpdateWithNoLoss.DialogResult = DialogResult.None;
-                m_AllUpdateUnused = new YesNoAllMessageInfo(RsxMgr.GetString(Metadata.Import.ASK_PROFILE_UNUSED));
+                m_AllUpdateUnused = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_UNUSED));
                 m_AllUpdateUnused.DialogResult = DialogResult.None;
 
                 XmlDocument doc = new XmlDocument();
@@ -456,7 +458,7 @@ namespace MetadataManager
                         }
                         else
                         {
-                            messageResult.Add(RsxMgr.GetString(Metadata.Import.PROFILE_COULD_NOT_IMPORT));
+                            messageResult.Add(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_COULD_NOT_IMPORT));
                         }
                     }
                 }
@@ -464,11 +466,11 @@ namespace MetadataManager
                 // The three prompt objects are rebuilt with the session wording and a None answer
                 // after the profile pass, so a YesToAll or NoToAll given for profiles never
                 // carries over to the session prompts that AskForSaveSession reads.
-                m_AllUpdateWithLoss = new YesNoAllMessageInfo(RsxMgr.GetString(Metadata.Import.ASK_SESSION_USED_LOSS));
+                m_AllUpdateWithLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_SESSION_USED_LOSS));
                 m_AllUpdateWithLoss.DialogResult = DialogResult.None;
-                m_AllUpdateWithNoLoss = new YesNoAllMessageInfo(RsxMgr.GetString(Metadata.Import.ASK_SESSION_USED_NOLOSS));
+                m_AllUpdateWithNoLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_SESSION_USED_NOLOSS));
                 m_AllUpdateWithNoLoss.DialogResult = DialogResult.None;
-                m_AllUpdateUnused = new YesNoAllMessageInfo(RsxMgr.GetString(Metadata.Import.ASK_SESSION_UNUSED));
+                m_AllUpdateUnused = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_SESSION_UNUSED));
                 m_AllUpdateUnused.DialogResult = DialogResult.None;
 
 
@@ -478,13 +480,13 @@ namespace MetadataManager
                 // follows the profile count, not its own count.
                 if (nbProfileImported < 2)
                 {
-                    messageResult.Add(nbProfileImported + " " + RsxMgr.GetString(Metadata.Import.PROFILE_IMPORTED));
+                    messageResult.Add(nbProfileImported + " " + JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_IMPORTED));
                     messageResult.Add(nbLogProfileImported + " Logsheet Profile imported");
 
                 }
                 else
                 {
-                    messageResult.Add(nbProfileImported + " " + RsxMgr.GetString(Metadata.Import.PROFILES_IMPORTED));
+                    messageResult.Add(nbProfileImported + " " + JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILES_IMPORTED));
                     messageResult.Add(nbLogProfileImported + " Logsheet Profiles imported");
                 }
 
@@ -521,7 +523,7 @@ namespace MetadataManager
                 }
                 fileDialog.Filter = "Xml files |*.xml";
                 fileDialog.AddExtension = true;
-                fileDialog.Title = RsxMgr.GetString(Metadata.Import.IMPORT_PROFILE);
+                fileDialog.Title = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.IMPORT_PROFILE);
                 if (fileDialog.ShowDialog() == DialogResult.OK)
                 {
                     // Adds the extension when the typed name lacks it; the check ignores case.

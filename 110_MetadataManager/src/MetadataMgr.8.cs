@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -280,7 +281,7 @@ namespace MetadataManager
                                         _UFResult.DefaultValue.Value = "";
                                     break;
                                 case UFTYPE.TC:
-                                    IpdDataObject.TimeCode defaultTC = new IpdDataObject.TimeCode();
+                                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode defaultTC = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                     if (!(defaultTC.hhmmssff2tc(defaultString)))
                                     {
                                         _errors.Add(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_TAG_INVALID).Replace("%1", "default").Replace("%2", _UFResult.FieldName.Value));

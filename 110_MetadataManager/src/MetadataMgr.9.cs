@@ -4,14 +4,11 @@ using System.Xml;
 using System.Collections.Generic;
 
 using IpdDataObject;
-using IpdConstants;
 using CIpRemoteDb;
 using CAVSP;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using StatusPollingII;
-using TorvoLinExceptions;
 using JallaDex;
-using TorvoLinConstants;
 using RenlaNix;
 using ErrorManager;
 using Log.CLog;

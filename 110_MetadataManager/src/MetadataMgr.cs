@@ -4,7 +4,7 @@ using System.Text;
 using System.Data.SqlClient;
 using TorvoLinReturnCode;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using System.Data;
 using CAVSP;

@@ -18,9 +18,9 @@ namespace MetadataManager
         /// <summary>Profile type</summary>
         private PROFILETYPE m_ProfileType = PROFILETYPE.ASSET;
         /// <summary>List of uf profiles</summary>
-        private System.Collections.Generic.List<UFCell> m_ProfileUFRows = new System.Collections.Generic.List<UFCell>();
+        private System.Collections.Generic.List<UFRowSimple> m_ProfileUFRows = new System.Collections.Generic.List<UFRowSimple>();
         /// <summary>List of uf sessions</summary>
-        private System.Collections.Generic.List<UFCell> m_SessionUFRows = new System.Collections.Generic.List<UFCell>();
+        private System.Collections.Generic.List<UFRowSimple> m_SessionUFRows = new System.Collections.Generic.List<UFRowSimple>();
         /// <summary>Variable of type bool</summary>
         private bool m_DisplayCurrentValue = true;
         /// <summary>
@@ -181,7 +181,7 @@ namespace MetadataManager
                 // panel. Only profile rows are cleared here.
                 for (int i = m_ProfileUFRows.Count - 1; i >= 0; i--)
                 {
-                    UFCell ufRow = m_ProfileUFRows[i];
+                    UFRowSimple ufRow = m_ProfileUFRows[i];
                     tableLayoutPanel1.Controls.Remove(ufRow);
                     m_ProfileUFRows.Remove(ufRow);
                     ufRow.ValueChanged -= new System.EventHandler(ufRow_ValueChanged);
@@ -294,7 +294,7 @@ namespace MetadataManager
                             // The field must point back to the current profile before its cell is
                             // built from it.
                             ProfUFIt.Profile = m_CurrentProfile;
-                            UFCell ufProfRow = new UFCell(ProfUFIt, DisplayCurrentValue, m_ShowAddButton);
+                            UFRowSimple ufProfRow = new UFRowSimple(ProfUFIt, DisplayCurrentValue, m_ShowAddButton);
                             ufProfRow.Dock = System.Windows.Forms.DockStyle.Fill;
                             ufProfRow.ValueChanged              += new System.EventHandler(ufRow_ValueChanged);
                             ufProfRow.ValueChanging             += new System.EventHandler(ufRow_ValueChanging);
@@ -393,7 +393,7 @@ namespace MetadataManager
                             SessUFIt.Session = m_CurrentSession;
                             // Session cells get no event handlers, so edits in them raise none of
                             // this panel's events.
-                            UFCell ufSessRow = new UFCell(SessUFIt);
+                            UFRowSimple ufSessRow = new UFRowSimple(SessUFIt);
                             ufSessRow.Dock = System.Windows.Forms.DockStyle.Fill;
 
                             tableLayoutPanel1.Controls.Add(ufSessRow, j % 2, (int)j / 2);

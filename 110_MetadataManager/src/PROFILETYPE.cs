@@ -10,6 +10,8 @@ namespace MetadataManager
         LOGSHEET = 3,
         LOG = 4,
         BIN = 5,
-        TIMELINE = 6
+        TIMELINE = 6,
+        ANCILLARYKEYWORD, MEDIA, NETWORK, PROGRAMME, Project, ROUTING, LOGSHEETUF, LOGSHEETAK, Asset = ASSET, Playlist = PLAYLIST, Logsheet = LOGSHEET, Log = LOG, Bin = BIN,
+        Timeline = TIMELINE
     }
 }

@@ -1,15 +1,17 @@
-using ZensaRo;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using IpdDataObject;
 using LorviDor;
+using TimeCodeEdit = LorviDor.TimeCodeEdit;
 using static RenlaNix.CIPRemoteConstants;
 using StatusPollingII;
 
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 namespace MetadataManager
 {

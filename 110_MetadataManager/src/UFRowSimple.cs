@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace MetadataManager
 {
@@ -115,6 +115,16 @@ namespace MetadataManager
                 loadControls();
             }
             catch (Exception e) { CLog.Log.AddException(m_LogType, e); }
+        }
+
+        /// <summary>
+        /// As above; the "+" button of a combo field (adds a value to the list) shows only when
+        /// _showAddButton is set.
+        /// </summary>
+        public UFRowSimple(ProfileUFs _profUf, bool _displayCurrentValue, bool _showAddButton) : this(_profUf, _displayCurrentValue)
+        {
+            if (m_AddValueBtn != null)
+                m_AddValueBtn.Visible = _showAddButton;
         }
 
         public UFRowSimple(SessionUFs _sessUf) : this()

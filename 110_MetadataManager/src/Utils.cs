@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using sdi = StatusPollingII.StatusData.Implementation;
-using sdic = StatusPollingII.StatusData.Implementation.Cart;
-using pol = StatusPollingII.Polling;
 
 namespace MetadataManager {
     public class Utils {

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using RenlaNix.TorvoLinSystemColors;
-using RenlaNix.CUtilities;
+using static RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.CUtilities;
 using IpdDataObject;
 using LorviDor;
 

@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using JallaDex;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 namespace MetadataUI
 {

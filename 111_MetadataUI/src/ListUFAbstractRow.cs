@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using IpdDataObject;
 using RenlaNix;
 using MetadataII;
-using Log;
+using CLog = Log.CLog;
 
 namespace MetadataUI
 {

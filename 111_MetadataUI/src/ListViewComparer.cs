@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Log.CLog;
+using CLog = Log.CLog;
 
 namespace MetadataUI
 {

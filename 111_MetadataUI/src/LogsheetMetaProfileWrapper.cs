@@ -1,5 +1,6 @@
 using System;
 using Log.CLog;
+using CLog = Log.CLog;
 using ErrorManager;
 using IpdDataObject;
 using MetadataII;

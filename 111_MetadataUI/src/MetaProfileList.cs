@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Log.CLog;
+using CLog = Log.CLog;
 
 namespace MetadataUI
 {

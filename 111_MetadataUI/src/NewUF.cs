@@ -5,12 +5,12 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using MetadataII;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using JallaDex;
 using IpdDataObject;
 using TORVOLINMessageBox;
 using LorviDor;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 
 namespace MetadataUI
 {

@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using RenlaNix;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace MetadataUI
 {

@@ -1,7 +1,8 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using RenlaNix;
 using IpdDataObject;
 using LorviDor.TimeCodeEdit;
-using Log;
+using CLog = Log.CLog;
 using StatusPollingII;
 using System;
 using System.ComponentModel;

@@ -17,5 +17,6 @@ namespace MonitoringManager
 		RoutingMonitoring=6,
 		IPWSService=7,
         IPTestClient = 8,
+        IPScheduler = Scheduler, // the name 084 uses
 	}
 }

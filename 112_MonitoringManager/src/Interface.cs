@@ -105,5 +105,10 @@ namespace MonitoringManager
     {
         Grid,
         List,
+        /// <summary>Commands that are a button, a yes/no value, or a request for data.</summary>
+        Button,
+        Boolean,
+        GET_DATA,
+        General = Grid, Command = List, // the names 135 and 008/012 give a grid and a list command
     }
 }

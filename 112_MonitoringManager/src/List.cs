@@ -78,7 +78,7 @@ namespace MonitoringManager
             }
         }
         
-        public void AddRow(string[] _Params)
+        public void AddRow(params string[] _Params)
         {
             try
             {
@@ -94,7 +94,7 @@ namespace MonitoringManager
         /// Every cell of the row gets the same colour. A null _Params throws in the loop and is
         /// logged, so no row is added.
         /// </summary>
-        public void AddRow(Color _Color, string[] _Params)
+        public void AddRow(Color _Color, params string[] _Params)
         {
             try
             {

@@ -22,5 +22,6 @@ namespace MonitoringManager
 		SDTINetwork,
 		XmlUnits,
         Command,
+        ListRunningJobs = IpSchedulerRunningJobs, ListJobs = IpdShedulerExistingJobs, // the names 084 uses
 	}
 }

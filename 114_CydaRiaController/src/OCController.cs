@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 
 namespace CydaRiaController
@@ -46,7 +47,7 @@ namespace CydaRiaController
 
 		#region Events
 
-		public delegate void ProgressRecStatusChangedEventHandler(IpdDataObject.TimeCode _tc, RenlaNix.CIPRemoteConstants.CydaRiaRecorderJobStatus _Status);
+		public delegate void ProgressRecStatusChangedEventHandler(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tc, RenlaNix.CIPRemoteConstants.CydaRiaRecorderJobStatus _Status);
 		private event OCController.ProgressRecStatusChangedEventHandler privateProgressRecStatusChanged;
 		public event OCController.ProgressRecStatusChangedEventHandler ProgressRecStatusChanged
 		{
@@ -136,7 +137,7 @@ namespace CydaRiaController
 				//We advise when it's the one connected
 				if(_SourceItemID==((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).ID.Value && privateProgressRecStatusChanged!=null)
 				{
-					IpdDataObject.TimeCode TC = new IpdDataObject.TimeCode(RenlaNix.CIPRemoteConstants.LSM_Video.PAL);
+					TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TC = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(RenlaNix.CIPRemoteConstants.LSM_Video.PAL);
 					// Progress is doubled before being added to a PAL timecode, so a RecProgress
 					// of 100 moves the timecode 200 units from its start; the unit is whatever the
 					// TimeCode + operator counts.
@@ -522,7 +523,7 @@ namespace CydaRiaController
 										// The owner row has IsProprio true; rows for published
 										// groups have IsProprio false. Failures are logged and the
 										// save continues.
-										if(m_Db.Insert(ref NumLig, strSqlKW, nUserID, IPAssetItem.ID.Value, true)!=(TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+										if(m_Db.Insert(out NumLig, strSqlKW, nUserID, IPAssetItem.ID.Value, true)!=(TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
 										{
 											Log.CLog.Log.AddError(m_LogType,"Failed INSERT INTO AssetItemAccess : "+strSqlKW);
 										}
@@ -538,7 +539,7 @@ namespace CydaRiaController
        
 											// Query preparation
 											strSqlKW = "INSERT INTO AssetItemAccess(UserID, AssetItemID, IsProprio) VALUES(@1,@2,@3)";
-											if(m_Db.Insert(ref NumLig, strSqlKW, _GroupsPublished[nLine], IPAssetItem.ID.Value, false)!=(TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+											if(m_Db.Insert(out NumLig, strSqlKW, _GroupsPublished[nLine], IPAssetItem.ID.Value, false)!=(TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
 											{
 												Log.CLog.Log.AddError(m_LogType,"Failed INSERT INTO AssetItemAccess : "+strSqlKW);
 											}

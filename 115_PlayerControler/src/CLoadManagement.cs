@@ -1,18 +1,13 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using IpdDataObject;
-using IpdDataObject.CIpRemote;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CIpRemoteCom;
-using CIpRemoteCom.CIpRemote;
-using CIpClipManager;
-using CIpClipManager.CIpRemote;
 using CIpDbParamManager;
-using CIpDbParamManager.CIpRemote;
 using CIpRemoteDb;
-using CIpRemoteDb.CIpRemote;
 using Log.CLog;
 
 using RenlaNix;

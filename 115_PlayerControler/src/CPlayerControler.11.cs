@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections;
 using System.Text;
@@ -10,7 +11,7 @@ using CIpRemoteDb;
 using RenlaNix;
 using CAVSP;
 using StatusPollingII;
-using RemoteB;
+using RemoteController;
 using IpdDataObject;
 using Log;
 
@@ -81,7 +82,7 @@ namespace PlayerControler
                         // << (n + 4)). For example, users 1 and 3 give 0x20 | 0x80 = 0xA0. Only
                         // these two users' entries are marked as changed.
                         short _modifBit = Convert.ToInt16(Convert.ToInt16((0x01 << (numUser + 4))) | (Convert.ToInt16(0x01 << (numSecUser + 4))));
-                        m_AVSP.MulticamConfigCommand.SetMulticamConfig(m_Player.PlayerMachineID, (byte)RemoteAppsManagement.CApplicationType.MSplayer, _modifBit, _ConfigMulticam, out status);
+                        m_AVSP.MulticamConfigCommand.SetMulticamConfig(m_Player.PlayerMachineID, (byte)CIPRemoteConstants.AppType.AppMultiCam, _modifBit, _ConfigMulticam, out status);
                     }
                 }
             }
@@ -102,7 +103,7 @@ namespace PlayerControler
             try
             {
             // Only if this machine has multicam
-                if ( m_AVSP.GetInfoApplication( m_Player.PlayerMachineID, (byte)RemoteAppsManagement.CApplicationType.MSplayer) != null)
+                if ( m_AVSP.GetInfoApplication( m_Player.PlayerMachineID, (byte)CIPRemoteConstants.AppType.AppMultiCam) != null)
                 {
                     m_ConfigMulticam = m_Player.GetConfigMulticam();
                     if (m_ConfigMulticam!= null )

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -452,7 +453,7 @@ namespace PlayerControler
                         // playlist (NumPLst 0 or 255) with no playlist lock shows an empty
                         // timecode; a playlist lock or an active playlist shows time to the next
                         // break as a duration; otherwise the calculated remaining time is shown.
-                        if (ip.RemainingTime.Value.IsNull() && m_LockType != LockType.PlayListLock && (ip.NumPLst.Value == 255 || ip.NumPLst.Value == 0))
+                        if (ip.RemainingTime.Value.IsNull && m_LockType != LockType.PlayListLock && (ip.NumPLst.Value == 255 || ip.NumPLst.Value == 0))
                         {
                             StaticMatrixFunction.DoBeginInvoke(new DelegateCapacityChanged(m_ChannelView.CapacityChanged),
                                                                new TimeCode(), ip.RemainingTimeType.Value);

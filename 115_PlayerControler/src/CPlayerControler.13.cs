@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using Log;
 using MonitoringManager;
@@ -70,6 +72,7 @@ namespace PlayerControler
 						// on every ready tick.
 						m_oldPlayerReady = IsPlayerReady;
 						RefreshChannelInformation();
+						if (PlayerReadyStateChanged != null) PlayerReadyStateChanged(m_oldPlayerReady);
 					}
 
 					if (m_OldOnAir  != m_Player.OnAir)
@@ -154,7 +157,7 @@ namespace PlayerControler
 							m_ForceEndCuePreRollRefresh = false;
 
 						// changement d'idclip
-						if (m_OldStatePlayer != PlayerControler.Player.enumStatePlayer.PLAY_IDLE)
+						if (m_OldStatePlayer != PlayerControler.enumStatePlayer.PLAY_IDLE)
 						{
 							// Lock state for the second control is checked before the clip-change
 							// test and again at the end of the clip-change branch.
@@ -180,8 +183,8 @@ namespace PlayerControler
 								// raised, so handlers that read them see the new playlist element.
 								if (m_Player.CurrentElemPlaylistID != m_oldElemPlID && ElemPlaylistLoaded != null)
 								{
-									this.s_ElemPlaylistLoaded_PlaylistItemID = m_Player.CurrentLoadManagement.CurrentElemPlaylist_PlaylistID;
-									this.s_ElemPlaylistLoaded_PlaylistElemID = m_Player.CurrentLoadManagement.CurrentElemPlaylistID;								
+									s_ElemPlaylistLoaded_PlaylistItemID = m_Player.CurrentLoadManagement.CurrentElemPlaylist_PlaylistID;
+									s_ElemPlaylistLoaded_PlaylistElemID = m_Player.CurrentLoadManagement.CurrentElemPlaylistID;								
 									ElemPlaylistLoaded(m_Player.CurrentLoadManagement.CurrentElemPlaylist_PlaylistID, m_Player.CurrentElemPlaylistID);
 								}
 
@@ -206,15 +209,15 @@ namespace PlayerControler
 								// PLAYING_CLIP and PLAYING_LIVE turn it off, and PLAYING_LIVE also
 								// clears the loaded playlist. Any other state keeps the previous
 								// mode.
-								if (m_OldStatePlayer == PlayerControler.Player.enumStatePlayer.READY_PLST)
+								if (m_OldStatePlayer == PlayerControler.enumStatePlayer.READY_PLST)
 								{
 									m_IsClipListMode = true;
 								}
-								else if (m_OldStatePlayer == PlayerControler.Player.enumStatePlayer.PLAYING_CLIP)
+								else if (m_OldStatePlayer == PlayerControler.enumStatePlayer.PLAYING_CLIP)
 								{
 									m_IsClipListMode = false;
 								}
-								else if (m_OldStatePlayer == PlayerControler.Player.enumStatePlayer.PLAYING_LIVE)
+								else if (m_OldStatePlayer == PlayerControler.enumStatePlayer.PLAYING_LIVE)
 								{
 									m_PlaylistLoadedID = -1;
 									m_IsClipListMode = false;
@@ -259,7 +262,7 @@ namespace PlayerControler
 
 								// NumPLst 0xff means no playlist is loaded, as does a null value
 								// or a live state; each of these sets the loaded playlist to -1.
-								if (m_Player.CurrentPlaylistElem != null && !infoPlayer.NumPLst.IsNull && infoPlayer.NumPLst.Value != 0xff && m_OldStatePlayer != PlayerControler.Player.enumStatePlayer.PLAYING_LIVE)
+								if (m_Player.CurrentPlaylistElem != null && !infoPlayer.NumPLst.IsNull && infoPlayer.NumPLst.Value != 0xff && m_OldStatePlayer != PlayerControler.enumStatePlayer.PLAYING_LIVE)
 								{
 									// recuperation du playlist en cours
 									m_PlaylistLoadedID = m_Player.CurrentPlaylistElem.PlaylistItemID.Value;
@@ -287,8 +290,8 @@ namespace PlayerControler
 								}
 								else
 								{
-									m_TcIn = IpdDataObject.TimeCode.Empty;
-									m_TcOut = IpdDataObject.TimeCode.Empty;
+									m_TcIn = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
+									m_TcOut = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
 								}
 
 								m_FieldIn = m_Player.CurrentAssetItem.BorneIn.Value;
@@ -351,7 +354,7 @@ namespace PlayerControler
 									m_TcOut = (m_Player.CurrentAsset.PrimaryType.Value == RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD) ? m_Player.CurrentAssetItem.AssetItemTodTCOut.Value : m_Player.CurrentAssetItem.AssetItemUserTCOut.Value;
 
 									// bug 20080 : il faut mettre a jour le jogging si aussi si in et out sont a null
-									if(m_TcIn.IsNull())
+									if(m_TcIn.IsNull)
 									{
 										// A null in or out point still has to reset the jog range;
 										// otherwise the previous clip's points would stay shown.
@@ -362,7 +365,7 @@ namespace PlayerControler
 										SetIn(m_Player.CurrentAsset.TCIn.Value, m_Player.CurrentAsset.PrimaryType.Value, false);
 									}
 
-									if(!m_TcOut.IsNull())
+									if(!m_TcOut.IsNull)
 									{
 										SetOut(m_Player.CurrentAsset.TCOut.Value, m_Player.CurrentAsset.PrimaryType.Value, false);
 									}
@@ -401,7 +404,7 @@ namespace PlayerControler
 								}
 						
 								//#5032
-								if (m_TcIn.IsNull())
+								if (m_TcIn.IsNull)
 								{
 									// An empty timecode is given the last known video format, so
 									// the view formats it consistently with the clip.
@@ -409,7 +412,7 @@ namespace PlayerControler
 										m_TcIn.SetVideoFormat(m_OldVideoFormat);
 								}
 
-								if (m_TcOut.IsNull())
+								if (m_TcOut.IsNull)
 								{
 									if ((int)m_TcOut.VideoFormat != m_OldVideoFormat)
 										m_TcOut.SetVideoFormat(m_OldVideoFormat);
@@ -429,8 +432,8 @@ namespace PlayerControler
 								{
 									// livep on limit = infoPlayer.LimitInOnAir
 									m_OldLimitInOnAir = infoPlayer.LimitInOnAir.Value;
-									RenlaNix.StaticMatrixFunction.DoBeginInvoke((DelegateLimitInChanged)m_ChannelView.LimitInChanged, new object[] { IpdDataObject.TimeCode.Empty, m_Player.CurrentAssetItem.VideoFormat.Value });
-									RenlaNix.StaticMatrixFunction.DoBeginInvoke((DelegateLimitOutChanged)m_ChannelView.LimitOutChanged, new object[] { IpdDataObject.TimeCode.Empty, m_Player.CurrentAssetItem.VideoFormat.Value });
+									RenlaNix.StaticMatrixFunction.DoBeginInvoke((DelegateLimitInChanged)m_ChannelView.LimitInChanged, new object[] { TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty, m_Player.CurrentAssetItem.VideoFormat.Value });
+									RenlaNix.StaticMatrixFunction.DoBeginInvoke((DelegateLimitOutChanged)m_ChannelView.LimitOutChanged, new object[] { TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty, m_Player.CurrentAssetItem.VideoFormat.Value });
 									RenlaNix.StaticMatrixFunction.DoBeginInvoke((DelegateBorneInChanged)m_ChannelView.BorneInChanged, new object[] { infoPlayer.LimitInOnAir.Value });
 									RenlaNix.StaticMatrixFunction.DoBeginInvoke((DelegateProtectInChanged)m_ChannelView.ProtectInChanged, new object[] { infoPlayer.LimitInOnAir.Value });
 								}
@@ -698,7 +701,7 @@ namespace PlayerControler
 							// Playlist states report looping through LoopPlaylist (a boolean
 							// stored as 1 or 0). Other states report the clip loop type. Lo-res
 							// players send neither.
-							if ((m_OldStatePlayer == PlayerControler.Player.enumStatePlayer.PLAYING_PLST || m_OldStatePlayer == PlayerControler.Player.enumStatePlayer.READY_PLST) && IsLoResPlayer == false)
+							if ((m_OldStatePlayer == PlayerControler.enumStatePlayer.PLAYING_PLST || m_OldStatePlayer == PlayerControler.enumStatePlayer.READY_PLST) && IsLoResPlayer == false)
 							{
 								// loop playlist
 								if ((infoPlayer.LoopPlaylist.Value != (m_OldLoopMode == 1 ? true : false)) | m_ForceLoopModeRefresh == true)
@@ -731,7 +734,7 @@ namespace PlayerControler
 						}
 
 						// on previent meme si le state ne change pas
-						if (m_OldStatePlayer == PlayerControler.Player.enumStatePlayer.ERROR)
+						if (m_OldStatePlayer == PlayerControler.enumStatePlayer.ERROR)
 						{
 							RenlaNix.StaticMatrixFunction.DoBeginInvoke((DelegatePlayerStateChanged)m_ChannelView.PlayerStateChanged, new object[] { m_OldStatePlayer, infoPlayer });
 						}

@@ -1,3 +1,5 @@
+using General = TorvoLinReturnCode.General;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -12,7 +14,6 @@ using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
 using ComponentManager;
-using RenlaNix.CUtility;
 using CIpDbParamManager;
 using CIpRemoteCom;
 using CIpRemoteDb;
@@ -123,8 +124,8 @@ namespace PlayerControler
 
                     fileName = m_Player.CurrentAssetItem.ID.Value.ToString();
 
-                    if (!Directory.Exists(path))
-                        Directory.CreateDirectory(path);
+                    if (!System.IO.Directory.Exists(path))
+                        System.IO.Directory.CreateDirectory(path);
 
                     string fileExt = ".jpg";
                     string newFileName = "";

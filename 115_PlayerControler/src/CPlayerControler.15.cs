@@ -1,3 +1,6 @@
+using TorvoLinErrorCode = TorvoLinReturnCode.General.Default;
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -17,7 +20,6 @@ using PlaylistControler;
 using PriorityManager;
 using System.Data.SqlClient;
 using DragDropManager;
-using RenlaNix.Controls.Functions;
 
 
 
@@ -469,7 +471,7 @@ namespace PlayerControler
                     // si KO on prend la valeur de l'asset 
                     //
 
-                    if (!m_TcIn.IsNull())
+                    if (!m_TcIn.IsNull)
                     {
                         // A field value of 0 means only a timecode was marked, so it is converted
                         // to a field position with the clip's camera and serial number.
@@ -499,7 +501,7 @@ namespace PlayerControler
                         pPlaylistElem.VideoBorneIn.Value = pPlaylistElem.AudioBorneIn.Value;//On traite en audio comme en video
                     }
 
-                    if (!m_TcOut.IsNull())
+                    if (!m_TcOut.IsNull)
                     {
 
                         if (m_FieldOut == 0)
@@ -558,12 +560,12 @@ namespace PlayerControler
                     if (m_Player.CurrentAssetItem.IsTrain.Value)
                     {
                         pPlaylistElem.isTrain.Value = true;
-                        if (m_TcOut.IsNull() && pPlaylistElem.VideoBorneOut.Value <= pPlaylistElem.VideoBorneIn.Value)
+                        if (m_TcOut.IsNull && pPlaylistElem.VideoBorneOut.Value <= pPlaylistElem.VideoBorneIn.Value)
                         {
                             pPlaylistElem.VideoBorneOut.Value = uint.MaxValue;//Pas d'autre choix que de mettre un MaxValue car ici on n'a pas la durée totale du train
                             pPlaylistElem.AudioBorneOut.Value = uint.MaxValue;
                         }
-                        else if (m_TcIn.IsNull() && pPlaylistElem.VideoBorneOut.Value <= pPlaylistElem.VideoBorneIn.Value)
+                        else if (m_TcIn.IsNull && pPlaylistElem.VideoBorneOut.Value <= pPlaylistElem.VideoBorneIn.Value)
                         {
                             pPlaylistElem.VideoBorneIn.Value = 0;
                             pPlaylistElem.AudioBorneIn.Value = 0;

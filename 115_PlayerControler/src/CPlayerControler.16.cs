@@ -1,4 +1,6 @@
 #region Using Directives
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -22,7 +24,7 @@ using PlaylistControler;
 using PlayerControler.Player;
 using XFileManager;
 using VideoPanel;
-using PlaylistControler.PlaylistElemManager;
+using static PlaylistControler.PlaylistElemManager;
 
 using PriorityManager;
 using EdlManager;
@@ -407,7 +409,7 @@ namespace PlayerControler
                     // element.
                     if (m_Player.CurrentElemPlaylistID > 0)
                         ItemClipList.ID.Value = m_Player.CurrentElemPlaylistID;
-                    if (!m_TcIn.IsNull())
+                    if (!m_TcIn.IsNull)
                     {
                         // A field of 0 means only the marked timecode is known, so it is converted
                         // to a field on the current recorder and camera. A non-zero field is used
@@ -441,7 +443,7 @@ namespace PlayerControler
 
                         ItemClipList.VideoBorneIn.Value = ItemClipList.AudioBorneIn.Value;
                     }
-                    if (!m_TcOut.IsNull())
+                    if (!m_TcOut.IsNull)
                     {
                         if (m_FieldOut == 0)
                         {

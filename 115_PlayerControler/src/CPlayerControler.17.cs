@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Timers;
 using System.Drawing;
@@ -9,26 +10,16 @@ using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using IpdDataObject;
-using IpdDataObject.DataObjectController;
 using ErrorManager;
 using ChannelManager;
-using ShuttlePro2Controler;
 using BatchCommand;
-using HourlyBarAndInfoControl;
-using ModuleStatusManager;
-using ModuleStatusManager.ModuleStatusChecker;
 using LicenceMgr;
 using LicenceMgr.CLicencePanel;
-using XmlHelp;
 using MagicManager;
 using VideoPanel;
 using ScreenManager;
-using GUIManager;
 using IPClipManager;
-using IPChannelManager;
 using MonitoringManager;
-using MediaFileManager;
-using MediaFileManager.Argus;
 using PriorityManager;
 using ComponentManager;
 using LicenceMgr.CLicenceStructures;
@@ -583,7 +574,7 @@ namespace PlayerControler
                         // The last stored play info supplies the timecode shown on the monitor.
                         // When its primary timecode is null, the same value is shown in red.
                         TimeCodeGlobalInfo GlobalInfoTC = m_OldInfoPlay.Tc.Value;
-                        if (!GlobalInfoTC.PrimaryTc.Value.IsNull())
+                        if (!GlobalInfoTC.PrimaryTc.Value.IsNull)
                         {
                             _Grid.AddValue("TC irq", GlobalInfoTC.ToString(), Color.Green);
                             _Grid.AddValue("TC", GlobalInfoTC.ToString(), Color.Green);

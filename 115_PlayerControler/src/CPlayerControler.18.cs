@@ -1,5 +1,6 @@
 namespace PlayerControler
 {
+using CLog = Log.CLog;
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;
@@ -10,7 +11,6 @@ namespace PlayerControler
     using static RenlaNix.CIPRemoteConstants;
     using CIpRemoteDb;
     using IpdDataObject;
-    using IpdDataObject.Objects.Player;
     using Log.CLog;
     using MonitoringManager;
     using MetadataII;
@@ -84,7 +84,7 @@ namespace PlayerControler
                 lclDBRemote = new CIpRemoteDb("PlayerControler - sGetassetItemIDFromElemID", m_LogType);
 
                 lSQLRequest = "Select AssetItemID from PlaylistElem where ID = @1";
-                sqlResult = lclDBRemote.Scalar(out lResult, lSQLRequest, _PlaylistElemID);
+                sqlResult = lclDBRemote.Scalar(ref lResult, lSQLRequest, _PlaylistElemID);
 
                 if (sqlResult == (int)(TorvoLinReturnCode.General.Default.OK))
                 {
@@ -185,7 +185,7 @@ namespace PlayerControler
                 lSQLRequest += " ORDER BY Storage.NumUser, Storage.Name, PlayerItem.LsmSerialNum, PlayerItem.Num, PlayerItem.Name";
                 // Only the online flag is bound as a parameter; the storage states and mode are
                 // inlined as numeric literals.
-                lSqlResult = lclDBRemote.Select(out dataReader, lSQLRequest, (int)OnlineStatus.Online);
+                lSqlResult = lclDBRemote.Select(ref dataReader, lSQLRequest, (int)OnlineStatus.Online);
 
                 if (lSqlResult == (TorvoLinReturnCode.General.Default.OK))
                 {
@@ -296,10 +296,10 @@ namespace PlayerControler
                 // name.
                 if (_clipID != null && _clipID.LsmSerialNum.Value > 0)
                 {
-                    if (lclDBRemote.Status == ((int)CIpRemoteDb.ConnectionStatus.Connected))
+                    if (lclDBRemote.Status == ((int)CIpRemoteDb.EnumStatus.CONNECTED))
                     {
                         lSQLRequest = "select AssetItem.Name, Storage.Name, Storage.NumUser from AssetItem,Storage where Storage.SerialNumber = AssetItem.LsmSerialNum AND AssetItem.LsmSerialNum=@1 and AssetItem.Camera=@2 and AssetItem.LsmID=@3 AND AssetItem.Online=@4";
-                        lSqlResult = lclDBRemote.Select(out dataReader, lSQLRequest, _clipID.LsmSerialNum.Value, _clipID.Camera.Value, _clipID.LsmID.Value, (int)OnlineStatus.Online);
+                        lSqlResult = lclDBRemote.Select(ref dataReader, lSQLRequest, _clipID.LsmSerialNum.Value, _clipID.Camera.Value, _clipID.LsmID.Value, (int)OnlineStatus.Online);
 
                         if (lSqlResult == (TorvoLinReturnCode.General.Default.OK))
                         {
@@ -355,10 +355,10 @@ namespace PlayerControler
                 lclDBRemote = new CIpRemoteDb("PlayerControler - GetClipName", m_LogType);
                 if (_IPClipID > 0)
                 {
-                    if (lclDBRemote.Status == ((int)CIpRemoteDb.ConnectionStatus.Connected))
+                    if (lclDBRemote.Status == ((int)CIpRemoteDb.EnumStatus.CONNECTED))
                     {
                         lSQLRequest = "select AssetItem.Name, Storage.Name, Storage.NumUser, AssetItem.LsmId, AssetItem.Camera from AssetItem,Storage where Storage.SerialNumber = AssetItem.LsmSerialNum AND AssetItem.ID=@1 AND AssetItem.Online=@2";
-                        lSqlResult = lclDBRemote.Select(out dataReader, lSQLRequest, _IPClipID, (int)OnlineStatus.Online);
+                        lSqlResult = lclDBRemote.Select(ref dataReader, lSQLRequest, _IPClipID, (int)OnlineStatus.Online);
 
                         if (lSqlResult == (TorvoLinReturnCode.General.Default.OK))
                         {
@@ -420,7 +420,7 @@ namespace PlayerControler
                     lMyClip.IPClipID.Value = _IPClipID;
                     // The DB connection is only checked for status; the clip load uses its own
                     // access.
-                    if (lclDBRemote.Status == ((int)CIpRemoteDb.ConnectionStatus.Connected) &&
+                    if (lclDBRemote.Status == ((int)CIpRemoteDb.EnumStatus.CONNECTED) &&
                         lMyClip.LoadFromDBEx(false))
                     {
                         lClip.LsmSerialNum.Value = Convert.ToInt32(lMyClip.LsmSerialNum.Value);
@@ -693,7 +693,7 @@ namespace PlayerControler
                 // rather than stale.
                 StaticMatrixFunction.DoBeginInvoke(new DelegateClearAllPopupTrain(this.m_ChannelView.ClearAllPopupTrain));
 
-                if (lclDBRemote.Status == ((int)CIpRemoteDb.ConnectionStatus.Connected))
+                if (lclDBRemote.Status == ((int)CIpRemoteDb.EnumStatus.CONNECTED))
                 {
                     //recuperation de la liste des chanels disponibles pour le player
                     lSQLRequest = "select AssetItem.LsmSerialNum,MediaItem.Name,AssetItem.Camera,AssetItem.Name ";
@@ -708,7 +708,7 @@ namespace PlayerControler
 
                     // current_train continues into the second query, so network storage headers
                     // are numbered after the local trains.
-                    lSqlResult = lclDBRemote.Select(out dataReader, lSQLRequest, OnlineStatus.Online, this.CurrentChannelInfo.LsmSerialNumber, AssetItemType.Live);
+                    lSqlResult = lclDBRemote.Select(ref dataReader, lSQLRequest, OnlineStatus.Online, this.CurrentChannelInfo.LsmSerialNumber, AssetItemType.Live);
 
                     if (lSqlResult == (TorvoLinReturnCode.General.Default.OK))
                     {
@@ -764,7 +764,7 @@ namespace PlayerControler
 
 
                     int CurrentLSM = -1;
-                    lSqlResult = lclDBRemote.Select(out dataReader, lSQLRequest, Online, NUSerOnline, this.CurrentChannelInfo.LsmSerialNumber, AssetAccesPublic);
+                    lSqlResult = lclDBRemote.Select(ref dataReader, lSQLRequest, Online, NUSerOnline, this.CurrentChannelInfo.LsmSerialNumber, AssetAccesPublic);
 
                     if (lSqlResult == (TorvoLinReturnCode.General.Default.OK))
                     {
@@ -872,7 +872,7 @@ namespace PlayerControler
                 // recording items with LsmID 0 have no links.
                 if ((lInfoPlayer != null) &&
                     ((Int16)(lInfoPlayer.IdClip.Value.LsmID.Value) > 0) &&
-                    (lclDBRemote.Status == ((int)CIpRemoteDb.ConnectionStatus.Connected)))
+                    (lclDBRemote.Status == ((int)CIpRemoteDb.EnumStatus.CONNECTED)))
                 {
                     lSQLRequest = "select AssetItem.LsmSerialNum,AssetItem.LsmID,AssetItem.Camera,AssetItem.Name,Storage.NumUser ";
                     lSQLRequest += "from AssetItem,Asset,Storage where Asset.ID = AssetItem.AssetID AND ";
@@ -887,7 +887,7 @@ namespace PlayerControler
                     // Ordering by MSListPos keeps menu order matching the list positions.
                     lSQLRequest += " ORDER BY Asset.MSListPos";
 
-                    lSqlResult = lclDBRemote.Select(out dataReader, lSQLRequest );
+                    lSqlResult = lclDBRemote.Select(ref dataReader, lSQLRequest );
 
                     if (lSqlResult == (TorvoLinReturnCode.General.Default.OK))
                     {

@@ -1,3 +1,8 @@
+using IpClientChannelNotify = CAVSP.IpClientChannelNotify;
+using IpClientUserNotify = CAVSP.IpClientUserNotify;
+using IpClientAssetItemNotify = CAVSP.IpClientAssetItemNotify;
+using IpClientTimeLineNotify = CAVSP.IpClientTimeLineNotify;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -5,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Log;
-using AxHOSTING2000LIB;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using UserManager;
@@ -15,19 +19,12 @@ using ComponentManager;
 using ShuttlePro;
 using ErrorManager;
 using IpdInterfaces;
-using Interop;
-using ShuttlePro.Interfaces;
 
-using CAVSP.Libraries.IDLSM;
 using IpdDataObject;
-using CAVSP.Libraries.Miscellaneous.Structures;
-using DragDrop;
 using PlaylistControler;
 using System.Timers;
 using MonitoringManager;
-using CAVSP.Libraries.Configuration;
 using Config = RenlaNix.CIPRemoteConstants.Config;
-using Operator = RenlaNix.CRemoteConstants.Operator;
 namespace PlayerControler
 {
 	public partial class CPlayerControler : IMonitorable
@@ -675,7 +672,7 @@ namespace PlayerControler
         {
             try
             {
-                if (_Channel.ChannelType == LsmChannelType.LSM_CAM)
+                if (_Channel.ChannelType == (byte)LsmChannelType.LSM_CAM)
                 {
                     IDLSMEx id = new IDLSMEx();
                     id.LsmSerialNum.Value = _Channel.SerialNumber;

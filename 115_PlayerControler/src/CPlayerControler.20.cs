@@ -3,6 +3,11 @@
 /// </summary>
 
 
+using General = TorvoLinReturnCode.General;
+using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using IDLSMEx = IpdDataObject.IDLSMEx;
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
@@ -21,14 +26,12 @@ using DragDropManager;
 using IpdUtilities;
 using UserManager;
 using ChannelManager;
-using Edl;
 using BatchCommand;
 using ShuttlePro;
 using LoggingManager;
-using RemoteB;
+using RemoteController;
 
 using PlayerControler.Player;
-using CIpDbParamManager.ChannelConfigManager;
 
 namespace PlayerControler
 {
@@ -111,7 +114,7 @@ namespace PlayerControler
 		/// Ignored like the other updates, so remaining capacity is never shown while this view is
 		/// in place.
 		/// </summary>
-		public void CapacityChanged(IpdDataObject.TimeCode _Tc, byte _RemainingType)
+		public void CapacityChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc, byte _RemainingType)
 		{
 		}
 		
@@ -145,32 +148,32 @@ namespace PlayerControler
 			// Do nothing.
 		}
 
-		public void MemoryTCInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+		public void MemoryTCInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
 		{
 			// Do nothing.
 		}
 
-		public void MemoryTCOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+		public void MemoryTCOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
 		{
 			// Do nothing.
 		}
 
-		public void TCInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+		public void TCInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
 		{
 			// Do nothing.
 		}
 
-		public void TCOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+		public void TCOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
 		{
 			// Do nothing.
 		}
 
-		public void LimitInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+		public void LimitInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
 		{
 			// Do nothing.
 		}
 
-		public void LimitOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+		public void LimitOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
 		{
 			// Do nothing.
 		}
@@ -314,7 +317,7 @@ namespace PlayerControler
 			// Do nothing.
 		}
 
-		public void UpdateElemPL(IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut)
+		public void UpdateElemPL(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut)
 		{
 			// Do nothing.
 		}
@@ -508,7 +511,7 @@ namespace PlayerControler
 		/// </summary>
 		/// <param name="_Tc">The new remaining value of the channel.</param>
 		/// <param name="_RemainingTime">The new remaining type of the channel.</param>
-		private delegate void DelegateCapacityChanged(IpdDataObject.TimeCode _Tc, byte _RemainingTime);
+		private delegate void DelegateCapacityChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc, byte _RemainingTime);
 
 		/// <summary>
 		/// Delegate used to execute 'PlayerProtectedStatusChanged' command on the Gui Thread.
@@ -555,28 +558,28 @@ namespace PlayerControler
 		/// </summary>
 		/// <param name="_Value">The new value of the 'In' timecode of the channel.</param>
 		/// <param name="_VideoFormat">The video format the channel is running on.</param>
-		private delegate void DelegateTCInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat);
+		private delegate void DelegateTCInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat);
 
 		/// <summary>
 		/// Delegate used to execute 'TCOutChanged' command on the Gui Thread.
 		/// </summary>
 		/// <param name="_Value">The new value of the 'Out' timecode of the channel.</param>
 		/// <param name="_VideoFormat">The video format the channel is running on.</param>
-		private delegate void DelegateTCOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat);
+		private delegate void DelegateTCOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat);
 
 		/// <summary>
 		/// Delegate used to execute 'LimitInChanged' command on the Gui Thread.
 		/// </summary>
 		/// <param name="_Value">The new 'In' limit value of the channel memory.</param>
 		/// <param name="_VideoFormat">The video format the channel is running on.</param>
-		private delegate void DelegateLimitInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat);
+		private delegate void DelegateLimitInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat);
 
 		/// <summary>
 		/// Delegate used to execute 'LimitOutChanged' command on the Gui Thread.
 		/// </summary>
 		/// <param name="_Value">The new 'Out' limit value of the channel memory.</param>
 		/// <param name="_VideoFormat">The video format the channel is running on.</param>
-		private delegate void DelegateLimitOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat);
+		private delegate void DelegateLimitOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat);
 
 		/// <summary>
 		/// Delegate used to execute 'ConfigChanged' command on the Gui Thread.
@@ -705,7 +708,7 @@ namespace PlayerControler
 		/// </summary>
 		private delegate void DelegateClipIPInfoChanged(CClipIPInfos _ClipIPInfo);
 		private delegate void DelegateLinkedChannelChanged();
-		private delegate void DelegateUpdateElemPL(IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut);
+		private delegate void DelegateUpdateElemPL(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut);
 
 		private delegate void DelegateMakeClipApplied();
 		/// <summary>

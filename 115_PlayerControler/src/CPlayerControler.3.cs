@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -239,7 +241,7 @@ namespace PlayerControler
             {
                 customForm = new CustomSpeed();
                 // Reopen the dialog on the last accepted value. -1 means none yet.
-                if (m_LastValueForOnAirSpeed > -1) customForm.SetInitialValue = m_LastValueForOnAirSpeed;
+                if (m_LastValueForOnAirSpeed > -1) customForm.SetInitialValue = (short)m_LastValueForOnAirSpeed;
                 customForm.SetMaxValue = 300;
                 customForm.StartPosition = FormStartPosition.Manual;
                 parentForm = GetParentForm();

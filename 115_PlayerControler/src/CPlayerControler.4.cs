@@ -1,4 +1,6 @@
 #region Using directives
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
@@ -173,7 +175,7 @@ namespace PlayerControler {
             try {
                 // With no timecode type given, the player's current primary timecode type is used,
                 // and user-set in/out points are reset.
-                LoadClip(RenlaNix.CIPRemoteConstants.GridElementType.ASSET_GRID, false, _IPClipID, false, _AtTc, ((DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, true, false);
+                LoadClip(RenlaNix.CIPRemoteConstants.GridElementType.ASSET_GRID, false, _IPClipID, false, _AtTc, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, true, false);
             } catch (Exception ex) {
                 CLog.Log.AddException(m_LogType, ex);
             }
@@ -199,7 +201,7 @@ namespace PlayerControler {
         /// <param name="_AtTc">At TC to load</param>
         public void LoadClip(Int32 _IPClipID, TimeCode _AtTc, bool _loadTrainIfPossible) {
             try {
-                LoadClip(RenlaNix.CIPRemoteConstants.GridElementType.ASSET_GRID, false, _IPClipID, false, _AtTc, ((DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, true, _loadTrainIfPossible);
+                LoadClip(RenlaNix.CIPRemoteConstants.GridElementType.ASSET_GRID, false, _IPClipID, false, _AtTc, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, true, _loadTrainIfPossible);
             } catch (Exception ex) {
                 CLog.Log.AddException(m_LogType, ex);
             }
@@ -212,7 +214,7 @@ namespace PlayerControler {
         /// <param name="_AtTc">At TC to load</param>
         public void LoadClip(Int32 _IPClipID, TimeCode _AtTc, bool _loadTrainIfPossible, bool _ResetInOutSetByUser) {
             try {
-                LoadClip(RenlaNix.CIPRemoteConstants.GridElementType.ASSET_GRID, false, _IPClipID, false, _AtTc, ((DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, 
+                LoadClip(RenlaNix.CIPRemoteConstants.GridElementType.ASSET_GRID, false, _IPClipID, false, _AtTc, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, 
                     _ResetInOutSetByUser, _loadTrainIfPossible);
             } catch (Exception ex) {
                 CLog.Log.AddException(m_LogType, ex);
@@ -252,7 +254,7 @@ namespace PlayerControler {
 
 
         public void LoadClip(RenlaNix.CIPRemoteConstants.GridElementType _Type, Boolean _chain, Int32 _IPClipID, Boolean _play, TimeCode _AtTc) {
-            LoadClip(_Type, _chain, _IPClipID, _play, _AtTc, ((DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, true, false);
+            LoadClip(_Type, _chain, _IPClipID, _play, _AtTc, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, true, false);
         }
 
         public void LoadClip(RenlaNix.CIPRemoteConstants.GridElementType _Type, Boolean _chain, Int32 _IPClipID, Boolean _play, TimeCode _AtTc, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType) {
@@ -260,7 +262,7 @@ namespace PlayerControler {
         }
 
         public void LoadClip(RenlaNix.CIPRemoteConstants.GridElementType _Type, Boolean _chain, Int32 _IPClipID, Boolean _play, TimeCode _AtTc, bool _loadTrainIfPossible) {
-            LoadClip(_Type, _chain, _IPClipID, _play, _AtTc, ((DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, true, _loadTrainIfPossible);
+            LoadClip(_Type, _chain, _IPClipID, _play, _AtTc, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, true, _loadTrainIfPossible);
         }
 
         public void LoadClip(RenlaNix.CIPRemoteConstants.GridElementType _Type, Boolean _chain, Int32 _IPClipID, Boolean _play, TimeCode _AtTc, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _loadTrainIfPossible) {
@@ -381,7 +383,7 @@ namespace PlayerControler {
         /// <param name="_TC"></param>
         public bool LoadClipInfoBasedOnLsmID(string _lsmID, TimeCode _TC) {
             try {
-                return LoadClipInfoBasedOnLsmID(false, _lsmID, _TC, ((DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, false);
+                return LoadClipInfoBasedOnLsmID(false, _lsmID, _TC, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, false);
             } catch (Exception ex) {
                 CLog.Log.AddException(m_LogType, ex);
             }
@@ -391,7 +393,7 @@ namespace PlayerControler {
 
         public bool LoadClipInfoBasedOnLsmID(bool _chain, string _lsmID, TimeCode _TC) {
             try {
-                return LoadClipInfoBasedOnLsmID(_chain, _lsmID, _TC, ((DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, false);
+                return LoadClipInfoBasedOnLsmID(_chain, _lsmID, _TC, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, false);
             } catch (Exception ex) {
                 CLog.Log.AddException(m_LogType, ex);
             }
@@ -401,7 +403,7 @@ namespace PlayerControler {
 
         public bool LoadClipInfoBasedOnLsmID(bool _chain, string _lsmID, TimeCode _TC, bool _play) {
             try {
-                return LoadClipInfoBasedOnLsmID(_chain, _lsmID, _TC, ((DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, _play);
+                return LoadClipInfoBasedOnLsmID(_chain, _lsmID, _TC, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCodeGlobalInfo>)infoPlayer.Tc).Value.PrimaryTcType.Value, _play);
             } catch (Exception ex) {
                 CLog.Log.AddException(m_LogType, ex);
             }
@@ -1072,7 +1074,7 @@ try
                 // While rolling, Next goes through the AVSP command on the synchro DB server that
                 // manages this LSM; otherwise it moves to the next playlist element if one is
                 // loaded, else to the player's own next item.
-                if (m_Player.StatePlayer == PlayerControler.Player.PlayerBase.enumStatePlayer.ROLL) {
+                if (m_Player.StatePlayer == PlayerControler.enumStatePlayer.ROLL) {
 
                     UInt32 lSDTINumDB=UInt32.MaxValue;
                     if (GetNumRoutageSynchroDBManagingThisLsm(CurrentChannelInfo.LsmSerialNumber, out lSDTINumDB)) {

@@ -1,42 +1,15 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Windows.Forms;
 
 using Log;
-using Keys;
-using Errors;
-using Ipdos500;
-using run;
-using Dvs;
-using TorvoLin;
-using CLtc;
-using Crc32;
-using IOManager;
-using IOManager.ccDirectory;
-using TorbetorCommon;
 using RenlaNix;
-using CAvs_v4;
-using CIpClient;
-using PlaylistII;
-using TORBETORCom.TORBETORCommon;
-using TORBETORCom.TORBETORCommonClass;
 using Settings;
-using IPCViewerMgr;
 using PlayerControler.Player;
-using Ipdos500.ccMATROX_MAGIC;
-using Arkeo;
 using MetadataII;
-using IPCViewerMgr.CIPCViewer;
-using RenlaNix.CChannelProfile;
-using RenlaNix.CIpDbParam;
-using SdtiNetworkManagerOCX;
-using Db.Point.DbPoint;
-using Db.Point.DbPointIrd;
-using Db.Wpf.WpfPolice;
 using CIpRemoteDb;
 using CIpDbParamManager;
-using CIpDbParamManager.CIPCParam;
-using CIpDbParamManager.CIPCParamNames;
-using CIpRemoteCom.CIPWebWrapper;
 using ChannelManager;
 using LicenceMgr;
 using ErrorManager;
@@ -44,15 +17,11 @@ using LoggingManager;
 using XFileManager;
 using UserManager;
 using CIpRemoteCom;
-using PlaylistElemManager;
 using MonitoringManager;
 using IpdDataObject;
 using IpdSPWrapper;
-using IpdiMessage;
 using System.Linq;
-using ShuttlePro.PROUSB.Wrapper;
 using EdlManager;
-using EdlManager.EdlBo.Events;
 using BatchCommand;
 using VideoPanel;
 using IpdUtilities;
@@ -367,7 +336,7 @@ namespace PlayerControler
                         }
                         else
                         {
-                            if (!(m_TcOut.IsNull()))
+                            if (!(m_TcOut.IsNull))
                             {
                                 // Jump to the out timecode only when it is already recorded: when
                                 // another remote recording is still running, when it is before the
@@ -468,7 +437,7 @@ namespace PlayerControler
                     Byte playerChannelNumber = m_Player.PlayerChannelNumber;
                     // Asking for exactly the asset's TC out is moved one frame earlier so the
                     // preload stays inside the clip. _addDay and _ext are not used.
-                    if (!m_Player.CurrentAsset.TCOut.Value.IsNull() && _tcValue == m_Player.CurrentAsset.TCOut.Value)
+                    if (!m_Player.CurrentAsset.TCOut.Value.IsNull && _tcValue == m_Player.CurrentAsset.TCOut.Value)
                         _tcValue -= 1;
                     m_Player.PreloadClipByTc(m_Player.CurrentAssetItem.GetIDLSMEx(), _tcValue, m_OldLoopMode, System.Convert.ToByte(0), m_OldVideoFormat, _TCType, false, false);
                 }
@@ -486,7 +455,7 @@ namespace PlayerControler
                 if (IsPlayerReady)
                 {
                     Byte playerChannelNumber = m_Player.PlayerChannelNumber;
-                    if (!m_Player.CurrentAsset.TCOut.Value.IsNull() && _tcValue == m_Player.CurrentAsset.TCOut.Value)
+                    if (!m_Player.CurrentAsset.TCOut.Value.IsNull && _tcValue == m_Player.CurrentAsset.TCOut.Value)
                         _tcValue -= 1;
                     m_Player.PreloadClipByTc(m_Player.CurrentAssetItem.GetIDLSMEx(), _tcValue, m_OldLoopMode, System.Convert.ToByte(0), m_OldVideoFormat, m_Player.TCToDisplay, false, false);
                 }

@@ -1,3 +1,6 @@
+using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using RenlaNix;
@@ -80,7 +83,7 @@ namespace PlayerControler
 					}
 					// A null LimitOut is skipped so that an open-ended asset never shifts the mark
 					// back a day.
-					if (_TimeCode > m_Player.CurrentAsset.LimitOut.Value && !m_Player.CurrentAsset.LimitOut.Value.IsNull())
+					if (_TimeCode > m_Player.CurrentAsset.LimitOut.Value && !m_Player.CurrentAsset.LimitOut.Value.IsNull)
 					{
 						_TimeCode.SetDate((uint)_TimeCode.Year, (uint)_TimeCode.Month, (uint)(_TimeCode.Day - 1));
 					}
@@ -443,7 +446,7 @@ namespace PlayerControler
 			bool _Return = true;
 			try
 			{
-				if (!_TC.IsNull() && !m_TcOut.IsNull())
+				if (!_TC.IsNull && !m_TcOut.IsNull)
 				{
                     // On an asset whose limits span two days, an in mark at or past LimitOut is
                     // moved to LimitIn's date.
@@ -568,14 +571,14 @@ namespace PlayerControler
                         TimeCode dlTcOut = m_TcOut;
                         // Declaration - FINS
 
-                        if (!dlTcIn.IsNull())
+                        if (!dlTcIn.IsNull)
                         {
-                            if (dlTcOut.IsNull())
+                            if (dlTcOut.IsNull)
                             {
                                 dlTcOut = dlTcIn + GetClipDefaultDuration(m_OldVideoFormat);
                             }
                         }
-                        else if (!dlTcOut.IsNull())
+                        else if (!dlTcOut.IsNull)
                         {
                             dlTcIn = dlTcOut - GetClipDefaultDuration(m_OldVideoFormat);
                         }

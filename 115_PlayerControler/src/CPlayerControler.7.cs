@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -91,7 +93,7 @@ namespace PlayerControler
                                 }
                                 else
                                 {
-                                    _tcDelta = ((TimeCode)StatusPollingClient.GetInfoPlayersCalculated(m_Player.PlayerMachineID)[m_Player.PlayerChannelNumberIndex].TC_Calculated.PrimaryTc.Value).Clone();
+                                    _tcDelta = (TimeCode)((TimeCode)StatusPollingClient.GetInfoPlayersCalculated(m_Player.PlayerMachineID)[m_Player.PlayerChannelNumberIndex].TC_Calculated.PrimaryTc.Value).Clone();
                                 }
                                 LoadClip(m_Player.CurrentAssetItem.ID.Value, _tcDelta);
                             }
@@ -105,7 +107,7 @@ namespace PlayerControler
                                 }
                                 else
                                 {
-                                    _tcDelta = ((TimeCode)StatusPollingClient.GetInfoPlayersCalculated(m_Player.PlayerMachineID)[m_Player.PlayerChannelNumberIndex].TC_Calculated.PrimaryTc.Value).Clone();
+                                    _tcDelta = (TimeCode)((TimeCode)StatusPollingClient.GetInfoPlayersCalculated(m_Player.PlayerMachineID)[m_Player.PlayerChannelNumberIndex].TC_Calculated.PrimaryTc.Value).Clone();
                                 }
                                 LoadClip(m_Player.CurrentAssetItem.ID.Value, _tcDelta);
                             }
@@ -128,7 +130,7 @@ namespace PlayerControler
                                     }
                                     else
                                     {
-                                        _tcDelta = ((TimeCode)StatusPollingClient.GetInfoPlayersCalculated(m_Player.PlayerMachineID)[m_Player.PlayerChannelNumberIndex].TC_Calculated.PrimaryTc.Value).Clone();
+                                        _tcDelta = (TimeCode)((TimeCode)StatusPollingClient.GetInfoPlayersCalculated(m_Player.PlayerMachineID)[m_Player.PlayerChannelNumberIndex].TC_Calculated.PrimaryTc.Value).Clone();
                                     }
                                     // On recupere le numero de LSM de la source du clip
                                     IDLSMEx _IDLSMExPGM = new IDLSMEx();

@@ -1,3 +1,6 @@
+using General = TorvoLinReturnCode.General;
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 
@@ -6,12 +9,7 @@ using IpdDataObject;
 using CAVSP;
 using IPClipManager;
 using CIpRemoteDb;
-using SpWrapper;
 using UserManager;
-using LicenceManager;
-using RemoteBManager;
-using ShuttleProManager;
-using SdtiManager;
 using PlaylistControler;
 using BatchCommand;
 using PriorityManager;
@@ -20,7 +18,6 @@ using LoggingManager;
 using Settings;
 using ComponentManager;
 
-using BW = BackgroundWorkerExceptionHandler;
 using IpdInterfaces;
 using PlayerControler.Player;
 
@@ -29,15 +26,12 @@ using TorvoLinReturnCode;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
 using System.Data.SqlClient;
 
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using System.Windows.Forms;
 using MetadataII;
 
-using CFGMediaPlayer;
 using XFileManager;
 
-using SIDV = SubImageDataView;
-using SIDViewLayout = SubImagaDataViewLayout;
 using DragDropManager;
 using System.IO;
 using Log;
@@ -464,14 +458,14 @@ namespace PlayerControler
                             }
                         }
 
-                        if (m_TcIn.IsNull() == false)
+                        if (m_TcIn.IsNull == false)
                         {
 
                             #region plsys tc checks
                             bool _bErrorTC = false;
                             // Out must be later than In. Out at or before In is reported and
                             // nothing is saved.
-                            if ((m_TcOut.IsNull() == false) && m_TcOut <= m_TcIn)
+                            if ((m_TcOut.IsNull == false) && m_TcOut <= m_TcIn)
                             {
                                 _bErrorTC = true;
                                 CErrorManager.ErrorManager.AddError(this.GetParentForm(), "CONTROLPANEL_ERROR_UPDATEOUTLOWERIN");
@@ -509,7 +503,7 @@ namespace PlayerControler
                                 idLSM_ex = m_Player.InfoPlayer.IdClip.Value;
 
                                 ///Si c'est un vrai clip on recupere la clip 
-                                Clip clip = new Clip();
+                                IpdDataObject.Clip clip = new IpdDataObject.Clip();
 
                                 if (m_Player.CurrentAssetItem.Type.Value == CIPRemoteConstants.AssetItemType.Clip)
                                 {
@@ -547,7 +541,7 @@ namespace PlayerControler
                                             if (clip.LoadFromDBEx(false) == false || IpClip != clip.IPClipID.Value)
                                             {
                                                 //creation d'un nouveau MediaClip
-                                                clip = new Clip();
+                                                clip = new IpdDataObject.Clip();
                                             }
                                         }
                                     }
@@ -568,7 +562,7 @@ namespace PlayerControler
                                             if (clip.LoadFromDBEx(false) == false || _id != clip.IPClipID.Value)
                                             {
                                                 //creation d'un nouveau MediaClip
-                                                clip = new Clip();
+                                                clip = new IpdDataObject.Clip();
                                             }
                                         }
                                     }
@@ -591,7 +585,7 @@ namespace PlayerControler
 
                                 // Timing fields are compared with the channel values and written
                                 // only when they differ, so unchanged fields are left alone.
-                                if (m_Player.CurrentAsset.LimitOut.Value.IsNull() == false || m_Player.CurrentElemPlaylistID > 0)
+                                if (m_Player.CurrentAsset.LimitOut.Value.IsNull == false || m_Player.CurrentElemPlaylistID > 0)
                                 {
                                     // channel update
                                     if ((CurrentAsset.LimitIn.Value.Equals(m_Player.CurrentAsset.LimitIn.Value) == false))
@@ -688,7 +682,7 @@ namespace PlayerControler
                                             string assetKeyValue = "";
                                             assetKeyValue = m_Player.CurrentAssetItem.ID.Value.ToString();
 
-                                            if (!Directory.Exists(sThumbnailsPath)) { Directory.CreateDirectory(sThumbnailsPath); }
+                                            if (!System.IO.Directory.Exists(sThumbnailsPath)) { System.IO.Directory.CreateDirectory(sThumbnailsPath); }
 
                                             string sThumbnailExt = ".jpg";
 
@@ -859,13 +853,13 @@ namespace PlayerControler
                         // other value sends 1.
                         switch (GetCurrentInfoPlay().ClipLoopType)
                         {
-                            case CIPRemoteConstants.LoopTypeValue.Forward:
+                            case (byte)CIPRemoteConstants.LoopTypeValue.Forward:
                                 _Looptype = 2;
                                 break;
-                            case CIPRemoteConstants.LoopTypeValue.ForwardRewind:
+                            case (byte)CIPRemoteConstants.LoopTypeValue.ForwardRewind:
                                 _Looptype = 0;
                                 break;
-                            case CIPRemoteConstants.LoopTypeValue.None:
+                            case (byte)CIPRemoteConstants.LoopTypeValue.None:
                                 _Looptype = 1;
                                 break;
                         }

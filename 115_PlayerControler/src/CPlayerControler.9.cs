@@ -1,3 +1,6 @@
+using static RenlaNix.CIPRemoteConstants;
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -178,8 +181,8 @@ namespace PlayerControler
         {
             try
             {
-                if (PlayerOCXDestroyed != null)
-                    PlayerOCXDestroyed();
+                if (ai != null)
+                    ai();
             }
             catch (Exception p)
             {
@@ -312,7 +315,7 @@ namespace PlayerControler
         {
             try
             {
-                if (_NewTcOut.IsNull() == false)
+                if (_NewTcOut.IsNull == false)
                 {
                     m_TcOut = _NewTcOut;
                     StaticMatrixFunction.DoBeginInvoke(new DelegateTCInChanged(m_ChannelView.MemoryTCOutChanged), new object[] { m_TcOut, this.m_OldVideoFormat });
@@ -352,7 +355,7 @@ namespace PlayerControler
         {
             try
             {
-                if (_NewTcIn.IsNull() == false)
+                if (_NewTcIn.IsNull == false)
                 {
                     // A zero in point on a playlist element whose asset item ID is 0 is replaced
                     // by the asset's own TC in. This keeps a placeholder zero from being shown as
@@ -628,7 +631,7 @@ namespace PlayerControler
                         // When a null TC is allowed and no in point is set, the memory and
                         // displayed TC in/out are left unchanged. This keeps the view from showing
                         // an in/out that the user has cleared.
-                        if (m_TCNullAllowed == false || m_TcIn.IsNull() == false)
+                        if (m_TCNullAllowed == false || m_TcIn.IsNull == false)
                         {
                             StaticMatrixFunction.DoBeginInvoke(new DelegateTCInChanged(m_ChannelView.MemoryTCInChanged), new object[] { m_Player.CurrentAsset.TCIn.Value, m_Player.CurrentAssetItem.VideoFormat.Value });
                             StaticMatrixFunction.DoBeginInvoke(new DelegateTCOutChanged(m_ChannelView.MemoryTCOutChanged), new object[] { m_Player.CurrentAsset.TCOut.Value, m_Player.CurrentAssetItem.VideoFormat.Value });
@@ -639,7 +642,7 @@ namespace PlayerControler
                         StaticMatrixFunction.DoBeginInvoke(new DelegateLimitOutChanged(m_ChannelView.LimitOutChanged), new object[] { m_Player.CurrentAsset.LimitOut.Value, m_Player.CurrentAssetItem.VideoFormat.Value });
                         // This uses the same condition as the TC block above, so the field (borne)
                         // memories and the TC memories are either both pushed or both held back.
-                        if (m_TCNullAllowed == false || m_TcIn.IsNull() == false)
+                        if (m_TCNullAllowed == false || m_TcIn.IsNull == false)
                         {
                             StaticMatrixFunction.DoBeginInvoke(new DelegateFieldInChanged(m_ChannelView.MemoryFieldInChanged), new object[] { m_Player.CurrentAssetItem.BorneIn.Value, this.m_OldVideoFormat });
                             StaticMatrixFunction.DoBeginInvoke(new DelegateFieldInChanged(m_ChannelView.MemoryFieldOutChanged), new object[] { m_Player.CurrentAssetItem.BorneOut.Value, this.m_OldVideoFormat });

@@ -20,7 +20,6 @@ using PlayerControler.Player;
 using EdlManager;
 
 using System.Diagnostics;
-using IpdChannelView.ChannelView;
 using TorvoLinReturnCode;
 using RenlaNix;
 using MMEPlayerWrapper;
@@ -28,12 +27,10 @@ using CAVSP;
 using ComponentManager;
 using LoggingManager;
 using JalreDor;
-using ErrorDescriber;
 using XFileManager;
 using ScreenManager;
 using ChannelManager;
 using TimeLineObjects;
-using SpeedTorbetor;
 
 namespace PlayerControler
 {
@@ -46,8 +43,8 @@ namespace PlayerControler
 
         private string m_CallingClass = "";
 
-        private IpdDataObject.TimeCode m_TcIn = new IpdDataObject.TimeCode();
-        private IpdDataObject.TimeCode m_TcOut = new IpdDataObject.TimeCode();
+        private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_TcIn = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+        private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_TcOut = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
         private uint m_FieldIn = uint.MaxValue;
         private uint m_FieldOut = uint.MaxValue;
         internal bool m_HasControl = true;
@@ -68,7 +65,7 @@ namespace PlayerControler
         private int m_OldSpeedN = int.MaxValue;
         private int m_OldSpeedD = int.MaxValue;
         private byte m_OldLoopMode = 255;
-        private IpdDataObject.TimeCode m_OldRemainingTime = new IpdDataObject.TimeCode();
+        private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_OldRemainingTime = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
         private bool m_ForceLoopModeRefresh = true;
         private int m_OldCurrentElemPlIDOnair = -1;
         private int m_OldNextElemPLID = -1;

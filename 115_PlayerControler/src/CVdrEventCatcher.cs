@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
@@ -5,7 +7,6 @@ using System.Data.SqlClient;
 using System.Threading;
 //
 using IpdUtilities;
-using LMMCommandInterface;
 using IpdSPWrapper;
 using CIpDbParamManager;
 using PriorityManager;
@@ -16,10 +17,7 @@ using IpdDataObject;
 using LorviDor.TimeCodeEdit;
 using Log.CLog;
 using ComponentManager;
-using CGangedChannels;
 using CIpRemoteCom;
-using CStatusPolling;
-using RenlaNix.StatusPolling;
 using MonitoringManager;
 using static RenlaNix.CIPRemoteConstants;
 
@@ -283,7 +281,7 @@ namespace PlayerControler
 			catch (Exception x) { CLog.Log.AddException(m_LogType, x); }
 		}
 
-		public void GotoTC(IpdDataObject.TimeCode _Tc)
+		public void GotoTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc)
 		{
 			try
 			{
@@ -413,7 +411,7 @@ namespace PlayerControler
 				// A null timecode on leaving the box is ignored, so leaving an empty box keeps the
 				// current in point. Unlike GotoTC, this value is not checked against the out point
 				// and is not cloned.
-				if (!e.TimeCodeGlobalInfo.PrimaryTc.Value.IsNull() == true)
+				if (!e.TimeCodeGlobalInfo.PrimaryTc.Value.IsNull == true)
 				{
 					IpdDataObject.InfoPlayer p_InfoPlayerInstance = null;
 					m_PlayerControler.SetIn(e.TimeCodeGlobalInfo.
@@ -460,7 +458,7 @@ namespace PlayerControler
 			{
 				// Leaving an empty box keeps the current out point. The value is not checked
 				// against the in point here.
-				if (!e.TimeCodeGlobalInfo.PrimaryTc.Value.IsNull() == true)
+				if (!e.TimeCodeGlobalInfo.PrimaryTc.Value.IsNull == true)
 				{
 					IpdDataObject.InfoPlayer p_InfoPlayerInstance = null;
 					m_PlayerControler.SetOut(e.TimeCodeGlobalInfo.
@@ -870,5 +868,47 @@ namespace PlayerControler
 			}
 			catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
 		}
-	}
+	
+		#region drag and drop on the panel
+		/// <summary>Clips and channels dragged from the other panels can be dropped on the player.</summary>
+		public void VDR_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			e.Effect = e.Data.GetDataPresent(typeof(RenlaNix.CExchangeObjects)) ? System.Windows.Forms.DragDropEffects.Copy : System.Windows.Forms.DragDropEffects.None;
+		}
+
+		/// <summary>A dropped clip is loaded on the player, at the dropped timecode when there is one.</summary>
+		public void VDR_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			try
+			{
+				RenlaNix.CExchangeObjects objects = e.Data.GetData(typeof(RenlaNix.CExchangeObjects)) as RenlaNix.CExchangeObjects;
+				if (objects == null || objects.Count == 0)
+					return;
+				RenlaNix.CExchangeObject first = objects[0];
+				if (first.Type == RenlaNix.ExchangeObjectType.AssetItem)
+				{
+					if (first.TimeCode != null && first.TimeCode != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
+						m_PlayerControler.LoadClip(first.PrimaryKey, first.TimeCode);
+					else
+						m_PlayerControler.LoadClip(first.PrimaryKey);
+				}
+			}
+			catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
+		}
+
+		public void gridGC_DragOver(object sender, System.Windows.Forms.DragEventArgs e) { VDR_DragOver(sender, e); }
+
+		/// <summary>Channels dropped on the ganged-channels grid go to the player's gang.</summary>
+		public void gridGC_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		{
+			try
+			{
+				RenlaNix.CExchangeObjects objects = e.Data.GetData(typeof(RenlaNix.CExchangeObjects)) as RenlaNix.CExchangeObjects;
+				if (objects != null)
+					m_PlayerControler.DropGangedChannels(objects);
+			}
+			catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
+		}
+		#endregion
+}
 }

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System.Collections;
 using System.Windows.Forms;
 using System.Collections.Generic;
@@ -12,14 +13,11 @@ using IpdDataObject;
 using Log.CLog;
 using ChannelManager;
 using PlayerControler.Player;
-using PlayerControler.Hotkey;
 using XFileManager;
 using MetadataII;
 
 using CIpRemoteDb;
-using TorvoLinReturnCode.Db.CSP;
 
-using PlaylistII;
 using TimeLineObjects;
 
 namespace PlayerControler
@@ -37,6 +35,20 @@ namespace PlayerControler
         TimelineLock,
         Idle,
         AbRollLock,
+        // the spellings of the panels: no lock (the user holds the channel) ...
+        NONE = None, NoLock = None, NOLOCK = None, LOCK_NONE = None, PlayerControler_LockType_NONE = None,
+        Locker = None, Free = None, UnLocked = None, Unlocked = None, Open = None, Off = None,
+        // ... locked ...
+        Locked = FullLock, Full = FullLock, LOCK = FullLock, HardLock = FullLock,
+        PartialLockWithAddClip = PartialLock, Soft = PartialLock,
+        PlayerControler_LockType_SSERIAL = SecondaryControllerLock,
+        // ... and locks the controller does not work out itself
+        LockedByOther = 20, LockedByRemotePlaylistPanel, SdtiLocked, CueLocked, PruneInUse, LoResLock,
+        PlayerControler_LockType_LOCAL, PlayerControler_LockType_LOCAL_PRIO, PlayerControler_LockType_READONLY,
+        FullLocked, TalkbackLocked,
+        Unlock_WaitingIdle = Idle,
+        // locks the playlist controller tests, set by the server (tally, exclusive access, acknowledged preset/pause)
+        eLockTally = 40, eLockACPTallyCue, LockAV, LockRecMetadata, ExclusiveAccess, ExclusiveEditingAccess, PST_ACK, PAU_ACK, ASAPAndLocalLocked, Touch, FromJog, FromJogDJ, FromProtocol,
     }
 
     /// <summary>

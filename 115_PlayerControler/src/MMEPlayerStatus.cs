@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using Log.CLog;
-using CAvsP;
 using RenlaNix;
 using CIpRemoteDb;
-using TorvoLinReturnCode.Db.CSP;
 using IpdDataObject;
 
 namespace PlayerControler

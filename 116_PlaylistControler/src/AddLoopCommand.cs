@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Log.CLog;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using UndoManager;
 using ErrorManager;

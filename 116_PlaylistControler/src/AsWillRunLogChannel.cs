@@ -1,8 +1,9 @@
+using CLog = Log.CLog;
 using System;
 using System.Threading;
 using Log.CLog;
 using System.IO;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using IpdDataObject;
 using StatusPollingII;
 

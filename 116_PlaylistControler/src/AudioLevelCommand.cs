@@ -1,6 +1,8 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using Command = UndoManager.Command;
 using System;
 using Log.CLog;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using UndoManager;
 using ErrorManager;
@@ -15,7 +17,7 @@ namespace PlaylistControler
     {
         private IpdDataObject.PlaylistCtrlPlaylistElem m_ElemPl = new PlaylistCtrlPlaylistElem();
 
-        private IpdDataObject.DataObject<IpdDataObject.PlaylistTag> m_TagToModify = new DataObject<PlaylistTag>();
+        private DataObject<IpdDataObject.PlaylistTag> m_TagToModify = new DataObject<PlaylistTag>();
 
         private PlaylistXT m_plXT = null;
 
@@ -29,7 +31,7 @@ namespace PlaylistControler
 
         #region Constructor
 
-        public AudioLevelCommand(PlaylistXT plXT, IpdDataObject.PlaylistCtrlPlaylistElem _ElemPl, IpdDataObject.DataObject<IpdDataObject.PlaylistTag> _TagToModify, short _increment, Guid _OperationGroupGuid)
+        public AudioLevelCommand(PlaylistXT plXT, IpdDataObject.PlaylistCtrlPlaylistElem _ElemPl, DataObject<IpdDataObject.PlaylistTag> _TagToModify, short _increment, Guid _OperationGroupGuid)
             : base(_OperationGroupGuid)
         {
             try

@@ -343,7 +343,7 @@ namespace PlaylistControler
 									}
 									// The delay is doubled before formatting because the time-code
 									// helper takes a field count.
-									msg = msg + "\n Delay " + IpdDataObject.TimeCode.TransformFieldTransitionToString(infoPlayerGpiIn.InfoGPIInList[i].Value.Delay.Value * 2, m_PlayerControler.InfoPlayer.VideoFormatTc.Value);
+									msg = msg + "\n Delay " + TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.TransformFieldTransitionToString(infoPlayerGpiIn.InfoGPIInList[i].Value.Delay.Value * 2, m_PlayerControler.InfoPlayer.VideoFormatTc.Value);
 									break;
 								}
 							}
@@ -367,7 +367,7 @@ namespace PlaylistControler
 				if (((DataGridView)m_View.ClipListDataGrid).SelectedRows.Count > 1) {
 					int TotalDuration = 0;
 					List<int> selectedRows = ReorderSelectedItems(m_View.getClipListSelectedRows());
-					IpdDataObject.TimeCode TcMsg = new IpdDataObject.TimeCode(PlaylistItem.PlaylistElems[selectedRows[0]].Value.VideoFormat.Value);
+					TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TcMsg = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(PlaylistItem.PlaylistElems[selectedRows[0]].Value.VideoFormat.Value);
 					int yPos = m_View.GetMousePosition().Y;
 					//Verify Mouse position
 					if (yPos >= ((DataGridView)m_View.ClipListDataGrid).Rows[selectedRows[0]].AccessibilityObject.Bounds.Y) {

@@ -1,3 +1,5 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -6,7 +8,6 @@ using RenlaNix;
 using PlayerControler;
 using IpdDataObject;
 using ScreenManager;
-using Controler;
 using System.Data;
 using CIpRemoteDb;
 using Configuration;
@@ -17,18 +18,6 @@ namespace PlaylistControler
     public partial class CPlaylistControler : MonitoringManager.IMonitorable, IChannelView
     {
 
-        #region attributes
-
-        static private int m_LogType;
-
-        private PlayerControler.CPlayerControler m_PlayerControler;
-        private IPlaylistView m_View;
-        private PlaylistItem m_PlaylistItem;
-
-        public UserManager.CUserManager UserManager { get; set; }
-        internal ClonableList<DataObject<PlaylistCtrlPlaylistElem>> PlaylistElem { get { return m_PlaylistItem.PlaylistElems; } }
-        public PlaylistItem PlaylistItem { get { return m_PlaylistItem; } }
-        #endregion
         
         /// <summary>
         /// Sums the playing time of the selected elements in IRQ units, scaling each length by

@@ -1,53 +1,31 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 using RenlaNix;
-using TorbetorNativeWrapper;
-using TorbetorXMLParserWrapper;
 using IpdDataObject;
 using ScreenManager;
-using WrapperDevice;
 
 using Log.CLog;
 using MonitoringManager;
 using Settings;
 using PlayerControler;
 using ZaltaRel;
-using XfileMarker;
 using VideoPanel;
 using VirtuelPlaylistElemManager;
-using OpFunctions;
 using static RenlaNix.CIPRemoteConstants;
 using QuickFilterManager;
-using ButtonsManager;
 using LicenceMgr;
-using ConnectionInfo;
-using InputDataManager;
 using ErrorManager;
-using TurnAroundManager;
-using RenlaNix.CNx4SCCI;
-using ZensaRo;
-using RenlaNix.CCavosLib;
-using IpdDataObject.HistoryORManager;
-using IpdDataObject.GetHistory;
+using TORVOLINMessageBox;
 using IPClipManager;
-using SpeedManager;
-using EventNotifyManager;
 using CIpRemoteDb;
 using MagicManager;
-using IpdDataObject.GetPlaylistItem;
-using GpiVarManager;
-using ViaccessManager;
-using GPIManager;
-using DataBaseManager;
-using ExternalPlaylistControlManager;
 using VideoPanel;
-using MediaControl;
 using EdlManager;
-using CommandManager;
 using PlayerControler;
-using InfosPlayerXT;
 namespace PlaylistControler
 {
 	public partial class CPlaylistControler : IMonitorable, PlayerControler.IChannelView

@@ -1,55 +1,28 @@
 #region Using Directives
 
 // Standard assemblies
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Design;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 // Internal assemblies
-using ASELib.XpProxy;
 using RenlaNix;
 using CIpRemoteCom;
 using CIpRemoteDb;
-using DataMapping.EdlObject;
-using DataMapping.Placeholders;
-using DataMapping.PlaylistII;
-using DataMapping.PlaylistII.Placeholders;
-using DataMapping.PlaylistII.Utilities;
-using DataMapping.PlaylistII.Utilities.Conformation;
-using DataMapping.PlaylistII.Utilities.Validation;
-using DataMapping.UIReferences.PlaylistII;
-using TORBETOR.UndoRedoNS;
 using ErrorManager;
-using IpdCAVSP;
 using IpdConnection;
-using IPDCell = IpdDataObject.Cell;
 using IpdDataObject;
-using IpdExBase;
-using IpdExBase.Extensions;
-using IpdExCAVSP;
-using IpdExCAVSP.CAVSconnection;
-using IPDParam = IpdDataObject.Param;
-using IpdRemote;
-using IpdRemoteB;
 using IpdUtilities;
-using IpdXFileManager;
-using Log;
-using LsmLib;
-using LsmLib.CurveManager;
-using MacroCommands;
-using MediaProcess.Parameters;
-using MediaProcess.PluginInterfaces.SubclipTransmission;
+using CLog = Log.CLog;
 using MetadataII;
-using MetadataII.Cell;
-using MetadataII.Utilities;
 using MonitoringManager;
 using PlayerControler;
 using ScreenManager;
 using ShuttlePro;
-using TagWrapper;
-using VirtualPlaylistElemManager;
-using Win32Timer;
+using VirtuelPlaylistElemManager;
 
 #endregion
 

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using RenlaNix;
 using IpdDataObject;
@@ -14,7 +15,6 @@ using XFileManager;
 using PlayerControler;
 using MetadataII;
 using BinManager;
-using RollControlers;
 using ComponentManager;
 using CIpRemoteCom;
 using MacroCommandes;
@@ -23,7 +23,6 @@ using KeywordOperations;
 using UndoManager;
 using System.Drawing.Drawing2D;
 using IpdConnection;
-using TimeLineObject;
 using DragDropManager;
 using ShuttlePro;
 

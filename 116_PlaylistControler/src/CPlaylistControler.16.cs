@@ -12,15 +12,12 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using TORVOLINMessageBox;
-using CIpRemoteB;
 using CIpRemoteDb;
 using ErrorManager;
 using XFileManager;
-using TorvoLinTCUtil;
 using RenlaNix;
 using BinManager;
 using VirtuelPlaylistElemManager;
-using CIPMessageManagerII;
 using Log;
 using LicenceMgr;
 using MonitoringManager;
@@ -28,7 +25,6 @@ using IPClipManager;
 using UndoManager;
 using MetadataII;
 using UserManager;
-using ClipControler;
 using StatusPollingII;
 using LorviDor;
 using ComponentManager;
@@ -307,7 +303,7 @@ namespace PlaylistControler
                         sourceItem.Type.Value = CIPRemoteConstants.SourceItemType.SOURCE_VIDEO_CLIP;
                         sourceItem.LoadFromDB(false);
 
-                        IpdDataObject.TimeCode timeCode = m_PlayerControler.Tc;
+                        TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode timeCode = m_PlayerControler.Tc;
                         sPath1 += IpdUtilities.CAutoname.Instance().GrabAutoname(clip, sourceItem, timeCode);
 
                         XFileManager.CXFileManager.XFileManager.GrabToFile(m_PlayerControler.Tc, sPath1, m_PlayerControler.CurrentAssetItem.ID.Value, bColorCorrectionOnGrab);
@@ -829,7 +825,7 @@ namespace PlaylistControler
                         // Case: Drag between TimeLine and Playlist 
                         if (_ddItem.PlayListItem_item != null &&
                              _ddItem.PlayListItem_item is PlaylistCtrlPlaylistElem && 
-                            this.ClipIsATrain(((PlaylistCtrlPlaylistElem)_ddItem.PlayListItem_item).AssetItemID.Value))
+                            ClipIsATrain(((PlaylistCtrlPlaylistElem)_ddItem.PlayListItem_item).AssetItemID.Value))
                         {
                             // Deny drop of trains in another playlist from PgmView
                             if (this.m_View is PlaylistView)
@@ -910,7 +906,7 @@ namespace PlaylistControler
                     if (_ddItem.DragDropFromPlaylistGrid)
                     {
                         List<PlaylistCtrlPlaylistElem> clonableList = new List<PlaylistCtrlPlaylistElem>();
-                        if (_ddItem.PlayListItem_item is IList)
+                        if (_ddItem.PlayListItem_item is System.Collections.IList)
                         {
                             bool bImgAndMov = false;
                             bool bStatusNbag = false;

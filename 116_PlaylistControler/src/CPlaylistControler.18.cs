@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using JallaDex;
 using RenlaNix;
-using TORVOLINMessageBox.ZensaRo;
+using TORVOLINMessageBox;
 using CIpRemoteCom;
 using ControlPanel;
 using DragDropManager;
@@ -154,7 +154,7 @@ namespace PlaylistControler
                         }
                         catch (Exception ex)
                         {
-                            Log.CLog.Log.AddException(this.m_LogType, ex);
+                            Log.CLog.Log.AddException(m_LogType, ex);
                         }
 
                         // Default insertion index comes from the highlight tracker. It is
@@ -373,7 +373,7 @@ namespace PlaylistControler
                                                 this.m_PlayerControler.CurrentChannelInfo != null &&
                                                 this.m_PlayerControler.CurrentChannelInfo.LsmSerialNumber > 0)
                                             {
-                                                IpdDataObject.Playlist plVerif = new Playlist();
+                                                IpdDataObject.Playlist plVerif = new IpdDataObject.Playlist();
                                                 plVerif.ID.Value = pIpdItem.PlaylistID.Value;
                                                 plVerif.LoadFromDB(false);
 
@@ -1037,7 +1037,7 @@ namespace PlaylistControler
                                     }
                                     catch (Exception e)
                                     {
-                                        Log.CLog.Log.AddException(this.m_LogType, e);
+                                        Log.CLog.Log.AddException(m_LogType, e);
                                     }
 
                                     // Items whose group was dissolved in this drop lose their
@@ -1073,7 +1073,7 @@ namespace PlaylistControler
                                         // The rest of the bin is still inserted.
                                         if (binAssetId == -1)
                                         {
-                                            Log.CLog.Log.AddError(this.m_LogType, "Playlist_DragDrop : cannot insert elem from Clip - Clip Element not found");
+                                            Log.CLog.Log.AddError(m_LogType, "Playlist_DragDrop : cannot insert elem from Clip - Clip Element not found");
                                             continue;
                                         }
                                         InsertAssetItem(binAssetId, newPlaylistElemGuid, idToLink, inLoop, nIDLoopToExpand, pOperationGroupGuid, actionRestoreForElemPlaylist);
@@ -1093,7 +1093,7 @@ namespace PlaylistControler
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(this.m_LogType, e);
+                Log.CLog.Log.AddException(m_LogType, e);
             }
             finally
             {
@@ -1113,7 +1113,7 @@ namespace PlaylistControler
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(this.m_LogType, ex);
+                    Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
         }

@@ -1,3 +1,5 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -7,14 +9,12 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using RenlaNix;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using UndoManager;
 using MonitoringManager;
-using RemoteB;
-using ZensaRo;
-using StatusPolling;
-using CIPRemoteDb;
-using CIPRemoteCom;
+using TORVOLINMessageBox;
+using CIpRemoteDb;
+using CIpRemoteCom;
 using LicenceMgr;
 
 using MacroCommandes;
@@ -26,7 +26,6 @@ using XFileManager;
 using IpdConnection;
 using MetadataII;
 using MetadataUI;
-using ElemInfoReceiver;
 
 using IPClipManager;
 using JalreDor;

@@ -1,3 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -5,10 +7,10 @@ using System.Threading;
 using System.Windows.Forms;
 using CAVSP;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using ErrorManager;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using MagicManager;
 using MetadataII;
 using MonitoringManager;

@@ -1,31 +1,27 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 
 using CAVSP;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.DatatableManipulator;
-using RenlaNix.StaticEnvVar;
 
 using IpdDataObject;
-using IpdDataObject.IpdExceptions;
 
 using IPClipManager;
-using ChannelInterface = PlayerControler.ChannelInterface;
-using IPlaylistView = PlaylistViewControl.IPlaylistView;
 
 using ScreenManager;
-using PlaylistViewControl;
 using MonitoringManager;
 using Timer = System.Timers.Timer;
 using UserManager;
 using TimeLineObjects;
-using ZensaRo;
+using TORVOLINMessageBox;
 using System.Collections.Generic;
 namespace PlaylistControler
 {

@@ -1,3 +1,5 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,8 +17,6 @@ using XFileManager;
 using IpdUtilities;
 using ZaltaRel;
 
-using bApplication = ZensaRo.TorbetorApplication;
-using bCommon = ZensaRo.Constants;
 
 namespace PlaylistControler
 {

@@ -1,22 +1,22 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.Timers;
 using System.Windows.Forms;
 
-using ZensaRo;
+using TORVOLINMessageBox;
 
 using IpdDataObject;
-using GlobalConstants;
 using RenlaNix;
 
 
 using PlayerControler;
-using PlayerView;
 using VirtuelPlaylistElemManager;
 using MacroCommandes;
 
 using Settings;
 
-using CTimeLineObjects;
 
 namespace PlaylistControler
 {

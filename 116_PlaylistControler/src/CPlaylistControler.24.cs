@@ -1,8 +1,6 @@
 namespace PlaylistControler
 {
     using System;
-    using PlaylistControler.Code.PlaylistsAccess;
-    using PlaylistControler.Code.View;
     using StatePlayer = PlayerControler.enumStatePlayer;
 
     public partial class CPlaylistControler: MonitoringManager.IMonitorable,PlayerControler.IChannelView
@@ -292,9 +290,9 @@ namespace PlaylistControler
 			{
 				// Commands are only prefiltered in preview, speed-ramp or effect state, and only
 				// while an element is on air.
-				if(m_PlayerControler.StatePlayer==StatePlayer.eStatePlayerPreview
-					|| m_PlayerControler.StatePlayer==StatePlayer.eStatePlayerSpeedRampMode
-					|| m_PlayerControler.StatePlayer==StatePlayer.eStatePlayerEffectMode )					
+				if(m_PlayerControler.StatePlayer==global::PlayerControler.enumStatePlayer.eStatePlayerPreview
+					|| m_PlayerControler.StatePlayer==global::PlayerControler.enumStatePlayer.eStatePlayerSpeedRampMode
+					|| m_PlayerControler.StatePlayer==global::PlayerControler.enumStatePlayer.eStatePlayerEffectMode )					
 				{
 					if(m_elemOnAir!=null)
 					{
@@ -338,7 +336,7 @@ namespace PlaylistControler
 								elem.INVirtual.Value=elem.LimitInPrimary.Value+elem.VideoBorneIn.Value-elem.ProtectIn.Value;
 								// The virtual out is only computed when the element has a limit
 								// out.
-								if(elem.LimitOutPrimary.Value!=IpdDataObject.TimeCode.Empty)
+								if(elem.LimitOutPrimary.Value!=TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
 								{
 									elem.OUTVirtual.Value=elem.LimitInPrimary.Value+elem.VideoBorneOut.Value-elem.ProtectIn.Value;
 								}
@@ -384,7 +382,7 @@ namespace PlaylistControler
 								elem.VideoBorneIn.Value=elem.ProtectIn.Value;
 								elem.AudioBorneIn.Value=elem.ProtectIn.Value;
 								elem.INVirtual.Value=elem.LimitInPrimary.Value+elem.VideoBorneIn.Value-elem.ProtectIn.Value;
-								if(elem.LimitOutPrimary.Value!=IpdDataObject.TimeCode.Empty)
+								if(elem.LimitOutPrimary.Value!=TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
 								{
 									elem.OUTVirtual.Value=elem.LimitInPrimary.Value+elem.VideoBorneOut.Value-elem.ProtectIn.Value;
 								}

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using IpdDataObject;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 using IpdContextMenu;
 using MagicManager;
@@ -9,10 +9,8 @@ using MetadataII;
 using PlayListSettings;
 using MonitoringManager;
 using System.Windows.Forms;
-using Epsilon;
 using CAVSP;
 using CIpRemoteDb;
-using ElementManager;
 using PlayerControler;
 namespace PlaylistControler
 {

@@ -1,4 +1,7 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -8,26 +11,18 @@ using System.Linq;
 using System.Xml.Serialization;
 
 using Log;
-using XtCommon;
 using CIpRemoteDb;
 using IpdUtilities;
 using IpdDataObject;
 using Settings;
 using JallaDex;
-using CClipManager;
-using ZensaRo;
-using CicBin;
-using MetaDataDisplayer;
-using MaskEditBox;
-using RemoteCommunication;
-using XtMessageBox;
+using TORVOLINMessageBox;
 using LorviDor;
 using IPClipManager;
 using ZaltaRel;
 
 using MacroCommandes;
 using RenlaNix;
-using VirtuelPlaylist;
 using VirtuelPlaylistElemManager;
 using PlayerControler;
 using IpdConnection;
@@ -37,15 +32,7 @@ using ErrorManager;
 using BinManager;
 using KeywordOperations;
 using MagicManager;
-using ClipMutationManager;
-using CIpRemoteCom_Remote;
-using Communication;
-using CommonOp;
-using CICGPIManager;
-using TorbetorMacroManager;
-using TorbetorLoudnessManager;
 using EdlManager;
-using TORVOLINTimelineFactory;
 using MetadataII;
 
 namespace PlaylistControler

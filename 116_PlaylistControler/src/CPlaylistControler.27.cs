@@ -6,41 +6,26 @@ using System.Windows.Forms;
 
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using JallaDex.JallaDex;
+using static JallaDex.JallaDex;
 
-using ChannelInfoManager;
 
-using COM_XT_RemoteControl;
-using DataBaseManager;
 using IpdDataObject;
 using Log.CLog;
 
-using PlaylistControler.XMLManager;
 
 using PlayerControler;
-using PlayerControler_XT;
-using PlayerControler.ReverseChannel;
 
-using CACTorbetorTools.CACTorbetorTools;
 using VideoPanel;
-using TORVOLINMessageBox.ZensaRo;
+using TORVOLINMessageBox;
 
-using ShuttlePro.CShuttlePro;
+using static ShuttlePro.CShuttlePro;
 
 using BinManager;
 using XFileManager;
 using UserManager;
 using MonitoringManager;
 using ScreenManager;
-using ControlPanel.CControlPanel;
-using MetadataII.CMetadata;
-using TimeLineObjects.Actions;
-using PlaylistControler.Multicam;
 using UndoManager;
-using RemoteB;
-using PlaylistII;
-using ContextMenu;
-using PlaylistControler.A_I;
 
 namespace PlaylistControler
 {

@@ -1,4 +1,6 @@
 namespace PlaylistControler {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
     using System;
     using System.Collections.Generic;
     using System.Threading;
@@ -10,8 +12,6 @@ namespace PlaylistControler {
     using ScreenManager;
 
     using IpdDataObject;
-    using IpdDataObject.PlaylistCtrlConstants;
-    using IpdDataObject.PlaylistCtrlCommand;
 
     using XFileManager;
 
@@ -22,7 +22,7 @@ namespace PlaylistControler {
     using Metadata;
     using TimeLineObjects;
 
-    using Log;
+    using CLog = Log.CLog;
     using ZaltaRel;
 
     using TORVOLINMessageBox;

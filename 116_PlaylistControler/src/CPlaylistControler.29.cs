@@ -1,14 +1,13 @@
 namespace PlaylistControler
 {     
+    using CLog = Log.CLog;
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
     using LorviDor;
-    using IpdVideoPanel;
-    using IpdMetaDataManager;
     using RemoteManager;
-    using RemoteB;
     using ControlPanel;
     using KeywordOperations;
     using QuickFilterManager;
@@ -40,12 +39,10 @@ namespace PlaylistControler
     using IpdUtilities;
     using BinManager;
     using MetadataII;
-    using ZensaRo;
+    using TORVOLINMessageBox;
     using PlayerControler;
     using EdlManager;
-    using IIdentity;
     using CIpRemoteCom;
-    using IpdCommMessages;
 
     public partial class CPlaylistControler : IMonitorable, IChannelView
     {

@@ -1,3 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using ZaltaRel;
 
 using System;
@@ -15,15 +17,12 @@ using IpdDataObject;
 using LicenceMgr;
 using MonitoringManager;
 using PlayerControler;
-using Remotecommand;
-using Remotecommand.ParamsXMLBuilder;
 using Settings;
-using Settings.CSettingList;
+using static Settings.CSettingList;
 using StatusPollingII;
 using VideoPanel;
-using PlaylistControler.Undo;
 using XFileManager;
-using JallaDex.JallaDex;
+using static JallaDex.JallaDex;
 
 namespace PlaylistControler
 {

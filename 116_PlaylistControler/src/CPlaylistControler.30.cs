@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
@@ -19,7 +21,7 @@ namespace PlaylistControler
     /// <summary>
     /// Classe principale pour gérer le contrôle d'une playlist (pour une playlist déjà connue du player, cette classe ne sert à rien)
     /// </summary>
-    public partial class CPlaylistControler: IMonitorable, IChannelView
+    public partial class CPlaylistControler: IMonitorable, PlayerControler.IChannelView
     {
 
         #region FUNCTIONS
@@ -562,7 +564,7 @@ namespace PlaylistControler
                                                 }
 
                                                 byte[] ParamByteArray = ShortToByteParam(Offset);
-                                                newTag.Value.Param.Value = this.ParamByteToString(ParamByteArray);
+                                                newTag.Value.Param.Value = ParamByteToString(ParamByteArray);
 
                                                 ListOffsetDb.Add(Offset);
 
@@ -587,7 +589,7 @@ namespace PlaylistControler
                                     newTag2.Value.Command.Value = (byte)RenlaNix.CIPRemoteConstants.TorbetorTagType.AUDIO_OFFSET;
                                     Offset = (short)(parameters.m_Increment * 100);
                                     byte[] ParamByteArray = ShortToByteParam(Convert.ToInt16(parameters.m_Increment * 100));
-                                    newTag2.Value.Param.Value = this.ParamByteToString(ParamByteArray);
+                                    newTag2.Value.Param.Value = ParamByteToString(ParamByteArray);
 
                                     newTag2.Value.TagGuid.Value = Guid.NewGuid();
                                     newTag2.Value.TcField.Value = plElem.AudioBorneIn.Value;
@@ -627,7 +629,7 @@ namespace PlaylistControler
                                     newTag.Value.Command.Value = (byte)RenlaNix.CIPRemoteConstants.TorbetorTagType.AUDIO_OFFSET;
                                     Offset = (short)(parameters.m_Increment * 100);
                                     byte[] ParamByteArray = ShortToByteParam(Convert.ToInt16(parameters.m_Increment * 100));
-                                    newTag.Value.Param.Value = this.ParamByteToString(ParamByteArray);
+                                    newTag.Value.Param.Value = ParamByteToString(ParamByteArray);
 
                                     newTag.Value.TagGuid.Value = Guid.NewGuid();
                                     newTag.Value.TcField.Value = plElem.AudioBorneIn.Value;

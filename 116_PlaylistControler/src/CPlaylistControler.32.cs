@@ -1,4 +1,7 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TimeCodeGlobalInfo = IpdDataObject.TimeCodeGlobalInfo;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +13,7 @@ using System.Threading;
 using Reg = Microsoft.Win32.Registry;
 using RegistryKey = Microsoft.Win32.RegistryKey;
 using RenlaNix;
-using ZensaRo;
+using TORVOLINMessageBox;
 using IpdConnection;
 using MonitoringManager;
 using MetadataII;
@@ -22,7 +25,7 @@ using JalreDor;
 using IpdDataObject;
 using PlayerControler;
 using UserManager;
-using Log;
+using CLog = Log.CLog;
 
 namespace PlaylistControler
 {
@@ -31,13 +34,6 @@ namespace PlaylistControler
     /// </summary>
     public partial class CPlaylistControler : PlayerControler.IChannelView, IMonitorable
     {
-        private class RecuePlaylistIdentifiants
-        {
-            public int m_ID = -1;
-            public int m_PLLsmNum = -1;
-            public int m_PLSN = -1;
-        }
-
         public void LockChanged(PlayerControler.LockType _LockType)
         {
             try

@@ -1,3 +1,6 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TimeCodeGlobalInfo = IpdDataObject.TimeCodeGlobalInfo;
 using System;
 using System.Collections;
 using System.Data;
@@ -13,7 +16,7 @@ using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 using MonitoringManager;
 
@@ -941,7 +944,7 @@ namespace PlaylistControler
                 {
                     IpdDataObject.InfoPlayers aInfoPlayers = StatusPollingII.StatusPollingClient.GetInfoPlayers(_playerMachineID);
                     if (aInfoPlayers == null)
-                        return (IpdDataObject.TimeCode)IpdDataObject.TimeCode.Empty.Clone();
+                        return (TimeCode)TimeCode.Empty.Clone();
 
                     return aInfoPlayers.InfoPlayerList[_playerNumberIndex].Value.Tc.Value.PrimaryTc.Value;
                 }
@@ -951,7 +954,7 @@ namespace PlaylistControler
                 CLog.Log.AddException(m_LogType, Ex);
                 return null;
             }
-            return (IpdDataObject.TimeCode)IpdDataObject.TimeCode.Empty.Clone();
+            return (TimeCode)TimeCode.Empty.Clone();
         }
 
 

@@ -1,3 +1,6 @@
+using General = TorvoLinReturnCode.General;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -10,17 +13,14 @@ using JallaDex;
 using RenlaNix;
 using JalreDor;
 using CAVSP;
-using LicenceMgr.Licence;
 using UserManager;
 using Log.CLog;
-using LongTermScheduleManager;
 using System.Windows.Forms;
 using TORVOLINMessageBox;
 using ScreenManager;
-using TorvoLinTaskManager;
 using IPClipManager;
 using MonitoringManager;
-using Log;
+using CLog = Log.CLog;
 using PlayerControler;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
 

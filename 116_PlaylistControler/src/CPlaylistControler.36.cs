@@ -22,7 +22,7 @@ namespace PlaylistControler
                 ipRemoteDatabase = new CIpRemoteDb.CIpRemoteDb("GetLogAsset", m_LogType);
                 const string SELECT_ASSET_WITH_LOG_ID = "Select AssetID from LogAsset where LogID = @1";
 
-                ipRemoteDatabase.Select(out dataReader, SELECT_ASSET_WITH_LOG_ID, _logId);
+                ipRemoteDatabase.Select(ref dataReader, SELECT_ASSET_WITH_LOG_ID, _logId);
                 while (dataReader.Read())
                 {
                     if (!dataReader.IsDBNull(0))
@@ -168,7 +168,7 @@ namespace PlaylistControler
                 const string SELECT_COUNT_PLAYLIST_ELEM_FROM_PLAYLISTITEM_ID = "Select count(*) from PlaylistElem where PlaylistItemID = @1";
                 // count(*) comes back as Int32 from SQL Server, so the type test passes for a
                 // normal result.
-                if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(out ret, SELECT_COUNT_PLAYLIST_ELEM_FROM_PLAYLISTITEM_ID, _PlaylistID)) &&
+                if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(ref ret, SELECT_COUNT_PLAYLIST_ELEM_FROM_PLAYLISTITEM_ID, _PlaylistID)) &&
                     (ret != System.DBNull.Value) && (ret is Int32) && ((Int32)ret > 0))
                 {
                     bIsEmpty = false;
@@ -219,7 +219,7 @@ namespace PlaylistControler
                 ipRemoteDatabase = new CIpRemoteDb.CIpRemoteDb("GetCamFromClipLouthID", m_LogType);
 
                 const string SELECT_CAM_FROM_LOUTHID = "Select Camera from AssetItem where ClipLouthID = @1";
-                if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(out ret, SELECT_CAM_FROM_LOUTHID, _ClipLouthID)) &&
+                if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(ref ret, SELECT_CAM_FROM_LOUTHID, _ClipLouthID)) &&
                     (ret != System.DBNull.Value) && (ret is String))
                 {
                     // Trim()[0] throws IndexOutOfRangeException on a blank Camera string. The
@@ -276,7 +276,7 @@ namespace PlaylistControler
                 // The range is half-open, [_Page, _Page + 10). Playlists and timelines share one
                 // numbering on a given LSM serial number, so the numbers from both tables are
                 // collected into r.
-                if (TorvoLinReturnCode.General.Default.OK == rdb.Select(out reader, SELECT_LSMPLAYLISTNUM_PLAYLISTITEM_FROM_LSMSERIALNUM, _Page, (_Page + 10), _LsmSerialNum))
+                if (TorvoLinReturnCode.General.Default.OK == rdb.Select(ref reader, SELECT_LSMPLAYLISTNUM_PLAYLISTITEM_FROM_LSMSERIALNUM, _Page, (_Page + 10), _LsmSerialNum))
                 {
                     while (reader.Read())
                     {
@@ -286,7 +286,7 @@ namespace PlaylistControler
 
                 //TimeLine
                 const string SELECT_TIMELINENUM_TIMELINE_FROM_LSMSERIALNUM = "SELECT LsmTimeLineNum FROM TimeLine WHERE (LsmTimeLineNum >= @1) AND (LsmTimeLineNum < @2) AND (LsmSerialNum = @3)";
-                if (TorvoLinReturnCode.General.Default.OK == rdb.Select(out reader, SELECT_TIMELINENUM_TIMELINE_FROM_LSMSERIALNUM, _Page, (_Page + 10), _LsmSerialNum))
+                if (TorvoLinReturnCode.General.Default.OK == rdb.Select(ref reader, SELECT_TIMELINENUM_TIMELINE_FROM_LSMSERIALNUM, _Page, (_Page + 10), _LsmSerialNum))
                 {
                     while (reader.Read())
                     {
@@ -373,7 +373,7 @@ namespace PlaylistControler
                             const string SELECT_ASSETITEM_ID_ASSETITEM_STORAGE_REF_ASSETID = "Select AssetItem.ID from AssetItem,Storage where AssetItem.Mode = @1 and AssetID = @2 and AssetItem.Type = @4 and Storage.SerialNumber = AssetItem.LsmSerialNum and Storage.State = @3";
                             // The parameter order does not follow the placeholder numbers: @3
                             // receives the storage state and @4 the asset item type.
-                            if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(out dataReader, SELECT_ASSETITEM_ID_ASSETITEM_STORAGE_REF_ASSETID, (byte)RenlaNix.CIPRemoteConstants.Mode.Lsm, assetItem.AssetID.Value, (byte)RenlaNix.CIPRemoteConstants.StorageState.Online, (byte)RenlaNix.CIPRemoteConstants.AssetItemType.SHOW))
+                            if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(ref dataReader, SELECT_ASSETITEM_ID_ASSETITEM_STORAGE_REF_ASSETID, (byte)RenlaNix.CIPRemoteConstants.Mode.Lsm, assetItem.AssetID.Value, (byte)RenlaNix.CIPRemoteConstants.StorageState.Online, (byte)RenlaNix.CIPRemoteConstants.AssetItemType.SHOW))
                             {
                                 // Only the first row is used when several online copies match.
                                 if (dataReader.Read())
@@ -442,7 +442,7 @@ namespace PlaylistControler
                 if ((_louthID.Length > 0) && (null != ipRemoteDatabase))
                 {
                     const string SELECT_AUDIOTYPE_ASSETITEM_REF_LOUTHID = "SELECT AssetItem.AudioType FROM AssetItem WHERE (ClipLouthID = @1)";
-                    if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(out ret, SELECT_AUDIOTYPE_ASSETITEM_REF_LOUTHID, _louthID)) && (ret != System.DBNull.Value))
+                    if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(ref ret, SELECT_AUDIOTYPE_ASSETITEM_REF_LOUTHID, _louthID)) && (ret != System.DBNull.Value))
                     {
                         // Convert.ToByte throws OverflowException for values outside 0..255. The
                         // catch block then logs it and 0 is returned.
@@ -496,7 +496,7 @@ namespace PlaylistControler
                 if ((_AssetItemID > 0) && (null != ipRemoteDatabase))
                 {
                     const string SELECT_AUDIOTYPE_ASSETITEM_REF_ID = "SELECT AssetItem.AudioType FROM AssetItem WHERE (ID = @1)";
-                    if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(out ret, SELECT_AUDIOTYPE_ASSETITEM_REF_ID, _AssetItemID)) && (ret != System.DBNull.Value))
+                    if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(ref ret, SELECT_AUDIOTYPE_ASSETITEM_REF_ID, _AssetItemID)) && (ret != System.DBNull.Value))
                     {
                         amode = System.Convert.ToByte(ret);
                     }
@@ -581,7 +581,7 @@ namespace PlaylistControler
                 const string SELECT_PLAYLIST_ID_REF_VARID_AND_LSM_SERIAL_NUM = "Select ID from PlaylistItem where VarID = @1" +
                                                                                        " AND LsmSerialNum = @2 and SQLStatus = @3";
 
-                if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(out dataReader,
+                if ((TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(ref dataReader,
                                                                             SELECT_PLAYLIST_ID_REF_VARID_AND_LSM_SERIAL_NUM, _varID, _lsmSN, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
                     && (dataReader.Read()) && (!dataReader.IsDBNull(0) && dataReader.GetInt32(0) > 0))
                 {
@@ -632,7 +632,7 @@ namespace PlaylistControler
                 ipRemoteDatabase = new CIpRemoteDb.CIpRemoteDb("ExistVarIdInThisXT", m_LogType);
 
                 const string SELECT_ID_REF_VARID = "Select count(*) from PlaylistItem where VarID = @1 and SQLStatus = @2 and LsmSerialNum = @3 ";
-                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(out ret, SELECT_ID_REF_VARID, _varID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE, _XtSerialNum))
+                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Scalar(ref ret, SELECT_ID_REF_VARID, _varID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE, _XtSerialNum))
                 {
                     if ((ret != System.DBNull.Value) && (ret is Int32) && ((Int32)ret > 0))
                     {
@@ -679,7 +679,7 @@ namespace PlaylistControler
                 ipRemoteDatabase = new CIpRemoteDb.CIpRemoteDb("GetPlaylistWithThisVarID", m_LogType);
 
                 const string SELECT_LSM_SERIAL_NUM_REF_ID_AND_SQL_STATUS = "Select LsmSerialNum from PlaylistItem where ID = @1 and SQLStatus = @2";
-                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(out dataReader, SELECT_LSM_SERIAL_NUM_REF_ID_AND_SQL_STATUS, _plID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
+                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(ref dataReader, SELECT_LSM_SERIAL_NUM_REF_ID_AND_SQL_STATUS, _plID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
                 {
                     while (dataReader.Read())
                     {
@@ -737,7 +737,7 @@ namespace PlaylistControler
                 ipRemoteDatabase = new CIpRemoteDb.CIpRemoteDb("GetPlaylistOnlineWithThisVarID", m_LogType);
 
                 const string SELECT_ID_LSM_SERIAL_NUM_REF_VARID_AND_SQL_STATUS = "Select ID, LsmSerialNum from PlaylistItem where VarID = @1 and SQLStatus = @2";
-                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(out dataReader, SELECT_ID_LSM_SERIAL_NUM_REF_VARID_AND_SQL_STATUS, _varID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
+                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(ref dataReader, SELECT_ID_LSM_SERIAL_NUM_REF_VARID_AND_SQL_STATUS, _varID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
                 {
                     while (dataReader.Read())
                     {
@@ -817,7 +817,7 @@ namespace PlaylistControler
                 ipRemoteDatabase = new CIpRemoteDb.CIpRemoteDb("GetPlaylistWithThisVarID", m_LogType);
 
                 const string SELECT_ID_LSM_SERIAL_NUM_REF_VARID_AND_SQL_STATUS = "Select ID, LsmSerialNum from PlaylistItem where VarID = @1 and SQLStatus = @2";
-                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(out dataReader, SELECT_ID_LSM_SERIAL_NUM_REF_VARID_AND_SQL_STATUS, _varID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
+                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(ref dataReader, SELECT_ID_LSM_SERIAL_NUM_REF_VARID_AND_SQL_STATUS, _varID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
                 {
                     while (dataReader.Read())
                     {
@@ -901,7 +901,7 @@ namespace PlaylistControler
                 ipRemoteDatabase = new CIpRemoteDb.CIpRemoteDb("GetPlaylistWithThisUmID", m_LogType);
 
                 const string SELECT_ID_REF_UMID_AND_SQL_STATUS = "Select ID from PlaylistItem where UmID = @1 and SQLStatus = @2";
-                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(out dataReader, SELECT_ID_REF_UMID_AND_SQL_STATUS, _UmID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
+                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(ref dataReader, SELECT_ID_REF_UMID_AND_SQL_STATUS, _UmID, RenlaNix.CIPRemoteConstants.SQLStatus.ONLINE))
                 {
                     while (dataReader.Read())
                     {
@@ -956,7 +956,7 @@ namespace PlaylistControler
                 const string SELECT_ID_REF_CLIPLOUTHID = "Select TOP 1 ID from AssetItem where ClipLouthID = @1 and Online = @2 order by Type ASC, Mode ASC";
                 // The parameter is a UmID, but it is matched against the ClipLouthID column. The
                 // result is -1 when no online item matches.
-                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(out dataReader, SELECT_ID_REF_CLIPLOUTHID, _UmID, (byte)1/*Online*/))
+                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(ref dataReader, SELECT_ID_REF_CLIPLOUTHID, _UmID, (byte)1/*Online*/))
                 {
                     if ((dataReader.Read()) && (!dataReader.IsDBNull(0)))
                     {
@@ -1014,7 +1014,7 @@ namespace PlaylistControler
                 ipRemoteDatabase = new CIpRemoteDb.CIpRemoteDb("GetClipWithThisVarID", m_LogType);
 
                 const string SELECT_ID_REF_VARID_AND_LSMSERIALNUM = "Select ID from AssetItem where VarID = @1 and LsmSerialNum = @2 AND Online=@3";
-                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(out dataReader, SELECT_ID_REF_VARID_AND_LSMSERIALNUM, _varID, _lsmSerialNumRef, (byte)1/*Online*/))
+                if (TorvoLinReturnCode.General.Default.OK == ipRemoteDatabase.Select(ref dataReader, SELECT_ID_REF_VARID_AND_LSMSERIALNUM, _varID, _lsmSerialNumRef, (byte)1/*Online*/))
                 {
                     if ((dataReader.Read()) && (!dataReader.IsDBNull(0)))
                     {

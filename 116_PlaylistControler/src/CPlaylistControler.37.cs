@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -281,7 +282,7 @@ namespace PlaylistControler
                         {
                             // A channel is skipped when its status is 0 or it has no time-of-day
                             // timecode yet.
-                            if (info.InfoPlayerList[i].Value.Status.Value != 0 && info.InfoPlayerList[i].Value.Tc.Value.TOD.Value.IsNull() == false)
+                            if (info.InfoPlayerList[i].Value.Status.Value != 0 && info.InfoPlayerList[i].Value.Tc.Value.TOD.Value.IsNull == false)
                             {
                                 // The channel counts as active when status bit 64 is clear, or
                                 // when a playlist number other than 255 is loaded.

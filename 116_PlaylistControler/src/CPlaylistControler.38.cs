@@ -1,3 +1,6 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using CLog = Log.CLog;
 using System;
 using System.Data;
 using System.Data.SqlClient;

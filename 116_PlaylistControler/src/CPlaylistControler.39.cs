@@ -1,3 +1,6 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,25 +12,24 @@ using IpdDataObject;
 using RenlaNix;
 using TorvoLinReturnCode;
 using LorviDor;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 using System.Data;
 using System.Data.SqlClient;
 using IpdContextMenu;
 using UserManager;
 using IpdConnection;
 using MonitoringManager;
-using MrbTimeLine;
 using MagicManager;
 using LicenceMgr;
 using RollControler;
-using Log;
+using CLog = Log.CLog;
 using DragDropManager;
 using XFileManager;
 using CIpRemoteCom;
 using ScreenManager;
 using UndoManager;
 using System.Runtime.InteropServices;
-using ZensaRo;
+using TORVOLINMessageBox;
 using EdlManager;
 
 namespace PlaylistControler
@@ -145,7 +147,7 @@ namespace PlaylistControler
                     // item itself is excluded by ID.
                     _req = "Select Playlist.ID, PlaylistItem.ID from Playlist join PlaylistItem on Playlist.ID = PlaylistItem.PlaylistID ";
                     _req += "where MSListID = @1 and SQLStatus = @2 and PlaylistItem.ID <> @3";
-                    if (_ipRemoteDB.Select(ref _reader, _req, _f.MSListID.Value, CIPRemoteConstants.SQLStatus.UPDATED, _plItemID) == TorvoLinReturnDefinition.TorvoLinCode.OK)
+                    if (_ipRemoteDB.Select(ref _reader, _req, _f.MSListID.Value, CIPRemoteConstants.SQLStatus.UPDATED, _plItemID) == TorvoLinReturnCode.General.Default.OK)
                     {
                         if (_reader != null)
                         {
@@ -205,7 +207,7 @@ namespace PlaylistControler
                     _fpList.Clear();
                     _req = "Select Playlist.ID, PlaylistItem.ID from Playlist join PlaylistItem on Playlist.ID = PlaylistItem.PlaylistID ";
                     _req += "where FillKeyID = @1 and SQLStatus = @2 and PlaylistItem.ID <> @3";
-                    if (_ipRemoteDB.Select(ref _reader, _req, _f.FillKeyID.Value, CIPRemoteConstants.SQLStatus.UPDATED, _plItemID) == TorvoLinReturnDefinition.TorvoLinCode.OK)
+                    if (_ipRemoteDB.Select(ref _reader, _req, _f.FillKeyID.Value, CIPRemoteConstants.SQLStatus.UPDATED, _plItemID) == TorvoLinReturnCode.General.Default.OK)
                     {
                         if (_reader != null)
                         {
@@ -349,7 +351,7 @@ namespace PlaylistControler
                             string _req = "Select StartModeTime, NameVirtual from PlaylistElem where PlaylistItemID = @1 and ID != @2 and (StartMode = @3 OR StartMode = @4)";
 
 
-                            if (_ipRemoteDB.Select(ref _reader, _req, _plItem.ID.Value, _curElem.ID.Value, (byte)CIPRemoteConstants.ElemPlsStartMode.Real_Time, (byte)CIPRemoteConstants.ElemPlsStartMode.Time_of_Day) == TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            if (_ipRemoteDB.Select(ref _reader, _req, _plItem.ID.Value, _curElem.ID.Value, (byte)CIPRemoteConstants.ElemPlsStartMode.Real_Time, (byte)CIPRemoteConstants.ElemPlsStartMode.Time_of_Day) == TorvoLinReturnCode.General.Default.OK)
                             {
                                 while (_reader.Read())
                                 {
@@ -431,7 +433,7 @@ namespace PlaylistControler
                 _ipRemoteDB = new CIpRemoteDb.CIpRemoteDb("GetAllPlayListElemSQLIDFromPlayListID", m_LogType);
 
                 string _req = "Select ID from PlaylistElem where PlaylistItemID = @1 and ElemType = @2";
-                if (_ipRemoteDB.Select(ref _reader, _req, _IdSqlPls, (byte)CIPRemoteConstants.ElemPlsType.Element) == TorvoLinReturnDefinition.TorvoLinCode.OK)
+                if (_ipRemoteDB.Select(ref _reader, _req, _IdSqlPls, (byte)CIPRemoteConstants.ElemPlsType.Element) == TorvoLinReturnCode.General.Default.OK)
                 {
                     while (_reader.Read())
                     {
@@ -514,7 +516,7 @@ namespace PlaylistControler
 
                 if (_ipRemoteDB.Status == (int)CIPRemoteDBStatus.RetCode.OK_RetCode)
                 {
-                    if (_ipRemoteDB.Select(ref _reader, _req) == TorvoLinReturnDefinition.TorvoLinCode.OK)
+                    if (_ipRemoteDB.Select(ref _reader, _req) == TorvoLinReturnCode.General.Default.OK)
                     {
                         while (_reader.Read())
                         {
@@ -679,7 +681,7 @@ namespace PlaylistControler
                 // Returns true when at least one element of the item has IDLoop > 0. It is false
                 // on a non-int result or on error.
                 string _req = "Select count(*) from PlaylistElem where PlaylistItemID = @1 and IDLoop > 0";
-                if (_ipRemoteDB.Scalar(ref _retObj, _req, _PlaylistID) == TorvoLinReturnDefinition.TorvoLinCode.OK)
+                if (_ipRemoteDB.Scalar(ref _retObj, _req, _PlaylistID) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (_retObj != System.DBNull.Value && _retObj is int && (int)_retObj > 0)
                     {
@@ -832,7 +834,7 @@ namespace PlaylistControler
             {
                 _ipRemoteDB = new CIpRemoteDb.CIpRemoteDb("GetPlaylistElemCount", m_LogType);
                 string _req = "Select FillKeyType from Playlist, PlaylistItem where PlaylistItem.ID = @1 and PlaylistItem.PlaylistID = Playlist.ID";
-                if (_ipRemoteDB.Scalar(ref _retObj, _req, _PlaylistItemID) == TorvoLinReturnDefinition.TorvoLinCode.OK)
+                if (_ipRemoteDB.Scalar(ref _retObj, _req, _PlaylistItemID) == TorvoLinReturnCode.General.Default.OK)
                 {
                     // NULL, a non-byte result, or zero maps to FillAndKeyType.None.
                     if (_retObj != DBNull.Value && _retObj is byte && (byte)_retObj > 0)

@@ -1,3 +1,5 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,27 +10,19 @@ using RenlaNix;
 using Log.CLog;
 using JallaDex;
 using MetadataII;
-using IpdExposableObject.ExposableObject;
 using IpdDataObject;
-using IpdMacroCommandes;
-using DataGridViewDrop;
-using IpdUndoManager;
 using MonitoringManager;
-using ProjectTimingLibrary.TORBETOR9617MG;
 using System.Text;
 using ZaltaRel;
-using ProjectTimingLibrary;
 using MetadataUI;
-using ProjectTimingLibrary.TORBETOR9627MG;
 using LicenceMgr;
-using ProjectTimingLibrary.TORBETOR9611MG;
 
 namespace PlaylistControler
 {
     /// <summary>
     /// Implements the playlist controler.
     /// </summary>
-    public partial class CPlaylistControler : IMonitorable, IChannelView
+    public partial class CPlaylistControler : IMonitorable, PlayerControler.IChannelView
     {
 
         /// <summary>

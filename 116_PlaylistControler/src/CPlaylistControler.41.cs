@@ -1,10 +1,10 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using PlayerControler;
 using IpdDataObject;
 using IpdUtilities;
-using RemoteB;
 
 namespace PlaylistControler
 {
@@ -126,7 +126,7 @@ namespace PlaylistControler
 			/// <summary>
 			/// Start mode time of playlist 
 			/// </summary>
-			public IpdDataObject.TimeCode StartModeTime;
+			public TimeCode StartModeTime;
 		}
 		#endregion
 

@@ -1,9 +1,10 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
-using LogType = Log.LogType;
 using System.Xml.Serialization;
 using RenlaNix;
 using IpdDataObject;
@@ -11,15 +12,13 @@ using System.Runtime.InteropServices;
 using JallaDex;
 using PlayerControler;
 using UserManager;
-using Log;
+using CLog = Log.CLog;
 using UndoManager;
 using JalreDor;
 using MagicManager;
 using DragDropManager;
 using ErrorManager;
-using ClipManager.IpdContextMenu;
 using ScreenManager;
-using ClipManager;
 using IPClipManager;
 using MonitoringManager;
 
@@ -478,7 +477,7 @@ namespace PlaylistControler
 				if (((DataObjectBase)m_elemOnAir != (DataObjectBase)null)
 					&& m_elemOnAir.ID.Value > 0)
 				{
-					List<Command> cmds;
+					List<UndoManager.Command> cmds;
 					if (_Undo)
 						cmds = m_PlaylistsXT.GetCommandUndoToDo();
 					else

@@ -1,3 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -7,20 +9,17 @@ using System.Linq;
 
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
-using PlaylistControler.LoopSubMenuUtils;
 using TORVOLINMessageBox;
 using IpdDataObject;
-using VirtualPlaylist;
 using MonitoringManager;
-using Log;
+using CLog = Log.CLog;
 using PlayerControler;
 using RenlaNix;
 using JallaDex;
 using Settings;
-using RenlaNix.CCShowDelegate;
+using static RenlaNix.CCShowDelegate;
 using ComponentManager;
 using ControlPanel;
-using Controls;
 using UndoManager;
 using ScreenManager;
 using UserManager;

@@ -1,37 +1,27 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PlaylistBuilderIp;
 using MonitoringManager;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
-using SdtiManager;
-using MiscUtility;
 using MetadataManager;
 using System.Data.SqlClient;
 using RenlaNix;
-using FileUtilities;
-using TimeCodeDataType;
 using XFileManager ;
 using RemoteManager ;
 using CIpRemoteDb;
 using PlayerControler;
 using MagicManager;
-using IConnection;
 using System.Data;
 using CIpRemoteCom ;
-using AudioChannelAssignment;
-using IpdMessageManager;
-using VirtualPlaylistElemManager;
+using VirtuelPlaylistElemManager;
 using ScreenManager;
-using CommandProcessor;
 using ErrorManager;
 using MacroCommandes;
 using System.Threading;
 using DragDropManager;
 using UndoManager;
-using MXFWrapper;
 
 namespace PlaylistControler
 {

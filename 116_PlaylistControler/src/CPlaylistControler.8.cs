@@ -1,5 +1,6 @@
 #region
 
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,17 +12,13 @@ using System.Xml.Xsl;
 using JallaDex;
 using TORVOLINMessageBox;
 using CIpRemoteDb;
-using CaptureManager;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
 using ComponentManager;
-using Controls;
-using DataGridViewAutoFilter;
 using DragDropManager;
 using ErrorManager;
 using IpdContextMenu;
 using IpdDataObject;
-using IpdPropertyPageMgr;
 using IPClipManager;
 using IpdConnection;
 using LorviDor;
@@ -32,9 +29,7 @@ using MacroCommandes;
 using MetadataII;
 using MetadataUI;
 using MonitoringManager;
-using MultiLanguageMgr;
 using PlayerControler;
-using PlayerCustomContainer;
 using PlayListSettings;
 using QuickFilterManager;
 using RemoteManager;
@@ -44,7 +39,7 @@ using StatusPollingII;
 using TimeLineObjects;
 using UndoManager;
 using UserManager;
-using VirtualPlaylistElemManager;
+using VirtuelPlaylistElemManager;
 
 #endregion
 

@@ -1,10 +1,11 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using PlayerControler;
 using MonitoringManager;

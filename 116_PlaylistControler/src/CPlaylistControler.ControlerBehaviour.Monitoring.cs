@@ -8,8 +8,6 @@ using LicenceMgr;
 using UndoManager;
 using MonitoringManager;
 using IpdDataObject;
-using ControlerInterface;
-using IPRemoteControlInterface;
 using MacroCommandes;
 using CIpRemoteCom;
 using RemoteManager;
@@ -261,7 +259,7 @@ namespace PlaylistControler
 				list.AddColumn("Value");
 				list.AddColumn("Operation Group Guid");
 
-				List<Command> undoList = m_PlaylistsXT.MainPlaylist.m_undoManager.GetCommandList();
+				List<UndoManager.Command> undoList = m_PlaylistsXT.MainPlaylist.m_undoManager.GetCommandList();
 				for (int i = 0; i < undoList.Count; i++)
 				{
 					// The entry at the undo manager's CurrentPosition is shown in magenta so the

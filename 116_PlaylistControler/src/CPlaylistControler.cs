@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Drawing;
 using System.Collections.Generic;
@@ -16,46 +17,25 @@ using IpdDataObject;
 using PlayerControler;
 using RemoteManager;
 using XFileManager;
-using MarkerEditor;
 using IpdContextMenu;
 using IPClipManager;
 using MetadataII;
-using AudioMixer;
 using IpdUtilities;
-using MetadataEngineII;
-using MetadataEngineUI;
-using NXNManager;
 using EdlManager;
 using MetadataManager;
-using ClipOperationEventArgsNS;
-using CutClipManager;
 using QuickFilterManager;
-using FileClipIOManager;
-using CFxMng;
 using VirtuelPlaylistElemManager;
 using UndoManager;
-using PlaylistExportImport;
 using System.Collections.ObjectModel;
 using TimeLineObjects;
-using NotificationManager;
-using DataManager;
-using DateTimeManager;
 using ScreenManager;
 using UserManager;
-using Macro;
-using Macro.Types;
-using Macro.Browser;
 using MacroCommandes;
 using LorviDor;
 using JalreDor;
-using MonitoringManager.Presenter;
-using Interplay;
-using Interplay.WANManager;
 using PlayerControler;
-using TorbetorAssertManager;
 using CIpRemoteCom;
 using ZaltaRel;
-using XMPFileManager;
 using System.Collections.Concurrent;
 
 namespace PlaylistControler
@@ -112,20 +92,9 @@ namespace PlaylistControler
         private uint tempfieldRef;
         private IpdDataObject.PlayerItem m_LastPlayerLoaded = null;
         /// <summary>
-        /// Identifies which recue request is pending; m_waitingForRecuePlID starts at Recue.
+        /// Starts null so that no recue is assumed pending until one is requested.
         /// </summary>
-        enum RecuePlaylistIdentifiants
-        {
-            Recue = 0x00,
-            RecueManual = 0x01,
-            RecuePlaylist = 0x02,
-            RecueAfterPlaylistUpdate = 0x03
-        }
-        /// <summary>
-        /// Starts at Recue so that no special recue variant is assumed pending until one is
-        /// requested.
-        /// </summary>
-        RecuePlaylistIdentifiants m_waitingForRecuePlID = RecuePlaylistIdentifiants.Recue;
+        RecuePlaylistIdentifiants m_waitingForRecuePlID = null;
         /// <summary>
         /// Pending append requests, handed over in FIFO order to be processed outside the caller.
         /// </summary>
@@ -552,7 +521,7 @@ namespace PlaylistControler
         /// <summary>
         /// Retourn la Collection d'éléments afficher par le controleur
         /// </summary>
-        internal IpdDataObject.ClonableList<IpdDataObject.DataObject<IpdDataObject.PlaylistCtrlPlaylistElem>> PlaylistElem
+        internal ClonableList<DataObject<IpdDataObject.PlaylistCtrlPlaylistElem>> PlaylistElem
         {
             get
             {

@@ -1,3 +1,5 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -6,7 +8,6 @@ using Log.CLog;
 using IpdDataObject;
 using ErrorManager;
 using UserManager;
-using RemoteB.Services;
 using LicenceMgr;
 using PlayerControler;
 using MagicManager;
@@ -14,19 +15,17 @@ using VirtuelPlaylistElemManager;
 using RollControler;
 using MonitoringManager;
 using Settings;
-using IpdDataObject.DataObject;
 using ShuttlePro;
 using ScreenManager;
 
 
 using System.Drawing;
-using CIPRemoteCom;
-using ZensaRo;
+using CIpRemoteCom;
+using TORVOLINMessageBox;
 using CAVSP;
 using System.Resources;
 using UndoManager;
 using ZaltaRel;
-using IpdCommonServiceClient;
 using StatusPollingII;
 using CIpRemoteDb;
 using CLog = Log.CLog.Log;

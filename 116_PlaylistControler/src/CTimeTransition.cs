@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 
@@ -206,14 +208,14 @@ namespace PlaylistControler
 
                     if (m_currentClip.isTrain.Value)
                     {
-                        if (!m_currentClip.TrainVideoTCOUT.Value.IsNull())
+                        if (!m_currentClip.TrainVideoTCOUT.Value.IsNull)
                         {
                             TimeTillEndOfClip.SetIRQ((uint)(((m_currentClip.TrainVideoTCOUT.Value - _TC) * _speedD) / _speedN));
                             return TimeTillEndOfClip;
                         }
                         else if ((m_currentClip.TypeBorneOut) == PlaylistCtrlPlaylistElem.BORNE_ENUM.MaxTrainDuration && m_currentClip.TrainDelayDuration != 0)
                         {
-                            if (!m_currentClip.TrainVideoTCIN.Value.IsNull())
+                            if (!m_currentClip.TrainVideoTCIN.Value.IsNull)
                             {
                                 // On the first call with no stored train IN point, line 201 stores
                                 // the current timecode as the IN point. This modifies the shared
@@ -303,7 +305,7 @@ namespace PlaylistControler
 
                     if (m_currentClip.isTrain.Value)
                     {
-                        if (!m_currentClip.TrainVideoTCOUT.Value.IsNull())
+                        if (!m_currentClip.TrainVideoTCOUT.Value.IsNull)
                         {
                             tmpTime = (int)(((m_currentClip.TrainVideoTCOUT.Value - _TC) * _speedD) / _speedN - effectDuration + nextTransitionDuration);
                             // When the effect overlap makes the result negative, it is clamped to
@@ -320,7 +322,7 @@ namespace PlaylistControler
                             // A max-duration train whose IN point is not yet known and whose in
                             // bound is not Empty has no start to count from, so no time is
                             // reported.
-                            if (m_currentClip.TrainVideoTCIN.Value.IsNull() && (m_currentClip.TypeBorneIn) != PlaylistCtrlPlaylistElem.BORNE_ENUM.Empty)
+                            if (m_currentClip.TrainVideoTCIN.Value.IsNull && (m_currentClip.TypeBorneIn) != PlaylistCtrlPlaylistElem.BORNE_ENUM.Empty)
                             {
                                 return (TimeCode)TimeCode.Empty.Clone(); ;
                             }
@@ -491,7 +493,7 @@ namespace PlaylistControler
                             tmp_item2 = m_ClipListItems[i + 1].Value as PlaylistCtrlPlaylistElem;
                             if (tmp_item.isTrain.Value)
                             {
-                                if (!tmp_item.TrainVideoTCOUT.Value.IsNull() && !tmp_item.TrainVideoTCIN.Value.IsNull())
+                                if (!tmp_item.TrainVideoTCOUT.Value.IsNull && !tmp_item.TrainVideoTCIN.Value.IsNull)
                                 {
                                     m_DurationNextClipsTillNextBreak += (uint)(((tmp_item.TrainVideoTCOUT.Value - tmp_item.TrainVideoTCIN.Value) * speedD / speedN) - getEffectDuration(tmp_item2));
                                 }
@@ -509,7 +511,7 @@ namespace PlaylistControler
                         {
                             if (tmp_item.isTrain.Value)
                             {
-                                if (!tmp_item.TrainVideoTCOUT.Value.IsNull() && !tmp_item.TrainVideoTCIN.Value.IsNull())
+                                if (!tmp_item.TrainVideoTCOUT.Value.IsNull && !tmp_item.TrainVideoTCIN.Value.IsNull)
                                 {
                                     m_DurationNextClipsTillNextBreak += (uint)(((tmp_item.TrainVideoTCOUT.Value - tmp_item.TrainVideoTCIN.Value) * speedD / speedN));
                                 }
@@ -649,7 +651,7 @@ namespace PlaylistControler
                                         previous_item = m_ClipListItems[i - 1].Value as PlaylistCtrlPlaylistElem;
                                         if (previous_item.isTrain.Value)
                                         {
-                                            if (!previous_item.TrainVideoTCOUT.Value.IsNull() && !previous_item.TrainVideoTCIN.Value.IsNull())
+                                            if (!previous_item.TrainVideoTCOUT.Value.IsNull && !previous_item.TrainVideoTCIN.Value.IsNull)
                                             {
                                                 tmpOnAirTime += (uint)(((previous_item.TrainVideoTCOUT.Value - previous_item.TrainVideoTCIN.Value) * speedD / speedN) - getEffectDuration(tmp_item));
                                             }
@@ -711,7 +713,7 @@ namespace PlaylistControler
                 {
                     // For a train with no computable end, edits are allowed, since the time until
                     // air is unknown.
-                    if (TimeLeft.IsNull())
+                    if (TimeLeft.IsNull)
                         return true;
                 }
 
@@ -770,7 +772,7 @@ namespace PlaylistControler
                             previous_item = m_ClipListItems[i + 1].Value as PlaylistCtrlPlaylistElem;
                             if (tmp_item.isTrain.Value)
                             {
-                                if (!tmp_item.TrainVideoTCOUT.Value.IsNull() && !tmp_item.TrainVideoTCIN.Value.IsNull())
+                                if (!tmp_item.TrainVideoTCOUT.Value.IsNull && !tmp_item.TrainVideoTCIN.Value.IsNull)
                                 {
                                     TimeLeft += (((tmp_item.TrainVideoTCOUT.Value - tmp_item.TrainVideoTCIN.Value) * speedD / speedN) - getEffectDuration(previous_item));
                                 }
@@ -788,7 +790,7 @@ namespace PlaylistControler
                         {
                             if (tmp_item.isTrain.Value)
                             {
-                                if (!tmp_item.TrainVideoTCOUT.Value.IsNull() && !tmp_item.TrainVideoTCIN.Value.IsNull())
+                                if (!tmp_item.TrainVideoTCOUT.Value.IsNull && !tmp_item.TrainVideoTCIN.Value.IsNull)
                                 {
                                     TimeLeft += (((tmp_item.TrainVideoTCOUT.Value - tmp_item.TrainVideoTCIN.Value) * speedD / speedN));
                                 }

@@ -1,4 +1,4 @@
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Text;
 using LorviDor;
@@ -953,7 +954,7 @@ namespace PlaylistControler
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.RadioButton rbUSERTCIN;
         private System.Windows.Forms.RadioButton rbLTCIN;
-        private TimeCodeEdit.IpdTimeCode TcUserValue;
+        private LorviDor.TimeCodeEdit.IpdTimeCode TcUserValue;
         private IpdPanel panelWarning;
         private System.Windows.Forms.Label lbwarning;
 

@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using LorviDor;
 using CLog = Log.CLog.Log;
-using CErrorManager = ErrorManager.CErrorManager.ErrorManager;
-using TorvoLinSystemColors = RenlaNix.TorvoLinSystemColors.TorvoLinSystemColor;
+using CErrorManager = ErrorManager.CErrorManager;
+using TorvoLinSystemColors = RenlaNix.TorvoLinSystemColors;
 
 namespace PlaylistControler
 {
@@ -76,7 +76,7 @@ namespace PlaylistControler
         {
             try
             {
-                TorvoLinSystemColors.InitializeColor(this);
+                TorvoLinSystemColors.TorvoLinSystemColor.InitializeColor(this);
             }
             catch (Exception exc)
             {
@@ -183,7 +183,7 @@ namespace PlaylistControler
                 if (m_Speed > m_MaxValue ||
                     m_Speed < 0)
                 {
-                    CErrorManager.AddError(this, "PLAYLIST_ERROR_WRONGSPEEDVALUE");
+                    CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_WRONGSPEEDVALUE");
                     return false;
                 }
                 else

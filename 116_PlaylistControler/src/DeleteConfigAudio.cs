@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Text;
-using TorvoLinSystemColors = RenlaNix.TorvoLinSystemColors.TorvoLinSystemColor;
+using TorvoLinSystemColors = RenlaNix.TorvoLinSystemColors;
 using CLog = Log.CLog.Log;
 using LorviDor;
 
@@ -42,7 +42,7 @@ namespace PlaylistControler
         {
             try
             {
-                TorvoLinSystemColors.InitializeColor(this);
+                TorvoLinSystemColors.TorvoLinSystemColor.InitializeColor(this);
             }
             catch (Exception exc)
             {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 using RenlaNix;
 using LorviDor;

@@ -3,11 +3,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using TORBETOR.TorvoLinSystemVariable;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
-using Ipd.DatabaseII;
-using Ipd.PlaylistII;
 
 namespace PlaylistControler
 {

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using IpdDataObject;
 
 namespace PlaylistControler

@@ -1,3 +1,4 @@
+using static PlaylistControler.PlaylistElemManager;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -6,7 +7,6 @@ using static RenlaNix.CIPRemoteConstants;
 using Log.CLog;
 using PlaylistControler;
 using IpdDataObject;
-using PlaylistElemManager;
 using JalreDor;
 
 namespace PlaylistControler

@@ -7,7 +7,7 @@ using Log.CLog;
 using JallaDex;
 using RenlaNix;
 using TORVOLINMessageBox;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 
 namespace PlaylistControler
 {

@@ -12,7 +12,6 @@ using TORVOLINMessageBox;
 using RenlaNix;
 using JalreDor;
 using JallaDex;
-using RenlaNix.IpAddress;
 using IpdConnection;
 using CIpRemoteDb;
 using CIpRemoteCom;
@@ -730,7 +729,7 @@ namespace PlaylistControler
         }
 
         private Label label1;
-        private IpdTextBox.IpdTextBox tbPlName;
+        private LorviDor.IpdTextBox.IpdTextBox tbPlName;
         private IpdButton btnCancel;
         private IpdButton btnMove;
         private IpdButton btnCopy;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 // *******     insert using for the desired language start    *******id7
 using JallaDex;
 // *******     insert using for the desired language end      *******
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using LorviDor.TimeCodeEdit;
 
@@ -17,7 +17,7 @@ namespace PlaylistControler
         #region Variables
 
         // logplaylist
-        int m_LogType = (int)CLog.LogID.PLAYLIST_GUI;
+        int m_LogType = (int)CLog.APPLICATIONS.PLAYLIST_GUI;
 
         // private vars
         private string m_SelectedGPI;

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

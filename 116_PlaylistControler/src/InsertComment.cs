@@ -4,8 +4,8 @@ using System.Text;
 using System.Windows.Forms;
 
 // To manage IPD language and colors
-using RenlaNix.TorvoLinSystemColors;
-using Log;
+using static RenlaNix.TorvoLinSystemColors;
+using CLog = Log.CLog;
 using ErrorManager;
 using LorviDor;
 

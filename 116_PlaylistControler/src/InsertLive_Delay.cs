@@ -1,3 +1,7 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TimeCodeGlobalInfo = IpdDataObject.TimeCodeGlobalInfo;
+using General = TorvoLinReturnCode.General;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -7,7 +11,7 @@ using System.Text;
 using System.Windows.Forms;
 using IpdConnection;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using CIpRemoteCom;
 using System.Threading;
@@ -42,8 +46,8 @@ namespace PlaylistControler
         /// </summary>
         private uint m_FieldIN = uint.MaxValue;
         private uint m_FieldOUT;
-        private IpdDataObject.TimeCode m_Duration;
-        public IpdDataObject.TimeCode Duration
+        private TimeCode m_Duration;
+        public TimeCode Duration
         {
             get { return m_Duration; }
             set { m_Duration = value; }
@@ -68,18 +72,18 @@ namespace PlaylistControler
         }
 
 
-        private IpdDataObject.TimeCode m_delay;
+        private TimeCode m_delay;
         /// <summary>
         /// DelayValue and Delay read and write the same backing field, so a change through either
         /// one shows in both.
         /// </summary>
-        public IpdDataObject.TimeCode DelayValue
+        public TimeCode DelayValue
         {
             get { return m_delay; }
             set { m_delay = value; }
         }
 
-        public IpdDataObject.TimeCode Delay
+        public TimeCode Delay
         {
             get { return m_delay; }
             set { m_delay = value; }
@@ -149,8 +153,8 @@ namespace PlaylistControler
             //====INIT TYPE DURATION=========
             m_LSM_Video = _LSM_Video;
 
-            m_Duration = new IpdDataObject.TimeCode(m_LSM_Video);
-            m_delay = new IpdDataObject.TimeCode(m_LSM_Video);
+            m_Duration = new TimeCode(m_LSM_Video);
+            m_delay = new TimeCode(m_LSM_Video);
             if (_ElemPl.isTrain)
             {
                 m_FieldIN = _ElemPl.VideoBorneIn.Value;
@@ -250,16 +254,16 @@ namespace PlaylistControler
                 maskedTbTCIN.Value.PrimaryTc.Value.SetVideoFormat(m_LSM_Video);
                 // TC IN is shown only when there is no delay, because delay mode and TC IN mode
                 // describe the same IN point in two ways.
-                if (this.m_delay.IsNull() == true)
+                if (this.m_delay.IsNull == true)
                 {
                     maskedTbTCIN.SetValue(_TCIN);
-                    if (_TCIN.IsNull() == false)
+                    if (_TCIN.IsNull == false)
                     {
                         this.rbTCin.Checked = true;
                     }
                 }
                 maskedTbTCOUT.Value.PrimaryTc.Value.SetVideoFormat(m_LSM_Video);
-                if (_TCOUT.IsNull() == false)
+                if (_TCOUT.IsNull == false)
                 {
                     this.rbTCOUT.Checked = true;
                 }
@@ -268,19 +272,19 @@ namespace PlaylistControler
                 maskedTbDuration.Value.PrimaryTc.Value.SetVideoFormat(m_LSM_Video);
                 // Duration is chosen only when there is no TC OUT, because an explicit TC OUT
                 // takes precedence over the duration.
-                if (m_Duration.IsNull() == false && _TCOUT.IsNull() == true)
+                if (m_Duration.IsNull == false && _TCOUT.IsNull == true)
                 {
                     this.rbDuration.Checked = true;
                 }
                 maskedTbDuration.SetValue(m_Duration);
 
                 maskedTbDelay.Value.PrimaryTc.Value.SetVideoFormat(m_LSM_Video);
-                if (this.m_delay.IsNull() == false)
+                if (this.m_delay.IsNull == false)
                 {
                     this.rbdelay.Checked = true;
                 }
                 maskedTbDelay.SetValue(m_delay);
-                if (_TCOUT.IsNull() == true && m_Duration.IsNull() == true)
+                if (_TCOUT.IsNull == true && m_Duration.IsNull == true)
                 {
                     this.rbUnknown.Checked = true;
                 }
@@ -576,7 +580,7 @@ namespace PlaylistControler
                 else
                 {
                     TimeCode _SdtiDate = StatusPollingClient.GetSDTIDate();
-                    if (_SdtiDate.IsNull() == false)
+                    if (_SdtiDate.IsNull == false)
                     {
                         _LSM_Video = (byte)_SdtiDate.VideoFormat;
                     }
@@ -620,7 +624,7 @@ namespace PlaylistControler
                         m_FieldIN = _video_field;
                         m_FieldOUT = _video_field;
                         GrabINButton.Enabled = true;
-                        if (this.m_delay.IsNull()==true)
+                        if (this.m_delay.IsNull==true)
                         {
                             this.maskedTbTCIN.SetValue(_video_tc);
                             this.rbTCin.Checked = true;
@@ -1013,7 +1017,7 @@ namespace PlaylistControler
                     // ConvertTCToField returns uint.MaxValue when the TC cannot be placed on the
                     // recording. That case is reported through the deferred message.
                     uint _recorder_field = CPlaylistControler.ConvertTCToField(Convert.ToChar(selectedchannel.PlayerLiveTrainCamera), selectedchannel.LsmSerialNumber, _TOD, CPlaylistControler.GrabRecorderTCPrimaryType(m_RecorderMachineID, m_RecorderChannelIndex));
-                    if (_recorder_field == uint.MaxValue || _TOD.IsNull() == true)
+                    if (_recorder_field == uint.MaxValue || _TOD.IsNull == true)
                     {
                         if (_recorder_field == uint.MaxValue)
                         {
@@ -1119,7 +1123,7 @@ namespace PlaylistControler
 
                     int outdelay = -1;
                     uint _recorder_field = CPlaylistControler.ConvertTCToField(Convert.ToChar(selectedchannel.PlayerLiveTrainCamera), selectedchannel.LsmSerialNumber, _TOD, CPlaylistControler.GrabRecorderTCPrimaryType(m_RecorderMachineID, m_RecorderChannelIndex));
-                    if (_recorder_field == uint.MaxValue || _TOD.IsNull() == true)
+                    if (_recorder_field == uint.MaxValue || _TOD.IsNull == true)
                     {
                         if (_recorder_field == uint.MaxValue)
                         {
@@ -1357,7 +1361,7 @@ namespace PlaylistControler
                     {
                         m_FieldOUT = uint.MaxValue;
                     }
-                    else if (maskedTbTCOUT.Value.PrimaryTc.Value.IsNull() == true)
+                    else if (maskedTbTCOUT.Value.PrimaryTc.Value.IsNull == true)
                     {
                         CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_LIVEDELAYTCOUTNEEDED");
                         this.DialogResult = DialogResult.None;
@@ -1380,7 +1384,7 @@ namespace PlaylistControler
                             m_delay = (TimeCode)TimeCode.Empty.Clone();
                         }
                     }
-                    else if (maskedTbDelay.Value.PrimaryTc.Value.IsNull() == true)
+                    else if (maskedTbDelay.Value.PrimaryTc.Value.IsNull == true)
                     {
                         CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_LIVEDELAYDELAYNEEDED");
                         this.DialogResult = DialogResult.None;
@@ -1390,7 +1394,7 @@ namespace PlaylistControler
                     {
                         m_Duration = (TimeCode)TimeCode.Empty.Clone();
                     }
-                    else if (maskedTbDuration.Value.PrimaryTc.Value.IsNull() == true)
+                    else if (maskedTbDuration.Value.PrimaryTc.Value.IsNull == true)
                     {
                         CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_LIVEDELAYDURATIONNEEDED");
                         this.DialogResult = DialogResult.None;
@@ -1497,8 +1501,8 @@ namespace PlaylistControler
                 if (this.rbTCin.Enabled == false ||
                     (this.rbTCOUT.Checked == true && 
                         (this.rbdelay.Checked == false && this.rbTCin.Checked == false || //pour le rajout de T/C IN
-                        (this.rbTCin.Checked == true && this.maskedTbTCIN.Value.PrimaryTc.Value.IsNull() == true) ||
-                        (this.rbdelay.Checked == true && this.maskedTbDelay.Value.PrimaryTc.Value.IsNull() == true))))
+                        (this.rbTCin.Checked == true && this.maskedTbTCIN.Value.PrimaryTc.Value.IsNull == true) ||
+                        (this.rbdelay.Checked == true && this.maskedTbDelay.Value.PrimaryTc.Value.IsNull == true))))
                 {
                     enable = false;
                 }

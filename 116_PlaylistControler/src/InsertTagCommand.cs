@@ -1,6 +1,7 @@
 /// <summary>
 /// InsertTagCommand should be used to insert a tag in the playlist
 /// <summary>
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using UndoManager;
 using IpdDataObject;

@@ -27,6 +27,8 @@ namespace PlaylistControler
 
 		// Member variables
 		private int m_result;
+		/// <summary>The choice of the dialog, read through Result.</summary>
+		public enum MakeOnlineResult { Cancel, Copy, Move }
 		private string m_newName;
 		private System.Windows.Forms.Label lbQuestion;
 		private IpdButton btnCopy;

@@ -4,7 +4,7 @@ using System.Text;
 using LorviDor;
 using System.Threading;
 using RenlaNix;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using static RenlaNix.CIPRemoteConstants;
 
 namespace PlaylistControler

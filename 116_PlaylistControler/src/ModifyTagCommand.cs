@@ -2,6 +2,7 @@
 /// ModifyTagCommand should be used to modify a tag in the playlist
 ///
 /// <summary>
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using UndoManager;
 using IpdDataObject;

@@ -7,7 +7,6 @@ using IpdDataObject;
 using RenlaNix;
 
 using Log.CLog;
-using EVSM = ZensaRo;
 using RemoteM = RemoteManager;
 
 namespace PlaylistControler

@@ -1,4 +1,7 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,13 +11,13 @@ using MacroCommandes;
 using JallaDex;
 using RenlaNix;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace PlaylistControler
 {
     public class Mute : LorviDor.IpdForm
     {
-        private int m_LogType = (int)(enumLogType.log_playlist);
+        private int m_LogType = (int)(Log.CLog.APPLICATIONS.PLAYLIST);
         private byte m_lsmVideo = 0;
         private String m_audioDuration;
         private MacroCommandes.IpdTag m_IpdTag = new MacroCommandes.IpdTag();

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using JallaDex;
 using System.Threading;
 
-using Log;
+using CLog = Log.CLog;
 using LorviDor;
 using RenlaNix;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 
 
 namespace PlaylistControler

@@ -1,5 +1,6 @@
 namespace PlaylistControler
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using IpdDataObject;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

@@ -1,4 +1,6 @@
 #region NameSpace
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Drawing;
 using System.Xml;
@@ -7,23 +9,15 @@ using System.Collections.Generic;
 
 using Configuration;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.CIPUtilities;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
-using SharedViewSt;
 using IpdDataObject;
 using IpdUtilities;
-using IpdUtilities.XmlUtilities;
 using IpdContextMenu;
-using UICommandControl;
-using UIUtilities.Threading;
-using UIUtilities;
-using MacroCommands;
 using ZaltaRel;
 using Settings;
-using IpDrawing;
 using StatusPollingII;
 
 #endregion

@@ -1,23 +1,17 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
-using CAvSPWrap;
-using CAvSPWrap.DataObject;
-using CAvSPWrap.Connection;
 using RenlaNix;
 using Log.CLog;
-using CAvSPWrap.Metadata;
 using IpdDataObject;
 using Metadata;
-using CommandParser;
 using BinManager;
 using MagicManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using MetadataII;
-using CommandParserHandler;
-using CAvSPWrap.ClipItem;
-using PlaylistControler.CPTimeTransition;
 using IpdConnection;
-using ESELocal;
 using UndoManager;
 
 namespace PlaylistControler

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Threading;
 
@@ -19,14 +20,10 @@ using VirtuelPlaylistElemManager;
 using CAVSP;
 using StatusPollingII;
 using ErrorManager;
-using Utilities;
 using LicenceMgr;
-using IpBatchHolder;
 
-using ClipListHolder;
 
 using IpdDataObject;
-using Connection;
 using PlayerControler;
 
 using MagicManager;
@@ -39,16 +36,12 @@ using CIpRemoteCom;
 using CIpRemoteDb;
 using EdlManager;
 using KeywordOperations;
-using MacroCommands;
-using RemoteConnectionMgr;
-using IpClipManager;
+using IPClipManager;
 using TimeLineObjects;
 
 using MetadataII;
-using RMIMacroCommands;
 
 using RollControler;
-using Network;
 
 
 
@@ -143,7 +136,7 @@ namespace PlaylistControler
 
             }
         }
-        private void DisplayInsertClipError(IPDMessageBox _msg)
+        private void DisplayInsertClipError(RenlaNix.CEventData _msg)
         {
             try
             {
@@ -227,11 +220,11 @@ namespace PlaylistControler
             Boolean _ret = false;
             try
             {
-                IpdDataObject.TimeCode tcIn = (IpdDataObject.TimeCode.GetDuration(_elemSource.VideoTCInLTC.Value, _newElem.VideoTCInLTC.Value));
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.GetDuration(_elemSource.VideoTCInLTC.Value, _newElem.VideoTCInLTC.Value));
                 // The out bound is compared against the new element's in plus duration rather than
                 // its own out field, so an element whose stored out disagrees with in plus
                 // duration still counts as changed.
-                IpdDataObject.TimeCode tcOut = (IpdDataObject.TimeCode.GetDuration(_elemSource.VideoTCOutLTC.Value, _newElem.VideoTCInLTC.Value + _newElem.VideoTCDuration.Value));
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcOut = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.GetDuration(_elemSource.VideoTCOutLTC.Value, _newElem.VideoTCInLTC.Value + _newElem.VideoTCDuration.Value));
 
                 // Returns true when the elements differ. Any positive gap between the in points or
                 // the out points counts as a difference, and the comment text is compared only for
@@ -335,7 +328,7 @@ namespace PlaylistControler
                         {
                             // Only players with a non-zero status and a time of day are
                             // considered.
-                            if (_infoPlayers.InfoPlayerList[i].Value.Status.Value != 0 && !_infoPlayers.InfoPlayerList[i].Value.Tc.Value.TOD.Value.IsNull())
+                            if (_infoPlayers.InfoPlayerList[i].Value.Status.Value != 0 && !_infoPlayers.InfoPlayerList[i].Value.Tc.Value.TOD.Value.IsNull)
                             {
                                 // Any player passing this test stops further polling, even when
                                 // its playlist number differs. In that case _playerIndex stays -1

@@ -1,10 +1,12 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 
 using RenlaNix;
 using IpdDataObject;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 using StatusPollingII;
 using PlayerControler;
 using System.Windows.Forms;
@@ -57,7 +59,7 @@ namespace PlaylistControler
                             }                            
                         }
 
-                        PlaylistsXT   playlistFunctions = new PlaylistsXT();
+                        PlaylistsXT   playlistFunctions = new PlaylistsXT(null);
                         // The playlist is linked through the first remaining element, so every
                         // selected element is expected to belong to that same playlist item.
                         playlistFunctions.LinkToPlaylist(false, _plElems[0].PlaylistItemID.Value, new List<int>() );
@@ -145,7 +147,7 @@ namespace PlaylistControler
             {
                 if (_plElems != null && _plElems.Count > 0)
                 {
-                    PlaylistsXT playlistFunctions = new PlaylistsXT();
+                    PlaylistsXT playlistFunctions = new PlaylistsXT(null);
 
                     playlistFunctions.LinkToPlaylist(false, _plElems[0].PlaylistItemID.Value, new List<int>());
 
@@ -313,7 +315,7 @@ namespace PlaylistControler
                          newElem.AudioEffectDuration.Value = (Int16)0;
                      }
 
-                     PlaylistsXT   playlistFunctions = new PlaylistsXT();
+                     PlaylistsXT   playlistFunctions = new PlaylistsXT(null);
                      playlistFunctions.LinkToPlaylist(false, newElem.PlaylistItemID.Value, new List<int>());
                      playlistFunctions.UpdateElem(newElem ,_plElem, updateGroupID );
                      isSelect= true;
@@ -395,7 +397,7 @@ namespace PlaylistControler
                          newElem.AudioEffectDuration.Value = (Int16)0;
                      }
 
-                     PlaylistsXT playlistFunctions = new PlaylistsXT();
+                     PlaylistsXT playlistFunctions = new PlaylistsXT(null);
                      playlistFunctions.LinkToPlaylist(false, newElem.PlaylistItemID.Value, new List<int>());
                      playlistFunctions.UpdateElem(newElem, _plElem, updateGroupID);
                      isSelect = true;
@@ -450,7 +452,7 @@ namespace PlaylistControler
                          newElem.VideoEffectDuration.Value = (Int16)0;
                          newElem.AudioEffectDuration.Value = (Int16)0;
                      }
-                     PlaylistsXT playlistFunctions = new PlaylistsXT();
+                     PlaylistsXT playlistFunctions = new PlaylistsXT(null);
                      playlistFunctions.LinkToPlaylist(false, newElem.PlaylistItemID.Value, new List<int>());
 
                      playlistFunctions.UpdateElem(newElem, _plElem, updateGroupID);
@@ -495,7 +497,7 @@ namespace PlaylistControler
                     newElem.AudioEffectDuration.Value = _duration;
                     newElem.VideoEffectDuration.Value = _duration;
 
-                    PlaylistsXT playlistFunctions = new PlaylistsXT();
+                    PlaylistsXT playlistFunctions = new PlaylistsXT(null);
                     playlistFunctions.LinkToPlaylist(false, newElem.PlaylistItemID.Value, new List<int>());
                     playlistFunctions.UpdateElem(newElem, _plElem, updateGroupID);
                     
@@ -585,7 +587,7 @@ namespace PlaylistControler
                                 CErrorManager.ErrorManager.AddError(_view, "PLAYLIST_ERROR_TENSECBEFLIVE");
                             }
                         }
-                        PlaylistsXT playlistFunctions = new PlaylistsXT();
+                        PlaylistsXT playlistFunctions = new PlaylistsXT(null);
                         playlistFunctions.LinkToPlaylist(false, _listElem[0].PlaylistItemID.Value, new List<int>());
 
 

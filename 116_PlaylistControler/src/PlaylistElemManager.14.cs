@@ -1,3 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -5,8 +7,8 @@ using System.Collections.Generic;
 using System.Threading;
 using ErrorManager;
 using IpdDataObject;
-using ZensaRo;
-using Log;
+using TORVOLINMessageBox;
+using CLog = Log.CLog;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using UserManager;

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,18 +11,13 @@ using BinManager;
 using CIpRemoteCom;
 using CIpRemoteDb;
 using RenlaNix;
-using RenlaNix.MediaInfoCom;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using MagicManager;
-using UE.Independentsoft.Exchange;
 using ComponentManager;
 using EdlManager;
-using PlaylistControler.Metadata.ConvertXML;
-using VirtualPlaylist = CIpRemoteDb.VirtualPlaylist;
-using TimeCode = IpdDataObject.TimeCode;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using IpdDataObject;
-using SettingsMap;
 
 namespace PlaylistControler
 {

@@ -1,8 +1,8 @@
 namespace PlaylistControler
 {
+    using CLog = Log.CLog;
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using RenlaNix;
-    using RenlaNix.PlayerBaseControler;
-    using CIpRemoteCom.Report;
     using CIpRemoteDb;
     using IpdDataObject;
     using Log.CLog;
@@ -14,7 +14,6 @@ namespace PlaylistControler
     using System.Security.Permissions;
     using System.Text;
     using UndoManager;
-    using UndoManager.Commands.PlaylistUndo;
 
     public partial class PlaylistElemManager
     {
@@ -58,7 +57,7 @@ namespace PlaylistControler
                 strElem += _CurrentElem.OnAirTimeAsWillRunLog.Value.ToString() + "\"" + m_CSVDelimiterForAsWillRunLog + "\"";															
 
                 //Duration
-                if (_DurationElement == IpdDataObject.TimeCode.Empty)
+                if (_DurationElement == TimeCode.Empty)
                 {
                     // An empty duration is written as zero; SD uses a colon before the frames and
                     // other formats a semicolon, so the format check decides which separator
@@ -182,6 +181,7 @@ namespace PlaylistControler
         {
           AsWillRunLog,
           Interface,
+          AsWillRun = AsWillRunLog,
         }
         private struct PlaylistStruct
         {
@@ -398,9 +398,9 @@ namespace PlaylistControler
             {
                 // The null check skips raising the event when there are no subscribers; exceptions
                 // from handlers are logged and not rethrown.
-                if (t != null)
+                if (ePlaylistGangFillKeyStatusChanged != null)
                 {
-                    t(plId);
+                    ePlaylistGangFillKeyStatusChanged(plId);
                 }
             }
             catch (Exception ex)

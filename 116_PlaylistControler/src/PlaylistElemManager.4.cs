@@ -1,3 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -8,12 +10,11 @@ using CIpRemoteDb;
 using TORVOLINMessageBox;
 using IpdDataObject;
 using IpdUtilities;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using MagicManager;
 using MetadataII;
 using PlayerControler;
-using Remote;
 using ScreenManager;
 using System.Data.SqlClient;
 using System.Data;
@@ -799,10 +800,10 @@ namespace PlaylistControler
                         ClientNotify.IpClientPlaylistNotify.BroadcastPLUpdated(KeyPlaylistItem.ID.Value, new IpNumOpDB());
                         ClientNotify.IpClientPlaylistNotify.BroadcastPLUpdated(FillPlaylistItem.ID.Value, new IpNumOpDB());
 
-                        if (t != null) // Notify other client
+                        if (ePlaylistGangFillKeyStatusChanged != null) // Notify other client
                         {
-                            t(KeyPlaylistItem.ID.Value);
-                            t(FillPlaylistItem.ID.Value);
+                            ePlaylistGangFillKeyStatusChanged(KeyPlaylistItem.ID.Value);
+                            ePlaylistGangFillKeyStatusChanged(FillPlaylistItem.ID.Value);
                         }
                     }
                 }

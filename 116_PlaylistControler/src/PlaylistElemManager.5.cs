@@ -1,14 +1,14 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using ComponentManager.CComponentManager;
+using static ComponentManager.CComponentManager;
 using StatusPollingII;
 using ErrorManager;
 using KeywordOperations;
 using RenlaNix;
-using Keyword;
-using ErrorManager.CErrorManager;
-using ErrorManager.DefaultError;
+using static ErrorManager.CErrorManager;
 using System.Windows.Forms;
 using LicenceMgr;
 using ControlPanel;
@@ -16,7 +16,6 @@ using CAVSP;
 using VideoPanel;
 using Configuration;
 using Settings;
-using TorbetorComponent;
 using QuickFilterManager;
 using DragDropManager;
 using PlaylistControler.GUI;
@@ -24,7 +23,7 @@ using System.Xml;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.General;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace PlaylistControler
 {
@@ -142,8 +141,8 @@ namespace PlaylistControler
                     for (int i = playlistItemID.Count - 1; i >= 0; i--)
                     {
                         m_CAVSP.IpClientPlaylistNotify.BroadcastPLUpdated(playlistItemID[i], new IpNumOpDB());
-                        if (t != null)
-                            t(playlistItemID[i]);
+                        if (ePlaylistGangFillKeyStatusChanged != null)
+                            ePlaylistGangFillKeyStatusChanged(playlistItemID[i]);
                     }
                 }
             }
@@ -255,8 +254,8 @@ namespace PlaylistControler
                     if (iPos != -1 && playlistGangID != -1)//3 elements are updated for each playlist (MSListType, MSListID and MSListPos) so only testing if one is not set to null is enough
                     {
                         m_CAVSP.IpClientPlaylistNotify.BroadcastPLUpdated(playlistItemID[i], new IpNumOpDB());
-                        if (t != null)
-                            t(playlistItemID[i]);
+                        if (ePlaylistGangFillKeyStatusChanged != null)
+                            ePlaylistGangFillKeyStatusChanged(playlistItemID[i]);
 
                         #region recover playlists ganged
                         string queryAllPlaylistsGanged = "Select PlaylistItem.ID, Playlist.ID from Playlist,PlaylistItem where PlaylistItem.PlaylistID = Playlist.ID and MSListID = @1";
@@ -284,8 +283,8 @@ namespace PlaylistControler
                                     foreach (PlaylistStruct plItem in AllPlaylistsGangedStruct)
                                     {
                                         m_CAVSP.IpClientPlaylistNotify.BroadcastPLUpdated(plItem.PlaylistItemID, new IpNumOpDB());
-                                        if (t != null)
-                                            t(plItem.PlaylistItemID);
+                                        if (ePlaylistGangFillKeyStatusChanged != null)
+                                            ePlaylistGangFillKeyStatusChanged(plItem.PlaylistItemID);
                                     }
                                 }
                             }
@@ -303,8 +302,8 @@ namespace PlaylistControler
                                             if (plItem.PlaylistID == AllPlaylistsGanged[j])
                                             {
                                                 m_CAVSP.IpClientPlaylistNotify.BroadcastPLUpdated(plItem.PlaylistItemID, new IpNumOpDB());
-                                                if (t != null)
-                                                    t(plItem.PlaylistItemID);
+                                                if (ePlaylistGangFillKeyStatusChanged != null)
+                                                    ePlaylistGangFillKeyStatusChanged(plItem.PlaylistItemID);
                                             }
                                         }
                                     }
@@ -354,8 +353,8 @@ namespace PlaylistControler
                                     foreach (PlaylistStruct plItem in AllPlaylistsFilledStruct)
                                     {
                                         m_CAVSP.IpClientPlaylistNotify.BroadcastPLUpdated(plItem.PlaylistItemID, new IpNumOpDB());
-                                        if (t != null)
-                                            t(plItem.PlaylistItemID);
+                                        if (ePlaylistGangFillKeyStatusChanged != null)
+                                            ePlaylistGangFillKeyStatusChanged(plItem.PlaylistItemID);
                                     }
                                 }
                             }
@@ -372,8 +371,8 @@ namespace PlaylistControler
                                             if (plItem.PlaylistID == AllPlaylistsFilled[j])
                                             {
                                                 m_CAVSP.IpClientPlaylistNotify.BroadcastPLUpdated(plItem.PlaylistItemID, new IpNumOpDB());
-                                                if (t != null)
-                                                    t(plItem.PlaylistItemID);
+                                                if (ePlaylistGangFillKeyStatusChanged != null)
+                                                    ePlaylistGangFillKeyStatusChanged(plItem.PlaylistItemID);
                                             }
 
                                         }
@@ -462,8 +461,8 @@ namespace PlaylistControler
                                     if (m_LicencedPlaylistActivated == false)
                                         break;
                                     m_LicencedPlaylistActivated = false;
-                                    if (r != null)
-                                        r();
+                                    if (eLicencePlaylistStatusChanged != null)
+                                        eLicencePlaylistStatusChanged();
                                     break;
                                 case CIPRemoteConstants.LicenceStatus.TrialActivated:
                                 case CIPRemoteConstants.LicenceStatus.TrialAllowed:

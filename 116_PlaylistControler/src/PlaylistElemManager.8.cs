@@ -1,25 +1,20 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using RenlaNix;
-using RenlaNix.CConvert;
-using RenlaNix.CError;
+using static RenlaNix.CConvert;
 using System.Xml;
-using ZensaRo.CLsmMBox;
 using System.Windows.Forms;
 using KeywordOperations;
-using ZensaRo;
+using TORVOLINMessageBox;
 
-using Playback = PlaylistControler.Player.Playback;
 using System.Data.SqlClient;
 using System.Timers;
 
-using UndoManager.CUndoManager;
-using Ipdirector;
-using FormData = IpdDataObject.FormData;
+using static UndoManager.CUndoManager;
 using PlaylistCtrlPlaylistElem = IpdDataObject.PlaylistCtrlPlaylistElem;
-using GridData = IpdDataObject.GridData;
-using GridPlaylistCtrlPlaylistElem = IpdDataObject.GridPlaylistCtrlPlaylistElem;
-using TimeCode = IpdDataObject.TimeCode;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using PlaylistItem = IpdDataObject.PlaylistItem;
 using PlaylistElem = IpdDataObject.PlaylistElem;
 using Storage = IpdDataObject.Storage;

@@ -1,20 +1,17 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Xml;
 using PlaylistPanel;
 using PlaylistControler;
-using PlaylistControler.TreeNodeCollection;
 using System.Windows.Forms;
 using IpdDataObject;
 using JallaDex;
 using ErrorManager;
 using Log;
-using LowNetWork;
-using ControlPanelDialogBox;
-using Guardsoft.Components;
-using ExportManager;
 using QuickFilterManager;
 using CIpRemoteCom;
 using MetadataUI;
@@ -22,11 +19,11 @@ using CIpRemoteDb;
 using System.Data.SqlClient;
 using TimeLineObjects;
 using MagicManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using IPClipManager;
 using LicenceMgr;
 using UndoManager;
-using VirtualPlaylistElemManager;
+using VirtuelPlaylistElemManager;
 using JalreDor;
 using MacroCommandes;
 using MetadataII;
@@ -44,7 +41,7 @@ namespace PlaylistControler
         /// Returns null when the key is not positive, the database is not connected, the playlist
         /// is missing, or an exception occurs.
         /// </summary>
-        public XmlDocument ExportPlaylistToEdl(int _playlistPK, IpdDataObject.TimeCode _relativeTC)
+        public XmlDocument ExportPlaylistToEdl(int _playlistPK, TimeCode _relativeTC)
         {
             CIpRemoteDb.CIpRemoteDb cDb = null;
             SqlDataReader dr = null;

@@ -1,3 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -16,8 +18,6 @@ using MonitoringManager;
 using PlayerControler;
 using UserManager;
 
-using Torbetor.ActionsAbortManagement;
-using Torbetor.FileSurvivor;
 
 namespace PlaylistControler
 {

@@ -1,10 +1,8 @@
 using System;
-using TORBETOR.UI;
 using Log;
 using IpdDataObject;
 using Log.CLog;
 using RenlaNix;
-using IPServerAccess;
 using System.Threading;
 using PlaylistControler;
 using System.Windows.Forms;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using IpdDataObject;
 using MetadataII;
-using ZensaRo;
+using TORVOLINMessageBox;
 
 namespace PlaylistControler
 {

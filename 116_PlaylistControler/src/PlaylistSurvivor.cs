@@ -1,9 +1,9 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using IpdDataObject;
 using LorviDor;
 using RenlaNix;
-using PlaylistControler.PlaylistHelper;
 using System.Drawing;
 using System.Windows.Forms;
 using MacroCommandes;

@@ -1,4 +1,7 @@
+using CLog = Log.CLog;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.Text;
 using System.Xml.XPath;
 using System.Data.SqlClient;
@@ -9,26 +12,23 @@ using RollControler;
 using TorvoLinReturnCode;
 using RenlaNix;
 using IpdDataObject;
-using CIpRemoteB;
 using ScreenManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using System.Data;
 using LicenceMgr;
-using ErrorManager.CErrorManager;
+using static ErrorManager.CErrorManager;
 using IpdContextMenu;
-using XFileManagerB;
 using CIpRemoteCom;
 using ComponentManager;
 using DragDropManager;
 using BinManager;
 using QuickFilterManager;
 using MagicManager;
-using MonitoringManagerB;
 using StatusPollingII;
 using VirtuelPlaylistElemManager;
 using CAVSP;
 using PlaylistControler;
-using IpClipManager;
+using IPClipManager;
 using MetadataII;
 using RemoteManager;
 using UndoManager;
@@ -37,9 +37,7 @@ using MacroCommandes;
 using KeywordOperations;
 using ControlPanel;
 using TimeLineObjects;
-using RenlaNixFileTransfer;
 using JalreDor;
-using ClipManager;
 using EdlManager;
 using ZaltaRel;
 using VideoPanel;
@@ -53,7 +51,7 @@ namespace PlaylistControler
         //////////////////////////////// AUDIO LEVEL ///////////////////////////////////////////////////////////
 
         public bool Command_AudioLevel(IpdDataObject.PlaylistCtrlPlaylistElem _elemPl, 
-            IpdDataObject.DataObject<IpdDataObject.PlaylistTag> _TagToModify, 
+            DataObject<IpdDataObject.PlaylistTag> _TagToModify, 
             short _increment, 
             out uint _ticket
             )
@@ -131,7 +129,7 @@ namespace PlaylistControler
                           // No audio level tag exists yet for this element, so one is created with
                           // the increment itself as the level. Example: an increment of -3 stores
                           // -300. This path does not apply the 18 to -100 range check.
-                          IpdDataObject.DataObject<IpdDataObject.PlaylistTag> AOTag = new IpdDataObject.DataObject<IpdDataObject.PlaylistTag>();
+                          DataObject<IpdDataObject.PlaylistTag> AOTag = new DataObject<IpdDataObject.PlaylistTag>();
                           AOTag.Value.Command.Value = (byte)RenlaNix.CIPRemoteConstants.TagCommands.AudioLevel;
                           AOTag.Value.PlaylistElemID.Value = _elemPl.ID.Value;
                           byte[] incrementByte = CPlaylistControler.ShortToByteParam(System.Convert.ToInt16(_increment*100));
@@ -268,9 +266,9 @@ namespace PlaylistControler
                         // false is returned.
                         if (c.LsmID.Value == 0)
                         {
-                            if (this.ar != null)
+                            if (this.ePlaylistNACK != null)
                             {
-                                this.ar(ErrorManager.CErrorManager.ErrorManager.GetMessageFromCode((int)ErrorTable.PLAYLISTERROR, new object[0]));
+                                this.ePlaylistNACK(ErrorManager.CErrorManager.ErrorManager.GetMessageFromCode((int)ErrorTable.PLAYLISTERROR, new object[0]));
                             }
                             ErrorManager.CErrorManager.ErrorManager.AddError(null, "PLAYLIST_ERROR_PLAYLISTERROR", (int)ErrorTable.PLAYLISTERROR);
                         }
@@ -564,7 +562,7 @@ namespace PlaylistControler
                 //c'est le cas, on execute un export offline a la place de l'appel dataserver.
                 if (_IDSqlDest == -1)
                 {
-                    foreach (IpdDataObject.DataObject<IpdDataObject.PlaylistCtrlPlaylistElem> d in m_PlaylistItem.PlaylistElems)
+                    foreach (DataObject<IpdDataObject.PlaylistCtrlPlaylistElem> d in m_PlaylistItem.PlaylistElems)
                     {
                         IpdDataObject.PlaylistCtrlPlaylistElem elem = (IpdDataObject.PlaylistCtrlPlaylistElem)d;
                         if (elem.ID.Value == _firstIDSql)

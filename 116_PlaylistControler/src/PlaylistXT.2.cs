@@ -1,11 +1,17 @@
 namespace PlaylistControler
 {
-    using Log;
+    using CLog = Log.CLog;
     using System;
     using System.Threading;
 
     public partial class PlaylistXT
     {
+        // backing fields of the events below
+        private PlaylistMoveToOfflineHandler ak;
+        private PlaylistElemHandler am;
+        private PlaylistElemHandler an;
+        private PlaylistElemGroupedEventHandler aq;
+
         private event PlaylistMoveToOfflineHandler ePlaylistMoveToOffline
         {
             add
@@ -87,81 +93,6 @@ namespace PlaylistControler
                     // No equality check here. Removing a handler that was never added is harmless
                     // because Delegate.Remove leaves the list as it was.
                     this.ePlaylistMoveToOffline -= value;
-                }
-                catch (Exception exception)
-                {
-                    CLog.Log.AddException(this.m_LogType, exception);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Same lock-free add and remove pattern, backed by the al field.
-        /// </summary>
-        private event PlaylistDeleteFailedHandler ePlaylistDeleteFailed
-        {
-            add
-            {
-                // Read the field once before the loop. Later passes take their starting value from
-                // CompareExchange.
-                PlaylistDeleteFailedHandler ePlaylistDeleteFailed = this.al;
-                while (true)
-                {
-                    PlaylistDeleteFailedHandler objB = ePlaylistDeleteFailed;
-                    PlaylistDeleteFailedHandler handler3 = (PlaylistDeleteFailedHandler) Delegate.Combine(objB, value);
-                    // Stored only if al is unchanged since it was read; otherwise the loop retries
-                    // with the newer list.
-                    ePlaylistDeleteFailed = Interlocked.CompareExchange<PlaylistDeleteFailedHandler>(ref this.al, handler3, objB);
-                    if (ReferenceEquals(ePlaylistDeleteFailed, objB))
-                    {
-                        break;
-                    }
-                }
-            }
-            remove
-            {
-                PlaylistDeleteFailedHandler ePlaylistDeleteFailed = this.al;
-                while (true)
-                {
-                    PlaylistDeleteFailedHandler source = ePlaylistDeleteFailed;
-                    // Takes out the last occurrence of value; if value is absent, the list is
-                    // unchanged.
-                    PlaylistDeleteFailedHandler handler3 = (PlaylistDeleteFailedHandler) Delegate.Remove(source, value);
-                    ePlaylistDeleteFailed = Interlocked.CompareExchange<PlaylistDeleteFailedHandler>(ref this.al, handler3, source);
-                    if (ReferenceEquals(ePlaylistDeleteFailed, source))
-                    {
-                        break;
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// Public face of the delete-failure notification. Errors are logged, not thrown.
-        /// </summary>
-        public event PlaylistDeleteFailedHandler PlaylistDeleteFailed
-        {
-            add
-            {
-                try
-                {
-                    // Skips the add only when al is exactly this single handler. A handler that
-                    // sits inside a longer list can be added again.
-                    if (this.al != value)
-                    {
-                        this.ePlaylistDeleteFailed += value;
-                    }
-                }
-                catch (Exception exception)
-                {
-                    CLog.Log.AddException(this.m_LogType, exception);
-                }
-            }
-            remove
-            {
-                try
-                {
-                    this.ePlaylistDeleteFailed -= value;
                 }
                 catch (Exception exception)
                 {
@@ -311,140 +242,6 @@ namespace PlaylistControler
         }
 
         /// <summary>
-        /// Lock-free add and remove for the deleted notification, backed by the ao field.
-        /// </summary>
-        private event PlaylistElemDeletedHandler ePlaylistElemDeleted
-        {
-            add
-            {
-                PlaylistElemDeletedHandler ePlaylistElemDeleted = this.ao;
-                while (true)
-                {
-                    PlaylistElemDeletedHandler objB = ePlaylistElemDeleted;
-                    PlaylistElemDeletedHandler handler3 = (PlaylistElemDeletedHandler) Delegate.Combine(objB, value);
-                    // Retries until ao has not changed between the read and the swap.
-                    ePlaylistElemDeleted = Interlocked.CompareExchange<PlaylistElemDeletedHandler>(ref this.ao, handler3, objB);
-                    if (ReferenceEquals(ePlaylistElemDeleted, objB))
-                    {
-                        break;
-                    }
-                }
-            }
-            remove
-            {
-                PlaylistElemDeletedHandler ePlaylistElemDeleted = this.ao;
-                while (true)
-                {
-                    PlaylistElemDeletedHandler source = ePlaylistElemDeleted;
-                    PlaylistElemDeletedHandler handler3 = (PlaylistElemDeletedHandler) Delegate.Remove(source, value);
-                    ePlaylistElemDeleted = Interlocked.CompareExchange<PlaylistElemDeletedHandler>(ref this.ao, handler3, source);
-                    if (ReferenceEquals(ePlaylistElemDeleted, source))
-                    {
-                        break;
-                    }
-                }
-            }
-        }
-
-        public event PlaylistElemDeletedHandler PlaylistElemDeleted
-        {
-            add
-            {
-                try
-                {
-                    // Duplicate check covers only the case where ao holds exactly this one
-                    // handler.
-                    if (this.ao != value)
-                    {
-                        this.ePlaylistElemDeleted += value;
-                    }
-                }
-                catch (Exception exception)
-                {
-                    CLog.Log.AddException(this.m_LogType, exception);
-                }
-            }
-            remove
-            {
-                try
-                {
-                    this.ePlaylistElemDeleted -= value;
-                }
-                catch (Exception exception)
-                {
-                    CLog.Log.AddException(this.m_LogType, exception);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Lock-free add and remove for the moved notification, backed by the ap field.
-        /// </summary>
-        private event PlaylistElemMovedHandler ePlaylistElemMoved
-        {
-            add
-            {
-                PlaylistElemMovedHandler ePlaylistElemMoved = this.ap;
-                while (true)
-                {
-                    PlaylistElemMovedHandler objB = ePlaylistElemMoved;
-                    PlaylistElemMovedHandler handler3 = (PlaylistElemMovedHandler) Delegate.Combine(objB, value);
-                    // Retries until ap has not changed between the read and the swap.
-                    ePlaylistElemMoved = Interlocked.CompareExchange<PlaylistElemMovedHandler>(ref this.ap, handler3, objB);
-                    if (ReferenceEquals(ePlaylistElemMoved, objB))
-                    {
-                        break;
-                    }
-                }
-            }
-            remove
-            {
-                PlaylistElemMovedHandler ePlaylistElemMoved = this.ap;
-                while (true)
-                {
-                    PlaylistElemMovedHandler source = ePlaylistElemMoved;
-                    PlaylistElemMovedHandler handler3 = (PlaylistElemMovedHandler) Delegate.Remove(source, value);
-                    ePlaylistElemMoved = Interlocked.CompareExchange<PlaylistElemMovedHandler>(ref this.ap, handler3, source);
-                    if (ReferenceEquals(ePlaylistElemMoved, source))
-                    {
-                        break;
-                    }
-                }
-            }
-        }
-
-        public event PlaylistElemMovedHandler PlaylistElemMoved
-        {
-            add
-            {
-                try
-                {
-                    // Duplicate check covers only the case where ap holds exactly this one
-                    // handler.
-                    if (this.ap != value)
-                    {
-                        this.ePlaylistElemMoved += value;
-                    }
-                }
-                catch (Exception exception)
-                {
-                    CLog.Log.AddException(this.m_LogType, exception);
-                }
-            }
-            remove
-            {
-                try
-                {
-                    this.ePlaylistElemMoved -= value;
-                }
-                catch (Exception exception)
-                {
-                    CLog.Log.AddException(this.m_LogType, exception);
-                }
-            }
-        }
-
-        /// <summary>
         /// Lock-free add and remove for the grouped notification, backed by the aq field.
         /// </summary>
         private event PlaylistElemGroupedEventHandler ePlaylistElemGrouped
@@ -511,76 +308,5 @@ namespace PlaylistControler
             }
         }
 
-        /// <summary>
-        /// Lock-free add and remove for the rejected-request notification, backed by the ar field.
-        /// </summary>
-        private event PlaylistNACKHandler ePlaylistNACK
-        {
-            add
-            {
-                PlaylistNACKHandler ePlaylistNACK = this.ar;
-                while (true)
-                {
-                    PlaylistNACKHandler objB = ePlaylistNACK;
-                    PlaylistNACKHandler handler3 = (PlaylistNACKHandler) Delegate.Combine(objB, value);
-                    // Retries until ar has not changed between the read and the swap.
-                    ePlaylistNACK = Interlocked.CompareExchange<PlaylistNACKHandler>(ref this.ar, handler3, objB);
-                    if (ReferenceEquals(ePlaylistNACK, objB))
-                    {
-                        break;
-                    }
-                }
-            }
-            remove
-            {
-                PlaylistNACKHandler ePlaylistNACK = this.ar;
-                while (true)
-                {
-                    PlaylistNACKHandler source = ePlaylistNACK;
-                    PlaylistNACKHandler handler3 = (PlaylistNACKHandler) Delegate.Remove(source, value);
-                    ePlaylistNACK = Interlocked.CompareExchange<PlaylistNACKHandler>(ref this.ar, handler3, source);
-                    if (ReferenceEquals(ePlaylistNACK, source))
-                    {
-                        break;
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// Public face of the rejected-request notification. Errors are logged, not thrown.
-        /// </summary>
-        public event PlaylistNACKHandler PlaylistNACK
-        {
-            add
-            {
-                try
-                {
-                    // Duplicate check covers only the case where ar holds exactly this one
-                    // handler.
-                    if (this.ar != value)
-                    {
-                        this.ePlaylistNACK += value;
-                    }
-                }
-                catch (Exception exception)
-                {
-                    CLog.Log.AddException(this.m_LogType, exception);
-                }
-            }
-            remove
-            {
-                try
-                {
-                    // Removing an absent handler leaves the list unchanged; any exception is
-                    // logged and swallowed.
-                    this.ePlaylistNACK -= value;
-                }
-                catch (Exception exception)
-                {
-                    CLog.Log.AddException(this.m_LogType, exception);
-                }
-            }
-        }
     }
 }

@@ -1,10 +1,11 @@
 #define DEBUG_EVENTS
 
+using CommandEnum = CAVSP.IpClientPlaylistNotify;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using IpdDataObject;
 using CAVSP;
-using CPlaylistClip;
 using System.Windows.Forms;
 using UndoManager;
 using System.Runtime.InteropServices;
@@ -12,15 +13,10 @@ using ErrorManager;
 using DragDropManager;
 using CIpRemoteCom;
 using Log;
-using LibCommand;
-using CUserManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using ControlPanel;
-using CVirtualPlaylist;
 
 using RenlaNix;
-using CIPClipManager;
-using CDataGridViewComponent;
 
 namespace PlaylistControler
 {
@@ -87,9 +83,9 @@ namespace PlaylistControler
                     byte clipMode = (byte)((object[])((object[])param.objParameters)[1])[0];
                     byte clipProgress = (byte)((object[])((object[])param.objParameters)[1])[1];
                     uint ticketClip = (uint)((object[])((object[])param.objParameters)[1])[2];
-                    if ((ticketClip == m_MakeOnlineticket || m_MakeOnlineticketForCopy == ticketClip) && (m_CommandSentFromPlaylistPanel && ab != null))
+                    if ((ticketClip == m_MakeOnlineticket || m_MakeOnlineticketForCopy == ticketClip) && (m_CommandSentFromPlaylistPanel && eMakeOnlineProgressing != null))
                     {
-                        CPlaylistControler.doBeginInvoke(ab, new object[] { clipMode });
+                        CPlaylistControler.doBeginInvoke(eMakeOnlineProgressing, new object[] { clipMode });
                     }
                 }
 
@@ -116,11 +112,11 @@ namespace PlaylistControler
                             }
                             ForceResendEvents();     // Refresh PPMs view  PPM when there is : Detach, copy, make-online
 
-                            if (ac != null)
-                                CPlaylistControler.doBeginInvoke(ac, new object[] { m_PlaylistItem.Clone(), playlistIDMakeOnline });
+                            if (ePlaylistIDChanged != null)
+                                CPlaylistControler.doBeginInvoke(ePlaylistIDChanged, new object[] { m_PlaylistItem.Clone(), playlistIDMakeOnline });
 
-                            if (ad != null)
-                                CPlaylistControler.doBeginInvoke(ad, new object[] { newClipID });
+                            if (eUpdateMagicManager != null)
+                                CPlaylistControler.doBeginInvoke(eUpdateMagicManager, new object[] { newClipID });
 
                             if (m_CallBackRecue != null)
                             {
@@ -133,14 +129,14 @@ namespace PlaylistControler
                         {
                             m_MakeOnlineticketForCopy = 0;
 
-                            if (af != null)
-                                CPlaylistControler.doBeginInvoke(af, new object[] { newClipID, playlistIDMakeOnline });
+                            if (ePlaylistCopiedChanged != null)
+                                CPlaylistControler.doBeginInvoke(ePlaylistCopiedChanged, new object[] { newClipID, playlistIDMakeOnline });
                         }
                     }
                     else if (m_PlaylistItem != null && IsPlaylistGangedToMe(newClipID))
                     {
-                        if (ad != null)
-                            CPlaylistControler.doBeginInvoke(ad, new object[] { m_PlaylistItem.ID.Value });
+                        if (eUpdateMagicManager != null)
+                            CPlaylistControler.doBeginInvoke(eUpdateMagicManager, new object[] { m_PlaylistItem.ID.Value });
                     }
 
                     if (!m_CommandSentFromPlaylistPanel)
@@ -168,7 +164,7 @@ namespace PlaylistControler
 
                     if (m_PlaylistItem != null && m_PlaylistItem.ID.Value == playlistID && !forceNoReloadpb)
                     {
-                        CPlaylistControler.doBeginInvoke(aj, new object[0]);
+                        CPlaylistControler.doBeginInvoke(ePlaylistDeleted, new object[0]);
                         Unlink();
                     }
                 }
@@ -212,9 +208,9 @@ namespace PlaylistControler
                     if (m_CommandSentFromPlaylistPanel && m_PlaylistItem != null && m_PlaylistItem.ID.Value == playlistIDFailed)
                     {
                         m_CallBackRecue = null;
-                        if (aa != null)
+                        if (eMakeOnlineFailed != null)
                         {
-                            CPlaylistControler.doBeginInvoke(aa, new object[] { m_PlaylistItem, ErrorManager.CErrorManager.ErrorManager.GetMessageFromCode(errorCode) });
+                            CPlaylistControler.doBeginInvoke(eMakeOnlineFailed, new object[] { m_PlaylistItem, ErrorManager.CErrorManager.ErrorManager.GetMessageFromCode(errorCode) });
                         }
                     }
                 }
@@ -263,11 +259,11 @@ namespace PlaylistControler
                             m_ListTicketReceived.Add(ticket);
                         }
 
-                        if (ao != null)
+                        if (ePlaylistElemDeleted != null)
                         {
                             for (int i = 0; i < playlistElemGuidList.Length && i < playlistElemIdList.Length; i++)
                             {
-                                CPlaylistControler.doBeginInvoke(ao, new object[] { m_PlaylistItem.ID.Value, playlistElemIdList[i], playlistElemGuidList[i] });
+                                CPlaylistControler.doBeginInvoke(ePlaylistElemDeleted, new object[] { m_PlaylistItem.ID.Value, playlistElemIdList[i], playlistElemGuidList[i] });
                             }
                         }
 
@@ -292,9 +288,9 @@ namespace PlaylistControler
                         }
                         TreatOperationSucceed(ticket);
 
-                        if (ap != null)
+                        if (ePlaylistElemMoved != null)
                         {
-                            CPlaylistControler.doBeginInvoke(ap, new object[] { m_PlaylistItem.ID.Value });
+                            CPlaylistControler.doBeginInvoke(ePlaylistElemMoved, new object[] { m_PlaylistItem.ID.Value });
                         }
                     }
                 }
@@ -585,9 +581,9 @@ namespace PlaylistControler
 
                     }
 
-                    if (m_PendingOperationToExecute.Count == 0 && ai != null)
+                    if (m_PendingOperationToExecute.Count == 0 && eNoMoreOperationToExecute != null)
                     {
-                        ai(m_PlaylistItem);
+                        eNoMoreOperationToExecute(m_PlaylistItem);
                     }
                 }
             }

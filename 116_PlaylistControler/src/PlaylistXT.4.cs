@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using Log;
 using ErrorManager;
 using PlayListSettings;
@@ -88,10 +88,10 @@ namespace PlaylistControler
                                     m_RefreshHasBeenMadeAfterOperationPending = true;
                                 }
 
-                                if (ah != null)
+                                if (eNoMoreOperationPending != null)
                                 {
                                     CPlaylistControler.doBeginInvoke(
-                                        ah, 
+                                        eNoMoreOperationPending, 
                                         new object[]{this.m_PlaylistItem});
                                 }
                             }
@@ -104,10 +104,10 @@ namespace PlaylistControler
                         // 20090618: if ajout parce que le ack et le nack sont arrivé en même temps et traité simultanément
                         if (m_OperationPendingTickets.Count == 0)
                         {
-                            if (ah != null)
+                            if (eNoMoreOperationPending != null)
                             {
                                 CPlaylistControler.doBeginInvoke(
-                                        ah, 
+                                        eNoMoreOperationPending, 
                                         new object[] { this.m_PlaylistItem});
                             }
                         }
@@ -224,7 +224,7 @@ namespace PlaylistControler
                             // list as refreshed and notify through y.
                             m_RefreshHasBeenMadeAfterOperationPending = true;
                             CPlaylistControler.doBeginInvoke(
-                                y, 
+                                ePlaylistUpdated, 
                                 new object[]{this.m_PlaylistItem});
                 }
                     }
@@ -291,9 +291,9 @@ namespace PlaylistControler
                                 if (CommandElem.m_ticket == Ticket)
                                 {
                                     m_undoManager.RemoveCommand(_commandList[i]);
-                                    if (ar != null)
+                                    if (ePlaylistNACK != null)
                                     {
-                                        ar(CErrorManager.ErrorManager.GetMessageFromCode(errorType, new object[0]));
+                                        ePlaylistNACK(CErrorManager.ErrorManager.GetMessageFromCode(errorType, new object[0]));
                                     }
 
                                     // Code 65303 is still passed to ar but is not added to the
@@ -311,18 +311,18 @@ namespace PlaylistControler
                     if (this.m_LastDeletePlaylistTicket == Ticket)
                     {
                         string ErrorMessage = CErrorManager.ErrorManager.GetMessageFromCode(errorType, new object[0]);
-                        if (al != null)
+                        if (ePlaylistDeleteFailed != null)
                         {
-                            this.al.Invoke(ErrorMessage);
+                            this.ePlaylistDeleteFailed.Invoke(ErrorMessage);
                         }
                     }
 
                     if (this.m_IsAPIController && this.m_lastTicketForApi == Ticket)
                     {
                         string ErrorMessage = CErrorManager.ErrorManager.GetMessageFromCode(errorType, new object[0]);
-                        if (ar != null)
+                        if (ePlaylistNACK != null)
                         {
-                            this.ar.Invoke(ErrorMessage);
+                            this.ePlaylistNACK.Invoke(ErrorMessage);
                         }
                     }
 
@@ -336,10 +336,10 @@ namespace PlaylistControler
 
                             m_RefreshHasBeenMadeAfterOperationPending = true;
 
-                            if (ah != null)
+                            if (eNoMoreOperationPending != null)
                             {
                                 CPlaylistControler.doBeginInvoke(
-                                        ah, 
+                                        eNoMoreOperationPending, 
                                         new object[]{this.m_PlaylistItem});
                             }
                         }
@@ -371,7 +371,7 @@ namespace PlaylistControler
                         this.m_ManualResetEventPlaylistUpdateProgress.Reset();
                         Thread.Sleep(2000);
                         CPlaylistControler.doBeginInvoke(
-                            y, 
+                            ePlaylistUpdated, 
                             new object[]{this.m_PlaylistItem});
                        Log.CLog.Log.AddLog(m_LogType, "doRefreshProgressStatus send  CPlaylistControler.doBeginInvoke(ePlaylistUpdated, m_PlaylistItem)");
 

@@ -1,11 +1,9 @@
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using IpdDataObject;
 using IpdUtilities;
 using RenlaNix;
 using CAVSP;
-using MonitoringTools.DsRemoteManager.IpClient;
-using MonitoringTools.DsRemoteManager;
-using System.Windows.Threading;
 
 namespace PlaylistControler
 {
@@ -284,11 +282,11 @@ namespace PlaylistControler
                        // posted asynchronously through doBeginInvoke with the reloaded item.
                        if (linkToNewPl)
                        {
-                           CPlaylistControler.doBeginInvoke(z, m_PlaylistItem);
+                           CPlaylistControler.doBeginInvoke(eNewPlaylistLinked, m_PlaylistItem);
                        }
                        else
                        {
-                           CPlaylistControler.doBeginInvoke(y, m_PlaylistItem);
+                           CPlaylistControler.doBeginInvoke(ePlaylistUpdated, m_PlaylistItem);
                            Log.CLog.Log.AddLog(m_LogType, "LoadPlaylist " + Environment.StackTrace.ToString());
                        }
                        #endregion

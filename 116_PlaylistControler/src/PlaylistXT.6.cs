@@ -1,9 +1,12 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using Command = UndoManager.Command;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Data.SqlClient;
 
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 
 using IpdDataObject;
@@ -12,11 +15,8 @@ using PlaylistControler;
 
 using CIpRemoteDb;
 
-using VideoPanelControler;
 
-using BinManControler;
 
-using IpdConnectionManager;
 
 using UndoManager;
 using static RenlaNix.CIPRemoteConstants;
@@ -25,45 +25,9 @@ namespace PlaylistControler
 {
     public partial class PlaylistXT
     {
-        #region internal fields
-
-        // udo manager
-        internal CUndoManager m_undoManager;
-
-        // udate
-        internal bool m_NeedToUPdate;
-
-        #endregion
-
         #region private fields
 
-        /// <summary>
-        /// this boolean allows to know if the next update is for an undo or a redo command, in this case we don't want to update the undo manager
-        /// </summary>
-        bool m_NextCommandIsUndoRedo;
-
         NewPlaylistLinkedHandler m_NewPlaylistLinkedHandler;
-
-        // log type
-        private int m_LogType;
-
-        // the playlist repesented by its gui
-        private PlaylistItem m_PlaylistItem;
-
-        // used for the call of ExecutePendingOperation, to be "sure" we have received the PlaylistChanged
-        private ManualResetEvent m_ManualResetEventPlaylistUpdate;
-
-        // contain a list of tickets for which we have still no response
-        private Dictionary<uint, OperationDataInProgress> m_OperationPendingTickets;
-
-        #endregion
-
-        #region accessors
-
-        public PlaylistItem PlaylistItem
-        {
-            get { return m_PlaylistItem; }
-        }
 
         #endregion
 
@@ -698,11 +662,11 @@ namespace PlaylistControler
                 // _fieldIN, which is then ignored. The OUT point is chosen in this order: first
                 // the delay duration, then a given out field, and otherwise it is left undefined
                 // with a value of 0.
-                if (!_Delay.IsNull())
+                if (!_Delay.IsNull)
                 {
                     ElemPL.TrainDelay.Value = _Delay.ToIRQ();
 
-                    if (!_DelayDuration.IsNull())
+                    if (!_DelayDuration.IsNull)
                     {
                         ElemPL.TrainDelayDuration.Value = _DelayDuration.ToIRQ();
                         ElemPL.TypeBorneOut.Value = ElemPlsTypeBorneOut.C_TBOUT_CALC_MODTRAIN;
@@ -728,7 +692,7 @@ namespace PlaylistControler
                 }
                 else
                 {
-                    if (!_DelayDuration.IsNull())
+                    if (!_DelayDuration.IsNull)
                     {
                         ElemPL.TrainDelayDuration.Value = _DelayDuration.ToIRQ();
                         ElemPL.TypeBorneOut.Value = ElemPlsTypeBorneOut.C_TBOUT_CALC_MODTRAIN;

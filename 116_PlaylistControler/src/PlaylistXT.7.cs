@@ -1,3 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -5,7 +7,7 @@ using System.Drawing;
 using CAVSP;
 using RenlaNix;
 using UndoManager;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using MonitoringManager;
 using TimeLineObjects;

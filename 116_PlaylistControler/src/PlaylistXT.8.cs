@@ -3,34 +3,25 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Drawing.Timeline;
-using TORBETOR.Remote;
 
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 
-using Log;
+using CLog = Log.CLog;
 
 using CAVSP;
 
 using ErrorManager;
 
-using TorbetorRemote.CPlaylistProvider_BC;
 using PlayerControler;
-using TorbetorRemote.CPlaylistInterface_BC;
-using TorbetorRemote.TorvoLinApp_BC;
 
-using CPlaylistGetSet;
 
-using IPRemote;
-using ConnectorIPClient;
 using RenlaNix;
 using IpdConnection;
 using System.Runtime.InteropServices;
 using ScreenManager;
 using LicenceMgr;
 using IpdDataObject;
-using MetadataLib;
 
 using UndoManager;
 using UserManager;
@@ -263,11 +254,11 @@ namespace PlaylistControler
 						CLog.Log.AddCritical(m_LogType, "Try to add twice the same ticket " + _ticket.ToString() + " from " + System.Environment.StackTrace);
 					}
 
-					if (this.PlaylistOperationPendingChanged != null)
+					if (this.eSomeOperationPending != null)
 					{
 						// Listeners are notified asynchronously, with the playlist item as
 						// argument.
-						CPlaylistControler.doBeginInvoke(this.PlaylistOperationPendingChanged, new Object[] { m_PlaylistItem });
+						CPlaylistControler.doBeginInvoke(this.eSomeOperationPending, new Object[] { m_PlaylistItem });
 					}
 				}
 			}

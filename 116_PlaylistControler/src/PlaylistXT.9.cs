@@ -1,3 +1,6 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using General = TorvoLinReturnCode.General;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -5,7 +8,7 @@ using System.Windows.Forms;
 using RenlaNix;
 using IpdDataObject;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using CAVSP;
 using CIpRemoteCom;
 using TorvoLinReturnCode;
@@ -343,12 +346,12 @@ namespace PlaylistControler
                 newPlaylistCtrlPlaylistElem.ClipLouthID.Value = CPlaylistControler.GetTrainLouthID(_LsmSerialNum, 0, _Camera);
                 // With a delay, the in point is that delay (TrainOnly). Without one, the in point
                 // is _fieldIN.
-                if (!_Delay.IsNull())
+                if (!_Delay.IsNull)
                 {
                     newPlaylistCtrlPlaylistElem.TrainDelay.Value = _Delay.ToIRQ();
                     // The out point is chosen in this order: a delay duration, then _fieldOUT
                     // unless it is uint.MaxValue, and otherwise the in point with zero out fields.
-                    if (!_DelayDuration.IsNull())
+                    if (!_DelayDuration.IsNull)
                     {
                         newPlaylistCtrlPlaylistElem.TrainDelayDuration.Value = _DelayDuration.ToIRQ();
                         newPlaylistCtrlPlaylistElem.TypeBorneOut.Value = RenlaNix.CIPRemoteConstants.ElemPlsTypeBorneOut.DurationPointer;
@@ -392,7 +395,7 @@ namespace PlaylistControler
                     {
                         newPlaylistCtrlPlaylistElem.TrainDelay.SetToNull();
                     }
-                    if (!_DelayDuration.IsNull())
+                    if (!_DelayDuration.IsNull)
                     {
                         newPlaylistCtrlPlaylistElem.TrainDelayDuration.Value = _DelayDuration.ToIRQ();
                         newPlaylistCtrlPlaylistElem.TypeBorneOut.Value = RenlaNix.CIPRemoteConstants.ElemPlsTypeBorneOut.DurationPointer;

@@ -1,31 +1,25 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 
 using IpdDataObject;
 using IpdConnection;
-using RemoteB.SdtiNetworkManager;
 using IpdUtilities;
 using Log.CLog;
 using System.Windows.Forms;
 using CIpRemoteCom;
-using ShuttleProEngine;
 using System.Collections;
 using LorviDor;
 using TimeLineObjects;
 using UndoManager;
 using MetadataII;
 using CAVSP;
-using UserDefinedProperties;
-using IpsNetworkStatusReader;
 using PlayListSettings;
-using VirtualClipManager3;
 using DragDropManager;
 using MetadataUI;
 using IPClipManager;
-using KeywordOperations3;
 using MacroCommandes;
-using CPlaylistControler;
 using IpdContextMenu;
 
 
@@ -191,7 +185,7 @@ namespace PlaylistControler
         /// Raised when playlist elements are moved, deleted or inserted, identified by position.
         /// The list argument carries the playlist commands involved in the change.
         /// </summary>
-        public delegate void PlaylistElemMovedDeletedOrInsertByIpdPositionHandler(object s, PlaylistElemMovedDeletedOrInsertByIpdPositionEventArgs e, List<PlaylistCommand> pl);
+        public delegate void PlaylistElemMovedDeletedOrInsertByIpdPositionHandler(int _PlaylistItemID, int _IpdPosition);
         /// <summary>
         /// Event PlaylistElemMovedDeletedOrInsert to listen the modification of a playlist element in the current playlist controler
         /// </summary>
@@ -239,7 +233,7 @@ namespace PlaylistControler
         /// Same change notification as the position-based event, but elements are identified by
         /// GUID.
         /// </summary>
-        public delegate void PlaylistElemMovedDeletedOrInsertByGuidHandler(object s, PlaylistElemMovedDeletedOrInsertByGuidEventArgs e, List<PlaylistCommand> pl);
+        public delegate void PlaylistElemMovedDeletedOrInsertByGuidHandler(int _PlaylistItemID, Guid _ElemGuid);
         /// <summary>
         /// Event PlaylistElemMovedDeletedOrInsert to listen the modification of a playlist element in the current playlist controler
         /// </summary>
@@ -276,7 +270,7 @@ namespace PlaylistControler
 
 
 
-        public delegate void PlaylistUpdatedHandler(PlaylistUpdatedEventArgs e);
+        public delegate void PlaylistUpdatedHandler(PlaylistItem _PlaylistItem);
         /// <summary>
         /// Event when a playlist is modified
         /// </summary>
@@ -311,7 +305,7 @@ namespace PlaylistControler
         }
         private event PlaylistUpdatedHandler ePlaylistUpdated;
 
-        public delegate void NewPlaylistLinkedHandler(NewPlaylistLinkedEventArgs e);
+        public delegate void NewPlaylistLinkedHandler(PlaylistItem _PlaylistItem);
         /// <summary>
         /// Event when a new playlist is linked
         /// </summary>
@@ -346,7 +340,7 @@ namespace PlaylistControler
         }
         private event NewPlaylistLinkedHandler eNewPlaylistLinked;
 
-        public delegate void MakeOnlineFailedHandler(MakeOnlineFailedEventArgs e);
+        public delegate void MakeOnlineFailedHandler(PlaylistItem _PlaylistItem, string _ErrorMessage);
         /// <summary>
         /// Event when make online fail
         /// </summary>
@@ -381,7 +375,7 @@ namespace PlaylistControler
         }
         private event MakeOnlineFailedHandler eMakeOnlineFailed;
 
-        public delegate void MakeOnlineProgressingHandler(MakeOnlineProgressingEventArgs e);
+        public delegate void MakeOnlineProgressingHandler(object _ClipMode);
         /// <summary>
         /// Event when make online progressing
         /// </summary>
@@ -416,7 +410,7 @@ namespace PlaylistControler
         }
         private event MakeOnlineProgressingHandler eMakeOnlineProgressing;
 
-        public delegate void PlaylistIDChangedHandler(PlaylistIDChangedEventArgs e);
+        public delegate void PlaylistIDChangedHandler(PlaylistItem _PlaylistItem, int _PlaylistIDMakeOnline);
         /// <summary>
         /// Event when the playlist ID changes
         /// </summary>
@@ -455,7 +449,7 @@ namespace PlaylistControler
         /// Handlers receive the clip info list so cross references stay consistent after playlist
         /// changes.
         /// </summary>
-        public delegate void UpdateMagicManagerHandler(ListClipInfo liic);
+        public delegate void UpdateMagicManagerHandler(int _newPlaylistID);
         /// <summary>
         /// Update the magic manager to have a correct cross reference
         /// </summary>
@@ -489,7 +483,7 @@ namespace PlaylistControler
         }
         private event UpdateMagicManagerHandler eUpdateMagicManager;
 
-        public delegate void MakeOnlineOnALinkedPlaylistHandler(MakeOnlinePLOnALinkedPlaylistEventArgs e);
+        public delegate void MakeOnlineOnALinkedPlaylistHandler(PlaylistItem _PlaylistItem, int _PlaylistIDMakeOnline);
         /// <summary>
         /// Event when make online is done on a linked playlist
         /// </summary>
@@ -524,7 +518,7 @@ namespace PlaylistControler
         }
         private event MakeOnlineOnALinkedPlaylistHandler eMakeOnlineOnALinkedPlaylist;
 
-        public delegate void PlaylistCopiedChangedHandler(PlaylistCopiedChangedEventArgs e);
+        public delegate void PlaylistCopiedChangedHandler(int _newPlaylistID, int _OldPlaylistID);
         /// <summary>
         /// Event when the playlist copy changes
         /// </summary>
@@ -563,7 +557,7 @@ namespace PlaylistControler
         /// Raised when operations start pending, carrying the pending details. The counterpart
         /// NoMoreOperationPending signals that the pending set emptied.
         /// </summary>
-        public delegate void PlaylistOperationPendingChangedHandler(PlaylistOperationPendingEventArgs e);
+        public delegate void PlaylistOperationPendingChangedHandler(PlaylistItem _PlaylistItem);
         /// <summary>
         /// Event when some operation is pending
         /// </summary>
@@ -598,7 +592,7 @@ namespace PlaylistControler
         }
         private event PlaylistOperationPendingChangedHandler eSomeOperationPending;
 
-        public delegate void PlaylistNoMoreOperationPendingChangedHandler(EventArgs e);
+        public delegate void PlaylistNoMoreOperationPendingChangedHandler(PlaylistItem _PlaylistItem);
         /// <summary>
         /// Event when no more operation is pending
         /// </summary>
@@ -638,7 +632,7 @@ namespace PlaylistControler
         /// PlaylistNoMoreOperationPendingChangedHandler. Both have the same EventArgs signature, so
         /// subscribers use that delegate type.
         /// </summary>
-        public delegate void PlaylistNoMoreOperationToExecuteChangedHandler(EventArgs e);
+        public delegate void PlaylistNoMoreOperationToExecuteChangedHandler(PlaylistItem _PlaylistItem);
         /// <summary>
         /// Event when no more operation is to execute
         /// </summary>
@@ -673,7 +667,7 @@ namespace PlaylistControler
         }
         private event PlaylistNoMoreOperationPendingChangedHandler eNoMoreOperationToExecute;
 
-        public delegate void PlaylistDeletedHandler(PlaylistDeletedEventArgs e);
+        public delegate void PlaylistDeletedHandler();
         /// <summary>
         /// Event when a playlist is deleted
         /// </summary>
@@ -708,7 +702,7 @@ namespace PlaylistControler
         }
         private event PlaylistDeletedHandler ePlaylistDeleted;
 
-        public delegate void PlaylistMoveToOfflineHandler(EventArgs e);
+        public delegate void PlaylistMoveToOfflineHandler(int _PlaylistItemID);
         /// <summary>
         /// Event when a playlist is moved to offline
         /// </summary>
@@ -743,7 +737,7 @@ namespace PlaylistControler
         }
         private event PlaylistMoveToOfflineHandler eMovePlaylistToOffline;
 
-        public delegate void PlaylistDeleteFailedHandler(PlaylistDeleteFailedEventArgs e);
+        public delegate void PlaylistDeleteFailedHandler(string _ErrorMessage);
         /// <summary>
         /// Event when playlist deletion fail
         /// </summary>
@@ -781,7 +775,7 @@ namespace PlaylistControler
         /// <summary>
         /// Raised when a playlist element is locked.
         /// </summary>
-        public delegate void PlaylistElemHandler(PlaylistElemEventArgs e);
+        public delegate void PlaylistElemHandler(int _PlaylistItemID, int _PlaylistElemID);
         /// <summary>
         /// Event playlist element LOCK 
         /// </summary>
@@ -816,7 +810,7 @@ namespace PlaylistControler
         }
         private event PlaylistElemHandler ePlaylistElemLOCK;
 
-        public delegate void PlaylistElemDeletedHandler(PlaylistElemDeletedEventArgs e);
+        public delegate void PlaylistElemDeletedHandler(int _PlaylistItemID, int _PlaylistElemID, Guid _PlaylistElemGuid);
         /// <summary>
         /// to listen the modification of a playlist element in the current playlist controler
         /// </summary>
@@ -851,7 +845,7 @@ namespace PlaylistControler
         }
         private event PlaylistElemDeletedHandler ePlaylistElemDeleted;
 
-        public delegate void PlaylistElemMovedHandler(PlaylistElemMovedEventArgs e);
+        public delegate void PlaylistElemMovedHandler(int _PlaylistItemID);
         /// <summary>
         /// to listen the modification of a playlist element in the current playlist controler
         /// </summary>
@@ -886,7 +880,7 @@ namespace PlaylistControler
         }
         private event PlaylistElemMovedHandler ePlaylistElemMoved;
 
-        public delegate void PlaylistElemGroupedEventHandler(PlaylistElemGroupedEventArgs e);
+        public delegate void PlaylistElemGroupedEventHandler(int _PlaylistItemID, Guid _PlaylistElemStart, Guid _PlaylistElemStop, Guid _PlaylistElemGroup);
         /// <summary>
         /// Event when playlistElem grouped or ungrouped
         /// </summary>
@@ -925,7 +919,7 @@ namespace PlaylistControler
         /// Raised when an operation sent for this playlist is rejected, with details in the event
         /// arguments.
         /// </summary>
-        public delegate void PlaylistNACKHandler(PlaylistNackEventArgs e);
+        public delegate void PlaylistNACKHandler(string _ErrorMessage);
         /// <summary>
         /// to listen the modification of a playlist element in the current playlist controler
         /// </summary>

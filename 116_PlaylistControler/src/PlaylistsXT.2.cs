@@ -1,7 +1,9 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using MonitoringManager;
 using UndoManager;
+using Command = UndoManager.Command;
 using IpdDataObject;
 using System.Drawing;
 using ErrorManager;
@@ -117,7 +119,7 @@ namespace PlaylistControler
                 // never reaches the outer handler.
                 try
                 {
-                    Log.CLog.Log.AddLog((int)FctCode.PLAYLIST, "PlaylistsXT InsertPlayList into Playlist ");
+                    Log.CLog.Log.AddLog((int)Log.CLog.APPLICATIONS.PLAYLIST, "PlaylistsXT InsertPlayList into Playlist ");
                 }
                 catch (Exception ex)
                 {

@@ -1,10 +1,13 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
 
-using Log;
+using CLog = Log.CLog;
 using UndoManager;
 using ZaltaRel;
 using RenlaNix;
@@ -14,19 +17,10 @@ using PlaylistControler.Properties;
 namespace PlaylistControler
 {
 	//this class replace all playlist objec by a multiple playlist object to manage both playlist at once
-	public class PlaylistsXT : MonitoringManager.IMonitorable
+	public partial class PlaylistsXT : MonitoringManager.IMonitorable
     {
-        internal static PlaylistList s_PlaylistList = new PlaylistList();
-
-        internal MagicManager.GangedPlaylistManager GangManager { get; set; }
-        #region attributs
-
-        PlaylistXT m_MainPlaylist;
-        int m_LogType;
-        
-        #endregion
         #region ManageClipToPlayOut
-        internal void  ModifyAudioLevel(IpdDataObject.PlaylistCtrlPlaylistElem _ElemPl, IpdDataObject.DataObject<IpdDataObject.PlaylistTag> _tagtomodify, short _increment, Guid _OperationGroupGuid)
+        internal void  ModifyAudioLevel(IpdDataObject.PlaylistCtrlPlaylistElem _ElemPl, DataObject<IpdDataObject.PlaylistTag> _tagtomodify, short _increment, Guid _OperationGroupGuid)
 	    {
 		    try
 		    {
@@ -252,7 +246,7 @@ namespace PlaylistControler
         #endregion
 
         #region Live
-        internal void InsertLive(int _SN, char _Cam, IpdDataObject.TimeCode _Delay, IpdDataObject.TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Dictionary<int, Guid> _ElemGuidDest, int _AppendGroupID, bool _appendInLoop, Guid _OperationGroupGuid)
+        internal void InsertLive(int _SN, char _Cam, TimeCode _Delay, TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Dictionary<int, Guid> _ElemGuidDest, int _AppendGroupID, bool _appendInLoop, Guid _OperationGroupGuid)
         {
             try
             {
@@ -333,7 +327,7 @@ namespace PlaylistControler
                                     elem.SpeedN.Value = (short)(settingsForPlIsQ.SpeedNDefaultValue / 600d * 300d);
                                     elem.VideoBorneIn.Value = 0;
                                     elem.AudioBorneIn.Value = 0;
-                                    if (_DelayDuration != IpdDataObject.TimeCode.Empty)
+                                    if (_DelayDuration != TimeCode.Empty)
                                     {
                                         elem.AudioBorneOut.Value = _DelayDuration.ToIRQ();
                                         elem.VideoBorneOut.Value = _DelayDuration.ToIRQ();
@@ -387,12 +381,12 @@ namespace PlaylistControler
         /// <param name="_fieldOut"></param>
         /// <param name="_ElemGuidDestDico"></param>
         /// <returns></returns>
-        internal bool InsertLive(string _RecorderLouthID, IpdDataObject.TimeCode _Delay, IpdDataObject.TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Dictionary<int, Guid> _ElemGuidDestDico, int _AppendGroupID, bool _appendInLoop, Guid _OperationGroupGuid)
+        internal bool InsertLive(string _RecorderLouthID, TimeCode _Delay, TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Dictionary<int, Guid> _ElemGuidDestDico, int _AppendGroupID, bool _appendInLoop, Guid _OperationGroupGuid)
         {
             // Empty strings are passed for the third-party ID and all custom fields.
             return InsertLive(_RecorderLouthID, _Delay, _DelayDuration, _fieldIn, _fieldOut, _ElemGuidDestDico, _AppendGroupID, _appendInLoop, _OperationGroupGuid, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty); 
         }
-        internal bool InsertLive(string _RecorderLouthID, IpdDataObject.TimeCode _Delay, IpdDataObject.TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Dictionary<int, Guid> _ElemGuidDestDico, int _AppendGroupID, bool _appendInLoop, Guid _OperationGroupGuid, string _ThirdPartyID, string _CustomField1, string _CustomField2, string _CustomField3, string _CustomField4, string _CustomField5, string _CustomField6)
+        internal bool InsertLive(string _RecorderLouthID, TimeCode _Delay, TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Dictionary<int, Guid> _ElemGuidDestDico, int _AppendGroupID, bool _appendInLoop, Guid _OperationGroupGuid, string _ThirdPartyID, string _CustomField1, string _CustomField2, string _CustomField3, string _CustomField4, string _CustomField5, string _CustomField6)
         {
             // The result stays false unless a live element is inserted, and it then reflects only
             // the last playlist that got one; black clip inserts never change it.
@@ -456,7 +450,7 @@ namespace PlaylistControler
                                     UserManager.CUserManager.UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.eSettingsID_PlaylistMediaInfo, ref settingsForPlIsQ);
                                     tempElemPl.SpeedD.Value = (short)(settingsForPlIsQ.SpeedDDefaultValue / 600d * 300d);
                                     tempElemPl.SpeedN.Value = (short)(settingsForPlIsQ.SpeedNDefaultValue / 600d * 300d);
-                                    if (_DelayDuration != IpdDataObject.TimeCode.Empty)
+                                    if (_DelayDuration != TimeCode.Empty)
                                     {
                                         tempElemPl.AudioBorneOut.Value = _DelayDuration.ToIRQ();
                                         tempElemPl.VideoBorneOut.Value = _DelayDuration.ToIRQ();
@@ -506,7 +500,7 @@ namespace PlaylistControler
 
             return toreturn;
         }
-        internal void UpdateLive(IpdDataObject.PlaylistCtrlPlaylistElem _oldelem, int _SN, char _Cam, IpdDataObject.TimeCode _Delay, IpdDataObject.TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Guid _OperationGroupGuid)
+        internal void UpdateLive(IpdDataObject.PlaylistCtrlPlaylistElem _oldelem, int _SN, char _Cam, TimeCode _Delay, TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Guid _OperationGroupGuid)
         {
             try
             {
@@ -539,7 +533,7 @@ namespace PlaylistControler
                                     // bounds are reset.
                                     CPlaylistControler.ComparePlaylistElemForUpdate(gangedelemlist, _oldelem, newELemPl, false, true, false);
                                     newELemPl.VideoBorneIn.Value = (uint)0;
-                                    if (!_DelayDuration.IsNull())
+                                    if (!_DelayDuration.IsNull)
                                     {
                                         newELemPl.VideoBorneOut.Value = _DelayDuration.ToIRQ();
                                     }

@@ -1,31 +1,24 @@
+using static PlaylistControler.PlaylistElemManager;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using IpdDataObject;
-using PlaylistInterface;
-using Crom.Controls.Docking;
 using MagicManager;
 
 
-using ManageComponentHere;
 using RenlaNix;
 using Log;
 using ComponentManager;
-using LibraryResource = Metadata.Resources.LibraryResource;
 using MetadataII;
 using PlaylistControler.Properties;
 using CPlaylistControler = PlaylistControler;
 using CIpRemoteDb;
-using EDLManagement;
 using XFileManager;
-using PlaylistElemManager;
 using static RenlaNix.CIPRemoteConstants;
-using CIpRemote = CipRemote.CIpRemote;
 using BinManager;
 using UserManager;
 using TimeLineObjects;
 using JalreDor;
-using MacroUndo;
 
 using DragDropManager;
 using MonitoringManager;

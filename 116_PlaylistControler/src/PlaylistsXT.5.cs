@@ -1,8 +1,10 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using UndoManager;
 using MonitoringManager;

@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
-using IpdBase.Functions;
-using PlaylistControler.Lists;
 using MagicManager;
 using IpdDataObject;
 
-using IpdCommanD;
 using RenlaNix;
-using CAVSPDataObjects;
-using Log;
-using Log.CAmpLog;
+using CLog = Log.CLog;
 using PlayerControler;
 using RemoteManager;
 
@@ -19,17 +14,9 @@ using System.Data.OleDb;
 
 using LicenceMgr;
 using MonitoringManager;
-using Recorder;
-using Controler.PlaylistsControler;
 using MetadataII;
-using PlaylistControler.Videotape;
 using System.Windows.Forms;
-using LayoutManager;
-using HandlerSourceIois;
-using VirtualPlaylistControler;
 // VirtualClip
-using StreamList;
-using virtualMediaFile;
 
 namespace PlaylistControler
 {

@@ -1,22 +1,18 @@
 namespace PlaylistControler
 {
-    using PlaylistII;
+    using CLog = Log.CLog;
+    using static PlaylistControler.PlaylistElemManager;
     using RenlaNix;
     using static RenlaNix.CIPRemoteConstants;
     using global::Log.CLog;
     using global::MagicManager;
-    using global::MagicManager.Configuration;
-    using global::MagicManager.Interfaces;
     using global::MonitoringManager;
     using global::UndoManager;
-    using global::PlaylistElemManager;
     using IpdDataObject;
-    using IpdDataObject.CommonDefinition;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
-    using Resources;
     using System.Collections.Concurrent;
     using TimeLineObjects;
 

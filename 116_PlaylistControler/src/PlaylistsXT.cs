@@ -1,30 +1,24 @@
 using System;
 using System.Collections.Generic;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
 using ErrorManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using TimeLineObjects;
 using ScreenManager;
-using Screen;
-using PlaylistI;
 using System.Windows.Forms;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using CIpRemoteDb;
 using CAVSP;
 using CIpRemoteCom;
 using IpdDataObject;
 using ShuttlePro;
-using Action;
 using UserManager;
 using LicenceMgr;
-using CIpRemoteCom.CIpdDataClass;
-using CIpRemoteCom.CIpdClass;
 using IpdContextMenu;
 using IPClipManager;
 using MagicManager;
-using MacroCommandes.Command;
 using UndoManager;
 using LorviDor;
 using VirtuelPlaylistElemManager;
@@ -32,7 +26,7 @@ using ComponentManager;
 
 namespace PlaylistControler
 {
-    public class PlaylistsXT : IMonitorable
+    public partial class PlaylistsXT : IMonitorable
     {
         #region Multipleton - access_instance_by_id
         /// <summary>

@@ -33,7 +33,7 @@ namespace PlaylistControler
             {
                 // Stopped or editing an in or out chain routes to the playlist; any other state
                 // routes to the player.
-                if ((m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerStoped) && (m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerEditingInChain) && (m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerEditingOutChain))
+                if ((m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerStoped) && (m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerEditingInChain) && (m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerEditingOutChain))
                 {
                     base.PlayerControler.CueIn();
                 }
@@ -51,7 +51,7 @@ namespace PlaylistControler
         {
             try
             {
-                if ((m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerStoped) && (m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerEditingInChain) && (m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerEditingOutChain))
+                if ((m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerStoped) && (m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerEditingInChain) && (m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerEditingOutChain))
                 {
                     base.PlayerControler.CueOut();
                 }

@@ -21,7 +21,7 @@ namespace PlaylistControler
                 // When the player is stopped or editing an in or out chain, the cue goes to the
                 // playlist; in any other state it goes straight to the player. Exceptions are
                 // swallowed so a panel button press never throws.
-                if ((m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerStoped) && (m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerEditingInChain) && (m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerEditingOutChain))
+                if ((m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerStoped) && (m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerEditingInChain) && (m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerEditingOutChain))
                 {
                     base.PlayerControler.CueIn();
                 }
@@ -40,7 +40,7 @@ namespace PlaylistControler
             {
                 // Same state split as CueInCommand: stopped or editing a chain sends the cue to
                 // the playlist, otherwise to the player.
-                if ((m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerStoped) && (m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerEditingInChain) && (m_PlaylistController.StatePlayer != PlayerControler.enumStatePlayer.eStatePlayerEditingOutChain))
+                if ((m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerStoped) && (m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerEditingInChain) && (m_PlaylistController.StatePlayer != global::PlayerControler.enumStatePlayer.eStatePlayerEditingOutChain))
                 {
                     base.PlayerControler.CueOut();
                 }

@@ -1,5 +1,6 @@
 #region Using directives
 
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using IpdDataObject;
 using CAVSP;
@@ -26,7 +27,7 @@ namespace PlaylistControler
 		DataObject<PlaylistTag> m_oldTag = new DataObject<PlaylistTag>();
 
 
-        public RemoveTagCommand(PlaylistXT plXT, Guid _ElemGuid, IpdDataObject.DataObject<IpdDataObject.PlaylistTag> _oldTag,  Guid _OperationGroupGuid)
+        public RemoveTagCommand(PlaylistXT plXT, Guid _ElemGuid, DataObject<IpdDataObject.PlaylistTag> _oldTag,  Guid _OperationGroupGuid)
             : base(_OperationGroupGuid)
         {
             try

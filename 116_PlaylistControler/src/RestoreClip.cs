@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using LorviDor;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using System.Threading;
 

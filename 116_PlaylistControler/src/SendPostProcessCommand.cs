@@ -2,7 +2,6 @@
 
 using System;
 
-using VDCP;
 using IpdDataObject;
 #endregion
 

@@ -1,7 +1,6 @@
 #region Using directives
 
 using System;
-using VDCP;
 #endregion
 
 namespace PlaylistControler

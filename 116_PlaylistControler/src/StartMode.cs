@@ -1,3 +1,5 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Data;
 using System.Drawing;
@@ -6,7 +8,7 @@ using System.Windows.Forms;
 using System.Resources;
 
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using MacroCommandes;
 using StatusPollingII;
@@ -31,7 +33,7 @@ namespace PlaylistControler
         /// Starts as a clone so that later edits never touch the shared TimeCode.Empty instance.
         /// The constructor replaces it with the element's start time.
         /// </summary>
-        private IpdDataObject.TimeCode m_StartOnTime = (IpdDataObject.TimeCode)((DataObjectBase)IpdDataObject.TimeCode.Empty).Clone();
+        private TimeCode m_StartOnTime = (TimeCode)((DataObjectBase)TimeCode.Empty).Clone();
 
         #region TriggerCombo
         public enum TriggerCombo
@@ -44,13 +46,13 @@ namespace PlaylistControler
         }
         #endregion
 
-        public IpdDataObject.TimeCode TConTime
+        public TimeCode TConTime
         {
             get { return m_TConTime; }
             set { m_TConTime = value; }
         }
 
-        IpdDataObject.TimeCode m_TConTime = null;
+        TimeCode m_TConTime = null;
 
         /// <summary>
         /// Every read copies the dialog's current fields into the stored object and returns that
@@ -89,7 +91,7 @@ namespace PlaylistControler
             set { m_TransitionTimer = value; }
         }
 
-        public IpdDataObject.TimeCode StartOnTime
+        public TimeCode StartOnTime
         {
             get { return m_StartOnTime; }
         }
@@ -155,7 +157,7 @@ namespace PlaylistControler
             if(m_StartMode != CIPRemoteConstants.ElemPlsStartMode.STARTMODETIME && 
                 m_StartMode != CIPRemoteConstants.ElemPlsStartMode.STARTMODEJUMP)
             {
-                IpdDataObject.TimeCode tmpTCTime = new IpdDataObject.TimeCode();
+                TimeCode tmpTCTime = new TimeCode();
                 tmpTCTime.SetVideoFormat(m_LSM_Video);
                 tmpTCTime.SetDate(StatusPollingClient.GetSDTIDateTime());
                 TcOnTime.SetValue(tmpTCTime);

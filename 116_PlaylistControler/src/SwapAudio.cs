@@ -1,3 +1,5 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -6,9 +8,9 @@ using System.Threading;
 using RenlaNix;
 using JallaDex;
 using CIpRemoteDb;
-using UserManager.CUserManager;
+using static UserManager.CUserManager;
 using MacroCommandes;
-using ErrorManager.CErrorManager;
+using static ErrorManager.CErrorManager;
 using ScreenManager;
 using IpdDataObject;
 using TorvoLinReturnCode;

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -8,7 +9,7 @@ using LorviDor;
 using ErrorManager;
 using System.Resources;
 using JallaDex;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using Settings;
 using UserManager;

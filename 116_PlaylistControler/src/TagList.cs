@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

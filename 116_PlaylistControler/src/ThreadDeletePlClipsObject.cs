@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using IpdDataObject;
 using IPClipManager;
 using System.Windows.Forms;
-using VirtualClipTreeViewControler;
 
 namespace PlaylistControler
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using IpdDataObject;
 using System.Windows.Forms;
-using VirtualClipTreeViewControler;
 
 namespace PlaylistControler
 {

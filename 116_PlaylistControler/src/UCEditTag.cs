@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -43,7 +44,7 @@ namespace PlaylistControler
         /// <summary>
         /// Currently grabbed timecode
         /// </summary>
-        private IpdDataObject.TimeCode m_CurrentTC;
+        private TimeCode m_CurrentTC;
 
         /// <summary>
         /// Tag value
@@ -53,12 +54,12 @@ namespace PlaylistControler
         /// <summary>
         /// TimeCode of IN
         /// </summary>
-        private IpdDataObject.TimeCode m_TcIn;
+        private TimeCode m_TcIn;
 
         /// <summary>
         /// TimeCode of OUT
         /// </summary>
-        private IpdDataObject.TimeCode m_TcOut;
+        private TimeCode m_TcOut;
 
         /// <summary>
         /// True if Initialization is in progress
@@ -166,8 +167,8 @@ namespace PlaylistControler
         /// <param name="_machineIDofPGM">Machine Id of the program player</param>
         /// <param name="_channelIndexofPGM">Channel if of the program player</param>
         public UCEditTag(Tag _parent, int _tagIndex, IpdDataObject.PlaylistTag _tag, uint _ElemVideoBorneIn,
-            int _SelectedTagID, IpdDataObject.TimeCode _TcIn, IpdDataObject.TimeCode _TcOut,
-            IpdDataObject.TimeCode _currentTC, uint _fields, byte _LSMVideo, bool _IsBlackClip, uint _machineIDofPGM, int _channelIndexofPGM)
+            int _SelectedTagID, TimeCode _TcIn, TimeCode _TcOut,
+            TimeCode _currentTC, uint _fields, byte _LSMVideo, bool _IsBlackClip, uint _machineIDofPGM, int _channelIndexofPGM)
         {
             InitializeComponent();
             // Must be set before ChangeLanguage, which reads it to decide which tag types are
@@ -198,7 +199,7 @@ namespace PlaylistControler
             // No OUT timecode means the clip is still being ingested. The dialogs then receive
             // false as their last argument, and the range check in cbTag_SelectedIndexChanged is
             // skipped.
-            if (m_TcOut == IpdDataObject.TimeCode.Empty)
+            if (m_TcOut == TimeCode.Empty)
                 growingClip = true;
 
             m_SelectedTagID = _SelectedTagID;
@@ -254,7 +255,7 @@ namespace PlaylistControler
         /// <param name="_fields">fields</param>
         /// <param name="_fromInit">true if init is called by constructor</param>
         /// <param name="_SelectedTagID">the selected tag id on the time line</param>
-        private void InitFields(IpdDataObject.TimeCode _currentTC, long _fields, int _SelectedTagID, bool _fromInit)
+        private void InitFields(TimeCode _currentTC, long _fields, int _SelectedTagID, bool _fromInit)
         {
             try
             {
@@ -321,12 +322,12 @@ namespace PlaylistControler
                             if ((byte)m_Tag.Param.Value.ToCharArray()[1] == (byte)RenlaNix.CIPRemoteConstants.GPIType.GPIOutValueStart)
                             {
                                 _message += JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_PULSE_RISING_EDGE");
-                                _message += " - " + IpdDataObject.TimeCode.TransformFieldTransitionToString(_delay, m_LSMVideo);
+                                _message += " - " + TimeCode.TransformFieldTransitionToString(_delay, m_LSMVideo);
                             }
                             else if (_value == RenlaNix.CIPRemoteConstants.GPIType.GPIOutValueStop)
                             {
                                 _message += JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_PULSE_FALLING_EDGE");
-                                _message += " - " + IpdDataObject.TimeCode.TransformFieldTransitionToString(_delay, m_LSMVideo);
+                                _message += " - " + TimeCode.TransformFieldTransitionToString(_delay, m_LSMVideo);
                             }
                             else if (_value == RenlaNix.CIPRemoteConstants.GPIType.GPIOutValueHigh)
                             {
@@ -340,7 +341,7 @@ namespace PlaylistControler
                             // The delay part is added only when an advance delay is set.
                             if (m_Tag.AdvanceDelay.Value != (byte)IpdDataObject.PlaylistTag.eAdvanceDelay.NoDelay)
                             {
-                                _message += " " + JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_WITH_DELAY").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeDelayType)this.m_Tag.AdvanceDelay.Value).ToString()).Replace("%2", IpdDataObject.TimeCode.TransformFieldTransitionToString(this.m_Tag.AdvanceDelayDuration.Value, m_LSMVideo));
+                                _message += " " + JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_WITH_DELAY").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeDelayType)this.m_Tag.AdvanceDelay.Value).ToString()).Replace("%2", TimeCode.TransformFieldTransitionToString(this.m_Tag.AdvanceDelayDuration.Value, m_LSMVideo));
                             }
 
                             this.tbDesc.Text = _message;
@@ -388,18 +389,18 @@ namespace PlaylistControler
                             if (_isOnSectionOfMuteTag)
                             {
                                 this.cbTag.SelectedIndex = 3;
-                                this.tbDesc.Text = JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_MUTE_LINK_TO_MIX_DURATION").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString()).Replace("%2", IpdDataObject.TimeCode.TransformFieldTransitionToString(_fieldEffectDuration, m_LSMVideo));
+                                this.tbDesc.Text = JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_MUTE_LINK_TO_MIX_DURATION").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString()).Replace("%2", TimeCode.TransformFieldTransitionToString(_fieldEffectDuration, m_LSMVideo));
                             }
                             else if (_isOutSectionOfMuteTag)
                             {
                                 this.cbTag.SelectedIndex = 4;
-                                this.tbDesc.Text = JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_MUTE_LINK_TO_MIX_DURATION").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString()).Replace("%2", IpdDataObject.TimeCode.TransformFieldTransitionToString(_fieldEffectDuration, m_LSMVideo));
+                                this.tbDesc.Text = JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_MUTE_LINK_TO_MIX_DURATION").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString()).Replace("%2", TimeCode.TransformFieldTransitionToString(_fieldEffectDuration, m_LSMVideo));
                             }
                             else
                             {
                                 this.cbTag.SelectedIndex = 5;
                                 tbDesc.Text = CPlaylistControler.GetConfigDescription(_chars);
-                                this.tbDesc.Text += JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_MUTE_LINK_TO_MIX_DURATION").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString()).Replace("%2", IpdDataObject.TimeCode.TransformFieldTransitionToString(_fieldEffectDuration, m_LSMVideo));
+                                this.tbDesc.Text += JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_MUTE_LINK_TO_MIX_DURATION").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString()).Replace("%2", TimeCode.TransformFieldTransitionToString(_fieldEffectDuration, m_LSMVideo));
                             }
                         }
                         // An ADD tag has no type yet, so the selection, description and checkbox
@@ -498,12 +499,12 @@ namespace PlaylistControler
                                 if ((byte)m_Tag.Param.Value.ToCharArray()[1] == (byte)RenlaNix.CIPRemoteConstants.GPIType.GPIOutValueStart)
                                 {
                                     _description += JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_PULSE_RISING_EDGE");
-                                    _description += " - " + IpdDataObject.TimeCode.TransformFieldTransitionToString(_delay, m_LSMVideo);
+                                    _description += " - " + TimeCode.TransformFieldTransitionToString(_delay, m_LSMVideo);
                                 }
                                 else if (_value == RenlaNix.CIPRemoteConstants.GPIType.GPIOutValueStop)
                                 {
                                     _description += JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_PULSE_FALLING_EDGE");
-                                    _description += " - " + IpdDataObject.TimeCode.TransformFieldTransitionToString(_delay, m_LSMVideo);
+                                    _description += " - " + TimeCode.TransformFieldTransitionToString(_delay, m_LSMVideo);
                                 }
                                 else if (_value == RenlaNix.CIPRemoteConstants.GPIType.GPIOutValueHigh)
                                 {
@@ -517,7 +518,7 @@ namespace PlaylistControler
                                 _description += "\n" + JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_LINK_TO").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString());
                                 if (m_Tag.AdvanceDelay.Value != (byte)IpdDataObject.PlaylistTag.eAdvanceDelay.NoDelay)
                                 {
-                                    _description += " " + JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_WITH_DELAY").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeDelayType)this.m_Tag.AdvanceDelay.Value).ToString()).Replace("%2", IpdDataObject.TimeCode.TransformFieldTransitionToString(this.m_Tag.AdvanceDelayDuration.Value, m_LSMVideo));
+                                    _description += " " + JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_GPI_WITH_DELAY").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeDelayType)this.m_Tag.AdvanceDelay.Value).ToString()).Replace("%2", TimeCode.TransformFieldTransitionToString(this.m_Tag.AdvanceDelayDuration.Value, m_LSMVideo));
                                 }
                                 if (_fieldBackup > 0)
                                 {
@@ -577,7 +578,7 @@ namespace PlaylistControler
                                 // The allowed range runs from BorneIn to BorneIn plus the
                                 // IN-to-OUT length, both inclusive. A clip with no OUT (still
                                 // ingesting) skips the check.
-                                if (m_TcOut == IpdDataObject.TimeCode.Empty 
+                                if (m_TcOut == TimeCode.Empty 
                                     || (_FieldSave >= m_BorneIn && (long)_FieldSave <= m_BorneIn + (m_TcOut - m_TcIn)))
                                 {
                                     this.tbDesc.Text = _description;
@@ -665,7 +666,7 @@ namespace PlaylistControler
                             if (m_Tag != null)
                             {
                                 short _fieldEffectDuration = CPlaylistControler.GetFiedEffectDurationOfTag(m_Tag.Param.Value.ToCharArray());
-                                _description = JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_MUTE_LINK_TO_MIX_DURATION").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString()).Replace("%2", IpdDataObject.TimeCode.TransformFieldTransitionToString(_fieldEffectDuration, m_LSMVideo));
+                                _description = JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_MUTE_LINK_TO_MIX_DURATION").Replace("%1", ((RenlaNix.CIPRemoteConstants.MacroCommandeLinkType)this.m_Tag.LinkTo.Value).ToString()).Replace("%2", TimeCode.TransformFieldTransitionToString(_fieldEffectDuration, m_LSMVideo));
                                 // A start link gives the first field and IN. An end link gives the
                                 // last field of the clip, one before BorneIn plus the length,
                                 // while the box shows OUT.
@@ -713,7 +714,7 @@ namespace PlaylistControler
                         List<string> _values= SwapAudioForm();
                         if (_values != null)
                         {
-                            uint _fieldEffectDuration = IpdDataObject.TimeCode.TransformStringToField(_values[2], m_LSMVideo);
+                            uint _fieldEffectDuration = TimeCode.TransformStringToField(_values[2], m_LSMVideo);
                             tbDesc.Text = _values[1];
                             if (!chk.Checked)
                                 chk.Checked = true;
@@ -831,7 +832,7 @@ namespace PlaylistControler
         {
             try
             {
-                IpdDataObject.TimeCode _newTc = e.TimeCodeGlobalInfo.PrimaryTc.Value;
+                TimeCode _newTc = e.TimeCodeGlobalInfo.PrimaryTc.Value;
 
                 // True means outside IN/OUT. The error is shown once per entry into the box,
                 // because maskedTbTC_Enter clears the flag.
@@ -893,7 +894,7 @@ namespace PlaylistControler
         /// </summary>
         /// <param name="_newTc">TC to test</param>
         /// <returns>True if the tc is not included</returns>
-        private bool IsNewTcBetweenInAndOut(IpdDataObject.TimeCode _newTc)
+        private bool IsNewTcBetweenInAndOut(TimeCode _newTc)
         {
             // Despite the name, the result is true when the timecode falls outside the clip, and
             // callers treat true as a rejection. If anything throws, the catch leaves false, so
@@ -1111,13 +1112,13 @@ namespace PlaylistControler
             {
                 // Overwritten by the player's field below.
                 uint _field = uint.MaxValue;
-                IpdDataObject.TimeCode _tc = new IpdDataObject.TimeCode();
+                TimeCode _tc = new TimeCode();
 
                 _field = CPlaylistControler.GrabPlayerCurrentFields(m_machineIDofPGM,m_channelIndexofPGM);
-                _tc = (IpdDataObject.TimeCode)CPlaylistControler.GrabPlayerCurrentTC(m_machineIDofPGM, m_channelIndexofPGM).Clone();
+                _tc = (TimeCode)CPlaylistControler.GrabPlayerCurrentTC(m_machineIDofPGM, m_channelIndexofPGM).Clone();
                 
                 // A null timecode means there is no channel to grab from.
-                if (_tc.IsNull())
+                if (_tc.IsNull)
                 {
                     ErrorManager.CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_NOCHANNELSELECTED");
                     return;

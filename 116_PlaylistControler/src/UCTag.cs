@@ -1,12 +1,14 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using IpdDataObject;
-using IpdTypes.Constants;
-using Log;
+using CLog = Log.CLog;
 
 
 namespace PlaylistControler

@@ -1,5 +1,6 @@
 namespace PlaylistControler
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using System;
     using System.Resources;
     using System.Drawing;
@@ -17,7 +18,7 @@ namespace PlaylistControler
     {
         #region Fields
 
-        private IpdDataObject.TimeCode slowtran, medtran, fasttran;
+        private TimeCode slowtran, medtran, fasttran;
         private byte m_Veffect, m_Aeffect;
         private short m_DurFxAudio, m_DurFxVideo;
         private byte m_LSM_Video;
@@ -138,11 +139,11 @@ namespace PlaylistControler
             m_LSM_Video = _ElemPl.VideoFormat.Value;
 
             // In case of TC are not set yet
-            IpdDataObject.TimeCode veffect = new IpdDataObject.TimeCode();
+            TimeCode veffect = new TimeCode();
             // One-second fallback, used if the user setting does not overwrite the value passed by
             // reference.
             veffect.SetDateTime(0, 0, 1, 0, false);
-            IpdDataObject.TimeCode aeffect = new IpdDataObject.TimeCode();
+            TimeCode aeffect = new TimeCode();
             aeffect.SetDateTime(0, 0, 1, 0, false);
 
             //Retrieve the setting after initializing them
@@ -159,8 +160,8 @@ namespace PlaylistControler
 
             // This string must be formatted exactly like the combo items, because matching later
             // is done with string Equals.
-            m_VideoFxDefaultDuration = IpdDataObject.TimeCode.TransformFieldTransitionToString((int)veffect.ToIRQ(), m_LSM_Video);
-            m_AudioFxDefaultDuration = IpdDataObject.TimeCode.TransformFieldTransitionToString((int)aeffect.ToIRQ(), m_LSM_Video);
+            m_VideoFxDefaultDuration = TimeCode.TransformFieldTransitionToString((int)veffect.ToIRQ(), m_LSM_Video);
+            m_AudioFxDefaultDuration = TimeCode.TransformFieldTransitionToString((int)aeffect.ToIRQ(), m_LSM_Video);
 
             //
             // View init
@@ -221,7 +222,7 @@ namespace PlaylistControler
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -248,7 +249,7 @@ namespace PlaylistControler
                     // fixed indices, and equal presets appear more than once.
                     if ((slowtran.Second != 0) || (slowtran.Frame != 0))
                     {
-                        cbVEDuration.Items.Add(IpdDataObject.TimeCode.TransformFieldTransitionToString((int)slowtran.ToIRQ(), m_LSM_Video));
+                        cbVEDuration.Items.Add(TimeCode.TransformFieldTransitionToString((int)slowtran.ToIRQ(), m_LSM_Video));
                     }
                 }
 
@@ -256,7 +257,7 @@ namespace PlaylistControler
                 {
                     if ((medtran.Second != 0) || (medtran.Frame != 0))
                     {
-                        cbVEDuration.Items.Add(IpdDataObject.TimeCode.TransformFieldTransitionToString((int)medtran.ToIRQ(), m_LSM_Video));
+                        cbVEDuration.Items.Add(TimeCode.TransformFieldTransitionToString((int)medtran.ToIRQ(), m_LSM_Video));
                     }
                 }
 
@@ -264,11 +265,11 @@ namespace PlaylistControler
                 {
                     if ((fasttran.Second != 0) || (fasttran.Frame != 0))
                     {
-                        cbVEDuration.Items.Add(IpdDataObject.TimeCode.TransformFieldTransitionToString((int)fasttran.ToIRQ(), m_LSM_Video));
+                        cbVEDuration.Items.Add(TimeCode.TransformFieldTransitionToString((int)fasttran.ToIRQ(), m_LSM_Video));
                     }
                 }
 
-                string sDurFxVideo = IpdDataObject.TimeCode.TransformFieldTransitionToString(m_DurFxVideo, m_LSM_Video);
+                string sDurFxVideo = TimeCode.TransformFieldTransitionToString(m_DurFxVideo, m_LSM_Video);
                 int lIndex = 0;
                 for (lIndex = 0; lIndex < cbVEDuration.Items.Count; lIndex++)
                 {
@@ -345,7 +346,7 @@ namespace PlaylistControler
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(m_LogType, e);
+                global::Log.CLog.Log.AddException(m_LogType, e);
             }
         }
 
@@ -418,7 +419,7 @@ namespace PlaylistControler
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -451,7 +452,7 @@ namespace PlaylistControler
                         // Assigns the video duration again after the nested call. If the child
                         // dialog is cancelled, the selection stays on "customize" and no duration
                         // changes.
-                        m_DurFxVideo = IpdDataObject.TimeCode.TransformStringToField(duree.Duration, m_LSM_Video);
+                        m_DurFxVideo = TimeCode.TransformStringToField(duree.Duration, m_LSM_Video);
                     }
                 }
                 else if (cbVEDuration.SelectedIndex == 1)
@@ -489,14 +490,14 @@ namespace PlaylistControler
                 {
                     // Preset and appended entries are duration strings, so parsing uses the
                     // current video format.
-                    m_DurFxVideo = IpdDataObject.TimeCode.TransformStringToField(cbVEDuration.SelectedItem.ToString(), m_LSM_Video);
+                    m_DurFxVideo = TimeCode.TransformStringToField(cbVEDuration.SelectedItem.ToString(), m_LSM_Video);
                     // audioFx is assumed to be the same as videoFx
                     m_DurFxAudio = m_DurFxVideo;
                 }
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {
@@ -510,7 +511,7 @@ namespace PlaylistControler
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
         }
@@ -526,7 +527,7 @@ namespace PlaylistControler
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -535,7 +536,7 @@ namespace PlaylistControler
         /// frames gives "02s05", and 125 s stays three digits as "125s05". Returns an empty string
         /// on failure.
         /// </summary>
-        private string TransformFieldToString(IpdDataObject.TimeCode timeCode)
+        private string TransformFieldToString(TimeCode timeCode)
         {
             string second, image;
 
@@ -559,7 +560,7 @@ namespace PlaylistControler
             }
 			catch (Exception e)
 			{
-				Log.CLog.Log.AddException(m_LogType, e);
+				global::Log.CLog.Log.AddException(m_LogType, e);
 				return "";
 			}
         }
@@ -594,7 +595,7 @@ namespace PlaylistControler
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
         }
 

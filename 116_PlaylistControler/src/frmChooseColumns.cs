@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using LorviDor;
 using CIpRemoteDb;
 using System.Collections.Generic;

@@ -1,3 +1,6 @@
+using CLog = Log.CLog;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -5,7 +8,7 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using Log.CLog;
-using JallaDex.JallaDex;
+using static JallaDex.JallaDex;
 using RenlaNix;
 using LorviDor;
 using IpdDataObject;

@@ -1,11 +1,12 @@
 #region using
 
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using System.Windows.Forms;
 using LorviDor;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
 #endregion
 

@@ -1,13 +1,13 @@
 #region using
 
 using System;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 using System.Windows.Forms;
 using CIpRemoteDb;
-using RenlaNix.StaticMatrixFunction;
+using static RenlaNix.StaticMatrixFunction;
 using ErrorManager;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using LorviDor;
 #endregion
 

@@ -1,5 +1,7 @@
 #region Using Directives
 
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
@@ -12,7 +14,6 @@ using RemoteManager;
 using RenlaNix;
 
 // End Core lib's
-using PlaylistII;
 using RemoteBInterface;
 using IpdDataObject;
 
@@ -41,7 +42,7 @@ namespace PlaylistPanel
         /// </summary>
         private delegate void DelegateVoidVoid();
         private delegate void delegateLockChanged(PlayerControler.LockType _LockType);
-        private delegate void delegateSetTc(IpdDataObject.TimeCode _tc);
+        private delegate void delegateSetTc(TimeCode _tc);
         private delegate void delegateChangeStateCuedState(bool _status);
         private delegate void delegateUpdateClipListItemsColor(int index, int itemPosition);
         private delegate void delegateChangeStatePostRollZone(byte _status, string _duration);

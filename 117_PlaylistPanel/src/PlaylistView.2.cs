@@ -8,7 +8,6 @@ using LorviDor;
 using Log.CLog;
 using RemoteManager;
 using RemoteBInterface;
-using PlaylistII;
 using VideoPanel;
 using PlayerControler;
 using PlaylistControler;

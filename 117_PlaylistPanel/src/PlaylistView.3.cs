@@ -4,26 +4,20 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using ScreenManager;
-using PlaylistII;
-using TORBETOR.ShuttleExpress;
-using IpdUserManager;
 using UserManager;
 using Settings;
-using Util;
 using ComponentManager;
 using System.ComponentModel;
 using LorviDor;
 using IpdContextMenu;
-using ColumnsInfo;
-using LayoutInfo;
 using PlaylistControler;
 using IpdInterfaces;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
+using JallaDexApplication = JallaDex.JallaDex;
 using IpdDataObject;
-using TORBETOR.ShuttlePro;
 using ShuttlePro;
-using Log;
+using CLog = Log.CLog;
 
 namespace PlaylistPanel
 {
@@ -80,7 +74,7 @@ namespace PlaylistPanel
                     {
                         // Shift and Ctrl extend or toggle a multi-row selection, so moving the
                         // current cell then would collapse the selection the operator is building.
-                        if ((Control.ModifierKeys & Keys.Shift) == 0 && (Control.ModifierKeys & Keys.Control) == 0)
+                        if ((ModifierKeys & Keys.Shift) == 0 && (ModifierKeys & Keys.Control) == 0)
                         {
                             // The current cell goes to the first displayed column of the selected
                             // row, so the grid does not scroll sideways to a hidden or

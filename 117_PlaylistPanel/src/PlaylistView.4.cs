@@ -10,7 +10,7 @@ using PlaylistControler;
 using ComponentManager;
 using RemoteManager;
 using ControlPanel;
-using ZensaRo;
+using TORVOLINMessageBox;
 using IpdInterfaces;
 using Shortcut;
 using ScreenManager;
@@ -580,7 +580,7 @@ namespace PlaylistPanel
                 // one.
                 m_CurrentVideoFormat = 0;
                 InitializeGrid();
-                ComponentManager.CComponentManager.componentManager.RemoveReference(this);
+                ComponentManager.CComponentManager.componentManager.RemoveReference((IChildForm)this);
                 this.m_controller.Sleep();
                 
                 if (this.m_ShuttleProCommandPlaylist != null)

@@ -3,38 +3,23 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using PlaylistII;
 
-using Remote;
 using LorviDor;
-using SerialNumHelper;
 using PlaylistControler;
-using PlaylistControler.Interfaces;
 using VideoPanel;
 using PlayerControler;
-using PlaylistPanel.Panel;
-using PlaylistPanel.Dialog;
 using Log.CLog;
-using Model;
 using IpdDataObject;
 using IpdInterfaces;
 using ShuttlePro;
 using RemoteManager;
 using RemoteBInterface;
-using About;
 using CIpDbParamManager;
 using CIpRemoteDb;
-using TransferOptionComponent;
-using PlayerControler.Properties;
-using SearchClip;
 using ControlPanel;
-using PlaylistPanel.Properties;
-using GuidHelper;
 using UserManager;
-using UserManager.CUserManager;
-using CReferenceManager;
+using static UserManager.CUserManager;
 using ScreenManager;
-using PlaylistXPEL.Dialogs;
 
 namespace PlaylistPanel
 {

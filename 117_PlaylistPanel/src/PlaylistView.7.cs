@@ -1,4 +1,6 @@
 #region Using directives
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Data;
 using System.Xml.Serialization;
@@ -11,25 +13,17 @@ using System.Text;
 //
 using JallaDex;
 using RenlaNix;
-using CUserManager;
 using Log.CLog;
-using IPDrawControls;
-using Rsx.IpdRes;
-using SerializableConfig;
 using ComponentManager;
 //
 using IpdInterfaces;
 using IpdDataObject;
 //
 using LorviDor;
-using CRemoteManager.IpdUI.IpdShell;
 using PlaylistControler;
 using RemoteManager;
 using RemoteBInterface;
-using IpdAuthorisation;
-using CurrentItemSelectionManager;
-using ZensaRo;
-using ArtisanComponentManager;
+using TORVOLINMessageBox;
 using Log;
 #endregion
 namespace PlaylistPanel

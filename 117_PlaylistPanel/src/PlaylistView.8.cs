@@ -1,3 +1,5 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,7 +11,7 @@ using System.Windows.Forms;
 
 using JallaDex;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 
 using CIpRemoteDb;
 
@@ -22,7 +24,6 @@ using PlaylistControler;
 
 using PlayerControler;
 
-using RemoteB;
 using RemoteBInterface;
 
 using RemoteManager;

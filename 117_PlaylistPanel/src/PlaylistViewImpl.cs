@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using RemoteManager;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using System.Drawing;
 
@@ -69,11 +69,6 @@ namespace PlaylistPanel
                 CLog.Log.AddException(m_LogType, ex);
             }
         }
-        /// <summary>
-        /// Allow the changes of the status of running log for the playlist
-        /// From Thread to UI
-        /// </summary>
-        delegate void delegateChangeStateAsRunLog(bool statusAsRunLog);
 
         /// <summary>
         /// Boolean for knowning if the current playlist is playing postroll

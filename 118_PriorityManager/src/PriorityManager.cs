@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using CIpDbParamManager;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using EdlManager;
 using IpdDataObject;
 using CEdlMediaItem = EdlManager.EdlManager.CEdlMediaItem;

@@ -1,3 +1,4 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode;
 
 namespace SonyProtocol

@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -176,7 +178,7 @@ namespace SonyProtocol
                 return result;
             }
 
-            tmpSettings.PortNb = portNb;
+            tmpSettings.PortNb = (int)portNb;
             tmpSettings.BaudRate = baudRate;
             tmpSettings.DataBits = dataBits;
             tmpSettings.Parity = parity;
@@ -2184,14 +2186,14 @@ namespace SonyProtocol
         /// </summary>
         public bool IsIn
         {
-            get { return !_inDataSense.IsNull(); }
+            get { return !_inDataSense.IsNull; }
         }
         /// <summary>
         /// Get if out has been set
         /// </summary>
         public bool IsOut
         {
-            get { return !_outDataSense.IsNull(); }
+            get { return !_outDataSense.IsNull; }
         }
         /// <summary>
         /// Get locked status

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -2917,7 +2918,7 @@ namespace QueryPrint
                     return logInfo;
                 }
 
-                IpdDataObject.TimeCode tmpTimeCode = null;
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tmpTimeCode = null;
 
                 switch (_logCol.Field)
                 {
@@ -2939,11 +2940,11 @@ namespace QueryPrint
                         break;
 
                     case "Log Date":
-                        logInfo = _currentLogInfo.TimeCodeTod.Value != IpdDataObject.TimeCode.Empty ? _currentLogInfo.TimeCodeTod.Value.ToDateTime().ToShortDateString() : "";
+                        logInfo = _currentLogInfo.TimeCodeTod.Value != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty ? _currentLogInfo.TimeCodeTod.Value.ToDateTime().ToShortDateString() : "";
                         break;
 
                     case "Log TimeCode":
-                        tmpTimeCode = new IpdDataObject.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
+                        tmpTimeCode = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
                         tmpTimeCode.SetIRQ(Convert.ToUInt32(_currentLogInfo.TimeCodeTod.Value));
 
                         logInfo = tmpTimeCode.ToStringWithoutParity();
@@ -2952,13 +2953,13 @@ namespace QueryPrint
                     case "Log TCOut":
                         if (_nextLog.ID != 0)
                         {
-                            tmpTimeCode = new IpdDataObject.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
+                            tmpTimeCode = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
                             tmpTimeCode.SetIRQ(Convert.ToUInt32(_nextLog.TimeCodeTod.Value));
                             logInfo = tmpTimeCode.ToStringWithoutParity();
                         }
                         else
                         {
-                            tmpTimeCode = new IpdDataObject.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
+                            tmpTimeCode = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
                             tmpTimeCode.SetIRQ(Convert.ToUInt32(_currentLogInfo.TimeCodeTod.Value));
                             logInfo = tmpTimeCode.ToStringWithoutParity();
                         }
@@ -2970,7 +2971,7 @@ namespace QueryPrint
                             try
                             {
                                 TimeSpan ts = _nextLog.TimeCodeTod.Value.ToDateTime() - _currentLogInfo.TimeCodeTod.Value.ToDateTime();
-                                tmpTimeCode = new IpdDataObject.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
+                                tmpTimeCode = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
                                 // The duration is the difference between the two time code counts,
                                 // using this log's video format. If the next log is earlier, the
                                 // unsigned subtraction wraps around.
@@ -2985,7 +2986,7 @@ namespace QueryPrint
                         }
                         else
                         {
-                            tmpTimeCode = new IpdDataObject.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
+                            tmpTimeCode = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode((byte)_currentLogInfo.TimeCodeTod.Value.VideoFormat);
                             tmpTimeCode.SetIRQ((uint)0);
                             logInfo = tmpTimeCode.ToStringWithoutParity();
                         }

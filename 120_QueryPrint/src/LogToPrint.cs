@@ -1,5 +1,5 @@
 using System;
-using Log;
+using CLog = Log.CLog;
 
 namespace QueryPrint
 {

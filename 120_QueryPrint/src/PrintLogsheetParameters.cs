@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Log;
+using CLog = Log.CLog;
 
 namespace QueryPrint
 {

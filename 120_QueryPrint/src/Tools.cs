@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Log;
+using CLog = Log.CLog;
 
 namespace QueryPrint
 {

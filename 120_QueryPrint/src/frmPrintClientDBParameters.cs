@@ -5,7 +5,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ScreenManager;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using LanlaVo;
 using System.Collections.Generic;

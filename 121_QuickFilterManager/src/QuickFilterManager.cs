@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using IpdDataObject;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using IpdDataObject;
 
 using RenlaNix;
@@ -18,6 +19,11 @@ namespace RecorderControler
         WAIT_INIT_REC = 6,
         DESINIT_REC = 7,
         ERROR = 8,
+        // the recorder panel's names; marks, save errors and a full disk are panel states
+        Closed = REC_NOK, Connected = REC_IDLE, Recording = RECORDING, ErrorSaving = ERROR,
+        MarkIn = 20, MarkOut = 21, Capacity = 22,
+        UNKNOWN = REC_NOK, None = REC_NOK, Record = RECORDING,
+        Idle = REC_IDLE, IDLE = REC_IDLE, Armed = INIT_REC, IPState_Ok = INIT_REC, Unknown = ERROR,
     }
 
     public enum LockState
@@ -25,6 +31,7 @@ namespace RecorderControler
         None,
         PartialLock,
         FullLock,
+        Locked = FullLock,
     }
 
     /// <summary>

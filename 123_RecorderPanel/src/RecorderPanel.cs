@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Text;
 using System.Windows.Forms;
@@ -36,8 +38,8 @@ namespace RecorderPanel
         private int m_LogType = 113;
         private CRecorderControler m_RecorderControler;
         private IpdDataObject.TimeCodeGlobalInfo m_CurrentTc = IpdDataObject.TimeCodeGlobalInfo.Empty;
-        private IpdDataObject.TimeCode m_MarkInTc = IpdDataObject.TimeCode.Empty;
-        private IpdDataObject.TimeCode m_MarkOutTc = IpdDataObject.TimeCode.Empty;
+        private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_MarkInTc = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
+        private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_MarkOutTc = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
         private ViewMode m_ViewMode = ViewMode.Minimum;
         private string m_CurrentChannelName = string.Empty;
         private int m_CurrentLsmSerialNum = -1;
@@ -538,13 +540,13 @@ namespace RecorderPanel
                     {
                         // The out point is the in point plus the typed duration, for example an in
                         // of 10:00:00:00 and a duration of 00:00:30:00 give an out of 10:00:30:00.
-                        m_MarkOutTc = IpdDataObject.TimeCode.AddTimeCode(m_MarkInTc, e.TimeCodeGlobalInfo.PrimaryTc.Value);
+                        m_MarkOutTc = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.AddTimeCode(m_MarkInTc, e.TimeCodeGlobalInfo.PrimaryTc.Value);
                         m_RecorderControler.SetOut(m_MarkOutTc);
                     }
                 }
                 else
                 {
-                    m_MarkOutTc = IpdDataObject.TimeCode.AddTimeCode(m_MarkInTc, e.TimeCodeGlobalInfo.PrimaryTc.Value);
+                    m_MarkOutTc = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.AddTimeCode(m_MarkInTc, e.TimeCodeGlobalInfo.PrimaryTc.Value);
                     m_RecorderControler.SetOut(m_MarkOutTc);
                 }
 
@@ -560,7 +562,7 @@ namespace RecorderPanel
             }
             else if (m_MarkOutTc != TimeCode.Empty)
             {
-                m_MarkInTc = IpdDataObject.TimeCode.SubTimeCode(m_MarkOutTc, e.TimeCodeGlobalInfo.PrimaryTc.Value);
+                m_MarkInTc = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.SubTimeCode(m_MarkOutTc, e.TimeCodeGlobalInfo.PrimaryTc.Value);
                 m_RecorderControler.SetIn(m_MarkInTc);
             }
 
@@ -571,7 +573,7 @@ namespace RecorderPanel
         /////////////////////////////////////////////////////////////////////////////////
         /// Listeners
         /////////////////////////////////////////////////////////////////////////////////
-        public void TcInChanged(IpdDataObject.TimeCode _TimeCode)
+        public void TcInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCode)
         {
             try
             {
@@ -588,7 +590,7 @@ namespace RecorderPanel
             }
         }
 
-        public void TcOutChanged(IpdDataObject.TimeCode _TimeCode)
+        public void TcOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCode)
         {
             try
             {
@@ -670,8 +672,8 @@ namespace RecorderPanel
         {
             try
             {
-                m_MarkInTc = IpdDataObject.TimeCode.Empty;
-                m_MarkOutTc = IpdDataObject.TimeCode.Empty;
+                m_MarkInTc = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
+                m_MarkOutTc = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
 
                 tcDuration.SetValue(IpdDataObject.TimeCodeGlobalInfo.Empty);
                 tcIn.SetValue(m_MarkInTc);
@@ -708,7 +710,7 @@ namespace RecorderPanel
             if ((m_MarkOutTc != TimeCode.Empty) && (m_MarkInTc != TimeCode.Empty))
             {
                 // The out mark is passed first, as GetDuration takes the later point first.
-                tcDuration.SetValue(IpdDataObject.TimeCode.GetDuration(m_MarkOutTc, m_MarkInTc));
+                tcDuration.SetValue(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.GetDuration(m_MarkOutTc, m_MarkInTc));
             }
             else
             {
@@ -2004,5 +2006,11 @@ namespace RecorderPanel
         private System.Windows.Forms.Panel panelCreateClip;
         private System.Windows.Forms.Panel panelMinimum;
         private LorviDor.TimeCodeEdit.IpdTimeCodeCapacity tcCapacityDisplay;
+    }
+
+    /// <summary>Layout type of the recorder panel.</summary>
+    internal static class CWindow
+    {
+        internal enum EWindow { RecorderPanel = 5 }
     }
 }

@@ -2,22 +2,13 @@ using System;
 using System.Collections.Generic;
 
 using IpdDataObject;
-using IpdDataObject._3Gbps;
 using RenlaNix;
 
-using Log;
-using TorbetorUserManager;
+using CLog = Log.CLog;
 using NetConfiguration;
 
 // DbManager Lib
 using CIpRemoteDb;
-using CIpRemoteDbGeneralSettings;
-using CIpRemoteDbTablesOperation;
-using CIpRemoteDbPlayer;
-using CIpRemoteDbPlayerOperation;
-using CIpRemoteDbTargetsOperation;
-using CIpRemoteShareDbOperation;
-using CIpRemoteApplicationOperation;
 
 namespace Remote_Installer
 {

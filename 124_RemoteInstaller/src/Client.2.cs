@@ -4,15 +4,14 @@ using System.Collections;
 using System.Net;
 using System.Net.Sockets;
 using RemoteProtocol;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using System.ServiceProcess;
+using ServiceInstaller = RenlaNix.ServiceInstaller;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 using System.Diagnostics;
-using IpDirector;
-using Evnetro.Management;
 using RenlaNix;
 using RemotingManager;
 using System.Runtime.Remoting.Channels.Tcp;
@@ -277,9 +276,9 @@ namespace Remote_Installer
                         _DataBaseTemp.ReadFromConfigFile();
                         RetriveUserPassword(_DataBaseTemp, out _UserName, out _Password, out _RemotingPerso);
                         if (System.Configuration.ConfigurationManager.AppSettings["EnableRemotingSecurity"].ToString() == "true")
-                            RemotingManager.RemotingManager.Instance.Init(RenlaNix.AttacherType.Client, _UserName, _Password, true);
+                            RemotingManager.RemotingManager.Instance.Init(RemotingManager.RemotingManager.RemotingType.Client, _UserName, _Password, true);
                         else
-                            RemotingManager.RemotingManager.Instance.Init(RenlaNix.AttacherType.Client, _UserName, _Password, false);
+                            RemotingManager.RemotingManager.Instance.Init(RemotingManager.RemotingManager.RemotingType.Client, _UserName, _Password, false);
                         _ICloseApp = (RemotingManager.ICloseApp)RemotingManager.RemotingManager.Instance.GetObject("localhost", frmStart.NetConfiguration.IPDirectorPort, "CloseApp", true, typeof(RemotingManager.CCloseApp));
                         if (_ICloseApp != null)
                         {
@@ -391,7 +390,7 @@ namespace Remote_Installer
                     {
                         CLog.Log.AddLog(m_LogType, "Stop Ipdirector - Before RemotingManager.RemotingManager.Instance.Init #1");
 
-                        RemotingManager.RemotingManager.Instance.Init(RenlaNix.AttacherType.Client, _UserName, _Password, true);
+                        RemotingManager.RemotingManager.Instance.Init(RemotingManager.RemotingManager.RemotingType.Client, _UserName, _Password, true);
 
                         CLog.Log.AddLog(m_LogType, "Stop Ipdirector - After RemotingManager.RemotingManager.Instance.Init #1");
                     }
@@ -399,7 +398,7 @@ namespace Remote_Installer
                     {
                         CLog.Log.AddLog(m_LogType, "Stop Ipdirector - Before RemotingManager.RemotingManager.Instance.Init #2");
                         
-                        RemotingManager.RemotingManager.Instance.Init(RenlaNix.AttacherType.Client, _UserName, _Password, false);
+                        RemotingManager.RemotingManager.Instance.Init(RemotingManager.RemotingManager.RemotingType.Client, _UserName, _Password, false);
 
                         CLog.Log.AddLog(m_LogType, "Stop Ipdirector - After RemotingManager.RemotingManager.Instance.Init #2");
                     }

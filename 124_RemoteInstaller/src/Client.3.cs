@@ -9,7 +9,6 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting;
 using Log.CLog;
-using RemotingManager.Protocol;
 using System.Diagnostics;
 using RenlaNix;
 using ErrorManager;

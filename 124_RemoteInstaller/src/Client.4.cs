@@ -9,19 +9,14 @@ using System.ServiceProcess;
 
 using RemoteProtocol;
 
-using Communications;
-using Communications.udp;
-using Ressources;
 using MonitoringManager;
-using Log;
+using CLog = Log.CLog;
 using NetConfiguration;
 
-using Communications.multicast;
 using System.IO;
 using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
-using Utilities;
 using RenlaNix;
 
 namespace Remote_Installer

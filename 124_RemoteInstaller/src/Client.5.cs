@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 
-using Log;
+using CLog = Log.CLog;
 using RemoteProtocol;
 
 namespace Remote_Installer
@@ -760,7 +760,7 @@ namespace Remote_Installer
         {
             try
             {
-                string[] v_Modules = Directory.GetDirectories(CLog.DefaultTORBETORLogDirectory);
+                string[] v_Modules = Directory.GetDirectories(CLog.Log.DefaultTORBETORLogDirectory);
                 for (int i = 0; i < v_Modules.Length; i++)
                 {
                     try
@@ -812,8 +812,8 @@ namespace Remote_Installer
         {
             try
             {
-                ICSharpCode.SharpZipLib.Zip.ZipOutputStream v_OutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(CLog.DefaultTORBETORLogDirectory + @"\Logs.zip"));
-                string v_startDir = CLog.DefaultTORBETORLogDirectory + @"\";
+                ICSharpCode.SharpZipLib.Zip.ZipOutputStream v_OutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(CLog.Log.DefaultTORBETORLogDirectory + @"\Logs.zip"));
+                string v_startDir = CLog.Log.DefaultTORBETORLogDirectory + @"\";
                 if (_OnlyIPDirectorLogs)
                 {
                     v_startDir += @"IP-Director\";
@@ -845,7 +845,7 @@ namespace Remote_Installer
                 Thread.Sleep(500);
                 //send the directory to the ipdirector
 
-                string v_shareLogsDirToSendTo = @"\\" + System.Environment.MachineName + @"\" + CLog.DefaultTORBETORLogDirectoryShareName + @"\Logs.zip";
+                string v_shareLogsDirToSendTo = @"\\" + System.Environment.MachineName + @"\" + CLog.Log.DefaultTORBETORLogDirectoryShareName + @"\Logs.zip";
                 EnQueueCommand(new Packet(Protocol.Reply.Action.ZipLogs, System.Environment.MachineName, 1, v_shareLogsDirToSendTo));
 
             }

@@ -9,10 +9,10 @@ using RemoteProtocol;
 using NetConfiguration;
 using RenlaNix;
 using System.Windows.Forms;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
-using RenlaNix.CUtilities;
+using ICSharpCode.SharpZipLib.Checksum;
+using static RenlaNix.CUtilities;
 using System.ServiceProcess;
 using System.Management;
 using IpdTORBETORSerialNumber;
@@ -922,7 +922,7 @@ namespace Remote_Installer
                                         else if (oPacket.Command == Protocol.Request.Action.UpdateSerialNumber)
                                         {
                                             RemoteInstallerInfos oClientConfig = (RemoteInstallerInfos)oPacket.Arg1;
-                                            TORBETORSerialNumber oTorbetorSN=new TORBETORSerialNumber();
+                                            IpdTORBETORSerialNumber.TORBETORSerialNumber oTorbetorSN = new IpdTORBETORSerialNumber.TORBETORSerialNumber();
                                             oTorbetorSN.SetSerialNumber(oClientConfig.SerialNumber);
                                             ReadSerialNumber();
                                             EnQueueCommand(new Packet(Protocol.Reply.Action.UpdateSerialNumber));

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using TORVOLINMessageBox;
 using RenlaNix;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using LorviDor;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using RemoteProtocol;
 using UserManager;
 

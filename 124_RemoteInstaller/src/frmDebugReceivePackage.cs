@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using LorviDor;
 
 namespace Remote_Installer
 {

@@ -1,7 +1,6 @@
 namespace Remote_Installer
 {
-    using Evnetro.HashPack;
-    using ZensaRo;
+    using TORVOLINMessageBox;
     using IpdDataObject;
     using CLog = Log.CLog.Log;
     using System;
@@ -12,7 +11,6 @@ namespace Remote_Installer
     using System.Runtime.Remoting.Messaging;
     using System.Security.Cryptography;
     using System.Windows.Forms;
-    using IPDSecurity;
 
     public partial class frmEditConfig : Form
     {

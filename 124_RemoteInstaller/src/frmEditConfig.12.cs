@@ -7,7 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using IpdDataObject;
 using LorviDor;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using Log.CLog;
 using RemotingManager;
@@ -17,7 +17,7 @@ using ErrorManager;
 using UserManager;
 using RenlaNix;
 using CIpDbParamManager;
-using ZensaRo = TORVOLINMessageBox.ZensaRo.MessageBox;
+using TORVOLINMessageBox;
 using System.Data.SqlClient;
 
 namespace Remote_Installer
@@ -63,7 +63,7 @@ namespace Remote_Installer
                 if (FreeSelect(ref rdr, sSelect, (int)CIPRemoteConstants.StorageType.CydaRia) !=
                     (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
-                    ZensaRo.Show(this, "Could not delete old CydaRia Servers", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    ZensaRo.MessageBox.Show(this, "Could not delete old CydaRia Servers", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     FreeRollBackTransaction();
                     return false;
                 }
@@ -111,7 +111,7 @@ namespace Remote_Installer
                     }
                     catch
                     {
-                        ZensaRo.Show(this, "Could not delete old Near Line Directories", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        ZensaRo.MessageBox.Show(this, "Could not delete old Near Line Directories", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         FreeRollBackTransaction();
                         return false;
                     }
@@ -145,7 +145,7 @@ namespace Remote_Installer
                             (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
 
-                            ZensaRo.Show(this, "Could not update CydaRia Server", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            ZensaRo.MessageBox.Show(this, "Could not update CydaRia Server", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             FreeRollBackTransaction();
                             return false;
                         }
@@ -158,7 +158,7 @@ namespace Remote_Installer
                         if (FreeInsert(out nRet, sSelect, sOCName, (int)CIPRemoteConstants.StorageType.CydaRia, sOCIpAddress, false, (int)CIPRemoteConstants.TypeMachine.CydaRia, (int)CIPRemoteConstants.StorageState.Active) !=
                             (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
-                            ZensaRo.Show(this, "Could not Insert CydaRia Server", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            ZensaRo.MessageBox.Show(this, "Could not Insert CydaRia Server", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             FreeRollBackTransaction();
                             return false;
                         }
@@ -238,7 +238,7 @@ namespace Remote_Installer
                                 (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
 
-                                ZensaRo.Show(this, "Could not Insert CydaRia Server Source", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                ZensaRo.MessageBox.Show(this, "Could not Insert CydaRia Server Source", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 FreeRollBackTransaction();
                                 return false;
                             }
@@ -251,7 +251,7 @@ namespace Remote_Installer
                             if (FreeInsert(out nRet, sSelect, m_CydaRiaElementList[iCpt].SourceItemList[iCpt2].Name.Value, (object)System.DateTime.Now) !=
                                 (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
-                                ZensaRo.Show(this, "Could not Insert CydaRia Media", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                ZensaRo.MessageBox.Show(this, "Could not Insert CydaRia Media", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 FreeRollBackTransaction();
                                 return false;
                             }
@@ -265,7 +265,7 @@ namespace Remote_Installer
                                 (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
 
-                                ZensaRo.Show(this, "Could not Insert CydaRia Server SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                ZensaRo.MessageBox.Show(this, "Could not Insert CydaRia Server SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 FreeRollBackTransaction();
                                 return false;
                             }
@@ -282,7 +282,7 @@ namespace Remote_Installer
                                 (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
 
-                                ZensaRo.Show(this, "Could not Insert CydaRia Server SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                ZensaRo.MessageBox.Show(this, "Could not Insert CydaRia Server SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 FreeRollBackTransaction();
                                 return false;
                             }
@@ -339,7 +339,7 @@ namespace Remote_Installer
                             (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
 
-                            ZensaRo.Show(this, "Could not Delete CydaRia MediaItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            ZensaRo.MessageBox.Show(this, "Could not Delete CydaRia MediaItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             FreeRollBackTransaction();
                             return false;
                         }
@@ -348,7 +348,7 @@ namespace Remote_Installer
                             (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
 
-                            ZensaRo.Show(this, "Could not Delete CydaRia SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            ZensaRo.MessageBox.Show(this, "Could not Delete CydaRia SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             FreeRollBackTransaction();
                             return false;
                         }
@@ -358,7 +358,7 @@ namespace Remote_Installer
                             (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
 
-                            ZensaRo.Show(this, "Could not Delete CydaRia Source", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            ZensaRo.MessageBox.Show(this, "Could not Delete CydaRia Source", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             FreeRollBackTransaction();
                             return false;
                         }
@@ -375,7 +375,7 @@ namespace Remote_Installer
                 if (FreeSelect(ref rdr, sSelect, (int)CIPRemoteConstants.SourceItemType.CydaRia) !=
                     (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
-                    ZensaRo.Show(this, "Could not Delete CydaRia SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    ZensaRo.MessageBox.Show(this, "Could not Delete CydaRia SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     FreeRollBackTransaction();
                     return false;
                 }
@@ -396,7 +396,7 @@ namespace Remote_Installer
                         (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
 
-                        ZensaRo.Show(this, "Could not Delete CydaRia SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        ZensaRo.MessageBox.Show(this, "Could not Delete CydaRia SourceItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         FreeRollBackTransaction();
                         return false;
                     }
@@ -406,7 +406,7 @@ namespace Remote_Installer
                         (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
 
-                        ZensaRo.Show(this, "Could not Delete CydaRia Source", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        ZensaRo.MessageBox.Show(this, "Could not Delete CydaRia Source", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         FreeRollBackTransaction();
                         return false;
                     }
@@ -456,7 +456,7 @@ namespace Remote_Installer
                 //If new item Name and Ip are empty
                 if (dgvCell2.EditedFormattedValue == string.Empty || dgvCell3.EditedFormattedValue == string.Empty)
                 {
-                    ZensaRo.Show(this, "Name/IpAddress parameter could not be empty.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    ZensaRo.MessageBox.Show(this, "Name/IpAddress parameter could not be empty.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     bIsOk = false;
                 }
 
@@ -471,7 +471,7 @@ namespace Remote_Installer
                             || (object.Equals(((DataGridView)sender).Rows[iCpt].Cells[2].FormattedValue, dgvCell3.EditedFormattedValue) && ((DataGridView)sender).CurrentRow.Index != iCpt))
                         {
                             bIsOk = false;
-                            ZensaRo.Show(this, "Name/IpAddress parameter already exist.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            ZensaRo.MessageBox.Show(this, "Name/IpAddress parameter already exist.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
@@ -545,7 +545,7 @@ namespace Remote_Installer
             }
             catch (Exception ex)
             {
-                ZensaRo.Show(this, "Error\n\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ZensaRo.MessageBox.Show(this, "Error\n\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -679,7 +679,7 @@ namespace Remote_Installer
                             if (m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].SourceItemList[iCpt].Port.Value == iPort)
                             {
                                 bAdd = false;
-                                ZensaRo.Show(this, "Port value ( " + iPort + " ) already exist", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                ZensaRo.MessageBox.Show(this, "Port value ( " + iPort + " ) already exist", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 break;
                             }
                         }

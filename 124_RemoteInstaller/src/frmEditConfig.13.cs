@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.IO;
 using RenlaNix;
 using IpdDataObject;
-using ZensaRo;
+using TORVOLINMessageBox;
 using CIpRemoteDb;
 using CIpDbParamManager;
 using MonitoringManager;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using NetConfiguration;
 

@@ -7,7 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using RenlaNix;
 using TorvoLinReturnCode;
-using Log;
+using CLog = Log.CLog;
 using LorviDor;
 using UserManager;
 using RessourceManager;

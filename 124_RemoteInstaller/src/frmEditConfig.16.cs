@@ -10,20 +10,15 @@ using Microsoft.Win32;
 using System.Security.Principal;
 
 using ICSharpCode.SharpZipLib.Zip;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using RessourceManager;
 using RenlaNix;
 using Evnetro;
 using TorvoLinReturnCode;
-using RemoteControl;
-using WizardUtils;
-using TORBETOR_MessageBox;
 using CIpDbParamManager;
 using CIpRemoteDb;
-using IPDEVSSERIALNUMBERSERVERLib;
 using MonitoringManager;
-using CCmdLineManager;
 using ScreenManager;
 
 namespace Remote_Installer

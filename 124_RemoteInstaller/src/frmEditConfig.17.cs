@@ -17,6 +17,8 @@ using Log;
 
 
 
+using General = TorvoLinReturnCode.General;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 namespace Remote_Installer
 {
     public partial class frmEditConfig : System.Windows.Forms.Form

@@ -4,18 +4,13 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.IO;
-using CRemoteProtocol;
-using CQueueFifo;
 
-using CRemoteDB;
 using CIpDbParamManager;
 
 using TorvoLinReturnCode;
 
-using CNetConfiguration;
 
 using Configuration;
-using CError;
 
 
 namespace Remote_Installer

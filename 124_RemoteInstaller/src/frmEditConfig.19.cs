@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Log;
+using CLog = Log.CLog;
 using TorvoLinReturnCode;
 using System.Data.Odbc;
 using System.Data;
@@ -11,12 +11,19 @@ using System.Drawing;
 using RenlaNix;
 using RemotingManager;
 using RemoteProtocol;
-using RemoteProtocol.Data;
 
 using IpdDataObject;
 using System.Runtime.Remoting;
 using LorviDor;
 
+using Source = Remote_Installer.Channels.Source;
+using Player = Remote_Installer.Channels.Player;
+using SourceItem = Remote_Installer.Channels.SourceItem;
+using PlayerItem = Remote_Installer.Channels.PlayerItem;
+using Media = Remote_Installer.Channels.Media;
+using MediaItem = Remote_Installer.Channels.MediaItem;
+using Asset = Remote_Installer.Channels.Asset;
+using AssetItem = Remote_Installer.Channels.AssetItem;
 namespace Remote_Installer
 {
     public partial class frmEditConfig : Form

@@ -1,23 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CIpRN.SCrsp;
-using CIpRN.OCrsp;
-using CIpRN.RTIcrsp;
-using CIpRN.CCPcrsp;
-using Log;
-using VDF.Easy.Database.Common.VCrsp;
+using CLog = Log.CLog;
 using RemoteProtocol;
-using CIpRN.DBase.SCrsp;
-using CIpRN.DBase.OCrsp;
-using CIpRN.DBase.RTIcrsp;
-using CIpRN.DBase.CCPcrsp;
 using ErrorManager;
-using CIpRN.DBase.SCrsp.ASWR;
-using CIpRN.DBase.SCrsp.SDTI;
-using CIpRN.DBase.AmIrsp;
-using CIpRN.DBase.NTCrsp;
-using CIpRN.DBase.CCWrsp.SDIprl;
 
 
 namespace Remote_Installer

@@ -18,14 +18,14 @@ using ScreenManager;
 
 using TORVOLINMessageBox;
 
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 using RenlaNix;
 
 using System.ServiceProcess;
 
 using System.Configuration;
 
-using Log;
+using CLog = Log.CLog;
 
 using TorvoLinReturnCode;
 
@@ -42,12 +42,19 @@ using ErrorManager;
 using IpdDataObject;
 using UserManager;
 
-using TORBETOR_SerialNumber;
 using NetConfiguration;
-using CIpConnectionManager;
 using System.Diagnostics.Eventing.Reader;
 using System.Net.NetworkInformation;
 
+using TorvoLinReturnCodes = TorvoLinReturnCode.General.Default;
+using Source = Remote_Installer.Channels.Source;
+using Player = Remote_Installer.Channels.Player;
+using SourceItem = Remote_Installer.Channels.SourceItem;
+using PlayerItem = Remote_Installer.Channels.PlayerItem;
+using Media = Remote_Installer.Channels.Media;
+using MediaItem = Remote_Installer.Channels.MediaItem;
+using Asset = Remote_Installer.Channels.Asset;
+using AssetItem = Remote_Installer.Channels.AssetItem;
 namespace Remote_Installer
 {
     public partial class frmEditConfig : Form

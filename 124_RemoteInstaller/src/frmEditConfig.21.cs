@@ -26,7 +26,7 @@ namespace Remote_Installer
     using System.Windows.Forms;
 
     using RenlaNix;
-    using Log;
+    using CLog = Log.CLog;
     using RemotingManager;
 
     using ICSharpCode.SharpZipLib.Zip;

@@ -5,7 +5,6 @@ using System.IO;
 using System.Configuration;
 using System.Text.RegularExpressions;
 using IpdDataObject;
-using MonitoringManager.SourceManager;
 using CIpDbParamManager;
 using System.ServiceProcess;
 using System.Management;

@@ -6,36 +6,19 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 
 // CVShared Library
-using Log;
+using CLog = Log.CLog;
 using NetConfiguration;
 
 // DbManager Lib
 using CIpRemoteDb;
-using CIpDbConstant;
-using CIpRemoteDbGeneralSettings;
-using CIpRemoteDbTablesOperation;
-using CIpRemoteDbPlayer;
-using CIpRemoteDbPlayerOperation;
-using CIpRemoteApplicationOperation;
-using CIpRemoteDbTargetsOperation;
-using CIpRemoteDbThumbnailOperation;
-using CIpRemoteDbUsersOperation;
-using CIpRemoteShareDbOperation;
 
 // Remote Installer
-using Remote_Installer.Tools;
 using IpdDataObject;
-using IpdDataObject._3Gbps;
 
 namespace Remote_Installer
 {
     public partial class frmEditConfig : Form
     {
-		/// <summary>
-		/// Log category for every exception reported by this form; created once, when the class is
-		/// first used.
-		/// </summary>
-		private static int m_LogType = TORBETORLogManager.CreateNewLogType("Remote - Remote Edit");
 
         /// <summary>
         /// Chooses which settings the editor shows. The General...Running values are the general
@@ -58,7 +41,9 @@ namespace Remote_Installer
 			SerialCommunication,
 			IPApi,
             CydaRia,
-            DirectorsCut
+            DirectorsCut,
+            GeneralWithUseRunning,
+            UnKnown
         }
 
         #region Editing item class
@@ -851,7 +836,14 @@ namespace Remote_Installer
             CE,
             XT,
             XML,
-            Group
+            Group,
+            // kinds of targets of an older version, that have no view in m_DataViewTargets
+            Alerts,
+            Emails,
+            Notifications,
+            Paging,
+            SMS,
+            FTP
         }
 
         enum TargetsSharedDriveColumn

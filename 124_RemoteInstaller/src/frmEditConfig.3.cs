@@ -8,13 +8,12 @@ using System.IO;
 using System.Data.SqlClient;
 using System.Data;
 using System.Text;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using TORVOLINMessageBox;
 using System.Management;
 using System.Runtime.Versioning;
 using NetConfiguration;
-using CIPRemoteDatabase;
 using IpdTORBETORSerialNumber;
 using IpdDataObject;
 using System.Security.Principal;
@@ -22,8 +21,9 @@ using System.Drawing;
 using RemoteProtocol;
 using System.Linq;
 using RenlaNix;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 
+using PlayerItem = Remote_Installer.Channels.PlayerItem;
 namespace Remote_Installer
 {
 	/// <summary>

@@ -7,13 +7,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CIPRemoteConstants;
 using RemoteProtocol;
 using CLog = Log.CLog;
-using Remote_Installer.Properties;
 
 using IpdDataObject;
 
+using CommandType = System.Data.CommandType;
 namespace Remote_Installer
 {
     public partial class frmEditConfig : Form

@@ -4,13 +4,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using Remote_Installer.CommUtils;
 using System.ServiceProcess;
 using System.Configuration;
-using VSBussinessLogicEffectTemplate;
-using VSRemoteEffectControl;
-using ipdControlsLib;
-using Remote_Installer.Utils;
 using System.ComponentModel;
 namespace Remote_Installer
 {

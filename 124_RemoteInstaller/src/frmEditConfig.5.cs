@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using TorvoLinReturnCode;
 
 using Log;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 namespace Remote_Installer
 {

@@ -6,15 +6,17 @@ using System.Net;
 
 using RemoteProtocol;
 using NetConfiguration;
-using Log;
+using CLog = Log.CLog;
 using TorvoLinReturnCode;
 using static RenlaNix.CIPRemoteConstants;
 
 using ZensaRo = TORVOLINMessageBox.ZensaRo;
-using Ping = RenlaNix.CPing.Ping;
+using static RenlaNix.CPing;
 using TorvoLinCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
 using Storage = IpdDataObject.Storage;
 
+using General = TorvoLinReturnCode.General;
+using PlayerItem = Remote_Installer.Channels.PlayerItem;
 namespace Remote_Installer
 {
     public partial class frmEditConfig : System.Windows.Forms.Form

@@ -14,10 +14,9 @@ using System.Xml;
 using IpdDataObject;
 
 using TORVOLINMessageBox;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 using ErrorManager;
 
-using Ressource = RessourceManager.CRessourceManager;
 
 namespace Remote_Installer
 {

@@ -9,7 +9,7 @@ using System.Data;
 using System.Reflection;
 using System.Resources;
 
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using ScreenManager;
 using RessourceManager;

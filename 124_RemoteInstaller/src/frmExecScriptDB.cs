@@ -6,10 +6,10 @@ using LorviDor;
 using System.Data.SqlClient;
 using System.Threading;
 using System.IO;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 using RemoteProtocol;
-using RenlaNix.CCShowDelegate;
-using RenlaNix.CUtilities;
+using static RenlaNix.CCShowDelegate;
+using static RenlaNix.CUtilities;
 
 namespace Remote_Installer
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using NetConfiguration;
 using TORVOLINMessageBox;
-using Log;
+using CLog = Log.CLog;
 
 namespace Remote_Installer
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LorviDor;
 using RenlaNix;
-using RenlaNix.Extensions;
 using System.Threading;
 using System.Drawing;
 using System.Net.Sockets;

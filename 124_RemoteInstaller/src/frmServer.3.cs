@@ -20,6 +20,7 @@ using System.ServiceProcess;
 using RessourceManager;
 using CIpRemoteDb;
 
+using Directory = System.IO.Directory;
 namespace Remote_Installer
 {
     public partial class frmServer : Form

@@ -15,7 +15,7 @@ using Evnetro;
 using TORVOLINMessageBox;
 using RessourceManager;
 using LorviDor;
-using Log.CLog;
+using CLog = Log.CLog;
 using RenlaNix;
 
 namespace Remote_Installer

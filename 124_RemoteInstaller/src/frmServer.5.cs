@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 
 using RemoteProtocol;
 using UserManager;
-using Log;
+using CLog = Log.CLog;
 using Microsoft.Win32;
 using IpdDataObject;
 using RemotingManager;

@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using NetConfiguration;
 using System.Security.Principal;
 using System.Management;
 using RemoteProtocol;
-using CIpDb;
 using IpdDataObject;
 using System.Runtime.Remoting;
 using CIpDbParamManager;
@@ -16,9 +15,6 @@ using Evnetro;
 using LorviDor;
 using IpdTORBETORSerialNumber;
 using System.Timers;
-using Ressources;
-using IplsUserManager;
-using Ressource;
 
 namespace Remote_Installer
 {

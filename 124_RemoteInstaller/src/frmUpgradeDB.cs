@@ -6,17 +6,17 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Threading;
 using System.IO;
-using Log;
+using CLog = Log.CLog;
 
 using RemoteProtocol;
 using Evnetro;
 using LorviDor;
 using RenlaNix;
 
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 using TORVOLINMessageBox;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 
 namespace Remote_Installer
 {

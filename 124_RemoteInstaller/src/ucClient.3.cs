@@ -3,15 +3,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using Remote_Installer.CControlDrawing;
 
-using Log.CLog;
-using Log.CErrorManager;
-using Log.CMonitoringManager;
+using CLog = Log.CLog;
+using static ErrorManager.CErrorManager;
 
 using RemoteProtocol;
 using System.Xml.Serialization;
-using UserManager.IUserManager;
 using NetConfiguration;
 using System.Threading;
 using System.Management;
@@ -19,7 +16,6 @@ using System.Management;
 using LorviDor;
 using TORVOLINMessageBox;
 using System.IO.Compression;
-using Remote_Installer.Properties;
 using CIpRemoteDb;
 
 namespace Remote_Installer

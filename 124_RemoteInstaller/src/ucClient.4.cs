@@ -10,17 +10,14 @@ using System.Threading;
 
 using RemoteProtocol;
 
-using IpdDataObject.DataObject;
 
 using NetConfiguration;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 
 using RenlaNix;
-using RenlaNix.CRunScripts;
-using RenlaNix.CIpTest;
 
-using Log;
+using CLog = Log.CLog;
 
 using TORVOLINMessageBox;
 

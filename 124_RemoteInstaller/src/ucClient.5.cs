@@ -92,7 +92,7 @@ namespace Remote_Installer
                 // Opens the log share through its UNC path. If the path cannot be reached, it
                 // first starts a net use with the service account. Process.Start does not wait for
                 // net use, so the share may still be unreachable when it is opened.
-                string l_NetPath = "\\\\" + MachineIP + "\\" + Log.CLog.DefaultTORBETORLogDirectoryShareName + "\\IP-Director";
+                string l_NetPath = "\\\\" + MachineIP + "\\" + Log.CLog.Log.DefaultTORBETORLogDirectoryShareName + "\\IP-Director";
 
                 if (!System.IO.Directory.Exists(l_NetPath))
                     AuthenticateNetUse(MachineIP);
@@ -111,7 +111,7 @@ namespace Remote_Installer
             try
             {
                 System.Windows.Forms.SaveFileDialog l_SaveFileDialog = new System.Windows.Forms.SaveFileDialog();
-                l_SaveFileDialog.InitialDirectory = Log.CLog.DefaultTORBETORLogDirectory;
+                l_SaveFileDialog.InitialDirectory = Log.CLog.Log.DefaultTORBETORLogDirectory;
                 l_SaveFileDialog.FileName = MachineName + " - VendorLogs.zip";
                 l_SaveFileDialog.AddExtension = true;
                 l_SaveFileDialog.Title = "Zip Path";
@@ -164,7 +164,7 @@ namespace Remote_Installer
             try
             {
                 System.Windows.Forms.SaveFileDialog l_SaveFileDialog = new System.Windows.Forms.SaveFileDialog();
-                l_SaveFileDialog.InitialDirectory = Log.CLog.DefaultTORBETORLogDirectory + "\\IP-Director";
+                l_SaveFileDialog.InitialDirectory = Log.CLog.Log.DefaultTORBETORLogDirectory + "\\IP-Director";
                 l_SaveFileDialog.FileName = MachineName + " - IPDLogs.zip";
                 l_SaveFileDialog.AddExtension = true;
                 l_SaveFileDialog.Title = "Zip Path";

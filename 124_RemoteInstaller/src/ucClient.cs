@@ -9,15 +9,16 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
-using RenlaNix.CUtilities;
+using static RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CUtilities;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using RemoteProtocol;
 using MonitoringManager;
 using CIpRemoteDb;
 using RemotingManager;
 
+using Version = System.Version;
 namespace Remote_Installer
 {
     public partial class ucClient : UserControl, IComparable
@@ -144,7 +145,7 @@ namespace Remote_Installer
         bool m_FrameworkHasBeenTested;
         bool m_SendingNewFramework;
         bool m_MulticastIsNoAllowed;
-        RoundedRectangle rr;
+        RoundedRectangle rr = new RoundedRectangle(0, 0, 0, 0, RoundedCorner.All, 16.0F);
         System.Drawing.Drawing2D.GraphicsPath gp;
         #endregion
 
@@ -784,7 +785,7 @@ namespace Remote_Installer
         /// </summary>
         static ucClient()
         {
-            m_LastDirectory = CLog.DefaultTORBETORLogDirectory;
+            m_LastDirectory = CLog.Log.DefaultTORBETORLogDirectory;
             try
             {
                 m_ImageListMachineType = new ImageList();

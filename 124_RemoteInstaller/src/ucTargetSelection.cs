@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using TORVOLINMessageBox;
 
@@ -29,6 +29,14 @@ namespace Remote_Installer
         private enum Columns
         {
             Selected = 0,
+            Type,
+            Name
+        }
+
+        /// <summary>The columns of the target query of GetTargetList: ID, Type, Name.</summary>
+        private enum TargetColumns
+        {
+            ID = 0,
             Type,
             Name
         }

@@ -1,5 +1,6 @@
 namespace RemoteBInterface
 {
+using CLog = Log.CLog;
     using RenlaNix;
     using ComponentManager;
     using ControlPanel;
@@ -14,7 +15,6 @@ namespace RemoteBInterface
     using IPClipManager;
     using IpdDataObject;
     using IpdInterfaces;
-    using ControlPageControlBar;
     using LicenceMgr;
     using Log;
     using MonitoringManager;
@@ -25,8 +25,6 @@ namespace RemoteBInterface
     using System.Timers;
     using RecorderControler;
     using CIpRemoteDb;
-    using RemoteBInterface.Form;
-    using RemoteBInterface.Properties;
     using WheelController;
     using System.Text;
 
@@ -248,18 +246,18 @@ namespace RemoteBInterface
                     // are used, to match @1 and @2.
                     lParamArray[0] = (byte)_key;
                     lParamArray[1] = m_MachineGuid;
-                    db.Delete(ref nReturnCode, "Delete from RemoteBFavouriteChannel where FKEY = @1 and MachineGuid = @2", lParamArray);
+                    db.Delete(out nReturnCode, "Delete from RemoteBFavouriteChannel where FKEY = @1 and MachineGuid = @2", lParamArray);
                     return;
                 }
 
-                db.Update(ref nReturnCode, lszSQL, lParamArray);
+                db.Update(out nReturnCode, lszSQL, lParamArray);
 
                 // A return code of 0 is read as no row updated, which means the key had no
                 // favourite yet.
                 if (nReturnCode == 0)
                 {
                     lszSQL = "Insert into RemoteBFavouriteChannel (ChannelType,ChannelSN,ChannelNum,FKEY,MachineGuid) values (@1,@2,@3,@4,@5)";
-                    db.Insert(ref nReturnCode, lszSQL, lParamArray);
+                    db.Insert(out nReturnCode, lszSQL, lParamArray);
                 }
             }
             catch (Exception _ex)
@@ -310,7 +308,7 @@ namespace RemoteBInterface
                     // The machine's list is deleted and rewritten whole, so the rows in the
                     // database follow the order and content of m_SendToList.
                     lszSQL = "Delete from RemoteBSendToList where MachineGuid = @1";
-                    db.Delete(ref nReturnCode, lszSQL, m_MachineGuid);
+                    db.Delete(out nReturnCode, lszSQL, m_MachineGuid);
                     // If the delete fails, nothing is inserted and the old rows remain.
                     if (nReturnCode >= 0)
                     {
@@ -325,7 +323,7 @@ namespace RemoteBInterface
                             lParamArray[2] = _item.IsDefault;
                             lParamArray[3] = (byte)_item.Type;
                             lParamArray[4] = m_MachineGuid;
-                            db.Insert(ref nReturnCode, lszSQL, lParamArray);
+                            db.Insert(out nReturnCode, lszSQL, lParamArray);
                         }
                     }
                 }
@@ -383,7 +381,7 @@ namespace RemoteBInterface
                                 PlayerItem _playerItem = new PlayerItem();
                                 _playerItem.LsmSerialNum.Value = reader.GetInt32(2);
                                 _playerItem.Online.Value = CIPRemoteConstants.OnlineStatus.ONLINE;
-                                _playerItem.Num.Value = (uint)reader.GetByte(3);
+                                _playerItem.Num.Value = reader.GetByte(3);
                                 List<PlayerItem> _plyItems = new List<PlayerItem>();
                                 // A LoRes favourite, saved with serial int.MaxValue, is rebuilt
                                 // directly without a database lookup.
@@ -403,7 +401,7 @@ namespace RemoteBInterface
                                 // A source favourite is looked up as an active, online recorder. A
                                 // saved source that does not meet all these fields is dropped.
                                 _sourceItem.Type.Value = CIPRemoteConstants.SourceItemType.RECORDER;
-                                _sourceItem.Num.Value = (uint)reader.GetByte(3);
+                                _sourceItem.Num.Value = reader.GetByte(3);
                                 _sourceItem.LsmSerialNum.Value = reader.GetInt32(2);
                                 _sourceItem.Status.Value = CIPRemoteConstants.SQLStatus.ACTIVE;
                                 _sourceItem.Online.Value = CIPRemoteConstants.OnlineStatus.ONLINE;

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -16,12 +17,11 @@ using IpdDataObject;
 using LicenceMgr;
 using PlaylistPanel;
 using PlaylistControler;
-using PlaylistII;
 using PlayerControler;
 using RecorderControler;
 using RemoteController;
 using System.Runtime.InteropServices;
-using IPClipManager.SendToList;
+using static IPClipManager.SendToList;
 using ScreenManager;
 using MonitoringManager;
 
@@ -822,9 +822,9 @@ namespace RemoteBInterface
                 s_RemoteBConnectionState = _connectionStatus;
 
 
-                if (EventConnectionChanged != null)
+                if (m_EventConnectionChanged != null)
                 {
-                    EventConnectionChanged(_connectionStatus);
+                    m_EventConnectionChanged(_connectionStatus);
                 }
 
                 if (EventLinkedChannelChanged != null)

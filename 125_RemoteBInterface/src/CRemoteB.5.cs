@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -1,6 +1,6 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
-using Log = RenlaNix.Log;
 using System.Drawing;
 using System.Windows.Forms;
 using IpdDataObject;
@@ -12,7 +12,6 @@ using UserManager;
 using Settings;
 using System.Threading;
 using MonitoringManager;
-using Shared = RenlaNix.Shared;
 namespace RemoteBInterface
 {
     // Inerface to display information in a specific manner (application depedant)    
@@ -385,6 +384,18 @@ namespace RemoteBInterface
                 }
             }
         }
+
+        /// <summary>Forgets the channels of the F keys, before a layout sets them again.</summary>
+        private void ResetFKeyDico()
+        {
+            m_FKeyChannelDico.Clear();
+            m_FKeyFavouriteChannelDico.Clear();
+        }
+
+        private EventHandler c;
+        /// <summary>The link code raises the channel change under these names.</summary>
+        private EventHandler EventLinkedChannelChanged { get { return c; } }
+        private static EventChannelChangedHandler a { get { return m_EventChannelChanged; } }
 
         public event EventHandler EventChannelChange
         {

@@ -1,4 +1,6 @@
+using CLog = Log.CLog;
 using System;
+using Version = System.Version;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Runtime.InteropServices;

@@ -1,4 +1,3 @@
-using RTIpd=TorvoLin.RTIpd;
 namespace RemoteBInterface
 {
     /// <summary>

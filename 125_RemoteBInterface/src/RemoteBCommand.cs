@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -37,7 +39,7 @@ namespace RemoteBInterface
         /// TimeCode.Empty means no timecode search is in progress. SelectClip then loads a clip
         /// from its start instead of seeking to this timecode. CloseLastClipFrm resets it to Empty.
         /// </summary>
-        IpdDataObject.TimeCode m_CurrentTimeCodeSearch = IpdDataObject.TimeCode.Empty;
+        TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_CurrentTimeCodeSearch = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
         RenlaNix.CIPRemoteConstants.TC_PRIMARY m_CurrentTimeCodeType = RenlaNix.CIPRemoteConstants.TC_PRIMARY.NoTimeCode;
 
         /// <summary>
@@ -382,8 +384,8 @@ namespace RemoteBInterface
                                             // in m_SendTo.
                                             if (m_PlayerControler.IsTrainLoaded)
                                             {
-                                                m_SendTo.TODTCIN = new IpdDataObject.TimeCode();
-                                                m_SendTo.TODTCOUT = new IpdDataObject.TimeCode();
+                                                m_SendTo.TODTCIN = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                                                m_SendTo.TODTCOUT = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                                                 m_SendTo.TODTCIN.SetValue(m_PlayerControler.InfoPlayer.InSetByUserTOD.Value);
                                                 m_SendTo.TODTCOUT.SetValue(m_PlayerControler.InfoPlayer.OutSetByUserTOD.Value);
                                             }
@@ -1599,6 +1601,13 @@ namespace RemoteBInterface
         {
             return false;
         }
+
+        /// <summary>The element selected in the handler's database grid; a handler without a grid has none.</summary>
+        public virtual void GetClientDBSelectedElemID(out int _ID, out RenlaNix.CIPRemoteConstants.GridElementType _Type)
+        {
+            _ID = -1;
+            _Type = RenlaNix.CIPRemoteConstants.GridElementType.ENone;
+        }
         
         /// <summary>
         /// Clear closes visible pop-ups. With none open, it cancels the only open save-clip form,
@@ -2262,7 +2271,7 @@ namespace RemoteBInterface
                         {
                             EnterPlaylist(_enter, _shiftEnter, lc.IPClipID);
                         }
-                        else if(m_CurrentTimeCodeSearch != IpdDataObject.TimeCode.Empty)
+                        else if(m_CurrentTimeCodeSearch != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
                         {
                             // si on est en light on doit se verifier que le clip existe
                             if (m_PlayerControler.IsLoResPlayer)
@@ -2454,7 +2463,7 @@ namespace RemoteBInterface
                     m_frmLastClip.Close();
                     m_frmLastClip = null;
                     m_ClipListSelectViewIsActive = false;
-                    m_CurrentTimeCodeSearch = IpdDataObject.TimeCode.Empty;
+                    m_CurrentTimeCodeSearch = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
                 }
             }
             catch (Exception ex)

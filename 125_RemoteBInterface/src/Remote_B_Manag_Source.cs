@@ -1,14 +1,13 @@
+using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using System;
 using System.Collections.Generic;
 using TorvoLinReturnCode;
 using RemoteController;
-using TorvoLinPackages;
 using Log;
 using RenlaNix;
 using WheelController;
 using Configuration;
-using TorbetorObjectInterfaces;
-using ProductsSpecificity;
 using IpdDataObject;
 using ScreenManager;
 using PlayerControler;
@@ -280,7 +279,7 @@ namespace RemoteBInterface
                 {
                     foreach (LayOutTag tag in _layOutForm.Tag)
                     {
-                        switch ((CDataManager.DISK_TAG)tag.Type)
+                        switch ((CDataManager.DISK_TAG)tag.Type.Value)
                         {
                             case CDataManager.DISK_TAG.TAG_FORM_REMOTEB_WHEELMODE:
                                 byte wheelMode;

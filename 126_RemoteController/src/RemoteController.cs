@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using DeviceConnection;
 using CLog = Log.CLog.Log;
 
@@ -299,6 +299,10 @@ namespace RemoteController
             }
         }
 
+        /// <summary>When set (from the monitoring), every frame sent is logged.</summary>
+        public bool ActiveLog { get; private set; }
+        public void ActiveDeactiveLog() { ActiveLog = !ActiveLog; }
+
         public void SendCommand(SendCommandData _Command)
         {
             try
@@ -336,6 +340,8 @@ namespace RemoteController
                 if (EncodeCommand(_Command, out _Data))
                 {
                     m_DeviceConnection.SendData(_Data);
+                    if (ActiveLog)
+                        CLog.AddLog(m_LogType, "Send " + _Command.GetType().Name + ": " + BitConverter.ToString(_Data));
                 }
                 else
                     CLog.AddError(m_LogType, "Error to encode commande " + _Command);

@@ -113,6 +113,16 @@ namespace RemoteController
         Key_100 = 100,
         Key_None = 254,
         All = 255,
+        // the spellings of the other panels
+        UNKNOWN = Key_None, REMOTE_KEY_INVALID = Key_None, Nothing = Key_None, NULL = Key_None,
+        KEY_1 = Key_1,
+        /// <summary>The function keys follow each other from Key_1 (F1).</summary>
+        F1 = Key_1,
+        // the named keys of the Remote B panel
+        Play = 40, Stop = 41, Pause = 42, PlayReverse = 43, FastForward = 44, Rewind = 45,
+        FrameNext = 46, FramePrevious = 47, RCMS = 48, AddPlaylist = 49,
+        ClipInSource = 50, ClipOutSource = 51, ClipInPlayer = 52, ClipOutPlayer = 53,
+        MarkIn = 54, MarkOut = 55, FKey = 56, Speed = 57, eject = 58, shift = 59,
     }
 
     /// <summary>
@@ -124,6 +134,11 @@ namespace RemoteController
         Green = 0x01,
         Red = 0x02,
         Unknown = 0x03,
+        // the spellings of the other panels; both colours lit show orange (yellow)
+        GREEN = Green, LED_COLOR_GREEN = Green, LED_GREEN = Green,
+        RED = Red, LED_COLOR_RED = Red,
+        No = Off, OFF = Off, LED_OFF = Off,
+        Orange = 0x03, LED_ORANGE = 0x03, YELLOW = 0x03,
     }
     /// <summary>
     /// The blink values use only the high two bits, so they are ORed with LedColor into one byte;
@@ -134,12 +149,19 @@ namespace RemoteController
         None = 0x00,
         Slow = 0x40,
         Fast = 0xC0,
+        // the spellings of the other panels
+        No = None, OFF = None, Off = None, BLINK_0 = None, LED_BLINKING_OFF = None, LED_BLINK_OFF = None,
+        On = Slow, BLINK_250_500_LOOP = Slow, LED_BLINK_BLINKNUM = Slow,
+        LED_BLINKING_FASTEST = Fast,
     }
 
     public enum WheelBrake : byte
     {
         No = 0x00,
         Yes = 0x01,
+        // the spellings of the other panels
+        Off = No, FreeRun = No, WHEEL_BRAKE_OFF = No, WHEEL_BRAKE_RELEASED = No,
+        Active = Yes, FullBrake = Yes,
     }
 
     /// <summary>
@@ -152,6 +174,14 @@ namespace RemoteController
         Var = 0x02,
         ShiftVar = 0x03,
         FastJog = 0x04,
+        // the spellings of the other panels (reverse variable speed is the shifted one)
+        WHEEL_MODE_JOG = Jog, WHEEL_MODE_SHUTTLE = Shuttle,
+        WHEEL_MODE_VARIABLE = Var, WHEELMODE_VAR_SPEED = Var,
+        WHEELMODE_VAR_SPEED_SHIFT = ShiftVar, RVar = ShiftVar, VarInv = ShiftVar,
+        WHEEL_MODE_FAST_JOG = FastJog, Fast = FastJog,
+        // panel states that the wheel reports but that are not sent as a mode
+        RJogNoBrake = 0x05, WHEEL_MODE_STEP = 0x06, WHEEL_NEUTRAL_X1 = 0x07, WHEEL_STOP = 0x08,
+        Nothing = 0xFF,
     }
 
     #endregion
@@ -202,6 +232,12 @@ namespace RemoteController
             m_RemoteKey = _RemoteKey;
             m_LedColor = _LedColor;
             m_LedBlink = _LedBlink;
+        }
+
+        /// <summary>A steady (not blinking) LED.</summary>
+        public SetLed(RemoteKey _RemoteKey, LedColor _LedColor)
+            : this(_RemoteKey, _LedColor, LedBlink.None)
+        {
         }
 
         #endregion

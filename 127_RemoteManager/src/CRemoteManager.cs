@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Data.SqlClient;
-using TorvoLinCif.Runtime;
 using IPClipManager;
 using DragDropManager;
 using System.Windows.Forms;
 using StatusPollingII;
 using System.Xml;
 using CAVSP;
-using TorvoLinSqlUtil.RenlaNix;
 using CIpRemoteDb;
 using ChannelManager;
 using UserManager;
@@ -230,7 +228,7 @@ namespace RemoteManager
                                 "RemotePChannelConfig(MachineGuid, ComPort, Num, ChannelNum, ChannelSN, ChannelID, Prv, Nxt, Pau, Ply, Cue) " +
                                 "values (@1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11)";
 
-                            db.Insert(ref rowAdded, 
+                            db.Insert(out rowAdded, 
                                 request,
                                 m_MachineGuid,                                
                                 _Node.Attributes["ComPort"].Value,
@@ -362,7 +360,7 @@ namespace RemoteManager
 
                 // A row is identified by machine, port, panel number and channel number. If no row
                 // matches, nothing is updated and no error is raised.
-                ret = db.Update(ref NbRowsAffect, "update RemotePChannelConfig set " + quotedColumn + " = @1 where MachineGuid = @2 and ComPort = @3 and Num = @4 and ChannelNum = @5",
+                ret = db.Update(out NbRowsAffect, "update RemotePChannelConfig set " + quotedColumn + " = @1 where MachineGuid = @2 and ComPort = @3 and Num = @4 and ChannelNum = @5",
                     action,                    
                     m_MachineGuid,
                     _Port,
@@ -409,7 +407,7 @@ namespace RemoteManager
 
                 // The int goes to ChannelSN and the byte to ChannelId, for the same row key as
                 // Save.
-                ret = db.Update(ref NbRowsAffect, "update RemotePChannelConfig set ChannelSN = @1, ChannelId = @2 where MachineGuid = @3 and ComPort = @4 and Num = @5 and ChannelNum = @6",
+                ret = db.Update(out NbRowsAffect, "update RemotePChannelConfig set ChannelSN = @1, ChannelId = @2 where MachineGuid = @3 and ComPort = @4 and Num = @5 and ChannelNum = @6",
                     p,
                     p_3,
                     m_MachineGuid,

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
@@ -83,7 +84,7 @@ namespace RemoteManager
                 {
                     CLog.Log.AddError(m_LogType, "RemoteP::Init: Invalid port type " + m_Port);
                 }
-                m_SerialSettings.PortNb = portNb;
+                m_SerialSettings.PortNb = (int)portNb;
                 
             }
             catch (Exception e)

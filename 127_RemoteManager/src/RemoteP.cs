@@ -1,3 +1,5 @@
+using CUserManager = UserManager.CUserManager;
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -7,8 +9,8 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Log.CLog;
-using UserManager.CUserManager;
-using ChannelManager.CChannelManager;
+using static UserManager.CUserManager;
+using static ChannelManager.CChannelManager;
 
 using RenlaNix;
 
@@ -644,7 +646,7 @@ namespace RemoteManager
                     return false;
                 }
 
-                lock (this.m_RemoteControl.m_Commands.SyncRoot)
+                lock (((System.Collections.ICollection)this.m_RemoteControl.m_Commands).SyncRoot)
                     this.m_RemoteControl.m_Commands.Enqueue(commandBuffer);
                 return true;
             }

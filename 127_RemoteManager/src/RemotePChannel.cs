@@ -1,12 +1,15 @@
+using CComponentManager = ComponentManager.CComponentManager;
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Windows.Forms;
 using IpdDataObject;
 using Log.CLog;
 using PlayerControler;
 using System.Xml;
-using UserManager.CUserManager;
+using static UserManager.CUserManager;
 using System.Collections.Generic;
-using ComponentManager.CComponentManager;
+using static ComponentManager.CComponentManager;
 using Settings;
 using IpdInterfaces;
 using System.Data.SqlClient;

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +12,7 @@ using Settings;
 
 using Log;
 using DragDropManager;
-using RemoteB;
+using RemoteController;
 
 using PlayerControler;
 

@@ -8,7 +8,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 namespace RemoteProtocol
 {

@@ -1,6 +1,7 @@
 namespace RemoteProtocol
 {
     using System;
+    using AVH = TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper;
     using System.Collections;
     using System.Collections.Generic;
     using System.Configuration;

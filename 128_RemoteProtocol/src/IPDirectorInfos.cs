@@ -19,7 +19,34 @@ namespace RemoteProtocol
             IpAPI,
             EasySetupConfigurator,
             UserManager,
-            DBActiveX
+            DBActiveX,
+            // Names used by 124_RemoteInstaller (newer protocol): aliases, then the applications it adds.
+            IPDRouter = IPDRouting,
+            Routing = IPDRouting,
+            Routage = IPDRouting,
+            ROUTAGE = IPDRouting,
+            SynchroDb = SynchroDB,
+            SYNCHRODB = SynchroDB,
+            IpDirector = IPDirector,
+            IPDIRECTOR = IPDirector,
+            IpScheduler = IPScheduler,
+            IPSCHEDULER = IPScheduler,
+            VtrEngine = VTREngine,
+            VTRENGINE = VTREngine,
+            IPDrive = IpDrive,
+            IPApi = IpAPI,
+            IpApi = IpAPI,
+            IPDAPIService = IpAPI,
+            EasySetup = EasySetupConfigurator,
+            DriveDetector = DBActiveX + 1,
+            IPDServices,
+            IPDFace,
+            IPDMonitoring,
+            IPDrivePannel,
+            VTRAS,
+            ConfigManager,
+            APIProxy,
+            ROUTING = IPDRouting, RoutingManager = IPDRouting, SYNCHRO_DB = SynchroDB, SynchroDBManager = SynchroDB, IpdScheduler = IPScheduler, VTRManager = VTREngine, IPDriveDetection = DriveDetector, IPDirectorAPI = IpAPI, // 112's monitoring console
         }
 
         private string[] m_Version;

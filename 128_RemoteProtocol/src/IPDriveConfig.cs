@@ -5,8 +5,7 @@ using System.Collections;
 using System.Xml;
 using System.IO;
 using RenlaNix;
-using RenlaNix.Serializer;
-using Log.CLog;
+using CLog = Log.CLog;
 
 namespace RemoteProtocol
 {
@@ -261,7 +260,7 @@ namespace RemoteProtocol
             catch(Exception err)
             {
                 ret = false;
-                CLog.Log.AddException(MessageSource.DrivesSettings, err);
+                CLog.Log.AddException(56, err);
             }
             return ret;
         }

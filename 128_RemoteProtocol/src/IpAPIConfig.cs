@@ -4,8 +4,6 @@ using System.Text;
 using System.Xml;
 using System.IO;
 using System.Collections;
-using RenlaNix.Serializer;
-using RenlaNix.FileSecu;
 using RenlaNix;
 
 namespace RemoteProtocol

@@ -32,7 +32,8 @@ namespace RemoteProtocol
         {
             NotReceived,
             BadCRC,
-            Received
+            Received,
+            NotReceive = NotReceived, CRC = BadCRC // names used by 124_RemoteInstaller
         }
 
         public MulticastPacket()

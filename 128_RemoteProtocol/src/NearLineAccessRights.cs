@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using RenlaNix.Serializer;
 using RenlaNix;
 
 namespace RemoteProtocol

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Text;
 using System.IO;
 using System.Xml;
-using AVH;
+using TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper;
 
 
 
@@ -71,7 +71,7 @@ namespace RemoteProtocol
 			{
 			}
 			AvailableConnections = new List<Connection>();
-			DirectoryInfo[] dirs = RenlaNix.Paths.RoutageDir.GetDirectories("currentversion");
+			DirectoryInfo[] dirs = Paths.RoutageDir.GetDirectories("currentversion");
 			if (dirs.Length > 0)
 				SharedConfigFile = dirs[0].FullName + "\\IpdRouting.txt";
 
@@ -462,7 +462,7 @@ namespace RemoteProtocol
 											// is taken as relative to the currentversion folder.
 											if (SharedConfigFile.StartsWith("\\\\") == false && SharedConfigFile.Contains(":\\") == false)
 											{
-												DirectoryInfo[] dirs = RenlaNix.Paths.RoutageDir.GetDirectories("currentversion");
+												DirectoryInfo[] dirs = Paths.RoutageDir.GetDirectories("currentversion");
 												if (dirs.Length > 0)
 													SharedConfigFile = dirs[0].FullName + "\\" + SharedConfigFile;
 											}

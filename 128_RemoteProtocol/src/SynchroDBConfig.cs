@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Xml;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 namespace RemoteProtocol
 {
     public class SynchroDBConfig
@@ -327,7 +327,7 @@ namespace RemoteProtocol
             catch (Exception lE)
             {
                 lRes = false;
-                CLog.Log.AddException(AppEvent.TorbetorLSMException, lE);
+                CLog.Log.AddException(56, lE);
             }
             return lRes;
         }

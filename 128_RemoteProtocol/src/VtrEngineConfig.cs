@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using Log;
-using AVH;
+using CLog = Log.CLog;
+using TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper;
 
 namespace RemoteProtocol
 {

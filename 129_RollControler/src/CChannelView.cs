@@ -1,3 +1,6 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TimeCodeGlobalInfo = IpdDataObject.TimeCodeGlobalInfo;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,7 +9,7 @@ using System.Windows.Forms;
 using RenlaNix;
 using PlayerControler;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace RollControler
 {

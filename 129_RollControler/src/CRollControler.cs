@@ -1,6 +1,9 @@
 namespace RollControler
 {
     #region Imports
+    using General = TorvoLinReturnCode.General;
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -17,7 +20,7 @@ namespace RollControler
     using ErrorManager;
     using IpdDataObject;
     using LorviDor;
-    using Log;
+    using CLog = Log.CLog;
     using MonitoringManager;
     using PlaylistControler;
     using PlayerControler;
@@ -645,7 +648,7 @@ namespace RollControler
                                 // This may start a special transfer. In that case the repaint and
                                 // the push of the playlist number are left to the transfer's own
                                 // completion path.
-                                m_PlaylistControler.MakeOnlineTobeDone(MachineID, ref specTransfert);
+                                m_PlaylistControler.MakeOnlineTobeDone(MachineID, out specTransfert);
                                 if(CheckMPlaylistContainsPlaylistFonction())
                                 {
                                     CErrorManager.ErrorManager.AddError(null, "MPLAYLIST_CONTAINS_PL_FONCTIONS", m_PlaylistControler.PlaylistItem.Name.Value.Trim());
@@ -1419,7 +1422,7 @@ namespace RollControler
                 {
                     int affectedRow = 0;
 
-                    if (localDBTmp.Update(ref affectedRow, requete, _info_column, CUserManager.UserManager.UserID) != (TorvoLinCode)General.Default.OK)
+                    if (localDBTmp.Update(out affectedRow, requete, _info_column, CUserManager.UserManager.UserID) != (TorvoLinCode)General.Default.OK)
                     {
                         CLog.Log.AddError(m_LogType, "Update failed in SaveColumnMPlaylistGridState");
                     }
@@ -1735,7 +1738,7 @@ namespace RollControler
                 // Positions at or past the end of the playlist are ignored.
                 if(pos< this.m_PlaylistControler.PlaylistItem.PlaylistElems.Count)
                 {
-                    if (CPlaylistControler.GetNumRoutageSynchroDBManagingThisLsm(m_PlaylistControler.PlaylistItem.LsmSerialNum.Value, ref handle) && handle >= 0)
+                    if (CPlaylistControler.GetNumRoutageSynchroDBManagingThisLsm(m_PlaylistControler.PlaylistItem.LsmSerialNum.Value, out handle) && handle >= 0)
                     {
                         CPlayerControler _controler = this.GetPlayerControlerConcerned(pos);
                         if (_controler != null)
@@ -1775,7 +1778,7 @@ namespace RollControler
                     // calls send no redundant commands.
                     if (m_PlayerControlerList[i].IPDirectorZalneVel.RollPaylistNum.Value != m_PlaylistControler.PlaylistItem.ID.Value)
                     {
-                        m_AVSP.MulticamSystemCommand.SetIPDirectorZalneVel((uint)m_PlayerControlerList[i].CurrentChannelInfo.LsmSerialNumber, (byte)1, channelMask, zalneVel, ref handle);
+                        m_AVSP.MulticamSystemCommand.SetIPDirectorZalneVel((uint)m_PlayerControlerList[i].CurrentChannelInfo.LsmSerialNumber, (byte)1, channelMask, zalneVel, out handle);
                     }
                 }
             }
@@ -1872,7 +1875,7 @@ namespace RollControler
                 else
                 {
                     CPlayerControler _controler = this.GetPlayerControlerConcerned(_IpdPosition);
-                    if (_controler != null && CPlaylistControler.GetNumRoutageSynchroDBManagingThisLsm(m_PlaylistControler.PlaylistItem.LsmSerialNum.Value, ref handle) && handle >= 0)
+                    if (_controler != null && CPlaylistControler.GetNumRoutageSynchroDBManagingThisLsm(m_PlaylistControler.PlaylistItem.LsmSerialNum.Value, out handle) && handle >= 0)
                     {
                         // Uses the handle of the server managing the playlist's LSM. handle is
                         // unsigned, so "handle >= 0" always holds, and only the bool return of the
@@ -1974,7 +1977,7 @@ namespace RollControler
                 // it returns false, for example when the element lies before the one playing,
                 // nothing is sent.
                 if (pos < m_PlaylistControler.PlaylistItem.PlaylistElems.Count && Ripple(this.m_PlaylistControler.PlaylistItem.PlaylistElems[pos].Value, false, _reset)
-                    && CPlaylistControler.GetNumRoutageSynchroDBManagingThisLsm(m_PlaylistControler.PlaylistItem.LsmSerialNum.Value, ref handle)
+                    && CPlaylistControler.GetNumRoutageSynchroDBManagingThisLsm(m_PlaylistControler.PlaylistItem.LsmSerialNum.Value, out handle)
                     && handle >= 0)
                 {
                     if (_reset)
@@ -2228,7 +2231,7 @@ namespace RollControler
                     strSQLRequest += _Ids[i];
                 }
                 strSQLRequest += ")";
-                if (localDBTmp.Update(ref affectedRows, strSQLRequest, _channel) == (TorvoLinCode)General.Default.OK)
+                if (localDBTmp.Update(out affectedRows, strSQLRequest, _channel) == (TorvoLinCode)General.Default.OK)
                 {
                     if (affectedRows > 0)
                     {
@@ -2501,7 +2504,7 @@ namespace RollControler
             try
             {
                 localDB = new CIpRemoteDb("GetColumnName", m_LogType);
-                res = localDB.GetParameter(strKey, ref strValue);
+                res = localDB.GetParameter(strKey, out strValue);
             }
             catch (Exception _error)
             {
@@ -2686,7 +2689,7 @@ namespace RollControler
 
                     // get player which belong to this roll engine;
                     PlayerItem _player = new PlayerItem();
-                    _player.SelectFromDB<PlayerItem>("select * from PlayerItem where PlayerItem.LsmSerialNum = @1 and PlayerItem.Online = @2 and " + CUserManager.UserManager.PlayerControlClause, new object[] { ID, (byte)1 }, true, ref _players);
+                    _player.SelectFromDB<PlayerItem>("select * from PlayerItem where PlayerItem.LsmSerialNum = @1 and PlayerItem.Online = @2 and " + CUserManager.UserManager.PlayerControlClause, new object[] { ID, (byte)1 }, true, out _players);
                     // find rollgroup
                     Dictionary<byte, List<int>> _rollgroup = new Dictionary<byte, List<int>>();
                     foreach (PlayerItem p in _players)
@@ -2757,7 +2760,7 @@ namespace RollControler
                     PlayerControler.CPlayerControler _controler;
 
                     PlayerItem _player = new PlayerItem();
-                    _player.SelectFromDB<PlayerItem>("select * from PlayerItem where RollGroupID = @1 and " + CUserManager.UserManager.PlayerClause, new object[] { _rollGroupID }, true, ref _players);
+                    _player.SelectFromDB<PlayerItem>("select * from PlayerItem where RollGroupID = @1 and " + CUserManager.UserManager.PlayerClause, new object[] { _rollGroupID }, true, out _players);
                     for (int i = 0; i < _players.Count; i++)
                     {
                         if (!m_View.IsRollGroupAlreadyAssigned(_players[i].RollGroupID.Value))
@@ -2880,7 +2883,7 @@ namespace RollControler
                 PlayerItem _player1 = new PlayerItem();
                 // Parameters: RollGroupID not 255, Storage.State 2, Mode 0, Online 1. Results are
                 // ordered by serial number and grouped by roll group ID.
-                _player1.SelectFromDB<PlayerItem>("select PlayerItem.* from PlayerItem, Storage where RollGroupID != @1 and PlayerItem.Online = @4 and PlayerItem.LsmSerialNum = Storage.SerialNumber  and PlayerItem.Mode = @3 and Storage.State = @2 and " + CUserManager.UserManager.PlayerClause + " order by Storage.SerialNumber ", new object[] { (byte)255, (byte)2, (byte)0, (byte)1 }, true, ref _player);
+                _player1.SelectFromDB<PlayerItem>("select PlayerItem.* from PlayerItem, Storage where RollGroupID != @1 and PlayerItem.Online = @4 and PlayerItem.LsmSerialNum = Storage.SerialNumber  and PlayerItem.Mode = @3 and Storage.State = @2 and " + CUserManager.UserManager.PlayerClause + " order by Storage.SerialNumber ", new object[] { (byte)255, (byte)2, (byte)0, (byte)1 }, true, out _player);
                 for (int i = 0; i < _player.Count; i++)
                 {
                     _player[i].SetDefaultName();
@@ -3017,7 +3020,7 @@ namespace RollControler
             uint handle = uint.MaxValue;
             try
             {
-                if (CPlaylistControler.GetNumRoutageSynchroDBManagingThisLsm(m_PlaylistControler.PlaylistItem.LsmSerialNum.Value, ref handle) && handle >= 0)
+                if (CPlaylistControler.GetNumRoutageSynchroDBManagingThisLsm(m_PlaylistControler.PlaylistItem.LsmSerialNum.Value, out handle) && handle >= 0)
                 {
                     m_AVSP.IpClientPlayCommand.Check(handle, (byte)StatusPollingClient.IDPollingClient, m_RollGroupID, _IpdPosition);
                 }

@@ -80,7 +80,7 @@ namespace RoutingProtocol
                                                       _data[_start++],
                                                       _data[_start++]);
             m_SocketType = (SocketStaticType)_data[_start++];
-            _start = CConvert.Converter.ByteArrayToString(ref m_MachineName, _start, _data);
+            _start = CConvert.Converter.ByteArrayToString(out m_MachineName, _start, _data);
             return _start;
         }
         /// <summary>

@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using CIpRemoteCom;
 
 using System.Collections.Generic;
-using Log;
+using CLog = Log.CLog;
 
 namespace RoutingProtocol
 {
@@ -212,7 +212,7 @@ namespace RoutingProtocol
                         break;
                     case "string":
                         string _strVal = "";
-                        _offset = CConvert.Converter.ByteArrayToString(ref _strVal, _offset, _data);
+                        _offset = CConvert.Converter.ByteArrayToString(out _strVal, _offset, _data);
                         _value = _strVal;
                         break;
                     case "CIpRemoteCom.SocketStaticType":
@@ -377,7 +377,7 @@ namespace RoutingProtocol
                                     m_Command = (ProtocolCmd)(UInt32)CConvert.Converter.ByteArrayToInt32(_data[_OffSet++], _data[_OffSet++], _data[_OffSet++], _data[_OffSet++]);
                                     if ((m_Command & ProtocolCmd.BroadCastMessage) == ProtocolCmd.BroadCastMessage)
                                     {
-                                        _OffSet = CConvert.Converter.ByteArrayToString(ref _strWgName, _OffSet, _data);
+                                        _OffSet = CConvert.Converter.ByteArrayToString(out _strWgName, _OffSet, _data);
                                     }
                                     else
                                     {

@@ -29,6 +29,15 @@ namespace RoutingProtocol
         /// </summary>  
         BroadCastMessage = 0x80000000,
 
+        // The names the IpdComm2 client (076) uses for the same commands.
+        Connect = HelloIpdCom,
+        Connected = SendLocalClientInfos,
+        NotifyApplicationList = SendApplicationListToIpdComm,
+        WatchDogAck = WatchDogReply,
+        SendDataToRemoteMachine = SendData,
+        SendDataToAllConnectedMachines = SendBroadcastDataLocally,
+        Deconnecting = CloseConnection,
+
     }
     /// <summary>
     /// Define byte one parameter of the SendData command
@@ -38,7 +47,12 @@ namespace RoutingProtocol
         Unknown=0,
         TimeStamped = 1,
         FromSerialLink = 2,
-        OpenPort = 3
+        OpenPort = 3,
+
+        // The names CIpRemoteCom (012), IpdComm2 (076) and CAVSP (008) use for the same types.
+        WithTimeStampAfterTicketAndCmd = TimeStamped,
+        Priority = TimeStamped,
+        CMD_TCP = OpenPort,
           
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Net.Sockets;
-using Log;
+using CLog = Log.CLog;
 namespace RoutingProtocol
 {
     public class SocketUtil

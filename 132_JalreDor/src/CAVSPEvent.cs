@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RenlaNix;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace JalreDor
 {

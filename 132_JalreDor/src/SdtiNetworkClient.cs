@@ -8,10 +8,12 @@ using System.Threading;
 using CAVSP;
 using TorvoLinReturnCode;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using static RenlaNix.CUtilities;
 using IpdDataObject;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
 using UserManager;
 
@@ -764,7 +766,7 @@ namespace JalreDor
                         {
                             switch (Convert.ToByte(_EvtData.intCommande))
                             {
-                                case (byte)AvspConstant.IpClientCydaRia.Status.START:
+                                case IpClientCydaRiaNotify.CMD_CYDARIA_API_IS_MANAGED_V01:
                                     // UserID -1 means no user is logged in. The tree is then left
                                     // alone, because UserManager_UserChanged has already emptied
                                     // it.
@@ -777,7 +779,7 @@ namespace JalreDor
                                         PerformNetworkStorageUpdated();
                                     }
                                     break;
-                                case (byte)AvspConstant.IpClientCydaRia.Status.STOP:
+                                case IpClientCydaRiaNotify.CMD_CYDARIA_API_ISNT_MANAGED_V01:
                                     if (CUserManager.UserManager.UserID != -1)
                                     {
                                         RemoveXTToHierarchy(_Storage);
@@ -817,7 +819,7 @@ namespace JalreDor
 
                         switch (Convert.ToByte(_EvtData.intCommande))
                         {
-                            case (byte)AvspConstant.IpClientAssetItem.State.MOUNT:
+                            case IpClientAssetItemNotify.CMD_START_MANAGING_LSM_V1:
                                 if (CUserManager.UserManager.UserID != -1)
                                 {
                                     // The XT list is reloaded before the tree changes, so handlers
@@ -828,7 +830,7 @@ namespace JalreDor
                                     PerformNetworkStorageUpdated();
                                 }
                                 break;
-                            case (byte)AvspConstant.IpClientAssetItem.State.UNMOUNT:
+                            case IpClientAssetItemNotify.CMD_STOP_MANAGING_LSM_V1:
                                 if (CUserManager.UserManager.UserID != -1)
                                 {
                                     ForceRefreshXTList();
@@ -870,7 +872,7 @@ namespace JalreDor
                     // skipped, since the local tree already holds that change.
                     if (fromMachineID != m_Avsp.MyMachineID || fromApplicationID != (byte)m_Avsp.MyCurrentSocketStatic)
                     {
-                        if (_EvtData.intCommande == (int)IPRemoteConstants.IPClientDirectory.Status.CREATE_NODE)
+                        if (_EvtData.intCommande == IpClientDirectoryNotify.CMD_DIRECTORY_CREATED_V1)
                         {
                             lock (s_LockObject)
                             {
@@ -896,7 +898,7 @@ namespace JalreDor
                                 }
                             }
                         }
-                        else if (_EvtData.intCommande == (int)IPRemoteConstants.IPClientDirectory.Status.DELETE_NODE)
+                        else if (_EvtData.intCommande == IpClientDirectoryNotify.CMD_DIRECTORY_DELETED_V1)
                         {
                             lock (s_LockObject)
                             {
@@ -914,7 +916,7 @@ namespace JalreDor
                                 }
                             }
                         }
-                        else if (_EvtData.intCommande == (int)IPRemoteConstants.IPClientDirectory.Status.UPDATE_NODE)
+                        else if (_EvtData.intCommande == IpClientDirectoryNotify.CMD_DIRECTORY_UPDATED_V1)
                         {
                             lock (s_LockObject)
                             {
@@ -1057,7 +1059,7 @@ namespace JalreDor
 
                         // Read Hashtable from DB
                         orderBy<NetworkStorage> _OrderBy = new orderBy<NetworkStorage>();
-                        _OrderBy.Add(m_NetworkStorage, m_NetworkStorage.ID, OrderType.Dec);
+                        _OrderBy.Add(m_NetworkStorage, m_NetworkStorage.ID, OrderType.desc);
                         List<NetworkStorage> _NetworkStorageList = m_NetworkStorage.SelectFromDB<NetworkStorage>(false, _OrderBy);
 
                         // Create hierarchy

@@ -9,7 +9,7 @@ using CIpRemoteCom;
 using TorvoLinReturnCode;
 using RenlaNix;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
 
 using System.Drawing;
@@ -329,8 +329,8 @@ namespace JalreDor
                                     // because it is written last. Replies that carry the
                                     // getInfoNet ticket do not match m_CurrentTicket and are
                                     // ignored.
-                                    TorbetorCode = m_Avsp.MulticamNetCommand.getInfoNet(m_CurrentMachineID, (byte)MonitoringManager.ManagerType.SdtiNetwork, 255, out m_CurrentTicket);
-                                    TorbetorCode = m_Avsp.MulticamNetCommand.getListMachine(m_CurrentMachineID, (byte)MonitoringManager.ManagerType.SdtiNetwork, out m_CurrentTicket);
+                                    TorbetorCode = m_Avsp.MulticamNetCommand.getInfoNet(m_CurrentMachineID, StatusPollingII.IpuDataDefinitions.IpuApplicationDefinition.LSM_ID, 255, out m_CurrentTicket);
+                                    TorbetorCode = m_Avsp.MulticamNetCommand.getListMachine(m_CurrentMachineID, StatusPollingII.IpuDataDefinitions.IpuApplicationDefinition.LSM_ID, out m_CurrentTicket);
                                     // A failed send leaves m_ListMachineRequested false. The next
                                     // call then moves on to another machine instead of waiting for
                                     // a reply.
@@ -477,7 +477,7 @@ namespace JalreDor
                     Db = new CIpRemoteDb.CIpRemoteDb("StopingCheckNetwork", m_LogType);
 
                     // Test if SQL Server is available
-                    if (Db.Status == CIpRemoteDb.CIpRemoteDb.EnumStatus.Available)
+                    if (Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.Available)
                     {
                         int nNbUpdate;
                         Storage storage = new Storage();
@@ -682,7 +682,7 @@ namespace JalreDor
                 uint ApplicationID = ((CMsgInfo)((object[])Edata.objParameters)[0]).ApplicationID;
                 Ticket = ((CMsgInfo)((object[])Edata.objParameters)[0]).Ticket;
                 bool HasTimeStamp = ((CMsgInfo)((object[])Edata.objParameters)[0]).HasTimeStamp;
-                uint TimeStamp = ((CMsgInfo)((object[])Edata.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])Edata.objParameters)[0]).TimeStamp;
 
 
                 // list machine answer
@@ -717,7 +717,7 @@ namespace JalreDor
                     }
 
                     
-                    TorbetorCode = m_Avsp.MulticamNetCommand.getNextListMachine(m_CurrentMachineID, (byte)MonitoringManager.ManagerType.SdtiNetwork, out m_CurrentTicket);
+                    TorbetorCode = m_Avsp.MulticamNetCommand.getNextListMachine(m_CurrentMachineID, StatusPollingII.IpuDataDefinitions.IpuApplicationDefinition.LSM_ID, out m_CurrentTicket);
                     // A failed send of the next request ends the wait. An end-of-list reply that
                     // arrives as a NACK, ACK or error ticket ends it through the other handlers.
                     if (TorbetorCode != (TorbetorCode)TorvoLinReturnCode.General.Default.OK)
@@ -827,7 +827,7 @@ namespace JalreDor
                 uint ApplicationID = ((CMsgInfo)((object[])Edata.objParameters)[0]).ApplicationID;
                 Ticket = ((CMsgInfo)((object[])Edata.objParameters)[0]).Ticket;
                 bool HasTimeStamp = ((CMsgInfo)((object[])Edata.objParameters)[0]).HasTimeStamp;
-                uint TimeStamp = ((CMsgInfo)((object[])Edata.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])Edata.objParameters)[0]).TimeStamp;
 
                 if (Ticket == m_CurrentTicket)
                 {

@@ -1,3 +1,6 @@
+using static RenlaNix.CIPRemoteConstants;
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,7 +11,7 @@ using System.Diagnostics;
 using IpdDataObject;
 using PlayerControler;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using Log;
 using UserManager;
 using Shortcut;
@@ -833,6 +836,10 @@ namespace ShuttlePro
         /// </summary>
         /// <param name="_IsChannelOnAir">true to show that the channel is onair</param>
         public void OnAirStatusChanged(bool _IsChannelOnAir)
+        {
+        }
+
+        public void ActivateViewPlayer()
         {
         }
 

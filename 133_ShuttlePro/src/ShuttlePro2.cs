@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using CShuttlePro;
+using static ShuttlePro.CShuttlePro;
 
 namespace ShuttlePro
 {

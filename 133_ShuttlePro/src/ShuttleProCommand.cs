@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Text;
 using System.Windows.Forms;
@@ -94,7 +95,7 @@ namespace ShuttlePro
         internal ShuttleProCommand(CPlayerControler _PlayerControler, CShuttlePro _ShuttlePro)
         {
             // Every log line and exception from this class is written under the shuttle log type.
-            m_LogType = (int)CLog.enumLogType.SHUTTLE_PRO;
+            m_LogType = (int)CLog.APPLICATIONS.SHUTTLE_PRO;
 
             m_PlayerControler = _PlayerControler;
             m_ShuttlePro = _ShuttlePro;

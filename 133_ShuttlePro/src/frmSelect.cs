@@ -1,5 +1,6 @@
 namespace ShuttlePro
 {
+using CLog = Log.CLog;
     using RenlaNix;
     using IpdDataObject;
     using LorviDor;

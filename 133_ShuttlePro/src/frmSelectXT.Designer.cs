@@ -111,7 +111,7 @@ namespace ShuttlePro
                 ShuttleProChannel ichan;
                 if (m_RemoteB != null)
                 {
-                    RemoteBInterface.RemoteBCommand[] cmdList = PlayerControler.CPlayerControler.GetAllOcxPlayerRemoteB();
+                    RemoteBInterface.RemoteBCommand[] cmdList = PlayerControler.CPlayerControler.GetAllOcxPlayerRemoteB().ToArray();
                     foreach (RemoteBInterface.RemoteBCommand rmb in cmdList)
                     { 
                         ichan = new ShuttleProChannel(true);

@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -11,24 +13,11 @@ using CAVSP;
 using static RenlaNix.CIPRemoteConstants;
 using IPClipManager;
 using IpdDataObject;
-using SqlConstants;
 using Settings;
-using PlayerCanalManager;
-using PlayerFSLogicalPlayer;
-using PlayerLogicalPlayer;
-using Mpeg4EncoderAPI;
-using LogicaLink;
-using MediaLink;
-using Settings.CSettingInfo;
+using static Settings.CSettingInfo;
 using IpdUtilities;
-using PlayerHandshakeObject;
-using SourceControler.CCommandQueue;
 using BinManager;
-using PlayerDiffusionManager;
-using PlayerDiffusionLibrary;
-using Scripting;
 using System.Text;
-using PlayerChaninelladeManager;
 using UserManager;
 
 namespace SourceControler
@@ -250,7 +239,7 @@ namespace SourceControler
                             }
                             else
                             {
-                                TimeCode lMarginBetweenLimitOutAndOutClip = IpdDataObject.TimeCode.Empty;
+                                TimeCode lMarginBetweenLimitOutAndOutClip = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
                                 UInt32 nMarginBetweenLimitOutAndOutClip;
                                 // The user setting is still read, but it is overridden to zero
                                 // just below, so the clip out equals the out limit.
@@ -274,7 +263,7 @@ namespace SourceControler
                                 l_item.GroupGuid.SetToNull();
                                 // Clearing the last creation request lets the clip be requested
                                 // again along with the reset retry counter.
-                                l_item.LastCreationRequest.Value = IpdDataObject.TimeCode.Empty.ToDateTime();
+                                l_item.LastCreationRequest.Value = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty.ToDateTime();
 
                                 // Update archive status
                                 if (l_item.Type.Value == AssetItemType.Record && l_item.Status.Value == SQLStatus.Connected && l_item.ProtectIn.Value == 0 && l_item.BorneIn.Value == 0)

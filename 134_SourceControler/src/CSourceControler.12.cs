@@ -1,9 +1,10 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using IpdDataObject;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.ConfigFile;
 using Log;
 using System.Xml.Serialization;
 using System.IO;
@@ -40,7 +41,7 @@ namespace SourceControler
 				{
 					if (!_sourceItem.SourceItemTargetID.IsNull)
 					{
-						Target l_Target = new Target();
+						IpdDataObject.Target l_Target = new IpdDataObject.Target();
 						l_Target.ID.Value = _sourceItem.SourceItemTargetID.Value;
 						bool l_Loaded = false;
 						if (_sourceItem.Mode.Value == Mode.HiResMode)
@@ -240,7 +241,7 @@ namespace SourceControler
 				// an out point. The sum is only used when SQL returns it as int; a NULL result (no
 				// rows) leaves it at 0.
 				_Cmd = "select SUM(LimitDuration) from asset, AssetItem, MediaItem  WHERE Asset.ID=AssetID AND MediaItem.ID=MediaItemID AND SourceItemID=@1 AND (AssetItem.Status = @2 OR AssetItem.Status = @3) AND AssetItem.AssetItemTodLimitOut is not null GROUP BY SourceItemID";
-				if (DbAccess.Scalar(out _Result,_Cmd,_SourceItemID, 
+				if (DbAccess.Scalar(ref _Result,_Cmd,_SourceItemID, 
                                                      (byte)SQLStatus.PlannedTransfer, 
                                                      (byte)SQLStatus.Active) == TorvoLinReturnCode.General.Default.OK)
 				{
@@ -259,7 +260,7 @@ namespace SourceControler
 				_Cmd = "select SUM((CONVERT(bigint,AssetItem.AssetItemTodLimitOut/16) - CONVERT(bigint,@3/16)) / 599400) from asset, AssetItem, MediaItem  WHERE Asset.ID=AssetID AND MediaItem.ID=MediaItemID  AND SourceItemID=@1 AND AssetItem.DiffStatus <> @2 AND AssetItem.AssetItemTodLimitOut is not null AND AssetItem.AssetItemTodLimitOut>@3 GROUP by SourceItemID";
 				TimeCode _CurrentTimeCode =  StatusPollingClient.GetSDTITcIn();
 				long _CurrentTimeCodeLongValue = (long)_CurrentTimeCode.ToDB();
-				if (DbAccess.Scalar(out _Result,_Cmd ,_SourceItemID, (byte)DiffStatus.Done, _CurrentTimeCodeLongValue) == TorvoLinReturnCode.General.Default.OK)
+				if (DbAccess.Scalar(ref _Result,_Cmd ,_SourceItemID, (byte)DiffStatus.Done, _CurrentTimeCodeLongValue) == TorvoLinReturnCode.General.Default.OK)
 				{
 					// The bigint SUM comes back as long. Any other type, or NULL when nothing is
 					// still running, adds nothing.
@@ -396,7 +397,7 @@ namespace SourceControler
 				l_dbAccess = new CIpRemoteDb.CIpRemoteDb("GetAssetIDItemFromStream", m_LogType);
 				_cmd = "SELECT AiFile.ID FROM AssetItem AiFile INNER JOIN AssetItem AiStream ON AiFile.AssetID=AiStream.AssetID WHERE AiStream.ID=@1 AND AiFile.Type=@2 and AiFile.Mode =  AiStream.Mode ORDER BY AiFile.ID";
 
-				l_dbAccess.Select(out l_Reader, _cmd, _streamID, (byte)AssetItemType.AssetItemIP_File);
+				l_dbAccess.Select(ref l_Reader, _cmd, _streamID, (byte)AssetItemType.AssetItemIP_File);
 				if (l_Reader != null)
 				{
 					if (l_Reader.Read())
@@ -696,7 +697,7 @@ namespace SourceControler
 			{
 				l_dbAccess = new CIpRemoteDb.CIpRemoteDb("GetNbOfAssetItemInAsset", m_LogType);
 				object value = new object();
-				if (l_dbAccess.Scalar(out value, "SELECT count(0) FROM AssetItem WHERE AssetId = %1", _assetId) == TorvoLinReturnCode.General.Default.OK)
+				if (l_dbAccess.Scalar(ref value, "SELECT count(0) FROM AssetItem WHERE AssetId = %1", _assetId) == TorvoLinReturnCode.General.Default.OK)
 				{
 					if ((value != null) && (value != DBNull.Value) && (value is int))
 					{
@@ -921,7 +922,7 @@ namespace SourceControler
 
 					if (!_assetItem.TargetID.IsNull && (_assetItem.TargetID.Value > 0))
 					{
-						Target _t = new Target();
+						IpdDataObject.Target _t = new IpdDataObject.Target();
 						_t.ID.Value = _assetItem.TargetID.Value;
 						if (!_t.LoadFromDB(false))
 						{
@@ -995,7 +996,7 @@ namespace SourceControler
 				    l_dbAccess = new CIpRemoteDb.CIpRemoteDb("TreatmentAfterKill", m_LogType);
 					foreach (int assetitemID in (List<int>)_assetitemID)
 					{
-						if (l_dbAccess.Scalar(out value, "SELECT DiffStatus FROM AssetItem WHERE ID=@1", assetitemID) == TorvoLinReturnCode.General.Default.OK)
+						if (l_dbAccess.Scalar(ref value, "SELECT DiffStatus FROM AssetItem WHERE ID=@1", assetitemID) == TorvoLinReturnCode.General.Default.OK)
 						{
 							if ((value != null) && (value != DBNull.Value) && (value is byte) && ((byte)value == (byte)DiffStatus.Killed))
 							{

@@ -1,3 +1,6 @@
+using TorbetorReturnCode = TorvoLinReturnCode;
+using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -8,7 +11,7 @@ using RenlaNix;
 using CIpRemoteDb;
 using CIpRemoteCom;
 using MonitoringManager;
-using CommandQueue;
+using CommandQueuing;
 using UserManager;
 using IpdDataObject;
 using StatusPollingII;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +11,7 @@ using MonitorableI = MonitoringManager.IMonitorable;
 using MonitoringManager;
 using RecorderControler;
 using StatusPollingClient = StatusPollingII.StatusPollingClient;
-using TcUtil = IpdDataObject.TimeCode;
+using TcUtil = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 using CIpRemoteDb;
 
@@ -208,9 +209,9 @@ namespace SourceControler
                 }
                 // The in point must be earlier than this timecode, so a clip whose in point lies
                 // in the future is not treated as growing.
-                IpdObject.TimeCode l_Timecode = StatusPollingClient.GetSDTITcIn();
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode l_Timecode = StatusPollingClient.GetSDTITcIn();
                 if (l_IpRemoteDb.Select(ref
-                    l_CubeDiffDataReader, l_QueryString, (byte)IpdObject.AssetItemStatus.Created, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (Int64)l_Timecode.ToDB()) == TorvoLinReturnCode.General.Default.OK)
+                    l_CubeDiffDataReader, l_QueryString, (byte)RenlaNix.CIPRemoteConstants.AssetItemStatus.Created, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (Int64)l_Timecode.ToDB()) == TorvoLinReturnCode.General.Default.OK)
                 {
                     // Only the first row is used, and the query has no ORDER BY, so which clip
                     // wins when several match depends on the database.
@@ -297,7 +298,7 @@ namespace SourceControler
                 l_QueryString = "Select AssetID,AssetItem.ID from AssetItem, MediaItem,SourceItem, Asset where AssetID=Asset.ID AND AssetItem.MediaItemID=MediaItem.ID AND";
                 l_QueryString += " AssetItem.Type = @4 AND MediaItem.SourceItemID = SourceItem.ID AND AssetItem.Status = @1 and SourceItem.LsmSerialNum = @2 and SourceItem.Num = @3 AND AssetItem.AssetItemTodLimitOut is null and (((AssetItem.LsmID != 0 or AssetItem.LsmID is null) and AssetItem.Type = @5) OR ((AssetItem.LsmID != 0 or AssetItem.LsmID is null) and AssetItem.Type = @6)) AND OperationAskedFrom=@7";
                 if (l_IpRemoteDb.Select(ref
-                    l_CubeDiffDataReader, l_QueryString, (byte)IpdObject.AssetItemStatus.CreatingError, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (byte)IpdObject.CreationCauseType.userCreation) == TorvoLinReturnCode.General.Default.OK)
+                    l_CubeDiffDataReader, l_QueryString, (byte)RenlaNix.CIPRemoteConstants.AssetItemStatus.CreatingError, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (byte)IpdObject.CreationCauseType.userCreation) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (l_CubeDiffDataReader.Read() && !l_CubeDiffDataReader.IsDBNull(0) && !l_CubeDiffDataReader.IsDBNull(1))
                     {
@@ -366,7 +367,7 @@ namespace SourceControler
                 // @4 gets the asset notification type, so only asset-level items are matched.
                 l_QueryString += " AssetItem.Type = @4 AND MediaItem.SourceItemID = SourceItem.ID AND AssetItem.Status = @1 and SourceItem.LsmSerialNum = @2 and SourceItem.Num = @3 AND AssetItem.Mode = @5";
 
-                if (l_IpRemoteDb.Select(ref l_CubeDiffDataReader, l_QueryString, (byte)IpdObject.AssetItemStatus.Created, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, ((IpdObject.SourceItem)sourceitem).Mode.Value) == TorvoLinReturnCode.General.Default.OK)
+                if (l_IpRemoteDb.Select(ref l_CubeDiffDataReader, l_QueryString, (byte)RenlaNix.CIPRemoteConstants.AssetItemStatus.Created, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, ((IpdObject.SourceItem)sourceitem).Mode.Value) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (l_CubeDiffDataReader.Read() && l_CubeDiffDataReader.IsDBNull(0) == false)
                     {
@@ -424,7 +425,7 @@ namespace SourceControler
                 l_QueryString += " AssetItem.OperationAskedFrom=@7 AND AssetItem.Type = @4 AND MediaItem.SourceItemID = SourceItem.ID AND AssetItem.DiffStatus = @1 and SourceItem.LsmSerialNum = @2 and SourceItem.Num = @3 and (AssetItem.HasError is null OR AssetItem.HasError = 0) and (((AssetItem.LsmID != 0 or AssetItem.LsmID is null) and AssetItem.Type = @5) OR ((AssetItem.LsmID != 0 or AssetItem.LsmID is null) and AssetItem.Type = @6))";
                 if (l_IpRemoteDb.Select(ref l_CubeDiffDataReader, l_QueryString, (byte)IpdObject.CubeDiffStatus.Created, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (byte)IpdObject.CreationCauseType.userCreation) == TorvoLinReturnCode.General.Default.OK)
                 {
-                    IpdObject.TimeCode l_Timecode = StatusPollingClient.GetSDTITcIn();
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode l_Timecode = StatusPollingClient.GetSDTITcIn();
                     while (l_CubeDiffDataReader.Read())
                     {
                         if (l_CubeDiffDataReader.IsDBNull(0) == false && l_CubeDiffDataReader.IsDBNull(1) == false)
@@ -484,7 +485,7 @@ namespace SourceControler
         private List<IpdObject.AssetItem> getAssetItemFromAssetID(int AssetID)
         {
             CIpRemoteDb.CIpRemoteDb l_IpRemoteDb = null;
-            IDataReader l_CubeDiffDataReader = null;
+            System.Data.SqlClient.SqlDataReader l_CubeDiffDataReader = null;
             List<IpdObject.AssetItem> l_AssetItemList = new List<IpdObject.AssetItem>();
             try
             {
@@ -583,7 +584,7 @@ namespace SourceControler
                                 // The channel bit is 1 << (Num - 1), because - binds tighter than
                                 // <<. For example, Num 3 gives mask 4. Num must be between 1 and
                                 // 16 to fit the UInt16 mask.
-                                s_AVSP.MulticamRecCommand.StartRec((UInt32)l_SrcItem.LsmSerialNum.Value, RenlaNix.CIPRemoteConstants.BcAction.RightNow, (UInt16)(1 << l_SrcItem.Num.Value - 1), out l_ID);
+                                s_AVSP.MulticamRecCommand.StartRec((UInt32)l_SrcItem.LsmSerialNum.Value, (byte)RenlaNix.CIPRemoteConstants.BcAction.RightNow, (UInt16)(1 << l_SrcItem.Num.Value - 1), out l_ID);
                                 l_LaunchAllRec = true;
                             }
                         }
@@ -819,7 +820,7 @@ namespace SourceControler
         public int GetUserId(string _userLogin)
         {
             CIpRemoteDb.CIpRemoteDb l_IpRemoteDb = null;
-            IDataReader l_UsersDataReader = null;
+            System.Data.SqlClient.SqlDataReader l_UsersDataReader = null;
             int l_UserId = 0;
             try
             {

@@ -1,3 +1,5 @@
+using Command = CommandQueuing.Command;
+using CLog = Log.CLog;
 using System;
 using System.Threading;
 
@@ -32,7 +34,7 @@ namespace SourceControler
                     }
                 }
 
-                if (SourceItemConnectionChanged != null)
+                if (m_SourceItemConnectionChanged != null)
                 {
                     // Only the Online status counts as connected; every other status is reported
                     // as disconnected.
@@ -40,7 +42,7 @@ namespace SourceControler
                     if (_SourceItem.Online.Value == CIPRemoteConstants.OnlineStatus.Online)
                         blnIsConnected = true;
 
-                    doBeginInvoke(SourceItemConnectionChanged, new object[] { _SourceItem, blnIsConnected });
+                    doBeginInvoke(m_SourceItemConnectionChanged, new object[] { _SourceItem, blnIsConnected });
                 }
             }
             catch (Exception _e)
@@ -53,8 +55,8 @@ namespace SourceControler
         {
             try
             {
-                if (RecorderOpeningChanged != null)
-                    doBeginInvoke(RecorderOpeningChanged, new object[] { _SourceItem });
+                if (m_RecorderOpeningChanged != null)
+                    doBeginInvoke(m_RecorderOpeningChanged, new object[] { _SourceItem });
             }
             catch (Exception _e)
             {
@@ -81,8 +83,8 @@ namespace SourceControler
                     }
                 }
 
-                if (ControlStateChanged != null)
-                    doBeginInvoke(ControlStateChanged, new object[] { _HasControl, _SourceItem });
+                if (m_ControlStateChanged != null)
+                    doBeginInvoke(m_ControlStateChanged, new object[] { _HasControl, _SourceItem });
             }
             catch (Exception _e)
             {
@@ -108,8 +110,8 @@ namespace SourceControler
                         }
                     }
                 }
-                if (LockStateChanged != null)
-                    doBeginInvoke(LockStateChanged, new object[] { _LockType, _SourceItem });
+                if (m_LockStateChanged != null)
+                    doBeginInvoke(m_LockStateChanged, new object[] { _LockType, _SourceItem });
             }
             catch (Exception _e)
             {
@@ -133,8 +135,8 @@ namespace SourceControler
                     }
                 }
                 
-                if (RecorderStateChanged != null)
-                    doBeginInvoke(RecorderStateChanged, new object[] { _State, _SourceItem});
+                if (m_RecorderStateChanged != null)
+                    doBeginInvoke(m_RecorderStateChanged, new object[] { _State, _SourceItem});
             }
             catch (Exception _e)
             {
@@ -168,8 +170,8 @@ namespace SourceControler
                                 // so a handler that reads the list sees the new value.
                                 m_CurrentSourceItems[i].Cdm2SrvStatus.Value = (IpdDataObject.Cdm2SrvStatus)((object[])_CEventData.objParameters)[2];
 
-                                if (CDM2ServerStatusChanged != null)
-                                    doBeginInvoke(CDM2ServerStatusChanged, new object[] { ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value, (IpdDataObject.Cdm2SrvStatus)((object[])_CEventData.objParameters)[2] });
+                                if (m_CDM2ServerStatusChanged != null)
+                                    doBeginInvoke(m_CDM2ServerStatusChanged, new object[] { ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value, (IpdDataObject.Cdm2SrvStatus)((object[])_CEventData.objParameters)[2] });
                             }
                         }
                     }
@@ -199,8 +201,8 @@ namespace SourceControler
                             {
                                 m_CurrentSourceItems[i].Cdm2EncStatus.Value = (IpdDataObject.Cdm2EncStatus)((object[])_CEventData.objParameters)[2];
 
-                                if (CDM2EncodageStatusChanged != null)
-                                    doBeginInvoke(CDM2EncodageStatusChanged, new object[] { ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value, (IpdDataObject.Cdm2EncStatus)((object[])_CEventData.objParameters)[2] });
+                                if (m_CDM2EncodageStatusChanged != null)
+                                    doBeginInvoke(m_CDM2EncodageStatusChanged, new object[] { ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value, (IpdDataObject.Cdm2EncStatus)((object[])_CEventData.objParameters)[2] });
                             }
                         }
                     }
@@ -285,8 +287,8 @@ namespace SourceControler
                         StatusPollingII.StatusPollingClient.OCRecStatusChanged -= new EventHandler(this.StatusPollingClientCydaRiaRecStatusChanged);
 
                         // Subscribers are told about the unlink only when a link actually existed.
-                        if (LinkedSourceChanged != null)
-                            doBeginInvoke(LinkedSourceChanged, new object[] { this });
+                        if (m_LinkedSourceChanged != null)
+                            doBeginInvoke(m_LinkedSourceChanged, new object[] { this });
                     }
                 }
             }
@@ -308,7 +310,7 @@ namespace SourceControler
                     DragDropChannel _DdCh;
 
                     _DdCh = (DragDropChannel)((object[])_CEventData.objParameters)[0];
-                    if (_DdCh.ChannelType == CIPRemoteConstants.DragDropChType.Recorder)
+                    if (_DdCh.ChannelType == (byte)CIPRemoteConstants.DragDropChType.Recorder)
                     {
                         // A recorder channel may arrive with only a routing machine number; the
                         // serial number is resolved from it when s_AVSP is available, otherwise
@@ -379,10 +381,10 @@ namespace SourceControler
                             // and does not store OCRecStatus on the item.
                             if ((int)((object[])_CEventData.objParameters)[0] == ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value)
                             {
-                                if (this.CydaRiaRecStatusProgressChanged != null)
+                                if (this.m_CydaRiaRecStatusProgressChanged != null)
                                 {
                                     this.doBeginInvoke(
-                                        this.CydaRiaRecStatusProgressChanged,
+                                        this.m_CydaRiaRecStatusProgressChanged,
                                         new object[] { 
                                             ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value,
                                             (IpdDataObject.Classes.CydaRiaRecStatus)((object[])_CEventData.objParameters)[2] 
@@ -419,9 +421,9 @@ namespace SourceControler
                                 // raised.
                                 m_CurrentSourceItems[i].OCRecStatus.Value = (IpdDataObject.Classes.CydaRiaRecStatus)((object[])_CEventData.objParameters)[2];
 
-                                if (this.CydaRiaRecStatusChanged != null)
+                                if (this.m_CydaRiaRecStatusChanged != null)
                                     this.doBeginInvoke(
-                                        this.CydaRiaRecStatusChanged, 
+                                        this.m_CydaRiaRecStatusChanged, 
                                         new object[] { 
                                             ((IpdDataObject.SourceItem)m_CurrentSourceItems[i]).ID.Value, 
                                             (IpdDataObject.Classes.CydaRiaRecStatus)((object[])_CEventData.objParameters)[2] 

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using Log;
 using TorvoLinReturnCode;
 using RenlaNix;
@@ -8,10 +9,8 @@ using System.Data;
 using System.Data.SqlClient;
 using IpdDataObject;
 using IpdUtilities;
-using MediaBin;
 using StatusPollingII;
 using MonitoringManager;
-using DirectXInterop;
 
 namespace SourceControler
 {
@@ -40,7 +39,7 @@ namespace SourceControler
                         lock (s_LockObj)
                         {
                             LsmSerialNum aLSM = (LsmSerialNum)((object[])((object[])_CEventData.objParameters)[1])[0];
-                            int iMachineID = s_AVSP.GetMachineIDFromSerialNumber(aLSM.SerialNum.Value);
+                            int iMachineID = (int)s_AVSP.GetMachineIDFromSerialNumber(aLSM.SerialNum.Value);
                             // The storage serial number is cast to int to select the source items
                             // that live on that storage unit.
                             List<SourceCtrlSourceItem> lstSourcesItemOfAStorage = sGetSourcesItemsOfAStorage((int)aLSM.SerialNum);
@@ -74,7 +73,7 @@ namespace SourceControler
                         lock (s_LockObj)
                         {
                             LsmSerialNum aLSM = (LsmSerialNum)((object[])((object[])_CEventData.objParameters)[1])[0];
-                            int iMachineID = s_AVSP.GetMachineIDFromSerialNumber(aLSM.SerialNum.Value);
+                            int iMachineID = (int)s_AVSP.GetMachineIDFromSerialNumber(aLSM.SerialNum.Value);
                             // The offline list comes from a separate lookup from the online case,
                             // because the items of a storage unit that has gone offline are
                             // selected differently.
@@ -189,8 +188,8 @@ namespace SourceControler
                                                     // recording. An item that is ready, or a proxy still
                                                     // waiting to be created, is marked as growing and
                                                     // callback o is raised.
-                                                    if ((_AssetItem.AssetItemTodLimitOut.Value.IsNull() && _AssetItem.Status.Value == CIPRemoteConstants.SQLStatus.ITEM_READY) ||
-                                                        (_AssetItem.AssetItemTodLimitOut.Value.IsNull() && _AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.ASSETITEMTYPE_PROXYITEM && _AssetItem.DiffStatus.Value == CIPRemoteConstants.DifferenceStatus.DIFFERENCE_PROXY_AS_TO_BE_CREATE))
+                                                    if ((_AssetItem.AssetItemTodLimitOut.Value.IsNull && _AssetItem.Status.Value == CIPRemoteConstants.SQLStatus.ITEM_READY) ||
+                                                        (_AssetItem.AssetItemTodLimitOut.Value.IsNull && _AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.ASSETITEMTYPE_PROXYITEM && _AssetItem.DiffStatus.Value == (byte)CIPRemoteConstants.DifferenceStatus.DIFFERENCE_PROXY_AS_TO_BE_CREATE))
                                                     {
                                                         _SourceItem.AssetItemIDGrowing.Value = _AssetItem.ID.Value;
                                                         _SourceItem.AssetIDGrowing.Value = _Asset.ID.Value;
@@ -204,7 +203,7 @@ namespace SourceControler
                                                             s_Instances[iLoop].doBeginInvoke(s_Instances[iLoop].o, new object[] { _SourceItem, _Asset });
                                                         }
                                                     }
-                                                    else if (_AssetItem.AssetItemTodLimitOut.Value.IsNull() && _AssetItem.Status.Value != CIPRemoteConstants.SQLStatus.ITEM_COMPLETED && _AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.ASSETITEMTYPE_PROXYITEM)
+                                                    else if (_AssetItem.AssetItemTodLimitOut.Value.IsNull && _AssetItem.Status.Value != CIPRemoteConstants.SQLStatus.ITEM_COMPLETED && _AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.ASSETITEMTYPE_PROXYITEM)
                                                     {
                                                         _SourceItem.AssetItemIDGrowing.Value = _AssetItem.ID.Value;
                                                         _SourceItem.AssetIDGrowing.Value = _Asset.ID.Value;
@@ -231,7 +230,7 @@ namespace SourceControler
                                                             // yet. The Contains check keeps the ID from being
                                                             // listed twice and callback p from being raised
                                                             // twice.
-                                                            if (_AssetItem.DiffStatus.Value == CIPRemoteConstants.DifferenceStatus.DIFFERENCE_PROXY_AS_TO_BE_CREATE && _AssetItem.OperationAskedFrom.Value == CIPRemoteConstants.OperationAskedFrom.REQUESTFROMRECORDER && !_AssetItem.AssetItemTodLimitOut.Value.IsNull() && _AssetItem.AssetItemTodLimitOut.Value > StatusPollingClient.GetSDTITcIn()
+                                                            if (_AssetItem.DiffStatus.Value == (byte)CIPRemoteConstants.DifferenceStatus.DIFFERENCE_PROXY_AS_TO_BE_CREATE && _AssetItem.OperationAskedFrom.Value == CIPRemoteConstants.OperationAskedFrom.REQUESTFROMRECORDER && !_AssetItem.AssetItemTodLimitOut.Value.IsNull && _AssetItem.AssetItemTodLimitOut.Value > StatusPollingClient.GetSDTITcIn()
                                                                 && (_AssetItem.HasError.IsNull || _AssetItem.HasError.Value == CIPRemoteConstants.AssetItemError.AAV_NONE))
                                                             {                                                                
                                                                 if (!_SourceItem.AssetItemIDNotOnDisk.Contains(_AssetItem.ID.Value))
@@ -269,7 +268,7 @@ namespace SourceControler
                                                             }
                                                             #endregion
                                                         }
-                                                        else if (_AssetItem.DiffStatus.Value == CIPRemoteConstants.DifferenceStatus.DIFFERENCE_PROXY_AS_TO_BE_CREATE && !_AssetItem.AssetItemTodLimitOut.Value.IsNull()
+                                                        else if (_AssetItem.DiffStatus.Value == (byte)CIPRemoteConstants.DifferenceStatus.DIFFERENCE_PROXY_AS_TO_BE_CREATE && !_AssetItem.AssetItemTodLimitOut.Value.IsNull
                                                                 && _AssetItem.OperationAskedFrom.Value == CIPRemoteConstants.OperationAskedFrom.REQUESTFROMRECORDER)
                                                         {
                                                             if (!_SourceItem.AssetItemIDNotOnDisk.Contains(_AssetItem.ID.Value))
@@ -313,7 +312,7 @@ namespace SourceControler
                                                             }
                                                             #endregion
                                                         }
-                                                        else if (_AssetItem.Status.Value == CIPRemoteConstants.SQLStatus.ITEM_DAMAGED && _AssetItem.DiffStatus.Value != CIPRemoteConstants.DifferenceStatus.DIFFERENCE_PROXY_AS_TO_BE_CREATED && _AssetItem.AssetItemTodLimitOut.IsNull)
+                                                        else if (_AssetItem.Status.Value == CIPRemoteConstants.SQLStatus.ITEM_DAMAGED && _AssetItem.DiffStatus.Value != (byte)CIPRemoteConstants.DifferenceStatus.DIFFERENCE_PROXY_AS_TO_BE_CREATED && _AssetItem.AssetItemTodLimitOut.IsNull)
                                                         {
                                                             _SourceItem.AssetItemIDGrowingInError.Value = _AssetItem.ID.Value;
                                                             _SourceItem.AssetIDGrowing.Value = _Asset.ID.Value;

@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 
@@ -5,12 +7,12 @@ using System.Data.SqlClient;
 
 using Log.CLog;
 using CIpRemoteDb;
-using ErrorManager.CErrorManager;
+using static ErrorManager.CErrorManager;
 
 using RenlaNix;
 
 using IpdDataObject;
-using CommandQueue;
+using CommandQueuing;
 
 using System.Windows.Forms;
 

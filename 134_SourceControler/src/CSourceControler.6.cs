@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -8,7 +10,7 @@ using CIpRemoteDb;
 using IpdDataObject;
 using RenlaNix;
 using UserManager;
-using CommandQueue;
+using CommandQueuing;
 using Log;
 using IpdUtilities;
 using BinManager;
@@ -17,55 +19,42 @@ using IPClipManager;
 using StatusPollingII;
 using MetadataII;
 
-using Version      = IpdDataObject.DataPrimitif<int>;
-using MonitorLevel = IpdDataObject.DataPrimitif<int>;
-using CoreState    = IpdDataObject.DataPrimitif<RenlaNix.CIPRemoteConstants.CoreState>;
-using DBStatus     = IpdDataObject.DataPrimitif<RenlaNix.CIPRemoteConstants.SQLStatus>;
-using ConfigHost   = IpdDataObject.DataPrimitif<int>;
-using ConfigName   = IpdDataObject.DataPrimitif<string>;
-using ConfigValue  = IpdDataObject.DataPrimitif<string>;
-using ServDeb      = IpdDataObject.DataPrimitif<System.DateTime>;
+using Version      = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using MonitorLevel = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using ConfigHost   = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using ConfigName   = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<string>;
+using ConfigValue  = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<string>;
+using ServDeb      = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<System.DateTime>;
 using CmnDatbaseID = System.Int32;
-using TypeClipID        = IpdDataObject.DataPrimitif<int>;
-using TypeAssetID       = IpdDataObject.DataPrimitif<int>;
-using BinID             = IpdDataObject.DataPrimitif<int>;
-using MediaItemID       = IpdDataObject.DataPrimitif<int>;
-using TrainID           = IpdDataObject.DataPrimitif<int>;
-using TargetID          = IpdDataObject.DataPrimitif<int>;
-using PlaylistDetailID  = IpdDataObject.DataPrimitif<int>;
-using PlaylistID        = IpdDataObject.DataPrimitif<int>;
-using ClipDetailID      = IpdDataObject.DataPrimitif<int>;
-using MsListID          = IpdDataObject.DataPrimitif<int>;
-using TapeID            = IpdDataObject.DataPrimitif<int>;
-using TrainDetailID     = IpdDataObject.DataPrimitif<int>;
-using ClassementID      = IpdDataObject.DataPrimitif<int>;
-using MediaNamerID      = IpdDataObject.DataPrimitif<int>;
-using MediaSenderID     = IpdDataObject.DataPrimitif<int>;
-using AssetItemID       = IpdDataObject.DataPrimitif<int>;
-using MsListPos         = IpdDataObject.DataPrimitif<byte>;
-using OldBinID          = IpdDataObject.DataPrimitif<int>;
-using ChargeChqProposID = IpdDataObject.DataPrimitif<int>;
-using AutomationDetailID= IpdDataObject.DataPrimitif<int>;
-using AutomationID      = IpdDataObject.DataPrimitif<int>;
-using CompatibilityCheckID = IpdDataObject.DataPrimitif<int>;
-using TypeTimeCode  = IpdDataObject.DataObject<IpdDataObject.TimeCode>;
-using SourceToDo    = IpdDataObject.DataObject<IpdDataObject.ToDo>;
-using OutputToDo    = IpdDataObject.DataObject<IpdDataObject.ToDo>;
-using NearlineToDo  = IpdDataObject.DataObject<IpdDataObject.NearlineToDo>;
-using BitRateValue  = IpdDataObject.DataObject<double>;
-using TransferToDo  = IpdDataObject.DataObject<IpdDataObject.TransferToDo>;
-using KeyWordID     = IpdDataObject.DataObject<int>;
-using OwnerInfo     = IpdDataObject.DataObject<string>;
-using MetadataTemplateID = IpdDataObject.DataPrimitif<int>;
+using TypeClipID        = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using TypeAssetID       = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using BinID             = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using MediaItemID       = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using TrainID           = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using TargetID          = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using PlaylistDetailID  = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using PlaylistID        = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using ClipDetailID      = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using MsListID          = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using TapeID            = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using TrainDetailID     = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using ClassementID      = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using MediaNamerID      = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using MediaSenderID     = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using AssetItemID       = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using MsListPos         = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<byte>;
+using OldBinID          = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using ChargeChqProposID = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using AutomationDetailID= TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using AutomationID      = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using CompatibilityCheckID = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
+using TypeTimeCode  = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode>;
+using OwnerInfo     = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<string>;
+using MetadataTemplateID = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<int>;
 using MonitoringManager;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using StatusPollingProvider;
-using UserNotification;
-using RecorderControlerDef;
 using RecorderControler;
-using CXFileManager;
-using Scripting;
 
 namespace SourceControler {
     public partial class CSourceControler: IMonitorable 
@@ -169,11 +158,11 @@ namespace SourceControler {
                if (!clipToInsert.TCInTOD.IsNull)
                {
                   // The time-of-day timecode takes priority over the plain TCIn.
-                  asset.TCIn.Value = (TimeCode)((DataPrimitif<TimeCode>)clipToInsert.TCInTOD).Value.Clone();
+                  asset.TCIn.Value = (TimeCode)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)clipToInsert.TCInTOD).Value.Clone();
                }
                else if (!clipToInsert.TCIn.IsNull)
                {
-                  asset.TCIn.Value = (TimeCode)((DataPrimitif<TimeCode>)clipToInsert.TCIn).Value.Clone();
+                  asset.TCIn.Value = (TimeCode)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)clipToInsert.TCIn).Value.Clone();
                }
 
                // Every stored timecode is forced to an even value, so an odd value such as 1001
@@ -185,11 +174,11 @@ namespace SourceControler {
 
                if (!clipToInsert.TCOutTOD.IsNull)
                {
-                  asset.TCOut.Value = (TimeCode)((DataPrimitif<TimeCode>)clipToInsert.TCOutTOD).Value.Clone();
+                  asset.TCOut.Value = (TimeCode)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)clipToInsert.TCOutTOD).Value.Clone();
                }
                else if (!clipToInsert.TCOut.IsNull)
                {
-                  asset.TCOut.Value = (TimeCode)((DataPrimitif<TimeCode>)clipToInsert.TCOut).Value.Clone();
+                  asset.TCOut.Value = (TimeCode)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)clipToInsert.TCOut).Value.Clone();
                }
 
                if ((asset.TCOut.Value.ToIRQ() % 2) != 0)
@@ -201,7 +190,7 @@ namespace SourceControler {
                {
                   asset.TCDuration.Value = clipToInsert.TCDuration.Value;
                }
-               else if (!asset.TCIn.Value.IsNull() && !asset.TCOut.Value.IsNull())
+               else if (!asset.TCIn.Value.IsNull && !asset.TCOut.Value.IsNull)
                {
                   // Duration is derived only when the clip gives none and both ends are known, as
                   // TCOut minus TCIn.
@@ -228,13 +217,13 @@ namespace SourceControler {
 
                if (beginOfDay != null)
                {
-                  asset.LimitIn.Value = TimeCode.SubTimeCode((TimeCode)((DataPrimitif<TimeCode>)clipToInsert.TCIn).Value.Clone(), beginOfDay);
+                  asset.LimitIn.Value = TimeCode.SubTimeCode((TimeCode)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)clipToInsert.TCIn).Value.Clone(), beginOfDay);
                }
                else
                {
                   // LimitIn always comes from TCIn, not the time-of-day value, and this cast
                   // expects TCIn to be set.
-                  asset.LimitIn.Value = (TimeCode)((DataPrimitif<TimeCode>)clipToInsert.TCIn).Value.Clone();
+                  asset.LimitIn.Value = (TimeCode)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)clipToInsert.TCIn).Value.Clone();
                }
 
                if ((asset.LimitIn.Value.ToIRQ() % 2) != 0)
@@ -250,11 +239,11 @@ namespace SourceControler {
                {
                   if (beginOfDay != null)
                   {
-                     asset.LimitOut.Value = (TimeCode)((DataPrimitif<TimeCode>)clipToInsert.TCOut).Value.Clone() + beginOfDay;
+                     asset.LimitOut.Value = (TimeCode)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)clipToInsert.TCOut).Value.Clone() + beginOfDay;
                   }
                   else
                   {
-                     asset.LimitOut.Value = (TimeCode)((DataPrimitif<TimeCode>)clipToInsert.TCOut).Value.Clone();
+                     asset.LimitOut.Value = (TimeCode)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)clipToInsert.TCOut).Value.Clone();
                   }
 
                   if ((asset.LimitOut.Value.ToIRQ() % 2) != 0)
@@ -263,7 +252,7 @@ namespace SourceControler {
                   }
                }
 
-               if(!asset.LimitIn.Value.IsNull() && !asset.LimitOut.Value.IsNull())
+               if(!asset.LimitIn.Value.IsNull && !asset.LimitOut.Value.IsNull)
                {
                   // A duration from the limits wins over the clip's TCDuration, which is only a
                   // fallback.
@@ -624,7 +613,7 @@ namespace SourceControler {
                            item.AssetItemTodLimitIn.Value = asset.LimitIn.Value;
                         }
 
-                        if (!item.AssetItemTodLimitIn.Value.IsNull())
+                        if (!item.AssetItemTodLimitIn.Value.IsNull)
                         {
                            if ((item.AssetItemTodLimitIn.Value.ToIRQ() % 2) != 0)
                            {
@@ -641,7 +630,7 @@ namespace SourceControler {
                            item.AssetItemTodLimitOut.Value = asset.LimitOut.Value;
                         }
 
-                        if (!item.AssetItemTodLimitOut.Value.IsNull())
+                        if (!item.AssetItemTodLimitOut.Value.IsNull)
                         {
                            if ((item.AssetItemTodLimitOut.Value.ToIRQ() % 2) != 0)
                            {
@@ -658,7 +647,7 @@ namespace SourceControler {
                            item.AssetItemTodTCIn.Value = asset.TCIn.Value;
                         }
 
-                        if (!item.AssetItemTodTCIn.Value.IsNull())
+                        if (!item.AssetItemTodTCIn.Value.IsNull)
                         {
                            if ((item.AssetItemTodTCIn.Value.ToIRQ() % 2) != 0)
                            {
@@ -675,7 +664,7 @@ namespace SourceControler {
                            item.AssetItemTodTCOut.Value = asset.TCOut.Value;
                         }
 
-                        if (!item.AssetItemTodTCOut.Value.IsNull())
+                        if (!item.AssetItemTodTCOut.Value.IsNull)
                         {
                            if ((item.AssetItemTodTCOut.Value.ToIRQ() % 2) != 0)
                            {
@@ -684,7 +673,7 @@ namespace SourceControler {
                         }
 
                         item.AssetItemUserLimitIn.Value = asset.LimitIn.Value;
-                        if (!item.AssetItemUserLimitIn.Value.IsNull())
+                        if (!item.AssetItemUserLimitIn.Value.IsNull)
                         {
                            if ((item.AssetItemUserLimitIn.Value.ToIRQ() % 2) != 0)
                            {
@@ -693,7 +682,7 @@ namespace SourceControler {
                         }
 
                         item.AssetItemUserLimitOut.Value = asset.LimitOut.Value;
-                        if (!item.AssetItemUserLimitOut.Value.IsNull())
+                        if (!item.AssetItemUserLimitOut.Value.IsNull)
                         {
                            if ((item.AssetItemUserLimitOut.Value.ToIRQ() % 2) != 0)
                            {
@@ -710,7 +699,7 @@ namespace SourceControler {
                            item.AssetItemUserTCIn.Value = asset.TCIn.Value;
                         }
 
-                        if (!item.AssetItemUserTCIn.Value.IsNull())
+                        if (!item.AssetItemUserTCIn.Value.IsNull)
                         {
                            if ((item.AssetItemUserTCIn.Value.ToIRQ() % 2) != 0)
                            {
@@ -727,7 +716,7 @@ namespace SourceControler {
                            item.AssetItemUserTCOut.Value = asset.TCOut.Value;
                         }
 
-                        if (!item.AssetItemUserTCOut.Value.IsNull())
+                        if (!item.AssetItemUserTCOut.Value.IsNull)
                         {
                            if ((item.AssetItemUserTCOut.Value.ToIRQ() % 2) != 0)
                            {

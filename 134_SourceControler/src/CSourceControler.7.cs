@@ -22,7 +22,7 @@ using IpdDataObject;
 using IpdUtilities;
 using UserManager;
 
-using CommandQueue;
+using CommandQueuing;
 
 using ErrorManager;
 
@@ -289,7 +289,7 @@ namespace SourceControler
                         {
                             if (_sourceItem.Num.Value > 0)
                             {
-                                sNewClipName = sNewClipName.Replace("%CAM%", RenlaNix.CUtilities.GetCameraName(_sourceItem.Num.Value));
+                                sNewClipName = sNewClipName.Replace("%CAM%", RenlaNix.CUtilities.GetCameraName(_sourceItem.Num.Value).ToString());
                             }
                             else
                                 sNewClipName = sNewClipName.Replace("%CAM%", "");
@@ -402,7 +402,7 @@ namespace SourceControler
                     // An odd IRQ count is moved up by one so every stored in/out point lands on an
                     // even count; a value of 101 becomes 102. The same rounding follows each of
                     // the eight limit and timecode fields below.
-                    if (!newAssetItem.AssetItemTodLimitIn.Value.IsNull() && newAssetItem.AssetItemTodLimitIn.Value.ToIRQ() % 2 != 0)
+                    if (!newAssetItem.AssetItemTodLimitIn.Value.IsNull && newAssetItem.AssetItemTodLimitIn.Value.ToIRQ() % 2 != 0)
                         newAssetItem.AssetItemTodLimitIn.Value = newAssetItem.AssetItemTodLimitIn.Value + 1;
 
                     if (!_clipToCreate.LimitOutTOD.IsNull)
@@ -414,7 +414,7 @@ namespace SourceControler
                         newAssetItem.AssetItemTodLimitOut.Value = asset.LimitOut.Value;
                     }
 
-                    if (!newAssetItem.AssetItemTodLimitOut.Value.IsNull() && newAssetItem.AssetItemTodLimitOut.Value.ToIRQ() % 2 != 0)
+                    if (!newAssetItem.AssetItemTodLimitOut.Value.IsNull && newAssetItem.AssetItemTodLimitOut.Value.ToIRQ() % 2 != 0)
                         newAssetItem.AssetItemTodLimitOut.Value = newAssetItem.AssetItemTodLimitOut.Value + 1;
 
                     if (!_clipToCreate.TCInTOD.IsNull)
@@ -426,7 +426,7 @@ namespace SourceControler
                         newAssetItem.AssetItemTodTCIn.Value = asset.TCIn.Value;
                     }
 
-                    if (!newAssetItem.AssetItemTodTCIn.Value.IsNull() && newAssetItem.AssetItemTodTCIn.Value.ToIRQ() % 2 != 0)
+                    if (!newAssetItem.AssetItemTodTCIn.Value.IsNull && newAssetItem.AssetItemTodTCIn.Value.ToIRQ() % 2 != 0)
                         newAssetItem.AssetItemTodTCIn.Value = newAssetItem.AssetItemTodTCIn.Value + 1;
 
                     if (!_clipToCreate.TCOutTOD.IsNull)
@@ -438,7 +438,7 @@ namespace SourceControler
                         newAssetItem.AssetItemTodTCOut.Value = asset.TCOut.Value;
                     }
 
-                    if (!newAssetItem.AssetItemTodTCOut.Value.IsNull() && newAssetItem.AssetItemTodTCOut.Value.ToIRQ() % 2 != 0)
+                    if (!newAssetItem.AssetItemTodTCOut.Value.IsNull && newAssetItem.AssetItemTodTCOut.Value.ToIRQ() % 2 != 0)
                         newAssetItem.AssetItemTodTCOut.Value = newAssetItem.AssetItemTodTCOut.Value + 1;
 
                     if (!_clipToCreate.LimitInUSR.IsNull)
@@ -450,7 +450,7 @@ namespace SourceControler
                         newAssetItem.AssetItemUserLimitIn.Value = asset.LimitIn.Value;
                     }
 
-                    if (!newAssetItem.AssetItemUserLimitIn.Value.IsNull() && newAssetItem.AssetItemUserLimitIn.Value.ToIRQ() % 2 != 0)
+                    if (!newAssetItem.AssetItemUserLimitIn.Value.IsNull && newAssetItem.AssetItemUserLimitIn.Value.ToIRQ() % 2 != 0)
                         newAssetItem.AssetItemUserLimitIn.Value = newAssetItem.AssetItemUserLimitIn.Value + 1;
 
                     if (!_clipToCreate.LimitOutUSR.IsNull)
@@ -462,7 +462,7 @@ namespace SourceControler
                         newAssetItem.AssetItemUserLimitOut.Value = asset.LimitOut.Value;
                     }
 
-                    if (!newAssetItem.AssetItemUserLimitOut.Value.IsNull() && newAssetItem.AssetItemUserLimitOut.Value.ToIRQ() % 2 != 0)
+                    if (!newAssetItem.AssetItemUserLimitOut.Value.IsNull && newAssetItem.AssetItemUserLimitOut.Value.ToIRQ() % 2 != 0)
                         newAssetItem.AssetItemUserLimitOut.Value = newAssetItem.AssetItemUserLimitOut.Value + 1;
 
                     if (!_clipToCreate.TCInUSR.IsNull)
@@ -474,7 +474,7 @@ namespace SourceControler
                         newAssetItem.AssetItemUserTCIn.Value = asset.TCIn.Value;
                     }
 
-                    if (!newAssetItem.AssetItemUserTCIn.Value.IsNull() && newAssetItem.AssetItemUserTCIn.Value.ToIRQ() % 2 != 0)
+                    if (!newAssetItem.AssetItemUserTCIn.Value.IsNull && newAssetItem.AssetItemUserTCIn.Value.ToIRQ() % 2 != 0)
                         newAssetItem.AssetItemUserTCIn.Value = newAssetItem.AssetItemUserTCIn.Value + 1;
 
                     if (!_clipToCreate.TCOutUSR.IsNull)
@@ -486,7 +486,7 @@ namespace SourceControler
                         newAssetItem.AssetItemUserTCOut.Value = asset.TCOut.Value;
                     }
 
-                    if (!newAssetItem.AssetItemUserTCOut.Value.IsNull() && newAssetItem.AssetItemUserTCOut.Value.ToIRQ() % 2 != 0)
+                    if (!newAssetItem.AssetItemUserTCOut.Value.IsNull && newAssetItem.AssetItemUserTCOut.Value.ToIRQ() % 2 != 0)
                         newAssetItem.AssetItemUserTCOut.Value = newAssetItem.AssetItemUserTCOut.Value + 1;
 
 
@@ -633,7 +633,7 @@ namespace SourceControler
                 string sSQL = "Update AssetItem set GroupGuid = Null where AssetItem.ID = @1";
                 // When the database object does not report OK, no item is touched and the method
                 // still returns true.
-                if (DB.Status == CIpRemoteDb.CIpRemoteDb.DBCODE.OK)
+                if (DB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.OK)
                 {
                     foreach (int iAId in _AssetItemIDsToRemoveFromGroup)
                     {

@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using RenlaNix;
@@ -5,17 +7,14 @@ using ErrorManager;
 using Log;
 using UserManager;
 using MetadataII;
-using IError;
 using IpdDataObject;
-using CommandQueue;
-using IpdDataObject.Objects;
+using CommandQueuing;
 using System.Data.SqlClient;
 using MonitoringManager;
 using CAVSP;
 using System.Windows.Forms;
 using CIpRemoteDb;
 using IpdUtilities;
-using ErrorManager.Errors;
 using BinManager;
 using CIpRemoteCom;
 
@@ -450,7 +449,7 @@ namespace SourceControler
                                 {
                                     asset.LimitDuration.Value = clip.LimitDuration.Value;
                                 }
-                                if (!clip.LimitIn.Value.IsNull())
+                                if (!clip.LimitIn.Value.IsNull)
                                 {
                                     asset.LimitIn.Value = clip.LimitIn.Value;
                                     // Limits and TCs stored on the asset are rounded up to an even
@@ -460,7 +459,7 @@ namespace SourceControler
                                         asset.LimitIn.Value += 1;
                                     }
                                 }
-                                if (!clip.LimitOut.Value.IsNull())
+                                if (!clip.LimitOut.Value.IsNull)
                                 {
                                     asset.LimitOut.Value = clip.LimitOut.Value;
                                     if (asset.LimitOut.Value.ToIRQ() % 2 != 0)
@@ -480,7 +479,7 @@ namespace SourceControler
                                 {
                                     asset.TCDuration.Value = clip.TCDuration.Value;
                                 }
-                                if (!clip.TCIn.Value.IsNull())
+                                if (!clip.TCIn.Value.IsNull)
                                 {
                                     // Clone so the asset gets its own TimeCode instance instead of
                                     // the clip's.
@@ -490,7 +489,7 @@ namespace SourceControler
                                         asset.TCIn.Value += 1;
                                     }
                                 }
-                                if (!clip.TCOut.Value.IsNull())
+                                if (!clip.TCOut.Value.IsNull)
                                 {
                                     asset.TCOut.Value = (TimeCode)((TimeCode)clip.TCOut.Value).Clone();
 

@@ -1,6 +1,8 @@
 #pragma warning disable 1591
 
 #define SERVER
+using Command = CommandQueuing.Command;
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using Log.CLog;
@@ -18,10 +20,8 @@ using System.Runtime.CompilerServices;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using UserManager.CUserManager;
-using TorvoLinCollection;
+using static UserManager.CUserManager;
 using RenlaNix;
-using IPDConstants;
 using TorvoLinReturnCode.General;
 using UserManager;
 using CommandQueuing;
@@ -39,7 +39,6 @@ namespace SourceControler
 		#region member
 		private Form m_ParentForm;
 		private bool m_IsLinkedToSource;
-		private frmSaveClip m_frmSaveClip;
 		private Source m_CurrentSource = new Source();
 		private List<SourceCtrlSourceItem> m_CurrentSourceItems = new List<SourceCtrlSourceItem>();
 		private Storage m_MainStorage = new Storage();
@@ -1228,7 +1227,7 @@ namespace SourceControler
 		{
 			try
 			{
-				IpdDataObject.TimeCode _tc = null;
+				TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tc = null;
 				if (e != null)
 				{
 					_tc = e.Capacity;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 
@@ -31,7 +32,7 @@ namespace SourceControler
         private static int s_Counter;
         private int m_Counter;
 
-        private IpdDataObject.TimeCode m_previousCapacity;
+        private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode m_previousCapacity;
         private bool m_IsRecorderOpen;
         private uint m_MachineID;
         private bool m_IsLinked;
@@ -181,15 +182,15 @@ namespace SourceControler
             return global::RecorderControler.StateRecorder.None;
         }
 
-        public IpdDataObject.TimeCode GetCapacity()
+        public TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode GetCapacity()
         {
-            IpdDataObject.TimeCode tc = new IpdDataObject.TimeCode();
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
             try
             {
                 // A clone is returned so callers cannot change the controller's capacity. Without
                 // a controller, a new default TimeCode is returned.
                 if (m_RecorderControler != null)
-                    tc = (IpdDataObject.TimeCode)m_RecorderControler.RecCapacity.Clone();
+                    tc = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)m_RecorderControler.RecCapacity.Clone();
             }
             catch (Exception e)
             {
@@ -215,13 +216,13 @@ namespace SourceControler
             return vf;
         }
 
-        public IpdDataObject.TimeCode GetTimeCode()
+        public TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode GetTimeCode()
         {
             // Returns Empty when the timecode cannot be read. Otherwise it returns a clone.
-            IpdDataObject.TimeCode tc = IpdDataObject.TimeCode.Empty;
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
             try
             {
-                tc = (IpdDataObject.TimeCode)m_RecorderControler.TC_Calculated.Clone();
+                tc = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)m_RecorderControler.TC_Calculated.Clone();
             }
             catch (Exception e)
             {
@@ -409,12 +410,12 @@ namespace SourceControler
         /// </summary>
         public class CapacitySetEventArgs : EventArgs
         {
-            public CapacitySetEventArgs(IpdDataObject.TimeCode _capacity)
+            public CapacitySetEventArgs(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _capacity)
             {
                 Capacity = _capacity;
             }
 
-            public IpdDataObject.TimeCode Capacity { get; private set; }
+            public TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode Capacity { get; private set; }
         }
 
         private event EventHandler<CapacitySetEventArgs> eCapacitySet;
@@ -566,15 +567,15 @@ namespace SourceControler
 
         #endregion IDispose Members
 
-        public void CapacityChanged(IpdDataObject.TimeCode _TimeCode)
+        public void CapacityChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCode)
         {
             try
             {
                 //Si la capacité n'était pas définie
-                if (m_previousCapacity == null || m_previousCapacity == IpdDataObject.TimeCode.Empty)
+                if (m_previousCapacity == null || m_previousCapacity == TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
                 {
                     //Et qu'elle est maintenant définie (->temps d'enregistrement disponible)
-                    if (_TimeCode != null && _TimeCode != IpdDataObject.TimeCode.Empty)
+                    if (_TimeCode != null && _TimeCode != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty)
                     {
                         OnCapacitySet(new CapacitySetEventArgs(_TimeCode));
                     }
@@ -638,11 +639,11 @@ namespace SourceControler
             }
         }
 
-        public void TcInChanged(IpdDataObject.TimeCode _TimeCode)
+        public void TcInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCode)
         {
         }
 
-        public void TcOutChanged(IpdDataObject.TimeCode _TimeCode)
+        public void TcOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCode)
         {
         }
 

@@ -8,7 +8,7 @@ using RenlaNix;
 using Log.CLog;
 using ErrorManager;
 using IpdDataObject;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 namespace StatusPollingII {
   [Serializable ]

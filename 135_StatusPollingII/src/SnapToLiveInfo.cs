@@ -1,8 +1,9 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace StatusPollingII
 {
     using RenlaNix;
     using IpdDataObject;
-    using Log;
+    using CLog = Log.CLog;
     using System;
 
     /// <summary>

@@ -15,7 +15,8 @@ using System.Data.SqlTypes;
 using System.Threading;
 using IpdDataObject;
 
-using Log;
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace StatusPollingII
 {
@@ -47,7 +48,7 @@ namespace StatusPollingII
     public partial class StatusPollingClient : IMonitorable
     {
         #region Events
-        public delegate void DateChangedHandler(IpdDataObject.TimeCode _NewTC);
+        public delegate void DateChangedHandler(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _NewTC);
 
         public enum CommandType
         {
@@ -64,7 +65,8 @@ namespace StatusPollingII
             IpClientGetDataNotify_AcceptMsg_CMD_NOTIFY_GPI_IN_INFO_V1,
             IpClientGetDataNotify_AcceptMsg_CMD_NOTIFY_CDM_2_SERVER_STATUS_V1,
             IpClientGetDataNotify_AcceptMsg_CMD_NOTIFY_CDM_2_ENCODER_STATUS_V1,
-            IpClientGetDataNotify_AcceptMsg_CMD_NOTIFY_CAPACITY_V1
+            IpClientGetDataNotify_AcceptMsg_CMD_NOTIFY_CAPACITY_V1,
+            SRC_XTendStatus
         }
         #endregion
 
@@ -97,7 +99,7 @@ namespace StatusPollingII
         }
 
         /// <summary>
-        /// Runs forever on its own thread and calls the date-changed delegate ba with the new
+        /// Runs forever on its own thread and calls the date-changed delegate m_DateChanged with the new
         /// timecode each time the day changes. A null timecode is skipped.
         /// </summary>
         private static void DoVerifyDate()
@@ -121,9 +123,9 @@ namespace StatusPollingII
                             // DateTime.MinValue.
                             if (ldtTime.Date != ldtNewTime.Date)
                             {
-                                if (ba != null)
+                                if (m_DateChanged != null)
                                 {
-                                    ba.Invoke(lTC);
+                                    m_DateChanged.Invoke(lTC);
                                 }
                                 ldtTime = ldtNewTime;
                             }

@@ -6,12 +6,15 @@ using System.Threading;
 using System.Collections.Generic;
 using CAVSP;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using CIpRemoteCom;
 using CIpRemoteDb;
 using MonitoringManager;
+using General = TorvoLinReturnCode.General;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace StatusPollingII
 {
@@ -20,20 +23,20 @@ namespace StatusPollingII
 		#region Event
 
 		/// <summary>
-		/// The public event forwards to the shared delegate ba. Remove skips the call when no
+		/// The public event forwards to the shared delegate m_DateChanged. Remove skips the call when no
 		/// handler is attached.
 		/// </summary>
 		public static event DateChangedHandler DateChanged
 		{
 			add
 			{
-				ba += value;
+				m_DateChanged += value;
 			}
 			remove
 			{
-				if (ba != null)
+				if (m_DateChanged != null)
 				{
-					ba -= value;
+					m_DateChanged -= value;
 				}
 			}
 		}
@@ -46,12 +49,12 @@ namespace StatusPollingII
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
 			{
-				ba += value;
+				m_DateChanged += value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				ba -= value;
+				m_DateChanged -= value;
 			}
 
 		}
@@ -211,7 +214,7 @@ namespace StatusPollingII
 		/// </summary>
 		static StatusPollingClient()
 		{
-			s_LogType = (int)CLog.Layer.E_StatusPolling;
+			s_LogType = (int)CLog.APPLICATIONS.E_StatusPolling;
 			s_NetworkBySerialNum = new Dictionary<uint, string>();
 			s_CalculateInfo = true;
 

@@ -1,15 +1,14 @@
 using System;
-using Log;
+using CLog = Log.CLog;
 using System.Windows.Forms;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
-using RenlaNix.ELVATIA;
 
 namespace StatusPollingII
 {
     using CAVSP;
     using RenlaNix;
     using static RenlaNix.CIPRemoteConstants;
-    using CpRemoteShared;
     using IpdDataObject;
 
     /// <summary>
@@ -27,7 +26,7 @@ namespace StatusPollingII
             try
             {
                 // This machine id is read but not used further here.
-                uint _machineID = ((CAVSP.CMsgInfo)((object[])oEvent.objParameters)[0]).MachineID;
+                uint _machineID = ((global::CAVSP.CMsgInfo)((object[])oEvent.objParameters)[0]).MachineID;
 
                 if (oEvent.intCommande == Convert.ToInt32((byte)1))  // Reception Info Player
                 {
@@ -77,7 +76,7 @@ namespace StatusPollingII
 
                                     // A null remaining time resets the estimate to an empty value
                                     // rather than keeping a stale countdown.
-                                    if (!oInfosPlayer.InfoPlayerList[i].Value.RemainingTime.Value.IsNull())
+                                    if (!oInfosPlayer.InfoPlayerList[i].Value.RemainingTime.Value.IsNull)
                                         s_XtInfoPolling[idMachine].aInfoPlayerCalculcated_RemainingTime[i].SetValue(
                                             new TimeCodeGlobalInfo(oInfosPlayer.InfoPlayerList[i].Value.RemainingTime.Value, TimeCode.Empty, TC_PRIMARY.TC_PRIMARY_NOT_AVAILABLE),
                                             newSpeedN, newSpeedD, false);
@@ -113,7 +112,7 @@ namespace StatusPollingII
                                 #region TraceMulticam/TC0
                                 // A null primary timecode on a nonzero field is only logged;
                                 // processing continues.
-                                if ((oInfosPlayer.InfoPlayerList[i].Value.Tc.Value.PrimaryTc.Value.IsNull()) && (oInfosPlayer.InfoPlayerList[i].Value.Field != 0))
+                                if ((oInfosPlayer.InfoPlayerList[i].Value.Tc.Value.PrimaryTc.Value.IsNull) && (oInfosPlayer.InfoPlayerList[i].Value.Field != 0))
                                 {
                                     CLog.Log.AddLog(s_LogType, "CStatusPolling --- Multicam Error - TC value = 0 on Machine " + idMachine + "on player " + i + " on field " + oInfosPlayer.InfoPlayerList[i].Value.Field);
                                 }

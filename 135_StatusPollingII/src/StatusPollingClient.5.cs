@@ -1,5 +1,5 @@
 using System;
-using Log;
+using CLog = Log.CLog;
 using CIpDbParamManager;
 using System.Data;
 using ErrorManager;
@@ -22,11 +22,11 @@ namespace StatusPollingII
             {
                 // Each cast throws if parameter 0 is not a CMsgInfo, and the catch below logs the
                 // exception.
-                int intClientMachineID = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).MachineID;
-                int intClientApplicationID = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).ApplicationID;
-                bool blnHasTimeStamp = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).HasTimeStamp;
-                DateTime dtTimeStamp = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).TimeStamp;
-                UInt32 ui32Ticket = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).Ticket;
+                int intClientMachineID = (int)((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).MachineID;
+                int intClientApplicationID = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).ApplicationID;
+                bool blnHasTimeStamp = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).HasTimeStamp;
+                DateTime dtTimeStamp = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).TimeStamp;
+                UInt32 ui32Ticket = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).Ticket;
                 if (((CEventData)e).intCommande == Convert.ToInt32(Cmd.Cmd_4_Client_Server_Infos.InfoRecorderReply))
                 {
                     uint uiRoutageNum = (uint)((object[])((CEventData)e).objParameters[1])[0];
@@ -40,7 +40,7 @@ namespace StatusPollingII
 
                     // If no configuration is found for this machine, the whole reply is dropped
                     // and not counted.
-                    if (this.GetGlobalConfigForMachine(uiRoutageNum, out ui8ConfigPolling, out ui16ChannelPresent, 
+                    if (GetGlobalConfigForMachine(uiRoutageNum, out ui8ConfigPolling, out ui16ChannelPresent, 
                         out ui8ChannelStatus, out ui8ConfigSyncRef, out ui16ChannelSyncRef, CommandType.DoNotCheck))
                     {
                         // The 16-bit selector is built from the first two selector bytes, in the
@@ -55,7 +55,7 @@ namespace StatusPollingII
                             // 16-bit.
                             if ((ui16FieldSelector & ui16ChannelPresent & (1 << i2)) != 0)
                             {
-                                if (infoRecordersNewValue.InfoRecorderList[i2].Value.Tc.Value.PrimaryTc.Value.IsNull())
+                                if (infoRecordersNewValue.InfoRecorderList[i2].Value.Tc.Value.PrimaryTc.Value.IsNull)
                                 {
                                     // A null primary timecode is only logged. The recorder's value
                                     // is still stored and its status still compared.
@@ -99,11 +99,11 @@ namespace StatusPollingII
         {
             try
             {
-                int intClientMachineID = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).MachineID;
-                int intClientApplicationID = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).ApplicationID;
-                bool blnHasTimeStamp = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).HasTimeStamp;
-                DateTime dtTimeStamp = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).TimeStamp;
-                UInt32 ui32Ticket = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).Ticket;
+                int intClientMachineID = (int)((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).MachineID;
+                int intClientApplicationID = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).ApplicationID;
+                bool blnHasTimeStamp = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).HasTimeStamp;
+                DateTime dtTimeStamp = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).TimeStamp;
+                UInt32 ui32Ticket = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).Ticket;
                 if (((CEventData)e).intCommande == Convert.ToInt32(Cmd.Cmd_4_Client_Server_Infos.InfoGPIORxFullReply))
                 {
                     uint uiRoutageNum = (uint)((object[])((CEventData)e).objParameters[1])[0];
@@ -134,11 +134,11 @@ namespace StatusPollingII
         {
             try
             {
-                int intClientMachineID = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).MachineID;
-                int intClientApplicationID = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).ApplicationID;
-                bool blnHasTimeStamp = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).HasTimeStamp;
-                DateTime dtTimeStamp = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).TimeStamp;
-                UInt32 ui32Ticket = ((CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).Ticket;
+                int intClientMachineID = (int)((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).MachineID;
+                int intClientApplicationID = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).ApplicationID;
+                bool blnHasTimeStamp = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).HasTimeStamp;
+                DateTime dtTimeStamp = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).TimeStamp;
+                UInt32 ui32Ticket = ((global::CAVSP.CMsgInfo)(((CEventData)e).objParameters[0])).Ticket;
                 if (((CEventData)e).intCommande == Convert.ToInt32(Cmd.Cmd_4_Client_Server_Infos.InfoGPIOTxFullReply))
                 {
                     uint uiRoutageNum = (uint)((object[])((CEventData)e).objParameters[1])[0];

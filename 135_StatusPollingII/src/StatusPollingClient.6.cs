@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CAVSP;
 using IpdDataObject;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TimeCodeGlobalInfo = IpdDataObject.TimeCodeGlobalInfo;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using CIpRemoteCom;
 
 using RenlaNix;
+using static RenlaNix.CIPRemoteConstants;
 
 using MonitoringManager;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 
 namespace StatusPollingII
 {
@@ -119,7 +123,7 @@ namespace StatusPollingII
 											// A null LTC, a frozen LTC or a date of 1 January 1970
 											// marks the network bad; the first failing machine
 											// ends the scan.
-											if (kvpDataXT.Value.LTC.IsNull() == true || kvpDataXT.Value.CounterMasterTCInDoesNotChanged > 10
+											if (kvpDataXT.Value.LTC.IsNull == true || kvpDataXT.Value.CounterMasterTCInDoesNotChanged > 10
 												|| (kvpDataXT.Value.LTC.Day == 1 && kvpDataXT.Value.LTC.Month == 1 && kvpDataXT.Value.LTC.Year == 1970))
 											{
 												badLTCNetwork = true;

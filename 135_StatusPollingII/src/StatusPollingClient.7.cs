@@ -1,9 +1,10 @@
 using System;
 using CIpRemoteCom;
 using RenlaNix;
+using static RenlaNix.CIPRemoteConstants;
 using CAVSP;
-using TorvoLinConstants;
 using IpdDataObject;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using IpdDataObject.Classes;
 using MonitoringManager;
 using System.Windows.Forms;
@@ -11,12 +12,12 @@ using System.Threading;
 
 using CLog = Log.CLog;
 using CErrorManager = ErrorManager.CErrorManager;
-using CSdtiClockMan = SdtiNetworkManager.CSdtiClockMan;
 using System.Net.Sockets;
 
 using CIpRemoteDb;
 using System.Data;
 using CIpDbParamManager;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace StatusPollingII
 {
@@ -33,7 +34,7 @@ namespace StatusPollingII
                 uint MachineID = ((CMsgInfo)((object[])args.objParameters)[0]).MachineID;
                 int ApplicationID = ((CMsgInfo)((object[])args.objParameters)[0]).ApplicationID;
                 bool bHasTimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).HasTimeStamp;
-                TimeCode TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
                 uint Ticket = ((CMsgInfo)((object[])args.objParameters)[0]).Ticket;
 
                 if (args.intCommande == Convert.ToInt32(StBDMsg.StBDRespGetConfig))
@@ -108,7 +109,7 @@ namespace StatusPollingII
                 uint MachineID = ((CMsgInfo)((object[])args.objParameters)[0]).MachineID;
                 int ApplicationID = ((CMsgInfo)((object[])args.objParameters)[0]).ApplicationID;
                 bool bHasTimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).HasTimeStamp;
-                TimeCode TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
                 uint Ticket = ((CMsgInfo)((object[])args.objParameters)[0]).Ticket;
 
                 if (args.intCommande == Convert.ToInt32(StBDMsg.StBDRespGetTimeLine))
@@ -118,7 +119,7 @@ namespace StatusPollingII
                     s_XtInfoPolling[setupID].InfoTimeLine = timeLine;
                     // This getter is read right after the timeline is stored, and its result is
                     // not used here.
-                    TimeCode tc = s_XtInfoPolling[setupID].TimeLineNowLineCalculcated;
+                    TimeCode tc = s_XtInfoPolling[setupID].TimeLineNowLineCalculcated.TC_Calculated.TOD.Value;
 
                     s_CounterReceiveTimeLine++;
                 }
@@ -138,7 +139,7 @@ namespace StatusPollingII
                 uint MachineID = ((CMsgInfo)((object[])args.objParameters)[0]).MachineID;
                 int ApplicationID = ((CMsgInfo)((object[])args.objParameters)[0]).ApplicationID;
                 bool bHasTimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).HasTimeStamp;
-                TimeCode TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
                 uint Ticket = ((CMsgInfo)((object[])args.objParameters)[0]).Ticket;
 
                 if (args.intCommande == Convert.ToInt32(StBDMsg.StBDSendCdm2EncoderStatus))
@@ -173,7 +174,7 @@ namespace StatusPollingII
                 uint MachineID = ((CMsgInfo)((object[])args.objParameters)[0]).MachineID;
                 int ApplicationID = ((CMsgInfo)((object[])args.objParameters)[0]).ApplicationID;
                 bool bHasTimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).HasTimeStamp;
-                TimeCode TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
                 uint Ticket = ((CMsgInfo)((object[])args.objParameters)[0]).Ticket;
 
                 if (args.intCommande == Convert.ToInt32(StBDMsg.StBDSendCdm2ServerStatus))
@@ -207,7 +208,7 @@ namespace StatusPollingII
                 uint MachineID = ((CMsgInfo)((object[])args.objParameters)[0]).MachineID;
                 int ApplicationID = ((CMsgInfo)((object[])args.objParameters)[0]).ApplicationID;
                 bool bHasTimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).HasTimeStamp;
-                TimeCode TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
                 uint Ticket = ((CMsgInfo)((object[])args.objParameters)[0]).Ticket;
 
                 if (args.intCommande == Convert.ToInt32(StBDMsg.StBDSendOCRecStatus))
@@ -278,7 +279,7 @@ namespace StatusPollingII
                 uint MachineID = ((CMsgInfo)((object[])args.objParameters)[0]).MachineID;
                 int ApplicationID = ((CMsgInfo)((object[])args.objParameters)[0]).ApplicationID;
                 bool bHasTimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).HasTimeStamp;
-                TimeCode TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])args.objParameters)[0]).TimeStamp;
                 uint Ticket = ((CMsgInfo)((object[])args.objParameters)[0]).Ticket;
 
                 if (args.intCommande == Convert.ToInt32(StBDMsg.StBDRespGetVTR))
@@ -460,7 +461,7 @@ namespace StatusPollingII
                     {
                         // A timecode that is present but reports IsNull is treated like a missing
                         // one, so it also falls through to the database.
-                        if (!((ITimeCode)(validTimeCode)).IsNull())
+                        if (!validTimeCode.IsNull)
                         {
                             bValid = true;
                         }
@@ -472,7 +473,7 @@ namespace StatusPollingII
                 {
                     // Get SDTIDate from server function dbo.GetSDTIDate()
                     db = new CIpRemoteDb.CIpRemoteDb("Status Polling", s_LogType);
-                    if (db.Status == (int)IpRemoteDb.DbStatus.DBOPENED
+                    if (db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED
                         &&
                         db.Scalar(ref objValue, "SELECT dbo.GetSDTIDate()") == TorvoLinReturnCode.General.Default.OK
                         &&
@@ -500,7 +501,7 @@ namespace StatusPollingII
                                                 datetimein,             // time from server dbo.GetSDTIDate 
                                                 0,
                                                 false,
-                                                videoFormat,
+                                                (byte)videoFormat,
                                                 TC_TYPE.TC_TYPE_LTC_10B_INTERP
                                                 );
 
@@ -523,7 +524,7 @@ namespace StatusPollingII
                     db = new CIpRemoteDb.CIpRemoteDb("Status Polling", s_LogType);
                     // This branch uses the database server's clock, not the machine's own. If this
                     // also fails, null is returned and GetSDTIDateTime falls back to DateTime.Now.
-                    if (db.Status == (int)IpRemoteDb.DbStatus.DBOPENED
+                    if (db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED
                         &&
                         db.Scalar(ref objValue, "SELECT GETDATE()") == TorvoLinReturnCode.General.Default.OK
                         &&
@@ -538,7 +539,7 @@ namespace StatusPollingII
                                             datetimein,             // time from GETDATE 
                                             0,
                                             false,
-                                            LSM_Video.LSM_VIDEO_1080_25,
+                                            (byte)LSM_Video.LSM_VIDEO_1080_25,
                                             TC_TYPE.TC_TYPE_LTC_10B_INTERP
                                             );
 

@@ -323,7 +323,7 @@ namespace StatusPollingII
         /// This is a cache-only lookup and never contacts the server. A true result can carry the
         /// uint.MaxValue "known missing" marker.
         /// </summary>
-        private static bool GetField(IpdDataObject.IDLSMEx _IdLsmEx, IpdDataObject.TimeCode _Tc,
+        private static bool GetField(IpdDataObject.IDLSMEx _IdLsmEx, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc,
                                      CIPRemoteConstants.TC_PRIMARY _Type, out uint _Field)
         {
             bool blnReturn = false;
@@ -393,7 +393,7 @@ namespace StatusPollingII
         /// asset items for this serial number and camera whose limit-in time is at or before the
         /// timecode. All other cases return true.
         /// </summary>
-        private static bool TcExistInTrain(IpdDataObject.IDLSMEx _IdLsmEx, IpdDataObject.TimeCode _Tc,
+        private static bool TcExistInTrain(IpdDataObject.IDLSMEx _IdLsmEx, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc,
                                            CIPRemoteConstants.TC_PRIMARY _Type)
         {
             CIpRemoteDb.CIpRemoteDb objIpRemoteDb = null;
@@ -462,7 +462,7 @@ namespace StatusPollingII
         /// checks the asset table, then queries the server and caches both found and missing
         /// results. It returns true only for a real field value.
         /// </summary>
-        public static bool GetTcToField(IpdDataObject.IDLSMEx _IdLsmEx, IpdDataObject.TimeCode _Tc,
+        public static bool GetTcToField(IpdDataObject.IDLSMEx _IdLsmEx, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc,
                                         CIPRemoteConstants.TC_PRIMARY _Type, out uint _Field)
         {
             try
@@ -474,7 +474,7 @@ namespace StatusPollingII
 
                 // An empty timecode returns false with _Field 0, and neither the cache nor the
                 // server is consulted.
-                if (!_Tc.Equals(IpdDataObject.TimeCode.Empty))
+                if (!_Tc.Equals(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty))
                 {
                     if (GetField(_IdLsmEx, _Tc, _Type, out _Field))
                     {
@@ -526,7 +526,7 @@ namespace StatusPollingII
                                     s_ValueTcToField = 0;
                                     s_ManualResetEventTcToField.Reset();
                                     s_AVSP.MulticamSystemCommand.GetTcToField(MachineID,
-                                                                              CIPRemoteConstants.Priority.AUTO, 0, 0,
+                                                                              (byte)CIPRemoteConstants.Priority.AUTO, 0, 0,
                                                                               new IpdDataObject.LsmSerialNum((int)_IdLsmEx.LsmSerialNum),
                                                                               CUtilities.GetCameraIndex(
                                                                                   (char)_IdLsmEx.Camera), _Tc, _Type, out s_TicketTcToField);
@@ -701,12 +701,12 @@ namespace StatusPollingII
         /// time. It returns false on timeout, on a null reply, or when no machine can be found.
         /// </summary>
         public static bool GetFieldToTc(IpdDataObject.IDLSMEx _IdLsmEx, uint _Field,
-                                        out IpdDataObject.TimeCode _TcTod, out IpdDataObject.TimeCode _TcUsr)
+                                        out TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TcTod, out TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TcUsr)
         {
             try
             {
-                _TcTod = new IpdDataObject.TimeCode();
-                _TcUsr = new IpdDataObject.TimeCode();
+                _TcTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                _TcUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                 bool blnReturn = false;
 
                 uint MachineID = 0;
@@ -737,10 +737,10 @@ namespace StatusPollingII
                         // Both timecodes are reset to new, null values before sending. A reply
                         // whose time-of-day timecode is still null then reads as "field no longer
                         // exists".
-                        s_ValueFieldToTCTod = new IpdDataObject.TimeCode();
-                        s_ValueFieldToTCUsr = new IpdDataObject.TimeCode();
+                        s_ValueFieldToTCTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                        s_ValueFieldToTCUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                         s_ManualResetEventFieldToTC.Reset();
-                        s_AVSP.MulticamSystemCommand.GetFieldToTc(MachineID, CIPRemoteConstants.Priority.AUTO, 0, 0,
+                        s_AVSP.MulticamSystemCommand.GetFieldToTc(MachineID, (byte)CIPRemoteConstants.Priority.AUTO, 0, 0,
                                                                   new IpdDataObject.LsmSerialNum((int)_IdLsmEx.LsmSerialNum),
                                                                   CUtilities.GetCameraIndex((char)_IdLsmEx.Camera), _Field,
                                                                   out s_TicketFieldToTC);
@@ -749,12 +749,12 @@ namespace StatusPollingII
                         // are never cached, so every call goes to the server.
                         if (s_ManualResetEventFieldToTC.WaitOne(2500, true))
                         {
-                            if (!s_ValueFieldToTCTod.IsNull())
+                            if (!s_ValueFieldToTCTod.IsNull)
                             {
                                 // The values are cloned because the shared statics are replaced by
                                 // the next reply, and the caller must not hold references to them.
-                                _TcTod = (IpdDataObject.TimeCode) s_ValueFieldToTCTod.Clone();
-                                _TcUsr = (IpdDataObject.TimeCode) s_ValueFieldToTCUsr.Clone();
+                                _TcTod = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode) s_ValueFieldToTCTod.Clone();
+                                _TcUsr = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode) s_ValueFieldToTCUsr.Clone();
                                 blnReturn = true;
                             }
                             else
@@ -791,8 +791,8 @@ namespace StatusPollingII
                 CLog.AddException(s_LogType, e);
                 // The out parameters must be assigned on every path. The exception may have come
                 // before or after they were set.
-                _TcTod = new IpdDataObject.TimeCode();
-                _TcUsr = new IpdDataObject.TimeCode();
+                _TcTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                _TcUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                 return false;
             }
         }
@@ -843,7 +843,7 @@ namespace StatusPollingII
                 uint MachineID = ((CMsgInfo)((object[])objEventData.objParameters)[0]).MachineID;
                 uint ApplicationID = ((CMsgInfo)((object[])objEventData.objParameters)[0]).ApplicationID;
                 bool HasTimeStamp = ((CMsgInfo)((object[])objEventData.objParameters)[0]).HasTimeStamp;
-                uint TimeStamp = ((CMsgInfo)((object[])objEventData.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)((object[])objEventData.objParameters)[0]).TimeStamp;
                 uint Ticket = ((CMsgInfo)((object[])objEventData.objParameters)[0]).Ticket;
 
                 // The command code picks the result slot. 0x05 fills the TC-in value with no
@@ -851,7 +851,7 @@ namespace StatusPollingII
                 // pending request. 0x08 reads the on-air flag of the pending player index.
                 if (objEventData.intCommande == System.Convert.ToInt32(0x05))
                 {
-                    s_ValueTcIn = (IpdDataObject.TimeCode) ((object[]) ((object[]) objEventData.objParameters)[1])[0];
+                    s_ValueTcIn = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode) ((object[]) ((object[]) objEventData.objParameters)[1])[0];
                     s_ManualResetEventTcIn.Set();
                 }
                 else if (objEventData.intCommande == System.Convert.ToInt32(0x0A))
@@ -874,8 +874,8 @@ namespace StatusPollingII
                 {
                     if (Ticket == s_TicketFieldToTC)
                     {
-                        s_ValueFieldToTCTod = (IpdDataObject.TimeCode)((object[])((object[])objEventData.objParameters)[1])[5];
-                        s_ValueFieldToTCUsr = (IpdDataObject.TimeCode)((object[])((object[])objEventData.objParameters)[1])[6];
+                        s_ValueFieldToTCTod = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)((object[])((object[])objEventData.objParameters)[1])[5];
+                        s_ValueFieldToTCUsr = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)((object[])((object[])objEventData.objParameters)[1])[6];
 
                         s_ManualResetEventFieldToTC.Set();
                     }

@@ -5,7 +5,7 @@ using System.Net.Sockets;
 
 using MonitoringManager;
 using ErrorManager;
-using Log.CLog;
+using CLog = Log.CLog;
 using System.Data.SqlClient;
 using System.Data;
 
@@ -34,7 +34,7 @@ namespace StatusPollingII
                 UInt32 MachineID = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).MachineID;
                 byte ApplicationID = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).ApplicationID;
                 bool HasTimeStamp = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).HasTimeStamp;
-                ulong TimeStamp = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).TimeStamp;
                 uint Ticket = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).Ticket;
                 // The ticket identifies which pending synchronous request was rejected. Setting
                 // its event releases the waiting caller at once instead of letting it wait out its
@@ -53,8 +53,8 @@ namespace StatusPollingII
                 }
                 if (Ticket == s_TicketFieldToTC)  // GetFieldMulticamTc2Tod // GetFieldMulticamTc2Usr 
                 {
-                    s_ValueFieldToTCTod = new IpdDataObject.TimeCode();
-                    s_ValueFieldToTCUsr = new IpdDataObject.TimeCode();
+                    s_ValueFieldToTCTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                    s_ValueFieldToTCUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                     s_ManualResetEventFieldToTC.Set();
                 }
                 // The on-air waiter reads s_ValueIsPlayerOnAir, which IsPlayerOnAir cleared to
@@ -82,7 +82,7 @@ namespace StatusPollingII
                 UInt32 MachineID = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).MachineID;
                 byte ApplicationID = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).ApplicationID;
                 bool HasTimeStamp = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).HasTimeStamp;
-                ulong TimeStamp = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).TimeStamp;
+                IpdDataObject.TimeStamp TimeStamp = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).TimeStamp;
                 uint Ticket = ((CMsgInfo)(((Object[])CEventData.objParameters)[0])).Ticket;
                 if (Ticket == s_TicketTcIn)
                 {
@@ -95,8 +95,8 @@ namespace StatusPollingII
                 }
                 if (Ticket == s_TicketFieldToTC)  // GetFieldMulticamTc2Tod // GetFieldMulticamTc2Usr 
                 {
-                    s_ValueFieldToTCTod = new IpdDataObject.TimeCode();
-                    s_ValueFieldToTCUsr = new IpdDataObject.TimeCode();
+                    s_ValueFieldToTCTod = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                    s_ValueFieldToTCUsr = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                     s_ManualResetEventFieldToTC.Set();
                 }
                 if (Ticket == s_TicketIsPlayerOnAir)
@@ -221,7 +221,7 @@ namespace StatusPollingII
             }
         }
 
-        public static IpdDataObject.TimeCode GetLTCCalculated(UInt32 MachineID)
+        public static TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode GetLTCCalculated(UInt32 MachineID)
         {
             try
             {
@@ -231,16 +231,16 @@ namespace StatusPollingII
             }
             catch (ThreadAbortException)
             {
-                return new IpdDataObject.TimeCode();
+                return new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
             }
             catch (Exception ex)
             {
                 CLog.Log.AddException(s_LogType, ex);
-                return new IpdDataObject.TimeCode();
+                return new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
             }
         }
 
-        public static IpdDataObject.TimeCode GetTimeLineNowLineCalculcated(UInt32 MachineID)
+        public static TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode GetTimeLineNowLineCalculcated(UInt32 MachineID)
         {
             try
             {
@@ -256,20 +256,20 @@ namespace StatusPollingII
                         }
                         else
                         {
-                            return new IpdDataObject.TimeCode();
+                            return new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                         }
                     }
-                    return new IpdDataObject.TimeCode();
+                    return new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                 }
             }
             catch (ThreadAbortException)
             {
-                return new IpdDataObject.TimeCode();
+                return new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
             }
             catch (Exception ex)
             {
                 CLog.Log.AddException(s_LogType, ex);
-                return new IpdDataObject.TimeCode();
+                return new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
             }
         }
 
@@ -868,15 +868,15 @@ namespace StatusPollingII
         }
 
         #endregion
-        public static IpdDataObject.TimeCode GetMasterLTCOfMachine(UInt32 _MachineID)
+        public static TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode GetMasterLTCOfMachine(UInt32 _MachineID)
         {
-            IpdDataObject.TimeCode l_TcResponse = new IpdDataObject.TimeCode();
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode l_TcResponse = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
             try
             {
                 // The machine is looked up without taking the s_XtInfoPolling lock. An unknown
                 // machine throws, is logged, and an empty timecode is returned. The value is
                 // cloned so the caller cannot change the polled value.
-                l_TcResponse = (IpdDataObject.TimeCode)s_XtInfoPolling[_MachineID].LTC.Clone();
+                l_TcResponse = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)s_XtInfoPolling[_MachineID].LTC.Clone();
             }
             catch (Exception ex)
             {

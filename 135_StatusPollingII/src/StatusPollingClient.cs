@@ -6,14 +6,11 @@ using CIpRemoteCom;
 using JalreDor;
 using CIpRemoteDb;
 using CIpDbParamManager;   
-using UDPCom;      
 using CAVSP;
-using CIpdDataObject;
 using TorvoLinReturnCode;
+using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
-using TimeManager;
-using StatusPollingII.CStatusPolling;
-using Log.CLog;
+using CLog = Log.CLog;
 
 namespace StatusPollingII
 {
@@ -27,7 +24,7 @@ namespace StatusPollingII
             // caller, so raising a change cannot throw.
             try {
                 lock(s_QueueEvent) {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, q));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, playerPropertyChanged_OutSetByUserField));
                 }
                 // Set wakes SendEvent if it is waiting. Calling Set more than once before the
                 // worker runs has the same effect as calling it once.
@@ -45,7 +42,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, t));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, playerPropertyChanged_RollPaylistNumChanged));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -61,7 +58,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, u));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, playerPropertyChanged_RollNextElemPlNumChanged));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -77,7 +74,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, w));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, configPropertyChanged_CtrlPlay));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -93,7 +90,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, z));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, configPropertyChanged_CtrlRec));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -109,7 +106,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, aa));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_LockUserID));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -125,7 +122,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ab));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_NumUser));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -141,7 +138,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ac));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_DefaultTrain));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -157,7 +154,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ad));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_ReturnTrain));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -173,7 +170,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ae));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_ReturnTC));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -189,7 +186,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, af));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_Lock));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -205,7 +202,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ag));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_OnAir));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -221,7 +218,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ah));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_IsPGM));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -237,7 +234,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ai));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_IsPRV));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -253,7 +250,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, aj));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_lockTimeline));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -269,7 +266,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ak));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_RollGroup));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -285,7 +282,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, al));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_RollPlayerNum));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -301,7 +298,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, am));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_RollPaylistNum));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -317,7 +314,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, an));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_RollElemPlNum));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -333,7 +330,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ao));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_RollNextElemPlNum));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -349,7 +346,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ap));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ipDirectorZalneVelChanged_RollModeIsPlaying));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -365,7 +362,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, aq));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, vtrPropertyChanged_LockedUserID));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -383,7 +380,7 @@ namespace StatusPollingII
                 {
                     // Registration changes go through the same queue as the property changes, so
                     // subscribers receive them in order with the others.
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, au));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, eRegisteredChannelsChanged));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -399,7 +396,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, av));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, Cdm2EncoderPropertyChanged_EncStatus));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -415,7 +412,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, aw));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, Cdm2ServerPropertyChanged_SrvStatus));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -431,7 +428,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ax));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, OCRecStatusProgressChanged));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -447,7 +444,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, ay));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, OCRecStatusChanged));
                 }
                 s_ManualResetEventEvent.Set();
             }
@@ -463,7 +460,7 @@ namespace StatusPollingII
             try {
                 lock(s_QueueEvent)
                 {
-                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, az));
+                    s_QueueEvent.Enqueue(new CStatusPollingEventData(this, _evData, MulticamWarningValueChanged));
                 }
                 s_ManualResetEventEvent.Set();
             }

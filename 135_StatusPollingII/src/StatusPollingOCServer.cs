@@ -9,7 +9,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using IpdDataObject;
 using IpdDataObject.Classes;
 using MonitoringManager;
-using IpdDataObject.DbClasses;
 using CLog = Log.CLog.Log;
 
 namespace StatusPollingII

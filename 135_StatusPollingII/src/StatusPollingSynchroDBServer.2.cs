@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using System.Resources;
 
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 
 namespace StatusPollingII {

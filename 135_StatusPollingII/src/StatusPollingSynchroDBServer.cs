@@ -13,9 +13,10 @@ using RenlaNix;
 using CIpDbParamManager;
 using CIpRemoteDb;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
 using ErrorManager;
+using PerformanceCounter = System.Diagnostics.PerformanceCounter;
 
 namespace StatusPollingII
 {
@@ -161,7 +162,7 @@ namespace StatusPollingII
 		/// Latest timecode from any TcIn answer. Live bit entries use it as their on-air date, so
 		/// it holds its default until a first TcIn answer arrives.
 		/// </summary>
-		private static IpdDataObject.TimeCode s_LTC;
+		private static TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode s_LTC;
 
 		private uint m_CounterSendPlayer;
 		private uint m_CounterSendRecorder;
@@ -1236,7 +1237,7 @@ namespace StatusPollingII
 										CurrentInfoPlay.idElemAudio.Value = 0;
 										CurrentInfoPlay.LastPlayListCommandIdElem.Value = 0;
 										CurrentInfoPlay.LastPlayListCommandOnAirField.Value = 0;
-										CurrentInfoPlay.LastPlayListCommandOnAirTime.Value = IpdDataObject.TimeCode.Empty;
+										CurrentInfoPlay.LastPlayListCommandOnAirTime.Value = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
 										CurrentInfoPlay.LastPlayListCommandType.Value = 0;
 										CurrentInfoPlay.PosElem.Value = 0;
 										CurrentInfoPlay.PosElemPrv.Value = 0;
@@ -1506,9 +1507,9 @@ namespace StatusPollingII
 							m_ListMachineToPool[Found].NbcmdTcInNotSent = 0;
 						}
 
-						IpdDataObject.TimeCode TimeCode;
+						TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode TimeCode;
 
-						TimeCode = (IpdDataObject.TimeCode)(((object[])(((object[])(EventData.objParameters))[0x01]))[0x00]);
+						TimeCode = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)(((object[])(((object[])(EventData.objParameters))[0x01]))[0x00]);
 
 						// Shared by all instances and read by the live bit code as the on-air
 						// time.

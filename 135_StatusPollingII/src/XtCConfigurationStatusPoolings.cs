@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using System.Collections.Generic;
 using CIpRemoteDb;
 using System.Data.SqlClient;

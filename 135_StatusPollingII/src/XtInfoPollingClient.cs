@@ -1,5 +1,6 @@
 using System;
 using IpdDataObject;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace StatusPollingII
 {

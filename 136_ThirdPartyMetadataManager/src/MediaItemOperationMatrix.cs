@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 
 namespace ThirdPartyMetadataManager

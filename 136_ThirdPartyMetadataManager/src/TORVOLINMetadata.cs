@@ -8,13 +8,12 @@ using System.Data.SqlClient;
 
 using RenlaNix;
 
-using TorvoLinEnum;
 
 using CIpRemoteDb;
 
 using MetadataII;
 
-using Log;
+using CLog = Log.CLog;
 using IpdDataObject;
 
 namespace ThirdPartyMetadataManager

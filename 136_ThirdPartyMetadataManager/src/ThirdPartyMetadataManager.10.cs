@@ -1,21 +1,21 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 
 using System.Xml;
 
-using TORVOLINMetadata;
+using static ThirdPartyMetadataManager.TORVOLINMetadata;
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using IpdDataObject;
 using CodecManager;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 
 using System.Collections.Generic;
 using CIpDbParamManager;
 using UserManager;
 using VirtuelPlaylistElemManager;
 using System.Data.SqlClient;
-using VirtuelPlaylistElemManager.VirtuelPlaylistElemManager;
-using SdtiNetworkManager.SdtiNetworkManager;
+using static VirtuelPlaylistElemManager.VirtuelPlaylistElemManager;
 using ZaltaRel;
 using ErrorManager;
 using StatusPollingII;

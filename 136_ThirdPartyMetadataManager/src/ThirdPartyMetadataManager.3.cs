@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,9 +18,8 @@ using IpdDataObject;
 using PlaylistControler ;
 using CIpRemoteDb;
 
-using IpdBinInterface;
 
-using Log;
+using CLog = Log.CLog;
 
 using CAVSP;
 
@@ -28,20 +28,15 @@ using UserManager;
 
 using BinManager;
 
-using XfileRetriever;
-using NonLinearEditingController;
 
 using IPClipManager;
 
 using ErrorManager;
 
-using StatusPollingProducer;
 
 using VirtuelPlaylistElemManager;
 
-using VinciDiskController;
 
-using PlaylistManager;
 
 using JalreDor;
 
@@ -1450,7 +1445,7 @@ namespace ThirdPartyMetadataManager
                                                                     // master synchro database number is returned.
                                                                     uint lCatalogDbNum = 0xFF;
                                                                     lCatalogDbNum = uint.MaxValue;
-                                                                    if (VirtuelPlaylistElemManager.VirtuelPlaylistElemManager.GetNumRoutageSynchroDBMaster(ref lCatalogDbNum) && lCatalogDbNum >= 0)
+                                                                    if (VirtuelPlaylistElemManager.VirtuelPlaylistElemManager.GetNumRoutageSynchroDBMaster(out lCatalogDbNum) && lCatalogDbNum >= 0)
                                                                     {
                                                                         m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBestByClipID(lCatalogDbNum, (byte)CIPRemoteConstants.AccessStatsElemType.Media, lAssetItem.ID.Value, 0, false, out lAccessID);
                                                                     }
@@ -2462,35 +2457,35 @@ namespace ThirdPartyMetadataManager
                                                             if (lXtClip.XFileClipInfos.xfileKeyword1 != null)
                                                             {
                                                                 lMustHaveChangedKeywords = true;
-                                                                lClip.Keywords[(int)Clip.odo.Field.KW1].Value = lXtClip.XFileClipInfos.xfileKeyword1;
+                                                                lClip.Keywords[(1 - 1)].Value = lXtClip.XFileClipInfos.xfileKeyword1;
                                                                 // The "changed" state of all five keywords is
                                                                 // accumulated into one flag. It is later copied onto
                                                                 // every non-null keyword so they are saved together.
-                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(int)Clip.odo.Field.KW1].WasChanged;
+                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(1 - 1)].WasChanged;
                                                             }
                                                             if (lXtClip.XFileClipInfos.xfileKeyword2 != null)
                                                             {
                                                                 lMustHaveChangedKeywords = true;
-                                                                lClip.Keywords[(int)Clip.odo.Field.KW2].Value = lXtClip.XFileClipInfos.xfileKeyword2;
-                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(int)Clip.odo.Field.KW2].WasChanged;
+                                                                lClip.Keywords[(2 - 1)].Value = lXtClip.XFileClipInfos.xfileKeyword2;
+                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(2 - 1)].WasChanged;
                                                             }
                                                             if (lXtClip.XFileClipInfos.xfileKeyword3 != null)
                                                             {
                                                                 lMustHaveChangedKeywords = true;
-                                                                lClip.Keywords[(int)Clip.odo.Field.KW3].Value = lXtClip.XFileClipInfos.xfileKeyword3;
-                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(int)Clip.odo.Field.KW3].WasChanged;
+                                                                lClip.Keywords[(3 - 1)].Value = lXtClip.XFileClipInfos.xfileKeyword3;
+                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(3 - 1)].WasChanged;
                                                             }
                                                             if (lXtClip.XFileClipInfos.xfileKeyword4 != null)
                                                             {
                                                                 lMustHaveChangedKeywords = true;
-                                                                lClip.Keywords[(int)Clip.odo.Field.KW4].Value = lXtClip.XFileClipInfos.xfileKeyword4;
-                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(int)Clip.odo.Field.KW4].WasChanged;
+                                                                lClip.Keywords[(4 - 1)].Value = lXtClip.XFileClipInfos.xfileKeyword4;
+                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(4 - 1)].WasChanged;
                                                             }
                                                             if (lXtClip.XFileClipInfos.xfileKeyword5 != null)
                                                             {
                                                                 lMustHaveChangedKeywords = true;
-                                                                lClip.Keywords[(int)Clip.odo.Field.KW5].Value = lXtClip.XFileClipInfos.xfileKeyword5;
-                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(int)Clip.odo.Field.KW5].WasChanged;
+                                                                lClip.Keywords[(5 - 1)].Value = lXtClip.XFileClipInfos.xfileKeyword5;
+                                                                lHasKeyword5ChangedOnFile |= lClip.Keywords[(5 - 1)].WasChanged;
                                                             }
                                                         }
                                                     }
@@ -2742,7 +2737,7 @@ namespace ThirdPartyMetadataManager
                                                                 // Keywords whose value or type is unknown are
                                                                 // reported as Clip_Keyword_Invalid, and their slot
                                                                 // keeps its previous value.
-                                                                for (int i = 0; i < lXtClip.IPDirectorClipInfos.ipdKeywords.Count && i < Clip.odo.Field.NumberOfKeywords.GetHashCode(); i++)
+                                                                for (int i = 0; i < lXtClip.IPDirectorClipInfos.ipdKeywords.Count && i < 5; i++)
                                                                 {
                                                                     CIPRemoteConstants.KeywordType kType = lXtClip.IPDirectorClipInfos.ipdKeywords[i].Type.Value;
                                                                     String kValue = lXtClip.IPDirectorClipInfos.ipdKeywords[i].Value.Value;
@@ -2755,19 +2750,19 @@ namespace ThirdPartyMetadataManager
                                                                         lHasKeyword5ChangedOnFile |= lClip.Keywords[i].WasChanged;
                                                                         switch (i)
                                                                         {
-                                                                            case (int)Clip.odo.Field.KW1:
+                                                                            case (1 - 1):
                                                                                 lAsset.KWID1.Value = kKW.ID.Value;
                                                                                 break;
-                                                                            case (int)Clip.odo.Field.KW2:
+                                                                            case (2 - 1):
                                                                                 lAsset.KWID2.Value = kKW.ID.Value;
                                                                                 break;
-                                                                            case (int)Clip.odo.Field.KW3:
+                                                                            case (3 - 1):
                                                                                 lAsset.KWID3.Value = kKW.ID.Value;
                                                                                 break;
-                                                                            case (int)Clip.odo.Field.KW4:
+                                                                            case (4 - 1):
                                                                                 lAsset.KWID4.Value = kKW.ID.Value;
                                                                                 break;
-                                                                            case (int)Clip.odo.Field.KW5:
+                                                                            case (5 - 1):
                                                                                 lAsset.KWID5.Value = kKW.ID.Value;
                                                                                 break;
                                                                         }
@@ -2778,7 +2773,7 @@ namespace ThirdPartyMetadataManager
                                                                     }
                                                                 }
 
-                                                                for (int i = 0; i < lXtClip.IPDirectorClipInfos.ipdKeywords.Count && i < Clip.odo.Field.NumberOfKeywords.GetHashCode(); i++)
+                                                                for (int i = 0; i < lXtClip.IPDirectorClipInfos.ipdKeywords.Count && i < 5; i++)
                                                                 {
                                                                     if (!lClip.Keywords[i].IsNull)
                                                                         lClip.Keywords[i].WasChanged = lHasKeyword5ChangedOnFile;
@@ -2992,7 +2987,7 @@ namespace ThirdPartyMetadataManager
                                                         // has no IPDirector keyword list.
                                                         if (lHasToCreateKeywordFromXmlFile && lClip.Keywords != null)
                                                         {
-                                                            for (int i = 0; i < lClip.Keywords.Length && i < Clip.odo.Field.NumberOfKeywords.GetHashCode(); i++)
+                                                            for (int i = 0; i < lClip.Keywords.Length && i < 5; i++)
                                                             {
                                                                 if (!String.IsNullOrEmpty(lClip.Keywords[i].Value))
                                                                 {
@@ -3004,19 +2999,19 @@ namespace ThirdPartyMetadataManager
                                                                         int index = kKW.ID.Value;
                                                                         switch (i)
                                                                         {
-                                                                            case (int)Clip.odo.Field.KW1:
+                                                                            case (1 - 1):
                                                                                 lAsset.KWID1.Value = index;
                                                                                 break;
-                                                                            case (int)Clip.odo.Field.KW2:
+                                                                            case (2 - 1):
                                                                                 lAsset.KWID2.Value = index;
                                                                                 break;
-                                                                            case (int)Clip.odo.Field.KW3:
+                                                                            case (3 - 1):
                                                                                 lAsset.KWID3.Value = index;
                                                                                 break;
-                                                                            case (int)Clip.odo.Field.KW4:
+                                                                            case (4 - 1):
                                                                                 lAsset.KWID4.Value = index;
                                                                                 break;
-                                                                            case (int)Clip.odo.Field.KW5:
+                                                                            case (5 - 1):
                                                                                 lAsset.KWID5.Value = index;
                                                                                 break;
                                                                         }
@@ -3027,7 +3022,7 @@ namespace ThirdPartyMetadataManager
                                                                     }
                                                                 }
                                                             }
-                                                            for (int i = 0; i < lClip.Keywords.Length && i < Clip.odo.Field.NumberOfKeywords.GetHashCode(); i++)
+                                                            for (int i = 0; i < lClip.Keywords.Length && i < 5; i++)
                                                             {
                                                                 if (!lClip.Keywords[i].IsNull)
                                                                     lClip.Keywords[i].WasChanged = lHasKeyword5ChangedOnFile;
@@ -3205,7 +3200,7 @@ namespace ThirdPartyMetadataManager
                                                                     foreach (Int32 cAiId in llAssetItemID)
                                                                     {
                                                                         // Detect UPDATE ASSET : bin management
-                                                                        if (!SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(lAssetItem.LsmSerialNum.Value, ref lLsm))
+                                                                        if (!SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(lAssetItem.LsmSerialNum.Value, out lLsm))
                                                                             lLsm = 0;
 
                                                                         BinManager.BinManager.Instance.PerformBinRules(CIPRemoteConstants.PerformBinRulesEventElemType.Asset, new int[] { cAiId }, lLsm);
@@ -3218,7 +3213,7 @@ namespace ThirdPartyMetadataManager
                                                         }
 
                                                         // Detect UPDATE ASSETITEM : bin management
-                                                        if (!SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(lAssetItem.LsmSerialNum.Value, ref lLsm))
+                                                        if (!SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(lAssetItem.LsmSerialNum.Value, out lLsm))
                                                             lLsm = 0;
 
                                                         BinManager.BinManager.Instance.PerformBinRules(CIPRemoteConstants.PerformBinRulesEventElemType.AssetItem, new int[] { lAssetItem.ID.Value }, lLsm);
@@ -3747,7 +3742,7 @@ namespace ThirdPartyMetadataManager
 
                                                             // The clip update command is built before the saves
                                                             // so that it reflects the clip's pending changes.
-                                                            lClipManager.GetUpdateClipOnFile(lClip, lAssetItem.ID.Value, ref lCommand);
+                                                            lClipManager.GetUpdateClipOnFile(lClip, lAssetItem.ID.Value, out lCommand);
                                                             lClipManager.Dispose();
                                                             lClipManager = null;
                                                         }
@@ -3782,7 +3777,7 @@ namespace ThirdPartyMetadataManager
                                                                 Asset.UpdateVirtualLsmIDFromAsset(lAssetItem.AssetID.Value, out lVirtualLsmIDUpdated);
 
                                                                 // Detect UPDATE ASSETITEM : bin management
-                                                                if (!SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(lAssetItem.LsmSerialNum.Value, ref lLsm))
+                                                                if (!SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(lAssetItem.LsmSerialNum.Value, out lLsm))
                                                                     lLsm = 0;
 
                                                                 BinManager.BinManager.Instance.PerformBinRules(CIPRemoteConstants.PerformBinRulesEventElemType.AssetItem, new int[] { lAssetItem.ID.Value }, lLsm);
@@ -3799,7 +3794,7 @@ namespace ThirdPartyMetadataManager
                                                                 {
                                                                     uint lCatalogDbNum = 0xFF;
                                                                     lCatalogDbNum = uint.MaxValue;
-                                                                    if (VirtuelPlaylistElemManager.VirtuelPlaylistElemManager.GetNumRoutageSynchroDBMaster(ref lCatalogDbNum) && lCatalogDbNum >= 0)
+                                                                    if (VirtuelPlaylistElemManager.VirtuelPlaylistElemManager.GetNumRoutageSynchroDBMaster(out lCatalogDbNum) && lCatalogDbNum >= 0)
                                                                     {
                                                                         m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBestByClipID(lCatalogDbNum, (byte)CIPRemoteConstants.AccessStatsElemType.Media, lAssetItem.ID.Value, 0, false, out lAccessID);
                                                                     }
@@ -3827,7 +3822,7 @@ namespace ThirdPartyMetadataManager
                                                         // Detect UPDATE ASSET : bin management
                                                         if (lResult)
                                                         {
-                                                            if (!SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(lAssetItem.LsmSerialNum.Value, ref lLsm))
+                                                            if (!SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(lAssetItem.LsmSerialNum.Value, out lLsm))
                                                                 lLsm = 0;
 
                                                             BinManager.BinManager.Instance.PerformBinRules(CIPRemoteConstants.PerformBinRulesEventElemType.Asset, new int[] { lAsset.ID.Value }, lLsm);

@@ -1,3 +1,5 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using General = TorvoLinReturnCode.General;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +9,7 @@ using System.Data.SqlClient;
 using TorvoLinReturnCode;
 using CIpRemoteDb;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 namespace ThirdPartyMetadataManager
 {

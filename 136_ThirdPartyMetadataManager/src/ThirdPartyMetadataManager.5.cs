@@ -4,32 +4,14 @@ using System.Xml;
 using System.IO;
 
 using Log;
-using RenlaNix.Crypto;
 using ErrorManager;
-using InitCom;
 
 using RenlaNix;
-using TorvoLinLib;
-using IpDataSource;
 using IpdDataObject;
-using CacheII;
-using CAvs2PcUtils;
-using SdtLib;
 
-using CipCodecMgmt;
-using CipClipManager;
-using CipUserManager;
-using CMOSLib;
-using CipIcmManager;
-using CipVirtualPlaylistElemManager;
-using CipBinManager;
 
-using CipSdtiNetworkManager;
 using System.Data.SqlClient;
 using System.Threading;
-using CipStatusPolling;
-using CodecManager.Common;
-using CipDbParamManager;
 
 
 namespace ThirdPartyMetadataManager

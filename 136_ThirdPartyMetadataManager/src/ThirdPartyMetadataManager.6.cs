@@ -2,9 +2,8 @@ using System;
 using System.Xml;
 using System.IO;
 
-using PlaylistII;
 
-using Log;
+using CLog = Log.CLog;
 using CIpDbParamManager;
 using IPClipManager;
 

@@ -1,4 +1,5 @@
 #define METADATA_MRG
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 using System;
 using System.Reflection;
@@ -9,14 +10,14 @@ using System.Collections.Generic;
 
 using RenlaNix;
 
-using TC = IpdDataObject.TimeCode;
+using TC = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 using VirtuelPlaylistElemManager;
 
-using TORVOLINMetadata;
+using static ThirdPartyMetadataManager.TORVOLINMetadata;
 
 using CodecManager;
-using Log;
+using CLog = Log.CLog;
 
 
 namespace ThirdPartyMetadataManager
@@ -115,7 +116,7 @@ namespace ThirdPartyMetadataManager
                 CGeneralInfos.FileGrowingInfo _fileGrowing = CGeneralInfos.FileGrowingInfo.NotGrowing;
                 if (_masterAssetItem != null && _masterAssetItem.DiffStatus.Value == 16)
                 {
-                    if (_masterAssetItem.AssetItemTodTCOut.Value.IsNull())
+                    if (_masterAssetItem.AssetItemTodTCOut.Value.IsNull)
                     {
                         _fileGrowing = CGeneralInfos.FileGrowingInfo.GrowingWithoutOut;
                     }
@@ -276,7 +277,7 @@ namespace ThirdPartyMetadataManager
                         {
                             UInt32 nFields = 0;
                             DateTime dStart = DateTime.Now;
-                            if (StatusPollingII.StatusPollingClient.GetTcToField(_masterAssetItem.GetIDLSMEx(), (TC)_assetItems[0].AssetItemTodLimitIn.Value, CIPRemoteConstants.TC_PRIMARY.TC_PREF, ref nFields))
+                            if (StatusPollingII.StatusPollingClient.GetTcToField(_masterAssetItem.GetIDLSMEx(), (TC)_assetItems[0].AssetItemTodLimitIn.Value, CIPRemoteConstants.TC_PRIMARY.TC_PREF, out nFields))
                             {
                                 DateTime dEnd = DateTime.Now;
                                 CLog.Log.AddLog(m_LogType, string.Format("StatusPollingClient.GetTcToField [XT_IN] IN in {0} ms -- Tc In : {1} - Fields : {2}",(dEnd-dStart).TotalMilliseconds,_assetItems[0].AssetItemTodLimitIn.Value,nFields));
@@ -337,7 +338,7 @@ namespace ThirdPartyMetadataManager
                         {
                             UInt32 nFields = 0;
                             DateTime dStart = DateTime.Now;
-                            if (StatusPollingII.StatusPollingClient.GetTcToField(_masterAssetItem.GetIDLSMEx(), (TC)_assetItems[0].AssetItemTodLimitOut.Value, CIPRemoteConstants.TC_PRIMARY.TC_PREF, ref nFields))
+                            if (StatusPollingII.StatusPollingClient.GetTcToField(_masterAssetItem.GetIDLSMEx(), (TC)_assetItems[0].AssetItemTodLimitOut.Value, CIPRemoteConstants.TC_PRIMARY.TC_PREF, out nFields))
                             {
                                 DateTime dEnd = DateTime.Now;
                                 CLog.Log.AddLog(m_LogType, string.Format("StatusPollingClient.GetTcToField [XT_OUT] OUT in {0} ms - TCout : {1} - Fields : {2}", (dEnd-dStart).TotalMilliseconds, _assetItems[0].AssetItemTodLimitOut.Value, nFields));

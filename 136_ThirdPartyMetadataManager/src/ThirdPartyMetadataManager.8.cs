@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using RenlaNix;
 using CIpDbParamManager;
 using CIpRemoteDb;
@@ -9,19 +10,15 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Xml;
-using TCStatusManager;
-using Helpers;
 using ZaltaRel;
 using UserManager;
 using CodecManager;
 using System.Xml.Serialization;
 using VirtuelPlaylistElemManager;
-using PlaylistII;
 using BinManager;
 using IPClipManager;
 using CAVSP;
 using JalreDor;
-using VSServerHelper;
 using ErrorManager;
 
 namespace ThirdPartyMetadataManager
@@ -336,7 +333,7 @@ namespace ThirdPartyMetadataManager
                     // The call is timed so the log shows how long the status polling round trip
                     // took, whether it succeeded or not.
                     DateTime _startGettcfieldIn = DateTime.Now;
-                    bool res = StatusPollingClient.GetTcToField(_assetItem.GetIDLSMEx(), _assetItem.AssetItemTodLimitIn.Value, RenlaNix.CIPRemoteConstants.TC_PRIMARY.TORBETOR_SYSTEM, ref _fieldsIn);
+                    bool res = StatusPollingClient.GetTcToField(_assetItem.GetIDLSMEx(), _assetItem.AssetItemTodLimitIn.Value, RenlaNix.CIPRemoteConstants.TC_PRIMARY.TORBETOR_SYSTEM, out _fieldsIn);
                     if (res)
                     {
                         DateTime _endGettcfieldIn = DateTime.Now;
@@ -376,7 +373,7 @@ namespace ThirdPartyMetadataManager
                 {
                     UInt32 _fieldsOut = 0;
                     DateTime _startGettcfieldOut = DateTime.Now;
-                    bool res = StatusPollingClient.GetTcToField(_assetItem.GetIDLSMEx(), _assetItem.AssetItemTodLimitOut.Value, RenlaNix.CIPRemoteConstants.TC_PRIMARY.TORBETOR_SYSTEM, ref _fieldsOut);
+                    bool res = StatusPollingClient.GetTcToField(_assetItem.GetIDLSMEx(), _assetItem.AssetItemTodLimitOut.Value, RenlaNix.CIPRemoteConstants.TC_PRIMARY.TORBETOR_SYSTEM, out _fieldsOut);
                     if (res)
                     {
                         DateTime _endGettcfieldOut = DateTime.Now;
@@ -488,7 +485,7 @@ namespace ThirdPartyMetadataManager
                     {
                         // The string duration is built from the TC in/out values. The guard above
                         // only checks that the limit values are non-null.
-                        RenlaNix.XmlTools.SetElementValue(_clipNode, IpdDataObject.TimeCode.GetDuration(
+                        RenlaNix.XmlTools.SetElementValue(_clipNode, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.GetDuration(
                             _assetItem.AssetItemTodTCIn.Value, _assetItem.AssetItemTodTCOut.Value).ToString().TrimEnd());
                     }
                 }

@@ -5,7 +5,7 @@ namespace ThirdPartyMetadataManager
     using CIpDbParamManager;
     using CIpRemoteDb;
     using IpdDataObject;
-    using Log;
+    using CLog = Log.CLog;
     using MetadataII;
     using System;
     using System.Collections.Generic;

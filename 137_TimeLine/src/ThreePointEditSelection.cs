@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 using IpdDataObject;
-using WindowManager;
 using SourceControler;
-using ConfigManager;
 using UndoManager;
 using Log;
-using TleModelController;
 
 namespace TimeLine
 {

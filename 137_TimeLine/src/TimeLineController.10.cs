@@ -7,11 +7,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using TorvoLinReturnCode;
-using TorvoLinException;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 
-using Log;
+using CLog = Log.CLog;
 using VideoPanel;
 using UndoManager;
 using TimeLine_Engine;
@@ -33,9 +32,14 @@ using StatusPollingII;
 using RecorderControler;
 #endregion
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using CChannelInfos = PlayerControler.CChannelInfos;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TimeCodeGlobalInfo = IpdDataObject.TimeCodeGlobalInfo;
 namespace TimeLine
 {
-	public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog, IChannelView
+	public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
 	{
 		/// <summary>
 		/// Command DBIpReplicator
@@ -54,7 +58,7 @@ namespace TimeLine
 				// gets a message box rather than an error line.
 				if (m_PlayerControler3.LockType == LockType.HardLock)
 					TORVOLINMessageBox.ZensaRo.MessageBox.Show(view, "Cannot commit - Channel is locked");
-				else if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, ref numRoutage2))
+				else if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, out numRoutage2))
 				{
 					TimelineCommitArg arg = new TimelineCommitArg();
 					arg.TLVersion.Value		= (byte)1;
@@ -69,7 +73,7 @@ namespace TimeLine
 							, model.InstanceNumberDiff
 							, arg
 							, UserManager.CUserManager.UserManager.UserID
-							, ref numRoutage);
+							, out numRoutage);
 					}
 					// This runs after the server commit call has been issued, so the local engine
 					// commits second.
@@ -121,7 +125,7 @@ namespace TimeLine
 					
 				// The backup is taken before the append command is recorded and before the merge
 				// is sent. This way the state before the merge is saved before anything changes.
-				if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, ref numRoutage2))
+				if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, out numRoutage2))
 				{
 					((TleController)m_TLEController).PerformTimeLineBackup(true);
 					((TleController)m_TLEController).getTimeline().LastEditedTransition = _tcForLastTransition;
@@ -147,7 +151,7 @@ namespace TimeLine
 					AddCommand(command, true, true);
 
 					m_ipdconnection.pAVSP.IpClientTimeLineCommand.MergeTimeline(numRoutage2, (byte)CIPRemoteConstants.MachineType.LAKELSM, true, lsmSerialNumber, 
-						model.InstanceNumber, arg, UserManager.CUserManager.UserManager.UserID, ref numRoutage);
+						model.InstanceNumber, arg, UserManager.CUserManager.UserManager.UserID, out numRoutage);
 
 					// The cursor and mouse lock are set once the request has been sent. The mouse
 					// stays locked until code outside this method releases it.
@@ -217,7 +221,7 @@ namespace TimeLine
 				uint numRoutage2 = 0;
 				LsmSerialNum lsmSerialNumber = new LsmSerialNum(model.LsmSerialNumber);
 
-				if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, ref numRoutage2))
+				if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, out numRoutage2))
 				{
 					TimelineGrowingClipArg arg = new TimelineGrowingClipArg();
 					// A null array sends a request with a count of zero and no IDs.
@@ -232,7 +236,7 @@ namespace TimeLine
 					else
 						arg.NbIdLouth.Value = 0;
 					m_ipdconnection.pAVSP.IpClientTimeLineCommand.RequestGCProgress(numRoutage2, (byte)CIPRemoteConstants.MachineType.LAKELSM, true, lsmSerialNumber, 
-						model.InstanceNumber, arg, UserManager.CUserManager.UserManager.UserID, ref numRoutage);
+						model.InstanceNumber, arg, UserManager.CUserManager.UserManager.UserID, out numRoutage);
 				}
 			}
 			catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
@@ -274,7 +278,7 @@ namespace TimeLine
 			{
 				_checkSumXT = 0;
 				_checkSumDB = 0;
-				TimeLineDBManager.TimeLineDBMgr.performCheckSumTimeline(model.LsmSerialNumber, model.TimeLine.LsmTimeLineNum.Value, ref _checkSumXT, ref _checkSumDB);
+				TimeLineDBManager.TimeLineDBMgr.performCheckSumTimeline(model.LsmSerialNumber, model.TimeLine.LsmTimeLineNum.Value, out _checkSumXT, out _checkSumDB);
 			}
 			catch (Exception ex)
 			{
@@ -309,7 +313,7 @@ namespace TimeLine
 						SetError("No timeline on Master Server - Sync impossible");
 						return;
 					}
-					else if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.SlaveStorage.SerialNumber.Value, ref numRoutage2))
+					else if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.SlaveStorage.SerialNumber.Value, out numRoutage2))
 					{
 						m_pullDoneOnSlave = false;
 						m_ipdconnection.pAVSP.IpClientTimeLineNotify.BroadcastE2ASyncSlave(model.SlaveStorage.SerialNumber.Value);
@@ -324,7 +328,7 @@ namespace TimeLine
 						SetError("No timeline on Master Server - Sync impossible");
 						return;
 					}
-					else if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, ref numRoutage2))
+					else if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, out numRoutage2))
 					{
 						TimelinePullArg arg = new TimelinePullArg();
 						arg.TLVersion.Value			= (byte)1;
@@ -344,7 +348,7 @@ namespace TimeLine
 						// sees a status message and a locked wait cursor until code outside this
 						// method releases it.
 						m_ipdconnection.pAVSP.IpClientTimeLineCommand.Pull(numRoutage2, (byte)CIPRemoteConstants.MachineType.LAKELSM, true, lsmSerialNumber,
-							model.InstanceNumber, arg, model.MasterStorage.SerialNumber.Value, UserManager.CUserManager.UserManager.UserID, ref numRoutage);
+							model.InstanceNumber, arg, model.MasterStorage.SerialNumber.Value, UserManager.CUserManager.UserManager.UserID, out numRoutage);
 						view.setState("Syncing from master", UserMessageType.Status);
 
 						view.setMouseCursor(Cursors.WaitCursor);
@@ -366,7 +370,7 @@ namespace TimeLine
 				{
 					m_ipdconnection.pAVSP.MulticamPlayCommand.PlaySync(m_ipdconnectionAVSP.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)CIPRemoteConstants.PlayTarget.LAKELSM, 
 						(byte)(CIPRemoteConstants.PlayCommand.PLAY | CIPRemoteConstants.PlayCommand.MULTICAM), (byte)(CIPRemoteConstants.PlayOption.FORCE_PLAYER_A 
-							| CIPRemoteConstants.PlayOption.FORCE_PLAYER_B), m_LastDeltaMaster, 0, 1, ref numRoutage);
+							| CIPRemoteConstants.PlayOption.FORCE_PLAYER_B), m_LastDeltaMaster, 0, 1, out numRoutage);
 				}
 			}
 			catch (Exception ex)
@@ -588,7 +592,7 @@ namespace TimeLine
 				// commands pass the machine type.
 				m_ipdconnection.pAVSP.MulticamTimeLineCommand.Undo(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)1, true, lsmSerialNumber, 
 					model.InstanceNumber,
-					ref numRoutage);
+					out numRoutage);
 			}
 			catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
 		}

@@ -3,62 +3,39 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using IpdDataObject;
 using UndoManager;
-using CutLockControl;
 using TimeLine_Engine;
 using CAVSP;
 using MetadataII;
 using BinManager;
 using PlayerControler;
-using WindowManager;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 using ComponentManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using ChannelManager;
 using System.Threading;
-using TimeLineObjects.Forms;
 using System.Data;
 using ScreenManager;
 using LanlaVo;
-using GxInterface;
-using Translate;
 using IpdConnection;
 using TimeLine;
 using TleDataClasses;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
-using ConfigManager;
-using System.Windows.Forms.Integration;
 using System.Windows;
 using System.Windows.Markup;
-using IpdDataObject.MetadataUtilities;
-using ConfigurationEditor;
 using IpdContextMenu;
-using TimeLineObjects.Misc;
-using LanlaVo.Forms;
 using RenlaNix;
 using System.Data.SqlClient;
 using SourceControler;
-using PlayerControler.Commands;
-using TORBETORCommonDataClasses;
 using CIpRemoteDb;
 using XFileManager;
-using TimeLine.Translate;
-using TimeLine.Utility;
-using TimeLine.SavedData;
-using IpdDataObject.IPServices;
-using TimeLineObjects.TimeLineDBManager;
-using System.Xaml;
+using static TimeLineObjects.TimeLineDBManager;
 using IpdClientDB;
-using TleModelController;
-using IPAutoLock.Commands;
-using IPAutoLock.TimelineContainer;
-using ModelController;
-using TleDataClasses.Interface;
-using IpdMulticam.Commands;
 using IPClipManager;
 using System.Linq;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine
 {
     /// <summary>
@@ -604,6 +581,8 @@ namespace TimeLine
             public MetadataController         metadataController;
             public int[]                      PublishGroupID;
             public TimeCode                   EstimatedDuration;
+            /// <summary>Set on a clear: the cleared timeline is published once the server answers.</summary>
+            public bool                       PublishXTvNow;
 
             #endregion
         }
@@ -613,7 +592,6 @@ namespace TimeLine
         private delegate void delegateArchiveAsset(int _BackupUnitID, int _userID, System.Windows.Forms.Control _Parent, bool _FindByAsset, bool _silentMode, params int[] _ClipIDs);
         private delegate void delegateArchiveDefault(bool _VerifyUser, params int[] _ClipIDs);
 
-        private delegate bool delegateInsert();
         private delegate bool delegateProcessOverwrite(TimeLineConstants.MatchFrameReplace _matchFrameReplace,
                                                   IpdDataObject.TimelineElem _elem,
                                                   bool _keepElemIrqIn,

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using IpdDataObject;
 using IpdDataObject.Classes;
 using TleDataClasses;
-using Log;
+using CLog = Log.CLog;
 using CAVSP;
 using RenlaNix;
 using ErrorManager;
@@ -16,7 +16,6 @@ using TimeLineObjects.Commands;
 using MetadataII;
 using System.Windows.Forms.VisualStyles;
 using System.Windows.Forms.Design;
-using TimeLineEngine;
 using BinManager;
 using ScreenManager;
 using IPClipManager;
@@ -28,12 +27,12 @@ using LanlaVo;
 using RecorderControler;
 using PlayerControler;
 using JalreDor;
-using TimeLineObjects.Skins;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine
 {
-    public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog,IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog,IChannelView
     {
         /// <summary>
         /// Worker loop that drains the notification queue forever; every notification is a
@@ -143,7 +142,7 @@ namespace TimeLine
                                                 else
                                                 {
                                                     CLog.Log.AddLog(m_LogType, "Event_TimeLineNotifyDataReceived : CMD_ELEM_INSERTED_V1 in Replace Mode. LouthID : " + (string)toReplace.ClipLouthID + " IrqIn:" + toReplace.IRQIn.Value + " TCIn:" + toReplace.TCIn.Value + " TCOut:" + toReplace.TCOut.Value + " track:" + toReplace.Track.LsmTrackNum.Value + " IrqIn :" + toReplace.IRQIn.Value);
-                                                    IpdDataObject.TimeCode TCInReplace = new IpdDataObject.TimeCode(model.VideoFormat);
+                                                    TimeCode TCInReplace = new TimeCode(model.VideoFormat);
                                                     TCInReplace.SetIRQ(toReplace.IRQIn.Value);
 
                                                     // Looks up what the engine currently holds at the
@@ -905,7 +904,7 @@ namespace TimeLine
                                                         if (clipToCreate.ClipToCreate.ClipLouthID.Value != string.Empty)
                                                             item.ClipLouthID.Value = clipToCreate.ClipToCreate.ClipLouthID.Value;
                                                         int idForParam=0 ;
-                                                         m_ipdconnection.pIpRemoteDb.Insert(ref idForParam, "insert into assetitemaccess(UserId, AssetItemID, IsProprio) values (@1, @2, @3)", new Object[] { CUserManager.UserManager.UserID, item.ID.Value, 1 });
+                                                         m_ipdconnection.pIpRemoteDb.Insert(out idForParam, "insert into assetitemaccess(UserId, AssetItemID, IsProprio) values (@1, @2, @3)", new Object[] { CUserManager.UserManager.UserID, item.ID.Value, 1 });
                                                         item.ProtectedStatus.Value = clipToCreate.ClipToCreate.ProtectedStatus.Value;
                                                         item.UpdateInDB();
                                                         IpdDataObject.Asset assetToLink = new IpdDataObject.Asset();
@@ -955,7 +954,7 @@ namespace TimeLine
                                                             
                                                             for(int i=0 ; i< clipToCreate.GroupsPublished.Length ; i++)
                                                             {
-                                                                m_ipdconnection.pIpRemoteDb.Insert(ref idForParam2, insert, new Object[] { item.ID.Value, clipToCreate.GroupsPublished[i], false });
+                                                                m_ipdconnection.pIpRemoteDb.Insert(out idForParam2, insert, new Object[] { item.ID.Value, clipToCreate.GroupsPublished[i], false });
 
                                                             }
                                                         }

@@ -2,39 +2,27 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using VideoPanel;
-using VideoPanel.Panel;
 using IpdConnection;
-using Log;
+using CLog = Log.CLog;
 using TleDataClasses;
 using CAVSP;
 using System.Data.SqlClient;
 using TimeLineObjects.Commands;
-using ApplicationComponents;
 using Microsoft.Win32;
 using IpdClientDB;
-using TimeLine.Common.Comparers;
 using IpdDataObject;
-using DictionaryField;
 using XFileManager;
-using CUESplitterLib;
 using TimeLine_Engine;
-using ManagedAVSP;
-using ExternalToolsManager;
 using TimeLineObjects;
 using RenlaNix;
-using TimeLineObjects.Forms;
 using ErrorManager;
 using UserManager;
 using MetadataII;
-using TimeLineObjects.Com;
-using TimeLineObjects.Core;
-using TimeLineObjects.TimeLineCFG;
-using Shortcuts;
 using PlayerControler;
 
 namespace TimeLine
 {
-    public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog, IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
         #region DELEGATE ONFIRE
 
@@ -99,7 +87,7 @@ namespace TimeLine
                     {
                         TimeLineCommand lCmd = (TimeLineCommand)command.Undo();
                         RemoveLastUndoCommand();
-                        m_TLEController.SetBackupToCurrentTimeline(lCmd.UndoTimeline, true);
+                        m_TLEController.SetBackupToCurrentTimeline((TleDataClasses.TleTimeLine)lCmd.UndoTimeline, true);
 
                         CLog.Log.AddLog(this.m_LogType, "Restore Timeline in DB");
 
@@ -111,7 +99,7 @@ namespace TimeLine
 
                         // The byte argument 1 and the flag true are passed as they stand, and the
                         // same values are used in the transition branch below.
-                        m_ipdconnection.pAVSP.MulticamTimeLineCommand.Undo(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)1, true, lsmSerial, model.InstanceNumber, ref sendMsgID);
+                        m_ipdconnection.pAVSP.MulticamTimeLineCommand.Undo(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)1, true, lsmSerial, model.InstanceNumber, out sendMsgID);
                     }
                     else
                     {
@@ -150,7 +138,7 @@ namespace TimeLine
                         {
                             m_MultipleCommandInError = false;
                             TimeLineCommand lCmd = (TimeLineCommand)m_CommandInError.Undo();
-                            m_TLEController.SetBackupToCurrentTimeline(lCmd.UndoTimeline, true);
+                            m_TLEController.SetBackupToCurrentTimeline((TleDataClasses.TleTimeLine)lCmd.UndoTimeline, true);
 
                             CLog.Log.AddLog(this.m_LogType, "Restore Timeline in DB");
 
@@ -160,7 +148,7 @@ namespace TimeLine
                             uint sendMsgID = 0;
                             LsmSerialNum lsmSerial = new LsmSerialNum(model.LsmSerialNumber);
 
-                            m_ipdconnection.pAVSP.MulticamTimeLineCommand.Undo(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)1, true, lsmSerial, model.InstanceNumber, ref sendMsgID);
+                            m_ipdconnection.pAVSP.MulticamTimeLineCommand.Undo(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)1, true, lsmSerial, model.InstanceNumber, out sendMsgID);
 
                             view.setMouseCursor(Cursors.Default);
                             m_TLEController.setLockMouse(false);
@@ -628,7 +616,7 @@ namespace TimeLine
                     string reqInsertTimeLine = "Update TimeLine set Name=@1, Description=@2, KWID1 = @3, KWID2 = @4, KWID3 = @5, KWID4 = @6, KWID5 = @7,  SQLStatus = @8, ProfileID = @9, Owner = @10, EstimatedDuration = @11 where ID = @12";
 
                     int nbRowAffected = 0;
-                    if (ipRemoteDb.Update(ref nbRowAffected, reqInsertTimeLine, _timeline.Timeline.Name.Value, _timeline.Timeline.Description.Value,
+                    if (ipRemoteDb.Update(out nbRowAffected, reqInsertTimeLine, _timeline.Timeline.Name.Value, _timeline.Timeline.Description.Value,
                                                         _timeline.Timeline.KWID1.Value, _timeline.Timeline.KWID2.Value, _timeline.Timeline.KWID3.Value,
                                                         _timeline.Timeline.KWID4.Value, _timeline.Timeline.KWID5.Value, RenlaNix.CIPRemoteConstants.SQLStatus.Edited,
                                                         _timeline.Timeline.ProfileID.Value, UserManager.CUserManager.UserManager.UserLogin,
@@ -994,15 +982,15 @@ namespace TimeLine
                 // Both messages are sent only when the routing machine is found. The timeline
                 // configuration goes to that machine, and the channel info goes to the machine
                 // that owns the serial number.
-                if (JalreDor.SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, ref machine))
+                if (JalreDor.SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, out machine))
                 {
-                    m_ipdconnection.pAVSP.IpClientTimeLineCommand.SetTimelineConfig(machine, (byte)4, true, lsmSerial, systemStatusInstanceNumber, _arg, UserManager.CUserManager.UserManager.UserID, ref sendMsgID);
+                    m_ipdconnection.pAVSP.IpClientTimeLineCommand.SetTimelineConfig(machine, (byte)4, true, lsmSerial, systemStatusInstanceNumber, _arg, UserManager.CUserManager.UserManager.UserID, out sendMsgID);
                     const byte NotCheckIfStatusChange = 0x01;
                     // Channel bitmask: channel index 2 gives 1 << 2 = 4. An index of 16 or more
                     // does not fit in 16 bits, so Convert.ToUInt16 throws OverflowException, which
                     // is caught and logged, and no channel message is sent.
                     ushort sourceChannel = Convert.ToUInt16(1 << model.ChannelIndex);
-                    m_ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), NotCheckIfStatusChange, sourceChannel, _channelInfo, ref sendMsgID);
+                    m_ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), NotCheckIfStatusChange, sourceChannel, _channelInfo, out sendMsgID);
                 }
                 else
                 {

@@ -14,7 +14,7 @@ using IpdConnection;
 using IpdClientDB;
 using LorviDor;
 
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 
 using UndoManager;
@@ -25,12 +25,11 @@ using CIpRemoteDb;
 using TleDataClasses;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
-using TimeLineObjects.TimeLineDBManager;
+using static TimeLineObjects.TimeLineDBManager;
 
 using SourceControler;
 using PlayerControler;
 using RecorderControler;
-using TleModelController;
 using TimeLinePlayer;
 using Locators;
 
@@ -44,7 +43,7 @@ using ScreenManager;
 
 namespace TimeLine
 {
-    public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog, IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
         public void cancelReplace()
         {
@@ -205,7 +204,7 @@ namespace TimeLine
                     {
                         // Reselecting the server and channel that either player already uses is
                         // ignored.
-                        if ((this.model.LsmSerialNumber == item.LsmSerialNum.Value) && (this.m_PlayerControler.CurrentChannelInfo.ChannelNum == item.Num.Value || this.m_PlayerControler2.CurrentChannelInfo.ChannelNum == item.Num.Value))
+                        if ((this.model.LsmSerialNumber == item.LsmSerialNum.Value) && (m_PlayerControler.CurrentChannelInfo.ChannelNum == item.Num.Value || m_PlayerControler2.CurrentChannelInfo.ChannelNum == item.Num.Value))
                             return;
                     }
 
@@ -237,7 +236,7 @@ namespace TimeLine
 
                     // The previous channel pair is unlocked and released only when a channel was
                     // actually linked, meaning ChannelIndex is greater than -1.
-                    if (this.m_PlayerControler.CurrentChannelInfo != null && this.m_PlayerControler.CurrentChannelInfo.ChannelIndex > -1)
+                    if (m_PlayerControler.CurrentChannelInfo != null && m_PlayerControler.CurrentChannelInfo.ChannelIndex > -1)
                     {
                         UInt32 ret = 0;
                         IPDirectorZalneVel irchan = new IPDirectorZalneVel();
@@ -272,12 +271,12 @@ namespace TimeLine
 
                     // Only the first player is linked here. The status poller must register the
                     // new channel number so that recorder status follows it.
-                    this.m_PlayerControler.LinkToPGM(item.LsmSerialNum.Value, item.Num.Value);
+                    m_PlayerControler.LinkToPGM(item.LsmSerialNum.Value, item.Num.Value);
                     m_StatusPooling.RegisterRecChannel((UInt16)m_PlayerControler.CurrentChannelInfo.ChannelNum, m_PlayerControler.MachineID);
                 }
                 // The recorder selection is cleared after any channel change, and the recorder
                 // menu is rebuilt for the new channel.
-                SetRecorder(null);
+                SetRecorder((SourceItem)null);
                 this.view.InitRecorderMenu();
 
             }
@@ -702,7 +701,7 @@ namespace TimeLine
                     TimelineName = model.TimeLine.Name.Value;
 
                     m_OriginalTimelineNumBeforeOverwrite = model.TimeLine.LsmTimeLineNum.Value;
-                    targ.NumTimeline.Value = (Int16)model.TimeLine.LsmTimeLineNum.Value;
+                    targ.NumTimeline.Value = (byte)model.TimeLine.LsmTimeLineNum.Value;
                     targ.TLVersion.Value = (Byte)1;
                     targ.Force.Value = Convert.ToByte(true);
                     targ.DeleteAssociatedClips.Value = true;

@@ -13,16 +13,13 @@ using IpdDataObject;
 using CIpRemoteDb;
 using XFileManager;
 
-using TimeLineObjects.TimeLineConstants;
+using static TimeLineObjects.TimeLineConstants;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
-using TimeLineObjects.TimeLineDBManager;
+using static TimeLineObjects.TimeLineDBManager;
 
-using CScreenManager;
 using CAVSP;
 
-using TleDllLink.IPCValueTypes;
-using TleDllLink.BaseCommands;
 
 using UserManager;
 using Log;
@@ -32,68 +29,18 @@ using MetadataII;
 using TleDataClasses;
 using JalreDor;
 using StatusPollingII;
-using StatusPollingII.DataObjects;
 using RecorderControler;
 using TimeLine_Engine;
-using TimeLine_Engine.GestionProxyPages;
-using TimeLine_Engine.GestionProxyPages.Vanc;
-using TimeLine_Engine.Extensions;
-using TimeLine_Engine.Html.Dvb;
-using TimeLine_Engine.Html.HbbTv;
-using TLEdnSPack;
 using PlayerControler;
 
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using General = TorvoLinReturnCode.General;
 namespace TimeLine
 {
-    public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog, IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
-
-        private TimeLineView view = null;
-        private TimeLineModel model = null;
-        private TimeLineObjects.FormFindBlank m_ffb = null;
-
-        private UndoManager.CUndoManager m_undoManager = null;
-
-        private uint m_ticketTLCreated = 0;
-        private uint m_ticketTLCleared = 0;
-        private uint m_ticketTLReloaded = 0;
-
-        private TimeLine_Engine.IpEditTLEController m_TLEController = null;
-
-        private short m_TimeLineNumAfterCopy = 0;
-
-        private TimeLineObjects.FrmCreateTimeLine m_editForm = null;
-        private TimeLineObjects.FrmCreateTimeLine m_newTL = null;
-        private bool m_CopyTimelineWithRefresh = false;
-        private byte m_CreateTLSelectedAudio = 0;
-
-        private uint m_TicketImportTimeline = 0;
-
-        private static PlayerControler.CPlayerControler m_PlayerControler = null;
-
-        private IpdConnection.IpdConnection m_ipdconnection = null;
-
-        private FormSendToBin m_sendToBin = null;
-
-        private uint m_ticketReloadFromPull = 0;
-
-        public TimeLine_Engine.IpEditTLEController TLEController
-        {
-            get { return m_TLEController; }
-            set { m_TLEController = value; }
-        }
-
-        public TimeLineView View
-        {
-            get { return view; }
-        }
-
-        public IWin32Window IWin32Window
-        {
-            get { return view; }
-        }
 
         public void ContextMenuGal_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {

@@ -5,12 +5,11 @@ using System.Windows.Forms;
 using PlayerControler;
 
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 
 using UserManager;
 
 using RenlaNix;
-using TleModelController;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
 
@@ -18,23 +17,13 @@ using TleDataClasses;
 
 using Settings;
 
-using TimeLineObjects.TimeLineConstants;
+using static TimeLineObjects.TimeLineConstants;
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine
 {
-    #region Enum
-
-    public enum ThreePointEditSelection
-    {
-        Cancel,
-        MarkIn,
-        MarkOut
-    }
-
-    #endregion
-
-    public partial class TimeLineController : ITimeLineController, TimeLineObjects.ITimelineControllerDialog, IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, TimeLineObjects.ITimelineControllerDialog, IChannelView
     {
         public void doPerformUpdateTimeline(Timeline _timeline)
         {
@@ -237,7 +226,7 @@ namespace TimeLine
                         __newelem.ClipName.Value = __ci.Name;
 
                         // The source timecode format must match the timeline's video format.
-                        if ((!TleUtil.CheckFormats(__newelem.TCIn.Value.VideoFormat, model.VideoFormat)))
+                        if ((!TleUtil.CheckFormats((byte)__newelem.TCIn.Value.VideoFormat, model.VideoFormat)))
                         {
                             SetError(ErrorManager.CErrorManager.ErrorManager.GetMessage("TIMELINE_ERROR_TLCONTROLLER_WRONGTCFORMAT").Replace("%1", view.timeLinePlayer1.getPlayerCurrentTC().VideoFormat.ToString()));
                             view.setMouseCursor(Cursors.Default);

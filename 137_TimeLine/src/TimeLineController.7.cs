@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Forms;
-using TORBETOR.Core.StatusPolling;
 using RenlaNix;
 using VideoPanel;
 using TimeLine_Engine;
-using TimeLine_Engine.Views;
 
 
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using XFileManager;
 using IpdDataObject;
@@ -18,30 +16,22 @@ using IpdClientDB;
 
 using CIpRemoteDb;
 using MetadataManager;
-using CheckSumHelper;
 
 using TimeLineObjects;
 using TimeLineObjects.Commands;
-using TimeLineObjects.TimeLineConstants;
-using TimeLineObjects.Effects;
+using static TimeLineObjects.TimeLineConstants;
 using TleDataClasses;
-using TleModelController;
-using SourceController;
-using StubsCommandControl;
-using TimeLineManager;
 using ComponentManager;
 using UndoManager;
-using MultipleUndoManager;
 using PlayerControler;
 
-using Magic;
 
 using MagicManager;
 
 
 using JalreDor;
 using Locators;
-using ShuttleController;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 public enum EFFECTS_LIBS
 {
     SIMPLE = 0,
@@ -105,7 +95,7 @@ namespace TimeLine
     /// This class is the object engine of the TimeLine
     /// It contains the model, the view and the controller of the TimeLine
     /// </summary>
-    public partial class TimeLineController : ITimeLineController, TimeLineObjects.ITimelineControllerDialog, PlayerControler.IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, TimeLineObjects.ITimelineControllerDialog, PlayerControler.IChannelView
     {
         #region commands execution process
 
@@ -148,7 +138,7 @@ namespace TimeLine
                 // If the routing lookup fails, the method returns before any edit is sent. Nothing
                 // has been changed on the server, so the error is only logged and no rollback
                 // runs.
-                if (!JalreDor.SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, ref NumRoutage))
+                if (!JalreDor.SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, out NumRoutage))
                 {
                     CLog.Log.AddError(m_LogType, "DoCommand :" + _cmd.Type + " - Error while GetNumRoutageSynchroDBManagingThisLsm");
                     return;
@@ -585,7 +575,7 @@ namespace TimeLine
                 SetError(CErrorManager.ErrorManager.GetMessage("TIMELINE_ERROR_TLCONTROLLER_SYSTEMERROR"));
                 // The command's UndoTimeline is used as the backup, so the timeline shows its
                 // state from before this command.
-                m_TLEController.SetBackupToCurrentTimeline(_cmd.UndoTimeline, true);
+                m_TLEController.SetBackupToCurrentTimeline((TleDataClasses.TleTimeLine)_cmd.UndoTimeline, true);
                 ReleaseInterface(-1);
                 view.setMouseCursor(System.Windows.Forms.Cursors.Default);
                 m_TLEController.setLockMouse(false);

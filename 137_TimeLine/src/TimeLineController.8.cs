@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 using RenlaNix;
 using ErrorManager;
@@ -17,7 +17,6 @@ using PlayerControler;
 using Configuration;
 using TORVOLINMessageBox;
 using MacroCommandes;
-using TimeLineEngine;
 using CAVSP;
 using Locators;
 using StatusPollingII;
@@ -26,16 +25,17 @@ using ShuttlePro;
 using CIpRemoteDb;
 using TimeLine_Engine;
 using TimeLineObjects;
-using TimeLine_Engine.TleObjects;
 using RecorderControler;
 using MetadataII;
 using TleDataClasses;
-using IpdContextMenu.MenuItems;
 using IpdContextMenu;
 using JalreDor;
 using ScreenManager;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using TimeLineObjects.Commands;
+using static RenlaNix.CIPRemoteConstants;
 namespace TimeLine
 {
     /************************************************************************************
@@ -47,7 +47,7 @@ namespace TimeLine
      *  
      * 
 	 * *********************************************************************************/
-    public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog, IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
         #region get methods
         /// <summary>
@@ -129,7 +129,7 @@ namespace TimeLine
                 int recordCount = 0;
                 ipdconnection = new IpdConnection.IpdConnection("restoreTimelineInDB", m_LogType);
                 string sql = "DELETE FROM Locator WHERE (ParentID IN (SELECT ID From TimeLine WHERE (TimeLine.LsmSerialNum = @1) AND (TimeLine.LsmTimeLineNum = @2)))";
-                if (ipdconnection.pIpRemoteDb.Delete(ref recordCount, sql, model.LsmSerialNumber, model.TimeLine.LsmTimeLineNum.Value) != (int)TorvoLinReturnCode.General.Default.OK)
+                if (ipdconnection.pIpRemoteDb.Delete(out recordCount, sql, model.LsmSerialNumber, model.TimeLine.LsmTimeLineNum.Value) != (int)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "restoreAllLocators -  Error while deleting locators");
                 }
@@ -170,7 +170,7 @@ namespace TimeLine
             {
                 string sql = "delete from Locator where ElementId = @1 and ParentId = @2 and ElementType = @3";
                 int count = 0;
-                m_ipdconnection.pIpRemoteDb.Delete(ref count, sql, _ElementId, model.TimeLine.ID.Value, LocatorManager.ElementType.ELEMENT_TIMELINE);
+                m_ipdconnection.pIpRemoteDb.Delete(out count, sql, _ElementId, model.TimeLine.ID.Value, LocatorManager.ElementType.ELEMENT_TIMELINE);
 
                 List<Locator> locsremove = new List<Locator>();
                 foreach (Locator loc in m_LocMgr.LocatorList)
@@ -191,7 +191,7 @@ namespace TimeLine
             }
         }
 
-        #region ITimeLineController Members
+        #region TleDataClasses.ITimeLineController Members
 
         public TleDataClasses.ViewMode ActiveView
         {
@@ -694,7 +694,7 @@ namespace TimeLine
 
                 if (model.TimeLine != null && !IsReplaceMode && !view.isCursorLocked())
                 {
-                    m_PlayerControler.PreloadTimeLine((byte)model.TimeLine.LsmTimeLineNum.Value, 0, _IRQ, 0, 0, 0, 0, 600, 600, model.InstanceNumber);
+                    m_PlayerControler.PreloadTimeLine((byte)model.TimeLine.LsmTimeLineNum.Value, 0, _IRQ, 0, 0, 0, 0, 600, 600, model.InstanceNumber, false);
                     CLog.Log.AddLog(m_LogType, "*** m_PlayerControler.PreloadTimeLine at " + _IRQ);
                     UInt32 msgId = 0;
                     IPDirectorZalneVel ipdirectorinfo = new IPDirectorZalneVel();
@@ -705,10 +705,10 @@ namespace TimeLine
                     {
                         UInt16 ChannelBit = Convert.ToUInt16(1 << m_PlayerControler.CurrentChannelInfo.ChannelIndex);//for video player A
                         m_ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(
-                            m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)MachineType.MSX, ChannelBit, ipdirectorinfo, ref msgId);
+                            m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)MachineType.MSX, ChannelBit, ipdirectorinfo, out msgId);
                         ChannelBit = Convert.ToUInt16(1 << m_PlayerControler2.CurrentChannelInfo.ChannelIndex);//for video player B
                         m_ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(
-                            m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)MachineType.MSX, ChannelBit, ipdirectorinfo, ref msgId);
+                            m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)MachineType.MSX, ChannelBit, ipdirectorinfo, out msgId);
                     }
                 }
             }
@@ -723,7 +723,7 @@ namespace TimeLine
         {
             try
             {
-                m_PlayerControler3.PreloadTimeLine((byte)model.TimelineDiffLsmId, 0, _IRQ, 0, 0, 0, 0, 600, 600, model.InstanceNumberDiff);
+                m_PlayerControler3.PreloadTimeLine((byte)model.TimelineDiffLsmId, 0, _IRQ, 0, 0, 0, 0, 600, 600, model.InstanceNumberDiff, false);
             }
             catch (Exception e)
             {
@@ -775,7 +775,7 @@ namespace TimeLine
                 // This is the same preload as PreloadTimeLine but with the play flag set to 1 and
                 // no checks. It needs a loaded timeline; without one, the exception is caught and
                 // logged.
-                m_PlayerControler.PreloadTimeLine((byte)model.TimeLine.LsmTimeLineNum.Value, 0, _IRQ, 0, 0, 0, 1, 600, 600, model.InstanceNumber);
+                m_PlayerControler.PreloadTimeLine((byte)model.TimeLine.LsmTimeLineNum.Value, 0, _IRQ, 0, 0, 0, 1, 600, 600, model.InstanceNumber, false);
             }
             catch (Exception e)
             {

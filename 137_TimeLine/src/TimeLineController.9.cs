@@ -4,12 +4,11 @@ using System.Drawing;
 using System.Threading;
 using JallaDex;
 using RenlaNix;
-using CIPClipMgr;
 using IpdClientDB;
 using IpdConnection;
 using IpdDataObject;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using PlayerControler;
 using JalreDor;
 using StatusPollingII;
@@ -17,9 +16,10 @@ using TimeLine_Engine;
 using TimeLineObjects;
 using UserManager;
 using TleDataClasses;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine
 {
-    public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog, IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
         #region ITimeLineController
 
@@ -206,7 +206,7 @@ namespace TimeLine
                 m_ipdconnection.pAVSP.MulticamTimeLineCommand.TrackSelected(
                     m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)1, false,
                     lsanum, model.InstanceNumber, (byte)m_PlayerControler.CurrentChannelInfo.ChannelIndex, _track,
-                    ref ticket);
+                    out ticket);
             }
             catch (Exception ex)
             {
@@ -714,7 +714,7 @@ namespace TimeLine
                     m_ipdconnection.pAVSP.MulticamTimeLineCommand.OSDDisplayMode(
                         m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)1, false, lsanum,
                         model.InstanceNumber, (byte)m_PlayerControler.CurrentChannelInfo.ChannelIndex, (byte)_mode,
-                        ref ticket);
+                        out ticket);
                 }
             }
             catch (Exception ex)
@@ -736,12 +736,12 @@ namespace TimeLine
                     // These display commands go through the synchro database that manages this
                     // server. If it can't be resolved, an error is logged and nothing is sent.
                     if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber,
-                        ref numSynchro))
+                        out numSynchro))
                     {
                         Thread.Sleep(125);
                         m_ipdconnection.pAVSP.IpClientTimeLineCommand.OSDSetIn(numSynchro, (byte)4, false, lsanum,
                             model.InstanceNumber, (byte)m_PlayerControler.CurrentChannelInfo.ChannelIndex, _irqIn,
-                            CUserManager.UserManager.UserID, ref ticket);
+                            CUserManager.UserManager.UserID, out ticket);
                     }
                     else
                     {
@@ -767,12 +767,12 @@ namespace TimeLine
                     uint ticket = 0;
 
                     if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber,
-                        ref numSynchro))
+                        out numSynchro))
                     {
                         Thread.Sleep(125);
                         m_ipdconnection.pAVSP.IpClientTimeLineCommand.OSDSetOut(numSynchro, (byte)4, false, lsanum,
                             model.InstanceNumber, (byte)m_PlayerControler.CurrentChannelInfo.ChannelIndex, _irqOut,
-                            CUserManager.UserManager.UserID, ref ticket);
+                            CUserManager.UserManager.UserID, out ticket);
                     }
                     else
                     {
@@ -798,12 +798,12 @@ namespace TimeLine
                     uint ticket = 0;
 
                     if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber,
-                        ref numSynchro))
+                        out numSynchro))
                     {
                         Thread.Sleep(125);
                         m_ipdconnection.pAVSP.IpClientTimeLineCommand.OSDClearInOut(numSynchro, (byte)4, false, lsanum,
                             model.InstanceNumber, (byte)m_PlayerControler.CurrentChannelInfo.ChannelIndex,
-                            CUserManager.UserManager.UserID, ref ticket);
+                            CUserManager.UserManager.UserID, out ticket);
                     }
                     else
                     {
@@ -830,12 +830,12 @@ namespace TimeLine
                     uint ticket = 0;
 
                     if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber,
-                        ref numSynchro))
+                        out numSynchro))
                     {
                         Thread.Sleep(125);
                         m_ipdconnection.pAVSP.IpClientTimeLineCommand.OSDOnAir(numSynchro, (byte)4, false, lsanum,
                             model.InstanceNumber, Convert.ToByte(_onAir), CUserManager.UserManager.UserID,
-                            ref ticket);
+                            out ticket);
                     }
                     else
                     {
@@ -869,7 +869,7 @@ namespace TimeLine
                     m_ipdconnection.pAVSP.MulticamTimeLineCommand.MuteTrack(
                         m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)1, false,
                         lsanum, (byte)m_PlayerControler.CurrentChannelInfo.ChannelIndex, _tracks, muted,
-                        ref ticket);
+                        out ticket);
                 }
             }
             catch (Exception ex)
@@ -1101,7 +1101,7 @@ namespace TimeLine
             return model.LsmSerialNumber;
         }
 
-        #endregion ITimeLineController
+        #endregion TleDataClasses.ITimeLineController
 
 
         public void setConvertPlaylistTicket(uint _ticket)

@@ -10,7 +10,7 @@ using IpdConnection;
 using IpdContextMenu;
 using IpdDataGridControl;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 
 using ChannelManager;
 using Locators;
@@ -20,7 +20,6 @@ using TimeLineObjects;
 using PlayerControler;
 using IPClipManager;
 using MacroCommandes;
-using TleModelController;
 using LanlaVo;
 using CAVSP;
 using ShuttlePro;
@@ -35,24 +34,6 @@ namespace TimeLine
 {
     public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
-        TimeLineView view;
-        TimeLineModel model;
-        ChannelManager.CChannelManager m_channelMgr = null;
-        private bool m_ConnectingE2A = false;
-
-        private TimeLine_Engine.IpEditTLEController m_TLEController;
-        private static CPlayerControler m_PlayerControler = null;
-        private static CPlayerControler m_PlayerControler2 = null;
-
-        public CPlayerControler PlayerControler { get { return m_PlayerControler; } }
-        public CPlayerControler PlayerControler2 { get { return m_PlayerControler2; } }
-        private IpdConnection.IpdConnection m_ipdconnection = null;
-        private IpdConnection.IpdConnection m_ipdconnectionAVSP = null;
-        public IWin32Window IWin32Window
-        {
-            get { return this.view; }
-        }
-
         private void m_PlayerControler_LinkedChannelChanged()
         {
             try
@@ -107,7 +88,7 @@ namespace TimeLine
                         this.model.ChannelIndex = -1;
                         this.model.MasterStorage = null;
                         this.model.SlaveStorage = null;
-                        this.SetRecorder(null);
+                        this.SetRecorder((SourceItem)null);
                         view.InitRecorderMenu();
                         view.timeLinePlayer1.UnLockForm();
                         this.m_TLEController.PerformUnLockForm();
@@ -300,7 +281,7 @@ namespace TimeLine
                     this.model.ChannelIndex = -1;
                     this.model.MasterStorage = null;
                     this.model.SlaveStorage = null;
-                    this.SetRecorder(null);
+                    this.SetRecorder((SourceItem)null);
                     view.InitRecorderMenu();
                     view.timeLinePlayer1.UnLockForm();
                     this.m_TLEController.PerformUnLockForm();
@@ -317,7 +298,7 @@ namespace TimeLine
         {
             try
             {
-                this.SetRecorder(null);
+                this.SetRecorder((SourceItem)null);
             }
             catch (Exception ex)
             {

@@ -1,18 +1,19 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine
 {
     using RenlaNix;
     using CIpRemoteDb;
     using IpdConnection;
     using IpdDataObject;
-    using Log;
+    using CLog = Log.CLog;
     using PlayerControler;
     using System;
     using TimeLine_Engine;
     using TimeLineObjects;
-    using TimeLineObjects.TimeLineDBManager;
+    using static TimeLineObjects.TimeLineDBManager;
     using TleDataClasses;
 
-    public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog, IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
         /// <summary>
         /// Resolves the source item to a clip id and checks that its video format matches the
@@ -97,8 +98,8 @@ namespace TimeLine
             primaryTCNewElem = (CIPRemoteConstants.TC_PRIMARY)255;
             try
             {
-                primaryTCElem = TimeLineDBManager.TimeLineDBMgr.getPrimaryTypeForAssetitem(_elem.ClipLouthID.Value, ref elemClipTodTcIn, ref elemClipUserTcIn, this.m_ipdconnection.pIpRemoteDb);
-                primaryTCNewElem = TimeLineDBManager.TimeLineDBMgr.getPrimaryTypeForAssetitem(_louthID, ref newElemClipTodTcIn, ref newElemClipUserTcIn, this.m_ipdconnection.pIpRemoteDb);
+                primaryTCElem = TimeLineDBManager.TimeLineDBMgr.getPrimaryTypeForAssetitem(_elem.ClipLouthID.Value, out elemClipTodTcIn, out elemClipUserTcIn, this.m_ipdconnection.pIpRemoteDb);
+                primaryTCNewElem = TimeLineDBManager.TimeLineDBMgr.getPrimaryTypeForAssetitem(_louthID, out newElemClipTodTcIn, out newElemClipUserTcIn, this.m_ipdconnection.pIpRemoteDb);
                 // Only the low three bits of the video format are compared, so values that differ
                 // only in the upper bits still count as the same format. The format is read from
                 // the timecode that the clip marks as primary: time-of-day when it is TC_SOURCE,
@@ -198,7 +199,7 @@ namespace TimeLine
                 string name = "";
                 // Only the asset id is used; reference, group and name are filled by the call and
                 // ignored.
-                TimeLineDBManager.TimeLineDBMgr.getClipLsmId(trainLouthID, ref reference, ref groupID, ref assetID, ref name);
+                TimeLineDBManager.TimeLineDBMgr.getClipLsmId(trainLouthID, out reference, out groupID, out assetID, out name);
                 elem.ClipID.Value = assetID;
                 uint elemDurationFromIRQ = this.m_TLEController.GetElemDurationFromIRQ((int)elem.IRQIn.Value, _tracks);
                 // The mark-out is simulated from the IRQ in-point and the duration the engine
@@ -307,7 +308,7 @@ namespace TimeLine
                 int groupID = 0;
                 int assetID = 0;
                 string name = "";
-                TimeLineDBManager.TimeLineDBMgr.getClipLsmId(_LouthID, ref reference, ref groupID, ref assetID, ref name);
+                TimeLineDBManager.TimeLineDBMgr.getClipLsmId(_LouthID, out reference, out groupID, out assetID, out name);
                 elem.ClipID.Value = assetID;
                 uint elemDurationFromIRQ = this.m_TLEController.GetElemDurationFromIRQ((int)elem.IRQIn.Value, _tracks);
                 uint simulateMarkOut = elem.IRQIn.Value + elemDurationFromIRQ;

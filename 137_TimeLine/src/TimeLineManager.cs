@@ -5,14 +5,11 @@ using IpdContextMenu;
 using IpdDataObject;
 using LorviDor;
 using LanlaVo;
-using Messages = TORBETOR.MessageManager;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
 using UndoManager;
 using IpdClientDB;
-using Errors_Management;
 using PlayerControler;
-using XTTimeLineManager = TimeLineEngine.Managers.XTTimeLineManager;
 
 namespace TimeLine
 {

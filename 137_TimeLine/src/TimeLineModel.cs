@@ -5,29 +5,16 @@ using System.Xml.Serialization;
 using UndoManager;
 using TimeLine_Engine;
 using TimeLineObjects;
-using CutLockControl;
-using WindowManager;
 using System.Windows.Forms;
 using System.Linq;
 using TleDataClasses;
-using TimeLine.Exceptions;
 using System.ServiceModel;
 using TimeLineObjects.Commands;
-using Translate;
-using Log;
-using TimeLine.Utility;
+using CLog = Log.CLog;
 using XFileManager;
-using IpdDataObject.IPServices;
-using ZensaRo;
-using TimeLine.SavedData;
-using IpdDataObject.MetadataUtilities;
-using TimeLineObjects.IPServices;
-using ConfigManager;
+using TORVOLINMessageBox;
 using ChannelManager;
-using TimeLineObjects.TimeLineDBManager;
-using TimeLine.ReduceAudio;
-using ModelController;
-using TleModelController;
+using static TimeLineObjects.TimeLineDBManager;
 
 namespace TimeLine
 {
@@ -38,6 +25,15 @@ namespace TimeLine
     public class TimeLineModel
     {
         private TimeLineView view;
+
+        /// <summary>
+        /// The kinds of timeline, as TimeLineMode holds them: on an XT server, or a TTL timeline.
+        /// </summary>
+        public enum ETimeLineMode
+        {
+            XT = (int)TimeLineObjects.TimeLineConstants.TimeLineModes.XT,
+            TTL = (int)TimeLineObjects.TimeLineConstants.TimeLineModes.CE
+        }
 
         //Declare variable to log
         private int m_LogType = 89;

@@ -27,8 +27,9 @@ using VideoPanel;
 using ComponentManager;
 using ScreenManager;
 using JalreDor;
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine
 {
 	public class TimeLineView : UserControl, IChildForm, IMessageFilter, IShuttleProCommandHandler, IContainerForm, IDontCloseForm, IChildDesktop
@@ -444,7 +445,7 @@ namespace TimeLine
 					{
 						// This waits while player 2 is in live mode, for up to 10 × 100 ms = 1 s,
 						// before restoring.
-						for (int i = 0; i < 10 && controller.PlayerControler2.InfoPlayer.LsmChannelMode.Value == CIPRemoteConstants.LsmChannelMode.LSM_LIVE_MODE; i++)
+						for (int i = 0; i < 10 && controller.PlayerControler2.InfoPlayer.LsmChannelMode.Value == (byte)CIPRemoteConstants.LsmChannelMode.LSM_LIVE_MODE; i++)
 						{
 							CLog.Log.AddLog(22, string.Format(":{0}", i));
 							System.Threading.Thread.Sleep(100);
@@ -1959,7 +1960,7 @@ namespace TimeLine
 				// Sleep and WakeUp detach and re-attach the FormClosing handler and the component
 				// reference as a pair.
 				this.FindForm().FormClosing -= new System.Windows.Forms.FormClosingEventHandler(TimeLineView_FormClosing);
-				ComponentManager.CComponentManager.componentManager.RemoveReference(this);
+				ComponentManager.CComponentManager.componentManager.RemoveReference((IpdInterfaces.IChildForm)this);
 				m_clientDB.Sleep();
 			}
 			catch (Exception ex)
@@ -1976,7 +1977,7 @@ namespace TimeLine
 				// On wake-up, the channel menu is rebuilt because channel locks may have changed
 				// while asleep.
 				tleView1.FirstRun = true;
-				ComponentManager.CComponentManager.componentManager.AddReference(this);
+				ComponentManager.CComponentManager.componentManager.AddReference((IpdInterfaces.IChildForm)this);
 				m_clientDB.WakeUp();
 				SetWindowsTitle(JallaDex.JallaDex.RessourceManager.GetString("IPTIMELINEVISU_CAPTION"));
 				InitChannelMenu();
@@ -2520,12 +2521,12 @@ namespace TimeLine
                 // is logged.
                 bitfieldChannel = Convert.ToUInt16(1 << controller.PlayerControler.CurrentChannelInfo.ChannelIndex);
                 controller.Ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1,
-                    bitfieldChannel, info, ref request);
+                    bitfieldChannel, info, out request);
 
 
                 bitfieldChannel = Convert.ToUInt16(1 << controller.PlayerControler2.CurrentChannelInfo.ChannelIndex);
                 controller.Ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1,
-                    bitfieldChannel, info, ref request);
+                    bitfieldChannel, info, out request);
 
                 // Player 3's channel and the channel after it are unlocked only while player 3 is
                 // linked to a program output.
@@ -2533,10 +2534,10 @@ namespace TimeLine
                 {
                     bitfieldChannel = Convert.ToUInt16(1 << controller.PlayerControler3.CurrentChannelInfo.ChannelIndex);
                     controller.Ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1,
-                        bitfieldChannel, info, ref request);
+                        bitfieldChannel, info, out request);
                     bitfieldChannel = Convert.ToUInt16(1 << (controller.PlayerControler3.CurrentChannelInfo.ChannelIndex + 1));
                     controller.Ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1,
-                        bitfieldChannel, info, ref request);
+                        bitfieldChannel, info, out request);
                 }
 
                 // Reset Numerique et Embedded Out
@@ -2585,12 +2586,12 @@ namespace TimeLine
 
                 bitfieldChannel = Convert.ToUInt16(1 << controller.PlayerControler.CurrentChannelInfo.ChannelIndex);
                 controller.Ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1,
-                    bitfieldChannel, info, ref request);
+                    bitfieldChannel, info, out request);
 
 
                 bitfieldChannel = Convert.ToUInt16(1 << controller.PlayerControler2.CurrentChannelInfo.ChannelIndex);
                 controller.Ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1,
-                    bitfieldChannel, info, ref request);
+                    bitfieldChannel, info, out request);
 
 				TimeLineUtil.SetAudioConfig(model.LsmSerialNumber, model.ChannelIndex, null);
 
@@ -2625,15 +2626,15 @@ namespace TimeLine
 
 					bitfieldChannel = Convert.ToUInt16(1 << controller.PlayerControler.CurrentChannelInfo.ChannelIndex);
 					controller.Ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1,
-						bitfieldChannel, info, ref request);
+						bitfieldChannel, info, out request);
 
 
 					bitfieldChannel = Convert.ToUInt16(1 << controller.PlayerControler2.CurrentChannelInfo.ChannelIndex);
 					controller.Ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1,
-						bitfieldChannel, info, ref request);
+						bitfieldChannel, info, out request);
 
 					LsmSerialNum lsmSerial = new LsmSerialNum(model.LsmSerialNumber);
-					controller.Ipdconnection.pAVSP.MulticamTimeLineCommand.SetOwnership(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1, false, lsmSerial, model.InstanceNumber, (uint)UserManager.CUserManager.UserManager.UserID, ref request);
+					controller.Ipdconnection.pAVSP.MulticamTimeLineCommand.SetOwnership(controller.Ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), 1, false, lsmSerial, model.InstanceNumber, (uint)UserManager.CUserManager.UserManager.UserID, out request);
 					if (!isPlayerActive())
 					{
 						controller.PreloadTimeLine(controller.TLEController.GetNowLineIRQ());

@@ -7,45 +7,32 @@ using CAVSP;
 using ChannelManager;
 using CIpRemoteDb;
 using RenlaNix;
-using Cls.BinManager;
-using CMetadataII;
 using ErrorManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using IPClipManager;
 using IpdClientDB;
 using IpdConnection;
 using IpdContextMenu;
 using IpdDataObject;
 using ComponentManager;
-using RecorderManager;
 using ScreenManager;
 using JalreDor;
 using SourceControler;
 using StatusPollingII;
 using TimeLine;
-using TimeLine_Engine.Enum;
 using TimeLineObjects;
-using Timeline.SharedObjects;
-using Timeline.SharedObjects.Enum;
-using Timeline.SharedObjects.Dialogs;
 using TimeLineObjects.Commands;
-using IpdDataObject.Enum;
-using TimeLineObjects.Enum;
 using TleDataClasses;
 using UndoManager;
 using XFileManager;
-using CVideoPanel;
 using Locators;
 using PlayerControler;
 using System.Windows.Forms;
-using TimeLineEngine;
 using TimeLine_Engine;
-using TimeLineObjects.ValueObjects;
-using TorbetorVideoPanel.Enum;
 
 namespace TimeLine
 {
-    public partial class TimeLineController : ITimeLineController, ITimelineControllerDialog, IChannelView
+    public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
         #region Members
 
@@ -231,7 +218,7 @@ namespace TimeLine
                 // Checksum checking is enabled only when the remote parameter reads "TRUE",
                 // ignoring case and surrounding spaces. Any other value, or no value, leaves it
                 // off.
-                m_ipdconnectionAVSP.pIpRemoteDb.GetParameter("ActivateIpEditChecksum", ref resultString);
+                m_ipdconnectionAVSP.pIpRemoteDb.GetParameter("ActivateIpEditChecksum", out resultString);
                 if (resultString.Trim().ToUpper() == "TRUE")
                 {
                     m_ChecksumActive = true;

@@ -1,6 +1,6 @@
 using System;
 using PlayerControler;
-using Log;
+using CLog = Log.CLog;
 using SourceControler;
 
 namespace TimeLine

@@ -8,10 +8,10 @@ using IpdDataObject.Classes;
 using TleDataClasses;
 using TimeLineObjects;
 
-using TimeLine.E2APanel;
+using static TimeLine.E2APanel;
 
-using TleModelController;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public class IpEditTLEController : TleController
@@ -861,6 +861,23 @@ namespace TimeLine_Engine
         }
         #endregion Block & Elements Function's OVERWRITE
 
+        /// <summary>
+        /// The mode manager left or entered edit mode: the view shows the mode (TRIM keeps its
+        /// trim cursor) and refreshes its controls.
+        /// </summary>
+        public void TleModeManager_eModeChanged(object sender, BoolEventArgs e)
+        {
+            try
+            {
+                m_view.RefreshMode(m_TleModeManager.IsEditMode ? "EDIT" : "TRIM " + m_TleModeManager.TrimMode);
+                m_view.RefreshControls();
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
         public void E2AModeChanged(bool _enabled)
         {
             try
@@ -918,7 +935,7 @@ namespace TimeLine_Engine
                 // After a track insert that is not sent, processing reruns so the new track is
                 // compared and checked.
                 if( _command != null &&
-                        _command.Type == UndoManager.CommandType.TYPE_TRACK_INSERT && !_command.ToSend )
+                        _command.Type == TimeLineConstants.CommandType.TYPE_TRACK_INSERT && !_command.ToSend )
                 {
                     this.ProcessTimeLine();
                 }

@@ -1,17 +1,17 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
-    using RenlaNix.CConvert;
-    using RenlaNix.CUtil;
+    using static RenlaNix.CConvert;
+    using static RenlaNix.CUtilities.CUtil;
     using IpdDataObject;
-    using Log.CLog;
+    using CLog = Log.CLog;
     using Settings;
     using System;
     using System.Collections.Generic;
-    using TimeLine_Engine.Properties;
     using TimeLineObjects;
     using TimeLineObjects.Commands;
     using TleDataClasses;
-    using UserManager.CUserManager;
+    using static UserManager.CUserManager;
 
     public class IpEditTLEModel : TleModel
     {

@@ -6,17 +6,15 @@ using System.Threading;
 
 using TleDataClasses;
 using IpdDataObject;
-using Manager;
 using ScreenManager;
 using UndoManager;
-using Avh.Log;
-using Avh.Log.Format;
 using TimeLine;
 using TimeLineObjects;
 using RenlaNix;
 
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class TleView : System.Windows.Forms.UserControl, ITimeLineChild, ITLEView
@@ -31,7 +29,7 @@ namespace TimeLine_Engine
 		private void DoMouseDown(Point e, MouseButtons _buttons)
 		{
 			TleBlock block;
-			IpdDataObject.TimeCode tc = null;
+			TimeCode tc = null;
 			int track = -1;
 			try
 			{
@@ -100,7 +98,7 @@ namespace TimeLine_Engine
 								// is used as it is; at any other zoom one unit is added to the
 								// clicked time.
 								int offset = (this.trackBar1.Value == this.trackBar1.Minimum) ? 0 : 1;
-								IpdDataObject.TimeCode nlValue = (this.m_TleZoom.ScreenXToWorldX(e.X) + offset);
+								TimeCode nlValue = (this.m_TleZoom.ScreenXToWorldX(e.X) + offset);
 								this.m_model.SetEven(nlValue);
 								// Now-line change notifications are paused before the now line
 								// moves, so the click that moved it is not reported back as an
@@ -155,7 +153,7 @@ namespace TimeLine_Engine
 								 && block2.Online && block2.Is100PC())
 								{
 									TimelineTag currentTag = null;
-									IpdDataObject.TimeCode tmpTC = new IpdDataObject.TimeCode(this.m_model.TimeLine.Format);
+									TimeCode tmpTC = new TimeCode(this.m_model.TimeLine.Format);
 									float valueDB = 0;
 									int index;
 									float tmpX;
@@ -321,8 +319,8 @@ namespace TimeLine_Engine
 					{
 						bool isInvalidSelection = true;
 						TleBlock blockSelection = null;
-						IpdDataObject.TimeCode currentTC = null;
-						IpdDataObject.TimeCode tmpTC = null;
+						TimeCode currentTC = null;
+						TimeCode tmpTC = null;
 						IpdDataObject.TimelineTag tmpLocator = null;
 						if (this.m_controller.TleModeManager.IsReplaceMode == false)
 						{
@@ -344,7 +342,7 @@ namespace TimeLine_Engine
 										foreach (TleTagSelection tagLocator in this.m_model.TimeLine.LocatorList)
 										{
 											// Display Locator
-											tmpTC = new IpdDataObject.TimeCode(this.m_model.TimeLine.Format);
+											tmpTC = new TimeCode(this.m_model.TimeLine.Format);
 											tmpTC.SetIRQ(tagLocator.block.TC2IRQ(tagLocator.block.TCIn + tagLocator.tag.Offset));
 											cTCx = this.m_TleZoom.WorldXToScreenX(tmpTC);
 											if (Math.Abs(e.X - cTCx) < this.m_controller.TleConfig.MagnetGrip * 2
@@ -362,7 +360,7 @@ namespace TimeLine_Engine
 										foreach (TleTagSelection tagLocator in this.m_model.TimeLine.TagGPIList)
 										{
 											// Display Locator
-											tmpTC = new IpdDataObject.TimeCode(this.m_model.TimeLine.Format);
+											tmpTC = new TimeCode(this.m_model.TimeLine.Format);
 											tmpTC.SetIRQ(tagLocator.block.TC2IRQ(tagLocator.block.TCIn + tagLocator.tag.Offset));
 											cTCx = this.m_TleZoom.WorldXToScreenX(tmpTC);
 											if (Math.Abs(e.X - cTCx) < this.m_controller.TleConfig.MagnetGrip * 2
@@ -418,10 +416,10 @@ namespace TimeLine_Engine
 								this.m_ActionObject.ActionObjectList = TleUtil.ToList(new TleBlock[] {blockSelection});
 								// The time and magnet arrays get one slot per block in
 								// ActionObjectList, which here always holds exactly one block.
-								this.m_ActionObject.ActionTCList = new IpdDataObject.TimeCode[this.m_ActionObject.ActionObjectList.Count];
+								this.m_ActionObject.ActionTCList = new TimeCode[this.m_ActionObject.ActionObjectList.Count];
 								this.m_ActionObject.ActionMagnet = new bool[this.m_ActionObject.ActionObjectList.Count];
 								this.m_ActionObject.CurrentTC = currentTC;
-								this.m_ActionObject.OffsetIRQ = new IpdDataObject.TimeCode(this.m_model.TimeLine.Format);
+								this.m_ActionObject.OffsetIRQ = new TimeCode(this.m_model.TimeLine.Format);
 								this.m_ActionObject.OffsetIRQ.SetIRQ(blockSelection.TC2IRQ(blockSelection.TCIn + tmpLocator.Offset.Value));
 								if (this.m_LocatorsGpiSwitcherValue)
 								{
@@ -450,7 +448,7 @@ namespace TimeLine_Engine
 									this.PerformClearSelectedAndRefresh();
 								}
 								int offset = (this.trackBar1.Value == this.trackBar1.Minimum) ? 0 : 1;
-								IpdDataObject.TimeCode nlValue = (this.m_TleZoom.ScreenXToWorldX(e.X) + offset);
+								TimeCode nlValue = (this.m_TleZoom.ScreenXToWorldX(e.X) + offset);
 								this.m_model.SetEven(nlValue);
 								this.TempDisableNLNotif();
 								this.DoSetNowLine(nlValue);
@@ -487,7 +485,7 @@ namespace TimeLine_Engine
 									this.PerformClearSelectedAndRefresh();
 								}
 								this.m_ActionObject = new TleActionObject(e);
-								this.m_ActionObject.ActionTCList = new IpdDataObject.TimeCode[1];
+								this.m_ActionObject.ActionTCList = new TimeCode[1];
 								this.m_ActionObject.ActionTCList[0] = this.m_TleZoom.ScreenXToWorldX(e.X);
 								this.m_Action = TleAction.SelectionBox;
 							}
@@ -539,7 +537,7 @@ namespace TimeLine_Engine
 		/// <param name="e"></param>
 		private void DoMouseDoubleClick(Point e, MouseButtons _buttons)
 		{
-			IpdDataObject.TimeCode tc = null;
+			TimeCode tc = null;
 			int track = -1;
 			try
 			{
@@ -568,7 +566,7 @@ namespace TimeLine_Engine
 									block.Elem.TagsLevelIn = new List<TimelineTag>();
 								}
 								TimelineTag currentTag = null;
-								IpdDataObject.TimeCode tmpTC = new IpdDataObject.TimeCode(this.m_model.TimeLine.Format);
+								TimeCode tmpTC = new TimeCode(this.m_model.TimeLine.Format);
 								int index;
 								for (int i = 0; i < block.Elem.TagsLevelIn.Count; i++)
 								{

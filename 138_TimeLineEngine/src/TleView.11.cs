@@ -7,6 +7,7 @@ using TimeLine;
 using TimeLineObjects;
 using TleDataClasses;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 
@@ -1059,7 +1060,7 @@ namespace TimeLine_Engine
                                                 || (b.IsBlackClip)
                                                 || (m_controller.TrainOnLeftChannel)
                                                 || ((b.Elem.DiffStatus.Value == (uint) CIPRemoteConstants.ItemDiffStatus.Updated
-                                                     && b.IsInJobResoreList == false) || b.ClipLimitOut.IsNull())) {
+                                                     && b.IsInJobResoreList == false) || b.ClipLimitOut.IsNull)) {
                                                 // The edge may not come closer to the block start
                                                 // than MinClipLength. Lower bounds collect in
                                                 // mag_on_obj as the largest non-negative pointer
@@ -1083,7 +1084,7 @@ namespace TimeLine_Engine
                                                     // left channel and not updated outside the restore
                                                     // list. Upper bounds collect in mag_on_act as the
                                                     // smallest pointer position.
-                                                    if (TimeCode.IsG(tc, tcLeft) && !m_controller.TrainOnLeftChannel && (b.Elem.DiffStatus.Value !=(uint)CIPRemoteConstants.ItemDiffStatus.Updated || b.IsInJobResoreList) && b.ClipLimitOut.IsNull()!=true) {
+                                                    if (TimeCode.IsG(tc, tcLeft) && !m_controller.TrainOnLeftChannel && (b.Elem.DiffStatus.Value !=(uint)CIPRemoteConstants.ItemDiffStatus.Updated || b.IsInJobResoreList) && b.ClipLimitOut.IsNull!=true) {
                                                         tc = tcLeft;
                                                         mag_tc = GetCurrent(tc,
                                                                                 b,
@@ -1315,7 +1316,7 @@ namespace TimeLine_Engine
                                             if (tcRight.Negative == false
                                                 || b.IsBlackClip
                                                 || m_controller.TrainOnRightChannel ||
-                                                ((b.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated && !b.IsInJobResoreList) || b.ClipLimitOut.IsNull())) {
+                                                ((b.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated && !b.IsInJobResoreList) || b.ClipLimitOut.IsNull)) {
                                                 // The new in point must leave at least MinClipLength
                                                 // before the block end. That is an upper bound on
                                                 // the pointer.
@@ -1343,7 +1344,7 @@ namespace TimeLine_Engine
                                                         && !m_controller.TrainOnRightChannel
                                                         &&
                                                         ((b.Elem.DiffStatus.Value !=(uint)CIPRemoteConstants.ItemDiffStatus.Updated || b.IsInJobResoreList)
-                                                         && b.ClipLimitOut.IsNull()!=true)) {
+                                                         && b.ClipLimitOut.IsNull!=true)) {
                                                         tc = tcRight;
                                                         mag_tc = GetCurrent(tc,
                                                                                 b,
@@ -1600,10 +1601,10 @@ namespace TimeLine_Engine
                                             if ((tcLeft.Negative == false)
                                                 || left.IsBlackClip || m_controller.TrainOnLeftChannel ||
                                                 left.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated ||
-                                                left.ClipLimitOut.IsNull()) {
+                                                left.ClipLimitOut.IsNull) {
                                                 if ((tcRight.Negative == false) || right.IsBlackClip || m_controller.TrainOnRightChannel ||
                                                     right.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated ||
-                                                    right.ClipLimitOut.IsNull()) {
+                                                    right.ClipLimitOut.IsNull) {
                                                     // Both clips must keep MinClipLength. The left clip
                                                     // sets a lower bound from its start, and the right
                                                     // clip sets an upper bound from its end.
@@ -1653,7 +1654,7 @@ namespace TimeLine_Engine
                                                         if ((right.Elem.DiffStatus.Value !=(uint)CIPRemoteConstants.ItemDiffStatus.Updated ||
                                                              right.IsInJobResoreList)) {
 
-                                                            if (!m_controller.TrainOnRightChannel && !right.ClipLimitOut.IsNull()) {
+                                                            if (!m_controller.TrainOnRightChannel && !right.ClipLimitOut.IsNull) {
                                                                 tc = TimeCode.SubTimeCode(right.IRQIn, tcRight);
                                                                 mag_tc = GetCurrent(tc, right, m_Action, GetCurrentMode.MOUSEFROMBLOCK);
                                                                 if (TimeCode.IsG(mag_tc, mag_on_obj) && !mag_tc.Negative) {
@@ -1667,7 +1668,7 @@ namespace TimeLine_Engine
                                                     // right side.
                                                     if (TimeCode.IsG(tc,
                                                                      TimeCode.AddTimeCode(left.IRQIn, tcLeft)) && !m_controller.TrainOnLeftChannel && !(left.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated && !left.IsInJobResoreList) &&
-                                                         !left.ClipLimitOut.IsNull()) {
+                                                         !left.ClipLimitOut.IsNull) {
                                                         tc = TimeCode.AddTimeCode(left.IRQIn, tcLeft);
 
                                                         mag_tc = GetCurrent(tc,
@@ -1828,7 +1829,7 @@ namespace TimeLine_Engine
                                             if (!b.IsBlackClip && !m_controller.TrainOnLeftChannel &&
                                                 !m_controller.TrainOnRightChannel
                                                 && !(b.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated &&
-                                                     !b.IsInJobResoreList) && !b.ClipLimitOut.IsNull()) {
+                                                     !b.IsInJobResoreList) && !b.ClipLimitOut.IsNull) {
                                                 tc = GetCurrent(m_ActionObject.CurrentTC,
                                                                 b,
                                                                 m_Action,
@@ -2025,10 +2026,10 @@ namespace TimeLine_Engine
                                             tcLeft = TimeCode.SubTimeCode(tcStart, left.TCIn);
                                             tcRight = TimeCode.SubTimeCode(right.TCIn, right.ClipLimitIn);
                                             if (((tcLeft.Negative == false) || left.IsBlackClip || m_controller.TrainOnLeftChannel 
-                                                || (left.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated && !left.IsInJobResoreList) || left.ClipLimitOut.IsNull())) {
+                                                || (left.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated && !left.IsInJobResoreList) || left.ClipLimitOut.IsNull)) {
                                                 if ((tcRight.Negative == false) || right.IsBlackClip || m_controller.TrainOnRightChannel ||
                                                     (right.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated && !right.IsInJobResoreList) ||
-                                                    right.ClipLimitOut.IsNull()) {
+                                                    right.ClipLimitOut.IsNull) {
                                                     if (TimeCode.IsS(tc,
                                                                      TimeCode.AddTimeCode(left.IRQIn,
                                                                                           TleController.MinClipLength))) {
@@ -2068,7 +2069,7 @@ namespace TimeLine_Engine
                                                     if (TimeCode.IsS(tc + block.FieldDuration,
                                                                      TimeCode.SubTimeCode(right.IRQIn, tcRight)) && !right.IsBlackClip && !m_controller.TrainOnRightChannel
                                                                      && !(right.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated && !right.IsInJobResoreList)) {
-                                                        if (!right.ClipLimitOut.IsNull()) {
+                                                        if (!right.ClipLimitOut.IsNull) {
                                                             tc = TimeCode.SubTimeCode((TimeCode.SubTimeCode(right.IRQIn, tcRight)), block.FieldDuration);
                                                             mag_tc = GetCurrent(tc, block, m_Action, GetCurrentMode.MOUSEFROMBLOCK);
                                                             if (TimeCode.IsG(mag_tc, mag_on_obj) && !mag_tc.Negative) {
@@ -2077,7 +2078,7 @@ namespace TimeLine_Engine
                                                         }
                                                     }
                                                     if (tc > TimeCode.AddTimeCode(left.IRQIn, tcLeft) && !left.IsBlackClip && !m_controller.TrainOnLeftChannel &&
-                                                        !(left.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated &&!left.IsInJobResoreList) && !left.ClipLimitOut.IsNull()) {
+                                                        !(left.Elem.DiffStatus.Value ==(uint)CIPRemoteConstants.ItemDiffStatus.Updated &&!left.IsInJobResoreList) && !left.ClipLimitOut.IsNull) {
                                                         tc = TimeCode.AddTimeCode(left.IRQIn, tcLeft);
 
                                                         mag_tc = GetCurrent(tc,

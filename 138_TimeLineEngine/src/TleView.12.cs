@@ -1,19 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Log.CLog;
+using CLog = Log.CLog;
 using IpdDataObject;
 using LorviDor;
 using System.Drawing;
 using System.Threading;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using UserManager;
 using ScreenManager;
 using TimeLine;
 using TleDataClasses;
 using UndoManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 	
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class TleView : UserControl, ITimeLineChild, ITLEView

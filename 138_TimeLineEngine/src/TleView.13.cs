@@ -6,8 +6,9 @@ using RenlaNix;
 using IpdDataObject;
 using LorviDor;
 using TleDataClasses;
-using TleDataClasses.Delegates;
+using static TleDataClasses.Delegates;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class TleView : UserControl, TimeLine.ITimeLineChild, ITLEView

@@ -11,6 +11,7 @@ using IpdDataObject;
 using RenlaNix;
 using LorviDor;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class TleView : UserControl, ITimeLineChild, ITLEView
@@ -234,7 +235,7 @@ namespace TimeLine_Engine
 								for (int i = 0; i < _blockAtMark.Elem.TagsLevelIn.Count; i++)
 								{
 									IpdDataObject.TimelineTag lTag = _blockAtMark.Elem.TagsLevelIn[i];
-									IpdDataObject.TimeCode lTC = _blockAtMark.TCIn + (long)lTag.Offset.Value;
+									TimeCode lTC = _blockAtMark.TCIn + (long)lTag.Offset.Value;
 									if (_blockAtMark.TC2IRQ(lTC) > lIRQ)
 									{
 										next = lTag;
@@ -349,7 +350,7 @@ namespace TimeLine_Engine
 								for (int i = _blockAtMark.Elem.TagsLevelIn.Count - 1; i >= 0; i--)
 								{
 									IpdDataObject.TimelineTag lTag = _blockAtMark.Elem.TagsLevelIn[i];
-									IpdDataObject.TimeCode lTC = _blockAtMark.TCIn + (long)lTag.Offset.Value;
+									TimeCode lTC = _blockAtMark.TCIn + (long)lTag.Offset.Value;
 									if (_blockAtMark.TC2IRQ(lTC) < lIRQ)
 									{
 										prev = lTag;

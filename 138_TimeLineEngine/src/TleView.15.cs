@@ -5,10 +5,10 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using TleDataClasses;
-using TleModelController;
 using TimeLineObjects;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public partial class TleView : UserControl, TimeLine.ITimeLineChild, TleDataClasses.ITLEView
@@ -124,7 +124,7 @@ namespace TimeLine_Engine
                     SetReplaceSettings();
 
                     // OtherTC
-                    m_model.TimeLine.OtherTCs = new IpdDataObject.TimeCode[2];
+                    m_model.TimeLine.OtherTCs = new TimeCode[2];
 
                     // Update groupchanel
                     m_model.RebuildGCList();
@@ -155,9 +155,9 @@ namespace TimeLine_Engine
                 // both cases.
                 if (m_model.TimeLine != null)
                 {
-                    IpdDataObject.TimeCode firstTC, lastTC;
+                    TimeCode firstTC, lastTC;
                     m_model.TimeLine.GetExtremePoints(out firstTC, out lastTC);
-                    RefreshTCDuration(IpdDataObject.TimeCode.SubTimeCode(lastTC, firstTC));
+                    RefreshTCDuration(TimeCode.SubTimeCode(lastTC, firstTC));
                 }
                 else
                 {
@@ -199,7 +199,7 @@ namespace TimeLine_Engine
                             LsmSerialNumOld != m_model.TimeLine.TimeLineReference.LsmSerialNum.Value)
                         {
                             m_E2APanel.ZoomReference = m_TleZoom;
-                            E2ASetCommitColor(true, IpdDataObject.TimeCode.MaxValue);
+                            E2ASetCommitColor(true, TimeCode.MaxValue);
                             m_controller.PerformTimeLineCommit();
                             committed = true;
                         }
@@ -259,7 +259,7 @@ namespace TimeLine_Engine
             }
         }
 
-        public void SetStopReplaceTC(IpdDataObject.TimeCode _tc)
+        public void SetStopReplaceTC(TimeCode _tc)
         {
             try
             {
@@ -373,7 +373,7 @@ namespace TimeLine_Engine
                 // The marked segment must be at least the minimum clip length. The error text
                 // shows that length in frames through the %1 placeholder.
                 if (m_model.TimeLine.MarkINTC != null && m_model.TimeLine.MarkOUTTC != null &&
-                    IpdDataObject.TimeCode.IsS(IpdDataObject.TimeCode.SubTimeCode(m_model.TimeLine.MarkOUTTC, m_model.TimeLine.MarkINTC), TleController.MinClipLength))
+                    TimeCode.IsS(TimeCode.SubTimeCode(m_model.TimeLine.MarkOUTTC, m_model.TimeLine.MarkINTC), TleController.MinClipLength))
                 {
                     termOk = false;
                     m_controller.ITimeLineController.SetError(
@@ -498,7 +498,7 @@ namespace TimeLine_Engine
 
             try
             {
-                IpdDataObject.TimeCode TCOut;
+                TimeCode TCOut;
                 int serialNumberTL;
 
                 switch (_display)
@@ -514,7 +514,7 @@ namespace TimeLine_Engine
                         {
                             // Block positions are relative, so the timeline start TC is added to
                             // show absolute timecode.
-                            ret = TimeLineUtil.ReplaceNullTCString(IpdDataObject.TimeCode.AddTimeCode(_block.IRQIn, this.m_model.TimeLine.StartTC).ToString());
+                            ret = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(_block.IRQIn, this.m_model.TimeLine.StartTC).ToString());
                         }
                         break;
                     case Settings.CSettingList.ClipDisplay.TCOUT:
@@ -522,8 +522,8 @@ namespace TimeLine_Engine
                         {
                             // The out point is the in point plus the duration, then moved by the
                             // start TC the same way as the in point.
-                            TCOut = IpdDataObject.TimeCode.AddTimeCode(_block.IRQIn, _block.IRQDuration);
-                            ret = TimeLineUtil.ReplaceNullTCString(IpdDataObject.TimeCode.AddTimeCode(TCOut, this.m_model.TimeLine.StartTC).ToString());
+                            TCOut = TimeCode.AddTimeCode(_block.IRQIn, _block.IRQDuration);
+                            ret = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(TCOut, this.m_model.TimeLine.StartTC).ToString());
                         }
                         break;
                     case Settings.CSettingList.ClipDisplay.INOUT:
@@ -593,7 +593,7 @@ namespace TimeLine_Engine
             try
             {
                 TleBlock[] selBlocks = null;
-                IpdDataObject.TimeCode markInTC = null, markOutTC = null;
+                TimeCode markInTC = null, markOutTC = null;
 
                 // Use the selected blocks when there are any. Otherwise take the block under the
                 // now line on each active track, skipping the final block of a track.
@@ -647,14 +647,14 @@ namespace TimeLine_Engine
             {
                 if (m_model.TimeLine != null)
                 {
-                    IpdDataObject.TimeCode tcZoomInterval = m_TleZoom.GetCurrentZoomInterval();
+                    TimeCode tcZoomInterval = m_TleZoom.GetCurrentZoomInterval();
 
-                    IpdDataObject.TimeCode firstTC, lastTC;
+                    TimeCode firstTC, lastTC;
                     m_model.TimeLine.GetExtremePoints(out firstTC, out lastTC);
 
                     // Calcul de last_tc
-                    IpdDataObject.TimeCode duration = IpdDataObject.TimeCode.SubTimeCode(lastTC, firstTC);
-                    IpdDataObject.TimeCode minValue;
+                    TimeCode duration = TimeCode.SubTimeCode(lastTC, firstTC);
+                    TimeCode minValue;
                     // Use the larger of the real extent and the estimated duration, so the zoom
                     // range covers the full planned length even while the timeline is still short.
                     if(duration < m_model.TimeLine.EstimatedDuration)
@@ -669,7 +669,7 @@ namespace TimeLine_Engine
                     // One zoom interval is added after the last point so the end of the timeline
                     // can reach the left part of the screen. With content ending at 1000 and a 200
                     // wide view, the range ends at 1200.
-                    lastTC = IpdDataObject.TimeCode.AddTimeCode(lastTC, tcZoomInterval);
+                    lastTC = TimeCode.AddTimeCode(lastTC, tcZoomInterval);
                     
                     TleDataClasses.Delegates.m_UpdScrollDlg updScollDlg = new TleDataClasses.Delegates.m_UpdScrollDlg(this.UpdateScrollBar);
                     // The scroll bar and zoom track are updated through DoBeginInvoke and not set
@@ -788,7 +788,7 @@ namespace TimeLine_Engine
         {
             try
             {
-                IpdDataObject.TimeCode tcZoomInterval = m_TleZoom.GetCurrentZoomInterval();
+                TimeCode tcZoomInterval = m_TleZoom.GetCurrentZoomInterval();
                 // Half the visible interval is subtracted so the requested IRQ lands mid screen.
                 // The result is then held between Minimum and Maximum minus one screen width. _IRQ
                 // is unsigned, so the subtraction goes through unsigned arithmetic.

@@ -7,23 +7,20 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using Log.CLog;
-using Avh.Log;
 using ErrorManager;
 using RenlaNix;
-using RenlaNix.CErrorHandler;
 using LorviDor;
-using ZensaRo;
+using TORVOLINMessageBox;
 using TleDataClasses;
 using UndoManager;
 using TimeLineObjects;
 using UserManager;
 using IpdDataObject;
 
-using IPDScreenManager;
-using TleModelController;
 
 #endregion
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public partial class TleView : System.Windows.Forms.UserControl,   TimeLine.ITimeLineChild, TleDataClasses.ITLEView
@@ -287,7 +284,7 @@ namespace TimeLine_Engine
                                 }
                                 else
                                 {
-                                    if (firstChanCount != block.Elem.NbChannelAV.Value)
+                                    if (firstChanCount != (byte)block.Elem.NbChannelAV.Value)
                                     {
                                         sameChanCount = false;
                                     }

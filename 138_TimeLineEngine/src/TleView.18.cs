@@ -6,12 +6,11 @@ using System.Windows.Forms;
 using RenlaNix;
 using IpdDataObject;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using TimeLine;
-using TleConfigEditor;
 using TleDataClasses;
-using TleModel;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public partial class TleView : UserControl, ITimeLineChild, ITLEView
@@ -177,7 +176,7 @@ namespace TimeLine_Engine
                 // mark-out minus the new mark-in. Otherwise it falls back to the model's marks,
                 // and only if they are at least MinClipLength apart. If they are not, the duration
                 // shows as zero.
-                if (!tcMarkIn.Value.PrimaryTc.Value.IsNull() && !tcMarkOut.Value.PrimaryTc.Value.IsNull()) {
+                if (!tcMarkIn.Value.PrimaryTc.Value.IsNull && !tcMarkOut.Value.PrimaryTc.Value.IsNull) {
                     Delegates.m_UpdTC updTC = I_UpdateTCZone;
                     StaticMatrixFunction.DoBeginInvoke(updTC, TimeCode.SubTimeCode(tcMarkOut.Value.PrimaryTc.Value, newtc), tcMarkDur);
                 } else if (m_model.TimeLine != null) {
@@ -219,7 +218,7 @@ namespace TimeLine_Engine
                     StaticMatrixFunction.DoBeginInvoke(updTC, _value, tcMarkOut);
                 }
 
-                if (!tcMarkIn.Value.PrimaryTc.Value.IsNull() && !tcMarkOut.Value.PrimaryTc.Value.IsNull())
+                if (!tcMarkIn.Value.PrimaryTc.Value.IsNull && !tcMarkOut.Value.PrimaryTc.Value.IsNull)
                 {
                     Delegates.m_UpdTC updTC = I_UpdateTCZone;
                     StaticMatrixFunction.DoBeginInvoke(updTC, TimeCode.SubTimeCode(newtc, tcMarkIn.Value.PrimaryTc.Value), tcMarkDur);

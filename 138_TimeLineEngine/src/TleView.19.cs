@@ -5,19 +5,17 @@ using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-using Avh.View.Common;
 using JallaDex;
 using RenlaNix;
-using IPDirector.ScreenManager;
 using IpdDataObject;
 using LorviDor;
 using TleDataClasses;
-using TleModelController;
 using TimeLine;
 using TimeLineObjects;
-using TimeLineObjects.Properties;
 using UndoManager;
-using UserManager1;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 namespace TimeLine_Engine
 {
     public partial class TleView : UserControl, ITimeLineChild, ITLEView

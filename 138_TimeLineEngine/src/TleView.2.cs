@@ -10,17 +10,15 @@ using IpdDataObject;             // datas
 using LorviDor;                // IpTc
 using RenlaNix;                  // moy de faire des trucs utiles
 using Log;						// syst&#232;me de logs
-using IpdDataObject.ApplicationSettings;
-using ILog = Log.ILog;
 
 using TleDataClasses;
-using TleModelController;
 using TimeLineObjects;
-using ZensaRo;
+using TORVOLINMessageBox;
 using System.Drawing.Imaging;
-using LorviDor.UserControls;
 using ScreenManager;
  
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using CLog = Log.CLog;
 namespace TimeLine_Engine
 {
     /// <summary>

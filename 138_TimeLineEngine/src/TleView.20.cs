@@ -5,18 +5,16 @@ using IpdDataObject;
 using TimeLineObjects;
 using TleDataClasses;
 using TimeLine;
-using Font = IpdDataObject.Font;
-using Log;
+using CLog = Log.CLog;
 using UndoManager;
 using RenlaNix;
 using ErrorManager;
 using String = System.String;
-using ZensaRo;
+using TORVOLINMessageBox;
 using UserManager;
-using IpdDataObject.PanelSetUp;
 using ScreenManager;
-using Length = IpdDataObject.Length;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public partial class TleView : UserControl, ITimeLineChild, ITLEView

@@ -12,17 +12,16 @@ using System.Resources;
 //IPD
 using IpdDataObject;
 using LorviDor.TimeCodeEdit;
-using Avh.BaseObjects;
 
 //UserManager
 using UserManager;
 
 //Log
-using Log.CLog;
+using CLog = Log.CLog;
 
 //TorbetorUtil
-using RenlaNix.CUtil;
-using JallaDex.JallaDex;
+using static RenlaNix.CUtilities.CUtil;
+using static JallaDex.JallaDex;
 using JallaDex;
 using RenlaNix;
 
@@ -31,7 +30,6 @@ using RenlaNix;
 using ErrorManager;
 
 //Model Controler
-using TleModelController;
 
 //ZensaRo
 using TORVOLINMessageBox;
@@ -43,6 +41,7 @@ using TleDataClasses;
 
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class TleView : System.Windows.Forms.UserControl, ITimeLineChild, ITLEView

@@ -13,6 +13,7 @@ using TimeLineObjects.Commands;
 
 #endregion
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class TleView : UserControl, TimeLine.ITimeLineChild, TleDataClasses.ITLEView
@@ -104,7 +105,7 @@ namespace TimeLine_Engine
 
 					if (frm.ShowDialog() == DialogResult.OK)
 					{
-						IpdDataObject.TimeCode tcIn, tcOut;
+						TimeCode tcIn, tcOut;
 
 						if (frm.BetweenMarks)
 						{
@@ -285,7 +286,7 @@ namespace TimeLine_Engine
         {
             try
             {
-                IpdDataObject.TimeCode tcAt = m_model.TimeLine.NowLineTC;
+                TimeCode tcAt = m_model.TimeLine.NowLineTC;
                 TleDataClasses.TleBlock blockCurrentCursor;
 
                 System.Collections.Generic.List<int> availableTracks = new System.Collections.Generic.List<int>();
@@ -314,13 +315,13 @@ namespace TimeLine_Engine
                         // can rely on a non-null list.
                         if (clipToAdd.Elem.Locators == null) clipToAdd.Elem.Locators = new System.Collections.Generic.List<IpdDataObject.TimelineTag>();
                         bool alreadyPresent = false;
-                        IpdDataObject.TimeCode tempTC;
+                        TimeCode tempTC;
                         // Tag offsets are relative to the clip's TCIn. Each one is turned into a
                         // timeline timecode in the timeline's format, so it can be compared with
                         // the now line.
                         foreach (IpdDataObject.TimelineTag tag in clipToAdd.Elem.Locators)
                         {
-                            tempTC = new IpdDataObject.TimeCode(m_model.TimeLine.Format);
+                            tempTC = new TimeCode(m_model.TimeLine.Format);
                             tempTC.SetIRQ(clipToAdd.TC2IRQ(clipToAdd.TCIn + tag.Offset));
                             // Two locators on the same clip at the same timecode count as a
                             // duplicate. The error is reported instead of inserting.
@@ -367,7 +368,7 @@ namespace TimeLine_Engine
 		{
 			try 
 			{ 
-				IpdDataObject.TimeCode tcAt = m_model.TimeLine.NowLineTC;
+				TimeCode tcAt = m_model.TimeLine.NowLineTC;
 				panelRender.PointToClient(((ToolStripMenuItem)sender).Owner.Location);
 
 				if (sender == mitAddLoc)
@@ -435,13 +436,13 @@ namespace TimeLine_Engine
 
 							if (clipToAdd.Elem.TagsGPI == null) clipToAdd.Elem.TagsGPI = new System.Collections.Generic.List<IpdDataObject.TimelineTag>();
 							bool alreadyPresent = false;
-							IpdDataObject.TimeCode tempTC;
+							TimeCode tempTC;
 							// Duplicate GPIs are found the same way as locators: the offset plus
 							// the clip TCIn gives the timeline position, which is compared with
 							// the now line.
 							foreach (IpdDataObject.TimelineTag tag in clipToAdd.Elem.TagsGPI)
 							{
-								tempTC = new IpdDataObject.TimeCode(m_model.TimeLine.Format);
+								tempTC = new TimeCode(m_model.TimeLine.Format);
 								tempTC.SetIRQ(clipToAdd.TC2IRQ(clipToAdd.TCIn + tag.Offset));
 								if (tempTC == tcAt)
 								{
@@ -525,7 +526,7 @@ namespace TimeLine_Engine
 				{
 					// Empty to MaxValue spans the whole track, so every audio level tag on it is
 					// removed.
-					m_controller.PerformDeleteTagsAudioLevelBetweenMarks(m_FullTrack, IpdDataObject.TimeCode.Empty, IpdDataObject.TimeCode.MaxValue, true);
+					m_controller.PerformDeleteTagsAudioLevelBetweenMarks(m_FullTrack, TimeCode.Empty, TimeCode.MaxValue, true);
 
 					RedrawFullTrack(m_FullTrack);
 					Render();

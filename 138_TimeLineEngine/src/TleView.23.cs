@@ -7,14 +7,14 @@ using ErrorManager;
 using TimeLineObjects;
 using IpdDataObject;
 using LorviDor;
-using Log;
-using TORBETOR_MESSAGE_BOX;
+using CLog = Log.CLog;
 using RenlaNix;
 using TimeLine;
 using VideoDisplay;
 using UndoManager;
 using UserManager;
 using TleDataClasses;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class TleView : UserControl, TimeLine.ITimeLineChild, ITLEView
@@ -106,7 +106,7 @@ namespace TimeLine_Engine
 							// becomes a one-digit field of its own.
 							if (j == 1) tmpList.Add(text.Substring(i + 1, 1));
 							
-							IpdDataObject.TimeCode tc = new IpdDataObject.TimeCode(m_model.TimeLine.Format);
+							TimeCode tc = new TimeCode(m_model.TimeLine.Format);
 							int framerate;
 							int frames;
 							// Five or more fields (more than HH:MM:SS:FF) are ignored. Missing
@@ -934,6 +934,7 @@ namespace TimeLine_Engine
 					// The event is raised with a string as sender, which distinguishes a player
 					// activation from an ordinary control click. It is only raised while the
 					// player is idle.
+					EventHandler k = ePlayerControlClick;
 					if (k != null) k(@"ACTIVATE PLAYER", new EventArgs());
 					m_controller.ITimeLineController.enableShortcuts(true);
 				}
@@ -950,6 +951,7 @@ namespace TimeLine_Engine
 		internal void RaiseControlClick()
 		{
 			try {
+				EventHandler k = ePlayerControlClick;
 				if (k != null) k(this, new EventArgs());
 				m_controller.ITimeLineController.enableShortcuts(true);
 				

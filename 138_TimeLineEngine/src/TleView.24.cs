@@ -8,8 +8,8 @@ using RenlaNix;
 using TimeLine;
 using LorviDor;
 using System.Windows.Forms.Design;
-using IpdDataObject.XmlCreation;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public partial class TleView : UserControl, ITimeLineChild, TleDataClasses.ITLEView
@@ -29,6 +29,7 @@ namespace TimeLine_Engine
                     try
                     {
                         Thread.Sleep(50);
+                        MouseEventHandler i = eMouseHover, j = eMouseHoverStop;
                         // Control.MousePosition is in screen coordinates, so the event args built
                         // below carry screen positions, not client ones.
                         if (Control.MousePosition != m_OldMousePosition)
@@ -476,6 +477,7 @@ namespace TimeLine_Engine
                 bool NewStateCTRL = (ModifierKeys & Keys.Control) == (Keys.Control);
                 bool NewStateSHIFT = (ModifierKeys & Keys.Shift) == (Keys.Shift);
                 bool NewStateALT = (ModifierKeys & Keys.Alt) == (Keys.Alt);
+                EventHandler<TleModifierChangedArgs> h = eModifierKeyChanged;
 
                 // h is raised once per key that changed since the last tick, in the order Ctrl,
                 // Shift, Alt.

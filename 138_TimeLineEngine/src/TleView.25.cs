@@ -5,11 +5,12 @@ using System.Windows.Forms;
 using IpdDataObject;
 using RenlaNix;
 using TimeLine;
-using Log;
+using CLog = Log.CLog;
 using TleDataClasses;
 using System.Drawing.Drawing2D;
 using MethodInvoker = System.Windows.Forms.MethodInvoker;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 
 

@@ -20,7 +20,6 @@ namespace TimeLine_Engine
 	using LorviDor;
 	using TimeLine;
 	using TleDataClasses;
-	using PInvokeClasses;
 	using UserManager;
 
 	/// <summary>

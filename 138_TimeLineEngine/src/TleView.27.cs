@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
-using TleModelController;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     /// <summary>
@@ -193,7 +193,7 @@ namespace TimeLine_Engine
         #endregion
 
         #region Delegados
-        private delegate TleDataClasses.TleReturnFlag m_delSetScroll(TleDataClasses.SetScrollBarAtNowLineType _type, int _offsetInPixels, IpdDataObject.TimeCode _tc, bool _forceIfOverflow);
+        private delegate TleDataClasses.TleReturnFlag m_delSetScroll(TleDataClasses.SetScrollBarAtNowLineType _type, int _offsetInPixels, TimeCode _tc, bool _forceIfOverflow);
         #endregion
 
         #region Enumeraciones
@@ -232,7 +232,8 @@ namespace TimeLine_Engine
         private enum GetCurrentMode
         {
             BLOCKFROMMOUSE,
-            MOUSEFROMBLOCK
+            MOUSEFROMBLOCK,
+            TL2Mouse = MOUSEFROMBLOCK
         }
 
         /*Tipo de movimiento que se puede hacer con un clip*/

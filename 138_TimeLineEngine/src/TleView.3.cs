@@ -13,6 +13,7 @@ using TimeLineObjects;
 
 using TleDataClasses;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class TleView : UserControl, TimeLine.ITimeLineChild, ITLEView
@@ -27,12 +28,12 @@ namespace TimeLine_Engine
 		{
 			try
 			{
-				if (TleView.m_model.TimeLine == null)
+				if (this.m_model.TimeLine == null)
 				{
 					return false;
 				}
 				TleView.SnapMode currentSnapMode = this.GetCurrentSnapMode();
-				Point point = TleView.m_DrawControl.PointToClient(Control.MousePosition);
+				Point point = this.m_DrawControl.PointToClient(Control.MousePosition);
 				this.PointToClient(Control.MousePosition);
 				using (Graphics graphics = Graphics.FromImage(this.m_TleGraphics.Effects))
 				{
@@ -50,10 +51,10 @@ namespace TimeLine_Engine
 						TimeCode even = this.m_TleZoom.ScreenXToWorldX(point.X);
 						// Stores the world time under the cursor in the model before anything else
 						// in the overlay uses it.
-						TleView.m_model.SetEven(even);
+						this.m_model.SetEven(even);
 						// Screen positions are relative to the timeline start; adding StartTC
 						// turns them into absolute timecode for display.
-						string text = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(even, TleView.m_model.TimeLine.StartTC).ToString());
+						string text = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(even, this.m_model.TimeLine.StartTC).ToString());
 						// Measuring a fixed template rather than the real text keeps every
 						// timecode badge the same width whatever digits it holds.
 						SizeF sizeF = graphics.MeasureString("00:00:00:00", this.m_TleGraphics.MainFont);
@@ -88,7 +89,7 @@ namespace TimeLine_Engine
 							// skipped.
 							num2 = tleBlock.Track + this.m_ActionObject.TrackOffset;
 							int trackOriginFromTrack = this.m_TleGraphics.GetTrackOriginFromTrack(num2);
-							if (num2 >= 0 && num2 < TleView.m_model.TimeLine.TrackList.Count)
+							if (num2 >= 0 && num2 < this.m_model.TimeLine.TrackList.Count)
 							{
 								SolidBrush solidBrush = null;
 								// An invalid drop paints blocks in the error color and hides all
@@ -117,7 +118,7 @@ namespace TimeLine_Engine
 											str = str.Substring(0, str.Length - 4) + "...";
 										}
 										graphics.DrawString(str, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num3 + 4), (float)(trackOriginFromTrack + 4));
-										str = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[i], TleView.m_model.TimeLine.StartTC).ToString());
+										str = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[i], this.m_model.TimeLine.StartTC).ToString());
 										while (graphics.MeasureString(str, this.m_TleGraphics.BlockFont).Width > (float)(num - 4) && str.Length > 3)
 										{
 											str = str.Substring(0, str.Length - 4) + "...";
@@ -140,7 +141,7 @@ namespace TimeLine_Engine
 									}
 									// The in-point badge on the ruler is drawn even for black
 									// clips, which only skip the text inside the block.
-									str = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[i], TleView.m_model.TimeLine.StartTC).ToString());
+									str = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[i], this.m_model.TimeLine.StartTC).ToString());
 									SizeF sizeF = graphics.MeasureString("00:00:00:00", this.m_TleGraphics.MainFont);
 									this.m_TleGraphics.DrawRoundedBlock(graphics, Brushes.White, null, num3, 2, (int)sizeF.Width + 8, (int)sizeF.Height - 1);
 									this.m_TleGraphics.DrawRoundedBlock(graphics, null, Pens.Black, num3, 2, (int)sizeF.Width + 8, (int)sizeF.Height - 1);
@@ -208,17 +209,17 @@ namespace TimeLine_Engine
 							{
 								num5 -= this.m_ActionObject.Shift;
 							}
-							for (int j = 0; j < TleView.m_model.TimeLine.TrackList.Count; j++)
+							for (int j = 0; j < this.m_model.TimeLine.TrackList.Count; j++)
 							{
 								// Tracks above the adjusted offset are only drawn for when they
 								// are source audio tracks.
-								if (j > num5 || TleView.m_model.TimeLine.TrackList[j].Type == TleTrackType.SourceAudio)
+								if (j > num5 || this.m_model.TimeLine.TrackList[j].Type == TleTrackType.SourceAudio)
 								{
 									ushort num6 = TimeLineUtil.ToTracks(j);
 									// ToTracks turns the track index into a bit mask; the track is
 									// drawn only when that bit is set in TrackOffsetSource and the
 									// track is active.
-									if ((this.m_ActionObject.TrackOffsetSource & num6) == num6 && TleView.m_model.TimeLine.TrackList[j].Active)
+									if ((this.m_ActionObject.TrackOffsetSource & num6) == num6 && this.m_model.TimeLine.TrackList[j].Active)
 									{
 										int num7 = this.m_TleZoom.WorldXToScreenX(a + tleBlock2.IRQDuration);
 										int trackOriginFromTrack2 = this.m_TleGraphics.GetTrackOriginFromTrack(j);
@@ -241,7 +242,7 @@ namespace TimeLine_Engine
 											// The icon is drawn at half size in the block's
 											// center, and only on video rows when there is a track
 											// offset and the block is wider than the icon.
-											if (num5 != 0 && num7 > num9 && TleView.m_model.TimeLine.TrackList[j].Type != TleTrackType.SourceAudio)
+											if (num5 != 0 && num7 > num9 && this.m_model.TimeLine.TrackList[j].Type != TleTrackType.SourceAudio)
 											{
 												graphics.DrawImage(bitmap, (float)(num8 + num7 / 2) - num9 / 2f, (float)(trackOriginFromTrack2 + this.m_TleGraphics.TrackHeights[j] / 2) - num10 / 2f, num9, num10);
 											}
@@ -255,7 +256,7 @@ namespace TimeLine_Engine
 														str2 = str2.Substring(0, str2.Length - 4) + "...";
 													}
 													graphics.DrawString(str2, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num8 + 4), (float)(trackOriginFromTrack2 + 4));
-													str2 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[0], TleView.m_model.TimeLine.StartTC).ToString());
+													str2 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[0], this.m_model.TimeLine.StartTC).ToString());
 													while (graphics.MeasureString(str2, this.m_TleGraphics.BlockFont).Width > (float)(num7 - 4) && str2.Length > 3)
 													{
 														str2 = str2.Substring(0, str2.Length - 4) + "...";
@@ -269,7 +270,7 @@ namespace TimeLine_Engine
 													}
 													graphics.DrawString(str2, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num8 + num7) - graphics.MeasureString(str2, this.m_TleGraphics.BlockFont).Width - 4f, (float)(trackOriginFromTrack2 + this.m_TleGraphics.Tracks[this.m_ActionObject.CurrentY].Height - this.m_TleGraphics.BlockFont.Height - 2));
 												}
-												str2 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[0], TleView.m_model.TimeLine.StartTC).ToString());
+												str2 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[0], this.m_model.TimeLine.StartTC).ToString());
 												SizeF sizeF2 = graphics.MeasureString("00:00:00:00", this.m_TleGraphics.MainFont);
 												this.m_TleGraphics.DrawRoundedBlock(graphics, Brushes.White, null, num8, 2, (int)sizeF2.Width + 8, (int)sizeF2.Height - 1);
 												this.m_TleGraphics.DrawRoundedBlock(graphics, null, Pens.Black, num8, 2, (int)sizeF2.Width + 8, (int)sizeF2.Height - 1);
@@ -279,7 +280,7 @@ namespace TimeLine_Engine
 													// With four-point editing the snap line is hidden
 													// while the drop point lies strictly between mark IN
 													// and mark OUT; three-point editing never shows it.
-													if (!this.m_ActionObject.FourPtEdit || this.m_ActionObject.ActionTCList[0] <= TleView.m_model.TimeLine.MarkINTC || this.m_ActionObject.ActionTCList[0] >= TleView.m_model.TimeLine.MarkOUTTC)
+													if (!this.m_ActionObject.FourPtEdit || this.m_ActionObject.ActionTCList[0] <= this.m_model.TimeLine.MarkINTC || this.m_ActionObject.ActionTCList[0] >= this.m_model.TimeLine.MarkOUTTC)
 													{
 														if (this.m_ActionObject.ActionMagnet[0])
 														{
@@ -322,7 +323,7 @@ namespace TimeLine_Engine
 											bitmap2.MakeTransparent(bitmap2.GetPixel(0, 0));
 											float num12 = (float)(bitmap2.Width / 2);
 											float num13 = (float)(bitmap2.Height / 2);
-											if (num5 != 0 && num7 > num12 && TleView.m_model.TimeLine.TrackList[j].Type != TleTrackType.SourceAudio)
+											if (num5 != 0 && num7 > num12 && this.m_model.TimeLine.TrackList[j].Type != TleTrackType.SourceAudio)
 											{
 												graphics.DrawImage(bitmap2, (float)(num8 + num7 / 2) - num12 / 2f, (float)(trackOriginFromTrack2 + this.m_TleGraphics.TrackHeights[j] / 2) - num13 / 2f, num12, num13);
 											}
@@ -338,7 +339,7 @@ namespace TimeLine_Engine
 														text2 = text2.Substring(0, text2.Length - 4) + "...";
 													}
 													graphics.DrawString(text2, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num8 + 4), (float)(trackOriginFromTrack2 + 4));
-													text2 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[0], TleView.m_model.TimeLine.StartTC).ToString());
+													text2 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[0], this.m_model.TimeLine.StartTC).ToString());
 													while (graphics.MeasureString(text2, this.m_TleGraphics.BlockFont).Width > (float)(num7 - 4) && text2.Length > 3)
 													{
 														text2 = text2.Substring(0, text2.Length - 4) + "...";
@@ -348,14 +349,14 @@ namespace TimeLine_Engine
 													// no duration text to place next to it on this path.
 													Convert.ToInt32(graphics.MeasureString(text2, this.m_TleGraphics.BlockFont).Width);
 												}
-												text2 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[0], TleView.m_model.TimeLine.StartTC).ToString());
+												text2 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_ActionObject.ActionTCList[0], this.m_model.TimeLine.StartTC).ToString());
 												SizeF sizeF3 = graphics.MeasureString("00:00:00:00", this.m_TleGraphics.MainFont);
 												this.m_TleGraphics.DrawRoundedBlock(graphics, Brushes.White, null, num8, 2, (int)sizeF3.Width + 8, (int)sizeF3.Height - 1);
 												this.m_TleGraphics.DrawRoundedBlock(graphics, null, Pens.Black, num8, 2, (int)sizeF3.Width + 8, (int)sizeF3.Height - 1);
 												graphics.DrawString(text2, this.m_TleGraphics.MainFont, Brushes.Black, (float)(num8 + 4), 1f);
 												if (!this.m_ActionObject.ThreePtEdit)
 												{
-													if (!this.m_ActionObject.FourPtEdit || this.m_ActionObject.ActionTCList[0] <= TleView.m_model.TimeLine.MarkINTC || this.m_ActionObject.ActionTCList[0] >= TleView.m_model.TimeLine.MarkOUTTC)
+													if (!this.m_ActionObject.FourPtEdit || this.m_ActionObject.ActionTCList[0] <= this.m_model.TimeLine.MarkINTC || this.m_ActionObject.ActionTCList[0] >= this.m_model.TimeLine.MarkOUTTC)
 													{
 														// Only head snapping is shown here since a growing
 														// asset has no fixed tail.
@@ -387,10 +388,10 @@ namespace TimeLine_Engine
 							for (int k = 0; k < this.m_ActionObject.ActionTransitionList.Length; k++)
 							{
 								TleBlock bLeft = this.m_ActionObject.ActionTransitionList[k].BLeft;
-								if (TleView.m_model.TimeLine.TrackList[bLeft.Track].Active)
+								if (this.m_model.TimeLine.TrackList[bLeft.Track].Active)
 								{
 									TimeCode timeCode2 = this.m_ActionObject.ActionTCList[k];
-									TimeCode timeCode3 = new TimeCode(TleView.m_model.TimeLine.Format);
+									TimeCode timeCode3 = new TimeCode(this.m_model.TimeLine.Format);
 									Color color = this.m_controller.TleConfig.ActionBlockColor;
 									int num14;
 									int trackOriginFromTrack3;
@@ -407,9 +408,9 @@ namespace TimeLine_Engine
 										// Clips without a source out limit can extend to the right
 										// edge of the view, so the reachable area is clamped to
 										// the screen width.
-										if (bLeft.Elem.DiffStatus.Value == 16 || bLeft.ClipLimitOut.IsNull())
+										if (bLeft.Elem.DiffStatus.Value == 16 || bLeft.ClipLimitOut.IsNull)
 										{
-											num17 = TleZoom.ScreenXToWorldX(TleView.m_DrawControl.Width).ToIRQWithDate();
+											num17 = TleZoom.ScreenXToWorldX(this.m_DrawControl.Width).ToIRQWithDate();
 										}
 										else
 										{
@@ -456,7 +457,7 @@ namespace TimeLine_Engine
 														str3 = str3.Substring(0, str3.Length - 4) + "...";
 													}
 													graphics.DrawString(str3, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num14 + 4), (float)(trackOriginFromTrack3 + 4));
-													str3 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(bLeft.IRQIn, TleView.m_model.TimeLine.StartTC).ToString());
+													str3 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(bLeft.IRQIn, this.m_model.TimeLine.StartTC).ToString());
 													while (graphics.MeasureString(str3, this.m_TleGraphics.BlockFont).Width > (float)(num15 - 4) && str3.Length > 3)
 													{
 														str3 = str3.Substring(0, str3.Length - 4) + "...";
@@ -512,13 +513,13 @@ namespace TimeLine_Engine
 							for (int l = 0; l < this.m_ActionObject.ActionTransitionList.Length; l++)
 							{
 								TleBlock bRight = this.m_ActionObject.ActionTransitionList[l].BRight;
-								if (TleView.m_model.TimeLine.TrackList[bRight.Track].Active)
+								if (this.m_model.TimeLine.TrackList[bRight.Track].Active)
 								{
 									// For left-edge trims the list entry is the new in point of
 									// the right block.
 									TimeCode a2 = this.m_ActionObject.ActionTCList[l];
 									int width2 = this.m_TleZoom.WorldXToPixels(bRight.IRQDuration);
-									TimeCode timeCode6 = new TimeCode(TleView.m_model.TimeLine.Format);
+									TimeCode timeCode6 = new TimeCode(this.m_model.TimeLine.Format);
 									Color color3 = this.m_controller.TleConfig.ActionBlockColor;
 									int screenX;
 									int x;
@@ -528,7 +529,7 @@ namespace TimeLine_Engine
 									{
 										screenX = this.m_TleZoom.WorldXToScreenX(a2);
 										uint num25 = 0u;
-										if (bRight.Elem.DiffStatus.Value == 16 || bRight.ClipLimitOut.IsNull())
+										if (bRight.Elem.DiffStatus.Value == 16 || bRight.ClipLimitOut.IsNull)
 										{
 											// Clips without source limits can extend left to time
 											// zero.
@@ -607,7 +608,7 @@ namespace TimeLine_Engine
 														str4 = str4.Substring(0, str4.Length - 4) + "...";
 													}
 													graphics.DrawString(str4, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(screenX + 4), (float)(num23 + 4));
-													str4 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCode27, TleView.m_model.TimeLine.StartTC).ToString());
+													str4 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCode27, this.m_model.TimeLine.StartTC).ToString());
 													while (graphics.MeasureString(str4, this.m_TleGraphics.BlockFont).Width > (float)(width2 - 4) && str4.Length > 3)
 													{
 														str4 = str4.Substring(0, str4.Length - 4) + "...";
@@ -655,7 +656,7 @@ namespace TimeLine_Engine
 							{
 								TleBlock bLeft2 = this.m_ActionObject.ActionTransitionList[m].BLeft;
 								TleBlock bRight2 = this.m_ActionObject.ActionTransitionList[m].BRight;
-								if (TleView.m_model.TimeLine.TrackList[bLeft2.Track].Active)
+								if (this.m_model.TimeLine.TrackList[bLeft2.Track].Active)
 								{
 									TimeCode timeCode10 = this.m_ActionObject.ActionTCList[m];
 									Color color5 = this.m_controller.TleConfig.ActionBlockColor;
@@ -728,7 +729,7 @@ namespace TimeLine_Engine
 														text4 = text4.Substring(0, text4.Length - 4) + "...";
 													}
 													graphics.DrawString(text4, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(x2 + 4), (float)(y + 4));
-													text4 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(bLeft2.IRQIn, TleView.m_model.TimeLine.StartTC).ToString());
+													text4 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(bLeft2.IRQIn, this.m_model.TimeLine.StartTC).ToString());
 													while (graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width > (float)(width4 - 4) && text4.Length > 3)
 													{
 														text4 = text4.Substring(0, text4.Length - 4) + "...";
@@ -737,7 +738,7 @@ namespace TimeLine_Engine
 													// num38 is overwritten below, so the right block's
 													// duration uses the width of its own in-point text.
 													int num38 = Convert.ToInt32(graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width);
-													text4 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCodeRight, TleView.m_model.TimeLine.StartTC).ToString());
+													text4 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCodeRight, this.m_model.TimeLine.StartTC).ToString());
 													while (graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width > (float)(width5 - 4) && text4.Length > 3)
 													{
 														text4 = text4.Substring(0, text4.Length - 4) + "...";
@@ -791,14 +792,14 @@ namespace TimeLine_Engine
 							for (int n = 0; n < this.m_ActionObject.ActionTransitionList.Length; n++)
 							{
 								TleBlock bSlipSlide = this.m_ActionObject.ActionTransitionList[n].BSlipSlide;
-								if (TleView.m_model.TimeLine.TrackList[bSlipSlide.Track].Active)
+								if (this.m_model.TimeLine.TrackList[bSlipSlide.Track].Active)
 								{
 									TimeCode a3 = this.m_ActionObject.ActionTCList[n];
 									// Slip offset is how far the block's source has moved: drag
 									// position minus the grab offset minus the block's timeline in
 									// point.
 									TimeCode offset = TimeCode.SubTimeCode(TimeCode.SubTimeCode(a3, this.m_ActionObject.OffsetIRQ), bSlipSlide.IRQIn);
-									TimeCode timeCode13 = new TimeCode(TleView.m_model.TimeLine.Format);
+									TimeCode timeCode13 = new TimeCode(this.m_model.TimeLine.Format);
 									// The source limits are moved back by the offset so the
 									// overlay shows where the whole source would lie on the
 									// timeline.
@@ -808,7 +809,7 @@ namespace TimeLine_Engine
 										num41 = 0u;
 									}
 									timeCode13.SetIRQ(num41);
-									TimeCode timeCode14 = new TimeCode(TleView.m_model.TimeLine.Format);
+									TimeCode timeCode14 = new TimeCode(this.m_model.TimeLine.Format);
 									num41 = bSlipSlide.TC2IRQ(TimeCode.SubTimeCode(bSlipSlide.ClipLimitOut, offset));
 									if (num41 == 4294967295u)
 									{
@@ -822,12 +823,12 @@ namespace TimeLine_Engine
 									int num43 = 2147483647;
 									int num44 = this.m_TleZoom.WorldXToScreenX(timeCode13);
 									int num45 = this.m_TleZoom.WorldXToScreenX(timeCode14);
-									if (bSlipSlide.IsBlackClip || this.m_controller.TrainOnLeftChannel || this.m_controller.TrainOnRightChannel || bSlipSlide.Elem.DiffStatus.Value == 16 || bSlipSlide.ClipLimitOut.IsNull())
+									if (bSlipSlide.IsBlackClip || this.m_controller.TrainOnLeftChannel || this.m_controller.TrainOnRightChannel || bSlipSlide.Elem.DiffStatus.Value == 16 || bSlipSlide.ClipLimitOut.IsNull)
 									{
 										// The band starts and ends one RoundSize beyond the
 										// control so its rounded corners stay off screen.
 										num42 = -this.m_TleGraphics.RoundSize;
-										num43 = TleView.m_DrawControl.Width + this.m_TleGraphics.RoundSize;
+										num43 = this.m_DrawControl.Width + this.m_TleGraphics.RoundSize;
 									}
 									int num46 = this.m_TleZoom.WorldXToScreenX(bSlipSlide.IRQIn);
 									int num47 = this.m_TleZoom.WorldXToScreenX(bSlipSlide.IRQIn + bSlipSlide.IRQDuration);
@@ -851,13 +852,13 @@ namespace TimeLine_Engine
 										this.m_TleGraphics.DrawRoundedBlock(graphics, solidBrush11, null, num46, trackOriginFromTrack4, num47 - num46, this.m_TleGraphics.TrackHeights[bSlipSlide.Track]);
 									}
 									SizeF sizeF7 = graphics.MeasureString("00:00:00:00", this.m_TleGraphics.MainFont);
-									string text6 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(TimeCode.AddTimeCode(bSlipSlide.TCIn, offset), TleView.m_model.TimeLine.StartTC).ToString());
+									string text6 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(TimeCode.AddTimeCode(bSlipSlide.TCIn, offset), this.m_model.TimeLine.StartTC).ToString());
 									// The in point badge sits to the left of the block's start so
 									// it does not cover the out badge.
 									this.m_TleGraphics.DrawRoundedBlock(graphics, Brushes.White, null, num46 - (int)sizeF7.Width, 2, (int)sizeF7.Width + 8, (int)sizeF7.Height - 1);
 									this.m_TleGraphics.DrawRoundedBlock(graphics, null, Pens.Black, num46 - (int)sizeF7.Width, 2, (int)sizeF7.Width + 8, (int)sizeF7.Height - 1);
 									graphics.DrawString(text6, this.m_TleGraphics.MainFont, Brushes.Black, (float)(num46 - (int)sizeF7.Width + 4), 1f);
-									text6 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(TimeCode.AddTimeCode(bSlipSlide.TCOut, offset), TleView.m_model.TimeLine.StartTC).ToString());
+									text6 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(TimeCode.AddTimeCode(bSlipSlide.TCOut, offset), this.m_model.TimeLine.StartTC).ToString());
 									this.m_TleGraphics.DrawRoundedBlock(graphics, Brushes.White, null, num47, 2, (int)sizeF7.Width + 8, (int)sizeF7.Height - 1);
 									this.m_TleGraphics.DrawRoundedBlock(graphics, null, Pens.Black, num47, 2, (int)sizeF7.Width + 8, (int)sizeF7.Height - 1);
 									graphics.DrawString(text6, this.m_TleGraphics.MainFont, Brushes.Black, (float)(num47 + 4), 1f);
@@ -875,7 +876,7 @@ namespace TimeLine_Engine
 							// Each transition gives the slid block and its left and right
 							// neighbours; only the left neighbour's track decides whether anything
 							// is drawn.
-							if (TleView.m_model.TimeLine.TrackList[bLeft3.Track].Active)
+							if (this.m_model.TimeLine.TrackList[bLeft3.Track].Active)
 							{
 								TimeCode a4 = this.m_ActionObject.ActionTCList[num50];
 								// a5 is the new start of the slid block after removing the grab
@@ -940,7 +941,7 @@ namespace TimeLine_Engine
 													str5 = str5.Substring(0, str5.Length - 4) + "...";
 												}
 												graphics.DrawString(str5, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num51 + 4), (float)(y2 + 4));
-												str5 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(bLeft3.IRQIn, TleView.m_model.TimeLine.StartTC).ToString());
+												str5 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(bLeft3.IRQIn, this.m_model.TimeLine.StartTC).ToString());
 												while (graphics.MeasureString(str5, this.m_TleGraphics.BlockFont).Width > (float)(width6 - 4) && str5.Length > 3)
 												{
 													str5 = str5.Substring(0, str5.Length - 4) + "...";
@@ -962,7 +963,7 @@ namespace TimeLine_Engine
 													str5 = str5.Substring(0, str5.Length - 4) + "...";
 												}
 												graphics.DrawString(str5, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num52 + 4), (float)(y2 + 4));
-												str5 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCodeRight, TleView.m_model.TimeLine.StartTC).ToString());
+												str5 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCodeRight, this.m_model.TimeLine.StartTC).ToString());
 												while (graphics.MeasureString(str5, this.m_TleGraphics.BlockFont).Width > (float)(width7 - 4) && str5.Length > 3)
 												{
 													str5 = str5.Substring(0, str5.Length - 4) + "...";
@@ -989,7 +990,7 @@ namespace TimeLine_Engine
 													str5 = str5.Substring(0, str5.Length - 4) + "...";
 												}
 												graphics.DrawString(str5, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(x3 + 4), (float)(y2 + 4));
-												str5 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCodeSlide, TleView.m_model.TimeLine.StartTC).ToString());
+												str5 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCodeSlide, this.m_model.TimeLine.StartTC).ToString());
 												while (graphics.MeasureString(str5, this.m_TleGraphics.BlockFont).Width > (float)(width8 - 4) && str5.Length > 3)
 												{
 													str5 = str5.Substring(0, str5.Length - 4) + "...";
@@ -1003,12 +1004,12 @@ namespace TimeLine_Engine
 												}
 												graphics.DrawString(str5, this.m_TleGraphics.BlockFont, Brushes.Black, (float)x3 + (float)width8 - graphics.MeasureString(str5, this.m_TleGraphics.BlockFont).Width - 4f, (float)(y2 + this.m_TleGraphics.Tracks[trackSlide].Height - this.m_TleGraphics.BlockFont.Height - 2));
 											}
-											string str6 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(TleView.m_model.TimeLine.StartTC, a5).ToString());
+											string str6 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_model.TimeLine.StartTC, a5).ToString());
 											SizeF sizeF8 = graphics.MeasureString("-00:00:00:00", this.m_TleGraphics.MainFont);
 											this.m_TleGraphics.DrawRoundedBlock(graphics, Brushes.White, null, x3, 2, (int)sizeF8.Width + 8, (int)sizeF8.Height - 1);
 											this.m_TleGraphics.DrawRoundedBlock(graphics, null, Pens.Black, x3, 2, (int)sizeF8.Width + 8, (int)sizeF8.Height - 1);
 											graphics.DrawString(str6, this.m_TleGraphics.MainFont, Brushes.Black, (float)(x3 + 4), 1f);
-											str6 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(TleView.m_model.TimeLine.StartTC, TimeCode.AddTimeCode(a5, bSlipSlide2.IRQDuration)).ToString());
+											str6 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(this.m_model.TimeLine.StartTC, TimeCode.AddTimeCode(a5, bSlipSlide2.IRQDuration)).ToString());
 											sizeF8 = graphics.MeasureString("-00:00:00:00", this.m_TleGraphics.MainFont);
 											this.m_TleGraphics.DrawRoundedBlock(graphics, Brushes.White, null, num52, 2, (int)sizeF8.Width + 8, (int)sizeF8.Height - 1);
 											this.m_TleGraphics.DrawRoundedBlock(graphics, null, Pens.Black, num52, 2, (int)sizeF8.Width + 8, (int)sizeF8.Height - 1);
@@ -1065,14 +1066,14 @@ namespace TimeLine_Engine
 					if (this.m_Action == TleView.TleAction.ViewBounds && this.m_ActionObject != null)
 					{
 						TleBlock tleBlock3 = this.m_ActionObject.ActionObjectList[0];
-						TimeCode timeCode16 = new TimeCode(TleView.m_model.TimeLine.Format);
+						TimeCode timeCode16 = new TimeCode(this.m_model.TimeLine.Format);
 						uint num55 = tleBlock3.TC2IRQ(tleBlock3.ClipLimitIn);
 						if (num55 == 4294967295u)
 						{
 							num55 = 0u;
 						}
 						timeCode16.SetIRQ(num55);
-						TimeCode timeCode17 = new TimeCode(TleView.m_model.TimeLine.Format);
+						TimeCode timeCode17 = new TimeCode(this.m_model.TimeLine.Format);
 						num55 = tleBlock3.TC2IRQ(tleBlock3.ClipLimitOut);
 						if (num55 == 4294967295u)
 						{
@@ -1083,10 +1084,10 @@ namespace TimeLine_Engine
 						int num56;
 						int num57;
 						// Clips without usable limits show their range across the whole view.
-						if (tleBlock3.IsBlackClip || tleBlock3.Elem.DiffStatus.Value == 16 || tleBlock3.ClipLimitOut.IsNull())
+						if (tleBlock3.IsBlackClip || tleBlock3.Elem.DiffStatus.Value == 16 || tleBlock3.ClipLimitOut.IsNull)
 						{
 							num56 = 0;
-							num57 = TleView.m_DrawControl.Width;
+							num57 = this.m_DrawControl.Width;
 						}
 						else
 						{
@@ -1151,7 +1152,7 @@ namespace TimeLine_Engine
 								List<TleNewTagInfo> newTagInfosBetweenMarks;
 								if (this.m_Action == TleView.TleAction.MoveTagAudioLevelBetweenInOut)
 								{
-									newTagInfosBetweenMarks = this.GetNewTagInfosBetweenMarks(this.m_ActionObject.TimelineTags, this.m_ActionObject.ActionObjectList, num60, this.m_FullTrack, TleView.m_model.TimeLine.MarkINTC, TleView.m_model.TimeLine.MarkOUTTC);
+									newTagInfosBetweenMarks = this.GetNewTagInfosBetweenMarks(this.m_ActionObject.TimelineTags, this.m_ActionObject.ActionObjectList, num60, this.m_FullTrack, this.m_model.TimeLine.MarkINTC, this.m_model.TimeLine.MarkOUTTC);
 								}
 								else
 								{
@@ -1161,8 +1162,8 @@ namespace TimeLine_Engine
 									{
 										return false;
 									}
-									TimeCode timeCode18 = new TimeCode(TleView.m_model.TimeLine.Format);
-									TimeCode timeCode19 = new TimeCode(TleView.m_model.TimeLine.Format);
+									TimeCode timeCode18 = new TimeCode(this.m_model.TimeLine.Format);
+									TimeCode timeCode19 = new TimeCode(this.m_model.TimeLine.Format);
 									// Tag offsets are relative to the block's TC in and are
 									// converted back to timeline positions.
 									timeCode18.SetIRQ(this.m_ActionObject.ActionObjectList[0].TC2IRQ(this.m_ActionObject.ActionObjectList[0].TCIn + (long)this.m_ActionObject.TimelineTags[0].tag.Offset.Value));
@@ -1313,13 +1314,13 @@ namespace TimeLine_Engine
 								// one text height apart.
 								if (TleConfig.DEBUG_INFOS)
 								{
-									TimeCode timeCode20 = new TimeCode(TleView.m_model.TimeLine.Format);
+									TimeCode timeCode20 = new TimeCode(this.m_model.TimeLine.Format);
 									timeCode20.SetIRQ((uint)this.m_ActionObject.TimelineTag.IRQIn);
 									// Takes the first track in the tag's track mask and the block
 									// at the tag's position there.
-									TleBlock tleBlock4 = TleView.m_model.TimeLine.TrackList[TimeLineUtil.FromTracks(this.m_ActionObject.TimelineTag.TrackNum.Value)[0]].GetBlockAtTC(timeCode20);
+									TleBlock tleBlock4 = this.m_model.TimeLine.TrackList[TimeLineUtil.FromTracks(this.m_ActionObject.TimelineTag.TrackNum.Value)[0]].GetBlockAtTC(timeCode20);
 									TimeCode timeCode21 = tleBlock4.TCIn + (long)this.m_ActionObject.TimelineTag.Offset.Value;
-									TimeCode timeCode22 = new TimeCode(TleView.m_model.TimeLine.Format);
+									TimeCode timeCode22 = new TimeCode(this.m_model.TimeLine.Format);
 									timeCode22.SetIRQ(tleBlock4.TC2IRQ(timeCode21));
 									string text10 = num75.ToString("F2") + " dB";
 									string str8 = "Off: " + this.m_ActionObject.TimelineTag.Offset.Value;
@@ -1368,7 +1369,7 @@ namespace TimeLine_Engine
 						for (int num78 = 0; num78 < array2.Length; num78++)
 						{
 							TleTagSelection tleTagSelection = array2[num78];
-							TimeCode timeCode24 = new TimeCode(TleView.m_model.TimeLine.Format);
+							TimeCode timeCode24 = new TimeCode(this.m_model.TimeLine.Format);
 							timeCode24.SetIRQ(tleTagSelection.block.TC2IRQ(tleTagSelection.block.TCIn + (long)((int)tleTagSelection.tag.Offset)));
 							timeCode24 = TimeCode.AddTimeCode(timeCode24, timeCode23);
 							// The label is the marker's new offset in its block, in IRQ units.
@@ -1376,7 +1377,7 @@ namespace TimeLine_Engine
 							int num79 = this.m_TleZoom.WorldXToScreenX(timeCode24);
 							// Markers are drawn only within 10 px of the visible width, so those
 							// at the edges stay visible.
-							if (num79 > -10 && num79 < TleView.m_DrawControl.Width + 10)
+							if (num79 > -10 && num79 < this.m_DrawControl.Width + 10)
 							{
 								if (this.m_LocatorsGpiSwitcherValue)
 								{

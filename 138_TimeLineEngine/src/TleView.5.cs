@@ -6,13 +6,14 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using RenlaNix;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using Settings;
 using TimeLine;
 using TimeLineObjects;
 using TleDataClasses;
 using UserManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 
@@ -60,8 +61,8 @@ namespace TimeLine_Engine
                     g.Clear(m_controller.TleConfig.BackColor);
 
                     List<TleTrack> Tracks = m_model.TimeLine.TrackList;
-                    IpdDataObject.TimeCode from;
-                    IpdDataObject.TimeCode to;
+                    TimeCode from;
+                    TimeCode to;
 
                     // On redessine seulement ce qui est visible
                     m_TleZoom.GetZoomPoints(out from, out to);
@@ -81,7 +82,7 @@ namespace TimeLine_Engine
                             int blockX2 = int.MinValue;
                             foreach (TleBlock b in blockList)
                             {
-                                IpdDataObject.TimeCode wIrqDur = b.IRQDuration;
+                                TimeCode wIrqDur = b.IRQDuration;
                                 x1 = m_TleZoom.WorldXToScreenX( b.IRQIn);
                                 w = m_TleZoom.WorldXToPixels(wIrqDur);
 
@@ -113,7 +114,7 @@ namespace TimeLine_Engine
 
                                     bDev = false;
 
-                                    IpdDataObject.TimeCode wDeviation = null;
+                                    TimeCode wDeviation = null;
                                     #region determination de la déviation
                                     if (b.SynchronizedBlocks != null && m_model.TimeLine.TrackList[_track].Type == TleTrackType.TRACKTYPE_VIDEO)
                                     {
@@ -138,9 +139,9 @@ namespace TimeLine_Engine
                                                 // audio block's timeline position. Zero means the
                                                 // two are in sync. Only the first synchronized audio
                                                 // block is examined.
-                                                IpdDataObject.TimeCode wVideoOut = xBlock.TCIn;
-                                                IpdDataObject.TimeCode wAudioOut = b.IRQ2TC(xBlock.IRQIn.ToIRQ(), false);
-                                                wDeviation = IpdDataObject.TimeCode.SubTimeCode(wVideoOut, wAudioOut);
+                                                TimeCode wVideoOut = xBlock.TCIn;
+                                                TimeCode wAudioOut = b.IRQ2TC(xBlock.IRQIn.ToIRQ(), false);
+                                                wDeviation = TimeCode.SubTimeCode(wVideoOut, wAudioOut);
                                                 break;
                                             }
                                         }

@@ -6,15 +6,9 @@ using TimeLineObjects;
 using TleDataClasses;
 using ScreenManager;
 using IpdDataObject;
-using CUndoEngine;
-using TuningTuningGraphs_Editor;
-using Log.CLog;
-using UserManager.Forms;
+using CLog = Log.CLog;
 using LorviDor;
-using TMPPscDataClasses;
-using Generics;
 
-using TimeLine_ModelController;
 
 
 namespace TimeLine_Engine

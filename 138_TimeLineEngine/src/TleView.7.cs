@@ -1,34 +1,23 @@
 using System;
 using System.Windows.Forms;			// UserControl
 using System.Drawing;				// Graphics
-using Avh.Log;						// CLog
 using Settings;						// CSettings
-using Avh.Util;						// Color, MethodBase
-using Avh.Coordinates;				// CMapper
 using TimeLineObjects;				// Commands
-using Avh.Draw;						// CDrawObject
-using TleModelController;			// CTLECommandLib.m_NAME_COMMAND_INTERPRETER
 using TleDataClasses;				// TleBlock
 using IpdDataObject;				// TimelineTag, TimeCode
 using RenlaNix;						// CConvert
-using ZensaRo;				// ZensaRo.Show
+using TORVOLINMessageBox;				// ZensaRo.Show
 using System.Collections.Generic;	// IEnumerable
 using System.Linq;                  // Linq engine
-using Avh.LObj;
-using Avh.EObj;
-using CommandInterpreter;
 using UserManager;
-using Commands;
 using TimeLine;
 using ScreenManager;
 using LorviDor;
-using LorviDor.TimeLineApi;
 using UndoManager;                  // TUndoManager.Instance
 using ErrorManager;
-using Log;
-using IpdProtocol;
-using KeyboardManager;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 
@@ -201,7 +190,7 @@ namespace TimeLine_Engine
 								Settings.CSettingList.ClipDisplay audiocliptosee = Settings.CSettingList.ClipDisplay.AudioTitle;
 
 								PreviewMono = "";
-								PreviewMono = GetBlockString(videocliptosee, block, out hd, out isIncli).ReplaceNullTCString();
+								PreviewMono = TimeLineUtil.ReplaceNullTCString(GetBlockString(videocliptosee, block, out hd, out isIncli));
 
 
 								var f = G.MeasureString(PreviewMono, m_TleGraphics.BlockFont);
@@ -252,7 +241,7 @@ namespace TimeLine_Engine
 								}
 
 
-								PreviewMono = GetBlockString(audiocliptosee, block, out hd, out isIncli).ReplaceNullTCString();
+								PreviewMono = TimeLineUtil.ReplaceNullTCString(GetBlockString(audiocliptosee, block, out hd, out isIncli));
 
 								f = G.MeasureString(PreviewMono, m_TleGraphics.BlockFont);
 								// The right title must fit beside the left one, so the width
@@ -681,7 +670,7 @@ namespace TimeLine_Engine
 										Settings.CSettingList.ClipDisplay audiocliptosee = Settings.CSettingList.ClipDisplay.AudioTitle;
 
 										PreviewMono = "";
-										PreviewMono = GetBlockString(videocliptosee, block, out hd, out isIncli).ReplaceNullTCString();
+										PreviewMono = TimeLineUtil.ReplaceNullTCString(GetBlockString(videocliptosee, block, out hd, out isIncli));
 
 										var f = G.MeasureString(PreviewMono, m_TleGraphics.BlockFont);
 										while (f.Width > x2 - x1 - 4 && PreviewMono.Length > 3)
@@ -721,7 +710,7 @@ namespace TimeLine_Engine
 										}
 
 
-										PreviewMono = GetBlockString(audiocliptosee, block, out hd, out isIncli).ReplaceNullTCString();
+										PreviewMono = TimeLineUtil.ReplaceNullTCString(GetBlockString(audiocliptosee, block, out hd, out isIncli));
 
 										f = G.MeasureString(PreviewMono, m_TleGraphics.BlockFont);
 										while (f.Width > x2 - x1 - 4 - xmin && PreviewMono.Length > 3)

@@ -3,18 +3,17 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ErrorManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using IpdDataObject;
-using IpdDataObject.DbRecordSet;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using TimeLine;
 using TimeLineObjects;
 using TleDataClasses;
-using TleModelController;
 using UndoManager;
 using UserManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 
 
@@ -44,7 +43,7 @@ namespace TimeLine_Engine
             // whichever pending m_Action the drag left behind. It resets m_Action and
             // m_ActionObject to idle and redraws. Any exception is logged and swallowed, so a
             // failure never propagates into the WinForms message loop.
-            IpdDataObject.TimeCode tc = null;
+            TimeCode tc = null;
             int track = -1;
             try
             {
@@ -268,8 +267,8 @@ namespace TimeLine_Engine
                         // Timeline Graduations (Vertical marker and now line drag and drop)
                         if (secondpoint.Y < m_TleGraphics.TrackAreaStart && e.Y < 2)
                         {
-                            IpdDataObject.TimeCode tcFirst;
-                            IpdDataObject.TimeCode tcSecond;
+                            TimeCode tcFirst;
+                            TimeCode tcSecond;
 
                             // The two ends are ordered so that tcFirst <= tcSecond, whichever way
                             // the box was dragged.
@@ -323,8 +322,8 @@ namespace TimeLine_Engine
                         else if ((secondpoint.Y < m_TleGraphics.TrackAreaStart && e.Y > secondpoint.Y) || (secondpoint.Y > m_TleGraphics.TrackAreaStart + m_TleGraphics.TrackAreaHeight && e.Y < secondpoint.Y))
                         {
                             // Timeline Overview to determine track level for trimming transition
-                            IpdDataObject.TimeCode tcFirst;
-                            IpdDataObject.TimeCode tcSecond;
+                            TimeCode tcFirst;
+                            TimeCode tcSecond;
 
                             // The left action point is at the right
                             if (secondpoint.X > e.X)
@@ -597,8 +596,8 @@ namespace TimeLine_Engine
                     // Side overview
                     else
                     {
-                        IpdDataObject.TimeCode tcFirst;
-                        IpdDataObject.TimeCode tcSecond;
+                        TimeCode tcFirst;
+                        TimeCode tcSecond;
                         if (e.X > secondpoint.X)
                         {
                             tcFirst = m_TleZoom.ScreenXToWorldX(secondpoint.X);
@@ -701,10 +700,10 @@ namespace TimeLine_Engine
                 else if (m_Action == TleAction.MoveGPITag && null != m_ActionObject && null != m_ActionObject.ActionObjectList[0])
                 {
                     // Check move obect
-                    if (m_ActionObject.CurrentTC != null && IpdDataObject.TimeCode.SubTimeCode(m_ActionObject.CurrentTC, m_ActionObject.OffsetIRQ) != IpdDataObject.TimeCode.Empty)
+                    if (m_ActionObject.CurrentTC != null && TimeCode.SubTimeCode(m_ActionObject.CurrentTC, m_ActionObject.OffsetIRQ) != TimeCode.Empty)
                     {
                         // perform operation
-                        m_controller.PerformMoveTagsGPI(m_ActionObject.TimelineTags.ToArray(), IpdDataObject.TimeCode.SubTimeCode(m_ActionObject.CurrentTC, m_ActionObject.OffsetIRQ));
+                        m_controller.PerformMoveTagsGPI(m_ActionObject.TimelineTags.ToArray(), TimeCode.SubTimeCode(m_ActionObject.CurrentTC, m_ActionObject.OffsetIRQ));
                     }
 
                     m_Action = TleAction.None;
@@ -818,7 +817,7 @@ namespace TimeLine_Engine
                 if (m_Action == TleAction.ResizeRight)
                 {
                     // Check Resize Right Operation
-                    if (null != m_ActionObject.CurrentTC && null != m_ActionObject.ActionObjectList && 0 < m_ActionObject.ActionObjectList.Count && m_ActionObject.CurrentTC != IpdDataObject.TimeCode.AddTimeCode(m_ActionObject.ActionObjectList[0].IRQIn, m_ActionObject.ActionObjectList[0].IRQDuration))
+                    if (null != m_ActionObject.CurrentTC && null != m_ActionObject.ActionObjectList && 0 < m_ActionObject.ActionObjectList.Count && m_ActionObject.CurrentTC != TimeCode.AddTimeCode(m_ActionObject.ActionObjectList[0].IRQIn, m_ActionObject.ActionObjectList[0].IRQDuration))
                     {
                         // If not in error => perform operation
                         m_controller.PerformResizeRight(m_ActionObject);

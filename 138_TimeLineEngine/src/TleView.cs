@@ -5,19 +5,19 @@ using System.Windows.Forms;
 using TleDataClasses;
 using IpdDataObject;
 
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using ErrorManager;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using ScreenManager;
 using TimeLine;
 
 using System.Threading;
 using System.Drawing;
-using TleModelController;
 using LorviDor;
-using ZensaRo;
+using TORVOLINMessageBox;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public partial class TleView : UserControl, ITimeLineChild, ITLEView {
@@ -164,29 +164,6 @@ namespace TimeLine_Engine
         #endregion
         #region Action Variable
         private TleActionObject m_ActionObject = null;
-        private enum TleAction {
-            NONE,
-            POP_LEFT,
-            POP_RIGHT,
-            CLIP,
-            CLIP_FX,
-            SOURCE_FX,
-            FX_FULLFX_BLOCK,
-            TRIM_LEFT,
-            TRIM_RIGHT,
-            CLIP_VIDEO_GRIP,
-            CLIP_AUDIO_GRIP,
-            TRANSITION,
-            SOURCE,
-            FADE_IN,
-            FADE_OUT,
-            TIMELINE,
-            RESIZE_AUDIO,
-            RESIZE_VIDEO,
-            UPDATE_A_BLOCK,
-            NEW_BLOCK
-        }
-        
         private TleAction m_Action;
         #endregion
 

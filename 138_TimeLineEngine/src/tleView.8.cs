@@ -1,30 +1,22 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ScreenManager;
 using RenlaNix;
 using TimeLine;
 using TleDataClasses;
-using TleDataClasses.Delegates;
-using TleDataClasses.Events;
+using static TleDataClasses.Delegates;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Utils;
-using TimeLineObjects.Timeline_objects;
 using IpdDataObject;
-using IpdDataObject.Timeline_objects;
-using IpdAvhDataObject.Timeline_objects;
 using UndoManager;
-using TleMCtrl;
 using LorviDor;
-using CRpcLib;
 using UserManager;
-using Avh.DataLayer;
-using CStrucLib.Timeline_objects;
-using Avh.SystemInterface;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine {
     public partial class TleView : UserControl, ITimeLineChild, ITLEView {
 

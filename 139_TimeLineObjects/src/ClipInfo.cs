@@ -5,6 +5,7 @@ using Log;
 using JallaDex;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
    /// <summary>

@@ -13,7 +13,7 @@ using CIpRemoteDb;
 using IpdConnection;
 using IpdDataObject;
 
-using Log;
+using CLog = Log.CLog;
 
 using LorviDor;
 
@@ -23,6 +23,7 @@ using JalreDor;
 using LorviDor.IpdMaskedColumn;
 using IPClipManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
     /// <summary>

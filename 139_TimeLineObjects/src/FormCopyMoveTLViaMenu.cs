@@ -4,9 +4,11 @@ using System.Collections.Generic;
 using System.Text;
 using IpdDataObject;
 using LorviDor;
+using IpdMaskedColumn = LorviDor.IpdMaskedColumn;
 using System.Drawing;
 using IPClipManager;
-using Log;
+using CLog = Log.CLog;
+using IpdTextBox = LorviDor.IpdTextBox;
 
 namespace TimeLineObjects
 {

@@ -4,6 +4,7 @@ using IpdDataObject;
 using PlayerControler;
 using TimeLineObjects.Commands;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
     /// <summary>

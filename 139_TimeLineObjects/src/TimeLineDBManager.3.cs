@@ -7,12 +7,13 @@ using ComponentManager;
 using System.Windows.Forms;
 using IpdDataObject;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using CIpRemoteDb;
 using ScreenManager;
 using IpdDataObject.Classes;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
     public partial class TimeLineDBManager

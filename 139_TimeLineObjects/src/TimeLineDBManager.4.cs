@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Log;
+using CLog = Log.CLog;
 using EdlManager;
 using IpdDataObject;
 using IpdConnection;
@@ -13,6 +13,7 @@ using ErrorManager;
 using ScreenManager;
 using BinManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
     /// <summary>

@@ -11,10 +11,11 @@ using CIpRemoteDb;
 using System.Data.SqlClient;
 using RenlaNix;
 using Locators;
-using Log;
+using CLog = Log.CLog;
 
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
     public partial class TimeLineDBManager
@@ -49,7 +50,7 @@ namespace TimeLineObjects
 	                                "ORDER BY TimeLineTrack.Type, TimeLineTrack.TrackNumber, TimeLineElem.IRQIn";
                 
                 short lastTrackNum = 0;
-                if (_ipdconnection.pIpRemoteDb.Select(ref sqlReader, request, _id) == CIPRemoteConstants.Default.OK)
+                if (_ipdconnection.pIpRemoteDb.Select(ref sqlReader, request, _id) == TorvoLinReturnCode.General.Default.OK)
                 {
                     // The id is unique, so at most one row is expected. If several rows came back,
                     // each would build a new element and only the last one would be kept.
@@ -189,7 +190,7 @@ namespace TimeLineObjects
 
                 // The same status parameter is applied to both the track and the element, so a
                 // valid element on a track that is not valid is not found.
-                if (_ipRemoteDB.Select(ref sqlReader, request, _timelineID, _trackNum, _IRQIn, CIPRemoteConstants.SQLStatus.SQLSTATUS_VALID) == CIPRemoteConstants.Default.OK && sqlReader.Read())
+                if (_ipRemoteDB.Select(ref sqlReader, request, _timelineID, _trackNum, _IRQIn, CIPRemoteConstants.SQLStatus.SQLSTATUS_VALID) == TorvoLinReturnCode.General.Default.OK && sqlReader.Read())
                 {
                     res = sqlReader.GetInt32(0);
 
@@ -234,7 +235,7 @@ namespace TimeLineObjects
                 request = "Select LsmSerialNum, LsmTimeLineNum, Name, AudioConfiguration, NumberOfTracks, VarID, Owner, InitialTC from TimeLine where ID = @1";
                 _timelineInfo = new Timeline();
 
-                if (bdd.Select(ref sqlReader, request, _id) == CIPRemoteConstants.Default.OK)
+                if (bdd.Select(ref sqlReader, request, _id) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (sqlReader.Read())
                     {
@@ -306,7 +307,7 @@ namespace TimeLineObjects
                 request = "Select Name, InitialTC, Description, VarID, EstimatedDuration from TimeLine where ID = @1";
                 _timelineInfo = new Timeline();
 
-                if (bdd.Select(ref sqlReader, request, _id) == CIPRemoteConstants.Default.OK)
+                if (bdd.Select(ref sqlReader, request, _id) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (sqlReader.Read())
                     {
@@ -378,7 +379,7 @@ namespace TimeLineObjects
             {
                 String request = "Select ID from TimeLine where LsmSerialNum = @1 and VarID = @2";
                 object o = null;
-                if (bdd.Scalar(ref o, request, _serialNum, _varID) == CIPRemoteConstants.Default.OK && o != null)
+                if (bdd.Scalar(ref o, request, _serialNum, _varID) == TorvoLinReturnCode.General.Default.OK && o != null)
                 {
                     return Convert.ToInt32(o);
                 }
@@ -410,7 +411,7 @@ namespace TimeLineObjects
             {
                 String request = "Select ID from TimeLine where LsmSerialNum = @1 and LsmTimeLineNum = @2";
                 object o = null;
-                if (bdd.Scalar(ref o, request, _serialNum, _lsmNum) == CIPRemoteConstants.Default.OK && o != null)
+                if (bdd.Scalar(ref o, request, _serialNum, _lsmNum) == TorvoLinReturnCode.General.Default.OK && o != null)
                 {
                     return Convert.ToInt32(o);
                 }
@@ -442,7 +443,7 @@ namespace TimeLineObjects
             {
                 String request = "Select ClipLouthID from TimeLineElem where ID = @1";
                 object o = null;
-                if (bdd.Scalar(ref o, request, _id) == CIPRemoteConstants.Default.OK && o != null)
+                if (bdd.Scalar(ref o, request, _id) == TorvoLinReturnCode.General.Default.OK && o != null)
                 {
                     return Convert.ToString(o);
                 }
@@ -518,7 +519,7 @@ namespace TimeLineObjects
 
                 _ClipInfo = new ClipInfo();
 
-                if (_pRemoteDb.Select(ref sqlReader, request, _id) == CIPRemoteConstants.Default.OK)
+                if (_pRemoteDb.Select(ref sqlReader, request, _id) == TorvoLinReturnCode.General.Default.OK)
                 {
                     // la fonction retourne null meme si pas d element dans la bdd (clip supprimé par exemple)
                     if (sqlReader.Read())
@@ -681,7 +682,7 @@ namespace TimeLineObjects
 
                 String request = "Select ID from AssetItem where ClipLouthID in (select ClipLouthID from TimeLineElem where TrackID in (select ID from TimeLineTrack where TimeLineID = @1))";
 
-                if (bdd.Select(ref sqlReader, request, _timelineID) == CIPRemoteConstants.Default.OK)
+                if (bdd.Select(ref sqlReader, request, _timelineID) == TorvoLinReturnCode.General.Default.OK)
                 {
                     while (sqlReader.Read())
                     {
@@ -760,7 +761,7 @@ namespace TimeLineObjects
                 o = null;
                 // When no row matches, o stays null and Convert.ToByte gives 0, not 255. Only a
                 // select failure or an exception returns 255.
-                if (_pRemoteDb.Scalar(ref o, request, _serialNumber) == CIPRemoteConstants.Default.OK)
+                if (_pRemoteDb.Scalar(ref o, request, _serialNumber) == TorvoLinReturnCode.General.Default.OK)
                 {
                     return Convert.ToByte(o);
                 }
@@ -796,7 +797,7 @@ namespace TimeLineObjects
                 bdd = new CIpRemoteDb.CIpRemoteDb("getSerialNumFromNumUser", m_LogType);
                 // Scalar reads only the first value, so if several storages on the network share
                 // the user number, one of them is returned.
-                if (bdd.Scalar(ref o, request, _numMachine,_serialNumInSameNetwork) == CIPRemoteConstants.Default.OK)
+                if (bdd.Scalar(ref o, request, _numMachine,_serialNumInSameNetwork) == TorvoLinReturnCode.General.Default.OK)
                 {
                     return Convert.ToInt32(o);
                 }
@@ -845,7 +846,7 @@ namespace TimeLineObjects
                             " WHERE SerialNumber = @1";
 
                 o = null;
-                if (bdd.Scalar(ref o, request, _serialNumber) == CIPRemoteConstants.Default.OK)
+                if (bdd.Scalar(ref o, request, _serialNumber) == TorvoLinReturnCode.General.Default.OK)
                 {
                     return Convert.ToByte(o);
                 }

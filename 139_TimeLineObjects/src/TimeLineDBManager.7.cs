@@ -13,6 +13,7 @@ using UserManager;
 using Locators;
 using TimeLineObjects;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
     public partial class TimeLineDBManager
@@ -494,7 +495,7 @@ namespace TimeLineObjects
                         //user is not allowed to import a timeline that is not in the same format 
                         //the format of the 1st asset/audio element is used for the check, 
                         //because the one that is at 0 is the lock. and the tl duration is equals to the lock duration
-                        if (_tl.InitialTC.Value.VideoFormat != (_currentStorageFormat & 0x7))
+                        if ((int)_tl.InitialTC.Value.VideoFormat != (_currentStorageFormat & 0x7))
                         {
                             TORVOLINMessageBox.ZensaRo.MessageBox.Show(ErrorManager.CErrorManager.ErrorManager.GetMessage("TIMELINE_ERRCODES_TLINE_INCORRECT_FORMAT"));
                             return 0;

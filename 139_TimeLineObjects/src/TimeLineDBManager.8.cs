@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 #endregion
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
     public partial class TimeLineDBManager
@@ -641,6 +642,15 @@ namespace TimeLineObjects
 
 
         /// <summary>
+        /// Whether the site keeps the raw time codes of BRAW (DLI) clips on timeline elements.
+        /// No setting of this code base turns that mode on, so the elements are corrected.
+        /// </summary>
+        private bool IfCaddyBill()
+        {
+            return false;
+        }
+
+        /// <summary>
         /// Loads only enabled tracks and elements, with their linked BRAW asset data, into a bare
         /// Timeline used for the checksum. Returns null on exception. If the Select fails, reader
         /// stays null and reader.Close() throws, so the catch also returns null in that case.
@@ -653,11 +663,11 @@ namespace TimeLineObjects
             IpdDataObject.TimelineTrack newTrack = null;
             IpdDataObject.TimelineElem newElem = null;
             int iTrackID = 0, iTrackIDTemp = 0;
-            IpdDataObject.TimeCode tempTC1;
-            IpdDataObject.TimeCode tempTC2;
-            IpdDataObject.TimeCode tempTC3;
-            IpdDataObject.TimeCode tempTC4;
-            IpdDataObject.TimeCode tempTC5;
+            TimeCode tempTC1;
+            TimeCode tempTC2;
+            TimeCode tempTC3;
+            TimeCode tempTC4;
+            TimeCode tempTC5;
             Byte differenceType;
 
 
@@ -766,12 +776,12 @@ namespace TimeLineObjects
                         {
                             differenceType = reader.GetByte(18);  // In case of BRAW (DLI) clip has been modify
 
-                            tempTC1 = new IpdDataObject.TimeCode();
+                            tempTC1 = new TimeCode();
                             if (!reader.IsDBNull(14))
                             {
                                 tempTC1.FromDB((UInt64)reader.GetInt64(14));
                             }
-                            tempTC4 = new IpdDataObject.TimeCode();
+                            tempTC4 = new TimeCode();
                             if (!reader.IsDBNull(16))
                             {
                                 tempTC4.FromDB((UInt64)reader.GetInt64(16));
@@ -782,11 +792,11 @@ namespace TimeLineObjects
                             {
                                 if (newElem.TcTypeTransmitted.Value == RenlaNix.CIPRemoteConstants.TC_PRIMARY.ieTCP_SOM)
                                 {
-                                    tempTC2 = IpdDataObject.TimeCode.SubTimeCode(tempTC1, tempTC4);
-                                    newElem.TCIn.Value = IpdDataObject.TimeCode.AddTimeCode(newElem.TCIn.Value, tempTC2);
+                                    tempTC2 = TimeCode.SubTimeCode(tempTC1, tempTC4);
+                                    newElem.TCIn.Value = TimeCode.AddTimeCode(newElem.TCIn.Value, tempTC2);
                                     if (!newElem.TCOut.Value.IsNull)
                                     {
-                                        newElem.TCOut.Value = IpdDataObject.TimeCode.AddTimeCode(newElem.TCOut.Value, tempTC2);
+                                        newElem.TCOut.Value = TimeCode.AddTimeCode(newElem.TCOut.Value, tempTC2);
                                         newElem.TcTypeTransmitted.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.ieTCP_IRQ;
                                     }
                                 }
@@ -796,17 +806,17 @@ namespace TimeLineObjects
                             {
                                 if (newElem.TcTypeTransmitted.Value == RenlaNix.CIPRemoteConstants.TC_PRIMARY.ieTCP_IRQ)
                                 {
-                                    tempTC3 = IpdDataObject.TimeCode.SubTimeCode(tempTC4, tempTC1);
-                                    tempTC5 = IpdDataObject.TimeCode.SubTimeCode(newElem.TCOut.Value, newElem.TCIn.Value);
-                                    tempTC5 = IpdDataObject.TimeCode.GetRoundedTimeCodeFromDifferentFormats(tempTC5, (byte)tempTC4.VideoFormat);
-                                    newElem.TCIn.Value = IpdDataObject.TimeCode.AddTimeCode(newElem.TCIn.Value, tempTC3);
+                                    tempTC3 = TimeCode.SubTimeCode(tempTC4, tempTC1);
+                                    tempTC5 = TimeCode.SubTimeCode(newElem.TCOut.Value, newElem.TCIn.Value);
+                                    tempTC5 = TimeCode.GetRoundedTimeCodeFromDifferentFormats(tempTC5, (byte)tempTC4.VideoFormat);
+                                    newElem.TCIn.Value = TimeCode.AddTimeCode(newElem.TCIn.Value, tempTC3);
                                     newElem.TCIn.Value.VideoFormat = tempTC4.VideoFormat; // decode hacked by StartDecodXT...
                                     newElem.VideoFormat.Value = (Byte)tempTC4.VideoFormat; // same reason than just above.
 
                                     if (!newElem.TCOut.Value.IsNull)
                                     {
                                         // Wavy workaound to help the XT in the re-factoring exercise.
-                                        newElem.TCOut.Value = IpdDataObject.TimeCode.AddTimeCode(newElem.TCIn.Value, tempTC5);
+                                        newElem.TCOut.Value = TimeCode.AddTimeCode(newElem.TCIn.Value, tempTC5);
                                         newElem.TCOut.Value.VideoFormat = tempTC4.VideoFormat;
                                     }
 

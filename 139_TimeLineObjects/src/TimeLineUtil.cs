@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using IpdDataObject;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using TorvoLinReturnCode;
 using JalreDor;
 using StatusPollingII;
+using General = TorvoLinReturnCode.General;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 namespace TimeLineObjects
 {
@@ -498,7 +500,7 @@ namespace TimeLineObjects
 				object scalarValue = null;
 				if (!result)
 				{
-					if (ipRemoteDb.Status == API.SINGLETON_STATUS.OK)
+					if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.OK)
 					{
 						string query = "SELECT TOP 1 SynchroManaging FROM RessourceManagement WHERE RessourceID=(SELECT ID FROM  Storage WHERE SerialNumber = @1) AND RessourceType=@2";
 						TorvoLinReturnDefinition.TorvoLinCode torvoLinCode = ipRemoteDb.Scalar(ref scalarValue, query, new object[2] { _LsmSerialNum, 1 });

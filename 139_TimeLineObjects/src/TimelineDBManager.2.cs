@@ -1,4 +1,4 @@
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 using CIpRemoteDb;
 using IpdDataObject;

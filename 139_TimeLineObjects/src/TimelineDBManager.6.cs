@@ -7,7 +7,7 @@ using System.Data.SqlTypes;
 using System.Windows.Forms;
 
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.General;
@@ -21,11 +21,12 @@ using JalreDor;
 using UserManager;
 using IPClipManager;
 using ErrorManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 
 using IpdDataObject;
 using IpdConnection;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
     using CIpRemoteDb = global::CIpRemoteDb.CIpRemoteDb;

@@ -11,6 +11,7 @@ using JalreDor;
 using System.Net.Sockets;
 using IpdConnection;
 using EdlManager;
+using Clip = IpdDataObject.Clip;
 
 namespace TimeLineObjects
 {

@@ -24,6 +24,10 @@ using XFileManager;
 using TleDataClasses;
 using BinManager;
 using IpdDataGridControl;
+using ControlPanelUtils;
+using ClipName = IPClipManager.ClipName;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 
 
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using RenlaNix;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using PlayerControler;
 
 namespace TimeLinePlayer

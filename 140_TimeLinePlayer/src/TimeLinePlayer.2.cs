@@ -15,7 +15,7 @@ using StatusPollingII;
 using UserManager;
 using Settings;
 using XFileManager;
-using Log;
+using CLog = Log.CLog;
 using PlayerControler;
 using ControlPanelUtils;
 using TimeLinePlayer.TrackSelection;
@@ -28,6 +28,7 @@ using IpdDataObject;
 using CAVSP;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLinePlayer
 {
 	public partial class TimeLinePlayer : System.Windows.Forms.UserControl, TimeLine.ITimeLineChild, IChannelView
@@ -470,6 +471,7 @@ namespace TimeLinePlayer
  		{
  			try
  			{
+ 				EventHandler c = ePlayerControlClick;
  				if (c!=null)
  					c(this, new EventArgs());
  			}
@@ -564,6 +566,8 @@ namespace TimeLinePlayer
 		public void AddBorder()
 		{
 			AddRemoveBorder(true);
+			// A queued edit waits for the restored clip (ClipIDChanged) when one is being reloaded.
+			if (!LongWaiting || !m_setPlayerActiveRequired) RunReportedEvent();
 		}
  
 		public void RemoveBorder()

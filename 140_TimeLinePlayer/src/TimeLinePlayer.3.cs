@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using ControlPanel;
-using IPDFrameRate;
-using IpdFields;
 using IpdContextMenu;        // IpdContextMenuInterface 
 using BinManager;            // BinManagerDisplayInterface
 using XFileManager;
@@ -9,8 +7,6 @@ using VideoPanel;
 using TimeLinePlayer.TrackSelection;
 using PlayerControler;
 using IPClipManager;
-using Avh;
-using IPD;
 
 namespace TimeLinePlayer
 {
@@ -30,6 +26,5 @@ namespace TimeLinePlayer
         /// Takes no arguments, so track selection setup can be queued to the control's thread as
         /// is.
         /// </summary>
-        private delegate void delegateInitTrackSelection();
     }
 }

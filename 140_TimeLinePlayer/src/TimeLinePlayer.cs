@@ -4,25 +4,21 @@ using System.Drawing;
 using System.Windows.Forms;
 using TimeLine;
 using Log;
-using ControlObject;
 using RenlaNix;
 using ControlPanelUtils;
 using IpdContextMenu;
-using EDIUS;
-using PCDEVICE;
 using System.Drawing.Drawing2D;
 using VideoDisplay;
 using IpdDataObject;
 using TleDataClasses;
 using LorviDor;
 using PlayerControler;
-using Avh;
 using LorviDor.TimeCodeEdit;
-using Ascent.IpDirector3.ClipManager;
 using UserManager;
 using Shortcut;
 using System.Threading;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLinePlayer
 {
   public partial class TimeLinePlayer : UserControl, ITimeLineChild, IChannelView

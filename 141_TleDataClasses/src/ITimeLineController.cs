@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     using System;
@@ -15,17 +16,30 @@ namespace TleDataClasses
     {
         Player,
         Timeline,
-        None
+        None,
+        PLAYER_VIEW = Player, TIMELINE_VIEW = Timeline, NONE_VIEW = None
     }
 
     /// <summary>
     /// Position de la nowline dans la timeline
     /// </summary>
+    /// <summary>
+    /// The player a load or go-to of the timeline is for: the first (A), the second (B) or both.
+    /// </summary>
+    public enum ChannelOrientation : byte { VIDEO_PLAYER_A = 1, VIDEO_PLAYER_B = 2, VIDEO_PLAYER_AB = 3 }
+
+    /// <summary>
+    /// The player that shows a trimmed point: an in point goes to the first, an out point to the second.
+    /// </summary>
+    public enum RefInit : byte { RefIN = 1, RefOUT = 2 }
+
     public enum SetScrollBarAtNowLineType
     {
         Left,
         Center,
-        Right
+        Right,
+        // Other spellings used by the controller; the filled portion ends at the right.
+        LeftNowLine = Left, NowLineHorizontalCenter = Center, RightNowLine = Right, FILLED_PORTION = Right
     }
 
     /// <summary>

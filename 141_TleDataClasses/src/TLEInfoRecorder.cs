@@ -5,25 +5,25 @@ namespace TleDataClasses
         MOVEBLOCK,
         MOVENL,
         TRIM,
-        SPEED
+        SPEED,
+        NLZoom,
+        Position,
+        SelectedBlock,
+        Transition,
+        TransitionCentered,
+        // Other spellings used by the view.
+        Move = MOVEBLOCK, MoveNonLinear = MOVENL, Trim = TRIM
     }
-
-    public enum TlePlaySteps
-    {
-        /// <summary>
-        /// The signs carry meaning: -1 steps before the transition, 1 steps after it, and 0 stops.
-        /// </summary>
-        PlayStepBeforeTransition = -1,
-        PlayStop = 0,
-        PlayStepAfterTransition = 1,
-        PlayContinuous = 2,
-    };
 
     public enum NearestTransitionType
     {
         PREV,
         NEXT,
-        BOTH
+        BOTH,
+        // Other spellings used by the engine and the view.
+        ePrev = PREV, Before = PREV, Left = PREV, TTPrevious = PREV, NearestLeft = PREV,
+        eNext = NEXT, After = NEXT, Right = NEXT, TTNext = NEXT,
+        Both = BOTH, eAllRet = BOTH, LeftOrRight = BOTH, A_OR_B = BOTH, MouseOver = BOTH
     }
 
     public enum TleDeleteResult
@@ -31,6 +31,11 @@ namespace TleDataClasses
         SUCCESS,
         ERRORWITHROLLBACK,
         ERRORUNSPECIFIED,
-        ERRORWITHOUTROLLBACK
+        ERRORWITHOUTROLLBACK,
+        // Other spellings used by the controller and the view.
+        OK = SUCCESS, Ok = SUCCESS, TleDelete_OK = SUCCESS,
+        FAIL_BACK = ERRORWITHROLLBACK,
+        EXCEPTION = ERRORUNSPECIFIED, TleDelete_Error = ERRORUNSPECIFIED,
+        TOOMUCHOP = ERRORWITHOUTROLLBACK, TleDelete_Refused = ERRORWITHOUTROLLBACK, TleDelete_Failed = ERRORWITHOUTROLLBACK
     };
 }

@@ -10,6 +10,10 @@ namespace TleDataClasses
         /// <summary>
         /// COUNT gives the number of icons and has to stay last.
         /// </summary>
-        COUNT
+        COUNT,
+        // Other spellings used by the view.
+        MuteOn = Mute, timelineIconMute = Mute, MuteOff = Unmute,
+        FullTrack = Zoom, FullAudio = Zoom, timelineIconSwapOrZoom = Zoom,
+        FullVolume = Volume, timelineIconVolume = Volume, AudioTrack = MultiTag
     };
 }

@@ -7,6 +7,7 @@ using Log;
 using System.Drawing;
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     /// <summary>

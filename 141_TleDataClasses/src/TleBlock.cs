@@ -1,18 +1,20 @@
 using IpdDataObject;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System;
 using System.Collections.Generic;
-using Log;
+using CLog = Log.CLog;
 using System.Drawing;
 using TimeLineObjects;
 using System.Resources;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     public class TleBlock : TleNode, ICloneable
     {
+        private const string ClassName = "TleBlock";
         private Boolean m_RealCutPoint = true;
 
         private Boolean m_Uncommited;
@@ -136,6 +138,14 @@ namespace TleDataClasses
         {
             set { this.m_Elem = value; }
             get { return this.m_Elem; }
+        }
+
+        /// <summary>
+        /// The IP Director clip of the element, 0 for a block without element (black).
+        /// </summary>
+        public int IPClipID
+        {
+            get { return (this.m_Elem == null || this.m_Elem.ClipID.IsNull) ? 0 : this.m_Elem.ClipID.Value; }
         }
 
         /// <summary>

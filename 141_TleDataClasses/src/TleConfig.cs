@@ -2,6 +2,7 @@ using System.Drawing;
 using TimeLineObjects;
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
 	/// <summary>

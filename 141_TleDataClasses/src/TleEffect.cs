@@ -1,12 +1,14 @@
 using System;
-using Log.CLog;
+using CLog = Log.CLog;
 using IpdDataObject;
 using TimeLineObjects;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     public class TleEffect : TleNode, ICloneable
     {
+        private int m_Logger = 22;
         private byte m_Type;
         private TimeLineConstants.EffectPosition m_Pos;
         private TimeCode m_Duration;

@@ -1,10 +1,11 @@
 using System;
 
 using TimeLineObjects;
-using Log;
+using CLog = Log.CLog;
 
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     /// <summary>

@@ -5,12 +5,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms.VisualStyles;
 
-using RENNOVIATimeLineObjects;
 using IpdDataObject;
 
 using System.Windows.Forms;
 using RenlaNix;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses {
     /// <summary>
     /// Holds the fonts, screen bitmaps, pre-rendered clip blocks and layout measurements of the

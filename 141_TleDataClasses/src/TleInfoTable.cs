@@ -23,7 +23,8 @@ namespace TleDataClasses
             /// </summary>
             Left = 0,
             Center,
-            Right
+            Right,
+            HALIGN_LEFT = Left, HALIGN_CENTER = Center, HALIGN_RIGHT = Right
         }
 
         /// <summary>
@@ -37,7 +38,8 @@ namespace TleDataClasses
             /// </summary>
             Top = 0,
             Center,
-            Bottom
+            Bottom,
+            VALIGN_TOP = Top, VALIGN_MIDDLE = Center, VALIGN_BOTTOM = Bottom
         }
 
         /// <summary>

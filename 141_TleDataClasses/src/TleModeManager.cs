@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using IpdDataObject;
 
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
 	/// <summary>

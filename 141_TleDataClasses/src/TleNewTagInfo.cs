@@ -2,10 +2,11 @@ using System;
 using System.Drawing;
 
 using TimeLineObjects;
-using Log;
+using CLog = Log.CLog;
 
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     /// <summary>

@@ -3,6 +3,7 @@ using System;
 using IpdDataObject;
 using RenlaNix;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     /// <summary>

@@ -1,16 +1,24 @@
 using System;
 using System.Collections.Generic;
 using TimeLineObjects;
-using TleDataClasses.Logic;
-using Log.CLog;
+using CLog = Log.CLog;
 using IpdDataObject;
-using Logic.CTLE;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     public class TleTrack : TleNode, ICloneable
     {
+        /// <summary>
+        /// The number of clips that GetBlocksInInterval adds around the interval.
+        /// </summary>
+        public static class RetKind
+        {
+            public const int ModeNone = 0;
+        }
+
         private TleTimeLine m_TimeLine;
+        private int m_Logger = 22;
         private int m_Num;
         private string m_Label;
         private string m_LabelMonos;

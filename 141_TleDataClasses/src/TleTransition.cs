@@ -1,11 +1,12 @@
 using System;
 
 using TimeLineObjects;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     /// <summary>

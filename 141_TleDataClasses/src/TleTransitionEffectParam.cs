@@ -6,6 +6,7 @@ using TimeLineObjects;
 
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     /// <summary>

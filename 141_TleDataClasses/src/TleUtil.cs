@@ -6,6 +6,7 @@ using IpdDataObject;
 
 using TimeLineObjects;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TleDataClasses
 {
     public class TleUtil
@@ -531,6 +532,15 @@ namespace TleDataClasses
             {
                 Log.CLog.Log.AddException(m_LogType, e);
             }
+        }
+
+        /// <summary>
+        /// The in point of the view for the scroll bar's current position: the view keeps its
+        /// place while only the zoom bar moves.
+        /// </summary>
+        public TimeCode GetScrollBarCenterIRQ32Points()
+        {
+            return m_ZoomInPoint;
         }
 
         public TimeCode GetCurrentZoomInterval()

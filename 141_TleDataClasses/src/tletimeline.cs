@@ -5,6 +5,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 namespace TleDataClasses
 {
     public class TleTimeLine : TleNode, ICloneable
@@ -18,13 +21,13 @@ namespace TleDataClasses
         private TimeLineObjects.TimeLineConstants.AudioConfiguration m_AudioConfiguration;
 
         private byte m_Format;
-        private IpdDataObject.TimeCode m_FRAME;
+        private TimeCode m_FRAME;
 
-        private IpdDataObject.TimeCode m_StartTC;   //time-code at 0 seconds - may be 00:00:00:00 or may not
-        private IpdDataObject.TimeCode m_NowLineTC;
-        private IpdDataObject.TimeCode[] m_OtherTCs;
-        private IpdDataObject.TimeCode m_MarkINTC;
-        private IpdDataObject.TimeCode m_MarkOUTTC;
+        private TimeCode m_StartTC;   //time-code at 0 seconds - may be 00:00:00:00 or may not
+        private TimeCode m_NowLineTC;
+        private TimeCode[] m_OtherTCs;
+        private TimeCode m_MarkINTC;
+        private TimeCode m_MarkOUTTC;
 
         private int m_SpeedN;
         private int m_SpeedD;
@@ -36,9 +39,9 @@ namespace TleDataClasses
         private int m_ZoomOUT;
         private int m_CurrentZoom;
 
-        private IpdDataObject.TimeCode m_EstimatedDuration;
+        private TimeCode m_EstimatedDuration;
 
-        private IpdDataObject.TimeCode m_LastEditedTransition;
+        private TimeCode m_LastEditedTransition;
 
         private List<TleTagSelection> m_TagGPIList;
         private List<TleTagSelection> m_TagGPIFXList;
@@ -590,12 +593,12 @@ namespace TleDataClasses
                         IpdDataObject.TimelineElem mdl = new IpdDataObject.TimelineElem();
                         mdl.Black.Value = false;
                         mdl.ClipID.Value = rnd.Next();
-                        ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.ClipLimitIn).Value = out1;
-                        ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.ClipLimitOut).Value = _tracks > 0 ? out0 : null;
+                        ((DataPrimitif<TimeCode>)mdl.ClipLimitIn).Value = out1;
+                        ((DataPrimitif<TimeCode>)mdl.ClipLimitOut).Value = _tracks > 0 ? out0 : null;
                         mdl.ClipLouthID.Value = "AZERTY";
                         mdl.ClipProtectIn.Value = -1;
-                        ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.ClipTCIn).Value = TimeCode.AddTimeCode(((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.ClipLimitIn).Value, dummyTimeInDay);
-                        ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.ClipTCOut).Value = TimeCode.SubTimeCode(((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.ClipLimitOut).Value, dummyTimeInDay);
+                        ((DataPrimitif<TimeCode>)mdl.ClipTCIn).Value = TimeCode.AddTimeCode(((DataPrimitif<TimeCode>)mdl.ClipLimitIn).Value, dummyTimeInDay);
+                        ((DataPrimitif<TimeCode>)mdl.ClipTCOut).Value = TimeCode.SubTimeCode(((DataPrimitif<TimeCode>)mdl.ClipLimitOut).Value, dummyTimeInDay);
                         mdl.EffectDuration.Value = 0;
                         mdl.EffectPos.Value = 0;
                         mdl.EffectType.Value = 0;
@@ -618,8 +621,8 @@ namespace TleDataClasses
                         mdl.SpeedN.Value = 100;
                         mdl.SQLStatus.Value = RenlaNix.CIPRemoteConstants.SQLStatus.valid;
                         mdl.Status.Value = 1;
-                        ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.TCIn).Value = (TimeCode)((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.ClipTCIn).Value.Clone();
-                        ((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.TCOut).Value = (TimeCode)((IpdDataObject.DataPrimitif<IpdDataObject.TimeCode>)mdl.ClipTCOut).Value.Clone();
+                        ((DataPrimitif<TimeCode>)mdl.TCIn).Value = (TimeCode)((DataPrimitif<TimeCode>)mdl.ClipTCIn).Value.Clone();
+                        ((DataPrimitif<TimeCode>)mdl.TCOut).Value = (TimeCode)((DataPrimitif<TimeCode>)mdl.ClipTCOut).Value.Clone();
                         mdl.Track = null;
                         mdl.TypeMachine = RenlaNix.CIPRemoteConstants.TypeMachine.DDR;
                         mdl.VideoFormat.Value = format;
@@ -1336,7 +1339,7 @@ namespace TleDataClasses
                     {
                         foreach (TleBlock block in track.BlockList)
                         {
-                            if (!_btwInOut || m_MarkINTC == null || m_MarkOUTTC == null || (!IpdDataObject.TimeCode.IsG(block.IRQIn, m_MarkOUTTC) && !IpdDataObject.TimeCode.IsS(IpdDataObject.TimeCode.AddTimeCode(block.IRQIn, block.IRQDuration), m_MarkINTC)))
+                            if (!_btwInOut || m_MarkINTC == null || m_MarkOUTTC == null || (!TimeCode.IsG(block.IRQIn, m_MarkOUTTC) && !TimeCode.IsS(TimeCode.AddTimeCode(block.IRQIn, block.IRQDuration), m_MarkINTC)))
                             {
                                 if (block.Elem != null && block.Elem.LsmID.Value != null)
                                 {
@@ -1388,7 +1391,7 @@ namespace TleDataClasses
                     {
                         foreach (TleBlock block in track.BlockList)
                         {
-                            if (!_btwInOut || m_MarkINTC == null || m_MarkOUTTC == null || (!IpdDataObject.TimeCode.IsG(block.IRQIn, m_MarkOUTTC) && !IpdDataObject.TimeCode.IsS(IpdDataObject.TimeCode.AddTimeCode(block.IRQIn, block.IRQDuration), m_MarkINTC)))
+                            if (!_btwInOut || m_MarkINTC == null || m_MarkOUTTC == null || (!TimeCode.IsG(block.IRQIn, m_MarkOUTTC) && !TimeCode.IsS(TimeCode.AddTimeCode(block.IRQIn, block.IRQDuration), m_MarkINTC)))
                             {
                                 if (block.Elem != null)
                                 {

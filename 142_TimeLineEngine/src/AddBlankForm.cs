@@ -1,10 +1,11 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using IpdDataObject;
 using JallaDex;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     /// <summary>
@@ -44,7 +45,7 @@ namespace TimeLine_Engine
                 TorvoLinSystemColor.InitializeColor(this);
                 // The time code is built in the given video format, and the field starts at one
                 // second of it.
-                this.tcDuration.Value.PrimaryTc.Value = new IpdDataObject.TimeCode(_videoFormat);
+                this.tcDuration.Value.PrimaryTc.Value = new TimeCode(_videoFormat);
                 this.tcDuration.Value.PrimaryTc.Value.AddSecond(1);
                 this.tcDuration.Select();
                 this.KeyPress += new KeyPressEventHandler(AddBlankForm_KeyPress);

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using TimeLine_Engine;
 
 namespace TimeLine_Engine

@@ -11,6 +11,7 @@ using UserManager;
 using Settings;
 using SettingsID = Settings.CSettingInfo.SettingsID;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public partial class FormTransition : LorviDor.IpdForm

@@ -3,17 +3,18 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Settings;
 using LorviDor;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
 using UserManager;
 using IpdDataObject;
 using TORVOLINMessageBox;
 using CLog = Log.CLog;
-using TimeLineObjects.TimeLineConstants;
+using static TimeLineObjects.TimeLineConstants;
 using TleDataClasses;
 using TimeLineObjects;
 using CErrorManager = ErrorManager.CErrorManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public partial class GPIForm : IpdForm

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using TleDataClasses;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
 using Modes = TimeLineObjects.TimeLineConstants.Modes;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleController : IDisposable

@@ -7,8 +7,9 @@ using IpdDataObject;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleController : IDisposable
@@ -73,7 +74,7 @@ namespace TimeLine_Engine
                         // the blocks between 100 and 170 are collected.
                         if (oldBlock.IRQIn + oldBlock.IRQDuration < newIRQ) // if trimming
                         {
-                            remElems.AddRange(m_model.TimeLine.TrackList[oldBlock.Track].GetBlocksInInterval(oldBlock.IRQIn, newIRQ, TimeLineConstants.Modes.Normal));
+                            remElems.AddRange(m_model.TimeLine.TrackList[oldBlock.Track].GetBlocksInInterval(oldBlock.IRQIn, newIRQ, TleTrack.RetKind.ModeNone));
                         }
                         else // if extending
                         {
@@ -379,7 +380,7 @@ namespace TimeLine_Engine
                         // collects the blocks from 60 to 101.
                         if (newIRQ < oldBlock.IRQIn) // il nuovo tc colpisce prima dell'inizio, sto estendendo a sinistes
                         {
-                            remElems.AddRange(m_model.TimeLine.TrackList[oldBlock.Track].GetBlocksInInterval(newIRQ, oldBlock.IRQIn + 1, TimeLineConstants.Modes.Normal));
+                            remElems.AddRange(m_model.TimeLine.TrackList[oldBlock.Track].GetBlocksInInterval(newIRQ, oldBlock.IRQIn + 1, TleTrack.RetKind.ModeNone));
                         }
                         else // sto trimmando
                         {

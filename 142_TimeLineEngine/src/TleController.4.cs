@@ -5,12 +5,13 @@ using RenlaNix;
 using JallaDex;
 using TORVOLINMessageBox;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using TleDataClasses;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     /// <summary>

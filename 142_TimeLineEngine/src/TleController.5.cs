@@ -2,27 +2,11 @@ using System;
 using IpdDataObject;
 using ErrorManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
-    public abstract class TleController : IDisposable
+    public abstract partial class TleController : IDisposable
     {
-        public TleDataClasses.ITimeLineController ITimeLineController { get; set; }
-
-        #region protected members
-
-        /// <summary>
-        /// Upper limit on tags a single swap delete may touch. It is checked before the backup in
-        /// PerformDeleteTagSwap.
-        /// </summary>
-        public const int MAX_OP = 20;
-        protected TleDataClasses.TleModeManager m_TleModeManager;
-        protected TleDataClasses.ITimeLineController m_ITimeLineController;
-        protected TleDataClasses.ITLEView m_view;
-        protected TleModel m_model;
-        protected static int m_LogType;
-
-        #endregion protected members
-
         #region methods XXX Swap XXX
 
         /// <summary>
@@ -117,7 +101,7 @@ namespace TimeLine_Engine
                             }
                         }
                         //minOffset est l'offset minimum
-                        IpdDataObject.TimeCode minOffsetTC = new IpdDataObject.TimeCode(m_model.TimeLine.Format);
+                        TimeCode minOffsetTC = new TimeCode(m_model.TimeLine.Format);
                         minOffsetTC.SetIRQ(block.TC2IRQ(block.TCIn + minOffset));
                         //on denotify la fin d'édition pour mettre au bon endroit le voyant qui rallume la lecture.
                         m_model.TimeLine.LastEditedTransition = minOffsetTC;
@@ -171,7 +155,7 @@ namespace TimeLine_Engine
                         }
                     }
                     //minOffset est l'offset minimum
-                    IpdDataObject.TimeCode minOffsetTC = new IpdDataObject.TimeCode(m_model.TimeLine.Format);
+                    TimeCode minOffsetTC = new TimeCode(m_model.TimeLine.Format);
                     minOffsetTC.SetIRQ(_block.TC2IRQ(_block.TCIn + minOffset));
                     //on denotify la fin d'édition pour mettre au bon endroit le voyant qui rallume la lecture.
                     m_model.TimeLine.LastEditedTransition = minOffsetTC;
@@ -246,7 +230,7 @@ namespace TimeLine_Engine
         /// <param name="_tc"></param>
         /// <param name="_track"></param>
         /// <param name="_value"></param>
-        public void PerformInsertTagAudioLevel(TleDataClasses.TleBlock _block, IpdDataObject.TimeCode _tc, int _track, float _value, bool _sendCommand)
+        public void PerformInsertTagAudioLevel(TleDataClasses.TleBlock _block, TimeCode _tc, int _track, float _value, bool _sendCommand)
         {
             try
             {
@@ -258,7 +242,7 @@ namespace TimeLine_Engine
             }
         }
 
-        public void PerformInsertTagAudioLevel(TleDataClasses.TleBlock _block, IpdDataObject.TimeCode _tc, int _track, float _value, bool _sendCommand, bool _afterCut)
+        public void PerformInsertTagAudioLevel(TleDataClasses.TleBlock _block, TimeCode _tc, int _track, float _value, bool _sendCommand, bool _afterCut)
         {
             try
             {
@@ -270,7 +254,7 @@ namespace TimeLine_Engine
                 uint _irqIn = _block.IRQIn.ToIRQWithDate();
                 m_model.SetEven(ref _irqIn);
                 // We need a TC in timeline track base, knowing block timecodes we should have exact TC we want to edit
-                uint offsetIRQ = IpdDataObject.TimeCode.SubTimeCode(_block.IRQ2TC(_tc.ToIRQWithDate(), !_afterCut), _block.TCIn).ToIRQWithDate();
+                uint offsetIRQ = TimeCode.SubTimeCode(_block.IRQ2TC(_tc.ToIRQWithDate(), !_afterCut), _block.TCIn).ToIRQWithDate();
                 // build a new tag to send to commandGen
                 IpdDataObject.TimelineTag newTag = new IpdDataObject.TimelineTag();
                 newTag.TimelineNum.Value = (ushort)m_model.TimeLine.TimeLineReference.LsmTimeLineNum.Value;
@@ -284,7 +268,7 @@ namespace TimeLine_Engine
                 newTag.Type.Value = (byte)TimeLineObjects.TLV_type.TLV_TYPE_VOLUME;
                 // 2. INSERT
                 if (_tc != null)
-                    m_model.TimeLine.LastEditedTransition = _tc.Clone() as IpdDataObject.TimeCode;
+                    m_model.TimeLine.LastEditedTransition = _tc.Clone() as TimeCode;
                 m_model.InsertTag(_block, newTag, _sendCommand);
             }
             catch (Exception e)
@@ -300,7 +284,7 @@ namespace TimeLine_Engine
         /// <param name="_tag"></param>
         /// <param name="_tc"></param>
         /// <param name="_value"></param>
-        public void PerformUpdateTagAudioLevel(TleDataClasses.TleBlock _block, IpdDataObject.TimelineTag _tag, IpdDataObject.TimeCode _tc, float _value, bool _sendCommand, bool _multipleCommand, bool _toUndo)
+        public void PerformUpdateTagAudioLevel(TleDataClasses.TleBlock _block, IpdDataObject.TimelineTag _tag, TimeCode _tc, float _value, bool _sendCommand, bool _multipleCommand, bool _toUndo)
         {
             try
             {
@@ -311,12 +295,12 @@ namespace TimeLine_Engine
                 }
                 // build a new tag to send to commandGen
                 byte[] _oldParams = _tag.Param;
-                uint offsetIRQ = IpdDataObject.TimeCode.SubTimeCode(_block.IRQ2TC(_tc.ToIRQWithDate()), _block.TCIn).ToIRQWithDate();
+                uint offsetIRQ = TimeCode.SubTimeCode(_block.IRQ2TC(_tc.ToIRQWithDate()), _block.TCIn).ToIRQWithDate();
                 m_model.SetEven(ref offsetIRQ);
                 _tag.Param = TimeLineObjects.TimeLineUtil.FloatToByteParam(_value);
                 // 2. UPDATE
                 if (_tc != null)
-                    m_model.TimeLine.LastEditedTransition = _tc.Clone() as IpdDataObject.TimeCode;
+                    m_model.TimeLine.LastEditedTransition = _tc.Clone() as TimeCode;
 
                 int _oldOffset = _tag.Offset.Value;
                 // The new offset is passed so the model can move the tag as well as change its
@@ -482,7 +466,7 @@ namespace TimeLine_Engine
                 if (!m_model.CheckTimeLineAndRollBack())
                     return;  //on remonte l'erreur
 
-                m_model.TimeLine.LastEditedTransition = IpdDataObject.TimeCode.Empty;
+                m_model.TimeLine.LastEditedTransition = TimeCode.Empty;
                 // uint.MaxValue for both in and out marks a whole-track range in the command sent
                 // to the server. The delete-all path below uses the same pair.
                 ITimeLineController.AddCommand(new TimeLineObjects.Commands.AudioLevelRangeCommand((int)m_model.TimeLine.TimeLineReference.LsmTimeLineNum.Value, uint.MaxValue, uint.MaxValue, TimeLineObjects.TimeLineUtil.FloatToByteParam(_increment), (byte)TimeLineObjects.TLV_type.TLV_TYPE_VOLUME, TimeLineObjects.TimeLineUtil.ToTracks(_track)));
@@ -493,7 +477,7 @@ namespace TimeLine_Engine
             }
         }
 
-        public void PerformIncrementTagAudioLevelBetweenMarks(int _track, TleDataClasses.TleActionObject _actionobject, IpdDataObject.TimeCode _in, IpdDataObject.TimeCode _out, float _increment, bool _sendCommand)
+        public void PerformIncrementTagAudioLevelBetweenMarks(int _track, TleDataClasses.TleActionObject _actionobject, TimeCode _in, TimeCode _out, float _increment, bool _sendCommand)
         {
             IpdDataObject.TimelineTag jatOutSide = null;
 
@@ -621,7 +605,7 @@ namespace TimeLine_Engine
                     if (!m_model.CheckTimeLineAndRollBack())
                         return;//end edit and remonter l'erreur de la timline
                     if (_in != null)
-                        m_model.TimeLine.LastEditedTransition = _in.Clone() as IpdDataObject.TimeCode;
+                        m_model.TimeLine.LastEditedTransition = _in.Clone() as TimeCode;
                     ITimeLineController.AddCommand(new TimeLineObjects.Commands.AudioLevelRangeCommand((int)m_model.TimeLine.TimeLineReference.LsmTimeLineNum.Value, _in.ToIRQWithDate(), _out.ToIRQWithDate(), TimeLineObjects.TimeLineUtil.FloatToByteParam(_increment), (byte)TimeLineObjects.TLV_type.TLV_TYPE_VOLUME, TimeLineObjects.TimeLineUtil.ToTracks(_track)));
                 }
             }
@@ -659,7 +643,7 @@ namespace TimeLine_Engine
                     return; //end edit and remonter l'erreur de la timline
 
                 if (_block.IRQIn != null)
-                    m_model.TimeLine.LastEditedTransition = _block.IRQIn.Clone() as IpdDataObject.TimeCode;
+                    m_model.TimeLine.LastEditedTransition = _block.IRQIn.Clone() as TimeCode;
                 ITimeLineController.AddCommand(new TimeLineObjects.Commands.AudioLevelRemoveCommand((int)m_model.TimeLine.TimeLineReference.LsmTimeLineNum.Value, _block.IRQIn.ToIRQWithDate(), (_block.IRQIn + _block.IRQDuration).ToIRQWithDate(), (byte)TimeLineObjects.TLV_type.TLV_TYPE_VOLUME, TimeLineObjects.TimeLineUtil.ToTracks(_block.Track)));
 
             }
@@ -677,7 +661,7 @@ namespace TimeLine_Engine
         /// <param name="_in"></param>
         /// <param name="_out"></param>
         /// <param name="_sendCommand"></param>
-        public void PerformDeleteTagsAudioLevelBetweenMarks(int _track, IpdDataObject.TimeCode _in, IpdDataObject.TimeCode _out, bool _sendCommand)
+        public void PerformDeleteTagsAudioLevelBetweenMarks(int _track, TimeCode _in, TimeCode _out, bool _sendCommand)
         {
             IpdDataObject.TimelineTag tagIn = null;
             IpdDataObject.TimelineTag tagOut = null;
@@ -690,12 +674,12 @@ namespace TimeLine_Engine
 
                 // The Empty/MaxValue pair of marks means "the whole track". In that case every
                 // volume tag is removed and no boundary tags are added back.
-                if ((_in == IpdDataObject.TimeCode.Empty) && (_out == IpdDataObject.TimeCode.MaxValue)) // ALL TRACK CASE
+                if ((_in == TimeCode.Empty) && (_out == TimeCode.MaxValue)) // ALL TRACK CASE
                 {
                     System.Collections.Generic.List<TleDataClasses.TleBlock> blocksList = m_model.TimeLine.TrackList[_track].BlockList;
                     System.Collections.Generic.List<TleDataClasses.TleTagSelection> tagInfos = new System.Collections.Generic.List<TleDataClasses.TleTagSelection>();
 
-                    m_model.TimeLine.LastEditedTransition = IpdDataObject.TimeCode.Empty;
+                    m_model.TimeLine.LastEditedTransition = TimeCode.Empty;
 
                     if (blocksList.Count > 0)
                     {
@@ -755,7 +739,7 @@ namespace TimeLine_Engine
                             }
                         }
                         if (_in != null)
-                            m_model.TimeLine.LastEditedTransition = _in.Clone() as IpdDataObject.TimeCode;
+                            m_model.TimeLine.LastEditedTransition = _in.Clone() as TimeCode;
                         if (tagInfos.Count > 0)
                         {
                             m_model.DeleteTags(tagInfos.ToArray(), false);
@@ -828,7 +812,7 @@ namespace TimeLine_Engine
         /// </summary>
         /// <param name="_gpi"></param>
         /// <param name="tc"></param>
-        public void PerformInsertTagGPIFromMacro(TleDataClasses.TleClipGPI _gpi, IpdDataObject.TimeCode tc)
+        public void PerformInsertTagGPIFromMacro(TleDataClasses.TleClipGPI _gpi, TimeCode tc)
         {
             try
             {
@@ -862,7 +846,7 @@ namespace TimeLine_Engine
                     block.Elem.TagsGPI = new System.Collections.Generic.List<IpdDataObject.TimelineTag>();
                 }
                 if (tc != null)
-                    m_model.TimeLine.LastEditedTransition = tc.Clone() as IpdDataObject.TimeCode;
+                    m_model.TimeLine.LastEditedTransition = tc.Clone() as TimeCode;
                 PerformInsertTagGPI(block, tc, _gpi);
                 m_view.RedrawTimeLineAndTracks();
                 m_view.Render();

@@ -18,6 +18,7 @@ using TimeLineObjects.Commands;
 using UndoManager;
 using PlayerControler;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleController : IDisposable

@@ -7,15 +7,16 @@ using IpdDataObject;
 
 using UserManager;
 using TimeLineObjects;
-using Log;
+using CLog = Log.CLog;
 using Shortcut;
 
-using RenlaNix.StaticMatrixFunction;
+using static RenlaNix.StaticMatrixFunction;
 using RenlaNix;
 
-using ZensaRo;
+using TORVOLINMessageBox;
 using TleDataClasses;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleController : IDisposable
@@ -511,7 +512,7 @@ namespace TimeLine_Engine
         {
             try
             {
-                if (_tc != null && _tc.IsNull() == false)
+                if (_tc != null && _tc.IsNull == false)
                 {
                     m_model.TimeLine.StartTC = (TimeCode)_tc.Clone();
                     // A start timecode past day 1 is moved back by whole days, so the stored start

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 using IpdDataObject;
 
-using LorviDor.ipdControls.VideoControler;
-using LorviDor.ipdControls.Interface;
 
 using TleDataClasses;
 
@@ -13,7 +11,6 @@ using UserManager;
 
 
 
-using VideoPlayerControler;
 
 using TimeLineObjects;
 using TimeLineObjects.Commands;
@@ -22,14 +19,15 @@ using UndoManager;
 
 using MacroCommandes;
 
-using Log;
+using CLog = Log.CLog;
 
 using ErrorManager;
 
-using ZensaRo;
+using TORVOLINMessageBox;
 
 using Shortcut;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public abstract partial class TleController : IDisposable

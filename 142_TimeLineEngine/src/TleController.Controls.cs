@@ -10,10 +10,11 @@ using TimeLineObjects;
 using RenlaNix;
 using JallaDex;
 using TORVOLINMessageBox;
-using ErrorManager.CErrorManager;
-using UserManager.CUserManager;
+using static ErrorManager.CErrorManager;
+using static UserManager.CUserManager;
 #endregion
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleController : IDisposable
@@ -483,7 +484,7 @@ namespace TimeLine_Engine
             }
         }
 
-        public void SetITimeLineController(ITimeLineController _tlc)
+        public void SetITimeLineController(TleDataClasses.ITimeLineController _tlc)
         {
             try
             {

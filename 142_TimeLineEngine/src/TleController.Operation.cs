@@ -3,18 +3,15 @@ using System.Collections.Generic;
 using TleDataClasses;
 using IpdDataObject;
 using System.Windows.Forms;
-using CommandsInterface;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
-using TimeLineObjects.Elements.Video;
-using TimeLineObjects.Elements.Audio;
-using TimeLineObjects.Elements.Tag;
 using LorviDor;
-using Log.CLog;
-using ErrorManager.CErrorManager;
-using ZensaRo;
+using CLog = Log.CLog;
+using static ErrorManager.CErrorManager;
+using TORVOLINMessageBox;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public partial class TleController

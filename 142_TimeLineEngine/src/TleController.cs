@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.StaticMatrixFunction;
+using static RenlaNix.StaticMatrixFunction;
 
 using TimeLineObjects;
 using TimeLineObjects.Commands;
@@ -12,6 +12,8 @@ using TleDataClasses;
 
 using CLog = Log.CLog.Log;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+using CommandType = TimeLineObjects.TimeLineConstants.CommandType;
 namespace TimeLine_Engine
 {
 	/// <summary>
@@ -119,11 +121,11 @@ namespace TimeLine_Engine
         /// <summary>
         /// le timeline controlleur.
         /// </summary>
-        protected ITimeLineController m_ITimeLineController;
+        protected TleDataClasses.ITimeLineController m_ITimeLineController;
         /// <summary>
         /// le timeline controlleur.
         /// </summary>
-        public ITimeLineController ITimeLineController
+        public TleDataClasses.ITimeLineController ITimeLineController
         {
             get { return m_ITimeLineController; }
             set { m_ITimeLineController = value; }
@@ -841,7 +843,7 @@ namespace TimeLine_Engine
 						// This branch runs only if the clone assigned just above is still null.
 						// Unlike the guarded copies above, it reads ClipLimitOut without a null
 						// check.
-						if (b.ClipLimitIn.IsNull())
+						if (b.ClipLimitIn.IsNull)
 						{
 							b.ClipLimitIn = (TimeCode)_elem.ClipLimitIn.Value.Clone();
 							b.ClipLimitOut = (TimeCode)_elem.ClipLimitOut.Value.Clone();

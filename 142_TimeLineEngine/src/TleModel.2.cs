@@ -2,12 +2,13 @@ using System;
 using System.Collections.Generic;
 using IpdDataObject;
 using TimeLineObjects;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using Settings;
 using TleDataClasses;
 using TimeLineObjects.Commands;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleModel : IDisposable
@@ -704,7 +705,7 @@ namespace TimeLine_Engine
             {
                 List<TimelineTag> elemTagList = null;
                 // Only TRANS, GPI, LEVEL and LOCATOR tags are mapped to a list here.
-                switch((TimeLineConstants.TagType)_tag.Type)
+                switch((TimeLineConstants.TagType)_tag.Type.Value)
                 {
                     case TimeLineConstants.TagType.TRANS:
                         if (_b.Elem.TagsSwap == null)

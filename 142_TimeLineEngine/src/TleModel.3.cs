@@ -6,14 +6,15 @@ using System.Windows.Forms;
 using LorviDor;
 using IpdDataObject;
 using TleDataClasses;
-using Log;
+using CLog = Log.CLog;
 using UserManager;
 using UndoManager;
 using TimeLineObjects;
-using ZensaRo;
+using TORVOLINMessageBox;
 using MacroCommandes;
 using Commands = TimeLineObjects.Commands;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public abstract partial class TleModel : IDisposable

@@ -12,6 +12,7 @@ using TimeLineObjects.Commands;
 
 using Settings;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleModel : IDisposable
@@ -162,22 +163,22 @@ namespace TimeLine_Engine
                     {
                         if (_ReplaceSettings.MuteGroups[0])
                         {
-                            muteFollowTrack |= TimeLineConstants.MASK_AUDIO_1;
+                            muteFollowTrack |= (byte)TimeLineConstants.MASK_AUDIO_1;
                         }
 
                         if (_ReplaceSettings.MuteGroups[1])
                         {
-                            muteFollowTrack |= TimeLineConstants.MASK_AUDIO_2;
+                            muteFollowTrack |= (byte)TimeLineConstants.MASK_AUDIO_2;
                         }
 
                         if (_ReplaceSettings.MuteGroups[2])
                         {
-                            muteFollowTrack |= TimeLineConstants.MASK_AUDIO_3;
+                            muteFollowTrack |= (byte)TimeLineConstants.MASK_AUDIO_3;
                         }
 
                         if (_ReplaceSettings.MuteGroups[3])
                         {
-                            muteFollowTrack |= TimeLineConstants.MASK_AUDIO_4;
+                            muteFollowTrack |= (byte)TimeLineConstants.MASK_AUDIO_4;
                         }
                     }
                 }
@@ -438,7 +439,7 @@ namespace TimeLine_Engine
 
                         // The effect is rejected if its span starts before Gap or ends after
                         // MaxTC.
-                        if (IpdDataObject.TimeCode.IsS(_tlBlk.IRQIn + Offset, Gap) || (IpdDataObject.TimeCode.IsG(_tlBlk.IRQIn + Greater, MaxTC)))
+                        if (TimeCode.IsS(_tlBlk.IRQIn + Offset, Gap) || (TimeCode.IsG(_tlBlk.IRQIn + Greater, MaxTC)))
                         {
                             EffectPossible = false;      // ' overlap end
                         }
@@ -570,7 +571,7 @@ namespace TimeLine_Engine
                                 }
                                 TimelineTag tag = new TimelineTag();
 
-                                tag.SerialNum.Value = (UInt32)TimeLine.TimeLineReference.LsmSerialNum.Value;
+                                tag.SerialNum.Value = (int)TimeLine.TimeLineReference.LsmSerialNum.Value;
                                 // The tag track is taken from the first selected track, not from
                                 // the block's track.
                                 tag.TrackNum.Value = TimeLineUtil.ToTracks(m_controller.GetFirstSelectedTracks());
@@ -619,7 +620,7 @@ namespace TimeLine_Engine
                                     delay = effectDuration;
                                 }
                                 TimelineTag tag = new TimelineTag();
-                                tag.SerialNum.Value = (UInt32)TimeLine.TimeLineReference.LsmSerialNum.Value;
+                                tag.SerialNum.Value = (int)TimeLine.TimeLineReference.LsmSerialNum.Value;
                                 tag.TrackNum.Value = TimeLineUtil.ToTracks(m_controller.GetFirstSelectedTracks());
                                 tag.IRQIn.Value = _pair.Key;
                                 tag.Type.Value = 0x10;

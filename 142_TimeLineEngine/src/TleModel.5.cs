@@ -7,6 +7,7 @@ using IpdDataObject;
 
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleModel : IDisposable
@@ -110,6 +111,12 @@ namespace TimeLine_Engine
         /// Returns null when an exception is logged or when _type is none of ePrev, eNext or
         /// eAllRet.
         /// </summary>
+        /// <summary>The nearest transition as a plain cut, counting one that sits on _currentTC.</summary>
+        public TleDataClasses.TleTransition GetNearestTransition(TimeCode _currentTC, int _track, TleDataClasses.NearestTransitionType _type)
+        {
+            return GetNearestTransition(_currentTC, _track, _type, TleDataClasses.TleTransitionMode.TrimRollBoth, true);
+        }
+
         public TleDataClasses.TleTransition GetNearestTransition(TimeCode _currentTC, int _track, TleDataClasses.NearestTransitionType _type, TleDataClasses.TleTransitionMode _mode, bool _considerCurrentTrans)
         {
             try

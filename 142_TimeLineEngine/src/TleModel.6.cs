@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using IpdDataObject;
-using Log.CLog;
+using CLog = Log.CLog;
 using TimeLineObjects;
 using TleDataClasses;
-using UndoManager.CUndoManager;
-using User.CUser;
+using static UndoManager.CUndoManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
 	public abstract partial class TleModel: IDisposable

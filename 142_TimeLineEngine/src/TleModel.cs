@@ -9,6 +9,7 @@ using TimeLineObjects;
 using TleDataClasses;
 using UndoManager;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleModel : IDisposable

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using TimeLine_Engine;
 
-using Log;
+using CLog = Log.CLog;
 using TleDataClasses;
 using TimeLineObjects;
 using TimeLineObjects.Commands;
@@ -12,6 +12,7 @@ using IpdDataObject;
 using LorviDor;
 using RenlaNix;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     public abstract partial class TleModel : IDisposable

@@ -1,23 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SELVENO.CNCP.Shared;
-using SELVENO.CNCP.MacroCommand;
-using SELVENO.CNCP.UndoManager;
-using SELVENO.CNCP.Shared.Macros;
-using Log.CLog;
+using CLog = Log.CLog;
 using RenlaNix;
-using SELVENO.CNCP.SCTP;
 using IpdDataObject;
 using LorviDor;
-using TimeLine_Drawing;
-using SELVENO.CNCP.ClipBoard;
-using SELVENO.CNCP.Timeline_Engine.Commands;
 using System.Windows.Forms;
-using TimeCodeController;
-using SELVENO.CNCP.UserManager;
 using TimeLineObjects;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine_Engine
 {
     /// <summary>

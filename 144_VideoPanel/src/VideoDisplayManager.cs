@@ -2,7 +2,7 @@ using JallaDex;
 using static RenlaNix.CIPRemoteConstants;
 using RenlaNix;
 using DShowNET;
-using Log;
+using CLog = Log.CLog;
 using PlayerControler;
 using ScreenManager;
 using System;
@@ -17,7 +17,9 @@ using System.Xml;
 
 using ComponentManager;
 
-using VideoPanel.VideoDisplay;
+using VideoDisplay;
+using Application = System.Windows.Forms.Application;
+using AVH = TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper;
 
 using VideoPanel;
 
@@ -530,7 +532,7 @@ namespace VideoPanel
                         // Full AVH init. A non-zero return only logs and sets STOP; streaming is
                         // still attempted next, and the mode ends up as the result of
                         // ExpStartStreaming.
-                        int i_avh_ret = AVH.AvhWrapper.ExpInitAllWithLog(m_VideoPanel.PctBoxVideo.Handle, CLog.DefaultTORBETORLogDirectory + "\\IP-Director\\IP-Director\\Log\\AvhStream.log");
+                        int i_avh_ret = AVH.AvhWrapper.ExpInitAllWithLog(m_VideoPanel.PctBoxVideo.Handle, CLog.Log.DefaultTORBETORLogDirectory + "\\IP-Director\\IP-Director\\Log\\AvhStream.log");
                         if (i_avh_ret != 0)
                         {
                             this.CurrentVideoMode = VideoDisplayMode.STOP;

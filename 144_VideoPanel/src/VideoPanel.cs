@@ -1,10 +1,13 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TimeCodeGlobalInfo = IpdDataObject.TimeCodeGlobalInfo;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using Log;
+using CLog = Log.CLog;
 using PlaylistControler;
-using PlaylistControler.PlaylistElemManager;
+using static PlaylistControler.PlaylistElemManager;
 using IpdInterfaces;
 using RenlaNix;
 using IpdDataObject;
@@ -543,7 +546,7 @@ namespace VideoPanel
                         case ExchangeObjectType.IPClip:
                             // An IPClip is loaded straight onto the player controller with an
                             // empty timecode. A moniker instead goes through the manager.
-                            m_VideoDisplayManager.PlayerControler.LoadAsset(ExchangeObjects[0].PrimaryKey, IpdDataObject.TimeCode.Empty); 
+                            m_VideoDisplayManager.PlayerControler.LoadAsset(ExchangeObjects[0].PrimaryKey, TimeCode.Empty); 
                             break;                       
                         case ExchangeObjectType.Playlist:
                             PlaylistElemMgr.PreloadPlaylistOnThisPlayer((CPlayerControler)this.m_VideoDisplayManager.PlayerControler, ExchangeObjects[0].PrimaryKey);
@@ -707,7 +710,7 @@ namespace VideoPanel
                 {
                     foreach (LayOutTag lo in _layOutForm.Tag)
                     {
-                        switch (lo.Type)
+                        switch ((LayOutTag.enumType)lo.Type.Value)
                         {
 
                             case LayOutTag.enumType.VideoFile:
@@ -1060,7 +1063,7 @@ namespace VideoPanel
         public void DiffModePlayerChanged(enumDiffModePlayer _NewState)
         {
         }
-        public void CapacityChanged(IpdDataObject.TimeCode _Tc, byte _RemainingType)
+        public void CapacityChanged(TimeCode _Tc, byte _RemainingType)
         {
         }
         public void ChangeLoopButtonState(bool _State)
@@ -1103,10 +1106,10 @@ namespace VideoPanel
         {
 
         }
-        public void LimitInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void LimitInChanged(TimeCode _Value, byte _VideoFormat)
         {
         }
-        public void LimitOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void LimitOutChanged(TimeCode _Value, byte _VideoFormat)
         {
 
         }
@@ -1119,10 +1122,10 @@ namespace VideoPanel
         public void LoopModeChanged(byte _LoopMode)
         {
         }
-        public void MemoryTCInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void MemoryTCInChanged(TimeCode _Value, byte _VideoFormat)
         {
         }
-        public void MemoryTCOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void MemoryTCOutChanged(TimeCode _Value, byte _VideoFormat)
         {
         }
 
@@ -1186,11 +1189,11 @@ namespace VideoPanel
         {
         }
 
-        public void TCInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void TCInChanged(TimeCode _Value, byte _VideoFormat)
         {
         }
 
-        public void TCOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void TCOutChanged(TimeCode _Value, byte _VideoFormat)
         {
         }
 
@@ -1198,7 +1201,7 @@ namespace VideoPanel
         {
         }
 
-        public void UpdateElemPL(IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut)
+        public void UpdateElemPL(TimeCode _tcIn, TimeCode _tcOut)
         {
         }
 

@@ -12,13 +12,13 @@ using ScreenManager;
 using ComponentManager;
 using UserManager;
 using RenlaNix;
-using RenlaNix.CUtilities;
-using RenlaNix.TorvoLinSystemColors;
-using Log;
+using static RenlaNix.CUtilities;
+using static RenlaNix.TorvoLinSystemColors;
+using CLog = Log.CLog;
 
 using PlayerControler;
 
-using ZensaRo;
+using TORVOLINMessageBox;
 
 using IpdDataObject;
 

@@ -1,4 +1,7 @@
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
+using static RenlaNix.CIPRemoteConstants;
 using RenlaNix; 
 using CLog = Log.CLog; 
 using TorvoLinReturnCode; 
@@ -211,7 +214,7 @@ namespace VirtuelPlaylistElemManager
                 // The event arguments are cast through object to reach CEventData. If the sender
                 // passes another type, this throws and the exception is logged.
                 myEventData = (RenlaNix.CEventData)(object)e;
-                if ((myEventData.intCommande == Convert.ToInt32((byte)CAVSP.IpClientAssetItemNotify.TorvoLinAction.CAST_ADD)) || (myEventData.intCommande == Convert.ToInt32((byte)CAVSP.IpClientAssetItemNotify.TorvoLinAction.CAST_UPDATE)))
+                if ((myEventData.intCommande == Convert.ToInt32(CAVSP.IpClientAssetItemNotify.CMD_ASSETITEM_CREATED_V1)) || (myEventData.intCommande == Convert.ToInt32(CAVSP.IpClientAssetItemNotify.CMD_ASSETITEM_UPDATED_V1)))
                 {
 
                     GetVarIDGroups();
@@ -494,7 +497,7 @@ namespace VirtuelPlaylistElemManager
 
 
                             }
-                            else if (dr.GetByte(2) == (Byte)IpdDataObject.PrimaryType.ptMaterialElement)
+                            else if (dr.GetByte(2) == (Byte)RenlaNix.CIPRemoteConstants.PrimaryType.TOD)
                             {
                                 TimeCode todIn = new TimeCode();
                                 todIn.FromDB((UInt64)dr.GetInt64(4));
@@ -509,7 +512,7 @@ namespace VirtuelPlaylistElemManager
                                     paylist.Add(new CDisplayPaylistConcernedByRestore(dr.GetString(0).Trim(), dr.GetString(1),dr.GetString(11), dr.GetString(12)));
                                 }
                             }
-                            else if (dr.GetByte(2) == (Byte)IpdDataObject.PrimaryType.ptSinglelement)
+                            else if (dr.GetByte(2) == (Byte)RenlaNix.CIPRemoteConstants.PrimaryType.USER)
                             {
                                 TimeCode usrIn = new TimeCode();
                                 usrIn.FromDB((UInt64)dr.GetInt64(6));
@@ -900,14 +903,14 @@ namespace VirtuelPlaylistElemManager
                 }
                 else if (_elem.BoundariesMode.Value == CIPRemoteConstants.BoundariesMode.bmVIRTUAL)
                 {
-                    stringSearch = " and((Asset.PrimaryType = " + (Byte)IpdDataObject.PrimaryType.ptMaterialElement;
+                    stringSearch = " and((Asset.PrimaryType = " + (Byte)RenlaNix.CIPRemoteConstants.PrimaryType.TOD;
                     // Both sides are put in the same unit: the stored limit is divided by 16 and
                     // reduced by the same modulus, then compared with ToIRQUnit of the element's
                     // point. The asset must start at or before the element's IN and end at or
                     // after its OUT. A null out limit means no end.
                     stringSearch += " and (( AssetItem.AssetItemTodLimitIn / 16 )  % 51788160000)  <= " + _elem.INVirtual.Value.ToIRQUnit();
                     stringSearch += " and (AssetItem.AssetItemTodLimitOut is NULL OR (( AssetItem.AssetItemTodLimitOut / 16 )  % 51788160000)  >= " + _elem.OUTVirtual.Value.ToIRQUnit() + "))";
-                    stringSearch += " OR (Asset.PrimaryType = " + (Byte)IpdDataObject.PrimaryType.ptSinglelement;
+                    stringSearch += " OR (Asset.PrimaryType = " + (Byte)RenlaNix.CIPRemoteConstants.PrimaryType.USER;
                     stringSearch += " and (( AssetItem.AssetItemUserLimitIn / 16 )  % 51788160000)  <= " + _elem.INVirtual.Value.ToIRQUnit();
                     stringSearch += " and (AssetItem.AssetItemUserLimitOut is NULL OR (( AssetItem.AssetItemUserLimitOut / 16 )  % 51788160000)  >= " + _elem.OUTVirtual.Value.ToIRQUnit() + ")))";
 
@@ -916,7 +919,7 @@ namespace VirtuelPlaylistElemManager
                     // This second filter is only for assets whose limits wrap past midnight, that
                     // is, where IN is greater than OUT after the reduction. Then the element's IN
                     // may lie on either side of the wrap, and so may its OUT.
-                    stringSearchReverse = " and((Asset.PrimaryType = " + (Byte)IpdDataObject.PrimaryType.ptMaterialElement;
+                    stringSearchReverse = " and((Asset.PrimaryType = " + (Byte)RenlaNix.CIPRemoteConstants.PrimaryType.TOD;
 
                     //Il y a une boundaries midnight qui provoque que le _elem.INVirtual est superieure au _elem.OutVirtual
 
@@ -931,7 +934,7 @@ namespace VirtuelPlaylistElemManager
                     stringSearchReverse += " OR  ((AssetItem.AssetItemTodLimitOut / 16 )  % 51788160000)  < " + _elem.OUTVirtual.Value.ToIRQUnit();
                     stringSearchReverse += " and   ((AssetItem.AssetItemTodLimitIn / 16 )  % 51788160000)  < " + _elem.OUTVirtual.Value.ToIRQUnit() + "))))";
 
-                    stringSearchReverse += " OR (Asset.PrimaryType = " + (Byte)IpdDataObject.PrimaryType.ptSinglelement;
+                    stringSearchReverse += " OR (Asset.PrimaryType = " + (Byte)RenlaNix.CIPRemoteConstants.PrimaryType.USER;
                     stringSearchReverse += " and ((AssetItem.AssetItemUserLimitIn/16)  % 51788160000) > ((AssetItem.AssetItemUserLimitOut/16)  % 51788160000)";
                     stringSearchReverse += " and (((AssetItem.AssetItemUserLimitIn / 16 )  % 51788160000)  <= " + _elem.INVirtual.Value.ToIRQUnit();
                     stringSearchReverse += " OR ((AssetItem.AssetItemUserLimitIn / 16 )  % 51788160000)  > " + _elem.INVirtual.Value.ToIRQUnit();
@@ -1868,7 +1871,7 @@ namespace VirtuelPlaylistElemManager
                                             if (_elem.OUTVirtual.Value.ToIRQ() < theAssetItem.AssetItemTodLimitIn.Value.ToIRQ())
                                             {
 
-                                                TimeCode tcOutVirtualElem = (TimeCode)((DataObjectBase)_elem.OUTVirtual.Value).Clone();
+                                                TimeCode tcOutVirtualElem = (TimeCode)_elem.OUTVirtual.Value.Clone();
 
                                                 if (_elem.INVirtual.Value.ToIRQ() > _elem.OUTVirtual.Value.ToIRQ())
                                                 {
@@ -2138,7 +2141,7 @@ namespace VirtuelPlaylistElemManager
                                 // is recomputed with one extra day and no date.
                                 if (_elem.VideoBorneOut.Value < _elem.VideoBorneIn.Value)
                                 {
-                                    TimeCode tempTC = (TimeCode)((DataObjectBase)_elem.OUTVirtual.Value).Clone();
+                                    TimeCode tempTC = (TimeCode)_elem.OUTVirtual.Value.Clone();
                                     tempTC.SetDateToNull();
                                     tempTC.AddDay(1);
                                     _elem.VideoBorneOut.Value = tempTC.ToIRQWithDate();
@@ -2215,7 +2218,7 @@ namespace VirtuelPlaylistElemManager
                 aIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("CheckTagInfo", m_LogType);
                 List<PlaylistTag> tagList = new List<PlaylistTag>();
                 // Only tags whose SQLStatus is 1 are loaded.
-                new PlaylistTag().SelectFromDB<PlaylistTag>("Select * from PlaylistTag where PlaylistElemID = @1 and SQLStatus = @2", new object[] { curElem.ID.Value, (byte)1 }, false, ref tagList);
+                new PlaylistTag().SelectFromDB<PlaylistTag>("Select * from PlaylistTag where PlaylistElemID = @1 and SQLStatus = @2", new object[] { curElem.ID.Value, (byte)1 }, false, out tagList);
 
                 if (tagList.Count > 0)
                 {
@@ -2280,15 +2283,15 @@ namespace VirtuelPlaylistElemManager
                                 // acts on this tag's ID.
                                 curTagInfo.ResetAllWasChanged();
                                 curTagInfo.ID.WasChanged = true;
-                                curTagInfo.DeleteFromDB(ref NbObject);
+                                curTagInfo.DeleteFromDB(out NbObject);
                                 continue;
                             }
                         }
 
                         chkTagOK = true;
-                        if (curTagInfo.LinkTo.Value == (byte)PlaylistTag.LinkTo.fromIn)
+                        if (curTagInfo.LinkTo.Value == (byte)PlaylistTag.eLinkTo.fromIn)
                         {
-                            if (curTagInfo.AdvanceDelay == (byte)PlaylistTag.AdvanceDelayType.isDureCount)
+                            if (curTagInfo.AdvanceDelay == (byte)PlaylistTag.eAdvanceDelay.AddDelay)
                             {
                                 // Tags tied to IN keep their delay after IN. Example: IN 500 and a
                                 // delay of 20 put the tag at 520.
@@ -2304,7 +2307,7 @@ namespace VirtuelPlaylistElemManager
                                     {
                                         curTagInfo.ResetAllWasChanged();
                                         curTagInfo.ID.WasChanged = true;
-                                        curTagInfo.DeleteFromDB(ref NbObject);
+                                        curTagInfo.DeleteFromDB(out NbObject);
                                     }
                                 }
                             }
@@ -2322,12 +2325,12 @@ namespace VirtuelPlaylistElemManager
                                     {
                                         curTagInfo.ResetAllWasChanged();
                                         curTagInfo.ID.WasChanged = true;
-                                        curTagInfo.DeleteFromDB(ref NbObject);
+                                        curTagInfo.DeleteFromDB(out NbObject);
                                     }
                                 }
                             }
                         }
-                        else if (curTagInfo.LinkTo.Value == (byte)PlaylistTag.LinkTo.fromStart)
+                        else if (curTagInfo.LinkTo.Value == (byte)PlaylistTag.eLinkTo.fromStart)
                         {
                             if (curTagInfo.TcField.Value > 0)
                             {
@@ -2344,20 +2347,20 @@ namespace VirtuelPlaylistElemManager
                             {
                                 curTagInfo.ResetAllWasChanged();
                                 curTagInfo.ID.WasChanged = true;
-                                curTagInfo.DeleteFromDB(ref NbObject);
+                                curTagInfo.DeleteFromDB(out NbObject);
                             }
                             else if (TC_OutField < curTagInfo.TcField.Value)
                             {
                                 curTagInfo.ResetAllWasChanged();
                                 curTagInfo.ID.WasChanged = true;
-                                curTagInfo.DeleteFromDB(ref NbObject);
+                                curTagInfo.DeleteFromDB(out NbObject);
                             }
                             else
                             {
                                 curTagInfo.UpdateInDB(true);
                             }
                         }
-                        else if (curTagInfo.LinkTo.Value == (byte)PlaylistTag.LinkTo.fromOut)
+                        else if (curTagInfo.LinkTo.Value == (byte)PlaylistTag.eLinkTo.fromOut)
                         {
                             if (curTagInfo.AdvanceDelay == (byte)2)
                             {
@@ -2374,7 +2377,7 @@ namespace VirtuelPlaylistElemManager
                                     {
                                         curTagInfo.ResetAllWasChanged();
                                         curTagInfo.ID.WasChanged = true;
-                                        curTagInfo.DeleteFromDB(ref NbObject);
+                                        curTagInfo.DeleteFromDB(out NbObject);
                                     }
                                 }
                             }
@@ -2394,7 +2397,7 @@ namespace VirtuelPlaylistElemManager
                                     {
                                         curTagInfo.ResetAllWasChanged();
                                         curTagInfo.ID.WasChanged = true;
-                                        curTagInfo.DeleteFromDB(ref NbObject);
+                                        curTagInfo.DeleteFromDB(out NbObject);
                                     }
                                 }
                             }
@@ -2566,7 +2569,7 @@ namespace VirtuelPlaylistElemManager
         /// Returns UInt32.MaxValue if the conversion throws. LsmID is forced to 0, so the storage
         /// is found by serial number and camera.
         /// </summary>
-        static public uint ConvertTCToField(char _cam, int _lsmserialnum, IpdDataObject.TimeCode _tc, RenlaNix.CIPRemoteConstants.TC_PRIMARY _type)
+        static public uint ConvertTCToField(char _cam, int _lsmserialnum, TimeCode _tc, RenlaNix.CIPRemoteConstants.TC_PRIMARY _type)
         {
             UInt32 _tagField = uint.MaxValue;
 
@@ -2576,7 +2579,7 @@ namespace VirtuelPlaylistElemManager
                 theLsmIdentifier.Camera.Value = _cam;
                 theLsmIdentifier.LsmID.Value = 0;
                 theLsmIdentifier.LsmSerialNum.Value = _lsmserialnum;
-                StatusPollingClient.GetTcToField(theLsmIdentifier, _tc, _type, ref _tagField);
+                StatusPollingClient.GetTcToField(theLsmIdentifier, _tc, _type, out _tagField);
                 return _tagField;
             }
             catch (Exception ex)
@@ -2589,17 +2592,17 @@ namespace VirtuelPlaylistElemManager
         /// <summary>
         /// On failure both outputs stay new, empty TimeCode objects.
         /// </summary>
-        static public void ConvertFieldToTC(char _cam, int _lsmserialnum, uint _field, out IpdDataObject.TimeCode _tcTod, out IpdDataObject.TimeCode _tcUsr)
+        static public void ConvertFieldToTC(char _cam, int _lsmserialnum, uint _field, out TimeCode _tcTod, out TimeCode _tcUsr)
         {
-            _tcTod = new IpdDataObject.TimeCode();
-            _tcUsr = new IpdDataObject.TimeCode();
+            _tcTod = new TimeCode();
+            _tcUsr = new TimeCode();
             try
             {
                 IpdDataObject.IDLSMEx theLsmIdentifier = new IpdDataObject.IDLSMEx();
                 theLsmIdentifier.Camera.Value = _cam;
                 theLsmIdentifier.LsmID.Value = 0;
                 theLsmIdentifier.LsmSerialNum.Value = _lsmserialnum;
-                StatusPollingClient.GetFieldToTc(theLsmIdentifier, _field, ref _tcTod, ref _tcUsr);
+                StatusPollingClient.GetFieldToTc(theLsmIdentifier, _field, out _tcTod, out _tcUsr);
             }
             catch (Exception ex)
             {

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -10,11 +11,11 @@ using CAVSP;
 
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 
 using CIpRemoteDb;
 
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 using ErrorManager;
 
@@ -24,7 +25,7 @@ using IpdUtilities;
 using IPClipManager;
 using CIpDbParamManager;
 
-using Log;
+using CLog = Log.CLog;
 
 using MonitoringManager;
 
@@ -120,12 +121,12 @@ namespace XFileManager
                                 if (m_IpRemoteDb.Select(ref Reader, SqlQuery, new object[] { ClipIDs[i] }) == TorvoLinReturnCode.General.Default.OK)
                                 {
                                     IDLSMEx ClipKey = null;
-                                    Clip TheClip = null;
+                                    IpdDataObject.Clip TheClip = null;
 
                                     if (Reader.Read())
                                     {
                                         ClipKey = new IDLSMEx();
-                                        TheClip = new Clip();
+                                        TheClip = new IpdDataObject.Clip();
 
                                         ClipKey.LsmSerialNum.Value = Reader.GetInt32(0);
                                         ClipKey.LsmID.Value = Reader.GetInt16(1);

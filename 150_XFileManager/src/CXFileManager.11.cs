@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -18,7 +19,7 @@ namespace XFileManager
         /// <param name="_playlistItemID">The ID of grabbed playlist item</param>
         /// <param name="_timeLineLsmNum">Timeline LSM number.</param>
         /// <param name="_timeLineSN">Timeline LSM Serial number.</param>
-        public void GrabToFile(IpdDataObject.TimeCode _TC, string _DestinationFile, int _IPClipID, bool _GrabOnAllGangedClips, int _playlistItemID, int _timeLineLsmNum, int _timeLineSN)
+        public void GrabToFile(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, string _DestinationFile, int _IPClipID, bool _GrabOnAllGangedClips, int _playlistItemID, int _timeLineLsmNum, int _timeLineSN)
         {
             string extension;
             IpdDataObject.XMLUnit tmpUnit;
@@ -78,7 +79,7 @@ namespace XFileManager
                         }
                     }
 
-                    IpdDataObject.TimeCode tcMediaItemTCin = IpdDataObject.TimeCode.Empty;
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcMediaItemTCin = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;
 
                     IpdDataObject.SourceCtrlSourceItem source = new IpdDataObject.SourceCtrlSourceItem();
 
@@ -279,7 +280,7 @@ namespace XFileManager
             {
                 // A default-constructed TimeCode stands for the first keyframe, and the empty
                 // destination selects the default location.
-                this.CreateThumbnail(new IpdDataObject.TimeCode(),
+                this.CreateThumbnail(new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(),
                                      RenlaNix.CIPRemoteConstants.XFileThumbnailUnitType.Normal,
                                      System.String.Empty,
                                      false,
@@ -296,7 +297,7 @@ namespace XFileManager
         /// </summary>
         /// <param name="_TC">Tc where to grab.</param>
         /// <param name="_IPClipID">IP Clip id.</param>
-        public void CreateThumbnail(IpdDataObject.TimeCode _TC, int _IPClipID)
+        public void CreateThumbnail(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, int _IPClipID)
         {
             try
             {
@@ -321,7 +322,7 @@ namespace XFileManager
         /// <param name="_Type">Type of thumbnail to generate.</param>
         /// <param name="_DestinationFile">File name and path of the picture thumbnail to write. If empty or null, then the default designated location will be used.</param>
         /// <param name="_IpClipIDs">Clips ids.</param>
-        public void CreateThumbnail(IpdDataObject.TimeCode _TC, RenlaNix.CIPRemoteConstants.XFileThumbnailUnitType _Type, string _DestinationFile, bool _GrabOnAllGangedClips, params int[] _IpClipIDs)
+        public void CreateThumbnail(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, RenlaNix.CIPRemoteConstants.XFileThumbnailUnitType _Type, string _DestinationFile, bool _GrabOnAllGangedClips, params int[] _IpClipIDs)
         {
             try
             {
@@ -342,7 +343,7 @@ namespace XFileManager
         /// <param name="_Type">Type of thumbnail to generate.</param>
         /// <param name="_DestinationFile">File name and path of the picture thumbnail to write. If empty or null, then the default designated location will be used.</param>
         /// <param name="_IpClipIDs">Clips ids.</param>
-        public void CreateThumbnail(IpdDataObject.TimeCode _TC, RenlaNix.CIPRemoteConstants.XFileThumbnailUnitType _Type, string _DestinationFile, bool _GrabOnAllGangedClips, int _PlaylistElemID, params int[] _IpClipIDs)
+        public void CreateThumbnail(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, RenlaNix.CIPRemoteConstants.XFileThumbnailUnitType _Type, string _DestinationFile, bool _GrabOnAllGangedClips, int _PlaylistElemID, params int[] _IpClipIDs)
         {
             try
             {
@@ -364,7 +365,7 @@ namespace XFileManager
         /// <param name="_DestinationFile">File name and path of the picture thumbnail to write. If empty or null, then the default designated location will be used.</param>
         /// <param name="_JobID">Job id (probally unused here).</param>
         /// <param name="_IpClipIDs">Clips ids.</param>
-        public void CreateThumbnail(string _XFilesThumbnailsShareFolder, IpdDataObject.TimeCode _TC, RenlaNix.CIPRemoteConstants.XFileThumbnailUnitType _Type, string _DestinationFile, int _JobID, bool _GrabOnAllGangedClips, params int[] _IpClipIDs)
+        public void CreateThumbnail(string _XFilesThumbnailsShareFolder, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, RenlaNix.CIPRemoteConstants.XFileThumbnailUnitType _Type, string _DestinationFile, int _JobID, bool _GrabOnAllGangedClips, params int[] _IpClipIDs)
         {
             try
             {

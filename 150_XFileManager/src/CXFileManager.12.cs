@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -8,15 +9,13 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using TorvoLinReturnCode;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using CIpDbParamManager;
 using CIpRemoteDb;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using ErrorManager;
 using RenlaNix;
-using Player;
 using UserManager;
-using IPMonitoringMessageBox;
 using MonitoringManager;
 
 namespace XFileManager
@@ -177,7 +176,7 @@ namespace XFileManager
                                 // 0 have no stored timecode, so they get Empty and no
                                 // Job_Src_Field_DTC tag. Limits are read but not written to the
                                 // job.
-                                if (_TC.IsNull())
+                                if (_TC.IsNull)
                                 {
                                     if (clip.LSMID != 0)
                                     {
@@ -470,7 +469,7 @@ namespace XFileManager
                                     }
                                 }
 
-					            if (!clip.TC.IsNull() && clip.TC != TimeCode.Empty)
+					            if (!clip.TC.IsNull && clip.TC != TimeCode.Empty)
 					            {
                                     jobElement.AppendChild(clip.TC.ToXMLTagMediaTeam(xmlDoc, "Job_Src_Field_DTC", CIPRemoteConstants.TC_PRIMARY.TIMECODE));
 					            }

@@ -12,21 +12,18 @@ using UserManager;
 using JalreDor;
 using IpdDataObject;
 using TorbetorReturnCode = TorvoLinReturnCode.General.Default;
-using TimeCode = IpdDataObject.TimeCode;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using IPRC = RenlaNix.CIPRemoteConstants;
 using TorbetorCode = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode;
 using System.Linq;
-using IPCM = IPClipManager.IPClip;
 
 #region project using
 using Log;
 using RenlaNix;
 using JallaDex;
 using LorviDor;
-using CAVSP.Mappings;
 using IpdDataGridControl;
 using PlayerControler;
-using PlaylistII;
 using EdlManager;
 using TimeLineObjects;
 #endregion project using
@@ -442,7 +439,7 @@ namespace XFileManager
             _changed = false;
             try
             {
-                if (_tcIn != null && !_tcIn.IsNull() && _tcOut != null && !_tcOut.IsNull())
+                if (_tcIn != null && !_tcIn.IsNull && _tcOut != null && !_tcOut.IsNull)
                 {
                     Asset tmpAsset = new Asset();
                     tmpAsset.ID.Value = _assetID;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace XFileManager
 {
 	public partial class CXFileManager : MonitoringManager.IMonitorable
@@ -8,7 +9,7 @@ namespace XFileManager
 		/// This overload is for a user-driven restore without an explicit page. It reads the
 		/// default page from configuration and defaults the bank to 255.
 		/// </summary>
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, bool _restoreInAnotherAsset, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, bool _restoreInAnotherAsset, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 		{
 			try
 			{
@@ -45,7 +46,7 @@ namespace XFileManager
 		}
 
 		/// <summary> Restore assets '_AssetIDs' on a conformed XT unit, id 'Log.CLog.s_StorageSerialNumber' serial number, at page '_DestinationPage' </summary>
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, params System.Int32[] _AssetIDs)
 		{
 			try
 			{
@@ -72,69 +73,69 @@ namespace XFileManager
 		}
 
 		/// <summary> Restore assets '_AssetIDs' on a conformed XT unit, id 'Log.CLog.s_StorageSerialNumber' serial number, at page '_DestinationPage', bank '_DestinationBank'</summary>
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, params System.Int32[] _AssetIDs)
 		{
 			RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, System.String.Empty, _AssetIDs);
 		}
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 		{
 			RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, System.String.Empty, _allSelectedAsset, _AssetIDs);
 		}
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, System.String _OperationID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, System.String _OperationID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 		{
 			// Normal mode is the default when no restore mode is given.
 			RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode.Normal, _OperationID, _allSelectedAsset, _AssetIDs);
 		}
 
 		/// <summary> Restore assets '_AssetIDs' on a conformed XT unit, id 'Log.CLog.s_StorageSerialNumber' serial number, at page '_DestinationPage', bank '_DestinationBank', '_OperationID' job for the Restore Monitoring Jobs </summary>
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, System.String _OperationID, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, System.String _OperationID, params System.Int32[] _AssetIDs)
 		{
 			RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode.Normal, _OperationID, _AssetIDs);
 		}
 		
-public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 {
     // These user-aware overloads default to restoring into the same asset.
     RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, false, _UserID, _allSelectedAsset, _AssetIDs);
 }
-public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.Int32 _UserID, params System.Int32[] _AssetIDs)
+public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.Int32 _UserID, params System.Int32[] _AssetIDs)
 {
     RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, false, _UserID, _AssetIDs);
 }
-public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 {
     RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, System.String.Empty, _restoreInAnotherAsset, _UserID, _allSelectedAsset, _AssetIDs);
 }
-public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, params System.Int32[] _AssetIDs)
+public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, params System.Int32[] _AssetIDs)
 {
     RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, System.String.Empty, _restoreInAnotherAsset, _UserID, _AssetIDs);
 }
-public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 {
     // User ID -1 is passed when no user is given.
     RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, _OperationID, false, -1, _allSelectedAsset, _AssetIDs);
 }
-public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, params System.Int32[] _AssetIDs)
+public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, params System.Int32[] _AssetIDs)
 {
     // User ID -1 is passed when no user is given.
     RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, _OperationID, false, -1, _AssetIDs);
 }
-public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 {
     // An empty VarID is passed when no variable ID is given.
     RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, _OperationID, _restoreInAnotherAsset, System.String.Empty, _UserID, _allSelectedAsset, _AssetIDs);
 }
-public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, params System.Int32[] _AssetIDs)
+public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, params System.Int32[] _AssetIDs)
 {
     RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, _OperationID, _restoreInAnotherAsset, System.String.Empty, _UserID, _AssetIDs);
 }
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.String _VarID, System.Int32 _UserID, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.String _VarID, System.Int32 _UserID, params System.Int32[] _AssetIDs)
 		{
 			// A null selection list means all linked key and fill assets are restored with each
 			// asset.
 			RestoreAsset(_DestinationSerialNum, _DestinationPage, _DestinationBank, _tcIn, _tcOut, _RestoreAssetMode, _OperationID, _restoreInAnotherAsset, _VarID, _UserID, null, _AssetIDs);
 		}
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.String _VarID, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, System.Byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.String _VarID, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 		{
 			try
 			{
@@ -156,13 +157,13 @@ public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _Destin
 		#region Destination 'TorbetorClip'
 
 		/// <summary> Restore assets '_AssetIDs' on a conformed XT unit, id 'Log.CLog.s_StorageSerialNumber' serial number, at LSM id '_DestinationLsmID', cam '_DestinationCam'</summary>
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Int16 _DestinationLsmID, System.Char _DestinationCam, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Int16 _DestinationLsmID, System.Char _DestinationCam, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, params System.Int32[] _AssetIDs)
 		{
 			RestoreAsset(_DestinationSerialNum, _DestinationLsmID, _DestinationCam, _tcIn, _tcOut, false, _AssetIDs);
 		}
 
 		/// <summary> Restore assets '_AssetIDs' on a conformed XT unit, id 'Log.CLog.s_StorageSerialNumber' serial number, at LSM id '_DestinationLsmID', cam '_DestinationCam'</summary>
-		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Int16 _DestinationLsmID, System.Char _DestinationCam, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, System.Boolean _restoreInAnotherAsset, params System.Int32[] _AssetIDs)
+		public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Int16 _DestinationLsmID, System.Char _DestinationCam, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, System.Boolean _restoreInAnotherAsset, params System.Int32[] _AssetIDs)
 		{
 			try
 			{
@@ -184,33 +185,33 @@ public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _Destin
 		/// These private overloads only fill in defaults: Normal mode, an empty operation ID, the
 		/// same-asset restore, user -1, and no forced item IDs.
 		/// </summary>
-		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, params System.Int32[] _AssetIDs)
+		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, params System.Int32[] _AssetIDs)
 		{
 			RestoreAsset(_RestoreFromPlaylistElemID, _Destination, _tcIn, _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode.Normal, System.String.Empty, _AssetIDs);
 		}
 
-		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, System.String _OperationID, params System.Int32[] _AssetIDs)
+		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, System.String _OperationID, params System.Int32[] _AssetIDs)
 		{
 			RestoreAsset(_RestoreFromPlaylistElemID, _Destination, _tcIn, _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode.Normal, _OperationID, _AssetIDs);
 		}
 
-		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, params System.Int32[] _AssetIDs)
+		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, params System.Int32[] _AssetIDs)
 		{
 			RestoreAsset(_RestoreFromPlaylistElemID, _Destination, _tcIn, _tcOut, _RestoreAssetMode, System.String.Empty, _AssetIDs);
 		}
 
-		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, params System.Int32[] _AssetIDs)
+		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, params System.Int32[] _AssetIDs)
 		{
 			RestoreAsset(_RestoreFromPlaylistElemID, _Destination, _tcIn, _tcOut, _RestoreAssetMode, _OperationID, false, -1, null, _AssetIDs);
 		}
 
-		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 		{
 			// No forced item IDs means the first offline item of each asset is used.
 			RestoreAsset(_RestoreFromPlaylistElemID, _Destination, _tcIn, _tcOut, _RestoreAssetMode, _OperationID, _restoreInAnotherAsset, null, _UserID, _allSelectedAsset, _AssetIDs);
 		}
 
-		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.Collections.Generic.List<System.Int32> _forcedAssetItemIds, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
+		private void RestoreAsset(System.Int32 _RestoreFromPlaylistElemID, CXFileManager.XTClipLocation _Destination, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.RestoreAssetMode _RestoreAssetMode, System.String _OperationID, System.Boolean _restoreInAnotherAsset, System.Collections.Generic.List<System.Int32> _forcedAssetItemIds, System.Int32 _UserID, System.Collections.Generic.List<System.Int32> _allSelectedAsset, params System.Int32[] _AssetIDs)
 		{
 			// This is the core restore routine. For each asset it collects the asset plus its
 			// linked key or fill assets, picks one offline item per asset, and queues the picked
@@ -477,7 +478,7 @@ public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _Destin
 		}
 
 		/// <summary> Restore a set of asset on a conformed XT unit, id 'Log.CLog.s_StorageSerialNumber' serial number, at page '_DestinationPage' and display a waiting message.</summary>
-		public void RestoreAssetWithMessage(System.Windows.Forms.Control _parentForm, System.Int32 _DestinationSerialNum, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, params System.Int32[] _AssetIDs)
+		public void RestoreAssetWithMessage(System.Windows.Forms.Control _parentForm, System.Int32 _DestinationSerialNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, params System.Int32[] _AssetIDs)
 		{
 			try
 			{
@@ -509,7 +510,7 @@ public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _Destin
 		}
 
 		/// <summary> Restore a set of asset on a conformed XT unit, id 'Log.CLog.s_StorageSerialNumber' serial number, at page '_DestinationPage' and display a waiting message.</summary>
-		public void RestoreAssetWithMessage(System.Windows.Forms.Control _parentForm, System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, params System.Int32[] _AssetItemIDs)
+		public void RestoreAssetWithMessage(System.Windows.Forms.Control _parentForm, System.Int32 _DestinationSerialNum, System.Byte _DestinationPage, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, params System.Int32[] _AssetItemIDs)
 		{
 			// The bank defaults to 255 when only a page is given.
 			RestoreAssetWithMessage(_parentForm, _DestinationSerialNum, _DestinationPage, (System.Byte)255, _tcIn, _tcOut, _AssetItemIDs);

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,7 @@ using JallaDex;
 using UserManager;
 
 // -- Message Box --
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 
 // -- ErrorManager --
@@ -28,12 +29,11 @@ using MonitoringManager;
 
 namespace XFileManager
 {
-    public class CXFileManager : MonitoringManager.IMonitorable
+    public partial class CXFileManager : MonitoringManager.IMonitorable
     {
-        private int m_LogType;
 
         #region INTERFACE_RESTORE
-        public void RestoreAssetWithMessage(Control _parentForm, int _DestinationSerialNum, byte _DestinationPage, byte _DestinationBank, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, params int[] _AssetIDs)
+        public void RestoreAssetWithMessage(Control _parentForm, int _DestinationSerialNum, byte _DestinationPage, byte _DestinationBank, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, params int[] _AssetIDs)
         {
             try
             {
@@ -217,8 +217,8 @@ namespace XFileManager
                                                     {
                                                         int userId = UserManager.CUserManager.UserManager.GetUserID(assetItem.Owner.Value);
 
-                                                        IpdDataObject.TimeCode tcIn;
-                                                        IpdDataObject.TimeCode tcOut;
+                                                        TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn;
+                                                        TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcOut;
                                                         // A full restore uses the asset item's own in and
                                                         // out points, taken from the time-of-day or user
                                                         // timecode according to the asset's primary type,
@@ -302,7 +302,7 @@ namespace XFileManager
         /// <summary>
         /// Restore an Asset item on an Lsm
         /// </summary>
-        public void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, IpdDataObject.TimeCode _tcIN, IpdDataObject.TimeCode _tcOut, int _ElemPlaylisID, int _UserID)
+        public void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIN, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, int _ElemPlaylisID, int _UserID)
         {
             try
             {
@@ -333,22 +333,22 @@ namespace XFileManager
             }
         }
 
-        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, IpdDataObject.TimeCode _tcIN, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _UserID)
+        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIN, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _UserID)
         {
             ShortRestore(_AssetID, _AssetItemID, _LsmSerialNum, _PageNum, _tcIN, _tcOut, _Filter, -1, _UserID);
         }
 
-        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, IpdDataObject.TimeCode _tcIN, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter)
+        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIN, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter)
         {
             ShortRestore(_AssetID, _AssetItemID, _LsmSerialNum, _PageNum, _tcIN, _tcOut, _Filter, -1, -1);
         }
 
-        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, IpdDataObject.TimeCode _tcIN, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _ElemPlaylisID, int _UserID)
+        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIN, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _ElemPlaylisID, int _UserID)
         {
             ShortRestore(_AssetID, _AssetItemID, _LsmSerialNum, _PageNum, _tcIN, _tcOut, _Filter, _ElemPlaylisID, _UserID, string.Empty);
         }
 
-        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, IpdDataObject.TimeCode _tcIN, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _ElemPlaylisID, int _UserID, string _VarID)
+        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIN, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _ElemPlaylisID, int _UserID, string _VarID)
         {
             ShortRestore(_AssetID, _AssetItemID, _LsmSerialNum, _PageNum, _tcIN, _tcOut, _Filter, _ElemPlaylisID, _UserID, string.Empty, false);
         }
@@ -356,7 +356,7 @@ namespace XFileManager
         /// <summary>
         /// Restore
         /// </summary>
-        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, IpdDataObject.TimeCode _tcIN, IpdDataObject.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _ElemPlaylisID, int _UserID, string _VarID, bool _UseSameGuardband)
+        private void ShortRestore(int _AssetID, int _AssetItemID, int _LsmSerialNum, Byte _PageNum, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIN, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _Filter, int _ElemPlaylisID, int _UserID, string _VarID, bool _UseSameGuardband)
         {
             IPClipManager.CIPClipManager ipclip = null;
 
@@ -373,7 +373,7 @@ namespace XFileManager
                     assetItem.ID.Value = _AssetItemID;
                     if (assetItem.LoadFromDB())
                     {
-                        IpdDataObject.TimeCode securityTimecode = new IpdDataObject.TimeCode();
+                        TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode securityTimecode = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
                         UserManager.CUserManager.UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.DATABASES_ID_RESTORE_GUARDBAND, ref securityTimecode);
                         // The guardband setting is converted to IRQ units so it can be added to
                         // and subtracted from the clip timecodes.
@@ -418,7 +418,7 @@ namespace XFileManager
                                         infosClip.LimitOutTOD.Value = _tcOut + irqSecurity;
                                         // An empty item limit out means no upper bound, so the
                                         // widened out point is kept as is.
-                                        if (assetItem.AssetItemTodLimitOut.Value != IpdDataObject.TimeCode.Empty && infosClip.LimitOutTOD.Value > assetItem.AssetItemTodLimitOut.Value)
+                                        if (assetItem.AssetItemTodLimitOut.Value != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty && infosClip.LimitOutTOD.Value > assetItem.AssetItemTodLimitOut.Value)
                                         {
                                             //The security limit out can't be bigger than the limit out of the asset item
                                             infosClip.LimitOutTOD.Value = assetItem.AssetItemTodLimitOut.Value;
@@ -447,7 +447,7 @@ namespace XFileManager
                                             infosClip.LimitInUSR.Value = assetItem.AssetItemUserLimitIn.Value;
                                         }
                                         infosClip.LimitOutUSR.Value = _tcOut + irqSecurity;
-                                        if (assetItem.AssetItemUserLimitOut.Value != IpdDataObject.TimeCode.Empty && infosClip.LimitOutUSR.Value > assetItem.AssetItemUserLimitOut.Value)
+                                        if (assetItem.AssetItemUserLimitOut.Value != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty && infosClip.LimitOutUSR.Value > assetItem.AssetItemUserLimitOut.Value)
                                         {
                                             //The security limit out can't be bigger than the limit out of the asset item
                                             infosClip.LimitOutUSR.Value = assetItem.AssetItemUserLimitOut.Value;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace XFileManager
 {
     using RenlaNix;
@@ -40,7 +41,7 @@ namespace XFileManager
             }
             catch (Exception exception)
             {
-                Log.CLog.Log.AddException(this.m_LogType, exception);
+                global::Log.CLog.Log.AddException(this.m_LogType, exception);
             }
         }
 
@@ -106,7 +107,7 @@ namespace XFileManager
             }
             catch (Exception exception)
             {
-                Log.CLog.Log.AddException(this.m_LogType, exception);
+                global::Log.CLog.Log.AddException(this.m_LogType, exception);
             }
             finally
             {
@@ -127,7 +128,7 @@ namespace XFileManager
                 }
                 catch (Exception exception2)
                 {
-                    Log.CLog.Log.AddException(this.m_LogType, exception2);
+                    global::Log.CLog.Log.AddException(this.m_LogType, exception2);
                 }
             }
         }
@@ -172,7 +173,7 @@ namespace XFileManager
             }
             catch (Exception exception)
             {
-                Log.CLog.Log.AddException(this.m_LogType, exception);
+                global::Log.CLog.Log.AddException(this.m_LogType, exception);
             }
             finally
             {
@@ -191,7 +192,7 @@ namespace XFileManager
                 }
                 catch (Exception exception2)
                 {
-                    Log.CLog.Log.AddException(this.m_LogType, exception2);
+                    global::Log.CLog.Log.AddException(this.m_LogType, exception2);
                 }
             }
             return num;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -13,8 +14,6 @@ using CAVSP;
 using Log;
 
 using CLog = Log.CLog;
-using CAVSPInternalMessageIp = CAVSP.CAVSPInternalMessageIp;
-using CAVSPInternalMessage = CAVSP.CAVSPInternalMessage;
 using System.Windows.Forms;
 
 using ErrorManager;
@@ -390,7 +389,7 @@ namespace XFileManager
 						// over the original IDs.
 						if (!oArchiveThreadparameters.RestoreInAnotherAsset)
 						{
-							if (oTcIn == null || oTcIn.IsNull() || oTcOut == null || oTcOut.IsNull() 
+							if (oTcIn == null || oTcIn.IsNull || oTcOut == null || oTcOut.IsNull 
 								|| (oTcIn.Equals(oAssetItemXT.AssetItemTodTCIn) && oTcOut.Equals(oAssetItemXT.AssetItemTodTCOut)))
 							{
 								XmlElement XMLJobDstId = oXMLMessage.CreateElement("Job_Dest_Id");
@@ -407,9 +406,9 @@ namespace XFileManager
 						XMLJob.AppendChild(XMLJobSrcIdMaterial);
 
 						if(oTcIn == null ||
-							oTcIn.IsNull() ||
+							oTcIn.IsNull ||
 							oTcOut == null ||
-							oTcOut.IsNull() ||
+							oTcOut.IsNull ||
 							(oTcIn.Equals(oAssetItemXT.AssetItemTodTCIn) && oTcOut.Equals(oAssetItemXT.AssetItemTodTCOut)))
 						{
 							XmlElement XMLJobDstIdMaterial = oXMLMessage.CreateElement("Job_Dest_Id_Material");
@@ -505,7 +504,7 @@ namespace XFileManager
 					}
 
 					//In timecodes.
-					if ((oTcIn != null) && !oTcIn.IsNull() && (oTcOut != null) && !oTcOut.IsNull())
+					if ((oTcIn != null) && !oTcIn.IsNull && (oTcOut != null) && !oTcOut.IsNull)
 					{
 						//Get restore guardband.
 						int nRestoreGuardbandDuration = GetClipGuardbandDuration((Byte)oTcIn.VideoFormat);
@@ -526,7 +525,7 @@ namespace XFileManager
 						//OUT dest = OUT src + RestoreGuardband
 						if (((oTcOut + nRestoreGuardbandDuration) < oAssetItemXT.AssetItemTodLimitOut.Value)
 							|| (oAssetItemXT.Type.Value == CIPRemoteConstants.AssetItemType.XT && oAssetItemXT.LsmID.Value == 0)
-							|| (oAssetItemXT.AssetItemTodLimitOut.Value.IsNull()))
+							|| (oAssetItemXT.AssetItemTodLimitOut.Value.IsNull))
 							XMLJob.AppendChild((oTcOut + nRestoreGuardbandDuration).ToXMLTagMediaTeam(oXMLMessage, "Job_Dest_Out_DTC"));
 						else
 							XMLJob.AppendChild(oAssetItemXT.AssetItemTodLimitOut.Value.ToXMLTagMediaTeam(oXMLMessage, "Job_Dest_Out_DTC"));
@@ -553,9 +552,9 @@ namespace XFileManager
 					{
 						// keep clip update path ( specific camera id )
 						if (oTcIn == null ||
-							oTcIn.IsNull() ||
+							oTcIn.IsNull ||
 							oTcOut == null ||
-							oTcOut.IsNull() ||
+							oTcOut.IsNull ||
 							(oTcIn.Equals(oAssetItemXT.AssetItemTodTCIn) && oTcOut.Equals(oAssetItemXT.AssetItemTodTCOut)))
 						{
 							XmlElement XMLJobAssetGuid = oXMLMessage.CreateElement("AssetGuid");
@@ -636,9 +635,9 @@ namespace XFileManager
 					}
 					// only add meta data when it's a clip update 
 					if (oTcIn == null ||
-						oTcIn.IsNull() ||
+						oTcIn.IsNull ||
 						oTcOut == null ||
-						oTcOut.IsNull() ||
+						oTcOut.IsNull ||
 						(oTcIn.Equals(oAssetItemXT.AssetItemTodTCIn) && oTcOut.Equals(oAssetItemXT.AssetItemTodTCOut)))
 					{
 						AddMetadataTags(oAssetItemXT, oXMLMessage, XMLJob, Guid.Empty, !oArchiveThreadparameters.RestoreInAnotherAsset, true);

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Text;
 using System.Collections.Generic;
@@ -345,7 +346,7 @@ namespace XFileManager
 							
 							// A missing or null tc_in is written as the marker value -2 under
 							// Job_Train_In_TC, while a set tc_in goes under Job_Train_In_DTC.
-							if (tc_in != null && !tc_in.IsNull())
+							if (tc_in != null && !tc_in.IsNull)
 							{
 									jobElement.AppendChild(tc_in.ToXMLTagMediaTeam(xmlDoc, "Job_Train_In_DTC", RenlaNix.CIPRemoteConstants.TC_PRIMARY.TC));
 							}
@@ -357,7 +358,7 @@ namespace XFileManager
 							}
 							// A missing or null tc_out is written as the marker value -3 under the
 							// same Job_Train_Out_DTC tag used for a set value.
-							if (tc_out != null && !tc_out.IsNull())
+							if (tc_out != null && !tc_out.IsNull)
 							{
 									jobElement.AppendChild(tc_out.ToXMLTagMediaTeam(xmlDoc, "Job_Train_Out_DTC", RenlaNix.CIPRemoteConstants.TC_PRIMARY.TC));
 							}
@@ -370,13 +371,13 @@ namespace XFileManager
 
 							// Job_Src_TC_System is written only when at least one timecode is set,
 							// so a whole-clip export carries no TC system.
-							if ((tc_in != null && !tc_in.IsNull()) || (tc_out != null && !tc_out.IsNull()))
+							if ((tc_in != null && !tc_in.IsNull) || (tc_out != null && !tc_out.IsNull))
 							{
 								subElement = xmlDoc.CreateElement("Job_Src_TC_System");
 								// The TC system code follows tc_in when it is set and falls back
 								// to tc_out, so a set tc_in wins even when both are given. MJPEG
 								// maps to 5, DV25 to 4, and IMX and every other format to 3.
-								switch(tc_in != null && !tc_in.IsNull() ? tc_in.VideoFormat : tc_out.VideoFormat)
+								switch(tc_in != null && !tc_in.IsNull ? tc_in.VideoFormat : tc_out.VideoFormat)
 								{
 								case RenlaNix.CIPRemoteConstants.LSM_Video.VIDEO_MJPEG:
 									subElement.InnerText = "5";

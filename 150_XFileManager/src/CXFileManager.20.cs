@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -5,7 +6,7 @@ using IpdDataObject;
 using System.Data.SqlClient;
 using LorviDor;
 using MonitoringManager;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using RenlaNix;
 using CAVSP;
@@ -867,7 +868,7 @@ namespace XFileManager
                 CUserManager.UserManager.GetUserSettingString(CSettingInfo.SettingsID.GRAB_IN_PATH, ref stringResult);
                 CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.GRAB_IN_MODE_TO_FILE, ref boolResult);
 
-                Clip clip = new Clip();
+                IpdDataObject.Clip clip = new IpdDataObject.Clip();
                 clip.IPClipID.Value = _AssetItemID;
 
                 // Nothing is grabbed unless the clip loads and a MediaItem with the clip's source

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -8,18 +9,14 @@ using IpdDataObject;
 using IpdUtilities;
 using Log;
 using CIpRemoteDb;
-using IpdErrorManager;
-using CAVSProtocol;
 using PlayerControler;
 using StatusPollingII;
 using UserManager;
 using JalreDor;
-using MonitorManager;
 using CIpDbParamManager;
 using ThirdPartyMetadataManager;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using PriorityManager;
-using PlaylistII;
 using TimeLineObjects;
 using ScreenManager;
 using EdlManager;
@@ -28,7 +25,6 @@ using MonitoringManager;
 using MetadataII;
 using BinManager;
 using RenlaNix;
-using XFileManager.Properties;
 
 
 namespace XFileManager
@@ -118,7 +114,7 @@ namespace XFileManager
             /// Targets a destination by numeric ID on behalf of a user and parent control. Forced
             /// asset item IDs are left null.
             /// </summary>
-            public ArchiveThreadParameters(DestinationTypes _DestinationType, int _DestinationID, int _userID, Control _Parent, IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut, bool _isTimeline, params int[] _AssetIDs)
+            public ArchiveThreadParameters(DestinationTypes _DestinationType, int _DestinationID, int _userID, Control _Parent, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut, bool _isTimeline, params int[] _AssetIDs)
             {
                 m_destinationType = _DestinationType;
                 m_destinationID = _DestinationID;

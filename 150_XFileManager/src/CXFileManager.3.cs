@@ -1,7 +1,9 @@
+using General = TorvoLinReturnCode.General;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Log;
+using CLog = Log.CLog;
 using ThirdPartyMetadataManager;
 using UserManager;
 using System.Xml;
@@ -17,6 +19,7 @@ using TimeLineObjects;
 using VirtuelPlaylistElemManager;
 using System.Windows.Forms;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
 using CIpRemoteDb;
 using EdlManager;
@@ -155,7 +158,7 @@ namespace XFileManager
 
                 // A missing or null out timecode is encoded as the literal -3 in Job_Train_Out_DTC
                 // instead of leaving the tag out, so the element is always present.
-                if (_tcOut != null && !_tcOut.IsNull())
+                if (_tcOut != null && !_tcOut.IsNull)
                 {
                     fileXmlElement.AppendChild(_tcOut.ToXMLTagMediaTeam(xmlDoc, "Job_Train_Out_DTC"));
                 }

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,30 +6,22 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using CAVSP;
-using CBDD_ExRemoteDb.CIpc;
-using CBDD_ExRemoteDb.CIPRemote;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.CPing;
-using RenlaNix.CSdtiParser;
-using RenlaNix.CUtilities;
-using ZensaRo;
+using static RenlaNix.CPing;
+using static RenlaNix.CUtilities;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using ErrorManager;
 using IpdDataObject;
-using IpdDbParamManager;
 using LorviDor;
 using IpdUtilities;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
 using PriorityManager;
 namespace XFileManager
 {
     public partial class CXFileManager : IMonitorable
     {
-        private CAVSP.CAVSP m_AVSP;
-        private PriorityQueue<QueueData> m_XMLDocQueue;
-        private ManualResetEvent m_XMLDocEvent;
-        private int m_LogType;
 
         /// <summary>
         /// Resolves the target once, then writes each requested asset plus its linked fill or key
@@ -505,7 +498,7 @@ namespace XFileManager
             if (assetItem == null || assetItem.Mode.Value == _mode || (_mode == Mode.HIRES && _Target.Type.Value == XFileBackupType.TRALIS) || (_mode == Mode.HIRES && _Target.Type.Value == XFileBackupType.COPYGIGE))
             {
                 // The destination path follows the mode: Directory for HIRES, LoResPath for LORES.
-                DataPrimitif<string> target = (_mode == Mode.HIRES) ? _Target.Directory : _Target.LoResPath;
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<string> target = (_mode == Mode.HIRES) ? _Target.Directory : _Target.LoResPath;
                 // TRALIS and COPYGIGE targets carry no directory, so an empty Directory must not
                 // block them in HIRES mode.
                 if ((!target.IsNull && target.Value != "") || (_mode == Mode.HIRES && _Target.Type.Value == XFileBackupType.TRALIS) || (_mode == Mode.HIRES && _Target.Type.Value == XFileBackupType.COPYGIGE))
@@ -563,7 +556,7 @@ namespace XFileManager
                                 // replaced by the TcOut minus TcIn span so the quota check
                                 // measures only the partial range. This changes the loaded object
                                 // only; it is not saved here.
-                                if (_Parameters.TcIn != null && !_Parameters.TcIn.IsNull() || _Parameters.TcOut != null && !_Parameters.TcOut.IsNull())
+                                if (_Parameters.TcIn != null && !_Parameters.TcIn.IsNull || _Parameters.TcOut != null && !_Parameters.TcOut.IsNull)
                                 {
                                     asset.LimitDuration.Value = (int)TimeCode.GetDuration(_Parameters.TcOut, _Parameters.TcIn).ToIRQ();
                                 }
@@ -575,7 +568,7 @@ namespace XFileManager
                                     // A fresh Guid marks a partial transfer; a full transfer
                                     // passes Guid.Empty.
                                     Guid guidPartialMedia = Guid.Empty;
-                                    if (_Parameters.TcIn != null && !_Parameters.TcIn.IsNull() || _Parameters.TcOut != null && !_Parameters.TcOut.IsNull())
+                                    if (_Parameters.TcIn != null && !_Parameters.TcIn.IsNull || _Parameters.TcOut != null && !_Parameters.TcOut.IsNull)
                                     {
                                         guidPartialMedia = Guid.NewGuid();
                                     }

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,15 +12,12 @@ using System.Windows.Forms;
 using IpdDataObject;
 using IpdUtilities;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
-using Errors;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using JalreDor;
 using IPClipManager;
-using PlaylistII;
 using BinManager;
-using ELEMENT_VERSION = SdtiNetworkManager.ELEMENT_VERSION;
 using TimeLineObjects;
 
 namespace XFileManager
@@ -99,7 +97,7 @@ namespace XFileManager
                                 AddXTIdentificationTags(_AssetItem, _SourceStorage, _XmlUnit, XMLDoc, GPIJobElem);
 
                                 //Element Job_Dest_Short_In_DTC, Job_Dest_Short_Out_DTC, Job_Dest_In_DTC, Job_Dest_Out_DTC
-                                if ((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull()) || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull()))
+                                if ((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull) || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull))
                                 {
                                     AddShortTcsTags(_Asset, _AssetItem, _Parameters.TcIn, _Parameters.TcOut, XMLDoc, GPIJobElem);
                                 }
@@ -110,13 +108,13 @@ namespace XFileManager
                                 AddFileIdentificationTags(_AssetItem, XMLDoc, GPIJobElem);
 
                                 //Element Job_Dest_In_DTC, Job_Dest_Out_DTC
-                                if (((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull())
-                                    || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull()))
+                                if (((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull)
+                                    || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull))
                                     || (_AssetItem.IsMaster.Value == CIPRemoteConstants.AssetItemMaster.RRMaster
                                     || _AssetItem.IsMaster.Value == CIPRemoteConstants.AssetItemMaster.PieMaster))
                                 {
                                     // Explicit parameters win over the item's own timecodes.
-                                    if ((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull()) || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull()))
+                                    if ((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull) || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull))
                                     {
                                         AddShortTcsTags(_Asset, _AssetItem, _Parameters.TcIn, _Parameters.TcOut, XMLDoc, GPIJobElem);
                                     }
@@ -233,13 +231,13 @@ namespace XFileManager
                             {
                                 if (_AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.TrainItem)
                                 {
-                                   if((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull()) || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull()))
+                                   if((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull) || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull))
                                     {
                                         removeDTCForAirspeed = true;
                                     }
                                 }else
                                 {
-                                   if ((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull()) || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull()) || 
+                                   if ((_Parameters.TcIn != null && !_Parameters.TcIn.IsNull) || (_Parameters.TcOut != null && !_Parameters.TcOut.IsNull) || 
                                         (_AssetItem.IsMaster.Value == CIPRemoteConstants.AssetItemMaster.RRMaster || _AssetItem.IsMaster.Value == CIPRemoteConstants.AssetItemMaster.PieMaster))
                                     {
                                         removeDTCForAirspeed = true;
@@ -370,7 +368,7 @@ namespace XFileManager
                 // independently, so either one alone produces only its own pair of tags.
                 ClipGuardbandDuration = GetClipGuardbandDuration(_AssetItem.VideoFormat.Value);
 
-                if (_TcIn != null && !_TcIn.IsNull())
+                if (_TcIn != null && !_TcIn.IsNull)
                 {
                     if (_Asset.PrimaryType.Value == CIPRemoteConstants.TC_PRIMARY.TC1)
                     {
@@ -406,7 +404,7 @@ namespace XFileManager
                     }
                 }
 
-                if (_TcOut != null && !_TcOut.IsNull())
+                if (_TcOut != null && !_TcOut.IsNull)
                 {
                     if (_Asset.PrimaryType.Value == CIPRemoteConstants.TC_PRIMARY.TC1)
                     {
@@ -418,7 +416,7 @@ namespace XFileManager
                         // the guardband. Short_Out is written before the widened Out here, while
                         // on the in side the widened In comes first.
                         if (((_TcOut + ClipGuardbandDuration) < _AssetItem.AssetItemTodLimitOut.Value)
-                            || (_AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.TrainItem && _AssetItem.LsmID.Value == 0) || _AssetItem.AssetItemTodLimitOut.Value.IsNull())
+                            || (_AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.TrainItem && _AssetItem.LsmID.Value == 0) || _AssetItem.AssetItemTodLimitOut.Value.IsNull)
                         {
                             Element = (_TcOut + ClipGuardbandDuration).ToXMLTagMediaTeam(xmlDoc, "Job_Dest_Out_DTC", CIPRemoteConstants.TC_PRIMARY.TC1);
                         }
@@ -433,7 +431,7 @@ namespace XFileManager
                         Element = _TcOut.ToXMLTagMediaTeam(xmlDoc, "Job_Dest_Short_Out_DTC", CIPRemoteConstants.TC_PRIMARY.TC2);
                         jobElem.AppendChild(Element);
                         if (((_TcOut + ClipGuardbandDuration) < _AssetItem.AssetItemUserLimitOut.Value)
-                            || (_AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.TrainItem && _AssetItem.LsmID.Value == 0) || _AssetItem.AssetItemUserLimitOut.Value.IsNull())
+                            || (_AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.TrainItem && _AssetItem.LsmID.Value == 0) || _AssetItem.AssetItemUserLimitOut.Value.IsNull)
                         {
                             Element = (_TcOut + ClipGuardbandDuration).ToXMLTagMediaTeam(xmlDoc, "Job_Dest_Out_DTC", CIPRemoteConstants.TC_PRIMARY.TC2);
                         }
@@ -482,7 +480,7 @@ namespace XFileManager
             ElementSrcAppData.AppendChild(Element);
             // Asset and item GUIDs are written only when neither TcIn nor TcOut is given, that is
             // for whole-item jobs.
-            if (!(_Parameters.TcIn != null && !_Parameters.TcIn.IsNull()) && !(_Parameters.TcOut != null && !_Parameters.TcOut.IsNull()))
+            if (!(_Parameters.TcIn != null && !_Parameters.TcIn.IsNull) && !(_Parameters.TcOut != null && !_Parameters.TcOut.IsNull))
             {
                 Element = xmlDoc.CreateElement("AssetGuid");
                 Element.InnerText = _Asset.Guid.ToString();

@@ -4,15 +4,13 @@ using System.Data.SqlClient;
 using System.Xml;
 using System.IO;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using IpdUtilities;
 using CAVSP;
-using PlaylistII;
 using EdlManager;
 using ScreenManager;
 using System.Text;
-using RenlaNix.SpaceBroker;
 
 namespace XFileManager
 {
@@ -197,7 +195,7 @@ namespace XFileManager
                             AutonamePath = _Target.LoResPath.Value;
                         }
 
-                        Clip clip = new Clip();
+                        IpdDataObject.Clip clip = new IpdDataObject.Clip();
                         clip.IPClipID.Value = _AssetItem.ID.Value;
                         clip.LoadFromDBEx(false);
 
@@ -509,22 +507,22 @@ namespace XFileManager
                 // diffusion with no bounds stays a whole-clip job.
                 if (_AssetItem.Type.Value == RenlaNix.CIPRemoteConstants.AssetItemType.NORMAL)
                 {
-                    if ((_Parameters.TcIn != null) && (_Parameters.TcIn.IsNull() == false))
+                    if ((_Parameters.TcIn != null) && (_Parameters.TcIn.IsNull == false))
                     {
                         isTimeline = true;
                     }
-                    else if ((_Parameters.TcOut != null) && (_Parameters.TcOut.IsNull() == false))
+                    else if ((_Parameters.TcOut != null) && (_Parameters.TcOut.IsNull == false))
                     {
                         isTimeline = true;
                     }
                 }
                 else
                 {
-                    if ((_Parameters.TcIn != null) && (_Parameters.TcIn.IsNull() == false))
+                    if ((_Parameters.TcIn != null) && (_Parameters.TcIn.IsNull == false))
                     {
                         isTimeline = true;
                     }
-                    else if ((_Parameters.TcOut != null) && (_Parameters.TcOut.IsNull() == false))
+                    else if ((_Parameters.TcOut != null) && (_Parameters.TcOut.IsNull == false))
                     {
                         isTimeline = true;
                     }

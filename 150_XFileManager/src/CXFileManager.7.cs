@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,13 +14,12 @@ using IpdUtilities;
 using CIpRemoteDb;
 using CAVSP;
 using JalreDor;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using TimeLineObjects;
 using EdlManager;
 using VirtuelPlaylistElemManager;
 using MonitoringManager;
-using PlaylistII;
 using UserManager;
 using CIpDbParamManager;
 using IPClipManager;
@@ -41,7 +41,7 @@ namespace XFileManager
         /// Builds and saves a waiting archive job for a playlist. Returns null when the same job is
         /// already queued, when the save fails, or on an exception.
         /// </summary>
-        private TargetHistoryJob CreateTargetHistoryJobForPlaylist(Target _Target,PlaylistItem _PlaylistItem,Storage _Storage,XMLUnit _XmlUnit,ArchiveThreadParameters _Parameters)
+        private TargetHistoryJob CreateTargetHistoryJobForPlaylist(IpdDataObject.Target _Target,PlaylistItem _PlaylistItem,Storage _Storage,XMLUnit _XmlUnit,ArchiveThreadParameters _Parameters)
         {
             TargetHistoryJob oJob = null;
             List<TargetHistoryJob> oRowsResult;
@@ -168,7 +168,7 @@ namespace XFileManager
         /// are read right away. The destination ignores the mode and always uses the target
         /// directory or its name.
         /// </summary>
-        private TargetHistoryJob CreateTargetHistoryJobForTimeline(Target _Target, IpdDataObject.Timeline _tl, Storage _Storage, XMLUnit _XmlUnit, ArchiveThreadParameters _Parameters)
+        private TargetHistoryJob CreateTargetHistoryJobForTimeline(IpdDataObject.Target _Target, IpdDataObject.Timeline _tl, Storage _Storage, XMLUnit _XmlUnit, ArchiveThreadParameters _Parameters)
         {
             TargetHistoryJob oJob = null;
             List<TargetHistoryJob> oRowsResult = null;

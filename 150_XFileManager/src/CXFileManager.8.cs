@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using Log.CLog;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using static RenlaNix.CIPRemoteConstants;
 
@@ -13,7 +14,6 @@ namespace XFileManager
     {
 
         #region Private Members
-        int m_LogType;
 
         #endregion
 
@@ -93,7 +93,7 @@ namespace XFileManager
         /// same asset as _clipID. Returns false and leaves -1 when nothing matches, the query fails
         /// or an exception is logged.
         /// </summary>
-        private bool GetRelatedClip(int _clipID, CIPRemoteConstants.Mode _mode, out int _RelatedClipID)
+        private bool GetRelatedClip(int _clipID, RenlaNix.CIPRemoteConstants.Mode _mode, out int _RelatedClipID)
         {
             CIpRemoteDb.CIpRemoteDb l_IPRemoteDB = null;
             SqlDataReader l_DataReader = null;

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Threading;
 using System.IO;
@@ -10,41 +11,27 @@ using System.Runtime.Remoting.Messaging;
 
 // TORBETOR assemblies
 using MonitoringManager;
-using Log;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 using ErrorManager;
 using IpdDataObject;
-using IpdDataObject.Exceptions;
 using IpdDataGridControl;
 using TorvoLinReturnCode;
 using RenlaNix;
 using CIpDbParamManager;
 using PriorityManager;
 using PlaylistControler;
-using CClipFtpTransfer;
-using CClipFtpTransferEx;
-using MetadataControler;
-using Avsp;
-using Variables;
-using NetAudioSender;
-using ImagePreview;
-using FtpSender;
 using JalreDor;
 using UserManager;
 using Settings;
 using IpdUtilities;
-using Timeline_Object;
 using TimeLineObjects;
 using EdlManager;
-using CClipDiskTracker;
 using BinManager;
 using ScreenManager;
-using DataGrid.ConfigurationForComponents.ConfigurationSettings;
 using PlayerControler;
 using ThirdPartyMetadataManager;
-using TcTrackPlugin;
 using VirtuelPlaylistElemManager;
-using PortProvider;
 using StatusPollingII;
 
 namespace XFileManager
@@ -133,7 +120,7 @@ namespace XFileManager
                     // the method returns without logging anything.
                     if (m_IpRemoteDb.Status == 1)
                     {
-                        Target cTarget = new Target();
+                        IpdDataObject.Target cTarget = new IpdDataObject.Target();
 
                         // Directory and CopyGbEth destinations build their Target from other data;
                         // every other type loads the Target row by ID.

@@ -1,13 +1,9 @@
-using CAssetFileManagerIHM;
 using CAVSP;
-using RenlaNix.CUtilities;
-using CFileSize;
-using CIpCallManagerII;
+using static RenlaNix.CUtilities;
 using CIpDbParamManager;
 using CIpRemoteDb;
-using Log;
+using CLog = Log.CLog;
 using MonitoringManager;
-using PlaylistII;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,9 +13,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using IpdDataObject;
-using IpdDataObject.DB.Common;
 using LorviDor;
-using IpdTypeConverter;
 
 namespace XFileManager
 {
@@ -63,7 +57,6 @@ namespace XFileManager
 
         private string m_XMLFileBackupPath = string.Empty;
 
-        public static CXFileManager XFileManager;
 
         public int QueueSize
         {

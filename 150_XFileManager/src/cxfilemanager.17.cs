@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,18 +11,15 @@ using CIpRemoteDb;
 
 using MonitoringManager;
 
-using ZensaRo;
-using CXFileImportReport;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 using JalreDor;
 using IpdDataObject;
 using ErrorManager;
 
-using TimeLine_LTC_VITC;
 
 using RenlaNix;
 using IpdUtilities;
-using PlaylistII;
 using VirtuelPlaylistElemManager;
 using UserManager;
 using IPClipManager;
@@ -68,7 +66,7 @@ namespace XFileManager
                         UserManager.CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.I_SHORTBACKUP_NEG_POS_INTERVAL, ref tcLimitAroundInterval);
                         int iLimitAroundInterval = (int)tcLimitAroundInterval.ToIRQ();
 
-                        Clip clp = new Clip();
+                        IpdDataObject.Clip clp = new IpdDataObject.Clip();
 
                         if (ast.PrimaryType.Value == CIPRemoteConstants.TC_PRIMARY.TC)
                         {

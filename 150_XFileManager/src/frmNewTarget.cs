@@ -4,17 +4,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 using LorviDor;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using JallaDex;
 using TorvoLinReturnCode.General;
 using CIpRemoteDb;
-using UserManager.CUserManager;
-using ErrorManager.CErrorManager;
+using static UserManager.CUserManager;
+using static ErrorManager.CErrorManager;
 using System.Data.SqlClient;
 using System.IO;
-using RenlaNix.CPing;
+using static RenlaNix.CPing;
 
 namespace XFileManager
 {

@@ -7,14 +7,13 @@ using System.Text;
 using System.Windows.Forms;
 
 using Log.CLog;
-using JallaDex.JallaDex;
+using static JallaDex.JallaDex;
 using RenlaNix;
 using CIpRemoteDb;
 using IpdDataObject;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
-using CXFileManager;
 
 using IpdDataGridControl;
 using CAVSP;

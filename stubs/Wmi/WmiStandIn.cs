@@ -1,7 +1,9 @@
 // STAND-IN for WMI (System.Management, namespace root\cimv2), a Windows host that Mono lacks.
-// Only the members that 043_CheckIfFrameworkIsInstalled calls. A WQL query
+// Only the members that 043_CheckIfFrameworkIsInstalled, 008_CAVSP and 124_RemoteInstaller call. A WQL query
 // "SELECT * FROM <class> [WHERE <property> LIKE '<pattern>']" is answered from the running machine:
-// class Win32_Product lists the .NET Framework profiles installed beside the running runtime.
+// class Win32_Product lists the .NET Framework profiles installed beside the running runtime,
+// class Win32_NetworkAdapterConfiguration the network adapters (MacAddress, Description); the object
+// Win32_LogicalDisk='X:' the drive of that name (DriveType; ProviderName, the share of a mapped drive, is unknown here).
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -55,6 +57,34 @@ namespace System.Management
             foreach (KeyValuePair<string, object> p in properties) m_Properties[p.Key] = p.Value;
         }
 
+        public ManagementObject() { }
+
+        private ManagementPath m_Path;
+
+        /// <summary>Binds to an instance; only Win32_LogicalDisk='X:' is known, answered from the drives of this machine.</summary>
+        public ManagementPath Path
+        {
+            get { return m_Path; }
+            set
+            {
+                m_Path = value;
+                m_Properties.Clear();
+                Match m = Regex.Match(value.Path, @"^Win32_LogicalDisk='(?<disk>[^']*)'$", RegexOptions.IgnoreCase);
+                if (!m.Success) throw new ManagementException("Invalid object path " + value.Path);
+                foreach (DriveInfo drive in DriveInfo.GetDrives())
+                {
+                    if (!string.Equals(drive.Name.TrimEnd('\\', '/'), m.Groups["disk"].Value.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase)) continue;
+                    m_Properties["DriveType"] = (uint)(drive.DriveType == DriveType.Network ? 4 : drive.DriveType == DriveType.Fixed ? 3
+                        : drive.DriveType == DriveType.Removable ? 2 : drive.DriveType == DriveType.CDRom ? 5 : drive.DriveType == DriveType.Ram ? 6 : 0);
+                    m_Properties["ProviderName"] = null;
+                    return;
+                }
+                throw new ManagementException("Not found");
+            }
+        }
+
+        public object this[string propertyName] { get { return GetPropertyValue(propertyName); } }
+
         public object GetPropertyValue(string propertyName)
         {
             object value;
@@ -87,7 +117,12 @@ namespace System.Management
             if (Scope != null && !Scope.IsConnected) Scope.Connect();
             Match m = s_Query.Match(QueryString);
             if (!m.Success) throw new ManagementException("Invalid query");
-            if (!string.Equals(m.Groups["class"].Value, "Win32_Product", StringComparison.OrdinalIgnoreCase))
+            IEnumerable<IDictionary<string, object>> instances;
+            if (string.Equals(m.Groups["class"].Value, "Win32_Product", StringComparison.OrdinalIgnoreCase))
+                instances = InstalledFrameworks();
+            else if (string.Equals(m.Groups["class"].Value, "Win32_NetworkAdapterConfiguration", StringComparison.OrdinalIgnoreCase))
+                instances = NetworkAdapters();
+            else
                 throw new ManagementException("Invalid class " + m.Groups["class"].Value);
 
             Regex filter = null;
@@ -96,12 +131,26 @@ namespace System.Management
                                    RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
             List<ManagementObject> result = new List<ManagementObject>();
-            foreach (IDictionary<string, object> product in InstalledFrameworks())
+            foreach (IDictionary<string, object> product in instances)
             {
                 if (filter == null || filter.IsMatch(Convert.ToString(product[m.Groups["prop"].Value])))
                     result.Add(new ManagementObject(product));
             }
             return new ManagementObjectCollection(result);
+        }
+
+        // The adapters of this machine; like WMI, MacAddress is null for one without a hardware address.
+        private static IEnumerable<IDictionary<string, object>> NetworkAdapters()
+        {
+            foreach (Net.NetworkInformation.NetworkInterface nic in Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
+            {
+                byte[] mac = nic.GetPhysicalAddress().GetAddressBytes();
+                yield return new Dictionary<string, object>
+                {
+                    { "Description", nic.Description },
+                    { "MacAddress", mac.Length == 0 ? null : BitConverter.ToString(mac).Replace('-', ':') },
+                };
+            }
         }
 
         // The framework profiles beside the running runtime's mscorlib (for Mono: /usr/lib/mono/4.5, 4.8-api, ...).

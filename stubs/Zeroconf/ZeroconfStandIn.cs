@@ -1,6 +1,6 @@
 // STAND-IN for the Bonjour .NET wrapper (namespace ZeroconfService: NetService, NetServiceBrowser,
 // DNSService, DNSServiceException) and the mDNS responder service behind it, which this machine lacks.
-// Only the members that 070 (InfraZeroConfigProtocol) calls. Services published in this process go
+// Only the members that 070 (InfraZeroConfigProtocol) and 087 (IPZeroConfigProtocol) call. Services published in this process go
 // into an in-process registry: browsers of the same type and domain are told when one is published
 // or stopped, a resolve answers with this machine's loopback address and the published port, and a
 // monitored service reports each change of its TXT record.
@@ -20,6 +20,8 @@ namespace ZeroconfService
     public static class DNSService
     {
         public static string DaemonVersion { get { return "in-process"; } }
+
+        public static string GetVersion() { return DaemonVersion; }
     }
 
     public class NetService : System.IDisposable
@@ -67,6 +69,13 @@ namespace ZeroconfService
                 if (m_Monitoring && DidUpdateTXT != null)
                     DidUpdateTXT(this);
             }
+        }
+
+        /// <summary>The older wrapper's setter: true once the record is set.</summary>
+        public bool setTXTRecordData(byte[] data)
+        {
+            TXTRecordData = data;
+            return true;
         }
 
         internal bool Matches(string type, string domain)

@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using AVH;
+using TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper;
+using AVH = TORBETOR.IPDirector.Infrastructure.InfraAvhWrapper;
 using JallaDex;
 using RenlaNix;
 using LorviDor;
-using Log;
+using CLog = Log.CLog;
 using TORVOLINMessageBox;
 using IpdDataObject;
 

@@ -12,6 +12,9 @@ namespace RenlaNix
    {
       #region public
 
+      /// <summary>The command of an event that carries no action on an object (135's channel events).</summary>
+      public enum ActionToObjectTypes { None = 0 }
+
       public int
          intCommande;
 

@@ -34,7 +34,9 @@ namespace RenlaNix
         /// different values.
         /// </summary>
         DO_RESET_IN_OUT = 0,
-        DO_CHOICE_LIVE_CHANGED
+        DO_CHOICE_LIVE_CHANGED,
+        // the ShuttlePro's names: clear is the in/out reset
+        Clear = DO_RESET_IN_OUT, Pause = 2
     }
 
     public enum EnumRemoteInformation : int

@@ -1074,6 +1074,7 @@ namespace RenlaNix
             SOURCE = 13,
             Source = 13,
             SOURCEITEM_MULTI = 14,
+            VTR = 15, TORBETOR = 16,
         }
 
         public enum CIPDP_CBLOCK : byte
@@ -2773,6 +2774,8 @@ namespace RenlaNix
         public enum LayOutTagType
         {
             ViewSymbol = 0,
+            // tag types of the ShuttlePro layout: linked machine and player channel
+            MACHINE_CHN_NUM = 2, PLAYER_CHN_NUM = 4,
         }
 
         public enum LicenceStatus
@@ -2996,6 +2999,7 @@ namespace RenlaNix
             VIDEO_MPEGIMX = 61,
             LSM_Video_Unknown = 255,
             UNKNOWN = 255,
+            LSM_VIDEO_1080_25 = LSM_VIDEO_1080_5000I,
         }
 
         public enum LSM_VIDEO_STD : byte
@@ -3230,6 +3234,7 @@ namespace RenlaNix
         public enum MachineType : byte
         {
             LAKELSM = 0,
+            MSX = 1,
         }
 
         public enum MacroCommande : byte
@@ -4003,6 +4008,7 @@ namespace RenlaNix
             PULSE_OUT = 8,
             VIDEO_DVE = 9,
             VIDEO_IN = 10,
+            CMD_COMMENT = 11, CMD_EFFECTS = 12, CMD_GPI = 13, CMD_HIDE = 14,
         }
 
         public enum PlayMonitorCommand
@@ -4843,6 +4849,7 @@ namespace RenlaNix
             SOURCE_ITEM_WARNING_NONE = 1,
             All = 2,
             NoWarnings = 3,
+            NONE = NO, LOWCAPACITY = 0x10, NORECORDER = 0x20, OFFLINE = 0x40, NO_TARGET = 0x80,
         }
 
         public enum SpeedSDTI : short
@@ -5448,12 +5455,13 @@ namespace RenlaNix
             YouCut = 55,
         }
 
+        /// <summary>The kinds of targets in 124's order of target views (frmEditConfig.TargetsMode); Braveren and FCP are also their Target.Type.</summary>
         public enum Targets_Type_Enum
         {
-            TARGET_BRAVEREN_2 = 0,
-            TARGET_CUTE_EDITOR = 1,
-            TARGET_FCP_2 = 2,
-            TARGET_SHARED_FOLDER = 3,
+            TARGET_SHARED_FOLDER = 1,
+            TARGET_BRAVEREN_2 = 2,
+            TARGET_FCP_2 = 3,
+            TARGET_CUTE_EDITOR = 4,
         }
 
         public enum TargetSourceType : byte
@@ -5637,6 +5645,7 @@ namespace RenlaNix
             TIMECODE_TYPE_SYS = 31,
             TOD = 32,
             USER = 33,
+            TC_TYPE_LTC_10B_INTERP = 34,
         }
 
         public enum TCPFormat : byte
@@ -6702,5 +6711,30 @@ namespace RenlaNix
             XTMutAudSwapBack = 1,
             XTMutAudSwapFwd = 2,
         }
+
+        // Named by the playlist controller, its panel, the channel manager and the virtual element manager.
+        public enum eSQLStatus : byte { Offline = SQLStatus.Offline, Virtual = 200, }
+        public enum PlaylistTagEffectType : byte { VIDEO_CROSSFADE = 0, VIDEO_BORDER = 1, VIDEO_CHECKER = 2, VIDEO_RANDOM = 3, WIPE16x9To4x3 = 4, WIPE4x3To16x9 = 5, WIPELOW4x3ToTOP16x9 = 6, WIPETOP16x9ToLOW4x3 = 7, }
+        public enum HdImageEffectType : byte { NONE = 0, BLACK_VIDEOBORDER = 1, FREEZE_VIDEOBORDER = 2, BLUESCREEN_VIDEOBORDER = 3, }
+        public enum eFillKeyType { eFillKeyCommon = 0, eFilKeyDifferent = 1, eFillKeyExtHot = 2, }
+        public enum RemoteLocalAccess : byte { Position = 0, }
+        public enum PlaylistTagGPIType : byte { GPI_TYPE_PULSE_OFF = 0, GPI_TYPE_PULSE_ON = 1, GPI_TYPE_HIGH_ON = 2, GPI_TYPE_LOW_ON = 3, }
+        public enum IPdMacroCommandNumber { XTMacro1 = 1, }
+        public enum CTagLinkTypes : byte { VIDEO_IN = 0, VIDEO_OUT = 1, PROTECT = 2, }
+        public enum CTagPrerollModes : byte { DELAY_TIMECODE = 1, ADVANCE_TIMECODE = 2, }
+        public enum CEffectType : byte { TRANSITION = 0, }
+        public enum CCommandTag : byte { CtrlPlaylistTagID = 20, CtrlPlaylistTagName = 21, }
+        public enum ErrorTable { PLAYLISTERROR = 0, }
+        public static class FillType { public enum FillKeyType : byte { Category = 0, UmID = 1, } }
+        public enum ElemPlsPosition : short { NOT_CURRENTLY_USED = -1, }
+        public enum enumErrorID { TCERROR = 0, }
+        public enum DatabaseStatus { DB_CONNECTED = 1, HasABDInstance = 2, }
+        public enum TimeCodeMode { NegativeTimeCode = 1, }
+        public enum enumPlayerLoopValue { NOLOOP = 0, LOOP = 1, }
+        public enum ESynchroDBStatus : byte { Slave = 0, Master = 1, }
+        public enum ESynchroManaging : byte { SP = 0, }
+        public enum RestoreStatus : byte { BackupDone = 0, }
+        public enum EElemPlsType : byte { eElemPlaylistStatus_Clip = 0, eElemPlaylistStatus_Plsent = 1, eElemPlaylistStatus_MixEffect = 2, }
+        public enum CommandChaining : byte { cmdVarID = 0, cmdName = 1, }
     }
 }

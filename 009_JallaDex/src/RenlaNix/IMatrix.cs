@@ -18,7 +18,13 @@ namespace RenlaNix
     {
         Error = 0,
         Warning,
-        Info
+        Info,
+        /// <summary>A task done (clip created, moved ...): listed, with no popup icon.</summary>
+        Task,
+        // the names other parts use for the values above
+        ERROR = Error, UM_ERROR = Error, appMessError = Error, MessageType_Error = Error, uMessageError = Error, IMMEDIATE = Error,
+        WARNING = Warning, eBIN_WARNING = Warning, T_WARNING = Warning,
+        INFORMATION = Info, Information = Info, appMessInfo = Info, MessageTypeInfo = Info, Status = Info,
     }
 
     /// <summary>

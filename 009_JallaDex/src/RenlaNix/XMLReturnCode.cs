@@ -180,7 +180,7 @@ namespace RenlaNix
         private readonly Code m_ErrorCode;
         private readonly string m_ProblemValue;
         private readonly string m_ProblemTag;
-        private readonly string m_Description;
+        private string m_Description;
 
         public XMLReturnCode(Severity _type, Code _errorCode, string _problemValue, string _problemTag, string _description = "")
         {
@@ -205,7 +205,7 @@ namespace RenlaNix
         /// </summary>
         public string ProblemTag { get { return m_ProblemTag; } }
 
-        public string Description { get { return m_Description; } }
+        public string Description { get { return m_Description; } set { m_Description = value; } }
 
         /// <summary>
         /// One line for the logs.

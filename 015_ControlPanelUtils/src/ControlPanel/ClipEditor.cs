@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -7,12 +8,10 @@ using RenlaNix;
 using IpdInterfaces;
 using IpdDataObject;
 using Log;
-using Picture_and_metaData_Management;
 using JallaDex;
 using System;
 using IpdClientDB;
 using Shortcut;
-using AvsPlus.ScreenManager;
 
 
 namespace ControlPanel
@@ -537,7 +536,7 @@ namespace ControlPanel
         ComponentManager.CComponentManager.componentManager.RemoveReference(miniDBExplorer, this);
         ComponentManager.CComponentManager.componentManager.RemoveReference(controlPanel, this);
 
-        ComponentManager.CComponentManager.componentManager.RemoveReference(this);
+        ComponentManager.CComponentManager.componentManager.RemoveReference((IpdInterfaces.IChildForm)this);
       }
       catch (Exception expException)
       {
@@ -556,7 +555,7 @@ namespace ControlPanel
       try
       {
         //first add reference from manager
-        ComponentManager.CComponentManager.componentManager.AddReference(this);
+        ComponentManager.CComponentManager.componentManager.AddReference((IpdInterfaces.IChildForm)this);
         ComponentManager.CComponentManager.componentManager.AddReference(miniDBExplorer, this);
         ComponentManager.CComponentManager.componentManager.AddReference(controlPanel, this);
 

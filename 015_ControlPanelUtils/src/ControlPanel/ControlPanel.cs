@@ -1946,8 +1946,40 @@ namespace ControlPanel
 
                 UserManager.CUserManager.UserManager.DefaultPlaylistChanged -= 
                     new UserManager.CUserManager.DefaultPlaylistChangedHandler(UserManager_DefaultPlaylistChanged);
-                ComponentManager.CComponentManager.componentManager.RemoveReference(this);
+                ComponentManager.CComponentManager.componentManager.RemoveReference((IpdInterfaces.IChildForm)this);
                 m_PlayerControler.UnLink();
+            }
+            catch (Exception _Ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, _Ex);
+            }
+        }
+
+        /// <summary>
+        /// Counterpart of Sleep: registers the panel again, restores the wheel filter and the
+        /// handlers that Sleep removed, wakes the playlist tab and links the user's default player.
+        /// </summary>
+        public void WakeUp()
+        {
+            try
+            {
+                System.Windows.Forms.Application.AddMessageFilter(this);
+                if (playlistView != null)
+                    playlistView.WakeUp();
+                VideoPanel.VideoPanel.VideoPanelModeChanged += new VideoPanel.VideoPanel.HandlerVideoPanelModeChanged(
+                    clipInformation.VideoPanel_VideoPanelModeChanged);
+                metadataValuesPanel1.Controller.ValuesChangedFromUserOperation +=
+                    new MetadataII.MetadataController.ValuesChangedFromUserOperationEventHandler(
+                    Controller_ValuesChangedFromUserOperation);
+                metadataValuesPanel1.Controller.ProfileChangedFromUserOperation +=
+                    new MetadataII.MetadataController.ProfileChangedEventHandlerFromUserOperation(
+                    Controller_ProfileChangedFromUserOperation);
+                UserManager.CUserManager.UserManager.DefaultPlaylistChanged +=
+                    new UserManager.CUserManager.DefaultPlaylistChangedHandler(UserManager_DefaultPlaylistChanged);
+                ComponentManager.CComponentManager.componentManager.AddReference((IpdInterfaces.IChildForm)this);
+                if (!m_PlayerControler.IsLinkedToPGM && UserManager.CUserManager.UserManager.DefaultPlayer != null)
+                    m_PlayerControler.LinkToPGM((int)UserManager.CUserManager.UserManager.DefaultPlayer.LsmSerialNum,
+                        (byte)UserManager.CUserManager.UserManager.DefaultPlayer.Num);
             }
             catch (Exception _Ex)
             {
@@ -2077,7 +2109,7 @@ namespace ControlPanel
         public void NextClipIDChanged(IpdDataObject.IDLSMEx _ClipID, byte _MachineNumUser)
         {
         }
-        public void CapacityChanged(IpdDataObject.TimeCode _Tc, byte _RemainingType)
+        public void CapacityChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Tc, byte _RemainingType)
         {
             try
             {
@@ -2528,7 +2560,7 @@ namespace ControlPanel
         public void SpeedFRLabelChanged(string _Speed)
         {
         }
-        public void MemoryTCInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void MemoryTCInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
         {
             try
             {
@@ -2541,7 +2573,7 @@ namespace ControlPanel
                 Log.CLog.Log.AddException(m_LogType, _Ex);
             }
         }
-        public void MemoryTCOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void MemoryTCOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
         {
             try
             {
@@ -2554,7 +2586,7 @@ namespace ControlPanel
                 Log.CLog.Log.AddException(m_LogType, _Ex);
             }
         }
-        public void TCInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void TCInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
         {
             try
             {
@@ -2565,7 +2597,7 @@ namespace ControlPanel
                 Log.CLog.Log.AddException(m_LogType, _Ex);
             }
         }
-        public void TCOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void TCOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
         {
             try
             {
@@ -2577,7 +2609,7 @@ namespace ControlPanel
             }
         }
 
-        public void LimitInChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void LimitInChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
         {
             try
             {
@@ -2637,7 +2669,7 @@ namespace ControlPanel
             }
         }
 
-        public void LimitOutChanged(IpdDataObject.TimeCode _Value, byte _VideoFormat)
+        public void LimitOutChanged(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _Value, byte _VideoFormat)
         {
             try
             {
@@ -2684,7 +2716,7 @@ namespace ControlPanel
                 Log.CLog.Log.AddException(m_LogType, _Ex);
             }
         }
-        public void UpdateElemPL(IpdDataObject.TimeCode _tcIn, IpdDataObject.TimeCode _tcOut)
+        public void UpdateElemPL(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcIn, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _tcOut)
         {
         }
         public void ClipIPInfoChanged(PlayerControler.CClipIPInfos _ClipIPInfo)
@@ -4797,7 +4829,7 @@ namespace ControlPanel
                 {
                     m_KeepVideoPanel = false;
                 }
-                ComponentManager.CComponentManager.componentManager.RemoveReference(this);
+                ComponentManager.CComponentManager.componentManager.RemoveReference((IpdInterfaces.IChildForm)this);
 
                 m_PlayerControler.DesktopSleep();
                 
@@ -4825,7 +4857,7 @@ namespace ControlPanel
                 {
                     m_PlayerControler.LinkToLoRes();
                 }
-                ComponentManager.CComponentManager.componentManager.AddReference(this);
+                ComponentManager.CComponentManager.componentManager.AddReference((IpdInterfaces.IChildForm)this);
                 m_PlayerControler.DesktopWakeUp();
             }
             catch (Exception _Ex)

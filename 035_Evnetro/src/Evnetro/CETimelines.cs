@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,13 +9,11 @@ using System.Text;
 using System.Windows.Forms;
 
 using TorvoLinReturnCode;
-using TorvoLinReturnCode.CAvs.Common;
 using TorvoLinReturnCode.General;
 using RenlaNix;
-using RenlaNix.CCShowDelegate;
-using RenlaNix.CDataGridView;
-using RenlaNix.TorvoLinSystemColors;
-using RenlaNix.CUtilities;
+using static RenlaNix.CCShowDelegate;
+using static RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.CUtilities;
 
 using CIpRemoteDb;
 

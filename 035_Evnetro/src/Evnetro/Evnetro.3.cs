@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -54,7 +55,7 @@ namespace Evnetro
                     else irq = 0;
                 }
 
-                IpdDataObject.TimeCode timecode = new IpdDataObject.TimeCode(9);
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode timecode = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(9);
                 timecode.SetIRQ((UInt32)irq);
                 if (sqlDataReader != null)
                 {

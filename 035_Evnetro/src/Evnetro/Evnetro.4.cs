@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,7 +11,7 @@ using System.Data.SqlTypes;
 using System.Xml.Serialization;
 using System.IO;
 
-using Log;
+using CLog = Log.CLog;
 using TorvoLinReturnCode;
 using CAVSP;
 using IpdConnection;
@@ -18,7 +19,6 @@ using PlayerControler;
 using IpdInterfaces;
 using LorviDor;
 using IpdDataObject;
-using TorbetorUtil;
 using RenlaNix;
 
 namespace Evnetro
@@ -580,8 +580,8 @@ namespace Evnetro
                         BeginTC = m_TimeCodeOffsetForEDL;
                     else
                     {
-                        BeginTC = new TimeCode(((DataPrimitif<PlaylistCtrlPlaylistElem>)pPlaylistItem.PlaylistElems[0]).Value.VideoFormat.Value);
-                        BeginTC.SetValue(((DataPrimitif<TimeCode>)((DataPrimitif<PlaylistCtrlPlaylistElem>)pPlaylistItem.PlaylistElems[0]).Value.VideoTCInLTC).Value.Clone());
+                        BeginTC = new TimeCode(((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<PlaylistCtrlPlaylistElem>)pPlaylistItem.PlaylistElems[0]).Value.VideoFormat.Value);
+                        BeginTC.SetValue(((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<PlaylistCtrlPlaylistElem>)pPlaylistItem.PlaylistElems[0]).Value.VideoTCInLTC).Value.Clone());
                     }
 
                     tWriter = new StreamWriter(FilePath);

@@ -1,3 +1,6 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using General = TorvoLinReturnCode.General;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.IO;
 using System.ComponentModel;
@@ -15,7 +18,7 @@ using IpdConnection;
 using LorviDor;
 using ErrorManager;
 using TorvoLinReturnCode;
-using Log;
+using CLog = Log.CLog;
 
 #region Learn about Database Structure
 //THIS OBJECT ACCESSES TABLE EVNETRO_META_DATA_PROD!

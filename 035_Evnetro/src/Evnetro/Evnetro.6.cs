@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -8,7 +9,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using IpdDataObject;
-using IPlayerControl;
 using IpdConnection;
 
 using IpdInterfaces;

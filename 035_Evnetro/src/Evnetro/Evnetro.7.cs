@@ -10,15 +10,11 @@ using CAVSP;
 using RenlaNix;
 using ComponentManager;
 using JallaDex;
-using DragAndDrop;
 using ErrorManager;
-using ZensaRo;
-using IpRemoteDb;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using IpdConnection;
-using log;
 using PlayerControler;
 using UserManager;
-using dragDropManager;
 using IpdDataObject;
 using LorviDor;
 

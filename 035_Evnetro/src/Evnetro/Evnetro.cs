@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,6 +19,7 @@ using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 
 using Log.CLog;
+using CLog = Log.CLog;
 using CIpRemoteDb;
 
 using IpdConnection;
@@ -27,12 +29,12 @@ using LorviDor;
 using JallaDex;
 
 using ComponentManager;
-using RenlaNix.CCShowDelegate;
-using UserManager.CUserManager;
-using ErrorManager.CErrorManager;
-using DragDropManager.CDragDropManager;
+using static RenlaNix.CCShowDelegate;
+using static UserManager.CUserManager;
+using static ErrorManager.CErrorManager;
+using static DragDropManager.CDragDropManager;
 
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 
 
 namespace Evnetro
@@ -45,7 +47,7 @@ namespace Evnetro
 
 		private string m_Separator;
 		private bool m_EDLWithOffset		=true;
-		private IpdDataObject.TimeCode  m_TimeCodeOffsetForEDL;
+		private TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode  m_TimeCodeOffsetForEDL;
 		private bool m_TextFromIniFile		=true;
 
 		private bool m_AllowForSpecialKeyStrokes = true;

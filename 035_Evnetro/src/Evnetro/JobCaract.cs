@@ -78,6 +78,12 @@ namespace Evnetro
 	/// <summary>
 	/// Valeur = 60 [Limite supérieure de "enum JobCaract"]
 	/// </summary>			
-			UPPERBOUND = 60
+			UPPERBOUND = 60,
+
+			// names used by 124_RemoteInstaller
+			EVNETRO_IN = IPIN, EVNETRO_OUT = IPOUT, EVNETRO_ARCHIVE = ARCHIVE, EVNETRO_ARCHIVE_ERROR = ARCHIVEERROR,
+			EVNETRO_MON_IN = IPMONIN, EVNETRO_MON_OUT = IPMONOUT, EVNETRO_PURGE_IN_DAYS = PURGEINDAYS, EVNETRO_STUDIOID = STUDIOID, EVNETRO_STUDIOMEMBERS = MEMBERS
+			// names used by 084_IpSchedulerRemote
+			, IP_IN = IPIN, IP_OUT = IPOUT, ARCHIVE_ERROR = ARCHIVEERROR, IP_MON_IN = IPMONIN, IP_MON_OUT = IPMONOUT, PurgeInDays = PURGEINDAYS, Studio = STUDIOID, StudioMembers = MEMBERS
 	};
 }

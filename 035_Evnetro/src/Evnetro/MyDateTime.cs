@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 namespace Evnetro
 {

@@ -1,3 +1,4 @@
+using AttachTypes = Evnetro.Evnetro.AttachTypes;
 using System;
 using Log.CLog;
 using RenlaNix;

@@ -1,3 +1,5 @@
+using General = TorvoLinReturnCode.General;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.IO;
 using System.Data;

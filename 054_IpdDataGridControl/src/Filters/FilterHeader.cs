@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using VisualStyles = System.Windows.Forms.VisualStyles;
 using LanlaVo.GUI;
 using LanlaVo;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 using IpdDataGridControl;
 using RenlaNix;
 

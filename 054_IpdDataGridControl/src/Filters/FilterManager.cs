@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using LanlaVo;
-using GenericListview;
 using RenlaNix;
-using CQueryRequest;
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdDataGridControl.Filters
 {

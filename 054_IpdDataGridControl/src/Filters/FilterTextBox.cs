@@ -9,7 +9,7 @@ using System.Drawing.Text;
 using LanlaVo;
 using TORVOLINMessageBox;
 using System.Collections.Generic;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 using RenlaNix;
 

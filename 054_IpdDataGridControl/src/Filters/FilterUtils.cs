@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Log;
+using CLog = Log.CLog;
 
 namespace IpdDataGridControl.Filters
 {

@@ -17,7 +17,13 @@ namespace LorviDor.IpdMaskedColumn
             SecondFrame,
             Speed,
             OffsetTC,
-            TimeCode = Nothing
+            TimeCode = Nothing,
+            IpdMixCompactMask = 4,
+            LSMID = 5,
+            LSM_ID = 6,
+            PlaylistSequence = 7,
+            listId = 8,
+            ltcTCMaskType = 9,
         }
 
         private int m_LogType = 72;
@@ -72,6 +78,38 @@ namespace LorviDor.IpdMaskedColumn
     /// <summary>Cell of a MaskedTextBoxColumn: edits through MaskedTextBoxEditingControl set up from the column.</summary>
     public class MaskedTextBoxCell : DataGridViewTextBoxCell
     {
+        // The cell's own mask, for a cell used outside a MaskedTextBoxColumn (null: the column's).
+        private string m_Mask;
+        private MaskedTextBoxColumn.MaskType m_MaskType;
+        private byte m_VideoFormat;
+
+        public MaskedTextBoxCell()
+        {
+        }
+
+        /// <summary>A cell with its own time code mask: "00:00:00:00", or seconds and frames "00:00" when not _TimeCode.</summary>
+        public MaskedTextBoxCell(byte _VideoFormat, bool _TimeCode)
+            : this(_VideoFormat, _TimeCode, _TimeCode)
+        {
+        }
+
+        /// <summary>A cell with its own mask: [hours:][minutes:]seconds:frames.</summary>
+        public MaskedTextBoxCell(byte _VideoFormat, bool _WithHours, bool _WithMinutes)
+        {
+            m_VideoFormat = _VideoFormat;
+            m_Mask = (_WithHours ? "00:" : "") + (_WithMinutes ? "00:" : "") + "00:00";
+            m_MaskType = _WithHours || _WithMinutes ? MaskedTextBoxColumn.MaskType.TimeCode : MaskedTextBoxColumn.MaskType.SecondFrame;
+        }
+
+        public override object Clone()
+        {
+            MaskedTextBoxCell clone = (MaskedTextBoxCell)base.Clone();
+            clone.m_Mask = m_Mask;
+            clone.m_MaskType = m_MaskType;
+            clone.m_VideoFormat = m_VideoFormat;
+            return clone;
+        }
+
         public override Type EditType
         {
             get { return typeof(MaskedTextBoxEditingControl); }
@@ -82,6 +120,15 @@ namespace LorviDor.IpdMaskedColumn
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             MaskedTextBoxEditingControl control = this.DataGridView.EditingControl as MaskedTextBoxEditingControl;
             MaskedTextBoxColumn column = this.OwningColumn as MaskedTextBoxColumn;
+            if (control != null && column == null && m_Mask != null)
+            {
+                control.maskType = m_MaskType;
+                control.VideoFormat = m_VideoFormat;
+                control.Mask = m_Mask;
+                control.TextMaskFormat = MaskFormat.IncludeLiterals;
+                control.Text = this.Value != null ? this.Value.ToString() : "";
+                return;
+            }
             if (control == null || column == null)
             {
                 return;

@@ -23,6 +23,12 @@ namespace LorviDor.IpdTextBox
             m_focusControl = new FocusControl(this);
         }
 
+        public IpdTextBox(IContainer container) : this()
+        {
+            if (container != null)
+                container.Add(this);
+        }
+
         [Category("IpDirector Style"), DefaultValue(false)]
         public bool AutoPaint
         {
@@ -98,5 +104,15 @@ namespace LorviDor.IpdTextBox
             }
             base.Dispose(disposing);
         }
+    }
+}
+
+namespace LorviDor.QuatatraTextBox
+{
+    /// <summary>Older name of IpdTextBox that some designers still create.</summary>
+    public class QuatatraTextBox : IpdTextBox.IpdTextBox
+    {
+        public QuatatraTextBox() { }
+        public QuatatraTextBox(IContainer container) : base(container) { }
     }
 }

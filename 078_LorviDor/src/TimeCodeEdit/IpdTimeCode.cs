@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -30,7 +31,14 @@ namespace LorviDor.TimeCodeEdit
             TCAndDate = 16,
             AsG1 = TCIsG1,
             TC = TCIsG1,
-            All = TCIsG1 | TCIsG2 | TCIsG3 | TCIsVITC
+            All = TCIsG1 | TCIsG2 | TCIsG3 | TCIsVITC,
+            // the names that the other parts set
+            ALL = All, AllDateTimeCode = All,
+            Empty = None, NoValue = None,
+            DATE = TCAndDate, DAY = TCAndDate, Date = TCAndDate,
+            AUTO = TCIsG1, A_HUIT_CHIFFRES = TCIsG1, Auto = TCIsG1, BoxTimeCode = TCIsG1, Classic = TCIsG1, ClassicTC = TCIsG1, CleanAllDigit = TCIsG1, DHMSF = TCIsG1, DiplayInformation = TCIsG1, DisplayHHMMSS = TCIsG1, DisplayMMSS = TCIsG1, Dropframe = TCIsG1, Duration = TCIsG1, FRAME = TCIsG1, Feet = TCIsG1, Frame = TCIsG1, Full = TCIsG1, HHMMSSFF = TCIsG1, HMSF = TCIsG1, Image = TCIsG1, IsDuration = TCIsG1, LongTC = TCIsG1, MeFi = TCIsG1, Metreframes = TCIsG1, Minute = TCIsG1, MixedMode = TCIsG1, OnlyTimeCodeIn = TCIsG1, PRIMAIRY = TCIsG1, PrimaryTimeCode = TCIsG1, Second = TCIsG1, SecondOrFrame = TCIsG1, ShortTC = TCIsG1, Standart = TCIsG1, StandartAllTC = TCIsG1, TCMaster = TCIsG1, TCMode = TCIsG1, TIMECODE_DURATION = TCIsG1, TIMECODE_DURATION_DDHHMMSSFF = TCIsG1, TIMECODE_HHMMSSFF = TCIsG1, TIME_OF_DAY = TCIsG1, TOD = TCIsG1, Time = TCIsG1, TimeCode = TCIsG1, TimeCodeOnly = TCIsG1,
+            DateAndTime = TCIsG1 | TCAndDate, DateTC = TCIsG1 | TCAndDate, DateTimeCode = TCIsG1 | TCAndDate, TIMECODE_DATE_TIMECODE = TCIsG1 | TCAndDate, TIMECODE_HHMMSSFF_DDMMYY = TCIsG1 | TCAndDate,
+            SECONDARY = TCIsG2,
         }
 
         public class GotoTCEventArgs : EventArgs
@@ -186,6 +194,13 @@ namespace LorviDor.TimeCodeEdit
             }
         }
 
+        /// <summary>Shows this type now and again after Escape.</summary>
+        public TimeCodeDisplayMode ForceDisplayMode
+        {
+            get { return m_DisplayMode; }
+            set { DefaultDisplayMode = value; DisplayMode = value; }
+        }
+
         /// <summary>Types that a click on the type steps through (AllowEditType).</summary>
         public TimeCodeDisplayMode AcceptedDisplayMode
         {
@@ -286,6 +301,14 @@ namespace LorviDor.TimeCodeEdit
         }
 
         /// <summary>Shows the time code as the primary time code of the shown type.</summary>
+        /// <summary>Leaves the edit mode and shows the empty time code.</summary>
+        public void Reset()
+        {
+            m_EditMode = false;
+            m_Value = TimeCodeGlobalInfo.Empty;
+            RunOnUI(RefreshDisplay);
+        }
+
         public void SetValue(TimeCode _value)
         {
             if (_value != null)

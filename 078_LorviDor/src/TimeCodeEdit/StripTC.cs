@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
@@ -257,7 +258,7 @@ namespace LorviDor.TimeCodeEdit
 				m_Only24Hours = value;
 				}
 			}
-		public IpdDataObject.TimeCode Value
+		public TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode Value
 			{
 			get {return m_Value;}
 			set
@@ -340,7 +341,7 @@ namespace LorviDor.TimeCodeEdit
 					rectrond.ToGraphicsPath() );
 
 				e.Graphics.DrawPath( new Pen( Color.Black , 0.20F ) , rectrond.ToGraphicsPath() );
-				if ( !m_Value.IsNull() )
+				if ( !m_Value.IsNull )
 					e.Graphics.DrawString( m_DisplayValue ,
 						new Font( m_FontTC, m_FontTC.Style ) , rectPen.Brush , m_LocationTC.X , m_LocationTC.Y );
 				else
@@ -384,14 +385,14 @@ namespace LorviDor.TimeCodeEdit
 		/// A null timecode changes nothing and repaints nothing. Otherwise the text reads
 		/// dd-Mmm-yyyy, three spaces, then the time without frames.
 		/// </summary>
-		public void SetValue( DateTime _Date , IpdDataObject.TimeCode _value )
+		public void SetValue( DateTime _Date , TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _value )
 			{
 			try
 				{
 				if ( _value != null )
 					{
 					//*** set display value
-					if ( _value.IsNull() )
+					if ( _value.IsNull )
 						m_DisplayValue = m_EmptyValue;
 					else
 						{

@@ -8,9 +8,7 @@ using Log.CLog;
 using LorviDor;
 
 using LanlaVo.GUI;
-using LanlaVo.Core.Default;
 using JallaDex;
-using TorvoLinUndo;
 
 namespace LanlaVo.GUI
 { 

@@ -131,6 +131,8 @@ namespace Log.CLog
             Add(_LogType, eLogLevel.Exception, _Text);
         }
 
+        public static void AddException(object _Source, Exception _Exception) => AddException(0, _Exception, Convert.ToString(_Source));
+
         private static void Add(int _LogType, eLogLevel _Level, string _Text)
         {
             string l_Line = DateTime.Now.AddMilliseconds(DateBaseTimeOffsetInMs).ToString("dd/MM/yyyy HH:mm:ss:ffff")

@@ -49,6 +49,14 @@ namespace Log.CLog
         E_StatusPolling,
         Player,
         DEBUGCLIENTIP,
+        DATAGRID,
+        DATA_EDITTING,
+        UI_CONTROL,
+        SYSTEM,
+        FCT_USER,
+        MON_INFO,
+        PLAYLIST,
+        ERRORMANAGER,
     }
 
     /// <summary>Log types as int constants.</summary>
@@ -58,11 +66,23 @@ namespace Log.CLog
         public const int LOGGING_PLAYERVIEW = (int)APPLICATIONS.LOGGING_PLAYERVIEW;
         public const int LOGGING_CLOGSHEETCONTROLER = (int)APPLICATIONS.LOGGING_CLOGSHEETCONTROLER;
         public const int SERVICE_TIMELINE = (int)APPLICATIONS.SERVICE_TIMELINE;
+        public const int DATAGRID = (int)APPLICATIONS.DATAGRID;
+        public const int DATA_EDITTING = (int)APPLICATIONS.DATA_EDITTING;
+        public const int UI_CONTROL = (int)APPLICATIONS.UI_CONTROL;
+        public const int SYSTEM = (int)APPLICATIONS.SYSTEM;
+        public const int FCT_USER = (int)APPLICATIONS.FCT_USER;
+        public const int MON_INFO = (int)APPLICATIONS.MON_INFO;
+        public const int PLAYLIST = (int)APPLICATIONS.PLAYLIST;
     }
 
-    public enum LOG_TYPE
+    /// <summary>A log type as the timeline parts write it: (LOG_TYPE)n, passed on as the int n.</summary>
+    public struct LOG_TYPE
     {
-        FCT = (int)APPLICATIONS.FCT,
+        private readonly int m_Value;
+        private LOG_TYPE(int _Value) { m_Value = _Value; }
+        public static readonly LOG_TYPE FCT = new LOG_TYPE((int)APPLICATIONS.FCT);
+        public static explicit operator LOG_TYPE(int _Value) { return new LOG_TYPE(_Value); }
+        public static implicit operator int(LOG_TYPE _LogType) { return _LogType.m_Value; }
     }
 
     /// <summary>Log types of classes.</summary>

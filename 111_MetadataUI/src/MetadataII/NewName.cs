@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using Log.CLog;
+using CLog = Log.CLog;
 using LorviDor;
 
 namespace MetadataII

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading;
 
-using Log;
+using CLog = Log.CLog;
 
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 namespace MonitoringConnection
 {

@@ -12,8 +12,8 @@ using System.Data;
 
 using NetConfiguration;
 using RemoteProtocol;
-using RenlaNix.CUtilities;
-using Log;
+using static RenlaNix.CUtilities;
+using CLog = Log.CLog;
 
 namespace MonitoringConnection
 {

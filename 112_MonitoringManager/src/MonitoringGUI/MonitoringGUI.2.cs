@@ -8,11 +8,11 @@ using System.Windows.Forms;
 using System.Net;
 using System.Threading;
 
-using Log.CLog;
+using CLog = Log.CLog;
 using RemoteProtocol;
 using MonitoringConnection;
 using RemotingManager;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using LorviDor;
 
 #endregion

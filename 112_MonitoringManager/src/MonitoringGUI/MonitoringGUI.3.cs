@@ -11,7 +11,7 @@ using RenlaNix;
 using CIpRemoteCom;
 using LorviDor;
 using TORVOLINMessageBox;
-using Log;
+using CLog = Log.CLog;
 using SoftwareType = RemoteProtocol.IPDirectorInfos.SoftwareType;
 
 namespace MonitoringManager.MonitoringGUI

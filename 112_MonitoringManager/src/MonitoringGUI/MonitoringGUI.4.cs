@@ -4,16 +4,9 @@ using System.IO;
 using System.Net.Sockets;
 using System.Windows.Forms;
 
-using Log;
+using CLog = Log.CLog;
 
-using RenlaNix.Toolkit;
-
-using RemotingManager.Com;
-
-using NetConfiguration.NetHostList;
-using NetConfiguration.NetMonitoring;
-
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 
 namespace MonitoringManager.MonitoringGUI
 {

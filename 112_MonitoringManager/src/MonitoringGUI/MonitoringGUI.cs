@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using LorviDor;
 using CLog = Log.CLog.Log;
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 
 namespace MonitoringManager.MonitoringGUI
 {

@@ -1,9 +1,10 @@
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using TorvoLinReturnCode;
 using InfoPlayer = IpdDataObject.InfoPlayer;
-using enumStatePlayer = IpdDataObject.InfoPlayer.enumStatePlayer;
 using LsmSerialNum = IpdDataObject.LsmSerialNum;
 using TC_PRIMARY = RenlaNix.CIPRemoteConstants.TC_PRIMARY;
 using RemoteBWheelMode = RenlaNix.CIPRemoteConstants.RemoteBWheelMode;
@@ -11,37 +12,6 @@ using LsmChannelImgMode = RenlaNix.CIPRemoteConstants.LsmChannelImgMode;
 
 namespace PlayerControler.Player
 {
-    /// <summary>
-    /// Listeners get both the previous and the new state, so they can react to specific transitions
-    /// rather than just the final value.
-    /// </summary>
-    public delegate void StatePlayerChangedHandler(enumStatePlayer OldState, enumStatePlayer NewState);
-    public delegate void NextClipChangedHandler(IpdDataObject.IDLSMEx NextClip);
-    /// <summary>
-    /// Listeners get both the old and the new diffusion mode, in the same way as the state change.
-    /// </summary>
-    public delegate void DiffModePlayerChangedHandler(enumDiffModePlayer OldState, enumDiffModePlayer NewState);
-    public delegate void ConfigPropertyChanged_CtrlPlayHandler();
-    public delegate void IpDirectorZalneVelChanged_IsPGMOrPRVHandler();
-    public delegate void CurrentElemPlUpdatedHandler(XTStateMachine _xtStateMachine);
-    public delegate void CurrentElemPlUpdateABRolldHandler(XTStateMachine _xtStateMachine, int _elemPlsID);
-
-    /// <summary>
-    /// The In point is reported as a timecode here, while the InField variant below reports it as a
-    /// raw field bound.
-    /// </summary>
-    public delegate void InSetByUserHandler(IpdDataObject.TimeCode _NewTcIn);
-    public delegate void InSetByUserInFieldHandler(uint _NewBorneIn);
-
-    /// <summary>
-    /// The Out point is reported as a timecode here, while the OutField variant below reports it as
-    /// a raw field bound.
-    /// </summary>
-    public delegate void OutSetByUserHandler(IpdDataObject.TimeCode _NewTcOut);
-    public delegate void OutSetByUserInFieldHandler(uint _NewBorneOut);
-
-    public delegate void PlayerOcxDestroyedHandler();
-
     /// <summary>
     /// Abstract base for one player channel. The concrete player implements the commands, and this
     /// class adds the events, the Raise helpers and the convenience overloads that fill in default
@@ -137,7 +107,7 @@ namespace PlayerControler.Player
             }
         }
 
-        internal void RaiseInSetByUser(IpdDataObject.TimeCode _NewTcIn)
+        internal void RaiseInSetByUser(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _NewTcIn)
         {
             if (InSetByUser != null)
             {
@@ -153,7 +123,7 @@ namespace PlayerControler.Player
             }
         }
 
-        internal void RaiseOutSetByUser(IpdDataObject.TimeCode _NewTcOut)
+        internal void RaiseOutSetByUser(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _NewTcOut)
         {
             if (OutSetByUser != null)
             {
@@ -197,7 +167,7 @@ namespace PlayerControler.Player
         public abstract IpdDataObject.InfoPlayer InfoPlayer { get; }
         // return average TimeCode (Ava Tc, SH Tc, Sav Tc)
         public abstract IpdDataObject.TimeCodeGlobalInfo TCCalculated { get; }
-        public abstract IpdDataObject.TimeCode RemainingTimeCalculated { get; }
+        public abstract TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode RemainingTimeCalculated { get; }
         public abstract IpdDataObject.IPDirectorZalneVel IPDirectorZalneVel { get; }
         public abstract bool Lock { get; set; }
         public abstract bool LockTimeline { get; }
@@ -249,12 +219,12 @@ namespace PlayerControler.Player
         /// The camera is read through the IDLSM view of the train, and its value is passed as a
         /// string. No ganged check is made.
         /// </summary>
-        public void Live(IpdDataObject.IDLSMEx _IdTrain) { Live(((IpdDataObject.IDLSM)_IdTrain).Camera.Value.ToString(), _IdTrain.LsmSerialNum.Value, false); }
+        public void Live(IpdDataObject.IDLSMEx _IdTrain) { Live(_IdTrain.Camera.Value.ToString(), _IdTrain.LsmSerialNum.Value, false); }
         /// <summary>
         /// Like the overload above, but it keeps the caller's field count and skips the ganged
         /// check.
         /// </summary>
-        public void Live(IpdDataObject.IDLSMEx _train, uint _nbrField) { Live(((IpdDataObject.IDLSM)_train).Camera.Value.ToString(), _train.LsmSerialNum.Value, _nbrField, false); }
+        public void Live(IpdDataObject.IDLSMEx _train, uint _nbrField) { Live(_train.Camera.Value.ToString(), _train.LsmSerialNum.Value, _nbrField, false); }
         public abstract void Jump(int _inc);
         public abstract void Play(short _speedN, ushort _speedD, bool _HiPriority, bool _IsPlayVar);
         public abstract void Play(short _speedN, ushort _speedD, bool _HiPriority, bool _IsPlayVar, bool _checkLimit, RemoteBWheelMode _WheelMode);
@@ -262,21 +232,21 @@ namespace PlayerControler.Player
         public abstract void Live(String _camera, int _lsmSN, uint _NbrFields, bool _CheckForGanged);
         public abstract void LoadPlaylist(IpdDataObject.PlaylistCtrlPlaylistElem _Elem, bool _InPlay);
         public abstract void LoadPlaylist(IpdDataObject.PlaylistCtrlPlaylistElem _Elem);
-        public abstract void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, IpdDataObject.TimeCode _TC, byte _loopType, byte _Extended,
+        public abstract void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, byte _loopType, byte _Extended,
             byte _Format,byte _Play, TC_PRIMARY _TCType, Boolean _ResetInOutSetByUser, Boolean _loadOnTrainIfPossible, Boolean _CheckForGanged, Boolean _IsAGoToRemainingTime);
 
         /// <summary>
         /// Same as the full overload with _Play fixed at 0, so the clip is cued without starting
         /// playback.
         /// </summary>
-        public void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, IpdDataObject.TimeCode _TC, byte _loopType, byte _Extended,
+        public void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, byte _loopType, byte _Extended,
             byte _Format, TC_PRIMARY _TCType, bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible, bool _CheckForGanged, bool _IsAGoToRemainingTime)
         {
             // The _Play byte is always 0, so the clip is preloaded without starting playback.
             PreloadClipByTc(_IdLSM, _TC, _loopType, _Extended, _Format,(byte)0,  _TCType, _ResetInOutSetByUser, _loadOnTrainIfPossible, _CheckForGanged, _IsAGoToRemainingTime);
         }
 
-        public void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, IpdDataObject.TimeCode _TC, byte _loopType, byte _Extended,
+        public void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, byte _loopType, byte _Extended,
             byte _Format, TC_PRIMARY _TCType, bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible, bool _CheckForGanged)
         {
             // Behaves as a normal preload, not as a go-to on remaining time, and does not start
@@ -284,7 +254,7 @@ namespace PlayerControler.Player
             PreloadClipByTc(_IdLSM, _TC, _loopType, _Extended, _Format, (byte)0, _TCType, _ResetInOutSetByUser, _loadOnTrainIfPossible, _CheckForGanged, false);
         }
 
-        public void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, IpdDataObject.TimeCode _TC, byte _loopType, byte _Extended, byte _Format,
+        public void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, byte _loopType, byte _Extended, byte _Format,
             TC_PRIMARY _TCType, bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible)
         {
             // The ganged check defaults to true. The remaining-time go-to defaults to false, and
@@ -330,11 +300,11 @@ namespace PlayerControler.Player
         }
 
 
-        public abstract void PreloadClipOnAssetItem(Int32 _AssetItemID, Boolean _chain, Boolean _play, IpdDataObject.TimeCode _AtTC, TC_PRIMARY _TCType, bool _loadOnTrainIfPossible);
-        public abstract void PreloadClipOnAssetItem(Int32 _AssetItemID, Boolean _chain, Boolean _play, IpdDataObject.TimeCode _AtTC, TC_PRIMARY _TCType,bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible);
-        public abstract Boolean PreLoadClipOnLsmID(String _lsmID, Boolean _chain, Boolean _play, IpdDataObject.TimeCode _TC, TC_PRIMARY _TCType, bool _loadOnTrainIfPossible);
-        public abstract void setOut(IpdDataObject.LsmSerialNum _LsmSerialNumTCRef, byte _idxCamTCRef, IpdDataObject.TimeCode _TimeCodeOut, byte _Extended, byte _Format, TC_PRIMARY _TCType);
-        public abstract void setIn(IpdDataObject.LsmSerialNum _LsmSerialNumTCRef, byte _idxCamTCRef, IpdDataObject.TimeCode _TimeCodeIn, byte _Extended, byte _Format, TC_PRIMARY _TCType);
+        public abstract void PreloadClipOnAssetItem(Int32 _AssetItemID, Boolean _chain, Boolean _play, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _AtTC, TC_PRIMARY _TCType, bool _loadOnTrainIfPossible);
+        public abstract void PreloadClipOnAssetItem(Int32 _AssetItemID, Boolean _chain, Boolean _play, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _AtTC, TC_PRIMARY _TCType,bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible);
+        public abstract Boolean PreLoadClipOnLsmID(String _lsmID, Boolean _chain, Boolean _play, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, TC_PRIMARY _TCType, bool _loadOnTrainIfPossible);
+        public abstract void setOut(IpdDataObject.LsmSerialNum _LsmSerialNumTCRef, byte _idxCamTCRef, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCodeOut, byte _Extended, byte _Format, TC_PRIMARY _TCType);
+        public abstract void setIn(IpdDataObject.LsmSerialNum _LsmSerialNumTCRef, byte _idxCamTCRef, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCodeIn, byte _Extended, byte _Format, TC_PRIMARY _TCType);
         public abstract void MarkOut();
         public abstract void MarkIn();
         public abstract void Previous();
@@ -367,7 +337,7 @@ namespace PlayerControler.Player
         public abstract void Chain(IpdDataObject.IDLSMEx _IdLSM, UInt32 _field, UInt16 _speedN, UInt16 _speedD, Byte _borneType, UInt32 _borneIn, UInt32 _borneOut);
 
         public void PreloadPlaylist(IpdDataObject.PlaylistItem _PlaylistItem, UInt16 _position, UInt32 _field, byte _modeSwitch2Diff, byte _modeEdit,
-            byte _modeDiff, IpdDataObject.TimeCode _TC, bool _CueIn, bool _CueOUt, Guid _ElemGuid)
+            byte _modeDiff, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, bool _CueIn, bool _CueOUt, Guid _ElemGuid)
         {
             // Not playing, speed 0/0 and not a go-to-previous. The caller's timecode, cue flags
             // and element Guid are forwarded.
@@ -379,7 +349,7 @@ namespace PlayerControler.Player
         {
             // Used for navigation. The timecode is left empty, cue in and cue out are off, and the
             // element Guid is Guid.Empty. Only the go-to-previous flag comes from the caller.
-            PreloadPlaylist(_PlaylistItem, _position, _field, _modeSwitch2Diff, _modeEdit, _modeDiff, 0, 0, 0, _IsAGotoPrevious, IpdDataObject.TimeCode.Empty, false, false, Guid.Empty);
+            PreloadPlaylist(_PlaylistItem, _position, _field, _modeSwitch2Diff, _modeEdit, _modeDiff, 0, 0, 0, _IsAGotoPrevious, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty, false, false, Guid.Empty);
         }
 
         /// <summary>
@@ -391,11 +361,11 @@ namespace PlayerControler.Player
             // Keeps the play byte and speed but supplies an empty timecode and no go-to-previous.
             // Parameter order differs from the full overload, where _IsAGotoPrevious and _TC sit
             // between the speed and the cue flags.
-            PreloadPlaylist(_PlaylistItem, _position, _field, _modeSwitch2Diff, _modeEdit, _modeDiff, _Play, _speedN, _speedD, false, IpdDataObject.TimeCode.Empty, _CueIn, _CueOUt, _ElemGuid);
+            PreloadPlaylist(_PlaylistItem, _position, _field, _modeSwitch2Diff, _modeEdit, _modeDiff, _Play, _speedN, _speedD, false, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty, _CueIn, _CueOUt, _ElemGuid);
         }
 
         public abstract void PreloadPlaylist(IpdDataObject.PlaylistItem _PlaylistItem, UInt16 _position, UInt32 _field, Byte _modeSwitch2Diff, Byte _modeEdit,
-            Byte _modeDiff, Byte _Play, Int16 _speedN, UInt16 _speedD, Boolean _IsAGotoPrevious, IpdDataObject.TimeCode _TC, Boolean _CueIn, Boolean _CueOUt, Guid _ElemGuid);
+            Byte _modeDiff, Byte _Play, Int16 _speedN, UInt16 _speedD, Boolean _IsAGotoPrevious, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, Boolean _CueIn, Boolean _CueOUt, Guid _ElemGuid);
 
         public void PreloadTimeLine(byte _numPLst, UInt16 _position, UInt32 _field, byte _modeSwitch2Diff, byte _modeEdit, byte _modeDiff)
         {
@@ -413,7 +383,7 @@ namespace PlayerControler.Player
 
         public abstract void PreloadTimeLine(byte _numTL, UInt16 _position, UInt32 _field, Byte _modeSwitch2Diff, Byte _modeEdit,
             Byte _modeDiff, Byte _Play, Int16 _speedN, UInt16 _speedD, Byte _instance, Boolean _insFIFO);
-        public abstract void GotoTC(IpdDataObject.TimeCode _TC, Int32 _Pos, TC_PRIMARY _TCType);
+        public abstract void GotoTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, Int32 _Pos, TC_PRIMARY _TCType);
         public abstract void SnapToLive();
         public abstract Boolean IsSnapToLiveAvailable();
         public abstract void GotoElement(IpdDataObject.PlaylistCtrlPlaylistElem _Elem);

@@ -88,10 +88,10 @@ namespace PlayerControler.Player
         }
 
         /// <summary>Remaining time calculated by the player</summary>
-        public override IpdDataObject.TimeCode RemainingTimeCalculated
+        public override TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode RemainingTimeCalculated
         {
             // A fresh default timecode on each read, so the remaining time never advances.
-            get { return new IpdDataObject.TimeCode(); }
+            get { return new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(); }
         }
 
         public override IpdDataObject.IPDirectorZalneVel IPDirectorZalneVel
@@ -229,7 +229,7 @@ namespace PlayerControler.Player
         /// <param name="Format">Format parameter from Timecode</param>
         /// <param name="Play">Play or not on air after the preload</param>
         /// <param name="TCType">Type of the timecode LTC/VITC</param>
-        public override void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, IpdDataObject.TimeCode _TC, byte _loopType, byte _Extended, byte _Format, byte _Play, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible, bool _CheckForGanged, bool _IsAGoToRemainingTime)
+        public override void PreloadClipByTc(IpdDataObject.IDLSMEx _IdLSM, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, byte _loopType, byte _Extended, byte _Format, byte _Play, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible, bool _CheckForGanged, bool _IsAGoToRemainingTime)
         {
         }
 
@@ -251,7 +251,7 @@ namespace PlayerControler.Player
         /// <summary>
         /// Preload the clip of an asset item
         /// </summary>
-        public override void PreloadClipOnAssetItem(int _AssetItemID, bool _chain, bool _play, IpdDataObject.TimeCode _AtTC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _loadOnTrainIfPossible)
+        public override void PreloadClipOnAssetItem(int _AssetItemID, bool _chain, bool _play, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _AtTC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _loadOnTrainIfPossible)
         {
             // Forwards with _ResetInOutSetByUser set to true as the default for the shorter
             // overload.
@@ -261,11 +261,11 @@ namespace PlayerControler.Player
         /// <summary>
         /// Preload the clip of an asset item
         /// </summary>
-        public override void PreloadClipOnAssetItem(int _AssetItemID, bool _chain, bool _play, IpdDataObject.TimeCode _AtTC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible)
+        public override void PreloadClipOnAssetItem(int _AssetItemID, bool _chain, bool _play, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _AtTC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible)
         {
         }
 
-        public override bool PreLoadClipOnLsmID(string _lsmID, bool _chain, bool _play, IpdDataObject.TimeCode _TC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _loadOnTrainIfPossible)
+        public override bool PreLoadClipOnLsmID(string _lsmID, bool _chain, bool _play, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType, bool _loadOnTrainIfPossible)
         {
             return true;
         }
@@ -279,7 +279,7 @@ namespace PlayerControler.Player
         /// <param name="_Extended">Extended</param>
         /// <param name="_Format">Format</param>
         /// <param name="TCType">The TCType is used with cue in or cue out for the postrolaps or preroll on player or on remote</param>
-        public override void setOut(IpdDataObject.LsmSerialNum _LsmSerialNumTCRef, byte _idxCamTCRef, IpdDataObject.TimeCode _TimeCodeOut, byte _Extended, byte _Format, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType)
+        public override void setOut(IpdDataObject.LsmSerialNum _LsmSerialNumTCRef, byte _idxCamTCRef, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCodeOut, byte _Extended, byte _Format, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType)
         {
 
         }
@@ -293,7 +293,7 @@ namespace PlayerControler.Player
         /// <param name="_Extended">Extended</param>
         /// <param name="_Format">Format</param>
         /// <param name="TCType">The TCType is used with cue in or cue out for the postrolaps or preroll on player or on remote</param>
-        public override void setIn(IpdDataObject.LsmSerialNum _LsmSerialNumTCRef, byte _idxCamTCRef, IpdDataObject.TimeCode _TimeCodeIn, byte _Extended, byte _Format, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType)
+        public override void setIn(IpdDataObject.LsmSerialNum _LsmSerialNumTCRef, byte _idxCamTCRef, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TimeCodeIn, byte _Extended, byte _Format, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType)
         {
 
         }
@@ -414,7 +414,7 @@ namespace PlayerControler.Player
         {
         }
 
-        public override void PreloadPlaylist(IpdDataObject.PlaylistItem _PlaylistItem, UInt16 _position, UInt32 _field, Byte _modeSwitch2Diff, Byte _modeEdit, Byte _modeDiff, byte _Play, Int16 _speedN, UInt16 _speedD, bool _IsAGotoPrevious, IpdDataObject.TimeCode _TC, bool _CueIn, bool _CueOUt, Guid _ElemGuid)
+        public override void PreloadPlaylist(IpdDataObject.PlaylistItem _PlaylistItem, UInt16 _position, UInt32 _field, Byte _modeSwitch2Diff, Byte _modeEdit, Byte _modeDiff, byte _Play, Int16 _speedN, UInt16 _speedD, bool _IsAGotoPrevious, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, bool _CueIn, bool _CueOUt, Guid _ElemGuid)
         {
         }
 
@@ -463,7 +463,7 @@ namespace PlayerControler.Player
         {
         }
 
-        public override void GotoTC(IpdDataObject.TimeCode _TC, int _Pos, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType)
+        public override void GotoTC(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode _TC, int _Pos, RenlaNix.CIPRemoteConstants.TC_PRIMARY _TCType)
         {
 
         }

@@ -1,3 +1,6 @@
+using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -5,13 +8,12 @@ using IpdDataObject;
 using PlayerControler.Players;
 using TorvoLinReturnCode;
 using MonitoringManager;
-using TorvoLinReturnCode.CPlaylistCtrlReturnCode;
 using PlaylistControler;
 using TorvoLinReturnCode.General;
 using UserManager;
 using ShuttlePro;
 using RemoteBInterface;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using Log;
 using ChannelManager;
 using RenlaNix;
@@ -21,8 +23,6 @@ namespace PlayerControler.Player
 {
     partial class PlayerOCX : PlayerBase, IShuttleProCommandHandler, IMonitorable, IRemoteBCommandHandler
     {
-        private enum Errors { ERR_NO_FIELD = 0, ERR_FAILED_TO_OPEN, ERR_BAD_FILE_HEADER, ERR_NO_MEDIA };
-
         /// <summary>
         /// Resolves the on-air and next playlist elements from their GUIDs. Only GEN elements are
         /// matched, and the first match wins. When nothing matches, a fresh empty element is stored
@@ -181,7 +181,7 @@ namespace PlayerControler.Player
         {
             get
             {
-                return m_PlayerOCX.GetGain();
+                return (int)m_PlayerOCX.GetGain();
             }
             set
             {
@@ -212,7 +212,7 @@ namespace PlayerControler.Player
         {
             get
             {
-                return m_PlayerOCX.GetGain();
+                return (int)m_PlayerOCX.GetGain();
             }
             set
             {

@@ -1,6 +1,7 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
-using PlayerControler.PlayerTimeLine.ChannelTimeLine;
 using ShuttlePro;
 using MonitoringManager;
 using RenlaNix;
@@ -572,7 +573,7 @@ namespace PlayerControler.Player
                         LstCommand.Add(new CommandToSend(new DelegateInt32String(m_PlayerOCX.PL_GotoStart), g_Str_SelectGUID));
 
                         // A null timecode leaves the player at the start of the selected element.
-                        if (!_TC.IsNull())
+                        if (!_TC.IsNull)
                         {
                             LstCommand.Add(new CommandToSend(CommandToSend.CommandType.GotoTC, new DelegateInt32UInt64UInt32(m_PlayerOCX.GotoTimeCode), _TC.ToUInt64ForOCX(), GetTimeCodeKind(TcType)));
                         }

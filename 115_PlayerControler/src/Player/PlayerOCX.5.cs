@@ -1,34 +1,29 @@
+using LogType = Log.CLog.LogType;
+using static RenlaNix.CIPRemoteConstants;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CAVSP;
-using CIpInterface;
 using IPClipManager;
 using ErrorManager;
-using Service;
-using PlaylistIProxy;
 using Log;
 using IpdDataObject;
 using LicenceMgr;
 using UserManager;
 using MagicManager;
 using RenlaNix;
-using ConfigManager;
-using IpdSPWrapperII;
 using CIpDbParamManager;
-using TorvoLinLocalDb;
 using IpdUtilities;
 using RemoteBInterface;
 using ScreenManager;
 using LorviDor;
 using DragDropManager;
-using Remote;
 using PlayerControler.Player;
 #if SDTI_NETWORK
 using XFileManager;
 using JalreDor;
 #endif
-using IStatusPollingII;
 #if STATUS_POLLING
 using StatusPollingII;
 #endif
@@ -47,7 +42,6 @@ using MMEPlayerWrapper;
 using TimeLineObjects;
 using EdlManager;
 using System.Xml.Serialization;
-using IpdDataObject.EventArgs;
 
 namespace PlayerControler.Player
 {
@@ -131,7 +125,7 @@ namespace PlayerControler.Player
                         _NewInfoPlayer.SpeedD.Value = frac[1];
                     }
 
-                    UInt64 idPlayLst = m_CurrentElemPlaylist.ID.Value;
+                    UInt64 idPlayLst = (UInt64)m_CurrentElemPlaylist.ID.Value;
 
                     // Encode TODTC
                     _NewInfoPlayer.Tc.Value.TOD.Value.SetVideoFormat(videoFormat);
@@ -556,7 +550,7 @@ namespace PlayerControler.Player
                       && NrmDenedit <= 0 && m_PlaylistControler.PlaylistItem.ID.Value > 0)
                     {
                         PlaylistControler.CPlaylistControler.GetSpeedOfPreviousElem(m_PlaylistControler.PlaylistItem,
-                            (PlaylistCtrlPlaylistElem)m_LoadManagement.CurrentPlaylistElem, ref NrmDenedit, ref NrmNumedit);
+                            (PlaylistCtrlPlaylistElem)m_LoadManagement.CurrentPlaylistElem, out NrmDenedit, out NrmNumedit);
                     }
                 }
                 if (_NewInfoPlayer.Field.Value == 0)
@@ -602,7 +596,7 @@ namespace PlayerControler.Player
                 {
                     if (!m_OldInPoint.Equals(_NewInfoPlayer.InSetByUser.Value))
                     {
-                        if (!_NewInfoPlayer.InSetByUser.Value.IsNull())
+                        if (!_NewInfoPlayer.InSetByUser.Value.IsNull)
                         {
                             if (_NewInfoPlayer.InSetByUser.Value >= _NewInfoPlayer.OutSetByUser.Value && m_RefreshInfoPlay)//Assurer qu'on avait push l'info sur le player
                             {
@@ -639,7 +633,7 @@ namespace PlayerControler.Player
                     }
                     if (!m_OldOutPoint.Equals(_NewInfoPlayer.OutSetByUser.Value))
                     {
-                        if (!_NewInfoPlayer.OutSetByUser.Value.IsNull())
+                        if (!_NewInfoPlayer.OutSetByUser.Value.IsNull)
                         {
                             if (m_OldPlayerStatus.ClipOut_TOD == 0)
                             {

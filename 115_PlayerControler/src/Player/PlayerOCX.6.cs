@@ -1,8 +1,7 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CIPPrimitive;
-using RenlaNix.CIPDataObject;
 using DragDropManager;
 using IpdDataObject;
 using IpdSPWrapper;
@@ -17,7 +16,7 @@ using RenlaNix;
 
 namespace PlayerControler.Player
 {
-    partial class PlayerOCX : PlayerControler.PlayerBase, ShuttlePro.IShuttleProCommandHandler, IMonitorable, RemoteBInterface.IRemoteBCommandHandler
+    partial class PlayerOCX : PlayerBase, ShuttlePro.IShuttleProCommandHandler, IMonitorable, RemoteBInterface.IRemoteBCommandHandler
     {
         #region methodes
 

@@ -1,3 +1,6 @@
+using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -7,7 +10,6 @@ using System.IO;
 using RenlaNix;
 using EdlManager;
 using System.Runtime.InteropServices;
-using TorvoLinException;
 using IpdDataObject;
 using IpdSPWrapper;
 using System.Runtime.InteropServices.ComTypes;
@@ -622,6 +624,11 @@ namespace PlayerControler.Player
             ERR_NO_MEDIA            =  (0x5AB000 +   1),
             ERR_FAILED_TO_OPEN      =  (0x5AB000 +   2),
             ERR_INVALID_TIMECODE    =  (0x5AB000 +   3),
+            ERR_BAD_FILE_HEADER     =  (0x5AB000 +   4),
+
+            // player states the same call reports while a media is open
+            PLAY_OK = PlayerState.STATE_PLAY,
+            PAUSE_OK = PlayerState.STATE_STOP,
         }
 
         /// <summary>

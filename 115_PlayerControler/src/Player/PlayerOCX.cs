@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -6,7 +7,6 @@ using TorbetorCulture = JallaDex.JallaDex;
 using System.Collections.Specialized;
 
 using CAVSP;
-using CMetadata = CMetadataII.CMetadata;
 using System.Diagnostics;
 using RenlaNix;
 using System.Threading;
@@ -17,7 +17,7 @@ using MonitoringManager;
 using RemoteBInterface;
 using ErrorManager;
 using System.Collections;
-using ZensaRo;
+using ZensaRo = TORVOLINMessageBox.ZensaRo;
 using BatchCommand;
 using System.Runtime.CompilerServices;
 using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
@@ -354,11 +354,11 @@ namespace PlayerControler.Player
                     {
                         // The video format comes from the in-limit of the current asset on the
                         // timecode track that is on display, TOD or user.
-                        m_OldVideoSystem = m_LoadManagement.CurrentAssetItem.AssetItemTodLimitIn.Value.VideoFormat;
+                        m_OldVideoSystem = (int)m_LoadManagement.CurrentAssetItem.AssetItemTodLimitIn.Value.VideoFormat;
                     }
                     else
                     {
-                        m_OldVideoSystem = m_LoadManagement.CurrentAssetItem.AssetItemUserLimitIn.Value.VideoFormat;
+                        m_OldVideoSystem = (int)m_LoadManagement.CurrentAssetItem.AssetItemUserLimitIn.Value.VideoFormat;
                     }
 
                     return (CIPRemoteConstants.LSM_Video)(byte)m_OldVideoSystem;

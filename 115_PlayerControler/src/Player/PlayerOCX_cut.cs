@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -80,7 +82,7 @@ namespace PlayerControler.Player
                             }
 
                             //On le Fait forcément comme ça on tient compte de toutes les modifs...pas besoin de tchecker la kitchen...
-                            PreloadClipOnAssetItem(m_LoadManagement.CurrentAssetItem.ID.Value, withAsset, withAsset, IpdDataObject.TimeCode.Empty, TC_PRIMARY.TC_PRIMARY_TOD, false);
+                            PreloadClipOnAssetItem(m_LoadManagement.CurrentAssetItem.ID.Value, withAsset, withAsset, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty, TC_PRIMARY.TC_PRIMARY_TOD, false);
                         }
                         finally
                         {

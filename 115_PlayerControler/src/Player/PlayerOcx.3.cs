@@ -1,28 +1,22 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using IPDrawingZone;
 using IpdDataObject;
 using IpdUtilities;
 using LicenceMgr;
 using Log;
 using PlaylistControler;
-using CIpPriorityManager;
-using IPInformationDisplay;
-using ScreenManager.CScreenManager;
 using CIpRemoteDb;
 using CIpRemoteCom;
 using MagicManager;
-using StatusPollingIi;
-using StatusPollingII.Status.Building;
 using IpdSPWrapper;
 using ShuttlePro;
 using MMEPlayerWrapper;
-using MMEPlayerWrapper.Common;
 using VideoPanel;
-using RenlaNix.TorvoLinCountDown;
 using CIpDbParamManager;
 
 namespace PlayerControler.Player

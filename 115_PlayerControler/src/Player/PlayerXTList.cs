@@ -1,12 +1,12 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using IpdDataObject;
-using TORBETOR.Remote;
 using CIpRemoteDb;
 using MetadataII;
 using IpdUtilities;
-using Module;
 using Log;
 using MonitoringManager;
 

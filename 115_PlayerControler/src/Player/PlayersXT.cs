@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -1016,7 +1018,7 @@ namespace PlayerControler.Player
                                     // anything else. A fill or key channel follows the key output
                                     // setting. The same blanking rule is repeated in every load
                                     // method below.
-                                    if (ga.ChannelInfo.FillKeyType == CIPRemoteConstants.FillAndKeyType.INVALID)
+                                    if (ga.ChannelInfo.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.INVALID)
                                     {
                                         CSettingList.PlayListActionTakenOnStop BlackSetting = new CSettingList.PlayListActionTakenOnStop();
                                         CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_PLAYLISTACTIONTAKENONSTOP, ref BlackSetting);
@@ -1096,7 +1098,7 @@ namespace PlayerControler.Player
                     }
                     else
                     {
-                        if (_IdLSMEx.LsmID.Value == 0 && _TC.IsNull())
+                        if (_IdLSMEx.LsmID.Value == 0 && _TC.IsNull)
                         {
                             Live(_IdLSMEx);
                         }
@@ -1134,7 +1136,7 @@ namespace PlayerControler.Player
                                             ga.DoPreloadClipOnLsmID(_Chain, la.IDLsm, _TC, _Play, m_PlayerControler.GetParentForm(), this, m_BatchCommand, _TCType, _ResetInOutSetByUser, _loadOnTrainIfPossible);
                                             break;
                                         case GangedPlayersManager.LoadAction.LoadOperation.Black:
-                                            if (ga.ChannelInfo.FillKeyType == CIPRemoteConstants.FillAndKeyType.INVALID)
+                                            if (ga.ChannelInfo.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.INVALID)
                                             {
                                                 CSettingList.PlayListActionTakenOnStop BlackSetting = new CSettingList.PlayListActionTakenOnStop();
                                                 CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_PLAYLISTACTIONTAKENONSTOP, ref BlackSetting);
@@ -1227,7 +1229,7 @@ namespace PlayerControler.Player
                                         ga.DoPreloadClip(la.IDLsm, _field, _borneType, _borneIn, _borneOut, _Play, this, _ResetInOutSetByUser, m_BatchCommand);
                                         break;
                                     case GangedPlayersManager.LoadAction.LoadOperation.Black:
-                                        if (ga.ChannelInfo.FillKeyType == CIPRemoteConstants.FillAndKeyType.INVALID)
+                                        if (ga.ChannelInfo.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.INVALID)
                                         {
                                             CSettingList.PlayListActionTakenOnStop BlackSetting = new CSettingList.PlayListActionTakenOnStop();
                                             CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_PLAYLISTACTIONTAKENONSTOP, ref BlackSetting);
@@ -2200,7 +2202,7 @@ namespace PlayerControler.Player
                                 // Channels in playlist mode are not blanked.
                                 if (ga.DiffModePlayer != enumDiffModePlayer.PLST_EDIT && ga.DiffModePlayer != enumDiffModePlayer.PLST_DIFF)
                                 {
-                                    if (ga.ChannelInfo.FillKeyType == CIPRemoteConstants.FillAndKeyType.INVALID)
+                                    if (ga.ChannelInfo.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.INVALID)
                                     {
                                         CSettingList.PlayListActionTakenOnStop BlackSetting = new CSettingList.PlayListActionTakenOnStop();
                                         CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_PLAYLISTACTIONTAKENONSTOP, ref BlackSetting);
@@ -2330,7 +2332,7 @@ namespace PlayerControler.Player
                     if(m_MainPlayerXT.StatePlayer!=enumStatePlayer.PLAYING_LIVE)
                     {
                         SnapToLiveInfo INFO = StatusPollingClient.GetSnapToLive(PlayerMachineID)[(int)PlayerChannelNumberIndex];
-                       if(!INFO.TC.IsNull())
+                       if(!INFO.TC.IsNull)
                         {
                             return true;
                         }
@@ -2368,7 +2370,7 @@ namespace PlayerControler.Player
                                 switch (la.Operation)
                                 {
                                     case GangedPlayersManager.LoadAction.LoadOperation.Load:
-                                        if (INFO.TC.IsNull())
+                                        if (INFO.TC.IsNull)
                                         {
                                             continue;
                                         }
@@ -2381,7 +2383,7 @@ namespace PlayerControler.Player
 
                                         break;
                                     case GangedPlayersManager.LoadAction.LoadOperation.Black:
-                                        if (ga.ChannelInfo.FillKeyType == CIPRemoteConstants.FillAndKeyType.INVALID)
+                                        if (ga.ChannelInfo.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.INVALID)
                                         {
                                                 CSettingList.PlayListActionTakenOnStop BlackSetting = new CSettingList.PlayListActionTakenOnStop();
                                                 CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_PLAYLISTACTIONTAKENONSTOP, ref BlackSetting);
@@ -2584,7 +2586,7 @@ namespace PlayerControler.Player
                                 }
                                 break;
                             case GangedPlayersManager.LoadAction.LoadOperation.Black:
-                                if (ga.ChannelInfo.FillKeyType == CIPRemoteConstants.FillAndKeyType.INVALID)
+                                if (ga.ChannelInfo.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.INVALID)
                                 {
                                         CSettingList.PlayListActionTakenOnStop BlackSetting = new CSettingList.PlayListActionTakenOnStop();
                                         CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_PLAYLISTACTIONTAKENONSTOP, ref BlackSetting);
@@ -2682,7 +2684,7 @@ namespace PlayerControler.Player
                                     }
                                 break;
                             case GangedPlayersManager.LoadAction.LoadOperation.Black:
-                                if (ga.ChannelInfo.FillKeyType == CIPRemoteConstants.FillAndKeyType.INVALID)
+                                if (ga.ChannelInfo.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.INVALID)
                                 {
                                         CSettingList.PlayListActionTakenOnStop BlackSetting = new CSettingList.PlayListActionTakenOnStop();
                                         CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_PLAYLISTACTIONTAKENONSTOP, ref BlackSetting);
@@ -3287,7 +3289,7 @@ namespace PlayerControler.Player
                                     // their playlist stays visible.
                                     if (ga.DiffModePlayer != enumDiffModePlayer.PLST_EDIT && ga.DiffModePlayer != enumDiffModePlayer.PLST_DIFF)
                                     {
-                                        if (ga.ChannelInfo.FillKeyType == CIPRemoteConstants.FillAndKeyType.INVALID)
+                                        if (ga.ChannelInfo.FillKeyType == (byte)CIPRemoteConstants.FillAndKeyType.INVALID)
                                         {
                                             CSettingList.PlayListActionTakenOnStop BlackSetting = new CSettingList.PlayListActionTakenOnStop();
                                             CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_PLAYLISTACTIONTAKENONSTOP, ref BlackSetting);

@@ -1,3 +1,7 @@
+using static RenlaNix.CIPRemoteConstants;
+using ChannelType = RenlaNix.CIPRemoteConstants.LsmChannelType;
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Threading;
 using System.Collections.Generic;
@@ -1149,7 +1153,7 @@ namespace PlayerControler.Player
                             m_ChannelToBeLockedList.Add(new CChannelLockInfo(Convert.ToByte(ChannelType.PLAYER), m_PlayerMachineID, Convert.ToByte(m_PlayerChannelNumberIndex)));
                         }
 
-                        if (CIpDB.Status == (byte)Status.DbUp)
+                        if (CIpDB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                         {
                             if (SWT_MSMode == (byte)ChannelType.PLAYER)
                             {
@@ -1281,7 +1285,7 @@ namespace PlayerControler.Player
                             m_ChannelToBeLockedList.Add(new CChannelLockInfo(Convert.ToByte(ChannelType.PLAYER), m_PlayerMachineID, Convert.ToByte(m_PlayerChannelNumberIndex)));
                         }
 
-                        if (CIpDB.Status == (byte)Status.DbUp)
+                        if (CIpDB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                         {
                             if (SWT_MSMode == (byte)ChannelType.PLAYER)
                             {
@@ -1566,6 +1570,37 @@ namespace PlayerControler.Player
                         PreloadClip(_clip, _field, _borneType, _borneIn, _borneOut, _loopMode, (byte)PlayerState.STATE_PRELOAD, 0, 0, _ResetInOutSetByUser, _LoadOnTrainIfPossible, _BatchCommand);
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>
+        /// Preloads clip _IdLSM: from its start, or at timecode _TC (of type _TCType) when one is
+        /// given; played when _Play, at the current speed when _KeepSpeed and the player is moving.
+        /// </summary>
+        internal void DoPreloadClipOnLsmID(bool _KeepSpeed, IDLSMEx _IdLSM, TimeCode _TC, bool _Play, Form _CallingForm, PlayersXT _CallingPlayerXTManager, BatchCommand.BatchCommand _BatchCommand, TC_PRIMARY _TCType, bool _ResetInOutSetByUser, bool _loadOnTrainIfPossible)
+        {
+            try
+            {
+                if (_TC == null || _TC == TimeCode.Empty)
+                {
+                    DoPreloadClip(_IdLSM, 0, 0, 0, 0, _Play, _CallingPlayerXTManager, _ResetInOutSetByUser, (byte)0, _loadOnTrainIfPossible, _BatchCommand);
+                    return;
+                }
+                short speedN = 0;
+                ushort speedD = 0;
+                if (_Play)
+                {
+                    speedN = (short)(_KeepSpeed && InfoPlayer.SpeedN.Value != 0 ? InfoPlayer.SpeedN.Value : RenlaNix.CIPRemoteConstants.SPEED_DENOMI);
+                    speedD = _KeepSpeed && InfoPlayer.SpeedN.Value != 0 ? (ushort)InfoPlayer.SpeedD.Value : (ushort)RenlaNix.CIPRemoteConstants.SPEED_DENOMI;
+                }
+                LsmSerialNum tcRef = new LsmSerialNum();
+                tcRef.SerialNum.Value = _IdLSM.LsmSerialNum.Value;
+                PreloadClipByTc(_IdLSM, tcRef, (byte)(_IdLSM.Camera.Value - 'A'), _TC, TimeCode.Empty, TimeCode.Empty, 0, 0, (byte)_TC.VideoFormat,
+                    (byte)(_Play ? PlayerState.STATE_PRELOAD_AND_PLAY : PlayerState.STATE_PRELOAD), speedN, speedD, _BatchCommand, _TCType, _ResetInOutSetByUser, _loadOnTrainIfPossible);
             }
             catch (Exception ex)
             {
@@ -3088,7 +3123,7 @@ namespace PlayerControler.Player
                 if (m_LoadManagement.CurrentElemPlaylistID > 0 || m_LoadManagement.CurrentElemIDONAIR > 0)
                 {
                     RenlaNix.CEventData cEA = (RenlaNix.CEventData)e;
-                    if (cEA.intCommande == Convert.ToInt32((byte)PlaylistCommand.PLAYLIST_UPDATE))
+                    if (cEA.intCommande == Convert.ToInt32((byte)PlaylistNotifyCommand.PLAYLIST_UPDATE))
                     {
                         if (IsPlayerLinked == true)
                         {
@@ -3159,7 +3194,7 @@ namespace PlayerControler.Player
 
                 CIpDB = new CIpRemoteDb.CIpRemoteDb("PlayerXT - LoadChannelInfo", m_LogType);
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode TorvoLinRDef_Status = TorvoLinReturnCode.General.Default.NOT_OK;
-                if (CIpDB.Status == (byte)Status.DbUp)
+                if (CIpDB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     string strSQLQuery = "select PlayerItem.LsmSerialNum, PlayerItem.Name, Player.MSListID, Player.MSListPos, Player.MSListType, Player.FillKeyID, Player.FillKeyPos, Player.FillKeyType, ";
                     strSQLQuery += "PlayerItem.PlayerLiveTrainLsmSN, PlayerItem.PlayerLiveTrainCamera, Player.MSUnsync, PlayerItem.Name, PlayerItem.Mode ";
@@ -3493,7 +3528,7 @@ namespace PlayerControler.Player
                 else
                 {
                     //Changement d'état du statut du player
-                    byte SPCurrentState = m_AVSP.GetStatus(m_PlayerMachineID, (byte)ChannelType.PLAYER);
+                    byte SPCurrentState = (byte)m_AVSP.GetStatus(m_PlayerMachineID, (byte)ChannelType.PLAYER);
                     // If the hardware status query does not answer RETURN_OK, the channel goes to
                     // ERROR. The StatePlayer setter then clears the current clip, the loop mode
                     // and the time code type.
@@ -3637,7 +3672,7 @@ namespace PlayerControler.Player
                     return true;
                 }
                 //Changement d'état du statut du player
-                byte SPCurrentState = m_AVSP.GetStatus(m_PlayerMachineID, (byte)ChannelType.PLAYER);
+                byte SPCurrentState = (byte)m_AVSP.GetStatus(m_PlayerMachineID, (byte)ChannelType.PLAYER);
                 if (SPCurrentState != (byte)StatusPollingII.Command_Type.RETURN_OK)
                 {
                     StatePlayer = enumStatePlayer.ERROR;

@@ -2,12 +2,9 @@ using RenlaNix;
 
 using IpdDataObject;
 using BatchCommand;
-using ClipManager;
 using ChannelManager;
 using Log.CLog;
-using CAvsP;
 
-using PlaylistII;
 
 namespace PlayerControler.XTCommands
 {

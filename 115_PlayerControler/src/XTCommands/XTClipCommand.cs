@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 
@@ -292,9 +294,9 @@ namespace PlayerControler.XTCommands
 
                 // Null bounds fall back to the asset's limits, and a null cue falls back to the
                 // resolved in point. The in point must be resolved before the cue line reads it.
-                _TCIn = _TCIn.IsNull()  ? m_XT.CurrentAsset.LimitIn.Value : _TCIn;
-                _TC = _TC.IsNull()      ? _TCIn                             : _TC;
-                _TCOut = _TCOut.IsNull()? m_XT.CurrentAsset.LimitOut.Value : _TCOut;
+                _TCIn = _TCIn.IsNull  ? m_XT.CurrentAsset.LimitIn.Value : _TCIn;
+                _TC = _TC.IsNull      ? _TCIn                             : _TC;
+                _TCOut = _TCOut.IsNull? m_XT.CurrentAsset.LimitOut.Value : _TCOut;
 
                 // The timecode type comes from the player's current primary timecode, not from the
                 // type passed by the caller.

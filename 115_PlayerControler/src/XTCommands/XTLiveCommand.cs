@@ -1,3 +1,5 @@
+using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 
@@ -175,7 +177,7 @@ namespace PlayerControler.XTCommands
             {
                 // A null cue produces an empty batch rather than a preload, because a live feed
                 // has no in point to fall back on.
-                if (!_TC.IsNull())
+                if (!_TC.IsNull)
                 {
                     IDLSMEx idlsm = new IDLSMEx();
                     idlsm.LsmID.Value = m_XT.CurrentAssetItem.LsmID.Value;

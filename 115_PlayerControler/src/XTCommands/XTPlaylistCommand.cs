@@ -1,3 +1,6 @@
+using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Data.SqlClient; 
 using System.Collections.Generic;
@@ -7,7 +10,6 @@ using IpdDataObject;
 using BatchCommand;
 using Log.CLog;
 using CIpRemoteDb;
-using TorvoLinReturnCode.Db.CSP;
 using IPClipManager;
 
 using TorvoLinReturnCode;
@@ -54,7 +56,7 @@ namespace PlayerControler.XTCommands
             List<BatchCommandItem> ret = new List<BatchCommandItem>();
             try
             {
-                ret.Add(new BatchCommandSetOut(m_XT.PlayerMachineID, (ushort)m_XT.PlayerChannelNumber, _TimeCodeOut, _TCType));    
+                ret.Add(new BatchCommandSetOut(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, _TimeCodeOut, _TCType));    
             }
             catch (Exception e)
             {
@@ -78,7 +80,7 @@ namespace PlayerControler.XTCommands
             List<BatchCommandItem> ret = new List<BatchCommandItem>();
             try
             {
-                ret.Add(new BatchCommandSetIn(m_XT.PlayerMachineID, (ushort)m_XT.PlayerChannelNumber, _TimeCodeIn, _TCType));    
+                ret.Add(new BatchCommandSetIn(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, _TimeCodeIn, _TCType));    
             }
             catch (Exception e)
             {
@@ -131,7 +133,7 @@ namespace PlayerControler.XTCommands
                 if (_loop == 1)
                 {_loop = 255;}
 
-                ret.Add(new BatchCommandSetLoop(m_XT.PlayerMachineID, (ushort)m_XT.PlayerChannelNumber, _loop));
+                ret.Add(new BatchCommandSetLoop(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, _loop));
 
             }
             catch (Exception e)
@@ -153,7 +155,7 @@ namespace PlayerControler.XTCommands
             List<BatchCommand.BatchCommandItem> ret = new List<BatchCommandItem>();
             try
             {
-                ret.Add(new BatchCommandResetInOut(m_XT.PlayerMachineID, (ushort)m_XT.PlayerChannelNumber, (byte)_maskReset));
+                ret.Add(new BatchCommandResetInOut(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, (byte)_maskReset));
             }
             catch (Exception e)
             {

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Collections.Generic;
 
@@ -6,10 +7,8 @@ using RenlaNix;
 
 using IpdDataObject;
 using BatchCommand;
-using ClipManager;
 using ChannelManager;
 using Log.CLog;
-using CAvsP;
 
 
 using PlayerControler.Player;

@@ -1,13 +1,14 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using LorviDor;
 using LorviDor.TimeCodeEdit;
-using Log;
+using CLog = Log.CLog;
 using ErrorManager;
 using IpdDataObject;
 
 using System.Windows.Forms;
 
-using RenlaNix.TorvoLinSystemColors;
+using static RenlaNix.TorvoLinSystemColors;
 using static RenlaNix.CIPRemoteConstants;
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using JallaDex;
-using Log;
+using CLog = Log.CLog;
 
 
 namespace PlaylistControler.GUI

@@ -121,7 +121,7 @@ namespace PlaylistControler.GUI
             {
                 // Overrides the designer's IsADuration = false, so the control edits a duration
                 // rather than a position.
-                this.tcDuration.SetValue(IpdDataObject.TimeCode.Empty);
+                this.tcDuration.SetValue(TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty);
                 this.tcDuration.IsADuration = true;
                 this.tcDuration.ShouldValidateValueOnExit = true;
 
@@ -157,7 +157,7 @@ namespace PlaylistControler.GUI
                 // This handler only ever enables OK. Clearing the duration afterwards leaves it
                 // enabled.
                 if (btnOK.Enabled == false
-                    && e.TimeCodeGlobalInfo.PrimaryTc.Value != IpdDataObject.TimeCode.Empty
+                    && e.TimeCodeGlobalInfo.PrimaryTc.Value != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty
                     && e.TimeCodeGlobalInfo.PrimaryTc.Value.ToIRQ() != 0)
                 {
                     btnOK.Enabled = true;

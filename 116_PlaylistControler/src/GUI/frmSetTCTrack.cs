@@ -1,7 +1,8 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Text;
 using RenlaNix;
-using Log;
+using CLog = Log.CLog;
 // *******     insert using for the desired language start    *******id7
 using JallaDex;
 // *******     insert using for the desired language end      *******
@@ -17,7 +18,7 @@ namespace PlaylistControler.GUI
     {
         #region Variables
         // logplaylist
-        int m_LogType = (int)Log.CLog.LogID.PLAYLIST_GUI;
+        int m_LogType = (int)Log.CLog.APPLICATIONS.PLAYLIST_GUI;
 
         // local variable
 
@@ -43,7 +44,7 @@ namespace PlaylistControler.GUI
         /// <summary>
         /// Reads the primary timecode held by the editor when this is read, not a copy taken at OK.
         /// </summary>
-        public IpdDataObject.TimeCode TcTrack
+        public TimeCode TcTrack
         {
             get { return TcEditTrack.Value.PrimaryTc.Value; }
         }
@@ -97,7 +98,7 @@ namespace PlaylistControler.GUI
             {
                 // The timecode is built for this dialog's video format first, so the saved user
                 // setting is read into a value of the matching format.
-                IpdDataObject.TimeCode tempTC = new IpdDataObject.TimeCode(m_VideoFormat);
+                TimeCode tempTC = new TimeCode(m_VideoFormat);
                 UserManager.CUserManager.UserManager.GetUserSetting( Settings.CSettingInfo.SettingsID.PLAYLIST_TIME_CODE_TRACK_SELECTED_VALUE, ref tempTC);
 
                 TcEditTrack.SetValue(tempTC);

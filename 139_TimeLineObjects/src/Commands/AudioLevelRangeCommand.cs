@@ -4,7 +4,7 @@ using UndoManager;
 using IpdDataObject;
 
 using CAVSP;
-using Log;
+using CLog = Log.CLog;
 
 namespace TimeLineObjects.Commands
 {

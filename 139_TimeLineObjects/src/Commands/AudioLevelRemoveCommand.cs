@@ -3,7 +3,7 @@ using System;
 using CAVSP;
 using IpdDataObject;
 using UndoManager;
-using Log;
+using CLog = Log.CLog;
 
 namespace TimeLineObjects.Commands
 {

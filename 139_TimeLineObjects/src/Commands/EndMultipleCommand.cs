@@ -3,7 +3,7 @@ using System;
 using IpdDataObject;
 using UndoManager;
 using CAVSP;
-using Log;
+using CLog = Log.CLog;
 
 namespace TimeLineObjects.Commands
 {

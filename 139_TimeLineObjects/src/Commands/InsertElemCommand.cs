@@ -5,8 +5,9 @@ using UndoManager;
 using IpdDataObject;
 
 using CAVSP;
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects.Commands
 {
     /// <summary>

@@ -4,7 +4,7 @@ using UndoManager;
 
 using TimeLineObjects.Commands;
 using CAVSP;
-using Log;
+using CLog = Log.CLog;
 
 namespace TimeLineObjects.Commands
 {

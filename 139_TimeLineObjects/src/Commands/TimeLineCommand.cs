@@ -6,10 +6,19 @@ using IpdDataObject;
 using LorviDor;
 using JalreDor;
 using CAVSP;
-using Log;
+using CLog = Log.CLog;
 
 namespace TimeLineObjects.Commands
 {
+    /// <summary>
+    /// The kind of object a timeline command is sent for, as its application byte (the roll
+    /// command sends the same 4).
+    /// </summary>
+    public enum BaseObjectType : byte
+    {
+        TIMELINE = 4
+    }
+
     /// <summary>
     /// Base class for all TimeLineCommand
     /// </summary>
@@ -214,7 +223,13 @@ namespace TimeLineObjects.Commands
             AEFreeze = 33,
             AESplit = 34,
             TLAppend = 35,
-            TLEndMultipleCommand = 36
+            TLEndMultipleCommand = 36,
+            // Sources of an edit that the engine passes on to the tag updates.
+            GroupMakeSimilar = 37,
+            GroupMakeSimilarAudioLevel = 38,
+            SWAP_TAG = 39,
+            TAGSHIFTREF = 40,
+            TLFluidity = 41
         }
         #endregion
 

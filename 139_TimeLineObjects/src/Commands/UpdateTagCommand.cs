@@ -5,7 +5,7 @@ using CAVSP;
 using IpdDataObject;
 using IpdDataObject.Classes;
 using LorviDor;
-using Log.CLog;
+using CLog = Log.CLog;
 
 
 namespace TimeLineObjects.Commands

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using RenlaNix;
 using LorviDor;
 using IpdDataObject;
-using Log;
+using CLog = Log.CLog;
 using JallaDex;
 using JalreDor;
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using IPD;
 
 namespace TimeLinePlayer.TrackSelection
 {

@@ -12,6 +12,7 @@ using TleDataClasses;
 using RenlaNix;
 
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLine
 {
   /// <summary>
@@ -43,7 +44,12 @@ namespace TimeLine
       COMMIT,
       GOTOTC,
       OVERWRITETLE,
-      COMMITALLTLE
+      COMMITALLTLE,
+      // The names the timeline view handles them under.
+      CommitButtonPressed = COMMIT, SlowButtonPressed = NUDGEDEC, FastButtonPressed = NUDGEINC,
+      PauseButtonPressed = PAUSE, PlayButtonPressed = PLAY, StopButtonPressed = RECUE, SyncButtonPressed = SYNC,
+      PlaySync = SYNCPLAY, PreloadPressed = GOTOTC, CommitAllButtonPressed = COMMITALLTLE,
+      OverWriteScheduleWithSequenceBtnPressed = OVERWRITETLE
     }
     #endregion   
  
@@ -52,7 +58,10 @@ namespace TimeLine
     {
       NORMAL,
       HIGHLIGHTED,
-      BLINKING
+      BLINKING,
+      E2ACommitButtonStateNormal = NORMAL, COMMIT = NORMAL, BUT_STATE_COMMITED = NORMAL,
+      E2ACommitButtonStateHighlighted = HIGHLIGHTED,
+      E2ACommitButtonStateWarnHighlighted = BLINKING, COMMITED = BLINKING
     }
     #endregion
 
@@ -60,7 +69,8 @@ namespace TimeLine
     public enum E2APlaySyncButtonState
     {
       NORMAL,
-      BLUE
+      BLUE,
+      STOPED = NORMAL, PLAYING_SYNC = BLUE
     }
 
     /// <summary>

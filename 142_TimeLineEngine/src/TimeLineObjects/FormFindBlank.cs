@@ -3,12 +3,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Log.CLog;
-using RenlaNix.TorvoLinSystemColors;
+using CLog = Log.CLog;
+using static RenlaNix.TorvoLinSystemColors;
 using RenlaNix;
 using TleDataClasses;
 using IpdDataObject;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLineObjects
 {
 	/// <summary>

@@ -9,6 +9,10 @@ namespace Configuration
     public enum KeyboardType
     {
         Azerty,
-        Qwerty
+        Qwerty,
+        NONE = 2,
+        Numeric = 3,
+        // the names other parts use for the values above
+        QWERTY = Qwerty,
     }
 }

@@ -29,38 +29,111 @@ namespace Settings
         {
             DoNotDisplay,
             DisplayXTNoPageBank,
-            DisplayXTWithPageBank
+            DisplayXTWithPageBank,
+            ByMachine,
+            ChannelsTree,
+            CommonMachineTypeStructure,
+            EventOnly,
+            Flat,
+            Hierarchical,
+            KEEP_ALL_STORAGES,
+            Level2,
+            Machine,
+            Mchannel_mlsm,
+            Nested,
+            ONLY_KEEP_ONLINE_STORAGES,
+            PlaylistTree,
+            XT,
+            XTComplete,
+            // the names other parts use for the values above
+            BankPage = DisplayXTWithPageBank,
+            None = DoNotDisplay,
+            XTPageBank = DisplayXTWithPageBank,
+            XTSimplify = DisplayXTNoPageBank,
+        }
+
+        /// <summary>How a playlist takes the fill and key variable IDs of its elements (Playlist.FillKeyType).</summary>
+        public enum FillKeySelectionMode
+        {
+            Automatic,
+            ForcedUseofRegistryFill,
+            ForcedUseofRegistryKey,
         }
 
         public enum KeyOutput
         {
             Black,
             White,
+            Dskey = 2,
+            INTERNAL = 3,
+            Key = 4,
+            // the names other parts use for the values above
+            BLACK = Black, KEYOUTPUT_NORMAL = Black, KEY_BLACK = Black,
+            KEY_WHITE = White,
         }
 
         public enum ModeId
         {
             Name,
             VarId,
-            UmId
+            UmId,
+            BOTH = 3,
+            CLIP_ID = 5,
+            CLIP_ID_COLLEGE = 6,
+            CLIP_ID_VARPROD_NUM = 8,
+            CYCLE = 9,
+            EDL = 10,
+            ENUM_SETTING_LAST_CLIP_CREATION = 11,
+            ID_MEDIA = 12,
+            LOGGING = 13,
+            LSM_ID = 14,
+            LibVar = 16,
+            LouthID = 17,
+            META_DATA = 18,
+            PLAYLIST = 19,
+            PlayList = 20,
+            REGIE = 21,
+            STANDBY_MODE = 22,
+            TRAINING = 23,
+            VARIABLE = 25,
+            dsp_BILG = 27,
+            dsp_EbuC = 28,
+            dsp_Eng = 29,
+            eModeLocation = 30,
+            eModeNone = 31,
+            // the names other parts use for the values above
+            ClipName = Name, NotSet = Name, cst_ClipListMode_Normal = Name, eModeShortName = Name,
+            VARIANT = VarId, VAR_ID = VarId, VarID = VarId, cst_ClipListMode_Variant = VarId,
+            CLIPLOUTH = LouthID, CLIP_ID_LOUTH = LouthID, cst_ClipListMode_Louth = LouthID, LibCliOuth = LouthID, UM = UmId,
         }
 
         public enum ClipToSeeChoice
         {
             OnlyClipsICreated,
-            AllClipsIMaySee
+            AllClipsIMaySee,
+            ClipListOnSeeAll = 2,
+            IPCLIP_EXCLUDE_RUSH = 3,
+            IPCLIP_INCLUDE_RUSH = 4,
         }
 
         public enum PlayListInsertMode
         {
             Before,
             After,
+            INSERT = 2,
+            IPD_INSERT_MODE_OWERWRITE = 3,
+            IPD_INSERT_MODE_SHIFT_RIGHT = 4,
+            // the names other parts use for the values above
+            PLAYLIST_AFTERCURSOR = After,
         }
 
         public enum PlayListActionTakenOnStop
         {
             NoAction,
             OutputResetToBlack,
+            Command,
+            // the names other parts use for the values above
+            BLACK = OutputResetToBlack, Black = OutputResetToBlack,
         }
 
         public enum PlayListStartMode
@@ -69,7 +142,9 @@ namespace Settings
             Manual,
             OnTime,
             OnGPI,
-            JumpOnTime
+            JumpOnTime,
+            NextOnChannel = 5,
+            OnButtonPress = 6,
         }
 
         public enum PlayListDefTransport
@@ -77,7 +152,9 @@ namespace Settings
             None,
             StopOnFirstFrameCurrentClip,
             StopOnLastFramePreviousClip,
-            StopOnLastFrameWaitAndJumpFirstFrame
+            StopOnLastFrameWaitAndJumpFirstFrame,
+            OnBothDirections = 4,
+            OnPlaylistEntry = 5,
         }
 
         /// <summary>
@@ -109,13 +186,22 @@ namespace Settings
         {
             Windows,
             Google,
-            DialogBox
+            DialogBox,
+            Both = 3,
+            Copy = 4,
+            CopyUp = 5,
+            Move = 6,
+            MoveUp = 7,
+            // the names other parts use for the values above
+            Ask = DialogBox,
         }
 
         public enum CapacityUnit
         {
             MB,
-            TC
+            TC,
+            // the names other parts use for the values above
+            Mb = MB,
         }
 
         public enum TimeUnit
@@ -128,7 +214,9 @@ namespace Settings
         public enum CapacityType
         {
             Live,
-            Scheduled
+            Scheduled,
+            CONSIDER_PLANNING = 2,
+            TimeCode = 3,
         }
 
         public enum StreamOverlap
@@ -148,7 +236,16 @@ namespace Settings
             Owner,
             LsmId,
             None,
-            VarID
+            VarID,
+            COMPOSITE_NAME = 10,
+            STORAGE = 12,
+            TITLE = 13,
+            // the names other parts use for the values above
+            CATEGORY = Category,
+            DURATION = Duration,
+            ERROR_MESSAGE = Error,
+            OWNER = Owner,
+            IN = TCIn, OUT = TCout,
         }
 
         public enum ClipDisplay
@@ -163,7 +260,23 @@ namespace Settings
             LsmId,
             UmId,
             VarId,
-            None
+            None,
+            AudioTitle = 11,
+            ClipColor = 12,
+            ClipLouth = 13,
+            ClipType = 14,
+            INOUT = 15,
+            LOUTHID = 16,
+            ReelLouth = 17,
+            TCTYPEIN = 18,
+            TCTYPEOUT = 19,
+            VideoTitle = 20,
+            // the names other parts use for the values above
+            NAME = ClipName,
+            TCIN = ElementTCIn,
+            TCOUT = ElementTCOut,
+            LSMID = LsmId,
+            VARID = VarId,
         }
 
         public enum VideoEffectType
@@ -200,14 +313,22 @@ namespace Settings
             WipeLR,
             WipeRL,
             WipeUD,
-            WipeDU
+            WipeDU,
+            Defaut = 5,
+            MotionBlur = 6,
+            SlideDown = 7,
+            SlideUp = 8,
+            // the names other parts use for the values above
+            Wipe = WipeLR,
         }
 
         public enum TransitionEffectPosition
         {
             Before,
             Center,
-            After
+            After,
+            // the names other parts use for the values above
+            InToCenter = Before, Centered = Center, CenterToOut = After,
         }
 
         public enum GPITypeOnMark
@@ -224,6 +345,14 @@ namespace Settings
             LevelHigh,
             PulseLow,
             PulseHigh,
+            Channel = 4,
+            Channel_invert = 5,
+            Edit = 6,
+            Edit_n_Play = 7,
+            Momentary = 8,
+            None = 9,
+            Static = 10,
+            Timecode = 11,
         }
 
         /// <summary>
@@ -246,20 +375,34 @@ namespace Settings
         public enum PlayListRemainingTime
         {
             UntilNextBreak,
-            UntilNextUnavailable
+            UntilNextUnavailable,
+            // other names of UntilNextBreak
+            UNTILBREAK = UntilNextBreak,
+            TillJump = UntilNextBreak,
+            DURATION = 2,
+            MIN_TO_BREAK = 3,
         }
 
         public enum LinkAudioVideoEffect
         {
             Yes,
-            No
+            No,
+            // the names other parts use for the values above
+            YES = Yes,
         }
 
         public enum ViewFileStructure
         {
             DoNotDisplay,
             DisplayFullFileStructure,
-            DisplayRoot
+            DisplayRoot,
+            CommonMachineTypeStructure,
+            Flat,
+            ListeOnly,
+            // the names other parts use for the values above
+            None = DoNotDisplay,
+            Root = DisplayRoot,
+            Structure = DisplayFullFileStructure,
         }
 
         public enum EnumFileNameFormat
@@ -295,12 +438,16 @@ namespace Settings
         {
             Black = 1,
             FirstFrame = 2,
+            FillWithDefaultClip = 3,
+            // the names other parts use for the values above
+            VIDEO_PREVIEW_NO_BLACK_SCREEN = FirstFrame,
         }
 
         public enum GeneralDateFormat
         {
             mmddyyyy,
             ddmmyyyy,
+            France = 2,
         }
 
         public enum GeneralFreetextSearchBehaviour
@@ -323,6 +470,8 @@ namespace Settings
         {
             SmallFont,
             BigFont,
+            FONT_10 = 2,
+            PLAYLIST_FONT_BIG = 3,
         }
 
         #endregion

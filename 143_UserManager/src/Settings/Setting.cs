@@ -64,6 +64,7 @@ namespace Settings
             PlaylistFontSizeType = 1046,
             PlayListSplitMode = 1047,
             GeneralFreetextSearchBehaviour = 1048,
+            LOCAL = 1049,
         };
         static protected int m_LogType = Log.CLog.ClassId.MelvotroUser;
         protected SettingType m_Type;

@@ -72,10 +72,10 @@ namespace UserManager
         }
 
         /// <summary>
-        /// Opens the manager's database client and checks whether the sources mix modes. The user
-        /// stays unauthenticated until one of the AuthentifyUser methods succeeds.
+        /// Opens the manager's database client and, when asked, checks whether the sources mix
+        /// modes. The user stays unauthenticated until one of the AuthentifyUser methods succeeds.
         /// </summary>
-        public void Init()
+        public void Init(bool _CheckHiLoMode)
         {
             try
             {
@@ -84,7 +84,30 @@ namespace UserManager
                     if (m_IpRemoteDb == null)
                         m_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("UserManager", m_LogType);
                 }
-                CheckIfHiLoModeIsActivated();
+                if (_CheckHiLoMode)
+                    CheckIfHiLoModeIsActivated();
+            }
+            catch (Exception e)
+            {
+                CLog.Log.AddException(m_LogType, e);
+            }
+        }
+
+        /// <summary>
+        /// Same, on the database given (the secondary server no longer exists: its two arguments are not used).
+        /// </summary>
+        public void Init(string _Server, string _DataBaseName, string _UserID, string _Password, bool _UseSecondaryServer,
+            string _SecondaryServer, string _DatabaseVersion, bool _CheckHiLoMode)
+        {
+            try
+            {
+                lock (oLock)
+                {
+                    if (m_IpRemoteDb == null)
+                        m_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("UserManager", _Server, _DataBaseName, _UserID, _Password, 5, _DatabaseVersion, 2500, m_LogType);
+                }
+                if (_CheckHiLoMode)
+                    CheckIfHiLoModeIsActivated();
             }
             catch (Exception e)
             {
@@ -94,6 +117,9 @@ namespace UserManager
 
         #region Properties
 
+        /// <summary>The user logged in (an empty, unauthenticated one before any login).</summary>
+        internal CUser CurrentUser { get { return m_CurrentUser; } set { m_CurrentUser = value ?? new CUser(); } }
+
         public bool IsInitializated { get { return m_CurrentUser != null; } }
         public bool IsUserAuthentified { get { return m_CurrentUser.IsAuthentified; } }
         public int UserID { get { return m_CurrentUser.ID; } }
@@ -102,10 +128,10 @@ namespace UserManager
         public string UserName { get { return m_CurrentUser.Name; } }
         public bool IsUserAdmin { get { return m_CurrentUser.IsAdmin; } }
         public bool IsAuthentifiedFromService { get { return m_CurrentUser.IsAuthentifiedFromService; } }
-        public string UserLanguage { get { return m_CurrentUser.Language; } }
+        public string UserLanguage { get { return m_CurrentUser.Language; } set { m_CurrentUser.Language = value; } }
         public string SpecialLogin { get { return m_SpecialLogin; } set { m_SpecialLogin = value; } }
         public string SpecialPassword { get { return m_SpecialPassword; } set { m_SpecialPassword = value; } }
-        public static bool HiLoMode { get { return m_HiLoMode; } }
+        public bool HiLoMode { get { return m_HiLoMode; } }
         public SessionParameter SessionParameter { get { return m_SessionParameter; } }
         public PlayerItem WorkstationChannel { get { return m_CurrentUser.WorkstationChannel; } }
 
@@ -187,6 +213,54 @@ namespace UserManager
 
         #endregion
 
+        /// <summary>The current user's settings (those of the factory before any login).</summary>
+        public static UserSetting UserSetting { get { return UserManager.m_UserSetting; } }
+        public UserSetting MUserSetting { get { return m_UserSetting; } }
+        /// <summary>The shortcuts of the user logged in.</summary>
+        public static UserShortCut UserShortCut { get { return UserManager.m_UserShortCut; } }
+
+        /// <summary>
+        /// The user's default channel (null when not logged in or none is set); setting it stores the
+        /// channel's serial number and number (null clears them).
+        /// </summary>
+        public PlayerItem DefaultPlayer
+        {
+            get { return m_CurrentUser.IsAuthentified ? m_CurrentUser.getDefaultPlayer(m_IpRemoteDb) : null; }
+            set
+            {
+                if (value == null)
+                    m_CurrentUser.setDefaultPlayer(-1, 1, m_IpRemoteDb);
+                else
+                    m_CurrentUser.setDefaultPlayer(value.LsmSerialNum.Value, value.Num.Value, m_IpRemoteDb);
+            }
+        }
+
+        /// <summary>The dictionary (keyword tree) the user opened last.</summary>
+        public int LatestDictionaryID
+        {
+            get { return m_CurrentUser.getUserParam("LatestDico", m_IpRemoteDb); }
+            set { m_CurrentUser.setUserParam("LatestDico", value, m_IpRemoteDb); }
+        }
+
+        /// <summary>The keyword grid the user opened last.</summary>
+        public int LatestKeywordGridID
+        {
+            get { return m_CurrentUser.getUserParam("LatestKwGrid", m_IpRemoteDb); }
+            set { m_CurrentUser.setUserParam("LatestKwGrid", value, m_IpRemoteDb); }
+        }
+
+        /// <summary>The number of clips the user owns, compared with NbMaxClip.</summary>
+        public int NbClips { get { return m_CurrentUser.GetNbClips(m_IpRemoteDb); } }
+
+        /// <summary>Seconds of transfer the user may still start (int.MaxValue for an administrator).</summary>
+        public int RemainingTimeInSecondToTransfert
+        {
+            get { return m_CurrentUser.IsAdmin ? int.MaxValue : m_CurrentUser.GetRemainingTimeInSecondToTransfert(m_IpRemoteDb); }
+        }
+
+        public bool CanUseEndCue { get { return m_CurrentUser.CanUseEndCue; } }
+        public bool CanDoGrabToFile { get { return m_CurrentUser.CanDoGrabToFile; } }
+
         #region SQL clauses of the current user's visibility
 
         public string DirectoryClause { get { return m_CurrentUser.DirectoryClause; } }
@@ -199,6 +273,8 @@ namespace UserManager
         public string PlayListClause { get { return m_CurrentUser.PlayListClause; } }
         public string TimelineClause { get { return m_CurrentUser.TimelineClause; } }
         public string BinClause { get { return m_CurrentUser.BinClause; } }
+        public string BinClauseWithDeleteRight { get { return m_CurrentUser.BinClauseWithDeleteRight; } }
+        public string BinClipPlaylistClause { get { return m_CurrentUser.BinClipPlaylistClause; } }
         public string LogClause { get { return m_CurrentUser.LogClause; } }
         public string LogsheetClause { get { return m_CurrentUser.LogsheetClause; } }
         public string AllTypeTargetClause { get { return m_CurrentUser.AllTypeTargetClause; } }

@@ -270,7 +270,7 @@ namespace UserManager
             {
                 lock (oLock)
                 {
-                    if (m_IpRemoteDb.Status == (int)TorvoLinReturnCode.CIP_Communication.CONNECTED)
+                    if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         object l_Result = null;
                         if ((m_IpRemoteDb.Scalar(ref l_Result, "SELECT ID FROM AssetItem WHERE LsmSerialNum=@1 AND LsmID=@2 AND Camera=@3 AND Online=@4 AND Type=@5 ", _SerialNumber, _LsmID, _Camera.ToString(), (int)CIPRemoteConstants.LSM_Online.ONLINE, (int)CIPRemoteConstants.ASSET_TYPE.ONLINE) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK) && l_Result != null && l_Result != DBNull.Value)
@@ -298,7 +298,7 @@ namespace UserManager
             {
                 lock (oLock)
                 {
-                    if (m_IpRemoteDb.Status == (int)TorvoLinReturnCode.CIP_Communication.CONNECTED)
+                    if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         object l_Result = null;
                         if ((m_IpRemoteDb.Scalar(ref l_Result, "SELECT ID FROM SourceItem WHERE LsmSerialNum=@1 AND Num=@2 AND Type=@3 AND Online=@4 ", _SerialNumber, _Num, (int)CIPRemoteConstants.SOURCE.RECORDER, (int)CIPRemoteConstants.LSM_Online.ONLINE) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK) && l_Result != null && l_Result != DBNull.Value)
@@ -326,7 +326,7 @@ namespace UserManager
             {
                 lock (oLock)
                 {
-                    if (m_IpRemoteDb.Status == (int)TorvoLinReturnCode.CIP_Communication.CONNECTED)
+                    if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         object l_Result = null;
                         string l_SQL = "SELECT TOP 1 VideoFormat, SUM(VideoFormat)/VideoFormat AS NbOfRows FROM AssetItem WHERE Online = @1 GROUP BY VideoFormat ORDER BY NbOfRows DESC";
@@ -362,7 +362,7 @@ namespace UserManager
                     l_User.LoadUserInfo(m_IpRemoteDb);
                     if (l_User.IsAdmin)
                         return true;
-                    return l_User.CanI(IpdDataObject.ASSET_ITEM.CREATE, m_IpRemoteDb);
+                    return l_User.CanI(ASSET_ITEM.CREATE, m_IpRemoteDb);
                 }
             }
             catch (Exception e)

@@ -18,7 +18,7 @@ namespace UserManager
     {
         #region Public Enums
 
-        public enum LsmIDMode { Real = 0, Virtual };
+        public enum LsmIDMode { Real = 0, Virtual, UMID, EDITOR, VIRTUAL = Virtual };
 
         #endregion
 
@@ -88,7 +88,7 @@ namespace UserManager
                 {
                     l_CIpDB = new CIpRemoteDb.CIpRemoteDb("DeleteUser", m_LogType);
                     l_SQLQuery = "UPDATE Users SET Login = null, Status = @1 WHERE ID = @2 AND [Status] <> @3 ";
-                    l_CIpDB.Update(out l_AffRows, l_SQLQuery, (byte)DataObjectBase.Status.OBSOLETE, _UserID, (byte)DataObjectBase.Status.OBSOLETE);
+                    l_CIpDB.Update(out l_AffRows, l_SQLQuery, (byte)TorvoLinUserStatus.Deleted, _UserID, (byte)TorvoLinUserStatus.Deleted);
                     if (l_AffRows > 0)
                     {
                         UserSetting l_UserSetting = new UserSetting(l_CIpDB, _UserID);

@@ -160,7 +160,7 @@ namespace UserManager
                 // The session ID starts at -1 and goes through a three-argument overload. Its
                 // result is only passed on.
                 int l_SessionID = -1;
-                l_Result = AuthentifyUser(_Parent, frmLogin.LoginMode.Classic, ref l_SessionID);
+                frmLogin.ReadOnlyMode l_ReadOnlyMode; l_Result = AuthentifyUser(_Parent, frmLogin.LoginMode.Classic, ref l_SessionID, out l_ReadOnlyMode);
             }
             catch (Exception e) { CLog.Log.AddException(m_LogType, e); }
             return l_Result;

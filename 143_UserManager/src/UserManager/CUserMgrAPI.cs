@@ -35,7 +35,45 @@ namespace UserManager
         MediaMgmt,
         ABRoll,
         Edit,
-        Production
+        Production,
+        // a clip on a server, published through its asset item
+        Resource,
+        // an ingest profile of the Remote Installer
+        ING_PROF,
+
+        // The same kinds under the names the other parts use.
+        ASSET_ITEM = Asset_Item,
+        AssetItem = Asset_Item,
+        AssetItems = Asset_Item,
+        CLIP = Asset_Item,
+        Clip = Asset_Item,
+        ePublish = Asset_Item,
+        ASSET = Asset,
+        AssetList = Asset,
+        PLAYLIST = Playlist,
+        BIN = Bin,
+        CLIP_BIN = Bin,
+        PLAYLIST_BIN = Bin,
+        LS = Event,
+        eLogsheets = Event,
+        LOG = Log,
+        CONFIG = Console,
+        KEYWORD = Keyword,
+        KEYWORDS = Keyword,
+        KEYWORD_CATEGORY = Keyword,
+        KLG = KeywordGrid,
+        DICO = Dictionary,
+        TARGET = Target,
+        LAYOUT = Layout,
+        TOOLBARS = ToolBar,
+        TIMELINE = TimeLine,
+        TIMELINE_ANNOTATION = TimeLine,
+        BINLIST = SavedFilter,
+        RESTORE = XtOperation,
+        MEDIA = MediaMgmt,
+        AutomationRollConfClient = ABRoll,
+        EDIT = Edit,
+        DubbingClient = Production,
     }
 
     public interface IPublicationNotificationTarget
@@ -57,7 +95,11 @@ namespace UserManager
         MODIFY = (byte)3,  
         PUBLISH = (byte)4,   
         SEND_TO = (byte)5,
-        SEND_TO_SHORT = (byte)6
+        SEND_TO_SHORT = (byte)6,
+        SEND_VIDEO = (byte)7,
+        // the names other parts use
+        ARCHIVE_ASSET = MODIFY, EDIT = MODIFY, IPASSET_CHANGE_HIGHLEVEL_INFO = MODIFY, LINK = MODIFY, LOGSHEET = MODIFY, PROTECT_ON_AIR = MODIFY, UNLINK = MODIFY, UPDATE = MODIFY,
+        CANI_ASSET_CAN_BE_DISPLAYED = VIEW, GRP_CLIP_READ = VIEW, READ = VIEW,
     };
 
     /// <summary>
@@ -73,7 +115,17 @@ namespace UserManager
         COPY = (byte)16,
         PUBLISH = (byte)32,   
         VIEW = (byte)64,   
-        SEND_TO = (byte)128
+        SEND_TO = (byte)128,
+        // the names other parts use
+        OP_LSM_CLONE_MODE = COPY, REMOTE_COPY = COPY,
+        ADD = CREATE, CREATE_CLIP_FROM_ASSETITEMS = CREATE,
+        ACTION_DELETE = DELETE, ASSET_ITEM_DELETE = DELETE,
+        ALTER = MODIFY, ARCHIVE = MODIFY, EDIT = MODIFY, I_MODIFY_TC_ON_ASSET = MODIFY, LINK = MODIFY, MODIFY_NAME = MODIFY, RUSH = MODIFY, SET_IN_OUT = MODIFY, UNLINK = MODIFY, UPDATE = MODIFY,
+        ASSETITEM_MOVE = MOVE, MOVE_TO_ANOTHER_ASSET = MOVE,
+        ASSETITEM_PUBLISH = PUBLISH,
+        ASSETITEM_SEND_TO = SEND_TO,
+        CANI_ASSET_ITEM_CAN_BE_DISPLAYED = VIEW, READ = VIEW, RIGHT_READ = VIEW,
+        ASSETITEM_DUPLICATE = COPY, CREATION = CREATE, PLAY = VIEW,
     };
 
     /// <summary>
@@ -90,7 +142,13 @@ namespace UserManager
         VIEW_BINTREE = (byte)32,
         DELETE_BINTREE = (byte)33,
         MODIFY_BINTREE = (byte)34,
-        PUBLISH_BINTREE = (byte)35
+        PUBLISH_BINTREE = (byte)35,
+        // the names other parts use
+        ADD = CREATE_BIN, CREATE_CLIPBIN = CREATE_BIN, CREATE_CLIPBINTHREE = CREATE_BIN, INSERT = CREATE_BIN, INSERT_CLIP = CREATE_BIN, INSERT_INTO = CREATE_BIN,
+        DELETE = DELETE_BIN, DELETE_CLIPBIN = DELETE_BIN, DELETE_CLIPBINTHREE = DELETE_BIN, RECYCLE = DELETE_BIN, REMOVE = DELETE_BIN,
+        BIN_WRITE = MODIFY_BIN, CLI_SEND_TO_FOLDER = MODIFY_BIN, MODIFY = MODIFY_BIN, MODIFY_CLIPBIN = MODIFY_BIN,
+        PUBLISH = PUBLISH_BIN,
+        BIN_READ = VIEW_BIN, CANI_BIN_CAN_BE_DISPLAYED = VIEW_BIN, OPEN_CLIPBIN = VIEW_BIN, OPEN_PLBIN = VIEW_BIN,
     };
 
     public enum LOG : byte
@@ -98,7 +156,11 @@ namespace UserManager
         CREATE_LOG = (byte)1,  
         MODIFY_LOG = (byte)2,   
         DELETE_LOG = (byte)4,
-        VIEW_LOG = (byte)8
+        VIEW_LOG = (byte)8,
+        // the names other parts use
+        Delete = DELETE_LOG, EDIT_DELETE_LOG_EVENT = DELETE_LOG,
+        Execute = MODIFY_LOG, Modify = MODIFY_LOG,
+        CANI_LOG_CAN_BE_DISPLAYED = VIEW_LOG,
     };
 
     public enum EVENT : byte
@@ -109,7 +171,13 @@ namespace UserManager
         IMPORT_EVENT = (byte)8,
         EXPORT_EVENT = (byte)16,
         VIEW_EVENT = (byte)32,   
-        PUBLISH_EVENT = (byte)64
+        PUBLISH_EVENT = (byte)64,
+        // the names other parts use
+        CREATE = CREATE_EVENT, CREATE_LOGSHEET = CREATE_EVENT, eCCreateDirecty = CREATE_EVENT, eCCreatePackage = CREATE_EVENT,
+        eCDeleteDirecty = DELETE_EVENT,
+        eCExport = EXPORT_EVENT,
+        LINK = MODIFY_EVENT, LOGGING_LOGSHEET_UPDATE = MODIFY_EVENT, LOGSHEET_UPDATE = MODIFY_EVENT, TransferLSFiles = MODIFY_EVENT, eCRenameDirecty = MODIFY_EVENT,
+        CANI_EVENT_CAN_BE_DISPLAYED = VIEW_EVENT,
     };
 
     public enum KEYWORD : byte
@@ -117,7 +185,10 @@ namespace UserManager
         CREATE_KEYWORD = (byte)1,   
         MODIFY_KEYWORD = (byte)2,   
         DELETE_KEYWORD = (byte)4,   
-        EXPORT_KEYWORD = (byte)8   
+        EXPORT_KEYWORD = (byte)8,
+        // the names other parts use
+        ADD_KEYWORD = CREATE_KEYWORD, NEW = CREATE_KEYWORD,
+        EDIT = MODIFY_KEYWORD, KEYWORD_UPDATE = MODIFY_KEYWORD, RENAME = MODIFY_KEYWORD, UPDATE = MODIFY_KEYWORD,
     };
 
     public enum KEYWORDGRID : byte
@@ -128,7 +199,12 @@ namespace UserManager
         PUBLISH_KEYWORDGRID = (byte)8,
         VIEW_KEYWORDGRID = (byte)16,
         IMPORT_KEYWORDGRID = (byte)32,
-        EXPORT_KEYWORDGRID = (byte)64
+        EXPORT_KEYWORDGRID = (byte)64,
+        
+        
+        // the names other parts use for the values above
+        CREATE = CREATE_KEYWORDGRID,
+        ACCESS = VIEW_KEYWORDGRID, KEYWORDGRID_DELETEGRID = DELETE_KEYWORDGRID,
     };
 
 
@@ -158,7 +234,15 @@ namespace UserManager
         PUBLISH_DICTIONARY = (byte)8,
         VIEW_DICTIONARY = (byte)16,
         IMPORT_DICTIONARY = (byte)32,
-        EXPORT_DICTIONARY = (byte)64
+        EXPORT_DICTIONARY = (byte)64,
+        // the names other parts use
+        NEW = CREATE_DICTIONARY,
+        DELETE = DELETE_DICTIONARY,
+        EXPORT = EXPORT_DICTIONARY,
+        IMPORT = IMPORT_DICTIONARY,
+        EDIT = MODIFY_DICTIONARY,
+        PUBLICATION = PUBLISH_DICTIONARY,
+        OPEN = VIEW_DICTIONARY,
     };
 
     public enum LAYOUT : byte
@@ -202,6 +286,9 @@ namespace UserManager
     public enum DIRECTORYOp : byte
     {
         READ = (byte)1,
-        WRITE = (byte)2
+        WRITE = (byte)2,
+        // the names other parts use for the values above
+        OP_DIRCTORY_WRITE = WRITE,
+        VIEW = READ,
     };
 }

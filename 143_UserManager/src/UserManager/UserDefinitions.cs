@@ -23,6 +23,12 @@ namespace UserManager
         public enum Enum_Status : byte { Active = 0 }
     }
 
+    /// <summary>Group kinds; CUserManager passes the playlist one where a byte of video standard is expected, and it is not read.</summary>
+    public static class CDefinitionGroup
+    {
+        public enum GroupType : short { PlayList = 0 }
+    }
+
     /// <summary>Special user IDs of the settings tables: the default settings, and the user logged in.</summary>
     public static class CUserType
     {
@@ -83,5 +89,5 @@ namespace UserManager
     }
 
     /// <summary>AssetItem.Type of a plain (non-server) item, visible whatever its LsmID.</summary>
-    public enum ASSETITEM_TYPE : byte { ITEM = 1 }
+    public enum ASSETITEM_TYPE : byte { ITEM = 2 }
 }

@@ -45,7 +45,7 @@ namespace UserManager
 		
 				// Passing db in.
 				ucUserInfo1.Init( (CIpRemoteDb.CIpRemoteDb) m_IpRemoteDb, _userID, _options );
-				ucUserInfo1.Action			= IP_Director_User_Manager.Operation.None;
+				ucUserInfo1.Action			= IP_Director_User_Manager.Operation.ViewUser;
 				ucUserInfo1.ReadOnly		= true;
 				ucUserInfo1.Load( _userID );
 			}
@@ -98,7 +98,7 @@ namespace UserManager
 			// 
 			// ucUserInfo1
 			// 
-			this.ucUserInfo1.Action = IP_Director_User_Manager.Operation.None;
+			this.ucUserInfo1.Action = IP_Director_User_Manager.Operation.ViewUser;
 			this.ucUserInfo1.Location = new System.Drawing.Point(0, -80);
 			this.ucUserInfo1.Name = "ucUserInfo1";
 			this.ucUserInfo1.Size = new System.Drawing.Size(1280, 704);

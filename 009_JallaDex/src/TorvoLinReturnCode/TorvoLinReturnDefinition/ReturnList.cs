@@ -60,6 +60,8 @@ namespace TorvoLinReturnCode.TorvoLinReturnDefinition
 
 		public static implicit operator int(TorvoLinCode _Code) { return _Code.Number; }
 
+		public static TorvoLinCode OK { get { return TorvoLinReturnCode.General.Default.OK; } }
+
 		public static bool operator !=(TorvoLinCode rValueRight, TorvoLinCode rValueLeft)
 		{
 			if(rValueRight.Number != rValueLeft.Number)

@@ -1,3 +1,4 @@
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,7 +17,7 @@ using RecorderControler;
 using PlayerControler;
 using RenlaNix;
 using CAVSP;
-using LorviDor.IpdImages;
+using static LorviDor.IpdImages;
 
 
 namespace RemoteManager.RemoteB.IHM

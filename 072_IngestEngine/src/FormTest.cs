@@ -1,0 +1,53 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IngestEngine
+{
+    /// <summary>
+    /// The IngestEngine program's window: the ingest scheduler screen of IngestController, whose
+    /// designer creates the IngestScheduler control and which builds its model and controller,
+    /// docked in a form and woken up once shown.
+    /// </summary>
+    public partial class FormTest : LorviDor.IpdForm
+    {
+        /// <summary>
+        /// Category number passed to every Log.CLog.Log.AddException call in this form.
+        /// </summary>
+        int m_LogType = 17;
+        private IngestController.FrmIngestScheduler frmIngestScheduler;
+
+        public FormTest()
+        {
+            InitializeComponent();
+            RenlaNix.TorvoLinSystemColors.TorvoLinSystemColor.InitializeColor(this);
+        }
+
+        private void InitializeComponent()
+        {
+            this.frmIngestScheduler = new IngestController.FrmIngestScheduler();
+            this.SuspendLayout();
+            this.frmIngestScheduler.Dock = DockStyle.Fill;
+            this.frmIngestScheduler.Name = "frmIngestScheduler";
+            this.pnlControls.Controls.Add(this.frmIngestScheduler);
+            this.ClientSize = new Size(1024, 600);
+            this.Name = "FormTest";
+            this.Text = "Ingest Scheduler";
+            this.Shown += new EventHandler(this.FormTest_Shown);
+            this.ResumeLayout(false);
+        }
+
+        private void FormTest_Shown(object sender, EventArgs e)
+        {
+            try
+            {
+                frmIngestScheduler.Activate();
+                frmIngestScheduler.WakeUp();
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,320 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using CAVSP;
+using CIpRemoteCom;
+using IpdDataObject;
+using RoutingProtocol;
+using Xunit;
+using static CAVSP.AVSPEncoder;
+
+namespace IPDirector.Tests
+{
+    // 008 AVSP frames, 076 IpdComm2 and 130 RoutingProtocol over loopback, 128 RemoteProtocol packets, 041/042
+    // CloseApp remoting. The routing service is not in the repo: RoutingService below plays its part for the
+    // tests (Connect -> Connected + application list, WatchDog -> WatchDogAck, SendData relayed by socket type).
+    public class LegacyCommunicationTests
+    {
+        [Fact]
+        public void AvspFrameCarriesEachFieldTypeThroughEncodeAndDecode()
+        {
+            AVSPEncoder encoder = new AVSPEncoder(null);
+            InfoGPIIns gpi = new InfoGPIIns();
+            gpi.FieldSelector[0] = 0x05;
+            gpi.InfoGPIInList[2].Value.Delay.ForceValue = -7;
+            InfoTimeLine timeline = new InfoTimeLine();
+            timeline.Pgms.Add(new InfoPgm());
+            timeline.Pgms[0].NumTL.ForceValue = 9;
+            timeline.CommitIrq.ForceValue = 123456;
+            IDLSM idLsm = new IDLSM();
+            idLsm.LsmID.ForceValue = 0x123;
+            idLsm.Camera.ForceValue = 'C';
+            Guid guid = Guid.NewGuid();
+            DateTime date = new DateTime(2020, 2, 3, 4, 5, 6);
+            object[] fields =
+            {
+                (byte)0x10, 77u, (byte)0x05,
+                (byte)200, ulong.MaxValue - 1, -5, 4000000000u, (short)-300, (ushort)65000,
+                "name".ToCharArray(), new[] { 1, -2, 3 }, "text", new[] { "a", "bc" }, date, true, guid, new[] { guid },
+                RenlaNix.CIPRemoteConstants.GridElementType.NONE + 2, eBinRulesFilter.Playlist,
+                new IpdDataObject.Version(1, 2, 3), new LsmSerialNum(4321), idLsm, new GroupList(new[] { 7, 8 }),
+                gpi.FieldSelector, gpi, timeline,
+            };
+            byte[] frame;
+            Assert.True(encoder.Encode(true, fields, out frame) == TorvoLinReturnCode.General.Default.OK);
+
+            CDataBufferIn buffer = new CDataBufferIn(frame, true);
+            Assert.Equal(0x10, buffer.Famille);
+            Assert.Equal(77u, buffer.Ticket);
+            Assert.Equal(0x05, buffer.Commande);
+            object[] decoded;
+            Assert.True(encoder.Decode(0, 0, 0, true, buffer, out decoded,
+                AVSP_byte, AVSP_UInt64, AVSP_Int32, AVSP_UInt32, AVSP_Int16, AVSP_UInt16,
+                new AVSPType(AVSPEncoderType.AVSP_achar, 4), AVSP_aint, AVSP_String, AVSP_aString, AVSP_DateTime, AVSP_Boolean,
+                AVSP_Guid, AVSP_aGuid, AVSP_GridElementType, AVSP_eBinRulesFilter,
+                AVSP_Version, AVSP_LsmSerialNum, AVSP_IDLSM, AVSP_CGroupList,
+                AVSP_InfoFieldSelector, AVSP_CInfoGPIIns, AVSP_CInfoTimeLine) == TorvoLinReturnCode.General.Default.OK);
+
+            Assert.Equal(new object[] { (byte)200, ulong.MaxValue - 1, -5, 4000000000u, (short)-300, (ushort)65000, "name" }, decoded.Take(7));
+            Assert.Equal(new[] { 1, -2, 3 }, decoded[7]);
+            Assert.Equal("text", decoded[8]);
+            Assert.Equal(new[] { "a", "bc" }, decoded[9]);
+            Assert.Equal(date, decoded[10]);
+            Assert.Equal(true, decoded[11]);
+            Assert.Equal(guid, decoded[12]);
+            Assert.Equal(new[] { guid }, decoded[13]);
+            Assert.Equal((byte)2, Convert.ToByte(decoded[14]));
+            Assert.Equal(eBinRulesFilter.Playlist, decoded[15]);
+            Assert.Equal(new byte[] { 1, 2, 3 }, ((IpdDataObject.Version)decoded[16]).ToByte());
+            Assert.Equal(new LsmSerialNum(4321).ToByte(), ((LsmSerialNum)decoded[17]).ToByte());
+            Assert.Equal(0x123, ((IDLSM)decoded[18]).LsmID.Value);
+            Assert.Equal('C', ((IDLSM)decoded[18]).Camera.Value);
+            Assert.Equal(new[] { 7, 8 }, ((GroupList)decoded[19]).Groups.Select(g => g.Value));
+            Assert.Equal(-7, ((InfoGPIIns)decoded[20]).InfoGPIInList[2].Value.Delay.Value);
+            InfoTimeLine decodedTimeline = (InfoTimeLine)decoded[21];
+            Assert.Equal(9, decodedTimeline.Pgms.Single().NumTL.Value);
+            Assert.Equal(123456u, decodedTimeline.CommitIrq.Value);
+        }
+
+        [Fact]
+        public void EncodeRefusesAFieldItHasNoLayoutFor()
+        {
+            byte[] frame;
+            Assert.True(new AVSPEncoder(null).Encode(false, new object[] { (byte)1, new object() }, out frame) == TorvoLinReturnCode.IpRemoteCom.AVSP.ERROR_WHILE_ENCODING);
+            Assert.Null(frame);
+        }
+
+        [Fact]
+        public void IpdComm2ConnectsSendsWithItsRoutingHeaderAndReceives()
+        {
+            using (RoutingService router = new RoutingService())
+            {
+                IpdComm2.IpdComm2 comm = new IpdComm2.IpdComm2(SocketStaticType.ClientIP);
+                try
+                {
+                    router.PointAt(comm);
+                    List<byte[]> received = new List<byte[]>();
+                    comm.OnData += data => { lock (received) received.Add(data); };
+                    Assert.True(WaitFor(() => comm.MachineIDLong == RoutingService.MachineID, 15000));
+
+                    comm.SendData(RoutingService.MachineID, SocketStaticType.ClientIP, ProtocolCmdType.Priority, new byte[] { 0xAB, 0xCD });
+
+                    // the router relays the packet back to its sender: the payload comes back after the 10-byte header
+                    Assert.True(WaitFor(() => { lock (received) return received.Count == 1; }, 5000));
+                    byte[] expectedHeader = RenlaNix.CConvert.Converter.UInt32ToByteArray(RoutingService.MachineID)
+                        .Concat(new[] { (byte)SocketStaticType.ClientIP })
+                        .Concat(RenlaNix.CConvert.Converter.UInt32ToByteArray(RoutingService.MachineID))
+                        .Concat(new[] { (byte)SocketStaticType.ClientIP, (byte)0xAB, (byte)0xCD }).ToArray();
+                    Assert.Equal(expectedHeader, received[0]);
+                    Assert.Equal(SocketStaticType.ClientIP, router.Connected.Single());
+                }
+                finally
+                {
+                    comm.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void CavspAnswersTheOpenPortAndPingOfAnotherInstance()
+        {
+            using (RoutingService router = new RoutingService())
+            {
+                CAVSP.CAVSP asking = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)SocketStaticType.ClientIP);
+                CAVSP.CAVSP answering = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)SocketStaticType.ClientIP);
+                List<int> replies = new List<int>();
+                EventHandler onSystem = (s, e) => { lock (replies) replies.Add(((RenlaNix.CEventData)e).intCommande); };
+                SystemCommand.Event_DataReceived += onSystem;
+                try
+                {
+                    // the two instances share the process's AVSP connection (CIpRemoteCom), as in the program
+                    object remoteCom = typeof(CAVSP.CAVSP).GetField("m_CIpRemoteCom", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                    FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 5000));
+                    router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
+                    Assert.True(WaitFor(() => asking.MyMachineID == RoutingService.MachineID, 15000));
+
+                    uint ticket;
+                    Assert.True(asking.SystemCommand.OpenPortAsk(RoutingService.MachineID, (byte)SocketStaticType.ClientIP, out ticket) == TorvoLinReturnCode.General.Default.OK);
+                    Assert.True(WaitFor(() => { lock (replies) return replies.Contains(SystemCommand.CMD_OPEN_PORT_REPLY_V1); }, 5000));
+                    Assert.True(asking.SystemCommand.PingAsk(RoutingService.MachineID, (byte)SocketStaticType.ClientIP, out ticket) == TorvoLinReturnCode.General.Default.OK);
+                    Assert.True(WaitFor(() => { lock (replies) return replies.Contains(SystemCommand.CMD_PING_REPLY_V1); }, 5000));
+                }
+                finally
+                {
+                    SystemCommand.Event_DataReceived -= onSystem;
+                }
+            }
+        }
+
+        [Fact]
+        public void RemoteProtocolPacketComesBackFromItsBytes()
+        {
+            RemoteProtocol.Packet sent = new RemoteProtocol.Packet(RemoteProtocol.Protocol.Request.Action.BeginSendPackage, "package.zip", 3, 1234567890123UL, @"C:\IPDirector");
+            byte[] bytes = sent.ToBytes();
+
+            RemoteProtocol.Packet received = new RemoteProtocol.Packet();
+            ushort end = received.FromBytes(new IPEndPoint(IPAddress.Loopback, 1), bytes, 0, bytes.Length);
+
+            Assert.Equal(bytes.Length, end);
+            Assert.Equal(RemoteProtocol.Protocol.Request.Action.BeginSendPackage, received.Command);
+            Assert.Equal(new object[] { "package.zip", 3, 1234567890123UL, @"C:\IPDirector" }, new[] { received.Arg1, received.Arg2, received.Arg3, received.Arg4 });
+        }
+
+        [Fact]
+        public void CloseAppObjectIsServedOnTheLoopback()
+        {
+            int port = FreePort();
+            CloseApp.CInterrop.Interrop.RegisterObject(new CloseApp.CCloseApp(), port, "CloseApp");
+
+            // the channel registered also carries this process's calls; no main window is open here, so the call
+            // closes nothing and returns
+            RemotingManager.ICloseApp proxy = (RemotingManager.ICloseApp)Activator.GetObject(typeof(RemotingManager.ICloseApp), "tcp://127.0.0.1:" + port + "/CloseApp");
+            proxy.CloseApp();
+        }
+
+        private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(_Milliseconds);
+            while (!_Condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The local routing service as IpdComm2 sees it, on a loopback port: each client gets the machine id
+        /// and the list of the connected applications, a watchdog is answered, and data is delivered to the
+        /// clients of the destination socket type (all clients for a broadcast).
+        /// </summary>
+        private sealed class RoutingService : IDisposable
+        {
+            public const uint MachineID = 0x01020304;
+            private readonly TcpListener m_Listener = new TcpListener(IPAddress.Loopback, 0);
+            private readonly List<KeyValuePair<Socket, SocketStaticType>> m_Clients = new List<KeyValuePair<Socket, SocketStaticType>>();
+
+            public RoutingService()
+            {
+                m_Listener.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            Socket socket = m_Listener.AcceptSocket();
+                            new Thread(() => Serve(socket)) { IsBackground = true }.Start();
+                        }
+                    }
+                    catch (SocketException) { }
+                }) { IsBackground = true }.Start();
+            }
+
+            public IEnumerable<SocketStaticType> Connected { get { lock (m_Clients) return m_Clients.Select(c => c.Value).ToList(); } }
+
+            /// <summary>The port is a database parameter (Net_IpdCommPort), and no database runs here.</summary>
+            public void PointAt(IpdComm2.IpdComm2 _Comm)
+            {
+                object configuration = typeof(IpdComm2.IpdComm2).GetField("m_NetConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_Comm);
+                Dictionary<string, string> parameters = (Dictionary<string, string>)configuration.GetType().GetField("m_Parameters", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(configuration);
+                lock (parameters)
+                    parameters["Net_IpdCommPort"] = ((IPEndPoint)m_Listener.LocalEndpoint).Port.ToString();
+            }
+
+            private void Serve(Socket _Socket)
+            {
+                byte[] buffer = new byte[4 * Packet.SocketBuffer];
+                int used = 0;
+                try
+                {
+                    while (true)
+                    {
+                        int read = _Socket.Receive(buffer, used, buffer.Length - used, SocketFlags.None);
+                        if (read == 0)
+                            return;
+                        used += read;
+                        int offset = 0;
+                        while (offset < used)
+                        {
+                            Packet packet = new Packet();
+                            bool bad, needMore;
+                            int next = packet.FromBytes(_Socket.RemoteEndPoint, buffer, offset, used, out bad, out needMore, null);
+                            if (needMore)
+                                break;
+                            offset = next;
+                            Handle(_Socket, packet);
+                        }
+                        Array.Copy(buffer, offset, buffer, 0, used - offset);
+                        used -= offset;
+                    }
+                }
+                catch (SocketException) { }
+                catch (ObjectDisposedException) { }
+            }
+
+            private void Handle(Socket _Socket, Packet _Packet)
+            {
+                switch (_Packet.Command)
+                {
+                    case ProtocolCmd.Connect:
+                        ApplicationList applications = new ApplicationList();
+                        lock (m_Clients)
+                        {
+                            m_Clients.Add(new KeyValuePair<Socket, SocketStaticType>(_Socket, (SocketStaticType)_Packet.Arg1));
+                            foreach (KeyValuePair<Socket, SocketStaticType> client in m_Clients)
+                                applications.Add(new ApplicationInfo(MachineID, MachineID, client.Value, Environment.MachineName));
+                        }
+                        _Socket.Send(new Packet(ProtocolCmd.Connected, MachineID, "WORKGROUP").ToBytes());
+                        Send(c => true, new Packet(ProtocolCmd.NotifyApplicationList, applications));
+                        break;
+                    case ProtocolCmd.WatchDog:
+                        _Socket.Send(new Packet(ProtocolCmd.WatchDogAck).ToBytes());
+                        break;
+                    case ProtocolCmd.SendDataToRemoteMachine:
+                        SocketStaticType destination = (SocketStaticType)_Packet.Arg2;
+                        Send(c => c.Value == destination, new Packet(ProtocolCmd.SendDataToRemoteMachine, _Packet.Arg1, _Packet.Arg2, _Packet.Arg3, _Packet.Arg4, _Packet.Arg5, _Packet.Arg6, _Packet.Arg7));
+                        break;
+                    case ProtocolCmd.SendDataToAllConnectedMachines:
+                        Send(c => true, new Packet(ProtocolCmd.SendDataToAllConnectedMachines, _Packet.Arg1));
+                        break;
+                }
+            }
+
+            private void Send(Func<KeyValuePair<Socket, SocketStaticType>, bool> _To, Packet _Packet)
+            {
+                byte[] bytes = _Packet.ToBytes();
+                lock (m_Clients)
+                {
+                    foreach (KeyValuePair<Socket, SocketStaticType> client in m_Clients.Where(_To))
+                        client.Key.Send(bytes);
+                }
+            }
+
+            public void Dispose()
+            {
+                m_Listener.Stop();
+                lock (m_Clients)
+                {
+                    foreach (KeyValuePair<Socket, SocketStaticType> client in m_Clients)
+                        client.Key.Close();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using BatchCommand;
+using CodecManager;
+using Command = CommandQueuing.Command;
+using CommandQueue = CommandQueuing.CommandQueue;
+using IpdDataObject;
+using RollControler;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using Xunit;
+
+namespace IPDirector.Tests
+{
+    /// <summary>
+    /// Player support and playlist parts (issues 8 and 9): batch commands, command queue, codecs,
+    /// playlist element order and AB-roll player sequencing.
+    /// </summary>
+    public class LegacyPlayerPlaylistTests
+    {
+        // 006: a batch is sorted by command weight then server; player commands of one weight on one
+        // server merge into one command for all their players, chained clips are never merged.
+        [Fact]
+        public void BatchCommand_MergesPlayersOfOneServer_KeepsChainsApart()
+        {
+            BatchList batch = new BatchList();
+            batch.Add(new BatchCommandChain(5, 0x01, new IDLSMEx(), 0, 1, 1, 0, 0, 0));
+            batch.Add(new BatchCommandPlay(5, 0x01, 1, 1, false));
+            batch.Add(new BatchCommandChain(5, 0x02, new IDLSMEx(), 0, 1, 1, 0, 0, 0));
+            batch.Add(new BatchCommandPlay(3, 0x01, 1, 1, false));
+            batch.Add(new BatchCommandPlay(5, 0x02, 1, 1, false));
+            batch.Add(new BatchCommandPlay(5, 0x04, 1, 1, false));
+
+            batch.Sort();
+            batch.GroupCommand(new TimeCode(), true);
+
+            Assert.Equal(4, batch.Count);
+            Assert.IsType<BatchCommandPlay>(batch[0]);
+            Assert.Equal(3u, batch[0].m_MachineID);
+            Assert.Equal(0x01, ((BatchCommandPlay)batch[0]).m_MaskPlayer);
+            Assert.Equal(5u, batch[1].m_MachineID);
+            Assert.Equal(0x07, ((BatchCommandPlay)batch[1]).m_MaskPlayer);
+            Assert.IsType<BatchCommandChain>(batch[2]);
+            Assert.IsType<BatchCommandChain>(batch[3]);
+            Assert.Null(batch[1].m_TimeStamp);
+        }
+
+        // 014: commands run in the order they are queued, each once, and report their result to
+        // their callback; a command never queued is not waited for.
+        [Fact]
+        public void CommandQueue_RunsCommandsInOrder_AndCallsBackWithTheResult()
+        {
+            List<string> done = new List<string>();
+            Command first = new Command("first", 0, () => { done.Add("first"); }, null);
+            Command second = new Command("second", 0, () => 42, c => done.Add("callback " + c.Result));
+            Command never = new Command("never", 0, () => { done.Add("never"); }, null);
+
+            CommandQueue.GlobalInstance.Enqueue(first);
+            CommandQueue.GlobalInstance.Enqueue(second);
+
+            Assert.True(second.WaitEndOfExecution(5000));
+            Assert.Equal(new[] { "first", "callback 42" }, done);
+            Assert.Equal(Command.CommandState.Processed, second.State);
+            Assert.False(never.WaitEndOfExecution(10));
+            Assert.Equal(Command.CommandState.New, never.State);
+        }
+
+        // 013: codec descriptions are looked up by their code, unknown codes give the empty item,
+        // and a server's XML codec is converted to the IpDirector codec.
+        [Fact]
+        public void CodecManager_LooksUpCodecNames_AndConvertsTheServerCodec()
+        {
+            Assert.Equal("DV 25", CodecManagerIIData.GetVideoCodec((int)IpDirectorVideoCodec.DV_25).Text);
+            Assert.Equal(CodecManagerIIDataItem.Empty().Text, CodecManagerIIData.GetVideoCodec(200).Text);
+
+            TorbetorXmlCodecManagerIIDataOject xml = new TorbetorXmlCodecManagerIIDataOject();
+            xml.VideoCodec = (int)TorbetorXmlVideoCodec.SD_IMX_30;
+            Assert.Equal(IpDirectorVideoCodec.IMX, CodecManagerII.GetFromTorbetorXml(xml).VideoCodec);
+        }
+
+        // 116: after a move, the playlist's elements are put back in the order of their IPD position.
+        [Fact]
+        public void PlaylistControler_ReordersElementsByPosition()
+        {
+            ClonableList<DataObject<PlaylistCtrlPlaylistElem>> elems = new ClonableList<DataObject<PlaylistCtrlPlaylistElem>>();
+            foreach (short position in new short[] { 2, 0, 3, 1 })
+            {
+                PlaylistCtrlPlaylistElem elem = new PlaylistCtrlPlaylistElem();
+                elem.IpdPosition.Value = position;
+                DataObject<PlaylistCtrlPlaylistElem> item = new DataObject<PlaylistCtrlPlaylistElem>();
+                item.Value = elem;
+                elems.Add(item);
+            }
+
+            PlaylistControler.CPlaylistControler.ReorderSelectedItems(elems);
+
+            Assert.Equal(new short[] { 0, 1, 2, 3 }, elems.ConvertAll(e => e.Value.IpdPosition.Value).ToArray());
+            Assert.Equal(new List<int> { 1, 4, 7 }, PlaylistControler.CPlaylistControler.ReorderSelectedItems(new List<int> { 7, 1, 4 }));
+        }
+
+        // 129: an AB roll hands the next clip to the next player of the group and wraps back to the
+        // first one; a player index before the group starts it at its first player.
+        [Fact]
+        public void RollControler_SequencesPlayersOfTheRollGroup()
+        {
+            Assert.Equal(1, CRollControler.GetNextChannel(0, 2, 0));
+            Assert.Equal(0, CRollControler.GetNextChannel(1, 2, 0));
+            Assert.Equal(3, CRollControler.GetNextChannel(2, 3, 2));
+            Assert.Equal(2, CRollControler.GetNextChannel(4, 3, 2));
+            Assert.Equal(2, CRollControler.GetNextChannel(0, 3, 2));
+            Assert.Equal(1, CRollControler.GetNextChannel(0, 0, 0));
+            Assert.Equal(0, CRollControler.GetNextChannel(5, 0, 0));
+        }
+    }
+}
