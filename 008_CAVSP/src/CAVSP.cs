@@ -1007,6 +1007,12 @@ namespace CAVSP
 
         #region AVSP Constructor
 
+        /// <summary>The static socket types an application opens its CAVSP with (MySocketStaticType).</summary>
+        public static class CallingMode
+        {
+            public const byte IP_CLIENT = 3;
+        }
+
         /// <summary>
         /// Only a second or later instance may use this constructor, because the shared static
         /// state is built by the first instance of the versioned constructor. The monitoring

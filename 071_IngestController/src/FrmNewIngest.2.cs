@@ -48,7 +48,7 @@ namespace IngestController
 
         private System.ComponentModel.IContainer components = null;
 
-        private int m_LogType = 17;
+        private static int m_LogType = 17;
 
         ImageList m_imlstTree = null;
         private byte m_videoFormat = 1;

@@ -28,7 +28,7 @@ namespace IngestEngine
 
 					TimeCode baseTimeCode;
 					Byte videoFormat;
-					Font font = TleGraphics.instance.Fonts[(int)BITMAPS_NAME.FONT_TIMELINE];
+					Font font = TleGraphics.instance.Fonts[(int)TleGraphics.TleFonts.TimelineFont];
 					int panelWidth = TleGraphics.instance.TotalWidth
 							- TleGraphics.instance.LeftPanelWidth
 							- TleGraphics.instance.RightPanelWidth;

@@ -168,7 +168,7 @@ namespace IngestEngine
                                             if (tlclip.Block.Status == CBlock.BlockStatus.RECORDING
                                                 && m_model.Timeline.TrackList[tlclip.Track].ListSourceItem[tlclip.SubTrack].AssetItemIDGrowing.Value != 0)
                                             {
-                                                m_model.Timeline.TrackList[tlclip.Track].StopRecStatus[tlclip.SubTrack].state = RenlaNix.ControlButtonState.BUTTON_NORMAL;
+                                                m_model.Timeline.TrackList[tlclip.Track].StopRecStatus[tlclip.SubTrack].state = ControlButtonState.BUTTON_NORMAL;
                                             }
                                         }
 
@@ -386,7 +386,7 @@ namespace IngestEngine
                                     // Start fires only when the start button is already in the
                                     // clicked state, so a press on a button in any other state is
                                     // ignored.
-                                    if (m_model.Timeline.TrackList[a_TrackInstance.track].StartRecStatus[a_TrackInstance.subTrack].state == RenlaNix.ControlButtonState.BUTTON_CLICKED)
+                                    if (m_model.Timeline.TrackList[a_TrackInstance.track].StartRecStatus[a_TrackInstance.subTrack].state == ControlButtonState.BUTTON_CLICKED)
                                     {
                                         m_controller.RaiseControlButtonClicked(a_TrackInstance, RecControlType.StartEnable, a_IsControlDown);
                                     }
@@ -410,7 +410,7 @@ namespace IngestEngine
                                         }
                                     }
                                     
-                                    if (m_model.Timeline.TrackList[a_TrackInstance.track].StopRecStatus[a_TrackInstance.subTrack].state == RenlaNix.ControlButtonState.BUTTON_CLICKED
+                                    if (m_model.Timeline.TrackList[a_TrackInstance.track].StopRecStatus[a_TrackInstance.subTrack].state == ControlButtonState.BUTTON_CLICKED
                                         || existReplayed)
                                     {
                                         m_controller.RaiseControlButtonClicked(a_TrackInstance, RecControlType.StopEnable, a_IsControlDown);
@@ -455,7 +455,7 @@ namespace IngestEngine
                                 if (tlclip.Block.Status == CBlock.BlockStatus.RECORDING
                                     && m_model.Timeline.TrackList[tlclip.Track].ListSourceItem[tlclip.SubTrack].AssetItemIDGrowing.Value != 0)
                                 {
-                                    m_model.Timeline.TrackList[tlclip.Track].StopRecStatus[tlclip.SubTrack].state = RenlaNix.ControlButtonState.BUTTON_NORMAL;
+                                    m_model.Timeline.TrackList[tlclip.Track].StopRecStatus[tlclip.SubTrack].state = ControlButtonState.BUTTON_NORMAL;
                                 }
                             }
                             

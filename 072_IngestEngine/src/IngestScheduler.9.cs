@@ -361,7 +361,7 @@ namespace IngestEngine
                 TimeCode timeCode = new TimeCode(timeBase);
                 // Jumps to noon of the given date, so the whole day is centred around the middle
                 // of the view.
-                timeCode.SetDateTime((uint)_date.Year, (uint)_date.Month, (uint)_date.Day, 12, 0, 0, 0);
+                timeCode.SetDateTime((uint)_date.Year, (uint)_date.Month, (uint)_date.Day, 12, 0, 0, 0, false);
                 GotoTC(timeCode, true);
             }
             catch (Exception _e)

@@ -256,7 +256,7 @@ namespace IngestEngine
                     {
                         // Drag-and-drop is started once, then Action returns to None so later
                         // moves do not start it again.
-                        RenlaNix.StaticDragDropManager.Manager.DoDragDrop(this, RenlaNix.DragDropComponent.IngestScheduler, this.m_ActionObject.exchangeObjects, DragDropEffects.Move);
+                        DragDropManager.CDragDropManager.Instance.DoDragDrop(this, RenlaNix.DragDropComponent.IngestScheduler, this.m_ActionObject.exchangeObjects, DragDropEffects.Move);
                         TleGraphics.instance.Action = TleAction.None;
                     }
 
@@ -397,7 +397,7 @@ namespace IngestEngine
                     if (e != null)
                     {
                         this.m_ActionObject.current = e;
-                        this.m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), false);
+                        this.m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), false, false);
                     }
 
                     // The new block may span at most one DAY either side of its start; at the
@@ -430,7 +430,7 @@ namespace IngestEngine
                     if (e != null)
                     {
                         this.m_ActionObject.current = e;
-                        this.m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), false);
+                        this.m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), false, false);
                     }
 
                     // Clamp order matters: the now line comes first with snap on, the one-DAY
@@ -457,7 +457,7 @@ namespace IngestEngine
                     if (e != null)
                     {
                         this.m_ActionObject.current = e;
-                        this.m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), false);
+                        this.m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), false, false);
                     }
 
                     // An end cannot be placed in the past nor more than one DAY after the start
@@ -579,7 +579,7 @@ namespace IngestEngine
                             for (int subTrack =0; subTrack < this.m_model.Timeline.TrackList[e.track.track].Status.Length; ++subTrack)
                             {
                                 string singleWarningMsg = string.Empty;
-                                if ((this.m_model.Timeline.TrackList[e.track.track].Status[subTrack].Status & Status.eStatus.eWarning) == Status.eStatus.eWarning)
+                                if ((this.m_model.Timeline.TrackList[e.track.track].Status[subTrack].Status & IngestObject.SourceItemState.Warning) == IngestObject.SourceItemState.Warning)
                                 {
                                     singleWarningMsg = "Status for channel " + this.m_model.Timeline.TrackList[e.track.track].Label[subTrack];
                                     foreach (string status in this.m_model.Timeline.TrackList[e.track.track].Status[subTrack].Message)

@@ -18,7 +18,7 @@ namespace IngestEngine
         private List<TleClip> m_GrowingClips;
         private bool m_OneTrackHasWarning;
         private TleTimeLine m_Timeline;
-        private int m_LogType = CLogTypeDefinition.INGENGINE;
+        private int m_LogType = 17;
         /// <summary>
         /// Source IDs queued by SetExpandedTracks that had no track yet; SetTracks consumes them as
         /// matching tracks appear.

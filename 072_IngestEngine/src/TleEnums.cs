@@ -109,4 +109,30 @@ namespace IngestEngine
         TopLeftButton = (int)TleGraphics.TleFonts.MainFontBold,
         NowLine = (int)TleGraphics.TleFonts.TimelineFont
     }
+
+    /// <summary>
+    /// The state of a track's start or stop recording control (TleTrackBlink.state): the model
+    /// sets 0 when the control is off and 1 when it can be used.
+    /// </summary>
+    internal static class RecControlState
+    {
+        public const int Disable = 0;
+        public const int Enable = 1;
+    }
+
+    /// <summary>
+    /// The same state as the mouse handlers see it: a usable control, or one just clicked and
+    /// waiting for the recorder.
+    /// </summary>
+    internal static class ControlButtonState
+    {
+        public const int BUTTON_NORMAL = RecControlState.Enable;
+        public const int BUTTON_CLICKED = 2;
+    }
+
+    /// <summary>The video format of a new ingest timeline before a source gives its own.</summary>
+    internal static class CTimeCodePresetValue
+    {
+        public const byte DEFAULT_VAL_VIDEO_FORMAT = (byte)RenlaNix.CIPRemoteConstants.LSM_Video.LSM_PAL;
+    }
 }

@@ -732,6 +732,7 @@ namespace IpdDataObject
         }//------------------------------------------------------------------------
 
         public bool LoadFromDB() { return LoadFromDB(false); }
+        public bool LoadFromDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb) { return LoadFromDB(_IpRemoteDb, false); }
         public bool LoadFromDB(bool _SetWasChanged)
         {
             return LoadFromDB(false, _SetWasChanged);
@@ -1009,6 +1010,7 @@ namespace IpdDataObject
         }//------------------------------------------------------------------------
 
         public bool InsertInDB() { return InsertInDB(true); }
+        public bool InsertInDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb) { return InsertInDB(_IpRemoteDb, true); }
         public bool InsertInDB(bool _ResetWasChanged)
         {
             bool __result = false;
@@ -1404,6 +1406,7 @@ namespace IpdDataObject
         }//------------------------------------------------------------------------
 
         public bool UpdateInDB() { return UpdateInDB(true); }
+        public bool UpdateInDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb) { return UpdateInDB(_IpRemoteDb, true); }
         public bool UpdateInDB(bool _ResetWasChanged)
         {
             bool __result = false;

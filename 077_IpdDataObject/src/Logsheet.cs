@@ -1794,6 +1794,8 @@ namespace IpdDataObject
 			return result;
 		}
 		
+		public Boolean LoadFromDBEx() { return LoadFromDBEx(false); }
+
 		public Boolean LoadFromDBEx(Boolean _SetWasChanged)
 		{
 		    CIpRemoteDb.CIpRemoteDb objIpRemoteDb = null;

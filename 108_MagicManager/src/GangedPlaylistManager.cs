@@ -214,7 +214,8 @@ namespace MagicManager
                 // the spellings of the playlist controller
                 Insert = INSERTASSET, InsertBlackClip = INSERTBLACKCLIP, DoNothing = NONE, NoOp = NONE, ReplaceByLinkedClip = REPLACEBYLINKEDCLIP, LinkedAction = REPLACEBYLINKEDCLIP,
                 ModifyAudioLevel = TAG, SetAuxClip = AUXCLIP, UPDATE_PLAYLIST = UPDATEPLAYLIST, UPDATECOMMENT = INSERTCOMMENT, MAKEMATERIAONLINE = UPDATEPLAYLIST, MAKEMATERIAOFFLINE = UPDATEPLAYLIST,
-                Export = COPYPLAYLIST, Copy = COPYPLAYLIST, DUPLICATE = COPYPLAYLIST, CREATE_OFFLINE_PLAYLIST = COPYPLAYLIST, FLATTEN = COPYPLAYLIST, DELETE = DELETEPLAYLIST
+                Export = COPYPLAYLIST, Copy = COPYPLAYLIST, DUPLICATE = COPYPLAYLIST, CREATE_OFFLINE_PLAYLIST = COPYPLAYLIST, FLATTEN = COPYPLAYLIST, DELETE = DELETEPLAYLIST,
+                InsertPlaylistInGang = INSERTPLAYLIST, InsertPlaylist = INSERTASSET, InsertBlackFill = SETBLACK, UpdateAll = UPDATEPLAYLIST, InsertTagIn = TAG
             }
         }
 
@@ -305,6 +306,11 @@ namespace MagicManager
         {
             // Shorthand with no special action, so the edit is spread to every linked playlist.
             return GetActionsForPlaylistElem(_CurrentAction, _askForFillKey, PlaylistElemAction.PlaylistElemOperation.NONE,_ForceClipKeyInPlFill);
+        }
+
+        public List<PlaylistElemAction> GetActionsForPlaylistElem(PlaylistElemAction _CurrentAction)
+        {
+            return GetActionsForPlaylistElem(_CurrentAction, null);
         }
 
         /// <summary>

@@ -138,10 +138,11 @@ namespace PlayerControler
                     {
                         // While playing forward in PLST_DIFF, the Out is pushed one second past
                         // the current position so the last frame seen is kept in the clip.
-                        newOut_Tc.AddSecond();
-                        // The field gets the same one second, measured in IRQ for this timecode
-                        // type, so the field and the timecode stay consistent.
-                        newOut_Field = newOut_Field + new TimeCode(newOut_Tc.Type).SecondsInIRQ;
+                        uint irqBefore = newOut_Tc.ToIRQ();
+                        newOut_Tc.AddSecond(1);
+                        // The field gets the same one second, measured in IRQ for this timecode,
+                        // so the field and the timecode stay consistent.
+                        newOut_Field = newOut_Field + (newOut_Tc.ToIRQ() - irqBefore);
                     }
 
                     // The existing In is passed back unchanged, so only the Out is rewritten.

@@ -572,10 +572,10 @@ namespace PlayerControler
                     m_Player.CurrentAsset.Reset(true);
                     m_Player.CurrentAssetItem.Reset(true);
 
-                    m_TcIn.Reset(true);
+                    m_TcIn.SetValue(TimeCode.Empty);
                     m_TcIn = TimeCode.Empty;
 
-                    m_TcOut.Reset(true);
+                    m_TcOut.SetValue(TimeCode.Empty);
                     m_TcOut = TimeCode.Empty;
 
                     // The MaxValue values act as "no previous value" markers, so the next status

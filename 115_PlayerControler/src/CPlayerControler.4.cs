@@ -1128,6 +1128,17 @@ try
             }
         }
 
+        /// <summary>
+        /// Skip to a given Playlist element
+        /// </summary>
+        public void Skip(PlaylistElem _Elem) {
+            try {
+                m_Player.Skip(_Elem);
+            } catch (Exception ex) {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
         public void Skip() {
             try {
                 // Skip only applies while the player is moving; a stored speed numerator of 0

@@ -192,7 +192,7 @@ namespace PlaylistControler
                 CIPRemoteConstants.LSM_Video iType = CIPRemoteConstants.LSM_Video.EP_LSM_16_9_FORMAT;
                 if (m_PlaylistItem.PlaylistElems.Count > 0)
                 {
-                    iType = m_PlaylistItem.PlaylistElems[0].Value.VideoFormat.Value;
+                    iType = (RenlaNix.CIPRemoteConstants.LSM_Video)m_PlaylistItem.PlaylistElems[0].Value.VideoFormat.Value;
                 }
                 track = new ContinuousTcTrack(m_PlaylistItem, iType);
 

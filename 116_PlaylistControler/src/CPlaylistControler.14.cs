@@ -149,7 +149,7 @@ namespace PlaylistControler
 
                                     // For a virtual clip the raw IRQ of the timecode is the cue
                                     // position, not an offset from a protect or bound value.
-                                    m_PlayerControler.PreloadPlaylist(m_PlaylistItem, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.Position.Value, _tc.ToIRQ(), 0, lNewE, lFunctionType, _tc, false, false, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.ElemGuid.Value);
+                                    m_PlayerControler.PreloadPlaylist(m_PlaylistItem, (ushort)m_PlaylistItem.PlaylistElems[lSelectedRow].Value.Position.Value, _tc.ToIRQ(), 0, lNewE, lFunctionType, _tc, false, false, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.ElemGuid.Value);
                                     gRes = true;
                                 }
                                 else
@@ -190,7 +190,7 @@ namespace PlaylistControler
                                             Byte lNewE = Convert.ToByte(255);
                                             Byte lFunctionType = Convert.ToByte(255);
 
-                                            m_PlayerControler.PreloadPlaylist(m_PlaylistItem, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.Position.Value, lVideoPosition, 0, lNewE, lFunctionType, _tc, false, false, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.ElemGuid.Value);
+                                            m_PlayerControler.PreloadPlaylist(m_PlaylistItem, (ushort)m_PlaylistItem.PlaylistElems[lSelectedRow].Value.Position.Value, lVideoPosition, 0, lNewE, lFunctionType, _tc, false, false, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.ElemGuid.Value);
                                             gRes = true;
                                         }
                                         else
@@ -279,7 +279,7 @@ namespace PlaylistControler
                                                 Byte lNewE = Convert.ToByte(255);
                                                 Byte lFunctionType = Convert.ToByte(255);
 
-                                                m_PlayerControler.PreloadPlaylist(m_PlaylistItem, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.Position.Value, lVideoPosition, 0, lNewE, lFunctionType, _tc, false, false, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.ElemGuid.Value);
+                                                m_PlayerControler.PreloadPlaylist(m_PlaylistItem, (ushort)m_PlaylistItem.PlaylistElems[lSelectedRow].Value.Position.Value, lVideoPosition, 0, lNewE, lFunctionType, _tc, false, false, m_PlaylistItem.PlaylistElems[lSelectedRow].Value.ElemGuid.Value);
                                                 gRes = true;
                                             }
                                             else

@@ -430,7 +430,7 @@ namespace PlaylistControler
                     TimeCode currtime = new TimeCode();
                     DateTime t = StatusPollingII.StatusPollingClient.GetSDTIDate().ToDateTime();
 
-                    currtime.SetDateTime(t, false);
+                    currtime.SetDateTime(t, 0, false);
                     IpdDataObject.InfoPlayers _infop = null;
                     IpdDataObject.InfoPlayer _info = null;
                     if (m_PlayerControler != null)

@@ -116,7 +116,7 @@ namespace PlaylistControler
             {
                 // Effect time only counts for non-cut transitions on a player in PGM/PRV mode. In
                 // every other case, including a missing player or channel, the overlap is 0.
-                if (_item != null && _item.VideoEffectType != EffectType.Cut && m_PlayerControler != null && m_PlayerControler.CurrentChannelInfo != null && m_PlayerControler.CurrentChannelInfo.IsPgmPrvMode())
+                if (_item != null && _item.VideoEffectType.Value != (byte)EffectType.Cut && m_PlayerControler != null && m_PlayerControler.CurrentChannelInfo != null && m_PlayerControler.CurrentChannelInfo.IsPgmPrvMode())
                 {
                     return _item.VideoEffectDuration;
                 }

@@ -101,7 +101,7 @@ namespace PlaylistControler
                 RenlaNix.StaticMatrixFunction.matrix.DeactivateShortcut();
                 
                 insertClip = new InsertVirtualElem(_myVCLip, this.PlaylistItem.Playlist.FillKeyID > 0, _tempaVarIDKeyVC, _tempaVarIDKeyVCUk);
-                ScreenManager.ScreenManager.SetFormLocation(insertClip, this.m_View.ParentForm);
+                global::ScreenManager.ScreenManager.SetFormLocation(insertClip, this.m_View.ParentForm);
                 if (insertClip.ShowDialog() == DialogResult.OK)
                 {
                     bool isFirstElemOfLoopInsert = false;

@@ -514,7 +514,7 @@ namespace PlaylistControler
                 // plItemID is an int, so concatenating it directly cannot inject SQL text.
                 string _req = "SELECT [Media].[dbo].[TorbetorFct_GetPLTotalVideoDuration] (" + plItemID + ")";
 
-                if (_ipRemoteDB.Status == (int)CIPRemoteDBStatus.RetCode.OK_RetCode)
+                if (_ipRemoteDB.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     if (_ipRemoteDB.Select(ref _reader, _req) == TorvoLinReturnCode.General.Default.OK)
                     {

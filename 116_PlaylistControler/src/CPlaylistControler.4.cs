@@ -381,7 +381,7 @@ namespace PlaylistControler
                             int counter = 0;
                             // Sorting by position is required: the range scan below assumes
                             // IpdPosition grows along the list.
-                            this.ReorderSelectedItems(lGroupedElemToDelete);
+                            ReorderSelectedItems(lGroupedElemToDelete);
                             int intpos = lGroupedElemToDelete[0].IpdPosition.Value;
                             int startrem = -1;
                             for (int i = 0; i < lGroupedElemToDelete.Count; i++)

@@ -36,8 +36,8 @@ namespace PlaylistControler
             {
                 LinkedClipDialog = new ReplaceLinkedClip(_text);
                 LinkedClipDialog.StartPosition = FormStartPosition.Manual;
-                ScreenManager.ScreenManager.SetFormLocation(LinkedClipDialog, m_View);
-                DialogResult dialogExitReason = LinkedClipDialog.ShowDialog(m_View);
+                ScreenManager.ScreenManager.SetFormLocation(LinkedClipDialog, ((Control)m_View).FindForm());
+                DialogResult dialogExitReason = LinkedClipDialog.ShowDialog((Control)m_View);
 
                 if (dialogExitReason == DialogResult.OK)
                 {
@@ -194,8 +194,8 @@ namespace PlaylistControler
                 int SequenceId = 0;
 
                 LinkedClipDialog.StartPosition = FormStartPosition.Manual;
-                ScreenManager.ScreenManager.SetFormLocation(LinkedClipDialog, m_View);
-                DialogResult dialogExitReason = LinkedClipDialog.ShowDialog(m_View);
+                ScreenManager.ScreenManager.SetFormLocation(LinkedClipDialog, ((Control)m_View).FindForm());
+                DialogResult dialogExitReason = LinkedClipDialog.ShowDialog((Control)m_View);
 
                 if (dialogExitReason == DialogResult.OK)
                 {

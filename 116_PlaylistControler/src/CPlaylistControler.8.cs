@@ -641,7 +641,7 @@ namespace PlaylistControler
                 #endregion
                 #region "Execute Request and Test if it's local or not"
 
-                if (m_db.Status == (int)CIpRemoteDb.CIpRemoteDb.DBState.CONNECTED)
+                if (m_db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     C_Ret = m_db.Select(ref reader, mySql, new object[] { });
                     if (C_Ret == (TorvoLinCode)TorvoLinReturnCode.General.Default.OK)

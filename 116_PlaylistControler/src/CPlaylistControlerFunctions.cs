@@ -69,7 +69,7 @@ namespace PlaylistControler {
                         if (pl.ElemType.Value == CIPRemoteConstants.ElemPlsType.ENCE_SONG)
                         {
                             myDestVideoFormat =
-                            m_PlaylistItem.PlaylistElems[0].Value.VideoFormat.Value;
+                            (RenlaNix.CIPRemoteConstants.LSM_Video)m_PlaylistItem.PlaylistElems[0].Value.VideoFormat.Value;
                             found = true;
                             break;
                         }

@@ -145,7 +145,7 @@ namespace PlaylistControler
                             {
                                 if ((_InfoPlayers.InternalLoopidOnAir.Value == _PlaylistItem.PlaylistElems[cptel].Value.IDLoop.Value))
                                 {
-                                    _PlaylistItem.PlaylistElems[cptel].Value.NbRunLoopToExecuted.Value = ((int)_InfoPlayers.InternalLoopNbRunOnAir.Value);
+                                    _PlaylistItem.PlaylistElems[cptel].Value.NbRunLoopToExecuted.Value = ((ushort)_InfoPlayers.InternalLoopNbRunOnAir.Value);
                                 }
                                 
                             }
@@ -160,7 +160,7 @@ namespace PlaylistControler
                             {
                                 if ((_InfoPlayers.InternalLoopidOnAir.Value == _PlaylistItem.PlaylistElems[cptel].Value.IDLoop.Value))
                                 {
-                                    _PlaylistItem.PlaylistElems[cptel].Value.NbRunLoopToExecuted.Value = ((int)_InfoPlayers.InternalLoopNbRunOnAir.Value);
+                                    _PlaylistItem.PlaylistElems[cptel].Value.NbRunLoopToExecuted.Value = ((ushort)_InfoPlayers.InternalLoopNbRunOnAir.Value);
                                 }
                             }
                         }
@@ -1000,7 +1000,7 @@ namespace PlaylistControler
                                 // NbRunLoop 3 gives 2 jumps back.
                                 if (CurrentPlaylistElem.IDLoop.Value > 0)
                                 {
-                                    if (((PlaylistElem)CurrentPlaylistElem).IsLastElemOfLoop.Value == true)
+                                    if (CurrentPlaylistElem.IsLastElemOfLoop.Value == true)
                                     {
                                         if (_InfoPlayers.SpeedN.Value == 0 && ((PlaylistElem)CurrentPlaylistElem).PlaylistElemNum.Value == _InfoPlayers.idElem.Value && ((PlaylistElem)_AllElemOfPlaylist[gTest]).IDLoop.Value != ((PlaylistElem)CurrentPlaylistElem).IDLoop.Value)
                                         {
@@ -1032,7 +1032,7 @@ namespace PlaylistControler
                                             {
                                                 CurrentLoopToExecute = (int)_InfoPlayers.InternalLoopNbRunOnAir.Value - 1;
 
-                                                CurrentPlaylistElem.NbRunLoopToExecuted.Value = (int)_InfoPlayers.InternalLoopNbRunOnAir.Value;
+                                                CurrentPlaylistElem.NbRunLoopToExecuted.Value = (ushort)_InfoPlayers.InternalLoopNbRunOnAir.Value;
 
                                             }
                                             else

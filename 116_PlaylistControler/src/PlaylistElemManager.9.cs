@@ -143,7 +143,7 @@ namespace PlaylistControler
                 {
                     OpenFileDialog cDlg = new OpenFileDialog();
 
-                    if (m_LastIEDirectory != "" && Directory.Exists(m_LastIEDirectory))
+                    if (m_LastIEDirectory != "" && System.IO.Directory.Exists(m_LastIEDirectory))
                     {
                         cDlg.InitialDirectory = m_LastIEDirectory;
                     }

@@ -1344,6 +1344,76 @@ namespace PlaylistControler
             }
         }
 
+        #region Drag and drop
+        /// <summary>The first object dragged, or null when the data holds none.</summary>
+        private static CExchangeObjects DraggedObjects(DragEventArgs e)
+        {
+            CExchangeObjects objects = e.Data.GetData(typeof(CExchangeObjects)) as CExchangeObjects;
+            return objects != null && objects.Count > 0 ? objects : null;
+        }
+
+        private void DragOver(DragEventArgs e, bool _fromPannelView)
+        {
+            try
+            {
+                CExchangeObjects objects = DraggedObjects(e);
+                e.Effect = objects != null ? m_PlaylistControler.AllowDragOver(objects[0], _fromPannelView) : DragDropEffects.None;
+            }
+            catch (Exception e1)
+            {
+                CLog.AddException(m_LogType, e1);
+            }
+        }
+
+        private void DragDrop(DragEventArgs e, bool _toAppendZone)
+        {
+            try
+            {
+                CExchangeObjects objects = DraggedObjects(e);
+                if (objects != null)
+                    m_PlaylistControler.DragDrop(objects, e.X, e.Y, false, _toAppendZone);
+            }
+            catch (Exception e1)
+            {
+                CLog.AddException(m_LogType, e1);
+            }
+        }
+
+        /// <summary>A drop on the grid inserts at the row under the mouse.</summary>
+        public void clipListDataGrid_DragOver(object sender, DragEventArgs e) { DragOver(e, false); }
+        public void clipListDataGrid_DragDrop(object sender, DragEventArgs e) { DragDrop(e, false); }
+        /// <summary>A drop on the append zone or elsewhere on the panel appends to the playlist.</summary>
+        public void AppendZone_DragOver(object sender, DragEventArgs e) { DragOver(e, true); }
+        public void AppendZone_DragDrop(object sender, DragEventArgs e) { DragDrop(e, true); }
+        public void panelView_DragOver(object sender, DragEventArgs e) { DragOver(e, true); }
+        public void panelView_DragDrop(object sender, DragEventArgs e) { DragDrop(e, true); }
+
+        /// <summary>A clip or an asset item dropped on the aux clip box becomes the playlist's aux clip.</summary>
+        public void Auxclip_DragOver(object sender, DragEventArgs e)
+        {
+            CExchangeObjects objects = DraggedObjects(e);
+            e.Effect = objects != null && (objects[0].Type == ExchangeObjectType.Asset || objects[0].Type == ExchangeObjectType.AssetItem) ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        public void Auxclip_DragDrop(object sender, DragEventArgs e)
+        {
+            try
+            {
+                CExchangeObjects objects = DraggedObjects(e);
+                if (objects == null)
+                    return;
+                if (objects[0].Type == ExchangeObjectType.AssetItem)
+                    m_PlaylistControler.AuxClipDragDrop(objects[0].PrimaryKey);
+                else if (objects[0].Type == ExchangeObjectType.Asset)
+                    m_PlaylistControler.AuxClipDragDropAsset(objects[0].PrimaryKey);
+            }
+            catch (Exception e1)
+            {
+                CLog.AddException(m_LogType, e1);
+            }
+        }
+        #endregion
+
         public void RecorderItem_Click(object sender, EventArgs e)
         {
             try

@@ -29,8 +29,14 @@ namespace PlaylistControler
 
     public partial class PlaylistXT
     {
+        /// <summary>A train element whose times changed, waiting for the train update thread.</summary>
         private class UpdateTrainThreadParameters
         {
+            public IpdDataObject.PlaylistCtrlPlaylistElem m_Elem;
+            public int m_ElemID;
+            public bool m_Online;
+            public int m_PlaylistID;
+            public int m_LsmSerialNum;
         }
     }
 
@@ -58,6 +64,21 @@ namespace PlaylistControler
                 m_InsertInPlaylistID = _InsertInPlaylistID;
                 m_operationGroupGuid = _operationGroupGuid;
                 m_applyAll = _applyAll;
+            }
+        }
+
+        /// <summary>A browse step asked by the RemoteB (previous or next), waiting for the browse thread.</summary>
+        private class BrowseParameters
+        {
+            public bool m_BrowseActif;
+            public int m_Step;
+            public bool m_Previous;
+
+            public BrowseParameters(bool _BrowseActif, int _Step, bool _Previous)
+            {
+                m_BrowseActif = _BrowseActif;
+                m_Step = _Step;
+                m_Previous = _Previous;
             }
         }
 

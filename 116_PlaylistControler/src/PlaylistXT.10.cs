@@ -521,7 +521,7 @@ namespace PlaylistControler
                     }
 
                     // case of online element with new clip ID inserted by its inpoint
-                    if ((uint)_playlistCtrlPlaylistElem.AssetItemID == 0 && _playlistCtrlPlaylistElem.ClipLouthID.Value == CUtilities.s_VirtualClipLouthID)
+                    if ((uint)_playlistCtrlPlaylistElem.AssetItemID.Value == 0 && _playlistCtrlPlaylistElem.ClipLouthID.Value == CUtilities.s_VirtualClipLouthID)
                     {
                         // MaxValue is only a starting value. The check below of >= 0 is always
                         // true for a uint, so only the return value of the lookup decides whether
@@ -532,7 +532,7 @@ namespace PlaylistControler
                             if (num_ll_RoutageSynchroDB >= 0)
                             {
                                 uint iTicket = 0;
-                                m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(num_ll_RoutageSynchroDB, (byte)IPlayout_v3_01.CIPMachinesManager.database, _playlistCtrlPlaylistElem, -1, false, out iTicket);
+                                m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(num_ll_RoutageSynchroDB, (byte)RenlaNix.CIPRemoteConstants.Fields.Playlist, _playlistCtrlPlaylistElem, -1, false, out iTicket);
                             }
                         }
                     }
@@ -623,7 +623,7 @@ namespace PlaylistControler
                             // The sent entry is kept in _tempElem while the request is pending.
                             _tempElem = _playlistCtrlPlaylistElem;
 
-                            iCmdResult = m_AVSP.IpClientPlaylistCommand.ModifyElemPlaylist(num_net_RoutageSynchroDB, (byte)IPlayout_v3_01.CIPMachinesManager.database, (uint)m_PlaylistItem.ID.Value, _playlistCtrlPlaylistElem, out _ticket);
+                            iCmdResult = m_AVSP.IpClientPlaylistCommand.ModifyElemPlaylist(num_net_RoutageSynchroDB, (byte)RenlaNix.CIPRemoteConstants.Fields.Playlist, (uint)m_PlaylistItem.ID.Value, _playlistCtrlPlaylistElem, out _ticket);
                             if (iCmdResult == TorvoLinReturnCode.General.Default.OK)
                             {
                                 // The ticket is recorded as pending and saved for the API only

@@ -277,7 +277,7 @@ namespace PlaylistControler
                         
                         // The ticket identifies this request on the server; the caller gets it
                         // through _ticket and it stays 0 when the request is not sent.
-                        cevscodeReturned = m_AVSP.IpClientPlaylistCommand.modifyAllElemPlaylist(idOfSynchroDB, (byte)TorvoLinReturnCode.ListEnum.TorvoLinListForCPLPL.PLAYLIST
+                        cevscodeReturned = m_AVSP.IpClientPlaylistCommand.modifyAllElemPlaylist(idOfSynchroDB, (byte)RenlaNix.CIPRemoteConstants.Fields.Playlist
                           , (uint)m_PlaylistItem.ID.Value, _playlistCtrlPlaylistElem, out _ticket);
 
                         if (cevscodeReturned == TorvoLinReturnCode.General.Default.OK)
@@ -533,7 +533,7 @@ namespace PlaylistControler
                     if (idOfSynchroDB >= 0)
                     {
 
-                        cevscodeReturned = m_AVSP.IpClientPlaylistCommand.insertTagElem(idOfSynchroDB, (byte)TorvoLinReturnCode.ListEnum.TorvoLinListForCPLPL.PLAYLIST
+                        cevscodeReturned = m_AVSP.IpClientPlaylistCommand.insertTagElem(idOfSynchroDB, (byte)RenlaNix.CIPRemoteConstants.Fields.Playlist
                           , _elemID, _newTag, out _ticket);
 
                         if (cevscodeReturned == TorvoLinReturnCode.General.Default.OK)
@@ -707,7 +707,7 @@ namespace PlaylistControler
                     if (idOfSynchroDB >= 0)
                     {
 
-                        cevscodeReturned = m_AVSP.IpClientPlaylistCommand.removeTagElem(idOfSynchroDB, (byte)TorvoLinReturnCode.ListEnum.TorvoLinListForCPLPL.PLAYLIST
+                        cevscodeReturned = m_AVSP.IpClientPlaylistCommand.removeTagElem(idOfSynchroDB, (byte)RenlaNix.CIPRemoteConstants.Fields.Playlist
                           , _elemID, _TagToRemove.Value, out _ticket);
 
 
@@ -887,7 +887,7 @@ namespace PlaylistControler
                     if (idOfSynchroDB >= 0)
                     {
 
-                        cevscodeReturned = m_AVSP.IpClientPlaylistCommand.modifyTagElem(idOfSynchroDB, (byte)TorvoLinReturnCode.ListEnum.TorvoLinListForCPLPL.PLAYLIST
+                        cevscodeReturned = m_AVSP.IpClientPlaylistCommand.modifyTagElem(idOfSynchroDB, (byte)RenlaNix.CIPRemoteConstants.Fields.Playlist
                           , _elemPl.ID.Value, _TagToModify, out _ticket);
 
 

@@ -58,7 +58,7 @@ namespace PlaylistControler
 					Color TCol = Color.Black;
 					// The filler stays black unless the playlist has a key and the user's key
 					// output setting is Key, in which case it is white.
-					if (m_PlaylistItem.Playlist.FillKeyType.Value != PlaylistKeyValue.EType.eNoKey)
+					if (m_PlaylistItem.Playlist.FillKeyType.Value != 0)
 					{
 						Settings.CSettingList.KeyOutput TKeyOutput = Settings.CSettingList.KeyOutput.Key;
 						CUserManager.UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.eKeyColorForPlaylistOutput, ref TKeyOutput);
@@ -191,7 +191,7 @@ namespace PlaylistControler
 						TUserId = CUserManager.UserManager.UserID;
 					}
 
-					TorvoLinCode StatusMsg = m_AVSP.IpClientPlaylistCommand.InsertElemPlaylist(NumRtgForSync, (byte)IpPlaylistDevice.Commands.ESynchroDBParamCmd.eSynchroDBPlaylistCmd, (uint)PlaylistItem.ID.Value, _playlistElem, _IDSqlDest, _AppendGroupID, TagList, _ActionRestoreForElemPlaylist, TUserId, out _ticket);
+					TorvoLinCode StatusMsg = m_AVSP.IpClientPlaylistCommand.InsertElemPlaylist(NumRtgForSync, (byte)RenlaNix.CIPRemoteConstants.Fields.Playlist, (uint)PlaylistItem.ID.Value, _playlistElem, _IDSqlDest, _AppendGroupID, TagList, _ActionRestoreForElemPlaylist, TUserId, out _ticket);
 					
 					// The ticket is tracked only when the server accepted the command; otherwise
 					// _ticket keeps whatever the call set.

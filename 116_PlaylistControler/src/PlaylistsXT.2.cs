@@ -9,6 +9,7 @@ using System.Drawing;
 using ErrorManager;
 using System.Windows.Forms;
 using MagicManager;
+using PlaylistElemAction = MagicManager.GangedPlaylistManager.PlaylistElemAction;
 using TimeLineObjects;
 
 

@@ -76,7 +76,7 @@ namespace PlaylistControler
                                     // Clone the live tag so later edits to the playlist do not
                                     // alter the copy kept for undo, and mark it changed so the
                                     // insert sends all of it.
-                                    m_oldTag = m_plXT.PlaylistItem.PlaylistElems[_i].Value.tags[i].Clone();
+                                    m_oldTag = (DataObject<PlaylistTag>)m_plXT.PlaylistItem.PlaylistElems[_i].Value.tags[i].Clone();
                                     m_oldTag.WasChanged = true;
                                     break;
                                 }

@@ -714,7 +714,7 @@ namespace PlaylistControler
                         List<string> _values= SwapAudioForm();
                         if (_values != null)
                         {
-                            uint _fieldEffectDuration = TimeCode.TransformStringToField(_values[2], m_LSMVideo);
+                            uint _fieldEffectDuration = (uint)TimeCode.TransformStringToField(_values[2], m_LSMVideo);
                             tbDesc.Text = _values[1];
                             if (!chk.Checked)
                                 chk.Checked = true;

@@ -198,7 +198,7 @@ namespace PlaylistPanel
 				ProgressBarMakeOnline.Visible = false;
 				// Puts the end-cue zone in its EndCueStart state with empty text, so it starts
 				// from a known display.
-				DoChangeStateEndCueZone(CPostRoll.CDurationResult.enmRESULTDURATION.EndCueStart, "");
+				DoChangeStateEndCueZone(0, "");
 
 				// evol 3.3 trackerHightLight
 				m_ClipListHightLightTracker = new HightLightTracker(clipListDataGrid);

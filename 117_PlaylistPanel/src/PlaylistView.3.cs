@@ -331,7 +331,7 @@ namespace PlaylistPanel
                 tmiPartialRestoreElem.Text = JallaDexApplication.RsxMgr.GetString("PLAYLIST_ITEM_PARTIAL_RESTORE_ELEM");
                 tmiInsertFreeze.Text = JallaDexApplication.RsxMgr.GetString("PLAYLIST_INSERT_FREEEZE");
 
-                UserManager.CUserSettingManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_REMAINING_TIME_DISPLAY_ID, ref m_RemainingTimeDisplay);
+                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYLIST_REMAINING_TIME_DISPLAY_ID, ref m_RemainingTimeDisplay);
                 // Either setting drives this branch, the DURATION display mode or a low-res
                 // player. The null checks keep it working when ChangeLanguage runs before a
                 // controller is attached.

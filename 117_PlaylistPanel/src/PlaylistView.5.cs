@@ -345,7 +345,7 @@ namespace PlaylistPanel
                     // player's current channel is available.
                     m_PlaylistContextMenu.tmiShowHideVideoDisplay.Enabled
                         = VideoPanel.VideoPanel.sIsChannelAvailable(m_controller.PlayerControler.PlayerSerialNumber,
-                                                                    m_controller.PlayerControler.CurrentChannelInfo.ChannelNum);
+                                                                    (byte)m_controller.PlayerControler.CurrentChannelInfo.ChannelNum);
                 }
 
             }

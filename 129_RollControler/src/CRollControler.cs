@@ -1986,7 +1986,7 @@ namespace RollControler
                     }
                     else
                     {
-                        m_AVSP.IpClientPlayCommand.Cue(handle, (byte)StatusPollingClient.IDPollingClient, m_RollGroupID, m_PlaylistControler.PlaylistItem.PlaylistElems[pos].Value.ID.Value, (byte)RollControllerConstants.ABROLL_CUE, m_PlaylistControler.PlaylistItem.PlaylistElems[pos].Value.IpdPosition.Value);
+                        m_AVSP.IpClientPlayCommand.Cue(handle, (byte)StatusPollingClient.IDPollingClient, m_RollGroupID, m_PlaylistControler.PlaylistItem.PlaylistElems[pos].Value.ID.Value, (byte)RollControllerConstants.ABROLL_CUE, m_PlaylistControler.PlaylistItem.PlaylistElems[pos].Value.IpdPosition.Value, false);
                     }
                 }
             }

@@ -378,8 +378,8 @@ namespace SourceControler
                 lDB = new CIpRemoteDb.CIpRemoteDb("DeleteClip", m_LogType);
                 ParameterData[] lParam = new ParameterData[4];
                 lParam[0] = new ParameterData("@assetItemID", _assetItem.ID.Value, ParameterDirection.Input, SqlDbType.Int);
-                lParam[1] = new ParameterData("@SQLStatusValid", (byte)IPClipManager.CIPClipManager.eAssetItemSQLStatus.AssetOnline, ParameterDirection.Input, SqlDbType.TinyInt);
-                lParam[2] = new ParameterData("@SQLStatusToDelete", (byte)IPClipManager.CIPClipManager.eAssetItemSQLStatus.AssetToDelete, ParameterDirection.Input, SqlDbType.TinyInt);
+                lParam[1] = new ParameterData("@SQLStatusValid", (byte)RenlaNix.CIPRemoteConstants.SQLStatus.Online, ParameterDirection.Input, SqlDbType.TinyInt);
+                lParam[2] = new ParameterData("@SQLStatusToDelete", (byte)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, ParameterDirection.Input, SqlDbType.TinyInt);
                 lParam[3] = new ParameterData("@RetVal", ParameterDirection.ReturnValue, SqlDbType.Int);
 
                 if (lDB.ExecuteProcedure(out lReturnValue, "TorbetorSp_LogicalDeleteAssetItemFromID", lParam) == TorvoLinReturnCode.General.Default.OK)
@@ -506,8 +506,8 @@ namespace SourceControler
                                         {
                                             ParameterData[] lParam = new ParameterData[4];
                                             lParam[0] = new ParameterData("@assetItemID", lIPClip.ID.Value, ParameterDirection.Input, SqlDbType.Int);
-                                            lParam[1] = new ParameterData("@SQLStatusValid", (byte)IPClipManager.CIPClipManager.eAssetItemSQLStatus.AssetOnline, ParameterDirection.Input, SqlDbType.TinyInt);
-                                            lParam[2] = new ParameterData("@SQLStatusToDelete", (byte)IPClipManager.CIPClipManager.eAssetItemSQLStatus.AssetToDelete, ParameterDirection.Input, SqlDbType.TinyInt);
+                                            lParam[1] = new ParameterData("@SQLStatusValid", (byte)RenlaNix.CIPRemoteConstants.SQLStatus.Online, ParameterDirection.Input, SqlDbType.TinyInt);
+                                            lParam[2] = new ParameterData("@SQLStatusToDelete", (byte)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, ParameterDirection.Input, SqlDbType.TinyInt);
                                             lParam[3] = new ParameterData("@RetVal", ParameterDirection.ReturnValue, SqlDbType.Int);
 
                                             if (lDB.ExecuteProcedure(out lReturnValue, "TorbetorSp_LogicalDeleteAssetItemFromID", lParam) == TorvoLinReturnCode.General.Default.OK)
@@ -566,8 +566,8 @@ namespace SourceControler
                             {
                                 ParameterData[] lParam = new ParameterData[4];
                                 lParam[0] = new ParameterData("@assetItemID", lAssetItem.ID.Value, ParameterDirection.Input, SqlDbType.Int);
-                                lParam[1] = new ParameterData("@SQLStatusValid", (byte)IPClipManager.CIPClipManager.eAssetItemSQLStatus.AssetOnline, ParameterDirection.Input, SqlDbType.TinyInt);
-                                lParam[2] = new ParameterData("@SQLStatusToDelete", (byte)IPClipManager.CIPClipManager.eAssetItemSQLStatus.AssetToDelete, ParameterDirection.Input, SqlDbType.TinyInt);
+                                lParam[1] = new ParameterData("@SQLStatusValid", (byte)RenlaNix.CIPRemoteConstants.SQLStatus.Online, ParameterDirection.Input, SqlDbType.TinyInt);
+                                lParam[2] = new ParameterData("@SQLStatusToDelete", (byte)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, ParameterDirection.Input, SqlDbType.TinyInt);
                                 lParam[3] = new ParameterData("@RetVal", ParameterDirection.ReturnValue, SqlDbType.Int);
 
                                 if (lDB.ExecuteProcedure(out lReturnValue, "TorbetorSp_LogicalDeleteAssetItemFromID", lParam) == TorvoLinReturnCode.General.Default.OK)

@@ -386,11 +386,11 @@ namespace TimeLine
                             {
                                 if (!_onLine)
                                 {
-                                    block.Elem.Status.Value = (UInt16)ClipStates.STATUS_OFFLINE;
+                                    block.Elem.Status.Value = (UInt16)TimelineElemStatus.Offline;
                                 }
                                 else 
                                 {
-                                    block.Elem.Status.Value = (UInt16)ClipStates.STATUS_READY;
+                                    block.Elem.Status.Value = (UInt16)TimelineElemStatus.Online;
                                 }
                             }
                         }

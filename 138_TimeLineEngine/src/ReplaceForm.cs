@@ -67,6 +67,59 @@ namespace TimeLine_Engine
             }
         }
 
+        /// <summary>Drops the default settings; the next InitDefaultSettings builds them again.</summary>
+        public static void ResetParam()
+        {
+            s_DefaultSettings = null;
+        }
+
+        /// <summary>
+        /// Builds the default settings from a replace macro: its rolls, delays, offsets, mutes and
+        /// GPIs, and its swap matrices (the tracks' own swaps where the macro has none).
+        /// </summary>
+        public static void InitDefaultSettingsFromMacro(List<int> _tracks, byte _format, MacroCommandes.IpdReplace _replace, byte[][] _swaps)
+        {
+            try
+            {
+                InitDefaultSettings(_tracks, _format, _swaps, true);
+                if (_replace == null)
+                    return;
+                TleReplaceSettings settings = s_DefaultSettings;
+                if (_replace.PreRollDuration != null)
+                    settings.Preroll = (TimeCode)_replace.PreRollDuration.Clone();
+                if (_replace.PostRollDuration != null)
+                    settings.PostRoll = (TimeCode)_replace.PostRollDuration.Clone();
+                settings.AudioDelay = _replace.AudioDelay;
+                settings.VideoDelay = _replace.VideoDelay;
+                settings.OffsetIn = _replace.OffsetIn;
+                settings.OffsetOut = _replace.OffsetOut;
+                settings.IsMuteFollowTrackSelection = _replace.MuteFollow;
+                settings.MuteGroups = new bool[] { _replace.MuteG1, _replace.MuteG2, _replace.MuteG3, _replace.MuteG4 };
+                byte[][] macroSwaps = { _replace.SwapMatrix1, _replace.SwapMatrix2, _replace.SwapMatrix3, _replace.SwapMatrix4 };
+                for (int i = 0; i < macroSwaps.Length && i < settings.Matrices.Length; i++)
+                {
+                    if (macroSwaps[i] != null)
+                        settings.Matrices[i] = macroSwaps[i];
+                }
+                if (_replace.NumGPIIn > 0)
+                {
+                    settings.GpiIn = new TleReplaceGPI(_replace.NumGPIIn);
+                    settings.GpiIn.GpiType = _replace.TypeGpiIn;
+                    settings.GpiIn.PulseDuration = _replace.PulseDurationIn;
+                }
+                if (_replace.NumGPIOut > 0)
+                {
+                    settings.GpiOut = new TleReplaceGPI(_replace.NumGPIOut);
+                    settings.GpiOut.GpiType = _replace.TypeGpiOut;
+                    settings.GpiOut.PulseDuration = _replace.PulseDurationOut;
+                }
+            }
+            catch (Exception e)
+            {
+                Log.CLog.Log.AddException(m_LogType, e);
+            }
+        }
+
         public ReplaceForm(byte _format, List<int> _videoTracks, TleReplaceSettings _settings, InfoGPIOuts _gpiOuts, TimeLineConstants.AudioConfiguration _audioConfiguration)
         {
             m_Format = _format;

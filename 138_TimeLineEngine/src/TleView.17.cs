@@ -42,7 +42,7 @@ namespace TimeLine_Engine
                     // The clip menu only opens when no mouse action is in progress, the view is in
                     // edit mode but not replace mode, and the click falls strictly between the
                     // time ruler and the lower selection-box zone.
-                    if ((m_Action == TleData.JufinAction.NONE) && (m_controller.TleModeManager.IsEditMode && !m_controller.TleModeManager.IsReplaceMode) &&
+                    if ((m_Action == TleAction.None) && (m_controller.TleModeManager.IsEditMode && !m_controller.TleModeManager.IsReplaceMode) &&
                     (pt.Y > m_TleGraphics.TLHeight) &&
                     (pt.Y < (m_TleGraphics.TotalHeight - m_TleGraphics.SelectionBoxZoneLowerHeight)))
                     {
@@ -496,7 +496,7 @@ namespace TimeLine_Engine
                 {
                     // The zoom menu uses the origin of track 0 as its upper bound instead of the
                     // ruler height used by the clip menu.
-                    if ((m_Action == TleData.JufinAction.NONE) && (m_controller.TleModeManager.IsEditMode && !m_controller.TleModeManager.IsReplaceMode) &&
+                    if ((m_Action == TleAction.None) && (m_controller.TleModeManager.IsEditMode && !m_controller.TleModeManager.IsReplaceMode) &&
                     (pt.Y > m_TleGraphics.GetTrackOriginFromTrack(0)) &&
                     (pt.Y < (m_TleGraphics.TotalHeight - m_TleGraphics.SelectionBoxZoneLowerHeight)))
                     {
@@ -572,7 +572,7 @@ namespace TimeLine_Engine
                 {
                     // The track menu (GPI and locators) opens only on clicks inside the ruler
                     // area, above TLHeight.
-                    if ((m_Action == TleData.JufinAction.NONE) && (m_controller.TleModeManager.IsEditMode && !m_controller.TleModeManager.IsReplaceMode) &&
+                    if ((m_Action == TleAction.None) && (m_controller.TleModeManager.IsEditMode && !m_controller.TleModeManager.IsReplaceMode) &&
                     (pt.Y < m_TleGraphics.TLHeight))
                     {
                         // A null timecode means the X position maps to no time, and then no menu

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using RenlaNix;
 using IpdDataObject;
 using LorviDor;
+using IpdTimeCode = LorviDor.TimeCodeEdit.IpdTimeCode;
 using CLog = Log.CLog;
 using TimeLine;
 using TleDataClasses;

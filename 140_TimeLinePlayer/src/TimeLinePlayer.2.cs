@@ -567,7 +567,7 @@ namespace TimeLinePlayer
 		{
 			AddRemoveBorder(true);
 			// A queued edit waits for the restored clip (ClipIDChanged) when one is being reloaded.
-			if (!LongWaiting || !m_setPlayerActiveRequired) RunReportedEvent();
+			if ((!LongWaiting || !m_setPlayerActiveRequired) && m_ReportedThreadARE != null) m_ReportedThreadARE.Set();
 		}
  
 		public void RemoveBorder()

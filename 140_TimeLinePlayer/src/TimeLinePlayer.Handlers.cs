@@ -11,6 +11,7 @@ using Shortcut;
 using UserManager;
 using VideoDisplay;
 
+using TimeLinePlayer.TrackSelection;
 using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace TimeLinePlayer
 {
@@ -111,6 +112,99 @@ namespace TimeLinePlayer
                     case CShortcutList.CONST.VDR_SELECT_TCOUT: tcMarkOut.Focus(); break;
                     case CShortcutList.CONST.VDR_LIVE: m_VdrEventCatcher.EE_Click(this, EventArgs.Empty); break;
                 }
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        #endregion
+
+        #region current element, track selection and replay thread
+
+        /// <summary>
+        /// The element the player offers to the timeline: the loaded clip between the player's
+        /// marks, on the audio and source tracks chosen in the track selection.
+        /// </summary>
+        private void RefreshTimelineElem()
+        {
+            try
+            {
+                AssetItem item = Player.CurrentAssetItem;
+                if (m_currentElement == null || item == null)
+                    return;
+                m_currentElement.ClipID.Value = item.ID.Value;
+                m_currentElement.ClipName.Value = item.Name.Value;
+                m_currentElement.ClipLouthID.Value = item.ClipLouthID.Value;
+                m_currentElement.LsmSerialNum.Value = Player.CurrentClipID.LsmSerialNum;
+                m_currentElement.DiffStatus.Value = item.DiffStatus.Value;
+                m_currentElement.TCIn.Value = Player.TcIN == null ? TimeCode.Empty : (TimeCode)Player.TcIN.Clone();
+                m_currentElement.TCOut.Value = Player.TcOUT == null ? TimeCode.Empty : (TimeCode)Player.TcOUT.Clone();
+                TrackSelectionChanged();
+                UpdateLabelAudios();
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>A clip whose in point the server moved is shown again from the player.</summary>
+        private void PlayerControler2_AssetItemModifyTcIn(object sender, CPlayerControler.AssetItemModifyTcInEventArgs e)
+        {
+            Safe(delegate
+            {
+                if (Player.CurrentAssetItem != null && Player.CurrentAssetItem.ID.Value == e.AssetItemId)
+                    RefreshTimelineElem();
+            });
+        }
+
+        private void SelectGroupA1() { ((TrackSelectionUserControl)trackSelection).setchkGroup1(); }
+        private void SelectGroupA2() { ((TrackSelectionUserControl)trackSelection).setchkGroup2(); }
+        private void SelectGroupA3() { ((TrackSelectionUserControl)trackSelection).setchkGroup3(); }
+        private void SelectGroupA4() { ((TrackSelectionUserControl)trackSelection).setchkGroup4(); }
+
+        /// <summary>Shows the first and last audio track selected, "1 - 1" when none is.</summary>
+        private void UpdateLabelAudios()
+        {
+            ushort audio = trackSelection is TrackSelectionUserControl ? ((TrackSelectionUserControl)trackSelection).getSelectedAudioTracks() : (ushort)0;
+            int first = 0, last = 0;
+            for (int i = 0; i < 16; i++)
+            {
+                if ((audio & (1 << i)) == 0)
+                    continue;
+                if (first == 0)
+                    first = i + 1;
+                last = i + 1;
+            }
+            labelAudios.Text = (first == 0 ? 1 : first) + " - " + (last == 0 ? 1 : last);
+        }
+
+        /// <summary>The video panel of the player takes no event of this control.</summary>
+        private void UnlinkVideoPanelEvent()
+        {
+        }
+
+        /// <summary>
+        /// Replays, on the control's thread, the click queued while the player was inactive each
+        /// time the player becomes active (AddBorder signals it).
+        /// </summary>
+        private void ReportedFunctionThread()
+        {
+            try
+            {
+                while (true)
+                {
+                    m_ReportedThreadARE.WaitOne();
+                    lock (m_ReportedThreadLockObject)
+                    {
+                        Invoke(new MethodInvoker(RunReportedEvent));
+                    }
+                }
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
             }
             catch (Exception ex)
             {
@@ -460,6 +554,96 @@ namespace TimeLinePlayer
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
             }
+        }
+
+        private bool m_ClipNameSimpleSelect = false;
+
+        /// <summary>A clip picked in the drop-down is loaded on the player.</summary>
+        private void m_ClipList_ClipSelected(int _IPClipID)
+        {
+            try
+            {
+                Player.LoadClip(_IPClipID);
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        private void m_ClipList_ClipDD(int[] _IPClipIDs)
+        {
+            try
+            {
+                Player.DragDropAsked(_IPClipIDs);
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>The clip name box takes as many characters as the user's clip list mode names.</summary>
+        private void cbClipName_textBoxInstance_Enter(object sender, EventArgs e)
+        {
+            try
+            {
+                CSettingList.ModeId mode = CSettingList.ModeId.cst_ClipListMode_Normal;
+                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.CCT_LIST_CLIP_FILTER, ref mode);
+                int maxLength = mode == CSettingList.ModeId.cst_ClipListMode_Louth ? 8 : mode == CSettingList.ModeId.cst_ClipListMode_Variant ? 32 : 64;
+                cbClipName.textBoxInstance.MaxLength = maxLength;
+                ShortcutActivated = false;
+                cbClipName.textBoxInstance.Tag = cbClipName.textBoxInstance.Text;
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        private void cbClipName_textBoxInstance_Leave(object sender, EventArgs e)
+        {
+            m_ClipNameSimpleSelect = false;
+            ShortcutActivated = true;
+            if (cbClipName.textBoxInstance.Tag != null)
+                cbClipName.textBoxInstance.Text = cbClipName.textBoxInstance.Tag.ToString().Trim();
+            cbClipName.textBoxInstance.SelectionLength = 0;
+        }
+
+        /// <summary>Enter loads the clip named in the box, by name, Louth ID or variant ID as the user's mode says.</summary>
+        private void cbClipName_textBoxInstance_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            try
+            {
+                string name = cbClipName.textBoxInstance.Text.Trim();
+                if (name.Length > 0 && e.KeyChar == (char)Keys.Return)
+                {
+                    CSettingList.ModeId mode = CSettingList.ModeId.cst_ClipListMode_Normal;
+                    CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.CCT_LIST_CLIP_FILTER, ref mode);
+                    bool loaded = mode == CSettingList.ModeId.cst_ClipListMode_Louth ? m_VdrEventCatcher.LoadClipInfoBasedOnClipLouthID(name)
+                        : mode == CSettingList.ModeId.cst_ClipListMode_Variant ? m_VdrEventCatcher.LoadClipInfoBasedOnClipVarID(name)
+                        : m_VdrEventCatcher.LoadClipInfoBasedOnClipName(name);
+                    if (loaded)
+                        panel1.Focus();
+                    else
+                        cbClipName.textBoxInstance.SelectAll();
+                }
+                else if (e.KeyChar == (char)Keys.Escape)
+                {
+                    panel1.Focus();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        private void cbClipName_textBoxInstance_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (!m_ClipNameSimpleSelect)
+                cbClipName.textBoxInstance.SelectAll();
+            m_ClipNameSimpleSelect = true;
         }
 
         /// <summary>Leaving the duration box gives the focus to the mark-out button.</summary>

@@ -33,6 +33,11 @@ namespace TleDataClasses
     /// </summary>
     public enum RefInit : byte { RefIN = 1, RefOUT = 2 }
 
+    /// <summary>
+    /// The tag type of a track's global swap (its default audio routing): a swap tag.
+    /// </summary>
+    public enum TleCCDType : byte { GLOBAL = (byte)TimeLineObjects.TimeLineConstants.TagType.SWAP }
+
     public enum SetScrollBarAtNowLineType
     {
         Left,

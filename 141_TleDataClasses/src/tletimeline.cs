@@ -366,7 +366,7 @@ namespace TleDataClasses
                         // is only consistent when the timeline and its start time code share a
                         // format; a mismatch is logged above but loading continues.
                         uint FrameInADay;
-                        FrameInADay = RenlaNix.CIPRemoteConstants.GetFrameInADay((RenlaNix.CIPRemoteConstants.LSM_Video)format);
+                        FrameInADay = TimeCode.GetFrameInADay((byte)format);
                         FrameInADay *= (uint)(timeLine.StartTC.Day - 1);
                         // Days after the first are folded out of the start time code, so a start
                         // on day 3 moves back by two days' worth of frames (FrameInADay × 2) and

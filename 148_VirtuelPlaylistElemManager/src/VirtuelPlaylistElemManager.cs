@@ -303,7 +303,7 @@ namespace VirtuelPlaylistElemManager
                             AddNewOp("Matching elem found : " + theElem.ID.Value + "; Name :" + theElem.NameVirtual.Value);
                             // newNumOp is shared across the loop, so each call sees the number the
                             // previous call returned.
-                            m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(NumRoutageSynchroDBPlaylist, (byte)IpdDataObject.IpDbOperation.ipdboModified, theElem, LsmSerialNum, ref newNumOp);
+                            m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(NumRoutageSynchroDBPlaylist, (byte)IpdDataObject.IpDbOperation.ipdboModified, theElem, LsmSerialNum, false, out newNumOp);
 
 
                         }
@@ -375,7 +375,7 @@ namespace VirtuelPlaylistElemManager
                             PlaylistElem theElem = GetPlaylistElem(dr.GetInt32(0));
                             //On propage les Virtual playlist élem comme les élément de playlist
                             AddNewOp("Matching elem found after stop/start managing xt: " + _LsmSerialNum + "; Elem :" + theElem.ID.Value + theElem.NameVirtual.Value);
-                            m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(NumRoutageSynchroDBPlaylist, (byte)IpdDataObject.IpDbOperation.ipdboModified, theElem, LsmSerialNum, ref newNumOp);
+                            m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(NumRoutageSynchroDBPlaylist, (byte)IpdDataObject.IpDbOperation.ipdboModified, theElem, LsmSerialNum, false, out newNumOp);
                         }
                     }
                 }
@@ -2020,7 +2020,7 @@ namespace VirtuelPlaylistElemManager
                                     // directly and the notifications are broadcast here.
                                     if (_PlaylistSN > 0)
                                     {
-                                        if (m_AVSP.IpClientPlaylistCommand.ModifyElemPlaylist(m_AVSP.MyMachineID, (byte)IpdDataObject.IpDbOperation.ipdboModified, (UInt32)_elem.PlaylistItemID.Value, _elem, ref newOp) == TorvoLinReturnCode.General.Default.OK)
+                                        if (m_AVSP.IpClientPlaylistCommand.ModifyElemPlaylist(m_AVSP.MyMachineID, (byte)IpdDataObject.IpDbOperation.ipdboModified, (UInt32)_elem.PlaylistItemID.Value, _elem, out newOp) == TorvoLinReturnCode.General.Default.OK)
                                         {
                                             updateIsOk = true;
                                         }
@@ -2165,7 +2165,7 @@ namespace VirtuelPlaylistElemManager
                             }
                             else
                             {
-                                m_AVSP.IpClientPlaylistCommand.ModifyElemPlaylist(m_AVSP.MyMachineID, (byte)IpdDataObject.IpDbOperation.ipdboModified, (UInt32)_elem.PlaylistItemID.Value, _elem, ref newOp);
+                                m_AVSP.IpClientPlaylistCommand.ModifyElemPlaylist(m_AVSP.MyMachineID, (byte)IpdDataObject.IpDbOperation.ipdboModified, (UInt32)_elem.PlaylistItemID.Value, _elem, out newOp);
                             }
                             AddNewOp(DateTime.Now.ToString() + " Check for the best: elem become virtual, elemID : " + _elem.ID.Value + " in playlistItem " + _elem.PlaylistItemID.Value);
                         }
@@ -2175,7 +2175,7 @@ namespace VirtuelPlaylistElemManager
                             // to the virtual clip ID.
                             if (_elem.ClipLouthID.Value == RenlaNix.CUtilities.s_VirtualClipLouthID)
                             {
-                                m_AVSP.IpClientPlaylistCommand.RemoveElemPlaylist(m_AVSP.MyMachineID, (byte)IpdDataObject.IpDbOperation.ipdboModified, (UInt32)_elem.PlaylistItemID.Value, (UInt32)_elem.ID.Value, (UInt32)_elem.ID.Value, ref newOp);
+                                m_AVSP.IpClientPlaylistCommand.RemoveElemPlaylist(m_AVSP.MyMachineID, (byte)IpdDataObject.IpDbOperation.ipdboModified, (UInt32)_elem.PlaylistItemID.Value, (UInt32)_elem.ID.Value, (UInt32)_elem.ID.Value, out newOp);
                             }
                         }
                     }
@@ -2543,7 +2543,7 @@ namespace VirtuelPlaylistElemManager
                     _elem.TrainVideoTCIN.WasChanged = false;
                     if (m_PlaylistSN > 0)
                     {
-                        if (m_AVSP.IpClientPlaylistCommand.ModifyElemPlaylist(m_AVSP.MyMachineID, (byte)IpdDataObject.IpDbOperation.ipdboModified, (UInt32)_elem.PlaylistItemID.Value, _elem, ref newOp) == TorvoLinReturnCode.General.Default.OK)
+                        if (m_AVSP.IpClientPlaylistCommand.ModifyElemPlaylist(m_AVSP.MyMachineID, (byte)IpdDataObject.IpDbOperation.ipdboModified, (UInt32)_elem.PlaylistItemID.Value, _elem, out newOp) == TorvoLinReturnCode.General.Default.OK)
                         {
                         }
                     }

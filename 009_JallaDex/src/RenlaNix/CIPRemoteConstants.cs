@@ -355,7 +355,9 @@ namespace RenlaNix
         {
             AS_TAKE = 0,
             AVAILABLE = 1,
+            Created = 11,
             Creating = 2,
+            CreatingError = 12,
             DELETED = 3,
             Deleted = 3,
             DISPLAYED_IN_BIN = 4,
@@ -3061,6 +3063,7 @@ namespace RenlaNix
             Frame = 2,
             FrameMode = 3,
             FREEZE = 4,
+            HD1080i = 7,
             SINGLE_IMAGE = 5,
             TrainZoom = 6,
         }
@@ -3070,6 +3073,7 @@ namespace RenlaNix
             UNKNOWN = 0,
             EDIT = 1,
             LSM_LIVE_MODE = 2,
+            NOT_READY = 4,
             PLAYOUT = 3,
         }
 
@@ -3109,6 +3113,7 @@ namespace RenlaNix
             REC = 23,
             RECORDER = 24,
             Recorder = 24,
+            SOURCE = 25,
             SOURCE_CHANNEL = 25,
             TC_SI_TAPE = 26,
             VIDEO = 27,
@@ -5256,6 +5261,7 @@ namespace RenlaNix
             XtStd = 61,
             XTVISION = 62,
             e_FTP_RO = 63,
+            Aux = 64,
         }
 
         public enum StorageTypeForEDL : byte
@@ -5573,6 +5579,7 @@ namespace RenlaNix
             NULL = 5,
             PRIMARY_TYPE_TC_NULL = 6,
             TC_PRIMARY_NONE = 7,
+            TC_NONE = 7,
             TYPE_UNKNOWN = 8,
             TC_INVALID = 9,
             @true = 10,
@@ -6802,7 +6809,7 @@ namespace RenlaNix
         public enum ESynchroDBStatus : byte { Slave = 0, Master = 1, }
         public enum ESynchroManaging : byte { SP = 0, }
         public enum RestoreStatus : byte { BackupDone = 0, }
-        public enum EElemPlsType : byte { eElemPlaylistStatus_Clip = 0, eElemPlaylistStatus_Plsent = 1, eElemPlaylistStatus_MixEffect = 2, }
+        public enum EElemPlsType : byte { eElemPlaylistStatus_Clip = ElemPlsType.Clip, eElemPlaylistStatus_Plsent = ElemPlsType.EP_PLS_PLAYLIST_VIDEO_ELEM, eElemPlaylistStatus_MixEffect = ElemPlsType.GROUP, }
         public enum CommandChaining : byte { cmdVarID = 0, cmdName = 1, }
     }
 }

@@ -31,7 +31,7 @@ namespace IPWSInterface.Clip
 
           // IpDirector Codec
           EnumCorrespondence.AddCorrespondence(wsClipVideoCodec_V01.AVC_INTRA, CodecManager.IpDirectorVideoCodec.AVC_INTRA);
-          EnumCorrespondence.AddCorrespondence(wsClipVideoCodec_V01.DNxHDHi, CodecManager.IpDirectorVideoCodec.DNxHDHi);
+          EnumCorrespondence.AddCorrespondence(wsClipVideoCodec_V01.DNxHDHi, CodecManager.IpDirectorVideoCodec.DNxHD_8b_HI);
           EnumCorrespondence.AddCorrespondence(wsClipVideoCodec_V01.DNxHDLo, CodecManager.IpDirectorVideoCodec.DNxHDLo);
           EnumCorrespondence.AddCorrespondence(wsClipVideoCodec_V01.DV_25, CodecManager.IpDirectorVideoCodec.DV_25);
           EnumCorrespondence.AddCorrespondence(wsClipVideoCodec_V01.DVCPro_25, CodecManager.IpDirectorVideoCodec.DVCPro_25);

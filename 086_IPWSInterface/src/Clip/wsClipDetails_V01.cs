@@ -339,14 +339,14 @@ namespace IPWSInterface.Clip
 			set { m_Level = value; }
 		}
 
-		private wsClipType_V01 m_Type = wsClipType_V01.Unknown;
+		private wsClipType_V01 m_Type = wsClipType_V01.Undefined;
 		[DataMember]
 		public wsClipType_V01 Type {
 			get { return m_Type; }
 			set { m_Type = value; }
 		}
 
-		private wsClipMode_V01 m_Mode = wsClipMode_V01.Unknown;
+		private wsClipMode_V01 m_Mode = wsClipMode_V01.Hi;
 		[DataMember]
 		public wsClipMode_V01 Mode {
 			get { return m_Mode; }
@@ -374,7 +374,7 @@ namespace IPWSInterface.Clip
 			set { m_StorageName = value; }
 		}
 
-		private wsClipSLSMType_V01 m_SLSMType = wsClipSLSMType_V01.Unknown;
+		private wsClipSLSMType_V01 m_SLSMType = wsClipSLSMType_V01.Undefined;
 		[DataMember]
 		public wsClipSLSMType_V01 SLSMType {
 			get { return m_SLSMType; }
@@ -421,7 +421,7 @@ namespace IPWSInterface.Clip
 			set { m_CreatedInIPEdit = value; }
 		}
 
-		private wsClipAspectRatio_V01 m_AspectRatio = wsClipAspectRatio_V01.Unknown;
+		private wsClipAspectRatio_V01 m_AspectRatio = wsClipAspectRatio_V01.N_A;
 		[DataMember]
 		public wsClipAspectRatio_V01 AspectRatio {
 			get { return m_AspectRatio; }

@@ -16,14 +16,14 @@ namespace IPWSInterface.Timeline
         /// </summary>
         static TimelineCorrespondence()
         {
-            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_4rec_1_track_4_mono, TimeLineConstants.AudioConfiguration.Config4Rec1Track4Mono);
-            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_4rec_2_track_2_mono, TimeLineConstants.AudioConfiguration.Config4Rec2Track2Mono);
-            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_4rec_4_track_1_mono, TimeLineConstants.AudioConfiguration.Config4Rec4Track1Mono);
-            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_4rec_4_track_2_mono, TimeLineConstants.AudioConfiguration.Config4Rec4Track2Mono);
-            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_8rec_1_track_8_mono, TimeLineConstants.AudioConfiguration.Config8Rec1Track8Mono);
-            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_8rec_2_track_4_mono, TimeLineConstants.AudioConfiguration.Config8Rec2Track4Mono);
-            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_8rec_2_track_62_mono, TimeLineConstants.AudioConfiguration.Config8Rec2Track62Mono);
-            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_8rec_4_track_2_mono, TimeLineConstants.AudioConfiguration.Config8Rec4Track2Mono);
+            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_4rec_1_track_4_mono, TimeLineConstants.AudioConfiguration.CONFIG_4REC_1_TRACK_4_MONO);
+            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_4rec_2_track_2_mono, TimeLineConstants.AudioConfiguration.CONFIG_4REC_2_TRACK_2_MONO);
+            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_4rec_4_track_1_mono, TimeLineConstants.AudioConfiguration.CONFIG_4REC_4_TRACK_1_MONO);
+            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_4rec_4_track_2_mono, TimeLineConstants.AudioConfiguration.CONFIG_4REC_4_TRACK_2_MONO);
+            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_8rec_1_track_8_mono, TimeLineConstants.AudioConfiguration.CONFIG_8REC_1_TRACK_8_MONO);
+            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_8rec_2_track_4_mono, TimeLineConstants.AudioConfiguration.CONFIG_8REC_2_TRACK_4_MONO);
+            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_8rec_2_track_62_mono, TimeLineConstants.AudioConfiguration.CONFIG_8REC_2_TRACK_62_MONO);
+            EnumCorrespondence.AddCorrespondence(wsTimelineAudioConfiguration_V01.config_8rec_4_track_2_mono, TimeLineConstants.AudioConfiguration.CONFIG_8REC_4_TRACK_2_MONO);
         }
 
         /// <summary>
@@ -54,8 +54,8 @@ namespace IPWSInterface.Timeline
         public static TimeLineConstants.AudioConfiguration GetCorrespondenceTimelineType(wsTimelineAudioConfiguration_V01 _AudioConfigType)
         {
             // This is the reverse direction, chosen by overloading on the parameter type. Any
-            // value without a pair above yields Undefined.
-            TimeLineConstants.AudioConfiguration retVal = TimeLineConstants.AudioConfiguration.Undefined;
+            // value without a pair above yields 0 (undefined).
+            TimeLineConstants.AudioConfiguration retVal = default(TimeLineConstants.AudioConfiguration);
             object oRetVal = EnumCorrespondence.GetCorrespondence(_AudioConfigType);
             if (oRetVal != null)
             {

@@ -15,7 +15,7 @@ namespace PlaylistControler.GUI
     public class SwapAudioGrid : UserControl
     {
         #region JallaDex
-        private int m_LogType = (int)JallaDex.JallaDex.ETorbetorLogType.ApplicationPlaylist;
+        private int m_LogType = (int)Log.CLog.APPLICATIONS.PLAYLIST;
         #endregion
 
         #region Eventhandlers
