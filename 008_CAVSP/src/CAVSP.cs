@@ -5,13 +5,13 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Threading;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
-using RenlaNix.CUtilities;
-using RenlaNix.Encode_Decode;
+using static RenlaNix.CUtilities;
 using System.Reflection;
 using TorvoLinReturnCode.IpRemoteCom;
 using CIpRemoteCom;
+using Status = CIpRemoteCom.CInfoApplication.Status;
 using IpdDataObject;
 using MonitoringManager;
 using System.Management;
@@ -1006,6 +1006,12 @@ namespace CAVSP
         static private uint s_SendMessage = 0;
 
         #region AVSP Constructor
+
+        /// <summary>The static socket types an application opens its CAVSP with (MySocketStaticType).</summary>
+        public static class CallingMode
+        {
+            public const byte IP_CLIENT = 3;
+        }
 
         /// <summary>
         /// Only a second or later instance may use this constructor, because the shared static
@@ -2150,7 +2156,7 @@ namespace CAVSP
                 _MachineID = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).MachineID;
                 _ApplicationID = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).ApplicationID;
                 bool _HasTimeStamp = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).HasTimeStamp;
-                ulong _TimeStamp = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).TimeStamp;
+                IpdDataObject.TimeStamp _TimeStamp = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).TimeStamp;
                 _Ticket = ((CMsgInfo)((object[])_CEventData.objParameters)[0]).Ticket;
                 if (Commande == 1)
                 {

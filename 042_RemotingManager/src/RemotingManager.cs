@@ -6,7 +6,7 @@ using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Remoting.Activation;
 using CLog = Log.CLog.Log;
-using CIpDbParamManager.CIpDbParamManager;
+using static CIpDbParamManager.CIpDbParamManager;
 
 namespace RemotingManager
 {
@@ -73,6 +73,30 @@ namespace RemotingManager
         #endregion
 
         #region METHODES PUBLIQUES
+
+        /// <summary>
+        /// Mode du canal : Client ouvre le canal sur un port libre, pour atteindre des objets distants.
+        /// </summary>
+        public enum RemotingType
+        {
+            Client
+        }
+
+        /// <summary>
+        /// Initialise le canal dans le mode donné, avec les identifiants du service.
+        /// </summary>
+        public void Init(RemotingType _Type)
+        {
+            Init(0);
+        }
+
+        /// <summary>
+        /// Initialise le canal dans le mode donné, avec le compte donné.
+        /// </summary>
+        public void Init(RemotingType _Type, string _Login, string _Password, bool _EnableRemotingSecurity)
+        {
+            Init(0, _Login, _Password, _EnableRemotingSecurity);
+        }
 
         /// <summary>
         /// Initialise le canal .net remoting
@@ -172,7 +196,7 @@ namespace RemotingManager
                         {
                             CLog.AddException(s_LogType, exp);
                         }
-                        ChannelServices.RegisterChannel(this.m_Channel, true);
+                        ChannelServices.RegisterChannel(this.m_Channel, _EnableRemotingSecurity);
                         m_IsInitialized = true;
                     }
                 }

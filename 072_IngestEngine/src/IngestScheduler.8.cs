@@ -13,8 +13,9 @@ using IngestObject;
 
 using SourceControler;
 
-using Log;
+using CLog = Log.CLog;
 
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     public partial class IngestScheduler : System.Windows.Forms.UserControl
@@ -167,7 +168,7 @@ namespace IngestEngine
                                             if (tlclip.Block.Status == CBlock.BlockStatus.RECORDING
                                                 && m_model.Timeline.TrackList[tlclip.Track].ListSourceItem[tlclip.SubTrack].AssetItemIDGrowing.Value != 0)
                                             {
-                                                m_model.Timeline.TrackList[tlclip.Track].StopRecStatus[tlclip.SubTrack].state = RenlaNix.ControlButtonState.BUTTON_NORMAL;
+                                                m_model.Timeline.TrackList[tlclip.Track].StopRecStatus[tlclip.SubTrack].state = ControlButtonState.BUTTON_NORMAL;
                                             }
                                         }
 
@@ -385,7 +386,7 @@ namespace IngestEngine
                                     // Start fires only when the start button is already in the
                                     // clicked state, so a press on a button in any other state is
                                     // ignored.
-                                    if (m_model.Timeline.TrackList[a_TrackInstance.track].StartRecStatus[a_TrackInstance.subTrack].state == RenlaNix.ControlButtonState.BUTTON_CLICKED)
+                                    if (m_model.Timeline.TrackList[a_TrackInstance.track].StartRecStatus[a_TrackInstance.subTrack].state == ControlButtonState.BUTTON_CLICKED)
                                     {
                                         m_controller.RaiseControlButtonClicked(a_TrackInstance, RecControlType.StartEnable, a_IsControlDown);
                                     }
@@ -409,7 +410,7 @@ namespace IngestEngine
                                         }
                                     }
                                     
-                                    if (m_model.Timeline.TrackList[a_TrackInstance.track].StopRecStatus[a_TrackInstance.subTrack].state == RenlaNix.ControlButtonState.BUTTON_CLICKED
+                                    if (m_model.Timeline.TrackList[a_TrackInstance.track].StopRecStatus[a_TrackInstance.subTrack].state == ControlButtonState.BUTTON_CLICKED
                                         || existReplayed)
                                     {
                                         m_controller.RaiseControlButtonClicked(a_TrackInstance, RecControlType.StopEnable, a_IsControlDown);
@@ -454,7 +455,7 @@ namespace IngestEngine
                                 if (tlclip.Block.Status == CBlock.BlockStatus.RECORDING
                                     && m_model.Timeline.TrackList[tlclip.Track].ListSourceItem[tlclip.SubTrack].AssetItemIDGrowing.Value != 0)
                                 {
-                                    m_model.Timeline.TrackList[tlclip.Track].StopRecStatus[tlclip.SubTrack].state = RenlaNix.ControlButtonState.BUTTON_NORMAL;
+                                    m_model.Timeline.TrackList[tlclip.Track].StopRecStatus[tlclip.SubTrack].state = ControlButtonState.BUTTON_NORMAL;
                                 }
                             }
                             
@@ -568,14 +569,14 @@ namespace IngestEngine
                                     a_BlocksAtX.Count != 0
                                     && m_SelectedClips.Count == 1))
                                 && (a_ClickedClip.Block.Status == IngestObject.CBlock.BlockStatus.MARK
-                                || (a_ClickedClip.Block.IngestBlock.AssetItem.Value.Type.Value == CIPRemoteConstants.AssetItemType.IPD_CONTAINER_ITEM && !a_ClickedClip.Block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value.IsNull()))
+                                || (a_ClickedClip.Block.IngestBlock.AssetItem.Value.Type.Value == CIPRemoteConstants.AssetItemType.IPD_CONTAINER_ITEM && !a_ClickedClip.Block.IngestBlock.AssetItem.Value.ProgressTimeCode.Value.IsNull))
                                 && a_ClickedClip.TCIn > m_model.Timeline.NowLineTC)
                             {
                                 TleGraphics.instance.Action = TleAction.BeforeDragDrop;
                                 m_ActionObject = new ActionObject(a_ClickedClip);
                                 // The offset from the clip's TCIn to the press time is kept, so
                                 // the clip keeps its grip point while dragging.
-                                m_ActionObject.offsetInTC = IpdDataObject.TimeCode.GetDuration(e.tc,m_ActionObject.clip.TCIn);
+                                m_ActionObject.offsetInTC = TimeCode.GetDuration(e.tc,m_ActionObject.clip.TCIn);
                                 m_ActionObject.start = e;
                                 m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), true, true);
                                 m_ActionObject.current = m_ActionObject.start.Clone();

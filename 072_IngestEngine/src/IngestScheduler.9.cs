@@ -1,17 +1,18 @@
-using Log;
+using CLog = Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using RenlaNix;
-using LorviDor.IpdScrollBar;
 using IpdDataObject;
 using IngestObject;
 using SourceControler;
 using UserManager;
 using StatusPollingII;
 
+using LorviDor.IpdScrollBar;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IngestEngine
 {
     public partial class IngestScheduler : UserControl
@@ -360,7 +361,7 @@ namespace IngestEngine
                 TimeCode timeCode = new TimeCode(timeBase);
                 // Jumps to noon of the given date, so the whole day is centred around the middle
                 // of the view.
-                timeCode.SetDateTime((uint)_date.Year, (uint)_date.Month, (uint)_date.Day, 12, 0, 0, 0);
+                timeCode.SetDateTime((uint)_date.Year, (uint)_date.Month, (uint)_date.Day, 12, 0, 0, 0, false);
                 GotoTC(timeCode, true);
             }
             catch (Exception _e)

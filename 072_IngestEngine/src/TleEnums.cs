@@ -44,7 +44,12 @@ namespace IngestEngine
         StopDisable,
         StopChecked,
 
-        Count
+        Count,
+
+        // Other spellings used by the bitmaps and the ingest screen.
+        Start = StartEnable, Stop = StopEnable,
+        RecordOffState = StartEnable, RecordWaitState = StartDisable, RecordOnState = StartChecked,
+        RecordOffStateMini = StopEnable, RecordWaitStateMini = StopDisable, RecordOnStateMini = StopChecked
     }
 
     public enum StatusIconType
@@ -90,6 +95,44 @@ namespace IngestEngine
         ZOOM_8h,
         ZOOM_1d,
         ZOOM_7d,
-        ZOOM_COUNT
+        ZOOM_COUNT,
+        // The zoom menu of the ingest screen: each names the nearest level not longer than its span.
+        ZOOM_5sec = ZOOM_2min30, Zoom15Min = ZOOM_10min, Zoom30Min = ZOOM_20min, Zoom1H = ZOOM_1h, Zoom2H = ZOOM_2h,
+        Zoom6H = ZOOM_4h, Zoom12H = ZOOM_8h, Zoom24H = ZOOM_1d, Zoom2Days = ZOOM_1d, Zoom1Week = ZOOM_7d, Zoom1Month = ZOOM_7d
+    }
+
+    /// <summary>
+    /// The fonts of the top-left button area and of the now-line time, among the graphics fonts.
+    /// </summary>
+    internal enum FontType
+    {
+        TopLeftButton = (int)TleGraphics.TleFonts.MainFontBold,
+        NowLine = (int)TleGraphics.TleFonts.TimelineFont
+    }
+
+    /// <summary>
+    /// The state of a track's start or stop recording control (TleTrackBlink.state): the model
+    /// sets 0 when the control is off and 1 when it can be used.
+    /// </summary>
+    internal static class RecControlState
+    {
+        public const int Disable = 0;
+        public const int Enable = 1;
+    }
+
+    /// <summary>
+    /// The same state as the mouse handlers see it: a usable control, or one just clicked and
+    /// waiting for the recorder.
+    /// </summary>
+    internal static class ControlButtonState
+    {
+        public const int BUTTON_NORMAL = RecControlState.Enable;
+        public const int BUTTON_CLICKED = 2;
+    }
+
+    /// <summary>The video format of a new ingest timeline before a source gives its own.</summary>
+    internal static class CTimeCodePresetValue
+    {
+        public const byte DEFAULT_VAL_VIDEO_FORMAT = (byte)RenlaNix.CIPRemoteConstants.LSM_Video.LSM_PAL;
     }
 }

@@ -10,13 +10,14 @@ using CIpRemoteDb;
 using IpdDataObject;
 using RenlaNix;
 using TorvoLinReturnCode;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.General;
 
-using ErrorManagerToolsApi;
 using UserManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Describe an Asset in Database
     /// </summary>
@@ -266,7 +267,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
         }
 
@@ -320,7 +321,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -334,7 +335,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return AssetItemID;
@@ -370,7 +371,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -389,7 +390,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return _IDLsmEx;
@@ -447,7 +448,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -466,7 +467,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
         }
@@ -545,14 +546,14 @@ namespace IpdDataObject
                         {
                             // With no keyword left the batch holds only the DELETE, so it runs as
                             // a delete and every keyword row for the asset is removed.
-                            _IpRemoteDb.Delete(ref i, QueryText, Parameters.ToArray());
+                            _IpRemoteDb.Delete(out i, QueryText, Parameters.ToArray());
                         }
                     }
                 }
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
         }
 
@@ -596,7 +597,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 // On an exception null is returned and nothing is cached, so the next call queries
                 // again; a select that fails without an exception caches an empty list instead.
                 result = null;
@@ -618,7 +619,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return result;
@@ -647,7 +648,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return result;
         }
@@ -665,7 +666,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return result;
         }
@@ -683,7 +684,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return result;
         }
@@ -725,7 +726,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return QueryText.ToString();
         }
@@ -762,7 +763,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
         }
 
@@ -788,7 +789,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
         }
 
@@ -812,7 +813,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return result;
         }
@@ -846,7 +847,7 @@ namespace IpdDataObject
                 tabparam[4] = new ParameterData("@AssetUpdated", ParameterDirection.Output, SqlDbType.Bit);
                 tabparam[5] = new ParameterData("@return_value", ParameterDirection.ReturnValue, SqlDbType.Int);
 
-                if (ipRemoteDB.ExecuteProcedure(out outStoreProc, "[TorbetorSP_UpdateVirtualLsmID]", tabparam) != General.Default.OK)
+                if (ipRemoteDB.ExecuteProcedure(out outStoreProc, "[TorbetorSP_UpdateVirtualLsmID]", tabparam) != TorvoLinReturnCode.General.Default.OK)
                     bResult = false;
                 else if (tabparam[5].Value != DBNull.Value && tabparam[5].Value != null && tabparam[5].Value is int && (int)tabparam[5].Value == 0)
                 {
@@ -864,7 +865,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             finally
@@ -884,7 +885,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -915,7 +916,7 @@ namespace IpdDataObject
                 tabparam[4] = new ParameterData("@SQLStatusValid", (byte)1, ParameterDirection.Input, SqlDbType.TinyInt);
                 tabparam[5] = new ParameterData("@return_value", ParameterDirection.ReturnValue, SqlDbType.Int);
 
-                if (ipRemoteDB.ExecuteProcedure(out outStoreProc, "[TorbetorSp_UpdateVirtualLsmIDAfterDirectoryIsDeleted]", tabparam) != General.Default.OK)
+                if (ipRemoteDB.ExecuteProcedure(out outStoreProc, "[TorbetorSp_UpdateVirtualLsmIDAfterDirectoryIsDeleted]", tabparam) != TorvoLinReturnCode.General.Default.OK)
                     bResult = false;
                 else if (tabparam[5].Value != DBNull.Value && tabparam[5].Value != null && tabparam[5].Value is int && (int)tabparam[5].Value == 0)
                     bResult = true;
@@ -924,7 +925,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             finally
@@ -944,7 +945,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -978,7 +979,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -997,7 +998,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -1019,7 +1020,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1040,7 +1041,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1062,7 +1063,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1118,7 +1119,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1137,7 +1138,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -1167,7 +1168,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1197,7 +1198,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1247,7 +1248,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1266,7 +1267,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -1307,7 +1308,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1326,7 +1327,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return bResult;
@@ -1392,7 +1393,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1447,7 +1448,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 bResult = false;
             }
             return bResult;
@@ -1472,7 +1473,7 @@ namespace IpdDataObject
             catch (Exception e)
             {
                 anAsset = null;
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return anAsset;
         }
@@ -1488,11 +1489,11 @@ namespace IpdDataObject
 
                 _ipRemoteDB = new CIpRemoteDb.CIpRemoteDb("UpdateAssetsResume", m_LogType);
                 // IDs are ints joined as text, so the IN list holds numbers only.
-                _ipRemoteDB.Update(ref _resultUpdate, String.Format("UPDATE {0} SET AssetItemResume = dbo.TorbetorFct_GetResumeAssetItem([ID]) WHERE [ID] IN ({1})", "Asset", String.Join(", ", _assetIds.Select(id => id.ToString()).ToArray())));
+                _ipRemoteDB.Update(out _resultUpdate, String.Format("UPDATE {0} SET AssetItemResume = dbo.TorbetorFct_GetResumeAssetItem([ID]) WHERE [ID] IN ({1})", "Asset", String.Join(", ", _assetIds.Select(id => id.ToString()).ToArray())));
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1506,7 +1507,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
         }
@@ -1536,7 +1537,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             finally
             {
@@ -1551,7 +1552,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                 }
             }
             return _guid;
@@ -1591,7 +1592,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                     return null;
                 }
             }
@@ -1623,7 +1624,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                     return null;
                 }
             }
@@ -1645,7 +1646,7 @@ namespace IpdDataObject
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                    global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
                     return null;
                 }
             }
@@ -1670,7 +1671,7 @@ namespace IpdDataObject
             }
             catch (Exception e)
             {
-                Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, e);
             }
             return false;
         }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 
-using Log;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 using IpdDataObject;
 using TorvoLinReturnCode;
@@ -15,6 +15,7 @@ using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [TableDBName("AssetItem")]
     [Serializable]
     public class AssetItem : DataObjectBase, IEquatable<AssetItem>
@@ -1632,7 +1633,7 @@ namespace IpdDataObject
                                             //Forcage du mode
                                             string _updquery = "UPDATE MediaItem SET Mode=@1 " +
                                                            "  WHERE ID=@2";
-                                            OldNotUsed = _IpRemoteDb.Update(ref nbreRows, _updquery, (byte)m_Mode.Value, m_MediaItemID.Value) == TorvoLinReturnCode.General.Default.OK;
+                                            OldNotUsed = _IpRemoteDb.Update(out nbreRows, _updquery, (byte)m_Mode.Value, m_MediaItemID.Value) == TorvoLinReturnCode.General.Default.OK;
 
                                             if (mediaTemp.Count > 0)
                                             {
@@ -1647,7 +1648,7 @@ namespace IpdDataObject
                                                             //Update All With new MediaID
                                                             _updquery = "UPDATE MediaItem SET MediaID=@1 " +
                                                            "  WHERE MediaID=@2";
-                                                            if (_IpRemoteDb.Update(ref nbreRows, _updquery, mediaTemp[0].ID.Value, media.MediaID.Value) == TorvoLinReturnCode.General.Default.OK)
+                                                            if (_IpRemoteDb.Update(out nbreRows, _updquery, mediaTemp[0].ID.Value, media.MediaID.Value) == TorvoLinReturnCode.General.Default.OK)
                                                             {
                                                             }
                                                         }
@@ -1656,7 +1657,7 @@ namespace IpdDataObject
                                                             //Update All With previous
                                                             _updquery = "UPDATE MediaItem SET MediaID=@1 " +
                                                            "  WHERE MediaID=@2";
-                                                            if (_IpRemoteDb.Update(ref nbreRows, _updquery, media.MediaID.Value, mediaTemp[0].ID.Value) == TorvoLinReturnCode.General.Default.OK)
+                                                            if (_IpRemoteDb.Update(out nbreRows, _updquery, media.MediaID.Value, mediaTemp[0].ID.Value) == TorvoLinReturnCode.General.Default.OK)
                                                             {
                                                             }
                                                         }
@@ -1958,20 +1959,20 @@ namespace IpdDataObject
                                         if (associationWay == CIPRemoteConstants.AssociationClipElemType.MEPAS)
                                         {
                                             strSelect = "Update IdentifiantPlaylistElem set VarID = @1 where AssetGuid in(select Asset.Guid from Asset where ID = @2 )";
-                                            _IpRemoteDb.Update(ref count, strSelect, m_VarID.Value, s_Asset.ID.Value);
+                                            _IpRemoteDb.Update(out count, strSelect, m_VarID.Value, s_Asset.ID.Value);
                                             if (count > 0)
                                             {
                                                 strSelect = "Update PlaylistElem set VarID = @1 where ID in(select PlaylistElemID from IdentifiantPlaylistElem where AssetGuid in(select Asset.Guid from Asset where ID = @2 ))";
-                                                _IpRemoteDb.Update(ref count, strSelect, m_VarID.Value, s_Asset.ID.Value);
+                                                _IpRemoteDb.Update(out count, strSelect, m_VarID.Value, s_Asset.ID.Value);
                                             }
                                         }
                                         else
                                         {
                                             strSelect = "Update PlaylistElem set BoundariesMode = @1 where ID in(select PlaylistElemID from IdentifiantPlaylistElem where AssetGuid in(select Asset.Guid from Asset where ID = @2 )) AND BoundariesMode = @3";
-                                            _IpRemoteDb.Update(ref count, strSelect, (byte)CIPRemoteConstants.BoundariesMode.MANUAL, s_Asset.ID.Value, (byte)CIPRemoteConstants.BoundariesMode.OUTSIDE);
+                                            _IpRemoteDb.Update(out count, strSelect, (byte)CIPRemoteConstants.BoundariesMode.MANUAL, s_Asset.ID.Value, (byte)CIPRemoteConstants.BoundariesMode.OUTSIDE);
 
                                             strSelect = "Update IdentifiantPlaylistElem set AssetGuid = @1, ClipLouthID = @2 where AssetGuid in(select Asset.Guid from Asset where ID = @3 )";
-                                            _IpRemoteDb.Update(ref count, strSelect, System.Guid.Empty, string.Empty, s_Asset.ID.Value);
+                                            _IpRemoteDb.Update(out count, strSelect, System.Guid.Empty, string.Empty, s_Asset.ID.Value);
                                         }
                                         _varIDChanged = true;
                                     }
@@ -2089,7 +2090,7 @@ namespace IpdDataObject
                         req = "Update Asset set FillAndKeyID = NULL, FillAndKeyPos = NULL, FillAndKeyGuid = NULL where FillAndKeyID = @1";
                         if (!(s_Asset.FillKeyID.IsNull))
                         {
-                            _IpRemoteDb.Update(ref nbreRowAffected, req, s_Asset.FillKeyID.Value);
+                            _IpRemoteDb.Update(out nbreRowAffected, req, s_Asset.FillKeyID.Value);
                             s_Asset.FillKeyID.SetToNull();
                             s_Asset.FillKeyPos.SetToNull();
                             s_Asset.FillKeyGuid.SetToNull();
@@ -2100,14 +2101,14 @@ namespace IpdDataObject
                         req = "Update Asset set FillAndKeyID = NULL, FillAndKeyPos = NULL, FillAndKeyGuid = NULL where ID = @1";
                         if (!(s_Asset.FillKeyID.IsNull))
                         {
-                            _IpRemoteDb.Update(ref nbreRowAffected, req, s_Asset.ID.Value);
+                            _IpRemoteDb.Update(out nbreRowAffected, req, s_Asset.ID.Value);
                             s_Asset.FillKeyID.SetToNull();
                             s_Asset.FillKeyPos.SetToNull();
                             s_Asset.FillKeyGuid.SetToNull();
                         }
 
                         req = "Update Asset set FillAndKeyPos = FillAndKeyPos -1 where FillAndKeyID = @1 and FillAndKeyPos > @2";
-                        _IpRemoteDb.Update(ref nbreRowAffected, req, fillAndKeyID, fillAndKeyPos);
+                        _IpRemoteDb.Update(out nbreRowAffected, req, fillAndKeyID, fillAndKeyPos);
                     }
                  
                     if (historyToLog != null && historyToLog.Count > 0)
@@ -2190,7 +2191,7 @@ namespace IpdDataObject
                             _Asset.FillKeyGuid.Value = fillAndKeyGuid;
 
                             req = "Update Asset set FillAndKeyID = @1, FillAndKeyPos = @2, FillAndKeyType = @3, FillAndKeyGuid=@5, MSListID = NULL, MSListPos = NULL, GangGuid = NULL where ID IN(Select AssetID from AssetItem where ClipLouthID = @4 and AssetItem.Online = @6)";
-                            if (_IpRemoteDb.Update(ref assetIDTorbetorCode, req, fillAndKeyID, 0, CIPRemoteConstants.FillAndKeyType.SECONDARY, _Clip.FillAndKeyLouthID.Value, fillAndKeyGuid, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == TorvoLinReturnCode.General.Default.OK)
+                            if (_IpRemoteDb.Update(out assetIDTorbetorCode, req, fillAndKeyID, 0, CIPRemoteConstants.FillAndKeyType.SECONDARY, _Clip.FillAndKeyLouthID.Value, fillAndKeyGuid, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == TorvoLinReturnCode.General.Default.OK)
                             {
                             }
                         }
@@ -2221,7 +2222,7 @@ namespace IpdDataObject
                                 item.SelectFromDB<AssetItem>("Select * from AssetItem where ClipLouthID =@1 and Online = @2", new object[] { _Clip.FillAndKeyLouthID.Value, CIPRemoteConstants.OnlineStatus.ONLINE }, false, out assetItemsUpdated);
 
                                 req = "Update Asset set FillAndKeyID = @1, FillAndKeyPos = @2, FillAndKeyType = @3, FillAndKeyGuid=@5, MSListID = NULL, MSListPos = NULL, GangGuid=null where ID IN(Select AssetID from AssetItem where ClipLouthID = @4 and AssetItem.Online = @6)";
-                                if (_IpRemoteDb.Update(ref assetIDTorbetorCode, req, fillAndKeyIDAsset, 0, CIPRemoteConstants.FillAndKeyType.SECONDARY, _Clip.FillAndKeyLouthID.Value, newFillKey, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == TorvoLinReturnCode.General.Default.OK)
+                                if (_IpRemoteDb.Update(out assetIDTorbetorCode, req, fillAndKeyIDAsset, 0, CIPRemoteConstants.FillAndKeyType.SECONDARY, _Clip.FillAndKeyLouthID.Value, newFillKey, (byte)CIPRemoteConstants.OnlineStatus.ONLINE) == TorvoLinReturnCode.General.Default.OK)
                                 {
                                 }
                             }
@@ -2669,7 +2670,7 @@ namespace IpdDataObject
             {
                 string strSelect = "UPDATE AssetItemAccess SET UserID = @1 WHERE AssetItemID = @2 AND IsProprio = @3";
 
-                if (_ipRemoteDb.Update(ref _LineNb, strSelect, UserID, AssetItemID, true) == TorvoLinReturnCode.General.Default.OK)
+                if (_ipRemoteDb.Update(out _LineNb, strSelect, UserID, AssetItemID, true) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (_LineNb <= 0)
                     {
@@ -2683,7 +2684,7 @@ namespace IpdDataObject
                         else
                         {
                             strSelect = "UPDATE AssetItem SET Owner = (SELECT Login FROM Users WHERE ID = @1) WHERE ID = @2";
-                            if (_ipRemoteDb.Update(ref _LineNb, strSelect, UserID, AssetItemID) != TorvoLinReturnCode.General.Default.OK)
+                            if (_ipRemoteDb.Update(out _LineNb, strSelect, UserID, AssetItemID) != TorvoLinReturnCode.General.Default.OK)
                             {
                                 CLog.Log.AddError(m_LogType, "Cannot update AssetItem/Owner whith User " + UserID);
                                 _RetVal = false;
@@ -2693,7 +2694,7 @@ namespace IpdDataObject
                     else
                     {
                         strSelect = "UPDATE AssetItem SET Owner = (SELECT Login FROM Users where ID = @1) where ID = @2";
-                        if (_ipRemoteDb.Update(ref _LineNb, strSelect, UserID, AssetItemID) != TorvoLinReturnCode.General.Default.OK)
+                        if (_ipRemoteDb.Update(out _LineNb, strSelect, UserID, AssetItemID) != TorvoLinReturnCode.General.Default.OK)
                         {
                             CLog.Log.AddError(m_LogType, "Cannot update AssetItem/Owner whith User " + UserID);
                             _RetVal = false;
@@ -3207,6 +3208,40 @@ namespace IpdDataObject
             }
 
             return _RetVal;
+        }
+
+        /// <summary>
+        /// Where the asset item came from and the source item of its clip (008's notifies send
+        /// both); UNSPECIFIED and -1 when the item or the database is not there.
+        /// </summary>
+        public static void GetAssetItemInformation(int _AssetItemID, out CIPRemoteConstants.OperationAskedFrom _OperationAskedFrom, out int _ClipSourceItemID)
+        {
+            _OperationAskedFrom = CIPRemoteConstants.OperationAskedFrom.UNSPECIFIED;
+            _ClipSourceItemID = -1;
+            CIpRemoteDb.CIpRemoteDb ipRemoteDb = null;
+            SqlDataReader reader = null;
+            try
+            {
+                ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetAssetItemInformation", m_LogType);
+                if (ipRemoteDb.Select(ref reader, "SELECT AssetItem.OperationAskedFrom, MediaItem.SourceItemID FROM AssetItem, MediaItem WHERE AssetItem.MediaItemID = MediaItem.ID AND AssetItem.ID = @1", _AssetItemID) == TorvoLinReturnCode.General.Default.OK
+                    && reader.Read())
+                {
+                    _OperationAskedFrom = (CIPRemoteConstants.OperationAskedFrom)reader.GetByte(0);
+                    if (!reader.IsDBNull(1))
+                        _ClipSourceItemID = reader.GetInt32(1);
+                }
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
+                if (ipRemoteDb != null)
+                    ipRemoteDb.Destroy();
+            }
         }
 
         public static int getAssetItemIDFromSourceItemGuid(Guid _SourceItemID)

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 
-using TorvoLinDll;
 using TorvoLinReturnCode.General;
 
 
@@ -14,6 +13,7 @@ using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("AssetItemErrors")]
     public class AssetItemErrors : DataObjectBase, IEquatable<AssetItemErrors>

@@ -2,19 +2,18 @@ using System;
 using System.Collections.Generic;
 
 using CIpRemoteDb;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
-using TorbetorSystemPerformance;
 
-using TorvoLinDll;
 using TorvoLinReturnCode.General;
 
 using RenlaNix;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System.Data.SqlClient;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Use to described the changes performed by clients
     /// </summary>

@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
@@ -7,8 +8,8 @@ namespace IpdDataObject
     using System.Linq;
     using System.Windows.Forms;
     using RenlaNix;
-    using RenlaNix.CConvert;
-    using Log.CLog;
+    using static RenlaNix.CConvert;
+    using CLog = global::Log.CLog;
     using IpdDataObject;
 
     /// <summary>
@@ -19,6 +20,9 @@ namespace IpdDataObject
     [Serializable]
     public class Config_AV4 : DataObjectBase
     {
+        /// <summary>Grouping of a recorder module with the next ones (RecModule SLSM byte): off, or the 3G/DVC/SDI groupings.</summary>
+        public enum SimpleLSM : byte { simpleLSM_OFF = 0, simpleLSM_3G1, simpleLSM_3G2, simpleLSM_3G3, simpleLSM_3G4, simpleLSM_DVC, simpleLSM_SDI3G2 }
+
         /// <summary>
         /// Six record and six play modules. Each is chosen by bit i of a one-byte mapping, so this
         /// must stay at 8 or less.

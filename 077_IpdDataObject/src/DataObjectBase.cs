@@ -6,12 +6,14 @@ using System.Text;
 using CIpRemoteDb;
 using System.Data.SqlClient;
 using TorvoLinReturnCode;
-using CLog = Log.CLog;
+using TorvoLinReturnDefinition = TorvoLinReturnCode.TorvoLinReturnDefinition;
+using CLog = global::Log.CLog;
 
 using CIpDbParamManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     public abstract class DataObjectBase : ICloneable, IComparable
     {
@@ -54,11 +56,17 @@ namespace IpdDataObject
 
         #region Public Constructor
 
+        // the shorter forms the row classes use; a row named only by its sizes keys the field cache with its type name
+        protected DataObjectBase(string _ClassName) : this(_ClassName, 0, 0) { }
+        protected DataObjectBase(int _FieldSelectorLenght, int _UnicodeFlagLength) : this(null, _FieldSelectorLenght, _UnicodeFlagLength) { }
+        // rows that carry neither a field selector nor Unicode flags pass (name, false, false)
+        protected DataObjectBase(string _ClassName, bool _WithFieldSelector, bool _WithUnicodeFlag) : this(_ClassName, _WithFieldSelector ? 1 : 0, _WithUnicodeFlag ? 1 : 0) { }
+
         protected DataObjectBase(string _ClassName, int _FieldSelectorLenght, int _UnicodeFlagLength)
         {
             try
             {
-                m_ClassName = _ClassName;
+                m_ClassName = _ClassName ?? GetType().FullName;
 
                 //Initialize the FieldSelector array
                 m_myType = GetType();
@@ -230,6 +238,8 @@ namespace IpdDataObject
             }
         }//------------------------------------------------------------------------
 
+        public bool ExistInDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb) { return ExistInDB(_IpRemoteDb, false); }
+
         public virtual bool ExistInDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb, bool _WithLock)
         {
             int _NbField = 0;
@@ -256,7 +266,7 @@ namespace IpdDataObject
                         {
                             __Query = "SELECT TOP (1) " + __Query;
                             __Query += " FROM " + m_TableName + "  WHERE " + __WhereClause;
-                            __returnCode = _IpRemoteDb.SelectWithLock(out __Reader, __Query, __ListArgs.ToArray());
+                            __returnCode = _IpRemoteDb.SelectWithLock(ref __Reader, __Query, __ListArgs.ToArray());
                             if (__returnCode == TorvoLinReturnCode.General.Default.OK)
                             {
                                 if (__Reader.Read())
@@ -345,6 +355,7 @@ namespace IpdDataObject
             return SelectFromDB<T>(false, _SetWasChanged, _OrderBy);
         }//-------------------------------------------------------------------------
 
+        public List<T> SelectFromDB<T>() where T : DataObjectBase, new() { return SelectFromDB<T>(false); }
         public List<T> SelectFromDB<T>(bool _SetWasChanged) where T : DataObjectBase, new()
         {
             return SelectFromDB<T>(false, _SetWasChanged);
@@ -449,8 +460,8 @@ namespace IpdDataObject
                         }
                         // The || short-circuits, so exactly one of SelectWithLock or Select runs,
                         // chosen by _WithLock.
-                        if ((_WithLock && _IpRemoteDb.SelectWithLock(out __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK)
-                            || (!_WithLock && _IpRemoteDb.Select(out __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK))
+                        if ((_WithLock && _IpRemoteDb.SelectWithLock(ref __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK)
+                            || (!_WithLock && _IpRemoteDb.Select(ref __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK))
                         {
                             while (__reader.Read())
                             {
@@ -582,11 +593,11 @@ namespace IpdDataObject
                 {
                     if (_WithLock)
                     {
-                        __result = _ipRemoteDb.SelectWithLock(out __reader, _Query, _Params);
+                        __result = _ipRemoteDb.SelectWithLock(ref __reader, _Query, _Params);
                     }
                     else
                     {
-                        __result = _ipRemoteDb.Select(out __reader, _Query, _Params);
+                        __result = _ipRemoteDb.Select(ref __reader, _Query, _Params);
                     }
                     if (__result == TorvoLinReturnCode.General.Default.OK)
                     {
@@ -679,8 +690,8 @@ namespace IpdDataObject
                 
                     if (__IpRemoteDb.Status == 1)
                     {
-                        if ((_withLock && __IpRemoteDb.SelectWithLock(out __reader, __query) == TorvoLinReturnCode.General.Default.OK)
-                            || (!_withLock && __IpRemoteDb.Select(out __reader, __query) == TorvoLinReturnCode.General.Default.OK))
+                        if ((_withLock && __IpRemoteDb.SelectWithLock(ref __reader, __query) == TorvoLinReturnCode.General.Default.OK)
+                            || (!_withLock && __IpRemoteDb.Select(ref __reader, __query) == TorvoLinReturnCode.General.Default.OK))
                         {
                             while (__reader.Read())
                             {
@@ -720,6 +731,8 @@ namespace IpdDataObject
             return LoadFromDB(_IpRemoteDb, false, _SetWasChanged);
         }//------------------------------------------------------------------------
 
+        public bool LoadFromDB() { return LoadFromDB(false); }
+        public bool LoadFromDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb) { return LoadFromDB(_IpRemoteDb, false); }
         public bool LoadFromDB(bool _SetWasChanged)
         {
             return LoadFromDB(false, _SetWasChanged);
@@ -768,8 +781,8 @@ namespace IpdDataObject
                         if (__QueryString != null && __QueryString.Length > 0 && !(__PKNull && __SecondaryPKNull))
                         {
                             __QueryString.Insert(0, "SELECT * FROM " + m_TableName + " WHERE ");
-                            if ((_WithLock && _IpRemoteDb.SelectWithLock(out __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK)
-                                || (!_WithLock && _IpRemoteDb.Select(out __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK))
+                            if ((_WithLock && _IpRemoteDb.SelectWithLock(ref __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK)
+                                || (!_WithLock && _IpRemoteDb.Select(ref __reader, __QueryString.ToString(), __args.ToArray()) == TorvoLinReturnCode.General.Default.OK))
                             {
                                 // Only the first matching row is applied to this instance. Any
                                 // further rows are ignored.
@@ -996,6 +1009,8 @@ namespace IpdDataObject
             return __result;
         }//------------------------------------------------------------------------
 
+        public bool InsertInDB() { return InsertInDB(true); }
+        public bool InsertInDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb) { return InsertInDB(_IpRemoteDb, true); }
         public bool InsertInDB(bool _ResetWasChanged)
         {
             bool __result = false;
@@ -1390,6 +1405,8 @@ namespace IpdDataObject
             return __result;
         }//------------------------------------------------------------------------
 
+        public bool UpdateInDB() { return UpdateInDB(true); }
+        public bool UpdateInDB(CIpRemoteDb.CIpRemoteDb _IpRemoteDb) { return UpdateInDB(_IpRemoteDb, true); }
         public bool UpdateInDB(bool _ResetWasChanged)
         {
             bool __result = false;
@@ -1682,6 +1699,7 @@ namespace IpdDataObject
             return __result;
         }//------------------------------------------------------------------------
 
+        public bool SaveIntoDB() { return SaveIntoDB(true); }
         public bool SaveIntoDB(bool _ResetWasChanged)
         {
             bool __result = false;
@@ -1844,6 +1862,7 @@ namespace IpdDataObject
             return __Result;
         }//------------------------------------------------------------------------
 
+        public List<T> FillObjects<T>(SqlDataReader _reader) where T : DataObjectBase, new() { return FillObjects<T>(_reader, false); }
         public List<T> FillObjects<T>(SqlDataReader _reader, bool _SetWasChanged) where T : DataObjectBase, new()
         {
             AbortObject __AbortToken = new AbortObject();
@@ -1884,6 +1903,7 @@ namespace IpdDataObject
         /// This fills this instance from the reader's current row. The caller must already have
         /// called Read.
         /// </summary>
+        public void SetFieldValue(SqlDataReader _reader) { SetFieldValue(_reader, false); }
         public void SetFieldValue(SqlDataReader _reader, bool _SetWasChanged)
         {
             try

@@ -26,12 +26,19 @@ namespace IpdDataObject {
 		public bool UseInToString { get { return m_UseInToString; } }
 		public bool Updatable { get { return m_Updatable; } }
 		public bool UseCache { get { return m_UseCache; } }
+		// the named-property form of the attribute: [FieldDBName(DBFieldBinding = true, DBName = "ID", ...)]
+		public bool DBFieldBinding { get { return m_ExistInDB; } set { m_ExistInDB = value; } }
+		public string DBName { get { return m_FieldName; } set { m_FieldName = value; } }
+		public bool DBIsPrimaryKey { get { return m_Primary; } set { m_Primary = value; } }
+		public bool DBIsAutoIncremented { get { return m_Identity; } set { m_Identity = value; } }
+		public bool DBUpdated { get { return m_Updatable; } set { m_Updatable = value; } }
+		public bool DBCompared { get { return m_IsSecondaryKey; } set { m_IsSecondaryKey = value; } }
 
 		/// <summary>
 		/// The 7-argument form defaults both Updatable and UseCache to true.
 		/// </summary>
-		public FieldDBNameAttribute(bool _ExistInDB, String _fieldName, bool _primary, bool _nullableOrWithDefaultValue, bool _identity, bool _IsSecondaryKey, bool _UseInToString)
-			:this(_ExistInDB,_fieldName,_primary,_nullableOrWithDefaultValue,_identity,_IsSecondaryKey,_UseInToString, true) {
+		public FieldDBNameAttribute(bool HaveDataBase, String DBName = "", bool PrimaryKey = false, bool NotNull = true, bool IsIdentity = false, bool IsReadOnly = false, bool selectable = false)
+			:this(HaveDataBase, DBName, PrimaryKey, NotNull, IsIdentity, IsReadOnly, selectable, true) {
 		}
 
 		public FieldDBNameAttribute(bool _ExistInDB, String _fieldName, bool _primary, bool _nullableOrWithDefaultValue, bool _identity, 

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using RenlaNix.CConvert;
-using Log.CLog;
-using IpRemoteDB;
+using static RenlaNix.CConvert;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region TakeInfo
     /// <summary>
     /// One channel's take settings. The wire record is always 8 bytes: four single bytes, then two

@@ -7,11 +7,11 @@ using System.Data.SqlClient;
 
 using TorvoLinReturnCode;
 using RenlaNix;
-using RenlaNix.CPing;
-using CIpDbParamManager.CIpDbParamManager;
+using static RenlaNix.CPing;
+using static CIpDbParamManager.CIpDbParamManager;
 using CIpRemoteDb;
 using static RenlaNix.CIPRemoteConstants;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using XFileManager;
 
 
@@ -19,6 +19,7 @@ using XFileManager;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps the JobHistory table. The binding dictionaries and table name are static, so every
     /// instance shares one mapping.
@@ -131,7 +132,7 @@ namespace IpdDataObject
             throw new Exception("The method or operation is not implemented.");
         }
         #endregion
-        public enum BackupDirectoryType { Sent, Received };
+        public enum BackupDirectoryType { Sent, Received, eAvsConfigXml, XFILE, Out = Sent };
         /// <summary>
         /// Get XML file backup folder.
         /// </summary>
@@ -166,7 +167,7 @@ namespace IpdDataObject
                         {
                             try
                             {
-                                Directory.CreateDirectory(directory);
+                                System.IO.Directory.CreateDirectory(directory);
                             }
                             catch
                             {
@@ -210,7 +211,7 @@ namespace IpdDataObject
                         }
                         try
                         {
-                            Directory.CreateDirectory(directory);
+                            System.IO.Directory.CreateDirectory(directory);
                         }
                         catch
                         {
@@ -222,7 +223,7 @@ namespace IpdDataObject
                 {
                     // This is the last fallback, so a non-empty folder is always returned unless
                     // an exception occurs before this point.
-                    directory = Application.StartupPath;
+                    directory = System.Windows.Forms.Application.StartupPath;
                 }
                 if (directory != string.Empty && !directory.EndsWith(@"\"))
                 {
@@ -232,19 +233,19 @@ namespace IpdDataObject
                 // History\Sent\ or History\Received\ without checking first.
                 if (!Ping.DirectoryExist(directory + @"History\"))
                 {
-                    Directory.CreateDirectory(directory + @"History\");
-                    Directory.CreateDirectory(directory + @"History\Sent\");
-                    Directory.CreateDirectory(directory + @"History\Received\");
+                    System.IO.Directory.CreateDirectory(directory + @"History\");
+                    System.IO.Directory.CreateDirectory(directory + @"History\Sent\");
+                    System.IO.Directory.CreateDirectory(directory + @"History\Received\");
                 }
                 else
                 {
                     if (!Ping.DirectoryExist(directory + @"History\Sent\"))
                     {
-                        Directory.CreateDirectory(directory + @"History\Sent\");
+                        System.IO.Directory.CreateDirectory(directory + @"History\Sent\");
                     }
                     if (!Ping.DirectoryExist(directory + @"History\Received\"))
                     {
-                        Directory.CreateDirectory(directory + @"History\Received\");
+                        System.IO.Directory.CreateDirectory(directory + @"History\Received\");
                     }
                 }
             }
@@ -331,8 +332,7 @@ namespace IpdDataObject
                         "Delete from JobHistory where XmlFileOUT = @1";
                     // The match is exact, so _fileName must be the full archived path as stored in
                     // XmlFileOUT.
-                    _ipRemoteDb.Delete(
-                        ref _linesAffected,
+                    _ipRemoteDb.Delete(out _linesAffected,
                         _deleteOldestJob,
                          new object[] { 
                             _fileName });
@@ -391,8 +391,7 @@ namespace IpdDataObject
                     //delete oldest job which xmlfile out is _directoryName
                     string _deleteOldestJob =
                         "Delete from JobHistory where XmlFileOUT like @1";
-                    _ipRemoteDb.Delete(
-                        ref _linesAffected,
+                    _ipRemoteDb.Delete(out _linesAffected,
                         _deleteOldestJob,
                          new object[] { 
                             _directoryName
@@ -495,7 +494,7 @@ namespace IpdDataObject
                 string _folder = _now.Year.ToString("0000") + _now.Month.ToString("00") + _now.Day.ToString("00") + "_" + _now.Hour.ToString("00") + "\\";
                 if (!Ping.DirectoryExist(_directory + _folder))
                 {
-                    Directory.CreateDirectory(_directory + _folder);
+                    System.IO.Directory.CreateDirectory(_directory + _folder);
                 }
                 if (_CopyFileInsteadOfMove)
                 {
@@ -584,7 +583,7 @@ namespace IpdDataObject
                 string _folder = _now.Year.ToString("0000") + _now.Month.ToString("00") + _now.Day.ToString("00") + "_" + _now.Hour.ToString("00") + "\\";
                 if (!Ping.DirectoryExist(_directory + _folder))
                 {
-                    Directory.CreateDirectory(_directory + _folder);
+                    System.IO.Directory.CreateDirectory(_directory + _folder);
                 }
                 // An existing file with the same name this hour is not overwritten.
                 if (!Ping.FileExist(_directory + _folder + _fileInfo.Name))
@@ -620,7 +619,7 @@ namespace IpdDataObject
                 string _folder = _now.Year.ToString("0000") + _now.Month.ToString("00") + _now.Day.ToString("00") + "_" + _now.Hour.ToString("00") + "\\";
                 if (!Ping.DirectoryExist(_directory + _folder))
                 {
-                    Directory.CreateDirectory(_directory + _folder);
+                    System.IO.Directory.CreateDirectory(_directory + _folder);
                 }
                 if (Ping.FileExist(_directory + _folder + _fileInfo.Name))
                 {

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Log.CLog;
-using Log;
+using CLog = global::Log.CLog;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
 
 using CIpRemoteDb;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("KeywordGrid")]
     public class KeywordGrid : DataObjectBase
@@ -209,7 +209,7 @@ namespace IpdDataObject
                     cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetIDByGuid", m_LogType);
 
                     if(cIpRemoteDb.Scalar(ref ID, "SELECT ID FROM [KeywordGrid] WHERE Guid = @1",_Guid)
-                            == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (ID != DBNull.Value)
                         {
@@ -222,7 +222,7 @@ namespace IpdDataObject
 
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
 
             }
             finally
@@ -237,7 +237,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -270,7 +270,7 @@ namespace IpdDataObject
                     cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetIDsByGuids", m_LogType);
 
                     if(cIpRemoteDb.Select(ref dataReader,strSelect)
-                            == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         // Ids come back in database order, not the order of the input list, and
                         // unknown guids are simply absent.
@@ -284,7 +284,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {
@@ -303,7 +303,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -327,7 +327,7 @@ namespace IpdDataObject
                     cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetGuidByID", m_LogType);
 
                     if (cIpRemoteDb.Scalar(ref Guid, "SELECT Guid FROM [KeywordGrid] WHERE ID = @1", _ID)
-                            == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (Guid != DBNull.Value)
                         {
@@ -340,7 +340,7 @@ namespace IpdDataObject
 
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
 
             }
             finally
@@ -355,7 +355,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -381,7 +381,7 @@ namespace IpdDataObject
                     cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetIDByThirdPartyID", m_LogType);
 
                     if (cIpRemoteDb.Scalar(ref ID, "SELECT ID FROM [KeywordGrid] WHERE ThirdParty_ID = @1", _ThirdPartyID)
-                            == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                            == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         if (ID != DBNull.Value)
                         {
@@ -394,7 +394,7 @@ namespace IpdDataObject
 
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
 
             }
             finally
@@ -409,7 +409,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -464,7 +464,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return m_KGlist;
@@ -494,7 +494,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return m_KGlist;
@@ -526,7 +526,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             return ret;
         }
@@ -559,7 +559,7 @@ namespace IpdDataObject
 
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return listKg;

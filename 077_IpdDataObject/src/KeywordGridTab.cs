@@ -1,17 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using PlaylistDataObject;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.General;
 using System.Data.SqlClient;
-using Log;
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 
 using CIpRemoteDb;
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     [Serializable]
     [TableDBName("KeywordGridTab")]
     public class KeywordGridTab : DataObjectBase
@@ -169,7 +168,7 @@ namespace IpdDataObject
                     // The inner join means a cell whose KWID has no Keyword row is not returned
                     // here and is later filled as an empty cell.
                     string strReq = "SELECT KeywordGridElem.Num,KeywordGridElem.KWID ,KeywordGridElem.PositionX ,KeywordGridElem.PositionY ,KeywordGridElem.Hide ,KeywordGridElem.BackColor,KeywordGridElem.ForeColor,  Keyword.Value, Keyword.Type, Keyword.Description, Keyword.Guid,Keyword.ThirdPartyID FROM KeywordGridElem,Keyword WHERE KeywordGridElem.KWID=Keyword.ID AND KeywordGridElem.TabID = @1";
-                    if (cIpRemoteDb.Select(ref dataReader, strReq, m_ID.Value) == (int)TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
+                    if (cIpRemoteDb.Select(ref dataReader, strReq, m_ID.Value) == (int)TorvoLinReturnCode.General.Default.OK)
                     {
                         int posX;
                         int posY;
@@ -243,7 +242,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {
@@ -262,7 +261,7 @@ namespace IpdDataObject
                 }
                 catch (Exception ex)
                 {
-                    Log.CLog.Log.AddException(m_LogType, ex);
+                    global::Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
 
@@ -296,7 +295,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
 
             return ret;

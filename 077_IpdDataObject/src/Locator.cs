@@ -1,12 +1,13 @@
 using TorvoLinReturnCode;
 using CIpRemoteDb;
 using RenlaNix;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System;
 using System.Collections.Generic;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// A timeline marker. It has three timecodes: primary, time-of-day and user. It is stored in
     /// the Locator table and has no binary form.
@@ -56,6 +57,13 @@ namespace IpdDataObject
         protected DataPrimitif<String> m_Description = new DataPrimitif<String>();
         protected DataPrimitif<Int32> m_ElementId = new DataPrimitif<Int32>();
         protected DataPrimitif<Byte> m_ElementType = new DataPrimitif<Byte>();
+
+        /// <summary>The ElementType values of a locator set on a playlist (Locators.LocatorManager.ElementType Playlist and AirEdit).</summary>
+        private static class Constants
+        {
+            public const byte c_ElementType_Playlist = 3;
+            public const byte c_ElementType_PlaylistII = 6;
+        }
         protected DataObject<TimeCode> m_TimeCodePrimary = new DataObject<TimeCode>();
         protected DataPrimitif<Byte> m_PrimaryType = new DataPrimitif<Byte>();
         protected DataObject<TimeCode> m_TimeCodeTod = new DataObject<TimeCode>();

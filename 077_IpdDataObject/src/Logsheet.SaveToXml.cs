@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Text;
 using RenlaNix;
 using JallaDex;
-using CLog = Log.CLog;
+using CLog = global::Log.CLog;
 
 using MetadataII;
 
@@ -18,6 +18,7 @@ using System.Xml;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     public partial class Logsheet
     {
         /// <summary>
@@ -555,7 +556,7 @@ namespace IpdDataObject
                     {
                         ele = _doc.CreateElement("Keyword");
                         ele.SetAttribute("Label", this.Keywords[i].Value.Value.Trim());
-                        ele.SetAttribute("Type", StringUtilities.CapitalizeFirstChar(this.Keywords[i].Type.Value.ToString().ToLower()));
+                        ele.SetAttribute("Type", StringExtend.IPD_CapitalizeFirstChar(this.Keywords[i].Type.Value.ToString().ToLower()));
                         KeywordsNode.AppendChild(ele);
                     }
                 }
@@ -755,7 +756,7 @@ namespace IpdDataObject
                     {
                         ele = _doc.CreateElement("Keyword");
 						XmlTools.SetElementValue(ele, this.Keywords[i].Value.Value.Trim());
-                        ele.SetAttribute("Type", StringUtilities.CapitalizeFirstChar(this.Keywords[i].Type.Value.ToString().ToLower()));
+                        ele.SetAttribute("Type", StringExtend.IPD_CapitalizeFirstChar(this.Keywords[i].Type.Value.ToString().ToLower()));
                         KeywordsNode.AppendChild(ele);
                     }
                 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RenlaNix;
-using CLog = Log.CLog;
+using CLog = global::Log.CLog;
 
 #region using IpRemoteDb
 
@@ -11,6 +11,7 @@ using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	[TableDBNameAttribute("Logsheet")]
 	[Serializable]
 	public partial class Logsheet : NestedSetNode<Logsheet>, IEquatable<Logsheet>, IComparable<Logsheet>
@@ -53,7 +54,10 @@ namespace IpdDataObject
 			LogSheet,
 			Log,
 			UserField,
-			AutomaticKeyword
+			AutomaticKeyword,
+			// the names other parts use for the values above
+			LogFields = Log, LogUF = Log,
+			LogsheetFields = LogSheet, LogsheetUF = LogSheet,
 		}
 		#endregion
 		
@@ -160,7 +164,11 @@ namespace IpdDataObject
 			public enum ExportType
 			{
 				Normal,
-				TOBO
+				TOBO,
+				AllInOneFile = 2,
+				CSV = 3,
+				MXF = 4,
+				OneFilePerTcOffset = 5,
 			}
 			
 			public ExportType Format;
@@ -1383,7 +1391,7 @@ namespace IpdDataObject
 				if (m_Keywords != null)
 				{
 					int nbRowEffected = 0;
-					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = IpRemoteDb.Delete(ref nbRowEffected
+					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = IpRemoteDb.Delete(out nbRowEffected
 																   , "DELETE FROM LogsheetKeyword WHERE LogsheetID = @1"
 																   , m_ID.Value);
 					if (_TorvoLinRet == TorvoLinReturnCode.General.Default.OK)
@@ -1786,6 +1794,8 @@ namespace IpdDataObject
 			return result;
 		}
 		
+		public Boolean LoadFromDBEx() { return LoadFromDBEx(false); }
+
 		public Boolean LoadFromDBEx(Boolean _SetWasChanged)
 		{
 		    CIpRemoteDb.CIpRemoteDb objIpRemoteDb = null;
@@ -1930,7 +1940,7 @@ namespace IpdDataObject
 				if (m_PrimaryTCType.WasChanged)
 				{
 					int _nbAff = 0;
-					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _IpRemoteDb.Update(ref _nbAff
+					TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _IpRemoteDb.Update(out _nbAff
 																				, "UPDATE Log SET "
 																				+ "Log.PrimaryType = @1 "
 																				+ ", "

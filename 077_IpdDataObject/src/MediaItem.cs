@@ -2,13 +2,14 @@ using System;
 using System.Collections.Generic;
 using TorvoLinReturnCode;
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 using System.Xml.XPath;
 using System.Text.RegularExpressions;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
   /// <summary>
   /// Implementation of the MediaItem class (DataObject super class Content blocks)
   /// </summary>
@@ -383,7 +384,7 @@ namespace IpdDataObject
           // Type is bracketed because it is also a SQL keyword. Every item of this type with that
           // source item is updated, not just one.
           query = "UPDATE MediaItem SET Online = @1 WHERE [Type] = @2 AND SourceItemID = @3";
-          if (remoteDB.Update(ref modifiedRow, query, _OnlineStatus, _Type, _SourceItemID) == TorvoLinReturnCode.General.Default.OK)
+          if (remoteDB.Update(out modifiedRow, query, _OnlineStatus, _Type, _SourceItemID) == TorvoLinReturnCode.General.Default.OK)
           {
             if (modifiedRow > 0)
               result = true;

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using System.Data.SqlClient;
-using TorbetorMetadata;
 using System.Data;
 using CIpRemoteDb;
 using TorvoLinReturnCode;
@@ -11,6 +10,7 @@ using RenlaNix;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// One row of the MediaItemHistory table describes one metadata update operation on a media
     /// item. Only properties carrying FieldDBName map to columns; VarID, UmID, GuidIsNew,
@@ -85,6 +85,11 @@ namespace IpdDataObject
             }
         }
         #endregion PropertiesBinding management
+
+        // History rows are only read from and written to the database, as sessions and quick filters are.
+        public override byte[] ToByte() { throw new Exception("The method or operation is not implemented."); }
+        public override int FromByte(params byte[] _ByteData) { throw new Exception("The method or operation is not implemented."); }
+        public override int FromByte(int _StartCounterSource, byte[] _ByteData) { throw new Exception("The method or operation is not implemented."); }
 
         public MediaItemHistory()
             : base("MediaItemHistory", 0, 0)
@@ -275,7 +280,7 @@ namespace IpdDataObject
                     Boolean isMaster = false;
                     // Only essence asset items are selected. Any other return code from Select
                     // leaves retVal as an empty list rather than null.
-                    if (ipRemoteDB.Select(out reader, sqlQuery, (byte)CIPRemoteConstants.AssetType.Essence,_excludeAssetItemID) == TorvoLinReturnCode.General.Default.OK)
+                    if (ipRemoteDB.Select(ref reader, sqlQuery, (byte)CIPRemoteConstants.AssetType.Essence,_excludeAssetItemID) == TorvoLinReturnCode.General.Default.OK)
                     {
                         while (reader.Read())
                         {
@@ -426,7 +431,7 @@ namespace IpdDataObject
                     int xmlRevision;
                     MediaItemHistory operation;
                     // The query has only @1, so no exclusion parameter is passed.
-                    if (ipRemoteDB.Select(out reader, sqlQuery, (byte)CIPRemoteConstants.AssetType.Essence) == TorvoLinReturnCode.General.Default.OK)
+                    if (ipRemoteDB.Select(ref reader, sqlQuery, (byte)CIPRemoteConstants.AssetType.Essence) == TorvoLinReturnCode.General.Default.OK)
                     {
                         while (reader.Read())
                         {
@@ -681,7 +686,7 @@ namespace IpdDataObject
 
                     // Uses the caller's connection and never destroys it. That connection may also
                     // hold the caller's transaction.
-                    if (_ipRemoteDB.Select(out reader, sqlQuery) == TorvoLinReturnCode.General.Default.OK)
+                    if (_ipRemoteDB.Select(ref reader, sqlQuery) == TorvoLinReturnCode.General.Default.OK)
                     {
                         retVal=new Dictionary<int, CIPRemoteConstants.NearlineManagingMode>();
                         while (reader.Read())

@@ -2,17 +2,22 @@ using System;
 using System.Collections.Generic;
 using TorvoLinReturnCode;
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
   /// <summary>
   /// Implementation of the Monitoring class (DataObject super class Content Blocks)
   /// </summary>
   [System.SerializableAttribute()]
   public class Monitoring : DataObjectBase, IEquatable<Monitoring>
   {
+    /// <summary>Bits of the field selector: which values the byte form carries, in this order.</summary>
+    [Flags]
+    public enum HowToUse { Monitor = 0x01, Gain = 0x02 }
+
     /// <summary>
     /// Mapped propeties of Monitoring in DataObjectBase
     /// </summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using Log.CLog;
-using RenlaNix.CConvert;
-using CIpRemoteDb.CIpData;
+using CLog = global::Log.CLog;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Tree node stored as a nested set: Left and Right bound each subtree, and T must be the
     /// concrete subclass itself.

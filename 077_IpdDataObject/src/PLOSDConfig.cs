@@ -3,15 +3,14 @@ using System.Collections.Generic;
 
 using RenlaNix;
 
-using DBManager;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
-using TheResolve;
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// On-screen display settings for six channels plus info, timecode and time flags, each held as
 	/// one byte.

@@ -3,21 +3,21 @@ using System.Data;
 using System.Collections.Generic;
 using System.Text;
 
-using Log;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 using RenlaNix;
-using RenlaNix.CConvert;
-using RenlaNix.CManageBitmap;
-using RenlaNix.CUtilities;
+using static RenlaNix.CConvert;
+using static RenlaNix.CManageBitmap;
+using static RenlaNix.CUtilities;
 using System.Data.SqlClient;
 
 using ErrorManager;
 
 
-using PlaylistII;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Classe representant une Playlist
 	/// </summary>
@@ -1501,7 +1501,7 @@ namespace IpdDataObject
                                     // -1 means no restore progress is known. The file manager is
                                     // asked only when _CheckRestore is true.
                                     currPlaylistDTO.Value.RestoreProgressStatus.Value = -1;
-                                    if (_CheckRestore && XFileManager.CXFileManager.XFileManager.GetProgressForPlaylistElem((Int32)currPlaylistDTO.Value.ID.Value, (Int32)currPlaylistDTO.Value.AssetItemID.Value, (Int32)currPlaylistDTO.Value.AssetID.Value, ref restoreProgress))
+                                    if (_CheckRestore && XFileManager.CXFileManager.XFileManager.GetProgressForPlaylistElem((Int32)currPlaylistDTO.Value.ID.Value, (Int32)currPlaylistDTO.Value.AssetItemID.Value, (Int32)currPlaylistDTO.Value.AssetID.Value, out restoreProgress))
                                     {
                                         currPlaylistDTO.Value.RestoreProgressStatus.Value = restoreProgress;
                                     }

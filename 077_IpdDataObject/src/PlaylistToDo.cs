@@ -3,13 +3,12 @@ using System.Collections.Generic;
 
 using RenlaNix;
 
-using DBManager;
 
-using TheResolve;
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	/// <summary>
 	/// Pending playlist update record mapped to the PlaylistToDo table; it has no binary form, so
 	/// only its database fields are meaningful.

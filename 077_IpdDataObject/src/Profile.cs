@@ -5,16 +5,17 @@ using System.Xml;
 using System.Data.SqlClient;
 using TorvoLinReturnCode;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 
 using RenlaNix;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 
 using MetadataII;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 	[TableDBName("Profile")]
 	[Serializable]
 	public class Profile : DataObjectBase, IEquatable<Profile>, IXMLProfile, IXMLMetadataValues
@@ -126,6 +127,14 @@ namespace IpdDataObject
         {
             get { return m_Default; }
         }
+
+        protected DataPrimitif<byte> m_Type = new DataPrimitif<byte>();
+        [FieldDBName(true, "Type", false, true, false, false, false)]
+        public DataPrimitif<byte> Type { get { return m_Type; } }
+
+        protected DataPrimitif<int> m_GenericProfileID = new DataPrimitif<int>();
+        [FieldDBName(true, "GenericProfileID", false, true, false, false, false)]
+        public DataPrimitif<int> GenericProfileID { get { return m_GenericProfileID; } }
 
         protected DataPrimitif<Guid> m_Guid = new DataPrimitif<Guid>();
         [FieldDBName(true, "Guid", false, true, false, false, false)]
@@ -260,11 +269,11 @@ namespace IpdDataObject
                 XmlNode ProfileHeader = _doc.CreateElement("header");
                 //name
                 XmlElement subElem = _doc.CreateElement("name");
-                subElem.SetElementValue(this.Name.Value);
+                XmlTools.SetElementValue(subElem, this.Name.Value);
                 ProfileHeader.AppendChild(subElem);
                 //description
                 subElem = _doc.CreateElement("description");
-                subElem.SetElementValue(this.Description.Value);
+                XmlTools.SetElementValue(subElem, this.Description.Value);
                 ProfileHeader.AppendChild(subElem);
 
                 returnNode.AppendChild(ProfileHeader);
@@ -412,10 +421,10 @@ namespace IpdDataObject
                 XmlElement headerElement = XmlTools.CreateOrUseExistingNode(_doc, returnNode, _prefix, XML_PROFILE_HEADER, _namespaceUri, !_merged);
                 
                 XmlElement subElem = XmlTools.CreateOrUseExistingNode(_doc, headerElement, _prefix, XML_PROFILE_NAME, _namespaceUri, !_merged);
-                subElem.SetElementValue(this.Name.Value);
+                XmlTools.SetElementValue(subElem, this.Name.Value);
                 
                 subElem = XmlTools.CreateOrUseExistingNode(_doc, headerElement, _prefix, XML_PROFILE_DESCRIPTION, _namespaceUri, !_merged);
-                subElem.SetElementValue(this.Description.Value);
+                XmlTools.SetElementValue(subElem, this.Description.Value);
 
                 bool UserFieldsCreated = false;
                 headerElement = XmlTools.CreateOrUseExistingNode(_doc, returnNode, _prefix, XML_PROFILE_USERFIELDS, _namespaceUri, !_merged, out UserFieldsCreated);
@@ -1596,7 +1605,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {
@@ -1651,7 +1660,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
             }
             finally
             {

@@ -4,7 +4,7 @@ using System.Text;
 using JallaDex;
 
 #region Added for Log SA3
-using Log;
+using CLog = global::Log.CLog;
 
 using RenlaNix; 
 using System.Xml;
@@ -12,6 +12,7 @@ using System.Xml;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Must be used to deal with a UF
     /// For persistance, all the UFProfileDefinition fields must be updated
@@ -54,6 +55,8 @@ namespace IpdDataObject
         protected DataPrimitif<byte> m_DisplayOrder = new DataPrimitif<byte>();
         protected DataPrimitif<bool> m_UseSpecificFieldValue = new DataPrimitif<bool>();
         protected DataPrimitif<System.String> m_Value = new DataPrimitif<string>();
+        protected DataPrimitif<string> m_FieldValues = new DataPrimitif<string>();
+        protected DataPrimitif<string> m_DefaultValue = new DataPrimitif<string>();
         #endregion
 
         #region Specific property member
@@ -131,6 +134,10 @@ namespace IpdDataObject
         /// Value is not bound to a column in ProfileUFs, so it is only carried in memory and in the
         /// XML.
         /// </summary>
+        [FieldDBName(true, "FieldValues", false, true, false, false, false)]
+        public DataPrimitif<string> FieldValues { get { return m_FieldValues; } }
+        [FieldDBName(true, "DefaultValue", false, true, false, false, false)]
+        public DataPrimitif<string> DefaultValue { get { return m_DefaultValue; } }
         [FieldDBName(false, "", false, false, false, false, false)]
         public DataPrimitif<System.String> Value
         {

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using RenlaNix.CManageBitmap;
-using IpdDataObject.Resource;
-using Log.CLog;
-using ParamManager.CParamManagement;
+using static RenlaNix.CManageBitmap;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Setup of up to 8 trigger inputs, each with a device, command and port byte. A 32-bit field
     /// selector picks which of them are sent.

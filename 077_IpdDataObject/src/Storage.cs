@@ -5,15 +5,15 @@ using System.Collections.Generic;
 using TorvoLinReturnCode.General;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using TorvoLinReturnCode.SynchroDB;
-using Log;
+using CLog = global::Log.CLog;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
-using IpdDataObject.XFile;
 using System.Net;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Element of Storage Manager
     /// =========================
@@ -43,6 +43,10 @@ namespace IpdDataObject
     [TableDBName("Storage")]
     public class Storage : DataObjectBase, IComparable<Storage>
     {
+        /// <summary>The Type and TypeMachine columns of a recorder row, as the timeline screen reads them.</summary>
+        public enum STORAGE_TYPE : byte { RECORDER = (byte)RenlaNix.CIPRemoteConstants.StorageType.RECORDER }
+        public enum TYPE_MACHINE : byte { LSM = (byte)RenlaNix.CIPRemoteConstants.TypeMachine.LSM }
+
         #region static members
 
         static Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;
@@ -984,7 +988,7 @@ namespace IpdDataObject
                 if (!ID.IsNull && ID.Value > 0)
                 {
                     serrdbqueryStr = "UPDATE Storage SET [State]=@1 WHERE ID=@2";
-                    if (rdb.Update(ref notused, serrdbqueryStr, new object[] { _StorageState, ID.Value }) == TorvoLinReturnCode.General.Default.OK && notused > 0)
+                    if (rdb.Update(out notused, serrdbqueryStr, new object[] { _StorageState, ID.Value }) == TorvoLinReturnCode.General.Default.OK && notused > 0)
                     {
                         ret = true;
                     }

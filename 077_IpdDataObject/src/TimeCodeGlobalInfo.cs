@@ -3,13 +3,14 @@ using System.Collections.Generic;
 
 
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 
 
 
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Information globale sur le timecode du player
     /// source = GIF
@@ -348,7 +349,7 @@ namespace IpdDataObject
                     tmptc = m_USR;
                 }
 
-                if (tmptc.IsNull())
+                if (tmptc.IsNull)
                 {
                     // A null timecode shows dashes and still keeps the drop-frame separator, so
                     // the display width stays the same.
@@ -396,7 +397,7 @@ namespace IpdDataObject
                     tmptc = m_USR;
                 }
 
-                if (tmptc.IsNull())
+                if (tmptc.IsNull)
                 {
                     tc = "--:--:--" + (tmptc.IsDrop() ? ";" : ":") + "--";
                 }

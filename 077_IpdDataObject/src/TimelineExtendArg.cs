@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Timeline extend request. Its fields are written after the bytes of TimelineArgBase, so the
     /// base layout must stay first on both sides.
@@ -95,7 +96,7 @@ namespace IpdDataObject
                 {
                     _ValTemp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.UInt32ToByteArray(_ValTemp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.UInt32ToByteArray(_ValTemp));
 
                 if (m_SelectedEditPointIrq.WasChanged)
                 {
@@ -105,7 +106,7 @@ namespace IpdDataObject
                 {
                     _ValTemp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.UInt32ToByteArray(_ValTemp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.UInt32ToByteArray(_ValTemp));
 
                 // Each of the next two fields takes exactly one byte, whatever its value.
                 Byte _Ubyte;
@@ -140,7 +141,7 @@ namespace IpdDataObject
                 {
                     _IvalTemp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.Int32ToByteArray(_IvalTemp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.Int32ToByteArray(_IvalTemp));
 
                 if (m_OffsetIrq.WasChanged)
                 {
@@ -150,14 +151,14 @@ namespace IpdDataObject
                 {
                     _IvalTemp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.Int32ToByteArray(_IvalTemp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.Int32ToByteArray(_IvalTemp));
 
             }
             catch (Exception ex)
             {
                 // Any encoding failure yields an empty array instead of throwing, so callers must
                 // check the length.
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 ByteArray.Clear();
             }
             return ByteArray.ToArray();
@@ -181,14 +182,14 @@ namespace IpdDataObject
                 
                 // ForceValue is used on every field, so it holds the received value even when that
                 // value is zero.
-                m_ExtendPointIRQ.ForceValue = CConverter.Converter.ByteArrayToUInt32(
+                m_ExtendPointIRQ.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
                     , _ByteData[_StartCounter + 3]
                     );
                 _StartCounter += 4;
-                m_SelectedEditPointIrq.ForceValue = CConverter.Converter.ByteArrayToUInt32(
+                m_SelectedEditPointIrq.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -204,7 +205,7 @@ namespace IpdDataObject
                 m_ClipCreation.ForceValue = Convert.ToBoolean(_ByteData[_StartCounter]);
                 _StartCounter++;
 
-                m_OffsetFld.ForceValue = CConverter.Converter.ByteArrayToInt32(
+                m_OffsetFld.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -212,7 +213,7 @@ namespace IpdDataObject
                     );
                 _StartCounter += 4;
 
-                m_OffsetIrq.ForceValue = CConverter.Converter.ByteArrayToInt32(
+                m_OffsetIrq.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -224,7 +225,7 @@ namespace IpdDataObject
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 // A short or bad buffer makes the returned index the buffer length. A caller
                 // reading a sequence therefore stops instead of misreading the rest.
                 _StartCounter = _ByteData.Length;

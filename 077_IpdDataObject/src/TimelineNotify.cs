@@ -1,3 +1,4 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 namespace IpdDataObject
 {
     using System;
@@ -457,7 +458,7 @@ namespace IpdDataObject
             }
             catch (Exception Ex)
             {
-                Log.CLog.Log.AddException(m_LogType, Ex);
+                global::Log.CLog.Log.AddException(m_LogType, Ex);
 
                 Notification.Clear();
             }
@@ -564,12 +565,12 @@ namespace IpdDataObject
 
                 // A new TimeCode is created for each parse, so no state from an earlier message
                 // leaks through. Each timecode occupies 8 bytes in this layout.
-                m_TCIn.ForceValue = new TimeCode((byte)TimeCode.TimelineTimeCodeFormat.STANDARD_TIMECODE_FORMAT);
+                m_TCIn.ForceValue = new TimeCode();
                 m_TCIn.Value.FromByte(new byte[] { _ByteData[retour], _ByteData[retour + 1], _ByteData[retour + 2], _ByteData[retour + 3],
                                                    _ByteData[retour + 4], _ByteData[retour + 5], _ByteData[retour + 6], _ByteData[retour + 7]});
                 retour = retour + 8;
 
-                m_TCOut.ForceValue = new TimeCode((byte)TimeCode.TimelineTimeCodeFormat.STANDARD_TIMECODE_FORMAT);
+                m_TCOut.ForceValue = new TimeCode();
                 m_TCOut.Value.FromByte(new byte[] { _ByteData[retour], _ByteData[retour + 1], _ByteData[retour + 2], _ByteData[retour + 3],
                                                    _ByteData[retour + 4], _ByteData[retour + 5], _ByteData[retour + 6], _ByteData[retour + 7]});
                 retour = retour + 8;
@@ -673,7 +674,7 @@ namespace IpdDataObject
             {
                 // Failing mid-parse leaves earlier fields already overwritten. The fields after
                 // the failure point keep their old values.
-                Log.CLog.Log.AddException(m_LogType, Ex);
+                global::Log.CLog.Log.AddException(m_LogType, Ex);
 
                 // Returning the buffer length makes a batch parser stop instead of re-reading the
                 // same bytes.

@@ -1,11 +1,12 @@
 using RenlaNix;
-using Log;
+using CLog = global::Log.CLog;
 using System;
 using System.Collections.Generic;
 using System.Xml;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// One choice value of a custom list field. UFID and ProfileID are the two fields flagged
     /// differently from Value and Order in their FieldDBName attributes.
@@ -95,7 +96,7 @@ namespace IpdDataObject
 
         //default CallBack to prevent cross callBack mecanism
         public UFComboFieldValue()
-            : base("UFComboFieldValue", IpdDataObject.DataObjectBase.RetentionModeDefault.Distributed, IpdDataObject.DataObjectBase.CallBackModeDefault.None)
+            : base("UFComboFieldValue", 0, 0)
         {
         }
 

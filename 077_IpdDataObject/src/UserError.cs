@@ -4,11 +4,12 @@ using System.Data.SqlClient;
 
 using CIpDbParamManager;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps the UserError table: errors recorded against a session token and client IP, purged by
     /// age or when the token expires.
@@ -149,7 +150,7 @@ namespace IpdDataObject
                     // Delete the UserError older than five days.
                     RequestSql = "DELETE FROM UserError WHERE DATEADD(day,5,UserError.Date) < GETDATE();";
 
-                    if (Database.Delete(ref _Count, RequestSql) == TorvoLinReturnCode.General.Default.OK)
+                    if (Database.Delete(out _Count, RequestSql) == TorvoLinReturnCode.General.Default.OK)
                     {
                         _Result = true;
                     }
@@ -299,9 +300,9 @@ namespace IpdDataObject
                 RequestSql = "DELETE FROM UserError WHERE Token IN (SELECT Token FROM UserToken WHERE ExpiryDate < GETDATE());";
 
                 Database = new CIpRemoteDb.CIpRemoteDb("DeleteUserErrorAssociateToExpiredToken", DataObjectBase.m_LogType);
-                Database.Delete(ref _Count, RequestSql);
+                Database.Delete(out _Count, RequestSql);
 
-                CLog.Log.AddLog(LogType.FCT_USER, "Delete expired UserError : " + _Count.ToString());
+                CLog.Log.AddLog(CLog.LogType.FCT_USER, "Delete expired UserError : " + _Count.ToString());
                 _Result = true;
             }
             catch (Exception Exp)

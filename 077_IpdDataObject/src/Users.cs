@@ -4,12 +4,13 @@ using System.Data.SqlClient;
 
 using CIpDbParamManager;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using static RenlaNix.CIPRemoteConstants;
 using CIpRemoteDb;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Maps the Users table, which holds both individual user accounts and access profiles, told
     /// apart by the Type column. Every ID/Guid lookup below filters on Type, so a user Guid never
@@ -272,7 +273,7 @@ namespace IpdDataObject
             try
             {
                 // An empty Guid skips the database entirely, and no connection is opened.
-                if (_Guid != Guid.Empty)
+                if (_Guid != System.Guid.Empty)
                 {
                     Database = new CIpRemoteDb.CIpRemoteDb("GetIDByGuid", DataObjectBase.m_LogType);
                     if (Database.Scalar(ref ResultRequest, "SELECT ID FROM [Users] WHERE Guid = @1 AND [Type] = @2", _Guid, UserType.User) == TorvoLinReturnCode.General.Default.OK && ResultRequest != DBNull.Value)
@@ -387,7 +388,7 @@ namespace IpdDataObject
         public static Guid GetGuidByIDForUser(int _ID)
         {
             object ResultRequest = null;
-            Guid _GuidResult = Guid.Empty;
+            Guid _GuidResult = System.Guid.Empty;
 
             CIpRemoteDb.CIpRemoteDb Database = null;
             try
@@ -437,7 +438,7 @@ namespace IpdDataObject
             CIpRemoteDb.CIpRemoteDb Database = null;
             try
             {
-                if (_Guid != Guid.Empty)
+                if (_Guid != System.Guid.Empty)
                 {
                     Database = new CIpRemoteDb.CIpRemoteDb("GetIDByGuid", DataObjectBase.m_LogType);
                     if (Database.Scalar(ref ResultRequest, "SELECT ID FROM [Users] WHERE Guid = @1 AND [Type] = @2", _Guid, UserType.Profil) == TorvoLinReturnCode.General.Default.OK && ResultRequest != DBNull.Value)
@@ -536,7 +537,7 @@ namespace IpdDataObject
         public static Guid GetGuidByIDForProfile(int _ID)
         {
             object ResultRequest = null;
-            Guid _GuidResult = Guid.Empty;
+            Guid _GuidResult = System.Guid.Empty;
 
             CIpRemoteDb.CIpRemoteDb Database = null;
             try

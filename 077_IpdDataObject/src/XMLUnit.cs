@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using Log.CLog;
+using CLog = global::Log.CLog;
 
 using CIpRemoteDb;
 
@@ -11,6 +11,7 @@ using static RenlaNix.CIPRemoteConstants;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Classe servant à définir une Instance/Xfile contenant ses caractéristique défini dans la table XMLUnit
     /// </summary>
@@ -563,7 +564,7 @@ namespace IpdDataObject
                 {
                     // Nothing is attempted unless the connection reports CONNECTED. Otherwise an
                     // error is logged and false is returned.
-                    if (_IpRemoteDb.Status == (Int32)CIpRemoteDb.STATUS_CONNECTION.CONNECTED)
+                    if (_IpRemoteDb.Status == (Int32)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         // Flags pour connaitre l'etat de isnsertion mais sur les identités en fonction des primary key
                         bool s_FirstPkEqualNullSecondPkNotNull = false;
@@ -788,7 +789,7 @@ namespace IpdDataObject
             {
                 if (this.m_TableName != "")
                 {
-                    if (_IpRemoteDb.Status == (Int32)CIpRemoteDb.STATUS_CONNECTION.CONNECTED)
+                    if (_IpRemoteDb.Status == (Int32)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         // Init paramètre Object
                         s_lObjParamSQL = new List<Object>();

@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CIpRemoteDb;
-using Log;
+using CLog = global::Log.CLog;
 
 namespace IpdDataObject
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 #region XMLUnitSerialNumber 
 
     /// <summary>
@@ -80,7 +81,7 @@ namespace IpdDataObject
             {
                 if (m_XFileDBLastStatusUpdate_Update.WasChanged && m_XFileDBLastStatusUpdate_Update.Value)
                 {
-                    if (_IpRemoteDb.Status == CIpDbParamManager.TorvoLinDatabase.eStatus.STATUS_CONNECTED)
+                    if (_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         // Both key columns must be set; a missing one is only logged, and the
                         // method then returns false.
@@ -135,7 +136,7 @@ namespace IpdDataObject
             {
                 if (m_XFileDBLastStatusUpdate_Update.WasChanged && m_XFileDBLastStatusUpdate_Update.Value)
                 {
-                    if (_IpRemoteDb.Status == CIpDbParamManager.TorvoLinDatabase.eStatus.STATUS_CONNECTED)
+                    if (_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         if (!m_XMLUnitID.IsNull && !m_LSMSerialNum.IsNull)
                         {
@@ -152,7 +153,7 @@ namespace IpdDataObject
                                              " WHERE XMLUnitID=@1 AND LSMSerialNum=@2";
                             // Success also requires at least one affected row, so updating a row
                             // that does not exist returns false and keeps the change flags.
-                            if (_IpRemoteDb.Update(ref l_NbLine, l_Query, l_ObjectList.ToArray()) == TorvoLinReturnCode.General.Default.OK &&
+                            if (_IpRemoteDb.Update(out l_NbLine, l_Query, l_ObjectList.ToArray()) == TorvoLinReturnCode.General.Default.OK &&
                                 l_NbLine > 0)
                             {
                                 l_Result = true;

@@ -19,7 +19,7 @@ namespace LorviDor
 		}
 
     /// <summary>
-    /// Fixed at construction. ToGraphicsPath always rounds all four corners.
+    /// Size and radius are fixed at construction; Location moves it. ToGraphicsPath always rounds all four corners.
     /// </summary>
     public class RoundedRectangle
     {
@@ -48,6 +48,16 @@ namespace LorviDor
         {
             get { return m_Height; }
         }
+        public Size Size
+        {
+            get { return new Size(m_Width, m_Height); }
+        }
+        /// <summary>Top-left corner; moving it keeps the size.</summary>
+        public Point Location
+        {
+            get { return new Point(m_X, m_Y); }
+            set { m_X = value.X; m_Y = value.Y; }
+        }
         public float Radius
         {
             get { return m_Radius; }
@@ -70,6 +80,16 @@ namespace LorviDor
             this.m_Width = width;
             this.m_Height = height;
             this.m_Radius = radius;
+        }
+
+        public RoundedRectangle(Point location, Size size, RoundedCorner RoundedCorn, float radius)
+            : this(location.X, location.Y, size.Width, size.Height, RoundedCorn, radius)
+        {
+        }
+
+        public RoundedRectangle(Rectangle rectangle, RoundedCorner RoundedCorn, float radius)
+            : this(rectangle.Location, rectangle.Size, RoundedCorn, radius)
+        {
         }
 
         #endregion

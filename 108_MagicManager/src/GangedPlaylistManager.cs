@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using IpdDataObject;
 using Log.CLog;
 using RenlaNix;
-using ErrorManager.CErrorManager;
+using static ErrorManager.CErrorManager;
 using CIpRemoteDb;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using UserManager.CUserManager;
+using static UserManager.CUserManager;
 using Settings;
 
 namespace MagicManager
@@ -206,7 +206,16 @@ namespace MagicManager
                 /// <summary>
                 /// insert black linked
                 /// </summary>
-                INSERTBLACKCLIP
+                INSERTBLACKCLIP,
+                /// <summary>
+                /// Update the data of a virtual clip in every linked playlist
+                /// </summary>
+                apeoUpdateDatasVirtualClip,
+                // the spellings of the playlist controller
+                Insert = INSERTASSET, InsertBlackClip = INSERTBLACKCLIP, DoNothing = NONE, NoOp = NONE, ReplaceByLinkedClip = REPLACEBYLINKEDCLIP, LinkedAction = REPLACEBYLINKEDCLIP,
+                ModifyAudioLevel = TAG, SetAuxClip = AUXCLIP, UPDATE_PLAYLIST = UPDATEPLAYLIST, UPDATECOMMENT = INSERTCOMMENT, MAKEMATERIAONLINE = UPDATEPLAYLIST, MAKEMATERIAOFFLINE = UPDATEPLAYLIST,
+                Export = COPYPLAYLIST, Copy = COPYPLAYLIST, DUPLICATE = COPYPLAYLIST, CREATE_OFFLINE_PLAYLIST = COPYPLAYLIST, FLATTEN = COPYPLAYLIST, DELETE = DELETEPLAYLIST,
+                InsertPlaylistInGang = INSERTPLAYLIST, InsertPlaylist = INSERTASSET, InsertBlackFill = SETBLACK, UpdateAll = UPDATEPLAYLIST, InsertTagIn = TAG
             }
         }
 
@@ -297,6 +306,11 @@ namespace MagicManager
         {
             // Shorthand with no special action, so the edit is spread to every linked playlist.
             return GetActionsForPlaylistElem(_CurrentAction, _askForFillKey, PlaylistElemAction.PlaylistElemOperation.NONE,_ForceClipKeyInPlFill);
+        }
+
+        public List<PlaylistElemAction> GetActionsForPlaylistElem(PlaylistElemAction _CurrentAction)
+        {
+            return GetActionsForPlaylistElem(_CurrentAction, null);
         }
 
         /// <summary>
@@ -765,7 +779,7 @@ namespace MagicManager
                 {
                     // For a standalone playlist the search runs over its loaded elements, not the
                     // database, and stops at the first Guid match.
-                    foreach (DataObject<PlaylistCtrlPlaylistElem> _elem in (List<DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
+                    foreach (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem> _elem in (List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
                     {
                         PlaylistCtrlPlaylistElem _tmpElem = (PlaylistCtrlPlaylistElem)_elem;
                         if (_tmpElem.ElemGuid.Value == _ElemGuid)
@@ -844,7 +858,7 @@ namespace MagicManager
                 }
                 else
                 {
-                    foreach (DataObject<PlaylistCtrlPlaylistElem> _elem in (List<DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
+                    foreach (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem> _elem in (List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
                     {
                         PlaylistCtrlPlaylistElem _tmpElem = (PlaylistCtrlPlaylistElem)_elem;
                         if (_tmpElem.ElemGuid.Value == _ElemGuid)
@@ -857,7 +871,7 @@ namespace MagicManager
                     // instead, of any element type.
                     if (_returnPlaylistItem.Count == 0)
                     {
-                        foreach (DataObject<PlaylistCtrlPlaylistElem> _elem in (List<DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
+                        foreach (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem> _elem in (List<TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<PlaylistCtrlPlaylistElem>>)_CurrentPl.PlaylistElems)
                         {
                             PlaylistCtrlPlaylistElem _tmpElem = (PlaylistCtrlPlaylistElem)_elem;
                             if (_tmpElem.Position.Value == _position)

@@ -1,3 +1,4 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Timers;
 using System.Drawing;
@@ -9,26 +10,16 @@ using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using IpdDataObject;
-using IpdDataObject.DataObjectController;
 using ErrorManager;
 using ChannelManager;
-using ShuttlePro2Controler;
 using BatchCommand;
-using HourlyBarAndInfoControl;
-using ModuleStatusManager;
-using ModuleStatusManager.ModuleStatusChecker;
 using LicenceMgr;
 using LicenceMgr.CLicencePanel;
-using XmlHelp;
 using MagicManager;
 using VideoPanel;
 using ScreenManager;
-using GUIManager;
 using IPClipManager;
-using IPChannelManager;
 using MonitoringManager;
-using MediaFileManager;
-using MediaFileManager.Argus;
 using PriorityManager;
 using ComponentManager;
 using LicenceMgr.CLicenceStructures;
@@ -147,10 +138,11 @@ namespace PlayerControler
                     {
                         // While playing forward in PLST_DIFF, the Out is pushed one second past
                         // the current position so the last frame seen is kept in the clip.
-                        newOut_Tc.AddSecond();
-                        // The field gets the same one second, measured in IRQ for this timecode
-                        // type, so the field and the timecode stay consistent.
-                        newOut_Field = newOut_Field + new TimeCode(newOut_Tc.Type).SecondsInIRQ;
+                        uint irqBefore = newOut_Tc.ToIRQ();
+                        newOut_Tc.AddSecond(1);
+                        // The field gets the same one second, measured in IRQ for this timecode,
+                        // so the field and the timecode stay consistent.
+                        newOut_Field = newOut_Field + (newOut_Tc.ToIRQ() - irqBefore);
                     }
 
                     // The existing In is passed back unchanged, so only the Out is rewritten.
@@ -583,7 +575,7 @@ namespace PlayerControler
                         // The last stored play info supplies the timecode shown on the monitor.
                         // When its primary timecode is null, the same value is shown in red.
                         TimeCodeGlobalInfo GlobalInfoTC = m_OldInfoPlay.Tc.Value;
-                        if (!GlobalInfoTC.PrimaryTc.Value.IsNull())
+                        if (!GlobalInfoTC.PrimaryTc.Value.IsNull)
                         {
                             _Grid.AddValue("TC irq", GlobalInfoTC.ToString(), Color.Green);
                             _Grid.AddValue("TC", GlobalInfoTC.ToString(), Color.Green);

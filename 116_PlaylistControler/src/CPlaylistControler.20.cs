@@ -1,18 +1,19 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Threading;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using CAVSP.MessageClasses.Playlist;
 using CIpRemoteCom;
 using MonitoringManager;
 using IpdDataObject;
 using RenlaNix;
 using UserManager;
-using Log;
+using CLog = Log.CLog;
 using ScreenManager;
 using EdlManager;
-using ZensaRo;
+using TORVOLINMessageBox;
 using QuickFilterManager;
 using PlayerControler;
 using MetadataII;
@@ -429,7 +430,7 @@ namespace PlaylistControler
                     TimeCode currtime = new TimeCode();
                     DateTime t = StatusPollingII.StatusPollingClient.GetSDTIDate().ToDateTime();
 
-                    currtime.SetDateTime(t, false);
+                    currtime.SetDateTime(t, 0, false);
                     IpdDataObject.InfoPlayers _infop = null;
                     IpdDataObject.InfoPlayer _info = null;
                     if (m_PlayerControler != null)

@@ -1,31 +1,27 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 
 using ErrorManager;
-using Log;
+using CLog = Log.CLog;
 
 using CAVSP;
 using RenlaNix;
 using static RenlaNix.CIPRemoteConstants;
-using RenlaNix.DatatableManipulator;
-using RenlaNix.StaticEnvVar;
 
 using IpdDataObject;
-using IpdDataObject.IpdExceptions;
 
 using IPClipManager;
-using ChannelInterface = PlayerControler.ChannelInterface;
-using IPlaylistView = PlaylistViewControl.IPlaylistView;
 
 using ScreenManager;
-using PlaylistViewControl;
 using MonitoringManager;
 using Timer = System.Timers.Timer;
 using UserManager;
 using TimeLineObjects;
-using ZensaRo;
+using TORVOLINMessageBox;
 using System.Collections.Generic;
 namespace PlaylistControler
 {
@@ -120,7 +116,7 @@ namespace PlaylistControler
             {
                 // Effect time only counts for non-cut transitions on a player in PGM/PRV mode. In
                 // every other case, including a missing player or channel, the overlap is 0.
-                if (_item != null && _item.VideoEffectType != EffectType.Cut && m_PlayerControler != null && m_PlayerControler.CurrentChannelInfo != null && m_PlayerControler.CurrentChannelInfo.IsPgmPrvMode())
+                if (_item != null && _item.VideoEffectType.Value != (byte)EffectType.Cut && m_PlayerControler != null && m_PlayerControler.CurrentChannelInfo != null && m_PlayerControler.CurrentChannelInfo.IsPgmPrvMode())
                 {
                     return _item.VideoEffectDuration;
                 }

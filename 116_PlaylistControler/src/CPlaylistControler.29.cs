@@ -1,14 +1,13 @@
 namespace PlaylistControler
 {     
+    using CLog = Log.CLog;
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
     using LorviDor;
-    using IpdVideoPanel;
-    using IpdMetaDataManager;
     using RemoteManager;
-    using RemoteB;
     using ControlPanel;
     using KeywordOperations;
     using QuickFilterManager;
@@ -40,12 +39,10 @@ namespace PlaylistControler
     using IpdUtilities;
     using BinManager;
     using MetadataII;
-    using ZensaRo;
+    using TORVOLINMessageBox;
     using PlayerControler;
     using EdlManager;
-    using IIdentity;
     using CIpRemoteCom;
-    using IpdCommMessages;
 
     public partial class CPlaylistControler : IMonitorable, IChannelView
     {
@@ -104,7 +101,7 @@ namespace PlaylistControler
                 RenlaNix.StaticMatrixFunction.matrix.DeactivateShortcut();
                 
                 insertClip = new InsertVirtualElem(_myVCLip, this.PlaylistItem.Playlist.FillKeyID > 0, _tempaVarIDKeyVC, _tempaVarIDKeyVCUk);
-                ScreenManager.ScreenManager.SetFormLocation(insertClip, this.m_View.ParentForm);
+                global::ScreenManager.ScreenManager.SetFormLocation(insertClip, this.m_View.ParentForm);
                 if (insertClip.ShowDialog() == DialogResult.OK)
                 {
                     bool isFirstElemOfLoopInsert = false;

@@ -3,34 +3,25 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Drawing.Timeline;
-using TORBETOR.Remote;
 
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 
-using Log;
+using CLog = Log.CLog;
 
 using CAVSP;
 
 using ErrorManager;
 
-using TorbetorRemote.CPlaylistProvider_BC;
 using PlayerControler;
-using TorbetorRemote.CPlaylistInterface_BC;
-using TorbetorRemote.TorvoLinApp_BC;
 
-using CPlaylistGetSet;
 
-using IPRemote;
-using ConnectorIPClient;
 using RenlaNix;
 using IpdConnection;
 using System.Runtime.InteropServices;
 using ScreenManager;
 using LicenceMgr;
 using IpdDataObject;
-using MetadataLib;
 
 using UndoManager;
 using UserManager;
@@ -67,7 +58,7 @@ namespace PlaylistControler
 					Color TCol = Color.Black;
 					// The filler stays black unless the playlist has a key and the user's key
 					// output setting is Key, in which case it is white.
-					if (m_PlaylistItem.Playlist.FillKeyType.Value != PlaylistKeyValue.EType.eNoKey)
+					if (m_PlaylistItem.Playlist.FillKeyType.Value != 0)
 					{
 						Settings.CSettingList.KeyOutput TKeyOutput = Settings.CSettingList.KeyOutput.Key;
 						CUserManager.UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.eKeyColorForPlaylistOutput, ref TKeyOutput);
@@ -200,7 +191,7 @@ namespace PlaylistControler
 						TUserId = CUserManager.UserManager.UserID;
 					}
 
-					TorvoLinCode StatusMsg = m_AVSP.IpClientPlaylistCommand.InsertElemPlaylist(NumRtgForSync, (byte)IpPlaylistDevice.Commands.ESynchroDBParamCmd.eSynchroDBPlaylistCmd, (uint)PlaylistItem.ID.Value, _playlistElem, _IDSqlDest, _AppendGroupID, TagList, _ActionRestoreForElemPlaylist, TUserId, out _ticket);
+					TorvoLinCode StatusMsg = m_AVSP.IpClientPlaylistCommand.InsertElemPlaylist(NumRtgForSync, (byte)RenlaNix.CIPRemoteConstants.Fields.Playlist, (uint)PlaylistItem.ID.Value, _playlistElem, _IDSqlDest, _AppendGroupID, TagList, _ActionRestoreForElemPlaylist, TUserId, out _ticket);
 					
 					// The ticket is tracked only when the server accepted the command; otherwise
 					// _ticket keeps whatever the call set.
@@ -263,11 +254,11 @@ namespace PlaylistControler
 						CLog.Log.AddCritical(m_LogType, "Try to add twice the same ticket " + _ticket.ToString() + " from " + System.Environment.StackTrace);
 					}
 
-					if (this.PlaylistOperationPendingChanged != null)
+					if (this.eSomeOperationPending != null)
 					{
 						// Listeners are notified asynchronously, with the playlist item as
 						// argument.
-						CPlaylistControler.doBeginInvoke(this.PlaylistOperationPendingChanged, new Object[] { m_PlaylistItem });
+						CPlaylistControler.doBeginInvoke(this.eSomeOperationPending, new Object[] { m_PlaylistItem });
 					}
 				}
 			}

@@ -1,12 +1,15 @@
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
 using MonitoringManager;
 using UndoManager;
+using Command = UndoManager.Command;
 using IpdDataObject;
 using System.Drawing;
 using ErrorManager;
 using System.Windows.Forms;
 using MagicManager;
+using PlaylistElemAction = MagicManager.GangedPlaylistManager.PlaylistElemAction;
 using TimeLineObjects;
 
 
@@ -117,7 +120,7 @@ namespace PlaylistControler
                 // never reaches the outer handler.
                 try
                 {
-                    Log.CLog.Log.AddLog((int)FctCode.PLAYLIST, "PlaylistsXT InsertPlayList into Playlist ");
+                    Log.CLog.Log.AddLog((int)Log.CLog.APPLICATIONS.PLAYLIST, "PlaylistsXT InsertPlayList into Playlist ");
                 }
                 catch (Exception ex)
                 {

@@ -1,5 +1,6 @@
 #region Using directives
 
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using IpdDataObject;
 using CAVSP;
@@ -26,7 +27,7 @@ namespace PlaylistControler
 		DataObject<PlaylistTag> m_oldTag = new DataObject<PlaylistTag>();
 
 
-        public RemoveTagCommand(PlaylistXT plXT, Guid _ElemGuid, IpdDataObject.DataObject<IpdDataObject.PlaylistTag> _oldTag,  Guid _OperationGroupGuid)
+        public RemoveTagCommand(PlaylistXT plXT, Guid _ElemGuid, DataObject<IpdDataObject.PlaylistTag> _oldTag,  Guid _OperationGroupGuid)
             : base(_OperationGroupGuid)
         {
             try
@@ -75,7 +76,7 @@ namespace PlaylistControler
                                     // Clone the live tag so later edits to the playlist do not
                                     // alter the copy kept for undo, and mark it changed so the
                                     // insert sends all of it.
-                                    m_oldTag = m_plXT.PlaylistItem.PlaylistElems[_i].Value.tags[i].Clone();
+                                    m_oldTag = (DataObject<PlaylistTag>)m_plXT.PlaylistItem.PlaylistElems[_i].Value.tags[i].Clone();
                                     m_oldTag.WasChanged = true;
                                     break;
                                 }

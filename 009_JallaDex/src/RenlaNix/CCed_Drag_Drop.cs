@@ -1,6 +1,5 @@
-using CUtilities;
+using static RenlaNix.CUtilities;
 using System.Windows.Forms;
-using CMessageBox;
 using JallaDex;
 
 namespace RenlaNix
@@ -43,6 +42,7 @@ namespace RenlaNix
     public enum ExchangeObjectType : int
     {
         Undefined = 0,
+        NONE = Undefined,
         Asset,
         AssetItem,
         Source,
@@ -64,6 +64,52 @@ namespace RenlaNix
         TimelineElem,
         UFProfileDefinition,       
         UFComboFieldValue,
+        Group,
+        Library_Archive,
+        RemoteViewItem,
+        Story,
+        TYPE_PROGRAM,
+        TransfertMonitoring,
+        Virtual,
+        AMW_ASSET_ITEM,
+        CManagedClip,
+        ClipFragment,
+        ClipList,
+        ClipOrTrainFromControlPanel,
+        ClipsFromHistoric,
+        ClipsFromLibrary,
+        ClipsFromSources,
+        DraftClipMonitoring,
+        IPClip,
+        IPClipMoniker,
+        TYPE_CLIP,
+        XTClipSourcesItem,
+        PrimaryKey_CleanEditTimeline,
+        SINGLE_LOG,
+        Essence,
+        FILES_BIN,
+        NearlineContent,
+        MediaItemGrid,
+        Channel,
+        EOT_Player,
+        PlayerChannel,
+        PlayerItem,
+        bin01_serveur_channel,
+        dotChannelPlayer,
+        PLAYLIST_II,
+        PlayListList,
+        PlaylistItem,
+        PlaylistItems,
+        PlaylistOnDitto,
+        CPlayListItem,
+        ELEMENTGRID_COPYCUT,
+        PLAYLIST_II_ITEM,
+        TYPE_TIMELINEITEM,
+        Timeline_Element,
+        PLAYLIST_METADATA_UF,
+        UF_PROFILE,
+        // the names other parts use for the kinds above
+        ASSET = Asset, CAsset = Asset, ASSETITEM = AssetItem, ASSET_ITEM = AssetItem, ExchangeByType_Media = Media, MEDIA = Media, ExchangeByType_Playlist = Playlist, PlayList = Playlist, TYPE_PLAYLIST = Playlist, PlayListElem = PlaylistElem, RECORDER = Recorder, TYPE_RECORDER = Recorder, TYPE_SOURCE = Source, CTimeLine = Timeline, ExchangeByType_Timeline = Timeline, TYPE_TIMELINE = Timeline, None = Undefined,
     }
 
     /// <summary>
@@ -85,7 +131,43 @@ namespace RenlaNix
         ControlPanel,
         IngestScheduler,
         ClientDBXTRoot,
-        ClientDBNearlineRoot
+        ClientDBNearlineRoot,
+        CaptureRef,
+        CaptureList,
+        Playlist,
+        PlaylistCtrl,
+        APPLICATION,
+        PLAYLIST_METADATA,
+        PUTATIVETARGET,
+        LOGGER,
+        CORE,
+
+        // The same panels under the names the other parts use.
+        None = Undefined,
+        NONE = Undefined,
+        ddcNONE = Undefined,
+        eUnknown = Undefined,
+        Default = Undefined,
+        NEAR_LINE = ClientDBNearline,
+        NearlineVirtual = ClientDBNearline,
+        NEAR_LINE_ROOT = ClientDBNearlineRoot,
+        NearlinePhysic = ClientDBNearlineRoot,
+        CLIP = ClientDBXT,
+        XtendedVirtual = ClientDBXT,
+        CLIPDB_XT = ClientDBXTRoot,
+        XtendedPhysic = ClientDBXTRoot,
+        CLIPDB_ASSET = ClientDBAssetRoot,
+        CLIPDB_ASSET_ROOT = ClientDBAssetItemRoot,
+        MEDIA = ClientDBMedia,
+        PRIMARY_MEDIA = ClientDBMediaRoot,
+        BIN = ClientDBBin,
+        Bin = ClientDBBin,
+        BinNormal = ClientDBBin,
+        DBClient_Bin = ClientDBBin,
+        Log = ClientDBLogger,
+        LogRef = ClientDBLogger,
+        DBClient_Log = ClientDBLogger,
+        PLAYLIST_II = Playlist,
     }
 
     /// <summary>

@@ -11,15 +11,16 @@ using System.Reflection;
 
 using MonitoringManager;
 using CIpDbParamManager;
-using Log;
+using CLog = Log.CLog;
 
 using LicenceMgr;
 using TorvoLinReturnCode;
 using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using RenlaNix;
-using RenlaNix.CIPRemoteConstants;
-using RenlaNix.CPing;
-using RenlaNix.CUtilities;
+using static RenlaNix.CIPRemoteConstants;
+using CommandType = System.Data.CommandType;
+using static RenlaNix.CPing;
+using static RenlaNix.CUtilities;
 
 namespace CIpRemoteDb
 {
@@ -259,7 +260,12 @@ namespace CIpRemoteDb
             CONNECTED = 1,
             BAD_DB_VERSION = 2,
             INCORRECT_DB_PARAM = 3,
-            EXPIRED_LICENCE = 4
+            EXPIRED_LICENCE = 4,
+            // other spellings of CONNECTED that callers use
+            OK = CONNECTED,
+            CONNECTION_OK = CONNECTED,
+            IPREMOTEDB_CONNECTED = CONNECTED,
+            Available = CONNECTED
         }
         
         /// <summary>	
@@ -3418,7 +3424,7 @@ namespace CIpRemoteDb
                 _Grid.AddValue("My DateTime", nowTime.ToString("dd/MM/yyyy HH:mm:ss:ffff"));
                 _Grid.AddValue("My DateTime Corrected", nowTime.AddMilliseconds(CLog.Log.DateBaseTimeOffsetInMs).ToString("dd/MM/yyyy HH:mm:ss:ffff"));
 
-                if (_Type == MonitoringType.EXPERT)
+                if (_Type == MonitoringType.Debug)
                 {
                     _Grid.AddValue("Server Name", RenlaNix.CUtilities.CUtil.GetMachineNameFromIPAddress(WorkServerName));
                     _Grid.AddValue("Number Of Pooled Connections", s_NumberOfPooledConnections.NextValue().ToString());

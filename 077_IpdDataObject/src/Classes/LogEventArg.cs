@@ -1,12 +1,12 @@
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     #region usings
 
     using TorvoLinReturnCode.TorvoLinReturnDefinition;
-    using RenlaNix.CConvert;
+    using static RenlaNix.CConvert;
     using CIpRemoteDb;
-    using IpdDataObject.Errors;
-    using Log.CLog;
+    using CLog = global::Log.CLog;
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;
@@ -89,7 +89,7 @@ namespace IpdDataObject.Classes
                 // below, and the trailing comma is swapped for ")" only when at least one ID was
                 // added.
                 m_SqlReq = @"SELECT ID, [Left], [Right] FROM LogSheet WHERE ID IN(";
-                l_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("ToByte", m_LogType);
+                l_IpRemoteDb = new global::CIpRemoteDb.CIpRemoteDb("ToByte", m_LogType);
 
                 for (int m_LogSheetEntryCounter = 0; m_LogSheetEntryCounter < m_LogEventArgEntries.Count; m_LogSheetEntryCounter++)
                 {

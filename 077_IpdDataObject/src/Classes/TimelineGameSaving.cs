@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using System.ComponentModel;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Notification listing the growing clips and how far each has loaded. It carries a fixed
     /// header followed by NbGC TimelineGCInfo entries.
@@ -113,7 +114,7 @@ namespace IpdDataObject.Classes
                 {
                     _temp = 0;
                 }
-                ByteArray.AddRange(CConverter.Converter.UInt32ToByteArray(_temp));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.UInt32ToByteArray(_temp));
 
                 ByteArray.Add(m_NbGC.Value);
                 if (m_GCInfo.Length > 0)
@@ -128,7 +129,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 ByteArray.Clear();
             }
             return ByteArray.ToArray();
@@ -154,7 +155,7 @@ namespace IpdDataObject.Classes
                 m_NumUser.ForceValue = _ByteData[_StartCounter];
                 _StartCounter++;
 
-                 m_TicketUser.ForceValue = CConverter.Converter.ByteArrayToUInt32(
+                 m_TicketUser.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToUInt32(
                     _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
                     , _ByteData[_StartCounter + 2]
@@ -184,7 +185,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 _StartCounter = _ByteData.Length;
             }
             // On success this is the index just past the last entry.
@@ -292,7 +293,7 @@ namespace IpdDataObject.Classes
                 }
                 // The id is written as a fixed-size field of ClipLouthIdSize bytes. An unset id is
                 // written as an empty string padded to that size.
-                ByteArray.AddRange(CConverter.Converter.StringToByteArray(_Temp, RenlaNix.CIPRemoteConstants.ClipLouthIdSize, out _isUnicode));
+                ByteArray.AddRange(RenlaNix.CConvert.Converter.StringToByteArray(_Temp, RenlaNix.CIPRemoteConstants.ClipLouthIdSize, out _isUnicode));
 
                 // Percent and TCTypeTransmitted are written even when unset, taking the
                 // primitive's current value.
@@ -316,7 +317,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 ByteArray.Clear();
             }
             return ByteArray.ToArray();
@@ -334,7 +335,7 @@ namespace IpdDataObject.Classes
                 m_UnicodeFlag = new byte[1];
            
                 // The false argument selects the non-unicode string decoding.
-                m_LouthID.ForceValue = CConverter.Converter.ByteArrayToString(
+                m_LouthID.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToString(
                     false
                     , _ByteData[_StartCounter]
                     , _ByteData[_StartCounter + 1]
@@ -375,7 +376,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 _StartCounter = _ByteData.Length;
             }
             return _StartCounter;

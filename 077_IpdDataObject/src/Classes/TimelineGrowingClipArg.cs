@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenlaNix.CConvert;
+using static RenlaNix.CConvert;
 using RenlaNix;
 using System.Windows.Forms;
 
 namespace IpdDataObject.Classes
 {
+    using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Growing-clip loading request: a count byte followed by the fixed-size Louth ids.
     /// </summary>
@@ -88,14 +89,14 @@ namespace IpdDataObject.Classes
                     {
                         // The unicode result is not used; each id always takes ClipLouthIdSize
                         // bytes.
-                        ByteArray.AddRange(CConverter.Converter.StringToByteArray(_Item, RenlaNix.CIPRemoteConstants.ClipLouthIdSize, out _ignoreUnicode));
+                        ByteArray.AddRange(RenlaNix.CConvert.Converter.StringToByteArray(_Item, RenlaNix.CIPRemoteConstants.ClipLouthIdSize, out _ignoreUnicode));
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 ByteArray.Clear();
             }
             return ByteArray.ToArray();
@@ -119,7 +120,7 @@ namespace IpdDataObject.Classes
                     {
                         // Ids are stored by index; an index of 10 or more throws into the catch
                         // below.
-                        m_LouthIDs[i] = CConverter.Converter.ByteArrayToString(
+                        m_LouthIDs[i] = RenlaNix.CConvert.Converter.ByteArrayToString(
                             false
                             , _ByteData[_StartCounter]
                             , _ByteData[_StartCounter + 1]
@@ -138,7 +139,7 @@ namespace IpdDataObject.Classes
             }
             catch (Exception ex)
             {
-                Log.CLog.Log.AddException(m_LogType, ex);
+                global::Log.CLog.Log.AddException(m_LogType, ex);
                 // A failed parse reports the whole buffer as consumed.
                 _StartCounter = _ByteData.Length;
             }

@@ -1,10 +1,7 @@
 using RenlaNix;
 using System.Windows.Forms;
-using Log.CLog;
-using PlayerControler;
+using CLog = global::Log.CLog;
 using Shortcut;
-using IpdDataObject.LayOut.Objs;
-using IpdDataObject.Global;
 
 namespace IpdInterfaces {
 	/// <summary>

@@ -1,9 +1,8 @@
 using System.Windows.Forms;
-using Log.CLog;
+using CLog = global::Log.CLog;
 using RenlaNix;
 using PlayerControler;
 using Shortcut;
-using IpdDataObject.Global;
 
 namespace IpdInterfaces
 {

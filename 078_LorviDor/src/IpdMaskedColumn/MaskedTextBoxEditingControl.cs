@@ -1,9 +1,11 @@
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Globalization;
 using IpdDataObject;
-using Log;
+using Log.CLog;
+using CLog = Log.CLog;
 
 namespace LorviDor.IpdMaskedColumn
 {

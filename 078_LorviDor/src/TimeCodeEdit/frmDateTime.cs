@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using TorvoLinDataObject;
 using JallaDex;
-using Log;
+using CLog = Log.CLog;
 using RenlaNix;
 
 namespace LorviDor.TimeCodeEdit

@@ -1,8 +1,9 @@
 using System;
 using RenlaNix;
 using IpdDataObject;
-using Log.CLog;
+using CLog = Log.CLog;
 using CIpRemoteDb;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace Settings
 {
@@ -63,6 +64,7 @@ namespace Settings
             PlaylistFontSizeType = 1046,
             PlayListSplitMode = 1047,
             GeneralFreetextSearchBehaviour = 1048,
+            LOCAL = 1049,
         };
         static protected int m_LogType = Log.CLog.ClassId.MelvotroUser;
         protected SettingType m_Type;

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using TorvoLinDatabase;
 using ErrorManager;
-using RenlaNix.CUtilities;
+using static RenlaNix.CUtilities;
 using System.Data.SqlClient;
 using CIpRemoteDb;
 using IpdDataObject;
