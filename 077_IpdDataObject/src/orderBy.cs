@@ -76,6 +76,9 @@ namespace IpdDataObject
 
         #region Public Methods
 
+        /// <summary>Ascending order on _Property.</summary>
+        public void Add(T _ObjectBase, object _Property) { Add(_ObjectBase, _Property, OrderType.inc); }
+
         /// <summary>
         /// _Property must be the very object returned by a property of _ObjectBase; it is matched
         /// by reference, not by value.

@@ -275,7 +275,7 @@ namespace PlaylistControler
                     // positive length.
                     if (tempElem.OUTVirtual.Value.ToIRQ() < tempElem.VideoBorneIn.Value)
                     {
-                        tempElem.OUTVirtual.Value.AddDay();
+                        tempElem.OUTVirtual.Value.AddDay(1);
                         tempElem.VideoBorneOut.Value = tempElem.OUTVirtual.Value.ToIRQWithDate();
                     }
                     else
@@ -433,7 +433,7 @@ namespace PlaylistControler
                 {
                     if (tempElem.OUTVirtual.Value.ToIRQ() < tempElem.VideoBorneIn.Value)
                     {
-                        tempElem.OUTVirtual.Value.AddDay();
+                        tempElem.OUTVirtual.Value.AddDay(1);
                         tempElem.VideoBorneOut.Value = tempElem.OUTVirtual.Value.ToIRQWithDate();
                     }
                     else

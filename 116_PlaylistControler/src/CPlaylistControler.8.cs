@@ -628,7 +628,7 @@ namespace PlaylistControler
                 {
                     if (!_fillKeySensitive)
                         mySql = BuildLoadPlaylistQuery(-1, -1, myTitle, caseSensitive, m_PlayerControler.CurrentChannelInfo.LsmSerialNumber,
-                                                       fileName);
+                                                       fileName, CIPRemoteConstants.FillAndKeyType.Normal);
                     else
                         mySql = BuildLoadPlaylistQuery(-1, -1, myTitle, caseSensitive, m_PlayerControler.CurrentChannelInfo.LsmSerialNumber,
                                                        fileName, (CIPRemoteConstants.FillAndKeyType)m_PlayerControler.CurrentChannelInfo.FillKeyType);
@@ -636,7 +636,7 @@ namespace PlaylistControler
 
                 else
                 {
-                    mySql = BuildLoadPlaylistQuery(-1, -1, myTitle, caseSensitive, 0, fileName);
+                    mySql = BuildLoadPlaylistQuery(-1, -1, myTitle, caseSensitive, 0, fileName, CIPRemoteConstants.FillAndKeyType.Normal);
                 }
                 #endregion
                 #region "Execute Request and Test if it's local or not"
@@ -804,7 +804,7 @@ namespace PlaylistControler
             
             int error = -1;
             // This overload discards the error code and returns only the success flag.
-            return LoadPlaylistBasedOnPlLsmID(_plLsmID, _numUser, ref error);
+            return LoadPlaylistBasedOnPlLsmID(_plLsmID, _numUser, ref error, true);
         }
       	#endregion
         

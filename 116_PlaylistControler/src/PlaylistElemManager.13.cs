@@ -570,7 +570,7 @@ namespace PlaylistControler
                         }
                     }
 
-                    form = new StartMode(elem, PGMlinked, ChannelName, gpiIndex, gpiTrigger);
+                    form = new StartMode(elem, PGMlinked, ChannelName, gpiIndex, gpiTrigger, null);
 
                     form.StartPosition = FormStartPosition.Manual;
                     ScreenManager.ScreenManager.SetFormLocation(form, _view);

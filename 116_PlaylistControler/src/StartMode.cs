@@ -33,7 +33,7 @@ namespace PlaylistControler
         /// Starts as a clone so that later edits never touch the shared TimeCode.Empty instance.
         /// The constructor replaces it with the element's start time.
         /// </summary>
-        private TimeCode m_StartOnTime = (TimeCode)((DataObjectBase)TimeCode.Empty).Clone();
+        private TimeCode m_StartOnTime = (TimeCode)TimeCode.Empty.Clone();
 
         #region TriggerCombo
         public enum TriggerCombo
