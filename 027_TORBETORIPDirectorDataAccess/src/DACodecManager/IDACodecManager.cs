@@ -232,7 +232,14 @@ namespace TORBETOR.IPDirector.DataAccess.DACodecManager
         AR_16_9,
         AR_4_3_CROP,
         AR_1_1,
-        AR_221_1
+        AR_221_1,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        None = 6,
+        Standard = 7,
+        Wide169Anamorphic = 8,
+        Wide169Letterbox = 9,
+        Wide235Anamorphic = 10,
+        Wide235Letterbox = 11,
     };
 
     /// <summary>

@@ -139,6 +139,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         CFG_VALUE_AUXCLIP_OUTPUT_PRV = 0,
         CFG_VALUE_AUXCLIP_OUTPUT_PRV_7_8_15_16,
         CFG_VALUE_AUXCLIP_OUTPUT_PGM,
-        CFG_VALUE_AUXCLIP_OUTPUT_MAX
+        CFG_VALUE_AUXCLIP_OUTPUT_MAX,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        AS_DUB_OUT = 4,
+        AS_MASTER_OUT = 5,
+        MASTER = 6,
+        eINVALID = 7,
     }
 }

@@ -8,5 +8,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         TO_DO,
         DONE,
         ERROR,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eASSOCIATED = 3,
+        eREGISTERED = 4,
+        eUNDEFINED = 5,
     }
 }

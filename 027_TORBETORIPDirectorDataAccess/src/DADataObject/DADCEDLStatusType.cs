@@ -8,6 +8,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         Unknow = 0,
         SuccessfullySent,
         UnsuccessfullySent,
-        ProductionUpdated
+        ProductionUpdated,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eErrorEditNotFinish = 4,
+        eOk = 5,
+        eState = 6,
     }
 }

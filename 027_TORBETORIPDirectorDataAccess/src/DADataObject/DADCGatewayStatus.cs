@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {
         Disconnected = 0,
         Connected,
-        Dummy
+        Dummy,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eDISCONNECT = 3,
+        eOK = 4,
+        eUNDEFINED = 5,
     }
 }

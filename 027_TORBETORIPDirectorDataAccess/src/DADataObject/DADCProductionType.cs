@@ -10,5 +10,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         Directory,
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
         DCRoot = Directory,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eDCEAFULL = 3,
+        eDREAFULL = 4,
+        eUNKNOWN = 5,
     }
 }

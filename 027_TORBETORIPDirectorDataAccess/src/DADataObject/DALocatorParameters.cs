@@ -16,6 +16,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         ASSET = Asset,
         PLAYLIST = Playlist,
         TIMELINE = Timeline,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        id0_FILTER_ARCHIVED = 0x8,
+        id1_FILTER_AVAILABLE_FOR_ARCHIVE = 0x10,
+        id2_FILTER_RULE_PART_OF_SEGMENT = 0x20,
     }
 
     internal enum DAMoveNowLineMode

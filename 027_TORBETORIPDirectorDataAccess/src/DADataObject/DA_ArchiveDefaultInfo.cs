@@ -88,7 +88,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {
         None = 0,
         Started = 1 << 0,
-        TargetFileSent = 1 << 1
+        TargetFileSent = 1 << 1,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        Critical = 3,
+        ErrorMask = 4,
+        WarningMask = 5,
     }
 
     /// <summary>
@@ -103,6 +107,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         Initialized = 1 << 1,
         Abort = 1 << 2,
         Dummy = 1 << 3,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        Critical = 0x10,
+        ErrorMask = 0x20,
+        HaveVancData = 0x40,
+        HaveVideo = 0x80,
+        WarningMask = 9,
     }
 
 }

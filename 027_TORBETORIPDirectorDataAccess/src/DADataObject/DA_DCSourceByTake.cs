@@ -14,6 +14,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     {
         TO_CREATE = 0,
         CREATED,
-        ERROR
+        ERROR,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eSTANDALONE = 3,
+        eSUCCESSOR = 4,
+        eUNDEFINED = 5,
     }
 }

@@ -8,7 +8,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         NEW = 0,
         RUNNING,
         FINISHED,
-        ERROR
+        ERROR,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eCLOSED = 4,
+        eIN_RECORD = 5,
+        ePREP = 6,
+        eREADY = 7,
     }
 
     internal enum DADCTakeLogicStatus : byte
@@ -16,6 +21,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         NEW = 0,
         RUNNING,
         FINISHED,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eDELETED = 3,
+        eOPERATIONAL = 4,
+        eUNDEFINED = 5,
     }
 
     /// <summary>
@@ -28,5 +37,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         STOPPED,
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
         New = 3,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eREADABLECLIP = 4,
+        eUNDEFINED = 5,
+        eUNREADABLECLIP = 6,
     }
 }

@@ -16,5 +16,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         LOW_RES = 6,
         Normal = 8,
         VIDEO = 7,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        SubClip_OffSubMat_V01 = 9,
+        SubClip_OnSubMat_V01 = 10,
+        SubClip_V01 = 11,
+        Subclip_V02 = 12,
+        WsClipTypeAnc = 13,
+        WsClipTypeError = 14,
+        WsClipTypePids = 15,
+        WsClipTypeVideoAndAudio = 16,
     }
 }

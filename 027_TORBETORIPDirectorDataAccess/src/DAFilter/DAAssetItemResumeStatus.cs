@@ -14,5 +14,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
         DA_ASSET_ITEM_RESUME_IS = With,
         DA_ASSET_ITEM_RESUME_NOT_TEST = None,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DAAssetItemResumeStatusDELETED = 3,
+        DAAssetItemResumeStatusNONE = None,
     }
 }

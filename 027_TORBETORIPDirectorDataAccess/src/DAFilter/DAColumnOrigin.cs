@@ -31,5 +31,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         USERFIELD = UserField,
         coUF = UserField,
         doIpdTable = Predefined,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DAEvent = 4,
+        DALocator = 5,
+        DAMedia = 6,
     }
 }

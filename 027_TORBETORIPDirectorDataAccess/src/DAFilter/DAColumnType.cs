@@ -77,5 +77,19 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         TimeCodeWFieldWDate = TimecodeDate,
         TimelineID = TimeLineID,
         ntString = Text,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DAAudioChannel = 37,
+        DAAudioLevel = 38,
+        DABoolean = 39,
+        DACategory = 40,
+        DADate = 41,
+        DADateOnly = 42,
+        DAEnum = 43,
+        DANumeric = 44,
+        DAString = 45,
+        DATime = 46,
+        DATimeCode = 47,
+        DATimeCreated = 48,
+        DATimeOnly = 49,
     }
 }

@@ -22,5 +22,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         QTS = 2,
         QuickTextSearch = 3,
         eDAFormat_US = English,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DADateMode = 4,
+        DATimeMode = 5,
     }
 }

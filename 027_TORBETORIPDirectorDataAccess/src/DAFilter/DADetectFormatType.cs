@@ -74,5 +74,18 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         Time = Timecode,
         TimeCode = Timecode,
         WORD = KeyworkID,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DADateCreating = 3,
+        DADateStart = 5,
+        DADrop = 6,
+        DAFrameRate = 7,
+        DANone = 9,
+        DAPAL = 10,
+        DATCIN = 11,
+        DATCInStart = 12,
+        DATCOUT = 13,
+        DATCOutEnd = 14,
+        DATimeCreating = 15,
+        DATimeStart = 17,
     }
 }

@@ -62,5 +62,16 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         typMedia = Media,
         typPlaylist = PlayList,
         typPlaylists = PlayList,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DAClip = 14,
+        DAContainer = 15,
+        DAGroup = 16,
+        DAMOB = 17,
+        DAMOBU = 18,
+        DAProgramme = 19,
+        DAStill = 20,
+        DATape = 21,
+        DATransfert = 22,
+        DAWeb = 23,
     }
 }

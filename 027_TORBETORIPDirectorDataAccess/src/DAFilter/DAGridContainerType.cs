@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
     {
         ClientDB,
         IPLogger,
-        DirectorsCut
+        DirectorsCut,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        InfraCursorEngineKey = 3,
+        InfraFilterKey = 4,
+        InfraGridEngineKey = 5,
     }
 }

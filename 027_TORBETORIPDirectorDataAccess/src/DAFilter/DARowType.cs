@@ -23,5 +23,16 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         OFFLINE = Offline,
         ROW_HIGHLIGHT_COLOR = SpecificColor,
         TRAIN = Train,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DARowTypeViewAlwaysOff = 0x800,
+        DARowTypeViewArchive = 0x1000,
+        DARowTypeViewAssetItem = 0x2000,
+        DARowTypeViewBrowse = 0x4000,
+        DARowTypeViewCustomOrderSearch = 0x8000,
+        DARowTypeViewPlaylist = 0x10000,
+        DARowTypeViewPurge = 0x20000,
+        DARowTypeViewSearch = 0x40000,
+        DARowTypeViewSearchBar = 0x80000,
+        DARowTypeViewStandardOrderSearch = 0x100000,
     }
 }

@@ -22,5 +22,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         XFS_ERROR = Failled,
         XFS_NEW = Not_Sent,
         XFS_UNKNOWN = None,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        InfraNone = 0x40,
+        InfraNotSent = 0x80,
+        InfraPrePublish = 0x100,
+        InfraPreview = 0x200,
+        InfraReady = 0x400,
     }
 }

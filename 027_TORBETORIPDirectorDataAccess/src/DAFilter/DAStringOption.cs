@@ -35,5 +35,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         UNIQUE = Equals,
         eDAAll = Wildcart,
         eDAExact = Equals,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DAbeginWith = 0x8,
+        DAcontains = 0x400,
     }
 }

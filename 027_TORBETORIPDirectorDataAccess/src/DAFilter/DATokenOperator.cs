@@ -47,5 +47,16 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         OR = Or,
         UNDEFINED = None,
         UNDETERMINED = And | Or,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DAEqual = 5,
+        DAGreaterThan = 6,
+        DAGreaterThanIsNull = 7,
+        DAGreaterThanOrIsNull = 9,
+        DAIsNotNull = 10,
+        DAIsNull = 11,
+        DALessThan = 12,
+        DALessThanIsNull = 13,
+        DALessThanOrIsNull = 14,
+        DANone = 15,
     }
 }

@@ -39,6 +39,16 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         /// this value also passes for a right holding those two bits.
         /// </summary>
         IMPORT_PLAYLIST = 0x81,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 130,
+        ADDPITEM = 131,
+        DELETE = 132,
+        EXPORT = 133,
+        IMPORT = 134,
+        READ = 135,
+        REMOVEPITEM = 136,
+        USAGE = 137,
+        WRITE = 138,
     }
 
     /// <summary>
@@ -51,7 +61,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         /// Bit flags stored in the rights database; values must not change.
         /// </summary>
         CONFIG_CH = 0x01,
-        CONTROL_CH = 0x02
+        CONTROL_CH = 0x02,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DELETE_ESSENCE = 3,
+        READ = 4,
     }
 
     /// <summary>
@@ -66,7 +79,12 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         CONSOLE_VERSION = 0x01,
         CONSOLE_CONFIG = 0x02,
         CONSOLE_DATABASE = 0x04,
-        CONSOLE_USERMANAGER = 0x08
+        CONSOLE_USERMANAGER = 0x08,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        CONFIG = 0x10,
+        DATABASE = 0x20,
+        SYSTRAY = 0x40,
+        VERSION = 0x80,
     }
 
     /// <summary>
@@ -82,6 +100,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         MODIFY_LOG = 0x02,      // Exists in DB but not used in this version
         DELETE_LOG = 0x04,
         VIEW_LOG = 0x08,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PD_LOG_DELETE_PERMANENT = 0x10,
+        PD_LOG_VIEW = 0x20,
     }
 
     /// <summary>
@@ -115,6 +136,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         VIEW_KEYWORDGRID = 0x10,
         IMPORT_KEYWORDGRID = 0x20,
         EXPORT_KEYWORDGRID = 0x40,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PU_ASSIGN_TO_ANY_CATEGORY = 0x80,
+        RD_KEYWORDGRID = 65,
+        WR_ADD_LATER = 66,
+        WR_MODIFY_ALL = 67,
     }
 
     /// <summary>
@@ -136,6 +162,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
         Read = VIEW_DICTIONARY,
         Delete = DELETE_DICTIONARY,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PU_SELECT_ANY_GRID = 0x80,
+        RD_DICTIONARY = 65,
+        WR_ADD_LATER = 66,
+        WR_MODIFY_ALL = 67,
     }
 
     /// <summary>
@@ -154,6 +185,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
         Read = VIEW_TARGET,
         Delete = DELETE_TARGET,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PU_USE_ANY_TARGET = 0x10,
+        PU_USE_TARGET_WITHOUT_ACCESS_RIGHT = 0x20,
     }
 
     /// <summary>
@@ -175,6 +209,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         Delete = DELETE_LAYOUT,
         Publish = PUBLISH_LAYOUT,
         Read = VIEW_LAYOUT,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PD_USE_ANY_LAYOUT = 0x40,
+        WR_MODIFY_ALL = 0x80,
+        WR_NEW = 33,
     }
 
     /// <summary>
@@ -195,6 +233,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
         Read = VIEW_TOOLBAR,
         Delete = DELETE_TOOLBAR,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PU_USE_ANY_TOOLBAR = 0x40,
+        WR_ADD_LATER = 0x80,
     }
 
     /// <summary>
@@ -206,7 +247,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         /// <summary>
         /// Single restore right stored in the rights database.
         /// </summary>
-        RESTORE = 0x01
+        RESTORE = 0x01,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        FromArchiveLightToXT = 2,
+        XTO_RESTORE = 3,
     }
 
     /// <summary>
@@ -225,6 +269,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         EXPORT_EVENT = 0x10,
         VIEW_EVENT = 0x20,
         PUBLISH_EVENT = 0x40,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 0x80,
+        CLONELOGSHEET = 65,
+        DELETE = 66,
+        EXPORT = 67,
+        IMPORT = 68,
+        PERMANENT_DELETE = 69,
+        READ = 70,
+        WRITE = 71,
     }
 
     // Définition des catégories de droits génériques
@@ -262,6 +315,18 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         GroupRight = Group,
         NoRight = None,
         UserRight = User,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DARIGHT_ALLOWED = 13,
+        DARIGHT_DISPLAYED = 14,
+        DARIGHT_FORBIDDEN = 15,
+        GROUP = Group,
+        MAX_LEVELS = 16,
+        Mine = 17,
+        USER = User,
+        eEnabled = 18,
+        eForbidden = 19,
+        eHidden = 20,
+        eProtected = 21,
     }
 
     /// <summary>
@@ -280,7 +345,23 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         COPY = 0x10,
         PUBLISH = 0x20,
         VIEW = 0x40,
-        SEND_TO = 0x80
+        SEND_TO = 0x80,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 129,
+        ADDINTOLOGSHEET = 130,
+        CLONE = 131,
+        Device = 132,
+        EDIT = 133,
+        IMPORT = 134,
+        LISTING = 135,
+        PU_SEARCH_WO_RESULT_RESTRICTIONS = 136,
+        PU_SEARCH_W_RIGHTFILTER = 137,
+        READ = 138,
+        REMOVEFROMASSET = 139,
+        ROUTE = 140,
+        SENDTOUNIQUEINANDOUT = 141,
+        STOP_ENCODING = 142,
+        WRITE = 143,
     }
 
     /// <summary>
@@ -299,6 +380,16 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         PUBLISH = 0x04,
         SEND_TO = 0x05,
         SEND_TO_SHORT = 0x06,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 7,
+        ASSETSENDTOUNIQUEINANDOUT = 8,
+        CLONE = 9,
+        COPY = 10,
+        EDIT = 11,
+        EXPORT = 12,
+        READ = 13,
+        ROUTE = 14,
+        WRITE = 15,
     }
 
     /// <summary>
@@ -315,6 +406,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         DELETE_TIMELINE = 0x04,
         PUBLISH_TIMELINE = 0x10,
         VIEW_TIMELINE = 0x20,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DELETE = 0x8,
+        EXPORT = 0x40,
+        IMPORT = 0x80,
+        READ = 33,
+        USAGE = 34,
+        WRITE = 35,
     }
 
     /// <summary>
@@ -332,6 +430,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         PUBLISH_PRODUCTION = 0x08,
         VIEW_PRODUCTION = 0x10,
         MODIFY_SETTINGS_PRODUCTION = 0x20,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        EXPORT = 0x40,
+        IMPORT = 0x80,
+        NONLINEAR = 33,
+        PURGE = 34,
+        READ = 35,
+        USAGE = 36,
     }
 
     /// <summary>
@@ -351,6 +456,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         SEND_TO = 0x20,
         EXPORT_EDIT = 0x40,
         IMPORT_EDIT = 0x80,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 129,
+        CLONE = 130,
+        CLONEBISALL = 131,
+        DELETE = 132,
+        EXPORT = 133,
+        IMPORT = 134,
+        READ = 135,
+        WRITE = 136,
     }
 
     /// <summary>
@@ -375,6 +489,31 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         DELETE_BINTREE = 0x21,
         MODIFY_BINTREE = 0x22,
         PUBLISH_BINTREE = 0x23,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD_CLIP = 36,
+        ADD_CLIP_TO_PLAYLIST = 37,
+        ADD_PLAYLIST = 38,
+        ADD_PLAYLIST_COMPONENT = 39,
+        ADD_PLAYLIST_TO_PLAYLIST = 40,
+        BIN_READ = 41,
+        CREATE_BIN_FOLDER = 42,
+        DELETE = 43,
+        EDIT = 44,
+        PASTE = 45,
+        READ = 46,
+        REMOVE_BIN = 47,
+        REMOVE_CLIP_FROM_BIN = 48,
+        REMOVE_CONTENT = 49,
+        RENAME = 50,
+        R_GRP = 51,
+        WD_DIRECTORY = 52,
+        WD_FOLDER = 53,
+        WD_GRP = 54,
+        WR_DIRECTORY = 55,
+        W_DIRECTORY = 56,
+        W_FOLDER = 57,
+        W_GRP = 58,
+        W_OBJECT = 59,
     }
 
     /// <summary>
@@ -483,6 +622,60 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         PRODUCTION = Production,
         TIMELINE = TimeLine,
         ToolBarManagement = ToolBar,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        Assetdetail = 79,
+        BinDetail = 80,
+        CLIP = 81,
+        CONTROL = 82,
+        FILEMANAGEMENT = 83,
+        GROUP = 84,
+        MAX_ELEM = 85,
+        PD_ABROLL = 86,
+        PD_ASSET = 87,
+        PD_EVENT_PUBLISH = 88,
+        PD_KEYWORD = 89,
+        PD_KEYWORDGRID = 90,
+        PD_REPLACEWORD_DICTIONARY = 91,
+        PD_TARGET = 92,
+        PD_TOOLBAR_MODE = 93,
+        PD_WORKSPACE_LAYOUT = 94,
+        PD_XTO_OPERATION = 95,
+        PlayList = Playlist,
+        PlaylistDetail = 96,
+        ProdElement = 97,
+        REDIT = 98,
+        REVENT = 99,
+        RPLAYLIST = 100,
+        RPRODUCTION = 101,
+        RTIMELINE = 102,
+        TRAIN = 103,
+        USER = 104,
+        eArchives = 105,
+        eBrowser = 106,
+        ePlayer = 107,
+        ePlayer_Clip_info = 108,
+        ePlayer_Search_range = 109,
+        ePlayer_blinder = 110,
+        ePlaylist = Playlist,
+        ePreview = 111,
+        eQuickAccess = 112,
+        eRecordMode = 113,
+        eRecorder = 114,
+        eSeeOutput = 115,
+        eSettings = 116,
+        eSettings_Archive_Utility_options = 117,
+        eSettings_Archive_database_config_admin_ = 118,
+        eSettings_Import_and_Export_default_directories = 119,
+        eSettings_On_air_play_lists_settings = 120,
+        eSettings_Remote_utility_accesses = 121,
+        eSettings_Server_configuration = 122,
+        eSettings_TSM_Codec_Settings = 123,
+        eSettings_Temp_directories = 124,
+        eShortcuts_Import_export = 125,
+        eShortcuts_Tools = 126,
+        eTransport = 127,
+        eUsers = 128,
+        eUtility = 129,
     }
 
     /// <summary>
@@ -510,6 +703,41 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         IPBROWSE = 228,
         CLIPLOGGING = 1000,
         NEWINGESTWINDOW = 2000,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        AttachedMaterial = 2001,
+        AttachedMedia = 2002,
+        AudioPlayer = 2003,
+        BG_Editor = 2004,
+        Browser = 2005,
+        CheckedOutClip = 2006,
+        CheckedOutProxy = 2007,
+        ClipEditor = 2008,
+        ClipLogging = CLIPLOGGING,
+        ClipsGrid = 2009,
+        CurrentEvent = 2010,
+        CutEditor = 2011,
+        GridClips = 2012,
+        History = 2013,
+        IPBrowsePlugin = 2014,
+        ImportExport = 2015,
+        None = NONE,
+        OnAir = 2016,
+        PanelEditor = 2017,
+        Playlist = PLAYLIST,
+        QuickAccess = 2018,
+        RecordMode = 2019,
+        SchedulerGrid = 2020,
+        ScreenView = 2021,
+        ScriptsGrid = 2022,
+        SearchResults = 2023,
+        StorageManager = 2024,
+        Switcher = 2025,
+        Timeline_Editor = 2026,
+        TitleEditor = 2027,
+        Transcoder = 2028,
+        WEB = 2029,
+        blinder = 2030,
+        timeline = TIMELINE,
     }
 
     /// <summary>

@@ -26,6 +26,11 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 		Asset 		= 0x01,        
 		Playlist 	= 0x02,        
 		Timeline 	= 0x04,       
+	    // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+	    NONE = None,
+	    id0_FILTER_ARCHIVED = 0x8,
+	    id1_FILTER_AVAILABLE_FOR_ARCHIVE = 0x10,
+	    id2_FILTER_RULE_PART_OF_SEGMENT = 0x20,
 	}
 	#endregion Specific enum
 

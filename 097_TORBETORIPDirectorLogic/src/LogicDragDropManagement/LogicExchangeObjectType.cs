@@ -35,5 +35,9 @@ namespace TORBETOR.IPDirector.Logic.LogicDragDropManagement
         Edit,
         MetadataProfileUserField,
         DCProduction,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        BIN = Bin,
+        BINNODE = 30,
+        BINROOT = 31,
     }
 }

@@ -17,6 +17,12 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
 
         Failled = 4,
 
-        Succeed = 8
+        Succeed = 8,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicNone = None,
+        LogicNotSent = Not_Sent,
+        LogicPrePublish = 0x10,
+        LogicPreview = 0x20,
+        LogicReady = 0x40,
     }
 }

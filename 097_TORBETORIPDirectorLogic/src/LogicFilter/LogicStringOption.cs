@@ -21,6 +21,10 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         /// <summary>
         /// = 
         /// </summary>
-        Equals = 2
+        Equals = 2,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicbeginWith = 3,
+        Logiccontains = 4,
+        NONE = None,
     }
 }

@@ -61,5 +61,17 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         /// LargestEqual
         /// </summary>
         LargestEqual = 256,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicEqual = 0x200,
+        LogicGreaterThan = 0x400,
+        LogicGreaterThanIsNull = 0x800,
+        LogicGreaterThanOrIsNull = 0x1000,
+        LogicIsNotNull = 0x2000,
+        LogicIsNull = 0x4000,
+        LogicLessThan = 0x8000,
+        LogicLessThanIsNull = 0x10000,
+        LogicLessThanOrIsNull = 0x20000,
+        OperatorAND = 0x40000,
+        OperatorOR = 0x80000,
     }
 }

@@ -6,7 +6,12 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
     {
         None,
         Predefined,
-        UserField
+        UserField,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicEvent = 3,
+        LogicLocator = 4,
+        LogicMedia = 5,
+        eColumnUF = 6,
     }
 
     /// <summary>
@@ -356,7 +361,138 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
 
         Asset_TransfertProgress,
         Edit_Status,
-        Asset_NbChannelAV
+        Asset_NbChannelAV,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        AudioLevels = 277,
+        File_Identifier = 278,
+        LogicAUDIO = 279,
+        LogicAUDIOFORMAT = 280,
+        LogicAUDIO_CHANNELS = 281,
+        LogicAUDIO_L1 = 282,
+        LogicAUDIO_L2 = 283,
+        LogicAUDIO_L3 = 284,
+        LogicAUDIO_L4 = 285,
+        LogicAUDIO_L5 = 286,
+        LogicAUDIO_L6 = 287,
+        LogicAUDIO_LANGUAGE = 288,
+        LogicAUDIO_RMS1 = 289,
+        LogicAUDIO_RMS2 = 290,
+        LogicAUDIO_RMS3 = 291,
+        LogicAUDIO_RMS4 = 292,
+        LogicAUDIO_RMS5 = 293,
+        LogicAUDIO_RMS6 = 294,
+        LogicAudioChannelsPort = 295,
+        LogicBROADCAST_SOURCE = 296,
+        LogicBackUp = 297,
+        LogicBckgrndHighRes = 298,
+        LogicBckgrndLowRes = 299,
+        LogicCATEGORY = 300,
+        LogicCOLOR_TEXTURE = 301,
+        LogicCONFORMED = 302,
+        LogicCONFORM_SOURCE = 303,
+        LogicCONTRIBUTOR = 304,
+        LogicCREATED_DATE = 305,
+        LogicCREATED_TIME = 306,
+        LogicCUE_SHEET = 307,
+        LogicCUE_SHEET_INFO = 308,
+        LogicCd_rom = 309,
+        LogicCdate = 310,
+        LogicClipType = 311,
+        LogicDISK_SIZE = 312,
+        LogicDRAFT = 313,
+        LogicDTA_UMID = 314,
+        LogicDV_BIT_RATE = 315,
+        LogicDescription = 316,
+        LogicDuration = 317,
+        LogicEVENT = 318,
+        LogicEVENT_ID = 319,
+        LogicEntityState = 320,
+        LogicEntityStateDate = 321,
+        LogicExternalType = 322,
+        LogicFilm = 323,
+        LogicGUID = 324,
+        LogicITEM = 325,
+        LogicIconType = 326,
+        LogicIdentifier = 327,
+        LogicKeyword = 328,
+        LogicLToCPath = 329,
+        LogicMEDIA_CREATION = 330,
+        LogicMEDIA_CREATION_HOUR = 331,
+        LogicMediaFileName = 332,
+        LogicModifiedDate = 333,
+        LogicModifiedTime = 334,
+        LogicNETWORK_ID = 335,
+        LogicNOTES_ASSOCIATED_FILMS = 336,
+        LogicNOTES_BTS = 337,
+        LogicNTSC = 338,
+        LogicNone = 339,
+        LogicNotes = 340,
+        LogicOBJECT_ID = 341,
+        LogicOBJECT_PATH = 342,
+        LogicOBJID = 343,
+        LogicOFFLINEURL = 344,
+        LogicOFFLINE_SOURCE = 345,
+        LogicONLINE_SOURCE = 346,
+        LogicOWNER = Owner,
+        LogicPARENT = 347,
+        LogicPARENT_CLIP_UMID = 348,
+        LogicPIX_ASPECT_RATIO = 349,
+        LogicPROXY_SOURCE = 350,
+        LogicPlayBraverenCommand = 351,
+        LogicPlayExcCommand = 352,
+        LogicPlayFileCommand = 353,
+        LogicPlayFolderCommand = 354,
+        LogicPlayMovCommand = 355,
+        LogicPlayMp3Command = 356,
+        LogicPlayMpgCommand = 357,
+        LogicPlayMxfCommand = 358,
+        LogicPlayPixelCommand = 359,
+        LogicPlayQuickTimeCommand = 360,
+        LogicPlayReCommand = 361,
+        LogicPlayWavCommand = 362,
+        LogicPlayXdcamCommand = 363,
+        LogicPlayXmlCommand = 364,
+        LogicProxy = 365,
+        LogicRUN_TIME = 366,
+        LogicSCRIPT = 367,
+        LogicSIGN_PATH = 368,
+        LogicSIGN_TYPE = 369,
+        LogicSIZE = 370,
+        LogicSTATUS = 371,
+        LogicSYNCHRO_LOSS_COUNT = 372,
+        LogicSYNCHRO_LOSS_DURATION = 373,
+        LogicSelectAll = 374,
+        LogicTC_TYPE = 375,
+        LogicTEXTURE = 376,
+        LogicTcIn = 377,
+        LogicTimeCreated = 378,
+        LogicUserCreated = 379,
+        LogicUserModified = 380,
+        LogicVERSION = 381,
+        LogicVIDEO_CH1 = 382,
+        LogicVIDEO_CH2 = 383,
+        LogicVIDEO_CHANNELS = 384,
+        LogicVIDEO_FORMAT = 385,
+        LogicVOICEOVER_TEXT = 386,
+        LogicVTI = 387,
+        LogicVTI_UMID = 388,
+        LogicdwFileNumber = 389,
+        MyLogicBILL = 390,
+        MyLogicBROADCAST = 391,
+        MyLogicCORRECTED = 392,
+        MyLogicCORRECTED_SOURCE = 393,
+        MyLogicCREDIT = 394,
+        MyLogicLOCATION_BROADCAST = 395,
+        MyLogicLOCATION_BROADCAST_SOURCE = 396,
+        MyLogicLOCATION_CORRECTED = 397,
+        MyLogicLOCATION_CORRECTED_SOURCE = 398,
+        MyLogicTAKEN_BTS_CLIP = 399,
+        Product = 400,
+        Product_Name = 401,
+        Start_Code = 402,
+        Tape_Barcode = 403,
+        Thumbnail_File = 404,
+        Userfield = UserField,
     }
 
     internal enum LogicColumnType
@@ -379,7 +515,27 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         Participant,
         Status,
         AssetItem,
-        TimeLineID
+        TimeLineID,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ComboBoxPhysicalMedium = 15,
+        DateRange = 16,
+        FilterMinMaxValues = 17,
+        FilterRecallNumber = 18,
+        FilterText = 19,
+        FilterYesOrNo = 20,
+        LogicAudioChannel = 21,
+        LogicAudioLevel = 22,
+        LogicBoolean = 23,
+        LogicCategory = 24,
+        LogicDate = Date,
+        LogicDateOnly = 25,
+        LogicEnum = 26,
+        LogicNumeric = 27,
+        LogicString = 28,
+        LogicTime = 29,
+        LogicTimeCode = Timecode,
+        LogicTimeCreated = 30,
+        LogicTimeOnly = 31,
     }
 
     internal enum LogicElementType
@@ -394,7 +550,23 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         Timeline,
         Media,
         TransfertMonitoringElement,
-        Edit
+        Edit,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ASSET = Asset,
+        ASSETITEM = AssetItem,
+        BIN_RULE_ASSET = 11,
+        BIN_RULE_PLAYLIST = 12,
+        BIN_RULE_TIMELINE = 13,
+        LogicClip = 14,
+        LogicContainer = 15,
+        LogicGroup = 16,
+        LogicMOB = 17,
+        LogicMOBU = 18,
+        LogicProgramme = 19,
+        LogicStill = 20,
+        LogicTape = 21,
+        LogicTransfert = 22,
+        LogicWeb = 23,
     }
 
     /// <summary>
@@ -412,7 +584,17 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         Media = 6,
         TransfertMonitoring = 7,
         Edit = 8,
-        None = 9
+        None = 9,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicEventFilter = 10,
+        LogicMediaFilter = 11,
+        LogicMediaSearchInEventFilter = 12,
+        LogicNoFilter = 13,
+        LogicOnAirLibraryEventFilter = 14,
+        LogicOnAirLibraryMediaFilter = 15,
+        LogicOnAirLibraryMediaSearchInEventFilter = 16,
+        LogicOnAirMediaSearchInEventFilter = 17,
+        LogicUnknownFilter = 18,
     }
 
     internal enum LogicPlayMode
@@ -450,7 +632,29 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
 	    Last4Days		    ,
 	    Last5Days		    ,
 	    Last6Days		    ,
-	    Last7Days
+	    Last7Days,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicDate = 14,
+        LogicDateToDate = 15,
+        LogicTime = 16,
+        LogicTimeCinema = 17,
+        LogicTimeOnly = 18,
+        LogicTimecode = 19,
+        Logicbtwn = 20,
+        LogicbtwnDateToPlusTimeAll = 21,
+        LogicbtwnDateToPlusTimeFrom = 22,
+        LogicbtwnDateToPlusTimeTo = 23,
+        LogicdateTime = 24,
+        LogicextBtwn = 25,
+        LogicextBtwnDateToPlusTimeAll = 26,
+        LogicextBtwnDateToPlusTimeFrom = 27,
+        LogicextBtwnDateToPlusTimeTo = 28,
+        LogicintBtwn = 29,
+        LogicintBtwnDateToPlusTimeAll = 30,
+        LogicintBtwnDateToPlusTimeFrom = 31,
+        LogicintBtwnDateToPlusTimeTo = 32,
+        LogicopenEnd = 33,
+        LogicopenStart = 34,
     }
     /// <summary>
     /// Bit flags, so several detected formats can be combined. None = 0 means no bit is set.
@@ -469,7 +673,22 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         DictionaryNodeID = (1 << 7),
         SendToStatus = (1 << 8),
         Number = (1 << 9),
-        AssetItemResume = (1 << 10)
+        AssetItemResume = (1 << 10),
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DateRange = 0x800,
+        FIELD = 0x1000,
+        LogicDateCreating = 0x2000,
+        LogicDateStart = 0x4000,
+        LogicDrop = 0x8000,
+        LogicFrameRate = 0x10000,
+        LogicPAL = 0x20000,
+        LogicTCIN = 0x40000,
+        LogicTCInStart = 0x80000,
+        LogicTCOUT = 0x100000,
+        LogicTCOutEnd = 0x200000,
+        LogicTimeCreating = 0x400000,
+        LogicTimeStart = 0x800000,
+        OPERATOR = Operator,
     }
 
     /// <summary>
@@ -510,7 +729,19 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         SpecificColor = 256,
 
         //Not existing anymore when the user goto the next page
-        Offline = 512
+        Offline = 512,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicRowTypeNone = 0x400,
+        LogicRowTypeViewAlwaysOff = 0x800,
+        LogicRowTypeViewArchive = 0x1000,
+        LogicRowTypeViewAssetItem = 0x2000,
+        LogicRowTypeViewBrowse = 0x4000,
+        LogicRowTypeViewCustomOrderSearch = 0x8000,
+        LogicRowTypeViewPlaylist = 0x10000,
+        LogicRowTypeViewPurge = 0x20000,
+        LogicRowTypeViewSearch = 0x40000,
+        LogicRowTypeViewSearchBar = 0x80000,
+        LogicRowTypeViewStandardOrderSearch = 0x100000,
     }
 
     internal enum LogicGridContainerType
@@ -519,7 +750,11 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         IPLogger,
         DirectorsCut,
         DBActiveX,
-        Normal
+        Normal,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicCursorEngineKey = 5,
+        LogicFilterKey = 6,
+        LogicGridEngineKey = 7,
     }
     
     /// <summary>
@@ -538,7 +773,22 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         IpBrowse_Clip = 8,
         IpBrowse_Clip_Mad = 9,
         IpBrowse_Log = 10,
-        IpBrowse_Log_Mad = 11
+        IpBrowse_Log_Mad = 11,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ClipForceViewDG = 12,
+        LogicDataGridDisplayModeContainer = 13,
+        LogicDataGridDisplayModeEntity = 14,
+        LogicDataGridDisplayModeHospital = 15,
+        LogicDataGridDisplayModeItem = 16,
+        LogicDataGridDisplayModeMOM = 17,
+        LogicDataGridDisplayModeNewsDesk = 18,
+        LogicDataGridDisplayModeNone = None,
+        LogicDataGridDisplayModeProgramme = 19,
+        LogicDataGridDisplayModeProject = 20,
+        LogicDataGridDisplayModeRecipient = 21,
+        LogicDataGridDisplayModeStatus = 22,
+        LogicDataGridDisplayModeStoryType = 23,
+        ReceptionDG = 24,
     }
     
     /// <summary>
@@ -549,6 +799,9 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
     {
         None = 0,
         With = (1 << 0),
-        WithNo = (1 << 1)
+        WithNo = (1 << 1),
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicAssetItemResumeStatusDELETED = 3,
+        LogicAssetItemResumeStatusNONE = None,
     }
 }

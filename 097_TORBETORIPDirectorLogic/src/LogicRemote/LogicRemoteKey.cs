@@ -112,6 +112,11 @@ namespace TORBETOR.IPDirector.Logic.LogicRemote
         /// keys past Key_100 stays valid only while they stay below 254.
         /// </summary>
         Key_None   = 254,
-        All = 255
+        All = 255,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        CH1_PREV = 101,
+        CH2_PREV = 102,
+        CH3_PREV = 103,
+        CH4_PREV = 104,
     }
 }

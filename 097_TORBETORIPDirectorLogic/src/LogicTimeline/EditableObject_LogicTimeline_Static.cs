@@ -324,7 +324,7 @@ namespace TORBETOR.IPDirector.Logic.LogicTimeline
     /// Where an effect sits relative to the cut point. NONE is zero, so a default-initialised value
     /// means no placement.
     /// </summary>
-    internal enum LogicEffectPosition : byte { NONE = 0, BEFORE = 1, AFTER = 2, CENTERED = 3 };
+    internal enum LogicEffectPosition : byte { NONE = 0, BEFORE = 1, AFTER = 2, CENTERED = 3, END = 4, MIDDLE = 5, START = 6, ePosBottom = 7, ePosCenter = 8, ePosTop = 9 };
     /// <summary>
     /// Video transition codes. The basic transitions are 1 to 6, while the fade-to or
     /// fade-from-black family starts at 65. Any check for a plain wipe or mix must not assume the
@@ -398,12 +398,12 @@ namespace TORBETOR.IPDirector.Logic.LogicTimeline
     /// Overwrite and insert are stored as separate bit values, 0x01 and 0x02, and there is no zero
     /// member. A default-initialised LogicModes is therefore 0, which names neither mode.
     /// </summary>
-    internal enum LogicModes : byte { OVERWRITE = 0x01, INSERT = 0x02 };
-    internal enum LogicGPIType : byte { NONE = 0, PULSE_HIGH = 1, PULSE_LOW = 2, LEVEL_HIGH = 3, LEVEL_LOW = 4 };
+    internal enum LogicModes : byte { OVERWRITE = 0x01, INSERT = 0x02, DEFAULT_MODE = 3, eRelativeMode = 4 };
+    internal enum LogicGPIType : byte { NONE = 0, PULSE_HIGH = 1, PULSE_LOW = 2, LEVEL_HIGH = 3, LEVEL_LOW = 4, ReplaceIn = 5, unknown = 6 };
     /// <summary>
     /// Replace command phases: start, stop and cancel. Zero means no replace command.
     /// </summary>
-    internal enum LogicReplaceMode : byte { REPLACE_CMD_NONE = 0, REPLACE_CMD_START = 1, REPLACE_CMD_STOP = 2, REPLACE_CMD_CANCEL = 3 };
+    internal enum LogicReplaceMode : byte { REPLACE_CMD_NONE = 0, REPLACE_CMD_START = 1, REPLACE_CMD_STOP = 2, REPLACE_CMD_CANCEL = 3, REPLACE_FROM_PLAY_TC = 4, REPLACE_FULL_CLIP = 5, REPLACE_TO_PLAY_TC = 6 };
     /// <summary>
     /// Command identifiers numbered from 1. TL* entries act on the timeline and AE* entries form a
     /// second group, but the two groups are interleaved by number: TLAppend, TLEndMultipleCommand
@@ -486,7 +486,10 @@ namespace TORBETOR.IPDirector.Logic.LogicTimeline
     {
         Audio = 0,
         Video = 1,
-        AuxTrack = 2
+        AuxTrack = 2,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        AUDIO = Audio,
+        VIDEO = Video,
     }
 
     internal enum LogicTimeLineModes : int
@@ -506,7 +509,17 @@ namespace TORBETOR.IPDirector.Logic.LogicTimeline
         TrimRollBoth = 2,
         Slip = 3,
         Slide = 4,
-        Undefined = 5
+        Undefined = 5,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        Both = 6,
+        NONE = 7,
+        Right = 8,
+        SLIP_SLIDE = 9,
+        TLE_TRANSITION_JOIN_AND_TRIM_TYPE = 10,
+        TRIM_AFTER = 11,
+        TRIM_BEFORE = 12,
+        TRIM_SELECT = 13,
+        TRIM_SELECT_WITH_GAP = 14,
     }
 
     /// <summary>

@@ -20,6 +20,12 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         PUBLISH = 4,
         SEND_TO = 5,
         SEND_TO_SHORT = 6,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 7,
+        CLONE = 8,
+        EXPORT = 9,
+        READ = 10,
+        WRITE = 11,
     }
 
 
@@ -36,6 +42,15 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         PUBLISH = 32,
         VIEW = 64,
         SEND_TO = 128,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADDINTOLOGSHEET = 0x100,
+        CLONE = 0x200,
+        IMPORT = 0x400,
+        LISTING = 0x800,
+        READ = 0x1000,
+        REMOVEFROMASSET = 0x2000,
+        SENDTOUNIQUEINANDOUT = 0x4000,
+        WRITE = 0x8000,
     }
 
 
@@ -57,6 +72,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         PUBLISH_BINTREE = 7,
         VIEW_BIN = 8,
         VIEW_BINTREE = 9,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ASSET_NEW = 10,
+        ASSET_UPDATE = 11,
+        ASSET_UPDATE_REA = 12,
+        BIN_DELETE = 13,
+        FOLDER_DELETE = 14,
+        FOLDER_DELETE_REA = 15,
+        FOLDER_NEW = 16,
+        FOLDER_NEW_REA = 17,
+        FOLDER_UPDATE_REA = 18,
+        MODIFY = 19,
+        OBJECT_UPDATE = 20,
     }
     /// <summary>
     /// Single actions are bit flags up to 32; the bin tree values 33 to 35 are plain codes, not
@@ -123,7 +150,12 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         PRV = 0,
         PRV_7_8_15_16,
         PGM,
-        MAX
+        MAX,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        AsDubOut = 4,
+        AsMasterOut = 5,
+        Master = 6,
+        eInvalid = 7,
     }
 
 
@@ -166,6 +198,15 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         SEND_TO = 32,
         EXPORT_EDIT = 64,
         IMPORT_EDIT = 128,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 0x100,
+        CLONE = 0x200,
+        CLONEBISALL = 0x400,
+        DELETE = 0x800,
+        EXPORT = 0x1000,
+        IMPORT = 0x2000,
+        READ = 0x4000,
+        WRITE = 0x8000,
     }
 
     /// <summary>
@@ -200,7 +241,42 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         MediaMgmt = 23,
         ABRoll = 24,
         Edit = 25,
-        Production = 26
+        Production = 26,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ASSET = Asset,
+        BIN = Bin,
+        CLIP = 27,
+        EDL = 28,
+        ELEMENT_TYPE_CLIP = 29,
+        P_EDITLIST = 30,
+        deNONE = 31,
+        eArchives = 32,
+        eBrowser = 33,
+        eNoElement = 34,
+        ePlayer = 35,
+        ePlayer_Clip_info = 36,
+        ePlayer_Search_range = 37,
+        ePlayer_blinder = 38,
+        ePlaylist = Playlist,
+        ePreview = 39,
+        eQuickAccess = 40,
+        eRecordMode = 41,
+        eRecorder = 42,
+        eSeeOutput = 43,
+        eSettings = 44,
+        eSettings_Archive_Utility_options = 45,
+        eSettings_Archive_database_config_admin_ = 46,
+        eSettings_Import_and_Export_default_directories = 47,
+        eSettings_On_air_play_lists_settings = 48,
+        eSettings_Remote_utility_accesses = 49,
+        eSettings_Server_configuration = 50,
+        eSettings_TSM_Codec_Settings = 51,
+        eSettings_Temp_directories = 52,
+        eShortcuts_Import_export = 53,
+        eShortcuts_Tools = 54,
+        eTransport = 55,
+        eUsers = 56,
+        eUtility = 57,
     }
 
     /// <summary>
@@ -232,6 +308,14 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         EXPORT_EVENT = 16,
         VIEW_EVENT = 32,
         PUBLISH_EVENT = 64,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 0x80,
+        CLONELOGSHEET = 0x100,
+        DELETE = 0x200,
+        EXPORT = 0x400,
+        IMPORT = 0x800,
+        READ = 0x1000,
+        WRITE = 0x2000,
     }
 
     /// <summary>
@@ -255,7 +339,25 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         ThreeHundredSixtySixPerCent = 366,
         FiveTimes = 500,
         TenTimes = 1000,
-        ThirtyFiveTimes = 3500
+        ThirtyFiveTimes = 3500,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        FFx100 = 3501,
+        FFx1000 = 3502,
+        FFx133 = 3503,
+        FFx166 = 3504,
+        FFx200 = 3505,
+        FFx233 = 3506,
+        FFx25 = 3507,
+        FFx266 = 3508,
+        FFx300 = 3509,
+        FFx33 = 3510,
+        FFx333 = 3511,
+        FFx3500 = 3512,
+        FFx366 = 3513,
+        FFx50 = 3514,
+        FFx500 = 3515,
+        FFx66 = 3516,
+        FFx75 = 3517,
     };
 
     /// <summary>
@@ -307,7 +409,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         PULSE_HIGH,
         PULSE_LOW,
         LEVEL_HIGH,
-        LEVEL_LOW
+        LEVEL_LOW,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PushRewind = 5,
     }
     internal enum LogicGPITypeOnMark:int
     {
@@ -323,6 +427,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         mmddyyyy = 0,
         ddmmyyyy = 1,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LogicDateMode = 2,
+        LogicTimeMode = 3,
 
     }
     internal enum LogicGeneralFreetextSearchBehaviour:int
@@ -333,12 +440,19 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     internal enum LogicGlobalOSDMode:int
     {
         Detailed = 0,
-        Basic
+        Basic,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        Absolute = 2,
+        Relative = 3,
     }
     internal enum LogicGpiTTL:int
     {
         AsInput = 0,
         AsOutput,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ALWAYS_CLOSE = 2,
+        ALWAYS_OPEN = 3,
+        GPITTL_ON = 4,
     }
 
     internal enum LogicInfoField:int
@@ -443,6 +557,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         DisplayClipNameOrVarID = 0,
         DisplayLsmID,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        Duration = 2,
+        TotalDuration = 3,
 
     }
 
@@ -450,13 +567,20 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         UntilNextBreak = 0,
         UntilNextTransition,
-        UntilNextUnavailableElement
+        UntilNextUnavailableElement,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        Frames = 3,
+        None = 4,
+        Seconds = 5,
     }
 
     internal enum LogicPLOSDMode:int
     {
         DisplayTransitionInformation = 0,
-        DisplayPlaylistElements
+        DisplayPlaylistElements,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        Absolute = 2,
+        Relative = 3,
     }
 
     internal enum LogicPlayListActionTakenOnStop:int
@@ -477,7 +601,12 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         None                                = 0,
         StopOnFirstFrameCurrentClip,
         StopOnLastFramePreviousClip,
-        StopOnLastFrameWaitAndJumpFirstFrame
+        StopOnLastFrameWaitAndJumpFirstFrame,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        StillModeDefault = 4,
+        StillModeFromAsset = 5,
+        StillModeFromFile = 6,
+        StillModeShot = 7,
     }
 
     internal enum LogicPlayListFontSizeType:int
@@ -512,6 +641,12 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         OnTime,
         OnGPI,
         JumpOnTime,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        StartModeAbsolute = 5,
+        StartModeMultiCams = 6,
+        StartModeNext = 7,
+        StartModeOffset = 8,
+        StartModeSequential = 9,
     }
 
     internal enum LogicPlaylist:int
@@ -529,6 +664,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// export also matches import.
         /// </summary>
         IMPORT_PLAYLIST = 129,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        ADD = 130,
+        ADDPITEM = 131,
+        DELETE = 132,
+        EXPORT = 133,
+        IMPORT = 134,
+        READ = 135,
+        REMOVEPITEM = 136,
+        USAGE = 137,
+        WRITE = 138,
     }
 
     internal enum LOGICPRODUCTION : int
@@ -538,7 +683,14 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         DELETE_PRODUCTION   = 0x0004,
         PUBLISH_PRODUCTION  = 0x0008,
         VIEW_PRODUCTION     = 0x0010,
-        MODIFY_SETTINGS_PRODUCTION     = 0x0020
+        MODIFY_SETTINGS_PRODUCTION     = 0x0020,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        EXPORT = 0x40,
+        IMPORT = 0x80,
+        MEDIASAFE = 0x100,
+        NONLINEAR = 0x200,
+        PURGE = 0x400,
+        READ = 0x800,
     }
 
     /// <summary>
@@ -549,6 +701,11 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         All = 0,
         Group,
         User,
-        None
+        None,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        eEnabled = 4,
+        eForbidden = 5,
+        eHidden = 6,
+        eProtected = 7,
     }
 }

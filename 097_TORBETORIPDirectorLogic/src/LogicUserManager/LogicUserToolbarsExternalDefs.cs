@@ -22,7 +22,13 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         MODIFY_TIMELINE = 2,
         DELETE_TIMELINE = 4,
         PUBLISH_TIMELINE = 0x10,
-        VIEW_TIMELINE = 0x20
+        VIEW_TIMELINE = 0x20,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DELETE = 0x8,
+        EXPORT = 0x40,
+        IMPORT = 0x80,
+        READ = 0x100,
+        WRITE = 0x200,
     }
 
     /// <summary>
