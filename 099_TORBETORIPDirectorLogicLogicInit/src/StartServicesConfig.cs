@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic.LogicData;
+using ServiceInstaller = RenlaNix.ServiceInstaller;
 
 namespace TORBETOR.IPDirector.Logic.LogicInitializer
 {

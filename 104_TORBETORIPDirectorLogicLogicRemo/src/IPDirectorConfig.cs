@@ -848,7 +848,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                                         if (bool.Parse(oElement.GetAttribute("value")) != AutoStartIPScheduler)
                                         {
                                             oElement.SetAttribute("value", AutoStartIPScheduler.ToString());
-                                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.ServiceInstaller.UpdateServiceStartMode("TORBETOR IPScheduler", AutoStartIPScheduler);
+                                            RenlaNix.ServiceInstaller.UpdateServiceStartMode("TORBETOR IPScheduler", AutoStartIPScheduler);
                                         }
                                     }
                                     catch
@@ -862,7 +862,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                                         if (bool.Parse(oElement.GetAttribute("value")) != AutoStartIPDrive)
                                         {
                                             oElement.SetAttribute("value", AutoStartIPDrive.ToString());
-                                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.ServiceInstaller.UpdateServiceStartMode("TORBETOR IP Drive", AutoStartIPDrive);
+                                            RenlaNix.ServiceInstaller.UpdateServiceStartMode("TORBETOR IP Drive", AutoStartIPDrive);
                                         }
                                     }
                                     catch
@@ -876,7 +876,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                                         if (bool.Parse(oElement.GetAttribute("value")) != AutoStartVtrEngine)
                                         {
                                             oElement.SetAttribute("value", AutoStartVtrEngine.ToString());
-                                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.ServiceInstaller.UpdateServiceStartMode("TORBETOR VtrEngine", AutoStartVtrEngine);
+                                            RenlaNix.ServiceInstaller.UpdateServiceStartMode("TORBETOR VtrEngine", AutoStartVtrEngine);
                                         }
                                     }
                                     catch
@@ -889,7 +889,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                                         if (bool.Parse(oElement.GetAttribute("value")) != AutoStartCdm2Encoder)
                                         {
                                             oElement.SetAttribute("value", AutoStartCdm2Encoder.ToString());
-                                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.ServiceInstaller.UpdateServiceStartMode("TORBETOR Cdm2Encoder", AutoStartCdm2Encoder);
+                                            RenlaNix.ServiceInstaller.UpdateServiceStartMode("TORBETOR Cdm2Encoder", AutoStartCdm2Encoder);
                                         }
                                     }
                                     catch
@@ -903,7 +903,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                                         if (bool.Parse(oElement.GetAttribute("value")) != AutoStartIPApi)
                                         {
                                             oElement.SetAttribute("value", AutoStartIPApi.ToString());
-                                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.ServiceInstaller.UpdateServiceStartMode("TORBETOR IP WebService", AutoStartIPApi);
+                                            RenlaNix.ServiceInstaller.UpdateServiceStartMode("TORBETOR IP WebService", AutoStartIPApi);
                                         }
                                     }
                                     catch
@@ -919,7 +919,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                             oElement.SetAttribute("value", AutoStartVtrEngine.ToString());
                             aNodeList[0].AppendChild(oElement);
                             //Pour le cas où l'ancienne syntaxe n'existe pas
-                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.ServiceInstaller.UpdateServiceStartMode("TORBETOR VtrEngine", AutoStartVtrEngine);
+                            RenlaNix.ServiceInstaller.UpdateServiceStartMode("TORBETOR VtrEngine", AutoStartVtrEngine);
                         }
                         if (bAutoStartIPDrive)
                         {
@@ -928,7 +928,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                             oElement.SetAttribute("value", AutoStartIPDrive.ToString());
                             aNodeList[0].AppendChild(oElement);
                             //Pour le cas où l'ancienne syntaxe n'existe pas
-                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.ServiceInstaller.UpdateServiceStartMode("TORBETOR IP Drive", AutoStartIPDrive);
+                            RenlaNix.ServiceInstaller.UpdateServiceStartMode("TORBETOR IP Drive", AutoStartIPDrive);
                         }
                         if (bAutoStartIPApi)
                         {
@@ -937,7 +937,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                             oElement.SetAttribute("value", AutoStartIPApi.ToString());
                             aNodeList[0].AppendChild(oElement);
                             //Pour le cas où l'ancienne syntaxe n'existe pas
-                            TORBETOR.IPDirector.Infrastructure.InfraLibrary.ServiceInstaller.UpdateServiceStartMode("TORBETOR IP WebService", AutoStartIPApi);
+                            RenlaNix.ServiceInstaller.UpdateServiceStartMode("TORBETOR IP WebService", AutoStartIPApi);
                         }
 
                         XmlNode oNodeToParse = null;
