@@ -16,6 +16,7 @@ using MetadataII;
 namespace IpdDataObject
 {
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using XMLReturnCode = RenlaNix.XMLReturnCode;
     /// <summary>
     /// One logged event of a logsheet, persisted to the Log table through the DataObjectBase field
     /// bindings declared by the FieldDBName attributes below. Keywords are not a bound field; they

@@ -11,6 +11,7 @@ using CLog = global::Log.CLog;
 namespace IpdDataObject
 {
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using XMLReturnCode = RenlaNix.XMLReturnCode;
     #region LogsheetMetadataProfile class
     [Serializable, TableDBName("LogsheetMetaProfile")]
     public class LogsheetMetaProfile : DataObjectBase, IXMLProfile

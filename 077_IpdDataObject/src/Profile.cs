@@ -16,6 +16,7 @@ using MetadataII;
 namespace IpdDataObject
 {
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using XMLReturnCode = RenlaNix.XMLReturnCode;
 	[TableDBName("Profile")]
 	[Serializable]
 	public class Profile : DataObjectBase, IEquatable<Profile>, IXMLProfile, IXMLMetadataValues

@@ -13,6 +13,7 @@ using System.Xml;
 namespace IpdDataObject
 {
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using XMLReturnCode = RenlaNix.XMLReturnCode;
     /// <summary>
     /// Must be used to deal with a UF
     /// For persistance, all the UFProfileDefinition fields must be updated

@@ -7,6 +7,7 @@ using System.Xml;
 namespace IpdDataObject
 {
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using XMLReturnCode = RenlaNix.XMLReturnCode;
     /// <summary>
     /// One choice value of a custom list field. UFID and ProfileID are the two fields flagged
     /// differently from Value and Order in their FieldDBName attributes.

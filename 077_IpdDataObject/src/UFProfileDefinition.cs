@@ -9,6 +9,7 @@ using System.Xml;
 namespace IpdDataObject
 {
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+    using XMLReturnCode = RenlaNix.XMLReturnCode;
     /// <summary>
     /// Custom field definition. One row holds a separate storage table name for each record kind,
     /// plus the field's name, column and type.
