@@ -21,6 +21,7 @@ using XFileManager;
 
 using static RenlaNix.CIPRemoteConstants;
 using TorvoLinReturnCode;
+using ClientDB = TorvoLinReturnCode.ClientDB;
 using CommandQueuing;
 using System.IO;
 
@@ -1249,7 +1250,7 @@ namespace BinManager
 
 				myBin = new Bin();
 				ret = new List<Bin>();
-				if (myBin.SelectFromDB(sqlQuery, new object[] { (byte)eIPRemoteConstants.XmlTagsType.XMLTYPE_XMLDEFINITION, _UFID }, false, out ret) != (TorvoLinCode)General.Default.OK)
+				if (myBin.SelectFromDB(sqlQuery, new object[] { (byte)ColumnSavedType.UFDefinition, _UFID }, false, out ret) != (TorvoLinCode)General.Default.OK)
 				{
 					ret = null;
 				}
@@ -2610,7 +2611,7 @@ namespace BinManager
 			{
 				ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("DeleteExpiredBinRules", m_LogType);
 
-				strQuery = "DELETE FROM ColumnSaved WHERE Origin = " + (int)ColumnOriginEnum.CSO_BIN_RULES 
+				strQuery = "DELETE FROM ColumnSaved WHERE Origin = " + (int)ColumnSavedOrigin.BinRules 
 																	 + " AND BinID IN (SELECT BinID FROM BinRules WHERE ValidityTo < @1); "
 						 + "DELETE FROM BinRules WHERE ValidityTo < @1;";
 
@@ -2673,8 +2674,8 @@ namespace BinManager
 				if ((TorvoLinCode)General.Default.OK == ipRemoteDb.Select(ref myReader, 
 																	 sqlQuery,
 																	 (byte)BinElemType.TYPE_BINELEM_ASSET,
-																	 (byte)eSQLAssetStatus.eSQLAssetStatus_Complete,
-																	 (byte)eSQLAssetStatus.eSQLAssetStatus_Imported,
+																	 (byte)SQLStatus.ASSET_ITEM_COMPLETE,
+																	 (byte)SQLStatus.Imported,
 																	 (byte)eBinRulesFilter.PENDING))
 				{
 					while (myReader.Read())
@@ -2922,8 +2923,8 @@ namespace BinManager
 
 						if ((TorvoLinCode)General.Default.OK == ipRemoteDb.Scalar(ref scalarObject,
 																			 sqlQuery,
-																			 (byte)eSQLAssetStatus.eSQLAssetStatus_Complete,
-																			 (byte)eSQLAssetStatus.eSQLAssetStatus_Imported
+																			 (byte)SQLStatus.ASSET_ITEM_COMPLETE,
+																			 (byte)SQLStatus.Imported
 																			 ))
 						{
 							if (scalarObject != null && scalarObject is int && (int)scalarObject == 0)
@@ -3066,7 +3067,7 @@ namespace BinManager
 																						"SELECT TOP 1 ID FROM AssetItem WHERE AssetID = " + _ElemIDs[j].ToString());
 
 													assetItemID = Convert.ToInt32(scalarObject.ToString());
-													m_IPClipManager.SetClipProtectedStatus(assetItemID, (short)eIPRemoteConstants.ClipOverWriteStatus.OnOff);
+													m_IPClipManager.SetClipProtectedStatus(assetItemID, (short)AssetItemProtectedStatus.IS_PROTECTED);
 
 													if (!protectOnOff)
 													{
@@ -5060,7 +5061,7 @@ namespace BinManager
 								+ rule.AssetSQL.Value
 								+ " AND NOT EXISTS"
 								+ "(SELECT 0 FROM AssetItem WHERE AssetId = Asset.ID " 
-								+ " AND (Type=" + (byte)IPRemoteConstants.UnitType.REC + " AND LsmID=0)) "															
+								+ " AND (Type=" + (byte)AssetItemType.ASSETITEM_REC + " AND LsmID=0)) "															
 								+ " AND NOT EXISTS (SELECT 0 FROM BinElem WHERE BinID = " + rule.BinID.Value + " AND ElemID = Asset.ID AND ElemType = " + ((byte)BinElemType.TYPE_BINELEM_ASSET).ToString() + ") ");
 
 							if (_IsLsmID)

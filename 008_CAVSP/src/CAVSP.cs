@@ -21,7 +21,7 @@ using Version = IpdDataObject.Version;
 namespace CAVSP
 {
     [Serializable()]
-    public class CAVSP : AVSPEncoder, IMonitorable
+    public class CAVSP : AVSPEncoder, IMonitorable, global::System.IDisposable
     {
         #region Constructor/Destructor
 

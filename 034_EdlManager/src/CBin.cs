@@ -176,7 +176,7 @@ namespace EdlManager
                                 if (remoteDB.Select(
                                     ref sqlDataReader,
                                     "SELECT ID, Login FROM Users WHERE Type = @1 AND Status=@2 AND LOWER(Login)=@3",
-                                    new object[] { (byte)IpdDataObject.User.eUserType.GROUPORUSER, (byte)IpdDataObject.User.eUserStatus.ENABLE, owner }
+                                    new object[] { (byte)UserManager.TorvoLinUserType.User, (byte)UserManager.TorvoLinUserStatus.Enabled, owner }
                                     ) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK
                                     )
                                 {
@@ -252,7 +252,7 @@ namespace EdlManager
                                 if (remoteDB.Select(
                                     ref sqlDataReader,
                                     "SELECT ID,Name FROM Users WHERE Type = @1 AND Status=@2",
-                                    new object[] { (byte)IpdDataObject.User.eUserType.GROUP, (byte)IpdDataObject.User.eUserStatus.ENABLE }
+                                    new object[] { (byte)UserManager.TorvoLinUserType.Group, (byte)UserManager.TorvoLinUserStatus.Enabled }
                                     ) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK
                                     )
                                 {

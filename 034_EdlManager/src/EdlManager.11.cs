@@ -323,7 +323,7 @@ namespace EdlManager
                         else if ((_elem.StartModeType == CIPRemoteConstants.ElemPlsStartMode.AutoTcam) || (_elem.StartModeType == CIPRemoteConstants.ElemPlsStartMode.AbsTime))
                         {
                             XmlElement temp = _doc.CreateElement(XML_TORBETOR_STARTMODE_TIME);
-                            temp.InnerText = _elem.StartModeTime.ToStringTorbetorMetadata(TimeCode.TorbetorMetadataDateTimeFormat.ZNeededToMakeADate);
+                            temp.InnerText = _elem.StartModeTime.ToStringTorbetorMetadata(RenlaNix.CIPRemoteConstants.TorbetorMetadataDateTimeFormat.DateTimeStrTorbetor);
                             elem.AppendChild(temp);
                         }
                         retElem.AppendChild(elem);

@@ -419,7 +419,7 @@ namespace EdlManager
                             else
                             {
                                 Int32 _importedProfileID = -1;
-                                if (MetadataManager.ImportProfile(_xmlProfileClone, out _profileErrors, new List<string>(), out _importedProfileID))
+                                if (MetadataII.MetadataManager.ImportProfile(_xmlProfileClone, out _profileErrors, new List<string>(), out _importedProfileID))
                                 {
                                     _metadata.ProfileID = _importedProfileID;
                                 }
@@ -523,7 +523,7 @@ namespace EdlManager
                             // Keyword and ganged child elements are created in the metadata
                             // namespace, but fill-and-key children are not. TryParse matches on
                             // LocalName, so it reads both forms.
-                            _xmlKeyword = _doc.CreateElement(DataObjectBase.namespaceMetadata, XML_TORBETOR_EDL_KEYWORD, IpdDataObject.IpdDataObject.evsmd);
+                            _xmlKeyword = _doc.CreateElement(namespaceMetadata, XML_TORBETOR_EDL_KEYWORD, evsmd);
                             sKeywordType = "";
                             if (_keyword.Type.Value == RenlaNix.CIPRemoteConstants.KeywordType.Keyword)
                             {
@@ -596,11 +596,11 @@ namespace EdlManager
                         _xmlRes.AppendChild(_xmlKey);
 
                         _xmlKey = _doc.CreateElement(XML_TORBETOR_EDL_GANGED);
-                        XmlElement _childDesc = _doc.CreateElement(DataObjectBase.namespaceMetadata, XML_TORBETOR_EDL_GANGEDLISTGUID, IpdDataObject.IpdDataObject.evsmd);
+                        XmlElement _childDesc = _doc.CreateElement(namespaceMetadata, XML_TORBETOR_EDL_GANGEDLISTGUID, evsmd);
                         _childDesc.InnerText = _metadata.GangGuid.ToString();
                         _xmlKey.AppendChild(_childDesc);
 
-                        _childDesc = _doc.CreateElement(DataObjectBase.namespaceMetadata, XML_TORBETOR_EDL_GANGEDLISTPOSITION, IpdDataObject.IpdDataObject.evsmd);
+                        _childDesc = _doc.CreateElement(namespaceMetadata, XML_TORBETOR_EDL_GANGEDLISTPOSITION, evsmd);
                         _childDesc.InnerText = _metadata.GangPosition.ToString();
                         _xmlKey.AppendChild(_childDesc);
 
@@ -675,7 +675,7 @@ namespace EdlManager
                                 _xmlKey.InnerText = XML_TORBETOR_EDL_USERFIELD;
                                 _xmlRes.AppendChild(_xmlKey);
 
-                                XmlNode _xmlMetadata = _profileController.CurrentProfile.EncodeDataXMLV2(_profileController, _doc, DataObjectBase.namespaceMetadata, IpdDataObject.IpdDataObject.evsmd, true, true);
+                                XmlNode _xmlMetadata = _profileController.CurrentProfile.EncodeDataXMLV2(_profileController, _doc, namespaceMetadata, evsmd, true, true);
                                 _xmlRes.AppendChild(_xmlMetadata);
                             }
                         }

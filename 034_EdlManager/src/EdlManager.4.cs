@@ -7,6 +7,7 @@ using CLog = Log.CLog;
 
 using IpdDataObject;
 using RenlaNix;
+using XMLReturnCode = RenlaNix.XMLReturnCode;
 
 using CIpRemoteDb;
 

@@ -649,7 +649,7 @@ namespace EdlManager
                     // The tcref and duration children are created without the namespace used for
                     // the edit element. They are always written, even when TCRef is empty.
                     _child = _doc.CreateElement(XML_TORBETOR_EDL_EDIT_TCREF);
-                    _child.InnerText = _edit.TCRef.ToStringTorbetorMetadata(TimeCode.TorbetorMetadataDateTimeFormat.date_time_tc);
+                    _child.InnerText = _edit.TCRef.ToStringTorbetorMetadata(RenlaNix.CIPRemoteConstants.TorbetorMetadataDateTimeFormat.DateTimeStrTorbetor);
                     _result.AppendChild(_child);
                     _child = _doc.CreateElement(XML_TORBETOR_EDL_DURATION);
                     _child.InnerText = _edit.Duration.ToString();
@@ -849,7 +849,7 @@ namespace EdlManager
                                             _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.warning, XMLReturnCode.Code.unknown, "", "version", ""));
                                         }
                                         break;
-                                    case XML_TORBETOR_EDITINFO_NAME:
+                                    case XML_TORBETOR_EDL_NAME:
                                         _editInfos.Name = _xmlChilds.InnerText;
                                         break;
                                     case XML_TORBETOR_EDL_GUID:

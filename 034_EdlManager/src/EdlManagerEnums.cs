@@ -9,7 +9,8 @@ namespace EdlManager
         {
             blackclip = 0x00,
             whiteclip = 0x01,
-            virtualclip = 0x02
+            virtualclip = 0x02,
+            noir = blackclip
         }
 
         public enum proxyEnum
@@ -41,6 +42,7 @@ namespace EdlManager
             video_hide_on = 0x07,
             video_hide_off = 0x08,
             freeze = 0x09,
+            video_freeze = freeze,
             unknown = 0x0A
         }
 
@@ -88,7 +90,10 @@ namespace EdlManager
         public enum EdlTypeEnum
         {
             playlist = 0x00,
-            timeline = 0x01
+            timeline = 0x01,
+            // the playlist EDL is the base/standard one: no track type, effects collapsed to tags
+            base_type = playlist,
+            STANDARD = playlist
         }
 
         public enum videoSystem
@@ -113,6 +118,21 @@ namespace EdlManager
             video_wipe_ud = 0x0B,
             video_wipe_du = 0x0C,
             dip_to_color = 0x0D
+        }
+
+        /// <summary>
+        /// Command bytes of the XT playlist tags that the playlist export reads (PlaylistTag.Command),
+        /// named after the playlist tag commands.
+        /// </summary>
+        private static class CCommandManager
+        {
+            public const byte TYPE_GPI = (byte)RenlaNix.CIPRemoteConstants.PlaylistTagCommand.CMD_GPI;
+            public const byte TYPE_VIDEO_MIX = (byte)RenlaNix.CIPRemoteConstants.PlaylistTagCommand.VIDEO_DVE;
+            public const byte TYPE_AUDIO_MIX = (byte)RenlaNix.CIPRemoteConstants.PlaylistTagCommand.AUDIO_IN;
+            public const byte TYPE_AUDIO_SWAP = (byte)RenlaNix.CIPRemoteConstants.PlaylistTagCommand.AUDIO_SWAP_CHANNELS;
+            public const byte TYPE_AUDIO_SWAP_BREAK = (byte)RenlaNix.CIPRemoteConstants.PlaylistTagCommand.AUDIO_MUTE;
+            public const byte TYPE_VIDEO_SWAP = (byte)RenlaNix.CIPRemoteConstants.PlaylistTagCommand.CMD_HIDE;
+            public const byte TYPE_AUDIO_IN_LEVEL = (byte)RenlaNix.CIPRemoteConstants.PlaylistTagCommand.AUDIO_IN_SET;
         }
     }
 }

@@ -198,7 +198,7 @@ namespace EdlManager
 
                     // The parameters are positional: @1 is the online flag, @2 is the master flag,
                     // and @3 is the ID chosen above.
-                    if (remoteDB.Select(ref sqlDataReader, SQLStatement, new object[3] { (byte)IpdDataObject.AssetItem.ItemOnlineEnum.OnLineAssetItem, (byte)IpdDataObject.AssetItem.ItemMasterEnum.NoMasterAssetItem, SQLParameter }) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (remoteDB.Select(ref sqlDataReader, SQLStatement, new object[3] { (byte)1, (byte)RenlaNix.CIPRemoteConstants.ItemIsMasterFlag.FALSE, SQLParameter }) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         AssetItemMediaItemStorage AssetItemMediaItemStorage = null;
 

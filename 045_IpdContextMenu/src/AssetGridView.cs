@@ -2885,7 +2885,7 @@ namespace IpdContextMenu
         public void Paste(List<int> _ListID, int _IdGroup)
         {
             Bin bin = null;
-            IDataObject ido = null;
+            System.Windows.Forms.IDataObject ido = null;
             try
             {
                 if (m_IsBin)

@@ -29,6 +29,7 @@ namespace IpdContextMenu
         public TimeCode TCOUT { get; set; }
         public TimeCode TODTCIN { get; set; }
         public TimeCode TODTCOUT { get; set; }
+        public bool? IsOnlyTrainSelectedCache { get; set; }
 
         public BckNearline(ToolStripMenuItem _Father, CIPClipManager _IPClipManager, GridElementType _ElementType)
         {
@@ -80,17 +81,22 @@ namespace IpdContextMenu
                 ToolStripMenuItem item = sender as ToolStripMenuItem;
                 if (item == null || ListID == null || ListID.Count == 0)
                     return;
-                int directoryID = (int)item.Tag;
-                if (CurrentType == GridElementType.ASSETITEM || CurrentType == GridElementType.ASSETITEMS || CurrentType == GridElementType.GE_ASSET_ITEM)
-                    CXFileManager.XFileManager.CopyAssetItemToDirectoryWithMessage(directoryID, ParentControl, TCIN, TCOUT, ListID.ToArray());
-                else
-                    CXFileManager.XFileManager.CopyAssetToDirectoryWithMessage(directoryID, ParentControl, TCIN, TCOUT, ListID.ToArray());
+                SendToNearLine(ListID, (int)item.Tag);
                 Tools.HideWholeMenu(item);
             }
             catch (Exception ex)
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
             }
+        }
+
+        /// <summary>Copies the elements to the nearline directory (also called by the Remote B send-to keys).</summary>
+        public void SendToNearLine(List<Int32> _ListID, Int32 _DirectoryID)
+        {
+            if (CurrentType == GridElementType.ASSETITEM || CurrentType == GridElementType.ASSETITEMS || CurrentType == GridElementType.GE_ASSET_ITEM || CurrentType == GridElementType.AssetItemElement)
+                CXFileManager.XFileManager.CopyAssetItemToDirectoryWithMessage(_DirectoryID, ParentControl, TCIN, TCOUT, _ListID.ToArray());
+            else
+                CXFileManager.XFileManager.CopyAssetToDirectoryWithMessage(_DirectoryID, ParentControl, TCIN, TCOUT, _ListID.ToArray());
         }
 
         public void Dispose()

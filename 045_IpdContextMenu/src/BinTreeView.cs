@@ -55,6 +55,9 @@ namespace IpdContextMenu
             AddArchive,
             RemoveArchive,
             DefaultArchive,
+            // the names of the tree controller (075 IpdGridTreeController)
+            BinRulesQuery = ModifyBinRules, BinRulesAdd = CreateBinRules, BinRulesRemove = DeleteBinRules,
+            ShowAssetWithBinRules = LoadCurrentBinFilterAsset, ShowPlaylistWithBinRules = LoadCurrentBinFilterPlaylist, ShowTimelineWithBinRules = LoadCurrentBinFilterTimeline,
         }
         #endregion
 
@@ -442,9 +445,9 @@ namespace IpdContextMenu
 					myLayOut.Tag.Add(new LayOutTag((int)myLayOut.ID, 305, "0" + "#" + _IdBin +"#"+ ((int)myBin.Type.Value) ));
 					myLayOut.Tag.Add(new LayOutTag((int)myLayOut.ID, 308, "3"));
 					myLayOut.Tag.Add(new LayOutTag((int)myLayOut.ID, 309, "False"));
-                    myLayOut.Tag.Add(new LayOutTag((int)myLayOut.ID, (int)PluginGridParam.ClientDisplayMode, PluginDisplayMode.ASSET.ToString()));
+                    myLayOut.Tag.Add(new LayOutTag((int)myLayOut.ID, (int)IpdDataGridControl.IpdGridView.MetadataTagIds.META_DISPLAY_MODE, PluginDisplayMode.ASSET.ToString()));
                     // The current element type is passed as its byte value in text form.
-                    myLayOut.Tag.Add(new LayOutTag((int)myLayOut.ID, (int)PluginGridParam.BinElement, ((byte)m_BinElemType).ToString()));
+                    myLayOut.Tag.Add(new LayOutTag((int)myLayOut.ID, (int)IpdDataGridControl.IpdGridView.MetadataTagIds.META_SAVED_BIN_TYPE, ((byte)m_BinElemType).ToString()));
 					StaticMatrixFunction.matrix.DoOpenClientDB(myLayOut);
                 }
             }
@@ -628,7 +631,7 @@ namespace IpdContextMenu
                         int NewID;
                         // NewID is not used further. Any return code other than OK is reported
                         // through a type-specific error key.
-                        if (BinManager.BinManager.Instance.NewBin(_IdFather, myFrmData.OutputA, myFrmData.OutputB, out NewID, (byte)_Type) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                        if (BinManager.BinManager.Instance.NewBin(_IdFather, myFrmData.OutputA, myFrmData.OutputB, out NewID, (byte)_Type, false) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
                             switch (_Type)
                             {
@@ -722,7 +725,7 @@ namespace IpdContextMenu
                         StaticMatrixFunction.matrix.DeactivateShortcut();
                         if (myFrmData.ShowDialog(this) == DialogResult.OK)
                         {
-                            if (BinManager.BinManager.Instance.RenameBin(_IdBin, myFrmData.OutputA, myFrmData.OutputB) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                            if (BinManager.BinManager.Instance.RenameBin(_IdBin, myFrmData.OutputA, myFrmData.OutputB, false) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
                                 switch (myBin.Type.Value)
                                 {

@@ -257,7 +257,7 @@ namespace IpdContextMenu
                         tsmiWithEffect.Enabled = true;
 
                         // With no current channel info, single mode is shown as checked.
-                        if (m_PlayerControler.CurrentChannelInfo == null || m_PlayerControler.CurrentChannelInfo.PgmPrvType == CIPRemoteConstants.LsmChannelPgmPrv.PgmOnly)
+                        if (m_PlayerControler.CurrentChannelInfo == null || m_PlayerControler.CurrentChannelInfo.PgmPrvType == (byte)CIPRemoteConstants.LsmChannelPgmPrv.PgmOnly)
                         {
                             tsmiWithOutEffect.Checked = true;
                             tsmiWithEffect.Checked = false;

@@ -339,7 +339,7 @@ namespace IpdContextMenu
         protected bool IsDataInClipboard(Bin _CurrentBin)
         {
             bool _Ret = false;
-            IDataObject _Element = null;
+            System.Windows.Forms.IDataObject _Element = null;
             try
             {
                 if (_CurrentBin != null && _CurrentBin.Type.Value == CIPRemoteConstants.BinType.Standard)

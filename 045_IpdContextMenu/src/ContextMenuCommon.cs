@@ -154,7 +154,7 @@ namespace IpdContextMenu
 								// every selected asset matches, no train is present.
 								SQLCmd.Append("SELECT COUNT(Asset.ID) FROM Asset WHERE ( " +
 									"SELECT Count(AssetItem.ID) FROM AssetItem WHERE " +
-									" AssetItem.AssetID = Asset.ID AND Online = "+ ((int) IPClipManagerParameters.OnLineType.ONLINE).ToString() +
+									" AssetItem.AssetID = Asset.ID AND Online = "+ ((int) CIPRemoteConstants.OnlineStatus.Online).ToString() +
 									" AND Status = "+ ((int) CIPRemoteConstants.AssetItemStatus.AS_TAKE).ToString() +
 									" AND IsTrain = 1) = 0 AND ID IN (");
 								break;
@@ -164,7 +164,7 @@ namespace IpdContextMenu
 								// trains; if the count equals the selection size, no train is
 								// present.
 								SQLCmd.Append("SELECT COUNT(AssetItem.ID) FROM AssetItem WHERE " +
-									"Online = "+ ((int) IPClipManagerParameters.OnLineType.ONLINE).ToString() +
+									"Online = "+ ((int) CIPRemoteConstants.OnlineStatus.Online).ToString() +
 									" AND Status = "+ ((int) CIPRemoteConstants.AssetItemStatus.AS_TAKE).ToString() +
 									" AND IsTrain = 0 AND ID IN (");
 								break;

@@ -548,7 +548,10 @@ namespace IpdContextMenu
         public enum GridHierarchyType
         {
             Asset = 0,
-            Media = 1
+            Media = 1,
+            // the names of the tree controller (075): a directory node of the tree can be deleted
+            // and renamed like a media, the other nodes not
+            TreeNode = Media, Other = Asset
         };
 
         /// <summary>

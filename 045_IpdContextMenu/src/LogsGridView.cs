@@ -289,11 +289,11 @@ namespace IpdContextMenu
                         sSql = sSql + _ListID[i].ToString() + ",";
                     }
                     sSql = sSql.TrimEnd(new char[] { ',' }) + ")";
-                    oDb = new CIpRemoteDb.CIpRemoteDb("CanIMultiEditLog", this.GetType());
+                    oDb = new CIpRemoteDb.CIpRemoteDb("CanIMultiEditLog", LogType);
                     // Every selected log must be found with an active logsheet. If the count is
                     // short by even one deactivated log or missing ID, multi-edit is refused.
                     // Duplicate IDs in the list would also make the counts differ.
-                    if ((oDb.ExecScalar(ref obj2, sSql, false, new object[0]) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK) && (int.Parse(obj2.ToString()) == _ListID.Count))
+                    if ((oDb.ExecScalar(ref obj2, sSql, false, new object[0]) == (TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK) && (int.Parse(obj2.ToString()) == _ListID.Count))
                     {
                         flag = true;
                     }
@@ -352,7 +352,7 @@ namespace IpdContextMenu
         {
             try
             {
-                Log log = new Log();
+                IpdDataObject.Log log = new IpdDataObject.Log();
                 MetadataController controller = null;
                 log.ID.Value = _ID;
                 // The metadata controller is built only when the log loads and has a profile.
@@ -446,7 +446,7 @@ namespace IpdContextMenu
         {
             try
             {
-                Log log = new Log();
+                IpdDataObject.Log log = new IpdDataObject.Log();
                 MetadataController controller = null;
                 log.ID.Value = _ID;
                 // The same profile loading as EditLog is used, but for the combined view-and-edit

@@ -25,6 +25,8 @@ namespace IpdContextMenu
             Publish,
             Import,
             Export,
+            // the names of the saved-filter panel (075 SaveFilters)
+            AJOUTER = SaveCurrent, MODIFIER = Update, RENOMMER = Rename, SUPPRIMER = Delete, PUBLISH = Publish,
         }
 
         #endregion

@@ -28,6 +28,22 @@ namespace IpdContextMenu
 {
     public class SendTo : IDisposable
     {
+        /// <summary>The images of the send-to entries, by their places in LorviDor's 16x16 list.</summary>
+        private enum ImageIndex16x16
+        {
+            BinLight = Image16x16Index.send_to_default_bin,
+            Playlist = Image16x16Index.send_to_default_playlist,
+            TargetSearchLight = Image16x16Index.send_to_target,
+            cross = Image16x16Index.window_close,
+            ArchiveScheduler = Image16x16Index.DefaultArchive,
+            Archive = Image16x16Index.send_to_archive,
+            braverenLogo = Image16x16Index.send_to_braveren,
+            CE = Image16x16Index.send_to_CE,
+            Fcplogo = Image16x16Index.SendToFCP,
+            xt = Image16x16Index.XTBlue,
+            Group = Image16x16Index.Export_To_Group
+        }
+
         public enum MenuItem
         {
             DefaultBin, DefaultPL, AddArchive, RemoveArchive, DefaultArchive,
@@ -1067,7 +1083,7 @@ namespace IpdContextMenu
                             // Only online, status-1 asset items are counted, grouped by distinct
                             // AssetID.
                             _Clause.Append("SELECT count(distinct(AssetItem.AssetID)) FROM AssetItem WHERE AssetItem.Online = " + (Int16)1 + " AND AssetItem.Status = " + (byte)1 +
-                                " AND ((AssetItem.LsmID != 0 OR AssetItem.Type != " + (byte)AssetItemType.ClipType.ID + ") OR (AssetItem.LsmID = 0 AND AssetItem.Type = " + (byte)AssetItemType.ClipType.ID + ")) AND ");
+                                " AND ((AssetItem.LsmID != 0 OR AssetItem.Type != " + (byte)AssetItemType.ClipType + ") OR (AssetItem.LsmID = 0 AND AssetItem.Type = " + (byte)AssetItemType.ClipType + ")) AND ");
                             if (m_CurrentType == CIPRemoteConstants.GridElementType.MONITOR)
                             {
                                 _Clause.Append("AssetItem.ID IN (");
@@ -1456,7 +1472,7 @@ namespace IpdContextMenu
                 _currentDB = new CIpRemoteDb.CIpRemoteDb("GetStreamSourceItemFromSourceItem", m_LogType);
 
                 string _strSelect = "SELECT s2.ID FROM SourceItem s1, sourceItem s2 WHERE s1.LsmSerialNum=s2.LsmSerialNum AND s1.Num=s2.Num AND s2.Type=@2 AND s1.ID=@1 ";
-                if (_currentDB.Select(ref _SqlReader, _strSelect, new object[] { _sourceItemID, (byte)SourceItemForm.Stream }) == (TorvoLinCode)Default.OK)
+                if (_currentDB.Select(ref _SqlReader, _strSelect, new object[] { _sourceItemID, (byte)SourceItemType.Stream }) == (TorvoLinCode)Default.OK)
                 {
                     // Only the first matching row is used.
                     if (_SqlReader.Read())
@@ -1780,7 +1796,7 @@ namespace IpdContextMenu
                 if (_ListAssets != null && _ListAssets.Count > 0)
                 {
                     _strSelect = "SELECT DISTINCT ID FROM AssetItem WHERE Type="
-                        + (Int16)AssetItemType.ClipType.ID + " AND Online=1 AND AssetID IN (";
+                        + (Int16)AssetItemType.ClipType + " AND Online=1 AND AssetID IN (";
                     for (int i = 0; i < _ListAssets.Count; i++)
                     {
                         _strSelect += _ListAssets[i].ToString() + ",";

@@ -127,7 +127,10 @@ namespace IpdContextMenu
         {
             ClientDB = 0,
 
-            IPEdit = 1
+            IPEdit = 1,
+
+            // the names of the grid: a classic or IP Logger explorer grid is the ClientDB one
+            Classic = ClientDB, IPLOGEXPLORE = ClientDB, IPEDIT = IPEdit
         }
 
         public enum MenuItem
@@ -468,7 +471,7 @@ namespace IpdContextMenu
         public void Paste(List<int> _ListID, int _IdGroup)
         {
             Bin _bin = null;
-            IDataObject _IDataObject = null;
+            System.Windows.Forms.IDataObject _IDataObject = null;
             try
             {
                 if (m_IsBin)

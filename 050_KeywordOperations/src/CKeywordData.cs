@@ -22,6 +22,12 @@ namespace KeywordOperations
         /// </summary>
         private static byte m_ParticipantID = 0xFF;
         private static byte m_NormalID      = 0x00;
+
+        /// <summary>
+        /// The two keyword kinds this class knows, as stored in KeyWord.Type: a person is a
+        /// participant, a category a normal keyword (the default ParticipantID and NormalID).
+        /// </summary>
+        public enum KeywordType : byte { CATEGORY = 0x00, PERSON = 0xFF }
         #endregion
 
         #region Accessors

@@ -26,7 +26,7 @@ namespace KeywordOperations
 			try 
 			{
 				RenlaNix.CEventData torbetorEvent = (RenlaNix.CEventData)e;
-				if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_DELETE_DICTIONARY)
+				if (torbetorEvent.intCommande == (int)IpClientKeywordNotify.CMD_DICTIONARY_DELETED_V1)
 				{
 					// The payload is an object[] whose element 1 is itself an object[]; its first
 					// entry is the dictionary ID. A payload of another shape throws an invalid
@@ -36,7 +36,7 @@ namespace KeywordOperations
 						Event_DictionaryDeleted(dictId);
 				}
 				// if update dictionary
-				else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_UPDATE_DICTIONARY)
+				else if (torbetorEvent.intCommande == (int)IpClientKeywordNotify.CMD_DICTIONARY_UPDATED_V1)
 				{
 					int dictId = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
 					if(Event_DictionaryUpdated != null)
@@ -44,28 +44,28 @@ namespace KeywordOperations
 				}
 
 				// if delete keyword grid
-				else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_DELETE_KEYWORD_GRID)
+				else if (torbetorEvent.intCommande == (int)IpClientKeywordNotify.CMD_KEYWORDGRID_DELETED_V1)
 				{
 					int gridID = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
 					if(Event_KeywordGridDeleted != null)
 						Event_KeywordGridDeleted(gridID);
 				}
 					// if update keyword grid
-				else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_UPDATE_KEYWORD_GRID)
+				else if (torbetorEvent.intCommande == (int)IpClientKeywordNotify.CMD_KEYWORDGRID_UPDATED_V1)
 				{
 					int gridID = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
 					if(Event_KeywordGridUpdated != null)
 						Event_KeywordGridUpdated(gridID);
 				}
 					//if rename keyword grid
-				else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_RENAME_KEYWORD_GRID)
+				else if (torbetorEvent.intCommande == (int)IpClientKeywordNotify.CMD_KEYWORDGRID_RENAMED_V1)
 				{
 					int gridID = (int)((object[])((object[])torbetorEvent.objParameters)[1])[0];
 					if(Event_KeywordGridRenamed != null)
 						Event_KeywordGridRenamed(gridID);
 				}
                     // if keyword updated
-                else if (torbetorEvent.intCommande == (int)CAvalonXMLProtocol.COMMAND_GORDONIA.KEYW_UPDATE_KEYWORD)
+                else if (torbetorEvent.intCommande == (int)IpClientKeywordNotify.CMD_KEYWORD_UPDATED_V1)
                 {
                     // For a keyword update the same slot holds the keyword object itself rather
                     // than an ID.

@@ -141,7 +141,7 @@ namespace KeywordOperations
 			// 2. Add page to database
 			try
 			{
-				if(m_DB_Connection.pIpRemoteDb.Status == CIpRemoteDb.CIpRemoteDb.REMOTEDB_STATUS_CONNECTED)
+				if(m_DB_Connection.pIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 				{
 					string strQuery = "";
 					// Update numbers of already existing tabs
@@ -343,7 +343,7 @@ namespace KeywordOperations
 			try
 			{
 
-				if(m_DB_Connection.pIpRemoteDb.Status == CIpRemoteDb.CIpRemoteDb.REMOTEDB_STATUS_DISCONNECTED)
+				if(m_DB_Connection.pIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.NOT_CONNECTED)
 					return TorvoLinReturnCode.AdoDatabase.ConnectionTest.TEST_CONNECTION_FAILED;
 
 				// _Index is zero-based and must be below TabCount. Otherwise the method throws,
@@ -447,7 +447,7 @@ namespace KeywordOperations
 			// 1. Check parameters
 			try
 			{
-				if(m_DB_Connection.pIpRemoteDb.Status ==  CIpRemoteDb.CIpRemoteDb.REMOTEDB_STATUS_DISCONNECTED)
+				if(m_DB_Connection.pIpRemoteDb.Status ==  (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.NOT_CONNECTED)
 					return TorvoLinReturnCode.AdoDatabase.ConnectionTest.TEST_CONNECTION_FAILED;
 
 				if(_Index > _KwGrid.TabCount-1)

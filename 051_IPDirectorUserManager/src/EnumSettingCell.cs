@@ -40,12 +40,12 @@ namespace IP_Director_User_Manager
             foreach (string curst in lst)
             {
                 // The label is compared untrimmed, so "Mix " would be filtered out.
-                if (_setting.ID == c_MixCutOnlySettingId && (curst != "Mix" && curst != "Cut"))
+                if ((int)_setting.ID == c_MixCutOnlySettingId && (curst != "Mix" && curst != "Cut"))
                 {
                     continue;
                 }
 
-                if (_setting.ID == c_MixCutWipeSettingId && (curst != ("Mix") && curst != "Cut" && !curst.StartsWith("Wipe")))
+                if ((int)_setting.ID == c_MixCutWipeSettingId && (curst != ("Mix") && curst != "Cut" && !curst.StartsWith("Wipe")))
                 {
                     continue;
                 }

@@ -10,5 +10,6 @@ namespace IP_Director_User_Manager
 		NewUser,
 		EditProfile,
 		NewProfile,
+		CreateProfile = NewProfile,
 	}
 }

@@ -674,7 +674,7 @@ namespace IP_Director_User_Manager
                         // Ingest entries are added only to the ingest grid. When that grid is the
                         // one being filled, continue skips the generic same-application add
                         // further down, so no row is added twice.
-                        if ((int)iApplication == (int)APPLICATIONS.INGESTPANEL)
+                        if ((int)iApplication == (int)CLog.APPLICATIONS.INGESTPANEL)
                         {
                             if ((CLog.APPLICATIONS)m_VisibleDataGridView.Tag == CLog.APPLICATIONS.INGESTPANEL)
                             {
@@ -1740,7 +1740,7 @@ namespace IP_Director_User_Manager
                     if (control && !shift)
                         retorno += "Alt-";
                 }
-                retorno += KeyboardUtilities.GetKeyName(key);
+                retorno += TORBETOR.IPDirector.Infrastructure.InfraLibrary.KeysExtend.IPD_GetKeyName(key);
                 return retorno;
             }
             catch (Exception exc)

@@ -1395,7 +1395,7 @@ namespace IP_Director_User_Manager
 					{
 						_User = new frmUser(m_IpRemoteDb, -1, Options, Operation.NewUser);
 						_User.SettingProfileID = _Profile.SettingProfileID;
-						_User.Load(_Profile.ProfileID, _Profile.SettingProfileID);
+						_User.Load(new int[] { _Profile.ProfileID }, _Profile.SettingProfileID);
 						if(_User.ShowDialog(this) == DialogResult.OK)
 						{
 							DoRefreshUsers();
@@ -1433,7 +1433,7 @@ namespace IP_Director_User_Manager
 						// != DELETE, no longer show it.
 						string strQuery = "UPDATE Users SET Login = null, Status = @1 WHERE ID = @2";
 						int intNbRows;
-						m_IpRemoteDb.Update(out intNbRows, strQuery, (byte)TorvoLinDefines.DebugCommandControl.STATUS.DELETE, intSelectedID);
+						m_IpRemoteDb.Update(out intNbRows, strQuery, (byte)UserManager.TorvoLinUserStatus.Deleted, intSelectedID);
 						Configuration.UserSetting _oSetting = new Configuration.UserSetting(m_IpRemoteDb, intSelectedID);
 						// Settings and shortcuts are removed separately. A failure in one still
 						// lets the other run, and each failure shows its own message.
@@ -1593,7 +1593,7 @@ namespace IP_Director_User_Manager
 						// A group is a Users row of type GROUP. Zero affected rows means the
 						// insert failed.
 						string strQuery = "INSERT INTO Users(Type, Status, Name) VALUES(@1,@2,@3)";
-						m_IpRemoteDb.Insert(out intNbRows, strQuery, (byte)TorvoLinDefines.User.PROFILE_TYPE.GROUP, (byte)TorvoLinDefines.DebugCommandControl.STATUS.ASSIGNED, _Name.UserName);
+						m_IpRemoteDb.Insert(out intNbRows, strQuery, (byte)UserManager.TorvoLinUserType.Group, (byte)UserManager.TorvoLinUserStatus.Enabled, _Name.UserName);
 						if(intNbRows == 0)
 							TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_MSGFAILCREATEGROUP"), JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_ERROR"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 						else
@@ -1661,7 +1661,7 @@ namespace IP_Director_User_Manager
                             // Counts the group's members that still have ALIVE status. The
                             // confirmation dialog is shown only when the count comes back as an
                             // int. Otherwise no question is asked and the deletion goes ahead.
-                            m_IpRemoteDb.Scalar(ref obj, strQuery, intItem, (byte)TorvoLinDefines.ConfigureControl.Status.ALIVE);
+                            m_IpRemoteDb.Scalar(ref obj, strQuery, intItem, (byte)UserManager.TorvoLinUserStatus.Enabled);
                             if (obj != null && obj != DBNull.Value && obj is int)
                             {
                                 // s'il y a des sous utilisateurs
@@ -1690,7 +1690,7 @@ namespace IP_Director_User_Manager
                                 // Only members that belong to this group alone are marked deleted.
                                 // A user that also has another parent in UserTree is kept.
                                 strQuery = @"UPDATE Users SET Login = null, Status = @1 WHERE EXISTS(SELECT 0 FROM UserTree WHERE ChildID=Users.ID AND ParentID=@2) AND NOT EXISTS(SELECT 0 FROM UserTree WHERE ChildID=Users.ID AND ParentID!=@2)";
-                                m_IpRemoteDb.Update(out intNbRows, strQuery, (byte)TorvoLinDefines.DebugCommandControl.STATUS.DELETE, intItem);
+                                m_IpRemoteDb.Update(out intNbRows, strQuery, (byte)UserManager.TorvoLinUserStatus.Deleted, intItem);
                             }
 
                             // suppression dans l'arbre
@@ -1701,7 +1701,7 @@ namespace IP_Director_User_Manager
 
                             // dans tous les cas, on supprime logiquement le groupe
                             strQuery = "UPDATE Users SET Name = null, Status = @1 WHERE ID = @2";
-                            m_IpRemoteDb.Update(out intNbRows, strQuery, (byte)TorvoLinDefines.DebugCommandControl.STATUS.DELETE, intItem);
+                            m_IpRemoteDb.Update(out intNbRows, strQuery, (byte)UserManager.TorvoLinUserStatus.Deleted, intItem);
                             if (intNbRows == 0)
                                 TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_MSGFAILDELGROUP"), JallaDex.JallaDex.RsxMgr.GetString("ERROR"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             else
@@ -1768,7 +1768,7 @@ namespace IP_Director_User_Manager
 				if(m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 				{
 					string strQuery = "SELECT ID, Name FROM Users WHERE Type = @1 AND Status != @2 ORDER BY Name";
-					if(m_IpRemoteDb.Select(ref _DataReader, strQuery, (byte)TorvoLinDefines.User.PROFILE_TYPE.GROUP, (byte)TorvoLinDefines.DebugCommandControl.STATUS.DELETE)
+					if(m_IpRemoteDb.Select(ref _DataReader, strQuery, (byte)UserManager.TorvoLinUserType.Group, (byte)UserManager.TorvoLinUserStatus.Deleted)
 						== TorvoLinReturnCode.General.Default.OK)
 					{
 						while(_DataReader.Read())
@@ -1871,7 +1871,7 @@ namespace IP_Director_User_Manager
 				}
 				if(m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 				{
-					if(m_IpRemoteDb.Select(ref _DataReader, strQuery, (byte)TorvoLinDefines.User.PROFILE_TYPE.USER, (byte)TorvoLinDefines.DebugCommandControl.STATUS.DELETE, _GroupID)
+					if(m_IpRemoteDb.Select(ref _DataReader, strQuery, (byte)UserManager.TorvoLinUserType.User, (byte)UserManager.TorvoLinUserStatus.Deleted, _GroupID)
 						== TorvoLinReturnCode.General.Default.OK)
 					{
 						while(_DataReader.Read())

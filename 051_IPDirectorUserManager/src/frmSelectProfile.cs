@@ -371,11 +371,11 @@ namespace IP_Director_User_Manager
                     // disconnected database or a failed query leaves it disabled.
                     bok.Enabled = false;
 
-                    if (m_IpRemoteDb.Status == CIpRemoteDb.EStatus.eCONNECTED)
+                    if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         string query = "SELECT ID, Name from Users WHERE Type = @1 ORDER BY Name";
                         // @1 is bound to the specific profile type, passed as a byte.
-                        if (m_IpRemoteDb.Select(ref _DataReader, query, (byte)CIpRemoteDb.CProfileType.PROFILE_TYPE_SPECIFIC) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                        if (m_IpRemoteDb.Select(ref _DataReader, query, (byte)RenlaNix.CIPRemoteConstants.UserType.Profil) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
                             if (_DataReader.HasRows)
                             {
@@ -400,7 +400,7 @@ namespace IP_Director_User_Manager
                 {
                     Configuration.UserSetting UserSetting = new Configuration.UserSetting(m_IpRemoteDb, UserManager.CUserManager.UserManager.UserID);
 
-                    List<string> listOfProfileName = UserSetting.GetEveryProfileName();
+                    System.Collections.ArrayList listOfProfileName = UserSetting.GetEveryProfileName();
                     foreach (string profileName in listOfProfileName)
                     {
                         ProfileItem profile = new ProfileItem(UserSetting.GetProfileID(profileName), profileName);

@@ -178,14 +178,14 @@ namespace IpdDataGridControl
 							{
 								// Marks that a user-field column is shown, which later turns on
 								// the group restriction on BinElem.
-								if (l_column.ColumnName == CIPRemoteConstants.GridColumnType.cFCT_CUSTOM_S16_USERFIELD)
+								if (l_column.ColumnName == ColumnName.UserField)
 								{
 									extendedColumnsPresent = true;
 								}
 
 								List<ColumnField> l_listfield = l_column.Field;
 								// Avoid extrem cut of script if columns containing 205 and 207 known values
-								if (l_column.ColumnName == CIPRemoteConstants.GridColumnType.cFCT_CUSTOM_S16_AUDIO)
+								if (l_column.ColumnName == ColumnName.Asset_Storage)
 								{
 									if (l_column.IsFieldOffline)
 									{

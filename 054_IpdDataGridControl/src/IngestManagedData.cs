@@ -3,6 +3,7 @@ using static RenlaNix.CIPRemoteConstants;
 using IpdDataObject;
 using Log.CLog;
 using System;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace IpdDataGridControl
 {

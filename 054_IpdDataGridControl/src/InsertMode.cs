@@ -29,6 +29,10 @@ namespace IpdDataGridControl
         /// <summary>
         /// Jamais. Mode utilisé comme valeur de retour de méthode.
         /// </summary>
-        None = 4
+        None = 4,
+
+        // the names the hosts give: a clip library inserts first, an appending list last
+        ClipLib = First,
+        Append = Last
     }
 }

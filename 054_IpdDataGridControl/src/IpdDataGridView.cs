@@ -3724,6 +3724,82 @@ namespace IpdDataGridControl
             }
         }
 
+        /// <summary>
+        /// Hit test that follows the painting of the data bitmap: above it the top header (level 0,
+        /// Element); in flat mode the rows, with a header strip above a first row that is not at
+        /// level 0 and one under every expanded father; in thumbnail mode the tiles. The index that
+        /// is not hit stays Int32.MaxValue.
+        /// </summary>
+        private void GetRowIndexOrLevelHeaderFromPosition(Point _Pos, out int _RowIndex, out int _LevelHeaderIndex, out Types.GridElementType _ElementType)
+        {
+            _RowIndex = Int32.MaxValue;
+            _LevelHeaderIndex = Int32.MaxValue;
+            _ElementType = Types.GridElementType.Element;
+
+            try
+            {
+                if (_Pos.Y < m_FirstColumnHeaderHeight)
+                {
+                    _LevelHeaderIndex = 0;
+                }
+                else if (m_RowData != null && m_RowHeight > 0)
+                {
+                    int y = _Pos.Y - m_FirstColumnHeaderHeight;
+                    if (m_DisplayMode == DataGridDisplayMode.Thumbnail)
+                    {
+                        int column = (_Pos.X - HScrollOffsetInPixel) / m_RowHeight;
+                        if (_Pos.X >= HScrollOffsetInPixel && column < NbElemByRow)
+                        {
+                            _RowIndex = (y / m_RowHeight) * NbElemByRow + column;
+                        }
+                    }
+                    else
+                    {
+                        int top = 0;
+                        for (int i = 0; i < m_RowData.Count && top <= y; i++)
+                        {
+                            if (i == 0 && m_RowData[0].Level != 0)
+                            {
+                                if (y < top + m_ColumnHeaderHeight)
+                                {
+                                    _LevelHeaderIndex = m_RowData[0].Level;
+                                    _ElementType = m_RowData[0].Type;
+                                    break;
+                                }
+                                top += m_ColumnHeaderHeight;
+                            }
+                            if (y < top + m_RowHeight)
+                            {
+                                _RowIndex = i;
+                                break;
+                            }
+                            top += m_RowHeight;
+                            if (m_RowData[i].GetStatus(RowType.Expended))
+                            {
+                                if (y < top + m_ColumnHeaderHeight)
+                                {
+                                    _LevelHeaderIndex = m_RowData[i].Level + 1;
+                                    _ElementType = m_RowData[i].SonType;
+                                    break;
+                                }
+                                top += m_ColumnHeaderHeight;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception _Ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, _Ex);
+            }
+        }
+
+        /// <summary>The filter header that has the focus, or null.</summary>
+        internal FilterHeader FocusedFilter
+        {
+            get { return m_FilterHeaders == null ? null : m_FilterHeaders.Find(f => f.Focused); }
+        }
+
         private int GetCursorRowIndex()
         {
             int cursorRowIndex = Int32.MaxValue;

@@ -251,7 +251,14 @@ namespace IpdDataGridControl
             set { m_AssignMode = value; }
         }
 
-        private bool AssignModeInternal { get { return m_AssignMode; } }
+        private bool m_AssignModeInternal = true;
+
+        /// <summary>Assign mode as it applies to the current selection: the plugin turns it off while an offline element is selected.</summary>
+        internal bool AssignModeInternal
+        {
+            get { return m_AssignMode && m_AssignModeInternal; }
+            set { m_AssignModeInternal = value; }
+        }
 
         public List<int> SelectedIds
         {

@@ -603,7 +603,7 @@ namespace IpdDataGridControl
           lesIndex = (ManagedDataIndexGridList)m_Modele.m_PrincipalIndex;
           for (int i = 0; i < lesIndex.Count; i++)
           {
-            if (lesIndex[i].Level == 0 && m_Modele.m_Datas.Contains(lesIndex[i].HashKeyData))
+            if (((ManagedDataIndexGridElement)lesIndex[i]).Level == 0 && m_Modele.m_Datas.Contains(lesIndex[i].HashKeyData))
               listPrintHeader.Add((GridManagedData)m_Modele.m_Datas[lesIndex[i].HashKeyData]);
           }
           myPrint = new QueryPrint.CQueryPrint(null);

@@ -200,6 +200,11 @@ namespace IpdDataGridControl
         /// <summary>
         /// Un thumbnail pour un LOG vient d'être généré.
         /// </summary>
-        AVSPLogThumbnailDone
+        AVSPLogThumbnailDone,
+
+        /// <summary>
+        /// Un LOG a été coupé (clip créé) dans le moteur.
+        /// </summary>
+        AVSPLogCutDone
     };
 }

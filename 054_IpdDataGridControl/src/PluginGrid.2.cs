@@ -350,7 +350,7 @@ namespace IpdDataGridControl
                                 if (m_RefreshIndexThreadNumber != Thread.CurrentThread.ManagedThreadId)
                                     break;
 
-                                indexTmp = new ManagedDataIndexGridElement(m_PrincipalElementType, oDataReader.GetInt32(0), 0, cpt);
+                                indexTmp = new ManagedDataIndexGridElement(m_PrincipalElementType, oDataReader.GetInt32(0), 0, cpt, "");
                                 if (indexTmp != null && m_PrincipalIndex != null)
                                 {
                                     m_PrincipalIndex.Add(indexTmp);
@@ -582,7 +582,7 @@ namespace IpdDataGridControl
                                 // Expended and Father flags set from the database.
                                 if (gird != null && gird.Level == 0)
                                 {
-                                    hashStatus = ManagedDataStatusHashTable.CalculateHashKeyStatus(gird.Type, gird.LevelID);
+                                    hashStatus = ManagedDataStatusHashTable.CalculateHashKeyStatus(gird.Type, gird.LevelID, "");
                                     if (m_Status != null)
                                     {
                                         status = m_Status.Get(hashStatus);

@@ -656,7 +656,7 @@ namespace IpdDataGridControl
                             _Column.Order = _Order;
 
                             // On prend en compte le TC
-                            if (_Column.ColumnName == RenlaNix.CIPRemoteConstants.FieldToHide.TCINOUT)
+                            if (_Column.ColumnName == ColumnName.Asset_TCIn)
                             {
                                 m_OrderingSort = true;
                             }
@@ -837,8 +837,11 @@ namespace IpdDataGridControl
                             // Both the real type and the primary key are looked up from the job.
                             if (_Status.Type == CIPRemoteConstants.GridElementType.TransfertMonitoring)
                             {
-                                GetTransfertMonitoringElementIDAndType(_Status.ID,
-                                                                        out _ExchangeObject.Type, out _ExchangeObject.PrimaryKey);
+                                RenlaNix.ExchangeObjectType l_Type;
+                                int l_PrimaryKey;
+                                GetTransfertMonitoringElementIDAndType(_Status.ID, out l_Type, out l_PrimaryKey);
+                                _ExchangeObject.Type = l_Type;
+                                _ExchangeObject.PrimaryKey = l_PrimaryKey;
                             }
                             else
                             {

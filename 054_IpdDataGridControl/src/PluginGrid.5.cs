@@ -169,7 +169,7 @@ namespace IpdDataGridControl
             {
               case ExchangeObjectType.Asset:
               case ExchangeObjectType.PlayListElem:
-                tClipManager = new IPClipManager.CIPClipManager(this, "PluginGrid_DragDrop");
+                tClipManager = new IPClipManager.CIPClipManager(this, "PluginGrid_DragDrop", "");
 
                 // si pas de touche appuyée
                 if (isInOutCreation == false)
@@ -180,7 +180,7 @@ namespace IpdDataGridControl
                   // to avoid skipping the element that moves into the freed slot.
                   for (int ctChElem = 0; ctChElem < tChildElems.Count; ctChElem++)
                   {
-                    if (IPClipManager.CIPClipManager.IsTrain(tChildElems[ctChElem]))
+                    if (IPClipManager.CIPClipManager.IsTrain(tChildElems[ctChElem], true))
                     {
                       // A train is turned into a new clip only when the first dragged object
                       // carries a playlist element with an in or out timecode; otherwise the train
@@ -211,7 +211,7 @@ namespace IpdDataGridControl
                             else
                             {
                               tControler = new MetadataII.MetadataController();
-                              tControler.LoadCurrentProfile(UserManager.CUserManager.UserManager.UserID);
+                              tControler.LoadCurrentProfile(UserManager.CUserManager.UserManager.UserID, RenlaNix.CIPRemoteConstants.ProfileType.Asset);
                               tControler.LoadCurrentValues();
                             }
                             tClipManager.MakeClipWithMinimalInformation(tClip,

@@ -566,7 +566,7 @@ namespace IpdDataGridControl
                                 // that column adds no request.
                                 if ((tableName != null) && (type != CIPRemoteConstants.ProfileType.Unknown))
                                 {
-                                    string fkName = MetadataManager.GetFKName(type);
+                                    string fkName = MetadataII.MetadataManager.GetFKName(type);
                                     string ufName = ((UserfieldColumn)_Column).UFDefinition.ColumnName.Value;
 
                                     string sTmpRequest = "(SELECT " + tableName + "." + fkName + " FROM " + tableName + " WHERE " + ufName;

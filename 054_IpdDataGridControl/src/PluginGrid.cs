@@ -620,9 +620,9 @@ namespace IpdDataGridControl
                 // values, 0 and 1, and different event values, -1 and 0. The requests are queued
                 // and not run here.
                 if (_WithColumns == true)
-                    m_eventUserQueue.Push(new IpdDataObject.PriorityQueueElement<RenlaNix.CEventData>(0, -1));
+                    m_eventUserQueue.Push(new IpdDataObject.PriorityQueueElement<RenlaNix.CEventData>(0, -1, null));
                 else
-                    m_eventUserQueue.Push(new IpdDataObject.PriorityQueueElement<RenlaNix.CEventData>(1, 0));
+                    m_eventUserQueue.Push(new IpdDataObject.PriorityQueueElement<RenlaNix.CEventData>(1, 0, null));
             }
             catch (Exception ex)
             {
@@ -639,7 +639,7 @@ namespace IpdDataGridControl
                 {
                     // Nothing is queued when the event queue is not created yet, which
                     // RefreshIndex does not check.
-                    m_eventUserQueue.Push(new IpdDataObject.PriorityQueueElement<RenlaNix.CEventData>(5, 1));
+                    m_eventUserQueue.Push(new IpdDataObject.PriorityQueueElement<RenlaNix.CEventData>(5, 1, null));
                 }
             }
             catch (Exception ex)
@@ -652,7 +652,7 @@ namespace IpdDataGridControl
         {
             try
             {
-                m_eventUserQueue.Push(new IpdDataObject.PriorityQueueElement<RenlaNix.CEventData>(1, (int)DataManagementEvents.UserEvents.GetAllDatas));
+                m_eventUserQueue.Push(new IpdDataObject.PriorityQueueElement<RenlaNix.CEventData>(1, (int)PluginEventType.GetAllDatas, null));
             }
             catch (Exception ex)
             {
@@ -695,7 +695,7 @@ namespace IpdDataGridControl
                     // with 186-pixel rows. All other cases use the normal grid.
                     if ((m_PrincipalElementType == CIPRemoteConstants.GridElementType.IncomingClipRemote || m_PrincipalElementType == CIPRemoteConstants.GridElementType.LocalAssetRemote) && _type == CIPRemoteConstants.PluginDisplayMode.HighRes)
                     {
-                        m_View.IpdGrid.DisplayMode = Ipdm.TORBETOR.WorkstationDataGrid.DataGridDisplayMode.Thumbnail;
+                        m_View.IpdGrid.DisplayMode = DataGridDisplayMode.Thumbnail;
                         m_View.IpdGrid.RowHeight = 186;
                     }
                     else
@@ -724,7 +724,7 @@ namespace IpdDataGridControl
                                 }
                         }
 
-                        m_View.IpdGrid.DisplayMode = Ipdm.TORBETOR.WorkstationDataGrid.DataGridDisplayMode.Normal;
+                        m_View.IpdGrid.DisplayMode = DataGridDisplayMode.Normal;
                     }
                     // The mode is stored before LoadUF and Columns run, so they build the layout
                     // for the new mode.
@@ -1160,7 +1160,7 @@ namespace IpdDataGridControl
                         if (gridFather != null)
                         {
                             gridFather.SonNumber = listId.Length;
-                            gridFather.SetStatus(GridManagedData.RowType.Father, true);
+                            gridFather.SetStatus(RowType.Father, true);
 
                         }
                     }
@@ -1172,7 +1172,7 @@ namespace IpdDataGridControl
                         if (gridFather != null)
                         {
                             gridFather.SonNumber = 0;
-                            gridFather.SetStatus(GridManagedData.RowType.Father, false);
+                            gridFather.SetStatus(RowType.Father, false);
                         }
                     }
                 }

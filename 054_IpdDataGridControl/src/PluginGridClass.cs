@@ -306,7 +306,7 @@ namespace IpdDataGridControl
                         if (m_PrincipalIndex.Find(GridElementType.MediaItem, 0, MediaItemID) != -1)
                         {
                             WElemRefresh(GridElementType.MediaItem, MediaItemID);
-                            result |= WElemUpdate(GridElementType.MediaItem, MediaItemID, 0);
+                            result |= WElemUpdate(GridElementType.MediaItem, MediaItemID, 0, -1);
                             updateSearchList = true;
                         }
                     }
@@ -464,7 +464,7 @@ namespace IpdDataGridControl
                         if (assetindexFind != -1)
                         {
                             WElemRefresh(GridElementType.AssetItem, assetitemid);
-                            result |= WElemUpdate(GridElementType.Asset, assetid, 1);
+                            result |= WElemUpdate(GridElementType.Asset, assetid, 1, -1);
                             result |= WElemUpdate(GridElementType.AssetItem, assetitemid, 2, assetindexFind);
                             updateSearchList = true;
                         }

@@ -290,7 +290,7 @@ namespace IpdDataGridControl
                     {
                         // Async index rebuild, queued at priority A. The rebuild itself queues an
                         // E item to load the data afterwards.
-                        m_eventUserQueue.Push(new PriorityQueueElement<CEventData>(EventPriority.A, 0, null));
+                        m_eventUserQueue.Push(new PriorityQueueElement<CEventData>(1, 0, null));
                     }
                     else
                     {
@@ -303,7 +303,7 @@ namespace IpdDataGridControl
                     {
                         // Async data-only update at priority E, the same item the index rebuild
                         // queues when it finishes.
-                        m_eventUserQueue.Push(new PriorityQueueElement<CEventData>(EventPriority.E, 1, null));
+                        m_eventUserQueue.Push(new PriorityQueueElement<CEventData>(5, 1, null));
                     }
                     else
                     {
@@ -520,7 +520,7 @@ namespace IpdDataGridControl
                         m_SQLHistoryList.Push("Ingest Base", request, m_Counter.StopCounter());
 
                         // Queues the data load, because the index rebuild leaves the cache empty.
-                        m_eventUserQueue.Push(new PriorityQueueElement<CEventData>(EventPriority.E, 1, null));
+                        m_eventUserQueue.Push(new PriorityQueueElement<CEventData>(5, 1, null));
                         m_RequestCount++;
 
                         #endregion
@@ -740,7 +740,7 @@ namespace IpdDataGridControl
                                                     || ManagedData.AssetItem.Value.Status.Value == CIPRemoteConstants.SQLStatus.SCHEDULED
                                                     || (ManagedData.AssetItem.Value.Status.Value == CIPRemoteConstants.SQLStatus.AVAILABLE
                                                         && (ManagedData.AssetItem.Value.DiffStatus.IsNull
-                                                        || ManagedData.AssetItem.Value.DiffStatus.Value == (int)KeywordAssetItemStatus.EStatusDiff.e_StatusDiff_Remote_Incomplete)))
+                                                        || ManagedData.AssetItem.Value.DiffStatus.Value == (int)CIPRemoteConstants.DiffStatus.Growing)))
                                                 {
                                                     TimeCode tcStreamCurrent = GetStreamCurrentTC(ManagedData.AssetItem.Value);
                                                     if (tcStreamCurrent != TimeCode.Empty)
@@ -968,7 +968,7 @@ namespace IpdDataGridControl
                                                   || ManagedData.AssetItem.Value.Status.Value == CIPRemoteConstants.SQLStatus.SCHEDULED
                                                   || (ManagedData.AssetItem.Value.Status.Value == CIPRemoteConstants.SQLStatus.AVAILABLE
                                                       && (ManagedData.AssetItem.Value.DiffStatus.IsNull
-                                                      || ManagedData.AssetItem.Value.DiffStatus.Value == (int)KeywordAssetItemStatus.EStatusDiff.e_StatusDiff_Remote_Incomplete)))
+                                                      || ManagedData.AssetItem.Value.DiffStatus.Value == (int)CIPRemoteConstants.DiffStatus.Growing)))
                                             {
                                                 TimeCode tcStreamCurrent = GetStreamCurrentTC(ManagedData.AssetItem.Value);
                                                 if (tcStreamCurrent != TimeCode.Empty)
@@ -1202,7 +1202,7 @@ namespace IpdDataGridControl
             try
             {
                 db = new CIpRemoteDb.CIpRemoteDb("GetStreamProgress",s_LogType);
-								if (db.Scalar(ref tcCur, "SELECT TOP 1 ProgressTC FROM TargetHistoryJob WHERE ElementID=@1 AND ElementType=@2 AND XFileJobType IN (@3,@4) ORDER BY ID DESC", _AssetItem.ID.Value, (byte)CIPRemoteConstants.TargetElementType.E_ElementType_Clip, (byte)XferLayerSAN.CSyncXFileController.EXFileJobType.BackupToDxStream,(byte)XferLayerSAN.CSyncXFileController.EXFileJobType.Increase) == TorvoLinReturnCode.General.Default.OK
+								if (db.Scalar(ref tcCur, "SELECT TOP 1 ProgressTC FROM TargetHistoryJob WHERE ElementID=@1 AND ElementType=@2 AND XFileJobType IN (@3,@4) ORDER BY ID DESC", _AssetItem.ID.Value, (byte)CIPRemoteConstants.TargetElementType.E_ElementType_Clip, (byte)CIPRemoteConstants.XFileJobType.BACKUP_TRAIN, (byte)CIPRemoteConstants.XFileJobType.BACKUP_TRAIN_UPDATE_JOB) == TorvoLinReturnCode.General.Default.OK
                     && tcCur != null && tcCur != DBNull.Value && tcCur is int && (int)tcCur != 0)
                 {
                     tempTC.SetDate(_AssetItem.AssetItemTodTCIn.Value.ToDateTime());

@@ -206,7 +206,7 @@ namespace IpdDataGridControl
                 // asset rows through their parent log.
                 if (_Keys != Keys.None)
                 {
-                    if (m_PlayMode == PluginGridListPlayMode.ALL)
+                    if (m_PlayMode == PlayMode.Play)
                     {
                         switch (gridElementType)
                         {

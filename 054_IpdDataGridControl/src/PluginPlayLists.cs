@@ -582,7 +582,7 @@ namespace IpdDataGridControl
                 _Column.FilterData.SQLRequest = "";
                 if (_Column != null && _Data != null && _Data.Sons != null && _Data.Sons.Count > 0)
                 {
-                    if (_Column.ColumnName == (int)RenlaNix.CIPRemoteConstants.ColumnID.PLAYLIST_PROFILE_NAME)
+                    if (_Column.ColumnName == ColumnName.Playlist_Profile)
                     {
                         _SQLWhere = "(SELECT PlaylistItem.ID FROM PlaylistItem, Playlist WHERE Playlist.ID = PlaylistItem.PlaylistID AND ";
                         bool _alwaysContainsNull = false;

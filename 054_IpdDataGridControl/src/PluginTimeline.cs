@@ -242,7 +242,7 @@ namespace IpdDataGridControl
                             // row only once.
                             if (m_PrincipalIndex.Find(GridElementType.TimeLine, 0, IDTimeline) == -1)
                             {
-								m_Status.Add(GridElementType.TimeLine, IDTimeline, "");
+								m_Status.Add(GridElementType.TimeLine, IDTimeline, "", 0);
 
                                 returnValue=WElemInsert(newElem, -1, (CMsgInfo)((object[])_PData.objParameters)[0]);
                             }
@@ -309,7 +309,7 @@ namespace IpdDataGridControl
                         else
                         {
                             ManagedDataIndexGridElement newElem = new ManagedDataIndexGridElement(GridElementType.TimeLine, elemID, 0, 0, "");
-							m_Status.Add(GridElementType.TimeLine, elemID, "");
+							m_Status.Add(GridElementType.TimeLine, elemID, "", 0);
                             returnValue = WElemInsert(newElem, -1, (CMsgInfo)((object[])_PData.objParameters)[0]);
                         }
                     }
@@ -376,7 +376,7 @@ namespace IpdDataGridControl
 									&& WCanBeDisplayed(GridElementType.TimeLine, position) == true)
 								{
                                     ManagedDataIndexGridElement newElem = new ManagedDataIndexGridElement(GridElementType.TimeLine, position, 0, 0, "");
-									m_Status.Add(GridElementType.TimeLine, position, "");
+									m_Status.Add(GridElementType.TimeLine, position, "", 0);
                                     returnValue = WElemInsert(newElem, -1, (CMsgInfo)((object[])_PData.objParameters)[0]);
                                 }
                             }
@@ -595,7 +595,7 @@ namespace IpdDataGridControl
             {
                 CEventData Command = e as CEventData;
 
-                if (Command != null && Command.intCommande == (int)ECommands.NACK)
+                if (Command != null && Command.intCommande == CAVSP.NACKRespond.FAMILLE_NUM)
                 {
                     object[] OAData = null;
                     if (Command.objParameters != null && ((object[])Command.objParameters).Length > 1)

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using static UserManager.CUserManager;
+using CUserManager = UserManager.CUserManager;
 
 namespace IpdDataGridControl
 {
@@ -46,7 +47,7 @@ namespace IpdDataGridControl
                 // general jobs only for asset items that are online or of Type 3; playlist, media
                 // and playlist element jobs are always kept. Other element types never show.
                 string SQLWhere = "Deleted=0 AND ((TargetHistoryJob.ElementType = " + (int)GridElementType.GRID_TYPE_TIMELINE
-                                    + " AND TargetHistoryJob.ElementID IN (SELECT Id FROM TimeLine WHERE SQLStatus = " + (int)EnuSQLStatus.SQL_STATUS_WITHOUT_ERROR + ")) OR "
+                                    + " AND TargetHistoryJob.ElementID IN (SELECT Id FROM TimeLine WHERE SQLStatus = " + (int)SQLStatus.Valide + ")) OR "
                                 + "(TargetHistoryJob.ElementType = " + (int)GridElementType.GRID_TYPE_GENERAL + " AND TargetHistoryJob.ElementID IN (" +
                                     "SELECT AssetItem.Id FROM AssetItem INNER JOIN Asset ON AssetItem.AssetID=Asset.ID " +
                                     "WHERE (AssetItem.Online = 1 OR AssetItem.Type=3))) OR "
@@ -105,8 +106,8 @@ namespace IpdDataGridControl
                     {
                         // "Current" is a presence flag only; its value is never read. It keeps
                         // processing and paused jobs.
-                        m_SQLWhere.Add(new FilterString(enumFiltersOrigin.FILTER_TYPE_LEVEL_DATA, "(TargetHistoryJob.Status = " + (byte)EnuStatusTargetHistoryJob.TARGETHISTORYJOB_STATUS_PROCESSING
-                                                            + " OR TargetHistoryJob.Status = " + (byte)EnuStatusTargetHistoryJob.TARGETHISTORYJOB_STATUS_PAUSED + ")"));
+                        m_SQLWhere.Add(new FilterString(enumFiltersOrigin.FILTER_TYPE_LEVEL_DATA, "(TargetHistoryJob.Status = " + (byte)TargetJobHistoryStatus.PROCESSING
+                                                            + " OR TargetHistoryJob.Status = " + (byte)TargetJobHistoryStatus.Paused + ")"));
                     }
 
                     // "ID" alone is not enough: one of the element keys below must say what it
@@ -354,7 +355,7 @@ namespace IpdDataGridControl
             List<string> lTablesSonsSQLRequest = new List<string>();
 
             List<string> lTablesRequest = new List<string>();
-            List<ColumnType> lColumnTypes = new List<ColumnType>();
+            List<LanlaVo.ColumnType> lColumnTypes = new List<LanlaVo.ColumnType>();
 
             try
             {

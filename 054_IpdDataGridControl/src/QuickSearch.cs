@@ -801,17 +801,11 @@ namespace IpdDataGridControl
             try
             {
                 CSettingList.GeneralDateFormat UserDateFormat = CSettingList.GeneralDateFormat.France;
-                if (UserManager.CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.DateFormat, ref UserDateFormat))
-                {
-                    if (UserDateFormat == CSettingList.GeneralDateFormat.France)
-                        m_DetectFormat = new DetectFormat(DetectFormatMode.France);
-                    else
-                        m_DetectFormat = new DetectFormat(DetectFormatMode.USA);
-                }
-                else
-                {
+                UserManager.CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.DateFormat, ref UserDateFormat);
+                if (UserDateFormat == CSettingList.GeneralDateFormat.France)
                     m_DetectFormat = new DetectFormat(DetectFormatMode.France);
-                }
+                else
+                    m_DetectFormat = new DetectFormat(DetectFormatMode.USA);
                 ValidateQuickTextSearch(true, false);
             }
             catch (Exception e)

@@ -385,7 +385,7 @@ namespace IngestController
 
                         // Any open new-recording dialog is closed first so only one is shown,
                         // holding the track list just gathered.
-                        m_frmNewIngest = new FrmNewIngest(m_view.IngestList, availbaleTrack, false);
+                        m_frmNewIngest = new FrmNewIngest(m_view.IngestList, availbaleTrack, false, false);
 
                         this.m_frmNewIngest.SetDate(dtToday);
 
@@ -454,7 +454,7 @@ namespace IngestController
                                 sourceCtrlSourceItems.Add(m_view.IngestList[track.track].SourceController.CurrentSourceItems[track.subTrack]);
                             }
 
-                            sourceController.CreateOfflineAsset(clips, sourceCtrlSourceItems);
+                            sourceController.CreateOfflineAsset(clips, sourceCtrlSourceItems, new int[0], new int[0], new int[0], new int[0], new int[0], RenlaNix.CIPRemoteConstants.MakeClipSource.Ingest);
                         }
                     }
                 }
@@ -465,7 +465,7 @@ namespace IngestController
                         if (m_frmNewIngest != null)
                             m_frmNewIngest.Close();
 
-                        m_frmNewIngest = new FrmNewIngest(m_view.IngestList, availbaleTrack, false);
+                        m_frmNewIngest = new FrmNewIngest(m_view.IngestList, availbaleTrack, false, false);
 
                         Clip tempClip = new Clip();
                         SourceCtrlSourceItem sourceCtrlSourceItem = new SourceCtrlSourceItem();
@@ -489,7 +489,7 @@ namespace IngestController
                         }
                         // Open-ended recording with autonaming starts immediately on every
                         // gathered subtrack.
-                        sourceController.CreateGrowingAssetNow(sourceCtrlSourceItems);
+                        sourceController.CreateGrowingAssetNow(sourceCtrlSourceItems, false);
                     }
                 }
             }
@@ -622,7 +622,7 @@ namespace IngestController
                 blockToCopyClip.IPClipID.Value = _blockToCopy.IngestBlock.AssetItem.Value.ID.Value;
                 // The clip behind the block is reloaded from the database by its ID so the copy
                 // carries every stored field.
-                blockToCopyClip.LoadFromDBEx();
+                blockToCopyClip.LoadFromDBEx(false);
 
                 List<Clip> clips = new List<Clip>();
 
@@ -703,7 +703,7 @@ namespace IngestController
 
                     clips.Add(blockToCopyClip);
 
-                    sourceController.CreateOfflineAsset(clips, sourceCtrlSourceItems);
+                    sourceController.CreateOfflineAsset(clips, sourceCtrlSourceItems, new int[0], new int[0], new int[0], new int[0], new int[0], RenlaNix.CIPRemoteConstants.MakeClipSource.Ingest);
                 }
                 // The original is deleted only after the copy has been created or its dialog
                 // opened; a move is a copy followed by this delete.

@@ -136,7 +136,7 @@ namespace IngestController
 								            if (_context.Status == (int) CIPRemoteConstants.SQLConnectionStatus.OPENED)
 								            {
 								                if (_context.Select(ref _reader, _sqlSelect, _inputSource.CurrentSource.MSListID.Value) ==
-								                    (int) TorvoLinReturnDefinition.TorvoLinCode.OK)
+								                    (int) TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
 								                {
 								                    while (_reader.Read())
 								                    {
@@ -434,13 +434,13 @@ namespace IngestController
         {
             try
             {
-                CLogsheetControler _logsheetControler = new CLogsheetControler();
+                LogsheetControler.CLogsheetControler _logsheetControler = new LogsheetControler.CLogsheetControler(new CNullILoggingView());
 
                 // Assets are attached only if the new sheet got an ID. A cancelled or failed
-                // creation leaves the ID null.
-                _logsheetControler.DoNewLogsheet(m_view, null, false);
+                // creation leaves no sheet.
+                _logsheetControler.DoNewLogsheet(m_view, null);
 
-                if (!_logsheetControler.Logsheet.ID.IsNull)
+                if (_logsheetControler.Logsheet != null && !_logsheetControler.Logsheet.ID.IsNull)
                 {
                     foreach (CBlock _tmpBlock in _selectedBlock)
                     {
@@ -448,11 +448,8 @@ namespace IngestController
                     }
                 }
                 // The sheet editor opens even when no assets were attached.
-                _logsheetControler.EditLogsheet(m_view, true);
+                _logsheetControler.EditLogsheet();
 
-                // Dispose is skipped when an earlier step throws, because it is not inside a
-                // finally block.
-                _logsheetControler.Dispose();
                 _logsheetControler = null;
             }
             catch (Exception e)
@@ -465,12 +462,12 @@ namespace IngestController
         {
             try
             {
-                CLogsheetControler _logsheetControler = new CLogsheetControler();
+                LogsheetControler.CLogsheetControler _logsheetControler = new LogsheetControler.CLogsheetControler(new CNullILoggingView());
 
                 _logsheetControler.DoOpenLogsheet(m_view, null);
 
-                // A null ID here means no sheet was opened, so nothing is linked.
-                if (!_logsheetControler.Logsheet.ID.IsNull)
+                // No sheet here means none was opened, so nothing is linked.
+                if (_logsheetControler.Logsheet != null && !_logsheetControler.Logsheet.ID.IsNull)
                 {
                     foreach (CBlock _tmpBlock in _selectedBlock)
                     {
@@ -478,7 +475,6 @@ namespace IngestController
                     }
                 }
 
-                _logsheetControler.Dispose();
                 _logsheetControler = null;
             }
             catch (Exception e)

@@ -60,10 +60,10 @@ namespace IngestController
                     }
 
                     // Create a delegate queue
-                    CommandQueuing.Command cmd = new CommandQueuing.Command("DoCreateOfflineAsset", m_LogType, delegate
+                    CommandQueuing.Command cmd = new CommandQueuing.Command("DoCreateOfflineAsset", m_LogType, delegate ()
                     {
                         // Create a asset in DB, create a clip in media item streams
-                        m_view.IngestList[0].SourceController.CreateOfflineAsset(clipsToCreate, sourceItemList, _IngestObject.PublishToList, _IngestObject.BinIDList.ToArray(), _IngestObject.TargetIDList.ToArray(), _IngestObject.PlaylistIDList.ToArray(), _IngestObject.NearLineIDList.ToArray());
+                        m_view.IngestList[0].SourceController.CreateOfflineAsset(clipsToCreate, sourceItemList, _IngestObject.PublishToList, _IngestObject.BinIDList.ToArray(), _IngestObject.TargetIDList.ToArray(), _IngestObject.PlaylistIDList.ToArray(), _IngestObject.NearLineIDList.ToArray(), _IngestObject.FromChannelExplorer ? RenlaNix.CIPRemoteConstants.MakeClipSource.ChannelExplorer : RenlaNix.CIPRemoteConstants.MakeClipSource.Other);
                     }, null);
 
                     // Put a new command in the queue
@@ -1107,7 +1107,7 @@ namespace IngestController
                                 if (API.Count != 0)
                                 {
                                     // Calculate the gang of SourceControlerItem
-                                    SourceControler.CSourceControler.CalculatedGang(1, _IngestObject.ListOfSourceItem);
+                                    SourceControler.CSourceControler.CalculatedGang(1, _IngestObject.ListOfSourceItem, false);
 
                                     // Automatic introduction on API
                                     // Find all AssetItemId link to all clip in group

@@ -55,7 +55,7 @@ namespace IngestController
         {
             this.components = new System.ComponentModel.Container();
             this.label1 = new System.Windows.Forms.Label();
-            this.dateFrom = new LorviDor.IpdDateTimePicker(this.components);
+            this.dateFrom = new LorviDor.IpdDateTimePicker();
             this.timeFrom = new System.Windows.Forms.DateTimePicker();
             this.label2 = new System.Windows.Forms.Label();
             this.dateTo = new System.Windows.Forms.DateTimePicker();

@@ -422,7 +422,7 @@ namespace IngestController
 
                 if (ValueNeeded != null)
                 {
-                    ValueNeeded(this.Beginning, this.Duration, _sourceItemList, false, m_categoryList);
+                    ValueNeeded(this.Beginning, this.Duration, _sourceItemList, false, m_categoryList, false);
                     return;
                 }
             }

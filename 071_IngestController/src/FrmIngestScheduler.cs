@@ -1902,6 +1902,8 @@ namespace IngestController
 
         }
 
+        private const int WM_KEYDOWN = 0x0100, WM_MOUSEWHEEL = 0x020A;
+
         public bool PreFilterMessage(ref Message m)
         {
             try
@@ -1909,7 +1911,7 @@ namespace IngestController
                 #region Z
                 // This filter is registered application-wide in the constructor. It therefore sees
                 // key and wheel messages for every window in the process, not just this control.
-                if(m.Msg == (int)Windows.WinUser.WM.KEYDOWN)
+                if(m.Msg == WM_KEYDOWN)
                 {
                     Keys keyData = Keys.None;
                     // For WM_KEYDOWN, WParam carries the virtual-key code, so casting it to Keys
@@ -1925,7 +1927,7 @@ namespace IngestController
                 #endregion Z
                 #region MOUSEWHEEL
                 // Capture the mouse wheel redirected message and handle it.
-                if (m.Msg == (int)Windows.WinUser.WM.MOUSEWHEEL)
+                if (m.Msg == WM_MOUSEWHEEL)
                 {
                     bool _handled = false;
 

@@ -99,7 +99,7 @@ namespace IngestController
                     Clip firstClip, lastClip, secondClip;
                     #region START, STOP, DURATION
                     //Gets all the Clip for the Group
-                    if (!_block.IngestBlock.AssetItem.Value.GroupGuid.IsNull && _block.IngestBlock.AssetItem.Value.GroupType.Value != Clip.CGroupType.Independant  && m_ChangeAllGroup)
+                    if (!_block.IngestBlock.AssetItem.Value.GroupGuid.IsNull && _block.IngestBlock.AssetItem.Value.GroupType.Value != (byte)CIPRemoteConstants.GroupType.SELECTION  && m_ChangeAllGroup)
                     {
                         clipList = Controller.GetClipFromGroup(_block.IngestBlock.AssetItem.Value.GroupGuid.Value);
                         if (clipList != null && clipList.Count > 0)

@@ -606,7 +606,7 @@ namespace IngestController
                     string szQuery = "SELECT Storage.NumUser FROM dbo.Storage WHERE Storage.SerialNumber = @1 AND TypeMachine != @2";
                     // A failed query, no rows, or a failed read each leave reslt false so the next
                     // fallback is tried; every branch closes the reader so Rdr can be used again.
-                    if (Db.Select(ref Rdr, szQuery, m_block.IngestBlock.AssetItem.Value.LsmSerialNum.Value, (int)CVTRConstants.eVTR_TYPE.TYPE_LSM_FWD_PLAYER) != TorvoLinReturnCode.General.Default.OK)
+                    if (Db.Select(ref Rdr, szQuery, m_block.IngestBlock.AssetItem.Value.LsmSerialNum.Value, (int)CIPRemoteConstants.TypeMachine.NO_DEFINE) != TorvoLinReturnCode.General.Default.OK)
                     {
                         reslt = false;
                     }
@@ -655,14 +655,14 @@ namespace IngestController
                         // Only the default value returned by the setting call is parsed. If it is
                         // not a whole number, this step is skipped and the server default is
                         // tried.
-                        UserManager.CUserManager.UserManager.GetUserSetting(CSettingID.DEFAULT_LSM_SERIALNUM, ref szValue, ref szDefault);
+                        UserManager.CUserManager.UserManager.GetUserSetting(SettingsID.COMMON_DEFAULT_SERIAL_NUM, ref szValue, ref szDefault);
                         int iNumLSM;
                         if (int.TryParse(szDefault, out iNumLSM))
                         {
                             szQuery =
                                 "SELECT Storage.NumUser FROM dbo.Storage WHERE Storage.SerialNumber = @1 AND TypeMachine != @2";
                             
-                            if (Db.Select(ref Rdr, szQuery, iNumLSM, (int) CVTRConstants.eVTR_TYPE.TYPE_LSM_FWD_PLAYER) != TorvoLinReturnCode.General.Default.OK)
+                            if (Db.Select(ref Rdr, szQuery, iNumLSM, (int)CIPRemoteConstants.TypeMachine.NO_DEFINE) != TorvoLinReturnCode.General.Default.OK)
                             {
                                 reslt = false;
                             }
@@ -702,7 +702,7 @@ namespace IngestController
 							int numLSMDefault = (int)UserManager.CUserManager.UserManager.DefaultPlayer.LsmSerialNum;
 
 							szQuery = "SELECT Storage.NumUser FROM dbo.Storage WHERE Storage.SerialNumber = @1 AND TypeMachine != @2";
-							if (Db.Select(ref Rdr, szQuery, numLSMDefault, (int)CVTRConstants.eVTR_TYPE.TYPE_LSM_FWD_PLAYER) != TorvoLinReturnCode.General.Default.OK)
+							if (Db.Select(ref Rdr, szQuery, numLSMDefault, (int)CIPRemoteConstants.TypeMachine.NO_DEFINE) != TorvoLinReturnCode.General.Default.OK)
 							{
 								reslt = false;
 							}

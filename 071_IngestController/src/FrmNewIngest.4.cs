@@ -133,7 +133,7 @@ namespace IngestController
                 // Only when the whole group is being edited and the block belongs to a
                 // non-standalone group are the repeat fields filled from the group's clips.
                 // Otherwise the block's own in and out timecodes fill the one-shot tab.
-                if (_block.IngestBlock.AssetItem.Value.GroupGuid.IsNull == false && _block.IngestBlock.AssetItem.Value.GroupType.Value != (int)CAVSPConstants.TypeAssetOrAssetItem.STANDALONE && m_changeAllGroup)
+                if (_block.IngestBlock.AssetItem.Value.GroupGuid.IsNull == false && _block.IngestBlock.AssetItem.Value.GroupType.Value != (byte)CIPRemoteConstants.GroupType.SELECTION && m_changeAllGroup)
                 {
                     List<Clip> clips = GetClipFromGroup(_block.IngestBlock.AssetItem.Value.GroupGuid.Value);
                     if (clips != null && clips.Count > 0)

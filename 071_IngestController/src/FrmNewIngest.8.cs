@@ -330,9 +330,9 @@ namespace IngestController
         {
             try
             {
-                if (CategoryListChanged != null)
+                if (eCategoryListChanged != null)
                 {
-                    CategoryListChanged(this, EventArgs.Empty);
+                    eCategoryListChanged(this, EventArgs.Empty);
                 }
             }
             catch (Exception ex)
@@ -349,9 +349,9 @@ namespace IngestController
         {
             try
             {
-                if (Save != null)
+                if (eSave != null)
                 {
-                    Save(this, new IngestArg(_NewIngestObject));
+                    eSave(this, new IngestArg(_NewIngestObject));
                 }
             }
             catch (Exception ex)

@@ -682,6 +682,104 @@ namespace IngestController
             return streamSourceItem;
         }
 
+        /// <summary>
+        /// Imports an ingest list in the form ExportIngestToEdl writes (root "Ingest"): each
+        /// IngestBlock is scheduled again on its recorders (found by UmID, else by name and
+        /// camera, else by server serial number and camera, with their ganged and hi/lo-res
+        /// channels), and DeleteIngestBlock elements remove the recordings of those third-party
+        /// IDs. A block with an error is skipped; every problem is returned.
+        /// </summary>
+        private List<XMLReturnCode> IngestListFromXMLToDB(XmlElement _ingestNode)
+        {
+            List<XMLReturnCode> returnCodeList = new List<XMLReturnCode>();
+            try
+            {
+                if (_ingestNode.SelectSingleNode("DeleteIngestBlock") != null)
+                    returnCodeList.AddRange(DoImportDeleteIngest(_ingestNode));
+
+                byte videoFormat = (byte)StatusPollingII.StatusPollingClient.GetSDTITcIn().VideoFormat;
+                foreach (XmlNode node in _ingestNode.SelectNodes("IngestBlock"))
+                {
+                    XmlElement block = (XmlElement)node;
+                    List<XMLReturnCode> blockCodes = new List<XMLReturnCode>();
+                    string tcIn = block["TCIN"] == null ? "" : block["TCIN"].InnerText.Trim();
+                    string tcOut = block["TCOUT"] == null ? "" : block["TCOUT"].InnerText.Trim();
+                    blockCodes.AddRange(CheckTCFormat(tcIn, "TCIN"));
+                    if (tcOut != "")
+                        blockCodes.AddRange(CheckTCFormat(tcOut, "TCOUT"));
+
+                    List<SourceCtrlSourceItem> sourceItems = new List<SourceCtrlSourceItem>();
+                    foreach (XmlNode recNode in block.SelectNodes("Recorders/Recorder"))
+                    {
+                        XmlElement recorder = (XmlElement)recNode;
+                        string camera = recorder.GetAttribute("Camera");
+                        int serialNumber;
+                        int itemID = recorder.GetAttribute("UmID") != "" ? GetSourceItemIDByLouthId(recorder.GetAttribute("UmID")) : -1;
+                        if (itemID == -1 && camera != "" && recorder.GetAttribute("Name") != "")
+                            itemID = GetSourceItemByNameCam(recorder.GetAttribute("Name"), camera[0]);
+                        if (itemID == -1 && camera != "" && int.TryParse(recorder.GetAttribute("SerialNumber"), out serialNumber))
+                            itemID = GetSourceItemIDByLsmCam(serialNumber, camera[0]);
+                        if (itemID == -1)
+                        {
+                            blockCodes.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR, XMLReturnCode.Code.PARAM_WRONG, recorder.GetAttribute("Name") + camera, "Recorder", "Recorder not found"));
+                            continue;
+                        }
+                        SourceCtrlSourceItem item = new SourceCtrlSourceItem();
+                        item.ID.Value = itemID;
+                        item.LoadFromDB();
+                        if (!sourceItems.Contains(item))
+                            sourceItems.Add(item);
+                        GetAllGanged(item, sourceItems);
+                        GetHiloSourceItem(item, sourceItems);
+                    }
+                    if (sourceItems.Count == 0)
+                        blockCodes.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR, XMLReturnCode.Code.TAG_MISSING, "", "Recorders", "No recorder"));
+                    returnCodeList.AddRange(blockCodes);
+                    if (blockCodes.Exists(delegate (XMLReturnCode _code) { return _code.Type == XMLReturnCode.Severity.ERROR; }))
+                        continue;
+
+                    Clip clip = new Clip();
+                    TimeCode tcInTOD = new TimeCode(videoFormat);
+                    tcInTOD.FromString(tcIn);
+                    DateTime date;
+                    if (block["DATEIN"] != null && DateTime.TryParseExact(block["DATEIN"].InnerText.Trim(), "dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date))
+                        tcInTOD.SetDate(date);
+                    clip.TCInTOD.Value = tcInTOD;
+                    clip.TCIn.Value = (TimeCode)tcInTOD.Clone();
+                    if (tcOut != "")
+                    {
+                        TimeCode tcOutTOD = new TimeCode(videoFormat);
+                        tcOutTOD.FromString(tcOut);
+                        if (block["DATEOUT"] != null && DateTime.TryParseExact(block["DATEOUT"].InnerText.Trim(), "dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date))
+                            tcOutTOD.SetDate(date);
+                        clip.TCOutTOD.Value = tcOutTOD;
+                        clip.TCOut.Value = (TimeCode)tcOutTOD.Clone();
+                        clip.TCDuration.Value = (int)TimeCode.SubTimeCode(tcOutTOD, tcInTOD).ToIRQWithDate();
+                    }
+                    if (block["Name"] != null)
+                        clip.IPClipName.Value = block["Name"].InnerText;
+                    if (block.HasAttribute("ThirdParty_ID"))
+                        clip.ThirdParty_ID.Value = block.GetAttribute("ThirdParty_ID");
+                    if (block["Category"] != null)
+                    {
+                        int categoryID = GetCategoryID(block["Category"].InnerText);
+                        if (categoryID != -1)
+                            clip.Category.Value = categoryID;
+                        else
+                            returnCodeList.Add(new XMLReturnCode(XMLReturnCode.Severity.WARNING, XMLReturnCode.Code.PARAM_WRONG, block["Category"].InnerText, "Category", "Unknown category"));
+                    }
+                    if (CSourceControler.sCreateOfflineAsset(new List<Clip> { clip }, sourceItems, new int[0], new int[0], new int[0], new int[0], new int[0], "", CIPRemoteConstants.MakeClipSource.Ingest).Count == 0)
+                        returnCodeList.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR, XMLReturnCode.Code.ErrorInsertFailed, clip.IPClipName.Value, "IngestBlock", "Ingest not created"));
+                }
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+                returnCodeList.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR, XMLReturnCode.Code.CEV_E_GENERAL, "", "Ingest", ex.Message));
+            }
+            return returnCodeList;
+        }
+
         public List<XMLReturnCode> DoImportDeleteIngest(XmlElement _IngestNode)
         {
             List<int> assetList = new List<int>();

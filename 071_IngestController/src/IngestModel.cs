@@ -678,7 +678,7 @@ namespace IngestController
                 {
                     // The request always covers every loaded source item, not only the displayed
                     // ones; the display list only limits what is shown.
-                    ValueNeeded(Beginning, Duration, m_SourceItemList, m_MyScheduleOnly, m_CategoriesList);
+                    ValueNeeded(Beginning, Duration, m_SourceItemList, m_MyScheduleOnly, m_CategoriesList, true);
 
                     MonitorManager.Instance.SendMessage(this, "Ask Data from " + Beginning.ToString() + " with " + Duration.ToString() + " Duration  for " + m_SourceItemDisplayList.Count + " SourceItem for " + m_MyScheduleOnly.ToString() + " MyScheduleOnly  for " + (m_CategoriesList == null ? "All" : m_CategoriesList.Count.ToString()) + " Categories");
                 }
@@ -748,7 +748,7 @@ namespace IngestController
                     newChannelCapacity.CapacityMB.Value = _sourceControler.GetDiskFreeSpace(_sourceItem);
 
                     //get Capacity in TC from Bit Rate
-                    if (_sourceItem.Type.Value == SourceItemType.MXFPlayer)
+                    if (_sourceItem.Type.Value == SourceItemType.MxfFileReader)
                     {
                         if (CUserManager.UserSetting.CapacityType == Settings.CSettingList.CapacityType.TimeCode)
                         {
@@ -1253,7 +1253,7 @@ namespace IngestController
                             #region Statut des Recorders
                             //s'il s'agit d'un encodeur CD2
 
-                            if (ingestItem.SourceController.CurrentSourceItems[j].Type.Value == SourceItemType.CDMPlayer)
+                            if (ingestItem.SourceController.CurrentSourceItems[j].Type.Value == SourceItemType.Cdm2Enc)
                             {
                                 switch (ingestItem.SourceController.CurrentSourceItems[j].Cdm2EncStatus.Value)
                                 {//on peut pour pouvoir enregistrer dans l'inspecteur devoir arrêter l'encodeur c'est donc en rouge
@@ -1293,7 +1293,7 @@ namespace IngestController
                                 }
                             }
                             //si on geree un magnéto... 
-                            else if (ingestItem.SourceController.CurrentSourceItems[j].Type.Value == SourceItemType.REC_DVCPRO)
+                            else if (ingestItem.SourceController.CurrentSourceItems[j].Type.Value == SourceItemType.VTR)
                             {
                                 StateRecorder state = ingestItem.SourceController.GetRecorderStatus(ingestItem.SourceController.CurrentSourceItems[j]);
                                 if (state == StateRecorder.RECORDING)
@@ -1318,7 +1318,7 @@ namespace IngestController
                                 }
                             }
                             //si c'est le client on va indiquer si le ToP refléter dans Online (s'il est sa tâche est le lecteur MXF)
-                            else if (ingestItem.SourceController.CurrentSourceItems[j].Type.Value == SourceItemType.MXFPlayer)//c'est le client en pratique
+                            else if (ingestItem.SourceController.CurrentSourceItems[j].Type.Value == SourceItemType.MxfFileReader)//c'est le client en pratique
                             {
                                 if (ingestItem.SourceController.CurrentSourceItems[j].Online.Value == OnlineStatus.ONLINE)
                                 {

@@ -192,13 +192,13 @@ namespace IngestController
             this.ipdGridView1.AutoRefresh = true;
             this.ipdGridView1.CurrentPlugin = RenlaNix.CIPRemoteConstants.PluginGridType._DATA_LIST;
             this.ipdGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ipdGridView1.InsertMode = IpdDataGridControl.InsertMode.FILTER_ON_ASSET;
-            this.ipdGridView1.InstanceType = IpdDataGridControl.InstanceGridType.PERSONNAL;
+            this.ipdGridView1.InsertMode = IpdDataGridControl.InsertMode.None;
+            this.ipdGridView1.InstanceType = IpdDataGridControl.InstanceGridType.Other;
             this.ipdGridView1.IsActivated = false;
             this.ipdGridView1.LimitResult = -1;
             this.ipdGridView1.Location = new System.Drawing.Point(0, 0);
             this.ipdGridView1.Name = "ipdGridView1";
-            this.ipdGridView1.PlayMode = IpdDataGridControl.PlayMode.DEFAULT_ACTION;
+            this.ipdGridView1.PlayMode = IpdDataGridControl.PlayMode.None;
             this.ipdGridView1.Size = new System.Drawing.Size(612, 134);
             this.ipdGridView1.TabIndex = 0;
             // 

@@ -43,7 +43,7 @@ namespace IngestController
 
             ipdGridView1.CurrentPlugin  = PluginGridType._DISPLAY_ASSET_LIST;
             ipdGridView1.DisplayMode    = PluginDisplayMode._DISPLAY_MODE_READ;
-            ipdGridView1.InsertMode     = InsertMode.FILTER_ON_ASSET;
+            ipdGridView1.InsertMode     = IpdDataGridControl.InsertMode.None;
             // This overrides the designer's AutoRefresh = true. The table is then filled once, in
             // the Load handler.
             ipdGridView1.AutoRefresh    = false;

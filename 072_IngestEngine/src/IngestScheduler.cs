@@ -593,7 +593,7 @@ namespace IngestEngine
                     // If we have recording warnings we should draw something else...
                     if (m_model.OneTrackHasWarning)
                     {
-                        Image img = LorviDor.IpdImages.ipdImage.ImageList64x64.Images[(int)LorviDor.IpdImages.ImageIndex64.diskWithProblem];
+                        Image img = LorviDor.IpdImages.ipdImage.ImageList64x64.Images[(int)LorviDor.IpdImages.Image64x64Index.alert];
                         m_IpdGraphics.DrawImage(img,
                             new Point((int)(ConfigurationSpace.X + ConfigurationSpace.Width / 2 - img.Width / 2),
                                       (int)(ConfigurationSpace.Y + ConfigurationSpace.Height / 2 - img.Height / 2)));

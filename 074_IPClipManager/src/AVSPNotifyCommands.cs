@@ -28,4 +28,10 @@ namespace IPClipManager
         CMD_DIRECTORY_POST_NOTIFY_V1 = 20,
         CMD_DIRECTORY_POST_ERROR_NOTIFY
     }
+
+    /// <summary>The directory post command whose notification the clip manager answers with a NACK when it cannot delete the file.</summary>
+    public enum Enum_IpClientCommandPost : byte
+    {
+        CMD_DIRECTORY_POST_V1 = Enum_IpClientDirectoryNotify_COMMAND.CMD_DIRECTORY_POST_NOTIFY_V1
+    }
 }

@@ -205,7 +205,7 @@ namespace IPClipManager
                                 if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(_newClip.LsmSerialNum.Value, out id_SynchroAssigne) && id_SynchroAssigne >= 0)
                                 {
                                     COperationClipLsm OpClipLsm = new COperationClipLsm();
-                                    OpClipLsm.TypeOp = JalreDor.IPClipDefinition.IPCLIP_OPERATION_TYPE.MODIFY;
+                                    OpClipLsm.TypeOp = Constants.CMD_UPDATE_CLIP_V1;
                                     OpClipLsm.SourceIDLsm.LsmSerialNum.Value = Convert.ToInt32(assetItem.LsmSerialNum.Value);
                                     OpClipLsm.SourceIDLsm.LsmID.Value = Convert.ToInt16(assetItem.LsmID.Value);
                                     OpClipLsm.SourceIDLsm.Camera.Value = Convert.ToChar(assetItem.Camera.Value);
@@ -215,7 +215,7 @@ namespace IPClipManager
                                     OpClipLsm.IDLsmOp.LsmSerialNum.Value = Convert.ToInt32(assetItem.LsmSerialNum.Value);
                                     OpClipLsm.IDLsmOp.LsmID.Value = Convert.ToInt16(assetItem.LsmID.Value);
                                     OpClipLsm.IDLsmOp.Camera.Value = Convert.ToChar(assetItem.Camera.Value);
-                                    OpClipLsm.IDProvideByClientIP |= (byte)(JalreDor.IPClipDefinition.BITMASK_IDCLIP_PROVIDEDBY_CLIENT_IP.IDLSM);
+                                    OpClipLsm.IDProvideByClientIP |= (byte)(COperationClipLsm.IPClientIDProvided.LSM_CAM);
                                     OpClipLsm.ForceIDLsm = _ForceIDLsm;
                                     OpClipLsm.IDLouthOp = "";
                                     OpClipLsm.SynchroDBMachineID = id_SynchroAssigne;
@@ -404,7 +404,7 @@ namespace IPClipManager
 
                             //maj travel don't generate opID
                             COperationClipLsm opClipLsm = new COperationClipLsm();
-                            opClipLsm.TypeOp = JalreDor.IPClipDefinition.IPCLIP_OPERATION_TYPE.MODIFY;
+                            opClipLsm.TypeOp = Constants.CMD_UPDATE_CLIP_V1;
                             // assetItem here is the last item of the group, not necessarily a
                             // TRAVEL one.
                             opClipLsm.SourceAssetItem = (IPCMAssetItem)assetItem.Clone();//memoriser assetItem data for replay error

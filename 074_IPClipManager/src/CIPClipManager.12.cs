@@ -212,7 +212,7 @@ namespace IPClipManager
                             if (_AssetToUpdateOnDataBase.FillAndKeyType.Value == CIPRemoteConstants.FillAndKeyType.FILL)
                             {
                                 string _SqlKey = "Select FillAndKeyID, FillAndKeyGuid from Asset where FillAndKeyID IS NOT NULL AND FillAndKeyGuid IS NOT NULL AND ID IN (Select AssetID from AssetItem where (ClipLouthID = @1 OR FillAndKeyLouthID = @1) AND Type = @2 AND Online = @3)";
-                                if (_Db.Select(ref _SqlReader, _SqlKey, _clipToModify.FillAndKeyLouthID.Value, (byte)AssetItem.AssetItemTypeValue.Fill, (byte)CIPRemoteConstants.OnlineStatus.Online) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                                if (_Db.Select(ref _SqlReader, _SqlKey, _clipToModify.FillAndKeyLouthID.Value, (byte)CIPRemoteConstants.FillAndKeyType.FILL, (byte)CIPRemoteConstants.OnlineStatus.Online) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                                 {
                                     // The first row is enough. Once the reader is closed here, the
                                     // later close check finds it null.
@@ -557,7 +557,7 @@ namespace IPClipManager
                         if (PlaylistControler.CPlaylistControler.GetNumRoutageSynchroDBMaster(out _RoutageUserID, m_Connection.pAVSP.MyMachineID) && _RoutageUserID >= 0)
                         {
                             uint _Updated = 0;
-                            m_Connection.pAVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBestByClipID(_RoutageUserID, (byte)4, _BdAssetItem.ID.Value, (int)AssetItem.AssetAvailability.Undefined, _InBorneHasChanged, out _Updated);
+                            m_Connection.pAVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBestByClipID(_RoutageUserID, (byte)4, _BdAssetItem.ID.Value, -1, _InBorneHasChanged, out _Updated);
                         }
                     }
                     if (_UserID > 0)

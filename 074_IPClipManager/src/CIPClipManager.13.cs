@@ -276,7 +276,7 @@ namespace IPClipManager
                                 //Test if this op is already in progress
                                 if (nIndex < 0)
                                 {
-                                    if (m_Connection.pIpRemoteDb.Status == CIpDb.CIpDbConnection.DBCONNECTED)
+                                    if (m_Connection.pIpRemoteDb.Status == (int)global::CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                                     {
                                         oVal = null;
                                         sQuery = "SELECT AccessOnlyViaSDTI FROM Storage WHERE SerialNumber=@1";
@@ -507,7 +507,7 @@ namespace IPClipManager
                                         new LsmSerialNum( item.LsmSerialNum.Value ), 
                                         item.CameraPref.Value,
                                         0, 
-                                        (byte)(item.VideoFormat .Value& VideoFormatItems.VIDEOFMT_VIDEOSTANDARD_FILTERED_MASK),
+                                        (byte)(item.VideoFormat .Value& (byte)LorviDor.LSMVideo.TimeCodeMask),
                                         _IDLsmDest, 
                                         _ForceIDLsm, 
                                         out _NumRequestCopyClipAsked );
@@ -571,7 +571,7 @@ namespace IPClipManager
                                             new LsmSerialNum( asset.LsmSerialNum.Value ), 
                                             asset.CameraPref.Value,
                                             0, 
-                                            (byte)(asset.VideoFormat.Value & VideoFormatItems.VIDEOFMT_VIDEOSTANDARD_FILTERED_MASK),
+                                            (byte)(asset.VideoFormat.Value & (byte)LorviDor.LSMVideo.TimeCodeMask),
                                             _IDLsmDest, 
                                             _ForceIDLsm, 
                                             out _NumRequestCopyClipAsked );

@@ -67,7 +67,7 @@ namespace IPClipManager
                 {
 
 
-                    IDLSMEx operationIdLsm = IDLSMEx.FromAssetItemId(currentAssetItem.ID.Value);
+                    IDLSMEx operationIdLsm = currentAssetItem.GetIDLSMEx();
 
                     string varId = AssetItem.GetVarIDByID(currentAssetItem.ID.Value);
 

@@ -602,7 +602,7 @@ namespace IPClipManager
                                 // IDLSMEx.
                                 if ((m_EventClipDeleted != null) && (eventData.intCommande == Convert.ToInt32(Enum_IpClientDirectoryNotify_COMMAND.CMD_DIRECTORY_POST_NOTIFY_V1)))
                                 {
-                                    IDLSMEx _SourceIdlsmex = IpdDataObject.IDLSMEx.FromAssetItemId(((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).ID.Value);
+                                    IDLSMEx _SourceIdlsmex = ((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).GetIDLSMEx();
                                     string _SourceMetierNom = IpdDataObject.AssetItem.GetVarIDByID(((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).ID.Value);
                                     m_EventClipDeleted(this, new RenlaNix.CEventData(0, new object[] { ((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).ID.Value, 0, _SourceIdlsmex ?? new IDLSMEx(), ((IpdDataObject.AssetItem)(((COperationClipLsm)m_OperationClipLsmList[i]).SourceAssetItem)).Name.Value, _SourceMetierNom }));
                                 }

@@ -358,7 +358,7 @@ namespace IPClipManager
                                 // Rewrites the timecode in point from the time-of-day or user
                                 // limit according to the primary source, unless that source is
                                 // NONE.
-                                if (((COperationClipLsm)m_OperationClipLsmList[_resultIndex]).TcPrimary != CIPRemoteConstants.TimeCodePrimarySource.TIMECODEPRIMARYSOURCE_NONE)
+                                if (((COperationClipLsm)m_OperationClipLsmList[_resultIndex]).TcPrimary != CIPRemoteConstants.TC_PRIMARY.NONE)
                                 {
                                     ModifyTCIn(clipForUpdateTC, assetItem.AssetItemTodLimitIn.Value, assetItem.AssetItemUserLimitIn.Value, ((COperationClipLsm)m_OperationClipLsmList[_resultIndex]).TcPrimary);
                                     tcWasChange = true;

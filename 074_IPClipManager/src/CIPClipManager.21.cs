@@ -302,14 +302,15 @@ namespace IPClipManager
 				//
 				for(i = 0; i < OperationClipLsmList.Count; i++)
 				{
+					COperationClipLsm l_Op = (COperationClipLsm)OperationClipLsmList[i];
 					RenlaNix.CIPRemoteConstants.CopyMoveClipType eCopyMoveClipData = 0;
-					switch(OperationClipLsmList[i].TypeOp)
+					switch(l_Op.TypeOp)
 					{
 							//
 							// To Create
 							//
 						case RenlaNix.CIPRemoteConstants.OPERATION_CREATE :
-							if(OperationClipLsmList[i].MakeForCopy)
+							if(l_Op.MakeForCopy)
 							{
 								eCopyMoveClipData = RenlaNix.CIPRemoteConstants.CopyMoveClipType.STANDARD_COPY;
 							}
@@ -328,9 +329,9 @@ namespace IPClipManager
 						
 						CopyMoveClipData.OperationType = eCopyMoveClipData;
 						
-						CopyMoveClipData.ClipSource.LsmID.Value = OperationClipLsmList[i].IDLsmOp.LsmID.Value;
-						CopyMoveClipData.ClipSource.Camera.Value = OperationClipLsmList[i].IDLsmOp.Camera.Value;
-						int _LsmSerialNumber = OperationClipLsmList[i].IDLsmOp.LsmSerialNum.Value;
+						CopyMoveClipData.ClipSource.LsmID.Value = l_Op.IDLsmOp.LsmID.Value;
+						CopyMoveClipData.ClipSource.Camera.Value = l_Op.IDLsmOp.Camera.Value;
+						int _LsmSerialNumber = l_Op.IDLsmOp.LsmSerialNum.Value;
 						byte _LsmNumUser = 0;
 						string sCopyClipTitle = "";
 						Service_GetLsmNumUser(_LsmSerialNumber, out _LsmNumUser);
@@ -339,9 +340,9 @@ namespace IPClipManager
 						Service_GetClipName(_LsmSerialNumber, CopyMoveClipData.ClipSource, out sCopyClipTitle);
 						CopyMoveClipData.ClipName = sCopyClipTitle.Trim();
 						
-						CopyMoveClipData.ClipTarget.LsmID.Value = Convert.ToInt16(OperationClipLsmList[i].clipToCreate.LsmID.Value);
-						CopyMoveClipData.ClipTarget.Camera.Value = Convert.ToChar(OperationClipLsmList[i].clipToCreate.Camera.Value);
-						_LsmSerialNumber = Convert.ToInt32(OperationClipLsmList[i].clipToCreate.LsmSerialNum.Value);
+						CopyMoveClipData.ClipTarget.LsmID.Value = Convert.ToInt16(l_Op.clipToCreate.LsmID.Value);
+						CopyMoveClipData.ClipTarget.Camera.Value = Convert.ToChar(l_Op.clipToCreate.Camera.Value);
+						_LsmSerialNumber = Convert.ToInt32(l_Op.clipToCreate.LsmSerialNum.Value);
 						_LsmNumUser = 0;
 						Service_GetLsmNumUser(_LsmSerialNumber, out _LsmNumUser);
 						CopyMoveClipData.NumUserTargetClip = _LsmNumUser;

@@ -72,7 +72,7 @@ namespace IPClipManager
 
                 string query = "";
 
-                if (db.Status == (int)EChannelStatus.CONNECTED)
+                if (db.Status == (int)global::CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     // On envoit tte les playlists concernees par l'AssetItemID passe en param 
                     query = "Select PlaylistIDToUpdate from PlaylistToDo where AssetItemID = @1";
@@ -262,7 +262,7 @@ namespace IPClipManager
             {
                 db = new CIpRemoteDb.CIpRemoteDb("SetClipProtectedStatus", m_LogType);
                 // Negative IDs are rejected before any query, returning NOT_OK.
-                if (_assetItemID >= 0 && db.Status == (int)EChannelStatus.CONNECTED)
+                if (_assetItemID >= 0 && db.Status == (int)global::CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     // On recupere le LSMserialNumber, pour garantir l'unicite de la clause where.
                     String query = "SELECT AssetItem.LsmSerialNum, AssetItem.LsmID, AssetItem.Camera, AssetItem.ProtectedStatus, AssetItem.Name, Asset.Category ";
@@ -341,7 +341,7 @@ namespace IPClipManager
             {
                 // Only non-grid commands with ID 0 and command number 0 are acted on; that pair is
                 // the "Cancel All Operations" command added to the operation list below.
-                if (_Command.Type != ValueType.Grid)
+                if (_Command.Type != MonitoringManager.ValueType.Grid)
                 {
                     if (_Command.ID == 0 && _Command.NumCommand == 0)
                     {
@@ -523,7 +523,7 @@ namespace IPClipManager
 
                 _List.AddList(l_AssetsQueryByGroupLocal);
                 {
-                    List l_PostProcessOperations = new List((Byte)Grid.ExecutionState, c_PostProcessOperationsName);
+                    List l_PostProcessOperations = new List(0, c_PostProcessOperationsName);
 
                     l_PostProcessOperations.AddColumn(c_NameColIPClipID);
                     l_PostProcessOperations.AddColumn(c_NameColDateToExcecutePostProcess);

@@ -22,7 +22,7 @@ using JalreDor;
 namespace IPClipManager
 {
     [Serializable]
-    public partial class CIPClipManager : IMonitorable
+    public partial class CIPClipManager : IMonitorable, IDisposable
     {
         /// <summary>
         /// Period of the shared timer; StatusTimer counts these ticks.

@@ -150,8 +150,8 @@ namespace IPClipManager
                 {
                     // Either licence option allows clip creation. Without one, the result is
                     // LICENCE_EXPIRED.
-                    if (LicenceManager.IsOptionValid(LicenceExportOptions.eClipSelector)       ||
-                        LicenceManager.IsOptionValid(LicenceExportOptions.eClipSelectorSimple) )
+                    if (LicenceManager.IsOptionValid(LicenceMgr.LicenceExportOptions.eClipSelector)       ||
+                        LicenceManager.IsOptionValid(LicenceMgr.LicenceExportOptions.eClipSelectorSimple) )
                     {
                         if (_clipToCreate.IPClipName.Value != null)
                         {
@@ -570,7 +570,7 @@ namespace IPClipManager
                                                                 if (MakeClipIsWithForm == 0)
                                                                 {
                                                                     //ClipName Form not Managed
-                                                                    str = CAutoname.Instance().Autoname(_clipToCreate, aSourceCtrlSourceItem);
+                                                                    str = CAutoname.Instance().Autoname(_clipToCreate, aSourceCtrlSourceItem, CAutoname.Autoname_Type.ClipName);
                                                                 }
                                                                 else
                                                                 {
@@ -594,7 +594,7 @@ namespace IPClipManager
                                                                         {
                                                                             //ClipName Form not Managed
 
-                                                                            str = CAutoname.Instance().Autoname(_clipToCreate, aSourceCtrlSourceItem);
+                                                                            str = CAutoname.Instance().Autoname(_clipToCreate, aSourceCtrlSourceItem, CAutoname.Autoname_Type.ClipName);
                                                                         }
                                                                         else
                                                                         {
@@ -822,7 +822,7 @@ namespace IPClipManager
                                                                 {
                                                                     if (cutMachineType != null && cutMachineType != System.DBNull.Value)
                                                                     {
-                                                                        if ((int)NomadicStorageType.CLOUD_VIRTUAL_AUTOMATIC == Convert.ToInt32(cutMachineType))
+                                                                        if ((int)CIPRemoteConstants.TypeMachine.CLOUD_VIRTUAL_AUTOMATIC == Convert.ToInt32(cutMachineType))
                                                                         {
                                                                             isLsmOrAssetItem = true;
                                                                         }
@@ -950,7 +950,7 @@ namespace IPClipManager
 
                                                                     torbetorReturnCode = m_Connection.pAVSP.IpClientClipCommand.makeClip(
                                                                                                                         durationClip,
-                                                                                                                        (byte)XFCacheConstants.CacheObject.CLIP,
+                                                                                                                        (byte)CIPRemoteConstants.REMOTE_ELEMENT_TYPE.ipdtId_Clip,
                                                                                                                         iDLSMex,
                                                                                                                         _videoFormatTc,
                                                                                                                         _ForceIDLsm,
@@ -1129,8 +1129,8 @@ namespace IPClipManager
 
                                                         m_Connection.pAVSP.IpClientLoggingCommand.checkAssociation(
                                                             m_Connection.pAVSP.MyMachineID,
-                                                            (byte)XFCacheConstants.CacheObject.CLIP,
-                                                            (byte)IPREMOTECOM_NOTIFY.MAKE_CLIP,
+                                                            (byte)CIPRemoteConstants.REMOTE_ELEMENT_TYPE.ipdtId_Clip,
+                                                            (byte)LoggingManager.LoggingManager.AssociationType.CLIP,
                                                             _AssetID,
                                                             out opNumDB);
                                                     }

@@ -82,7 +82,10 @@ namespace IPClipManager
             FCP = 8,
             XmlReferencing = 9,
             TargetGroup = 10,
-            SyncPkgItem = 11, SyncPkgList = 12, Sync = Target, SyncAll = TargetGroup, BIN = Bin, NearLine = Nearline, ARCHIVE = DefaultArchive
+            SyncPkgItem = 11, SyncPkgList = 12, Sync = Target, SyncAll = TargetGroup, BIN = Bin, NearLine = Nearline, ARCHIVE = DefaultArchive,
+            // the names a bin's post-process rule stores for its send-to targets ("name#ID"; 007 BinManager)
+            TYPE_EXPORT = DefaultArchive, TYPE_INDIVIDUAL_XMLUNIT = XmlReferencing, TYPE_INDIVIDUAL_TRANSFERUNIT_FOR_TIMELINE = 13, TYPE_INDIVIDUAL_TRANSFERUNIT_FOR_TIMELINE_CUSTOM1 = 14,
+            TYPE_INDIVIDUAL_TRANSFERUNIT_FOR_TIMELINE_CUSTOM2 = 15, TYPE_INDIVIDUAL_TRANSFERUNIT_FOR_TIMELINE_CUSTOM3 = 16, TYPE_INDIVIDUAL_TRANSFERUNIT_FOR_TIMELINE_CUSTOM4 = 17, TYPE_INDIVIDUAL_TRANSFERUNIT_FOR_CLIP = 18, TYPE_MACHINE = 19
         }
 
         public class TreeItem

@@ -876,7 +876,7 @@ namespace IPClipManager {
         {
             // Double-clicking the server field posts a debug message stamped with the current
             // time, through the shared error window.
-            frmError.Instance.ShowMessage( RenlaNix.StaticMatrixFunction.matrix, "DEBUG MESSAGE: " + DateTime.Now.ToLongTimeString() ) ;             
+            frmError.Instance.ShowMessage( RenlaNix.StaticMatrixFunction.FormMatrix, "DEBUG MESSAGE: " + DateTime.Now.ToLongTimeString() ) ;             
             
         }
     }

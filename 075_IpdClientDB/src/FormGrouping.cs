@@ -201,7 +201,7 @@ namespace IpdClientDB
 
                     // m_CurrentAsset.ID.Value is read without a check; a missing ID throws and
                     // ends up in the catch, leaving the list empty.
-                    if (_AssetItem.SelectFromDB(_Query, m_CurrentAsset.ID.Value, false, out _ObjectsList) == TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK &&
+                    if (_AssetItem.SelectFromDB(_Query, new object[] { m_CurrentAsset.ID.Value }, false, out _ObjectsList) == TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK &&
                         _ObjectsList != null && _ObjectsList.Count > 0)
                     {
                         for (int index = 0; index < _ObjectsList.Count; index++)
@@ -227,6 +227,73 @@ namespace IpdClientDB
                 CLog.Log.AddException(m_LogType, ex);
             }
         }
+        #endregion
+
+        #region drag and drop private
+        /// <summary>
+        /// The one clip (asset) or clip element dragged onto the form, or null: several objects,
+        /// other kinds of objects and trains are refused.
+        /// </summary>
+        private RenlaNix.CExchangeObject GetDroppedClip(DragEventArgs _Arg, bool _FromDragDrop)
+        {
+            RenlaNix.CExchangeObjects _Objects = null;
+            try
+            {
+                if (DragDropManager.CDragDropManager.Instance.GetData(_Arg, out _Objects, _FromDragDrop) && _Objects != null && _Objects.Count == 1)
+                {
+                    RenlaNix.ExchangeObjectType _Type = GetExchangeType(_Objects);
+                    if ((_Type == RenlaNix.ExchangeObjectType.Asset || _Type == RenlaNix.ExchangeObjectType.AssetItem) && !IsTrain(_Objects[0].PrimaryKey, _Type))
+                    {
+                        return _Objects[0];
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+            return null;
+        }
+
+        private void DragOverClip(object sender, DragEventArgs e)
+        {
+            e.Effect = GetDroppedClip(e, false) != null ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        /// <summary>The dropped clip becomes the current one: its name is shown and its elements listed.</summary>
+        private void DragDropClip(object sender, DragEventArgs e)
+        {
+            try
+            {
+                RenlaNix.CExchangeObject _Object = GetDroppedClip(e, true);
+                if (_Object != null)
+                {
+                    Asset _Asset = new Asset();
+                    _Asset.ID.Value = _Object.PrimaryKey;
+                    if (_Object.Type == RenlaNix.ExchangeObjectType.AssetItem)
+                    {
+                        AssetItem _Item = new AssetItem();
+                        _Item.ID.Value = _Object.PrimaryKey;
+                        _Asset.ID.Value = _Item.LoadFromDB(false) ? _Item.AssetID.Value : -1;
+                    }
+                    if (_Asset.ID.Value > 0 && _Asset.LoadFromDB(false))
+                    {
+                        m_CurrentAsset = _Asset;
+                        txtName.Text = _Asset.Name.IsNull ? "" : _Asset.Name.Value;
+                        FillAssetItemList();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        private void panel1_DragOver(object sender, DragEventArgs e) { DragOverClip(sender, e); }
+        private void panel1_DragDrop(object sender, DragEventArgs e) { DragDropClip(sender, e); }
+        private void listAssetItemSource_DragOver(object sender, DragEventArgs e) { DragOverClip(sender, e); }
+        private void listAssetItemSource_DragDrop(object sender, DragEventArgs e) { DragDropClip(sender, e); }
         #endregion
 
         protected override void Dispose(bool disposing)

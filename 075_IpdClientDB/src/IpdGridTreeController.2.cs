@@ -301,14 +301,14 @@ namespace IpdClientDB
         }
 
         /// <summary>
-        /// Nothing is computed unless h is set. Selecting a node with no listener leaves
+        /// Nothing is computed unless OnSelected is set. Selecting a node with no listener leaves
         /// m_CurrentPath unchanged.
         /// </summary>
         protected void NodeSelectedEvent(IpdGridTreeNode _Node)
         {
             try
             {
-                if (h != null)
+                if (OnSelected != null)
                 {
                     // A fresh table is created for each selection. NodeSelected uses
                     // Hashtable.Add, which throws on a duplicate key, so a reused table would fail
@@ -318,7 +318,7 @@ namespace IpdClientDB
                     // The current path is updated before the listener is called, so the listener
                     // can read the new path.
                     m_CurrentPath = GetPath(_Node);
-                    h(plugin, parameters, GetClientDBTreeNodeType(_Node));
+                    OnSelected(plugin, parameters, GetClientDBTreeNodeType(_Node));
                 }
             }
             catch (Exception exception)

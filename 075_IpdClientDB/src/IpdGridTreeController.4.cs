@@ -169,7 +169,7 @@ namespace IpdClientDB
 
             frmBinRules formBinRules = null;
             BinRules dsBinRules = null;
-            BinManager.BinRulesItem binRulesItem = null;
+            BinRulesItem binRulesItem = null;
 
             CIPRemoteConstants.GridElementType filterType = CIPRemoteConstants.GridElementType.None;
 
@@ -220,7 +220,7 @@ namespace IpdClientDB
 
                             formBinRules = new frmBinRules();
                             formBinRules.BinPath = m_CurrentPathBinRules;
-                            ScreenManager.ScreenManager.SetFormLocation(formBinRules, m_GridView);
+                            global::ScreenManager.ScreenManager.SetFormLocation(formBinRules, m_GridView);
                             dsBinRules = new BinRules();
                             dsBinRules.BinID.Value = binID;
                             if (binRulesItem != null)

@@ -478,6 +478,179 @@ namespace IpdClientDB
             return;
         }
 
+        /// <summary>
+        /// Makes the children of _NodeFather match the children of _Hierarchy. A node is matched by
+        /// its tag, the first three fields of the father's tag (plugin, storage, online status)
+        /// followed by "#id#Directory#id", so that NodeSelected reads the ID in the fourth field.
+        /// Missing directories are added in the hierarchy's order, nodes that are no longer in it
+        /// (and the "Query" placeholder) are removed, texts follow renames, and the levels below are
+        /// synchronised the same way. Returns true when a node was created or destroyed.
+        /// </summary>
+        private bool UpdateArborescence2<T>(IpdDataObject.NestedSetNode<T> _Hierarchy, IpdGridTreeNode _NodeFather, CIPRemoteConstants.PluginGridType _Plugin, bool _IsOnline) where T : IpdDataObject.NestedSetNode<T>, new()
+        {
+            bool changed = false;
+            if (_Hierarchy == null || _NodeFather == null)
+                return changed;
+
+            string[] fatherFields = (_NodeFather.Tag == null ? "" : _NodeFather.Tag.ToString()).Split('#');
+            string prefix = string.Join("#", fatherFields, 0, Math.Min(3, fatherFields.Length));
+            List<string> tags = new List<string>();
+            int position = 0;
+            foreach (T child in _Hierarchy.ChildrenSorted)
+            {
+                string tag = prefix + "#" + child.ID.Value + "#Directory#" + child.ID.Value;
+                Directory directory = (object)child as Directory;
+                string text = directory != null && !directory.Name.IsNull ? directory.Name.Value : child.ID.Value.ToString();
+                tags.Add(tag);
+
+                IpdGridTreeNode node = null;
+                foreach (TreeNode existing in _NodeFather.Nodes)
+                {
+                    if (existing.Tag != null && existing.Tag.ToString() == tag)
+                    {
+                        node = (IpdGridTreeNode)existing;
+                        break;
+                    }
+                }
+                if (node == null)
+                {
+                    node = new IpdGridTreeNode(child.ID.Value, text, _Plugin, _IsOnline ? ClientDBTreeNodeType.FileOnlineStructure : ClientDBTreeNodeType.FileOfflineStructure);
+                    node.Tag = tag;
+                    _NodeFather.Nodes.Insert(Math.Min(position, _NodeFather.Nodes.Count), node);
+                    changed = true;
+                }
+                else if (node.Text != text)
+                {
+                    node.Text = text;
+                }
+                position = node.Index + 1;
+                changed |= UpdateArborescence2(child, node, _Plugin, _IsOnline);
+            }
+
+            for (int i = _NodeFather.Nodes.Count - 1; i >= 0; i--)
+            {
+                if (_NodeFather.Nodes[i].Tag == null || !tags.Contains(_NodeFather.Nodes[i].Tag.ToString()))
+                {
+                    _NodeFather.Nodes.RemoveAt(i);
+                    changed = true;
+                }
+            }
+            return changed;
+        }
+
+        #endregion
+
+        #region Drag and drop on the tree
+
+        /// <summary>
+        /// Sets the drag-and-drop provider IDs from the node under the pointer and returns the
+        /// component that the drag-and-drop manager knows the node as: an XT, its pages and banks,
+        /// the asset roots, the nearline storage and its directories, the media roots and
+        /// directories; any other node is the tree itself.
+        /// </summary>
+        private DragDropComponent SetDDVariables(IpdGridTreeNode _Node)
+        {
+            DragDropComponent component = DragDropComponent.ClientDBTree;
+            ClearDDVariables();
+            if (_Node == null || _Node.Tag == null)
+                return component;
+
+            System.Collections.Hashtable data = new System.Collections.Hashtable();
+            CIPRemoteConstants.PluginGridType plugin = NodeSelected(_Node, data);
+            int id = data.ContainsKey("ID") ? Convert.ToInt32(data["ID"]) : -1;
+            bool nearline = data.ContainsKey("Storage") && (string)data["Storage"] == CIPRemoteConstants.StorageType.NEARLINE.ToString();
+
+            switch (_Node.NodeType)
+            {
+                case ClientDBTreeNodeType.XT:
+                case ClientDBTreeNodeType.NetworkHiXT:
+                case ClientDBTreeNodeType.NetworkLoXT:
+                    m_DDProvider_XTID = _Node.ID;
+                    component = DragDropComponent.CLIPDB_XT;
+                    break;
+                case ClientDBTreeNodeType.XTPageBank:
+                case ClientDBTreeNodeType.NetworkHiXTPageBank:
+                case ClientDBTreeNodeType.NetworkLoXTPageBank:
+                    m_DDProvider_XTID = id;
+                    m_DDProvider_XTPage = data.ContainsKey("Page") ? Convert.ToInt32(data["Page"]) : -1;
+                    m_DDProvider_XTBank = data.ContainsKey("Bank") ? Convert.ToInt32(data["Bank"]) : -1;
+                    component = DragDropComponent.CLIP;
+                    break;
+                case ClientDBTreeNodeType.FileOnline:
+                case ClientDBTreeNodeType.FileOffline:
+                    component = plugin == CIPRemoteConstants.PluginGridType.Media && !nearline ? DragDropComponent.PRIMARY_MEDIA : DragDropComponent.NEAR_LINE_ROOT;
+                    break;
+                case ClientDBTreeNodeType.FileOnlineRoot:
+                case ClientDBTreeNodeType.FileOnlineStructure:
+                case ClientDBTreeNodeType.FileOfflineRoot:
+                case ClientDBTreeNodeType.FileOfflineStructure:
+                    if (plugin == CIPRemoteConstants.PluginGridType.Media && !nearline)
+                    {
+                        m_DDProvider_MediaDirectoryID = id;
+                        component = DragDropComponent.MEDIA;
+                    }
+                    else
+                    {
+                        m_DDProvider_NearlineDirectoryID = id;
+                        component = DragDropComponent.NEAR_LINE;
+                    }
+                    break;
+                case ClientDBTreeNodeType.Root:
+                    if (plugin == CIPRemoteConstants.PluginGridType.Asset)
+                        component = DragDropComponent.CLIPDB_ASSET;
+                    else if (plugin == CIPRemoteConstants.PluginGridType.PLUGIN_ASSETITEM)
+                        component = DragDropComponent.CLIPDB_ASSET_ROOT;
+                    else if (plugin == CIPRemoteConstants.PluginGridType.Media)
+                        component = DragDropComponent.PRIMARY_MEDIA;
+                    break;
+                default:
+                    if (plugin == CIPRemoteConstants.PluginGridType.Bin)
+                    {
+                        m_DDProvider_BinID = id;
+                    }
+                    else if (plugin == CIPRemoteConstants.PluginGridType.Log)
+                    {
+                        m_DDProvider_LogID = id;
+                        m_DDProvider_LogDirectoryID = data.ContainsKey("EventType") ? Convert.ToInt32(data["EventType"]) : -1;
+                    }
+                    break;
+            }
+            return component;
+        }
+
+        private IpdGridTreeNode GetNodeUnder(DragEventArgs e)
+        {
+            return m_View.GetNodeAt(m_View.PointToClient(new System.Drawing.Point(e.X, e.Y))) as IpdGridTreeNode;
+        }
+
+        private void DragOver(object sender, DragEventArgs e)
+        {
+            try
+            {
+                IpdGridTreeNode node = GetNodeUnder(e);
+                DragDropComponent component = SetDDVariables(node);
+                DragDropManager.CDragDropManager.Instance.DragOver(component, this, node == null ? default(CIPRemoteConstants.ClientDBTreeNodeType) : GetClientDBTreeNodeType(node), e, DragDropManager.StaticDragDropManager.GetParentForm(m_View));
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        private void DragDrop(object sender, DragEventArgs e)
+        {
+            try
+            {
+                IpdGridTreeNode node = GetNodeUnder(e);
+                DragDropComponent component = SetDDVariables(node);
+                DragDropManager.CDragDropManager.Instance.DragDrop(component, this, node == null ? default(CIPRemoteConstants.ClientDBTreeNodeType) : GetClientDBTreeNodeType(node), e, DragDropManager.StaticDragDropManager.GetParentForm(m_View));
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
         #endregion
 
         #region Output

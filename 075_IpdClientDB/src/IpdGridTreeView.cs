@@ -16,6 +16,7 @@ using BinManager;
 using LorviDor;
 using static RenlaNix.CIPRemoteConstants;
 using static UserManager.CUserManager;
+using CUserManager = UserManager.CUserManager;
 using JalreDor;
 using StatusPollingII;
 

@@ -267,9 +267,9 @@ namespace IpdClientDB
                     // The tree and the grid are switched before RefreshAll, so the refresh loads
                     // data for the new plugin.
                     gridTreeView.SelectPlugin(m_CurrentPlugin);
-                    GridViewMiniClientDB.SelectPlugin(m_CurrentPlugin);
+                    GridViewMiniClientDB.SelectPlugin(m_CurrentPlugin, m_CurrentDBTreeNode);
 
-                    GridViewMiniClientDB.RefreshAll();
+                    GridViewMiniClientDB.RefreshAll(false);
                 }
             }
             catch (Exception Ex)
@@ -383,14 +383,18 @@ namespace IpdClientDB
             }
         }
 
-        private void gridTreeView_OnSelected(CIPRemoteConstants.PluginGridType _Plugin, Hashtable _Data)
+        /// <summary>Kind of the tree node selected last, handed to the grid with the plugin.</summary>
+        private CIPRemoteConstants.ClientDBTreeNodeType m_CurrentDBTreeNode;
+
+        private void gridTreeView_OnSelected(CIPRemoteConstants.PluginGridType _Plugin, Hashtable _Data, CIPRemoteConstants.ClientDBTreeNodeType _ClientDBTreeNodeType)
         {
             try
             {
                 // The grid is filtered by the selected node's data before the bin id is updated.
                 // If _Data is null or its "ID" cannot be converted, the exception is logged and
                 // m_IdCurrentBin keeps its previous value.
-                GridViewMiniClientDB.SetDataWhere(_Data);
+                m_CurrentDBTreeNode = _ClientDBTreeNodeType;
+                GridViewMiniClientDB.SetDataWhere(_Data, _ClientDBTreeNodeType);
 
                 // A bin id is kept only when a bin node carrying an "ID" key is selected; any
                 // other selection resets it to -1.

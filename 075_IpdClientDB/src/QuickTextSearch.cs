@@ -292,7 +292,7 @@ namespace IpdClientDB
 								if (mToken != null)
 								{
 									//filtres sur la grid
-									m_GridView.Modele.FilterQuickTextSearch(m_GridView.Modele.GetCurrentListColumn(), mToken);
+									m_GridView.Modele.FilterQuickTextSearch(mToken);
 
 									//ajoute au combobox
 									if (!m_ComboBox.Items.Contains(TrimmedString))
@@ -859,7 +859,7 @@ namespace IpdClientDB
 		{
 			try
 			{
-				QuickTextSearchHelp oHelp = new QuickTextSearchHelp();
+				LanlaVo.QuickTextSearchHelp oHelp = new LanlaVo.QuickTextSearchHelp();
 				ScreenManager.ScreenManager.SetFormLocation(oHelp);
 				oHelp.ShowDialog();
 			}

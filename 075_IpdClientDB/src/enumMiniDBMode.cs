@@ -6,6 +6,7 @@ namespace IpdClientDB
     public enum enumMiniDBMode
     {
         Clip,
-        Playlist
+        Playlist,
+        ClipEditorMode = Clip
     }
 }

@@ -178,6 +178,10 @@ namespace IpdDataObject
             [FieldDBName(true, "ProfileID", false, true, false, false, false)]
             public DataPrimitif<int> ProfileID { get { return m_ProfileID; } }
 
+            /// <summary>The metadata session read with ProfileID when a clip is made from the asset (no column of the Asset table).</summary>
+            public DataPrimitif<int> SessionID { get { return m_SessionID; } }
+            protected DataPrimitif<int> m_SessionID = new DataPrimitif<int>();
+
             [FieldDBName(true, "FillAndKeyID", false, true, false, false, false)]
             public DataPrimitif<int> FillKeyID { get { return m_FillKeyID; } }
 

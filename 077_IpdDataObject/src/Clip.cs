@@ -561,6 +561,14 @@ namespace IpdDataObject
             get { return m_ProfileID; }
         }
 
+        /// <summary>The metadata session given with Profile (set by the control panel's make-clip).</summary>
+        [FieldDBName(false, "", false, true, false, false, false)]
+        public DataObject<Session> Session { get { return m_Session; } }
+        [FieldDBName(false, "", true, false, false, false, true)]
+        public DataPrimitif<int> SessionID { get { return m_SessionID; } }
+        protected DataObject<Session> m_Session = new DataObject<Session>();
+        protected DataPrimitif<int> m_SessionID = new DataPrimitif<int>();
+
         [FieldDBName(false, "SecondaryType", false, false, false, false, false)]
         public DataEnum<TC_PRIMARY, byte> SecondaryType
         {

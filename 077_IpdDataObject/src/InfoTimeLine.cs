@@ -29,6 +29,7 @@ namespace IpdDataObject
         protected List<InfoPgm> m_Pgms = new List<InfoPgm>();
         [FieldDBName(false)]
         public List<InfoPgm> Pgms { get { return m_Pgms; } }
+        public byte NbrPgm { get { return (byte)m_Pgms.Count; } }
 
         protected DataPrimitif<uint> m_CommitIrq = new DataPrimitif<uint>();
         [FieldDBName(false)]

@@ -136,6 +136,11 @@ namespace IpdDataObject {
 			return DateTime.Today.Add(new TimeSpan(0, (byte)_TimeStamp.m_Hour, (byte)_TimeStamp.m_Minute, (byte)_TimeStamp.m_Seconde, (byte)_TimeStamp.m_Frame * 20));
 		}
 
+		/// <summary>The total frame count at 50 frames per second that ToByte packs; 0 when there is no stamp.</summary>
+		public static implicit operator uint(TimeStamp _TimeStamp) {
+			return (object)_TimeStamp == null ? 0 : (uint)((byte)_TimeStamp.m_Hour * 180000 + (byte)_TimeStamp.m_Minute * 3000 + (byte)_TimeStamp.m_Seconde * 50 + (byte)_TimeStamp.m_Frame);
+		}
+
 		public override byte[] ToByte() {
 			List<byte> tempValue = new List<byte>();
 			try {

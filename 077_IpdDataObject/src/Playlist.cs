@@ -13,6 +13,13 @@ namespace IpdDataObject
     [TableDBName("Playlist")]
     public class Playlist : DataObjectBase
     {
+        /// <summary>The fill/key kinds of FillKeyType that the ganged playlist code (116 PlaylistsXT) compares with.</summary>
+        public enum FillKeyTypeList : byte
+        {
+            Full = (byte)RenlaNix.CIPRemoteConstants.FillAndKeyType.FILLANDKEY,
+            Key = (byte)RenlaNix.CIPRemoteConstants.FillAndKeyType.KEY,
+            Mini_Global = (byte)RenlaNix.CIPRemoteConstants.FillAndKeyType.Independent
+        }
         /// <summary>Transition kinds of a playlist element (EDL import).</summary>
         public static class eTransType
         {

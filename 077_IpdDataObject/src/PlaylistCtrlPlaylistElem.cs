@@ -14,6 +14,11 @@ namespace IpdDataObject
     [Serializable()]
     public class PlaylistCtrlPlaylistElem : PlaylistElem , IEquatable<PlaylistCtrlPlaylistElem>
     {
+        /// <summary>The bound, still, start and effect kinds that the playlist's time calculation (116 CTimeTransition) compares with.</summary>
+        public static class BORNE_ENUM { public const byte Empty = 0, MaxTrainDuration = (byte)CIPRemoteConstants.ElemPlsTypeBorneOut.TRAINTYPE_TRAINDURATION; }
+        public static class STILL_MODE_ENUM { public const byte TIMED = (byte)CIPRemoteConstants.ElemPlsStillMode.TRANSITION_TIMER; }
+        public static class START_MODE_ENUM { public const byte TIMED = (byte)CIPRemoteConstants.ElemPlsStartMode.STARTMODETIME; }
+        public static class EFFECT_ENUM { public const byte CUT = CIPRemoteConstants.VideoEffectType.CUT; }
         #region members
         protected DataObject<TimeCode> m_VideoTCInLTC = new DataObject<TimeCode>();
         protected DataObject<TimeCode> m_VideoTCOutLTC = new DataObject<TimeCode>();

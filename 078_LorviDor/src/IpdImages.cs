@@ -552,9 +552,10 @@ namespace LorviDor
             Pgm,
             Preview,
             /// <summary>
-            /// Last member, value 303; the 16x16 list holds 304 images.
+            /// Value 303; DuNonIndexe (304, the Char4D keyword mark) is last, the list holds 305 images.
             /// </summary>
-            VoiceSupport
+            VoiceSupport,
+            DuNonIndexe
         }
         #endregion
         #region Image18x18Index
@@ -1926,6 +1927,8 @@ namespace LorviDor
                         bm= GetBitmap("16x16.Preview16.png");
                         m_imageList16x16.Images.Add(bm);
                         bm= GetBitmap("16x16.voice-support16.png");
+                        m_imageList16x16.Images.Add(bm);
+                        bm= GetBitmap("16x16.DuNonIndexe.png");
                         m_imageList16x16.Images.Add(bm);
 
 

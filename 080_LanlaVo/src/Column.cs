@@ -456,9 +456,12 @@ namespace LanlaVo
             try
             {
                 s_ColumnNameName = new Dictionary<ColumnName, string>();
-                foreach (ColumnName cn in Enum.GetValues(typeof(ColumnName)))
+                // In declaration order, so a value that also has a later alias keeps its own name.
+                foreach (System.Reflection.FieldInfo field in typeof(ColumnName).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
                 {
-                    s_ColumnNameName.Add(cn, cn.ToString());
+                    ColumnName cn = (ColumnName)field.GetValue(null);
+                    if (!s_ColumnNameName.ContainsKey(cn))
+                        s_ColumnNameName.Add(cn, field.Name);
                 }
             }
             catch(Exception e)

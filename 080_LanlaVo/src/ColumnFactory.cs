@@ -154,8 +154,8 @@ namespace LanlaVo
                         ChoiceValues = new List<ChoiceValue>();
                         // The choice values are the numeric enum values the database stores. Only
                         // the text labels are for display.
-                        ChoiceValues.Add(new ChoiceValue((int)RenlaNix.CIPRemoteConstants.Bool.True, "YES", null));
-                        ChoiceValues.Add(new ChoiceValue((int)RenlaNix.CIPRemoteConstants.Bool.False, "NO", null));
+                        ChoiceValues.Add(new ChoiceValue((int)RenlaNix.CIPRemoteConstants.Bool.True, "YES"));
+                        ChoiceValues.Add(new ChoiceValue((int)RenlaNix.CIPRemoteConstants.Bool.False, "NO"));
                         result = new PredefinedColumn("GRIDCTRL_COLUMN_CREATEDINIPEDIT", _Column, _Level, _Type, 150, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, true, ColumnType.Combobox, typeof(UCFilterCombo), ChoiceValues);
                         result.Field.Add(new ColumnField("VirtualCreatedForTimeLine", "Asset", ""));
                         break;

@@ -11,6 +11,8 @@ namespace LanlaVo
 		public Token FilterToken { get; set; }
 		public string SQLRequest { get; set; }
 		public bool Recursive { get; set; }
+		/// <summary>Width of the grid column, set before a filter control opens; the control is at least that wide.</summary>
+		public int ColumnSize { get; set; }
 
 		public FilterData() : this(new Token(), string.Empty) { }
 
@@ -84,7 +86,7 @@ namespace LanlaVo
 
 		public object Clone()
 		{
-			return new FilterData((Token)FilterToken.Clone(), SQLRequest) { Recursive = Recursive };
+			return new FilterData((Token)FilterToken.Clone(), SQLRequest) { Recursive = Recursive, ColumnSize = ColumnSize };
 		}
 	}
 }

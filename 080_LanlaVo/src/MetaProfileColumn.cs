@@ -132,7 +132,7 @@ namespace LanlaVo
 
                 choices.Add(ChoiceValue.Empty);
 
-                if (bd.Select(ref dataReader, query) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
+                if (bd.Select(ref dataReader, query) == (TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     while (dataReader.Read())
                     {

@@ -133,7 +133,7 @@ namespace LanlaVo
 
                 bd = new CIpRemoteDb.CIpRemoteDb("GetProfiles", Column.s_LogType);
 
-                if (bd.Select(ref dataReader, query) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
+                if (bd.Select(ref dataReader, query) == (TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     while (dataReader.Read())
                     {

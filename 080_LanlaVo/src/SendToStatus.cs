@@ -41,8 +41,9 @@ namespace LanlaVo
 			additionalDiskSelectionRequested
 		}
 
-		private eSendToStatus m_eSendToStatus;
-		public eSendToStatus ESendToStatus
+		private LanlaVo.eSendToStatus m_eSendToStatus;
+		/// <summary>The statuses searched, as flags of LanlaVo.eSendToStatus (merged with |).</summary>
+		public LanlaVo.eSendToStatus ESendToStatus
 		{
 			get { return m_eSendToStatus; }
 			set { m_eSendToStatus = value; }
@@ -74,17 +75,17 @@ namespace LanlaVo
 		{
 			m_TargetId = -1;
 			m_StorageID = -1;
-			m_eSendToStatus = eSendToStatus.None;
+			m_eSendToStatus = LanlaVo.eSendToStatus.None;
 		}
 
-		public SendToStatus(int _targetId, eSendToStatus _eSendToStatus)
+		public SendToStatus(int _targetId, LanlaVo.eSendToStatus _eSendToStatus)
 		{
 			m_TargetId = _targetId;
 			m_StorageID = -1;
 			m_eSendToStatus = _eSendToStatus;
 		}
 
-		public SendToStatus(int _targetId, eSendToStatus _eSendToStatus, int _DirectoryId, int _gigabitTargetId)
+		public SendToStatus(int _targetId, LanlaVo.eSendToStatus _eSendToStatus, int _DirectoryId, int _gigabitTargetId)
 		{
 			m_TargetId = _targetId;
 			m_StorageID = _DirectoryId;

@@ -35,7 +35,7 @@ namespace LanlaVo
 
         public StatusColumn(String _DisplayNameDefinition, ColumnName _Name, int _Level, CIPRemoteConstants.GridElementType _Type, int _Width,
             CIPRemoteConstants.ColumnAlign _Align, Boolean _Visible, Boolean _Sortable, LanlaVo.ColumnType _ColumnType)
-            : base(_DisplayNameDefinition, _Name, _Level, _Type, _Width, _Align, _Visible, _Sortable, _ColumnType, typeof(UCFilterSendTo))
+            : base(_DisplayNameDefinition, _Name, _Level, _Type, _Width, _Align, _Visible, _Sortable, _ColumnType, typeof(UCFilterSendTo), null)
         {
 
         }
@@ -81,7 +81,7 @@ namespace LanlaVo
 
                 // On a non-OK return code the list stays at the Archive entry alone and no error
                 // is logged here.
-                if (target.SelectFromDB<IpdDataObject.Target>(bd, query, new object[0], false, out listTarget) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
+                if (target.SelectFromDB<IpdDataObject.Target>(bd, query, new object[0], false, out listTarget) == (TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     foreach (IpdDataObject.Target targetItem in listTarget)
                     {

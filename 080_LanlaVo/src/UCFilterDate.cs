@@ -220,7 +220,7 @@ namespace LanlaVo
 					{
 						this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Operator, "OR",TokenOperator.Or, this.m_FilterData.FilterToken));
 					}
-					this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Date, ((DateTime)e.Start).DateTimeToDateString(),e.Start, this.m_FilterData.FilterToken));
+					this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Date, CUtil.DateTimeToDateString((DateTime)e.Start),e.Start, this.m_FilterData.FilterToken));
 				}
 				else if (((LogicalOperators.LogicalOperator)this.lsbOperator.Items[this.lsbOperator.SelectedIndex]).ID == TokenOperator.From)
 				{
@@ -231,7 +231,7 @@ namespace LanlaVo
 					{
 						//End of day
 						DateTime dateEndDay = e.Start.AddDays(1).AddTicks(-1);
-						this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Date, dateEndDay.DateTimeToDateString(), dateEndDay, this.m_FilterData.FilterToken));
+						this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Date, CUtil.DateTimeToDateString(dateEndDay), dateEndDay, this.m_FilterData.FilterToken));
 						//Ungrey and positionner les controles des boutons
 						this.lsbOperator.Enabled = true;
 						this.btnCancel.Enabled = true;
@@ -246,7 +246,7 @@ namespace LanlaVo
 							this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Operator, "OR",TokenOperator.Or, this.m_FilterData.FilterToken));
 						}
 						this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Operator, "From",TokenOperator.From, this.m_FilterData.FilterToken));
-						this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Date, ((DateTime)e.Start).DateTimeToDateString(), e.Start,this.m_FilterData.FilterToken));
+						this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Date, CUtil.DateTimeToDateString((DateTime)e.Start), e.Start,this.m_FilterData.FilterToken));
 						this.m_FilterData.FilterToken.Sons.Add(new Token(DetectFormatType.Operator, "To",TokenOperator.To, this.m_FilterData.FilterToken));
 						//Grey and positionner les controles des boutons
 						this.lsbOperator.Enabled = false;

@@ -371,7 +371,7 @@ namespace LanlaVo
                 // Seeing the same value again after two Enters confirms the dialog. A different
                 // value spends one Enter, so the next Enter starts the count over for the new
                 // value.
-                if (e.TimeCodeGlobalInfo.PrimaryTc.Value == m_lastTc)
+                if (e.TimeCodeGlobalInfo.PrimaryTc.Value == m_lastTc.PrimaryTc.Value)
                 {
                     if (m_nbEnterPressed > 1)
                         btnOK.PerformClick();

@@ -130,7 +130,7 @@ namespace LanlaVo
 
                 bd = new CIpRemoteDb.CIpRemoteDb("GetUsers", Column.s_LogType);
 
-                if (bd.Select(ref dataReader, query, UserManager.CUserManager.UserManager.UserID) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
+                if (bd.Select(ref dataReader, query, UserManager.CUserManager.UserManager.UserID) == (TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     choices.Add(new ChoiceValue(UserManager.CUserManager.UserManager.UserID, UserManager.CUserManager.UserManager.UserLogin, JallaDex.JallaDex.RsxMgr.GetString("FILTER_MINE"), null, ChoiceValueDisplay.Text, 1));
                     choices.Add(new ChoiceValue(-1, "XT Generic User", null, ChoiceValueDisplay.Text, 1));

@@ -553,10 +553,10 @@ namespace IpSchedulerRemote
                 // From here on the IDs come from Evnetro.JobCaract constants passed as @1, not
                 // from literals, so these rows follow whatever values those constants hold.
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'IP.IN', isDirectory = 1  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.IP_IN) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.IP_IN) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'IP.IN',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.IP_IN);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.IP_IN);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -568,10 +568,10 @@ namespace IpSchedulerRemote
 
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'IP.OUT', isDirectory = 1  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.IP_OUT) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.IP_OUT) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'IP.OUT',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.IP_OUT);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.IP_OUT);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -596,10 +596,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'ARCHIVE.ERROR', isDirectory = 1  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.ARCHIVE_ERROR) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.ARCHIVE_ERROR) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'ARCHIVE.ERROR',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.ARCHIVE_ERROR);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.ARCHIVE_ERROR);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -610,10 +610,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'IP.MON.IN', isDirectory = 1  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.IP_MON_IN) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.IP_MON_IN) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'IP.MON.IN',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.IP_MON_IN);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.IP_MON_IN);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -624,10 +624,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'IP.MON.OUT', isDirectory = 1  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.IP_MON_OUT) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.IP_MON_OUT) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'IP.MON.OUT',1)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.IP_MON_OUT);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.IP_MON_OUT);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -638,10 +638,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'PurgeInDays', isDirectory = 0  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.PurgeInDays) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.PurgeInDays) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'PurgeInDays',0)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.PurgeInDays);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.PurgeInDays);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -652,10 +652,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'StudioID', isDirectory = 0  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.Studio) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.Studio) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'StudioID',0)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.Studio);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.Studio);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))
@@ -666,10 +666,10 @@ namespace IpSchedulerRemote
                 }
                 /****************/
                 Requete = "UPDATE JobTypeCaract SET TypeID = 5, [Key] = 'StudioMembers', isDirectory = 0  WHERE ID = @1";
-                if (m_IpRemoteDbThreadCheckDB.Update(ref DbCode, Requete, Evnetro.JobCaract.StudioMembers) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
+                if (m_IpRemoteDbThreadCheckDB.Update(out DbCode, Requete, Evnetro.JobCaract.StudioMembers) != TorvoLinReturnCode.General.Default.OK || DbCode == 0)
                 {
                     Requete = "INSERT INTO JobTypeCaract(ID,TypeID,[Key],isDirectory) VALUES (@1,5,'StudioMembers',0)";
-                    Code = m_IpRemoteDbThreadCheckDB.Insert(ref DbCode, Requete, Evnetro.JobCaract.StudioMembers);
+                    Code = m_IpRemoteDbThreadCheckDB.Insert(out DbCode, Requete, Evnetro.JobCaract.StudioMembers);
                     if ((Code != TorvoLinReturnCode.General.Default.OK)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
                         && (Code != TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_UNIQUE_INDEX))

@@ -168,7 +168,7 @@ namespace IpSchedulerRemote
                     // missing keeps its field default, for example an empty folder path or
                     // StudioID -1.
                     string SQL = "SELECT [Key],[Value] FROM JobCaract, JobTypeCaract WHERE CaractID=ID AND JobID=@1";
-                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CEV = TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.DEFAULT;
+                    TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CEV = TorvoLinReturnCode.General.Default.NOT_OK;
                     CEV = m_IpRemoteDb.Select(ref Dr, SQL, this.JobID);
                     if (CEV == TorvoLinReturnCode.General.Default.OK)
                     {

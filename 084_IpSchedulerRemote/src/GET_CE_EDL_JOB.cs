@@ -124,7 +124,7 @@ namespace IpSchedulerRemote
                 // Unregisters every machine registered by Proceed before stopping the thread.
                 foreach (uint item in MachineIDs)
                 {
-                    m_StatusPolling.UnregisterPlayChannel((byte)StatusApplicationTypeEnum.eIPDirector, item);
+                    m_StatusPolling.UnregisterPlayChannel((byte)CIpRemoteCom.SocketStaticType.IPDirector, item);
                 }
 
                 base.Stop();
@@ -156,7 +156,7 @@ namespace IpSchedulerRemote
 
                     MachineIDs.Add(tmpMachineID);
 
-                    if (m_StatusPolling.RegisterPlayChannel((byte)StatusApplicationTypeEnum.eIPDirector, (byte)tmpMachineID) != TorvoLinReturnDefinition.TorvoLinCode.OK)
+                    if (m_StatusPolling.RegisterPlayChannel((byte)CIpRemoteCom.SocketStaticType.IPDirector, (byte)tmpMachineID) != TorvoLinReturnDefinition.TorvoLinCode.OK)
                         CLog.Log.AddError(DEBUG_CLASS_ID, "EVNETROJOB failed to register statuspolling");
                 }
 

@@ -391,39 +391,23 @@ namespace IPWS
                                 break;
                             case "IpdVideoFormat":
                                 _wsClipDetails_V01.VideoFormat = IPWSInterface.Clip.ClipCorrespondence.GetCorrespondenceClipVideoFormat((CodecManager.IpDirectorVideoFormat)_Reader.GetInt32(i));
-                                // The wire format is collapsed into one of three groups: SD 4:3,
-                                // SD 16:9 and 1080. The group is all the timecode decoding uses. A
-                                // format outside these groups leaves videoFormat at its previous
-                                // value.
+                                // The wire format is collapsed into one of two groups: SD and
+                                // 1080. The group is all the timecode decoding uses. A format
+                                // outside these groups leaves videoFormat at its previous value.
                                 switch (_wsClipDetails_V01.VideoFormat)
                                 {
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_4_3_625:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_4_3_525:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_4_3_625_PSf_25:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_4_3_525_PSf_29_97:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_4_3_525_P_23_98:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_4_3_625_P_24:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_4_3_625_P_25:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.PAL_SD_625i:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.NTSC_No_Drop_Frame_SD_525i:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.NTSC_Drop_Frame_SD_525i:
                                         videoFormat = RenlaNix.CIPRemoteConstants.LSM_Video.SD_4_3;
                                         break;
 
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_16_9_625:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_16_9_525:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_16_9_625_PSf_25:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_16_9_525_PSf_29_97:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_16_9_525_P_23_98:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_16_9_625_P_24:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.SD_16_9_625_P_25:
-                                        videoFormat = RenlaNix.CIPRemoteConstants.LSM_Video.SD_16_9;
-                                        break;
-
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.HD_1080_I_50:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.HD_1080_I_59_94:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.HD_1080_PSf_25:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.HD_1080_PSf_29_97:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.HD_1080_P_23_98:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.HD_1080_P_24:
-                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.HD_1080_P_25:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.PAL_HD_1080i:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.NTSC_No_Drop_Frame_HD_1080i:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.NTSC_Drop_Frame_HD_1080i:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.PAL_HD_1080p:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.NTSC_No_Drop_Frame_HD_1080p:
+                                    case IPWSInterface.Clip.wsClipVideoFormat_V01.NTSC_Drop_Frame_HD_1080p:
                                         videoFormat = RenlaNix.CIPRemoteConstants.LSM_Video.HD_1080;
                                         break;
                                 }
@@ -482,21 +466,21 @@ namespace IPWS
                                 _wsClipDetails_V01.Name = _Reader.GetString(i);
                                 break;
                             case "NbChannelAV":
-                                // The value is compared as text. 2 maps to SLSM, 3 to SLSMPIP, and
-                                // anything else to HD.
-                                _wsClipDetails_V01.SLSMType = IPWSInterface.Clip.wsClipSLSMType_V01.SD;
+                                // The value is compared as text. 2 maps to SLSM50, 3 to SLSM33, and
+                                // anything else to Normal.
+                                _wsClipDetails_V01.SLSMType = IPWSInterface.Clip.wsClipSLSMType_V01.Undefined;
                                 string nbAVChannelsForClip = _Reader.GetValue(i).ToString();
                                 if (nbAVChannelsForClip == "2") 
                                 {
-                                    _wsClipDetails_V01.SLSMType = IPWSInterface.Clip.wsClipSLSMType_V01.SLSM;
+                                    _wsClipDetails_V01.SLSMType = IPWSInterface.Clip.wsClipSLSMType_V01.SLSM50;
                                 }
                                 else if (nbAVChannelsForClip == "3")
                                 {
-                                    _wsClipDetails_V01.SLSMType = IPWSInterface.Clip.wsClipSLSMType_V01.SLSMPIP;
+                                    _wsClipDetails_V01.SLSMType = IPWSInterface.Clip.wsClipSLSMType_V01.SLSM33;
                                 }
                                 else
                                 {
-                                    _wsClipDetails_V01.SLSMType = IPWSInterface.Clip.wsClipSLSMType_V01.HD;
+                                    _wsClipDetails_V01.SLSMType = IPWSInterface.Clip.wsClipSLSMType_V01.Normal;
                                 }
                                 break;
                             case "Owner":
@@ -606,29 +590,28 @@ namespace IPWS
                         switch (MD.ListUFs[i].UFProfileDefinition.FieldType.Value)
                         {
                             case RenlaNix.CIPRemoteConstants.UFType.Check:
-                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Check;
+                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Text;
                                 break;
                             case RenlaNix.CIPRemoteConstants.UFType.Float:
-                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Float;
+                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Number;
                                 break;
-                            // Int fields are reported with the Float type, so clients see them as
-                            // Float.
+                            // Int fields are reported with the Number type, like Float.
                             case RenlaNix.CIPRemoteConstants.UFType.Int:
-                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Float;
+                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Number;
                                 break;
                             case RenlaNix.CIPRemoteConstants.UFType.List:
-                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.List;
+                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Combo;
                                 break;
                             case RenlaNix.CIPRemoteConstants.UFType.Text:
                                 UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Text;
                                 break;
                             case RenlaNix.CIPRemoteConstants.UFType.Time:
-                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Time;
+                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Tc;
                                 break;
-                            // Field types not listed here are sent as Unknown rather than
+                            // Field types not listed here are sent as None rather than
                             // rejected.
                             default:
-                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Unknown;
+                                UFEntry.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.None;
                                 break;
                         }
 

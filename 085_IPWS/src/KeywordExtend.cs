@@ -28,7 +28,7 @@ namespace IPWS
         /// Never returns null unless construction throws. An unknown ID, a failed query or an
         /// exception gives a Fill keyword with an empty value.
         /// </summary>
-        public static wsKeyword_V01 GetKeywordFromID(int _ID)
+        public static wsKeyword_V01 GetKeywordFromID(this int _ID)
         {
             wsKeyword_V01 l_Return = null;
             CIpRemoteDb.CIpRemoteDb l_Db = null;
@@ -39,7 +39,7 @@ namespace IPWS
             {
                 l_Return = new wsKeyword_V01();
                 l_Return.Value = String.Empty;
-                l_Return.Type = wsKeywordType_V01.Fill;
+                l_Return.Type = wsKeywordType_V01.None;
 
                 l_Db = new CIpRemoteDb.CIpRemoteDb("GetKeywordFromID", m_LogType);
                 

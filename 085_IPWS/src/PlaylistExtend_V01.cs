@@ -402,11 +402,11 @@ namespace IPWS
                 switch (_PlaylistElem.ElemType.Value)
                 {
                     case CIPRemoteConstants.ElemPlsType.ELEM_PLS:
-                        _wsPlaylistElem.Type = wsPlaylistElemType_V01.Sub;
+                        _wsPlaylistElem.Type = wsPlaylistElemType_V01.Group;
                         break;
 
                     case CIPRemoteConstants.ElemPlsType.ELEM_PLS_EVT:
-                        _wsPlaylistElem.Type = wsPlaylistElemType_V01.Event;
+                        _wsPlaylistElem.Type = wsPlaylistElemType_V01.Group;
                         break;
 
                     case CIPRemoteConstants.ElemPlsType.ELEM_VIC:
@@ -418,16 +418,16 @@ namespace IPWS
                         {
                             if (_PlaylistElem.ClipLouthID.Value.Trim() == "@VIRTUA!")
                             {
-                                _wsPlaylistElem.Type = wsPlaylistElemType_V01.Virtual;
+                                _wsPlaylistElem.Type = wsPlaylistElemType_V01.VirtualElement;
                             }
                             else
                             {
-                                _wsPlaylistElem.Type = wsPlaylistElemType_V01.Clip;
+                                _wsPlaylistElem.Type = wsPlaylistElemType_V01.ClipElement;
                             }
                         }
                         else
                         {
-                            _wsPlaylistElem.Type = wsPlaylistElemType_V01.BlackClip;
+                            _wsPlaylistElem.Type = wsPlaylistElemType_V01.BlackClipElement;
                         }
                         break;
                 }
@@ -631,8 +631,8 @@ namespace IPWS
                                 CLog.Log.AddException(m_LogType, exception2);
                             }
                         }
-                        // Only PULSE and KEEP GPI types carry a duration in Param chars 2 and 3.
-                        if ((_wsPlaylistElemTag.GPIType == wsPlaylistElemTagGPIType_V01.PULSE) || (_wsPlaylistElemTag.GPIType == wsPlaylistElemTagGPIType_V01.KEEP))
+                        // Pulse and level GPI types carry a duration in Param chars 2 and 3.
+                        if (_wsPlaylistElemTag.GPIType != wsPlaylistElemTagGPIType_V01.None)
                         {
                             short _usValue = (byte) _PlaylistTag.Param.Value.ToCharArray()[2];
                             // Param chars 2 and 3 form a little-endian 16-bit duration: low byte
@@ -661,11 +661,11 @@ namespace IPWS
                         // attenuator.
                         if (_Param[0] != Convert.ToChar(1))
                         {
-                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.AudioChannelAttenuator;
+                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.None;
                         }
                         else
                         {
-                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.AudioGain;
+                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.None;
                         }
                         break;
 
@@ -694,15 +694,15 @@ namespace IPWS
                         // neither flag is set, the tag is treated as a channel swap.
                         if (_bMuteOn)
                         {
-                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.AudioMuteOff;
+                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.MuteOff;
                         }
                         else if (_bMuteOff)
                         {
-                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.AudioMuteOn;
+                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.MuteOn;
                         }
                         else
                         {
-                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.AudioSwapChannel;
+                            _wsPlaylistElemTag.Type = wsPlaylistElemTagType_V01.SwapAudio;
                             // The swap tag expects at least 8 Param chars, one output per channel
                             // A1 to A8. A shorter Param throws inside the loop, and the outer
                             // catch returns the tag with Type set but with swap outputs only for
@@ -774,35 +774,35 @@ namespace IPWS
                 switch (Convert.ToByte(_Value))
                 {
                     case 1:
-                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.MonoA1;
+                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.A1;
                         break;
 
                     case 2:
-                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.MonoA2;
+                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.A2;
                         break;
 
                     case 3:
-                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.MonoA3;
+                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.A3;
                         break;
 
                     case 4:
-                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.MonoA4;
+                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.A4;
                         break;
 
                     case 5:
-                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.MonoA5;
+                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.A5;
                         break;
 
                     case 6:
-                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.MonoA6;
+                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.A6;
                         break;
 
                     case 7:
-                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.MonoA7;
+                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.A7;
                         break;
 
                     case 8:
-                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.MonoA8;
+                        _ReturnValue = wsPlaylistElemTagSwapAudioOutputs_V01.A8;
                         break;
                 }
             }

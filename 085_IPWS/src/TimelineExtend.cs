@@ -357,32 +357,32 @@ namespace IPWS
                                 Value = new IPWSInterface.Metadata.wsMetadataUserFieldValue_V01();
                                 Value.Header = m_Controller.ListUFs[i].UFProfileDefinition.FieldName.Value;
                                 Value.Value = m_Controller.ListUFs[i].Value.Value;
-                                // Field types with no case here are sent as NoType.
+                                // Field types with no case here are sent as None.
                                 switch (m_Controller.ListUFs[i].UFProfileDefinition.FieldType.Value)
                                 {
                                     case UFType.DatePicker:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.DatePicker;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Date;
                                         break;
                                     case UFType.DropDown:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.DropDown;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Combo;
                                         break;
                                     case UFType.Password:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.DropDown;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Combo;
                                         break;
                                     case UFType.RadioList:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.RadioList;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Combo;
                                         break;
                                     case UFType.Server:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Server;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Text;
                                         break;
                                     case UFType.Time:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Time;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Tc;
                                         break;
                                     case UFType.TextBox:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.TextBox;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.Text;
                                         break;
                                     default:
-                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.NoType;
+                                        Value.Type = IPWSInterface.Metadata.wsMetadataUserFieldType_V01.None;
                                         break;
 
                                 }
@@ -443,35 +443,35 @@ namespace IPWS
 
         private static wsTimelineAudioConfiguration_V01 TransformAudioCfgForWs(TimeLineObjects.TimeLineConstants.AudioConfiguration _AudioConfig)
         {
-            // Any configuration with no case below, or an error, is returned as NoType.
-            wsTimelineAudioConfiguration_V01 Cfg = wsTimelineAudioConfiguration_V01.NoType;
+            // Any configuration with no case below, or an error, is returned as undefined.
+            wsTimelineAudioConfiguration_V01 Cfg = wsTimelineAudioConfiguration_V01.undefined;
             try
             {
                 switch (_AudioConfig)
                 {
-                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.Floating:
-                        Cfg = wsTimelineAudioConfiguration_V01.Floating;
+                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.CONFIG_4REC_1_TRACK_4_MONO:
+                        Cfg = wsTimelineAudioConfiguration_V01.config_4rec_1_track_4_mono;
                         break;
-                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.FourChannel:
-                        Cfg = wsTimelineAudioConfiguration_V01.FourChannel;
+                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.CONFIG_8REC_1_TRACK_8_MONO:
+                        Cfg = wsTimelineAudioConfiguration_V01.config_8rec_1_track_8_mono;
                         break;
-                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.MDM_11:
-                        Cfg = wsTimelineAudioConfiguration_V01.MDM_11;
+                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.CONFIG_4REC_2_TRACK_2_MONO:
+                        Cfg = wsTimelineAudioConfiguration_V01.config_4rec_2_track_2_mono;
                         break;
-                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.MDM_13:
-                        Cfg = wsTimelineAudioConfiguration_V01.MDM_13;
+                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.CONFIG_8REC_2_TRACK_4_MONO:
+                        Cfg = wsTimelineAudioConfiguration_V01.config_8rec_2_track_4_mono;
                         break;
-                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.MDM_22:
-                        Cfg = wsTimelineAudioConfiguration_V01.MDM_22;
+                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.CONFIG_8REC_2_TRACK_62_MONO:
+                        Cfg = wsTimelineAudioConfiguration_V01.config_8rec_2_track_62_mono;
                         break;
-                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.MDM_31:
-                        Cfg = wsTimelineAudioConfiguration_V01.MDM_31;
+                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.CONFIG_4REC_4_TRACK_1_MONO:
+                        Cfg = wsTimelineAudioConfiguration_V01.config_4rec_4_track_1_mono;
                         break;
-                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.MDM_44_2:
-                        Cfg = wsTimelineAudioConfiguration_V01.MDM_44_2;
+                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.CONFIG_4REC_4_TRACK_2_MONO:
+                        Cfg = wsTimelineAudioConfiguration_V01.config_4rec_4_track_2_mono;
                         break;
-                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.MDM_51:
-                        Cfg = wsTimelineAudioConfiguration_V01.MDM_51;
+                    case TimeLineObjects.TimeLineConstants.AudioConfiguration.CONFIG_8REC_4_TRACK_2_MONO:
+                        Cfg = wsTimelineAudioConfiguration_V01.config_8rec_4_track_2_mono;
                         break;
                 }
             }

@@ -775,7 +775,7 @@ namespace KeywordManager
                     {
                         //on clear la selection et on remet le root (avec le nouveau dictionaire) dans la selection.
                         keywordTree.treeDictionary.NodeselectedList.Clear();
-                        keywordTree.treeDictionary.NodeselectedList.Add(keywordTree.treeDictionary.Nodes[0]);
+                        keywordTree.treeDictionary.NodeselectedList.Add((IpdTreeNode)keywordTree.treeDictionary.Nodes[0]);
                     }
                     
                     doRefreshTree();
@@ -896,7 +896,7 @@ namespace KeywordManager
                     {
                         keywordTree.treeDictionary.NodeselectedList.Clear();
                         //on rajoute l'item root dans la liste de selection.
-                        keywordTree.treeDictionary.NodeselectedList.Add(keywordTree.treeDictionary.Nodes[0]);
+                        keywordTree.treeDictionary.NodeselectedList.Add((IpdTreeNode)keywordTree.treeDictionary.Nodes[0]);
 
                         this.SetDictionaryEditMode(true);
                         this.btnEditMode.Enabled = true;
@@ -1723,7 +1723,7 @@ namespace KeywordManager
                 {
                     if (keywordTree.treeDictionary.NodeselectedList.Count == 0)
                     {
-                        keywordTree.treeDictionary.NodeselectedList.Add(keywordTree.treeDictionary.Nodes[0]);
+                        keywordTree.treeDictionary.NodeselectedList.Add((IpdTreeNode)keywordTree.treeDictionary.Nodes[0]);
                     }
                     // A non-root node with children gets the new keyword as its last child. A
                     // non-root node without children gets it as its first child. At the root, the
@@ -1981,7 +1981,7 @@ namespace KeywordManager
                             if (keywordTree.treeDictionary.NodeselectedList.Count == 0 &&
                                 keywordTree.treeDictionary.Nodes.Count > 0)
                             {
-                                keywordTree.treeDictionary.NodeselectedList.Add(keywordTree.treeDictionary.Nodes[0]);
+                                keywordTree.treeDictionary.NodeselectedList.Add((IpdTreeNode)keywordTree.treeDictionary.Nodes[0]);
                             }
                             cbKeyword.Enabled = keywordTree.treeDictionary.NodeselectedList.Count == 1;
                             this.btnAddKW.Enabled = keywordTree.treeDictionary.NodeselectedList.Count == 1 && cbKeyword.Text.Trim().Length > 0;
@@ -2341,7 +2341,7 @@ namespace KeywordManager
                         //on edite pas les mots-cl√©s.
                         return;
                     }
-                    KeywordOperations.KeywordList.DDKeywords ddKW = (KeywordOperations.KeywordList.DDKeywords)e.Data.GetData("KeywordOperations.KeywordList+DDKeywords");
+                    KeywordOperations.Grid.DDKeywords ddKW = (KeywordOperations.Grid.DDKeywords)e.Data.GetData("KeywordOperations.KeywordList+DDKeywords");
 
                     if (ddKW == null)
                     {

@@ -1300,7 +1300,7 @@ namespace KeywordManager
                         }
                         else
                         {
-                            Control c = Control.FromChildHandle(m.HWnd);
+                            Control c = System.Windows.Forms.Control.FromChildHandle(m.HWnd);
 
                             if (c != null && this.Contains(c))
                             {

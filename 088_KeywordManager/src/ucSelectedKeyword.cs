@@ -52,8 +52,8 @@ namespace KeywordManager{
 
                 // With the default height of 423 and rows of 15 this gives 28 rows.
                 m_NbRows = Height / m_KeywordSize.Height;
-                this.ipdHScrollBar.TrackPositionChanged +=new IpdHScrollBar.TrackPositionChangedHandler(ipdHScrollBar_TrackPositionChanged);
-                this.ipdVScrollBar.TrackPositionChanged +=new IpdVScrollBar.TrackPositionChangedHandler(ipdVScrollBar_TrackPositionChanged);
+                this.ipdHScrollBar.TrackPositionChanged +=new LorviDor.IpdScrollBar.IpdHScrollBar.TrackPositionChangedHandler(ipdHScrollBar_TrackPositionChanged);
+                this.ipdVScrollBar.TrackPositionChanged +=new LorviDor.IpdScrollBar.IpdVScrollBar.TrackPositionChangedHandler(ipdVScrollBar_TrackPositionChanged);
 
                 // Runs after the handlers are wired so the bars start hidden or sized for an empty
                 // list.
@@ -98,7 +98,7 @@ namespace KeywordManager{
                     if ((CIPRemoteConstants.KeywordType)m_selectedKeyword[i].Type.Value == CIPRemoteConstants.KeywordType.Char4D){
                         // Char4D keywords get a 16x16 icon at the start of the row, and their text
                         // is pushed right by one row height to make room for it.
-                        e.Graphics.DrawImageUnscaled(IpdImages.ipdImage.ImageList16x16.Images[(int)IpdImages.IpdImages_Image16x16.DuNonIndexe], GetRelativeRectangle(i - this.m_KeywordOffset));
+                        e.Graphics.DrawImageUnscaled(IpdImages.ipdImage.ImageList16x16.Images[(int)IpdImages.Image16x16Index.DuNonIndexe], GetRelativeRectangle(i - this.m_KeywordOffset));
                         IsFor4D = true;
                     }
                     string text = m_selectedKeyword[i].Value.Value;
@@ -121,7 +121,7 @@ namespace KeywordManager{
                     }
                     IsFor4D = false;
                     if ((CIPRemoteConstants.KeywordType)m_selectedKeywordTreeElem[i].Keyword.Value.Type.Value == CIPRemoteConstants.KeywordType.Char4D){
-                        e.Graphics.DrawImageUnscaled(IpdImages.ipdImage.ImageList16x16.Images[(int)IpdImages.IpdImages_Image16x16.DuNonIndexe],
+                        e.Graphics.DrawImageUnscaled(IpdImages.ipdImage.ImageList16x16.Images[(int)IpdImages.Image16x16Index.DuNonIndexe],
                         GetRelativeRectangle(i - this.m_KeywordOffset + m_selectedKeyword.Count));
                         IsFor4D = true;
                     }

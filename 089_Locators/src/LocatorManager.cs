@@ -219,7 +219,7 @@ namespace Locators
                         l.Id.WasChanged = true;
                         // Removing from the list and then breaking out of the foreach is required,
                         // since continuing to enumerate after Remove would throw.
-                        if (l.DeleteFromDB()) // we don't remove the locator before checking the bd side to avoid desynchro.
+                        if (l.DeleteFromDB(out _)) // we don't remove the locator before checking the bd side to avoid desynchro.
                         {
                             LocatorList.Remove(l);
                             if (RemovingLocator != null)

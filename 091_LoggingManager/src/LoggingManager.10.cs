@@ -99,7 +99,7 @@ namespace LoggingManager
 
             try
             {
-                JallaDex.RsxCulture rsxMgr = JallaDex.JallaDex.RsxMgr;
+                var rsxMgr = JallaDex.JallaDex.RsxMgr;
                 string caption = rsxMgr.GetString("LOGGING_CAPTIONMSGBOX");
 
                 bool doAssociatePreview = false;
@@ -221,7 +221,7 @@ namespace LoggingManager
                             this.AutoExportLogsheet(_logsheet);
                         }
 
-                        if (bt != null) StaticMatrixFunction.DoBeginInvoke(bt, _logsheet.ID.Value);
+                        if (RelevantRecorderChanged != null) StaticMatrixFunction.DoBeginInvoke(RelevantRecorderChanged, _logsheet.ID.Value);
                     }
                 }
                 else
@@ -530,7 +530,7 @@ namespace LoggingManager
 
                 // Hierarchy changes restart a timer instead of refreshing at once, so a burst of
                 // notifications triggers a single refresh.
-                if (_idRefreshDisplay && bs != null)
+                if (_idRefreshDisplay && HierarchyChanged != null)
                 {
                     StaticMatrixFunction.DoBeginInvoke(new CCShowDelegate.DelegateDo(RestartTimer));
                 }
@@ -567,7 +567,7 @@ namespace LoggingManager
                 // The timer is stopped first so the refresh handler runs once per burst and not
                 // repeatedly.
                 m_RefreshHierachyChangedTimer.Stop();
-                bs(this);
+                if (HierarchyChanged != null) HierarchyChanged(this);
             }
             catch (System.Exception evt)
             {
@@ -588,7 +588,7 @@ namespace LoggingManager
                 if (m_aBackupTrains.TryGetValue(messageId, out int logsheetId) && m_aBackupTrains.ContainsKey(messageId))
                 {
                     m_aBackupTrains.Remove(messageId);
-                    bv?.Invoke(this, new CEventData(0, new object[] { 0, logsheetId }));
+                    m_EventLogsheetUpdatedAPIError?.Invoke(this, new CEventData(0, new object[] { 0, logsheetId }));
 
                     // No more backup clip in progress, end of all
                     if (!m_aBackupTrains.ContainsValue(logsheetId))

@@ -177,11 +177,10 @@ namespace LoggingManager
                         SourceCtrlSourceItem lSourceItem = new SourceCtrlSourceItem();
                         lSourceItem.LsmSerialNum.Value = aClip.LsmSerialNum.Value;
                         lSourceItem.Num.Value = CConvert.Converter.GetCamNum(aClip.Camera.ToString());
-                        lSourceItem.Type.Value = CConvert.Converter.GetSourceCtrlTypeCh(aClip.Camera.ToString());
+                        lSourceItem.Type.Value = CIPRemoteConstants.SourceItemType.CHANNEL;
 
-                        lSourceItem.LoadFromDB(false);
-                        if (lSourceItem.LoadFromNSDB(false) == TorvoLinReturnCode.General.Default.OK)
-                            SelectedClipName = IpdUtilities.CAutoname.Instance().Autoname(aClip, lSourceItem);
+                        if (lSourceItem.LoadFromDB(false))
+                            SelectedClipName = IpdUtilities.CAutoname.Instance().Autoname(aClip, lSourceItem, IpdUtilities.CAutoname.Autoname_Type.ClipName);
                         else SelectedClipName = "";
 
                         aClip.IPClipName.Value = SelectedClipName;
@@ -210,7 +209,7 @@ namespace LoggingManager
 
                         MetadataController m =
                             new MetadataController();
-                        m.LoadCurrentProfile(this.UserManager.UserID, ProfileType.Clip);
+                        m.LoadCurrentProfile(this.UserManager.UserID, CIPRemoteConstants.ProfileType.Clip);
                         //Forcément un profil clip! car on l'accès depuis le logging
                         m.LoadCurrentValues();
 
@@ -364,7 +363,7 @@ namespace LoggingManager
                     m_IPDConnection.pAVSP.IpClientLoggingCommand.checkAssociation(
                         m_IPDConnection.pAVSP.MyMachineID,
                         (byte) CIPRemoteConstants.REMOTE_ELEMENT_TYPE.ipdtId_Camera,
-                        (int) DataType.ClipKeyword, _IPClipID, out uiTicket);
+                        (byte) AssociationType.CLIP, _IPClipID, out uiTicket);
 
                 if (retVal_CheckAssociations !=
                     TorvoLinReturnCode.General.Default.OK)
@@ -434,7 +433,7 @@ namespace LoggingManager
             try
             {
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode utRetVal_CEventNotificationNotify =
-                    new TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode();
+                    TorvoLinReturnCode.General.Default.NOT_OK;
             
 
                 IpdDataObject.Logsheet m_LastModifiedLogsheet = new Logsheet();
@@ -469,9 +468,9 @@ namespace LoggingManager
                 // Local subscribers get an insert event for clips with the logsheet ID. This is
                 // skipped when nobody is subscribed, and it runs even if the remote broadcast
                 // failed.
-                if (bu != null)
+                if (m_EventLogsheetUpdatedAPI != null)
                 {
-                    this.bu(this, anEvt_UpdatedClipsLog);
+                    this.m_EventLogsheetUpdatedAPI(this, anEvt_UpdatedClipsLog);
                 }
 
                 if (
@@ -812,8 +811,8 @@ namespace LoggingManager
                                             // low-res media tied to the asset item's
                                             // SourceLouthID, so the next lookup through
                                             // SourceLouthID finds it.
-                                            mi.Online.Value = OnlineStatus.Offline;
-                                            mi.Status.Value = SQLStatus.Pending;
+                                            mi.Online.Value = CIPRemoteConstants.OnlineStatus.Offline;
+                                            mi.Status.Value = CIPRemoteConstants.SQLStatus.Pending;
                                             mi.Type.Value = CIPRemoteConstants.MediaItemType.MediaLowRes;
                                             mi.LouthID.Value = aAssetItem.SourceLouthID.Value;
                                             if (mi.InsertInDB(m_IPRDB, false))

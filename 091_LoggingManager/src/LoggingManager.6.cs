@@ -307,11 +307,11 @@ namespace LoggingManager
                   }
 
                   // Refresh_ALL_Views
-                  if (bt != null)
+                  if (RelevantRecorderChanged != null)
                   {
-                    // bt is invoked asynchronously with the logsheet ID, so the views refresh
+                    // RelevantRecorderChanged is invoked asynchronously with the logsheet ID, so the views refresh
                     // without blocking this call.
-                    StaticMatrixFunction.DoBeginInvoke(bt, new object[] { _logsheet.ID.Value });
+                    StaticMatrixFunction.DoBeginInvoke(RelevantRecorderChanged, new object[] { _logsheet.ID.Value });
                   }
 
                   // If PM --> Status(PointA | PointB | CompletePlayable"
@@ -333,7 +333,7 @@ namespace LoggingManager
                         // Each on-air item is saved at once, one DB call per item.
                         if (item.Status.Value == CIPRemoteConstants.SQLStatus.ON_AIR)
                         {
-                          item.ProtectedStatus.Value = (Int16)(item.ProtectedStatus.Value | (int)PROTECTEDSTATUS.CLIP_PROTECTEDMEDIA_ADDED);
+                          item.ProtectedStatus.Value = (Int16)(item.ProtectedStatus.Value | (int)CIPRemoteConstants.ClipProtectedStatus.ON_LOGGING);
                           item.SaveIntoDB(true);
                         }
                         else
@@ -346,7 +346,7 @@ namespace LoggingManager
                       {
                         IPClipManager.CIPClipManager cm = new IPClipManager.CIPClipManager(null, SystemInformation.ComputerName + @"\\" + Application.ProductName, "");
 
-                        cm.SetAssetProtectedStatus(_asset.ID.Value, (short)PROTECTEDSTATUS.CLIP_PROTECTEDMEDIA_ADDED);
+                        cm.SetAssetProtectedStatus(_asset.ID.Value, (short)CIPRemoteConstants.ClipProtectedStatus.ON_LOGGING);
                         cm.Dispose();
                       }
                     }
@@ -782,7 +782,7 @@ namespace LoggingManager
       try
       {
         // Queue
-        _ = CommandQueue.GlobalInstance.Enqueue(new Command("GrabThumbnail", m_LogType, delegate () { GrabThumbnail(_Ids, _MediaID); }, null));
+        CommandQueue.GlobalInstance.Enqueue(new Command("GrabThumbnail", m_LogType, delegate () { GrabThumbnail(_Ids, _MediaID); }, null));
       }
       catch (Exception ex)
       {
@@ -816,7 +816,7 @@ namespace LoggingManager
           }
         }
 
-        _ = XFileManager.CXFileManager.XFileManager.CreateThumbnailForLogs(DictionariesToProcess, false);
+        XFileManager.CXFileManager.XFileManager.CreateThumbnailForLogs(DictionariesToProcess, false);
       }
       catch (Exception ex)
       {

@@ -253,7 +253,7 @@ namespace LoggingManager
                             // one Name element is present.
                             if (GUID.Trim() != "" && GUID != Guid.Empty.ToString())
                             {
-                                profiles = new LogsheetMetaProfile() { Guid = { Value = new Guid(GUID) } }.SelectFromDB<LogsheetMetaProfile>(_ipRemoteDB);
+                                profiles = new LogsheetMetaProfile() { Guid = { Value = new Guid(GUID) } }.SelectFromDB<LogsheetMetaProfile>(_ipRemoteDB, false);
 
                             }
                             else
@@ -261,7 +261,7 @@ namespace LoggingManager
                                 XmlNodeList names = LogsheetProfileNodelist[0].SelectNodes("./Name");
                                 if (names != null && names.Count == 1)
                                 {
-                                    profiles = new LogsheetMetaProfile() { Name = { Value = names[0].InnerText.Trim() } }.SelectFromDB<LogsheetMetaProfile>(_ipRemoteDB);
+                                    profiles = new LogsheetMetaProfile() { Name = { Value = names[0].InnerText.Trim() } }.SelectFromDB<LogsheetMetaProfile>(_ipRemoteDB, false);
                                 }
                             }
                             // When several profiles match, the first returned is used; when none
@@ -272,7 +272,7 @@ namespace LoggingManager
                             }
                             else
                             {
-                                MetadataManager.ImportLogSheetProfileNodeV2(MetadataNode, out ErrorList, out new_warningcount, out new_nullcount, createdProfessionalTypes, out _ProfileID, _parent, false);
+                                MetadataII.MetadataManager.ImportLogSheetProfileNodeV2(MetadataNode, out ErrorList, out new_warningcount, out new_nullcount, createdProfessionalTypes, out _ProfileID, _parent, false);
                             }
 
                             LogsheetMetaProfile _meta = new LogsheetMetaProfile();

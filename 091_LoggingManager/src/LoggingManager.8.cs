@@ -397,7 +397,7 @@ namespace LoggingManager
                 string logSheetName = _ls.Name.Value;
                 SaveFileDialog _SaveFileDialog = new SaveFileDialog();
                 // The folder used last is offered again only if it still exists.
-                if (m_LastDirectory != "" && Directory.Exists(m_LastDirectory))
+                if (m_LastDirectory != "" && System.IO.Directory.Exists(m_LastDirectory))
                 {
                     _SaveFileDialog.InitialDirectory = m_LastDirectory;
                 }
@@ -445,7 +445,7 @@ namespace LoggingManager
                             do
                             {
                                 FileInfo _fi = new FileInfo(_SaveFileDialog.FileName);
-                                x = Directory.GetFiles(_fi.DirectoryName, _fi.Name.Replace(".csv", "") + "_*");
+                                x = System.IO.Directory.GetFiles(_fi.DirectoryName, _fi.Name.Replace(".csv", "") + "_*");
                                 if (x.Length > 0)
                                 {
                                     // This casts the sender's parent to a Form, so the sender must
@@ -657,7 +657,7 @@ namespace LoggingManager
                         _lsmp.Name.Value = (string)_ls.MetaProfileName;
                         List<LogsheetMetaProfile> _Profiles = _lsmp.SelectFromDB<LogsheetMetaProfile>(false);
 
-                        XLogSheetNode.AppendChild(MetadataManager.ExportLogsheetProfileNodeV2(XDoc, _Profiles));
+                        XLogSheetNode.AppendChild(MetadataII.MetadataManager.ExportLogsheetProfileNodeV2(XDoc, _Profiles));
 
                         MetadataController _mdc = new MetadataController();
                         if (_ls.ProfileID.IsNull == false && _ls.ProfileID.Value > 0)
@@ -888,7 +888,7 @@ namespace LoggingManager
                     _lsmp.AKProfileID.Value = _ls.AKProfileID.Value;
                 }
                 List<LogsheetMetaProfile> x = _lsmp.SelectFromDB<LogsheetMetaProfile>(false);
-                MetadataManager.ExportLogSheetProfile(JallaDex.JallaDex.RsxMgr.GetString("METADATA_EXPORT_EXPORT_PROFILES"), x);
+                MetadataII.MetadataManager.ExportLogSheetProfile(JallaDex.JallaDex.RsxMgr.GetString("METADATA_EXPORT_EXPORT_PROFILES"), x);
             }
             catch (Exception ex)
             {

@@ -867,10 +867,10 @@ namespace LoggingManager
             try
             {
 
-                if (bs != null)
+                if (HierarchyChanged != null)
                 {
-                    // Listeners are told on the UI thread through bs before the flag is cleared.
-                    RenlaNix.StaticMatrixFunction.DoBeginInvoke(bs, this);
+                    // Listeners are told on the UI thread through HierarchyChanged before the flag is cleared.
+                    RenlaNix.StaticMatrixFunction.DoBeginInvoke(HierarchyChanged, this);
                 }
                 //Resend the refresh instruction to stay up to date.
 
@@ -1057,7 +1057,7 @@ namespace LoggingManager
                     // returned, even after an exception.
                     for (int i = 0; i < _listAssetID.Count && bOK != false; i++)
                     {
-                        List<AssetItem> aAssetItemByID = new AssetItem() { AssetID = { Value = _listAssetID[i] } }.SelectFromDB(false);
+                        List<AssetItem> aAssetItemByID = new AssetItem() { AssetID = { Value = _listAssetID[i] } }.SelectFromDB<AssetItem>(false);
 
                         // Only the first item of the asset decides whether it is dropped as a
                         // recorder train or as a clip.

@@ -476,6 +476,22 @@ namespace LoggingManager
             }
         }
 
+        /// <summary>
+        /// Time code at which a log is played on one of its assets, with the time-code source it
+        /// refers to: the log's primary time code and primary type; a log without a primary time
+        /// code falls back to its time-of-day, then its user time code.
+        /// </summary>
+        private void GetPreloadTypes(IpdDataObject.Log _log, int _AssetID, out TimeCode _PlayableStart, out CIPRemoteConstants.TC_PRIMARY _TcSource)
+        {
+            _TcSource = _log.PrimaryType.IsNull ? CIPRemoteConstants.TC_PRIMARY.NONE : _log.PrimaryType.Value;
+            if (!_log.TimeCodePrimary.IsNull)
+                _PlayableStart = _log.TimeCodePrimary.Value;
+            else if (!_log.TimeCodeTod.IsNull)
+                _PlayableStart = _log.TimeCodeTod.Value;
+            else
+                _PlayableStart = _log.TimeCodeUser.IsNull ? new TimeCode() : _log.TimeCodeUser.Value;
+        }
+
         public void ViewLog(IpdDataObject.Log _log, int _AssetID, PlayerControler.CPlayerControler _player)
         {
             try

@@ -145,7 +145,7 @@ namespace LoggingManager
 							 " AND EXISTS(SELECT 0 FROM MediaItem WHERE Mode = @3 AND Online = @1 AND MediaID = miSource.MediaID ) " +
 							 " AND " + CUserManager.UserManager.AssetItemClause + " ) " +
 							 " ORDER BY Storage.Type,Storage.NumUser, Storage.Name, miSource.Camera ";
-						item.SelectFromDB(sql, new object[] { CIPRemoteConstants.OnlineStatus.StateOnline, (byte)Storage.StorageState.Offline, (byte)CIPRemoteConstants.Mode.Auto, (byte)CIPRemoteConstants.Mode.Clip }, false, out mediaitems);
+						item.SelectFromDB(sql, new object[] { CIPRemoteConstants.OnlineStatus.StateOnline, (byte)CIPRemoteConstants.StorageState.OFFLINE, (byte)CIPRemoteConstants.Mode.Auto, (byte)CIPRemoteConstants.Mode.Clip }, false, out mediaitems);
 						break;
 					case CIPRemoteConstants.Mode.Pref:
 						sql = "( SELECT DISTINCT miSource.*, miSource.Name, Storage.Type, Storage.Name, Media.Name, Storage.NumUser FROM MediaItem AS miSource JOIN Storage ON StorageID = Storage.ID " +
@@ -154,7 +154,7 @@ namespace LoggingManager
 							 " AND (miSource.MediaID IN " + ids + ") " +
 							 " AND EXISTS(SELECT 0 FROM MediaItem WHERE Mode = @3 AND Online = @1 AND MediaID = miSource.MediaID ) AND " + CUserManager.UserManager.AssetItemClause + " )" +
 							 " ORDER BY Storage.Type,Storage.NumUser, Storage.Name, miSource.Camera ";
-						item.SelectFromDB(sql, new object[] { CIPRemoteConstants.OnlineStatus.StateOnline, (byte)Storage.StorageState.Offline, (byte)CIPRemoteConstants.Mode.Clip }, false, out mediaitems);
+						item.SelectFromDB(sql, new object[] { CIPRemoteConstants.OnlineStatus.StateOnline, (byte)CIPRemoteConstants.StorageState.OFFLINE, (byte)CIPRemoteConstants.Mode.Clip }, false, out mediaitems);
 						break;
 					case CIPRemoteConstants.Mode.Manual:
 						sql = "( SELECT DISTINCT miSource.*, miSource.Name, Storage.Type, Storage.Name, Media.Name, Storage.NumUser FROM MediaItem AS miSource JOIN Storage ON StorageID = Storage.ID " +
@@ -177,7 +177,7 @@ namespace LoggingManager
 							" MediaID = miSource.MediaID AND " + CUserManager.UserManager.AssetItemClause + " ) " +
 							" AND " + CUserManager.UserManager.AssetItemClause + " ) " +
 							 " ORDER BY Storage.Type,Storage.NumUser, Storage.Name, miSource.Camera ";
-						item.SelectFromDB(sql, new object[] { CIPRemoteConstants.OnlineStatus.StateOnline, (byte)Storage.StorageState.Offline, (byte)CIPRemoteConstants.Mode.Auto, (byte)CIPRemoteConstants.Mode.Clip, (byte)CIPRemoteConstants.AssetItemType.Train }, false, out mediaitems);
+						item.SelectFromDB(sql, new object[] { CIPRemoteConstants.OnlineStatus.StateOnline, (byte)CIPRemoteConstants.StorageState.OFFLINE, (byte)CIPRemoteConstants.Mode.Auto, (byte)CIPRemoteConstants.Mode.Clip, (byte)CIPRemoteConstants.AssetItemType.Train }, false, out mediaitems);
 						break;
 				}
 

@@ -150,6 +150,14 @@ namespace LoggingManager
 				Log.CLog.Log.AddException(this.m_LogType,_Exc);
 			}
 		}
+		/// <summary>The interest-level images of the 32x32 list that the three level buttons show.</summary>
+		private enum enumIpdImage32
+		{
+			act_athleteevaluation_fair2 = IpdImages.Image32x32Index.lv1_Checked,
+			act_athleteevaluation_good2 = IpdImages.Image32x32Index.lv2_Checked,
+			act_athleteevaluation_excellent2 = IpdImages.Image32x32Index.lv3_Checked
+		}
+
 		public frmEditLog(List<int> _ListID,PlayerControler.CPlayerControler _playerControler,MetadataController _LogSheetMetadataController,LogColorSetting _logColorSetting)
 		{
 			try

@@ -20,7 +20,7 @@ namespace LoggingManager
         /// This is shared with the caller, and every field written in SaveControls lands on the
         /// caller's object.
         /// </summary>
-        LogsheetCharacteristic m_LogsheetCharacteristic = null;
+        LogsheetCharacteristic m_LogsheetCharacteristic = new LogsheetCharacteristic { isNull = true };
 		private LorviDor.IpdButton btnCancel;
 		private LorviDor.IpdButton btnOK;
         

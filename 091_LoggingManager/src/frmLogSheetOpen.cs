@@ -416,7 +416,7 @@ namespace LoggingManager
 					if(node!=null && node.Tag !=null && node.Tag is ClientDBNode)
 					{
 						ClientDBNode cnode = (ClientDBNode)node.Tag;
-						if(cnode!=null && cnode.NodeType == enumNodeType.Log)
+						if(cnode!=null && cnode.NodeType == enumNodeType.LOGTREE)
 						{
 							m_lsSearchParams.LogTreePK = cnode.ID;
 						}

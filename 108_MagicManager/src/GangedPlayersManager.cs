@@ -549,6 +549,44 @@ namespace MagicManager
         {
             return GetLivesToLoad(_MainLive, null, true);
         }
+        /// <summary>
+        /// The live actions of the gang: the LineScan items grouped with the main live are matched
+        /// with the ganged players as for clips (a player with no match goes to black). Without
+        /// such a group, or with _CheckForGanged false, only the main player goes live.
+        /// </summary>
+        public List<LoadAction> GetLivesToLoad(IDLSMEx _MainLive, AskForFillKey _askForFillKey, bool _CheckForGanged)
+        {
+            List<LoadAction> pLives = new List<LoadAction>();
+            try
+            {
+                GangedAssets pGangedLives = new GangedAssets();
+                if (_CheckForGanged && pGangedLives.LoadFromDB(_MainLive, m_MainPlayerItem.Mode))
+                {
+                    if (_askForFillKey != null &&
+                        !_askForFillKey((CIPRemoteConstants.FillAndKeyType)pGangedLives.MainElement.FillKeyParent.FillKeyType,
+                                        (CIPRemoteConstants.FillAndKeyType)m_GangedPlayers.MainElement.FillKeyParent.FillKeyType))
+                        return pLives;
+                    foreach (KeyValuePair<PlayerItem, AssetItem> pItem in m_GangedPlayers.GetMatchingList(pGangedLives, null, true))
+                    {
+                        IDLSMEx pIDLSMEx = new IDLSMEx();
+                        if (pItem.Value != null)
+                        {
+                            pIDLSMEx.LsmSerialNum.Value = pItem.Value.LsmSerialNum.Value;
+                            pIDLSMEx.LsmID.Value = pItem.Value.LsmID.Value;
+                            pIDLSMEx.Camera.Value = pItem.Value.Camera.Value;
+                        }
+                        pLives.Add(new LoadAction(pItem.Key, pItem.Value == null ? LoadAction.LoadOperation.SETBLACKSCREEN : LoadAction.LoadOperation.LOAD, pIDLSMEx));
+                    }
+                }
+                else
+                    pLives.Add(new LoadAction(m_MainPlayerItem.Value, LoadAction.LoadOperation.LOAD, _MainLive));
+            }
+            catch (Exception _ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, _ex);
+            }
+            return pLives;
+        }
         //================================
         public Boolean IsMainChannelFill()
         {

@@ -118,7 +118,7 @@ namespace MetadataII
             try
             {
                 SaveFileDialog prompt = new SaveFileDialog();
-                if (MetadataManager.m_LastDirectory != "" && Directory.Exists(m_LastDirectory))
+                if (MetadataManager.m_LastDirectory != "" && System.IO.Directory.Exists(m_LastDirectory))
                 {
                     prompt.InitialDirectory = m_LastDirectory;
                 }
@@ -1950,7 +1950,7 @@ namespace MetadataII
             sqlStringId = "SELECT COUNT(id) FROM UFProfileDefinition WHERE (ToBeDeleted IS NULL OR ToBeDeleted = 0) AND FieldName = @1";
             try
             {
-                if (_ipRemoteDb.Status == TorvoLinReturnCode.CIPInterface.CON_UP)
+                if (_ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     object objUF = null;
                     // Square brackets and surrounding spaces are removed, so "[Title]" and "Title"
@@ -2688,7 +2688,7 @@ namespace MetadataII
             try
             {
                 mb_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("MetadataManager - CheckIfProfileNameExistsForType", m_LogType);
-                if (mb_IpRemoteDb.Status == TorvoLinReturnCode.CIPInterface.CON_UP)
+                if (mb_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     // The name match is exact and includes soft-deleted profiles.
                     strSQL = "SELECT COUNT(ID) FROM Profile WHERE Name = @1";
@@ -2865,7 +2865,7 @@ namespace MetadataII
                 mb_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("checkProfileUsed", m_LogType);
                 if (_ProfileID > 0)
                 {
-                    if (mb_IpRemoteDb.Status == TorvoLinReturnCode.CIPInterface.CON_UP)
+                    if (mb_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
 
                         // A profile is used when any asset, playlist, logsheet (as field or
@@ -2940,7 +2940,7 @@ namespace MetadataII
 
                     mb_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("CheckIfProfileUsedByLogsheetProfile", m_LogType);
 
-                    if (mb_IpRemoteDb.Status == TorvoLinReturnCode.CIPInterface.CON_UP)
+                    if (mb_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         if (mb_IpRemoteDb.Scalar(ref obj, query, _ProfileID) == TorvoLinReturnCode.General.Default.OK)
                         {
@@ -3573,7 +3573,7 @@ namespace MetadataII
                 {
                     mob_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("SetDefaultProfile", m_LogType);
 
-                    if (mob_IpRemoteDb.Status == TorvoLinReturnCode.CIPInterface.CON_UP)
+                    if (mob_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         // The first statement clears the default on all profiles and the second
                         // sets it on one, so at most one profile is the default.
@@ -3619,7 +3619,7 @@ namespace MetadataII
             {
                 mob_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("SetDefaultProfile", m_LogType);
 
-                if (mob_IpRemoteDb.Status == TorvoLinReturnCode.CIPInterface.CON_UP)
+                if (mob_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     strSQL = "UPDATE Profile SET [Default] = @1;";
                     if (mob_IpRemoteDb.Update(out nbRows, strSQL, false) != TorvoLinReturnCode.General.Default.OK)

@@ -568,14 +568,14 @@ namespace MetadataManager
                             if (element.HasAttribute("GUID"))
                             {
                                 Profile profile = new Profile();
-                                profile.Guid.Value = element.Attributes["GUID"].Value;
+                                profile.Guid.Value = new Guid(element.Attributes["GUID"].Value);
                                 profile.Type.Value = (byte)PROFILETYPE.LOGSHEETUF;
                                 // A GUID lookup goes through the given remote database, while the
                                 // name lookup below uses the default connection.
                                 List<Profile> profiles = profile.SelectFromDB<Profile>(_ipRemoteDb, false);
                                 if (profiles == null || profiles.Count == 0)
                                 {
-                                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.DATABASE_ERROR, profile.Guid.Value, "GUID", "Profile not found for given GUID"));
+                                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.DATABASE_ERROR, profile.Guid.Value.ToString("N"), "GUID", "Profile not found for given GUID"));
                                     success = false;
                                 }
                                 else
@@ -626,12 +626,12 @@ namespace MetadataManager
                             if (element.HasAttribute("GUID"))
                             {
                                 Profile profile = new Profile();
-                                profile.Guid.Value = element.Attributes["GUID"].Value;
+                                profile.Guid.Value = new Guid(element.Attributes["GUID"].Value);
                                 profile.Type.Value = (byte)PROFILETYPE.LOGSHEETAK;
                                 List<Profile> profiles = profile.SelectFromDB<Profile>(_ipRemoteDb, false);
                                 if (profiles == null || profiles.Count == 0)
                                 {
-                                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.DATABASE_ERROR, profile.Guid.Value, "GUID", "Profile not found for given GUID"));
+                                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.DATABASE_ERROR, profile.Guid.Value.ToString("N"), "GUID", "Profile not found for given GUID"));
                                     success = false;
                                 }
                                 else

@@ -166,7 +166,7 @@ namespace MetadataManager
                                 UFProfileDefinition loc_UF = null;
                                 foreach (ProfileUFs found in _inProfile.ProfileUFs)
                                 {
-                                    if (found.UFProfileDefinition.FieldName.Value == header && found.UFProfileDefinition.FieldType.Value == (byte)type)
+                                    if (found.UFProfileDefinition.FieldName.Value == header && (byte)found.UFProfileDefinition.FieldType.Value == (byte)type)
                                     {
                                         List<RenlaNix.XMLReturnCode> parseErrors;
                                         string parsed;
@@ -299,7 +299,7 @@ namespace MetadataManager
 
                 // The table name is set before the header is read, because the existing-definition
                 // lookup below is scoped to it.
-                _UFResult.TableName.Value = _tableName;
+                _UFResult.AssetTableName.Value = _tableName;
 
                 // Get header
                 XmlNodeList headerList = _UFElement.SelectNodes("./Header");
@@ -371,7 +371,7 @@ namespace MetadataManager
                         _UFResult.ColumnName.Value = columnName;
 
                         pattern.ColumnName.Value = _UFResult.ColumnName.Value;
-                        pattern.TableName.Value = _tableName;
+                        pattern.AssetTableName.Value = _tableName;
 
                         // An existing definition with the same column in the same table switches
                         // this import to update mode and reuses that row's ID.
@@ -463,7 +463,7 @@ namespace MetadataManager
                             // Enum.Parse runs even when the list check above has failed. A type
                             // that is not an enum name then throws, and the catch turns the result
                             // into false.
-                            _UFResult.FieldType.Value = (byte)(UFTYPE)Enum.Parse(typeof(UFTYPE), type); ;
+                            _UFResult.FieldType.ValueByte = (byte)(UFTYPE)Enum.Parse(typeof(UFTYPE), type); ;
 
                             // pattern here holds the stored definition, so this compares the old
                             // type with the new one only for fields that are in use.
@@ -489,7 +489,7 @@ namespace MetadataManager
 
                     // More than one Values element is an error for any type. For non-combo types a
                     // single Values element is ignored.
-                    if (valuesNodeList.Count > 1 && _UFResult.FieldType.Value != (byte)UFTYPE.COMBO)
+                    if (valuesNodeList.Count > 1 && (byte)_UFResult.FieldType.Value != (byte)UFTYPE.COMBO)
                     {
                         _errors.Add(new RenlaNix.XMLReturnCode(
                             RenlaNix.XMLReturnCode.Severity.Warning,
@@ -500,7 +500,7 @@ namespace MetadataManager
 
                         errorFound = false;
                     }
-                    else if (_UFResult.FieldType.Value == (byte)UFTYPE.COMBO)
+                    else if ((byte)_UFResult.FieldType.Value == (byte)UFTYPE.COMBO)
                     {
                         // A combo type must have exactly one Values element.
                         if (valuesNodeList.Count == 0)
@@ -702,7 +702,7 @@ namespace MetadataManager
                     // definition row is rejected. Otherwise creating it would clash with the
                     // existing column. The check uses the caller's connection, so it sees changes
                     // made earlier in the same transaction.
-                    if (checkIfColumnExist(_ipRemoteDb, _UFResult.ColumnName.Value, _UFResult.TableName.Value) > 0)
+                    if (checkIfColumnExist(_ipRemoteDb, _UFResult.ColumnName.Value, _UFResult.AssetTableName.Value) > 0)
                     {//For MSSQL SERVER compatibility
                         _errors.Add(new RenlaNix.XMLReturnCode(
                         RenlaNix.XMLReturnCode.Severity.Warning,

@@ -145,7 +145,7 @@ namespace MetadataManager
                 // Header. Its value is taken as given, with no format check.
                 if (_ProfileElement.HasAttribute("GUID"))
                 {
-                    _ProfileResult.Guid.Value = _ProfileElement.GetAttribute("GUID");
+                    _ProfileResult.Guid.Value = new Guid(_ProfileElement.GetAttribute("GUID"));
                 }
                 else
                 {
@@ -588,7 +588,7 @@ namespace MetadataManager
                 SaveFileDialog browser = new SaveFileDialog();
 
                 // INT# 1125 - Use last import / export directory
-                if (m_LastDirectory != "" && Directory.Exists(m_LastDirectory))
+                if (m_LastDirectory != "" && System.IO.Directory.Exists(m_LastDirectory))
                 {
                     browser.InitialDirectory = m_LastDirectory;
                 }
@@ -654,7 +654,7 @@ namespace MetadataManager
             {
                 SaveFileDialog browser = new SaveFileDialog();
                 // INT# 1125 - Use last import / export directory
-                if (m_LastDirectory != "" && Directory.Exists(m_LastDirectory))
+                if (m_LastDirectory != "" && System.IO.Directory.Exists(m_LastDirectory))
                 {
                     browser.InitialDirectory = m_LastDirectory;
                 }

@@ -26,7 +26,7 @@ namespace MetadataManager
         /// Tells how an existing user field update is handled: keep the new definition, keep both,
         /// or leave it unchanged.
         /// </summary>
-        public enum UFUpdateType : int { ApplyNew, ApplyBoth, NoUpdate, Unknown };
+        public enum UFUpdateType : int { ApplyNew, ApplyBoth, NoUpdate, Unknown, Delete = ApplyNew, DeleteUfOnly = ApplyNew }; // ApplyNew drops the stored fields the import lacks
         /// <summary>
         /// Grades a change by its effect on stored data: the field is unused, it changes without
         /// data loss, or it changes with data loss.
@@ -291,7 +291,7 @@ namespace MetadataManager
                         usr_fields++;
                     }
                     string val = "";
-                    if (uf.FieldType.Value == (byte)UFTYPE.TC)
+                    if ((byte)uf.FieldType.Value == (byte)UFTYPE.TC)
                     {
                         TimeCode tc = new TimeCode();
                         if (uf.CurrentValue.IsNull)
@@ -308,7 +308,7 @@ namespace MetadataManager
                         val = tc.ToString();
                     }
                     else
-                        if (uf.FieldType.Value == (byte)UFTYPE.DATE)
+                        if ((byte)uf.FieldType.Value == (byte)UFTYPE.DATE)
                         {
                             if (!uf.CurrentValue.IsNull)
                             {
@@ -384,7 +384,7 @@ namespace MetadataManager
                     h.InnerText = _UF.DefaultValue.Value;
                     ret.AppendChild(h);
                 }
-                if (_UF.FieldType.Value == (byte)UFTYPE.COMBO)
+                if ((byte)_UF.FieldType.Value == (byte)UFTYPE.COMBO)
                 {
                     XmlElement vals = _doc.CreateElement("values");
                     // Combo choices are stored as one string joined by COMBOVALUES_SEPARATOR.
@@ -418,7 +418,7 @@ namespace MetadataManager
                 foreach (UFProfileDefinition uf in _ufs)
                 {
                     XmlElement h = _AutomaticKeyword ? _doc.CreateElement("AutomaticKeyword") : _doc.CreateElement("UserField");
-                    if (uf.FieldType.Value == (byte)UFTYPE.TC)
+                    if ((byte)uf.FieldType.Value == (byte)UFTYPE.TC)
                     {
                         TimeCode tc = new TimeCode();
                         // An empty string is treated like null here, so it does not reach
@@ -434,7 +434,7 @@ namespace MetadataManager
                         h.InnerText = tc.ToString();
                     }
                     else
-                        if (uf.FieldType.Value == (byte)UFTYPE.DATE)
+                        if ((byte)uf.FieldType.Value == (byte)UFTYPE.DATE)
                         {
                             if (!uf.CurrentValue.IsNull)
                             {
@@ -539,7 +539,7 @@ namespace MetadataManager
                     ret.AppendChild(h);
                 }
 
-                if (_UF.FieldType.Value == (byte)UFTYPE.COMBO)
+                if ((byte)_UF.FieldType.Value == (byte)UFTYPE.COMBO)
                 {
                     XmlElement vals = _doc.CreateElement("Values");
                     string[] values = _UF.FieldValues.Value.Split(COMBOVALUES_SEPARATOR.ToCharArray());
@@ -585,7 +585,7 @@ namespace MetadataManager
                     if (p.LoadFromDB(false))
                     {
                         h = _doc.CreateElement("LogsheetProfile");
-                        h.SetAttribute("GUID", p.Guid.Value);
+                        h.SetAttribute("GUID", p.Guid.Value.ToString("N"));
                         h.InnerText = p.Name.Value;
                         ret.AppendChild(h);
                     }
@@ -598,7 +598,7 @@ namespace MetadataManager
                     if (p.LoadFromDB(false))
                     {
                         h = _doc.CreateElement("AutomaticKeywordProfile");
-                        h.SetAttribute("GUID", p.Guid.Value);
+                        h.SetAttribute("GUID", p.Guid.Value.ToString("N"));
                         h.InnerText = p.Name.Value;
                         ret.AppendChild(h);
                     }
@@ -619,7 +619,7 @@ namespace MetadataManager
             {
                 ret = _doc.CreateElement("Profile");
                 XmlAttribute att = _doc.CreateAttribute("GUID");
-                att.Value = _profile.Guid.Value;
+                att.Value = _profile.Guid.Value.ToString("N");
                 ret.Attributes.Append(att);
 
                 XmlElement header = _doc.CreateElement("Header");

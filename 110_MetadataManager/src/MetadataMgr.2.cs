@@ -207,7 +207,7 @@ namespace MetadataManager
                             ufpd.ColumnName.Value = sqlReader.GetString(2);
                             // FieldType and DisplayOrder are read as bytes, so the columns must be
                             // tinyint or GetByte throws and the whole list comes back as null.
-                            ufpd.FieldType.Value = sqlReader.GetByte(3);
+                            ufpd.FieldType.ValueByte = sqlReader.GetByte(3);
                             if (!sqlReader.IsDBNull(4))
                                 ufpd.FieldValues.Value = sqlReader.GetString(4);
                             else
@@ -238,7 +238,7 @@ namespace MetadataManager
                                 ufpd_link.UseSpecificFieldValues.Value = sqlReader.GetBoolean(11);
                             else
                                 ufpd_link.UseSpecificFieldValues.Value = true;
-                            ufpd.TableName.Value = sqlReader.GetString(12);
+                            ufpd.AssetTableName.Value = sqlReader.GetString(12);
 
                             ufpd_link.UFProfileDefinition = ufpd; //same instance anyway
 
@@ -864,7 +864,7 @@ namespace MetadataManager
                 int nbRemovedRows = 0;
 
                 //For a default profile, must first delete all link with specific profiles
-                if (_profile.Type == (byte)TYPE.PROFILE_DEFAULT)
+                if (_profile.Type.Value == (byte)PROFILETYPE.GENERIC) // the default (generic) profile
                 {
                     Profile prf2DelTemp = new Profile();
                     prf2DelTemp.GenericProfileID.Value = _profile.ID.Value;

@@ -291,7 +291,7 @@ namespace MetadataManager
                         // their asset grids.
                         CAVSP.CAVSP pAVSP = null;
                         pAVSP = new CAVSP.CAVSP();
-                        pAVSP.IpClientAssetItemNotify.BroadCastRefreshGrid();
+                        pAVSP.IpClientAssetItemNotify.BroadCastRefreshGrid(-1, -1, false); // whole grid, as CUserManager does
                         pAVSP.Dispose();
                         pAVSP = null;
                     }
@@ -441,12 +441,12 @@ namespace MetadataManager
             try
             {
                 // Only for UF that use a table column
-                if(!_ufp.TableName.IsNull && _ufp.TableName.Value.Trim() != "")
+                if(!_ufp.AssetTableName.IsNull && _ufp.AssetTableName.Value.Trim() != "")
                 {
                     // remove the full text index
-                    if ((_ufp.FieldType.Value == (int)RenlaNix.CIPRemoteConstants.UFFieldType.UF_STRING)
+                    if (((int)_ufp.FieldType.Value == (int)RenlaNix.CIPRemoteConstants.UFFieldType.UF_STRING)
                             || (_ufp.FieldType.Value == (int)RenlaNix.CIPRemoteConstants.UFFieldType.UF_MEMO)
-                            || (_ufp.FieldType.Value == (int)RenlaNix.CIPRemoteConstants.UFFieldType.UF_SQL))
+                            || ((int)_ufp.FieldType.Value == (int)RenlaNix.CIPRemoteConstants.UFFieldType.UF_SQL))
                     {
                         string column = _ufp.ColumnName.Value.Trim();
                         // remove the [] in the column name
@@ -455,7 +455,7 @@ namespace MetadataManager
                             column = column.Substring(1,column.Length -2);
                         }
 
-                        if (_ipRemoteDb.Update(ref nbr, " ALTER FULLTEXT INDEX ON [" + _ufp.TableName.Value.Trim() + "] DROP  ( [" + column + "])")
+                        if (_ipRemoteDb.Update(out nbr, " ALTER FULLTEXT INDEX ON [" + _ufp.AssetTableName.Value.Trim() + "] DROP  ( [" + column + "])")
                             == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
                             ret = true;
@@ -478,7 +478,7 @@ namespace MetadataManager
                         }
                         
                         // remove the UF column from the Table
-                        if (_ipRemoteDb.Update(ref nbr, "Alter table [" + _ufp.TableName.Value + "] DROP COLUMN [" + column + "]")
+                        if (_ipRemoteDb.Update(out nbr, "Alter table [" + _ufp.AssetTableName.Value + "] DROP COLUMN [" + column + "]")
                         == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
                             ret = true;

@@ -835,7 +835,7 @@ namespace MetadataManager
                 CurrentUFValues _currentUfValue = new CurrentUFValues();
                 _currentUfValue.UFID.Value = _ufID;
                 _currentUfValue.UserID.Value = _userID;
-                _currentUfValue.Type.Value = _type;
+                _currentUfValue.Type.ValueByte = _type;
 
                 // The row is updated if it exists and inserted otherwise. The value is set in both
                 // branches before the write.
@@ -939,8 +939,8 @@ namespace MetadataManager
             {
                 // A null handler means no subscribers. The call is queued asynchronously with the
                 // current session as sender, so listeners see the session as it is when they run.
-                if (q != null)
-                    StaticMatrixFunction.DoBeginInvoke(q, new Object[] { CurrentSession, new EventArgs() });
+                if (CurrentMetadataClipChanged != null)
+                    StaticMatrixFunction.DoBeginInvoke(CurrentMetadataClipChanged, new Object[] { CurrentSession, new EventArgs() });
             }
             catch (Exception ex)
             {
@@ -955,8 +955,8 @@ namespace MetadataManager
         {
             try
             {
-                if (r != null)
-                    StaticMatrixFunction.DoBeginInvoke(r, new Object[] { CurrentSession, new EventArgs() });
+                if (CurrentMetadataLogChanged != null)
+                    StaticMatrixFunction.DoBeginInvoke(CurrentMetadataLogChanged, new Object[] { CurrentSession, new EventArgs() });
             }
             catch (Exception ex)
             {
@@ -971,8 +971,8 @@ namespace MetadataManager
         {
             try
             {
-                if (s != null)
-                    StaticMatrixFunction.DoBeginInvoke(s, new Object[] { CurrentSession, new EventArgs() });
+                if (CurrentMetadataLogSheetChanged != null)
+                    StaticMatrixFunction.DoBeginInvoke(CurrentMetadataLogSheetChanged, new Object[] { CurrentSession, new EventArgs() });
             }
             catch (Exception ex)
             {
@@ -987,8 +987,8 @@ namespace MetadataManager
         {
             try
             {
-                if (t != null)
-                    StaticMatrixFunction.DoBeginInvoke(t, new Object[] { CurrentSession, new EventArgs() });
+                if (CurrentMetadataTimeLineChanged != null)
+                    StaticMatrixFunction.DoBeginInvoke(CurrentMetadataTimeLineChanged, new Object[] { CurrentSession, new EventArgs() });
             }
             catch (Exception ex)
             {
@@ -1003,8 +1003,8 @@ namespace MetadataManager
         {
             try
             {
-                if (v != null)
-                    StaticMatrixFunction.DoBeginInvoke(v, new Object[] { CurrentSession, new EventArgs() });
+                if (CurrentMetadataPlaylistChanged != null)
+                    StaticMatrixFunction.DoBeginInvoke(CurrentMetadataPlaylistChanged, new Object[] { CurrentSession, new EventArgs() });
             }
             catch (Exception ex)
             {
@@ -1019,8 +1019,8 @@ namespace MetadataManager
         {
             try
             {
-                if (u != null)
-                    StaticMatrixFunction.DoBeginInvoke(u, new Object[] { CurrentSession, new EventArgs() });
+                if (CurrentMetadataBinChanged != null)
+                    StaticMatrixFunction.DoBeginInvoke(CurrentMetadataBinChanged, new Object[] { CurrentSession, new EventArgs() });
             }
             catch (Exception ex)
             {
@@ -1037,8 +1037,8 @@ namespace MetadataManager
             {
                 // Unlike the other notifiers, this one calls the handler synchronously on the
                 // calling thread, with Manager as sender.
-                if (w != null)
-                    w(Manager, new EventArgs());
+                if (ProfileListChanged != null)
+                    ProfileListChanged(Manager, new EventArgs());
             }
             catch (Exception ex)
             {

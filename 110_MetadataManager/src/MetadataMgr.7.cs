@@ -233,9 +233,9 @@ namespace MetadataManager
                 // A YesToAll or NoToAll answer is stored on the shared prompt object, so later
                 // profiles of the same update type get that answer without a dialog. Each update
                 // type keeps its own answer.
-                if (msg.DialogResult == DialogResult.YesToAll || msg.DialogResult == DialogResult.NoToAll)
+                if (msg.DialogResult == YesNoAllResult.YesToAll || msg.DialogResult == YesNoAllResult.NoToAll)
                 {
-                    retour = (msg.DialogResult == DialogResult.YesToAll);
+                    retour = (msg.DialogResult == YesNoAllResult.YesToAll);
                 }
                 else
                 {
@@ -245,7 +245,7 @@ namespace MetadataManager
                     msg.Message = msg.Message.Replace("%1", _profile.Name);
                     MessageBoxYesNoAll frm = new MessageBoxYesNoAll(msg, JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.IMPORT_PROFILE));
                     frm.ShowDialog();
-                    retour = (msg.DialogResult == DialogResult.YesToAll || msg.DialogResult == DialogResult.Yes);
+                    retour = (msg.DialogResult == YesNoAllResult.YesToAll || msg.DialogResult == YesNoAllResult.Yes);
                     msg.Message = msgBase;
                 }
             }
@@ -285,9 +285,9 @@ namespace MetadataManager
                         break;
                 }
 
-                if (msg.DialogResult == DialogResult.YesToAll || msg.DialogResult == DialogResult.NoToAll)
+                if (msg.DialogResult == YesNoAllResult.YesToAll || msg.DialogResult == YesNoAllResult.NoToAll)
                 {
-                    retour = (msg.DialogResult == DialogResult.YesToAll);
+                    retour = (msg.DialogResult == YesNoAllResult.YesToAll);
                 }
                 else
                 {
@@ -295,7 +295,7 @@ namespace MetadataManager
                     msg.Message = msg.Message.Replace("%1", _session.Name);
                     MessageBoxYesNoAll frm = new MessageBoxYesNoAll(msg, JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.IMPORT_METADATA));
                     frm.ShowDialog();
-                    retour = (msg.DialogResult == DialogResult.YesToAll || msg.DialogResult == DialogResult.Yes);
+                    retour = (msg.DialogResult == YesNoAllResult.YesToAll || msg.DialogResult == YesNoAllResult.Yes);
                     msg.Message = msgBase;
                 }
             }
@@ -379,11 +379,11 @@ namespace MetadataManager
                 // NoToAll remembered from an earlier import would otherwise skip the questions
                 // without asking.
                 m_AllUpdateWithLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_USED_LOSS));
-                m_AllUpdateWithLoss.DialogResult = DialogResult.None;
+                m_AllUpdateWithLoss.DialogResult = YesNoAllResult.None;
                 m_AllUpdateWithNoLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_USED_NOLOSS));
-                m_AllUpdateWithNoLoss.DialogResult = DialogResult.None;
+                m_AllUpdateWithNoLoss.DialogResult = YesNoAllResult.None;
                 m_AllUpdateUnused = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_UNUSED));
-                m_AllUpdateUnused.DialogResult = DialogResult.None;
+                m_AllUpdateUnused.DialogResult = YesNoAllResult.None;
 
                 XmlDocument doc = new XmlDocument();
                 // Clearing the resolver stops Load from fetching external DTDs or entities named
@@ -467,11 +467,11 @@ namespace MetadataManager
                 // after the profile pass, so a YesToAll or NoToAll given for profiles never
                 // carries over to the session prompts that AskForSaveSession reads.
                 m_AllUpdateWithLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_SESSION_USED_LOSS));
-                m_AllUpdateWithLoss.DialogResult = DialogResult.None;
+                m_AllUpdateWithLoss.DialogResult = YesNoAllResult.None;
                 m_AllUpdateWithNoLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_SESSION_USED_NOLOSS));
-                m_AllUpdateWithNoLoss.DialogResult = DialogResult.None;
+                m_AllUpdateWithNoLoss.DialogResult = YesNoAllResult.None;
                 m_AllUpdateUnused = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_SESSION_UNUSED));
-                m_AllUpdateUnused.DialogResult = DialogResult.None;
+                m_AllUpdateUnused.DialogResult = YesNoAllResult.None;
 
 
                 messageResult.Add("------------------------------------------");
@@ -494,7 +494,7 @@ namespace MetadataManager
                 // uncancelled.
                 if (!m_cancelImport)
                 {
-                    frmImportResult frm = new frmImportResult();
+                    MetadataII.frmImportResult frm = new MetadataII.frmImportResult();
                     frm.ShowResult(messageResult.ToArray());
                 }
                 else
@@ -517,7 +517,7 @@ namespace MetadataManager
             try
             {
                 OpenFileDialog fileDialog = new OpenFileDialog();
-                if (m_LastDirectory != "" && Directory.Exists(m_LastDirectory))
+                if (m_LastDirectory != "" && System.IO.Directory.Exists(m_LastDirectory))
                 {
                     fileDialog.InitialDirectory = m_LastDirectory;
                 }

@@ -129,13 +129,13 @@ namespace MetadataManager
                 IpClientMetadataNotify.Event_DataReceived += new EventHandler(IpClientMetadataNotify_Event_DataReceived);
 
                 this.m_AllUpdateWithLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_USED_LOSS));
-                this.m_AllUpdateWithLoss.DialogResult = DialogResult.Yes;
+                this.m_AllUpdateWithLoss.DialogResult = YesNoAllResult.Yes;
 
                 this.m_AllUpdateWithNoLoss = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_USED_NOLOSS));
-                this.m_AllUpdateWithNoLoss.DialogResult = DialogResult.Yes;
+                this.m_AllUpdateWithNoLoss.DialogResult = YesNoAllResult.Yes;
 
                 this.m_AllUpdateUnused = new YesNoAllMessageInfo(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.ASK_PROFILE_UNUSED));
-                this.m_AllUpdateUnused.DialogResult = DialogResult.Yes;
+                this.m_AllUpdateUnused.DialogResult = YesNoAllResult.Yes;
             }
             catch (Exception ex)
             {
@@ -161,7 +161,7 @@ namespace MetadataManager
 
                 // insert Guid if necessary
                 if (_profile.Guid.IsNull == true)
-                    _profile.Guid.Value = Guid.NewGuid().ToString().Replace("-", "");
+                    _profile.Guid.Value = Guid.NewGuid();
 
                 _profile.SaveIntoDB(false);
 
@@ -391,7 +391,7 @@ namespace MetadataManager
 
                             // ToBeDeleted
                             if (rdr.IsDBNull(4) == false)
-                                p.ToBeDeleted.Value = rdr.GetByte(4);
+                                p.ToBeDeleted.ValueByte = rdr.GetByte(4);
                             else
                                 p.ToBeDeleted.Value = 0;
 
@@ -541,7 +541,7 @@ namespace MetadataManager
                 //the second request is focused on the value contained in the UF referenced dbTable and colName (insert clips specifically)
                 //the strategy here is to only retrieve values that are not already contained in the comboValues list
                 //this way we are sure of acquiring only new values
-                if (_uf.TableName.IsNull == false && _uf.TableName.Value != "")
+                if (_uf.AssetTableName.IsNull == false && _uf.AssetTableName.Value != "")
                 {
                     sql = "";
                     // The NOT IN clause is built only when values were already gathered, because
@@ -563,7 +563,7 @@ namespace MetadataManager
 
                     if (ipDb.Select(ref rdr,
                                      " SELECT DISTINCT " + _uf.ColumnName.Value +
-                                     " FROM " + _uf.TableName.Value +
+                                     " FROM " + _uf.AssetTableName.Value +
                                      " WHERE " + _uf.ColumnName.Value + " IS NOT NULL " +
                                      " AND " + _uf.ColumnName.Value + " <> '' " +
                                      sql
@@ -579,7 +579,7 @@ namespace MetadataManager
                     {
                         CLog.Log.AddError(m_LogType,
                                            "MetadataManager.GetAllPossibleValuesForUFProfile - Failed to retrieve " + _uf.ColumnName.Value + " from " +
-                                           _uf.TableName.Value);
+                                           _uf.AssetTableName.Value);
                     }
                 }
             }

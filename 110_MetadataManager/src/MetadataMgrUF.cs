@@ -31,7 +31,7 @@ namespace MetadataManager
 				IpdDataObject.UFProfileDefinition updateObject = new IpdDataObject.UFProfileDefinition();
 				
 				// Set the current table name
-				_UFResult.TableName.Value = _tableName;
+				_UFResult.AssetTableName.Value = _tableName;
 				
 				// Header
 				XmlNodeList headers = _UFElement.SelectNodes("./header");
@@ -85,7 +85,7 @@ namespace MetadataManager
 						_UFResult.ColumnName.Value = transformFieldNameToTableName(headerName);
 
 						updateObject.ColumnName.Value = _UFResult.ColumnName.Value;
-						updateObject.TableName.Value = _tableName;
+						updateObject.AssetTableName.Value = _tableName;
 						// The lookup matches on column name and table, so two headers that
 						// transform to the same column name resolve to the same existing
 						// definition.
@@ -167,7 +167,7 @@ namespace MetadataManager
 							// Enum.Parse still runs after an unknown type is reported, so a name
 							// outside UFTYPE throws here and the catch below turns it into a
 							// logged exception with ok = false.
-							_UFResult.FieldType.Value = (byte)(UFTYPE)Enum.Parse(typeof(UFTYPE), type);
+							_UFResult.FieldType.ValueByte = (byte)(UFTYPE)Enum.Parse(typeof(UFTYPE), type);
 
 							if (updateColumnType == true && IsTypeConversionValid((UFTYPE)updateObject.FieldType.Value, (UFTYPE)_UFResult.FieldType.Value) == false)
 							{
@@ -188,7 +188,7 @@ namespace MetadataManager
 					XmlNodeList values = _UFElement.SelectNodes("./values");
 					// More than one values element is an error for any type; for non-combo types a
 					// single values element is ignored.
-					if( values.Count > 1 && _UFResult.FieldType.Value != (byte)UFTYPE.COMBOBOX )
+					if( values.Count > 1 && (byte)_UFResult.FieldType.Value != (byte)UFTYPE.COMBO )
 					{
 						_errors.Add( new RenlaNix.XMLReturnCode(RenlaNix.XMLReturnCode.Severity.ERROR, 
 																RenlaNix.XMLReturnCode.Code.INVALID_PARAM, 
@@ -197,7 +197,7 @@ namespace MetadataManager
 																JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_TAG_INVALID).Replace("%1", @"values").Replace("%2", _UFResult.FieldName.Value)));
 						ok = false;
 					}
-					else if( _UFResult.FieldType.Value == (byte)UFTYPE.COMBOBOX )
+					else if( (byte)_UFResult.FieldType.Value == (byte)UFTYPE.COMBO )
 					{
 						if( values.Count == 0 )
 						{
@@ -361,7 +361,7 @@ namespace MetadataManager
 
 					// Only a new field is checked against the physical column, because an update
 					// reuses the column that the database lookup above already found.
-					int existingField = checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.TableName.Value);
+					int existingField = checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.AssetTableName.Value);
 
 					if (existingField > 0)
 					{

@@ -351,7 +351,7 @@ namespace MetadataManager
                         // Rows are stacked from the start offset; a list field takes 70 pixels and
                         // any other field 30. For example, text, list, text puts the rows at 40,
                         // 70 and 140 when the header is shown.
-                        if (ufP.UFProfileDefinition.FieldType.Value != (byte)UFFIELDTYPE.LIST)
+                        if ((byte)ufP.UFProfileDefinition.FieldType.Value != (byte)UFFIELDTYPE.LIST)
                         {
                             iCounter = iCounter + 30;
                         }

@@ -12,6 +12,6 @@ namespace MetadataManager
         BIN = 5,
         TIMELINE = 6,
         ANCILLARYKEYWORD, MEDIA, NETWORK, PROGRAMME, Project, ROUTING, LOGSHEETUF, LOGSHEETAK, Asset = ASSET, Playlist = PLAYLIST, Logsheet = LOGSHEET, Log = LOG, Bin = BIN,
-        Timeline = TIMELINE
+        Timeline = TIMELINE, METADATA = ASSET
     }
 }

@@ -128,7 +128,7 @@ namespace MetadataManager
                         LabelName.Text = m_ProfUF.UFProfileDefinition.FieldName.Value;
                         toolTipDescription.SetToolTip(LabelName, m_ProfUF.UFProfileDefinition.Description.Value);
                     }
-                    m_fieldType = m_ProfUF.UFProfileDefinition.FieldType.Value;
+                    m_fieldType = (byte)m_ProfUF.UFProfileDefinition.FieldType.Value;
                     // When the current value is not displayed, the default value is shown and is
                     // also copied into the profile definition's current value.
                     if (m_DisplayCurrentValue)

@@ -86,7 +86,7 @@ namespace MetadataManager
             try
             {
                 m_ProfUF = _profUf;
-                m_Type = UFAbstractRow.__Type.PROFILE;
+                m_Type = (byte)TYPE.PROFILE;
                 // Old inputs are removed before loadControls builds new ones, so the previous
                 // field's inputs do not stay in Controls. The field and its kind are stored first
                 // because the rebuild depends on them.
@@ -107,7 +107,7 @@ namespace MetadataManager
             try
             {
                 m_SessUF = _sessUf;
-                m_Type = UFAbstractRow.__Type.SESSION;
+                m_Type = (byte)TYPE.SESSION;
                 // Same order as SetProfileUF: store the field and its kind, drop the old inputs,
                 // then rebuild.
                 DisposeDefValueControl();
@@ -129,13 +129,13 @@ namespace MetadataManager
                 // The new type is written into the bound definition, so it stays with the field
                 // and not only with this control. If neither a session nor a profile is set, the
                 // inputs are only rebuilt.
-                if (m_Type == UFAbstractRow.__Type.SESSION)
+                if (m_Type == (byte)TYPE.SESSION)
                 {
                     m_SessUF.UFSessionDefinition.FieldType.Value = (byte)_type;
                 }
                 else if (m_ProfUF != null)
                 {
-                    m_ProfUF.UFProfileDefinition.FieldType.Value = (byte)_type;
+                    m_ProfUF.UFProfileDefinition.FieldType.ValueByte = (byte)_type;
                 }
                 DisposeDefValueControl();
                 loadControls();

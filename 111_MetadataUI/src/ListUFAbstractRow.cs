@@ -9,6 +9,7 @@ using CLog = Log.CLog;
 
 namespace MetadataUI
 {
+    using MetadataManager = MetadataII.MetadataManager; // the class, not the older namespace MetadataManager (110)
     /// <summary>
     /// Owns the field rows built from a ProfileUFs list. It relays each row's four events as
     /// parameterless events of its own, so listeners cannot tell which row fired. Rows subscribed

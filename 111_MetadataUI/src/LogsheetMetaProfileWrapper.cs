@@ -8,6 +8,7 @@ using static RenlaNix.CIPRemoteConstants;
 
 namespace MetadataUI
 {
+    using MetadataManager = MetadataII.MetadataManager; // the class, not the older namespace MetadataManager (110)
     /// <summary>
     /// This class implement a logsheetmetaprofile, it allows to bind each field to a GUI element.
     /// </summary>

@@ -21,6 +21,7 @@ using UserManager;
 
 namespace MetadataUI
 {
+    using MetadataManager = MetadataII.MetadataManager; // the class, not the older namespace MetadataManager (110)
     public partial class NewProfile : IpdForm
     {
         public Profile Profile
@@ -440,6 +441,51 @@ namespace MetadataUI
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
             }
+        }
+
+        /// <summary>
+        /// Fields dragged from the other grid of this form may be dropped; anything else is refused.
+        /// </summary>
+        private void dgvSelectedUF_DragOver(object sender, DragEventArgs e)
+        {
+            e.Effect = IsUFDragFrom(dgvAvailableUF, e, false) ? DragDropEffects.Move : DragDropEffects.None;
+        }
+
+        /// <summary>Dropping available fields on the profile grid adds them, as the right arrow does.</summary>
+        private void dgvSelectedUF_DragDrop(object sender, DragEventArgs e)
+        {
+            if (IsUFDragFrom(dgvAvailableUF, e, true))
+                MoveSelectionToRight();
+        }
+
+        private void dgvAvailableUF_DragOver(object sender, DragEventArgs e)
+        {
+            e.Effect = IsUFDragFrom(dgvSelectedUF, e, false) ? DragDropEffects.Move : DragDropEffects.None;
+        }
+
+        /// <summary>Dropping profile fields on the available grid removes them, as the left arrow does.</summary>
+        private void dgvAvailableUF_DragDrop(object sender, DragEventArgs e)
+        {
+            if (IsUFDragFrom(dgvSelectedUF, e, true))
+                MoveSelectionToLeft();
+        }
+
+        /// <summary>
+        /// True when the drag in progress carries user fields (UF_PROFILE) started from _Source.
+        /// </summary>
+        private bool IsUFDragFrom(Control _Source, DragEventArgs e, bool _FromDragDrop)
+        {
+            try
+            {
+                CExchangeObjects l_Data;
+                return CDragDropManager.Instance.GetData(e, out l_Data, _FromDragDrop) && l_Data.SourceControl == _Source
+                    && l_Data.Count > 0 && l_Data[0].Type == ExchangeObjectType.UF_PROFILE;
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+            return false;
         }
 
         #endregion Event Handlers

@@ -14,6 +14,7 @@ using static RenlaNix.TorvoLinSystemColors;
 
 namespace MetadataUI
 {
+    using MetadataManager = MetadataII.MetadataManager; // the class, not the older namespace MetadataManager (110)
     public partial class NewUF : IpdForm
     {
         public static byte SORT_ASC = 1;
@@ -872,6 +873,49 @@ namespace MetadataUI
                         DragDropManager.CDragDropManager.Instance.DoDragDrop(this, RenlaNix.DragDropComponent.PLAYLIST_METADATA, exObjs, DragDropEffects.Move);
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>
+        /// Values dragged inside the value grid may be dropped on it to change their order.
+        /// </summary>
+        private void dgValues_DragOver(object sender, DragEventArgs e)
+        {
+            RenlaNix.CExchangeObjects exObjs;
+            e.Effect = DragDropManager.CDragDropManager.Instance.GetData(e, out exObjs, false) && exObjs.SourceControl == this.dgValues
+                ? DragDropEffects.Move : DragDropEffects.None;
+        }
+
+        /// <summary>
+        /// Moves the dragged rows, in their order, before the row under the pointer (at the end
+        /// when dropped below the last row). The saved order of the values is the row order.
+        /// </summary>
+        private void dgValues_DragDrop(object sender, DragEventArgs e)
+        {
+            RenlaNix.CExchangeObjects exObjs;
+            try
+            {
+                if (!DragDropManager.CDragDropManager.Instance.GetData(e, out exObjs, true) || exObjs.SourceControl != this.dgValues)
+                    return;
+                System.Drawing.Point pt = this.dgValues.PointToClient(new System.Drawing.Point(e.X, e.Y));
+                int target = this.dgValues.HitTest(pt.X, pt.Y).RowIndex;
+                DataGridViewRow targetRow = target >= 0 ? this.dgValues.Rows[target] : null;
+                List<DataGridViewRow> moved = new List<DataGridViewRow>();
+                foreach (RenlaNix.CExchangeObject exObj in exObjs)
+                    moved.Add((DataGridViewRow)exObj.Params[0]);
+                moved.Sort((a, b) => a.Index.CompareTo(b.Index));
+                if (moved.Contains(targetRow))
+                    return;
+                foreach (DataGridViewRow rw in moved)
+                    this.dgValues.Rows.Remove(rw);
+                int index = targetRow != null ? targetRow.Index : this.dgValues.Rows.Count;
+                foreach (DataGridViewRow rw in moved)
+                    this.dgValues.Rows.Insert(index++, rw);
+                m_Changed = true;
             }
             catch (Exception ex)
             {

@@ -16,6 +16,7 @@ using TorvoLinMessageBox = TORVOLINMessageBox.ZensaRo;
 
 namespace MetadataUI
 {
+    using MetadataManager = MetadataII.MetadataManager; // the class, not the older namespace MetadataManager (110)
     public partial class ProfileManagement : UserControl, IChildForm, IpdDataObject.Interfaces.IDontCloseForm
     {
         int m_LogType = 101;

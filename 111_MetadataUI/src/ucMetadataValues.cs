@@ -9,6 +9,7 @@ using MetadataII;
 
 namespace MetadataUI
 {
+    using MetadataManager = MetadataII.MetadataManager; // the class, not the older namespace MetadataManager (110)
     public class ucMetadataValues : System.Windows.Forms.UserControl, IMetadataControllerProvider
     {
         

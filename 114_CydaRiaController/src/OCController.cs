@@ -81,7 +81,7 @@ namespace CydaRiaController
 		{
 			try
 			{
-				m_AVSP=new CAVSP.CAVSP(new IpdDataObject.Version(1,1,1), false, 3, new int[]{(int)RenlaNix.Com.EProtocol.TCP, (int)RenlaNix.Com.EProtocol.NamedPipe, (int)RenlaNix.Com.EProtocol.UDP});
+				m_AVSP=new CAVSP.CAVSP(new IpdDataObject.Version(1,1,1), false, 3, new int[]{(int)CIpRemoteCom.SocketStaticType.SynchroDB});
 				m_SourceControler = new SourceControler.CSourceControler(RenlaNix.StaticMatrixFunction.FormMatrix, false, false);
 				m_SourceControler.LinkedSourceChanged+=new SourceControler.CSourceControler.LinkedSourceChangedHandler(m_SourceControler_LinkedSourceChanged);
 				m_SourceControler.CydaRiaRecStatusProgressChanged+=new SourceControler.CSourceControler.CydaRiaRecStatusChangedHandler(m_SourceControler_CydaRiaRecStatusProgressChanged);
@@ -175,7 +175,7 @@ namespace CydaRiaController
 					// leaves uint.MaxValue, and that value is still passed on to StartRecord.
 					if((this.GetNumRoutageSynchroDBManagingCydaRia(((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).StorageID.Value, out numSynchroDB) && (numSynchroDB >=0)))
 					{
-						m_AVSP.IpClientCydaRiaCommand.StartRecord(numSynchroDB, (byte)RenlaNix.Com.EProtocol.RPC_Client, ((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).ID.Value, _clipToCreate, _PlayListIDs, _BinIDs,ref SeqCom);
+						m_AVSP.IpClientCydaRiaCommand.StartRecord(numSynchroDB, (byte)CIpRemoteCom.SocketStaticType.SynchroDB, ((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).ID.Value, _clipToCreate, _PlayListIDs, _BinIDs,out SeqCom);
 					}
 				}
 
@@ -194,7 +194,7 @@ namespace CydaRiaController
 				uint numSynchroDB = uint.MaxValue;
 				if((this.GetNumRoutageSynchroDBManagingCydaRia(((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).StorageID.Value, out numSynchroDB) && (numSynchroDB >=0)))
 				{
-					m_AVSP.IpClientCydaRiaCommand.StopRecord(numSynchroDB,(byte)RenlaNix.Com.EProtocol.RPC_Client, ((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).ID.Value, ref SeqCom);
+					m_AVSP.IpClientCydaRiaCommand.StopRecord(numSynchroDB,(byte)CIpRemoteCom.SocketStaticType.SynchroDB, ((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).ID.Value, out SeqCom);
 				}
 			}
 			catch(Exception _ex)

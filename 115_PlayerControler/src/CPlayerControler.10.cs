@@ -392,7 +392,7 @@ namespace PlayerControler
                     // Only the user whose action caused the timeline error sees the message.
                     if ((int)userId == CUserManager.UserManager.UserID)
                     {
-                        RenlaNix.StaticMatrixFunction.matrix.AddUserMessage(System.DateTime.Now, JallaDex.JallaDex.RsxMgr.GetString("IPTIMELINEVISU_CAPTION") + " - " + CErrorManager.ErrorManager.GetMessageFromCode(errCode), UserMessageType.Error);
+                        RenlaNix.StaticMatrixFunction.matrix.AddUserMessage(System.DateTime.Now, JallaDex.JallaDex.RsxMgr.GetString("IPTIMELINEVISU_CAPTION") + " - " + CErrorManager.ErrorManager.GetMessageFromCode(errCode), UserMessageType.Error, errCode);
                     }
                 }
             }

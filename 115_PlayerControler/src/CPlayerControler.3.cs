@@ -396,7 +396,7 @@ namespace PlayerControler
                         //Regle pour passer en edit out (normal TCOut <= TC < LIMITOut)
                         if (infoPlay.Tc.Value.PrimaryTc.Value >= m_Player.CurrentAsset.TCOut.Value - pseudoFrame && infoPlay.Tc.Value.PrimaryTc.Value <= m_Player.CurrentAsset.LimitOut.Value)
                         {
-                            if (infoPlay.Tc.Value == m_Player.CurrentAsset.TCOut.Value)
+                            if (infoPlay.Tc.Value.PrimaryTc.Value == m_Player.CurrentAsset.TCOut.Value)
                             {
                                 if (_Forward)
                                     newEditOut = true;
@@ -411,7 +411,7 @@ namespace PlayerControler
                         //Regle pour passer en edit in (normal TCIn >= TC > LimitIn)
                         if (infoPlay.Tc.Value.PrimaryTc.Value <= m_Player.CurrentAsset.TCIn.Value && infoPlay.Tc.Value.PrimaryTc.Value >= m_Player.CurrentAsset.LimitIn.Value)
                         {
-                            if (infoPlay.Tc.Value == m_Player.CurrentAsset.TCIn.Value)
+                            if (infoPlay.Tc.Value.PrimaryTc.Value == m_Player.CurrentAsset.TCIn.Value)
                             {
                                 if (_Forward)
                                     newEditIn = false;

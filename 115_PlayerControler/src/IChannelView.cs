@@ -45,7 +45,7 @@ namespace PlayerControler
         // ... and locks the controller does not work out itself
         LockedByOther = 20, LockedByRemotePlaylistPanel, SdtiLocked, CueLocked, PruneInUse, LoResLock,
         PlayerControler_LockType_LOCAL, PlayerControler_LockType_LOCAL_PRIO, PlayerControler_LockType_READONLY,
-        FullLocked, TalkbackLocked,
+        FullLocked, TalkbackLocked, LOCALSOURCE = PlayerControler_LockType_LOCAL,
         Unlock_WaitingIdle = Idle,
         // locks the playlist controller tests, set by the server (tally, exclusive access, acknowledged preset/pause)
         eLockTally = 40, eLockACPTallyCue, LockAV, LockRecMetadata, ExclusiveAccess, ExclusiveEditingAccess, PST_ACK, PAU_ACK, ASAPAndLocalLocked, Touch, FromJog, FromJogDJ, FromProtocol,

@@ -104,6 +104,9 @@ namespace PlayerControler
 
     public class CChannelInfos
     {
+        /// <summary>Kinds of the MS list a channel plays (MSListType): a ganged list, a clip library or a train.</summary>
+        public enum MSListsType : byte { Ganged = RenlaNix.CIPRemoteConstants.MsListType.GANGED, Library, Train }
+
         #region Accesseurs
         public int LsmSerialNumber 
         {

@@ -38,7 +38,7 @@ namespace PlayerControler
         // states of other players (software player, VTR, logging) that the XT player never reports
         STATE_PLAYER_MENU = 30, STATE_PLAYER_PLAYING_FW, STATE_PLAYER_PREVIEW, state_Livepause, state_Search, state_Ingest,
         ClosingToPlay, Eject, Jog, Shuttle, Postrolling, PostrollingPause, Redirecting, stateClipList, stateShuffleSwap,
-        Edit, NoCut, Trimming, Paused_Scrubbing,
+        Edit, NoCut, Trimming, Paused_Scrubbing, Playback, Busy,
         NoneState = PLAY_NOK, PLAY = PLAYING_CLIP, stPlayForward = PLAYING_CLIP, LIVE = PLAYING_LIVE, CPlayerTimeLineLoaded = READY, CPlayerTimeLinePaused = READY, stNavPositionAndPaused = READY, stNavFrameReverse = Jog, stNavSpeedN = Shuttle, VARIABLE = Shuttle, BACKUPREPLACE,
         // the spellings of the playlist controller (the XT remote-command states) and the states it tests that the XT player never reports
         IDC_IPREMOTECOM_STATEPLAYER_STOP = PLAY_IDLE, IDC_IPREMOTECOM_STATEPLAYER_LOAD = INIT_PLAY, IDC_IPREMOTECOM_STATEPLAYER_UNLINK = DESINIT_PLAY, IDC_IPREMOTECOM_STATEPLAYER_LINK = WAIT_INIT_PLAY,

@@ -73,7 +73,7 @@ namespace PlaylistControler
                         }
                         // The preroll comes from the user settings for the video format of the
                         // element being preloaded, not of the on-air element.
-                        this.UserManager.GetUserSetting((CSettingInfo.SettingsID)CPlSettings.PL_PARAMETERS, m_PlaylistItem.PlaylistElems[iIndex].Value.VideoFormat.Value, ref m_PlSetting);
+                        this.UserManager.GetUserSetting(CSettingInfo.SettingsID.PlayListSettings, m_PlaylistItem.PlaylistElems[iIndex].Value.VideoFormat.Value, ref m_PlSetting);
                         Int16 iPreroll = m_PlSetting.PreRollDuration;
                         // skip the event duration
                         if (m_PlayerControler.CurrentChannelInfo.IsPgmPrvMode())

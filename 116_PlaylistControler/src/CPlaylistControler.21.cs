@@ -242,14 +242,14 @@ namespace PlaylistControler
                 if (((object[])((object[])eventData.objParameters)[1]).Length > 0)
                 {
                     //SI LE CLIP EST LOADE ET QUE LES TIMES DOIVENT ETRE ENVOYES SUR UN PLAYER
-                    if (eventData.intCommande == Convert.ToInt32(IPClipManager.IPClipControlProtocol.NotifyAssetsCommand) || eventData.intCommande == Convert.ToInt32(IPClipManager.IPClipControlProtocol.NotifyStatsCommand))
+                    if (eventData.intCommande == Convert.ToInt32(global::CAVSP.IpClientAssetItemNotify.CMD_START_MANAGING_LSM_V1) || eventData.intCommande == Convert.ToInt32(global::CAVSP.IpClientAssetItemNotify.CMD_STOP_MANAGING_LSM_V1))
                     {
                         LsmSerialNum cLsmSerialNum = (LsmSerialNum)((object[])((object[])eventData.objParameters)[1])[0];
 
                         // On a stats notification for the serial of the linked PGM player, the
                         // player is remembered in m_LastPlayerLoaded and then unlinked, so a later
                         // asset notification for the same serial can link it back.
-                        if (eventData.intCommande == Convert.ToInt32(IPClipManager.IPClipControlProtocol.NotifyStatsCommand))
+                        if (eventData.intCommande == Convert.ToInt32(global::CAVSP.IpClientAssetItemNotify.CMD_STOP_MANAGING_LSM_V1))
                         {//On trouve le LSM
                             if (m_PlayerControler.IsLinkedToPGM && m_PlayerControler.CurrentChannelInfo.LsmSerialNumber == cLsmSerialNum.SerialNum.Value)
                             {
@@ -282,7 +282,7 @@ namespace PlaylistControler
                             bPlaylistUseClipLoaded = true;
                             // The clip grid stays unlocked on a stats notification and is locked
                             // on an assets notification for this playlist's own serial.
-                            if (eventData.intCommande == Convert.ToInt32(IPClipManager.IPClipControlProtocol.NotifyStatsCommand))
+                            if (eventData.intCommande == Convert.ToInt32(global::CAVSP.IpClientAssetItemNotify.CMD_STOP_MANAGING_LSM_V1))
                             {
                                 m_View.LockClipListDataGrid(false);
                             }

@@ -559,7 +559,7 @@ namespace PlaylistControler
                     _nRemote_request += " and (AssetItem.ID=" + _clipID.ToString() + ")";
                     _nRemote_request += " and (AssetItem.AssetID=Asset.ID)";
 
-                    if (_CIpRemoteDb.Status == (int)CIpRemoteDb.ObjectStatus.CREATED)
+                    if (_CIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         _result = _CIpRemoteDb.Select(ref _nSQLResult, _nRemote_request);
                         if (_result == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)

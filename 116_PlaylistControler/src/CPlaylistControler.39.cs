@@ -611,9 +611,9 @@ namespace PlaylistControler
                     }
                     else
                     {
-                        if (elems[_idplElem].TypeBorneIn == CIPRemoteConstants.ElemPlsOutPointType.Standard)
+                        if (elems[_idplElem].TypeBorneIn == (byte)CIPRemoteConstants.ElemPlsOutPointType.Standard)
                         {
-                            if (elems[_idplElem].TypeBorneOut == CIPRemoteConstants.ElemPlsInPointType.Standard)
+                            if (elems[_idplElem].TypeBorneOut == (byte)CIPRemoteConstants.ElemPlsInPointType.Standard)
                             {
                                 // Unlike the non-train branch, _video_FX_Dur is not reset on the
                                 // last element, so the previous value is subtracted again.
@@ -625,7 +625,7 @@ namespace PlaylistControler
 
                                 _value += (int)((elems[_idplElem].VideoBorneOut - elems[_idplElem].VideoBorneIn) * _SpeedD / _SpeedN - _video_FX_Dur);
                             }
-                            else if (elems[_idplElem].TypeBorneOut == CIPRemoteConstants.ElemPlsInPointType.Duration)
+                            else if (elems[_idplElem].TypeBorneOut == (byte)CIPRemoteConstants.ElemPlsInPointType.Duration)
                             {
                                 if (elems.Count > _idplElem + 1)
                                 {
@@ -639,7 +639,7 @@ namespace PlaylistControler
                                 _repercutIn = true;
                             }
                         }
-                        else if (elems[_idplElem].TypeBorneOut == CIPRemoteConstants.ElemPlsInPointType.Duration)
+                        else if (elems[_idplElem].TypeBorneOut == (byte)CIPRemoteConstants.ElemPlsInPointType.Duration)
                         {
                             if (elems.Count > _idplElem + 1)
                             {

@@ -203,7 +203,7 @@ namespace PlaylistControler
             try
             {
                 RenlaNix.CEventData eventData = (RenlaNix.CEventData)e;
-				if (eventData.intCommande == (int)Datalink.CIpRemoteCom.enumCommande.cDeletePlayList || eventData.intCommande == (int)Datalink.CIpRemoteCom.enumCommande.cDeletePlayListNoDelElements)
+				if (eventData.intCommande == global::CAVSP.IpClientPlaylistNotify.CMD_PL_DELETED_V1 || eventData.intCommande == global::CAVSP.IpClientPlaylistNotify.CMD_PL_OFFLINE_DELETED_V1)
                 {
                     // The notification's parameters are an object array whose second element is
                     // another object array; its first entry is the deleted playlist's ID.

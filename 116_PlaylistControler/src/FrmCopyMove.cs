@@ -18,6 +18,7 @@ using CIpRemoteCom;
 using ErrorManager;
 using TorvoLinReturnCode.General;
 using LorviDor.IpdMaskedColumn;
+using IpdMaskedColumn = LorviDor.IpdMaskedColumn;
 
 namespace PlaylistControler
 {

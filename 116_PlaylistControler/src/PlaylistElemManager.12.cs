@@ -136,67 +136,6 @@ namespace PlaylistControler
 
             }
         }
-        private void DisplayInsertClipError(RenlaNix.CEventData _msg)
-        {
-            try
-            {
-                // objParameters must hold, in order, the InfoClip, the element, the refresh args
-                // and the multi-source id string. Any other order throws, and the exception is
-                // only logged.
-                IpdDataObject.InfoClip _infoClip = (IpdDataObject.InfoClip)_msg.objParameters[0];
-                IpdDataObject.PlaylistCtrlPlaylistElem _elem = (IpdDataObject.PlaylistCtrlPlaylistElem)_msg.objParameters[1];
-                IpdDataObject.RefreshClipPlaylistDisplayEventArgs _refreshClipPlaylistDisplayEventArgs = (IpdDataObject.RefreshClipPlaylistDisplayEventArgs)_msg.objParameters[2];
-                string _idMultiSourcesPlaylist = (string)_msg.objParameters[3];
-                // A different duration under the same clip id means the source playlist and the
-                // inserted clip disagree. The user's answer decides whether the insert is still
-                // attempted.
-                if (_elem.Clip.Value.Duration.Value != _infoClip.Duration.Value)//le clip avec cet ID a une duré différente donc problème avec la playlist origine
-                {
-                    if (_msg.m_selectedButton == MsgSelectedButton.ButtonYes)
-                    {
-                        int _playlistID = (Int32)_refreshClipPlaylistDisplayEventArgs.ReturnValue;
-                        CErrorManager.ErrorManager.AddError("MEDIALIST_MSG_INSERT_CLIP_ERROR_WITH_SOURCE_INMEDIALIST", new object[2] { ConvertIDMultiSourcesPlaylistInMediaListSource(_idMultiSourcesPlaylist), ComposePlaylistCode(_elem.Clip.Value.Code.Value, _infoClip.Code.Value, _playlistID) });
-
-                        if (_refreshClipPlaylistDisplayEventArgs.InsertMethod == RenlaNix.CIPRemoteConstants.Action.InsertBefore)
-                        {
-                            // The neighbour is checked before inserting. The insert happens only
-                            // when the slot before or after the element already holds this clip,
-                            // which prevents a clip from being inserted when nothing matches
-                            // there.
-                            if (_elem.Position.Value - 1 >= 0 && GetClipIDPl(_playlistID, _elem.Position.Value - 1).ClipLouthID == _refreshClipPlaylistDisplayEventArgs.ClipLouthID)
-                                InsertClipIDPl_V2(_refreshClipPlaylistDisplayEventArgs.ReturnValue, _elem.Position.Value, _refreshClipPlaylistDisplayEventArgs.ClipLouthID, CIPRemoteConstants.Action.InsertBefore);
-                        }
-                        else //InsertAfter
-                        {
-                            // For InsertAfter, only the lower bound is checked. Position + 1 past
-                            // the end is left to GetClipIDPl.
-                            if (_elem.Position.Value >= 0 && GetClipIDPl(_playlistID, _elem.Position.Value + 1).ClipLouthID == _refreshClipPlaylistDisplayEventArgs.ClipLouthID)
-                                InsertClipIDPl_V2(_refreshClipPlaylistDisplayEventArgs.ReturnValue, _elem.Position.Value, _refreshClipPlaylistDisplayEventArgs.ClipLouthID, CIPRemoteConstants.Action.InsertAfter);
-                        }
-                    }
-                    else
-                        CErrorManager.ErrorManager.AddError("MEDIALIST_MSG_INSERT_CLIP_ERROR_INMEDIALIST", new object[2] { ConvertIDMultiSourcesPlaylistInMediaListSource(_idMultiSourcesPlaylist), _elem.Clip.Value.Code.Value });
-                }
-                else
-                {
-                    //le clip echange est de la meme durée donc ce n'est pas un problème
-                    if (_refreshClipPlaylistDisplayEventArgs.InsertMethod == RenlaNix.CIPRemoteConstants.Action.InsertBefore)
-                    {
-                        if (_elem.Position.Value - 1 >= 0 && GetClipIDPl((Int32)_refreshClipPlaylistDisplayEventArgs.ReturnValue, _elem.Position.Value - 1).ClipLouthID == _refreshClipPlaylistDisplayEventArgs.ClipLouthID)
-                            InsertClipIDPl_V2(_refreshClipPlaylistDisplayEventArgs.ReturnValue, _elem.Position.Value, _refreshClipPlaylistDisplayEventArgs.ClipLouthID, CIPRemoteConstants.Action.InsertBefore);
-                    }
-                    else //InsertAfter
-                    {
-                        if (_elem.Position.Value >= 0 && GetClipIDPl((Int32)_refreshClipPlaylistDisplayEventArgs.ReturnValue, _elem.Position.Value + 1).ClipLouthID == _refreshClipPlaylistDisplayEventArgs.ClipLouthID)
-                            InsertClipIDPl_V2(_refreshClipPlaylistDisplayEventArgs.ReturnValue, _elem.Position.Value, _refreshClipPlaylistDisplayEventArgs.ClipLouthID, CIPRemoteConstants.Action.InsertAfter);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                CLog.Log.AddException(m_LogType, ex);
-            }
-        }
 
         private void FillDicoWithThisGuid(List<Int32> PlIDs, Guid _elemGuid, Dictionary<int, Guid> dico)
         {
@@ -508,7 +447,7 @@ namespace PlaylistControler
                 RenlaNix.CEventData evnt = (RenlaNix.CEventData)e;
                 Int32 filterMask;
                 Int32 assetItemInfoID;
-                if (evnt.intCommande == System.Convert.ToInt32(CAsyncNotification.CMD_ASSETITEM_DELETED_V1))
+                if (evnt.intCommande == System.Convert.ToInt32(global::CAVSP.IpClientAssetItemNotify.CMD_ASSETITEM_DELETED_V1))
                 {
                     filterMask = ((Int32)(((Object[])((Object[])evnt.objParameters)[1]))[3]);
                     assetItemInfoID = ((Int32)(((Object[])((Object[])evnt.objParameters)[1]))[0]);

@@ -78,7 +78,7 @@ namespace PlaylistControler
                 playlist.LinkToPlaylist(false, _PlaylistID, new List<int>());
                 GangedPlaylistManager gpManager = new GangedPlaylistManager(_PlaylistID);
                 // This first owner map is replaced before use whenever the insert goes ahead.
-                IDictionary<int, System.Guid> dicAssetOwnerByPlaylistId = gpManager.GetCorrespondingGUIDForAllPlaylist(playlist.MainPlaylist.PlaylistItem, -1, Guid.Empty);
+                Dictionary<int, System.Guid> dicAssetOwnerByPlaylistId = gpManager.GetCorrespondingGUIDForAllPlaylist(playlist.MainPlaylist.PlaylistItem, -1, Guid.Empty);
 
                 //Determine si on peut inserer la Kwiklist dans la playlist
                 if (CPlaylistControler.CanIInsertAssetItem(_AssetItemID, playlist.MainPlaylist.PlaylistItem, null, out _AssetItemID))
@@ -88,7 +88,7 @@ namespace PlaylistControler
                     // possible after the shift.
                     if (((_AssetItemID > 0) && (playlist.MainPlaylist.PlaylistItem.PlaylistElems.Count > ipdPosition)))
                     {
-                        CIpRemoteDb.PlayListSettings.CSettings settings = new PlayListSettings.CSettings();
+                        PlayListSettings.CSettings settings = new PlayListSettings.CSettings();
                         UserManager.CUserManager.UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.PlaylistProperties, ref settings);
 
                         // With the insert-under-cursor mode the new item goes after the selected
@@ -171,7 +171,7 @@ namespace PlaylistControler
                 PlaylistsXT playlist = new PlaylistsXT(null);
                 playlist.LinkToPlaylist(false, _PlaylistID, new List<int>());
                  PlaylistCtrlPlaylistElem elemInsrt = new PlaylistCtrlPlaylistElem();
-                IDictionary<int, System.Guid> dicAssetOwnerByPlaylistId = new Dictionary<int, System.Guid>();
+                Dictionary<int, System.Guid> dicAssetOwnerByPlaylistId = new Dictionary<int, System.Guid>();
                 GangedPlaylistManager gpManager = new GangedPlaylistManager(playlist.MainPlaylist.PlaylistItem.ID.Value);
                 int clipIDInPlaylist = -1;
                 
@@ -214,7 +214,7 @@ namespace PlaylistControler
 
                 if (((elemInsrt.AssetItemID.Value > 0) && (playlist.MainPlaylist.PlaylistItem.PlaylistElems.Count > ipdPosition)))
                 {
-                    CIpRemoteDb.PlayListSettings.CSettings settings = new PlayListSettings.CSettings();
+                    PlayListSettings.CSettings settings = new PlayListSettings.CSettings();
                     UserManager.CUserManager.UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.PlaylistProperties, ref settings);
 
                     if (settings.InsertMode == ((byte)RenlaNix.CIPRemoteConstants.PlaylistInsertMode.InsertUnderCursor) && (ipdPosition >= 0))

@@ -446,7 +446,7 @@ namespace PlaylistControler
                 {
                     for (int i = 0; i < m_LicOption.Length; i++)
                     {
-                        if (m_LicOption[i].Code == (int)RenlaNix.TorvoLinLicenceCode.PlaylistWithKey)
+                        if (m_LicOption[i].Code == (int)global::LicenceMgr.CLicenceStructures.LicenceCode.LicencePlaylist)
                         {
                             switch (m_LicOption[i].Status)
                             {

@@ -67,7 +67,7 @@ namespace PlaylistControler
 				if(_exportThreadParameters!=null && _parentForm !=null)
 				{
 					db = new CIpRemoteDb.CIpRemoteDb("CSV Export PlayList: "+_exportThreadParameters.PK, m_LogType);
-					if(db.Status == CIpRemoteCom.RetCode.Ok)
+					if(db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
 					{
                         profileForm = new frmChooseProfile(db);
 						ScreenManager.ScreenManager.SetFormLocation(profileForm, _parentForm);

@@ -139,6 +139,7 @@ namespace PlaylistPanel
         public LorviDor.IpdDataGridView ClipListDataGrid { get { return clipListDataGrid; } }
         public HightLightTracker m_HightLightTracker { get { return m_ClipListHightLightTracker; } }
         public bool IsLinkedToShuttle { get { return m_IsLinkedToShuttle; } set { m_IsLinkedToShuttle = value; } }
+        public bool IsLinkedToPlaylist { get { return m_controller != null && m_controller.IsLinkedToPlaylist; } }
         public int ScrollValue { get { return clipListDataGrid.HorizontalScrollingOffset; } }
 
         public int MachineID

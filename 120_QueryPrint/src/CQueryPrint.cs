@@ -1331,7 +1331,7 @@ namespace QueryPrint
                 m_LineNotPrintedIfShorterThan = 10;
                 m_LineSkipper = new LineSkipper(0);
                 m_Title = "";
-                m_LogoTorbetor = Properties.Resources.logoTORBETOR;
+                m_LogoTorbetor = IpdDataGridControl.Properties.Resources.logoTORBETOR;
             }
             catch (Exception e)
             {

@@ -368,14 +368,14 @@ namespace RemoteBInterface
                             {
                                 switch (_SendToList[i].Type)
                                 {
-                                    case IPClipManager.SendToList.TreeItemType.FolderSimpleTreeItem:
-                                    case IPClipManager.SendToList.TreeItemType.AssetTreeItem:
-                                    case IPClipManager.SendToList.TreeItemType.ClipTreeItem:
-                                    case IPClipManager.SendToList.TreeItemType.TrainTreeItem:
-                                    case IPClipManager.SendToList.TreeItemType.AssetItemTreeItem:
-                                    case IPClipManager.SendToList.TreeItemType.LiveChannelSimpleTreeItem:
-                                    case IPClipManager.SendToList.TreeItemType.LiveSourceSimpleTreeItem:
-                                        // All folder-like targets go to archive, but only when
+                                    case IPClipManager.SendToList.TreeItemType.Target:
+                                    case IPClipManager.SendToList.TreeItemType.TargetGroup:
+                                    case IPClipManager.SendToList.TreeItemType.CleanEdit:
+                                    case IPClipManager.SendToList.TreeItemType.Braveren:
+                                    case IPClipManager.SendToList.TreeItemType.XT:
+                                    case IPClipManager.SendToList.TreeItemType.FCP:
+                                    case IPClipManager.SendToList.TreeItemType.XmlReferencing:
+                                        // All backup-unit targets go to archive, but only when
                                         // ICanSendToArchive allows it for this selection.
                                         if (m_SendTo.ICanSendToArchive(AssetItem))
                                         {
@@ -393,7 +393,7 @@ namespace RemoteBInterface
                                             m_SendTo.SendToArchive(AssetItem, _SendToList[i].ID, -1);
                                         }
                                         break;
-                                    case IPClipManager.SendToList.TreeItemType.BinDataSimpleTreeItem:
+                                    case IPClipManager.SendToList.TreeItemType.Bin:
                                         // A loaded train is never sent to a bin; the target is
                                         // skipped without an error.
                                         if (!m_PlayerControler.IsTrainLoaded)
@@ -401,7 +401,7 @@ namespace RemoteBInterface
                                             m_SendTo.SendToBin(AssetItem, _SendToList[i].ID);
                                         }
                                         break;
-                                    case IPClipManager.SendToList.TreeItemType.PlaylistSimpleTreeItem:
+                                    case IPClipManager.SendToList.TreeItemType.Playlist:
                                         m_SendTo.PlayerControler = m_PlayerControler;
                                         // Playlist targets ignore the chosen item's ID and always
                                         // use the user's default playlist. If none is set, the
@@ -409,7 +409,7 @@ namespace RemoteBInterface
                                         // targets.
                                         m_SendTo.SendToPL(AssetItem, (int)UserManager.CUserManager.UserManager.DefaultPlayList.ID);
                                         break;
-                                    case IPClipManager.SendToList.TreeItemType.BackupNearLineSimpleTreeItem:
+                                    case IPClipManager.SendToList.TreeItemType.Nearline:
                                         m_BckNearline.SendToNearLine(AssetItem, _SendToList[i].ID);
                                         break;
                                 }
@@ -1574,7 +1574,7 @@ namespace RemoteBInterface
                     // several there is no single form to confirm.
                     if (iCFList != null && iCFList.Length == 1)
                     {
-                        RenlaNix.CCShowDelegate.DelegateDo d = new RenlaNix.CCShowDelegate.DelegateDo(((IPClipManager.frmSaveClip)iCFList[0]).PerformSaveClip);
+                        RenlaNix.CCShowDelegate.DelegateDo d = new RenlaNix.CCShowDelegate.DelegateDo(((IPClipManager.frmSaveClip)iCFList[0]).Apply);
                         StaticMatrixFunction.DoBeginInvoke(d);
                     }
                     else if (m_PlayerControler.IsLinkedToPGM && UserManager.CUserManager.UserManager.DefaultPlayList != null &&
@@ -1642,7 +1642,7 @@ namespace RemoteBInterface
                     IpdInterfaces.IContainerForm[] iCFList = ComponentManager.CComponentManager.componentManager.GetAllIContainerFormFromType<IPClipManager.frmSaveClip>();
                     if (iCFList != null && iCFList.Length == 1)
                     {
-                        RenlaNix.CCShowDelegate.DelegateDo d = new RenlaNix.CCShowDelegate.DelegateDo(((IPClipManager.frmSaveClip)iCFList[0]).PerformCancelSaveClip);
+                        RenlaNix.CCShowDelegate.DelegateDo d = new RenlaNix.CCShowDelegate.DelegateDo(((IPClipManager.frmSaveClip)iCFList[0]).Cancel);
                         StaticMatrixFunction.DoBeginInvoke(d);
                     }
                 }

@@ -804,6 +804,19 @@ namespace RemoteManager
             }
         }
 
+        /// <summary>Dropped player channels are linked through RemotePChannel.LinkToChannel.</summary>
+        private void RemotePChannelConfig_DragOver(object sender, DragEventArgs e)
+        {
+            e.Effect = e.Data.GetDataPresent(typeof(CExchangeObjects)) ? DragDropEffects.Link : DragDropEffects.None;
+        }
+
+        private void RemotePChannelConfig_DragDrop(object sender, DragEventArgs e)
+        {
+            CExchangeObjects cex = e.Data.GetData(typeof(CExchangeObjects)) as CExchangeObjects;
+            if (cex != null)
+                m_RemotePChannel.LinkToChannel(cex);
+        }
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>

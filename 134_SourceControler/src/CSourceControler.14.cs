@@ -190,7 +190,7 @@ namespace SourceControler
         private void getGrowingWithOutOut(IpdObject.SourceCtrlSourceItem sourceitem, byte assetItemType, bool _CheckAlsoStatusToCreate)
         {
             CIpRemoteDb.CIpRemoteDb l_IpRemoteDb = null;
-            IDataReader l_CubeDiffDataReader = null;
+            System.Data.SqlClient.SqlDataReader l_CubeDiffDataReader = null;
             try
             {
                 l_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("getGrowingWithOutOut", m_LogType);
@@ -288,7 +288,7 @@ namespace SourceControler
         private void getGrowingInErrorWithOutOut(IpdObject.SourceCtrlSourceItem sourceitem, byte assetItemType)
         {
             CIpRemoteDb.CIpRemoteDb l_IpRemoteDb = null;
-            IDataReader l_CubeDiffDataReader = null;
+            System.Data.SqlClient.SqlDataReader l_CubeDiffDataReader = null;
             try
             {
                 // This database handle reuses the getGrowingWithOutOut label, so its log entries
@@ -298,7 +298,7 @@ namespace SourceControler
                 l_QueryString = "Select AssetID,AssetItem.ID from AssetItem, MediaItem,SourceItem, Asset where AssetID=Asset.ID AND AssetItem.MediaItemID=MediaItem.ID AND";
                 l_QueryString += " AssetItem.Type = @4 AND MediaItem.SourceItemID = SourceItem.ID AND AssetItem.Status = @1 and SourceItem.LsmSerialNum = @2 and SourceItem.Num = @3 AND AssetItem.AssetItemTodLimitOut is null and (((AssetItem.LsmID != 0 or AssetItem.LsmID is null) and AssetItem.Type = @5) OR ((AssetItem.LsmID != 0 or AssetItem.LsmID is null) and AssetItem.Type = @6)) AND OperationAskedFrom=@7";
                 if (l_IpRemoteDb.Select(ref
-                    l_CubeDiffDataReader, l_QueryString, (byte)RenlaNix.CIPRemoteConstants.AssetItemStatus.CreatingError, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (byte)IpdObject.CreationCauseType.userCreation) == TorvoLinReturnCode.General.Default.OK)
+                    l_CubeDiffDataReader, l_QueryString, (byte)RenlaNix.CIPRemoteConstants.AssetItemStatus.CreatingError, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (byte)RenlaNix.CIPRemoteConstants.OperationAskedFrom.APPLICATION) == TorvoLinReturnCode.General.Default.OK)
                 {
                     if (l_CubeDiffDataReader.Read() && !l_CubeDiffDataReader.IsDBNull(0) && !l_CubeDiffDataReader.IsDBNull(1))
                     {
@@ -358,7 +358,7 @@ namespace SourceControler
         private void getVideoBitRate(IpdObject.SourceCtrlSourceItem sourceitem)
         {
             CIpRemoteDb.CIpRemoteDb l_IpRemoteDb = null;
-            IDataReader l_CubeDiffDataReader = null;
+            System.Data.SqlClient.SqlDataReader l_CubeDiffDataReader = null;
             try
             {
                 l_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("getVideoBitRate", m_LogType);
@@ -413,7 +413,7 @@ namespace SourceControler
         private void getGrowing(IpdObject.SourceCtrlSourceItem sourceitem, byte assetItemType)
         {
             CIpRemoteDb.CIpRemoteDb l_IpRemoteDb = null;
-            IDataReader l_CubeDiffDataReader = null;
+            System.Data.SqlClient.SqlDataReader l_CubeDiffDataReader = null;
             try
             {
                 // The list is cleared before the query, so if the database fails the list ends up
@@ -423,7 +423,7 @@ namespace SourceControler
 
                 string l_QueryString = "Select AssetID,AssetItem.ID from AssetItem, MediaItem,SourceItem where AssetItem.MediaItemID=MediaItem.ID AND";
                 l_QueryString += " AssetItem.OperationAskedFrom=@7 AND AssetItem.Type = @4 AND MediaItem.SourceItemID = SourceItem.ID AND AssetItem.DiffStatus = @1 and SourceItem.LsmSerialNum = @2 and SourceItem.Num = @3 and (AssetItem.HasError is null OR AssetItem.HasError = 0) and (((AssetItem.LsmID != 0 or AssetItem.LsmID is null) and AssetItem.Type = @5) OR ((AssetItem.LsmID != 0 or AssetItem.LsmID is null) and AssetItem.Type = @6))";
-                if (l_IpRemoteDb.Select(ref l_CubeDiffDataReader, l_QueryString, (byte)IpdObject.CubeDiffStatus.Created, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (byte)IpdObject.CreationCauseType.userCreation) == TorvoLinReturnCode.General.Default.OK)
+                if (l_IpRemoteDb.Select(ref l_CubeDiffDataReader, l_QueryString, (byte)RenlaNix.CIPRemoteConstants.DiffStatus.eStatusNew, ((IpdObject.SourceItem)sourceitem).LsmSerialNum.Value, ((IpdObject.SourceItem)sourceitem).Num.Value, assetItemType, (byte)RenlaNix.CIPRemoteConstants.NotificationType.Asset, (byte)RenlaNix.CIPRemoteConstants.NotificationType.AssetItem, (byte)RenlaNix.CIPRemoteConstants.OperationAskedFrom.APPLICATION) == TorvoLinReturnCode.General.Default.OK)
                 {
                     TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode l_Timecode = StatusPollingClient.GetSDTITcIn();
                     while (l_CubeDiffDataReader.Read())

@@ -4,7 +4,7 @@ namespace SourceControler
     /// The names under which the notification code raises the controller's events: each stands
     /// for the backing delegate of the event it raises.
     /// </summary>
-    public partial class CSourceControler
+    public partial class CSourceControler : global::System.IDisposable
     {
         private LinkedSourceChangedHandler c { get { return m_LinkedSourceChanged; } }
         private ClipIngestingHandler o { get { return m_ClipIngesting; } }

@@ -2135,8 +2135,8 @@ namespace ThirdPartyMetadataManager
                                         }
                                         break;
                                     case XML_OWNER:
-                                        byte userType = (byte)CEnumerate.ePemissionType.CUSTOMER;
-                                        byte userStatus = (byte)CEnumerate.ePermissionAction.NONE;
+                                        byte userType = (byte)UserManager.TorvoLinUserType.User;
+                                        byte userStatus = (byte)UserManager.TorvoLinUserStatus.Enabled;
 
                                         // The owner must be an active customer account (type
                                         // CUSTOMER, status NONE). The query compares against
@@ -2170,8 +2170,8 @@ namespace ThirdPartyMetadataManager
                                     case XML_PUBLISHED_GROUP:
                                         _ipdClipInfos.ipdPublishedTo = new Dictionary<string, int>();
                                         Dictionary<String, int> groups = new Dictionary<String, int>();
-                                        byte groupType = (byte)CEnumerate.ePemissionType.GROUP;
-                                        byte status = (byte)CEnumerate.ePermissionAction.NONE;
+                                        byte groupType = (byte)UserManager.TorvoLinUserType.Group;
+                                        byte status = (byte)UserManager.TorvoLinUserStatus.Enabled;
 
                                         // All active groups are loaded once per PublishedGroups
                                         // element and keyed by lower-cased name, so the XML group
@@ -2374,7 +2374,7 @@ namespace ThirdPartyMetadataManager
                                     }
                                     else
                                     {
-                                        MetadataManager.ImportProfile(xmlProfilInfosElem, out warningList0, warningList, out profileID2);
+                                        MetadataII.MetadataManager.ImportProfile(xmlProfilInfosElem, out warningList0, warningList, out profileID2);
                                     }
 
                                     // User fields are decoded only against a positive profile ID.
@@ -2621,8 +2621,8 @@ namespace ThirdPartyMetadataManager
                         {
                             string ownerLogin = _xmlElem.GetAttribute(XML_OWNER);
 
-                            byte userType = (byte)CEnumerate.ePemissionType.CUSTOMER;
-                            byte userStatus = (byte)CEnumerate.ePermissionAction.NONE;
+                            byte userType = (byte)UserManager.TorvoLinUserType.User;
+                            byte userStatus = (byte)UserManager.TorvoLinUserStatus.Enabled;
 
                             if (ipDb.Select(ref dbRead, "SELECT ID, Login FROM Users WHERE Type = @1 AND Status=@2 AND LOWER(Login)=@3", userType, userStatus, ownerLogin) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                             {
@@ -2652,8 +2652,8 @@ namespace ThirdPartyMetadataManager
                         {
                             Dictionary<String, int> groups = new Dictionary<String, int>();
                             // Lecture des groupes de diffusion connus
-                            byte groupType = (byte)CEnumerate.ePemissionType.GROUP;
-                            byte status = (byte)CEnumerate.ePermissionAction.NONE;
+                            byte groupType = (byte)UserManager.TorvoLinUserType.Group;
+                            byte status = (byte)UserManager.TorvoLinUserStatus.Enabled;
 
                             // Unlike the clip-level published groups, bins list their groups in
                             // one attribute separated by semicolons. For example, "News;Sport"

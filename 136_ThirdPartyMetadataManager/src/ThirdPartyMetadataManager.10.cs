@@ -411,7 +411,7 @@ namespace ThirdPartyMetadataManager
                                                 _assetItemToModify = _assetItemFromDBUsed[0];
                                                 _clipToModify = new Clip();
                                                 _clipToModify.IPClipID.Value = _assetItemToModify.ID.Value;
-                                                if (!(_clipToModify.LoadFromDBEx()))
+                                                if (!(_clipToModify.LoadFromDBEx(false)))
                                                 {
                                                     _clipToModify = null;
                                                 }
@@ -483,7 +483,7 @@ namespace ThirdPartyMetadataManager
                                                         }
                                                     }
                                                 }
-                                                XmlElement _otherClipInfosAssetGuidNd = XmlTools.SelectNode(_cNd, "Other_Clip_Infos/AssetGUID");
+                                                _otherClipInfosAssetGuidNd = XmlTools.SelectNode(_cNd, "Other_Clip_Infos/AssetGUID");
                                                 if (_otherClipInfosAssetGuidNd == null)
                                                 {
                                                     _otherClipInfosAssetGuidNd = XmlTools.SelectNode(_cNd, "IPDirector_Clip_Infos/AssetGUID");

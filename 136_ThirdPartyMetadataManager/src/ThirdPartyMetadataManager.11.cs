@@ -149,7 +149,13 @@ namespace ThirdPartyMetadataManager
             Normal,
             Playlist,
             OCX,
-            XmlUnitJob
+            XmlUnitJob,
+            // EDL exports (034): all clip details in the EDL namespace, or the XFile section only
+            StandardExport = Playlist,
+            // the full sidecar export of the importer side
+            Default = Normal,
+            Xml_Full = Normal,
+            OnlyBothAsset = OCX
         }
 
         /// <summary>

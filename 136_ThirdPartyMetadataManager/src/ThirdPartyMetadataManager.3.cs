@@ -2691,7 +2691,7 @@ namespace ThirdPartyMetadataManager
                                                                     {
                                                                         if (!RenlaNix.CUtilities.CUtil.StringIsNullOrEmptyOrSpaces(lXtClip.IPDirectorClipInfos.ipdBins.Bins[y].Name))
                                                                         {
-                                                                            BinManager.BinManager.Instance.NewBin(0, lXtClip.IPDirectorClipInfos.ipdBins.Bins[y].Name, String.Empty, ref lBinID, (byte)BinItemProperty.Normal, true, lXtClip.IPDirectorClipInfos.ipdBins.Bins[y].BinGuid, true);
+                                                                            BinManager.BinManager.Instance.NewBin(0, lXtClip.IPDirectorClipInfos.ipdBins.Bins[y].Name, String.Empty, out lBinID, (byte)CIPRemoteConstants.BinType.BIN, true, lXtClip.IPDirectorClipInfos.ipdBins.Bins[y].BinGuid, true);
                                                                         }
                                                                     }
                                                                     else
@@ -3755,7 +3755,7 @@ namespace ThirdPartyMetadataManager
                                                         {
 
                                                             // Refresh Virtual Keywords
-                                                            lMdb.Update(out lRes, "update Asset SET VirtualKeywords=dbo.TorbetorFct_GetAssetKWsConcat(" + lAsset.ID.Value + ", " + (Int32)Log.EventType.StandardKeyword.FillerKeyword + ", " + (Int32)Log.EventType.StandardKeyword.LastKeyWordIndex + "),VirtualParticipantKeywords=dbo.TorbetorFct_GetAssetKWsConcat(" + lAsset.ID.Value + ", " + (Int32)Log.EventType.StandardKeyword.ParticipantKeyword + ", " + (Int32)Log.EventType.StandardKeyword.LastKeyWordIndex + ") WHERE ID=@1", lAsset.ID.Value);
+                                                            lMdb.Update(out lRes, "update Asset SET VirtualKeywords=dbo.TorbetorFct_GetAssetKWsConcat(" + lAsset.ID.Value + ", " + 1 + ", " + 5 + "),VirtualParticipantKeywords=dbo.TorbetorFct_GetAssetKWsConcat(" + lAsset.ID.Value + ", " + 2 + ", " + 5 + ") WHERE ID=@1", lAsset.ID.Value);
 
                                                             lResult = true;
 

@@ -93,7 +93,7 @@ namespace ThirdPartyMetadataManager
                             CLocker locker = new CLocker(_xmlFilename, CLocker.MutexOwnershipPolicy.ForceDeletion, 30000);
                             try
                             {
-                                if (locker.Lock() == TorvoLinReturnCode.General.Default.OK)
+                                if (locker.Lock() == CLocker.LockError.Success)
                                 {//file was found and locked
                                     Log.CLog.Log.AddLog(m_LogType, String.Format("ImportXmlFileOnDisk {0}: Corrupt XML file locked", _xmlFilename));
 
@@ -124,7 +124,7 @@ namespace ThirdPartyMetadataManager
                                             if (dbIpRemote.ExecScalar(ref queryScalar,
                                                 sql, true,
                                                 _mediaItem.ID.Value,
-                                                (byte)PurgedStatus.ePrugedStatus.eNormal) == TorvoLinReturnCode.General.Default.OK)
+                                                (byte)RenlaNix.CIPRemoteConstants.Status.Normal) == TorvoLinReturnCode.General.Default.OK)
                                             {
                                                 // With no matching row the scalar is null. That case
                                                 // takes the same "won't write XML" path as a zero.
@@ -187,7 +187,7 @@ namespace ThirdPartyMetadataManager
 
                                     // The lock is released only when it was taken. The finally
                                     // block below disposes the locker in every case.
-                                    if (locker.Unlock() == TorvoLinReturnCode.General.Default.OK)
+                                    if (locker.Unlock() == CLocker.LockError.Success)
                                     {
                                         Log.CLog.Log.AddLog(m_LogType, String.Format("ImportXmlFileOnDisk {0}: Corrupt XML file unlocked", _xmlFilename));
                                     }
@@ -400,7 +400,7 @@ namespace ThirdPartyMetadataManager
                                             CLocker locker = new CLocker(_xmlFilename, CLocker.MutexOwnershipPolicy.ForceDeletion, 30000);
                                             try
                                             {
-                                                if (locker.Lock() == TorvoLinReturnCode.General.Default.OK)
+                                                if (locker.Lock() == CLocker.LockError.Success)
                                                 {//file was found and locked
                                                     Log.CLog.Log.AddLog(m_LogType, String.Format("ImportFileOnDisk {0}: File locked ", _xmlFilename));
 
@@ -465,7 +465,7 @@ namespace ThirdPartyMetadataManager
 
                                                         // Failing to release the lock fails the import, even
                                                         // though the file was already saved.
-                                                        if (locker.Unlock() != TorvoLinReturnCode.General.Default.OK)
+                                                        if (locker.Unlock() != CLocker.LockError.Success)
                                                         {
                                                             _errorCode = JallaDex.JallaDex.RessourceManager.GetError("CODECMANAGER_ERROR_CANNOTUNLOCKXMLFILE").KeyCode;
                                                             retVal = false;
@@ -699,7 +699,7 @@ namespace ThirdPartyMetadataManager
                                    out nRow,
                                    sql,
                                    _mediaItem.ID.Value,
-                                   (byte)StatusPollingII.MetadataImportOriginNames.eMetadataSource.XMLImporter,
+                                   (byte)RenlaNix.CIPRemoteConstants.MediaMetadataSource.SEAMLESS_SAN_FILE,
                                    _mediaItem.XMLImportRetryLeft.Value
                                    ) != TorvoLinReturnCode.General.Default.OK)
                             {
@@ -716,8 +716,8 @@ namespace ThirdPartyMetadataManager
                                 sql,
                                 _mediaItem.ID.Value,
                                 _errorCode,
-                                (byte)MediaItemPollingState.ePollState.Error,
-                                (byte)StatusPollingII.MetadataImportOriginNames.eMetadataSource.XMLImporter,
+                                (byte)RenlaNix.CIPRemoteConstants.MediaImportStatus.Error,
+                                (byte)RenlaNix.CIPRemoteConstants.MediaMetadataSource.SEAMLESS_SAN_FILE,
                                 _mediaItem.XMLImportRetryLeft.Value
                                 ) != TorvoLinReturnCode.General.Default.OK)
                             {

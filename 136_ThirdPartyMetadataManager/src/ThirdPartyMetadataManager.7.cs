@@ -59,7 +59,7 @@ namespace ThirdPartyMetadataManager
                 CodecManager.IpDirectorVideoCodec _compressionType = (CodecManager.IpDirectorVideoCodec)_mediaItem.VideoCompressionType.Value;
                 CodecManager.IpDirectorVideoWrapper _fileWrapper = (CodecManager.IpDirectorVideoWrapper)_mediaItem.FileWrapper.Value;
                 CodecManager.IpDirectorVideoFrequency _videoFreq = (CodecManager.IpDirectorVideoFrequency)_mediaItem.VideoFrequency.Value;
-                CodecManager.IpDirectorVideoMode _videoMode = _mediaItem.NbChannelAV.Value;
+                CodecManager.IpDirectorVideoMode _videoMode = (CodecManager.IpDirectorVideoMode)_mediaItem.NbChannelAV.Value;
                 CodecManager.IpDirectorAudioType _audioType = (CodecManager.IpDirectorAudioType)_mediaItem.AudioType.Value;
 
                 CIPRemoteConstants.Mode _metadataMode = _mediaItem.Mode.Value;                      // Mode = Normal / Trimmed / Cached
@@ -75,7 +75,7 @@ namespace ThirdPartyMetadataManager
                     _compressionType = (CodecManager.IpDirectorVideoCodec)_assetItems[0].VideoCompressionType.Value;
                     _fileWrapper = (CodecManager.IpDirectorVideoWrapper)_assetItems[0].VideoWrapper.Value;
                     _videoFreq = (CodecManager.IpDirectorVideoFrequency)_assetItems[0].VideoFrequency.Value;
-                    _videoMode = _assetItems[0].NbChannelAV.Value;
+                    _videoMode = (CodecManager.IpDirectorVideoMode)_assetItems[0].NbChannelAV.Value;
                     _audioType = (CodecManager.IpDirectorAudioType)_assetItems[0].AudioType.Value;
 
                     _metadataMode = _assetItems[0].Mode.Value;                      // Mode = Normal / Trimmed / Cached
@@ -309,13 +309,13 @@ namespace ThirdPartyMetadataManager
 
                         valueNode = XmlTools.CreateOrUseExistingNode(_xmlDoc, eltFinf, _prefix, "XT_IN_TC_str", _namespaceURI, !_merged);
 
-                        XmlTools.SetElementValue(valueNode, _assetItems[0].AssetItemTodLimitIn.Value.ToStringTorbetorMetadata());
+                        XmlTools.SetElementValue(valueNode, _assetItems[0].AssetItemTodLimitIn.Value.ToStringTorbetorMetadata(CIPRemoteConstants.TorbetorMetadataDateTimeFormat.TimecodeStr));
 
                     }
                     else
                     {
                         valueNode = XmlTools.CreateOrUseExistingNode(_xmlDoc, eltFinf, _prefix, "XT_IN_TC_str", _namespaceURI, !_merged);
-                        XmlTools.SetElementValue(valueNode, _masterAssetItem.AssetItemTodLimitIn.Value.ToStringTorbetorMetadata());
+                        XmlTools.SetElementValue(valueNode, _masterAssetItem.AssetItemTodLimitIn.Value.ToStringTorbetorMetadata(CIPRemoteConstants.TorbetorMetadataDateTimeFormat.TimecodeStr));
 
                     }
                 }
@@ -364,12 +364,12 @@ namespace ThirdPartyMetadataManager
                     {
                         valueNode = XmlTools.CreateOrUseExistingNode(_xmlDoc, eltFinf, _prefix, "XT_OUT_TC_str", _namespaceURI, !_merged);
 
-                        XmlTools.SetElementValue(valueNode, _assetItems[0].AssetItemTodLimitOut.Value.ToStringTorbetorMetadata());
+                        XmlTools.SetElementValue(valueNode, _assetItems[0].AssetItemTodLimitOut.Value.ToStringTorbetorMetadata(CIPRemoteConstants.TorbetorMetadataDateTimeFormat.TimecodeStr));
                     }
                     else
                     {
                         valueNode = XmlTools.CreateOrUseExistingNode(_xmlDoc, eltFinf, _prefix, "XT_OUT_TC_str", _namespaceURI, !_merged);
-                        XmlTools.SetElementValue(valueNode, _masterAssetItem.AssetItemTodLimitOut.Value.ToStringTorbetorMetadata());
+                        XmlTools.SetElementValue(valueNode, _masterAssetItem.AssetItemTodLimitOut.Value.ToStringTorbetorMetadata(CIPRemoteConstants.TorbetorMetadataDateTimeFormat.TimecodeStr));
                     }
                 }
 
@@ -392,7 +392,7 @@ namespace ThirdPartyMetadataManager
                 {
                     valueNode = XmlTools.CreateOrUseExistingNode(_xmlDoc, eltFinf, _prefix, "XT_Duration_str", _namespaceURI, !_merged);
 
-                    XmlTools.SetElementValue(valueNode, TC.GetDuration(_masterAssetItem.AssetItemTodLimitIn.Value, _masterAssetItem.AssetItemTodLimitOut.Value).ToStringTorbetorMetadata());
+                    XmlTools.SetElementValue(valueNode, TC.GetDuration(_masterAssetItem.AssetItemTodLimitIn.Value, _masterAssetItem.AssetItemTodLimitOut.Value).ToStringTorbetorMetadata(CIPRemoteConstants.TorbetorMetadataDateTimeFormat.TimecodeStr));
                 }
 
 
@@ -403,7 +403,7 @@ namespace ThirdPartyMetadataManager
                 CodecManager.IpDirectorVideoCodec _compressionType = (CodecManager.IpDirectorVideoCodec)_masterAssetItem.VideoCompressionType.Value;
                 CodecManager.IpDirectorVideoWrapper _fileWrapper = (CodecManager.IpDirectorVideoWrapper)_masterAssetItem.VideoWrapper.Value;
                 CodecManager.IpDirectorVideoFrequency _videoFreq = (CodecManager.IpDirectorVideoFrequency)_masterAssetItem.VideoFrequency.Value;
-                CodecManager.IpDirectorVideoMode _videoMode = _masterAssetItem.NbChannelAV.Value;
+                CodecManager.IpDirectorVideoMode _videoMode = (CodecManager.IpDirectorVideoMode)_masterAssetItem.NbChannelAV.Value;
                 CodecManager.IpDirectorAudioType _audioType = (CodecManager.IpDirectorAudioType)_masterAssetItem.AudioType.Value;
 
                 CIPRemoteConstants.Mode _metadataMode = _masterAssetItem.Mode.Value;                       // Mode = Normal / Trimmed / Cached
@@ -420,7 +420,7 @@ namespace ThirdPartyMetadataManager
                     _compressionType = (CodecManager.IpDirectorVideoCodec)_masterAssetItem.VideoCompressionType.Value;
                     _fileWrapper = (CodecManager.IpDirectorVideoWrapper)_masterAssetItem.VideoWrapper.Value;
                     _videoFreq = (CodecManager.IpDirectorVideoFrequency)_masterAssetItem.VideoFrequency.Value;
-                    _videoMode = _masterAssetItem.NbChannelAV.Value;
+                    _videoMode = (CodecManager.IpDirectorVideoMode)_masterAssetItem.NbChannelAV.Value;
                     _audioType = (CodecManager.IpDirectorAudioType)_masterAssetItem.AudioType.Value;
 
                     _metadataMode = _masterAssetItem.Mode.Value;                      // Mode = Normal / Trimmed / Cached

@@ -507,7 +507,7 @@ namespace ThirdPartyMetadataManager
                     _displayString = RenlaNix.CConvert.Converter.ByteArrayToString(_isTooBig, _nameTab);
                     _displayString = _displayString.TrimEnd();
                     _clipNode = null;
-                    _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, _prefix, "XT_ClipName", _namespaceURI, !_mergedSection);
+                    _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_ClipName", _namespaceURI, !_mergedSection);
                     RenlaNix.XmlTools.SetElementValue(_clipNode, _displayString);
                 }
 
@@ -654,7 +654,7 @@ namespace ThirdPartyMetadataManager
                     {
                         // This is the same IN timecode rendered in the YYMMDD_HHMMSS_FF TORBETOR
                         // metadata layout.
-                        RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.AssetItemTodTCIn.Value.ToStringTorbetorMetadata(TimeCode.TorbetorMetadataDateTimeFormat.YYMMDD_HHMMSS_FF));
+                        RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.AssetItemTodTCIn.Value.ToStringTorbetorMetadata(CIPRemoteConstants.TorbetorMetadataDateTimeFormat.DateTimeStrTorbetor));
                     }
                 }
 
@@ -688,7 +688,7 @@ namespace ThirdPartyMetadataManager
                     _clipNode = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, _clipInfoElem, _prefix, "XT_Short_IN_UserTC_str_TORBETOR", _namespaceURI, !_mergedSection, out _valueExist);
                     if (!_mergedSection || _valueExist == false || _updateTCs == true)
                     {
-                        RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.AssetItemUserTCIn.Value.ToStringTorbetorMetadata(TimeCode.TorbetorMetadataDateTimeFormat.YYMMDD_HHMMSS_FF));
+                        RenlaNix.XmlTools.SetElementValue(_clipNode, _assetItem.AssetItemUserTCIn.Value.ToStringTorbetorMetadata(CIPRemoteConstants.TorbetorMetadataDateTimeFormat.DateTimeStrTorbetor));
                     }
                 }
 

@@ -84,7 +84,7 @@ namespace ThirdPartyMetadataManager
                 if (!_mergedSection || _updateMetadata)
                 {
                     tmpElem = null;
-                    tmpElem = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, elem, _prefix, _prefix, "LongClipName", _namespaceURI, !_mergedSection);
+                    tmpElem = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, elem, _prefix, "LongClipName", _namespaceURI, !_mergedSection);
                     RenlaNix.XmlTools.SetElementValue(tmpElem, _assetItem.Name.Value.Trim());
                     if (tmpElem == null)
                         RenlaNix.XmlTools.RemoveNode(elem, "LongClipName");

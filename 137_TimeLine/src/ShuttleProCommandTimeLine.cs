@@ -343,7 +343,7 @@ namespace TimeLine
                         if(m_TimeLineController.TLEController.TleModeManager.IsEditMode)
                             m_playerControler1.DoJump(2);
                         else
-                            m_TimeLineController.TLEController.PerformTrimByShortcut((int)TimeLineEngine.TimeLineController.TrimSide.TRIM_OUT);
+                            m_TimeLineController.TLEController.PerformTrimByShortcut((int)TimeLine.TimeLineController.TrimSide.TRIM_OUT);
                     }
                     // An independent if, so this can run after the timeline branch.
                     if (m_TimeLineController.View.isPlayerActive())
@@ -384,7 +384,7 @@ namespace TimeLine
                         if (m_TimeLineController.TLEController.TleModeManager.IsEditMode)
                             m_playerControler1.DoJump(-2);
                         else
-                            m_TimeLineController.TLEController.PerformTrimByShortcut((int)TimeLineEngine.TimeLineController.TrimSide.TRIM_IN);
+                            m_TimeLineController.TLEController.PerformTrimByShortcut((int)TimeLine.TimeLineController.TrimSide.TRIM_IN);
                     }
                     if (m_TimeLineController.View.isPlayerActive())
                     {

@@ -335,7 +335,7 @@ namespace TimeLine
 						arg.NetNumberSrc.Value = TimeLineDBManager.TimeLineDBMgr.getNumUser(model.MasterStorage.SerialNumber.Value);
 						arg.NumTimeLineSrc.Value	= model.NumTimelineMaster;
 						arg.NumTimeline.Value		= (byte)model.TimeLine.LsmTimeLineNum.Value;
-						arg.CmdPlayer.Value			= (Int16)PlayerChannel.A;
+						arg.CmdPlayer.Value			= (Int16)CIPRemoteConstants.PlayOption.FORCE_PLAYER_A;
 						// The duplicate mask is built as bits. Recorder 1 sets bit 1 when its flag
 						// is true or unset, and recorder 2 sets bit 2 when its flag is true. Both
 						// set gives 3, and neither gives the argument's default.

@@ -217,14 +217,14 @@ namespace TimeLine
                                             if (cmd.VideoTransition != null)
                                             {
                                                 bBeginMultipleCom = true;
-                                                cmd.VideoTransition.TimeLineCommand.MultipleCommand = true;
+                                                cmd.VideoTransition.MultipleCommand = true;
                                                 AddCommand(cmd.VideoTransition, false, false);
                                                 cmd.VideoTransition = null;
                                             }
                                             if (cmd.AudioTransition != null)
                                             {
                                                 bBeginMultipleCom = true;
-                                                cmd.AudioTransition.TimeLineCommand.MultipleCommand = true;
+                                                cmd.AudioTransition.MultipleCommand = true;
                                                 AddCommand(cmd.AudioTransition, false, false);
                                                 cmd.AudioTransition = null;
                                             }
@@ -253,7 +253,7 @@ namespace TimeLine
                                             {
                                                 m_LastTicketElemInserted = ticket;
                                                 System.Threading.Thread.Sleep(250);                                                                         
-                                                TimeLineDBManager.TimeLineDBMgr.updateAssetItemNameIfDifferent(ipElemSQLID, cmd.TimeLineElement.ClipName.Value);
+                                                TimeLineDBManager.TimeLineDBMgr.updateAssetItemNameIfDifferent(ipElemSQLID, cmd.TimeLineElement.ClipName.Value, cmd.TimeLineElement.ClipLouthID.Value);
                                             }
 
 
@@ -401,7 +401,7 @@ namespace TimeLine
                                             {
                                                 // Edit rights decide whether the editor form is
                                                 // locked for this sequence.
-                                                m_matrix.AddUserMessage(DateTime.Now, JallaDex.JallaDex.RsxMgr.GetString("IPDIRECTOR_TIMELINE_CREATED2", createdTimeline.Name.Value.Trim(), (createdTimeline.LsmTimeLineNum.Value + "/" + m_PlayerControler.CurrentChannelInfo.NumUser)), UserMessageType.appMessInfo);
+                                                StaticMatrixFunction.matrix.AddUserMessage(DateTime.Now, JallaDex.JallaDex.RsxMgr.GetString("IPDIRECTOR_TIMELINE_CREATED2", createdTimeline.Name.Value.Trim(), (createdTimeline.LsmTimeLineNum.Value + "/" + m_PlayerControler.CurrentChannelInfo.NumUser)), UserMessageType.appMessInfo, -1);
                                                 if (!UserManager.CUserManager.UserManager.CanI(TIMELINE.EDIT, createdTimeline.ID.Value))
                                                 {
                                                     (m_TLEController as TimeLine_Engine.TleController).PerformLockForm();
@@ -436,7 +436,7 @@ namespace TimeLine
                                                 // Preloads the sequence, then resets on-screen
                                                 // display, unmutes every track and activates the
                                                 // player.
-                                                PreloadTimeLine();                                                    
+                                                PreloadTimeLine(0);                                                    
                                                 //force overlay.
                                                 tl = timelineToCreate;
                                                 OSDChangeMode(TimeLineConstants.OSDDisplayMode.OSD_NORMAL_MODE);

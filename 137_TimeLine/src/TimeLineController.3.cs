@@ -237,8 +237,8 @@ namespace TimeLine
                 CEventData k = (CEventData)e;
 
                 //Event for Update or Delete Clip
-                if (k.intCommande == Convert.ToInt32(CAVSP.IPClientConstant.Notify.CloseClip) ||
-                        k.intCommande == Convert.ToInt32(CAVSP.IPClientConstant.Notify.UpdateClip))
+                if (k.intCommande == Convert.ToInt32(CAVSP.IpClientAssetItemNotify.CMD_ASSETITEM_DELETED_ALL_V1) ||
+                        k.intCommande == Convert.ToInt32(CAVSP.IpClientAssetItemNotify.CMD_ASSETITEM_UPDATED_ALL_V1))
                 {
                     // Parameter layout: objParameters[1] is an object array whose first item is
                     // the LsmSerialNum. Any other layout throws, and the exception is only logged.
@@ -327,7 +327,7 @@ namespace TimeLine
             try
             {
                 CEventData k = (CEventData)e;
-                if (k.intCommande == (int)CAVSP.TimelineReceiveMessage.CMD_ACK_TL_V1)
+                if (k.intCommande == (int)CAVSP.IpClientTimeLineRespond.CMD_ACK_TL_V1)
                 {
                     CMsgInfo v_Ticket = (CMsgInfo)((object[])k.objParameters)[0];
                     populateNotificationsList("Received Event_TimeLineRespond - CMD_ACK_TL_V1 - ticket : " + v_Ticket.Ticket);
@@ -442,7 +442,7 @@ namespace TimeLine
                         m_TLEController.setLockMouse(false);
                     }
                 }
-                else if (k.intCommande == (int)CAVSP.TimelineReceiveMessage.CMD_PROCESSING_TL_V1)
+                else if (k.intCommande == (int)CAVSP.IpClientTimeLineRespond.CMD_PROCESSING_TL_V1)
                 {
                     CMsgInfo v_Ticket = (CMsgInfo)((object[])k.objParameters)[0];
                     populateNotificationsList("Received Event_TimeLineRespond - CMD_PROCESSING_TL_V1 - ticket : " + v_Ticket.Ticket);

@@ -45,6 +45,13 @@ namespace TimeLine
 {
     public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
+        /// <summary>Frames a ShuttlePro jog trims by: forward trims the out side, backward the in side.</summary>
+        public enum TrimSide { TRIM_IN = -1, TRIM_OUT = 1 }
+
+        // The edit player plays the live feed / is linked to the program line: audio then goes on PGM1.
+        private bool IsLive() { return m_PlayerControler != null && m_PlayerControler.StatePlayer == enumStatePlayer.PLAYING_LIVE; }
+        private bool IsOnPrevLine() { return m_PlayerControler != null && m_PlayerControler.IsLinkedToPGM; }
+
         public void cancelReplace()
         {
             try
@@ -320,7 +327,7 @@ namespace TimeLine
         {
             try
             {
-                view.setState("");
+                view.setState("", UserMessageType.appMessInfo);
             }
             catch (Exception ex)
             {

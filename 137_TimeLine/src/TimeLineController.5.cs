@@ -41,6 +41,8 @@ namespace TimeLine
 {
     public partial class TimeLineController : TleDataClasses.ITimeLineController, ITimelineControllerDialog, IChannelView
     {
+        // Timeline protocol versions of the server commands, as the other timeline senders pass them.
+        private const byte SERVER_ACCESS_VERSION_V1 = 1, TLE_ACCESS_VERSION_V1_13_30 = 4;
 
         public void ContextMenuGal_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
@@ -165,7 +167,7 @@ namespace TimeLine
 
                                     arg = new TimelineArg();
                                     arg.NumTimeline.Value = (byte)model.TimeLine.LsmTimeLineNum.Value;
-                                    arg.TLVersion.Value = (byte)TleDllLink.BaseCommands.IPCValueAccess.SERVER_ACCESS_VERSION_V1;
+                                    arg.TLVersion.Value = SERVER_ACCESS_VERSION_V1;
                                     arg.Force.Value = 1;
 
                                     ApplyTicket = 0;
@@ -176,7 +178,7 @@ namespace TimeLine
                                         // the view still points at elements the server is about to
                                         // remove.
                                         m_TLEController.LeaveTrimMode();
-                                        m_ipdconnection.pAVSP.IpClientTimeLineCommand.ClearTimeline(numRoutageReload, (byte)TLE_ACCESS_VERSION.TLE_ACCESS_VERSION_V1_13_30, true,
+                                        m_ipdconnection.pAVSP.IpClientTimeLineCommand.ClearTimeline(numRoutageReload, TLE_ACCESS_VERSION_V1_13_30, true,
                                                                                 pLsm, model.InstanceNumber, arg, CUserManager.UserManager.UserID, out ApplyTicket);
                                         // The wait cursor and mouse lock stay on until the server
                                         // answers the ticket; the handler that checks
@@ -227,13 +229,13 @@ namespace TimeLine
                                 {
                                     Log.CLog.Log.AddLog(m_LogTypeEdits, "==========Merge Black clips Asked==========");
                                     arg = new TimelineArg();
-                                    arg.TLVersion.Value = (byte)TleDllLink.BaseCommands.IPCValueAccess.SERVER_ACCESS_VERSION_V1;
+                                    arg.TLVersion.Value = SERVER_ACCESS_VERSION_V1;
                                     arg.NumTimeline.Value = (byte)model.TimeLine.LsmTimeLineNum.Value;
                                     // Only the selected tracks are sent, so black clips are merged
                                     // on those tracks alone.
                                     arg.TimelineTracks.Value = this.m_TLEController.GetAllTracksSelected();
 
-                                    m_ipdconnection.pAVSP.IpClientTimeLineCommand.MergeBlackClips(numRoutageReload, (byte)TLE_ACCESS_VERSION.TLE_ACCESS_VERSION_V1_13_30, true,
+                                    m_ipdconnection.pAVSP.IpClientTimeLineCommand.MergeBlackClips(numRoutageReload, TLE_ACCESS_VERSION_V1_13_30, true,
                                                                                 pLsm, model.InstanceNumber, arg, CUserManager.UserManager.UserID, out ApplyTicket);
                                     view.setMouseCursor(Cursors.WaitCursor);
                                     m_TLEController.setLockMouse(true);
@@ -464,7 +466,7 @@ namespace TimeLine
                     // Clearing this field means a reply to this reload is not handled as a reply
                     // to a copy.
                     m_TimeLineNumAfterCopy = 0;
-                    m_ipdconnection.pAVSP.IpClientTimeLineCommand.getAllTimelines(numRoutageReload, (byte)TLE_ACCESS_VERSION.TLE_ACCESS_VERSION_V1_13_30,
+                    m_ipdconnection.pAVSP.IpClientTimeLineCommand.getAllTimelines(numRoutageReload, TLE_ACCESS_VERSION_V1_13_30,
                         true, pLsm, model.InstanceNumber, (byte)model.TimeLine.LsmTimeLineNum.Value,
                         CUserManager.UserManager.UserID, out ApplyTicket);
                     if (_reloadFromPull)
@@ -511,7 +513,7 @@ namespace TimeLine
                 setConfig(false);
                 // The import runs asynchronously; its ticket is kept to match the server's reply.
                 // setConfig(false) is called first.
-                m_TicketImportTimeline = TimeLineDBMgr.ImportTimeline(view, model.LsmSerialNumber, model.InstanceNumber);
+                m_TicketImportTimeline = TimeLineDBMgr.ImportTimeline(view, model.LsmSerialNumber, model.InstanceNumber, out bool imported);
             }
             catch (Exception ex)
             {
@@ -619,7 +621,7 @@ namespace TimeLine
 
                 if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, out numRoutageReload))
                 {
-                    m_ipdconnection.pAVSP.IpClientTimeLineCommand.SetTimelineConfig(numRoutageReload, (byte)TLE_ACCESS_VERSION.TLE_ACCESS_VERSION_V1_13_30,
+                    m_ipdconnection.pAVSP.IpClientTimeLineCommand.SetTimelineConfig(numRoutageReload, TLE_ACCESS_VERSION_V1_13_30,
                         true, pLsm, model.InstanceNumber, configArg, CUserManager.UserManager.UserID, out ApplyTicket);
                 }
                 else
@@ -629,7 +631,7 @@ namespace TimeLine
                 }
                 arg = new TimelineArg();
 
-                arg.TLVersion.Value = (byte)TleDllLink.BaseCommands.IPCValueAccess.SERVER_ACCESS_VERSION_V1;
+                arg.TLVersion.Value = SERVER_ACCESS_VERSION_V1;
 
                 arg.Name.Value = newTimeline.Name.Value;
 
@@ -662,12 +664,12 @@ namespace TimeLine
                 arg.TimeLineRefTimeCode.Value = newTimeline.InitialTC.Value;
 
                 ApplyTicket = 0;
-                m_ipdconnection.pAVSP.IpClientTimeLineCommand.CreateNewTimeline(numRoutageReload, (byte)TLE_ACCESS_VERSION.TLE_ACCESS_VERSION_V1_13_30, true,
+                m_ipdconnection.pAVSP.IpClientTimeLineCommand.CreateNewTimeline(numRoutageReload, TLE_ACCESS_VERSION_V1_13_30, true,
                                                       pLsm, model.InstanceNumber, arg, CUserManager.UserManager.UserID, out ApplyTicket);
 
                 // The row is marked as in sync with the creation time from the SDTI clock. It is
                 // written, with its metadata, only when it already has a nonzero database ID.
-                newTimeline.SQLStatus.Value = TleDllLink.BaseCommands.IPCValueAccess.SQLSTATUS_INSYNCH;
+                newTimeline.SQLStatus.Value = CIPRemoteConstants.SQLStatus.SYNCHRONIZED;
                 newTimeline.CreationDate.Value = StatusPollingClient.GetSDTIDateTime();
 
                 if (!newTimeline.ID.IsNull && newTimeline.ID.Value != 0)

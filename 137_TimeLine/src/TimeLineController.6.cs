@@ -412,7 +412,7 @@ namespace TimeLine
                         // Check if the element is a fake train. If it is, ask the lenght to user
                         if ((__newelem.DiffStatus.Value == 16) && __newelem.TCOut.IsNull)
                         {
-                            FormGrowingClip dlg = new FormGrowingClip(model.TimeLine.VideoFormat.Value);
+                            TimeLine_Engine.FormGrowingClip dlg = new TimeLine_Engine.FormGrowingClip(model.TimeLine.VideoFormat.Value);
                             DialogResult result = dlg.ShowDialog(this.view); 
 
                             if (result == DialogResult.OK)

@@ -101,10 +101,10 @@ namespace TimeLine
                         IPDirectorZalneVel ipDirectorZalneVel = new IPDirectorZalneVel();
                         ipDirectorZalneVel.IsTimeLineLocked.Value = true;
                         ushort channelMask = Convert.ToUInt16(1 << m_PlayerControler.CurrentChannelInfo.ChannelIndex);
-                        m_ipdconnectionAVSP.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnectionAVSP.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)SourceType.FRAME_SOURCE, channelMask, ipDirectorZalneVel, ref rtcode);
+                        m_ipdconnectionAVSP.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnectionAVSP.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)RenlaNix.CIPRemoteConstants.LsmChannelType.PLAYER, channelMask, ipDirectorZalneVel, out rtcode);
 
                         LsmSerialNum serialNum = new LsmSerialNum(model.LsmSerialNumber);
-                        m_ipdconnection.pAVSP.MulticamTimeLineCommand.SetOwnership(m_ipdconnectionAVSP.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)SourceType.FRAME_SOURCE, false, serialNum, this.model.InstanceNumber, (uint)CUserManager.UserManager.UserID, ref rtcode);
+                        m_ipdconnection.pAVSP.MulticamTimeLineCommand.SetOwnership(m_ipdconnectionAVSP.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)RenlaNix.CIPRemoteConstants.LsmChannelType.PLAYER, false, serialNum, this.model.InstanceNumber, (uint)CUserManager.UserManager.UserID, out rtcode);
                     }
                 }
                 
@@ -149,7 +149,7 @@ namespace TimeLine
                         IPDirectorZalneVel ipDirectorZalneVel = new IPDirectorZalneVel();
                         ipDirectorZalneVel.IsTimeLineLocked.Value = true;
                         ushort channelMask = Convert.ToUInt16(1 << m_PlayerControler2.CurrentChannelInfo.ChannelIndex);
-                        m_ipdconnectionAVSP.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnectionAVSP.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)SourceType.FRAME_SOURCE, channelMask, ipDirectorZalneVel, ref rtcode);
+                        m_ipdconnectionAVSP.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnectionAVSP.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)RenlaNix.CIPRemoteConstants.LsmChannelType.PLAYER, channelMask, ipDirectorZalneVel, out rtcode);
                     }
                     if (m_PlayerControler2.CurrentChannelInfo.ChannelName == "")
                     {
@@ -264,9 +264,9 @@ namespace TimeLine
                     IPDirectorZalneVel ipDirectorZalneVel = new IPDirectorZalneVel();
                     ipDirectorZalneVel.IsTimeLineLocked.Value = false;
                     ushort channelMask = Convert.ToUInt16(1 << this.PlayerControler.CurrentChannelInfo.ChannelIndex);
-                    this.m_ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)SourceType.FRAME_SOURCE, channelMask, ipDirectorZalneVel, ref rtcode);
+                    this.m_ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)RenlaNix.CIPRemoteConstants.LsmChannelType.PLAYER, channelMask, ipDirectorZalneVel, out rtcode);
                     channelMask = Convert.ToUInt16(1 << PlayerControler2.CurrentChannelInfo.ChannelIndex);
-                    this.m_ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)SourceType.FRAME_SOURCE, channelMask, ipDirectorZalneVel, ref rtcode);
+                    this.m_ipdconnection.pAVSP.MulticamSystemCommand.SetIPDirectorZalneVel(m_ipdconnection.pAVSP.GetMachineIDFromSerialNumber(model.LsmSerialNumber), (byte)RenlaNix.CIPRemoteConstants.LsmChannelType.PLAYER, channelMask, ipDirectorZalneVel, out rtcode);
                     //switch audio config back to default
                     TimeLineUtil.SetAudioConfig(model.LsmSerialNumber, model.ChannelIndex, null);
                     OSDChangeMode(TimeLineConstants.OSDDisplayMode.LIVE);

@@ -1250,7 +1250,7 @@ namespace TimeLine
 							ServerConnectionLabel.Text = model.MasterStorage.Name.Value;
 							ServerConnectionLabel.ForeColor = Color.White;
 							m_E2APanel.SetBtnPlaySyncEnabled(false);
-							if (model.MasterStorage.State.Value > SDTIConnectionState.SDTI_NETWORKMANAGER_STOPPED)
+							if (model.MasterStorage.State.Value > RenlaNix.CIPRemoteConstants.StorageState.INVALID)
 							{
 								if (model.SlaveStorage.SdtiNetworkId.Value == model.MasterStorage.SdtiNetworkId.Value)
 								{
@@ -1285,7 +1285,7 @@ namespace TimeLine
 								ServerConnectionLabel.Visible = true;
 								ServerConnectionLabel.Text = model.SlaveStorage.Name.Value;
 								ServerConnectionLabel.ForeColor = Color.White;
-								if (model.SlaveStorage.State.Value > SDTIConnectionState.SDTI_NETWORKMANAGER_STOPPED)
+								if (model.SlaveStorage.State.Value > RenlaNix.CIPRemoteConstants.StorageState.INVALID)
 								{
 									if (model.SlaveStorage.SdtiNetworkId.Value == model.MasterStorage.SdtiNetworkId.Value && model.SlaveStorage.AccessOnlyViaSDTI.Value == 0)
 									{

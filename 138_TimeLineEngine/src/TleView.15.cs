@@ -135,7 +135,7 @@ namespace TimeLine_Engine
                     SetDebugTracks(null);
 
                     // Init zoom
-                    m_TleZoom.InitZoom((byte)IpdDataObject.VideoImageFormat.PAL);
+                    m_TleZoom.InitZoom((byte)RenlaNix.CIPRemoteConstants.LSM_Video.PAL);
                 }
 
                 // -1 means no track is held down for filtering after a new load.

@@ -292,7 +292,7 @@ namespace TimeLine_Engine
                                 }
                                 // Replace is offered only when no selected clip is still an
                                 // offline source being copied, that is, below 100%.
-                                if ((block.Elem.DiffStatus.Value == (int)TleData.TleClipStatus.OFFLINE_SOURCE && block.Elem.PercentageCopiing.Value < 100))
+                                if ((block.Elem.DiffStatus.Value == (int)RenlaNix.CIPRemoteConstants.LsmClipStatus.COPY_IN_PROGRESS && block.Elem.PercentageCopiing.Value < 100))
                                 {
                                     isAllCopyFinished = false;
                                     break;

@@ -24,6 +24,67 @@ namespace TimeLineObjects
         }
 
         /// <summary>
+        /// The other online clips of the given clip's MSListID (clips made from one material),
+        /// ordered by MSListPos, within the user's rights. With _isMsListID, _clipID is the
+        /// MSListID itself and no clip is excluded.
+        /// </summary>
+        private List<IpdDataObject.AssetItem> getLinkedClipsFromDB(int _clipID, bool _isMsListID)
+        {
+            List<IpdDataObject.AssetItem> list = new List<IpdDataObject.AssetItem>();
+            IpdConnection.IpdConnection bdd = null;
+            SqlDataReader sqlReader = null;
+            try
+            {
+                int msListID = _clipID;
+                if (!_isMsListID)
+                {
+                    ClipInfo clipInfo = getClipInfo(_clipID);
+                    if (clipInfo == null)
+                        return list;
+                    msListID = clipInfo.MSListID;
+                }
+                else
+                    _clipID = 0;
+                bdd = new IpdConnection.IpdConnection("getLinkedClipsFromDB", m_LogType);
+                string request = "SELECT AssetItem.ID, AssetItem.Name, AssetItem.VideoFormat, AssetItem.DisplayLsmKey, AssetItem.LsmSerialNum, " +
+                    "AssetItem.Camera, AssetItem.LsmID, AssetItem.ClipLouthID, AssetItem.Mode, AssetItem.Type " +
+                    "FROM AssetItem, Asset, MediaItem WHERE AssetItem.AssetId = Asset.ID AND AssetItem.MediaItemID = MediaItem.ID AND " +
+                    "AssetItem.ID != @1 AND Asset.MSListID = @2 AND AssetItem.Online = @3 AND Asset.MSListID != 0 AND " +
+                    CUserManager.UserManager.AssetItemClause + " ORDER BY MSListPos";
+                if (bdd.pIpRemoteDb.Select(ref sqlReader, request, _clipID, msListID, (byte)1) == TorvoLinReturnCode.General.Default.OK)
+                {
+                    while (sqlReader.Read())
+                    {
+                        IpdDataObject.AssetItem item = new IpdDataObject.AssetItem();
+                        item.ID.Value = sqlReader.GetInt32(0);
+                        if (!sqlReader.IsDBNull(1)) item.Name.Value = sqlReader.GetString(1).TrimEnd();
+                        item.VideoFormat.Value = sqlReader.GetByte(2);
+                        if (!sqlReader.IsDBNull(3)) item.DisplayLsmKey.Value = sqlReader.GetString(3).Trim();
+                        if (!sqlReader.IsDBNull(4)) item.LsmSerialNum.Value = sqlReader.GetInt32(4);
+                        if (!sqlReader.IsDBNull(5)) item.Camera.Value = Convert.ToChar(sqlReader.GetString(5));
+                        if (!sqlReader.IsDBNull(6)) item.LsmID.Value = sqlReader.GetInt16(6);
+                        if (!sqlReader.IsDBNull(7)) item.ClipLouthID.Value = sqlReader.GetString(7);
+                        if (!sqlReader.IsDBNull(8)) item.Mode.Value = (CIPRemoteConstants.Mode)sqlReader.GetByte(8);
+                        if (!sqlReader.IsDBNull(9)) item.Type.Value = (CIPRemoteConstants.AssetItemType)sqlReader.GetByte(9);
+                        list.Add(item);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Log.CLog.Log.AddException(m_LogType, e);
+            }
+            finally
+            {
+                if (sqlReader != null)
+                    sqlReader.Close();
+                if (bdd != null)
+                    bdd.Dispose();
+            }
+            return list;
+        }
+
+        /// <summary>
         /// Sets one status on the elements, tracks and timeline row of timeline _id. Each update
         /// logs its own failure and the next one still runs, so a partial failure can leave the
         /// levels with different statuses.

@@ -561,7 +561,7 @@ namespace TimeLineObjects
                             // the call.
                             ticket = 0;
                             serialNum = new IpdDataObject.LsmSerialNum(tl.LsmSerialNum.Value);
-                            _ipdConnection.pAVSP.IpClientTimeLineCommand.DeleteTimeline(adress,(byte)JalreDor.Domains.DOMAIN_TIMELIST_CLIENT,
+                            _ipdConnection.pAVSP.IpClientTimeLineCommand.DeleteTimeline(adress,(byte)4,
                                 true,
                                 serialNum,
                                 (byte)0,
@@ -576,7 +576,7 @@ namespace TimeLineObjects
                             if (_force && undoDonneEtClear == false)
                             {
                                 undoDonneEtClear = true;
-                                _ipdConnection.pAVSP.IpClientTimeLineCommand.ClearUndo(adress, (byte)JalreDor.Domains.DOMAIN_TIMELIST_CLIENT,
+                                _ipdConnection.pAVSP.IpClientTimeLineCommand.ClearUndo(adress, (byte)4,
                                 true,
                                 serialNum,
                                 (byte)0,

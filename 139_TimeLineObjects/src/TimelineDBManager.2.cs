@@ -65,7 +65,7 @@ namespace TimeLineObjects
 
 
                 //Get the profile Associated to the tl
-                Profile timeLineProfile = MetadataManager.GetProfile(RenlaNix.CIPRemoteConstants.ProfileType.TL, tlSource.ID.Value);
+                Profile timeLineProfile = MetadataII.MetadataManager.GetProfile(RenlaNix.CIPRemoteConstants.ProfileType.TL, tlSource.ID.Value);
 
                 // Create the Metadata controler to save Metadata attached to the source timeline to the destination timeline
                 MetadataController theMetadataControler = new MetadataController();
@@ -333,7 +333,7 @@ namespace TimeLineObjects
 
 
                     //Get the profile Associated to the playlist
-                    Profile playlistProfile = MetadataManager.GetProfile(RenlaNix.CIPRemoteConstants.ProfileType.PLS, pls.ID.Value);
+                    Profile playlistProfile = MetadataII.MetadataManager.GetProfile(RenlaNix.CIPRemoteConstants.ProfileType.PLS, pls.ID.Value);
 
                     // Create the Metadata controler to save Metadata attached to the source playlist to the destination timeline
                     MetadataController theMetadataControler = new MetadataController();

@@ -16,6 +16,7 @@ using LorviDor;
 using RenlaNix;
 using IPClipManager;
 using TorvoLinReturnCode;
+using TorvoLinReturnCode.TorvoLinReturnDefinition;
 using CIpRemoteDb;
 using System.Resources;
 using System.ComponentModel;
@@ -772,7 +773,7 @@ namespace TimeLinePlayer
                 if (UserManager.CUserManager.UserManager.CanI(ASSET.EDIT, this.m_AssetIDForTheContextualMenu))
                 {
                     // Protect writes the P_LSM status; unprotect writes NONE.
-                    this.m_TimelinePlayer.Timelinecontroller.PlayerControler2.IPClipManager.SetAssetProtectedStatus(this.m_AssetIDForTheContextualMenu, (short)AssetItem.ProtectionStatus.P_LSM);
+                    this.m_TimelinePlayer.Timelinecontroller.PlayerControler2.IPClipManager.SetAssetProtectedStatus(this.m_AssetIDForTheContextualMenu, (short)CIPRemoteConstants.AssetProtectedStatus.PROTECTED_BY_PL);
                 }
             }
             catch (Exception ex)
@@ -787,7 +788,7 @@ namespace TimeLinePlayer
             {
                 if (UserManager.CUserManager.UserManager.CanI(ASSET.EDIT, this.m_AssetIDForTheContextualMenu))
                 {
-                    this.m_TimelinePlayer.Timelinecontroller.PlayerControler2.IPClipManager.SetAssetProtectedStatus(this.m_AssetIDForTheContextualMenu, (short)AssetItem.ProtectionStatus.NONE);
+                    this.m_TimelinePlayer.Timelinecontroller.PlayerControler2.IPClipManager.SetAssetProtectedStatus(this.m_AssetIDForTheContextualMenu, (short)CIPRemoteConstants.AssetProtectedStatus.CLEAN);
                 }
             }
             catch (Exception ex)
@@ -896,7 +897,7 @@ namespace TimeLinePlayer
                             short state = (short)oTemp;
                             // This is a bit test, so other flags set alongside P_LSM still count
                             // as protected.
-                            if ((state & (short)IpdDataObject.ProtectionStatus.P_LSM) == (short)IpdDataObject.ProtectionStatus.P_LSM)
+                            if ((state & (short)CIPRemoteConstants.AssetProtectedStatus.PROTECTED_BY_PL) == (short)CIPRemoteConstants.AssetProtectedStatus.PROTECTED_BY_PL)
                             {
                                 protectedStatus = true;
                             }
@@ -1029,7 +1030,7 @@ namespace TimeLinePlayer
                 oIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetAllNetworkXT", m_LogType);
                 string sQuery = "Select SerialNumber, Name from LSM where TypeMachine = @1 and SerialNumber <> @2 and LSM.State!= @3";
 
-                if (oIpRemoteDb.Status == (int)TorvoLinSqlConnexion.Status.OK)
+                if (oIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     if (oIpRemoteDb.Select(ref drResult, sQuery, CIPRemoteConstants.TypeMachine.XT, _myLsmSerialNum, System.Convert.ToByte(CIPRemoteConstants.StorageState.OK)) == TorvoLinCode.OK)
                     {

@@ -333,7 +333,7 @@ namespace TimeLinePlayer
  				{
  					RaiseControlClick();
  				}
- 				CLog.Log.AddLog(CLog.CSubSystem.Player, "tcTimeCode_DisplayTCTypeChanged : " + _NewDisplayTCType);
+ 				CLog.Log.AddLog(m_LogType, "tcTimeCode_DisplayTCTypeChanged : " + _NewDisplayTCType);
  				// Set before the display type change is forwarded, so code that runs during the
  				// forwarded call can tell this change came from the display type.
  				m_DisplayTCTypeChanging = true;
@@ -856,9 +856,7 @@ namespace TimeLinePlayer
 			try{
 				CSettingList.ModeId modeId = CSettingList.ModeId.CLIP_ID_LOUTH;
 				UserManager.CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PLAYER_CLIP_ID_MODE, ref modeId);
-				// The cast requires CurrentAssetItem to be a CClipItem. Any other type throws, and
-				// the catch only logs it.
-				string varid = ((CClipItem)m_timelinecontroller.PlayerControler2.CurrentAssetItem).Name;
+				string varid = m_timelinecontroller.PlayerControler2.CurrentAssetItem.Name.Value;
 				varid = varid.Trim();
 				if(modeId == CSettingList.ModeId.CLIP_ID_COLLEGE)
 				{

@@ -180,6 +180,9 @@ namespace TimeLinePlayer
         public void MakeClipApplied() { }
         public void LinkedChannelChanged() { }
 
+        /// <summary>The timeline controller relinked the source player to another channel: show it.</summary>
+        public void LinkedChannelChanged(CChannelInfos _ChannelInfo) { PlayerInfoChanged(_ChannelInfo); }
+
         public void LockChanged(LockType _LockType)
         {
             Safe(delegate { btnLock.Checked = _LockType != LockType.None && _LockType != LockType.Idle; });

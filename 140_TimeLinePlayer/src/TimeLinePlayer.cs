@@ -239,7 +239,7 @@ namespace TimeLinePlayer
           m_timelinecontroller.PlayerControler2.VideoPanel.DisconnectFromChannel();
           UnlinkVideoPanelEvent();
           m_timelinecontroller.PlayerControler2.VideoPanel.Dispose();
-          m_timelinecontroller.PlayerControler2.VideoPanel = null;
+          m_timelinecontroller.PlayerControler2.VideoPanelAssigned = null;
         }
         // UnlinkEvent still needs m_VdrEventCatcher and m_timelinecontroller, so it must run
         // before the controller reference is cleared.

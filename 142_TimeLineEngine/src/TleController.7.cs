@@ -856,6 +856,60 @@ namespace TimeLine_Engine
             return false;
         }
 
+        /// <summary>
+        /// The timeline's own shortcuts (marks, now-line moves, transitions, locators, zoom,
+        /// selection, delete, undo); false for any other, which the screen then ignores.
+        /// </summary>
+        protected bool I_ProcessShortcut(CShortcutList.CONST _shortcut)
+        {
+            switch (_shortcut)
+            {
+                case CShortcutList.CONST.TL_MARK_IN: case CShortcutList.CONST.TL_MARK_IN2: MarkIn(); break;
+                case CShortcutList.CONST.TL_MARK_OUT: case CShortcutList.CONST.TL_MARK_OUT2: MarkOut(); break;
+                case CShortcutList.CONST.TL_CLEAR_IN: PerformClearMarkInInView(); break;
+                case CShortcutList.CONST.TL_CLEAR_OUT: case CShortcutList.CONST.TL_CLEAR_OUT2: PerformClearMarkOutInView(); break;
+                case CShortcutList.CONST.TL_CLEAR_IN_OUT: clearMarks(); break;
+                case CShortcutList.CONST.TL_MARK_CLIP: m_view.MarkClip(); break;
+                case CShortcutList.CONST.TL_TOOGLE_MODE_INSERT_OVERWRITE: ToggleInsertOverwriteMode(); break;
+                case CShortcutList.CONST.TL_GOTO_PREVIOUS_1F: case CShortcutList.CONST.TL_GOTO_PREVIOUS_1F2: m_view.PerformMoveNLByShortcut(false, 1); break;
+                case CShortcutList.CONST.TL_GOTO_NEXT_1F: case CShortcutList.CONST.TL_GOTO_NEXT_1F2: m_view.PerformMoveNLByShortcut(true, 1); break;
+                case CShortcutList.CONST.TL_GOTO_PREVIOUS_4F: m_view.PerformMoveNLByShortcut(false, 4); break;
+                case CShortcutList.CONST.TL_GOTO_NEXT_4F: m_view.PerformMoveNLByShortcut(true, 4); break;
+                case CShortcutList.CONST.TL_GOTO_PREVIOUS_10F: case CShortcutList.CONST.TL_GOTO_PREVIOUS_10F2: m_view.PerformMoveNLByShortcut(false, 10); break;
+                case CShortcutList.CONST.TL_GOTO_NEXT_10F: case CShortcutList.CONST.TL_GOTO_NEXT_10F2: m_view.PerformMoveNLByShortcut(true, 10); break;
+                case CShortcutList.CONST.TL_GOTO_PREV_TRANSITION: GotoPrevTransition(); break;
+                case CShortcutList.CONST.TL_GOTO_NEXT_TRANSITION: GotoNextTransition(); break;
+                case CShortcutList.CONST.TL_GOTO_PREV_LOCATOR: GotoLocator(false); break;
+                case CShortcutList.CONST.TL_GOTO_NEXT_LOCATOR: GotoLocator(true); break;
+                case CShortcutList.CONST.TL_PREV_ZOOM: PerformZoom(false); break;
+                case CShortcutList.CONST.TL_NEXT_ZOOM: PerformZoom(true); break;
+                case CShortcutList.CONST.TL_SELECT_V_TRACK: SelectVTrack(); break;
+                case CShortcutList.CONST.TL_SELECT_ALL: m_view.SelectAll(); break;
+                case CShortcutList.CONST.TL_SELECT_ALL_AFTER_NL: m_view.SelectFromNowLine(true); break;
+                case CShortcutList.CONST.TL_SELECT_ALL_BEFORE_NL: m_view.SelectFromNowLine(false); break;
+                case CShortcutList.CONST.TL_UNSELECT_ALL: m_view.PerformClearSelectedAndRefresh(); break;
+                case CShortcutList.CONST.TL_RENAME_SELECTED: m_view.renameSelectedElements(); break;
+                case CShortcutList.CONST.TL_EXTEND: PerformExtend(false); break;
+                case CShortcutList.CONST.TL_EXTEND_SLOW: PerformExtend(true); break;
+                case CShortcutList.CONST.TL_MATCH_FRAME: PerformMatchFrame(); break;
+                case CShortcutList.CONST.TL_START_REPLACE: PerformReplace(); break;
+                case CShortcutList.CONST.TL_RENDER: PerformRender(); break;
+                case CShortcutList.CONST.TL_UNDO: m_ITimeLineController.Undo(); break;
+                case CShortcutList.CONST.TL_REDO: m_ITimeLineController.Redo(); break;
+                case CShortcutList.CONST.TL_DELETE:
+                case CShortcutList.CONST.TL_DELETE2:
+                    // The selected clips when there are some, otherwise the span between the marks.
+                    if (m_TleModeManager.SelectedBlocks.Length > 0)
+                        PerformDelete(m_TleModeManager.SelectedBlocks, m_TleConfig.InsertMode);
+                    else
+                        PerformDeleteBetweenMarks();
+                    break;
+                default:
+                    return false;
+            }
+            return true;
+        }
+
         protected bool[] saveMutedSelections()
         {
             try

@@ -880,6 +880,75 @@ namespace TimeLine_Engine
             return TleReturnFlag.TLE_DISK_ACCESS_FAILED;
         }
 
+        /// <summary>
+        /// Removes the blocks _bs from their tracks, the latest first so the indexes stay valid.
+        /// In insert mode the blocks after each one move left by its duration; in any other mode a
+        /// black clip of the same length takes its place. The last black clip is never removed.
+        /// </summary>
+        /// <param name="_unselect">also drop the blocks from the selection</param>
+        /// <param name="_updateLastBC">in insert mode, give the removed duration back to the track's last black clip</param>
+        /// <param name="_checkTimeLine">check the timeline afterwards and roll back if it is inconsistent</param>
+        /// <param name="_mergeBlackClips">merge the black clips that meet where a block was</param>
+        /// <param name="_sendCommand">send one remove command per block to the server</param>
+        public TleReturnFlag DeleteBlocks(TleBlock[] _bs, TimeLineConstants.Modes _insertMode, bool _unselect, bool _updateLastBC,
+            bool _checkTimeLine, bool _mergeBlackClips, bool _sendCommand)
+        {
+            try
+            {
+                List<TleBlock> blocks = new List<TleBlock>(_bs);
+                blocks.Sort(TleBlock.SortDescTleBlockComparison);
+                foreach (TleBlock b in blocks)
+                {
+                    TleTrack track = m_TimeLine.TrackList[b.Track];
+                    int index = track.BlockList.IndexOf(b);
+                    if (index < 0 || b.IsLastBC)
+                        continue;
+                    TimeCode inTC = (TimeCode)b.IRQIn.Clone();
+                    TimeCode duration = (TimeCode)b.IRQDuration.Clone();
+                    TimelineElem elem = b.Elem == null ? null : (TimelineElem)b.Elem.Clone();
+
+                    RemoveBlockFromList(b);
+                    if (_unselect)
+                        m_controller.TleModeManager.RemoveBlock(b);
+
+                    if (_insertMode == TimeLineConstants.Modes.INSERT)
+                    {
+                        ClearGapBeforeBlockIndex(b.Track, index, inTC);
+                        if (_updateLastBC)
+                        {
+                            duration.SetNegative(true);
+                            UpdateLastBC(b.Track, duration);
+                        }
+                        TleBlock atGap = track.GetBlockAtTC(inTC);
+                        if (_mergeBlackClips && atGap != null && atGap.IsBlackClip)
+                            MergeBlackClips(atGap, null, true);
+                    }
+                    else
+                    {
+                        TleBlock black = new TleBlock(inTC, duration, b.Track, m_TimeLine.Format, elem == null ? null : elem.Track, false);
+                        track.BlockList.Insert(index, black);
+                        if (_mergeBlackClips)
+                            MergeBlackClips(black, null);
+                    }
+
+                    if (_sendCommand && elem != null)
+                    {
+                        TimeLineObjects.Commands.RemoveElemCommand cmd = new TimeLineObjects.Commands.RemoveElemCommand(elem, _insertMode, inTC.ToIRQWithDate(),
+                            TimeCode.AddTimeCode(inTC, b.IRQDuration).ToIRQWithDate(), TimeLineUtil.ToTracks(b.Track));
+                        m_controller.ITimeLineController.AddCommand(cmd, true, false);
+                    }
+                }
+                if (_checkTimeLine && !CheckTimeLineAndRollBack())
+                    return TleReturnFlag.FAILED_CORE;
+                return TleReturnFlag.SUCCESS;
+            }
+            catch (Exception e)
+            {
+                CLog.AddException(m_LogType, e);
+            }
+            return TleReturnFlag.TLE_DISK_ACCESS_FAILED;
+        }
+
         /**
          * \fn         DeleteBetweenMarks
          *

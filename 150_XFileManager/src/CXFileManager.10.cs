@@ -776,7 +776,7 @@ namespace XFileManager
                 }
 
                 // Is it a job
-                if (TheSenddata.QueueDataType == XMLType.XMLTYPE_JOB)
+                if (TheSenddata.QueueDataType == QueueDataTypes.Xfile)
                 {
                     // File name is prefix + "_IPDP_" + ddMMyyyy + "_" + HHmmss followed directly
                     // by DateTime.Ticks, so two sends in the same second still differ by ticks.
@@ -787,7 +787,7 @@ namespace XFileManager
                     // Create directory if it doesn't exist
                     if (Ping.DirectoryExist(TheSenddata.Directory + "Jobs_Incoming\\", true) == false)
                     {
-                        Directory.CreateDirectory(TheSenddata.Directory + "Jobs_Incoming\\");
+                        System.IO.Directory.CreateDirectory(TheSenddata.Directory + "Jobs_Incoming\\");
                     }
 
                     // Increment filename's counter if it already exist

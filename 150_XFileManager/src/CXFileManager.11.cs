@@ -123,7 +123,7 @@ namespace XFileManager
                                 _path += IpdUtilities.CAutoname.Instance().TimeLineGrabAutoname(timeLine as IpdDataObject.Timeline, source, _TC);
                             }
                         }
-                        else if (clip.LoadFromDBEx())
+                        else if (clip.LoadFromDBEx(false))
                         {
                             //get source ID
                             string query = "SELECT SourceItemID FROM MediaItem WHERE LouthID=@1";

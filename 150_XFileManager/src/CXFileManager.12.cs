@@ -70,7 +70,7 @@ namespace XFileManager
                     // clip.
                     List<int> assetItemIds = new List<int>();
                     // When the database is not connected nothing is queued and nothing is logged.
-                    if (m_IpRemoteDb.Status == CIpDatabase.CIpDatabase.EN_DATABASE_STATUS.CONNECTED)
+                    if (m_IpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
                         #region fill where statement
                         // Cache of XT storages by serial number, so each storage is loaded from
@@ -549,11 +549,11 @@ namespace XFileManager
 					            // Unknown formats are sent as 3, the same as EBU 625.
 					            switch (clip.VideoFormat)
 					            {
-						            case TimeCode.TC_ABS_EBU_625:
+						            case (byte)RenlaNix.CIPRemoteConstants.LSM_Video.PAL:
 							            elemElement.InnerText = "3"; break;
-						            case TimeCode.TC_ABS_SMPTE_425:
+						            case (byte)RenlaNix.CIPRemoteConstants.LSM_Video.HD:
 							            elemElement.InnerText = "5"; break;
-						            case TimeCode.TC_ABS_SMPTE_525:
+						            case (byte)RenlaNix.CIPRemoteConstants.LSM_Video.NTSC:
 							            elemElement.InnerText = "4"; break;
 						            default:
 							            elemElement.InnerText = "3"; break;

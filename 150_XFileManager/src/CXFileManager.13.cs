@@ -347,8 +347,8 @@ namespace XFileManager
                                     // For SAN assets the path is rewritten to the nearline form.
                                     // Storage is always null for media items here, so the postfix
                                     // stays empty.
-                                    if ((asset.DiffStatus.Value == DiffStatus.SAN)
-                                        || (asset.DiffStatus.Value == DiffStatus.SANinArchive))
+                                    if (((DiffStatus)asset.DiffStatus.Value == DiffStatus.SAN)
+                                        || ((DiffStatus)asset.DiffStatus.Value == DiffStatus.SANinArchive))
                                     {
                                         String postFix = String.Empty;
                                         if (storage != null)
@@ -415,7 +415,7 @@ namespace XFileManager
 
                             // type de thumnail creation
                             thumbjobtype = XmlDoc.CreateElement("ThumbnailJobType");
-                            thumbjobtype.InnerText = ((int)XMLThumbnailType.Log).ToString();
+                            thumbjobtype.InnerText = ((int)XFileThumbnailUnitType.LOGGER).ToString();
                             XmlTag.AppendChild(thumbjobtype);
 
                             //Destination file for Thumbnail created for Log

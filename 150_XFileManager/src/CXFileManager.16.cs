@@ -71,7 +71,7 @@ namespace XFileManager
                         bool isSameStorageType = false;
                         bool isOkToAsk = false;
 
-                        IpdDataObject.Guid dstGuid = new IpdDataObject.Guid();
+                        System.Guid dstGuid = new System.Guid();
 
                         // These flags are reset for each asset so one asset's result does not
                         // carry over to the next.

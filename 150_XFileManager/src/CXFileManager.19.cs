@@ -119,12 +119,12 @@ namespace XFileManager
 					// if global restore, check if a job is not already running / scheduled.
 					if (RestoreAssetMode)
 					{
-						TargetHistoryJob oTargetHistoryJob = new TargetHistoryJob();
+						TargetHistoryJob oRunningTargetHistoryJob = new TargetHistoryJob();
 						List<TargetHistoryJob> oTargetHistoryJobList = null;
 						string strQuery = "SELECT * FROM TargetHistoryJob " +
 							"WHERE ElementID=@1 AND TargetType=@2 AND TransfertType=@3 AND DestinationSerialNum=@4 AND ( Status IN (@5,@6,@7) )";
 
-						if (oTargetHistoryJob.SelectFromDB<TargetHistoryJob>(strQuery,
+						if (oRunningTargetHistoryJob.SelectFromDB<TargetHistoryJob>(strQuery,
 												new object[] { oAssetItemXT.ID.Value, 
 												(Byte)CIPRemoteConstants.XFileBackupType.UPDATE, 
 												(Byte)CIPRemoteConstants.TargetJobHistoryType.RESTORE,

@@ -358,7 +358,7 @@ namespace XFileManager
                 m_UserID = _UserID;
             }
 
-            public enum DestinationTypes { BackupUnit, Directory, Restore, CopyGbEth };
+            public enum DestinationTypes { BackupUnit, Directory, Restore, CopyGbEth, Nearline = Directory };
 
             /// <summary>
             /// Unlike the other constructors, this one sets no SilentMode, RestoreInAnotherAsset or
@@ -420,7 +420,7 @@ namespace XFileManager
                 }
                 catch (Exception e)
                 {
-                    Log.CLog.Log.AddException(LogLevels.l_warning, e);
+                    Log.CLog.Log.AddException(35, e);
                 }
                 return false;
             }

@@ -375,7 +375,7 @@ namespace XFileManager
                 {
                     Thumbnail thumbnail = new Thumbnail();
                     thumbnail.GrabType.Value = _grabType;
-                    List<Thumbnail> thumbnails = thumbnail.SelectFromDB<Thumbnail>(m_IpRemoteDb);
+                    List<Thumbnail> thumbnails = thumbnail.SelectFromDB<Thumbnail>(m_IpRemoteDb, false);
                     thumbnail = null;
                     if (thumbnails == null || thumbnails.Count == 0)
                     {

@@ -195,10 +195,10 @@ namespace XFileManager
 
                                 }
                                 // Only values strictly between Undefined and Invalid are written.
-                                if (_Target.FCPAudioBitsNumber.IsNull == false && _Target.FCPAudioBitsNumber.Value > CIPRemoteConstants.FCPAudioBitsProposed.Undefined && _Target.FCPAudioBitsNumber.Value < CIPRemoteConstants.FCPAudioBitsProposed.Invalid)
+                                if (_Target.FCPAudioBitsNumber.IsNull == false && (CIPRemoteConstants.FCPAudioBitsProposed)_Target.FCPAudioBitsNumber.Value > CIPRemoteConstants.FCPAudioBitsProposed.Undefined && (CIPRemoteConstants.FCPAudioBitsProposed)_Target.FCPAudioBitsNumber.Value < CIPRemoteConstants.FCPAudioBitsProposed.Invalid)
                                 {
                                     DestElem = XMLDoc.CreateElement("Job_Dest_Nb_Audio_Bits");
-                                    switch (_Target.FCPAudioBitsNumber.Value)
+                                    switch ((CIPRemoteConstants.FCPAudioBitsProposed)_Target.FCPAudioBitsNumber.Value)
                                     {
                                         case CIPRemoteConstants.FCPAudioBitsProposed.A16Bits:
                                             DestElem.InnerText = "16";
@@ -211,7 +211,7 @@ namespace XFileManager
                                 }
                                 // Audio mode is written as the enum name, only for values strictly
                                 // between undefined and invalid.
-                                if (_Target.FCPStereoMono.IsNull == false && _Target.FCPStereoMono.Value > CIPRemoteConstants.FCPStereoMonoProposed.undefined && _Target.FCPStereoMono.Value < CIPRemoteConstants.FCPStereoMonoProposed.invalid)
+                                if (_Target.FCPStereoMono.IsNull == false && (CIPRemoteConstants.FCPStereoMonoProposed)_Target.FCPStereoMono.Value > CIPRemoteConstants.FCPStereoMonoProposed.undefined && (CIPRemoteConstants.FCPStereoMonoProposed)_Target.FCPStereoMono.Value < CIPRemoteConstants.FCPStereoMonoProposed.invalid)
                                 {
                                     DestElem = XMLDoc.CreateElement("Job_Dest_FCP_Audio_Mode");
                                     DestElem.InnerText = _Target.FCPStereoMono.Value.ToString();
@@ -220,7 +220,7 @@ namespace XFileManager
                                 DestElem = XMLDoc.CreateElement("Job_Dest_File_QT_Force_IMX50");
                                 // A null setting counts as False, so the element is always present
                                 // for External targets, as 0 or 1.
-                                DestElem.InnerText = (_Target.FCPPaddOutputToIMX50.IsNull || _Target.FCPPaddOutputToIMX50.Value == CIPRemoteConstants.FCPPaddOutputToIMX50Proposed.False ? 0 : 1).ToString();
+                                DestElem.InnerText = (_Target.FCPPaddOutputToIMX50.IsNull || (CIPRemoteConstants.FCPPaddOutputToIMX50Proposed)_Target.FCPPaddOutputToIMX50.Value == CIPRemoteConstants.FCPPaddOutputToIMX50Proposed.False ? 0 : 1).ToString();
                                 GPIJobElem.AppendChild(DestElem);
                             }
 
@@ -341,7 +341,7 @@ namespace XFileManager
                             }
 
                             // Save File
-                            m_XMLDocQueue.Push(new PriorityQueueElement<QueueData>(PriorityLevels.First, (int)_Target.Type.Value, new QueueData(XMLDoc, _XmlUnit.XMLFilePrefix.Value + strXMLFileNamePrefix, _XmlUnit.BackupPath.Value, QueueDataTypes.Xfile, TargetHistoryJob.ID.Value, String.Empty)));
+                            m_XMLDocQueue.Push(new PriorityQueueElement<QueueData>(2, (int)_Target.Type.Value, new QueueData(XMLDoc, _XmlUnit.XMLFilePrefix.Value + strXMLFileNamePrefix, _XmlUnit.BackupPath.Value, QueueDataTypes.Xfile, TargetHistoryJob.ID.Value, String.Empty)));
                             m_XMLDocEvent.Set();
                         }
                     }

@@ -23,6 +23,13 @@ namespace XFileManager
 
         private int m_LogType = 35;
 
+        /// <summary>Log type of the static database lookups (the XFileManager's own, 35).</summary>
+        private enum EnumLog { Database = 35 }
+
+        /// <summary>Bits of AssetItem.XFileStatus kept for the link between a clip and its archive.</summary>
+        [Flags]
+        private enum XFileLinkStatus : byte { ARCHIVE_DEFAULT = 0x01, EXTREMITY_UPDATED = 0x02 }
+
         private CIpRemoteDb.CIpRemoteDb m_IpRemoteDb = null;
 
         private CAVSP.CAVSP m_AVSP = null;

@@ -203,7 +203,7 @@ namespace XFileManager
 
                                 clp.MetadataController = new MetadataII.MetadataController();
 
-                                clp.MetadataController.LoadProfile(clp.ProfileID.Value);
+                                clp.MetadataController.LoadProfile(clp.ProfileID.Value, CIPRemoteConstants.ProfileType.ASSET);
                                 clp.MetadataController.LoadValues(ast.ID.Value);
                             }
                             else

@@ -51,7 +51,19 @@ namespace XFileManager
         /// <summary>
         /// Log Type
         /// </summary>
-        private int m_LogType = (int)enumLog.eCLIENT_XFILEMANAGER; //35
+        private int m_LogType = 35;
+
+        /// <summary>
+        /// Client commands of the first notification generation that the current AVSP families
+        /// (IpClientAssetItemNotify, IpClientUserNotify) no longer carry; their values lie outside
+        /// the seven-bit command range that those families use.
+        /// </summary>
+        private enum enumAVSPCmdClt
+        {
+            IPCMDCLT_ASSET_VIEW_SHARE_USER = 0x80,
+            IPCMDCLT_USER_CHANGE = 0x81,
+            IPCMDCLT_USER_PROFIL_SAVE = 0x82
+        }
 
         #region DataSource
 
@@ -97,7 +109,7 @@ namespace XFileManager
             /// <summary>
             /// Log Type
             /// </summary>
-            private int m_LogType = (int)enumLog.eCLIENT_XFILEMANAGER;
+            private int m_LogType = 35;
             /// <summary>
             /// Constructor
             /// </summary>
@@ -281,9 +293,9 @@ namespace XFileManager
                 this.m_Version = new IpdDataObject.Version((byte)1, (byte)1, (byte)1);
                 // The connection listens for the two listed server functions.
                 this.m_AVSP = new CAVSP.CAVSP(this.m_Version, false,
-                    (byte)RenlaNix.CEnumFramework.FRAMEWORK_ENUM.eCLIENT_XFILEMANAGER,
-                    new int[] { (int)AVSPCommandSrvFct.LAUNCH_XFILE_JOB,  // listen item
-                                (int)AVSPCommandSrvFct.CLIP_ID_TO_XREF}); // listen item
+                    (byte)3, // same socket types as CXFileManager
+                    new int[] { 4,  // listen item
+                                3}); // listen item
                 // The name is built from the machine name, two backslash characters, the product
                 // name and the socket in brackets.
                 this.m_AVSP.ApplicationName = SystemInformation.ComputerName + "\\\\" + Application.ProductName + " (" + this.m_AVSP.MyCurrentSocketStatic.ToString() + ")";
@@ -332,10 +344,10 @@ namespace XFileManager
                 // notification ignored.
                 switch (Convert.ToByte(eventData.intCommande))
                 {
-                    case (byte)enumAVSPCmdClt.IPCMDCLT_TRANSFERT_ADD:
-                    case (byte)enumAVSPCmdClt.IPCMDCLT_TRANSFERT_SAVE:
-                    case (byte)enumAVSPCmdClt.IPCMDCLT_TRANSFERT_DELETE:
-                    case (byte)enumAVSPCmdClt.IPCMDCLT_TRANSFERT_PURGE:
+                    case IpClientTargetHistoryJobNotify.CMD_TARGETHISTORYJOB_CREATED_V1:
+                    case IpClientTargetHistoryJobNotify.CMD_TARGETHISTORYJOB_UPDATED_V1:
+                    case IpClientTargetHistoryJobNotify.CMD_TARGETHISTORYJOBS_CREATED_V1:
+                    case IpClientTargetHistoryJobNotify.CMD_TARGETHISTORYJOBS_UPDATED_V1:
 
 
                         // The payload sits at objParameters[1][0] and is either a list of jobs or
@@ -397,7 +409,7 @@ namespace XFileManager
 
                 switch (eventData.intCommande)
                 {
-                    case (int)enumAVSPCmdClt.IPCMDCLT_ASSET_ADD:
+                    case IpClientAssetItemNotify.CMD_ASSETITEM_CREATED_V1:
                         // The user id sits at a different payload index per command: 3 for
                         // ASSET_ADD, 2 for ASSET_VIEW_SHARE_USER.
                         userID = (int)((Object[])((Object[])eventData.objParameters)[1])[3];
@@ -825,16 +837,16 @@ namespace XFileManager
                 // it.
                 this.m_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("XFileManager", m_LogType);
                 this.ipdGridView1.CurrentPlugin = RenlaNix.CIPRemoteConstants.PluginGridType.TRANSFERMONITORING;
-                this.ipdGridView1.InstanceType = InstanceGridType.Alone;
+                this.ipdGridView1.InstanceType = InstanceGridType.Other;
                 this.ipdGridView1.AutoRefresh = true;
                 this.ipdGridView1.DisplayMode = RenlaNix.CIPRemoteConstants.PluginDisplayMode.CronologicalOnly;
                 this.ipdGridView1.Dock = DockStyle.Fill;
-                this.ipdGridView1.InsertMode = IpdDataGridControl.InsertMode.Append;
+                this.ipdGridView1.InsertMode = IpdDataGridControl.InsertMode.Last;
                 this.ipdGridView1.IsActivated = false;
                 this.ipdGridView1.LimitResult = 1000;
                 this.ipdGridView1.Location = new System.Drawing.Point(0, 0);
                 this.ipdGridView1.Name = "ipdGridView1";
-                this.ipdGridView1.PlayMode = IpdDataGridControl.PlayMode.Deactivated;
+                this.ipdGridView1.PlayMode = IpdDataGridControl.PlayMode.None;
                 this.ipdGridView1.Size = new System.Drawing.Size(1601, 371);
                 this.ipdGridView1.DisplayFilterBar = false;
                 this.ipdGridView1.ShowFilters = true;

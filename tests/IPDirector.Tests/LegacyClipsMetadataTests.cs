@@ -8,6 +8,7 @@ using IpdDataObject;
 using LanlaVo;
 using Xunit;
 using Edl = EdlManager.EdlManager;
+using Directory = System.IO.Directory;
 
 namespace IPDirector.Tests
 {
@@ -61,6 +62,76 @@ namespace IPDirector.Tests
             Assert.Equal(272, read.PulseDuration);
             Assert.Equal("start", read.Description);
             Assert.Equal(sent.Param, read.Param);
+        }
+
+        // 034: a playlist edit read from an edl becomes a playlist with its elements in order.
+        [Fact]
+        public void PlaylistEdlImported()
+        {
+            Edl.CEdlEdit edit = new Edl.CEdlEdit();
+            edit.Type = Edl.EdlTypeEnum.playlist;
+            edit.TCRef = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+            edit.EditInfo = new Edl.CEdlEditInfo { Name = "Evening news", Guid = Guid.NewGuid() };
+            Edl.CEdlTrack track = new Edl.CEdlTrack();
+            track.ItemList = new List<Edl.CEdlItem> { new Edl.CEdlCommentary { Content = "intro" }, new Edl.CEdlCommentary { Content = "outro" } };
+            edit.Tracks = new List<Edl.CEdlTrack> { track };
+
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement(Edl.XML_TORBETOR_EDL, Edl.xmlns);
+            root.AppendChild(Edl.CEdlEdit.ToXML(doc, edit));
+            doc.AppendChild(root);
+
+            List<RenlaNix.XMLReturnCode> errors;
+            List<PlaylistItemImport> playlists = Edl.ImportPlaylists(doc, out errors);
+            Assert.Single(playlists);
+            Assert.Equal("Evening news", playlists[0].Name.Value);
+            Assert.Equal(edit.EditInfo.Guid, playlists[0].Guid.Value);
+            Assert.Equal(2, playlists[0].PlaylistElems.Count);
+            Assert.Equal("intro", playlists[0].PlaylistElems[0].Value.Comment.Value);
+            Assert.Equal("outro", playlists[0].PlaylistElems[1].Value.Comment.Value);
+        }
+
+        // 035: the acknowledgement of a production request lands in the IP.OUT folder, named after the request's unique id.
+        [Fact]
+        public void EvnetroAcknowledgementWrittenToOutFolder()
+        {
+            string outDir = Path.Combine(Path.GetTempPath(), "ipout-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(outDir);
+            try
+            {
+                string uniqueId = "14-03-05-10-20-30-45";
+                Evnetro.Evnetro.Send_ACK(1, "123/1", uniqueId, (int)Evnetro.Evnetro.Status.ENREGISTREMENT.Demandé, uniqueId + "NEW_PROD.XML", outDir);
+
+                string ackFile = Path.Combine(outDir, uniqueId + "ACK.XML");
+                Assert.True(File.Exists(ackFile));
+                Assert.Equal(uniqueId, Evnetro.XML_SERIAL.GetUniqueIDFromFileName(Path.GetFileName(ackFile)));
+                object read = new global::ACK();
+                Evnetro.XML_SERIAL.DeSerialize(ackFile, ref read);
+                global::ACK ack = (global::ACK)read;
+                Assert.Equal("123/1", ack.Numero_Production);
+                Assert.Equal(uniqueId, ack.UniqueID);
+                Assert.Equal(40, ack.Status);
+            }
+            finally
+            {
+                Directory.Delete(outDir, true);
+            }
+        }
+
+        // 136: a sidecar's lock file keeps a second importer out until the first one unlocks it.
+        [Fact]
+        public void SidecarLockedAgainstSecondImporter()
+        {
+            string sidecar = Path.Combine(Path.GetTempPath(), "clip-" + Guid.NewGuid().ToString("N") + ".xml");
+            using (ThirdPartyMetadataManager.CLocker first = new ThirdPartyMetadataManager.CLocker(sidecar))
+            using (ThirdPartyMetadataManager.CLocker second = new ThirdPartyMetadataManager.CLocker(sidecar, ThirdPartyMetadataManager.CLocker.MutexOwnershipPolicy.LeaveIndefinitely, 200))
+            {
+                Assert.Equal(ThirdPartyMetadataManager.CLocker.LockError.Success, first.Lock());
+                Assert.Equal(ThirdPartyMetadataManager.CLocker.LockError.FailedToGetMutex, second.Lock());
+                Assert.Equal(ThirdPartyMetadataManager.CLocker.LockError.Success, first.Unlock());
+                Assert.Equal(ThirdPartyMetadataManager.CLocker.LockError.Success, second.Lock());
+                Assert.Equal(ThirdPartyMetadataManager.CLocker.LockError.Success, second.Unlock());
+            }
         }
 
         // 080: a saved filter keeps its operators as the numbers the layered search (DATokenOperator) reads.
@@ -161,6 +232,117 @@ namespace IPDirector.Tests
             Assert.Equal("second", macros.CommandesDico[4]);
             macros.RemoveCommande(5);
             Assert.False(macros.CommandesDico.ContainsKey(5));
+        }
+
+        // 074: the date dialog moves the time-of-day codes of a clip to the chosen day, keeping the time of day
+        // and the day between in and out (the save itself goes to the database, absent here).
+        [Fact]
+        public void ClipDateMovedKeepingTimeOfDay()
+        {
+            Clip clip = new Clip();
+            clip.TCInTOD.Value = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(new DateTime(2024, 5, 10, 23, 50, 0), 0, false, (byte)1, RenlaNix.CIPRemoteConstants.TC_TYPE.NONE);
+            clip.TCOutTOD.Value = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(new DateTime(2024, 5, 11, 0, 10, 0), 0, false, (byte)1, RenlaNix.CIPRemoteConstants.TC_TYPE.NONE);
+            IPClipManager.CIPClipManager manager = new IPClipManager.CIPClipManager(null, "tests", "");
+            try
+            {
+                using (IPClipManager.frmDate form = new IPClipManager.frmDate(null, manager, null, new IDLSMEx(), clip, 1))
+                {
+                    Assert.Equal(new DateTime(2024, 5, 10), form.Date);
+                    form.Date = new DateTime(2024, 6, 1);
+                    form.Apply();
+                }
+                Assert.Equal(new DateTime(2024, 6, 1, 23, 50, 0), clip.TCInTOD.Value.ToDateTime());
+                Assert.Equal(new DateTime(2024, 6, 2, 0, 10, 0), clip.TCOutTOD.Value.ToDateTime());
+            }
+            finally
+            {
+                manager.Dispose();
+            }
+        }
+
+        // 054: the grid index is filled from a list of clips with their elements; a clip inserted at a position goes
+        // after the rows nested under the one before it, and rows are found by type, level and ID.
+        [Fact]
+        public void GridIndexFilledWithClipsAndElements()
+        {
+            var asset = RenlaNix.CIPRemoteConstants.GridElementType.Asset;
+            var item = RenlaNix.CIPRemoteConstants.GridElementType.AssetItem;
+            IpdDataGridControl.ManagedDataIndexGridList index = new IpdDataGridControl.ManagedDataIndexGridList();
+            index.Insert(0, 0, new IpdDataGridControl.ManagedDataIndexGridElement(asset, 10, 0, 0, ""));
+            index.Insert(1, 1, new IpdDataGridControl.ManagedDataIndexGridElement(item, 11, 1, 0, "x"));
+            index.Insert(1, 0, new IpdDataGridControl.ManagedDataIndexGridElement(asset, 20, 0, 1, ""));
+
+            Assert.Equal(2, index.Insert(1, 0, new IpdDataGridControl.ManagedDataIndexGridElement(asset, 15, 0, 1, "")));
+            index.UpdateLevelPosition(2, 0);
+
+            Assert.Equal(new[] { 10, 11, 15, 20 }, index.ConvertAll(e => e.ID).ToArray());
+            Assert.Equal(1, index.Find(item, 1, 11));
+            Assert.Equal(-1, index.Find(item, 0, 11));
+            Assert.Equal(20, index.Get(2, 0).ID);
+        }
+
+        // 045: a click on an entry of the saved-search menu reaches the panel that listens to it (075 SaveFilters)
+        // as the entry it acts on.
+        [Fact]
+        public void SavedSearchMenuClickReachesPanel()
+        {
+            using (IpdContextMenu.SearchFilters menu = new IpdContextMenu.SearchFilters(new System.ComponentModel.Container(), null))
+            {
+                List<IpdContextMenu.SearchFilters.MenuItem> clicked = new List<IpdContextMenu.SearchFilters.MenuItem>();
+                menu.MenuClick += (s, e) => clicked.Add(((IpdContextMenu.ContextMenuEventArgs<IpdContextMenu.SearchFilters.MenuItem>)e).MenuItem);
+                menu.Items["tsmDelete"].PerformClick();
+                menu.Items["tsmRename"].PerformClick();
+                Assert.Equal(new[] { IpdContextMenu.SearchFilters.MenuItem.SUPPRIMER, IpdContextMenu.SearchFilters.MenuItem.RENOMMER }, clicked.ToArray());
+            }
+        }
+
+        // 080: the send-to status filter of the Status column (its control made as FilterDisplayer makes it) keeps one
+        // token per target, the statuses picked twice merged, and becomes the TargetHistoryJob condition of the search.
+        [Fact]
+        public void StatusFilterBecomesTargetHistoryCondition()
+        {
+            Column status = ColumnFactory.GetColumn(ColumnName.Asset_Status, 0, RenlaNix.CIPRemoteConstants.GridElementType.Asset, true);
+            status.FilterData = new FilterData();
+            IUserControlFilterBase control = (IUserControlFilterBase)status.UCFilterType.GetConstructor(new Type[0]).Invoke(new object[0]);
+            control.FilterData = status.FilterData;
+            UCFilterSendTo sendTo = (UCFilterSendTo)control;
+            sendTo.AddStatus(new ChoiceValue(7, "XT 7"), eSendToStatus.Failled);
+            sendTo.AddStatus(new ChoiceValue(7, "XT 7"), eSendToStatus.Succeed);
+            sendTo.AddStatus(new ChoiceValue(9, "Archive 9"), eSendToStatus.None);
+            sendTo.Dispose();
+
+            Assert.Single(status.FilterData.FilterToken.Sons);
+            Token2SQL.GenerateRequestFromColumn(status);
+            string sql = status.FilterData.SQLRequest;
+            Assert.StartsWith("(Asset.ID IN (SELECT AssetItem.AssetID FROM AssetItem WHERE AssetItem.ID IN (", sql);
+            Assert.Contains("TargetHistoryJob.TargetID = 7 AND (TargetHistoryJob.Status = " + (int)StatusSending.BDD.CreationError, sql);
+            Assert.Contains("TargetHistoryJob.Status = " + (int)StatusSending.BDD.Ok + " )", sql);
+            Assert.DoesNotContain("TargetID = 9", sql);
+        }
+
+        // 109: the metadata of a clip (profile with user fields and their values) applied to another element through
+        // its controller is an equal copy; a value changed there is a data change and the clip keeps its own.
+        [Fact]
+        public void MetadataProfileAppliedAndCompared()
+        {
+            Profile profile = new Profile();
+            profile.ID.Value = 3;
+            profile.ProfileUFs = new List<ProfileUFs>();
+            for (int i = 1; i <= 2; i++)
+            {
+                ProfileUFs field = new ProfileUFs();
+                field.UFProfileDefinitionID.Value = i;
+                field.Value.Value = "v" + i;
+                profile.ProfileUFs.Add(field);
+            }
+            MetadataII.MetadataController clip = new MetadataII.MetadataController { CurrentType = RenlaNix.CIPRemoteConstants.ProfileType.ASSET, CurrentProfile = profile };
+            MetadataII.MetadataController copy = new MetadataII.MetadataController();
+
+            Assert.True(copy.Init(clip));
+            Assert.Equal(MetadataII.MetadataController.Parts.None, MetadataII.MetadataController.CompareMetaData(clip, copy));
+            copy.ListUFs[1].Value.Value = "changed";
+            Assert.Equal(MetadataII.MetadataController.Parts.Data, MetadataII.MetadataController.CompareMetaData(clip, copy));
+            Assert.Equal("v2", clip.ListUFs[1].Value.Value);
         }
 
         // 051: "User Manager.exe" starts under xvfb; with no database it stays on its refusal message.

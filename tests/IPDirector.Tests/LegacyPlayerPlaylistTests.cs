@@ -96,6 +96,34 @@ namespace IPDirector.Tests
             Assert.Equal(new List<int> { 1, 4, 7 }, PlaylistControler.CPlaylistControler.ReorderSelectedItems(new List<int> { 7, 1, 4 }));
         }
 
+        // 116: on air, the time left in the current element runs to its out point and stretches with
+        // the play speed (at half speed the 200 fields left take 400).
+        [Fact]
+        public void PlaylistControler_TimeTillEndOfClipFollowsPlaySpeed()
+        {
+            List<DataObject<PlaylistCtrlPlaylistElem>> elems = new List<DataObject<PlaylistCtrlPlaylistElem>>();
+            for (int number = 1; number <= 2; number++)
+            {
+                PlaylistCtrlPlaylistElem elem = new PlaylistCtrlPlaylistElem();
+                elem.PlaylistElemNum.Value = number;
+                TimeCode tcOut = new TimeCode((byte)1);
+                tcOut.SetIRQ(1000u * (uint)number);
+                elem.VideoTCOutLTC.Value = tcOut;
+                DataObject<PlaylistCtrlPlaylistElem> item = new DataObject<PlaylistCtrlPlaylistElem>();
+                item.Value = elem;
+                elems.Add(item);
+            }
+            TimeCode onAir = new TimeCode((byte)1);
+            onAir.SetIRQ(800);
+
+            PlaylistControler.CTimeTransition timing = new PlaylistControler.CTimeTransition(elems);
+            timing.initialize();
+            timing.setTC(onAir, 1, 100, 100, 1, 2, 0, false);
+
+            Assert.Equal(200u, timing.getTimeTillEndOfCurrent(onAir, 100, 100).ToIRQ());
+            Assert.Equal(400u, timing.getTimeTillEndOfCurrent(onAir, 50, 100).ToIRQ());
+        }
+
         // 129: an AB roll hands the next clip to the next player of the group and wraps back to the
         // first one; a player index before the group starts it at its first player.
         [Fact]

@@ -13,7 +13,8 @@ namespace IPDirector.Tests
 {
     /// <summary>
     /// Device protocols (issue 16): the Sony 9-pin VTR and the Remote B panel, each talking over a
-    /// pseudo-terminal that the serial stand-in opens as its COM port; the scheduler's job period.
+    /// pseudo-terminal that the serial stand-in opens as its COM port; the Remote P buzzer frame;
+    /// the scheduler's job period and its start-list conversion.
     /// </summary>
     public class LegacyProtocolsTests
     {
@@ -76,6 +77,20 @@ namespace IPDirector.Tests
             }
         }
 
+        // 127: a Remote P panel of the port's configuration queues its buzzer command framed with
+        // the panel number, the duration in hex digits and the checksum (byte sum in hex).
+        [Fact]
+        public void RemoteP_QueuesTheBuzzerCommandWithItsChecksum()
+        {
+            System.Xml.XmlDocument config = new System.Xml.XmlDocument();
+            config.LoadXml("<RemoteP ComPort=\"COM1\" BaudRate=\"9600\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" Num=\"1\" NbChannels=\"0\"/>");
+            RemoteManager.RemoteControler port = new RemoteManager.RemoteControler(config.DocumentElement);
+            RemoteManager.RemoteP panel = (RemoteManager.RemoteP)port.m_IRemoteList[0];
+
+            Assert.True(panel.Buzzer());
+            Assert.Equal(new byte[] { 0x3A, 0x42, (byte)'1', (byte)'3', (byte)'2', (byte)'1', (byte)'2', 0x0D, 0x0A }, port.m_Commands.Dequeue());
+        }
+
         // 084: a job's pause between two runs follows its period unit; an unknown unit waits for
         // the database schedule (0 until then).
         [Fact]
@@ -84,6 +99,48 @@ namespace IPDirector.Tests
             Assert.Equal(300000, new PeriodProbe("minute", 5).SleepTime);
             Assert.Equal(2000, new PeriodProbe("second", 2).SleepTime);
             Assert.Equal(0, new PeriodProbe("day", 1).SleepTime);
+        }
+
+        // 084: the IDF job turns a start list (X44 message) into a keyword-grid file in the
+        // TORBETOR to-do folder: name from discipline and event, athletes sorted by bib number,
+        // labels as "n° bib FAMILY, Given (ORG)".
+        [Fact]
+        public void IdfJob_TurnsAStartListIntoAKeywordGridFile()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "idf" + Guid.NewGuid().ToString("N"));
+            string todo = Path.Combine(root, "todo") + Path.DirectorySeparatorChar, to = Path.Combine(root, "to") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(todo);
+            Directory.CreateDirectory(to);
+            Directory.CreateDirectory(Path.Combine(root, "treated"));
+            try
+            {
+                File.WriteAllText(todo + "sl.xml", "<message Type=\"X44\" RSC=\"ATH1\" Discipline=\"Athletics\"><start_list>"
+                    + "<event><event_desc>100m</event_desc><event_unit>Final</event_unit><event_unit_date>20260814</event_unit_date></event>"
+                    + "<competitor_list Type=\"A\"><athlete Bib_Number=\"7\" Family_Name=\"smith\" Given_Name=\"JOHN\" Organization_ID=\"gbr\"/>"
+                    + "<athlete Bib_Number=\"3\" Family_Name=\"doe\" Given_Name=\"jane\" Organization_ID=\"usa\"/></competitor_list></start_list></message>");
+                IpSchedulerRemote.Keyword.MaxLength = 64;
+                IpSchedulerRemote.IDF_TO_TORBETOR job = new IpSchedulerRemote.IDF_TO_TORBETOR(null, 1, false, "second", 1, "", "", "", "", false, "", "", 0, null);
+                System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                typeof(IpSchedulerRemote.IDF_TO_TORBETOR).GetField("m_TORBETOR_IDF_TODO", priv).SetValue(job, todo);
+                typeof(IpSchedulerRemote.IDF_TO_TORBETOR).GetField("m_TORBETOR_IDF_TREATED", priv).SetValue(job, Path.Combine(root, "treated") + Path.DirectorySeparatorChar);
+                typeof(IpSchedulerRemote.IDF_TO_TORBETOR).GetField("m_TORBETOR_TO_TODO", priv).SetValue(job, to);
+                typeof(IpSchedulerRemote.IDF_TO_TORBETOR).GetMethod("ProceedFile", priv).Invoke(job, new object[] { todo + "sl.xml" });
+
+                System.Xml.XmlDocument grid = new System.Xml.XmlDocument();
+                grid.Load(to + "KG_sl.xml");
+                Assert.Equal("ATH1", grid.DocumentElement.GetAttribute("ThirdParty_ID"));
+                Assert.Equal("Athletics 100m", grid.SelectSingleNode("KeywordGrid/Name").InnerText);
+                Assert.Equal("08/14/2026", grid.SelectSingleNode("KeywordGrid/Date").InnerText);
+                System.Xml.XmlNodeList keywords = grid.SelectNodes("KeywordGrid/Keywords/Keyword");
+                Assert.Equal(2, keywords.Count);
+                Assert.Equal("n° 3 DOE, Jane (USA)", keywords[0].SelectSingleNode("Label").InnerText);
+                Assert.Equal("Participant", ((System.Xml.XmlElement)keywords[0]).GetAttribute("Type"));
+                Assert.Equal("n° 7 SMITH, John (GBR)", keywords[1].SelectSingleNode("Label").InnerText);
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
         }
 
         private class PeriodProbe : IpSchedulerRemote.MoveFileTo

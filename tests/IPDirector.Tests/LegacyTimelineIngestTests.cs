@@ -90,6 +90,34 @@ namespace IPDirector.Tests
             Assert.Equal(otherThirdIn, otherThird.IRQIn.ToIRQWithDate());
         }
 
+        // 142: deleting a clip in insert mode closes the gap (the next clip starts where the
+        // deleted one did); in overwrite mode a black clip of the same length takes its place.
+        [Fact]
+        public void DeleteBlocks_InsertClosesTheGap_OverwriteLeavesBlack()
+        {
+            Engine engine;
+            TleTimeLine timeLine = NewTimeline(out engine);
+            TleTrack track = timeLine.TrackList[0];
+            TleBlock second = track.BlockList[1], third = track.BlockList[2];
+            uint secondIn = second.IRQIn.ToIRQWithDate();
+            int count = track.BlockList.Count;
+
+            Assert.True(TleReturnFlagHelper.IsSuccess(engine.DeleteBlocks(new[] { second }, TimeLineConstants.Modes.INSERT, false, false, false, false, false)));
+            Assert.Equal(count - 1, track.BlockList.Count);
+            Assert.Same(third, track.BlockList[1]);
+            Assert.Equal(secondIn, third.IRQIn.ToIRQWithDate());
+
+            Engine overwriteEngine;
+            TleTimeLine other = NewTimeline(out overwriteEngine);
+            TleBlock otherSecond = other.TrackList[0].BlockList[1], otherThird = other.TrackList[0].BlockList[2];
+            uint otherThirdIn = otherThird.IRQIn.ToIRQWithDate();
+            Assert.True(TleReturnFlagHelper.IsSuccess(overwriteEngine.DeleteBlocks(new[] { otherSecond }, TimeLineConstants.Modes.OVERWRITE, false, false, false, false, false)));
+            TleBlock black = other.TrackList[0].BlockList[1];
+            Assert.True(black.IsBlackClip);
+            Assert.Equal(otherSecond.IRQDuration.ToIRQWithDate(), black.IRQDuration.ToIRQWithDate());
+            Assert.Equal(otherThirdIn, otherThird.IRQIn.ToIRQWithDate());
+        }
+
         // 142/139/044: a clip inserted on a track and trimmed; each edit is kept in the undo
         // history with the timeline before and after it. Undo takes back the trim, then the
         // insert; redo replays the insert, then the trim, and a new edit drops what was undone.

@@ -1792,8 +1792,8 @@ namespace RenlaNix
 
         public enum ElemPlsInPointType
         {
-            Duration = 0,
-            Standard = 1,
+            Standard = 0,
+            Duration = 3,
         }
 
         public enum ElemPlsMarkType : byte
@@ -3482,6 +3482,7 @@ namespace RenlaNix
         public enum Mode : byte
         {
             XT = 0,
+            DSK = XT,
             DjCip = 1,
             STANDARD = 2,
             Standard = 2,
@@ -3783,6 +3784,7 @@ namespace RenlaNix
             True = 31,
             YES = 32,
             Yes = 32,
+            DISCONNECTABLE = 33,
             eStatus_Online = ONLINE,
         }
 
@@ -3821,7 +3823,7 @@ namespace RenlaNix
 
         public enum OperationClipType : byte
         {
-            CLIP_DELETEALLCLIPS = 0,
+            CLIP_DELETEALLCLIPS = 6, // the clip family's CMD_DELETE_ALL_CLIP_V1, the operation type 074 dispatches on
         }
 
         public enum operationType : byte
@@ -5061,6 +5063,7 @@ namespace RenlaNix
             Completed = ITEM_COMPLETED,
             BROWSABLE = 114,
             not_finished = 113,
+            Imported = 115,
         }
 
         public enum SqlStatus : byte
@@ -5890,6 +5893,8 @@ namespace RenlaNix
             xt = 41,
             XtNetwork = 42,
             XTProvider = 43,
+            // machine kinds that 045 (RestoreTo) and 074 (makeClip) test, none of the above
+            TYPE_SCREEN = 44, CLOUD_VIRTUAL_AUTOMATIC = 45,
         }
 
         public enum TypeMedium : byte

@@ -847,7 +847,7 @@ namespace Evnetro
          try
          {
             // Find mouse position on grid
-            Point cl = this.editListDataGrid.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+            Point cl = this.editListDataGrid.PointToClient(new Point(MousePosition.X, MousePosition.Y));
             int rowIndex = this.editListDataGrid.HitTest(cl.X, cl.Y).RowIndex;
             int columnIndex = this.editListDataGrid.HitTest(cl.X, cl.Y).ColumnIndex;
 

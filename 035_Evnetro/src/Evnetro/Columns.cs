@@ -15,7 +15,10 @@ namespace Evnetro
 		PJ = 5,
 		Status = 6,
 		NumProd = 7,
+		N_PROD = NumProd,
 		UniqueID = 8,
-		XTChannel = 9
+		XTChannel = 9,
+		// the channel cell shows the as-run log channel and is emptied with it
+		AsRunLogFile = XTChannel
 	}
 }

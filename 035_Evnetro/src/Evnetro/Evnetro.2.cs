@@ -111,7 +111,7 @@ namespace Evnetro
                     // These variables live outside the loop, so each row resets them. Otherwise a
                     // row with no media or attachment would show the previous row's text.
                     metaData = new META_DATA_PROD();
-                    metaData.Job_Type = Convert.ToString((int)SequencerJobs.JobType.None);
+                    metaData.Job_Type = Convert.ToString((int)JobType.None);
                     metaData.NomClip = "";
                     strAttachment = "";
                     strDefault = "Fichier CSV";
@@ -382,7 +382,7 @@ namespace Evnetro
                         // Any other
                     else
                     {
-                        metaData.Job_Type = Convert.ToString((int)SequencerJobs.JobType.None);
+                        metaData.Job_Type = Convert.ToString((int)JobType.None);
                         strAttachment = "";
                     }
 
@@ -440,24 +440,24 @@ namespace Evnetro
                     if (typePrise == (int)AttachTypes.ClipList
                         && (typePJ == (int)AttachTypes.AsRunLogFile || typePJ == (int)AttachTypes.PlayList || typePJ == (int)AttachTypes.CleanEditTL))
                     {
-                        metaData.Job_Type = Convert.ToString((int)SequencerJobs.JobType.PlayListPlusAttachment);
+                        metaData.Job_Type = Convert.ToString((int)JobType.PlayListPlusAttachment);
                     }
                     else if (typePrise == (int)AttachTypes.Clip
                              && (typePJ == (int)AttachTypes.AsRunLogFile || typePJ == (int)AttachTypes.PlayList || typePJ == (int)AttachTypes.CleanEditTL))
                     {
-                        metaData.Job_Type = Convert.ToString((int)SequencerJobs.JobType.ClipPlusAttachment);
+                        metaData.Job_Type = Convert.ToString((int)JobType.ClipPlusAttachment);
                     }
                     else if (typePrise == (int)AttachTypes.Clip && typePJ == (int)AttachTypes.None)
                     {
-                        metaData.Job_Type = Convert.ToString((int)SequencerJobs.JobType.ClipNoAttachment);
+                        metaData.Job_Type = Convert.ToString((int)JobType.ClipNoAttachment);
                     }
                     else if (typePrise == (int)AttachTypes.CleanEditTL)
                     {
-                        metaData.Job_Type = Convert.ToString((int)SequencerJobs.JobType.TLCE);
+                        metaData.Job_Type = Convert.ToString((int)JobType.TLCE);
                     }
                     else
                     {
-                        metaData.Job_Type = Convert.ToString((int)SequencerJobs.JobType.None);
+                        metaData.Job_Type = Convert.ToString((int)JobType.None);
                     }
 
                     // Channel

@@ -63,7 +63,7 @@ namespace Evnetro
                     sqlDataReader = null;
 
                 }
-                return timecode.ToLongString();
+                return timecode.ToString(false, true);
             }
             catch (Exception ex)
             {
@@ -151,7 +151,7 @@ namespace Evnetro
                 // connection, and destroys it in the finally block, so it can run even when
                 // IsConnected is false.
                 cIpRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetChannelName", m_LogType);
-                if (cIpRemoteDb.Status == (byte)CIpRemoteDb.CIpRemoteDb.ApiStatus.NoError)
+                if (cIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     // The player clause from the user manager is appended as SQL text, so only
                     // players the current user may see are matched. Storages in the INVALID state

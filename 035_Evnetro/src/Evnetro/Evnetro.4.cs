@@ -581,7 +581,7 @@ namespace Evnetro
                     else
                     {
                         BeginTC = new TimeCode(((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<PlaylistCtrlPlaylistElem>)pPlaylistItem.PlaylistElems[0]).Value.VideoFormat.Value);
-                        BeginTC.SetValue(((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<PlaylistCtrlPlaylistElem>)pPlaylistItem.PlaylistElems[0]).Value.VideoTCInLTC).Value.Clone());
+                        BeginTC.SetValue(((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<TimeCode>)((TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataPrimitif<PlaylistCtrlPlaylistElem>)pPlaylistItem.PlaylistElems[0]).Value.VideoTCInLTC).Value.Clone() as TimeCode);
                     }
 
                     tWriter = new StreamWriter(FilePath);

@@ -876,11 +876,11 @@ namespace Evnetro
 					return false;
 				}
 
-				if (!Directory.Exists(filePath))
+				if (!System.IO.Directory.Exists(filePath))
 				{
 					// The parent folder of the file is created so the StreamWriter can open the
 					// path.
-					Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+					System.IO.Directory.CreateDirectory(Path.GetDirectoryName(filePath));
 				}
 
 				string[] iniLines = new string[]

@@ -364,7 +364,7 @@ namespace Evnetro
 
                 // The last folder is reused only while it still exists, otherwise the dialog picks
                 // its own start folder.
-                if ((m_LastDirectory != "") && Directory.Exists(m_LastDirectory))
+                if ((m_LastDirectory != "") && System.IO.Directory.Exists(m_LastDirectory))
                 {
                     dialog1.InitialDirectory = m_LastDirectory;
                 }

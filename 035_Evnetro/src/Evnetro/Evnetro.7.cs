@@ -44,8 +44,23 @@ namespace Evnetro
 			ClipAndPlayListOrTimeline = 0,
 			ClipOnly = 0,
 			ClipListAndPlaylistOrTimeline = 10,
-			Edit = 30
+			Edit = 30,
+			// spellings of the sequencer job types used by the attach code
+			Undefined = UnKnown, None = UnKnown,
+			Normal = ClipOnly, ClipNoAttachment = ClipOnly, ClipPlusAttachment = ClipAndPlayListOrTimeline,
+			XT = ClipListAndPlaylistOrTimeline, PlayListPlusAttachment = ClipListAndPlaylistOrTimeline,
+			CE = Edit, TLCE = Edit
 		}
+
+		/// <summary>Event commands received through IpClientEvnetroNotify (IDX numbers of the list in Evnetro.5.cs).</summary>
+		private enum EventType : byte
+		{
+			NewProduction = 1,
+			NewPlaylist = 9
+		}
+
+		/// <summary>The grid rows come sorted by arrival date (ORDER BY StartedOn).</summary>
+		private const int DEFAULT_SORTED_COLUMN = (int)Columns.ArrivalDate;
 
 		public class Colours
 		{
@@ -203,6 +218,7 @@ namespace Evnetro
 			None = 0,
 			Clip = 1,
 			Train = 2,
+			TrainEdit = Train,
 			ClipList = 3,
 
 			PlayList = 4,
@@ -261,6 +277,46 @@ namespace Evnetro
 			{ Demandé = 70, EnCours = 71, Terminé = 74, Annulé = 78, Erreur = 79 }
             public enum POSTPROD
 			{ Demandé = 110, EnCours = 111, Terminé = 114, Annulé = 118, Erreur = 119 }
+
+            // Production workflow names used by the operator buttons, as codes of the families above.
+            public const int NoStatus = 0;
+            public const int New_Prod = (int)ENREGISTREMENT.Demandé;
+            public const int Send_CE = (int)ENREGISTREMENT.EnCours;
+            public const int Wait_for_Begin_Prod = (int)ENREGISTREMENT.DébutDeProduction;
+            public const int Wait_for_End_Prod = (int)ENREGISTREMENT.FinDeProduction;
+            public const int Waiting_Publication = (int)ENREGISTREMENT.DemandeDePublication;
+            public const int Publication_in_Progress = (int)ENREGISTREMENT.ConfirmationDePublication;
+            public const int Terminated_By_User = (int)ENREGISTREMENT.Annulé;
+            public const int Prod_Terminated = (int)ENRPOSTPROD.Terminé;
+            public const int CE_WaitingPublication = (int)PUBLICATION.Demandé;
+            public const int CE_PublicationTerminated = (int)PUBLICATION.Terminé;
+		}
+
+		/// <summary>
+		/// Status and job-type codes of the production exchange, named as the newsroom side
+		/// names them: "virtual" is the record family, "archive" the train back-up family.
+		/// </summary>
+		private static class TorvoLinStatusCode
+		{
+			public static class Status
+			{
+				public static class Default
+				{
+					public const int AIRWAITED = (int)Evnetro.Status.ENREGISTREMENT.Demandé;
+					public const int STARTEDVIRTUAL = (int)Evnetro.Status.ENREGISTREMENT.DébutDeProduction;
+					public const int WAITINGVIRTUAL = (int)Evnetro.Status.ENREGISTREMENT.DemandeDePublication;
+					public const int ARCHIVE = (int)Evnetro.Status.ENRPOSTPROD.Demandé;
+					public const int STARTEDTRAIN = (int)Evnetro.Status.ENRPOSTPROD.EnCours;
+					public const int STARTEDARCHIVE = (int)Evnetro.Status.ENRPOSTPROD.DébutDeProduction;
+					public const int WAITINGARCHIVE = (int)Evnetro.Status.ENRPOSTPROD.FinDeProduction;
+				}
+			}
+			public static class JobType
+			{
+				public const int ID_SingleClip = (int)Evnetro.JobType.ClipOnly;
+				public const int ID_Playlist = (int)Evnetro.JobType.ClipListAndPlaylistOrTimeline;
+				public const int ID_TrainList = (int)Evnetro.JobType.Edit;
+			}
 		}
 
 		#endregion Classe Statut

@@ -588,6 +588,11 @@ namespace LicenceMgr
 			return false;
 		}
 
+		public bool IsOptionValid(LicenceExportOptions _Option)
+		{
+			return false;
+		}
+
 		/// <summary>
 		/// Builds a comma-separated list of the codes with the given status, for example "15,20".
 		/// When _onlyChanged is set, it reads the snapshot from the last DoVerifyLicence and finds

@@ -9,6 +9,16 @@ namespace LicenceMgr
 		VDCP,
 		ADI
 	}
+
+	/// <summary>
+	/// Export options of the licence key that the clip manager's makeClip asks for (074); like
+	/// EOptionTypes they are not among the modules that CLicenceMgr reads, so IsOptionValid refuses them.
+	/// </summary>
+	public enum LicenceExportOptions
+	{
+		eClipSelector,
+		eClipSelectorSimple
+	}
 }
 
 namespace LicenceMgr.CLicenceStructures

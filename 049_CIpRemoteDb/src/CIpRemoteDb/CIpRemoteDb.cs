@@ -267,6 +267,9 @@ namespace CIpRemoteDb
             IPREMOTEDB_CONNECTED = CONNECTED,
             Available = CONNECTED
         }
+
+        /// <summary>SQLStatus of a PlaylistItem row that exists on the server (1, as the playlist queries read it).</summary>
+        public enum SQLStatus : byte { AVSPExistall = 1 }
         
         /// <summary>	
         /// Indicates whether the database is using mirroring or not.

@@ -81,6 +81,12 @@ namespace IpdDataGridControl.Filters
         /// </summary>
         internal IpdDataGridView m_ParentGrid;
 
+        /// <summary>Ends the editing of the filter text, as losing the focus does.</summary>
+        internal void LeaveEditMode()
+        {
+            m_FilterTextBox.LeaveEditMode();
+        }
+
         /// <summary>
         /// Rectangle délimitant le filtre
         /// </summary>

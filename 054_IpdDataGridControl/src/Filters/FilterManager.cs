@@ -8,6 +8,14 @@ namespace IpdDataGridControl.Filters
 {
     partial class FilterManager
     {
+        private static int m_LogType = 129;
+        private IpdDataGridView m_ParentGrid;
+
+        internal FilterManager(IpdDataGridView _ParentGrid)
+        {
+            m_ParentGrid = _ParentGrid;
+        }
+
         // Retire le champ d'édition du filtre qui vient de perdre le focus (si cela n'a pas déjà été fait).
         // Lorsqu'on perd le focus, on veut obtenir un filtre sans éditbox
         public void OnFilterHeaderLostFocus()

@@ -1063,7 +1063,7 @@ namespace IpdDataGridControl.Filters
         {
             try
             {
-                DetectFormat m_Detector = new DetectFormat(DetectFormatMode.QUICK_SEARCH);
+                DetectFormat m_Detector = new DetectFormat(DetectFormatMode.QuickTextSearch);
 
                 if (m_Text.Trim() != "")
                 {

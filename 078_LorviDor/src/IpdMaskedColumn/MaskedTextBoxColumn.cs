@@ -24,6 +24,7 @@ namespace LorviDor.IpdMaskedColumn
             PlaylistSequence = 7,
             listId = 8,
             ltcTCMaskType = 9,
+            PlaylistID = LSMID,
         }
 
         private int m_LogType = 72;

@@ -73,6 +73,9 @@ namespace LorviDor.IpdScrollBar
         public int NbTrackMax { get { return m_NbTrackMax; } set { m_NbTrackMax = Math.Max(0, value); SetValue(m_TrackPosition); } }
         public int NbTrackToDisplay { get { return m_NbTrackToDisplay; } set { m_NbTrackToDisplay = Math.Max(1, value); SetValue(m_TrackPosition); } }
         public int NbTracksToStep { get; set; } = 1;
+
+        /// <summary>Hands a message that the grid forwards (the mouse wheel over it) to this bar.</summary>
+        public void AddWndProc(ref Message m) { WndProc(ref m); }
         public int NbPixelsToStep { get; set; } = 20;
         public bool AutoScrollEnabled { get; set; }
         /// <summary>When true, a drag reports the position only when the mouse is released.</summary>

@@ -139,9 +139,9 @@ namespace LanlaVo.GUI
                                     m_CurrentFilterForm.Text += " (" + JallaDex.JallaDex.RsxMgr.GetString("LORVIDOR_TIMECODE") + ")";
                                     // Timecode columns whose name starts with "Log" switch that
                                     // control into logging mode.
-                                    if (_Column.Name.StartsWith("Log") && myUCFilterTypeInstance is UserControlFilterLanlaVo.UCFilterTimeCode)
+                                    if (_Column.Name.StartsWith("Log") && myUCFilterTypeInstance is UCFilterTimeCode)
                                     {
-                                        ((UserControlFilterLanlaVo.UCFilterTimeCode)myUCFilterTypeInstance).IsLoggingColumn = true;
+                                        ((UCFilterTimeCode)myUCFilterTypeInstance).IsLoggingColumn = true;
                                     }
                                     break;
                                 case ColumnType.Duration:
@@ -160,7 +160,7 @@ namespace LanlaVo.GUI
                             if (_Column.ColumnType == ColumnType.Status)
                             {
                                 m_CurrentFilterForm.Size = new System.Drawing.Size(650, 435);
-                                ((UserControlBin.UCFilterSendTo)myUCFilterTypeInstance).ChoiceValues = ((StatusColumn)_Column).FilterChoiceValues;
+                                ((UCFilterSendTo)myUCFilterTypeInstance).ChoiceValues = ((StatusColumn)_Column).FilterChoiceValues;
                             }
                             else
                             {

@@ -17,6 +17,17 @@ namespace PlayerControler.Player
 {
     internal partial class PlayerOCX : PlayerBase, ShuttlePro.IShuttleProCommandHandler, IMonitorable, RemoteBInterface.IRemoteBCommandHandler
     {
+        /// <summary>The CAVSP notice numbers (IpClientAssetItemNotify, and IpClientPlaylistNotify for the playlist one) under the names this player reads them by.</summary>
+        private enum Command : byte
+        {
+            DB_COMMPAS_WRITE_PLAYERS_TABLE = global::CAVSP.IpClientAssetItemNotify.CMD_START_MANAGING_LSM_V1,
+            DB_COMMPAS_DELETE_PLAYERS_TABLE = global::CAVSP.IpClientAssetItemNotify.CMD_STOP_MANAGING_LSM_V1,
+            DB_ASSETITEM_TCIN_TCLEN_UPDATED = global::CAVSP.IpClientAssetItemNotify.CMD_ASSETITEM_MODIFY_TCIN_V1,
+            CLIENTNOTIFY_ASSETINFOS_UPDATED = global::CAVSP.IpClientAssetItemNotify.CMD_ASSETITEM_UPDATED_V1,
+            CLIENTNOTIFY_ASSETINFOS_WITH_CAMERASID_UPDATED = global::CAVSP.IpClientAssetItemNotify.CMD_ASSET_UPDATED_V1,
+            DB_PLAYLISTS_TCINTCOUT_UPDATE = global::CAVSP.IpClientPlaylistNotify.CMD_PL_ELEM_UPDATED_V1
+        }
+
         private void UpdateCurrentAssetTcInTcOutWithLoadManagement()
         {
             // In/out points are pushed unless the item is an LSM item with no LSM ID yet.
@@ -244,7 +255,7 @@ namespace PlayerControler.Player
             try
             {
                 databaseLink = new CIpRemoteDb.CIpRemoteDb("PlayerControler - GetLoadedInfoFromGuid", m_LogType);
-                if (databaseLink.Status == TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinStatement.Opened)
+                if (databaseLink.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
                     string query = "SELECT ID FROM AssetItem WHERE (Guid = @1)";
                     // Stays -1 when no row matches the GUID; with several rows the last one read

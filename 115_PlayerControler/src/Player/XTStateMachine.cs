@@ -3532,7 +3532,7 @@ namespace PlayerControler.Player
                     // If the hardware status query does not answer RETURN_OK, the channel goes to
                     // ERROR. The StatePlayer setter then clears the current clip, the loop mode
                     // and the time code type.
-                    if (SPCurrentState != (byte)StatusPollingII.Command_Type.RETURN_OK)
+                    if (SPCurrentState != (byte)CInfoApplication.Status.Available)
                     {
                         StatePlayer = enumStatePlayer.ERROR;
                         DiffModePlayer = enumDiffModePlayer.NONE;
@@ -3673,7 +3673,7 @@ namespace PlayerControler.Player
                 }
                 //Changement d'état du statut du player
                 byte SPCurrentState = (byte)m_AVSP.GetStatus(m_PlayerMachineID, (byte)ChannelType.PLAYER);
-                if (SPCurrentState != (byte)StatusPollingII.Command_Type.RETURN_OK)
+                if (SPCurrentState != (byte)CInfoApplication.Status.Available)
                 {
                     StatePlayer = enumStatePlayer.ERROR;
                     DiffModePlayer = enumDiffModePlayer.NONE;

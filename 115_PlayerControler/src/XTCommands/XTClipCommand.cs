@@ -268,7 +268,7 @@ namespace PlayerControler.XTCommands
                 // The raw cue timecode is sent, not the dated copy. The dated copy only picks the
                 // window. 255 starts playback after the preload and 0 leaves it cued. Numerator
                 // and denominator are equal, which gives normal speed.
-                cmd.Add(new BatchCommandPreloadClipByTc(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, idlsm, _TC, tcIn, tcOut, m_XT.InfoPlayer.ClipLoopType.Value, _play ? (byte)255 : (byte)0, CIPRemoteConstants.SPEED_DENOMI, (ushort)CIPRemoteConstants.SPEED_DENOMI, _TCType));
+                cmd.Add(new BatchCommandPreloadClipByTc(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, idlsm, _TC, tcIn, tcOut, m_XT.InfoPlayer.ClipLoopType.Value, _play ? (byte)255 : (byte)0, CIPRemoteConstants.SPEED_DENOMI, (ushort)CIPRemoteConstants.SPEED_DENOMI, _TCType, false, false));
 
             }
             catch (Exception ex)
@@ -300,7 +300,7 @@ namespace PlayerControler.XTCommands
 
                 // The timecode type comes from the player's current primary timecode, not from the
                 // type passed by the caller.
-                cmd.Add(new BatchCommandPreloadClipByTc(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, idlsm, _TC, _TCIn, _TCOut, m_XT.InfoPlayer.ClipLoopType.Value, _play ? (byte)255 : (byte)0, CIPRemoteConstants.SPEED_DENOMI, (ushort)CIPRemoteConstants.SPEED_DENOMI, m_XT.InfoPlayer.Tc.Value.PrimaryTcType.Value));
+                cmd.Add(new BatchCommandPreloadClipByTc(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, idlsm, _TC, _TCIn, _TCOut, m_XT.InfoPlayer.ClipLoopType.Value, _play ? (byte)255 : (byte)0, CIPRemoteConstants.SPEED_DENOMI, (ushort)CIPRemoteConstants.SPEED_DENOMI, m_XT.InfoPlayer.Tc.Value.PrimaryTcType.Value, false, false));
 
             }
             catch (Exception ex)

@@ -159,7 +159,7 @@ namespace PlayerControler.XTCommands
 
                 // An empty in and out timecode plus loop type 0 sends the cue with no window,
                 // because a live feed has no clip marks to bound it.
-                cmd.Add(new BatchCommandPreloadClipByTc(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, idlsm, _TC, new TimeCode(), new TimeCode(), 0, _play ? (byte)255 : (byte)0, CIPRemoteConstants.SPEED_DENOMI, (ushort)CIPRemoteConstants.SPEED_DENOMI, _TCType));
+                cmd.Add(new BatchCommandPreloadClipByTc(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, idlsm, _TC, new TimeCode(), new TimeCode(), 0, _play ? (byte)255 : (byte)0, CIPRemoteConstants.SPEED_DENOMI, (ushort)CIPRemoteConstants.SPEED_DENOMI, _TCType, false, false));
 
             }
             catch (Exception ex)
@@ -189,7 +189,7 @@ namespace PlayerControler.XTCommands
 
                     // Unlike the clip version, the caller's in and out timecodes are passed
                     // through unchanged, even when they are null, and the loop type is always 0.
-                    cmd.Add(new BatchCommandPreloadClipByTc(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, idlsm, _TC, _TCIn, _TCOut, 0, _play ? (byte)255 : (byte)0, CIPRemoteConstants.SPEED_DENOMI, (ushort)CIPRemoteConstants.SPEED_DENOMI, _TCType));
+                    cmd.Add(new BatchCommandPreloadClipByTc(m_XT.PlayerMachineID, m_XT.PlayerChannelNumber, idlsm, _TC, _TCIn, _TCOut, 0, _play ? (byte)255 : (byte)0, CIPRemoteConstants.SPEED_DENOMI, (ushort)CIPRemoteConstants.SPEED_DENOMI, _TCType, false, false));
                 }
             }
             catch (Exception ex)

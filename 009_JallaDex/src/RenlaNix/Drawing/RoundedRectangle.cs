@@ -7,5 +7,10 @@ namespace RenlaNix.Drawing
             : base(x, y, width, height, (LorviDor.RoundedCorner)corners, radius)
         {
         }
+
+        public RoundedRectangle(System.Drawing.Rectangle rectangle, RoundedCorner corners, float radius)
+            : this(rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height, corners, radius)
+        {
+        }
     }
 }

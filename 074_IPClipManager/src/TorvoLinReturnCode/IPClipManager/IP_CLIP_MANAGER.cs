@@ -40,6 +40,9 @@ namespace TorvoLinReturnCode.IPClipManager
 
 		public static IP_CLIP_MANAGER NOTHING_TO_DO;
 
+		/// <summary>The stream was kept because jobs still run on it; deleteAssetItem counts it as done.</summary>
+		public static IP_CLIP_MANAGER JOB_OPERATIONS_PREVENT_DELETING;
+
 		/// <summary>
 		/// Only this class creates instances. Level_1 and Level_2 come from the runtime type,
 		/// giving the namespace and the class name.
@@ -97,6 +100,7 @@ namespace TorvoLinReturnCode.IPClipManager
             // Each field must be assigned in this method. A field left out would stay null after
             // the static constructor.
             NOTHING_TO_DO = new IP_CLIP_MANAGER(JallaDex.JallaDex.RessourceManager.GetError("IPCLIPMANAGER_ERROR_NOTHING_TO_DO").Text);
+            JOB_OPERATIONS_PREVENT_DELETING = new IP_CLIP_MANAGER(JallaDex.JallaDex.RessourceManager.GetError("IPCLIPMANAGER_ERROR_JOB_OPERATIONS_PREVENT_DELETING").Text);
         }
 	}
 }

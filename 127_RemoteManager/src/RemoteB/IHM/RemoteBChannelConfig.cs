@@ -224,15 +224,14 @@ namespace RemoteManager.RemoteB.IHM
             {
                 CEventData myEvent = (CEventData)(Object)e;
 
-                // Only state-change and frame-count notifications are considered; all others are
-                // ignored.
-                if (myEvent.intCommande == Convert.ToInt32(IpClientChannelNotify.ClientInfoID.ID_STATCHANGE) || myEvent.intCommande == Convert.ToInt32(IpClientChannelNotify.ClientInfoID.ID_FRAMECOUNT))
+                // Only channel-updated notifications are considered; all others are ignored.
+                if ((myEvent.intCommande & 0x7F) == IpClientChannelNotify.CMD_CHANNEL_UPDATED_V1)
                 {
                     if (((Object[])myEvent.objParameters).Length > 0)
                     {
                         // Element 1 of the parameters is itself an object array holding, in order,
-                        // the serial number, channel type, channel number, and the frame count
-                        // high and low words.
+                        // the serial number, channel type, channel number, source ID and source
+                        // item ID.
                         Int32 _lsmSerialNumber = (Int32)((Object[])((Object[])myEvent.objParameters)[1])[0];
                         Byte _lsmType = (Byte)((Object[])((Object[])myEvent.objParameters)[1])[1];
                         Byte _lsmChannel = (Byte)((Object[])((Object[])myEvent.objParameters)[1])[2];
@@ -700,7 +699,7 @@ namespace RemoteManager.RemoteB.IHM
                 ToolStripMenuItem tsi = null;
                 Boolean _doItForThisTime = true;
 
-                tsi = new System.Windows.Forms.ToolStripMenuItem(IPRemoteStrings.RemoteUnlinked); // 'None' = Unlink
+                tsi = new System.Windows.Forms.ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString("NONE")); // 'None' = Unlink
                 contextMenuStripRecorderName.Items.Add(tsi);
                 tsi.Tag = "Unlink";
                 tsi.Click += new System.EventHandler(this.tsi_Click);
@@ -711,7 +710,7 @@ namespace RemoteManager.RemoteB.IHM
                 {
                     if (m_currentChannel == null || m_currentChannel is SourceItem || (m_currentChannel is PlayerItem && ((PlayerItem)m_currentChannel).LsmSerialNum.Value != System.Int32.MaxValue))
                     {
-                        tsi = new System.Windows.Forms.ToolStripMenuItem(IPRemoteStrings.RemoteSoftwarePlayer); // Software player
+                        tsi = new System.Windows.Forms.ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString("SOFTWARE_PLAYER")); // Software player
                         // Int32.MaxValue as LsmSerialNum is the marker that AssociatePlayerChannel
                         // and DisplayChannelType test for.
                         PlayerItem _playerItemTmp = new PlayerItem();

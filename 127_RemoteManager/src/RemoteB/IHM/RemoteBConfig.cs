@@ -169,7 +169,7 @@ namespace RemoteManager.RemoteB.IHM
                     m_SendToListNearLine.DisplayArchive = true;
                     m_SendToListNearLine.DisplayNearline = true;
                     m_SendToListNearLine.DisplayPlaylist = true;
-                    m_SendToListNearLine.ListTypeAffichage = IPClipManager.SendToList.ListType.OnlyNearline;
+                    m_SendToListNearLine.ListTypeAffichage = IPClipManager.SendToList.ListType.Nearline;
                     m_SendToListNearLine.DrawMode = TreeViewDrawMode.OwnerDrawText;
 
                     m_SendToListNearLine.ImageIndex = 0;
@@ -361,6 +361,28 @@ namespace RemoteManager.RemoteB.IHM
             {
                 LayoutForm f = new LayoutForm();
                 f.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>A single dropped player channel may be linked to the Remote B.</summary>
+        private void RemoteBConfig_DragOver(object sender, DragEventArgs e)
+        {
+            CExchangeObjects cex = e.Data.GetData(typeof(CExchangeObjects)) as CExchangeObjects;
+            e.Effect = (m_RemoteB != null && cex != null && cex.Count == 1 && cex[0].Type == ExchangeObjectType.dotChannelPlayer) ? DragDropEffects.Link : DragDropEffects.None;
+        }
+
+        private void RemoteBConfig_DragDrop(object sender, DragEventArgs e)
+        {
+            try
+            {
+                CExchangeObjects cex = e.Data.GetData(typeof(CExchangeObjects)) as CExchangeObjects;
+                if (m_RemoteB != null && cex != null && cex.Count == 1 && cex[0].Type == ExchangeObjectType.dotChannelPlayer &&
+                    (CUserManager.UserManager.IsUserAdmin || CUserManager.UserManager.CanViewPlayer(cex[0].Channel_SerialNumber, cex[0].Channel_Num, true)))
+                    m_RemoteB.SetLink(cex[0].Channel_RoutageMachineNum, cex[0].Channel_SerialNumber, cex[0].Channel_Num, cex[0].Channel_Name);
             }
             catch (Exception ex)
             {
