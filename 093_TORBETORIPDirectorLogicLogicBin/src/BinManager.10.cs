@@ -32,7 +32,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
         {
             try
             {
-                CAVSPEvent l_AVSPEvent = new CAVSPEvent(LogicIpdpFamily.en_IpClientBinNotify, _data, true);
+                CAVSPEvent l_AVSPEvent = new CAVSPEvent(LogicIpdpFamily.IpClientBinNotify, _data, true);
                 this.m_AVSPEventQueue.Enqueue(l_AVSPEvent);
             }
             catch (Exception ex)
@@ -90,7 +90,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                 LogicIpdp.ILogicEventData l_EventData = _AVSPEvent.EventData;
 
                 bool lHasTimeStamp = ((LogicIpdp.ILogicMsgInfo)((object[])l_EventData.Parameters)[0]).HasTimeStamp;
-                uint lTimeStamp = ((LogicIpdp.ILogicMsgInfo)((object[])l_EventData.Parameters)[0]).TimeStamp;
+                LogicIpdp.ILogicTimeStamp lTimeStamp = ((LogicIpdp.ILogicMsgInfo)((object[])l_EventData.Parameters)[0]).TimeStamp;
 
                 lTicket = ((LogicIpdp.ILogicMsgInfo)((object[])l_EventData.Parameters)[0]).Ticket;
                 InfraStaticPublic.Instance.Log.AddLog(s_LogType, "Receive - CLIP NOTIFY ERROR - with Ticket " + lTicket);
@@ -573,7 +573,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             {
 
                 bool lHasTimeStamp = ((LogicIpdp.ILogicMsgInfo)((object[])l_EventData.Parameters)[0]).HasTimeStamp;
-                uint lTimeStamp = ((LogicIpdp.ILogicMsgInfo)((object[])l_EventData.Parameters)[0]).TimeStamp;
+                LogicIpdp.ILogicTimeStamp lTimeStamp = ((LogicIpdp.ILogicMsgInfo)((object[])l_EventData.Parameters)[0]).TimeStamp;
 
                 lTicket = ((LogicIpdp.ILogicMsgInfo)((object[])l_EventData.Parameters)[0]).Ticket;
                 InfraStaticPublic.Instance.Log.AddLog(s_LogType, "Receive - CLIP NOTIFY ERROR - with Ticket " + lTicket);
@@ -708,14 +708,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
                             switch (l_AVSPEvent.Famille)
                             {
-                                case LogicIpdpFamily.en_IpClientBinCommand:
+                                case LogicIpdpFamily.IpClientBinCommand:
                                     if (!l_AVSPEvent.DecodeError)
                                         Treatment_IpClientBinCommand(l_AVSPEvent);
                                     else
                                         Treatment_IpClientBinCommandError(l_AVSPEvent);
                                     break;
 
-                                case LogicIpdpFamily.en_IpClientBinNotify:
+                                case LogicIpdpFamily.IpClientBinNotify:
                                     if (!l_AVSPEvent.DecodeError)
                                         Treatment_IpClientBinNotify(l_AVSPEvent);
                                     else

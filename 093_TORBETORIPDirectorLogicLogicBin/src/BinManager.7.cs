@@ -327,7 +327,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                 {
                     // The refresh runs later on the global command queue; exceptions raised inside
                     // it are not caught by this try block.
-                    CommandQueue.GlobalInstance.Enqueue(new Infrastructure.InfraLibrary.Command("RefreshNestedSetTree", s_LogType, delegate { RefreshNestedSetTreeQueue(); }, null));
+                    CommandQueue.GlobalInstance.Enqueue(new Infrastructure.InfraLibrary.Command("RefreshNestedSetTree", s_LogType, delegate { RefreshNestedSetTreeQueue(); return null; }, null));
                 }
                 else
                 {

@@ -667,7 +667,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             {
                 // Command results are queued rather than handled on the caller's thread. The last
                 // argument marks the event as an error: false here, true in the handler below.
-                CAVSPEvent avspEvent = new CAVSPEvent((LogicIpdpFamily)LogicIpdpFamily.FamilyErrorCode.BIN, _data, false);
+                CAVSPEvent avspEvent = new CAVSPEvent(LogicIpdpFamily.IpClientBinCommand, _data, false);
                 m_AVSPEventQueue.Enqueue(avspEvent);
             }
             catch (Exception exc)
@@ -680,7 +680,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
         {
             try
             {
-                CAVSPEvent avspEvent = new CAVSPEvent((LogicIpdpFamily)LogicIpdpFamily.FamilyErrorCode.BIN, _data, true);
+                CAVSPEvent avspEvent = new CAVSPEvent(LogicIpdpFamily.IpClientBinCommand, _data, true);
                 m_AVSPEventQueue.Enqueue(avspEvent);
             }
             catch (Exception exc)
@@ -693,9 +693,8 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
         {
             try
             {
-                // Notifications use the notify family, unlike the error-code family used for
-                // command events.
-                CAVSPEvent avspEvent = new CAVSPEvent((LogicIpdpFamily)LogicIpdpFamily.FamilyNotify.BIN, _data, false);
+                // Notifications use the notify family, commands the command family.
+                CAVSPEvent avspEvent = new CAVSPEvent(LogicIpdpFamily.IpClientBinNotify, _data, false);
                 m_AVSPEventQueue.Enqueue(avspEvent);
             }
             catch (Exception exc)

@@ -76,7 +76,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                             userOrder = _checkParams.Params.UserOrder;
                             _manager.DecalPosition(binID, elementType, _checkParams.Params.UserOrder, _checkParams.Params.Elems.Length);
                         }
-                        if ((_manager.UserManager.CanI(DABINAction.BIN_READ, new int[] { binID })) || (_checkParams.Params.IgnoreUserRights) || (_manager.UserManager.DAUserManager.IsUserAuthentified == false))
+                        if ((_manager.UserManager.CanI(DABIN.BIN_READ, new int[] { binID })) || (_checkParams.Params.IgnoreUserRights) || (_manager.UserManager.DAUserManager.IsUserAuthentified == false))
                         {
                             IDABin bin = _manager.BinTree.Find(binID);
                             if ((bin != null) && ((bin.Type.Value == CIPRemoteConstants.BinType.Bin) || (bin.Type.Value == CIPRemoteConstants.BinType.RecyclerBin) || (bin.Type.Value == CIPRemoteConstants.BinType.System)))

@@ -14,6 +14,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
     using System.ServiceModel;
     using System.Xml;
     using System.Linq;
+    using Directory = System.IO.Directory;
 
     /// <summary>
     ///     Contains the logic part for the Configuration.

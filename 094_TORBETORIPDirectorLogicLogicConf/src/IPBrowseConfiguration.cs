@@ -80,7 +80,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration
 
 							// A count of zero means no saved columns exist, so the hard-coded
 							// defaults below are used instead.
-							ReturnCodeGeneric<int> l_NumberRow = DAStatic.Instance.IPBrowseSelectedColumnStatic.GetUserColumnsCount();
+							ReturnCodeGeneric<int> l_NumberRow = DAStatic.Instance.IPBrowseSelectedColumnStatic.GetUserColumnsCount(null, null);
 							if (l_NumberRow == ReturnCode.OK)
 							{
 								Dictionary<LogicDataGridDisplayMode, List<ILogicIPBrowseSelectedColumn>> l_Dic = new Dictionary<LogicDataGridDisplayMode, List<ILogicIPBrowseSelectedColumn>>();
@@ -270,7 +270,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration
 			{
 				// list of ip browse configs in database
 				IDAIPBrowseConfig l_IPBCDBObj = DAFactory.Instance.CreateIDAIPBrowseConfig("GetSmallConfigElements");
-				ReturnCodeGeneric<List<IDAIPBrowseConfig>> l_IPBCDBObjs = l_IPBCDBObj.SelectFromDB(isSimpleSelect: false);
+				ReturnCodeGeneric<List<IDAIPBrowseConfig>> l_IPBCDBObjs = l_IPBCDBObj.SelectFromDB();
 				// The result converts to a boolean success test; on failure its code is passed on
 				// with a null value.
 				if (l_IPBCDBObjs)

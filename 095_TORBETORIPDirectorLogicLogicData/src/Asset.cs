@@ -5,6 +5,7 @@ using TORBETOR.IPDirector.Logic.LogicBin;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
+using IpdDataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicData {
     /// <summary>

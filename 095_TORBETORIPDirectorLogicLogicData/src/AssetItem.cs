@@ -1,5 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicData;
+using TORBETOR.IPDirector.DataAccess;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicData

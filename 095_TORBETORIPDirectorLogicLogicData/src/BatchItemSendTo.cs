@@ -3,6 +3,7 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicData;
+using TORBETOR.IPDirector.DataAccess;
 
 
 namespace TORBETOR.IPDirector.Logic.LogicData

@@ -57,7 +57,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             // Asset and AssetItem are cloned deeply; if a clone step throws, the partly filled
             // clone is still returned.
-            ILogicInternalBlock _clone = LogicFactory.Instance.CreateILogicBlock("Block - Clone") as ILogicInternalBlock;
+            ILogicBlock _clone = LogicFactory.Instance.CreateILogicBlock("Block - Clone");
             try
             {
                 _clone.Asset = (ILogicAsset)Asset.Clone();

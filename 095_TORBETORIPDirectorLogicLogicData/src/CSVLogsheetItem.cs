@@ -4,6 +4,7 @@ using System;
 using TORBETOR.IPDirector.Logic;
 using System.Reflection;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure;
 
 #endregion
 

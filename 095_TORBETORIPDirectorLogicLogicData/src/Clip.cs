@@ -416,7 +416,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 clip.FromChannelExplorer.CopyFrom(this.FromChannelExplorer);
                 // Deep cloning keeps edits to the copy's keywords from reaching this clip. The
                 // ToArray call produces another new array on top of that.
-                DataObject<ILogicKeyword>[] keywords = this.Keywords.DeepClone();
+                DataObject<ILogicKeyword>[] keywords = this.Keywords.DeepClone().ToArray();
                 clip.Keywords = keywords.ToArray();
                 // Both branches assign the same reference, so the original and the copy share one
                 // profile object.

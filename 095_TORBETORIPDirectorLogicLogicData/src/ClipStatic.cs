@@ -4,6 +4,13 @@ using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using AssetItemMode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.AssetItemMode;
+using AssetItemType = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.AssetItemType;
+using MediaItemType = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.MediaItemType;
+using OnlineStatus = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.OnlineStatus;
+using SourceItemType = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.SourceItemType;
+using SQLStatus = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.SQLStatus;
+using StorageType = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.StorageType;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {
@@ -215,7 +222,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                                     else
                                     {
                                         oSourceItem.SourceID.Value = oSource.ID.Value;
-                                        oSourceItem.Status.Value = (CIPRemoteConstants.SQLStatus)SQLStatus.NEW_284;
+                                        oSourceItem.Status.Value = (CIPRemoteConstants.SQLStatus)SQLStatus.NEW;
                                         ReturnCode rcSI = oSourceItem.InsertInDB(false);
                                         if (rcSI != ReturnCode.OK)
                                         {
@@ -256,7 +263,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                             //# #2 Insert into the media Item
                             oMediaItem.Name.Value = _clip.IPClipName.Value;
                             oMediaItem.Type.Value = (CIPRemoteConstants.MediaItemType)MediaItemType.CLIP;
-                            oMediaItem.Status.Value = (CIPRemoteConstants.SQLStatus)SQLStatus.NEW_284;
+                            oMediaItem.Status.Value = (CIPRemoteConstants.SQLStatus)SQLStatus.NEW;
                             oMediaItem.SourceItemID.Value = oSourceItem.ID.Value;
                             oMediaItem.StorageID.Value = storageID;
                             // Online status is read back from the stored RECORDOUTPUT item rather

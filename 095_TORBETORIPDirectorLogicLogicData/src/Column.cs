@@ -10,6 +10,7 @@ using System;
 using TORBETOR.IPDirector.DataAccess.DAFilter;
 using System.Reflection;
 using System.Xml;
+using TORBETOR.IPDirector.Infrastructure;
 
 
 #endregion
@@ -533,7 +534,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             IDAColumnSaved internalColumnSaved = null;
             try
             {
-                internalColumnSaved = DAFactory.DAFactory.Instance.CreateIDAColumnSaved(MethodBase.GetCurrentMethod().Name);
+                internalColumnSaved = DAFactory.Instance.CreateIDAColumnSaved(MethodBase.GetCurrentMethod().Name);
                 internalColumnSaved.GridElementType.Value = LogicStaticInternal.Instance.FilterEnumConversion.ConvertDAElementType(this.Type);
                 internalColumnSaved.Level.Value = this.Level;
                 internalColumnSaved.Order.Value = this.Order;

@@ -197,7 +197,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch (Exception ex)
             {
-                Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
                 ret.ReturnCode = ReturnCode.NOT_OK;
                 ret.ReturnValue = null;
             }

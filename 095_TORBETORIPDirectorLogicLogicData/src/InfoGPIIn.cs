@@ -53,7 +53,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception  _ex )
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
         public void From(IDAInfoGPIIn _obj)
@@ -68,7 +68,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception _ex)
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
         /// <summary>
@@ -90,7 +90,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception _ex)
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
             return l_object;
         }

@@ -30,14 +30,14 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             // IndexOutOfRangeException, and a shorter one leaves the trailing slots null.
             for (int l_iIndex = 0; l_iIndex < _daInfoGPIIns.InfoGPIInList.Length; ++l_iIndex)
             {
-                m_InfoGPIInList[l_iIndex] = LogicFactoryInternalInstance.Instance.CreateILogicInfoGPIIn("LogicData", _daInfoGPIIns.InfoGPIInList[l_iIndex].Value);
+                m_InfoGPIInList[l_iIndex] = LogicFactoryInternal.Instance.CreateILogicInfoGPIIn("LogicData", _daInfoGPIIns.InfoGPIInList[l_iIndex].Value);
             }
         }
         public void From(IDAInfoGPIIns _obj)
         {
             for (int l_iIndex = 0; l_iIndex < _obj.InfoGPIInList.Length; ++l_iIndex)
             {
-                m_InfoGPIInList[l_iIndex] = LogicFactoryInternalInstance.Instance.CreateILogicInfoGPIIn("LogicData", _obj.InfoGPIInList[l_iIndex].Value );
+                m_InfoGPIInList[l_iIndex] = LogicFactoryInternal.Instance.CreateILogicInfoGPIIn("LogicData", _obj.InfoGPIInList[l_iIndex].Value );
             }
         }
         public IDAInfoGPIIns To()

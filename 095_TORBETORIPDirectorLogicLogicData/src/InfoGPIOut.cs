@@ -47,7 +47,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception  _ex )
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
         public void From(IDAInfoGPIOut _obj)
@@ -64,7 +64,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception _ex)
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
         /// <summary>
@@ -84,7 +84,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception _ex)
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
             return l_object;
         }

@@ -30,14 +30,14 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             // A source longer than eight throws; a shorter one leaves the later slots null.
             for (int l_iIndex = 0; l_iIndex < _daInfoGPIOuts.InfoGPIOutList.Length; ++l_iIndex)
             {
-                m_InfoGPIOutList[l_iIndex] = LogicFactoryInternalInstance.Instance.CreateILogicInfoGPIOut("LogicData", _daInfoGPIOuts.InfoGPIOutList[l_iIndex].Value);
+                m_InfoGPIOutList[l_iIndex] = LogicFactoryInternal.Instance.CreateILogicInfoGPIOut("LogicData", _daInfoGPIOuts.InfoGPIOutList[l_iIndex].Value);
             }
         }
         public void From(IDAInfoGPIOuts _obj)
         {
             for (int l_iIndex = 0; l_iIndex < _obj.InfoGPIOutList.Length; ++l_iIndex)
             {
-                m_InfoGPIOutList[l_iIndex] = LogicFactoryInternalInstance.Instance.CreateILogicInfoGPIOut("LogicData", _obj.InfoGPIOutList[l_iIndex].Value);
+                m_InfoGPIOutList[l_iIndex] = LogicFactoryInternal.Instance.CreateILogicInfoGPIOut("LogicData", _obj.InfoGPIOutList[l_iIndex].Value);
             }
         }
         public IDAInfoGPIOuts To()

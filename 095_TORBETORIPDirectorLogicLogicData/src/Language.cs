@@ -36,7 +36,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception  _ex )
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
         public Language( IDALanguage _other )
@@ -55,7 +55,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception _ex)
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
         /// <summary>
@@ -73,7 +73,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception _ex)
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
             return l_object;
         }

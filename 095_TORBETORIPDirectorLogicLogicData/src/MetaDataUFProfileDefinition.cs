@@ -4,6 +4,7 @@ using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using IpdDataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

@@ -61,7 +61,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
                         // The handler is subscribed inside the once-only block so it is attached a
                         // single time. Dispose removes it with an equal delegate.
-                        LogicStaticInternal.Instance.IpClientMetadataNotifyStatic.Event_DataReceived += new InfraLibrary.IPEvent<ILogicIpClientMetadataNotify, ILogicEventData>.IPEventEventHandler(IpClientMetadataNotifyStatic_Event_DataReceived);
+                        LogicStaticInternal.Instance.IpClientMetadataNotifyStatic.Event_DataReceived += new IPEvent<ILogicIpClientMetadataNotify, ILogicEventData>.IPEventEventHandler(IpClientMetadataNotifyStatic_Event_DataReceived);
 
                         IsInit = true;
                     }
@@ -79,7 +79,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             try
             {
-                LogicStaticInternal.Instance.IpClientMetadataNotifyStatic.Event_DataReceived -= new InfraLibrary.IPEvent<ILogicIpClientMetadataNotify, ILogicEventData>.IPEventEventHandler(IpClientMetadataNotifyStatic_Event_DataReceived);
+                LogicStaticInternal.Instance.IpClientMetadataNotifyStatic.Event_DataReceived -= new IPEvent<ILogicIpClientMetadataNotify, ILogicEventData>.IPEventEventHandler(IpClientMetadataNotifyStatic_Event_DataReceived);
             }
             catch (Exception ex)
             {
@@ -197,7 +197,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 byte cmd = Convert.ToByte(_data.Commande);
                 switch (cmd)
                 {
-                    case (byte)LogicIPDPDataCommend.cmREGISTER:
+                    case (byte)LogicIpClientMetadataNotify.CMD_COLUMN_ADDED_V1:
                         // Parameters[1] is expected to be an object[] holding the ID at [0] and
                         // the field name at [1]. Any other shape throws an invalid cast and is
                         // only logged.
@@ -220,7 +220,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                         }
 
                         break;
-                    case (byte)LogicIPDPDataCommend.cmUNREGISTER:
+                    case (byte)LogicIpClientMetadataNotify.CMD_COLUMN_REMOVED_V1:
 
                         UFID = (int)(((object[])((object[])_data.Parameters)[1])[0]);
                         UFField = (string)(((object[])((object[])_data.Parameters)[1])[1]);

@@ -86,7 +86,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             // The mode is sent to the server as a byte in MoveMode, so LogicModes values must fit
             // in a byte.
             this.Mode = _mode;
-            this.Type = (int)LogicTimelineCommandConstants.LOGIC_TP_MOVE;
+            this.Type = (int)LogicCommandType.TLMoveClip;
             this.Track = _track;
             // The send uses TimelineTracks, not m_track, for both the source and target track.
             this.TimelineTracks = _track;

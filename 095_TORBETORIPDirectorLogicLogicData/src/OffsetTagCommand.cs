@@ -64,7 +64,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 			m_tag = _tag;
 			m_offset = _offset;
             m_LastOffset = UInt32.MaxValue;
-            Type = (int)LogicTimelineCommandConstants.LOGIC_TP_OFFSET_TAG;
+            Type = (int)LogicCommandType.TLOffsetTag;
 		}
 
         public override ILogicCommand Undo()

@@ -53,7 +53,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception  _ex )
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
         /// <summary>
@@ -86,7 +86,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception _ex)
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
         public IDAPLOSDConfig To()
@@ -120,7 +120,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch ( Exception _ex)
             {
-                InfraStaticInstance.Instance.Log.AddException(m_LogType, _ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
             return l_object;
         }

@@ -3,6 +3,7 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
+using IpdDataObject;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {

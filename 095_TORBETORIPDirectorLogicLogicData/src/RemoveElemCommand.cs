@@ -80,7 +80,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             m_IRQIn = _IRQIn;
             m_IRQOut = _IRQOut;
             TimelineTracks = _track;
-            Type = (int)LogicTimelineCommandConstants.LOGIC_TP_REMOVE;
+            Type = (int)LogicCommandType.TLRemoveClip;
         }
 
         public override ILogicCommand Undo()

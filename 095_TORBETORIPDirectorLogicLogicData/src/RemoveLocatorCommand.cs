@@ -72,7 +72,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             TimeLineElement = _elt;
             Mode = _mode;
-            Type = (int)LogicTimelineCommandConstants.LOGIC_TP_REMOVE_LOCATOR;
+            Type = (int)LogicCommandType.TLRemoveLocator;
             m_description = _description;
             m_index = _index;
             m_TC = _tc;

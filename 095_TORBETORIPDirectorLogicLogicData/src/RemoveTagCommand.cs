@@ -35,7 +35,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             TimeLineElement = _elem;
             m_tag = _tag;
-            Type = (int)LogicTimelineCommandConstants.LOGIC_TP_REMOVE_TAG;
+            Type = (int)LogicCommandType.TLRemoveTag;
         }
 
         public override ILogicCommand Undo()

@@ -175,7 +175,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         public ReplaceCommand(LogicReplaceMode _mode, uint _inIRQ, uint _outIRQ, ushort _preRoll, ushort _postRoll, ushort _editGuardBand,
               List<ushort> _offsetTC, List<ILogicDataTimelineReplaceTag> _tags, ushort _tracks, byte _muteTracks)
         {
-            Type = (int)LogicTimelineCommandConstants.LOGIC_TP_REPLACE;
+            Type = (int)LogicCommandType.TLReplace;
             TimelineTracks = _tracks;
             m_inPointIRQ = _inIRQ;
             m_outPointIRQ = _outIRQ;

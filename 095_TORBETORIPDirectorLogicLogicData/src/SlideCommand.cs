@@ -40,7 +40,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 			TimeLineElement = _elem;
 			m_offset = _offset;
             TimelineTracks = _track;
-			Type = CommandTypes.SLIDE_COMMAND;
+			Type = (int)LogicCommandType.TLSlide;
 		}
         #endregion
 
@@ -75,7 +75,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 uint ticket = 0;
                 IDATimelineSlideArg data = DAFactory.Instance.CreateIDATimelineSlideArg("XTCommand");
 
-                data.TLVersion.Value = (byte)UdpProtocol.Version50;
+                data.TLVersion.Value = LogicTimelineCommandConstants.TLE_VERSION;
                 // The element is identified to the server by its in-point IRQ, so TimeLineElement
                 // must be set and carry IRQIn before sending.
                 data.EditInPointIrq.Value = TimeLineElement.IRQIn.Value;

@@ -39,7 +39,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 			TimeLineElement = _elem;
 			m_offset = _offset;
             TimelineTracks = _track;
-			Type = CommandTypes.SLIP_COMMAND;
+			Type = (int)LogicCommandType.TLSlip;
 		}
         #endregion
 
@@ -73,7 +73,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 uint ticket = 0;
                 IDATimelineSlipArg data = DAFactory.Instance.CreateIDATimelineSlipArg("XTCommand");
 
-                data.TLVersion.Value = (byte)UdpProtocol.Version50;
+                data.TLVersion.Value = LogicTimelineCommandConstants.TLE_VERSION;
                 // TimeLineElement must be set, since its in-point IRQ names the element on the
                 // server.
                 data.EditInPointIrq.Value = TimeLineElement.IRQIn.Value;

@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             m_tag = _tag;
             TimeLineElement = _elem;
-            Type = (int)CmdType.INSERTTAG;
+            Type = (int)LogicCommandType.TLInsertTag;
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             TimeLineElement = _elt;
             m_IRQ = _IRQ;
             Mode = _mode;
-            Type = (int)CmdType.CUTELEM;
+            Type = (int)LogicCommandType.TLCutElem;
             TimelineTracks = _tracks;
         }
 
@@ -267,7 +267,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             TimeLineElement = _elt;
             Mode = _mode;
-            Type = (int)CmdType.INSERTELEM;
+            Type = (int)LogicCommandType.TLInsertClip;
 
             m_IRQIn = _IRQIn;
             // As in CutElemCommand, an odd IRQIn is rounded down to even here, at construction, so
@@ -405,7 +405,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             m_OffsetField = _offsetField;
             m_OffsetIRQ = _offsetIRQ;
             TimelineTracks = _track;
-            Type = (int)CmdType.RESIZEELEM;
+            Type = (int)LogicCommandType.TLResizeClip;
         }
 
         #region Properties
@@ -542,7 +542,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             TimeLineElement = _elt1;
             m_element2 = _elt2;
-            Type = (int)CmdType.ROLL;
+            Type = (int)LogicCommandType.TLRoll;
             m_ExtendedIRQ = _IRQ;
             m_Track = _track;
             TimelineTracks = _track;
@@ -682,7 +682,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             m_TagType = _tagType;
             TimelineTracks = _track;
 
-            Type = (int)CmdType.RESETAUDIOLEVEL;
+            Type = (int)LogicCommandType.TLAudioLevelResetTag;
         }
 
         public override ILogicCommand Undo()
@@ -802,7 +802,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             TimelineTracks = _track;
             m_TagType = _tagType;
 
-            Type = (int)CmdType.REMOVEAUDIOLEVEL;
+            Type = (int)LogicCommandType.TLRemoveRangeTag;
         }
 
         public override ILogicCommand Undo()
@@ -913,7 +913,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         /// </summary>
         public EndMultipleCommand()
         {
-            Type = (int)CmdType.ENDOFMULTIPLE;
+            Type = (int)LogicCommandType.TLEndMultipleCommand;
             m_ForceInError = false;
             m_DontPerformBackupForRedo = false;
         }
@@ -924,7 +924,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         /// <param name="_forceInError"> true: force to switch camera replay if error have occured </param> 
         public EndMultipleCommand(bool _forceInError)
         {
-            Type = (int)CmdType.ENDOFMULTIPLE;
+            Type = (int)LogicCommandType.TLEndMultipleCommand;
             m_ForceInError = _forceInError;
             m_DontPerformBackupForRedo = false;
         }
@@ -982,7 +982,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         public MergeBlackCommand()
         {
-            Type = (int)CmdType.MERGEBLACK;
+            Type = (int)LogicCommandType.TLMergeBlack;
         }
 
         public override ILogicCommand Undo()

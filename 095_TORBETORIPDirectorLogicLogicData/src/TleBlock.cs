@@ -1400,7 +1400,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 this.Elem.TagsEffectGPI = null;
                 this.Elem.EffectDuration.Value = 0;
                 this.Elem.EffectPos.Value = 0;
-                this.Elem.EffectType.Value = (byte)LogicEffectType.EFFECT_TYPE_NONE;
+                this.Elem.EffectType.Value = (byte)LogicVideoEffect.UNDEFINE;
             }
             catch (Exception _Ex)
             {
@@ -1431,7 +1431,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 _b.Elem.TagsEffectGPI = null;
                 _b.Elem.EffectDuration.Value = 0;
                 _b.Elem.EffectPos.Value = 0;
-                _b.Elem.EffectType.Value = (byte)LogicEffectType.EFFECT_TYPE_NONE;
+                _b.Elem.EffectType.Value = (byte)LogicVideoEffect.UNDEFINE;
             }
             catch (Exception _Ex)
             {

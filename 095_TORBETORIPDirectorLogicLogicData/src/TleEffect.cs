@@ -114,7 +114,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch (Exception _e)
             {
-                InfraStaticPublic.Instance.Log.AddException(LOGType, _e);
+                InfraStaticPublic.Instance.Log.AddException(Context, _e);
             }
             return effect;
         }

@@ -45,7 +45,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
             catch (Exception ex)
             {
-                Instance.Log.AddException(Context, ex);
+                InfraStaticPublic.Instance.Log.AddException(Context, ex);
             }
             
             return null;

@@ -12,6 +12,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
     /// </summary>
     internal class TleTrack : TleNode, ICloneable, ILogicTleTrack
     {
+        private static string m_LogType = "LogicTimelineEdit";
+
         #region ILogicTleTrack Members
 
         private ILogicTleTimeline   m_TimeLine;

@@ -455,10 +455,10 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
                 ret.Type = LogicStaticInternal.Instance.FilterEnumConversion.ConvertDADetectFormatType(this.Type);
 
-                if (this.Value is TORBETOR.IPDirector.Logic.LogicFilter.ILogicAssetItemResume)
-                    ret.Value = ((TORBETOR.IPDirector.Logic.LogicFilter.ILogicAssetItemResumeInternal)this.Value).To();
-                else if (this.Value is TORBETOR.IPDirector.Logic.LogicFilter.ILogicSendToStatus)
-                    ret.Value = ((TORBETOR.IPDirector.Logic.LogicFilter.ILogicSendToStatusInternal)this.Value).To();
+                if (this.Value is TORBETOR.IPDirector.Logic.LogicData.ILogicAssetItemResume)
+                    ret.Value = ((TORBETOR.IPDirector.Logic.LogicData.ILogicAssetItemResumeInternal)this.Value).To();
+                else if (this.Value is TORBETOR.IPDirector.Logic.LogicData.ILogicSendToStatus)
+                    ret.Value = ((TORBETOR.IPDirector.Logic.LogicData.ILogicSendToStatusInternal)this.Value).To();
                 else if (this.Value is LogicTokenOperator)
                     ret.Value = LogicStaticInternal.Instance.FilterEnumConversion.ConvertDATokenOperator((LogicTokenOperator)this.Value);
                 else if (this.Value is LogicDateConstant)

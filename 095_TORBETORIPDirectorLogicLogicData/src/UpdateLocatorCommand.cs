@@ -73,7 +73,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             TimeLineElement = _elt;
             Mode = _mode;
-            Type = CommandTypes.UPDATELOCATOR_COMMAND;
+            Type = (int)LogicCommandType.TLUpdateLocator;
             m_description = _description;
             m_index = _index;
             m_TC = _tc;

@@ -56,7 +56,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                                  )
             : base()
         {
-            Type = CommandTypes.UPDATESPEED_COMMAND;
+            Type = (int)LogicCommandType.TLUpdateSpeed;
             Mode = _mode;
             TimeLineElement = _elem;
             TimelineTracks = _tracks;
@@ -95,7 +95,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 uint ticket = 0;
                 IDATimelineSpeedArg data = DAFactory.Instance.CreateIDATimelineSpeedArg("XTCommand");
 
-                data.TLVersion.Value = (byte)UdpProtocol.Version50;
+                data.TLVersion.Value = LogicTimelineCommandConstants.TLE_VERSION;
                 data.NumTimeline.Value = (byte)CurrentTimeline.LsmTimeLineNum;
                 data.TimelineTracks.Value = TimelineTracks;
                 // PlayerTracks is filled from TimelineTracks here, not from PlayerTracks as in
@@ -108,7 +108,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 data.Mode.Value = (byte)Mode;
                 data.CmdPlayer.Value = Player;
                 // Each speed change always asks the server to move the nowline.
-                data.MoveNowlineMode.Value = (byte)MoveNowlineMode.MOVE_NOWLINE;
+                data.MoveNowlineMode.Value = LogicTimelineCommandConstants.LOGIC_TP_MOVE_NOWLINE;
 
                 // Create Serial Num
                 IDALsmSerialNum serialNum = DAFactory.Instance.CreateIDALsmSerialNum("XTCommand");

@@ -39,7 +39,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             TimeLineElement = _elem;
             m_tag = _tag;
             m_oldParam = _oldParams;
-            Type = CommandTypes.UPDATE_TAG;
+            Type = (int)LogicCommandType.TLUpdateTag;
         }
         #endregion
 
@@ -72,13 +72,13 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 uint ticket = 0;
                 IDATimelineTagArg data = DAFactory.Instance.CreateIDATimelineTagArg("XTCommand");
 
-                data.TLVersion.Value = (byte)UdpProtocol.Version50;
+                data.TLVersion.Value = LogicTimelineCommandConstants.TLE_VERSION;
                 // Convert.ToByte throws OverflowException above 255; the exception is caught and
                 // logged below and nothing is sent.
                 data.NumTimeline.Value = Convert.ToByte(m_tag.TimelineNum.Value);
                 data.TimelineTracks.Value = m_tag.TrackNum.Value;
                 // The player tracks are fixed to tracks 0, 1 and 2 whatever the tag's own track.
-                data.PlayerTracks.Value = Convert.ToUInt16(Track.TRACK_0 | Track.TRACK_1 | Track.TRACK_2);
+                data.PlayerTracks.Value = LogicTimelineCommandConstants.DEFAULT_PLAYER_TRACK;
                 data.IRQIn.Value = m_tag.IRQIn.Value;
                 data.Offset.Value = (uint)m_tag.Offset.Value;
                 data.Type.Value = m_tag.Type.Value;

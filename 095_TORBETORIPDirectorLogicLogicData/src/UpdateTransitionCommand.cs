@@ -5,6 +5,7 @@ using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Logic.LogicBin;
+using TORBETOR.IPDirector.Logic.LogicTimeline;
 
 namespace TORBETOR.IPDirector.Logic.LogicData
 {
@@ -115,7 +116,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             // The short constructor leaves speed and GPIs at their defaults: SpeedN and SpeedD
             // become zero and GPIs becomes null, so no tags are sent. TransitionGUID is set by
             // neither constructor.
-            Type = (byte)CommandTypes.ILCommand_UpdateTransition;
+            Type = (int)LogicCommandType.TLUpdateTransition;
 
             TimeLineElement = _elem;
             m_EffectDuration = _EffectDuration;
@@ -137,7 +138,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         /// <param name="_tracks">The _tracks.</param>
         public UpdateTransitionCommand(ILogicDataTimelineElem _elem, ushort _EffectDuration, byte _EffectType, ushort _EffectPos, ushort _tracks)
         {
-            Type = (byte)CommandTypes.ILCommand_UpdateTransition;
+            Type = (int)LogicCommandType.TLUpdateTransition;
 
             TimeLineElement = _elem;
             m_EffectDuration = _EffectDuration;

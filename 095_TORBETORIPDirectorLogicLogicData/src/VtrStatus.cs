@@ -168,6 +168,17 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             }
         }
 
+        /// <summary>
+        /// The record's flags and tape direction all derive from the status bytes, so only those are handed over.
+        /// </summary>
+        public IDAVtrStatus To()
+        {
+            IDAVtrStatus _obj = TORBETOR.IPDirector.DataAccess.DAFactory.Instance.CreateIDAVtrStatus(m_LogType);
+            if (Status != null)
+                _obj.SetStatus(Status, 0);
+            return _obj;
+        }
+
         #endregion Methods
     }
 }

@@ -126,9 +126,9 @@ namespace TORBETOR.IPDirector.Logic
             return m_InstanceManagement.CreateInstance<LogicData.ILogicDCCut>(_creator);
         }
 
-        internal LogicData.ILogicDCGateway CreateILogicDCGateway(string _creator)
+        internal LogicData.ILogicDCGatewayInternal CreateILogicDCGateway(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<LogicData.ILogicDCGateway>(_creator);
+            return m_InstanceManagement.CreateInstance<LogicData.ILogicDCGateway>(_creator) as LogicData.ILogicDCGatewayInternal;
         }
 
         internal LogicData.ILogicDCGatewayInputInternal CreateILogicDCGatewayInput(string _creator)
@@ -136,9 +136,9 @@ namespace TORBETOR.IPDirector.Logic
             return m_InstanceManagement.CreateInstance<LogicData.ILogicDCGatewayInput>(_creator) as LogicData.ILogicDCGatewayInputInternal;
         }
 
-        internal LogicData.ILogicDCProduction CreateILogicDCProduction(string _creator)
+        internal LogicData.ILogicDCProductionInternal CreateILogicDCProduction(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<LogicData.ILogicDCProduction>(_creator);
+            return m_InstanceManagement.CreateInstance<LogicData.ILogicDCProduction>(_creator) as LogicData.ILogicDCProductionInternal;
         }
 
         internal LogicData.ILogicDCSettingsInternal CreateILogicDCSettingsInternal(string _creator)
@@ -146,14 +146,14 @@ namespace TORBETOR.IPDirector.Logic
             return m_InstanceManagement.CreateInstance<LogicData.ILogicDCSettings>(_creator) as LogicData.ILogicDCSettingsInternal;
         }
 
-        internal LogicData.ILogicDCTake CreateILogicDCTake(string _creator)
+        internal LogicData.ILogicDCTakeInternal CreateILogicDCTake(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<LogicData.ILogicDCTake>(_creator);
+            return m_InstanceManagement.CreateInstance<LogicData.ILogicDCTake>(_creator) as LogicData.ILogicDCTakeInternal;
         }
 
-        internal LogicData.ILogicDCTarget CreateILogicDCTarget(string _creator)
+        internal LogicData.ILogicDCTargetInternal CreateILogicDCTarget(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<LogicData.ILogicDCTarget>(_creator);
+            return m_InstanceManagement.CreateInstance<LogicData.ILogicDCTarget>(_creator) as LogicData.ILogicDCTargetInternal;
         }
 
         internal LogicData.ILogicDataSource CreateILogicDataSource(string _creator, DataAccess.DADataObject.IDASource _da)
@@ -221,9 +221,19 @@ namespace TORBETOR.IPDirector.Logic
             return m_InstanceManagement.CreateInstance<LogicData.ILogicIDLSMEx>(_creator, _source);
         }
 
+        internal LogicData.ILogicInfoGPIIn CreateILogicInfoGPIIn(string _creator, DataAccess.DADataObject.IDAInfoGPIIn _other)
+        {
+            return m_InstanceManagement.CreateInstance<LogicData.ILogicInfoGPIIn>(_creator, _other);
+        }
+
         internal LogicData.ILogicInfoGPIIns CreateILogicInfoGPIIns(string _creator, DataAccess.DADataObject.IDAInfoGPIIns _daInfoGPIIns)
         {
             return m_InstanceManagement.CreateInstance<LogicData.ILogicInfoGPIIns>(_creator, _daInfoGPIIns);
+        }
+
+        internal LogicData.ILogicInfoGPIOut CreateILogicInfoGPIOut(string _creator, DataAccess.DADataObject.IDAInfoGPIOut _other)
+        {
+            return m_InstanceManagement.CreateInstance<LogicData.ILogicInfoGPIOut>(_creator, _other);
         }
 
         internal LogicData.ILogicInfoGPIOuts CreateILogicInfoGPIOuts(string _creator, DataAccess.DADataObject.IDAInfoGPIOuts _daInfoGPIOuts)

@@ -27,11 +27,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         /// </summary>
         public bool DataReceived(TORBETOR.IPDirector.Infrastructure.InfraRemoteCom.IInfraDataBufferIn _CDataBufferIn)
         {
-            if (LogicStaticInternal.LogicStaticInternal.Instance.ACKRespondStatic.IsSomeoneListeningDataReceived())
+            if (LogicStaticInternal.Instance.ACKRespondStatic.IsSomeoneListeningDataReceived())
             {
                 Byte Commande = _CDataBufferIn.Commande;
 
-                LogicStaticInternal.LogicStaticInternal.Instance.ACKRespondStatic.RaiseEventDataReceived(
+                LogicStaticInternal.Instance.ACKRespondStatic.RaiseEventDataReceived(
                                                                         this,
                                                                         FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
                                                                                  _CDataBufferIn.MachineID,

@@ -97,7 +97,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             m_AssetItemHandler.eHandle += new IPEvent<IPTimerResetEvent<LogicIpClientAssetItemNotify>, LogicIpClientAssetItemNotify>.IPEventEventHandler(SendEvents);
             // The subscription is made last, after the timer and its handler exist, so an incoming
             // event always finds them ready.
-            LogicStaticInternal.LogicStaticInternal.Instance.IpClientAssetItemNotifyStatic.Event_DataReceived += new IPEvent<ILogicIpClientAssetItemNotify, ILogicEventData>.IPEventEventHandler(IpClientAssetItemNotifyStatic_Event_DataReceived);
+            LogicStaticInternal.Instance.IpClientAssetItemNotifyStatic.Event_DataReceived += new IPEvent<ILogicIpClientAssetItemNotify, ILogicEventData>.IPEventEventHandler(IpClientAssetItemNotifyStatic_Event_DataReceived);
         }
 
         public EventPacking(Int32 _timer) : this(_timer, null, null)
@@ -196,14 +196,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                     switch (value)
                     {
-                        case LogicIpClientAssetItemNotify.AssetItemUpdated:
+                        case LogicIpClientAssetItemNotify.CMD_ASSETITEM_UPDATED_V1:
                             if (m_filterAssetItemEvent == null || m_filterAssetItemEvent.Invoke(_data))
                             {
                                 m_TotalReceivedEvents++;
                                 TreatementAssetItemUpdated(_data, value);
                             }
                             break;
-                        case LogicIpClientAssetItemNotify.AssetUpdated:
+                        case LogicIpClientAssetItemNotify.CMD_ASSET_UPDATED_V1:
                             if (m_filterAssetEvent == null || m_filterAssetEvent.Invoke(_data))
                             {
                                 m_TotalReceivedEvents++;
@@ -242,7 +242,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                                                                                   (Byte)item.OperationAskedFrom.Value,
                                                                                                   item.ClipSourceItemID.Value } };
 
-                ILogicEventData eventDataUpdatedAssetItemInfo = Logic.LogicFactoryInternal.Instance.CreateILogicEventData("LogicFilter.DataManagementBase", (Int32)(LogicIpClientAssetItemNotify.AssetItemUpdated), desc);
+                ILogicEventData eventDataUpdatedAssetItemInfo = Logic.LogicFactoryInternal.Instance.CreateILogicEventData("LogicFilter.DataManagementBase", (Int32)(LogicIpClientAssetItemNotify.CMD_ASSETITEM_UPDATED_V1), desc);
                 AddAssetItemEvent(eventDataUpdatedAssetItemInfo, item.AssetItemID.Value);
             }
             // The timer is triggered once for the whole list, not once per asset.
@@ -276,13 +276,13 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                     ILogicMsgInfo currentDataInDico = tmp.EventData.Parameters[0] as ILogicMsgInfo;
                     UInt32 machineIdToUse;
-                    if (currentDataInDico.MachineID == LogicStaticInternal.LogicStaticInternal.Instance.IpdpStatic.MyMachineID)
+                    if (currentDataInDico.MachineID == LogicStaticInternal.Instance.IpdpStatic.MyMachineID)
                         machineIdToUse = currentDataInDico.MachineID;
                     else
                         machineIdToUse = dataToUpdate.MachineID;
 
                     LogicSocketStaticType socketTypeToUse;
-                    if (currentDataInDico.ApplicationID == LogicStaticInternal.LogicStaticInternal.Instance.IpdpStatic.MyCurrentSocketStatic)
+                    if (currentDataInDico.ApplicationID == LogicStaticInternal.Instance.IpdpStatic.MyCurrentSocketStatic)
                         socketTypeToUse = currentDataInDico.ApplicationID;
                     else
                         socketTypeToUse = dataToUpdate.ApplicationID;
@@ -383,7 +383,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // Set first, so events already on their way are dropped by IsRunning while the
                 // handler is being detached.
                 m_disposeStarted = true;
-                LogicStaticInternal.LogicStaticInternal.Instance.IpClientAssetItemNotifyStatic.Event_DataReceived -= IpClientAssetItemNotifyStatic_Event_DataReceived;
+                LogicStaticInternal.Instance.IpClientAssetItemNotifyStatic.Event_DataReceived -= IpClientAssetItemNotifyStatic_Event_DataReceived;
 
                 try
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Logic.LogicIpdp;
+using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 
@@ -118,7 +119,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     ByteArrayResult = ReturnCodeGenericByteArray1.ReturnValue;
                     for (int Index = 0; Index < LogicInfoApplicationList.Count; Index++)
                     {
-                        m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", LogicInfoApplicationList[Index].IdMachine, InfraSocketStaticType.CTRLR, ByteArrayResult));
+                        m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", LogicInfoApplicationList[Index].IdMachine, InfraSocketStaticType.ClientIP, ByteArrayResult));
                     }
                     return ReturnCode.OK;
                 }

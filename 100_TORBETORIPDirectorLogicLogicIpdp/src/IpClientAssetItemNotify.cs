@@ -336,7 +336,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -369,7 +369,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -416,7 +416,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -445,7 +445,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -497,7 +497,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -537,7 +537,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -598,7 +598,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -627,7 +627,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -684,7 +684,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -718,7 +718,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -776,7 +776,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -810,7 +810,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -864,7 +864,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -893,7 +893,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -938,7 +938,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -966,7 +966,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1011,7 +1011,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1040,7 +1040,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1090,7 +1090,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _machineID, ConvertSocketStaticType(_applicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1123,7 +1123,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1176,7 +1176,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1205,7 +1205,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1250,7 +1250,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1279,7 +1279,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1328,7 +1328,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1357,7 +1357,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1405,7 +1405,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1434,7 +1434,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1478,7 +1478,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1507,7 +1507,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1552,7 +1552,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1581,7 +1581,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1631,7 +1631,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1660,7 +1660,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1705,7 +1705,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1734,7 +1734,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1778,7 +1778,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1807,7 +1807,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1852,7 +1852,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     // The machine ID arrives here as a byte, so only machine IDs 0 to 255 can be
                     // addressed by this overload.
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", (uint)_MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
@@ -1883,7 +1883,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1933,7 +1933,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -1977,7 +1977,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2019,7 +2019,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2069,7 +2069,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2118,7 +2118,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2161,7 +2161,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2189,7 +2189,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2231,7 +2231,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2275,7 +2275,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2319,7 +2319,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2411,7 +2411,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     lRetCode = lResultEncode;
                     if (lRetCode == ReturnCode.OK)
                     {
-                        lDataToSend = (byte[])lResultEncode;
+                        lDataToSend = lResultEncode.ReturnValue;
                         m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                         return ReturnCode.OK;
                     }
@@ -2471,7 +2471,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2500,7 +2500,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2549,7 +2549,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2578,7 +2578,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2627,7 +2627,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2655,7 +2655,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2702,7 +2702,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2744,7 +2744,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }
@@ -2792,7 +2792,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 lRetCode = lResultEncode;
                 if (lRetCode == ReturnCode.OK)
                 {
-                    lDataToSend = (byte[])lResultEncode;
+                    lDataToSend = lResultEncode.ReturnValue;
                     m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", lDataToSend));
                     return ReturnCode.OK;
                 }

@@ -14,6 +14,21 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 	[Serializable] 
 	internal class IpClientAutoCompleteNotify : IpdpEncoder, ILogicIpClientAutoCompleteNotify
 	{
+        // Slots of a frame's parameter array: family, command, then the data.
+        private const int InterDataPosCmd = 0, InterDataPosVersion = 1, InterDataPosData1 = 2, InterDataPosData2 = 3;
+
+        // Every command travels under this family (LogicIpdpFamily.IpClientAutoCompleteNotify).
+        internal static class CommandIds
+        {
+            internal const byte CMD_SEARCH_PERFOMED_V1 = 0xA1, CMD_SEARCH_LIST_UPDATED_V1 = 0xA1;
+        }
+
+        // Command codes of this family (the older CAVSP part 008 has no such family).
+        internal static class CommandVersions
+        {
+            internal const byte CMD_SEARCH_PERFOMED_V1 = 1, CMD_SEARCH_LIST_UPDATED_V1 = 2;
+        }
+
 
 		#region constructor
 		
@@ -125,7 +140,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				if ( error == ReturnCode.OK )
 				{
 					buf = encoded.ReturnValue;
-					m_LogicIpdp_Parent.EnqueueData( InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut( "LogicIpdp", buf ) );
+					_LogicIpdp_Parent.EnqueueData( InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut( "LogicIpdp", buf ) );
 					return ReturnCode.OK;
 				}
 			
@@ -148,7 +163,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				if ( error == ReturnCode.OK )
 				{
 					buf = encoded.ReturnValue;
-					m_LogicIpdp_Parent.EnqueueData( InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut( "LogicIpdp", buf ) );
+					_LogicIpdp_Parent.EnqueueData( InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut( "LogicIpdp", buf ) );
 					return ReturnCode.OK;
 				}
 			

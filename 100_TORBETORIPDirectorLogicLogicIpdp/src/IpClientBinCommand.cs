@@ -51,7 +51,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case 1:
                     // A reply to command 1 is decoded as one byte followed by an int array, so the
                     // result holds those two values in that order.
-                    _ReturnCode = Decode(0, InfraSocketStaticType.IPDP, 0, true, _CDataBufferIn, new IpdpType[] { IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_aint });
+                    _ReturnCode = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, new IpdpType[] { IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_aint });
                     _ResultElem = (object[])_ReturnCode.ReturnValue;
                     break;
 

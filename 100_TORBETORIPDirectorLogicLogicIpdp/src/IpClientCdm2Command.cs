@@ -12,6 +12,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class IpClientCdm2Command : IpdpEncoder, ILogicIpClientCdm2Command
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal enum CdmFrameTypeUp : byte
+        {
+            CMD_START_ENCODER_V1 = 2, CMD_STOP_ENCODER_V1 = 7, CMD_START_ENCODER_TC_V1 = 6, CMD_STOP_ENCODER_TC_V1 = 5,
+            CMD_GET_SERVER_STATUS_V1 = 1, CMD_GET_ENCODER_STATUS_V1 = 4, CMD_GET_AVH_STATUS_V1 = 3,
+            CMD_ENCODER_PROFILE_SEND_V1 = 8
+        }
+
         #region Class members
 
         /// <summary>
@@ -57,7 +65,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // The start reply carries an error field, but the stop and timecode replies
                     // below carry only CdmRef.
                     ret = Decode(0,
-                                InfraSocketStaticType.Cdm2Client,
+                                InfraSocketStaticType.Undefined,
                                 0,
                                 false,
                                 bufferIn,
@@ -72,7 +80,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case CdmFrameTypeUp.CMD_START_ENCODER_TC_V1:
                 case CdmFrameTypeUp.CMD_STOP_ENCODER_TC_V1:
                     ret = Decode(0,
-                                InfraSocketStaticType.Cdm2Client,
+                                InfraSocketStaticType.Undefined,
                                 0,
                                 false,
                                 bufferIn,
@@ -84,7 +92,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 case CdmFrameTypeUp.CMD_GET_SERVER_STATUS_V1:
                     ret = Decode(0,
-                                InfraSocketStaticType.Cdm2Client,
+                                InfraSocketStaticType.Undefined,
                                 0,
                                 false,
                                 bufferIn,
@@ -99,7 +107,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 case CdmFrameTypeUp.CMD_GET_ENCODER_STATUS_V1:
                     ret = Decode(0,
-                                InfraSocketStaticType.Cdm2Client,
+                                InfraSocketStaticType.Undefined,
                                 0,
                                 false,
                                 bufferIn,
@@ -113,7 +121,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 case CdmFrameTypeUp.CMD_GET_AVH_STATUS_V1:
                     ret = Decode(0,
-                                InfraSocketStaticType.Cdm2Client,
+                                InfraSocketStaticType.Undefined,
                                 0,
                                 false,
                                 bufferIn,
@@ -128,7 +136,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 case CdmFrameTypeUp.CMD_ENCODER_PROFILE_SEND_V1:
                     ret = Decode(0,
-                                InfraSocketStaticType.Cdm2Client,
+                                InfraSocketStaticType.Undefined,
                                 0,
                                 false,
                                 bufferIn,

@@ -71,7 +71,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // notification frames.
                     m_Return = Decode(
 						0,
-						InfraSocketStaticType.COMM_DMC2, 0,
+						InfraSocketStaticType.Undefined, 0,
 						true,
 						_CDataBufferIn, 
 						new IpdpType[] {Ipdp_Int32});
@@ -86,7 +86,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // MakeFrame_CMD_ENCODER_ERROR_V1_V1, which pads or truncates to that same
                     // length.
                     m_Return = Decode(0,
-						InfraSocketStaticType.COMM_DMC2, 0,
+						InfraSocketStaticType.Undefined, 0,
 						true,
 						_CDataBufferIn,
 						new IpdpType[] {Ipdp_Int32,
@@ -111,7 +111,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 					this,
                     FactoryPrivate.Instance.CreateILogicEventData(
 						_CDataBufferIn.Commande,
-                        LogicFactory.LogicFactoryInternal.Instance.CreateILogicMsgInfo(
+                        LogicFactoryInternal.Instance.CreateILogicMsgInfo(
 							"LogicIpdp",
                             _CDataBufferIn.MachineID,
                             ConvertSocketStaticType(_CDataBufferIn.ApplicationID),
@@ -134,7 +134,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 					this,
                     FactoryPrivate.Instance.CreateILogicEventData(
 						_CDataBufferIn.Commande,
-                        LogicFactory.LogicFactoryInternal.Instance.CreateILogicMsgInfo(
+                        LogicFactoryInternal.Instance.CreateILogicMsgInfo(
 							"LogicIpdp",
                             _CDataBufferIn.MachineID,
                             ConvertSocketStaticType(_CDataBufferIn.ApplicationID),
@@ -185,7 +185,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpdpService
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
 
                     // it's OK
                     return ReturnCode.OK;
@@ -229,7 +229,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpdpService
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp", _rData));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _rData));
 
                     // it's OK
                     return ReturnCode.OK;
@@ -295,7 +295,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpClientCdm2Notify
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
 
                     // it's OK
                     return ReturnCode.OK;
@@ -338,7 +338,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpClientCdm2Notify
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp", _rData));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _rData));
 
                     // it's OK
                     return ReturnCode.OK;
@@ -402,7 +402,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpClientCdm2Notify
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
 
                     // it's OK
                     return ReturnCode.OK;
@@ -445,7 +445,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpClientCdm2Notify
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp",  _rData));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp",  _rData));
 
                     // it's OK
                     return ReturnCode.OK;

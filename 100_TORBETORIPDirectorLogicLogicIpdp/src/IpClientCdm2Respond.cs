@@ -72,7 +72,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 					// Encode(false, ...) in the reply builders. The layout is the Int32 source
 					// item id followed by the encoder status.
 					m_Return = Decode(0,
-						InfraSocketStaticType.COMM_DMC2, 0,
+						InfraSocketStaticType.Undefined, 0,
 						false,
 						bufferIn,
 					    new IpdpType[] {
@@ -85,7 +85,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				case 2:
 					// Same shape as case 1, with the audio-video status object.
 					m_Return = Decode(0,
-						InfraSocketStaticType.COMM_DMC2, 0,
+						InfraSocketStaticType.Undefined, 0,
 						false,
 						bufferIn,
                         new IpdpType[] {
@@ -98,7 +98,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				case 3:
 					// Same shape as case 1, with the server status object.
 					m_Return = Decode(0,
-						InfraSocketStaticType.COMM_DMC2, 0,
+						InfraSocketStaticType.Undefined, 0,
 						false,
 						bufferIn,
                         new IpdpType[] {
@@ -120,7 +120,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // ran. Data is raised only on OK.
                 LogicStaticInternal.Instance.IpClientCdm2RespondStatic.RaiseEventDataReceived(this,
                     FactoryPrivate.Instance.CreateILogicEventData(bufferIn.Commande,
-                        LogicFactory.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
+                        LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
                             bufferIn.MachineID,
                             ConvertSocketStaticType(bufferIn.ApplicationID),
                             bufferIn.HasTimeStamp,
@@ -138,7 +138,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 rParams[0] = m_Return;
                 LogicStaticInternal.Instance.IpClientCdm2RespondStatic.RaiseEventDataReceivedError(this,
                     FactoryPrivate.Instance.CreateILogicEventData(bufferIn.Commande,
-                    LogicFactory.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
+                    LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp",
                         bufferIn.MachineID,
                         ConvertSocketStaticType(bufferIn.ApplicationID),
                         bufferIn.HasTimeStamp,
@@ -215,7 +215,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpClientCdm2Respond
-                    _parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
+                    _parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
 
                     // it's OK
                     return ReturnCode.OK;
@@ -333,7 +333,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpClientCdm2Respond
-                    _parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
+                    _parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
 
                     // it's OK
                     return ReturnCode.OK;
@@ -447,7 +447,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     _rData = rGeneric.ReturnValue;
 
                     // Pass it to the output queue of IpClientCdm2Respond
-                    _parent.EnqueueData(InfraFactory.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
+                    _parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", _MachineID, ConvertSocketStaticType(_ApplicationID), _rData));
 
                     // it's OK
                     return ReturnCode.OK;

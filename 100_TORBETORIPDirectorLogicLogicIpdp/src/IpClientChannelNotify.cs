@@ -13,6 +13,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     class IpClientChannelNotify : IpdpEncoder, ILogicIpClientChannelNotify
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        private const byte CMD_CHANNEL_UPDATED_V1 = 1, CMD_CHANNEL_DFLTREC_UPDATED_V1 = 2;
+
         /// Parent Object
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent = null;
 
@@ -33,7 +36,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             // With no DataReceived listener the frame is dropped and reported as handled, so
             // nothing is decoded and no error event is raised.
-            if (!LogicFactoryInternal.LogicStaticInternal.Instance.IpClientChannelNotifyStatic.IsSomeoneListeningDataReceived())
+            if (!LogicStaticInternal.Instance.IpClientChannelNotifyStatic.IsSomeoneListeningDataReceived())
             {
                 return true;
             }
@@ -79,10 +82,10 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             // The listener check is repeated because a listener may have gone between the first
             // check and the decode; a success is only reported when someone still listens.
-            if (LogicFactoryInternal.LogicStaticInternal.Instance.IpClientChannelNotifyStatic.IsSomeoneListeningDataReceived() &&
+            if (LogicStaticInternal.Instance.IpClientChannelNotifyStatic.IsSomeoneListeningDataReceived() &&
                 (ReturnCode)_CReturnCodeGeneric == ReturnCode.OK)
             {
-                LogicFactoryInternal.LogicStaticInternal.Instance.IpClientChannelNotifyStatic.RaiseEventDataReceived
+                LogicStaticInternal.Instance.IpClientChannelNotifyStatic.RaiseEventDataReceived
                 (
                     this,
                     FactoryPrivate.Instance.CreateILogicEventData
@@ -102,12 +105,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 );
                 return true;
             }
-            else if (LogicFactoryInternal.LogicStaticInternal.Instance.IpClientChannelNotifyStatic.IsSomeoneListeningDataReceivedError())
+            else if (LogicStaticInternal.Instance.IpClientChannelNotifyStatic.IsSomeoneListeningDataReceivedError())
             {
                 // The error event carries the whole return code object as its only value, so
                 // listeners can read both the code and any partial result.
                 cReturnValue = new object[1] { _CReturnCodeGeneric };
-                LogicFactoryInternal.LogicStaticInternal.Instance.IpClientChannelNotifyStatic.RaiseEventDataReceivedError
+                LogicStaticInternal.Instance.IpClientChannelNotifyStatic.RaiseEventDataReceivedError
                 (
                     this,
                     FactoryPrivate.Instance.CreateILogicEventData
@@ -149,11 +152,11 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             {
                 if (_Type == (CIPRemoteConstants.LsmChannelType)CIPRemoteConstants.LsmChannelType.CHANNEL_PORT)
                 {
-                    // The lookup always uses the local node source and the LSM source item type,
-                    // keyed by serial number and channel number.
+                    // The lookup uses the LSM source item type, keyed by serial number and channel
+                    // number, with no limit on the rows.
                     ReturnCodeGeneric<List<IDASourceItemIdSourceId>> _CReturnCodeGeneric = DataAccess.DAStatic.Instance.SourceItemStatic.GetSourceItemIdSourceId
                     (
-                        (int)SourceIDStatic.FIXED_LOCALNODE_SOURCEID,
+                        null,
                         (CIPRemoteConstants.SourceItemType)CIPRemoteConstants.SourceItemType.SOURCEITEM_LSM,
                         _SerialNum,
                         _Num,
@@ -211,7 +214,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 {
                     cDataTobSent = _ReturnCodeEncode.ReturnValue;
 
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", cDataTobSent));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", cDataTobSent));
 
                     return ReturnCode.OK;
                 }
@@ -261,7 +264,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 {
                     cDataTobSent = _ReturnCodeEncode.ReturnValue;
 
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", cDataTobSent));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LogicIpdp", cDataTobSent));
 
                     return ReturnCode.OK;
                 }

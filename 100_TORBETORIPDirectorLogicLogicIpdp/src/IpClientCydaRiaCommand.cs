@@ -17,6 +17,13 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable()]
     class IpClientCydaRiaCommand : IpdpEncoder, ILogicIpClientCydaRiaCommand
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class IpdpCydariaClientControl
+        {
+            internal const byte CMD_ENCODER_START_RECORD_RPLY = 1, CMD_ENCODER_STOP_RECORD_RPLY = 2,
+                CMD_ENCODER_GET_STATUS_RPLY = 4, CMD_ENCODER_SET_CFG_RPLY = 5;
+        }
+
         ILogicIpdpStaticPrivate m_Parent;
 
 

@@ -15,6 +15,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable()]
     class IpClientCydaRiaNotify : IpdpEncoder, ILogicIpClientCydaRiaNotify
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class IpdpCydariaClientControl
+        {
+            internal const byte CMD_ENCODER_SET_CFG_NTFY = 1, CMD_ENCODER_GET_STATUS_NTFY = 2, CMD_ENCODER_ERROR_NTFY = 3;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         public IpClientCydaRiaNotify(ILogicIpdpStaticPrivate LogicIpdp_Parent)

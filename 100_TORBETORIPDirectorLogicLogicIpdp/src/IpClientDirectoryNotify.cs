@@ -14,6 +14,15 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class IpClientDirectoryNotify : IpdpEncoder, ILogicIpClientDirectoryNotify
     {
+        // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+        // CMD_DIRECTORY is the family byte the frames start with (LogicIpdpFamily.IpClientDirectoryNotify).
+        internal enum Ipdp_Directory_Command_Type : byte
+        {
+            CMD_DIRECTORY_CREATED = 1, CMD_DIRECTORY_UPDATED = 2, CMD_DIRECTORY_DELETED = 3,
+            CMD_CHANGED_MADE_BY_REMOTE_INSTALLER = 4, CMD_FILE_CREATED = 5, CMD_FILE_UPDATED = 6,
+            CMD_FILE_DELETED_FAILED = 8, CMD_FILE_DELETED = 7, CMD_DIRECTORY = 0x9D
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         #region constructors
@@ -53,36 +62,36 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case Ipdp_Directory_Command_Type.CMD_DIRECTORY_CREATED:
                     // Payload is ID, parent ID, then the directory object, as written by
                     // MakeFrame_CMD_DIRECTORY_CREATED_V1.
-                    rc = Decode(0, InfraSocketStaticType.NONE, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32, Ipdp_Directory);
+                    rc = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32, Ipdp_Directory);
                     eventParameters = rc.ReturnValue;
                     break;
                 case Ipdp_Directory_Command_Type.CMD_DIRECTORY_UPDATED:
-                    rc = Decode(0, InfraSocketStaticType.NONE, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Directory);
+                    rc = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Directory);
                     eventParameters = rc.ReturnValue;
                     break;
                 case Ipdp_Directory_Command_Type.CMD_DIRECTORY_DELETED:
-                    rc = Decode(0, InfraSocketStaticType.NONE, 0, true, _CDataBufferIn, Ipdp_Int32);
+                    rc = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32);
                     eventParameters = rc.ReturnValue;
                     break;
                 case Ipdp_Directory_Command_Type.CMD_CHANGED_MADE_BY_REMOTE_INSTALLER:
                     // This notice has no payload, so only the header is decoded.
-                    rc = Decode( 0, InfraSocketStaticType.NONE, 0, true, _CDataBufferIn );
+                    rc = Decode( 0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn );
                     eventParameters = rc.ReturnValue;
                     break;
                 case Ipdp_Directory_Command_Type.CMD_FILE_CREATED:
-                    rc = Decode(0, InfraSocketStaticType.NONE, 0, true, _CDataBufferIn, Ipdp_Int32);
+                    rc = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32);
                     eventParameters = rc.ReturnValue;
                     break;
                 case Ipdp_Directory_Command_Type.CMD_FILE_UPDATED:
-                    rc = Decode(0, InfraSocketStaticType.NONE, 0, true, _CDataBufferIn, Ipdp_Int32);
+                    rc = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32);
                     eventParameters = rc.ReturnValue;
                     break;
                 case Ipdp_Directory_Command_Type.CMD_FILE_DELETED_FAILED:
-                    rc = Decode(0, InfraSocketStaticType.NONE, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32);
+                    rc = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32);
                     eventParameters = rc.ReturnValue;
                     break;
                 case Ipdp_Directory_Command_Type.CMD_FILE_DELETED:
-                    rc = Decode(0, InfraSocketStaticType.NONE, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32);
+                    rc = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32);
                     eventParameters = rc.ReturnValue;
                     break;
 

@@ -12,6 +12,19 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
   [Serializable]
   internal class IpClientFileNotify : IpdpEncoder, ILogicIpClientFileNotify
   {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class eLogicIpdpCommande
+        {
+            internal const byte LOGICIPDP_CMD_FILE_DELETED = 1, LOGICIPDP_CMD_FILE_MOVED = 2,
+                LOGICIPDP_CMD_FILE_COPIED = 3, LOGICIPDP_CMD_FILE_UPDATED = 4, LOGICIPDP_CMD_FILE_NOTIFY = 74;
+        }
+
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class eLogicIpdpFileNotification
+        {
+            internal const byte FILE_DELETED = 1, FILE_COPIED = 3, FILE_MOVED = 2, FILE_UPDATED = 4;
+        }
+
     private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
     /// <summary>

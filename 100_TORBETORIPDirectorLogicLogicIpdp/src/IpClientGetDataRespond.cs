@@ -12,6 +12,15 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 	[Serializable()]
 	class IpClientGetDataRespond : IpdpEncoder , ILogicIpClientGetDataRespond
 	{
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class IpClientGetDataRespondCommand
+        {
+            internal const byte CMD_REPLY_GET_INFO_PLAY_V1 = 1, CMD_REPLY_GET_INFO_REC_V1 = 2,
+                CMD_REPLY_GET_TC_IN_V1 = 3, CMD_REPLY_GET_CAPACITY_V1 = 5, CMD_REPLY_GET_INFO_TIME_LINE_V1 = 6,
+                CMD_REPLY_GET_IPDIRECTOR_ZALNEVEL_V1 = 7, CMD_REPLY_GET_GPI_IN_INFO_V1 = 8,
+                CMD_REPLY_GET_GPI_OUT_INFO_V1 = 9;
+        }
+
         /// <summary>
         /// Kept in addition to the base-class copy so the reply methods can queue frames on the
         /// parent.

@@ -16,6 +16,17 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     class IpClientKeywordNotify : IpdpEncoder, ILogicIpClientKeywordNotify
     {
+        // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+        // CMD_DATABASE_UPDATED is the family byte the frames start with (LogicIpdpFamily.IpClientKeywordNotify).
+        internal static class IpClientKeywordNotyfyConstants
+        {
+            internal const byte CMD_KEYWORDGRID_UPDATED_V1 = 1, CMD_KEYWORDGRID_CREATED_V1 = 9,
+                CMD_KEYWORDGRID_DELETED_V1 = 2, CMD_KEYWORDGRID_RENAMED_V1 = 5, CMD_DICTIONARY_CREATED_V1 = 10,
+                CMD_DICTIONARY_RENAMED_V1 = 11, CMD_DICTIONARY_UPDATED_V1 = 3, CMD_DICTIONARY_DELETED_V1 = 4,
+                CMD_KEYWORD_INSERTED_V1 = 6, CMD_KEYWORD_UPDATED_V1 = 7, CMD_KEYWORD_DELETED_V1 = 8,
+                CMD_DATABASE_UPDATED = 0x96;
+        }
+
         //Le parent privé
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent = null;
 

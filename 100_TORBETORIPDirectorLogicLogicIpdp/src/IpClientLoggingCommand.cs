@@ -13,6 +13,13 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class IpClientLoggingCommand : IpdpEncoder, ILogicIpClientLoggingCommand
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        // CMD_CHECK_ASSOCIATION is the family byte the query frame starts with (LogicIpdpFamily.IpClientLoggingCommand).
+        internal static class TransMessType
+        {
+            internal const byte CMD_CLICK_V1 = 1, CMD_CONNECT_V1 = 2, CMD_CHECK_ASSOCIATION = 0x42;
+        }
+
         //--------------
         //- CONSTANTS --
         //--------------

@@ -12,6 +12,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class IpClientMetadataNotify : IpdpEncoder, ILogicIpClientMetadataNotify
     {
+        // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+        internal static class IpdpDefine
+        {
+            internal const byte CMD_COLUMN_ADDED_V1 = 1, CMD_COLUMN_ALTERED_V1 = 2, CMD_COLUMN_REMOVED_V1 = 3,
+                CMD_COMBO_UPDATED_V1 = 4, CMD_VALUES_UPDATED = 5, CMD_UF_ADDED_V1 = 6, CMD_PROFILE_ADDED_V1 = 7,
+                CMD_PROFILE_DELETED_V1 = 8;
+        }
+
         #region Memebers
 
         /// <summary>

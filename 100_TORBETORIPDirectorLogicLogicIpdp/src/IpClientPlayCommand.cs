@@ -13,6 +13,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable()]
     internal class IpClientPlayCommand : IpdpEncoder, ILogicIpClientPlayCommand
     {
+        // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+        internal enum IpdpCommand : byte
+        {
+            CMD_CUE_V1 = 1, CMD_NEXT_V1 = 3, CMD_CHECK_V1 = 2, CMD_RESET_V1 = 4, CMD_RIPPLE_V1 = 5, CMD_PRELOAD_PL_V1 = 6
+        }
+
         /// <summary>
         /// Goes in slot 0 of every frame this class builds. The specific command goes in slot 2, so
         /// the reply is routed back by that command byte.

@@ -18,6 +18,39 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class IpClientPlaylistCommand : IpdpEncoder, ILogicIpClientPlaylistCommand
     {
+        // Command codes of this family; a reply carries the code of its command (values as in the older
+        // CAVSP part 008; codes it lacks follow its last one).
+        internal static class IPDP_COMMAND
+        {
+            internal const byte REP_UDP_PLAYLIST_ANSWER_SYNC = 7, REP_CLIENTPLAYL_INS_OR_CHG_INFO = 8, REP_PLAYL_INFO = 1,
+                REP_PLAYL_ELEM_INFO = 2, REP_PLAYL_ELEM_INFO_V2 = 15, REP_PLAYL_ELEM_INFO_UPDATED = 3,
+                REP_PLAYL_ALL_ELEM_INFO_UPDATED = 23, REP_PLAYL_ELEM_DELETED = 4, REP_PLAYL_TIMERS_INFO = 5,
+                REP_PLAYL_AUXTRACK_INFO = 6, REP_PLAYL_OFFLINE_CREATE = 9, REP_PLAYL_OFFLINE_UPDATE = 10,
+                REP_PLAYL_OFFLINE_UPDATED_V2 = 14, REP_CLIENTPLAYL_REDUIT_INFO_2 = 16,
+                REP_CLIENTPLAYL_INFO_DELETED = 17, REP_CLIENTPLAYL_INFO_UPDATED = 18, REP_PLAYL_ELT_INSERTED_V1 = 11,
+                REP_PLAYL_ELT_UPDATED_V1 = 12, REP_PLAYL_ELT_DELETED_V1 = 13, REP_CLIENTPLAYL_INFO_CREATED = 19,
+                REP_PLAY_LIST_INTERNAL_LOOP_ADDED = 20, REP_PLAY_LIST_INTERNAL_LOOP_UPDATED = 21,
+                REP_PLAY_LIST_INTERNAL_LOOP_REMOVED = 22, REP_PLAYLIST_CHECK_MODIFICATION = 30,
+                REP_PLAYLIST_GET_REVISION = 31, REP_PLAYLIST_UNDO = 32, REP_PLAYLIST_REDO = 33,
+                REP_PLAYLIST_INIT_STATE_MACHINE = 34, REP_PLAYLIST_IMPORT = 29, CMD_MODIFY_PLAYLIST_V1 = 1,
+                CMD_INSERT_ELEM_PLAYLIST_V1 = 2, CMD_MODIFY_ELEM_PLAYLIST_V1 = 3,
+                CMD_MODIFY_ALL_ELEM_PLAYLIST_V1 = 23, CMD_REMOVE_ELEM_PLAYLIST_V1 = 4, CMD_MOVE_ELEM_PLAYLIST_V1 = 5,
+                CMD_MODIFY_AUXTRACK_PLAYLIST_V1 = 6, CMD_REMOVE_AUXTRACK_PLAYLIST_V1 = 7, CMD_CLEAR_PLAYLIST_V1 = 8,
+                CMD_COPY_PLAYLIST_V1 = 9, CMD_CREATE_PLAYLIST_V1 = 10, CMD_MAKE_ONLINE_V1 = 14,
+                CMD_PLOFFLINE_UPDATED_V1 = 17, CMD_PLOFFLINE_DELETED_V1 = 18, CMD_APPEND_ELEM_PLAYLIST_V1 = 15,
+                CMD_REMOVE_RANGE_ELEM_PLAYLIST_V1 = 16, CMD_INSERT_TAG_ELEM_V1 = 11, CMD_MODIFY_TAG_ELEM_V1 = 12,
+                CMD_REMOVE_TAG_ELEM_V1 = 13, CMD_PLAYLIST_ADD_INTERNAL_LOOP = 20,
+                CMD_PLAYLIST_UPDATE_INTERNAL_LOOP = 21, CMD_PLAYLIST_REMOVE_INTERNAL_LOOP = 22,
+                CMD_PLAYLIST_CHECK_MODIFICATION = 30, CMD_PLAYLIST_GET_REVISION = 31, CMD_PLAYLIST_UNDO = 32,
+                CMD_PLAYLIST_REDO = 33, CMD_PLAYLIST_IMPORT = 29, CMD_PLAYLIST_INIT_STATE_MACHINE = 34;
+        }
+
+        internal static class IPDP_PARAMS
+        {
+            // Bit 7 of the command byte: a time stamp follows.
+            internal const byte TIME_STAMP = 0x80;
+        }
+
         /// <summary>
         /// Ipdp command code of the client playlist messages.
         /// </summary>
@@ -70,14 +103,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             switch (_CDataBufferIn.Commande)
             {
                 case (byte)IPDP_COMMAND.REP_UDP_PLAYLIST_ANSWER_SYNC:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                         _CDataBufferIn,
                                         Ipdp_UInt32);
                     rParams = rcDataDecoded.ReturnValue;
                     break;
 
                 case (byte)IPDP_COMMAND.REP_CLIENTPLAYL_INS_OR_CHG_INFO:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                         _CDataBufferIn,
                                         Ipdp_UInt32,
                                         Ipdp_Boolean);
@@ -85,7 +118,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     break;
 
                 case (byte)IPDP_COMMAND.REP_PLAYL_INFO:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                         _CDataBufferIn,
                                         Ipdp_UInt32,
                                         new IpdpType(IpdpEncoderType.Ipdp_PlayListItem, -1, 2));
@@ -96,7 +129,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // Both element-info reply versions share one decode layout, so listeners get the
                 // same parameter array for either.
                 case (byte)IPDP_COMMAND.REP_PLAYL_ELEM_INFO_V2:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                 _CDataBufferIn,
                                 IpdpEncoder.Ipdp_UInt32,
                                 new IpdpType(IpdpEncoderType.Ipdp_PlaylistElem, -1, 2),
@@ -112,7 +145,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // and element shape.
                 case (byte)IPDP_COMMAND.REP_PLAYL_ALL_ELEM_INFO_UPDATED:
 
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                 _CDataBufferIn,
                                 Ipdp_UInt32,
                                 new IpdpType(IpdpEncoderType.Ipdp_PlaylistElem, -1, 2));
@@ -121,7 +154,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     break;
                 case (byte)IPDP_COMMAND.REP_PLAYL_ELEM_DELETED:
 
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                 _CDataBufferIn,
                                 IpdpEncoder.Ipdp_UInt32,
                                 IpdpEncoder.Ipdp_UInt32,
@@ -132,7 +165,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // The order is four UInt32, two Int32, one UInt32 and one UInt16. Listeners
                     // index the decoded array by position, so inserting a field shifts every later
                     // index.
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_UInt32,
                                             Ipdp_UInt32,
@@ -147,7 +180,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_PLAYL_AUXTRACK_INFO:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_UInt32,
                                             Ipdp_IDLSMEx);
@@ -155,7 +188,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     break;
 
                 case (byte)IPDP_COMMAND.REP_PLAYL_OFFLINE_CREATE:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_UInt32,
                                             Ipdp_UInt32,
@@ -165,7 +198,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)IPDP_COMMAND.REP_PLAYL_OFFLINE_UPDATE:
                     // This reply starts with a serial-number structure, not the UInt32 used by
                     // most other replies.
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_LsmSerialNum,
                                             new IpdpType(IpdpEncoderType.Ipdp_PlayListItem, -1, 2),
@@ -175,7 +208,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)IPDP_COMMAND.REP_PLAYL_OFFLINE_UPDATED_V2:
                     // This one starts with an Int32 and carries nine fields. Its layout differs
                     // from the non-V2 offline update just above.
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_Int32,
                                             new IpdpType(IpdpEncoderType.Ipdp_PlayListItem, -1, 2),
@@ -189,19 +222,19 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_CLIENTPLAYL_REDUIT_INFO_2:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                     _CDataBufferIn,
                                     Ipdp_CRemoveElems);
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_CLIENTPLAYL_INFO_DELETED:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_Int32);
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_CLIENTPLAYL_INFO_UPDATED:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_Int32);
                     rParams = rcDataDecoded.ReturnValue;
@@ -210,28 +243,28 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // separate cases. The command code in the raised event is what tells listeners
                 // which one arrived.
                 case (byte)IPDP_COMMAND.REP_PLAYL_ELT_INSERTED_V1:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_Int32,
                                             new IpdpType(IpdpEncoderType.Ipdp_PlaylistTag, -1, 2));
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_PLAYL_ELT_UPDATED_V1:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_Int32,
                                             new IpdpType(IpdpEncoderType.Ipdp_PlaylistTag, -1, 2));
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_PLAYL_ELT_DELETED_V1:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_Int32,
                                             new IpdpType(IpdpEncoderType.Ipdp_PlaylistTag, -1, 2));
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_CLIENTPLAYL_INFO_CREATED:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_Int32);
                     rParams = rcDataDecoded.ReturnValue;
@@ -241,7 +274,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // Loop added starts with a UInt32, while loop updated and loop removed start with
                 // a serial-number structure.
                 case (byte)IPDP_COMMAND.REP_PLAY_LIST_INTERNAL_LOOP_ADDED:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_UInt32,
                                             Ipdp_UInt32,
@@ -250,7 +283,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_PLAY_LIST_INTERNAL_LOOP_UPDATED:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_LsmSerialNum,
                                             Ipdp_UInt32,
@@ -259,7 +292,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     rParams = rcDataDecoded.ReturnValue;
                     break;
                 case (byte)IPDP_COMMAND.REP_PLAY_LIST_INTERNAL_LOOP_REMOVED:
-                    rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+                    rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
                                             _CDataBufferIn,
                                             Ipdp_LsmSerialNum,
                                             Ipdp_UInt32,
@@ -271,7 +304,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				#region undo/redo 3614
 				// Five fields, with the log string between the Guid and the two flags.
 				case (byte)IPDP_COMMAND.REP_PLAYLIST_CHECK_MODIFICATION:
-					rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+					rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
 											_CDataBufferIn,
 											Ipdp_UInt32,	//serial number
 											Ipdp_Guid,		//plItemGuid
@@ -282,7 +315,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 					break;
 
 				case (byte)IPDP_COMMAND.REP_PLAYLIST_GET_REVISION:
-					rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+					rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
 											_CDataBufferIn,
 											Ipdp_UInt32,	//serial number
 											Ipdp_Guid,		//plItemGuid
@@ -293,7 +326,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				case (byte)IPDP_COMMAND.REP_PLAYLIST_UNDO:
 				// Undo and redo replies share the serial number plus Guid layout.
 				case (byte)IPDP_COMMAND.REP_PLAYLIST_REDO:
-					rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+					rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
 											_CDataBufferIn,
 											Ipdp_UInt32,	//serial number
 											Ipdp_Guid);		//plItemGuid
@@ -302,7 +335,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 					break;
 
 				case (byte)IPDP_COMMAND.REP_PLAYLIST_INIT_STATE_MACHINE:
-					rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false,
+					rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false,
 											_CDataBufferIn,
 											Ipdp_UInt32,	//serial number
 											Ipdp_Guid);		//plItemGuid
@@ -314,7 +347,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)IPDP_COMMAND.REP_PLAYLIST_IMPORT:
 					// Both fields are strings, read in the same order the import command sends its
 					// two paths.
-					rcDataDecoded = Decode(0, InfraSocketStaticType.CONTROL_SYNCHRO, 0, false, _CDataBufferIn, Ipdp_String, Ipdp_String);
+					rcDataDecoded = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, Ipdp_String, Ipdp_String);
                     rParams = rcDataDecoded.ReturnValue;
                     break;
 

@@ -16,6 +16,17 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class IpClientPlaylistNotify : IpdpEncoder, ILogicIpClientPlaylistNotify
     {
+        // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+        internal static class EN_AVSP_CMD_SET
+        {
+            internal const byte CMD_PL_OFFLINE_CREATED = 19, CMD_PL_CREATED = 5, CMD_PL_UPDATED = 3, CMD_PL_DELETED = 6,
+                CMD_PL_COPIED = 4, CMD_PL_MADE_ONLINE = 16, CMD_PL_ONLINE_PROGRESS = 17, CMD_PL_MADE_ONLINE_FAILLED = 18,
+                CMD_PL_OFFLINE_UPDATED = 20, CMD_PL_OFFLINE_DELETED = 21, CMD_PL_ELEM_MOVED = 13,
+                CMD_PL_THUMBNAIL_DONE = 27, CMD_PL_ELEM_UPDATED = 22, CMD_PL_ELEM_DELETED = 25,
+                CMD_PL_ELEM_INSERTED = 23, CMD_PL_OPERATION_FAILED = 24, CMD_PL_ELEM_GROUPED = 26, CMD_PL_MOVED = 28,
+                CMD_PL_REVISION_UPDATED = 33, CMD_XT_NOTMANAGED_REFRESH_PLAYLIST = 34, CMD_IP_NOTIFY = 145;
+        }
+
         /// <summary>
         /// The parent is kept here as well as in the base class because every send goes through its
         /// EnqueueData. Sending only queues the frame, so an OK result means it was queued, not
@@ -55,7 +66,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // Each field list below must name the same types, in the same order, as the
                     // matching MakeFrame method writes after its two command bytes. A change on
                     // one side alone makes the other side read the wrong fields.
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_String, Ipdp_String, Ipdp_String);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_String, Ipdp_String, Ipdp_String);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
@@ -65,102 +76,102 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // too.
                 case 1:
                 case 2:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_LsmSerialNum);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_LsmSerialNum);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_CREATED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_String, Ipdp_String, Ipdp_String);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_String, Ipdp_String, Ipdp_String);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_UPDATED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_Guid, Ipdp_String, Ipdp_String, Ipdp_String);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_Guid, Ipdp_String, Ipdp_String, Ipdp_String);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_DELETED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_Guid, Ipdp_Boolean, Ipdp_PlayListIpCLIENT);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_Guid, Ipdp_Boolean, Ipdp_PlayListIpCLIENT);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_COPIED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32, Ipdp_byte, Ipdp_IpNumOpDB);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32, Ipdp_byte, Ipdp_IpNumOpDB);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_MADE_ONLINE:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Guid, Ipdp_Int32, Ipdp_UInt32, Ipdp_UInt32, Ipdp_Guid, Ipdp_UInt32);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Guid, Ipdp_Int32, Ipdp_UInt32, Ipdp_UInt32, Ipdp_Guid, Ipdp_UInt32);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_ONLINE_PROGRESS:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_byte, Ipdp_byte, Ipdp_UInt32, Ipdp_Boolean);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_byte, Ipdp_byte, Ipdp_UInt32, Ipdp_Boolean);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_MADE_ONLINE_FAILLED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_UInt32, Ipdp_Int32, Ipdp_Guid, Ipdp_UInt32);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_UInt32, Ipdp_Int32, Ipdp_Guid, Ipdp_UInt32);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_OFFLINE_UPDATED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Guid, Ipdp_String, Ipdp_String, Ipdp_String);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Guid, Ipdp_String, Ipdp_String, Ipdp_String);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_OFFLINE_DELETED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Guid, Ipdp_PlayListIpCLIENT);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Guid, Ipdp_PlayListIpCLIENT);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_ELEM_MOVED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_UInt32, Ipdp_Int32, Ipdp_Guid);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_UInt32, Ipdp_Int32, Ipdp_Guid);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_THUMBNAIL_DONE:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_Int32, Ipdp_UInt32);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_Int32, Ipdp_UInt32);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_ELEM_UPDATED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Guid, Ipdp_IpNumOpDB, Ipdp_UInt32, Ipdp_Guid);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Guid, Ipdp_IpNumOpDB, Ipdp_UInt32, Ipdp_Guid);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_ELEM_DELETED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32, Ipdp_aint, Ipdp_aGuid, Ipdp_Guid);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_Int32, Ipdp_aint, Ipdp_aGuid, Ipdp_Guid);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_ELEM_INSERTED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_UInt32, Ipdp_Int32, Ipdp_Guid);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_UInt32, Ipdp_Int32, Ipdp_Guid);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_OPERATION_FAILED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_UInt32, Ipdp_UInt16);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_UInt32, Ipdp_UInt16);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_ELEM_GROUPED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_UInt32, Ipdp_Int32, Ipdp_Guid, Ipdp_Guid, Ipdp_Guid);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_UInt32, Ipdp_Int32, Ipdp_Guid, Ipdp_Guid, Ipdp_Guid);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_MOVED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_Int32, Ipdp_Int32, Ipdp_Int32, Ipdp_Int32, Ipdp_String);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Int32, Ipdp_IpNumOpDB, Ipdp_Int32, Ipdp_Int32, Ipdp_Int32, Ipdp_Int32, Ipdp_String);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_PL_REVISION_UPDATED:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_Guid, Ipdp_Int32, Ipdp_Int32, Ipdp_UInt32, Ipdp_Boolean);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_Guid, Ipdp_Int32, Ipdp_Int32, Ipdp_UInt32, Ipdp_Boolean);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 
                 case (byte)EN_AVSP_CMD_SET.CMD_XT_NOTMANAGED_REFRESH_PLAYLIST:
-                    _ret = Decode(0, InfraSocketStaticType.APP, 0, true, _CDataBufferIn, Ipdp_UInt32, Ipdp_Guid, Ipdp_Int32);
+                    _ret = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_UInt32, Ipdp_Guid, Ipdp_Int32);
                     _Params = ((ReturnCodeGeneric<object[]>)_ret).ReturnValue;
                     break;
 

@@ -41,29 +41,29 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // Each case's type list must match, in order and count, the values after the
                     // command byte in the matching outgoing frame built below; e.g. 0x01 carries
                     // an Int32 playlist ID then an IpNumOpDB, as in ACKPlayList.
-                    returnCodeGen = Decode(0, InfraSocketStaticType.eMAM, 0, false, _CDataBufferIn, new IpdpType [] { Ipdp_Int32, Ipdp_IpNumOpDB } );
+                    returnCodeGen = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, new IpdpType [] { Ipdp_Int32, Ipdp_IpNumOpDB } );
                     ResultParams = returnCodeGen.ReturnValue;
                 break;
 
                 case 0x02:
-                    returnCodeGen = Decode(0, InfraSocketStaticType.eMAM, 0, false, _CDataBufferIn, new IpdpType [] { Ipdp_Guid, Ipdp_Int32, Ipdp_Int32, Ipdp_IpdBasedPlaylistItem, Ipdp_IpdBasedPlaylistElemTree } );
+                    returnCodeGen = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, new IpdpType [] { Ipdp_Guid, Ipdp_Int32, Ipdp_Int32, Ipdp_IpdBasedPlaylistItem, Ipdp_IpdBasedPlaylistElemTree } );
                     ResultParams = returnCodeGen.ReturnValue;
                 break;
 
                 case 0x03:
-                    returnCodeGen = Decode(0, InfraSocketStaticType.eMAM, 0, false, _CDataBufferIn, new IpdpType[] { Ipdp_Int32, Ipdp_IpdBasedPlaylistItem, Ipdp_String });
+                    returnCodeGen = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, new IpdpType[] { Ipdp_Int32, Ipdp_IpdBasedPlaylistItem, Ipdp_String });
                     ResultParams = returnCodeGen.ReturnValue; 
                 break;
 
                 case 0x04:
-                    returnCodeGen = Decode(0, InfraSocketStaticType.eMAM, 0, false, _CDataBufferIn, new IpdpType[] { Ipdp_UInt32, Ipdp_IpdBasedPlaylistItem, Ipdp_Int32, Ipdp_Int32});
+                    returnCodeGen = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, new IpdpType[] { Ipdp_UInt32, Ipdp_IpdBasedPlaylistItem, Ipdp_Int32, Ipdp_Int32});
                     ResultParams = returnCodeGen.ReturnValue;
                 break;
 
                 case 0x05:
                     // Only command 0x05 decodes with the flag set to true, matching Encode(true,
                     // ...) used when this frame is built in MakeFrame_CMD_ALL_PL_MANAGED_ON_XT_V1.
-                    returnCodeGen = Decode(0, InfraSocketStaticType.eMAM, 0, true, _CDataBufferIn, new IpdpType[] { Ipdp_UInt32});
+                    returnCodeGen = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, new IpdpType[] { Ipdp_UInt32});
                     ResultParams = returnCodeGen.ReturnValue;
                 break;
 

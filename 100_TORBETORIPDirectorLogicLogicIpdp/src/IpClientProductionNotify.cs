@@ -14,6 +14,21 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 	[Serializable]
 	internal class IpClientProductionNotify : IpdpEncoder, ILogicIpClientProductionNotify
 	{
+        // Slots of a frame's parameter array: family, command, then the data.
+        private const int InterDataPosCmd = 0, InterDataPosVersion = 1, InterDataPosData1 = 2, InterDataPosData2 = 3, InterDataPosData3 = 4, InterDataPosData4 = 5, InterDataPosData5 = 6;
+
+        // Every command travels under this family (LogicIpdpFamily.IpClientProductionNotify).
+        internal static class CommandIds
+        {
+            internal const byte CMD_PRODUCTION_CREATED_V1 = 0xA4, CMD_PRODUCTION_UPDATED_V1 = 0xA4, CMD_PRODUCTION_DELETED_V1 = 0xA4, CMD_PRODUCTION_MOVED_V1 = 0xA4, CMD_SETTINGS_UPDATED_V1 = 0xA4, CMD_SETTINGS_CREATED_V1 = 0xA4, CMD_SETTINGS_DELETED_V1 = 0xA4;
+        }
+
+        // Command codes of this family (the older CAVSP part 008 has no such family).
+        internal static class CommandVersions
+        {
+            internal const byte CMD_PRODUCTION_CREATED_V1 = 1, CMD_PRODUCTION_UPDATED_V1 = 2, CMD_PRODUCTION_DELETED_V1 = 3, CMD_PRODUCTION_MOVED_V1 = 4, CMD_SETTINGS_UPDATED_V1 = 5, CMD_SETTINGS_CREATED_V1 = 6, CMD_SETTINGS_DELETED_V1 = 7;
+        }
+
 		/// <summary>
 		/// Kept so the Broadcast methods can put encoded frames on the parent's send queue.
 		/// </summary>

@@ -15,6 +15,32 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     // Class IpClientTapeDerushNotify 
     class IpClientTapeDerushNotify : IpdpEncoder, ILogicIpClientTapeDerushNotify
     {
+        // Family byte and command codes (the older CAVSP part 008 has no such family).
+        internal static class MsgIpdpNumCommand
+        {
+            internal const byte CMD_IPCLIENT_NOTIFY = 0x4E, CMD_DERUSH_CLIP_CREATED = 1, CMD_DERUSH_ERROR = 2, CMD_DERUSH_CTRL_CHANGED = 3,
+                CMD_DERUSH_SYNCHRO_NOT_READY = 4;
+        }
+
+        // Slots of the parameter array of a received frame.
+        internal enum MsgIpdpIndexCommand
+        {
+            CMD_PAYLOAD_TICKET = 1
+        }
+
+        // Slots of the parameter array of each sent frame; MAX_* is the slot count.
+        internal enum MsgIpdpIndexMessage
+        {
+            DERUSH_CLIP_CREATED_CMD = 0, DERUSH_CLIP_CREATED_TICKET, DERUSH_CLIP_CREATED_COMMAND, DERUSH_CLIP_CREATED_LSM_SERIAL_NUM,
+            DERUSH_CLIP_CREATED_REC_INDEX, DERUSH_CLIP_CREATED_ASSET_ITEM_ID, MAX_DERUSH_CLIP_CREATED,
+            DERUSH_ERROR_CMD = 0, DERUSH_ERROR_TICKET, DERUSH_ERROR_COMMAND, DERUSH_ERROR_LSM_SERIAL_NUM, DERUSH_ERROR_REC_INDEX,
+            DERUSH_ERROR_ERROR_ID, MAX_DERUSH_ERROR,
+            DERUSH_CTRL_CHANGED_CMD = 0, DERUSH_CTRL_CHANGED_TICKET, DERUSH_CTRL_CHANGED_COMMAND, DERUSH_CTRL_CHANGED_LSM_SERIAL_NUM,
+            DERUSH_CTRL_CHANGED_LOST_CONTROL, MAX_DERUSH_CTRL_CHANGED,
+            DERUSH_SYNCHRO_NOT_READY_CMD = 0, DERUSH_SYNCHRO_NOT_READY_TICKET, DERUSH_SYNCHRO_NOT_READY_COMMAND,
+            DERUSH_SYNCHRO_NOT_READY_LSM_SERIAL_NUM, MAX_DERUSH_SYNCHRO_NOT_READY
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         public IpClientTapeDerushNotify(ILogicIpdpStaticPrivate LogicIpdp_Parent)

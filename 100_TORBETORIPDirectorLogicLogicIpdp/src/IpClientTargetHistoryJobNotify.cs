@@ -80,34 +80,34 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
           // Single-job notices are decoded with the single-job descriptor. The list notices below
           // use the array descriptor, so each sub command must match the payload type the sender
           // put in the frame.
-          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.INFRA_STATIC_UDP, 0, true, _CDataBufferIn, Ipdp_TargetHistoryJob);
+          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_TargetHistoryJob);
           ArrayObjInDecoded = ReturnCodeDecoder.ReturnValue;
           break;
 
         case SUBCMD_TARGETHISTORYJOB_LIST_CREATED:
-          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.INFRA_STATIC_UDP, 0, true, _CDataBufferIn, Ipdp_aTargetHistoryJob);
+          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_aTargetHistoryJob);
           ArrayObjInDecoded = ReturnCodeDecoder.ReturnValue;
           break;
 
         case SUBCMD_TARGETHISTORYJOB_UPDATED:
-          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.INFRA_STATIC_UDP, 0, true, _CDataBufferIn, Ipdp_TargetHistoryJob);
+          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_TargetHistoryJob);
           ArrayObjInDecoded = ReturnCodeDecoder.ReturnValue;
           break;
 
         case SUBCMD_TARGETHISTORYJOB_LIST_UPDATED:
-          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.INFRA_STATIC_UDP, 0, true, _CDataBufferIn, Ipdp_aTargetHistoryJob);
+          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn, Ipdp_aTargetHistoryJob);
           ArrayObjInDecoded = ReturnCodeDecoder.ReturnValue;
           break;
 
         case SUBCMD_TARGETHISTORYJOB_REFRESHALL:
           // Refresh-all and target-list notices carry no payload, so they are decoded without a
           // descriptor.
-          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.INFRA_STATIC_UDP, 0, true, _CDataBufferIn);
+          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn);
           ArrayObjInDecoded = ReturnCodeDecoder.ReturnValue;
           break;
 
         case SUBCMD_TARGET_LIST_UPDATED:
-          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.INFRA_STATIC_UDP, 0, true, _CDataBufferIn);
+          ReturnCodeDecoder = Decode(0, InfraSocketStaticType.Undefined, 0, true, _CDataBufferIn);
           ArrayObjInDecoded = ReturnCodeDecoder.ReturnValue;
           break;
 

@@ -9,6 +9,15 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
+        // Command codes of these frames (CMD_*_V1 of the older CAVSP part 008).
+        private static class CMD_CREATE_TIMELINE_Version { internal const byte V1 = 0x03; }
+        private static class CMD_CLEAR_TIMELINE_Version { internal const byte V1 = 0x04; }
+        private static class CMD_DELETE_TIMELINE_Version { internal const byte V1 = 0x08; }
+        private static class CMD_UPDATE_TIMELINE_Version { internal const byte V1 = 0x20; }
+        private static class CMD_MERGE_BLACK_CLIPS_Version { internal const byte V1 = 0x23; }
+        private static class CMD_SET_TIMELINE_CONFIG_Version { internal const byte V1 = 0x05; }
+        private static class CMD_COPY_TL_Version { internal const byte V1 = 0x35; }
+
         #region IFCT : CreateNewTimeline
 
         /// <summary>

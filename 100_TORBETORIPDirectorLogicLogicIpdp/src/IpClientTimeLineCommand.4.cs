@@ -8,6 +8,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
+        private static class DANetFlag
+        {
+            // Bit 7 of the command byte: a time stamp follows.
+            internal const byte DANETFLAGS_TIMESTAMP = 0x80;
+        }
+
 
         #region CMD_CREATE_TIMELINE_AIREDIT
 

@@ -11,6 +11,16 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     partial class IpClientTimeLineCommand : IpdpEncoder, ILogicIpClientTimeLineCommand
     {
+        // Family, command codes (values as in the older CAVSP part 008) and flags of these frames.
+        private static class MESSAGE_TYPE { internal const byte CMD_IPCLIENT_COMMAND_V1 = 0x47; }
+        private static class IPCLIENT_COMMAND
+        {
+            internal const byte CMD_GET_ALL_TIMELINES = 0x09, CMD_UPDATE_TAG = 0x12, CMD_OFFSETSTAMP_TAG = 0x13, CMD_RANGE_UPDATE_TAG = 0x14,
+                CMD_RANGE_AUDIO_LEVEL = 0x15, CMD_RANGE_TAG_REMOVE = 0x16, CMD_RANGE_TAG_RESET = 0x17, CMD_MAKEONLINE = 0x53;
+        }
+        private static class MessageHeaderFlag { internal const byte TIMESTAMP = 0x80; }
+        private static class bool_u_a { internal const byte OFF = 0, ON = 1; }
+
         
         #region ILogicIpClientTimeLineCommand Members
 

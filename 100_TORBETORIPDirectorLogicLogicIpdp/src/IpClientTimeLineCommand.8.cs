@@ -9,6 +9,22 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal partial class IpClientTimeLineCommand : IpdpEncoder, TORBETOR.IPDirector.Logic.LogicIpdp.ILogicIpClientTimeLineCommand
     {
+        // Family, command codes (values as in the older CAVSP part 008) and flags of these frames.
+        private static class EnumsIpPro
+        {
+            internal static class IP_COMMAND { internal const byte CMD_TIMELINE = 0x47; }
+            internal static class CMD_FLAGS_MASK { internal const byte CMD_FLAGS_TIMESTAMP = 0x80; }
+            internal static class CMD_TIMELINE_REQ
+            {
+                internal const byte CMD_TIMELINE_MERGE = 0x43, CMD_TIMELINE_COMMIT = 0x44, CMD_TIMELINE_REQUEST_GC_PROGRESS = 0x45, CMD_TIMELINE_PULL = 0x46;
+            }
+            internal static class CMD_OSD_REQ
+            {
+                internal const byte CMD_OSD_DISPLAY_MODE_V1 = 0x26, CMD_OSD_SET_IN_V1 = 0x31, CMD_OSD_SET_OUT_V1 = 0x32, CMD_OSD_CLEAR_INOUT_V1 = 0x33,
+                    CMD_OSD_ONAIR_V1 = 0x34;
+            }
+        }
+
 
         // CMD_OSD_DISPLAY_MODE_V1
         private void MakeFrame_CMD_OSD_DISPLAY_MODE_V1

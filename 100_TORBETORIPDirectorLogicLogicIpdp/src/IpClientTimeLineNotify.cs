@@ -526,7 +526,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 			{
 				// The event carries the raw command byte, with bit 7 still set if present, not the
 				// masked _msgId. Listeners that compare ids must mask it themselves.
-				LogicStaticInternal.Instance.IpClientTimeLineNotifyStatic.RaiseEventDataReceived( this, TORBETOR.IPDirector.Logic.LogicFactoryInternal.FactoryPrivate.Instance.CreateILogicEventData( (byte)(_CDataBufferIn.Commande), TORBETOR.IPDirector.Logic.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, TORBETOR.IPDirector.Logic.LogicIpdp.IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _params) );
+				LogicStaticInternal.Instance.IpClientTimeLineNotifyStatic.RaiseEventDataReceived( this, FactoryPrivate.Instance.CreateILogicEventData( (byte)(_CDataBufferIn.Commande), TORBETOR.IPDirector.Logic.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, TORBETOR.IPDirector.Logic.LogicIpdp.IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _params) );
 				return true;
 			}
 			else
@@ -537,7 +537,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				_params = new object[1] ;
 				_params[0] = _rc;
 				
-				LogicStaticInternal.Instance.IpClientTimeLineNotifyStatic.RaiseEventDataReceivedError( this, TORBETOR.IPDirector.Logic.LogicFactoryInternal.FactoryPrivate.Instance.CreateILogicEventData( (byte)(_CDataBufferIn.Commande), TORBETOR.IPDirector.Logic.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, TORBETOR.IPDirector.Logic.LogicIpdp.IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket),_params)  );
+				LogicStaticInternal.Instance.IpClientTimeLineNotifyStatic.RaiseEventDataReceivedError( this, FactoryPrivate.Instance.CreateILogicEventData( (byte)(_CDataBufferIn.Commande), TORBETOR.IPDirector.Logic.LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, TORBETOR.IPDirector.Logic.LogicIpdp.IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket),_params)  );
 				
 			}
 

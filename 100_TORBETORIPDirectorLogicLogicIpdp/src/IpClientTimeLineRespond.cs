@@ -65,7 +65,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     l_ReturnCodeGeneric_IpdpDecoder = Decode
                         (
                             0,
-                            InfraSocketStaticType.BAD,
+                            InfraSocketStaticType.Unknown,
                             0,
                             false,
                             _CDataBufferIn,
@@ -77,7 +77,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     l_ReturnCodeGeneric_IpdpDecoder = Decode
                         (
                             0,
-                            InfraSocketStaticType.BAD,
+                            InfraSocketStaticType.Unknown,
                             0,
                             false,
                             _CDataBufferIn,

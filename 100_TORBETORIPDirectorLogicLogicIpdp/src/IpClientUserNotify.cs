@@ -52,7 +52,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     l_ReturnCodeGeneric_IpdpDecoder = Decode
                     (
                         0,
-                        InfraSocketStaticType.BAD,
+                        InfraSocketStaticType.Unknown,
                         0,
                         true,
                         _CDataBufferIn,

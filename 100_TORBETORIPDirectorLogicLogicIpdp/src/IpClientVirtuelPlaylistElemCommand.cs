@@ -9,6 +9,16 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable()]
     internal class IpClientVirtuelPlaylistElemCommand : IpdpEncoder, ILogicIpClientVirtuelPlaylistElemCommand
     {
+        // Slots of a frame's parameter array: family, ticket, command, then the arguments.
+        private const int Ipdp_Header_Magic_Pos = 0, Ipdp_Header_Id_Pos = 1, Ipdp_Header_Command_Pos = 2, Ipdp_Header_Command_Arg1_Pos = 3;
+
+        // Command codes of this family (V1 and V2 as in the older CAVSP part 008; the codes it lacks follow them).
+        private static class Command
+        {
+            internal const byte CMD_CHECK_FOR_BEST_V1 = 0x01, CMD_CHECK_FOR_BEST_V2 = 0x02, CMD_CHECK_FOR_BEST_V3 = 0x03, CMD_CHECK_FOR_BEST_V4 = 0x04,
+                CMD_CHECK_FOR_BEST_V5 = 0x05;
+        }
+
         #region Membres
         ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
         #endregion
@@ -203,7 +213,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // Every request frame built here starts with the same magic byte.
             _rParam[Ipdp_Header_Magic_Pos + _Pos] = (Byte)80;
             _rParam[Ipdp_Header_Id_Pos + _Pos] = m_LogicIpdp_Parent.GetNextTicket();
-            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)IpdpEncoder.Command.CMD_CHECK_FOR_BEST_V1;
+            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)Command.CMD_CHECK_FOR_BEST_V1;
             _rParam[Ipdp_Header_Command_Arg1_Pos + _Pos] = _playlistElem;
             _rParam[Ipdp_Header_Command_Arg1_Pos + 1 + _Pos] = _playlistLsmSerialNum;
             _rParam[Ipdp_Header_Command_Arg1_Pos + 2 + _Pos] = _dueToARetrimOfTheClip;
@@ -265,7 +275,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             _rParam = new Object[7];
             _rParam[Ipdp_Header_Magic_Pos + _Pos] = (Byte)80;
             _rParam[Ipdp_Header_Id_Pos + _Pos] = m_LogicIpdp_Parent.GetNextTicket();
-            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)IpdpEncoder.Command.CMD_CHECK_FOR_BEST_V5;
+            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)Command.CMD_CHECK_FOR_BEST_V5;
             _rParam[Ipdp_Header_Command_Arg1_Pos + _Pos] = _playlistElems;
             _rParam[Ipdp_Header_Command_Arg1_Pos + 1 + _Pos] = _playlistLsmSerialNum;
             _rParam[Ipdp_Header_Command_Arg1_Pos + 2 + _Pos] = _dueToARetrimOfTheClip;
@@ -326,7 +336,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             _rParam = new Object[7];
             _rParam[Ipdp_Header_Magic_Pos + _Pos] = (Byte)80;
             _rParam[Ipdp_Header_Id_Pos + _Pos] = m_LogicIpdp_Parent.GetNextTicket();
-            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)IpdpEncoder.Command.CMD_CHECK_FOR_BEST_V2;
+            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)Command.CMD_CHECK_FOR_BEST_V2;
             _rParam[Ipdp_Header_Command_Arg1_Pos + _Pos] = _playlistElemIDs;
             _rParam[Ipdp_Header_Command_Arg1_Pos + 1 + _Pos] = _playlistLsmSerialNum;
             _rParam[Ipdp_Header_Command_Arg1_Pos + 2 + _Pos] = _dueToARetrimOfTheClip;
@@ -398,7 +408,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             _rParam = new Object[9];
             _rParam[Ipdp_Header_Magic_Pos + _Pos] = (Byte)80;
             _rParam[Ipdp_Header_Id_Pos + _Pos] = m_LogicIpdp_Parent.GetNextTicket();
-            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)IpdpEncoder.Command.CMD_CHECK_FOR_BEST_V3;
+            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)Command.CMD_CHECK_FOR_BEST_V3;
             _rParam[Ipdp_Header_Command_Arg1_Pos + _Pos] = _assetItemID;
             _rParam[Ipdp_Header_Command_Arg1_Pos + 1 + _Pos] = _playlistLsmSerialNum;
             _rParam[Ipdp_Header_Command_Arg1_Pos + 2 + _Pos] = _dueToARetrimOfTheClip;
@@ -458,7 +468,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             _rParam = new Object[4];
             _rParam[Ipdp_Header_Magic_Pos + _Pos] = (Byte)80;
             _rParam[Ipdp_Header_Id_Pos + _Pos] = m_LogicIpdp_Parent.GetNextTicket();
-            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)IpdpEncoder.Command.CMD_CHECK_FOR_BEST_V4;
+            _rParam[Ipdp_Header_Command_Pos + _Pos] = (Byte)Command.CMD_CHECK_FOR_BEST_V4;
             _rParam[Ipdp_Header_Command_Arg1_Pos + _Pos] = _Storage;
         }
         #endregion

@@ -232,7 +232,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 MakeFrame_CMD_JOG_FWD_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, speed: speed);
 
                 // encode data in bytes array (according to IPDP protocol)
-                  ReturnCodeGeneric < byte[] > encoded =this.Encode(bCheckSum: false, objectsToEncode:objectsToSend);
+                  ReturnCodeGeneric < byte[] > encoded =this.Encode(false, objectsToSend);
                   // The generic result converts to a plain return code, so an encoding failure is
                   // passed straight back to the caller.
                   rc = encoded;
@@ -341,7 +341,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 MakeFrame_CMD_JOG_REV_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, speed: speed);
 
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded = this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded = this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -431,7 +431,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_SHUTTLE_FWD_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, speed: speed);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded  = this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded  = this.Encode(false, objectsToSend);
                 rc=encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -520,7 +520,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_SHUTTLE_REV_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, speed: speed);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded = this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded = this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -609,7 +609,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_VAR_FWD_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, speed: speed);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded = this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded = this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -698,7 +698,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_VAR_REV_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, speed: speed);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded = this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded = this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -785,7 +785,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_PLAY_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded = this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded = this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -872,7 +872,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_STOP_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                  rc = encoded;
                  if (rc == ReturnCode.OK)
                  {
@@ -957,7 +957,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_REWIND_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -1042,7 +1042,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_FAST_FWD_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                  rc = encoded;
                  if (rc == ReturnCode.OK)
                  {
@@ -1126,7 +1126,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_EJECT_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded = this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded = this.Encode(false, objectsToSend);
                  rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -1213,7 +1213,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_IN_PRESET_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, tcIn: tcIn);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded = this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded = this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -1303,7 +1303,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_OUT_PRESET_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, tcIn: tcIn);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                  rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -1395,7 +1395,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_IN_OUT_PRESET_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, tcIn: tcIn, tcOut: tcOut);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -1484,7 +1484,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_ABORT_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -1573,7 +1573,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_BATCH_DIGITIZE_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, jobId: jobId, tcIn: tcIn);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -1663,7 +1663,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_CONTINUE_BATCH_DIGITIZE_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                  rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -1752,7 +1752,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_AUTO_EDIT_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, jobId: jobId, tcIn: tcIn);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -1832,7 +1832,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_SET_RECORDER_V1(objects: out objectsToSend, maskVtr: maskVtr, serialNumber: serialNumber, routingNumber: routingNumber, recorderNumber: recorderNumber);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -1914,7 +1914,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_IN_RESET_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-               ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+               ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -1999,7 +1999,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_OUT_RESET_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                  rc = encoded;
                  if (rc == ReturnCode.OK)
                  {
@@ -2084,7 +2084,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_RECORD_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -2171,7 +2171,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_SET_PRE_ROLL_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, tcIn: tcIn);
                 // encode data in bytes array (according to IPDP protocol)
-                ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                 {
@@ -2260,7 +2260,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_CUE_UP_WITH_DATA_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, tcIn: tcIn);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -2349,7 +2349,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_LOCK_VTR_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, userId: userId);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -2439,7 +2439,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_UNLOCK_VTR_V1(objects: out objectsToSend, _TimeStamp: _TimeStamp, maskVtr: maskVtr, userId: userId);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                 rc = encoded;
                 if (rc == ReturnCode.OK)
                  {
@@ -2514,7 +2514,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // make IPDP frame
                 MakeFrame_CMD_FORCE_STOP_DERUSH(objects: out objectsToSend, _lsmSerialNum: _lsmSerialNum, _recIndex: _recIndex);
                 // encode data in bytes array (according to IPDP protocol)
-                 ReturnCodeGeneric<byte[]> encoded =this.Encode(bCheckSum: false, objectsToEncode: objectsToSend);
+                 ReturnCodeGeneric<byte[]> encoded =this.Encode(false, objectsToSend);
                  rc = encoded;
                 if (rc == ReturnCode.OK)
                  {

@@ -14,6 +14,13 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     class IpClientVtrNotify : IpdpEncoder, ILogicIpClientVtrNotify
     {
+        // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+        internal static class CIpdpConstants
+        {
+            internal const byte CMD_START_MANAGING_VTRENGINE = 2, CMD_STOP_MANAGING_VTRENGINE = 3, CMD_NOTIFY_INFO = 4,
+                CMD_JOB_FINISHED = 1, CMD_ASK_NEXT_TAPE = 5, CMD_DERUSH_CLIP_CREATED = 6, IPDP_COMMANDE_TYPE_VTR = 152;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
 		public IpClientVtrNotify(ILogicIpdpStaticPrivate LogicIpdp_Parent)

@@ -148,6 +148,10 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             Ipdp_aPlaylistElem,
         };
 
+        // Slots of a frame's parameter array: family, ticket, command, then the optional time stamp and the data.
+        internal const int NumberParametersStandardCommand = 3, NumberParametersExtendedCommand = 1;
+        internal const int NumberParameterTicket = 1, NumberParameterCommande = 2, NumberParameterTimeStamp = 3, NumberParameterData = 3;
+
         internal static IpdpType Ipdp_byte = new IpdpType(IpdpEncoderType.Ipdp_byte);
         internal static IpdpType Ipdp_UInt64 = new IpdpType(IpdpEncoderType.Ipdp_UInt64);
         internal static IpdpType Ipdp_Int32 = new IpdpType(IpdpEncoderType.Ipdp_Int32);
@@ -2013,9 +2017,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         {
             switch (infraSocketStaticType)
             {
-                case InfraSocketStaticType.None:
+                case InfraSocketStaticType.Undefined:
                     return LogicSocketStaticType.None;
-                case InfraSocketStaticType.Database:
+                case InfraSocketStaticType.SynchroDB:
                     return LogicSocketStaticType.Database;
                 case InfraSocketStaticType.AppRecorder:
                     return LogicSocketStaticType.AppRecorder;
@@ -2029,16 +2033,17 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     return LogicSocketStaticType.AppControlPanel;
                 case InfraSocketStaticType.AppTimeline:
                     return LogicSocketStaticType.AppTimeline;
-                case InfraSocketStaticType.AppBrowser:
+                case InfraSocketStaticType.IPBrowse:
                     return LogicSocketStaticType.AppBrowser;
-                case InfraSocketStaticType.AppWebService:
+                case InfraSocketStaticType.IPWSService:
                     return LogicSocketStaticType.AppWebService;
                 case InfraSocketStaticType.AppTrsfrt:
                     return LogicSocketStaticType.AppTrsfrt;
                 case InfraSocketStaticType.AppConform:
                     return LogicSocketStaticType.AppConform;
                 default:
-                    return LogicSocketStaticType.None;
+                    // The other roles carry the same value in both enums.
+                    return (LogicSocketStaticType)infraSocketStaticType;
             }
         }
 
@@ -2048,9 +2053,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             switch (logicSocketStaticType)
             {
                 case LogicSocketStaticType.None:
-                    return InfraSocketStaticType.None;
+                    return InfraSocketStaticType.Undefined;
                 case LogicSocketStaticType.Database:
-                    return InfraSocketStaticType.Database;
+                    return InfraSocketStaticType.SynchroDB;
                 case LogicSocketStaticType.AppRecorder:
                     return InfraSocketStaticType.AppRecorder;
                 case LogicSocketStaticType.AppPlayer:
@@ -2064,15 +2069,15 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case LogicSocketStaticType.AppTimeline:
                     return InfraSocketStaticType.AppTimeline;
                 case LogicSocketStaticType.AppBrowser:
-                    return InfraSocketStaticType.AppBrowser;
+                    return InfraSocketStaticType.IPBrowse;
                 case LogicSocketStaticType.AppWebService:
-                    return InfraSocketStaticType.AppWebService;
+                    return InfraSocketStaticType.IPWSService;
                 case LogicSocketStaticType.AppTrsfrt:
                     return InfraSocketStaticType.AppTrsfrt;
                 case LogicSocketStaticType.AppConform:
                     return InfraSocketStaticType.AppConform;
                 default:
-                    return InfraSocketStaticType.None;
+                    return (InfraSocketStaticType)logicSocketStaticType;
             }
         }
         #endregion

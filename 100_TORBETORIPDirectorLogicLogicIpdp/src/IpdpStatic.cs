@@ -21,6 +21,18 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal class IpdpStatic : Infrastructure.InfraMonitoring.IInfraMonitorable, ILogicIpdpStaticPrivate, ILogicIpdpStatic
     {
+        // System command codes (values as in the older CAVSP part 008).
+        private enum LogicSysCommandIpdp : byte
+        {
+            OPEN_PORT_ASK = 1, OPEN_PORT_REPLY = 2, PING_ASK = 3, PING_REPLY = 4, PINGLSM_ASK = 6, PINGLSM_REPLY = 7
+        }
+
+        // Numbers of the commands this object offers on its monitoring pages.
+        private enum NumCommand
+        {
+            PING = 1, PING_LSM, DEBUGLEVEL_VERBOSE, DEBUGLEVEL_NORMAL, DEBUGLEVEL_LIGHT, DEBUGLEVEL_NONE
+        }
+
         #region Constants
 
         // InfraMonitoring constants:
@@ -1091,14 +1103,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         {
             switch (s)
             {
-                case InfraStatus.NEVER: { return LogicStatus.NEVER; }
-                case InfraStatus.REQUESTED: { return LogicStatus.REQUESTED; }
-                case InfraStatus.ASKED: { return LogicStatus.ASKED; }
-                case InfraStatus.OPENED: { return LogicStatus.OPENED; }
-                case InfraStatus.CLOSED: { return LogicStatus.CLOSED; }
-                case InfraStatus.LOST: { return LogicStatus.LOST; }
-                case InfraStatus.AVAILABLE: { return LogicStatus.AVAILABLE; }
-                case InfraStatus.LOOP: { return LogicStatus.LOOP; }
+                case InfraStatus.Never: { return LogicStatus.NEVER; }
+                case InfraStatus.Requested: { return LogicStatus.REQUESTED; }
+                case InfraStatus.Asked: { return LogicStatus.ASKED; }
+                case InfraStatus.Opened: { return LogicStatus.OPENED; }
+                case InfraStatus.Closed: { return LogicStatus.CLOSED; }
+                case InfraStatus.Lost: { return LogicStatus.LOST; }
+                case InfraStatus.Available: { return LogicStatus.AVAILABLE; }
+                case InfraStatus.Loop: { return LogicStatus.LOOP; }
 
                 default:
                     throw new ArgumentException();
@@ -1207,311 +1219,311 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         switch (_famille)
                         {
                             #region Call All CommandRespond
-                            case LogicIpdpFamily.ACK_IPDP:
+                            case LogicIpdpFamily.ACKRespond:
                                 _dispatchResult = m_ACKRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.NACK_IPDP:
+                            case LogicIpdpFamily.NACKRespond:
                                 _dispatchResult = m_NACKRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.PROCESSING_IPDP:
+                            case LogicIpdpFamily.ProcessingRespond:
                                 _dispatchResult = m_ProcessingRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.END_PROCESSING_IPDP:
+                            case LogicIpdpFamily.EndProcessingRespond:
                                 _dispatchResult = m_EndProcessingRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.ACTION_ASSET_ITEM_GUI_NOTIFY:
+                            case LogicIpdpFamily.IpClientAssetItemNotify:
                                 _dispatchResult = m_IpClientAssetItemNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.ACTION_AUTO_COMPLETE_BKG_NOTIFY:
+                            case LogicIpdpFamily.IpClientAutoCompleteNotify:
                                 _dispatchResult = m_IpClientAutoCompleteNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.BIN_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientBinCommand:
                                 _dispatchResult = m_IpClientBinCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.BIN_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientBinNotify:
                                 _dispatchResult = m_IpClientBinNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.API_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IPClientAPINotify:
                                 _dispatchResult = m_IpClientAPINotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.DIRECTORY_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientDirectoryCommand:
                                 _dispatchResult = m_IpClientDirectoryCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.PLAY_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientPlayCommand:
                                 _dispatchResult = m_IpClientPlayCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.FILE_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientFileCommand:
                                 _dispatchResult = m_IpClientFileCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.DIRECTORY_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientDirectoryNotify:
                                 _dispatchResult = m_IpClientDirectoryNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.FILE_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientFileNotify:
                                 _dispatchResult = m_IpClientFileNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.METADATA_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientMetadataNotify:
                                 _dispatchResult = m_IpClientMetadataNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.CHANNEL_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientChannelNotify:
                                 _dispatchResult = m_IpClientChannelNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.KEYWORD_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientKeywordNotify:
                                 _dispatchResult = m_IpClientKeywordNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.EVNETRO_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientEvnetroNotify:
                                 _dispatchResult = m_IpClientEvnetroNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.USER_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientUserNotify:
                                 _dispatchResult = m_IpClientUserNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.CLIP_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientClipCommand:
                                 _dispatchResult = m_IpClientClipCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.CLIP_IPCLIENT_RESPOND:
+                            case LogicIpdpFamily.IpClientClipRespond:
                                 _dispatchResult = m_IpClientClipRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.GETDATA_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientGetDataCommand:
                                 _dispatchResult = m_IpClientGetDataCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.GETDATA_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientGetDataNotify:
                                 _dispatchResult = m_IpClientGetDataNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.GETDATA_IPCLIENT_RESPOND:
+                            case LogicIpdpFamily.IpClientGetDataRespond:
                                 _dispatchResult = m_IpClientGetDataRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.PLAYLIST_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientPlaylistCommand:
                                 _dispatchResult = m_IpClientPlaylistCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.VIRTUAL_PLAYLIST_COMMAND:
+                            case LogicIpdpFamily.IpClientVirtuelPlaylistElemCommand:
                                 _dispatchResult = m_IpClientVirtuelPlaylistElemCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.PLAYLIST_IPCLIENT_RESPOND:
+                            case LogicIpdpFamily.IpClientPlaylistRespond:
                                 _dispatchResult = m_IpClientPlaylistRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.PLAYLIST_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientPlaylistNotify:
                                 _dispatchResult = m_IpClientPlaylistNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.TIMELINE_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientTimeLineCommand:
                                 _dispatchResult = m_IpClientTimeLineCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.TIMELINE_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientTimeLineNotify:
                                 _dispatchResult = m_IpClientTimeLineNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.TIMELINE_IPCLIENT_RESPOND:
+                            case LogicIpdpFamily.IpClientTimeLineRespond:
                                 _dispatchResult = m_IpClientTimeLineRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.REGISTRATION_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientRegistrationNotify:
                                 _dispatchResult = m_IpClientRegistrationNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.LOGGING_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientLoggingCommand:
                                 _dispatchResult = m_IpClientLoggingCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.LOGGING_IPCLIENT_RESPOND:
+                            case LogicIpdpFamily.IpClientLoggingRespond:
                                 _dispatchResult = m_IpClientLoggingRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.LOGGING_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientLoggingNotify:
                                 _dispatchResult = m_IpClientLoggingNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.ACTION_EDIT_GUI_NOTIFY:
+                            case LogicIpdpFamily.IpClientEditNotify:
                                 _dispatchResult = m_IpClientEditNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.PRODUCTION_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientProductionNotify:
                                 _dispatchResult = m_IpClientProductionNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.DCTAKE_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IPClientDCTakeNotify:
                                 _dispatchResult = m_IpClientDCTakeNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.DCTAKE_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IPClientDCTakeCommand:
                                 _dispatchResult = m_IpClientDCTakeCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.VTR_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientVtrCommand:
                                 _dispatchResult = m_IpClientVtrCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.VTR_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientVtrNotify:
                                 _dispatchResult = m_IpClientVtrNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.CDM2_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientCdm2Command:
                                 _dispatchResult = m_IpClientCdm2Command.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.CDM2_IPCLIENT_RESPOND:
+                            case LogicIpdpFamily.IpClientCdm2Respond:
                                 _dispatchResult = m_IpClientCdm2Respond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.CDM2_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientCdm2Notify:
                                 _dispatchResult = m_IpClientCdm2Notify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.ARCHIVE_STUDIO_COMMAND:
+                            case LogicIpdpFamily.IpClientCydaRiaCommand:
                                 _dispatchResult = m_IpClientCydaRiaCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.ARCHIVE_STUDIO_NOTIFY:
+                            case LogicIpdpFamily.IpClientCydaRiaNotify:
                                 _dispatchResult = m_IpClientCydaRiaNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.XMLUNITSELECTED_INFO_NOTIFY:
+                            case LogicIpdpFamily.IpClientXMLUnitNotify:
                                 _dispatchResult = m_IpClientXMLUnitNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.TARGET_HISTORY_JOB_NOTIFY:
+                            case LogicIpdpFamily.IpClientTargetHistoryJobNotify:
                                 _dispatchResult = m_IpClientTargetHistoryJobNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.TAPEDERUSH_IPCLIENT_COMMAND:
+                            case LogicIpdpFamily.IpClientTapeDerushCommand:
                                 _dispatchResult = m_IpClientTapeDerushCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.TAPEDERUSH_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientTapeDerushNotify:
                                 _dispatchResult = m_IpClientTapeDerushNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.DCUTENGINE_IPCLIENT_NOTIFY:
+                            case LogicIpdpFamily.IpClientDCutEngineNotify:
                                 _dispatchResult = m_IpClientDCutEngineNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_SYSTEM_COMMAND:
+                            case LogicIpdpFamily.MulticamSystemCommand:
                                 _dispatchResult = m_MulticamSystemCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_DBCLIP_COMMAND:
+                            case LogicIpdpFamily.MulticamDBClipCommand:
                                 _dispatchResult = m_MulticamDBClipCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_PLAYLIST_COMMAND:
+                            case LogicIpdpFamily.MulticamPlaylistCommand:
                                 _dispatchResult = m_MulticamPlaylistCommand.DataReceived(cbufferIn);
                                 break;
                             
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_TIMELINE_COMMAND:
+                            case LogicIpdpFamily.MulticamTimeLineCommand:
                                 _dispatchResult = m_MulticamTimeLineCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_PLAY_COMMAND:
+                            case LogicIpdpFamily.MulticamPlayCommand:
                                 _dispatchResult = m_MulticamPlayCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_REC_COMMAND:
+                            case LogicIpdpFamily.MulticamRecCommand:
                                 _dispatchResult = m_MulticamRecCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_NET_COMMAND:
+                            case LogicIpdpFamily.MulticamNetCommand:
                                 _dispatchResult = m_MulticamNetCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_SYSTEM_RESPOND:
+                            case LogicIpdpFamily.MulticamSystemRespond:
                                 _dispatchResult = m_MulticamSystemRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_DBCLIP_RESPOND:
+                            case LogicIpdpFamily.MulticamDBClipRespond:
                                 _dispatchResult = m_MulticamDBClipRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_PLAYLIST_RESPOND:
+                            case LogicIpdpFamily.MulticamPlaylistRespond:
                                 _dispatchResult = m_MulticamPlaylistRespond.DataReceived(cbufferIn);
                                 break;
 
-                             case LogicIpdpFamily.MULTICAM_IPMULTICAM_PLAYLIST_NOTIFY:
+                             case LogicIpdpFamily.MulticamPlaylistNotify:
                                 _dispatchResult = m_MulticamPlaylistNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_TIMELINE_RESPOND:
+                            case LogicIpdpFamily.MulticamTimelineRespond:
                                 _dispatchResult = m_MulticamTimelineRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_TIMELINE_NOTIFY:
+                            case LogicIpdpFamily.MulticamTimelineNotify:
                                 _dispatchResult = m_MulticamTimelineNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_PLAY_RESPOND:
+                            case LogicIpdpFamily.MulticamPlayRespond:
                                 _dispatchResult = m_MulticamPlayRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_REC_RESPOND:
+                            case LogicIpdpFamily.MulticamRecRespond:
                                 _dispatchResult = m_MulticamRecRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_PLAY_NOTIFY:
+                            case LogicIpdpFamily.MulticamPlayNotifyCommand:
                                 _dispatchResult = m_MulticamPlayNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_REC_NOTIFY:
+                            case LogicIpdpFamily.MulticamRecNotifyCommand:
                                 _dispatchResult = m_MulticamRecNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_CONFIG_COMMAND:
+                            case LogicIpdpFamily.MulticamConfigCommand:
                                 _dispatchResult = m_MulticamConfigCommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_CONFIG_RESPOND:
+                            case LogicIpdpFamily.MulticamConfigRespond:
                                 _dispatchResult = m_MulticamConfigRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_CONFIG_NOTIFY:
+                            case LogicIpdpFamily.MulticamConfigNotify:
                                 _dispatchResult = m_MulticamConfigNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_NET_RESPOND:
+                            case LogicIpdpFamily.MulticamNetRespond:
                                 _dispatchResult = m_MulticamNetRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_DBCLIP_NOTIFY:
+                            case LogicIpdpFamily.MulticamDBClipNotify:
                                 _dispatchResult = m_MulticamDBClipNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_NET_NOTIFY:
+                            case LogicIpdpFamily.MulticamNetNotify:
                                 _dispatchResult = m_MulticamNetNotify.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_GPIO_COMMAND:
+                            case LogicIpdpFamily.MulticamGPICommand:
                                 _dispatchResult = m_MulticamGPICommand.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_GPIO_RESPOND:
+                            case LogicIpdpFamily.MulticamGPIRespond:
                                 _dispatchResult = m_MulticamGPIRespond.DataReceived(cbufferIn);
                                 break;
 
-                            case LogicIpdpFamily.MULTICAM_IPMULTICAM_SYSTEM_NOTIFY:
+                            case LogicIpdpFamily.MulticamSystemNotify:
                                 _dispatchResult = m_MulticamSystemNotify.DataReceived(cbufferIn);
                                 break;
 
@@ -1591,7 +1603,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                         switch (_famille)
                         {
-                            case LogicIpdpFamily.SYSTEM_COMMAND:
+                            case LogicIpdpFamily.SystemCommand:
                                 _dispatchResult = m_SystemCommand.DataReceived(cbufferIn);
                                 break;
 
@@ -1736,9 +1748,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         public void Receive_ConnectionClosed(IInfraRemoteCom sender, IInfraEventData e)
         {
             UInt32 currentMachineID = 0;
-            InfraSocketStaticType currentSocketType = InfraSocketStaticType.UNKNOWN;
+            InfraSocketStaticType currentSocketType = InfraSocketStaticType.Unknown;
 
-            InfraStatus connectionStatus = InfraStatus.INVALIDE;
+            InfraStatus connectionStatus = InfraStatus.Unknown;
 
             IInfraInfoApplication currentApplication = null;
             UInt32 machineSerialNumLost = 0;
@@ -1752,7 +1764,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 connectionStatus = (InfraStatus) Convert.ToInt32(((Object[])e.Parameters)[2]);
                 currentApplication = (IInfraInfoApplication) ((Object[])e.Parameters)[3];
 
-                if (connectionStatus == InfraStatus.AVAILABLE)
+                if (connectionStatus == InfraStatus.Available)
                 {
                     bool _processLock = false;
                     int _resultIndex;
@@ -1765,7 +1777,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                         if (_resultIndex >= 0)
                         {
-                            m_RemoteCom.InfoApplicationList[_resultIndex].Status = InfraStatus.CLOSED;
+                            m_RemoteCom.InfoApplicationList[_resultIndex].Status = InfraStatus.Closed;
                             if (UInt32.TryParse(m_RemoteCom.InfoApplicationList[_resultIndex].SerialNum, out machineSerialNumLost) == false)
                             {
                                 InfraStaticPublic.Instance.Log.AddError(m_LogType, "LogicIpdp TryParse(m_RemoteCom.InfoApplicationList[ResultIndex].SerialNum, out machineSerialNumLost) FAILED!");
@@ -1940,7 +1952,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 LogicSocketStaticType _ApplicationID = ((ILogicMsgInfo)((Object[])e.Parameters)[0]).ApplicationID;
                 bool _HasTimeStamp = ((ILogicMsgInfo)((Object[])e.Parameters)[0]).HasTimeStamp;
-                DateTime? _TimeStamp = ((ILogicMsgInfo)((Object[])e.Parameters)[0]).TimeStamp;
+                ILogicTimeStamp _TimeStamp = ((ILogicMsgInfo)((Object[])e.Parameters)[0]).TimeStamp;
                 UInt32 _Ticket = ((ILogicMsgInfo)((Object[])e.Parameters)[0]).Ticket;
 
                 switch (_command)
@@ -2022,7 +2034,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     {
                         _SerialNum = _SerialNum.Substring(0, _index);
                     }
-                    _InfraInfoApp.Status = InfraStatus.AVAILABLE;
+                    _InfraInfoApp.Status = InfraStatus.Available;
                     _InfraInfoApp.Name = _Name;
                     _InfraInfoApp.SerialNum = _SerialNum;
                     _InfraInfoApp.VersionIpdp = _VersionIpdp;
@@ -2299,42 +2311,42 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 {
                     switch (item.Status)
                     {
-                        case InfraStatus.ASKED:
+                        case InfraStatus.Asked:
                             _status = "Asked";
                             _rowcolor = Color.Yellow;
                             break;
 
-                        case InfraStatus.CLOSED:
+                        case InfraStatus.Closed:
                             _status = "Closed";
                             _rowcolor = Color.Red;
                             break;
 
-                        case InfraStatus.LOST:
+                        case InfraStatus.Lost:
                             _status = "Lost";
                             _rowcolor = Color.Red;
                             break;
 
-                        case InfraStatus.NEVER:
+                        case InfraStatus.Never:
                             _status = "Never";
                             _rowcolor = Color.Green;
                             break;
 
-                        case InfraStatus.OPENED:
+                        case InfraStatus.Opened:
                             _status = "Opened";
                             _rowcolor = Color.Orange;
                             break;
 
-                        case InfraStatus.REQUESTED:
+                        case InfraStatus.Requested:
                             _status = "Requested";
                             _rowcolor = Color.Yellow;
                             break;
 
-                        case InfraStatus.AVAILABLE:
+                        case InfraStatus.Available:
                             _status = "Available";
                             _rowcolor = Color.Green;
                             break;
 
-                        case InfraStatus.LOOP:
+                        case InfraStatus.Loop:
                             _status = "Loop";
                             _rowcolor = Color.Green;
                             break;
@@ -2347,27 +2359,27 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                     switch (item.IdSocketStatic)
                     {
-                        case InfraSocketStaticType.XT:
+                        case InfraSocketStaticType.Multicam:
                             _type = "XT";
                             break;
 
-                        case InfraSocketStaticType.SDB:
+                        case InfraSocketStaticType.SynchroDB:
                             _type = "SDB";
                             break;
 
-                        case InfraSocketStaticType.RI:
+                        case InfraSocketStaticType.Routage:
                             _type = "RI";
                             break;
 
-                        case InfraSocketStaticType.ISCH:
+                        case InfraSocketStaticType.Scheduler:
                             _type = "ISCH";
                             break;
 
-                        case InfraSocketStaticType.IPD:
+                        case InfraSocketStaticType.ClientIP:
                             _type = "IPD";
                             break;
 
-                        case InfraSocketStaticType.VTR:
+                        case InfraSocketStaticType.VtrEngine:
                             _type = "VTR";
                             break;
 

@@ -99,7 +99,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // All six commands decode the same way: the empty ticket and Ipdp_Int16
                     // describe a single Int16 payload. This matches the single Int16 slot that
                     // every MakeFrame method fills.
-                    rq = Decode(0, InfraSocketStaticType.TypeNotInit, IpdpCst_TicketEmptyValue, true, _CDataBufferIn, Ipdp_Int16);
+                    rq = Decode(0, InfraSocketStaticType.Undefined, IpdpCst_TicketEmptyValue, true, _CDataBufferIn, Ipdp_Int16);
                     // The decoded values are forwarded only if the decode status is OK. Otherwise
                     // they are replaced by the error wrapper below.
                     _rParam = rq.ReturnValue;

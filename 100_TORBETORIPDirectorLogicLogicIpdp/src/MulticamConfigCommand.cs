@@ -17,6 +17,22 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     class MulticamConfigCommand : IpdpEncoder, ILogicMulticamConfigCommand
     {
+        // Family byte of these frames (FAMILLE_NUM of the older CAVSP part 008).
+        private const byte Ipdp_TicketCommand = 0x27;
+
+        private static class ePropertyBitIpdpCommandType
+        {
+            // Bit 7 of the command byte: a time stamp follows.
+            internal const byte IPDP_TYPE_HAS_TIMESTAMP = 0x80;
+        }
+
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class IpdpCommandType
+        {
+            internal const byte CMD_GET_CONFIG = 3, CMD_SET_CONFIG = 4, CMD_GET_MULTICAM_ACTIVE_CONFIG_V1 = 22,
+                CMD_GET_MULTICAM_CONFIG_LIST_V1 = 23, CMD_SET_MULTICAM_ACTIVE_CONFIG_V1 = 24;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         public MulticamConfigCommand(ILogicIpdpStaticPrivate LogicIpdp_Parent) : base(LogicIpdp_Parent)
@@ -53,7 +69,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             if ((LogicStaticInternal.Instance.MulticamConfigCommandStatic.IsSomeoneListeningDataReceived()) && ((ReturnCode)rc_Decode == ReturnCode.OK))
             {
                 LogicStaticInternal.Instance.MulticamConfigCommandStatic.RaiseEventDataReceived(this, FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, new Object[] {
-                    LogicFactoryInternal.Instance.CreateILogicMsgInfo(LogicIpdpStatic.modulename, _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _param }));
+                    LogicFactoryInternal.Instance.CreateILogicMsgInfo(m_LogType, _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _param }));
                 return (true);
             }
 
@@ -63,7 +79,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 _param = new Object[] { rc_Decode };
 
                 LogicStaticInternal.Instance.MulticamConfigCommandStatic.RaiseEventDataReceivedError(this, FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, new Object[] {
-                    LogicFactoryInternal.Instance.CreateILogicMsgInfo(LogicIpdpStatic.modulename, _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _param }));
+                    LogicFactoryInternal.Instance.CreateILogicMsgInfo(m_LogType, _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _param }));
             }
             // False tells the caller the frame was not delivered as data, including when no error
             // listener was subscribed.
@@ -90,7 +106,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 if (rcEncode)
                 {
                     _ptFrameOut = rcEncode.ReturnValue;
-                    IInfraDataBufferOut _CDataBufferOut = FactoryAVSPPublic.Instance.CreateIInfraDataBufferOut(LogicIpdpStatic.modulename, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
+                    IInfraDataBufferOut _CDataBufferOut = InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(m_LogType, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
 
                     m_LogicIpdp_Parent.EnqueueData(_CDataBufferOut);
 
@@ -133,7 +149,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 if (rcEncode)
                 {
                     _ptFrameOut = rcEncode.ReturnValue;
-                    IInfraDataBufferOut _CDataBufferOut = FactoryAVSPPublic.Instance.CreateIInfraDataBufferOut(LogicIpdpStatic.modulename, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
+                    IInfraDataBufferOut _CDataBufferOut = InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(m_LogType, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
 
                     m_LogicIpdp_Parent.EnqueueData(_CDataBufferOut);
 
@@ -170,7 +186,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // the count will not match the tags that follow.
                 _rParam = new Object[4 + DAStatic.Instance.IDAConfigStatic.ConfigTags.Length];
 
-                _rParam[idxParam] = (byte)IpdpType.Ipdp_TicketCommand;             // I [1..2] : DWORD
+                _rParam[idxParam] = (byte)Ipdp_TicketCommand;             // I [1..2] : DWORD
                 // Every frame built draws a new ticket, even if encoding fails afterwards.
                 _rParam[idxParam + 1] = m_LogicIpdp_Parent.GetNextTicket();
 
@@ -191,8 +207,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 for (int i = 0; i < DAStatic.Instance.IDAConfigStatic.ConfigTags.Length; i++)
                 {
-                    DADataObject.DACONFIGPARAM config_Index = DAStatic.Instance.IDAConfigStatic.ConfigTags[i];
-                    InfraStaticPublic.Instance.Log.AddLog(IpdpEncoder.m_LogType, "Asking config tag: " + Enum.GetName(typeof(DADataObject.DACONFIGPARAM), config_Index) + "  = " + (uint)config_Index);
+                    DACONFIGPARAM config_Index = DAStatic.Instance.IDAConfigStatic.ConfigTags[i];
+                    InfraStaticPublic.Instance.Log.AddLog(IpdpEncoder.m_LogType, "Asking config tag: " + Enum.GetName(typeof(DACONFIGPARAM), config_Index) + "  = " + (uint)config_Index);
                     _rParam[idxParam + i] = (uint)config_Index;
                 }
 
@@ -224,14 +240,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 if (rcEncode)
                 {
                     _ptFrameOut = rcEncode.ReturnValue;
-                    IInfraDataBufferOut _CDataBufferOut = FactoryAVSPPublic.Instance.CreateIInfraDataBufferOut(LogicIpdpStatic.modulename, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
+                    IInfraDataBufferOut _CDataBufferOut = InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(m_LogType, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
 
                     m_LogicIpdp_Parent.EnqueueData(_CDataBufferOut);
 
                     _dataSended = new Byte[] { };
                     // Registers the sent command under its ticket with empty payload and extra
                     // data; this step is skipped when encoding fails.
-                    m_LogicIpdp_Parent.AddfieldSelectorCommandSend(new InfoFieldSelectorCommandSend((uint)_param[1], _dataSended, _MachineID, _ApplicationID, (byte)IpdpType.Ipdp_TicketCommand, new Object[] { }));
+                    m_LogicIpdp_Parent.AddfieldSelectorCommandSend(new InfoFieldSelectorCommandSend((uint)_param[1], _dataSended, _MachineID, _ApplicationID, (byte)Ipdp_TicketCommand, new Object[] { }));
 
                     uint _ticket = (uint)_param[1];
                     retcode = ReturnCode.OK;
@@ -263,7 +279,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // number of elements that follow.
                 _rParam = new Object[4 + _configElems.Count];
                 
-                _rParam[idxParam] = (byte)IpdpType.Ipdp_TicketCommand;     // I   
+                _rParam[idxParam] = (byte)Ipdp_TicketCommand;     // I   
                 _rParam[idxParam + 1] = m_LogicIpdp_Parent.GetNextTicket();
 
                 _rParam[idxParam + 2] = (byte)IpdpCommandType.CMD_SET_CONFIG; 
@@ -312,7 +328,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 if (rcEncode)
                 {
                     _ptFrameOut = rcEncode.ReturnValue;
-                    IInfraDataBufferOut _CDataBufferOut = FactoryAVSPPublic.Instance.CreateIInfraDataBufferOut(LogicIpdpStatic.modulename, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
+                    IInfraDataBufferOut _CDataBufferOut = InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(m_LogType, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
 
                     m_LogicIpdp_Parent.EnqueueData(_CDataBufferOut);
 
@@ -348,7 +364,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else
                 _rParam = new Object[3];
 
-            _rParam[idxParam] = (byte)IpdpType.Ipdp_TicketCommand;     // I   
+            _rParam[idxParam] = (byte)Ipdp_TicketCommand;     // I   
             _rParam[idxParam + 1] = m_LogicIpdp_Parent.GetNextTicket();
 
 
@@ -393,7 +409,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 if (rcEncode)
                 {
                     _ptFrameOut = rcEncode.ReturnValue;
-                    IInfraDataBufferOut _CDataBufferOut = FactoryAVSPPublic.Instance.CreateIInfraDataBufferOut(LogicIpdpStatic.modulename, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
+                    IInfraDataBufferOut _CDataBufferOut = InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(m_LogType, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
 
                     m_LogicIpdp_Parent.EnqueueData(_CDataBufferOut);
 
@@ -429,7 +445,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else
                 _rParam = new Object[3];
 
-            _rParam[idxParam] = (byte)IpdpType.Ipdp_TicketCommand;     // I   
+            _rParam[idxParam] = (byte)Ipdp_TicketCommand;     // I   
             _rParam[idxParam + 1] = m_LogicIpdp_Parent.GetNextTicket();
 
 
@@ -468,7 +484,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 if (rcEncode)
                 {
                     _ptFrameOut = rcEncode.ReturnValue;
-                    IInfraDataBufferOut _CDataBufferOut = FactoryAVSPPublic.Instance.CreateIInfraDataBufferOut(LogicIpdpStatic.modulename, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
+                    IInfraDataBufferOut _CDataBufferOut = InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(m_LogType, _MachineID, ConvertSocketStaticType(_ApplicationID), _ptFrameOut);
 
                     m_LogicIpdp_Parent.EnqueueData(_CDataBufferOut);
 
@@ -504,7 +520,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else
                 _rParam = new Object[7];
 
-            _rParam[idxParam] = (byte)IpdpType.Ipdp_TicketCommand;     // I   
+            _rParam[idxParam] = (byte)Ipdp_TicketCommand;     // I   
             _rParam[idxParam + 1] = m_LogicIpdp_Parent.GetNextTicket();
 
 

@@ -13,6 +13,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     // Class MulticamConfigNotify 
     class MulticamConfigNotify : IpdpEncoder, ILogicMulticamConfigNotify
     {
+        // The one command code of this family (the older CAVSP part 008 has no such family).
+        internal static class MsgIpdpNumCommand
+        {
+            internal const byte CMD_IPCONFIG_NOTIFY_XT = 1;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         public MulticamConfigNotify(ILogicIpdpStaticPrivate LogicIpdp_Parent)

@@ -14,6 +14,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     class MulticamConfigRespond : IpdpEncoder, ILogicMulticamConfigRespond
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class IpdpAnswerType
+        {
+            internal const byte ANS_GET_MULTICAM_CONFIG = 1, ANS_GET_MULTICAM_CONFIG_LIST_V1 = 5, ANS_SET_MULTICAM_ACTIVE_CONFIG_RESULT = 4;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         public MulticamConfigRespond(ILogicIpdpStaticPrivate LogicIpdp_Parent) : base(LogicIpdp_Parent)
@@ -37,18 +43,18 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // Each reply type is decoded against its single expected payload type. A reply
                 // type not listed here is reported as unknown.
                 case (byte)IpdpAnswerType.ANS_GET_MULTICAM_CONFIG:
-                    rc_Decode = Decode(0, (InfraSocketStaticType)0, _CDataBufferIn.Ticket, false, _CDataBufferIn, new IpdpType[] { IpdpType.Ipdp_Config_XT });
+                    rc_Decode = Decode(0, (InfraSocketStaticType)0, _CDataBufferIn.Ticket, false, _CDataBufferIn, new IpdpType[] { Ipdp_Config_XT });
                     _param = rc_Decode.ReturnValue;
                     break;
 
                 case (byte)IpdpAnswerType.ANS_GET_MULTICAM_CONFIG_LIST_V1:
-                    rc_Decode = Decode(0, (InfraSocketStaticType)0, _CDataBufferIn.Ticket, false, _CDataBufferIn, new IpdpType[] { IpdpType.Ipdp_XTServerConfigList });
+                    rc_Decode = Decode(0, (InfraSocketStaticType)0, _CDataBufferIn.Ticket, false, _CDataBufferIn, new IpdpType[] { Ipdp_XTServerConfigList });
                     _param = rc_Decode.ReturnValue;
                     break;
 
                 case (byte)IpdpAnswerType.ANS_SET_MULTICAM_ACTIVE_CONFIG_RESULT:
                     // The result of switching the active setup arrives as one 32-bit value.
-                    rc_Decode = Decode(0, (InfraSocketStaticType)0, _CDataBufferIn.Ticket, false, _CDataBufferIn, new IpdpType[] { IpdpType.Ipdp_UInt32 });
+                    rc_Decode = Decode(0, (InfraSocketStaticType)0, _CDataBufferIn.Ticket, false, _CDataBufferIn, new IpdpType[] { Ipdp_UInt32 });
                     _param = rc_Decode.ReturnValue;
                     break;
 
@@ -63,7 +69,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             if ((LogicStaticInternal.Instance.MulticamConfigRespondStatic.IsSomeoneListeningDataReceived()) && ((ReturnCode)rc_Decode == ReturnCode.OK))
             {
                 LogicStaticInternal.Instance.MulticamConfigRespondStatic.RaiseEventDataReceived(this, FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, new Object[] {
-                    LogicFactoryInternal.Instance.CreateILogicMsgInfo(LogicIpdpStatic.modulename, _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _param }));
+                    LogicFactoryInternal.Instance.CreateILogicMsgInfo(m_LogType, _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _param }));
                 return (true);
             }
 
@@ -73,7 +79,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 _param = new Object[] { rc_Decode };
 
                 LogicStaticInternal.Instance.MulticamConfigRespondStatic.RaiseEventDataReceivedError(this, FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, new Object[] {
-                    LogicFactoryInternal.Instance.CreateILogicMsgInfo(LogicIpdpStatic.modulename, _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _param }));
+                    LogicFactoryInternal.Instance.CreateILogicMsgInfo(m_LogType, _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), _param }));
             }
             // False also results when decoding fails and no error listener is subscribed.
             return (false);

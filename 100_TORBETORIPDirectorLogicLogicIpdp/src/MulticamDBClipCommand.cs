@@ -15,6 +15,19 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class MulticamDBClipCommand : IpdpEncoder, ILogicMulticamDBClipCommand
     {
+        internal static class IpdpCommandEncoder
+        {
+            // Family byte of these frames (FAMILLE_NUM of the older CAVSP part 008).
+            internal const byte machine_reference_NOTIFYDB = 33;
+        }
+
+        // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+        internal static class IpdpNotifyDB
+        {
+            internal const byte STOPNOTIFYDB = 5, MAKECLIP = 6, UPDATECLIP = 7, MOVECLIP = 8, CANCELCLIP = 9,
+                DELETECLIP = 10, DELETEALLCLIP = 11, MODIFYTCIN = 12, GETCLIPDB = 1;
+        }
+
         #region private member
         /// <summary>
         /// LogicIpdp object reference

@@ -9,6 +9,23 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     class MulticamNetCommand : IpdpEncoder, ILogicMulticamNetCommand
     {
+        // Family and command codes (values as in the older CAVSP part 008).
+        internal static class Ipdp_Command
+        {
+            internal const byte Ipdp_MulticamNetCommand = 41, Ipdp_currentStatus = 1, Ipdp_ListMachine = 2, Ipdp_getNextListMachine = 3,
+                Ipdp_stopNotifyNet = 4, Ipdp_changeNetworkMode = 5, Ipdp_SDTIcmdUser = 6;
+        }
+
+        internal static class MulticamNetInfoFieldSelector
+        {
+            internal const byte NONE = 0;
+        }
+
+        internal static class MulticamSDTIcmdUser
+        {
+            internal const int MAX_SIZE_OF_CMD_USER = 51;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         public MulticamNetCommand(ILogicIpdpStaticPrivate LogicIpdp_Parent) :
@@ -45,7 +62,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // array becomes the event payload.
                 case (byte)Ipdp_Command.Ipdp_currentStatus:
                 case (byte)Ipdp_Command.Ipdp_changeNetworkMode:
-                    rcvVal = Decode(0, InfraSocketStaticType.NONE, 0, false, _CDataBufferIn, new IpdpType[] { IpdpEncoder.Ipdp_byte });
+                    rcvVal = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, new IpdpType[] { IpdpEncoder.Ipdp_byte });
                     eventParam = rcvVal.ReturnValue;
                     break;
                 // These replies carry no payload to decode. The event is raised with null
@@ -58,7 +75,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)Ipdp_Command.Ipdp_SDTIcmdUser:
                     // The serial number is followed by a fixed-length char field of
                     // MAX_SIZE_OF_CMD_USER. This matches the padding applied in sendSDTICmdUser.
-                    rcvVal = Decode(0, InfraSocketStaticType.NONE, 0, false, _CDataBufferIn, new IpdpType[] { IpdpEncoder.Ipdp_LsmSerialNum, new IpdpType(IpdpEncoderType.Ipdp_achar, MulticamSDTIcmdUser.MAX_SIZE_OF_CMD_USER) });
+                    rcvVal = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, new IpdpType[] { IpdpEncoder.Ipdp_LsmSerialNum, new IpdpType(IpdpEncoderType.Ipdp_achar, MulticamSDTIcmdUser.MAX_SIZE_OF_CMD_USER) });
                     eventParam = rcvVal.ReturnValue;
                     break;
                 default:

@@ -14,6 +14,17 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class MulticamNetNotify : IpdpEncoder , ILogicMulticamNetNotify
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        // Multicam_CmdConnectedToSDTI is the family byte the frames start with (LogicIpdpFamily.MulticamNetNotify).
+        internal static class Multicam_Cmd
+        {
+            internal const byte Multicam_CmdShutDown = 1, Multicam_CmdPing = 11, Multicam_CmdPong = 2,
+                Multicam_CmdConnected = 3, Multicam_CmdDiscon = 5, Multicam_CmdNotSaved = 4, Multicam_CmdBadLogin = 7,
+                Multicam_CmdFlPullUp = 10, Multicam_CmdSaved = 6, Multicam_CmdFileError = 8,
+                Multicam_CmdFlCriticalError = 9, Multicam_CmdFlVideoImpact = 12, Multicam_CmdFlSectionStatus = 13,
+                Multicam_CmdFlRecordStatus = 14, Multicam_CmdConnectedToSDTI = 0x89;
+        }
+
         /// <summary>
         /// This is the parent kept for queueing outgoing buffers. The base encoder receives the
         /// same instance.

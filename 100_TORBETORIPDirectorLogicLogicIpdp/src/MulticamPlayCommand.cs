@@ -185,7 +185,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case MPC_TXT_SET:
                     // Mask, preview flag, x, y, length, then a char array. The length -1 lets the
                     // decoder size the array from the data rather than from a fixed count.
-                    Result = Decode(0, 0, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, new IpdpEncoder.IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_achar, -1));
+                    Result = Decode(0, 0, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_achar, -1));
                     ExtractedInfo = Result.ReturnValue;
                     break;
 
@@ -281,7 +281,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 case MPC_GET_INFO_TIME_LINE:
                     // An empty type list: the reply has no body to decode.
-                    Result = Decode(0, 0, 0, false, _CDataBufferIn, new IpdpEncoder.IpdpType[0]);
+                    Result = Decode(0, 0, 0, false, _CDataBufferIn, new IpdpType[0]);
                     ExtractedInfo = Result.ReturnValue;
                     break;
 

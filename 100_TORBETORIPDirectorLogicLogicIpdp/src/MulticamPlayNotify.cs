@@ -14,6 +14,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     // Class MulticamPlayNotify 
     class MulticamPlayNotify : IpdpEncoder, ILogicMulticamPlayNotify
     {
+        // The one command code of this family (the older CAVSP part 008 has no such family).
+        internal static class MsgIpdpNumCommand
+        {
+            internal const byte CMD_MULTICAM_PLAY_NOTIFY = 1;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
          
         public MulticamPlayNotify(ILogicIpdpStaticPrivate LogicIpdp_Parent)

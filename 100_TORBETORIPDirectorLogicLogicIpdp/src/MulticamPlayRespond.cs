@@ -10,6 +10,13 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class MulticamPlayRespond : IpdpEncoder, ILogicMulticamPlayRespond
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class IpdpCmdSetType
+        {
+            internal const byte CMD_REPLY_GET_INFO_PLAY_V1 = 1, CMD_REPLY_GET_AUDIO_OUTPUT_LEVEL_V1 = 2,
+                CMD_REPLY_GET_INFO_TIMELINE_PLAY_V1 = 4;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent = null;
 
         /// <summary>
@@ -82,9 +89,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         {
             _rParam = new Object[5];
 
-            _rParam[0] = (Byte)IpdpCmdSetType.CMD_REPLY_GET_INFO_PLAY_V1;
+            _rParam[0] = (Byte)LogicIpdpFamily.MulticamPlayRespond;
             _rParam[1] = (UInt32)_Ticket;
-            _rParam[2] = (Byte)IpdpType.Ipdp_TimeStamp;
+            _rParam[2] = (Byte)IpdpCmdSetType.CMD_REPLY_GET_INFO_PLAY_V1;
             _rParam[3] = (ILogicTimeStamp)_TimeStamp;
             _rParam[4] = (IDAInfoPlayers)_InfoPlayers;
          }
@@ -143,9 +150,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         {
             _rParam = new Object[5];
 
-            _rParam[0] = (Byte)IpdpCmdSetType.CMD_REPLY_GET_AUDIO_OUTPUT_LEVEL_V1;
+            _rParam[0] = (Byte)LogicIpdpFamily.MulticamPlayRespond;
             _rParam[1] = (UInt32)_Ticket;
-            _rParam[2] = (Byte)IpdpType.Ipdp_TimeStamp;
+            _rParam[2] = (Byte)IpdpCmdSetType.CMD_REPLY_GET_AUDIO_OUTPUT_LEVEL_V1;
             _rParam[3] = (ILogicTimeStamp)_TimeStamp;
             _rParam[4] = (IDAPlayerAudioOutputLevels)_AudioOutputLevels;
         }

@@ -58,69 +58,69 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 				case 1: //NPN_INFO
 					// The two achar fields are fixed at 8 and 32 characters. Changing a width
 					// moves the playlist element and both trailing UInt32 values.
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_achar, 8), new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_achar, 32), new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasedPlaylistElem, -1, 1), IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_achar, 8), new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_achar, 32), new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasedPlaylistElem, -1, 1), IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 
 				case 2: //NPN_ELEMENT_INSERTED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasedPlaylistElem, -1, 1), IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasedPlaylistElem, -1, 1), IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 
 				case 3: //NPN_ELEMENT_REMOVED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_byte);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_byte);
 					oRet = Ret.ReturnValue;
 					break;
 				case 4: //NPN_ELEMENT_MOVED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				case 5: //NPN_PLAYLIST_MODIFIED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasedPlaylistItem, -1, 1), IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasedPlaylistItem, -1, 1), IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				// Cleared and aux-track-removed share one layout: serial number, playlist number,
 				// then a UInt32. Split the cases if either layout ever changes.
 				case 6: //NPN_PLAYLIST_CLEARED
 				case 9: //NPN_AUXTRACK_REMOVED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				case 7: //NPN_PLAYLIST_COPIED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_byte, IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				case 8: //NPN_AUXTRACK_MODIFIED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_IDLSMEx, IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_IDLSMEx, IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				// Tag inserted, removed and modified currently have the same layout, but each
 				// keeps its own case so it can change on its own.
 				case 10: //NPN_PLAYLISTTAG_INSERTED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasePlaylistTag, -1, 1), IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasePlaylistTag, -1, 1), IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				case 11: //NPN_PLAYLISTTAG_REMOVED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasePlaylistTag, -1, 1), IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasePlaylistTag, -1, 1), IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				case 12: //NPN_PLAYLISTTAG_MODIFIED
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasePlaylistTag, -1, 1), IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasePlaylistTag, -1, 1), IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				// Command 32 has the same layout as 33 and 34, yet it is kept as a separate case.
 				case 32: //NPN_EVENTPARAM
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_Int16, IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_Int16, IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 
 				case 33: //NPN_EVENTPARAM
 				case 34: //NPN_EVENTPARAM
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_Int16, IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt32, IpdpEncoder.Ipdp_UInt16, IpdpEncoder.Ipdp_Int16, IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				case 13: //NPN_LIVE_PLAYLIST_ADD
-					Ret = Decode(0, InfraSocketStaticType.InfraSocketStaticTypeMsgLogic, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasedPlaylistElem, -1, 1), IpdpEncoder.Ipdp_UInt32);
+					Ret = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_LsmSerialNum, IpdpEncoder.Ipdp_UInt16, new IpdpType(IpdpEncoder.IpdpEncoderType.Ipdp_XTBasedPlaylistElem, -1, 1), IpdpEncoder.Ipdp_UInt32);
 					oRet = Ret.ReturnValue;
 					break;
 				// Only the return code is set here and oRet stays null, so an unknown command

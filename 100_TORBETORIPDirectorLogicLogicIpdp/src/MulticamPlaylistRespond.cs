@@ -10,6 +10,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class MulticamPlaylistRespond : IpdpEncoder, ILogicMulticamPlaylistRespond
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class IpdpCmdSetType
+        {
+            internal const byte CMD_REPLY_CREATE_PLAYLIST_V1 = 1, CMD_REPLY_CREATE_PLAYLIST_V2 = 4;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent = null;
 
         public MulticamPlaylistRespond(ILogicIpdpStaticPrivate LogicIpdp_Parent) : base(LogicIpdp_Parent)
@@ -111,9 +117,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         {
             _rParam = new Object[4];
 
-            _rParam[0] = (Byte)IpdpCmdSetType.CMD_REPLY_CREATE_PLAYLIST_V1;
+            _rParam[0] = (Byte)LogicIpdpFamily.MulticamPlaylistRespond;
             _rParam[1] = (UInt32)_Ticket;
-            _rParam[2] = (Byte)IpdpType.Ipdp_UInt16;
+            _rParam[2] = (Byte)IpdpCmdSetType.CMD_REPLY_CREATE_PLAYLIST_V1;
             _rParam[3] = (UInt16)_numPlaylistCreated;
          }
     }

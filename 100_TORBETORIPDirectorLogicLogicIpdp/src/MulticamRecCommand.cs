@@ -16,6 +16,16 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable()]
     internal class MulticamRecCommand : IpdpEncoder, ILogicMulticamRecCommand
     {
+        // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+        internal enum ENUM_IPDP_MULTICAM_CMD : byte
+        {
+            CMD_GET_INFO_REC_V1 = 1, CMD_GET_AUDIO_OUTPUT_LEVEL_V1 = 8, CMD_START_REC_V1 = 2, CMD_STOP_REC_V1 = 3,
+            CMD_SYNC_FREE_RUN_TC_V1 = 5, CMD_SYNC_TRAINS_V1 = 4, CMD_TC_2_FIELD_V1 = 6, CMD_FIELD_2_TC_V1 = 7,
+            CMD_GET_EVENT_REC_V1 = 9, CMD_SET_IN_V1 = 10, CMD_SET_OUT_V1 = 11, CMD_RESET_IN_OUT_V1 = 12,
+            CMD_SET_TC_PRIMARY = 13, CMD_SET_INFO_REC_AUTO_NOTIFY = 16, CMD_SET_IN_ONTHEFLY_REC_V1 = 14,
+            CMD_SET_OUT_ONTHEFLY_REC_V1 = 15
+        }
+
         /// <summary>
         /// ILogicIpdp variable
         /// </summary>
@@ -306,7 +316,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // A new ticket is taken for every frame built, including frames that later fail to
             // encode.
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_GET_INFO_REC_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_GET_INFO_REC_V1;
 
             if (_TimeStamp != null)
             {
@@ -418,7 +428,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 _rParam[iIndex] = (byte)37;        //Canal
                 _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-                _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_SET_INFO_REC_AUTO_NOTIFY;
+                _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_SET_INFO_REC_AUTO_NOTIFY;
                 // This frame takes the recorder mask as a single byte, while start, stop and info
                 // take it as Int16.
                 _rParam[iIndex + 3] = (byte)_maskRecorder;
@@ -518,7 +528,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_START_REC_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_START_REC_V1;
 
             if (_TimeStamp != null)
             {
@@ -618,7 +628,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_STOP_REC_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_STOP_REC_V1;
 
             if (_TimeStamp != null)
             {
@@ -717,7 +727,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_SYNC_TRAINS_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_SYNC_TRAINS_V1;
 
             if (_TimeStamp != null)
             {
@@ -816,7 +826,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_SYNC_FREE_RUN_TC_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_SYNC_FREE_RUN_TC_V1;
 
             if (_TimeStamp != null)
             {
@@ -925,7 +935,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_TC_2_FIELD_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_TC_2_FIELD_V1;
 
             if (_TimeStamp != null)
             {
@@ -1033,7 +1043,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_FIELD_2_TC_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_FIELD_2_TC_V1;
 
             if (_TimeStamp != null)
             {
@@ -1154,7 +1164,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_GET_AUDIO_OUTPUT_LEVEL_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_GET_AUDIO_OUTPUT_LEVEL_V1;
 
             if (_TimeStamp != null)
             {
@@ -1248,7 +1258,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_GET_EVENT_REC_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_GET_EVENT_REC_V1;
 
             if (_TimeStamp != null)
             {
@@ -1357,7 +1367,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_SET_IN_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_SET_IN_V1;
 
             if (_TimeStamp != null)
             {
@@ -1465,7 +1475,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_SET_IN_ONTHEFLY_REC_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_SET_IN_ONTHEFLY_REC_V1;
 
             if (_TimeStamp != null)
             {
@@ -1580,7 +1590,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_SET_OUT_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_SET_OUT_V1;
 
             if (_TimeStamp != null)
             {
@@ -1687,7 +1697,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_SET_OUT_ONTHEFLY_REC_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_SET_OUT_ONTHEFLY_REC_V1;
 
             if (_TimeStamp != null)
             {
@@ -1801,7 +1811,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_RESET_IN_OUT_V1;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_RESET_IN_OUT_V1;
 
             if (_TimeStamp != null)
             {
@@ -1915,7 +1925,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             _rParam[iIndex] = (byte)37;        //Canal
             _rParam[iIndex + 1] = m_LogicIpdp_Parent.GetNextTicket();           //Message Counter
-            _rParam[iIndex + 2] = (byte)IpdpEncoder.ENUM_IPDP_MULTICAM_CMD.CMD_SET_TC_PRIMARY;
+            _rParam[iIndex + 2] = (byte)ENUM_IPDP_MULTICAM_CMD.CMD_SET_TC_PRIMARY;
 
             if (_TimeStamp != null)
             {

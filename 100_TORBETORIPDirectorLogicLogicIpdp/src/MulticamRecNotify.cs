@@ -13,6 +13,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     // Class MulticamRecNotify
     class MulticamRecNotify : IpdpEncoder, ILogicMulticamRecNotify
     {
+        // The one command code of this family (the older CAVSP part 008 has no such family).
+        internal static class MsgIpdpNumCommand
+        {
+            internal const byte CMD_MULTICAM_REC_NOTIFY = 1;
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         public MulticamRecNotify(ILogicIpdpStaticPrivate LogicIpdp_Parent)

@@ -116,7 +116,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // Decode, but the listener event raised afterwards still reports the buffer's
                     // MachineID, ApplicationID and Ticket.
                     ReturnCodeToUser = Decode(0,
-                                                InfraSocketStaticType.INVALID,
+                                                InfraSocketStaticType.Unknown,
                                                 0,
                                                 false,
                                                 _CDataBufferIn,

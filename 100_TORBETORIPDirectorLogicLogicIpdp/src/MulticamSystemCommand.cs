@@ -12,6 +12,27 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     class MulticamSystemCommand : IpdpEncoder, ILogicMulticamSystemCommand
     {
+        // Family byte of these frames (FAMILLE_NUM of the older CAVSP part 008).
+        private const byte ProtocoleIdentifier = 32;
+
+        internal static class IpdpConstants
+        {
+            // Bit 7 of the command byte: a time stamp follows.
+            internal const byte CIPD_TIMESTAMP_FLAG = 0x80;
+
+            // Command codes of this family (values as in the older CAVSP part 008; codes it lacks follow its last one).
+            internal enum CIPD_CMD : byte
+            {
+                CMD_GET_CAPACITY = 2, CMD_SET_LOG_ON = 4, CMD_SET_LOG_OFF = 5, CMD_STATUS_RQST = 1,
+                    CMD_GET_VERSION = 3, CMD_GET_LOG = 6, CMD_SET_QUIT = 7, CMD_GET_TC_IN = 8,
+                    CMD_GET_MULTICAM_INFO = 15, CMD_START_AUTO_TAPE_DERUSH = 18, CMD_STOP_AUTO_TAPE_DERUSH = 19,
+                    CMD_GET_STATUS_AUTO_TAPE_DERUSH = 20, CMD_GET_DELTA_TIMECODE_INFO = 9,
+                    CMD_GET_DELTA_TIMECODE2_INFO = 10, CMD_SET_IPDIRECTOR_ZALNEVEL = 11,
+                    CMD_GET_IPDIRECTOR_ZALNEVEL = 12, CMD_GET_FIELD_TO_TC = 13, CMD_GET_TC_TO_FIELD = 14,
+                    CMD_GET_PL_OSD = 16, CMD_SET_PL_OSD = 17
+            }
+        }
+
         /// <summary>
         /// Kept apart from the base class reference to reach ticket allocation, the send queue and
         /// the pending field selector list.
@@ -53,13 +74,13 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             switch (_CDataBufferIn.Commande)
             {
                 case (Byte)IpdpConstants.CIPD_CMD.CMD_GET_CAPACITY:
-                    Return = Decode(0, InfraSocketStaticType.NO_SOCKET, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_Int16);
+                    Return = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_Int16);
                     ObjectCreate = Return.ReturnValue;
                     break;
 
                 case (Byte)IpdpConstants.CIPD_CMD.CMD_SET_LOG_ON:
                 case (Byte)IpdpConstants.CIPD_CMD.CMD_SET_LOG_OFF:
-                    Return = Decode(0, InfraSocketStaticType.NO_SOCKET, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_Int32);
+                    Return = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn, IpdpEncoder.Ipdp_Int32);
                     ObjectCreate = Return.ReturnValue;
                     break;
 
@@ -77,7 +98,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (Byte)IpdpConstants.CIPD_CMD.CMD_START_AUTO_TAPE_DERUSH:
                     // Reply layout mirrors the start request: recorder, mode, guardband, maximum
                     // duration, TC in, TC out.
-                    Return = Decode(0, InfraSocketStaticType.NO_SOCKET, 0, false, _CDataBufferIn,
+                    Return = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                     IpdpEncoder.Ipdp_byte,
                                     IpdpEncoder.Ipdp_byte,
                                     IpdpEncoder.Ipdp_Int16,
@@ -89,7 +110,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
                 case (Byte)IpdpConstants.CIPD_CMD.CMD_STOP_AUTO_TAPE_DERUSH:
                 case (Byte)IpdpConstants.CIPD_CMD.CMD_GET_STATUS_AUTO_TAPE_DERUSH:
-                    Return = Decode(0, InfraSocketStaticType.NO_SOCKET, 0, false, _CDataBufferIn,
+                    Return = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                     IpdpEncoder.Ipdp_byte);
                     ObjectCreate = Return.ReturnValue;
                     break;
@@ -220,7 +241,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             // A new ticket is drawn for every frame, including frames whose encoding later fails,
             // so tickets returned to callers need not be consecutive.
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
@@ -285,7 +306,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     FieldSelector = Int16Extend.IPD_ToByteArray(_CapacitySelect);
                     // This registration happens only after the frame is queued, so a failed encode
                     // leaves no pending selector behind.
-                    m_LogicIpdp_Parent.AddfieldSelectorCommandSend(new InfoFieldSelectorCommandSend((UInt32)ObjectSend[1], FieldSelector, _MachineID, _ApplicationID, IpdpEncoder.ProtocoleIdentifier));
+                    m_LogicIpdp_Parent.AddfieldSelectorCommandSend(new InfoFieldSelectorCommandSend((UInt32)ObjectSend[1], FieldSelector, _MachineID, _ApplicationID, ProtocoleIdentifier));
                     _Ticket = (UInt32)ObjectSend[1];
                     return (ReturnCode.OK);
                 }
@@ -319,7 +340,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + 1];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_CAPACITY;
 
@@ -406,7 +427,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_VERSION;
 
@@ -490,7 +511,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + 1];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_SET_LOG_ON;
 
@@ -579,7 +600,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + 1];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_SET_LOG_OFF;
 
@@ -665,7 +686,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_LOG;
 
@@ -749,7 +770,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_SET_QUIT;
 
@@ -831,7 +852,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_TC_IN;
 
@@ -915,7 +936,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + 1];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_DELTA_TIMECODE_INFO;
 
@@ -1001,7 +1022,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + 1];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_DELTA_TIMECODE2_INFO;
 
@@ -1101,7 +1122,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + 6];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_SET_IPDIRECTOR_ZALNEVEL;
 
@@ -1186,7 +1207,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // The field number is written at offset 2, directly after the channel bytes.
                     Array.Copy(TempBuffer, 0, FieldSelector, sizeof(UInt16), sizeof(UInt32));
 
-                    m_LogicIpdp_Parent.AddfieldSelectorCommandSend(new InfoFieldSelectorCommandSend((UInt32)ObjectSend[1], FieldSelector, _MachineID, _ApplicationID, IpdpEncoder.ProtocoleIdentifier));
+                    m_LogicIpdp_Parent.AddfieldSelectorCommandSend(new InfoFieldSelectorCommandSend((UInt32)ObjectSend[1], FieldSelector, _MachineID, _ApplicationID, ProtocoleIdentifier));
 
                     _Ticket = (UInt32)ObjectSend[1];
                     return (ReturnCode.OK);
@@ -1222,7 +1243,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + 2];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_IPDIRECTOR_ZALNEVEL;
 
@@ -1334,7 +1355,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + SizeInfoField];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_FIELD_TO_TC;
 
@@ -1453,7 +1474,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + SizeInfoField];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_TC_TO_FIELD;
 
@@ -1542,7 +1563,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             else _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_MULTICAM_INFO;
 
@@ -1589,7 +1610,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     // An empty selector is still registered so the reply ticket has a pending
                     // entry to be matched against.
                     FieldSelector = new Byte[0];
-                    m_LogicIpdp_Parent.AddfieldSelectorCommandSend(new InfoFieldSelectorCommandSend((UInt32)ObjectSend[1], FieldSelector, _MachineID, _ApplicationID, IpdpEncoder.ProtocoleIdentifier));
+                    m_LogicIpdp_Parent.AddfieldSelectorCommandSend(new InfoFieldSelectorCommandSend((UInt32)ObjectSend[1], FieldSelector, _MachineID, _ApplicationID, ProtocoleIdentifier));
 
                     _Ticket = (UInt32)ObjectSend[1];
                     return (ReturnCode.OK);
@@ -1619,7 +1640,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // size.
             _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand];
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_GET_PL_OSD;
         }
@@ -1685,7 +1706,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             _rParam = new Object[IpdpEncoder.NumberParametersStandardCommand + 1];
 
 
-            _rParam[NumberBase] = IpdpEncoder.ProtocoleIdentifier;
+            _rParam[NumberBase] = ProtocoleIdentifier;
             _rParam[NumberBase + IpdpEncoder.NumberParameterTicket] = m_LogicIpdp_Parent.GetNextTicket();
             _rParam[NumberBase + IpdpEncoder.NumberParameterCommande] = (Byte)IpdpConstants.CIPD_CMD.CMD_SET_PL_OSD;
 

@@ -29,7 +29,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             object[] aObject = null;
             // With no listener for the data event, nothing is decoded at all, so even unknown
             // commands are reported as handled.
-            if (!LogicStaticInternal.LogicStaticInternal.Instance.MulticamSystemNotifyStatic.IsSomeoneListeningDataReceived())
+            if (!LogicStaticInternal.Instance.MulticamSystemNotifyStatic.IsSomeoneListeningDataReceived())
                 return true;
             switch (_CDataBufferIn.Commande)
             {
@@ -52,19 +52,19 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     break;
             }
 
-            if (LogicStaticInternal.LogicStaticInternal.Instance.MulticamSystemNotifyStatic.IsSomeoneListeningDataReceived() && (ReturnCode)returnCode == ReturnCode.OK)
+            if (LogicStaticInternal.Instance.MulticamSystemNotifyStatic.IsSomeoneListeningDataReceived() && (ReturnCode)returnCode == ReturnCode.OK)
             {
-                LogicStaticInternal.LogicStaticInternal.Instance.MulticamSystemNotifyStatic.RaiseEventDataReceived(this, FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), aObject));
+                LogicStaticInternal.Instance.MulticamSystemNotifyStatic.RaiseEventDataReceived(this, FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), aObject));
                 return true;
             }
             else
             {
-                if (LogicStaticInternal.LogicStaticInternal.Instance.MulticamSystemNotifyStatic.IsSomeoneListeningDataReceivedError())
+                if (LogicStaticInternal.Instance.MulticamSystemNotifyStatic.IsSomeoneListeningDataReceivedError())
                 {
                     // The error event gets the failed return code as its only parameter, in place
                     // of decoded values.
                     aObject = new object[1] {returnCode};
-                    LogicStaticInternal.LogicStaticInternal.Instance.MulticamSystemNotifyStatic.RaiseEventDataReceivedError(this, FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), aObject));
+                    LogicStaticInternal.Instance.MulticamSystemNotifyStatic.RaiseEventDataReceivedError(this, FactoryPrivate.Instance.CreateILogicEventData(_CDataBufferIn.Commande, LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket), aObject));
                 }
             }
             return false;

@@ -5,6 +5,31 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal static class LisaMsg
+        {
+            internal const byte LSM_STATUS = 1, LSM_NOTIFY = 2, LSM_DIAGNOSE = 9, LSM_DIAGNOSE_ACK = 10,
+                IPDP_BYE_BYE = 11, IPDP_BYE_BYE_ACK = 12, LSM_PLIST_INFO = 3, LSM_PLIST_INFO_COPY = 4,
+                LSM_PLIST_RENAME = 8, LSM_PLIST_RTACQUIRE = 32, LSM_PLIST_CUE_AND_PLAY = 35, LSM_PLIST_SET_MODE = 5,
+                LSM_PLIST_STATE = 53, LSM_PLIST_POSITION = 54, LSM_PLIST_ERROR = 59, LSM_PLIST_CLIP_NUM = 60,
+                LSM_PLIST_CLIP_NAME = 61, LSM_PLIST_STATUS = 63, LSM_PLIST_CONVERT_DONE = 66, LSM_PLIST_PING = 65,
+                LSM_PLIST_SAVE = 71, LSM_PLIST_CUT_APPEND = 96, LSM_PLIST_DELETE = 108, LSM_PLIST_CUT = 107,
+                LSM_PLIST_INSERT_EX = 98, LSM_PLIST_INSERT_AIR_EDIT = 99, LSM_PLIST_DELETE_EX = 100,
+                LSM_PLIST_CUT_EX = 101, LSM_PLIST_EXTEND = 102, LSM_PLIST_EXTEND_EX = 103, LSM_PLIST_EFFECT_EX = 105,
+                LSM_PLIST_INSERT_AIR_EDIT_EX = 110, LSM_PLIST_INSERT = 6, LSM_PLIST_INSERT_ERASE = 13,
+                LSM_PLIST_DELETE_ERASE = 14, LSM_PLIST_CUT_ERASE = 15, LSM_PLIST_EXTEND_ERASE = 26,
+                LSM_PLIST_EXTEND_EX_ERASE = 27, LSM_PLIST_RESUME_CLOCK = 31, LSM_PLIST_MOVE_ERASE = 28,
+                LSM_PLIST_SLIP_ERASE = 29, LSM_PLIST_SLIDE_ERASE = 30, LSM_PLIST_REPLACE_ERASE = 37,
+                LSM_PLIST_EFFECT_ERASE = 36, LSM_PLIST_DELETE_FRAMES = 57, LSM_PLIST_BLACKEN_VIDEO = 58,
+                LSM_PLIST_SPEED_EX = 64, LSM_PLIST_SET_VTR_COMMAND_TAG = 16, LSM_PLIST_SET_VTR_ERASE_TAG = 17,
+                LSM_PLIST_SET_VTR_INSERT_TAG = 18, LSM_PLIST_SET_VTR_INSERT_TAG_EX = 19, LSM_PLIST_SET_VTR_CUE_TAG = 20,
+                LSM_PLIST_SET_VTR_CUE_TAG_EX = 21, LSM_PLIST_SET_VTR_PLAY_TAG = 22, LSM_PLIST_SET_VTR_PLAY_TAG_EX = 23,
+                LSM_PLIST_CLR_VTR_COMMAND_TAG = 38, LSM_PLIST_CLR_VTR_INSERT_TAG = 49,
+                LSM_PLIST_CLR_VTR_INSERT_TAG_EX = 50, LSM_PLIST_CLEAR_TAGS = 51, LSM_PLIST_CLEAR_TAGS_EX = 52,
+                LSM_PLIST_MERGE_ERASE = 67, LSM_PLIST_COMMIT_ERASE = 68, LSM_PLIST_GARBAGE_COLLECTION_ERASE = 69,
+                LSM_PLIST_PULL_CLIP = 70, LSM_PLIST_SET_AUTO_TIMELINE_GENERATION = 72;
+        }
+
         public bool DataReceived(IInfraDataBufferIn _CDataBufferIn)
         {
             // The result starts as OK with a null value. Every known case overwrites it with the
@@ -41,7 +66,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // All cases call Decode with the same fixed arguments: 0, UNKNOWN, 0 and
                         // false. Only ParamList differs between message types. A message that
                         // needs different arguments must not copy this call unchanged.
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -52,7 +77,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // The header is followed by one unsigned 16-bit value, so the payload is
                         // decoded as four values.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_UInt16 };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -62,7 +87,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     {
                         // The header is followed by a single trailing byte.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_byte };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -75,7 +100,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // generically would fail for this type. The bye-bye pair below uses the
                         // same short layout.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -84,7 +109,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.IPDP_BYE_BYE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -93,7 +118,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.IPDP_BYE_BYE_ACK:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -106,7 +131,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // TimelineArg. A change to TimelineArg decoding affects all of these
                         // replies at once.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -115,7 +140,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_INFO_COPY:
                     {
 						IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -124,7 +149,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_RENAME:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -133,7 +158,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_RTACQUIRE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -142,7 +167,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CUE_AND_PLAY:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -152,7 +177,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     {
                         // Only this message decodes a TimelineConfigArg after the header.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineConfigArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -163,7 +188,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // State and position notifications share the TimelineInfoCopy layout, so
                         // listeners can tell them apart only by the command byte in the event.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineInfoCopy };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -172,7 +197,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_POSITION:
                     {
 						IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineInfoCopy };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -183,7 +208,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // Errors, clip names, status and save replies carry only the three-field
                         // header. Any payload after it is not decoded by this layout.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte};
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -194,7 +219,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // Clip-number replies use the same shape as notifications, with a trailing
                         // unsigned 16-bit value.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_UInt16 };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -203,7 +228,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CLIP_NAME:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte};
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -212,7 +237,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_STATUS:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -222,7 +247,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     {
                         // The TimelineConvertPlaylist type is decoded only here.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineConvertPlaylist };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -233,7 +258,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // Ping replies end in an unsigned 32-bit value. Listeners receive it typed
                         // as a 32-bit unsigned value, not as a signed int.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_UInt32 };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -242,7 +267,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SAVE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte};
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -251,7 +276,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CUT_APPEND:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -260,7 +285,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_DELETE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -269,7 +294,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CUT:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -281,7 +306,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // TimelineInsertAirEditArg. Plain insert and insert-erase below use the
                         // separate TimelineInsertArg layout.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineInsertAirEditArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -290,7 +315,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_INSERT_AIR_EDIT:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineInsertAirEditArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -301,7 +326,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // Delete-ex and delete-erase share TimelineDeleteArg. Cut-ex and cut-erase
                         // share TimelineCutArg.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineDeleteArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -310,7 +335,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CUT_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineCutArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -322,7 +347,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // The resume-clock message further down reuses this layout with an extra
                         // value appended.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineExtendArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -331,7 +356,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_EXTEND_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineExtendArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -341,7 +366,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     {
                         // Effect-ex and effect-erase share TimelineEffectArg.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineEffectArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -350,7 +375,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_INSERT_AIR_EDIT_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineInsertAirEditArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -359,7 +384,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_INSERT:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineInsertArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -368,7 +393,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_INSERT_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineInsertArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -377,7 +402,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_DELETE_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineDeleteArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -386,7 +411,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CUT_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineCutArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -395,7 +420,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_EXTEND_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineExtendArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -404,7 +429,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_EXTEND_EX_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineExtendArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -416,7 +441,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // signed 32-bit value follows the TimelineExtendArg. Listeners receive
                         // five values, with the int at index 4.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineExtendArg, Ipdp_Int32 };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -425,7 +450,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_MOVE_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineMoveArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -434,7 +459,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SLIP_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineSlipArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -443,7 +468,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SLIDE_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineSlideArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -452,7 +477,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_REPLACE_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineReplaceArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -461,7 +486,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_EFFECT_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineEffectArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -472,7 +497,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // The header is followed by a signed 16-bit value and then a byte, in that
                         // order, giving five values with the byte last.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_Int16, Ipdp_byte };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -483,7 +508,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // The header is followed by two single bytes. The clear-command-tag reply
                         // below uses the identical layout.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_byte, Ipdp_byte };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -492,7 +517,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SPEED_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineSpeedArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -504,7 +529,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // erase, insert, cue and play, decode the same TimelineTagArg. Only the
                         // command byte tells them apart.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineTagArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -513,7 +538,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SET_VTR_ERASE_TAG:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineTagArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -522,7 +547,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SET_VTR_INSERT_TAG:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineTagArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -531,7 +556,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SET_VTR_INSERT_TAG_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineTagArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -540,7 +565,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SET_VTR_CUE_TAG:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineTagArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -549,7 +574,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SET_VTR_CUE_TAG_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineTagArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -558,7 +583,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SET_VTR_PLAY_TAG:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineTagArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -567,7 +592,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SET_VTR_PLAY_TAG_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineTagArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -576,7 +601,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CLR_VTR_COMMAND_TAG:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_byte, Ipdp_byte };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -588,7 +613,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // unsigned 32-bit value. This differs from clear-command-tag, which has
                         // two bytes.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_byte, Ipdp_UInt32 };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -597,7 +622,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CLR_VTR_INSERT_TAG_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_byte, Ipdp_UInt32 };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -608,7 +633,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // Clear-tags, its "_EX" form and the auto-timeline-generation setting all
                         // end in one byte after the header.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_byte };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -617,7 +642,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_CLEAR_TAGS_EX:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_byte };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -628,7 +653,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         // Merge, commit, garbage collection and pull-clip each have their own
                         // argument type. Each layout is used only by its own case here.
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineMergeArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -637,7 +662,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_COMMIT_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineCommitArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -646,7 +671,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_GARBAGE_COLLECTION_ERASE:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelineGCArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -655,7 +680,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_PULL_CLIP:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_TimelinePullArg };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }
@@ -664,7 +689,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case (byte)LisaMsg.LSM_PLIST_SET_AUTO_TIMELINE_GENERATION:
                     {
                         IpdpType[] ParamList = { Ipdp_byte, Ipdp_LsmSerialNum, Ipdp_byte, Ipdp_byte };
-                        DecodeResult = Decode(0, InfraSocketStaticType.UNKNOWN, 0, false, _CDataBufferIn, ParamList);
+                        DecodeResult = Decode(0, InfraSocketStaticType.Unknown, 0, false, _CDataBufferIn, ParamList);
                         oParam = DecodeResult.ReturnValue;
                         break;
                     }

@@ -8,6 +8,14 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 {
     internal partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
     {
+        // Command codes of these frames (values as in the older CAVSP part 008).
+        private static class IPDP_VAR_CMD_MULTICAM_TIMELINE_ID
+        {
+            internal const byte MULTICAM_TIMELINE_MOVE = 0x1C, MULTICAM_TIMELINE_SLIP = 0x1D, MULTICAM_TIMELINE_SLIDE = 0x1E,
+                MULTICAM_TIMELINE_ROLL = 0x1F, MULTICAM_TIMELINE_EFFECT = 0x24, MULTICAM_TIMELINE_ACTION_REPLACE = 0x25,
+                MULTICAM_TIMELINE_MUTE = 0x39, MULTICAM_TIMELINE_TRACK_SELECTED = 0x3A, MULTICAM_TIMELINE_EFFECT_AIREDIT = 0x69;
+        }
+
         #region Member variables
 
         #endregion Member variables
@@ -112,7 +120,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // Ticket
             _rParam[l_FieldIdx + 1] = m_LogicIpdp_Parent.GetNextTicket();
             // Multicam Timeline Id
-            _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_ROLL;
+            _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_ROLL;
             // A time stamp is signalled by setting the top bit of the command id byte and
             // inserting the stamp right after it. For example, an id of 0x05 is sent as 0x85.
             // Command ids must therefore stay below 0x80, or the flag could not be told apart from
@@ -236,7 +244,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // Ticket
             _rParam[l_FieldIdx + 1] = m_LogicIpdp_Parent.GetNextTicket();
             // Multicam Timeline Id
-            _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_MOVE;
+            _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_MOVE;
             // A time stamp sets the top bit of the move id and takes slot 3, pushing the fifo byte
             // to slot 4.
             if (_TimeStamp != null)
@@ -346,7 +354,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // Ticket
             _rParam[l_FieldIdx + 1] = m_LogicIpdp_Parent.GetNextTicket();
             // Multicam Timeline Id
-            _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_SLIP;
+            _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_SLIP;
             // A stamped slip frame carries the id with 0x80 set and the stamp in slot 3.
             if (_TimeStamp != null)
             {
@@ -455,7 +463,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // Ticket
             _rParam[l_FieldIdx + 1] = m_LogicIpdp_Parent.GetNextTicket();
             // Multicam Timeline Id
-            _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_SLIDE;
+            _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_SLIDE;
             // When a stamp is present, the id gets the 0x80 flag and later fields move one slot
             // on.
             if (_TimeStamp != null)
@@ -568,7 +576,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // Ticket
             _rParam[l_FieldIdx + 1] = m_LogicIpdp_Parent.GetNextTicket();
             // Multicam Timeline Id
-            _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_ACTION_REPLACE;
+            _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_ACTION_REPLACE;
             // A stamp adds the 0x80 flag and one slot, so the argument ends in slot 7 instead of
             // 6.
             if (_TimeStamp != null)
@@ -704,9 +712,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             _rParam[l_FieldIdx + 1] = m_LogicIpdp_Parent.GetNextTicket();
             // Multicam Timeline Id
             if (_airEdit == false)
-                _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_EFFECT;
+                _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_EFFECT;
             else
-                _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_EFFECT_AIREDIT;
+                _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_EFFECT_AIREDIT;
             // The top bit is set after the id choice, so both effect ids must stay below 0x80.
             if (_TimeStamp != null)
             {
@@ -821,7 +829,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // Ticket
             _rParam[l_FieldIdx + 1] = m_LogicIpdp_Parent.GetNextTicket();
             // Multicam Timeline Id
-            _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_MUTE;
+            _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_MUTE;
             // As elsewhere, a stamp sets 0x80 on the id and shifts player, tracks and muted state
             // one slot on.
             if (_TimeStamp != null)
@@ -940,7 +948,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // Ticket
             _rParam[l_FieldIdx + 1] = m_LogicIpdp_Parent.GetNextTicket();
             // Multicam Timeline Id
-            _rParam[l_FieldIdx + 2] = (Byte)IpdpEncoder.IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_TRACK_SELECTED;
+            _rParam[l_FieldIdx + 2] = (Byte)IPDP_VAR_CMD_MULTICAM_TIMELINE_ID.MULTICAM_TIMELINE_TRACK_SELECTED;
             // A stamp sets 0x80 on the id and moves instance, player and tracks one slot on.
             if (_TimeStamp != null)
             {

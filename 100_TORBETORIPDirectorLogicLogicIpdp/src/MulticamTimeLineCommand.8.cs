@@ -15,6 +15,10 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     /// </summary>
     internal partial class MulticamTimeLineCommand : IpdpEncoder, ILogicMulticamTimeLineCommand
     {
+        // Family and command codes of these frames (values as in the older CAVSP part 008).
+        private static class CommandTypeID { internal const byte CMD_MULTICAM_TIMELINE = 0x2A; }
+        private static class CommandTimelineTypeID { internal const byte PULL = 0x46, SET_E2A = 0x48; }
+
 
         /// <summary>
         /// Builds a PULL frame, encodes it and queues it for the given machine and application.

@@ -36,45 +36,45 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 // Every layout begins with the LSM serial number; only the payload after it
                 // differs by command.
                 case 0:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineNotifyList);
                     rParam = rcg.ReturnValue;
                     break;
                 case 1: // notification update
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineNotify);
                     rParam = rcg.ReturnValue;
                     break;
                 // Commands 2 to 5, 7 and 8 share the same info-copy payload layout.
                 case 2:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineInfoCopy);
                     rParam = rcg.ReturnValue;
                     break;
                 case 3:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineInfoCopy);
                     rParam = rcg.ReturnValue;
                     break;
                 case 4:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineInfoCopy);
                     rParam = rcg.ReturnValue;
                     break;
                 case 5:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineInfoCopy);
                     rParam = rcg.ReturnValue;
                     break;
                 // Payload: Int16, UInt32, then a fixed 8-character array.
                 case 6:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_Int16,
                                   Ipdp_UInt32,
@@ -82,21 +82,21 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     rParam = rcg.ReturnValue;
                     break;
                 case 7:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineInfoCopy);
                     rParam = rcg.ReturnValue;
                     break;
                     
                 case 8:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineInfoCopy);
                     rParam = rcg.ReturnValue;
                     break;                  
                 // Payload: UInt32 followed by two Int16 values.
                 case 10:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_UInt32,
                                   Ipdp_Int16,
@@ -104,13 +104,13 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                     rParam = rcg.ReturnValue;
                     break;
                 case 11:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelineGCNotify);
                     rParam = rcg.ReturnValue;
                     break;
                 case 12:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_LsmSerialNum,
                                   Ipdp_TimelinePullNotify);
                     rParam = rcg.ReturnValue;

@@ -12,6 +12,12 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     internal class MulticamTimelineRespond : IpdpEncoder, ILogicMulticamTimelineRespond
     {
+        // Command codes of this family (values as in the older CAVSP part 008).
+        internal enum CommandTypeTimelineID : byte
+        {
+            PULL_REPLY = 1, QUERY_REPLY = 2, QUERY_ALL_REPLY = 9, REMOVE_REPLY = 12
+        }
+
         private ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
 
         /// <summary>
@@ -61,25 +67,25 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 case CommandTypeTimelineID.PULL_REPLY:
                     // Every reply layout here starts with one byte, except REMOVE_REPLY, which
                     // carries only a UInt32.
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_byte,
                                   Ipdp_TimelineList);
                     rParam = rcg.ReturnValue;
                     break;
                 case CommandTypeTimelineID.QUERY_REPLY:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_byte,
                                   Ipdp_Timeline);
                     rParam = rcg.ReturnValue;
                     break;
                 case CommandTypeTimelineID.QUERY_ALL_REPLY:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_byte,
                                   Ipdp_Timelines);
                     rParam = rcg.ReturnValue;
                     break;
                 case CommandTypeTimelineID.REMOVE_REPLY:
-                    rcg = Decode(0, InfraSocketStaticType.InfraSocketStaticType_NONE, 0, false, _CDataBufferIn,
+                    rcg = Decode(0, InfraSocketStaticType.Undefined, 0, false, _CDataBufferIn,
                                   Ipdp_UInt32);
                     rParam = rcg.ReturnValue;
                     break;

@@ -41,7 +41,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 			if (LogicStaticInternal.Instance.NACKRespondStatic.IsSomeoneListeningDataReceived())
 			{
 				uint    sourceIDPosition = 0;
-                InfraSocketStaticType sourceType = InfraSocketStaticType.STATIC_SOCKET_CLIENT;
+                InfraSocketStaticType sourceType = InfraSocketStaticType.Undefined;
                 uint    typeValue = 0;
                 bool	versionByteExists = false ;
 

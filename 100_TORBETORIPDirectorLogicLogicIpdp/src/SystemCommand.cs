@@ -17,6 +17,25 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
     [Serializable]
     class SystemCommand : IpdpEncoder, ILogicSystemCommand
     {
+        private const string LogicIPDPClassName = "LogicIpdp";
+
+        // Family byte and command codes of these frames (values as in the older CAVSP part 008; the version
+        // command, which it lacks, follows its last one).
+        private const byte CMD_ROUTING_SYSTEM_COMMAND = 0x10;
+        private const byte SystemCommandDescriptionEnum_CMD_OPEN_PORT_ASK = 1, SystemCommandDescriptionEnum_CMD_OPEN_PORT_REPLY = 2,
+            SystemCommandDescriptionEnum_CMD_PING_ASK = 3, SystemCommandDescriptionEnum_CMD_PING_REPLY = 4,
+            SystemCommandDescriptionEnum_CMD_SET_CONFIGURATION = 5, SystemCommandDescriptionEnum_CMD_PING_LSM_ASK = 6,
+            SystemCommandDescriptionEnum_PING_LSM_REPLY = 7, SystemCommandDescriptionEnum_CMD_SYSTEM_MESSAGE_XT_MANAGED = 9,
+            SystemCommandDescriptionEnum_CMD_SDTI_NETOWRK_DATAS_CHANGED = 10, SystemCommandDescriptionEnum_CMD_BROADCAST_ERROR = 11,
+            SystemCommandDescriptionEnum_CMD_SDTI_NETOWRK_DATAS_REQUIRED = 12, SystemCommandDescriptionEnum_CMD_IP_DIRECTOR_VERSION = 13;
+
+        // Slots of a frame's parameter array: family, ticket, command, then the data of each command.
+        private const int i_CMD_ROUTING_TYPE = 0, i_TICKET = 1, i_COMMANDE = 2;
+        private const int i_NAME = 3, i_SERIAL_NUMBER = 4, i_VERSION_IPDP = 5, i_VERSION_APP = 6, i_NUM_USER = 7, i_USER_NUM = 8;
+        private const int i_MACHINE = 3, i_PLAYER = 4;
+        private const int i_SYSTEM_MESSAGE_Name = 3, i_SYSTEM_MESSAGE_NbrUser = 4, i_SYSTEM_MESSAGE_MachineName = 5, i_SYSTEM_MESSAGE_MachidFilter = 6;
+        private const int i_SDTI_NETWORK_DATAS_CHANGED = 3, i_LOGIC_ERRCODE = 3, i_LOGIC_ERRDATE = 4, i_LOGIC_NUM_STRING = 5, i_IP_DIRECTOR_VERSION = 3;
+
         ILogicIpdpStaticPrivate m_LogicIpdp_Parent;
         public SystemCommand(ILogicIpdpStaticPrivate LogicIpdp_Parent)
             : base(LogicIpdp_Parent)
@@ -154,7 +173,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 if (ret == ReturnCode.OK)
                 {
                     InfraBuffData = checkRet.ReturnValue;
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(LogicIPDPClassName, _MachineID, ConvertSocketStaticType(_ApplicationID), InfraBuffData, InfraProtocolCmdType.Q_DATA_ROUTING_SP));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(LogicIPDPClassName, _MachineID, ConvertSocketStaticType(_ApplicationID), InfraBuffData, InfraProtocolCmdType.OpenPort));
 
                     // The ticket is read back from the frame so the caller gets exactly what was
                     // encoded.
@@ -229,7 +248,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 if (ret == ReturnCode.OK)
                 {
                     InfraBuffData = checkRet.ReturnValue;
-                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(LogicIPDPClassName, _MachineID, ConvertSocketStaticType(_ApplicationID), InfraBuffData, InfraProtocolCmdType.Q_DATA_ROUTING_SP));
+                    m_LogicIpdp_Parent.EnqueueData(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut(LogicIPDPClassName, _MachineID, ConvertSocketStaticType(_ApplicationID), InfraBuffData, InfraProtocolCmdType.OpenPort));
                     return ReturnCode.OK;
                 }
                 else

@@ -33,14 +33,14 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 // Every setting here passes false for the global flag except the four passed true
                 // below: stream overlap, minimum clip duration, protect media prefix and automatic
                 // XT recorder start and stop.
-                AddToFactorySetting(LogicSettings.USER_INTERFACE_LANGUAGE, false, LogicLanguage.ENUM.EN_US);
-                AddToFactorySetting(LogicSettings.USER_INTERFACE_XT_STRUCTURE, false, LogicViewXTStructure.ENUM.VS);
-                AddToFactorySetting(LogicSettings.KEY_OUTPUT, false, LogicKeyOutput.ENUM.PRESENTATION);
-                AddToFactorySetting(LogicSettings.BF_DRAG_DROP_COPY_MOVE, false, LogicPlayListCopyMove.ENUM.MOVE);
+                AddToFactorySetting(LogicSettings.USER_INTERFACE_LANGUAGE, false, LogicLanguage.English);
+                AddToFactorySetting(LogicSettings.USER_INTERFACE_XT_STRUCTURE, false, LogicViewXTStructure.VS);
+                AddToFactorySetting(LogicSettings.KEY_OUTPUT, false, LogicKeyOutput.PRESENTATION);
+                AddToFactorySetting(LogicSettings.BF_DRAG_DROP_COPY_MOVE, false, LogicPlayListCopyMove.MOVE);
                 // An empty string is the default, meaning no grab path is preset.
                 AddToFactorySetting(LogicSettings.DEFAULT_PATH_GRAB_FILES, false, "", "Default path for grabbed files");
                 AddToFactorySetting(LogicSettings.GRAB_ON_GANGED_ELEMENTS, false, false, "Grab on all ganged recorders or linked clips");
-                AddToFactorySetting(LogicSettings.USER_INTERFACE_XFILE_STRUCTURE, false, LogicViewFileStructure.ENUM.XSEND_2_XT);
+                AddToFactorySetting(LogicSettings.USER_INTERFACE_XFILE_STRUCTURE, false, LogicViewFileStructure.XSEND_2_XT);
                 AddToFactorySetting(LogicSettings.USER_INTERFACE_JPEG_QUALITY, false, 12);
                 AddToFactorySetting(LogicSettings.MULTICAMGRIDCONNECTED, false, true);
 
@@ -63,13 +63,13 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 AddToFactorySetting(LogicSettings.CLIP_WIN_DEFAULT_SUB_CLIP_IN_GANGED_CLIPS, false, false, "Create sub clips on all ganged clips");
                 AddToFactorySetting(LogicSettings.CLIP_WIN_DEFAULT_TRIM_IN_GANGED_CLIPS, false, false, "Trim all ganged clips");
 
-                AddToFactorySetting(LogicSettings.CLIP_WIN_CLIP_TO_SEE, false, LogicClipToSeeChoice.ENUM.LAST_CLIP_CREATED);
+                AddToFactorySetting(LogicSettings.CLIP_WIN_CLIP_TO_SEE, false, LogicClipToSeeChoice.LAST_CLIP_CREATED);
                 // The literal string "None" is stored here, not an empty string or an enum value.
                 AddToFactorySetting(LogicSettings.CLIP_WIN_NAME_OF_CLIP_CHOOSEN, false, "None");
 
                 AddToFactorySetting(LogicSettings.CLIP_WIN_PREMARK_DURATION, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "10s00"), "PreMark on automatic clip creation");
                 AddToFactorySetting(LogicSettings.CLIP_WIN_POSTMARK_DURATION, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "10s00"), "PostMark on automatic clip creation");
-                AddToFactorySetting(LogicSettings.CLIP_WIN_MODE_ON_AUTOMATIC_CLIP_CREATION, false, LogicModeId.ENUM.PERFORMMODE);
+                AddToFactorySetting(LogicSettings.CLIP_WIN_MODE_ON_AUTOMATIC_CLIP_CREATION, false, LogicModeId.PERFORMMODE);
 
 
 
@@ -82,8 +82,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 AddToFactorySetting(LogicSettings.SWITCH_WIN_AUDIO_EFFECT_SPEED, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s05"), "Default Audio Effect Duration");
 
                 // playlist window settings
-                AddToFactorySetting(LogicSettings.PLAYLIST_INSERT_MODE, false, LogicPlayListInsertMode.ENUM.CLIP_AFTER_ON_AIR);
-                AddToFactorySetting(LogicSettings.PLAYLIST_ACTION_TAKEN_ON_STOP, false, LogicPlayListActionTakenOnStop.ENUM.NONE);
+                AddToFactorySetting(LogicSettings.PLAYLIST_INSERT_MODE, false, LogicPlayListInsertMode.CLIP_AFTER_ON_AIR);
+                AddToFactorySetting(LogicSettings.PLAYLIST_ACTION_TAKEN_ON_STOP, false, LogicPlayListActionTakenOnStop.NoAction);
                 AddToFactorySetting(LogicSettings.PLAYLIST_SHOW_ON_AIR_TIME_LEFT, false, false, "Display time until end of current element");
                                 
                 
@@ -102,9 +102,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 AddToFactorySetting(LogicSettings.PLAYLIST_VIDEO_EFFECT_SPEED, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s05"), "PlayList Default Video Effect Duration");
                 AddToFactorySetting(LogicSettings.PLAYLIST_AUDIO_EFFECT, false, Infrastructure.InfraLibrary.CIPRemoteConstants.AudioFX.DISSOLVE);
                 AddToFactorySetting(LogicSettings.PLAYLIST_AUDIO_EFFECT_SPEED, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s05"), "PlayList Default Audio Effect Duration");
-                AddToFactorySetting(LogicSettings.PLAYLIST_DEFAULT_TRANSPORT, false, LogicPlayListDefTransport.ENUM.DEFAULT);
+                AddToFactorySetting(LogicSettings.PLAYLIST_DEFAULT_TRANSPORT, false, LogicPlayListDefTransport.DEFAULT);
                 AddToFactorySetting(LogicSettings.PLAYLIST_SPECIFIED_TRANSPORT, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "01s00"), "PlayList Default Transport: Last to First Timer");
-                AddToFactorySetting(LogicSettings.PLAYLIST_FIRST_MODE, false, LogicPlayListStartMode.ENUM.ON_TRANS);
+                AddToFactorySetting(LogicSettings.PLAYLIST_FIRST_MODE, false, LogicPlayListStartMode.ON_TRANS);
 
                 // Time settings use the "hh:mm:ss:ff"-style string accepted by
                 // CreateILogicTimeSetting, unlike the "NNsNN" duration strings.
@@ -120,21 +120,21 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
                 AddToFactorySetting(LogicSettings.PLAYLIST_SHOW_WARNING_MESSAGE, false, true, "Display warning messages for playlist management");
                 AddToFactorySetting(LogicSettings.PLAYLIST_SHOW_REMAIN_TIME, false, true, "Display time code or remaining time");
-                AddToFactorySetting(LogicSettings.PLAYLIST_LINK_AUDIO_VIDEO_EFFECT, false, LogicLinkAudioVideoEffect.ENUM.NO);
-                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_1, false, LogicInfoField.ENUM.XTID);
-                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_2, false, LogicInfoField.ENUM.SUBJECT);
-                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_3, false, LogicInfoField.ENUM.PROGRAM);
-                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_4, false, LogicInfoField.ENUM.COMMENT);
+                AddToFactorySetting(LogicSettings.PLAYLIST_LINK_AUDIO_VIDEO_EFFECT, false, LogicLinkAudioVideoEffect.No);
+                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_1, false, LogicInfoField.XTID);
+                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_2, false, LogicInfoField.SUBJECT);
+                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_3, false, LogicInfoField.PROGRAM);
+                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_4, false, LogicInfoField.COMMENT);
                 // The fifth info field defaults to NONE, so only four fields show information by
                 // default.
-                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_5, false, LogicInfoField.ENUM.NONE);
+                AddToFactorySetting(LogicSettings.PLAYLIST_INFO_FIELD_5, false, LogicInfoField.None);
 
                 AddToFactorySetting(LogicSettings.THRESHOLD_FOR_FAILURE, false, 1, "Capacity warning threshold");
-                AddToFactorySetting(LogicSettings.CAPACITY_UNIT, false, LogicTimeUnit.ENUM.HH_MM_SS);
-                AddToFactorySetting(LogicSettings.CAPACITY_0UTPUT, false, LogicCapacityUnit.ENUM.GBYTES);
+                AddToFactorySetting(LogicSettings.CAPACITY_UNIT, false, LogicTimeUnit.HH_MM_SS);
+                AddToFactorySetting(LogicSettings.CAPACITY_0UTPUT, false, LogicCapacityUnit.GBYTES);
 
                 // Passed true, so this setting is registered as global rather than per account.
-                AddToFactorySetting(LogicSettings.SCHEDULER_STREAM_OVERLAP, true, LogicStreamOverlap.ENUM.MANUAL_NO_OVERLAP);
+                AddToFactorySetting(LogicSettings.SCHEDULER_STREAM_OVERLAP, true, LogicStreamOverlap.MANUAL_NO_OVERLAP);
                 AddToFactorySetting(LogicSettings.SCHEDULER_NEW_CLIP_EDIT_WINDOWS, false, true, "Show or not the new/edit Schedule Windows when creating/modifying Clip per drag and drop");
                 // Registered as global. The value 20 is a plain int, and the unit is not stated
                 // here.
@@ -142,7 +142,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 AddToFactorySetting(LogicSettings.SCHEDULER_MOUSE_MOVE_MIN, false, 5, "Min mouse move");
                 AddToFactorySetting(LogicSettings.SCHEDULER_TRACK_HEIGHT, false, 65, "Track Height");
                 AddToFactorySetting(LogicSettings.SCHEDULER_SUBTRACK_HEIGHT, false, 25, "Subtrack Height");
-                AddToFactorySetting(LogicSettings.SCHEDULER_CAPACITY_TYPE, false, LogicCapacityType.ENUM.RECORDING);
+                AddToFactorySetting(LogicSettings.SCHEDULER_CAPACITY_TYPE, false, LogicCapacityType.RECORDING);
 
 
                 AddToFactorySetting(LogicSettings.PLAYLIST_ON_AIR_ELEMENT2_FOUR_COLOUR, false, System.Drawing.Color.Black, "Playing & On-Air element foreground colour");
@@ -170,32 +170,32 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 AddToFactorySetting(LogicSettings.LOGGING_WIN_FILENAME_FORMAT_STR, false, "", "Please enter the format string to user for naming streamed files. Leave empty to user XFile settings");
                 AddToFactorySetting(LogicSettings.LOGGING_WIN_SWITCH_ENTER_CTRL, false, false, "Switch ENTER and CTL+ENTER behaviour. When this option is selected, when in the description field, ENTER validates the log and CTL+ENTER goes to the next line. ");
 
-                AddToFactorySetting(LogicSettings.TIMELINE_CLIP_MARK_INFO, false, LogicClipDisplay.ENUM.MARKS_VIDEOPREVIEW_TITLE);
-                AddToFactorySetting(LogicSettings.TIMELINE_CLIP_DESCRIPTION, false, LogicClipDisplay.ENUM.PERCENTAGE_GROWING);
-                AddToFactorySetting(LogicSettings.TIMELINE_EVENT_MARK_INFO, false, LogicClipDisplay.ENUM.NONE);
-                AddToFactorySetting(LogicSettings.TIMELINE_EVENT_DESCRIPTION, false, LogicClipDisplay.ENUM.NONE);
-                AddToFactorySetting(LogicSettings.TIMELINE_TRANSITION_EFFECT_TYPE, false, LogicTransitionEffectType.ENUM.AUTOMATIC);
+                AddToFactorySetting(LogicSettings.TIMELINE_CLIP_MARK_INFO, false, LogicClipDisplay.MARKS_VIDEOPREVIEW_TITLE);
+                AddToFactorySetting(LogicSettings.TIMELINE_CLIP_DESCRIPTION, false, LogicClipDisplay.PERCENTAGE_GROWING);
+                AddToFactorySetting(LogicSettings.TIMELINE_EVENT_MARK_INFO, false, LogicClipDisplay.None);
+                AddToFactorySetting(LogicSettings.TIMELINE_EVENT_DESCRIPTION, false, LogicClipDisplay.None);
+                AddToFactorySetting(LogicSettings.TIMELINE_TRANSITION_EFFECT_TYPE, false, LogicTransitionEffectType.AUTOMATIC);
                 AddToFactorySetting(LogicSettings.TIMELINE_TRANSITION_EFFECT_DURATION, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s16"), "Default Manual Transition Effect Duration");
-                AddToFactorySetting(LogicSettings.TIMELINE_TRANSITION_EFFECT_POSITION, false, LogicTransitionEffectPosition.ENUM.MIDDLE);
-                AddToFactorySetting(LogicSettings.TIMELINE_VIDEO_TRANSITION_EFFECT_TYPE, false, LogicTransitionEffectType.ENUM.AUTOMATIC);
+                AddToFactorySetting(LogicSettings.TIMELINE_TRANSITION_EFFECT_POSITION, false, LogicTransitionEffectPosition.Center);
+                AddToFactorySetting(LogicSettings.TIMELINE_VIDEO_TRANSITION_EFFECT_TYPE, false, LogicTransitionEffectType.AUTOMATIC);
                 AddToFactorySetting(LogicSettings.TIMELINE_VIDEO_TRANSITION_EFFECT_DURATION, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s16"), "Default Video Transition Effect Duration");
-                AddToFactorySetting(LogicSettings.TIMELINE_VIDEO_TRANSITION_EFFECT_POSITION, false, LogicTransitionEffectPosition.ENUM.MIDDLE);
+                AddToFactorySetting(LogicSettings.TIMELINE_VIDEO_TRANSITION_EFFECT_POSITION, false, LogicTransitionEffectPosition.Center);
                 AddToFactorySetting(LogicSettings.TIMELINE_AUDIO_TRANSITION_EFFECT_DURATION, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s16"), "Default Audio Transition Effect Duration");
-                AddToFactorySetting(LogicSettings.TIMELINE_AUDIO_TRANSITION_EFFECT_POSITION, false, LogicTransitionEffectPosition.ENUM.MIDDLE);
+                AddToFactorySetting(LogicSettings.TIMELINE_AUDIO_TRANSITION_EFFECT_POSITION, false, LogicTransitionEffectPosition.Center);
                 // The maximum (6) stays above the minimum (-12) below. Both are plain ints.
                 AddToFactorySetting(LogicSettings.TIMELINE_VOLUME_AUTOMATION_DISPLAY_RANGE_MAX, false, 6, "Volume Automation Max Display Range");
                 AddToFactorySetting(LogicSettings.TIMELINE_VOLUME_AUTOMATION_DISPLAY_RANGE_MIN, false, -12, "Volume Automation Min Display Range");
 
                 // All eight GPI output triggers (recording and playing, at and exactly at mark in
                 // and out) default to GPI_NONE.
-                AddToFactorySetting(LogicSettings.GPIO_RECORDING_AT_MARK_IN, false, LogicGPIOutputDefaultType.ENUM.GPI_NONE);
-                AddToFactorySetting(LogicSettings.GPIO_RECORDING_EXACT_AT_MARK_IN, false, LogicGPIOutputDefaultType.ENUM.GPI_NONE);
-                AddToFactorySetting(LogicSettings.GPIO_PLAYING_AT_MARK_IN, false, LogicGPIOutputDefaultType.ENUM.GPI_NONE);
-                AddToFactorySetting(LogicSettings.GPIO_PLAYING_EXACT_AT_MARK_IN, false, LogicGPIOutputDefaultType.ENUM.GPI_NONE);
-                AddToFactorySetting(LogicSettings.GPIO_RECORDING_AT_MARK_OUT, false, LogicGPIOutputDefaultType.ENUM.GPI_NONE);
-                AddToFactorySetting(LogicSettings.GPIO_RECORDING_EXACT_AT_MARK_OUT, false, LogicGPIOutputDefaultType.ENUM.GPI_NONE);
-                AddToFactorySetting(LogicSettings.GPIO_PLAYING_AT_MARK_OUT, false, LogicGPIOutputDefaultType.ENUM.GPI_NONE);
-                AddToFactorySetting(LogicSettings.GPIO_PLAYING_EXACT_AT_MARK_OUT, false, LogicGPIOutputDefaultType.ENUM.GPI_NONE);
+                AddToFactorySetting(LogicSettings.GPIO_RECORDING_AT_MARK_IN, false, LogicGPIOutputDefaultType.GPI_NONE);
+                AddToFactorySetting(LogicSettings.GPIO_RECORDING_EXACT_AT_MARK_IN, false, LogicGPIOutputDefaultType.GPI_NONE);
+                AddToFactorySetting(LogicSettings.GPIO_PLAYING_AT_MARK_IN, false, LogicGPIOutputDefaultType.GPI_NONE);
+                AddToFactorySetting(LogicSettings.GPIO_PLAYING_EXACT_AT_MARK_IN, false, LogicGPIOutputDefaultType.GPI_NONE);
+                AddToFactorySetting(LogicSettings.GPIO_RECORDING_AT_MARK_OUT, false, LogicGPIOutputDefaultType.GPI_NONE);
+                AddToFactorySetting(LogicSettings.GPIO_RECORDING_EXACT_AT_MARK_OUT, false, LogicGPIOutputDefaultType.GPI_NONE);
+                AddToFactorySetting(LogicSettings.GPIO_PLAYING_AT_MARK_OUT, false, LogicGPIOutputDefaultType.GPI_NONE);
+                AddToFactorySetting(LogicSettings.GPIO_PLAYING_EXACT_AT_MARK_OUT, false, LogicGPIOutputDefaultType.GPI_NONE);
 
                 // A zero duration, like the zero GPI pulse durations further down.
                 AddToFactorySetting(LogicSettings.GPIO_ADVANCE_OF, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s00"), "GPI Advance Of");
@@ -204,8 +204,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 AddToFactorySetting(LogicSettings.LOGSHEET_REPLACE_PREROLL, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "05s00"), "Replace Preroll Duration");
                 AddToFactorySetting(LogicSettings.LOGSHEET_REPLACE_POSTROLL, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "02s00"), "Replace Postroll Duration");
 
-                AddToFactorySetting(LogicSettings.GENERAL_DATE_FORMAT, false, LogicGeneralDateFormat.ENUM.DD_MM_YYYY);
-                AddToFactorySetting(LogicSettings.GENERAL_FREE_TEXT_SEARCH_BEHAVIOUR, false, LogicGeneralFreetextSearchBehaviour.ENUM.BEGINS_WITH);
+                AddToFactorySetting(LogicSettings.GENERAL_DATE_FORMAT, false, LogicGeneralDateFormat.ddmmyyyy);
+                AddToFactorySetting(LogicSettings.GENERAL_FREE_TEXT_SEARCH_BEHAVIOUR, false, LogicGeneralFreetextSearchBehaviour.BEGINS_WITH);
 
                 AddToFactorySetting(LogicSettings.LOGGING_WIN_AUTO_NAME_FORMAT_STRING_PREFIX, false, "", "This string is used when the new ingest/new clip window is displayed. It acts as a prefix");
                 // The counter starts at 1 and is paired with a length of 4 below.
@@ -224,13 +224,13 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
                 AddToFactorySetting(LogicSettings.LOGSHEET_INITIAL_IPEDIT_TC, false, LogicFactoryInternal.Instance.CreateILogicTimeSetting("SettingListStatic", "00:00:00:00"), "Ip Edit initial timecode");
 
-                AddToFactorySetting(LogicSettings.GPI_TRACK_NBR_MARK_IN, false, LogicGPINbrOnMark.ENUM.TRACK_NUMBER);
-                AddToFactorySetting(LogicSettings.GPI_TRACK_TYPE_MARK_IN, false, LogicGPITypeOnMark.ENUM.NONE);
+                AddToFactorySetting(LogicSettings.GPI_TRACK_NBR_MARK_IN, false, LogicGPINbrOnMark.TRACK_NUMBER);
+                AddToFactorySetting(LogicSettings.GPI_TRACK_TYPE_MARK_IN, false, LogicGPITypeOnMark.None);
                 // The offsets on mark in and mark out are plain int zeros.
                 AddToFactorySetting(LogicSettings.GPI_TRACK_OFFSET_MARK_IN, false, 0, "GPI Offset on MarkIN");
                 
-                AddToFactorySetting(LogicSettings.GPI_TRACK_NBR_MARK_OUT, false, LogicGPINbrOnMark.ENUM.TRACK_NUMBER);
-                AddToFactorySetting(LogicSettings.GPI_TRACK_TYPE_MARK_OUT, false, LogicGPITypeOnMark.ENUM.NONE);
+                AddToFactorySetting(LogicSettings.GPI_TRACK_NBR_MARK_OUT, false, LogicGPINbrOnMark.TRACK_NUMBER);
+                AddToFactorySetting(LogicSettings.GPI_TRACK_TYPE_MARK_OUT, false, LogicGPITypeOnMark.None);
                 AddToFactorySetting(LogicSettings.GPI_TRACK_OFFSET_MARK_OUT, false, 0, "GPI Offset on MarkOUT");
 
                 // Video and audio output delay compensation both start at int 0.
@@ -254,17 +254,17 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 AddToFactorySetting(LogicSettings.GPI_PULSE_DURATION_ON_GPI_OUT, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s00"), "Pulse duration on GPI Out");
                 AddToFactorySetting(LogicSettings.PLAYLIST_POSTROLL_DURATION, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "02s00"), "PlayList postroll duration");
 
-                AddToFactorySetting(LogicSettings.PLAYLIST_REMAINING_TIME_TO_DISPLAY, false, LogicPlayListRemainingTime.ENUM.DEFAULT);
+                AddToFactorySetting(LogicSettings.PLAYLIST_REMAINING_TIME_TO_DISPLAY, false, LogicPlayListRemainingTime.DEFAULT);
                 AddToFactorySetting(LogicSettings.PLAYLIST_SET_NEW_PLAYLIST_AS_DEFAULT, false, false, "Set new playlist as default playlist");
                 AddToFactorySetting(LogicSettings.PLAYLIST_DISABLE_DOUBLE_CLICK, false, false, "Disable double click on the playlist");
                 // This reuses the same "10:00:00:00" string as the playlist specified start time.
                 AddToFactorySetting(LogicSettings.DEFAULT_TRACK_TIME_CODE, false, LogicFactoryInternal.Instance.CreateILogicTimeSetting("SettingListStatic", "10:00:00:00"), "Default Tc Track value");
                 AddToFactorySetting(LogicSettings.TRACK_TIME_CODE_VALIDATION_WARNING, false, false, "Always validate Tc Track at backup");
-                AddToFactorySetting(LogicSettings.TIMELINE_GROWING_CLIP_DISPLAY_TYPE, false, LogicTimelineGrowingClipDisplayType.ENUM.GROWING_WITH_BLEND);
+                AddToFactorySetting(LogicSettings.TIMELINE_GROWING_CLIP_DISPLAY_TYPE, false, LogicTimelineGrowingClipDisplayType.GROWING_WITH_BLEND);
                 AddToFactorySetting(LogicSettings.REMAINING_COMMIT_THRESHOLD_WARNING, false, LogicFactoryInternal.Instance.CreateILogicTimeSetting("SettingListStatic", "00:01:00:00"), "Remaining commit threshold warning");
-                AddToFactorySetting(LogicSettings.TIMELINE_VIDEO_PREVIEW_DISPLAY_TYPE, false, LogicTimelineVideoPreviewDisplayType.ENUM.COMBINED);
-                AddToFactorySetting(LogicSettings.PLAYLIST_FONT_SIZE_TYPE, false, LogicPlayListFontSizeType.ENUM.SMALL);
-                AddToFactorySetting(LogicSettings.PLAYLIST_SPLIT_MODE, false, LogicPlayListSplitMode.ENUM.NONE);
+                AddToFactorySetting(LogicSettings.TIMELINE_VIDEO_PREVIEW_DISPLAY_TYPE, false, LogicTimelineVideoPreviewDisplayType.COMBINED);
+                AddToFactorySetting(LogicSettings.PLAYLIST_FONT_SIZE_TYPE, false, LogicPlayListFontSizeType.SmallFont);
+                AddToFactorySetting(LogicSettings.PLAYLIST_SPLIT_MODE, false, LogicPlayListSplitMode.NONE);
 
                 AddToFactorySetting(LogicSettings.PLAYLIST_ELEMENT_INSERT_SCENARIO_CLIP_SLOMO_SPEED, false, true, "Insert clips at slo-mo speed");
                 AddToFactorySetting(LogicSettings.PLAYLIST_CONSO_WIN_SUMMARY_TOTAL_PLAYLIST_DURATION, false, true, "Total playlist duration");

@@ -457,7 +457,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 		{
 			try
 			{
-				InfraLibrary.TimeCode outtime = InfraLibrary.TimeCode.Empty;
+				TimeCode outtime = TimeCode.Empty;
 
 				// TimeCode.Empty is a starting value that SetIRQ fills in from _val. No video
 				// standard is given, so no 1080i50 frame limit applies on the way in.
@@ -795,7 +795,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 					}
 				}
 
-				InfraLibrary.TimeCode tc = new InfraLibrary.TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.TC_TYPE_TIMECODE);
+				TimeCode tc = new TimeCode(_LSM_Video, CIPRemoteConstants.TC_TYPE.TC_TYPE_TIMECODE);
 				// Hours and minutes are always zero, so the delay cannot exceed what sec and frame
 				// hold. For example 0 s and 12 frames gives the timecode 00:00:00:12 in the given
 				// standard.

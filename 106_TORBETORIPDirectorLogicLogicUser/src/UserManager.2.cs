@@ -223,7 +223,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 int clipId;
 
                 // PLAYLIST_MADE_ONLINE_V1
-                if (pData.Commande == (int)IpClientPlaylistNotifyConstants.ClipListNotifyCommandes.CMD_PL_MADE_ONLINE_V1)
+                if (pData.Commande == (int)LogicIpClientPlaylistNotify.CMD_PL_MADE_ONLINE_V1)
                 {
                     DAUserManager.ClipListNotifyCMD_PL_MADE_ONLINE_V1();
                     return;
@@ -231,8 +231,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
                 // PLAYLIST_DELETED_V1
                 // PL_OFFLINE_DELETED_V1
-                else if (pData.Commande == (int)IpClientPlaylistNotifyConstants.ClipListNotifyCommandes.CMD_PL_DELETED_V1 ||
-                         pData.Commande == (int)IpClientPlaylistNotifyConstants.ClipListNotifyCommandes.CMD_PL_OFFLINE_DELETED_V1)
+                else if (pData.Commande == (int)LogicIpClientPlaylistNotify.CMD_PL_DELETED_V1 ||
+                         pData.Commande == (int)LogicIpClientPlaylistNotify.CMD_PL_OFFLINE_DELETED_V1)
                 {
                     // Parameters is a nested object array and the clip ID is the first item of its
                     // second entry; a payload of another shape throws here and is only logged.
@@ -243,8 +243,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
                 // PLAYLIST_UPDATED_V1
                 // PL_OFFLINE_UPDATED_V1
-                else if (pData.Commande == (int)IpClientPlaylistNotifyConstants.ClipListNotifyCommandes.CMD_PL_UPDATED_V1 ||
-                         pData.Commande == (int)IpClientPlaylistNotifyConstants.ClipListNotifyCommandes.CMD_PL_OFFLINE_UPDATED_V1)
+                else if (pData.Commande == (int)LogicIpClientPlaylistNotify.CMD_PL_UPDATED_V1 ||
+                         pData.Commande == (int)LogicIpClientPlaylistNotify.CMD_PL_OFFLINE_UPDATED_V1)
                 {
                     clipId = (int)((object[])((object[])pData.Parameters)[1])[0]; // Param[1][0]
                     DAUserManager.ClipListNotifyCMD_PL_UPDATED_V1_or_CMD_PL_OFFLINE_UPDATED_V1(clipId);
@@ -263,11 +263,11 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         {
             try
             {
-                if (pData.Commande == (int)IpClientBinNotifyConstants.IpClientBinNotifyCommandes.CMD_BIN_DELETED_V1)
+                if (pData.Commande == (int)LogicIpClientBinNotify.CMD_BIN_DELETED_V1)
                 {
                     DAUserManager.IpClientBinNotifyCMD_BIN_DELETED_V1();
                 }
-                else if (pData.Commande == (int)IpClientBinNotifyConstants.IpClientBinNotifyCommandes.CMD_BIN_UPDATED_V1)
+                else if (pData.Commande == (int)LogicIpClientBinNotify.CMD_BIN_UPDATED_V1)
                 {
                     // Same payload layout as the playlist notifications: the bin ID is
                     // Params[1][0].

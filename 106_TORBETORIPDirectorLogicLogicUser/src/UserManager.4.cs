@@ -895,7 +895,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 {
                     foreach (IDARemoteBSendToList daItem in daList.ReturnValue)
                     {
-                        sendToList.Add(new RemoteBSendToList(daItem));
+                        sendToList.Add(new LogicData.RemoteBSendToList(daItem));
                     }
                 }
             }

@@ -110,7 +110,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             try
             {
                 ILogicEventData oData = (ILogicEventData)e;
-                if (oData.Commande == (uint)CIPOpIDs.OpCommands.CMD_NOTIFY_MULTICAM_CONFIG_V2)
+                if (oData.Commande == (uint)LogicIpClientGetDataNotify.CMD_NOTIFY_MULTICAM_CONFIG_V2)
                 {
                     // Notification payload layout: Parameters is an object array whose element 1
                     // is itself an array holding the machine ID at index 0 and the data object at
@@ -122,7 +122,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                     LogicConfigAuxClipOutput oAuxClipOutput = LogicStaticInternal.Instance.UserManagerEnumConversionStatic.ConvertDAConfigAuxClipOutput(dataconfig.AuxClipOutput.Value);
                     m_ConfigAuxClipOutputsChanged.RaiseEvent(this, new KeyValuePair<uint, LogicConfigAuxClipOutput>(machineID, oAuxClipOutput));
                 }
-                else if (oData.Commande == (uint)CIPOpIDs.OpCommands.CMD_NOTIFY_GPI_IN_INFO_V1)
+                else if (oData.Commande == (uint)LogicIpClientGetDataNotify.CMD_NOTIFY_GPI_IN_INFO_V1)
                 {
                     uint machineID = (uint)((object[])((object[])oData.Parameters)[1])[0];
                     IDAInfoGPIIns dataInfoGPIIns = (IDAInfoGPIIns)((object[])((object[])oData.Parameters)[1])[1];
@@ -130,7 +130,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
                     m_InfoGPIInsChanged.RaiseEvent(this, new KeyValuePair<uint, ILogicInfoGPIIns>(machineID, oInfoGPIIns));
                 }
-                else if (oData.Commande == (uint)CIPOpIDs.OpCommands.CMD_NOTIFY_GPI_OUT_INFO_V1)
+                else if (oData.Commande == (uint)LogicIpClientGetDataNotify.CMD_NOTIFY_GPI_OUT_INFO_V1)
                 {
                     uint machineID = (uint)((object[])((object[])oData.Parameters)[1])[0];
                     IDAInfoGPIOuts dataInfoGPIOuts = (IDAInfoGPIOuts)((object[])((object[])oData.Parameters)[1])[1];
@@ -151,10 +151,10 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
         void MulticamGPIRespondStatic_Event_DataReceived(ILogicMulticamGPIRespond _sender, ILogicEventData _data)
         {
-            // Commands other than CMD_NOTIFY_GPI_V1 are ignored without logging. This handler has
+            // Commands other than the TTL GPI reply are ignored without logging. This handler has
             // no try/catch, so a malformed payload throws back into the caller that raised the
             // event.
-            if (_data.Commande == (uint)CIPOpIDs.OpCommands.CMD_NOTIFY_GPI_V1)
+            if (_data.Commande == (uint)LogicMulticamGPIRespond.CMD_GET_TTL_GPI)
             {
 
                 byte message1 = (byte)((object[])((object[])_data.Parameters)[1])[0];
@@ -171,7 +171,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
         void MulticamSystemRespondStatic_Event_DataReceived(ILogicMulticamSystemRespond _sender, ILogicEventData _data)
         {
-            if (_data.Commande == (uint)CIPOpIDs.OpCommands.CMD_NOTIFY_PL_OSD_CONFIG_V1)
+            if (_data.Commande == (uint)LogicMulticamSystemRespond.CMD_REPLY_GET_PL_OSD)
             {
                 // Same layout as the GPI notification: the machine ID is in the message info at
                 // Parameters[0] and the OSD config is the first entry of the inner array at

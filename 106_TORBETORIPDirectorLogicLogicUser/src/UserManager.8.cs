@@ -215,7 +215,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicAuthentifyUserAction>("ILogicuserManager - CreateAuthentifyUserAction");
+                action = LogicFactory.Instance.CreateInstance<ILogicAuthentifyUserAction>("ILogicuserManager - CreateAuthentifyUserAction");
 
                 // A null action leaves the default NOT_OK result in place.
                 if (action != null)
@@ -248,7 +248,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 // destroyed before returning.
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -273,7 +273,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 // Unlike the Create methods, there is no null check. If this returns null, the
                 // next call throws, the exception is logged, and the default NOT_OK is returned.
-                action = Logic.Instance.CreateInstance<ILogicAuthentifyUserAction>("ILogicUserManager - Execute - AuthentifyUser");
+                action = LogicFactory.Instance.CreateInstance<ILogicAuthentifyUserAction>("ILogicUserManager - Execute - AuthentifyUser");
 
                 // Runs the checked params on a new instance, not on the one used during creation,
                 // so the params must carry everything Execute needs.
@@ -288,7 +288,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 // Each Execute method ends the same way: the action exists only for this call.
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -322,7 +322,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicSaveUserSettingsAction>("ILogicUserManager - CreateSaveUserSettingsAction");
+                action = LogicFactory.Instance.CreateInstance<ILogicSaveUserSettingsAction>("ILogicUserManager - CreateSaveUserSettingsAction");
 
                 if (action != null)
                 {
@@ -351,7 +351,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -375,7 +375,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 // No null check. A null action causes an exception that is logged, and the default
                 // is returned.
-                action = Logic.Instance.CreateInstance<ILogicSaveUserSettingsAction>("ILogicUserManager - Execute - SaveUserSettings");
+                action = LogicFactory.Instance.CreateInstance<ILogicSaveUserSettingsAction>("ILogicUserManager - Execute - SaveUserSettings");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -387,7 +387,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -413,7 +413,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicPublishAction>("ILogicUserManager - CreatePublishAction");
+                action = LogicFactory.Instance.CreateInstance<ILogicPublishAction>("ILogicUserManager - CreatePublishAction");
 
                 if (action != null)
                 {
@@ -440,7 +440,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -462,7 +462,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicPublishAction>("ILogicUserManager - Execute - Publish");
+                action = LogicFactory.Instance.CreateInstance<ILogicPublishAction>("ILogicUserManager - Execute - Publish");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -474,7 +474,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -500,7 +500,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicChangePasswordAction>("IlogicUserManager - CreateChangePasswordAction");
+                action = LogicFactory.Instance.CreateInstance<ILogicChangePasswordAction>("IlogicUserManager - CreateChangePasswordAction");
 
                 if (action != null)
                 {
@@ -527,7 +527,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -549,7 +549,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicChangePasswordAction>("IlogicUserManager - Execute - ChangePassword");
+                action = LogicFactory.Instance.CreateInstance<ILogicChangePasswordAction>("IlogicUserManager - Execute - ChangePassword");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -561,7 +561,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -586,7 +586,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicSetInfoGPIInsAction>("ILogicUserManager - CreateSetInfoGPIInsAction");
+                action = LogicFactory.Instance.CreateInstance<ILogicSetInfoGPIInsAction>("ILogicUserManager - CreateSetInfoGPIInsAction");
 
                 if (action != null)
                 {
@@ -613,7 +613,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -635,7 +635,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicSetInfoGPIInsAction>("ILogicUserManager - Execute - SetInfoGPIIns");
+                action = LogicFactory.Instance.CreateInstance<ILogicSetInfoGPIInsAction>("ILogicUserManager - Execute - SetInfoGPIIns");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -647,7 +647,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -672,7 +672,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicSetInfoGPIOutsAction>("ILogicUserManager - CreateSetInfoGPIOutsAction");
+                action = LogicFactory.Instance.CreateInstance<ILogicSetInfoGPIOutsAction>("ILogicUserManager - CreateSetInfoGPIOutsAction");
 
                 if (action != null)
                 {
@@ -699,7 +699,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -721,7 +721,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicSetInfoGPIOutsAction>("ILogicUserManager - Execute - SetInfoGPIOuts");
+                action = LogicFactory.Instance.CreateInstance<ILogicSetInfoGPIOutsAction>("ILogicUserManager - Execute - SetInfoGPIOuts");
 
                 returnCode = action.Execute(this, _checkParams);
             }
@@ -733,7 +733,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -760,7 +760,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicSetConfigAuxClipOutputAction>("ILogicUserManager - CreateSetConfigAuxClipOutputAction");
+                action = LogicFactory.Instance.CreateInstance<ILogicSetConfigAuxClipOutputAction>("ILogicUserManager - CreateSetConfigAuxClipOutputAction");
 
                 if (action != null)
                 {
@@ -787,7 +787,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }
@@ -809,7 +809,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
             try
             {
-                action = Logic.Instance.CreateInstance<ILogicSetConfigAuxClipOutputAction>("ILogicUserManager - Execute - SetConfigAuxClipOutput");
+                action = LogicFactory.Instance.CreateInstance<ILogicSetConfigAuxClipOutputAction>("ILogicUserManager - Execute - SetConfigAuxClipOutput");
 
                 // Runs on a new instance; the instance used to create the check object was already
                 // destroyed.
@@ -823,7 +823,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (action != null)
                 {
-                    Logic.Instance.Destroy(action);
+                    LogicFactory.Instance.Destroy(action);
                     action = null;
                 }
             }

@@ -433,7 +433,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 switch (_data.Commande)
                 {
-                    case (int)LogicIPD.toDirector.IPDIRECTOR_CMD.SET_ASSET_INFO:
+                    case (int)LogicIpClientAssetItemNotify.CMD_ASSETITEM_CREATED_V1:
                        // Parameters hold a nested object array; element 1 holds the asset fields,
                        // here user id at 3 and asset id at 4.
                        userId =(int)((object[])((object[])_data.Parameters)[1])[2+1];
@@ -450,7 +450,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                             }
                         }
                         break;
-                    case (int)LogicIPD.toDirector.IPDIRECTOR_CMD.ADD_ASSET:
+                    case (int)LogicIpClientAssetItemNotify.CMD_ASSETITEM_DELETED_V1:
                         // For this command the user id is at 2 and the asset id at 3 within the
                         // inner array.
                         userId = (int)((object[])((object[])_data.Parameters)[1])[1+1];
@@ -465,9 +465,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                             }
                         }
                         break;
-                    case (int)LogicIPD.toDirector.IPDIRECTOR_CMD.DELETE_ASSET:
-                        // Only the first id is matched against the owned list; the two extern ids
-                        // are read but not used.
+                    case (int)LogicIpClientAssetItemNotify.CMD_ASSETID_CHANGED_FOR_ASSETITEM_V1:
+                        // Only the first id, the asset's old id, is matched against the owned list; the
+                        // other two are read but not used.
                         int idasset1 = (int)((object[])((object[])_data.Parameters)[1])[0];//id_asset
                         int idasset2 = (int)((object[])((object[])_data.Parameters)[1])[1];//id_extern1
                         int idasset3 = (int)((object[])((object[])_data.Parameters)[1])[2];//id_extern2

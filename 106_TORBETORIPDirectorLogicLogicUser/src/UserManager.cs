@@ -302,6 +302,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             return LogicStaticInternal.Instance.IpdpStatic.MulticamSystemCommand.GetPLOSD(_serialNumber, LogicSocketStaticType.Url, out nbAnwserWaited);
         }
 
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Control, object> s_ControlGuids = new System.Runtime.CompilerServices.ConditionalWeakTable<Control, object>();
+
+        /// <summary>
+        /// The error source of a control: one Guid per window, so the errors of one window share it.
+        /// </summary>
+        private static Guid ControlToGuid(Control _control)
+        {
+            if (_control == null)
+                return Guid.Empty;
+            return (Guid)s_ControlGuids.GetValue(_control.TopLevelControl ?? _control, c => Guid.NewGuid());
+        }
+
         /// <summary>
         /// Open Publish dialog
         /// </summary>
@@ -344,7 +356,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                             {
                                 // Any other element type gets a full grid refresh instead of a
                                 // per-item one.
-                                LogicStaticInternal.Instance.IpdpStatic.IpClientAssetItemNotify.BroadCastRefreshGrid();
+                                LogicStaticInternal.Instance.IpdpStatic.IpClientAssetItemNotify.BroadCastRefreshGrid(-1, 0, false);
                             }
                             // Bins also send a separate published notice, so other clients can
                             // update their bin views as well as their grids.

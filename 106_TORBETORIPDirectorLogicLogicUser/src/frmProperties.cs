@@ -9,7 +9,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     /// <summary>
     /// Keeps the element kind and the single element ID passed in.
     /// </summary>
-    internal class frmProperties
+    internal class frmProperties : Form
     {
         private DAElements _Element;
         private int _ElementID;

@@ -10,7 +10,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     /// Built either for one element ID or for several IDs; only the field matching the constructor
     /// used is set, the other stays default.
     /// </summary>
-    internal class frmPublish
+    internal class frmPublish : Form
     {
         private DAElements _Element;
         private int _ElementID;

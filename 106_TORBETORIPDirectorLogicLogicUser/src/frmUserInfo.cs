@@ -8,7 +8,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     /// <summary>
     /// Holds the values passed in; nothing else is shown using them.
     /// </summary>
-    internal class frmUserInfo
+    internal class frmUserInfo : Form
     {
         private int p;
         private string _options;

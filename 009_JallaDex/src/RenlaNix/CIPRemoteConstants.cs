@@ -248,6 +248,7 @@ namespace RenlaNix
             CLIP = 1,
             HIGHRES = 2,
             INPUT_MODE = 3,
+            NORMAL = 5,
             PROXY = 4,
         }
 
@@ -4870,6 +4871,7 @@ namespace RenlaNix
             RecorderLowRes = 43,
             RecorderSourceItem = 44,
             RECORDINPUT = 45,
+            RECORDOUTPUT = 76,
             REMOTE_TYPE_RECORDER = 46,
             REMOTE_TYPE_STREAM = 47,
             Resource = 48,

@@ -89,6 +89,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
         IPBrowse,            // Appli IPBrowse
         DBActiveX,			 // Activex accessing DB
 
+        // The application roles the IPDP encoder converts one by one (same values as LogicSocketStaticType).
+        AppRecorder = 17, AppPlayer, AppData, AppConfigurator, AppControlPanel, AppTimeline, AppTrsfrt, AppConform,
+
         // The routing processes come last: RemoteCom treats every type from RoutingLogic on as a router.
         RoutingLogic = 0xF0,
         RoutingDynamicCard = 0xF1,

@@ -18,8 +18,8 @@ namespace TORBETOR.IPDirector.Logic.LogicClip
     internal interface ILogicDeleteAllClipExecute : ILogicActionExecuteBase<ILogicDeleteAllClipParams, ILogicDeleteAllClipCheck, IEmpty> { }
     internal interface ILogicDeleteAllClipOperationCheck : ILogicActionCheckBase<ILogicDeleteAllClipOperationParams, IEmpty> { }
     internal interface ILogicDeleteAllClipOperationExecute : ILogicActionExecuteBase<ILogicDeleteAllClipOperationParams, ILogicDeleteAllClipOperationCheck, IEmpty> { }
-    internal interface ILogicDeleteAssetCheck : ILogicActionCheckBase<ILogicDeleteAssetParams, IEmpty> { }
-    internal interface ILogicDeleteAssetExecute : ILogicActionExecuteBase<ILogicDeleteAssetParams, ILogicDeleteAssetCheck, IEmpty> { }
+    internal interface ILogicDeleteAssetCheck : ILogicActionCheckBase<ILogicDeleteAssetParams, int> { }
+    internal interface ILogicDeleteAssetExecute : ILogicActionExecuteBase<ILogicDeleteAssetParams, ILogicDeleteAssetCheck, int> { }
     internal interface ILogicDeleteAssetItemCheck : ILogicActionCheckBase<ILogicDeleteAssetItemParams, IEmpty> { }
     internal interface ILogicDeleteAssetItemExecute : ILogicActionExecuteBase<ILogicDeleteAssetItemParams, ILogicDeleteAssetItemCheck, IEmpty> { }
     internal interface ILogicDeleteAssetItemWithProgressCheck : ILogicActionCheckBase<ILogicDeleteAssetItemWithProgressParams, IEmpty> { }

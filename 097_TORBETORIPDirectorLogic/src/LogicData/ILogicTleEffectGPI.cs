@@ -8,7 +8,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
     /// <summary>
     /// What TleEffectGPI offers through this interface.
     /// </summary>
-    internal interface ILogicTleEffectGPI
+    internal interface ILogicTleEffectGPI : ILogicTleGPI
     {
     }
 }

@@ -8,7 +8,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
     /// <summary>
     /// What TleReplaceGPI offers through this interface.
     /// </summary>
-    internal interface ILogicTleReplaceGPI
+    internal interface ILogicTleReplaceGPI : ILogicTleGPI
     {
     }
 }

@@ -11,7 +11,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
     /// <summary>
     /// What UpdateTransitionCommand offers through this interface.
     /// </summary>
-    internal interface ILogicUpdateTransitionCommand
+    internal interface ILogicUpdateTransitionCommand : ILogicTimelineCommand
     {
         ushort EffectDuration { get; set; }
         byte EffectType { get; set; }

@@ -110,13 +110,17 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     internal enum LogicCapacityType : int
     {
         Live = 0,
-        Scheduled
+        Scheduled,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        RECORDING,
     }
 
     internal enum LogicCapacityUnit : int
     {
         MB = 0,
-        TC
+        TC,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        GBYTES,
     }
 
     internal enum LogicClipDisplay : int
@@ -133,13 +137,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         VarId,
         ExpectedLTCIn,
         ExpectedLTCOut,
-        None
+        None,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        MARKS_VIDEOPREVIEW_TITLE,
+        PERCENTAGE_GROWING,
     };
 
     internal enum LogicClipToSeeChoice : int
     {
         OnlyClipsICreated = 0,
-        AllClipsIMaySee
+        AllClipsIMaySee,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        LAST_CLIP_CREATED,
     }
 
     /// <summary>
@@ -387,8 +396,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         GPI5 = 5,
         GPI6 = 6,
         GPI7 = 7,
-        GPI8 = 8
-
+        GPI8 = 8,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        TRACK_NUMBER,
     }
     /// <summary>
     /// Same four outputs as LogicGPITrigger but in a different order and starting at 0, so do not
@@ -400,7 +410,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         LevelLow = 0,
         LevelHigh = 1,
         PulseLow = 2,
-        PulseHigh = 3
+        PulseHigh = 3,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        GPI_NONE,
     }
 
     internal enum LogicGPITrigger:int
@@ -436,6 +448,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         ClassicFulltext = 0,
         WithThesaurus = 1,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        BEGINS_WITH,
     }
     internal enum LogicGlobalOSDMode:int
     {
@@ -467,12 +481,19 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         LsmId,
         None,
         VarID,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        XTID,
+        SUBJECT,
+        PROGRAM,
+        COMMENT,
     }
 
     internal enum LogicKeyOutput:int
     {
         Black = 0,
         White,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PRESENTATION,
     }
 
 
@@ -550,7 +571,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         Name = 0,
         VarId,
-        UmId
+        UmId,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        PERFORMMODE,
     }
 
     internal enum LogicPLOSDClipInfo:int
@@ -593,7 +616,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         Windows = 0,
         Google,
-        DialogBox
+        DialogBox,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        MOVE,
     }
 
     internal enum LogicPlayListDefTransport:int
@@ -607,6 +632,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         StillModeFromAsset = 5,
         StillModeFromFile = 6,
         StillModeShot = 7,
+        DEFAULT,
     }
 
     internal enum LogicPlayListFontSizeType:int
@@ -619,19 +645,24 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         Before = 0,
         After,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        CLIP_AFTER_ON_AIR,
     }
 
     internal enum LogicPlayListRemainingTime:int
     {
         UntilNextBreak = 0,
         UntilNextUnavailable,
-
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        DEFAULT,
     }
 
     internal enum LogicPlayListSplitMode:int
     {
         AutomaticTransition = 0,
         StopOnLastFrameTransition,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        NONE,
     }
 
     internal enum LogicPlayListStartMode:int
@@ -647,6 +678,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         StartModeNext = 7,
         StartModeOffset = 8,
         StartModeSequential = 9,
+        ON_TRANS,
     }
 
     internal enum LogicPlaylist:int

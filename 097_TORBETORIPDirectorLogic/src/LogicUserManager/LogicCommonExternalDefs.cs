@@ -7,7 +7,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     internal enum LogicStreamOverlap
     {
         Split,
-        Merge
+        Merge,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        MANUAL_NO_OVERLAP,
     }
 
     /// <summary>
@@ -17,7 +19,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         Hours,
         Minutes,
-        Seconds
+        Seconds,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        HH_MM_SS,
     }
 
     /// <summary>

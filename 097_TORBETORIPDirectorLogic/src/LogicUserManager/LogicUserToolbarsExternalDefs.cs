@@ -37,7 +37,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     internal enum LogicTimelineGrowingClipDisplayType
     {
         Train = 1,
-        Black = 2
+        Black = 2,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        GROWING_WITH_BLEND,
     }
 
     /// <summary>
@@ -46,7 +48,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     internal enum LogicTimelineVideoPreviewDisplayType
     {
         Black = 1,
-        FirstFrame = 2
+        FirstFrame = 2,
+        // Other names callers use: an alias of the member with the same meaning, else a value of its own.
+        COMBINED,
     }
 
     internal enum LogicToolbarRights : byte

@@ -10,5 +10,6 @@ namespace TORBETOR.IPDirector.Logic.LogicData
     /// </summary>
     internal interface ILogicInternalVtrStatus : ILogicVtrStatus
     {
+        IDAVtrStatus To();
     }
 }

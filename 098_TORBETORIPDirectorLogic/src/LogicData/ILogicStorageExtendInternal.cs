@@ -12,5 +12,6 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         DataPrimitif<int> Page { get; set; }
         DataPrimitif<int> Bank { get; set; }
         List<ILogicStorageExtend> Childs { get; set; }
+        void From(IDAStorage _daObject);
     }
 }
