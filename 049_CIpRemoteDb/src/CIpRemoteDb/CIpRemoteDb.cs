@@ -444,7 +444,7 @@ namespace CIpRemoteDb
                 if (s_DataBaseInfo == null)
                 {
                     s_VerifIpEngine = _VerifIpEngine;
-                    s_DataBaseInfo = new DataBaseInfo(strServerNamePrimary, strDatabaseName, strUserID, strPwd, intPeriode, strDatabaseVersion);
+                    s_DataBaseInfo = new DataBaseInfo(strServerNamePrimary, strDatabaseName, strUserID, strPwd, intTimeOut, strDatabaseVersion);
                 }
                 Initialize(strName, _ExternLogType);
             }
