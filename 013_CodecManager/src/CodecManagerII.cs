@@ -2,6 +2,11 @@ using System;
 using RenlaNix;
 using IpdDataObject;
 using Log;
+using TimeCodeExtractorResolution = TORBETOR.IPDirector.DataAccess.DACodecManager.DATimeCodeExtractorResolution;
+using TimeCodeExtractorVideoFormat = TORBETOR.IPDirector.DataAccess.DACodecManager.DATimeCodeExtractorVideoFormat;
+using TimeCodeExtractorDataTypeId = TORBETOR.IPDirector.DataAccess.DACodecManager.DATimeCodeExtractorDataTypeId;
+using TimeCodeExtractorFileTypeId = TORBETOR.IPDirector.DataAccess.DACodecManager.DATimeCodeExtractorFileTypeId;
+using TimeCodeExtractorAspectRatio = TORBETOR.IPDirector.DataAccess.DACodecManager.DATimeCodeExtractorAspectRatio;
 
 namespace CodecManager
 {

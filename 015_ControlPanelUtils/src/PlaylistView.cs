@@ -179,7 +179,7 @@ namespace ControlPanelUtils
         
         List<CColumnsView> m_columns;
         Pen LoopPen;
-        LorviDor.IpdWaitingIcon m_WaitingIcon = null;
+        LorviDor.IpdWaitingIcon m_WaitingIcon = new LorviDor.IpdWaitingIcon();
         private IpdContextMenu.SendTo m_SentoMenu = null;
         private IpdContextMenu.CopyByGigE m_FlattenToXT = null;
         private IpdContextMenu.BckNearline m_bckNearline;

@@ -23,6 +23,19 @@ namespace CloseApp
 		{
 		}
 
+		/// <summary>
+		/// The channel is secured unless the application setting EnableRemotingSecurity says false, the
+		/// setting the Remote Installer, the peer that closes the application, opens its channel with.
+		/// </summary>
+		private static bool EnableRemotingSecurity
+		{
+			get
+			{
+				bool l_Secure;
+				return !bool.TryParse(System.Configuration.ConfigurationManager.AppSettings["EnableRemotingSecurity"], out l_Secure) || l_Secure;
+			}
+		}
+
 		public void Init()
 		{
 			try
@@ -55,7 +68,7 @@ namespace CloseApp
 			props["bindTo"] = "127.0.0.1";
 			TcpChannel channel = new TcpChannel(props, null, null);
 			//On enregistre le canal
-			ChannelServices.RegisterChannel(channel,true);
+			ChannelServices.RegisterChannel(channel,EnableRemotingSecurity);
 			//on enregistre l'objet à distance
 			RemotingConfiguration.RegisterWellKnownServiceType(_RemoteObject.GetType(),_objectName,WellKnownObjectMode.SingleCall);
 		}
@@ -74,7 +87,7 @@ namespace CloseApp
 				//On crée un canal tc
 				TcpChannel channel = new TcpChannel();
 				//On enregistre le canal
-				ChannelServices.RegisterChannel(channel,true);
+				ChannelServices.RegisterChannel(channel,EnableRemotingSecurity);
 				m_channelalreadyRegistered = true;
 			}
 			// The returned proxy does not connect here; a refused connection surfaces on the first

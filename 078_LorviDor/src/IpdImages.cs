@@ -3267,11 +3267,13 @@ namespace LorviDor
                 // "24x16.Start_Auto" becomes "LorviDor.IpdImages.Images._24x16.Start_Auto.ico".
                 if ((strExt != ".ICO") && (strExt != ".BMP") && (strExt != ".PNG") && (strExt != ".GIF"))
                     strName += ".ico";
-                // GetManifestResourceStream returns null for a name that is not embedded, and the
-                // Icon constructor then throws. The catch turns that into a null return. The
-                // lookup is case-sensitive, so the built name must match the embedded resource
+                // The lookup is case-sensitive, so the built name must match the embedded resource
                 // exactly, extension included.
-                Icon m_icon = new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream(strName));
+                System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(strName);
+                // The image files are not shipped: a blank icon of the folder's size stands in, as in GetBitmap.
+                if (stream == null)
+                    return Icon.FromHandle(GetBitmap(_val).GetHicon());
+                Icon m_icon = new Icon(stream);
                 return m_icon;
             }
             catch (Exception ex)

@@ -1699,7 +1699,7 @@ namespace Remote_Installer
 
         private static bool IsInsideFolder(string baseDir, string candidate)
         {
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(candidate);
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }

@@ -614,7 +614,7 @@ namespace Remote_Installer
                     v_serverPort = (int)v_packet.Arg2;
                     v_packageLength = (long)(ulong)v_packet.Arg3;
 
-                    string v_tmpFolder = Path.GetFullPath(Application.StartupPath + "\\tmp").TrimEnd('\\') + "\\";
+                    string v_tmpFolder = Path.GetFullPath(Application.StartupPath + "\\tmp").TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
                     string v_targetPath = Path.GetFullPath(v_tmpFolder + v_tempInstallerFile);
                     if (!v_targetPath.StartsWith(v_tmpFolder, StringComparison.OrdinalIgnoreCase))
                     {

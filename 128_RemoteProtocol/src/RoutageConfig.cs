@@ -71,7 +71,8 @@ namespace RemoteProtocol
 			{
 			}
 			AvailableConnections = new List<Connection>();
-			DirectoryInfo[] dirs = Paths.RoutageDir.GetDirectories("currentversion");
+			// Without a routing folder (Routing not installed), SharedConfigFile stays empty.
+			DirectoryInfo[] dirs = Paths.RoutageDir == null ? new DirectoryInfo[0] : Paths.RoutageDir.GetDirectories("currentversion");
 			if (dirs.Length > 0)
 				SharedConfigFile = dirs[0].FullName + "\\IpdRouting.txt";
 

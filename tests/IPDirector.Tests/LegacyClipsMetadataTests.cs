@@ -15,6 +15,13 @@ namespace IPDirector.Tests
     // Group D (clips, metadata, EDL, logging, user manager). No database server runs here: rows are built in memory.
     public class LegacyClipsMetadataTests
     {
+        // The program's start sets the resource manager before any panel runs; the return codes
+        // (IpRemoteCom.AVSP, IPClipManager.IP_CLIP_MANAGER) read their texts from it.
+        public LegacyClipsMetadataTests()
+        {
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+        }
+
         // 034: a timeline with a track and an element is written as an edl and read back.
         [Fact]
         public void TimelineEdlWrittenAndReadBack()

@@ -19,6 +19,13 @@ namespace IPDirector.Tests
     // tests (Connect -> Connected + application list, WatchDog -> WatchDogAck, SendData relayed by socket type).
     public class LegacyCommunicationTests
     {
+        // The program's start sets the resource manager before any panel runs; the return codes
+        // (IpRemoteCom.AVSP, IPClipManager.IP_CLIP_MANAGER) read their texts from it.
+        public LegacyCommunicationTests()
+        {
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+        }
+
         [Fact]
         public void AvspFrameCarriesEachFieldTypeThroughEncodeAndDecode()
         {
@@ -169,11 +176,12 @@ namespace IPDirector.Tests
         public void CloseAppObjectIsServedOnTheLoopback()
         {
             int port = FreePort();
-            CloseApp.CInterrop.Interrop.RegisterObject(new CloseApp.CCloseApp(), port, "CloseApp");
+            // well-known names are per process, and the layered CloseApp test serves "CloseApp" in this one
+            CloseApp.CInterrop.Interrop.RegisterObject(new CloseApp.CCloseApp(), port, "LegacyCloseApp");
 
             // the channel registered also carries this process's calls; no main window is open here, so the call
             // closes nothing and returns
-            RemotingManager.ICloseApp proxy = (RemotingManager.ICloseApp)Activator.GetObject(typeof(RemotingManager.ICloseApp), "tcp://127.0.0.1:" + port + "/CloseApp");
+            RemotingManager.ICloseApp proxy = (RemotingManager.ICloseApp)Activator.GetObject(typeof(RemotingManager.ICloseApp), "tcp://127.0.0.1:" + port + "/LegacyCloseApp");
             proxy.CloseApp();
         }
 

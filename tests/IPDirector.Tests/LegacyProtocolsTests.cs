@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Microsoft.Win32.SafeHandles;
 using RemoteController;
 using SonyProtocol;
 using TorbetorSerial;
@@ -154,7 +153,6 @@ namespace IPDirector.Tests
         /// </summary>
         private sealed class Pty : IDisposable
         {
-            [DllImport("libc", SetLastError = true)] private static extern int posix_openpt(int _Flags);
             [DllImport("libc")] private static extern int grantpt(int _Fd);
             [DllImport("libc")] private static extern int unlockpt(int _Fd);
             [DllImport("libc")] private static extern IntPtr ptsname(int _Fd);
@@ -171,7 +169,9 @@ namespace IPDirector.Tests
 
             public Pty(string _Port)
             {
-                int master = posix_openpt(0x102); // O_RDWR | O_NOCTTY
+                // Mono's FileStream takes only a file it opened itself, so the master is opened by path
+                m_Master = new FileStream("/dev/ptmx", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+                int master = (int)m_Master.SafeFileHandle.DangerousGetHandle();
                 grantpt(master);
                 unlockpt(master);
                 string slavePath = Marshal.PtrToStringAnsi(ptsname(master));
@@ -180,7 +180,6 @@ namespace IPDirector.Tests
                 tcgetattr(m_Slave, termios);
                 cfmakeraw(termios);
                 tcsetattr(m_Slave, 0, termios);
-                m_Master = new FileStream(new SafeFileHandle((IntPtr)master, true), FileAccess.ReadWrite, 1);
                 m_Port = _Port;
                 Environment.SetEnvironmentVariable("TORBETOR_SERIAL_" + _Port, slavePath);
                 Thread reader = new Thread(() =>

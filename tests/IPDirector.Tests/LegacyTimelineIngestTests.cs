@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -30,12 +31,45 @@ namespace IPDirector.Tests
             }
         }
 
+        private static TimeCode Fields(uint _irq)
+        {
+            TimeCode tc = new TimeCode(Pal);
+            tc.SetIRQ(_irq);
+            return tc;
+        }
+
+        /// <summary>
+        /// A stored timeline of one track with three clips end to end (3000, 4000 and 5000 fields),
+        /// loaded as the timeline screen loads one from the database. (LoadDummyTimeLine's blocks
+        /// have no length and gaps between them, so no edit on them moves anything.)
+        /// </summary>
         private static TleTimeLine NewTimeline(out Engine _engine)
         {
-            TimeCode minClip = new TimeCode(Pal);
-            minClip.SetIRQ(20);
-            TleController.MinClipLength = minClip;
-            TleTimeLine timeLine = TleTimeLine.LoadDummyTimeLine(1, 3, Pal);
+            TleController.MinClipLength = Fields(20);
+            Timeline stored = new Timeline();
+            stored.VideoFormat.Value = Pal;
+            stored.Tracks = new List<TimelineTrack>();
+            TimelineTrack storedTrack = new TimelineTrack();
+            storedTrack.Elems = new List<TimelineElem>();
+            uint irqIn = 0;
+            foreach (uint length in new uint[] { 3000, 4000, 5000 })
+            {
+                TimelineElem elem = new TimelineElem();
+                elem.ClipLouthID.Value = "CLIP";
+                elem.ElemLabel.Value = "CLIP";
+                elem.ClipLimitIn.Value = Fields(0);
+                elem.ClipLimitOut.Value = Fields(20000);
+                elem.TCIn.Value = Fields(1000);
+                elem.TCOut.Value = Fields(1000 + length);
+                elem.IRQIn.Value = irqIn;
+                elem.SpeedN.Value = 100;
+                elem.SpeedD.Value = 100;
+                elem.VideoFormat.Value = Pal;
+                storedTrack.Elems.Add(elem);
+                irqIn += length;
+            }
+            stored.Tracks.Add(storedTrack);
+            TleTimeLine timeLine = TleTimeLine.LoadTimeLine(stored);
             _engine = new Engine(timeLine);
             return timeLine;
         }

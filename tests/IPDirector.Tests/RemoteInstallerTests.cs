@@ -16,6 +16,7 @@ namespace IPDirector.Tests
 {
     // 124: the agent and the server of the Remote Installer find each other on the loopback; the server sends the
     // agent a new Remote Installer version, which the agent downloads and hands to 003 ("Auto Installer") to unpack.
+    // The agent runs in the test process, which needs MONO_IOMAP=all as every program here (README, .ci/run).
     public class RemoteInstallerTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -28,18 +29,23 @@ namespace IPDirector.Tests
             Directory.CreateDirectory(bin);
             foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "AutoInstaller")))
                 File.Copy(f, Path.Combine(bin, Path.GetFileName(f)));
-            // The agent starts "Auto Installer" by name, as on its own machine: here a script on the PATH runs 003.
+            // The agent starts "Auto Installer" by name, as on its own machine: here a script on the PATH runs 003 in its
+            // folder, the Remote Installer's, where 003 starts "Remote Installer" again.
             string launcher = Path.Combine(root, "Auto Installer");
-            File.WriteAllText(launcher, "#!/bin/sh\nexec mono \"" + Path.Combine(bin, "Auto Installer.exe") + "\" \"$@\"\n");
+            File.WriteAllText(launcher, "#!/bin/sh\ncd \"" + bin + "\" && exec mono \"" + Path.Combine(bin, "Auto Installer.exe") + "\" \"$@\"\n");
             File.WriteAllText(Path.Combine(bin, "Remote Installer"), "#!/bin/sh\ntouch restarted.txt\n");
             Process.Start("chmod", "+x \"" + launcher + "\" \"" + Path.Combine(bin, "Remote Installer") + "\"").WaitForExit();
             Environment.SetEnvironmentVariable("PATH", root + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             Paths.BaseDir = new DirectoryInfo(Path.Combine(root, "install"));
 
             string zip = Path.Combine(root, "05.50.00.zip");
+            // Laid out as the server packs a version (frmServer): the folder's entry, then its files.
             using (ZipArchive z = ZipFile.Open(zip, ZipArchiveMode.Create))
-            using (StreamWriter w = new StreamWriter(z.CreateEntry("Remote Installer/version.txt").Open()))
-                w.Write("05.50.00");
+            {
+                z.CreateEntry("Remote Installer/");
+                using (StreamWriter w = new StreamWriter(z.CreateEntry("Remote Installer/version.txt").Open()))
+                    w.Write("05.50.00");
+            }
 
             frmStart start = null;
             ManualResetEvent started = new ManualResetEvent(false);
