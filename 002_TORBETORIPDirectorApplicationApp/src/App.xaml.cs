@@ -13,6 +13,7 @@ using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.View;
 using TORBETOR.IPDirector.View.ViewSmallSetupConfigurator;
 using TORBETOR.IPDirector.Controler;
+using CtrlMessageBox = TORBETOR.IPDirector.Controler.CtrlMessageBox;
 
 namespace TORBETOR.IPDirector.Application.AppSmallSetupConfigurator
 {

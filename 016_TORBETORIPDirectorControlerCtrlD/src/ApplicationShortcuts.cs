@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Controler.CtrlStatic;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using CtrlStatic = TORBETOR.IPDirector.Controler.CtrlStatic;
+using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
 using TORBETOR.IPDirector.Controler.CtrlUserManager;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,4 +1,5 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
@@ -6,7 +7,6 @@ using TORBETOR.IPDirector.Logic.LogicData;
 
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 
-using TORBETOR.IPDirector.Controler.CtrlAssetManagement;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -16,6 +16,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class BatchItem : DataBase<ICtrlBatchItemInternal, ILogicBatchItem>, ICtrlBatchItemPrivate
     {
+        private const string cContextInfo = "BatchItem";
         /// <summary>
         /// On failure the exception is only logged. Any collection or timecode not created before
         /// the failure stays null.
@@ -545,10 +546,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                 // Keywords and groups are cloned. Bin, nearline and target entries below are added
                 // as the same references.
-                CtrlKeywordPanel.Keywords.Clear();
-                foreach (ICtrlKeyword ctrlKeyword in batchItem.CtrlKeywordPanel.Keywords)
+                ((CtrlKeywordList.ICtrlKeywordPanelInternal)CtrlKeywordPanel).Keywords.Clear();
+                foreach (ICtrlKeyword ctrlKeyword in ((CtrlKeywordList.ICtrlKeywordPanelInternal)batchItem.CtrlKeywordPanel).Keywords)
                 {
-                    CtrlKeywordPanel.Keywords.Add((ICtrlExchangeKeyword)ctrlKeyword.Clone());
+                    ((CtrlKeywordList.ICtrlKeywordPanelInternal)CtrlKeywordPanel).Keywords.Add((ICtrlExchangeKeyword)ctrlKeyword.Clone());
                 }
 
                 SendToDefaultArchive = batchItem.SendToDefaultArchive;
@@ -622,13 +623,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 Guardband = SourceBatchItem.Guardband;
                 UsePostfixNameCounter = SourceBatchItem.UsePostfixNameCounter;
 
-                CtrlKeywordPanel.Keywords.Clear();
-                ICtrlKeyword keyword;
+                ((CtrlKeywordList.ICtrlKeywordPanelInternal)CtrlKeywordPanel).Keywords.Clear();
+                ICtrlKeywordInternal keyword;
                 foreach (ILogicKeyword logicKeyword in SourceBatchItem.Keywords)
                 {
-                    keyword = CtrlFactory.Instance.CreateICtrlKeyword(cContextInfo);
+                    keyword = (ICtrlKeywordInternal)CtrlFactory.Instance.CreateICtrlKeyword(cContextInfo);
                     keyword.From(logicKeyword);
-                    CtrlKeywordPanel.Keywords.Add((ICtrlExchangeKeyword)keyword);
+                    ((CtrlKeywordList.ICtrlKeywordPanelInternal)CtrlKeywordPanel).Keywords.Add((ICtrlExchangeKeyword)keyword);
                 }
 
                 // Cleared first because the loop below can only switch the defaults on. A default
@@ -645,9 +646,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 ReturnCodeGeneric<ILogicSendTo> result;
                 ILogicSendTo logicSendTo;
 
-                ICtrlBin ctrlBin;
-                ICtrlDirectory ctrlDirectory;
-                ICtrlTarget ctrlTarget;
+                ICtrlBinInternal ctrlBin;
+                ICtrlInternalDirectory ctrlDirectory;
+                ICtrlTargetInternal ctrlTarget;
                 foreach (ILogicBatchItemSendTo sendTo in SourceBatchItem.SendTo)
                 {
                     sendToDefaultArchive = false;
@@ -673,19 +674,19 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                             // matching list only.
                             if (logicSendTo is ILogicBin)
                             {
-                                ctrlBin = CtrlFactory.Instance.CreateICtrlBin(cContextInfo);
+                                ctrlBin = (ICtrlBinInternal)CtrlFactory.Instance.CreateICtrlBin(cContextInfo);
                                 ctrlBin.From((ILogicBin)logicSendTo);
                                 SendToBins.Add(ctrlBin);
                             }
                             else if (logicSendTo is ILogicDirectory)
                             {
-                                ctrlDirectory = CtrlFactory.Instance.CreateICtrlDirectory(cContextInfo);
+                                ctrlDirectory = (ICtrlInternalDirectory)CtrlFactory.Instance.CreateICtrlDirectory(cContextInfo);
                                 ctrlDirectory.From((ILogicDirectory)logicSendTo);
                                 SendToNearlines.Add(ctrlDirectory);
                             }
                             else if (logicSendTo is ILogicTarget)
                             {
-                                ctrlTarget = CtrlFactory.Instance.CreateICtrlTarget(cContextInfo);
+                                ctrlTarget = (ICtrlTargetInternal)CtrlFactory.Instance.CreateICtrlTarget(cContextInfo);
                                 ctrlTarget.From((ILogicTarget)logicSendTo);
                                 SendToTargets.Add(ctrlTarget);
                             }
@@ -694,10 +695,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 }
 
                 Groups.Clear();
-                ICtrlUser user;
+                ICtrlUserInternal user;
                 foreach(ILogicUser logicUser in SourceBatchItem.Groups)
                 {
-                    user = CtrlFactory.Instance.CreateICtrlUser(cContextInfo);
+                    user = (ICtrlUserInternal)CtrlFactory.Instance.CreateICtrlUser(cContextInfo);
                     user.From(logicUser);
                     Groups.Add(user);
                 }
@@ -742,7 +743,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 SourceBatchItem.UsePostfixNameCounter = UsePostfixNameCounter;
 
                 SourceBatchItem.Keywords.Clear();
-                foreach (ICtrlKeyword keyword in CtrlKeywordPanel.Keywords)
+                foreach (ICtrlKeywordInternal keyword in ((CtrlKeywordList.ICtrlKeywordPanelInternal)CtrlKeywordPanel).Keywords)
                 {
                     SourceBatchItem.Keywords.Add(keyword.To());
                 }
@@ -886,7 +887,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 }
 
                 SourceBatchItem.Groups.Clear();
-                foreach (ICtrlUser user in Groups)
+                foreach (ICtrlUserInternal user in Groups)
                 {
                     SourceBatchItem.Groups.Add(user.To());
                 }
@@ -1117,7 +1118,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     m_TcOut.PropertyChanged -= new PropertyChangedEventHandler(m_TcOut_PropertyChanged);
                 if (CtrlKeywordPanel != null)
                 {
-                    CtrlFactory.Instance.Destroy(CtrlKeywordPanel, ControlerManagementItemOrigin.CtrlData);
+                    CtrlFactory.Instance.Destroy(CtrlKeywordPanel, ControlerManagementItemOrigin.Controler);
                     CtrlKeywordPanel = null;
                 }
                 

@@ -3,14 +3,14 @@ using CIPConstants = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteCo
 using TORBETOR.IPDirector.Logic.LogicData;
 using InfraLibraryObjectExtend = TORBETOR.IPDirector.Infrastructure.InfraLibrary.ObjectExtend;
 using TORBETOR.IPDirector.Logic;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using LOG = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.InfraStatic.LOG;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic.LogicBin;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     internal class Bin : DataBase<ICtrlBinInternal, ILogicBin>, ICtrlBinPrivate
     {
+        private const string LOGTYPE = "Bin";
         #region members
         private string m_Name;
         private String m_Description;
@@ -256,7 +256,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                     // One date status feeds both flags; each is shown only when the rule has a
                     // non-None setting of that kind.
-                    if (existRule.Filter != LogicBin.LogicBinRulesFilter.None)
+                    if (existRule.Filter != Logic.LogicBin.LogicBinRulesFilter.None)
                     {
                         BinRules = status;
                     }
@@ -265,7 +265,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                         BinRules = CtrlBinRulesStatus.None;
                     }
 
-                    if (existRule.PostProcess != LogicBin.LogicBinRulesFilter.None)
+                    if (existRule.PostProcess != Logic.LogicBin.LogicBinRulesFilter.None)
                     {
                         PostProcess = status;
                     }

@@ -259,8 +259,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // Fields are set directly here as well, so no change notification is raised.
                 this.m_AssetQuickTCSearch = (TimeCode) this.SourceBinRules.AssetQuickTCSearch.Value.Clone();
                 this.m_AssetQuickTextSearch = this.SourceBinRules.AssetQuickTextSearch.Value;
-                this.m_IsFilter = this.SourceBinRules.IsFilter.Value;
-                this.m_IsPostProcess = this.SourceBinRules.IsPostProcess.Value;
+                this.m_IsFilter = (TORBETOR.IPDirector.Controler.CtrlData.CtrlBinRulesFilter)this.SourceBinRules.IsFilter.Value;
+                this.m_IsPostProcess = (TORBETOR.IPDirector.Controler.CtrlData.CtrlBinRulesFilter)this.SourceBinRules.IsPostProcess.Value;
                 this.m_PlaylistQuickTCSearch = (TimeCode) this.SourceBinRules.PlaylistQuickTCSearch.Value.Clone();
                 this.m_PlaylistQuickTextSearch = this.SourceBinRules.PlaylistQuickTextSearch.Value;
                 this.m_TimelineQuickTCSearch = (TimeCode) this.SourceBinRules.TimelineQuickTCSearch.Value.Clone();
@@ -286,8 +286,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // exception is logged and null is returned.
                 this.SourceBinRules.AssetQuickTCSearch.Value = this.AssetQuickTCSearch;
                 this.SourceBinRules.AssetQuickTextSearch.Value = this.AssetQuickTextSearch;
-                this.SourceBinRules.IsFilter.Value = this.IsFilter;
-                this.SourceBinRules.IsPostProcess.Value = this.IsPostProcess;
+                this.SourceBinRules.IsFilter.Value = (TORBETOR.IPDirector.Logic.LogicBin.LogicBinRulesFilter)this.IsFilter;
+                this.SourceBinRules.IsPostProcess.Value = (TORBETOR.IPDirector.Logic.LogicBin.LogicBinRulesFilter)this.IsPostProcess;
                 this.SourceBinRules.PlaylistQuickTCSearch.Value = this.PlaylistQuickTCSearch;
                 this.SourceBinRules.PlaylistQuickTextSearch.Value = this.PlaylistQuickTextSearch;
                 this.SourceBinRules.TimelineQuickTCSearch.Value = this.TimelineQuickTCSearch;

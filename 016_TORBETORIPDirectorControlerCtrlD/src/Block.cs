@@ -16,6 +16,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         ICtrlBlockInternal,
 		IEquatable<logicData.ILogicBlock>
 	{
+	    private const string LOG_CALLER_NAME = "Block";
 		#region subclass instances
 
 		public logicData.ILogicBlock SourceBlock

@@ -3,7 +3,6 @@ using System;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
 
-using DialogResult = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DialogResult;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 

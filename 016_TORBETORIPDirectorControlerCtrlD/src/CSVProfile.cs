@@ -5,7 +5,6 @@ using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {/// <summary>

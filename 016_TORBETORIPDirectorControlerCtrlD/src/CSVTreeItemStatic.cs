@@ -1,7 +1,7 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
+using CtrlFactory = TORBETOR.IPDirector.Controler.CtrlFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

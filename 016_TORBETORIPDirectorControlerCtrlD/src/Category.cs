@@ -146,7 +146,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             // The clone is built from the factory and then given ID and Name. It is returned even
             // if one of those assignments failed.
-            ICtrlCategory copy = CtrlFactory.Instance.CreateCtrlCategory(this);
+            ICtrlCategory copy = CtrlFactory.Instance.CreateCtrlCategory(GetType().Name);
             try
             {
                 copy.ID = this.ID;

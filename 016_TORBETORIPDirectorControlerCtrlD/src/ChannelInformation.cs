@@ -1,21 +1,16 @@
 using System;
 using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlActionUser;
 using System.Drawing.Imaging;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
 using System.Windows.Controls;
-using TORBETOR.IPDirector.Controler.CtrlComponent;
 using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
-using TORBETOR.IPDirector.Controler.CtrlActionSF;
-using GfxWPFLib;
-using GfxWPFControls;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic.LogicCheckDB;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
 using TORBETOR.IPDirector.Controler.CtrlCheckDB;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

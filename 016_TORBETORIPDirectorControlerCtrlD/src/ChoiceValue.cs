@@ -1,11 +1,11 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
-using TORBETOR.IPDirector.Controler.CtrlStaticInternal;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using CtrlFactory = TORBETOR.IPDirector.Controler.CtrlFactory;
+using CtrlStaticInternal = TORBETOR.IPDirector.Controler.CtrlStaticInternal;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 
@@ -124,7 +124,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -143,7 +143,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch ( Exception ex )
             {
-                InfraStatic.Log.AddException( m_LogType, ex );
+                InfraStaticPublic.Instance.Log.AddException( m_LogType, ex );
             }
         }
 
@@ -163,7 +163,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return lChoiceValue;
         }
@@ -181,7 +181,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch ( Exception ex )
             {
-                InfraStatic.Log.AddException( m_LogType, ex );
+                InfraStaticPublic.Instance.Log.AddException( m_LogType, ex );
             }
             return bResult;
         }

@@ -1,6 +1,5 @@
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
-    using TORBETOR.IPDirector.Framework;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Logic;
@@ -137,7 +136,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception exception)
             {
-                InfraStaticPublic.Instance.Log.AddException((IEvolutionLogOwner) base.m_LogOwner, exception);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, exception);
             }
         }
 
@@ -312,7 +311,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 // On failure the partly updated m_Clip is still returned below, and it may be null
                 // if creating it failed.
-                InfraStaticPublic.Instance.Log.AddException((IEvolutionLogOwner) base.m_LogOwner, exception);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, exception);
             }
             return this.m_Clip;
         }

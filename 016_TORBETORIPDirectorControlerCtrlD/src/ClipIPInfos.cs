@@ -3,10 +3,10 @@ using System.Windows;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicPlayer;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
+using CtrlFactory = TORBETOR.IPDirector.Controler.CtrlFactory;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
@@ -271,7 +271,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 // A failure part-way is only logged. The fields assigned before the failure keep
                 // their new values, and the clone is still returned.
-                TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.Instance.Log.AddException(Name, ex);
+                TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return m_ILogicClipIPInfos;

@@ -10,17 +10,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     #region Enums
 
-    /// <summary>
-    /// Tells what kind of object DataContent holds, so the reader knows how to interpret the
-    /// content.
-    /// </summary>
-    internal enum CtrlClipboardDataEnum
-    {
-        OG
-        , OGA
-        , PlaylistItem
-        , AssetItem
-    }
 
     #endregion
 

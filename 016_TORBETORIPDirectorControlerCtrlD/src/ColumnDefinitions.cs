@@ -1,9 +1,8 @@
 using System;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using InfraLibraryObjectExtend = TORBETOR.IPDirector.Infrastructure.InfraLibrary.ObjectExtend;
-using LOG = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.InfraStatic.LOG;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

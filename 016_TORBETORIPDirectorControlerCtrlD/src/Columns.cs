@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Events;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

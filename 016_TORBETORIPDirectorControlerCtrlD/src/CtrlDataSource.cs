@@ -446,7 +446,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 }
                 catch (Exception e)
                 {
-                    InfraStaticPublic.Instance.Log.AddException(C.LogApp, e);
+                    InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                 }
                 return retour;
             }
@@ -697,7 +697,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(C.LogApp, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
             return retour;
         }
@@ -719,7 +719,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(C.LogApp, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
             return retour;
         }
@@ -746,7 +746,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch ( Exception e )
             {
-                InfraStaticPublic.Instance.Log.AddException( C.LogApp , e );
+                InfraStaticPublic.Instance.Log.AddException( m_LogType , e );
             }
             return retour;
         }
@@ -814,7 +814,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     foreach (ILogicSourceItem current in _obj.SourceItems.OrderBy(s => s.Mode))
                     {
                         // Création de l'item source
-                        ICtrlDataSourceItemInternal sourceItem = CtrlFactoryInternal.Instance.CreateICtrlDataSourceItem(C.LogApp);
+                        ICtrlDataSourceItemInternal sourceItem = CtrlFactoryInternal.Instance.CreateICtrlDataSourceItem(m_LogType);
                         // Mise à jour
                         sourceItem.From(current);
                         SourceItems.Add(sourceItem);
@@ -836,7 +836,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(C.LogApp, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
         }
 
@@ -849,7 +849,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             ILogicDataSource retour = null;
             try
             {
-                retour = LogicFactory.Instance.CreateILogicDataSource(C.LogApp);
+                retour = LogicFactory.Instance.CreateILogicDataSource(m_LogType);
                 // Mise à jour des propriétés avec les propriétés de l'item data
                 retour.ID.Value = ID;
                 retour.Description.Value = Description;
@@ -874,7 +874,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(C.LogApp, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
             return retour;
         }
@@ -927,7 +927,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     }
                     if (!existe)
                     {
-                        ICtrlDataSourceItemInternal newSourceItem = CtrlFactoryInternal.Instance.CreateICtrlDataSourceItem(C.LogApp);
+                        ICtrlDataSourceItemInternal newSourceItem = CtrlFactoryInternal.Instance.CreateICtrlDataSourceItem(m_LogType);
                         newSourceItem.Set(currentSourceItem, fromIlogicSource);
                         SourceItems.Add(newSourceItem);
                     }
@@ -951,7 +951,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(C.LogApp, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
         }
         #endregion
@@ -1030,7 +1030,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception e)
             {
-                InfraStaticPublic.Instance.Log.AddException(C.LogApp, e);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
         }
 
@@ -1058,7 +1058,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
         public NodeType NodeType
         {
-            get { return NodeType.DataSource; }
+            get { return NodeType.RECORDER; }
         }
     }
 }

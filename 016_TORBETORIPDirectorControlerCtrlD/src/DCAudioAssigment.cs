@@ -1,4 +1,5 @@
 using System;
+using TORBETOR.IPDirector.Logic;
 
 
 
@@ -9,7 +10,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Infrastructure;
 
-using CE = TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigEnums;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,6 +1,6 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
 

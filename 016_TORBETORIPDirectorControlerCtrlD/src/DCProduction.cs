@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicMeta;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

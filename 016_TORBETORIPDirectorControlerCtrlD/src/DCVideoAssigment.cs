@@ -1,11 +1,11 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
-using TORBETOR.IPDirector.Controler.CtrlStaticInternal;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using CtrlFactory = TORBETOR.IPDirector.Controler.CtrlFactory;
+using CtrlStaticInternal = TORBETOR.IPDirector.Controler.CtrlStaticInternal;
+using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
@@ -151,7 +151,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -169,7 +169,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -193,7 +193,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return tmpLogicDCVideoAssigment;
         }
@@ -219,7 +219,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (System.Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return objNewDCVideoAssigment;
         }

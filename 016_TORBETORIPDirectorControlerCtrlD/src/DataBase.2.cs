@@ -1,6 +1,5 @@
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
-    using TORBETOR.IPDirector.Framework;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Logic;

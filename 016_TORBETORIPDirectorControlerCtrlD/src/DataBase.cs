@@ -10,6 +10,15 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     internal abstract class DataBase<T> : GfxViewModelBase, ICtrlDataBaseInternal<T>
     {
         protected string c = "CtrlData";
+        protected string m_LogType = "CtrlData";
+
+        /// <summary>
+        /// Log source of this object: the library category and the class name.
+        /// </summary>
+        protected string GetLogFormat()
+        {
+            return m_LogType + "." + GetType().Name;
+        }
 
         protected DataBase() { }
         /// <summary>
@@ -18,7 +27,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         protected override void Dispose(bool _explicit)
         { }
         public abstract void From(T _obj); // __PLAYER
-        public abstract T To(); // PLAYER__
+        /// <summary>
+        /// Mirrors that are only read from the logic layer (error codes and messages) have no way
+        /// back and keep this default.
+        /// </summary>
+        public virtual T To() // PLAYER__
+        {
+            throw new System.NotSupportedException(GetType().Name + " is only read from the logic layer");
+        }
     }
 
     /// <summary>
@@ -37,6 +53,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 SetInternal(_obj); // PLAYER__
             }
         }
-        public abstract void SetInternal(T _obj); // PLAYER__
+        /// <summary>
+        /// Classes without their own copy take the other object's state through its logic form.
+        /// </summary>
+        public virtual void SetInternal(T _obj) // PLAYER__
+        {
+            From(((ICtrlDataBaseInternal<U>)_obj).To());
+        }
     }
 }

@@ -369,7 +369,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         LevelID = -1;
         SonNumber = -1;
         MustBeCollapsed = false;
-        RowColor = RowColor.Nothing;
+        RowColor = RowColor.None;
         SubRows = new DataRowList();
       }
       catch (Exception ex)

@@ -1,12 +1,11 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 using TORBETOR.IPDirector.Logic.LogicErrorServer;
-using TORBETOR.IPDirector.Logic.LogicDB;
 using System.Collections.Generic;
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
@@ -175,13 +174,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    m_TimelineName =   _obj.TimelineName;
    m_VarID =   _obj.VarID; 
   }
-  catch(Exception e){CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch(Exception e){InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
  }
 
  // To
  public override ILogicDataTimelineConvertPlaylist To()
  {
-  ILogicDataTimelineConvertPlaylist retval = CLogicFactory.Instance.CreateILogicDataTimelineConvertPlaylist("To");
+  ILogicDataTimelineConvertPlaylist retval = LogicFactory.Instance.CreateILogicDataTimelineConvertPlaylist("To");
   try
   {
    // The value is mapped by enum member name, so both enums must keep identical names. A name
@@ -193,7 +192,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    retval.SelectedBins =   m_selectedBins;
    // A new storage object carrying only the serial number is built. Any other storage details read
    // in From are not carried back.
-   retval.SelectedStorage = CLogicFactory.Instance.CreateILogicDataTimelineStorage(m_LogType);
+   retval.SelectedStorage = LogicFactory.Instance.CreateILogicDataTimelineStorage(m_LogType);
    retval.SelectedStorage.SerialNumber.Value = m_SelectedStorage;
    retval.TcTrack =  m_TcTrack;
    retval.TimelineName =   m_TimelineName;
@@ -201,7 +200,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   }
   catch(Exception e)
   {
-   CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);
+   InfraStaticPublic.Instance.Log.AddException(m_LogType,e);
   }
   return retval;
  }

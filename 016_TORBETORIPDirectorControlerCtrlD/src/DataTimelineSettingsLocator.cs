@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Graphics;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

@@ -3,9 +3,9 @@ using System;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using static RenlaNix.CIPRemoteConstants;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -86,6 +86,26 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         #region Public Methods
 
         /// <summary>
+        /// Copy made through the logic form: a new track takes this one's values by From(To()).
+        /// </summary>
+        public ReturnCodeGeneric<ICtrlDataTimelineTrack> Clone()
+        {
+            ReturnCodeGeneric<ICtrlDataTimelineTrack> result = new ReturnCodeGeneric<ICtrlDataTimelineTrack>(ReturnCode.NOT_OK, null);
+            try
+            {
+                ICtrlDataTimelineTrackInternal newTrack = CtrlFactoryInternal.Instance.CreateICtrlDataTimelineTrackInternal("Clone");
+                newTrack.From(To());
+                result.ReturnCode = ReturnCode.OK;
+                result.ReturnValue = newTrack;
+            }
+            catch (Exception ex)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Reads from a clone of the logic track. Each scalar field is assigned directly from the
         /// logic object, with no copying of its own.
         /// </summary>

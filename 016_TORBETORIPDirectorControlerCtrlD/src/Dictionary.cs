@@ -18,6 +18,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 		ICtrlDictionaryInternal,
 		IEquatable<logicdata.ILogicKeywordTree>
     {			
+        private const string LOG_CALLER_NAME = "Dictionary";
 		#region Propriétés
 
 		public string Name

@@ -1,9 +1,9 @@
 using System;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlLogicDragDropManagementSL;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Controler.CtrlClipManager;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicTimelineEditSF;
@@ -13,7 +13,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicVTRControllerSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicRecorderSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicLoggingSF;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
+using CtrlFactory = TORBETOR.IPDirector.Controler.CtrlFactory;
 using TORBETOR.IPDirector.Controler.CtrlLogicKeywordListSF;
 using TORBETOR.IPDirector.Controler.CtrlKeywordGrid;
 using TORBETOR.IPDirector.Controler.CtrlLogicKeywordDictionarySF;
@@ -56,7 +56,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         public ICtrlLogicRecorderSF CtrlLogicRecorderSF { get; set; }
         public ICtrlLogicLoggingSF CtrlLogicLoggingSF { get; set; }
         public ICtrlLogicKeywordListSF CtrlLogicKeywordListSF { get; set; }
-        public ICtrlKeywordGrid CtrlKeywordGrid { get; set; }
+        public TORBETOR.IPDirector.Controler.CtrlKeywordGrid.ICtrlKeywordGrid CtrlKeywordGrid { get; set; }
         public ICtrlLogicKeywordDictionarySF CtrlLogicKeywordDictionarySF { get; set; }
         public ICtrlLogicFilterSF CtrlLogicFilterSF { get; set; }
         public ICtrlDCProduction ProductionDirectory { get; set; }
@@ -113,7 +113,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             XTPage = -1;
             XTBank = -1;
             XTNetwork = -1;
-            NodeType = ClientDBTreeNodeType.INVALID;
+            NodeType = ClientDBTreeNodeType.Undefined;
             m_DragDropProvider = null;
             CtrlClipGrouping = null;
             BinDirectoryID = -1;
@@ -122,7 +122,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             LogsheetID = -1;
             MediaDirectoryID = -1;
             VtrTargetBatchItemIndex = -1;
-            TypePL = CtrlPlaylistType.KUnknown;
+            TypePL = CtrlPlaylistType.NONE;
             Profile = null;
             CtrlNewProfile = null;
             CtrlNewUF = null;
@@ -162,7 +162,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                         // Reuses an existing profile and only creates one when none is set.
                         if (Profile == null)
                         {
-                            Profile = CtrlFactory.CtrlFactory.Instance.CreateCtrlMetaDataProfile(m_LogType);
+                            Profile = CtrlFactory.Instance.CreateCtrlMetaDataProfile(m_LogType);
                         }
                         (Profile as ICtrlMetaDataProfileInternal).From(m_DragDropProvider.Profile);
                     }

@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 
 using TORBETOR.IPDirector.Infrastructure;
-using DialogResult = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DialogResult;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,7 +1,7 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Logic.LogicErrorServer;
@@ -40,7 +40,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   break;
   }
   }
-  catch(Exception e){CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch(Exception e){InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
   return retval;
  }
 

@@ -7,7 +7,7 @@ using ILogicError = TORBETOR.IPDirector.Logic.LogicErrorServer.ILogicErrorMsg;
 using InfraLibrary = TORBETOR.IPDirector.Infrastructure.InfraRessourceStringManagement;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -265,7 +265,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     {
                         // The batch item is created with this exchange object passed to the
                         // factory, unlike the playlist wrappers, which get only a name string.
-                        ICtrlBatchItemInternal temp10 = (ICtrlBatchItemInternal)CtrlFactory.Instance.CreateICtrlBatchItem(this);
+                        ICtrlBatchItemInternal temp10 = (ICtrlBatchItemInternal)CtrlFactory.Instance.CreateICtrlBatchItem(GetType().Name);
 
                         temp10.From(m_ExchangeObject.BatchItem);
                         this.BatchItem = temp10;
@@ -320,7 +320,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     {
                         // The metadata profile, combo field value and player are created with this
                         // object passed to the factory before their data is filled in by From.
-                        this.MetadataProfileUF = CtrlFactory.Instance.CreateCtrlMetadataProfileUF(this);
+                        this.MetadataProfileUF = CtrlFactory.Instance.CreateCtrlMetadataProfileUF(GetType().Name);
                         (this.MetadataProfileUF as ICtrlMetaDataProfileUFsInternal).From(m_ExchangeObject.MetadataProfileUF);
                     }
 
@@ -330,7 +330,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     }
                     else
                     {
-                        this.MetadataUFComboFieldValue = CtrlFactory.Instance.CreateUFComboFieldValue(this);
+                        this.MetadataUFComboFieldValue = CtrlFactory.Instance.CreateUFComboFieldValue(GetType().Name);
                         (this.MetadataUFComboFieldValue as ICtrlMetaDataUFComboFieldValueInternal).From(m_ExchangeObject.MetadataUFComboFieldValue);
                     }
 
@@ -340,7 +340,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     }
                     else
                     {
-                        this.Player = CtrlFactoryInternal.Instance.CreateICtrlDataPlayer(this);
+                        this.Player = CtrlFactoryInternal.Instance.CreateICtrlDataPlayer(GetType().Name);
                         (this.Player as ICtrlDataPlayerInternal).From(m_ExchangeObject.Player);
                     }
                 }

@@ -168,6 +168,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   internal class VTRControllerInfos : DataBase<ILogicVTRControllerInfos>,
     ICtrlVTRControllerInfosPrivate, ICtrlVTRControllerInfosInternal
   {
+      private const string m_logType = "VTRControllerInfos";
 
     #region Membres Privés
     /// <summary>

@@ -3,7 +3,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Logic;
-using TORBETOR.IPDirector.Controler.CtrlFactoryPrivate;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

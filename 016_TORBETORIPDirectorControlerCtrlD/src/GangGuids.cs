@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

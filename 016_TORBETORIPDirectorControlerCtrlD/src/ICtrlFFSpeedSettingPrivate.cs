@@ -1,6 +1,5 @@
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Localization;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Localization;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using System.Xml.Serialization;

@@ -1,9 +1,7 @@
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Asset;
 using System.Windows;
-using TORBETOR.IPDirector.Localization;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

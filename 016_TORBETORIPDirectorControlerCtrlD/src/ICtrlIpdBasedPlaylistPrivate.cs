@@ -1,8 +1,6 @@
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Localization;
-using TORBETOR.IPDirector.Orderlist.DataTypes;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {    

@@ -1,8 +1,6 @@
-using TORBETOR.IPDirector.LibExtended;
 using System.IO.Compression;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Localization;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

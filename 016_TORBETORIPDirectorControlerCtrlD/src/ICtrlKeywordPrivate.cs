@@ -1,7 +1,6 @@
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Localization;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,10 +1,7 @@
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Localization;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using System.Xml.Serialization;
-using TORBETOR.IPDirector.Orderlist.DataTypes;
-using TORBETOR.IPDirector.Asset;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,6 +1,4 @@
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Asset;
-using TORBETOR.IPDirector.Localization;
 using System.Xml.Serialization;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;

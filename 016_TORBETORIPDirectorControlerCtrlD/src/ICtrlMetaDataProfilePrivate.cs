@@ -1,7 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Localization;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

@@ -1,8 +1,6 @@
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.Localization;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.MetaData;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

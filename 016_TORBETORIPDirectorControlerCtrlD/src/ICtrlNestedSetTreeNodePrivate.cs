@@ -1,7 +1,6 @@
 using System;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.Queue;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Ink;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.Localization;
 using TORBETOR.IPDirector.Logic.LogicData;
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

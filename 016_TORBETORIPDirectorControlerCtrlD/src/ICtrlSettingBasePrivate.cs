@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Localization;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;

@@ -1,8 +1,8 @@
 using System;
 using TORBETOR.IPDirector.Logic.LogicData;
+using TORBETOR.IPDirector.Logic.LogicFilter;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Localization;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -2,9 +2,7 @@ using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Localization;
 using System.Xml.Schema;
-using TORBETOR.IPDirector.Controler.CtrlLogic;
 using System.Windows.Forms;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

@@ -12,6 +12,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 	/// </summary>
 	internal class IDLSM : DataBase<logicData.ILogicIDLSM>, ICtrlIDLSM
 	{
+	    private const string LOG_CALLER_NAME = "IDLSM";
 		#region Fields
 
 		protected logicData.ILogicIDLSM m_ILogicIDLSM;

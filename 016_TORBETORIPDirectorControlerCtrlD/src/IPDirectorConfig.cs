@@ -1,25 +1,15 @@
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     using System;
-    using TORBETOR.IPDirector.Controler.CtrlStaticInternal;
+    using CtrlStaticInternal = TORBETOR.IPDirector.Controler.CtrlStaticInternal;
     using System.Collections.Generic;
     using TORBETOR.IPDirector.Logic;
     using TORBETOR.IPDirector.Infrastructure;
-    using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-    using TORBETOR.IPDirector.Infrastructure.InfraBase;
-    using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-    using TORBETOR.IPDirector.Logic.LogicSystemAlarm;
-    using TORBETOR.IPDirector.Logic.LogicProject;
-    using TORBETOR.IPDirector.Logic.LogicSystemAudio;
-    using TORBETOR.IPDirector.Logic.LogicSystemResource;
+    using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+    using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
     using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
-    using TORBETOR.IPDirector.Logic.LogicRemoteControl;
-    using TORBETOR.IPDirector.Controler.CtrlDataInverse;
-    using TORBETOR.IPDirector.Infrastructure.InfraAppConfiguration;
-    using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
-    using TORBETOR.IPDirector.Controler.CtrlStaticPublic;
+    using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
     using TORBETOR.IPDirector.Controler.CtrlData;
-    using TORBETOR.IPDirector.Controler.CtrlFactoryPublic;
 
     /// <summary>
     /// Controller-side copy of the main application settings, with three child collections that are
@@ -211,9 +201,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             // The collections must exist before SetInternal or From runs, because both call into
             // them without a null check.
-            m_RemoteConfigList = CFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlRemoteConfig, ICtrlRemoteConfigInternal, ILogicRemoteConfig>("IPDirectorConfig");
-            m_VideoDisplayDeviceList = CFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlVideoDisplayInformation, ICtrlVideoDisplayInformationInternal, ILogicVideoDisplayInformation>("IPDirectorConfig");
-            m_ChannelInformationList = CFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlChannelInformation, ICtrlChannelInformationInternal, ILogicChannelInformation>("IPDirectorConfig");
+            m_RemoteConfigList = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlRemoteConfig, ICtrlRemoteConfigInternal, ILogicRemoteConfig>("IPDirectorConfig");
+            m_VideoDisplayDeviceList = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlVideoDisplayInformation, ICtrlVideoDisplayInformationInternal, ILogicVideoDisplayInformation>("IPDirectorConfig");
+            m_ChannelInformationList = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlChannelInformation, ICtrlChannelInformationInternal, ILogicChannelInformation>("IPDirectorConfig");
         }
 
         /// <summary>
@@ -240,7 +230,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
         }
 
@@ -266,13 +256,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 AutoStartIPScheduler = SourceIPDirectorConfig.AutoStartIPScheduler;
                 // The controller and logic status enums differ, so the converter is needed here
                 // and its reverse is needed in To().
-                Status = CStaticController.Instance.RemoteEnumConversionInternalStatic.ConvertLogicEnumStatus(SourceIPDirectorConfig.Status);
+                Status = CtrlStaticInternal.Instance.RemoteEnumConversionInternalStatic.ConvertLogicEnumStatus(SourceIPDirectorConfig.Status);
                 Version = SourceIPDirectorConfig.Version;
                 IsInstalled = SourceIPDirectorConfig.IsInstalled;              
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
         }
 
@@ -286,7 +276,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 if (SourceIPDirectorConfig == null)
                 {
-                    SourceIPDirectorConfig = CFactoryLogic.Instance.CreateILogicIPDirectorConfig("CtrlData");
+                    SourceIPDirectorConfig = LogicFactory.Instance.CreateILogicIPDirectorConfig("CtrlData");
                 }
                 // The casts assume each collection's To() returns a List. Any other type throws
                 // InvalidCastException, which is logged, and the remaining fields are not written.
@@ -300,13 +290,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 SourceIPDirectorConfig.AutoStartCdm2Encoder = AutoStartCdm2Encoder ;
                 SourceIPDirectorConfig.AutoStartVtrEngine = AutoStartVtrEngine;
                 SourceIPDirectorConfig.AutoStartIPScheduler = AutoStartIPScheduler;
-                SourceIPDirectorConfig.Status = CStaticController.Instance.RemoteEnumConversionInternalStatic.ConvertCtrlEnumStatus(Status);
+                SourceIPDirectorConfig.Status = CtrlStaticInternal.Instance.RemoteEnumConversionInternalStatic.ConvertCtrlEnumStatus(Status);
                 SourceIPDirectorConfig.Version = Version;
                
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
             return SourceIPDirectorConfig;
         }
@@ -324,7 +314,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
                 return false;
             }        
         }

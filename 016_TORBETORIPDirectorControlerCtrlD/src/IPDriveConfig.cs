@@ -2,24 +2,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     using System;
     using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
-    using TORBETOR.IPDirector.Controler.CtrlStaticInternal;
+    using CtrlStaticInternal = TORBETOR.IPDirector.Controler.CtrlStaticInternal;
     using System.Collections.Generic; 
     using TORBETOR.IPDirector.Logic;
     using TORBETOR.IPDirector.Infrastructure;
-    using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-    using TORBETOR.IPDirector.Infrastructure.InfraBase;
-    using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-    using TORBETOR.IPDirector.Logic.LogicSystemAlarm;
-    using TORBETOR.IPDirector.Logic.LogicProject;
-    using TORBETOR.IPDirector.Logic.LogicSystemAudio;
-    using TORBETOR.IPDirector.Logic.LogicSystemResource;
-    using TORBETOR.IPDirector.Logic.LogicRemoteControl;
-    using TORBETOR.IPDirector.Controler.CtrlDataInverse;
-    using TORBETOR.IPDirector.Infrastructure.InfraAppConfiguration;
-    using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
-    using TORBETOR.IPDirector.Controler.CtrlStaticPublic;
+    using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+    using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+    using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
     using TORBETOR.IPDirector.Controler.CtrlData;
-    using TORBETOR.IPDirector.Controler.CtrlFactoryPublic;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     /// <summary>
     /// Controller-side copy of the media drive service settings. ExcludedDrives is the source of
@@ -207,7 +197,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
         public IPDriveConfig()
         {
-            m_NearLineAccessRights = CFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlNearLineAccessRightsEntry, ICtrlNearLineAccessRightsEntryInternal, ILogicNearLineAccessRightsEntry>("IPDriveConfig");
+            m_NearLineAccessRights = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlNearLineAccessRightsEntry, ICtrlNearLineAccessRightsEntryInternal, ILogicNearLineAccessRightsEntry>("IPDriveConfig");
             // Starts empty rather than null, so SetInternal and From can call Clear and AddRange
             // on it right away.
             m_ExcludedDrives = new List<char>();
@@ -236,7 +226,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
         }
 
@@ -257,14 +247,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 ExcludedDrives.AddRange(SourceIPDriveConfig.ExcludedDrives);
                 BuildExcludedDriveList();
                 m_NearLineAccessRights.From(SourceIPDriveConfig.NearLineAccessRights);
-                Status = CStaticController.Instance.RemoteEnumConversionInternalStatic.ConvertLogicEnumStatus(SourceIPDriveConfig.Status);
+                Status = CtrlStaticInternal.Instance.RemoteEnumConversionInternalStatic.ConvertLogicEnumStatus(SourceIPDriveConfig.Status);
                 Version = SourceIPDriveConfig.Version;
                 WorkGroup = SourceIPDriveConfig.WorkGroup;
                 IsInstalled = SourceIPDriveConfig.IsInstalled;
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
         }
 
@@ -274,7 +264,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 if (SourceIPDriveConfig == null)
                 {
-                    SourceIPDriveConfig = CFactoryLogic.Instance.CreateILogicIPDriveConfig("CtrlData");
+                    SourceIPDriveConfig = LogicFactory.Instance.CreateILogicIPDriveConfig("CtrlData");
                 }
              
                 SourceIPDriveConfig.PLExportType = PLExportType;
@@ -290,13 +280,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // exception is logged, and Status, Version and WorkGroup are then not written.
                 SourceIPDriveConfig.NearLineAccessRights = (List<ILogicNearLineAccessRightsEntry>)m_NearLineAccessRights.To();
              
-                SourceIPDriveConfig.Status = CStaticController.Instance.RemoteEnumConversionInternalStatic.ConvertCtrlEnumStatus(Status);
+                SourceIPDriveConfig.Status = CtrlStaticInternal.Instance.RemoteEnumConversionInternalStatic.ConvertCtrlEnumStatus(Status);
                 SourceIPDriveConfig.Version = Version;
                 SourceIPDriveConfig.WorkGroup = WorkGroup;
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
             return SourceIPDriveConfig;
         }
@@ -313,7 +303,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
                 return false;
             }
         }
@@ -342,7 +332,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
             // This assignment goes through the setter, so views are notified only when the string
             // actually differs.

@@ -1,12 +1,11 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 using TORBETOR.IPDirector.Logic.LogicErrorServer;
-using TORBETOR.IPDirector.Logic.LogicDB;
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
  /// <summary>
@@ -278,7 +277,7 @@ OnPropertyChanged("ChannelIndex");
   m_Channel=_obj.Channel;
   SourceInfoGPIIn=_obj;
   }
-  catch(Exception e){CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch(Exception e){InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
  }
 
  // To
@@ -290,7 +289,7 @@ OnPropertyChanged("ChannelIndex");
    // that same instance.
    if(SourceInfoGPIIn == null)
    {
-    SourceInfoGPIIn=CLogicFactory.Instance.CreateILogicInfoGPIIn("CtrlData");
+    SourceInfoGPIIn=LogicFactory.Instance.CreateILogicInfoGPIIn("CtrlData");
    }
   SourceInfoGPIIn.Enabled=m_Enabled;
   SourceInfoGPIIn.Delay=m_Delay;
@@ -298,7 +297,7 @@ OnPropertyChanged("ChannelIndex");
   SourceInfoGPIIn.Trigger=CtrlStaticInternal.Instance.LogicUserManagerSFEnumConversion.ConvertCtrlGPITrigger(m_Trigger);
   SourceInfoGPIIn.Channel=m_Channel;
   }
-  catch(Exception e){CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch(Exception e){InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
   return SourceInfoGPIIn;
  }
  

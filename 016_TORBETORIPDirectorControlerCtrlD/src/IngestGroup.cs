@@ -236,7 +236,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             // The factory receives this object, and the fields are then copied again explicitly.
             // The result does not share SourceIngestGroup unless the factory sets it.
-            ICtrlIngestGroupInternal copy = CtrlFactoryInternal.Instance.CreateICtrlIngestGroupInternal(this);
+            ICtrlIngestGroupInternal copy = CtrlFactoryInternal.Instance.CreateICtrlIngestGroupInternal(GetType().Name);
             try
             {
 

@@ -2,23 +2,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     using System;
     using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
-    using TORBETOR.IPDirector.Controler.CtrlStaticInternal;
+    using CtrlStaticInternal = TORBETOR.IPDirector.Controler.CtrlStaticInternal;
     using TORBETOR.IPDirector.Logic;
     using TORBETOR.IPDirector.Infrastructure;
-    using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-    using TORBETOR.IPDirector.Infrastructure.InfraBase;
-    using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-    using TORBETOR.IPDirector.Logic.LogicSystemAlarm;
-    using TORBETOR.IPDirector.Logic.LogicProject;
-    using TORBETOR.IPDirector.Logic.LogicSystemAudio;
-    using TORBETOR.IPDirector.Logic.LogicSystemResource;
-    using TORBETOR.IPDirector.Logic.LogicRemoteControl;
-    using TORBETOR.IPDirector.Controler.CtrlDataInverse;
-    using TORBETOR.IPDirector.Infrastructure.InfraAppConfiguration;
-    using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
-    using TORBETOR.IPDirector.Controler.CtrlStaticPublic;
+    using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+    using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+    using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
     using TORBETOR.IPDirector.Controler.CtrlData;
-    using TORBETOR.IPDirector.Controler.CtrlFactoryPublic;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
     /// <summary>
@@ -158,7 +148,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
         }
 
@@ -176,14 +166,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 Version = SourceIpAPIConfig.Version ;
                 // Status uses two different enums across the layers and must go through the
                 // converter in both directions, see To().
-                Status = CStaticController.Instance.RemoteEnumConversionInternalStatic.ConvertLogicEnumStatus(SourceIpAPIConfig.Status);
+                Status = CtrlStaticInternal.Instance.RemoteEnumConversionInternalStatic.ConvertLogicEnumStatus(SourceIpAPIConfig.Status);
                 StartingMode = SourceIpAPIConfig.StartingMode;
                 IsInstalled = SourceIpAPIConfig.IsInstalled;
                 ForceProxy = SourceIpAPIConfig.ForceProxy;
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
         }
 
@@ -198,19 +188,19 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 if (SourceIpAPIConfig == null)
                 {
-                    SourceIpAPIConfig = CFactoryLogic.Instance.CreateILogicIpAPIConfig("CtrlData");
+                    SourceIpAPIConfig = LogicFactory.Instance.CreateILogicIpAPIConfig("CtrlData");
                 }
              
                 SourceIpAPIConfig.WorkstationDescription = WorkstationDescription;
                 SourceIpAPIConfig.WorkGroup = WorkGroup;
                 SourceIpAPIConfig.Version = Version;
-                SourceIpAPIConfig.Status = CStaticController.Instance.RemoteEnumConversionInternalStatic.ConvertCtrlEnumStatus(Status);
+                SourceIpAPIConfig.Status = CtrlStaticInternal.Instance.RemoteEnumConversionInternalStatic.ConvertCtrlEnumStatus(Status);
                 SourceIpAPIConfig.StartingMode = StartingMode;
                 SourceIpAPIConfig.ForceProxy = ForceProxy;       
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
             }
             return SourceIpAPIConfig;
         }
@@ -228,7 +218,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                CTools.Log.AddException(this, ex);
+                InfraStaticPublic.Instance.Log.AddException(this, ex);
                 return false;
             }
         }

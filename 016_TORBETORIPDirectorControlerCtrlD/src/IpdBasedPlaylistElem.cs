@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
+using CtrlFactory = TORBETOR.IPDirector.Controler.CtrlFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using System.Windows.Media;
 
 
@@ -2942,7 +2942,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                         {
                             // Each tag gets its own display wrapper from the factory and is then
                             // filled from the business-layer tag.
-                            _PlaylistTag = CtrlFactory.CtrlFactory.Instance.CreateCtrlIpdBasedPlaylistTag("playlistElem.from");
+                            _PlaylistTag = CtrlFactory.Instance.CreateCtrlIpdBasedPlaylistTag("playlistElem.from");
                             ((ICtrlIpdBasedPlaylistTagInternal)_PlaylistTag).From(item);
                             oc_TagList.Add(_PlaylistTag);
                         }

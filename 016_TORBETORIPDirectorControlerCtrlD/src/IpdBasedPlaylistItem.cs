@@ -12,6 +12,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     class IpdBasedPlaylistItem : DataBase<ICtrlIpdBasedPlaylistItemInternal, ILogicIpdBasedPlaylistItem>, ICtrlIpdBasedPlaylistItemPrivate
     {
+        private const string LogType = "IpdBasedPlaylistItem";
         /// <summary>
         /// Hides the base ID so that changes raise "ID" from this class. Each setter below follows
         /// the same rule: no event is raised when the new value equals the old one.

@@ -1,9 +1,7 @@
 using System;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.API;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Enums;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

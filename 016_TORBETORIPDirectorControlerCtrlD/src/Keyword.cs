@@ -1,8 +1,7 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using InfraLibraryObjectExtend = TORBETOR.IPDirector.Infrastructure.InfraLibrary.ObjectExtend;
-using LOG = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.InfraStatic.LOG;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic;
 using CIPRemoteConstants = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants;
@@ -14,6 +13,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class Keyword : DataBase<ICtrlKeywordInternal, ILogicKeyword>, ICtrlKeywordPrivate
     {
+        private const string LOGTYPE = "Keyword";
 
         #region members
         private String m_Value;

@@ -1,16 +1,13 @@
 using System;
 
 using System.ComponentModel;
-using Ctrl = TORBETOR.IPDirector.Controler.CtrlInfo.CtrlUserManagerTreeLayoutInfo;
 
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
 using System.Windows.Media.Imaging;
-using GfxWPFLib;
 
 using TORBETOR.IPDirector.Infrastructure;
 
-using DialogResult = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DialogResult;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using System.Windows.Media;

@@ -14,6 +14,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     internal class LayoutForm : DataBase<ICtrlLayoutFormInternal, ILogicLayoutForm>, ICtrlLayoutFormInternal
 #pragma warning restore 659
     {
+        private const string stackModule = "LayoutForm";
         #region Members
 
         private ICtrlObservableCollectionInternal<ICtrlLayoutTag, ICtrlLayoutTagInternal, ILogicLayoutTag> m_Tag;

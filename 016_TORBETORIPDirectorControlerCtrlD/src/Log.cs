@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
+using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using CtrlFactory = TORBETOR.IPDirector.Controler.CtrlFactory;
 using System.ComponentModel;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

@@ -249,6 +249,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             ResetType();
         }
 
+        /// <summary>
+        /// Copy made through the logic form: a new macro of the same index and type takes this
+        /// one's values by From(To()).
+        /// </summary>
+        public object Clone()
+        {
+            MacroCommandeTimelineEffect clone = new MacroCommandeTimelineEffect(Index, Type);
+            clone.From(To());
+            return clone;
+        }
+
         #region ICtrlMacroCommande Members
 
         /// <see cref="ICtrlMacroCommande.Index"/>
@@ -495,14 +506,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 macro = LogicFactory.Instance.CreateILogicMacroCommandeTimelineEffect(m_LogType);
                 macro.ApplyBetweenMarks = ApplyBetweenMarks;
                 macro.Comment = Comment;
-                macro.EffectPosition = (LogicTimeline.LogicEffectPosition) Enum.Parse(
-                    typeof (LogicTimeline.LogicEffectPosition), EffectPosition.ToString());
+                macro.EffectPosition = (Logic.LogicTimeline.LogicEffectPosition) Enum.Parse(
+                    typeof (Logic.LogicTimeline.LogicEffectPosition), EffectPosition.ToString());
                 macro.GPIAdvance = GPIAdvance;
                 macro.GPINumLeft = GPINumLeft;
                 macro.GPINumRight = GPINumRight;
-                macro.GPITypeLeft = (LogicTimeline.LogicGPIType) Enum.Parse(typeof (LogicTimeline.LogicGPIType),
+                macro.GPITypeLeft = (Logic.LogicTimeline.LogicGPIType) Enum.Parse(typeof (Logic.LogicTimeline.LogicGPIType),
                                                                             GPITypeLeft.ToString());
-                macro.GPITypeRight = (LogicTimeline.LogicGPIType) Enum.Parse(typeof (LogicTimeline.LogicGPIType),
+                macro.GPITypeRight = (Logic.LogicTimeline.LogicGPIType) Enum.Parse(typeof (Logic.LogicTimeline.LogicGPIType),
                                                                              GPITypeRight.ToString());
                 macro.MacroType = (LogicMacroType) Enum.Parse(typeof (LogicMacroType), MacroType.ToString());
                 macro.Overwrite = Overwrite;
@@ -514,7 +525,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     macro.SelectedTracks = new List<int>();
                     macro.SelectedTracks.AddRange(SelectedTracks);
                 }
-                macro.VideoFX = (LogicTimeline.LogicVideoEffect) Enum.Parse(typeof (LogicTimeline.LogicVideoEffect),
+                macro.VideoFX = (Logic.LogicTimeline.LogicVideoEffect) Enum.Parse(typeof (Logic.LogicTimeline.LogicVideoEffect),
                                                                             VideoFX.ToString());
                 // Only the primary timecode goes back to the logic object. This throws, and is
                 // logged, when VideoFxDuration was never set.
@@ -702,7 +713,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 }
                 else
                 {
-                    relevantMedia.AssociationType = InfraLibrary.CIPRemoteConstants.AssociationType.AT_NONE;
+                    relevantMedia.AssociationType = Infrastructure.InfraLibrary.CIPRemoteConstants.AssociationType.AT_NONE;
                 }
 
                 return relevantMedia;

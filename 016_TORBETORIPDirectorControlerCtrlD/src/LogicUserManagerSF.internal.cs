@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.DataType;
 using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 

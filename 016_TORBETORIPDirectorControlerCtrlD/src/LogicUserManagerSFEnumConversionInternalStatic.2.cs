@@ -1,16 +1,14 @@
 using System;
 
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Logic.LogicConfig;
 using TORBETOR.IPDirector.Infrastructure;
 
-using TORBETOR.IPDirector.Controler.CtrlLogicUserManager;
 using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 
-using TORBETOR.IPDirector.BusinessLogic.UserManager;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
+    using CtrlSettings = TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF.CtrlSettings;
     internal partial class LogicUserManagerSFEnumConversionInternalStatic : ICtrlLogicUserManagerSFEnumConversionInternalStatic
     {
         // common enum for Logic user manager

@@ -5,6 +5,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
+    using CtrlSettings = TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF.CtrlSettings;
     partial class LogicUserManagerSFEnumConversionInternalStatic : ICtrlLogicUserManagerSFEnumConversionInternalStatic
     {
         /// <summary>

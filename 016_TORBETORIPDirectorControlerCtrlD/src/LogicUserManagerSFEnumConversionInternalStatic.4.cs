@@ -9,14 +9,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// without changing the result. Any input that matches no case comes back as the method's
     /// fallback value, and nothing signals it.
     /// </summary>
-    class LogicUserManagerSFEnumConversionInternalStatic : TORBETOR.IPDirector.Controler.CtrlData.ICtrlLogicUserManagerSFEnumConversionInternalStatic 
+    partial class LogicUserManagerSFEnumConversionInternalStatic : TORBETOR.IPDirector.Controler.CtrlData.ICtrlLogicUserManagerSFEnumConversionInternalStatic 
     {
-		/// <summary>
-		/// This is the log category passed with every exception these converters record. It is read
-		/// in every method, so whatever sets it has to do so before the first conversion if entries
-		/// are to be grouped.
-		/// </summary>
-		protected string m_LogType;
 		public TORBETOR.IPDirector.Logic.LogicUserManager.LogicPlayListRemainingTime ConvertCtrlPlayListRemainingTime (TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF.CtrlPlayListRemainingTime _PlayListRemainingTime)
 		{
 			// CLIP is both the fallback and the result for the CLIP case. So an unmatched input,

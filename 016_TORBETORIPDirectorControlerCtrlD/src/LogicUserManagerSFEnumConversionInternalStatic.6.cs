@@ -1,6 +1,5 @@
 using System;
 
-using TORBETOR.IPDirector.Common;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;

@@ -7,7 +7,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// Maps control-layer time stamp command settings onto the logic-layer enum of the same member
     /// names, one case per value.
     /// </summary>
-    internal class LogicUserManagerSFEnumConversionInternalStatic : ICtrlLogicUserManagerSFEnumConversionInternalStatic
+    internal partial class LogicUserManagerSFEnumConversionInternalStatic : ICtrlLogicUserManagerSFEnumConversionInternalStatic
     {
         /// <summary>
         /// A value with no matching case, such as one added to the control enum without a case

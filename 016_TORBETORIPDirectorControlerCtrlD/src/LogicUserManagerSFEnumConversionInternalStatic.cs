@@ -12,13 +12,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// differently without breaking the conversion. Any value with no case keeps the method's
     /// default and is not logged.
     /// </summary>
-    class LogicUserManagerSFEnumConversionInternalStatic : ICtrlLogicUserManagerSFEnumConversionInternalStatic
+    partial class LogicUserManagerSFEnumConversionInternalStatic : ICtrlLogicUserManagerSFEnumConversionInternalStatic
     {
-        /// <summary>
-        /// Category passed with every exception written to the shared log. It is read only by the
-        /// catch blocks below.
-        /// </summary>
-        protected string  m_LogType;
 
 
         #region CtrlGeneralFreetextSearchBehaviour Conversions

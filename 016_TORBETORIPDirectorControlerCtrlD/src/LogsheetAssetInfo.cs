@@ -10,6 +10,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class LogsheetAssetInfo : DataBase<ICtrlLogsheetAssetInfo, ILogicLogsheetAssetInfo>, ICtrlLogsheetAssetInfoPrivate
     {
+        private const string stackModule = "LogsheetAssetInfo";
         #region Members
 
         private string m_AssetName;

@@ -5,8 +5,6 @@ using System;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
-using DialogResult = TORBETOR.IPDirector.Infrastructure.InfraLibrary.DialogResult;
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     /// <summary>

@@ -2,14 +2,10 @@ using System;
 using System.Xml.Serialization;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Controler.CtrlActionUser;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Controler.CtrlControlShuttle;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Controler.CtrlComponent;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
-using TORBETOR.IPDirector.Controler.CtrlActionSF;
 using System.ComponentModel;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
 
@@ -68,6 +64,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             Index = _Index;
             ResetType();
+        }
+
+        /// <summary>
+        /// Copy of the index, type and video format.
+        /// </summary>
+        public object Clone()
+        {
+            MacroCommande clone = new MacroCommande(Index);
+            clone.Type = Type;
+            clone.VideoFormat = VideoFormat;
+            return clone;
         }
 
         #endregion

@@ -72,6 +72,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             // value; for an enum default of 0, no event is raised.
             ResetType();
         }
+
+        /// <summary>
+        /// Copy made through the logic form: a new macro of the same index and type takes this
+        /// one's values by From(To()).
+        /// </summary>
+        public object Clone()
+        {
+            MacroCommandeDefaultTransition clone = new MacroCommandeDefaultTransition(Index, Type);
+            clone.From(To());
+            return clone;
+        }
         public int Index
         {
             get;

@@ -14,6 +14,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     internal class MacroCommandeGPI : DataBase<Logic.LogicData.ILogicMacroCommandeGPI>,
                                         ICtrlMacroCommandeGPIInternal
     {
+        private const string LOG_CALLER_NAME = "MacroCommandeGPI";
         #region Fields
 
         private string m_Parameters;
@@ -37,6 +38,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
             m_defaultType = _Type;
             ResetType();
+        }
+
+        /// <summary>
+        /// Copy made through the logic form: a new macro of the same index and type takes this
+        /// one's values by From(To()).
+        /// </summary>
+        public object Clone()
+        {
+            MacroCommandeGPI clone = new MacroCommandeGPI(Index, Type);
+            clone.From(To());
+            return clone;
         }
 
         #endregion

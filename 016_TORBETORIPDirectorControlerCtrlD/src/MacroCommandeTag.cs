@@ -12,6 +12,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class MacroCommandeTag : DataBase<ILogicMacroCommandeTag>, ICtrlMacroCommandeTagInternal
     {
+        private const string stackModule = "MacroCommandeTag";
         #region Attributes
 
         private string m_Parameter;
@@ -44,6 +45,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             // Goes through the Type setter, so a listener attached later still sees the default
             // value and no event is lost.
             ResetType();
+        }
+
+        /// <summary>
+        /// Copy made through the logic form: a new macro of the same index and type takes this
+        /// one's values by From(To()).
+        /// </summary>
+        public object Clone()
+        {
+            MacroCommandeTag clone = new MacroCommandeTag(Index, Type);
+            clone.From(To());
+            return clone;
         }
 
         #region ICtrlMacroCommandeTag Membres

@@ -1,8 +1,7 @@
 using System;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.API;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
@@ -12,6 +11,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class MetaDataLogsheetMetaProfile : DataBase<ICtrlMetaDataLogsheetMetaProfile, ILogicMetaDataLogsheetMetaProfile>, ICtrlMetaDataLogsheetMetaProfileInternal
     {
+        private const string ClassName = "MetaDataLogsheetMetaProfile";
         #region ICtrlMetaDataLogsheetMetaProfile Members
 
         public DateTime CreationDate

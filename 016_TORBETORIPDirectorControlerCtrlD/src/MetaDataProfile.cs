@@ -16,6 +16,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     // properties changing or Ctrl
     internal class MetaDataProfile : DataBase<ICtrlMetaDataProfile, ILogicMetaDataProfile>, ICtrlMetaDataProfileInternal
     {
+        private const string sClassName = "MetaDataProfile";
         /// <summary>
         /// The add and remove accessors forward to m_UpdatedByUser. Subscribers are told when any
         /// user field of this profile reports a change made by the user.

@@ -1,11 +1,11 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
-using TORBETOR.IPDirector.Controler.CtrlStaticInternal;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using CtrlFactory = TORBETOR.IPDirector.Controler.CtrlFactory;
+using CtrlStaticInternal = TORBETOR.IPDirector.Controler.CtrlStaticInternal;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 
@@ -88,7 +88,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (System.Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -111,7 +111,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (System.Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return m_sourceMetaDataUFComboFieldValue;
         }
@@ -147,7 +147,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (System.Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return tmpCtrlMetaDataUFComboFieldValue;
         }
@@ -166,7 +166,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (System.Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return bResult;
         }
@@ -195,7 +195,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (System.Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return bRes;
         }
@@ -209,7 +209,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (System.Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
                 return base.GetHashCode();
             }
         }

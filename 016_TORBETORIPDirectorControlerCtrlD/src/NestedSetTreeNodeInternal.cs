@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using TORBETOR.IPDirector.Controler.CtrlDataInterface;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
 
@@ -197,7 +196,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             else
             {
-                m_Item = m_BasedOnNode.Item as U;
+                m_Item = (U)(object)m_BasedOnNode.Item;
 
                 // Copy Child-Collection based on based-on-Node
                 m_BasedOnNode.Childs.CollectionChanged += BasedNode_Childs_CollectionChanged;
@@ -225,7 +224,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // Store accessed logic object
                 m_SourceNestedSetTreeNode = (_obj as NestedSetTreeNodeInternal<T, U, V>).m_SourceNestedSetTreeNode;
                 
-                m_Item.Set(_obj.Item as U);
+                m_Item.Set((U)(object)_obj.Item);
                 Left = m_SourceNestedSetTreeNode.Left;
                 Level = m_SourceNestedSetTreeNode.Level;
                 Right = m_SourceNestedSetTreeNode.Right;

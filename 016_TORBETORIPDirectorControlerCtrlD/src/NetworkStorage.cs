@@ -197,7 +197,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
         public NodeType NodeType
         {
-            get { return NodeType.CC_NETWORK; }
+            get { return NodeType.NETWORK; }
         }
 
         /// <summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Controler.CtrlStatic;
+using CtrlStatic = TORBETOR.IPDirector.Controler.CtrlStatic;
 using TORBETOR.IPDirector.Controler.CtrlUserManager;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.ComponentModel;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using CtrlFactoryInternal = TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

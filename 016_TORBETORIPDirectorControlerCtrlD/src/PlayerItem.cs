@@ -461,7 +461,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// <summary>
         /// Always Player, whatever the item's Mode or Role.
         /// </summary>
-        public NodeType NodeType { get { return NodeType.Player; } }
+        public NodeType NodeType { get { return NodeType.PLAYER; } }
         #endregion
 
         #region ICloneable Members

@@ -12,6 +12,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class PlaylistChannelInfos : DataBase<ICtrlPlaylistChannelInfosInternal, ILogicPlaylistChannelinfos>, ICtrlPlaylistChannelInfosInternal
     {
+        private const string sClassName = "PlaylistChannelInfos";
         #region Properties
 
         private uint m_LsmSerialNumber;

@@ -1,8 +1,7 @@
 using System;
 using TORBETOR.IPDirector.Logic.LogicRecorder;
 using TORBETOR.IPDirector.Controler.CtrlLogicRecorderSF;
-using TORBETOR.IPDirector.Controler.CtrlVideoSF;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -7,20 +7,7 @@ using TORBETOR.IPDirector.Logic.LogicRemoteInstaller;
 using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraConstantsPublic;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Logic.LogicLiveRedundancyProtocol;
-using TORBETOR.IPDirector.Logic.LogicFactoryProtocol;
-using TORBETOR.IPDirector.Logic.LogicWorkflowTypePrereqList;
-using TORBETOR.IPDirector.Logic.LogicWorkflowTypePrereq;
-using TORBETOR.IPDirector.Logic.LogicIpApiConfigProtocol;
-using TORBETOR.IPDirector.Logic.LogicIpDriveConfigProtocol;
-using TORBETOR.IPDirector.Logic.LogicIPSchedulerConfigProtocol;
-using TORBETOR.IPDirector.Logic.LogicIPDirectorConfigProtocol;
-using TORBETOR.IPDirector.Logic.LogicSynchroDBConfigProtocol;
-using TORBETOR.IPDirector.Logic.LogicRoutageConfigProtocol;
-using TORBETOR.IPDirector.Logic.LogicVtrEngineConfigProtocol;
-using TORBETOR.IPDirector.Logic.LogicRemoteInstallerInfosProtocol;
 using System.Xml.Serialization;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

@@ -26,6 +26,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 switch (_mode)
                 {
+                    case CtrlClientModes.Ipdirector:
+                        Result = ClientModes.Ipdirector;
+                        break;
+
+                    case CtrlClientModes.Storage:
+                        Result = ClientModes.Storage;
+                        break;
+
+                    case CtrlClientModes.APIProxy:
+                        Result = ClientModes.APIProxy;
+                        break;
+
                     case CtrlClientModes.Access_Restricted:
                         Result = ClientModes.Access_Restricted;
                         break;
@@ -61,6 +73,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 switch(_mode)
                 {
+                    case ClientModes.Ipdirector:
+                        Result = CtrlClientModes.Ipdirector;
+                        break;
+
+                    case ClientModes.Storage:
+                        Result = CtrlClientModes.Storage;
+                        break;
+
+                    case ClientModes.APIProxy:
+                        Result = CtrlClientModes.APIProxy;
+                        break;
+
                     case ClientModes.Access_Restricted:
                         Result = CtrlClientModes.Access_Restricted;
                         break;

@@ -1,6 +1,5 @@
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Controler.CtrlFactoryPrivate;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -3,7 +3,6 @@ using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Controler.CtrlMediaField;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
@@ -14,6 +13,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     internal class SelectedAssetItemsChoice : DataBase<ILogicSelectedAssetItemsChoice>, 
         ICtrlSelectedAssetItemsChoiceInternal
     {
+        private const string CLASSNAME = "SelectedAssetItemsChoice";
         private bool     m_LRClip; 
         private bool    m_HRClip;
         private bool    m_LRFile;

@@ -1,9 +1,9 @@
 using System;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
@@ -120,7 +120,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
 
@@ -135,12 +135,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     this.GigabitId = _obj.GigabitID;
                     // The status enum is mapped between layers rather than cast, since the two
                     // enum types are separate.
-                    this.ESendToStatus = CtrlStatic.FilterEnumConversion.ConvertCtrlSendToStatus( _obj.ESendToStatus );
+                    this.ESendToStatus = CtrlStaticInternal.Instance.FilterEnumConversion.ConvertCtrlSendToStatus( _obj.ESendToStatus );
                 }
             }
             catch (Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
         #endregion
@@ -154,14 +154,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 // Always builds a new logic object; null is returned only if creation fails.
                 lSendToStatus = LogicFactory.Instance.CreateFilterILogicSendToStatus("AssetItemResume");
-                lSendToStatus.ESendToStatus = CtrlStatic.FilterEnumConversion.ConvertLogicSendToStatus(this.ESendToStatus);
+                lSendToStatus.ESendToStatus = CtrlStaticInternal.Instance.FilterEnumConversion.ConvertLogicSendToStatus(this.ESendToStatus);
                 lSendToStatus.GigabitID = GigabitId;
                 lSendToStatus.StorageID = StorageId;
                 lSendToStatus.TargetId = TargetId;
             }
             catch (Exception ex)
             {
-                InfraStatic.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return lSendToStatus;
         }

@@ -1,7 +1,7 @@
 using System;
 
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Controler.CtrlFilters;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 
@@ -120,8 +120,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 }
             }
         }
-        ICtrlSendTo m_Parent;
-        public ICtrlSendTo Parent
+        CtrlFilters.ICtrlSendTo m_Parent;
+        public CtrlFilters.ICtrlSendTo Parent
         {
             get { return m_Parent; }
             set

@@ -2,7 +2,6 @@ using System;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic;
-using TORBETOR.IPDirector.Controler.CtrlFactoryPrivate;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -7,6 +7,7 @@ using TORBETOR.IPDirector.Logic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
+    using CtrlSettings = TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF.CtrlSettings;
     /// <summary>
     /// Wraps one setting whose control-layer type is fixed by T. From fills it from a back-end
     /// ILogicSettingBase and To writes it back, translating each known option type between its Ctrl

@@ -4,7 +4,7 @@ using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Controler.CtrlUserManager;
 
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

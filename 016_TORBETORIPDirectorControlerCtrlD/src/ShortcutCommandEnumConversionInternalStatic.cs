@@ -1,6 +1,7 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Controler.CtrlUserManager;
+using ShortcutCommand = TORBETOR.IPDirector.Controler.CtrlUserManager.ShortcutCommand;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

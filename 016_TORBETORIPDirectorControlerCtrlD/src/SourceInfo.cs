@@ -10,6 +10,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class SourceInfo : DataBase<ILogicSourceInfo>, ICtrlSourceInfoInternal
     {
+        private const string LogType = "SourceInfo";
         private ILogicSourceInfo m_ILogicSourceInfo;
 
         private string m_XTName;

@@ -876,7 +876,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			}
 			catch (Exception ex)
 			{
-				InfraStaticPublic.Instance.Log.AddException(LogPriority.MAX, ex);
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
 			}
 		}
 		/// <summary>
@@ -955,7 +955,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			}
 			catch (Exception ex)
 			{
-				InfraStaticPublic.Instance.Log.AddException(LogPriority.MAX, ex);
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
 			}
 		}
 		/// <summary>
@@ -1037,7 +1037,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			}
 			catch (Exception ex)
 			{
-				InfraStaticPublic.Instance.Log.AddException(LogPriority.MAX, ex);
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
 			}
 		}
 		/// <summary>
@@ -1118,7 +1118,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			}
 			catch (Exception ex)
 			{
-				InfraStaticPublic.Instance.Log.AddException(LogPriority.MAX, ex);
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
 			}
 			// Returned even after an exception, so the record may be only partly updated. If the
 			// factory call itself failed, this is null.
@@ -1151,7 +1151,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			}
 			catch (Exception ex)
 			{
-				InfraStaticPublic.Instance.Log.AddException(LogPriority.MAX, ex);
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
 				// A null argument, or any other failure, counts as "not equal" instead of
 				// propagating.
 				return false;
@@ -1179,7 +1179,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			}
 			catch (Exception ex)
 			{
-				InfraStaticPublic.Instance.Log.AddException(LogPriority.MAX, ex);
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
 			}
 			return ret;
 		}
@@ -1200,7 +1200,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			}
 			catch (Exception ex)
 			{
-				InfraStaticPublic.Instance.Log.AddException(LogPriority.MAX, ex);
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
 			}
 			return ret;
 		}
@@ -1226,7 +1226,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			}
 			catch (Exception ex)
 			{
-				InfraStaticPublic.Instance.Log.AddException(LogPriority.MAX, ex);
+				InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
 			}
 			// A null argument also ends in the catch, so this object sorts after it.
 			return ret;
@@ -1259,7 +1259,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 		/// Always Storage, whatever the storage Type; the tree code uses this to tell node kinds
 		/// apart.
 		/// </summary>
-		public NodeType NodeType { get { return NodeType.Storage; } }
+		public NodeType NodeType { get { return NodeType.STORAGE; } }
 		/// <summary>
 		/// The tree label and any default string display use the same "NN_Name" text as NumAndName.
 		/// </summary>

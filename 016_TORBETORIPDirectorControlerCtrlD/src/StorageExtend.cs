@@ -83,7 +83,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
       public NodeType NodeType
       {
-         get { return NodeType.Storage; }
+         get { return NodeType.STORAGE; }
       }
 
       public ObservableCollection<ICtrlCETreeNode> Children

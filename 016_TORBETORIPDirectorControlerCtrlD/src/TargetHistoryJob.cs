@@ -1,22 +1,10 @@
 using System;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
-    /// <summary>
-    /// Interface for ICtrlTargetHistoryJobPrivate
-    /// </summary>
-    internal interface ICtrlTargetHistoryJobPrivate : ICtrlTargetHistoryJob
-    {
-        /// <summary>
-        /// Gives access to the underlying logic record. SetInternal casts the incoming object to
-        /// this interface so the same record can be shared.
-        /// </summary>
-        ILogicTargetHistoryJob SourceObj { get; set; }
-    };
-
     /// <summary>
     /// TargetHistoryJob
     /// </summary>
@@ -522,7 +510,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // this object.
                 if (SourceObj == null)
                 {
-                    SourceObj = Logic.LogicFactory.Instance.CreateILogicTargetHistoryJob(this);
+                    SourceObj = Logic.LogicFactory.Instance.CreateILogicTargetHistoryJob(GetType().Name);
                 }
                 // Values are pushed in the same field order that From() reads them. A failure
                 // part-way leaves the record partly updated.

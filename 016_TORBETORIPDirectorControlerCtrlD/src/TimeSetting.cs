@@ -13,6 +13,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class TimeSetting : DataBase<ICtrlTimeSettingInternal, logicUserManager.ILogicTimeSetting>, ICtrlTimeSettingPrivate
     {
+        private const string LOG_CALLER_NAME = "TimeSetting";
         #region Fields
 
 

@@ -1,12 +1,6 @@
-using TORBETOR.IPDirector.Controler.CtrlActionUser;
-using TORBETOR.IPDirector.Controler.CtrlComponent;
-using TORBETOR.IPDirector.Controler.CtrlComponent.Base;
-using TORBETOR.IPDirector.Controler.CtrlControlShuttle;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
-using TORBETOR.IPDirector.Controler.CtrlView;
-using TORBETOR.IPDirector.Controler.CtrlViewVideo;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Logic;

@@ -4,7 +4,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
     using System;
 
-	using TORBETOR.IPDirector.Common;
 	using TORBETOR.IPDirector.Infrastructure;
 	using TORBETOR.IPDirector.Logic;
 	using TORBETOR.IPDirector.Logic.LogicData;
@@ -55,7 +54,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 // All four values are handed to the factory, so the inherited fields must be set
                 // before this call.
-                m_ILogicTleClipGPI = LogicFactory.Instance.CreateITleClipGPI(TORBETOR.IPDirector.Controler.CtrlConstants.CTLEGPI, Track, GpiNum, GpiType, PulseDuration);
+                m_ILogicTleClipGPI = LogicFactory.Instance.CreateITleClipGPI(m_LogType, Track, GpiNum, (Logic.LogicTimeline.LogicGPIType)GpiType, PulseDuration);
                 return m_ILogicTleClipGPI;
             }
             catch (Exception ex)
@@ -80,6 +79,26 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// not.
         /// </summary>
         public bool HasTrack { get { return m_Track > -1; } }
+
+        /// <summary>
+        /// Copy of a clip GPI, built like the other GPI clones through the internal factory.
+        /// </summary>
+        public override object Clone()
+        {
+            ICtrlTleClipGPIInternal cloneTleClipGPI = CtrlFactoryInternal.Instance.CreateICtrlTleClipGPIInternal("clone");
+            try
+            {
+                cloneTleClipGPI.GpiNum = GpiNum;
+                cloneTleClipGPI.GpiType = GpiType;
+                cloneTleClipGPI.PulseDuration = PulseDuration;
+                cloneTleClipGPI.Track = Track;
+            }
+            catch (Exception ex)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+            }
+            return cloneTleClipGPI;
+        }
         public bool HasDur { get { return PulseDuration > -1; } }
         public bool HasNum { get { return GpiNum > -1; } }
         /// <summary>

@@ -585,7 +585,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                 m_DEBUG_INFOS = m_ILogicTleConfig.DEBUG_INFOS;
                 m_HoverDelay = m_ILogicTleConfig.HoverDelay;
-                m_InsertMode = m_ILogicTleConfig.InsertMode;
+                m_InsertMode = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlModes)m_ILogicTleConfig.InsertMode;
                 m_RollMode = m_ILogicTleConfig.RollMode;
                 m_DragDropScrollZone = m_ILogicTleConfig.DragDropScrollZone;
                 m_MinClipLengthFrames = m_ILogicTleConfig.MinClipLengthFrames;
@@ -619,7 +619,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 m_ColorRed.From( m_ILogicTleConfig.ColorRed);
                 m_LongJumpFrames = m_ILogicTleConfig.LongJumpFrames;
                 m_SetNowLineOffset = m_ILogicTleConfig.SetNowLineOffset;
-                m_DefaultTrimMode = m_ILogicTleConfig.DefaultTrimMode;
+                m_DefaultTrimMode = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlTleTransitionMode)m_ILogicTleConfig.DefaultTrimMode;
                 // Array assignment copies the reference, so this object and the logic clone use
                 // the same int array. Changing an element through either one shows in the other.
                 m_PlaySteps = m_ILogicTleConfig.PlaySteps;
@@ -651,7 +651,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                 m_ILogicTleConfig.DEBUG_INFOS = DEBUG_INFOS;
                 m_ILogicTleConfig.HoverDelay = HoverDelay;
-                m_ILogicTleConfig.InsertMode = InsertMode;
+                m_ILogicTleConfig.InsertMode = (TORBETOR.IPDirector.Logic.LogicTimeline.LogicModes)InsertMode;
                 m_ILogicTleConfig.RollMode = RollMode;
                 m_ILogicTleConfig.DragDropScrollZone = DragDropScrollZone;
                 m_ILogicTleConfig.MinClipLengthFrames = MinClipLengthFrames;
@@ -685,7 +685,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 m_ILogicTleConfig.ColorRed = m_ColorRed.To();
                 m_ILogicTleConfig.LongJumpFrames = LongJumpFrames;
                 m_ILogicTleConfig.SetNowLineOffset = SetNowLineOffset;
-                m_ILogicTleConfig.DefaultTrimMode = DefaultTrimMode;
+                m_ILogicTleConfig.DefaultTrimMode = (TORBETOR.IPDirector.Logic.LogicTimeline.LogicTleTransitionMode)DefaultTrimMode;
                 // The array reference is handed over as it is, so the returned configuration
                 // shares it with this object.
                 m_ILogicTleConfig.PlaySteps = PlaySteps;

@@ -3,7 +3,6 @@ using System.Linq;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Controler.CtrlLogicActions;
 using TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
@@ -176,7 +175,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 m_ILogicTleEffect = (ILogicTleEffect)_ILogicTleEffect.Clone();
 
                 m_Type = m_ILogicTleEffect.Type;
-                m_Pos = m_ILogicTleEffect.Pos;
+                m_Pos = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlEffectPosition)m_ILogicTleEffect.Pos;
                 // Duration is taken from the clone by reference, not copied again.
                 m_Duration = m_ILogicTleEffect.Duration;
 
@@ -212,7 +211,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             try
             {
                 // A new logic object is built on every call, replacing the one kept by From.
-                m_ILogicTleEffect = Logic.LogicFactory.Instance.CreateITleEffect("TleEffect.To()", Type, Pos, Duration);
+                m_ILogicTleEffect = Logic.LogicFactory.Instance.CreateITleEffect("TleEffect.To()", Type, (TORBETOR.IPDirector.Logic.LogicTimeline.LogicEffectPosition)Pos, Duration);
 
                 if (m_GpiStart != null)
                     m_ILogicTleEffect.GpiStart = ((ICtrlDataBaseInternal<ILogicTleEffectGPI>)m_GpiStart).To();

@@ -60,7 +60,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 m_ILogicTleEffectGPI = _obj.Clone() as ILogicTleEffectGPI;
                 this.GpiNum = _obj.GpiNum;
-                this.GpiType = _obj.GpiType;
+                this.GpiType = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlGPIType)_obj.GpiType;
                 this.PulseDuration = _obj.PulseDuration;
             }
             catch (Exception exc)
@@ -77,7 +77,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             try
             {
-                m_ILogicTleEffectGPI = LogicFactory.Instance.CreateITleEffectGPI("TleEffectGPI.To()", GpiNum, GpiType, PulseDuration);
+                m_ILogicTleEffectGPI = LogicFactory.Instance.CreateITleEffectGPI("TleEffectGPI.To()", GpiNum, (TORBETOR.IPDirector.Logic.LogicTimeline.LogicGPIType)GpiType, PulseDuration);
 
                 return m_ILogicTleEffectGPI;
             }

@@ -187,7 +187,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                 // The mode flags are copied last, so a failure while converting a list keeps the
                 // old modes.
-                m_TrimMode = m_ILogicTleModeManager.TrimMode;
+                m_TrimMode = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlTleTransitionMode)m_ILogicTleModeManager.TrimMode;
                 m_IsEditMode = m_ILogicTleModeManager.IsEditMode;
                 m_IsReplaceMode = m_ILogicTleModeManager.IsReplaceMode;
             }

@@ -1,5 +1,6 @@
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Logic.LogicTimelineEdit;
+using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
@@ -28,5 +29,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         #region Constructors
         protected string m_LogType = "CtrlTimelineEdit";
         #endregion
+
+        /// <summary>
+        /// Loads the parent link from the logic node: a logic node without parent gives a detached
+        /// control node. A control parent is the owner's own object (the timeline or block that
+        /// holds this node) and is linked by that owner, so a logic parent leaves it unchanged.
+        /// </summary>
+        protected void From(ILogicTleNode _parent)
+        {
+            if (_parent == null)
+            {
+                m_Parent = null;
+            }
+        }
     }
 }

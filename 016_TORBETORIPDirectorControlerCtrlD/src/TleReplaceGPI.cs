@@ -88,7 +88,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 ILogicTleReplaceGPI tleReplaceGPIToConvert = (ILogicTleReplaceGPI)((ILogicTleGPI)_obj).Clone();
 
                 ((ICtrlTleGPI)this).GpiNum = ((ILogicTleGPI)_obj).GpiNum;
-                ((ICtrlTleGPI)this).GpiType = ((ILogicTleGPI)_obj).GpiType;
+                ((ICtrlTleGPI)this).GpiType = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlGPIType)((ILogicTleGPI)_obj).GpiType;
                 ((ICtrlTleGPI)this).PulseDuration = ((ILogicTleGPI)_obj).PulseDuration;
             }
             catch (Exception ex)
@@ -109,7 +109,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // afterwards on the new object.
                 ILogicTleReplaceGPI tleReplaceGPIToConvert = Logic.LogicFactory.Instance.CreateITleReplaceGPI("TleEffectGPI.To()", ((ICtrlTleGPI)this).GpiNum);
 
-                tleReplaceGPIToConvert.GpiType = ((ICtrlTleGPI)this).GpiType;
+                tleReplaceGPIToConvert.GpiType = (TORBETOR.IPDirector.Logic.LogicTimeline.LogicGPIType)((ICtrlTleGPI)this).GpiType;
                 tleReplaceGPIToConvert.PulseDuration = ((ICtrlTleGPI)this).PulseDuration;
                 return tleReplaceGPIToConvert;
             }

@@ -41,6 +41,20 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// </summary>
         private TimeCode m_TimeCode;
 
+        /// <summary>
+        /// Copy of the GPI values; the block and time code are shared, not copied.
+        /// </summary>
+        public override object Clone()
+        {
+            TleTCTrackGPI clone = new TleTCTrackGPI();
+            clone.GpiNum = GpiNum;
+            clone.GpiType = GpiType;
+            clone.PulseDuration = PulseDuration;
+            clone.Block = Block;
+            clone.TimeCode = TimeCode;
+            return clone;
+        }
+
         #endregion Properties
     }
 }

@@ -448,7 +448,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     }
                 }
 
-                m_AudioConfiguration = m_ILogicTleTimeline.AudioConfiguration;
+                m_AudioConfiguration = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlAudioConfiguration)m_ILogicTleTimeline.AudioConfiguration;
                 m_Format = m_ILogicTleTimeline.Format;
                 // Format 0 is forced to 1, so timecodes created later with m_Format never get
                 // format 0.
@@ -545,7 +545,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                         m_ILogicTleTimeline.TransitionSelectionBackup.Add(o_item.To());
                     }
                 }
-                m_ILogicTleTimeline.AudioConfiguration = AudioConfiguration;
+                m_ILogicTleTimeline.AudioConfiguration = (TORBETOR.IPDirector.Logic.LogicTimeline.LogicAudioConfiguration)AudioConfiguration;
                 m_ILogicTleTimeline.StartTC = StartTC;
                 m_ILogicTleTimeline.NowLineTC = NowLineTC;
                 m_ILogicTleTimeline.OtherTCs = OtherTCs;

@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Logic.LogicErrorServer;
-using TORBETOR.IPDirector.Logic.LogicDB;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
@@ -222,7 +221,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    }
    return retval;
   }
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
   return null;
  }// End Of GetBlocksInInterval
 
@@ -238,7 +237,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    int indTrack =-1;
    return GetBlockAtTC(_tc, out indTrack, out _prevBlock);
   }
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
 
   return null;
  }
@@ -254,7 +253,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    // covers _tc.
    return GetBlockAtTC(_tc, out indTrack, out retval);
   }
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
 
   return null;
  }
@@ -300,7 +299,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    _prevBlock = m_BlockList[_index];
    return null;
   }
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
 
   _index = -1;
 
@@ -314,7 +313,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   {
   m_Active = _active;
   }
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
  }
 
  // From
@@ -329,7 +328,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   m_Num = m_ILogicTleTrack.Num;
   m_Label = m_ILogicTleTrack.Label;
   m_LabelMonos = m_ILogicTleTrack.LabelMonos;
-  m_Type =  m_ILogicTleTrack.Type;
+  m_Type =  (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlTleTrackType)m_ILogicTleTrack.Type;
   if(m_ILogicTleTrack.BlockList != null)
   {
    m_BlockList = CtrlFactory.Instance.CreateICtrlTleBlockList("TleTrack.From()");
@@ -344,7 +343,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   // Muted is not read from the logic track, although To writes it back.
   m_Active = m_ILogicTleTrack.Active;  
  }
- catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+ catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
  }
 
  // To
@@ -355,18 +354,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   {
    if (retval == null)
    {
-    retval = CLogicFactory.Instance.CreateITleTrack("TleTrack.to()", Num, m_TimeLine.To());
+    retval = LogicFactory.Instance.CreateITleTrack("TleTrack.to()", Num, m_TimeLine.To());
    }
    retval.Num = Num;
    retval.Label = Label;
    retval.LabelMonos = LabelMonos;
-   retval.Type = Type;
+   retval.Type = (TORBETOR.IPDirector.Logic.LogicTimeline.LogicTleTrackType)Type;
    retval.Muted = Muted;
    if (BlockList != null)
    {
     // The logic block list is rebuilt from scratch on every call, so existing logic blocks are
     // replaced by fresh conversions.
-    retval.BlockList = CLogicFactory.Instance.CreateITleBlockList("TleTrack.to()", null);
+    retval.BlockList = LogicFactory.Instance.CreateITleBlockList("TleTrack.to()", null);
     foreach (ICtrlTleBlockInternal CtrlTleBlockInternal in BlockList)
     {
      retval.BlockList.Add(CtrlTleBlockInternal.To());
@@ -374,7 +373,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    }
    return retval;
   }   
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
 
   return null;
  }
@@ -401,7 +400,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    }
    retval.Parent = Parent;
   }
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
   
   return retval;
  }// End of Clone

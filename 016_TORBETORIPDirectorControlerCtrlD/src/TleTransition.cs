@@ -102,7 +102,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                 m_BSlipSlide.From(_ILogicTleTransition.BSlipSlide); // CTRL__
 
-                m_TransitionMode = m_ILogicTleTransition.TransitionMode;
+                m_TransitionMode = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlTleTransitionMode)m_ILogicTleTransition.TransitionMode;
             }
             catch (Exception ex)
             {
@@ -139,7 +139,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     m_ILogicTleTransition.BSlipSlide = (ILogicTleBlock)m_BSlipSlide.To(); // __CTRL
                 }
 
-                m_ILogicTleTransition.TransitionMode = m_TransitionMode;
+                m_ILogicTleTransition.TransitionMode = (TORBETOR.IPDirector.Logic.LogicTimeline.LogicTleTransitionMode)m_TransitionMode;
 
                 return m_ILogicTleTransition;
             }

@@ -1,14 +1,13 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 using TORBETOR.IPDirector.Logic.LogicErrorServer;
-using TORBETOR.IPDirector.Logic.LogicDB;
 using System.Drawing;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
+using InfraFactoryPublic = TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
  /// <summary>
@@ -89,7 +88,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    m_BackColor = m_ILogicTleUserColor.BackColor;
    m_ForeColor = m_ILogicTleUserColor.ForeColor;
   }
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
  }
 
  public ILogicTleUserColor To()
@@ -97,12 +96,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   try
   {
    // Each call builds a new logic object, replacing the stored clone. On failure null is returned.
-   m_ILogicTleUserColor = CLogicFactory.Instance.CreateILogicTleUserColor("TleUserColor.To()");
+   m_ILogicTleUserColor = LogicFactory.Instance.CreateILogicTleUserColor("TleUserColor.To()");
    m_ILogicTleUserColor.BackColor = m_BackColor ;
    m_ILogicTleUserColor.ForeColor = m_ForeColor;
    return m_ILogicTleUserColor;
   }
-  catch (Exception e) {CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
 
   return null;
  }

@@ -1,5 +1,4 @@
 using System;
-using Gfx.Wpf.Lib.DragNDrop;
 using System.Windows.Forms;
 
 using System.Windows;
@@ -7,15 +6,7 @@ using System.Xml.Serialization;
 using System.Resources;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
-using TORBETOR.IPDirector.Graphics;
-using TORBETOR.IPDirector.Graphics.GraphicsTimeline;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Controler.CtrlConfig;
-using TORBETOR.IPDirector.Controler.CtrlLogicAction.CtrlLogicLandmark;
-using TORBETOR.IPDirector.Controler.CtrlLogicAction.CtrlLogicVDocking;
-using TORBETOR.IPDirector.Controler.CtrlLogicAction.CtrlLogicSDocking;
-using TORBETOR.IPDirector.Controler.CtrlLogicAction.CtrlLogicDialogs;
-using TORBETOR.IPDirector.Controler.CtrlLogicAction.CtrlLogicModule;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
@@ -25,7 +16,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 	/// </summary>
 	internal class TleZoom : ICtrlTleZoomInternal
 	{
-		private TleGraphics m_Graph;
+		private ICtrlTleGraphics m_Graph;
 		private System.Windows.Forms.Control m_DrawControl = null;
 		
 		private ICtrlTleZoomLevel[] m_ZoomLevels;
@@ -46,7 +37,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 		/// <summary>
 		/// InitZoom must run before any other member, because m_ZoomLevels stays null until then.
 		/// </summary>
-		public TleZoom(TleGraphics _graph)
+		public TleZoom(ICtrlTleGraphics _graph)
 		{
 			m_Graph = _graph;
 			m_ZoomInPoint = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty;

@@ -1,8 +1,8 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlStatic;
+using CtrlStatic = TORBETOR.IPDirector.Controler.CtrlStatic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,13 +1,13 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicFactory;
+using LogicFactory = TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Logic.LogicTimeline;
 using TORBETOR.IPDirector.Logic.LogicErrorServer;
-using TORBETOR.IPDirector.Logic.LogicDB;
 using TORBETOR.IPDirector.Controler.CtrlUserManager;
+using ShortcutCommand = TORBETOR.IPDirector.Controler.CtrlUserManager.ShortcutCommand;
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
  /// <summary>
@@ -117,7 +117,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    Command=_obj.Command;
    Updated=_obj.Updated;
   }
-  catch(Exception e){CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch(Exception e){InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
  }
 
  // From
@@ -130,7 +130,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    Command = CtrlStaticInternal.Instance.ShortcutCommandEnumConversionInternalStatic.ConvertLogicShortcutCommand(_obj.Command);
    SourceUserShortcutCommand=_obj;
   }
-  catch(Exception e){CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch(Exception e){InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
  }
 
  // To
@@ -142,13 +142,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
    // that same instance.
    if(SourceUserShortcutCommand == null)
    {
-    SourceUserShortcutCommand=CLogicFactory.Instance.CreateILogicUserShortcutCommand(m_LogType);
+    SourceUserShortcutCommand=LogicFactory.Instance.CreateILogicUserShortcutCommand(m_LogType);
    }
    SourceUserShortcutCommand.Key=Key;
    SourceUserShortcutCommand.Updated=Updated;
    SourceUserShortcutCommand.Command = CtrlStaticInternal.Instance.ShortcutCommandEnumConversionInternalStatic.ConvertCtrlShortcutCommand(Command);
   }
-  catch(Exception e){CInfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
+  catch(Exception e){InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
   return SourceUserShortcutCommand;
  }
  

@@ -281,8 +281,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             Timecode = new TimeCodeGlobalInfo();
             // Status and VtrDevice start as factory-made objects so that From can copy into them
             // in place instead of replacing them.
-            Status = CtrlFactory.Instance.CreateICtrlVtrStatus(System.Reflection.MethodInfo.GetCurrentMethod());
-            VtrDevice = CtrlFactory.Instance.CreateICtrlVtrDevice(System.Reflection.MethodInfo.GetCurrentMethod());
+            Status = CtrlFactory.Instance.CreateICtrlVtrStatus(System.Reflection.MethodInfo.GetCurrentMethod().Name);
+            VtrDevice = CtrlFactory.Instance.CreateICtrlVtrDevice(System.Reflection.MethodInfo.GetCurrentMethod().Name);
         }
 
         /// -------------------------------------------------------------
@@ -397,7 +397,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // in From is overwritten and returned.
                 if (SourceVtrInfo == null)
                 {
-                    SourceVtrInfo = LogicFactory.Instance.CreateILogicVtrInfo(System.Reflection.MethodInfo.GetCurrentMethod());
+                    SourceVtrInfo = LogicFactory.Instance.CreateILogicVtrInfo(System.Reflection.MethodInfo.GetCurrentMethod().Name);
                 }
 
                 SourceVtrInfo.AutoEditError = AutoEditError;

@@ -12,6 +12,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// </summary>
     internal class VtrStatus : DataBase<Logic.LogicData.ILogicVtrStatus>, ICtrlVtrStatusPrivate
     {
+        private const string Context = "VtrStatus";
         /// <summary>
         /// Holds the clone taken by From, or the object created by To; it is null until one of them
         /// runs.

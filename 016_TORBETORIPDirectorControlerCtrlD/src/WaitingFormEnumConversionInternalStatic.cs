@@ -1,6 +1,6 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using static RenlaNix.CIPRemoteConstants;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic.LogicWaitingForm;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

@@ -3,9 +3,6 @@ using System.Xml.Serialization;
 using System.Windows;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Infrastructure.InfraModelData;
-using TORBETOR.IPDirector.Infrastructure.InfraControlData;
-using TORBETOR.IPDirector.Logic.LogicFactoryPublic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

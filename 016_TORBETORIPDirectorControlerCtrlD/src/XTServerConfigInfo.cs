@@ -1,6 +1,5 @@
 using System;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.API;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
+using InfraStaticPublic = TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic;
 

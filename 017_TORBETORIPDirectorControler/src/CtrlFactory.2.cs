@@ -254,12 +254,12 @@ namespace TORBETOR.IPDirector.Controler
 		/// <summary>
 		/// Create a CtrlKeywordGrid
 		/// </summary>
-		internal ICtrlKeywordGrid CreateCtrlKeywordGrid(string _creator, Guid _ParentWindowGuid)
+		internal CtrlKeywordGrid.ICtrlKeywordGrid CreateCtrlKeywordGrid(string _creator, Guid _ParentWindowGuid)
 		{
 			// This method is given a window Guid, but the grid it returns is not passed to
 			// AddInstance, so the manager does not know about it. Use
 			// CreateKeywordGridICtrlKeywordGrid when the owning window has to track the grid.
-			return m_InstanceManagement.CreateInstance<ICtrlKeywordGrid>(_creator, _ParentWindowGuid);
+			return m_InstanceManagement.CreateInstance<CtrlKeywordGrid.ICtrlKeywordGrid>(_creator, _ParentWindowGuid);
 		}
 		/// <summary>
 		/// Create a CtrlKeywordGridLayout

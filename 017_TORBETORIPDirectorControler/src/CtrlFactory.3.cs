@@ -3,8 +3,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Controler.ControlerManagement;
 using TORBETOR.IPDirector.Controler.CtrlLogger;
 using TORBETOR.IPDirector.Controler.CtrlClientDB;
-using TORBETOR.IPDirector.Controler.CtrlAssetImport;
-using TORBETOR.IPDirector.Controler.CtrlProjectManager;
 using TORBETOR.IPDirector.Controler.CtrlIPDirector;
 using TORBETOR.IPDirector.Controler.CtrlVtrControler;
 using TORBETOR.IPDirector.Controler.CtrlSettings;

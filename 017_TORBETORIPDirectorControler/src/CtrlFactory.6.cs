@@ -5,27 +5,14 @@ namespace TORBETOR.IPDirector.Controler
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Controler;
     using TORBETOR.IPDirector.Controler.ControlerManagement;
-    using TORBETOR.IPDirector.Architecture.Instanciation;
 
-    using TORBETOR.IPDirector.Controler.CtrlCE;
     using TORBETOR.IPDirector.Controler.CtrlPlaylist;
     using TORBETOR.IPDirector.Controler.CtrlUserManager;
     using TORBETOR.IPDirector.Controler.CtrlData;
-    using TORBETOR.IPDirector.Controler.CtrlBin;
     using TORBETOR.IPDirector.Controler.CtrlLogicRecorderSF;
     using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
-    using TORBETOR.IPDirector.Controler.CtrlLogicCaptureSF;
-    using TORBETOR.IPDirector.Controler.CtrlCEPlaylist;
-    using TORBETOR.IPDirector.Controler.CtrlDragAndDrop;
-    using TORBETOR.IPDirector.Controler.CtrlCEBin;
-    using TORBETOR.IPDirector.Controler.CtrlCECDBTree;
     using TORBETOR.IPDirector.Controler.CtrlContextMenu;
-    using TORBETOR.IPDirector.Controler.CtrlCaptureServer;
-    using TORBETOR.IPDirector.Controler.CtrlCaptureServerAction;
-    using TORBETOR.IPDirector.Controler.CtrlNewIngest;
-    using TORBETOR.IPDirector.Controler.CtrlMetadata;
     using TORBETOR.IPDirector.Controler.CtrlRemote;
-    using TORBETOR.IPDirector.Controler.User;
     using System.Windows;
 
     internal sealed partial class CtrlFactory : FactoryBase
@@ -108,12 +95,12 @@ namespace TORBETOR.IPDirector.Controler
         /// <summary>
         /// Builds and registers the controller for the remote layout form.
         /// </summary>
-        internal ICtrlLayoutForm
+        internal CtrlRemote.ICtrlLayoutForm
             CreateRemoteICtrlLayoutForm(String _creator, Guid _ParentWindowGuid)
         {
             // Only _creator and _ParentWindowGuid are forwarded, so the layout form's constructor
             // must take exactly those two.
-            return ControlerManagement.ControlerManagement.AddInstance<ICtrlLayoutForm>(m_InstanceManagement.CreateInstance<ICtrlLayoutForm>(_creator, _ParentWindowGuid));
+            return ControlerManagement.ControlerManagement.AddInstance<CtrlRemote.ICtrlLayoutForm>(m_InstanceManagement.CreateInstance<CtrlRemote.ICtrlLayoutForm>(_creator, _ParentWindowGuid));
         }
 
         /// <summary>

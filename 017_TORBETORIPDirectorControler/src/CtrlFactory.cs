@@ -21,14 +21,8 @@ namespace TORBETOR.IPDirector.Controler
     /// <summary>
     /// Class of the controler factory
     /// </summary>
-    internal sealed class CtrlFactory : FactoryBase
+    internal sealed partial class CtrlFactory : FactoryBase
     {
-        /// <summary>
-        /// Only read through Instance. Nothing shown ever assigns it, so Instance returns null
-        /// until some code outside the methods shown sets this field.
-        /// </summary>
-        static CtrlFactory m_Instance;
-
         /// <summary>
         /// instance accessor
         /// </summary>

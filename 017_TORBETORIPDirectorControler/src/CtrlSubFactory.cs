@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraData;
 namespace TORBETOR.IPDirector.Controler
 {
     //  summary: 

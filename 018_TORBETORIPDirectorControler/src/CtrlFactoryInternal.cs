@@ -262,7 +262,7 @@ namespace TORBETOR.IPDirector.Controler
 
         internal TORBETOR.IPDirector.Controler.CtrlData.ICtrlSendToStatusRowInternal CreateICtrlSendToStatusRowInternal(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<ICtrlSendToStatusRowInternal>(_creator);
+            return m_InstanceManagement.CreateInstance<ICtrlSendToStatusRow>(_creator) as ICtrlSendToStatusRowInternal;
         }
 
         internal TORBETOR.IPDirector.Controler.CtrlData.ICtrlSendToStatusInternal CreateICtrlSendToStatusInternal(string _creator)
@@ -791,15 +791,15 @@ namespace TORBETOR.IPDirector.Controler
         /// </summary>
         internal TORBETOR.IPDirector.Controler.CtrlData.ICtrlCategoryInternal CreateICtrlCategoryInternal(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<ICtrlCategoryInternal>(_creator);
+            return m_InstanceManagement.CreateInstance<ICtrlCategory>(_creator) as ICtrlCategoryInternal;
         }
         internal TORBETOR.IPDirector.Controler.CtrlData.ICtrlBlockInternal CreateICtrlBlockInternal(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<ICtrlBlockInternal>(_creator);
+            return m_InstanceManagement.CreateInstance<ICtrlBlock>(_creator) as ICtrlBlockInternal;
         }
         internal TORBETOR.IPDirector.Controler.CtrlData.ICtrlIngestGroupInternal CreateICtrlIngestGroupInternal(string _creator)
         {
-            return m_InstanceManagement.CreateInstance<ICtrlIngestGroupInternal>(_creator);
+            return m_InstanceManagement.CreateInstance<ICtrlIngestGroup>(_creator) as ICtrlIngestGroupInternal;
         }
         #endregion
 #pragma warning restore 108

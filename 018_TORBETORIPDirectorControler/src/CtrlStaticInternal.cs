@@ -10,9 +10,6 @@ using TORBETOR.IPDirector.Controler.CtrlLogicConfigurationSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicKeywordSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicCheckDBSL;
-using TORBETOR.IPDirector.Controler.CtrlLogicLoopSL;
-using TORBETOR.IPDirector.GraphicsLayer.Infrastructure.Types;
-using TORBETOR.IPDirector.Controler.CtrlLogicUndoSL;
 
 #pragma warning disable 109
 namespace TORBETOR.IPDirector.Controler

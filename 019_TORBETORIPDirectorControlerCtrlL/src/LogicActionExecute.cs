@@ -1,11 +1,8 @@
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlMessageBox;
-using TORBETOR.IPDirector.Controler.CtrlViewDispatcher;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using System;
 using System.Collections.Generic;
@@ -17,7 +14,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicAction
     /// View-model wrapper that forwards every Execute overload to LogicActionHelper, passing its
     /// own runtime type so that log lines name the caller.
     /// </summary>
-    internal class LogicActionExecute : GfxViewModelSF, ICtrlLogicActionView
+    internal class LogicActionExecute : GfxViewModelSF, ICtrlLogicActionView, ICtrlLogicActionExecute
     {
         #region public and override methods
 

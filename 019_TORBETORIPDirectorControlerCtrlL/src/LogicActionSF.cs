@@ -1,11 +1,8 @@
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlMessageBox;
-using TORBETOR.IPDirector.Controler.CtrlViewDispatcher;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Logic.LogicAction;
 using System;
 using System.Collections.Generic;

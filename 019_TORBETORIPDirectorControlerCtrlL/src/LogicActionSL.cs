@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Controler.CtrlViewDispatcher;
 using TORBETOR.IPDirector.Infrastructure.InfraLog;
 using TORBETOR.IPDirector.Controler.CtrlMessageBox;
 using System.Windows;

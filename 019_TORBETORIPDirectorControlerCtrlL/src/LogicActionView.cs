@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Controler.CtrlFactoryInternal;
+using System.Windows.Input;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicAction;
-using TORBETOR.IPDirector.Logic.LogicFactory;
-using TORBETOR.IPDirector.View.CtrlViewDispatcher;
 
 namespace TORBETOR.IPDirector.Controler.CtrlLogicAction {
 
@@ -43,6 +40,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicAction {
 
         public ReturnCodeGeneric<T> Execute<T>(Guid _parentWindowGuid, ILogicMngtActionBase _actionBase, ILogicActionCheckBaseBase _actionCheck, Dictionary<Guid, CustomDisplayQuery> _customDisplayQueries, bool _SilentMode) {
             return LogicActionHelper.Execute<T>(GetType(), _parentWindowGuid, _actionBase, _actionCheck, _customDisplayQueries, true, _SilentMode);
+        }
+
+        /// <summary>
+        /// Asks the bound buttons to query CanExecute again; the DelegateCommands follow the WPF requery.
+        /// </summary>
+        protected void RaiseCanExecuteChanged(ICommand _command) {
+            CommandManager.InvalidateRequerySuggested();
         }
 
         /// <summary>

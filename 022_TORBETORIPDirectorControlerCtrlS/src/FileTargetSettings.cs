@@ -12,7 +12,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 
 
-using DynamicViewDispatcher = TORBETOR.IPDirector.Controler.CtrlViewDispatcher.ViewDynamicClass;
 
 namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
 {

@@ -8,11 +8,9 @@ using TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using System.Windows;
-using TORBETOR.IPDirector.Controler.CtrlLocalization;
 using TORBETOR.IPDirector.Controler.CtrlMessageBox;
 using TORBETOR.IPDirector.Logic.LogicData;
 using System.Collections;
-using TORBETOR.IPDirector.Controler.CtrlButton;
 using TORBETOR.IPDirector.Logic.LogicRemoteInstaller;
 using System.Collections.Generic;
 

@@ -1,12 +1,8 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
-using TORBETOR.IPDirector.Controler.CtrlViewDispatcher;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using System.Windows;
@@ -18,11 +14,12 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Net;
 using System.Threading;
-using TORBETOR.IPDirector.Controler.CtrlApplyProgress;
 using TORBETOR.IPDirector.Controler.CtrlMessageBox;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 using TORBETOR.IPDirector.Logic.LogicRemoteInstaller;
 using TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.Logic;
 
 namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
 {

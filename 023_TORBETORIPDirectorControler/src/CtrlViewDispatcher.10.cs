@@ -2,16 +2,15 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactoryPublic;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.View.ViewFactory;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
 using TORBETOR.IPDirector.Controler.CtrlFilters;
 using TORBETOR.IPDirector.Controler.CtrlLicenceManagement;
 using TORBETOR.IPDirector.Controler.CtrlLogicLayoutSL;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Controler.CtrlData;
+using ICtrlSendTo = TORBETOR.IPDirector.Controler.CtrlFilters.ICtrlSendTo;
 
 namespace TORBETOR.IPDirector.Controler
 {
@@ -241,6 +240,7 @@ namespace TORBETOR.IPDirector.Controler
     /*--------------------------------------------------------------
     * ShowViewLicenceManagementDisplayStatus
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewLicenceManagementDisplayStatus
     /// </summary>
@@ -260,6 +260,7 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     #endregion //methods_ViewLicenceManagement
 
@@ -268,6 +269,7 @@ namespace TORBETOR.IPDirector.Controler
     /*--------------------------------------------------------------
     * ShowViewLayoutNewToolBar
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewLayoutNewToolBar
     /// </summary>
@@ -291,10 +293,12 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     /*--------------------------------------------------------------
     * ShowViewLayoutNewToolBarItem
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewLayoutNewToolBarItem
     /// </summary>
@@ -316,10 +320,12 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     /*--------------------------------------------------------------
     * ShowViewLayoutOpenDeleteLayout
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewLayoutOpenDeleteLayout
     /// </summary>
@@ -342,10 +348,12 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     /*--------------------------------------------------------------
     * ShowViewLayoutSaveLayout
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewLayoutSaveLayout
     /// </summary>
@@ -369,10 +377,12 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     /*--------------------------------------------------------------
     * ShowViewLayoutStatusBar
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewLayoutStatusBar
     /// </summary>
@@ -381,10 +391,12 @@ namespace TORBETOR.IPDirector.Controler
       // Passes no layout form. The status bar path does not use the layout arguments in any case.
       return this.ShowViewLayoutStatusBar(_windowOwner, _creator, null, false);
     }
+#endif
     /*--------------------------------------------------------------
     * ShowViewLayoutStatusBar
     *--------------------------------------------------------------*/
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewLayoutStatusBar
     /// </summary>
@@ -423,6 +435,7 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
     #endregion //methods_ViewLayout
 
     #region methods_ViewShuttlePro
@@ -430,6 +443,7 @@ namespace TORBETOR.IPDirector.Controler
     /*--------------------------------------------------------------
     * ShowViewShuttleProDirectoryNewLastClip
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewShuttleProDirectoryNewLastClip
     /// </summary>
@@ -452,10 +466,12 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     /*--------------------------------------------------------------
     * ShowViewShuttleProSelect
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewShuttleProSelect
     /// </summary>
@@ -478,10 +494,12 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     /*--------------------------------------------------------------
     * ShowViewShuttleProSelectXT
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewShuttleProSelectXT
     /// </summary>
@@ -504,6 +522,7 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     #endregion //methods_ViewShuttlePro
 
@@ -674,6 +693,7 @@ namespace TORBETOR.IPDirector.Controler
     /*--------------------------------------------------------------
     * ShowViewSettings
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewSettings
     /// </summary>
@@ -695,10 +715,12 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
 
     /*--------------------------------------------------------------
     * ShowViewSettingsClipAutoNameNoWindow
     *--------------------------------------------------------------*/
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary> 
     /// ShowViewSettingsClipAutoNameNoWindow
     /// </summary>
@@ -720,6 +742,7 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controller;
     }
+#endif
     #endregion //methods_ViewSettings
 
     #region methods_ViewChannelExplorer
@@ -802,7 +825,7 @@ namespace TORBETOR.IPDirector.Controler
             // The explorer is shown non-modal, with size and location transferred. The layout form
             // and the isCalledFromExecuteLayout flag are passed through, so a layout restore can
             // place it. The public overload passes null and false.
-            ShowWPFModule(_windowOwner, false, viewIViewChannelExplorer, _layoutForm, controller, true, isCalledFromExecuteLayout: isCalledFromExecuteLayout);
+            ShowWPFModule(_windowOwner, false, viewIViewChannelExplorer, _layoutForm, controller, true, _isCalledFromLayout: isCalledFromExecuteLayout);
             // Input and shortcut registration come after ShowWPFModule, because ParentWindowGuid
             // is read from the view and is expected to be set once the module is shown.
             CtrlStatic.Instance.CtrlInputDispatcher.RegisterMe(viewIViewChannelExplorer);

@@ -74,6 +74,7 @@ namespace TORBETOR.IPDirector.Controler
 
         #region Recorder Status Bar
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// shows the IView Recorder Status Bar
         /// </summary>
@@ -85,7 +86,9 @@ namespace TORBETOR.IPDirector.Controler
             //call main function without parameters
             return ShowViewRecorderStatusBar(_windowOwner, _creator, null, false);            
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// shows the IView Recorder Status Bar
         /// </summary>
@@ -144,6 +147,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             return ctrlView;
         }        
+#endif
 
         /// <summary>
         /// closing of iViewRecorderStatusBar
@@ -167,6 +171,7 @@ namespace TORBETOR.IPDirector.Controler
 
         #region Player Status Bar
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// shows the IView Player Status Bar
         /// </summary>
@@ -178,7 +183,9 @@ namespace TORBETOR.IPDirector.Controler
             //call main function without parameters
             return ShowViewPlayerStatusBar(_windowOwner, _creator, null, false);
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// shows the IView Player Status Bar, will be called by LogicLayout.ExecuteLayout()
         /// </summary>
@@ -235,6 +242,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             return ctrlView;
         }
+#endif
 
         /// <summary>
         /// closing of iViewPlayerStatusBar
@@ -258,6 +266,7 @@ namespace TORBETOR.IPDirector.Controler
 
         #region Layout Status Bar
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// closing of iViewLayoutStatusBar
         /// </summary>
@@ -275,6 +284,7 @@ namespace TORBETOR.IPDirector.Controler
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
+#endif
 
         #endregion Layout Status Bar
 

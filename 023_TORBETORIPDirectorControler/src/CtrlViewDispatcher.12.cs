@@ -7,43 +7,27 @@ using System.Windows;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Communication.CommunicationFactories;
 
 using TORBETOR.IPDirector.View;
 using TORBETOR.IPDirector.View.IngestController;
-using TORBETOR.IPDirector.View.AssetManager;
-using TORBETOR.IPDirector.View.ViewDataSource;
-using TORBETOR.IPDirector.View.ChannelExplorer;
-using TORBETOR.IPDirector.View.EssenceCentric;
 using TORBETOR.IPDirector.View.ViewSmallSetupConfigurator;
-using TORBETOR.IPDirector.View.Keywords;
 
 using TORBETOR.IPDirector.Controler;
-using TORBETOR.IPDirector.Controler.CtrlCrash;
 using TORBETOR.IPDirector.Controler.CtrlIngest;
-using TORBETOR.IPDirector.Controler.CtrlAssetManager;
 using TORBETOR.IPDirector.Controler.CtrlChannelExplorer;
-using TORBETOR.IPDirector.Controler.CtrlEssenceCentric;
 using TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator;
 
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlQueueManager;
 
-using TORBETOR.IPDirector.Logic.LogicCrash.Entities;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 
-using TORBETOR.IPDirector.View.Preview;
 
-using TORBETOR.IPDirector.Logic.LogicUP_To_PGM;
 
 using System.Windows.Interop;
-using TORBETOR.IPDirector.View.Effects;
-using TORBETOR.IPDirector.Controler.CtrlConfigInputManager;
 using System.Collections.ObjectModel;
-using TORBETOR.IPDirector.View.History;
 using InfraLibrary = TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Controler
@@ -74,6 +58,7 @@ namespace TORBETOR.IPDirector.Controler
             return control;
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Ouvre la fenetre Ingest.<p/>
         /// </summary>
@@ -81,7 +66,9 @@ namespace TORBETOR.IPDirector.Controler
         {
             return ShowViewIngest(_windowOwner, _creator, null);
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Ouvre la fenetre Ingest from layoutform.<p/>
         /// </summary>
@@ -149,6 +136,7 @@ namespace TORBETOR.IPDirector.Controler
             // when any step threw; callers must handle null.
             return controller;
         }
+#endif
 
         /// <summary>
         /// Affiche la boite de dialogue newIngest

@@ -7,11 +7,9 @@ using System.Windows.Media;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlLogicDataDispatcher;
 using TORBETOR.IPDirector.Controler.CtrlLogicRecorderSF;
 using TORBETOR.IPDirector.Controler.CtrlRecorderPanel;
 using TORBETOR.IPDirector.View;
-using TORBETOR.IPDirector.View.ViewRecorderPanel;
 using TORBETOR.IPDirector.Controler.CtrlIngest;
 using TORBETOR.IPDirector.View.IngestController;
 using TORBETOR.IPDirector.Controler.CtrlContextMenu;
@@ -19,20 +17,10 @@ using TORBETOR.IPDirector.View.ViewContextMenu;
 using TORBETOR.IPDirector.Controler.CtrlLogicFilterSF;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicLoggerSF;
-using TORBETOR.IPDirector.View.ViewTest;
 using TORBETOR.IPDirector.Controler.CtrlLogicTimelineSF;
-using TORBETOR.IPDirector.Logic.LogicImpl;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Controler.CtrlLogicEditSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicBinElemSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicSoftwarePlayerSF;
-using TORBETOR.IPDirector.Controler.CtrlLsmInfo;
 using TORBETOR.IPDirector.Controler.CtrlAvhConfig;
-using TORBETOR.IPDirector.Controler.CtrlAvhAudio;
 using TORBETOR.IPDirector.View.ViewAvhConfig;
-using TORBETOR.IPDirector.Controler.CtrlLogicAvhConfigSF;
-using TORBETOR.IPDirector.Infrastructure.InfraMarshal;
 
 namespace TORBETOR.IPDirector.Controler
 {
@@ -76,6 +64,7 @@ namespace TORBETOR.IPDirector.Controler
             return l_NewView;
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Opens the monitoring module in a WPF window; failures are only logged.
         /// </summary>
@@ -107,7 +96,9 @@ namespace TORBETOR.IPDirector.Controler
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlRecorderPanel ShowViewRecorderPanel(Guid _windowOwner, string _creator)
         {
             // Opens a recorder panel with no layout form and no recorder to link.
@@ -128,7 +119,9 @@ namespace TORBETOR.IPDirector.Controler
         {
             return ShowViewRecorderPanel(_windowOwner, _creator, _layoutForm, null);
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Core recorder panel opener; every public and private overload funnels here. Returns null
         /// when the layout does not allow a recorder form or when any step throws, so callers must
@@ -459,13 +452,17 @@ namespace TORBETOR.IPDirector.Controler
 
             return l_NewView;
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlPlaylistContextMenu ShowViewContextMenuPlaylist(Guid _windowOwner, string _creator, List<int> _SelectedPlaylistItemIDs, int _CurrentBinID, bool _CommingFromCDBBin, CtrlGridContainerType _ContainerType)
         {
             // Items not taken from an LSM page use serial 0, page 0 and offline.
             return ShowViewContextMenuPlaylist(_windowOwner, _creator, _SelectedPlaylistItemIDs, _CurrentBinID, _CommingFromCDBBin, 0, 0, false, _ContainerType);
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Show Timeline DB context menu.
         /// </summary>
@@ -585,6 +582,7 @@ namespace TORBETOR.IPDirector.Controler
             // Always returns null, even when the menu is shown.
             return null;
         }
+#endif
           
         /// <summary>
         /// Channel configuration tied to a player: both player references must be set before Init,

@@ -5,7 +5,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.View;
 using TORBETOR.IPDirector.View.ViewDirectorsCut;
 using TORBETOR.IPDirector.View.ViewIPBrowse;
-using TORBETOR.IPDirector.View.ViewRemote;
 using TORBETOR.IPDirector.View.ViewVideoPanel;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Controler.CtrlData;
@@ -15,6 +14,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicDirectorsCutSF;
 using TORBETOR.IPDirector.Controler.CtrlDirectorsCut;
 using TORBETOR.IPDirector.Controler.CtrlRemote;
 using TORBETOR.IPDirector.Controler.CtrlIPBrowse;
+using ICtrlLayoutForm = TORBETOR.IPDirector.Controler.CtrlRemote.ICtrlLayoutForm;
 
 namespace TORBETOR.IPDirector.Controler
 {
@@ -176,6 +176,7 @@ namespace TORBETOR.IPDirector.Controler
             }
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Creates a new view to display avalon video.
         /// Dispose ViewVideoPanel if it exists.
@@ -228,6 +229,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             return viewAvhAsWPF;
         }
+#endif
 
         #endregion
 
@@ -271,6 +273,7 @@ namespace TORBETOR.IPDirector.Controler
 
         #region Remote
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Show Remote Control Manager.
         /// </summary>
@@ -345,6 +348,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             return LayoutFormCtrl;
         }
+#endif
 
         #endregion Remote
                 
@@ -559,6 +563,7 @@ namespace TORBETOR.IPDirector.Controler
             return CtrlViewDCExport;
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Show DC AV Configuration dialog
         /// </summary>
@@ -593,6 +598,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             return CtrlViewDCAVConfig;
         }
+#endif
 
 
         internal ICtrlDCSendTo ShowViewDCSendTo(Guid _windowOwner, string _creator)

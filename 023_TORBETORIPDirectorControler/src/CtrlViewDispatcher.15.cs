@@ -5,10 +5,8 @@ namespace TORBETOR.IPDirector.Controler
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Forms;
-    using TORBETOR.IPDirector.Globals;
     using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
     using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-    using TORBETOR.IPDirector.ControlerInternal;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Logic;
@@ -16,15 +14,11 @@ namespace TORBETOR.IPDirector.Controler
     using TORBETOR.IPDirector.View;
     using TORBETOR.IPDirector.Controler.CtrlControls;
     using TORBETOR.IPDirector.View.ViewControlPanel;
-    using TORBETOR.IPDirector.View.ViewPlaylistPanel;
     using TORBETOR.IPDirector.View.ViewClientDB;
     using TORBETOR.IPDirector.View.ViewVtrControler;
     using TORBETOR.IPDirector.View.ViewChannelExplorer;
-    using TORBETOR.IPDirector.View.ViewRecorderPanel;
     using TORBETOR.IPDirector.View.ViewABRollPlaylist;
-    using TORBETOR.IPDirector.View.ViewLogger;
     using TORBETOR.IPDirector.View.ViewKeywordGrid;
-    using TORBETOR.IPDirector.View.ViewKeywordList;
     using TORBETOR.IPDirector.View.ViewKeywordDictionary;
     using TORBETOR.IPDirector.View.IngestController;
 
@@ -120,6 +114,7 @@ namespace TORBETOR.IPDirector.Controler
                             s_IGfxWPFModulePool.Add(view, window);
                         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                         //PlaylistPanel
                         for (int i = 0; i < INIT_NB_PLAYLISTPANEL; i++)
                         {
@@ -132,6 +127,7 @@ namespace TORBETOR.IPDirector.Controler
                             window.PutInPool();
                             s_IGfxWPFModulePool.Add(view, window);
                         }
+#endif
 
                         //ChannelExplorer
                         for (int i = 0; i < INIT_NB_CHANNELEXPLORER; i++)
@@ -146,6 +142,7 @@ namespace TORBETOR.IPDirector.Controler
                             s_IGfxWPFModulePool.Add(view, window);
                         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                         //RecorderPanel
                         for (int i = 0; i < INIT_NB_RECORDERPANEL; i++)
                         {
@@ -158,6 +155,7 @@ namespace TORBETOR.IPDirector.Controler
                             window.PutInPool();
                             s_IGfxWPFModulePool.Add(view, window);
                         }
+#endif
 
                         //VTRPanel
                         for (int i = 0; i < INIT_NB_VTRPANEL; i++)
@@ -185,6 +183,7 @@ namespace TORBETOR.IPDirector.Controler
                             s_IGfxWPFModulePool.Add(view, window);
                         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                         //Logger
                         for (int i = 0; i < INIT_NB_LOGGER; i++)
                         {
@@ -197,7 +196,9 @@ namespace TORBETOR.IPDirector.Controler
                             window.PutInPool();
                             s_IGfxWPFModulePool.Add(view, window);
                         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                         //Keyword Grid
                         for (int i = 0; i < INIT_NB_KEYWORDGRID; i++)
                         {
@@ -210,7 +211,9 @@ namespace TORBETOR.IPDirector.Controler
                             window.PutInPool();
                             s_IGfxWPFModulePool.Add(view, window);
                         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                         //Keyword List
                         for (int i = 0; i < INIT_NB_KEYWORDLIST; i++)
                         {
@@ -223,6 +226,7 @@ namespace TORBETOR.IPDirector.Controler
                             window.PutInPool();
                             s_IGfxWPFModulePool.Add(view, window);
                         }
+#endif
 
                         //Dictionary
                         for (int i = 0; i < INIT_NB_KEYWORDDICTIONARY; i++)
@@ -237,6 +241,7 @@ namespace TORBETOR.IPDirector.Controler
                             s_IGfxWPFModulePool.Add(view, window);
                         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                         //Ingest
                         for (int i = 0; i < INIT_NB_INGEST; i++)
                         {
@@ -249,6 +254,7 @@ namespace TORBETOR.IPDirector.Controler
                             window.PutInPool();
                             s_IGfxWPFModulePool.Add(view, window);
                         }
+#endif
                     }
                 }
             }
@@ -641,7 +647,7 @@ namespace TORBETOR.IPDirector.Controler
                 {
                     // This is applied after Show so that Left, Top, Width and Height above become
                     // the restore bounds before the window is maximised or minimised.
-                    gfxWPFWindow.WindowState = (WindowState)_layoutForm.WindowState;
+                    gfxWPFWindow.WindowState = (WindowState)(int)_layoutForm.WindowState;
                 }
             }
             catch (Exception e)

@@ -9,50 +9,24 @@ namespace TORBETOR.IPDirector.Controler
 {
     using TORBETOR.IPDirector.Controler.ControlerManagement;
     using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-    using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.Controller;
     using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
     using TORBETOR.IPDirector.Infrastructure;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using TORBETOR.IPDirector.Logic;
-    using TORBETOR.IPDirector.Toolbox.ViewModel;
     using TORBETOR.IPDirector.View;
     using TORBETOR.IPDirector.View.ViewControls;
-    using TORBETOR.IPDirector.View.ViewDictionary;
     using TORBETOR.IPDirector.View.ViewChannelExplorer;
-    using TORBETOR.IPDirector.View.ViewChannelExplorerChoser;
-    using TORBETOR.IPDirector.View.ViewChannelPicker;
-    using TORBETOR.IPDirector.View.ViewClipRenameDialog;
-    using TORBETOR.IPDirector.View.ViewDynButtonList;
     using TORBETOR.IPDirector.View.ViewKeywordDictionary;
-    using TORBETOR.IPDirector.View.ViewDevicePanel;
     using TORBETOR.IPDirector.Controler.CtrlPlaylist;
-    using TORBETOR.IPDirector.View.ViewPlaylist;
-    using TORBETOR.IPDirector.Infrastructure.InfraStateMachine;
     using TORBETOR.IPDirector.View.ViewControlPanel;
-    using TORBETOR.IPDirector.View.ViewControlPanelPreviewWindow;
-    using TORBETOR.IPDirector.View.ViewControlPreview;
-    using TORBETOR.IPDirector.View.ViewKeywordList;
-    using TORBETOR.IPDirector.View.ViewPlaylistPanel;
-    using TORBETOR.IPDirector.View.ViewRecorderPanel;
-    using TORBETOR.IPDirector.View.ViewLogger;
     using TORBETOR.IPDirector.Controler.CtrlClientDB;
-    using TORBETOR.IPDirector.Controler.CtrlStateMachine;
     using TORBETOR.IPDirector.View.ViewClientDB;
-    using TORBETOR.IPDirector.View.ViewClipDB;
-    using TORBETOR.IPDirector.Automation.Model;
-    using TORBETOR.IPDirector.View.ViewDictionaryList;
     using TORBETOR.IPDirector.View.ViewKeywordGrid;
     using TORBETOR.IPDirector.Controler.CtrlData;
-    using TORBETOR.IPDirector.Infrastructure.InfraLib;
-    using TORBETOR.IPDirector.View.ViewDialogClipInfo;
     using TORBETOR.IPDirector.View.ViewVtrControler;
     using TORBETOR.IPDirector.View.ViewABRollPlaylist;
-    using TORBETOR.IPDirector.View.ViewTypeEditor;
-    using TORBETOR.IPDirector.View.IViewOnAir;
-    using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.Resources;
 
     using TORBETOR.IPDirector.View.IngestController;
-    using TORBETOR.IPDirector.Model.Ingest;
     using TORBETOR.IPDirector.Controler.CtrlIngest;
     
     /// <summary>
@@ -121,8 +95,12 @@ namespace TORBETOR.IPDirector.Controler
                         // Each branch tests the kind and its pool count together, so a module
                         // implementing several of these interfaces is pooled if any one of its
                         // kinds is still under its cap.
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                         if (l_Window.Module is IViewControlPanel || l_Window.Module is IViewClientDB || l_Window.Module is IViewPlaylistPanel || l_Window.Module is IViewChannelExplorer || l_Window.Module is IViewRecorderPanel || l_Window.Module is IViewVtrControler
                             || l_Window.Module is IViewABRollPlaylist || l_Window.Module is IViewLogger || l_Window.Module is IViewKeywordGrid || l_Window.Module is IViewKeywordDictionary || l_Window.Module is IViewKeywordList || l_Window.Module is IViewIngest)
+#else
+                        if (l_Window.Module is IViewControlPanel || l_Window.Module is IViewClientDB || l_Window.Module is IViewChannelExplorer || l_Window.Module is IViewVtrControler || l_Window.Module is IViewABRollPlaylist || l_Window.Module is IViewKeywordDictionary)
+#endif
                         {
                             // Caps per kind are five for control panels, client DB, recorder
                             // panels, keyword grids and keyword lists, three for playlist panels,
@@ -136,18 +114,22 @@ namespace TORBETOR.IPDirector.Controler
                             {
                                 mustPoolWindow = true;
                             }
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             else if(l_Window.Module is IViewPlaylistPanel && NumberOfInstanceInPool<IViewPlaylistPanel>() < 3)
                             {
                                 mustPoolWindow = true;
                             }
+#endif
                             else if(l_Window.Module is IViewChannelExplorer && NumberOfInstanceInPool<IViewChannelExplorer>() < 1)
                             {
                                 mustPoolWindow = true;
                             }
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             else if(l_Window.Module is IViewRecorderPanel && NumberOfInstanceInPool<IViewRecorderPanel>() < 5)
                             {
                                 mustPoolWindow = true;
                             }
+#endif
                             else if (l_Window.Module is IViewVtrControler && NumberOfInstanceInPool<IViewVtrControler>() < 1)
                             {
                                 mustPoolWindow = true;
@@ -156,26 +138,34 @@ namespace TORBETOR.IPDirector.Controler
                             {
                                 mustPoolWindow = true;
                             }
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             else if (l_Window.Module is IViewLogger && NumberOfInstanceInPool<IViewLogger>() < 1)
                             {
                                 mustPoolWindow = true;
                             }
+#endif
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             else if (l_Window.Module is IViewKeywordGrid && NumberOfInstanceInPool<IViewKeywordGrid>() < 5)
                             {
                                 mustPoolWindow = true;
                             }
+#endif
                             else if (l_Window.Module is IViewKeywordDictionary && NumberOfInstanceInPool<IViewKeywordDictionary>() < 1)
                             {
                                 mustPoolWindow = true;
                             }
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             else if (l_Window.Module is IViewKeywordList && NumberOfInstanceInPool<IViewKeywordList>() < 5)
                             {
                                 mustPoolWindow = true;
                             }
+#endif
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             else if(l_Window.Module is IViewIngest && NumberOfInstanceInPool<IViewIngest>() < 1 )
                             {
                                 mustPoolWindow = true;
                             }
+#endif
                         }
 
                         if(mustPoolWindow)

@@ -12,11 +12,8 @@ using System.Windows.Forms;
 
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls ;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib ;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFForm;
 
-using TORBETOR.IPDirector.GraphicsLayer.GfxPicturesManager;
 
-using TORBETOR.IPDirector.ViewFactory ;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary ;
 using TORBETOR.IPDirector.Infrastructure;
@@ -27,29 +24,16 @@ using TORBETOR.IPDirector.Logic ;
 using TORBETOR.IPDirector.Controler.ControlerManagement ;
 using TORBETOR.IPDirector.Controler.CtrlChannelExplorer ;
 using TORBETOR.IPDirector.Controler.CtrlClientDB;
-using TORBETOR.IPDirector.Controler.CtrlContributeDistribute;
 using TORBETOR.IPDirector.Controler.CtrlData ;
-using TORBETOR.IPDirector.Controler.CtrlEngineManagement;
-using TORBETOR.IPDirector.Controler.CtrlInitApp ;
 using TORBETOR.IPDirector.Controler.CtrlIngest;
-using TORBETOR.IPDirector.Controler.CtrlInputOuput;
-using TORBETOR.IPDirector.Controler.CtrlKeyMapping;
-using TORBETOR.IPDirector.Controler.CtrlKeyword;
-using TORBETOR.IPDirector.Controler.CtrlLayout2DElement;
-using TORBETOR.IPDirector.Controler.CtrlLayout3DElement;
-using TORBETOR.IPDirector.Controler.CtrlLayoutDesigner;
 using TORBETOR.IPDirector.Controler.CtrlLogger;
 using TORBETOR.IPDirector.Controler.CtrlLogicLayout;
 using TORBETOR.IPDirector.Controler.CtrlLogicRemoteSF;
 using TORBETOR.IPDirector.Controler.CtrlMetaData;
-using TORBETOR.IPDirector.Controler.CtrlPreview;
-using TORBETOR.IPDirector.Controler.CtrlProjectManager;
-using TORBETOR.IPDirector.Controler.CtrlSchemeEditor;
 using TORBETOR.IPDirector.Controler.CtrlTargetManager;
 using TORBETOR.IPDirector.Controler.CtrlVideoPanel;
-using TORBETOR.IPDirector.Controler.CtrlVideoStreaming;
-using TORBETOR.IPDirector.Controler.CtrlVTRController;
-using TORBETOR.IPDirector.Controler.CtrlLayoutIP ;
+using Directory = System.IO.Directory;
+using LogicLicenceManagement = TORBETOR.IPDirector.Logic.LogicLicenceManagement;
 
 namespace TORBETOR.IPDirector.Controler {
     internal partial class CtrlViewDispatcher : IDisposable {
@@ -87,10 +71,12 @@ namespace TORBETOR.IPDirector.Controler {
                                 lController = ShowViewChannelExplorerChannelExplorer(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             case CIPRemoteConstants.LayOutFormType.CLIENT_DB:
                                 // Client DB
                                 lController = ShowViewClientDB(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
+#endif
 
                             case CIPRemoteConstants.LayOutFormType.CONTROL_PANEL:
                                 // Control Panel
@@ -102,36 +88,47 @@ namespace TORBETOR.IPDirector.Controler {
                                 lController = ShowViewKeywordDictionary(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             case CIPRemoteConstants.LayOutFormType.INGEST:
                                 // Ingest
                                 lController = ShowViewIngest(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             case CIPRemoteConstants.LayOutFormType.KEYWORD_GRID:
                                 // Keyword Grid
                                 lController = ShowViewKeywordGrid(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             case CIPRemoteConstants.LayOutFormType.KEYWORD_LIST:
                                 // Keyword List
                                 lController = ShowViewKeywordList(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             case CIPRemoteConstants.LayOutFormType.LOGGER:
                                 // Logger
                                 lController = ShowViewLogger(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
+#endif
 
                             case CIPRemoteConstants.LayOutFormType.AB_ROLL_PLAYLIST:
                                 // AB_ROLL_PLAYLIST
                                 lController = ShowViewABRollPlaylist(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             case CIPRemoteConstants.LayOutFormType.PLAYLIST_PANEL:
                                 // PLAYLIST_PANEL
                                 lController = ShowViewPlaylistPanel(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             // The player status bar is not opened directly. A temporary controller
                             // first runs the layout tags so that IsPlayerStatusBarVisible reflects
                             // the saved layout. The view is shown only when that flag is set.
@@ -148,7 +145,9 @@ namespace TORBETOR.IPDirector.Controler {
                                 lCtrlPlayerStatusBar = null;
 							}
                             break;
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             // This follows the same steps as the player status bar. Layout tags go
                             // to a temporary recorder status bar controller, and
                             // IsRecorderStatusBarVisible decides whether a view opens.
@@ -162,11 +161,14 @@ namespace TORBETOR.IPDirector.Controler {
                                 lCtrlRecorderStatusBar = null;
 							}
                             break;
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                             case CIPRemoteConstants.LayOutFormType.RECORDER_PANEL:
                                 // RECORDER_PANEL
                                 lController = ShowViewRecorderPanel(Guid.Empty, "CtrlViewDispatcher", _layoutForm, _isCalledFromExecuteLayout);
                                 break;
+#endif
 
                             // Remotes have no view, so lController stays null. Each registered
                             // remote handler receives the layout tags after display, one after
@@ -408,6 +410,7 @@ namespace TORBETOR.IPDirector.Controler {
         #region Generics view
 
         // Show a simple input form
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IWPFInputFormVM ShowInputForm(Guid _windowOwner, string _title, string _label, string _text, bool _mandatory, byte _maxLength) {
             IWPFInputFormVM lInputForm= null;
             try {
@@ -425,8 +428,10 @@ namespace TORBETOR.IPDirector.Controler {
             }
             return lInputForm;
         }
+#endif
 
         // Show an complex input form
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IWPFInputFormVM ShowInputForm(Guid _windowOwner, string _title,
                                     string _labelA, string _textA, bool _mandatoryA, byte _maxLengthA,
                                     string _labelB, string _textB, bool _mandatoryB, byte _maxLengthB) {
@@ -451,6 +456,7 @@ namespace TORBETOR.IPDirector.Controler {
             }
             return lInputForm;
         }
+#endif
 
         /// <summary>
         /// This shows the Windows Forms colour dialog over the WPF window found for _windowOwner.
@@ -482,7 +488,7 @@ namespace TORBETOR.IPDirector.Controler {
                     GfxWPFWindow lParent = GfxWPFWindowList.FindWindow(_windowOwner);
 
                     // Show the dialog at the right position.
-                    System.Windows.Forms.DialogResult lForm = lDlg.ShowDialog(new WPFWindow.GfxWPFWindowIWin32Wrapper(lParent));
+                    System.Windows.Forms.DialogResult lForm = lDlg.ShowDialog(new GraphicsLayer.GfxWPFControls.WPFWindow.GfxWPFWindowIWin32Wrapper(lParent));
                     if (lForm == DialogResult.OK) { 
                         // The picked colour is converted back from System.Drawing to a WPF colour,
                         // channel by channel.

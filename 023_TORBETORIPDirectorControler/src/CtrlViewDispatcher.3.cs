@@ -9,14 +9,9 @@ using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Controler.CtrlClientDB;
 using TORBETOR.IPDirector.Controler.CtrlCheckDB;
 using TORBETOR.IPDirector.Controler.CtrlMessageBox;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.Core;
-using TORBETOR.IPDirector.Controler.CtrlDefines;
 using TORBETOR.IPDirector.View;
-using TORBETOR.IPDirector.View.Core;
 using TORBETOR.IPDirector.View.ViewCheckDB;
 using TORBETOR.IPDirector.View.ViewClientDB;
-using Ers.Graphics;
-using TORBETOR.IPDirector.View.Core.NodeGUI;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
@@ -25,6 +20,7 @@ using TORBETOR.IPDirector.View.ViewMessageBox;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.IO;
+using Directory = System.IO.Directory;
 
 namespace TORBETOR.IPDirector.Controler
 {
@@ -143,7 +139,7 @@ namespace TORBETOR.IPDirector.Controler
                 GfxWPFWindow l_wpfOwner = GfxWPFWindowList.FindWindow(_windowOwner);
                 // The Windows Forms dialog needs an IWin32Window owner, so the WPF window is
                 // wrapped to give it a native handle.
-                DialogResult l_rResultMessageBox = l_dialog.ShowDialog(new GfxWPFWindow.GfxWPFWindowIWin32Wrapper(l_wpfOwner));
+                DialogResult l_rResultMessageBox = l_dialog.ShowDialog(new GraphicsLayer.GfxWPFControls.WPFWindow.GfxWPFWindowIWin32Wrapper(l_wpfOwner));
 
                 if (l_rResultMessageBox == System.Windows.Forms.DialogResult.OK)
                 {
@@ -183,7 +179,7 @@ namespace TORBETOR.IPDirector.Controler
 
                 // Définition de l'owner
                 GfxWPFWindow l_wpfOwner = GfxWPFWindowList.FindWindow(_windowOwner);
-                DialogResult l_rResult1 = l_OptionPrint.ShowDialog(new GfxWPFWindow.GfxWPFWindowIWin32Wrapper(l_wpfOwner));
+                DialogResult l_rResult1 = l_OptionPrint.ShowDialog(new GraphicsLayer.GfxWPFControls.WPFWindow.GfxWPFWindowIWin32Wrapper(l_wpfOwner));
 
                 if (l_rResult1 == System.Windows.Forms.DialogResult.OK)
                 {
@@ -233,7 +229,7 @@ namespace TORBETOR.IPDirector.Controler
 
                 //Définition de l'owner
                 GfxWPFWindow l_wpfOwner = GfxWPFWindowList.FindWindow(_windowOwner);
-                l_prevDialog.ShowDialog(new GfxWPFWindow.GfxWPFWindowIWin32Wrapper(l_wpfOwner));
+                l_prevDialog.ShowDialog(new GraphicsLayer.GfxWPFControls.WPFWindow.GfxWPFWindowIWin32Wrapper(l_wpfOwner));
                 l_rResult = ReturnCode.OK;
 
             }
@@ -257,6 +253,7 @@ namespace TORBETOR.IPDirector.Controler
         }
         #endregion
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Display an message at in the high part of the screen during a limited time
         /// </summary>
@@ -318,6 +315,7 @@ namespace TORBETOR.IPDirector.Controler
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);
             }
         }
+#endif
 
         #region CheckDB
         /// <summary>
@@ -350,6 +348,7 @@ namespace TORBETOR.IPDirector.Controler
         #endregion CheckDB
 
         #region ClientDB
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Opens with no column lists and false for the last argument of the longer overload.
         /// </summary>
@@ -357,6 +356,7 @@ namespace TORBETOR.IPDirector.Controler
         {
             return this.ShowViewClientDB(_windowOwner, _creator, null, false);
         }
+#endif
 
         /// <summary>
         /// Ouvre la fenêtre de Organizer Columns.

@@ -12,9 +12,7 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.Logic.LogicFactory;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.View.ViewLogger;
 using TORBETOR.IPDirector.View.ViewMessageBox;
 using TORBETOR.IPDirector.View;
 
@@ -211,7 +209,7 @@ namespace TORBETOR.IPDirector.Controler
 
                 // Modal display blocks until the user closes the dialog, so DialogResult is only
                 // read after a choice has been made.
-                GfxDialogBoxDispatcher.Instance.ShowDialog(_windowOwner, lDlgTwoItem, modal: true);
+                GfxDialogBoxDispatcher.Instance.ShowDialog(_windowOwner, lDlgTwoItem);
                 // If creation or display throws, lResult stays NOT_OK, which callers cannot tell
                 // apart from a dialog that returned NOT_OK.
                 lResult = ((IGfxViewModelBase)(lDlgTwoItem.ControllerTyped)).DialogResult;
@@ -265,7 +263,7 @@ namespace TORBETOR.IPDirector.Controler
                 lDlgFourItem.ControllerTyped.Button4Enabled = _button4Enabled;
 
 
-                GfxDialogBoxDispatcher.Instance.ShowDialog(_windowOwner, lDlgFourItem, modal: true);
+                GfxDialogBoxDispatcher.Instance.ShowDialog(_windowOwner, lDlgFourItem);
                 lResult = ((IGfxViewModelBase)(lDlgFourItem.ControllerTyped)).DialogResult;
             }
             catch (Exception e)
@@ -290,10 +288,13 @@ namespace TORBETOR.IPDirector.Controler
 
 #region Thread of Form
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlLogger ShowViewLogger(Guid _windowOwner,string _creator)
         {
             return ShowViewLogger(_windowOwner,_creator,null);
         }
+#endif
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Opens the logger form, reusing a pooled view when one exists. It returns null if the
         /// form may not be shown or an exception occurs.
@@ -622,6 +623,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             return returnValue;
         }
+#endif
         #endregion
 
     }

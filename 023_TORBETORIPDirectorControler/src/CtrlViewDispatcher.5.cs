@@ -13,6 +13,7 @@ namespace TORBETOR.IPDirector.Controler
         #region Views / Logger
 
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Every ShowView method follows the same order: create the view from the factory, take its
         /// typed controller, set the caller's data on the controller, then show the dialog. Any
@@ -262,10 +263,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return ctrl;
         }
+#endif
         #endregion
 
         #region Views / PrintManager
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal CtrlPrintManager.ICtrlPrintParameters ShowViewPrintManagerPrintParameters(Guid _windowOwner, string _creator, bool _isForLogsheet, CtrlData.ICtrlPrintParametersData _PrintParametersData = null)
         {
             CtrlPrintManager.ICtrlPrintParameters ctrl = null;
@@ -291,6 +294,7 @@ namespace TORBETOR.IPDirector.Controler
 
             return ctrl;
         }
+#endif
         #endregion
 
         #region Views / UserManager
@@ -317,6 +321,7 @@ namespace TORBETOR.IPDirector.Controler
 
         #region Views / Settings
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal CtrlSettings.ICtrlMacroCommandeReplaceConfig ShowViewMacroCommandeReplace(Guid _windowOwner, string _creator, 
                                                                                            CtrlData.ICtrlMacroCommandeReplace _Macro)
         {
@@ -336,6 +341,7 @@ namespace TORBETOR.IPDirector.Controler
 
             return ctrl;
         }
+#endif
 
         internal CtrlUserManager.ICtrlConfSettings ShowViewUserManagerConfSettings(Guid _windowOwner, string _creator)
         {

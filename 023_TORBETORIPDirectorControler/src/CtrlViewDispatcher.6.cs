@@ -4,36 +4,22 @@ using System.Windows;
 using System.Windows.Media;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraStaticPublic;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.View.ViewEdl;
-using TORBETOR.IPDirector.View.ViewFactoryPublic;
 using TORBETOR.IPDirector.View.ViewKeywordDictionary;
 using TORBETOR.IPDirector.View.ViewKeywordGrid;
-using TORBETOR.IPDirector.View.ViewKeywordList;
-using TORBETOR.IPDirector.View.ViewKeywordPanel;
-using TORBETOR.IPDirector.View.ViewMainWindow;
-using TORBETOR.IPDirector.View.ViewStatusBar;
 using TORBETOR.IPDirector.View.ViewClipManager;
-using TORBETOR.IPDirector.View.ViewServerCat;
-using TORBETOR.IPDirector.View.ViewGroupDispatcher;
 using TORBETOR.IPDirector.Controler.CtrlKeywordList;
 using TORBETOR.IPDirector.Controler.CtrlKeywordGrid;
 using TORBETOR.IPDirector.Controler.CtrlKeywordDictionary;
-using TORBETOR.IPDirector.Controler.CtrlKeywordPanel;
 using TORBETOR.IPDirector.Controler.CtrlEdl;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlInputDispatcher;
-using TORBETOR.IPDirector.Controler.CtrlISO;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
-using TORBETOR.IPDirector.Controler.CtrlMainWindow;
-using TORBETOR.IPDirector.Controler.CtrlScriptRunner;
-using TORBETOR.IPDirector.Controler.CtrlStatusBar;
 using TORBETOR.IPDirector.Controler.CtrlClipManager;
-using TORBETOR.IPDirector.Controler.CtrlServerCat;
-using TORBETOR.IPDirector.Controler.CtrlSearch;
-using TORBETOR.IPDirector.Controler.CtrlGroupDispatcher;
-using TORBETOR.IPDirector.View.ViewTimeline;
+using ICtrlKeywordGrid = TORBETOR.IPDirector.Controler.CtrlKeywordGrid.ICtrlKeywordGrid;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.View;
 
 namespace TORBETOR.IPDirector.Controler
 {
@@ -58,7 +44,7 @@ namespace TORBETOR.IPDirector.Controler
                     if (returnCode)
                         keywordDictionary = returnCode.ReturnValue;
                     else
-                        keywordDictionary = ViewFactory.Instance.CreateViewKeywordDictionaryIViewKeywordDictionary(_creator);
+                        keywordDictionary = ViewFactoryPublic.Instance.CreateViewKeywordDictionaryIViewKeywordDictionary(_creator);
                     // A view taken from the pool can lack its controller, so WakeUp runs before
                     // ControllerTyped is read; skipping it would leave returnValue null and fail
                     // at the first member access below.
@@ -85,7 +71,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(this.m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(this.m_LogType, ex);
             }
 
             return returnValue;
@@ -101,14 +87,14 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewChooseDBTree keywordDictionary = ViewFactory.Instance.CreateViewKeywordDictionaryIViewChooseDBTree(_creator);
+                IViewChooseDBTree keywordDictionary = ViewFactoryPublic.Instance.CreateViewKeywordDictionaryIViewChooseDBTree(_creator);
                 returnValue = keywordDictionary.ControllerTyped;
                 returnValue.IsDelete = _isDelete;
                 this.ShowDialogUserControl(_windowOwner, true, keywordDictionary);
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(this.m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(this.m_LogType, ex);
             }
 
             return returnValue;
@@ -122,7 +108,7 @@ namespace TORBETOR.IPDirector.Controler
             {
                 // The second factory argument is true for a new dictionary and false for a rename,
                 // so it selects the mode of the same dialog.
-                IViewNewDictionary keywordDictionary = ViewFactory.Instance.CreateViewKeywordDictionaryIViewNewDictionary(_creator, true);
+                IViewNewDictionary keywordDictionary = ViewFactoryPublic.Instance.CreateViewKeywordDictionaryIViewNewDictionary(_creator, true);
                 returnValue = keywordDictionary.ControllerTyped;
 
                 // Current and old name and description all start empty, so a new dictionary has no
@@ -137,7 +123,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(this.m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(this.m_LogType, ex);
             }
 
             return returnValue;
@@ -149,7 +135,7 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewNewDictionary keywordDictionary = ViewFactory.Instance.CreateViewKeywordDictionaryIViewNewDictionary(_creator, false);
+                IViewNewDictionary keywordDictionary = ViewFactoryPublic.Instance.CreateViewKeywordDictionaryIViewNewDictionary(_creator, false);
                 returnValue = keywordDictionary.ControllerTyped;
 
                 // Current and old values begin equal, so the controller can tell whether the user
@@ -164,7 +150,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(this.m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(this.m_LogType, ex);
             }
 
             return returnValue;
@@ -177,7 +163,7 @@ namespace TORBETOR.IPDirector.Controler
             ICtrlRenameKeyword returnValue = null;
             try
             {
-                IViewRenameKeyword keywordDictionary = ViewFactory.Instance.CreateViewKeywordDictionaryIViewRenameKeyword(_creator);
+                IViewRenameKeyword keywordDictionary = ViewFactoryPublic.Instance.CreateViewKeywordDictionaryIViewRenameKeyword(_creator);
                 returnValue = keywordDictionary.ControllerTyped;
 
                 // Value and MaxLength are set before the dialog is shown, so the view opens with
@@ -189,7 +175,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(this.m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(this.m_LogType, ex);
             }
 
             return returnValue;
@@ -205,6 +191,7 @@ namespace TORBETOR.IPDirector.Controler
             {
                 // The controller enum is mapped to the view enum by name; any value not listed
                 // stays None.
+#if IPDIRECTOR_FULL_VIEWS // the newer EDL actions
                 View.ViewEdl.NewEditWindowAction newAction = View.ViewEdl.NewEditWindowAction.None;
                 switch (_action)
                 {
@@ -212,7 +199,11 @@ namespace TORBETOR.IPDirector.Controler
                     case CtrlEdl.NewEditWindowAction.RemoveEdl: newAction = View.ViewEdl.NewEditWindowAction.RemoveEdl; break;
                     case CtrlEdl.NewEditWindowAction.AddSubClip: newAction = View.ViewEdl.NewEditWindowAction.AddSubClip; break;
                 }
-                IViewNewEdit viewDialog = ViewFactory.Instance.CreateViewEdlIViewNewEdit(_creator, _edit, newAction, _sourceEditId, _param, _callback);
+#else
+                // Both enums hold the same names: the action is passed on by name.
+                View.ViewEdl.NewEditWindowAction newAction = (View.ViewEdl.NewEditWindowAction)Enum.Parse(typeof(View.ViewEdl.NewEditWindowAction), _action.ToString());
+#endif
+                IViewNewEdit viewDialog = ViewFactoryPublic.Instance.CreateViewEdlIViewNewEdit(_creator, _edit, newAction, _sourceEditId, _param, _callback);
                 ctrl = viewDialog.ControllerTyped;
 
                 // These callbacks run when the module opens and closes, so the non-modal dialog is
@@ -238,7 +229,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return ctrl;
@@ -250,19 +241,20 @@ namespace TORBETOR.IPDirector.Controler
             
             try
             {
-                IViewAudioTrackConversion gui =  ViewFactory.Instance.CreateViewEdlIViewAudioTrackConversion(_creator, _possibleAudioOutputTypes, _defaultAudioType);
+                IViewAudioTrackConversion gui =  ViewFactoryPublic.Instance.CreateViewEdlIViewAudioTrackConversion(_creator, _possibleAudioOutputTypes, _defaultAudioType);
                 returnGui = gui.ControllerTyped;
                 this.ShowDialogUserControl(_windowOwner, true, gui);
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return returnGui;
         }
         #endregion
 
         #region KeywordGrid
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlKeywordGrid ShowViewKeywordGrid(Guid _windowOwner, string _creator, Point _location, Size _size)
         {
             // Without a location and size the view's position comes from the called overload or
@@ -277,6 +269,7 @@ namespace TORBETOR.IPDirector.Controler
         {
             return ShowViewKeywordGrid(_windowOwner, _creator, _layoutForm, null, null, _isCalledFromExecuteLayout);
         }
+#endif
 
         internal ICtrlAppendPage ShowViewKeywordGridAppendPage(Guid _windowOwner, string _creator)
         {
@@ -284,32 +277,33 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewAppendPage keywordGrid = ViewFactory.Instance.CreateViewKeywordGridIViewAppendPage(_creator);
+                IViewAppendPage keywordGrid = ViewFactoryPublic.Instance.CreateViewKeywordGridIViewAppendPage(_creator);
                 returnValue = keywordGrid.ControllerTyped;
                 this.ShowDialogUserControl(_windowOwner, true, keywordGrid);
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlRenamePage ShowViewKeywordGridRenamePage(Guid _windowOwner, string _creator, string _pageName)
         {
             ICtrlRenamePage returnValue = null;
 
             try
             {
-                IViewRenamePage keywordGrid = ViewFactory.Instance.CreateViewKeywordGridIViewRenamePage(_creator);
+                IViewRenamePage keywordGrid = ViewFactoryPublic.Instance.CreateViewKeywordGridIViewRenamePage(_creator);
                 returnValue = keywordGrid.ControllerTyped;
                 returnValue.OldPageName = _pageName;
                 this.ShowDialogUserControl(_windowOwner, true, keywordGrid);
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
@@ -321,7 +315,7 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewRenameGrid keywordGrid = ViewFactory.Instance.CreateViewKeywordGridIViewRenameGrid(_creator);
+                IViewRenameGrid keywordGrid = ViewFactoryPublic.Instance.CreateViewKeywordGridIViewRenameGrid(_creator);
                 returnValue = keywordGrid.ControllerTyped;
                 returnValue.OldGridName = _gridName;
                 returnValue.OldGridDescription = _gridDescription;
@@ -331,11 +325,12 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
         }
+#endif
 
         internal ICtrlChooseDBGrid ShowViewKeywordChooseDBGrid(Guid _windowOwner, string _creator, bool _isDelete)
         {
@@ -343,14 +338,14 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewChooseDBGrid dialog = ViewFactory.Instance.CreateViewKeywordGridIViewChooseDBGrid(_creator);
+                IViewChooseDBGrid dialog = ViewFactoryPublic.Instance.CreateViewKeywordGridIViewChooseDBGrid(_creator);
                 returnValue = dialog.ControllerTyped;
                 returnValue.IsDelete = _isDelete;
                 this.ShowDialogUserControl(_windowOwner, true, dialog);
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return returnValue;
         }
@@ -361,7 +356,7 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewCustomDisplay dialog = ViewFactory.Instance.CreateViewKeywordGridIViewCustomDisplay(_creator);
+                IViewCustomDisplay dialog = ViewFactoryPublic.Instance.CreateViewKeywordGridIViewCustomDisplay(_creator);
                 returnValue = dialog.ControllerTyped;
                 returnValue.RowNumber = _RowCount;
                 returnValue.ColNumber = _ColCount;
@@ -369,7 +364,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return returnValue;
         }
@@ -380,26 +375,27 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewInsertPage keywordGrid = ViewFactory.Instance.CreateViewKeywordGridIViewInsertPage(_creator);
+                IViewInsertPage keywordGrid = ViewFactoryPublic.Instance.CreateViewKeywordGridIViewInsertPage(_creator);
                 returnValue = keywordGrid.ControllerTyped;
                 returnValue.InsertAt = _CurrentPageNum;
                 this.ShowDialogUserControl(_windowOwner, true, keywordGrid);
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlKWColors ShowViewKeywordGridKWColors(Guid _windowOwner, string _creator, Color _backColor, Color _foreColor)
         {
             ICtrlKWColors returnValue = null;
 
             try
             {
-                IViewKWColors keywordGrid = ViewFactory.Instance.CreateViewKeywordGridIViewKWColors(_creator);
+                IViewKWColors keywordGrid = ViewFactoryPublic.Instance.CreateViewKeywordGridIViewKWColors(_creator);
                 returnValue = keywordGrid.ControllerTyped;
                 returnValue.BackColor = new SolidColorBrush(_backColor);
                 returnValue.ForeColor = new SolidColorBrush(_foreColor);
@@ -407,7 +403,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
@@ -419,7 +415,7 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewNewKWGrid keywordGrid = ViewFactory.Instance.CreateViewKeywordGridIViewNewKWGrid(_creator);
+                IViewNewKWGrid keywordGrid = ViewFactoryPublic.Instance.CreateViewKeywordGridIViewNewKWGrid(_creator);
                 returnValue = keywordGrid.ControllerTyped;
 
                 // The grid name is set only when a default is given, so a null argument keeps
@@ -431,14 +427,16 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
         }
+#endif
         #endregion
 
         #region KeywordList
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlKeywordList ShowViewKeywordList(Guid _windowOwner, string _creator, Point _location, Size _size)
         {
             // The location and size are passed through to the overload that also takes a layout
@@ -453,6 +451,8 @@ namespace TORBETOR.IPDirector.Controler
         {
             return ShowViewKeywordList(_windowOwner, _creator, _layoutForm, null, null, _isCalledFromExecuteLayout);
         }
+#endif
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         private ICtrlKeywordList ShowViewKeywordList(Guid _windowOwner, string _creator, ILogicLayoutForm _layoutForm,
             Nullable<Point> _location, Nullable<Size> _size, bool _isCalledFromExecuteLayout = false)
         {
@@ -469,7 +469,7 @@ namespace TORBETOR.IPDirector.Controler
                     if (returnCode)
                         keywordList = returnCode.ReturnValue;
                     else
-                        keywordList = ViewFactory.Instance.CreateViewKeywordListIViewKeywordList(_creator);
+                        keywordList = ViewFactoryPublic.Instance.CreateViewKeywordListIViewKeywordList(_creator);
                     if (keywordList.ControllerTyped == null)
                         keywordList.WakeUp();
                     returnValue = keywordList.ControllerTyped;
@@ -481,11 +481,12 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
         }
+#endif
         #endregion
 
         #region ClipManager
@@ -494,7 +495,7 @@ namespace TORBETOR.IPDirector.Controler
             ICtrlClipGrouping returnValue = null;
             try
             {
-                IViewClipGrouping dialog = ViewFactory.Instance.CreateViewClipManagerClipGrouping(_creator);
+                IViewClipGrouping dialog = ViewFactoryPublic.Instance.CreateViewClipManagerClipGrouping(_creator);
                 returnValue = dialog.ControllerTyped;
                 // Clip grouping is shown as a non-modal WPF module with no layout form and no
                 // controller, and it is never registered with the input dispatcher.
@@ -502,7 +503,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
@@ -518,7 +519,7 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewDate dialog = ViewFactory.Instance.CreateViewClipManagerDate(_creator);
+                IViewDate dialog = ViewFactoryPublic.Instance.CreateViewClipManagerDate(_creator);
                 returnValue = dialog.ControllerTyped;
 
                 returnValue.DateInLTC = _dateTimeInfo.TOD.ToDateTime();
@@ -546,7 +547,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;
@@ -558,7 +559,7 @@ namespace TORBETOR.IPDirector.Controler
 
             try
             {
-                IViewDeleteClip dialog = ViewFactory.Instance.CreateViewClipManagerDeleteClip(_creator);
+                IViewDeleteClip dialog = ViewFactoryPublic.Instance.CreateViewClipManagerDeleteClip(_creator);
                 returnValue = dialog.ControllerTyped;
 
                 returnValue.Message = _message;
@@ -571,7 +572,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             catch (Exception ex)
             {
-                InfraStatic.Instance.Log.AddException(m_LogType, ex);
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
             return returnValue;

@@ -3,15 +3,11 @@ namespace TORBETOR.IPDirector.Controler
 	using System;
 	using System.Collections.Generic;
 	using System.Windows;
-	using GraphicsLayer.GfxBasicStruct;
 	using GraphicsLayer.GfxWPFControls;
 	using Infrastructure;
 	using Infrastructure.InfraLibrary;
-	using InfraFactoryPublic;
 	using Logic;
 	using Logic.LogicData;
-	using Logic.LogicLayouts;
-	using Utils;
 	using View;
 	using View.ViewClipManager;
 	using View.ViewIPBrowse;

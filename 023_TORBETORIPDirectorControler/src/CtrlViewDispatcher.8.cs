@@ -5,10 +5,7 @@ namespace TORBETOR.IPDirector.Controler
   using System.Windows;
   using System.Windows.Controls;
   using System.Windows.Media.Animation;
-  using System.Windows.ExceptionServices;
   using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-  using TORBETOR.IPDirector.Infrastructure.AbstractLayer;
-  using TORBETOR.IPDirector.Infrastructure.Framework;
   using TORBETOR.IPDirector.Infrastructure;
 
   using TORBETOR.IPDirector.Logic.LogicUserManager;
@@ -19,10 +16,7 @@ namespace TORBETOR.IPDirector.Controler
   using TORBETOR.IPDirector.View.ViewIPEdit;
   using TORBETOR.IPDirector.View.ViewClipLogging;
 
-  using TORBETOR.IPDirector.View.ViewPlaylist;
-  using TORBETOR.IPDirector.View.ViewPlaylistPanel;
   using TORBETOR.IPDirector.View.ViewABRollPlaylist;
-  using TORBETOR.IPDirector.View.ViewTimeline.ViewTimelineEditor.ViewTimelineEditModeIPEditMode;
   using TORBETOR.IPDirector.Controler.CtrlData;
   using TORBETOR.IPDirector.Controler.CtrlPlaylist;
   using TORBETOR.IPDirector.Controler.CtrlIPEdit;
@@ -34,6 +28,8 @@ namespace TORBETOR.IPDirector.Controler
   using TORBETOR.IPDirector.GraphicsLayer;
   using TORBETOR.IPDirector.View;
   using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
+  using ICtrlGPI = TORBETOR.IPDirector.Controler.CtrlIPEdit.ICtrlGPI;
+  using ICtrlSelectXT = TORBETOR.IPDirector.Controler.CtrlIPEdit.ICtrlSelectXT;
 
   /// <summary>
   /// Shows the panels and popup dialogs on screen.
@@ -41,6 +37,7 @@ namespace TORBETOR.IPDirector.Controler
   internal partial class CtrlViewDispatcher : IDisposable
   {
     #region Method showing ViewModule on screen
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     /// <summary>
     /// Opens the post-roll duration dialog and returns its controller. It returns null if the view
     /// could not be created, because the failure is only logged.
@@ -66,6 +63,7 @@ namespace TORBETOR.IPDirector.Controler
       }
       return controlPredefinedLogs;
     }
+#endif
         
 
     /// <summary>
@@ -742,11 +740,13 @@ namespace TORBETOR.IPDirector.Controler
     #endregion ABRoll
 
     #region Playlist Panel
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     internal ICtrlPlaylistPanel ShowViewPlaylistPanel(Guid _windowOwner, string _creator)
     {
       // Delegates to the overload that takes a layout form, passing none.
       return ShowViewPlaylistPanel(_windowOwner, _creator, null);
     }
+#endif
         #endregion
 
    

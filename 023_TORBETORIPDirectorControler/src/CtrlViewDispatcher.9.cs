@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using TORBETOR.IPDirector.View;
-using TORBETOR.IPDirector.View.ViewPlaylist;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
@@ -17,11 +16,13 @@ using TORBETOR.IPDirector.Controler.CtrlTargetManager;
 using TORBETOR.IPDirector.Controler.CtrlVtrControler;
 using TORBETOR.IPDirector.Controler.CtrlFilters;
 using TORBETOR.IPDirector.View.ViewControls;
-using TORBETOR.IPDirector.View.ViewMetaData;
 using TORBETOR.IPDirector.View.ViewTargetManager;
 using TORBETOR.IPDirector.View.ViewVtrControler;
 using TORBETOR.IPDirector.View.ViewFilters;
 using TORBETOR.IPDirector.Controler.CtrlControls;
+using ICtrlDirectory = TORBETOR.IPDirector.Controler.CtrlTargetManager.ICtrlDirectory;
+using ICtrlProfileName = TORBETOR.IPDirector.Controler.CtrlVtrControler.ICtrlProfileName;
+using ICtrlAssetItem = TORBETOR.IPDirector.Controler.CtrlFilters.ICtrlAssetItem;
 
 namespace TORBETOR.IPDirector.Controler
 {
@@ -30,6 +31,7 @@ namespace TORBETOR.IPDirector.Controler
     {
         #region ==> View/Controler Playlist
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>Show the tags</summary>
         internal ICtrlTagList ShowViewPlaylistTagList(Guid _windowOwner, string _creator, List<TORBETOR.IPDirector.Controler.CtrlData.ICtrlIpdBasedPlaylistTagInfo> _tagList)
         {
@@ -85,9 +87,11 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
 
         #region ===> VA_Effect
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>Show a VA Effect</summary>
         internal ICtrlVA_Effect ShowViewPlaylistVA_Effect(Guid _windowOwner, string _creator, ICtrlPLTransitionParam _param, byte _videoFormat)
         {
@@ -112,10 +116,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> Continuous TC Track
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> Show the continuous TC Track window </summary>
         internal ICtrlContinuousTcTrack ShowViewPlaylistContinuousTcTrack(Guid _windowOwner, string _creator, ICtrlIpdBasedPlaylistItem _pl, CIPRemoteConstants.LSM_Video _videoFormat,
                                                                             bool _isWarningVisible, CIPRemoteConstants.LsmClipVideoFormatStatus _fullFormatVideo, TimeCode _TCTrackSetting, byte _regenMode)
@@ -147,6 +153,7 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #endregion
@@ -188,6 +195,7 @@ namespace TORBETOR.IPDirector.Controler
 
         #region ===> AddNewComboValue
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlAddNewComboValue ShowViewMetadataAddNewComboValue(Guid _windowOwner, string _creator, List<string> _restrictedValues)
         {
@@ -209,10 +217,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> ConfirmImportProfile
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlConfirmImportProfile ShowViewMetadataConfirmImportProfile(Guid _windowOwner, string _creator, string msg)
         {
@@ -233,10 +243,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> DeleteOption
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlDeleteOption ShowViewMetadataDeleteOption(Guid _windowOwner, string _creator, string _profileName)
         {
@@ -257,10 +269,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> ImportResult
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlImportResult ShowViewMetadataImportResult(Guid _windowOwner, string _creator, string[] results)
         {
@@ -293,10 +307,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> MetadataValues
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlMetadataValues ShowViewMetadataMetadataValues(Guid _windowOwner, string _creator)
         {
@@ -316,10 +332,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> NewName
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlNewName ShowViewMetadataNewName(Guid _windowOwner, string _creator)
         {
@@ -339,10 +357,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> CtrlNewProfile
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlNewProfile ShowViewMetadataNewProfile(Guid _windowOwner, string _creator, ICtrlMetaDataProfile _profile, bool _newProfile)
         {
@@ -362,10 +382,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> NewUF
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlNewUF ShowViewMetadataNewUF(Guid _windowOwner, string _creator, Controler.CtrlData.ICtrlMetaDataProfileUFs _uf, bool _newUF)
         {
@@ -385,10 +407,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> ProfileManagement
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlProfileManagement ShowViewMetadataProfileManagement(Guid _windowOwner, string _creator)
         {
@@ -423,10 +447,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> CtrlChooseProfile
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         public ICtrlChooseProfile ShowViewMetadataChooseProfile(Guid _windowOwner, string _creator, ICtrlObservableCollection<TORBETOR.IPDirector.Controler.CtrlData.ICtrlCSVProfile> _listProfile, CIPRemoteConstants.CsvProfileApplyToType _applyTo)
         {
@@ -457,10 +483,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #region ===> ChooseColumns
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary> win controler </summary>
         internal ICtrlChooseColumns ShowViewMetadataChooseColumns(Guid _windowOwner, string _creator, TORBETOR.IPDirector.Controler.CtrlData.ICtrlCSVColumnPosibilities _columnPosibilities)
         {
@@ -481,6 +509,7 @@ namespace TORBETOR.IPDirector.Controler
 
             return control;
         }
+#endif
         #endregion
 
         #endregion

@@ -5,28 +5,15 @@ using System.Windows;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.IMasterDataModels.IGroups;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Model.ModelChannelExplorer;
-using TORBETOR.IPDirector.View.ViewChannelBar;
 using TORBETOR.IPDirector.View.ViewChannelExplorer;
 using TORBETOR.IPDirector.View.ViewClientDB;
 using TORBETOR.IPDirector.View.ViewControlPanel;
 using TORBETOR.IPDirector.View.ViewControls;
 using TORBETOR.IPDirector.View.ViewKeywordDictionary;
 using TORBETOR.IPDirector.View.ViewKeywordGrid;
-using TORBETOR.IPDirector.View.ViewKeywordList;
-using TORBETOR.IPDirector.View.ViewLayout;
-using TORBETOR.IPDirector.View.ViewLogger;
-using TORBETOR.IPDirector.View.ViewPlaylistPanel;
-using TORBETOR.IPDirector.View.ViewRecorderPanel;
-using TORBETOR.IPDirector.View.ViewRemote;
-using TORBETOR.IPDirector.View.ViewServices.ViewInputDispatcher;
 using TORBETOR.IPDirector.View.ViewVideoPanel;
-using TORBETOR.IPDirector.View.ViewVTRCtrl;
-using TORBETOR.IPDirector.View.ViewWorkflow.ViewMetaDataEditor;
 using TORBETOR.IPDirector.View.IngestController;
-using TORBETOR.IPDirector.View.ViewAbRoll;
 
 namespace TORBETOR.IPDirector.Controler
 {
@@ -69,7 +56,9 @@ namespace TORBETOR.IPDirector.Controler
         private static CtrlViewDispatcher s_Instance;
         internal static IViewRecorderStatusBar s_IViewRecorderStatusBar;
         internal static IViewPlayerStatusBar s_IViewPlayerStatusBar;
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal static IViewLayoutStatusBar s_IViewLayoutStatusBar;
+#endif
 
         private IPEvent<CtrlViewDispatcher, Guid> m_ElemPlaylistLoaded_PlaylistElemGuidChanged = new IPEvent<CtrlViewDispatcher, Guid>(false);
         private Guid m_ElemPlaylistLoaded_PlaylistElemGuid = Guid.Empty;
@@ -132,10 +121,12 @@ namespace TORBETOR.IPDirector.Controler
             get { return (s_IViewPlayerStatusBar != null) ? s_IViewPlayerStatusBar.ControllerTyped : null; }
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         public CtrlLayout.ICtrlLayoutStatusBar LayoutStatusBar
         {
             get { return (s_IViewLayoutStatusBar != null) ? s_IViewLayoutStatusBar.ControllerTyped : null; }
         }
+#endif
 
         public event IPEvent<CtrlViewDispatcher, IGfxWPFModuleController>.IPEventEventHandler eModuleOpened
         {
@@ -165,7 +156,9 @@ namespace TORBETOR.IPDirector.Controler
         /// Shared by every instance, keyed by view type.
         /// </summary>
         private static Dictionary<Type, Size> s_InitialSizeByType = new Dictionary<Type, Size>();
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         private static WPFOSD s_OsdWindow = null;
+#endif
 
         private IPEvent<CtrlViewDispatcher, IGfxWPFModuleController> m_ModuleOpened =
             new IPEvent<CtrlViewDispatcher, IGfxWPFModuleController>(false);
@@ -228,10 +221,12 @@ namespace TORBETOR.IPDirector.Controler
                     {
                         l_WindowType = CIPRemoteConstants.LayOutFormType.VwTypeControlPanel;
                     }
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
                     else if (l_GfxWPFWindow.Module is IViewPlaylistPanel)
                     {
                         l_WindowType = CIPRemoteConstants.LayOutFormType.VwTypePlaylistPanel;
                     }
+#endif
                     else if (l_GfxWPFWindow.Module is IViewClientDB)
                     {
                         l_WindowType = CIPRemoteConstants.LayOutFormType.VwTypeClientDB;
@@ -446,6 +441,8 @@ namespace TORBETOR.IPDirector.Controler
         private IPEvent<CtrlViewDispatcher, Guid> m_AvhControlOwnerChanged = new IPEvent<CtrlViewDispatcher, Guid>(false);
         private Guid m_AvhControlOwner = Guid.Empty;
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         private static IViewRemoteControlManager s_ViewRemoteControlManager = null;
+#endif
     }
 }   // namespace TORBETOR.IPDirector.Controler

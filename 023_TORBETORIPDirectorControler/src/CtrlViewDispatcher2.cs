@@ -4,7 +4,6 @@ using System.Text;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.View;
-using TORBETOR.IPDirector.View.ViewPlaylist;
 using TORBETOR.IPDirector.Controler.CtrlPlaylist;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlInputDispatcher;
@@ -22,6 +21,7 @@ namespace TORBETOR.IPDirector.Controler
     {
         #region methods
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Creates the load dialog, shows it, and returns its controller. The result is null only
         /// when the factory throws. Any exception is logged and swallowed, so callers must test for
@@ -676,6 +676,7 @@ namespace TORBETOR.IPDirector.Controler
             }
             return tag;
         }
+#endif
 
         #endregion
     }

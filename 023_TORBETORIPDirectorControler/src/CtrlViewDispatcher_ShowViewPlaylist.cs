@@ -9,7 +9,6 @@ using TORBETOR.IPDirector.Controler.CtrlPlaylist;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.View;
-using TORBETOR.IPDirector.View.ViewPlaylist;
 
 #endregion
 
@@ -19,6 +18,7 @@ namespace TORBETOR.IPDirector.Controler
     {
         #region ExportPlEditRec
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Every dialog opener in this file follows one pattern: create the view, take its typed
         /// controller, preset it, show it. Any exception is logged and whatever retValue holds at
@@ -44,11 +44,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region AddLoop
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Opens the loop dialog with no preset count, always titled as a new loop definition.
         /// </summary>
@@ -128,11 +130,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region ChangeChannelAssociation
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// The channel number is handed to the controller as its ChannelName.
         /// </summary>
@@ -154,11 +158,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region ConfigEndCue
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Presets the end cue dialog with the current GPI settings and the list of selectable GPI
         /// numbers. The list is passed by reference, so the dialog sees the caller's list.
@@ -187,11 +193,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region CopyMove
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlCopyMove ShowViewPlaylistCopyMove(Guid _windowOwner, string _creator)
         {
             ICtrlCopyMove retValue = null;
@@ -209,11 +217,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region CopyMoveToXT
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Presets the copy or move to another machine dialog. DisableMove lets the caller offer
         /// copy only.
@@ -247,11 +257,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region DeleteConfigAudio
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlDeleteConfigAudio ShowViewPlaylistDeleteConfigAudio(Guid _windowOwner, string _creator, string _configName)
         {
             ICtrlDeleteConfigAudio retValue = null;
@@ -270,11 +282,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region DeletePlaylist
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlDeletePlaylist ShowViewPlaylistDeletePlaylist(Guid _windowOwner, string _creator)
         {
             ICtrlDeletePlaylist retValue = null;
@@ -316,11 +330,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion DeletePlaylist
 
         #region DeleteUnused
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlDeleteUnused ShowViewPlaylistDeleteUnused(Guid _windowOwner, string _creator)
         {
             ICtrlDeleteUnused retValue = null;
@@ -340,11 +356,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region DeletePlaylistAndClips
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlDeletePlaylistAndClips ShowViewPlaylistDeletePlaylistAndClips(Guid _windowOwner, string _creator)
         {
             ICtrlDeletePlaylistAndClips retValue = null;
@@ -362,11 +380,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region EffectDuration
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlEffectDuration ShowViewPlaylistEffectDuration(Guid _windowOwner, string _creator)
         {
             ICtrlEffectDuration retValue = null;
@@ -384,11 +404,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region GPI
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlGPI ShowViewPlaylistGPI(Guid _windowOwner, string _creator)
         {
             ICtrlGPI retValue = null;
@@ -406,11 +428,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region GpiOutParameters
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Presets the GPI output dialog. The allowed advance delay types depend on what the output
         /// is linked to.
@@ -483,11 +507,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region InsertBlackClip
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// This overload edits the duration of an existing black clip, so it gets the modify title
         /// and a preset duration.
@@ -540,11 +566,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region InsertComment
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlInsertComment ShowViewPlaylistInsertComment(Guid _windowOwner, string _creator, string _title)
         {
             ICtrlInsertComment retValue = null;
@@ -590,11 +618,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region InsertFreeze
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Presets a freeze at the current timecode and field of the given element.
         /// </summary>
@@ -625,11 +655,13 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region InsertLinkedClip
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal ICtrlInsertLinkedClip ShowViewPlaylistInsertLinkedClip(Guid _windowOwner, string _creator)
         {
             ICtrlInsertLinkedClip retValue = null;
@@ -647,10 +679,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
 
         #region InsertLive_Delay
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Presets a live or delay insertion with the target element, the channel, the recorders
         /// and the video format, then runs Init on them.
@@ -680,10 +714,12 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
         #endregion
 
         #region InsertVirtualElem
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Opens the virtual element dialog for a new element.
         /// </summary>
@@ -756,6 +792,7 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
 
         #endregion
     }

@@ -8,7 +8,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.View;
-using TORBETOR.IPDirector.View.ViewPlaylistPanel;
 
 #endregion
 
@@ -16,6 +15,7 @@ namespace TORBETOR.IPDirector.Controler
 {
     internal partial class CtrlViewDispatcher
     {
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Shows the playlist panel and wires it into the input dispatcher. Returns null when the
         /// panel form may not be shown or when any step throws; the exception is logged, not
@@ -88,5 +88,6 @@ namespace TORBETOR.IPDirector.Controler
 
             return retValue;
         }
+#endif
     }
 }

@@ -28,7 +28,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             : this("", null, null, false, false, true)
         { }
 
-        public GfxDialogButton(string _text, ICommand _command, bool _isDefault, bool _isCancel)
+        public GfxDialogButton(string _text, ICommand _command, bool _isDefault, bool _isCancel = false)
             : this(_text, _command, null, _isDefault, _isCancel)
         { }
 

@@ -10,13 +10,44 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
     /// values in DataObject wrappers for the database; here they are plain TimeCode values.
     /// </summary>
     [Serializable]
-    public class TimeCodeGlobalInfo : IComparable, IEquatable<TimeCodeGlobalInfo>, ICloneable, IIPSerializable
+    public class TimeCodeGlobalInfo : IComparable, IEquatable<TimeCodeGlobalInfo>, ICloneable, IIPSerializable, System.ComponentModel.INotifyPropertyChanged
     {
-        public TimeCode TOD { get; set; }
+        private TimeCode m_TOD;
+        private TimeCode m_USR;
+        private CIPRemoteConstants.TC_PRIMARY m_PrimaryTcType;
 
-        public TimeCode USR { get; set; }
+        /// <summary>
+        /// Raised when a timecode or the primary type is set (the controller data of 016 watch it).
+        /// </summary>
+        [field: NonSerialized]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
-        public CIPRemoteConstants.TC_PRIMARY PrimaryTcType { get; set; }
+        private void OnPropertyChanged(string _name)
+        {
+            System.ComponentModel.PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new System.ComponentModel.PropertyChangedEventArgs(_name));
+            }
+        }
+
+        public TimeCode TOD
+        {
+            get { return m_TOD; }
+            set { m_TOD = value; OnPropertyChanged("TOD"); }
+        }
+
+        public TimeCode USR
+        {
+            get { return m_USR; }
+            set { m_USR = value; OnPropertyChanged("USR"); }
+        }
+
+        public CIPRemoteConstants.TC_PRIMARY PrimaryTcType
+        {
+            get { return m_PrimaryTcType; }
+            set { m_PrimaryTcType = value; OnPropertyChanged("PrimaryTcType"); }
+        }
 
         /// <summary>
         /// TOD when it is the primary type, USR otherwise (the same instance, not a copy).

@@ -8,14 +8,11 @@ using DvlTL = TORBETOR.IPDirector.View.ViewIPEdit;
 using DvClipManager = TORBETOR.IPDirector.View.ViewClipManager;
 using Dvl = TORBETOR.IPDirector.View.ViewIPDirector;
 using DvlKeywordDictionary = TORBETOR.IPDirector.View.ViewKeywordDictionary;
-using DvlKeywordList = TORBETOR.IPDirector.View.ViewKeywordList;
 using DvlKeywordGrid = TORBETOR.IPDirector.View.ViewKeywordGrid;
-using DvlmMetaData = TORBETOR.IPDirector.View.ViewMetaData;
-using DvlLogger = TORBETOR.IPDirector.View.ViewLogger;
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
 using DvlPlaylist = TORBETOR.IPDirector.View.ViewPlaylist;
-using DvlPlaylistPanel = TORBETOR.IPDirector.View.ViewPlaylistPanel;
-using DvlRemote = TORBETOR.IPDirector.View.ViewRemote;
 using DvlShuttlePro = TORBETOR.IPDirector.View.ViewShuttlePro;
+#endif
 using DvlUserManager = TORBETOR.IPDirector.View.ViewUserManager;
 using DvlVideoPanel = TORBETOR.IPDirector.View.ViewVideoPanel;
 using TORBETOR.IPDirector.Infrastructure;
@@ -27,12 +24,12 @@ using DvCheckDB = TORBETOR.IPDirector.View.ViewCheckDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using Dvcl = TORBETOR.IPDirector.View.ViewClientDB;
 using DvTargetManager = TORBETOR.IPDirector.View.ViewTargetManager;
-using Dvlpopup = TORBETOR.IPDirector.View.ViewLayout;
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
 using DvLicenceManager = TORBETOR.IPDirector.View.ViewLicenceManagement;
+#endif
 using DvlIPBrowse = TORBETOR.IPDirector.View.ViewIPBrowse;
 using DvlIPBrowseConfigurator = TORBETOR.IPDirector.View.ViewIPBrowseConfigurator;
 using DvWaitingForm = TORBETOR.IPDirector.View.ViewWaitingForm;
-using DvlSetting = TORBETOR.IPDirector.View.ViewSettings;
 using TORBETOR.IPDirector.Controler.CtrlShuttlePro;
 using DvlChannelExplorer = TORBETOR.IPDirector.View.ViewChannelExplorer;
 using Dvm_SmallSetup = TORBETOR.IPDirector.View.ViewSmallSetupConfigurator;
@@ -40,60 +37,54 @@ using DvlSoftwarePlayer = TORBETOR.IPDirector.View.ViewSoftwarePlayer;
 using TORBETOR.IPDirector.View.ViewSoftwarePlayer;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
 using DvIngest = TORBETOR.IPDirector.View.IngestController;
-using DvTest = TORBETOR.IPDirector.View.ViewTest;
 using DvDBActiveX = TORBETOR.IPDirector.View.ViewDBActiveX;
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
 using DvlRecorderPanel = TORBETOR.IPDirector.View.ViewRecorderPanel;
+#endif
 using Dcm = TORBETOR.IPDirector.View.ViewContextMenu;
 using Dlm = TORBETOR.IPDirector.Controler.CtrlLogger;
 using TORBETOR.IPDirector.View;
 using TORBETOR.IPDirector.View.ViewIPDirector;
 using TORBETOR.IPDirector.View.ViewIPBrowse;
 using TORBETOR.IPDirector.View.ViewIPBrowseConfigurator;
-using TORBETOR.IPDirector.View.ViewSettings;
 using TORBETOR.IPDirector.View.ViewClipLogging;
 using TORBETOR.IPDirector.View.ViewCheckDB;
 using TORBETOR.IPDirector.View.ViewClientDB;
 using TORBETOR.IPDirector.View.ViewControlPanel;
 using TORBETOR.IPDirector.View.ViewEdl;
-using TORBETOR.IPDirector.View.ViewLogger;
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
 using Dvlog = TORBETOR.IPDirector.View.ViewLogger;
-using TORBETOR.IPDirector.View.ViewPrintManager;
+#endif
 using TORBETOR.IPDirector.View.ViewUserManager;
 using TORBETOR.IPDirector.View.ViewMessageBox;
 using TORBETOR.IPDirector.View.ViewIPEdit;
 using TORBETOR.IPDirector.View.ViewTimelineEdit;
 using TORBETOR.IPDirector.View.ViewKeywordDictionary;
-using TORBETOR.IPDirector.View.ViewKeywordList;
 using TORBETOR.IPDirector.View.ViewKeywordGrid;
 using TORBETOR.IPDirector.View.ViewABRollPlaylist;
-using TORBETOR.IPDirector.View.ViewRemote;
 using TORBETOR.IPDirector.View.ViewControls;
 using Dvl_IPEdit = TORBETOR.IPDirector.View.ViewIPEdit;
 using Dvl_TimelineEdit = TORBETOR.IPDirector.View.ViewTimelineEdit;
 using Dvl_ClipManager = TORBETOR.IPDirector.View.ViewClipManager;
 using Dvl_KeywordDictionary = TORBETOR.IPDirector.View.ViewKeywordDictionary;
-using Dvl_KeywordList = TORBETOR.IPDirector.View.ViewKeywordList;
 using Dvl_KeywordGrid = TORBETOR.IPDirector.View.ViewKeywordGrid;
 using Dvl_ABRollPlaylist = TORBETOR.IPDirector.View.ViewABRollPlaylist;
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
 using Dvl_Playlist = TORBETOR.IPDirector.View.ViewPlaylist;
 using Dvl_PlaylistPanel = TORBETOR.IPDirector.View.ViewPlaylistPanel;
-using Dvl_Remote = TORBETOR.IPDirector.View.ViewRemote;
 using Dvl_Metadata = TORBETOR.IPDirector.View.ViewMetaData;
+#endif
 using Dvl_InputData = TORBETOR.IPDirector.View.ViewControls;
 using Dvl_Splash = TORBETOR.IPDirector.View.ViewControls;
 using Dvl_TargetManager = TORBETOR.IPDirector.View.ViewTargetManager;
 using TORBETOR.IPDirector.View.ViewVtrControler;
 using TORBETOR.IPDirector.View.ViewFilters;
-using TORBETOR.IPDirector.View.ViewLayout;
-using TORBETOR.IPDirector.View.ViewShuttlePro;
 using TORBETOR.IPDirector.View.ViewWaitingForm;
 using TORBETOR.IPDirector.View.ViewVideoPanel;
 using TORBETOR.IPDirector.View.ViewChannelExplorer;
 using TORBETOR.IPDirector.View.IngestController;
-using TORBETOR.IPDirector.View.ViewTest;
 using TORBETOR.IPDirector.View.ViewDBActiveX;
 using static TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPDelegate;
-using TORBETOR.IPDirector.View.ViewRecorderPanel;
 using TORBETOR.IPDirector.View.ViewContextMenu;
 using TORBETOR.IPDirector.View.ViewAvhConfig;
 using TORBETOR.IPDirector.Controler.CtrlData;
@@ -141,6 +132,7 @@ namespace TORBETOR.IPDirector.View
 
         #region ViewIPDirector
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewIPDirector CreateViewIPDirector(string _creator)
         {
 
@@ -149,6 +141,7 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewIPDirector>(_creator);
 
         }
+#endif
 
         #endregion
         
@@ -202,6 +195,7 @@ namespace TORBETOR.IPDirector.View
             
         #region ViewSettings
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// This sits under a ViewSettings region, but it builds the auto-name view without a
         /// window, not the settings view.
@@ -212,6 +206,7 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewClipAutoNameNoWindow>(_creator);
 
         }
+#endif
 
         #endregion
 
@@ -355,6 +350,7 @@ namespace TORBETOR.IPDirector.View
 
         #region ViewLogger
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewLogger CreateViewLoggerIViewLogger(string _creator)
         {
 
@@ -417,7 +413,9 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewLogSheetKeywords>(_creator);
 
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// Qualified through Dvlog because IViewProfileName also exists in the playlist and VTR
         /// controller namespaces.
@@ -428,7 +426,9 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<Dvlog.IViewProfileName>(_creator);
 
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewVideoFormat CreateViewLoggerIViewVideoFormat(string _creator)
         {
 
@@ -487,16 +487,19 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewAskForPMRemove>(_creator);
 
         }
+#endif
         #endregion
 
         #region ViewPrintManager
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewPrintParameters CreateViewPrintManagerIViewPrintParameters(string _creator)
         {
 
             return m_InstanceManagement.CreateInstance<IViewPrintParameters>(_creator);
 
         }
+#endif
 
         #endregion
 
@@ -509,6 +512,7 @@ namespace TORBETOR.IPDirector.View
 
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// The macro command replace controller is handed to the view as given. This factory keeps
         /// no reference to it.
@@ -519,6 +523,7 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewMacroCommandeReplace>(_creator, _mcReplace);
 
         }
+#endif
 
         internal IViewConfSettings CreateViewUserManagerIViewConfSettings(string _creator)
         {
@@ -945,22 +950,26 @@ namespace TORBETOR.IPDirector.View
 
         #region ViewKeywordList
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewKeywordList CreateViewKeywordListIViewKeywordList(string _creator)
         {
 
             return m_InstanceManagement.CreateInstance<IViewKeywordList>(_creator);
 
         }
+#endif
         #endregion
 
         #region ViewKeywordGrid
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewKeywordGrid CreateViewKeywordGridIViewKeywordGrid(string _creator)
         {
 
             return m_InstanceManagement.CreateInstance<IViewKeywordGrid>(_creator);
 
         }
+#endif
 
         internal IViewAppendPage CreateViewKeywordGridIViewAppendPage(string _creator)
         {
@@ -969,6 +978,7 @@ namespace TORBETOR.IPDirector.View
 
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewRenamePage CreateViewKeywordGridIViewRenamePage(string _creator)
         {
 
@@ -982,6 +992,7 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewRenameGrid>(_creator);
 
         }
+#endif
 
         internal IViewChooseDBGrid CreateViewKeywordGridIViewChooseDBGrid(string _creator)
         {
@@ -1004,6 +1015,7 @@ namespace TORBETOR.IPDirector.View
 
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewKWColors CreateViewKeywordGridIViewKWColors(string _creator)
         {
 
@@ -1017,6 +1029,7 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewNewKWGrid>(_creator);
 
         }
+#endif
 
         #endregion
         
@@ -1033,6 +1046,7 @@ namespace TORBETOR.IPDirector.View
 
         #region ViewPlaylist
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// This builds the same interface as CreateViewPlaylistIViewPostRollDuration further down,
         /// through the identical call.
@@ -1280,14 +1294,18 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<Dvl_Playlist.IViewProfileName>(_creator);
 
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal DvlPlaylist.IViewReplaceLinkedClip CreateViewPlaylistIViewReplaceLinkedClip(string _creator)
         {
 
             return m_InstanceManagement.CreateInstance<Dvl_Playlist.IViewReplaceLinkedClip>(_creator);
 
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal TORBETOR.IPDirector.View.ViewPlaylist.IViewRestoreClip CreateViewPlaylistIViewRestoreClip(string _creator)
         {
 
@@ -1356,6 +1374,7 @@ namespace TORBETOR.IPDirector.View
 
             return m_InstanceManagement.CreateInstance<Dvl_Playlist.IViewVA_Effect>(_creator);
         }
+#endif
 
     
 
@@ -1363,6 +1382,7 @@ namespace TORBETOR.IPDirector.View
 
         #region ViewRemote
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewLayoutForm CreateViewRemoteIViewLayoutForm(string _creator)
         {
 
@@ -1404,11 +1424,13 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewRemotePConfig>(_creator);
 
         }
+#endif
 
         #endregion
 
         #region ViewMetadata
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// The restricted values list is passed by reference. Later changes by the caller are
         /// visible to the view if it keeps the list.
@@ -1497,6 +1519,7 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<Dvl_Metadata.IViewChooseProfile>(_creator);
 
         }
+#endif
 
         #endregion
 
@@ -1680,6 +1703,7 @@ namespace TORBETOR.IPDirector.View
 
         #region ViewLayout
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewNewToolBar CreateViewLayoutIViewNewToolBar(string _creator)
         {
 
@@ -1717,21 +1741,25 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewLayoutStatusBar>(_creator);
 
         }
+#endif
         #endregion
 
         #region ViewLicenceManagement
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal TORBETOR.IPDirector.View.ViewLicenceManagement.IViewDisplayStatus CreateViewLicenceManagementIViewDisplayStatus(string _creator)
         {
 
             return m_InstanceManagement.CreateInstance<DvLicenceManager.IViewDisplayStatus>(_creator);
 
         }
+#endif
 
         #endregion
 
         #region ViewShuttlePro
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal TORBETOR.IPDirector.View.ViewShuttlePro.IViewLastClip CreateViewShuttleProIViewLastClip(string _creator)
         {
 
@@ -1745,13 +1773,16 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewSelect>(_creator, _shuttleProCtrlSelectMode);
 
         }
+#endif
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal DvlShuttlePro.IViewSelectXT CreateViewShuttleProIViewSelectXT(string _creator)
         {
 
             return m_InstanceManagement.CreateInstance<DvlShuttlePro.IViewSelectXT>(_creator);
 
         }
+#endif
 
         #endregion
 
@@ -1802,12 +1833,14 @@ namespace TORBETOR.IPDirector.View
 
         #region ViewSettings
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewSettings CreateViewSettingsIViewSettings(string _creator)
         {
 
             return m_InstanceManagement.CreateInstance<IViewSettings>(_creator);
 
         }
+#endif
 
          #endregion
 
@@ -1968,6 +2001,7 @@ namespace TORBETOR.IPDirector.View
         #endregion
         #region ViewIngest
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewIngest CreateViewIngest(string _creator)
         {
             return m_InstanceManagement.CreateInstance<IViewIngest>(_creator);
@@ -1990,6 +2024,7 @@ namespace TORBETOR.IPDirector.View
         {
             return m_InstanceManagement.CreateInstance<IViewMonitoring>(_creator);
         }
+#endif
 
         internal IViewAddCategory CreateIViewCategory(string _creator)
         {
@@ -2024,10 +2059,12 @@ namespace TORBETOR.IPDirector.View
         #endregion
        
         #region ViewTest
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewTestMain CreateViewTestMain(string _creator)
         {
             return m_InstanceManagement.CreateInstance<IViewTestMain>(_creator);
         }
+#endif
         
         #endregion
 
@@ -2039,15 +2076,18 @@ namespace TORBETOR.IPDirector.View
         #endregion
 
         #region ViewRecorderPanel
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal DvlRecorderPanel.IViewRecorderPanel CreateViewRecorderPanel(string _creator)
         {
             return m_InstanceManagement.CreateInstance<DvlRecorderPanel.IViewRecorderPanel>(_creator);
         }
+#endif
         
         #endregion
 
         #region ViewContextMenu
         
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal Dcm.IViewPlaylistContextMenu CreateIViewPlaylistContextMenu(string _creator)
         {
             return m_InstanceManagement.CreateInstance<Dcm.IViewPlaylistContextMenu>(_creator);
@@ -2057,12 +2097,14 @@ namespace TORBETOR.IPDirector.View
         {
             return m_InstanceManagement.CreateInstance<Dcm.IViewLogAssociatedAsset>(_creator);
         }
+#endif
 
         internal Dcm.IViewSubMenuBackupNearline CreateIViewSubMenuBackupNearline(string _creator)
         {
             return m_InstanceManagement.CreateInstance<Dcm.IViewSubMenuBackupNearline>(_creator);
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         /// <summary>
         /// The owner Guid identifies the view that opened the menu. It is forwarded as the only
         /// extra value.
@@ -2076,12 +2118,14 @@ namespace TORBETOR.IPDirector.View
         {
             return m_InstanceManagement.CreateInstance<Dcm.IViewCDBTMContextMenu>(_creator, _owner);
         }
+#endif
 
         internal IViewSubMenuSendTo CreateIViewSubMenuSendTo(string _creator)
         {
             return m_InstanceManagement.CreateInstance<IViewSubMenuSendTo>(_creator);
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal Dcm.IViewCDBClipContextMenu CreateIViewCDBClipContextMenu(string _creator, Guid _owner)
         {
             return m_InstanceManagement.CreateInstance<Dcm.IViewCDBClipContextMenu>(_creator, _owner);
@@ -2134,6 +2178,7 @@ namespace TORBETOR.IPDirector.View
         {
             return m_InstanceManagement.CreateInstance<Dcm.IViewIngestTrackContextMenu>(_creator);
         }
+#endif
 
         #endregion
 
@@ -2176,10 +2221,12 @@ namespace TORBETOR.IPDirector.View
             return m_InstanceManagement.CreateInstance<IViewDCEditProduction>(_creator);
         }
 
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
         internal IViewDCAVConfig CreateViewDCAVConfig(string _creator)
         {
             return m_InstanceManagement.CreateInstance<IViewDCAVConfig>(_creator);
         }
+#endif
 
         internal IViewDCExport CreateViewDCExport(string _creator)
         {

@@ -1,8 +1,8 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlFactory;
 using TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.Controler;
 
 namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
 {

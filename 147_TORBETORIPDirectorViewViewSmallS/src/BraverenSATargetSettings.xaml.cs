@@ -4,10 +4,8 @@ using TORBETOR.IPDirector.Controler;
 using TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.ControlsLibrary;
 using TORBETOR.IPDirector.View.ViewSmallSetupConfigurator;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls.ThesaurusExtension;
 
 
 namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator

@@ -1,6 +1,6 @@
-using TORBETOR.IPDirector.Controler.CtrlFactory;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator;
+using TORBETOR.IPDirector.Controler;
 
 namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
 {

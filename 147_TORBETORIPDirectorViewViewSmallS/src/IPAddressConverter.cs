@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Data;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls.ThesaurusExtension;
 using TORBETOR.IPDirector.Infrastructure;
 using System.Net;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Data;
 using TORBETOR.IPDirector.Controler;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls.ThesaurusExtension;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Data;
-using TORBETOR.IPDirector.Infrastructure.InfraStatic;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure;
+using TORBETOR.IPDirector.Controler;
 
 namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
 {
@@ -546,7 +547,7 @@ namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
         /// </summary>
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            ICtrlUserLayoutParameter userLayoutParameter = TORBETOR.IPDirector.Controler.CtrlFactory.CtrlFactory.Instance.CreateICtrlUserLayoutParameter("SetUserLayoutConverter");
+            ICtrlUserLayoutParameter userLayoutParameter = TORBETOR.IPDirector.Controler.CtrlFactory.Instance.CreateICtrlUserLayoutParameter("SetUserLayoutConverter");
             try
             {
                 foreach (object value in values)

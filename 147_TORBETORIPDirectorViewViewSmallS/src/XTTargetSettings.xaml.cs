@@ -4,6 +4,7 @@ using System.Windows.Controls;
 
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Controler;
+using CtrlSmallSetupConfigurator = TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator;
 #endregion
 
 namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator

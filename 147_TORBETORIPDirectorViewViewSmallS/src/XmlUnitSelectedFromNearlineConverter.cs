@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls.ThesaurusExtension;
 using TORBETOR.IPDirector.Infrastructure;
 using System.Windows.Data;
 

@@ -1,2 +1,3 @@
 // The layers were separate assemblies that reached each other's internals; the tests reach them the same way.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("IPDirector.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AppSmallSetupConfigurator")]

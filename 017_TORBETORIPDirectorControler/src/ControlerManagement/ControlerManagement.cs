@@ -10,6 +10,7 @@ using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
+using InfraMonitoring = TORBETOR.IPDirector.Infrastructure.InfraMonitoring;
 
 using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
 

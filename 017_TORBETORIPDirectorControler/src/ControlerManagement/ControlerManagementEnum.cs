@@ -29,6 +29,10 @@ namespace TORBETOR.IPDirector.Controler.ControlerManagement
         /// Item is disposed
         /// </summary>
         Disposed = 0x00000008,
+        /// <summary>
+        /// Item is registered and may be disposed once its origins release it
+        /// </summary>
+        ReadyForDispose = 0x00000010,
     }
     /// <summary>
     /// Origin of a call to an item
@@ -52,5 +56,10 @@ namespace TORBETOR.IPDirector.Controler.ControlerManagement
         /// Called from both View and LogicLayer
         /// </summary>
         All = View | Controler,
+        // Origins named by the views (146, 147), the setup controllers (022) and the dispatcher (023).
+        FromGUI = View, CreatedByView = View, STATIC_VIEW = View, FrameWork = View,
+        FROM_LAUNCHER = Controler, CONTROLEROTHERGUIDSENDMESSAGE = Controler,
+        DEFAULT = All,
+        VIEW = View, CONTROLLER = Controler, ORIGIN_CONTROL_DISPATCHER = Controler, ControlerManagement = Controler,
     }
 }

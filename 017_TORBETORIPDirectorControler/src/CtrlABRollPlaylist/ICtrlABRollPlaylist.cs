@@ -1,5 +1,4 @@
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Infrastructure.InfraData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Windows.Input;
 using TORBETOR.IPDirector.Controler.CtrlInputDispatcher;

@@ -5,8 +5,20 @@ namespace TORBETOR.IPDirector.Controler.CtrlCheckDB
     /// <summary>
     /// Which database object a check targets, and whether it checks one item, all items or both.
     /// </summary>
-    internal enum CtrlCheckName { CheckClip, CheckFileMaster, CheckPlaylist, CheckTree }
-    internal enum CtrlCheckType { One, All, Both }
+    internal enum CtrlCheckName { CheckClip, CheckFileMaster, CheckPlaylist, CheckTree,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        CheckDB = 4,
+        CheckDBSchema = 5,
+        ConvertDB = 6,
+        FixMissingData = 7, }
+    internal enum CtrlCheckType { One, All, Both,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        IPDServerOffline = 3,
+        IPDClientOffline = 4,
+        IPDMobileOffline = 5,
+        UNDEFINED = 6,
+        ALL = All,
+        ONE = One, }
 
     internal interface ICtrlCheckDBSelection
     : CtrlLogicAction.ICtrlLogicActionView

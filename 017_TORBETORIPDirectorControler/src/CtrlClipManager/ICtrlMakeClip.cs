@@ -6,7 +6,6 @@ using TORBETOR.IPDirector.Controler.CtrlKeywordList;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.InfraPublic.Controls;
 
 namespace TORBETOR.IPDirector.Controler.CtrlClipManager {
     /// <remarks>

@@ -2,34 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlLogic;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Controler.CtrlLogicCache;
-using TORBETOR.IPDirector.Controler.CtrlTreeView;
-using TORBETOR.IPDirector.Controler.CtrlLogicPlayer;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicTimelineSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicMetaDataSL;
 using TORBETOR.IPDirector.Controler.CtrlClientDB;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.GraphicsLayer.GfxBaseLib;
-using EVSMVVMSL;
-using GFXdotNETSL;
-using TORBETOR.IPDirector.GraphicsLayer.GfxContainers.GfxWPFControls;
 using System.Windows;
-using TORBETOR.IPDirector.Infrastructure.InfraXmlDB;
-using TORBETOR.IPDirector.Controler.CtrlLogicTreeView;
-using TORBETOR.IPDirector.Controler.CtrlLogicXmlDB;
 using System.Windows.Controls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
-using TORBETOR.IPDirector.Controler.CtrlViewPLM;
-using ManagedBasic;
-using TORBETOR.IPDirector.Infrastructure.InfraCollaboration;
-using TORBETOR.IPDirector.Controler.CtrlLogicClipLogging;
 using TORBETOR.IPDirector.Controler.CtrlMetaData;
-using TORBETOR.IPDirector.Infrastructure.InfraPlrXML;
-using TORBETOR.IPDirector.Controler.CtrlLogicTreePanel;
 
 namespace TORBETOR.IPDirector.Controler.CtrlContextMenu
 {

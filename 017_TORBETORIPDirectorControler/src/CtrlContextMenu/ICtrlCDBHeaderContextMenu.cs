@@ -5,7 +5,6 @@ using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlInputDispatcher;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 using TORBETOR.IPDirector.Controler.CtrlLogicFilterSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicPlacementPopup;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSF;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;

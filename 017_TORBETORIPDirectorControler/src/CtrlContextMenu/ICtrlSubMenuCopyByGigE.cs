@@ -6,7 +6,6 @@ using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Controler.CtrlInputDispatcher;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
-using TORBETOR.IPDirector.Controler.CtrlLogicServer1SL;
 
 namespace TORBETOR.IPDirector.Controler.CtrlContextMenu
 {

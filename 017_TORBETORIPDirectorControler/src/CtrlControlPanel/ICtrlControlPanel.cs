@@ -6,7 +6,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicChannelManagerSL;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls.WPFTimecode;
+using static TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls.WPFTimecode;
 
 namespace TORBETOR.IPDirector.Controler.CtrlControlPanel
 {

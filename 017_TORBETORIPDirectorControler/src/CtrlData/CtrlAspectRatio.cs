@@ -19,6 +19,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// <summary>
         /// 2,21
         /// </summary>
-        AR_221_1
+        AR_221_1,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        AspectRatio_NONE = 6,
+        CTRL_UNKNOWN_ASPECT_RATIO = 7,
+        CTRL_ASPECT_RATIO_STANDARD = 8,
+        CTRL_ASPECT_RATIO_WIDE = 9,
+        CTRL_ASPECT_RATIO_16X9 = 10,
+        CTRL_ASPECT_RATIO_4X3 = 11,
+        CTRL_ASPECT_RATIO_9X16 = 12,
     }
 }

@@ -8,6 +8,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         None = 0,
         Active = 1,
         ExpToday = 2,
-        Futur = 3
+        Futur = 3,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        LastDay = 4,
+        Inactive = 5,
     }
 }

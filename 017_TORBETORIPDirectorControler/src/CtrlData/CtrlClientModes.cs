@@ -7,6 +7,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     {
         Ipdirector,
         Storage,
-        APIProxy
+        APIProxy,
+        IpDirector = Ipdirector,
+        // Modes the configurator's converters (147) and the Logic client modes (016) name.
+        ENGINE = APIProxy + 1,
+        Agent,
+        Client,
+        RemoteClient,
+        IpAPI,
+        IpDrive,
+        Access_Restricted,
+        Manipulation,
+        Private,
     }
 }

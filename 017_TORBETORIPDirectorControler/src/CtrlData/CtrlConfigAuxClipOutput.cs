@@ -8,6 +8,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         PRV,
         PRV_7_8_15_16,
         PGM,
-        MAX
+        MAX,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        UNKNOWN = 4,
+        TIMELINE = 5,
+        ENCODE_TIMELINE = 6,
+        VODEVICES = 7,
     }
 }

@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     {
         Serial,
         Usb,
-        UnDefined
+        UnDefined,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        All = 3,
+        Direct = 4,
+        List = 5,
     }
 }

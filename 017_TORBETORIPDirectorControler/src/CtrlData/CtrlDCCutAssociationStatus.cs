@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     {
         TO_DO,
         DONE,
-        ERROR
+        ERROR,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        eCtrlNotConnected = 3,
+        eCtrlConnectedWithDCR = 4,
+        eCtrlConnectedWithSource = 5,
     }
 }

@@ -8,6 +8,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         Unknow,
         SuccessfullySent,
         UnsuccessfullySent,
-        ProductionUpdated
+        ProductionUpdated,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        eCtrlDCEDLPermanent = 4,
+        eCtrlDCEDLSaved = 5,
+        eCtrlDCEDLTemporary = 6,
     }
 }

@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     {
         Disconnected = 0,
         Connected,
-        Dummy
+        Dummy,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        eCtrlDCGatewayDecode = 3,
+        eCtrlDCGatewayEncoder = 4,
+        eCtrlDCGatewayIPCC = 5,
     }
 }

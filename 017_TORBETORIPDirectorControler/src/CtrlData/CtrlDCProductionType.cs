@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     {
         None = 0,
         Production,
-        Directory
+        Directory,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        eCtrlDCRecord = 3,
+        eCtrlDCProductionClip = 4,
+        eCtrlDCStory = 5,
     }
 }

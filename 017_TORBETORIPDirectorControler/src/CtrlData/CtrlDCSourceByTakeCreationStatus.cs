@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     {
         TO_CREATE = 0,
         CREATED,
-        ERROR
+        ERROR,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        eCtrlSrceByTakeCreationRecord = 3,
+        eCtrlSrceByTakeCreationClip = 4,
+        eCtrlSrceByTakeCreationStory = 5,
     }
 }

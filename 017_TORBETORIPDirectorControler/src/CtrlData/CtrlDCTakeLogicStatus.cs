@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// </summary>
         NEW = 0,
         RUNNING,
-        FINISHED
+        FINISHED,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        eNotDefined = 3,
+        eNotsent = 4,
+        eSent = 5,
     }
 }

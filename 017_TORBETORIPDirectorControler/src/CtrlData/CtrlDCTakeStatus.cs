@@ -8,6 +8,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         NEW = 0,
         RUNNING,
         FINISHED,
-        ERROR
+        ERROR,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        eCtrlDCTakeMiddle = 4,
+        eCtrlDCTakeNormal = 5,
+        eCtrlDCTakeTail = 6,
+        eCtrlDCTakeHead = 7,
     }
 }

@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// </summary>
         NONE,
         STARTED,
-        STOPPED
+        STOPPED,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        eCtrlDCNoStatus = 3,
+        eCtrlDCOrange = 4,
+        eCtrlDCRed = 5,
     }
 }

@@ -9,6 +9,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         Running,
         NotResponding,
         ServiceNotInstalled,
-        Debug
+        Debug,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Disabled = 6,
+        Recording = 7,
+        Played = 8,
+        Selected = 9,
+        Enabled = 10,
     }
 }

@@ -8,6 +8,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         Logsheet = 0,
         Log,
         UserField,
-        AutomaticKeyword
+        AutomaticKeyword,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Clip = 4,
+        Group = 5,
+        Reporter = 6,
+        Search = 7,
     }
 }

@@ -16,6 +16,19 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         DV_DIFF,
         MXF_OP1A_SMPTE,
         BWAVE,
-        Default
+        Default,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        COUNT = 9,
+        UNKNOWN = 10,
+        ANY = 11,
+        HD_1080_I_59_DOT_94 = 12,
+        NONE = 13,
+        PAL = 14,
+        SD_625_I_50 = 15,
+        HD_720_P_59_DOT_94 = 16,
+        SD_525_I_59_DOT_94 = 17,
+        OP1a = 18,
+        OPAtom = 19,
+        XDCAMProxy = 20,
     }
 }

@@ -25,6 +25,20 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// <summary>
         /// The action will be perform at each update of the GPI
         /// </summary>
-        LEVEL_LOW
+        LEVEL_LOW,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        FALLING = 5,
+        RISING = 6,
+        RISING_AND_FALLING = 7,
+        CONTINUOUS = 8,
+        OPEN = 9,
+        CLOSE = 10,
+        UNKNOWN = 11,
+        UNCHANGED = 12,
+        Input1 = 13,
+        Input2 = 14,
+        Output1 = 15,
+        Output2 = 16,
+        Output3 = 17,
     }
 }

@@ -8,9 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.UserControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
 
@@ -520,34 +518,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         object Tag { get; set; }
 
         CtrlOperationType Type { get; set; }
-    }
-}
-namespace TORBETOR.IPDirector.Controler.CtrlData
-{
-    /// <summary>
-    /// Public interface for token which offer to identify a single media object uniquely
-    /// </summary>
-    public interface ICtrlIDLSMEx
-    {
-        /// <summary>
-        /// Child can be an Interger (#### Numeric), a Character (* Alphanumeric), a Litteral (-Text) or nothing (e.g. __A)
-        /// </summary>
-        object Child { get; set; }
-
-        /// <summary>
-        /// ParentUser can be only an Integer (#### Numeric) or nothing (e.g. 1___)
-        /// </summary>
-        int ParentUser { get; set; }
-
-        /// <summary>
-        /// ParentValue can be only a Character (* Alphanumeric) or nothing (e.g. 1_A_)
-        /// </summary>
-        object ParentValue { get; set; }
-
-        /// <summary>
-        /// ParentSite can be only a Letter (* Alphanumeric) or nothing (e.g. 1B__ or BBB_)
-        /// </summary>
-        object ParentSite { get; set; }
     }
 }
 namespace TORBETOR.IPDirector.Controler.CtrlData

@@ -10,6 +10,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         Done,
         Failed,
         Abort,
-        DoneWithWarning
+        DoneWithWarning,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        kFailed = 6,
+        kFinished = 7,
+        kInProgress = 8,
+        kStatusUnknown = 9,
+        kWaiting = 10,
+        kCanceling = 11,
     }
 }

@@ -11,6 +11,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         ImportKeywordGrid,
         UpdateMultiLog,
         SourceControlerMakeClip,
-        SourceControlerDeleteClip
+        SourceControlerDeleteClip,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        kTypeUnknown = 7,
+        kWritingFile = 8,
+        kReadingFile = 9,
+        kSync = 10,
+        kMoveWhithEditVersions = 11,
+        kDelWhithEditVersions = 12,
+        kRevert = 13,
     }
 }

@@ -16,6 +16,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         MC_STILLSTART,
         MC_DEFAULT_TRANSITION,
         MC_REPLACE,
-        MC_FREEZE
+        MC_FREEZE,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayerType = 12,
+        PlayerIndex = 13,
+        SetVideoFormat = 14,
+        LoadSequenceType = 15,
+        MUTE = 16,
     }
 }

@@ -9,6 +9,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         Search,
         Word,
         Keyword,
-        Participant
+        Participant,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        KeyWord = Keyword,
+        KeyWordData = 5,
+        InProgress = 6,
+        Initializing = 7,
+        Update = 8,
+        FinalizeAll = 9,
+        Finalize = 10,
     }
 }

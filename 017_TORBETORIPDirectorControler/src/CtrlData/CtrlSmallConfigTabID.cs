@@ -14,5 +14,21 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         Layouts,
         Users,
         None,
+        // The names the warning converters (147) give the tabs above.
+        DatabaseConfig = Database,
+        Port = Ports,
+        Nearline = Nearlines,
+        IPDrive = IPDrives,
+        LayoutConfig = Layouts,
+        // The tabs of the Logic warnings (LogicSmallConfigTabID, converted in SmallConfigWarningEnumConversionInternalStatic).
+        eCtrlSmallConfigTabID_TC = None + 1,
+        eCtrlSmallConfigTabID_General,
+        eCtrlSmallConfigTabID_TORBETORDevice,
+        eCtrlSmallConfigTabID_Peripherics,
+        eCtrlSmallConfigTabID_Routing,
+        eCtrlSmallConfigTabID_Monitoring,
+        eCtrlSmallConfigTabID_License,
+        eCtrlSmallConfigTabID_Source,
+        eCtrlSmallConfigTabID_Media,
     }
 }

@@ -21,5 +21,22 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         TargetNameDuplicate,
         NoDefaultBackupDeviceFound,
         BackupDevicePathUnreachable,
+        // The Logic warnings (LogicSmallConfigWarningID, converted in SmallConfigWarningEnumConversionInternalStatic).
+        eCtrlSmallConfigWarningID_TC,
+        eCtrlSmallConfigWarningID_Source,
+        eCtrlSmallConfigWarningID_Media,
+        eCtrlSmallConfigWarningID_License,
+        eCtrlSmallConfigWarningID_Routing,
+        eCtrlSmallConfigWarningID_Peripherics,
+        eCtrlSmallConfigWarningID_Monitoring,
+        eCtrlSmallConfigWarningID_TORBETORDevices,
+        eCtrlSmallConfigWarningID_General,
+        eCtrlSmallConfigWarningID_IPCCSource,
+        eCtrlSmallConfigWarningID_IPCCAssociation,
+        eCtrlSmallConfigWarningID_MediaFormatDesc,
+        eCtrlSmallConfigWarningID_TcLtcRouting,
+        eCtrlSmallConfigWarningID_TcSystem,
+        eCtrlSmallConfigWarningID_TimecodeSource,
+        eCtrlSmallConfigWarningID_AnnotationSource,
     }
 }

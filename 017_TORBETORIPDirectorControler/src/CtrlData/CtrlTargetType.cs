@@ -1,7 +1,7 @@
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
     /// <summary>
-    /// None is 0. Group is last (9).
+    /// None is 0. Group is 9; the names after it are other spellings of the same types, then further types.
     /// </summary>
     public enum CtrlTargetType
     {
@@ -14,6 +14,36 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         FCP,
         XT,
         XML,
-        Group
+        Group,
+        // The names the configurator's dialogs (022) and labels (147) give the types above.
+        BraverenTransferMate = BraverenTM,
+        TransferManager = BraverenTM,
+        BraverenWebServices = BraverenWS,
+        BraverenInteroperability = BraverenWS,
+        BraverenServicesAPI = BraverenSA,
+        MasterControl = BraverenSA,
+        ContentExchange = CE,
+        CEFile = CE,
+        FinalCutPro = FCP,
+        FCPFile = FCP,
+        IPVideoProject = XT,
+        XTFile = XT,
+        IPDirectorProject = File,
+        XMLClip = XML,
+        GenericGroup = Group,
+        // Targets without a settings dialog.
+        CloudFile = Group + 1,
+        Desktop,
+        // The backup kinds of the Logic target (Target.cs maps them from XFileBackupType / BraverenTargetType).
+        EDITOR_AVIDNATIVE,
+        EDITOR_AVIDMEDIADB,
+        EDITOR_AVIDTHIRDPARTY,
+        EDITOR_FCP,
+        EDITOR_SONY,
+        XFILE,
+        XFILE_XML,
+        JOURNALISM,
+        SERVER_TAPE,
+        SPECIAL,
     }
 }

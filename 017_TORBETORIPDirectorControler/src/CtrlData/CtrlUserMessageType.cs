@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     {
         Error,
         Warning,
-        Info
+        Info,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        INFO = Info,
+        ERROR = Error,
+        WARNING = Warning,
     }
 }

@@ -1,6 +1,5 @@
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
-    using TORBETOR.IPDirector.Controler.CtrlCEGateways.XtData;
     using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
     using System;
 

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Controler.CtrlPlayer;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

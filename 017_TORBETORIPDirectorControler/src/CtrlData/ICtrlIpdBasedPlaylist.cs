@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlMethod;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlMethod;
 using System.Windows.Media;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Windows;

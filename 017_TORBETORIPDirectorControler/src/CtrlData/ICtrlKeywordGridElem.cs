@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlMethod;
 using System.Windows.Media;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

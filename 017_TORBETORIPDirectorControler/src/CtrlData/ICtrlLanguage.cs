@@ -1,5 +1,4 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlMethod;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -1,8 +1,6 @@
 using System;
-using TORBETOR.IPDirector.Controler.CtrlMethod;
 using System.Windows.Media.Imaging;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlEntity;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TORBETOR.IPDirector.Controler.CtrlInterfaces;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

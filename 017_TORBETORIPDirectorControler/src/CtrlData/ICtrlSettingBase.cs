@@ -17,6 +17,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// </summary>
         object   Value               { get; set; }
         Type     Type                { get; }
-        CtrlSettings SettingID       { get; set; }
+        CtrlLogicUserManagerSF.CtrlSettings SettingID { get; set; }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
-using TORBETOR.IPDirector.Controler.CtrlSlowmotionPlugins;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

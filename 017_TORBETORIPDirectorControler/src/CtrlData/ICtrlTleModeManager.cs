@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using BoolEventArgs = TORBETOR.IPDirector.Logic.LogicData.BoolEventArgs;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

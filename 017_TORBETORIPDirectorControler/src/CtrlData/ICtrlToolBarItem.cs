@@ -3,7 +3,6 @@ using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.PropertiesForRemote;
 using System.Windows.Media.Imaging;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

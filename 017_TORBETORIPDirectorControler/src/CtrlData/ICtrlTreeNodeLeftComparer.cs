@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.GfxSessionModuleRef;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -3,7 +3,6 @@ using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.GfxSessionModuleRef;
 
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 

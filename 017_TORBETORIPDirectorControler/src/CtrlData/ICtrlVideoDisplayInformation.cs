@@ -1,6 +1,5 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure;
-using TORBETOR.IPDirector.Controler.CtrlSpringPanelManager;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

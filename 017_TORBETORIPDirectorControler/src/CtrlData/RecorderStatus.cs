@@ -13,5 +13,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         OnOpened,
         OffClosed,
         OffOpened,
+        NJS_ERROR, // named by CtrlDataSource (016): the status of a source without items
     };
 }

@@ -4,29 +4,16 @@ using TORBETOR.IPDirector.Controler.CtrlDirectorsCut;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 using TORBETOR.IPDirector.Controler.CtrlKeywordList;
 using TORBETOR.IPDirector.Controler.CtrlLogicFilterSF;
-using TORBETOR.IPDirector.Controler.CtrlRTInformation;
-using TORBETOR.IPDirector.Controler.CtrlSource;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Controler.CtrlLogicASControl;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.GfxSessionModuleRef;
 using System.Windows.Controls;
 using System.Windows.Input;
 using TORBETOR.IPDirector.Controler.CtrlEdl;
-using TORBETOR.IPDirector.Controler.CtrlInteractivePlugins;
-using TORBETOR.IPDirector.Controler.CtrlWorkspace;
-using TORBETOR.IPDirector.Controler.CtrlPrivateMessage;
-using TORBETOR.IPDirector.Controler.CtrlPopupWindow;
-using TORBETOR.IPDirector.Controler.CtrlPanelsTree;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Controler.CtrlLogicTrimmerPlayer;
 using TORBETOR.IPDirector.Controler.CtrlUserManager;
-using TORBETOR.IPDirector.Controler.CtrlMobileTransFile;
-using TORBETOR.IPDirector.Controler.CtrlExportedProperties;
-using TORBETOR.IPDirector.Controler.CtrlVersioning;
 
 namespace TORBETOR.IPDirector.Controler.CtrlDataGridControl
 {

@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using System.Windows.Input;
 using System.Windows;
-using TORBETOR.IPDirector.Controler.CtrlResourceControl;
 
 
 namespace TORBETOR.IPDirector.Controler.CtrlDirectorsCut

@@ -7,8 +7,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Windows.Input;
 using System.Windows.Controls;
 using TORBETOR.IPDirector.Controler.CtrlLogicDirectorsCutSF;
-using TORBETOR.IPDirector.Controler.CtrlSource;
-using TORBETOR.IPDirector.Controler.CtrlPopupWindow;
 using System.Windows;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 using TORBETOR.IPDirector.Controler.CtrlDataGridControl;

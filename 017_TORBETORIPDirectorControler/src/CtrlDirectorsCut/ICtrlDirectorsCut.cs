@@ -4,13 +4,10 @@ using System.Windows;
 using TORBETOR.IPDirector.Infrastructure;
 
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Controler.CtrlPopupWindow;
 using TORBETOR.IPDirector.Controler.CtrlLogicDirectorsCutSF;
 using TORBETOR.IPDirector.Controler.CtrlDataGridControl;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlContextualMenu;
 
-using TORBETOR.IPDirector.Controler.CtrlSource;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 
 

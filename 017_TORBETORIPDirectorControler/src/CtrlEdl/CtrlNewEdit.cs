@@ -6,7 +6,6 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Controler.CtrlDataGridControl;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Controler.CtrlResourceControl;
 using TORBETOR.IPDirector.Controler.CtrlKeywordList;
 
 namespace TORBETOR.IPDirector.Controler.CtrlEdl

@@ -14,5 +14,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         None        = 0x00000000,
         With        = 0x00000001,
         WithNo      = 0x00000002,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        All = 4,
+        NONE = None,
+        RESUMED = 8,
     };
 }

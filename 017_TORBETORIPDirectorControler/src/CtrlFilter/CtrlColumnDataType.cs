@@ -16,5 +16,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         String,
         InterestLevel,
         Bool,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        INVALID = 6,
     };
 }

@@ -7,6 +7,15 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
     {
         None = 0,
         Predefined,
-        UserField
+        UserField,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        FROM_USER_FIELD = 3,
+        FROM_DATABASE = 4,
+        FROM_ANY_SOURCE = 5,
+        XMessageCustom = 6,
+        XMessage = 7,
+        DBASE = 8,
+        APPL = 9,
+        PLUGIN = 10,
     }
 }

@@ -16,6 +16,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         IpBrowse_Clip       = 8,
         IpBrowse_Clip_Mad   = 9,
         IpBrowse_Log        = 10,
-        IpBrowse_Log_Mad    = 11
+        IpBrowse_Log_Mad    = 11,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        INVALID = 12,
+        FROM_MATERIAL = 13,
+        FROM_CONTAINER = 14,
+        SPLIT_VIEW_LEFT = 15,
+        SPLIT_VIEW_LEFT_UP = 16,
+        SPLIT_VIEW_LEFT_DOWN = 17,
+        FLOATING_TAB = 18,
+        FLOATING_TAB_LEFT = 19,
+        FLOATING_TAB_CENTER = 20,
+        FLOATING_TAB_RIGHT = 21,
     }
 }

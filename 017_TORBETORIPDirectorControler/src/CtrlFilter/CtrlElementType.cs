@@ -15,6 +15,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         Timeline                    = 7,
         Media                       = 8,
         TransfertMonitoringElement  = 9,
-        Edit                        = 10
+        Edit                        = 10,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ALL = 11,
+        CLIP = 12,
+        PLAY_LIST = PlayList,
+        FOLDER = 13,
+        STREAM = 14,
+        NONE = None,
+        ANY = 15,
+        GROUP = 16,
+        LIVE = 17,
+        PROGRAM = 18,
+        FILE = 19,
     }
 }

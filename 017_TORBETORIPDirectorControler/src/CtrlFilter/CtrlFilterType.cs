@@ -14,6 +14,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         Media , 
         TransfertMonitoring,
         Edit,
-        None
+        None,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        INVALID_TYPE = 10,
+        RUNDOWN = 11,
+        FILTER = 12,
+        FREE_TEXT = 13,
+        MIXTE = 14,
+        TEXT = 15,
+        FILM = 16,
+        SEQUENCE = 17,
+        STORY = 18,
+        NotDefined = 19,
     }
 }

@@ -10,6 +10,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         DirectorsCut,
         DBActiveX,
         Default,
-        IPEdit
+        IPEdit,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ROOT = 6,
+        SEQUENCE = 7,
+        PLAYLIST = 8,
     }
 }

@@ -9,6 +9,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         Last ,
         FirstDisplay ,
         Sorted ,
-        None
+        None,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NONE = None,
+        INSERT = 5,
+        APPEND = 6,
+        OVERWRITE = 7,
+        REPLACE = 8,
     }
 }

@@ -13,6 +13,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         Not_Sent    = 1,
         In_Progress = 2,
         Failled     = 4,
-        Succeed     = 8
+        Succeed     = 8,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NONE = None,
+        ERROR = 16,
+        PENDING = 32,
+        SUCCESS = 64,
+        WAITING = 128,
+        STORAGE_ID = 256,
+        NotSend = 512,
+        InProgress = In_Progress,
+        Failed = 1024,
+        Sent = 2048,
     }
 }

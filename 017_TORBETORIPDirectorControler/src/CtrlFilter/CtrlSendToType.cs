@@ -10,6 +10,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
     {
         Target      = 0,
         Storage     = 1,
-        Gigabit     = 2
+        Gigabit     = 2,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        System = 4,
+        Project = 8,
+        User = 16,
     }
 }

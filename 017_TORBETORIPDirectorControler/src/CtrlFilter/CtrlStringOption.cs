@@ -10,6 +10,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
     {
         None    = 0,
         Wildcart= 1,
-        Equals  = 2
+        Equals  = 2,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NONE = None,
+        CASE_SENSITIVE = 4,
+        UTF8 = 8,
     }
 }

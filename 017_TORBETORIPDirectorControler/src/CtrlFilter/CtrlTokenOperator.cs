@@ -18,6 +18,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlFilter
         Smaller      = 32,
         SmallerEqual = 64,
         Largest      = 128,
-        LargestEqual = 256
+        LargestEqual = 256,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NONE = None,
+        EQUAL = 512,
+        INFERIOR = 1024,
+        START_BY = 2048,
+        STOP_BY = 4096,
+        SUPERIOR = 8192,
+        INCLUDE = 16384,
+        INFERIOR_EQUAL = 32768,
+        SUPERIOR_EQUAL = 65536,
+        NOT_EQUAL = 131072,
+        OR = Or,
     }
 }

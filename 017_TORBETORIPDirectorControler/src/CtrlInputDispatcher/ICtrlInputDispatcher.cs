@@ -19,6 +19,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlInputDispatcher
 		Shuttle,
 		Var,
 		Data,
+		Speed, // named by RemoteArgsWheel (016): a wheel move given as a speed ratio
     }
 
     public enum DeviceKey

@@ -37,6 +37,27 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicAutoCompleteSL
         /// </summary>
         Keyword = 0x400000 + 1,
 
-        Participant = 0x400000 + 2
+        Participant = 0x400000 + 2,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        TitleClip = 4194307,
+        TitleMedia = 4194308,
+        TitleFilesToDelete = 4194309,
+        TitleList = 4194310,
+        TitleArchive = 4194311,
+        CameraUMIDClip = 4194312,
+        CameraUMIDMedia = 4194313,
+        CameraUMIDFilesToDelete = 4194314,
+        FromMachine = 4194315,
+        FromMachineNotIngest = 4194316,
+        FromMachinePeripheral = 4194317,
+        FromMachinePeripheralDestChl = 4194318,
+        FromMachineNotIngestDestChl = 4194319,
+        NetTCIN = 4194320,
+        NetTCINClip = 4194321,
+        NetTCINMedia = 4194322,
+        NetTCINFilesToDelete = 4194323,
+        DeviceName = 4194324,
+        DeviceNameMachine = 4194325,
+        DeviceNameChannel = 4194326,
     }
 }

@@ -13,7 +13,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicChannelManagerSL
     {
         Unlock,
         LockByMyself,
-        LockBySomeoneElse
+        LockBySomeoneElse,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        FULLLOCVISION = 3,
+        LOCKPENDING = 4,
+        NOLOCK = 5,
     };
 
     /// <summary>

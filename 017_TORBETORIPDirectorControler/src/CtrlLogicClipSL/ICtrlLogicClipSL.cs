@@ -8,7 +8,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System.Windows;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 
-using TORBETOR.IPDirector.ExchangeFirmware.ExternalInterface;
 
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 using System.Windows.Threading;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
+using TORBETOR.IPDirector.Controler.CtrlData;
 
 namespace TORBETOR.IPDirector.Controler.CtrlLogicDBActiveXSL
 {

@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Controler.CtrlLogicMediaSF;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
@@ -128,6 +127,38 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicDragDropManagementSL
 		/// <summary>
 		/// DC Production type.
 		/// </summary>
-		DCProduction
+		DCProduction,
+		// Members the conversion statics and data classes of 016 name (another version of this enum).
+		CNT = 30,
+		CLIP_TEMP = 31,
+		CLIP = 32,
+		TITLE_GROUP = 33,
+		MATERIAL_RESOURCE = 34,
+		TAPE = 35,
+		METADATA = 36,
+		FORMAT_DESCRIPTION = 37,
+		USER_REQUIREMENT = 38,
+		HTML_CONTENT = 39,
+		UR_CONTENT = 40,
+		WORK_TAPE_LIST = 41,
+		FAVOURITES = 42,
+		MOST_USED = 43,
+		CLIP_PLAYBACK = 44,
+		ARCHIVE_REQUEST = 45,
+		RESTORE_REQUEST = 46,
+		DROP_ASSETFILE = 47,
+		TITLE_SEQUENCE = 48,
+		COMPLEX_ASSET = 49,
+		SUB_LOM = 50,
+		COMPLEX_ASSET_NONE = 51,
+		CENTRAL_NOTES = 52,
+		SUBCLIP_NOTES = 53,
+		TAG = 54,
+		BACKGROUND_ORDER = 55,
+		INFO_TREE_NODE = 56,
+		EXPORT_RESULT = 57,
+		RUSHES_NOTES_LINE = 58,
+		RUSHES_NOTES_GROUP = 59,
+		UndefinedExchange = 60,
 	}
 }

@@ -17,7 +17,22 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF
     /// mean.
     /// </summary>
     public enum CtrlStatePlayer { PLAY_NOK=0, PLAY_IDLE=1, ERROR=20, CUEING=3, READY=4, CUEING_PLST=16, READY_PLST=17,
-                                  PLAYING_CLIP=6, PLAYING_LIVE=10, PLAYING_PLST=19, ROLL=21, INIT_PLAY=12, DESINIT_PLAY=14, WAIT_INIT_PLAY=13 };
+                                  PLAYING_CLIP=6, PLAYING_LIVE=10, PLAYING_PLST=19, ROLL=21, INIT_PLAY=12, DESINIT_PLAY=14, WAIT_INIT_PLAY=13,
+                                  // Members the conversion statics and data classes of 016 name (another version of this enum).
+                                  PLEOPEN = 22,
+                                  PLELIVE = 23,
+                                  PLEEXTERNALINPUT = 24,
+                                  PLEEDITION = 25,
+                                  PLESTANDBY = 26,
+                                  PLETIMELINEUPADTE = 27,
+                                  PLESTOP = 28,
+                                  PLEFF = 29,
+                                  PLEREW = 30,
+                                  PLEPLAYREV = 31,
+                                  PLEPLAYFWD = 32,
+                                  PLERECORD = 33,
+                                  PLEJOG = 34,
+                                  PLESHUTTLE = 35, };
 
     public enum CtrlSimpleStatePlayer { IDLE=0, LIVE=1, PLAY=2, PLAY_REVERSE=3, PLAY100=4, PLAY_REVERSE100=5, PAUSE_FIELD=6, PAUSE_FRAME=7, FAST_FORWARD=8, FAST_REWIND=9 };
 
@@ -25,13 +40,29 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF
     /// Only None is numbered. The rest count up from 1, so inserting or reordering a member shifts
     /// every later value.
     /// </summary>
-    public enum CtrlLockType { None = 0, FullLock, PartialLock, SecondaryControllerLock, PlayListLock, TimelineLock, Idle, AbRollLock };
+    public enum CtrlLockType { None = 0, FullLock, PartialLock, SecondaryControllerLock, PlayListLock, TimelineLock, Idle, AbRollLock,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NONE = None,
+        CLIPOFFLINE = 8,
+        CLIPONLINEBYOTHER = 9,
+        PLAYEROFFLINE = 10,
+        PLAYERRECONFIG = 11,
+        PLAYERONLINEBYOTHER = 12,
+        PAIREDPLAYERSDIFF = 13,
+        PLAYERUNAVAILABLE = 14, };
 
     /// <summary>
     /// The numbering is implicit, as in CtrlLockType, so new members should be added at the end to
     /// keep existing values.
     /// </summary>
-    public enum CtrlDiffModePlayer { NONE = 0, CLIP_DIFF, CLIP_EDIT, PLST_DIFF, PLST_EDIT, TL_DIFF, TL_EDIT };
+    public enum CtrlDiffModePlayer { NONE = 0, CLIP_DIFF, CLIP_EDIT, PLST_DIFF, PLST_EDIT, TL_DIFF, TL_EDIT,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PIEMIXEDRESOLUTION = 7,
+        TIMEBASEDIFFERENT = 8,
+        UNKNOWN = 9,
+        PIECONTRO = 10,
+        PIECONTROMIXEDRESOLUTION = 11,
+        PIEMIXEDMASTERFRAMERATE = 12, };
 
     /// <summary>
     /// The hi and lo pairs are not laid out consistently. Growing, clip and file entries put Hi

@@ -1,10 +1,6 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Controler.CtrlLogicListSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicListViewSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicListViewSL;
-using TORBETOR.IPDirector.Controler.CtrlLogicListTypeTabSF;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using static RenlaNix.CIPRemoteConstants;
 

@@ -4,10 +4,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Controler.CtrlLogicListSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicListViewSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicListViewSL;
-using TORBETOR.IPDirector.Controler.CtrlLogicListTypeTabSF;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
@@ -23,7 +19,6 @@ using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 
 using static RenlaNix.CIPRemoteConstants;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSL;
-using TORBETOR.IPDirector.Controler.CtrlLogicSecuritySF;
 
 namespace TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSF
 {

@@ -1,13 +1,8 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlLogicListSF;
 
-using TORBETOR.IPDirector.Controler.CtrlLogicListViewSL;
-using TORBETOR.IPDirector.Controler.CtrlLogicListTypeTabSL;
 using System.Windows;
 using System.Windows.Controls;
-using TORBETOR.IPDirector.Controler.CtrlLogicListViewSF;
-using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
 
 using System.Windows.Controls.Primitives;
@@ -15,14 +10,9 @@ using System.Windows.Threading;
 using System.Windows.Media.Animation;
 using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.Controler.CtrlLogicGPISF;
-using TORBETOR.IPDirector.Controler.CtrlLogicSecuritySF;
-using TORBETOR.IPDirector.Controler.CtrlLogicLinkedPlaylistSF;
 
 using static RenlaNix.CIPRemoteConstants;
 using System.Windows.Markup;
-using TORBETOR.IPDirector.Util;
-using TORBETOR.IPDirector.Controler.CtrlLogicEvoLinkSL;
 namespace TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSL
 {
     /// <summary>

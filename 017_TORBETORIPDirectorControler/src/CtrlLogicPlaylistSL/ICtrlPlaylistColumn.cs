@@ -1,6 +1,5 @@
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
-using TORBETOR.IPDirector.Controler.CtrlLogicCommonSL;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using System;
 

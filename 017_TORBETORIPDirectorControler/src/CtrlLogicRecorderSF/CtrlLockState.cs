@@ -25,5 +25,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicRecorderSF
         /// Full: I Have An Instance Linked in Another Pane
         /// </summary>
         FullLock,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        kInitTLI = 3,
+        kLockBack = 4,
+        kLockForward = 5,
     }
 }

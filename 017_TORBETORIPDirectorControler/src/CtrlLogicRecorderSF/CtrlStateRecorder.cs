@@ -39,6 +39,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicRecorderSF
         /// <summary>
         /// Problem with recording server
         /// </summary>
-        ERROR = 8                                   
+        ERROR = 8,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        kInvalid = 9,
+        kPlay = 10,
+        kRecording = 11,
+        kDisconnected = 12,
+        kOffline = 13,
+        kSearching = 14,
+        kNotAvailable = 15,                                   
     }
 }

@@ -5,12 +5,12 @@ using System.Windows.Media;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlProtoLogic;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
 using TORBETOR.IPDirector.Controler.CtrlLogicTimelineSF;
 using TORBETOR.IPDirector.Controler.CtrlTimelineEdit;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlayerSF;
+using BoolEventArgs = TORBETOR.IPDirector.Logic.LogicData.BoolEventArgs;
 namespace TORBETOR.IPDirector.Controler.CtrlLogicTimelineEditSF
 {
 	#region ICtrlLogicTimelineEditSF

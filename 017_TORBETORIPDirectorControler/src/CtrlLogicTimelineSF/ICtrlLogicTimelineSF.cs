@@ -11,12 +11,9 @@ using TORBETOR.IPDirector.Controler.CtrlLogicDragDropManagementSL;
 using System.Windows;
 using TORBETOR.IPDirector.Controler.CtrlTimeline;
 using System.Windows.Input;
-using TORBETOR.IPDirector.Controler.CommunModule;
 using System.Windows.Forms;
 using TORBETOR.IPDirector.Controler.CtrlClientDB;
-using TORBETOR.IPDirector.Controler.CtrlIngestNotificationsManager;
 using TORBETOR.IPDirector.Controler.CtrlIPEdit;
-using TORBETOR.IPDirector.Controler.CtrlTimelineOSD;
 using DragEventArgs = System.Windows.Forms.DragEventArgs;
 
 namespace TORBETOR.IPDirector.Controler.CtrlLogicTimelineSF

@@ -15,7 +15,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         /// CtrlCapacityType lists the predefined strategies for storage limits.
         /// </summary>
         Live,
-        Scheduled
+        Scheduled,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        USED_PERCENT = 2,
+        EXPRESSED_IN_TIME = 3,
     }
 
     /// <summary>
@@ -27,7 +30,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         /// Capacity can be measured in size or in duration.
         /// </summary>
         MB, // Megabyte unit
-        TC  // TimeCode unit
+        TC,  // TimeCode unit
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        MEGABYTE = 2,
+        MEGABIT = 3,
     }
 
     /// <summary>
@@ -55,7 +61,21 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         /// <summary>
         /// Here the default value 0 is ClipName, not None.
         /// </summary>
-        None                // Display nothing
+        None,                // Display nothing
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        THUMBNAIL = 13,
+        ALL_THUMBNAIL = 14,
+        RELATED_FIELDS = 15,
+        ALL_FIELDS = 16,
+        REC_TRIM = 17,
+        THUMBNAIL_FIELDS = 18,
+        TRIM_ONLY = 19,
+        TRIM_FIELDS = 20,
+        THUMBNAIL_TRIM = 21,
+        ALL_THUMBNAIL_TRIM = 22,
+        THUMBNAIL_TRIM_FIELDS = 23,
+        ALL_THUMBNAIL_TRIM_FIELDS = 24,
+        ALL_THUMBNAIL_FIELDS = 25,
     }
 
     /// <summary>
@@ -64,7 +84,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlClipToSeeChoice
     {
         OnlyClipsICreated,  // Display only the clips I created
-        AllClipsIMaySee     // Display all the clip I am allowed to see (public + private clips)
+        AllClipsIMaySee,     // Display all the clip I am allowed to see (public + private clips)
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ALL_CLIPS = 2,
+        PLAYLIST_CLIPS_ONLY = 3,
     }
 
     /// <summary>
@@ -92,7 +115,25 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         ThreeHundredSixtySixPerCent,
         FiveTimes,
         TenTimes,
-        ThirtyFiveTimes
+        ThirtyFiveTimes,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Speed_50 = 17,
+        Speed_500 = 18,
+        Speed_100 = 19,
+        Speed_166 = 20,
+        Speed_133 = 21,
+        Speed_75 = 22,
+        Speed_66 = 23,
+        Speed_1000 = 24,
+        Speed_3500 = 25,
+        Speed_33 = 26,
+        Speed_366 = 27,
+        Speed_333 = 28,
+        Speed_300 = 29,
+        Speed_25 = 30,
+        Speed_200 = 31,
+        Speed_266 = 32,
+        Speed_233 = 33,
     }
 
     /// <summary>
@@ -111,7 +152,17 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         GPI5,
         GPI6,
         GPI7,
-        GPI8
+        GPI8,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        GPIInput1 = 9,
+        GPIInput2 = 10,
+        GPIInput3 = 11,
+        GPIInput4 = 12,
+        GPIInput5 = 13,
+        GPIInput6 = 14,
+        GPIInput7 = 15,
+        GPIInput8 = 16,
+        GPINone = 17,
     }
 
     /// <summary>
@@ -128,7 +179,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         mmddyyyy,
 
         [Description("CtrlDescGeneralDateFormatDDMMYYYY")]
-        ddmmyyyy
+        ddmmyyyy,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        French = 2,
+        English = 3,
     }
 
     /// <summary>
@@ -137,7 +191,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlGeneralFreetextSearchBehaviour
     {
         ClassicFulltext,
-        WithThesaurus
+        WithThesaurus,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        FreetextSearchAndFilter = 2,
+        FreetextSearchOrFilter = 3,
     }
 
     /// <summary>
@@ -146,7 +203,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlGlobalOSDMode
     {
         Detailed,
-        Basic
+        Basic,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        LongTCPause = 2,
+        SourceAndPause = 3,
     }
 
     /// <summary>
@@ -155,7 +215,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlGpiTTL
     {
         AsInput,
-        AsOutput
+        AsOutput,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        TTL = 2,
+        Relay = 3,
     }
 
     /// <summary>
@@ -180,7 +243,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         Owner,
         LsmId,
         VarID,
-        None
+        None,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NETWORK = 10,
+        POSITIONAL = 11,
+        IN = 12,
+        MARK_IN = 13,
+        MARK_OUT = 14,
+        SRC_MARK_IN = 15,
+        SRC_MARK_OUT = 16,
+        PRODUCER = 17,
+        DURATION = Duration,
+        EVENT = 18,
     }
 
     /// <summary>
@@ -189,7 +263,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlKeyOutput
     {
         Black,  // Output is black
-        White   // Output is white
+        White,   // Output is white
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        KeyOutput_System = 2,
+        KeyOutput_GPIO = 3,
     }
 
     /// <summary>
@@ -201,7 +278,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         English,
         French,
         Japanese,
-        Korean
+        Korean,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        German = 5,
+        Italian = 6,
+        Spanish = 7,
     }
 
     /// <summary>
@@ -215,7 +296,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         /// </summary>
         Name,       // Display user real name
         VarId,      // Display user VAR ID
-        UmId        // Display user UM ID
+        UmId,        // Display user UM ID
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Administrator = 3,
+        Editing = 4,
+        Playback = 5,
     }
 
     /// <summary>
@@ -224,7 +309,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlPLOSDClipInfo
     {
         DisplayClipNameOrVarID,
-        DisplayLsmID
+        DisplayLsmID,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NameAndSection = 2,
+        SectionAndDescription = 3,
     }
 
     /// <summary>
@@ -234,7 +322,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     {
         UntilNextBreak,
         UntilNextTransition,
-        UntilNextUnavailableElement
+        UntilNextUnavailableElement,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PL = 3,
+        ClipPL = 4,
+        ClipPLWithTitle = 5,
     }
 
     /// <summary>
@@ -243,7 +335,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlPLOSDMode
     {
         DisplayTransitionInformation,
-        DisplayPlaylistElements
+        DisplayPlaylistElements,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        LongTCPause = 2,
+        SourceAndPause = 3,
     }
 
     /// <summary>
@@ -252,7 +347,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlPlayListActionTakenOnStop
     {
         NoAction,
-        OutputResetToBlack
+        OutputResetToBlack,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListActionTakenOnStop_BackToStartOut = 2,
+        PlayListActionTakenOnStop_None = 3,
     }
 
     /// <summary>
@@ -265,7 +363,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         /// </summary>
         Windows,
         Google,
-        DialogBox
+        DialogBox,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListCopyMove_CancellCopyMove = 3,
+        PlayListCopyMove_Move = 4,
+        PlayListCopyMove_Copy = 5,
     }
 
     /// <summary>
@@ -276,7 +378,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         None,
         StopOnFirstFrameCurrentClip,
         StopOnLastFramePreviousClip,
-        StopOnLastFrameWaitAndJumpFirstFrame
+        StopOnLastFrameWaitAndJumpFirstFrame,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListDefTransport_BothInAndOut = 4,
+        PlayListDefTransport_InputOnly = 5,
+        PlayListDefTransport_ManualIn = 6,
+        PlayListDefTransport_None = 7,
     }
 
     /// <summary>
@@ -285,7 +392,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlPlayListFontSizeType
     {
         SmallFont,
-        BigFont
+        BigFont,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NORMAL = 2,
+        EXTENDED = 3,
     }
 
     /// <summary>
@@ -294,7 +404,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlPlayListInsertMode
     {
         Before,
-        After
+        After,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListInsertMode_Append = 2,
+        PlayListInsertMode_Insert = 3,
     }
 
     /// <summary>
@@ -303,7 +416,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlPlayListRemainingTime
     {
         UntilNextBreak,
-        UntilNextUnavailable
+        UntilNextUnavailable,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListRemainingTime_Duration = 2,
+        PlayListRemainingTime_End = 3,
+        CLIP = 4,
+        PLAYLIST = 5,
     }
 
     /// <summary>
@@ -312,7 +430,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     enum CtrlPlayListSplitMode
     {
         AutomaticTransition,
-        StopOnLastFrameTransition
+        StopOnLastFrameTransition,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        SEQUENTIELLY = 2,
+        SILENCE_DETECTION = 3,
     }
 
     /// <summary>
@@ -327,6 +448,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         Manual,
         OnTime,
         OnGPI,
-        JumpOnTime
+        JumpOnTime,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListStartMode_LYON = 5,
+        PlayListStartMode_SYON = 6,
+        PlayListStartMode_Circle = 7,
+        PlayListStartMode_Loop = 8,
+        PlayListStartMode_Off = 9,
     }
 }

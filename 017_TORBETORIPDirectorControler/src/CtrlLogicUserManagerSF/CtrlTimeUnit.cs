@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     {
         Hours = 0,
         Minutes = 1,
-        Seconds = 2
+        Seconds = 2,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        SMPTE = 3,
+        MILLISECOND = 4,
+        FRAME = 5,
     }
 }

@@ -6,6 +6,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     internal enum CtrlTimelineGrowingClipDisplayType : int
     {
         Train = 1,
-        Black
+        Black,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        GROWING = 3,
+        STILL = 4,
     }
 }

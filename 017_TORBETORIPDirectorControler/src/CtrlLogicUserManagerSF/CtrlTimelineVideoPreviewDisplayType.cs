@@ -6,6 +6,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     internal enum CtrlTimelineVideoPreviewDisplayType : int
     {
         Black = 1,
-        FirstFrame
+        FirstFrame,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        POSTERFRAME = 3,
+        TIMELINE = 4,
     }
 }

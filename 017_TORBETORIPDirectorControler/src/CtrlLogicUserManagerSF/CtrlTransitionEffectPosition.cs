@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     {
         Before = 0,
         Center = 1,
-        After = 2
+        After = 2,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NORMAL = 3,
+        TOP = 4,
+        BOTTOM = 5,
     }
 }

@@ -10,6 +10,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
         WipeLR = 2,
         WipeRL = 3,
         WipeUD = 4,
-        WipeDU = 5
+        WipeDU = 5,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        CUT = Cut,
+        DISSOLVE = 6,
+        WIPE = 7,
+        SLIDE = 8,
+        PUSH = 9,
+        MIX = Mix,
     }
 }

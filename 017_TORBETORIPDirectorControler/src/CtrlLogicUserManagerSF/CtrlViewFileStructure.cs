@@ -7,6 +7,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF
     {
         DoNotDisplay = 0,
         DisplayFullFileStructure = 1,
-        DisplayRoot = 2
+        DisplayRoot = 2,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        MobileUnitOnly = 3,
+        ProgramsAndMobileUnit = 4,
+        ProgramsOnly = 5,
     }
 }

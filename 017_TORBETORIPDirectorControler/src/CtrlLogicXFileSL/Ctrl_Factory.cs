@@ -5,9 +5,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Infrastructure.InfraFactory;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib.Commands;
 
 
 
@@ -142,16 +140,24 @@ namespace TORBETOR.IPDirector.Controler.CtrlMessageBox
 		YesNo = 2,
 		YesNoCancel = 3,
 		YesYesToAllNoNoToAll = 4,
+		// Other spellings of the same sets, as the callers name them.
+		Ok = OK,
+		eOk = OK,
+		OkCancel = OKCancel,
+		YESNO = YesNo,
+		YesNoYesToAllNoToAll = YesYesToAllNoNoToAll,
+		YesAllNoCancel = YesYesToAllNoNoToAll,
 	} // CtrlMessageBoxButton
 	#endregion EN - CtrlMessageBoxButton
 
 	#region EN - CtrlMessageBoxOptions
 	/// <summary>
-	/// None is the only option, and it is what a caller passes to SetParameters.
+	/// None is what most callers pass to SetParameters; MessageOnly is passed for the questions of a Logic action.
 	/// </summary>
 	internal enum CtrlMessageBoxOptions
 	{
 		None = 0,
+		MessageOnly = 1,
 	} // CtrlMessageBoxOptions
 	#endregion EN - CtrlMessageBoxOptions
 
@@ -168,6 +174,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlMessageBox
 		No = 3,
 		YesToAll = 4,
 		NoToAll = 5,
+		// Other spellings of the same answers, as the callers name them.
+		Ok = OK,
+		YES = Yes,
+		YesForAll = YesToAll,
+		Yes1of2 = YesToAll,
+		NoForAll = NoToAll,
+		NoToAsk = NoToAll,
+		No1of2 = NoToAll,
 	} // CtrlMessageBoxResult
 	#endregion EN - CtrlMessageBoxResult
 

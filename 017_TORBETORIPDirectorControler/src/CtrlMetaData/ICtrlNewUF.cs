@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.RemoteConstants;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;

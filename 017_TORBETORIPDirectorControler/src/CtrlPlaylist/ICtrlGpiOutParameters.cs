@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Input;
 
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.RemoteConstants;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 
 namespace TORBETOR.IPDirector.Controler.CtrlPlaylist

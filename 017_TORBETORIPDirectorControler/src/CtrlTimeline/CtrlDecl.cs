@@ -1,6 +1,5 @@
 using System;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Infrastructure.InfraLibrary.MessagingInfrastructure;
 
 namespace TORBETOR.IPDirector.Controler.CtrlTimeline
 {
@@ -373,7 +372,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlTimeline
         /// <summary>
         /// Centered Core
         /// </summary>
-        CENTERED = 3
+        CENTERED = 3,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        STD = 4,
+        End = 5,
+        Start = 6,
+        Center = 7,
 	}
 
 	/// <summary>
@@ -427,7 +431,24 @@ namespace TORBETOR.IPDirector.Controler.CtrlTimeline
 		/// <summary>
 		/// Level Low
 		/// </summary>
-		LEVEL_LOW = 4
+		LEVEL_LOW = 4,
+		// Members the conversion statics and data classes of 016 name (another version of this enum).
+		GpiTypeNoType = 5,
+		GpiLevelHigh = 6,
+		GpiLevelLow = 7,
+		GpiPulseHigh = 8,
+		GpiPulseLow = 9,
+		Input1 = 10,
+		Input2 = 11,
+		Output1 = 12,
+		Output2 = 13,
+		Output3 = 14,
+		GPIDirectHigh = 15,
+		GPIDirectLow = 16,
+		GPIPulseHigh = 17,
+		GPIPulseLow = 18,
+		GPI = 19,
+		DISABLED = 20,
 	}
 
 	/// <summary>
@@ -968,7 +989,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlTimeline
 		/// <summary>
 		/// Auxiliary track.
 		/// </summary>
-		AuxTrack
+		AuxTrack,
+		// Members the conversion statics and data classes of 016 name (another version of this enum).
+		FORBIDDEN = 3,
+		MAIN = 4,
 	}
 
 	/// <summary>
@@ -1004,7 +1028,16 @@ namespace TORBETOR.IPDirector.Controler.CtrlTimeline
 		/// <summary>
 		/// Undefined movement.
 		/// </summary>
-		Undefined
+		Undefined,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        MinimumMedia = 6,
+        BeginToCut = 7,
+        TRANSITIONLEFTCUT = 8,
+        TRANSITIONTRIMBACKWARD = 9,
+        TRANSITIONTRIMFORWARD = 10,
+        TRANSITIONSLIPSLIDE = 11,
+        TRANSITIONSLIPSLIDEWITHUSERPOINTS = 12,
+        TRANSITIONINVALID = 13,
 	}
 
 	/// <summary>
@@ -1060,7 +1093,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlTimeline
 		/// <summary>
 		/// Effect Fade To From Black
 		/// </summary>
-		FADE_TO_FROM_BLACK = 67
+		FADE_TO_FROM_BLACK = 67,
+		// Members the conversion statics and data classes of 016 name (another version of this enum).
+		VideoFxCut = 68,
+		VideoFxMix = 69,
+		VideoFxWipeDownUp = 70,
+		VideoFxWipeLeftRight = 71,
+		VideoFxWipeRightLeft = 72,
+		VideoFxWipeUpDown = 73,
 	}
 
 	/// <summary>

@@ -34,7 +34,25 @@ namespace TORBETOR.IPDirector.Controler.CtrlUserManager
         , ABROLL_PLAYLIST = 207
         , IPBROWSE = 228
         , CLIPLOGGING = 1000
-        , NEWINGESTWINDOW = 2000
+        , NEWINGESTWINDOW = 2000,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        e_Archive = 2001,
+        e_AssetTree = 2002,
+        e_CADPool = 2003,
+        e_CADProject = 2004,
+        e_CheckInOut = 2005,
+        e_CommunityEditor = 2006,
+        e_File = 2007,
+        e_IPDSystem = 2008,
+        e_Job = 2009,
+        e_MedWeb = 2010,
+        e_Monitor = 2011,
+        e_None = 2012,
+        e_Properties = 2013,
+        e_ScriptProject = 2014,
+        e_Source = 2015,
+        e_TransferProject = 2016,
+        e_UMFolderLogic = 2017,
     }
 
     interface ICtrlConfShortcuts : ICtrlLogicActionView

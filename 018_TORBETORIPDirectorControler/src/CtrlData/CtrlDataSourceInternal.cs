@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// Besides From and To on ILogicSourceItem, it can produce the separate
     /// ILogicSourceCtrlSourceItem form.
     /// </summary>
-    interface ICtrlDataSourceItemInternal : ICtrlDataSourceItem, ICtrlCETreeNode, INotifyPropertyChanged, ICloneable,ICtrlDataBaseInternal<ILogicSourceItem>
+    interface ICtrlDataSourceItemInternal : ICtrlDataSourceItem, ICtrlCETreeNode, INotifyPropertyChanged, ICloneable,ICtrlDataBaseInternal<ILogicSourceItem>, IEquatable<ILogicSourceItem>
 	{
 		int ID { get; set; }
         ILogicSourceCtrlSourceItem ToILogicSourceCtrlSourceItem();

@@ -1,7 +1,6 @@
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.GraphicsLayer.Infrastructure.Types;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 using TORBETOR.IPDirector.Logic.LogicData;
 

@@ -8,7 +8,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     /// <summary>
     /// T here is the public ICtrlDCSettings, so Set accepts any public settings object.
     /// </summary>
-    internal interface ICtrlDCSettingsInternal : ICtrlDCSettings, ICtrlDataBaseInternal<ICtrlDCSettings, ILogicDCSettings>
+    internal interface ICtrlDCSettingsInternal : ICtrlDCSettings, ICtrlDataBaseInternal<ICtrlDCSettings, ILogicDCSettings>, System.IEquatable<ILogicDCSettings>
 	{
         int ID { get; set; }
         string Name { get; set; }

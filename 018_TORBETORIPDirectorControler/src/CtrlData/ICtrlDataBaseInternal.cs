@@ -17,4 +17,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     {
         void Set(T _obj);
     }
+
+    /// <summary>
+    /// Internal face of ICtrlDataBase (the database server and machine name, class DataBase in
+    /// 016): the public members plus the conversion to and from ILogicDataBase.
+    /// </summary>
+    internal interface ICtrlDataBaseInternal : ICtrlDataBase, ICtrlDataBaseInternal<ICtrlDataBaseInternal, Logic.LogicRemoteProtocol.ILogicDataBase>
+    {
+    }
 }

@@ -10,8 +10,6 @@ using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlLogicDragDropManagementSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicTimelineSF;
-using TORBETOR.IPDirector.GraphicsLayer.Infrastructure;
-using TORBETOR.IPDirector.GraphicsLayer.Infrastructure.Types;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 #pragma warning disable 109

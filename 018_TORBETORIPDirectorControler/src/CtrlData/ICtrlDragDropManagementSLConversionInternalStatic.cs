@@ -2,12 +2,9 @@ using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Controler.CtrlLogicTimelineSF;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using GFX = TORBETOR.IPDirector.GraphicsLayer.Infrastructure;
-using TORBETOR.IPDirector.GraphicsLayer.Infrastructure.Timeline;
 
 using TORBETOR.IPDirector.Controler.CtrlLogicDragDropManagementSL;
 
-using TORBETOR.IPDirector.GraphicsLayer.Infrastructure.Types;
 using TORBETOR.IPDirector.Logic.LogicDragDropManagement;
 #pragma warning disable 109
 namespace TORBETOR.IPDirector.Controler.CtrlData

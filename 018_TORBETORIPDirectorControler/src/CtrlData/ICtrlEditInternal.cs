@@ -1,4 +1,3 @@
-using TORBETOR.IPDirector.Controler.CtrlLogicDirectorsCutSE;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

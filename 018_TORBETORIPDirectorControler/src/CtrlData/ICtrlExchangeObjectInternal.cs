@@ -4,7 +4,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Controler.CtrlLogicDragDropManagementSL;
 
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Infrastructure.InfraObjectRepository;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSL;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

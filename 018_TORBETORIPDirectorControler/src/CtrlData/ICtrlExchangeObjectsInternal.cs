@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Infrastructure.InfraObjectRepository;
 using TORBETOR.IPDirector.Controler.CtrlLogicDragDropManagementSL;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData

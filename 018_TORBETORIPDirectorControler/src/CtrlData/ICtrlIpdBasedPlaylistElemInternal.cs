@@ -4,10 +4,7 @@ using System.Windows.Media.Effects;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
-using TORBETOR.IPDirector.Controler.CtrlLogicDisplaySL;
 using TORBETOR.IPDirector.Controler.CtrlLogicPlaylistSL;
-using TORBETOR.IPDirector.Infrastructure.InfraObjectRepository;
-using CMP = TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls.Common;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

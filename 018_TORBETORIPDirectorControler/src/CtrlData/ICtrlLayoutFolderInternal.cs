@@ -2,7 +2,6 @@ using System;
 
 using TORBETOR.IPDirector.Logic.LogicData;
 
-using TORBETOR.IPDirector.Infrastructure.InfraObjectRepository;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -5,7 +5,6 @@ using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
 
 
-using TORBETOR.IPDirector.Infrastructure.InfraObjectRepository;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

@@ -3,6 +3,7 @@ using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {
+    using CtrlSettings = TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF.CtrlSettings;
     /// <summary>
     /// Two-way mapping between the logic-layer and control-layer user manager enumerations; each
     /// Ctrl type pairs with the Logic type of the same suffix, and each Logic-to-Ctrl method has a

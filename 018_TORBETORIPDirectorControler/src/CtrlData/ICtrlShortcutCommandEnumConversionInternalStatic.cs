@@ -1,5 +1,6 @@
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using TORBETOR.IPDirector.Controler.CtrlUserManager;
+using ShortcutCommand = TORBETOR.IPDirector.Controler.CtrlUserManager.ShortcutCommand;
 
 namespace TORBETOR.IPDirector.Controler.CtrlData
 {

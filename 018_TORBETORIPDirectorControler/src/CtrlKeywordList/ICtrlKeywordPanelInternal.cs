@@ -3,7 +3,6 @@ using TORBETOR.IPDirector.Controler.CtrlKeywordList;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 using TORBETOR.IPDirector.Controler.CtrlInputDispatcher;
-using TORBETOR.IPDirector.Controler.CtrlWindows;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib;
 

@@ -1,12 +1,9 @@
 using TORBETOR.IPDirector.Controler.CtrlData;
 
-using TORBETOR.IPDirector.Logic.LogicIPBrowseConfiguration;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicIPBrowseDatagrid;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 
-using TORBETOR.IPDirector.Controler.CtrlIPBrowseInternal;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
 
 

@@ -2,12 +2,9 @@ using System;
 using System.Windows;
 
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlDateManager;
 using TORBETOR.IPDirector.Controler.CtrlFilter;
-using TORBETOR.IPDirector.Controler.CtrlFolderManager;
 using TORBETOR.IPDirector.Controler.CtrlKeywordGrid;
 using TORBETOR.IPDirector.Controler.CtrlKeywordList;
-using TORBETOR.IPDirector.Controler.CtrlKeywordTree;
 using TORBETOR.IPDirector.Controler.CtrlLogicKeywordListSF;
 using TORBETOR.IPDirector.Controler.CtrlLogicTimelineSF;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlWindows;
 
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
@@ -13,7 +12,6 @@ using TORBETOR.IPDirector.Logic.LogicAction;
 using TORBETOR.IPDirector.Controler.CtrlInputDispatcher;
 using TORBETOR.IPDirector.Controler.CtrlLogicAction;
 using TORBETOR.IPDirector.Controler.CtrlLogicKeywordListSF;
-using TORBETOR.IPDirector.Logic.LogicDirectorsCutProduction;
 using TORBETOR.IPDirector.Controler.CtrlLogicTimelineEditSF;
 
 namespace TORBETOR.IPDirector.Controler.CtrlLogicKeywordSL

@@ -8,6 +8,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib
     /// </summary>
     public interface IGfxViewModelBase : INotifyPropertyChanged, IDisposable
     {
+        /// <summary>
+        /// The answer of a dialog view model; setting it notifies the hosting dialog.
+        /// </summary>
+        Infrastructure.InfraLibrary.ReturnCode DialogResult { get; set; }
     }
 
     /// <summary>
@@ -34,6 +38,18 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib
     public abstract class GfxViewModelBase : IGfxViewModelBase
     {
         public event PropertyChangedEventHandler PropertyChanged;
+
+        private Infrastructure.InfraLibrary.ReturnCode m_DialogResult;
+
+        public Infrastructure.InfraLibrary.ReturnCode DialogResult
+        {
+            get { return m_DialogResult; }
+            set
+            {
+                m_DialogResult = value;
+                OnPropertyChanged("DialogResult");
+            }
+        }
 
         protected void OnPropertyChanged(string _propertyName)
         {

@@ -15,6 +15,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         Guid ParentWindowGuid { get; }
         IGfxWPFModuleController Controller { get; }
         SizeToContent SizeToContent { get; set; }
+        WindowStartupLocation WindowStartupLocation { get; set; }
         void WakeUp();
         void Sleep();
     }

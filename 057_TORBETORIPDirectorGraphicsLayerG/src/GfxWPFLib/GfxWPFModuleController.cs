@@ -23,6 +23,16 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         /// </summary>
         void Init();
 
+        /// <summary>
+        /// Brings the window hosting the module to the front.
+        /// </summary>
+        void Focus();
+
+        /// <summary>
+        /// The desktop (layout) the module was opened on; Guid.Empty when none was named.
+        /// </summary>
+        void SetDesktopGuid(Guid _desktopGuid);
+
         event IPEvent<IGfxWPFModuleController, Point>.IPEventEventHandler eRequestChangeLocation;
         event IPEvent<IGfxWPFModuleController, Size>.IPEventEventHandler eRequestChangeSize;
         event IPEvent<IGfxWPFModuleController, SizeToContent>.IPEventEventHandler eRequestChangeSizeToContent;
@@ -66,6 +76,22 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         private IPEvent<IGfxWPFModuleController, string> m_RequestChangeWindowTitle = new IPEvent<IGfxWPFModuleController, string>(false);
         private IPEvent<IGfxWPFModuleController, WindowState> m_RequestChangeWindowState = new IPEvent<IGfxWPFModuleController, WindowState>(false);
         private IPEvent<IGfxWPFModuleController, bool> m_Closed = new IPEvent<IGfxWPFModuleController, bool>(false);
+
+        public Guid DesktopGuid { get; private set; }
+
+        public void SetDesktopGuid(Guid _desktopGuid)
+        {
+            DesktopGuid = _desktopGuid;
+        }
+
+        public void Focus()
+        {
+            GfxWPFWindow l_window = GfxWPFWindowList.FindWindow(ParentWindowGuid);
+            if (l_window != null)
+            {
+                l_window.Activate();
+            }
+        }
 
         protected GfxWPFModuleController(Guid _ParentWindowGuid)
             : base(_ParentWindowGuid)

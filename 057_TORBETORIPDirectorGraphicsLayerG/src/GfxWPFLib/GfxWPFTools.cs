@@ -118,6 +118,20 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFLib
             _window.Top = l_area.Top + (l_area.Height - _window.Height) / 2;
         }
 
+        /// <summary>
+        /// Centres the window on the screen that holds its expected (not yet shown) location.
+        /// </summary>
+        public static void CenterFormOnFirstScreenFromExpectedLocation(Window _window)
+        {
+            if (_window == null)
+            {
+                return;
+            }
+            System.Drawing.Rectangle l_area = System.Windows.Forms.Screen.FromPoint(new System.Drawing.Point((int)_window.Left, (int)_window.Top)).WorkingArea;
+            _window.Left = l_area.Left + (l_area.Width - _window.Width) / 2;
+            _window.Top = l_area.Top + (l_area.Height - _window.Height) / 2;
+        }
+
         public static void CenterFormOnParentForm(Window _window, Window _parent)
         {
             _window.Left = _parent.Left + (_parent.ActualWidth - _window.Width) / 2;

@@ -21,7 +21,13 @@ namespace TORBETOR.IPDirector.Logic.LogicChannelManager
         /// <summary>
         /// Another user holds the lock, so commands from this client are expected to be refused.
         /// </summary>
-        LockBySomeoneElse = 2
+        LockBySomeoneElse = 2,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        FULLLOCKVISION = 3,
+        LOCKPENDING = 4,
+        LOGIC_LOCK_RECORDER_OR_ENCODER_CATCHED_BY_USER = 5,
+        LOGIC_LOCK_RECORDER_OR_ENCODER_TAKEN_BY_ANOTHER_USER = 6,
+        NOLOCK = 7,
     }
 
     /// <summary>

@@ -13,7 +13,12 @@ namespace TORBETOR.IPDirector.Logic.LogicCheckDB
         CheckClip,
         CheckFileMaster,
         CheckPlaylist,
-        CheckTree
+        CheckTree,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        CheckDB = 4,
+        CheckDBSchema = 5,
+        ConvertDB = 6,
+        FixMissingData = 7,
     }
     /// <summary>
     /// Whether a check applies to one named object, to all, or can do either.
@@ -22,7 +27,15 @@ namespace TORBETOR.IPDirector.Logic.LogicCheckDB
     {
         One,
         All,
-        Both
+        Both,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ALL = 3,
+        ONE = 4,
+        UNDEFINED = 5,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        IPDClientOffline = 6,
+        IPDMobileOffline = 7,
+        IPDServerOffline = 8,
     }
     /// <summary>
     /// Description of one available database check, comparable for equality so it can be looked up

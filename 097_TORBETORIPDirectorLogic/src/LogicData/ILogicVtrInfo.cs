@@ -16,6 +16,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         bool IsAlive { get; set; }
         bool IsVitcLtcValid { get; set; }
         int JobItemID { get; set; }
+        CIPRemoteConstants.SourceControlerLockType LockState { get; }
         string LtcDelta { get; set; }
         TimeCode OutPreset { get; set; }
         UInt32 PreRoll { get; set; }

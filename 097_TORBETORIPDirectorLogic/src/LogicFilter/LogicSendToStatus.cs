@@ -24,5 +24,11 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         LogicPrePublish = 0x10,
         LogicPreview = 0x20,
         LogicReady = 0x40,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ERROR = 0x80,
+        NONE = 0x100,
+        PENDING = 0x200,
+        SUCCESS = 0x400,
+        WAITING = 0x800,
     }
 }

@@ -26,5 +26,8 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         LogicbeginWith = 3,
         Logiccontains = 4,
         NONE = None,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        CASE_SENSITIVE = 0x8,
+        UTF8 = 0x10,
     }
 }

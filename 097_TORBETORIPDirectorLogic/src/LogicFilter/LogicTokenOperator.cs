@@ -73,5 +73,16 @@ namespace TORBETOR.IPDirector.Logic.LogicFilter
         LogicLessThanOrIsNull = 0x20000,
         OperatorAND = 0x40000,
         OperatorOR = 0x80000,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        EQUAL = 0x100000,
+        INCLUDE = 0x200000,
+        INFERIOR = 0x400000,
+        INFERIOR_EQUAL = 0x800000,
+        NONE = 0x1000000,
+        NOT_EQUAL = 0x2000000,
+        START_BY = 0x4000000,
+        STOP_BY = 0x8000000,
+        SUPERIOR = 0x10000000,
+        SUPERIOR_EQUAL = 0x20000000,
     }
 }

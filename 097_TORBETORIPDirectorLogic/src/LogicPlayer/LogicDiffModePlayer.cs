@@ -17,6 +17,13 @@ namespace TORBETOR.IPDirector.Logic.LogicPlayer
         PLST_DIFF=3,
         PLST_EDIT=4,
         TL_DIFF  =5,
-        TL_EDIT  =6
+        TL_EDIT  =6,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PIECONTRO = 7,
+        PIECONTROMIXEDRESOLUTION = 8,
+        PIEMIXEDMASTERFRAMERATE = 9,
+        PIEMIXEDRESOLUTION = 10,
+        TIMEBASEDIFFERENT = 11,
+        UNKNOWN = 12,
     }
 }

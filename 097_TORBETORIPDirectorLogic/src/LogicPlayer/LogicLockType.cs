@@ -15,6 +15,15 @@ namespace TORBETOR.IPDirector.Logic.LogicPlayer
         PlayListLock = 4,
         TimelineLock = 5,
         Idle = 6,
-        AbRollLock = 7
+        AbRollLock = 7,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        CLIPOFFLINE = 8,
+        CLIPONLINEBYOTHER = 9,
+        NONE = 10,
+        PAIREDPLAYERSDIFF = 11,
+        PLAYEROFFLINE = 12,
+        PLAYERONLINEBYOTHER = 13,
+        PLAYERRECONFIG = 14,
+        PLAYERUNAVAILABLE = 15,
     }
 }

@@ -24,7 +24,21 @@ namespace TORBETOR.IPDirector.Logic.LogicPlayer
         READY_PLST = 17,					// Playlist cued ready to play
         PLAYING_PLST = 19,					// playing Playlist
         ERROR = 20,					// SYSTEM in ERROR call Maintenance
-        ROLL = 21,					// AB Roll on-going
-
+        ROLL = 21,					// AB Roll on-going,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PLEEDITION = 22,
+        PLEEXTERNALINPUT = 23,
+        PLEFF = 24,
+        PLEJOG = 25,
+        PLELIVE = 26,
+        PLEOPEN = 27,
+        PLEPLAYFWD = 28,
+        PLEPLAYREV = 29,
+        PLERECORD = 30,
+        PLEREW = 31,
+        PLESHUTTLE = 32,
+        PLESTANDBY = 33,
+        PLESTOP = 34,
+        PLETIMELINEUPADTE = 35,
     }
 }

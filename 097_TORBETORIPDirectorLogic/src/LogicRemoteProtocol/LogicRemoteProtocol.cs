@@ -23,7 +23,11 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         APIProxy = 0x02,
         Routage = Ipdirector, App = Ipdirector, CM_None = Ipdirector,
         IPDrive = Storage, Drive = Storage,
-        IpAPI = APIProxy, API = APIProxy
+        IpAPI = APIProxy, API = APIProxy,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Access_Restricted = 0x04,
+        Manipulation = 0x08,
+        Private = 0x10,
     }
 
     /// <summary>
@@ -44,7 +48,11 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         /// </summary>
         UnDefined,
         CT_SERIE = Serial, Win_COM = Serial,
-        CT_USB = Usb, AVH_RS422 = Usb
+        CT_USB = Usb, AVH_RS422 = Usb,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        All = 3,
+        Direct = 4,
+        List = 5,
     }
 
     /// <summary>
@@ -64,6 +72,12 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         ProcessDisable,
         Unknown = 0, UnInitialized = Unknown, UNINITIALIZED = Unknown,
         Stop = Closed, Stopped = Closed, NotRunning = Closed,
-        NotInstalled = ServiceNotInstalled
+        NotInstalled = ServiceNotInstalled,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Disabled = 7,
+        Enabled = 8,
+        Played = 9,
+        Recording = 10,
+        Selected = 11,
     };
 }

@@ -51,6 +51,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         REMOVEFROMASSET = 0x2000,
         SENDTOUNIQUEINANDOUT = 0x4000,
         WRITE = 0x8000,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        CIP_RECORD = 32769,
     }
 
 
@@ -113,6 +115,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         Scheduled,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         RECORDING,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        EXPRESSED_IN_TIME = 3,
+        USED_PERCENT = 4,
     }
 
     internal enum LogicCapacityUnit : int
@@ -121,6 +126,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         TC,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         GBYTES,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        MEGABIT = 3,
+        MEGABYTE = 4,
     }
 
     internal enum LogicClipDisplay : int
@@ -141,6 +149,20 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         MARKS_VIDEOPREVIEW_TITLE,
         PERCENTAGE_GROWING,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ALL_FIELDS = 15,
+        ALL_THUMBNAIL = 16,
+        ALL_THUMBNAIL_FIELDS = 17,
+        ALL_THUMBNAIL_TRIM = 18,
+        ALL_THUMBNAIL_TRIM_FIELDS = 19,
+        REC_TRIM = 20,
+        RELATED_FIELDS = 21,
+        THUMBNAIL = 22,
+        THUMBNAIL_FIELDS = 23,
+        THUMBNAIL_TRIM = 24,
+        THUMBNAIL_TRIM_FIELDS = 25,
+        TRIM_FIELDS = 26,
+        TRIM_ONLY = 27,
     };
 
     internal enum LogicClipToSeeChoice : int
@@ -149,6 +171,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         AllClipsIMaySee,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         LAST_CLIP_CREATED,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ALL_CLIPS = 3,
+        PLAYLIST_CLIPS_ONLY = 4,
     }
 
     /// <summary>
@@ -165,6 +190,11 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         AsMasterOut = 5,
         Master = 6,
         eInvalid = 7,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ENCODE_TIMELINE = 8,
+        TIMELINE = 9,
+        UNKNOWN = 10,
+        VODEVICES = 11,
     }
 
 
@@ -286,6 +316,33 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         eTransport = 55,
         eUsers = 56,
         eUtility = 57,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        BUNDLE_MCC_FLOW = 58,
+        CAMERAS = 59,
+        CATALOGUES = 60,
+        CHECK_PROXIES = 61,
+        CLIPS = 62,
+        CLIPS_TO_CATALOGUE = 63,
+        CLIPS_TO_TIMELINE = 64,
+        CLIPS_TO_TIMELINEEDIT = 65,
+        DNA_PREVIEW = 66,
+        ENCODE_TIMELINE = 67,
+        IPD_IMPORT = 68,
+        MULTICAM = 69,
+        OFFLINES = 70,
+        RECORDER_KEYS = 71,
+        RESOURCE_MANAGER = 72,
+        SUBCLIP_BROWSER = 73,
+        TASKS = 74,
+        TEMPLATE_XML = 75,
+        TIMELINE = 76,
+        TIMELINE_CUT = 77,
+        TIMELINE_DISSOLVE = 78,
+        TIMELINE_MIX = 79,
+        UNKNOWN = 80,
+        VIDEO_UNDER_CLIPS = 81,
+        VIDEO_UNDER_TIMELINE = 82,
+        VODEVICES = 83,
     }
 
     /// <summary>
@@ -367,6 +424,24 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         FFx500 = 3515,
         FFx66 = 3516,
         FFx75 = 3517,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Speed_100 = 3518,
+        Speed_1000 = 3519,
+        Speed_133 = 3520,
+        Speed_166 = 3521,
+        Speed_200 = 3522,
+        Speed_233 = 3523,
+        Speed_25 = 3524,
+        Speed_266 = 3525,
+        Speed_300 = 3526,
+        Speed_33 = 3527,
+        Speed_333 = 3528,
+        Speed_3500 = 3529,
+        Speed_366 = 3530,
+        Speed_50 = 3531,
+        Speed_500 = 3532,
+        Speed_66 = 3533,
+        Speed_75 = 3534,
     };
 
     /// <summary>
@@ -384,7 +459,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         SKIP,
         TALLY,
         EXITASAP = 12,
-        EXITOUT = 13
+        EXITOUT = 13,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ADD_CLIP = 14,
+        ADD_MARKER = 15,
+        ADD_SUBCLIP = 16,
+        BROWS_BACK = 17,
+        BROWS_FORWARD = 18,
+        REMOVE_MARKER = 19,
+        START_TIMELINE_RECORDING = 20,
+        STOP_TIMELINE_RECORDING = 21,
+        SWITCH_TIMELINE_MODE = 22,
+        UNKNOWN = 23,
     }
     internal enum LogicGPINbrOnMark:int
     {
@@ -399,6 +485,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         GPI8 = 8,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         TRACK_NUMBER,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        GPIInput1 = 10,
+        GPIInput2 = 11,
+        GPIInput3 = 12,
+        GPIInput4 = 13,
+        GPIInput5 = 14,
+        GPIInput6 = 15,
+        GPIInput7 = 16,
+        GPIInput8 = 17,
+        GPINone = 18,
     }
     /// <summary>
     /// Same four outputs as LogicGPITrigger but in a different order and starting at 0, so do not
@@ -424,6 +520,17 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         LEVEL_LOW,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         PushRewind = 5,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        CLOSE = 6,
+        CONTINUOUS = 7,
+        Input1 = 8,
+        Input2 = 9,
+        OPEN = 10,
+        Output1 = 11,
+        Output2 = 12,
+        Output3 = 13,
+        UNCHANGED = 14,
+        UNKNOWN = 15,
     }
     internal enum LogicGPITypeOnMark:int
     {
@@ -431,7 +538,13 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         PULSE_HIGH,
         PULSE_LOW,
         LEVEL_HIGH,
-        LEVEL_LOW
+        LEVEL_LOW,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Input1 = 5,
+        Input2 = 6,
+        Output1 = 7,
+        Output2 = 8,
+        Output3 = 9,
     }
 
 
@@ -442,7 +555,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         LogicDateMode = 2,
         LogicTimeMode = 3,
-
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        English = 4,
+        French = 5,
     }
     internal enum LogicGeneralFreetextSearchBehaviour:int
     {
@@ -450,6 +565,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         WithThesaurus = 1,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         BEGINS_WITH,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        FreetextSearchAndFilter = 3,
+        FreetextSearchOrFilter = 4,
     }
     internal enum LogicGlobalOSDMode:int
     {
@@ -458,6 +576,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         Absolute = 2,
         Relative = 3,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        LongTCPause = 4,
+        TCSourceAndPause = 5,
     }
     internal enum LogicGpiTTL:int
     {
@@ -467,6 +588,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         ALWAYS_CLOSE = 2,
         ALWAYS_OPEN = 3,
         GPITTL_ON = 4,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Relay = 5,
+        TTL = 6,
     }
 
     internal enum LogicInfoField:int
@@ -486,6 +610,17 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         SUBJECT,
         PROGRAM,
         COMMENT,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        DURATION = 14,
+        EVENT = 15,
+        IN = 16,
+        MARK_IN = 17,
+        MARK_OUT = 18,
+        NETWORK = 19,
+        POSITIONAL = 20,
+        PRODUCER = 21,
+        SRC_MARK_IN = 22,
+        SRC_MARK_OUT = 23,
     }
 
     internal enum LogicKeyOutput:int
@@ -494,6 +629,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         White,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         PRESENTATION,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        KeyOutput_GPIO = 3,
+        KeyOutput_System = 4,
     }
 
 
@@ -530,7 +668,11 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         English,
         French,
         Japanese,
-        Korean
+        Korean,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        German = 5,
+        Italian = 6,
+        Spanish = 7,
     }
 
     internal enum LogicLayoutRights:Byte
@@ -574,6 +716,10 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         UmId,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         PERFORMMODE,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Administrator = 4,
+        Editing = 5,
+        Playback = 6,
     }
 
     internal enum LogicPLOSDClipInfo:int
@@ -583,7 +729,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         Duration = 2,
         TotalDuration = 3,
-
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        NameAndSection = 4,
+        SectionAndDescription = 5,
     }
 
     internal enum LogicPLOSDDisplayRemainingTime:int
@@ -595,6 +743,10 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         Frames = 3,
         None = 4,
         Seconds = 5,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ClipAndPL = 6,
+        ClipAndPLWithTitle = 7,
+        PL = 8,
     }
 
     internal enum LogicPLOSDMode:int
@@ -604,12 +756,18 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         Absolute = 2,
         Relative = 3,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        LongTCPause = 4,
+        TCSourceAndPause = 5,
     }
 
     internal enum LogicPlayListActionTakenOnStop:int
     {
         NoAction = 0,
         OutputResetToBlack,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListActionTakenOnStop_BackToStartOut = 2,
+        PlayListActionTakenOnStop_None = 3,
     }
 
     internal enum LogicPlayListCopyMove:int
@@ -619,6 +777,10 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         DialogBox,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         MOVE,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListCopyMove_CancellCopyMove = 4,
+        PlayListCopyMove_Copy = 5,
+        PlayListCopyMove_Move = 6,
     }
 
     internal enum LogicPlayListDefTransport:int
@@ -633,12 +795,20 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         StillModeFromFile = 6,
         StillModeShot = 7,
         DEFAULT,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListDefTransport_BothInAndOut = 9,
+        PlayListDefTransport_InputOnly = 10,
+        PlayListDefTransport_ManualIn = 11,
+        PlayListDefTransport_None = 12,
     }
 
     internal enum LogicPlayListFontSizeType:int
     {
         SmallFont = 0,
-        BigFont
+        BigFont,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        EXTENDED = 2,
+        NORMAL = 3,
     }
 
     internal enum LogicPlayListInsertMode:int
@@ -647,6 +817,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         After,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         CLIP_AFTER_ON_AIR,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListInsertMode_Append = 3,
+        PlayListInsertMode_Insert = 4,
     }
 
     internal enum LogicPlayListRemainingTime:int
@@ -655,6 +828,12 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         UntilNextUnavailable,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         DEFAULT,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListRemainingTime_Duration = 3,
+        PlayListRemainingTime_End = 4,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        CLIP = 5,
+        PLAYLIST = 6,
     }
 
     internal enum LogicPlayListSplitMode:int
@@ -663,6 +842,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         StopOnLastFrameTransition,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         NONE,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        SEQUENTIELLY = 3,
+        SILENCE_DETECTION = 4,
     }
 
     internal enum LogicPlayListStartMode:int
@@ -679,6 +861,12 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         StartModeOffset = 8,
         StartModeSequential = 9,
         ON_TRANS,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        PlayListStartMode_Circle = 11,
+        PlayListStartMode_LYON = 12,
+        PlayListStartMode_Loop = 13,
+        PlayListStartMode_Off = 14,
+        PlayListStartMode_SYON = 15,
     }
 
     internal enum LogicPlaylist:int

@@ -22,6 +22,10 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         Seconds,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         HH_MM_SS,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        FRAME = 4,
+        MILLISECOND = 5,
+        SMPTE = 6,
     }
 
     /// <summary>
@@ -78,6 +82,40 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         stStep = 45,
         stStopRec = 46,
         stTake = 47,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Add = 48,
+        Cancel = 49,
+        Close = 50,
+        Div = 51,
+        First = 52,
+        NextClip = 53,
+        OK = 54,
+        OpenCloseConnectionWindow = 55,
+        PrevClip = 56,
+        Range = 57,
+        Refresh = 58,
+        Scroll = 59,
+        Second = 60,
+        Sub = 61,
+        Third = 62,
+        TimeLapse = 63,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        AUTOEDIT = 64,
+        BROWSE_IN = 65,
+        BROWSE_OUT = 66,
+        CHANNELCLIENTIN = 67,
+        CHANNELCLIENTOUT = 68,
+        CHANNELIN = 69,
+        CHANNELLASTIN = 70,
+        CHANNELOUT = 71,
+        TASKLINELENGTH = 72,
+        TASKLINEMARKIN = 73,
+        TASKLINEMARKOUT = 74,
+        TCBAR = 75,
+        VTRCCIN = 76,
+        VTRDELEAVEDURATION = 77,
+        VTRMARKIN = 78,
+        VTRMARKOUT = 79,
     }
 
     /// <summary>
@@ -87,6 +125,14 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
     {
         Manual,
         AutomaticVideo,
-        AutomaticAudio
+        AutomaticAudio,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Clean = 3,
+        NotTransition = 4,
+        Regular = 5,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        ENABLED = 6,
+        PARTIAL_WITH_FX_NAME = 7,
+        PARTIAL_WITH_TL_TRANSITION_NAME = 8,
     }
 }

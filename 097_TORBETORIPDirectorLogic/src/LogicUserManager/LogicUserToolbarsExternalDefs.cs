@@ -29,6 +29,14 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         IMPORT = 0x80,
         READ = 0x100,
         WRITE = 0x200,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        LogicAudioConfiguration = 513,
+        LogicEffectPosition = 514,
+        LogicGPIType = 515,
+        LogicModes = 516,
+        LogicTleTrackType = 517,
+        LogicTleTransitionMode = 518,
+        LogicVideoEffect = 519,
     }
 
     /// <summary>
@@ -40,6 +48,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         Black = 2,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         GROWING_WITH_BLEND,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        GROWING = 4,
+        STILL = 5,
     }
 
     /// <summary>
@@ -51,6 +62,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         FirstFrame = 2,
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         COMBINED,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        POSTERFRAME = 4,
+        TIMELINE = 5,
     }
 
     internal enum LogicToolbarRights : byte

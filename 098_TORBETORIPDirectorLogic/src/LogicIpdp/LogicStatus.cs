@@ -24,5 +24,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         LOOP = Loop,
         LogicStatusActive = Opened,
         LogicStatusReady = Available,
+        // Members the conversion statics and data classes of 016 name (another version of this enum).
+        Value = 9,
     }
 }

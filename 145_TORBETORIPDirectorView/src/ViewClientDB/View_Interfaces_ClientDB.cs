@@ -3,11 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.Publics.GfxWPFDotNet3;
 
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlStates;
-using TORBETOR.IPDirector.Controler.CtrlInterfaces;
 using TORBETOR.IPDirector.Controler.CtrlClientDB;
 
 namespace TORBETOR.IPDirector.View.ViewClientDB

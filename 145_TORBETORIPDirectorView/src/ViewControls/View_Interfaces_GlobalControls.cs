@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.Publics.GfxWPFDotNet3;
 
 using TORBETOR.IPDirector.Controler.CtrlControls;
 

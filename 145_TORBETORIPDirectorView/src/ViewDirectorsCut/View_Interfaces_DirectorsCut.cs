@@ -2,11 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.Publics.GfxWPFDotNet3;
 
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlStates;
-using TORBETOR.IPDirector.Controler.CtrlInterfaces;
 using TORBETOR.IPDirector.Controler.CtrlDirectorsCut;
 
 namespace TORBETOR.IPDirector.View.ViewDirectorsCut
@@ -17,11 +14,13 @@ namespace TORBETOR.IPDirector.View.ViewDirectorsCut
     /// Configuration, export and the main view are modules; the edit, productions and send to
     /// contracts are dialogs.
     /// </summary>
+#if IPDIRECTOR_FULL_VIEWS // screens whose views are not in this repo
     internal interface IViewDCAVConfig : IGfxWPFModule, IDisposable
     {
         ICtrlDCAVConfig ControllerTyped { get; }
 
     }
+#endif
 
     #endregion
 

@@ -2,11 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.Publics.GfxWPFDotNet3;
 
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlStates;
-using TORBETOR.IPDirector.Controler.CtrlInterfaces;
 
 using TORBETOR.IPDirector.Controler.CtrlKeywordDictionary;
 

@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.GfxControls;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPF;
 using IPDirectorInfra = TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
@@ -15,6 +13,33 @@ namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
 	/// Each setup dialog view pairs a dialog user control with disposal, so whoever opens the
 	/// dialog is expected to dispose it once it closes.
 	/// </summary>
+    internal interface IViewApplyProgress : IGfxDialogUserControl, IDisposable
+    {
+        #region Members
+        ICtrlApplyProgress ControllerTyped { get; }
+        #endregion
+    }
+    /// <summary>
+    /// The three Braveren dialogs (plain, SA, TM) share one controller type; only the view differs.
+    /// </summary>
+    internal interface IViewBraverenTargetSettings : IGfxDialogUserControl, IDisposable
+    {
+        #region Members
+        ICtrlBraverenTargetSettings ControllerTyped { get; }
+        #endregion
+    }
+    internal interface IViewBraverenSATargetSettings : IGfxDialogUserControl, IDisposable
+    {
+        #region Members
+        ICtrlBraverenTargetSettings ControllerTyped { get; }
+        #endregion
+    }
+    internal interface IViewBraverenTMTargetSettings : IGfxDialogUserControl, IDisposable
+    {
+        #region Members
+        ICtrlBraverenTargetSettings ControllerTyped { get; }
+        #endregion
+    }
 	internal interface IViewCETargetSettings : IGfxDialogUserControl, IDisposable 
 	{
 		#region Members			

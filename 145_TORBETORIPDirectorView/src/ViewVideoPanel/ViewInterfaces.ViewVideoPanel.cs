@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using TORBETOR.IPDirector.Controler.CtrlVideoPanel;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.GfxControls;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPF;
 using IPDirectorInfra = TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 

@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using TORBETOR.IPDirector.Controler.CtrlVtrControler;
 using TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls;
-using TORBETOR.IPDirector.GraphicsLayer.GfxControls;
-using TORBETOR.IPDirector.GraphicsLayer.GfxWPF;
 using IPDirectorInfra = TORBETOR.IPDirector.Infrastructure;
 
 namespace TORBETOR.IPDirector.View.ViewVtrControler

@@ -1,15 +1,10 @@
-using Remwrap;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using System.Windows.Forms;
 using System.ServiceProcess;
 using TORBETOR.IPDirector.Controler.Interfaces.CtrlLogic;
-using TORBETOR.IPDirector.Infrastructure.InfraData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Controler.CtrlEDLImportSL;
-using TORBETOR.IPDirector.Controler.CtrlLogicRemoteSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicBinSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicMetaDataSL;
-using TORBETOR.IPDirector.Controler.CtrlLoggingGrid;
 using TORBETOR.IPDirector.Controler.CtrlLogicRemoteSF;
 using TORBETOR.IPDirector.Controler.CtrlInputDispatcher;
 

@@ -1,9 +1,7 @@
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Infrastructure.InfraData;
 using TORBETOR.IPDirector.Controler.CtrlLogicLoggingSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicBinSL;
 using TORBETOR.IPDirector.Controler.CtrlLogicMetaDataSL;
-using TORBETOR.IPDirector.Controler.CtrlLogicMetaDataSF;
 
 namespace TORBETOR.IPDirector.Controler.Interfaces.CtrlLogic
 {

@@ -1,0 +1,9 @@
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+	/// <summary>
+	/// Internal interface to ICtrlOperation
+	/// </summary>
+	internal interface ICtrlOperationPrivate : ICtrlOperationInternal
+	{
+	} //ICtrlOperationPrivate
+}

@@ -1,0 +1,17 @@
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+	using System;
+	using System.Collections.Generic;
+	using TORBETOR.IPDirector.Controler.CtrlLogicUserManagerSF;
+	using TORBETOR.IPDirector.Infrastructure;
+	using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+	using TORBETOR.IPDirector.Logic;
+	using TORBETOR.IPDirector.Logic.LogicData;
+
+	/// <summary>
+	/// Internal face of ICtrlInfoGPIIns: the public members plus the conversion to and from the logic object. Implemented by InfoGPIIns (016).
+	/// </summary>
+	internal interface ICtrlInfoGPIInsInternal : ICtrlInfoGPIIns, ICtrlDataBaseInternal<ICtrlInfoGPIInsInternal, ILogicInfoGPIIns>
+	{
+	}
+}

@@ -1,0 +1,14 @@
+namespace TORBETOR.IPDirector.Controler.CtrlData
+{
+	using System;
+	using TORBETOR.IPDirector.Logic;
+	using TORBETOR.IPDirector.Logic.LogicData;
+	using TORBETOR.IPDirector.Infrastructure;
+
+	/// <summary>
+	/// Internal face of ICtrlSelectedAssetItemsChoice: the public members plus the conversion to and from the logic object. Implemented by SelectedAssetItemsChoice (016).
+	/// </summary>
+	internal interface ICtrlSelectedAssetItemsChoiceInternal : ICtrlSelectedAssetItemsChoice, ICtrlDataBaseInternal<ILogicSelectedAssetItemsChoice>
+	{
+	}
+}
