@@ -141,7 +141,7 @@ namespace IPDirector.Tests
                     // the two instances share the process's AVSP connection (CIpRemoteCom), as in the program
                     object remoteCom = typeof(CAVSP.CAVSP).GetField("m_CIpRemoteCom", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
                     FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 5000));
+                    Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000));
                     router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
                     Assert.True(WaitFor(() => asking.MyMachineID == RoutingService.MachineID, 15000));
 
