@@ -871,6 +871,8 @@ namespace IngestController
                 {
                     selectedTrack.Add(recPosition);
                 }
+                // A start is refused while one of these tracks already records a growing clip.
+                if (!CheckTrackList(selectedTrack)) return;
 
                 // Empty timecodes are passed, so CreateNewBlock receives no IN or OUT from this
                 // call.

@@ -121,13 +121,13 @@ namespace IngestEngine
     }
 
     /// <summary>
-    /// The same state as the mouse handlers see it: a usable control, or one just clicked and
-    /// waiting for the recorder.
+    /// The same state as the mouse handlers see it: a press fires a control only in the state
+    /// that the model gives a usable one.
     /// </summary>
     internal static class ControlButtonState
     {
         public const int BUTTON_NORMAL = RecControlState.Enable;
-        public const int BUTTON_CLICKED = 2;
+        public const int BUTTON_CLICKED = RecControlState.Enable;
     }
 
     /// <summary>The video format of a new ingest timeline before a source gives its own.</summary>

@@ -143,7 +143,7 @@ namespace IPDirector.Tests
                     FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
                     Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000));
                     router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
-                    Assert.True(WaitFor(() => asking.MyMachineID == RoutingService.MachineID, 15000));
+                    Assert.True(WaitFor(() => router.Connected.Any() && asking.MyMachineID == RoutingService.MachineID, 15000));
 
                     uint ticket;
                     Assert.True(asking.SystemCommand.OpenPortAsk(RoutingService.MachineID, (byte)SocketStaticType.ClientIP, out ticket) == TorvoLinReturnCode.General.Default.OK);
@@ -211,7 +211,7 @@ namespace IPDirector.Tests
         /// and the list of the connected applications, a watchdog is answered, and data is delivered to the
         /// clients of the destination socket type (all clients for a broadcast).
         /// </summary>
-        private sealed class RoutingService : IDisposable
+        internal sealed class RoutingService : IDisposable
         {
             public const uint MachineID = 0x01020304;
             private readonly TcpListener m_Listener = new TcpListener(IPAddress.Loopback, 0);

@@ -1349,23 +1349,24 @@ namespace RenlaNix
             VF_SD_30_DF = 3,
         }
 
+        /// <summary>The get-data notify commands (CAVSP.IpClientGetDataNotify.CMD_NOTIFY_*) the status client dispatches on.</summary>
         public enum Cmd_Operation_V1
         {
-            _EGET_APPEND = 0,
-            _EGET_CAPACITY = 1,
-            _EGET_CFG = 2,
-            _EGET_DEST_AUDIO = 3,
-            _EGET_ENCODE_OPTION = 4,
-            _EGET_ENCODER_STATUS = 5,
-            _EGET_GPIO_IN = 6,
-            _EGET_GPIO_OUT = 7,
-            _EGET_INFO_TIME_LINE = 8,
-            _EGET_MULTICAM_CONFIG = 9,
-            _EGET_OC_REC = 10,
-            _EGET_PLAY = 11,
-            _EGET_QTAKE_PLAY = 12,
-            _EGET_REC = 13,
-            _EGET_SERVER_STATUS = 14,
+            _EGET_APPEND = 3,
+            _EGET_CAPACITY = 5,
+            _EGET_CFG = 4,
+            _EGET_DEST_AUDIO = 14,
+            _EGET_ENCODE_OPTION = 15,
+            _EGET_ENCODER_STATUS = 10,
+            _EGET_GPIO_IN = 8,
+            _EGET_GPIO_OUT = 9,
+            _EGET_INFO_TIME_LINE = 6,
+            _EGET_MULTICAM_CONFIG = 12,
+            _EGET_OC_REC = 16,
+            _EGET_PLAY = 1,
+            _EGET_QTAKE_PLAY = 7,
+            _EGET_REC = 2,
+            _EGET_SERVER_STATUS = 11,
         }
 
         public enum ColumnAlign
@@ -2614,7 +2615,7 @@ namespace RenlaNix
 
         public enum IP_CLIENT_APPLICATION : byte
         {
-            RECORDER_XT = 0,
+            RECORDER_XT = 1, // the XT server (SocketStaticType.Multicam), where 006 BatchCommand sends too
         }
 
         public enum IPConnectionTypes
@@ -3089,7 +3090,7 @@ namespace RenlaNix
             None = 0,
             Channel = 1,
             CHANNEL_PORT = 2,
-            CHANNEL_TYPE_RECORDER = 3,
+            CHANNEL_TYPE_RECORDER = Lsm_Rec,
             External = 4,
             INPUT = 5,
             IP_PLAYER = 6,
@@ -3115,7 +3116,7 @@ namespace RenlaNix
             RECORDER = 24,
             Recorder = 24,
             SOURCE = 25,
-            SOURCE_CHANNEL = 25,
+            SOURCE_CHANNEL = Lsm_Rec,
             TC_SI_TAPE = 26,
             VIDEO = 27,
             VTR = 28,

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using IngestController;
+using IngestEngine;
+using IngestObject;
+using IpdDataObject;
+using SourceControler;
+using Xunit;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+
+namespace IPDirector.Tests
+{
+    /// <summary>
+    /// Ingest scheduling (071/072, job J25): the scheduler screen as the IngestEngine program builds
+    /// it, its engine's record Start button raised on recorder tracks. A start on a track that
+    /// already records a growing clip is refused; a start on a free track goes on to make the new
+    /// ingest, whose first step reads the logged-in user's settings. No database runs here, so no
+    /// user is logged in and that step stops with the failure the screen logs: that log line is
+    /// what tells the two apart. No database or recorder is reached.
+    /// </summary>
+    public class LegacyIngestScheduleTests
+    {
+        private static CIngest Recorder(int _growingAssetItemId)
+        {
+            SourceCtrlSourceItem item = new SourceCtrlSourceItem();
+            item.Type.Value = RenlaNix.CIPRemoteConstants.SourceItemType.RECORDER;
+            item.Mode.Value = RenlaNix.CIPRemoteConstants.Mode.NORMAL;
+            item.AssetItemIDGrowing.Value = _growingAssetItemId;
+            CIngest ingest = new CIngest();
+            ingest.SourceController = new CSourceControler(null, false, false);
+            ingest.SourceController.CurrentSourceItems.Add(item);
+            return ingest;
+        }
+
+        /// <summary>
+        /// The studio clock as an XT sends it: its master timecode answer arrives over AVSP and the
+        /// recorders' status polling takes it as the house time, which the scheduler's controller
+        /// reads when it is built.
+        /// </summary>
+        private static void MasterTimecodeArrives()
+        {
+            TimeCode ltc = new TimeCode((byte)RenlaNix.CIPRemoteConstants.LSM_Video.LSM_PAL);
+            ltc.SetIRQ(1000);
+            EventHandler received = (EventHandler)typeof(CAVSP.IpClientGetDataNotify)
+                .GetField("Event_DataReceivedInternal", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            received(null, new RenlaNix.CEventData((int)RenlaNix.CIPRemoteConstants.Cmd_Operation_V1._EGET_APPEND,
+                new CAVSP.CMsgInfo(0, 0, false, new IpdDataObject.TimeStamp(), 0), new object[] { (uint)0, ltc }));
+        }
+
+        /// <summary>How many times the screen's new-ingest step has been reached so far.</summary>
+        private static int NewIngestsStarted()
+        {
+            lock (Log.CLog.Log.Instance.LogQueues)
+                return Log.CLog.Log.Instance.LogQueues.Values.Sum(q => q.Exceptions.ToArray()
+                    .Count(e => Convert.ToString(e).Contains("IngestController.Controller.CreateNewBlock")));
+        }
+
+        [Fact]
+        public void StartButton_RefusedOnRecordingTrack_GoesOnOnFreeTrack()
+        {
+            List<CIngest> recorders = new List<CIngest> { Recorder(7), Recorder(0) };
+            MasterTimecodeArrives();
+            FrmIngestScheduler screen = new FrmIngestScheduler();
+            try
+            {
+                screen.IngestList = recorders;
+                Assert.NotNull(screen.EngineController);
+                int before = NewIngestsStarted();
+
+                screen.EngineController.RaiseControlButtonClicked(new TleTrackInstance(0, 0), RecControlType.Start, false);
+                Assert.Equal(before, NewIngestsStarted());
+
+                screen.EngineController.RaiseControlButtonClicked(new TleTrackInstance(1, 0), RecControlType.Start, false);
+                Assert.Equal(before + 1, NewIngestsStarted());
+            }
+            finally
+            {
+                screen.Dispose();
+            }
+        }
+    }
+}
