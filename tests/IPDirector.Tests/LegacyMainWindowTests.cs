@@ -51,6 +51,14 @@ namespace IPDirector.Tests
         }
 
         [Fact]
+        public void OpenRecorderPanel_OpensARegisteredRecorderPanel()
+        {
+            m_Main.OpenRecorderPanel();
+
+            OpenedPanel<RecorderPanel.RecorderPanel>();
+        }
+
+        [Fact]
         public void DoOpenMPlaylist_OpensARegisteredPlaylistPanel()
         {
             m_Main.DoOpenMPlaylist(3);

@@ -69,6 +69,7 @@ namespace IpDirector
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.DBEXPLORER), null, delegate { DoOpenClientDB(new LayOutForm()); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.SCHEDULERPANEL), null, delegate { DoOpenIngest(new List<DragDropChannel>()); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.TRANSFER_MONITORING), null, delegate { OpenTransferMonitoring(); }),
+                new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.ChannelExp.Menu.OPENRECORDERPANEL), null, delegate { OpenRecorderPanel(); }),
                 windows });
             menuStrip.MdiWindowListItem = windows;
             lblOSD = new ToolStripStatusLabel();
@@ -309,6 +310,19 @@ namespace IpDirector
             try
             {
                 OpenChild(new XFileManager.frmTransferMonitoring(), JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.TRANSFER_MONITORING));
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>The recorder panel (123), which makes its CRecorderControler.</summary>
+        public void OpenRecorderPanel()
+        {
+            try
+            {
+                OpenChild(new RecorderPanel.RecorderPanel(), JallaDex.JallaDex.RsxMgr.GetString(JallaDex.ChannelExp.Menu.OPENRECORDERPANEL));
             }
             catch (Exception ex)
             {
