@@ -301,7 +301,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         }
 
         /// <summary>
-        /// A new port entry on the first selected client that still has a free port.
+        /// A new port entry on the first selected client that still has a free port: an MPlay
+        /// remote entry on that port, stored in the client's IPDirector remote list.
         /// </summary>
         public bool AddRemoteClientPortEntry()
         {
@@ -318,6 +319,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     {
                         port.Port = freePorts[0];
                     }
+                    port.Type = port.ApplicationTypeValues[0];
+                    port.RemoteConfig.ComPort = port.Port;
+                    port.RemoteConfig.Type = "P";
+                    port.RemoteConfig.Name = "new entry";
+                    client.IPDirectorConfig.RemoteConfigList.Add(port.RemoteConfig);
                     NewPortEntry = port;
                     ModifyPorts = true;
                     return true;
@@ -330,6 +336,15 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             if (_remoteClientPort != null)
             {
+                ICtrlRemoteClient client = _remoteClientPort.parentRemoteClient;
+                if (client != null && client.IPDirectorConfig != null)
+                {
+                    client.IPDirectorConfig.RemoteConfigList.Remove(_remoteClientPort.RemoteConfig);
+                }
+                if (client != null && client.VtrEngineConfig != null)
+                {
+                    client.VtrEngineConfig.VtrEntries.Remove(_remoteClientPort.VtrConfig);
+                }
                 ModifyPorts = true;
                 if (NewPortEntry == _remoteClientPort)
                 {

@@ -29,8 +29,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             TORBETOR.IPDirector.Logic.LogicData.LogicSmallConfigTabID loc_ConvergenceMode = TORBETOR.IPDirector.Logic.LogicData.LogicSmallConfigTabID.eSmallConfigTabID_TC;
             try
             {
-                // There is no default branch on purpose: the fallback set above is the result for
-                // anything unlisted. Keep this list in step with the reverse method so that a
+                // The default branch maps a member by its name; the fallback set above is the result for
+                // anything else. Keep this list in step with the reverse method so that a
                 // round trip returns the original tab.
                 switch (_tabID)
                 {
@@ -60,6 +60,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                         break;
                     case CtrlSmallConfigTabID.eCtrlSmallConfigTabID_TC:
                         loc_ConvergenceMode = TORBETOR.IPDirector.Logic.LogicData.LogicSmallConfigTabID.eSmallConfigTabID_TC;
+                        break;
+                    default:
+                        ByName(_tabID, ref loc_ConvergenceMode);
                         break;
                 }
             }
@@ -142,6 +145,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     case CtrlSmallConfigWarningID.eCtrlSmallConfigWarningID_AnnotationSource:
                         loc_ConvergenceMode = TORBETOR.IPDirector.Logic.LogicData.LogicSmallConfigWarningID.eSmallConfigWarningID_AnnotationSource;
                         break;
+                    default:
+                        ByName(_ID, ref loc_ConvergenceMode);
+                        break;
                 }
             }
             catch (System.Exception exc)
@@ -192,6 +198,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                         break;
                     case TORBETOR.IPDirector.Logic.LogicData.LogicSmallConfigTabID.eSmallConfigTabID_TC:
                         loc_ConvergenceMode = CtrlSmallConfigTabID.eCtrlSmallConfigTabID_TC;
+                        break;
+                    default:
+                        ByName(_tabID, ref loc_ConvergenceMode);
                         break;
                 }
             }
@@ -264,6 +273,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     case TORBETOR.IPDirector.Logic.LogicData.LogicSmallConfigWarningID.eSmallConfigWarningID_AnnotationSource:
                         loc_ConvergenceMode = CtrlSmallConfigWarningID.eCtrlSmallConfigWarningID_AnnotationSource;
                         break;
+                    default:
+                        ByName(_ID, ref loc_ConvergenceMode);
+                        break;
                 }
             }
             catch (System.Exception exc)
@@ -271,6 +283,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                  Infrastructure.InfraStaticPublic.Instance.Log.AddException(m_LogType, exc);
             }
             return loc_ConvergenceMode;
+        }
+
+        /// <summary>
+        /// The setup checks and their tabs carry the same names on both sides: a named member finds its namesake.
+        /// </summary>
+        private static void ByName<T>(Enum _value, ref T _result) where T : struct
+        {
+            T named;
+            if (Enum.TryParse(_value.ToString(), out named) && Enum.IsDefined(typeof(T), named))
+            {
+                _result = named;
+            }
         }
     }
 }

@@ -222,6 +222,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
                     // show Easy Setup Configurator IPDrive Settings View
 
                     view = CtrlViewDispatcher.Instance.ShowViewSmallSetupConfiguratorIPDriveSettings(this.Guid, "EasySetupConfigurator", _param, m_SmallConfig.XMLUnits);
+                    m_SmallConfig.ModifyIPDrive = true;
 
                     // After the dialog, a default unit of 0 is stored as -1.
                     if (_param.DefaultXMLUnit == 0)

@@ -232,6 +232,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
             {
                 if (_param != null)
                 {
+                    m_SmallConfig.ModifyPorts = true;
                     // Entry 2 of ApplicationTypeValues opens the VTR settings view. Every other
                     // type opens the XPlay settings view.
                     if (_param.Type == _param.ApplicationTypeValues[2])

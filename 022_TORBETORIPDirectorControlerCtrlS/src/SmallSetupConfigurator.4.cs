@@ -629,6 +629,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
             {
                 //Fill the SmallConfig from the Config Files
                 m_LogicSmallSetupConfigurator.LoadConfigFiles();
+                m_SmallConfig.DatabaseServerName = m_LogicSmallSetupConfigurator.DatabaseName;
+                if (!String.IsNullOrEmpty(m_LogicSmallSetupConfigurator.PrimaryServer))
+                {
+                    m_SmallConfig.DatabaseServerIPAddress = System.Net.Dns.GetHostAddresses(m_LogicSmallSetupConfigurator.PrimaryServer).FirstOrDefault(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
+                }
             }
             catch (Exception _e) { InfraStaticPublic.Instance.Log.AddException(m_LogType, _e); }
         }

@@ -563,34 +563,80 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
         /// <summary>
         /// Runs on the apply thread: writes the configuration to the database, ends the link to the
         /// selected clients, sets up the scheduler jobs, then carries out the chosen after-apply action.
+        /// The Apply Progress view shows each step until it is closed.
         /// </summary>
         private void thExecuteApplyCommand()
         {
             try
             {
+                ICtrlApplyProgressStatus status = CtrlFactory.Instance.CreateICtrlApplyProgressStatus(m_LogType);
+                status.Status = "Saving the configuration";
+                m_ApplyProgress = (ICtrlApplyProgress)Application.Current.Dispatcher.Invoke(new delegateApplyProgressStatus(CtrlViewDispatcher.Instance.ShowViewSmallSetupConfiguratorApplyProgress), Guid, "EasySetupConfigurator", status);
+                if (m_ApplyProgress != null)
+                {
+                    m_ApplyProgress.eClosed += (_sender, _closed) => m_ApplyProgress = null;
+                }
                 ILogicSmallConfig logicSmallConfig = (SmallConfig as ICtrlDataBaseInternal<ILogicSmallConfig>).To();
                 ReturnCodeGeneric<string> rc = m_LogicSmallSetupConfigurator.SaveDbInformation(logicSmallConfig);
                 if (rc)
                 {
+                    status.Percent = 50;
+                    status.Status = "Closing the connection of the machines";
+                    RunApplyAction(logicSmallConfig);
                     m_DisconnectInProgress = true;
                     m_LogicSmallSetupConfigurator.CloseConnectionToServer(logicSmallConfig);
+                    status.Percent = 75;
+                    status.Status = "Configuring the scheduler jobs";
                     rc = m_LogicSmallSetupConfigurator.ConfigureIPSchedulerJobs();
                 }
                 string message = rc ? "The configuration has been applied" : "The configuration could not be applied: " + rc.ReturnValue;
+                status.Status = message;
+                status.Percent = 100;
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                     CtrlViewDispatcher.Instance.Show(Guid, message, "Apply", CtrlMessageBoxButton.OK, rc ? MessageBoxImage.Information : MessageBoxImage.Hand)));
                 if (rc && ApplyAction == m_ApplyActionValues[cstCloseWizard])
                 {
                     ShutDown();
                 }
-                else if (rc)
-                {
-                    InfraStaticPublic.Instance.Log.AddLog(m_LogType, "After-apply action '" + ApplyAction + "' is left to the user");
-                }
             }
             catch (Exception _Exc)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, _Exc);
+            }
+        }
+
+        /// <summary>
+        /// The after-apply action goes to the machines before their link to this server ends: all
+        /// applications start on the selected machines; the User Manager or the Remote Installer
+        /// opens on this computer.
+        /// </summary>
+        private void RunApplyAction(ILogicSmallConfig _logicSmallConfig)
+        {
+            Logic.LogicRemoteInstaller.ILogicRemoteClient local = null;
+            foreach (Logic.LogicRemoteInstaller.ILogicRemoteClient client in _logicSmallConfig.RemoteClients)
+            {
+                if (client != null && client.IsLocalMachine)
+                {
+                    local = client;
+                }
+            }
+            if (ApplyAction == m_ApplyActionValues[cstStartAllApp])
+            {
+                foreach (Logic.LogicRemoteInstaller.ILogicRemoteClient client in _logicSmallConfig.SelectedRemoteClients)
+                {
+                    if (client != null)
+                    {
+                        client.StartAllApplication();
+                    }
+                }
+            }
+            else if (ApplyAction == m_ApplyActionValues[cstOpenUserManager] && local != null)
+            {
+                local.StartUserManagerApplication();
+            }
+            else if (ApplyAction == m_ApplyActionValues[cstOpenRI] && local != null)
+            {
+                local.StartRemoteInstallerEditConfig();
             }
         }
         #endregion

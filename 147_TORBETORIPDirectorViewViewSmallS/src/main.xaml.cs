@@ -187,6 +187,13 @@ namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }
+        /// <summary>
+        /// The password box of the welcome screen hands its text to the controller's Password.
+        /// </summary>
+        private void Password_Changed(object sender, RoutedEventArgs e)
+        {
+            ControllerTyped.Password = ((PasswordBox)sender).Password;
+        }
         #endregion
 #region IDisposable Members
 

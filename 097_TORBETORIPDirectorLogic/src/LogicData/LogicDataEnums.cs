@@ -167,6 +167,23 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         eSmallConfigWarningID_tcSystem = 15,
         eSmallConfigWarningID_TimecodeSource = 16,
         eSmallConfigWarningID_AnnotationSource = 17,
+        // The setup checks of SmallSetupConfigurator.GetWarnings, named as the controller's CtrlSmallConfigWarningID.
+        WrongDatabaseVersion,
+        NoBackupDevicesFound,
+        DifferentIPDirectorVersion,
+        NoSerialNumberDefined,
+        TooManyNearlines,
+        DestinationPathUnreachable,
+        NearlinePathUnreachable,
+        DatabaseNotAvailable,
+        ServerManagedByTwoIPDirectors,
+        RoutingNumberConflict,
+        NearlineNameEmpty,
+        NearlineNameDuplicate,
+        TargetNameEmpty,
+        TargetNameDuplicate,
+        NoDefaultBackupDeviceFound,
+        BackupDevicePathUnreachable,
     }
 
     /// <summary>
@@ -184,6 +201,21 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         eSmallConfigTabID_License = 7,
         eSmallConfigTabID_Source = 8,
         eSmallConfigTabID_Media = 9,
+        // The tabs of the setup checks, named as the controller's CtrlSmallConfigTabID.
+        Database,
+        Ports,
+        BackupDevices,
+        Targets,
+        Nearlines,
+        IPDrives,
+        Layouts,
+        Users,
+        None,
+        DatabaseConfig = Database,
+        Port = Ports,
+        Nearline = Nearlines,
+        IPDrive = IPDrives,
+        LayoutConfig = Layouts,
     }
 
     /// <summary>

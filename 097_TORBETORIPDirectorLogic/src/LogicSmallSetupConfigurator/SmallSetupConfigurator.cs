@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -20,18 +21,22 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
     /// <summary>
     /// Logic behind the Small Setup Configurator controller (022): reads the database settings of the
     /// program's config file, connects to the chosen database and loads its configuration (users,
-    /// targets, layouts, XML units, nearlines) through LogicConfiguration.
+    /// targets, layouts, XML units, nearlines) through LogicConfiguration. The remote clients are the
+    /// machines that join its remote installer server (103), started once the database is loaded.
     /// </summary>
     internal class SmallSetupConfigurator : ILogicSmallSetupConfigurator
     {
         #region Fields
         private const int cstSqlServerPort = 1433;
         private const int cstConnectTimeoutMs = 10000;
+        private const int cstAnnouncePeriodMs = 6000;
         private readonly string m_LogType = "LogicSmallSetupConfigurator";
         private string m_PrimaryServer = String.Empty;
         private string m_WorkgroupName = String.Empty;
         private bool m_UserAuthentified;
         private IPEvent<ILogicSmallSetupConfigurator, ILogicRemoteClient> m_eCloseConnectionToServer = new IPEvent<ILogicSmallSetupConfigurator, ILogicRemoteClient>(false);
+        private ILogicRemoteInstaller m_RemoteInstaller;
+        private readonly HashSet<ILogicRemoteClient> m_ClientsAskedToClose = new HashSet<ILogicRemoteClient>();
         #endregion
 
         #region Constructor
@@ -172,7 +177,6 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
                 ILogicSmallConfig smallConfig = LogicFactory.Instance.CreateILogicSmallConfig(m_LogType);
                 smallConfig.DatabaseServerName = _dbName;
                 smallConfig.DatabaseServerIPAddress = _dbServer;
-                smallConfig.WorkgroupName = m_WorkgroupName;
                 smallConfig.Users = configuration.GetUsers();
                 smallConfig.UserProfiles = configuration.GetUserProfiles();
                 smallConfig.Targets = configuration.GetAllTargets();
@@ -185,6 +189,15 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
                     smallConfig.XMLUnits = xmlUnits.ReturnValue;
                 }
                 configuration.GetUsersLayouts(smallConfig.Users, smallConfig.Layouts);
+                StartRemoteInstaller(_dbServer, _dbName, _login, _password);
+                smallConfig.RemoteClients = new List<ILogicRemoteClient>(m_RemoteInstaller != null ? m_RemoteInstaller.RemoteClients : new List<ILogicRemoteClient>());
+                CurrentRemoteClient = smallConfig.RemoteClients.FirstOrDefault(c => c.IsLocalMachine);
+                if (CurrentRemoteClient != null && !String.IsNullOrEmpty(CurrentRemoteClient.WorkGroup))
+                {
+                    m_WorkgroupName = CurrentRemoteClient.WorkGroup;
+                }
+                smallConfig.WorkgroupName = m_WorkgroupName;
+                smallConfig.SelectedRemoteClients = smallConfig.RemoteClients.Where(c => m_WorkgroupName.Length > 0 && IsWorkgroup(c.WorkGroup)).ToList();
                 ret.ReturnValue = smallConfig;
                 ret.ReturnCode = ReturnCode.OK;
             }
@@ -193,6 +206,60 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return ret;
+        }
+
+        /// <summary>
+        /// Opens the remote installer server once, with the network settings of the database, and
+        /// gives the machines one announcement period to join it. A machine that asks this server
+        /// to close its connection is announced through eCloseConnectionToServer.
+        /// </summary>
+        private void StartRemoteInstaller(string _dbServer, string _dbName, string _login, string _password)
+        {
+            if (m_RemoteInstaller != null)
+            {
+                return;
+            }
+            using (LogicNetConfiguration.ILogicNetConfiguration netConfiguration = LogicFactory.Instance.CreateILogicNetConfiguration(m_LogType))
+            {
+                ReturnCodeGeneric<ILogicNetConfigurationData> netData = netConfiguration.LoadConfiguration(_dbServer, _dbName, _login, _password);
+                if (!netData)
+                {
+                    InfraStaticPublic.Instance.Log.AddError(m_LogType, "No network configuration in " + _dbName + ": no remote installer server");
+                    return;
+                }
+                ILogicServer server = LogicFactory.Instance.CreateILogicServer(m_LogType, netData.ReturnValue, LocalIP, IPAddress.IsLoopback(IPAddress.Parse(LocalIP)));
+                m_RemoteInstaller = LogicFactory.Instance.CreateILogicRemoteInstaller(m_LogType, server);
+            }
+            m_RemoteInstaller.eClientAdded += RemoteInstaller_eClientAdded;
+            m_RemoteInstaller.eClientRemoved += RemoteInstaller_eClientRemoved;
+            m_RemoteInstaller.Start();
+            Thread.Sleep(cstAnnouncePeriodMs);
+        }
+
+        private void RemoteInstaller_eClientAdded(ILogicRemoteInstaller _sender, ILogicRemoteClient _client)
+        {
+            _client.eCloseConnectionToServer += RemoteClient_eCloseConnectionToServer;
+        }
+
+        private void RemoteInstaller_eClientRemoved(ILogicRemoteInstaller _sender, ILogicRemoteClient _client)
+        {
+            _client.eCloseConnectionToServer -= RemoteClient_eCloseConnectionToServer;
+        }
+
+        /// <summary>
+        /// A machine closes its link to this server: the answers to CloseConnectionToServer make one
+        /// announcement, given by the last machine asked; a machine that was not asked is announced at once.
+        /// </summary>
+        private void RemoteClient_eCloseConnectionToServer(ILogicRemoteClient _sender, ILogicCloseConnectionToServerData _data)
+        {
+            lock (m_ClientsAskedToClose)
+            {
+                if (m_ClientsAskedToClose.Remove(_sender) && m_ClientsAskedToClose.Count > 0)
+                {
+                    return;
+                }
+            }
+            m_eCloseConnectionToServer.RaiseEvent(this, _sender);
         }
 
         /// <summary>
@@ -267,6 +334,7 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
                 if (ret) ret = configuration.SaveXMLUnits(_smallConfig.XMLUnits, new System.Collections.Generic.List<ILogicXMLUnit>());
                 if (ret) ret = configuration.LinkUsersLayouts(_smallConfig.Users, _smallConfig.LayoutFolders);
                 if (ret) m_WorkgroupName = _smallConfig.WorkgroupName ?? String.Empty;
+                if (ret) SendClientConfigurations(_smallConfig);
             }
             catch (Exception ex)
             {
@@ -277,15 +345,137 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
         }
 
         /// <summary>
-        /// The warning rules of the configuration are not part of this program: none is raised.
+        /// Sends each selected machine the parts of its configuration that the flags mark as changed:
+        /// ports (VTR engine and IPDirector remote entries), IPDrive start, database and workgroup.
+        /// </summary>
+        private static void SendClientConfigurations(ILogicSmallConfig _smallConfig)
+        {
+            foreach (ILogicRemoteClient client in (_smallConfig.SelectedRemoteClients ?? new List<ILogicRemoteClient>()).Where(c => c != null))
+            {
+                if ((_smallConfig.ApplyAllUpdates || _smallConfig.ModifyPorts) && client.VtrEngineConfig != null)
+                {
+                    client.UpdateVtrEngineConfig(client.VtrEngineConfig);
+                }
+                if ((_smallConfig.ApplyAllUpdates || _smallConfig.ModifyPorts || _smallConfig.ModifyIPDrive) && client.IPDirectorConfig != null)
+                {
+                    client.UpdateIPDirectorConfig(client.IPDirectorConfig);
+                }
+                if ((_smallConfig.ApplyAllUpdates || _smallConfig.ModifyIPDrive) && client.IPDriveConfig != null)
+                {
+                    client.UpdateIPDriveConfig(client.IPDriveConfig);
+                }
+                if ((_smallConfig.ApplyAllUpdates || _smallConfig.ChangeDatabase) && client.DataBaseConfig != null)
+                {
+                    client.DataBaseConfig.Server = _smallConfig.DatabaseServerIPAddress;
+                    client.DataBaseConfig.DataBaseName = _smallConfig.DatabaseServerName;
+                    client.UpdateDatabaseConfig(client.DataBaseConfig);
+                }
+                if (_smallConfig.ApplyAllUpdates || _smallConfig.ChangeWorkgroup)
+                {
+                    client.ChangeWorkGroup(_smallConfig.WorkgroupName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checks the configuration before it is applied and lists what is wrong in its Warnings: the
+        /// database, the backup devices (XML units), the nearlines, the targets and the selected
+        /// machines. The value returned is true when no warning is raised.
         /// </summary>
         public ReturnCodeGeneric<bool> GetWarnings(ILogicSmallConfig _smallConfig)
         {
-            if (_smallConfig != null && _smallConfig.Warnings == null)
+            ReturnCodeGeneric<bool> ret = new ReturnCodeGeneric<bool>(ReturnCode.NOT_OK, false);
+            try
             {
-                _smallConfig.Warnings = new System.Collections.Generic.List<ILogicSmallConfigWarning>();
+                List<ILogicSmallConfigWarning> warnings = new List<ILogicSmallConfigWarning>();
+                _smallConfig.Warnings = warnings;
+                if (!IsDatabaseAvailable(_smallConfig.DatabaseServerName, _smallConfig.DatabaseServerIPAddress).ReturnValue)
+                {
+                    AddWarning(warnings, LogicSmallConfigWarningID.DatabaseNotAvailable, LogicSmallConfigTabID.Database, "Database not available", "Database '" + _smallConfig.DatabaseServerName + "' on " + _smallConfig.DatabaseServerIPAddress);
+                }
+
+                List<ILogicXMLUnit> units = (_smallConfig.XMLUnits ?? new List<ILogicXMLUnit>()).Where(u => u != null).ToList();
+                if (units.Count == 0)
+                {
+                    AddWarning(warnings, LogicSmallConfigWarningID.NoBackupDevicesFound, LogicSmallConfigTabID.BackupDevices, "No backup device", "No backup device is configured");
+                }
+                else if (!units.Any(u => u.Default != null && u.Default.Value))
+                {
+                    AddWarning(warnings, LogicSmallConfigWarningID.NoDefaultBackupDeviceFound, LogicSmallConfigTabID.BackupDevices, "No default backup device", "None of the backup devices is the default one");
+                }
+                CheckPaths(warnings, units.Select(u => new KeyValuePair<string, string>(Text(u.Name), Text(u.BackupPath))), LogicSmallConfigWarningID.BackupDevicePathUnreachable, LogicSmallConfigTabID.BackupDevices, "Backup device path unreachable");
+
+                List<ILogicStorage> nearlines = (_smallConfig.Nearlines ?? new List<ILogicStorage>()).Where(n => n != null).ToList();
+                CheckNames(warnings, nearlines.Select(n => Text(n.Name)), LogicSmallConfigWarningID.NearlineNameEmpty, LogicSmallConfigWarningID.NearlineNameDuplicate, LogicSmallConfigTabID.Nearlines, "Nearline");
+                CheckPaths(warnings, nearlines.Select(n => new KeyValuePair<string, string>(Text(n.Name), Text(n.UncPath))), LogicSmallConfigWarningID.NearlinePathUnreachable, LogicSmallConfigTabID.Nearlines, "Nearline path unreachable");
+
+                List<ILogicTarget> targets = (_smallConfig.Targets ?? new List<ILogicTarget>()).Where(t => t != null).ToList();
+                CheckNames(warnings, targets.Select(t => Text(t.Name)), LogicSmallConfigWarningID.TargetNameEmpty, LogicSmallConfigWarningID.TargetNameDuplicate, LogicSmallConfigTabID.Targets, "Target");
+                CheckPaths(warnings, targets.Select(t => new KeyValuePair<string, string>(Text(t.Name), Text(t.Directory))), LogicSmallConfigWarningID.DestinationPathUnreachable, LogicSmallConfigTabID.Targets, "Destination path unreachable");
+
+                List<ILogicRemoteClient> clients = (_smallConfig.SelectedRemoteClients ?? new List<ILogicRemoteClient>()).Where(c => c != null).ToList();
+                List<string> versions = clients.Select(c => c.IPDirectorVersion).Where(v => !String.IsNullOrEmpty(v)).Distinct().ToList();
+                if (versions.Count > 1)
+                {
+                    AddWarning(warnings, LogicSmallConfigWarningID.DifferentIPDirectorVersion, LogicSmallConfigTabID.None, "Different IPDirector versions", String.Join(", ", versions));
+                }
+                List<int> sharedServers = clients.SelectMany(c => (c.LsmToManage ?? new List<int>()).Distinct()).GroupBy(l => l).Where(g => g.Count() > 1).Select(g => g.Key).ToList();
+                if (sharedServers.Count > 0)
+                {
+                    AddWarning(warnings, LogicSmallConfigWarningID.ServerManagedByTwoIPDirectors, LogicSmallConfigTabID.None, "Server managed by two IPDirectors", "Server(s) " + String.Join(", ", sharedServers));
+                }
+                ret.ReturnValue = warnings.Count == 0;
+                ret.ReturnCode = ReturnCode.OK;
             }
-            return new ReturnCodeGeneric<bool>(ReturnCode.OK, _smallConfig != null);
+            catch (Exception ex)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+            }
+            return ret;
+        }
+
+        private static string Text(DataPrimitif<string> _value)
+        {
+            return _value == null || _value.Value == null ? String.Empty : _value.Value.Trim();
+        }
+
+        private static void AddWarning(List<ILogicSmallConfigWarning> _warnings, LogicSmallConfigWarningID _id, LogicSmallConfigTabID _tab, string _title, string _description)
+        {
+            ILogicSmallConfigWarning warning = LogicFactory.Instance.CreateILogicSmallConfigWarning("LogicSmallSetupConfigurator");
+            warning.ID = _id;
+            warning.GotoTab = _tab;
+            warning.Title = _title;
+            warning.Description = _description;
+            _warnings.Add(warning);
+        }
+
+        /// <summary>
+        /// One warning for the empty names, one for the names given twice (case aside).
+        /// </summary>
+        private static void CheckNames(List<ILogicSmallConfigWarning> _warnings, IEnumerable<string> _names, LogicSmallConfigWarningID _emptyID, LogicSmallConfigWarningID _duplicateID, LogicSmallConfigTabID _tab, string _kind)
+        {
+            List<string> names = _names.ToList();
+            if (names.Any(n => n.Length == 0))
+            {
+                AddWarning(_warnings, _emptyID, _tab, _kind + " name empty", _kind + " without a name");
+            }
+            List<string> duplicates = names.Where(n => n.Length > 0).GroupBy(n => n, StringComparer.OrdinalIgnoreCase).Where(g => g.Count() > 1).Select(g => g.Key).ToList();
+            if (duplicates.Count > 0)
+            {
+                AddWarning(_warnings, _duplicateID, _tab, _kind + " name duplicate", String.Join(", ", duplicates));
+            }
+        }
+
+        /// <summary>
+        /// One warning for the (name, path) entries whose path is given and cannot be reached.
+        /// </summary>
+        private static void CheckPaths(List<ILogicSmallConfigWarning> _warnings, IEnumerable<KeyValuePair<string, string>> _namePaths, LogicSmallConfigWarningID _id, LogicSmallConfigTabID _tab, string _title)
+        {
+            List<string> unreachable = _namePaths.Where(np => np.Value.Length > 0 && !System.IO.Directory.Exists(np.Value)).Select(np => np.Key + " (" + np.Value + ")").ToList();
+            if (unreachable.Count > 0)
+            {
+                AddWarning(_warnings, _id, _tab, _title, String.Join(", ", unreachable));
+            }
         }
 
         /// <summary>
@@ -339,15 +529,20 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
         }
 
         /// <summary>
-        /// Ends the link to the selected clients; each one is announced through eCloseConnectionToServer.
+        /// Asks the selected clients to end their link to this server; their answers come back
+        /// through eCloseConnectionToServer.
         /// </summary>
         public ReturnCodeGeneric<bool> CloseConnectionToServer(ILogicSmallConfig _smallConfig)
         {
             if (_smallConfig != null && _smallConfig.SelectedRemoteClients != null)
             {
-                foreach (ILogicRemoteClient client in _smallConfig.SelectedRemoteClients)
+                lock (m_ClientsAskedToClose)
                 {
-                    m_eCloseConnectionToServer.RaiseEvent(this, client);
+                    m_ClientsAskedToClose.UnionWith(_smallConfig.SelectedRemoteClients.Where(c => c != null));
+                }
+                foreach (ILogicRemoteClient client in _smallConfig.SelectedRemoteClients.Where(c => c != null))
+                {
+                    client.SentDisconnectToServer();
                 }
             }
             return new ReturnCodeGeneric<bool>(ReturnCode.OK, true);
@@ -386,6 +581,11 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
 
         public void Dispose()
         {
+            if (m_RemoteInstaller != null)
+            {
+                m_RemoteInstaller.Dispose();
+                m_RemoteInstaller = null;
+            }
         }
     }
 }
