@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using IpdDataObject;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using PlaylistControler;
+using Xunit;
+using ActionRestore = RenlaNix.CIPRemoteConstants.ActionRestoreForElemPlaylist;
+using ElemPlsType = RenlaNix.CIPRemoteConstants.ElemPlsType;
+
+namespace IPDirector.Tests
+{
+    /// <summary>
+    /// 116: insert, move and delete of playlist elements. CPlaylistControler hands each edit through
+    /// PlaylistsXT (whose gang manager reads the linked playlists from the database) to the PlaylistXT
+    /// of each ganged playlist; these tests start at that PlaylistXT, with its playlist filled in memory
+    /// where the program loads it from the database. The edit's undo command finds the elements by
+    /// guid in that list and takes their database IDs, then Command_InsertAssetItem, Command_MoveElems
+    /// or Command_RemoveAssetItem stops at SQL Server: an offline playlist (LsmSerialNum 0) writes its
+    /// PlaylistElem rows itself; an online one first asks the RessourceManagement table which
+    /// SynchroDB manages its server, so no IpClientPlaylistCommand is sent either.
+    /// </summary>
+    public class LegacyPlaylistEditTests
+    {
+        // A black clip inserted into a loop takes the run count of that loop; one for a loop the
+        // playlist lacks leaves loops, goes after the last element, and its tag follows the in point.
+        // Each stops where its PlaylistElem row is written.
+        [Fact]
+        public void InsertElemPlaylist_JoinsTheLoop_AndPlacesTheElementBeforeWritingIt()
+        {
+            PlaylistXT playlist = Playlist(0, ElemPlsType.VideoAudio, 3);
+            PlaylistCtrlPlaylistElem[] elems = Elems(playlist);
+            elems[1].IDLoop.Value = elems[2].IDLoop.Value = 5;
+            elems[1].NbRunLoop.Value = elems[2].NbRunLoop.Value = 3;
+            try
+            {
+                PlaylistCtrlPlaylistElem inLoop = BlackClip();
+                PlaylistCtrlPlaylistElem appended = BlackClip();
+                PlaylistTag tag = new PlaylistTag();
+                tag.Command.Value = 7;
+                tag.LinkTo.Value = 1;
+                tag.TcField.Value = 20;
+                appended.tags.Add(new DataObject<PlaylistTag> { Value = tag });
+
+                Assert.False(playlist.InsertElemPlaylist(inLoop, elems[2].ElemGuid.Value, true, 0, 5, false, Guid.NewGuid(), ActionRestore.eActionRestoreForElemPlaylistInsert));
+                Assert.False(playlist.InsertElemPlaylist(appended, Guid.Empty, true, 0, 9, false, Guid.NewGuid(), ActionRestore.eActionRestoreForElemPlaylistInsert));
+
+                Assert.Equal(5u, inLoop.IDLoop.Value);
+                Assert.Equal((ushort)3, inLoop.NbRunLoop.Value);
+                Assert.True(appended.IDLoop.IsNull);
+                Assert.Equal((ushort)0xFFFF, appended.NbRunLoop.Value);
+                Assert.Equal((short)3, appended.IpdPosition.Value);
+                Assert.Equal(100u, tag.TcField.Value);
+                // not written, so nothing to undo
+                Assert.Empty(playlist.GetCommandUndoToDo());
+            }
+            finally
+            {
+                playlist.Destroy();
+            }
+        }
+
+        // Moving B and C to the top is undone by moving them back before D, the element that
+        // followed them. PlaylistXT.MoveElems keeps the move for undo once its rows are moved (the
+        // stop here).
+        [Fact]
+        public void MoveElems_IsUndoneByMovingTheElementsBackBeforeTheirFormerNext()
+        {
+            PlaylistXT playlist = Playlist(0, ElemPlsType.VideoAudio, 4);
+            Guid[] guids = Elems(playlist).Select(e => e.ElemGuid.Value).ToArray();
+            try
+            {
+                MoveElemsCommand move = playlist.BuildMoveElemsCommand(guids[1], guids[2], guids[0], false, false, Guid.NewGuid(), 0);
+                Assert.False(move.Execute());
+                playlist.AddCommandToUndoManager(move);
+
+                MoveElemsCommand back = Assert.IsType<MoveElemsCommand>(playlist.GetCommandUndoToDo().Single());
+                Assert.Equal(new[] { guids[1], guids[2], guids[3] }, new[] { back.m_FirstElemGuid, back.m_LastElemGuid, Field<Guid>(back, "m_ElemGuidDest") });
+            }
+            finally
+            {
+                playlist.Destroy();
+            }
+        }
+
+        // Deleting clip B and comment C of an online playlist, typed as the program creates them
+        // (PlaylistXT.BuildNewElemPL, CPlaylistControler.InsertComment), is undone by inserting
+        // them again, as new rows, before D. CPlaylistControler.DoDelete keeps the removal for undo
+        // once it has run; here it stops where the SynchroDB of the server is looked up, with no
+        // ticket sent.
+        [Fact]
+        public void RemoveAssetItem_IsUndoneByInsertingTheElementsAgainBeforeTheirFormerNext()
+        {
+            PlaylistXT playlist = Playlist(3, ElemPlsType.ElemPlItemClip, 4);
+            Elems(playlist)[2].ElemType.Value = ElemPlsType.Comment;
+            Guid[] guids = Elems(playlist).Select(e => e.ElemGuid.Value).ToArray();
+            try
+            {
+                RemoveAssetItemCommand remove = playlist.BuildRemoveAssetItemCommand(guids[1], guids[2], Guid.NewGuid());
+                Assert.False(remove.Execute());
+                Assert.True(playlist.ExistsPendingOperationToExecute);
+                Assert.Empty(playlist.OperationPending);
+                playlist.AddCommandToUndoManager(remove);
+
+                List<UndoManager.Command> undo = playlist.GetCommandUndoToDo();
+                Assert.Equal(2, undo.Count);
+                InsertAssetItemCommand clip = Assert.IsType<InsertAssetItemCommand>(undo[0]);
+                InsertCommentCommand comment = Assert.IsType<InsertCommentCommand>(undo[1]);
+                Assert.Equal(new[] { guids[1], guids[2] }, new[] { clip.PlaylistElem.ElemGuid.Value, comment.PlaylistElem.ElemGuid.Value });
+                Assert.True(clip.PlaylistElem.ID.IsNull);
+                Assert.Equal(guids[3], Field<Guid>(clip, "m_ElemGuidDest"));
+                Assert.Equal(guids[3], comment.RelativeElemGuid);
+            }
+            finally
+            {
+                playlist.Destroy();
+            }
+        }
+
+        /// <summary>Playlist 7 on server _LsmSerialNum (0: offline) with _Count elements of IDs 11, 12... in order.</summary>
+        private static PlaylistXT Playlist(int _LsmSerialNum, ElemPlsType _Type, int _Count)
+        {
+            PlaylistXT playlist = new PlaylistXT(false, false, false);
+            playlist.PlaylistItem.ID.Value = 7;
+            playlist.PlaylistItem.LsmSerialNum.Value = _LsmSerialNum;
+            for (int i = 0; i < _Count; i++)
+            {
+                PlaylistCtrlPlaylistElem elem = new PlaylistCtrlPlaylistElem();
+                elem.ID.Value = 11 + i;
+                elem.IpdPosition.Value = (short)i;
+                elem.ElemGuid.Value = Guid.NewGuid();
+                elem.ElemType.Value = _Type;
+                elem.PlaylistItemID.Value = 7;
+                playlist.PlaylistItem.PlaylistElems.Add(new DataObject<PlaylistCtrlPlaylistElem> { Value = elem });
+            }
+            return playlist;
+        }
+
+        private static PlaylistCtrlPlaylistElem[] Elems(PlaylistXT _Playlist)
+        {
+            return _Playlist.PlaylistItem.PlaylistElems.Select(e => e.Value).ToArray();
+        }
+
+        private static PlaylistCtrlPlaylistElem BlackClip()
+        {
+            PlaylistCtrlPlaylistElem black = new PlaylistCtrlPlaylistElem();
+            black.IsBlackClip.Value = true;
+            black.ElemGuid.Value = Guid.NewGuid();
+            black.VideoBorneIn.Value = 100;
+            black.VideoBorneOut.Value = 500;
+            return black;
+        }
+
+        private static T Field<T>(object _Command, string _Name)
+        {
+            return (T)_Command.GetType().GetField(_Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_Command);
+        }
+    }
+}
