@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using IngestController;
 using IngestEngine;
 using IngestObject;
@@ -49,17 +51,30 @@ namespace IPDirector.Tests
                 new CAVSP.CMsgInfo(0, 0, false, new IpdDataObject.TimeStamp(), 0), new object[] { (uint)0, ltc }));
         }
 
-        /// <summary>How many times the screen's new-ingest step has been reached so far.</summary>
+        private static readonly string LogDirectory = Path.Combine(Path.GetTempPath(), "IPDirectorTests-IngestLog-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>
+        /// How many times the screen's new-ingest step has been reached so far: the entries still queued and those that
+        /// a log writer (the scheduler's working thread, or one left by another screen) has already written out, counted
+        /// while no write is under way.
+        /// </summary>
         private static int NewIngestsStarted()
         {
+            const string step = "IngestController.Controller.CreateNewBlock";
+            lock (typeof(Log.CLog.Log).GetField("s_WriteLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
             lock (Log.CLog.Log.Instance.LogQueues)
-                return Log.CLog.Log.Instance.LogQueues.Values.Sum(q => q.Exceptions.ToArray()
-                    .Count(e => Convert.ToString(e).Contains("IngestController.Controller.CreateNewBlock")));
+            {
+                int queued = Log.CLog.Log.Instance.LogQueues.Values.Sum(q => q.Exceptions.ToArray().Count(e => Convert.ToString(e).Contains(step)));
+                int written = !System.IO.Directory.Exists(LogDirectory) ? 0 : System.IO.Directory.GetFiles(LogDirectory, "*_Exception*.log")
+                    .Sum(f => Regex.Split(File.ReadAllText(f), @"^(?=\d\d/\d\d/\d{4} )", RegexOptions.Multiline).Count(e => e.Contains(step)));
+                return queued + written;
+            }
         }
 
         [Fact]
         public void StartButton_RefusedOnRecordingTrack_GoesOnOnFreeTrack()
         {
+            Log.CLog.Log.Initialize(LogDirectory);
             List<CIngest> recorders = new List<CIngest> { Recorder(7), Recorder(0) };
             MasterTimecodeArrives();
             FrmIngestScheduler screen = new FrmIngestScheduler();

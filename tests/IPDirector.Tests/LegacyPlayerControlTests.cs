@@ -48,7 +48,7 @@ namespace IPDirector.Tests
                     FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
                     Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000), "comm");
                     router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
-                    Assert.True(WaitFor(() => player.Avsp.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID && xtServer.MachineIDLong != 0, 15000), "connected");
+                    Assert.True(WaitFor(() => router.Connected.Count() >= 2 && player.Avsp.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID && xtServer.MachineIDLong != 0, 15000), "connected");
 
                     Assert.True(player.LinkToPGM(LegacyCommunicationTests.RoutingService.MachineID, 1) == TorvoLinReturnCode.General.Default.NOT_OK);
                     Assert.False(player.IsLinkedToPGM);
@@ -141,7 +141,7 @@ namespace IPDirector.Tests
                     router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
                     CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, 3, new int[] { 1, 4, 6 });
                     uint machine = LegacyCommunicationTests.RoutingService.MachineID;
-                    Assert.True(WaitFor(() => avsp.MyMachineID == machine && xtServer.MachineIDLong != 0, 15000), "connected");
+                    Assert.True(WaitFor(() => router.Connected.Count() >= 2 && avsp.MyMachineID == machine && xtServer.MachineIDLong != 0, 15000), "connected");
 
                     Assert.True(xt.LinkToChannel(CPlayerControler.sGetNumBasedOnNumIndex(1), machine) == TorvoLinReturnCode.General.Default.OK);
                     xt.ChannelInfo.LsmSerialNumber = 7;

@@ -47,7 +47,7 @@ namespace IPDirector.Tests
                     FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
                     Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000), "comm");
                     router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
-                    Assert.True(WaitFor(() => recorder.Avsp.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID && xtServer.MachineIDLong != 0, 15000), "connected");
+                    Assert.True(WaitFor(() => router.Connected.Count() >= 2 && recorder.Avsp.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID && xtServer.MachineIDLong != 0, 15000), "connected");
 
                     Assert.True(recorder.LinkToRec(LegacyCommunicationTests.RoutingService.MachineID, 2) == TorvoLinReturnCode.General.Default.OK, "link");
                     recorder.StartRec();
