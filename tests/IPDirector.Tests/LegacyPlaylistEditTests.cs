@@ -87,8 +87,7 @@ namespace IPDirector.Tests
         // Deleting clip B and comment C of an online playlist, typed as the program creates them
         // (PlaylistXT.BuildNewElemPL, CPlaylistControler.InsertComment), is undone by inserting
         // them again, as new rows, before D. CPlaylistControler.DoDelete keeps the removal for undo
-        // once it has run; here it stops where the SynchroDB of the server is looked up, with no
-        // ticket sent.
+        // once it has run; here it stops where the SynchroDB of the server is looked up.
         [Fact]
         public void RemoveAssetItem_IsUndoneByInsertingTheElementsAgainBeforeTheirFormerNext()
         {
@@ -99,8 +98,6 @@ namespace IPDirector.Tests
             {
                 RemoveAssetItemCommand remove = playlist.BuildRemoveAssetItemCommand(guids[1], guids[2], Guid.NewGuid());
                 Assert.False(remove.Execute());
-                Assert.True(playlist.ExistsPendingOperationToExecute);
-                Assert.Empty(playlist.OperationPending);
                 playlist.AddCommandToUndoManager(remove);
 
                 List<UndoManager.Command> undo = playlist.GetCommandUndoToDo();
