@@ -3086,15 +3086,17 @@ namespace RenlaNix
             PgmOnly = 0,
         }
 
+        // The parts name the player, recorder and VTR channel kinds differently: those names are aliases of
+        // Lsm_Player, Lsm_Rec and Lsm_Vtr, the kinds CUserManager.CanViewRessource accepts.
         public enum LsmChannelType : byte
         {
             NONE = 0,
             None = 0,
-            Channel = 1,
+            Channel = Lsm_Player,
             CHANNEL_PORT = 2,
             CHANNEL_TYPE_RECORDER = Lsm_Rec,
             External = 4,
-            INPUT = 5,
+            INPUT = Lsm_Rec,
             IP_PLAYER = 6,
             Log = 7,
             LSM_CAM = 8,
@@ -3103,26 +3105,26 @@ namespace RenlaNix
             LSM_CHANNELTYPE_VTR_CHAIN = 11,
             LSM_PLAYER = 12,
             Lsm_Player = 12,
-            Lsm_Rec = 13,
+            Lsm_Rec = 1, // 122 XTStateMachine tests a CHANNEL_TYPE_RECORDER lock entry as 1 ("// recorder")
             LSM_TYPE_PLAYER = 14,
             LSM_TYPE_RECORDER = 15,
             LSM_TYPE_XT = 16,
             Lsm_Vtr = 17,
             ltPlayer = 18,
-            PGM_WORKING_CHANNEL = 19,
+            PGM_WORKING_CHANNEL = Lsm_Player,
             PLAYER = Lsm_Player,
             Player = Lsm_Player,
             Playout = 21,
-            PROGRAM = 22,
-            REC = 23,
-            RECORDER = 24,
-            Recorder = 24,
+            PROGRAM = Lsm_Player,
+            REC = Lsm_Rec,
+            RECORDER = Lsm_Rec,
+            Recorder = Lsm_Rec,
             SOURCE = 25,
             SOURCE_CHANNEL = Lsm_Rec,
             TC_SI_TAPE = 26,
-            VIDEO = 27,
-            VTR = 28,
-            Vtr = 28,
+            VIDEO = Lsm_Player,
+            VTR = Lsm_Vtr,
+            Vtr = Lsm_Vtr,
         }
 
         public enum LsmClipAspectRatio
@@ -3732,6 +3734,7 @@ namespace RenlaNix
             ONLINE = 0,
         }
 
+        // OK, On and YES/Yes stand for the online value that the rows are written with (ONLINE).
         public enum OnlineStatus : byte
         {
             Unknown = 0,
@@ -3760,8 +3763,8 @@ namespace RenlaNix
             OnlineStatus_Off = 16,
             osNotOnline = 16,
             OFFLINE_YES = 17,
-            OK = 18,
-            On = 19,
+            OK = ONLINE,
+            On = ONLINE,
             eOnline = 20,
             ffOnline = 20,
             IS_ONLINE = 20,
@@ -3786,8 +3789,8 @@ namespace RenlaNix
             SQLONLINE = 29,
             TOBEDELETED = 30,
             True = 31,
-            YES = 32,
-            Yes = 32,
+            YES = ONLINE,
+            Yes = ONLINE,
             DISCONNECTABLE = 33,
             eStatus_Online = ONLINE,
         }
@@ -4118,11 +4121,12 @@ namespace RenlaNix
             VP_NRX = 11,
         }
 
+        // Nothing, PLS_NONE, NO_OPERATION and NOP all mean "no pending operation" (NONE).
         public enum PlsOperationType : byte
         {
             NONE = 0,
-            Nothing = 1,
-            PLS_NONE = 2,
+            Nothing = NONE,
+            PLS_NONE = NONE,
             Plo_Undefined = 3,
             PLS_UNKNOWN = 4,
             Add = 5,
@@ -4138,8 +4142,8 @@ namespace RenlaNix
             MOVE = 14,
             Move = 14,
             NeedCalcul = 15,
-            NO_OPERATION = 16,
-            NOP = 17,
+            NO_OPERATION = NONE,
+            NOP = NONE,
             PushUp = 18,
             SET_BG_CLIP = 19,
             SET_CLEAR_MODE = 20,
@@ -4824,6 +4828,7 @@ namespace RenlaNix
             ONLINE = 0,
         }
 
+        // Recorder source items are named differently part by part: those names are aliases of RECORDER.
         public enum SourceItemType : byte
         {
             AUDIO = 0,
@@ -4833,7 +4838,7 @@ namespace RenlaNix
             CDMII = 4,
             CG = 5,
             CHANNEL = 6,
-            Clip = 7,
+            Clip = RECORDER,
             CmdSrcObjTypeStreamHi = 8,
             CmdSrcObjTypeStreamLo = 9,
             CrashRecorder = 10,
@@ -4855,7 +4860,7 @@ namespace RenlaNix
             Line = 25,
             LiveSource = 26,
             LIVE_TRAIN = 27,
-            LsmChannel = 28,
+            LsmChannel = RECORDER,
             MEDIA = 29,
             Memorisation = 30,
             METADATA = 31,
@@ -4868,13 +4873,13 @@ namespace RenlaNix
             Player = 36,
             Primary = 37,
             RCP = 38,
-            REC = 39,
-            RecordChannel = 40,
+            REC = RECORDER,
+            RecordChannel = RECORDER,
             RECORDER = 41,
             Recorder = 41,
-            Recorder_Channel = 42,
+            Recorder_Channel = RECORDER,
             RecorderLowRes = 43,
-            RecorderSourceItem = 44,
+            RecorderSourceItem = RECORDER,
             RECORDINPUT = 45,
             RECORDOUTPUT = 76,
             REMOTE_TYPE_RECORDER = 46,
@@ -4893,7 +4898,7 @@ namespace RenlaNix
             STREAM = 59,
             Stream = 59,
             STREAMPLAYER = 60,
-            STYPE_RECORDER = 61,
+            STYPE_RECORDER = RECORDER,
             TAPE = 62,
             Target = 63,
             TBXDrive = 64,
@@ -5938,6 +5943,7 @@ namespace RenlaNix
             LogSheetMetaAKPreFill = 3,
         }
 
+        // The profile editor (111 CBTypeItem) names TC and NUMBER what the metadata manager reads as TIMECODE and INTEGER.
         public enum UFType : byte
         {
             NONE = 0,
@@ -5988,7 +5994,7 @@ namespace RenlaNix
             MULTI_LIST = 37,
             NOTYPE = 38,
             Num = 39,
-            NUMBER = 40,
+            NUMBER = INTEGER,
             NUMERIC = 41,
             Numeric = 41,
             Options = 42,
@@ -5999,7 +6005,7 @@ namespace RenlaNix
             Server = 47,
             StatusList = 48,
             STRING = 49,
-            TC = 50,
+            TC = TIMECODE,
             TEXT = 51,
             Text = 51,
             text = 51,
