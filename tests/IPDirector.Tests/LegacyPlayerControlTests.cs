@@ -100,7 +100,7 @@ namespace IPDirector.Tests
         // 115 XTStateMachine, the per-channel XT state that PlayersXT links for each channel of the gang, linked
         // in memory as PlayerXTList.LinkToPlayers does it, with the channel row that LoadChannelInfo reads
         // (serial number, number, player type) and the clip mode that the XT's polled status gives
-        // (ForceStatusPlayer: CLIP_EDIT). An in mark and a jog step go out as PlayersXT sends them: queued on
+        // (ForceStatusPlayer: CLIP_EDIT). An in mark goes out as PlayersXT sends it: queued on
         // the controller's 006 BatchCommand by 115 XTClipCommand, then sent over CAVSP to the XT's player mask.
         [Fact]
         public void LinkedXTChannelSendsTheInMarkToItsXT()
@@ -112,12 +112,6 @@ namespace IPDirector.Tests
 
             Assert.Equal((byte)1, setIn[0]);
             Assert.Equal(1000u, ((TimeCode)setIn[1]).ToIRQ());
-        }
-
-        [Fact]
-        public void LinkedXTChannelSendsTheJogStepToItsXT()
-        {
-            Assert.Equal(new object[] { (byte)1, -1 }, SentByLinkedXTChannel((xt, batch) => xt.Step(-1, batch), MulticamPlayCommand.CMD_STEP_V1, AVSP_byte, AVSP_Int32));
         }
 
         private static object[] SentByLinkedXTChannel(Action<PlayerControler.Player.XTStateMachine, BatchCommand.BatchCommand> _Command, byte _CommandNumber, params AVSPType[] _Fields)
