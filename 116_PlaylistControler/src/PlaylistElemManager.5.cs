@@ -419,7 +419,7 @@ namespace PlaylistControler
         #endregion
         #region Licence management
         /// <summary>
-        /// Keeps m_LicencedPlaylistActivated in step with the PlaylistWithKey licence. A null e
+        /// Keeps m_LicencedPlaylistActivated in step with the Production Playlist licence (048's PRODUCTION_PLAYLIST). A null e
         /// means the current options are read from the licence manager instead of the event data.
         /// </summary>
         private void Event_LicenceStatusChange(object sender, EventArgs e)
@@ -463,6 +463,9 @@ namespace PlaylistControler
                                     m_LicencedPlaylistActivated = false;
                                     if (eLicencePlaylistStatusChanged != null)
                                         eLicencePlaylistStatusChanged();
+                                    break;
+                                // Notset marks a module that did not change in 048's pass: the flag stays.
+                                case CIPRemoteConstants.LicenceStatus.Notset:
                                     break;
                                 case CIPRemoteConstants.LicenceStatus.TrialActivated:
                                 case CIPRemoteConstants.LicenceStatus.TrialAllowed:

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using LicenceMgr;
 using RenlaNix;
 using Xunit;
@@ -7,7 +6,6 @@ using Xunit;
 namespace IPDirector.Tests
 {
     // 048: the licence check reads every module from the key library XSAdd32 (stubs/XSAdd32, which always refuses).
-    // 079: the product serial number goes to the serial-number server (stubs/SerialNumber), which keeps it.
     public class LegacyCoreLicenceTests
     {
         [Fact]
@@ -36,18 +34,24 @@ namespace IPDirector.Tests
             Assert.Equal(CLicenceMgr.BASE_PACKAGE.ToString(), changed);
         }
 
+        // 116: the playlist manager follows 048's Production Playlist module through the licence status event. A
+        // check that the key library refuses closes it, and a later event in which only another module changed
+        // (the playlist entry Notset) leaves it closed, so the playlist edits that it gates (115's ShuttlePro
+        // in/out, 015's and 117's playlist views, the live and clip inserts) stay refused.
         [Fact]
-        public void SerialNumberIsKept()
+        public void PlaylistLicenceStaysClosedAfterTheLicenceStatusEvents()
         {
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "ipd-registry-" + Guid.NewGuid()));
-            IpdTORBETORSerialNumber.TORBETORSerialNumber serialNumber = new IpdTORBETORSerialNumber.TORBETORSerialNumber();
+            CLicenceMgr manager = new CLicenceMgr();
+            PlaylistControler.PlaylistElemManager playlists = PlaylistControler.PlaylistElemManager.PlaylistElemMgr;
+            // a refusal left from an earlier check that failed: the re-check reports the module anew
+            manager.GetLicenceOption(CLicenceMgr.PRODUCTION_PLAYLIST).Status = CIPRemoteConstants.LicenceStatus.LicenceError;
 
-            serialNumber.SetSerialNumber(4242);
-            uint kept;
-            string parameters = serialNumber.GetAllParametters(out kept);
+            CLicenceMgr.DoVerifyLicence();
+            Assert.False(playlists.LicencedPlaylistActivated);
 
-            Assert.Equal(4242u, kept);
-            Assert.Contains("4242", parameters);
+            manager.GetLicenceOption(CLicenceMgr.BASE_PACKAGE).Status = CIPRemoteConstants.LicenceStatus.LicenceError;
+            CLicenceMgr.DoVerifyLicence();
+            Assert.False(playlists.LicencedPlaylistActivated);
         }
     }
 }

@@ -41,6 +41,8 @@ namespace IPDirector.Tests
         public void LicenceManagerRefusesAModuleItsLicenceRefuses()
         {
             ILogicLicenceConfig config = LogicFactory.Instance.CreateInstance<ILogicLicenceConfig>("LogicTests");
+            ILogicLicenceManagement licences = LogicStatic.Instance.LicenceManagement;
+            bool local = licences.UseLocalLicences, floating = licences.UseFloatingLicences;
             try
             {
                 config.Load(LogicApplicationList.DBActiveX);
@@ -53,7 +55,8 @@ namespace IPDirector.Tests
             }
             finally
             {
-                LogicStatic.Instance.LicenceManagement.UseLocalLicences = false;
+                licences.UseLocalLicences = local;
+                licences.UseFloatingLicences = floating;
             }
         }
 

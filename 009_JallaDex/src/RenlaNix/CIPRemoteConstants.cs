@@ -2836,11 +2836,13 @@ namespace RenlaNix
             ExpiringDay = 6,
             ExpiringHour = 7,
             Illimited = 8,
-            LicenceError = 9,
+            // 048 reports a key outside its dates as LicenceError, the expiry that 049, 115 and 116 refuse, and a
+            // module without a key as NoLicence, which 049 refuses as NOT_CONNECTED and 116 as NotExist.
+            LicenceError = EXPIRED,
             Limit = 10,
-            NoLicence = 11,
+            NoLicence = NotExist,
             NoLimit = 12,
-            NOT_CONNECTED = 13,
+            NOT_CONNECTED = NotExist,
             NotExist = 14,
             OK = 15,
             TemporaryLicence = 16,

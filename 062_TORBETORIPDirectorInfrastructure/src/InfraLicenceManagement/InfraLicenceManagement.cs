@@ -130,8 +130,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement
         NOT_EXISTING = Unlicenced,
         OK = Valid,
         WARNING_OPTION_DATE_CLOSE_TO_EXPIRE = ValidUntilIsInFifteenDays,
-        EXPIRED_BASE_DATE = Invalid,
-        EXPIRED_GREEN_ZONE_DATE = 12,
+        // 099 switches features off for these two: a module without a key, and a key past its dates.
+        EXPIRED_BASE_DATE = Unlicenced,
+        EXPIRED_GREEN_ZONE_DATE = Invalid,
         Unlisenced = Unlicenced,
         InvalidLicence = Invalid,
         ValidKey = Valid,
