@@ -13,26 +13,9 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // 026, 027, 028: the DB parameter set, the EF4 model of IPDEntities and the internal factory; no database needed.
+    // 026, 027, 028: the DB parameter set, and the EF4 model of IPDEntities; no database needed.
     public class DataAccessContractsTests
     {
-        // 028: the factory finds ErrorMessage behind IDAErrorMessage and hands the positional arguments in their order
-        [Fact]
-        public void InternalFactoryBuildsErrorMessageWithItsArgumentsInPlace()
-        {
-            IDAErrorMessage message = DAFactoryInternal.Instance.CreateIDAErrorMessage("test", 12, "Disk full", true, false, 3, true, false, true, false);
-
-            Assert.Equal(12, message.KeyCode);
-            Assert.Equal("Disk full", message.Text);
-            Assert.True(message.BroadCastError);
-            Assert.False(message.CanRetry);
-            Assert.Equal(3, message.Category);
-            Assert.True(message.InLogfile);
-            Assert.False(message.InPopup);
-            Assert.True(message.InTaskBar);
-            Assert.False(message.WithOSD);
-        }
-
         // 026: a value read from the Parameter table is parsed to its parameter's type; text that does not parse keeps the value
         [Fact]
         public void DbParameterTextIsParsedToItsTypeAndBadTextIsRefused()

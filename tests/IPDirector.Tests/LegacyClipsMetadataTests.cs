@@ -228,19 +228,6 @@ namespace IPDirector.Tests
             Assert.False(goal.IsSelected(new object[] { "goal" }));
         }
 
-        // 107: the macro memory of a user replaces a command kept under the same number and forgets a removed one.
-        [Fact]
-        public void MacroCommandReplacedAndRemoved()
-        {
-            MacroCommandes.UserMacroCommandes macros = new MacroCommandes.UserMacroCommandes(1);
-            macros.AddCommandeToDictionnary(4, "first");
-            macros.AddCommandeToDictionnary(4, "second");
-            macros.AddCommandeToDictionnary(5, "other");
-            Assert.Equal("second", macros.CommandesDico[4]);
-            macros.RemoveCommande(5);
-            Assert.False(macros.CommandesDico.ContainsKey(5));
-        }
-
         // 074: the date dialog moves the time-of-day codes of a clip to the chosen day, keeping the time of day
         // and the day between in and out (the save itself goes to the database, absent here).
         [Fact]

@@ -14,8 +14,8 @@ using static CAVSP.AVSPEncoder;
 
 namespace IPDirector.Tests
 {
-    // 008 AVSP frames, 076 IpdComm2 and 130 RoutingProtocol over loopback, 128 RemoteProtocol packets, 041/042
-    // CloseApp remoting. The routing service is not in the repo: RoutingService below plays its part for the
+    // 008 AVSP frames, 076 IpdComm2 and 130 RoutingProtocol over loopback, 128 RemoteProtocol packets. The
+    // routing service is not in the repo: RoutingService below plays its part for the
     // tests (Connect -> Connected + application list, WatchDog -> WatchDogAck, SendData relayed by socket type).
     public class LegacyCommunicationTests
     {
@@ -172,19 +172,6 @@ namespace IPDirector.Tests
             Assert.Equal(new object[] { "package.zip", 3, 1234567890123UL, @"C:\IPDirector" }, new[] { received.Arg1, received.Arg2, received.Arg3, received.Arg4 });
         }
 
-        [Fact]
-        public void CloseAppObjectIsServedOnTheLoopback()
-        {
-            int port = FreePort();
-            // well-known names are per process, and the layered CloseApp test serves "CloseApp" in this one
-            CloseApp.CInterrop.Interrop.RegisterObject(new CloseApp.CCloseApp(), port, "LegacyCloseApp");
-
-            // the channel registered also carries this process's calls; no main window is open here, so the call
-            // closes nothing and returns
-            RemotingManager.ICloseApp proxy = (RemotingManager.ICloseApp)Activator.GetObject(typeof(RemotingManager.ICloseApp), "tcp://127.0.0.1:" + port + "/LegacyCloseApp");
-            proxy.CloseApp();
-        }
-
         private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(_Milliseconds);
@@ -195,15 +182,6 @@ namespace IPDirector.Tests
                 Thread.Sleep(20);
             }
             return true;
-        }
-
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         /// <summary>

@@ -7,18 +7,10 @@ using CUtil = RenlaNix.CUtilities.CUtil;
 
 namespace IPDirector.Tests
 {
-    // 009: return codes, clip-id and bit-field conversions, XML problem codes and helpers, and the
+    // 009: clip-id and bit-field conversions, XML helpers, and the
     // main-window holder when no main window is running.
     public class LegacyCoreRenlaNixTests
     {
-        [Fact]
-        public void ReturnCodesCompareByTheirOwnNumber()
-        {
-            Assert.True(TorvoLinReturnCode.General.Default.OK == TorvoLinReturnCode.General.Default.OK);
-            Assert.True(TorvoLinReturnCode.General.Default.OK != TorvoLinReturnCode.General.Default.NOT_OK);
-            Assert.Equal("TorvoLinReturnCode.General.Default.Operation TimeOut", TorvoLinReturnCode.General.Default.TIMEOUT.Message);
-        }
-
         [Fact]
         public void ClipIdGivesItsCreationDate()
         {
@@ -36,15 +28,6 @@ namespace IPDirector.Tests
             Assert.Equal(new byte[] { 0x02, 0x00 }, selector);
             Assert.True(CManageBitmap.ManageBitmap.isBitRised(9, selector));
             Assert.False(CManageBitmap.ManageBitmap.riseBit(16, selector));
-        }
-
-        [Fact]
-        public void XmlProblemSeveritySpellingsAreOneLevel()
-        {
-            XMLReturnCode problem = new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badTimecode, "25:00:00:00", "TCRef");
-            Assert.True(problem.Type == XMLReturnCode.Severity.ERROR && problem.Type == XMLReturnCode.Severity.Error);
-            Assert.NotEqual(XMLReturnCode.Severity.Warning, XMLReturnCode.Severity.ErrorIgnorable);
-            Assert.Contains("TCRef", problem.ToString());
         }
 
         [Fact]

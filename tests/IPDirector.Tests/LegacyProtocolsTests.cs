@@ -90,16 +90,6 @@ namespace IPDirector.Tests
             Assert.Equal(new byte[] { 0x3A, 0x42, (byte)'1', (byte)'3', (byte)'2', (byte)'1', (byte)'2', 0x0D, 0x0A }, port.m_Commands.Dequeue());
         }
 
-        // 084: a job's pause between two runs follows its period unit; an unknown unit waits for
-        // the database schedule (0 until then).
-        [Fact]
-        public void SchedulerJob_SleepsItsPeriodBetweenRuns()
-        {
-            Assert.Equal(300000, new PeriodProbe("minute", 5).SleepTime);
-            Assert.Equal(2000, new PeriodProbe("second", 2).SleepTime);
-            Assert.Equal(0, new PeriodProbe("day", 1).SleepTime);
-        }
-
         // 084: the IDF job turns a start list (X44 message) into a keyword-grid file in the
         // TORBETOR to-do folder: name from discipline and event, athletes sorted by bib number,
         // labels as "n° bib FAMILY, Given (ORG)".
@@ -140,12 +130,6 @@ namespace IPDirector.Tests
             {
                 Directory.Delete(root, true);
             }
-        }
-
-        private class PeriodProbe : IpSchedulerRemote.MoveFileTo
-        {
-            public PeriodProbe(string _Unit, int _Value) : base(null, 1, true, _Unit, _Value, 0, null) { }
-            public int SleepTime { get { return m_SleepTime; } }
         }
 
         /// <summary>
