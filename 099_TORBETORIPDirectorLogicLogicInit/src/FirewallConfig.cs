@@ -103,7 +103,7 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
                 {
                     // This is reached only when AppName is not empty; an empty name returns NOT_OK
                     // without logging anything.
-                    Infrastructure.InfraLibrary.Firewall.AllowMe(AppName);
+                    RenlaNix.Firewall.AllowMe(AppName);
                     retValue.ReturnCode = ReturnCode.OK;
                 }
             }

@@ -1,78 +1,81 @@
 // Stand-in for the sign-in library Authentication.Common (a sign-in service's client side, not
 // rebuilt): the service contract 001's AuthenticationClient talks to, and the operation context
-// that carries the session token of a call. Only the members 001 calls.
+// that carries the session token of a call (001's UnitOfWork, the base of 094's). Only the members
+// 001 calls; no sign-in service is run.
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 
 namespace Authentication.Common
 {
     /// <summary>
-    /// The sign-in service: a login gives a session token.
+    /// Contract of the authentication (sign-in) service that AuthenticationClient calls.
     /// </summary>
     [ServiceContract]
     public interface IAuthenticationService
     {
+        /// <summary>Signs the user in; returns the session token.</summary>
         [OperationContract]
         string Authenticate(string username, string password);
 
         [OperationContract]
         void Logout(string token);
 
+        /// <summary>Remaining time of the caller's session.</summary>
         [OperationContract]
         int GetRemainingSessionTime();
     }
 
     /// <summary>
-    /// The session token of the current WCF operation context; SetToken also puts it in the
-    /// headers of the calls made in that context.
+    /// The session token of the current WCF operation: read from the incoming message headers, and
+    /// set into the outgoing ones so that the calls of a UnitOfWork carry it.
     /// </summary>
-    public class AuthenticationOperationContext : IExtension<OperationContext>
+    public class AuthenticationOperationContext
     {
         public const string TokenHeaderName = "Token";
-        public const string TokenHeaderNamespace = "urn:Authentication.Common";
+        public const string TokenHeaderNamespace = "Authentication.Common";
 
-        /// <summary>
-        /// The context of the current operation scope; null outside any scope.
-        /// </summary>
+        private readonly OperationContext m_Context;
+        private string m_Token;
+
+        private AuthenticationOperationContext(OperationContext _Context)
+        {
+            m_Context = _Context;
+        }
+
+        /// <summary>The context of the current operation; null outside an operation scope.</summary>
         public static AuthenticationOperationContext Current
         {
             get
             {
-                OperationContext operationContext = OperationContext.Current;
-                if (operationContext == null)
-                {
-                    return null;
-                }
-                AuthenticationOperationContext context = operationContext.Extensions.Find<AuthenticationOperationContext>();
-                if (context == null)
-                {
-                    context = new AuthenticationOperationContext();
-                    operationContext.Extensions.Add(context);
-                }
-                return context;
+                OperationContext context = OperationContext.Current;
+                return context == null ? null : new AuthenticationOperationContext(context);
             }
         }
 
-        public string Token { get; private set; }
-
-        public void SetToken(string token)
+        public string Token
         {
-            Token = token;
-            OperationContext operationContext = OperationContext.Current;
-            if (operationContext != null)
+            get
             {
-                MessageHeaders headers = operationContext.OutgoingMessageHeaders;
-                int index = headers.FindHeader(TokenHeaderName, TokenHeaderNamespace);
-                if (index >= 0)
+                if (m_Token != null)
                 {
-                    headers.RemoveAt(index);
+                    return m_Token;
                 }
-                headers.Add(MessageHeader.CreateHeader(TokenHeaderName, TokenHeaderNamespace, token));
+                MessageHeaders headers = m_Context.IncomingMessageHeaders;
+                int index = headers == null ? -1 : headers.FindHeader(TokenHeaderName, TokenHeaderNamespace);
+                return index < 0 ? null : headers.GetHeader<string>(index);
             }
         }
 
-        public void Attach(OperationContext owner) { }
-
-        public void Detach(OperationContext owner) { }
+        public void SetToken(string _Token)
+        {
+            m_Token = _Token;
+            MessageHeaders headers = m_Context.OutgoingMessageHeaders;
+            int index = headers.FindHeader(TokenHeaderName, TokenHeaderNamespace);
+            if (index >= 0)
+            {
+                headers.RemoveAt(index);
+            }
+            headers.Add(MessageHeader.CreateHeader(TokenHeaderName, TokenHeaderNamespace, _Token));
+        }
     }
 }

@@ -34,6 +34,29 @@ namespace RenlaNix
             return new Firewall(manager.LocalPolicy.GetProfileByType(_profile == Profiles.Domain ? NET_FW_PROFILE_DOMAIN : NET_FW_PROFILE_STANDARD));
         }
 
+        /// <summary>
+        /// Lets the running program through both profiles under _AppName, unless a profile already
+        /// lists it (099 FirewallConfig). Without a Windows Firewall there is nothing to let through.
+        /// </summary>
+        public static void AllowMe(string _AppName)
+        {
+            foreach (Profiles profile in new[] { Profiles.Domain, Profiles.Standard })
+            {
+                Firewall firewall;
+                try
+                {
+                    firewall = CreateInstance(profile);
+                }
+                catch (PlatformNotSupportedException)
+                {
+                    return;
+                }
+                string appPath = System.Reflection.Assembly.GetEntryAssembly().Location;
+                if (!firewall.GetAuthorizedApp().Exists(_App => string.Equals(_App.AppPath, appPath, StringComparison.OrdinalIgnoreCase)))
+                    firewall.AddAuthorizedApp(appPath, Scopes.Any, true, _AppName);
+            }
+        }
+
         public List<AuthorizedApp> GetAuthorizedApp()
         {
             List<AuthorizedApp> apps = new List<AuthorizedApp>();
