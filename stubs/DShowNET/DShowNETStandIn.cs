@@ -1,6 +1,6 @@
 // STAND-IN for DShowNET, the DirectShow capture-graph wrapper that 144_VideoPanel uses to show a capture
-// card's input (AJA and other capture modes), which this machine lacks (no DirectShow). Only the members that
-// 144 calls. The device lists are empty, since there is no DirectShow device here; a Capture built on a
+// card's input (AJA and other capture modes) and that 104's and 128's IPDirectorConfig ask for the capture devices,
+// which this machine lacks (no DirectShow). Only the members that 144, 104 and 128 call. The device lists are empty, since there is no DirectShow device here; a Capture built on a
 // filter previews nothing and its snapshot is a black frame of the capture size.
 using System;
 using System.Collections.Generic;

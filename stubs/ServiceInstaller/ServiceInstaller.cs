@@ -1,6 +1,6 @@
 // STAND-IN for the Windows service control manager (RenlaNix.ServiceInstaller), a host this machine lacks.
-// Only the members that 124_RemoteInstaller and 128_RemoteProtocol call. This machine has no Windows
-// services, so no service is installed or running and installing, removing, starting, stopping or changing one does nothing.
+// Only the members that 124_RemoteInstaller, 128_RemoteProtocol, 099 (StartServicesConfig) and 104 (IPDirectorConfig)
+// call. This machine has no Windows services, so no service is installed or running and installing, removing, starting, stopping or changing one does nothing.
 namespace RenlaNix
 {
     public static class ServiceInstaller

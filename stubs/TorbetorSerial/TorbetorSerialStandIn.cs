@@ -1,5 +1,5 @@
 // Stand-in for the serial library TorbetorSerial (absent on this machine): only the members that
-// 032 DeviceConnection, 119 SonyProtocol and 127 RemoteManager call. A port is opened as a file:
+// 032 DeviceConnection, 119 SonyProtocol, 127 RemoteManager and 128 RoutageConfig (which ports exist) call. A port is opened as a file:
 // the device path of COMn or USBn is read from the environment variable TORBETOR_SERIAL_COMn or
 // TORBETOR_SERIAL_USBn (for example a pseudo-terminal /dev/pts/N), else COMn on Windows and
 // /dev/ttySn-1 or /dev/ttyUSBn-1 elsewhere. The bytes go over it unchanged; a reader thread hands

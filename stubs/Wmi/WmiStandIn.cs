@@ -1,5 +1,5 @@
 // STAND-IN for WMI (System.Management, namespace root\cimv2), a Windows host that Mono lacks.
-// Only the members that 043_CheckIfFrameworkIsInstalled, 008_CAVSP and 124_RemoteInstaller call. A WQL query
+// Only the members that 043_CheckIfFrameworkIsInstalled, 008_CAVSP, 100 (IpdpStatic) and 124_RemoteInstaller call. A WQL query
 // "SELECT * FROM <class> [WHERE <property> LIKE '<pattern>']" is answered from the running machine:
 // class Win32_Product lists the .NET Framework profiles installed beside the running runtime,
 // class Win32_NetworkAdapterConfiguration the network adapters (MacAddress, Description); the object

@@ -1,14 +1,18 @@
 // STAND-IN for the Bonjour .NET wrapper (namespace ZeroconfService: NetService, NetServiceBrowser,
-// DNSService, DNSServiceException) and the mDNS responder service behind it, which this machine lacks.
-// Only the members that 070 (InfraZeroConfigProtocol) and 087 (IPZeroConfigProtocol) call. Services published in this process go
-// into an in-process registry: browsers of the same type and domain are told when one is published
-// or stopped, a resolve answers with this machine's loopback address and the published port, and a
-// monitored service reports each change of its TXT record.
+// DNSService, DNSServiceException), with only the members that 070 (InfraZeroConfigProtocol) and 087
+// (IPZeroConfigProtocol) call. The mDNS responder behind it is the NuGet package Makaretu.Dns.Multicast
+// (multicast DNS-SD, RFC 6762/6763): a publish advertises and announces the service on the local
+// network, a browser queries for the instances of a type and hears them come and go, a resolve asks
+// for the instance's SRV and address records, and a monitored service follows its TXT record. So
+// programs on this machine and on others see each other's services.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
+using Makaretu.Dns;
 
 namespace ZeroconfService
 {
@@ -17,11 +21,52 @@ namespace ZeroconfService
         public DNSServiceException(string message) : base(message) { }
     }
 
+    /// <summary>
+    /// The responder of this process: one multicast DNS service and its service discovery, started
+    /// at first use.
+    /// </summary>
     public static class DNSService
     {
-        public static string DaemonVersion { get { return "in-process"; } }
+        private static readonly object s_Lock = new object();
+        private static MulticastService s_Mdns;
+        private static ServiceDiscovery s_Discovery;
+
+        public static string DaemonVersion
+        {
+            get { return typeof(MulticastService).Assembly.GetName().Name + " " + typeof(MulticastService).Assembly.GetName().Version; }
+        }
 
         public static string GetVersion() { return DaemonVersion; }
+
+        internal static MulticastService Mdns { get { Start(); return s_Mdns; } }
+
+        internal static ServiceDiscovery Discovery { get { Start(); return s_Discovery; } }
+
+        private static void Start()
+        {
+            lock (s_Lock)
+            {
+                if (s_Mdns != null)
+                    return;
+                s_Mdns = new MulticastService();
+                s_Discovery = new ServiceDiscovery(s_Mdns);
+                s_Mdns.Start();
+            }
+        }
+
+        /// <summary>
+        /// "" stands for the default domain "local"; names go without their trailing dot.
+        /// </summary>
+        internal static string Domain(string domain)
+        {
+            domain = (domain ?? "").Trim().TrimEnd('.');
+            return domain.Length == 0 ? "local" : domain;
+        }
+
+        internal static string Type(string type)
+        {
+            return (type ?? "").Trim().TrimEnd('.');
+        }
     }
 
     public class NetService : System.IDisposable
@@ -38,9 +83,8 @@ namespace ZeroconfService
         public event ServiceNotResolved DidNotResolveService;
         public event ServiceTXTUpdated DidUpdateTXT;
 
-        internal static readonly List<NetService> s_Published = new List<NetService>();
-
         private byte[] m_TXTRecordData;
+        private ServiceProfile m_Profile;
         private bool m_Monitoring;
 
         public NetService(string domain, string type, string name) : this(domain, type, name, 0) { }
@@ -60,14 +104,27 @@ namespace ZeroconfService
         public ArrayList Addresses { get; private set; }
         public bool AllowMultithreadedCallbacks { get; set; }
 
+        /// <summary>The instance's full name: name.type.domain.</summary>
+        internal DomainName InstanceName
+        {
+            get { return DomainName.Join(new DomainName(Name), new DomainName(DNSService.Type(Type) + "." + DNSService.Domain(Domain))); }
+        }
+
+        /// <summary>
+        /// The TXT record in DNS-SD layout; set on a published service, it is announced anew.
+        /// </summary>
         public byte[] TXTRecordData
         {
             get { return m_TXTRecordData; }
             set
             {
                 m_TXTRecordData = value;
-                if (m_Monitoring && DidUpdateTXT != null)
-                    DidUpdateTXT(this);
+                ServiceProfile profile = m_Profile;
+                if (profile != null)
+                {
+                    profile.Resources.OfType<TXTRecord>().First().Strings = Strings(value);
+                    DNSService.Discovery.Announce(profile);
+                }
             }
         }
 
@@ -78,91 +135,159 @@ namespace ZeroconfService
             return true;
         }
 
-        internal bool Matches(string type, string domain)
-        {
-            return Matches(Type, Domain, type, domain);
-        }
-
-        internal static bool Matches(string type1, string domain1, string type2, string domain2)
-        {
-            return Normalize(type1) == Normalize(type2) && Normalize(domain1) == Normalize(domain2);
-        }
-
-        private bool SameService(NetService other)
-        {
-            return other.Matches(Type, Domain) && string.Equals(other.Name, Name, System.StringComparison.OrdinalIgnoreCase);
-        }
-
-        /// <summary>
-        /// "" stands for the default domain "local."; names compare without case and trailing dot.
-        /// </summary>
-        private static string Normalize(string value)
-        {
-            value = (value ?? "").Trim().TrimEnd('.').ToLowerInvariant();
-            return value.Length == 0 ? "local" : value;
-        }
-
         public void Publish()
         {
-            List<NetServiceBrowser> browsers;
-            lock (s_Published)
+            try
             {
-                if (s_Published.Exists(SameService))
-                {
-                    if (DidNotPublishService != null)
-                        DidNotPublishService(this, new DNSServiceException("Name conflict: " + Name));
-                    return;
-                }
-                s_Published.Add(this);
-                browsers = NetServiceBrowser.Searching(Type, Domain);
+                ServiceProfile profile = new ServiceProfile(Name, DNSService.Type(Type), (ushort)Port);
+                profile.Resources.OfType<TXTRecord>().First().Strings = Strings(m_TXTRecordData);
+                DNSService.Discovery.Advertise(profile);
+                DNSService.Discovery.Announce(profile);
+                m_Profile = profile;
+            }
+            catch (System.Exception e)
+            {
+                if (DidNotPublishService != null)
+                    DidNotPublishService(this, new DNSServiceException(e.Message));
+                return;
             }
             if (DidPublishService != null)
                 DidPublishService(this);
-            foreach (NetServiceBrowser browser in browsers)
-                browser.Found(this, false);
         }
 
+        /// <summary>Withdraws a published service: the network hears its goodbye.</summary>
         public void Stop()
         {
-            List<NetServiceBrowser> browsers;
-            lock (s_Published)
-            {
-                if (!s_Published.Remove(this))
-                    return;
-                browsers = NetServiceBrowser.Searching(Type, Domain);
-            }
-            foreach (NetServiceBrowser browser in browsers)
-                browser.Removed(this);
+            ServiceProfile profile = m_Profile;
+            m_Profile = null;
+            if (profile != null)
+                DNSService.Discovery.Unadvertise(profile);
         }
 
+        /// <summary>
+        /// Asks the network for the instance's SRV record and the addresses of its host; the callback
+        /// comes once both are known, or when the seconds are out.
+        /// </summary>
         public void ResolveWithTimeout(int seconds)
         {
-            NetService published;
-            lock (s_Published)
+            DomainName instance = InstanceName;
+            SRVRecord srv = null;
+            List<AddressRecord> addresses = new List<AddressRecord>();
+            ManualResetEvent resolved = new ManualResetEvent(false);
+            System.EventHandler<MessageEventArgs> answer = (sender, e) =>
             {
-                published = s_Published.Find(SameService);
-            }
-            if (published == null)
+                lock (addresses)
+                {
+                    IEnumerable<ResourceRecord> records = e.Message.Answers.Concat(e.Message.AdditionalRecords);
+                    foreach (ResourceRecord record in records)
+                    {
+                        if (record is SRVRecord && record.Name == instance)
+                            srv = (SRVRecord)record;
+                        else if (record is TXTRecord && record.Name == instance)
+                            m_TXTRecordData = Data(((TXTRecord)record).Strings);
+                    }
+                    if (srv != null)
+                    {
+                        addresses.AddRange(records.OfType<AddressRecord>().Where(_Record => _Record.Name == srv.Target && !addresses.Any(_Known => _Known.Address.Equals(_Record.Address))));
+                        if (addresses.Count > 0)
+                            resolved.Set();
+                    }
+                }
+            };
+            MulticastService mdns = DNSService.Mdns;
+            mdns.AnswerReceived += answer;
+            try
             {
-                if (DidNotResolveService != null)
-                    DidNotResolveService(this, new DNSServiceException("Service not found: " + Name));
-                return;
+                mdns.SendQuery(instance, DnsClass.IN, DnsType.SRV);
+                for (int wait = 0; wait < seconds * 1000 && !resolved.WaitOne(250); wait += 250)
+                {
+                    lock (addresses)
+                    {
+                        // the host's addresses when they did not come with the SRV record
+                        if (srv != null)
+                            mdns.SendQuery(srv.Target, DnsClass.IN, DnsType.A);
+                    }
+                }
             }
-            Port = published.Port;
-            m_TXTRecordData = published.TXTRecordData;
-            Addresses = new ArrayList { new IPEndPoint(IPAddress.Loopback, published.Port) };
+            finally
+            {
+                mdns.AnswerReceived -= answer;
+            }
+            lock (addresses)
+            {
+                if (srv == null || addresses.Count == 0)
+                {
+                    if (DidNotResolveService != null)
+                        DidNotResolveService(this, new DNSServiceException("Service not resolved: " + instance));
+                    return;
+                }
+                Port = srv.Port;
+                Addresses = new ArrayList(addresses.OrderBy(_Record => _Record.Address.AddressFamily == AddressFamily.InterNetwork ? 0 : 1)
+                    .Select(_Record => new IPEndPoint(_Record.Address, srv.Port)).ToArray());
+            }
             if (DidResolveService != null)
                 DidResolveService(this);
         }
 
-        public void StartMonitoring() { m_Monitoring = true; }
+        /// <summary>Follows the TXT record that the service announces, from its current one on.</summary>
+        public void StartMonitoring()
+        {
+            if (m_Monitoring)
+                return;
+            m_Monitoring = true;
+            DNSService.Mdns.AnswerReceived += TXTAnswer;
+            DNSService.Mdns.SendQuery(InstanceName, DnsClass.IN, DnsType.TXT);
+        }
 
-        public void StopMonitoring() { m_Monitoring = false; }
+        public void StopMonitoring()
+        {
+            if (!m_Monitoring)
+                return;
+            m_Monitoring = false;
+            DNSService.Mdns.AnswerReceived -= TXTAnswer;
+        }
+
+        private void TXTAnswer(object sender, MessageEventArgs e)
+        {
+            DomainName instance = InstanceName;
+            foreach (TXTRecord record in e.Message.Answers.Concat(e.Message.AdditionalRecords).OfType<TXTRecord>())
+            {
+                if (record.Name != instance || record.TTL == System.TimeSpan.Zero)
+                    continue;
+                byte[] data = Data(record.Strings);
+                if (m_TXTRecordData != null && m_TXTRecordData.SequenceEqual(data))
+                    continue;
+                m_TXTRecordData = data;
+                if (DidUpdateTXT != null)
+                    DidUpdateTXT(this);
+            }
+        }
 
         public void Dispose()
         {
             StopMonitoring();
             Stop();
+        }
+
+        /// <summary>The strings of a TXT record from its DNS-SD layout, and back.</summary>
+        private static List<string> Strings(byte[] data)
+        {
+            List<string> strings = new List<string>();
+            for (int pos = 0; data != null && pos < data.Length; pos += 1 + data[pos])
+                strings.Add(Encoding.UTF8.GetString(data, pos + 1, System.Math.Min(data[pos], data.Length - pos - 1)));
+            return strings;
+        }
+
+        private static byte[] Data(List<string> strings)
+        {
+            List<byte> data = new List<byte>();
+            foreach (string item in strings)
+            {
+                byte[] bytes = Encoding.UTF8.GetBytes(item);
+                data.Add((byte)bytes.Length);
+                data.AddRange(bytes);
+            }
+            return data.ToArray();
         }
 
         /// <summary>
@@ -220,6 +345,10 @@ namespace ZeroconfService
         }
     }
 
+    /// <summary>
+    /// Browses for the instances of one service type: each one that answers or announces itself is
+    /// reported once (the same NetService each time), and again as removed when it says goodbye.
+    /// </summary>
     public class NetServiceBrowser
     {
         public delegate void ServiceFound(NetServiceBrowser browser, NetService service, bool moreComing);
@@ -228,62 +357,78 @@ namespace ZeroconfService
         public event ServiceFound DidFindService;
         public event ServiceRemoved DidRemoveService;
 
-        private static readonly List<NetServiceBrowser> s_Browsers = new List<NetServiceBrowser>();
-
+        private readonly Dictionary<DomainName, NetService> m_Found = new Dictionary<DomainName, NetService>();
         private string m_Type;
         private string m_Domain;
-        // Like the daemon, a browser reports from its own thread, in the order things happened.
-        private Task m_Callbacks = Task.FromResult(0);
+        private bool m_Searching;
 
         public bool AllowMultithreadedCallbacks { get; set; }
 
-        /// <summary>
-        /// Starts browsing: every service of this type and domain already published is reported at
-        /// once, later ones when they are published.
-        /// </summary>
         public void SearchForService(string type, string domain)
         {
-            List<NetService> found;
-            lock (NetService.s_Published)
+            m_Type = DNSService.Type(type);
+            m_Domain = DNSService.Domain(domain);
+            if (!m_Searching)
             {
-                m_Type = type;
-                m_Domain = domain;
-                if (!s_Browsers.Contains(this))
-                    s_Browsers.Add(this);
-                found = NetService.s_Published.FindAll(s => s.Matches(type, domain));
+                m_Searching = true;
+                DNSService.Discovery.ServiceInstanceDiscovered += Discovered;
+                DNSService.Discovery.ServiceInstanceShutdown += Shutdown;
             }
-            for (int i = 0; i < found.Count; i++)
-                Found(found[i], i < found.Count - 1);
+            DNSService.Mdns.SendQuery(new DomainName(m_Type + "." + m_Domain), DnsClass.IN, DnsType.PTR);
         }
 
         public void Stop()
         {
-            lock (NetService.s_Published)
+            if (!m_Searching)
+                return;
+            m_Searching = false;
+            DNSService.Discovery.ServiceInstanceDiscovered -= Discovered;
+            DNSService.Discovery.ServiceInstanceShutdown -= Shutdown;
+            lock (m_Found)
             {
-                s_Browsers.Remove(this);
+                m_Found.Clear();
             }
         }
 
-        internal static List<NetServiceBrowser> Searching(string type, string domain)
+        private void Discovered(object sender, ServiceInstanceDiscoveryEventArgs e)
         {
-            return s_Browsers.FindAll(b => NetService.Matches(b.m_Type, b.m_Domain, type, domain));
+            NetService service = Service(e.ServiceInstanceName, true);
+            if (service != null && DidFindService != null)
+                DidFindService(this, service, false);
         }
 
-        internal void Found(NetService service, bool moreComing)
+        private void Shutdown(object sender, ServiceInstanceShutdownEventArgs e)
         {
-            Post(() => { if (DidFindService != null) DidFindService(this, service, moreComing); });
+            NetService service = Service(e.ServiceInstanceName, false);
+            if (service != null && DidRemoveService != null)
+                DidRemoveService(this, service, false);
         }
 
-        internal void Removed(NetService service)
+        /// <summary>
+        /// The service of an instance of this browser's type: a new one when it is found (null if it
+        /// was known), the known one when it goes (null if it was not).
+        /// </summary>
+        private NetService Service(DomainName instance, bool found)
         {
-            Post(() => { if (DidRemoveService != null) DidRemoveService(this, service, false); });
-        }
-
-        private void Post(System.Action callback)
-        {
-            lock (this)
+            DomainName type = new DomainName(m_Type + "." + m_Domain);
+            if (instance.Labels.Count <= type.Labels.Count || instance.Parent() != type)
+                return null;
+            lock (m_Found)
             {
-                m_Callbacks = m_Callbacks.ContinueWith(t => callback());
+                NetService service;
+                bool known = m_Found.TryGetValue(instance, out service);
+                if (found == known)
+                    return null;
+                if (found)
+                {
+                    service = new NetService(m_Domain, m_Type, instance.Labels[0]);
+                    m_Found.Add(instance, service);
+                }
+                else
+                {
+                    m_Found.Remove(instance);
+                }
+                return service;
             }
         }
     }
