@@ -34,6 +34,14 @@ namespace IPDirector.Tests
             Assert.Equal(CLicenceMgr.BASE_PACKAGE.ToString(), changed);
         }
 
+        // 049: connecting to the database checks the IP Engine licence (048's ValidateIPEngine call); one that cannot
+        // be had refuses the connection as an expired licence.
+        [Fact]
+        public void DatabaseConnectionRefusedWithoutTheEngineLicence()
+        {
+            Assert.True(CIpRemoteDb.CIpRemoteDb.TestLicence(null) == TorvoLinReturnCode.AdoDatabase.Database.ERROR_EXPIRED_LICENCE);
+        }
+
         // 116: the playlist manager follows 048's Production Playlist module through the licence status event. A
         // check that the key library refuses closes it, and a later event in which only another module changed
         // (the playlist entry Notset) leaves it closed, so the playlist edits that it gates (115's ShuttlePro
