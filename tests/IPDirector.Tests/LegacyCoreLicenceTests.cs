@@ -34,7 +34,7 @@ namespace IPDirector.Tests
             Assert.Equal(CLicenceMgr.BASE_PACKAGE.ToString(), changed);
         }
 
-        // 049: connecting to the database checks the IP Engine licence (048's ValidateIPEngine call); one that cannot
+        // 049: connecting to the database checks the IP Engine licence (048's ValidateIPEngine call); a check that cannot
         // be had refuses the connection as an expired licence.
         [Fact]
         public void DatabaseConnectionRefusedWithoutTheEngineLicence()

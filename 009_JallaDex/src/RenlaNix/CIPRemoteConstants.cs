@@ -2837,12 +2837,13 @@ namespace RenlaNix
             ExpiringHour = 7,
             Illimited = 8,
             // 048 reports a key outside its dates as LicenceError, the expiry that 049, 115 and 116 refuse, and a
-            // module without a key as NoLicence, which 049 refuses as NOT_CONNECTED and 116 as NotExist.
+            // module without a key as NoLicence, which 116 refuses as NotExist (049 refuses only an expiry and a
+            // licence service it cannot reach, NOT_CONNECTED).
             LicenceError = EXPIRED,
             Limit = 10,
             NoLicence = NotExist,
             NoLimit = 12,
-            NOT_CONNECTED = NotExist,
+            NOT_CONNECTED = 13,
             NotExist = 14,
             OK = 15,
             TemporaryLicence = 16,
