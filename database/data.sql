@@ -1,0 +1,71 @@
+-- The rows of a fresh installation that the programs need to start. Loaded last (after schema, functions, procedures).
+--
+-- Parameter: the Net_* keys of 113 CNetConfiguration / 011 / 026 (ports in 31000-31999; where the code has a default,
+--   that default: Net_SynchroDBRemotePort 31007, Net_IpSchedulerRemotePort 31008, Net_VtrEngineRemotePort 31009,
+--   Net_RoutageRemotePort 31010, Net_IPDirectorRemotePort 31013, Net_DriveDetectorPort 31014,
+--   Net_SoftwarePlayerPortRangeMin/Max 100/110), Net_Workgroup WORKGROUP, multicast addresses 239.255.x.
+--   Net_IpdCommPort 31001 is the local routing service's TCP port that every AVSP client (076 IpdComm2) connects to.
+-- Users: the administrator, login "admin", password "admin" (Password holds the upper-case hex MD5 of the password,
+--   as 009 CUtil.StringToMD5 / 064 IPD_ToMD5 compute it; Type 1 user, Status 0 active, IsAdmin true).
+-- The XT video server:
+--   Storage        SerialNumber 1001, Name XT1, RoutageMachineNum 11 (the machine ID the XT stand-in connects under
+--                  at the routing service), Type 33 (StorageType.PLAYER, as 010 CChannelManager reads XT machines),
+--                  State 33 (StorageState.RUN), TypeMachine 5 (CIP_REMOTE_TYPE_LSM), IpAddress 127.0.0.1, NumUser 1.
+--   Player 1, 2 /  PlayerItem LsmSerialNum 1001 Num 1 and 2: the two player channels (XT1 P1, XT1 P2).
+--   Source 1 /     SourceItem LsmSerialNum 1001 Num 1, Type 41 (SourceItemType.RECORDER): the recorder channel XT1 REC1.
+--   Online 21 (OnlineStatus.ONLINE_STATUS_ACTIVE, as 010 CChannelManager lists a machine's channels).
+-- SynchroDB: SynchroDBWatchDog NumRoutage 12 (the SynchroDB stand-in's machine ID), MasterStatus 1, the master that
+--   the clients send their IpClient* commands to (SELECT TOP 1 NumRoutage FROM SynchroDBWatchDog WHERE MasterStatus = 1).
+-- Ressources (localised strings) stays empty.
+SET search_path = dbo, public;
+
+INSERT INTO dbo.Parameter(ParameterKey, ParameterValue) VALUES
+    ('Net_Workgroup', 'WORKGROUP'),
+    ('Net_IpdCommPort', '31001'),
+    ('Net_IpDirctorCloseAppPort', '31002'),
+    ('Net_RoutagePort', '31003'),
+    ('Net_RoutageUdpServerPort', '31004'),
+    ('Net_DBActiveXRemotePort', '31005'),
+    ('Net_RemoteInstallerClientPort', '31006'),
+    ('Net_SynchroDBRemotePort', '31007'),
+    ('Net_IpSchedulerRemotePort', '31008'),
+    ('Net_VtrEngineRemotePort', '31009'),
+    ('Net_RoutageRemotePort', '31010'),
+    ('Net_RemoteInstallerClientInstallPort', '31011'),
+    ('Net_RemoteInstallerServerPort', '31012'),
+    ('Net_IPDirectorRemotePort', '31013'),
+    ('Net_DriveDetectorPort', '31014'),
+    ('Net_IPWSServicePort', '31015'),
+    ('Net_IPWSServicePortClient', '31016'),
+    ('Net_SoftwarePlayerPort', '31017'),
+    ('Net_SoftwarePlayerPortRangeMin', '100'),
+    ('Net_SoftwarePlayerPortRangeMax', '110'),
+    ('Net_RemoteInstallerServerPortStart', '31100'),
+    ('Net_RemoteInstallerServerPortEnd', '31199'),
+    ('Net_MonitoringServerPortStart', '31200'),
+    ('Net_MonitoringServerPortEnd', '31299'),
+    ('Net_RoutageMulticastAddress', '239.255.31.1'),
+    ('Net_RemoteInstallerMulticastAddress', '239.255.31.2'),
+    ('Net_RemoteInstallerInstallMultiCastAdr', '239.255.31.3');
+
+INSERT INTO dbo.Users(Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged)
+    VALUES (1, 'Administrator', 'admin', upper(md5('admin')), true, 0, gen_random_uuid(), false);
+
+INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, TypeMachine,
+        IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid)
+    VALUES (33, 0, 'XT1', 1001, 1, 1, 11, 33, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
+
+INSERT INTO dbo.Player(ID, Name) VALUES (1, 'XT1 P1'), (2, 'XT1 P2');
+INSERT INTO dbo.PlayerItem(LsmSerialNum, Num, Name, Online, PlayerID, Mode, Role, Guid) VALUES
+    (1001, 1, 'XT1 P1', 21, 1, 0, 0, gen_random_uuid()),
+    (1001, 2, 'XT1 P2', 21, 2, 0, 0, gen_random_uuid());
+
+INSERT INTO dbo.Source(ID, Name) VALUES (1, 'XT1 REC1');
+INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, Guid)
+    VALUES (1, 'XT1 REC1', 41, 0, 21, 1001, 1, 0, gen_random_uuid());
+
+INSERT INTO dbo.SynchroDBWatchDog(NumRoutage, WatchDog, MasterStatus, MachineName) VALUES (12, now(), 1, 'localhost');
+
+SELECT setval(pg_get_serial_sequence('dbo.player', 'id'), 2);
+SELECT setval(pg_get_serial_sequence('dbo.source', 'id'), 1);
+SELECT setval(pg_get_serial_sequence('dbo.synchrodbwatchdog', 'numroutage'), 12);
