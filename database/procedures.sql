@@ -289,3 +289,261 @@ BEGIN
     PERFORM dbo.NestedTree_Number(tablename, sqlfilterquery, 0, 0, 0);
     RETURN 0;
 END $$;
+
+-- Clips (AssetItem) and assets: the statuses come from the callers (025 AssetItemStatic: valid 1, growing 1,
+-- to delete 128, updating 8, to update 5, unavailable 2).
+-- 025 AssetItemStatic.LogicalDeleteAssetItem: the clip LsmID/Camera of the XT @LsmSerialNum is marked to delete.
+-- Return value 0 done, 1 the clip is protected, 3 no such live clip.
+CREATE FUNCTION dbo.TorbetorSp_LogicalDeleteAssetItem(p_lsmserialnum integer, p_lsmid smallint, p_camera varchar,
+    p_sqlstatusvalid smallint, p_sqlstatusgrowing smallint, p_sqlstatustodelete smallint, p_sqlstatusupdating smallint,
+    p_sqlstatustoupdate smallint, INOUT p_assetitemid integer DEFAULT NULL, INOUT p_assetid integer DEFAULT NULL,
+    OUT return_value integer)
+LANGUAGE plpgsql AS $$
+DECLARE
+    l_protected smallint;
+BEGIN
+    SELECT a.ID, a.AssetID, a.ProtectedStatus INTO p_assetitemid, p_assetid, l_protected FROM dbo.AssetItem a
+        WHERE a.LsmSerialNum = p_lsmserialnum AND a.LsmID = p_lsmid AND a.Camera = p_camera
+          AND a.Status IN (p_sqlstatusvalid, p_sqlstatusgrowing, p_sqlstatusupdating, p_sqlstatustoupdate)
+        ORDER BY a.ID LIMIT 1;
+    IF NOT FOUND THEN
+        return_value := 3;
+    ELSIF COALESCE(l_protected, 0) <> 0 THEN
+        return_value := 1;
+    ELSE
+        UPDATE dbo.AssetItem SET Status = p_sqlstatustodelete WHERE ID = p_assetitemid;
+        return_value := 0;
+    END IF;
+END $$;
+
+-- 025/074/134: the valid clip @assetItemID is marked to delete; 1 when there is no valid clip of that ID.
+CREATE FUNCTION dbo.TorbetorSp_LogicalDeleteAssetItemFromID(p_assetitemid integer, p_sqlstatusvalid smallint,
+    p_sqlstatustodelete smallint) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE dbo.AssetItem SET Status = p_sqlstatustodelete WHERE ID = p_assetitemid AND Status = p_sqlstatusvalid;
+    RETURN CASE WHEN FOUND THEN 0 ELSE 1 END;
+END $$;
+
+-- 025 AssetItemStatic: the clips of @LsmSerialNum that were valid or growing become unavailable and offline.
+CREATE FUNCTION dbo.TorbetorSp_SetAllLsmAssetItemToUnavailable(p_lsmserialnum integer, p_sqlstatusvalid smallint,
+    p_sqlstatusgrowing smallint, p_sqlstatusunavailable smallint, p_sqlstatustodelete smallint, p_offlinevalue smallint)
+RETURNS integer LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE dbo.AssetItem SET Status = p_sqlstatusunavailable, Online = p_offlinevalue
+        WHERE LsmSerialNum = p_lsmserialnum AND Status IN (p_sqlstatusvalid, p_sqlstatusgrowing);
+    RETURN 0;
+END $$;
+
+-- Removes the assets that have no clip left.
+CREATE FUNCTION dbo.Asset_DeleteEmpty() RETURNS void LANGUAGE sql AS $$
+    DELETE FROM dbo.AssetKeyword k WHERE NOT EXISTS (SELECT 1 FROM dbo.AssetItem i WHERE i.AssetID = k.AssetID);
+    DELETE FROM dbo.Asset a WHERE NOT EXISTS (SELECT 1 FROM dbo.AssetItem i WHERE i.AssetID = a.ID);
+$$;
+
+-- 025 AssetStatic.PhysicalRemove: the asset (by ID), its clips and keywords.
+CREATE FUNCTION dbo.TorbetorSp_PhysicalDeleteAsset(p_assetid integer) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM dbo.AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM dbo.AssetItem WHERE AssetID = p_assetid);
+    DELETE FROM dbo.AssetItem WHERE AssetID = p_assetid;
+    DELETE FROM dbo.AssetKeyword WHERE AssetID = p_assetid;
+    DELETE FROM dbo.Asset WHERE ID = p_assetid;
+    RETURN 0;
+END $$;
+
+-- 025: the clips marked to delete (128) go, with the assets they leave empty.
+CREATE FUNCTION dbo.TorbetorSp_PhysicalDeleteMedia() RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM dbo.AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM dbo.AssetItem WHERE Status = 128);
+    DELETE FROM dbo.AssetItem WHERE Status = 128;
+    PERFORM dbo.Asset_DeleteEmpty();
+    RETURN 0;
+END $$;
+
+-- 025: every clip of the XT @SerialNum (every XT clip when NULL) goes, with the assets it leaves empty.
+CREATE FUNCTION dbo.TorbetorSp_PhysicalDeleteAllAssetItem(p_serialnum integer DEFAULT NULL) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM dbo.AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM dbo.AssetItem
+        WHERE LsmSerialNum = p_serialnum OR (p_serialnum IS NULL AND LsmSerialNum IS NOT NULL));
+    DELETE FROM dbo.AssetItem WHERE LsmSerialNum = p_serialnum OR (p_serialnum IS NULL AND LsmSerialNum IS NOT NULL);
+    PERFORM dbo.Asset_DeleteEmpty();
+    RETURN 0;
+END $$;
+
+-- Published groups (the names of the groups an element is shared with, IsProprio 0), kept in PublishedGroupList.
+CREATE FUNCTION dbo.TorbetorSp_UpdatePublishedGroupsForAnAssetItem(p_assetitemid integer) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE dbo.AssetItem SET PublishedGroupList = (SELECT string_agg(COALESCE(u.Name, u.Login), ', ' ORDER BY COALESCE(u.Name, u.Login))
+        FROM dbo.AssetItemAccess x JOIN dbo.Users u ON u.ID = x.UserID
+        WHERE x.AssetItemID = p_assetitemid AND NOT COALESCE(x.IsProprio, false))
+    WHERE ID = p_assetitemid;
+    RETURN 0;
+END $$;
+
+CREATE FUNCTION dbo.TorbetorSp_UpdatePublishedGroupsForAnEdit(p_editid integer) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE dbo.Edit SET PublishedGroupList = (SELECT string_agg(COALESCE(u.Name, u.Login), ', ' ORDER BY COALESCE(u.Name, u.Login))
+        FROM dbo.EditAccess x JOIN dbo.Users u ON u.ID = x.UserID
+        WHERE x.EditID = p_editid AND NOT COALESCE(x.IsProprio, false))
+    WHERE ID = p_editid;
+    RETURN 0;
+END $$;
+
+-- 109/025: the suffix of the user-field tables (UFAsset_n, UFLog_n, ...) that takes the next user field: the set
+-- with the fewest columns.
+CREATE FUNCTION dbo.TorbetorSp_GetSuffixTableForNewUserField(p_size integer DEFAULT NULL) RETURNS integer
+LANGUAGE sql AS $$
+    SELECT s.n FROM generate_series(0, 5) s(n)
+    ORDER BY (SELECT count(*) FROM information_schema.columns c
+              WHERE c.table_schema = 'dbo' AND c.table_name = 'ufasset_' || s.n), s.n
+    LIMIT 1
+$$;
+
+-- Virtual XT clip of an asset: the first online hi-res XT clip (@ModeHiRes, @AssetItemTypeXT, @Online) gives the
+-- asset's VirtualLsm* columns; @AssetUpdated tells whether they changed.
+CREATE FUNCTION dbo.Asset_SetVirtualLsm(p_assetid integer, p_modehires smallint, p_assetitemtypext smallint,
+    p_online smallint) RETURNS boolean
+LANGUAGE plpgsql AS $$
+DECLARE
+    l_item record;
+BEGIN
+    SELECT i.LsmSerialNum, i.LsmNum, i.LsmID, i.Camera, i.DisplayLsmKey, i.SortLsmKey1, i.SortLsmKey2, i.SortLsmKey3,
+           i.SortLsmKey4 INTO l_item
+        FROM dbo.AssetItem i WHERE i.AssetID = p_assetid AND i.Mode = p_modehires AND i.Type = p_assetitemtypext
+          AND i.Online = p_online ORDER BY i.ID LIMIT 1;
+    UPDATE dbo.Asset a SET VirtualLsmSerialNum = l_item.LsmSerialNum, VirtualLsmNum = l_item.LsmNum,
+        VirtualLsmID = l_item.LsmID, VirtualCamera = l_item.Camera, VirtualDisplayLsmKey = l_item.DisplayLsmKey,
+        VirtualSortLsmKey1 = l_item.SortLsmKey1, VirtualSortLsmKey2 = l_item.SortLsmKey2,
+        VirtualSortLsmKey3 = l_item.SortLsmKey3, VirtualSortLsmKey4 = l_item.SortLsmKey4
+    WHERE a.ID = p_assetid AND (a.VirtualLsmSerialNum, a.VirtualLsmNum, a.VirtualLsmID, a.VirtualCamera)
+        IS DISTINCT FROM (l_item.LsmSerialNum, l_item.LsmNum, l_item.LsmID, l_item.Camera);
+    RETURN FOUND;
+END $$;
+
+CREATE FUNCTION dbo.TorbetorSP_UpdateVirtualLsmID(p_assetid integer, p_modehires smallint, p_assetitemtypext smallint,
+    p_online smallint, INOUT p_assetupdated boolean DEFAULT false, OUT return_value integer)
+LANGUAGE plpgsql AS $$
+BEGIN
+    p_assetupdated := dbo.Asset_SetVirtualLsm(p_assetid, p_modehires, p_assetitemtypext, p_online);
+    return_value := 0;
+END $$;
+
+CREATE FUNCTION dbo.TorbetorSp_UpdateVirtualLsmIDAfterDirectoryIsDeleted(p_directoryid integer, p_modehires smallint,
+    p_assetitemtypext smallint, p_online smallint, p_sqlstatusvalid smallint) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    PERFORM dbo.Asset_SetVirtualLsm(a.AssetID, p_modehires, p_assetitemtypext, p_online)
+        FROM (SELECT DISTINCT AssetID FROM dbo.AssetItem WHERE DirectoryID = p_directoryid) a;
+    RETURN 0;
+END $$;
+
+CREATE FUNCTION dbo.TorbetorSp_UpdateVirtualLsmIDAfterLsmIsSetToOffline(p_lsmserialnum integer, p_modehires smallint,
+    p_assetitemtypext smallint, p_online smallint, p_sqlstatusvalid smallint) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    PERFORM dbo.Asset_SetVirtualLsm(a.AssetID, p_modehires, p_assetitemtypext, p_online)
+        FROM (SELECT DISTINCT AssetID FROM dbo.AssetItem WHERE LsmSerialNum = p_lsmserialnum) a;
+    RETURN 0;
+END $$;
+
+CREATE FUNCTION dbo.TorbetorSp_UpdateVirtualLsmIDAfterStorageManagementChanged(p_storageid integer, p_modehires smallint,
+    p_assetitemtypext smallint, p_online smallint, p_sqlstatusvalid smallint) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    PERFORM dbo.Asset_SetVirtualLsm(a.AssetID, p_modehires, p_assetitemtypext, p_online)
+        FROM (SELECT DISTINCT i.AssetID FROM dbo.AssetItem i JOIN dbo.Directory d ON d.ID = i.DirectoryID
+              WHERE d.StorageID = p_storageid) a;
+    RETURN 0;
+END $$;
+
+-- Directories of a storage (124 frmEditConfig, 025 DirectoryStatic): their clips go offline (and, when the storage
+-- is removed, are marked with @SQLStatusToDelete).
+CREATE FUNCTION dbo.TorbetorSp_DisableDirectory(p_storageid integer, p_sqlstatustodelete smallint, p_offlinevalue smallint)
+RETURNS integer LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE dbo.AssetItem SET Status = p_sqlstatustodelete, Online = p_offlinevalue
+        WHERE DirectoryID IN (SELECT ID FROM dbo.Directory WHERE StorageID = p_storageid);
+    RETURN 0;
+END $$;
+
+CREATE FUNCTION dbo.TorbetorSp_SetDirectoryItemsToOffline(p_storageid integer, p_offlinevalue smallint,
+    p_synchroid integer DEFAULT NULL) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE dbo.AssetItem SET Online = p_offlinevalue
+        WHERE DirectoryID IN (SELECT ID FROM dbo.Directory WHERE StorageID = p_storageid);
+    RETURN 0;
+END $$;
+
+-- 124 frmEditConfig: a Director's Cut gateway and its inputs.
+CREATE FUNCTION dbo.TorbetorSp_DeleteGateway(p_gatewayid integer) RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM dbo.DC_GatewayInput WHERE GatewayID = p_gatewayid;
+    DELETE FROM dbo.DC_Gateway WHERE ID = p_gatewayid;
+    RETURN 0;
+END $$;
+
+-- Resource management between the SynchroDB servers (025 RessourceManagementStatic): each resource of the type
+-- (XT machines for LSM, directories for Directory) has a RessourceManagement row; the calling SynchroDB
+-- @NumSynchro takes the unmanaged ones (SynchroManaging -1) and keeps its own alive, up to its percentage.
+CREATE FUNCTION dbo.RessourceManagement_Take(p_numsynchro integer, percent integer, p_ressourcetype smallint,
+    ids integer[]) RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    l_total integer := COALESCE(array_length(ids, 1), 0);
+    l_mine integer;
+BEGIN
+    INSERT INTO dbo.RessourceManagement(RessourceID, RessourceType, SynchroRequestManaging, SynchroManaging)
+        SELECT r, p_ressourcetype, -1, -1 FROM unnest(ids) r
+        WHERE NOT EXISTS (SELECT 1 FROM dbo.RessourceManagement m WHERE m.RessourceID = r AND m.RessourceType = p_ressourcetype);
+    UPDATE dbo.RessourceManagement SET SynchroManaging = -1
+        WHERE RessourceType = p_ressourcetype AND SynchroManaging <> p_numsynchro AND WatchDogManaging < now() - interval '60 seconds';
+    UPDATE dbo.RessourceManagement SET WatchDogManaging = now()
+        WHERE RessourceType = p_ressourcetype AND SynchroManaging = p_numsynchro;
+    SELECT count(*) INTO l_mine FROM dbo.RessourceManagement WHERE RessourceType = p_ressourcetype AND SynchroManaging = p_numsynchro;
+    UPDATE dbo.RessourceManagement SET SynchroManaging = p_numsynchro, SynchroRequestManaging = -1, WatchDogManaging = now()
+        WHERE RessourceType = p_ressourcetype AND RessourceID IN (
+            SELECT m.RessourceID FROM dbo.RessourceManagement m
+            WHERE m.RessourceType = p_ressourcetype AND m.SynchroManaging = -1 ORDER BY m.RessourceID
+            LIMIT GREATEST(0, ceil(l_total * COALESCE(percent, 100) / 100.0)::integer - l_mine));
+    RETURN 0;
+END $$;
+
+CREATE FUNCTION dbo.TorbetorSp_VerifyLSMManaging_Network(p_numsynchro integer, p_percentxttomanaged integer,
+    p_ressourcetype smallint) RETURNS integer
+LANGUAGE sql AS $$
+    SELECT dbo.RessourceManagement_Take(p_numsynchro, p_percentxttomanaged, p_ressourcetype,
+        ARRAY(SELECT s.ID FROM dbo.Storage s WHERE s.RoutageMachineNum IS NOT NULL AND s.SerialNumber IS NOT NULL))
+$$;
+
+CREATE FUNCTION dbo.TorbetorSp_VerifyDirectoryManaging_Network(p_numsynchro integer, p_percentdirectorytomanaged integer,
+    p_ressourcetype smallint) RETURNS integer
+LANGUAGE sql AS $$
+    SELECT dbo.RessourceManagement_Take(p_numsynchro, p_percentdirectorytomanaged, p_ressourcetype,
+        ARRAY(SELECT DISTINCT d.StorageID FROM dbo.Directory d WHERE d.StorageID IS NOT NULL))
+$$;
+
+-- 025: no SynchroDB manages the XT machines any more (RessourceType.LSM is 4).
+CREATE FUNCTION dbo.TorbetorSP_ResetLSMManaging() RETURNS integer
+LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE dbo.RessourceManagement SET SynchroManaging = -1, SynchroRequestManaging = -1 WHERE RessourceType = 4;
+    RETURN 0;
+END $$;
+
+-- 025 IpdBasedPlaylistElemStatic.GetMulticamPosOfElemGuid: the 1-based position of the element among the
+-- elements of @ElemType and @SQLStatus of its playlist, in playlist order.
+CREATE FUNCTION dbo.TorbetorSp_IpdBasedPlaylist_GetElemPosition(p_playlistitemelemguid uuid, p_sqlstatus smallint,
+    p_elemtype smallint) RETURNS integer
+LANGUAGE sql AS $$
+    SELECT COALESCE((SELECT count(*)::integer FROM dbo.IpdBasedPlaylistElem o JOIN dbo.IpdBasedPlaylistElem e
+            ON o.IpdBasedPlaylistItemID = e.IpdBasedPlaylistItemID
+        WHERE e.Guid = p_playlistitemelemguid AND o.ElemType = p_elemtype AND o.SQLStatus = p_sqlstatus
+          AND o."left" <= e."left"), 0)
+$$;
