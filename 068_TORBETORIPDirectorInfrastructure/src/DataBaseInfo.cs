@@ -64,8 +64,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
         }
 
         /// <summary>
-        /// Asynchronous Processing is required for the Begin/End command calls used by
-        /// DatabaseConnection; values are not escaped, so a ';' in any field changes the string.
+        /// The Begin/End command calls used by DatabaseConnection need no keyword under Mono's
+        /// SqlClient, which refuses "Asynchronous Processing"; values are not escaped, so a ';' in
+        /// any field changes the string.
         /// </summary>
         public string ConnectionString
         {
@@ -75,7 +76,6 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                     "Password=" 
                     +   this.m_Password 
                     + ";" 
-                    + "Asynchronous Processing=true;" 
                     + AppNamePartConnectionString
                     + "Persist Security Info=False;User ID=" 
                     +   this.m_UserName

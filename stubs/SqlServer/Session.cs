@@ -25,6 +25,8 @@ namespace SqlServerStandIn
         public long TxId;
         static long s_NextTxId = 1;
         public string Database;
+        static int s_NextId;
+        public readonly int Id = System.Threading.Interlocked.Increment(ref s_NextId);
 
         public Session(TcpClient client) { m_Client = client; m_Stream = client.GetStream(); w = new TdsWriter(m_Stream); }
 

@@ -46,6 +46,7 @@ namespace SqlServerStandIn
         readonly TdsWriter w;
         readonly Dictionary<string, Param> m_Vars = new Dictionary<string, Param>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, string> m_Spelling = new Dictionary<string, string>();
+        static readonly bool s_Trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
         List<Tok> t;
         bool m_Rpc, m_Return;
         long m_RowCount;
@@ -161,8 +162,9 @@ namespace SqlServerStandIn
             try
             {
                 int pos = 0;
-                if (t.Count > 0 && t.All(k => k.Kind == K.Word || k.Kind == K.Ident || k.Text == "." || k.Text == ";"))
-                    Procedure(string.Concat(t.Where(k => k.Text != ";").Select(k => k.Text)), new List<Param>(), false, null);
+                var name = t.Where(k => k.Text != ";").ToList();
+                if (name.Count > 0 && name.Select((k, i) => i % 2 == 1 ? k.Text == "." : k.Kind == K.Ident || k.Kind == K.Word && !s_Starts.Contains(k.Up)).All(b => b) && name.Count % 2 == 1)
+                    Procedure(string.Concat(name.Select(k => k.Text)), new List<Param>(), false, null); // a batch of one name runs that procedure
                 else
                     while (pos < t.Count && !m_Return) Statement(ref pos, true);
             }
@@ -474,6 +476,7 @@ namespace SqlServerStandIn
         void Run(string sql, List<object> values, Action<NpgsqlDataReader> read)
         {
             long mark = w.Mark;
+            if (s_Trace) Console.WriteLine(s.Id + ": " + sql + (values.Count > 0 ? "  -- " + string.Join(", ", values.Select(v => Session.Text(v) ?? "NULL")) : ""));
             if (s.Tx != null) Plain("SAVEPOINT tsql_statement");
             for (int attempt = 0; ; attempt++)
             {

@@ -3,6 +3,7 @@
 # then the stand-in built and started in the background; returns once it listens.
 #   SQLSTANDIN_PORT  (default 1433)        the TDS port the programs reach as Data Source=localhost
 #   SQLSTANDIN_PGDB  (default ipdirector)  the PostgreSQL database the SQL database IPDirector stands for
+#   SQLSTANDIN_TRACE=1                     logs every statement as PostgreSQL gets it
 # pid and log: /tmp/sqlserver-standin-$SQLSTANDIN_PORT/{standin.pid,standin.log}
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
@@ -16,6 +17,12 @@ chmod 755 "$run"
 pg_lsclusters -h | awk '{print $1, $2, $4}' | grep -q online || pg_ctlcluster 15 main start
 psql_pg() { runuser -u postgres -- psql -X -q -v ON_ERROR_STOP=1 "$@"; }
 until runuser -u postgres -- pg_isready -q; do sleep 0.5; done
+# each program keeps pools of connections (SQL Server takes thousands): PostgreSQL's 100 are too few
+if [ "$(runuser -u postgres -- psql -X -At -c 'SHOW max_connections')" -lt 1000 ]; then
+  psql_pg -c "ALTER SYSTEM SET max_connections = 1000;"
+  pg_ctlcluster 15 main restart
+  until runuser -u postgres -- pg_isready -q; do sleep 0.5; done
+fi
 
 # the login of the programs' Database settings (sa, empty password) is a PostgreSQL role
 psql_pg -d postgres -c "DO \$\$ BEGIN IF NOT EXISTS (SELECT 1 FROM pg_roles WHERE rolname = 'sa') THEN CREATE ROLE sa LOGIN SUPERUSER; END IF; END \$\$;"
@@ -36,7 +43,7 @@ done
 dotnet build "$here/SqlServer.csproj" -nologo -v q -p:BuildScratch="$run/build" > "$run/build.log" 2>&1 || { tail -20 "$run/build.log"; exit 1; }
 chmod -R a+rX "$run/build"
 cd "$run"
-SQLSTANDIN_PORT="$port" SQLSTANDIN_PGDB="$pgdb" SQLSTANDIN_SCHEMA="$root/database" HOME="$run" DOTNET_CLI_TELEMETRY_OPTOUT=1 \
+SQLSTANDIN_PORT="$port" SQLSTANDIN_PGDB="$pgdb" SQLSTANDIN_TRACE="${SQLSTANDIN_TRACE:-}" SQLSTANDIN_SCHEMA="$root/database" HOME="$run" DOTNET_CLI_TELEMETRY_OPTOUT=1 \
   setsid runuser -u postgres -- dotnet "$run/build/bin/SqlServer/SqlServerStandIn.dll" > "$run/standin.log" 2>&1 < /dev/null &
 echo $! > "$run/standin.pid"
 for _ in $(seq 1 120); do

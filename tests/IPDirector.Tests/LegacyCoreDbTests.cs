@@ -4,8 +4,8 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // 049: the SQL access core. No database server runs here (this machine's SQL port is closed): a query of an
-    // instance that is not connected is refused with NONE_DATABASE_CONNECTED and gives no reader.
+    // 049: the SQL access core. The server refuses the login ipd (the SQL Server stand-in knows only the programs'
+    // sa): a query of an instance that is not connected is refused with NONE_DATABASE_CONNECTED and gives no reader.
     public class LegacyCoreDbTests
     {
         [Fact]
