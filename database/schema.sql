@@ -75,7 +75,6 @@ CREATE TABLE dbo.Asset (
     VirtualNbChannelAV smallint,
     ThumbnailAssetItemMode smallint,
     ReplaceByHiresThumbnail boolean,
-    AssetID integer,
     UF3 text,
     PRIMARY KEY (ID)
 );
@@ -509,6 +508,7 @@ CREATE TABLE dbo.DC_SourceByTake (
     LogicStreamStatus smallint,
     IngestXTStatus smallint,
     IngestStreamStatus smallint,
+    AssetID integer,
     PRIMARY KEY (ID)
 );
 
@@ -7090,10 +7090,6 @@ CREATE TABLE dbo.UserSessionProfiles (
     type smallint,
     ProfileType text,
     PRIMARY KEY (UserID)
-);
-
-CREATE TABLE dbo.UserSetting (
-    userId integer
 );
 
 CREATE TABLE dbo.UserSettings (
