@@ -633,7 +633,12 @@ namespace SqlServerStandIn
                         }
                         break;
                     case K.Temp: Emit("tmp_" + k.Text.TrimStart('#').ToLowerInvariant(), sp); break;
-                    case K.Str: Emit("'" + k.Text.Replace("'", "''") + "'", sp); break;
+                    case K.Str:
+                        string str = k.Text;
+                        if (Is(i - 1, "LIKE")) // T-SQL's [_], [%] and [[] are escaped characters in PostgreSQL's LIKE
+                            str = str.Replace("\\", "\\\\").Replace("[_]", "\\_").Replace("[%]", "\\%").Replace("[[]", "[");
+                        Emit("'" + str.Replace("'", "''") + "'", sp);
+                        break;
                     case K.Ident:
                         if (k.Text.Equals(s.Database, StringComparison.OrdinalIgnoreCase) && Is(i + 1, ".")) { i++; break; }
                         Emit(Id(k.Text), sp);
