@@ -547,3 +547,114 @@ LANGUAGE sql AS $$
         WHERE e.Guid = p_playlistitemelemguid AND o.ElemType = p_elemtype AND o.SQLStatus = p_sqlstatus
           AND o."left" <= e."left"), 0)
 $$;
+
+-- Functions that the statements call (grid columns of 029/054/080 and the keyword readers of 077/025/136).
+-- Keywords: Keyword.Type is the kind (1 keyword, 2 participant, as the callers pass it).
+CREATE FUNCTION dbo.Keywords_Concat(ids integer[], p_type integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT string_agg(k.Value, ', ' ORDER BY x.n) FROM unnest(ids) WITH ORDINALITY x(id, n)
+        JOIN dbo.Keyword k ON k.ID = x.id WHERE p_type IS NULL OR k.Type = p_type
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetAssetKWsConcat(p_assetid integer, p_type integer, p_tctype integer DEFAULT NULL)
+RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Keywords_Concat(ARRAY(SELECT KeywordID FROM dbo.AssetKeyword WHERE AssetID = p_assetid ORDER BY Position), p_type)
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetEditKWsConcat(p_editid integer, p_type integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Keywords_Concat(ARRAY(SELECT KeywordID FROM dbo.EditKeyword WHERE EditID = p_editid ORDER BY Position), p_type)
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetLogKWsConcat(p_logid integer, p_type integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Keywords_Concat(ARRAY(SELECT KWID FROM dbo.LogKeyWord WHERE LogID = p_logid ORDER BY Num), p_type)
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetLogsheetKWsConcat(p_logsheetid integer, p_type integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Keywords_Concat(ARRAY(SELECT KWID FROM dbo.LogsheetKeyWord WHERE LogsheetID = p_logsheetid ORDER BY Num), p_type)
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetTimeLineKWsConcat(p_timelineid integer, p_type integer, p_tctype integer DEFAULT NULL)
+RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Keywords_Concat(ARRAY(SELECT x FROM dbo.TimeLine t, unnest(ARRAY[t.KWID1, t.KWID2, t.KWID3, t.KWID4, t.KWID5]) x
+        WHERE t.ID = p_timelineid AND x IS NOT NULL), p_type)
+$$;
+
+-- The keywords of an asset, a clip (through its asset), a timeline: rows (ID, Value, Type, TypeID, Num).
+CREATE FUNCTION dbo.TorbetorFct_GetAllAssetKWs(p_assetid integer)
+RETURNS TABLE(ID integer, Value text, Type smallint, Num integer) LANGUAGE sql STABLE AS $$
+    SELECT k.ID, k.Value, k.Type, a.Position FROM dbo.AssetKeyword a JOIN dbo.Keyword k ON k.ID = a.KeywordID
+    WHERE a.AssetID = p_assetid
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetAssetItemKWs(p_assetitemid integer)
+RETURNS TABLE(ID integer, Value text, TypeID smallint, Num integer) LANGUAGE sql STABLE AS $$
+    SELECT k.ID, k.Value, k.Type, a.Position FROM dbo.AssetItem i JOIN dbo.AssetKeyword a ON a.AssetID = i.AssetID
+        JOIN dbo.Keyword k ON k.ID = a.KeywordID
+    WHERE i.ID = p_assetitemid ORDER BY a.Position
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetAllTimelineKWs(p_timelineid integer)
+RETURNS TABLE(Value text, Type smallint) LANGUAGE sql STABLE AS $$
+    SELECT k.Value, k.Type FROM dbo.TimeLine t, unnest(ARRAY[t.KWID1, t.KWID2, t.KWID3, t.KWID4, t.KWID5]) WITH ORDINALITY x(id, n)
+        JOIN dbo.Keyword k ON k.ID = x.id
+    WHERE t.ID = p_timelineid ORDER BY x.n
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetAllEditKWs(p_editid integer)
+RETURNS TABLE(Value text, Type smallint) LANGUAGE sql STABLE AS $$
+    SELECT k.Value, k.Type FROM dbo.EditKeyword e JOIN dbo.Keyword k ON k.ID = e.KeywordID
+    WHERE e.EditID = p_editid ORDER BY e.Position
+$$;
+
+-- The bins that hold an element: BinElem.ElemType of the kind (the CIPRemoteConstants.BinElemType names of
+-- assets/clips, playlists, timelines, edits).
+CREATE FUNCTION dbo.Bins_Of(p_elemid integer, p_types integer[]) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT string_agg(DISTINCT b.Name, ', ') FROM dbo.BinElem e JOIN dbo.Bin b ON b.ID = e.BinID
+    WHERE e.ElemID = p_elemid AND e.ElemType = ANY (p_types)
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetAssetInBin(p_assetid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Bins_Of(p_assetid, ARRAY[1, 6, 24, 25, 33])
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetPlaylistInBin(p_playlistid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Bins_Of(p_playlistid, ARRAY[7, 14, 18, 19, 22, 28, 34, 39])
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetTimeLineInBin(p_timelineid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Bins_Of(p_timelineid, ARRAY[8, 13, 15, 20, 23, 29, 36, 44])
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetEditInBin(p_editid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Bins_Of(p_editid, ARRAY[11, 17, 27])
+$$;
+
+CREATE FUNCTION dbo.TorbetorFct_GetCategoryName(p_categoryid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT Name FROM dbo.Category WHERE ID = p_categoryid
+$$;
+
+-- The highest protection of the clips of an asset (0 when none is protected).
+CREATE FUNCTION dbo.TorbetorFct_AssetProtected(p_assetid integer) RETURNS smallint LANGUAGE sql STABLE AS $$
+    SELECT COALESCE(max(ProtectedStatus), 0)::smallint FROM dbo.AssetItem WHERE AssetID = p_assetid
+$$;
+
+-- 091: whether a clip of the asset is online (OnlineStatus ONLINE 20 / ONLINE_STATUS_ACTIVE 21).
+CREATE FUNCTION dbo.TorbetorFct_IsAssetOnline(p_assetid integer) RETURNS boolean LANGUAGE sql STABLE AS $$
+    SELECT EXISTS (SELECT 1 FROM dbo.AssetItem WHERE AssetID = p_assetid AND Online IN (20, 21))
+$$;
+
+-- The number of clips a log is associated with (LogAsset rows still active).
+CREATE FUNCTION dbo.TorbetorFct_NbLogAssociatedClips(p_logid integer) RETURNS integer LANGUAGE sql STABLE AS $$
+    SELECT count(*)::integer FROM dbo.LogAsset WHERE LogID = p_logid AND NOT COALESCE(Deactivated, false)
+$$;
+
+-- The path of the logsheet folders that enclose the nested-set range [@Left, @Right].
+CREATE FUNCTION dbo.TorbetorFct_GetLogSheetPath(p_left integer, p_right integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT string_agg(Name, '\' ORDER BY "left") FROM dbo.Logsheet WHERE "left" < p_left AND "right" > p_right AND Level > 0
+$$;
+
+-- 143/031 rights: the logsheet (event) and the logsheets that enclose it.
+CREATE FUNCTION dbo.TorbetorFct_GetEventParents(p_id integer) RETURNS TABLE(ID integer) LANGUAGE sql STABLE AS $$
+    SELECT p.ID FROM dbo.Logsheet e JOIN dbo.Logsheet p ON p."left" <= e."left" AND p."right" >= e."right"
+    WHERE e.ID = p_id
+$$;
+
+-- The clip that stands for the asset: its first valid clip, else its first clip.
+CREATE FUNCTION dbo.TorbetorFct_GetResumeAssetItem(p_assetid integer) RETURNS integer LANGUAGE sql STABLE AS $$
+    SELECT ID FROM dbo.AssetItem WHERE AssetID = p_assetid ORDER BY (Status = 1) DESC, ID LIMIT 1
+$$;
+
+-- Published groups of the elements that keep them in PublishedGroupList.
+CREATE FUNCTION dbo.TorbetorFct_GetEditPublished(p_editid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT PublishedGroupList FROM dbo.Edit WHERE ID = p_editid
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetPlaylistPublished(p_playlistid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT PublishedGroupList FROM dbo.IpdBasedPlaylistItem WHERE ID = p_playlistid
+$$;
