@@ -658,3 +658,16 @@ $$;
 CREATE FUNCTION dbo.TorbetorFct_GetPlaylistPublished(p_playlistid integer) RETURNS text LANGUAGE sql STABLE AS $$
     SELECT PublishedGroupList FROM dbo.IpdBasedPlaylistItem WHERE ID = p_playlistid
 $$;
+
+-- The date of the XT (SDTI) network: this server's time moved by SDTIParams.SDTI_Date_Offset (a datetime counted
+-- from 1900-01-01, as T-SQL adds datetimes); 135 StatusPollingClient, 025 SDTIParamsStatic, 080/029 date filters
+-- (hours back, or days back at midnight).
+CREATE FUNCTION dbo.GetSDTIDate() RETURNS timestamp LANGUAGE sql STABLE AS $$
+    SELECT localtimestamp + COALESCE((SELECT SDTI_Date_Offset - timestamp '1900-01-01' FROM dbo.SDTIParams LIMIT 1), interval '0')
+$$;
+CREATE FUNCTION dbo.GetSDTIDate_WithOffset(p_hours integer) RETURNS timestamp LANGUAGE sql STABLE AS $$
+    SELECT dbo.GetSDTIDate() + p_hours * interval '1 hour'
+$$;
+CREATE FUNCTION dbo.GetSDTIDate_DateOnly_WithOffset(p_days integer) RETURNS timestamp LANGUAGE sql STABLE AS $$
+    SELECT date_trunc('day', dbo.GetSDTIDate()) + p_days * interval '1 day'
+$$;
