@@ -671,3 +671,86 @@ $$;
 CREATE FUNCTION dbo.GetSDTIDate_DateOnly_WithOffset(p_days integer) RETURNS timestamp LANGUAGE sql STABLE AS $$
     SELECT date_trunc('day', dbo.GetSDTIDate()) + p_days * interval '1 day'
 $$;
+
+-- Playlist element trees (025 IpdBasedPlaylistElemStatic): the elements of one playlist (IpdBasedPlaylistItemID)
+-- form a nested-set tree; groups (loops) hold elements. OperationType records the pending operation of an element
+-- (0 none); -5 answers "another operation is already pending".
+CREATE FUNCTION dbo.TorbetorSp_IpdBasedPlaylist_NestedTree_MultiMove(p_ipdbasedplaylistitemid integer,
+    p_idnodefirst integer, p_idnodelast integer, p_parentguid uuid DEFAULT NULL, p_previousnodeguid uuid DEFAULT NULL,
+    p_setoperationtype smallint DEFAULT 0) RETURNS integer
+LANGUAGE plpgsql AS $$
+DECLARE
+    l_filter text := ' AND IpdBasedPlaylistElem.IpdBasedPlaylistItemID = ' || p_ipdbasedplaylistitemid;
+    l_ids integer[] := dbo.NestedTree_Siblings('IpdBasedPlaylistElem', l_filter, p_idnodefirst, p_idnodelast);
+    l_parent integer;
+    l_prev integer;
+    l_id integer;
+BEGIN
+    IF l_ids IS NULL THEN
+        RETURN 1;
+    END IF;
+    SELECT e.ID INTO l_parent FROM dbo.IpdBasedPlaylistElem e WHERE e.IpdBasedPlaylistItemID = p_ipdbasedplaylistitemid AND e.Guid = p_parentguid;
+    SELECT e.ID INTO l_prev FROM dbo.IpdBasedPlaylistElem e WHERE e.IpdBasedPlaylistItemID = p_ipdbasedplaylistitemid AND e.Guid = p_previousnodeguid;
+    l_prev := COALESCE(l_prev, 0);
+    FOREACH l_id IN ARRAY l_ids LOOP
+        PERFORM dbo.NestedTree_Place('IpdBasedPlaylistElem', l_filter, l_id, COALESCE(l_parent, 0), l_prev);
+        l_prev := l_id;
+    END LOOP;
+    UPDATE dbo.IpdBasedPlaylistElem SET OperationType = p_setoperationtype WHERE ID = ANY (l_ids);
+    RETURN 0;
+END $$;
+
+-- Moves the elements @FirstIdNode..@LastIdNode to the end of the group @NewParentID (NULL: the top level);
+-- elements of @ElemTypeRefused cannot go (1).
+CREATE FUNCTION dbo.TorbetorSp_IpdBasedPlaylist_NestedTree_AddElemInGroup(p_ipdbasedplaylistitemid integer,
+    p_firstidnode integer, p_lastidnode integer, p_verifyelemtomoveoperationtype boolean DEFAULT false,
+    p_newparentid integer DEFAULT NULL, p_operationtype smallint DEFAULT 0, p_elemtyperefused smallint DEFAULT NULL)
+RETURNS integer LANGUAGE plpgsql AS $$
+DECLARE
+    l_filter text := ' AND IpdBasedPlaylistElem.IpdBasedPlaylistItemID = ' || p_ipdbasedplaylistitemid;
+    l_ids integer[] := dbo.NestedTree_Siblings('IpdBasedPlaylistElem', l_filter, p_firstidnode, p_lastidnode);
+    l_prev integer;
+    l_id integer;
+BEGIN
+    IF l_ids IS NULL THEN
+        RETURN 1;
+    END IF;
+    IF p_verifyelemtomoveoperationtype AND EXISTS (SELECT 1 FROM dbo.IpdBasedPlaylistElem
+            WHERE ID = ANY (l_ids) AND COALESCE(OperationType, 0) <> 0) THEN
+        RETURN -5;
+    END IF;
+    IF EXISTS (SELECT 1 FROM dbo.IpdBasedPlaylistElem WHERE ID = ANY (l_ids) AND ElemType = p_elemtyperefused) THEN
+        RETURN 1;
+    END IF;
+    SELECT e.ID INTO l_prev FROM dbo.IpdBasedPlaylistElem e
+        WHERE e.IpdBasedPlaylistItemID = p_ipdbasedplaylistitemid AND COALESCE(e.NParentID, 0) = COALESCE(p_newparentid, 0)
+          AND NOT e.ID = ANY (l_ids)
+        ORDER BY e."left" DESC LIMIT 1;
+    l_prev := COALESCE(l_prev, 0);
+    FOREACH l_id IN ARRAY l_ids LOOP
+        PERFORM dbo.NestedTree_Place('IpdBasedPlaylistElem', l_filter, l_id, COALESCE(p_newparentid, 0), l_prev);
+        l_prev := l_id;
+    END LOOP;
+    UPDATE dbo.IpdBasedPlaylistElem SET OperationType = p_operationtype WHERE ID = ANY (l_ids);
+    RETURN 0;
+END $$;
+
+-- Dissolves the group @GroupIdNode: its elements take its place in its parent (@OperationType), the group element
+-- is marked @OperationTypeDelete.
+CREATE FUNCTION dbo.TorbetorSp_IpdBasedPlaylist_NestedTree_RemoveGroup(p_ipdbasedplaylistitemid integer,
+    p_groupidnode integer, p_operationtype smallint DEFAULT 0, p_operationtypedelete smallint DEFAULT 0)
+RETURNS integer LANGUAGE plpgsql AS $$
+DECLARE
+    l_filter text := ' AND IpdBasedPlaylistElem.IpdBasedPlaylistItemID = ' || p_ipdbasedplaylistitemid;
+    l_parent integer;
+BEGIN
+    SELECT COALESCE(e.NParentID, 0) INTO l_parent FROM dbo.IpdBasedPlaylistElem e
+        WHERE e.ID = p_groupidnode AND e.IpdBasedPlaylistItemID = p_ipdbasedplaylistitemid;
+    IF NOT FOUND THEN
+        RETURN 1;
+    END IF;
+    UPDATE dbo.IpdBasedPlaylistElem SET NParentID = l_parent, OperationType = p_operationtype WHERE NParentID = p_groupidnode;
+    UPDATE dbo.IpdBasedPlaylistElem SET OperationType = p_operationtypedelete WHERE ID = p_groupidnode;
+    PERFORM dbo.NestedTree_Number('IpdBasedPlaylistElem', l_filter, 0, 0, 0);
+    RETURN 0;
+END $$;
