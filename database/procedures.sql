@@ -754,3 +754,20 @@ BEGIN
     PERFORM dbo.NestedTree_Number('IpdBasedPlaylistElem', l_filter, 0, 0, 0);
     RETURN 0;
 END $$;
+
+-- The groups a logsheet or timeline is shared with (IsProprio 0), as the grids show them.
+CREATE FUNCTION dbo.Published_Names(p_userids integer[]) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT string_agg(COALESCE(u.Name, u.Login), ', ' ORDER BY COALESCE(u.Name, u.Login)) FROM dbo.Users u WHERE u.ID = ANY (p_userids)
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetLogsheetPublished(p_logsheetid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Published_Names(ARRAY(SELECT UserID FROM dbo.LogsheetAccess WHERE LogsheetID = p_logsheetid AND NOT COALESCE(IsProprio, false)))
+$$;
+CREATE FUNCTION dbo.TorbetorFct_GetTimeLinePublished(p_timelineid integer) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT dbo.Published_Names(ARRAY(SELECT UserID FROM dbo.TimeLineAccess WHERE TimeLineID = p_timelineid AND NOT COALESCE(IsProprio, false)))
+$$;
+
+-- The number of clips (elements with a clip) of a playlist.
+CREATE FUNCTION dbo.TorbetorFct_GetPaylistClipCount(p_playlistid integer, p_countmode integer DEFAULT NULL,
+    p_mestatus integer DEFAULT NULL) RETURNS integer LANGUAGE sql STABLE AS $$
+    SELECT count(*)::integer FROM dbo.IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = p_playlistid AND AssetItemID IS NOT NULL
+$$;
