@@ -711,7 +711,11 @@ namespace SqlServerStandIn
                         if (up == "INTO" && first == "SELECT" && i + 1 < to && t[i + 1].Kind == K.Temp) { Emit("INTO TEMP", sp); break; }
                         if (up == "TABLE" && Is(i - 1, "CREATE") && i + 1 < to && t[i + 1].Kind == K.Temp) { Emit("TEMP TABLE", sp); break; }
                         if (up == "UNION" || up == "EXCEPT" || up == "INTERSECT") FlushLimits(depth);
-                        if (s_PgReserved.Contains(up)) { Emit("\"" + k.Text.ToLowerInvariant() + "\"", sp); break; }
+                        if (s_PgReserved.Contains(up) || (up == "LEFT" || up == "RIGHT") && !Is(i + 1, "(") && !Is(i + 1, "JOIN") && !Is(i + 1, "OUTER"))
+                        {
+                            Emit("\"" + k.Text.ToLowerInvariant() + "\"", sp); // a column named like a PostgreSQL keyword
+                            break;
+                        }
                         Emit(k.Text, sp);
                         break;
                 }

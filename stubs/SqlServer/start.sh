@@ -14,13 +14,15 @@ run="/tmp/sqlserver-standin-$port"
 mkdir -p "$run"
 chmod 755 "$run"
 
-pg_lsclusters -h | awk '{print $1, $2, $4}' | grep -q online || pg_ctlcluster 15 main start
+[ -n "$(pg_lsclusters -h)" ] || pg_createcluster "$(ls /usr/lib/postgresql | sort -n | tail -1)" main >/dev/null
+read -r pgver pgcluster pgstatus < <(pg_lsclusters -h | awk 'NR == 1 {print $1, $2, $4}')
+[ "$pgstatus" = online ] || pg_ctlcluster "$pgver" "$pgcluster" start
 psql_pg() { runuser -u postgres -- psql -X -q -v ON_ERROR_STOP=1 "$@"; }
 until runuser -u postgres -- pg_isready -q; do sleep 0.5; done
 # each program keeps pools of connections (SQL Server takes thousands): PostgreSQL's 100 are too few
 if [ "$(runuser -u postgres -- psql -X -At -c 'SHOW max_connections')" -lt 1000 ]; then
   psql_pg -c "ALTER SYSTEM SET max_connections = 1000;"
-  pg_ctlcluster 15 main restart
+  pg_ctlcluster "$pgver" "$pgcluster" restart
   until runuser -u postgres -- pg_isready -q; do sleep 0.5; done
 fi
 

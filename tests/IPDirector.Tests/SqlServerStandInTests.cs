@@ -21,20 +21,25 @@ namespace IPDirector.Tests
         private const string Server = "localhost", Database = "IPDirector", User = "sa", Password = "", Version = "05.16.40";
         private const string Key = "SqlServerStandInTests";
 
-        // The programs that run 049 are executables; the test's AppDomain has none (049 names its performance counters
-        // after the entry assembly): an empty Main run in it, from the tests' folder, gives it one.
-        static SqlServerStandInTests()
+        // A program's AppDomain has an entry assembly (049 names its performance counters after it) and its own 049/068
+        // statics (settings, pool, status, licence check): each job runs in an AppDomain of its own in which an empty Main has run.
+        private static void RunInProgramDomain(CrossAppDomainDelegate job)
         {
-            if (Assembly.GetEntryAssembly() != null) return;
             string dir = Path.GetDirectoryName(typeof(SqlServerStandInTests).Assembly.Location);
-            AssemblyBuilder entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("SqlServerStandInTestsEntry"), AssemblyBuilderAccess.Save, dir);
-            TypeBuilder type = entry.DefineDynamicModule("SqlServerStandInTestsEntry", "SqlServerStandInTestsEntry.exe").DefineType("Entry");
-            MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
-            main.GetILGenerator().Emit(OpCodes.Ret);
-            type.CreateType();
-            entry.SetEntryPoint(main);
-            entry.Save("SqlServerStandInTestsEntry.exe");
-            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(dir, "SqlServerStandInTestsEntry.exe"));
+            string exe = Path.Combine(dir, "SqlServerStandInTestsEntry.exe");
+            if (!File.Exists(exe))
+            {
+                AssemblyBuilder entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("SqlServerStandInTestsEntry"), AssemblyBuilderAccess.Save, dir);
+                TypeBuilder type = entry.DefineDynamicModule("SqlServerStandInTestsEntry", "SqlServerStandInTestsEntry.exe").DefineType("Entry");
+                MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
+                main.GetILGenerator().Emit(OpCodes.Ret);
+                type.CreateType();
+                entry.SetEntryPoint(main);
+                entry.Save("SqlServerStandInTestsEntry.exe");
+            }
+            AppDomain domain = AppDomain.CreateDomain("SqlServerStandInTests", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.ExecuteAssembly(exe);
+            domain.DoCallBack(job);
         }
 
         private static void WaitFor(Func<bool> condition)
@@ -44,6 +49,11 @@ namespace IPDirector.Tests
 
         [Fact]
         public void LegacyRemoteDbRunsItsStatementsAgainstTheServer()
+        {
+            RunInProgramDomain(LegacyRemoteDbJob);
+        }
+
+        private static void LegacyRemoteDbJob()
         {
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SqlServerStandInTests", Server, Database, User, Password, 5, Version, 2, 0);
             try
@@ -88,6 +98,11 @@ namespace IPDirector.Tests
         // connects without the licence check, as the Small Setup Configurator does, runs its statements.
         [Fact]
         public void LayeredRemoteDbRunsItsStatementsAgainstTheServer()
+        {
+            RunInProgramDomain(LayeredRemoteDbJob);
+        }
+
+        private static void LayeredRemoteDbJob()
         {
             RemoteDb licensed = new RemoteDb("SqlServerStandInTests", Server, Database, User, Password, 5, Version, 2, "SqlServerStandInTests");
             try
