@@ -394,7 +394,7 @@ namespace TORBETOR.IPDirector.Infrastructure
 					{
 						if (this.m_ClassType == null)
 						{
-							this.m_ClassType = Type.GetType(this.ClassFullName, true);
+							this.m_ClassType = Type.GetType(this.ClassFullName, false) ?? TypeManagement.Instance.FindImplementation(typeof(T)) ?? Type.GetType(this.ClassFullName, true);
 						}
 					}
 				}
@@ -417,7 +417,8 @@ namespace TORBETOR.IPDirector.Infrastructure
 				}
 				else
 				{
-					Item = (T)Activator.CreateInstance(this.m_ClassType, _params);
+					// a class joined from another assembly takes the interface's internal types in an internal constructor
+					Item = (T)Activator.CreateInstance(this.m_ClassType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, _params, null);
 				}
 			}
 			catch (Exception e)

@@ -193,6 +193,64 @@ namespace TORBETOR.IPDirector.Infrastructure
             return retVal;
         }
 
+        /// <summary>
+        /// A class of the legacy generation joined to a layered interface stands in an assembly that
+        /// references the interface's one (which cannot reference it back): the first class there that
+        /// implements the interface. Assemblies that reference the interface's one are searched, with the
+        /// assemblies they reference, loaded if they are not yet.
+        /// </summary>
+        internal Type FindImplementation(Type _interface)
+        {
+            Type found;
+            lock (s_Implementations)
+            {
+                if (!s_Implementations.TryGetValue(_interface, out found))
+                    s_Implementations[_interface] = found = SearchImplementation(_interface);
+            }
+            return found;
+        }
+
+        private static readonly Dictionary<Type, Type> s_Implementations = new Dictionary<Type, Type>();
+
+        private static Type SearchImplementation(Type _interface)
+        {
+            string interfaceAssembly = _interface.Assembly.GetName().Name;
+            Func<Assembly, bool> referencesInterface = _assembly => _assembly.GetReferencedAssemblies().Any(_name => _name.Name == interfaceAssembly);
+            List<Assembly> assemblies = AppDomain.CurrentDomain.GetAssemblies().Where(referencesInterface).ToList();
+            foreach (Assembly user in assemblies.ToArray())
+            {
+                foreach (AssemblyName reference in user.GetReferencedAssemblies())
+                {
+                    try
+                    {
+                        Assembly referenced = Assembly.Load(reference);
+                        if (!assemblies.Contains(referenced) && referencesInterface(referenced))
+                            assemblies.Add(referenced);
+                    }
+                    catch (Exception)
+                    {
+                        // a reference that is not beside the program is no candidate
+                    }
+                }
+            }
+            foreach (Assembly assembly in assemblies)
+            {
+                Type[] types;
+                try
+                {
+                    types = assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    types = ex.Types.Where(_type => _type != null).ToArray();
+                }
+                Type found = types.FirstOrDefault(_type => _type.IsClass && !_type.IsAbstract && _interface.IsAssignableFrom(_type));
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         public AssemblyInfo GetType<T>(FrameworkList _framework)
         {
             AssemblyInfo retVal = null;

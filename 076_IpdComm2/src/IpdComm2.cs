@@ -15,10 +15,18 @@ using CLog = Log.CLog;
 using RenlaNix;
 using RoutingProtocol;
 using ApplicationList = RoutingProtocol.ApplicationList;
+using TORBETOR.IPDirector.Infrastructure.InfraComm;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
+using TORBETOR.IPDirector.Infrastructure.InfraRoutingProtocol;
 
 namespace IpdComm2
 {
-    public class IpdComm2 : MonitoringManager.IMonitorable
+    /// <summary>
+    /// The AVSP link to the local routing service, for both generations: the legacy CIpRemoteCom
+    /// (012) and, as IInfraComm, the layered RemoteCom (067).
+    /// </summary>
+    public class IpdComm2 : MonitoringManager.IMonitorable, IInfraComm
     {
         #region Static
         #region Variables
@@ -45,6 +53,8 @@ namespace IpdComm2
         ApplicationList m_ApplicationList = new ApplicationList();
         CIpRemoteCom.SocketStaticType m_SocketType;
 
+        /// <summary>The routing service's port when the caller gives it; 0 reads Net_IpdCommPort.</summary>
+        int m_IpdCommPort;
         uint m_MachineID = 0;
         string m_Workgroup = "Unknown";
         byte[] m_MachineIDinBytes = new byte[4];
@@ -118,15 +128,55 @@ namespace IpdComm2
         public event OnDataHander OnData;
         
 
+        #region IInfraComm
+        // The layered RemoteCom (067) creates the link by its interface, with the port its
+        // configuration holds; the routing service gives the machine ID and the workgroup.
+        internal IpdComm2(InfraSocketStaticType _SocketType, int _IpdCommPort, bool _standAlone, string _workGroup)
+            : this((CIpRemoteCom.SocketStaticType)_SocketType, _IpdCommPort)
+        {
+        }
+
+        IPEvent<IInfraComm, IInfraApplicationList> m_InfraApplicationListChanged = new IPEvent<IInfraComm, IInfraApplicationList>(false);
+        IPEvent<IInfraComm, InfraStateMachine> m_InfraConnectionStateChanged = new IPEvent<IInfraComm, InfraStateMachine>(false);
+        IPEvent<IInfraComm, byte[]> m_InfraData = new IPEvent<IInfraComm, byte[]>(false);
+        IPEvent<IInfraComm, string> m_NeedToStartLogicRouting = new IPEvent<IInfraComm, string>(false);
+
+        event IPEvent<IInfraComm, IInfraApplicationList>.IPEventEventHandler IInfraComm.OnApplicationListChanged { add { m_InfraApplicationListChanged.eEvent += value; } remove { m_InfraApplicationListChanged.eEvent -= value; } }
+        event IPEvent<IInfraComm, InfraStateMachine>.IPEventEventHandler IInfraComm.OnConnectionStateChanged { add { m_InfraConnectionStateChanged.eEvent += value; } remove { m_InfraConnectionStateChanged.eEvent -= value; } }
+        event IPEvent<IInfraComm, byte[]>.IPEventEventHandler IInfraComm.OnData { add { m_InfraData.eEvent += value; } remove { m_InfraData.eEvent -= value; } }
+        // The routing service runs as a service of its own here: this link never asks for one.
+        event IPEvent<IInfraComm, string>.IPEventEventHandler IInfraComm.eNeedToStartLogicRouting { add { m_NeedToStartLogicRouting.eEvent += value; } remove { m_NeedToStartLogicRouting.eEvent -= value; } }
+
+        IInfraApplicationList IInfraComm.ApplicationList { get { return m_ApplicationList; } }
+        InfraStateMachine IInfraComm.State { get { return (InfraStateMachine)m_State; } }
+
+        void IInfraComm.SendData(uint _MachineID, InfraSocketStaticType _Application, InfraProtocolCmdType _ProtocolCmdType, byte[] _Data)
+        {
+            SendData(_MachineID, (CIpRemoteCom.SocketStaticType)_Application, (ProtocolCmdType)_ProtocolCmdType, _Data);
+        }
+
+        // The link shows in the monitoring console of 112, where the constructor registers it.
+        void IInfraComm.ExecuteCommand(int _IDSession, TORBETOR.IPDirector.Infrastructure.InfraMonitoring.IInfraCommand _Command)
+        {
+        }
+        void IInfraComm.GetData(TORBETOR.IPDirector.Infrastructure.InfraMonitoring.InfraMonitoringType _Type, ref TORBETOR.IPDirector.Infrastructure.InfraMonitoring.IInfraGrid _Grid, ref TORBETOR.IPDirector.Infrastructure.InfraMonitoring.IInfraLists _List)
+        {
+        }
+        #endregion
+
         #region  Constructor & Destructor
         /// <summary>
         /// Threads start at once. The machine ID is still 0 here, so the thread names contain 0.
         /// </summary>
-        public IpdComm2(CIpRemoteCom.SocketStaticType _SocketType)
+        public IpdComm2(CIpRemoteCom.SocketStaticType _SocketType, int _IpdCommPort = 0)
         {
             try
             {
                 m_SocketType = _SocketType;
+                m_IpdCommPort = _IpdCommPort;
+                OnApplicationListChanged += _List => m_InfraApplicationListChanged.RaiseEvent(this, _List);
+                OnConnectionStateChanged += _State => m_InfraConnectionStateChanged.RaiseEvent(this, (InfraStateMachine)_State);
+                OnData += _Data => m_InfraData.RaiseEvent(this, _Data);
                 
                 MonitorManager.Instance.RegisterMe(this);
 
@@ -263,7 +313,7 @@ namespace IpdComm2
                                         // The routing service is always reached on the IPv4
                                         // loopback address. Only the port comes from
                                         // configuration.
-                                        _RemoteEndPoint = new IPEndPoint(new IPAddress(_RemoteAdress), m_NetConfiguration.IpdCommPort);
+                                        _RemoteEndPoint = new IPEndPoint(new IPAddress(_RemoteAdress), m_IpdCommPort > 0 ? m_IpdCommPort : m_NetConfiguration.IpdCommPort);
                                         
                                         m_Socket.Connect(_RemoteEndPoint);
                                         if (m_Socket.Connected)

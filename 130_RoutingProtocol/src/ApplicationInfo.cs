@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using RenlaNix;
 using CIpRemoteCom;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
+using TORBETOR.IPDirector.Infrastructure.InfraRoutingProtocol;
 namespace RoutingProtocol
 {
     /// <summary>
     /// This class is an information holder of an application connection
     /// </summary>
-    public class ApplicationInfo:IComparable<ApplicationInfo>,IComparable
+    public class ApplicationInfo:IComparable<ApplicationInfo>,IComparable, IInfraApplicationInfo
     {
         SocketStaticType m_SocketType = SocketStaticType.Unknwown;
         uint m_MachineID=0;
@@ -125,6 +127,11 @@ namespace RoutingProtocol
             else return -1;
         }
 
+
+        // The layered generation's names (060) for the same entry; the socket types share their values.
+        InfraSocketStaticType IInfraApplicationInfo.SocketType { get { return (InfraSocketStaticType)m_SocketType; } }
+        int IInfraApplicationInfo.FromByte(List<byte> _data, int _offset) { return FromByte(_data.ToArray(), _offset); }
+        int IComparable<IInfraApplicationInfo>.CompareTo(IInfraApplicationInfo other) { return CompareTo((ApplicationInfo)other); }
 
         /// <summary>
         /// Non-ApplicationInfo objects, including null, always sort before this instance.

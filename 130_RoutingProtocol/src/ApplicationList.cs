@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using RenlaNix;
+using TORBETOR.IPDirector.Infrastructure.InfraRoutingProtocol;
 using CIpRemoteCom;
 
 namespace RoutingProtocol
@@ -8,7 +10,7 @@ namespace RoutingProtocol
     /// <summary>
     /// This class represent a list of ApplicationInfo
     /// </summary>
-    public class ApplicationList : List<ApplicationInfo>
+    public class ApplicationList : List<ApplicationInfo>, IInfraApplicationList
     {
         public ApplicationList()
         {
@@ -41,6 +43,18 @@ namespace RoutingProtocol
             }
             return _start;
         }
+        // The layered generation's list (060) of the same entries.
+        IInfraApplicationInfo IList<IInfraApplicationInfo>.this[int index] { get { return this[index]; } set { this[index] = (ApplicationInfo)value; } }
+        int IList<IInfraApplicationInfo>.IndexOf(IInfraApplicationInfo item) { return IndexOf(item as ApplicationInfo); }
+        void IList<IInfraApplicationInfo>.Insert(int index, IInfraApplicationInfo item) { Insert(index, (ApplicationInfo)item); }
+        void ICollection<IInfraApplicationInfo>.Add(IInfraApplicationInfo item) { Add((ApplicationInfo)item); }
+        bool ICollection<IInfraApplicationInfo>.Contains(IInfraApplicationInfo item) { return Contains(item as ApplicationInfo); }
+        void ICollection<IInfraApplicationInfo>.CopyTo(IInfraApplicationInfo[] array, int arrayIndex) { ToArray().CopyTo(array, arrayIndex); }
+        bool ICollection<IInfraApplicationInfo>.IsReadOnly { get { return false; } }
+        bool ICollection<IInfraApplicationInfo>.Remove(IInfraApplicationInfo item) { return Remove(item as ApplicationInfo); }
+        IEnumerator<IInfraApplicationInfo> IEnumerable<IInfraApplicationInfo>.GetEnumerator() { return this.Cast<IInfraApplicationInfo>().GetEnumerator(); }
+        void IInfraApplicationList.AddRange(IEnumerable<IInfraApplicationInfo> collection) { AddRange(collection.Cast<ApplicationInfo>()); }
+
         /// <summary>
         /// Get the byte array representation of this list
         /// </summary>

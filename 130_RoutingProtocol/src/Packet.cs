@@ -6,6 +6,8 @@ using CIpRemoteCom;
 
 using System.Collections.Generic;
 using CLog = Log.CLog;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
+using TORBETOR.IPDirector.Infrastructure.InfraRoutingProtocol;
 
 namespace RoutingProtocol
 {
@@ -13,7 +15,7 @@ namespace RoutingProtocol
     /// This class represents a packet of informations used into the protocol.
     /// It provides all data fields nedded as well as bytes converter
     /// </summary>
-    public class Packet
+    public class Packet : IInfraPacket
     {
         /// <summary>
         /// Fixed eight-byte marker that starts every frame; FromBytes scans forward for it to
@@ -71,6 +73,13 @@ namespace RoutingProtocol
         }
         public uint SourceMachineID { get; private set; }
         public SocketStaticType SourceApplication { get; private set; }
+        // The layered generation's names (060) for the same packet; commands and socket types share their values.
+        InfraSocketStaticType IInfraPacket.SourceApplication { get { return (InfraSocketStaticType)SourceApplication; } }
+        InfraProtocolCmd IInfraPacket.Command { get { return (InfraProtocolCmd)m_Command; } }
+        int IInfraPacket.FromBytes(EndPoint _RemoteEndPoint, List<byte> _data, out Boolean _BadCommand, out Boolean _NeedMoreBytes, EndPoint _PreviousEndPoint)
+        {
+            return FromBytes(_RemoteEndPoint, _data.ToArray(), 0, _data.Count, out _BadCommand, out _NeedMoreBytes, _PreviousEndPoint);
+        }
         static Packet()
         {
             // Replaces the initial value with a log type registered at run time, so the literal

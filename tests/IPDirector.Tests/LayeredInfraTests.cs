@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using CIpRemoteCom;
 using TORBETOR.IPDirector.Infrastructure;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
 using Xunit;
 
 namespace IPDirector.Tests
@@ -56,6 +61,44 @@ namespace IPDirector.Tests
             Assert.NotNull(first);
             Assert.Equal("TORBETOR.IPDirector.Infrastructure.InfraAutomation.RemoteOperation", first.GetType().FullName);
             Assert.NotSame(first, InfraFactoryPublic.Instance.CreateIInfraRemoteOperation("LayeredInfraTests"));
+        }
+
+        // J85: RemoteCom (067) creates its link to the routing service by its interface (IInfraComm, which
+        // the legacy IpdComm2 implements), takes the machine ID the service gives, and carries frames both ways.
+        [Fact]
+        public void RemoteComLinksThroughTheRoutingServiceBothWays()
+        {
+            using (LegacyCommunicationTests.RoutingService router = new LegacyCommunicationTests.RoutingService())
+            {
+                IInfraRemoteCom remoteCom = InfraFactoryAVSP.Instance.CreateIInfraRemoteCom("LayeredInfraTests", false, InfraSocketStaticType.ClientIP, router.Port);
+                ManualResetEvent connected = new ManualResetEvent(false);
+                remoteCom.Event_IpdpConnectionChanged += (_sender, _data) => { if (_sender.IsConnected) connected.Set(); };
+                IpdComm2.IpdComm2 peer = new IpdComm2.IpdComm2(SocketStaticType.Multicam, router.Port);
+                List<byte[]> received = new List<byte[]>();
+                peer.OnData += data => { lock (received) received.Add(data); };
+                try
+                {
+                    Assert.True(connected.WaitOne(20000) && SpinWait.SpinUntil(() => peer.MachineIDLong != 0, 20000));
+                    Assert.Equal(LegacyCommunicationTests.RoutingService.MachineID, remoteCom.MyMachineID);
+                    Assert.Equal("WORKGROUP", remoteCom.Workgroup);
+
+                    byte[] frame = { 32, 7, 0, 0, 0, 2, 0x34, 0x12 };
+                    remoteCom.DataBufferOutQueue.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LayeredInfraTests", peer.MachineIDLong, InfraSocketStaticType.Multicam, frame));
+                    Assert.True(SpinWait.SpinUntil(() => { lock (received) return received.Count == 1; }, 5000));
+                    Assert.Equal(frame, received[0].Skip(10));
+
+                    peer.SendData(remoteCom.MyMachineID, SocketStaticType.ClientIP, RoutingProtocol.ProtocolCmdType.Unknown, frame);
+                    Assert.True(SpinWait.SpinUntil(() => remoteCom.DataBufferInQueue.Count == 1, 5000));
+                    IInfraDataBufferIn frameIn = remoteCom.DataBufferInQueue.Dequeue();
+                    Assert.Equal(32, frameIn.Famille);
+                    Assert.Equal(InfraSocketStaticType.Multicam, frameIn.ApplicationID);
+                }
+                finally
+                {
+                    peer.Dispose();
+                    remoteCom.Dispose();
+                }
+            }
         }
 
         [Fact]

@@ -236,6 +236,8 @@ namespace IPDirector.Tests
 
             public IEnumerable<SocketStaticType> Connected { get { lock (m_Clients) return m_Clients.Select(c => c.Value).ToList(); } }
 
+            public int Port { get { return ((IPEndPoint)m_Listener.LocalEndpoint).Port; } }
+
             /// <summary>The port is a database parameter (Net_IpdCommPort), and no database runs here.</summary>
             public void PointAt(IpdComm2.IpdComm2 _Comm)
             {
