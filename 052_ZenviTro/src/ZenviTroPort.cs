@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 using GALNETO;
 
 using System.IO.Ports;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Infrastructure.InfraSerial;
 
 namespace ZenviTro
 {
@@ -18,7 +20,10 @@ namespace ZenviTro
         public StopBits StopBits;
     }
 
-    public class ZenviTroPort
+    /// <summary>
+    /// The serial or D2XX (FT2232) port, for both generations: the layered IInfraSerialPort (062) as well.
+    /// </summary>
+    public class ZenviTroPort : IInfraSerialPort
     {
         public delegate void OnDataDelegate(byte[] data);
         public delegate void DelegateDataPresent(IntPtr data, uint size, IntPtr pContext1);
@@ -35,7 +40,29 @@ namespace ZenviTro
             // The delegate is kept in a field so the native library's callback target stays
             // reachable and is not collected while the port is open.
             _dataPresent = new DelegateDataPresent(DataPresent);
+            _onData += _data => m_eOnData.RaiseEvent(this, _data);
         }
+
+        #region IInfraSerialPort
+        // The layered names (062) of the same port; types and settings share their values.
+        private readonly IPEvent<IInfraSerialPort, byte[]> m_eOnData = new IPEvent<IInfraSerialPort, byte[]>(false);
+
+        event IPEvent<IInfraSerialPort, byte[]>.IPEventEventHandler IInfraSerialPort.eOnData
+        {
+            add { m_eOnData.eEvent += value; }
+            remove { m_eOnData.eEvent -= value; }
+        }
+
+        bool IInfraSerialPort.IsDeviceExist(InfraSerialType type, int deviceNb)
+        {
+            return IsDeviceExist((SerialType)type, deviceNb);
+        }
+
+        bool IInfraSerialPort.OpenPort(InfraSerialSettings settings)
+        {
+            return OpenPort(new ZenviTroSettings { SerialType = (SerialType)settings.SerialType, PortNb = settings.PortNb, BaudRate = settings.BaudRate, DataBits = settings.DataBits, Parity = settings.Parity, StopBits = settings.StopBits });
+        }
+        #endregion
         public bool IsOpen { get { return m_isOpen; } }
 
         public bool IsDeviceExist(SerialType type, int deviceNb)

@@ -64,8 +64,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
         }
 
         /// <summary>
-        /// Asynchronous Processing is required for the Begin/End command calls used by
-        /// DatabaseConnection; values are not escaped, so a ';' in any field changes the string.
+        /// The Begin/End command calls of DatabaseConnection need no "Asynchronous Processing" key
+        /// from .NET Framework 4.5 on, and Mono's SqlClient refuses it; values are not escaped, so a
+        /// ';' in any field changes the string.
         /// </summary>
         public string ConnectionString
         {
@@ -75,7 +76,6 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                     "Password=" 
                     +   this.m_Password 
                     + ";" 
-                    + "Asynchronous Processing=true;" 
                     + AppNamePartConnectionString
                     + "Persist Security Info=False;User ID=" 
                     +   this.m_UserName

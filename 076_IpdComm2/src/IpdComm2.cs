@@ -141,8 +141,18 @@ namespace IpdComm2
         IPEvent<IInfraComm, byte[]> m_InfraData = new IPEvent<IInfraComm, byte[]>(false);
         IPEvent<IInfraComm, string> m_NeedToStartLogicRouting = new IPEvent<IInfraComm, string>(false);
 
-        event IPEvent<IInfraComm, IInfraApplicationList>.IPEventEventHandler IInfraComm.OnApplicationListChanged { add { m_InfraApplicationListChanged.eEvent += value; } remove { m_InfraApplicationListChanged.eEvent -= value; } }
-        event IPEvent<IInfraComm, InfraStateMachine>.IPEventEventHandler IInfraComm.OnConnectionStateChanged { add { m_InfraConnectionStateChanged.eEvent += value; } remove { m_InfraConnectionStateChanged.eEvent -= value; } }
+        // The link connects from its constructor on, so RemoteCom, which subscribes once it holds the
+        // link, may come after the routing service's answer: it is then told the state and list at once.
+        event IPEvent<IInfraComm, IInfraApplicationList>.IPEventEventHandler IInfraComm.OnApplicationListChanged
+        {
+            add { m_InfraApplicationListChanged.eEvent += value; if (m_MachineID > 0) value(this, m_ApplicationList); }
+            remove { m_InfraApplicationListChanged.eEvent -= value; }
+        }
+        event IPEvent<IInfraComm, InfraStateMachine>.IPEventEventHandler IInfraComm.OnConnectionStateChanged
+        {
+            add { m_InfraConnectionStateChanged.eEvent += value; if (m_MachineID > 0) value(this, (InfraStateMachine)m_State); }
+            remove { m_InfraConnectionStateChanged.eEvent -= value; }
+        }
         event IPEvent<IInfraComm, byte[]>.IPEventEventHandler IInfraComm.OnData { add { m_InfraData.eEvent += value; } remove { m_InfraData.eEvent -= value; } }
         // The routing service runs as a service of its own here: this link never asks for one.
         event IPEvent<IInfraComm, string>.IPEventEventHandler IInfraComm.eNeedToStartLogicRouting { add { m_NeedToStartLogicRouting.eEvent += value; } remove { m_NeedToStartLogicRouting.eEvent -= value; } }

@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Net;
 using System.Threading;
+using TORBETOR.IPDirector.DataAccess.DANetConfiguration;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 
 namespace NetConfiguration
 {
@@ -27,8 +30,9 @@ namespace NetConfiguration
     /// database: the ports and multicast addresses in the Parameter table (keys "Net_..."), the
     /// LAN ranges and VPN addresses in the VpnConfiguration table. A key that is absent keeps its
     /// default. Without credentials the process's own database connection (CIpRemoteDb) is used.
+    /// It is also the layered DataAccess's IDANetConfiguration (027), which the Logic (102) loads.
     /// </summary>
-    public class CNetConfiguration : IDisposable
+    public class CNetConfiguration : IDisposable, IDANetConfiguration
     {
         private static int m_LogType = Log.CLog.Log.AddCodeDefinedApplication("NetConfiguration");
 
@@ -38,6 +42,10 @@ namespace NetConfiguration
         private int m_MonitoringServerPort = -1;
         private bool m_ParametersLoaded;
         private Timer m_RetryTimer;
+        private readonly bool m_RetryOnError;
+        private int m_RemoteInstallerServerPort = -1;
+        private int m_ServiceManagerPort = -1;
+        private readonly IPEvent<IDANetConfiguration, object> m_ConfigurationChanged = new IPEvent<IDANetConfiguration, object>(false);
 
         public CNetConfiguration()
         {
@@ -55,20 +63,53 @@ namespace NetConfiguration
         /// </summary>
         public CNetConfiguration(string _Server, string _DataBaseName, string _UserName, string _Password, bool _RetryOnError)
         {
+            m_RetryOnError = _RetryOnError;
+            Load(_Server, _DataBaseName, _UserName, _Password);
+        }
+
+        /// <summary>The layered DataAccess's creation (DAFactory.CreateIDANetConfiguration): loaded by LoadConfiguration.</summary>
+        public CNetConfiguration(bool _RetryOnError)
+        {
+            m_RetryOnError = _RetryOnError;
+        }
+
+        /// <summary>
+        /// A load that fails is tried again every 10 seconds when the object retries on error; the
+        /// load that succeeds then tells ConfigurationChanged.
+        /// </summary>
+        private bool Load(string _Server, string _DataBaseName, string _UserName, string _Password)
+        {
             SqlConnectionStringBuilder l_Builder = new SqlConnectionStringBuilder();
             l_Builder.DataSource = _Server ?? "";
             l_Builder.InitialCatalog = _DataBaseName ?? "";
             l_Builder.UserID = _UserName ?? "";
             l_Builder.Password = _Password ?? "";
             string l_ConnectionString = l_Builder.ConnectionString;
-            if (!LoadConfiguration(l_ConnectionString) && _RetryOnError)
+            if (LoadConfiguration(l_ConnectionString))
+                return true;
+            if (m_RetryOnError && m_RetryTimer == null)
             {
                 m_RetryTimer = new Timer(delegate
                 {
                     if (LoadConfiguration(l_ConnectionString) && m_RetryTimer != null)
+                    {
                         m_RetryTimer.Dispose();
+                        m_ConfigurationChanged.RaiseEvent(this, this);
+                    }
                 }, null, 10000, 10000);
             }
+            return false;
+        }
+
+        ReturnCode IDANetConfiguration.LoadConfiguration(string _DatabaseServer, string _DatabaseName, string _UserName, string _Password)
+        {
+            return Load(_DatabaseServer, _DatabaseName, _UserName, _Password) ? ReturnCode.OK : ReturnCode.NOT_OK;
+        }
+
+        event IPEvent<IDANetConfiguration, object>.IPEventEventHandler IDANetConfiguration.ConfigurationChanged
+        {
+            add { m_ConfigurationChanged.eEvent += value; }
+            remove { m_ConfigurationChanged.eEvent -= value; }
         }
 
         /// <summary>
@@ -82,7 +123,7 @@ namespace NetConfiguration
             SqlDataReader l_Reader = null;
             try
             {
-                const string l_ParameterQuery = "SELECT ParameterKey, ParameterValue FROM Parameter WHERE ParameterKey LIKE 'Net[_]%'";
+                const string l_ParameterQuery = "SELECT ParameterKey, ParameterValue FROM Parameter WHERE ParameterKey LIKE 'Net_%'";
                 const string l_VpnQuery = "SELECT Type, [From], [To] FROM VpnConfiguration";
                 Dictionary<string, string> l_Parameters = new Dictionary<string, string>();
                 List<Range> l_LanRanges = new List<Range>();
@@ -218,6 +259,37 @@ namespace NetConfiguration
         }
 
         public List<Range> LanRanges { get { return m_LanRanges; } }
+
+        List<IPAddressRange> IDANetConfiguration.LanRanges
+        {
+            get { return m_LanRanges.Select(l_Range => new IPAddressRange { From = l_Range.IPFrom, To = l_Range.IPTo }).ToList(); }
+        }
+
+        // The other ports the layered interface names; the assignable ones as MonitoringServerPort.
+        public int Cdm2RemotePort { get { return GetPort("Net_Cdm2RemotePort", 0); } }
+        public int IPTestClient { get { return GetPort("Net_IPTestClient", 0); } }
+        public int IpBrowseRemotePort { get { return GetPort("Net_IpBrowseRemotePort", 0); } }
+        public int RemoteInstallerServerPort
+        {
+            get { return m_RemoteInstallerServerPort < 0 ? GetPort("Net_RemoteInstallerServerPort", RemoteInstallerServerPortStart) : m_RemoteInstallerServerPort; }
+            set { m_RemoteInstallerServerPort = value; }
+        }
+        public int ServiceManagerPort
+        {
+            get { return m_ServiceManagerPort < 0 ? GetPort("Net_ServiceManagerPort", 0) : m_ServiceManagerPort; }
+            set { m_ServiceManagerPort = value; }
+        }
+
+        /// <summary>The workgroup the Remote Installer stores (Net_Workgroup); empty when none is.</summary>
+        public string Workgroup
+        {
+            get
+            {
+                string l_Value;
+                lock (m_Parameters)
+                    return m_Parameters.TryGetValue("Net_Workgroup", out l_Value) ? l_Value : string.Empty;
+            }
+        }
 
         public List<IPAddress> VPNAddresses { get { return m_VPNAddresses; } }
 

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Threading;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using TORBETOR.IPDirector.Logic.LogicInitializer;
 using Xunit;
 
 namespace IPDirector.Tests
@@ -126,6 +128,49 @@ namespace IPDirector.Tests
             Assert.Equal(0u, seats.ReturnValue);
             Assert.False(seats.ReturnCode == ReturnCode.OK);
             Assert.False(licence.IsIPEngineValid());
+        }
+
+        /// <summary>
+        /// The layered database as the Initializer's DatabaseConfig (099) opens it, its licence check included.
+        /// Needs the SQL Server stand-in (localhost, database IPDirector); the version is the one that asks for no check.
+        /// </summary>
+        internal static void OpenLayeredDatabase()
+        {
+            if (DAStatic.Instance.RemoteDB.Status != DAConnectionStatus.CONNECTED)
+                new DatabaseConfig { ServerName = "127.0.0.1", DatabaseName = "IPDirector", Username = "sa", Password = "", DatabaseVersion = "IpRemoteDB 00.00.00" }.Initialize();
+            Assert.True(SpinWait.SpinUntil(() => DAStatic.Instance.RemoteDB.Status == DAConnectionStatus.CONNECTED, 20000));
+        }
+
+        // J92/J101 LayoutStatic: a layout is saved with its windows and their tags, and read back window by
+        // window with the tags attached. Needs the SQL Server stand-in.
+        [Fact]
+        public void LayoutKeepsItsWindowsAndTheirTags()
+        {
+            OpenLayeredDatabase();
+            IDALayout layout = DAFactory.Instance.CreateIDALayout("DataAccessServicesTests");
+            layout.Name.Value = "Two windows";
+            layout.Date.Value = new System.DateTime(2020, 1, 2);
+            layout.IsFixed.Value = false;
+            for (int i = 0; i < 2; i++)
+            {
+                IDALayOutForm form = DAFactory.Instance.CreateIDALayOutForm("DataAccessServicesTests");
+                form.Type.Value = 10 + i;
+                form.LocX.Value = 100 * i;
+                form.LocY.Value = form.SizeH.Value = form.SizeW.Value = 50;
+                IDALayOutTag tag = DAFactory.Instance.CreateIDALayOutTag("DataAccessServicesTests");
+                tag.Type.Value = 1;
+                tag.Object.Value = "window " + i;
+                form.Tag.Add(tag);
+                layout.Forms.Add(form);
+            }
+            Assert.True(DAStatic.Instance.LayoutStatic.SaveData(null, layout) == ReturnCode.OK);
+
+            List<IDALayOutForm> read = DAStatic.Instance.LayoutStatic.GetLayoutData(layout.ID.Value).ReturnValue;
+
+            Assert.Equal(new[] { 10, 11 }, read.ConvertAll(_form => _form.Type.Value));
+            Assert.Equal(100, read[1].LocX.Value);
+            Assert.Equal("window 1", Assert.Single(read[1].Tag).Object.Value);
+            Assert.Equal(read[1].ID.Value, read[1].Tag[0].FormID.Value);
         }
     }
 }

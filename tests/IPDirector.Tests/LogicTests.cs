@@ -1,3 +1,5 @@
+using System.Data.SqlClient;
+using System.IO;
 using System.Threading;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic;
@@ -6,6 +8,8 @@ using TORBETOR.IPDirector.Logic.LogicBin;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicInitializer;
 using TORBETOR.IPDirector.Logic.LogicLicenceManagement;
+using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
+using TORBETOR.IPDirector.Logic.LogicUserManager;
 using Xunit;
 
 namespace IPDirector.Tests
@@ -55,6 +59,59 @@ namespace IPDirector.Tests
             {
                 LogicStatic.Instance.LicenceManagement.UseLocalLicences = false;
             }
+        }
+
+        // J107, 099 NetConfigurationConfig: the Initializer loads the Net_* parameters of the database through the
+        // Logic (102) and the DataAccess's IDANetConfiguration (the legacy CNetConfiguration, 113).
+        // Needs the SQL Server stand-in (localhost, database IPDirector).
+        [Fact]
+        public void InitializerLoadsTheNetParametersOfTheDatabase()
+        {
+            using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand("DELETE FROM Parameter WHERE ParameterKey = @Key; INSERT INTO Parameter (ParameterKey, ParameterValue) VALUES (@Key, @Value)", connection);
+                command.Parameters.AddWithValue("@Key", "Net_IpdCommPort");
+                command.Parameters.AddWithValue("@Value", "31099");
+                command.ExecuteNonQuery();
+            }
+            NetConfigurationConfig config = new NetConfigurationConfig { ServerName = "127.0.0.1", DatabaseName = "IPDirector", Username = "sa", Password = "" };
+
+            ReturnCodeGeneric<object> loaded = config.Initialize();
+
+            Assert.True(loaded.ReturnCode == ReturnCode.OK);
+            Assert.Equal(31099, ((ILogicNetConfigurationData)loaded.ReturnValue).IpdCommPort);
+            Assert.Equal(31013, ((ILogicNetConfigurationData)loaded.ReturnValue).IPDirectorPort);   // absent: its default
+        }
+
+        // J109, 104 RoutageConfig: reading the routing configuration probes COM1-8 and USB1-4 through the layered
+        // serial port (the legacy ZenviTroPort, 052); this machine has no COMn name and no D2XX adapter.
+        [Fact]
+        public void RoutingConfigurationProbesTheSerialAndUsbPorts()
+        {
+            RoutageConfig config = new RoutageConfig();
+            string missing = Path.Combine(Path.GetTempPath(), "LogicTests-none.xml");
+
+            Assert.True(config.ReadConfigFile(missing, missing, missing));
+            Assert.Empty(config.AvailableConnections);
+        }
+
+        // J111, 106 UserMacroCommandes: the user's macro commands are saved as rows of XML (the DataAccess's
+        // IDAMacroCommande) and come back as the commands of their action type. Needs the SQL Server stand-in.
+        [Fact]
+        public void UserMacroCommandsComeBackFromTheDatabase()
+        {
+            DataAccessServicesTests.OpenLayeredDatabase();
+            ILogicUserMacroCommandes macros = LogicStatic.Instance.UserMacroCommandesStatic;
+            ILogicMacroCommandeDefaultTransition transition = LogicFactory.Instance.CreateILogicMacroCommandeDefaultTransition("LogicTests");
+            transition.Comment = "cut to black";
+            macros.CommandesDico.Clear();
+            macros.AddCommandeToDictionnary(7, transition);
+            Assert.True(macros.SaveDicoInDB());
+
+            macros.LoadCommandes();
+
+            Assert.Equal("cut to black", Assert.IsAssignableFrom<ILogicMacroCommandeDefaultTransition>(Assert.Single(macros.CommandesDico).Value).Comment);
         }
 
         // 093 BinManager: deleting a plain bin builds its params, then a check that asks the user to confirm; Execute

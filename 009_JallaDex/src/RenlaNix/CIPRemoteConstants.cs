@@ -3302,30 +3302,16 @@ namespace RenlaNix
 
         public enum MacroCommandeActionType : byte
         {
-            DEFAULT_TRANSITION = 0,
-            EFFECT = 1,
-            FREEZE = 2,
-            MCA_GPI = 3,
-            MCA_StartMode = 4,
-            MCA_Tag = 5,
-            MCA_TimelineEffect = 6,
-            REPLACE = 7,
-            Replace = 7,
-            SET_DEFAULT_TRANSITION = 8,
-            SET_EFFECT = 9,
-            SET_GPI = 10,
-            SET_START_MODE = 11,
-            SET_TAG = 12,
-            SET_TIMELINE_EFFECT = 13,
-            SET_TRANSITION_OVERRIDE = 14,
-            STARTMODE = 15,
-            TAG = 16,
-            TIMELINE_EFFECT = 17,
-            TIMELINE_FREEZE = 18,
-            TIMELINE_GPI = 19,
-            TORBETOR_MACRO_COMMANDE_DEFAULT_TRANSITION = 20,
-            TORBETOR_MACRO_COMMANDE_EFFECTS = 21,
-            TORBETOR_MACRO_COMMANDE_FREEZE = 22,
+            // One value a kind of macro: the legacy macros (107) store the first name, the layered
+            // ones (095) save under the second and load (106) under the third, in one table.
+            DEFAULT_TRANSITION = 0, TORBETOR_MACRO_COMMANDE_DEFAULT_TRANSITION = DEFAULT_TRANSITION, SET_DEFAULT_TRANSITION = DEFAULT_TRANSITION,
+            EFFECT = 1, TORBETOR_MACRO_COMMANDE_EFFECTS = EFFECT, SET_EFFECT = EFFECT,
+            TIMELINE_FREEZE = 2, TORBETOR_MACRO_COMMANDE_FREEZE = TIMELINE_FREEZE, FREEZE = TIMELINE_FREEZE,
+            TIMELINE_GPI = 3, MCA_GPI = TIMELINE_GPI, SET_GPI = TIMELINE_GPI,
+            STARTMODE = 4, MCA_StartMode = STARTMODE, SET_START_MODE = STARTMODE,
+            TAG = 5, MCA_Tag = TAG, SET_TAG = TAG,
+            TIMELINE_EFFECT = 6, MCA_TimelineEffect = TIMELINE_EFFECT, SET_TIMELINE_EFFECT = TIMELINE_EFFECT,
+            REPLACE = 7, Replace = REPLACE, SET_TRANSITION_OVERRIDE = REPLACE,
         }
 
         public enum MacroCommandeDelayType : byte
