@@ -1,4 +1,3 @@
-using System.Net;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
@@ -12,14 +11,15 @@ namespace IPDirector.Tests
     // object that its constructor creates, with the arguments that its ConnectDatabase passes.
     public class ControlerViewTests
     {
-        // Login with the database server pointing at this machine, where no SQL Server listens: the Logic refuses
+        // Login with the database server pointing at a loopback address where no SQL Server listens (the stand-in
+        // listens on 127.0.0.1): the Logic refuses
         // with NONE_DATABASE_CONNECTED (the controller's "is not available" message), unauthenticated, nothing loaded.
         [Fact]
         public void SetupConfiguratorLoginRefusesADatabaseServerThatDoesNotAnswer()
         {
             ILogicSmallSetupConfigurator logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
 
-            ReturnCodeGeneric<ILogicSmallConfig> result = logic.LoadDbInformation("IPDirector", IPAddress.Loopback.ToString(), "admin", "secret");
+            ReturnCodeGeneric<ILogicSmallConfig> result = logic.LoadDbInformation("IPDirector", "127.0.0.2", "admin", "secret");
 
             Assert.Same(ReturnCode.NONE_DATABASE_CONNECTED, result.ReturnCode);
             Assert.Null(result.ReturnValue);

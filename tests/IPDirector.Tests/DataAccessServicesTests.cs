@@ -3,7 +3,6 @@ using System.Threading;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
-using TORBETOR.IPDirector.Logic.LogicInitializer;
 using Xunit;
 
 namespace IPDirector.Tests
@@ -131,14 +130,23 @@ namespace IPDirector.Tests
         }
 
         /// <summary>
-        /// The layered database as the Initializer's DatabaseConfig (099) opens it, its licence check included.
-        /// Needs the SQL Server stand-in (localhost, database IPDirector); the version is the one that asks for no check.
+        /// Runs _Job with the layered database open (the DataAccess's RemoteDB, connected as the Initializer's
+        /// DatabaseConfig (099) connects it, licence check included; the version asks for no check) and leaves the
+        /// process without one, as the other tests expect. Needs the SQL Server stand-in on 127.0.0.1.
         /// </summary>
-        internal static void OpenLayeredDatabase()
+        internal static void WithLayeredDatabase(System.Action _Job)
         {
-            if (DAStatic.Instance.RemoteDB.Status != DAConnectionStatus.CONNECTED)
-                new DatabaseConfig { ServerName = "127.0.0.1", DatabaseName = "IPDirector", Username = "sa", Password = "", DatabaseVersion = "IpRemoteDB 00.00.00" }.Initialize();
-            Assert.True(SpinWait.SpinUntil(() => DAStatic.Instance.RemoteDB.Status == DAConnectionStatus.CONNECTED, 20000));
+            DAStatic.Instance.RemoteDB.ReinitGestConnectDb();
+            DAStatic.Instance.RemoteDB.Connect("DataAccessServicesTests", "127.0.0.1", "IPDirector", "sa", "", 5, "IpRemoteDB 00.00.00", 2500, string.Empty, true, TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection.DatabaseType.SQLSERVER);
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => DAStatic.Instance.RemoteDB.Status == DAConnectionStatus.CONNECTED, 20000));
+                _Job();
+            }
+            finally
+            {
+                DAStatic.Instance.RemoteDB.ReinitGestConnectDb();
+            }
         }
 
         // J92/J101 LayoutStatic: a layout is saved with its windows and their tags, and read back window by
@@ -146,31 +154,34 @@ namespace IPDirector.Tests
         [Fact]
         public void LayoutKeepsItsWindowsAndTheirTags()
         {
-            OpenLayeredDatabase();
-            IDALayout layout = DAFactory.Instance.CreateIDALayout("DataAccessServicesTests");
-            layout.Name.Value = "Two windows";
-            layout.Date.Value = new System.DateTime(2020, 1, 2);
-            layout.IsFixed.Value = false;
-            for (int i = 0; i < 2; i++)
+            WithLayeredDatabase(() =>
             {
-                IDALayOutForm form = DAFactory.Instance.CreateIDALayOutForm("DataAccessServicesTests");
-                form.Type.Value = 10 + i;
-                form.LocX.Value = 100 * i;
-                form.LocY.Value = form.SizeH.Value = form.SizeW.Value = 50;
-                IDALayOutTag tag = DAFactory.Instance.CreateIDALayOutTag("DataAccessServicesTests");
-                tag.Type.Value = 1;
-                tag.Object.Value = "window " + i;
-                form.Tag.Add(tag);
-                layout.Forms.Add(form);
-            }
-            Assert.True(DAStatic.Instance.LayoutStatic.SaveData(null, layout) == ReturnCode.OK);
+                IDALayout layout = DAFactory.Instance.CreateIDALayout("DataAccessServicesTests");
+                layout.Name.Value = "Two windows";
+                layout.Date.Value = new System.DateTime(2020, 1, 2);
+                layout.IsFixed.Value = false;
+                for (int i = 0; i < 2; i++)
+                {
+                    IDALayOutForm form = DAFactory.Instance.CreateIDALayOutForm("DataAccessServicesTests");
+                    form.Type.Value = 10 + i;
+                    form.LocX.Value = 100 * i;
+                    form.LocY.Value = form.SizeH.Value = form.SizeW.Value = 50;
+                    IDALayOutTag tag = DAFactory.Instance.CreateIDALayOutTag("DataAccessServicesTests");
+                    tag.Type.Value = 1;
+                    tag.Object.Value = "window " + i;
+                    form.Tag.Add(tag);
+                    layout.Forms.Add(form);
+                }
+                Assert.True(DAStatic.Instance.LayoutStatic.SaveData(null, layout) == ReturnCode.OK);
 
-            List<IDALayOutForm> read = DAStatic.Instance.LayoutStatic.GetLayoutData(layout.ID.Value).ReturnValue;
+                List<IDALayOutForm> read = DAStatic.Instance.LayoutStatic.GetLayoutData(layout.ID.Value).ReturnValue;
+                DAStatic.Instance.LayoutStatic.DeleteData(null, layout);
 
-            Assert.Equal(new[] { 10, 11 }, read.ConvertAll(_form => _form.Type.Value));
-            Assert.Equal(100, read[1].LocX.Value);
-            Assert.Equal("window 1", Assert.Single(read[1].Tag).Object.Value);
-            Assert.Equal(read[1].ID.Value, read[1].Tag[0].FormID.Value);
+                Assert.Equal(new[] { 10, 11 }, read.ConvertAll(_form => _form.Type.Value));
+                Assert.Equal(100, read[1].LocX.Value);
+                Assert.Equal("window 1", Assert.Single(read[1].Tag).Object.Value);
+                Assert.Equal(read[1].ID.Value, read[1].Tag[0].FormID.Value);
+            });
         }
     }
 }

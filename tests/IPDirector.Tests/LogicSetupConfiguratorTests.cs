@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using TORBETOR.IPDirector.Controler;
 using TORBETOR.IPDirector.Controler.CtrlData;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
@@ -23,7 +22,7 @@ namespace IPDirector.Tests
             ILogicSmallSetupConfigurator logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
             ILogicSmallConfig config = LogicFactory.Instance.CreateILogicSmallConfig("LogicSetupConfiguratorTests");
             config.DatabaseServerName = "IPDirector";
-            config.DatabaseServerIPAddress = IPAddress.Loopback.ToString();
+            config.DatabaseServerIPAddress = "127.0.0.2";   // no SQL Server there (the stand-in listens on 127.0.0.1)
             config.XMLUnits = new List<ILogicXMLUnit>();
             config.Nearlines = new List<ILogicStorage> { Nearline("Archive"), Nearline("archive ") };
             ILogicTarget target = LogicFactory.Instance.CreateILogicTarget("LogicSetupConfiguratorTests");

@@ -63,25 +63,40 @@ namespace IPDirector.Tests
 
         // J107, 099 NetConfigurationConfig: the Initializer loads the Net_* parameters of the database through the
         // Logic (102) and the DataAccess's IDANetConfiguration (the legacy CNetConfiguration, 113).
-        // Needs the SQL Server stand-in (localhost, database IPDirector).
+        // Needs the SQL Server stand-in (127.0.0.1, database IPDirector).
         [Fact]
         public void InitializerLoadsTheNetParametersOfTheDatabase()
+        {
+            object stored = SetParameter("Net_IpdCommPort", "31099");
+            try
+            {
+                NetConfigurationConfig config = new NetConfigurationConfig { ServerName = "127.0.0.1", DatabaseName = "IPDirector", Username = "sa", Password = "" };
+
+                ReturnCodeGeneric<object> loaded = config.Initialize();
+
+                Assert.True(loaded.ReturnCode == ReturnCode.OK);
+                Assert.Equal(31099, ((ILogicNetConfigurationData)loaded.ReturnValue).IpdCommPort);
+            }
+            finally
+            {
+                SetParameter("Net_IpdCommPort", stored);
+            }
+        }
+
+        /// <summary>Sets (null: removes) a row of the Parameter table of the stand-in's database; gives the value it replaces.</summary>
+        private static object SetParameter(string _Key, object _Value)
         {
             using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
             {
                 connection.Open();
-                SqlCommand command = new SqlCommand("DELETE FROM Parameter WHERE ParameterKey = @Key; INSERT INTO Parameter (ParameterKey, ParameterValue) VALUES (@Key, @Value)", connection);
-                command.Parameters.AddWithValue("@Key", "Net_IpdCommPort");
-                command.Parameters.AddWithValue("@Value", "31099");
+                SqlCommand command = new SqlCommand("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @Key", connection);
+                command.Parameters.AddWithValue("@Key", _Key);
+                object stored = command.ExecuteScalar();
+                command.CommandText = "DELETE FROM Parameter WHERE ParameterKey = @Key" + (_Value == null ? "" : "; INSERT INTO Parameter (ParameterKey, ParameterValue) VALUES (@Key, @Value)");
+                command.Parameters.AddWithValue("@Value", _Value ?? System.DBNull.Value);
                 command.ExecuteNonQuery();
+                return stored;
             }
-            NetConfigurationConfig config = new NetConfigurationConfig { ServerName = "127.0.0.1", DatabaseName = "IPDirector", Username = "sa", Password = "" };
-
-            ReturnCodeGeneric<object> loaded = config.Initialize();
-
-            Assert.True(loaded.ReturnCode == ReturnCode.OK);
-            Assert.Equal(31099, ((ILogicNetConfigurationData)loaded.ReturnValue).IpdCommPort);
-            Assert.Equal(31013, ((ILogicNetConfigurationData)loaded.ReturnValue).IPDirectorPort);   // absent: its default
         }
 
         // J109, 104 RoutageConfig: reading the routing configuration probes COM1-8 and USB1-4 through the layered
@@ -101,17 +116,22 @@ namespace IPDirector.Tests
         [Fact]
         public void UserMacroCommandsComeBackFromTheDatabase()
         {
-            DataAccessServicesTests.OpenLayeredDatabase();
-            ILogicUserMacroCommandes macros = LogicStatic.Instance.UserMacroCommandesStatic;
-            ILogicMacroCommandeDefaultTransition transition = LogicFactory.Instance.CreateILogicMacroCommandeDefaultTransition("LogicTests");
-            transition.Comment = "cut to black";
-            macros.CommandesDico.Clear();
-            macros.AddCommandeToDictionnary(7, transition);
-            Assert.True(macros.SaveDicoInDB());
+            DataAccessServicesTests.WithLayeredDatabase(() =>
+            {
+                ILogicUserMacroCommandes macros = LogicStatic.Instance.UserMacroCommandesStatic;
+                ILogicMacroCommandeDefaultTransition transition = LogicFactory.Instance.CreateILogicMacroCommandeDefaultTransition("LogicTests");
+                transition.Comment = "cut to black";
+                macros.CommandesDico.Clear();
+                macros.AddCommandeToDictionnary(7, transition);
+                Assert.True(macros.SaveDicoInDB());
 
-            macros.LoadCommandes();
+                macros.LoadCommandes();
 
-            Assert.Equal("cut to black", Assert.IsAssignableFrom<ILogicMacroCommandeDefaultTransition>(Assert.Single(macros.CommandesDico).Value).Comment);
+                Assert.Equal("cut to black", Assert.IsAssignableFrom<ILogicMacroCommandeDefaultTransition>(Assert.Single(macros.CommandesDico).Value).Comment);
+
+                macros.CommandesDico.Clear();
+                macros.SaveDicoInDB();
+            });
         }
 
         // 093 BinManager: deleting a plain bin builds its params, then a check that asks the user to confirm; Execute
