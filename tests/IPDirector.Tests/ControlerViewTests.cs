@@ -1,4 +1,3 @@
-using System.Net;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
