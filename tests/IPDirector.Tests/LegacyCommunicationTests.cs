@@ -207,34 +207,15 @@ namespace IPDirector.Tests
         }
 
         /// <summary>
-        /// The local routing service as IpdComm2 sees it, on a loopback port: each client gets the machine id
-        /// and the list of the connected applications, a watchdog is answered, and data is delivered to the
-        /// clients of the destination socket type (all clients for a broadcast).
+        /// The routing service stand-in (stubs/RoutingService) on a loopback port of its own, the XT's machine
+        /// being this one's.
         /// </summary>
         internal sealed class RoutingService : IDisposable
         {
-            public const uint MachineID = 0x01020304;
-            private readonly TcpListener m_Listener = new TcpListener(IPAddress.Loopback, 0);
-            private readonly List<KeyValuePair<Socket, SocketStaticType>> m_Clients = new List<KeyValuePair<Socket, SocketStaticType>>();
+            public const uint MachineID = RoutingProtocol.RoutingService.DefaultMachineID;
+            private readonly RoutingProtocol.RoutingService m_Service = new RoutingProtocol.RoutingService(0, MachineID, "WORKGROUP", new Dictionary<SocketStaticType, uint>());
 
-            public RoutingService()
-            {
-                m_Listener.Start();
-                new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            Socket socket = m_Listener.AcceptSocket();
-                            new Thread(() => Serve(socket)) { IsBackground = true }.Start();
-                        }
-                    }
-                    catch (SocketException) { }
-                }) { IsBackground = true }.Start();
-            }
-
-            public IEnumerable<SocketStaticType> Connected { get { lock (m_Clients) return m_Clients.Select(c => c.Value).ToList(); } }
+            public IEnumerable<SocketStaticType> Connected { get { return m_Service.Connected.Select(c => c.Value); } }
 
             /// <summary>The port is a database parameter (Net_IpdCommPort), and no database runs here.</summary>
             public void PointAt(IpdComm2.IpdComm2 _Comm)
@@ -242,86 +223,12 @@ namespace IPDirector.Tests
                 object configuration = typeof(IpdComm2.IpdComm2).GetField("m_NetConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_Comm);
                 Dictionary<string, string> parameters = (Dictionary<string, string>)configuration.GetType().GetField("m_Parameters", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(configuration);
                 lock (parameters)
-                    parameters["Net_IpdCommPort"] = ((IPEndPoint)m_Listener.LocalEndpoint).Port.ToString();
-            }
-
-            private void Serve(Socket _Socket)
-            {
-                byte[] buffer = new byte[4 * Packet.SocketBuffer];
-                int used = 0;
-                try
-                {
-                    while (true)
-                    {
-                        int read = _Socket.Receive(buffer, used, buffer.Length - used, SocketFlags.None);
-                        if (read == 0)
-                            return;
-                        used += read;
-                        int offset = 0;
-                        while (offset < used)
-                        {
-                            Packet packet = new Packet();
-                            bool bad, needMore;
-                            int next = packet.FromBytes(_Socket.RemoteEndPoint, buffer, offset, used, out bad, out needMore, null);
-                            if (needMore)
-                                break;
-                            offset = next;
-                            Handle(_Socket, packet);
-                        }
-                        Array.Copy(buffer, offset, buffer, 0, used - offset);
-                        used -= offset;
-                    }
-                }
-                catch (SocketException) { }
-                catch (ObjectDisposedException) { }
-            }
-
-            private void Handle(Socket _Socket, Packet _Packet)
-            {
-                switch (_Packet.Command)
-                {
-                    case ProtocolCmd.Connect:
-                        ApplicationList applications = new ApplicationList();
-                        lock (m_Clients)
-                        {
-                            m_Clients.Add(new KeyValuePair<Socket, SocketStaticType>(_Socket, (SocketStaticType)_Packet.Arg1));
-                            foreach (KeyValuePair<Socket, SocketStaticType> client in m_Clients)
-                                applications.Add(new ApplicationInfo(MachineID, MachineID, client.Value, Environment.MachineName));
-                        }
-                        _Socket.Send(new Packet(ProtocolCmd.Connected, MachineID, "WORKGROUP").ToBytes());
-                        Send(c => true, new Packet(ProtocolCmd.NotifyApplicationList, applications));
-                        break;
-                    case ProtocolCmd.WatchDog:
-                        _Socket.Send(new Packet(ProtocolCmd.WatchDogAck).ToBytes());
-                        break;
-                    case ProtocolCmd.SendDataToRemoteMachine:
-                        SocketStaticType destination = (SocketStaticType)_Packet.Arg2;
-                        Send(c => c.Value == destination, new Packet(ProtocolCmd.SendDataToRemoteMachine, _Packet.Arg1, _Packet.Arg2, _Packet.Arg3, _Packet.Arg4, _Packet.Arg5, _Packet.Arg6, _Packet.Arg7));
-                        break;
-                    case ProtocolCmd.SendDataToAllConnectedMachines:
-                        Send(c => true, new Packet(ProtocolCmd.SendDataToAllConnectedMachines, _Packet.Arg1));
-                        break;
-                }
-            }
-
-            private void Send(Func<KeyValuePair<Socket, SocketStaticType>, bool> _To, Packet _Packet)
-            {
-                byte[] bytes = _Packet.ToBytes();
-                lock (m_Clients)
-                {
-                    foreach (KeyValuePair<Socket, SocketStaticType> client in m_Clients.Where(_To))
-                        client.Key.Send(bytes);
-                }
+                    parameters["Net_IpdCommPort"] = m_Service.Port.ToString();
             }
 
             public void Dispose()
             {
-                m_Listener.Stop();
-                lock (m_Clients)
-                {
-                    foreach (KeyValuePair<Socket, SocketStaticType> client in m_Clients)
-                        client.Key.Close();
-                }
+                m_Service.Dispose();
             }
         }
     }
