@@ -3,7 +3,8 @@
 // the SynchroDB managing an XT there), polls the XTs that StatusPollingRequest asks for through 135's
 // StatusPollingSynchroDBServer, runs 132's SdtiNetworkServer, and answers clip commands (074) with the project's own
 // data objects: the clip is saved with Clip.SaveIntoDBEx, deleted with TorbetorSp_LogicalDeleteAssetItemFromID,
-// then AckClip goes to the sender and the asset-item notification to all. No video is moved.
+// then AckClip goes to the sender and the asset-item notification to all; playlist elements in PlaylistCommands.cs.
+// No video is moved.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -39,6 +40,7 @@ namespace SynchroDB
             m_StatusPolling = new StatusPollingSynchroDBServer(_Avsp, false, 0, true);
             m_SdtiNetwork = new SdtiNetworkServer(_Avsp);
             IpClientClipCommand.Event_DataReceived += OnClipCommand;
+            IpClientPlaylistCommand.Event_DataReceived += OnPlaylistCommand;
         }
 
         /// <summary>One pass of the service loop: the SDTI network check and the status polling run on every

@@ -1,0 +1,117 @@
+// Stand-in for the SynchroDB service (see Program.cs): 116's playlist element commands. The sender keeps each ticket
+// pending until the element notification carrying it comes back, then reloads the playlist's PlaylistElem rows.
+using System;
+using System.Collections.Generic;
+using CAVSP;
+using IpdDataObject;
+using RenlaNix;
+using CLog = Log.CLog;
+
+namespace SynchroDB
+{
+    public partial class SynchroDBService
+    {
+        private void OnPlaylistCommand(object _Sender, EventArgs _Event)
+        {
+            CEventData data = (CEventData)_Event;
+            CMsgInfo from = (CMsgInfo)((object[])data.objParameters)[0];
+            object[] fields = (object[])((object[])data.objParameters)[1];
+            try
+            {
+                switch ((byte)data.intCommande)
+                {
+                    case IpClientPlaylistCommand.CMD_INSERT_ELEM_PLAYLIST_V1:
+                    case IpClientPlaylistCommand.CMD_APPEND_ELEM_PLAYLIST_V1:
+                        InsertElem(from, (int)(uint)fields[0], (PlaylistElem)fields[1], (int)fields[2], (List<PlaylistTag>)fields[6]);
+                        break;
+                    case IpClientPlaylistCommand.CMD_MODIFY_ELEM_PLAYLIST_V1:
+                        PlaylistElem elem = (PlaylistElem)fields[1];
+                        if (elem.SaveIntoDB(false))
+                            m_Avsp.IpClientPlaylistNotify.BroadcastPLElemUpdated(elem.ID.Value, NextOperation(from), from.Ticket);
+                        else
+                            m_Avsp.IpClientPlaylistNotify.BroadcastPLOperationFailed((int)(uint)fields[0], NextOperation(from), from.Ticket, 0);
+                        break;
+                    case IpClientPlaylistCommand.CMD_REMOVE_ELEM_PLAYLIST_V1:
+                        RemoveElems(from, (int)(uint)fields[0], (int)(uint)fields[1], (int)(uint)fields[2]);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        private List<PlaylistElem> LoadElems(int _PlaylistID)
+        {
+            PlaylistElem filter = new PlaylistElem();
+            filter.PlaylistItemID.Value = _PlaylistID;
+            List<PlaylistElem> elems = filter.SelectFromDB<PlaylistElem>(false) ?? new List<PlaylistElem>();
+            elems.Sort((a, b) => a.Position.Value.CompareTo(b.Position.Value));
+            return elems;
+        }
+
+        /// <summary>The element goes before the element _Before (at the end when there is none); the elements from
+        /// there on move down one position.</summary>
+        private void InsertElem(CMsgInfo _From, int _PlaylistID, PlaylistElem _Elem, int _Before, List<PlaylistTag> _Tags)
+        {
+            List<PlaylistElem> elems = LoadElems(_PlaylistID);
+            int index = elems.FindIndex(e => e.ID.Value == _Before);
+            if (index < 0)
+                index = elems.Count;
+            for (int i = index; i < elems.Count; i++)
+            {
+                elems[i].Position.Value = (short)(i + 1);
+                elems[i].SaveIntoDB(false);
+            }
+            _Elem.ID.SetToNull();
+            _Elem.PlaylistItemID.Value = _PlaylistID;
+            _Elem.Position.Value = (short)index;
+            if (!_Elem.SaveIntoDB(false))
+            {
+                m_Avsp.IpClientPlaylistNotify.BroadcastPLOperationFailed(_PlaylistID, NextOperation(_From), _From.Ticket, 0);
+                return;
+            }
+            foreach (PlaylistTag tag in _Tags ?? new List<PlaylistTag>())
+            {
+                tag.ID.SetToNull();
+                tag.PlaylistElemID.Value = _Elem.ID.Value;
+                tag.SaveIntoDB(false);
+            }
+            m_Avsp.IpClientPlaylistNotify.BroadcastPLElemInserted(_PlaylistID, NextOperation(_From), _From.Ticket, _Elem.ID.Value);
+        }
+
+        /// <summary>Removes the elements from _First to _Last in playlist order; the others close up.</summary>
+        private void RemoveElems(CMsgInfo _From, int _PlaylistID, int _First, int _Last)
+        {
+            List<PlaylistElem> elems = LoadElems(_PlaylistID);
+            int first = elems.FindIndex(e => e.ID.Value == _First);
+            int last = Math.Max(first, elems.FindIndex(e => e.ID.Value == _Last));
+            List<int> ids = new List<int>();
+            List<Guid> guids = new List<Guid>();
+            for (int i = 0; first >= 0 && i < elems.Count; i++)
+            {
+                int rows;
+                if (i < first)
+                    continue;
+                if (i <= last)
+                {
+                    PlaylistTag tags = new PlaylistTag();
+                    tags.PlaylistElemID.Value = elems[i].ID.Value;
+                    tags.DeleteFromDB(out rows);
+                    PlaylistElem removed = new PlaylistElem();
+                    removed.ID.Value = elems[i].ID.Value;
+                    removed.DeleteFromDB(out rows);
+                    ids.Add(elems[i].ID.Value);
+                    guids.Add(elems[i].ElemGuid.Value);
+                }
+                else
+                {
+                    elems[i].Position.Value = (short)(i - ids.Count);
+                    elems[i].SaveIntoDB(false);
+                }
+            }
+            m_Avsp.IpClientPlaylistNotify.BroadcastPLElemDeleted(_PlaylistID, (int)_From.Ticket, ids.ToArray(), guids.ToArray());
+        }
+    }
+}
