@@ -1,0 +1,442 @@
+// Stand-in for an XT video server (not in the repository): a plain program that lets the project's code run, no
+// video anywhere. It joins the local routing service as SocketStaticType.Multicam through the project's own AVSP
+// stack (047 IpdConnection, 008 CAVSP, which also answers OpenPort and Ping), under the machine ID that the routing
+// service gives the Multicam socket (its serial number, given to both by stubs/start-avsp.sh from the database).
+// It keeps the state of its channels (loaded clip or playlist, position, speed, marks, record state, the clips it
+// has recorded) and answers the Multicam*Command messages with the project's own encoder and Respond classes.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using CAVSP;
+using CIpRemoteCom;
+using IpdDataObject;
+using static CAVSP.AVSPEncoder;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
+
+namespace XtServer
+{
+    public class XtServer
+    {
+        public const int FieldsPerSecond = 50;
+        public const byte VideoFormat = 1;
+        // InfoRecorder.Status, low four bits, as 122 reads them
+        public const byte RecorderIdle = 3, RecorderRecording = 12;
+
+        private readonly CAVSP.CAVSP m_Avsp;
+        private readonly AVSPEncoder m_Encoder;
+        private readonly uint m_SerialNumber;
+        private readonly Player[] m_Players = new Player[6];
+        private readonly Recorder[] m_Recorders = new Recorder[16];
+        private readonly DateTime m_Start = DateTime.Now;
+        private IPDirectorZalneVels m_ZalneVels = new IPDirectorZalneVels();
+        private short m_NextClipID = 1;
+
+        /// <summary>One player channel: the clip or playlist element it holds and where it stands.</summary>
+        public class Player
+        {
+            public IDLSMEx Clip = new IDLSMEx();
+            public byte NumPLst;
+            public short PosElem;
+            public uint LimitIn, LimitOut;
+            public TimeCode In, Out;
+            public short SpeedN;
+            public ushort SpeedD = 1;
+            private uint m_Field;
+            private DateTime m_Since = DateTime.Now;
+
+            /// <summary>The position moves on with the speed, within the loaded limits.</summary>
+            public uint Field
+            {
+                get
+                {
+                    long field = m_Field + (long)((DateTime.Now - m_Since).TotalSeconds * FieldsPerSecond * SpeedN / Math.Max((int)SpeedD, 1));
+                    if (LimitOut > LimitIn)
+                        field = Math.Min(Math.Max(field, LimitIn), LimitOut);
+                    return (uint)Math.Max(field, 0);
+                }
+                set { m_Field = value; m_Since = DateTime.Now; }
+            }
+
+            public void SetSpeed(short _SpeedN, ushort _SpeedD)
+            {
+                Field = Field;
+                SpeedN = _SpeedN;
+                SpeedD = _SpeedD;
+            }
+        }
+
+        /// <summary>One recorder channel: recording or idle, the marks, and the clips it has recorded.</summary>
+        public class Recorder
+        {
+            public bool Recording;
+            public DateTime RecordStart;
+            public TimeCode In, Out;
+            public readonly List<IDLSMEx> Clips = new List<IDLSMEx>();
+        }
+
+        public XtServer(CAVSP.CAVSP _Avsp, uint _SerialNumber)
+        {
+            m_Avsp = _Avsp;
+            m_Encoder = new AVSPEncoder(_Avsp);
+            m_SerialNumber = _SerialNumber;
+            for (int i = 0; i < m_Players.Length; i++)
+                m_Players[i] = new Player();
+            for (int i = 0; i < m_Recorders.Length; i++)
+                m_Recorders[i] = new Recorder();
+            _Avsp.IpRemoteCom.Event_DataReceived += (sender, e) => Receive((byte[])((object[])((RenlaNix.CEventData)e).objParameters)[0]);
+        }
+
+        public Player[] Players { get { return m_Players; } }
+        public Recorder[] Recorders { get { return m_Recorders; } }
+
+        /// <summary>The fields after the routing header, family, ticket and command, in the order the sender's
+        /// MakeFrame writes them (008); only the leading ones that the XT uses are read.</summary>
+        private object[] Fields(CDataBufferIn _Frame, params AVSPType[] _Types)
+        {
+            object[] fields;
+            return m_Encoder.Decode(0, 0, 0, false, _Frame, out fields, _Types) == TorvoLinReturnCode.General.Default.OK ? fields : null;
+        }
+
+        private void Receive(byte[] _Data)
+        {
+            try
+            {
+                CDataBufferIn frame = new CDataBufferIn(_Data, false);
+                Message message = new Message { Machine = frame.MachineID, Application = frame.ApplicationID, Ticket = frame.Ticket };
+                bool answered;
+                lock (this)
+                {
+                    switch (frame.Famille)
+                    {
+                        case MulticamPlayCommand.FAMILLE_NUM: answered = Play(frame, message); break;
+                        case MulticamRecCommand.FAMILLE_NUM: answered = Record(frame, message); break;
+                        case MulticamSystemCommand.FAMILLE_NUM: answered = SystemCommand(frame, message); break;
+                        case MulticamNetCommand.FAMILLE_NUM: answered = Net(frame, message); break;
+                        case MulticamConfigCommand.FAMILLE_NUM:
+                            answered = frame.Commande == MulticamConfigCommand.CMD_GET_MULTICAM_CONFIG_V1
+                                && m_Avsp.MulticamConfigRespond.ReplyGetMulticamConfig(message.Machine, message.Application, message.Ticket, new ConfigMulticam()) == TorvoLinReturnCode.General.Default.OK;
+                            break;
+                        case MulticamGPICommand.FAMILLE_NUM:
+                            answered = frame.Commande == MulticamGPICommand.CMD_GET_GPI_IN_INFO
+                                && Reply(message, MulticamGPIRespond.FAMILLE_NUM, MulticamGPIRespond.CMD_REPLY_GET_GPI_IN_INFO, new InfoGPIIns());
+                            break;
+                        case MulticamPlaylistCommand.FAMILLE_NUM:
+                        case MulticamTimeLineCommand.FAMILLE_NUM:
+                        case MulticamDBClipCommand.FAMILLE_NUM:
+                            answered = false;
+                            break;
+                        default:
+                            return;
+                    }
+                }
+                if (!answered)
+                    m_Avsp.ACKRespond.ACK(message.Machine, message.Application, message.Ticket);
+            }
+            catch (Exception ex)
+            {
+                Log.CLog.Log.AddException((int)Log.CLog.APPLICATIONS.SYSTEM, ex);
+            }
+        }
+
+        private struct Message
+        {
+            public uint Machine;
+            public byte Application;
+            public uint Ticket;
+        }
+
+        private bool Reply(Message _Message, byte _Family, byte _Command, params object[] _Fields)
+        {
+            object[] frame = new object[3 + _Fields.Length];
+            frame[0] = _Family;
+            frame[1] = _Message.Ticket;
+            frame[2] = _Command;
+            _Fields.CopyTo(frame, 3);
+            byte[] bytes;
+            if (m_Encoder.Encode(false, frame, out bytes) != TorvoLinReturnCode.General.Default.OK)
+                return false;
+            m_Avsp.EnqueueData(new CDataBufferOut(_Message.Machine, _Message.Application, bytes));
+            return true;
+        }
+
+        private IEnumerable<T> Masked<T>(T[] _Channels, int _Mask)
+        {
+            for (int i = 0; i < _Channels.Length; i++)
+                if ((_Mask & (1 << i)) != 0)
+                    yield return _Channels[i];
+        }
+
+        private bool Play(CDataBufferIn _Frame, Message _Message)
+        {
+            object[] f;
+            switch (_Frame.Commande & 0x7F)
+            {
+                case MulticamPlayCommand.CMD_GET_INFO_PLAY_V1:
+                    f = Fields(_Frame, AVSP_byte);
+                    return m_Avsp.MulticamPlayRespond.ReplyGetInfoPlay(_Message.Machine, _Message.Application, _Message.Ticket, new TimeStamp(), InfoPlayers((byte)f[0])) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamPlayCommand.CMD_PLAY_V1:
+                    f = Fields(_Frame, AVSP_byte, AVSP_Int16, AVSP_UInt16);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                        player.SetSpeed((short)f[1], (ushort)f[2]);
+                    break;
+                case MulticamPlayCommand.CMD_STOP_PLAY_V1:
+                    f = Fields(_Frame, AVSP_byte);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                        player.SetSpeed(0, player.SpeedD);
+                    break;
+                case MulticamPlayCommand.CMD_JUMP_V1:
+                case MulticamPlayCommand.CMD_STEP_V1:
+                    f = Fields(_Frame, AVSP_byte, AVSP_Int32);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        if ((_Frame.Commande & 0x7F) == MulticamPlayCommand.CMD_STEP_V1)
+                            player.SetSpeed(0, player.SpeedD);
+                        player.Field = (uint)Math.Max(0, player.Field + (int)f[1]);
+                    }
+                    break;
+                case MulticamPlayCommand.CMD_PRELOAD_CLIP_V1:
+                    f = Fields(_Frame, AVSP_byte, AVSP_IDLSMEx, AVSP_UInt32, AVSP_byte, AVSP_UInt32, AVSP_UInt32, AVSP_byte, AVSP_byte, AVSP_Int16, AVSP_UInt16, AVSP_Boolean);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        player.Clip = (IDLSMEx)((IDLSMEx)f[1]).Clone();
+                        player.NumPLst = 0;
+                        player.LimitIn = (uint)f[4];
+                        player.LimitOut = (uint)f[5];
+                        player.Field = (uint)f[2];
+                        if ((bool)f[10])
+                            player.In = player.Out = null;
+                        player.SetSpeed((byte)f[7] != 0 ? (short)f[8] : (short)0, (ushort)f[9]);
+                    }
+                    break;
+                case MulticamPlayCommand.CMD_PRELOAD_PLST_V1:
+                    f = Fields(_Frame, AVSP_byte, AVSP_byte, AVSP_UInt16, AVSP_UInt32, AVSP_byte, AVSP_byte, AVSP_byte, AVSP_byte, AVSP_Int16, AVSP_UInt16);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        player.Clip = new IDLSMEx();
+                        player.NumPLst = (byte)f[1];
+                        player.PosElem = (short)(ushort)f[2];
+                        player.LimitIn = player.LimitOut = 0;
+                        player.Field = (uint)f[3];
+                        player.SetSpeed((byte)f[7] != 0 ? (short)f[8] : (short)0, (ushort)f[9]);
+                    }
+                    break;
+                case MulticamPlayCommand.CMD_SET_IN_V1:
+                case MulticamPlayCommand.CMD_SET_OUT_V1:
+                    f = Fields(_Frame, AVSP_byte, AVSP_TimeCode);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        if ((_Frame.Commande & 0x7F) == MulticamPlayCommand.CMD_SET_IN_V1)
+                            player.In = (TimeCode)f[1];
+                        else
+                            player.Out = (TimeCode)f[1];
+                    }
+                    break;
+                case MulticamPlayCommand.CMD_SET_IN_ONTHEFLY_PL_V1:
+                case MulticamPlayCommand.CMD_SET_OUT_ONTHEFLY_PL_V1:
+                    f = Fields(_Frame, AVSP_byte);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        if ((_Frame.Commande & 0x7F) == MulticamPlayCommand.CMD_SET_IN_ONTHEFLY_PL_V1)
+                            player.In = Tc(player.Field);
+                        else
+                            player.Out = Tc(player.Field);
+                    }
+                    break;
+                case MulticamPlayCommand.CMD_RESET_IN_OUT_V1:
+                    f = Fields(_Frame, AVSP_byte, AVSP_byte);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        if (((byte)f[1] & 1) != 0) player.In = null;
+                        if (((byte)f[1] & 2) != 0) player.Out = null;
+                    }
+                    break;
+                case MulticamPlayCommand.CMD_GET_INFO_TIME_LINE_V1:
+                    return Reply(_Message, MulticamPlayRespond.FAMILLE_NUM, MulticamPlayRespond.CMD_REPLY_GET_INFO_TIME_LINE_V1, new InfoTimeLine());
+            }
+            return false;
+        }
+
+        private static TimeCode Tc(uint _Field)
+        {
+            TimeCode tc = new TimeCode(VideoFormat);
+            tc.SetIRQ(_Field);
+            return tc;
+        }
+
+        private static TimeCodeGlobalInfo TcInfo(uint _Field)
+        {
+            TimeCodeGlobalInfo tc = new TimeCodeGlobalInfo();
+            tc.PrimaryTc.ForceValue = Tc(_Field);
+            tc.TOD.ForceValue = Tc(_Field);
+            tc.USR.ForceValue = Tc(_Field);
+            return tc;
+        }
+
+        /// <summary>The players of the mask as GetInfoPlay answers them: clip (no playlist) or playlist, position, speed,
+        /// limits and marks.</summary>
+        public InfoPlayers InfoPlayers(byte _Mask)
+        {
+            InfoPlayers info = new InfoPlayers();
+            info.FieldSelector[0] = _Mask;
+            for (int i = 0; i < m_Players.Length; i++)
+            {
+                Player player = m_Players[i];
+                InfoPlayer infoPlayer = info.InfoPlayerList[i].Value;
+                uint field = player.Field;
+                infoPlayer.IdClip.ForceValue = (IDLSMEx)player.Clip.Clone();
+                infoPlayer.NumPLst.ForceValue = player.NumPLst;
+                infoPlayer.PosElem.ForceValue = player.PosElem;
+                // FLG_STA_DIFF: a playlist is loaded (115 PlayerControlerConstants.Flg)
+                infoPlayer.Status.ForceValue = (byte)(player.NumPLst != 0 ? 0x01 : 0x00);
+                infoPlayer.Field.ForceValue = field;
+                infoPlayer.Tc.ForceValue = TcInfo(field);
+                infoPlayer.SpeedN.ForceValue = player.SpeedN;
+                infoPlayer.SpeedD.ForceValue = (short)player.SpeedD;
+                infoPlayer.LimitIn.ForceValue = player.LimitIn;
+                infoPlayer.LimitOut.ForceValue = player.LimitOut;
+                if (player.In != null)
+                    infoPlayer.InSetByUser.ForceValue = player.In;
+                if (player.Out != null)
+                    infoPlayer.OutSetByUser.ForceValue = player.Out;
+            }
+            return info;
+        }
+
+        private bool Record(CDataBufferIn _Frame, Message _Message)
+        {
+            object[] f;
+            switch (_Frame.Commande & 0x7F)
+            {
+                case MulticamRecCommand.CMD_GET_INFO_REC_V1:
+                    // as MulticamRecRespond decodes it: the machine's serial number follows the recorders
+                    f = Fields(_Frame, AVSP_UInt16, AVSP_byte);
+                    return Reply(_Message, MulticamRecRespond.FAMILLE_NUM, MulticamRecRespond.CMD_REPLY_GET_INFO_REC_V1, new TimeStamp(),
+                        InfoRecorders((ushort)f[0], (byte)f[1]), new LsmSerialNum((int)m_SerialNumber));
+                case MulticamRecCommand.CMD_START_REC_V1:
+                    f = Fields(_Frame, AVSP_UInt16);
+                    foreach (Recorder recorder in Masked(m_Recorders, (ushort)f[0]))
+                    {
+                        if (!recorder.Recording)
+                        {
+                            recorder.Recording = true;
+                            recorder.RecordStart = DateTime.Now;
+                        }
+                    }
+                    break;
+                case MulticamRecCommand.CMD_STOP_REC_V1:
+                    f = Fields(_Frame, AVSP_UInt16);
+                    foreach (Recorder recorder in Masked(m_Recorders, (ushort)f[0]))
+                    {
+                        if (recorder.Recording)
+                        {
+                            recorder.Recording = false;
+                            IDLSMEx clip = new IDLSMEx();
+                            clip.LsmSerialNum.ForceValue = (int)m_SerialNumber;
+                            clip.LsmID.ForceValue = m_NextClipID++;
+                            clip.Camera.ForceValue = 'A';
+                            recorder.Clips.Add(clip);
+                        }
+                    }
+                    break;
+                case MulticamRecCommand.CMD_SET_IN_V1:
+                case MulticamRecCommand.CMD_SET_OUT_V1:
+                    f = Fields(_Frame, AVSP_byte, AVSP_LsmSerialNum, AVSP_TimeCode);
+                    foreach (Recorder recorder in Masked(m_Recorders, (byte)f[0]))
+                    {
+                        if ((_Frame.Commande & 0x7F) == MulticamRecCommand.CMD_SET_IN_V1)
+                            recorder.In = (TimeCode)f[2];
+                        else
+                            recorder.Out = (TimeCode)f[2];
+                    }
+                    break;
+                case MulticamRecCommand.CMD_RESET_IN_OUT_V1:
+                    f = Fields(_Frame, AVSP_byte);
+                    foreach (Recorder recorder in Masked(m_Recorders, (byte)f[0]))
+                        recorder.In = recorder.Out = null;
+                    break;
+            }
+            return false;
+        }
+
+        /// <summary>The recorders of the mask: idle or recording, the position of the running recording, the marks.</summary>
+        public InfoRecorders InfoRecorders(ushort _Mask, byte _Fields)
+        {
+            InfoRecorders info = new InfoRecorders();
+            // the selector that MulticamRecCommand.GetInfoRec keeps for the reply: the mask's bytes, then the fields
+            byte[] mask = RenlaNix.CConvert.Converter.UInt16ToByteArray(_Mask);
+            info.FieldSelector = new byte[] { mask[0], mask[1], _Fields };
+            for (int i = 0; i < info.InfoRecorderList.Length && i < m_Recorders.Length; i++)
+            {
+                Recorder recorder = m_Recorders[i];
+                InfoRecorder infoRecorder = info.InfoRecorderList[i].Value;
+                uint field = (uint)((DateTime.Now - m_Start).TotalSeconds * FieldsPerSecond);
+                infoRecorder.Status.ForceValue = recorder.Recording ? RecorderRecording : RecorderIdle;
+                infoRecorder.Field.ForceValue = field;
+                infoRecorder.Tc.ForceValue = TcInfo(field);
+                infoRecorder.VideoFormatTc.ForceValue = VideoFormat;
+                if (recorder.In != null)
+                    infoRecorder.InSetByUser.ForceValue = recorder.In;
+                if (recorder.Out != null)
+                    infoRecorder.OutSetByUser.ForceValue = recorder.Out;
+            }
+            return info;
+        }
+
+        private bool SystemCommand(CDataBufferIn _Frame, Message _Message)
+        {
+            switch (_Frame.Commande & 0x7F)
+            {
+                case MulticamSystemCommand.CMD_GET_TC_IN_V1:
+                    return m_Avsp.MulticamSystemRespond.ReplyGetTcIn(_Message.Machine, _Message.Application, _Message.Ticket, Tc((uint)((DateTime.Now - m_Start).TotalSeconds * FieldsPerSecond))) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamSystemCommand.CMD_GET_CAPACITY_V1:
+                    return m_Avsp.MulticamSystemRespond.ReplyGetCapacity(_Message.Machine, _Message.Application, _Message.Ticket, new MulticamCapacity()) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamSystemCommand.CMD_STATUS_RQST_V1:
+                    return m_Avsp.MulticamSystemRespond.ReplySystemStatusRequest(_Message.Machine, _Message.Application, _Message.Ticket, new TimeStamp(), new MulticamStatut()) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamSystemCommand.CMD_GET_VERSION_V1:
+                    return m_Avsp.MulticamSystemRespond.ReplyGetVersion(_Message.Machine, _Message.Application, _Message.Ticket, 0, 1, 0) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamSystemCommand.CMD_GET_MULTICAM_INFO_V1:
+                    return Reply(_Message, MulticamSystemRespond.FAMILLE_NUM, MulticamSystemRespond.CMD_REPLY_GET_MULTICAM_INFO_V1, new MulticamInformation());
+                case MulticamSystemCommand.CMD_GET_IPDIRECTOR_ZALNEVEL_V1:
+                    return Reply(_Message, MulticamSystemRespond.FAMILLE_NUM, MulticamSystemRespond.CMD_REPLY_GET_IPDIRECTOR_ZALNEVEL_V1, m_ZalneVels);
+            }
+            return false;
+        }
+
+        private bool Net(CDataBufferIn _Frame, Message _Message)
+        {
+            switch (_Frame.Commande & 0x7F)
+            {
+                case MulticamNetCommand.CMD_GET_INFO_NET_V1:
+                    InfoNet net = new InfoNet();
+                    net.ConnectionState.ForceValue = 1;
+                    net.NumMachineSDTI.ForceValue = 1;
+                    return m_Avsp.MulticamNetRespond.replyGetInfoNet(_Message.Machine, _Message.Application, _Message.Ticket, net) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamNetCommand.CMD_GET_LIST_MACHINE_V1:
+                    // the XT is alone on its network: itself, then the end of the list
+                    NetInfoMachine machine = new NetInfoMachine();
+                    machine.NumMulticam.ForceValue = (int)m_SerialNumber;
+                    machine.Name.ForceValue = "XT " + m_SerialNumber;
+                    machine.NumSDTI.ForceValue = 1;
+                    machine.NumUser.ForceValue = 1;
+                    machine.IpAddress.ForceValue = "127.0.0.1";
+                    return m_Avsp.MulticamNetRespond.replyGetListMachine(_Message.Machine, _Message.Application, _Message.Ticket, machine) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamNetCommand.CMD_GET_NEXT_LIST_MACHINE_V1:
+                    return m_Avsp.NACKRespond.NACK(_Message.Machine, _Message.Application, _Message.Ticket, 0) == TorvoLinReturnCode.General.Default.OK;
+            }
+            return false;
+        }
+
+        /// <summary>XtServer.exe serial-number: the XT's serial number, which is also its machine ID.</summary>
+        public static void Main(string[] _Args)
+        {
+            uint serial = (uint)long.Parse(_Args[0]);
+            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("XtServer", (int)Log.CLog.APPLICATIONS.SYSTEM,
+                (int)SocketStaticType.Multicam, (int)SocketStaticType.ClientIP);
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            new XtServer(connection.pAVSP, serial);
+            Console.WriteLine("XT stand-in " + serial + " started");
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+}
