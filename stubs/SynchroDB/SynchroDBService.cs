@@ -111,15 +111,17 @@ namespace SynchroDB
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB managing", m_LogType);
             SqlDataReader reader = null;
             List<int> serials = new List<int>();
+            // the XT machines, as 010's channel manager reads them
+            byte xt = (byte)CIPRemoteConstants.StorageType.PLAYER;
             try
             {
                 int rows;
                 db.Insert(out rows, "INSERT INTO RessourceManagement (RessourceID, RessourceType, SynchroRequestManaging, SynchroManaging, WatchDogManaging, Mode) " +
-                    "SELECT ID, @1, -1, -1, GETDATE(), 0 FROM Storage WHERE Type IN (1, 4) AND NOT EXISTS (SELECT 0 FROM RessourceManagement WHERE RessourceID = Storage.ID AND RessourceType = @1)", RessourceTypeLsm);
+                    "SELECT ID, @1, -1, -1, GETDATE(), 0 FROM Storage WHERE Type = @2 AND NOT EXISTS (SELECT 0 FROM RessourceManagement WHERE RessourceID = Storage.ID AND RessourceType = @1)", RessourceTypeLsm, xt);
                 if (db.Update(out rows, "UPDATE RessourceManagement SET SynchroManaging = @1, SynchroRequestManaging = -1, Mode = 2, WatchDogManaging = GETDATE() " +
-                    "WHERE RessourceType = @2 AND RessourceID IN (SELECT ID FROM Storage WHERE Type IN (1, 4))", (int)me, RessourceTypeLsm) != TorvoLinReturnCode.General.Default.OK)
+                    "WHERE RessourceType = @2 AND RessourceID IN (SELECT ID FROM Storage WHERE Type = @3)", (int)me, RessourceTypeLsm, xt) != TorvoLinReturnCode.General.Default.OK)
                     return;
-                if (db.Select(ref reader, "SELECT SerialNumber FROM Storage WHERE Type IN (1, 4)") == TorvoLinReturnCode.General.Default.OK)
+                if (db.Select(ref reader, "SELECT SerialNumber FROM Storage WHERE Type = @1", xt) == TorvoLinReturnCode.General.Default.OK)
                 {
                     while (reader.Read())
                         serials.Add(Convert.ToInt32(reader[0]));
