@@ -1,4 +1,4 @@
-// Stand-in for the SynchroDB service (see Program.cs): 116's playlist element commands. The sender keeps each ticket
+// Stand-in for the SynchroDB service (see Program.cs): 116's playlist element commands and make-online. The sender keeps each ticket
 // pending until the element notification carrying it comes back, then reloads the playlist's PlaylistElem rows.
 using System;
 using System.Collections.Generic;
@@ -30,6 +30,9 @@ namespace SynchroDB
                             m_Avsp.IpClientPlaylistNotify.BroadcastPLElemUpdated(elem.ID.Value, NextOperation(from), from.Ticket);
                         else
                             m_Avsp.IpClientPlaylistNotify.BroadcastPLOperationFailed((int)(uint)fields[0], NextOperation(from), from.Ticket, 0);
+                        break;
+                    case IpClientPlaylistCommand.CMD_MAKE_ONLINE_V1:
+                        MakeOnline(from, (int)fields[0], (PlaylistItem)fields[1], ((LsmSerialNum)fields[3]).SerialNum.Value, (bool)fields[6]);
                         break;
                     case IpClientPlaylistCommand.CMD_REMOVE_ELEM_PLAYLIST_V1:
                         RemoveElems(from, (int)(uint)fields[0], (int)(uint)fields[1], (int)(uint)fields[2]);
@@ -79,6 +82,52 @@ namespace SynchroDB
                 tag.SaveIntoDB(false);
             }
             m_Avsp.IpClientPlaylistNotify.BroadcastPLElemInserted(_PlaylistID, NextOperation(_From), _From.Ticket, _Elem.ID.Value);
+        }
+
+        /// <summary>The offline playlist becomes a playlist of the XT _Serial under the next free playlist number there,
+        /// with a copy of its elements; the sender links to the new playlist when PLMadeOnline carries its ticket.</summary>
+        private void MakeOnline(CMsgInfo _From, int _PlaylistID, PlaylistItem _Playlist, int _Serial, bool _DeleteOriginal)
+        {
+            object last = null;
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB make online", m_LogType);
+            try
+            {
+                db.Scalar(ref last, "SELECT MAX(LsmPlaylistNum) FROM PlaylistItem WHERE LsmSerialNum = @1", _Serial);
+            }
+            finally
+            {
+                db.Destroy();
+            }
+            PlaylistItem online = (PlaylistItem)_Playlist.Clone();
+            online.ID.SetToNull();
+            online.LsmSerialNum.Value = _Serial;
+            online.LsmPlaylistNum.Value = (short)(last == null || last == DBNull.Value ? 1 : Convert.ToInt16(last) + 1);
+            if (!online.SaveIntoDB(false))
+            {
+                m_Avsp.IpClientPlaylistNotify.BroadcastPLMadeOnlineFailled(0, _From.Ticket, _PlaylistID);
+                return;
+            }
+            int rows;
+            foreach (PlaylistElem elem in LoadElems(_PlaylistID))
+            {
+                int offlineID = elem.ID.Value;
+                elem.ID.SetToNull();
+                elem.PlaylistItemID.Value = online.ID.Value;
+                elem.SaveIntoDB(false);
+                if (_DeleteOriginal)
+                {
+                    PlaylistElem removed = new PlaylistElem();
+                    removed.ID.Value = offlineID;
+                    removed.DeleteFromDB(out rows);
+                }
+            }
+            if (_DeleteOriginal)
+            {
+                PlaylistItem removed = new PlaylistItem();
+                removed.ID.Value = _PlaylistID;
+                removed.DeleteFromDB(out rows);
+            }
+            m_Avsp.IpClientPlaylistNotify.BroadcastPLMadeOnline(online.ID.Value, _PlaylistID, _From.Ticket, _DeleteOriginal);
         }
 
         /// <summary>Removes the elements from _First to _Last in playlist order; the others close up.</summary>
