@@ -118,6 +118,7 @@ namespace RoutingProtocol
             catch (SocketException) { }
             catch (ObjectDisposedException) { }
             Remove(_Socket);
+            _Socket.Close();
         }
 
         private void Handle(Socket _Socket, Packet _Packet)
@@ -130,6 +131,7 @@ namespace RoutingProtocol
                         client.MachineID = m_MachineID;
                     lock (m_Clients)
                         m_Clients.Add(client);
+                    Console.WriteLine("connected: " + client.Type + " as machine " + client.MachineID);
                     Send(_Socket, new Packet(ProtocolCmd.Connected, client.MachineID, m_Workgroup));
                     NotifyApplicationList();
                     break;
