@@ -14,9 +14,8 @@ using static CAVSP.AVSPEncoder;
 
 namespace IPDirector.Tests
 {
-    // 008 AVSP frames, 076 IpdComm2 and 130 RoutingProtocol over loopback, 128 RemoteProtocol packets, 041/042
-    // CloseApp remoting. The routing service is not in the repo: RoutingService below plays its part for the
-    // tests (Connect -> Connected + application list, WatchDog -> WatchDogAck, SendData relayed by socket type).
+    // 008 AVSP frames, 076 IpdComm2 and 130 RoutingProtocol through the routing service and XT stand-ins (AvspHosts
+    // below), 128 RemoteProtocol packets, 041/042 CloseApp remoting. Needs the SQL Server stand-in's database.
     public class LegacyCommunicationTests
     {
         // The program's start sets the resource manager before any panel runs; the return codes
@@ -98,63 +97,56 @@ namespace IPDirector.Tests
         [Fact]
         public void IpdComm2ConnectsSendsWithItsRoutingHeaderAndReceives()
         {
-            using (RoutingService router = new RoutingService())
+            AvspHosts.Start();
+            IpdComm2.IpdComm2 comm = new IpdComm2.IpdComm2(SocketStaticType.ClientIP);
+            try
             {
-                IpdComm2.IpdComm2 comm = new IpdComm2.IpdComm2(SocketStaticType.ClientIP);
-                try
-                {
-                    router.PointAt(comm);
-                    List<byte[]> received = new List<byte[]>();
-                    comm.OnData += data => { lock (received) received.Add(data); };
-                    Assert.True(WaitFor(() => comm.MachineIDLong == RoutingService.MachineID, 15000));
+                List<byte[]> received = new List<byte[]>();
+                comm.OnData += data => { lock (received) received.Add(data); };
+                Assert.True(WaitFor(() => comm.MachineIDLong == AvspHosts.MachineID, 15000));
 
-                    comm.SendData(RoutingService.MachineID, SocketStaticType.ClientIP, ProtocolCmdType.Priority, new byte[] { 0xAB, 0xCD });
+                comm.SendData(AvspHosts.MachineID, SocketStaticType.ClientIP, ProtocolCmdType.Priority, new byte[] { 0xAB, 0xCD });
 
-                    // the router relays the packet back to its sender: the payload comes back after the 10-byte header
-                    Assert.True(WaitFor(() => { lock (received) return received.Count == 1; }, 5000));
-                    byte[] expectedHeader = RenlaNix.CConvert.Converter.UInt32ToByteArray(RoutingService.MachineID)
-                        .Concat(new[] { (byte)SocketStaticType.ClientIP })
-                        .Concat(RenlaNix.CConvert.Converter.UInt32ToByteArray(RoutingService.MachineID))
-                        .Concat(new[] { (byte)SocketStaticType.ClientIP, (byte)0xAB, (byte)0xCD }).ToArray();
-                    Assert.Equal(expectedHeader, received[0]);
-                    Assert.Equal(SocketStaticType.ClientIP, router.Connected.Single());
-                }
-                finally
-                {
-                    comm.Dispose();
-                }
+                // the router relays the packet to the clients of this machine and type, its sender among them: the
+                // payload comes back after the 10-byte header
+                Assert.True(WaitFor(() => { lock (received) return received.Count == 1; }, 5000));
+                byte[] expectedHeader = RenlaNix.CConvert.Converter.UInt32ToByteArray(AvspHosts.MachineID)
+                    .Concat(new[] { (byte)SocketStaticType.ClientIP })
+                    .Concat(RenlaNix.CConvert.Converter.UInt32ToByteArray(AvspHosts.MachineID))
+                    .Concat(new[] { (byte)SocketStaticType.ClientIP, (byte)0xAB, (byte)0xCD }).ToArray();
+                Assert.Equal(expectedHeader, received[0]);
+            }
+            finally
+            {
+                comm.Dispose();
             }
         }
 
+        // The main window's AVSP connection (its Program: 047 IpdConnection as ClientIP) through the routing service:
+        // CAVSP has the router's machine ID, its application list holds the XT under the machine ID the database names
+        // for it, and the XT stand-in (itself a CAVSP) answers the open-port and ping handshakes.
         [Fact]
-        public void CavspAnswersTheOpenPortAndPingOfAnotherInstance()
+        public void MainWindowConnectionReachesTheXTThroughTheRouter()
         {
-            using (RoutingService router = new RoutingService())
+            AvspHosts.Start();
+            CAVSP.CAVSP avsp = new IpdConnection.IpdConnection("IPDirector", 0, (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam,
+                (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl).pAVSP;
+            List<int> replies = new List<int>();
+            EventHandler onSystem = (s, e) => { lock (replies) replies.Add(((RenlaNix.CEventData)e).intCommande); };
+            SystemCommand.Event_DataReceived += onSystem;
+            try
             {
-                CAVSP.CAVSP asking = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)SocketStaticType.ClientIP);
-                CAVSP.CAVSP answering = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)SocketStaticType.ClientIP);
-                List<int> replies = new List<int>();
-                EventHandler onSystem = (s, e) => { lock (replies) replies.Add(((RenlaNix.CEventData)e).intCommande); };
-                SystemCommand.Event_DataReceived += onSystem;
-                try
-                {
-                    // the two instances share the process's AVSP connection (CIpRemoteCom), as in the program
-                    object remoteCom = typeof(CAVSP.CAVSP).GetField("m_CIpRemoteCom", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                    FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000));
-                    router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
-                    Assert.True(WaitFor(() => router.Connected.Any() && asking.MyMachineID == RoutingService.MachineID, 15000));
+                Assert.True(WaitFor(() => avsp.MyMachineID == AvspHosts.MachineID && avsp.GetStatus(AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam) == 7, 40000));
 
-                    uint ticket;
-                    Assert.True(asking.SystemCommand.OpenPortAsk(RoutingService.MachineID, (byte)SocketStaticType.ClientIP, out ticket) == TorvoLinReturnCode.General.Default.OK);
-                    Assert.True(WaitFor(() => { lock (replies) return replies.Contains(SystemCommand.CMD_OPEN_PORT_REPLY_V1); }, 5000));
-                    Assert.True(asking.SystemCommand.PingAsk(RoutingService.MachineID, (byte)SocketStaticType.ClientIP, out ticket) == TorvoLinReturnCode.General.Default.OK);
-                    Assert.True(WaitFor(() => { lock (replies) return replies.Contains(SystemCommand.CMD_PING_REPLY_V1); }, 5000));
-                }
-                finally
-                {
-                    SystemCommand.Event_DataReceived -= onSystem;
-                }
+                uint ticket;
+                Assert.True(avsp.SystemCommand.OpenPortAsk(AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam, out ticket) == TorvoLinReturnCode.General.Default.OK);
+                Assert.True(WaitFor(() => { lock (replies) return replies.Contains(SystemCommand.CMD_OPEN_PORT_REPLY_V1); }, 5000));
+                Assert.True(avsp.SystemCommand.PingAsk(AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam, out ticket) == TorvoLinReturnCode.General.Default.OK);
+                Assert.True(WaitFor(() => { lock (replies) return replies.Contains(SystemCommand.CMD_PING_REPLY_V1); }, 5000));
+            }
+            finally
+            {
+                SystemCommand.Event_DataReceived -= onSystem;
             }
         }
 
@@ -207,28 +199,47 @@ namespace IPDirector.Tests
         }
 
         /// <summary>
-        /// The routing service stand-in (stubs/RoutingService) on a loopback port of its own, the XT's machine
-        /// being this one's.
+        /// The AVSP hosts as the programs reach them: the routing service on the database's Net_IpdCommPort and the XT
+        /// under the machine ID the database names for it. Those that stubs/start-avsp.sh started serve; without them
+        /// the router stand-in starts in this process and the XT stand-in as a program, once for all the tests.
         /// </summary>
-        internal sealed class RoutingService : IDisposable
+        internal static class AvspHosts
         {
             public const uint MachineID = RoutingProtocol.RoutingService.DefaultMachineID;
-            private readonly RoutingProtocol.RoutingService m_Service = new RoutingProtocol.RoutingService(0, MachineID, "WORKGROUP", new Dictionary<SocketStaticType, uint>());
+            public static uint XtMachineID, XtSerialNumber;
+            private static RoutingProtocol.RoutingService s_Router;
 
-            public IEnumerable<SocketStaticType> Connected { get { return m_Service.Connected.Select(c => c.Value); } }
-
-            /// <summary>The port is a database parameter (Net_IpdCommPort), and no database runs here.</summary>
-            public void PointAt(IpdComm2.IpdComm2 _Comm)
+            public static void Start()
             {
-                object configuration = typeof(IpdComm2.IpdComm2).GetField("m_NetConfiguration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_Comm);
-                Dictionary<string, string> parameters = (Dictionary<string, string>)configuration.GetType().GetField("m_Parameters", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(configuration);
-                lock (parameters)
-                    parameters["Net_IpdCommPort"] = m_Service.Port.ToString();
-            }
-
-            public void Dispose()
-            {
-                m_Service.Dispose();
+                lock (typeof(AvspHosts))
+                {
+                    if (XtMachineID != 0)
+                        return;
+                    // the database of the programs' Database sections (this machine's SQL Server), as 047 IpdConnection opens it
+                    CIpRemoteDb.CIpRemoteDb db = CIpRemoteDb.CIpRemoteDb.IsInitialized ? new CIpRemoteDb.CIpRemoteDb("AvspHosts", 0)
+                        : new CIpRemoteDb.CIpRemoteDb("AvspHosts", "localhost", "IPDirector", "sa", "", 5, "", 2, 0);
+                    WaitFor(() => db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED, 15000);
+                    object serial = null, machine = null, synchroDB = null;
+                    Assert.True(db.Scalar(ref serial, "SELECT TOP 1 SerialNumber FROM Storage WHERE Type = @1 ORDER BY SerialNumber", (byte)RenlaNix.CIPRemoteConstants.StorageType.PLAYER) == TorvoLinReturnCode.General.Default.OK, "no database");
+                    db.Scalar(ref machine, "SELECT RoutageMachineNum FROM Storage WHERE SerialNumber = @1", serial);
+                    db.Scalar(ref synchroDB, "SELECT TOP 1 NumRoutage FROM SynchroDBWatchDog WHERE MasterStatus = @1", (byte)1);
+                    db.Destroy();
+                    int port = new NetConfiguration.CNetConfiguration().IpdCommPort;
+                    try
+                    {
+                        using (new TcpClient("127.0.0.1", port)) { }
+                    }
+                    catch (SocketException)
+                    {
+                        s_Router = new RoutingProtocol.RoutingService(port, MachineID, "WORKGROUP", new Dictionary<SocketStaticType, uint>
+                            { { SocketStaticType.Multicam, Convert.ToUInt32(machine) }, { SocketStaticType.SynchroDB, Convert.ToUInt32(synchroDB) } });
+                        string xt = System.IO.Path.Combine(ProgramRunner.RepoBin, "Stubs.XtServer");
+                        System.Diagnostics.Process process = ProgramRunner.Start(System.IO.Path.Combine(xt, "XtServer.exe"), xt, serial.ToString());
+                        AppDomain.CurrentDomain.ProcessExit += (s, e) => process.Kill();
+                    }
+                    XtSerialNumber = Convert.ToUInt32(serial);
+                    XtMachineID = Convert.ToUInt32(machine);
+                }
             }
         }
     }

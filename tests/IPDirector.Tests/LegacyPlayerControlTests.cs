@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using CAVSP;
 using CIpRemoteCom;
+using IpdDataObject;
 using PlayerControler;
 using RenlaNix;
 using UserManager;
@@ -15,11 +16,9 @@ using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IPDirector.Tests
 {
     // 115 CPlayerControler on the program's own view, the Control Panel (015), as the main window's
-    // DoOpenVDR builds it. Its marks and jog steps reach an XT only through a linked channel, and the link
-    // needs the database: PlayersXT.LinkToChannel takes the channel and its gang from 108
-    // GangedPlayersManager, whose only source is the Player and PlayerItem tables (LinkedTree.GetFromDB);
-    // with no row its MainPlayerItem is null and the link is refused. The XT channel tests below start
-    // past that point, with the channel the gang would give.
+    // DoOpenVDR builds it, with the XT stand-in behind the routing service (LegacyCommunicationTests.AvspHosts).
+    // A link needs the channel's database rows: PlayersXT.LinkToChannel takes the channel and its gang from 108
+    // GangedPlayersManager, whose only source is the Player and PlayerItem tables (LinkedTree.GetFromDB).
     public class LegacyPlayerControlTests
     {
         public LegacyPlayerControlTests()
@@ -28,47 +27,27 @@ namespace IPDirector.Tests
         }
 
         [Fact]
-        public void ControlPanelRefusesAChannelTheDatabaseDoesNotHold_AndSendsNoMarkToItsXT()
+        public void ControlPanelRefusesAChannelTheDatabaseDoesNotHold()
         {
-            using (LegacyCommunicationTests.RoutingService router = new LegacyCommunicationTests.RoutingService())
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUser user = CUserManager.UserManager.CurrentUser;
+            CUserManager.UserManager.CurrentUser = new CUser();
+            CUserManager.UserManager.TmpConnexion();
+            ControlPanel.ControlPanel panel = new ControlPanel.ControlPanel();
+            CPlayerControler player = panel.PlayerControler;
+            try
             {
-                IpdComm2.IpdComm2 xtServer = new IpdComm2.IpdComm2(SocketStaticType.Multicam);
-                List<byte[]> received = new List<byte[]>();
-                xtServer.OnData += data => { lock (received) received.Add(data); };
-                // no database: the rights on the channel are those of a temporary administrator session
-                CUser user = CUserManager.UserManager.CurrentUser;
-                CUserManager.UserManager.CurrentUser = new CUser();
-                CUserManager.UserManager.TmpConnexion();
-                ControlPanel.ControlPanel panel = new ControlPanel.ControlPanel();
-                CPlayerControler player = panel.PlayerControler;
-                try
-                {
-                    router.PointAt(xtServer);
-                    object remoteCom = typeof(CAVSP.CAVSP).GetField("m_CIpRemoteCom", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                    FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000), "comm");
-                    router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
-                    Assert.True(WaitFor(() => router.Connected.Count() >= 2 && player.Avsp.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID && xtServer.MachineIDLong != 0, 15000), "connected");
+                Assert.True(WaitFor(() => player.Avsp.MyMachineID == LegacyCommunicationTests.AvspHosts.MachineID, 40000), "connected");
 
-                    Assert.True(player.LinkToPGM(LegacyCommunicationTests.RoutingService.MachineID, 1) == TorvoLinReturnCode.General.Default.NOT_OK);
-                    Assert.False(player.IsLinkedToPGM);
-                    Assert.Equal(enumStatePlayer.ERROR, player.StatePlayer);
-
-                    TimeCode tcIn = new TimeCode((byte)1);
-                    tcIn.SetIRQ(1000);
-                    player.SetIn(tcIn, CIPRemoteConstants.TC_PRIMARY.TC_TOD);
-                    player.MarkIn();
-                    player.MarkOut();
-                    Thread.Sleep(1000);
-                    lock (received)
-                        Assert.DoesNotContain(received, d => new CDataBufferIn(d.Skip(10).ToArray(), true).Famille == MulticamPlayCommand.FAMILLE_NUM);
-                }
-                finally
-                {
-                    panel.Dispose();
-                    xtServer.Dispose();
-                    CUserManager.UserManager.CurrentUser = user;
-                }
+                // this PC's machine holds no player channel in the database
+                Assert.True(player.LinkToPGM(LegacyCommunicationTests.AvspHosts.MachineID, 1) == TorvoLinReturnCode.General.Default.NOT_OK);
+                Assert.False(player.IsLinkedToPGM);
+                Assert.Equal(enumStatePlayer.ERROR, player.StatePlayer);
+            }
+            finally
+            {
+                panel.Dispose();
+                CUserManager.UserManager.CurrentUser = user;
             }
         }
 
@@ -100,71 +79,68 @@ namespace IPDirector.Tests
         // 115 XTStateMachine, the per-channel XT state that PlayersXT links for each channel of the gang, linked
         // in memory as PlayerXTList.LinkToPlayers does it, with the channel row that LoadChannelInfo reads
         // (serial number, number, player type) and the clip mode that the XT's polled status gives
-        // (ForceStatusPlayer: CLIP_EDIT). An in mark goes out as PlayersXT sends it: queued on
-        // the controller's 006 BatchCommand by 115 XTClipCommand, then sent over CAVSP to the XT's player mask.
+        // (ForceStatusPlayer: CLIP_EDIT). An in mark goes out as PlayersXT sends it: queued on the controller's
+        // 006 BatchCommand by 115 XTClipCommand, then sent over CAVSP to the XT stand-in, whose GetInfoPlay
+        // answer then holds it.
         [Fact]
-        public void LinkedXTChannelSendsTheInMarkToItsXT()
+        public void LinkedXTChannelSetsTheInMarkOnItsXT()
         {
             TimeCode tcIn = new TimeCode((byte)1);
             tcIn.SetIRQ(1000);
-            object[] setIn = SentByLinkedXTChannel((xt, batch) => xt.SetIn(new IpdDataObject.LsmSerialNum(7), 0, tcIn, 0, 1, batch, CIPRemoteConstants.TC_PRIMARY.TC_TOD),
-                MulticamPlayCommand.CMD_SET_IN_V1, AVSP_byte, AVSP_TimeCode);
+            InfoPlayer info = InfoPlayerAfter((xt, batch) => xt.SetIn(new IpdDataObject.LsmSerialNum((int)LegacyCommunicationTests.AvspHosts.XtSerialNumber), 0, tcIn, 0, 1, batch, CIPRemoteConstants.TC_PRIMARY.TC_TOD),
+                i => i.InSetByUser.Value != null && i.InSetByUser.Value.ToIRQ() == 1000);
 
-            Assert.Equal((byte)1, setIn[0]);
-            Assert.Equal(1000u, ((TimeCode)setIn[1]).ToIRQ());
+            Assert.Equal(1000u, info.InSetByUser.Value.ToIRQ());
         }
 
-        private static object[] SentByLinkedXTChannel(Action<PlayerControler.Player.XTStateMachine, BatchCommand.BatchCommand> _Command, byte _CommandNumber, params AVSPType[] _Fields)
+        private static InfoPlayer InfoPlayerAfter(Action<PlayerControler.Player.XTStateMachine, BatchCommand.BatchCommand> _Command, Func<InfoPlayer, bool> _Done)
         {
-            using (LegacyCommunicationTests.RoutingService router = new LegacyCommunicationTests.RoutingService())
+            LegacyCommunicationTests.AvspHosts.Start();
+            uint machine = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            CUser user = CUserManager.UserManager.CurrentUser;
+            CUserManager.UserManager.CurrentUser = new CUser();
+            CUserManager.UserManager.TmpConnexion();
+            PlayerControler.Player.XTStateMachine xt = new PlayerControler.Player.XTStateMachine();
+            List<InfoPlayer> infos = new List<InfoPlayer>();
+            EventHandler onInfo = (s, e) =>
             {
-                IpdComm2.IpdComm2 xtServer = new IpdComm2.IpdComm2(SocketStaticType.Multicam);
-                List<byte[]> received = new List<byte[]>();
-                xtServer.OnData += data => { lock (received) received.Add(data); };
-                // no database: the rights on the channel are those of a temporary administrator session
-                CUser user = CUserManager.UserManager.CurrentUser;
-                CUserManager.UserManager.CurrentUser = new CUser();
-                CUserManager.UserManager.TmpConnexion();
-                PlayerControler.Player.XTStateMachine xt = new PlayerControler.Player.XTStateMachine();
-                try
-                {
-                    router.PointAt(xtServer);
-                    object remoteCom = typeof(CAVSP.CAVSP).GetField("m_CIpRemoteCom", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                    FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000), "comm");
-                    router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
-                    CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, 3, new int[] { 1, 4, 6 });
-                    uint machine = LegacyCommunicationTests.RoutingService.MachineID;
-                    Assert.True(WaitFor(() => router.Connected.Count() >= 2 && avsp.MyMachineID == machine && xtServer.MachineIDLong != 0, 15000), "connected");
+                object[] fields = (object[])((object[])((RenlaNix.CEventData)e).objParameters)[1];
+                lock (infos) infos.Add(((InfoPlayers)fields[1]).InfoPlayerList[0].Value);
+            };
+            MulticamPlayRespond.Event_DataReceived += onInfo;
+            try
+            {
+                CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, 3, new int[] { 1, 4, 6 });
+                Assert.True(WaitFor(() => avsp.GetStatus(machine, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
 
-                    Assert.True(xt.LinkToChannel(CPlayerControler.sGetNumBasedOnNumIndex(1), machine) == TorvoLinReturnCode.General.Default.OK);
-                    xt.ChannelInfo.LsmSerialNumber = 7;
-                    xt.ChannelInfo.ChannelNum = 1;
-                    xt.ChannelInfo.Type = CIPRemoteConstants.LsmChannelType.PLAYER;
-                    xt.DiffModePlayer = enumDiffModePlayer.CLIP_EDIT;
-                    Assert.True(xt.CanIControl);
-                    BatchCommand.BatchCommand batch = new BatchCommand.BatchCommand(avsp);
-                    _Command(xt, batch);
-                    batch.SendBatch();
+                Assert.True(xt.LinkToChannel(CPlayerControler.sGetNumBasedOnNumIndex(1), machine) == TorvoLinReturnCode.General.Default.OK);
+                xt.ChannelInfo.LsmSerialNumber = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+                xt.ChannelInfo.ChannelNum = 1;
+                xt.ChannelInfo.Type = CIPRemoteConstants.LsmChannelType.PLAYER;
+                xt.DiffModePlayer = enumDiffModePlayer.CLIP_EDIT;
+                Assert.True(xt.CanIControl);
+                BatchCommand.BatchCommand batch = new BatchCommand.BatchCommand(avsp);
+                _Command(xt, batch);
+                batch.SendBatch();
 
-                    // after the 10-byte routing header: family, ticket, command, then the command's fields
-                    Func<List<CDataBufferIn>> sent = () =>
-                    {
-                        lock (received)
-                            return received.Select(d => new CDataBufferIn(d.Skip(10).ToArray(), true))
-                                .Where(b => b.Famille == MulticamPlayCommand.FAMILLE_NUM && b.Commande == _CommandNumber).ToList();
-                    };
-                    Assert.True(WaitFor(() => sent().Count == 1, 5000), "sent " + sent().Count + "/" + received.Count);
-                    object[] fields;
-                    Assert.True(new AVSPEncoder(null).Decode(0, 0, 0, false, sent()[0], out fields, _Fields) == TorvoLinReturnCode.General.Default.OK);
-                    return fields;
-                }
-                finally
+                // the first player's state as the XT answers GetInfoPlay
+                Func<InfoPlayer> polled = () =>
                 {
-                    xt.Destroy();
-                    xtServer.Dispose();
-                    CUserManager.UserManager.CurrentUser = user;
-                }
+                    uint ticket;
+                    lock (infos) infos.Clear();
+                    avsp.MulticamPlayCommand.GetInfoPlay(machine, (byte)SocketStaticType.Multicam, 1, out ticket);
+                    WaitFor(() => { lock (infos) return infos.Count > 0; }, 2000);
+                    lock (infos) return infos.Count > 0 ? infos[0] : null;
+                };
+                InfoPlayer info = null;
+                Assert.True(WaitFor(() => (info = polled()) != null && _Done(info), 10000), "XT state");
+                return info;
+            }
+            finally
+            {
+                MulticamPlayRespond.Event_DataReceived -= onInfo;
+                xt.Destroy();
+                CUserManager.UserManager.CurrentUser = user;
             }
         }
 

@@ -14,12 +14,10 @@ using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace IPDirector.Tests
 {
-    // 122: the record and stop commands that CRecorderControler sends to the XT recorder channel it is linked
-    // to, through CAVSP and IpdComm2 to the routing service on the loopback (LegacyCommunicationTests.RoutingService),
-    // which delivers them to a client registered as the XT server (Multicam).
-    // 134 CSourceControler's source list and selection are not tested: every list (getAllSources,
-    // getAllIngestSources, the source items of a source or storage) and each selection reads the Source,
-    // SourceItem and Storage tables, and no database server runs here.
+    // 122: the record and stop commands that CRecorderControler sends to the XT recorder channel it is linked to,
+    // through CAVSP and the routing service to the XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder
+    // state the XT's GetInfoRec answer gives back. The channel is the database's recorder channel of the XT.
+    // 134 CSourceControler's source list and selection are not tested here.
     public class LegacyRecorderTests
     {
         public LegacyRecorderTests()
@@ -28,49 +26,44 @@ namespace IPDirector.Tests
         }
 
         [Fact]
-        public void RecorderControlerSendsStartAndStopRecToItsChannel()
+        public void RecorderControlerStartsAndStopsARecordingOnTheXTRecorderChannel()
         {
-            using (LegacyCommunicationTests.RoutingService router = new LegacyCommunicationTests.RoutingService())
+            LegacyCommunicationTests.AvspHosts.Start();
+            uint xt = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            CUser user = CUserManager.UserManager.CurrentUser;
+            CUserManager.UserManager.CurrentUser = new CUser();
+            CUserManager.UserManager.TmpConnexion();
+            CRecorderControler recorder = new CRecorderControler(new RecView());
+            List<byte> states = new List<byte>();
+            EventHandler onInfo = (s, e) =>
             {
-                IpdComm2.IpdComm2 xtServer = new IpdComm2.IpdComm2(SocketStaticType.Multicam);
-                List<byte[]> received = new List<byte[]>();
-                xtServer.OnData += data => { lock (received) received.Add(data); };
-                // no database: the rights of the channel are those of a temporary administrator session
-                CUser user = CUserManager.UserManager.CurrentUser;
-                CUserManager.UserManager.CurrentUser = new CUser();
-                CUserManager.UserManager.TmpConnexion();
-                CRecorderControler recorder = new CRecorderControler(new RecView());
-                try
-                {
-                    router.PointAt(xtServer);
-                    object remoteCom = typeof(CAVSP.CAVSP).GetField("m_CIpRemoteCom", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                    FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000), "comm");
-                    router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
-                    Assert.True(WaitFor(() => router.Connected.Count() >= 2 && recorder.Avsp.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID && xtServer.MachineIDLong != 0, 15000), "connected");
+                object[] fields = (object[])((object[])((RenlaNix.CEventData)e).objParameters)[1];
+                lock (states) states.Add(((InfoRecorders)fields[1]).InfoRecorderList[0].Value.Status.Value);
+            };
+            MulticamRecRespond.Event_DataReceived += onInfo;
+            Func<byte> state = () =>
+            {
+                uint ticket;
+                lock (states) states.Clear();
+                recorder.Avsp.MulticamRecCommand.GetInfoRec(xt, (byte)SocketStaticType.Multicam, 1, 0xFF, new LsmSerialNum((int)LegacyCommunicationTests.AvspHosts.XtSerialNumber), out ticket);
+                Assert.True(WaitFor(() => { lock (states) return states.Count > 0; }, 5000), "no recorder info");
+                lock (states) return (byte)(states[0] & 0x0F);
+            };
+            try
+            {
+                Assert.True(WaitFor(() => recorder.Avsp.GetStatus(xt, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                Assert.True(recorder.LinkToRec(xt, 1) == TorvoLinReturnCode.General.Default.OK, "link");
 
-                    Assert.True(recorder.LinkToRec(LegacyCommunicationTests.RoutingService.MachineID, 2) == TorvoLinReturnCode.General.Default.OK, "link");
-                    recorder.StartRec();
-                    recorder.StopRec();
-
-                    // after the 10-byte routing header: family, ticket, command, then the recorder mask (channel 2)
-                    Func<List<object[]>> recCommands = () =>
-                    {
-                        lock (received)
-                            return received.Select(d => new CDataBufferIn(d.Skip(10).ToArray(), true))
-                                .Where(b => b.Famille == MulticamRecCommand.FAMILLE_NUM)
-                                .Select(b => { object[] mask; new AVSPEncoder(null).Decode(0, 0, 0, false, b, out mask, AVSPEncoder.AVSP_Int16); return new object[] { b.Commande, mask[0] }; })
-                                .ToList();
-                    };
-                    Assert.True(WaitFor(() => recCommands().Count == 2, 5000), "received " + recCommands().Count + "/" + received.Count);
-                    Assert.Equal(new[] { new object[] { MulticamRecCommand.CMD_START_REC_V1, (short)2 }, new object[] { MulticamRecCommand.CMD_STOP_REC_V1, (short)2 } }, recCommands());
-                }
-                finally
-                {
-                    recorder.Destroy();
-                    xtServer.Dispose();
-                    CUserManager.UserManager.CurrentUser = user;
-                }
+                recorder.StartRec();
+                Assert.True(WaitFor(() => state() == 12, 5000), "recording");
+                recorder.StopRec();
+                Assert.True(WaitFor(() => state() == 3, 5000), "idle");
+            }
+            finally
+            {
+                MulticamRecRespond.Event_DataReceived -= onInfo;
+                recorder.Destroy();
+                CUserManager.UserManager.CurrentUser = user;
             }
         }
 

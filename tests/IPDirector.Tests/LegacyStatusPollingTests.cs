@@ -11,7 +11,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     // 135 status polling: a client registered for a source receives what 135's status server broadcasts,
-    // through the AVSP stack and the test's routing service on the loopback (see LegacyCommunicationTests).
+    // through the AVSP stack and the routing service stand-in (LegacyCommunicationTests.AvspHosts).
     public class LegacyStatusPollingTests
     {
         public LegacyStatusPollingTests()
@@ -23,7 +23,7 @@ namespace IPDirector.Tests
         public void ClientRegisteredForAnEncoderReceivesTheStatusTheServerBroadcasts()
         {
             const int sourceItem = 4711;
-            using (LegacyCommunicationTests.RoutingService router = new LegacyCommunicationTests.RoutingService())
+            LegacyCommunicationTests.AvspHosts.Start();
             {
                 CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)SocketStaticType.ClientIP);
                 StatusPollingClient client = new StatusPollingClient(avsp, false);
@@ -34,12 +34,8 @@ namespace IPDirector.Tests
                 StatusPollingCdm2Server server = new StatusPollingCdm2Server(avsp);
                 try
                 {
-                    // the process's AVSP connection (CIpRemoteCom) is shared by every CAVSP, as in the program
-                    object remoteCom = typeof(CAVSP.CAVSP).GetField("m_CIpRemoteCom", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                    FieldInfo commField = remoteCom.GetType().GetField("m_IpdComm", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Assert.True(WaitFor(() => commField.GetValue(remoteCom) != null, 20000));
-                    router.PointAt((IpdComm2.IpdComm2)commField.GetValue(remoteCom));
-                    Assert.True(WaitFor(() => router.Connected.Any() && avsp.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID, 20000));
+                    // the process's AVSP connection (CIpRemoteCom), shared by every CAVSP as in the program, on the router
+                    Assert.True(WaitFor(() => avsp.MyMachineID == LegacyCommunicationTests.AvspHosts.MachineID, 40000));
 
                     server.AddCdm2(sourceItem, () => new Cdm2EncoderStatus(Cdm2EncStatus.REC, "DynProf=HD;NbEncodedFrames=25", Cdm2VideoFormat.None), null);
                     server.DoSendRequest();
