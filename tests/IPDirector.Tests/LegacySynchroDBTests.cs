@@ -55,10 +55,18 @@ namespace IPDirector.Tests
                         parameters["Net_IpdCommPort"] = router.Port.ToString();
                     Assert.True(WaitFor(() => router.Connected.Exists(c => c.Value == SocketStaticType.SynchroDB) && avsp.MyMachineID != 0, 30000));
 
+                    // the clip as 074 sends a copy of a recorded one: its names and IDs, its recording source
                     Clip clip = new Clip();
                     clip.LsmSerialNum.Value = serial;
                     clip.LsmID.Value = 321;
                     clip.Camera.Value = 'A';
+                    clip.IPClipName.Value = "SynchroDB test";
+                    clip.ClipLouthID.Value = "CLP0321";
+                    clip.ClipMaterialID.Value = "MAT0321";
+                    clip.SourceLouthID.Value = "SRC0001";
+                    clip.SourceName.Value = "REC1";
+                    clip.InterestLevel.Value = 0;
+                    clip.PrimaryType.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD;
                     uint ticket;
                     Assert.True(avsp.IpClientClipCommand.makeClip(synchroDB, (byte)SocketStaticType.SynchroDB, clip.IDLSMEx, 0, 0,
                         clip, 0, new int[0], 0, out ticket) == TorvoLinReturnCode.General.Default.OK);
