@@ -34,4 +34,5 @@ start router "$bin/Stubs.RoutingService" RoutingService.exe "$port" 0x01020304 "
 for _ in $(seq 1 60); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.5; done
 (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null || { echo "the routing service did not start:"; cat "$run/router.log"; exit 1; }
 start xt "$bin/Stubs.XtServer" XtServer.exe "$xt_serial"
+start synchrodb "$bin/SynchroDB" SynchroDB.exe
 echo "routing service on 127.0.0.1:$port, XT $xt_serial (machine $xt_machine) started; logs in $run"
