@@ -74,7 +74,7 @@ namespace IPDirector.Tests
                 IInfraRemoteCom remoteCom = InfraFactoryAVSP.Instance.CreateIInfraRemoteCom("LayeredInfraTests", false, InfraSocketStaticType.ClientIP, port);
                 ManualResetEvent connected = new ManualResetEvent(false);
                 remoteCom.Event_IpdpConnectionChanged += (_sender, _data) => { if (_sender.IsConnected) connected.Set(); };
-                IpdComm2.IpdComm2 peer = new IpdComm2.IpdComm2(SocketStaticType.Multicam, port);
+                IpdComm2.IpdComm2 peer = new IpdComm2.IpdComm2(SocketStaticType.VtrEngine, port);
                 List<byte[]> received = new List<byte[]>();
                 peer.OnData += data => { lock (received) received.Add(data); };
                 try
@@ -84,7 +84,7 @@ namespace IPDirector.Tests
                     Assert.Equal("WORKGROUP", remoteCom.Workgroup);
 
                     byte[] frame = { 32, 7, 0, 0, 0, 2, 0x34, 0x12 };
-                    remoteCom.DataBufferOutQueue.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LayeredInfraTests", peer.MachineIDLong, InfraSocketStaticType.Multicam, frame));
+                    remoteCom.DataBufferOutQueue.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LayeredInfraTests", peer.MachineIDLong, InfraSocketStaticType.VtrEngine, frame));
                     Assert.True(SpinWait.SpinUntil(() => { lock (received) return received.Count == 1; }, 5000));
                     Assert.Equal(frame, received[0].Skip(10));
 
@@ -92,7 +92,7 @@ namespace IPDirector.Tests
                     Assert.True(SpinWait.SpinUntil(() => remoteCom.DataBufferInQueue.Count == 1, 5000));
                     IInfraDataBufferIn frameIn = remoteCom.DataBufferInQueue.Dequeue();
                     Assert.Equal(32, frameIn.Famille);
-                    Assert.Equal(InfraSocketStaticType.Multicam, frameIn.ApplicationID);
+                    Assert.Equal(InfraSocketStaticType.VtrEngine, frameIn.ApplicationID);
                 }
                 finally
                 {
