@@ -7,7 +7,9 @@ namespace IngestEngine
     /// <summary>
     /// The IngestEngine program's window: the ingest scheduler screen of IngestController, whose
     /// designer creates the IngestScheduler control and which builds its model and controller,
-    /// docked in a form and woken up once shown.
+    /// docked in a form and woken up once shown. As the main window hosting the scheduler, it opens
+    /// the database of its App.config first (the controller reads the SDTI time from it) and is
+    /// the FormMatrix the scheduler's drawing threads invoke.
     /// </summary>
     public partial class FormTest : LorviDor.IpdForm
     {
@@ -16,9 +18,12 @@ namespace IngestEngine
         /// </summary>
         int m_LogType = 17;
         private IngestController.FrmIngestScheduler frmIngestScheduler;
+        private IpdConnection.IpdConnection m_IpdConnection;
 
         public FormTest()
         {
+            m_IpdConnection = new IpdConnection.IpdConnection(Application.ProductName, m_LogType);
+            RenlaNix.StaticMatrixFunction.FormMatrix = this;
             InitializeComponent();
             RenlaNix.TorvoLinSystemColors.TorvoLinSystemColor.InitializeColor(this);
         }

@@ -9,7 +9,7 @@ using Xunit;
 namespace IPDirector.Tests
 {
     // 003: "Auto Installer.exe" <dest> <zip> unpacks the update over the installation (the parent of its own folder),
-    // merges the Remote Installer config and restarts the Remote Installer.
+    // merges the Remote Installer config and restarts the Remote Installer, by name as the shell does (stubs/ShellStart).
     public class AutoInstallerTests
     {
         [Fact]
@@ -19,8 +19,9 @@ namespace IPDirector.Tests
             string install = Path.Combine(root, "install");
             string bin = Path.Combine(install, "bin");
             Directory.CreateDirectory(bin);
-            foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "AutoInstaller")))
-                File.Copy(f, Path.Combine(bin, Path.GetFileName(f)));
+            foreach (string program in new[] { "RemoteInstaller", "AutoInstaller" })
+                foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, program)))
+                    File.Copy(f, Path.Combine(bin, Path.GetFileName(f)), true);
 
             string zip = Path.Combine(root, "update.zip");
             using (ZipArchive z = ZipFile.Open(zip, ZipArchiveMode.Create))
@@ -37,17 +38,18 @@ namespace IPDirector.Tests
             File.WriteAllText(Path.Combine(bin, "Remote Installer.exe.config"),
                 "<configuration><configSections><section name=\"A\" type=\"T\"/></configSections>" +
                 "<appSettings><add key=\"k1\" value=\"old\"/></appSettings></configuration>");
-            // the restarted "Remote Installer" leaves a mark
-            string restarter = Path.Combine(bin, "Remote Installer");
-            File.WriteAllText(restarter, "#!/bin/sh\necho started > restarted.txt\n");
-            Process.Start("chmod", "+x \"" + restarter + "\"").WaitForExit();
+
+            // this installation's folder, which the restarted Remote Installer runs in
+            string mark = Path.GetFileName(root) + ".mark";
+            File.WriteAllText(Path.Combine(bin, mark), "");
 
             using (Process p = ProgramRunner.Start(Path.Combine(bin, "Auto Installer.exe"), bin, "ignored", zip))
             {
-                string mark = Path.Combine(bin, "restarted.txt");
-                for (int i = 0; i < 600 && !File.Exists(mark); i++) Thread.Sleep(100);
+                Process restarted = null;
+                for (int i = 0; i < 600 && (restarted = RemoteInstallerIn(mark)) == null; i++) Thread.Sleep(100);
                 if (!p.WaitForExit(10000)) p.Kill();
-                Assert.True(File.Exists(mark), "Remote Installer was not restarted");
+                Assert.True(restarted != null, "Remote Installer was not restarted");
+                restarted.Kill();
             }
 
             Assert.Equal("new version", File.ReadAllText(Path.Combine(install, "readme.txt")));
@@ -62,6 +64,23 @@ namespace IPDirector.Tests
             Assert.Equal("v2", merged.SelectSingleNode("/configuration/appSettings/add[@key='k2']/@value").Value);
             Assert.NotNull(merged.SelectSingleNode("/configuration/Extra/x[@a='1']"));
             Directory.Delete(root, true);
+        }
+
+        /// <summary>The running "Remote Installer.exe" whose current folder holds the file <paramref name="mark"/>.</summary>
+        private static Process RemoteInstallerIn(string mark)
+        {
+            foreach (string proc in Directory.GetDirectories("/proc"))
+            {
+                int pid;
+                try
+                {
+                    if (int.TryParse(Path.GetFileName(proc), out pid) && File.Exists(Path.Combine(proc, "cwd", mark))
+                        && File.ReadAllText(Path.Combine(proc, "cmdline")).Contains("Remote Installer.exe"))
+                        return Process.GetProcessById(pid);
+                }
+                catch (Exception) { }
+            }
+            return null;
         }
 
         private static void Write(ZipArchive z, string name, string text)
