@@ -39,7 +39,7 @@ namespace IngestEngine
             this.Name = "FormTest";
             this.Text = "Ingest Scheduler";
             this.Shown += new EventHandler(this.FormTest_Shown);
-            this.ResumeLayout(false);
+            this.ResumeLayout(true);
         }
 
         private void FormTest_Shown(object sender, EventArgs e)

@@ -86,10 +86,18 @@ namespace IpDirector
             MdiChildActivate += new EventHandler(FrmIpDirector_MdiChildActivate);
         }
 
+        /// <summary>
+        /// The user logs in (143's login dialog, on the database the connection opened) before the
+        /// window is used: the panels check their rights on that user. Cancelling closes the window.
+        /// The window counts as initialized first, so that the dialog's messages show (ZensaRo).
+        /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             m_IsInitialized = true;
+            UserManager.CUserManager.UserManager.Init(true);
+            if (!UserManager.CUserManager.UserManager.AuthentifyUser(this))
+                Close();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
