@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ComponentManager;
 using IpdDataObject;
@@ -95,6 +97,24 @@ namespace IPDirector.Tests
             m_Main.OpenTransferMonitoring();
 
             OpenedPanel<XFileManager.frmTransferMonitoring>();
+        }
+
+        // The program as its README line starts it: the window asks for a login when it loads (143's login dialog,
+        // over the main window), before it can be used; a user who cancels the login is left with no window.
+        [Fact]
+        public void MainWindowProgram_AsksForALoginBeforeItsWindowIsUsed()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe");
+            Assert.Equal("login over the main window, closed", (string)ProgramRunner.RunInDomain(exe, CancelTheLogin));
+        }
+
+        private static void CancelTheLogin()
+        {
+            UserManager.frmLogin login = ProgramRunner.WaitForForm<UserManager.frmLogin>();
+            string result = login.Owner is FrmIpDirector ? "login over the main window" : "login alone";
+            login.BeginInvoke(new MethodInvoker(delegate { ((Button)login.CancelButton).PerformClick(); }));
+            for (int i = 0; i < 100 && Application.OpenForms.OfType<FrmIpDirector>().Any(f => f.Visible); i++) Thread.Sleep(100);
+            AppDomain.CurrentDomain.SetData("result", result + (Application.OpenForms.OfType<FrmIpDirector>().Any(f => f.Visible) ? ", open" : ", closed"));
         }
 
         [Fact]

@@ -230,7 +230,9 @@ namespace IPDirector.Tests
         }
 
         // 072: the IngestEngine program starts as its README line says and keeps its window
-        // (the ingest scheduler screen) open until it is closed.
+        // (the ingest scheduler screen) open until it is closed, past the scheduler's first capacity
+        // check (40 passes of 250 ms after the window shows). The scheduler reads the time of the
+        // database: on the SQL Server stand-in (CI starts it before the tests).
         [Fact]
         public void IngestEngineProgram_StartsAndStaysUp()
         {
@@ -239,7 +241,7 @@ namespace IPDirector.Tests
             {
                 try
                 {
-                    Assert.False(p.WaitForExit(8000), "IngestEngine ended at start");
+                    Assert.False(p.WaitForExit(20000), "IngestEngine ended at start");
                 }
                 finally
                 {

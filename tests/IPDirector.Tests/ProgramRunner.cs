@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 
 namespace IPDirector.Tests
 {
@@ -28,6 +31,67 @@ namespace IPDirector.Tests
             p.BeginOutputReadLine();
             p.BeginErrorReadLine();
             return p;
+        }
+
+        /// <summary>
+        /// Runs a program's Main in an application domain of its own (its configuration file, its statics, itself the
+        /// entry assembly), then the driver in that domain while the program runs; returns what the driver keeps under
+        /// "result" (AppDomain.SetData). The program goes on until the test process ends (the User Manager ends its
+        /// process when its window goes); it runs in its folder, where it writes its logs.
+        /// </summary>
+        public static object RunInDomain(string exePath, CrossAppDomainDelegate driver)
+        {
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
+            setup.ConfigurationFile = exePath + ".config";
+            AppDomain domain = AppDomain.CreateDomain(Path.GetFileNameWithoutExtension(exePath), null, setup);
+            Environment.CurrentDirectory = Path.GetDirectoryName(exePath);
+            // the domain's display is opened before the program and the driver use it from their two threads
+            domain.DoCallBack(OpenDisplay);
+            Thread program = new Thread(delegate () { domain.ExecuteAssembly(exePath); });
+            program.IsBackground = true;
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            domain.DoCallBack(driver);
+            return domain.GetData("result");
+        }
+
+        private static void OpenDisplay()
+        {
+            new Control().Dispose();
+        }
+
+        /// <summary>
+        /// In a driver: the open window of type T, once its program shows it (null after 2 min). Meanwhile the message
+        /// boxes the program shows (037's ZensaRo) are answered OK, as a user does.
+        /// </summary>
+        public static T WaitForForm<T>() where T : Form
+        {
+            for (int i = 0; i < 1200; i++)
+            {
+                try
+                {
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated);
+                    if (form != null) return form;
+                    foreach (Form box in Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().Where(f => f.IsHandleCreated).ToArray())
+                        box.BeginInvoke(new MethodInvoker(delegate { box.DialogResult = DialogResult.OK; }));
+                }
+                catch (InvalidOperationException) { }
+                Thread.Sleep(100);
+            }
+            return null;
+        }
+
+        /// <summary>In a driver: logs the database's administrator in through the login dialog its program shows.</summary>
+        public static void LogInAsAdministrator()
+        {
+            UserManager.frmLogin login = WaitForForm<UserManager.frmLogin>();
+            login.BeginInvoke(new MethodInvoker(delegate
+            {
+                login.SpecialLogin = "admin";
+                login.SpecialPassword = "admin";
+                ((Button)login.AcceptButton).PerformClick();
+            }));
         }
 
         public static int Run(string exePath, params string[] args)

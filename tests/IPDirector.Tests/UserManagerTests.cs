@@ -1,3 +1,9 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using IpdDataObject;
 using UserManager;
 using Xunit;
@@ -31,6 +37,29 @@ namespace IPDirector.Tests
             Assert.True(manager.CanI(CONSOLE.CONSOLE_DATABASE));
             Assert.True(manager.CanI(ASSET_ITEM.VIEW, train));
             Assert.False(manager.CanI(ASSET_ITEM.PUBLISH, train));
+        }
+
+        // 051: "User Manager.exe" as its README line starts it, on the SQL Server stand-in (CI starts it before the
+        // tests): the login comes first; once the database's administrator has logged in, the window lists the users.
+        [Fact]
+        public void UserManagerProgram_ListsTheUsersOnceTheAdministratorHasLoggedIn()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
+            Assert.Contains("admin", (string[])ProgramRunner.RunInDomain(exe, ReadTheUsersAfterTheLogin));
+        }
+
+        private static void ReadTheUsersAfterTheLogin()
+        {
+            ProgramRunner.LogInAsAdministrator();
+            IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+            ListView users = (ListView)typeof(IP_Director_User_Manager.frmMain).GetField("listViewUser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            string[] names = new string[0];
+            for (int i = 0; i < 100 && names.Length == 0; i++)
+            {
+                Thread.Sleep(100);
+                main.Invoke(new MethodInvoker(delegate { names = users.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray(); }));
+            }
+            AppDomain.CurrentDomain.SetData("result", names);
         }
     }
 }
