@@ -11,7 +11,7 @@ namespace IP_Director_User_Manager
         /// <summary>
         /// The user logs in first (143's login dialog, on the database of the "Database" section):
         /// frmMain's controls open that database and edit as the user logged in (UserID) when they
-        /// are built. Cancelling the login ends the program (the manager's database client goes, and its threads).
+        /// are built. Cancelling the login opens no window.
         /// </summary>
         [STAThread]
         static void Main()
@@ -21,8 +21,6 @@ namespace IP_Director_User_Manager
                 database["UseSecondaryServer"] == "1", database["SecondaryServer"], "IpRemoteDB 00.00.00", true);
             if (UserManager.CUserManager.UserManager.AuthentifyUser(null))
                 Application.Run(new IP_Director_User_Manager.frmMain());
-            else
-                UserManager.CUserManager.UserManager.Dispose();
         }
     }
 }
