@@ -1612,7 +1612,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// </summary>
         public ReturnCodeGeneric<string> SaveXMLUnits(List<ILogicXMLUnit> _newList, List<ILogicXMLUnit> _xsquareList)
         {
-            ReturnCodeGeneric<string> obj = SaveList("XML unit", _newList, null, unit => unit.To(), true);
+            // GetXMLUnits lists first the "Default XML Unit" of ID 0, which is no row of the table.
+            ReturnCodeGeneric<string> obj = SaveList("XML unit", _newList.FindAll(unit => unit == null || unit.ID.IsNull || unit.ID.Value != 0), null, unit => unit.To(), true);
             if (_xsquareList != null)
             {
                 foreach (ILogicXMLUnit unit in _xsquareList)

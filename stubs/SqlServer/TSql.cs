@@ -37,7 +37,19 @@ namespace SqlServerStandIn
                 foreach (Match m in Regex.Matches(File.ReadAllText(path), @"[A-Za-z_][A-Za-z0-9_]*"))
                     if (m.Value.Any(char.IsUpper) && m.Value.Any(char.IsLower)) Spelling.TryAdd(m.Value.ToLowerInvariant(), m.Value);
             }
+            // J116: a column spelt one way in most tables and another in a few (ID, Id) keeps its table's spelling.
+            string schema = Path.Combine(dir, "schema.sql");
+            if (File.Exists(schema))
+                foreach (Match t in Regex.Matches(File.ReadAllText(schema), @"CREATE TABLE dbo\.(\w+) \((.*?)\n\);", RegexOptions.Singleline))
+                {
+                    var columns = Columns[t.Groups[1].Value.ToLowerInvariant()] = new Dictionary<string, string>();
+                    foreach (Match c in Regex.Matches(t.Groups[2].Value, @"^\s+(\w+) ", RegexOptions.Multiline))
+                        if (c.Value.Any(char.IsUpper)) columns.TryAdd(c.Groups[1].Value.ToLowerInvariant(), c.Groups[1].Value);
+                }
         }
+
+        /// <summary>The columns' spelling of each table of database/schema.sql, by lower-case table name.</summary>
+        public static readonly Dictionary<string, Dictionary<string, string>> Columns = new Dictionary<string, Dictionary<string, string>>();
     }
 
     class Executor
@@ -158,6 +170,9 @@ namespace SqlServerStandIn
             t = Tokenize(sql);
             foreach (Tok k in t)
                 if ((k.Kind == K.Word || k.Kind == K.Ident) && k.Text.Any(char.IsUpper)) m_Spelling.TryAdd(k.Text.ToLowerInvariant(), k.Text);
+            foreach (Tok k in t)
+                if ((k.Kind == K.Word || k.Kind == K.Ident) && Names.Columns.TryGetValue(k.Text.ToLowerInvariant(), out var columns))
+                    foreach (var c in columns) m_Spelling.TryAdd(c.Key, c.Value);
             bool error = false;
             try
             {
@@ -527,7 +542,10 @@ namespace SqlServerStandIn
                 if (reader.FieldCount > 0) { SendRows(reader); return; }
                 while (reader.NextResult()) { }
                 m_RowCount = Math.Max(0, reader.RecordsAffected);
-                if (reader.RecordsAffected >= 0) w.Done(m_Rpc ? 0xFF : 0xFD, 0x11, reader.RecordsAffected);
+                // J116: SqlClient takes the count of a DONE whose command is SELECT (0xC1) for none when no rows came:
+                // an INSERT, DELETE or UPDATE names its own (0xC3, 0xC4, 0xC5).
+                string verb = sql.TrimStart().Split(' ', '\n', '\t')[0].ToUpperInvariant();
+                if (reader.RecordsAffected >= 0) w.Done(m_Rpc ? 0xFF : 0xFD, 0x11, reader.RecordsAffected, verb == "INSERT" ? 0xC3 : verb == "DELETE" ? 0xC4 : 0xC5);
             });
         }
 

@@ -68,7 +68,7 @@ namespace SqlServerStandIn
         }
         public long Mark => m_Buffer.Length;
         public void Rewind(long mark) { m_Buffer.SetLength(mark); m_Buffer.Position = mark; }
-        public void Done(int token, int status, long count) { Byte(token); UShort(status); UShort(0xC1); Long(count); }
+        public void Done(int token, int status, long count, int curCmd = 0xC1) { Byte(token); UShort(status); UShort(curCmd); Long(count); }
         public void Error(int number, int cls, string message, int token = 0xAA)
         {
             Sized(token, () => { Int(number); Byte(1); Byte(cls); UsVarChar(message); BVarChar("SQLSTANDIN"); BVarChar(""); Int(1); });

@@ -6026,7 +6026,7 @@ namespace RenlaNix
             ENABLE = 0,
             Enable = 0,
             IPDIRECTOR_STATUS_AVAILABLE = 1,
-            NORMAL = 2,
+            NORMAL = ENABLE,
         }
 
         public enum UserStatus : byte
@@ -6040,8 +6040,8 @@ namespace RenlaNix
             NORMAL = 1,
             Profil = 2,
             PROFILE = 3,
-            USER = 4,
-            User = 4,
+            USER = NORMAL,
+            User = NORMAL,
             USR_TYPE_EASY_SETUP = 5,
             UTGeneric = 6,
             UTSuperUser = 7,

@@ -27,9 +27,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection
                 Database = null;
                 Multicam = null;
 
-                // CodeBase is a file URI. After GetDirectoryName it has the form "file:\C:\...",
-                // and the Replace strips that prefix to leave a plain local path.
-                string _ReadFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", string.Empty);
+                // CodeBase is a file URI. After GetDirectoryName it has the form "file:\C:\..." (Windows)
+                // or "file:/..." (Mono), and the Replaces strip that prefix to leave a plain local path.
+                string _ReadFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", string.Empty).Replace("file:", string.Empty);
 
                 _ReadFile += "\\Version.config";
                 if (File.Exists(_ReadFile))

@@ -8,7 +8,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
     /// <summary>
     /// What User offers through this interface.
     /// </summary>
-    internal interface ILogicUser
+    internal interface ILogicUser : IEquatable<ILogicUser>
     {
         DataPrimitif<int> ID { get; }
         DataEnum<CIPRemoteConstants.UserType, byte> Type { get; }

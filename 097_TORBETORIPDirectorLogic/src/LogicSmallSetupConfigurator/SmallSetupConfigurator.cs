@@ -263,7 +263,8 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
         }
 
         /// <summary>
-        /// Connects the shared data access connection and waits until its test reports a status.
+        /// Connects the shared data access connection, for the database version of the program
+        /// (Version.config, as the Initializer's DatabaseConfig), and waits until its test reports a status.
         /// </summary>
         private DAConnectionStatus Connect(string _dbName, string _dbServer, string _login, string _password)
         {
@@ -278,7 +279,7 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
                 DAStatic.Instance.RemoteDB.eTestConnectionStatusChanged += handler;
                 try
                 {
-                    DAStatic.Instance.RemoteDB.Connect(GetType().Name, _dbServer, _dbName, _login, _password, 5, String.Empty, 2500, m_LogType, false, DatabaseType.SQLServer);
+                    DAStatic.Instance.RemoteDB.Connect(GetType().Name, _dbServer, _dbName, _login, _password, 5, new VersionsConfigSection().Database, 2500, m_LogType, false, DatabaseType.SQLServer);
                     if (!answered.WaitOne(cstConnectTimeoutMs))
                     {
                         status = DAStatic.Instance.RemoteDB.Status;
