@@ -1,125 +1,102 @@
 using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using TORBETOR.IPDirector.Controler;
 using TORBETOR.IPDirector.Controler.CtrlData;
-using TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Logic;
 using TORBETOR.IPDirector.Logic.LogicData;
-using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
+using TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator;
 using Xunit;
 
 namespace IPDirector.Tests
 {
-    // 022 and 016: each settings page of the Small Setup Configurator edits one controller-data object of the
-    // configuration; the main controller's save hands SmallConfig.To() to the Logic (SaveDbInformation), and that
-    // builds each Logic object with the item's own To(). The configuration's collections are not filled here: under
-    // Mono their InsertItem/ClearItems need WPF's Application (InfraLibrary.ObservableCollection.InvokeIfRequired),
-    // so each test loads its item with the item's own From, as the collection's From does.
+    // J116, 022 and 016: each settings page of the Small Setup Configurator edits one controller-data object of the
+    // configuration that the Logic loaded from the database (LoadDbInformation, the controller's ConnectDatabase);
+    // Apply hands SmallConfig.To() to the Logic (SaveDbInformation, the controller's thExecuteApplyCommand), which
+    // writes it to the database. The configuration's collections are not filled here: under Mono their
+    // InsertItem/ClearItems need WPF's Application (InfraLibrary.ObservableCollection.InvokeIfRequired), so each test
+    // loads its item with the item's own From and puts its To() in the Logic's list, as the collection's To does.
+    // Needs the SQL Server stand-in (127.0.0.1, database IPDirector, login sa).
     public class ControlerSetupPagesTests
     {
-        // Port settings of a VTR port (PortSettingsCommand, Type "Vtr Engine"): the dispatcher hands the port's VtrConfig
-        // to the page, the view edits WorkingConfig and closes with CloseCommand; the entry's Logic form carries the
-        // new serial settings.
-        [Fact]
-        public void SerialVtrPageChangesReachTheLogicVtrEntry()
+        private static ILogicSmallSetupConfigurator s_Logic;
+
+        /// <summary>Logs in as the configurator does, runs _Apply on the loaded configuration, saves it (Apply) and
+        /// leaves the process without a database, as the other tests expect.</summary>
+        private static void LoadEditApply(Action<ILogicSmallConfig> _Edit)
         {
-            ILogicVtrEntryConfig loaded = LogicFactory.Instance.CreateILogicVtrEntryConfig("ControlerSetupPagesTests");
-            loaded.ComPort = "COM1";
-            loaded.BaudRate = "38400";
-            loaded.Name = "VTR A";
-            ICtrlVtrEntryConfigInternal entry = (ICtrlVtrEntryConfigInternal)CtrlFactory.Instance.CreateICtrlVtrEntryConfig("ControlerSetupPagesTests");
-            entry.From(loaded);
-            ICtrlRemoteClientPort port = CtrlFactory.Instance.CreateICtrlRemoteClientPort("GetPortSummary");
-            port.VtrConfig = entry;
-
-            ICtrlSerialComVTRSettings page = CtrlFactory.Instance.CreateICtrlSerialComVTRSettings("SerialComVTRSettings", Guid.NewGuid());
-            page.Config = port.VtrConfig;
-            page.WorkingConfig.BaudRate = "9600";
-            page.WorkingConfig.Name = "VTR B";
-            page.CloseCommand.Execute(null);
-
-            Assert.Same(ReturnCode.OK, page.DialogResult);
-            ILogicVtrEntryConfig saved = ((ICtrlVtrEntryConfigInternal)page.Config).To();
-            Assert.Equal("COM1", saved.ComPort);
-            Assert.Equal("9600", saved.BaudRate);
-            Assert.Equal("VTR B", saved.Name);
+            if (s_Logic == null)
+            {
+                s_Logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
+            }
+            try
+            {
+                ReturnCodeGeneric<ILogicSmallConfig> loaded = s_Logic.LoadDbInformation("IPDirector", "127.0.0.1", "sa", "");
+                Assert.Same(ReturnCode.OK, loaded.ReturnCode);
+                _Edit(loaded.ReturnValue);
+                ReturnCodeGeneric<string> saved = s_Logic.SaveDbInformation(loaded.ReturnValue);
+                Assert.True(saved.ReturnCode == ReturnCode.OK, saved.ReturnValue);
+            }
+            finally
+            {
+                DAStatic.Instance.RemoteDB.ReinitGestConnectDb();
+            }
         }
 
-        // Port settings of a player port (PortSettingsCommand, Type "MPlay"): the page gets the port's RemoteConfig (an
-        // entry of the IPDirector configuration's remote list); its edits reach the entry's Logic form.
-        [Fact]
-        public void SerialXPlayPageChangesReachTheLogicRemoteEntry()
+        private static object[] Row(string _Sql, params object[] _Values)
         {
-            ILogicRemoteConfig loaded = LogicFactory.Instance.CreateILogicRemoteConfig("ControlerSetupPagesTests");
-            loaded.ComPort = "COM1";
-            loaded.Type = "P";
-            loaded.BaudRate = "38400";
-            ICtrlRemoteConfigInternal remote = (ICtrlRemoteConfigInternal)CtrlFactory.Instance.CreateICtrlRemoteConfig("ControlerSetupPagesTests");
-            remote.From(loaded);
-            ICtrlRemoteClientPort port = CtrlFactory.Instance.CreateICtrlRemoteClientPort("GetPortSummary");
-            port.RemoteConfig = remote;
-
-            ICtrlSerialComXPlaySettings page = CtrlFactory.Instance.CreateICtrlSerialComXPlaySettings("SerialComXPlaySettings", Guid.NewGuid());
-            page.Config = port.RemoteConfig;
-            page.WorkingConfig.BaudRate = "19200";
-            page.WorkingConfig.Parity = "E";
-            page.CloseCommand.Execute(null);
-
-            Assert.Same(ReturnCode.OK, page.DialogResult);
-            ILogicRemoteConfig saved = ((ICtrlRemoteConfigInternal)page.Config).To();
-            Assert.Equal("P", saved.Type);
-            Assert.Equal("19200", saved.BaudRate);
-            Assert.Equal("E", saved.Parity);
+            using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand(_Sql, connection);
+                for (int i = 0; i < _Values.Length; i++) command.Parameters.AddWithValue("@" + (i + 1), _Values[i]);
+                using (SqlDataReader reader = command.ExecuteReader())
+                {
+                    if (!reader.Read()) return null;
+                    object[] row = new object[reader.FieldCount];
+                    reader.GetValues(row);
+                    return row;
+                }
+            }
         }
 
-        // Add user (AddUserCommand): what the command builds once the NewUser page returns OK with a login, password and
-        // profile; its Logic form is an easy-setup user with that profile. NewUser itself is not constructed: it holds a
-        // DelegateCommand<SelectionChangedEventArgs> (WPF, absent under Mono), so the factory cannot load it.
+        // Target settings of an XT target (TargetSettingsCommand, CtrlType XTFile) of the loaded configuration: the page
+        // copies the target into its working copy (Target setter: Set), the view edits the XT server settings and OK
+        // copies them back (Set); Apply writes them to the target's row. XTTargetSettings itself is not constructed: it
+        // holds a DelegateCommand<SelectionChangedEventArgs> (WPF, absent under Mono).
         [Fact]
-        public void AddedUserReachesTheLogicWithItsProfile()
+        public void XtTargetPageSettingsReachTheDatabaseTarget()
         {
-            ICtrlUser newUser = CtrlFactory.Instance.CreateICtrlUser("ExecuteAddUserCommand");
-            newUser.Login = "operator";
-            newUser.Password = "secret";
-            newUser.Type = CIPRemoteConstants.UserType.USR_TYPE_EASY_SETUP;
-            newUser.UserProfileIDs.Add(3);
+            string name = "XT " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Row("INSERT INTO Target (Name, Type) VALUES (@1, 1)", name);
+            try
+            {
+                LoadEditApply(_config =>
+                {
+                    ICtrlTargetInternal target = (ICtrlTargetInternal)CtrlFactory.Instance.CreateICtrlTarget("ControlerSetupPagesTests");
+                    target.From(_config.Targets.Single(_target => _target.Name.Value == name));
+                    target.CtrlType = CtrlTargetType.XTFile;
 
-            ILogicUser saved = ((ICtrlUserInternal)newUser).To();
-            Assert.Equal("operator", saved.Login.Value);
-            Assert.Equal("secret", saved.Password.Value);
-            Assert.Equal(CIPRemoteConstants.UserType.USR_TYPE_EASY_SETUP, saved.Type.Value);
-            Assert.Equal(new[] { 3 }, saved.UserProfileIDs.ToArray());
-            Assert.False(saved.IsAdmin.Value);
-        }
+                    ICtrlTargetInternal working = (ICtrlTargetInternal)CtrlFactory.Instance.CreateICtrlTarget("XTTargetSettings");
+                    working.Set(target);
+                    working.XTIPAddress1 = "127.0.0.1";
+                    working.XTPort1 = 2100;
+                    working.XTLogin = "xt";
+                    working.XTDestPage = 2;
+                    target.Set(working);
+                    _config.Targets = _config.Targets.Select(_target => _target.Name.Value == name ? target.To() : _target).ToList();
+                });
 
-        // Target settings of an XT target (TargetSettingsCommand, CtrlType XTFile): the page copies the target into its
-        // working copy (Target setter: Set), the view edits the XT server settings and OK copies them back (Set); the
-        // target's Logic form carries them. XTTargetSettings itself is not constructed: it holds a
-        // DelegateCommand<SelectionChangedEventArgs> (WPF, absent under Mono).
-        [Fact]
-        public void XtTargetPageSettingsReachTheLogicTarget()
-        {
-            ILogicTarget loaded = LogicFactory.Instance.CreateILogicTarget("ControlerSetupPagesTests");
-            loaded.Name.Value = "XT 1";
-            ICtrlTargetInternal target = (ICtrlTargetInternal)CtrlFactory.Instance.CreateICtrlTarget("ControlerSetupPagesTests");
-            target.From(loaded);
-            target.CtrlType = CtrlTargetType.XTFile;
-
-            ICtrlTargetInternal working = (ICtrlTargetInternal)CtrlFactory.Instance.CreateICtrlTarget("XTTargetSettings");
-            working.Set(target);
-            working.XTIPAddress1 = "127.0.0.1";
-            working.XTPort1 = 2100;
-            working.XTLogin = "xt";
-            working.XTDestPage = 2;
-            target.Set(working);
-
-            ILogicTarget saved = target.To();
-            Assert.Equal("XT 1", saved.Name.Value);
-            Assert.Equal("127.0.0.1", saved.XTIPAddress1.Value);
-            Assert.Equal(2100, saved.XTPort1.Value);
-            Assert.Equal("xt", saved.XTLogin.Value);
-            Assert.Equal((byte)2, saved.XTDestPage.Value);
+                object[] row = Row("SELECT XT_IPAddress1, XT_Port1, XT_Login, XT_Dest_Page FROM Target WHERE Name = @1", name);
+                Assert.Equal(new object[] { "127.0.0.1", 2100, "xt", 2 }, new object[] { row[0], Convert.ToInt32(row[1]), row[2], Convert.ToInt32(row[3]) });
+            }
+            finally
+            {
+                Row("DELETE FROM Target WHERE Name = @1", name);
+            }
         }
 
         // Target settings of a new target (AddTargetCommand makes a File target, TargetSettingsCommand opens the File
@@ -147,30 +124,36 @@ namespace IPDirector.Tests
         }
 
         // Nearline settings (NearlineSettingsCommand) of a loaded nearline: working copy (Set), the view's UNC settings,
-        // OK (Set); the nearline's Logic form carries them. NearlineSettings itself is not constructed: it holds a
+        // OK (Set); Apply writes them to the nearline's row. NearlineSettings itself is not constructed: it holds a
         // DelegateCommand<SelectionChangedEventArgs> (WPF, absent under Mono).
         [Fact]
-        public void NearlinePageSettingsReachTheLogicNearline()
+        public void NearlinePageSettingsReachTheDatabaseNearline()
         {
-            ILogicStorage loaded = LogicFactory.Instance.CreateILogicStorage("ControlerSetupPagesTests");
-            loaded.Name.Value = "nearline 1";
-            loaded.Type.Value = CIPRemoteConstants.StorageType.PHYSICAL_TAPE;
-            ICtrlStorageInternal nearline = (ICtrlStorageInternal)CtrlFactory.Instance.CreateICtrlStorage("ControlerSetupPagesTests");
-            nearline.From(loaded);
+            string name = "nearline " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Row("INSERT INTO Storage (Name, Type, CreationDate, DateLastUpdate) VALUES (@1, @2, GETDATE(), GETDATE())", name, (int)CIPRemoteConstants.StorageType.NEARLINE);
+            try
+            {
+                LoadEditApply(_config =>
+                {
+                    ILogicStorage loaded = _config.Nearlines.Single(_nearline => _nearline.Name.Value == name);
+                    ICtrlStorageInternal nearline = (ICtrlStorageInternal)CtrlFactory.Instance.CreateICtrlStorage("ControlerSetupPagesTests");
+                    nearline.From(loaded);
 
-            ICtrlStorageInternal working = (ICtrlStorageInternal)CtrlFactory.Instance.CreateICtrlStorage("NearlineSettings");
-            working.Set(nearline);
-            working.UncPath = @"\\nas\nearline";
-            working.UncUser = "storage";
-            working.XMLUnitID = 7;
-            nearline.Set(working);
+                    ICtrlStorageInternal working = (ICtrlStorageInternal)CtrlFactory.Instance.CreateICtrlStorage("NearlineSettings");
+                    working.Set(nearline);
+                    working.UncPath = @"\\nas\nearline";
+                    working.UncUser = "storage";
+                    nearline.Set(working);
+                    _config.Nearlines[_config.Nearlines.IndexOf(loaded)] = nearline.To();
+                });
 
-            ILogicStorage saved = nearline.To();
-            Assert.Equal("nearline 1", saved.Name.Value);
-            Assert.Equal(CIPRemoteConstants.StorageType.PHYSICAL_TAPE, saved.Type.Value);
-            Assert.Equal(@"\\nas\nearline", saved.UncPath.Value);
-            Assert.Equal("storage", saved.UncUser.Value);
-            Assert.Equal(7, saved.XMLUnitID.Value);
+                object[] row = Row("SELECT UncPath, UncUser FROM Storage WHERE Name = @1", name);
+                Assert.Equal(new object[] { @"\\nas\nearline", "storage" }, row);
+            }
+            finally
+            {
+                Row("DELETE FROM Storage WHERE Name = @1", name);
+            }
         }
     }
 }

@@ -84,7 +84,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         {
             set
             {
-                ValueByte = (U)value;
+                // A stored number of another width (a tinyint column read as smallint) converts to U.
+                ValueByte = value is U ? (U)value : (U)Convert.ChangeType(value, typeof(U));
             }
         }
 
