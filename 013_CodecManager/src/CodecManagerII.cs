@@ -15,7 +15,7 @@ namespace CodecManager
       /// extractor, XT clip, XT configuration, TORBETOR XML) and the common description, and writes TORBETOR
       /// XML back. All members are static and hold no state between calls.
       /// </summary>
-      public class CodecManagerII
+      public partial class CodecManagerII
       {
             #region static Constructor
             #region static Attribute

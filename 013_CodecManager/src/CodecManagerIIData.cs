@@ -11,7 +11,7 @@ namespace CodecManager
     /// returns CodecManagerIIDataItem.Empty() rather than null or an exception when a code has no
     /// label.
     /// </summary>
-    public class CodecManagerIIData
+    public partial class CodecManagerIIData
     {
         /// <summary>
         /// Log category passed with every exception this class records. All tables and lookups

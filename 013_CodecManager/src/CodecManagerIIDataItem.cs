@@ -6,7 +6,7 @@ namespace CodecManager
     /// Text/description pair for display; the one-argument constructor leaves Description as an
     /// empty string rather than null.
     /// </summary>
-    public class CodecManagerIIDataItem
+    public class CodecManagerIIDataItem : TORBETOR.IPDirector.DataAccess.DACodecManager.IDACodecManagerDataItem
     {
         #region Properties
         private string m_Text;

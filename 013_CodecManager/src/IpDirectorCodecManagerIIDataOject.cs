@@ -226,7 +226,7 @@ namespace CodecManager
     /// Each setter raises its matching WasChanged flag, even when the value is unchanged; nothing
     /// in this class clears the flags.
     /// </summary>
-    public class IpDirectorCodecManagerIIDataOject
+    public partial class IpDirectorCodecManagerIIDataOject
     {
         #region Flags
         /// <summary>

@@ -5,7 +5,7 @@ namespace CodecManager
     /// <summary>
     /// Raw numeric file and format codes, with no flags that track changes.
     /// </summary>
-    public class TimeCodeExtractorCodecManagerIIDataOject
+    public partial class TimeCodeExtractorCodecManagerIIDataOject : TORBETOR.IPDirector.DataAccess.DACodecManager.IDATimeCodeExtractorCodecManagerDataOject
     {
         #region Properties
         private int m_FileType;

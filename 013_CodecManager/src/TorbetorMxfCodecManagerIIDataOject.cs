@@ -129,7 +129,7 @@ namespace CodecManager
     /// Fields are stored as plain ints rather than the enums above, so values outside the enums are
     /// accepted and kept as given.
     /// </summary>
-    public class TorbetorMxfCodecManagerIIDataOject
+    public class TorbetorMxfCodecManagerIIDataOject : TORBETOR.IPDirector.DataAccess.DACodecManager.IDATorbetorMxfCodecManagerDataOject
     {
         #region Properties
         /// <summary>

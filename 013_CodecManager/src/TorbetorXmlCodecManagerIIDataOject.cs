@@ -145,7 +145,7 @@ namespace CodecManager
     /// Each setter raises its flag unconditionally; there is no flag for Interlaced's neighbour
     /// fields except as listed, and none is cleared here.
     /// </summary>
-    public class TorbetorXmlCodecManagerIIDataOject
+    public partial class TorbetorXmlCodecManagerIIDataOject : TORBETOR.IPDirector.DataAccess.DACodecManager.IDATorbetorXmlCodecManagerDataOject
     {
         #region Flags
         public bool IsVideoSystemWasChanged;

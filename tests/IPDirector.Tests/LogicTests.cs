@@ -137,6 +137,24 @@ namespace IPDirector.Tests
             });
         }
 
+        // J102, 095 XTServerConfigInfo: the Logic form of an XT server's configuration names its codec, resolution and
+        // bit rate through the DataAccess's codec manager and tables (DAStatic.CodecManager/CodecManagerData, which
+        // are the legacy CodecManagerII and CodecManagerIIData of 013). Codec word 0x00010000 is the low-resolution MJPEG.
+        [Fact]
+        public void XtConfigurationNamesItsCodecThroughTheCodecManager()
+        {
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAXtServerConfigInfo source = TORBETOR.IPDirector.DataAccess.DAFactory.Instance.CreateIDAXtServerConfigInfo("LogicTests");
+            source.CodecType.Value = 0x00010000;
+            source.BitRate.Value = 100;
+
+            ILogicXTServerConfigInfo config = LogicFactoryInternal.Instance.CreateILogicXTServerConfigInfo("LogicTests", source);
+
+            Assert.Equal(CodecManager.CodecManagerIIData.GetVideoCodec((int)CodecManager.IpDirectorVideoCodec.MJPeg_LoRes).Text, config.sCodecType);
+            Assert.Equal(CodecManager.CodecManagerIIData.GetResolution((int)CodecManager.IpDirectorResolution.LoRes).Text, config.sVideoResolution);
+            Assert.Equal(CodecManager.CodecManagerIIData.GetVideoBitRate(100).Text, config.sBitRate);
+            Assert.NotEqual(CodecManager.CodecManagerIIDataItem.Empty().Text, config.sCodecType);
+        }
+
         // 093 BinManager: deleting a plain bin builds its params, then a check that asks the user to confirm; Execute
         // follows the answer. A bin type that cannot be deleted is refused at the check.
         [Fact]
