@@ -149,6 +149,30 @@ namespace IPDirector.Tests
             }
         }
 
+        // J96, 026 ParameterManagement (DAStatic.DbParamManager): a parameter saved by key is the row the legacy
+        // parameter reader (068 GetParameter, TorbetorSp_GetParameter) reads back; a second save replaces it.
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void SavedDbParameterIsReadBackByItsKey()
+        {
+            WithLayeredDatabase(() =>
+            {
+                string key = "DataAccessServicesTests" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+                try
+                {
+                    Assert.True(DAStatic.Instance.DbParamManager.SaveParameter(key, "12") == ReturnCode.OK);
+                    Assert.True(DAStatic.Instance.DbParamManager.SaveParameter(key, "13") == ReturnCode.OK);
+
+                    ReturnCodeGeneric<string> read = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DataAccessServicesTests", "DataAccessServicesTests").GetParameter(key);
+                    Assert.Equal("13", read.ReturnValue);
+                }
+                finally
+                {
+                    TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DataAccessServicesTests", "DataAccessServicesTests").Delete("DELETE FROM Parameter WHERE ParameterKey = @1", key);
+                }
+            });
+        }
+
         // J92/J101 LayoutStatic: a layout is saved with its windows and their tags, and read back window by
         // window with the tags attached. Needs the SQL Server stand-in.
         [Fact]
