@@ -43,13 +43,19 @@ namespace SqlServerStandIn
                 foreach (Match t in Regex.Matches(File.ReadAllText(schema), @"CREATE TABLE dbo\.(\w+) \((.*?)\n\);", RegexOptions.Singleline))
                 {
                     var columns = Columns[t.Groups[1].Value.ToLowerInvariant()] = new Dictionary<string, string>();
-                    foreach (Match c in Regex.Matches(t.Groups[2].Value, @"^\s+(\w+) ", RegexOptions.Multiline))
-                        if (c.Value.Any(char.IsUpper)) columns.TryAdd(c.Groups[1].Value.ToLowerInvariant(), c.Groups[1].Value);
+                    var tiny = Tinyint[t.Groups[1].Value.ToLowerInvariant()] = new HashSet<string>();
+                    foreach (Match c in Regex.Matches(t.Groups[2].Value, @"^\s+(\w+) (\w+)", RegexOptions.Multiline))
+                    {
+                        if (c.Groups[1].Value.Any(char.IsUpper)) columns.TryAdd(c.Groups[1].Value.ToLowerInvariant(), c.Groups[1].Value);
+                        if (c.Groups[2].Value == "tinyint") tiny.Add(c.Groups[1].Value.ToLowerInvariant());
+                    }
                 }
         }
 
         /// <summary>The columns' spelling of each table of database/schema.sql, by lower-case table name.</summary>
         public static readonly Dictionary<string, Dictionary<string, string>> Columns = new Dictionary<string, Dictionary<string, string>>();
+        /// <summary>The tinyint columns (domain dbo.tinyint over smallint) of each table, which SqlClient reads as bytes.</summary>
+        public static readonly Dictionary<string, HashSet<string>> Tinyint = new Dictionary<string, HashSet<string>>();
     }
 
     class Executor
@@ -58,6 +64,7 @@ namespace SqlServerStandIn
         readonly TdsWriter w;
         readonly Dictionary<string, Param> m_Vars = new Dictionary<string, Param>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, string> m_Spelling = new Dictionary<string, string>();
+        readonly HashSet<string> m_Tinyint = new HashSet<string>();
         static readonly bool s_Trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
         List<Tok> t;
         bool m_Rpc, m_Return;
@@ -173,6 +180,9 @@ namespace SqlServerStandIn
             foreach (Tok k in t)
                 if ((k.Kind == K.Word || k.Kind == K.Ident) && Names.Columns.TryGetValue(k.Text.ToLowerInvariant(), out var columns))
                     foreach (var c in columns) m_Spelling.TryAdd(c.Key, c.Value);
+            foreach (Tok k in t)
+                if ((k.Kind == K.Word || k.Kind == K.Ident) && Names.Tinyint.TryGetValue(k.Text.ToLowerInvariant(), out var tiny))
+                    m_Tinyint.UnionWith(tiny);
             bool error = false;
             try
             {
@@ -557,6 +567,7 @@ namespace SqlServerStandIn
             for (int i = 0; i < n; i++)
             {
                 types[i] = TdsType.ForPg(reader.GetDataTypeName(i));
+                if (types[i].MaxLen == 2 && types[i].Code == 0x26 && m_Tinyint.Contains(reader.GetName(i))) types[i] = new TdsType { Code = 0x26, MaxLen = 1 }; // J111: a tinyint column
                 w.Int(0); w.UShort(0x09);
                 types[i].Write(w);
                 string col = reader.GetName(i);

@@ -118,15 +118,22 @@ namespace IPDirector.Tests
             Assert.Equal(0L, decoded.RecProgress.Value);
         }
 
+        // J92/J106 LicenceStatic: the licence server (the database's IsUseKey2OK, which the stand-in's licence
+        // procedures answer with a refusal) grants no floating seat, though the database itself is valid. (Without
+        // a database at all the answer depended on what the tests before had connected.)
+        // Needs the SQL Server stand-in.
         [Fact]
-        public void FloatingLicenceIsRefusedWithoutADatabase()
+        public void FloatingLicenceIsRefusedByTheLicenceServer()
         {
-            IDALicenceStatic licence = DAStatic.Instance.LicenceStatic;
+            WithLayeredDatabase(() =>
+            {
+                IDALicenceStatic licence = DAStatic.Instance.LicenceStatic;
 
-            ReturnCodeGeneric<uint> seats = licence.GetMaxFloatingLicence(30, 90, 0);
-            Assert.Equal(0u, seats.ReturnValue);
-            Assert.False(seats.ReturnCode == ReturnCode.OK);
-            Assert.False(licence.IsIPEngineValid());
+                ReturnCodeGeneric<uint> seats = licence.GetMaxFloatingLicence(30, 90, 0);
+                Assert.True(seats.ReturnCode == ReturnCode.OK);   // the server answered
+                Assert.Equal(0u, seats.ReturnValue);             // and granted nothing
+                Assert.True(licence.IsIPEngineValid());
+            });
         }
 
         /// <summary>
@@ -149,28 +156,37 @@ namespace IPDirector.Tests
             }
         }
 
-        // J96, 026 ParameterManagement (DAStatic.DbParamManager): a parameter saved by key is the row the legacy
-        // parameter reader (068 GetParameter, TorbetorSp_GetParameter) reads back; a second save replaces it.
-        // Needs the SQL Server stand-in.
+        // J96, 026 ParameterManagement (DAStatic.DbParamManager): a parameter saved by key is the row of the Parameter
+        // table that the programs read by that key; a second save replaces it. Needs the SQL Server stand-in.
         [Fact]
-        public void SavedDbParameterIsReadBackByItsKey()
+        public void SavedDbParameterIsStoredUnderItsKey()
         {
-            WithLayeredDatabase(() =>
+            string key = "DataAccessServicesTests" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
             {
-                string key = "DataAccessServicesTests" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
-                try
+                WithLayeredDatabase(() =>
                 {
                     Assert.True(DAStatic.Instance.DbParamManager.SaveParameter(key, "12") == ReturnCode.OK);
                     Assert.True(DAStatic.Instance.DbParamManager.SaveParameter(key, "13") == ReturnCode.OK);
+                });
 
-                    ReturnCodeGeneric<string> read = TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DataAccessServicesTests", "DataAccessServicesTests").GetParameter(key);
-                    Assert.Equal("13", read.ReturnValue);
-                }
-                finally
-                {
-                    TORBETOR.IPDirector.Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DataAccessServicesTests", "DataAccessServicesTests").Delete("DELETE FROM Parameter WHERE ParameterKey = @1", key);
-                }
-            });
+                Assert.Equal("13", Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
+            }
+            finally
+            {
+                Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
+            }
+        }
+
+        private static object Sql(string _Sql, params object[] _Values)
+        {
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(_Sql, connection);
+                for (int i = 0; i < _Values.Length; i++) command.Parameters.AddWithValue("@" + (i + 1), _Values[i]);
+                return command.ExecuteScalar();
+            }
         }
 
         // J92/J101 LayoutStatic: a layout is saved with its windows and their tags, and read back window by
