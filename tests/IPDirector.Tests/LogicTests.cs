@@ -114,6 +114,30 @@ namespace IPDirector.Tests
             Assert.Empty(config.AvailableConnections);
         }
 
+        // J111/J95, 106 UserManager over 031: login through the Logic's AuthentifyUser action (the MD5 of the password
+        // against the Users row), refused for a wrong password; the administrator then may manage profiles (CanI...).
+        // A user without the administrator's rights stops at the profile defaults, which need the absent Logic
+        // MetaData namespace (README). Needs the SQL Server stand-in.
+        [Fact]
+        public void AdministratorLogsInWithItsPasswordOnly()
+        {
+            DataAccessServicesTests.WithLayeredDatabase(() =>
+            {
+                ILogicUserManagerInternal users = (ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic;
+
+                Assert.False(Login(users, "admin", "wrong"));
+                Assert.True(Login(users, "admin", "admin"));
+                Assert.Equal("admin", users.DAUserManager.UserLogin);
+                Assert.True(users.CanIManageProfile());
+            });
+        }
+
+        private static bool Login(ILogicUserManagerInternal _Users, string _Login, string _Password)
+        {
+            ReturnCodeGeneric<ILogicAuthentifyUserCheck> check = _Users.CreateAuthentifyUserAction(_Login, _Password);
+            return check.ReturnCode == ReturnCode.OK && _Users.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK && _Users.DAUserManager.IsUserAuthentified;
+        }
+
         // J111, 106 UserMacroCommandes: the user's macro commands are saved as rows of XML (the DataAccess's
         // IDAMacroCommande) and come back as the commands of their action type. Needs the SQL Server stand-in.
         [Fact]
