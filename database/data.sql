@@ -69,3 +69,7 @@ INSERT INTO dbo.SynchroDBWatchDog(NumRoutage, WatchDog, MasterStatus, MachineNam
 SELECT setval(pg_get_serial_sequence('dbo.player', 'id'), 2);
 SELECT setval(pg_get_serial_sequence('dbo.source', 'id'), 1);
 SELECT setval(pg_get_serial_sequence('dbo.synchrodbwatchdog', 'numroutage'), 12);
+
+-- J94: the languages of the resource strings (the columns of RessourcesStrings and RessourcesErrorStrings).
+INSERT INTO dbo.Ressources(Name, ColumnName, Culture) VALUES ('English', 'English', 'en-US'), ('French', 'French', 'fr-FR'),
+    ('Korean', 'Korean', 'ko-KR'), ('Japanese', 'Japanese', 'ja-JP'), ('Chinese', 'Chinese', 'zh-CN');

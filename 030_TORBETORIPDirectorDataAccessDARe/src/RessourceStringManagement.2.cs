@@ -26,8 +26,8 @@ namespace TORBETOR.IPDirector.DataAccess.DARessourceStringManagement
 
         private List<string> m_AvailableLanguages;
 
-        private Dictionary<string, Dictionary<string, string>> m_RessourcesByLanguages;
-        private Dictionary<string, Dictionary<string, IDAErrorMessage>> m_ErrorRessourcesByLanguages;
+        private Dictionary<string, Dictionary<string, string>> m_RessourcesByLanguages = new Dictionary<string, Dictionary<string, string>>();
+        private Dictionary<string, Dictionary<string, IDAErrorMessage>> m_ErrorRessourcesByLanguages = new Dictionary<string, Dictionary<string, IDAErrorMessage>>();
 
         #region Constructor
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.DataAccess.DARessourceStringManagement;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using Xunit;
 
@@ -175,6 +176,32 @@ namespace IPDirector.Tests
             finally
             {
                 Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
+            }
+        }
+
+        // J94, 030 RessourceStringManagement as the Initializer installs it (AddMultiLingueConfig): with the database
+        // connected it loads the strings of every language of Ressources; GetString gives the English text with its
+        // %n placeholders filled, and the key itself for a key the database lacks. Needs the SQL Server stand-in.
+        [Fact]
+        public void ResourceStringsComeFromTheDatabaseWithTheirArguments()
+        {
+            string key = "DATAACCESSSERVICESTESTS_" + System.Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+            Sql("INSERT INTO RessourcesStrings ([Key], English, French) VALUES (@1, 'Clip %1 saved in %2', 'Clip %1 enregistré')", key);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    IDARessourceStringManagement strings = DAFactory.Instance.CreateIDARessourceStringManagement("DataAccessServicesTests");
+                    strings.Initialize();
+                    TORBETOR.IPDirector.Infrastructure.InfraRessourceStringManagement.IInfraRessourceStringManagement infra = (TORBETOR.IPDirector.Infrastructure.InfraRessourceStringManagement.IInfraRessourceStringManagement)strings;
+
+                    Assert.Equal("Clip A saved in B", infra.GetString(key, "A", "B"));
+                    Assert.Equal(key + "_MISSING", infra.GetString(key + "_MISSING"));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM RessourcesStrings WHERE [Key] = @1", key);
             }
         }
 
