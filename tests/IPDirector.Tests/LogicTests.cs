@@ -179,6 +179,44 @@ namespace IPDirector.Tests
             Assert.NotEqual(CodecManager.CodecManagerIIDataItem.Empty().Text, config.sCodecType);
         }
 
+        // J100, 093 BinManager with the IPDP client started (the new bin is announced to the other applications): a new bin goes into the bin tree of the database under the root. Needs the SQL
+        // Server stand-in.
+        [Fact]
+        public void NewBinIsStoredInTheDatabaseBinTree()
+        {
+            LogicIpdpTests.Ipdp();
+            string name = "bin " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
+
+                    ReturnCodeGeneric<ILogicActionCheckBase<ILogicNewBinParams, IEmpty>> create = manager.CreateNewBinAction(null, name, CIPRemoteConstants.BinType.BIN);
+                    Assert.True(create.ReturnCode == ReturnCode.OK);
+                    ReturnCodeGeneric<ILogicNewBinExecute> created = manager.Execute(create.ReturnValue);
+                    Assert.True(created.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
+                    Assert.Equal(name, created.ReturnValue.NewBin.Name.Value);
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        private static int Count(string _Sql, string _Value)
+        {
+            using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand(_Sql, connection);
+                command.Parameters.AddWithValue("@1", _Value);
+                return System.Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
         // 093 BinManager: deleting a plain bin builds its params, then a check that asks the user to confirm; Execute
         // follows the answer. A bin type that cannot be deleted is refused at the check.
         [Fact]
