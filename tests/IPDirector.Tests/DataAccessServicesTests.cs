@@ -205,6 +205,25 @@ namespace IPDirector.Tests
             }
         }
 
+        // J97, 024 DatabaseManagement as its factory (027 DAFactory.CreateIDADatabaseManagement, which nothing in the
+        // program calls) opens it on a server that answers its ping: its statements run with positional parameters.
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void StandAloneDatabaseRunsItsStatementsOnTheServer()
+        {
+            TORBETOR.IPDirector.DataAccess.DADatabaseManagement.IDADatabaseManagement database = DAFactory.Instance.CreateIDADatabaseManagement("DataAccessServicesTests", "127.0.0.1", "IPDirector", "sa", "");
+            try
+            {
+                object port = null;
+                Assert.True(database.Scalar(ref port, "SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", "Net_IpdCommPort"));
+                Assert.Equal(Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", "Net_IpdCommPort"), port);
+            }
+            finally
+            {
+                database.Close();
+            }
+        }
+
         private static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
