@@ -37,7 +37,25 @@ namespace SqlServerStandIn
                 foreach (Match m in Regex.Matches(File.ReadAllText(path), @"[A-Za-z_][A-Za-z0-9_]*"))
                     if (m.Value.Any(char.IsUpper) && m.Value.Any(char.IsLower)) Spelling.TryAdd(m.Value.ToLowerInvariant(), m.Value);
             }
+            // J116: a column spelt one way in most tables and another in a few (ID, Id) keeps its table's spelling.
+            string schema = Path.Combine(dir, "schema.sql");
+            if (File.Exists(schema))
+                foreach (Match t in Regex.Matches(File.ReadAllText(schema), @"CREATE TABLE dbo\.(\w+) \((.*?)\n\);", RegexOptions.Singleline))
+                {
+                    var columns = Columns[t.Groups[1].Value.ToLowerInvariant()] = new Dictionary<string, string>();
+                    var tiny = Tinyint[t.Groups[1].Value.ToLowerInvariant()] = new HashSet<string>();
+                    foreach (Match c in Regex.Matches(t.Groups[2].Value, @"^\s+(\w+) (\w+)", RegexOptions.Multiline))
+                    {
+                        if (c.Groups[1].Value.Any(char.IsUpper)) columns.TryAdd(c.Groups[1].Value.ToLowerInvariant(), c.Groups[1].Value);
+                        if (c.Groups[2].Value == "tinyint") tiny.Add(c.Groups[1].Value.ToLowerInvariant());
+                    }
+                }
         }
+
+        /// <summary>The columns' spelling of each table of database/schema.sql, by lower-case table name.</summary>
+        public static readonly Dictionary<string, Dictionary<string, string>> Columns = new Dictionary<string, Dictionary<string, string>>();
+        /// <summary>The tinyint columns (domain dbo.tinyint over smallint) of each table, which SqlClient reads as bytes.</summary>
+        public static readonly Dictionary<string, HashSet<string>> Tinyint = new Dictionary<string, HashSet<string>>();
     }
 
     class Executor
@@ -46,6 +64,7 @@ namespace SqlServerStandIn
         readonly TdsWriter w;
         readonly Dictionary<string, Param> m_Vars = new Dictionary<string, Param>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, string> m_Spelling = new Dictionary<string, string>();
+        readonly HashSet<string> m_Tinyint = new HashSet<string>();
         static readonly bool s_Trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
         List<Tok> t;
         bool m_Rpc, m_Return;
@@ -56,7 +75,7 @@ namespace SqlServerStandIn
         static readonly HashSet<string> s_Hints = new HashSet<string> { "NOLOCK", "ROWLOCK", "UPDLOCK", "HOLDLOCK", "READPAST", "TABLOCK", "TABLOCKX", "XLOCK", "READUNCOMMITTED", "READCOMMITTED", "PAGLOCK", "NOWAIT", "SERIALIZABLE", "REPEATABLEREAD", "INDEX" };
         static readonly HashSet<string> s_PgReserved = new HashSet<string> { "LIMIT", "OFFSET", "WINDOW", "ARRAY", "ONLY", "VERBOSE", "DO", "RETURNING", "PLACING", "ANALYSE", "ANALYZE", "FREEZE", "SYMMETRIC", "ASYMMETRIC", "LATERAL", "VARIADIC", "LEADING", "TRAILING", "BOTH" };
         static readonly HashSet<string> s_Starts = new HashSet<string> { "SELECT", "INSERT", "UPDATE", "DELETE", "DECLARE", "SET", "IF", "EXEC", "EXECUTE", "BEGIN", "COMMIT", "ROLLBACK", "PRINT", "RETURN", "WHILE", "TRUNCATE", "RAISERROR" };
-        static readonly HashSet<string> s_PgReservedNames = new HashSet<string> { "user", "order", "group", "table", "desc", "asc", "default", "check", "column", "primary", "references", "select", "from", "where", "to", "end", "limit", "offset", "window", "analyse", "analyze", "array", "do", "only", "both", "leading", "trailing", "all", "and", "any", "as", "case", "cast", "collate", "constraint", "create", "current_date", "current_time", "current_user", "distinct", "else", "except", "false", "fetch", "for", "foreign", "grant", "having", "in", "initially", "intersect", "into", "not", "null", "on", "or", "placing", "returning", "session_user", "some", "symmetric", "then", "true", "union", "unique", "using", "variadic", "when", "with", "lateral", "verbose" };
+        static readonly HashSet<string> s_PgReservedNames = new HashSet<string> { "user", "left", "right", "order", "group", "table", "desc", "asc", "default", "check", "column", "primary", "references", "select", "from", "where", "to", "end", "limit", "offset", "window", "analyse", "analyze", "array", "do", "only", "both", "leading", "trailing", "all", "and", "any", "as", "case", "cast", "collate", "constraint", "create", "current_date", "current_time", "current_user", "distinct", "else", "except", "false", "fetch", "for", "foreign", "grant", "having", "in", "initially", "intersect", "into", "not", "null", "on", "or", "placing", "returning", "session_user", "some", "symmetric", "then", "true", "union", "unique", "using", "variadic", "when", "with", "lateral", "verbose" };
 
         // ---------------------------------------------------------------- tokens
         public static List<Tok> Tokenize(string sql)
@@ -158,6 +177,12 @@ namespace SqlServerStandIn
             t = Tokenize(sql);
             foreach (Tok k in t)
                 if ((k.Kind == K.Word || k.Kind == K.Ident) && k.Text.Any(char.IsUpper)) m_Spelling.TryAdd(k.Text.ToLowerInvariant(), k.Text);
+            foreach (Tok k in t)
+                if ((k.Kind == K.Word || k.Kind == K.Ident) && Names.Columns.TryGetValue(k.Text.ToLowerInvariant(), out var columns))
+                    foreach (var c in columns) m_Spelling.TryAdd(c.Key, c.Value);
+            foreach (Tok k in t)
+                if ((k.Kind == K.Word || k.Kind == K.Ident) && Names.Tinyint.TryGetValue(k.Text.ToLowerInvariant(), out var tiny))
+                    m_Tinyint.UnionWith(tiny);
             bool error = false;
             try
             {
@@ -527,7 +552,10 @@ namespace SqlServerStandIn
                 if (reader.FieldCount > 0) { SendRows(reader); return; }
                 while (reader.NextResult()) { }
                 m_RowCount = Math.Max(0, reader.RecordsAffected);
-                if (reader.RecordsAffected >= 0) w.Done(m_Rpc ? 0xFF : 0xFD, 0x11, reader.RecordsAffected);
+                // J116: SqlClient takes the count of a DONE whose command is SELECT (0xC1) for none when no rows came:
+                // an INSERT, DELETE or UPDATE names its own (0xC3, 0xC4, 0xC5).
+                string verb = sql.TrimStart().Split(' ', '\n', '\t')[0].ToUpperInvariant();
+                if (reader.RecordsAffected >= 0) w.Done(m_Rpc ? 0xFF : 0xFD, 0x11, reader.RecordsAffected, verb == "INSERT" ? 0xC3 : verb == "DELETE" ? 0xC4 : 0xC5);
             });
         }
 
@@ -539,6 +567,7 @@ namespace SqlServerStandIn
             for (int i = 0; i < n; i++)
             {
                 types[i] = TdsType.ForPg(reader.GetDataTypeName(i));
+                if (types[i].MaxLen == 2 && types[i].Code == 0x26 && m_Tinyint.Contains(reader.GetName(i))) types[i] = new TdsType { Code = 0x26, MaxLen = 1 }; // J111: a tinyint column
                 w.Int(0); w.UShort(0x09);
                 types[i].Write(w);
                 string col = reader.GetName(i);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
+using TORBETOR.IPDirector.DataAccess.DARessourceStringManagement;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using Xunit;
 
@@ -118,15 +119,22 @@ namespace IPDirector.Tests
             Assert.Equal(0L, decoded.RecProgress.Value);
         }
 
+        // J92/J106 LicenceStatic: the licence server (the database's IsUseKey2OK, which the stand-in's licence
+        // procedures answer with a refusal) grants no floating seat, though the database itself is valid. (Without
+        // a database at all the answer depended on what the tests before had connected.)
+        // Needs the SQL Server stand-in.
         [Fact]
-        public void FloatingLicenceIsRefusedWithoutADatabase()
+        public void FloatingLicenceIsRefusedByTheLicenceServer()
         {
-            IDALicenceStatic licence = DAStatic.Instance.LicenceStatic;
+            WithLayeredDatabase(() =>
+            {
+                IDALicenceStatic licence = DAStatic.Instance.LicenceStatic;
 
-            ReturnCodeGeneric<uint> seats = licence.GetMaxFloatingLicence(30, 90, 0);
-            Assert.Equal(0u, seats.ReturnValue);
-            Assert.False(seats.ReturnCode == ReturnCode.OK);
-            Assert.False(licence.IsIPEngineValid());
+                ReturnCodeGeneric<uint> seats = licence.GetMaxFloatingLicence(30, 90, 0);
+                Assert.True(seats.ReturnCode == ReturnCode.OK);   // the server answered
+                Assert.Equal(0u, seats.ReturnValue);             // and granted nothing
+                Assert.True(licence.IsIPEngineValid());
+            });
         }
 
         /// <summary>
@@ -146,6 +154,84 @@ namespace IPDirector.Tests
             finally
             {
                 DAStatic.Instance.RemoteDB.ReinitGestConnectDb();
+            }
+        }
+
+        // J96, 026 ParameterManagement (DAStatic.DbParamManager): a parameter saved by key is the row of the Parameter
+        // table that the programs read by that key; a second save replaces it. Needs the SQL Server stand-in.
+        [Fact]
+        public void SavedDbParameterIsStoredUnderItsKey()
+        {
+            string key = "DataAccessServicesTests" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.DbParamManager.SaveParameter(key, "12") == ReturnCode.OK);
+                    Assert.True(DAStatic.Instance.DbParamManager.SaveParameter(key, "13") == ReturnCode.OK);
+                });
+
+                Assert.Equal("13", Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
+            }
+            finally
+            {
+                Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
+            }
+        }
+
+        // J94, 030 RessourceStringManagement as the Initializer installs it (AddMultiLingueConfig): with the database
+        // connected it loads the strings of every language of Ressources; GetString gives the English text with its
+        // %n placeholders filled, and the key itself for a key the database lacks. Needs the SQL Server stand-in.
+        [Fact]
+        public void ResourceStringsComeFromTheDatabaseWithTheirArguments()
+        {
+            string key = "DATAACCESSSERVICESTESTS_" + System.Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+            Sql("INSERT INTO RessourcesStrings ([Key], English, French) VALUES (@1, 'Clip %1 saved in %2', 'Clip %1 enregistré')", key);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    IDARessourceStringManagement strings = DAFactory.Instance.CreateIDARessourceStringManagement("DataAccessServicesTests");
+                    strings.Initialize();
+                    TORBETOR.IPDirector.Infrastructure.InfraRessourceStringManagement.IInfraRessourceStringManagement infra = (TORBETOR.IPDirector.Infrastructure.InfraRessourceStringManagement.IInfraRessourceStringManagement)strings;
+
+                    Assert.Equal("Clip A saved in B", infra.GetString(key, "A", "B"));
+                    Assert.Equal(key + "_MISSING", infra.GetString(key + "_MISSING"));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM RessourcesStrings WHERE [Key] = @1", key);
+            }
+        }
+
+        // J97, 024 DatabaseManagement as its factory (027 DAFactory.CreateIDADatabaseManagement, which nothing in the
+        // program calls) opens it on a server that answers its ping: its statements run with positional parameters.
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void StandAloneDatabaseRunsItsStatementsOnTheServer()
+        {
+            TORBETOR.IPDirector.DataAccess.DADatabaseManagement.IDADatabaseManagement database = DAFactory.Instance.CreateIDADatabaseManagement("DataAccessServicesTests", "127.0.0.1", "IPDirector", "sa", "");
+            try
+            {
+                object port = null;
+                Assert.True(database.Scalar(ref port, "SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", "Net_IpdCommPort"));
+                Assert.Equal(Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", "Net_IpdCommPort"), port);
+            }
+            finally
+            {
+                database.Close();
+            }
+        }
+
+        private static object Sql(string _Sql, params object[] _Values)
+        {
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(_Sql, connection);
+                for (int i = 0; i < _Values.Length; i++) command.Parameters.AddWithValue("@" + (i + 1), _Values[i]);
+                return command.ExecuteScalar();
             }
         }
 

@@ -114,6 +114,30 @@ namespace IPDirector.Tests
             Assert.Empty(config.AvailableConnections);
         }
 
+        // J111/J95, 106 UserManager over 031: login through the Logic's AuthentifyUser action (the MD5 of the password
+        // against the Users row), refused for a wrong password; the administrator then may manage profiles (CanI...).
+        // A user without the administrator's rights stops at the profile defaults, which need the absent Logic
+        // MetaData namespace (README). Needs the SQL Server stand-in.
+        [Fact]
+        public void AdministratorLogsInWithItsPasswordOnly()
+        {
+            DataAccessServicesTests.WithLayeredDatabase(() =>
+            {
+                ILogicUserManagerInternal users = (ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic;
+
+                Assert.False(Login(users, "admin", "wrong"));
+                Assert.True(Login(users, "admin", "admin"));
+                Assert.Equal("admin", users.DAUserManager.UserLogin);
+                Assert.True(users.CanIManageProfile());
+            });
+        }
+
+        private static bool Login(ILogicUserManagerInternal _Users, string _Login, string _Password)
+        {
+            ReturnCodeGeneric<ILogicAuthentifyUserCheck> check = _Users.CreateAuthentifyUserAction(_Login, _Password);
+            return check.ReturnCode == ReturnCode.OK && _Users.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK && _Users.DAUserManager.IsUserAuthentified;
+        }
+
         // J111, 106 UserMacroCommandes: the user's macro commands are saved as rows of XML (the DataAccess's
         // IDAMacroCommande) and come back as the commands of their action type. Needs the SQL Server stand-in.
         [Fact]
@@ -135,6 +159,62 @@ namespace IPDirector.Tests
                 macros.CommandesDico.Clear();
                 macros.SaveDicoInDB();
             });
+        }
+
+        // J102, 095 XTServerConfigInfo: the Logic form of an XT server's configuration names its codec, resolution and
+        // bit rate through the DataAccess's codec manager and tables (DAStatic.CodecManager/CodecManagerData, which
+        // are the legacy CodecManagerII and CodecManagerIIData of 013). Codec word 0x00010000 is the low-resolution MJPEG.
+        [Fact]
+        public void XtConfigurationNamesItsCodecThroughTheCodecManager()
+        {
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAXtServerConfigInfo source = TORBETOR.IPDirector.DataAccess.DAFactory.Instance.CreateIDAXtServerConfigInfo("LogicTests");
+            source.CodecType.Value = 0x00010000;
+            source.BitRate.Value = 100;
+
+            ILogicXTServerConfigInfo config = LogicFactoryInternal.Instance.CreateILogicXTServerConfigInfo("LogicTests", source);
+
+            Assert.Equal(CodecManager.CodecManagerIIData.GetVideoCodec((int)CodecManager.IpDirectorVideoCodec.MJPeg_LoRes).Text, config.sCodecType);
+            Assert.Equal(CodecManager.CodecManagerIIData.GetResolution((int)CodecManager.IpDirectorResolution.LoRes).Text, config.sVideoResolution);
+            Assert.Equal(CodecManager.CodecManagerIIData.GetVideoBitRate(100).Text, config.sBitRate);
+            Assert.NotEqual(CodecManager.CodecManagerIIDataItem.Empty().Text, config.sCodecType);
+        }
+
+        // J100, 093 BinManager with the IPDP client started (the new bin is announced to the other applications): a new bin goes into the bin tree of the database under the root. Needs the SQL
+        // Server stand-in.
+        [Fact]
+        public void NewBinIsStoredInTheDatabaseBinTree()
+        {
+            LogicIpdpTests.Ipdp();
+            string name = "bin " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
+
+                    ReturnCodeGeneric<ILogicActionCheckBase<ILogicNewBinParams, IEmpty>> create = manager.CreateNewBinAction(null, name, CIPRemoteConstants.BinType.BIN);
+                    Assert.True(create.ReturnCode == ReturnCode.OK);
+                    ReturnCodeGeneric<ILogicNewBinExecute> created = manager.Execute(create.ReturnValue);
+                    Assert.True(created.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
+                    Assert.Equal(name, created.ReturnValue.NewBin.Name.Value);
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        private static int Count(string _Sql, string _Value)
+        {
+            using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand(_Sql, connection);
+                command.Parameters.AddWithValue("@1", _Value);
+                return System.Convert.ToInt32(command.ExecuteScalar());
+            }
         }
 
         // 093 BinManager: deleting a plain bin builds its params, then a check that asks the user to confirm; Execute
