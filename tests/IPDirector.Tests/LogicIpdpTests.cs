@@ -11,24 +11,25 @@ namespace IPDirector.Tests
     // application under the socket role the Initializer (099 AVSPConfig) gives it.
     public class LogicIpdpTests
     {
-        private static LegacyCommunicationTests.RoutingService s_Router;
+        private static int s_Port;
 
         /// <summary>
         /// The IPDP client of this process as the Initializer's phase 2 starts it (099 AVSPConfig: not stand-alone, the
-        /// IPDirector client role A, the routing service's port, the workgroup), once, against the tests' routing
-        /// service; gives that service.
+        /// IPDirector client role A, the routing service's port, the workgroup), once, against the routing service
+        /// stand-in on the database's Net_IpdCommPort; gives that port.
         /// </summary>
-        internal static LegacyCommunicationTests.RoutingService Ipdp()
+        internal static int Ipdp()
         {
-            if (s_Router == null)
+            if (s_Port == 0)
             {
-                s_Router = new LegacyCommunicationTests.RoutingService();
+                LegacyCommunicationTests.AvspHosts.Start();
+                s_Port = new NetConfiguration.CNetConfiguration().IpdCommPort;
                 ManualResetEvent connected = new ManualResetEvent(false);
                 LogicStaticInternal.Instance.IpdpStatic.eIpdpConnectionChanged += (_sender, _data) => { if (_sender.MyMachineID != 0) connected.Set(); };
-                LogicStaticInternal.Instance.IpdpStatic.Init(false, LogicSocketStaticType.A, s_Router.Port, "WORKGROUP");
-                Assert.True(SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID, 20000));
+                LogicStaticInternal.Instance.IpdpStatic.Init(false, LogicSocketStaticType.A, s_Port, "WORKGROUP");
+                Assert.True(SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID == LegacyCommunicationTests.AvspHosts.MachineID, 20000));
             }
-            return s_Router;
+            return s_Port;
         }
 
         // J105: the IPDP client, started as the Initializer starts it, takes the machine ID the routing service gives;
@@ -37,13 +38,13 @@ namespace IPDirector.Tests
         [Fact]
         public void MulticamSystemReplyCrossesTheRoutingServiceToItsListeners()
         {
-            LegacyCommunicationTests.RoutingService router = Ipdp();
+            int port = Ipdp();
             byte[] frame = { 32, 7, 0, 0, 0, 2, 0x34, 0x12 };
             ILogicEventData received = null;
             ManualResetEvent raised = new ManualResetEvent(false);
             IPEvent<ILogicMulticamSystemCommand, ILogicEventData>.IPEventEventHandler handler = (_sender, _data) => { received = _data; raised.Set(); };
             LogicStaticInternal.Instance.MulticamSystemCommandStatic.Event_DataReceived += handler;
-            IpdComm2.IpdComm2 xt = new IpdComm2.IpdComm2(CIpRemoteCom.SocketStaticType.Multicam, router.Port);
+            IpdComm2.IpdComm2 xt = new IpdComm2.IpdComm2(CIpRemoteCom.SocketStaticType.Multicam, port);
             try
             {
                 Assert.True(SpinWait.SpinUntil(() => xt.MachineIDLong != 0, 20000));
