@@ -8,11 +8,13 @@
 -- Users: the administrator, login "admin", password "admin" (Password holds the upper-case hex MD5 of the password,
 --   as 009 CUtil.StringToMD5 / 064 IPD_ToMD5 compute it; Type 1 user, Status 0 active, IsAdmin true).
 -- The XT video server:
---   Storage        SerialNumber 1001, Name XT1, RoutageMachineNum 11 (the machine ID the XT stand-in connects under
---                  at the routing service), Type 33 (StorageType.PLAYER, as 010 CChannelManager reads XT machines),
---                  State 33 (StorageState.RUN), TypeMachine 5 (CIP_REMOTE_TYPE_LSM), IpAddress 127.0.0.1, NumUser 1.
---   Player 1, 2 /  PlayerItem LsmSerialNum 1001 Num 1 and 2: the two player channels (XT1 P1, XT1 P2).
---   Source 1 /     SourceItem LsmSerialNum 1001 Num 1, Type 41 (SourceItemType.RECORDER): the recorder channel XT1 REC1.
+--   Storage        SerialNumber 1010 (AVSP carries a serial number in tens: 077 LsmSerialNum), Name XT1,
+--                  RoutageMachineNum 1010 (the machine ID the XT stand-in connects under at the routing service: the
+--                  serial number, as 115 sgetPlayerChannels gives the channels' machine and 135 registers for polling),
+--                  Type 33 (StorageType.PLAYER, as 010 CChannelManager reads XT machines), State 33 (StorageState.RUN,
+--                  that is Ready), AccessOnlyViaSDTI 0, TypeMachine 5 (CIP_REMOTE_TYPE_LSM), IpAddress 127.0.0.1, NumUser 1.
+--   Player 1, 2 /  PlayerItem LsmSerialNum 1010 Num 1 and 2: the two player channels (XT1 P1, XT1 P2).
+--   Source 1 /     SourceItem LsmSerialNum 1010 Num 1, Type 41 (SourceItemType.RECORDER): the recorder channel XT1 REC1.
 --   Online 21 (OnlineStatus.ONLINE_STATUS_ACTIVE, as 010 CChannelManager lists a machine's channels).
 -- SynchroDB: SynchroDBWatchDog NumRoutage 12 (the SynchroDB stand-in's machine ID), MasterStatus 1, the master that
 --   the clients send their IpClient* commands to (SELECT TOP 1 NumRoutage FROM SynchroDBWatchDog WHERE MasterStatus = 1).
@@ -51,18 +53,18 @@ INSERT INTO dbo.Parameter(ParameterKey, ParameterValue) VALUES
 INSERT INTO dbo.Users(Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged)
     VALUES (1, 'Administrator', 'admin', upper(md5('admin')), true, 0, gen_random_uuid(), false);
 
-INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, TypeMachine,
-        IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid)
-    VALUES (33, 0, 'XT1', 1001, 1, 1, 11, 33, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
+INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, AccessOnlyViaSDTI,
+        TypeMachine, IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid)
+    VALUES (33, 0, 'XT1', 1010, 1, 1, 1010, 33, 0, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
 
 INSERT INTO dbo.Player(ID, Name) VALUES (1, 'XT1 P1'), (2, 'XT1 P2');
 INSERT INTO dbo.PlayerItem(LsmSerialNum, Num, Name, Online, PlayerID, Mode, Role, Guid) VALUES
-    (1001, 1, 'XT1 P1', 21, 1, 0, 0, gen_random_uuid()),
-    (1001, 2, 'XT1 P2', 21, 2, 0, 0, gen_random_uuid());
+    (1010, 1, 'XT1 P1', 21, 1, 0, 0, gen_random_uuid()),
+    (1010, 2, 'XT1 P2', 21, 2, 0, 0, gen_random_uuid());
 
 INSERT INTO dbo.Source(ID, Name) VALUES (1, 'XT1 REC1');
 INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, Guid)
-    VALUES (1, 'XT1 REC1', 41, 0, 21, 1001, 1, 0, gen_random_uuid());
+    VALUES (1, 'XT1 REC1', 41, 0, 21, 1010, 1, 0, gen_random_uuid());
 
 INSERT INTO dbo.SynchroDBWatchDog(NumRoutage, WatchDog, MasterStatus, MachineName) VALUES (12, now(), 1, 'localhost');
 

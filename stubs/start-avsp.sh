@@ -18,8 +18,8 @@ export MONO_IOMAP=all
 value() { local v; v="$(runuser -u postgres -- psql -X -At -d "$pgdb" -c "$1" 2>/dev/null | head -1)" || true; echo "${v:-$2}"; }
 port="$(value "SELECT ParameterValue FROM dbo.Parameter WHERE ParameterKey = 'Net_IpdCommPort'" 31001)"
 workgroup="$(value "SELECT ParameterValue FROM dbo.Parameter WHERE ParameterKey = 'Net_Workgroup'" WORKGROUP)"
-xt_serial="$(value "SELECT SerialNumber FROM dbo.Storage WHERE Type = 33 ORDER BY SerialNumber LIMIT 1" 1001)"
-xt_machine="$(value "SELECT RoutageMachineNum FROM dbo.Storage WHERE SerialNumber = $xt_serial" 11)"
+xt_serial="$(value "SELECT SerialNumber FROM dbo.Storage WHERE Type = 33 ORDER BY SerialNumber LIMIT 1" 1010)"
+xt_machine="$(value "SELECT RoutageMachineNum FROM dbo.Storage WHERE SerialNumber = $xt_serial" 1010)"
 synchrodb_machine="$(value "SELECT NumRoutage FROM dbo.SynchroDBWatchDog WHERE MasterStatus = 1 ORDER BY NumRoutage LIMIT 1" 12)"
 
 # start NAME DIR EXE ARGS...: stops the one of an earlier run, starts it in the background

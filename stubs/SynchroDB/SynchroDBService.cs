@@ -66,7 +66,7 @@ namespace SynchroDB
             SqlDataReader reader = null;
             try
             {
-                if (db.Select(ref reader, "SELECT r.RequestForMachine, r.MaskPlay, r.MaskRec, s.RoutageMachineNum FROM StatusPollingRequest r LEFT JOIN Storage s ON s.SerialNumber = r.RequestForMachine") != TorvoLinReturnCode.General.Default.OK)
+                if (db.Select(ref reader, "SELECT r.RequestForMachine, r.MaskPlay, r.MaskRec, s.RoutageMachineNum FROM StatusPollingRequest r LEFT JOIN Storage s ON s.SerialNumber = r.RequestForMachine WHERE r.RequestForMachine IS NOT NULL") != TorvoLinReturnCode.General.Default.OK)
                     return;
                 while (reader.Read())
                 {

@@ -68,6 +68,11 @@ namespace IPDirector.Tests
         [Fact]
         public void RemoteComLinksThroughTheRoutingServiceBothWays()
         {
+            ProgramRunner.RunInProgramDomain(RemoteComJob);
+        }
+
+        private static void RemoteComJob()
+        {
             LegacyCommunicationTests.AvspHosts.Start();   // the routing service stand-in on the database's Net_IpdCommPort
             int port = new NetConfiguration.CNetConfiguration().IpdCommPort;
             {
@@ -85,14 +90,13 @@ namespace IPDirector.Tests
 
                     byte[] frame = { 32, 7, 0, 0, 0, 2, 0x34, 0x12 };
                     remoteCom.DataBufferOutQueue.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LayeredInfraTests", peer.MachineIDLong, InfraSocketStaticType.VtrEngine, frame));
-                    Assert.True(SpinWait.SpinUntil(() => { lock (received) return received.Count == 1; }, 5000));
-                    Assert.Equal(frame, received[0].Skip(10));
+                    // the stand-ins' broadcasts reach both too: each waits for the other's frame
+                    Assert.True(SpinWait.SpinUntil(() => { lock (received) return received.Any(r => r.Skip(10).SequenceEqual(frame)); }, 5000));
 
                     peer.SendData(remoteCom.MyMachineID, SocketStaticType.ClientIP, RoutingProtocol.ProtocolCmdType.Unknown, frame);
-                    Assert.True(SpinWait.SpinUntil(() => remoteCom.DataBufferInQueue.Count == 1, 5000));
-                    IInfraDataBufferIn frameIn = remoteCom.DataBufferInQueue.Dequeue();
+                    IInfraDataBufferIn frameIn = null;
+                    Assert.True(SpinWait.SpinUntil(() => remoteCom.DataBufferInQueue.Count > 0 && (frameIn = remoteCom.DataBufferInQueue.Dequeue()).ApplicationID == InfraSocketStaticType.VtrEngine, 5000));
                     Assert.Equal(32, frameIn.Famille);
-                    Assert.Equal(InfraSocketStaticType.VtrEngine, frameIn.ApplicationID);
                 }
                 finally
                 {

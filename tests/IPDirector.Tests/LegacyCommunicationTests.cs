@@ -10,6 +10,7 @@ using CIpRemoteCom;
 using IpdDataObject;
 using RoutingProtocol;
 using Xunit;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection;
 using static CAVSP.AVSPEncoder;
 
 namespace IPDirector.Tests
@@ -97,6 +98,11 @@ namespace IPDirector.Tests
         [Fact]
         public void IpdComm2ConnectsSendsWithItsRoutingHeaderAndReceives()
         {
+            ProgramRunner.RunInProgramDomain(IpdComm2Job);
+        }
+
+        private static void IpdComm2Job()
+        {
             AvspHosts.Start();
             IpdComm2.IpdComm2 comm = new IpdComm2.IpdComm2(SocketStaticType.ClientIP);
             try
@@ -108,13 +114,12 @@ namespace IPDirector.Tests
                 comm.SendData(AvspHosts.MachineID, SocketStaticType.ClientIP, ProtocolCmdType.Priority, new byte[] { 0xAB, 0xCD });
 
                 // the router relays the packet to the clients of this machine and type, its sender among them: the
-                // payload comes back after the 10-byte header
-                Assert.True(WaitFor(() => { lock (received) return received.Count == 1; }, 5000));
+                // payload comes back after the 10-byte header (among the stand-ins' broadcasts)
                 byte[] expectedHeader = RenlaNix.CConvert.Converter.UInt32ToByteArray(AvspHosts.MachineID)
                     .Concat(new[] { (byte)SocketStaticType.ClientIP })
                     .Concat(RenlaNix.CConvert.Converter.UInt32ToByteArray(AvspHosts.MachineID))
                     .Concat(new[] { (byte)SocketStaticType.ClientIP, (byte)0xAB, (byte)0xCD }).ToArray();
-                Assert.Equal(expectedHeader, received[0]);
+                Assert.True(WaitFor(() => { lock (received) return received.Any(r => r.SequenceEqual(expectedHeader)); }, 5000));
             }
             finally
             {
@@ -127,6 +132,11 @@ namespace IPDirector.Tests
         // for it, and the XT stand-in (itself a CAVSP) answers the open-port and ping handshakes.
         [Fact]
         public void MainWindowConnectionReachesTheXTThroughTheRouter()
+        {
+            ProgramRunner.RunInProgramDomain(MainWindowConnectionJob);
+        }
+
+        private static void MainWindowConnectionJob()
         {
             AvspHosts.Start();
             CAVSP.CAVSP avsp = new IpdConnection.IpdConnection("IPDirector", 0, (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam,
@@ -199,15 +209,14 @@ namespace IPDirector.Tests
         }
 
         /// <summary>
-        /// The AVSP hosts as the programs reach them: the routing service on the database's Net_IpdCommPort and the XT
-        /// under the machine ID the database names for it. Those that stubs/start-avsp.sh started serve; without them
-        /// the router stand-in starts in this process and the XT stand-in as a program, once for all the tests.
+        /// The AVSP hosts as the programs reach them, started by stubs/start-avsp.sh (as .ci/run does): the routing
+        /// service on the database's Net_IpdCommPort and the XT under the machine ID the database names for it. Used in a
+        /// program's domain (ProgramRunner.RunInProgramDomain), which opens the database once, as a program does.
         /// </summary>
         internal static class AvspHosts
         {
             public const uint MachineID = RoutingProtocol.RoutingService.DefaultMachineID;
             public static uint XtMachineID, XtSerialNumber;
-            private static RoutingProtocol.RoutingService s_Router;
 
             public static void Start()
             {
@@ -215,28 +224,18 @@ namespace IPDirector.Tests
                 {
                     if (XtMachineID != 0)
                         return;
-                    // the database of the programs' Database sections (this machine's SQL Server), as 047 IpdConnection opens it
+                    // the programs' database (this machine's SQL Server) at the version of Version.config, which 047 reads
+                    // beside the program (under Mono: the test host's path) and 064 beside its assembly
                     CIpRemoteDb.CIpRemoteDb db = CIpRemoteDb.CIpRemoteDb.IsInitialized ? new CIpRemoteDb.CIpRemoteDb("AvspHosts", 0)
-                        : new CIpRemoteDb.CIpRemoteDb("AvspHosts", "localhost", "IPDirector", "sa", "", 5, "", 2, 0);
+                        : new CIpRemoteDb.CIpRemoteDb("AvspHosts", "localhost", "IPDirector", "sa", "", 5, new VersionsConfigSection().Database, 2, 0);
                     WaitFor(() => db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED, 15000);
-                    object serial = null, machine = null, synchroDB = null;
+                    object serial = null, machine = null;
                     Assert.True(db.Scalar(ref serial, "SELECT TOP 1 SerialNumber FROM Storage WHERE Type = @1 ORDER BY SerialNumber", (byte)RenlaNix.CIPRemoteConstants.StorageType.PLAYER) == TorvoLinReturnCode.General.Default.OK, "no database");
                     db.Scalar(ref machine, "SELECT RoutageMachineNum FROM Storage WHERE SerialNumber = @1", serial);
-                    db.Scalar(ref synchroDB, "SELECT TOP 1 NumRoutage FROM SynchroDBWatchDog WHERE MasterStatus = @1", (byte)1);
                     db.Destroy();
+                    JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
                     int port = new NetConfiguration.CNetConfiguration().IpdCommPort;
-                    try
-                    {
-                        using (new TcpClient("127.0.0.1", port)) { }
-                    }
-                    catch (SocketException)
-                    {
-                        s_Router = new RoutingProtocol.RoutingService(port, MachineID, "WORKGROUP", new Dictionary<SocketStaticType, uint>
-                            { { SocketStaticType.Multicam, Convert.ToUInt32(machine) }, { SocketStaticType.SynchroDB, Convert.ToUInt32(synchroDB) } });
-                        string xt = System.IO.Path.Combine(ProgramRunner.RepoBin, "Stubs.XtServer");
-                        System.Diagnostics.Process process = ProgramRunner.Start(System.IO.Path.Combine(xt, "XtServer.exe"), xt, serial.ToString());
-                        AppDomain.CurrentDomain.ProcessExit += (s, e) => process.Kill();
-                    }
+                    using (new TcpClient("127.0.0.1", port)) { }   // refused: stubs/start-avsp.sh has not run
                     XtSerialNumber = Convert.ToUInt32(serial);
                     XtMachineID = Convert.ToUInt32(machine);
                 }

@@ -29,6 +29,11 @@ namespace IPDirector.Tests
         [Fact]
         public void ControlPanelRefusesAChannelTheDatabaseDoesNotHold()
         {
+            ProgramRunner.RunInProgramDomain(RefusedChannelJob);
+        }
+
+        private static void RefusedChannelJob()
+        {
             LegacyCommunicationTests.AvspHosts.Start();
             CUser user = CUserManager.UserManager.CurrentUser;
             CUserManager.UserManager.CurrentUser = new CUser();
@@ -84,6 +89,11 @@ namespace IPDirector.Tests
         // answer then holds it.
         [Fact]
         public void LinkedXTChannelSetsTheInMarkOnItsXT()
+        {
+            ProgramRunner.RunInProgramDomain(InMarkJob);
+        }
+
+        private static void InMarkJob()
         {
             TimeCode tcIn = new TimeCode((byte)1);
             tcIn.SetIRQ(1000);

@@ -28,6 +28,11 @@ namespace IPDirector.Tests
         [Fact]
         public void RecorderControlerStartsAndStopsARecordingOnTheXTRecorderChannel()
         {
+            ProgramRunner.RunInProgramDomain(RecordJob);
+        }
+
+        private static void RecordJob()
+        {
             LegacyCommunicationTests.AvspHosts.Start();
             uint xt = LegacyCommunicationTests.AvspHosts.XtMachineID;
             CUser user = CUserManager.UserManager.CurrentUser;

@@ -22,6 +22,11 @@ namespace IPDirector.Tests
         [Fact]
         public void ClientRegisteredForAnEncoderReceivesTheStatusTheServerBroadcasts()
         {
+            ProgramRunner.RunInProgramDomain(EncoderStatusJob);
+        }
+
+        private static void EncoderStatusJob()
+        {
             const int sourceItem = 4711;
             LegacyCommunicationTests.AvspHosts.Start();
             {
@@ -47,6 +52,7 @@ namespace IPDirector.Tests
                 finally
                 {
                     StatusPollingClient.Cdm2EncoderPropertyChanged_EncStatus -= onChange;
+                    client.UnregisterCdm(sourceItem);
                     server.Dispose(true);
                 }
             }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using CAVSP;
 using CIpRemoteCom;
@@ -24,6 +22,11 @@ namespace IPDirector.Tests
         [Fact]
         public void MakeClipIsSavedAndAckedWithTheNewAssetItem()
         {
+            ProgramRunner.RunInProgramDomain(MakeClipJob);
+        }
+
+        private static void MakeClipJob()
+        {
             LegacyCommunicationTests.AvspHosts.Start();
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacySynchroDBTests", 0);
             // the master SynchroDB that the clients address, under the machine ID the router gives it
@@ -34,16 +37,10 @@ namespace IPDirector.Tests
             EventHandler onAck = (s, e) => { lock (acks) acks.Add((object[])((RenlaNix.CEventData)e).objParameters); };
             IpClientClipRespond.Event_DataReceived += onAck;
             CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)SocketStaticType.ClientIP);
-            Process service = null;
             try
             {
-                // the SynchroDB that stubs/start-avsp.sh started, else one of this test's
-                if (!WaitFor(() => avsp.GetApplicationListId(synchroDB, (byte)SocketStaticType.SynchroDB) >= 0, 15000))
-                {
-                    string bin = Path.Combine(ProgramRunner.RepoBin, "SynchroDB");
-                    service = ProgramRunner.Start(Path.Combine(bin, "SynchroDB.exe"), bin);
-                    Assert.True(WaitFor(() => avsp.GetApplicationListId(synchroDB, (byte)SocketStaticType.SynchroDB) >= 0, 30000));
-                }
+                // the SynchroDB that stubs/start-avsp.sh started
+                Assert.True(WaitFor(() => avsp.GetApplicationListId(synchroDB, (byte)SocketStaticType.SynchroDB) >= 0, 30000));
 
                 // the clip as 074 sends a copy of a recorded one: its names and IDs, its recording source
                 Clip clip = new Clip();
@@ -73,8 +70,6 @@ namespace IPDirector.Tests
             finally
             {
                 IpClientClipRespond.Event_DataReceived -= onAck;
-                if (service != null)
-                    service.Kill();
                 db.Destroy();
             }
         }

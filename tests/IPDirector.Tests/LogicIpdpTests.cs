@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using System.Threading;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
@@ -11,24 +12,26 @@ namespace IPDirector.Tests
     // application under the socket role the Initializer (099 AVSPConfig) gives it.
     public class LogicIpdpTests
     {
-        private static LegacyCommunicationTests.RoutingService s_Router;
+        private static int s_Port;
 
         /// <summary>
         /// The IPDP client of this process as the Initializer's phase 2 starts it (099 AVSPConfig: not stand-alone, the
-        /// IPDirector client role A, the routing service's port, the workgroup), once, against the tests' routing
-        /// service; gives that service.
+        /// IPDirector client role A, the routing service's port, the workgroup), once, against the routing service that
+        /// stubs/start-avsp.sh started on the database's Net_IpdCommPort; gives that port.
         /// </summary>
-        internal static LegacyCommunicationTests.RoutingService Ipdp()
+        internal static int Ipdp()
         {
-            if (s_Router == null)
+            if (s_Port == 0)
             {
-                s_Router = new LegacyCommunicationTests.RoutingService();
-                ManualResetEvent connected = new ManualResetEvent(false);
-                LogicStaticInternal.Instance.IpdpStatic.eIpdpConnectionChanged += (_sender, _data) => { if (_sender.MyMachineID != 0) connected.Set(); };
-                LogicStaticInternal.Instance.IpdpStatic.Init(false, LogicSocketStaticType.A, s_Router.Port, "WORKGROUP");
-                Assert.True(SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID, 20000));
+                using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+                {
+                    connection.Open();
+                    s_Port = int.Parse((string)new SqlCommand("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'Net_IpdCommPort'", connection).ExecuteScalar());
+                }
+                LogicStaticInternal.Instance.IpdpStatic.Init(false, LogicSocketStaticType.A, s_Port, "WORKGROUP");
+                Assert.True(SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID == RoutingProtocol.RoutingService.DefaultMachineID, 20000));
             }
-            return s_Router;
+            return s_Port;
         }
 
         // J105: the IPDP client, started as the Initializer starts it, takes the machine ID the routing service gives;
@@ -37,13 +40,13 @@ namespace IPDirector.Tests
         [Fact]
         public void MulticamSystemReplyCrossesTheRoutingServiceToItsListeners()
         {
-            LegacyCommunicationTests.RoutingService router = Ipdp();
+            int port = Ipdp();
             byte[] frame = { 32, 7, 0, 0, 0, 2, 0x34, 0x12 };
             ILogicEventData received = null;
             ManualResetEvent raised = new ManualResetEvent(false);
             IPEvent<ILogicMulticamSystemCommand, ILogicEventData>.IPEventEventHandler handler = (_sender, _data) => { received = _data; raised.Set(); };
             LogicStaticInternal.Instance.MulticamSystemCommandStatic.Event_DataReceived += handler;
-            IpdComm2.IpdComm2 xt = new IpdComm2.IpdComm2(CIpRemoteCom.SocketStaticType.Multicam, router.Port);
+            IpdComm2.IpdComm2 xt = new IpdComm2.IpdComm2(CIpRemoteCom.SocketStaticType.Multicam, port);
             try
             {
                 Assert.True(SpinWait.SpinUntil(() => xt.MachineIDLong != 0, 20000));

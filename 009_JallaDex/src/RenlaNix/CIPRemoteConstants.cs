@@ -5152,7 +5152,7 @@ namespace RenlaNix
             Online = 25,
             OPERATIONNAL = 26,
             OPERATIONNELLE = 27,
-            Ready = 28,
+            Ready = RUN,   // a running XT: 115 lists the channels of a Ready storage, its OCX player those of a RUN one
             READY_TO_PROCESS = 29,
             Remootable = 30,
             Repair = 31,
