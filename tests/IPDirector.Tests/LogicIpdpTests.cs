@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using System.Threading;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteCom;
@@ -15,19 +16,20 @@ namespace IPDirector.Tests
 
         /// <summary>
         /// The IPDP client of this process as the Initializer's phase 2 starts it (099 AVSPConfig: not stand-alone, the
-        /// IPDirector client role A, the routing service's port, the workgroup), once, against the routing service
-        /// stand-in on the database's Net_IpdCommPort; gives that port.
+        /// IPDirector client role A, the routing service's port, the workgroup), once, against the routing service that
+        /// stubs/start-avsp.sh started on the database's Net_IpdCommPort; gives that port.
         /// </summary>
         internal static int Ipdp()
         {
             if (s_Port == 0)
             {
-                LegacyCommunicationTests.AvspHosts.Start();
-                s_Port = new NetConfiguration.CNetConfiguration().IpdCommPort;
-                ManualResetEvent connected = new ManualResetEvent(false);
-                LogicStaticInternal.Instance.IpdpStatic.eIpdpConnectionChanged += (_sender, _data) => { if (_sender.MyMachineID != 0) connected.Set(); };
+                using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+                {
+                    connection.Open();
+                    s_Port = int.Parse((string)new SqlCommand("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'Net_IpdCommPort'", connection).ExecuteScalar());
+                }
                 LogicStaticInternal.Instance.IpdpStatic.Init(false, LogicSocketStaticType.A, s_Port, "WORKGROUP");
-                Assert.True(SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID == LegacyCommunicationTests.AvspHosts.MachineID, 20000));
+                Assert.True(SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID == RoutingProtocol.RoutingService.DefaultMachineID, 20000));
             }
             return s_Port;
         }
