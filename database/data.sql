@@ -73,3 +73,7 @@ SELECT setval(pg_get_serial_sequence('dbo.synchrodbwatchdog', 'numroutage'), 12)
 -- J94: the languages of the resource strings (the columns of RessourcesStrings and RessourcesErrorStrings).
 INSERT INTO dbo.Ressources(Name, ColumnName, Culture) VALUES ('English', 'English', 'en-US'), ('French', 'French', 'fr-FR'),
     ('Korean', 'Korean', 'ko-KR'), ('Japanese', 'Japanese', 'ja-JP'), ('Chinese', 'Chinese', 'zh-CN');
+
+-- J33: the root of the bin tree (a bin directory; the program's bins and bin directories nest under it).
+INSERT INTO dbo.Bin(ID, Type, "left", "right", Level, Name, Description, Guid, NParentID) VALUES (1, 5, 1, 2, 0, 'Bins', '', '00000000-0000-0000-0000-000000000001', 0);
+SELECT setval(pg_get_serial_sequence('dbo.bin', 'id'), 1);

@@ -1428,7 +1428,7 @@ CREATE TABLE dbo.LSM (
 CREATE TABLE dbo.MacroCommande (
     UserID integer,
     NumCommande integer,
-    ActionType smallint,
+    ActionType tinyint,
     XMLCommande text
 );
 

@@ -246,21 +246,21 @@ namespace IpdDataGridControl
                         }
                         btnBinAsset.ButtonColorFrom = Color.CornflowerBlue;
                         btnBinAsset.ButtonColorTo = Color.White;
-                        this.InternalLoadPlugin(CIPRemoteConstants.PluginGridType.PLUGIN_ASSET, CIPRemoteConstants.PluginGridType.PLUGIN_INVALID, _Data, true, _CurrentDBTreeNode);
+                        this.InternalLoadPlugin(CIPRemoteConstants.PluginGridType.PLUGIN_ASSET, CIPRemoteConstants.PluginGridType.Bin, _Data, true, _CurrentDBTreeNode);
                         m_BinType = CIPRemoteConstants.BinElemType.BET_ASSET;
                         break;
                     case CIPRemoteConstants.BinElemType.BET_PLAYLIST:
                         btnBinPlaylist.Checked = true;
                         btnBinPlaylist.ButtonColorFrom = Color.CornflowerBlue;
                         btnBinPlaylist.ButtonColorTo = Color.White;
-                        this.InternalLoadPlugin(CIPRemoteConstants.PluginGridType.PLUGIN_PLAYLIST, CIPRemoteConstants.PluginGridType.PLUGIN_INVALID, _Data, true, _CurrentDBTreeNode);
+                        this.InternalLoadPlugin(CIPRemoteConstants.PluginGridType.PLUGIN_PLAYLIST, CIPRemoteConstants.PluginGridType.Bin, _Data, true, _CurrentDBTreeNode);
                         m_BinType = CIPRemoteConstants.BinElemType.BET_PLAYLIST;
                         break;
                     case CIPRemoteConstants.BinElemType.BET_TIMELINE:
                         btnBinTimeline.Checked = true;
                         btnBinTimeline.ButtonColorFrom = Color.CornflowerBlue;
                         btnBinTimeline.ButtonColorTo = Color.White;
-                        this.InternalLoadPlugin(CIPRemoteConstants.PluginGridType.PLUGIN_TIMELINE, CIPRemoteConstants.PluginGridType.PLUGIN_INVALID, _Data, true, _CurrentDBTreeNode);
+                        this.InternalLoadPlugin(CIPRemoteConstants.PluginGridType.PLUGIN_TIMELINE, CIPRemoteConstants.PluginGridType.Bin, _Data, true, _CurrentDBTreeNode);
                         m_BinType = CIPRemoteConstants.BinElemType.BET_TIMELINE;
                         break;
                 }

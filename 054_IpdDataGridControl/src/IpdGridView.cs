@@ -721,6 +721,7 @@ namespace IpdDataGridControl
             }
             InitGridBin(m_BinType, _data, _CurrentDBTreeNode);
             break;
+          case CIPRemoteConstants.PluginGridType.Clip:
           case CIPRemoteConstants.PluginGridType.Asset:
             pnlBtn.Visible = false;
             if (_data == null)
@@ -805,6 +806,7 @@ namespace IpdDataGridControl
               case CIPRemoteConstants.PluginGridType.PlayList:
                 modele = new PluginPlayLists(this, _Data);
                 break;
+              case CIPRemoteConstants.PluginGridType.Clip:
               case CIPRemoteConstants.PluginGridType.Asset:
                 modele = new PluginAsset(this, _Data, false);
                 break;

@@ -23,7 +23,7 @@ namespace IPDirector.Tests
 
         // A program's AppDomain has an entry assembly (049 names its performance counters after it) and its own 049/068
         // statics (settings, pool, status, licence check): each job runs in an AppDomain of its own in which an empty Main has run.
-        private static void RunInProgramDomain(CrossAppDomainDelegate job)
+        internal static void RunInProgramDomain(CrossAppDomainDelegate job)
         {
             string dir = Path.GetDirectoryName(typeof(SqlServerStandInTests).Assembly.Location);
             string exe = Path.Combine(dir, "SqlServerStandInTestsEntry.exe");

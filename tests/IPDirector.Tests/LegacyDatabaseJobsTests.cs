@@ -1,0 +1,208 @@
+using System;
+using System.Data.SqlClient;
+using System.Threading;
+using IpdDataObject;
+using Xunit;
+
+namespace IPDirector.Tests
+{
+    /// <summary>
+    /// Issue 33: the legacy data jobs through their entry classes against the SQL Server stand-in, each in a program's
+    /// AppDomain (049 reads the entry assembly) whose first CIpRemoteDb opens the programs' database, as 047 does.
+    /// Each test makes its rows with unique names and removes them.
+    /// </summary>
+    public class LegacyDatabaseJobsTests
+    {
+        private const string Server = "localhost", Database = "IPDirector", User = "sa", Password = "", Version = "05.16.40";
+
+        // J77, 011 CIpDbParamManager: Init loads the Parameter table into the typed holder (a key it knows, here
+        // MaxClipHistory, takes the table's value over its default) and the storage priorities.
+        [Fact]
+        public void ParameterCacheLoadsTheParameterTable()
+        {
+            SqlServerStandInTests.RunInProgramDomain(ParameterCacheJob);
+        }
+
+        private static void ParameterCacheJob()
+        {
+            object before = Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", "MaxClipHistory");
+            Sql("DELETE FROM Parameter WHERE ParameterKey = @1; INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES (@1, '77')", "MaxClipHistory");
+            try
+            {
+                OpenDatabase();
+                CIpDbParamManager.CIpDbParamManager.DbParamManager.Init();
+                WaitFor(() => CIpDbParamManager.CIpDbParamManager.DbParamManager.IsDbParametersLoaded);
+                Assert.True(CIpDbParamManager.CIpDbParamManager.DbParamManager.IsDbParametersLoaded);
+                Assert.Equal(77, CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.MaxClipHistory);
+            }
+            finally
+            {
+                Sql("DELETE FROM Parameter WHERE ParameterKey = @1", "MaxClipHistory");
+                if (before != null)
+                    Sql("INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('MaxClipHistory', @1)", before);
+            }
+        }
+
+        // J78, 039 RessourceManager: the strings of RessourcesStrings come in the user's language, else English; a
+        // key the table lacks comes back as the key itself, as the program shows it.
+        [Fact]
+        public void LocalisedStringsComeFromTheDatabaseAndMissingKeysStay()
+        {
+            SqlServerStandInTests.RunInProgramDomain(LocalisedStringsJob);
+        }
+
+        private static void LocalisedStringsJob()
+        {
+            string key = Unique("J78_");
+            Sql("INSERT INTO RessourcesStrings([Key], English, French) VALUES (@1, 'Bins', 'Chutiers')", key);
+            try
+            {
+                OpenDatabase();
+                RessourceManager.RessourceManager manager = new RessourceManager.RessourceManager();
+                manager.Initialize();
+                WaitFor(() => manager.GetString(key) != key);
+                Assert.Equal("Bins", manager.GetString(key));
+                manager.SetLanguage("French");
+                Assert.Equal("Chutiers", manager.GetString(key));
+                Assert.Equal(key + "_MISSING", manager.GetString(key + "_MISSING"));
+            }
+            finally
+            {
+                Sql("DELETE FROM RessourcesStrings WHERE [Key] = @1", key);
+            }
+        }
+
+        // J74, 077 DataObjectBase: a row object is inserted (its identity read back), changed, loaded again by its ID
+        // and deleted, through the statements built from its [TableDBName]/[FieldDBName] attributes.
+        [Fact]
+        public void RowObjectInsertedUpdatedLoadedAndDeleted()
+        {
+            SqlServerStandInTests.RunInProgramDomain(RowObjectJob);
+        }
+
+        private static void RowObjectJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = OpenDatabase();
+            string name = Unique("J74 ");
+            Category category = new Category();
+            category.Name.Value = name;
+            try
+            {
+                Assert.True(category.InsertInDB(db));
+                Assert.True(category.ID.Value > 0);
+                category.Name.Value = name + " renamed";
+                Assert.True(category.UpdateInDB(db));
+
+                Category loaded = new Category();
+                loaded.ID.Value = category.ID.Value;
+                Assert.True(loaded.LoadFromDB(db));
+                Assert.Equal(name + " renamed", loaded.Name.Value);
+                int rows;
+                loaded = new Category();
+                loaded.ID.Value = category.ID.Value;
+                Assert.True(loaded.DeleteFromDB(db, out rows));
+                Assert.Equal(1, rows);
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Category WHERE Name LIKE @1", name + "%")));
+            }
+            finally
+            {
+                Sql("DELETE FROM Category WHERE Name LIKE @1", name + "%");
+            }
+        }
+
+        // J138, 107 UserMacroCommandes: a user's macro command is saved as the XML of its class and read back by a
+        // new instance for that user.
+        [Fact]
+        public void MacroCommandSavedAndReadBackForItsUser()
+        {
+            SqlServerStandInTests.RunInProgramDomain(MacroCommandJob);
+        }
+
+        private static void MacroCommandJob()
+        {
+            const int user = 1380;
+            try
+            {
+                OpenDatabase();
+                MacroCommandes.UserMacroCommandes macros = new MacroCommandes.UserMacroCommandes(user);
+                Assert.Empty(macros.CommandesDico);
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode start = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                start.SetUnits(250);
+                macros.CommandesDico.Add(3, new MacroCommandes.IpdStartMode { Comment = "cut in", StartModeTC = start });
+                Assert.True(macros.SaveDicoInDB());
+
+                MacroCommandes.UserMacroCommandes again = new MacroCommandes.UserMacroCommandes(user);
+                MacroCommandes.IpdStartMode loaded = Assert.IsType<MacroCommandes.IpdStartMode>(again.CommandesDico[3]);
+                Assert.Equal("cut in", loaded.Comment);
+                Assert.Equal(start.Units, loaded.StartModeTC.Units);
+            }
+            finally
+            {
+                Sql("DELETE FROM MacroCommande WHERE UserID = @1", user);
+            }
+        }
+
+        // J33, 007 BinManager: a bin is made under the root bin directory, inside it in the nested-set tree of the
+        // database, and deleted.
+        [Fact]
+        public void BinMadeInTheTreeAndDeleted()
+        {
+            SqlServerStandInTests.RunInProgramDomain(BinJob);
+        }
+
+        private static void BinJob()
+        {
+            string name = Unique("J33 ");
+            try
+            {
+                OpenDatabase();
+                // the administrator of the database (admin/admin, ID 1) logged in, as the main window's login does
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                BinManager.BinManager bins = BinManager.BinManager.Instance;
+                int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+                int id;
+                Assert.Equal(TorvoLinReturnCode.General.Default.OK, bins.NewBin(root, name, out id, true));
+                Assert.Equal(root, Convert.ToInt32(Sql("SELECT NParentID FROM Bin WHERE ID = @1", id)));
+                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin b, Bin r WHERE b.ID = @1 AND r.ID = b.NParentID AND b.[Left] > r.[Left] AND b.[Right] < r.[Right]", id)));
+                Assert.Equal(TorvoLinReturnCode.General.Default.OK, bins.DeleteBin(id));
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE ID = @1", id)));
+            }
+            finally
+            {
+                Sql("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name LIKE @1); DELETE FROM Bin WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
+        /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
+        private static CIpRemoteDb.CIpRemoteDb OpenDatabase()
+        {
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyDatabaseJobsTests", Server, Database, User, Password, 5, Version, 2, 0);
+            WaitFor(() => db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED);
+            Assert.Equal((int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED, db.Status);
+            return db;
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 150 && !condition(); i++) Thread.Sleep(100);
+        }
+
+        /// <summary>Runs a statement on the database outside the program (test data), with @1 as _Value.</summary>
+        private static object Sql(string _Sql, object _Value)
+        {
+            using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                SqlCommand command = new SqlCommand(_Sql, connection);
+                command.Parameters.AddWithValue("@1", _Value);
+                return command.ExecuteScalar();
+            }
+        }
+
+        private static string Unique(string _Prefix)
+        {
+            return _Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+    }
+}
