@@ -19,11 +19,18 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         [DllImport("kernel32.dll")]
         public static extern uint GetLastError();
 
-        [DllImport("kernel32.dll")]
-        public static extern bool QueryPerformanceCounter(ref long lpPerformanceCount);
+        /// <summary>The high-resolution counter (kernel32's on Windows), read through Stopwatch, which is it there.</summary>
+        public static bool QueryPerformanceCounter(ref long lpPerformanceCount)
+        {
+            lpPerformanceCount = System.Diagnostics.Stopwatch.GetTimestamp();
+            return true;
+        }
 
-        [DllImport("kernel32.dll")]
-        public static extern bool QueryPerformanceFrequency(ref long lpFrequency);
+        public static bool QueryPerformanceFrequency(ref long lpFrequency)
+        {
+            lpFrequency = System.Diagnostics.Stopwatch.Frequency;
+            return true;
+        }
 
         [DllImport("kernel32.dll", SetLastError = true)]
         public static extern bool CloseHandle(IntPtr hObject);

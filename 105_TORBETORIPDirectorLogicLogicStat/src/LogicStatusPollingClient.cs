@@ -39,7 +39,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 ablnVtrChannelRegistering = 0x00;
                 // Inserts the request row when the object is built. If the insert fails or throws,
                 // SqlID stays -1 or 0, and later updates keep sending that id.
-                ReturnCodeGeneric<int> RetCodeGen = DataAccess.DAStatic.Instance.StatusPollingRequestStatic.InsertStatusPollingRequest(Logic.LogicStaticInternal.Instance.IpdpStatic.MachineID, (UInt32)Logic.LogicStaticInternal.Instance.IpdpStatic.CurrentSocketStatic, (byte)_IdMachine);
+                ReturnCodeGeneric<int> RetCodeGen = DataAccess.DAStatic.Instance.StatusPollingRequestStatic.InsertStatusPollingRequest(Logic.LogicStaticInternal.Instance.IpdpStatic.MachineID, _IdMachine, (byte)Logic.LogicStaticInternal.Instance.IpdpStatic.CurrentSocketStatic);
                 if (RetCodeGen != ReturnCode.OK)
                 {
                     Infrastructure.InfraStaticPublic.Instance.Log.AddError(s_LogType, "Error to insert new machine in StatusPollingRequest table");

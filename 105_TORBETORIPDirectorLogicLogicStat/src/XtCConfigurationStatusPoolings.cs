@@ -112,7 +112,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                         {
                             // Suppression dans la base
                             if (DAStatic.Instance.StatusPollingRequestStatic.DeleteForMachineAndApplication(LogicStaticInternal.Instance.IpdpStatic.MachineID
-                                                , (uint)LogicStaticInternal.Instance.IpdpStatic.CurrentSocketStatic, (byte)aMachine[i].IdMachine)
+                                                , aMachine[i].IdMachine, (byte)LogicStaticInternal.Instance.IpdpStatic.CurrentSocketStatic)
                                     != ReturnCode.OK)
                             {
                                 InfraStaticPublic.Instance.Log.AddError(s_LogType, "Error to delete machine in StatusPollingRequest table");

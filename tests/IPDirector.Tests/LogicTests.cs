@@ -217,6 +217,38 @@ namespace IPDirector.Tests
             }
         }
 
+        // J110, 105 StatusPollingClient: an application that registers a recorder channel of an XT asks the status
+        // polling server for it through the database: a StatusPollingRequest row from this machine (its IPDP machine ID)
+        // for the XT, with the channel's bit in its recorder mask. Needs the SQL Server stand-in.
+        [Fact]
+        public void RegisteredRecorderChannelIsRequestedFromTheDatabase()
+        {
+            LogicIpdpTests.Ipdp();
+            string me = LogicStaticInternal.Instance.IpdpStatic.MachineID.ToString();
+            System.Guid application = System.Guid.NewGuid();
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    TORBETOR.IPDirector.Logic.LogicStatusPollingClient.ILogicStatusPollingClientInternal polling = LogicStaticInternal.Instance.StatusPollingClient;
+                    polling.Register(application, true);
+                    try
+                    {
+                        Assert.True(polling.RegisterRecChannel(application, 1, 11) == ReturnCode.OK);
+                        Assert.Equal(1, Count("SELECT MaskRec FROM StatusPollingRequest WHERE RequestForMachine = 11 AND RequestByMachine = CAST(@1 AS bigint)", me));
+                    }
+                    finally
+                    {
+                        polling.UnRegister(application, false);
+                    }
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM StatusPollingRequest WHERE RequestByMachine = CAST(@1 AS bigint); SELECT 0", me);
+            }
+        }
+
         // 093 BinManager: deleting a plain bin builds its params, then a check that asks the user to confirm; Execute
         // follows the answer. A bin type that cannot be deleted is refused at the check.
         [Fact]
