@@ -68,22 +68,23 @@ namespace IPDirector.Tests
         [Fact]
         public void RemoteComLinksThroughTheRoutingServiceBothWays()
         {
-            using (LegacyCommunicationTests.RoutingService router = new LegacyCommunicationTests.RoutingService())
+            LegacyCommunicationTests.AvspHosts.Start();   // the routing service stand-in on the database's Net_IpdCommPort
+            int port = new NetConfiguration.CNetConfiguration().IpdCommPort;
             {
-                IInfraRemoteCom remoteCom = InfraFactoryAVSP.Instance.CreateIInfraRemoteCom("LayeredInfraTests", false, InfraSocketStaticType.ClientIP, router.Port);
+                IInfraRemoteCom remoteCom = InfraFactoryAVSP.Instance.CreateIInfraRemoteCom("LayeredInfraTests", false, InfraSocketStaticType.ClientIP, port);
                 ManualResetEvent connected = new ManualResetEvent(false);
                 remoteCom.Event_IpdpConnectionChanged += (_sender, _data) => { if (_sender.IsConnected) connected.Set(); };
-                IpdComm2.IpdComm2 peer = new IpdComm2.IpdComm2(SocketStaticType.Multicam, router.Port);
+                IpdComm2.IpdComm2 peer = new IpdComm2.IpdComm2(SocketStaticType.VtrEngine, port);
                 List<byte[]> received = new List<byte[]>();
                 peer.OnData += data => { lock (received) received.Add(data); };
                 try
                 {
                     Assert.True(connected.WaitOne(20000) && SpinWait.SpinUntil(() => peer.MachineIDLong != 0, 20000));
-                    Assert.Equal(LegacyCommunicationTests.RoutingService.MachineID, remoteCom.MyMachineID);
+                    Assert.Equal(LegacyCommunicationTests.AvspHosts.MachineID, remoteCom.MyMachineID);
                     Assert.Equal("WORKGROUP", remoteCom.Workgroup);
 
                     byte[] frame = { 32, 7, 0, 0, 0, 2, 0x34, 0x12 };
-                    remoteCom.DataBufferOutQueue.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LayeredInfraTests", peer.MachineIDLong, InfraSocketStaticType.Multicam, frame));
+                    remoteCom.DataBufferOutQueue.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("LayeredInfraTests", peer.MachineIDLong, InfraSocketStaticType.VtrEngine, frame));
                     Assert.True(SpinWait.SpinUntil(() => { lock (received) return received.Count == 1; }, 5000));
                     Assert.Equal(frame, received[0].Skip(10));
 
@@ -91,7 +92,7 @@ namespace IPDirector.Tests
                     Assert.True(SpinWait.SpinUntil(() => remoteCom.DataBufferInQueue.Count == 1, 5000));
                     IInfraDataBufferIn frameIn = remoteCom.DataBufferInQueue.Dequeue();
                     Assert.Equal(32, frameIn.Famille);
-                    Assert.Equal(InfraSocketStaticType.Multicam, frameIn.ApplicationID);
+                    Assert.Equal(InfraSocketStaticType.VtrEngine, frameIn.ApplicationID);
                 }
                 finally
                 {
