@@ -11,39 +11,45 @@ namespace IPDirector.Tests
     // application under the socket role the Initializer (099 AVSPConfig) gives it.
     public class LogicIpdpTests
     {
-        private static LegacyCommunicationTests.RoutingService s_Router;
+        private static int s_Port;
 
         /// <summary>
         /// The IPDP client of this process as the Initializer's phase 2 starts it (099 AVSPConfig: not stand-alone, the
-        /// IPDirector client role A, the routing service's port, the workgroup), once, against the tests' routing
-        /// service; gives that service.
+        /// IPDirector client role A, the routing service's port, the workgroup), once, against the routing stand-in
+        /// (stubs/RoutingService) run in this process on a port of its own; gives that port.
         /// </summary>
-        internal static LegacyCommunicationTests.RoutingService Ipdp()
+        internal static int Ipdp()
         {
-            if (s_Router == null)
+            lock (typeof(LogicIpdpTests))
             {
-                s_Router = new LegacyCommunicationTests.RoutingService();
-                ManualResetEvent connected = new ManualResetEvent(false);
-                LogicStaticInternal.Instance.IpdpStatic.eIpdpConnectionChanged += (_sender, _data) => { if (_sender.MyMachineID != 0) connected.Set(); };
-                LogicStaticInternal.Instance.IpdpStatic.Init(false, LogicSocketStaticType.A, s_Router.Port, "WORKGROUP");
-                Assert.True(SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID == LegacyCommunicationTests.RoutingService.MachineID, 20000));
+                if (s_Port == 0)
+                {
+                    System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                    listener.Start();
+                    int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+                    listener.Stop();
+                    new RoutingProtocol.RoutingService(port, RoutingProtocol.RoutingService.DefaultMachineID, "WORKGROUP", new System.Collections.Generic.Dictionary<CIpRemoteCom.SocketStaticType, uint>());
+                    LogicStaticInternal.Instance.IpdpStatic.Init(false, LogicSocketStaticType.A, port, "WORKGROUP");
+                    Assert.True(SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID == RoutingProtocol.RoutingService.DefaultMachineID, 20000));
+                    s_Port = port;
+                }
+                return s_Port;
             }
-            return s_Router;
         }
 
         // J105: the IPDP client, started as the Initializer starts it, takes the machine ID the routing service gives;
-        // a Multicam system reply to "get capacity" (family 32, ticket 7, command 2, Int16 0x1234) that an XT sends
-        // it through the service reaches the family's listeners with its command, ticket and value.
+        // a Multicam system reply to "get capacity" (family 32, ticket 7, command 2, Int16 0x1234) that an XT sends it
+        // through the service reaches the family's listeners with its command, ticket and value.
         [Fact]
         public void MulticamSystemReplyCrossesTheRoutingServiceToItsListeners()
         {
-            LegacyCommunicationTests.RoutingService router = Ipdp();
+            int port = Ipdp();
             byte[] frame = { 32, 7, 0, 0, 0, 2, 0x34, 0x12 };
             ILogicEventData received = null;
             ManualResetEvent raised = new ManualResetEvent(false);
             IPEvent<ILogicMulticamSystemCommand, ILogicEventData>.IPEventEventHandler handler = (_sender, _data) => { received = _data; raised.Set(); };
             LogicStaticInternal.Instance.MulticamSystemCommandStatic.Event_DataReceived += handler;
-            IpdComm2.IpdComm2 xt = new IpdComm2.IpdComm2(CIpRemoteCom.SocketStaticType.Multicam, router.Port);
+            IpdComm2.IpdComm2 xt = new IpdComm2.IpdComm2(CIpRemoteCom.SocketStaticType.Multicam, port);
             try
             {
                 Assert.True(SpinWait.SpinUntil(() => xt.MachineIDLong != 0, 20000));
