@@ -131,6 +131,13 @@ namespace Remote_Installer
             Process.Start(Paths.GetFile(Paths.BaseDir, sProgram + ".exe").FullName);
         }
 
+        /// <summary>A tray program: the form itself stays hidden (minimised does not hide it without a window manager).</summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            Hide();
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             m_Client.Stop();
