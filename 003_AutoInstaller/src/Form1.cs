@@ -151,7 +151,7 @@ namespace Auto_Installer
                             {
                                 if (theEntry.IsDirectory)
                                 {
-                                    string sDirName = this.Destination + "\\" + theEntry.Name;
+                                    string sDirName = Path.Combine(this.Destination, theEntry.Name);
                                     if (IsInsideDestination(sDirName) && !Directory.Exists(sDirName))
                                     {
                                         Directory.CreateDirectory(sDirName);
@@ -160,7 +160,7 @@ namespace Auto_Installer
                                 }
                                 else
                                 {
-                                    string sFileName = this.Destination + "\\" + theEntry.Name;
+                                    string sFileName = Path.Combine(this.Destination, theEntry.Name);
                                     if (IsInsideDestination(sFileName) && theEntry.Name.ToLower().EndsWith(".exe.config") == false && theEntry.Size > 0 && theEntry.Name != "Paths.ini" && theEntry.Name != "IPD_ClientMode.ini")
                                     {
 
@@ -213,7 +213,7 @@ namespace Auto_Installer
                                 zf.Close();
                         }
 
-                        this.MergeConfig(Application.StartupPath + "\\Remote Installer.INSTALL.config", Application.StartupPath + "\\Remote Installer.exe.config");
+                        this.MergeConfig(Path.Combine(Application.StartupPath, "Remote Installer.INSTALL.config"), Path.Combine(Application.StartupPath, "Remote Installer.exe.config"));
 
                     }
                 }

@@ -481,16 +481,16 @@ namespace Remote_Installer
                         Version ClientVersion = new Version(m_RemoteInstallerInfos.Version);
                         // Clients older than version 5.50 receive a fixed 05.50.00 package when
                         // one exists, instead of the current build.
-                        if (ClientVersion < new Version(5, 50) && File.Exists(Application.StartupPath + "\\05.50.00.zip"))
+                        if (ClientVersion < new Version(5, 50) && File.Exists(Path.Combine(Application.StartupPath, "05.50.00.zip")))
                         {
-                            sFileName = Application.StartupPath + "\\05.50.00.zip";
+                            sFileName = Path.Combine(Application.StartupPath, "05.50.00.zip");
                         }
                         else
                         {
                             CreateZipFile();
                             // The file name is the product version with any ".*" suffix removed.
                             // It must match the path that CreateZipFile writes.
-                            sFileName = Application.StartupPath + "\\tmp\\" + Application.ProductVersion.Replace(".*", "") + ".zip";
+                            sFileName = Path.Combine(Application.StartupPath, "tmp", Application.ProductVersion.Replace(".*", "") + ".zip");
                         }
                         
                         try
@@ -696,57 +696,57 @@ namespace Remote_Installer
                         bCheckFailed = false;
                         
                         #region "init tempory file"
-                        if (!Directory.Exists(Application.StartupPath + "\\tmp"))
+                        if (!Directory.Exists(Path.Combine(Application.StartupPath, "tmp")))
                         {
-                            Directory.CreateDirectory(Application.StartupPath + "\\tmp");
+                            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "tmp"));
                         }
-                        if (File.Exists(Application.StartupPath + "\\Auto Installer.new"))
+                        if (File.Exists(Path.Combine(Application.StartupPath, "Auto Installer.new")))
                         {
-                            File.Delete(Application.StartupPath + "\\Auto Installer.new");
+                            File.Delete(Path.Combine(Application.StartupPath, "Auto Installer.new"));
                         }
                         // A copy of the running executable is made under another name next to it.
                         // The running executable itself is left out of the zip.
-                        File.Copy(Application.StartupPath + "\\Auto Installer.exe", Application.StartupPath + "\\Auto Installer.new");
+                        File.Copy(Path.Combine(Application.StartupPath, "Auto Installer.exe"), Path.Combine(Application.StartupPath, "Auto Installer.new"));
 
-                        if (File.Exists(Application.StartupPath + "\\ICSharpCode.SharpZipLib.new"))
+                        if (File.Exists(Path.Combine(Application.StartupPath, "ICSharpCode.SharpZipLib.new")))
                         {
-                            File.Delete(Application.StartupPath + "\\ICSharpCode.SharpZipLib.new");
+                            File.Delete(Path.Combine(Application.StartupPath, "ICSharpCode.SharpZipLib.new"));
                         }
-                        File.Copy(Application.StartupPath + "\\ICSharpCode.SharpZipLib.dll", Application.StartupPath + "\\ICSharpCode.SharpZipLib.new");
+                        File.Copy(Path.Combine(Application.StartupPath, "ICSharpCode.SharpZipLib.dll"), Path.Combine(Application.StartupPath, "ICSharpCode.SharpZipLib.new"));
 
-                        if (File.Exists(Application.StartupPath + "\\Remote Installer.INSTALL.config"))
+                        if (File.Exists(Path.Combine(Application.StartupPath, "Remote Installer.INSTALL.config")))
                         {
-                            File.Delete(Application.StartupPath + "\\Remote Installer.INSTALL.config");
+                            File.Delete(Path.Combine(Application.StartupPath, "Remote Installer.INSTALL.config"));
                         }
-                        File.Copy(Application.StartupPath + "\\Remote Installer.exe.config", Application.StartupPath + "\\Remote Installer.INSTALL.config");
+                        File.Copy(Path.Combine(Application.StartupPath, "Remote Installer.exe.config"), Path.Combine(Application.StartupPath, "Remote Installer.INSTALL.config"));
                         #endregion
                         // An existing zip for this version is reused as it is. Only a zip that
                         // fails the test is deleted and rebuilt.
-                        if (!File.Exists(Application.StartupPath + "\\tmp\\" + Application.ProductVersion.Replace(".*", "") + ".zip"))
+                        if (!File.Exists(Path.Combine(Application.StartupPath, "tmp", Application.ProductVersion.Replace(".*", "") + ".zip")))
                         {
                             m_Message = "Preparing\r\nRemote Installer Version";
                             SetDoingOperation(true, true);
-                            FileStream OutputCab = File.Create(Application.StartupPath + "\\tmp\\" + Application.ProductVersion.Replace(".*", "") + ".zip");
+                            FileStream OutputCab = File.Create(Path.Combine(Application.StartupPath, "tmp", Application.ProductVersion.Replace(".*", "") + ".zip"));
                             ZipOutputStream zipOutStream = new ZipOutputStream(OutputCab);
                             // Level 1 is the fastest compression and is chosen for speed over
                             // size.
                             zipOutStream.SetLevel(1);
                             ZipEntry directoryZipEntry = new ZipEntry(ZipEntry.CleanName("Remote Installer" + "\\"));
                             zipOutStream.PutNextEntry(directoryZipEntry);
-                            PutEntriesRecursively(directoryZipEntry.Name, Paths.BaseDir + "\\Remote Installer" + "\\", Paths.BaseDir + "\\Remote Installer" + "\\", zipOutStream);
+                            PutEntriesRecursively(directoryZipEntry.Name, Path.Combine(Paths.BaseDir.FullName, "Remote Installer") + Path.DirectorySeparatorChar, Path.Combine(Paths.BaseDir.FullName, "Remote Installer") + Path.DirectorySeparatorChar, zipOutStream);
                             directoryZipEntry = new ZipEntry(ZipEntry.CleanName("User Manager" + "\\"));
                             zipOutStream.PutNextEntry(directoryZipEntry);
-                            PutEntriesRecursively(directoryZipEntry.Name, Paths.BaseDir + "\\User Manager" + "\\", Paths.BaseDir + "\\User Manager" + "\\", zipOutStream);
+                            PutEntriesRecursively(directoryZipEntry.Name, Path.Combine(Paths.BaseDir.FullName, "User Manager") + Path.DirectorySeparatorChar, Path.Combine(Paths.BaseDir.FullName, "User Manager") + Path.DirectorySeparatorChar, zipOutStream);
 
                             zipOutStream.Finish();
                             zipOutStream.Flush();
                             zipOutStream.Close();
                         }
-                        File.Delete(Application.StartupPath + "\\Remote Installer.INSTALL.config");
+                        File.Delete(Path.Combine(Application.StartupPath, "Remote Installer.INSTALL.config"));
 
-                        if (File.Exists(Application.StartupPath + "\\Auto Installer.new"))
+                        if (File.Exists(Path.Combine(Application.StartupPath, "Auto Installer.new")))
                         {
-                            File.Delete(Application.StartupPath + "\\Auto Installer.new");
+                            File.Delete(Path.Combine(Application.StartupPath, "Auto Installer.new"));
                         }
 
                         #region check zip file format
@@ -754,7 +754,7 @@ namespace Remote_Installer
                         {
                             // The archive is read back with a CRC test, so a truncated or damaged
                             // zip is found here rather than on the client.
-                            JustToCheckAfter = new ZipFile(File.OpenRead(Application.StartupPath + "\\tmp\\" + Application.ProductVersion.Replace(".*", "") + ".zip"));
+                            JustToCheckAfter = new ZipFile(File.OpenRead(Path.Combine(Application.StartupPath, "tmp", Application.ProductVersion.Replace(".*", "") + ".zip")));
                             if (!JustToCheckAfter.TestArchive(true))
                             {
                                 bCheckFailed = true;
@@ -778,7 +778,7 @@ namespace Remote_Installer
                             currentTry++;
                             try
                             {
-                                File.Delete(Application.StartupPath + "\\tmp\\" + Application.ProductVersion.Replace(".*", "") + ".zip");
+                                File.Delete(Path.Combine(Application.StartupPath, "tmp", Application.ProductVersion.Replace(".*", "") + ".zip"));
                             }
                             catch { }
                         }
@@ -792,9 +792,9 @@ namespace Remote_Installer
             {
                 try
                 {
-                    if (File.Exists(Application.StartupPath + "\\tmp\\" + Application.ProductVersion.Replace(".*", "") + ".zip"))
+                    if (File.Exists(Path.Combine(Application.StartupPath, "tmp", Application.ProductVersion.Replace(".*", "") + ".zip")))
                     {
-                        File.Delete(Application.StartupPath + "\\tmp\\" + Application.ProductVersion.Replace(".*", "") + ".zip");
+                        File.Delete(Path.Combine(Application.StartupPath, "tmp", Application.ProductVersion.Replace(".*", "") + ".zip"));
                     }
                 }
                 catch { }
@@ -881,7 +881,7 @@ namespace Remote_Installer
         {
             int pos;
             string result;
-            bool trailing_sep = path.EndsWith("\\");
+            bool trailing_sep = path.EndsWith(Path.DirectorySeparatorChar.ToString());
 
             pos = fsinfo.FullName.IndexOf(path);
 

@@ -24,9 +24,10 @@ namespace SqlServerStandIn
             int port = int.Parse(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("SQLSTANDIN_PORT") ?? "1433");
             string dbDir = Environment.GetEnvironmentVariable("SQLSTANDIN_SCHEMA") ?? Path.Combine(AppContext.BaseDirectory, "database");
             Names.Load(dbDir);
-            var listener = new TcpListener(IPAddress.Loopback, port);
+            // every address of this machine, as SQL Server: programs also reach it by the machine's name (124's agents)
+            var listener = new TcpListener(IPAddress.Any, port);
             listener.Start();
-            Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:" + port);
+            Console.WriteLine("SQL Server stand-in listening on port " + port);
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();

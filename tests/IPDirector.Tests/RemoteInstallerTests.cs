@@ -1,125 +1,97 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
-using System.Windows.Forms;
-using Remote_Installer;
-using RemoteProtocol;
 using Xunit;
 
 namespace IPDirector.Tests
 {
-    // 124: the agent and the server of the Remote Installer find each other on the loopback; the server sends the
-    // agent a new Remote Installer version, which the agent downloads and hands to 003 ("Auto Installer") to unpack.
-    // The agent runs in the test process, which needs MONO_IOMAP=all as every program here (README, .ci/run).
+    // 124 with 003: the Remote Installer runs as its own process, started as the README starts it (agent and server
+    // window) in an installation of its own, with the SQL Server stand-in giving its ports (Net_ parameters). A user
+    // sends the server's Remote Installer version to the machine card of the server window (its context menu, then
+    // Yes); the agent receives it, hands it to 003 ("Auto Installer") and closes, and 003 unpacks it over the
+    // installation and starts "Remote Installer" again.
     public class RemoteInstallerTests
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         [Fact]
         public void AgentAndServerMeetOnLoopbackAndTheVersionSentIsUnpackedBy003()
         {
             string root = Path.Combine(Path.GetTempPath(), "remoteinstaller-" + Guid.NewGuid().ToString("N"));
-            string bin = Path.Combine(root, "install", "bin");
-            Directory.CreateDirectory(bin);
-            foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "AutoInstaller")))
-                File.Copy(f, Path.Combine(bin, Path.GetFileName(f)));
-            // The agent starts "Auto Installer" by name, as on its own machine: here a script on the PATH runs 003 in its
-            // folder, the Remote Installer's, where 003 starts "Remote Installer" again.
-            string launcher = Path.Combine(root, "Auto Installer");
-            File.WriteAllText(launcher, "#!/bin/sh\ncd \"" + bin + "\" && exec mono \"" + Path.Combine(bin, "Auto Installer.exe") + "\" \"$@\"\n");
-            File.WriteAllText(Path.Combine(bin, "Remote Installer"), "#!/bin/sh\ntouch restarted.txt\n");
-            Process.Start("chmod", "+x \"" + launcher + "\" \"" + Path.Combine(bin, "Remote Installer") + "\"").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", root + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-            Paths.BaseDir = new DirectoryInfo(Path.Combine(root, "install"));
-
-            string zip = Path.Combine(root, "05.50.00.zip");
-            // Laid out as the server packs a version (frmServer): the folder's entry, then its files.
-            using (ZipArchive z = ZipFile.Open(zip, ZipArchiveMode.Create))
+            string ri = Path.Combine(root, "Remote Installer");
+            Directory.CreateDirectory(ri);
+            foreach (string built in new[] { "RemoteInstaller", "AutoInstaller" })
+                foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, built)))
+                    if (!File.Exists(Path.Combine(ri, Path.GetFileName(f))))
+                        File.Copy(f, Path.Combine(ri, Path.GetFileName(f)));
+            // The programs start each other by name from the Remote Installer's folder, where Windows completes the
+            // name with ".exe" and Mono does not: the names stand there. The restarted "Remote Installer" leaves a mark.
+            string mark = Path.Combine(root, "restarted.txt");
+            File.WriteAllText(Path.Combine(ri, "Auto Installer"), "#!/bin/sh\nexec mono \"" + Path.Combine(ri, "Auto Installer.exe") + "\" \"$@\"\n");
+            File.WriteAllText(Path.Combine(ri, "Remote Installer"), "#!/bin/sh\necho restarted > \"" + mark + "\"\n");
+            Run("chmod", "+x", Path.Combine(ri, "Auto Installer"), Path.Combine(ri, "Remote Installer"));
+            // Started without MONO_IOMAP, which Mono 6 applies when it opens a file but not when it looks for one or makes
+            // a folder: the agent would then write the version it receives over the server's own copy (README).
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"Remote Installer.exe\" server");
+            start.WorkingDirectory = ri;
+            start.UseShellExecute = false;
+            start.EnvironmentVariables.Remove("MONO_IOMAP");
+            Process program = Process.Start(start);
+            try
             {
-                z.CreateEntry("Remote Installer/");
-                using (StreamWriter w = new StreamWriter(z.CreateEntry("Remote Installer/version.txt").Open()))
-                    w.Write("05.50.00");
+                string window = null;
+                for (int i = 0; i < 120 && string.IsNullOrEmpty(window); i++, Thread.Sleep(500))
+                    window = Run("xdotool", "search", "--name", "^Remote Installer - Server$").Split('\n')[0].Trim();
+                Assert.False(string.IsNullOrEmpty(window), "the server window did not open");
+
+                // The agent's machine card shows once the agent has met the server (the server logs the connection);
+                // its context menu sends the version.
+                string serverLog = Path.Combine(ri, "C:\\TORBETORLogs", "IP-Director", "Remote Installer", "55_Log.log");
+                for (int i = 0; i < 120 && !(File.Exists(serverLog) && File.ReadAllText(serverLog).Contains("Received new Client Connexion")); i++)
+                    Thread.Sleep(500);
+                Thread.Sleep(5000);
+                bool asked = false;
+                for (int i = 0; i < 20 && !asked; i++)
+                {
+                    Run("xdotool", "mousemove", "--window", window, "400", "172", "click", "3");
+                    Thread.Sleep(2000);
+                    Run("xdotool", "key", "Down", "Down", "Down", "Down", "Return");
+                    for (int j = 0; j < 10 && !asked; j++, Thread.Sleep(500))
+                        asked = Run("xdotool", "search", "--name", "^Send Remote Installer$").Trim() != "";
+                    if (!asked)
+                        Run("xdotool", "key", "Escape");
+                }
+                Assert.True(asked, "the machine card did not offer to send the Remote Installer version");
+                Run("xdotool", "key", "Return");
+
+                // The agent hands the version to 003 and closes the program's windows (its threads end later).
+                for (int i = 0; i < 2400 && !File.Exists(mark); i++) Thread.Sleep(100);
+                Assert.True(File.Exists(mark), "003 did not start the Remote Installer again");
+                Assert.Equal("", Run("xdotool", "search", "--name", "^Remote Installer - Server$").Trim());
+                // The version holds the Remote Installer's folder and the User Manager's, which 003 made.
+                Assert.True(Directory.Exists(Path.Combine(root, "User Manager")), "003 did not unpack the version");
             }
-
-            frmStart start = null;
-            ManualResetEvent started = new ManualResetEvent(false);
-            Thread ui = new Thread(delegate ()
+            finally
             {
-                start = new frmStart(false);
-                start.Load += delegate { started.Set(); };
-                Application.Run(start);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(started.WaitOne(30000), "frmStart did not start");
-
-            // No database here: the ports and multicast addresses are set as CNetConfiguration holds them once it
-            // has read the Net_ parameters, and the agent is started again so that it listens on them.
-            int clientPort = FreeUdpPort();
-            Dictionary<string, string> net = (Dictionary<string, string>)typeof(NetConfiguration.CNetConfiguration)
-                .GetField("m_Parameters", Private).GetValue(frmStart.NetConfiguration);
-            lock (net)
-            {
-                net["Net_RemoteInstallerClientPort"] = clientPort.ToString();
-                net["Net_RemoteInstallerClientInstallPort"] = FreeUdpPort().ToString();
-                net["Net_RemoteInstallerServerPortStart"] = "46100";
-                net["Net_RemoteInstallerServerPortEnd"] = "46199";
-                net["Net_RemoteInstallerMulticastAddress"] = "239.255.124.1";
-                net["Net_RemoteInstallerInstallMultiCastAdr"] = "239.255.124.2";
+                if (!program.HasExited) program.Kill();
+                program.WaitForExit(10000);
+                // the closing program writes its last logs there after its window has gone
+                for (int i = 0; i < 20; i++, Thread.Sleep(2000))
+                    try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
             }
-            FieldInfo clientField = typeof(frmStart).GetField("m_Client", Private);
-            start.Invoke(new MethodInvoker(delegate
-            {
-                ((Client)clientField.GetValue(start)).Stop();
-                Client agent = new Client(null);
-                agent.Start();
-                clientField.SetValue(start, agent);
-                start.OpenServer();
-            }));
-
-            // The server announces itself every 5 s; the agent connects and the server shows it.
-            frmServer server = (frmServer)typeof(frmStart).GetField("m_frmServer", Private).GetValue(start);
-            ucClient machine = null;
-            for (int i = 0; i < 300 && machine == null; i++)
-            {
-                lock (server.m_alUCClient)
-                    if (server.m_alUCClient.Count > 0)
-                        machine = server.m_alUCClient[0];
-                Thread.Sleep(100);
-            }
-            Assert.NotNull(machine);
-            Assert.Equal("127.0.0.1", machine.MachineIP);
-
-            // The server side of a version sending: a listener that serves the file, announced through the
-            // machine's command queue, as ucClient.doSendRIVersion does.
-            TcpListener files = new TcpListener(IPAddress.Loopback, 0);
-            files.Start();
-            machine.EnQueueCommand(new Packet(Protocol.Request.Action.BeginSendRIVersion, Path.GetFileName(zip),
-                ((IPEndPoint)files.LocalEndpoint).Port, (ulong)new FileInfo(zip).Length));
-            Assert.True(files.Server.Poll(30000000, SelectMode.SelectRead), "the agent did not come for the version");
-            using (TcpClient agentSide = files.AcceptTcpClient())
-            using (FileStream read = File.OpenRead(zip))
-                read.CopyTo(agentSide.GetStream());
-            files.Stop();
-
-            // The agent hands the version to 003, closes itself, and 003 unpacks it over the installation.
-            Assert.True(ui.Join(60000), "the Remote Installer did not close for the update");
-            string unpacked = Path.Combine(root, "install", "Remote Installer", "version.txt");
-            for (int i = 0; i < 300 && !File.Exists(Path.Combine(bin, "restarted.txt")); i++) Thread.Sleep(100);
-            Assert.Equal("05.50.00", File.ReadAllText(unpacked));
-            Directory.Delete(root, true);
         }
 
-        private static int FreeUdpPort()
+        private static string Run(string file, params string[] args)
         {
-            using (UdpClient u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                return ((IPEndPoint)u.Client.LocalEndPoint).Port;
+            ProcessStartInfo psi = new ProcessStartInfo(file);
+            foreach (string a in args) psi.Arguments += (psi.Arguments.Length > 0 ? " " : "") + "\"" + a + "\"";
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            using (Process p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
         }
     }
 }
