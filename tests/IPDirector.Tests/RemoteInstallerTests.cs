@@ -72,7 +72,7 @@ namespace IPDirector.Tests
             }
             finally
             {
-                if (!program.HasExited) program.Kill();
+                try { program.Kill(); } catch (InvalidOperationException) { }
                 program.WaitForExit(10000);
                 // the closing program writes its last logs there after its window has gone
                 for (int i = 0; i < 20; i++, Thread.Sleep(2000))
