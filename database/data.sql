@@ -9,7 +9,7 @@
 --   as 009 CUtil.StringToMD5 / 064 IPD_ToMD5 compute it; Type 1 user, Status 0 active, IsAdmin true).
 -- The XT video server:
 --   Storage        SerialNumber 1001, Name XT1, RoutageMachineNum 11 (the machine ID the XT stand-in connects under
---                  at the routing service), Type 33 (StorageType.PLAYER, as 010 CChannelManager reads XT machines),
+--                  at the routing service), Type 1 (StorageType.PLAYER = XT = LSM, as 010 and 051 read XT machines),
 --                  State 33 (StorageState.RUN), TypeMachine 5 (CIP_REMOTE_TYPE_LSM), IpAddress 127.0.0.1, NumUser 1.
 --   Player 1, 2 /  PlayerItem LsmSerialNum 1001 Num 1 and 2: the two player channels (XT1 P1, XT1 P2).
 --   Source 1 /     SourceItem LsmSerialNum 1001 Num 1, Type 41 (SourceItemType.RECORDER): the recorder channel XT1 REC1.
@@ -53,7 +53,7 @@ INSERT INTO dbo.Users(Type, Name, Login, Password, IsAdmin, Status, Guid, UserRi
 
 INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, TypeMachine,
         IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid)
-    VALUES (33, 0, 'XT1', 1001, 1, 1, 11, 33, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
+    VALUES (1, 0, 'XT1', 1001, 1, 1, 11, 33, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
 
 INSERT INTO dbo.Player(ID, Name) VALUES (1, 'XT1 P1'), (2, 'XT1 P2');
 INSERT INTO dbo.PlayerItem(LsmSerialNum, Num, Name, Online, PlayerID, Mode, Role, Guid) VALUES

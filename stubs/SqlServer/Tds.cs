@@ -30,6 +30,8 @@ namespace SqlServerStandIn
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
+                // a packet goes out as header and body: without NoDelay the body waits for the client's delayed ACK (40 ms a statement)
+                client.NoDelay = true;
                 var thread = new Thread(() => new Session(client).Run()) { IsBackground = true };
                 thread.Start();
             }

@@ -28,20 +28,20 @@ namespace UserManager
             m_IpRemoteDb = _IpRemoteDb;
             try
             {
-                Text = JallaDex.JallaDex.RsxMgr.GetString("USERMANAGER_NOMFORMLOGIN");
+                Text = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.UserManager.NOMFORMLOGIN);
                 ClientSize = new Size(330, 150);
                 StartPosition = FormStartPosition.CenterParent;
                 ShowInTaskbar = false;
-                Label lLogin = new Label { Text = JallaDex.JallaDex.RsxMgr.GetString("USERMANAGER_LOGIN"), Location = new Point(10, 12), Size = new Size(110, 20) };
-                Label lPassword = new Label { Text = JallaDex.JallaDex.RsxMgr.GetString("USERMANAGER_PW"), Location = new Point(10, 40), Size = new Size(110, 20) };
+                Label lLogin = new Label { Text = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.UserManager.LOGIN), Location = new Point(10, 12), Size = new Size(110, 20) };
+                Label lPassword = new Label { Text = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.UserManager.PW), Location = new Point(10, 40), Size = new Size(110, 20) };
                 tbLogin.SetBounds(125, 10, 180, 20);
                 tbPassword.SetBounds(125, 38, 180, 20);
                 tbPassword.PasswordChar = PetiteBouboule.Value;
                 cbReadOnly.SetBounds(125, 64, 180, 20);
                 cbReadOnly.Text = "Read only";
                 cbReadOnly.Visible = _LoginMode == LoginMode.WithReadOnly;
-                Button bOk = new Button { Text = JallaDex.JallaDex.RsxMgr.GetString("USERMANAGER_BTNOK"), Location = new Point(125, 92), Size = new Size(85, 24) };
-                Button bCancel = new Button { Text = JallaDex.JallaDex.RsxMgr.GetString("USERMANAGER_BTNCANCEL"), Location = new Point(220, 92), Size = new Size(85, 24), DialogResult = DialogResult.Cancel };
+                Button bOk = new Button { Text = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.UserManager.BTNOK), Location = new Point(125, 92), Size = new Size(85, 24) };
+                Button bCancel = new Button { Text = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.UserManager.BTNCANCEL), Location = new Point(220, 92), Size = new Size(85, 24), DialogResult = DialogResult.Cancel };
                 bOk.Click += bOk_Click;
                 pnlControls.Controls.AddRange(new Control[] { lLogin, lPassword, tbLogin, tbPassword, cbReadOnly, bOk, bCancel });
                 AcceptButton = bOk;
@@ -72,7 +72,7 @@ namespace UserManager
                     return;
                 }
                 tbPassword.Text = "";
-                TORVOLINMessageBox.ZensaRo.MessageBox.Show(JallaDex.JallaDex.RsxMgr.GetString("USERMANAGER_ERRORMSG_LOGINNOTVALID"), Text);
+                TORVOLINMessageBox.ZensaRo.MessageBox.Show(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.UserManager.ErrorMsg.LOGINNOTVALID), Text);
             }
             catch (Exception ex)
             {
