@@ -83,10 +83,7 @@ namespace IP_Director_User_Manager
                 dgvSettings.CellValueChanged += dgvSettings_CellValueChanged;
                 EveryDataGridView.Add(dgvSettings);
 
-                Controls.Add(dgvSettings);
-                Controls.Add(lblInfo);
-                Controls.Add(pnlProfile);
-                Controls.Add(pnlButtons);
+                pnlControls.Controls.AddRange(new Control[] { dgvSettings, lblInfo, pnlProfile, pnlButtons });
 
                 BuildAllDgvs();
             }

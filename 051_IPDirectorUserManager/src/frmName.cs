@@ -30,12 +30,9 @@ namespace IP_Director_User_Manager
 			bCancel.SetBounds(197, 44, 75, 24);
 			bCancel.Text = JallaDex.JallaDex.RsxMgr.GetString("CANCEL");
 			bCancel.DialogResult = DialogResult.Cancel;
-			ClientSize = new System.Drawing.Size(284, 78);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
+			ClientSize = new System.Drawing.Size(288, 100);
 			Text = JallaDex.JallaDex.RsxMgr.GetString(_type == TypeName.NewGroup ? "IPDUSERMANAGER_NEWGROUP" : "IPDUSERMANAGER_EDITGROUP");
-			Controls.Add(tbName);
-			Controls.Add(bok);
-			Controls.Add(bCancel);
+			pnlControls.Controls.AddRange(new Control[] { tbName, bok, bCancel });
 			AcceptButton = bok;
 			CancelButton = bCancel;
 		}

@@ -43,13 +43,9 @@ namespace IP_Director_User_Manager
 			bCancel.SetBounds(197, 80, 75, 24);
 			bCancel.Text = JallaDex.JallaDex.RsxMgr.GetString("CANCEL");
 			bCancel.DialogResult = DialogResult.Cancel;
-			ClientSize = new System.Drawing.Size(284, 114);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
+			ClientSize = new System.Drawing.Size(288, 136);
 			Text = JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_SELECTPROFILE_CHOOSEEDIT");
-			Controls.Add(cbProfile);
-			Controls.Add(cbSettingProfile);
-			Controls.Add(bok);
-			Controls.Add(bCancel);
+			pnlControls.Controls.AddRange(new Control[] { cbProfile, cbSettingProfile, bok, bCancel });
 			AcceptButton = bok;
 			CancelButton = bCancel;
 			LoadProfiles();

@@ -31,13 +31,9 @@ namespace IP_Director_User_Manager
 			bNo.SetBounds(237, 80, 75, 24);
 			bNo.Text = JallaDex.JallaDex.RsxMgr.GetString("NO");
 			bNo.DialogResult = DialogResult.No;
-			ClientSize = new System.Drawing.Size(324, 114);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
+			ClientSize = new System.Drawing.Size(328, 136);
 			Text = JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_CAPTIONDELETEGROUP");
-			Controls.Add(lQuestion);
-			Controls.Add(cbDeleteUsers);
-			Controls.Add(bYes);
-			Controls.Add(bNo);
+			pnlControls.Controls.AddRange(new Control[] { lQuestion, cbDeleteUsers, bYes, bNo });
 			CancelButton = bNo;
 		}
 

@@ -86,6 +86,8 @@ namespace IP_Director_User_Manager
               m_Dgvlocation = dgvGeneral.Location;
               m_DgvSize = dgvGeneral.Size;
               m_BtnGeneralLocation = btnGeneral.Location;      
+              // the grids, now filled, are the ones SaveChanges writes, styled for the operation
+              RefreshSettingsInterface(m_Action);
             }
             catch (Exception e)
             {
@@ -177,7 +179,8 @@ namespace IP_Director_User_Manager
                     currentSetting;
                 foreach (CSettingInfo.SettingsID settingID in Enum.GetValues(typeof(CSettingInfo.SettingsID)))
                 {
-                    if (settingID != CSettingInfo.SettingsID._SYS_NO_ID)
+                    // the rows are the factory settings': the IDs that only other programs read have none
+                    if (settingID != CSettingInfo.SettingsID._SYS_NO_ID && CSettingList.FactorySettings.ContainsKey(settingID))
                     {
                         if (fromProfile)
                         {
