@@ -243,6 +243,12 @@ namespace UserManager
                     m_Type = reader.GetByte(14);
                     m_Status = reader.GetByte(15);
                     if (!reader.IsDBNull(16)) m_UserGuid = reader.GetGuid(16);
+                    reader.Close();
+                    reader = null;
+                    Rights = LoadRights(_IpRemoteDb, "ID = @1");
+                    if (_IpRemoteDb.Select(ref reader, "SELECT ParentID FROM UserTree WHERE ChildID = @1", m_ID) == TorvoLinReturnCode.General.Default.OK)
+                        while (reader.Read())
+                            if (!m_ListID.Contains(reader.GetInt32(0))) m_ListID.Add(reader.GetInt32(0));
                     return true;
                 }
             }
@@ -267,14 +273,86 @@ namespace UserManager
                         + "VALUES (@1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17); SELECT CAST(SCOPE_IDENTITY() AS int)", values.Take(17).ToArray()) != TorvoLinReturnCode.General.Default.OK || id == null)
                         return false;
                     m_ID = Convert.ToInt32(id);
-                    return true;
+                    return SaveRightsAndGroups(_IpRemoteDb);
                 }
                 int rows;
                 return _IpRemoteDb.Update(out rows, "UPDATE Users SET Login = @1, Name = @2, IsAdmin = @3, Language = @4, Surname = @5, Job = @6, OfficePhone = @7, OfficeExt = @8, OfficeLocation = @9, "
-                    + "PrivatePhone = @10, PrivateMobile = @11, PrivateAddress = @12, AdditionnalInfo = @13, Email = @14, Type = @15, Status = @16, Password = @17 WHERE ID = @18", values) == TorvoLinReturnCode.General.Default.OK && rows == 1;
+                    + "PrivatePhone = @10, PrivateMobile = @11, PrivateAddress = @12, AdditionnalInfo = @13, Email = @14, Type = @15, Status = @16, Password = @17 WHERE ID = @18", values) == TorvoLinReturnCode.General.Default.OK && rows == 1
+                    && SaveRightsAndGroups(_IpRemoteDb);
             }
             catch (Exception e) { CLog.Log.AddException(m_LogType, e); }
             return false;
+        }
+
+        /// <summary>The [Group] columns of a CRights, in the order of its full constructor (without the import rights).</summary>
+        private const string c_RightsColumns = "AssetItemAll, AssetItemGroup, AssetItemUser, PlaylistAll, PlaylistGroup, PlaylistUser, BinAll, BinGroup, BinUser, "
+            + "LogsheetAll, LogsheetGroup, LogsheetUser, LogAll, LogGroup, LogUser, Console, ViewAllRec, ViewAllPlay, ContAllRec, ContAllPlay, "
+            + "KeyWord, KeyWordGridAll, KeyWordGridGroup, KeyWordGridUser, DicoAll, DicoGroup, DicoUser, TargetAll, TargetGroup, TargetUser, "
+            + "BraverenAll, BraverenGroup, BraverenUser, CEAll, CEGroup, CEUser, MaxBrowse, MaxClip, SecondTransfert, MaxClipDuration, UseLocalChannels, "
+            + "LayoutAll, LayoutGroup, LayoutUser, ToolBarAll, ToolBarGroup, ToolBarUser, CanGrabToFile, CanChangeProfile, CanManageProfile, ClipMode, ChannelMode, "
+            + "TimelineAll, TimelineGroup, TimelineUser, RestoreXtAll, RestoreXtGroup, CanDeleteFile, CanViewMediaMgmtViews, ViewAllIngestRec, "
+            + "CanConfigureRemoteManager, CanConfigureAllServers, CanUseEndCue, ForceDeleteClipEvenInPlaylist_Timeline, ABRollUser, CanCreateLightAsset, "
+            + "EditAll, EditGroup, EditUser, ProductionAll, ProductionGroup, ProductionUser";
+
+        /// <summary>
+        /// The record's own rights go to its [Group] row (same ID), and the groups of ListID become its UserTree
+        /// parents: what the rights editor and the group membership tab of the User Manager set.
+        /// </summary>
+        private bool SaveRightsAndGroups(CIpRemoteDb.CIpRemoteDb _IpRemoteDb)
+        {
+            CRights r = Rights;
+            object[] values = { m_ID, m_Name, r.AssetItemAll, r.AssetItemGroup, r.AssetItemUser, r.PlayListAll, r.PlayListGroup, r.PlayListUser, r.BinAll, r.BinGroup, r.BinUser,
+                r.LogsheetAll, r.LogsheetGroup, r.LogsheetUser, r.LogAll, r.LogGroup, r.LogUser, r.ConsoleRights, r.ViewAllRec, r.ViewAllPlay, r.ContAllRec, r.ContAllPlay,
+                r.KeyWord, r.KeyWordGridAll, r.KeyWordGridGroup, r.KeyWordGridUser, r.DicoAll, r.DicoGroup, r.DicoUser, r.TargetAll, r.TargetGroup, r.TargetUser,
+                r.BraverenAll, r.BraverenGroup, r.BraverenUser, r.CEAll, r.CEGroup, r.CEUser, r.MaxBrowse, r.MaxClip, r.SecondTransfert, r.MaxClipDuration, r.UseLocalChannels,
+                r.LayoutAll, r.LayoutGroup, r.LayoutUser, r.ToolBarAll, r.ToolBarGroup, r.ToolBarUser, r.CanGrabToFile, r.CanChangeProfile, r.CanManageProfile, (byte)r.ClipMode, (byte)r.ChannelMode,
+                r.TimelineAll, r.TimelineGroup, r.TimelineUser, r.RestoreXtAll, r.RestoreXtGroup, r.CanDeleteFile, r.CanViewMediaMgmtViews, r.ViewAllIngestRec,
+                r.CanConfigureRemoteManager, r.CanConfigureAllServers, r.CanUseEndCue, r.ForceDeleteClipEvenInPlaylist_Timeline, r.ABRollUser, r.CanCreateLightAsset,
+                r.EditAll, r.EditGroup, r.EditUser, r.ProductionAll, r.ProductionGroup, r.ProductionUser };
+            int rows;
+            if (_IpRemoteDb.Delete(out rows, "DELETE FROM [Group] WHERE ID = @1", m_ID) != TorvoLinReturnCode.General.Default.OK
+                || _IpRemoteDb.Insert(out rows, "INSERT INTO [Group] (ID, Name, " + c_RightsColumns + ") VALUES ("
+                    + string.Join(", ", Enumerable.Range(1, values.Length).Select(i => "@" + i)) + ")", values) != TorvoLinReturnCode.General.Default.OK
+                || _IpRemoteDb.Delete(out rows, "DELETE FROM UserTree WHERE ChildID = @1", m_ID) != TorvoLinReturnCode.General.Default.OK)
+                return false;
+            foreach (object group in m_ListID)
+            {
+                if (!group.Equals(m_ID) && _IpRemoteDb.Insert(out rows, "INSERT INTO UserTree (ParentID, ChildID) VALUES (@1, @2)", group, m_ID) != TorvoLinReturnCode.General.Default.OK)
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The rights of the [Group] rows that the query selects (its @1 is the user's ID), merged; none without a row.
+        /// </summary>
+        private CRights LoadRights(CIpRemoteDb.CIpRemoteDb _IpRemoteDb, string _Where)
+        {
+            CRights result = new CRights();
+            SqlDataReader d = null;
+            try
+            {
+                if (_IpRemoteDb.Select(ref d, "SELECT " + c_RightsColumns + " FROM [Group] WHERE " + _Where, m_ID) == TorvoLinReturnCode.General.Default.OK)
+                {
+                    Func<int, byte> b = i => d.IsDBNull(i) ? (byte)0 : Convert.ToByte(d.GetValue(i));
+                    Func<int, bool> f = i => !d.IsDBNull(i) && d.GetBoolean(i);
+                    Func<int, int> n = i => d.IsDBNull(i) ? 0 : Convert.ToInt32(d.GetValue(i));
+                    while (d.Read())
+                        result = result | new CRights(b(0), b(1), b(2), b(3), b(4), b(5), b(6), b(7), b(8), b(9), b(10), b(11), b(12), b(13), b(14), b(15), f(16), f(17), f(18), f(19),
+                            b(20), b(21), b(22), b(23), b(24), b(25), b(26), b(27), b(28), b(29), b(30), b(31), b(32), b(33), b(34), b(35), b(36), n(37), n(38), n(39), f(40),
+                            b(41), b(42), b(43), b(44), b(45), b(46), false, f(47), f(48), f(49), (CIPRemoteConstants.Mode)b(50), (CIPRemoteConstants.Mode)b(51),
+                            b(52), b(53), b(54), b(55), b(56), f(57), f(58), f(59), f(60), f(61), f(62), f(63), b(64), f(65), b(66), b(67), b(68), false, b(69), b(70), b(71));
+                }
+            }
+            catch (Exception e) { CLog.Log.AddException(m_LogType, e); }
+            finally { if (d != null) d.Close(); }
+            return result;
+        }
+
+        /// <summary>After a login: the user's own rights merged with those of the groups it belongs to (its UserTree parents).</summary>
+        public void LoadGroupRights(CIpRemoteDb.CIpRemoteDb _IpRemoteDb)
+        {
+            Rights = Rights | LoadRights(_IpRemoteDb, "ID IN (SELECT ParentID FROM UserTree WHERE ChildID = @1)");
         }
 
         /// <summary>Changes the password of an authenticated user whose old password matches.</summary>

@@ -215,6 +215,7 @@ namespace UserManager
                     if (m_ID != -1)
                     {
                         LoadUserInfo(_IpRemoteDb);
+                        LoadGroupRights(_IpRemoteDb);
                         m_IsAuthentified = true;
                     }
                 }
@@ -282,6 +283,7 @@ namespace UserManager
                     if (m_ID != -1)
                     {
                         LoadUserInfo(_IpRemoteDb);
+                        LoadGroupRights(_IpRemoteDb);
                         m_IsAuthentified = true;
                     }
                 }
