@@ -82,10 +82,22 @@ namespace IPDirector.Tests
             return null;
         }
 
+        /// <summary>
+        /// In a driver: the database of the program's settings once its connection is up (the login dialog shows
+        /// before it, and refuses every login until then).
+        /// </summary>
+        public static CIpRemoteDb.CIpRemoteDb WaitForDatabase()
+        {
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("ProgramRunner", 0);
+            SpinWait.SpinUntil(() => db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED, 30000);
+            return db;
+        }
+
         /// <summary>In a driver: logs the database's administrator in through the login dialog its program shows.</summary>
         public static void LogInAsAdministrator()
         {
             UserManager.frmLogin login = WaitForForm<UserManager.frmLogin>();
+            WaitForDatabase();
             login.BeginInvoke(new MethodInvoker(delegate
             {
                 login.SpecialLogin = "admin";

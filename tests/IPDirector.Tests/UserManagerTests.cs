@@ -39,27 +39,118 @@ namespace IPDirector.Tests
             Assert.False(manager.CanI(ASSET_ITEM.PUBLISH, train));
         }
 
-        // 051: "User Manager.exe" as its README line starts it, on the SQL Server stand-in (CI starts it before the
-        // tests): the login comes first; once the database's administrator has logged in, the window lists the users.
+        // J08: "User Manager.exe" as its README line starts it, on the SQL Server stand-in: once the administrator has
+        // logged in, User > New asks for the profiles, then the user's record; a login the database already holds is
+        // refused, a new one is saved and listed.
         [Fact]
-        public void UserManagerProgram_ListsTheUsersOnceTheAdministratorHasLoggedIn()
+        public void UserManagerProgram_CreatesAUserAndRefusesADuplicateLogin()
         {
             string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
-            Assert.Contains("admin", (string[])ProgramRunner.RunInDomain(exe, ReadTheUsersAfterTheLogin));
+            Assert.Equal("admin refused, new user listed", (string)ProgramRunner.RunInDomain(exe, CreateAUserThroughTheMenu));
         }
 
-        private static void ReadTheUsersAfterTheLogin()
+        private static void CreateAUserThroughTheMenu()
         {
+            string login = "j08" + Guid.NewGuid().ToString("N").Substring(0, 8);
             ProgramRunner.LogInAsAdministrator();
             IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
-            ListView users = (ListView)typeof(IP_Director_User_Manager.frmMain).GetField("listViewUser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-            string[] names = new string[0];
-            for (int i = 0; i < 100 && names.Length == 0; i++)
+            MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+            main.BeginInvoke(new MethodInvoker(delegate { ((ToolStripMenuItem)menu.Items["parentBarItemUser"]).DropDownItems["barItemNewUser"].PerformClick(); }));
+            IP_Director_User_Manager.frmProfile profile = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmProfile>();
+            profile.BeginInvoke(new MethodInvoker(delegate { ((Button)profile.AcceptButton).PerformClick(); }));
+            IP_Director_User_Manager.frmUser form = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>();
+            string result = Submit(form, "admin") ? "admin saved" : "admin refused";
+            Submit(form, login);
+            ListView users = (ListView)main.Controls.Find("listViewUser", true)[0];
+            bool listed = false;
+            for (int i = 0; i < 100 && !listed; i++)
             {
                 Thread.Sleep(100);
-                main.Invoke(new MethodInvoker(delegate { names = users.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray(); }));
+                main.Invoke(new MethodInvoker(delegate { listed = users.Items.Cast<ListViewItem>().Any(item => item.Text == login); }));
             }
-            AppDomain.CurrentDomain.SetData("result", names);
+            AppDomain.CurrentDomain.SetData("result", result + (listed ? ", new user listed" : ", new user missing"));
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            int rows;
+            db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1)", login);
+            db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Login = @1)", login);
+            db.Delete(out rows, "DELETE FROM Users WHERE Login = @1", login);
+        }
+
+        /// <summary>Types the login and a password in the user's record and saves it; true once the dialog has closed.</summary>
+        private static bool Submit(IP_Director_User_Manager.frmUser _Form, string _Login)
+        {
+            _Form.BeginInvoke(new MethodInvoker(delegate
+            {
+                _Form.Controls.Find("tbLogin", true)[0].Text = _Login;
+                _Form.Controls.Find("tbPass", true)[0].Text = "pw";
+                _Form.Controls.Find("tbPassConf", true)[0].Text = "pw";
+                ((Button)_Form.Controls.Find("bSave", true)[0]).PerformClick();
+            }));
+            // a refusal is a message box over the record, which stays open
+            TORVOLINMessageBox.ZensaRo box = null;
+            for (int i = 0; i < 200 && box == null && !_Form.IsDisposed; i++)
+            {
+                Thread.Sleep(100);
+                box = Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().FirstOrDefault(f => f.IsHandleCreated);
+            }
+            if (box == null)
+                return true;
+            box.BeginInvoke(new MethodInvoker(delegate { box.DialogResult = DialogResult.OK; }));
+            for (int i = 0; i < 50 && Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().Any(); i++) Thread.Sleep(100);
+            return _Form.IsDisposed;
+        }
+
+        // J38: a legacy program's login (143's dialog, here before the User Manager's window: in a test's application
+        // domain the main window finds no Version.config, as Application.StartupPath is the test host's, and its database
+        // refuses it). A user the database holds, member of a group whose rights allow creating bins (saved as the User
+        // Manager saves them), is refused with a wrong password and logged in with the right one; the Database Explorer's
+        // bin tree then offers a new bin. Once the User Manager has taken the right from the group, the same user, logged
+        // in again, is refused it.
+        [Fact]
+        public void LegacyLogin_LogsInAGroupMemberAndRefusesTheRightTheGroupLost()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
+            Assert.Equal("wrong password refused, new bin True, new bin False", (string)ProgramRunner.RunInDomain(exe, LogInAGroupMember));
+        }
+
+        private static void LogInAGroupMember()
+        {
+            string name = "j38" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            UserManager.frmLogin login = ProgramRunner.WaitForForm<UserManager.frmLogin>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            CUser group = new CUser { ID = -1, Type = (byte)TorvoLinUserType.Group, Name = name };
+            group.Rights.SetCanDo(Elements.BIN, (byte)BIN.CREATE_BIN, RightLevel.User);
+            CUser user = new CUser { ID = -1, Type = (byte)TorvoLinUserType.User, Login = name, Name = name };
+            group.Save("", db);
+            user.ListID = new System.Collections.ArrayList { group.ID };
+            user.Save("pw", db);
+            try
+            {
+                login.BeginInvoke(new MethodInvoker(delegate { login.SpecialLogin = name; login.SpecialPassword = "wrong"; ((Button)login.AcceptButton).PerformClick(); }));
+                TORVOLINMessageBox.ZensaRo box = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                box.BeginInvoke(new MethodInvoker(delegate { box.DialogResult = DialogResult.OK; }));
+                string result = CUserManager.UserManager.IsUserAuthentified ? "wrong password accepted" : "wrong password refused";
+                login.BeginInvoke(new MethodInvoker(delegate { login.SpecialPassword = "pw"; ((Button)login.AcceptButton).PerformClick(); }));
+                SpinWait.SpinUntil(() => CUserManager.UserManager.IsUserAuthentified && CUserManager.UserManager.UserLogin == name, 20000);
+                IpdContextMenu.BinTreeView bins = null;
+                IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+                main.Invoke(new MethodInvoker(delegate { bins = new IpdContextMenu.BinTreeView(null, main) { IsRootNode = true }; }));
+                result += ", new bin " + bins.ICanCreateNewBin(0);
+
+                group.Rights = new CRights();
+                group.Save("", db);
+                CUserManager.UserManager.DisconnectUser();
+                CUserManager.UserManager.AuthentifyUser(name, "pw");
+                AppDomain.CurrentDomain.SetData("result", result + ", new bin " + bins.ICanCreateNewBin(0));
+            }
+            finally
+            {
+                int rows;
+                db.Delete(out rows, "DELETE FROM UserTree WHERE ChildID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (@1, @2)", user.ID, group.ID);
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM Users WHERE ID IN (@1, @2)", user.ID, group.ID);
+            }
         }
     }
 }
