@@ -11,7 +11,7 @@
 --   Storage        SerialNumber 1010 (AVSP carries a serial number in tens: 077 LsmSerialNum), Name XT1,
 --                  RoutageMachineNum 1010 (the machine ID the XT stand-in connects under at the routing service: the
 --                  serial number, as 115 sgetPlayerChannels gives the channels' machine and 135 registers for polling),
---                  Type 33 (StorageType.PLAYER, as 010 CChannelManager reads XT machines), State 33 (StorageState.RUN,
+--                  Type 1 (StorageType.PLAYER = XT = LSM, as 010 and 051 read XT machines), State 33 (StorageState.RUN,
 --                  that is Ready), AccessOnlyViaSDTI 0, TypeMachine 5 (CIP_REMOTE_TYPE_LSM), IpAddress 127.0.0.1, NumUser 1.
 --   Player 1, 2 /  PlayerItem LsmSerialNum 1010 Num 1 and 2: the two player channels (XT1 P1, XT1 P2).
 --   Source 1 /     SourceItem LsmSerialNum 1010 Num 1, Type 41 (SourceItemType.RECORDER): the recorder channel XT1 REC1.
@@ -55,7 +55,7 @@ INSERT INTO dbo.Users(Type, Name, Login, Password, IsAdmin, Status, Guid, UserRi
 
 INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, AccessOnlyViaSDTI,
         TypeMachine, IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid)
-    VALUES (33, 0, 'XT1', 1010, 1, 1, 1010, 33, 0, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
+    VALUES (1, 0, 'XT1', 1010, 1, 1, 1010, 33, 0, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
 
 INSERT INTO dbo.Player(ID, Name) VALUES (1, 'XT1 P1'), (2, 'XT1 P2');
 INSERT INTO dbo.PlayerItem(LsmSerialNum, Num, Name, Online, PlayerID, Mode, Role, Guid) VALUES
