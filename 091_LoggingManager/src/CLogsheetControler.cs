@@ -159,7 +159,7 @@ namespace LogsheetControler
             }
         }
 
-        private void OpenLogsheet(int _logsheetID, MetadataController _metadatactrl)
+        public void OpenLogsheet(int _logsheetID, MetadataController _metadatactrl)
         {
             Logsheet logsheet = new Logsheet();
             logsheet.ID.Value = _logsheetID;
@@ -315,8 +315,14 @@ namespace LogsheetControler
             m_View.LoggingDataGrid.Sleep();
         }
 
+        /// <summary>The grid lists the logs of the open logsheet (054's logs plugin, keys of Critere).</summary>
         public void RefreshLogIpdGrid()
         {
+            System.Collections.Hashtable data = new System.Collections.Hashtable();
+            data.Add(Critere.Type, CIPRemoteConstants.PluginGridType.Logs);
+            data.Add(Critere.EventType, (int)CIPRemoteConstants.EventType.LOGSHEET);
+            data.Add(Critere.ID, GetLogsheetID());
+            m_View.LoggingDataGrid.SelectPlugin(CIPRemoteConstants.PluginGridType.Logs, data, CIPRemoteConstants.ClientDBTreeNodeType.NONE, true);
             m_View.LoggingDataGrid.WakeUp();
         }
     }

@@ -281,16 +281,30 @@ namespace IpDirector
             }
         }
 
-        /// <summary>
-        /// Needs the logger licence. The logging screen (the ILoggingView of CLogsheetControler) is
-        /// not in the build, so a valid licence only logs that.
-        /// </summary>
+        /// <summary>The logging screen on the logsheet; needs the logger licence.</summary>
         public void DoOpenLogging(int _logSheetID)
         {
             if (!IsOptionValid(CLicenceMgr.IP_LOGGER))
+            {
                 CLog.Log.AddError(m_LogType, "IP Logger: no valid licence");
-            else
-                CLog.Log.AddError(m_LogType, "IP Logger: the logging screen is not in the build (logsheet " + _logSheetID + ")");
+                return;
+            }
+            OpenLogging(_logSheetID);
+        }
+
+        /// <summary>What DoOpenLogging opens once the licence is valid: 091's logging screen, showing the logsheet's logs.</summary>
+        private void OpenLogging(int _logSheetID)
+        {
+            try
+            {
+                LoggingManager.LoggingView view = new LoggingManager.LoggingView();
+                OpenChild(view, JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.CAPTIONMSGBOX));
+                view.OpenLogsheet(_logSheetID);
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
         }
 
         public void DoOpenCETimelines()
