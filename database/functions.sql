@@ -3,6 +3,9 @@
 CREATE SCHEMA IF NOT EXISTS dbo;
 SET search_path = dbo, public;
 
+-- tinyint columns: the stand-in hands a column of this domain back as TDS tinyint (a byte, as 077's byte enums read it)
+CREATE DOMAIN dbo.tinyint AS smallint CHECK (VALUE BETWEEN 0 AND 255);
+
 -- bit columns are boolean: 1/0 compare with them and are stored into them (UPDATE ... SET Flag = 1, WHERE Flag = 0)
 CREATE FUNCTION dbo.bool_eq_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 = ($2 <> 0)';
 CREATE FUNCTION dbo.bool_ne_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 <> ($2 <> 0)';

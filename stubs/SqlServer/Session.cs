@@ -25,6 +25,8 @@ namespace SqlServerStandIn
         public long TxId;
         static long s_NextTxId = 1;
         public string Database;
+        /// <summary>The table columns (table OID, attribute number) of the database's tinyint domain.</summary>
+        public readonly HashSet<(uint, short)> TinyIntColumns = new HashSet<(uint, short)>();
         static int s_NextId;
         public readonly int Id = System.Threading.Interlocked.Increment(ref s_NextId);
 
@@ -163,6 +165,9 @@ namespace SqlServerStandIn
                 }
                 if (!ok) { pg.Dispose(); throw new SqlError(18456, 14, "Login failed for user '" + user + "'."); }
                 Pg = pg; Database = database;
+                using (var cmd = new NpgsqlCommand("SELECT a.attrelid, a.attnum FROM pg_attribute a JOIN pg_type t ON t.oid = a.atttypid WHERE t.typname = 'tinyint' AND NOT a.attisdropped", pg))
+                using (var tiny = cmd.ExecuteReader())
+                    while (tiny.Read()) TinyIntColumns.Add((tiny.GetFieldValue<uint>(0), tiny.GetInt16(1)));
             }
             catch (SqlError e)
             {

@@ -56,7 +56,7 @@ namespace SqlServerStandIn
         static readonly HashSet<string> s_Hints = new HashSet<string> { "NOLOCK", "ROWLOCK", "UPDLOCK", "HOLDLOCK", "READPAST", "TABLOCK", "TABLOCKX", "XLOCK", "READUNCOMMITTED", "READCOMMITTED", "PAGLOCK", "NOWAIT", "SERIALIZABLE", "REPEATABLEREAD", "INDEX" };
         static readonly HashSet<string> s_PgReserved = new HashSet<string> { "LIMIT", "OFFSET", "WINDOW", "ARRAY", "ONLY", "VERBOSE", "DO", "RETURNING", "PLACING", "ANALYSE", "ANALYZE", "FREEZE", "SYMMETRIC", "ASYMMETRIC", "LATERAL", "VARIADIC", "LEADING", "TRAILING", "BOTH" };
         static readonly HashSet<string> s_Starts = new HashSet<string> { "SELECT", "INSERT", "UPDATE", "DELETE", "DECLARE", "SET", "IF", "EXEC", "EXECUTE", "BEGIN", "COMMIT", "ROLLBACK", "PRINT", "RETURN", "WHILE", "TRUNCATE", "RAISERROR" };
-        static readonly HashSet<string> s_PgReservedNames = new HashSet<string> { "user", "order", "group", "table", "desc", "asc", "default", "check", "column", "primary", "references", "select", "from", "where", "to", "end", "limit", "offset", "window", "analyse", "analyze", "array", "do", "only", "both", "leading", "trailing", "all", "and", "any", "as", "case", "cast", "collate", "constraint", "create", "current_date", "current_time", "current_user", "distinct", "else", "except", "false", "fetch", "for", "foreign", "grant", "having", "in", "initially", "intersect", "into", "not", "null", "on", "or", "placing", "returning", "session_user", "some", "symmetric", "then", "true", "union", "unique", "using", "variadic", "when", "with", "lateral", "verbose" };
+        static readonly HashSet<string> s_PgReservedNames = new HashSet<string> { "user", "order", "group", "table", "desc", "asc", "default", "check", "column", "primary", "references", "select", "from", "where", "to", "end", "limit", "offset", "window", "analyse", "analyze", "array", "do", "only", "both", "leading", "trailing", "all", "and", "any", "as", "case", "cast", "collate", "constraint", "create", "current_date", "current_time", "current_user", "distinct", "else", "except", "false", "fetch", "for", "foreign", "grant", "having", "in", "initially", "intersect", "into", "not", "null", "on", "or", "placing", "returning", "session_user", "some", "symmetric", "then", "true", "union", "unique", "using", "variadic", "when", "with", "lateral", "verbose", "left", "right" };
 
         // ---------------------------------------------------------------- tokens
         public static List<Tok> Tokenize(string sql)
@@ -535,10 +535,12 @@ namespace SqlServerStandIn
         {
             int n = reader.FieldCount;
             var types = new TdsType[n];
+            var columns = reader.GetColumnSchema();
             w.Byte(0x81); w.UShort(n);
             for (int i = 0; i < n; i++)
             {
-                types[i] = TdsType.ForPg(reader.GetDataTypeName(i));
+                types[i] = s.TinyIntColumns.Contains((columns[i].TableOID, (short)(columns[i].ColumnAttributeNumber ?? 0)))
+                    ? new TdsType { Code = 0x26, MaxLen = 1 } : TdsType.ForPg(reader.GetDataTypeName(i));
                 w.Int(0); w.UShort(0x09);
                 types[i].Write(w);
                 string col = reader.GetName(i);

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using IpdDataObject;
 using IpDirector;
 using LoggingManager;
+using CIpRemoteCom;
 using RenlaNix;
 using Xunit;
 
@@ -14,24 +15,10 @@ namespace IPDirector.Tests
     /// <summary>
     /// Issue 38, the logging screen (091 LoggingView) that the main window's DoOpenLogging opens on a
     /// logsheet behind the logger licence, which the XSAdd32 stand-in refuses: the screen is tried
-    /// from the code the gate runs (FrmIpDirector.OpenLogging).
+    /// from the code the gate runs (FrmIpDirector.OpenLogging, private, called by reflection).
     /// </summary>
-    public class LegacyLoggingScreenTests : IDisposable
+    public class LegacyLoggingScreenTests
     {
-        private readonly FrmIpDirector m_Main;
-
-        public LegacyLoggingScreenTests()
-        {
-            m_Main = new FrmIpDirector(null);
-            IntPtr handle = m_Main.Handle;
-        }
-
-        public void Dispose()
-        {
-            m_Main.Disconnect(true);
-            m_Main.Dispose();
-        }
-
         private static bool WaitFor(Func<bool> _Condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
@@ -43,45 +30,85 @@ namespace IPDirector.Tests
         [Fact]
         public void DoOpenLogging_StaysClosedWithoutAValidLicence()
         {
-            m_Main.DoOpenLogging(1);
+            FrmIpDirector main = new FrmIpDirector(null);
+            try
+            {
+                IntPtr handle = main.Handle;
+                main.DoOpenLogging(1);
 
-            Assert.False(m_Main.IsOptionValid(LicenceMgr.CLicenceMgr.IP_LOGGER));
-            Assert.Empty(m_Main.MdiChildren);
+                Assert.False(main.IsOptionValid(LicenceMgr.CLicenceMgr.IP_LOGGER));
+                Assert.Empty(main.MdiChildren);
+            }
+            finally
+            {
+                main.Disconnect(true);
+                main.Dispose();
+            }
         }
 
-        // Needs the SQL Server stand-in on this machine (CI starts it before the tests): the screen
-        // lists the logsheet's log, and a live log taken on the PC clock and saved in the log editor
-        // is written to the database.
+        // Needs the SQL Server stand-in on this machine (CI starts it before the tests). As IP Director runs, with
+        // the connection its Program.Main opens, on a logsheet saved as its characteristics dialog saves a new one:
+        // a live log taken on the PC clock and saved in the log editor is written to the database, and the screen
+        // opened again lists it.
         [Fact]
-        public void OpenLogging_ListsTheLogsheetsLogsAndWritesALiveLogOnThePCClock()
+        public void OpenLogging_WritesALiveLogOnThePCClockAndListsTheLogsheetsLogs()
         {
-            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyLoggingScreenTests", "127.0.0.1", "IPDirector", "sa", "", 5, "", 2500, 0);
+            ProgramRunner.RunInProgramDomain(OpenLoggingJob);
+        }
+
+        private static void OpenLoggingJob()
+        {
+            // IpdConnection reads the version beside Application.StartupPath, the test host's folder here: the database
+            // is opened first with IPDirector.exe.config's settings and Version.config's version, and IpdConnection takes it;
+            // then the rest of Program.Main: the localised strings from the database, the main window.
+            new CIpRemoteDb.CIpRemoteDb("LegacyLoggingScreenTests", "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
+            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyLoggingScreenTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
+                (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam, (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl);
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FrmIpDirector main = new FrmIpDirector(connection);
             Logsheet logsheet = new Logsheet();
-            logsheet.Name.Value = "Logging screen " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
-            Assert.True(logsheet.SaveIntoDBEx(db, true, null), "the SQL Server stand-in must run on 127.0.0.1:1433");
-            IpdDataObject.Log first = new IpdDataObject.Log();
-            first.LogsheetID.Value = logsheet.ID.Value;
-            first.Description.Value = "first";
-            Assert.True(first.SaveIntoDBEx(db, true, null));
+            try
+            {
+                IntPtr handle = main.Handle;
+                Assert.True(WaitFor(() => connection.pIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED), "the SQL Server stand-in must run on 127.0.0.1:1433");
+                logsheet.Name.Value = "Logging screen " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
+                logsheet.Date.Value = DateTime.Now;
+                logsheet.Description.Value = "";
+                logsheet.Offset.Value = 0;
+                LoggingManager.LoggingManager.Instance.DoUpdateLogSheet(logsheet, null, null, true);
+                Assert.False(logsheet.ID.IsNull);
 
-            typeof(FrmIpDirector).GetMethod("OpenLogging", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Main, new object[] { logsheet.ID.Value });
+                LoggingView view = OpenLogging(main, logsheet);
+                Assert.True(WaitFor(() => view.LoggingDataGrid.Modele != null));
+                MenuStrip menu = view.Controls.OfType<MenuStrip>().Single();
+                menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                    .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.Menu.LINKTOPCTIMECODE)).PerformClick();
+                Button newLive = view.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>())
+                    .Single(b => b.Text.EndsWith(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.LIVE)));
+                Assert.True(newLive.Enabled);
+                newLive.PerformClick();
+                Application.OpenForms.OfType<frmEditLog>().Single().DoUpdateClick();
+                Assert.True(WaitFor(() => logsheet.GetLogs().Count == 1));
 
-            LoggingView view = m_Main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<LoggingView>().Single();
-            Assert.True(WaitFor(() => view.LoggingDataGrid.Modele != null && view.LoggingDataGrid.Modele.Datas.Count == 1));
+                view.ParentForm.Close();
+                view = OpenLogging(main, logsheet);
+                Assert.True(WaitFor(() => view.LoggingDataGrid.Modele != null && view.LoggingDataGrid.Modele.Datas.Count == 1));
+            }
+            finally
+            {
+                main.Disconnect(true);
+                main.Dispose();
+                if (!logsheet.ID.IsNull)
+                    LoggingManager.LoggingManager.Instance.DeleteLogsheet(logsheet.ID.Value);
+            }
+        }
 
-            MenuStrip menu = view.Controls.OfType<MenuStrip>().Single();
-            ToolStripMenuItem linkToPC = menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
-                .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.Menu.LINKTOPCTIMECODE));
-            linkToPC.PerformClick();
-            Button newLive = view.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>())
-                .Single(b => b.Text.EndsWith(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.LIVE)));
-            Assert.True(newLive.Enabled);
-            newLive.PerformClick();
-            frmEditLog editor = Application.OpenForms.OfType<frmEditLog>().Single();
-            editor.DoUpdateClick();
-
-            Assert.True(WaitFor(() => logsheet.GetLogs().Count == 2));
+        private static LoggingView OpenLogging(FrmIpDirector _Main, Logsheet _Logsheet)
+        {
+            typeof(FrmIpDirector).GetMethod("OpenLogging", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_Main, new object[] { _Logsheet.ID.Value });
+            return _Main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<LoggingView>().Single();
         }
     }
 }

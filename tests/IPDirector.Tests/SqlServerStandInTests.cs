@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
-using System.Reflection;
-using System.Reflection.Emit;
 using System.Threading;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using TORBETOR.IPDirector.Infrastructure.InfraRemoteDB;
@@ -21,27 +19,6 @@ namespace IPDirector.Tests
         private const string Server = "localhost", Database = "IPDirector", User = "sa", Password = "", Version = "05.16.40";
         private const string Key = "SqlServerStandInTests";
 
-        // A program's AppDomain has an entry assembly (049 names its performance counters after it) and its own 049/068
-        // statics (settings, pool, status, licence check): each job runs in an AppDomain of its own in which an empty Main has run.
-        private static void RunInProgramDomain(CrossAppDomainDelegate job)
-        {
-            string dir = Path.GetDirectoryName(typeof(SqlServerStandInTests).Assembly.Location);
-            string exe = Path.Combine(dir, "SqlServerStandInTestsEntry.exe");
-            if (!File.Exists(exe))
-            {
-                AssemblyBuilder entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("SqlServerStandInTestsEntry"), AssemblyBuilderAccess.Save, dir);
-                TypeBuilder type = entry.DefineDynamicModule("SqlServerStandInTestsEntry", "SqlServerStandInTestsEntry.exe").DefineType("Entry");
-                MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
-                main.GetILGenerator().Emit(OpCodes.Ret);
-                type.CreateType();
-                entry.SetEntryPoint(main);
-                entry.Save("SqlServerStandInTestsEntry.exe");
-            }
-            AppDomain domain = AppDomain.CreateDomain("SqlServerStandInTests", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.ExecuteAssembly(exe);
-            domain.DoCallBack(job);
-        }
-
         private static void WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(100);
@@ -50,7 +27,7 @@ namespace IPDirector.Tests
         [Fact]
         public void LegacyRemoteDbRunsItsStatementsAgainstTheServer()
         {
-            RunInProgramDomain(LegacyRemoteDbJob);
+            ProgramRunner.RunInProgramDomain(LegacyRemoteDbJob);
         }
 
         private static void LegacyRemoteDbJob()
@@ -99,7 +76,7 @@ namespace IPDirector.Tests
         [Fact]
         public void LayeredRemoteDbRunsItsStatementsAgainstTheServer()
         {
-            RunInProgramDomain(LayeredRemoteDbJob);
+            ProgramRunner.RunInProgramDomain(LayeredRemoteDbJob);
         }
 
         private static void LayeredRemoteDbJob()
