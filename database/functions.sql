@@ -3,9 +3,6 @@
 CREATE SCHEMA IF NOT EXISTS dbo;
 SET search_path = dbo, public;
 
--- tinyint columns: the stand-in hands a column of this domain back as TDS tinyint (a byte, as 077's byte enums read it)
-CREATE DOMAIN dbo.tinyint AS smallint CHECK (VALUE BETWEEN 0 AND 255);
-
 -- bit columns are boolean: 1/0 compare with them and are stored into them (UPDATE ... SET Flag = 1, WHERE Flag = 0)
 CREATE FUNCTION dbo.bool_eq_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 = ($2 <> 0)';
 CREATE FUNCTION dbo.bool_ne_int(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT $1 <> ($2 <> 0)';
@@ -91,3 +88,7 @@ CREATE FUNCTION dbo.contains(text, text) RETURNS boolean LANGUAGE sql IMMUTABLE 
 CREATE FUNCTION dbo.freetext(text, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$
   SELECT coalesce(bool_or($1 ILIKE '%' || w || '%'), false)
   FROM regexp_split_to_table(regexp_replace($2, '["*()]', ' ', 'g'), '\s+') AS w WHERE w <> '' $$;
+
+-- J111: tinyint columns (read by the code as bytes, GetByte and byte-typed data objects) are this domain; the
+-- stand-in answers them as tinyint.
+CREATE DOMAIN dbo.tinyint AS smallint;
