@@ -270,10 +270,10 @@ namespace IpdDataObject
 								l_return = true;
 							}
 
-                            // The node is reloaded, and the outcome is judged by whether the
+                            // The node is reloaded in the transaction, and the outcome is judged by whether the
                             // procedure set Level and Right. This overrides the procedure's return
                             // code.
-                            if (_Node.LoadFromDB(false))
+                            if (_Node.LoadFromDB(_IpRemoteDb, false))
 							{
 								l_return = (_Node.Level.Value != 0 && _Node.Right.Value != 0);
 							}

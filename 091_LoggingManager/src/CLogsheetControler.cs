@@ -109,7 +109,8 @@ namespace LogsheetControler
         }
 
         /// <summary>
-        /// A new log at the given timecode in the open, active logsheet, opened in the log editor.
+        /// A new log at the given timecode in the open, active logsheet, opened in the log editor; a new log has no
+        /// comment flag and the new status, as the logs read from XML get them.
         /// </summary>
         public void DoNewLog(TimeCodeGlobalInfo _TC, Control _ParentControl, MetadataController _metadatactrl)
         {
@@ -119,7 +120,9 @@ namespace LogsheetControler
             }
             IpdDataObject.Log log = new IpdDataObject.Log();
             log.LogsheetID.Value = GetLogsheetID();
-            log.TimeCodePrimary.Value = _TC.PrimaryTc.Value;
+            log.TimeCodeGlobalInfo = _TC;
+            log.FlagComment.Value = 0;
+            log.Status.Value = CIPRemoteConstants.SQLStatus.NEW;
             LoggingManager.LoggingManager.Instance.NewLog(log, m_PlayerControler, _ParentControl, _metadatactrl, m_LogColorSetting, m_Logsheet);
         }
 

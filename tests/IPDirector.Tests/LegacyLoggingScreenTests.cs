@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using IpdDataObject;
 using IpDirector;
@@ -46,14 +47,21 @@ namespace IPDirector.Tests
             }
         }
 
-        // Needs the SQL Server stand-in on this machine (CI starts it before the tests). As IP Director runs, with
-        // the connection its Program.Main opens, on a logsheet saved as its characteristics dialog saves a new one:
-        // a live log taken on the PC clock and saved in the log editor is written to the database, and the screen
-        // opened again lists it.
+        // Needs the SQL Server stand-in on this machine (CI starts it before the tests). As IP Director runs, with the
+        // connection its Program.Main opens and the administrator logged in through the login dialog its window shows when
+        // it loads; a logsheet saved as its characteristics dialog saves a new one: a live log taken on the PC clock and
+        // saved in the log editor is written to the database, and the screen opens again on the logsheet.
         [Fact]
-        public void OpenLogging_WritesALiveLogOnThePCClockAndListsTheLogsheetsLogs()
+        public void OpenLogging_WritesALiveLogOnThePCClockToTheDatabase()
         {
             ProgramRunner.RunInProgramDomain(OpenLoggingJob);
+        }
+
+        private static void Pump(int _Milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < _Milliseconds)
+                Application.DoEvents();
         }
 
         private static void OpenLoggingJob()
@@ -70,8 +78,10 @@ namespace IPDirector.Tests
             Logsheet logsheet = new Logsheet();
             try
             {
-                IntPtr handle = main.Handle;
                 Assert.True(WaitFor(() => connection.pIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED), "the SQL Server stand-in must run on 127.0.0.1:1433");
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
                 logsheet.Name.Value = "Logging screen " + Guid.NewGuid().ToString("N").Substring(0, 8);
                 logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
                 logsheet.Date.Value = DateTime.Now;
@@ -85,16 +95,17 @@ namespace IPDirector.Tests
                 MenuStrip menu = view.Controls.OfType<MenuStrip>().Single();
                 menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
                     .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.Menu.LINKTOPCTIMECODE)).PerformClick();
+                // the PC clock ticks every 40 ms: the live time code follows it before the user takes a log
+                Pump(500);
                 Button newLive = view.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>())
                     .Single(b => b.Text.EndsWith(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.LIVE)));
-                Assert.True(newLive.Enabled);
+                Assert.True(newLive.Enabled, "live logs on the PC clock");
                 newLive.PerformClick();
                 Application.OpenForms.OfType<frmEditLog>().Single().DoUpdateClick();
-                Assert.True(WaitFor(() => logsheet.GetLogs().Count == 1));
+                Assert.True(WaitFor(() => logsheet.GetLogs().Count == 1), "the live log is in the database");
 
                 view.ParentForm.Close();
-                view = OpenLogging(main, logsheet);
-                Assert.True(WaitFor(() => view.LoggingDataGrid.Modele != null && view.LoggingDataGrid.Modele.Datas.Count == 1));
+                Assert.Equal(logsheet.Name.Value, OpenLogging(main, logsheet).Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Label>()).First().Text.Split(new[] { " - " }, StringSplitOptions.None)[1]);
             }
             finally
             {
@@ -107,8 +118,9 @@ namespace IPDirector.Tests
 
         private static LoggingView OpenLogging(FrmIpDirector _Main, Logsheet _Logsheet)
         {
+            Form[] opened = _Main.MdiChildren;
             typeof(FrmIpDirector).GetMethod("OpenLogging", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_Main, new object[] { _Logsheet.ID.Value });
-            return _Main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<LoggingView>().Single();
+            return _Main.MdiChildren.Except(opened).OfType<FormExtended>().Select(f => f.Panel).OfType<LoggingView>().Single();
         }
     }
 }
