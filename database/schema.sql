@@ -1347,7 +1347,7 @@ CREATE TABLE dbo.Logsheet (
     "offset" bigint,
     ProfileID integer,
     AutomaticExport boolean,
-    Deactivated boolean,
+    Deactivated boolean DEFAULT false,
     PMCoverageStatus tinyint,
     NbRelevantMedia integer,
     Version integer,
