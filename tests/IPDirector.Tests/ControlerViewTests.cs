@@ -11,15 +11,15 @@ namespace IPDirector.Tests
     // object that its constructor creates, with the arguments that its ConnectDatabase passes.
     public class ControlerViewTests
     {
-        // Login with the database server pointing at 127.0.0.2, this machine where no SQL Server listens on that address
-        // (the SQL Server stand-in listens on 127.0.0.1): the Logic refuses
+        // Login with the database server pointing at 127.0.0.2 port 1, where no SQL Server listens
+        // (the SQL Server stand-in listens on port 1433): the Logic refuses
         // with NONE_DATABASE_CONNECTED (the controller's "is not available" message), unauthenticated, nothing loaded.
         [Fact]
         public void SetupConfiguratorLoginRefusesADatabaseServerThatDoesNotAnswer()
         {
             ILogicSmallSetupConfigurator logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
 
-            ReturnCodeGeneric<ILogicSmallConfig> result = logic.LoadDbInformation("IPDirector", "127.0.0.2", "admin", "secret");
+            ReturnCodeGeneric<ILogicSmallConfig> result = logic.LoadDbInformation("IPDirector", "127.0.0.2,1", "admin", "secret");
 
             Assert.Same(ReturnCode.NONE_DATABASE_CONNECTED, result.ReturnCode);
             Assert.Null(result.ReturnValue);

@@ -13,8 +13,7 @@ namespace IPDirector.Tests
     // 097 LogicSmallSetupConfigurator: the checks that the controller's summary page (022 BuildWarnings) lists.
     public class LogicSetupConfiguratorTests
     {
-        // A configuration whose database does not answer (127.0.0.2: this machine, where no SQL Server listens on that
-        // address), with no backup device, two nearlines of one name and a
+        // A configuration whose database does not answer (127.0.0.2 port 1, where no SQL Server listens), with no backup device, two nearlines of one name and a
         // target without a name: each rule raises its warning once, the check reports them (false), and the
         // controller's conversion (016) gives them their CtrlSmallConfigWarningID and tab.
         [Fact]
@@ -23,7 +22,7 @@ namespace IPDirector.Tests
             ILogicSmallSetupConfigurator logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
             ILogicSmallConfig config = LogicFactory.Instance.CreateILogicSmallConfig("LogicSetupConfiguratorTests");
             config.DatabaseServerName = "IPDirector";
-            config.DatabaseServerIPAddress = "127.0.0.2";
+            config.DatabaseServerIPAddress = "127.0.0.2,1";
             config.XMLUnits = new List<ILogicXMLUnit>();
             config.Nearlines = new List<ILogicStorage> { Nearline("Archive"), Nearline("archive ") };
             ILogicTarget target = LogicFactory.Instance.CreateILogicTarget("LogicSetupConfiguratorTests");
