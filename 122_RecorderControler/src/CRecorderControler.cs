@@ -504,7 +504,7 @@ namespace RecorderControler
                     query += " AND SourceItem.Mode = @4";
                 }
                 query += " ORDER BY Storage.NumUser, Storage.Name, Storage.SerialNumber, Num";
-                if (db.Select(ref reader, query, 1, (byte)2, (byte)CIPRemoteConstants.StorageState.STORAGE_OFFLINE, (byte)CIPRemoteConstants.LsmRecordMode.TC_MEDIA_HI) == TorvoLinReturnCode.General.Default.OK)
+                if (db.Select(ref reader, query, (byte)CIPRemoteConstants.OnlineStatus.Online, (byte)CIPRemoteConstants.SourceItemType.RECORDER, (byte)CIPRemoteConstants.StorageState.STORAGE_OFFLINE, (byte)CIPRemoteConstants.LsmRecordMode.TC_MEDIA_HI) == TorvoLinReturnCode.General.Default.OK)
                 {
                     CLsmInfo current = null;
                     while (reader.Read())

@@ -3766,8 +3766,8 @@ namespace RenlaNix
             osOnline = 20,
             StateOnline = 20,
             STATUS_ON = 20,
-            ONLINE_STATUS_ACTIVE = 21,
-            OnlineStatus_Active = 21,
+            ONLINE_STATUS_ACTIVE = ONLINE,   // 010 lists the channels that 115, 116 and 122 list as Online
+            OnlineStatus_Active = ONLINE,
             ONLINE_STREAM = 22,
             Partial = 23,
             PLAY = 24,
