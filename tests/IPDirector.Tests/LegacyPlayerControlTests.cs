@@ -56,6 +56,48 @@ namespace IPDirector.Tests
             }
         }
 
+        // The Control Panel (015) that the main window's menu opens, linked to the XT's first channel as its channel menu
+        // links it (CPlayerControler.OpenChannel, the user logged in): the channel list gives the XT's serial number as
+        // its machine, and the link holds the channel's database row (108's gang query) and the XT's player.
+        [Fact]
+        public void ControlPanelLinksTheXTChannelItsMenuOffers()
+        {
+            ProgramRunner.RunInProgramDomain(LinkXTChannelJob);
+        }
+
+        private static void LinkXTChannelJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            // the panel in a window of a UI thread of its own, as the main window shows it: the player's threads
+            // invoke the panel's controls
+            System.Windows.Forms.Form window = null;
+            ControlPanel.ControlPanel panel = null;
+            Thread ui = new Thread(() =>
+            {
+                panel = new ControlPanel.ControlPanel(null);
+                window = new System.Windows.Forms.Form();
+                window.Controls.Add(panel);
+                System.Windows.Forms.Application.Run(window);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(WaitFor(() => window != null && window.IsHandleCreated, 20000), "window");
+            CPlayerControler player = panel.PlayerControler;
+            Assert.True(WaitFor(() => player.Avsp.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+            CLsmInfo xt = CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber);
+            Assert.Equal(LegacyCommunicationTests.AvspHosts.XtMachineID, xt.RoutageMachineNum);
+
+            window.Invoke(new Action(() => player.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num)));
+
+            Assert.True(player.IsLinkedToPGM);
+            Assert.Equal(xt.LsmSerialNum, player.CurrentChannelInfo.LsmSerialNumber);
+            Assert.Equal(1, (int)player.CurrentChannelInfo.ChannelNum);
+            window.Invoke(new Action(() => player.UnLink()));
+        }
+
         // The panel's jog button pressed (CVdrEventCatcher.Jog1FrameForward_MouseDown) starts the jog loop,
         // which makes its first step and goes on only while the left mouse button is held: with none held
         // it ends by itself, and the button's release (MouseUp, StopJogLoop) finds it stopped. The steps go
