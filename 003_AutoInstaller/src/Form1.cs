@@ -41,20 +41,23 @@ namespace Auto_Installer
             {
                 foreach (Process process in processes)
                 {
+                    // a process that has ended since the list was taken has no name any more
+                    string name;
+                    try { name = process.ProcessName; } catch (InvalidOperationException) { continue; }
                     //stop User Manager before upgrade
-                    if (process.ProcessName.Contains("User Manager"))
+                    if (name.Contains("User Manager"))
                     {
                         niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Stopping User Manager", ToolTipIcon.Info);
                         process.Kill();
                         System.Threading.Thread.Sleep(1000);
                     }
-                    if (process.ProcessName.Contains("Remote Installer"))
+                    if (name.Contains("Remote Installer"))
                     {
                         niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Stopping Remote Installer", ToolTipIcon.Info);
                         process.Kill();
                         System.Threading.Thread.Sleep(1000);
                     }
-                    if (process.ProcessName.Contains("AppSmallSetupConfigurator"))
+                    if (name.Contains("AppSmallSetupConfigurator"))
                     {
                         niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Stopping Easy Setup Configurator", ToolTipIcon.Info);
                         process.Kill();
