@@ -131,9 +131,10 @@ namespace IpdDataObject {
 		public TimeStamp() : base("TimeStamp", 0, 0) {
 		}
 
-		/// <summary>The time of day this stamp gives, today (a frame is 20 ms at 50 frames per second).</summary>
+		/// <summary>The time of day this stamp gives, today (a frame is 20 ms at 50 frames per second); the earliest date for
+		/// a message without a stamp.</summary>
 		public static implicit operator DateTime(TimeStamp _TimeStamp) {
-			return DateTime.Today.Add(new TimeSpan(0, (byte)_TimeStamp.m_Hour, (byte)_TimeStamp.m_Minute, (byte)_TimeStamp.m_Seconde, (byte)_TimeStamp.m_Frame * 20));
+			return (object)_TimeStamp == null ? DateTime.MinValue : DateTime.Today.Add(new TimeSpan(0, (byte)_TimeStamp.m_Hour, (byte)_TimeStamp.m_Minute, (byte)_TimeStamp.m_Seconde, (byte)_TimeStamp.m_Frame * 20));
 		}
 
 		/// <summary>The total frame count at 50 frames per second that ToByte packs; 0 when there is no stamp.</summary>

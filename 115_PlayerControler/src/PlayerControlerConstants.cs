@@ -26,8 +26,9 @@ namespace PlayerControler
 
     public enum E_LSM_TYPE : byte { LSM_TYPE_NORMAL = 0 }
 
-    /// <summary>Status bits of a player channel.</summary>
-    public enum Flg : byte { FLG_STA_DIFF = 0x01, FLG_STA_FLIP = 0x02 }
+    /// <summary>Status bits of a player channel above its state nibble (as 135's SynchroDB poller reads them): a playlist
+    /// or timeline is loaded, and it is on air (diff).</summary>
+    public enum Flg : byte { FLG_STA_DIFF = 0x80, FLG_STA_FLIP = 0x40 }
 
     public enum eChannelType : byte { eChannelTypeDecodeChannel = 0, eChannelTypeLiveChannel = 1 }
 

@@ -113,12 +113,10 @@ namespace XtServer
                         case MulticamSystemCommand.FAMILLE_NUM: answered = SystemCommand(frame, message); break;
                         case MulticamNetCommand.FAMILLE_NUM: answered = Net(frame, message); break;
                         case MulticamConfigCommand.FAMILLE_NUM:
-                            answered = frame.Commande == MulticamConfigCommand.CMD_GET_MULTICAM_CONFIG_V1
-                                && m_Avsp.MulticamConfigRespond.ReplyGetMulticamConfig(message.Machine, message.Application, message.Ticket, new ConfigMulticam()) == TorvoLinReturnCode.General.Default.OK;
+                            answered = (frame.Commande & 0x7F) == MulticamConfigCommand.CMD_GET_MULTICAM_CONFIG_V1 && Config(frame, message);
                             break;
                         case MulticamGPICommand.FAMILLE_NUM:
-                            answered = frame.Commande == MulticamGPICommand.CMD_GET_GPI_IN_INFO
-                                && Reply(message, MulticamGPIRespond.FAMILLE_NUM, MulticamGPIRespond.CMD_REPLY_GET_GPI_IN_INFO, new InfoGPIIns());
+                            answered = Gpi(frame, message);
                             break;
                         case MulticamPlaylistCommand.FAMILLE_NUM:
                         case MulticamTimeLineCommand.FAMILLE_NUM:
@@ -286,8 +284,10 @@ namespace XtServer
                 infoPlayer.IdClip.ForceValue = (IDLSMEx)player.Clip.Clone();
                 infoPlayer.NumPLst.ForceValue = player.NumPLst;
                 infoPlayer.PosElem.ForceValue = player.PosElem;
-                // FLG_STA_DIFF: a playlist is loaded (115 PlayerControlerConstants.Flg)
-                infoPlayer.Status.ForceValue = (byte)(player.NumPLst != 0 ? 0x01 : 0x00);
+                // the state nibble (0x04 cued, 0x08 playing, none when empty) under FLG_STA_DIFF, a playlist loaded
+                // (115 XTStateMachine, 135 StatusPollingSynchroDBServer)
+                infoPlayer.Status.ForceValue = (byte)((player.NumPLst != 0 ? 0x80 : 0x00)
+                    | (player.NumPLst == 0 && player.Clip.LsmID.Value == 0 ? 0x00 : player.SpeedN != 0 ? 0x08 : 0x04));
                 infoPlayer.Field.ForceValue = field;
                 infoPlayer.Tc.ForceValue = TcInfo(field);
                 infoPlayer.SpeedN.ForceValue = player.SpeedN;
@@ -389,7 +389,9 @@ namespace XtServer
                 case MulticamSystemCommand.CMD_GET_TC_IN_V1:
                     return m_Avsp.MulticamSystemRespond.ReplyGetTcIn(_Message.Machine, _Message.Application, _Message.Ticket, Tc((uint)((DateTime.Now - m_Start).TotalSeconds * FieldsPerSecond))) == TorvoLinReturnCode.General.Default.OK;
                 case MulticamSystemCommand.CMD_GET_CAPACITY_V1:
-                    return m_Avsp.MulticamSystemRespond.ReplyGetCapacity(_Message.Machine, _Message.Application, _Message.Ticket, new MulticamCapacity()) == TorvoLinReturnCode.General.Default.OK;
+                    MulticamCapacity capacity = new MulticamCapacity();
+                    capacity.FieldSelector = RenlaNix.CConvert.Converter.Int16ToByteArray((short)Fields(_Frame, AVSP_Int16)[0]);
+                    return m_Avsp.MulticamSystemRespond.ReplyGetCapacity(_Message.Machine, _Message.Application, _Message.Ticket, capacity) == TorvoLinReturnCode.General.Default.OK;
                 case MulticamSystemCommand.CMD_STATUS_RQST_V1:
                     return m_Avsp.MulticamSystemRespond.ReplySystemStatusRequest(_Message.Machine, _Message.Application, _Message.Ticket, new TimeStamp(), new MulticamStatut()) == TorvoLinReturnCode.General.Default.OK;
                 case MulticamSystemCommand.CMD_GET_VERSION_V1:
@@ -397,7 +399,38 @@ namespace XtServer
                 case MulticamSystemCommand.CMD_GET_MULTICAM_INFO_V1:
                     return Reply(_Message, MulticamSystemRespond.FAMILLE_NUM, MulticamSystemRespond.CMD_REPLY_GET_MULTICAM_INFO_V1, new MulticamInformation());
                 case MulticamSystemCommand.CMD_GET_IPDIRECTOR_ZALNEVEL_V1:
+                    // the channels and fields asked for, in the order in which 008's decoder turns the sender's kept
+                    // selector (channels, then fields) into the channels' one
+                    object[] f = Fields(_Frame, AVSP_UInt16, AVSP_UInt32);
+                    byte[] channels = RenlaNix.CConvert.Converter.UInt16ToByteArray((ushort)f[0]);
+                    byte[] fields = RenlaNix.CConvert.Converter.UInt32ToByteArray((uint)f[1]);
+                    m_ZalneVels.FieldSelector = new byte[] { channels[1], channels[0], fields[3], fields[2], fields[1], fields[0] };
                     return Reply(_Message, MulticamSystemRespond.FAMILLE_NUM, MulticamSystemRespond.CMD_REPLY_GET_IPDIRECTOR_ZALNEVEL_V1, m_ZalneVels);
+            }
+            return false;
+        }
+
+        /// <summary>The configuration parts of the mask asked for, which the sender keeps as the answer's selector.</summary>
+        private bool Config(CDataBufferIn _Frame, Message _Message)
+        {
+            ConfigMulticam config = new ConfigMulticam();
+            config.FieldSelector = RenlaNix.CConvert.Converter.Int16ToByteArray((short)Fields(_Frame, AVSP_Int16)[0]);
+            return m_Avsp.MulticamConfigRespond.ReplyGetMulticamConfig(_Message.Machine, _Message.Application, _Message.Ticket, config) == TorvoLinReturnCode.General.Default.OK;
+        }
+
+        /// <summary>The GPI inputs or outputs of the mask asked for, which the sender keeps as the answer's selector.</summary>
+        private bool Gpi(CDataBufferIn _Frame, Message _Message)
+        {
+            switch (_Frame.Commande & 0x7F)
+            {
+                case MulticamGPICommand.CMD_GET_GPI_IN_INFO:
+                    InfoGPIIns ins = new InfoGPIIns();
+                    ins.FieldSelector[0] = (byte)Fields(_Frame, AVSP_byte)[0];
+                    return Reply(_Message, MulticamGPIRespond.FAMILLE_NUM, MulticamGPIRespond.CMD_REPLY_GET_GPI_IN_INFO, ins);
+                case MulticamGPICommand.CMD_GET_GPI_OUT_INFO:
+                    InfoGPIOuts outs = new InfoGPIOuts();
+                    outs.FieldSelector[0] = (byte)Fields(_Frame, AVSP_byte)[0];
+                    return Reply(_Message, MulticamGPIRespond.FAMILLE_NUM, MulticamGPIRespond.CMD_REPLY_GET_GPI_OUT_INFO, outs);
             }
             return false;
         }

@@ -1083,6 +1083,7 @@ namespace RenlaNix
         {
             BAND_ELEMENT = 0,
             CHANNELTYPE_LO_RES = 1,
+            PLAYER = 1, // 115 XTStateMachine: the XT's player channels, reached at the XT's AVSP application (1) and locked as type 1
             CH_PLAYER = 2,
             CH_RECORDER = 3,
             CH_SOFTWARE_PLAYER = 4,

@@ -1,5 +1,5 @@
 using static RenlaNix.CIPRemoteConstants;
-using ChannelType = RenlaNix.CIPRemoteConstants.LsmChannelType;
+using ChannelType = RenlaNix.CIPRemoteConstants.ChannelType;
 using CLog = Log.CLog;
 using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 using System;
