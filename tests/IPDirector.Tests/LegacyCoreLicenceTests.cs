@@ -1,4 +1,5 @@
 using System;
+using IpdDataObject;
 using LicenceMgr;
 using RenlaNix;
 using Xunit;
@@ -44,10 +45,16 @@ namespace IPDirector.Tests
 
         // 116: the playlist manager follows 048's Production Playlist module through the licence status event. A
         // check that the key library refuses closes it, and a later event in which only another module changed
-        // (the playlist entry Notset) leaves it closed, so the playlist edits that it gates (115's ShuttlePro
-        // in/out, 015's and 117's playlist views, the live and clip inserts) stay refused.
+        // (the playlist entry Notset) leaves it closed, so the playlist edits that it gates stay refused: here the
+        // player's ShuttlePro in/out clear (115 CPlayerControler.ClearINFromShuttlePro hands it to UpdateElemPl)
+        // leaves the element's bounds in the database as they were. Tried behind the gate, as the stand-in refuses.
         [Fact]
         public void PlaylistLicenceStaysClosedAfterTheLicenceStatusEvents()
+        {
+            ProgramRunner.RunInProgramDomain(PlaylistLicenceJob);
+        }
+
+        private static void PlaylistLicenceJob()
         {
             CLicenceMgr manager = new CLicenceMgr();
             PlaylistControler.PlaylistElemManager playlists = PlaylistControler.PlaylistElemManager.PlaylistElemMgr;
@@ -60,6 +67,24 @@ namespace IPDirector.Tests
             manager.GetLicenceOption(CLicenceMgr.BASE_PACKAGE).Status = CIPRemoteConstants.LicenceStatus.LicenceError;
             CLicenceMgr.DoVerifyLicence();
             Assert.False(playlists.LicencedPlaylistActivated);
+
+            LegacyDatabaseJobsTests.OpenDatabase();
+            string name = "licence " + Guid.NewGuid();
+            int elemID = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO PlaylistItem(Name, LsmSerialNum) VALUES (@1, 0); " +
+                "INSERT INTO PlaylistElem(PlaylistItemID, ElemType, IpdPosition, VideoBorneIn, VideoBorneOut, ElemGuid) VALUES (@@IDENTITY, 1, 0, 100, 500, NEWID()); SELECT @@IDENTITY", name));
+            try
+            {
+                playlists.UpdateElemPl(elemID, 200, 400);
+
+                PlaylistCtrlPlaylistElem saved = new PlaylistCtrlPlaylistElem();
+                saved.ID.Value = elemID;
+                Assert.True(saved.LoadFromDB());
+                Assert.Equal(new uint[] { 100, 500 }, new[] { saved.VideoBorneIn.Value, saved.VideoBorneOut.Value });
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
         }
     }
 }

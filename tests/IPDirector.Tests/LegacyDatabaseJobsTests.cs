@@ -175,7 +175,7 @@ namespace IPDirector.Tests
         }
 
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
-        private static CIpRemoteDb.CIpRemoteDb OpenDatabase()
+        internal static CIpRemoteDb.CIpRemoteDb OpenDatabase()
         {
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyDatabaseJobsTests", Server, Database, User, Password, 5, Version, 2, 0);
             WaitFor(() => db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED);
@@ -189,7 +189,7 @@ namespace IPDirector.Tests
         }
 
         /// <summary>Runs a statement on the database outside the program (test data), with @1 as _Value.</summary>
-        private static object Sql(string _Sql, object _Value)
+        internal static object Sql(string _Sql, object _Value)
         {
             using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
             {

@@ -66,6 +66,8 @@ namespace IpDirector
             menuStrip.Items.AddRange(new ToolStripItem[] {
                 file,
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.CONTROLPANEL), null, delegate { DoOpenVDR(new List<DragDropChannel>()); }),
+                new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.PLEDITOR), null, delegate { OpenPlaylistPanel(); }),
+                new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.VIDEODISPLAY), null, delegate { OpenVideoDisplay(); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.DBEXPLORER), null, delegate { DoOpenClientDB(new LayOutForm()); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.SCHEDULERPANEL), null, delegate { DoOpenIngest(new List<DragDropChannel>()); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.TRANSFER_MONITORING), null, delegate { OpenTransferMonitoring(); }),
@@ -236,6 +238,32 @@ namespace IpDirector
                 PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
                 OpenChild(view, JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.PLEDITOR));
                 view.OpenMPlaylist(_GroupRollID);
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>The playlist panel (117), unlinked: the user creates or loads a playlist in it.</summary>
+        private void OpenPlaylistPanel()
+        {
+            try
+            {
+                OpenChild(new PlaylistPanel.PlaylistView(), JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.PLEDITOR));
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>The video display panel (144), unconnected: the user connects it to a channel.</summary>
+        private void OpenVideoDisplay()
+        {
+            try
+            {
+                OpenChild(new VideoPanel.VideoPanel(), JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.VIDEODISPLAY));
             }
             catch (Exception ex)
             {
