@@ -771,3 +771,13 @@ CREATE FUNCTION dbo.TorbetorFct_GetPaylistClipCount(p_playlistid integer, p_coun
     p_mestatus integer DEFAULT NULL) RETURNS integer LANGUAGE sql STABLE AS $$
     SELECT count(*)::integer FROM dbo.IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = p_playlistid AND AssetItemID IS NOT NULL
 $$;
+
+-- J14: a playlist's elements of either element status, in playlist order, with the clip of each (its asset item's name,
+-- status, server and asset), as 077 PlaylistItem.LoadFromDBEx and 143 read them
+CREATE VIEW dbo.PlaylistElemExtendInfos AS
+    SELECT e.*, a.Name AS ClipName, a.Status, a.LsmSerialNum, a.AssetID FROM dbo.PlaylistElem e LEFT JOIN dbo.AssetItem a ON a.ID = e.AssetItemID;
+CREATE FUNCTION dbo.TorbetorFct_GetElemPlsExtendInfos2(p_playlistitemid integer, p_sqlstatus integer, p_current integer)
+RETURNS SETOF dbo.PlaylistElemExtendInfos LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo.PlaylistElemExtendInfos
+    WHERE PlaylistItemID = p_playlistitemid AND SQLStatus IN (p_sqlstatus, p_current) ORDER BY IpdPosition
+$$;

@@ -128,7 +128,24 @@ namespace PlaylistControler
             _NewPlaylistItemID = -1;
             try
             {
+                // the playlist's own row (name, fill and key, keywords, tape), which its PlaylistItem names
+                Playlist row = new Playlist();
+                row.Name.Value = _plName;
+                row.FillKeyType.Value = (byte)_FillKeyType;
+                row.GangGuid.Value = _gangGuid;
+                row.FillKeyGuid.Value = _fillKeyGuid;
+                row.KWID1.Value = _kw1;
+                row.KWID2.Value = _kw2;
+                row.KWID3.Value = _kw3;
+                row.KWID4.Value = _kw4;
+                row.KWID5.Value = _kw5;
+                row.TapeID.Value = _tapeId ?? "";
+                if (!row.InsertInDB())
+                    return false;
                 PlaylistItem playlist = new PlaylistItem();
+                playlist.PlaylistID.Value = row.ID.Value;
+                playlist.ClipCount.Value = 0;
+                playlist.SQLStatus.Value = CIPRemoteConstants.SQLStatus.Available;
                 playlist.Name.Value = _plName;
                 playlist.Owner.Value = _owner ?? "";
                 playlist.VarID.Value = _varID ?? "";

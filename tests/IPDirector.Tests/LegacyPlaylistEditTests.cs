@@ -115,6 +115,44 @@ namespace IPDirector.Tests
             }
         }
 
+        // J14: the playlist panel (117) creates a playlist as its New Playlist dialog does, and a second panel loads
+        // it by the name the user types.
+        [Fact]
+        public void PlaylistPanelCreatesAPlaylistAndAnotherLoadsItByName()
+        {
+            ProgramRunner.RunInProgramDomain(CreateAndLoadJob);
+        }
+
+        private static void CreateAndLoadJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            string name = "J14 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // the main window, whose message loop the controllers post their playlist events to
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.CreateControl();
+            CPlaylistControler creator = new CPlaylistControler(new PlaylistPanel.PlaylistView());
+            CPlaylistControler loader = new CPlaylistControler(new PlaylistPanel.PlaylistView());
+            try
+            {
+                int id;
+                Assert.True(creator.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => creator.PlaylistItem.ID.Value == id), "linked");
+
+                Assert.True(loader.LoadPlaylistBasedOnName(name), "loaded");
+                Assert.True(Pump(() => loader.PlaylistItem.ID.Value == id), "shown");
+            }
+            finally
+            {
+                creator.Destroy();
+                loader.Destroy();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         /// <summary>Playlist 7 on server _LsmSerialNum (0: offline) with _Count elements of IDs 11, 12... in order.</summary>
         private static PlaylistXT Playlist(int _LsmSerialNum, ElemPlsType _Type, int _Count)
         {
@@ -132,6 +170,17 @@ namespace IPDirector.Tests
                 playlist.PlaylistItem.PlaylistElems.Add(new DataObject<PlaylistCtrlPlaylistElem> { Value = elem });
             }
             return playlist;
+        }
+
+        /// <summary>Runs the main window's messages until _Condition holds (false after 10 s).</summary>
+        private static bool Pump(Func<bool> _Condition)
+        {
+            for (int i = 0; i < 200 && !_Condition(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return _Condition();
         }
 
         private static PlaylistCtrlPlaylistElem[] Elems(PlaylistXT _Playlist)

@@ -3791,7 +3791,8 @@ namespace RenlaNix
 
         public enum Operation
         {
-            NOTHING = 0,
+            // a playlist with no operation pending: 116 loads playlists with it as their SQLStatus, the live Available
+            NOTHING = SQLStatus.Available,
         }
 
         public enum OperationAskedFrom : byte
@@ -4947,8 +4948,10 @@ namespace RenlaNix
             ASSET_ITEM_PEND_OPEN = 11,
             ASSET_ITEM_WAITING_NLE = 12,
             ASSET_ITEM_WAITING_SWING = 13,
-            AVAILABLE = 14,
-            Available = 14,
+            // the status of a live row (077 reads playlists, tags and assets with it, 116 DeleteUnused lists live
+            // playlists as SQLStatus 1) and of a connected database (077 compares CIpRemoteDb.Status, CONNECTED, with it)
+            AVAILABLE = 1,
+            Available = 1,
             AVAILABLE_ON_LINE = 15,
             Cancel = 16,
             Cancelled = 17,
