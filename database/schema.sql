@@ -7302,3 +7302,6 @@ CREATE TABLE dbo.XTNotifyClip (
     XTNotifiedClipSN integer,
     XTNotifyClipSN integer
 );
+
+-- J24: the locators of the timeline elements under the name 139's DeleteTimelineFromDB deletes them by (Locators)
+CREATE VIEW dbo.Locators AS SELECT * FROM dbo.Locator;

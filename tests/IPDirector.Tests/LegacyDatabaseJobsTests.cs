@@ -175,7 +175,7 @@ namespace IPDirector.Tests
         }
 
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
-        private static CIpRemoteDb.CIpRemoteDb OpenDatabase()
+        internal static CIpRemoteDb.CIpRemoteDb OpenDatabase()
         {
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyDatabaseJobsTests", Server, Database, User, Password, 5, Version, 2, 0);
             WaitFor(() => db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED);

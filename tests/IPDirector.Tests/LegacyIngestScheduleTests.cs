@@ -18,9 +18,10 @@ namespace IPDirector.Tests
     /// Ingest scheduling (071/072, job J25): the scheduler screen as the IngestEngine program builds
     /// it, its engine's record Start button raised on recorder tracks. A start on a track that
     /// already records a growing clip is refused; a start on a free track goes on to make the new
-    /// ingest, whose first step reads the logged-in user's settings. No database runs here, so no
-    /// user is logged in and that step stops with the failure the screen logs: that log line is
-    /// what tells the two apart. No database or recorder is reached.
+    /// ingest, whose first step reads the logged-in user's settings. No user is logged in, so that
+    /// step stops with the failure the screen logs: that log line is what tells the two apart. The
+    /// screen's controller takes the house time when it is built: with no XT sending a master
+    /// timecode, from the database (the SQL Server stand-in). No recorder is reached.
     /// </summary>
     public class LegacyIngestScheduleTests
     {
@@ -34,21 +35,6 @@ namespace IPDirector.Tests
             ingest.SourceController = new CSourceControler(null, false, false);
             ingest.SourceController.CurrentSourceItems.Add(item);
             return ingest;
-        }
-
-        /// <summary>
-        /// The studio clock as an XT sends it: its master timecode answer arrives over AVSP and the
-        /// recorders' status polling takes it as the house time, which the scheduler's controller
-        /// reads when it is built.
-        /// </summary>
-        private static void MasterTimecodeArrives()
-        {
-            TimeCode ltc = new TimeCode((byte)RenlaNix.CIPRemoteConstants.LSM_Video.LSM_PAL);
-            ltc.SetIRQ(1000);
-            EventHandler received = (EventHandler)typeof(CAVSP.IpClientGetDataNotify)
-                .GetField("Event_DataReceivedInternal", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            received(null, new RenlaNix.CEventData((int)RenlaNix.CIPRemoteConstants.Cmd_Operation_V1._EGET_APPEND,
-                new CAVSP.CMsgInfo(0, 0, false, new IpdDataObject.TimeStamp(), 0), new object[] { (uint)0, ltc }));
         }
 
         private static readonly string LogDirectory = Path.Combine(Path.GetTempPath(), "IPDirectorTests-IngestLog-" + Guid.NewGuid().ToString("N"));
@@ -74,9 +60,14 @@ namespace IPDirector.Tests
         [Fact]
         public void StartButton_RefusedOnRecordingTrack_GoesOnOnFreeTrack()
         {
+            ProgramRunner.RunInProgramDomain(StartButtonJob);
+        }
+
+        private static void StartButtonJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
             Log.CLog.Log.Initialize(LogDirectory);
             List<CIngest> recorders = new List<CIngest> { Recorder(7), Recorder(0) };
-            MasterTimecodeArrives();
             FrmIngestScheduler screen = new FrmIngestScheduler();
             try
             {

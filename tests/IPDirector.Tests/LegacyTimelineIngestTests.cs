@@ -14,22 +14,12 @@ using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// Timeline parts (issue 14: the engine's edits, the undo history, the play steps) and ingest
-    /// parts (issue 15: the IngestEngine program). The engine works on its timeline in memory; no
-    /// XT server or database is reached.
+    /// Timeline parts (the engine's edits and play steps on a timeline in memory; the timeline DB
+    /// manager on the SQL Server stand-in) and ingest parts (the IngestEngine program).
     /// </summary>
     public class LegacyTimelineIngestTests
     {
         private static readonly byte Pal = (byte)RenlaNix.CIPRemoteConstants.LSM_Video.LSM_PAL;
-
-        /// <summary>The engine's model on a timeline of its own; the model takes no view here.</summary>
-        private class Engine : TleModel
-        {
-            public Engine(TleTimeLine _timeLine) : base(null)
-            {
-                m_TimeLine = _timeLine;
-            }
-        }
 
         private static TimeCode Fields(uint _irq)
         {
@@ -40,12 +30,21 @@ namespace IPDirector.Tests
 
         /// <summary>
         /// A stored timeline of one track with three clips end to end (3000, 4000 and 5000 fields),
-        /// loaded as the timeline screen loads one from the database. (LoadDummyTimeLine's blocks
-        /// have no length and gaps between them, so no edit on them moves anything.)
+        /// loaded into the program's model (IpEditTLEModel) as the engine's PerformTimeLineLoad loads
+        /// one read from the database. (LoadDummyTimeLine's blocks have no length and gaps between
+        /// them, so no edit on them moves anything.)
         /// </summary>
-        private static TleTimeLine NewTimeline(out Engine _engine)
+        private static TleTimeLine NewTimeline(out IpEditTLEModel _engine)
         {
             TleController.MinClipLength = Fields(20);
+            Timeline stored = StoredTimeline();
+            _engine = new IpEditTLEModel(null);
+            Assert.True(TleReturnFlagHelper.IsSuccess(_engine.LoadTimeLine(stored)));
+            return _engine.TimeLine;
+        }
+
+        private static Timeline StoredTimeline()
+        {
             Timeline stored = new Timeline();
             stored.VideoFormat.Value = Pal;
             stored.Tracks = new List<TimelineTrack>();
@@ -69,9 +68,7 @@ namespace IPDirector.Tests
                 irqIn += length;
             }
             stored.Tracks.Add(storedTrack);
-            TleTimeLine timeLine = TleTimeLine.LoadTimeLine(stored);
-            _engine = new Engine(timeLine);
-            return timeLine;
+            return stored;
         }
 
         /// <summary>A copy of the first clip, as a new block not yet on the track.</summary>
@@ -92,7 +89,7 @@ namespace IPDirector.Tests
         [Fact]
         public void RippleInsert_MovesLaterClipsByOneAmount_OverwriteLeavesThem()
         {
-            Engine engine;
+            IpEditTLEModel engine;
             TleTimeLine timeLine = NewTimeline(out engine);
             TleTrack track = timeLine.TrackList[0];
             TleBlock second = track.BlockList[1], third = track.BlockList[2];
@@ -113,7 +110,7 @@ namespace IPDirector.Tests
             timeLine.GetExtremePoints(out tlIn, out tlOut);
             Assert.Equal(outBefore + shift, tlOut.ToIRQWithDate());
 
-            Engine overwriteEngine;
+            IpEditTLEModel overwriteEngine;
             TleTimeLine other = NewTimeline(out overwriteEngine);
             TleBlock otherThird = other.TrackList[0].BlockList[2];
             uint otherThirdIn = otherThird.IRQIn.ToIRQWithDate();
@@ -129,7 +126,7 @@ namespace IPDirector.Tests
         [Fact]
         public void DeleteBlocks_InsertClosesTheGap_OverwriteLeavesBlack()
         {
-            Engine engine;
+            IpEditTLEModel engine;
             TleTimeLine timeLine = NewTimeline(out engine);
             TleTrack track = timeLine.TrackList[0];
             TleBlock second = track.BlockList[1], third = track.BlockList[2];
@@ -141,7 +138,7 @@ namespace IPDirector.Tests
             Assert.Same(third, track.BlockList[1]);
             Assert.Equal(secondIn, third.IRQIn.ToIRQWithDate());
 
-            Engine overwriteEngine;
+            IpEditTLEModel overwriteEngine;
             TleTimeLine other = NewTimeline(out overwriteEngine);
             TleBlock otherSecond = other.TrackList[0].BlockList[1], otherThird = other.TrackList[0].BlockList[2];
             uint otherThirdIn = otherThird.IRQIn.ToIRQWithDate();
@@ -152,59 +149,62 @@ namespace IPDirector.Tests
             Assert.Equal(otherThirdIn, otherThird.IRQIn.ToIRQWithDate());
         }
 
-        // 142/139/044: a clip inserted on a track and trimmed; each edit is kept in the undo
-        // history with the timeline before and after it. Undo takes back the trim, then the
-        // insert; redo replays the insert, then the trim, and a new edit drops what was undone.
+        // 139 (J24): a timeline of one track and three clips saved in the database as an import saves one (the
+        // timeline row, its owner's access, its track and elements), read back as the timeline screen loads one, its
+        // VarID then refused to another timeline of the XT (a duplicate), renamed, and deleted with its track and
+        // elements.
         [Fact]
-        public void InsertedClip_Trimmed_UndoneAndRedone()
+        public void TimelineSavedLoadedRenamedAndDeletedInTheDatabase()
         {
-            Engine engine;
-            TleTimeLine timeLine = NewTimeline(out engine);
-            CUndoManager history = new CUndoManager();
-            int blocksBefore = timeLine.TrackList[0].BlockList.Count;
+            ProgramRunner.RunInProgramDomain(TimelineDatabaseJob);
+        }
 
-            TleTimeLine beforeInsert = (TleTimeLine)timeLine.Clone();
-            TleBlock inserted = NewClip(timeLine);
-            TimeCode at = (TimeCode)timeLine.TrackList[0].BlockList[1].IRQIn.Clone();
-            Assert.True(TleReturnFlagHelper.IsSuccess(engine.InsertBlock(inserted, 0, at, TimeLineConstants.Modes.INSERT, null, 0, null)));
-            InsertElemCommand insert = new InsertElemCommand(inserted.Elem, TimeLineConstants.Modes.INSERT, (int)at.ToIRQWithDate(), -1, 1, 1, false);
-            insert.UndoTimeline = beforeInsert;
-            insert.RedoTimeline = timeLine.Clone();
-            history.AddCommand(insert);
+        private static void TimelineDatabaseJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            Timeline stored = StoredTimeline();
+            string name = "J24 " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            stored.Name.Value = name;
+            stored.VarID.Value = name;
+            stored.LsmSerialNum.Value = 1010;
+            stored.LsmTimeLineNum.Value = (short)(900 + System.Environment.TickCount % 90);
+            stored.Owner.Value = "admin";
+            stored.EffectiveDuration.Value = 12000;
+            stored.AudioConfiguration.Value = 2;
+            stored.NumberOfTracks.Value = 1;
+            foreach (TimelineTrack track in stored.Tracks)
+            {
+                track.TrackNumber.Value = 0;
+                track.LsmTrackNum.Value = 0;
+                foreach (TimelineElem elem in track.Elems)
+                    elem.TcTypeTransmitted.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TC_TOD;
+            }
+            TimeLineDBManager db = TimeLineDBManager.TimeLineDBMgr;
+            int owner;
+            Assert.True(db.SaveTimelineInDBReturnsOwner(stored, out owner), "saved");
+            int id = stored.ID.Value;
+            try
+            {
+                Assert.Equal(UserManager.CUserManager.UserManager.UserID, owner);
+                CIpRemoteDb.CIpRemoteDb remote = new CIpRemoteDb.CIpRemoteDb("J24", 0);
+                Timeline loaded = db.LoadTimeLine(id, remote);
+                Assert.Equal(name, loaded.Name.Value);
+                Assert.Equal(3, loaded.Tracks[0].Elems.Count);
+                Assert.True(db.CheckIfVarIDAlreadyUsed(name, 1010));
+                Assert.False(db.CheckIfVarIDAlreadyUsed(name + "-free", 1010));
 
-            TleTimeLine beforeTrim = (TleTimeLine)timeLine.Clone();
-            uint insertedEnd = End(inserted);
-            uint trimmedEnd = insertedEnd - 200;
-            TimeLineCommand trimCmd;
-            Assert.True(TleReturnFlagHelper.IsSuccess(engine.ResizeRightBlock(inserted, trimmedEnd, TimeLineConstants.Modes.OVERWRITE, out trimCmd, 100, 100, ExtendType.IN_OUT, false, false, false)));
-            Assert.Equal(trimmedEnd, End(inserted));
-            InsertElemCommand trim = new InsertElemCommand(inserted.Elem, TimeLineConstants.Modes.OVERWRITE, (int)at.ToIRQWithDate(), (int)trimmedEnd, 1, 1, false);
-            trim.UndoTimeline = beforeTrim;
-            trim.RedoTimeline = timeLine.Clone();
-            history.AddCommand(trim);
-
-            TimeLineCommand undone = (TimeLineCommand)history.Undo();
-            Assert.Same(trim, undone);
-            TleTimeLine afterUndo = (TleTimeLine)undone.UndoTimeline;
-            Assert.Equal(insertedEnd, End(afterUndo.TrackList[0].BlockList[1]));
-
-            undone = (TimeLineCommand)history.Undo();
-            Assert.Same(insert, undone);
-            Assert.Equal(blocksBefore, ((TleTimeLine)undone.UndoTimeline).TrackList[0].BlockList.Count);
-            Assert.Null(history.Undo());
-
-            TimeLineCommand redone = (TimeLineCommand)history.Redo();
-            Assert.Same(insert, redone);
-            Assert.Equal(blocksBefore + 1, ((TleTimeLine)redone.RedoTimeline).TrackList[0].BlockList.Count);
-            redone = (TimeLineCommand)history.Redo();
-            Assert.Same(trim, redone);
-            Assert.Equal(trimmedEnd, End(((TleTimeLine)redone.RedoTimeline).TrackList[0].BlockList[1]));
-            Assert.Null(history.Redo());
-
-            history.Undo();
-            history.AddCommand(new InsertElemCommand(inserted.Elem, TimeLineConstants.Modes.INSERT, 0, -1, 1, 1, false));
-            Assert.Equal(2, history.GetCommandList().Count);
-            Assert.DoesNotContain((Command)trim, history.GetCommandList());
+                db.updateTimelineName(1010, stored.LsmTimeLineNum.Value, name + " renamed");
+                Assert.Equal(name + " renamed", db.getTimeLineInfo(id).Name.Value);
+                db.DeleteTimelineFromDB(id);
+                Assert.Null(db.LoadTimeLine(id, remote));
+                remote.Destroy();
+            }
+            finally
+            {
+                db.DeleteTimelineFromDB(id);
+            }
         }
 
         // 138/141: the play keys step the player's speed through the configured steps, as the

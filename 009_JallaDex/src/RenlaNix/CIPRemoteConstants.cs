@@ -5029,7 +5029,7 @@ namespace RenlaNix
             SQL_MOVING = 85,
             SQL_OFFLINE = 86,
             SQL_STATUS_DELETED = 87,
-            SQL_STATUS_IN = 88,
+            SQL_STATUS_IN = 1,
             SQLSTATUS_VALID = 89,
             Started = 90,
             STATUS_04_SUCCESS = 91,
