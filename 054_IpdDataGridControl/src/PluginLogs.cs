@@ -42,6 +42,7 @@ namespace IpdDataGridControl
 
                 m_MainTablePKName = "ID";
                 m_MainTableName = "Log";
+                CalculateWhere(_datas);
             }
             catch (Exception _ex)
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using IpdDataObject;
@@ -16,7 +15,7 @@ namespace IPDirector.Tests
     /// <summary>
     /// Issue 38, the logging screen (091 LoggingView) that the main window's DoOpenLogging opens on a
     /// logsheet behind the logger licence, which the XSAdd32 stand-in refuses: the screen is tried
-    /// from the code the gate runs (FrmIpDirector.OpenLogging, private, called by reflection).
+    /// from the code the gate runs (FrmIpDirector.OpenLogging).
     /// </summary>
     public class LegacyLoggingScreenTests
     {
@@ -50,7 +49,7 @@ namespace IPDirector.Tests
         // Needs the SQL Server stand-in on this machine (CI starts it before the tests). As IP Director runs, with the
         // connection its Program.Main opens and the administrator logged in through the login dialog its window shows when
         // it loads; a logsheet saved as its characteristics dialog saves a new one: a live log taken on the PC clock and
-        // saved in the log editor is written to the database, and the screen opens again on the logsheet.
+        // saved in the log editor is written to the database, and the screen opens again on the logsheet, listing it.
         [Fact]
         public void OpenLogging_WritesALiveLogOnThePCClockToTheDatabase()
         {
@@ -105,7 +104,9 @@ namespace IPDirector.Tests
                 Assert.True(WaitFor(() => logsheet.GetLogs().Count == 1), "the live log is in the database");
 
                 view.ParentForm.Close();
-                Assert.Equal(logsheet.Name.Value, OpenLogging(main, logsheet).Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Label>()).First().Text.Split(new[] { " - " }, StringSplitOptions.None)[1]);
+                view = OpenLogging(main, logsheet);
+                Assert.Equal(logsheet.Name.Value, view.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Label>()).First().Text.Split(new[] { " - " }, StringSplitOptions.None)[1]);
+                Assert.True(WaitFor(() => view.LoggingDataGrid.Modele.PrincipalIndex.Count == 1), "the IP Logger grid lists the logsheet's log");
             }
             finally
             {
@@ -119,7 +120,7 @@ namespace IPDirector.Tests
         private static LoggingView OpenLogging(FrmIpDirector _Main, Logsheet _Logsheet)
         {
             Form[] opened = _Main.MdiChildren;
-            typeof(FrmIpDirector).GetMethod("OpenLogging", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_Main, new object[] { _Logsheet.ID.Value });
+            _Main.OpenLogging(_Logsheet.ID.Value);
             return _Main.MdiChildren.Except(opened).OfType<FormExtended>().Select(f => f.Panel).OfType<LoggingView>().Single();
         }
     }

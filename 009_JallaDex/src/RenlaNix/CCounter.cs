@@ -15,13 +15,20 @@ namespace RenlaNix
 
       #region DLL Import
 
-      [DllImport("KERNEL32")]
-      private static extern bool QueryPerformanceCounter(
-         ref long lpPerformanceCount);
+      /// <summary>The high-resolution counter (KERNEL32's on Windows), read through Stopwatch, which is it there.</summary>
+      private static bool QueryPerformanceCounter(
+         ref long lpPerformanceCount)
+      {
+         lpPerformanceCount = System.Diagnostics.Stopwatch.GetTimestamp();
+         return true;
+      }
 
-      [DllImport("KERNEL32")]
-      private static extern bool QueryPerformanceFrequency(
-         ref long lpFrequency);
+      private static bool QueryPerformanceFrequency(
+         ref long lpFrequency)
+      {
+         lpFrequency = System.Diagnostics.Stopwatch.Frequency;
+         return true;
+      }
 
       #endregion DLL Import
 

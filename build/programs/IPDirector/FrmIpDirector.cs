@@ -49,6 +49,15 @@ namespace IpDirector
                 InitializeComponent();
                 StaticMatrixFunction.matrix = this;
                 StaticMatrixFunction.FormMatrix = this;
+                // 036's error manager shows nothing until its host lets it: popups and the status bar here,
+                // and the errors it broadcasts to the other machines over this connection's AVSP
+                ErrorManager.CErrorManager.AcceptPopup = true;
+                ErrorManager.CErrorManager.AcceptTaskBar = true;
+                if (m_IpdConnection != null)
+                {
+                    ErrorManager.CErrorManager.AVSP = m_IpdConnection.pAVSP;
+                    ErrorManager.CErrorManager.BroadCastError = true;
+                }
                 m_LicenceMgr.StartAutoVerif();
             }
             catch (Exception ex)
@@ -70,6 +79,7 @@ namespace IpDirector
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.SCHEDULERPANEL), null, delegate { DoOpenIngest(new List<DragDropChannel>()); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.TRANSFER_MONITORING), null, delegate { OpenTransferMonitoring(); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.ChannelExp.Menu.OPENRECORDERPANEL), null, delegate { OpenRecorderPanel(); }),
+                new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.ERROR_LIST), null, delegate { new ErrorManager.FormErrorView().Show(this); }),
                 windows });
             menuStrip.MdiWindowListItem = windows;
             lblOSD = new ToolStripStatusLabel();
@@ -301,7 +311,7 @@ namespace IpDirector
         }
 
         /// <summary>What DoOpenLogging opens once the licence is valid: 091's logging screen, showing the logsheet's logs.</summary>
-        private void OpenLogging(int _logSheetID)
+        internal void OpenLogging(int _logSheetID)
         {
             try
             {

@@ -2,6 +2,9 @@ using System;
 using System.Windows.Forms;
 using CIpRemoteCom;
 
+// the tests open the licence-gated screens from the code their gates run (FrmIpDirector.OpenLogging)
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("IPDirector.Tests")]
+
 namespace IpDirector
 {
     /// <summary>Start of the legacy IP Director program (build/programs/IPDirector).</summary>
