@@ -76,6 +76,62 @@ namespace IPDirector.Tests
             db.Delete(out rows, "DELETE FROM Users WHERE Login = @1", login);
         }
 
+        // J08: the rights editor. A user who may create bins is edited in the User Manager's window (Edit on the selected
+        // user): its record shows the right ticked on the Clips, Bins and Play-lists page; unticked and saved, the user,
+        // logged in again with its unchanged password, is refused a new bin in the Database Explorer's bin tree.
+        [Fact]
+        public void UserManagerProgram_RightsEditorTakesAwayARightTheLoginThenRefuses()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
+            Assert.Equal("ticked True, logged in True, new bin False", (string)ProgramRunner.RunInDomain(exe, TakeARightAway));
+        }
+
+        private static void TakeARightAway()
+        {
+            string name = "j08" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            ProgramRunner.LogInAsAdministrator();
+            IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            CUser user = new CUser { ID = -1, Type = (byte)TorvoLinUserType.User, Login = name, Name = name };
+            user.Rights.SetCanDo(Elements.BIN, (byte)BIN.CREATE_BIN, RightLevel.User);
+            user.Save("pw", db);
+            try
+            {
+                // the users without a group are listed under the first entry of the groups
+                ListView groups = (ListView)main.Controls.Find("listViewGroups", true)[0];
+                ListView users = (ListView)main.Controls.Find("listViewUser", true)[0];
+                MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+                main.BeginInvoke(new MethodInvoker(delegate
+                {
+                    groups.Items[0].Selected = true;
+                    users.Items.Cast<ListViewItem>().Single(item => item.Text == name).Selected = true;
+                    ((ToolStripMenuItem)menu.Items["parentBarItemUser"]).DropDownItems["barItemModifyUser"].PerformClick();
+                }));
+                IP_Director_User_Manager.frmUser form = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>();
+                bool ticked = false;
+                form.Invoke(new MethodInvoker(delegate
+                {
+                    CheckBox create = (CheckBox)form.Controls.Find("cbBinCreate", true)[0];
+                    ticked = create.Checked;
+                    create.Checked = false;
+                }));
+                form.BeginInvoke(new MethodInvoker(delegate { ((Button)form.Controls.Find("bSave", true)[0]).PerformClick(); }));
+                SpinWait.SpinUntil(() => form.IsDisposed, 20000);
+                CUserManager.UserManager.DisconnectUser();
+                bool loggedIn = CUserManager.UserManager.AuthentifyUser(name, "pw");
+                IpdContextMenu.BinTreeView bins = null;
+                main.Invoke(new MethodInvoker(delegate { bins = new IpdContextMenu.BinTreeView(null, main) { IsRootNode = true }; }));
+                AppDomain.CurrentDomain.SetData("result", "ticked " + ticked + ", logged in " + loggedIn + ", new bin " + bins.ICanCreateNewBin(0));
+            }
+            finally
+            {
+                int rows;
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM Users WHERE ID = @1", user.ID);
+            }
+        }
+
         /// <summary>Types the login and a password in the user's record and saves it; true once the dialog has closed.</summary>
         private static bool Submit(IP_Director_User_Manager.frmUser _Form, string _Login)
         {

@@ -276,8 +276,9 @@ namespace UserManager
                     return SaveRightsAndGroups(_IpRemoteDb);
                 }
                 int rows;
+                // the User Manager's record of a user it edits shows "---" for the password it leaves as it is
                 return _IpRemoteDb.Update(out rows, "UPDATE Users SET Login = @1, Name = @2, IsAdmin = @3, Language = @4, Surname = @5, Job = @6, OfficePhone = @7, OfficeExt = @8, OfficeLocation = @9, "
-                    + "PrivatePhone = @10, PrivateMobile = @11, PrivateAddress = @12, AdditionnalInfo = @13, Email = @14, Type = @15, Status = @16, Password = @17 WHERE ID = @18", values) == TorvoLinReturnCode.General.Default.OK && rows == 1
+                    + "PrivatePhone = @10, PrivateMobile = @11, PrivateAddress = @12, AdditionnalInfo = @13, Email = @14, Type = @15, Status = @16, Password = " + (_Password == "---" ? "Password" : "@17") + " WHERE ID = @18", values) == TorvoLinReturnCode.General.Default.OK && rows == 1
                     && SaveRightsAndGroups(_IpRemoteDb);
             }
             catch (Exception e) { CLog.Log.AddException(m_LogType, e); }
