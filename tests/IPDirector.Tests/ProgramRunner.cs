@@ -10,7 +10,7 @@ using System.Windows.Forms;
 namespace IPDirector.Tests
 {
     /// <summary>Starts a built program of the repository under Mono, as its README line does.</summary>
-    internal static class ProgramRunner
+    public static class ProgramRunner
     {
         public static string RepoBin
         {
@@ -38,24 +38,54 @@ namespace IPDirector.Tests
         /// <summary>
         /// Runs a program's Main in an application domain of its own (its configuration file, its statics, itself the
         /// entry assembly), then the driver in that domain while the program runs; returns what the driver keeps under
-        /// "result" (AppDomain.SetData). The program goes on until the test process ends (the User Manager ends its
-        /// process when its window goes); it runs in its folder, where it writes its logs.
+        /// "result" (AppDomain.SetData). Under Mono, Application.StartupPath (where 047 reads Version.config) is the
+        /// folder of the process's first argument in every domain: the domain is made in a process started from the
+        /// program's folder (ProgramRunnerHost.exe, written there), which prints the result and ends with the driver
+        /// (the program goes on until its process ends). The program runs in its folder, where it writes its logs.
         /// </summary>
         public static object RunInDomain(string exePath, CrossAppDomainDelegate driver)
         {
+            string dir = Path.GetDirectoryName(exePath);
+            string host = Path.Combine(dir, "ProgramRunnerHost.exe");
+            if (!File.Exists(host))
+                SaveEntry(dir, "ProgramRunnerHost", typeof(ProgramRunner).GetMethod("Host"));
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + host + "\" \"" + exePath + "\" \"" + driver.Method.DeclaringType.AssemblyQualifiedName + "\" " + driver.Method.Name);
+            psi.WorkingDirectory = dir;
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
+            using (Process p = Process.Start(psi))
+            {
+                System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
+                if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(exePath); }
+                int mark = output.Result.IndexOf(c_Result);
+                if (p.ExitCode != 0 || mark < 0)
+                    throw new Exception(output.Result + error.Result);
+                return output.Result.Substring(mark + c_Result.Length).TrimEnd('\r', '\n');
+            }
+        }
+
+        private const string c_Result = "ProgramRunner result: ";
+
+        /// <summary>ProgramRunnerHost.exe's Main: the program given and the driver named (type, method), as RunInDomain says.</summary>
+        public static void Host(string[] args)
+        {
+            MethodInfo method = Type.GetType(args[1], true).GetMethod(args[2], BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             AppDomainSetup setup = new AppDomainSetup();
             setup.ApplicationBase = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
-            setup.ConfigurationFile = exePath + ".config";
-            AppDomain domain = AppDomain.CreateDomain(Path.GetFileNameWithoutExtension(exePath), null, setup);
-            Environment.CurrentDirectory = Path.GetDirectoryName(exePath);
+            setup.ConfigurationFile = args[0] + ".config";
+            AppDomain domain = AppDomain.CreateDomain(Path.GetFileNameWithoutExtension(args[0]), null, setup);
             // the domain's display is opened before the program and the driver use it from their two threads
             domain.DoCallBack(OpenDisplay);
-            Thread program = new Thread(delegate () { domain.ExecuteAssembly(exePath); });
+            Thread program = new Thread(delegate () { domain.ExecuteAssembly(args[0]); });
             program.IsBackground = true;
             program.SetApartmentState(ApartmentState.STA);
             program.Start();
-            domain.DoCallBack(driver);
-            return domain.GetData("result");
+            domain.DoCallBack((CrossAppDomainDelegate)Delegate.CreateDelegate(typeof(CrossAppDomainDelegate), method));
+            Console.WriteLine(c_Result + domain.GetData("result"));
+            Environment.Exit(0);
         }
 
         private static void OpenDisplay()
@@ -125,18 +155,28 @@ namespace IPDirector.Tests
             string dir = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
             string exe = Path.Combine(dir, "SqlServerStandInTestsEntry.exe");
             if (!File.Exists(exe))
-            {
-                AssemblyBuilder entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("SqlServerStandInTestsEntry"), AssemblyBuilderAccess.Save, dir);
-                TypeBuilder type = entry.DefineDynamicModule("SqlServerStandInTestsEntry", "SqlServerStandInTestsEntry.exe").DefineType("Entry");
-                MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
-                main.GetILGenerator().Emit(OpCodes.Ret);
-                type.CreateType();
-                entry.SetEntryPoint(main);
-                entry.Save("SqlServerStandInTestsEntry.exe");
-            }
+                SaveEntry(dir, "SqlServerStandInTestsEntry", null);
             AppDomain domain = AppDomain.CreateDomain("SqlServerStandInTests", null, AppDomain.CurrentDomain.SetupInformation);
             domain.ExecuteAssembly(exe);
             domain.DoCallBack(new DomainJob { Job = job }.Run);
+        }
+
+        /// <summary>Writes dir/name.exe, whose Main calls the static method given with its arguments (none: does nothing).</summary>
+        private static void SaveEntry(string dir, string name, MethodInfo call)
+        {
+            AssemblyBuilder entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(name), AssemblyBuilderAccess.Save, dir);
+            TypeBuilder type = entry.DefineDynamicModule(name, name + ".exe").DefineType("Entry");
+            MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            if (call != null)
+            {
+                il.Emit(OpCodes.Ldarg_0);
+                il.Emit(OpCodes.Call, call);
+            }
+            il.Emit(OpCodes.Ret);
+            type.CreateType();
+            entry.SetEntryPoint(main);
+            entry.Save(name + ".exe");
         }
 
         // xunit's assertion exceptions cannot cross the domain's boundary: their text does.

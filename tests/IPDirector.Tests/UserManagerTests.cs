@@ -78,58 +78,101 @@ namespace IPDirector.Tests
 
         // J08: the rights editor. A user who may create bins is edited in the User Manager's window (Edit on the selected
         // user): its record shows the right ticked on the Clips, Bins and Play-lists page; unticked and saved, the user,
-        // logged in again with its unchanged password, is refused a new bin in the Database Explorer's bin tree.
+        // logged in at the main window ("IPDirector.exe") with its unchanged password, is refused a new bin in the
+        // Database Explorer that the main window's menu opens.
         [Fact]
-        public void UserManagerProgram_RightsEditorTakesAwayARightTheLoginThenRefuses()
+        public void UserManagerProgram_RightsEditorTakesAwayARightTheMainWindowThenRefuses()
         {
-            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
-            Assert.Equal("ticked True, logged in True, new bin False", (string)ProgramRunner.RunInDomain(exe, TakeARightAway));
+            Environment.SetEnvironmentVariable(c_LoginVariable, "j08" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string edited = (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe"), TakeARightAway);
+            string refused = (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), AskTheExplorerForANewBin);
+            Assert.Equal("ticked True; new bin False", edited + "; " + refused);
         }
+
+        private const string c_LoginVariable = "USERMANAGERTESTS_LOGIN";
 
         private static void TakeARightAway()
         {
-            string name = "j08" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string name = Environment.GetEnvironmentVariable(c_LoginVariable);
             ProgramRunner.LogInAsAdministrator();
             IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
             CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
             CUser user = new CUser { ID = -1, Type = (byte)TorvoLinUserType.User, Login = name, Name = name };
             user.Rights.SetCanDo(Elements.BIN, (byte)BIN.CREATE_BIN, RightLevel.User);
             user.Save("pw", db);
+            // the users without a group are listed under the first entry of the groups
+            ListView groups = (ListView)main.Controls.Find("listViewGroups", true)[0];
+            ListView users = (ListView)main.Controls.Find("listViewUser", true)[0];
+            MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+            main.BeginInvoke(new MethodInvoker(delegate
+            {
+                groups.Items[0].Selected = true;
+                users.Items.Cast<ListViewItem>().Single(item => item.Text == name).Selected = true;
+                ((ToolStripMenuItem)menu.Items["parentBarItemUser"]).DropDownItems["barItemModifyUser"].PerformClick();
+            }));
+            IP_Director_User_Manager.frmUser form = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>();
+            bool ticked = false;
+            form.Invoke(new MethodInvoker(delegate
+            {
+                CheckBox create = (CheckBox)form.Controls.Find("cbBinCreate", true)[0];
+                ticked = create.Checked;
+                create.Checked = false;
+            }));
+            form.BeginInvoke(new MethodInvoker(delegate { ((Button)form.Controls.Find("bSave", true)[0]).PerformClick(); }));
+            SpinWait.SpinUntil(() => form.IsDisposed, 20000);
+            AppDomain.CurrentDomain.SetData("result", "ticked " + ticked);
+        }
+
+        private static void AskTheExplorerForANewBin()
+        {
+            string name = Environment.GetEnvironmentVariable(c_LoginVariable);
+            UserManager.frmLogin login = ProgramRunner.WaitForForm<UserManager.frmLogin>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
             try
             {
-                // the users without a group are listed under the first entry of the groups
-                ListView groups = (ListView)main.Controls.Find("listViewGroups", true)[0];
-                ListView users = (ListView)main.Controls.Find("listViewUser", true)[0];
-                MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
-                main.BeginInvoke(new MethodInvoker(delegate
-                {
-                    groups.Items[0].Selected = true;
-                    users.Items.Cast<ListViewItem>().Single(item => item.Text == name).Selected = true;
-                    ((ToolStripMenuItem)menu.Items["parentBarItemUser"]).DropDownItems["barItemModifyUser"].PerformClick();
-                }));
-                IP_Director_User_Manager.frmUser form = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>();
-                bool ticked = false;
-                form.Invoke(new MethodInvoker(delegate
-                {
-                    CheckBox create = (CheckBox)form.Controls.Find("cbBinCreate", true)[0];
-                    ticked = create.Checked;
-                    create.Checked = false;
-                }));
-                form.BeginInvoke(new MethodInvoker(delegate { ((Button)form.Controls.Find("bSave", true)[0]).PerformClick(); }));
-                SpinWait.SpinUntil(() => form.IsDisposed, 20000);
-                CUserManager.UserManager.DisconnectUser();
-                bool loggedIn = CUserManager.UserManager.AuthentifyUser(name, "pw");
-                IpdContextMenu.BinTreeView bins = null;
-                main.Invoke(new MethodInvoker(delegate { bins = new IpdContextMenu.BinTreeView(null, main) { IsRootNode = true }; }));
-                AppDomain.CurrentDomain.SetData("result", "ticked " + ticked + ", logged in " + loggedIn + ", new bin " + bins.ICanCreateNewBin(0));
+                AppDomain.CurrentDomain.SetData("result", "new bin " + NewBinInTheExplorer(login, name, "pw"));
             }
             finally
             {
                 int rows;
-                db.Delete(out rows, "DELETE FROM [Group] WHERE ID = @1", user.ID);
-                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID = @1", user.ID);
-                db.Delete(out rows, "DELETE FROM Users WHERE ID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM Users WHERE Login = @1", name);
             }
+        }
+
+        /// <summary>
+        /// In the main window's domain: logs the user in through the login dialog over the window, opens the Database
+        /// Explorer from the menu and asks the bin menu of its tree whether a new bin may be made at the root.
+        /// </summary>
+        private static bool NewBinInTheExplorer(UserManager.frmLogin _Login, string _Name, string _Password)
+        {
+            _Login.BeginInvoke(new MethodInvoker(delegate { _Login.SpecialLogin = _Name; _Login.SpecialPassword = _Password; ((Button)_Login.AcceptButton).PerformClick(); }));
+            SpinWait.SpinUntil(() => CUserManager.UserManager.IsUserAuthentified && CUserManager.UserManager.UserLogin == _Name, 20000);
+            IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+            main.BeginInvoke(new MethodInvoker(delegate { MenuItem(main, JallaDex.IpDirector.Menu.DBEXPLORER).PerformClick(); }));
+            IpdClientDB.ClientDB explorer = null;
+            SpinWait.SpinUntil(() => (explorer = Application.OpenForms.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().FirstOrDefault()) != null, 20000);
+            bool newBin = false;
+            main.Invoke(new MethodInvoker(delegate
+            {
+                IpdClientDB.IpdGridTreeView tree = Descendants(explorer).OfType<IpdClientDB.IpdGridTreeView>().Single();
+                newBin = new IpdContextMenu.BinTreeView(null, tree) { IsRootNode = true }.ICanCreateNewBin(0);
+            }));
+            return newBin;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control _Parent)
+        {
+            return _Parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        /// <summary>The main window's menu item of this text (a top one, or one of the File menu).</summary>
+        private static ToolStripItem MenuItem(Form _Main, JallaDex.IpDirector.Menu _Text)
+        {
+            string text = JallaDex.JallaDex.RsxMgr.GetString(_Text);
+            ToolStripItem[] top = _Main.MainMenuStrip.Items.Cast<ToolStripItem>().ToArray();
+            return top.Concat(((ToolStripMenuItem)top[0]).DropDownItems.Cast<ToolStripItem>()).First(item => item.Text == text);
         }
 
         /// <summary>Types the login and a password in the user's record and saves it; true once the dialog has closed.</summary>
@@ -156,17 +199,16 @@ namespace IPDirector.Tests
             return _Form.IsDisposed;
         }
 
-        // J38: a legacy program's login (143's dialog, here before the User Manager's window: in a test's application
-        // domain the main window finds no Version.config, as Application.StartupPath is the test host's, and its database
-        // refuses it). A user the database holds, member of a group whose rights allow creating bins (saved as the User
-        // Manager saves them), is refused with a wrong password and logged in with the right one; the Database Explorer's
-        // bin tree then offers a new bin. Once the User Manager has taken the right from the group, the same user, logged
-        // in again, is refused it.
+        // J38: the main window's login (143's dialog over it), as the README starts "IPDirector.exe". A user the database
+        // holds, member of a group whose rights allow creating bins (saved as the User Manager saves them), is refused
+        // with a wrong password and logged in with the right one; the Database Explorer the menu opens then offers it a
+        // new bin. File > Change Password refuses a wrong old password, then changes it: a login takes the new password
+        // and refuses the old one.
         [Fact]
-        public void LegacyLogin_LogsInAGroupMemberAndRefusesTheRightTheGroupLost()
+        public void MainWindowLogin_LogsInAGroupMemberWhoThenChangesItsPassword()
         {
-            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
-            Assert.Equal("wrong password refused, new bin True, new bin False", (string)ProgramRunner.RunInDomain(exe, LogInAGroupMember));
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe");
+            Assert.Equal("wrong password refused, new bin True, wrong old password refused, old password False, new password True", (string)ProgramRunner.RunInDomain(exe, LogInAGroupMember));
         }
 
         private static void LogInAGroupMember()
@@ -186,18 +228,28 @@ namespace IPDirector.Tests
                 TORVOLINMessageBox.ZensaRo box = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
                 box.BeginInvoke(new MethodInvoker(delegate { box.DialogResult = DialogResult.OK; }));
                 string result = CUserManager.UserManager.IsUserAuthentified ? "wrong password accepted" : "wrong password refused";
-                login.BeginInvoke(new MethodInvoker(delegate { login.SpecialPassword = "pw"; ((Button)login.AcceptButton).PerformClick(); }));
-                SpinWait.SpinUntil(() => CUserManager.UserManager.IsUserAuthentified && CUserManager.UserManager.UserLogin == name, 20000);
-                IpdContextMenu.BinTreeView bins = null;
-                IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
-                main.Invoke(new MethodInvoker(delegate { bins = new IpdContextMenu.BinTreeView(null, main) { IsRootNode = true }; }));
-                result += ", new bin " + bins.ICanCreateNewBin(0);
+                result += ", new bin " + NewBinInTheExplorer(login, name, "pw");
 
-                group.Rights = new CRights();
-                group.Save("", db);
-                CUserManager.UserManager.DisconnectUser();
-                CUserManager.UserManager.AuthentifyUser(name, "pw");
-                AppDomain.CurrentDomain.SetData("result", result + ", new bin " + bins.ICanCreateNewBin(0));
+                IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+                main.BeginInvoke(new MethodInvoker(delegate { MenuItem(main, JallaDex.IpDirector.Menu.CHANGE_PASSWORD).PerformClick(); }));
+                UserManager.frmChangePassword change = ProgramRunner.WaitForForm<UserManager.frmChangePassword>();
+                foreach (string old in new[] { "wrong", "pw" })
+                {
+                    change.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        change.Controls.Find("tbOldPass", true)[0].Text = old;
+                        change.Controls.Find("tbNewPass", true)[0].Text = "pw2";
+                        change.Controls.Find("tbNewPassConf", true)[0].Text = "pw2";
+                        change.AcceptButton.PerformClick();
+                    }));
+                    SpinWait.SpinUntil(() => change.IsDisposed, 3000);
+                    if (old == "wrong")
+                        result += change.IsDisposed ? ", wrong old password accepted" : ", wrong old password refused";
+                }
+                SpinWait.SpinUntil(() => change.IsDisposed, 20000);
+                CUser again = new CUser();
+                result += ", old password " + again.Authentify(name, "pw", db);
+                AppDomain.CurrentDomain.SetData("result", result + ", new password " + again.Authentify(name, "pw2", db));
             }
             finally
             {

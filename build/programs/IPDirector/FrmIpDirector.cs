@@ -61,6 +61,7 @@ namespace IpDirector
         {
             menuStrip = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.FILE));
+            file.DropDownItems.Add(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.CHANGE_PASSWORD), null, delegate { UserManager.CUserManager.UserManager.ChangePassword(); });
             file.DropDownItems.Add(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.FILE_EXIT), null, delegate { Close(); });
             ToolStripMenuItem windows = new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.WINDOWS));
             menuStrip.Items.AddRange(new ToolStripItem[] {
