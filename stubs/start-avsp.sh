@@ -2,7 +2,8 @@
 # Starts the AVSP host stand-ins in the background, after the SQL Server stand-in (stubs/SqlServer/start.sh) and the
 # build (dotnet build IPDirector.sln): the routing service on the database's Net_IpdCommPort, which gives the XT and
 # SynchroDB stand-ins the machine IDs the database names for them (Storage.RoutageMachineNum of the XT,
-# SynchroDBWatchDog.NumRoutage of the master SynchroDB), then the XT video server and SynchroDB.
+# SynchroDBWatchDog.NumRoutage of the master SynchroDB), then the XT video server and SynchroDB. The IP Scheduler runs
+# on the SynchroDB's machine (084 CIpScheduler works only while its own machine's SynchroDB is connected).
 #   SQLSTANDIN_PGDB (default ipdirector)  the PostgreSQL database the values are read from
 #   AVSP_BIN        (default <repo>/bin)  where the build put the programs (dotnet build -p:BuildScratch=X: X/bin)
 # pids and logs: /tmp/avsp-standins/{router,xt,synchrodb}.{pid,log}; a second run stops the first one's.
@@ -30,7 +31,7 @@ start() {
   echo $! > "$run/$name.pid"
 }
 
-start router "$bin/Stubs.RoutingService" RoutingService.exe "$port" 0x01020304 "$workgroup" Multicam="$xt_machine" SynchroDB="$synchrodb_machine"
+start router "$bin/Stubs.RoutingService" RoutingService.exe "$port" 0x01020304 "$workgroup" Multicam="$xt_machine" SynchroDB="$synchrodb_machine" Scheduler="$synchrodb_machine"
 for _ in $(seq 1 60); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.5; done
 (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null || { echo "the routing service did not start:"; cat "$run/router.log"; exit 1; }
 start xt "$bin/Stubs.XtServer" XtServer.exe "$xt_serial"

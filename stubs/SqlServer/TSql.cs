@@ -640,7 +640,8 @@ namespace SqlServerStandIn
             for (int i = from; i < to; i++)
             {
                 Tok k = t[i];
-                bool sp = k.Space || i == from;
+                // T-SQL ends a number at a letter ("<0ORDER BY", 084's job query); PostgreSQL wants a space between them
+                bool sp = k.Space || i == from || (k.Kind == K.Word && t[i - 1].Kind == K.Num);
                 switch (k.Kind)
                 {
                     case K.Var:

@@ -174,17 +174,68 @@ namespace IPDirector.Tests
             Assert.Equal(new object[] { "package.zip", 3, 1234567890123UL, @"C:\IPDirector" }, new[] { received.Arg1, received.Arg2, received.Arg3, received.Arg4 });
         }
 
+        // J61: the legacy IP Director's main window, opened as its Program.Main opens it (IpdConnection, the localised
+        // strings) and the administrator logged in through the login dialog it shows, serves 041's "CloseApp" on 127.0.0.1
+        // at the database's Net_IpDirctorCloseAppPort; another program (an AppDomain of its own) reads that port from the
+        // database and calls the object through 041's client: the main window closes. The port is a free one for the test,
+        // since an IP Director logged in earlier in this process keeps the usual one.
         [Fact]
-        public void CloseAppObjectIsServedOnTheLoopback()
+        public void IpDirectorClosesWhenAnotherProgramCallsItsCloseAppObject()
         {
-            int port = FreePort();
-            // well-known names are per process, and the layered CloseApp test serves "CloseApp" in this one
-            CloseApp.CInterrop.Interrop.RegisterObject(new CloseApp.CCloseApp(), port, "LegacyCloseApp");
+            string before = (string)CloseAppPortParameter("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'Net_IpDirctorCloseAppPort'", null);
+            CloseAppPortParameter("UPDATE Parameter SET ParameterValue = @1 WHERE ParameterKey = 'Net_IpDirctorCloseAppPort'", FreePort().ToString());
+            try
+            {
+                ProgramRunner.RunInProgramDomain(CloseFromAnotherProgramJob);
+            }
+            finally
+            {
+                CloseAppPortParameter("UPDATE Parameter SET ParameterValue = @1 WHERE ParameterKey = 'Net_IpDirctorCloseAppPort'", before);
+            }
+        }
 
-            // the channel registered also carries this process's calls; no main window is open here, so the call
-            // closes nothing and returns
-            RemotingManager.ICloseApp proxy = (RemotingManager.ICloseApp)Activator.GetObject(typeof(RemotingManager.ICloseApp), "tcp://127.0.0.1:" + port + "/LegacyCloseApp");
-            proxy.CloseApp();
+        private static void CloseFromAnotherProgramJob()
+        {
+            // IpdConnection reads the version beside the test host: the database is opened first, as in the logging
+            // screen's test
+            new CIpRemoteDb.CIpRemoteDb("LegacyCommunicationTests", "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
+            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyCommunicationTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
+                (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam, (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl);
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(connection);
+            Assert.True(Pump(() => connection.pIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED), "the SQL Server stand-in must run on 127.0.0.1:1433");
+            new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+            main.Show();
+            Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+
+            ProgramRunner.RunInProgramDomain(CloseIpDirector);
+            Assert.True(Pump(() => main.IsDisposed), "the main window closes");
+        }
+
+        private static bool Pump(Func<bool> _Condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!_Condition() && DateTime.Now < end)
+                System.Windows.Forms.Application.DoEvents();
+            return _Condition();
+        }
+
+        private static void CloseIpDirector()
+        {
+            int port = new NetConfiguration.CNetConfiguration("127.0.0.1", "IPDirector", "sa", "", false).IpDirctorCloseAppPort;
+            CloseApp.CInterrop.Interrop.GetObject(port, "CloseApp").CloseApp();
+        }
+
+        private static object CloseAppPortParameter(string _Sql, string _Value)
+        {
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(_Sql, connection);
+                command.Parameters.AddWithValue("@1", _Value);
+                return command.ExecuteScalar();
+            }
         }
 
         private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)

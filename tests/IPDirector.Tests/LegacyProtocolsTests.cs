@@ -13,7 +13,7 @@ namespace IPDirector.Tests
     /// <summary>
     /// Device protocols (issue 16): the Sony 9-pin VTR and the Remote B panel, each talking over a
     /// pseudo-terminal that the serial stand-in opens as its COM port; the Remote P buzzer frame;
-    /// the scheduler's job period and its start-list conversion.
+    /// the scheduler's start-list job.
     /// </summary>
     public class LegacyProtocolsTests
     {
@@ -90,30 +90,40 @@ namespace IPDirector.Tests
             Assert.Equal(new byte[] { 0x3A, 0x42, (byte)'1', (byte)'3', (byte)'2', (byte)'1', (byte)'2', 0x0D, 0x0A }, port.m_Commands.Dequeue());
         }
 
-        // 084: the IDF job turns a start list (X44 message) into a keyword-grid file in the
-        // TORBETOR to-do folder: name from discipline and event, athletes sorted by bib number,
-        // labels as "n° bib FAMILY, Given (ORG)".
+        // J67, 084: the IP Scheduler as its service starts it (CIpScheduler's entry, then ServiceStart; the service host is
+        // absent, and the scheduler reads the Database settings of this machine's programs, IP Director's), against the
+        // database and the AVSP stand-ins. It registers its job types, is elected master through the WatchDog, and starts
+        // the active IDF_TO_TORBETOR job that is due, whose folders are the job's rows of JobCaract: the start list (X44
+        // message) dropped in the IDF to-do folder becomes a keyword-grid file in the TORBETOR to-do folder, named from
+        // discipline and event, athletes sorted by bib number, labels as "n° bib FAMILY, Given (ORG)".
         [Fact]
-        public void IdfJob_TurnsAStartListIntoAKeywordGridFile()
+        public void SchedulerRunsTheDueIdfJob_TurningAStartListIntoAKeywordGridFile()
+        {
+            ProgramRunner.RunInProgramDomain(IdfJob, Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe.config"));
+        }
+
+        private static void IdfJob()
         {
             string root = Path.Combine(Path.GetTempPath(), "idf" + Guid.NewGuid().ToString("N"));
             string todo = Path.Combine(root, "todo") + Path.DirectorySeparatorChar, to = Path.Combine(root, "to") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(todo);
             Directory.CreateDirectory(to);
             Directory.CreateDirectory(Path.Combine(root, "treated"));
+            File.WriteAllText(todo + "sl.xml", "<message Type=\"X44\" RSC=\"ATH1\" Discipline=\"Athletics\"><start_list>"
+                + "<event><event_desc>100m</event_desc><event_unit>Final</event_unit><event_unit_date>20260814</event_unit_date></event>"
+                + "<competitor_list Type=\"A\"><athlete Bib_Number=\"7\" Family_Name=\"smith\" Given_Name=\"JOHN\" Organization_ID=\"gbr\"/>"
+                + "<athlete Bib_Number=\"3\" Family_Name=\"doe\" Given_Name=\"jane\" Organization_ID=\"usa\"/></competitor_list></start_list></message>");
+            // keywords of 64 characters (Parameter kw64), which the scheduler reads when it starts
+            object kw64 = Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'kw64'");
+            Sql("DELETE FROM Parameter WHERE ParameterKey = 'kw64'; INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('kw64', 'true')");
+            int job = Convert.ToInt32(Sql("INSERT INTO Job(TypeID, Status, PeriodUnit, PeriodValue, NextExec) VALUES (2, 'ACTIVE', 'second', 1, DATEADD(day, -1, GETDATE())); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Sql("INSERT INTO JobCaract(JobID, CaractID, Value) VALUES (@1, 5, @2), (@1, 6, @3), (@1, 7, @4)", job, todo, Path.Combine(root, "treated") + Path.DirectorySeparatorChar, to);
+            IpSchedulerRemote.CIpScheduler scheduler = new IpSchedulerRemote.CIpScheduler("IpScheduler", Path.Combine(ProgramRunner.RepoBin, "IPDirector"));
             try
             {
-                File.WriteAllText(todo + "sl.xml", "<message Type=\"X44\" RSC=\"ATH1\" Discipline=\"Athletics\"><start_list>"
-                    + "<event><event_desc>100m</event_desc><event_unit>Final</event_unit><event_unit_date>20260814</event_unit_date></event>"
-                    + "<competitor_list Type=\"A\"><athlete Bib_Number=\"7\" Family_Name=\"smith\" Given_Name=\"JOHN\" Organization_ID=\"gbr\"/>"
-                    + "<athlete Bib_Number=\"3\" Family_Name=\"doe\" Given_Name=\"jane\" Organization_ID=\"usa\"/></competitor_list></start_list></message>");
-                IpSchedulerRemote.Keyword.MaxLength = 64;
-                IpSchedulerRemote.IDF_TO_TORBETOR job = new IpSchedulerRemote.IDF_TO_TORBETOR(null, 1, false, "second", 1, "", "", "", "", false, "", "", 0, null);
-                System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                typeof(IpSchedulerRemote.IDF_TO_TORBETOR).GetField("m_TORBETOR_IDF_TODO", priv).SetValue(job, todo);
-                typeof(IpSchedulerRemote.IDF_TO_TORBETOR).GetField("m_TORBETOR_IDF_TREATED", priv).SetValue(job, Path.Combine(root, "treated") + Path.DirectorySeparatorChar);
-                typeof(IpSchedulerRemote.IDF_TO_TORBETOR).GetField("m_TORBETOR_TO_TODO", priv).SetValue(job, to);
-                typeof(IpSchedulerRemote.IDF_TO_TORBETOR).GetMethod("ProceedFile", priv).Invoke(job, new object[] { todo + "sl.xml" });
+                scheduler.ServiceStart();
+                for (int i = 0; i < 600 && !File.Exists(to + "KG_sl.xml"); i++) Thread.Sleep(100);
+                Assert.True(File.Exists(to + "KG_sl.xml"), "machine " + scheduler.MachineID + ", SynchroDB " + scheduler.IsConnectedToSynchroDB + ", " + scheduler.ApplicationType);
 
                 System.Xml.XmlDocument grid = new System.Xml.XmlDocument();
                 grid.Load(to + "KG_sl.xml");
@@ -128,7 +138,26 @@ namespace IPDirector.Tests
             }
             finally
             {
+                uint machine = scheduler.MachineID;
+                scheduler.Dispose(true);
+                Sql("DELETE FROM JobCaract WHERE JobID = @1; DELETE FROM Job WHERE ID = @1", job);
+                Sql("DELETE FROM WatchDog WHERE NumRoutage = @1", (int)machine);
+                Sql("DELETE FROM Parameter WHERE ParameterKey = 'kw64'");
+                if (kw64 != null)
+                    Sql("INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('kw64', @1)", kw64);
                 Directory.Delete(root, true);
+            }
+        }
+
+        private static object Sql(string _Sql, params object[] _Values)
+        {
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(_Sql, connection);
+                for (int i = 0; i < _Values.Length; i++)
+                    command.Parameters.AddWithValue("@" + (i + 1), _Values[i]);
+                return command.ExecuteScalar();
             }
         }
 

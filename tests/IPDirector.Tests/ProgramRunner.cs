@@ -119,8 +119,8 @@ namespace IPDirector.Tests
 
         // A program's AppDomain has an entry assembly (049 names its performance counters after it) and its own 049/068
         // statics (settings, pool, status, licence check): each job runs in an AppDomain of its own in which an empty Main
-        // has run.
-        public static void RunInProgramDomain(CrossAppDomainDelegate job)
+        // has run; with a configuration file, that program's settings.
+        public static void RunInProgramDomain(CrossAppDomainDelegate job, string configurationFile = null)
         {
             string dir = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
             string exe = Path.Combine(dir, "SqlServerStandInTestsEntry.exe");
@@ -134,7 +134,10 @@ namespace IPDirector.Tests
                 entry.SetEntryPoint(main);
                 entry.Save("SqlServerStandInTestsEntry.exe");
             }
-            AppDomain domain = AppDomain.CreateDomain("SqlServerStandInTests", null, AppDomain.CurrentDomain.SetupInformation);
+            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
+            if (configurationFile != null)
+                setup.ConfigurationFile = configurationFile;
+            AppDomain domain = AppDomain.CreateDomain("SqlServerStandInTests", null, setup);
             domain.ExecuteAssembly(exe);
             domain.DoCallBack(new DomainJob { Job = job }.Run);
         }

@@ -89,7 +89,8 @@ namespace IpDirector
         /// <summary>
         /// The user logs in (143's login dialog, on the database the connection opened) before the
         /// window is used: the panels check their rights on that user. Cancelling closes the window.
-        /// The window counts as initialized first, so that the dialog's messages show (ZensaRo).
+        /// The window counts as initialized first, so that the dialog's messages show (ZensaRo). Once logged in, the
+        /// window can be closed by other programs.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
@@ -98,6 +99,10 @@ namespace IpDirector
             UserManager.CUserManager.UserManager.Init(true);
             if (!UserManager.CUserManager.UserManager.AuthentifyUser(this))
                 Close();
+            else
+                // 041: other programs close this one through the "CloseApp" object on 127.0.0.1, at the port the
+                // database gives (read once the connection is up: the login has used it)
+                CloseApp.CInterrop.Interrop.Init();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

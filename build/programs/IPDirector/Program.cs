@@ -19,8 +19,6 @@ namespace IpDirector
             // The localised strings and errors of JallaDex.RsxMgr come from the database.
             JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
             JallaDex.JallaDex.RessourceManager.Initialize();
-            // 041: other programs close this one through the "CloseApp" object on 127.0.0.1.
-            CloseApp.CInterrop.Interrop.Init();
             Application.Run(new FrmIpDirector(connection));
         }
     }
