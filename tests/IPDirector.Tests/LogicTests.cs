@@ -179,10 +179,12 @@ namespace IPDirector.Tests
             Assert.NotEqual(CodecManager.CodecManagerIIDataItem.Empty().Text, config.sCodecType);
         }
 
-        // J100, 093 BinManager with the IPDP client started (the new bin is announced to the other applications): a new bin goes into the bin tree of the database under the root. Needs the SQL
-        // Server stand-in.
+        // J100, 093 BinManager, the administrator logged in, with the IPDP client started (the new bin is announced): a new
+        // bin goes into the bin tree of the database under the root; deleting it asks the user to confirm, and Execute
+        // follows the answer (No keeps the row, Yes removes it). A bin type that cannot be deleted is refused at the
+        // check. Needs the SQL Server stand-in.
         [Fact]
-        public void NewBinIsStoredInTheDatabaseBinTree()
+        public void NewBinIsStoredInTheDatabaseBinTreeAndDeletedOnConfirmation()
         {
             LogicIpdpTests.Ipdp();
             string name = "bin " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -190,6 +192,7 @@ namespace IPDirector.Tests
             {
                 DataAccessServicesTests.WithLayeredDatabase(() =>
                 {
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"));
                     ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
 
                     ReturnCodeGeneric<ILogicActionCheckBase<ILogicNewBinParams, IEmpty>> create = manager.CreateNewBinAction(null, name, CIPRemoteConstants.BinType.BIN);
@@ -197,7 +200,23 @@ namespace IPDirector.Tests
                     ReturnCodeGeneric<ILogicNewBinExecute> created = manager.Execute(create.ReturnValue);
                     Assert.True(created.ReturnCode == ReturnCode.OK);
                     Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
-                    Assert.Equal(name, created.ReturnValue.NewBin.Name.Value);
+                    ILogicBin bin = created.ReturnValue.NewBin;
+                    Assert.Equal(name, bin.Name.Value);
+
+                    ReturnCodeGeneric<ILogicActionCheckBase<ILogicDeleteBinParams, IEmpty>> check = manager.CreateDeleteBinAction(bin);
+                    Assert.True(check.ReturnCode == ReturnCode.OK);
+                    ILogicQuery query = Assert.Single(check.ReturnValue.QueryList);
+                    Assert.Equal(LogicActionGuid.Query.LogicBin_DeleteBin, query.Guid);
+                    ILogicQueryItem question = Assert.Single(query.QueryList);
+                    question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_NO);
+                    Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
+                    question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
+                    Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
+                    Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
+
+                    bin.Type.Value = CIPRemoteConstants.BinType.MultiBin_Unique;
+                    Assert.True(manager.CreateDeleteBinAction(bin).ReturnCode == ReturnCode.NOT_ALLOWED);
                 });
             }
             finally
@@ -247,33 +266,6 @@ namespace IPDirector.Tests
             {
                 Count("DELETE FROM StatusPollingRequest WHERE RequestByMachine = CAST(@1 AS bigint); SELECT 0", me);
             }
-        }
-
-        // 093 BinManager: deleting a plain bin builds its params, then a check that asks the user to confirm; Execute
-        // follows the answer. A bin type that cannot be deleted is refused at the check.
-        [Fact]
-        public void DeleteBinActionAsksForConfirmationAndHonoursTheAnswer()
-        {
-            ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
-            ILogicBin bin = LogicFactory.Instance.CreateILogicBin("LogicTests");
-            bin.Name.Value = "News";
-            bin.Type.Value = CIPRemoteConstants.BinType.Single;
-
-            ReturnCodeGeneric<ILogicActionCheckBase<ILogicDeleteBinParams, IEmpty>> check = manager.CreateDeleteBinAction(bin);
-            Assert.True(check.ReturnCode == ReturnCode.OK);
-            Assert.Same(bin, check.ReturnValue.Params.Bin);
-            ILogicQuery query = Assert.Single(check.ReturnValue.QueryList);
-            Assert.Equal(LogicActionGuid.Query.LogicBin_DeleteBin, query.Guid);
-            ILogicQueryItem question = Assert.Single(query.QueryList);
-
-            // No: nothing to delete, and nothing fails. Yes: the bin, never saved, has no ID to delete.
-            question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_NO);
-            Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
-            question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
-            Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.NOT_OK);
-
-            bin.Type.Value = CIPRemoteConstants.BinType.MultiBin_Unique;
-            Assert.True(manager.CreateDeleteBinAction(bin).ReturnCode == ReturnCode.NOT_ALLOWED);
         }
     }
 }

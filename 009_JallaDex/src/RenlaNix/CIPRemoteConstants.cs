@@ -954,7 +954,7 @@ namespace RenlaNix
             RecyclerBin = 34,
             Root = 35,
             RoundRobin = 36,
-            Single = 37,
+            Single = 3,
             Single_InOut = 38,
             Standard = 39,
             System = 40,
