@@ -24,9 +24,9 @@ namespace IPDirector.Tests
     {
         private static ILogicSmallSetupConfigurator s_Logic;
 
-        /// <summary>Logs in as the configurator does, runs _Apply on the loaded configuration, saves it (Apply) and
-        /// leaves the process without a database, as the other tests expect.</summary>
-        private static void LoadEditApply(Action<ILogicSmallConfig> _Edit)
+        /// <summary>Logs in as the configurator does, runs _Apply on the loaded configuration, saves it (Apply: OK, or
+        /// refused when _Saved is false) and leaves the process without a database, as the other tests expect.</summary>
+        private static void LoadEditApply(Action<ILogicSmallConfig> _Edit, bool _Saved = true)
         {
             if (s_Logic == null)
             {
@@ -38,7 +38,7 @@ namespace IPDirector.Tests
                 Assert.Same(ReturnCode.OK, loaded.ReturnCode);
                 _Edit(loaded.ReturnValue);
                 ReturnCodeGeneric<string> saved = s_Logic.SaveDbInformation(loaded.ReturnValue);
-                Assert.True(saved.ReturnCode == ReturnCode.OK, saved.ReturnValue);
+                Assert.True((saved.ReturnCode == ReturnCode.OK) == _Saved, saved.ReturnValue);
             }
             finally
             {
@@ -153,6 +153,36 @@ namespace IPDirector.Tests
             finally
             {
                 Row("DELETE FROM Storage WHERE Name = @1", name);
+            }
+        }
+
+        // J94/J116, users page: AddUserCommand makes an easy-setup user of the dialog's login and password; Apply
+        // (094 SaveUsers, 031 CreateNewUser) creates its Users row. The same login added again is refused by the
+        // DataAccess's check (UsersStatic.GetIDByLoginForUser), and the database keeps one row.
+        [Fact]
+        public void NewUserOfTheUsersPageIsCreatedByApplyOnce()
+        {
+            string login = "user" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Func<ILogicUser> newUser = () =>
+            {
+                ICtrlUserInternal user = (ICtrlUserInternal)CtrlFactory.Instance.CreateICtrlUser("ExecuteAddUserCommand");
+                user.Login = login;
+                user.Password = "secret";
+                user.Type = CIPRemoteConstants.UserType.USR_TYPE_EASY_SETUP;
+                return user.To();
+            };
+            try
+            {
+                LoadEditApply(_config => _config.Users.Add(newUser()));
+                Assert.Equal(1L, Convert.ToInt64(Row("SELECT COUNT(*) FROM Users WHERE Login = @1", login)[0]));
+
+                LoadEditApply(_config => _config.Users.Add(newUser()), false);
+                Assert.Equal(1L, Convert.ToInt64(Row("SELECT COUNT(*) FROM Users WHERE Login = @1", login)[0]));
+                Assert.Equal(1L, Convert.ToInt64(Row("SELECT COUNT(*) FROM Users WHERE Login = 'admin' AND Status = 0")[0]));
+            }
+            finally
+            {
+                Row("DELETE FROM UserTree WHERE ChildID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Users WHERE Login = @1", login);
             }
         }
     }
