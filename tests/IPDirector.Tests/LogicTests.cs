@@ -116,8 +116,7 @@ namespace IPDirector.Tests
 
         // J111/J95, 106 UserManager over 031: login through the Logic's AuthentifyUser action (the MD5 of the password
         // against the Users row), refused for a wrong password; the administrator then may manage profiles (CanI...).
-        // A user without the administrator's rights stops at the profile defaults, which need the absent Logic
-        // MetaData namespace (README). Needs the SQL Server stand-in.
+        // Needs the SQL Server stand-in.
         [Fact]
         public void AdministratorLogsInWithItsPasswordOnly()
         {
@@ -130,6 +129,35 @@ namespace IPDirector.Tests
                 Assert.Equal("admin", users.DAUserManager.UserLogin);
                 Assert.True(users.CanIManageProfile());
             });
+        }
+
+        // J111, 106 UserManager and 097 MetaDataStatic: a user who is not an administrator logs in; it has no current
+        // clip profile, so the login makes the database's default profile its current one (SaveProfileAsCurrentProfiles).
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void UserLogsInAndGetsTheDefaultProfileAsItsCurrentOne()
+        {
+            string login = "user" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            string password = System.BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("secret"))).Replace("-", "");
+            try
+            {
+                int user = Count("INSERT INTO Users (Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged) VALUES (1, @1, @1, @2, 0, 0, NEWID(), 0); SELECT @@IDENTITY", login, password);
+                int profile = Count("INSERT INTO Profile (Name, [Default], Type, CreationDate) VALUES (@1, 1, 4, GETDATE()); SELECT @@IDENTITY", login);
+                Count("INSERT INTO UserSessionProfiles (UserID) VALUES (@1); SELECT 0", user);
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ILogicUserManagerInternal users = (ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic;
+
+                    Assert.True(Login(users, login, "secret"));
+                    Assert.False(users.CanIChangeProfile());
+                    Assert.Equal(profile, Count("SELECT AssetProfile FROM UserSessionProfiles WHERE UserID = @1", user));
+                    Assert.True(Login(users, "admin", "admin"));
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM UserSessionProfiles WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Profile WHERE Name = @1; DELETE FROM Users WHERE Login = @1; SELECT 0", login);
+            }
         }
 
         private static bool Login(ILogicUserManagerInternal _Users, string _Login, string _Password)
@@ -225,13 +253,13 @@ namespace IPDirector.Tests
             }
         }
 
-        private static int Count(string _Sql, string _Value)
+        private static int Count(string _Sql, params object[] _Values)
         {
             using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
             {
                 connection.Open();
                 SqlCommand command = new SqlCommand(_Sql, connection);
-                command.Parameters.AddWithValue("@1", _Value);
+                for (int i = 0; i < _Values.Length; i++) command.Parameters.AddWithValue("@" + (i + 1), _Values[i]);
                 return System.Convert.ToInt32(command.ExecuteScalar());
             }
         }

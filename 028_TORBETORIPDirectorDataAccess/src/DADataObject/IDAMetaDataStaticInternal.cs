@@ -15,5 +15,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// <param name="_type">type</param>
         /// <returns>name</returns>
         string GetFKName(CIPRemoteConstants.ProfileType _type);
+        ReturnCode SetUserSessionMeteaProfileID(CIPRemoteConstants.ProfileType _Type, int _UserID, int _profileID);
     }
 }
