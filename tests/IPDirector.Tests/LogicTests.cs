@@ -1,3 +1,4 @@
+using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Threading;
@@ -37,6 +38,38 @@ namespace IPDirector.Tests
             {
                 LogicStatic.Instance.Initializer.eInfrastructureInitialized -= handler;
             }
+        }
+
+        // J98, 099 Initializer phase 2 (no program calls it: run from its entry, in an application domain of its own as a
+        // program's start would, with this process's configuration naming the SQL Server stand-in): after phase 1 of
+        // IP Director (the database, the Net_* parameters), phase 2 starts the licence check, which the licence key
+        // refuses, and the IPDP client, which the routing stand-in (stubs/start-avsp.sh) gives a machine ID.
+        [Fact]
+        public void InitializerPhaseTwoStartsTheIpdpClientAndRefusesTheLicence()
+        {
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = System.AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            System.AppDomain domain = System.AppDomain.CreateDomain("InitializerPhaseTwo", null, setup);
+            try
+            {
+                domain.DoCallBack(InitializeIPDirector);
+                Assert.Equal("OK OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", domain.GetData("result"));
+            }
+            finally
+            {
+                System.AppDomain.Unload(domain);
+            }
+        }
+
+        private static void InitializeIPDirector()
+        {
+            ILogicInitializer initializer = LogicStatic.Instance.Initializer;
+            ManualResetEvent infrastructure = new ManualResetEvent(false);
+            initializer.eInfrastructureInitialized += (_sender, _data) => infrastructure.Set();
+            ReturnCode first = initializer.InitializeInfrastructure(LogicApplicationList.IPDirector);
+            infrastructure.WaitOne(20000);
+            ReturnCode second = initializer.InitializeLogic(LogicApplicationList.IPDirector);
+            SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID != 0, 20000);
+            System.AppDomain.CurrentDomain.SetData("result", first + " " + second + " " + LogicStaticInternal.Instance.IpdpStatic.MyMachineID + " " + LogicStatic.Instance.LicenceManagement.IsOptionValid(LogicLicenceCodeModule.CoreModule));
         }
 
         // 099 LicenceConfig and 101: an application that checks licences locally is refused a module whose licence
@@ -148,10 +181,10 @@ namespace IPDirector.Tests
                 {
                     ILogicUserManagerInternal users = (ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic;
 
-                    Assert.True(Login(users, login, "secret"));
-                    Assert.False(users.CanIChangeProfile());
+                    Assert.True(Login(users, login, "secret"), "login");
+                    Assert.False(users.CanIChangeProfile(), "rights");
                     Assert.Equal(profile, Count("SELECT AssetProfile FROM UserSessionProfiles WHERE UserID = @1", user));
-                    Assert.True(Login(users, "admin", "admin"));
+                    Assert.True(Login(users, "admin", "admin"), "admin");
                 });
             }
             finally
@@ -160,10 +193,24 @@ namespace IPDirector.Tests
             }
         }
 
+        /// <summary>A login through the Logic's action; once it succeeds, waits for the work after the login (its
+        /// thread ends by raising the user's default playlist), which the next test's database reset would race.</summary>
         private static bool Login(ILogicUserManagerInternal _Users, string _Login, string _Password)
         {
-            ReturnCodeGeneric<ILogicAuthentifyUserCheck> check = _Users.CreateAuthentifyUserAction(_Login, _Password);
-            return check.ReturnCode == ReturnCode.OK && _Users.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK && _Users.DAUserManager.IsUserAuthentified;
+            int raised = 0;
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPEvent<TORBETOR.IPDirector.DataAccess.DAUserManager.IDAUserManager, TORBETOR.IPDirector.DataAccess.DADataObject.IDAIpdBasedPlaylistItem>.IPEventEventHandler handler = (_sender, _playlist) => Interlocked.Increment(ref raised);
+            _Users.DAUserManager.DefaultPlaylistChanged += handler;
+            try
+            {
+                ReturnCodeGeneric<ILogicAuthentifyUserCheck> check = _Users.CreateAuthentifyUserAction(_Login, _Password);
+                bool done = check.ReturnCode == ReturnCode.OK && _Users.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK && _Users.DAUserManager.IsUserAuthentified;
+                int atLogin = raised;
+                return done && SpinWait.SpinUntil(() => raised > atLogin, 20000);
+            }
+            finally
+            {
+                _Users.DAUserManager.DefaultPlaylistChanged -= handler;
+            }
         }
 
         // J111, 106 UserMacroCommandes: the user's macro commands are saved as rows of XML (the DataAccess's
