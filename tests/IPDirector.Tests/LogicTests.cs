@@ -1,3 +1,4 @@
+using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Threading;
@@ -37,6 +38,38 @@ namespace IPDirector.Tests
             {
                 LogicStatic.Instance.Initializer.eInfrastructureInitialized -= handler;
             }
+        }
+
+        // J98, 099 Initializer phase 2 (no program calls it: run from its entry, in an application domain of its own as a
+        // program's start would, with this process's configuration naming the SQL Server stand-in): after phase 1 of
+        // IP Director (the database, the Net_* parameters), phase 2 starts the licence check, which the licence key
+        // refuses, and the IPDP client, which the routing stand-in (stubs/start-avsp.sh) gives a machine ID.
+        [Fact]
+        public void InitializerPhaseTwoStartsTheIpdpClientAndRefusesTheLicence()
+        {
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = System.AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            System.AppDomain domain = System.AppDomain.CreateDomain("InitializerPhaseTwo", null, setup);
+            try
+            {
+                domain.DoCallBack(InitializeIPDirector);
+                Assert.Equal("OK OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", domain.GetData("result"));
+            }
+            finally
+            {
+                System.AppDomain.Unload(domain);
+            }
+        }
+
+        private static void InitializeIPDirector()
+        {
+            ILogicInitializer initializer = LogicStatic.Instance.Initializer;
+            ManualResetEvent infrastructure = new ManualResetEvent(false);
+            initializer.eInfrastructureInitialized += (_sender, _data) => infrastructure.Set();
+            ReturnCode first = initializer.InitializeInfrastructure(LogicApplicationList.IPDirector);
+            infrastructure.WaitOne(20000);
+            ReturnCode second = initializer.InitializeLogic(LogicApplicationList.IPDirector);
+            SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID != 0, 20000);
+            System.AppDomain.CurrentDomain.SetData("result", first + " " + second + " " + LogicStaticInternal.Instance.IpdpStatic.MyMachineID + " " + LogicStatic.Instance.LicenceManagement.IsOptionValid(LogicLicenceCodeModule.CoreModule));
         }
 
         // 099 LicenceConfig and 101: an application that checks licences locally is refused a module whose licence
@@ -116,8 +149,7 @@ namespace IPDirector.Tests
 
         // J111/J95, 106 UserManager over 031: login through the Logic's AuthentifyUser action (the MD5 of the password
         // against the Users row), refused for a wrong password; the administrator then may manage profiles (CanI...).
-        // A user without the administrator's rights stops at the profile defaults, which need the absent Logic
-        // MetaData namespace (README). Needs the SQL Server stand-in.
+        // Needs the SQL Server stand-in.
         [Fact]
         public void AdministratorLogsInWithItsPasswordOnly()
         {
@@ -132,10 +164,53 @@ namespace IPDirector.Tests
             });
         }
 
+        // J111, 106 UserManager and 097 MetaDataStatic: a user who is not an administrator logs in; it has no current
+        // clip profile, so the login makes the database's default profile its current one (SaveProfileAsCurrentProfiles).
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void UserLogsInAndGetsTheDefaultProfileAsItsCurrentOne()
+        {
+            string login = "user" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            string password = System.BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("secret"))).Replace("-", "");
+            try
+            {
+                int user = Count("INSERT INTO Users (Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged) VALUES (1, @1, @1, @2, 0, 0, NEWID(), 0); SELECT @@IDENTITY", login, password);
+                int profile = Count("INSERT INTO Profile (Name, [Default], Type, CreationDate) VALUES (@1, 1, 4, GETDATE()); SELECT @@IDENTITY", login);
+                Count("INSERT INTO UserSessionProfiles (UserID) VALUES (@1); SELECT 0", user);
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ILogicUserManagerInternal users = (ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic;
+
+                    Assert.True(Login(users, login, "secret"), "login");
+                    Assert.False(users.CanIChangeProfile(), "rights");
+                    Assert.Equal(profile, Count("SELECT AssetProfile FROM UserSessionProfiles WHERE UserID = @1", user));
+                    Assert.True(Login(users, "admin", "admin"), "admin");
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM UserSessionProfiles WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Profile WHERE Name = @1; DELETE FROM Users WHERE Login = @1; SELECT 0", login);
+            }
+        }
+
+        /// <summary>A login through the Logic's action; once it succeeds, waits for the work after the login (its
+        /// thread ends by raising the user's default playlist), which the next test's database reset would race.</summary>
         private static bool Login(ILogicUserManagerInternal _Users, string _Login, string _Password)
         {
-            ReturnCodeGeneric<ILogicAuthentifyUserCheck> check = _Users.CreateAuthentifyUserAction(_Login, _Password);
-            return check.ReturnCode == ReturnCode.OK && _Users.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK && _Users.DAUserManager.IsUserAuthentified;
+            int raised = 0;
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPEvent<TORBETOR.IPDirector.DataAccess.DAUserManager.IDAUserManager, TORBETOR.IPDirector.DataAccess.DADataObject.IDAIpdBasedPlaylistItem>.IPEventEventHandler handler = (_sender, _playlist) => Interlocked.Increment(ref raised);
+            _Users.DAUserManager.DefaultPlaylistChanged += handler;
+            try
+            {
+                ReturnCodeGeneric<ILogicAuthentifyUserCheck> check = _Users.CreateAuthentifyUserAction(_Login, _Password);
+                bool done = check.ReturnCode == ReturnCode.OK && _Users.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK && _Users.DAUserManager.IsUserAuthentified;
+                int atLogin = raised;
+                return done && SpinWait.SpinUntil(() => raised > atLogin, 20000);
+            }
+            finally
+            {
+                _Users.DAUserManager.DefaultPlaylistChanged -= handler;
+            }
         }
 
         // J111, 106 UserMacroCommandes: the user's macro commands are saved as rows of XML (the DataAccess's
@@ -179,10 +254,12 @@ namespace IPDirector.Tests
             Assert.NotEqual(CodecManager.CodecManagerIIDataItem.Empty().Text, config.sCodecType);
         }
 
-        // J100, 093 BinManager with the IPDP client started (the new bin is announced to the other applications): a new bin goes into the bin tree of the database under the root. Needs the SQL
-        // Server stand-in.
+        // J100, 093 BinManager, the administrator logged in, with the IPDP client started (the new bin is announced): a new
+        // bin goes into the bin tree of the database under the root; deleting it asks the user to confirm, and Execute
+        // follows the answer (No keeps the row, Yes removes it). A bin type that cannot be deleted is refused at the
+        // check. Needs the SQL Server stand-in.
         [Fact]
-        public void NewBinIsStoredInTheDatabaseBinTree()
+        public void NewBinIsStoredInTheDatabaseBinTreeAndDeletedOnConfirmation()
         {
             LogicIpdpTests.Ipdp();
             string name = "bin " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -190,6 +267,7 @@ namespace IPDirector.Tests
             {
                 DataAccessServicesTests.WithLayeredDatabase(() =>
                 {
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"));
                     ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
 
                     ReturnCodeGeneric<ILogicActionCheckBase<ILogicNewBinParams, IEmpty>> create = manager.CreateNewBinAction(null, name, CIPRemoteConstants.BinType.BIN);
@@ -197,7 +275,23 @@ namespace IPDirector.Tests
                     ReturnCodeGeneric<ILogicNewBinExecute> created = manager.Execute(create.ReturnValue);
                     Assert.True(created.ReturnCode == ReturnCode.OK);
                     Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
-                    Assert.Equal(name, created.ReturnValue.NewBin.Name.Value);
+                    ILogicBin bin = created.ReturnValue.NewBin;
+                    Assert.Equal(name, bin.Name.Value);
+
+                    ReturnCodeGeneric<ILogicActionCheckBase<ILogicDeleteBinParams, IEmpty>> check = manager.CreateDeleteBinAction(bin);
+                    Assert.True(check.ReturnCode == ReturnCode.OK);
+                    ILogicQuery query = Assert.Single(check.ReturnValue.QueryList);
+                    Assert.Equal(LogicActionGuid.Query.LogicBin_DeleteBin, query.Guid);
+                    ILogicQueryItem question = Assert.Single(query.QueryList);
+                    question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_NO);
+                    Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
+                    question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
+                    Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
+                    Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
+
+                    bin.Type.Value = CIPRemoteConstants.BinType.MultiBin_Unique;
+                    Assert.True(manager.CreateDeleteBinAction(bin).ReturnCode == ReturnCode.NOT_ALLOWED);
                 });
             }
             finally
@@ -206,13 +300,13 @@ namespace IPDirector.Tests
             }
         }
 
-        private static int Count(string _Sql, string _Value)
+        private static int Count(string _Sql, params object[] _Values)
         {
             using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
             {
                 connection.Open();
                 SqlCommand command = new SqlCommand(_Sql, connection);
-                command.Parameters.AddWithValue("@1", _Value);
+                for (int i = 0; i < _Values.Length; i++) command.Parameters.AddWithValue("@" + (i + 1), _Values[i]);
                 return System.Convert.ToInt32(command.ExecuteScalar());
             }
         }
@@ -247,33 +341,6 @@ namespace IPDirector.Tests
             {
                 Count("DELETE FROM StatusPollingRequest WHERE RequestByMachine = CAST(@1 AS bigint); SELECT 0", me);
             }
-        }
-
-        // 093 BinManager: deleting a plain bin builds its params, then a check that asks the user to confirm; Execute
-        // follows the answer. A bin type that cannot be deleted is refused at the check.
-        [Fact]
-        public void DeleteBinActionAsksForConfirmationAndHonoursTheAnswer()
-        {
-            ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
-            ILogicBin bin = LogicFactory.Instance.CreateILogicBin("LogicTests");
-            bin.Name.Value = "News";
-            bin.Type.Value = CIPRemoteConstants.BinType.Single;
-
-            ReturnCodeGeneric<ILogicActionCheckBase<ILogicDeleteBinParams, IEmpty>> check = manager.CreateDeleteBinAction(bin);
-            Assert.True(check.ReturnCode == ReturnCode.OK);
-            Assert.Same(bin, check.ReturnValue.Params.Bin);
-            ILogicQuery query = Assert.Single(check.ReturnValue.QueryList);
-            Assert.Equal(LogicActionGuid.Query.LogicBin_DeleteBin, query.Guid);
-            ILogicQueryItem question = Assert.Single(query.QueryList);
-
-            // No: nothing to delete, and nothing fails. Yes: the bin, never saved, has no ID to delete.
-            question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_NO);
-            Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
-            question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
-            Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.NOT_OK);
-
-            bin.Type.Value = CIPRemoteConstants.BinType.MultiBin_Unique;
-            Assert.True(manager.CreateDeleteBinAction(bin).ReturnCode == ReturnCode.NOT_ALLOWED);
         }
     }
 }
