@@ -56,6 +56,8 @@ namespace IPDirector.Tests
 
         private static void PlaylistLicenceJob()
         {
+            // the program's database is open before its licences are checked (the main window's start)
+            LegacyDatabaseJobsTests.OpenDatabase();
             CLicenceMgr manager = new CLicenceMgr();
             PlaylistControler.PlaylistElemManager playlists = PlaylistControler.PlaylistElemManager.PlaylistElemMgr;
             // a refusal left from an earlier check that failed: the re-check reports the module anew
@@ -68,7 +70,6 @@ namespace IPDirector.Tests
             CLicenceMgr.DoVerifyLicence();
             Assert.False(playlists.LicencedPlaylistActivated);
 
-            LegacyDatabaseJobsTests.OpenDatabase();
             string name = "licence " + Guid.NewGuid();
             int elemID = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO PlaylistItem(Name, LsmSerialNum) VALUES (@1, 0); " +
                 "INSERT INTO PlaylistElem(PlaylistItemID, ElemType, IpdPosition, VideoBorneIn, VideoBorneOut, ElemGuid) VALUES (@@IDENTITY, 1, 0, 100, 500, NEWID()); SELECT @@IDENTITY", name));
