@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Threading;
 using IpdDataObject;
@@ -68,6 +69,35 @@ namespace IPDirector.Tests
                 irqIn += length;
             }
             stored.Tracks.Add(storedTrack);
+            return stored;
+        }
+
+        /// <summary>
+        /// The stored timeline in the database, on the XT of the serial number, saved as an import saves one (the
+        /// timeline row, its owner's access, its track and elements); the administrator logged in owns it.
+        /// </summary>
+        private static Timeline SavedTimeline(int _serialNumber)
+        {
+            Timeline stored = StoredTimeline();
+            string name = "Timeline " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            stored.Name.Value = name;
+            stored.VarID.Value = name;
+            stored.LsmSerialNum.Value = _serialNumber;
+            stored.LsmTimeLineNum.Value = (short)(900 + System.Environment.TickCount % 90);
+            stored.Owner.Value = "admin";
+            stored.EffectiveDuration.Value = 12000;
+            stored.AudioConfiguration.Value = 2;
+            stored.NumberOfTracks.Value = 1;
+            foreach (TimelineTrack track in stored.Tracks)
+            {
+                track.TrackNumber.Value = 0;
+                track.LsmTrackNum.Value = 0;
+                foreach (TimelineElem elem in track.Elems)
+                    elem.TcTypeTransmitted.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TC_TOD;
+            }
+            int owner;
+            Assert.True(TimeLineDBManager.TimeLineDBMgr.SaveTimelineInDBReturnsOwner(stored, out owner), "saved");
+            Assert.Equal(UserManager.CUserManager.UserManager.UserID, owner);
             return stored;
         }
 
@@ -164,30 +194,12 @@ namespace IPDirector.Tests
             LegacyDatabaseJobsTests.OpenDatabase();
             UserManager.CUserManager.UserManager.Init(true);
             Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
-            Timeline stored = StoredTimeline();
-            string name = "J24 " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
-            stored.Name.Value = name;
-            stored.VarID.Value = name;
-            stored.LsmSerialNum.Value = 1010;
-            stored.LsmTimeLineNum.Value = (short)(900 + System.Environment.TickCount % 90);
-            stored.Owner.Value = "admin";
-            stored.EffectiveDuration.Value = 12000;
-            stored.AudioConfiguration.Value = 2;
-            stored.NumberOfTracks.Value = 1;
-            foreach (TimelineTrack track in stored.Tracks)
-            {
-                track.TrackNumber.Value = 0;
-                track.LsmTrackNum.Value = 0;
-                foreach (TimelineElem elem in track.Elems)
-                    elem.TcTypeTransmitted.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TC_TOD;
-            }
+            Timeline stored = SavedTimeline(1010);
+            string name = stored.Name.Value;
             TimeLineDBManager db = TimeLineDBManager.TimeLineDBMgr;
-            int owner;
-            Assert.True(db.SaveTimelineInDBReturnsOwner(stored, out owner), "saved");
             int id = stored.ID.Value;
             try
             {
-                Assert.Equal(UserManager.CUserManager.UserManager.UserID, owner);
                 CIpRemoteDb.CIpRemoteDb remote = new CIpRemoteDb.CIpRemoteDb("J24", 0);
                 Timeline loaded = db.LoadTimeLine(id, remote);
                 Assert.Equal(name, loaded.Name.Value);
@@ -204,6 +216,34 @@ namespace IPDirector.Tests
             finally
             {
                 db.DeleteTimelineFromDB(id);
+            }
+        }
+
+        // 137 (J22): the main window's IP Edit menu opens the timeline editor behind the IP Edit licence, which the
+        // stand-in refuses; from the code the gate runs (FrmIpDirector.OpenTimeLine, private) the editor opens in a child
+        // window, registered with 046's component manager, its controller joined to its engine (138's TleView) and
+        // player. (Linking its player to the XT and loading a timeline stop further on: see the README.)
+        [Fact]
+        public void TimelineEditor_OpensFromTheMainWindowWithItsEngineJoined()
+        {
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            System.IntPtr handle = main.Handle;
+            try
+            {
+                main.DoOpenTimeLine();
+                Assert.Empty(main.MdiChildren);
+
+                typeof(IpDirector.FrmIpDirector).GetMethod("OpenTimeLine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, null);
+                TimeLine.TimeLineView view = main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<TimeLine.TimeLineView>().Single();
+                Assert.Contains((IpdInterfaces.IChildForm)view, ComponentManager.CComponentManager.componentManager.GetAllIChildFormFromType<TimeLine.TimeLineView>().Cast<IpdInterfaces.IChildForm>());
+                Assert.NotNull(view.Controller);
+                Assert.NotNull(view.Controller.TLEController);
+                Assert.NotNull(view.Controller.PlayerControler);
+            }
+            finally
+            {
+                main.Disconnect(true);
+                main.Dispose();
             }
         }
 

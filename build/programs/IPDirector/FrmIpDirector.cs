@@ -68,6 +68,7 @@ namespace IpDirector
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.CONTROLPANEL), null, delegate { DoOpenVDR(new List<DragDropChannel>()); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.DBEXPLORER), null, delegate { DoOpenClientDB(new LayOutForm()); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.SCHEDULERPANEL), null, delegate { DoOpenIngest(new List<DragDropChannel>()); }),
+                new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.IPTIMELINE), null, delegate { DoOpenTimeLine(); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.TRANSFER_MONITORING), null, delegate { OpenTransferMonitoring(); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.ChannelExp.Menu.OPENRECORDERPANEL), null, delegate { OpenRecorderPanel(); }),
                 windows });
@@ -308,6 +309,30 @@ namespace IpDirector
                 LoggingManager.LoggingView view = new LoggingManager.LoggingView();
                 OpenChild(view, JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.CAPTIONMSGBOX));
                 view.OpenLogsheet(_logSheetID);
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>The timeline editor (137's TimeLineView, IP Edit); needs the IP Edit licence.</summary>
+        public void DoOpenTimeLine()
+        {
+            if (!IsOptionValid(CLicenceMgr.IP_EDIT))
+            {
+                CLog.Log.AddError(m_LogType, "IP Edit: no valid licence");
+                return;
+            }
+            OpenTimeLine();
+        }
+
+        /// <summary>What DoOpenTimeLine opens once the licence is valid.</summary>
+        private void OpenTimeLine()
+        {
+            try
+            {
+                OpenChild(new TimeLine.TimeLineView(), JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.IPTIMELINE));
             }
             catch (Exception ex)
             {
