@@ -6,9 +6,8 @@ using System.Threading;
 using IpdDataObject;
 using TimeLine_Engine;
 using TimeLineObjects;
-using TimeLineObjects.Commands;
 using TleDataClasses;
-using UndoManager;
+using Locators;
 using Xunit;
 using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
@@ -216,6 +215,53 @@ namespace IPDirector.Tests
             finally
             {
                 db.DeleteTimelineFromDB(id);
+            }
+        }
+
+        // 089 (J137): the locators of a timeline as the timeline screen keeps them (a LocatorManager on the timeline, each
+        // locator on one of its elements): two added out of time order come back from the database in order, the same
+        // one again is refused, previous and next go from one to the other, and a deleted one is gone from the database.
+        [Fact]
+        public void TimelineLocatorsAddedFoundAndDeleted()
+        {
+            ProgramRunner.RunInProgramDomain(LocatorJob);
+        }
+
+        private static Locator NewLocator(int _elementId, uint _irq)
+        {
+            Locator locator = new Locator();
+            locator.ElementId.Value = _elementId;
+            locator.TimeCodeTod.Value = Fields(_irq);
+            locator.Color.Value = System.Drawing.Color.Red.ToArgb();
+            locator.Description.Value = "J137";
+            return locator;
+        }
+
+        private static void LocatorJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            Timeline stored = SavedTimeline(1010);
+            try
+            {
+                int element = stored.Tracks[0].Elems[0].ID.Value;
+                LocatorManager locators = new LocatorManager(stored.ID.Value, LocatorManager.ElementType.ELEMENT_TIMELINE);
+                Assert.Empty(locators.LocatorList);
+                Assert.True(locators.AddLocator(NewLocator(element, 2000)));
+                Assert.True(locators.AddLocator(NewLocator(element, 1000)));
+                Assert.False(locators.AddLocator(NewLocator(element, 1000)));
+
+                LocatorManager reloaded = new LocatorManager(stored.ID.Value, LocatorManager.ElementType.ELEMENT_TIMELINE);
+                Assert.Equal(new uint[] { 1000, 2000 }, reloaded.LocatorList.Select(l => l.VirtualTimecode.ToIRQ()).ToArray());
+                Assert.Equal(2000u, reloaded.GetNextLocatorTimecode(Fields(1500)).ToIRQ());
+                Assert.Equal(1000u, reloaded.GetPreviousLocatorTimecode(Fields(1500)).ToIRQ());
+                Assert.True(reloaded.DeleteLocator(Fields(1000), element));
+                Assert.Single(new LocatorManager(stored.ID.Value, LocatorManager.ElementType.ELEMENT_TIMELINE).LocatorList);
+            }
+            finally
+            {
+                TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(stored.ID.Value);
             }
         }
 
