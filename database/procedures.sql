@@ -771,3 +771,10 @@ CREATE FUNCTION dbo.TorbetorFct_GetPaylistClipCount(p_playlistid integer, p_coun
     p_mestatus integer DEFAULT NULL) RETURNS integer LANGUAGE sql STABLE AS $$
     SELECT count(*)::integer FROM dbo.IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = p_playlistid AND AssetItemID IS NOT NULL
 $$;
+
+-- J29/J30: the status icons of an asset in the browse grid (054 DataClassAsset reads the bits: 8 clip high, 4 clip low,
+-- 2/32 file high online/offline, 1/16 file low online/offline). A clip is high-res and online while one of its items is
+-- online on a video server (Online 20/21, as TorbetorFct_IsAssetOnline reads it); file bits are not computed.
+CREATE FUNCTION dbo.TorbetorFct_GetStatusAsset(p_assetid integer) RETURNS integer LANGUAGE sql STABLE AS $$
+    SELECT CASE WHEN dbo.TorbetorFct_IsAssetOnline(p_assetid) THEN 8 ELSE 0 END
+$$;

@@ -738,8 +738,11 @@ namespace IpdDataGridControl
                 colMarkout = ColumnFactory.GetColumn(ColumnName.MARKSOUT, m_Level, m_Type, true);
                 // MARKSIN and MARKSOUT point at each other so each column can find its pair. They
                 // are added side by side.
-                colMarkin.SisterColumn = colMarkout;
-                colMarkout.SisterColumn = colMarkin;
+                if (colMarkin != null && colMarkout != null)
+                {
+                    colMarkin.SisterColumn = colMarkout;
+                    colMarkout.SisterColumn = colMarkin;
+                }
                 l_columnDefaultlist.Add(colMarkin);
                 l_columnDefaultlist.Add(colMarkout);
 

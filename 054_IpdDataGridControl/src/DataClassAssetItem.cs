@@ -688,8 +688,11 @@ namespace IpdDataGridControl
                 localColumn = ColumnFactory.GetColumn(ColumnName.TCDuration, this.m_Level, this.m_Type, true);
                 accessColumn = ColumnFactory.GetColumn(ColumnName.LastAccess, this.m_Level, this.m_Type, true);
                 // The duration and last access columns are linked to each other as sister columns.
-                localColumn.SisterColumn = accessColumn;
-                accessColumn.SisterColumn = localColumn;
+                if (localColumn != null && accessColumn != null)
+                {
+                    localColumn.SisterColumn = accessColumn;
+                    accessColumn.SisterColumn = localColumn;
+                }
 
                 columnList.Add(localColumn);
                 columnList.Add(accessColumn);

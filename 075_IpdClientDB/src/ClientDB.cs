@@ -33,9 +33,10 @@ namespace IpdClientDB
         public ClientDB(ClientDBType _ClientDBType)
         {
             m_ClientDBType = _ClientDBType;
-            m_Split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 200 };
+            m_Split = new SplitContainer { Width = 1000, SplitterDistance = 200, FixedPanel = FixedPanel.Panel1, Dock = DockStyle.Fill };
             m_Tree = new IpdGridTreeView(_ClientDBType, new System.ComponentModel.Container()) { Dock = DockStyle.Fill };
             m_Grid = new IpdGridView { Dock = DockStyle.Fill, ClientDBType = _ClientDBType };
+            m_Tree.InitColor();
             m_Split.Panel1.Controls.Add(m_Tree);
             m_Split.Panel2.Controls.Add(m_Grid);
             Controls.Add(m_Split);

@@ -109,6 +109,12 @@ namespace LorviDor
             #region " FraphicsPath - en arrondis "
             //*** Création du GraphicsPath - en arrondis ***// 
             GraphicsPath GP = new GraphicsPath();
+            // No radius: square corners (a zero-sized arc is refused by GDI+ under Mono).
+            if (m_Radius <= 0)
+            {
+                GP.AddRectangle(ToRectangle());
+                return GP;
+            }
             // Traced clockwise from the top-left arc; each arc sits in a square of side 2 ×
             // radius.
             GP.StartFigure();

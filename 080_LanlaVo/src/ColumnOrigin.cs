@@ -8,6 +8,8 @@ namespace LanlaVo
 		None,
 		Predefined,
 		UserField,
-		ASSET, CIP, CLIP, COLORIGIN_KEYWORD, MARKER, PLAYLIST_ITEM, SQL, STATIC, UserRequest, Normal = Predefined
+		ASSET, CLIP, COLORIGIN_KEYWORD, MARKER, PLAYLIST_ITEM, UserRequest, Normal = Predefined,
+		// the grids' names of a predefined column (054: the asset, playlist and timeline data classes decode these by name)
+		STATIC = Predefined, CIP = Predefined, SQL = Predefined
 	}
 }

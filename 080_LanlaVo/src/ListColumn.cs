@@ -52,6 +52,15 @@ namespace LanlaVo
 			set { m_isLastLevel = value; }
 		}
 		/// <summary>
+		/// Adds a column; a name the catalogue does not hold (ColumnFactory.GetColumn gives null) is left out.
+		/// </summary>
+		public new void Add(Column _Column)
+		{
+			if (_Column != null)
+				base.Add(_Column);
+		}
+
+		/// <summary>
 		/// Constructeur.
 		/// </summary>
 		/// <param name="_level"></param>
