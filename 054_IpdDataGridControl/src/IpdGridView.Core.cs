@@ -175,6 +175,7 @@ namespace IpdDataGridControl
                 m_IpdGrid = new IpdDataGridView();
                 m_IpdGrid.Dock = DockStyle.Fill;
                 m_IpdGrid.HeaderRightClick += m_IpdGrid_HeaderRightClick;
+                m_IpdGrid.ControlView = this;
                 pnlGrid.Controls.Add(m_IpdGrid);
 
                 m_PlayerControler = new PlayerControler.CPlayerControler(this);
