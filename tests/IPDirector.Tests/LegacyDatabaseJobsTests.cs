@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Diagnostics;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using IpdDataObject;
 using Xunit;
 
@@ -171,6 +175,62 @@ namespace IPDirector.Tests
             finally
             {
                 Sql("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name LIKE @1); DELETE FROM Bin WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
+        // J30/J29, 075 ClientDB with 054's browse grid: the main window's Database Explorer opens on its Clips node, whose
+        // grid lists the clips of the database (two made here, an asset with its item each) sorted by name, in the columns
+        // that 080's catalogue builds for the grid's names.
+        [Fact]
+        public void DatabaseExplorerListsTheClipsByName()
+        {
+            ProgramRunner.RunInProgramDomain(DatabaseExplorerJob);
+        }
+
+        private static void DatabaseExplorerJob()
+        {
+            string name = Unique("J30 ");
+            foreach (string clip in new[] { name + " B", name + " A" })
+            {
+                Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", clip);
+                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 0, 1, 0 FROM Asset WHERE Name = @1", clip);
+            }
+            IpdConnection.IpdConnection connection = null;
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                // as IP Director's Program.Main: its database, the localised strings, the main window and the login
+                OpenDatabase();
+                connection = new IpdConnection.IpdConnection("LegacyDatabaseJobsTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
+                    (int)CIpRemoteCom.SocketStaticType.ClientIP, (int)CIpRemoteCom.SocketStaticType.Multicam, (int)CIpRemoteCom.SocketStaticType.SynchroDB, (int)CIpRemoteCom.SocketStaticType.RemoteCtrl);
+                JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+                JallaDex.JallaDex.RessourceManager.Initialize();
+                main = new IpDirector.FrmIpDirector(connection);
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+
+                main.DoOpenClientDB(new LayOutForm());
+                IpdClientDB.ClientDB explorer = main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().Single();
+                explorer.ParentForm.WindowState = FormWindowState.Maximized;
+                IpdDataGridControl.IpdDataGridView grid = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls
+                    .OfType<IpdDataGridControl.IpdGridView>().Single().IpdGrid;
+                string header = JallaDex.JallaDex.RsxMgr.GetString("GRIDCTRL_COLUMN_NAME");
+                Func<List<string>> names = () => Enumerable.Range(0, Math.Max(0, grid.RowCount)).Select(i => Convert.ToString(grid.QTP_getRowDataByColumnName(i, header)).Trim()).ToList();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!names().Contains(name + " B") && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                List<string> shown = names();
+                Assert.Contains(name + " A", shown);
+                Assert.True(shown.IndexOf(name + " A") < shown.IndexOf(name + " B"), string.Join(", ", shown));
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+                Sql("DELETE FROM AssetItem WHERE Name LIKE @1; DELETE FROM Asset WHERE Name LIKE @1; SELECT 0", name + "%");
             }
         }
 
