@@ -166,10 +166,10 @@ namespace IPDirector.Tests
                 BinManager.BinManager bins = BinManager.BinManager.Instance;
                 int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
                 int id;
-                Assert.Equal(TorvoLinReturnCode.General.Default.OK, bins.NewBin(root, name, out id, true));
+                Assert.True(bins.NewBin(root, name, out id, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
                 Assert.Equal(root, Convert.ToInt32(Sql("SELECT NParentID FROM Bin WHERE ID = @1", id)));
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin b, Bin r WHERE b.ID = @1 AND r.ID = b.NParentID AND b.[Left] > r.[Left] AND b.[Right] < r.[Right]", id)));
-                Assert.Equal(TorvoLinReturnCode.General.Default.OK, bins.DeleteBin(id));
+                Assert.True(bins.DeleteBin(id) == TorvoLinReturnCode.General.Default.OK, "delete");
                 Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE ID = @1", id)));
             }
             finally
