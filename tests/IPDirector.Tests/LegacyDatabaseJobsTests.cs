@@ -234,6 +234,42 @@ namespace IPDirector.Tests
             }
         }
 
+        // J136, 121 QuickFilterManager: a quick filter of the database (its parameter and its asset-grid query) is loaded
+        // by its guid; it applies to the asset grid alone, and its FROM clause takes the playlists in place of the
+        // parameter; a guid the database lacks loads nothing.
+        [Fact]
+        public void QuickFilterLoadedAndItsClauseBuilt()
+        {
+            ProgramRunner.RunInProgramDomain(QuickFilterJob);
+        }
+
+        private static void QuickFilterJob()
+        {
+            Guid guid = Guid.NewGuid();
+            int asset = (int)RenlaNix.CIPRemoteConstants.PluginGridType.Asset;
+            Sql("INSERT INTO QuickFilter(Guid, Name, Display) VALUES (@1, 'J136 not in playlists', 1)", guid);
+            int id = Convert.ToInt32(Sql("SELECT ID FROM QuickFilter WHERE Guid = @1", guid));
+            try
+            {
+                Sql("INSERT INTO QuickFilterParam(QuickFilterID, Name, Display, Type) VALUES (@1, 'PLAYLISTS', 'Playlists', 0)", id);
+                Sql("INSERT INTO QuickFilterQuery(QuickFilterID, Plugin, Request) VALUES (@1, " + asset + ", 'Asset LEFT JOIN PlaylistItem ON PlaylistItem.ID IN (@@PLAYLISTS)')", id);
+                OpenDatabase();
+                QuickFilterManager.QuickFilterManager filters = new QuickFilterManager.QuickFilterManager();
+                Assert.False(filters.LoadQuickFilter(Guid.NewGuid()));
+                Assert.True(filters.LoadQuickFilter(guid));
+                Assert.Equal("J136 not in playlists", filters.GetButtonText());
+                bool changed = false;
+                Assert.True(filters.IsQuickFilterValidForPlugin(RenlaNix.CIPRemoteConstants.PluginGridType.Asset, ref changed));
+                Assert.False(filters.IsQuickFilterValidForPlugin(RenlaNix.CIPRemoteConstants.PluginGridType.PlayList, ref changed));
+                Assert.Equal("Asset LEFT JOIN PlaylistItem ON PlaylistItem.ID IN (3,4)",
+                    filters.GetQuickFilterFromClause(RenlaNix.CIPRemoteConstants.PluginGridType.Asset, new List<int> { 3, 4 }));
+            }
+            finally
+            {
+                Sql("DELETE FROM QuickFilterParam WHERE QuickFilterID = @1; DELETE FROM QuickFilterQuery WHERE QuickFilterID = @1; DELETE FROM QuickFilter WHERE ID = @1; SELECT 0", id);
+            }
+        }
+
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
         private static CIpRemoteDb.CIpRemoteDb OpenDatabase()
         {
