@@ -781,3 +781,10 @@ RETURNS SETOF dbo.PlaylistElemExtendInfos LANGUAGE sql STABLE AS $$
     SELECT * FROM dbo.PlaylistElemExtendInfos
     WHERE PlaylistItemID = p_playlistitemid AND SQLStatus IN (p_sqlstatus, p_current) ORDER BY IpdPosition
 $$;
+
+-- J29/J30: the status icons of an asset in the browse grid (054 DataClassAsset reads the bits: 8 clip high, 4 clip low,
+-- 2/32 file high online/offline, 1/16 file low online/offline). A clip is high-res and online while one of its items is
+-- online on a video server (Online 20/21, as TorbetorFct_IsAssetOnline reads it); file bits are not computed.
+CREATE FUNCTION dbo.TorbetorFct_GetStatusAsset(p_assetid integer) RETURNS integer LANGUAGE sql STABLE AS $$
+    SELECT CASE WHEN dbo.TorbetorFct_IsAssetOnline(p_assetid) THEN 8 ELSE 0 END
+$$;

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Diagnostics;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using IpdDataObject;
 using Xunit;
 
@@ -162,15 +166,107 @@ namespace IPDirector.Tests
                 BinManager.BinManager bins = BinManager.BinManager.Instance;
                 int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
                 int id;
-                Assert.Equal(TorvoLinReturnCode.General.Default.OK, bins.NewBin(root, name, out id, true));
+                Assert.True(bins.NewBin(root, name, out id, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
                 Assert.Equal(root, Convert.ToInt32(Sql("SELECT NParentID FROM Bin WHERE ID = @1", id)));
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin b, Bin r WHERE b.ID = @1 AND r.ID = b.NParentID AND b.[Left] > r.[Left] AND b.[Right] < r.[Right]", id)));
-                Assert.Equal(TorvoLinReturnCode.General.Default.OK, bins.DeleteBin(id));
+                Assert.True(bins.DeleteBin(id) == TorvoLinReturnCode.General.Default.OK, "delete");
                 Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE ID = @1", id)));
             }
             finally
             {
                 Sql("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name LIKE @1); DELETE FROM Bin WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
+        // J30/J29, 075 ClientDB with 054's browse grid: the main window's Database Explorer opens on its Clips node, whose
+        // grid lists the clips of the database (two made here, an asset with its item each) sorted by name, in the columns
+        // that 080's catalogue builds for the grid's names.
+        [Fact]
+        public void DatabaseExplorerListsTheClipsByName()
+        {
+            ProgramRunner.RunInProgramDomain(DatabaseExplorerJob);
+        }
+
+        private static void DatabaseExplorerJob()
+        {
+            string name = Unique("J30 ");
+            foreach (string clip in new[] { name + " B", name + " A" })
+            {
+                Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", clip);
+                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 0, 1, 0 FROM Asset WHERE Name = @1", clip);
+            }
+            IpdConnection.IpdConnection connection = null;
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                // as IP Director's Program.Main: its database, the localised strings, the main window and the login
+                OpenDatabase();
+                connection = new IpdConnection.IpdConnection("LegacyDatabaseJobsTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
+                    (int)CIpRemoteCom.SocketStaticType.ClientIP, (int)CIpRemoteCom.SocketStaticType.Multicam, (int)CIpRemoteCom.SocketStaticType.SynchroDB, (int)CIpRemoteCom.SocketStaticType.RemoteCtrl);
+                JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+                JallaDex.JallaDex.RessourceManager.Initialize();
+                main = new IpDirector.FrmIpDirector(connection);
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+
+                main.DoOpenClientDB(new LayOutForm());
+                IpdClientDB.ClientDB explorer = main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().Single();
+                explorer.ParentForm.WindowState = FormWindowState.Maximized;
+                IpdDataGridControl.IpdDataGridView grid = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls
+                    .OfType<IpdDataGridControl.IpdGridView>().Single().IpdGrid;
+                string header = JallaDex.JallaDex.RsxMgr.GetString("GRIDCTRL_COLUMN_NAME");
+                Func<List<string>> names = () => Enumerable.Range(0, Math.Max(0, grid.RowCount)).Select(i => Convert.ToString(grid.QTP_getRowDataByColumnName(i, header)).Trim()).ToList();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!names().Contains(name + " B") && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                List<string> shown = names();
+                Assert.Contains(name + " A", shown);
+                Assert.True(shown.IndexOf(name + " A") < shown.IndexOf(name + " B"), string.Join(", ", shown));
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+                Sql("DELETE FROM AssetItem WHERE Name LIKE @1; DELETE FROM Asset WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
+        // J136, 121 QuickFilterManager: a quick filter of the database (its parameter and its asset-grid query) is loaded
+        // by its guid; it applies to the asset grid alone, and its FROM clause takes the playlists in place of the
+        // parameter; a guid the database lacks loads nothing.
+        [Fact]
+        public void QuickFilterLoadedAndItsClauseBuilt()
+        {
+            ProgramRunner.RunInProgramDomain(QuickFilterJob);
+        }
+
+        private static void QuickFilterJob()
+        {
+            Guid guid = Guid.NewGuid();
+            int asset = (int)RenlaNix.CIPRemoteConstants.PluginGridType.Asset;
+            Sql("INSERT INTO QuickFilter(Guid, Name, Display) VALUES (@1, 'J136 not in playlists', 1)", guid);
+            int id = Convert.ToInt32(Sql("SELECT ID FROM QuickFilter WHERE Guid = @1", guid));
+            try
+            {
+                Sql("INSERT INTO QuickFilterParam(QuickFilterID, Name, Display, Type) VALUES (@1, 'PLAYLISTS', 'Playlists', 0)", id);
+                Sql("INSERT INTO QuickFilterQuery(QuickFilterID, Plugin, Request) VALUES (@1, " + asset + ", 'Asset LEFT JOIN PlaylistItem ON PlaylistItem.ID IN (@@PLAYLISTS)')", id);
+                OpenDatabase();
+                QuickFilterManager.QuickFilterManager filters = new QuickFilterManager.QuickFilterManager();
+                Assert.False(filters.LoadQuickFilter(Guid.NewGuid()));
+                Assert.True(filters.LoadQuickFilter(guid));
+                Assert.Equal("J136 not in playlists", filters.GetButtonText());
+                bool changed = false;
+                Assert.True(filters.IsQuickFilterValidForPlugin(RenlaNix.CIPRemoteConstants.PluginGridType.Asset, ref changed));
+                Assert.False(filters.IsQuickFilterValidForPlugin(RenlaNix.CIPRemoteConstants.PluginGridType.PlayList, ref changed));
+                Assert.Equal("Asset LEFT JOIN PlaylistItem ON PlaylistItem.ID IN (3,4)",
+                    filters.GetQuickFilterFromClause(RenlaNix.CIPRemoteConstants.PluginGridType.Asset, new List<int> { 3, 4 }));
+            }
+            finally
+            {
+                Sql("DELETE FROM QuickFilterParam WHERE QuickFilterID = @1; DELETE FROM QuickFilterQuery WHERE QuickFilterID = @1; DELETE FROM QuickFilter WHERE ID = @1; SELECT 0", id);
             }
         }
 
