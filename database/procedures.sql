@@ -208,7 +208,15 @@ END $$;
 CREATE FUNCTION dbo.TorbetorSp_NestedTree_Move(idnode integer, newparent integer, previousnode integer DEFAULT 0,
     tablename varchar DEFAULT NULL, sqlfilterquery varchar DEFAULT '', usetransaction boolean DEFAULT true)
 RETURNS integer LANGUAGE plpgsql AS $$
+DECLARE
+    l_inside boolean;
 BEGIN
+    -- a node does not move under itself or one of its descendants (the tree would lose the loop)
+    EXECUTE format('WITH RECURSIVE sub(ID) AS (SELECT $1 UNION SELECT t.ID FROM %1$s t JOIN sub ON t.NParentID = sub.ID)'
+        || ' SELECT EXISTS (SELECT 1 FROM sub WHERE ID = $2)', tablename) INTO l_inside USING idnode, newparent;
+    IF l_inside THEN
+        RAISE EXCEPTION 'node % cannot move under its own subtree (%)', idnode, newparent;
+    END IF;
     PERFORM dbo.NestedTree_Place(tablename, sqlfilterquery, idnode, newparent, previousnode);
     RETURN 0;
 END $$;

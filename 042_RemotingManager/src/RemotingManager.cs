@@ -160,8 +160,6 @@ namespace RemotingManager
                             if (_EnableRemotingSecurity)
                             {
                                 channelConfig.Add("secure", true);
-                                channelConfig.Add("port", _Port.ToString());
-                                channelConfig.Add("connectionTimeout", 5000);
                                 channelConfig.Add("tokenImpersonationLevel", "Identification");
 
                                 //support format win domaine\login (où login peut aussi être au format UPN "xx@domain.com")
@@ -184,6 +182,8 @@ namespace RemotingManager
                                 channelConfig.Add("password", _Password);
                             }
 
+                            channelConfig.Add("port", _Port.ToString());
+                            channelConfig.Add("connectionTimeout", 5000);
                             channelConfig.Add("name", "RemotingManager");
 
                             //sink provider server

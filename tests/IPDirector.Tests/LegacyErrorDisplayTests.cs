@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using CIpRemoteCom;
 using ErrorManager;
 using IpDirector;
 using Xunit;
@@ -24,11 +23,8 @@ namespace IPDirector.Tests
 
         private static void ErrorJob()
         {
-            // as the logging screen's test: the connection Program.Main opens, then the strings, then the window
-            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyErrorDisplayTests", "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
-            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyErrorDisplayTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
-                (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam, (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl);
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED, 15000), "the SQL Server stand-in must run on 127.0.0.1:1433");
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyErrorDisplayTests");
+            CIpRemoteDb.CIpRemoteDb db = connection.pIpRemoteDb;
             // a code that goes to the status bar and not to a popup, with a catalogue entry of the test's own
             ErrorCode code = ErrorCode.General.XTNotYetManagedBySynchroDB;
             string key = "LEGACYERRORDISPLAYTESTS_" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -38,7 +34,6 @@ namespace IPDirector.Tests
             FrmIpDirector main = null;
             try
             {
-                JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
                 JallaDex.JallaDex.RessourceManager.Initialize();
                 main = new FrmIpDirector(connection);
                 IntPtr handle = main.Handle;

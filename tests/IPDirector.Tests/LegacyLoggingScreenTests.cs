@@ -63,21 +63,30 @@ namespace IPDirector.Tests
                 Application.DoEvents();
         }
 
+        /// <summary>
+        /// The start of IP Director's Program.Main, in a test's program domain. IpdConnection reads the version beside
+        /// Application.StartupPath, the test host's folder here: the database is opened first with IPDirector.exe.config's
+        /// settings and Version.config's version, and IpdConnection takes it; then the localised strings' manager, which
+        /// the job initializes from the database.
+        /// </summary>
+        internal static IpdConnection.IpdConnection ConnectAsTheProgram(string _Name)
+        {
+            new CIpRemoteDb.CIpRemoteDb(_Name, "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
+            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection(_Name, (int)Log.CLog.APPLICATIONS.CIpDirector,
+                (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam, (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl);
+            Assert.True(WaitFor(() => connection.pIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED), "the SQL Server stand-in must run on 127.0.0.1:1433");
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+            return connection;
+        }
+
         private static void OpenLoggingJob()
         {
-            // IpdConnection reads the version beside Application.StartupPath, the test host's folder here: the database
-            // is opened first with IPDirector.exe.config's settings and Version.config's version, and IpdConnection takes it;
-            // then the rest of Program.Main: the localised strings from the database, the main window.
-            new CIpRemoteDb.CIpRemoteDb("LegacyLoggingScreenTests", "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
-            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyLoggingScreenTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
-                (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam, (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl);
-            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+            IpdConnection.IpdConnection connection = ConnectAsTheProgram("LegacyLoggingScreenTests");
             JallaDex.JallaDex.RessourceManager.Initialize();
             FrmIpDirector main = new FrmIpDirector(connection);
             Logsheet logsheet = new Logsheet();
             try
             {
-                Assert.True(WaitFor(() => connection.pIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED), "the SQL Server stand-in must run on 127.0.0.1:1433");
                 new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
                 main.Show();
                 Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
@@ -114,6 +123,54 @@ namespace IPDirector.Tests
                 main.Dispose();
                 if (!logsheet.ID.IsNull)
                     LoggingManager.LoggingManager.Instance.DeleteLogsheet(logsheet.ID.Value);
+            }
+        }
+
+        // J26: the logsheets as the logging screen's dialogs manage them (LoggingManager): a second logsheet moves under
+        // the first, which cannot move under its own child; a logsheet is deactivated and reactivated; both are deleted.
+        [Fact]
+        public void Logsheets_AreMovedDeactivatedReactivatedAndDeleted()
+        {
+            ProgramRunner.RunInProgramDomain(LogsheetsJob);
+        }
+
+        private static void LogsheetsJob()
+        {
+            ConnectAsTheProgram("LegacyLoggingScreenTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            LoggingManager.LoggingManager logging = LoggingManager.LoggingManager.Instance;
+            Logsheet parent = new Logsheet(), child = new Logsheet();
+            foreach (Logsheet logsheet in new[] { parent, child })
+            {
+                logsheet.Name.Value = "Logsheet " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
+                logsheet.Date.Value = DateTime.Now;
+                logsheet.Description.Value = "";
+                logsheet.Offset.Value = 0;
+                logging.DoUpdateLogSheet(logsheet, null, null, true);
+            }
+            try
+            {
+                Assert.True(logging.DoMoveLogsheet(child.ID.Value, parent.ID.Value), "moved");
+                Assert.False(logging.DoMoveLogsheet(parent.ID.Value, child.ID.Value), "a logsheet does not move under its own child");
+                Logsheet read = new Logsheet();
+                read.ID.Value = child.ID.Value;
+                Assert.True(read.LoadFromDB(false), "read");
+                Assert.Equal(parent.ID.Value, read.NParentID.Value);
+
+                Assert.True(logging.SetLogsheetActivated(false, child.ID.Value), "deactivate");
+                Assert.True(logging.IsLogsheetDeactivated(child.ID.Value), "deactivated");
+                Assert.True(logging.DoReactivateLogsheet(child.ID.Value), "reactivate");
+                Assert.False(logging.IsLogsheetDeactivated(child.ID.Value));
+
+                Assert.True(logging.DeleteLogsheet(child.ID.Value), "delete child");
+                Assert.True(logging.DeleteLogsheet(parent.ID.Value), "delete parent");
+                Assert.False(read.LoadFromDB(false));
+            }
+            finally
+            {
+                logging.DeleteLogsheet(child.ID.Value);
+                logging.DeleteLogsheet(parent.ID.Value);
             }
         }
 

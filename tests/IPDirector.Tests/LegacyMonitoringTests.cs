@@ -1,6 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
 using MonitoringManager;
 using RenlaNix;
 using Xunit;
@@ -58,6 +62,38 @@ namespace IPDirector.Tests
                 monitor.FreeIDSession(session);
             }
             Assert.Null(monitor.GetMessageWaiting(session));
+        }
+
+        // J55 and J46: a program publishes its monitor (MonitorManager.Init: the object "MonitorManager" over TCP
+        // remoting on its monitoring port), and the monitoring console's page for that host and port (ucMonitoring, as
+        // the console builds it) pulls the list of the components registered there.
+        [Fact]
+        public void MonitoringConsoleListsTheComponentsAProgramPublishes()
+        {
+            ProgramRunner.RunInProgramDomain(ConsoleJob);
+        }
+
+        private static void ConsoleJob()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            // without the remoting channel's Windows security, which Mono's TCP channel does not register
+            MonitorManager.Instance.Init(port, ApplicationList.IPDirector, "", "", false);
+            int id = MonitorManager.Instance.GetID(CPing.Ping);
+
+            using (Form form = new Form())
+            {
+                ucMonitoring console = new ucMonitoring("IPDirector", "127.0.0.1", port);
+                form.Controls.Add(console);
+                form.Show();
+                ComboBox components = (ComboBox)console.Controls.Find("cbxComponent", true).Single();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (components.Items.Count == 0 && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                Assert.Contains(components.Items.Cast<IMonitorableComponent>(), component => component.ID == id && component.Name == "Ping");
+            }
         }
     }
 }
