@@ -1318,7 +1318,7 @@ CREATE TABLE dbo.LogExportPaths (
     Name text,
     DirectoryExport text,
     TCOffset bigint,
-    Version smallint,
+    Version tinyint,
     PRIMARY KEY (ID)
 );
 

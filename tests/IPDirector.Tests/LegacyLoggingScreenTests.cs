@@ -174,6 +174,58 @@ namespace IPDirector.Tests
             }
         }
 
+        // J26 and J75: a logsheet saved with automatic export is written as logsheet XML (V2) to the export folder that
+        // the database names (LogExportPaths, a folder of the test's own); once the logsheet is deleted, the file imports
+        // back as the same logsheet.
+        [Fact]
+        public void Logsheet_IsAutoExportedAsXmlAndImportedBack()
+        {
+            ProgramRunner.RunInProgramDomain(AutoExportJob);
+        }
+
+        private static void AutoExportJob()
+        {
+            IpdConnection.IpdConnection connection = ConnectAsTheProgram("LegacyLoggingScreenTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            // a folder as the settings name it, ending with its separator
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ipd-logexport-" + Guid.NewGuid().ToString("N")) + System.IO.Path.DirectorySeparatorChar;
+            System.IO.Directory.CreateDirectory(folder);
+            int rows;
+            connection.pIpRemoteDb.Insert(out rows, "INSERT INTO LogExportPaths (Name, DirectoryExport, Version) VALUES (@1, @2, @3)", folder, folder, (byte)2);
+            LoggingManager.LoggingManager logging = LoggingManager.LoggingManager.Instance;
+            Logsheet logsheet = new Logsheet(), imported = null;
+            logsheet.Name.Value = "Exported " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
+            logsheet.Date.Value = DateTime.Now;
+            logsheet.Description.Value = "two halves";
+            logsheet.Offset.Value = 0;
+            logsheet.AutomaticExport.Value = true;
+            try
+            {
+                logging.DoUpdateLogSheet(logsheet, null, null, false);
+                System.Xml.XmlDocument file = new System.Xml.XmlDocument();
+                file.Load(System.IO.Directory.GetFiles(folder, "*.xml").Single());
+                Assert.True(logging.DeleteLogsheet(logsheet.ID.Value));
+
+                bool isNewVersion;
+                System.Collections.Generic.List<XMLReturnCode> errors;
+                Assert.True(logging.DoImportLogSheet(file.DocumentElement, CIPRemoteConstants.AutoExportMode.EXPORT, out imported, out isNewVersion, out errors));
+                Logsheet read = new Logsheet();
+                read.ID.Value = imported.ID.Value;
+                Assert.True(read.LoadFromDB(false));
+                Assert.Equal(logsheet.Name.Value, read.Name.Value);
+                Assert.Equal("two halves", read.Description.Value);
+            }
+            finally
+            {
+                foreach (Logsheet created in new[] { logsheet, imported })
+                    if (created != null && !created.ID.IsNull)
+                        logging.DeleteLogsheet(created.ID.Value);
+                connection.pIpRemoteDb.Delete(out rows, "DELETE FROM LogExportPaths WHERE Name = @1", folder);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
         private static LoggingView OpenLogging(FrmIpDirector _Main, Logsheet _Logsheet)
         {
             Form[] opened = _Main.MdiChildren;
