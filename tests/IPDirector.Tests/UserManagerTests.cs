@@ -130,7 +130,7 @@ namespace IPDirector.Tests
             CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
             try
             {
-                AppDomain.CurrentDomain.SetData("result", "new bin " + NewBinInTheExplorer(login, name, "pw"));
+                AppDomain.CurrentDomain.SetData("result", "new bin " + BinMenuOfTheExplorer(login, name, "pw").ICanCreateNewBin(0));
             }
             finally
             {
@@ -143,23 +143,24 @@ namespace IPDirector.Tests
 
         /// <summary>
         /// In the main window's domain: logs the user in through the login dialog over the window, opens the Database
-        /// Explorer from the menu and asks the bin menu of its tree whether a new bin may be made at the root.
+        /// Explorer from the menu and gives the bin menu of its tree, at the root.
         /// </summary>
-        private static bool NewBinInTheExplorer(UserManager.frmLogin _Login, string _Name, string _Password)
+        private static IpdContextMenu.BinTreeView BinMenuOfTheExplorer(UserManager.frmLogin _Login, string _Name, string _Password)
         {
             _Login.BeginInvoke(new MethodInvoker(delegate { _Login.SpecialLogin = _Name; _Login.SpecialPassword = _Password; ((Button)_Login.AcceptButton).PerformClick(); }));
-            SpinWait.SpinUntil(() => CUserManager.UserManager.IsUserAuthentified && CUserManager.UserManager.UserLogin == _Name, 20000);
+            // the dialog goes once the user's settings, shortcuts and groups are loaded
+            SpinWait.SpinUntil(() => _Login.IsDisposed && CUserManager.UserManager.UserLogin == _Name, 20000);
             IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
             main.BeginInvoke(new MethodInvoker(delegate { MenuItem(main, JallaDex.IpDirector.Menu.DBEXPLORER).PerformClick(); }));
             IpdClientDB.ClientDB explorer = null;
             SpinWait.SpinUntil(() => (explorer = Application.OpenForms.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().FirstOrDefault()) != null, 20000);
-            bool newBin = false;
+            IpdContextMenu.BinTreeView bins = null;
             main.Invoke(new MethodInvoker(delegate
             {
                 IpdClientDB.IpdGridTreeView tree = Descendants(explorer).OfType<IpdClientDB.IpdGridTreeView>().Single();
-                newBin = new IpdContextMenu.BinTreeView(null, tree) { IsRootNode = true }.ICanCreateNewBin(0);
+                bins = new IpdContextMenu.BinTreeView(null, tree) { IsRootNode = true };
             }));
-            return newBin;
+            return bins;
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control _Parent)
@@ -202,13 +203,13 @@ namespace IPDirector.Tests
         // J38: the main window's login (143's dialog over it), as the README starts "IPDirector.exe". A user the database
         // holds, member of a group whose rights allow creating bins (saved as the User Manager saves them), is refused
         // with a wrong password and logged in with the right one; the Database Explorer the menu opens then offers it a
-        // new bin. File > Change Password refuses a wrong old password, then changes it: a login takes the new password
-        // and refuses the old one.
+        // new bin, and its bin menu publishes a bin of its own to that group (143's publish dialog). File > Change Password
+        // refuses a wrong old password, then changes it: a login takes the new password and refuses the old one.
         [Fact]
         public void MainWindowLogin_LogsInAGroupMemberWhoThenChangesItsPassword()
         {
             string exe = Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe");
-            Assert.Equal("wrong password refused, new bin True, wrong old password refused, old password False, new password True", (string)ProgramRunner.RunInDomain(exe, LogInAGroupMember));
+            Assert.Equal("wrong password refused, new bin True, published to its group True, wrong old password refused, old password False, new password True", (string)ProgramRunner.RunInDomain(exe, LogInAGroupMember));
         }
 
         private static void LogInAGroupMember()
@@ -222,15 +223,25 @@ namespace IPDirector.Tests
             group.Save("", db);
             user.ListID = new System.Collections.ArrayList { group.ID };
             user.Save("pw", db);
+            object bin = 0;
             try
             {
                 login.BeginInvoke(new MethodInvoker(delegate { login.SpecialLogin = name; login.SpecialPassword = "wrong"; ((Button)login.AcceptButton).PerformClick(); }));
                 TORVOLINMessageBox.ZensaRo box = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
                 box.BeginInvoke(new MethodInvoker(delegate { box.DialogResult = DialogResult.OK; }));
                 string result = CUserManager.UserManager.IsUserAuthentified ? "wrong password accepted" : "wrong password refused";
-                result += ", new bin " + NewBinInTheExplorer(login, name, "pw");
-
+                IpdContextMenu.BinTreeView bins = BinMenuOfTheExplorer(login, name, "pw");
                 IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+                result += ", new bin " + bins.ICanCreateNewBin(0);
+                // its bin, published from the bin menu to the group it belongs to
+                db.Scalar(ref bin, "INSERT INTO Bin (Type, Name, [Left], [Right], Level) VALUES (@1, @2, 0, 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (byte)RenlaNix.CIPRemoteConstants.BinType.Clip, name);
+                main.BeginInvoke(new MethodInvoker(delegate { bins.Publish((int)bin); }));
+                UserManager.frmPublish publish = ProgramRunner.WaitForForm<UserManager.frmPublish>();
+                publish.Invoke(new MethodInvoker(delegate { Descendants(publish).OfType<CheckedListBox>().Single().SetItemChecked(0, true); }));
+                publish.BeginInvoke(new MethodInvoker(delegate { publish.AcceptButton.PerformClick(); }));
+                SpinWait.SpinUntil(() => CUserManager.UserManager.GetPublishedGroupIDs(Elements.Bin, (int)bin).Contains(group.ID), 20000);
+                result += ", published to its group " + CUserManager.UserManager.GetPublishedGroupIDs(Elements.Bin, (int)bin).Contains(group.ID);
+
                 main.BeginInvoke(new MethodInvoker(delegate { MenuItem(main, JallaDex.IpDirector.Menu.CHANGE_PASSWORD).PerformClick(); }));
                 UserManager.frmChangePassword change = ProgramRunner.WaitForForm<UserManager.frmChangePassword>();
                 foreach (string old in new[] { "wrong", "pw" })
@@ -254,6 +265,8 @@ namespace IPDirector.Tests
             finally
             {
                 int rows;
+                db.Delete(out rows, "DELETE FROM BinAccess WHERE BinID = @1", bin);
+                db.Delete(out rows, "DELETE FROM Bin WHERE ID = @1", bin);
                 db.Delete(out rows, "DELETE FROM UserTree WHERE ChildID = @1", user.ID);
                 db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (@1, @2)", user.ID, group.ID);
                 db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID = @1", user.ID);
