@@ -1890,7 +1890,7 @@ CREATE TABLE dbo.RessourcesErrorStrings (
     Korean text,
     Japanese text,
     Chinese text,
-    Category smallint,
+    Category tinyint,
     InTaskBar boolean,
     InPopup boolean,
     InLogFile boolean,

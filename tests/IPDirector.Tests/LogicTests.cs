@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Threading;
@@ -47,12 +48,27 @@ namespace IPDirector.Tests
         [Fact]
         public void InitializerPhaseTwoStartsTheIpdpClientAndRefusesTheLicence()
         {
+            Assert.Equal("OK OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", InIPDirectorDomain(null));
+        }
+
+        /// <summary>
+        /// Starts IP Director's Logic (Initializer phases 1 and 2, with the database's resource strings) in an application
+        /// domain of its own, then runs _Job there; gives what the domain keeps under "result" (first the phases' codes,
+        /// the IPDP machine ID and the core module's licence).
+        /// </summary>
+        private static object InIPDirectorDomain(CrossAppDomainDelegate _Job, params object[] _Data)
+        {
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = System.AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
-            System.AppDomain domain = System.AppDomain.CreateDomain("InitializerPhaseTwo", null, setup);
+            System.AppDomain domain = System.AppDomain.CreateDomain("IPDirector", null, setup);
             try
             {
+                domain.SetData("data", _Data);
                 domain.DoCallBack(InitializeIPDirector);
-                Assert.Equal("OK OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", domain.GetData("result"));
+                if (_Job != null)
+                {
+                    domain.DoCallBack(_Job);
+                }
+                return domain.GetData("result");
             }
             finally
             {
@@ -70,6 +86,48 @@ namespace IPDirector.Tests
             ReturnCode second = initializer.InitializeLogic(LogicApplicationList.IPDirector);
             SpinWait.SpinUntil(() => LogicStaticInternal.Instance.IpdpStatic.MyMachineID != 0, 20000);
             System.AppDomain.CurrentDomain.SetData("result", first + " " + second + " " + LogicStaticInternal.Instance.IpdpStatic.MyMachineID + " " + LogicStatic.Instance.LicenceManagement.IsOptionValid(LogicLicenceCodeModule.CoreModule));
+        }
+
+        // J103, 096 ErrorServer in IP Director (started as above): an error added by its key is listed first, in the
+        // task bar's list too, with the database's text and its parameters (RessourcesErrorStrings), and, as its row
+        // asks, broadcast over IPDP: this process's IPDP client receives the system command (11) with the error's code.
+        // Needs the SQL Server stand-in and the routing stand-in.
+        [Fact]
+        public void ErrorServerListsAnErrorWithItsTextAndBroadcastsIt()
+        {
+            LogicIpdpTests.Ipdp();
+            string key = "LOGICTESTS_" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+            int code = 900000 + new Random().Next(99999);
+            Count("INSERT INTO RessourcesErrorStrings ([Key], CodeKey, English, Category, InTaskBar, InPopup, InLogFile, WithOSB, BroadCastError, CanRetry) VALUES (@1, @2, 'Clip %1 lost', 0, 1, 0, 0, 0, 1, 0); SELECT 0", key, code);
+            List<int> received = new List<int>();
+            IPEvent<TORBETOR.IPDirector.Logic.LogicIpdp.ILogicSystemCommand, TORBETOR.IPDirector.Logic.LogicIpdp.ILogicEventData>.IPEventEventHandler handler = (_sender, _data) =>
+            {
+                if (_data.Commande == 11) lock (received) received.Add((int)((object[])_data.Parameters[1])[0]);
+            };
+            LogicStaticInternal.Instance.SystemCommandStatic.Event_DataReceived += handler;
+            try
+            {
+                Assert.Equal("Clip A lost|Clip A lost", InIPDirectorDomain(AddError, key));
+                Assert.True(SpinWait.SpinUntil(() => { lock (received) return received.Contains(code); }, 10000));
+            }
+            finally
+            {
+                LogicStaticInternal.Instance.SystemCommandStatic.Event_DataReceived -= handler;
+                Count("DELETE FROM RessourcesErrorStrings WHERE [Key] = @1; SELECT 0", key);
+            }
+        }
+
+        private static void AddError()
+        {
+            // behind the database's licence gate (the stand-in's licence procedure refuses IP Director's connection), as
+            // the DataAccess tests connect; the strings the Initializer installed load once the database answers
+            DataAccessServicesTests.WithLayeredDatabase(() =>
+            {
+                ((TORBETOR.IPDirector.DataAccess.DARessourceStringManagement.IDARessourceStringManagement)TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.Instance.RessourceStringManagement).Initialize();
+                TORBETOR.IPDirector.Logic.LogicErrorServer.ILogicErrorServer errors = LogicStatic.Instance.ErrorServer;
+                errors.AddError(Guid.NewGuid(), (string)((object[])System.AppDomain.CurrentDomain.GetData("data"))[0], "A");
+                System.AppDomain.CurrentDomain.SetData("result", errors.ErrorMsg[0].ErrorMessage + "|" + errors.TaskBarErrorMsg[0].ErrorMessage);
+            });
         }
 
         // 099 LicenceConfig and 101: an application that checks licences locally is refused a module whose licence
