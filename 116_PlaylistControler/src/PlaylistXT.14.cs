@@ -1,6 +1,7 @@
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using IpdDataObject;
 using CLog = Log.CLog;
 using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
@@ -147,11 +148,13 @@ namespace PlaylistControler
                     _plelem.IsInGroupID.Value = _AppendGroupID;
                 if (_plelem.ElemGuid.IsNull || _plelem.ElemGuid.Value == Guid.Empty)
                     _plelem.ElemGuid.Value = Guid.NewGuid();
-                if (!((PlaylistElem)_plelem).InsertInDB(db, true))
+                PlaylistElem row = ToRow(_plelem);
+                if (!row.InsertInDB(db, true))
                 {
                     CLog.Log.AddError(m_LogType, "Error while inserting elem offline");
                     return false;
                 }
+                _plelem.ID.Value = row.ID.Value;
                 for (int i = 0; i < _plelem.tags.Count; i++)
                 {
                     _plelem.tags[i].Value.ID.SetToNull();
@@ -177,6 +180,29 @@ namespace PlaylistControler
             return false;
         }
         #endregion
+
+        /// <summary>
+        /// The PlaylistElem row of _Elem, a live row (SQLStatus Available): its own columns without the clip
+        /// information the controller's element carries, the ones it leaves unset at zero.
+        /// </summary>
+        private static PlaylistElem ToRow(PlaylistCtrlPlaylistElem _Elem)
+        {
+            PlaylistElem row = new PlaylistElem();
+            foreach (PropertyInfo property in typeof(PlaylistElem).GetProperties(BindingFlags.Instance | BindingFlags.Public))
+            {
+                FieldDBNameAttribute[] column = (FieldDBNameAttribute[])property.GetCustomAttributes(typeof(FieldDBNameAttribute), true);
+                IData from = property.GetValue(_Elem, null) as IData, to = property.GetValue(row, null) as IData;
+                if (column.Length == 0 || !column[0].ExistInDB || from == null || to == null)
+                    continue;
+                object value = from.ValueObject;
+                if (!from.IsNull)
+                    to.ValueObject = value is IDataEnumWrapper ? ((IDataEnumWrapper)value).ValueObject : value;
+                else if (!column[0].IsNullable && !column[0].IsIdentity && (to is IDataEnum || to.Type.IsValueType))
+                    to.ValueObject = to is IDataEnum ? (object)0 : Activator.CreateInstance(to.Type);
+            }
+            row.SQLStatus.Value = CIPRemoteConstants.SQLStatus.Available;
+            return row;
+        }
 
         #region comments
         internal InsertCommentCommand BuildInsertCommentCommand(PlaylistCtrlPlaylistElem _Comment, Guid _RelativeElemGuid, bool _AddIntoGroup, bool _AddIntoLoop, Guid _OperationGroupGuid)

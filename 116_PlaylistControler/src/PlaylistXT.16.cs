@@ -198,8 +198,10 @@ namespace PlaylistControler
                     elem.ID.SetToNull();
                     elem.PlaylistItemID.Value = copy.ID.Value;
                     elem.ElemGuid.Value = Guid.NewGuid();
-                    if (!((PlaylistElem)elem).InsertInDB(db, true))
+                    PlaylistElem row = ToRow(elem);
+                    if (!row.InsertInDB(db, true))
                         return -1;
+                    elem.ID.Value = row.ID.Value;
                     for (int i = 0; i < elem.tags.Count; i++)
                     {
                         elem.tags[i].Value.ID.SetToNull();

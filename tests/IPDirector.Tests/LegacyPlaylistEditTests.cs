@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using IpdDataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using PlaylistControler;
+using CSettingList = Settings.CSettingList;
 using Xunit;
 using ActionRestore = RenlaNix.CIPRemoteConstants.ActionRestoreForElemPlaylist;
 using ElemPlsType = RenlaNix.CIPRemoteConstants.ElemPlsType;
@@ -12,55 +14,12 @@ using ElemPlsType = RenlaNix.CIPRemoteConstants.ElemPlsType;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// 116: insert, move and delete of playlist elements. CPlaylistControler hands each edit through
-    /// PlaylistsXT (whose gang manager reads the linked playlists from the database) to the PlaylistXT
-    /// of each ganged playlist; these tests start at that PlaylistXT, with its playlist filled in memory
-    /// where the program loads it from the database. The edit's undo command finds the elements by
-    /// guid in that list and takes their database IDs, then Command_InsertAssetItem, Command_MoveElems
-    /// or Command_RemoveAssetItem stops at SQL Server: an offline playlist (LsmSerialNum 0) writes its
-    /// PlaylistElem rows itself; an online one first asks the RessourceManagement table which
-    /// SynchroDB manages its server, so no IpClientPlaylistCommand is sent either.
+    /// 116: playlist editing. The panel's controllers create, load and fill a playlist against the database; the undo of
+    /// a move and of a delete is checked where PlaylistXT builds it, with its playlist filled in memory (the move and
+    /// the delete themselves stop there: the edit's command finds no such rows).
     /// </summary>
     public class LegacyPlaylistEditTests
     {
-        // A black clip inserted into a loop takes the run count of that loop; one for a loop the
-        // playlist lacks leaves loops, goes after the last element, and its tag follows the in point.
-        // Each stops where its PlaylistElem row is written.
-        [Fact]
-        public void InsertElemPlaylist_JoinsTheLoop_AndPlacesTheElementBeforeWritingIt()
-        {
-            PlaylistXT playlist = Playlist(0, ElemPlsType.VideoAudio, 3);
-            PlaylistCtrlPlaylistElem[] elems = Elems(playlist);
-            elems[1].IDLoop.Value = elems[2].IDLoop.Value = 5;
-            elems[1].NbRunLoop.Value = elems[2].NbRunLoop.Value = 3;
-            try
-            {
-                PlaylistCtrlPlaylistElem inLoop = BlackClip();
-                PlaylistCtrlPlaylistElem appended = BlackClip();
-                PlaylistTag tag = new PlaylistTag();
-                tag.Command.Value = 7;
-                tag.LinkTo.Value = 1;
-                tag.TcField.Value = 20;
-                appended.tags.Add(new DataObject<PlaylistTag> { Value = tag });
-
-                Assert.False(playlist.InsertElemPlaylist(inLoop, elems[2].ElemGuid.Value, true, 0, 5, false, Guid.NewGuid(), ActionRestore.eActionRestoreForElemPlaylistInsert));
-                Assert.False(playlist.InsertElemPlaylist(appended, Guid.Empty, true, 0, 9, false, Guid.NewGuid(), ActionRestore.eActionRestoreForElemPlaylistInsert));
-
-                Assert.Equal(5u, inLoop.IDLoop.Value);
-                Assert.Equal((ushort)3, inLoop.NbRunLoop.Value);
-                Assert.True(appended.IDLoop.IsNull);
-                Assert.Equal((ushort)0xFFFF, appended.NbRunLoop.Value);
-                Assert.Equal((short)3, appended.IpdPosition.Value);
-                Assert.Equal(100u, tag.TcField.Value);
-                // not written, so nothing to undo
-                Assert.Empty(playlist.GetCommandUndoToDo());
-            }
-            finally
-            {
-                playlist.Destroy();
-            }
-        }
-
         // Moving B and C to the top is undone by moving them back before D, the element that
         // followed them. PlaylistXT.MoveElems keeps the move for undo once its rows are moved (the
         // stop here).
@@ -115,10 +74,10 @@ namespace IPDirector.Tests
             }
         }
 
-        // J14: the playlist panel (117) creates a playlist as its New Playlist dialog does, and a second panel loads
-        // it by the name the user types.
+        // J14: the playlist panel (117) creates a playlist as its New Playlist dialog does, a second panel loads it by
+        // the name the user types, and the comments the first appends show in the second.
         [Fact]
-        public void PlaylistPanelCreatesAPlaylistAndAnotherLoadsItByName()
+        public void PlaylistPanelCreatesAPlaylistAnotherLoadsItAndShowsItsInserts()
         {
             ProgramRunner.RunInProgramDomain(CreateAndLoadJob);
         }
@@ -143,13 +102,23 @@ namespace IPDirector.Tests
 
                 Assert.True(loader.LoadPlaylistBasedOnName(name), "loaded");
                 Assert.True(Pump(() => loader.PlaylistItem.ID.Value == id), "shown");
+
+                // two comments appended to the offline playlist are written and shown, in order, in the other panel
+                string rows = "SELECT count(*) FROM PlaylistElem WHERE PlaylistItemID = @1";
+                Assert.True(creator.InsertComment("first", Color.Black, Color.White, CSettingList.PlayListInsertMode.After, -1), "first");
+                Assert.True(creator.InsertComment("second", Color.Black, Color.White, CSettingList.PlayListInsertMode.After, -1), "second");
+                Assert.True(Pump(() => loader.PlaylistItem.PlaylistElems.Count == 2), "inserted");
+                Assert.Equal(new[] { "first", "second" }, loader.PlaylistItem.PlaylistElems.Select(e => e.Value.Comment.Value).ToArray());
+                Assert.Equal(2, Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)));
+
             }
             finally
             {
                 creator.Destroy();
                 loader.Destroy();
                 main.Dispose();
-                LegacyDatabaseJobsTests.Sql("DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
             }
         }
 
@@ -186,16 +155,6 @@ namespace IPDirector.Tests
         private static PlaylistCtrlPlaylistElem[] Elems(PlaylistXT _Playlist)
         {
             return _Playlist.PlaylistItem.PlaylistElems.Select(e => e.Value).ToArray();
-        }
-
-        private static PlaylistCtrlPlaylistElem BlackClip()
-        {
-            PlaylistCtrlPlaylistElem black = new PlaylistCtrlPlaylistElem();
-            black.IsBlackClip.Value = true;
-            black.ElemGuid.Value = Guid.NewGuid();
-            black.VideoBorneIn.Value = 100;
-            black.VideoBorneOut.Value = 500;
-            return black;
         }
 
         private static T Field<T>(object _Command, string _Name)

@@ -5008,8 +5008,9 @@ namespace RenlaNix
             OK = 64,
             ON = 65,
             ON_AIR = 66,
-            ONLINE = 67,
-            Online = 67,
+            // the live row again: 108 keeps the ganged playlists whose SQLStatus is ONLINE, 077 loads them as Available
+            ONLINE = Available,
+            Online = Available,
             PENDING = 68,
             Pending = 68,
             PENDING_DELETION = 69,
