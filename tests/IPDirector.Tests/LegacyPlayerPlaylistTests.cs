@@ -124,6 +124,20 @@ namespace IPDirector.Tests
             Assert.Equal(400u, timing.getTimeTillEndOfCurrent(onAir, 50, 100).ToIRQ());
         }
 
+        // J20, 144: the Video Display panel that the main window's menu opens, connected to the XT's first player as a
+        // dropped channel connects it: no capture or AVH device shows that channel (the DShowNET and AVHStream stand-ins
+        // report none), so the connection is refused and the panel shows no picture.
+        [Fact]
+        public void VideoPanel_FindsNoDeviceForTheChannelAndShowsNoPicture()
+        {
+            using (VideoPanel.VideoPanel panel = new VideoPanel.VideoPanel())
+            {
+                Assert.False(panel.ConnectToChannel(1010, 0));
+                Assert.Equal("", panel.VideoDeviceMoniker);
+                Assert.Equal(RenlaNix.CIPRemoteConstants.VideoDisplayMode.STOP, panel.VideoDisplayMode);
+            }
+        }
+
         // 129: an AB roll hands the next clip to the next player of the group and wraps back to the
         // first one; a player index before the group starts it at its first player.
         [Fact]
