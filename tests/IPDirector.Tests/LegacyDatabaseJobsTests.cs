@@ -270,6 +270,44 @@ namespace IPDirector.Tests
             }
         }
 
+        // J134, 082 CAutoname: a consolidated playlist is named by the rule of the logged-in user's playlist name setting
+        // (AUTONAME_FILE_PLAYLISTNAME), with the name of the XT its source is on (Storage of serial number 1010: XT1),
+        // the playlist's name and its number.
+        [Fact]
+        public void PlaylistNamedByTheUsersRule()
+        {
+            ProgramRunner.RunInProgramDomain(AutonameJob);
+        }
+
+        private static void AutonameJob()
+        {
+            int playlistAutoName = (int)Settings.CSettingInfo.SettingsID.PlaylistAutoName;
+            object before = null;
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                before = Sql("SELECT Value FROM UserSettings WHERE UserID = 1 AND SettingID = @1", playlistAutoName);
+                Sql("DELETE FROM UserSettings WHERE UserID = 1 AND SettingID = @1; INSERT INTO UserSettings(UserID, SettingID, Value) VALUES (1, @1, '%XTNAME-%PLSTNAME-%PNB')", playlistAutoName);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+
+                Playlist playlist = new Playlist();
+                playlist.Name.Value = "Match ";
+                PlaylistItem item = new PlaylistItem();
+                item.LsmPlaylistNum.Value = 7;
+                SourceCtrlSourceItem source = new SourceCtrlSourceItem();
+                source.LsmSerialNum.Value = 1010;
+                Assert.Equal("XT1-Match-7", IpdUtilities.CAutoname.Instance().PlaylistAutoname(item, playlist, source));
+            }
+            finally
+            {
+                Sql("DELETE FROM UserSettings WHERE UserID = 1 AND SettingID = @1; SELECT 0", playlistAutoName);
+                if (before != null)
+                    Sql("INSERT INTO UserSettings(UserID, SettingID, Value) VALUES (1, " + playlistAutoName + ", @1)", before);
+            }
+        }
+
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
         private static CIpRemoteDb.CIpRemoteDb OpenDatabase()
         {
