@@ -308,6 +308,44 @@ namespace IPDirector.Tests
             }
         }
 
+        // J135, 118 PriorityManager: the storage priorities of an action (StoragePriority, loaded with the database
+        // parameters by 011) order the media of a list: a stream on a storage the IPD drive detected (priority 1) goes
+        // before a file (priority 2), whatever their order in the list.
+        [Fact]
+        public void MediaOrderedByStoragePriority()
+        {
+            ProgramRunner.RunInProgramDomain(StoragePriorityJob);
+        }
+
+        private static void StoragePriorityJob()
+        {
+            byte editing = (byte)RenlaNix.CIPRemoteConstants.EdlActionType.EDITING;
+            string name = Unique("J135 ");
+            Sql("INSERT INTO Storage(Name, DetectedByIpdDrive) VALUES (@1, 1)", name);
+            Sql("INSERT INTO StoragePriority(ActionType, StorageType, Mode, Priority) VALUES (@1, " + (byte)RenlaNix.CIPRemoteConstants.StorageTypeForEDL.StreamIp + ", 0, 1), (@1, "
+                + (byte)RenlaNix.CIPRemoteConstants.StorageTypeForEDL.Filesys + ", 0, 2)", editing);
+            try
+            {
+                OpenDatabase();
+                CIpDbParamManager.CIpDbParamManager.DbParamManager.Init();
+                WaitFor(() => CIpDbParamManager.CIpDbParamManager.DbParamManager.IsDbParametersLoaded);
+                int storage = Convert.ToInt32(Sql("SELECT ID FROM Storage WHERE Name = @1", name));
+                AssetItem file = new AssetItem(), stream = new AssetItem();
+                file.Type.Value = RenlaNix.CIPRemoteConstants.AssetItemType.FILE;
+                stream.Type.Value = RenlaNix.CIPRemoteConstants.AssetItemType.STREAM;
+                file.StorageID.Value = stream.StorageID.Value = storage;
+                file.Mode.Value = stream.Mode.Value = 0;
+
+                List<AssetItem> ordered = PriorityManager.PriorityManager.OrderList(RenlaNix.CIPRemoteConstants.EdlActionType.EDITING, new List<AssetItem> { file, stream });
+                Assert.Equal(new[] { stream, file }, ordered);
+            }
+            finally
+            {
+                Sql("DELETE FROM StoragePriority WHERE ActionType = @1; SELECT 0", editing);
+                Sql("DELETE FROM Storage WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
         private static CIpRemoteDb.CIpRemoteDb OpenDatabase()
         {
