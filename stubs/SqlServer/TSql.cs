@@ -694,6 +694,8 @@ namespace SqlServerStandIn
                             if (limit != null) limits.Push((depth, limit));
                             break;
                         }
+                        // J28: a case-sensitive collation (050's keyword lookups) is PostgreSQL's own comparison
+                        if (up == "COLLATE" && (Up(i + 1) ?? "").Contains("_CS_")) { i++; break; }
                         if (up == "WITH" && Is(i + 1, "(") && s_Hints.Contains(Up(i + 2) ?? ""))
                         {
                             int d = 0;

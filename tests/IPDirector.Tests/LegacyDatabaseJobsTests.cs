@@ -346,6 +346,46 @@ namespace IPDirector.Tests
             }
         }
 
+        // J28, 050 CKeywordOperations: a keyword is added to the database (an empty one is refused, the same one again
+        // names the existing keyword), typed as a participant, read back with that type and deleted.
+        [Fact]
+        public void KeywordAddedTypedAndDeleted()
+        {
+            ProgramRunner.RunInProgramDomain(KeywordJob);
+        }
+
+        private static void KeywordJob()
+        {
+            string value = Unique("J28 "); // 12 characters, the longest keyword the database parameters allow by default
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                KeywordOperations.CKeywordOperations keywords = KeywordOperations.CKeywordOperations.GetKeywordOperationsObject();
+                byte normal = (byte)RenlaNix.CIPRemoteConstants.KeywordType.Normal, participant = (byte)RenlaNix.CIPRemoteConstants.KeywordType.Participant;
+                int id, existing;
+                Assert.True(keywords.AddKeyword("", normal, out id, out existing) == TorvoLinReturnCode.General.Parameter.BAD_PARAMETER_1, "empty keyword");
+                Assert.True(keywords.AddKeyword(value, normal, out id, out existing) == TorvoLinReturnCode.General.Default.OK, "add");
+                Assert.Equal(id, Convert.ToInt32(Sql("SELECT ID FROM Keyword WHERE Value = @1", value)));
+                int again;
+                Assert.True(keywords.AddKeyword(value, normal, out again, out existing) == TorvoLinReturnCode.General.Default.OK, "add again");
+                Assert.Equal(id, existing);
+                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Keyword WHERE Value = @1", value)));
+
+                Assert.True(keywords.SetKeywordType(id, participant) == TorvoLinReturnCode.General.Default.OK, "type");
+                byte type;
+                Assert.True(keywords.GetKeywordType(value, out type) == TorvoLinReturnCode.General.Default.OK, "read type");
+                Assert.Equal(participant, type);
+                Assert.True(keywords.DeleteKeyword(id) == TorvoLinReturnCode.General.Default.OK, "delete");
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Keyword WHERE Value = @1", value)));
+            }
+            finally
+            {
+                Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", value);
+            }
+        }
+
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
         private static CIpRemoteDb.CIpRemoteDb OpenDatabase()
         {
