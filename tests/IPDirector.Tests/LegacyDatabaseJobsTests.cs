@@ -270,6 +270,122 @@ namespace IPDirector.Tests
             }
         }
 
+        // J134, 082 CAutoname: a consolidated playlist is named by the rule of the logged-in user's playlist name setting
+        // (AUTONAME_FILE_PLAYLISTNAME), with the name of the XT its source is on (Storage of serial number 1010: XT1),
+        // the playlist's name and its number.
+        [Fact]
+        public void PlaylistNamedByTheUsersRule()
+        {
+            ProgramRunner.RunInProgramDomain(AutonameJob);
+        }
+
+        private static void AutonameJob()
+        {
+            int playlistAutoName = (int)Settings.CSettingInfo.SettingsID.PlaylistAutoName;
+            object before = null;
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                before = Sql("SELECT Value FROM UserSettings WHERE UserID = 1 AND SettingID = @1", playlistAutoName);
+                Sql("DELETE FROM UserSettings WHERE UserID = 1 AND SettingID = @1; INSERT INTO UserSettings(UserID, SettingID, Value) VALUES (1, @1, '%XTNAME-%PLSTNAME-%PNB')", playlistAutoName);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+
+                Playlist playlist = new Playlist();
+                playlist.Name.Value = "Match ";
+                PlaylistItem item = new PlaylistItem();
+                item.LsmPlaylistNum.Value = 7;
+                SourceCtrlSourceItem source = new SourceCtrlSourceItem();
+                source.LsmSerialNum.Value = 1010;
+                Assert.Equal("XT1-Match-7", IpdUtilities.CAutoname.Instance().PlaylistAutoname(item, playlist, source));
+            }
+            finally
+            {
+                Sql("DELETE FROM UserSettings WHERE UserID = 1 AND SettingID = @1; SELECT 0", playlistAutoName);
+                if (before != null)
+                    Sql("INSERT INTO UserSettings(UserID, SettingID, Value) VALUES (1, " + playlistAutoName + ", @1)", before);
+            }
+        }
+
+        // J135, 118 PriorityManager: the storage priorities of an action (StoragePriority, loaded with the database
+        // parameters by 011) order the media of a list: a stream on a storage the IPD drive detected (priority 1) goes
+        // before a file (priority 2), whatever their order in the list.
+        [Fact]
+        public void MediaOrderedByStoragePriority()
+        {
+            ProgramRunner.RunInProgramDomain(StoragePriorityJob);
+        }
+
+        private static void StoragePriorityJob()
+        {
+            byte editing = (byte)RenlaNix.CIPRemoteConstants.EdlActionType.EDITING;
+            string name = Unique("J135 ");
+            Sql("INSERT INTO Storage(Name, DetectedByIpdDrive) VALUES (@1, 1)", name);
+            Sql("INSERT INTO StoragePriority(ActionType, StorageType, Mode, Priority) VALUES (@1, " + (byte)RenlaNix.CIPRemoteConstants.StorageTypeForEDL.StreamIp + ", 0, 1), (@1, "
+                + (byte)RenlaNix.CIPRemoteConstants.StorageTypeForEDL.Filesys + ", 0, 2)", editing);
+            try
+            {
+                OpenDatabase();
+                CIpDbParamManager.CIpDbParamManager.DbParamManager.Init();
+                WaitFor(() => CIpDbParamManager.CIpDbParamManager.DbParamManager.IsDbParametersLoaded);
+                int storage = Convert.ToInt32(Sql("SELECT ID FROM Storage WHERE Name = @1", name));
+                AssetItem file = new AssetItem(), stream = new AssetItem();
+                file.Type.Value = RenlaNix.CIPRemoteConstants.AssetItemType.FILE;
+                stream.Type.Value = RenlaNix.CIPRemoteConstants.AssetItemType.STREAM;
+                file.StorageID.Value = stream.StorageID.Value = storage;
+                file.Mode.Value = stream.Mode.Value = 0;
+
+                List<AssetItem> ordered = PriorityManager.PriorityManager.OrderList(RenlaNix.CIPRemoteConstants.EdlActionType.EDITING, new List<AssetItem> { file, stream });
+                Assert.Equal(new[] { stream, file }, ordered);
+            }
+            finally
+            {
+                Sql("DELETE FROM StoragePriority WHERE ActionType = @1; SELECT 0", editing);
+                Sql("DELETE FROM Storage WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        // J28, 050 CKeywordOperations: a keyword is added to the database (an empty one is refused, the same one again
+        // names the existing keyword), typed as a participant, read back with that type and deleted.
+        [Fact]
+        public void KeywordAddedTypedAndDeleted()
+        {
+            ProgramRunner.RunInProgramDomain(KeywordJob);
+        }
+
+        private static void KeywordJob()
+        {
+            string value = Unique("J28 "); // 12 characters, the longest keyword the database parameters allow by default
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                KeywordOperations.CKeywordOperations keywords = KeywordOperations.CKeywordOperations.GetKeywordOperationsObject();
+                byte normal = (byte)RenlaNix.CIPRemoteConstants.KeywordType.Normal, participant = (byte)RenlaNix.CIPRemoteConstants.KeywordType.Participant;
+                int id, existing;
+                Assert.True(keywords.AddKeyword("", normal, out id, out existing) == TorvoLinReturnCode.General.Parameter.BAD_PARAMETER_1, "empty keyword");
+                Assert.True(keywords.AddKeyword(value, normal, out id, out existing) == TorvoLinReturnCode.General.Default.OK, "add");
+                Assert.Equal(id, Convert.ToInt32(Sql("SELECT ID FROM Keyword WHERE Value = @1", value)));
+                int again;
+                Assert.True(keywords.AddKeyword(value, normal, out again, out existing) == TorvoLinReturnCode.General.Default.OK, "add again");
+                Assert.Equal(id, existing);
+                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Keyword WHERE Value = @1", value)));
+
+                Assert.True(keywords.SetKeywordType(id, participant) == TorvoLinReturnCode.General.Default.OK, "type");
+                byte type;
+                Assert.True(keywords.GetKeywordType(value, out type) == TorvoLinReturnCode.General.Default.OK, "read type");
+                Assert.Equal(participant, type);
+                Assert.True(keywords.DeleteKeyword(id) == TorvoLinReturnCode.General.Default.OK, "delete");
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Keyword WHERE Value = @1", value)));
+            }
+            finally
+            {
+                Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", value);
+            }
+        }
+
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
         internal static CIpRemoteDb.CIpRemoteDb OpenDatabase()
         {
