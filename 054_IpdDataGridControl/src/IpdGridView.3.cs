@@ -345,13 +345,14 @@ namespace IpdDataGridControl
                 // Prise en compte du WakeUp suite a un Sleep
                 m_IsUp = true;
 
-                // The model is null after Sleep(). The grid then comes back on the log plugin with
-                // the VisibleAssetItem option.
+                // The model is null after Sleep(). The grid then comes back on the plugin its owner
+                // set (CurrentPlugin), else on the log plugin, with the VisibleAssetItem option (a bin
+                // view is built by SelectPlugin, from its bin's data).
                 if (m_Modele == null)
                 {
                     Hashtable _h = new Hashtable();
                     _h.Add("VisibleAssetItem", "OK");
-                    InternalLoadPlugin(PluginGridType.log, _h, true, ClientDBTreeNodeType.NONE);
+                    InternalLoadPlugin(CurrentPlugin == PluginGridType.None || CurrentPlugin == PluginGridType.Bin ? PluginGridType.log : CurrentPlugin, _h, true, ClientDBTreeNodeType.NONE);
                 }
                 EventSubscribe();        
 

@@ -80,6 +80,7 @@ namespace IpDirector
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.TRANSFER_MONITORING), null, delegate { OpenTransferMonitoring(); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.ChannelExp.Menu.OPENRECORDERPANEL), null, delegate { OpenRecorderPanel(); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.ERROR_LIST), null, delegate { new ErrorManager.FormErrorView().Show(this); }),
+                new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.IHMEVNETRO), null, delegate { OpenChild(new Evnetro.Evnetro(), JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.IHMEVNETRO)); }),
                 windows });
             menuStrip.MdiWindowListItem = windows;
             lblOSD = new ToolStripStatusLabel();
