@@ -1,0 +1,74 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IpDirector;
+using Xunit;
+
+namespace IPDirector.Tests
+{
+    /// <summary>
+    /// J39, the production exchange panel that IP Director's menu opens (035's Evnetro): it finds the studio of the
+    /// active Evnetro job whose members name this machine (its machine ID's low byte; Job, JobCaract) and lists that studio's production requests
+    /// (EvnetroMetaDataProd). The IP Scheduler that runs such jobs is absent: the test writes the job's rows. Needs the
+    /// SQL Server stand-in and the AVSP stand-ins (the machine ID comes from the routing service).
+    /// </summary>
+    public class LegacyProductionExchangeTests
+    {
+        [Fact]
+        public void Evnetro_ListsTheProductionRequestsOfTheStudio()
+        {
+            ProgramRunner.RunInProgramDomain(ProductionsJob);
+        }
+
+        private static void ProductionsJob()
+        {
+            // the panel keeps its settings beside the program, in the folder it runs in
+            Environment.CurrentDirectory = Path.Combine(ProgramRunner.RepoBin, "IPDirector");
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyProductionExchangeTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FrmIpDirector main = new FrmIpDirector(connection);
+            CIpRemoteDb.CIpRemoteDb db = connection.pIpRemoteDb;
+            string production = "Prod " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int studio = new Random().Next(100000, 999999), rows;
+            object job = null;
+            try
+            {
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+                Stopwatch watch = Stopwatch.StartNew();
+                while (connection.pAVSP.MyMachineID == 0 && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                db.Insert(out rows, "INSERT INTO Job (TypeID, Status) VALUES (@1, @2)", (short)0, "ACTIVE");
+                db.Scalar(ref job, "SELECT MAX(ID) FROM Job");
+                db.Insert(out rows, "INSERT INTO JobCaract (JobID, CaractID, Value) VALUES (@1, @2, @3)", job, (short)Evnetro.JobCaract.MEMBERS, string.Format("{0:000};", (byte)connection.pAVSP.MyMachineID));
+                db.Insert(out rows, "INSERT INTO JobCaract (JobID, CaractID, Value) VALUES (@1, @2, @3)", job, (short)Evnetro.JobCaract.STUDIOID, studio.ToString());
+                db.Insert(out rows, "INSERT INTO EvnetroMetaDataProd (ID, StudioID, Status, StartedOn, Acronyme_Emission, Titre_Emission, Numero_Production) VALUES (@1, @2, @3, @4, @5, @6, @7)",
+                    production, studio, 0, DateTime.Now, "NEWS", "Evening news", "123/1");
+
+                main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
+                    .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.IHMEVNETRO)).PerformClick();
+                DataGridView requests = main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<Evnetro.Evnetro>().Single()
+                    .Controls.Find("dataGridView1", true).OfType<DataGridView>().Single();
+                watch.Restart();
+                while (requests.Rows.Count == 0 && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                Assert.Contains(requests.Rows.Cast<DataGridViewRow>(), row => row.Cells.Cast<DataGridViewCell>().Any(cell => "Evening news".Equals(cell.Value)));
+            }
+            finally
+            {
+                db.Delete(out rows, "DELETE FROM EvnetroMetaDataProd WHERE ID = @1", production);
+                if (job != null)
+                {
+                    db.Delete(out rows, "DELETE FROM JobCaract WHERE JobID = @1", job);
+                    db.Delete(out rows, "DELETE FROM Job WHERE ID = @1", job);
+                }
+                main.Disconnect(true);
+                main.Dispose();
+            }
+        }
+    }
+}
