@@ -23,6 +23,9 @@ namespace IP_Director_User_Manager
 			{
 				m_CurrentUser = new CUser();
 				m_CurrentUser.ID = _UserID < 0 ? -1 : _UserID;
+				// a new profile is a Users row of the profiles' type, the one frmProfile and frmSelectProfile list
+				if (m_CurrentUser.ID == -1 && m_Action == Operation.NewProfile)
+					m_CurrentUser.Type = (byte)RenlaNix.CIPRemoteConstants.UserType.Profil;
 				if (m_CurrentUser.ID != -1 && m_IpRemoteDb != null)
 				{
 					m_CurrentUser.LoadUserInfo(m_IpRemoteDb);
