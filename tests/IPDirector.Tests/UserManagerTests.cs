@@ -176,6 +176,58 @@ namespace IPDirector.Tests
             return top.Concat(((ToolStripMenuItem)top[0]).DropDownItems.Cast<ToolStripItem>()).First(item => item.Text == text);
         }
 
+        // J08: the profile dialogs. Profiles > New saves a rights profile; User > New offers it, and the new user's record
+        // shows its rights ticked.
+        [Fact]
+        public void UserManagerProgram_NewUserTakesTheRightsOfANewProfile()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
+            Assert.Equal("profile offered True, bin create ticked True", (string)ProgramRunner.RunInDomain(exe, MakeAUserFromANewProfile));
+        }
+
+        private static void MakeAUserFromANewProfile()
+        {
+            string name = "j08p" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            ProgramRunner.LogInAsAdministrator();
+            IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+            main.BeginInvoke(new MethodInvoker(delegate { ((ToolStripMenuItem)menu.Items["parentBarItemProfile"]).DropDownItems["barItemNewProfile"].PerformClick(); }));
+            IP_Director_User_Manager.frmUser profile = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>();
+            profile.BeginInvoke(new MethodInvoker(delegate
+            {
+                profile.Controls.Find("tbProfileName", true)[0].Text = name;
+                ((CheckBox)profile.Controls.Find("cbBinCreate", true)[0]).Checked = true;
+                ((Button)profile.Controls.Find("bSave", true)[0]).PerformClick();
+            }));
+            SpinWait.SpinUntil(() => profile.IsDisposed, 20000);
+            try
+            {
+                main.BeginInvoke(new MethodInvoker(delegate { ((ToolStripMenuItem)menu.Items["parentBarItemUser"]).DropDownItems["barItemNewUser"].PerformClick(); }));
+                IP_Director_User_Manager.frmProfile profiles = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmProfile>();
+                bool offered = false;
+                profiles.Invoke(new MethodInvoker(delegate
+                {
+                    ComboBox box = Descendants(profiles).OfType<ComboBox>().FirstOrDefault(combo => combo.FindStringExact(name) >= 0);
+                    offered = box != null;
+                    if (offered)
+                        box.SelectedIndex = box.FindStringExact(name);
+                }));
+                profiles.BeginInvoke(new MethodInvoker(delegate { ((Button)profiles.AcceptButton).PerformClick(); }));
+                IP_Director_User_Manager.frmUser record = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>();
+                bool ticked = false;
+                record.Invoke(new MethodInvoker(delegate { ticked = ((CheckBox)record.Controls.Find("cbBinCreate", true)[0]).Checked; }));
+                record.BeginInvoke(new MethodInvoker(delegate { ((Button)record.CancelButton).PerformClick(); }));
+                AppDomain.CurrentDomain.SetData("result", "profile offered " + offered + ", bin create ticked " + ticked);
+            }
+            finally
+            {
+                int rows;
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Name = @1 AND Type = @2)", name, (byte)RenlaNix.CIPRemoteConstants.UserType.Profil);
+                db.Delete(out rows, "DELETE FROM Users WHERE Name = @1 AND Type = @2", name, (byte)RenlaNix.CIPRemoteConstants.UserType.Profil);
+            }
+        }
+
         /// <summary>Types the login and a password in the user's record and saves it; true once the dialog has closed.</summary>
         private static bool Submit(IP_Director_User_Manager.frmUser _Form, string _Login)
         {
