@@ -1613,7 +1613,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         public ReturnCodeGeneric<string> SaveXMLUnits(List<ILogicXMLUnit> _newList, List<ILogicXMLUnit> _xsquareList)
         {
             // GetXMLUnits lists first the "Default XML Unit" of ID 0, which is no row of the table.
-            ReturnCodeGeneric<string> obj = SaveList("XML unit", _newList.FindAll(unit => unit == null || unit.ID.IsNull || unit.ID.Value != 0), null, unit => unit.To(), true);
+            // A unit added in the configurator has a negative ID: the database gives it one.
+            ReturnCodeGeneric<string> obj = SaveList("XML unit", _newList.FindAll(unit => unit == null || unit.ID.IsNull || unit.ID.Value != 0), null, unit => NewRowIfNegative(unit.To()), true);
             if (_xsquareList != null)
             {
                 foreach (ILogicXMLUnit unit in _xsquareList)
@@ -1632,6 +1633,18 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         /// Deletes the old items missing from the new list (when an old list is given), then saves
         /// the new ones (when asked). The messages of the failures are gathered in the result.
         /// </summary>
+        private static IDAXMLUnit NewRowIfNegative(IDAXMLUnit _unit)
+        {
+            if (!_unit.ID.IsNull && _unit.ID.Value < 0)
+            {
+                // nor any status of its XFile yet (an unset date is out of the database's range)
+                _unit.ID.SetToNull();
+                _unit.XFileLastStatusUpdate.SetToNull();
+                _unit.XFileDBLastStatusUpdate.SetToNull();
+            }
+            return _unit;
+        }
+
         private ReturnCodeGeneric<string> SaveList<T, U>(string _kind, List<T> _newList, List<T> _oldList, Func<T, U> _toDA, bool _save)
             where T : class
             where U : IDADataObjectBase<U>

@@ -185,5 +185,35 @@ namespace IPDirector.Tests
                 Row("DELETE FROM UserTree WHERE ChildID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Users WHERE Login = @1", login);
             }
         }
+
+        // J116, backup devices page: AddXMLUnitCommand makes a unit "new XMLUnit" with a negative ID (the first new
+        // one -2, GetNextNewXMLUnitID); the user names it, gives its backup path and file prefix and makes it the default; Apply
+        // (094 SaveXMLUnits) creates its XMLUnit row.
+        [Fact]
+        public void NewXmlUnitOfTheBackupDevicesPageIsCreatedByApply()
+        {
+            string name = "XML unit " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                LoadEditApply(_config =>
+                {
+                    ICtrlXMLUnitInternal unit = (ICtrlXMLUnitInternal)CtrlFactory.Instance.CreateICtrlXMLUnit("ExecuteAddXMLUnitCommand");
+                    unit.Name = "new XMLUnit";
+                    unit.ID = -2;
+                    unit.Name = name;
+                    unit.BackupPath = @"\\nas\xml";
+                    unit.XMLFilePrefix = "news";
+                    unit.Default = true;
+                    _config.XMLUnits.Add(unit.To());
+                });
+
+                object[] row = Row("SELECT BackupPath, [Default] FROM XMLUnit WHERE Name = @1", name);
+                Assert.Equal(new object[] { @"\\nas\xml", true }, row);
+            }
+            finally
+            {
+                Row("DELETE FROM XMLUnit WHERE Name = @1", name);
+            }
+        }
     }
 }
