@@ -1629,10 +1629,6 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             return obj;
         }
 
-        /// <summary>
-        /// Deletes the old items missing from the new list (when an old list is given), then saves
-        /// the new ones (when asked). The messages of the failures are gathered in the result.
-        /// </summary>
         private static IDAXMLUnit NewRowIfNegative(IDAXMLUnit _unit)
         {
             if (!_unit.ID.IsNull && _unit.ID.Value < 0)
@@ -1645,6 +1641,10 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             return _unit;
         }
 
+        /// <summary>
+        /// Deletes the old items missing from the new list (when an old list is given), then saves
+        /// the new ones (when asked). The messages of the failures are gathered in the result.
+        /// </summary>
         private ReturnCodeGeneric<string> SaveList<T, U>(string _kind, List<T> _newList, List<T> _oldList, Func<T, U> _toDA, bool _save)
             where T : class
             where U : IDADataObjectBase<U>
