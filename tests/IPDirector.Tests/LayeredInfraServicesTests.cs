@@ -118,8 +118,15 @@ namespace IPDirector.Tests
         }
 
         // 065 and 068: without a licence key every module is refused, and the database's licence test refuses too.
+        // In a program's domain: 068 keeps the licence check of its first database object in the process, and the setup
+        // configurator's tests in this one connect without it (as that program does).
         [Fact]
         public void LicenceManagerRefusesUnlicencedModules()
+        {
+            ProgramRunner.RunInProgramDomain(LicenceManagerJob);
+        }
+
+        private static void LicenceManagerJob()
         {
             IInfraLicenceManagement licences = InfraStaticLogic.Instance.LicenceManagement;
             licences.StartAutoVerif();
