@@ -118,6 +118,7 @@ namespace IPDirector.Tests
         }
 
         // 065 and 068: without a licence key every module is refused, and the database's licence test refuses too.
+        // Needs the SQL Server stand-in.
         [Fact]
         public void LicenceManagerRefusesUnlicencedModules()
         {
@@ -126,7 +127,8 @@ namespace IPDirector.Tests
 
             Assert.False(licences.IsOptionValid(InfraLicenceCodeModule.IpEdit));
             Assert.Equal(InfraLicenceStatus.Unlicenced, licences.GetLicenceOption(InfraLicenceCodeModule.IpEdit).Status);
-            Assert.Equal(ReturnCode.LICENCE_EXPIRED, RemoteDb.TestLicence(null));
+            // connected as the Initializer connects (the setup configurator's connection asks for no licence check)
+            DataAccessServicesTests.WithLayeredDatabase(() => Assert.Equal(ReturnCode.LICENCE_EXPIRED, RemoteDb.TestLicence(null)));
         }
 
         // 070: a published service is found by an observer of its type, resolved to this machine and its TXT record read.
