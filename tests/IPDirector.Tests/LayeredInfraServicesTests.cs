@@ -118,12 +118,8 @@ namespace IPDirector.Tests
         }
 
         // 065 and 068: without a licence key every module is refused, and the database's licence test refuses too.
-<<<<<<< HEAD
         // In a program's domain: 068 keeps the licence check of its first database object in the process, and the setup
         // configurator's tests in this one connect without it (as that program does).
-=======
-        // Needs the SQL Server stand-in.
->>>>>>> s3-37
         [Fact]
         public void LicenceManagerRefusesUnlicencedModules()
         {
