@@ -20,6 +20,7 @@ port="$(value "SELECT ParameterValue FROM dbo.Parameter WHERE ParameterKey = 'Ne
 workgroup="$(value "SELECT ParameterValue FROM dbo.Parameter WHERE ParameterKey = 'Net_Workgroup'" WORKGROUP)"
 xt_serial="$(value "SELECT SerialNumber FROM dbo.Storage WHERE Type = 1 ORDER BY SerialNumber LIMIT 1" 1010)"
 xt_machine="$(value "SELECT RoutageMachineNum FROM dbo.Storage WHERE SerialNumber = $xt_serial" 1010)"
+xt_user="$(value "SELECT NumUser FROM dbo.Storage WHERE SerialNumber = $xt_serial" 1)"
 synchrodb_machine="$(value "SELECT NumRoutage FROM dbo.SynchroDBWatchDog WHERE MasterStatus = 1 ORDER BY NumRoutage LIMIT 1" 12)"
 
 # start NAME DIR EXE ARGS...: stops the one of an earlier run, starts it in the background
@@ -33,6 +34,6 @@ start() {
 start router "$bin/Stubs.RoutingService" RoutingService.exe "$port" 0x01020304 "$workgroup" Multicam="$xt_machine" SynchroDB="$synchrodb_machine"
 for _ in $(seq 1 60); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.5; done
 (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null || { echo "the routing service did not start:"; cat "$run/router.log"; exit 1; }
-start xt "$bin/Stubs.XtServer" XtServer.exe "$xt_serial"
+start xt "$bin/Stubs.XtServer" XtServer.exe "$xt_serial" "$xt_user"
 start synchrodb "$bin/SynchroDB" SynchroDB.exe
 echo "routing service on 127.0.0.1:$port, XT $xt_serial (machine $xt_machine) started; logs in $run"

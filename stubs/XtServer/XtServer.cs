@@ -1,6 +1,7 @@
 // Stand-in for an XT video server (not in the repository): a plain program that lets the project's code run, no
 // video anywhere. It joins the local routing service as SocketStaticType.Multicam through the project's own AVSP
-// stack (047 IpdConnection, 008 CAVSP, which also answers OpenPort and Ping), under the machine ID that the routing
+// stack (047 IpdConnection, 008 CAVSP, which also answers OpenPort and Ping; the XT answers OpenPort after it with its
+// serial number and user number, which the clients look its clips up by), under the machine ID that the routing
 // service gives the Multicam socket (its serial number, given to both by stubs/start-avsp.sh from the database).
 // It keeps the state of its channels (loaded clip or playlist, position, speed, marks, record state, the clips it
 // has recorded) and answers the Multicam*Command messages with the project's own encoder and Respond classes.
@@ -25,6 +26,7 @@ namespace XtServer
         private readonly CAVSP.CAVSP m_Avsp;
         private readonly AVSPEncoder m_Encoder;
         private readonly uint m_SerialNumber;
+        private readonly byte m_NumUser;
         private readonly Player[] m_Players = new Player[6];
         private readonly Recorder[] m_Recorders = new Recorder[16];
         private readonly DateTime m_Start = DateTime.Now;
@@ -74,15 +76,17 @@ namespace XtServer
             public readonly List<IDLSMEx> Clips = new List<IDLSMEx>();
         }
 
-        public XtServer(CAVSP.CAVSP _Avsp, uint _SerialNumber)
+        public XtServer(CAVSP.CAVSP _Avsp, uint _SerialNumber, byte _NumUser)
         {
             m_Avsp = _Avsp;
             m_Encoder = new AVSPEncoder(_Avsp);
             m_SerialNumber = _SerialNumber;
+            m_NumUser = _NumUser;
             for (int i = 0; i < m_Players.Length; i++)
                 m_Players[i] = new Player();
             for (int i = 0; i < m_Recorders.Length; i++)
                 m_Recorders[i] = new Recorder();
+            global::CAVSP.SystemCommand.Event_DataReceived += OpenPort;
             _Avsp.IpRemoteCom.Event_DataReceived += (sender, e) => Receive((byte[])((object[])((RenlaNix.CEventData)e).objParameters)[0]);
         }
 
@@ -134,6 +138,17 @@ namespace XtServer
             {
                 Log.CLog.Log.AddException((int)Log.CLog.APPLICATIONS.SYSTEM, ex);
             }
+        }
+
+        /// <summary>After CAVSP's own answer (a PC's: its MAC address and no user number), the XT's: the user number goes
+        /// last in the frame, where CAVSP.Receive_SystemCommand reads it.</summary>
+        private void OpenPort(object _Sender, EventArgs _Event)
+        {
+            RenlaNix.CEventData data = (RenlaNix.CEventData)_Event;
+            CMsgInfo from = (CMsgInfo)((object[])data.objParameters)[0];
+            if (data.intCommande == global::CAVSP.SystemCommand.CMD_OPEN_PORT_ASK_V1)
+                m_Avsp.SystemCommand.OpenPortReply(from.MachineID, from.ApplicationID, from.Ticket, "XT " + m_SerialNumber, m_SerialNumber.ToString(),
+                    new IpdDataObject.Version(1, 0, 0), new IpdDataObject.Version(1, 0, 0), m_NumUser, 0);
         }
 
         private struct Message
@@ -459,7 +474,8 @@ namespace XtServer
             return false;
         }
 
-        /// <summary>XtServer.exe serial-number: the XT's serial number, which is also its machine ID.</summary>
+        /// <summary>XtServer.exe serial-number [user-number]: the XT's serial number, which is also its machine ID, and its
+        /// user number on the network (Storage.NumUser).</summary>
         public static void Main(string[] _Args)
         {
             uint serial = (uint)long.Parse(_Args[0]);
@@ -467,7 +483,7 @@ namespace XtServer
                 (int)SocketStaticType.Multicam, (int)SocketStaticType.ClientIP);
             JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
             JallaDex.JallaDex.RessourceManager.Initialize();
-            new XtServer(connection.pAVSP, serial);
+            new XtServer(connection.pAVSP, serial, _Args.Length > 1 ? byte.Parse(_Args[1]) : (byte)1);
             Console.WriteLine("XT stand-in " + serial + " started");
             Thread.Sleep(Timeout.Infinite);
         }

@@ -57,10 +57,12 @@ namespace IPDirector.Tests
         }
 
         // The Control Panel (015) that the main window's menu opens, linked to the XT's first channel as its channel menu
-        // links it (CPlayerControler.OpenChannel, the user logged in): the channel list gives the XT's serial number as
-        // its machine, and the link holds the channel's database row (108's gang query) and the XT's player.
+        // links it (CPlayerControler.OpenChannel, the user logged in): the channel list gives the XT's serial number as its
+        // machine, the link holds the channel's database row (108's gang query) and the XT's player, which becomes ready
+        // from the XT's state that the SynchroDB stand-in's 135 server polls and rebroadcasts (an empty player: idle).
+        // Loading a clip stops at 108's gang query (see the README).
         [Fact]
-        public void ControlPanelLinksTheXTChannelItsMenuOffers()
+        public void ControlPanelLinksTheXTChannelItsMenuOffersAndItsPlayerBecomesReady()
         {
             ProgramRunner.RunInProgramDomain(LinkXTChannelJob);
         }
@@ -95,7 +97,11 @@ namespace IPDirector.Tests
             Assert.True(player.IsLinkedToPGM);
             Assert.Equal(xt.LsmSerialNum, player.CurrentChannelInfo.LsmSerialNumber);
             Assert.Equal(1, (int)player.CurrentChannelInfo.ChannelNum);
+            // ready, and the controller's lock check has seen it
+            Assert.True(WaitFor(() => player.IsPlayerReady && player.LockType != LockType.FullLock, 30000), "ready: " + player.StatePlayer);
+            Assert.Equal(enumStatePlayer.PLAY_IDLE, player.StatePlayer);
             window.Invoke(new Action(() => player.UnLink()));
+            window.Invoke(new Action(() => window.Close()));
         }
 
         // The panel's jog button pressed (CVdrEventCatcher.Jog1FrameForward_MouseDown) starts the jog loop,

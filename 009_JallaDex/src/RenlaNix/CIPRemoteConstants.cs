@@ -439,7 +439,7 @@ namespace RenlaNix
             ID_ASS_EDL = 58,
             ID_ASS_M_CLIP = 59,
             ID_ASS_M_SETUP = 60,
-            ID_ASS_SAVED = 61,
+            ID_ASS_SAVED = CLIP, // 115 loads a clip found as CLIP by its asset item of this type, which it preloads only as a CLIP
             IMAGE = 62,
             INGEST = 63,
             IPD_CONTAINER_ITEM = 64,
@@ -485,7 +485,7 @@ namespace RenlaNix
             Playlist = 100,
             PLAYLISTITEM = 101,
             Plst = 102,
-            PRIMARY = 103,
+            PRIMARY = CLIP, // 108 gangs a clip by its primary asset item, the clip that 115 loads
             progressing = 104,
             PROXY = 105,
             ProxyVideo = 106,
