@@ -11,12 +11,12 @@
 --   Storage        SerialNumber 1010 (AVSP carries a serial number in tens: 077 LsmSerialNum), Name XT1,
 --                  RoutageMachineNum 1010 (the machine ID the XT stand-in connects under at the routing service: the
 --                  serial number, as 115 sgetPlayerChannels gives the channels' machine and 135 registers for polling),
---                  Type 1 (StorageType.PLAYER = XT = LSM, as 010 and 051 read XT machines), State 33 (StorageState.RUN,
---                  that is Ready), AccessOnlyViaSDTI 0, TypeMachine 5 (CIP_REMOTE_TYPE_LSM), IpAddress 127.0.0.1, NumUser 1.
+--                  Type 1 (StorageType.PLAYER = XT = LSM, as 010 and 051 read XT machines), State 2 (StorageState.RUN,
+--                  that is Ready: 084 and 054 read a running storage as State = 2), AccessOnlyViaSDTI 0, TypeMachine 5 (CIP_REMOTE_TYPE_LSM), IpAddress 127.0.0.1, NumUser 1.
 --   Player 1, 2 /  PlayerItem LsmSerialNum 1010 Num 1 and 2: the two player channels (XT1 P1, XT1 P2), neither ganged
 --                  nor fill/key (MSUnsync 0, FillKeyType 0, which 108's gang query reads).
---   Source 1 /     SourceItem LsmSerialNum 1010 Num 1, Type 41 (SourceItemType.RECORDER): the recorder channel XT1 REC1.
---   Online 20 (OnlineStatus.Online, as 115 and 122 list the channels; 010's ONLINE_STATUS_ACTIVE is the same).
+--   Source 1 /     SourceItem LsmSerialNum 1010 Num 1, Type 2 (SourceItemType.RECORDER, as 025's recorder query reads it): the recorder channel XT1 REC1.
+--   Online 1 (OnlineStatus.Online, the Online = 1 of 010's and 025's queries, as 115 and 122 list the channels; 010's ONLINE_STATUS_ACTIVE is the same).
 -- SynchroDB: SynchroDBWatchDog NumRoutage 12 (the SynchroDB stand-in's machine ID), MasterStatus 1, the master that
 --   the clients send their IpClient* commands to (SELECT TOP 1 NumRoutage FROM SynchroDBWatchDog WHERE MasterStatus = 1).
 -- Ressources (localised strings) stays empty.
@@ -56,16 +56,16 @@ INSERT INTO dbo.Users(Type, Name, Login, Password, IsAdmin, Status, Guid, UserRi
 
 INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, AccessOnlyViaSDTI,
         TypeMachine, IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid)
-    VALUES (1, 0, 'XT1', 1010, 1, 1, 1010, 33, 0, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
+    VALUES (1, 0, 'XT1', 1010, 1, 1, 1010, 2, 0, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
 
 INSERT INTO dbo.Player(ID, Name, MSUnsync, FillKeyType) VALUES (1, 'XT1 P1', 0, 0), (2, 'XT1 P2', 0, 0);
 INSERT INTO dbo.PlayerItem(LsmSerialNum, Num, Name, Online, PlayerID, Mode, Role, Guid) VALUES
-    (1010, 1, 'XT1 P1', 20, 1, 0, 0, gen_random_uuid()),
-    (1010, 2, 'XT1 P2', 20, 2, 0, 0, gen_random_uuid());
+    (1010, 1, 'XT1 P1', 1, 1, 0, 0, gen_random_uuid()),
+    (1010, 2, 'XT1 P2', 1, 2, 0, 0, gen_random_uuid());
 
 INSERT INTO dbo.Source(ID, Name) VALUES (1, 'XT1 REC1');
 INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, Guid)
-    VALUES (1, 'XT1 REC1', 41, 0, 20, 1010, 1, 0, gen_random_uuid());
+    VALUES (1, 'XT1 REC1', 2, 0, 1, 1010, 1, 0, gen_random_uuid());
 
 INSERT INTO dbo.SynchroDBWatchDog(NumRoutage, WatchDog, MasterStatus, MachineName) VALUES (12, now(), 1, 'localhost');
 
@@ -77,10 +77,10 @@ SELECT setval(pg_get_serial_sequence('dbo.synchrodbwatchdog', 'numroutage'), 12)
 INSERT INTO dbo.Ressources(Name, ColumnName, Culture) VALUES ('English', 'English', 'en-US'), ('French', 'French', 'fr-FR'),
     ('Korean', 'Korean', 'ko-KR'), ('Japanese', 'Japanese', 'ja-JP'), ('Chinese', 'Chinese', 'zh-CN');
 
--- J (issue 29) the recorder channel's live media (LsmID 0, Type 2 MediaItemType.COMPLETE, Online 20) that 122's recorder
+-- J (issue 29) the recorder channel's live media (LsmID 0, Type 2 MediaItemType.COMPLETE, Online 1) that 122's recorder
 -- list and 077's clip saving read beside the recorder's SourceItem
 INSERT INTO dbo.MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, SourceItemID)
-    SELECT Name, 2, 20, LsmSerialNum, 0, 'A', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 1;
+    SELECT Name, 2, 1, LsmSerialNum, 0, 'A', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 1;
 
 -- J33: the root of the bin tree (a bin directory; the program's bins and bin directories nest under it).
 INSERT INTO dbo.Bin(ID, Type, "left", "right", Level, Name, Description, Guid, NParentID) VALUES (1, 5, 1, 2, 0, 'Bins', '', '00000000-0000-0000-0000-000000000001', 0);

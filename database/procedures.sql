@@ -633,9 +633,9 @@ CREATE FUNCTION dbo.TorbetorFct_AssetProtected(p_assetid integer) RETURNS smalli
     SELECT COALESCE(max(ProtectedStatus), 0)::smallint FROM dbo.AssetItem WHERE AssetID = p_assetid
 $$;
 
--- 091: whether a clip of the asset is online (OnlineStatus ONLINE 20 / ONLINE_STATUS_ACTIVE 21).
+-- 091: whether a clip of the asset is online (OnlineStatus ONLINE 1).
 CREATE FUNCTION dbo.TorbetorFct_IsAssetOnline(p_assetid integer) RETURNS boolean LANGUAGE sql STABLE AS $$
-    SELECT EXISTS (SELECT 1 FROM dbo.AssetItem WHERE AssetID = p_assetid AND Online IN (20, 21))
+    SELECT EXISTS (SELECT 1 FROM dbo.AssetItem WHERE AssetID = p_assetid AND Online = 1)
 $$;
 
 -- The number of clips a log is associated with (LogAsset rows still active).
@@ -792,7 +792,7 @@ $$;
 
 -- J29/J30: the status icons of an asset in the browse grid (054 DataClassAsset reads the bits: 8 clip high, 4 clip low,
 -- 2/32 file high online/offline, 1/16 file low online/offline). A clip is high-res and online while one of its items is
--- online on a video server (Online 20/21, as TorbetorFct_IsAssetOnline reads it); file bits are not computed.
+-- online on a video server (Online 1, as TorbetorFct_IsAssetOnline reads it); file bits are not computed.
 CREATE FUNCTION dbo.TorbetorFct_GetStatusAsset(p_assetid integer) RETURNS integer LANGUAGE sql STABLE AS $$
     SELECT CASE WHEN dbo.TorbetorFct_IsAssetOnline(p_assetid) THEN 8 ELSE 0 END
 $$;

@@ -267,13 +267,23 @@ namespace IPDirector.Tests
 
         // 137 (J22): the main window's IP Edit menu opens the timeline editor behind the IP Edit licence, which the
         // stand-in refuses; from the code the gate runs (FrmIpDirector.OpenTimeLine, private) the editor opens in a child
-        // window, registered with 046's component manager, its controller joined to its engine (138's TleView) and
-        // player. (Linking its player to the XT and loading a timeline stop further on: see the README.)
+        // window, registered with 046's component manager, its controller joined to its engine (138's TleView). Its
+        // channel menu's choice (SetChannel) links the XT's player pair (010's lookup of the online players), and a
+        // timeline of that XT saved in the database loads into the engine.
         [Fact]
-        public void TimelineEditor_OpensFromTheMainWindowWithItsEngineJoined()
+        public void TimelineEditor_OpensFromTheMainWindowLinksTheXtAndLoadsATimeline()
         {
+            ProgramRunner.RunInProgramDomain(TimelineEditorJob);
+        }
+
+        private static void TimelineEditorJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
             IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
             System.IntPtr handle = main.Handle;
+            Timeline stored = SavedTimeline(1010);
             try
             {
                 main.DoOpenTimeLine();
@@ -282,12 +292,25 @@ namespace IPDirector.Tests
                 typeof(IpDirector.FrmIpDirector).GetMethod("OpenTimeLine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, null);
                 TimeLine.TimeLineView view = main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<TimeLine.TimeLineView>().Single();
                 Assert.Contains((IpdInterfaces.IChildForm)view, ComponentManager.CComponentManager.componentManager.GetAllIChildFormFromType<TimeLine.TimeLineView>().Cast<IpdInterfaces.IChildForm>());
-                Assert.NotNull(view.Controller);
-                Assert.NotNull(view.Controller.TLEController);
-                Assert.NotNull(view.Controller.PlayerControler);
+                TimeLine.TimeLineController controller = view.Controller;
+                Assert.NotNull(controller.TLEController);
+
+                controller.SetChannel(1010, 1);
+                for (int i = 0; i < 100 && !(controller.PlayerControler.IsLinkedToPGM && controller.PlayerControler2.IsLinkedToPGM); i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.True(controller.PlayerControler.IsLinkedToPGM && controller.PlayerControler2.IsLinkedToPGM, "linked");
+                Assert.Equal(1010, controller.PlayerControler.PlayerSerialNumber);
+                Assert.Equal(2, controller.PlayerControler2.CurrentChannelInfo.ChannelNum);
+
+                controller.LoadTimeLine(stored.ID.Value);
+                Assert.Equal(stored.Name.Value, controller.TLEController.getTimeline().TimeLineReference.Name.Value);
             }
             finally
             {
+                TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(stored.ID.Value);
                 main.Disconnect(true);
                 main.Dispose();
             }

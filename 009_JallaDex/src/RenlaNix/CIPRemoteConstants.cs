@@ -3577,7 +3577,7 @@ namespace RenlaNix
             Mixed = 83,
             MODE_LIVE = 84,
             MODE_MANUAL = 85,
-            MODE_NORMAL = 86,
+            MODE_NORMAL = 0,   // 137 lists its recorders, normal (high-res) ones, with Mode = 0
             MODE_PLAY = 87,
             MODE_PLAYER = 88,
             MODE_RECORDER = 89,
@@ -3756,18 +3756,18 @@ namespace RenlaNix
             OFFLINE_YES = 17,
             OK = ONLINE,
             On = ONLINE,
-            eOnline = 20,
-            ffOnline = 20,
-            IS_ONLINE = 20,
-            ON = 20,
-            ONLINE = 20,
-            ON_LINE = 20,
-            OnLine = 20,
-            Online = 20,
-            ONLINESTATUS_ON = 20,
-            osOnline = 20,
-            StateOnline = 20,
-            STATUS_ON = 20,
+            eOnline = 1,
+            ffOnline = 1,
+            IS_ONLINE = 1,
+            ON = 1,
+            ONLINE = 1,
+            ON_LINE = 1,
+            OnLine = 1,
+            Online = 1,
+            ONLINESTATUS_ON = 1,
+            osOnline = 1,
+            StateOnline = 1,
+            STATUS_ON = 1,
             ONLINE_STATUS_ACTIVE = ONLINE,   // 010 lists the channels that 115, 116 and 122 list as Online
             OnlineStatus_Active = ONLINE,
             ONLINE_STREAM = 22,
@@ -4825,7 +4825,7 @@ namespace RenlaNix
         {
             AUDIO = 0,
             AVHSerial = 1,
-            CDM = 2,
+            CDM = 41,
             Cdm2Enc = 3,
             CDMII = 4,
             CG = 5,
@@ -4867,8 +4867,8 @@ namespace RenlaNix
             RCP = 38,
             REC = RECORDER,
             RecordChannel = RECORDER,
-            RECORDER = 41,
-            Recorder = 41,
+            RECORDER = 2,
+            Recorder = 2,
             Recorder_Channel = RECORDER,
             RecorderLowRes = 43,
             RecorderSourceItem = RECORDER,
@@ -5163,7 +5163,7 @@ namespace RenlaNix
             Remootable = 30,
             Repair = 31,
             Reserved = 32,
-            RUN = 33,
+            RUN = 2,
             Started = 34,
             STATE_COMPONENT = 35,
             STATE_DELETED = 36,
@@ -5746,7 +5746,7 @@ namespace RenlaNix
 
         public enum ThreadState
         {
-            CONNECTED = 0,
+            CONNECTED = 1,
         }
 
         public enum ThumbGrabType : byte
