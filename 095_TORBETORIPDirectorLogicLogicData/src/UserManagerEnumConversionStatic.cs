@@ -288,10 +288,11 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 					case TORBETOR.IPDirector.Logic.LogicUserManager.LogicElements.eSettings_TSM_Codec_Settings:
 						eElement = TORBETOR.IPDirector.DataAccess.DAUserManager.DAElements.eSettings_TSM_Codec_Settings;
 						break;
-					// This is where eNoElement and any other unlisted logic element become
-					// eUtility.
+					// The elements both enums name (Bin, Asset, Asset_Item...) convert by name; eNoElement and any
+					// other logic element without a data-access namesake become eUtility.
 					default:
-						eElement = TORBETOR.IPDirector.DataAccess.DAUserManager.DAElements.eUtility;
+						if (!System.Enum.TryParse(_LogicElement.ToString(), out eElement))
+							eElement = TORBETOR.IPDirector.DataAccess.DAUserManager.DAElements.eUtility;
 						break;
 				}
 			}

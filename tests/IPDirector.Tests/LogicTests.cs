@@ -358,6 +358,38 @@ namespace IPDirector.Tests
             }
         }
 
+        // J100, 093 BinManager: moving a bin puts it under its new parent in the database's bin tree and republishes it
+        // to the groups it is published to, which the user manager looks up in BinAccess through 095's element
+        // conversion (BIN is the data-access Bin). Needs the SQL Server stand-in.
+        [Fact]
+        public void MovedBinGoesUnderItsNewParentAndKeepsItsGroups()
+        {
+            LogicIpdpTests.Ipdp();
+            string name = "bin " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"));
+                    ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
+                    ILogicBin moved = manager.Execute(manager.CreateNewBinAction(null, name + " a", CIPRemoteConstants.BinType.BIN).ReturnValue).ReturnValue.NewBin;
+                    ILogicBin parent = manager.Execute(manager.CreateNewBinAction(null, name + " b", CIPRemoteConstants.BinType.BIN).ReturnValue).ReturnValue.NewBin;
+                    Count("INSERT INTO Users(Type, Name, Status) VALUES (0, @1, 0); INSERT INTO BinAccess(UserID, BinID, IsProprio) SELECT ID, @2, 0 FROM Users WHERE Name = @1; SELECT 0", name, moved.ID.Value);
+
+                    ReturnCodeGeneric<ILogicActionCheckBase<ILogicMoveBinParams, IEmpty>> check = manager.CreateMoveBinAction(parent, moved);
+                    Assert.True(check.ReturnCode == ReturnCode.OK);
+                    Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin a, Bin b WHERE a.ID = @1 AND b.ID = @2 AND a.[Left] > b.[Left] AND a.[Right] < b.[Right]", moved.ID.Value, parent.ID.Value));
+                    ReturnCodeGeneric<List<ILogicUser>> groups = LogicStatic.Instance.UserManagerStatic.GetGroupOfVisibilityForElements(LogicElements.BIN, moved.ID.Value);
+                    Assert.Equal(name, Assert.Single(groups.ReturnValue).Name.Value);
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name LIKE @1); DELETE FROM Bin WHERE Name LIKE @1; DELETE FROM Users WHERE Name = @2; SELECT 0", name + " %", name);
+            }
+        }
+
         private static int Count(string _Sql, params object[] _Values)
         {
             using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
