@@ -1613,8 +1613,14 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
         public ReturnCodeGeneric<string> SaveXMLUnits(List<ILogicXMLUnit> _newList, List<ILogicXMLUnit> _xsquareList)
         {
             // GetXMLUnits lists first the "Default XML Unit" of ID 0, which is no row of the table.
-            // A unit added in the configurator has a negative ID: the database gives it one.
-            ReturnCodeGeneric<string> obj = SaveList("XML unit", _newList.FindAll(unit => unit == null || unit.ID.IsNull || unit.ID.Value != 0), null, unit => NewRowIfNegative(unit.To()), true);
+            // A unit added in the configurator has a negative ID: the database gives it one, which the unit takes.
+            List<KeyValuePair<ILogicXMLUnit, IDAXMLUnit>> rows = new List<KeyValuePair<ILogicXMLUnit, IDAXMLUnit>>();
+            ReturnCodeGeneric<string> obj = SaveList("XML unit", _newList.FindAll(unit => unit == null || unit.ID.IsNull || unit.ID.Value != 0), null, unit =>
+            {
+                rows.Add(new KeyValuePair<ILogicXMLUnit, IDAXMLUnit>(unit, NewRowIfNegative(unit.To())));
+                return rows[rows.Count - 1].Value;
+            }, true);
+            rows.FindAll(row => !row.Value.ID.IsNull).ForEach(row => row.Key.ID.Value = row.Value.ID.Value);
             if (_xsquareList != null)
             {
                 foreach (ILogicXMLUnit unit in _xsquareList)

@@ -188,15 +188,23 @@ namespace IPDirector.Tests
 
         // J116, backup devices page: AddXMLUnitCommand makes a unit "new XMLUnit" with a negative ID (the first new
         // one -2, GetNextNewXMLUnitID); the user names it, gives its backup path and file prefix and makes it the default; Apply
-        // (094 SaveXMLUnits) creates its XMLUnit row.
+        // (094 SaveXMLUnits) creates its XMLUnit row, and a nearline whose page chose the new unit is saved with the
+        // unit's new ID.
         [Fact]
         public void NewXmlUnitOfTheBackupDevicesPageIsCreatedByApply()
         {
             string name = "XML unit " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Row("INSERT INTO Storage (Name, Type, CreationDate, DateLastUpdate) VALUES (@1, @2, GETDATE(), GETDATE())", name, (int)CIPRemoteConstants.StorageType.NEARLINE);
             try
             {
                 LoadEditApply(_config =>
                 {
+                    ILogicStorage loaded = _config.Nearlines.Single(_nearline => _nearline.Name.Value == name);
+                    ICtrlStorageInternal nearline = (ICtrlStorageInternal)CtrlFactory.Instance.CreateICtrlStorage("ControlerSetupPagesTests");
+                    nearline.From(loaded);
+                    nearline.XMLUnitID = -2;
+                    _config.Nearlines[_config.Nearlines.IndexOf(loaded)] = nearline.To();
+
                     ICtrlXMLUnitInternal unit = (ICtrlXMLUnitInternal)CtrlFactory.Instance.CreateICtrlXMLUnit("ExecuteAddXMLUnitCommand");
                     unit.Name = "new XMLUnit";
                     unit.ID = -2;
@@ -209,10 +217,11 @@ namespace IPDirector.Tests
 
                 object[] row = Row("SELECT BackupPath, [Default] FROM XMLUnit WHERE Name = @1", name);
                 Assert.Equal(new object[] { @"\\nas\xml", true }, row);
+                Assert.NotNull(Row("SELECT Storage.ID FROM Storage, XMLUnit WHERE Storage.Name = @1 AND XMLUnit.Name = @1 AND Storage.XMLUnitID = XMLUnit.ID", name));
             }
             finally
             {
-                Row("DELETE FROM XMLUnit WHERE Name = @1", name);
+                Row("DELETE FROM Storage WHERE Name = @1; DELETE FROM XMLUnit WHERE Name = @1", name);
             }
         }
     }

@@ -330,9 +330,16 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
             {
                 ILogicConfiguration configuration = LogicStatic.Instance.LogicConfiguration;
                 ret = configuration.SaveUsers(_smallConfig.Users);
+                // A unit added on the page (negative ID) gets its ID from the database before the targets and
+                // nearlines that chose it are saved with it.
+                Dictionary<int, ILogicXMLUnit> added = _smallConfig.XMLUnits.Where(u => u != null && !u.ID.IsNull && u.ID.Value < 0).ToDictionary(u => u.ID.Value);
+                if (ret) ret = configuration.SaveXMLUnits(_smallConfig.XMLUnits, new System.Collections.Generic.List<ILogicXMLUnit>());
+                foreach (DataPrimitif<int> unitID in _smallConfig.Targets.Where(t => t != null).Select(t => t.XMLUnitID).Concat(_smallConfig.Nearlines.Where(n => n != null).Select(n => n.XMLUnitID)))
+                {
+                    if (!unitID.IsNull && added.ContainsKey(unitID.Value)) unitID.Value = added[unitID.Value].ID.Value;
+                }
                 if (ret) ret = configuration.SaveTargets(_smallConfig.Targets, _smallConfig.CleanMode);
                 if (ret) ret = configuration.SaveNearlines(_smallConfig.Nearlines);
-                if (ret) ret = configuration.SaveXMLUnits(_smallConfig.XMLUnits, new System.Collections.Generic.List<ILogicXMLUnit>());
                 if (ret) ret = configuration.LinkUsersLayouts(_smallConfig.Users, _smallConfig.LayoutFolders);
                 if (ret) m_WorkgroupName = _smallConfig.WorkgroupName ?? String.Empty;
                 if (ret) SendClientConfigurations(_smallConfig);
