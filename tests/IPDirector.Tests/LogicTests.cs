@@ -88,6 +88,37 @@ namespace IPDirector.Tests
             System.AppDomain.CurrentDomain.SetData("result", first + " " + second + " " + LogicStaticInternal.Instance.IpdpStatic.MyMachineID + " " + LogicStatic.Instance.LicenceManagement.IsOptionValid(LogicLicenceCodeModule.CoreModule));
         }
 
+        // J98/J110, 099 NetworkClientConfig in IP Director (started as above), behind the database's licence gate as
+        // AddError is: the network client (LogicStatic.NetworkClient) reads the SDTI network of the active XTs, so the
+        // status polling client finds two XTs of one SDTI network on the same physical network and one of another
+        // network not. Needs the SQL Server stand-in and the routing stand-in.
+        [Fact]
+        public void NetworkClientFindsTheXtsOfOneSdtiNetwork()
+        {
+            int serial = 7000000 + new Random().Next(999999);
+            string name = "sdti " + serial;
+            Count("INSERT INTO Storage (Type, State, Name, SerialNumber, SdtiNetworkId, CreationDate, DateLastUpdate) VALUES (1, 2, @1, @2, 7, GETDATE(), GETDATE()), (1, 2, @1, @2 + 1, 7, GETDATE(), GETDATE()), (1, 2, @1, @2 + 2, 8, GETDATE(), GETDATE()); SELECT 0", name, serial);
+            try
+            {
+                Assert.Equal("OK True False", InIPDirectorDomain(InitNetworkClient, serial));
+            }
+            finally
+            {
+                Count("DELETE FROM Storage WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        private static void InitNetworkClient()
+        {
+            uint serial = (uint)(int)((object[])System.AppDomain.CurrentDomain.GetData("data"))[0];
+            DataAccessServicesTests.WithLayeredDatabase(() =>
+            {
+                ReturnCodeGeneric<object> configured = new NetworkClientConfig().Initialize();
+                TORBETOR.IPDirector.Logic.LogicNetwork.ILogicNetworkClientInternal client = LogicStaticInternal.Instance.NetworkClient;
+                System.AppDomain.CurrentDomain.SetData("result", configured.ReturnCode + " " + client.IsOnSamePhysicalNetwork(serial, serial + 1) + " " + client.IsOnSamePhysicalNetwork(serial, serial + 2));
+            });
+        }
+
         // J103, 096 ErrorServer in IP Director (started as above): an error added by its key is listed first, in the
         // task bar's list too, with the database's text and its parameters (RessourcesErrorStrings), and, as its row
         // asks, broadcast over IPDP: this process's IPDP client receives the system command (11) with the error's code.
