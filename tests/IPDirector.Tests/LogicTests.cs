@@ -88,6 +88,37 @@ namespace IPDirector.Tests
             System.AppDomain.CurrentDomain.SetData("result", first + " " + second + " " + LogicStaticInternal.Instance.IpdpStatic.MyMachineID + " " + LogicStatic.Instance.LicenceManagement.IsOptionValid(LogicLicenceCodeModule.CoreModule));
         }
 
+        // J98/J110, 099 NetworkClientConfig in IP Director (started as above), behind the database's licence gate as
+        // AddError is: the network client (LogicStatic.NetworkClient) reads the SDTI network of the active XTs, so the
+        // status polling client finds two XTs of one SDTI network on the same physical network and one of another
+        // network not. Needs the SQL Server stand-in and the routing stand-in.
+        [Fact]
+        public void NetworkClientFindsTheXtsOfOneSdtiNetwork()
+        {
+            int serial = 7000000 + new Random().Next(999999);
+            string name = "sdti " + serial;
+            Count("INSERT INTO Storage (Type, State, Name, SerialNumber, SdtiNetworkId, CreationDate, DateLastUpdate) VALUES (1, 2, @1, @2, 7, GETDATE(), GETDATE()), (1, 2, @1, @2 + 1, 7, GETDATE(), GETDATE()), (1, 2, @1, @2 + 2, 8, GETDATE(), GETDATE()); SELECT 0", name, serial);
+            try
+            {
+                Assert.Equal("OK True False", InIPDirectorDomain(InitNetworkClient, serial));
+            }
+            finally
+            {
+                Count("DELETE FROM Storage WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        private static void InitNetworkClient()
+        {
+            uint serial = (uint)(int)((object[])System.AppDomain.CurrentDomain.GetData("data"))[0];
+            DataAccessServicesTests.WithLayeredDatabase(() =>
+            {
+                ReturnCodeGeneric<object> configured = new NetworkClientConfig().Initialize();
+                TORBETOR.IPDirector.Logic.LogicNetwork.ILogicNetworkClientInternal client = LogicStaticInternal.Instance.NetworkClient;
+                System.AppDomain.CurrentDomain.SetData("result", configured.ReturnCode + " " + client.IsOnSamePhysicalNetwork(serial, serial + 1) + " " + client.IsOnSamePhysicalNetwork(serial, serial + 2));
+            });
+        }
+
         // J103, 096 ErrorServer in IP Director (started as above): an error added by its key is listed first, in the
         // task bar's list too, with the database's text and its parameters (RessourcesErrorStrings), and, as its row
         // asks, broadcast over IPDP: this process's IPDP client receives the system command (11) with the error's code.
@@ -355,6 +386,38 @@ namespace IPDirector.Tests
             finally
             {
                 Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        // J100, 093 BinManager: moving a bin puts it under its new parent in the database's bin tree and republishes it
+        // to the groups it is published to, which the user manager looks up in BinAccess through 095's element
+        // conversion (BIN is the data-access Bin). Needs the SQL Server stand-in.
+        [Fact]
+        public void MovedBinGoesUnderItsNewParentAndKeepsItsGroups()
+        {
+            LogicIpdpTests.Ipdp();
+            string name = "bin " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"));
+                    ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
+                    ILogicBin moved = manager.Execute(manager.CreateNewBinAction(null, name + " a", CIPRemoteConstants.BinType.BIN).ReturnValue).ReturnValue.NewBin;
+                    ILogicBin parent = manager.Execute(manager.CreateNewBinAction(null, name + " b", CIPRemoteConstants.BinType.BIN).ReturnValue).ReturnValue.NewBin;
+                    Count("INSERT INTO Users(Type, Name, Status) VALUES (0, @1, 0); INSERT INTO BinAccess(UserID, BinID, IsProprio) SELECT ID, @2, 0 FROM Users WHERE Name = @1; SELECT 0", name, moved.ID.Value);
+
+                    ReturnCodeGeneric<ILogicActionCheckBase<ILogicMoveBinParams, IEmpty>> check = manager.CreateMoveBinAction(parent, moved);
+                    Assert.True(check.ReturnCode == ReturnCode.OK);
+                    Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin a, Bin b WHERE a.ID = @1 AND b.ID = @2 AND a.[Left] > b.[Left] AND a.[Right] < b.[Right]", moved.ID.Value, parent.ID.Value));
+                    ReturnCodeGeneric<List<ILogicUser>> groups = LogicStatic.Instance.UserManagerStatic.GetGroupOfVisibilityForElements(LogicElements.BIN, moved.ID.Value);
+                    Assert.Equal(name, Assert.Single(groups.ReturnValue).Name.Value);
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name LIKE @1); DELETE FROM Bin WHERE Name LIKE @1; DELETE FROM Users WHERE Name = @2; SELECT 0", name + " %", name);
             }
         }
 
