@@ -39,6 +39,7 @@ namespace SqlServerStandIn
             }
             // J116: a column spelt one way in most tables and another in a few (ID, Id) keeps its table's spelling.
             string schema = Path.Combine(dir, "schema.sql");
+            var tables = new Dictionary<string, int>();
             if (File.Exists(schema))
                 foreach (Match t in Regex.Matches(File.ReadAllText(schema), @"CREATE TABLE dbo\.(\w+) \((.*?)\n\);", RegexOptions.Singleline))
                 {
@@ -48,8 +49,12 @@ namespace SqlServerStandIn
                     {
                         if (c.Groups[1].Value.Any(char.IsUpper)) columns.TryAdd(c.Groups[1].Value.ToLowerInvariant(), c.Groups[1].Value);
                         if (c.Groups[2].Value == "tinyint") tiny.Add(c.Groups[1].Value.ToLowerInvariant());
+                        if (c.Groups[1].Value.Any(char.IsUpper) && char.IsLower(c.Groups[2].Value[0])) tables[c.Groups[1].Value] = tables.GetValueOrDefault(c.Groups[1].Value) + 1;
                     }
                 }
+            // J126: a column of no table the statement names (a function's rows) takes the spelling most tables give it (ID, not Id)
+            foreach (var g in tables.GroupBy(p => p.Key.ToLowerInvariant()))
+                Spelling[g.Key] = g.OrderByDescending(p => p.Value).First().Key;
         }
 
         /// <summary>The columns' spelling of each table of database/schema.sql, by lower-case table name.</summary>
