@@ -90,16 +90,16 @@ namespace IpdUtilities
                 switch (_Type)
                 {
                     case Autoname_Type.ClipName:
-                        _autoname = ClipAutoname(_clip, _sourceitem, CSettingInfo.SettingsID.Autoname_ClipName, _startString);
+                        _autoname = ClipAutoname(_clip, _sourceitem, CSettingInfo.SettingsID.INGEST_STRING_ASSET_FORMAT, _startString);
 
                         break;
 
                     case Autoname_Type.ClipNamePrefix:
-                        _autoname = ClipAutoname(_clip, _sourceitem, CSettingInfo.SettingsID.Autoname_ClipName_Prefix, _startString);
+                        _autoname = ClipAutoname(_clip, _sourceitem, CSettingInfo.SettingsID.AUTONAME_CLIPNAMEPREFIX, _startString);
                         break;
 
                     case Autoname_Type.ClipFileName:
-                        _autoname = FileAutoname(_clip, _sourceitem, CSettingInfo.SettingsID.Autoname_ClipFileName);
+                        _autoname = FileAutoname(_clip, _sourceitem, CSettingInfo.SettingsID.AUTONAME_FILE_CLIPNAME);
                         break;
 
                     case Autoname_Type.StreamFileName:
@@ -130,7 +130,7 @@ namespace IpdUtilities
                 CAVSP.CAVSP cavsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, 3, new int[]{ 4 });
                 string _sRule = string.Empty;
 
-                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.Grab_ClipName, ref _sRule);
+                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.AUTONAME_FILE_IMAGENAME, ref _sRule);
                 _autoname = _sRule;
                 // Each placeholder is tested against the unchanged rule and then replaced in the
                 // running name, so text brought in by an earlier value is not scanned for its own
@@ -283,7 +283,7 @@ namespace IpdUtilities
                 string _sRule = string.Empty;
                 
                 // Playlist grabs use the same Grab_ClipName rule as clip grabs.
-                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.Grab_ClipName, ref _sRule);
+                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.AUTONAME_FILE_IMAGENAME, ref _sRule);
                 _autoname = _sRule;
 
                 if (_sRule.Contains("%XTNAME"))
@@ -421,7 +421,7 @@ namespace IpdUtilities
 
                 string _sRule = string.Empty;
 
-                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.Grab_ClipName, ref _sRule);
+                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.AUTONAME_FILE_IMAGENAME, ref _sRule);
                 _autoname = _sRule;
 
                 if (_sRule.Contains("%XTNAME"))
@@ -554,7 +554,7 @@ namespace IpdUtilities
                 CAVSP.CAVSP cavsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, 3, new int[] { 4 });
 
                 string _sRule = string.Empty;
-                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PlaylistAutoName, ref _sRule);
+                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.AUTONAME_FILE_PLAYLISTNAME, ref _sRule);
 
                 _autoname = _sRule;
 
@@ -657,7 +657,7 @@ namespace IpdUtilities
                 string _sRule = string.Empty;
                 // Timelines use the playlist naming rule, so the same %PLSTNAME, %PNB and %NUMELEM
                 // placeholders are filled from the timeline.
-                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.PlaylistAutoName, ref _sRule);
+                CUserManager.UserManager.GetUserSetting(CSettingInfo.SettingsID.AUTONAME_FILE_PLAYLISTNAME, ref _sRule);
 
                 _autoname = _sRule;
 
@@ -1037,7 +1037,7 @@ namespace IpdUtilities
                 // Settings are read for the logged-in user; Value is kept as text, hence the
                 // string check.
                 if (_db.Scalar(ref _retVal, @"SELECT Value FROM UserSettings WHERE UserId=@1 And SettingId=@2", new object[] {
-                    CUserManager.UserManager.UserID,(int)CSettingInfo.SettingsID.Counter}
+                    CUserManager.UserManager.UserID,(int)CSettingInfo.SettingsID.AUTONAME_COUNTER}
                 ) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     if (_retVal != null && _retVal != DBNull.Value && _retVal is string)
@@ -1051,7 +1051,7 @@ namespace IpdUtilities
                 }
                 //Get Counter Length setting
                 if (_db.Scalar(ref _retVal, @"SELECT Value FROM UserSettings WHERE UserId=@1 And SettingId=@2", new object[] {
-                    CUserManager.UserManager.UserID,(int)CSettingInfo.SettingsID.CounterLength}
+                    CUserManager.UserManager.UserID,(int)CSettingInfo.SettingsID.AUTONAME_COUNTERLENGHT}
                 ) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     if (_retVal != null && _retVal != DBNull.Value && _retVal is string)
                     {
@@ -1082,7 +1082,7 @@ namespace IpdUtilities
                 //Update counter
                 if (_db.Update(out _line,
                 @"Update UserSettings set Value = @3 WHERE UserId=@1 And SettingId=@2"
-                , new object[] { CUserManager.UserManager.UserID, (int)CSettingInfo.SettingsID.Counter, _iCounter.ToString() }) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                , new object[] { CUserManager.UserManager.UserID, (int)CSettingInfo.SettingsID.AUTONAME_COUNTER, _iCounter.ToString() }) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "Problem with counter SQL update");
                 }

@@ -281,7 +281,7 @@ namespace IPDirector.Tests
 
         private static void AutonameJob()
         {
-            int playlistAutoName = (int)Settings.CSettingInfo.SettingsID.PlaylistAutoName;
+            int playlistAutoName = (int)Settings.CSettingInfo.SettingsID.AUTONAME_FILE_PLAYLISTNAME;
             object before = null;
             try
             {
