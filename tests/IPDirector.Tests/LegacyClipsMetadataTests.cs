@@ -197,7 +197,7 @@ namespace IPDirector.Tests
             try
             {
                 var code = manager.makeClipWithForm(0, new LsmSerialNum(), 0, 0, 0, new Clip(), null, false);
-                Assert.Equal(TorvoLinReturnCode.General.Default.LICENCE_EXPIRED, code);
+                Assert.True(code == TorvoLinReturnCode.General.Default.LICENCE_EXPIRED); // TorvoLinCode.Equals holds for any two codes: == compares their numbers
             }
             finally
             {

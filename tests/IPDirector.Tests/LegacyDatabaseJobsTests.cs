@@ -271,7 +271,7 @@ namespace IPDirector.Tests
         }
 
         // J134, 082 CAutoname: a consolidated playlist is named by the rule of the logged-in user's playlist name setting
-        // (AUTONAME_FILE_PLAYLISTNAME), with the name of the XT its source is on (Storage of serial number 1010: XT1),
+        // (AUTONAME_FILE_PLAYLISTNAME), with the name of the XT its source is on (Storage of serial number 1010),
         // the playlist's name and its number.
         [Fact]
         public void PlaylistNamedByTheUsersRule()
@@ -298,7 +298,8 @@ namespace IPDirector.Tests
                 item.LsmPlaylistNum.Value = 7;
                 SourceCtrlSourceItem source = new SourceCtrlSourceItem();
                 source.LsmSerialNum.Value = 1010;
-                Assert.Equal("XT1-Match-7", IpdUtilities.CAutoname.Instance().PlaylistAutoname(item, playlist, source));
+                // the XT's name as the database holds it (132's SDTI server renames the row after the XT it asks)
+                Assert.Equal(Sql("SELECT Name FROM Storage WHERE SerialNumber = @1", 1010).ToString().Trim() + "-Match-7", IpdUtilities.CAutoname.Instance().PlaylistAutoname(item, playlist, source));
             }
             finally
             {
