@@ -425,10 +425,16 @@ namespace XtServer
             return false;
         }
 
-        /// <summary>The configuration parts of the mask asked for, which the sender keeps as the answer's selector.</summary>
+        /// <summary>The configuration parts of the mask asked for, which the sender keeps as the answer's selector: its users
+        /// (the IP Director's among them) control all its players and recorders.</summary>
         private bool Config(CDataBufferIn _Frame, Message _Message)
         {
             ConfigMulticam config = new ConfigMulticam();
+            foreach (var user in config.InfoUsers.Value.InfoUserList)
+            {
+                user.Value.UserCtrlPlay.ForceValue = 0xFF;
+                user.Value.UserCtrlRec.ForceValue = 0xFF;
+            }
             config.FieldSelector = RenlaNix.CConvert.Converter.Int16ToByteArray((short)Fields(_Frame, AVSP_Int16)[0]);
             return m_Avsp.MulticamConfigRespond.ReplyGetMulticamConfig(_Message.Machine, _Message.Application, _Message.Ticket, config) == TorvoLinReturnCode.General.Default.OK;
         }

@@ -1,22 +1,19 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using System.Threading;
 using CAVSP;
 using CIpRemoteCom;
 using IpdDataObject;
-using RecorderControler;
 using RenlaNix;
 using UserManager;
 using Xunit;
-using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace IPDirector.Tests
 {
-    // 122: the record and stop commands that CRecorderControler sends to the XT recorder channel it is linked to,
-    // through CAVSP and the routing service to the XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder
-    // state the XT's GetInfoRec answer gives back. The channel is the database's recorder channel of the XT.
+    // 123's Recorder Panel, as the main window's menu opens it, linked to the database's recorder channel of the XT
+    // (DoOpenChannel, as its channel menu links it), records and stops on the record and stop shortcuts that the main
+    // window hands it: 010 CRecorderControler and 122 RecordersXT send them through CAVSP and the routing service to the
+    // XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder state the XT's GetInfoRec answer gives back.
     // 134 CSourceControler's source list and selection are not tested here.
     public class LegacyRecorderTests
     {
@@ -26,7 +23,7 @@ namespace IPDirector.Tests
         }
 
         [Fact]
-        public void RecorderControlerStartsAndStopsARecordingOnTheXTRecorderChannel()
+        public void RecorderPanelStartsAndStopsARecordingOnTheXTRecorderChannel()
         {
             ProgramRunner.RunInProgramDomain(RecordJob);
         }
@@ -35,10 +32,23 @@ namespace IPDirector.Tests
         {
             LegacyCommunicationTests.AvspHosts.Start();
             uint xt = LegacyCommunicationTests.AvspHosts.XtMachineID;
-            CUser user = CUserManager.UserManager.CurrentUser;
-            CUserManager.UserManager.CurrentUser = new CUser();
-            CUserManager.UserManager.TmpConnexion();
-            CRecorderControler recorder = new CRecorderControler(new RecView());
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            // the panel in a window of a UI thread of its own, as the main window shows it
+            System.Windows.Forms.Form window = null;
+            RecorderPanel.RecorderPanel panel = null;
+            Thread ui = new Thread(() =>
+            {
+                panel = new RecorderPanel.RecorderPanel();
+                window = new System.Windows.Forms.Form();
+                window.Controls.Add(panel);
+                System.Windows.Forms.Application.Run(window);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(WaitFor(() => window != null && window.IsHandleCreated, 20000), "window");
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)SocketStaticType.ClientIP);
             List<byte> states = new List<byte>();
             EventHandler onInfo = (s, e) =>
             {
@@ -50,25 +60,23 @@ namespace IPDirector.Tests
             {
                 uint ticket;
                 lock (states) states.Clear();
-                recorder.Avsp.MulticamRecCommand.GetInfoRec(xt, (byte)SocketStaticType.Multicam, 1, 0xFF, new LsmSerialNum((int)LegacyCommunicationTests.AvspHosts.XtSerialNumber), out ticket);
-                Assert.True(WaitFor(() => { lock (states) return states.Count > 0; }, 5000), "no recorder info");
-                lock (states) return (byte)(states[0] & 0x0F);
+                avsp.MulticamRecCommand.GetInfoRec(xt, (byte)SocketStaticType.Multicam, 1, 0xFF, new LsmSerialNum((int)LegacyCommunicationTests.AvspHosts.XtSerialNumber), out ticket);
+                // a reply that does not come in time counts as no state
+                WaitFor(() => { lock (states) return states.Count > 0; }, 2000);
+                lock (states) return states.Count > 0 ? (byte)(states[0] & 0x0F) : (byte)0xFF;
             };
             try
             {
-                Assert.True(WaitFor(() => recorder.Avsp.GetStatus(xt, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
-                Assert.True(recorder.LinkToRec(xt, 1) == TorvoLinReturnCode.General.Default.OK, "link");
+                Assert.True(WaitFor(() => avsp.GetStatus(xt, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                window.Invoke(new Action(() => panel.DoOpenChannel("XT1 REC1", (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber, 1)));
 
-                recorder.StartRec();
-                Assert.True(WaitFor(() => state() == 12, 5000), "recording");
-                recorder.StopRec();
-                Assert.True(WaitFor(() => state() == 3, 5000), "idle");
+                Assert.True(WaitFor(() => { window.Invoke(new Action(() => panel.DoShortcut(Shortcut.CShortcutList.CONST.VIRTUALPLAYER_RECORDPLAY))); return state() == 12; }, 20000), "recording");
+                Assert.True(WaitFor(() => { window.Invoke(new Action(() => panel.DoShortcut(Shortcut.CShortcutList.CONST.VIRTUALPLAYER_RECORDSTOP))); return state() == 3; }, 20000), "idle");
             }
             finally
             {
                 MulticamRecRespond.Event_DataReceived -= onInfo;
-                recorder.Destroy();
-                CUserManager.UserManager.CurrentUser = user;
+                window.Invoke(new Action(() => window.Close()));
             }
         }
 
@@ -82,19 +90,6 @@ namespace IPDirector.Tests
                 Thread.Sleep(20);
             }
             return true;
-        }
-
-        private sealed class RecView : IRecView
-        {
-            public void RecorderReadyStateChanged(bool _RecReady) { }
-            public void CapacityChanged(TimeCode _TimeCode) { }
-            public void StateChanged(StateRecorder _State) { }
-            public void LockChanged(LockState _LockState) { }
-            public void TimeCodeChanged(TimeCodeGlobalInfo _TimeCode) { }
-            public void TcInChanged(TimeCode _TimeCode) { }
-            public void TcOutChanged(TimeCode _TimeCode) { }
-            public void HasControlChanged(bool _HasControl) { }
-            public void DisplayTCTypeChanged(CIPRemoteConstants.TC_PRIMARY _NewDisplayTCType) { }
         }
     }
 }
