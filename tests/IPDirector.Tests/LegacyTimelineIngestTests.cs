@@ -268,10 +268,11 @@ namespace IPDirector.Tests
         // 137 (J22): the main window's IP Edit menu opens the timeline editor behind the IP Edit licence, which the
         // stand-in refuses; from the code the gate runs (FrmIpDirector.OpenTimeLine, private) the editor opens in a child
         // window, registered with 046's component manager, its controller joined to its engine (138's TleView). Its
-        // channel menu's choice (SetChannel) links the XT's player pair (010's lookup of the online players), and a
-        // timeline of that XT saved in the database loads into the engine.
+        // channel menu's choice (SetChannel) links the XT's player pair (010's lookup of the online players), a
+        // timeline of that XT saved in the database loads into the engine, and a clip inserted into it through the
+        // controller's undo list (AddCommand, the XT stand-in acknowledging the command) is undone and redone.
         [Fact]
-        public void TimelineEditor_OpensFromTheMainWindowLinksTheXtAndLoadsATimeline()
+        public void TimelineEditor_LinksTheXtLoadsATimelineAndUndoesAnInsert()
         {
             ProgramRunner.RunInProgramDomain(TimelineEditorJob);
         }
@@ -306,7 +307,24 @@ namespace IPDirector.Tests
                 Assert.Equal(2, controller.PlayerControler2.CurrentChannelInfo.ChannelNum);
 
                 controller.LoadTimeLine(stored.ID.Value);
-                Assert.Equal(stored.Name.Value, controller.TLEController.getTimeline().TimeLineReference.Name.Value);
+                IpEditTLEController engine = controller.TLEController;
+                Assert.Equal(stored.Name.Value, engine.getTimeline().TimeLineReference.Name.Value);
+
+                // a clip inserted at the now-line in insert mode (the engine's Insert/Overwrite button) as the timeline menu
+                // inserts one (AddBlankClip), then undone and redone
+                engine.TleConfig.InsertMode = TimeLineConstants.Modes.InsertMode;
+                engine.PerformTimeLineBackup();
+                TimelineElem clip = TleBlock.DuplicateElem(stored.Tracks[0].Elems[0]);
+                clip.IRQIn.Value = engine.GetNowLineIRQ();
+                TimeLineObjects.Commands.InsertElemCommand insert = new TimeLineObjects.Commands.InsertElemCommand(clip, engine.getInsertMode(), (int)engine.GetNowLineIRQ(), -1, engine.GetSelectedTracks(), engine.GetSelectedTracks(), false);
+                insert.ToSend = true;
+                insert.Ticket = uint.MaxValue;
+                Assert.True(engine.PerformSetCommand(insert), "insert");
+                Assert.Equal(new uint[] { 0, 3000, 6000, 10000 }, engine.getTimeline().TrackList[0].BlockList.Select(b => b.IRQIn.ToIRQWithDate()).ToArray());
+                controller.Undo();
+                Assert.Equal(3, engine.getTimeline().TrackList[0].BlockList.Count);
+                controller.Redo();
+                Assert.Equal(4, engine.getTimeline().TrackList[0].BlockList.Count);
             }
             finally
             {
