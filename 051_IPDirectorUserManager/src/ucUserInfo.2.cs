@@ -59,8 +59,11 @@ namespace IP_Director_User_Manager
               // catch below.
               m_UserSetting.LoadUserSettingsIntoMemory();
               // With no profile given, values come from the in-memory user settings and not from
-              // the database.
-              FillDataGridViewsWithData(m_UserSetting);
+              // the database; a settings profile gives its own values.
+              if (settingProfileID == -1)
+                  FillDataGridViewsWithData(m_UserSetting);
+              else
+                  FillDataGridViewsWithData(m_UserSetting, settingProfileID);
 
               //associating the data changed events to all the data grid view
               dgvTransport.CellValueChanged           += AnyDataGridView_CellValueChanged;

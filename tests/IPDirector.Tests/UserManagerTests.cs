@@ -228,6 +228,58 @@ namespace IPDirector.Tests
             }
         }
 
+        // J08: settings profiles (Settings Profiles > New): a profile named and given a value (no grid text wrapping,
+        // which the factory settings turn on); User > New offers it, and the new user saved from it has its value.
+        [Fact]
+        public void UserManagerProgram_NewUserTakesTheValuesOfANewSettingsProfile()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
+            Assert.Equal("saved True, text wrapping False", (string)ProgramRunner.RunInDomain(exe, MakeAUserFromANewSettingsProfile));
+        }
+
+        private static void MakeAUserFromANewSettingsProfile()
+        {
+            string name = "j08s" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            ProgramRunner.LogInAsAdministrator();
+            IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+            main.BeginInvoke(new MethodInvoker(delegate { ((ToolStripMenuItem)menu.Items["parentBarSettingsProfiles"]).DropDownItems["barItemNewSettingsProfile"].PerformClick(); }));
+            IP_Director_User_Manager.frmNewProfile profile = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmNewProfile>();
+            SpinWait.SpinUntil(() => profile.Visible, 20000);
+            profile.BeginInvoke(new MethodInvoker(delegate
+            {
+                Descendants(profile).OfType<TextBox>().First().Text = name;
+                DataGridView grid = Descendants(profile).OfType<DataGridView>().Single();
+                grid.Rows.Cast<DataGridViewRow>().Single(row => Settings.CSettingInfo.SettingsID.GENERAL_GRID_AUTO_TEXTWRAPPING.Equals(row.Cells[0].Tag)).Cells[3].Value = false;
+                Descendants(profile).OfType<Button>().Single(button => button.Text == "OK").PerformClick();
+            }));
+            SpinWait.SpinUntil(() => profile.IsDisposed, 20000);
+            try
+            {
+                main.BeginInvoke(new MethodInvoker(delegate { ((ToolStripMenuItem)menu.Items["parentBarItemUser"]).DropDownItems["barItemNewUser"].PerformClick(); }));
+                IP_Director_User_Manager.frmProfile profiles = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmProfile>();
+                profiles.Invoke(new MethodInvoker(delegate
+                {
+                    ComboBox box = Descendants(profiles).OfType<ComboBox>().First(combo => combo.FindStringExact(name) >= 0);
+                    box.SelectedIndex = box.FindStringExact(name);
+                }));
+                profiles.BeginInvoke(new MethodInvoker(delegate { ((Button)profiles.AcceptButton).PerformClick(); }));
+                bool saved = Submit(ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>(), name);
+                object user = 0;
+                db.Scalar(ref user, "SELECT ID FROM Users WHERE Login = @1", name);
+                object wrapping = new Configuration.UserSetting(db, (int)user).GetUserSettingFromDBOtherWiseDefault(Settings.CSettingInfo.SettingsID.GENERAL_GRID_AUTO_TEXTWRAPPING).Value;
+                AppDomain.CurrentDomain.SetData("result", "saved " + saved + ", text wrapping " + wrapping);
+            }
+            finally
+            {
+                int rows;
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID IN (SELECT ID FROM Users WHERE Name = @1 OR Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Name = @1 OR Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM Users WHERE Name = @1 OR Login = @1", name);
+            }
+        }
+
         /// <summary>Types the login and a password in the user's record and saves it; true once the dialog has closed.</summary>
         private static bool Submit(IP_Director_User_Manager.frmUser _Form, string _Login)
         {
