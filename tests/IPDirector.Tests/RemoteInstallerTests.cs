@@ -16,39 +16,17 @@ namespace IPDirector.Tests
         [Fact]
         public void AgentAndServerMeetOnLoopbackAndTheVersionSentIsUnpackedBy003()
         {
-            string root = Path.Combine(Path.GetTempPath(), "remoteinstaller-" + Guid.NewGuid().ToString("N"));
-            string ri = Path.Combine(root, "Remote Installer");
-            Directory.CreateDirectory(ri);
-            foreach (string built in new[] { "RemoteInstaller", "AutoInstaller" })
-                foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, built)))
-                    if (!File.Exists(Path.Combine(ri, Path.GetFileName(f))))
-                        File.Copy(f, Path.Combine(ri, Path.GetFileName(f)));
+            string root, ri = Install(out root);
             // The programs start each other by name from the Remote Installer's folder, where Windows completes the
             // name with ".exe" and Mono does not: the names stand there. The restarted "Remote Installer" leaves a mark.
             string mark = Path.Combine(root, "restarted.txt");
             File.WriteAllText(Path.Combine(ri, "Auto Installer"), "#!/bin/sh\nexec mono \"" + Path.Combine(ri, "Auto Installer.exe") + "\" \"$@\"\n");
             File.WriteAllText(Path.Combine(ri, "Remote Installer"), "#!/bin/sh\necho restarted > \"" + mark + "\"\n");
             Run("chmod", "+x", Path.Combine(ri, "Auto Installer"), Path.Combine(ri, "Remote Installer"));
-            // Started without MONO_IOMAP, which Mono 6 applies when it opens a file but not when it looks for one or makes
-            // a folder: the agent would then write the version it receives over the server's own copy (README).
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"Remote Installer.exe\" server");
-            start.WorkingDirectory = ri;
-            start.UseShellExecute = false;
-            start.EnvironmentVariables.Remove("MONO_IOMAP");
-            Process program = Process.Start(start);
+            string window;
+            Process program = StartServer(ri, out window);
             try
             {
-                string window = null;
-                for (int i = 0; i < 120 && string.IsNullOrEmpty(window); i++, Thread.Sleep(500))
-                    window = Run("xdotool", "search", "--name", "^Remote Installer - Server$").Split('\n')[0].Trim();
-                Assert.False(string.IsNullOrEmpty(window), "the server window did not open");
-
-                // The agent's machine card shows once the agent has met the server (the server logs the connection);
-                // its context menu sends the version.
-                string serverLog = Path.Combine(ri, "C:\\TORBETORLogs", "IP-Director", "Remote Installer", "55_Log.log");
-                for (int i = 0; i < 120 && !(File.Exists(serverLog) && File.ReadAllText(serverLog).Contains("Received new Client Connexion")); i++)
-                    Thread.Sleep(500);
-                Thread.Sleep(5000);
                 bool asked = false;
                 for (int i = 0; i < 20 && !asked; i++)
                 {
@@ -72,12 +50,113 @@ namespace IPDirector.Tests
             }
             finally
             {
-                try { program.Kill(); } catch (InvalidOperationException) { }
-                program.WaitForExit(10000);
-                // the closing program writes its last logs there after its window has gone
-                for (int i = 0; i < 20; i++, Thread.Sleep(2000))
-                    try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
+                Stop(program, root);
             }
+        }
+
+        // J59: the workgroup's database label opens its menu; Execute script runs a .sql file on the database, one batch
+        // per GO, once the user confirms (Yes), and says so.
+        [Fact]
+        public void DatabaseMenuExecutesAScriptOnTheDatabase()
+        {
+            string root, ri = Install(out root);
+            string key = "J59 " + Guid.NewGuid().ToString("N");
+            string script = Path.Combine(root, "script.sql");
+            File.WriteAllText(script, "INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('" + key + "', '1')\nGO\n" +
+                "UPDATE Parameter SET ParameterValue = '2' WHERE ParameterKey = '" + key + "'\nGO\n");
+            string window;
+            Process program = StartServer(ri, out window);
+            try
+            {
+                // the label stands at the right of the workgroup's header, beyond the window's first width and the
+                // screen's (xvfb-run's is 640 wide): the wider window is moved left until the label is on the screen
+                window = WaitForWindow("^Remote Installer - Server$");
+                Run("xdotool", "windowsize", window, "1550", "950");
+                string label = WaitForWindow("^Database :");
+                Thread.Sleep(2000);
+                string x = Run("xdotool", "getwindowgeometry", "--shell", label).Split('\n')[1].Substring(2);
+                Run("xdotool", "windowmove", window, (100 - int.Parse(x)).ToString(), "0");
+                Thread.Sleep(2000);
+                label = WaitForWindow("^Database :");
+                Thread.Sleep(2000);
+                Run("xdotool", "mousemove", "--window", label, "10", "8", "click", "3");
+                Thread.Sleep(2000);
+                Run("xdotool", "key", "Down", "Down", "Down", "Down", "Down", "Return");
+                string group = WaitForWindow("^Script$");
+                Run("xdotool", "mousemove", "--window", group, "100", "58", "click", "1");
+                Run("xdotool", "type", script);
+                Run("xdotool", "mousemove", "--window", WaitForWindow("^Execute$"), "10", "10", "click", "1");
+                Run("xdotool", "mousemove", "--window", WaitForWindow("^YES$"), "10", "10", "click", "1");
+                WaitForWindow("^Execute database script$");
+
+                using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+                {
+                    connection.Open();
+                    System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", connection);
+                    command.Parameters.AddWithValue("@1", key);
+                    Assert.Equal("2", command.ExecuteScalar());
+                    command.CommandText = "DELETE FROM Parameter WHERE ParameterKey = @1";
+                    command.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                Stop(program, root);
+            }
+        }
+
+        private static string WaitForWindow(string name)
+        {
+            string window = "";
+            for (int i = 0; i < 60 && window == ""; i++, Thread.Sleep(500))
+                window = Run("xdotool", "search", "--onlyvisible", "--name", name).Split('\n')[0].Trim();
+            Assert.False(window == "", name + " did not show");
+            return window;
+        }
+
+        /// <summary>An installation of its own: the Remote Installer's folder under a new base folder, 003 beside it.</summary>
+        private static string Install(out string root)
+        {
+            root = Path.Combine(Path.GetTempPath(), "remoteinstaller-" + Guid.NewGuid().ToString("N"));
+            string ri = Path.Combine(root, "Remote Installer");
+            Directory.CreateDirectory(ri);
+            foreach (string built in new[] { "RemoteInstaller", "AutoInstaller" })
+                foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, built)))
+                    if (!File.Exists(Path.Combine(ri, Path.GetFileName(f))))
+                        File.Copy(f, Path.Combine(ri, Path.GetFileName(f)));
+            return ri;
+        }
+
+        /// <summary>Starts the Remote Installer with its server window and waits until the agent's machine card shows.</summary>
+        private static Process StartServer(string ri, out string window)
+        {
+            // Started without MONO_IOMAP, which Mono 6 applies when it opens a file but not when it looks for one or makes
+            // a folder: the agent would then write the version it receives over the server's own copy (README).
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"Remote Installer.exe\" server");
+            start.WorkingDirectory = ri;
+            start.UseShellExecute = false;
+            start.EnvironmentVariables.Remove("MONO_IOMAP");
+            Process program = Process.Start(start);
+            window = null;
+            for (int i = 0; i < 120 && string.IsNullOrEmpty(window); i++, Thread.Sleep(500))
+                window = Run("xdotool", "search", "--name", "^Remote Installer - Server$").Split('\n')[0].Trim();
+            Assert.False(string.IsNullOrEmpty(window), "the server window did not open");
+
+            // The agent's machine card shows once the agent has met the server (the server logs the connection).
+            string serverLog = Path.Combine(ri, "C:\\TORBETORLogs", "IP-Director", "Remote Installer", "55_Log.log");
+            for (int i = 0; i < 120 && !(File.Exists(serverLog) && File.ReadAllText(serverLog).Contains("Received new Client Connexion")); i++)
+                Thread.Sleep(500);
+            Thread.Sleep(5000);
+            return program;
+        }
+
+        private static void Stop(Process program, string root)
+        {
+            try { program.Kill(); } catch (InvalidOperationException) { }
+            program.WaitForExit(10000);
+            // the closing program writes its last logs there after its window has gone
+            for (int i = 0; i < 20; i++, Thread.Sleep(2000))
+                try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
         }
 
         private static string Run(string file, params string[] args)
