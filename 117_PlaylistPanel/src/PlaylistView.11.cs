@@ -342,7 +342,7 @@ namespace PlaylistPanel
         private void DoclipListNameChanged(string _newName, string _LsmID)
         {
             tbPlaylistName.Text = _newName;
-            tbLsmIDPL.Text = _LsmID;
+            tbLsmIDPL.Text = _LsmID ?? ""; // an offline playlist has no LSM number (Mono's MaskedTextBox refuses null)
         }
 
         public void refreshAuxClip(string _clipinfo) { BeginUI(new delegaterefreshAuxClip(DorefreshAuxClip), _clipinfo); }
@@ -406,7 +406,7 @@ namespace PlaylistPanel
                 Color colorBack;
                 System.Data.DataRow row = dtCliplist.NewRow();
                 row[m_DataColumn_status] = GetStatusBitmap(elem, line, out colorBack);
-                row[m_DataColumn_name] = elem.ClipName.Value;
+                row[m_DataColumn_name] = elem.ElemType.Value == CIPRemoteConstants.ElemPlsType.Comment ? elem.Comment.Value : elem.ClipName.Value;
                 row[m_DataColumn_lsmId] = elem.AssetItemDisplayLsmKey.Value;
                 dtCliplist.Rows.Add(row);
             }
@@ -436,7 +436,7 @@ namespace PlaylistPanel
             if (dtCliplist == null)
             {
                 dtCliplist = new System.Data.DataTable("Cliplist");
-                dtCliplist.Columns.Add(m_DataColumn_status, typeof(object));
+                dtCliplist.Columns.Add(m_DataColumn_status, typeof(Bitmap));
                 dtCliplist.Columns.Add(m_DataColumn_name, typeof(string));
                 dtCliplist.Columns.Add(m_DataColumn_lsmId, typeof(string));
                 clipListDataGrid.DataSource = dtCliplist;

@@ -33,9 +33,14 @@ namespace IPDirector.Tests
             string name = "J14 " + Guid.NewGuid().ToString("N").Substring(0, 8);
             // the main window, whose message loop the controllers post their playlist events to
             IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
-            main.CreateControl();
-            CPlaylistControler creator = new CPlaylistControler(new PlaylistPanel.PlaylistView());
-            CPlaylistControler loader = new CPlaylistControler(new PlaylistPanel.PlaylistView());
+            main.Show();
+            PlaylistPanel.PlaylistView creatorView = new PlaylistPanel.PlaylistView(), loaderView = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(creatorView);
+            panels.Controls.Add(loaderView);
+            panels.Show();
+            CPlaylistControler creator = new CPlaylistControler(creatorView);
+            CPlaylistControler loader = new CPlaylistControler(loaderView);
             try
             {
                 int id;
@@ -49,27 +54,45 @@ namespace IPDirector.Tests
                 // two comments appended to the offline playlist are written and shown, in order, in the other panel
                 string rows = "SELECT count(*) FROM PlaylistElem WHERE PlaylistItemID = @1";
                 Assert.True(creator.InsertComment("first", Color.Black, Color.White, CSettingList.PlayListInsertMode.After, -1), "first");
+                Assert.True(Pump(() => creator.PlaylistItem.PlaylistElems.Count == 1), "first shown");
                 Assert.True(creator.InsertComment("second", Color.Black, Color.White, CSettingList.PlayListInsertMode.After, -1), "second");
                 Assert.True(Pump(() => loader.PlaylistItem.PlaylistElems.Count == 2), "inserted");
                 Assert.Equal(new[] { "first", "second" }, loader.PlaylistItem.PlaylistElems.Select(e => e.Value.Comment.Value).ToArray());
                 Assert.Equal(2, Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)));
 
-                // J126: undo removes the last comment's row, redo writes it again
-                creator.Undo();
-                Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)) == 1), "undone");
-                Assert.True(Pump(() => loader.PlaylistItem.PlaylistElems.Count == 1), "undo shown");
-                creator.Redo();
-                Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)) == 2), "redone");
+                // the panels' grids hold both rows: the second shows in the loader's, the first, selected in the
+                // creator's, is removed as the panel's Remove Element does
+                Assert.True(Pump(() => Selects(loaderView, id, 1)), "second row shown");
+                Assert.True(Pump(() => Selects(creatorView, id, 0)), "first row shown");
+                creator.DeleteElem(false);
+                Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)) == 1), "deleted");
+                Assert.True(Pump(() => loader.PlaylistItem.PlaylistElems.Count == 1), "delete shown");
+                Assert.Equal("second", loader.PlaylistItem.PlaylistElems[0].Value.Comment.Value);
 
+                // J126: undo writes the deleted comment again, before the second; redo removes it again
+                creator.Undo();
+                Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)) == 2), "undone");
+                Assert.True(Pump(() => loader.PlaylistItem.PlaylistElems.Count == 2), "undo shown");
+                Assert.Equal(new[] { "first", "second" }, loader.PlaylistItem.PlaylistElems.Select(e => e.Value.Comment.Value).ToArray());
+                // (the controller refuses a redo while the undo's thread waits out its ticket, as the user finds it)
+                Assert.True(Pump(() => { creator.Redo(); return Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)) == 1; }), "redone");
             }
             finally
             {
                 creator.Destroy();
                 loader.Destroy();
+                panels.Dispose();
                 main.Dispose();
                 LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
                     "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
             }
+        }
+
+        /// <summary>Whether the panel, asked to select the element at _Position of playlist _ID, shows it selected.</summary>
+        private static bool Selects(PlaylistPanel.PlaylistView _View, int _ID, int _Position)
+        {
+            _View.CheckPlaylistAtThisPosition(_ID, _Position);
+            return _View.getClipListSelectedRows().SequenceEqual(new[] { _Position });
         }
 
         /// <summary>Runs the main window's messages until _Condition holds (false after 10 s).</summary>
