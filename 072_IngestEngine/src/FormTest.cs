@@ -46,6 +46,14 @@ namespace IngestEngine
         {
             try
             {
+                // the user logs in (143's login dialog) as in the main window: the scheduler's tracks are the sources
+                // within the rights of the user's groups; cancelling closes the window
+                UserManager.CUserManager.UserManager.Init(true);
+                if (!UserManager.CUserManager.UserManager.AuthentifyUser(this))
+                {
+                    Close();
+                    return;
+                }
                 frmIngestScheduler.Activate();
                 frmIngestScheduler.WakeUp();
             }

@@ -57,6 +57,30 @@ namespace IPDirector.Tests
             }
         }
 
+        // J25/J06: the scheduler's tracks are the ingest sources (134, as its model reads them) within the rights of the
+        // user that the IngestEngine window logs in: the administrator sees the database's MPEG encoder in live mode.
+        [Fact]
+        public void IngestSources_OfTheLoggedInUser_AreTheLiveEncoders()
+        {
+            ProgramRunner.RunInProgramDomain(IngestSourcesJob);
+        }
+
+        private static void IngestSourcesJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            CSourceControler sources = new CSourceControler(null, false);
+            try
+            {
+                Assert.Equal(new[] { "ENC1 IN1" }, sources.getAllIngestSources().Select(s => s.Name.Value).ToArray());
+            }
+            finally
+            {
+                sources.Dispose();
+            }
+        }
+
         [Fact]
         public void StartButton_RefusedOnRecordingTrack_GoesOnOnFreeTrack()
         {

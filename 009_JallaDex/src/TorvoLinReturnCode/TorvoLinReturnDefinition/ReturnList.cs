@@ -17,6 +17,9 @@ namespace TorvoLinReturnCode.TorvoLinReturnDefinition
         static TorvoLinCodeNumber()
 		{
 			m_intNumber = 0;
+			// General.Default.OK takes the first number (1), the connected status (049 EnumStatus.CONNECTED) that 010, 114
+			// and 134 compare a database's Status with, whichever code the process touches first
+			object first = General.Default.OK;
 		}
 
 		/// <summary>
