@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml;
+using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
+using Xunit;
+
+namespace IPDirector.Tests
+{
+    /// <summary>
+    /// J36, the EDL (V2) export of a playlist as the playlist menu's export runs it once the file is chosen: 116's
+    /// PlaylistElemManager loads the playlist and its two items on its thread and 034's EdlManager writes the file.
+    /// Needs the SQL Server stand-in (CI starts it).
+    /// </summary>
+    public class LegacyEdlTests
+    {
+        [Fact]
+        public void PlaylistEdl_ExportWritesThePlaylistAndItsItems()
+        {
+            ProgramRunner.RunInProgramDomain(PlaylistEdlJob);
+        }
+
+        private static void PlaylistEdlJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            string name = "Edl " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string file = Path.Combine(Path.GetTempPath(), name + ".xml");
+            int pk = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO Playlist(Name) VALUES (@1); " +
+                "INSERT INTO PlaylistItem(Name, LsmSerialNum, PlaylistID, Guid) VALUES (@1, 0, @@IDENTITY, NEWID()); SELECT @@IDENTITY", name));
+            try
+            {
+                LegacyDatabaseJobsTests.Sql("INSERT INTO PlaylistElem(PlaylistItemID, ElemType, IpdPosition, Comment, ElemGuid, SQLStatus) " +
+                    "VALUES (@1, 9, 0, 'first item', NEWID(), 1), (@1, 9, 1, 'second item', NEWID(), 1); SELECT 0", pk);
+                PlaylistControler.PlaylistElemManager.PlaylistElemMgr.ExportPlaylistToEdlV2(pk, file, TimeCode.Empty, CIPRemoteConstants.EdlExportMode.EdlExportMode_Classical);
+                Stopwatch watch = Stopwatch.StartNew();
+                // the thread saves the file: it is read once it is whole
+                while (!File.Exists(file) || new FileInfo(file).Length == 0 || !File.ReadAllText(file).TrimEnd().EndsWith("</edl>"))
+                {
+                    Assert.True(watch.ElapsedMilliseconds < 15000, "the export writes its file");
+                    Thread.Sleep(100);
+                }
+                XmlDocument written = new XmlDocument();
+                written.Load(file);
+                Assert.Contains(name, written.OuterXml);
+                Assert.Equal(new[] { "first item", "second item" }, written.GetElementsByTagName("content").Cast<XmlNode>().Select(n => n.InnerText));
+            }
+            finally
+            {
+                File.Delete(file);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); DELETE FROM PlaylistItem WHERE Name = @1; DELETE FROM Playlist WHERE Name = @1; SELECT 0", name);
+            }
+        }
+    }
+}
