@@ -280,6 +280,72 @@ namespace IPDirector.Tests
             }
         }
 
+        // J38: a user's own settings. Its record (User > Modify) turns grid text wrapping off on the Preferences page;
+        // the main window's login then reads that value, and the key of its window's Go shortcut (General: Ctrl+G).
+        [Fact]
+        public void UserManagerProgram_PreferencesOfAUserAreReadAtTheMainWindowsLogin()
+        {
+            Environment.SetEnvironmentVariable(c_LoginVariable, "j38s" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string edited = (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe"), TurnTextWrappingOff);
+            string read = (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), ReadTheSettingsAtLogin);
+            Assert.Equal("saved True; text wrapping False, Go G, Control", edited + "; " + read);
+        }
+
+        private static void TurnTextWrappingOff()
+        {
+            string name = Environment.GetEnvironmentVariable(c_LoginVariable);
+            ProgramRunner.LogInAsAdministrator();
+            IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+            new CUser { ID = -1, Type = (byte)TorvoLinUserType.User, Login = name, Name = name }.Save("pw", ProgramRunner.WaitForDatabase());
+            ListView groups = (ListView)main.Controls.Find("listViewGroups", true)[0];
+            ListView users = (ListView)main.Controls.Find("listViewUser", true)[0];
+            MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+            main.BeginInvoke(new MethodInvoker(delegate
+            {
+                groups.Items[0].Selected = true;
+                users.Items.Cast<ListViewItem>().Single(item => item.Text == name).Selected = true;
+                ((ToolStripMenuItem)menu.Items["parentBarItemUser"]).DropDownItems["barItemModifyUser"].PerformClick();
+            }));
+            IP_Director_User_Manager.frmUser form = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmUser>();
+            form.Invoke(new MethodInvoker(delegate
+            {
+                TabControl tabs = (TabControl)form.Controls.Find("tabControl", true)[0];
+                tabs.SelectedTab = tabs.TabPages["tabPreference"];
+            }));
+            form.Invoke(new MethodInvoker(delegate
+            {
+                DataGridView general = (DataGridView)form.Controls.Find("dgvGeneral", true)[0];
+                DataGridViewCell cell = general.Rows.Cast<DataGridViewRow>().Single(row => Settings.CSettingInfo.SettingsID.GENERAL_GRID_AUTO_TEXTWRAPPING.Equals(row.Cells[0].Tag)).Cells[3];
+                general.CurrentCell = cell;
+                cell.Value = false;
+            }));
+            form.BeginInvoke(new MethodInvoker(delegate { ((Button)form.Controls.Find("bSave", true)[0]).PerformClick(); }));
+            AppDomain.CurrentDomain.SetData("result", "saved " + SpinWait.SpinUntil(() => form.IsDisposed, 20000));
+        }
+
+        private static void ReadTheSettingsAtLogin()
+        {
+            string name = Environment.GetEnvironmentVariable(c_LoginVariable);
+            UserManager.frmLogin login = ProgramRunner.WaitForForm<UserManager.frmLogin>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            try
+            {
+                login.BeginInvoke(new MethodInvoker(delegate { login.SpecialLogin = name; login.SpecialPassword = "pw"; ((Button)login.AcceptButton).PerformClick(); }));
+                SpinWait.SpinUntil(() => login.IsDisposed && CUserManager.UserManager.UserLogin == name, 20000);
+                bool wrapping = true;
+                CUserManager.UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.GENERAL_GRID_AUTO_TEXTWRAPPING, ref wrapping);
+                Keys go = CUserManager.UserManager.GetShortcut(Shortcut.CShortcutList.CONST.IPD_GO, Log.CLog.APPLICATIONS.CIpDirector);
+                AppDomain.CurrentDomain.SetData("result", "text wrapping " + wrapping + ", Go " + go);
+            }
+            finally
+            {
+                int rows;
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM Users WHERE Login = @1", name);
+            }
+        }
+
         /// <summary>Types the login and a password in the user's record and saves it; true once the dialog has closed.</summary>
         private static bool Submit(IP_Director_User_Manager.frmUser _Form, string _Login)
         {
