@@ -105,6 +105,36 @@ namespace IPDirector.Tests
             }
         }
 
+        // J60: the machine card's Configure Serial Number asks (Yes) and opens the serial-number wizard (079 through its
+        // stand-in); the number given there goes to the machine's agent, which writes it and reports it back to its card.
+        [Fact]
+        public void SerialNumberGivenInTheWizardReachesTheMachineCard()
+        {
+            string root, ri = Install(out root);
+            string window;
+            Process program = StartServer(ri, out window);
+            string shown = WaitForWindow("^SN : ");
+            uint before = uint.Parse(Run("xdotool", "getwindowname", shown).Trim().Substring(5));
+            uint serial = before % 9000 + 1000 + 1;
+            try
+            {
+                Run("xdotool", "mousemove", "--window", window, "400", "172", "click", "3");
+                Thread.Sleep(2000);
+                Run("xdotool", "key", "Down", "Down", "Down", "Down", "Down", "Down", "Down", "Down", "Return");
+                Run("xdotool", "mousemove", "--window", WaitForWindow("^YES$"), "10", "10", "click", "1");
+                Run("xdotool", "mousemove", "--window", WaitForWindow("^Serial Number$"), "100", "20", "click", "1");
+                Run("xdotool", "key", "ctrl+a", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
+                Run("xdotool", "type", serial.ToString());
+                Run("xdotool", "key", "Return");
+                WaitForWindow("^SN : " + serial + "$");
+            }
+            finally
+            {
+                new IpdTORBETORSerialNumber.TORBETORSerialNumber().SetSerialNumber(before);
+                Stop(program, root);
+            }
+        }
+
         private static string WaitForWindow(string name)
         {
             string window = "";
