@@ -5041,7 +5041,7 @@ namespace RenlaNix
             STATUS_04_SUCCESS = 91,
             STATUS_FILE_DEACTIVATED = 92,
             statusOff = 93,
-            statusOn = 94,
+            statusOn = 1, // J80: the live status, as 148 reads PlaylistElem.SQLStatus with it where 077 reads 1 (Available)
             STATUS_VALID = 95,
             ST_InLocalCopy = 96,
             ST_InTransfer = 97,
