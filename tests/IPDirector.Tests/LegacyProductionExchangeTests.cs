@@ -12,13 +12,15 @@ namespace IPDirector.Tests
     /// <summary>
     /// J39, the production exchange panel that IP Director's menu opens (035's Evnetro): it finds the studio of the
     /// active Evnetro job whose members name this machine (its machine ID's low byte; Job, JobCaract) and lists that studio's production requests
-    /// (EvnetroMetaDataProd). The IP Scheduler that runs such jobs is absent: the test writes the job's rows. Needs the
+    /// (EvnetroMetaDataProd); its buttons start and end a requested production (its status in the database, and an
+    /// UPDATE_PROD_STATUS file each in the job's exchange folder, IP.OUT, a folder that the test makes). The IP Scheduler
+    /// that runs such jobs is absent: the test writes the job's rows. Needs the
     /// SQL Server stand-in and the AVSP stand-ins (the machine ID comes from the routing service).
     /// </summary>
     public class LegacyProductionExchangeTests
     {
         [Fact]
-        public void Evnetro_ListsTheProductionRequestsOfTheStudio()
+        public void Evnetro_ListsStartsAndEndsTheProductionRequestsOfTheStudio()
         {
             ProgramRunner.RunInProgramDomain(ProductionsJob);
         }
@@ -34,6 +36,9 @@ namespace IPDirector.Tests
             string production = "Prod " + Guid.NewGuid().ToString("N").Substring(0, 8);
             int studio = new Random().Next(100000, 999999), rows;
             object job = null;
+            // the exchange folder (IP.OUT) that the job names
+            string exchange = Path.Combine(Path.GetTempPath(), production);
+            Directory.CreateDirectory(exchange);
             try
             {
                 new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
@@ -46,8 +51,9 @@ namespace IPDirector.Tests
                 db.Scalar(ref job, "SELECT MAX(ID) FROM Job");
                 db.Insert(out rows, "INSERT INTO JobCaract (JobID, CaractID, Value) VALUES (@1, @2, @3)", job, (short)Evnetro.JobCaract.MEMBERS, string.Format("{0:000};", (byte)connection.pAVSP.MyMachineID));
                 db.Insert(out rows, "INSERT INTO JobCaract (JobID, CaractID, Value) VALUES (@1, @2, @3)", job, (short)Evnetro.JobCaract.STUDIOID, studio.ToString());
-                db.Insert(out rows, "INSERT INTO EvnetroMetaDataProd (ID, StudioID, Status, StartedOn, Acronyme_Emission, Titre_Emission, Numero_Production) VALUES (@1, @2, @3, @4, @5, @6, @7)",
-                    production, studio, 0, DateTime.Now, "NEWS", "Evening news", "123/1");
+                db.Insert(out rows, "INSERT INTO JobCaract (JobID, CaractID, Value) VALUES (@1, @2, @3)", job, (short)Evnetro.JobCaract.IPOUT, exchange);
+                db.Insert(out rows, "INSERT INTO EvnetroMetaDataProd (ID, VarID, StudioID, Status, StartedOn, Acronyme_Emission, Titre_Emission, Numero_Production) VALUES (@1, @1, @2, @3, @4, @5, @6, @7)",
+                    production, studio, Evnetro.Evnetro.Status.New_Prod, DateTime.Now, "NEWS", "Evening news", "123/1");
 
                 main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
                     .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.IHMEVNETRO)).PerformClick();
@@ -56,7 +62,21 @@ namespace IPDirector.Tests
                 watch.Restart();
                 while (requests.Rows.Count == 0 && watch.ElapsedMilliseconds < 10000)
                     Application.DoEvents();
-                Assert.Contains(requests.Rows.Cast<DataGridViewRow>(), row => row.Cells.Cast<DataGridViewCell>().Any(cell => "Evening news".Equals(cell.Value)));
+                DataGridViewRow request = requests.Rows.Cast<DataGridViewRow>().Single(row => row.Cells.Cast<DataGridViewCell>().Any(cell => "Evening news".Equals(cell.Value)));
+
+                // start, then end the production: its status in the database and the exchange folder's status files
+                requests.CurrentCell = request.Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+                request.Selected = true;
+                Control panel = requests.Parent;
+                while (!(panel is Evnetro.Evnetro)) panel = panel.Parent;
+                ((LorviDor.IpdButton)panel.Controls.Find("btnDébutProd", true).Single()).PerformClick();
+                object status = null;
+                db.Scalar(ref status, "SELECT Status FROM EvnetroMetaDataProd WHERE ID = @1", production);
+                Assert.Equal(Evnetro.Evnetro.Status.Wait_for_Begin_Prod, Convert.ToInt32(status));
+                ((LorviDor.IpdButton)panel.Controls.Find("btnFinProd", true).Single()).PerformClick();
+                db.Scalar(ref status, "SELECT Status FROM EvnetroMetaDataProd WHERE ID = @1", production);
+                Assert.Equal(Evnetro.Evnetro.Status.Wait_for_End_Prod, Convert.ToInt32(status));
+                Assert.Equal(2, Directory.GetFiles(exchange, "*UPDATE_PROD_STATUS.XML").Length);
             }
             finally
             {
@@ -68,6 +88,7 @@ namespace IPDirector.Tests
                 }
                 main.Disconnect(true);
                 main.Dispose();
+                Directory.Delete(exchange, true);
             }
         }
     }
