@@ -198,6 +198,8 @@ namespace Remote_Installer
                 {
                     Socket oClientSocket = m_ListenerSock.Accept();
                     Log.CLog.Log.AddLog(m_LogType, "Received new Client Connexion from : " + oClientSocket.RemoteEndPoint);
+                    // an agent may connect before the start window has its handle: its machine card waits for it
+                    SpinWait.SpinUntil(() => frmStart.Instance.IsHandleCreated);
                     frmStart.Instance.BeginInvoke(new MethodInvoker(delegate
                     {
                         ucClient oClient = new ucClient(this, oClientSocket);
