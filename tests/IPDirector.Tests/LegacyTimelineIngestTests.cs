@@ -290,7 +290,7 @@ namespace IPDirector.Tests
                 main.DoOpenTimeLine();
                 Assert.Empty(main.MdiChildren);
 
-                typeof(IpDirector.FrmIpDirector).GetMethod("OpenTimeLine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, null);
+                main.OpenTimeLine();
                 TimeLine.TimeLineView view = main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<TimeLine.TimeLineView>().Single();
                 Assert.Contains((IpdInterfaces.IChildForm)view, ComponentManager.CComponentManager.componentManager.GetAllIChildFormFromType<TimeLine.TimeLineView>().Cast<IpdInterfaces.IChildForm>());
                 TimeLine.TimeLineController controller = view.Controller;

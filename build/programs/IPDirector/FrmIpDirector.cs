@@ -373,7 +373,7 @@ namespace IpDirector
         }
 
         /// <summary>What DoOpenTimeLine opens once the licence is valid.</summary>
-        private void OpenTimeLine()
+        internal void OpenTimeLine()
         {
             try
             {
