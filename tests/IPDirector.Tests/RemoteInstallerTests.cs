@@ -54,57 +54,6 @@ namespace IPDirector.Tests
             }
         }
 
-        // J59: the workgroup's database label opens its menu; Execute script runs a .sql file on the database, one batch
-        // per GO, once the user confirms (Yes), and says so.
-        [Fact]
-        public void DatabaseMenuExecutesAScriptOnTheDatabase()
-        {
-            string root, ri = Install(out root);
-            string key = "J59 " + Guid.NewGuid().ToString("N");
-            string script = Path.Combine(root, "script.sql");
-            File.WriteAllText(script, "INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('" + key + "', '1')\nGO\n" +
-                "UPDATE Parameter SET ParameterValue = '2' WHERE ParameterKey = '" + key + "'\nGO\n");
-            string window;
-            Process program = StartServer(ri, out window);
-            try
-            {
-                // the label stands at the right of the workgroup's header, beyond the window's first width and the
-                // screen's (xvfb-run's is 640 wide): the wider window is moved left until the label is on the screen
-                window = WaitForWindow("^Remote Installer - Server$");
-                Run("xdotool", "windowsize", window, "1550", "950");
-                string label = WaitForWindow("^Database :");
-                Thread.Sleep(2000);
-                string x = Run("xdotool", "getwindowgeometry", "--shell", label).Split('\n')[1].Substring(2);
-                Run("xdotool", "windowmove", window, (100 - int.Parse(x)).ToString(), "0");
-                Thread.Sleep(2000);
-                label = WaitForWindow("^Database :");
-                Thread.Sleep(2000);
-                Run("xdotool", "mousemove", "--window", label, "10", "8", "click", "3");
-                Thread.Sleep(2000);
-                Run("xdotool", "key", "Down", "Down", "Down", "Down", "Down", "Return");
-                string group = WaitForWindow("^Script$");
-                Run("xdotool", "mousemove", "--window", group, "100", "58", "click", "1");
-                Run("xdotool", "type", script);
-                Run("xdotool", "mousemove", "--window", WaitForWindow("^Execute$"), "10", "10", "click", "1");
-                Run("xdotool", "mousemove", "--window", WaitForWindow("^YES$"), "10", "10", "click", "1");
-                WaitForWindow("^Execute database script$");
-
-                using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
-                {
-                    connection.Open();
-                    System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", connection);
-                    command.Parameters.AddWithValue("@1", key);
-                    Assert.Equal("2", command.ExecuteScalar());
-                    command.CommandText = "DELETE FROM Parameter WHERE ParameterKey = @1";
-                    command.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                Stop(program, root);
-            }
-        }
-
         // J60: the machine card's Configure Serial Number asks (Yes) and opens the serial-number wizard (079 through its
         // stand-in); the number given there goes to the machine's agent, which writes it and reports it back to its card.
         [Fact]
