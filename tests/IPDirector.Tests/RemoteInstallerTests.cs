@@ -39,9 +39,7 @@ namespace IPDirector.Tests
                         Run("xdotool", "key", "Escape");
                 }
                 Assert.True(asked, "the machine card did not offer to send the Remote Installer version");
-                // the question is answered once it has the focus: Return again while it still shows
-                for (int i = 0; i < 20 && Run("xdotool", "search", "--name", "^Send Remote Installer$").Trim() != ""; i++, Thread.Sleep(1000))
-                    Run("xdotool", "search", "--name", "^Send Remote Installer$", "windowactivate", "--sync", "key", "Return");
+                Run("xdotool", "key", "Return");
 
                 // The agent hands the version to 003 and closes the program's windows (its threads end later).
                 for (int i = 0; i < 2400 && !File.Exists(mark); i++) Thread.Sleep(100);
