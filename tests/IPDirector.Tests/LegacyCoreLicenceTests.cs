@@ -72,7 +72,7 @@ namespace IPDirector.Tests
 
             string name = "licence " + Guid.NewGuid();
             int elemID = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO PlaylistItem(Name, LsmSerialNum) VALUES (@1, 0); " +
-                "INSERT INTO PlaylistElem(PlaylistItemID, ElemType, IpdPosition, VideoBorneIn, VideoBorneOut, ElemGuid) VALUES (@@IDENTITY, 1, 0, 100, 500, NEWID()); SELECT @@IDENTITY", name));
+                "INSERT INTO PlaylistElem(PlaylistItemID, ElemType, IpdPosition, VideoBorneIn, VideoBorneOut, ElemGuid) VALUES ((SELECT ID FROM PlaylistItem WHERE Name = @1), 1, 0, 100, 500, NEWID()); SELECT @@IDENTITY", name));
             try
             {
                 playlists.UpdateElemPl(elemID, 200, 400);

@@ -29,7 +29,7 @@ namespace IPDirector.Tests
             string name = "Edl " + Guid.NewGuid().ToString("N").Substring(0, 8);
             string file = Path.Combine(Path.GetTempPath(), name + ".xml");
             int pk = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO Playlist(Name) VALUES (@1); " +
-                "INSERT INTO PlaylistItem(Name, LsmSerialNum, PlaylistID, Guid) VALUES (@1, 0, @@IDENTITY, NEWID()); SELECT @@IDENTITY", name));
+                "INSERT INTO PlaylistItem(Name, LsmSerialNum, PlaylistID, Guid) VALUES (@1, 0, (SELECT ID FROM Playlist WHERE Name = @1), NEWID()); SELECT @@IDENTITY", name));
             try
             {
                 LegacyDatabaseJobsTests.Sql("INSERT INTO PlaylistElem(PlaylistItemID, ElemType, IpdPosition, Comment, ElemGuid, SQLStatus) " +
