@@ -95,7 +95,7 @@ CREATE TABLE dbo.AssetItem (
     CameraPref tinyint,
     SourceLouthID text,
     Status tinyint,
-    Role tinyint,
+    Role tinyint DEFAULT 0,  -- Role.NONE: 108 reads an asset item's role as a byte, and a saved clip gives none
     Mode tinyint,
     Online tinyint,
     MaterialCreationDate timestamp,

@@ -461,7 +461,9 @@ namespace XtServer
             switch (_Frame.Commande & 0x7F)
             {
                 case MulticamNetCommand.CMD_GET_INFO_NET_V1:
+                    // the fields asked for, which the sender keeps as the answer's selector
                     InfoNet net = new InfoNet();
+                    net.FieldSelector[0] = (byte)Fields(_Frame, AVSP_byte)[0];
                     net.ConnectionState.ForceValue = 1;
                     net.NumMachineSDTI.ForceValue = 1;
                     return m_Avsp.MulticamNetRespond.replyGetInfoNet(_Message.Machine, _Message.Application, _Message.Ticket, net) == TorvoLinReturnCode.General.Default.OK;

@@ -451,9 +451,9 @@ namespace RenlaNix
             ItemSD = 70,
             kASSETITEM_TYPE_VIDEO = 71,
             kClip = 72,
-            LineScan = 73,
-            LIVE = 74,
-            Live = 74,
+            LineScan = CLIP, // 108 gangs a clip by its asset items of this type, the clips that 115 loads
+            LIVE = CLIP, // an XT's asset items are of one type, a train (LsmID 0) or a clip: 115 finds the clip an XT player reports by it, 025 a clip's limits
+            Live = CLIP,
             LiveCamera = 75,
             LOUTH = 76,
             LOWRES = 77,
