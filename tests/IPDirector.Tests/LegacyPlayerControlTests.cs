@@ -57,21 +57,46 @@ namespace IPDirector.Tests
         }
 
         // The Control Panel (015) that the main window's menu opens, linked to the XT's first channel as its channel menu
-        // links it (CPlayerControler.OpenChannel, the user logged in): the channel list gives the XT's serial number as its
-        // machine, the link holds the channel's database row (108's gang query) and the XT's player, which becomes ready
-        // from the XT's state that the SynchroDB stand-in's 135 server polls and rebroadcasts (an empty player: idle).
-        // Loading a clip stops at 108's gang query (see the README).
+        // links it (CPlayerControler.OpenChannel, the user logged in), loads a clip of the database by the LSM ID typed in
+        // its channel box (CVdrEventCatcher.LoadClipInfoBasedOnLsmID: 115 finds the asset item, 108 gangs it, 006/008 preload
+        // it on the XT stand-in), plays it (the transport bar's Play) and shows the position that the XT reports, polled
+        // by the SynchroDB stand-in's 135 server (its time box, fed with 135's calculated time code).
         [Fact]
-        public void ControlPanelLinksTheXTChannelItsMenuOffersAndItsPlayerBecomesReady()
+        public void ControlPanelLinkedToTheXTLoadsAClipOfTheDatabasePlaysItAndShowsTheXTPosition()
         {
-            ProgramRunner.RunInProgramDomain(LinkXTChannelJob);
+            ProgramRunner.RunInProgramDomain(LoadAndPlayClipJob);
         }
 
-        private static void LinkXTChannelJob()
+        private static void LoadAndPlayClipJob()
         {
             LegacyCommunicationTests.AvspHosts.Start();
+            uint machine = LegacyCommunicationTests.AvspHosts.XtMachineID;
             CUserManager.UserManager.Init(true);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            // the clip, saved as the SynchroDB saves a clip of the XT, under an LSM ID of its own
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
+            object numUser = null, used = null;
+            db.Scalar(ref numUser, "SELECT NumUser FROM Storage WHERE SerialNumber = @1", (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber);
+            short lsmID = 400;
+            while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber, lsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)
+                lsmID++;
+            Clip clip = new Clip();
+            clip.LsmSerialNum.Value = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            clip.LsmID.Value = lsmID;
+            clip.Camera.Value = 'A';
+            clip.IPClipName.Value = "Control Panel test " + lsmID;
+            clip.ClipLouthID.Value = "CLP" + lsmID;
+            clip.ClipMaterialID.Value = "MAT" + lsmID;
+            clip.SourceLouthID.Value = "SRC0001";
+            clip.SourceName.Value = "REC1";
+            clip.InterestLevel.Value = 0;
+            clip.PrimaryType.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD;
+            int assetItemID, assetID;
+            TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode error;
+            List<AssetItem> linked;
+            bool varIDChanged, tcRestripped, modifyTcIn, retrimmed;
+            Assert.True(clip.SaveIntoDBEx(db, Convert.ToByte(numUser), 0, new int[0], false, out assetItemID, out assetID, out error, out linked,
+                out varIDChanged, out tcRestripped, out modifyTcIn, out retrimmed), "clip saved");
             // the panel in a window of a UI thread of its own, as the main window shows it: the player's threads
             // invoke the panel's controls
             System.Windows.Forms.Form window = null;
@@ -86,22 +111,51 @@ namespace IPDirector.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            Assert.True(WaitFor(() => window != null && window.IsHandleCreated, 20000), "window");
-            CPlayerControler player = panel.PlayerControler;
-            Assert.True(WaitFor(() => player.Avsp.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
-            CLsmInfo xt = CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber);
-            Assert.Equal(LegacyCommunicationTests.AvspHosts.XtMachineID, xt.RoutageMachineNum);
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)SocketStaticType.ClientIP);
+            try
+            {
+                Assert.True(WaitFor(() => window != null && window.IsHandleCreated, 20000), "window");
+                CPlayerControler player = panel.PlayerControler;
+                Assert.True(WaitFor(() => player.Avsp.GetStatus(machine, (byte)SocketStaticType.Multicam) == 7 && avsp.GetStatus(machine, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                CLsmInfo xt = CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber);
+                window.Invoke(new Action(() => player.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num)));
+                Assert.True(player.IsLinkedToPGM);
+                Assert.True(WaitFor(() => player.IsPlayerReady && player.LockType != LockType.FullLock, 30000), "ready: " + player.StatePlayer);
 
-            window.Invoke(new Action(() => player.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num)));
+                // an LSM ID that the database does not hold is refused
+                bool loaded = true;
+                window.Invoke(new Action(() => loaded = panel.VdrEventCatcher.LoadClipInfoBasedOnLsmID((lsmID + 1) + "A/" + Convert.ToInt32(numUser).ToString("00"))));
+                Assert.False(loaded);
+                window.Invoke(new Action(() => loaded = panel.VdrEventCatcher.LoadClipInfoBasedOnLsmID(lsmID + "A/" + Convert.ToInt32(numUser).ToString("00"))));
+                Assert.True(loaded);
+                // the XT holds the clip, and the panel knows it as the database's
+                InfoPlayer onXT = null;
+                Assert.True(WaitFor(() => (onXT = XtPlayer(avsp, machine)) != null && onXT.IdClip.Value.LsmID.Value == lsmID, 10000), "preloaded on the XT");
+                Assert.True(WaitFor(() => player.CurrentAssetItem != null && player.CurrentAssetItem.ID.Value == assetItemID, 20000), "loaded");
 
-            Assert.True(player.IsLinkedToPGM);
-            Assert.Equal(xt.LsmSerialNum, player.CurrentChannelInfo.LsmSerialNumber);
-            Assert.Equal(1, (int)player.CurrentChannelInfo.ChannelNum);
-            // ready, and the controller's lock check has seen it
-            Assert.True(WaitFor(() => player.IsPlayerReady && player.LockType != LockType.FullLock, 30000), "ready: " + player.StatePlayer);
-            Assert.Equal(enumStatePlayer.PLAY_IDLE, player.StatePlayer);
-            window.Invoke(new Action(() => player.UnLink()));
-            window.Invoke(new Action(() => window.Close()));
+                window.Invoke(new Action(() => panel.VdrEventCatcher.Play_Click(null, null)));
+
+                // the time box shows the XT's position (within a second, 50 fields of its PAL, that 135's calculation may
+                // run ahead), moving on
+                Func<uint> shown = () => panel.timeInformation.tcTimeCode.Value.TOD.Value.ToIRQ();
+                uint first = 0;
+                Assert.True(WaitFor(() =>
+                {
+                    first = shown();
+                    return (onXT = XtPlayer(avsp, machine)) != null && onXT.SpeedN.Value != 0 && first > 0 && Math.Abs((long)first - onXT.Field.Value) <= 50;
+                }, 20000), "position shown: " + shown());
+                Assert.True(WaitFor(() => shown() > first, 10000), "position moves");
+                window.Invoke(new Action(() => player.UnLink()));
+            }
+            finally
+            {
+                if (window != null)
+                    window.Invoke(new Action(() => window.Close()));
+                int rows;
+                db.Delete(out rows, "DELETE FROM AssetItem WHERE AssetID = @1", assetID);
+                db.Delete(out rows, "DELETE FROM Asset WHERE ID = @1", assetID);
+                db.Destroy();
+            }
         }
 
         // The panel's jog button pressed (CVdrEventCatcher.Jog1FrameForward_MouseDown) starts the jog loop,
@@ -159,13 +213,6 @@ namespace IPDirector.Tests
             CUserManager.UserManager.CurrentUser = new CUser();
             CUserManager.UserManager.TmpConnexion();
             PlayerControler.Player.XTStateMachine xt = new PlayerControler.Player.XTStateMachine();
-            List<InfoPlayer> infos = new List<InfoPlayer>();
-            EventHandler onInfo = (s, e) =>
-            {
-                object[] fields = (object[])((object[])((RenlaNix.CEventData)e).objParameters)[1];
-                lock (infos) infos.Add(((InfoPlayers)fields[1]).InfoPlayerList[0].Value);
-            };
-            MulticamPlayRespond.Event_DataReceived += onInfo;
             try
             {
                 CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, 3, new int[] { 1, 4, 6 });
@@ -181,24 +228,37 @@ namespace IPDirector.Tests
                 _Command(xt, batch);
                 batch.SendBatch();
 
-                // the first player's state as the XT answers GetInfoPlay
-                Func<InfoPlayer> polled = () =>
-                {
-                    uint ticket;
-                    lock (infos) infos.Clear();
-                    avsp.MulticamPlayCommand.GetInfoPlay(machine, (byte)SocketStaticType.Multicam, 1, out ticket);
-                    WaitFor(() => { lock (infos) return infos.Count > 0; }, 2000);
-                    lock (infos) return infos.Count > 0 ? infos[0] : null;
-                };
                 InfoPlayer info = null;
-                Assert.True(WaitFor(() => (info = polled()) != null && _Done(info), 10000), "XT state");
+                Assert.True(WaitFor(() => (info = XtPlayer(avsp, machine)) != null && _Done(info), 10000), "XT state");
                 return info;
             }
             finally
             {
-                MulticamPlayRespond.Event_DataReceived -= onInfo;
                 xt.Destroy();
                 CUserManager.UserManager.CurrentUser = user;
+            }
+        }
+
+        /// <summary>The XT's first player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
+        private static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine)
+        {
+            List<InfoPlayer> infos = new List<InfoPlayer>();
+            EventHandler onInfo = (s, e) =>
+            {
+                object[] fields = (object[])((object[])((RenlaNix.CEventData)e).objParameters)[1];
+                lock (infos) infos.Add(((InfoPlayers)fields[1]).InfoPlayerList[0].Value);
+            };
+            MulticamPlayRespond.Event_DataReceived += onInfo;
+            try
+            {
+                uint ticket;
+                _Avsp.MulticamPlayCommand.GetInfoPlay(_Machine, (byte)SocketStaticType.Multicam, 1, out ticket);
+                WaitFor(() => { lock (infos) return infos.Count > 0; }, 2000);
+                lock (infos) return infos.Count > 0 ? infos[0] : null;
+            }
+            finally
+            {
+                MulticamPlayRespond.Event_DataReceived -= onInfo;
             }
         }
 
