@@ -11,7 +11,6 @@ using RenlaNix;
 using UserManager;
 using Xunit;
 using static CAVSP.AVSPEncoder;
-using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace IPDirector.Tests
 {
@@ -56,11 +55,11 @@ namespace IPDirector.Tests
             }
         }
 
-        // The Control Panel (015) that the main window's menu opens, linked to the XT's first channel as its channel menu
-        // links it (CPlayerControler.OpenChannel, the user logged in), loads a clip of the database by the LSM ID typed in
-        // its channel box (CVdrEventCatcher.LoadClipInfoBasedOnLsmID: 115 finds the asset item, 108 gangs it, 006/008 preload
-        // it on the XT stand-in), plays it (the transport bar's Play) and shows the position that the XT reports, polled
-        // by the SynchroDB stand-in's 135 server (its time box, fed with 135's calculated time code).
+        // The Control Panel (015) that the main window's menu opens, linked to the XT's first channel (OnLinkedPanel), loads
+        // a clip of the database by the LSM ID typed in its channel box (CVdrEventCatcher.LoadClipInfoBasedOnLsmID: 115
+        // finds the asset item, 108 gangs it, 006/008 preload it on the XT stand-in), plays it (the transport bar's Play)
+        // and shows the position that the XT reports, polled by the SynchroDB stand-in's 135 server (its time box, fed
+        // with 135's calculated time code).
         [Fact]
         public void ControlPanelLinkedToTheXTLoadsAClipOfTheDatabasePlaysItAndShowsTheXTPosition()
         {
@@ -69,92 +68,122 @@ namespace IPDirector.Tests
 
         private static void LoadAndPlayClipJob()
         {
+            OnLinkedPanel(p =>
+            {
+                // an LSM ID that the database does not hold is refused
+                Assert.False(p.Load(p.LsmID + 1));
+                p.LoadAndPlay();
+
+                // the time box shows the XT's position (within a second, 50 fields of its PAL, that 135's calculation may
+                // run ahead), moving on
+                Func<uint> shown = () => p.Panel.timeInformation.tcTimeCode.Value.TOD.Value.ToIRQ();
+                uint first = 0;
+                InfoPlayer onXT = null;
+                Assert.True(WaitFor(() =>
+                {
+                    first = shown();
+                    return (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.SpeedN.Value != 0 && first > 0 && Math.Abs((long)first - onXT.Field.Value) <= 50;
+                }, 20000), "position shown: " + shown());
+                Assert.True(WaitFor(() => shown() > first, 10000), "position moves");
+            });
+        }
+
+        /// <summary>The Control Panel, the logged-in administrator's, in a window of a UI thread of its own as the main
+        /// window shows it (the player's threads invoke the panel's controls), linked to the XT's first channel as its
+        /// channel menu links it (CPlayerControler.OpenChannel) and ready, with a clip of the XT saved in the database as
+        /// the SynchroDB saves one, under an LSM ID of its own; the clip is removed after the job.</summary>
+        private static void OnLinkedPanel(Action<LinkedPanel> _Job)
+        {
             LegacyCommunicationTests.AvspHosts.Start();
-            uint machine = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            LinkedPanel p = new LinkedPanel { Machine = LegacyCommunicationTests.AvspHosts.XtMachineID, LsmID = 400 };
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
             CUserManager.UserManager.Init(true);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
-            // the clip, saved as the SynchroDB saves a clip of the XT, under an LSM ID of its own
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
             object numUser = null, used = null;
-            db.Scalar(ref numUser, "SELECT NumUser FROM Storage WHERE SerialNumber = @1", (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber);
-            short lsmID = 400;
-            while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber, lsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)
-                lsmID++;
+            db.Scalar(ref numUser, "SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial);
+            p.NumUser = Convert.ToInt32(numUser);
+            while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", serial, p.LsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)
+                p.LsmID++;
             Clip clip = new Clip();
-            clip.LsmSerialNum.Value = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
-            clip.LsmID.Value = lsmID;
+            clip.LsmSerialNum.Value = serial;
+            clip.LsmID.Value = p.LsmID;
             clip.Camera.Value = 'A';
-            clip.IPClipName.Value = "Control Panel test " + lsmID;
-            clip.ClipLouthID.Value = "CLP" + lsmID;
-            clip.ClipMaterialID.Value = "MAT" + lsmID;
+            clip.IPClipName.Value = "Control Panel test " + p.LsmID;
+            clip.ClipLouthID.Value = "CLP" + p.LsmID;
+            clip.ClipMaterialID.Value = "MAT" + p.LsmID;
             clip.SourceLouthID.Value = "SRC0001";
             clip.SourceName.Value = "REC1";
             clip.InterestLevel.Value = 0;
             clip.PrimaryType.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD;
-            int assetItemID, assetID;
+            int assetID;
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode error;
             List<AssetItem> linked;
             bool varIDChanged, tcRestripped, modifyTcIn, retrimmed;
-            Assert.True(clip.SaveIntoDBEx(db, Convert.ToByte(numUser), 0, new int[0], false, out assetItemID, out assetID, out error, out linked,
+            Assert.True(clip.SaveIntoDBEx(db, (byte)p.NumUser, 0, new int[0], false, out p.AssetItemID, out assetID, out error, out linked,
                 out varIDChanged, out tcRestripped, out modifyTcIn, out retrimmed), "clip saved");
-            // the panel in a window of a UI thread of its own, as the main window shows it: the player's threads
-            // invoke the panel's controls
-            System.Windows.Forms.Form window = null;
-            ControlPanel.ControlPanel panel = null;
             Thread ui = new Thread(() =>
             {
-                panel = new ControlPanel.ControlPanel(null);
-                window = new System.Windows.Forms.Form();
-                window.Controls.Add(panel);
+                p.Panel = new ControlPanel.ControlPanel(null);
+                System.Windows.Forms.Form window = new System.Windows.Forms.Form();
+                window.Controls.Add(p.Panel);
+                p.Window = window;
                 System.Windows.Forms.Application.Run(window);
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)SocketStaticType.ClientIP);
+            p.Avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)SocketStaticType.ClientIP);
             try
             {
-                Assert.True(WaitFor(() => window != null && window.IsHandleCreated, 20000), "window");
-                CPlayerControler player = panel.PlayerControler;
-                Assert.True(WaitFor(() => player.Avsp.GetStatus(machine, (byte)SocketStaticType.Multicam) == 7 && avsp.GetStatus(machine, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
-                CLsmInfo xt = CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber);
-                window.Invoke(new Action(() => player.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num)));
-                Assert.True(player.IsLinkedToPGM);
-                Assert.True(WaitFor(() => player.IsPlayerReady && player.LockType != LockType.FullLock, 30000), "ready: " + player.StatePlayer);
+                Assert.True(WaitFor(() => p.Window != null && p.Window.IsHandleCreated, 20000), "window");
+                p.Player = p.Panel.PlayerControler;
+                Assert.True(WaitFor(() => p.Player.Avsp.GetStatus(p.Machine, (byte)SocketStaticType.Multicam) == 7 && p.Avsp.GetStatus(p.Machine, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                CLsmInfo xt = CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == serial);
+                p.Window.Invoke(new Action(() => p.Player.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num)));
+                Assert.True(p.Player.IsLinkedToPGM);
+                Assert.True(WaitFor(() => p.Player.IsPlayerReady && p.Player.LockType != LockType.FullLock, 30000), "ready: " + p.Player.StatePlayer);
 
-                // an LSM ID that the database does not hold is refused
-                bool loaded = true;
-                window.Invoke(new Action(() => loaded = panel.VdrEventCatcher.LoadClipInfoBasedOnLsmID((lsmID + 1) + "A/" + Convert.ToInt32(numUser).ToString("00"))));
-                Assert.False(loaded);
-                window.Invoke(new Action(() => loaded = panel.VdrEventCatcher.LoadClipInfoBasedOnLsmID(lsmID + "A/" + Convert.ToInt32(numUser).ToString("00"))));
-                Assert.True(loaded);
-                // the XT holds the clip, and the panel knows it as the database's
-                InfoPlayer onXT = null;
-                Assert.True(WaitFor(() => (onXT = XtPlayer(avsp, machine)) != null && onXT.IdClip.Value.LsmID.Value == lsmID, 10000), "preloaded on the XT");
-                Assert.True(WaitFor(() => player.CurrentAssetItem != null && player.CurrentAssetItem.ID.Value == assetItemID, 20000), "loaded");
-
-                window.Invoke(new Action(() => panel.VdrEventCatcher.Play_Click(null, null)));
-
-                // the time box shows the XT's position (within a second, 50 fields of its PAL, that 135's calculation may
-                // run ahead), moving on
-                Func<uint> shown = () => panel.timeInformation.tcTimeCode.Value.TOD.Value.ToIRQ();
-                uint first = 0;
-                Assert.True(WaitFor(() =>
-                {
-                    first = shown();
-                    return (onXT = XtPlayer(avsp, machine)) != null && onXT.SpeedN.Value != 0 && first > 0 && Math.Abs((long)first - onXT.Field.Value) <= 50;
-                }, 20000), "position shown: " + shown());
-                Assert.True(WaitFor(() => shown() > first, 10000), "position moves");
-                window.Invoke(new Action(() => player.UnLink()));
+                _Job(p);
+                p.Window.Invoke(new Action(() => p.Player.UnLink()));
             }
             finally
             {
-                if (window != null)
-                    window.Invoke(new Action(() => window.Close()));
+                if (p.Window != null)
+                    p.Window.Invoke(new Action(() => p.Window.Close()));
                 int rows;
                 db.Delete(out rows, "DELETE FROM AssetItem WHERE AssetID = @1", assetID);
                 db.Delete(out rows, "DELETE FROM Asset WHERE ID = @1", assetID);
                 db.Destroy();
+            }
+        }
+
+        private class LinkedPanel
+        {
+            public System.Windows.Forms.Form Window;
+            public ControlPanel.ControlPanel Panel;
+            public CPlayerControler Player;
+            public CAVSP.CAVSP Avsp;   // the test's own, which asks the XT for its players' state
+            public uint Machine;
+            public int NumUser, AssetItemID;
+            public short LsmID;
+
+            /// <summary>The LSM ID typed in the channel box, then Return: whether the panel loads it.</summary>
+            public bool Load(int _LsmID)
+            {
+                bool loaded = false;
+                Window.Invoke(new Action(() => loaded = Panel.VdrEventCatcher.LoadClipInfoBasedOnLsmID(_LsmID + "A/" + NumUser.ToString("00"))));
+                return loaded;
+            }
+
+            /// <summary>Loads the clip, which the XT then holds and the panel knows as the database's, and plays it.</summary>
+            public void LoadAndPlay()
+            {
+                Assert.True(Load(LsmID));
+                InfoPlayer onXT = null;
+                Assert.True(WaitFor(() => (onXT = XtPlayer(Avsp, Machine)) != null && onXT.IdClip.Value.LsmID.Value == LsmID, 10000), "preloaded on the XT");
+                Assert.True(WaitFor(() => Player.CurrentAssetItem != null && Player.CurrentAssetItem.ID.Value == AssetItemID, 20000), "loaded");
+                Window.Invoke(new Action(() => Panel.VdrEventCatcher.Play_Click(null, null)));
             }
         }
 
@@ -183,12 +212,9 @@ namespace IPDirector.Tests
             }
         }
 
-        // 115 XTStateMachine, the per-channel XT state that PlayersXT links for each channel of the gang, linked
-        // in memory as PlayerXTList.LinkToPlayers does it, with the channel row that LoadChannelInfo reads
-        // (serial number, number, player type) and the clip mode that the XT's polled status gives
-        // (ForceStatusPlayer: CLIP_EDIT). An in mark goes out as PlayersXT sends it: queued on the controller's
-        // 006 BatchCommand by 115 XTClipCommand, then sent over CAVSP to the XT stand-in, whose GetInfoPlay
-        // answer then holds it.
+        // The linked Control Panel's IN button (CVdrEventCatcher.IN_Click) on the clip that it plays marks the XT player's
+        // position: 115 XTClipCommand queues the mark on the controller's 006 BatchCommand, which sends it over CAVSP to
+        // the XT stand-in, whose GetInfoPlay answer then holds it.
         [Fact]
         public void LinkedXTChannelSetsTheInMarkOnItsXT()
         {
@@ -197,46 +223,17 @@ namespace IPDirector.Tests
 
         private static void InMarkJob()
         {
-            TimeCode tcIn = new TimeCode((byte)1);
-            tcIn.SetIRQ(1000);
-            InfoPlayer info = InfoPlayerAfter((xt, batch) => xt.SetIn(new IpdDataObject.LsmSerialNum((int)LegacyCommunicationTests.AvspHosts.XtSerialNumber), 0, tcIn, 0, 1, batch, CIPRemoteConstants.TC_PRIMARY.TC_TOD),
-                i => i.InSetByUser.Value != null && i.InSetByUser.Value.ToIRQ() == 1000);
-
-            Assert.Equal(1000u, info.InSetByUser.Value.ToIRQ());
-        }
-
-        private static InfoPlayer InfoPlayerAfter(Action<PlayerControler.Player.XTStateMachine, BatchCommand.BatchCommand> _Command, Func<InfoPlayer, bool> _Done)
-        {
-            LegacyCommunicationTests.AvspHosts.Start();
-            uint machine = LegacyCommunicationTests.AvspHosts.XtMachineID;
-            CUser user = CUserManager.UserManager.CurrentUser;
-            CUserManager.UserManager.CurrentUser = new CUser();
-            CUserManager.UserManager.TmpConnexion();
-            PlayerControler.Player.XTStateMachine xt = new PlayerControler.Player.XTStateMachine();
-            try
+            OnLinkedPanel(p =>
             {
-                CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, 3, new int[] { 1, 4, 6 });
-                Assert.True(WaitFor(() => avsp.GetStatus(machine, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                p.LoadAndPlay();
+                InfoPlayer before = null, after = null;
+                Assert.True(WaitFor(() => (before = XtPlayer(p.Avsp, p.Machine)) != null && before.SpeedN.Value != 0 && before.Field.Value > 0, 10000), "playing");
 
-                Assert.True(xt.LinkToChannel(CPlayerControler.sGetNumBasedOnNumIndex(1), machine) == TorvoLinReturnCode.General.Default.OK);
-                xt.ChannelInfo.LsmSerialNumber = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
-                xt.ChannelInfo.ChannelNum = 1;
-                xt.ChannelInfo.Type = CIPRemoteConstants.LsmChannelType.PLAYER;
-                xt.DiffModePlayer = enumDiffModePlayer.CLIP_EDIT;
-                Assert.True(xt.CanIControl);
-                BatchCommand.BatchCommand batch = new BatchCommand.BatchCommand(avsp);
-                _Command(xt, batch);
-                batch.SendBatch();
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.IN_Click(null, null)));
 
-                InfoPlayer info = null;
-                Assert.True(WaitFor(() => (info = XtPlayer(avsp, machine)) != null && _Done(info), 10000), "XT state");
-                return info;
-            }
-            finally
-            {
-                xt.Destroy();
-                CUserManager.UserManager.CurrentUser = user;
-            }
+                Assert.True(WaitFor(() => (after = XtPlayer(p.Avsp, p.Machine)) != null && after.InSetByUser.Value != null && !after.InSetByUser.Value.IsNull, 10000), "in mark");
+                Assert.InRange(after.InSetByUser.Value.ToIRQ(), before.Field.Value, after.Field.Value);
+            });
         }
 
         /// <summary>The XT's first player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
