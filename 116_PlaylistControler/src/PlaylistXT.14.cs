@@ -428,7 +428,7 @@ namespace PlaylistControler
             {
                 elem.IDLoop.Value = _IDLoop;
                 elem.NbRunLoop.Value = _nbRunLoop;
-                ret &= UpdateElemInPLOffline(elem);
+                ret &= UpdateElemInPLOffline(elem) && SetGroupAndLoopOffline(elem);
             }
             return ret;
         }

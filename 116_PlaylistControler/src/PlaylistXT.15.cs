@@ -201,9 +201,26 @@ namespace PlaylistControler
                 elem.IsInGroupID.Value = _GroupID;
                 if (_LoopID >= 0)
                     elem.IDLoop.Value = (uint)_LoopID;
-                ret &= Command_UpdateComment(elem);
+                ret &= Command_UpdateComment(elem) && (m_PlaylistItem.LsmSerialNum.Value > 0 || SetGroupAndLoopOffline(elem));
             }
             return ret;
+        }
+
+        /// <summary>Writes the group and the loop of an element of a database (offline) playlist, which
+        /// UpdateElemInPLOffline leaves as they are.</summary>
+        private bool SetGroupAndLoopOffline(PlaylistCtrlPlaylistElem _Elem)
+        {
+            int rows;
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SetGroupAndLoopOffline", m_LogType);
+            try
+            {
+                return db.Update(out rows, "UPDATE PlaylistElem SET IsInGroupID = @1, IDLoop = @2, NbRunLoop = @3 WHERE ID = @4",
+                    _Elem.IsInGroupID.Value, _Elem.IDLoop.Value, _Elem.NbRunLoop.Value, _Elem.ID.Value) == TorvoLinReturnCode.General.Default.OK;
+            }
+            finally
+            {
+                db.Destroy();
+            }
         }
         #endregion
     }

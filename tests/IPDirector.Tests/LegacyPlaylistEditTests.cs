@@ -88,6 +88,93 @@ namespace IPDirector.Tests
             }
         }
 
+        // J14: in a playlist of three comments, the panel's controller moves the last to the top (as the playlist
+        // service's move does), and the panel's Group command groups the two rows the user selects under the name typed
+        // in its dialog, which refuses an empty name first.
+        [Fact]
+        public void PlaylistPanelMovesAndGroupsElements()
+        {
+            ProgramRunner.RunInProgramDomain(MoveAndGroupJob);
+        }
+
+        private static void MoveAndGroupJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            string name = "J14 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                foreach (string comment in new[] { "a", "b", "c" })
+                {
+                    int count = panel.PlaylistItem.PlaylistElems.Count;
+                    Assert.True(panel.InsertComment(comment, Color.Black, Color.White, CSettingList.PlayListInsertMode.After, -1), comment);
+                    Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems.Count == count + 1), comment + " shown");
+                }
+                // the rows in the database: comment:group ID, in playlist order
+                Func<string> rows = () => Convert.ToString(LegacyDatabaseJobsTests.Sql("SELECT string_agg(Comment || ':' || coalesce(IsInGroupID, 0), ',' " +
+                    "ORDER BY IpdPosition) FROM PlaylistElem WHERE PlaylistItemID = @1", id));
+
+                Assert.True(panel.MoveElemForAPI(panel.PlaylistItem.PlaylistElems[2].Value.ID.Value, 0, false, false), "moved");
+                Assert.True(Pump(() => rows() == "c:0,a:0,b:0"), "move written: " + rows());
+                Assert.True(Pump(() => string.Join(",", panel.PlaylistItem.PlaylistElems.Select(e => e.Value.Comment.Value)) == "c,a,b"), "move shown");
+
+                // the Group dialog: OK with no name is refused, then the name is typed
+                int shown = 0;
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+                user.Tick += (o, e) =>
+                {
+                    foreach (InsertComment dialog in System.Windows.Forms.Application.OpenForms.OfType<InsertComment>().ToList())
+                    {
+                        dialog.Controls.Find("tbComment", true)[0].Text = shown++ == 0 ? "" : "grp";
+                        ((System.Windows.Forms.IButtonControl)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                    }
+                };
+                user.Start();
+                // (the controller refuses an edit while the move's operation is still pending, as the user finds it)
+                for (int i = 0; i < 100 && shown == 0; i++)
+                {
+                    Select(view, 1, 2);
+                    panel.Group();
+                    Pump(() => true);
+                    System.Threading.Thread.Sleep(100);
+                }
+                user.Stop();
+                Assert.Equal(2, shown);
+                object group = LegacyDatabaseJobsTests.Sql("SELECT ID FROM PlaylistElem WHERE PlaylistItemID = @1 AND Comment = 'grp'", id);
+                Assert.True(Pump(() => rows() == "c:0,grp:0,a:" + group + ",b:" + group), "group written: " + rows());
+                Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems.Count == 4), "group shown");
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
+        private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
+        {
+            _View.ClipListDataGrid.CurrentCell = _View.ClipListDataGrid.Rows[_Last].Cells.Cast<System.Windows.Forms.DataGridViewCell>().First(c => c.Visible);
+            _View.ClipListDataGrid.ClearSelection();
+            for (int i = _First; i <= _Last; i++)
+                _View.ClipListDataGrid.Rows[i].Selected = true;
+        }
+
         /// <summary>Whether the panel, asked to select the element at _Position of playlist _ID, shows it selected.</summary>
         private static bool Selects(PlaylistPanel.PlaylistView _View, int _ID, int _Position)
         {

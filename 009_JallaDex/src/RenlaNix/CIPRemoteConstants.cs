@@ -6800,7 +6800,8 @@ namespace RenlaNix
         }
 
         // Named by the playlist controller, its panel, the channel manager and the virtual element manager.
-        public enum eSQLStatus : byte { Offline = SQLStatus.Offline, Virtual = 200, }
+        // J14: the rows of a database (offline) playlist that 116's moves shift are its live rows, status 1 (statusOn)
+        public enum eSQLStatus : byte { Offline = SQLStatus.statusOn, Virtual = 200, }
         public enum PlaylistTagEffectType : byte { VIDEO_CROSSFADE = 0, VIDEO_BORDER = 1, VIDEO_CHECKER = 2, VIDEO_RANDOM = 3, WIPE16x9To4x3 = 4, WIPE4x3To16x9 = 5, WIPELOW4x3ToTOP16x9 = 6, WIPETOP16x9ToLOW4x3 = 7, }
         public enum HdImageEffectType : byte { NONE = 0, BLACK_VIDEOBORDER = 1, FREEZE_VIDEOBORDER = 2, BLUESCREEN_VIDEOBORDER = 3, }
         public enum eFillKeyType { eFillKeyCommon = 0, eFilKeyDifferent = 1, eFillKeyExtHot = 2, }
