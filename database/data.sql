@@ -87,10 +87,11 @@ INSERT INTO dbo.Bin(ID, Type, "left", "right", Level, Name, Description, Guid, N
 SELECT setval(pg_get_serial_sequence('dbo.bin', 'id'), 1);
 
 -- J25/J06: an ingest source for the ingest scheduler's tracks (134 getAllIngestSources): a configuration storage
--- (StorageType.ffConfiguration 14) holding one MPEG encoder (SourceItemType.ffMPEGEncoder 17) in live mode (Mode.ffLive 47).
+-- (StorageType.ffConfiguration 14) holding one MPEG encoder (SourceItemType.ffMPEGEncoder 17) in live mode (Mode.ffLive 47),
+-- online and online once before (134 makes tracks of such items only).
 INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, AccessOnlyViaSDTI,
         TypeMachine, IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid)
     VALUES (14, 0, 'ENC1', 2010, 1, 2, 2010, 2, 0, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
 INSERT INTO dbo.Source(Name) VALUES ('ENC1 IN1');
-INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, Guid)
-    SELECT ID, 'ENC1 IN1', 17, 0, 1, 2010, 1, 47, gen_random_uuid() FROM dbo.Source WHERE Name = 'ENC1 IN1';
+INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, HasAlreadyBeenOnline, Guid)
+    SELECT ID, 'ENC1 IN1', 17, 0, 1, 2010, 1, 47, true, gen_random_uuid() FROM dbo.Source WHERE Name = 'ENC1 IN1';

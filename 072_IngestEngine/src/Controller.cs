@@ -400,8 +400,8 @@ namespace IngestEngine
         }
 
         /// <summary>
-        /// Items whose source controller is linked to a source are dropped before anything reaches
-        /// the model. An empty result still clears the tracks, clips, capacities and status. Tracks
+        /// Items whose source controller is not linked to a source are dropped before anything
+        /// reaches the model. An empty result still clears the tracks, clips, capacities and status. Tracks
         /// are set first so the later setters find them.
         /// </summary>
         public void RefreshAll(CIngest[] _list, bool _WithRedraw, bool _OneTrackHasWarning)
@@ -415,7 +415,7 @@ namespace IngestEngine
                     {
                         // A null _list or a null SourceController throws here. Nothing is then
                         // set, and the exception is only logged.
-                        if (!_list[i].SourceController.IsLinkedToSource)
+                        if (_list[i].SourceController.IsLinkedToSource)
                         {
                             IngestList.Add(_list[i]);
                         }

@@ -1,43 +1,51 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
 using IngestController;
-using IngestEngine;
-using IngestObject;
-using IpdDataObject;
-using SourceControler;
 using Xunit;
-using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace IPDirector.Tests
 {
-    /// <summary>Ingest scheduling (071/072, job J25): the sources the scheduler screen's tracks are made of.</summary>
+    /// <summary>Ingest scheduling (071/072, jobs J06 and J25) in the IngestEngine program.</summary>
     public class LegacyIngestScheduleTests
     {
-        // J25/J06: the scheduler's tracks are the ingest sources (134, as its model reads them) within the rights of the
-        // user that the IngestEngine window logs in: the administrator sees the database's MPEG encoder in live mode.
+        // J06/J25: the IngestEngine program (its window holding 071's ingest scheduler) logs the administrator in, and
+        // the scheduler shows the database's ingest source of that user's rights, the live MPEG encoder ENC1 IN1, as a
+        // visible track of its engine (072).
         [Fact]
-        public void IngestSources_OfTheLoggedInUser_AreTheLiveEncoders()
+        public void IngestEngineProgram_ShowsTheLiveEncoderAsATrack()
         {
-            ProgramRunner.RunInProgramDomain(IngestSourcesJob);
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("ENC1 IN1 visible", (string)ProgramRunner.RunInDomain(exe, ShowTheEncoderTrack));
         }
 
-        private static void IngestSourcesJob()
+        private static void ShowTheEncoderTrack()
         {
-            LegacyDatabaseJobsTests.OpenDatabase();
-            UserManager.CUserManager.UserManager.Init(true);
-            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
-            CSourceControler sources = new CSourceControler(null, false);
+            ProgramRunner.LogInAsAdministrator();
+            object encoder = null;
+            ProgramRunner.WaitForDatabase().Scalar(ref encoder, "SELECT ID FROM SourceItem WHERE Name = @1", "ENC1 IN1");
+            bool visible = false;
+            for (int i = 0; i < 600 && !visible; i++)
+            {
+                Thread.Sleep(100);
+                FrmIngestScheduler scheduler = Scheduler();
+                visible = scheduler != null && scheduler.EngineController.IsVisibleTrack((int)encoder);
+            }
+            AppDomain.CurrentDomain.SetData("result", "ENC1 IN1 " + (visible ? "visible" : "not shown"));
+        }
+
+        /// <summary>The ingest scheduler of the program's window, once it shows.</summary>
+        private static FrmIngestScheduler Scheduler()
+        {
             try
             {
-                Assert.Equal(new[] { "ENC1 IN1" }, sources.getAllIngestSources().Select(s => s.Name.Value).ToArray());
+                return Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.Find("frmIngestScheduler", true)).OfType<FrmIngestScheduler>().FirstOrDefault();
             }
-            finally
+            catch (InvalidOperationException)
             {
-                sources.Dispose();
+                return null;
             }
         }
     }

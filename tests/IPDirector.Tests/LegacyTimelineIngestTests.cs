@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
-using System.IO;
 using System.Threading;
 using IpdDataObject;
 using TimeLine_Engine;
@@ -15,7 +13,7 @@ namespace IPDirector.Tests
 {
     /// <summary>
     /// Timeline parts (the engine's edits and play steps on a timeline in memory; the timeline DB
-    /// manager on the SQL Server stand-in) and ingest parts (the IngestEngine program).
+    /// manager on the SQL Server stand-in).
     /// </summary>
     public class LegacyTimelineIngestTests
     {
@@ -354,28 +352,6 @@ namespace IPDirector.Tests
             Assert.Equal(200, steps.GetPrev(speed));
             Assert.Equal(100, steps.GetPrev(100));
             Assert.Equal(0, new TlePlaySteps().GetNext(100));
-        }
-
-        // 072: the IngestEngine program starts as its README line says and keeps its window
-        // (the ingest scheduler screen) open until it is closed, past the scheduler's first capacity
-        // check (40 passes of 250 ms after the window shows). The scheduler reads the time of the
-        // database: on the SQL Server stand-in (CI starts it before the tests).
-        [Fact]
-        public void IngestEngineProgram_StartsAndStaysUp()
-        {
-            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
-            using (Process p = ProgramRunner.Start(exe, Path.GetDirectoryName(exe)))
-            {
-                try
-                {
-                    Assert.False(p.WaitForExit(20000), "IngestEngine ended at start");
-                }
-                finally
-                {
-                    if (!p.HasExited)
-                        p.Kill();
-                }
-            }
         }
     }
 }

@@ -4817,7 +4817,7 @@ namespace RenlaNix
 
         public enum SourceItemState
         {
-            ONLINE = 0,
+            ONLINE = 1,     // the live media rows' Online, as the SQL of 025 writes it (MediaItem.Online = 1)
         }
 
         // Recorder source items are named differently part by part: those names are aliases of RECORDER.
