@@ -95,3 +95,11 @@ INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, Rout
 INSERT INTO dbo.Source(Name) VALUES ('ENC1 IN1');
 INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, HasAlreadyBeenOnline, Guid)
     SELECT ID, 'ENC1 IN1', 17, 0, 1, 2010, 1, 47, true, gen_random_uuid() FROM dbo.Source WHERE Name = 'ENC1 IN1';
+
+-- J25: the encoder source's recorder, on which the ingest scheduler's schedules of ENC1 IN1 record (134 links the
+-- recorders of a source and takes the video format of its schedules from the first): the XT's recorder channel 2
+-- (SourceItemType.RECORDER 2, mode 0 as 137 lists high-res recorders), online, with its live media (LsmID 0, Online 1).
+INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, HasAlreadyBeenOnline, Guid)
+    SELECT ID, 'XT1 REC2', 2, 0, 1, 1010, 2, 0, true, gen_random_uuid() FROM dbo.Source WHERE Name = 'ENC1 IN1';
+INSERT INTO dbo.MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, SourceItemID)
+    SELECT Name, 2, 1, LsmSerialNum, 0, 'B', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 2;

@@ -272,7 +272,7 @@ namespace RenlaNix
 
         public enum AssetItemOperationAskedFrom : byte
         {
-            IngestOperation = 0,
+            IngestOperation = (byte)OperationAskedFrom.other,   // 134's makeClip writes the ingest scheduler's schedules so
         }
 
         public enum AssetItemOrder : byte
@@ -4860,7 +4860,7 @@ namespace RenlaNix
             MxfFileReader = 33,
             NEARLINE = 34,
             NearLine = 34,
-            ONLINE = 35,
+            ONLINE = RECORDER,   // 134 makes the schedule of a source's recorder channel an online asset item
             PLAYER = 36,
             Player = 36,
             Primary = 37,
