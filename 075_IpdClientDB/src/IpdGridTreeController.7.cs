@@ -481,8 +481,8 @@ namespace IpdClientDB
         /// <summary>
         /// Makes the children of _NodeFather match the children of _Hierarchy. A node is matched by
         /// its tag, the first three fields of the father's tag (plugin, storage, online status)
-        /// followed by "#id#Directory#id", so that NodeSelected reads the ID in the fourth field.
-        /// Missing directories are added in the hierarchy's order, nodes that are no longer in it
+        /// followed by "#id#Directory#id", so that NodeSelected reads the ID in the fourth field
+        /// (a bin or a logsheet by the tag its builder gives it). Missing nodes are added in the hierarchy's order, nodes that are no longer in it
         /// (and the "Query" placeholder) are removed, texts follow renames, and the levels below are
         /// synchronised the same way. Returns true when a node was created or destroyed.
         /// </summary>
@@ -501,6 +501,19 @@ namespace IpdClientDB
                 string tag = prefix + "#" + child.ID.Value + "#Directory#" + child.ID.Value;
                 Directory directory = (object)child as Directory;
                 string text = directory != null && !directory.Name.IsNull ? directory.Name.Value : child.ID.Value.ToString();
+                // bins and logsheets have the tags and texts of their own builders (AddBinHierarchyInTree, AddLogsheetHierarchyInTree)
+                Bin bin = (object)child as Bin;
+                Logsheet logsheet = (object)child as Logsheet;
+                if (bin != null)
+                {
+                    tag = BIN_NDX + "#" + bin.ID.Value + "#" + (int)bin.Type.Value;
+                    text = bin.Name.Value + (m_DefaultBin != null && bin.ID.Value == m_DefaultBin.ID.Value ? " (default)" : "");
+                }
+                else if (logsheet != null)
+                {
+                    tag = LOG_NDX + "#" + (int)logsheet.Type.Value + "#" + logsheet.ID.Value;
+                    text = logsheet.Name.Value;
+                }
                 tags.Add(tag);
 
                 IpdGridTreeNode node = null;
@@ -511,6 +524,17 @@ namespace IpdClientDB
                         node = (IpdGridTreeNode)existing;
                         break;
                     }
+                }
+                if (node == null && (bin != null || logsheet != null))
+                {
+                    // the builder adds the node with the levels below it
+                    if (bin != null)
+                        AddBinHierarchyInTree(bin, _NodeFather, Math.Min(position, _NodeFather.Nodes.Count));
+                    else
+                        AddLogsheetHierarchyInTree(logsheet, _NodeFather, Math.Min(position, _NodeFather.Nodes.Count));
+                    position++;
+                    changed = true;
+                    continue;
                 }
                 if (node == null)
                 {

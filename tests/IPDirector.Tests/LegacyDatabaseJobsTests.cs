@@ -146,10 +146,12 @@ namespace IPDirector.Tests
             }
         }
 
-        // J33, 007 BinManager: a bin is made under the root bin directory, inside it in the nested-set tree of the
-        // database, and deleted.
+        // J33, 007 BinManager in 075's tree: a bin made under the root bin directory (inside it in the nested-set tree of
+        // the database), renamed (as the bin tree's New and Rename do once their dialogs are answered) and deleted shows
+        // in the Database Explorer's bin tree, under its new name, then no more: the bin notifications come back to the
+        // main window through the routing service.
         [Fact]
-        public void BinMadeInTheTreeAndDeleted()
+        public void BinMadeRenamedAndDeletedInTheExplorersTree()
         {
             ProgramRunner.RunInProgramDomain(BinJob);
         }
@@ -157,25 +159,54 @@ namespace IPDirector.Tests
         private static void BinJob()
         {
             string name = Unique("J33 ");
+            IpDirector.FrmIpDirector main = null;
             try
             {
-                OpenDatabase();
-                // the administrator of the database (admin/admin, ID 1) logged in, as the main window's login does
-                UserManager.CUserManager.UserManager.Init(true);
-                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                TreeView tree = explorer.Controls.OfType<SplitContainer>().Single().Panel1.Controls.OfType<TreeView>().Single();
                 BinManager.BinManager bins = BinManager.BinManager.Instance;
                 int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
                 int id;
+                // the main window's AVSP client joins the routing service 15 s after its start (012 InitIpdComm)
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
+                    Application.DoEvents();
                 Assert.True(bins.NewBin(root, name, out id, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
-                Assert.Equal(root, Convert.ToInt32(Sql("SELECT NParentID FROM Bin WHERE ID = @1", id)));
+                Func<string, bool> shown = text => Nodes(tree.Nodes).Any(n => n.Text.Trim() == text);
+                watch.Restart();
+                while (!shown(name) && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(shown(name), "new bin in the tree");
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin b, Bin r WHERE b.ID = @1 AND r.ID = b.NParentID AND b.[Left] > r.[Left] AND b.[Right] < r.[Right]", id)));
+
+                Assert.True(bins.RenameBin(id, name + " r") == TorvoLinReturnCode.General.Default.OK, "rename");
+                Assert.Equal(name + " r", Sql("SELECT Name FROM Bin WHERE ID = @1", id));
+                watch.Restart();
+                while (!shown(name + " r") && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(shown(name + " r"), "renamed bin in the tree");
+
                 Assert.True(bins.DeleteBin(id) == TorvoLinReturnCode.General.Default.OK, "delete");
                 Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE ID = @1", id)));
+                watch.Restart();
+                while (shown(name + " r") && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.False(shown(name + " r"), "deleted bin in the tree");
             }
             finally
             {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
                 Sql("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name LIKE @1); DELETE FROM Bin WHERE Name LIKE @1; SELECT 0", name + "%");
             }
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection _Nodes)
+        {
+            return _Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         }
 
         // J30/J29, 075 ClientDB with 054's browse grid: the main window's Database Explorer opens on its Clips node, whose
@@ -195,23 +226,10 @@ namespace IPDirector.Tests
                 Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", clip);
                 Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 0, 1, 0 FROM Asset WHERE Name = @1", clip);
             }
-            IpdConnection.IpdConnection connection = null;
             IpDirector.FrmIpDirector main = null;
             try
             {
-                // as IP Director's Program.Main: its database, the localised strings, the main window and the login
-                OpenDatabase();
-                connection = new IpdConnection.IpdConnection("LegacyDatabaseJobsTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
-                    (int)CIpRemoteCom.SocketStaticType.ClientIP, (int)CIpRemoteCom.SocketStaticType.Multicam, (int)CIpRemoteCom.SocketStaticType.SynchroDB, (int)CIpRemoteCom.SocketStaticType.RemoteCtrl);
-                JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
-                JallaDex.JallaDex.RessourceManager.Initialize();
-                main = new IpDirector.FrmIpDirector(connection);
-                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
-                main.Show();
-
-                main.DoOpenClientDB(new LayOutForm());
-                IpdClientDB.ClientDB explorer = main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().Single();
-                explorer.ParentForm.WindowState = FormWindowState.Maximized;
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
                 IpdDataGridControl.IpdDataGridView grid = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls
                     .OfType<IpdDataGridControl.IpdGridView>().Single().IpdGrid;
                 string header = JallaDex.JallaDex.RsxMgr.GetString("GRIDCTRL_COLUMN_NAME");
@@ -385,6 +403,27 @@ namespace IPDirector.Tests
             {
                 Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", value);
             }
+        }
+
+        /// <summary>
+        /// As IP Director's Program.Main: its database, the localised strings, the main window and the login; then the
+        /// main window's Database Explorer, maximized.
+        /// </summary>
+        private static IpdClientDB.ClientDB OpenExplorer(out IpDirector.FrmIpDirector _Main)
+        {
+            OpenDatabase();
+            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyDatabaseJobsTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
+                (int)CIpRemoteCom.SocketStaticType.ClientIP, (int)CIpRemoteCom.SocketStaticType.Multicam, (int)CIpRemoteCom.SocketStaticType.SynchroDB, (int)CIpRemoteCom.SocketStaticType.RemoteCtrl);
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            _Main = new IpDirector.FrmIpDirector(connection);
+            new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+            _Main.Show();
+
+            _Main.DoOpenClientDB(new LayOutForm());
+            IpdClientDB.ClientDB explorer = _Main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().Single();
+            explorer.ParentForm.WindowState = FormWindowState.Maximized;
+            return explorer;
         }
 
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
