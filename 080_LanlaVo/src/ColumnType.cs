@@ -21,9 +21,9 @@ namespace LanlaVo
 		Status,
 		AssetItem,
 		TimeLineID,
-		ALL, Alphanumeric, BINNUMBER, BinChannel, BoolYesNo, CLIPID, ClipID, Count, DateTime, DateTimeMilliSecond, File_TF, HistoricalColumn, Icon,
+		Alphanumeric, BINNUMBER, BinChannel, BoolYesNo, CLIPID, ClipID, Count, DateTime, DateTimeMilliSecond, File_TF, HistoricalColumn, Icon,
 		KeyWordUsage, KeywordExtended, LOTNUMBER, List, LongList, MosUsName, PlaylistIDLSM, SOMChain, SimpleLongList, Time, TimelineIDLSM, USERFIELD,
-		VirtualColumn, VirtualSearchColumn, KEYWORD = Keywork, Keyword = Keywork, KeyWord = Keywork, String = Text, TIMECODE = Timecode,
+		VirtualColumn, VirtualSearchColumn, ALL = Text, KEYWORD = Keywork, Keyword = Keywork, KeyWord = Keywork, String = Text, TIMECODE = Timecode,
 		PLAYLISTID = PlaylistID, TIMELINEID = TimeLineID, PARTIC = Participant, NUMBER = Number, Numeric = Number
 	}
 }

@@ -204,6 +204,11 @@ namespace IPDirector.Tests
             }
         }
 
+        private static IEnumerable<Control> Controls(Control _Parent)
+        {
+            return _Parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
+
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection _Nodes)
         {
             return _Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
@@ -211,7 +216,7 @@ namespace IPDirector.Tests
 
         // J30/J29, 075 ClientDB with 054's browse grid: the main window's Database Explorer opens on its Clips node, whose
         // grid lists the clips of the database (two made here, an asset with its item each) sorted by name, in the columns
-        // that 080's catalogue builds for the grid's names.
+        // that 080's catalogue builds for the grid's names; its quick search keeps the clip whose name holds the words typed.
         [Fact]
         public void DatabaseExplorerListsTheClipsByName()
         {
@@ -221,7 +226,7 @@ namespace IPDirector.Tests
         private static void DatabaseExplorerJob()
         {
             string name = Unique("J30 ");
-            foreach (string clip in new[] { name + " B", name + " A" })
+            foreach (string clip in new[] { name + " Save", name + " Goal" })
             {
                 Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", clip);
                 Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 0, 1, 0 FROM Asset WHERE Name = @1", clip);
@@ -230,16 +235,25 @@ namespace IPDirector.Tests
             try
             {
                 IpdClientDB.ClientDB explorer = OpenExplorer(out main);
-                IpdDataGridControl.IpdDataGridView grid = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls
-                    .OfType<IpdDataGridControl.IpdGridView>().Single().IpdGrid;
+                IpdDataGridControl.IpdGridView view = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
+                IpdDataGridControl.IpdDataGridView grid = view.IpdGrid;
                 string header = JallaDex.JallaDex.RsxMgr.GetString("GRIDCTRL_COLUMN_NAME");
                 Func<List<string>> names = () => Enumerable.Range(0, Math.Max(0, grid.RowCount)).Select(i => Convert.ToString(grid.QTP_getRowDataByColumnName(i, header)).Trim()).ToList();
                 Stopwatch watch = Stopwatch.StartNew();
-                while (!names().Contains(name + " B") && watch.ElapsedMilliseconds < 15000)
+                while (!names().Contains(name + " Save") && watch.ElapsedMilliseconds < 15000)
                     Application.DoEvents();
                 List<string> shown = names();
-                Assert.Contains(name + " A", shown);
-                Assert.True(shown.IndexOf(name + " A") < shown.IndexOf(name + " B"), string.Join(", ", shown));
+                Assert.Contains(name + " Goal", shown);
+                Assert.True(shown.IndexOf(name + " Goal") < shown.IndexOf(name + " Save"), string.Join(", ", shown));
+
+                // the quick search: its words typed in the box above the grid and Return (ComboBox_KeyPress) keep the clips
+                // whose name holds them all
+                Controls(view).OfType<ComboBox>().Single(c => c.Name == "cbQuickTextSearch").Text = name.Substring(4) + " Goal";
+                view.QuickSearch.ValidateQuickTextSearch(false);
+                watch.Restart();
+                while (!names().SequenceEqual(new[] { name + " Goal" }) && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.Equal(new[] { name + " Goal" }, names());
             }
             finally
             {
