@@ -7316,3 +7316,9 @@ CREATE TABLE dbo.XTNotifyClip (
 );
 -- J24: the locators of the timeline elements under the name 139's DeleteTimelineFromDB deletes them by (Locators)
 CREATE VIEW dbo.Locators AS SELECT * FROM dbo.Locator;
+-- J27: the catalogue views 109's AddColumn reads (the user tables: id, name, xtype 'U'; their columns: table id and name)
+CREATE VIEW dbo.sysobjects AS SELECT c.oid::integer AS id, c.relname::varchar(128) AS name, 'U'::varchar(2) AS xtype
+    FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r';
+CREATE VIEW dbo.syscolumns AS SELECT a.attrelid::integer AS id, a.attname::varchar(128) AS name
+    FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid JOIN pg_namespace n ON n.oid = c.relnamespace
+    WHERE n.nspname = 'dbo' AND c.relkind = 'r' AND a.attnum > 0 AND NOT a.attisdropped;

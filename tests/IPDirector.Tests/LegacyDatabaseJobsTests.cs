@@ -419,6 +419,73 @@ namespace IPDirector.Tests
             }
         }
 
+        // J27, 109 MetadataManager and MetadataController: a user field made as the profile editor's New field does (its
+        // definition saved, then its column added to the user-field tables, as the name of a field the database holds is
+        // refused), joined to a new profile, and a value set on a clip through that profile is read back by another
+        // controller.
+        [Fact]
+        public void UserFieldAddedToAProfileAndItsValueSetOnAClip()
+        {
+            ProgramRunner.RunInProgramDomain(MetadataJob);
+        }
+
+        private static void MetadataJob()
+        {
+            string name = Unique("J27 ");
+            Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+            int asset = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+            UFProfileDefinition field = new UFProfileDefinition();
+            Profile profile = new Profile();
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                Assert.Equal(0, MetadataII.MetadataManager.CheckIfFieldExist(name));
+                field.FieldName.Value = name;
+                field.FieldType.Value = RenlaNix.CIPRemoteConstants.UFType.INTEGER;
+                field.Description.Value = "";
+                field.ColumnName.Value = field.AssetTableName.Value = field.LogsheetTableName.Value = field.LogTableName.Value = field.PlaylistTableName.Value = "";
+                field.TimeLineTableName.Value = field.EditTableName.Value = field.DC_ProductionTableName.Value = "";
+                field.CreationDate.Value = DateTime.Now;
+                Assert.True(field.SaveIntoDB(false), "definition");
+                Assert.True(MetadataII.MetadataManager.AddColumn(field), "column");
+                Assert.Equal(1, MetadataII.MetadataManager.CheckIfFieldExist(name));
+
+                profile.Name.Value = name;
+                profile.Type.Value = (byte)RenlaNix.CIPRemoteConstants.ProfileType.Asset;
+                profile.CreationDate.Value = DateTime.Now;
+                Assert.True(profile.SaveIntoDB(false), "profile");
+                ProfileUFs entry = new ProfileUFs();
+                entry.ProfileID.Value = profile.ID.Value;
+                entry.UFProfileDefinitionID.Value = field.ID.Value;
+                entry.DisplayOrder.Value = 0;
+                Assert.True(entry.SaveIntoDB(false), "profile's field");
+
+                MetadataII.MetadataController clip = new MetadataII.MetadataController();
+                Assert.True(clip.LoadProfile(profile.ID.Value, RenlaNix.CIPRemoteConstants.ProfileType.Asset), "load profile");
+                clip.ListUFs.Single().Value.Value = "42";
+                Assert.True(clip.SaveValues(asset), "save values");
+
+                MetadataII.MetadataController again = new MetadataII.MetadataController();
+                Assert.True(again.LoadProfile(profile.ID.Value, RenlaNix.CIPRemoteConstants.ProfileType.Asset));
+                Assert.True(again.LoadValues(asset), "load values");
+                Assert.Equal("42", again.ListUFs.Single().Value.Value);
+            }
+            finally
+            {
+                Sql("DELETE FROM ProfileUFs WHERE ProfileID IN (SELECT ID FROM Profile WHERE Name = @1); DELETE FROM Profile WHERE Name = @1; SELECT 0", name);
+                if (field.AssetTableName.Value != "")
+                {
+                    Sql("DELETE FROM " + field.AssetTableName.Value + " WHERE AssetID = @1; SELECT 0", asset);
+                    foreach (string table in new[] { field.AssetTableName.Value, field.LogsheetTableName.Value, field.LogTableName.Value, field.PlaylistTableName.Value,
+                        field.TimeLineTableName.Value, field.EditTableName.Value, field.DC_ProductionTableName.Value })
+                        Sql("ALTER TABLE " + table + " DROP COLUMN IF EXISTS " + field.GetDefaultColumnName() + "; SELECT @1", 0);
+                }
+                Sql("DELETE FROM UFProfileDefinition WHERE FieldName = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         /// <summary>
         /// As IP Director's Program.Main: its database, the localised strings, the main window and the login; then the
         /// main window's Database Explorer, maximized.
