@@ -297,6 +297,9 @@ namespace SqlServerStandIn
                 case "PRINT":
                     pos = StatementEnd(pos);
                     return;
+                case "ALTER" when Is(pos + 1, "FULLTEXT"): // J27: PostgreSQL keeps no full-text index (functions.sql's contains() reads the columns)
+                    pos = StatementEnd(pos);
+                    return;
                 case "RETURN":
                     pos = StatementEnd(pos);
                     if (run) m_Return = true;
@@ -741,6 +744,13 @@ namespace SqlServerStandIn
                         {
                             int tt = i + 1;
                             Emit("AS " + PgType(ref tt, to), sp);
+                            i = tt - 1;
+                            break;
+                        }
+                        if (up == "ADD" && first == "ALTER" && i + 2 < to && t[i + 1].Kind == K.Word && !Is(i + 1, "CONSTRAINT"))
+                        {
+                            int tt = i + 2; // J27: ALTER TABLE ... ADD column type (109's user fields) in the PostgreSQL type
+                            Emit("ADD " + t[i + 1].Text + " " + PgType(ref tt, to), sp);
                             i = tt - 1;
                             break;
                         }

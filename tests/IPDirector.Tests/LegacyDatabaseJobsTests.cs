@@ -419,7 +419,7 @@ namespace IPDirector.Tests
             }
         }
 
-        // J27, 109 MetadataManager and MetadataController: a user field made as the profile editor's New field does (its
+        // J27, 109 MetadataManager and MetadataController: a text user field made as the profile editor's New field does (its
         // definition saved, then its column added to the user-field tables, as the name of a field the database holds is
         // refused), joined to a new profile, and a value set on a clip through that profile is read back by another
         // controller.
@@ -443,7 +443,7 @@ namespace IPDirector.Tests
                 Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
                 Assert.Equal(0, MetadataII.MetadataManager.CheckIfFieldExist(name));
                 field.FieldName.Value = name;
-                field.FieldType.Value = RenlaNix.CIPRemoteConstants.UFType.INTEGER;
+                field.FieldType.Value = RenlaNix.CIPRemoteConstants.UFType.TEXT;
                 field.Description.Value = "";
                 field.ColumnName.Value = field.AssetTableName.Value = field.LogsheetTableName.Value = field.LogTableName.Value = field.PlaylistTableName.Value = "";
                 field.TimeLineTableName.Value = field.EditTableName.Value = field.DC_ProductionTableName.Value = "";
@@ -464,13 +464,13 @@ namespace IPDirector.Tests
 
                 MetadataII.MetadataController clip = new MetadataII.MetadataController();
                 Assert.True(clip.LoadProfile(profile.ID.Value, RenlaNix.CIPRemoteConstants.ProfileType.Asset), "load profile");
-                clip.ListUFs.Single().Value.Value = "42";
+                clip.ListUFs.Single().Value.Value = "left foot";
                 Assert.True(clip.SaveValues(asset), "save values");
 
                 MetadataII.MetadataController again = new MetadataII.MetadataController();
                 Assert.True(again.LoadProfile(profile.ID.Value, RenlaNix.CIPRemoteConstants.ProfileType.Asset));
                 Assert.True(again.LoadValues(asset), "load values");
-                Assert.Equal("42", again.ListUFs.Single().Value.Value);
+                Assert.Equal("left foot", again.ListUFs.Single().Value.Value);
             }
             finally
             {
