@@ -146,10 +146,12 @@ namespace IPDirector.Tests
             }
         }
 
-        // J33, 007 BinManager: a bin is made under the root bin directory, inside it in the nested-set tree of the
-        // database, and deleted.
+        // J33, 007 BinManager in 075's tree: a bin made under the root bin directory (inside it in the nested-set tree of
+        // the database), renamed (as the bin tree's New and Rename do once their dialogs are answered) and deleted shows
+        // in the Database Explorer's bin tree, under its new name, then no more: the bin notifications come back to the
+        // main window through the routing service.
         [Fact]
-        public void BinMadeInTheTreeAndDeleted()
+        public void BinMadeRenamedAndDeletedInTheExplorersTree()
         {
             ProgramRunner.RunInProgramDomain(BinJob);
         }
@@ -157,30 +159,64 @@ namespace IPDirector.Tests
         private static void BinJob()
         {
             string name = Unique("J33 ");
+            IpDirector.FrmIpDirector main = null;
             try
             {
-                OpenDatabase();
-                // the administrator of the database (admin/admin, ID 1) logged in, as the main window's login does
-                UserManager.CUserManager.UserManager.Init(true);
-                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                TreeView tree = explorer.Controls.OfType<SplitContainer>().Single().Panel1.Controls.OfType<TreeView>().Single();
                 BinManager.BinManager bins = BinManager.BinManager.Instance;
                 int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
                 int id;
+                // the main window's AVSP client joins the routing service 15 s after its start (012 InitIpdComm)
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
+                    Application.DoEvents();
                 Assert.True(bins.NewBin(root, name, out id, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
-                Assert.Equal(root, Convert.ToInt32(Sql("SELECT NParentID FROM Bin WHERE ID = @1", id)));
+                Func<string, bool> shown = text => Nodes(tree.Nodes).Any(n => n.Text.Trim() == text);
+                watch.Restart();
+                while (!shown(name) && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(shown(name), "new bin in the tree");
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin b, Bin r WHERE b.ID = @1 AND r.ID = b.NParentID AND b.[Left] > r.[Left] AND b.[Right] < r.[Right]", id)));
+
+                Assert.True(bins.RenameBin(id, name + " r") == TorvoLinReturnCode.General.Default.OK, "rename");
+                Assert.Equal(name + " r", Sql("SELECT Name FROM Bin WHERE ID = @1", id));
+                watch.Restart();
+                while (!shown(name + " r") && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(shown(name + " r"), "renamed bin in the tree");
+
                 Assert.True(bins.DeleteBin(id) == TorvoLinReturnCode.General.Default.OK, "delete");
                 Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE ID = @1", id)));
+                watch.Restart();
+                while (shown(name + " r") && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.False(shown(name + " r"), "deleted bin in the tree");
             }
             finally
             {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
                 Sql("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name LIKE @1); DELETE FROM Bin WHERE Name LIKE @1; SELECT 0", name + "%");
             }
         }
 
+        private static IEnumerable<Control> Controls(Control _Parent)
+        {
+            return _Parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection _Nodes)
+        {
+            return _Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
         // J30/J29, 075 ClientDB with 054's browse grid: the main window's Database Explorer opens on its Clips node, whose
         // grid lists the clips of the database (two made here, an asset with its item each) sorted by name, in the columns
-        // that 080's catalogue builds for the grid's names.
+        // that 080's catalogue builds for the grid's names; its quick search keeps the clip whose name holds the words typed.
         [Fact]
         public void DatabaseExplorerListsTheClipsByName()
         {
@@ -190,38 +226,34 @@ namespace IPDirector.Tests
         private static void DatabaseExplorerJob()
         {
             string name = Unique("J30 ");
-            foreach (string clip in new[] { name + " B", name + " A" })
+            foreach (string clip in new[] { name + " Save", name + " Goal" })
             {
                 Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", clip);
                 Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 0, 1, 0 FROM Asset WHERE Name = @1", clip);
             }
-            IpdConnection.IpdConnection connection = null;
             IpDirector.FrmIpDirector main = null;
             try
             {
-                // as IP Director's Program.Main: its database, the localised strings, the main window and the login
-                OpenDatabase();
-                connection = new IpdConnection.IpdConnection("LegacyDatabaseJobsTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
-                    (int)CIpRemoteCom.SocketStaticType.ClientIP, (int)CIpRemoteCom.SocketStaticType.Multicam, (int)CIpRemoteCom.SocketStaticType.SynchroDB, (int)CIpRemoteCom.SocketStaticType.RemoteCtrl);
-                JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
-                JallaDex.JallaDex.RessourceManager.Initialize();
-                main = new IpDirector.FrmIpDirector(connection);
-                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
-                main.Show();
-
-                main.DoOpenClientDB(new LayOutForm());
-                IpdClientDB.ClientDB explorer = main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().Single();
-                explorer.ParentForm.WindowState = FormWindowState.Maximized;
-                IpdDataGridControl.IpdDataGridView grid = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls
-                    .OfType<IpdDataGridControl.IpdGridView>().Single().IpdGrid;
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                IpdDataGridControl.IpdGridView view = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
+                IpdDataGridControl.IpdDataGridView grid = view.IpdGrid;
                 string header = JallaDex.JallaDex.RsxMgr.GetString("GRIDCTRL_COLUMN_NAME");
                 Func<List<string>> names = () => Enumerable.Range(0, Math.Max(0, grid.RowCount)).Select(i => Convert.ToString(grid.QTP_getRowDataByColumnName(i, header)).Trim()).ToList();
                 Stopwatch watch = Stopwatch.StartNew();
-                while (!names().Contains(name + " B") && watch.ElapsedMilliseconds < 15000)
+                while (!names().Contains(name + " Save") && watch.ElapsedMilliseconds < 15000)
                     Application.DoEvents();
                 List<string> shown = names();
-                Assert.Contains(name + " A", shown);
-                Assert.True(shown.IndexOf(name + " A") < shown.IndexOf(name + " B"), string.Join(", ", shown));
+                Assert.Contains(name + " Goal", shown);
+                Assert.True(shown.IndexOf(name + " Goal") < shown.IndexOf(name + " Save"), string.Join(", ", shown));
+
+                // the quick search: its words typed in the box above the grid and Return (ComboBox_KeyPress) keep the clips
+                // whose name holds them all
+                Controls(view).OfType<ComboBox>().Single(c => c.Name == "cbQuickTextSearch").Text = name.Substring(4) + " Goal";
+                view.QuickSearch.ValidateQuickTextSearch(false);
+                watch.Restart();
+                while (!names().SequenceEqual(new[] { name + " Goal" }) && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.Equal(new[] { name + " Goal" }, names());
             }
             finally
             {
@@ -385,6 +417,94 @@ namespace IPDirector.Tests
             {
                 Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", value);
             }
+        }
+
+        // J27, 109 MetadataManager and MetadataController: a text user field made as the profile editor's New field does (its
+        // definition saved, then its column added to the user-field tables, as the name of a field the database holds is
+        // refused), joined to a new profile, and a value set on a clip through that profile is read back by another
+        // controller.
+        [Fact]
+        public void UserFieldAddedToAProfileAndItsValueSetOnAClip()
+        {
+            ProgramRunner.RunInProgramDomain(MetadataJob);
+        }
+
+        private static void MetadataJob()
+        {
+            string name = Unique("J27 ");
+            Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+            int asset = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+            UFProfileDefinition field = new UFProfileDefinition();
+            Profile profile = new Profile();
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                Assert.Equal(0, MetadataII.MetadataManager.CheckIfFieldExist(name));
+                field.FieldName.Value = name;
+                field.FieldType.Value = RenlaNix.CIPRemoteConstants.UFType.TEXT;
+                field.Description.Value = "";
+                field.ColumnName.Value = field.AssetTableName.Value = field.LogsheetTableName.Value = field.LogTableName.Value = field.PlaylistTableName.Value = "";
+                field.TimeLineTableName.Value = field.EditTableName.Value = field.DC_ProductionTableName.Value = "";
+                field.CreationDate.Value = DateTime.Now;
+                Assert.True(field.SaveIntoDB(false), "definition");
+                Assert.True(MetadataII.MetadataManager.AddColumn(field), "column");
+                Assert.Equal(1, MetadataII.MetadataManager.CheckIfFieldExist(name));
+
+                profile.Name.Value = name;
+                profile.Type.Value = (byte)RenlaNix.CIPRemoteConstants.ProfileType.Asset;
+                profile.CreationDate.Value = DateTime.Now;
+                Assert.True(profile.SaveIntoDB(false), "profile");
+                ProfileUFs entry = new ProfileUFs();
+                entry.ProfileID.Value = profile.ID.Value;
+                entry.UFProfileDefinitionID.Value = field.ID.Value;
+                entry.DisplayOrder.Value = 0;
+                Assert.True(entry.SaveIntoDB(false), "profile's field");
+
+                MetadataII.MetadataController clip = new MetadataII.MetadataController();
+                Assert.True(clip.LoadProfile(profile.ID.Value, RenlaNix.CIPRemoteConstants.ProfileType.Asset), "load profile");
+                clip.ListUFs.Single().Value.Value = "left foot";
+                Assert.True(clip.SaveValues(asset), "save values");
+
+                MetadataII.MetadataController again = new MetadataII.MetadataController();
+                Assert.True(again.LoadProfile(profile.ID.Value, RenlaNix.CIPRemoteConstants.ProfileType.Asset));
+                Assert.True(again.LoadValues(asset), "load values");
+                Assert.Equal("left foot", again.ListUFs.Single().Value.Value);
+            }
+            finally
+            {
+                Sql("DELETE FROM ProfileUFs WHERE ProfileID IN (SELECT ID FROM Profile WHERE Name = @1); DELETE FROM Profile WHERE Name = @1; SELECT 0", name);
+                if (field.AssetTableName.Value != "")
+                {
+                    Sql("DELETE FROM " + field.AssetTableName.Value + " WHERE AssetID = @1; SELECT 0", asset);
+                    foreach (string table in new[] { field.AssetTableName.Value, field.LogsheetTableName.Value, field.LogTableName.Value, field.PlaylistTableName.Value,
+                        field.TimeLineTableName.Value, field.EditTableName.Value, field.DC_ProductionTableName.Value })
+                        Sql("ALTER TABLE " + table + " DROP COLUMN IF EXISTS " + field.GetDefaultColumnName() + "; SELECT @1", 0);
+                }
+                Sql("DELETE FROM UFProfileDefinition WHERE FieldName = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        /// <summary>
+        /// As IP Director's Program.Main: its database, the localised strings, the main window and the login; then the
+        /// main window's Database Explorer, maximized.
+        /// </summary>
+        private static IpdClientDB.ClientDB OpenExplorer(out IpDirector.FrmIpDirector _Main)
+        {
+            OpenDatabase();
+            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyDatabaseJobsTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
+                (int)CIpRemoteCom.SocketStaticType.ClientIP, (int)CIpRemoteCom.SocketStaticType.Multicam, (int)CIpRemoteCom.SocketStaticType.SynchroDB, (int)CIpRemoteCom.SocketStaticType.RemoteCtrl);
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            _Main = new IpDirector.FrmIpDirector(connection);
+            new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+            _Main.Show();
+
+            _Main.DoOpenClientDB(new LayOutForm());
+            IpdClientDB.ClientDB explorer = _Main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().Single();
+            explorer.ParentForm.WindowState = FormWindowState.Maximized;
+            return explorer;
         }
 
         /// <summary>In a job: opens the programs' database as 047 IpdConnection does, for the job's later CIpRemoteDb.</summary>
