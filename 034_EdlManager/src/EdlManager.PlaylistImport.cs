@@ -41,7 +41,8 @@ namespace EdlManager
         }
 
         /// <summary>
-        /// Builds the playlist of an imported edit: its identity from the edit info and one
+        /// Builds the playlist of an imported edit: its identity from the edit info, its auxiliary
+        /// track (empty when the edit has none), and one
         /// playlist element per element or commentary of its tracks, groups and loops, in order.
         /// _count is increased by one per element added.
         /// </summary>
@@ -51,6 +52,7 @@ namespace EdlManager
             try
             {
                 byte videoFormat = 0;
+                playlist.AuxTrackUmID.Value = _edit.AuxTrackUmId;
                 if (_edit.EditInfo != null)
                 {
                     playlist.Name.Value = _edit.EditInfo.Name;

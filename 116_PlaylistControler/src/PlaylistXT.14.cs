@@ -162,6 +162,9 @@ namespace PlaylistControler
                     _plelem.tags[i].Value.InsertInDB(db, true);
                 }
 
+                // reloaded at once: the next edit (an import's queued comments run one after another) finds this row
+                if (!m_NeedToUPdate)
+                    LoadPlaylist(-1, -1, false);
                 UpdateCurrentPLaylist();
                 m_AVSP.IpClientPlaylistNotify.BroadcastPLOfflineUpdated(m_PlaylistItem.ID.Value);
                 if (_BroadcastInsert)

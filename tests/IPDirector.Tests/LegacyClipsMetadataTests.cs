@@ -71,33 +71,6 @@ namespace IPDirector.Tests
             Assert.Equal(sent.Param, read.Param);
         }
 
-        // 034: a playlist edit read from an edl becomes a playlist with its elements in order.
-        [Fact]
-        public void PlaylistEdlImported()
-        {
-            Edl.CEdlEdit edit = new Edl.CEdlEdit();
-            edit.Type = Edl.EdlTypeEnum.playlist;
-            edit.TCRef = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
-            edit.EditInfo = new Edl.CEdlEditInfo { Name = "Evening news", Guid = Guid.NewGuid() };
-            Edl.CEdlTrack track = new Edl.CEdlTrack();
-            track.ItemList = new List<Edl.CEdlItem> { new Edl.CEdlCommentary { Content = "intro" }, new Edl.CEdlCommentary { Content = "outro" } };
-            edit.Tracks = new List<Edl.CEdlTrack> { track };
-
-            XmlDocument doc = new XmlDocument();
-            XmlElement root = doc.CreateElement(Edl.XML_TORBETOR_EDL, Edl.xmlns);
-            root.AppendChild(Edl.CEdlEdit.ToXML(doc, edit));
-            doc.AppendChild(root);
-
-            List<RenlaNix.XMLReturnCode> errors;
-            List<PlaylistItemImport> playlists = Edl.ImportPlaylists(doc, out errors);
-            Assert.Single(playlists);
-            Assert.Equal("Evening news", playlists[0].Name.Value);
-            Assert.Equal(edit.EditInfo.Guid, playlists[0].Guid.Value);
-            Assert.Equal(2, playlists[0].PlaylistElems.Count);
-            Assert.Equal("intro", playlists[0].PlaylistElems[0].Value.Comment.Value);
-            Assert.Equal("outro", playlists[0].PlaylistElems[1].Value.Comment.Value);
-        }
-
         // 035: the acknowledgement of a production request lands in the IP.OUT folder, named after the request's unique id.
         [Fact]
         public void EvnetroAcknowledgementWrittenToOutFolder()

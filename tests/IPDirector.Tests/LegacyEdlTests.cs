@@ -12,13 +12,14 @@ namespace IPDirector.Tests
 {
     /// <summary>
     /// J36, the EDL (V2) export of a playlist as the playlist menu's export runs it once the file is chosen: 116's
-    /// PlaylistElemManager loads the playlist and its two items on its thread and 034's EdlManager writes the file.
+    /// PlaylistElemManager loads the playlist and its two items on its thread and 034's EdlManager writes the file;
+    /// then its import, which makes a playlist of the file's.
     /// Needs the SQL Server stand-in (CI starts it).
     /// </summary>
     public class LegacyEdlTests
     {
         [Fact]
-        public void PlaylistEdl_ExportWritesThePlaylistAndItsItems()
+        public void PlaylistEdl_ExportWritesThePlaylistAndItsItemsWhichImportMakesAgain()
         {
             ProgramRunner.RunInProgramDomain(PlaylistEdlJob);
         }
@@ -46,6 +47,17 @@ namespace IPDirector.Tests
                 written.Load(file);
                 Assert.Contains(name, written.OuterXml);
                 Assert.Equal(new[] { "first item", "second item" }, written.GetElementsByTagName("content").Cast<XmlNode>().Select(n => n.InnerText));
+
+                // the file imported back, as the playlist menu's import runs it once the file is chosen: a new playlist
+                // of that name whose comments are written in their order
+                int imported;
+                Assert.True(PlaylistControler.PlaylistElemManager.PlaylistElemMgr.ImportPlaylistFromXML(file, new PlaylistControler.ImportContext(), null, -1, false, out imported, null));
+                Assert.NotEqual(pk, imported);
+                IpdDataObject.PlaylistItem copy = new IpdDataObject.PlaylistItem();
+                copy.ID.Value = imported;
+                Assert.True(copy.LoadFromDBEx());
+                Assert.Equal(name, copy.Name.Value);
+                Assert.Equal(new[] { "first item", "second item" }, copy.PlaylistElems.Select(e => e.Value.Comment.Value));
             }
             finally
             {
