@@ -12,15 +12,15 @@ namespace IPDirector.Tests
     /// <summary>
     /// J39, the production exchange panel that IP Director's menu opens (035's Evnetro): it finds the studio of the
     /// active Evnetro job whose members name this machine (its machine ID's low byte; Job, JobCaract) and lists that studio's production requests
-    /// (EvnetroMetaDataProd); its buttons start and end a requested production (its status in the database, and an
-    /// UPDATE_PROD_STATUS file each in the job's exchange folder, IP.OUT, a folder that the test makes). The IP Scheduler
+    /// (EvnetroMetaDataProd); its buttons start, end and publish a requested production (its status in the database, an
+    /// UPDATE_PROD_STATUS file each, then the request and its playlist's CSV EDL, in the job's exchange folder, IP.OUT, a folder that the test makes). The IP Scheduler
     /// that runs such jobs is absent: the test writes the job's rows. Needs the
     /// SQL Server stand-in and the AVSP stand-ins (the machine ID comes from the routing service).
     /// </summary>
     public class LegacyProductionExchangeTests
     {
         [Fact]
-        public void Evnetro_ListsStartsAndEndsTheProductionRequestsOfTheStudio()
+        public void Evnetro_ListsStartsEndsAndPublishesTheProductionRequestsOfTheStudio()
         {
             ProgramRunner.RunInProgramDomain(ProductionsJob);
         }
@@ -35,7 +35,7 @@ namespace IPDirector.Tests
             CIpRemoteDb.CIpRemoteDb db = connection.pIpRemoteDb;
             string production = "Prod " + Guid.NewGuid().ToString("N").Substring(0, 8);
             int studio = new Random().Next(100000, 999999), rows;
-            object job = null;
+            object job = null, playlist = null;
             // the exchange folder (IP.OUT) that the job names
             string exchange = Path.Combine(Path.GetTempPath(), production);
             Directory.CreateDirectory(exchange);
@@ -52,8 +52,12 @@ namespace IPDirector.Tests
                 db.Insert(out rows, "INSERT INTO JobCaract (JobID, CaractID, Value) VALUES (@1, @2, @3)", job, (short)Evnetro.JobCaract.MEMBERS, string.Format("{0:000};", (byte)connection.pAVSP.MyMachineID));
                 db.Insert(out rows, "INSERT INTO JobCaract (JobID, CaractID, Value) VALUES (@1, @2, @3)", job, (short)Evnetro.JobCaract.STUDIOID, studio.ToString());
                 db.Insert(out rows, "INSERT INTO JobCaract (JobID, CaractID, Value) VALUES (@1, @2, @3)", job, (short)Evnetro.JobCaract.IPOUT, exchange);
-                db.Insert(out rows, "INSERT INTO EvnetroMetaDataProd (ID, VarID, StudioID, Status, StartedOn, Acronyme_Emission, Titre_Emission, Numero_Production) VALUES (@1, @1, @2, @3, @4, @5, @6, @7)",
-                    production, studio, Evnetro.Evnetro.Status.New_Prod, DateTime.Now, "NEWS", "Evening news", "123/1");
+                // the request's take and attachment: a playlist of two items, dropped on it before
+                db.Insert(out rows, "INSERT INTO PlaylistItem (Name, LsmSerialNum, Guid) VALUES (@1, 0, NEWID())", production);
+                db.Scalar(ref playlist, "SELECT ID FROM PlaylistItem WHERE Name = @1", production);
+                db.Insert(out rows, "INSERT INTO PlaylistElem (PlaylistItemID, ElemType, IpdPosition, Comment, ElemGuid, SQLStatus) VALUES (@1, 9, 0, 'opening', NEWID(), 1), (@1, 9, 1, 'closing', NEWID(), 1)", playlist);
+                db.Insert(out rows, "INSERT INTO EvnetroMetaDataProd (ID, VarID, StudioID, Status, StartedOn, Acronyme_Emission, Titre_Emission, Numero_Production, TypePrise, IDPrise, TypePJ, IDPJ) VALUES (@1, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @9)",
+                    production, studio, Evnetro.Evnetro.Status.New_Prod, DateTime.Now, "NEWS", "Evening news", "123/1", (int)Evnetro.Evnetro.AttachTypes.ClipList, playlist, (int)Evnetro.Evnetro.AttachTypes.PlayList);
 
                 main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
                     .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.IHMEVNETRO)).PerformClick();
@@ -77,10 +81,19 @@ namespace IPDirector.Tests
                 db.Scalar(ref status, "SELECT Status FROM EvnetroMetaDataProd WHERE ID = @1", production);
                 Assert.Equal(Evnetro.Evnetro.Status.Wait_for_End_Prod, Convert.ToInt32(status));
                 Assert.Equal(2, Directory.GetFiles(exchange, "*UPDATE_PROD_STATUS.XML").Length);
+
+                // publish it: the request and its playlist's EDL (a line an item) go to the exchange folder
+                ((LorviDor.IpdButton)panel.Controls.Find("btnEnvoyer", true).Single()).PerformClick();
+                db.Scalar(ref status, "SELECT Status FROM EvnetroMetaDataProd WHERE ID = @1", production);
+                Assert.Equal(Evnetro.Evnetro.Status.Send_CE, Convert.ToInt32(status));
+                Assert.Single(Directory.GetFiles(exchange, "*NEW_PROD.XML"));
+                Assert.Equal(2, File.ReadAllLines(Directory.GetFiles(exchange, "*_" + production + ".csv").Single()).Length);
             }
             finally
             {
                 db.Delete(out rows, "DELETE FROM EvnetroMetaDataProd WHERE ID = @1", production);
+                db.Delete(out rows, "DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1)", production);
+                db.Delete(out rows, "DELETE FROM PlaylistItem WHERE Name = @1", production);
                 if (job != null)
                 {
                     db.Delete(out rows, "DELETE FROM JobCaract WHERE JobID = @1", job);
