@@ -280,6 +280,71 @@ namespace IPDirector.Tests
             }
         }
 
+        // J08: the shortcut configuration (US CONFSHORTCUTS). Its General page lists the main window's shortcuts; a key
+        // that another page holds is refused, a free one is taken, and OK saves it as the default of the main window's Go.
+        [Fact]
+        public void UserManagerProgram_ShortcutConfigurationChangesTheMainWindowsGoKey()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
+            Assert.Equal("listed Ctrl-G, Ctrl-K refused, default G, Shift, Control", (string)ProgramRunner.RunInDomain(exe, ChangeTheDefaultGoKey));
+        }
+
+        private static void ChangeTheDefaultGoKey()
+        {
+            ProgramRunner.LogInAsAdministrator();
+            IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            // the window's start message first, then the menu of the window shown
+            TORVOLINMessageBox.ZensaRo start = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+            start.BeginInvoke(new MethodInvoker(delegate { start.DialogResult = DialogResult.OK; }));
+            SpinWait.SpinUntil(() => start.IsDisposed && main.Visible, 20000);
+            MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+            main.BeginInvoke(new MethodInvoker(delegate { menu.Items["barItemConfShortcuts"].PerformClick(); }));
+            IP_Director_User_Manager.frmConfShortcuts form = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmConfShortcuts>();
+            Configuration.UserShortCut shortcuts = new Configuration.UserShortCut(db, CUserManager.UserManager.UserID);
+            try
+            {
+                DataGridView general = (DataGridView)form.Controls.Find("dgvGeneral", true)[0];
+                string result = "listed " + PressOnShortcut(form, general, Shortcut.CShortcutList.CONST.IPD_GO, "ctrl+k");
+                TORVOLINMessageBox.ZensaRo box = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                box.BeginInvoke(new MethodInvoker(delegate { box.DialogResult = DialogResult.OK; }));
+                SpinWait.SpinUntil(() => box.IsDisposed, 20000);
+                result += ", Ctrl-K " + (PressOnShortcut(form, general, Shortcut.CShortcutList.CONST.IPD_GO, "ctrl+shift+g") == "Ctrl-G" ? "refused" : "taken");
+                SpinWait.SpinUntil(() => (string)form.Invoke(new Func<object>(() => general.CurrentRow.Cells[1].Value)) != "Ctrl-G", 20000);
+                form.BeginInvoke(new MethodInvoker(delegate { ((IButtonControl)form.Controls.Find("btnOK", true)[0]).PerformClick(); }));
+                SpinWait.SpinUntil(() => form.IsDisposed, 20000);
+                Keys go = Keys.None;
+                Log.CLog.APPLICATIONS application = Log.CLog.APPLICATIONS.NONE;
+                shortcuts.GetDefKeyAndAppliFromDB(Shortcut.CShortcutList.CONST.IPD_GO, ref go, ref application);
+                AppDomain.CurrentDomain.SetData("result", result + ", default " + (application == Log.CLog.APPLICATIONS.CIpDirector ? go.ToString() : application.ToString()));
+            }
+            finally
+            {
+                shortcuts.UpdateKeyAndAppliShortcutInDB(Shortcut.CShortcutList.CONST.IPD_GO, Keys.G | Keys.Control, Keys.G | Keys.Control, Log.CLog.APPLICATIONS.CIpDirector);
+            }
+        }
+
+        /// <summary>
+        /// Selects the row of that shortcut in the form's grid and presses the keys (xdotool's names) on it, as a user
+        /// does; gives the key the row showed before.
+        /// </summary>
+        private static string PressOnShortcut(Form _Form, DataGridView _Grid, Shortcut.CShortcutList.CONST _Shortcut, string _Keys)
+        {
+            string shown = null;
+            long window = 0;
+            _Form.Invoke(new MethodInvoker(delegate
+            {
+                DataGridViewRow row = _Grid.Rows.Cast<DataGridViewRow>().Single(r => _Shortcut.Equals(r.Tag));
+                _Grid.CurrentCell = row.Cells[0];
+                _Grid.Focus();
+                shown = (string)row.Cells[1].Value;
+                window = _Form.Handle.ToInt64();
+            }));
+            using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "windowfocus " + window + " key " + _Keys) { UseShellExecute = false }))
+                xdotool.WaitForExit();
+            return shown;
+        }
+
         // J38: a user's own settings. Its record (User > Modify) turns grid text wrapping off on the Preferences page;
         // the main window's login then reads that value, and the key of its window's Go shortcut (General: Ctrl+G).
         [Fact]
