@@ -345,15 +345,16 @@ namespace IPDirector.Tests
             return shown;
         }
 
-        // J38: a user's own settings. Its record (User > Modify) turns grid text wrapping off on the Preferences page;
-        // the main window's login then reads that value, and the key of its window's Go shortcut (General: Ctrl+G).
+        // J38: a user's own settings and shortcuts. Its record (User > Modify) turns grid text wrapping off on the
+        // Preferences page and gives the main window's Go another key on the Shortcuts page (General: Ctrl+G); the main
+        // window's login then reads that value and that key.
         [Fact]
         public void UserManagerProgram_PreferencesOfAUserAreReadAtTheMainWindowsLogin()
         {
             Environment.SetEnvironmentVariable(c_LoginVariable, "j38s" + Guid.NewGuid().ToString("N").Substring(0, 8));
             string edited = (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe"), TurnTextWrappingOff);
             string read = (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), ReadTheSettingsAtLogin);
-            Assert.Equal("saved True; text wrapping False, Go G, Control", edited + "; " + read);
+            Assert.Equal("Go was Ctrl-G, saved True; text wrapping False, Go G, Shift, Control", edited + "; " + read);
         }
 
         private static void TurnTextWrappingOff()
@@ -383,9 +384,14 @@ namespace IPDirector.Tests
                 DataGridViewCell cell = general.Rows.Cast<DataGridViewRow>().Single(row => Settings.CSettingInfo.SettingsID.GENERAL_GRID_AUTO_TEXTWRAPPING.Equals(row.Cells[0].Tag)).Cells[3];
                 general.CurrentCell = cell;
                 cell.Value = false;
+                TabControl tabs = (TabControl)form.Controls.Find("tabControl", true)[0];
+                tabs.SelectedTab = tabs.TabPages["tabShortcuts"];
             }));
+            DataGridView shortcuts = (DataGridView)form.Controls.Find("tabShortcuts", true)[0].Controls["dgvGeneral"];
+            string go = PressOnShortcut(form, shortcuts, Shortcut.CShortcutList.CONST.IPD_GO, "ctrl+shift+g");
+            SpinWait.SpinUntil(() => (string)form.Invoke(new Func<object>(() => shortcuts.CurrentRow.Cells[1].Value)) != go, 20000);
             form.BeginInvoke(new MethodInvoker(delegate { ((Button)form.Controls.Find("bSave", true)[0]).PerformClick(); }));
-            AppDomain.CurrentDomain.SetData("result", "saved " + SpinWait.SpinUntil(() => form.IsDisposed, 20000));
+            AppDomain.CurrentDomain.SetData("result", "Go was " + go + ", saved " + SpinWait.SpinUntil(() => form.IsDisposed, 20000));
         }
 
         private static void ReadTheSettingsAtLogin()
@@ -407,6 +413,7 @@ namespace IPDirector.Tests
                 int rows;
                 db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Login = @1)", name);
                 db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM ConfigUserShortcut WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1)", name);
                 db.Delete(out rows, "DELETE FROM Users WHERE Login = @1", name);
             }
         }
