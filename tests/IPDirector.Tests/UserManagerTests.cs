@@ -340,7 +340,7 @@ namespace IPDirector.Tests
                 shown = (string)row.Cells[1].Value;
                 window = _Form.Handle.ToInt64();
             }));
-            using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "windowfocus " + window + " key " + _Keys) { UseShellExecute = false }))
+            using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "key --window " + window + " " + _Keys) { UseShellExecute = false }))
                 xdotool.WaitForExit();
             return shown;
         }
