@@ -36,6 +36,23 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// <summary>
         /// True while no part of the identifier is set.
         /// </summary>
+        /// <summary>
+        /// The 4-byte wire form that the IPDP decoder reads for an IDLSMEx: the 2 bytes of the IDLSM (clip ID and
+        /// camera), then the low 16 bits of the XT's serial number, low byte first.
+        /// </summary>
+        public override byte[] ToByte()
+        {
+            byte[] idLsm = base.ToByte();
+            return new byte[] { idLsm[0], idLsm[1], (byte)(LsmSerialNum.Value & 0xFF), (byte)((LsmSerialNum.Value >> 8) & 0xFF) };
+        }
+
+        public override int FromByte(int _startCounterSource, byte[] _byteData)
+        {
+            base.FromByte(_startCounterSource, _byteData);
+            LsmSerialNum.ForceValue = (uint)(_byteData[_startCounterSource + 2] | (_byteData[_startCounterSource + 3] << 8));
+            return _startCounterSource + 4;
+        }
+
         public bool IsEmpty()
         {
             return LsmSerialNum.IsNull && LsmID.IsNull && Camera.IsNull;

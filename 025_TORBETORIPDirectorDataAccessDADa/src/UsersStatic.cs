@@ -107,11 +107,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             return result;
         }
 
-        /// <summary>The user whose access row of the element is its owner's (IsProprio); null when it has none.</summary>
+        /// <summary>
+        /// The user whose access row of the element is its owner's (IsProprio), an asset's that of one of its clips (as
+        /// 054's grid reads an asset's owner); null when it has none.
+        /// </summary>
         public ReturnCodeGeneric<IDAUsers> GetOwnerOfElement(DAElements _Element, int _ID)
         {
             ReturnCodeGeneric<IDAUsers> result = new ReturnCodeGeneric<IDAUsers>(ReturnCode.NOT_OK, null);
-            string[] access = AccessOf(_Element);
+            string[] access = _Element == DAElements.Asset ? new[] { "(SELECT AssetItemAccess.*, AssetItem.AssetID FROM AssetItemAccess INNER JOIN AssetItem ON AssetItem.ID = AssetItemAccess.AssetItemID)", "AssetID" } : AccessOf(_Element);
             if (access != null)
             {
                 ReturnCodeGeneric<List<IDAUsers>> read = Select("SELECT Users.* FROM Users INNER JOIN " + access[0] + " A ON A.UserID = Users.ID WHERE A." + access[1] + " = @1 AND A.IsProprio = 1", _ID);

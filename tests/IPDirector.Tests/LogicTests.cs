@@ -421,6 +421,53 @@ namespace IPDirector.Tests
             }
         }
 
+        // J100, 093 BinManager and 097 ClipManager, the administrator logged in, with the IPDP client started: clearing a
+        // bin, once confirmed, deletes the clips the user owns (the clip manager asks the SynchroDB stand-in that
+        // manages their XT, which marks the clip to delete) and not those of another user. Needs the SQL Server
+        // stand-in and the AVSP stand-ins.
+        [Fact]
+        public void ClearedBinDeletesTheUsersOwnClipsThroughTheSynchroDB()
+        {
+            LogicIpdpTests.Ipdp();
+            string name = "clip " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            short lsmID = (short)(1000 + new Random().Next(3000)); // 12 bits on the wire
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"));
+                    ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
+                    ILogicBin bin = manager.Execute(manager.CreateNewBinAction(null, name, CIPRemoteConstants.BinType.BIN).ReturnValue).ReturnValue.NewBin;
+                    // two clips of the XT in the bin: the first the administrator's, the second another user's
+                    Count("INSERT INTO Users(Type, Name, Status) VALUES (1, @1, 0); SELECT 0", name);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Count("INSERT INTO Asset(Name) VALUES (@1); INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status) SELECT MAX(ID), @1, @2, @3, 1010, @4, 'A', @5, @6 FROM Asset WHERE Name = @1; " +
+                            "INSERT INTO AssetItemAccess(UserID, AssetItemID, IsProprio) SELECT u.ID, i.ID, 1 FROM Users u, AssetItem i WHERE (u.Login = @7 OR u.Name = @7) AND i.Name = @1; " +
+                            "INSERT INTO BinElem(BinID, ElemID, ElemType) SELECT @8, AssetID, @9 FROM AssetItem WHERE Name = @1; SELECT 0",
+                            name + " " + i, (byte)CIPRemoteConstants.AssetItemType.VIDEO, (byte)CIPRemoteConstants.Mode.NORMAL, lsmID + i, (byte)CIPRemoteConstants.OnlineStatus.ONLINE,
+                            (byte)CIPRemoteConstants.SQLStatus.Online, i == 0 ? "admin" : name, bin.ID.Value, (byte)CIPRemoteConstants.BinElemType.CLIP);
+                    }
+
+                    ReturnCodeGeneric<ILogicClearBinCheck> check = manager.CreateClearBinAction(bin);
+                    Assert.True(check.ReturnCode == ReturnCode.OK);
+                    ILogicQuery query = Assert.Single(check.ReturnValue.QueryList);
+                    Assert.Single(query.QueryList).UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
+                    // (its Execute sets no code of success: it reports NOT_OK when done as when refused)
+                    manager.Execute(check.ReturnValue);
+
+                    Assert.True(SpinWait.SpinUntil(() => Count("SELECT COUNT(*) FROM AssetItem WHERE Name = @1 AND Status = @2", name + " 0", (byte)CIPRemoteConstants.SQLStatus.kSQLToDelete) == 1, 20000));
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM AssetItem WHERE Name = @1 AND Status = @2", name + " 1", (byte)CIPRemoteConstants.SQLStatus.Online));
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM BinElem WHERE ElemID IN (SELECT AssetID FROM AssetItem WHERE Name LIKE @1); DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name LIKE @1); " +
+                    "DELETE FROM AssetItem WHERE Name LIKE @1; DELETE FROM Asset WHERE Name LIKE @1; DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @2); DELETE FROM Bin WHERE Name = @2; DELETE FROM Users WHERE Name = @2; SELECT 0",
+                    name + " %", name);
+            }
+        }
+
         private static int Count(string _Sql, params object[] _Values)
         {
             using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))

@@ -1104,8 +1104,9 @@ namespace RenlaNix
 
         public enum CIPDP_CBLOCK : byte
         {
-            DP_CB_CREATE_CLIP_FROM_CLIP = 0,
-            DP_CB_RETURN_CLIP_ERR = 1,
+            // the families of the clip commands and of their acknowledgements (IpClientClipCommand, IpClientClipRespond)
+            DP_CB_CREATE_CLIP_FROM_CLIP = 0x41,
+            DP_CB_RETURN_CLIP_ERR = 0xE0,
         }
 
         [Flags]
@@ -4713,7 +4714,7 @@ namespace RenlaNix
             Directory = 1,
             DIRECTORY_MANAGING = 2,
             FTP = 3,
-            LSM = 4,
+            LSM = 1, // the type under which 132 and the SynchroDB read and write an XT's managing SynchroDB
             STORAGE = 5,
             STORAGE_MANAGING = 6,
         }
