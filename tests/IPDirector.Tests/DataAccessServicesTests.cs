@@ -235,8 +235,8 @@ namespace IPDirector.Tests
             }
         }
 
-        // J92/J101 LayoutStatic: a layout is saved with its windows and their tags, and read back window by
-        // window with the tags attached. Needs the SQL Server stand-in.
+        // J91/J92/J101 LayoutStatic, through the DataAccess's DAFactory and DAStatic: a layout is saved with its windows
+        // and their tags, and read back window by window with the tags attached. Needs the SQL Server stand-in.
         [Fact]
         public void LayoutKeepsItsWindowsAndTheirTags()
         {

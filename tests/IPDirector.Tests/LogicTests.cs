@@ -161,8 +161,9 @@ namespace IPDirector.Tests
             });
         }
 
-        // 099 LicenceConfig and 101: an application that checks licences locally is refused a module whose licence
-        // the licence key (absent here) refuses; one that checks none (DBActiveX) gets every module.
+        // J106/J104, 099 LicenceConfig and 101 (created through 097's LogicFactory, reached through LogicStatic): an
+        // application that checks licences locally is refused a module whose licence the licence key (absent here)
+        // refuses; one that checks none (DBActiveX) gets every module.
         [Fact]
         public void LicenceManagerRefusesAModuleItsLicenceRefuses()
         {
