@@ -10,6 +10,7 @@ using TORBETOR.IPDirector.Logic.LogicBin;
 using TORBETOR.IPDirector.Logic.LogicData;
 using TORBETOR.IPDirector.Logic.LogicInitializer;
 using TORBETOR.IPDirector.Logic.LogicLicenceManagement;
+using TORBETOR.IPDirector.Logic.LogicRemoteInstaller;
 using TORBETOR.IPDirector.Logic.LogicRemoteProtocol;
 using TORBETOR.IPDirector.Logic.LogicUserManager;
 using Xunit;
@@ -466,6 +467,43 @@ namespace IPDirector.Tests
                 Count("DELETE FROM BinElem WHERE ElemID IN (SELECT AssetID FROM AssetItem WHERE Name LIKE @1); DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name LIKE @1); " +
                     "DELETE FROM AssetItem WHERE Name LIKE @1; DELETE FROM Asset WHERE Name LIKE @1; DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @2); DELETE FROM Bin WHERE Name = @2; DELETE FROM Users WHERE Name = @2; SELECT 0",
                     name + " %", name);
+            }
+        }
+
+        // J108, 103 Server and RemoteInstaller (no program starts them: run from their entry, with the Net_* ports of the
+        // database as the Initializer loads them): the Remote Installer's agent (124, a process of its own) hears the
+        // server's call on the loopback and connects, and the server lists it as a client, whose infos name this machine.
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void RemoteInstallerServerListsTheAgentThatConnects()
+        {
+            NetConfigurationConfig net = new NetConfigurationConfig { ServerName = "127.0.0.1", DatabaseName = "IPDirector", Username = "sa", Password = "" };
+            ILogicNetConfigurationData ports = (ILogicNetConfigurationData)net.Initialize().ReturnValue;
+            string folder = Path.Combine(Path.GetTempPath(), "LogicTests-agent-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            foreach (string file in System.IO.Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "RemoteInstaller")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"Remote Installer.exe\"") { WorkingDirectory = folder, UseShellExecute = false };
+            start.EnvironmentVariables.Remove("MONO_IOMAP");
+            System.Diagnostics.Process agent = System.Diagnostics.Process.Start(start);
+            // the server's address is one of this machine's (the server looks it up among them) and it also calls the loopback
+            string me = System.Array.Find(System.Net.Dns.GetHostByName(System.Net.Dns.GetHostName()).AddressList, _a => _a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).ToString();
+            ILogicRemoteInstaller server = LogicFactory.Instance.CreateILogicRemoteInstaller("LogicTests", LogicFactory.Instance.CreateILogicServer("LogicTests", ports, me, true));
+            ILogicRemoteClient added = null;
+            server.eClientAdded += (_sender, _client) => added = _client;
+            try
+            {
+                server.Start();
+                Assert.True(SpinWait.SpinUntil(() => added != null, 60000));
+                // the agent's infos follow, which name its machine: this one
+                Assert.True(SpinWait.SpinUntil(() => added.IsLocalMachine, 30000));
+            }
+            finally
+            {
+                server.Stop();
+                try { agent.Kill(); } catch (InvalidOperationException) { }
+                agent.WaitForExit(10000);
+                try { System.IO.Directory.Delete(folder, true); } catch (IOException) { }
             }
         }
 
