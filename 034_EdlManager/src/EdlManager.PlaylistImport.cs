@@ -49,8 +49,6 @@ namespace EdlManager
         private static PlaylistItemImport EdlEditToPlaylist(CEdlEdit _edit, ref uint _count)
         {
             PlaylistItemImport playlist = new PlaylistItemImport();
-            // J15: the import (116 DoCreatePlaylistImported) reads the auxiliary track's UmID as text; none is read back here
-            playlist.AuxTrackUmID.Value = "";
             try
             {
                 byte videoFormat = 0;
