@@ -125,18 +125,15 @@ namespace PlaylistControler
             try
             {
                 db = new CIpRemoteDb.CIpRemoteDb("InsertAssetItemInPLOffline", m_LogType);
-                short position = 0;
-                bool destFound = false;
-                foreach (var elem in m_PlaylistItem.PlaylistElems)
-                {
-                    if (elem.Value.ID.Value == _IDSqlDest && _IDSqlDest > 0)
-                    {
-                        position = elem.Value.IpdPosition.Value;
-                        destFound = true;
-                        break;
-                    }
-                    position = (short)Math.Max(position, elem.Value.IpdPosition.Value + 1);
-                }
+                // the positions are read from the database: an import inserts its elements one after another, before the
+                // playlist is loaded again (J15)
+                object found = null;
+                if (_IDSqlDest > 0)
+                    db.Scalar(ref found, "SELECT IpdPosition FROM PlaylistElem WHERE ID = @1 AND PlaylistItemID = @2", _IDSqlDest, m_PlaylistItem.ID.Value);
+                bool destFound = found != null && found != DBNull.Value;
+                if (!destFound)
+                    db.Scalar(ref found, "SELECT COALESCE(MAX(IpdPosition) + 1, 0) FROM PlaylistElem WHERE PlaylistItemID = @1", m_PlaylistItem.ID.Value);
+                short position = Convert.ToInt16(found);
                 int nbRow;
                 if (destFound && db.Update(out nbRow, "UPDATE PlaylistElem SET IpdPosition = IpdPosition + 1 WHERE PlaylistItemID = @1 AND IpdPosition >= @2", m_PlaylistItem.ID.Value, position) != TorvoLinReturnCode.General.Default.OK)
                     return false;
@@ -235,6 +232,15 @@ namespace PlaylistControler
                             appendGroupID = elem.Value.IsInGroupID.Value;
                         break;
                     }
+                }
+                // an element of a database playlist inserted just before may not be loaded yet (J15)
+                if (idSqlDest == 0 && _RelativeElemGuid != Guid.Empty && m_PlaylistItem.LsmSerialNum.Value <= 0)
+                {
+                    object id = null;
+                    CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("Command_InsertComment", m_LogType);
+                    db.Scalar(ref id, "SELECT ID FROM PlaylistElem WHERE PlaylistItemID = @1 AND ElemGuid = @2", m_PlaylistItem.ID.Value, _RelativeElemGuid);
+                    db.Destroy();
+                    idSqlDest = id == null || id == DBNull.Value ? 0 : Convert.ToInt32(id);
                 }
                 if (!_AddIntoLoop)
                 {

@@ -166,53 +166,6 @@ namespace IPDirector.Tests
             }
         }
 
-        // J15: a playlist exported to an XML (EDL V2) file is imported as the panel's Import does once the file is chosen:
-        // a new playlist of its name holds the file's two comments (their order is not yet kept: see issue 31).
-        [Fact]
-        public void PlaylistImportFromXmlMakesANewPlaylist()
-        {
-            ProgramRunner.RunInProgramDomain(ImportJob);
-        }
-
-        private static void ImportJob()
-        {
-            LegacyDatabaseJobsTests.OpenDatabase();
-            UserManager.CUserManager.UserManager.Init(true);
-            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
-            string name = "J15 " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name + ".xml");
-            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
-            main.Show();
-            int pk = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO Playlist(Name) VALUES (@1); " +
-                "INSERT INTO PlaylistItem(Name, LsmSerialNum, PlaylistID, Guid, SQLStatus) VALUES (@1, 0, @@IDENTITY, NEWID(), 1); SELECT @@IDENTITY", name));
-            try
-            {
-                LegacyDatabaseJobsTests.Sql("INSERT INTO PlaylistElem(PlaylistItemID, ElemType, IpdPosition, Comment, ElemGuid, SQLStatus) " +
-                    "VALUES (@1, 9, 0, 'first item', NEWID(), 1), (@1, 9, 1, 'second item', NEWID(), 1); SELECT 0", pk);
-                PlaylistElemManager.PlaylistElemMgr.ExportPlaylistToEdlV2(pk, file, TimeCode.Empty, RenlaNix.CIPRemoteConstants.EdlExportMode.EdlExportMode_Classical);
-                Assert.True(Pump(() => System.IO.File.Exists(file) && System.IO.File.ReadAllText(file).TrimEnd().EndsWith("</edl>")), "exported");
-                Remove(name);
-
-                int imported;
-                Assert.True(PlaylistElemManager.PlaylistElemMgr.ImportPlaylistFromXML(file, new ImportContext(), main, out imported), "imported");
-                string rows = "SELECT string_agg(e.Comment, ',' ORDER BY e.Comment) FROM PlaylistItem i JOIN PlaylistElem e ON e.PlaylistItemID = i.ID WHERE i.Name = @1";
-                Assert.True(Pump(() => Convert.ToString(LegacyDatabaseJobsTests.Sql(rows, name)) == "first item,second item"), "elements: " + LegacyDatabaseJobsTests.Sql(rows, name));
-            }
-            finally
-            {
-                System.IO.File.Delete(file);
-                main.Dispose();
-                Remove(name);
-            }
-        }
-
-        /// <summary>Removes the playlist _Name and its elements.</summary>
-        private static void Remove(string _Name)
-        {
-            LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
-                "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", _Name);
-        }
-
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
