@@ -166,13 +166,6 @@ namespace IPDirector.Tests
             }
         }
 
-        /// <summary>Removes the playlist _Name and its elements.</summary>
-        private static void Remove(string _Name)
-        {
-            LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
-                "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", _Name);
-        }
-
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
