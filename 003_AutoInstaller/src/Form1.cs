@@ -145,7 +145,8 @@ namespace Auto_Installer
                             iFilesToCopy = Convert.ToUInt64(zf.Size);
 
                             niRemoteInstall.BalloonTipTitle = "Remote Installer - Auto Installation";
-                            niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Starting Copy", ToolTipIcon.Info);
+                            // the balloons show from the form's thread: Mono's X11 driver fails when a worker thread opens a window
+                            Invoke((MethodInvoker)delegate { niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Starting Copy", ToolTipIcon.Info); });
 
                             zs = new ZipInputStream(File.OpenRead(this.ZipFileName));
 
@@ -196,7 +197,7 @@ namespace Auto_Installer
 
                                 }
 
-                                niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Copying file " + (++iFilesCopied) + "/" + iFilesToCopy, ToolTipIcon.Info);
+                                Invoke((MethodInvoker)delegate { niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Copying file " + (++iFilesCopied) + "/" + iFilesToCopy, ToolTipIcon.Info); });
                             }
                         }
                         catch (Exception exp)
@@ -243,7 +244,7 @@ namespace Auto_Installer
 
                     ProcessStartInfo ProcInfo = new ProcessStartInfo();
                     ProcInfo.FileName = "Remote Installer";
-                    niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Starting Remote Installer", ToolTipIcon.Info);
+                    Invoke((MethodInvoker)delegate { niRemoteInstall.ShowBalloonTip(5000, "Remote Installer - Auto Installation", "Starting Remote Installer", ToolTipIcon.Info); });
                     System.Threading.Thread.Sleep(2500);
                     Process.Start(ProcInfo);
                     

@@ -122,7 +122,8 @@ namespace Remote_Installer
 										if (oPacket.Command == Protocol.Request.Info.GetInfos)
 										{
                                             DirectoryInfo oDirInfo = null;
-                                            Process[] procs = Process.GetProcesses();
+                                            // a process that ends during the scan has no name any more (Mono reads it late, then keeps it)
+                                            Process[] procs = Array.FindAll(Process.GetProcesses(), p => { try { return p.ProcessName != null; } catch (InvalidOperationException) { return false; } });
 
                                             m_VtrEngineConfig.Status = EnumStatus.Installed;
                                             m_RoutageConfig.Status = EnumStatus.Installed;

@@ -39,7 +39,14 @@ namespace IPDirector.Tests
                         Run("xdotool", "key", "Escape");
                 }
                 Assert.True(asked, "the machine card did not offer to send the Remote Installer version");
-                Run("xdotool", "key", "Return");
+                // Yes is clicked, while it shows: with no window manager the question need not get the keyboard's focus
+                string yes = WaitForWindow("^YES$");
+                for (int i = 0; i < 20 && yes != ""; i++)
+                {
+                    Run("xdotool", "mousemove", "--window", yes, "10", "10", "click", "1");
+                    Thread.Sleep(1000);
+                    yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Split('\n')[0].Trim();
+                }
 
                 // The agent hands the version to 003 and closes the program's windows (its threads end later).
                 for (int i = 0; i < 2400 && !File.Exists(mark); i++) Thread.Sleep(100);
@@ -62,7 +69,7 @@ namespace IPDirector.Tests
             string root, ri = Install(out root);
             string window;
             Process program = StartServer(ri, out window);
-            string shown = WaitForWindow("^SN : ");
+            string shown = WaitForWindow("^SN : [0-9]");
             uint before = uint.Parse(Run("xdotool", "getwindowname", shown).Trim().Substring(5));
             uint serial = before % 9000 + 1000 + 1;
             try
@@ -87,7 +94,7 @@ namespace IPDirector.Tests
         private static string WaitForWindow(string name)
         {
             string window = "";
-            for (int i = 0; i < 60 && window == ""; i++, Thread.Sleep(500))
+            for (int i = 0; i < 120 && window == ""; i++, Thread.Sleep(500))
                 window = Run("xdotool", "search", "--onlyvisible", "--name", name).Split('\n')[0].Trim();
             Assert.False(window == "", name + " did not show");
             return window;
@@ -121,11 +128,9 @@ namespace IPDirector.Tests
                 window = Run("xdotool", "search", "--name", "^Remote Installer - Server$").Split('\n')[0].Trim();
             Assert.False(string.IsNullOrEmpty(window), "the server window did not open");
 
-            // The agent's machine card shows once the agent has met the server (the server logs the connection).
-            string serverLog = Path.Combine(ri, "C:\\TORBETORLogs", "IP-Director", "Remote Installer", "55_Log.log");
-            for (int i = 0; i < 120 && !(File.Exists(serverLog) && File.ReadAllText(serverLog).Contains("Received new Client Connexion")); i++)
-                Thread.Sleep(500);
-            Thread.Sleep(5000);
+            // The agent's machine card shows once the agent has met the server, and has its infos once it shows the
+            // machine's serial number.
+            WaitForWindow("^SN : [0-9]");
             return program;
         }
 
