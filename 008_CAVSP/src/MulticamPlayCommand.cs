@@ -2836,7 +2836,7 @@ int i = 0;
 if (_TimeStamp != null)
 _rParam = new Object[16];
 else
-_rParam = new Object[19];
+_rParam = new Object[15];
 
 _rParam[i] = (byte) FAMILLE_NUM;
 _rParam[i + 1] = (uint) m_CAVSP_Parent.GetNextTicket();

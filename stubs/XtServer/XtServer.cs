@@ -221,6 +221,21 @@ namespace XtServer
                         player.SetSpeed((byte)f[7] != 0 ? (short)f[8] : (short)0, (ushort)f[9]);
                     }
                     break;
+                case MulticamPlayCommand.CMD_PRELOAD_CLIP_BY_TC_V1:
+                    // the clip cued at a time code within the limits given as time codes (fields of the time of day)
+                    f = Fields(_Frame, AVSP_byte, AVSP_IDLSMEx, AVSP_TimeCode, AVSP_TimeCode, AVSP_TimeCode, AVSP_byte, AVSP_byte, AVSP_byte, AVSP_Int16, AVSP_UInt16, AVSP_Boolean);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        player.Clip = (IDLSMEx)((IDLSMEx)f[1]).Clone();
+                        player.NumPLst = 0;
+                        player.LimitIn = f[3] == null || ((TimeCode)f[3]).IsNull ? 0 : ((TimeCode)f[3]).ToIRQ();
+                        player.LimitOut = f[4] == null || ((TimeCode)f[4]).IsNull ? 0 : ((TimeCode)f[4]).ToIRQ();
+                        player.Field = ((TimeCode)f[2]).ToIRQ();
+                        if ((bool)f[10])
+                            player.In = player.Out = null;
+                        player.SetSpeed((byte)f[7] != 0 ? (short)f[8] : (short)0, (ushort)f[9]);
+                    }
+                    break;
                 case MulticamPlayCommand.CMD_PRELOAD_PLST_V1:
                     f = Fields(_Frame, AVSP_byte, AVSP_byte, AVSP_UInt16, AVSP_UInt32, AVSP_byte, AVSP_byte, AVSP_byte, AVSP_byte, AVSP_Int16, AVSP_UInt16);
                     foreach (Player player in Masked(m_Players, (byte)f[0]))
@@ -309,10 +324,11 @@ namespace XtServer
                 infoPlayer.SpeedD.ForceValue = (short)player.SpeedD;
                 infoPlayer.LimitIn.ForceValue = player.LimitIn;
                 infoPlayer.LimitOut.ForceValue = player.LimitOut;
+                // the marks in both time codes, which the XT keeps alike (TcInfo)
                 if (player.In != null)
-                    infoPlayer.InSetByUser.ForceValue = player.In;
+                    infoPlayer.InSetByUserTOD.ForceValue = infoPlayer.InSetByUserUSR.ForceValue = player.In;
                 if (player.Out != null)
-                    infoPlayer.OutSetByUser.ForceValue = player.Out;
+                    infoPlayer.OutSetByUserTOD.ForceValue = infoPlayer.OutSetByUserUSR.ForceValue = player.Out;
             }
             return info;
         }

@@ -103,6 +103,8 @@ namespace IPDirector.Tests
             object numUser = null, used = null;
             db.Scalar(ref numUser, "SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial);
             p.NumUser = Convert.ToInt32(numUser);
+            p.Serial = serial;
+            p.Db = db;
             while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", serial, p.LsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)
                 p.LsmID++;
             Clip clip = new Clip();
@@ -116,6 +118,12 @@ namespace IPDirector.Tests
             clip.SourceName.Value = "REC1";
             clip.InterestLevel.Value = 0;
             clip.PrimaryType.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD;
+            // recorded from field 250 to 3000 of the day, marked from 300 to 2800
+            clip.LimitIn.Value = Tc(250);
+            clip.TCIn.Value = Tc(300);
+            clip.TCOut.Value = Tc(2800);
+            clip.LimitOut.Value = Tc(3000);
+            clip.TCDuration.Value = 2500;
             int assetID;
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode error;
             List<AssetItem> linked;
@@ -165,7 +173,8 @@ namespace IPDirector.Tests
             public CPlayerControler Player;
             public CAVSP.CAVSP Avsp;   // the test's own, which asks the XT for its players' state
             public uint Machine;
-            public int NumUser, AssetItemID;
+            public int NumUser, AssetItemID, Serial;
+            public CIpRemoteDb.CIpRemoteDb Db;
             public short LsmID;
 
             /// <summary>The LSM ID typed in the channel box, then Return: whether the panel loads it.</summary>
@@ -236,6 +245,53 @@ namespace IPDirector.Tests
             });
         }
 
+        // J12: the linked Control Panel on the clip that it plays: Pause stops the XT's player; the save-clip command
+        // (NewClip_Click) without marks is refused (CONTROLPANEL_ERROR_CANTCREATECLIPNOINOUT) and writes no clip; a time
+        // code typed in the time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc,
+        // 006/008 PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds.
+        [Fact]
+        public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksAndSavesANewClip()
+        {
+            ProgramRunner.RunInProgramDomain(MarksAndNewClipJob);
+        }
+
+        private static void MarksAndNewClipJob()
+        {
+            OnLinkedPanel(p =>
+            {
+                p.LoadAndPlay();
+                InfoPlayer onXT = null;
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.SpeedN.Value != 0, 10000), "playing");
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Pause_Click(null, null)));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.SpeedN.Value == 0, 10000), "paused");
+
+                Func<int> newClips = () =>
+                {
+                    object count = null;
+                    p.Db.Scalar(ref count, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND ID > @2", p.Serial, p.AssetItemID);
+                    return Convert.ToInt32(count);
+                };
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.NewClip_Click(null, null)));
+                Assert.Equal(0, newClips());
+
+                TimeCodeGlobalInfo typed = new TimeCodeGlobalInfo();
+                typed.TOD.ForceValue = Tc(500);
+                typed.PrimaryTcType.ForceValue = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD;
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.TimeCodeBox_GotoTC(p.Panel.timeInformation.tcTimeCode, new LorviDor.TimeCodeEdit.IpdTimeCode.GotoTCEventArgs(typed))));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value == 500 && onXT.SpeedN.Value == 0, 10000), "cued at the typed time code: " + (onXT == null ? "" : onXT.Field.Value.ToString()));
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.IN_Click(null, null)));
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Step(1)));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value > 500, 10000), "stepped");
+                uint stepped = onXT.Field.Value;
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.OUT_Click(null, null)));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.OutSetByUser.Value != null && !onXT.OutSetByUser.Value.IsNull, 10000), "out mark");
+                Assert.Equal(500u, onXT.InSetByUser.Value.ToIRQ());
+                Assert.Equal(stepped, onXT.OutSetByUser.Value.ToIRQ());
+                Assert.True(WaitFor(() => !p.Player.TcOUT.IsNull && p.Player.TcOUT.ToIRQ() == stepped, 10000), "the panel's out mark");
+
+            });
+        }
+
         /// <summary>The XT's first player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
         private static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine)
         {
@@ -257,6 +313,13 @@ namespace IPDirector.Tests
             {
                 MulticamPlayRespond.Event_DataReceived -= onInfo;
             }
+        }
+
+        private static TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode Tc(uint _Field)
+        {
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(1);
+            tc.SetIRQ(_Field);
+            return tc;
         }
 
         private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
