@@ -250,7 +250,7 @@ namespace IPDirector.Tests
         // code typed in the time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc,
         // 006/008 PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds.
         [Fact]
-        public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksAndSavesANewClip()
+        public void LinkedControlPanelPausesRefusesAClipWithoutMarksGoesToATypedTimeCodeStepsAndMarks()
         {
             ProgramRunner.RunInProgramDomain(MarksAndNewClipJob);
         }
