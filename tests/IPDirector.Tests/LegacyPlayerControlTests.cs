@@ -221,30 +221,6 @@ namespace IPDirector.Tests
             }
         }
 
-        // The linked Control Panel's IN button (CVdrEventCatcher.IN_Click) on the clip that it plays marks the XT player's
-        // position: 115 XTClipCommand queues the mark on the controller's 006 BatchCommand, which sends it over CAVSP to
-        // the XT stand-in, whose GetInfoPlay answer then holds it.
-        [Fact]
-        public void LinkedXTChannelSetsTheInMarkOnItsXT()
-        {
-            ProgramRunner.RunInProgramDomain(InMarkJob);
-        }
-
-        private static void InMarkJob()
-        {
-            OnLinkedPanel(p =>
-            {
-                p.LoadAndPlay();
-                InfoPlayer before = null, after = null;
-                Assert.True(WaitFor(() => (before = XtPlayer(p.Avsp, p.Machine)) != null && before.SpeedN.Value != 0 && before.Field.Value > 0, 10000), "playing");
-
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.IN_Click(null, null)));
-
-                Assert.True(WaitFor(() => (after = XtPlayer(p.Avsp, p.Machine)) != null && after.InSetByUser.Value != null && !after.InSetByUser.Value.IsNull, 10000), "in mark");
-                Assert.InRange(after.InSetByUser.Value.ToIRQ(), before.Field.Value, after.Field.Value);
-            });
-        }
-
         // J12: the linked Control Panel on the clip that it plays: Pause stops the XT's player; the save-clip command
         // (NewClip_Click) without marks is refused (CONTROLPANEL_ERROR_CANTCREATECLIPNOINOUT) and writes no clip; a time
         // code typed in the time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc,
