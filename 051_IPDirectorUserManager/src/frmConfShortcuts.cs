@@ -1311,7 +1311,7 @@ namespace IP_Director_User_Manager
                         else
                             return;
                     }
-                    else if ((int)belongsToIdGlobalSwap != -1)
+                    else if (belongsToIdGlobalSwap != CShortcutList.CONST.VOID)
                     {
                         if (bisthesame)
                         { }
