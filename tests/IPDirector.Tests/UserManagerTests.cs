@@ -282,11 +282,12 @@ namespace IPDirector.Tests
 
         // J08: the shortcut configuration (US CONFSHORTCUTS). Its General page lists the main window's shortcuts; a key
         // that another page holds is refused, a free one is taken, and OK saves it as the default of the main window's Go.
+        // Its Ingest page lists the ingest shortcuts (143 files them under CIpTranscode) and takes a free key at once.
         [Fact]
         public void UserManagerProgram_ShortcutConfigurationChangesTheMainWindowsGoKey()
         {
             string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
-            Assert.Equal("listed Ctrl-G, Ctrl-K refused, default G, Shift, Control", (string)ProgramRunner.RunInDomain(exe, ChangeTheDefaultGoKey));
+            Assert.Equal("listed Ctrl-G, Ctrl-K refused, ingest listed Ctrl-R, default G, Shift, Control, ingest D, Shift, Control", (string)ProgramRunner.RunInDomain(exe, ChangeTheDefaultGoKey));
         }
 
         private static void ChangeTheDefaultGoKey()
@@ -311,16 +312,23 @@ namespace IPDirector.Tests
                 SpinWait.SpinUntil(() => box.IsDisposed, 20000);
                 result += ", Ctrl-K " + (PressOnShortcut(form, general, Shortcut.CShortcutList.CONST.IPD_GO, "ctrl+shift+g") == "Ctrl-G" ? "refused" : "taken");
                 SpinWait.SpinUntil(() => (string)form.Invoke(new Func<object>(() => general.CurrentRow.Cells[1].Value)) != "Ctrl-G", 20000);
+                DataGridView ingest = (DataGridView)form.Controls.Find("dgvIngest", true)[0];
+                form.Invoke(new MethodInvoker(delegate { ((IButtonControl)form.Controls.Find("btnIngest", true)[0]).PerformClick(); }));
+                result += ", ingest listed " + PressOnShortcut(form, ingest, Shortcut.CShortcutList.CONST.ING_RETRY_DELETE, "ctrl+shift+d");
+                SpinWait.SpinUntil(() => (string)form.Invoke(new Func<object>(() => ingest.CurrentRow.Cells[1].Value)) != "Ctrl-R", 20000);
                 form.BeginInvoke(new MethodInvoker(delegate { ((IButtonControl)form.Controls.Find("btnOK", true)[0]).PerformClick(); }));
                 SpinWait.SpinUntil(() => form.IsDisposed, 20000);
-                Keys go = Keys.None;
-                Log.CLog.APPLICATIONS application = Log.CLog.APPLICATIONS.NONE;
+                Keys go = Keys.None, retry = Keys.None;
+                Log.CLog.APPLICATIONS application = Log.CLog.APPLICATIONS.NONE, ingestApplication = Log.CLog.APPLICATIONS.NONE;
                 shortcuts.GetDefKeyAndAppliFromDB(Shortcut.CShortcutList.CONST.IPD_GO, ref go, ref application);
-                AppDomain.CurrentDomain.SetData("result", result + ", default " + (application == Log.CLog.APPLICATIONS.CIpDirector ? go.ToString() : application.ToString()));
+                shortcuts.GetDefKeyAndAppliFromDB(Shortcut.CShortcutList.CONST.ING_RETRY_DELETE, ref retry, ref ingestApplication);
+                AppDomain.CurrentDomain.SetData("result", result + ", default " + (application == Log.CLog.APPLICATIONS.CIpDirector ? go.ToString() : application.ToString())
+                    + ", ingest " + (ingestApplication == Log.CLog.APPLICATIONS.INGESTPANEL ? retry.ToString() : ingestApplication.ToString()));
             }
             finally
             {
                 shortcuts.UpdateKeyAndAppliShortcutInDB(Shortcut.CShortcutList.CONST.IPD_GO, Keys.G | Keys.Control, Keys.G | Keys.Control, Log.CLog.APPLICATIONS.CIpDirector);
+                shortcuts.UpdateKeyAndAppliShortcutInDB(Shortcut.CShortcutList.CONST.ING_RETRY_DELETE, Keys.R | Keys.Control, Keys.R | Keys.Control, Log.CLog.APPLICATIONS.CIpTranscode);
             }
         }
 
