@@ -487,7 +487,11 @@ namespace IPDirector.Tests
                 db.Scalar(ref bin, "INSERT INTO Bin (Type, Name, [Left], [Right], Level) VALUES (@1, @2, 0, 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (byte)RenlaNix.CIPRemoteConstants.BinType.Clip, name);
                 main.BeginInvoke(new MethodInvoker(delegate { bins.Publish((int)bin); }));
                 UserManager.frmPublish publish = ProgramRunner.WaitForForm<UserManager.frmPublish>();
-                publish.Invoke(new MethodInvoker(delegate { Descendants(publish).OfType<CheckedListBox>().Single().SetItemChecked(0, true); }));
+                publish.Invoke(new MethodInvoker(delegate
+                {
+                    CheckedListBox groups = Descendants(publish).OfType<CheckedListBox>().Single();
+                    groups.SetItemChecked(groups.Items.IndexOf(name), true);
+                }));
                 publish.BeginInvoke(new MethodInvoker(delegate { publish.AcceptButton.PerformClick(); }));
                 SpinWait.SpinUntil(() => CUserManager.UserManager.GetPublishedGroupIDs(Elements.Bin, (int)bin).Contains(group.ID), 20000);
                 result += ", published to its group " + CUserManager.UserManager.GetPublishedGroupIDs(Elements.Bin, (int)bin).Contains(group.ID);
