@@ -32,11 +32,13 @@ namespace IPDirector.Tests
                 Write(z, "App.exe.config", "kept from the installation");
                 Write(z, "Paths.ini", "kept from the installation");
             }
+            // sections of a type that loads, so that the restarted Remote Installer can read the merged config and runs on
+            string type = "System.Configuration.IgnoreSection, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a";
             File.WriteAllText(Path.Combine(bin, "Remote Installer.INSTALL.config"),
-                "<configuration><configSections><section name=\"A\" type=\"T\"/><section name=\"B\" type=\"T\"/></configSections>" +
-                "<appSettings><add key=\"k1\" value=\"new\"/><add key=\"k2\" value=\"v2\"/></appSettings><Extra><x a=\"1\"/></Extra></configuration>");
+                "<configuration><configSections><section name=\"A\" type=\"" + type + "\"/><section name=\"B\" type=\"" + type + "\"/></configSections>" +
+                "<appSettings><add key=\"k1\" value=\"new\"/><add key=\"k2\" value=\"v2\"/></appSettings><B><x a=\"1\"/></B></configuration>");
             File.WriteAllText(Path.Combine(bin, "Remote Installer.exe.config"),
-                "<configuration><configSections><section name=\"A\" type=\"T\"/></configSections>" +
+                "<configuration><configSections><section name=\"A\" type=\"" + type + "\"/></configSections>" +
                 "<appSettings><add key=\"k1\" value=\"old\"/></appSettings></configuration>");
 
             // this installation's folder, which the restarted Remote Installer runs in
@@ -62,7 +64,7 @@ namespace IPDirector.Tests
             Assert.NotNull(merged.SelectSingleNode("/configuration/configSections/section[@name='B']"));
             Assert.Equal("old", merged.SelectSingleNode("/configuration/appSettings/add[@key='k1']/@value").Value);
             Assert.Equal("v2", merged.SelectSingleNode("/configuration/appSettings/add[@key='k2']/@value").Value);
-            Assert.NotNull(merged.SelectSingleNode("/configuration/Extra/x[@a='1']"));
+            Assert.NotNull(merged.SelectSingleNode("/configuration/B/x[@a='1']"));
             Directory.Delete(root, true);
         }
 
