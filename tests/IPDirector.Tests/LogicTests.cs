@@ -49,21 +49,25 @@ namespace IPDirector.Tests
         [Fact]
         public void InitializerPhaseTwoStartsTheIpdpClientAndRefusesTheLicence()
         {
-            Assert.Equal("OK OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", InIPDirectorDomain(null));
+            Assert.Equal("OK OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", InIPDirectorDomain(null, null));
         }
 
         /// <summary>
         /// Starts IP Director's Logic (Initializer phases 1 and 2, with the database's resource strings) in an application
         /// domain of its own, then runs _Job there; gives what the domain keeps under "result" (first the phases' codes,
-        /// the IPDP machine ID and the core module's licence).
+        /// the IPDP machine ID and the core module's licence). _Before, if given, runs there before the Logic starts.
         /// </summary>
-        private static object InIPDirectorDomain(CrossAppDomainDelegate _Job, params object[] _Data)
+        private static object InIPDirectorDomain(CrossAppDomainDelegate _Before, CrossAppDomainDelegate _Job, params object[] _Data)
         {
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = System.AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             System.AppDomain domain = System.AppDomain.CreateDomain("IPDirector", null, setup);
             try
             {
                 domain.SetData("data", _Data);
+                if (_Before != null)
+                {
+                    domain.DoCallBack(_Before);
+                }
                 domain.DoCallBack(InitializeIPDirector);
                 if (_Job != null)
                 {
@@ -101,7 +105,7 @@ namespace IPDirector.Tests
             Count("INSERT INTO Storage (Type, State, Name, SerialNumber, SdtiNetworkId, CreationDate, DateLastUpdate) VALUES (1, 2, @1, @2, 7, GETDATE(), GETDATE()), (1, 2, @1, @2 + 1, 7, GETDATE(), GETDATE()), (1, 2, @1, @2 + 2, 8, GETDATE(), GETDATE()); SELECT 0", name, serial);
             try
             {
-                Assert.Equal("OK True False", InIPDirectorDomain(InitNetworkClient, serial));
+                Assert.Equal("OK True False", InIPDirectorDomain(null, InitNetworkClient, serial));
             }
             finally
             {
@@ -139,7 +143,7 @@ namespace IPDirector.Tests
             LogicStaticInternal.Instance.SystemCommandStatic.Event_DataReceived += handler;
             try
             {
-                Assert.Equal("Clip A lost|Clip A lost", InIPDirectorDomain(AddError, key));
+                Assert.Equal("Clip A lost|Clip A lost", InIPDirectorDomain(ConnectBehindTheGate, AddError, key));
                 Assert.True(SpinWait.SpinUntil(() => { lock (received) return received.Contains(code); }, 10000));
             }
             finally
@@ -147,6 +151,14 @@ namespace IPDirector.Tests
                 LogicStaticInternal.Instance.SystemCommandStatic.Event_DataReceived -= handler;
                 Count("DELETE FROM RessourcesErrorStrings WHERE [Key] = @1; SELECT 0", key);
             }
+        }
+
+        /// <summary>The database connection of the DataAccess tests, made before the Initializer's (which the licence
+        /// refuses, and whose refusal a later connection of the same domain keeps), so that the Initializer keeps it.</summary>
+        private static void ConnectBehindTheGate()
+        {
+            TORBETOR.IPDirector.DataAccess.DAStatic.Instance.RemoteDB.Connect("DataAccessServicesTests", "127.0.0.1", "IPDirector", "sa", "", 5, "IpRemoteDB 00.00.00", 2500, string.Empty, true, TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection.DatabaseType.SQLSERVER);
+            SpinWait.SpinUntil(() => TORBETOR.IPDirector.DataAccess.DAStatic.Instance.RemoteDB.Status == TORBETOR.IPDirector.DataAccess.DADataObject.DAConnectionStatus.CONNECTED, 20000);
         }
 
         private static void AddError()
