@@ -153,16 +153,57 @@ namespace IPDirector.Tests
         public static void RunInProgramDomain(CrossAppDomainDelegate job, string configurationFile = null)
         {
             string dir = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
-            string exe = Path.Combine(dir, "SqlServerStandInTestsEntry.exe");
+            string exe = Path.Combine(dir, "SqlServerStandInTestsEntry.exe"), host = Path.Combine(dir, "ProgramDomainHost.exe");
             if (!File.Exists(exe))
                 SaveEntry(dir, "SqlServerStandInTestsEntry", null);
-            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
-            if (configurationFile != null)
-                setup.ConfigurationFile = configurationFile;
-            AppDomain domain = AppDomain.CreateDomain("SqlServerStandInTests", null, setup);
-            domain.ExecuteAssembly(exe);
-            domain.DoCallBack(new DomainJob { Job = job }.Run);
+            if (!File.Exists(host))
+                SaveEntry(dir, "ProgramDomainHost", typeof(ProgramRunner).GetMethod("ProgramDomainHost"));
+            // the domain is made in a process of its own, as a program has one: the threads, windows and connections
+            // that the program leaves end with it, and do not reach the next job (nor the test host, where their numbers
+            // grew over a whole run until Mono failed)
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + host + "\" \"" + (configurationFile ?? AppDomain.CurrentDomain.SetupInformation.ConfigurationFile) + "\" \""
+                + job.Method.DeclaringType.AssemblyQualifiedName + "\" " + job.Method.Name);
+            psi.WorkingDirectory = Environment.CurrentDirectory;
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            using (Process p = Process.Start(psi))
+            {
+                System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
+                if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(job.Method.Name); }
+                if (!output.Result.Contains(c_JobDone))
+                {
+                    string text = output.Result + error.Result;
+                    throw new Exception(text.Length > 20000 ? text.Substring(text.Length - 20000) : text);
+                }
+            }
         }
+
+        /// <summary>ProgramDomainHost.exe's Main: the configuration file and the job named (type, method), as
+        /// RunInProgramDomain says. The process ends at once after the job, as a program's process is ended.</summary>
+        public static void ProgramDomainHost(string[] args)
+        {
+            try
+            {
+                MethodInfo method = Type.GetType(args[1], true).GetMethod(args[2], BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                CrossAppDomainDelegate job = (CrossAppDomainDelegate)(method.IsStatic ? Delegate.CreateDelegate(typeof(CrossAppDomainDelegate), method)
+                    : Delegate.CreateDelegate(typeof(CrossAppDomainDelegate), Activator.CreateInstance(method.DeclaringType, true), method));
+                string dir = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
+                AppDomainSetup setup = new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = args[0] };
+                AppDomain domain = AppDomain.CreateDomain("SqlServerStandInTests", null, setup);
+                domain.ExecuteAssembly(Path.Combine(dir, "SqlServerStandInTestsEntry.exe"));
+                domain.DoCallBack(new DomainJob { Job = job }.Run);
+                Console.WriteLine(c_JobDone);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.ToString());
+            }
+            Console.Out.Flush();
+            Process.GetCurrentProcess().Kill();
+        }
+
+        private const string c_JobDone = "ProgramRunner job done";
 
         /// <summary>Writes dir/name.exe, whose Main calls the static method given with its arguments (none: does nothing).</summary>
         private static void SaveEntry(string dir, string name, MethodInfo call)
