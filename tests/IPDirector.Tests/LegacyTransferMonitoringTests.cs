@@ -44,10 +44,16 @@ namespace IPDirector.Tests
                     .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.TRANSFER_MONITORING)).PerformClick();
                 IpdGridView grid = main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<XFileManager.frmTransferMonitoring>().Single()
                     .Controls.Find("ipdGridView1", true).OfType<IpdGridView>().Single();
+                // the grid fills its index from its loading thread: it is read once the job's row stands in it
+                Func<bool> listed = () =>
+                {
+                    try { return grid.Modele != null && grid.Modele.PrincipalIndex.ToArray().Any(job => job != null && job.ID == Convert.ToInt32(id)); }
+                    catch (ArgumentException) { return false; }
+                };
                 Stopwatch watch = Stopwatch.StartNew();
-                while ((grid.Modele == null || !grid.Modele.PrincipalIndex.Any(job => job.ID == Convert.ToInt32(id))) && watch.ElapsedMilliseconds < 15000)
+                while (!listed() && watch.ElapsedMilliseconds < 15000)
                     Application.DoEvents();
-                Assert.Contains(grid.Modele.PrincipalIndex, job => job.ID == Convert.ToInt32(id));
+                Assert.True(listed(), "the user's transfer job is listed");
             }
             finally
             {
