@@ -27,26 +27,8 @@ namespace IPDirector.Tests
             Process program = StartServer(ri, out window);
             try
             {
-                bool asked = false;
-                for (int i = 0; i < 20 && !asked; i++)
-                {
-                    Run("xdotool", "mousemove", "--window", window, "400", "172", "click", "3");
-                    Thread.Sleep(2000);
-                    Run("xdotool", "key", "Down", "Down", "Down", "Down", "Return");
-                    for (int j = 0; j < 10 && !asked; j++, Thread.Sleep(500))
-                        asked = Run("xdotool", "search", "--name", "^Send Remote Installer$").Trim() != "";
-                    if (!asked)
-                        Run("xdotool", "key", "Escape");
-                }
-                Assert.True(asked, "the machine card did not offer to send the Remote Installer version");
-                // Yes is clicked, while it shows: with no window manager the question need not get the keyboard's focus
-                string yes = WaitForWindow("^YES$");
-                for (int i = 0; i < 20 && yes != ""; i++)
-                {
-                    Run("xdotool", "mousemove", "--window", yes, "10", "10", "click", "1");
-                    Thread.Sleep(1000);
-                    yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Split('\n')[0].Trim();
-                }
+                Choose(window, 4, "^Send Remote Installer$");
+                ClickYes();
 
                 // The agent hands the version to 003 and closes the program's windows (its threads end later).
                 for (int i = 0; i < 2400 && !File.Exists(mark); i++) Thread.Sleep(100);
@@ -74,20 +56,54 @@ namespace IPDirector.Tests
             uint serial = before % 9000 + 1000 + 1;
             try
             {
-                Run("xdotool", "mousemove", "--window", window, "400", "172", "click", "3");
-                Thread.Sleep(2000);
-                Run("xdotool", "key", "Down", "Down", "Down", "Down", "Down", "Down", "Down", "Down", "Return");
-                Run("xdotool", "mousemove", "--window", WaitForWindow("^YES$"), "10", "10", "click", "1");
-                Run("xdotool", "mousemove", "--window", WaitForWindow("^Serial Number$"), "100", "20", "click", "1");
-                Run("xdotool", "key", "ctrl+a", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
+                // the card has a number, so 079 asks first whether to configure it again
+                Choose(window, 8, "^Serial Number for ");
+                ClickYes();
+                // the wizard's box gets the focus and the number; its OK button closes it
+                string wizard = WaitForWindow("^Serial Number$");
+                Run("xdotool", "windowfocus", "--sync", wizard, "mousemove", "--window", wizard, "100", "20", "click", "1");
+                Run("xdotool", "key", "End", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
                 Run("xdotool", "type", serial.ToString());
-                Run("xdotool", "key", "Return");
+                Run("xdotool", "mousemove", "--window", wizard, "172", "51", "click", "1");
                 WaitForWindow("^SN : " + serial + "$");
             }
             finally
             {
                 new IpdTORBETORSerialNumber.TORBETORSerialNumber().SetSerialNumber(before);
                 Stop(program, root);
+            }
+        }
+
+        /// <summary>Opens the machine card's context menu and picks its item _Downs down, until the window it asks shows.</summary>
+        private static void Choose(string _Window, int _Downs, string _Asked)
+        {
+            string[] keys = new string[_Downs + 2];
+            keys[0] = "key";
+            for (int i = 1; i <= _Downs; i++) keys[i] = "Down";
+            keys[_Downs + 1] = "Return";
+            bool asked = false;
+            for (int i = 0; i < 20 && !asked; i++)
+            {
+                Run("xdotool", "mousemove", "--window", _Window, "400", "172", "click", "3");
+                Thread.Sleep(2000);
+                Run("xdotool", keys);
+                for (int j = 0; j < 10 && !asked; j++, Thread.Sleep(500))
+                    asked = Run("xdotool", "search", "--name", _Asked).Trim() != "";
+                if (!asked)
+                    Run("xdotool", "key", "Escape");
+            }
+            Assert.True(asked, "the machine card did not ask " + _Asked);
+        }
+
+        /// <summary>Clicks the question's Yes while it shows: with no window manager the question need not get the keyboard's focus.</summary>
+        private static void ClickYes()
+        {
+            string yes = WaitForWindow("^YES$");
+            for (int i = 0; i < 20 && yes != ""; i++)
+            {
+                Run("xdotool", "mousemove", "--window", yes, "10", "10", "click", "1");
+                Thread.Sleep(1000);
+                yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Split('\n')[0].Trim();
             }
         }
 
