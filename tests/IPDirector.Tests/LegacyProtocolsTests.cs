@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -11,37 +12,43 @@ using Xunit;
 namespace IPDirector.Tests
 {
     /// <summary>
-    /// Device protocols (issue 16): the Sony 9-pin VTR and the Remote B panel, each talking over a
+    /// Device protocols (issue 16): the Sony 9-pin VTR (the VTR stand-in) and the Remote B panel, each talking over a
     /// pseudo-terminal that the serial stand-in opens as its COM port; the Remote P buzzer frame;
     /// the scheduler's start-list job.
     /// </summary>
     public class LegacyProtocolsTests
     {
-        // 119: a transport command goes out framed with its checksum (byte sum), and a sense answer
-        // from the deck is decoded into the timecode it carries.
+        // J63, 119: the VTR control opens its COM port on the deck (the VTR stand-in's pseudo-terminal), learns the deck's
+        // type and standard, polls its status and time code, and a Play sent makes the deck play: its status shows it
+        // playing and its time code moves on from where it was.
         [Fact]
-        public void Sony_SendsPlayWithChecksum_AndDecodesTheInPointAnswer()
+        public void Sony_ThePlaySentToTheDeckShowsInItsStatusAndTimeCode()
         {
-            using (Pty pty = new Pty("COM7"))
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(ProgramRunner.RepoBin, "Stubs.SonyVtr", "SonyVtr.exe") + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            using (Process deck = Process.Start(start))
             {
+                Environment.SetEnvironmentVariable("TORBETOR_SERIAL_COM7", deck.StandardOutput.ReadLine());
                 Sony vtr = new Sony();
-                Assert.Equal(string.Empty, vtr.Init(new TorbetorSerialSettings { SerialType = SerialType.COM, PortNb = 6 }, "vtr", 1, 0));
-                Assert.True(vtr.Open());
                 try
                 {
-                    vtr.SendCommand(Command2.Play);
-                    Assert.True(pty.WaitFor(new byte[] { 0x20, 0x01, 0x21 }, 5000));
+                    Assert.Equal(string.Empty, vtr.Init(new TorbetorSerialSettings { SerialType = SerialType.COM, PortNb = 6 }, "vtr", 1, 0));
+                    Assert.True(vtr.Open());
+                    Assert.True(SpinWait.SpinUntil(() => vtr.VtrDevice.DeviceType.Value == RenlaNix.CIPRemoteConstants.VtrDeviceType.DigitalBetaCam_DVW_A500P
+                        && vtr.IsStop && vtr.TimeCode.Hour == 10, 10000), "the deck's type, status and time code did not come");
+                    Assert.Equal(RenlaNix.CIPRemoteConstants.LSM_Video.LSM_VIDEO_PAL, vtr.VtrDevice.VtrVideoMode.Value);
+                    var stopped = vtr.TimeCode;
 
-                    // In data sense answer 10:56:34:12, checksum 0x30
-                    pty.Write(new byte[] { 0x74, 0x10, 0x12, 0x34, 0x56, 0x10, 0x30 });
-                    Assert.True(SpinWait.SpinUntil(() => vtr.InDataSense != null && vtr.InDataSense.Hour == 10, 5000));
-                    Assert.Equal(56, vtr.InDataSense.Minute);
-                    Assert.Equal(34, vtr.InDataSense.Second);
-                    Assert.Equal(12u, vtr.InDataSense.Frame);
+                    Assert.True(vtr.SendCommand(Command2.Play));
+                    Assert.True(SpinWait.SpinUntil(() => vtr.IsPlay && vtr.TimeCode.Second > stopped.Second, 10000), "the deck did not play");
+                    Assert.False(vtr.IsStop);
                 }
                 finally
                 {
                     vtr.Close();
+                    Environment.SetEnvironmentVariable("TORBETOR_SERIAL_COM7", null);
+                    deck.Kill();
                 }
             }
         }
@@ -149,7 +156,7 @@ namespace IPDirector.Tests
             }
         }
 
-        private static object Sql(string _Sql, params object[] _Values)
+        internal static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
             {

@@ -74,8 +74,39 @@ namespace IPDirector.Tests
             }
         }
 
-        /// <summary>Opens the machine card's context menu and picks its item _Downs down, until the window it asks shows.</summary>
-        private static void Choose(string _Window, int _Downs, string _Asked)
+        // J59: the workgroup's database label (its right click) offers Execute script; the script given in that dialog
+        // runs on the workgroup's database, a batch per GO line, once the question has its Yes.
+        [Fact]
+        public void ScriptGivenToTheDatabaseMenuRunsOnTheDatabase()
+        {
+            string root, ri = Install(out root);
+            string window, key = "j59" + Guid.NewGuid().ToString("N");
+            string script = Path.Combine(root, "script.sql");
+            File.WriteAllText(script, "INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('" + key + "', 'one')\nGO\nUPDATE Parameter SET ParameterValue = 'two' WHERE ParameterKey = '" + key + "'\nGO\n");
+            Process program = StartServer(ri, out window);
+            try
+            {
+                // the label stands at the right of the workgroup's header: the window, widened to xvfb-run's screen, shows
+                // it once its panel is scrolled to the right (clicks on its scroll bar's track)
+                Run("xdotool", "windowsize", "--sync", window, "1270", "600", "mousemove", "--window", window, "1245", "567", "click", "--repeat", "5", "--delay", "200", "1");
+                Choose(WaitForWindow("^Database : "), 5, "^Execute Script$", "50", "10");
+                string dialog = WaitForWindow("^Execute Script$");
+                Run("xdotool", "windowfocus", "--sync", dialog, "mousemove", "--window", dialog, "391", "351", "click", "1");
+                Run("xdotool", "type", script);
+                Run("xdotool", "mousemove", "--window", WaitForWindow("^Execute$"), "10", "10", "click", "1");
+                ClickYes();
+                WaitForWindow("^Script Successfully Executed$");
+                Assert.Equal("two", LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
+            }
+            finally
+            {
+                LegacyProtocolsTests.Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
+                Stop(program, root);
+            }
+        }
+
+        /// <summary>Opens a context menu (the machine card's) and picks its item _Downs down, until the window it asks shows.</summary>
+        private static void Choose(string _Window, int _Downs, string _Asked, string _X = "400", string _Y = "172")
         {
             string[] keys = new string[_Downs + 2];
             keys[0] = "key";
@@ -84,7 +115,7 @@ namespace IPDirector.Tests
             bool asked = false;
             for (int i = 0; i < 20 && !asked; i++)
             {
-                Run("xdotool", "mousemove", "--window", _Window, "400", "172", "click", "3");
+                Run("xdotool", "mousemove", "--window", _Window, _X, _Y, "click", "3");
                 Thread.Sleep(2000);
                 Run("xdotool", keys);
                 for (int j = 0; j < 10 && !asked; j++, Thread.Sleep(500))
