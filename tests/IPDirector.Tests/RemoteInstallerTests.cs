@@ -61,7 +61,7 @@ namespace IPDirector.Tests
                 ClickYes();
                 // the wizard's box gets the focus and the number; its OK button closes it
                 string wizard = WaitForWindow("^Serial Number$");
-                Run("xdotool", "windowfocus", "--sync", wizard, "mousemove", "--window", wizard, "100", "20", "click", "1");
+                Run("xdotool", "windowraise", wizard, "windowfocus", "--sync", wizard, "mousemove", "--window", wizard, "100", "20", "click", "1");
                 Run("xdotool", "key", "End", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
                 Run("xdotool", "type", serial.ToString());
                 Run("xdotool", "mousemove", "--window", wizard, "172", "51", "click", "1");
@@ -88,12 +88,20 @@ namespace IPDirector.Tests
             {
                 // the label stands at the right of the workgroup's header: the window, widened to xvfb-run's screen, shows
                 // it once its panel is scrolled to the right (clicks on its scroll bar's track)
-                Run("xdotool", "windowsize", "--sync", window, "1270", "600", "mousemove", "--window", window, "1245", "567", "click", "--repeat", "5", "--delay", "200", "1");
+                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600", "mousemove", "--window", window, "1245", "567", "click", "--repeat", "5", "--delay", "200", "1");
                 Choose(WaitForWindow("^Database : "), 5, "^Execute Script$", "50", "10");
-                string dialog = WaitForWindow("^Execute Script$");
-                Run("xdotool", "windowfocus", "--sync", dialog, "mousemove", "--window", dialog, "391", "351", "click", "1");
-                Run("xdotool", "type", script);
-                Run("xdotool", "mousemove", "--window", WaitForWindow("^Execute$"), "10", "10", "click", "1");
+                // the script's path typed into its box enables Execute, which asks first (the dialog raised over the windows
+                // that other tests of the run may have left)
+                string dialog = WaitForWindow("^Execute Script$"), execute = WaitForWindow("^Execute$"), yes = "";
+                for (int i = 0; i < 5 && yes == ""; i++)
+                {
+                    Run("xdotool", "windowraise", dialog, "windowfocus", "--sync", dialog, "mousemove", "--window", dialog, "391", "351", "click", "1");
+                    Run("xdotool", "key", "End", "shift+Home", "BackSpace");
+                    Run("xdotool", "type", script);
+                    Run("xdotool", "mousemove", "--window", execute, "10", "10", "click", "1");
+                    for (int j = 0; j < 10 && yes == ""; j++, Thread.Sleep(500))
+                        yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Trim();
+                }
                 ClickYes();
                 WaitForWindow("^Script Successfully Executed$");
                 Assert.Equal("two", LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
