@@ -27,26 +27,8 @@ namespace IPDirector.Tests
             Process program = StartServer(ri, out window);
             try
             {
-                bool asked = false;
-                for (int i = 0; i < 20 && !asked; i++)
-                {
-                    Run("xdotool", "mousemove", "--window", window, "400", "172", "click", "3");
-                    Thread.Sleep(2000);
-                    Run("xdotool", "key", "Down", "Down", "Down", "Down", "Return");
-                    for (int j = 0; j < 10 && !asked; j++, Thread.Sleep(500))
-                        asked = Run("xdotool", "search", "--name", "^Send Remote Installer$").Trim() != "";
-                    if (!asked)
-                        Run("xdotool", "key", "Escape");
-                }
-                Assert.True(asked, "the machine card did not offer to send the Remote Installer version");
-                // Yes is clicked, while it shows: with no window manager the question need not get the keyboard's focus
-                string yes = WaitForWindow("^YES$");
-                for (int i = 0; i < 20 && yes != ""; i++)
-                {
-                    Run("xdotool", "mousemove", "--window", yes, "10", "10", "click", "1");
-                    Thread.Sleep(1000);
-                    yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Split('\n')[0].Trim();
-                }
+                Choose(window, 4, "^Send Remote Installer$");
+                ClickYes();
 
                 // The agent hands the version to 003 and closes the program's windows (its threads end later).
                 for (int i = 0; i < 2400 && !File.Exists(mark); i++) Thread.Sleep(100);
@@ -74,20 +56,93 @@ namespace IPDirector.Tests
             uint serial = before % 9000 + 1000 + 1;
             try
             {
-                Run("xdotool", "mousemove", "--window", window, "400", "172", "click", "3");
-                Thread.Sleep(2000);
-                Run("xdotool", "key", "Down", "Down", "Down", "Down", "Down", "Down", "Down", "Down", "Return");
-                Run("xdotool", "mousemove", "--window", WaitForWindow("^YES$"), "10", "10", "click", "1");
-                Run("xdotool", "mousemove", "--window", WaitForWindow("^Serial Number$"), "100", "20", "click", "1");
-                Run("xdotool", "key", "ctrl+a", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
+                // the card has a number, so 079 asks first whether to configure it again
+                Choose(window, 8, "^Serial Number for ");
+                ClickYes();
+                // the wizard's box gets the focus and the number; its OK button closes it
+                string wizard = WaitForWindow("^Serial Number$");
+                Run("xdotool", "windowraise", wizard, "windowfocus", "--sync", wizard, "mousemove", "--window", wizard, "100", "20", "click", "1");
+                Run("xdotool", "key", "End", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
                 Run("xdotool", "type", serial.ToString());
-                Run("xdotool", "key", "Return");
+                Run("xdotool", "mousemove", "--window", wizard, "172", "51", "click", "1");
                 WaitForWindow("^SN : " + serial + "$");
             }
             finally
             {
                 new IpdTORBETORSerialNumber.TORBETORSerialNumber().SetSerialNumber(before);
                 Stop(program, root);
+            }
+        }
+
+        // J59: the workgroup's database label (its right click) offers Execute script; the script given in that dialog
+        // runs on the workgroup's database, a batch per GO line, once the question has its Yes.
+        [Fact]
+        public void ScriptGivenToTheDatabaseMenuRunsOnTheDatabase()
+        {
+            string root, ri = Install(out root);
+            string window, key = "j59" + Guid.NewGuid().ToString("N");
+            string script = Path.Combine(root, "script.sql");
+            File.WriteAllText(script, "INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('" + key + "', 'one')\nGO\nUPDATE Parameter SET ParameterValue = 'two' WHERE ParameterKey = '" + key + "'\nGO\n");
+            Process program = StartServer(ri, out window);
+            try
+            {
+                // the label stands at the right of the workgroup's header: the window, widened to xvfb-run's screen, shows
+                // it once its panel is scrolled to the right (clicks on its scroll bar's track)
+                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600", "mousemove", "--window", window, "1245", "567", "click", "--repeat", "5", "--delay", "200", "1");
+                Choose(WaitForWindow("^Database : "), 5, "^Execute Script$", "50", "10");
+                // the script's path typed into its box enables Execute, which asks first (the dialog raised over the windows
+                // that other tests of the run may have left)
+                string dialog = WaitForWindow("^Execute Script$"), execute = WaitForWindow("^Execute$"), yes = "";
+                for (int i = 0; i < 5 && yes == ""; i++)
+                {
+                    Run("xdotool", "windowraise", dialog, "windowfocus", "--sync", dialog, "mousemove", "--window", dialog, "391", "351", "click", "1");
+                    Run("xdotool", "key", "End", "shift+Home", "BackSpace");
+                    Run("xdotool", "type", script);
+                    Run("xdotool", "mousemove", "--window", execute, "10", "10", "click", "1");
+                    for (int j = 0; j < 10 && yes == ""; j++, Thread.Sleep(500))
+                        yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Trim();
+                }
+                ClickYes();
+                WaitForWindow("^Script Successfully Executed$");
+                Assert.Equal("two", LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
+            }
+            finally
+            {
+                LegacyProtocolsTests.Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
+                Stop(program, root);
+            }
+        }
+
+        /// <summary>Opens a context menu (the machine card's) and picks its item _Downs down, until the window it asks shows.</summary>
+        private static void Choose(string _Window, int _Downs, string _Asked, string _X = "400", string _Y = "172")
+        {
+            string[] keys = new string[_Downs + 2];
+            keys[0] = "key";
+            for (int i = 1; i <= _Downs; i++) keys[i] = "Down";
+            keys[_Downs + 1] = "Return";
+            bool asked = false;
+            for (int i = 0; i < 20 && !asked; i++)
+            {
+                Run("xdotool", "mousemove", "--window", _Window, _X, _Y, "click", "3");
+                Thread.Sleep(2000);
+                Run("xdotool", keys);
+                for (int j = 0; j < 10 && !asked; j++, Thread.Sleep(500))
+                    asked = Run("xdotool", "search", "--name", _Asked).Trim() != "";
+                if (!asked)
+                    Run("xdotool", "key", "Escape");
+            }
+            Assert.True(asked, "the machine card did not ask " + _Asked);
+        }
+
+        /// <summary>Clicks the question's Yes while it shows: with no window manager the question need not get the keyboard's focus.</summary>
+        private static void ClickYes()
+        {
+            string yes = WaitForWindow("^YES$");
+            for (int i = 0; i < 20 && yes != ""; i++)
+            {
+                Run("xdotool", "mousemove", "--window", yes, "10", "10", "click", "1");
+                Thread.Sleep(1000);
+                yes = Run("xdotool", "search", "--onlyvisible", "--name", "^YES$").Split('\n')[0].Trim();
             }
         }
 
