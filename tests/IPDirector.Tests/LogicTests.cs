@@ -347,8 +347,8 @@ namespace IPDirector.Tests
 
         // J100, 093 BinManager, the administrator logged in, with the IPDP client started (the new bin is announced): a new
         // bin goes into the bin tree of the database under the root; deleting it asks the user to confirm, and Execute
-        // follows the answer (No keeps the row, Yes removes it). A bin type that cannot be deleted is refused at the
-        // check. Needs the SQL Server stand-in.
+        // follows the answer (No keeps the row, Yes removes it). Rules of the bin announced over IPDP are listed by the
+        // bin manager. A bin type that cannot be deleted is refused at the check. Needs the SQL Server stand-in.
         [Fact]
         public void NewBinIsStoredInTheDatabaseBinTreeAndDeletedOnConfirmation()
         {
@@ -377,9 +377,14 @@ namespace IPDirector.Tests
                     question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_NO);
                     Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
                     Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
+                    // rules of the bin that a station announces (its IPDP bin notify) are listed by the bin manager until it announces them deleted
+                    LogicStaticInternal.Instance.IpdpStatic.IpClientBinNotify.BroadCastBinRulesCreated(bin.ID.Value, LogicBinRulesFilter.Asset, LogicBinRulesFilter.None, DateTime.Now, DateTime.Now.AddDays(1));
+                    Assert.True(SpinWait.SpinUntil(() => manager.ExistBinRules(bin.ID.Value) != null, 10000));
                     question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
                     Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
                     Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
+                    LogicStaticInternal.Instance.IpdpStatic.IpClientBinNotify.BroadCastBinRulesDeleted(bin.ID.Value);
+                    Assert.True(SpinWait.SpinUntil(() => manager.ExistBinRules(bin.ID.Value) == null, 10000));
 
                     bin.Type.Value = CIPRemoteConstants.BinType.MultiBin_Unique;
                     Assert.True(manager.CreateDeleteBinAction(bin).ReturnCode == ReturnCode.NOT_ALLOWED);
@@ -440,6 +445,8 @@ namespace IPDirector.Tests
                     Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"));
                     ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
                     ILogicBin bin = manager.Execute(manager.CreateNewBinAction(null, name, CIPRemoteConstants.BinType.BIN).ReturnValue).ReturnValue.NewBin;
+                    // (the SynchroDB stand-in manages the XT once it has started: start-avsp.sh does not wait for it)
+                    Assert.True(SpinWait.SpinUntil(() => Count("SELECT COUNT(*) FROM RessourceManagement WHERE SynchroManaging <> -1") > 0, 60000));
                     // two clips of the XT in the bin: the first the administrator's, the second another user's
                     Count("INSERT INTO Users(Type, Name, Status) VALUES (1, @1, 0); SELECT 0", name);
                     for (int i = 0; i < 2; i++)

@@ -15,17 +15,18 @@ namespace RenlaNix
         public const int ASSETITEM_CUT = 0;
         public const int ASSETITEM_FILE = 1;
         public const int ASSETITEM_LIVE = 2;
-        public const int BinCmdAddElem = 1;
-        public const int BinCmdAddRule = 2;
+        // the command bytes of the bin notify and command frames (008 IpClientBinNotify/IpClientBinCommand *_V1)
+        public const int BinCmdAddElem = 7;
+        public const int BinCmdAddRule = 9;
         public const int BinCmdDelete = 3;
-        public const int BinCmdDeleteRule = 4;
-        public const int BinCmdEditRule = 5;
-        public const int BinCmdInsert = 6;
-        public const int BinCmdModifyProperties = 7;
-        public const int BinCmdMove = 8;
-        public const int BinCmdPerformRules = 9;
-        public const int BinCmdRefreshBinsTree = 10;
-        public const int BinCmdRemoveElem = 11;
+        public const int BinCmdDeleteRule = 11;
+        public const int BinCmdEditRule = 10;
+        public const int BinCmdInsert = 1;
+        public const int BinCmdModifyProperties = 2;
+        public const int BinCmdMove = 4;
+        public const int BinCmdPerformRules = 1;
+        public const int BinCmdRefreshBinsTree = 5;
+        public const int BinCmdRemoveElem = 8;
         public const int Cdm2MaxEncoderErrorLength = 256;
         public const int Cdm2MaxEncoderProfileConfigLength = 1024;
         public const int Cdm2MaxFilenameLength = 260;
@@ -1457,16 +1458,16 @@ namespace RenlaNix
 
         public enum CommandID : byte
         {
-            CMD_BIN_CREATED = 0,
-            CMD_BIN_DELETED = 1,
-            CMD_BIN_MOVED = 2,
-            CMD_BIN_PUBLISHED = 3,
-            CMD_BINRULES_CREATED = 4,
-            CMD_BINRULES_DELETED = 5,
-            CMD_BINRULES_UPDATED = 6,
-            CMD_BIN_UPDATED = 7,
-            CMD_ELEMBIN_INSERTED = 8,
-            CMD_ELEMBIN_REMOVED = 9,
+            CMD_BIN_CREATED = 1,
+            CMD_BIN_DELETED = 3,
+            CMD_BIN_MOVED = 4,
+            CMD_BIN_PUBLISHED = 12,
+            CMD_BINRULES_CREATED = 9,
+            CMD_BINRULES_DELETED = 11,
+            CMD_BINRULES_UPDATED = 10,
+            CMD_BIN_UPDATED = 2,
+            CMD_ELEMBIN_INSERTED = 7,
+            CMD_ELEMBIN_REMOVED = 8,
         }
 
         public enum CommandType : byte
