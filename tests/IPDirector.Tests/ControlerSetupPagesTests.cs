@@ -16,7 +16,7 @@ namespace IPDirector.Tests
     // J116, 022 and 016: each settings page of the Small Setup Configurator edits one controller-data object of the
     // configuration that the Logic loaded from the database (LoadDbInformation, the controller's ConnectDatabase);
     // Apply hands SmallConfig.To() to the Logic (SaveDbInformation, the controller's thExecuteApplyCommand), which
-    // writes it to the database. The configuration's collections are not filled here: under Mono their
+    // writes it to the database through 094's Configuration (J101: its users, targets, nearlines and XML units). The configuration's collections are not filled here: under Mono their
     // InsertItem/ClearItems need WPF's Application (InfraLibrary.ObservableCollection.InvokeIfRequired), so each test
     // loads its item with the item's own From and puts its To() in the Logic's list, as the collection's To does.
     // Needs the SQL Server stand-in (127.0.0.1, database IPDirector, login sa).
