@@ -24,13 +24,15 @@ namespace IPDirector.Tests
     {
         private static ILogicSmallSetupConfigurator s_Logic;
 
-        /// <summary>Logs in as the configurator does, runs _Apply on the loaded configuration, saves it (Apply: OK, or
-        /// refused when _Saved is false) and leaves the process without a database, as the other tests expect.</summary>
+        /// <summary>Logs in as the configurator does (with its config file's primary server), runs _Edit on the loaded
+        /// configuration, applies it (saved and the scheduler jobs configured, or refused when _Saved is false) and leaves
+        /// the process without a database, as the other tests expect.</summary>
         private static void LoadEditApply(Action<ILogicSmallConfig> _Edit, bool _Saved = true)
         {
             if (s_Logic == null)
             {
                 s_Logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
+                s_Logic.LoadConfigFiles();
             }
             try
             {
@@ -39,6 +41,11 @@ namespace IPDirector.Tests
                 _Edit(loaded.ReturnValue);
                 ReturnCodeGeneric<string> saved = s_Logic.SaveDbInformation(loaded.ReturnValue);
                 Assert.True((saved.ReturnCode == ReturnCode.OK) == _Saved, saved.ReturnValue);
+                if (_Saved)
+                {
+                    // the apply's last step (its progress: "Configuring the scheduler jobs")
+                    Assert.True(s_Logic.ConfigureIPSchedulerJobs().ReturnCode == ReturnCode.OK);
+                }
             }
             finally
             {
@@ -60,6 +67,25 @@ namespace IPDirector.Tests
                     reader.GetValues(row);
                     return row;
                 }
+            }
+        }
+
+        // J96/J101, Apply's last step (094 UpdateXMLFileHistoryParameter, 026 ParameterManagement): the XML history folder of
+        // the primary server that the configurator's config file names (127.0.0.1) replaces the database's parameter.
+        [Fact]
+        public void ApplySavesTheXmlHistoryFolderOfThePrimaryServer()
+        {
+            object[] stored = Row("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'XMLFileHistoryFolder'");
+            Row("DELETE FROM Parameter WHERE ParameterKey = 'XMLFileHistoryFolder'; INSERT INTO Parameter (ParameterKey, ParameterValue) VALUES ('XMLFileHistoryFolder', 'none')");
+            try
+            {
+                LoadEditApply(_config => { });
+
+                Assert.Equal(new object[] { @"\\127.0.0.1\XMLHistory" }, Row("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'XMLFileHistoryFolder'"));
+            }
+            finally
+            {
+                Row("DELETE FROM Parameter WHERE ParameterKey = 'XMLFileHistoryFolder'" + (stored == null ? "" : "; INSERT INTO Parameter (ParameterKey, ParameterValue) VALUES ('XMLFileHistoryFolder', @1)"), stored == null ? new object[0] : stored);
             }
         }
 

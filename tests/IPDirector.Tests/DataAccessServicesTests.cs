@@ -157,28 +157,6 @@ namespace IPDirector.Tests
             }
         }
 
-        // J96, 026 ParameterManagement (DAStatic.DbParamManager): a parameter saved by key is the row of the Parameter
-        // table that the programs read by that key; a second save replaces it. Needs the SQL Server stand-in.
-        [Fact]
-        public void SavedDbParameterIsStoredUnderItsKey()
-        {
-            string key = "DataAccessServicesTests" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
-            try
-            {
-                WithLayeredDatabase(() =>
-                {
-                    Assert.True(DAStatic.Instance.DbParamManager.SaveParameter(key, "12") == ReturnCode.OK);
-                    Assert.True(DAStatic.Instance.DbParamManager.SaveParameter(key, "13") == ReturnCode.OK);
-                });
-
-                Assert.Equal("13", Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
-            }
-            finally
-            {
-                Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
-            }
-        }
-
         // J94, 030 RessourceStringManagement as the Initializer installs it (AddMultiLingueConfig): with the database
         // connected it loads the strings of every language of Ressources; GetString gives the English text with its
         // %n placeholders filled, and the key itself for a key the database lacks. Needs the SQL Server stand-in.
