@@ -212,6 +212,27 @@ namespace IPDirector.Tests
             }
         }
 
+        // J91/J92/J101, users page (UserLayoutCommand): a layout of the database given to a user is linked to the user by
+        // Apply (094 LinkUsersLayouts, 025 LayoutStatic: its LayoutAccess row) and is the user's at the next login
+        // (GetUsersLayouts). The page's collection cannot take items under Mono: the layout goes in the Logic user's list.
+        [Fact]
+        public void UserLayoutOfTheUsersPageIsLinkedByApply()
+        {
+            string name = "layout" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Row("INSERT INTO Layout (Name, Type, IsFixed, Date) VALUES (@1, 0, @2, GETDATE()); INSERT INTO Users (Type, Name, Login, Status, IsAdmin, Guid, UserRightChanged) VALUES (1, @1, @1, 0, 0, NEWID(), 0)", name, false);
+            try
+            {
+                LoadEditApply(_config => _config.Users.Single(_user => _user.Name.Value == name).UserLayouts.Add(_config.Layouts.Single(_layout => _layout.Name.Value == name)));
+
+                Assert.NotNull(Row("SELECT LayoutAccess.UserID FROM LayoutAccess, Layout, Users WHERE LayoutAccess.LayoutID = Layout.ID AND LayoutAccess.UserID = Users.ID AND Layout.Name = @1 AND Users.Name = @1", name));
+                LoadEditApply(_config => Assert.Equal(name, Assert.Single(_config.Users.Single(_user => _user.Name.Value == name).UserLayouts).Name.Value));
+            }
+            finally
+            {
+                Row("DELETE FROM LayoutAccess WHERE LayoutID IN (SELECT ID FROM Layout WHERE Name = @1); DELETE FROM UserTree WHERE ChildID IN (SELECT ID FROM Users WHERE Name = @1); DELETE FROM Layout WHERE Name = @1; DELETE FROM Users WHERE Name = @1", name);
+            }
+        }
+
         // J116, backup devices page: AddXMLUnitCommand makes a unit "new XMLUnit" with a negative ID (the first new
         // one -2, GetNextNewXMLUnitID); the user names it, gives its backup path and file prefix and makes it the default; Apply
         // (094 SaveXMLUnits) creates its XMLUnit row, and a nearline whose page chose the new unit is saved with the

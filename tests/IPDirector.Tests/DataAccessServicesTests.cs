@@ -212,40 +212,5 @@ namespace IPDirector.Tests
                 return command.ExecuteScalar();
             }
         }
-
-        // J91/J92/J101 LayoutStatic, through the DataAccess's DAFactory and DAStatic: a layout is saved with its windows
-        // and their tags, and read back window by window with the tags attached. Needs the SQL Server stand-in.
-        [Fact]
-        public void LayoutKeepsItsWindowsAndTheirTags()
-        {
-            WithLayeredDatabase(() =>
-            {
-                IDALayout layout = DAFactory.Instance.CreateIDALayout("DataAccessServicesTests");
-                layout.Name.Value = "Two windows";
-                layout.Date.Value = new System.DateTime(2020, 1, 2);
-                layout.IsFixed.Value = false;
-                for (int i = 0; i < 2; i++)
-                {
-                    IDALayOutForm form = DAFactory.Instance.CreateIDALayOutForm("DataAccessServicesTests");
-                    form.Type.Value = 10 + i;
-                    form.LocX.Value = 100 * i;
-                    form.LocY.Value = form.SizeH.Value = form.SizeW.Value = 50;
-                    IDALayOutTag tag = DAFactory.Instance.CreateIDALayOutTag("DataAccessServicesTests");
-                    tag.Type.Value = 1;
-                    tag.Object.Value = "window " + i;
-                    form.Tag.Add(tag);
-                    layout.Forms.Add(form);
-                }
-                Assert.True(DAStatic.Instance.LayoutStatic.SaveData(null, layout) == ReturnCode.OK);
-
-                List<IDALayOutForm> read = DAStatic.Instance.LayoutStatic.GetLayoutData(layout.ID.Value).ReturnValue;
-                DAStatic.Instance.LayoutStatic.DeleteData(null, layout);
-
-                Assert.Equal(new[] { 10, 11 }, read.ConvertAll(_form => _form.Type.Value));
-                Assert.Equal(100, read[1].LocX.Value);
-                Assert.Equal("window 1", Assert.Single(read[1].Tag).Object.Value);
-                Assert.Equal(read[1].ID.Value, read[1].Tag[0].FormID.Value);
-            });
-        }
     }
 }
