@@ -16,7 +16,7 @@ namespace IPDirector.Tests
     // J116, 022 and 016: each settings page of the Small Setup Configurator edits one controller-data object of the
     // configuration that the Logic loaded from the database (LoadDbInformation, the controller's ConnectDatabase);
     // Apply hands SmallConfig.To() to the Logic (SaveDbInformation, the controller's thExecuteApplyCommand), which
-    // writes it to the database. The configuration's collections are not filled here: under Mono their
+    // writes it to the database through 094's Configuration (J101: its users, targets, nearlines and XML units). The configuration's collections are not filled here: under Mono their
     // InsertItem/ClearItems need WPF's Application (InfraLibrary.ObservableCollection.InvokeIfRequired), so each test
     // loads its item with the item's own From and puts its To() in the Logic's list, as the collection's To does.
     // Needs the SQL Server stand-in (127.0.0.1, database IPDirector, login sa).
@@ -24,13 +24,15 @@ namespace IPDirector.Tests
     {
         private static ILogicSmallSetupConfigurator s_Logic;
 
-        /// <summary>Logs in as the configurator does, runs _Apply on the loaded configuration, saves it (Apply: OK, or
-        /// refused when _Saved is false) and leaves the process without a database, as the other tests expect.</summary>
+        /// <summary>Logs in as the configurator does (with its config file's primary server), runs _Edit on the loaded
+        /// configuration, applies it (saved and the scheduler jobs configured, or refused when _Saved is false) and leaves
+        /// the process without a database, as the other tests expect.</summary>
         private static void LoadEditApply(Action<ILogicSmallConfig> _Edit, bool _Saved = true)
         {
             if (s_Logic == null)
             {
                 s_Logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
+                s_Logic.LoadConfigFiles();
             }
             try
             {
@@ -39,6 +41,11 @@ namespace IPDirector.Tests
                 _Edit(loaded.ReturnValue);
                 ReturnCodeGeneric<string> saved = s_Logic.SaveDbInformation(loaded.ReturnValue);
                 Assert.True((saved.ReturnCode == ReturnCode.OK) == _Saved, saved.ReturnValue);
+                if (_Saved)
+                {
+                    // the apply's last step (its progress: "Configuring the scheduler jobs")
+                    Assert.True(s_Logic.ConfigureIPSchedulerJobs().ReturnCode == ReturnCode.OK);
+                }
             }
             finally
             {
@@ -60,6 +67,25 @@ namespace IPDirector.Tests
                     reader.GetValues(row);
                     return row;
                 }
+            }
+        }
+
+        // J96/J101, Apply's last step (094 UpdateXMLFileHistoryParameter, 026 ParameterManagement): the XML history folder of
+        // the primary server that the configurator's config file names (127.0.0.1) replaces the database's parameter.
+        [Fact]
+        public void ApplySavesTheXmlHistoryFolderOfThePrimaryServer()
+        {
+            object[] stored = Row("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'XMLFileHistoryFolder'");
+            Row("DELETE FROM Parameter WHERE ParameterKey = 'XMLFileHistoryFolder'; INSERT INTO Parameter (ParameterKey, ParameterValue) VALUES ('XMLFileHistoryFolder', 'none')");
+            try
+            {
+                LoadEditApply(_config => { });
+
+                Assert.Equal(new object[] { @"\\127.0.0.1\XMLHistory" }, Row("SELECT ParameterValue FROM Parameter WHERE ParameterKey = 'XMLFileHistoryFolder'"));
+            }
+            finally
+            {
+                Row("DELETE FROM Parameter WHERE ParameterKey = 'XMLFileHistoryFolder'" + (stored == null ? "" : "; INSERT INTO Parameter (ParameterKey, ParameterValue) VALUES ('XMLFileHistoryFolder', @1)"), stored == null ? new object[0] : stored);
             }
         }
 
@@ -183,6 +209,27 @@ namespace IPDirector.Tests
             finally
             {
                 Row("DELETE FROM UserTree WHERE ChildID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Users WHERE Login = @1", login);
+            }
+        }
+
+        // J91/J92/J101, users page (UserLayoutCommand): a layout of the database given to a user is linked to the user by
+        // Apply (094 LinkUsersLayouts, 025 LayoutStatic: its LayoutAccess row) and is the user's at the next login
+        // (GetUsersLayouts). The page's collection cannot take items under Mono: the layout goes in the Logic user's list.
+        [Fact]
+        public void UserLayoutOfTheUsersPageIsLinkedByApply()
+        {
+            string name = "layout" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Row("INSERT INTO Layout (Name, Type, IsFixed, Date) VALUES (@1, 0, @2, GETDATE()); INSERT INTO Users (Type, Name, Login, Status, IsAdmin, Guid, UserRightChanged) VALUES (1, @1, @1, 0, 0, NEWID(), 0)", name, false);
+            try
+            {
+                LoadEditApply(_config => _config.Users.Single(_user => _user.Name.Value == name).UserLayouts.Add(_config.Layouts.Single(_layout => _layout.Name.Value == name)));
+
+                Assert.NotNull(Row("SELECT LayoutAccess.UserID FROM LayoutAccess, Layout, Users WHERE LayoutAccess.LayoutID = Layout.ID AND LayoutAccess.UserID = Users.ID AND Layout.Name = @1 AND Users.Name = @1", name));
+                LoadEditApply(_config => Assert.Equal(name, Assert.Single(_config.Users.Single(_user => _user.Name.Value == name).UserLayouts).Name.Value));
+            }
+            finally
+            {
+                Row("DELETE FROM LayoutAccess WHERE LayoutID IN (SELECT ID FROM Layout WHERE Name = @1); DELETE FROM UserTree WHERE ChildID IN (SELECT ID FROM Users WHERE Name = @1); DELETE FROM Layout WHERE Name = @1; DELETE FROM Users WHERE Name = @1", name);
             }
         }
 
