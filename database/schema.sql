@@ -316,7 +316,7 @@ CREATE TABLE dbo.CleanEditTimeline (
     Name text,
     Description text,
     CreationDate timestamp,
-    VideoFormat smallint,
+    VideoFormat tinyint,
     Duration integer,
     Class text,
     PlstFile text,

@@ -14,7 +14,8 @@ namespace IPDirector.Tests
     /// active Evnetro job whose members name this machine (its machine ID's low byte; Job, JobCaract) and lists that studio's production requests
     /// (EvnetroMetaDataProd); its buttons start, end and publish a requested production (its status in the database, an
     /// UPDATE_PROD_STATUS file each, then the request and its playlist's CSV EDL, in the job's exchange folder, IP.OUT, a folder that the test makes). The IP Scheduler
-    /// that runs such jobs is absent: the test writes the job's rows. Needs the
+    /// that runs such jobs is absent: the test writes the job's rows, a second request in a train back-up that it runs (which
+    /// the cancel button stops) and the clean-edit timelines it makes (which the panel's View Edits menu lists). Needs the
     /// SQL Server stand-in and the AVSP stand-ins (the machine ID comes from the routing service).
     /// </summary>
     public class LegacyProductionExchangeTests
@@ -58,6 +59,9 @@ namespace IPDirector.Tests
                 db.Insert(out rows, "INSERT INTO PlaylistElem (PlaylistItemID, ElemType, IpdPosition, Comment, ElemGuid, SQLStatus) VALUES (@1, 9, 0, 'opening', NEWID(), 1), (@1, 9, 1, 'closing', NEWID(), 1)", playlist);
                 db.Insert(out rows, "INSERT INTO EvnetroMetaDataProd (ID, VarID, StudioID, Status, StartedOn, Acronyme_Emission, Titre_Emission, Numero_Production, TypePrise, IDPrise, TypePJ, IDPJ) VALUES (@1, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @9)",
                     production, studio, Evnetro.Evnetro.Status.New_Prod, DateTime.Now, "NEWS", "Evening news", "123/1", (int)Evnetro.Evnetro.AttachTypes.ClipList, playlist, (int)Evnetro.Evnetro.AttachTypes.PlayList);
+                db.Insert(out rows, "INSERT INTO EvnetroMetaDataProd (ID, VarID, StudioID, Status, StartedOn, Acronyme_Emission, Titre_Emission, Numero_Production, TypePrise, IDPrise, TypePJ, IDPJ) VALUES (@1, @1, @2, @3, @4, 'MAG', 'Late show', '', 0, 0, 0, 0)",
+                    production + "T", studio, (int)Evnetro.Evnetro.Status.ENRPOSTPROD.EnCours, DateTime.Now);
+                db.Insert(out rows, "INSERT INTO CleanEditTimeline (Name, Description, CreationDate, VideoFormat, Duration, Class) VALUES (@1, 'first edit', @2, 1, 250, 'CE'), (@1, 'second edit', @2, 1, 500, 'CE')", production, DateTime.Now);
 
                 main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
                     .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.IHMEVNETRO)).PerformClick();
@@ -88,10 +92,30 @@ namespace IPDirector.Tests
                 Assert.Equal(Evnetro.Evnetro.Status.Send_CE, Convert.ToInt32(status));
                 Assert.Single(Directory.GetFiles(exchange, "*NEW_PROD.XML"));
                 Assert.Equal(2, File.ReadAllLines(Directory.GetFiles(exchange, "*_" + production + ".csv").Single()).Length);
+
+                // cancel the train back-up of the other request: its status and a third status file
+                DataGridViewRow train = requests.Rows.Cast<DataGridViewRow>().Single(row => row.Cells.Cast<DataGridViewCell>().Any(cell => "Late show".Equals(cell.Value)));
+                requests.ClearSelection();
+                requests.CurrentCell = train.Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+                train.Selected = true;
+                LorviDor.IpdButton cancel = (LorviDor.IpdButton)panel.Controls.Find("btnAnnuler", true).Single();
+                Assert.True(cancel.Enabled, "a running train back-up can be cancelled");
+                cancel.PerformClick();
+                db.Scalar(ref status, "SELECT Status FROM EvnetroMetaDataProd WHERE ID = @1", production + "T");
+                Assert.Equal(Evnetro.Evnetro.Status.Terminated_By_User, Convert.ToInt32(status));
+                Assert.Equal(3, Directory.GetFiles(exchange, "*UPDATE_PROD_STATUS.XML").Length);
+
+                // the View Edits menu opens the list of the clean-edit timelines (DoOpenCETimelines)
+                requests.ContextMenuStrip.Items["ViewEdits"].PerformClick();
+                DataGridView edits = main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<Evnetro.CETimelines>().Single()
+                    .Controls.Find("editListDataGrid", true).OfType<DataGridView>().Single();
+                Assert.Equal(new[] { "first edit", "second edit" }, edits.Rows.Cast<DataGridViewRow>().Where(row => production.Equals(row.Cells[1].Value))
+                    .Select(row => (string)row.Cells[2].Value).OrderBy(text => text));
             }
             finally
             {
-                db.Delete(out rows, "DELETE FROM EvnetroMetaDataProd WHERE ID = @1", production);
+                db.Delete(out rows, "DELETE FROM EvnetroMetaDataProd WHERE ID = @1 OR ID = @2", production, production + "T");
+                db.Delete(out rows, "DELETE FROM CleanEditTimeline WHERE Name = @1", production);
                 db.Delete(out rows, "DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1)", production);
                 db.Delete(out rows, "DELETE FROM PlaylistItem WHERE Name = @1", production);
                 if (job != null)

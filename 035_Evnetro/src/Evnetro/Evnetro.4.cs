@@ -1103,7 +1103,8 @@ namespace Evnetro
         {
             try
             {
-                if (e.StateChanged != DataGridViewElementStates.Selected)
+                // Mono hands the row's whole state, not only the state that changed
+                if ((e.StateChanged & DataGridViewElementStates.Selected) == 0)
                     return;
 
                 DataGridViewRow row = new DataGridViewRow();
