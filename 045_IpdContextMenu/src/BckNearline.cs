@@ -56,7 +56,8 @@ namespace IpdContextMenu
                 foreach (Storage storage in storages)
                 {
                     ToolStripMenuItem item = new ToolStripMenuItem(storage.Name.IsNull ? "" : storage.Name.Value);
-                    item.Tag = storage.ID.Value;
+                    // the storage's root directory, where SendToNearLine copies
+                    item.Tag = storage.DirectoryID.Value;
                     item.Enabled = UserManager.CUserManager.UserManager.CanI(UserManager.DIRECTORYOp.WRITE, storage.ID.Value, true);
                     item.Click += new EventHandler(toolStripMenuItem_Click);
                     m_Father.DropDownItems.Add(item);

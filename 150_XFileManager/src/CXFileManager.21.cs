@@ -358,7 +358,7 @@ namespace XFileManager
                 m_UserID = _UserID;
             }
 
-            public enum DestinationTypes { BackupUnit, Directory, Restore, CopyGbEth, Nearline = Directory };
+            public enum DestinationTypes { BackupUnit, Directory, Restore, CopyGbEth, Nearline = BackupUnit };
 
             /// <summary>
             /// Unlike the other constructors, this one sets no SilentMode, RestoreInAnotherAsset or

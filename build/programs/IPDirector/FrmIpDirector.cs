@@ -115,9 +115,14 @@ namespace IpDirector
             if (!UserManager.CUserManager.UserManager.AuthentifyUser(this))
                 Close();
             else
+            {
                 // 041: other programs close this one through the "CloseApp" object on 127.0.0.1, at the port the
                 // database gives (read once the connection is up: the login has used it)
                 CloseApp.CInterrop.Interrop.Init();
+                // 132's SDTI network and nearline directories of the user, which the panels and 150 read
+                if (m_IpdConnection != null)
+                    JalreDor.SdtiNetworkClient.Instance.Init(m_IpdConnection.pAVSP);
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
