@@ -158,6 +158,7 @@ namespace SynchroDB
                 switch ((byte)data.intCommande)
                 {
                     case IpClientClipCommand.CMD_MAKE_CLIP_V1:
+                        RecordedFrom((Clip)fields[6], (IDLSMEx)fields[0]);
                         SaveClip(from, (Clip)fields[6], (int)fields[4], Array.ConvertAll(((GroupList)fields[5]).Groups, g => g.Value), false);
                         break;
                     case IpClientClipCommand.CMD_UPDATE_CLIP_V1:
@@ -171,6 +172,22 @@ namespace SynchroDB
             catch (Exception ex)
             {
                 CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        /// <summary>A copy (074 names its source clip) is recorded from the source clip's own recording, as the XT that
+        /// makes it reports: the new asset item takes the source's SourceLouthID and SourceName.</summary>
+        private static void RecordedFrom(Clip _Clip, IDLSMEx _Source)
+        {
+            AssetItem source = new AssetItem();
+            source.LsmSerialNum.Value = _Source.LsmSerialNum.Value;
+            source.LsmID.Value = _Source.LsmID.Value;
+            source.Camera.Value = _Source.Camera.Value;
+            List<AssetItem> found = _Clip.SourceLouthID.IsNull ? source.SelectFromDB<AssetItem>(false) : null;
+            if (found != null && found.Count == 1)
+            {
+                _Clip.SourceLouthID.Value = found[0].SourceLouthID.Value;
+                _Clip.SourceName.Value = found[0].SourceName.Value;
             }
         }
 
@@ -189,6 +206,9 @@ namespace SynchroDB
             {
                 saved = _Clip.SaveIntoDBEx(db, numUser, _UserID, _Groups, _Update, out assetItemID, out assetID, out error, out linked,
                     out varIDChanged, out tcRestripped, out modifyTcIn, out retrimmed) && error == TorvoLinReturnCode.General.Default.OK;
+                // the save leaves the item TO_CREATE until its XT holds the clip: the XT stand-in keeps no clip, so it is live at once
+                int rows;
+                saved = saved && db.Update(out rows, "UPDATE AssetItem SET Status = @1 WHERE ID = @2", (byte)CIPRemoteConstants.SQLStatus.Available, assetItemID) == TorvoLinReturnCode.General.Default.OK;
             }
             finally
             {

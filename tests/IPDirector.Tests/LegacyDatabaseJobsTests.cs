@@ -486,6 +486,70 @@ namespace IPDirector.Tests
             }
         }
 
+        // J32, 074 CIPClipManager: a clip recorded on the XT (an asset with its item at the XT's serial number, recorded
+        // from a source) is protected, copied to another ID of the XT and the copy deleted, each through the SynchroDB
+        // that manages the XT, which writes the AssetItem rows; a copy to an ID out of range is refused. Making a clip
+        // is licence-gated (ClipCreationRefusedWithoutLicence).
+        [Fact]
+        public void ClipProtectedCopiedAndDeleted()
+        {
+            ProgramRunner.RunInProgramDomain(ClipLifecycleJob);
+        }
+
+        private static void ClipLifecycleJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            int xt = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            string name = Unique("J32 ");
+            short id = (short)(100 + new Random().Next(800));
+            while (Convert.ToInt32(Sql("SELECT COUNT(*) FROM AssetItem WHERE LsmID BETWEEN @1 AND @1 + 1", id)) > 0)
+                id = (short)(100 + new Random().Next(800));
+            Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+            Sql("INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status, BorneIn, BorneOut, IsTrain, MediaItemID, SourceLouthID, SourceName) SELECT ID, Name, "
+                + (byte)RenlaNix.CIPRemoteConstants.AssetItemType.CLIP + ", (SELECT Mode FROM Storage WHERE SerialNumber = " + xt + "), " + xt + ", " + id + ", 'A', 1, 1, 0, 500, 0, 0, 'SRC0001', 'REC1' FROM Asset WHERE Name = @1", name);
+            int clip = Convert.ToInt32(Sql("SELECT ID FROM AssetItem WHERE Name = @1", name));
+            IPClipManager.CIPClipManager manager = null;
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+                manager = new IPClipManager.CIPClipManager(null, "tests", "");
+                // the SynchroDB that manages the XT, once the AVSP client has joined the routing service
+                uint synchroDB = 0;
+                WaitFor(() => JalreDor.SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(xt, out synchroDB));
+                Assert.True(JalreDor.SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(xt, out synchroDB), "the XT's SynchroDB");
+                CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)CIpRemoteCom.SocketStaticType.ClientIP);
+                Stopwatch watch = Stopwatch.StartNew();
+                while (avsp.GetApplicationListId(synchroDB, (byte)CIpRemoteCom.SocketStaticType.SynchroDB) < 0 && watch.ElapsedMilliseconds < 30000)
+                    Thread.Sleep(100);
+
+                Assert.True(manager.SetClipProtectedStatus(clip, 1) == TorvoLinReturnCode.General.Default.OK, "protect");
+                // the SynchroDB saves the change, then the clip is live again
+                WaitFor(() => Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)) == "1");
+                Assert.Equal("1", Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)));
+
+                Func<short, IDLSMEx> at = lsmID => { IDLSMEx place = new IDLSMEx(); place.LsmSerialNum.Value = xt; place.LsmID.Value = lsmID; place.Camera.Value = 'B'; return place; };
+                uint request;
+                Assert.True(manager.copyClip(clip, at(5), 1, out request) == TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.BAD_CLIP_ID, "copy out of range");
+                Assert.True(manager.copyClip(clip, at((short)(id + 1)), 1, out request) == TorvoLinReturnCode.General.Default.OK, "copy");
+                Func<short, object> copyAt = lsmID => Sql("SELECT ID FROM AssetItem WHERE LsmSerialNum = " + xt + " AND Camera = 'B' AND Status = 1 AND LsmID = @1", lsmID);
+                WaitFor(() => copyAt((short)(id + 1)) != null);
+                int copy = Convert.ToInt32(copyAt((short)(id + 1)));
+
+                Assert.True(manager.deleteAssetItem(copy, 0) == TorvoLinReturnCode.General.Default.OK, "delete");
+                WaitFor(() => Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)) != 1);
+                Assert.Equal((int)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)));
+            }
+            finally
+            {
+                if (manager != null)
+                    manager.Dispose();
+                Sql("DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1 OR AssetID IN (SELECT ID FROM Asset WHERE Name = @1)); "
+                    + "DELETE FROM MediaItem WHERE ID IN (SELECT MediaItemID FROM AssetItem WHERE Name = @1); DELETE FROM TargetHistoryJob WHERE ElementName = @1; DELETE FROM AssetItem WHERE Name = @1 OR AssetID IN (SELECT ID FROM Asset WHERE Name = @1); DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         /// <summary>
         /// As IP Director's Program.Main: its database, the localised strings, the main window and the login; then the
         /// main window's Database Explorer, maximized.

@@ -387,7 +387,7 @@ namespace RenlaNix
             ASSET_ITEM_PICTURES = 11,
             ASSETITEM_REC = 12,
             ASSET_ITEM_TYPE_AUDIO = 13,
-            ASSET_ITEM_TYPE_AV = 14,
+            ASSET_ITEM_TYPE_AV = CLIP, // 074 reads the XT position (LsmID, camera, serial number) of a clip's asset item by this type
             ASSETITEM_TYPE_MEDIACLIP_RECORDED = 15,
             ASSETITEMTYPE_MEDIAITEM = 16,
             ASSETITEMTYPE_PROXYITEM = 17,
@@ -524,8 +524,8 @@ namespace RenlaNix
             TYPE_XT = 136,
             UtPlaylistItem = 137,
             VERSION = 138,
-            VIDEO = 139,
-            Video = 139,
+            VIDEO = CLIP, // 074 deletes an XT's clip by this type and 071 reads an ingest's recorded clip by it: an XT's asset items are of one type
+            Video = CLIP,
             VIDEO_ASSET_ITEM = 140,
             VIRTUAL = 141,
             Virtual = 141,
@@ -3576,7 +3576,7 @@ namespace RenlaNix
             METADATA = 81,
             MIX = 82,
             Mixed = 83,
-            MODE_LIVE = 84,
+            MODE_LIVE = XT, // a clip recorded on an XT has its storage's mode: 074 copies it to a storage of that mode and groups it as a live clip
             MODE_MANUAL = 85,
             MODE_NORMAL = 0,   // 137 lists its recorders, normal (high-res) ones, with Mode = 0
             MODE_PLAY = 87,
@@ -4483,7 +4483,7 @@ namespace RenlaNix
 
         public enum ProviderType : byte
         {
-            DDD = 0,
+            DDD = 4, // 074 sends the copy of a clip under it to the SynchroDB, whose socket type (012 SocketStaticType.SynchroDB) its other clip commands name as 4
         }
 
         public enum ProxyMode
@@ -5008,7 +5008,7 @@ namespace RenlaNix
             NotExist = 61,
             NotLocked = 62,
             Offline = 63,
-            OK = 64,
+            OK = Available, // the live row: 074 copies a clip whose asset item has it, as the SynchroDB writes and deletes them with 1
             ON = 65,
             ON_AIR = 66,
             // the live row again: 108 keeps the ganged playlists whose SQLStatus is ONLINE, 077 loads them as Available
