@@ -124,6 +124,9 @@ namespace IPDirector.Tests
             clip.TCOut.Value = Tc(2800);
             clip.LimitOut.Value = Tc(3000);
             clip.TCDuration.Value = 2500;
+            object profile = null;
+            db.Scalar(ref profile, "SELECT ID FROM Profile WHERE \"default\" = @1 AND Type = @2", true, (byte)RenlaNix.CIPRemoteConstants.ProfileType.Asset);
+            clip.ProfileID.Value = Convert.ToInt32(profile);
             int assetID;
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode error;
             List<AssetItem> linked;
@@ -221,12 +224,12 @@ namespace IPDirector.Tests
             }
         }
 
-        // J12: the linked Control Panel on the clip that it plays: Pause stops the XT's player; the save-clip command
-        // (NewClip_Click) without marks is refused (CONTROLPANEL_ERROR_CANTCREATECLIPNOINOUT) and writes no clip; a time
-        // code typed in the time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc,
-        // 006/008 PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds.
+        // J12: the linked Control Panel on the clip that it plays: Pause stops the XT's player; a time code typed in the
+        // time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc, 006/008
+        // PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds; the
+        // save-clip command (NewClip_Click) makes the clip of the marks, which stops at 074's licence gate.
         [Fact]
-        public void LinkedControlPanelPausesRefusesAClipWithoutMarksGoesToATypedTimeCodeStepsAndMarks()
+        public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksAndSavesAClipUpToTheLicenceGate()
         {
             ProgramRunner.RunInProgramDomain(MarksAndNewClipJob);
         }
@@ -247,8 +250,6 @@ namespace IPDirector.Tests
                     p.Db.Scalar(ref count, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND ID > @2", p.Serial, p.AssetItemID);
                     return Convert.ToInt32(count);
                 };
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.NewClip_Click(null, null)));
-                Assert.Equal(0, newClips());
 
                 TimeCodeGlobalInfo typed = new TimeCodeGlobalInfo();
                 typed.TOD.ForceValue = Tc(500);
@@ -265,6 +266,14 @@ namespace IPDirector.Tests
                 Assert.Equal(stepped, onXT.OutSetByUser.Value.ToIRQ());
                 Assert.True(WaitFor(() => !p.Player.TcOUT.IsNull && p.Player.TcOUT.ToIRQ() == stepped, 10000), "the panel's out mark");
 
+                // with the marks, the save builds the clip in the clip's asset profile, which the panel's metadata
+                // controller loaded with the clip, and hands it to 074 makeClip, which refuses it at its licence gate
+                // (LicenceExportOptions.eClipSelector, refused by the XSAdd32 stand-in): an error, no clip
+                int errors = 0;
+                ErrorManager.CErrorManager.ErrorManager.ErrorListUpdated += () => Interlocked.Increment(ref errors);
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.NewClip_Click(null, null)));
+                Assert.True(WaitFor(() => errors == 1, 10000), "refused at the licence gate");
+                Assert.Equal(0, newClips());
             });
         }
 

@@ -377,6 +377,7 @@ namespace ControlPanel
                 }
                 InitializeComponent();
                 m_PlayerControler = new PlayerControler.CPlayerControler(this);
+                m_PlayerControler.MetadataController = MetadataController;
                 m_CVdrEventCatcher = new PlayerControler.CVdrEventCatcher(m_PlayerControler);
                 transportBar.VdrEventCatcher = m_CVdrEventCatcher;
                 channelInfo.VdrEventCatcher = m_CVdrEventCatcher;
