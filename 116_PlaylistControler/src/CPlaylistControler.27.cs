@@ -331,7 +331,7 @@ namespace PlaylistControler
                             // Walks backwards from the item before the last selected one, looking
                             // for the nearest Fx element to end the loop on; if none is found, the
                             // last selected item stays the end.
-                            for (i = lselection[lselection.Count - 1] - 1; i < m_PlaylistItem.PlaylistElems.Count; i--)
+                            for (i = lselection[lselection.Count - 1] - 1; i >= 0; i--)
                             {
                                 if (m_PlaylistItem.PlaylistElems[i].Value.ElemType.Value == ElemPlsType.itemTypeFx)
                                 {

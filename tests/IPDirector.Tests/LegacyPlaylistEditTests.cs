@@ -166,6 +166,71 @@ namespace IPDirector.Tests
             }
         }
 
+        // J14: in a playlist of two comments, the panel's Loop command loops the two rows the user selects, once its
+        // dialog is taken.
+        [Fact]
+        public void PlaylistPanelLoopsTheSelectedElements()
+        {
+            ProgramRunner.RunInProgramDomain(LoopJob);
+        }
+
+        private static void LoopJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            string name = "J14 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                foreach (string comment in new[] { "a", "b" })
+                {
+                    int count = panel.PlaylistItem.PlaylistElems.Count;
+                    Assert.True(panel.InsertComment(comment, Color.Black, Color.White, CSettingList.PlayListInsertMode.After, -1), comment);
+                    Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems.Count == count + 1), comment + " shown");
+                }
+                Func<string> rows = () => Convert.ToString(LegacyDatabaseJobsTests.Sql("SELECT string_agg(Comment || ':' || coalesce(IDLoop, 0), ',' " +
+                    "ORDER BY IpdPosition) FROM PlaylistElem WHERE PlaylistItemID = @1", id));
+
+                // the Loop dialog, taken with its default (an infinite loop)
+                int shown = 0;
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+                user.Tick += (o, e) =>
+                {
+                    foreach (FrmAddLoop dialog in System.Windows.Forms.Application.OpenForms.OfType<FrmAddLoop>().ToList())
+                    {
+                        shown++;
+                        ((System.Windows.Forms.IButtonControl)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                    }
+                };
+                user.Start();
+                Assert.True(Pump(() => view.ClipListDataGrid.Rows.Count == 2), "rows shown");
+                Select(view, 0, 1);
+                panel.AddLoop();
+                user.Stop();
+                Assert.Equal(1, shown);
+                Assert.True(Pump(() => !rows().Contains(":0")), "loop written: " + rows());
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
