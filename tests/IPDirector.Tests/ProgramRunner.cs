@@ -174,7 +174,7 @@ namespace IPDirector.Tests
                 if (!output.Result.Contains(c_JobDone))
                 {
                     string text = output.Result + error.Result;
-                    throw new Exception(text.Length > 20000 ? text.Substring(text.Length - 20000) : text);
+                    throw new Exception(text.Length > 20000 ? text.Substring(0, 10000) + "\n...\n" + text.Substring(text.Length - 10000) : text);
                 }
             }
         }
