@@ -1142,7 +1142,7 @@ CREATE TABLE dbo.KeywordGrid (
     Name text,
     Description text,
     LockedBy integer,
-    Date timestamp,
+    Date timestamp DEFAULT LOCALTIMESTAMP,  -- J28: 050 reads the date that its INSERT leaves to the database
     ThirdParty_ID text,
     NumberOfColumns tinyint,
     NumberOfRows tinyint,
@@ -1181,7 +1181,7 @@ CREATE TABLE dbo.KeywordTree (
     Name text,
     Description text,
     LockedBy integer,
-    Date timestamp,
+    Date timestamp DEFAULT LOCALTIMESTAMP,  -- J28: 050 reads the date that its INSERT leaves to the database
     ThirdPartyID text,
     Guid uuid,
     PRIMARY KEY (ID)

@@ -419,6 +419,57 @@ namespace IPDirector.Tests
             }
         }
 
+        // J28, 050 CKeywordOperations: a dictionary is made (a name longer than the 24 characters allowed is refused),
+        // locked by the logged-in user, whom IsLocked names, unlocked and deleted; a keyword grid of two pages is made and
+        // opened again from the database with its pages, then deleted.
+        [Fact]
+        public void DictionaryLockedAndKeywordGridOpenedFromTheDatabase()
+        {
+            ProgramRunner.RunInProgramDomain(DictionaryJob);
+        }
+
+        private static void DictionaryJob()
+        {
+            string name = Unique("J28 ");
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+                KeywordOperations.CKeywordOperations keywords = KeywordOperations.CKeywordOperations.GetKeywordOperationsObject();
+                int dictionary, user = UserManager.CUserManager.UserManager.UserID;
+                Assert.False(keywords.CreateDictionary(name + " too long for a name", "", out dictionary) == TorvoLinReturnCode.General.Default.OK, "long name");
+                Assert.True(keywords.CreateDictionary(name, "football", out dictionary) == TorvoLinReturnCode.General.Default.OK, "dictionary");
+                Assert.Equal(dictionary, Convert.ToInt32(Sql("SELECT ID FROM KeywordTree WHERE Name = @1", name)));
+
+                Assert.True(keywords.LockDictionary(dictionary, user) == TorvoLinReturnCode.General.Default.OK, "lock");
+                bool locked;
+                int by;
+                string login;
+                Assert.True(keywords.IsLocked(KeywordOperations.CKeywordOperations.WHICHTABLE.DICO_ONLY, dictionary, out locked, out by, out login) == TorvoLinReturnCode.General.Default.OK);
+                Assert.Equal(new object[] { true, user, "admin" }, new object[] { locked, by, login });
+                Assert.True(keywords.UnlockDictionary(dictionary) == TorvoLinReturnCode.General.Default.OK, "unlock");
+                keywords.IsLocked(KeywordOperations.CKeywordOperations.WHICHTABLE.DICO_ONLY, dictionary, out locked, out by, out login);
+                Assert.False(locked);
+                Assert.True(keywords.DeleteDictionary(dictionary) == TorvoLinReturnCode.General.Default.OK, "delete dictionary");
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM KeywordTree WHERE Name = @1", name)));
+
+                KeywordOperations.CKeywordGrid grid = new KeywordOperations.CKeywordGrid { Name = name, Description = "", ColCount = 4, RowCount = 5, TabCount = 2, ThirdPartyID = "" };
+                Assert.True(keywords.CreateKeywordGrid(ref grid) == TorvoLinReturnCode.General.Default.OK, "grid");
+                KeywordOperations.CKeywordGrid opened = new KeywordOperations.CKeywordGrid();
+                Assert.True(keywords.LoadKeywordGrid(grid.ID, ref opened) == TorvoLinReturnCode.General.Default.OK, "open grid");
+                Assert.Equal(new object[] { name, (byte)4, (byte)5, (byte)2 }, new object[] { opened.Name.Trim(), opened.ColCount, opened.RowCount, opened.TabCount });
+                Assert.True(keywords.DeleteGrid(grid.ID) == TorvoLinReturnCode.General.Default.OK, "delete grid");
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM KeywordGrid WHERE Name = @1", name)));
+            }
+            finally
+            {
+                Sql("DELETE FROM KeywordTreeAccess WHERE KeywordTreeID IN (SELECT ID FROM KeywordTree WHERE Name = @1); DELETE FROM KeywordTree WHERE Name = @1; SELECT 0", name);
+                Sql("DELETE FROM KeywordGridTab WHERE KWGridID IN (SELECT ID FROM KeywordGrid WHERE Name = @1); DELETE FROM KeywordGridAccess WHERE KeywordGridID IN (SELECT ID FROM KeywordGrid WHERE Name = @1); "
+                    + "DELETE FROM KeywordGrid WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         // J27, 109 MetadataManager and MetadataController: a text user field made as the profile editor's New field does (its
         // definition saved, then its column added to the user-field tables, as the name of a field the database holds is
         // refused), joined to a new profile, and a value set on a clip through that profile is read back by another
