@@ -44,7 +44,7 @@ CREATE TABLE dbo.Asset (
     TodTCOut bigint,
     TodTCLimitIn bigint,
     TodTCLimitOut bigint,
-    Guid uuid,
+    Guid uuid DEFAULT gen_random_uuid(),  -- a new ID for each row (newid()): 054's ingest plugin reads it
     CreationDate timestamp,
     InsertedDate timestamp,
     VirtualLsmSerialNum integer,
@@ -143,7 +143,7 @@ CREATE TABLE dbo.AssetItem (
     TargetID integer,
     DirectoryID integer,
     Filename text,
-    Guid uuid,
+    Guid uuid DEFAULT gen_random_uuid(),  -- a new ID for each row (newid()): 054's ingest plugin reads it
     AudioMode tinyint,
     AssetItemTodLimitOutOld bigint,
     HasError tinyint,

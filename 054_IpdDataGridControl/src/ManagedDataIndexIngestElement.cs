@@ -39,10 +39,11 @@ namespace IpdDataGridControl
 		#region Constructor
 
         /// <summary>
-        /// TCIn and TCOut are stored as given; nothing checks that TCIn precedes TCOut.
+        /// TCIn and TCOut are stored as given; nothing checks that TCIn precedes TCOut. The key is the block's, under
+        /// which PluginIngest keeps the element's data.
         /// </summary>
         public ManagedDataIndexIngestElement(int _ID, DateTime _TCIn, DateTime _TCOut, int _SourceItemID)
-            : base(typeof(IngestManagedData), GridElementType.Ingest, _ID)
+            : base(typeof(IngestManagedData), GridElementType.Block, _ID)
 		{
 			try
 			{

@@ -162,6 +162,8 @@ namespace IngestController
                     IngestObject.CIngest _ingest = new IngestObject.CIngest();
                     _ingest.CapacityList = m_model.SetCapacityList(_currentSourceController);
                     _ingest.SourceController = _currentSourceController;
+                    // the blocks waited for above: the list was cleared while they arrived, so no block reached it
+                    _ingest.BlockList = GetSourceBlock(_currentSourceController.CurrentSourceItems, m_model.BlockDictionary);
                     _m_ingestList.Add(_ingest);
                 }
             }

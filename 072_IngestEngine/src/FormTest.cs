@@ -35,7 +35,8 @@ namespace IngestEngine
             this.frmIngestScheduler.Dock = DockStyle.Fill;
             this.frmIngestScheduler.Name = "frmIngestScheduler";
             this.pnlControls.Controls.Add(this.frmIngestScheduler);
-            this.ClientSize = new Size(1024, 600);
+            // the scheduler's request dialog (1223 x 747) opens only within the window that hosts it (131 ScreenManager)
+            this.ClientSize = new Size(1280, 800);
             this.Name = "FormTest";
             this.Text = "Ingest Scheduler";
             this.Shown += new EventHandler(this.FormTest_Shown);

@@ -3804,7 +3804,9 @@ namespace RenlaNix
             APPLICATION = 1,
             clip = 2,
             ClipCreation = 3,
-            other = 4,
+            // the application's own requests (134 writes the ingest scheduler's schedules as other, queries its recorders'
+            // items as APPLICATION, and 054's ingest plugin takes a created or updated item with the byte 1)
+            other = APPLICATION,
             REQUESTFROMRECORDER = 5,
             UNSPECIFIED = 6,
         }
