@@ -528,7 +528,8 @@ namespace SqlServerStandIn
                 {
                     w.Rewind(mark);
                     if (s.Tx != null) Plain("ROLLBACK TO SAVEPOINT tsql_statement");
-                    if (attempt == 0 && (e.SqlState == "42P18" || e.SqlState == "42725" || e.SqlState == "42883") && values.Count > 0) continue;
+                    // 22003: the context gave a value a type too narrow for it (($1/16) is integer; J19's capacity query)
+                    if (attempt == 0 && (e.SqlState == "42P18" || e.SqlState == "42725" || e.SqlState == "42883" || e.SqlState == "22003") && values.Count > 0) continue;
                     Console.Error.WriteLine("statement: " + sql);
                     throw;
                 }
@@ -538,7 +539,7 @@ namespace SqlServerStandIn
         void Plain(string sql) { using var cmd = new NpgsqlCommand(sql, s.Pg); cmd.ExecuteNonQuery(); }
 
         /// <summary>Values go as text of unknown type, so that PostgreSQL takes them as the column's type the way
-        /// SQL Server converts them; a second try sends them typed where the context gives no type.</summary>
+        /// SQL Server converts them; a second try sends them typed where the context gives no type, or one too narrow.</summary>
         static NpgsqlParameter ToParameter(object v, bool typed)
         {
             if (v == null || v is DBNull) return new NpgsqlParameter { Value = DBNull.Value, NpgsqlDbType = typed ? NpgsqlDbType.Text : NpgsqlDbType.Unknown };
