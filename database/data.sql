@@ -104,12 +104,12 @@ INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, N
 INSERT INTO dbo.MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, SourceItemID)
     SELECT Name, 2, 1, LsmSerialNum, 0, 'B', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 2;
 
--- J12: the default metadata profile of assets (Type ProfileType.Asset 4, "default" as 109's LoadDefaultProfile selects it),
--- which a clip's asset carries (Asset.ProfileID) and the Control Panel's metadata controller loads with the clip, so that a
--- clip saved from the panel (115 SaveNewClip) takes it; 109 refuses a profile without user fields: it holds one text
--- field (UFType.cipUFString 10) that keeps no values (no value table).
+-- J12: a metadata profile of assets (Type ProfileType.Asset 4; not the default, which a user's login would take as its
+-- current profile), which a clip's asset carries (Asset.ProfileID) and the Control Panel's metadata controller loads with
+-- the clip, so that a clip saved from the panel (115 SaveNewClip) takes it; 109 refuses a profile without user fields: it
+-- holds one text field (UFType.cipUFString 10) that keeps no values (no value table).
 INSERT INTO dbo.Profile(ID, Name, CreationDate, Description, ToBeDeleted, "default", Guid, Type)
-    VALUES (1, 'Default', now(), '', 0, true, '00000000-0000-0000-0000-000000000001', 4);
+    VALUES (1, 'Asset', now(), '', 0, false, '00000000-0000-0000-0000-000000000001', 4);
 SELECT setval(pg_get_serial_sequence('dbo.profile', 'id'), 1);
 INSERT INTO dbo.UFProfileDefinition(ID, FieldName, ColumnName, FieldType, CreationDate, Description, ToBeDeleted)
     VALUES (1, 'Comment', 'Comment', 10, now(), '', 0);

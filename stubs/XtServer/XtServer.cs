@@ -248,6 +248,16 @@ namespace XtServer
                         player.SetSpeed((byte)f[7] != 0 ? (short)f[8] : (short)0, (ushort)f[9]);
                     }
                     break;
+                case MulticamPlayCommand.CMD_SET_LIMIT_V1:
+                    // the limits in fields, of any kind; none (uint.MaxValue, as 008 sends a reset) frees the player
+                    f = Fields(_Frame, AVSP_byte, AVSP_byte, AVSP_Int32, AVSP_Int32);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        player.Field = player.Field;
+                        player.LimitIn = (int)f[2] == -1 ? 0 : (uint)(int)f[2];
+                        player.LimitOut = (int)f[3] == -1 ? 0 : (uint)(int)f[3];
+                    }
+                    break;
                 case MulticamPlayCommand.CMD_SET_IN_V1:
                 case MulticamPlayCommand.CMD_SET_OUT_V1:
                     f = Fields(_Frame, AVSP_byte, AVSP_TimeCode);

@@ -100,39 +100,13 @@ namespace IPDirector.Tests
             CUserManager.UserManager.Init(true);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
-            object numUser = null, used = null;
+            object numUser = null;
             db.Scalar(ref numUser, "SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial);
             p.NumUser = Convert.ToInt32(numUser);
             p.Serial = serial;
             p.Db = db;
-            while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", serial, p.LsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)
-                p.LsmID++;
-            Clip clip = new Clip();
-            clip.LsmSerialNum.Value = serial;
-            clip.LsmID.Value = p.LsmID;
-            clip.Camera.Value = 'A';
-            clip.IPClipName.Value = "Control Panel test " + p.LsmID;
-            clip.ClipLouthID.Value = "CLP" + p.LsmID;
-            clip.ClipMaterialID.Value = "MAT" + p.LsmID;
-            clip.SourceLouthID.Value = "SRC0001";
-            clip.SourceName.Value = "REC1";
-            clip.InterestLevel.Value = 0;
-            clip.PrimaryType.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD;
-            // recorded from field 250 to 3000 of the day, marked from 300 to 2800
-            clip.LimitIn.Value = Tc(250);
-            clip.TCIn.Value = Tc(300);
-            clip.TCOut.Value = Tc(2800);
-            clip.LimitOut.Value = Tc(3000);
-            clip.TCDuration.Value = 2500;
-            object profile = null;
-            db.Scalar(ref profile, "SELECT ID FROM Profile WHERE \"default\" = @1 AND Type = @2", true, (byte)RenlaNix.CIPRemoteConstants.ProfileType.Asset);
-            clip.ProfileID.Value = Convert.ToInt32(profile);
             int assetID;
-            TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode error;
-            List<AssetItem> linked;
-            bool varIDChanged, tcRestripped, modifyTcIn, retrimmed;
-            Assert.True(clip.SaveIntoDBEx(db, (byte)p.NumUser, 0, new int[0], false, out p.AssetItemID, out assetID, out error, out linked,
-                out varIDChanged, out tcRestripped, out modifyTcIn, out retrimmed), "clip saved");
+            p.LsmID = SaveClip(db, serial, p.NumUser, p.LsmID, out p.AssetItemID, out assetID);
             Thread ui = new Thread(() =>
             {
                 p.Panel = new ControlPanel.ControlPanel(null);
@@ -167,6 +141,40 @@ namespace IPDirector.Tests
                 db.Delete(out rows, "DELETE FROM Asset WHERE ID = @1", assetID);
                 db.Destroy();
             }
+        }
+
+        /// <summary>A clip of the XT _Serial saved in the database as the SynchroDB saves one (recorded from field 250 to 3000
+        /// of the day, marked from 300 to 2800, in the database's asset profile), under the first free LSM ID from _LsmID,
+        /// which it returns.</summary>
+        private static short SaveClip(CIpRemoteDb.CIpRemoteDb db, int _Serial, int _NumUser, short _LsmID, out int _AssetItemID, out int _AssetID)
+        {
+            object used = null, profile = null;
+            while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", _Serial, _LsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)
+                _LsmID++;
+            Clip clip = new Clip();
+            clip.LsmSerialNum.Value = _Serial;
+            clip.LsmID.Value = _LsmID;
+            clip.Camera.Value = 'A';
+            clip.IPClipName.Value = "Control Panel test " + _LsmID;
+            clip.ClipLouthID.Value = "CLP" + _LsmID;
+            clip.ClipMaterialID.Value = "MAT" + _LsmID;
+            clip.SourceLouthID.Value = "SRC0001";
+            clip.SourceName.Value = "REC1";
+            clip.InterestLevel.Value = 0;
+            clip.PrimaryType.Value = RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD;
+            clip.LimitIn.Value = Tc(250);
+            clip.TCIn.Value = Tc(300);
+            clip.TCOut.Value = Tc(2800);
+            clip.LimitOut.Value = Tc(3000);
+            clip.TCDuration.Value = 2500;
+            db.Scalar(ref profile, "SELECT ID FROM Profile WHERE Name = @1 AND Type = @2", "Asset", (byte)RenlaNix.CIPRemoteConstants.ProfileType.Asset);
+            clip.ProfileID.Value = Convert.ToInt32(profile);
+            TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode error;
+            List<AssetItem> linked;
+            bool varIDChanged, tcRestripped, modifyTcIn, retrimmed;
+            Assert.True(clip.SaveIntoDBEx(db, (byte)_NumUser, 0, new int[0], false, out _AssetItemID, out _AssetID, out error, out linked,
+                out varIDChanged, out tcRestripped, out modifyTcIn, out retrimmed), "clip saved");
+            return _LsmID;
         }
 
         private class LinkedPanel
@@ -274,6 +282,28 @@ namespace IPDirector.Tests
                 p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.NewClip_Click(null, null)));
                 Assert.True(WaitFor(() => errors == 1, 10000), "refused at the licence gate");
                 Assert.Equal(0, newClips());
+            });
+        }
+
+        // J51: limits set on the linked Control Panel's loaded clip (115 SetLimit) go to the XT as a batch (006 BatchCommand,
+        // its SetLimit item) and bound its player; limits of 0 free it again.
+        [Fact]
+        public void LinkedControlPanelLimitsTheLoadedClipOnTheXTThroughABatch()
+        {
+            ProgramRunner.RunInProgramDomain(LimitJob);
+        }
+
+        private static void LimitJob()
+        {
+            OnLinkedPanel(p =>
+            {
+                Assert.True(p.Load(p.LsmID));
+                Assert.True(WaitFor(() => p.Player.CurrentAssetItem != null && p.Player.CurrentAssetItem.ID.Value == p.AssetItemID, 20000), "loaded");
+                InfoPlayer onXT = null;
+                p.Window.Invoke(new Action(() => p.Player.SetLimit(1000, 2000)));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 1000 && onXT.LimitOut.Value == 2000, 10000), "limits on the XT");
+                p.Window.Invoke(new Action(() => p.Player.SetLimit(0, 0)));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 0 && onXT.LimitOut.Value == 0, 10000), "limits freed");
             });
         }
 
