@@ -235,9 +235,10 @@ namespace IPDirector.Tests
         // J12: the linked Control Panel on the clip that it plays: Pause stops the XT's player; a time code typed in the
         // time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc, 006/008
         // PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds; the
-        // save-clip command (NewClip_Click) makes the clip of the marks, which stops at 074's licence gate.
+        // save-clip command (NewClip_Click) makes the clip of the marks, which stops at 074's licence gate; limits set on
+        // the clip bound the XT's player (J51).
         [Fact]
-        public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksAndSavesAClipUpToTheLicenceGate()
+        public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksSavesAClipUpToTheLicenceGateAndLimitsIt()
         {
             ProgramRunner.RunInProgramDomain(MarksAndNewClipJob);
         }
@@ -282,24 +283,9 @@ namespace IPDirector.Tests
                 p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.NewClip_Click(null, null)));
                 Assert.True(WaitFor(() => errors == 1, 10000), "refused at the licence gate");
                 Assert.Equal(0, newClips());
-            });
-        }
 
-        // J51: limits set on the linked Control Panel's loaded clip (115 SetLimit) go to the XT as a batch (006 BatchCommand,
-        // its SetLimit item) and bound its player; limits of 0 free it again.
-        [Fact]
-        public void LinkedControlPanelLimitsTheLoadedClipOnTheXTThroughABatch()
-        {
-            ProgramRunner.RunInProgramDomain(LimitJob);
-        }
-
-        private static void LimitJob()
-        {
-            OnLinkedPanel(p =>
-            {
-                Assert.True(p.Load(p.LsmID));
-                Assert.True(WaitFor(() => p.Player.CurrentAssetItem != null && p.Player.CurrentAssetItem.ID.Value == p.AssetItemID, 20000), "loaded");
-                InfoPlayer onXT = null;
+                // J51: limits set on the loaded clip (115 SetLimit) go to the XT as a batch (006 BatchCommand, its SetLimit
+                // item) and bound its player; limits of 0 free it again
                 p.Window.Invoke(new Action(() => p.Player.SetLimit(1000, 2000)));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 1000 && onXT.LimitOut.Value == 2000, 10000), "limits on the XT");
                 p.Window.Invoke(new Action(() => p.Player.SetLimit(0, 0)));
