@@ -278,7 +278,7 @@ namespace IPDirector.Tests
             try
             {
                 int user = Count("INSERT INTO Users (Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged) VALUES (1, @1, @1, @2, 0, 0, NEWID(), 0); SELECT @@IDENTITY", login, password);
-                int profile = Count("SELECT MIN(ID) FROM Profile WHERE [Default] = 1 AND Type = 4");
+                int profile = Count("INSERT INTO Profile (Name, [Default], Type, CreationDate) VALUES (@1, 1, 4, GETDATE()); SELECT @@IDENTITY", login);
                 Count("INSERT INTO UserSessionProfiles (UserID) VALUES (@1); SELECT 0", user);
                 DataAccessServicesTests.WithLayeredDatabase(() =>
                 {
@@ -292,7 +292,7 @@ namespace IPDirector.Tests
             }
             finally
             {
-                Count("DELETE FROM UserSessionProfiles WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Users WHERE Login = @1; SELECT 0", login);
+                Count("DELETE FROM UserSessionProfiles WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Profile WHERE Name = @1; DELETE FROM Users WHERE Login = @1; SELECT 0", login);
             }
         }
 
