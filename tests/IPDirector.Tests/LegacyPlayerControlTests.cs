@@ -113,6 +113,10 @@ namespace IPDirector.Tests
                 System.Windows.Forms.Form window = new System.Windows.Forms.Form();
                 window.Controls.Add(p.Panel);
                 p.Window = window;
+                // Mono paints the panel's text boxes on this thread while the player's threads change their text (which
+                // Windows hands over to the window's thread), and its double buffer fails now and then (mono/mono#21589):
+                // a paint that fails so is written out and the window goes on, as the program's window does on Windows
+                System.Windows.Forms.Application.ThreadException += (_Sender, _Args) => Console.WriteLine(_Args.Exception);
                 System.Windows.Forms.Application.Run(window);
             });
             ui.SetApartmentState(ApartmentState.STA);
