@@ -128,7 +128,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public String DBName { get { return m_FieldName; } set { m_FieldName = value; m_ExistInDB = true; } }
         public String dbName { get { return m_FieldName; } set { m_FieldName = value; m_ExistInDB = true; } }
         public Boolean PrimaryKey { get { return m_Primary; } set { m_Primary = value; } }
-        public Boolean Key { get { return m_Primary; } set { m_Primary = value; } }
+        /// <summary>Where a class names its fields with PropertyName, Key marks a column of the table (false for a field held in memory only) and CanUseForSearch its key, by which a row is loaded, saved and deleted.</summary>
+        public Boolean Key { get { return m_ExistInDB; } set { m_ExistInDB = value; } }
         public Boolean IsKey { get { return m_Primary; } set { m_Primary = value; } }
         public Boolean isKey { get { return m_Primary; } set { m_Primary = value; } }
         public Boolean NullAuthorized { get { return m_Nullable; } set { m_Nullable = value; } }
@@ -141,6 +142,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public Boolean AutoInc { get { return m_Identity; } set { m_Identity = value; } }
         public Boolean IsID { get { return m_Identity; } set { m_Identity = value; } }
         public Boolean isPkIdentity { get { return m_Identity; } set { m_Identity = value; } }
+        public Boolean CanUseForSearch { get { return m_Primary; } set { m_Primary = value; } }
         public Boolean CanUpdate { get { return m_Updatable; } set { m_Updatable = value; } }
         public Boolean ReadOnly { get { return !m_Updatable; } set { m_Updatable = !value; } }
         public Boolean IsReadOnly { get { return !m_Updatable; } set { m_Updatable = !value; } }
@@ -150,7 +152,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public Boolean StaticAsset { get; set; }
         public Boolean Tracking { get; set; }
         public Boolean PropertyChangedCall { get; set; }
-        public Boolean CanUseForSearch { get; set; }
         public Boolean WsdlIgnore { get; set; }
         public Boolean IsFilterParameter { get; set; }
         public Boolean UsedForClone { get; set; }

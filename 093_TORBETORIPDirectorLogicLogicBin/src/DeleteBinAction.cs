@@ -310,8 +310,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                             // ignored, so a failed rule deletion does not cancel the bin deletion.
                             foreach (int i in rindexes.ReturnValue)
                             {
-                                ILogicInternalBin lib = LogicFactoryInternal.Instance.CreateILogicBin("DeleteBinAction.Execute");
-                                lib.ID.Value = i;
+                                ILogicInternalBin lib = LogicFactoryInternal.Instance.CreateILogicBin("DeleteBinAction.Execute", _manager.GetBin(i));
                                 ReturnCodeGeneric<ILogicActionCheckBase<ILogicDeleteBinRulesParams, IEmpty>> retac = _manager.CreateDeleteBinRulesAction(lib);
                                 if (retac == ReturnCode.OK)
                                 {

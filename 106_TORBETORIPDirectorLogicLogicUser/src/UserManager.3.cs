@@ -585,7 +585,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 								if (data.Count > 0)
 								{
 									// Get bin type for first type founded depending on bin
-									// ERRORTYPE = 2 > TEMPBINNOTSENT = 3 > TEMPBINSENT = 4 > BINSENT = 6 > GARBAGEBIN = 5 > FOLDERBIN = 0 > COMMONBIN = 1
+									// ERRORTYPE > TEMPBINNOTSENT > TEMPBINSENT > BINSENT > GARBAGEBIN > FOLDERBIN (a bin directory) > COMMONBIN (a bin)
 									if (data.Contains(CIPRemoteConstants.BinType.ERRORTYPE))
 										nBinType = CIPRemoteConstants.BinType.ERRORTYPE;
 									else if (data.Contains(CIPRemoteConstants.BinType.TEMPBINNOTSENT))

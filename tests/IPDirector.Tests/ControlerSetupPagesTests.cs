@@ -233,6 +233,42 @@ namespace IPDirector.Tests
             }
         }
 
+        // J116/J108, machines pages (ports, IPDrive, workgroup): the login starts the Logic's Remote Installer server with
+        // the database's Net_* ports, and the machines whose agents join it are listed; this machine's agent (124, a
+        // process of its own) is the current machine. An agent reports its applications from its folders of the programs,
+        // which only 112's MonitoringServer sets (J46): it reports none installed (neither IP Director nor the routing,
+        // whose configuration holds the workgroup), so it gives the pages no configuration for Apply to send.
+        [Fact]
+        public void MachinesPagesListThisMachineThroughItsAgent()
+        {
+            if (s_Logic == null)
+            {
+                s_Logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
+                s_Logic.LoadConfigFiles();
+            }
+            using (new LogicTests.Agent())
+            {
+                try
+                {
+                    ILogicSmallConfig config = null;
+                    Assert.True(System.Threading.SpinWait.SpinUntil(() =>
+                    {
+                        config = s_Logic.LoadDbInformation("IPDirector", "127.0.0.1", "sa", "").ReturnValue;
+                        if (config.RemoteClients.Any(_client => _client.IsLocalMachine)) return true;
+                        System.Threading.Thread.Sleep(2000);
+                        return false;
+                    }, 90000));
+                    Assert.Same(config.RemoteClients.Single(_client => _client.IsLocalMachine), s_Logic.CurrentRemoteClient);
+                    Assert.Equal("Not Installed", s_Logic.CurrentRemoteClient.IPDirectorVersion);
+                    Assert.False(s_Logic.CurrentRemoteClient.RoutageConfig.IsInstalled);
+                }
+                finally
+                {
+                    DAStatic.Instance.RemoteDB.ReinitGestConnectDb();
+                }
+            }
+        }
+
         // J116, backup devices page: AddXMLUnitCommand makes a unit "new XMLUnit" with a negative ID (the first new
         // one -2, GetNextNewXMLUnitID); the user names it, gives its backup path and file prefix and makes it the default; Apply
         // (094 SaveXMLUnits) creates its XMLUnit row, and a nearline whose page chose the new unit is saved with the

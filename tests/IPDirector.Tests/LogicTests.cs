@@ -359,13 +359,14 @@ namespace IPDirector.Tests
 
         // J100, 093 BinManager, the administrator logged in, with the IPDP client started (the new bin is announced): a new
         // bin goes into the bin tree of the database under the root; deleting it asks the user to confirm, and Execute
-        // follows the answer (No keeps the row, Yes removes it). Rules of the bin announced over IPDP are listed by the
-        // bin manager. A bin type that cannot be deleted is refused at the check. Needs the SQL Server stand-in.
+        // follows the answer (No keeps the row, Yes removes it, with the bin's rules, which the bin manager lists no more).
+        // A bin type that cannot be deleted is refused at the check. Needs the SQL Server stand-in.
         [Fact]
         public void NewBinIsStoredInTheDatabaseBinTreeAndDeletedOnConfirmation()
         {
             LogicIpdpTests.Ipdp();
             string name = "bin " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            int binID = 0;
             try
             {
                 DataAccessServicesTests.WithLayeredDatabase(() =>
@@ -379,6 +380,7 @@ namespace IPDirector.Tests
                     Assert.True(created.ReturnCode == ReturnCode.OK);
                     Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
                     ILogicBin bin = created.ReturnValue.NewBin;
+                    binID = bin.ID.Value;
                     Assert.Equal(name, bin.Name.Value);
 
                     ReturnCodeGeneric<ILogicActionCheckBase<ILogicDeleteBinParams, IEmpty>> check = manager.CreateDeleteBinAction(bin);
@@ -389,13 +391,15 @@ namespace IPDirector.Tests
                     question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_NO);
                     Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
                     Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
-                    // rules of the bin that a station announces (its IPDP bin notify) are listed by the bin manager until it announces them deleted
+                    // the bin's rules, in the database and as a station announces them (its IPDP bin notify), are listed by
+                    // the bin manager; deleting the bin deletes them and announces it
+                    Count("INSERT INTO BinRules(BinID, ValidityFrom, ValidityTo, IsFilter, IsPostProcess) VALUES (@1, GETDATE(), DATEADD(day, 1, GETDATE()), 1, 0); SELECT 0", bin.ID.Value);
                     LogicStaticInternal.Instance.IpdpStatic.IpClientBinNotify.BroadCastBinRulesCreated(bin.ID.Value, LogicBinRulesFilter.Asset, LogicBinRulesFilter.None, DateTime.Now, DateTime.Now.AddDays(1));
                     Assert.True(SpinWait.SpinUntil(() => manager.ExistBinRules(bin.ID.Value) != null, 10000));
                     question.UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
                     Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK);
                     Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", name));
-                    LogicStaticInternal.Instance.IpdpStatic.IpClientBinNotify.BroadCastBinRulesDeleted(bin.ID.Value);
+                    Assert.Equal(0, Count("SELECT COUNT(*) FROM BinRules WHERE BinID = @1", bin.ID.Value));
                     Assert.True(SpinWait.SpinUntil(() => manager.ExistBinRules(bin.ID.Value) == null, 10000));
 
                     bin.Type.Value = CIPRemoteConstants.BinType.MultiBin_Unique;
@@ -404,7 +408,7 @@ namespace IPDirector.Tests
             }
             finally
             {
-                Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name);
+                Count("DELETE FROM BinRules WHERE BinID = @2; DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name, binID);
             }
         }
 
@@ -498,13 +502,7 @@ namespace IPDirector.Tests
         {
             NetConfigurationConfig net = new NetConfigurationConfig { ServerName = "127.0.0.1", DatabaseName = "IPDirector", Username = "sa", Password = "" };
             ILogicNetConfigurationData ports = (ILogicNetConfigurationData)net.Initialize().ReturnValue;
-            string folder = Path.Combine(Path.GetTempPath(), "LogicTests-agent-" + System.Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(folder);
-            foreach (string file in System.IO.Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "RemoteInstaller")))
-                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
-            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"Remote Installer.exe\"") { WorkingDirectory = folder, UseShellExecute = false };
-            start.EnvironmentVariables.Remove("MONO_IOMAP");
-            System.Diagnostics.Process agent = System.Diagnostics.Process.Start(start);
+            Agent agent = new Agent();
             // the server's address is one of this machine's (the server looks it up among them) and it also calls the loopback
             string me = System.Array.Find(System.Net.Dns.GetHostByName(System.Net.Dns.GetHostName()).AddressList, _a => _a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).ToString();
             ILogicRemoteInstaller server = LogicFactory.Instance.CreateILogicRemoteInstaller("LogicTests", LogicFactory.Instance.CreateILogicServer("LogicTests", ports, me, true));
@@ -520,9 +518,31 @@ namespace IPDirector.Tests
             finally
             {
                 server.Stop();
-                try { agent.Kill(); } catch (InvalidOperationException) { }
-                agent.WaitForExit(10000);
-                try { System.IO.Directory.Delete(folder, true); } catch (IOException) { }
+                agent.Dispose();
+            }
+        }
+
+        /// <summary>The Remote Installer's agent (124) started as its README line says, from a copy of its folder; Dispose ends it.</summary>
+        internal sealed class Agent : IDisposable
+        {
+            private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "LogicTests-agent-" + System.Guid.NewGuid().ToString("N"));
+            private readonly System.Diagnostics.Process m_Process;
+
+            public Agent()
+            {
+                System.IO.Directory.CreateDirectory(m_Folder);
+                foreach (string file in System.IO.Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "RemoteInstaller")))
+                    File.Copy(file, Path.Combine(m_Folder, Path.GetFileName(file)));
+                System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"Remote Installer.exe\"") { WorkingDirectory = m_Folder, UseShellExecute = false };
+                start.EnvironmentVariables.Remove("MONO_IOMAP");
+                m_Process = System.Diagnostics.Process.Start(start);
+            }
+
+            public void Dispose()
+            {
+                try { m_Process.Kill(); } catch (InvalidOperationException) { }
+                m_Process.WaitForExit(10000);
+                try { System.IO.Directory.Delete(m_Folder, true); } catch (IOException) { }
             }
         }
 
