@@ -559,9 +559,10 @@ namespace IPDirector.Tests
 
         // J110, 105 StatusPollingClient: an application that registers a recorder channel of an XT asks the status
         // polling server for it through the database: a StatusPollingRequest row from this machine (its IPDP machine ID)
-        // for the XT, with the channel's bit in its recorder mask. Needs the SQL Server stand-in.
+        // for the XT, with the channel's bit in its recorder mask; the recorder's status follows as the XT gives it.
+        // Needs the SQL Server stand-in and the AVSP stand-ins (the XT and SynchroDB).
         [Fact]
-        public void RegisteredRecorderChannelIsRequestedFromTheDatabase()
+        public void RegisteredRecorderChannelGetsTheStatusTheXtGives()
         {
             LogicIpdpTests.Ipdp();
             string me = LogicStaticInternal.Instance.IpdpStatic.MachineID.ToString();
@@ -574,8 +575,15 @@ namespace IPDirector.Tests
                     polling.Register(application, true);
                     try
                     {
-                        Assert.True(polling.RegisterRecChannel(application, 1, 11) == ReturnCode.OK);
-                        Assert.Equal(1, Count("SELECT MaskRec FROM StatusPollingRequest WHERE RequestForMachine = 11 AND RequestByMachine = CAST(@1 AS bigint)", me));
+                        Assert.True(polling.RegisterRecChannel(application, 1, 1010) == ReturnCode.OK);
+                        Assert.Equal(1, Count("SELECT MaskRec FROM StatusPollingRequest WHERE RequestForMachine = 1010 AND RequestByMachine = CAST(@1 AS bigint)", me));
+                        // the SynchroDB stand-in's status polling server polls the XT for it and broadcasts what the XT
+                        // answers: its recorder 1 is idle (status 3, the XT stand-in's)
+                        Assert.True(SpinWait.SpinUntil(() =>
+                        {
+                            TORBETOR.IPDirector.DataAccess.DADataObject.IDAInfoRecorders info = polling.GetInfoRecorders(1010);
+                            return info != null && info.InfoRecorderList[0].Value != null && (info.InfoRecorderList[0].Value.Status.Value & 0x0F) == 3;
+                        }, 30000));
                     }
                     finally
                     {
