@@ -412,6 +412,39 @@ namespace IPDirector.Tests
             }
         }
 
+        // J100, 093 BinManager's user bin structure, which the login of a user who may create bin folders makes (106) and
+        // the floating licence gates: the stand-in refuses the seat, so the test begins behind the gate, with the step that
+        // makes the system directory ("Users Bin") in a transaction; the bin manager then finds it by its type.
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void SystemDirectoryTheUserBinStructureMakesIsFoundByItsType()
+        {
+            LogicIpdpTests.Ipdp();
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"));
+                    ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
+                    Assert.False(manager.CreateUserBinStructure() == ReturnCode.OK);
+                    Assert.Null(((ILogicBinManager)manager).GetSystemDirectory().ReturnValue);
+
+                    TORBETOR.IPDirector.DataAccess.DADataObject.IDADBTransaction transaction = TORBETOR.IPDirector.DataAccess.DAFactory.Instance.CreateIDADBTransaction("LogicTests");
+                    transaction.BeginTransaction(System.Data.IsolationLevel.Serializable);
+                    object made = manager.GetType().GetMethod("CreateSystemDirectory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(manager, new object[] { transaction, ((ILogicBinManager)manager).BinHierarchy.Root.Item });
+                    transaction.CommitTransaction();
+                    int id = ((ReturnCodeGeneric<ILogicBin>)made).ReturnValue.ID.Value;
+
+                    Assert.Equal(id, ((ILogicBinManager)manager).GetSystemDirectory().ReturnValue.ID.Value);
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = 'Users Bin'); DELETE FROM Bin WHERE Name = 'Users Bin'; SELECT 0");
+            }
+        }
+
         // J100, 093 BinManager: moving a bin puts it under its new parent in the database's bin tree and republishes it
         // to the groups it is published to, which the user manager looks up in BinAccess through 095's element
         // conversion (BIN is the data-access Bin). Needs the SQL Server stand-in.
