@@ -384,13 +384,13 @@ namespace Remote_Installer
                                                 {
                                                     if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                     {
-                                                        string sFile = oItCurrentVer.FullName + "\\IpDirector.exe";
+                                                        string sFile = Path.Combine(oItCurrentVer.FullName, "IpDirector.exe");
 
-                                                        if (File.Exists(oItCurrentVer.FullName + @"\IpDirector.exe.config"))
-                                                            bConfigFileOK = m_IPDirectorConfig.ReadConfigFile(oItCurrentVer.FullName + @"\IpDirector.exe.config",
-                                                                                                              oItCurrentVer.FullName + @"\ChannelManagement.config",
-                                                                                                              oItCurrentVer.FullName + @"\MatriceUsb.config",
-                                                                                                              oItCurrentVer.FullName + @"\Version.config");
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "IpDirector.exe.config")))
+                                                            bConfigFileOK = m_IPDirectorConfig.ReadConfigFile(Path.Combine(oItCurrentVer.FullName, "IpDirector.exe.config"),
+                                                                                                              Path.Combine(oItCurrentVer.FullName, "ChannelManagement.config"),
+                                                                                                              Path.Combine(oItCurrentVer.FullName, "MatriceUsb.config"),
+                                                                                                              Path.Combine(oItCurrentVer.FullName, "Version.config"));
                                                         else
                                                         {
                                                             // is installed in drive mode

@@ -33,6 +33,7 @@ namespace Remote_Installer
         private readonly NotifyIcon m_niRemoteInstall = new NotifyIcon();
         private Client m_Client;
         private frmServer m_frmServer;
+        private MonitoringConnection.MonitoringServer m_MonitoringServer;
 
         public bool IsServerOpened { get { return m_frmServer != null && !m_frmServer.IsDisposed; } }
 
@@ -56,6 +57,9 @@ namespace Remote_Installer
             m_niRemoteInstall.ContextMenuStrip.Items.Add("Exit", null, delegate { Close(); });
             m_niRemoteInstall.Visible = true;
 
+            // 112's monitoring server reads the installation's folders of the programs (Paths.ini's [Directories]),
+            // which the agent reports and starts from, and serves the agents to the monitoring console
+            m_MonitoringServer = new MonitoringConnection.MonitoringServer();
             m_Client = new Client(null);
             m_Client.Start();
             if (_OpenServer)
@@ -141,6 +145,7 @@ namespace Remote_Installer
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             m_Client.Stop();
+            m_MonitoringServer.Dispose();
             if (IsServerOpened)
                 m_frmServer.Close();
             m_niRemoteInstall.Visible = false;

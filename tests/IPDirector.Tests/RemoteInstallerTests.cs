@@ -113,6 +113,57 @@ namespace IPDirector.Tests
             }
         }
 
+        // J57: the agent reads the folders of the programs from the installation's Paths.ini (112's monitoring server, which
+        // the Remote Installer starts) and reports the version of the IP Director installed there on the machine card; the
+        // card's Start of that program asks the agent, which opens its configuration editor on the machine.
+        [Fact]
+        public void ProgramInstalledInTheBaseFolderIsReportedAndStartedFromItsCard()
+        {
+            string root, ri = Install(out root), window;
+            string version = InstallIPDirector(root);
+            Process program = StartServer(ri, out window);
+            try
+            {
+                WaitForWindow("^IP-Director[[:space:]]+" + version.Replace(".", "\\.") + "$");
+                Choose(window, 1, "^Edit " + Environment.MachineName + " Configuration$", "248", "132");
+            }
+            finally
+            {
+                Stop(program, root);
+            }
+        }
+
+        // J46 with J55: a program's Monitor (its label on the machine card) opens the monitoring console, whose monitoring
+        // server the machine's agent answers with its infos: the console shows the machine's database and programs.
+        [Fact]
+        public void MonitorOfAProgramOpensTheConsoleOnTheMachinesInfos()
+        {
+            string root, ri = Install(out root), window;
+            string version = InstallIPDirector(root);
+            Process program = StartServer(ri, out window);
+            try
+            {
+                Choose(window, 3, "^Monitoring Management$", "155", "132");
+                WaitForWindow("^Database: " + Environment.MachineName + "$");
+                WaitForWindow("^IPDirector[[:space:]]+" + version.Replace(".", "\\.") + "$");
+            }
+            finally
+            {
+                Stop(program, root);
+            }
+        }
+
+        /// <summary>An IP Director version in the installation's folder of Paths.ini, named as the agent reads it; its version as the card shows it.</summary>
+        private static string InstallIPDirector(string root)
+        {
+            string current = Path.Combine(root, "IPDirector", "CurrentVersion"), built = Path.Combine(ProgramRunner.RepoBin, "IPDirector");
+            Directory.CreateDirectory(current);
+            File.Copy(Path.Combine(built, "IPDirector.exe"), Path.Combine(current, "IpDirector.exe"));
+            File.Copy(Path.Combine(built, "IPDirector.exe.config"), Path.Combine(current, "IpDirector.exe.config"));
+            FileVersionInfo info = FileVersionInfo.GetVersionInfo(Path.Combine(current, "IpDirector.exe"));
+            return info.FileMajorPart.ToString("00") + "." + info.FileMinorPart.ToString("00") + "." + info.FileBuildPart.ToString("00");
+        }
+
         /// <summary>Opens a context menu (the machine card's) and picks its item _Downs down, until the window it asks shows.</summary>
         private static void Choose(string _Window, int _Downs, string _Asked, string _X = "400", string _Y = "172")
         {

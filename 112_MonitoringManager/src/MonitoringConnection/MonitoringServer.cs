@@ -520,9 +520,9 @@ namespace MonitoringConnection
                                         // [BaseDir] must come before [Directories], because the
                                         // folder is created under BaseDir. The folder is created
                                         // even if the key is unknown.
-                                        if (!Directory.Exists(Paths.BaseDir.FullName + "\\" + tabLig[1]))
+                                        if (!Directory.Exists(Path.Combine(Paths.BaseDir.FullName, tabLig[1])))
                                         {
-                                            Directory.CreateDirectory(Paths.BaseDir.FullName + "\\" + tabLig[1]);
+                                            Directory.CreateDirectory(Path.Combine(Paths.BaseDir.FullName, tabLig[1]));
                                         }
 
                                         if (tabLig[0].Trim() == "ipd")
