@@ -7,8 +7,8 @@
 SET search_path = dbo, public;
 
 -- The database version that the programs compare with database/Version.config (049 CIpRemoteDb.Connect,
--- 124 backup/restore/upgrade, 104, 025).
-CREATE FUNCTION dbo.TorbetorFct_GetVersionDB() RETURNS text LANGUAGE sql IMMUTABLE AS $$ SELECT '05.16.40'::text $$;
+-- 124 backup/restore/upgrade, 104, 025), in their form "IpRemoteDB <version>" (124 reads the part after the space).
+CREATE FUNCTION dbo.TorbetorFct_GetVersionDB() RETURNS text LANGUAGE sql IMMUTABLE AS $$ SELECT 'IpRemoteDB 05.16.40'::text $$;
 
 -- Parameter table (049/068 GetParameter, SetParameter; 112; 124): a missing key gives a NULL value.
 CREATE FUNCTION dbo.TorbetorSp_GetParameter(key varchar, INOUT value varchar DEFAULT NULL, OUT return_value integer)

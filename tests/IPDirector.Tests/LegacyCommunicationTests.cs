@@ -198,7 +198,7 @@ namespace IPDirector.Tests
         {
             // IpdConnection reads the version beside the test host: the database is opened first, as in the logging
             // screen's test
-            new CIpRemoteDb.CIpRemoteDb("LegacyCommunicationTests", "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
+            new CIpRemoteDb.CIpRemoteDb("LegacyCommunicationTests", "localhost", "IPDirector", "sa", "", 5, "IpRemoteDB 05.16.40", 2, 0);
             IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyCommunicationTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
                 (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam, (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl);
             JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();

@@ -17,7 +17,7 @@ namespace IPDirector.Tests
     /// </summary>
     public class LegacyDatabaseJobsTests
     {
-        private const string Server = "localhost", Database = "IPDirector", User = "sa", Password = "", Version = "05.16.40";
+        private const string Server = "localhost", Database = "IPDirector", User = "sa", Password = "", Version = "IpRemoteDB 05.16.40";
 
         // J77, 011 CIpDbParamManager: Init loads the Parameter table into the typed holder (a key it knows, here
         // MaxClipHistory, takes the table's value over its default) and the storage priorities.

@@ -71,7 +71,7 @@ namespace IPDirector.Tests
         /// </summary>
         internal static IpdConnection.IpdConnection ConnectAsTheProgram(string _Name)
         {
-            new CIpRemoteDb.CIpRemoteDb(_Name, "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
+            new CIpRemoteDb.CIpRemoteDb(_Name, "localhost", "IPDirector", "sa", "", 5, "IpRemoteDB 05.16.40", 2, 0);
             IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection(_Name, (int)Log.CLog.APPLICATIONS.CIpDirector,
                 (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam, (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl);
             Assert.True(WaitFor(() => connection.pIpRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED), "the SQL Server stand-in must run on 127.0.0.1:1433");

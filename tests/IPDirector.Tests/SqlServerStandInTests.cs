@@ -16,7 +16,7 @@ namespace IPDirector.Tests
     // refuses, and the connection goes on as the code does after a refusal (no option is licensed).
     public class SqlServerStandInTests
     {
-        private const string Server = "localhost", Database = "IPDirector", User = "sa", Password = "", Version = "05.16.40";
+        private const string Server = "localhost", Database = "IPDirector", User = "sa", Password = "", Version = "IpRemoteDB 05.16.40";
         private const string Key = "SqlServerStandInTests";
 
         private static void WaitFor(Func<bool> condition)
