@@ -723,19 +723,19 @@ namespace Remote_Installer
                                         {
                                             bool bConfig = false;
 
-                                            DirectoryInfo[] aCurrentVersions = Paths.IPDirectorDir.GetDirectories("currentversion");
+                                            DirectoryInfo[] aCurrentVersions = Paths.IPDirectorDir.GetDirectories("CurrentVersion");
                                             foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                             {
                                                 if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                 {
                                                     m_IPDirectorConfig = (IPDirectorConfig)oPacket.Arg1;
-                                                    if (File.Exists(oItCurrentVer.FullName + @"\IpDirector.exe.config"))
+                                                    if (File.Exists(Path.Combine(oItCurrentVer.FullName, "IpDirector.exe.config")))
                                                     {
                                                         bConfig = true;
                                                         m_IPDirectorConfig.SaveConfigFile
-                                                        (oItCurrentVer.FullName + @"\IpDirector.exe.config",
-                                                         oItCurrentVer.FullName + @"\ChannelManagement.config",
-                                                         oItCurrentVer.FullName + @"\MatriceUsb.config");
+                                                        (Path.Combine(oItCurrentVer.FullName, "IpDirector.exe.config"),
+                                                         Path.Combine(oItCurrentVer.FullName, "ChannelManagement.config"),
+                                                         Path.Combine(oItCurrentVer.FullName, "MatriceUsb.config"));
                                                     }
                                                 }
                                             }

@@ -115,17 +115,31 @@ namespace IPDirector.Tests
 
         // J57: the agent reads the folders of the programs from the installation's Paths.ini (112's monitoring server, which
         // the Remote Installer starts) and reports the version of the IP Director installed there on the machine card; the
-        // card's Start of that program asks the agent, which opens its configuration editor on the machine.
+        // card's Start of that program asks the agent, which opens its configuration editor on the machine; the IP
+        // Scheduler's Auto Start goes to the agent, which writes it into the installed IP Director's configuration.
         [Fact]
-        public void ProgramInstalledInTheBaseFolderIsReportedAndStartedFromItsCard()
+        public void ProgramInstalledInTheBaseFolderIsReportedStartedAndConfiguredFromItsCard()
         {
             string root, ri = Install(out root), window;
             string version = InstallIPDirector(root);
+            string config = Path.Combine(root, "IPDirector", "CurrentVersion", "IpDirector.exe.config");
             Process program = StartServer(ri, out window);
             try
             {
                 WaitForWindow("^IP-Director[[:space:]]+" + version.Replace(".", "\\.") + "$");
                 Choose(window, 1, "^Edit " + Environment.MachineName + " Configuration$", "248", "132");
+
+                // the agent deletes and writes the file again
+                const string autoStart = "<add key=\"AutoStartIPScheduler\" value=\"True\" />";
+                Func<bool> written = () => { try { return File.ReadAllText(config).Contains(autoStart); } catch (IOException) { return false; } };
+                for (int i = 0; i < 10 && !written(); i++)
+                {
+                    Run("xdotool", "key", "Escape", "windowraise", window, "mousemove", "--window", window, "343", "132", "click", "3");
+                    Thread.Sleep(2000);
+                    Run("xdotool", "key", "Down", "Down", "Down", "Return");
+                    for (int j = 0; j < 10 && !written(); j++) Thread.Sleep(500);
+                }
+                Assert.True(written(), "the Auto Start did not reach the IP Director's configuration");
             }
             finally
             {
