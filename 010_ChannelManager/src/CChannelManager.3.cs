@@ -736,7 +736,8 @@ namespace ChannelManager
                                             }
                                         }
                                     }
-                                    if (thisPlayer.PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.NEUTRAL))
+                                    // neither PGM nor PRV: NEUTRAL in the channel list, NONE in the player lists (getPlayersOfAStorage)
+                                    if (thisPlayer.PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.NEUTRAL) || thisPlayer.PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.NONE))
                                     {
                                         neutralPlayers.Add(thisPlayer);
                                     }

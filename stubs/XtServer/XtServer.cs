@@ -7,6 +7,7 @@
 // has recorded) and answers the Multicam*Command messages with the project's own encoder and Respond classes.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using CAVSP;
 using CIpRemoteCom;
@@ -447,6 +448,21 @@ namespace XtServer
                     byte[] fields = RenlaNix.CConvert.Converter.UInt32ToByteArray((uint)f[1]);
                     m_ZalneVels.FieldSelector = new byte[] { channels[1], channels[0], fields[3], fields[2], fields[1], fields[0] };
                     return Reply(_Message, MulticamSystemRespond.FAMILLE_NUM, MulticamSystemRespond.CMD_REPLY_GET_IPDIRECTOR_ZALNEVEL_V1, m_ZalneVels);
+                case MulticamSystemCommand.CMD_SET_IPDIRECTOR_ZALNEVEL_V1:
+                    // the fields of the selector (its bytes sent last first) set on the channels of the mask: a lock's user,
+                    // the on-air and PGM/PRV flags..., kept as the channels' own values (not as changes, which a reply
+                    // would add to the fields asked for)
+                    object[] s = Fields(_Frame, AVSP_UInt16, AVSP_byte, AVSP_byte, AVSP_byte, AVSP_byte);
+                    foreach (var channel in Masked(m_ZalneVels.IPDirecorZalneVelList, (ushort)s[0]))
+                    {
+                        channel.Value.FieldSelector = new byte[] { (byte)s[4], (byte)s[3], (byte)s[2], (byte)s[1] };
+                        channel.Value.FromByte(_Frame.OffsetForDecode + 6, _Frame.ByteData);
+                        foreach (FieldInfo field in typeof(IPDirectorZalneVel).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                            foreach (object value in field.GetValue(channel.Value) is Array ? (Array)field.GetValue(channel.Value) : new[] { field.GetValue(channel.Value) })
+                                if (value != null && value.GetType().GetProperty("WasChanged") != null)
+                                    value.GetType().GetProperty("WasChanged").SetValue(value, false);
+                    }
+                    break;
             }
             return false;
         }

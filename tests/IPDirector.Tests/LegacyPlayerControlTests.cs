@@ -297,6 +297,55 @@ namespace IPDirector.Tests
             });
         }
 
+        // J21: the channel manager (010), as the Control Panel's channel menu lists the XT's players (getPlayersOfAStorage),
+        // gangs the XT's two players (SynchronizePlayer: one MS list in the Player rows), locks the gang for the user (LockPlayer:
+        // the user's ID on each ganged channel of the XT, which the SynchroDB's polling brings back to the inventory), unlocks
+        // and ungangs them.
+        [Fact]
+        public void ChannelManagerGangsLocksAndUngangsTheXTPlayers()
+        {
+            ProgramRunner.RunInProgramDomain(GangAndLockJob);
+        }
+
+        private static void GangAndLockJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            ChannelManager.CChannelManager manager = ChannelManager.CChannelManager.ChannelManager;
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
+            Func<List<PlayerInfo>> inventory = () => manager.getPlayersOfAStorage(serial) ?? new List<PlayerInfo>();
+            Func<int, object> gang = id => { object g = null; db.Scalar(ref g, "SELECT MSListID FROM Player WHERE ID = @1", id); return g; };
+            try
+            {
+                CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)SocketStaticType.ClientIP);
+                Assert.True(WaitFor(() => avsp.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                // the XT's players polled, as a linked player registers its channel (115)
+                StatusPollingII.StatusPollingClient polling = new StatusPollingII.StatusPollingClient(avsp, true);
+                polling.RegisterPlayChannel(1, LegacyCommunicationTests.AvspHosts.XtMachineID);
+                polling.RegisterPlayChannel(2, LegacyCommunicationTests.AvspHosts.XtMachineID);
+                List<PlayerInfo> players = inventory();
+                Assert.Equal(2, players.Count);
+                Assert.Null(manager.SynchronizePlayer(players, null));
+                Assert.True(gang(players[0].PlayerID.Value) is int && gang(players[0].PlayerID.Value).Equals(gang(players[1].PlayerID.Value)), "ganged in the database");
+                players = inventory();
+                Assert.Equal(2, manager.GetMyGangChannels(players[0]).Count);
+
+                Assert.True(manager.LockPlayer(true, new List<PlayerInfo> { players[0] }, null));
+                Assert.True(WaitFor(() => inventory().All(p => p.LockUserID.Value == CUserManager.UserManager.UserID), 20000), "the gang locked for the user");
+                Assert.True(manager.LockPlayer(false, new List<PlayerInfo> { inventory()[0] }, null));
+                Assert.True(WaitFor(() => inventory().All(p => p.LockUserID.Value <= 0), 20000), "unlocked");
+            }
+            finally
+            {
+                manager.UnSynchronizePlayer(inventory());
+                int rows;
+                db.Update(out rows, "UPDATE Player SET MSListID = NULL, MSListPos = NULL, MSListType = NULL, MSUnsync = 0");
+                db.Destroy();
+            }
+        }
+
         /// <summary>The XT's first player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
         private static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine)
         {
