@@ -238,8 +238,8 @@ namespace IPDirector.Tests
 
         // J12: the linked Control Panel on the clip that it plays: Pause stops the XT's player; a time code typed in the
         // time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc, 006/008
-        // PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds; the
-        // save-clip command (NewClip_Click) makes the clip of the marks, which stops at 074's licence gate; limits set on
+        // PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds; its jog
+        // button steps on, and an OUT marked before the IN is refused by the clip's update; the save-clip command (NewClip_Click) makes the clip of the marks, which stops at 074's licence gate; limits set on
         // the clip bound the XT's player (J51).
         [Fact]
         public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksSavesAClipUpToTheLicenceGateAndLimitsIt()
@@ -279,13 +279,38 @@ namespace IPDirector.Tests
                 Assert.Equal(stepped, onXT.OutSetByUser.Value.ToIRQ());
                 Assert.True(WaitFor(() => !p.Player.TcOUT.IsNull && p.Player.TcOUT.ToIRQ() == stepped, 10000), "the panel's out mark");
 
+                // the jog button steps the XT's player on; an OUT marked before the IN is refused by the clip's update
+                // (Update_Click: CONTROLPANEL_ERROR_UPDATEOUTLOWERIN), which leaves the clip's marks as they were
+                int errors = 0;
+                ErrorManager.CErrorManager.ErrorManager.ErrorListUpdated += () => Interlocked.Increment(ref errors);
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Jog1FrameForward_MouseDown(null, null)));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value > stepped, 10000), "jogged");
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Jog1FrameForward_MouseUp(null, null)));
+                uint jogged = onXT.Field.Value;
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Step(-100)));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value == jogged - 100, 10000), "stepped back");
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.OUT_Click(null, null)));
+                Assert.True(WaitFor(() => !p.Player.TcOUT.IsNull && p.Player.TcOUT.ToIRQ() == jogged - 100 && !p.Player.TcIN.IsNull, 10000), "the panel's out mark before its in");
+                Func<string> marks = () =>
+                {
+                    object tcs = null;
+                    p.Db.Scalar(ref tcs, "SELECT CONCAT(AssetItemTodTCIn, '-', AssetItemTodTCOut) FROM AssetItem WHERE ID = @1", p.AssetItemID);
+                    return Convert.ToString(tcs);
+                };
+                string saved = marks();
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Update_Click(null, null)));
+                Assert.True(WaitFor(() => errors == 1, 10000), "an out before the in refused");
+                Assert.Equal(saved, marks());
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Step(200)));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value == jogged + 100, 10000), "stepped on");
+                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.OUT_Click(null, null)));
+                Assert.True(WaitFor(() => !p.Player.TcOUT.IsNull && p.Player.TcOUT.ToIRQ() == jogged + 100, 10000), "the panel's out mark after its in");
+
                 // with the marks, the save builds the clip in the clip's asset profile, which the panel's metadata
                 // controller loaded with the clip, and hands it to 074 makeClip, which refuses it at its licence gate
                 // (LicenceExportOptions.eClipSelector, refused by the XSAdd32 stand-in): an error, no clip
-                int errors = 0;
-                ErrorManager.CErrorManager.ErrorManager.ErrorListUpdated += () => Interlocked.Increment(ref errors);
                 p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.NewClip_Click(null, null)));
-                Assert.True(WaitFor(() => errors == 1, 10000), "refused at the licence gate");
+                Assert.True(WaitFor(() => errors == 2, 10000), "refused at the licence gate");
                 Assert.Equal(0, newClips());
 
                 // J51: limits set on the loaded clip (115 SetLimit) go to the XT as a batch (006 BatchCommand, its SetLimit
@@ -294,6 +319,59 @@ namespace IPDirector.Tests
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 1000 && onXT.LimitOut.Value == 2000, 10000), "limits on the XT");
                 p.Window.Invoke(new Action(() => p.Player.SetLimit(0, 0)));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 0 && onXT.LimitOut.Value == 0, 10000), "limits freed");
+            });
+        }
+
+        // J12: the Control Panel linked to a channel of a gang (the XT's two players, ganged by 010, J21) plays the gang's
+        // players together; a channel that another station locks (its user's ID on the XT's channel, as that station's 010
+        // LockPlayer sets it) refuses the panel's play (115 CheckLocks: a full lock) until that station unlocks it.
+        [Fact]
+        public void LinkedControlPanelPlaysItsGangAndAChannelLockedByAnotherStationRefusesItsPlay()
+        {
+            ProgramRunner.RunInProgramDomain(GangAndLockedChannelJob);
+        }
+
+        private static void GangAndLockedChannelJob()
+        {
+            OnLinkedPanel(p =>
+            {
+                ChannelManager.CChannelManager manager = ChannelManager.CChannelManager.ChannelManager;
+                Action<int> lockedBy = user =>
+                {
+                    IPDirectorZalneVel channel = new IPDirectorZalneVel();
+                    channel.LockUserID.Value = user;
+                    uint ticket;
+                    p.Avsp.MulticamSystemCommand.SetIPDirectorZalneVel(p.Machine, (byte)SocketStaticType.Multicam, 1, channel, out ticket);
+                };
+                try
+                {
+                    Assert.Null(manager.SynchronizePlayer(manager.getPlayersOfAStorage(p.Serial), null));
+                    CLsmInfo xt = CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == p.Serial);
+                    p.Window.Invoke(new Action(() => { p.Player.UnLink(); p.Player.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num); }));
+                    Assert.True(WaitFor(() => p.Player.IsPlayerReady && p.Player.IsGanged && p.Player.LockType != LockType.FullLock, 30000), "linked to the gang");
+                    p.LoadAndPlay();
+                    InfoPlayer onXT = null;
+                    Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine, 1)) != null && onXT.SpeedN.Value != 0, 10000), "the gang's second player plays");
+                    p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Pause_Click(null, null)));
+                    Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.SpeedN.Value == 0, 10000), "paused");
+
+                    lockedBy(CUserManager.UserManager.UserID + 1);
+                    Assert.True(WaitFor(() => p.Player.LockType == LockType.FullLock, 20000), "locked by another station");
+                    p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Play_Click(null, null)));
+                    Thread.Sleep(1000);
+                    Assert.Equal(0, XtPlayer(p.Avsp, p.Machine).SpeedN.Value);
+                    lockedBy(0);
+                    Assert.True(WaitFor(() => p.Player.LockType != LockType.FullLock, 20000), "unlocked");
+                    p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Play_Click(null, null)));
+                    Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.SpeedN.Value != 0, 10000), "plays once unlocked");
+                }
+                finally
+                {
+                    lockedBy(0);
+                    manager.UnSynchronizePlayer(manager.getPlayersOfAStorage(p.Serial));
+                    int rows;
+                    p.Db.Update(out rows, "UPDATE Player SET MSListID = NULL, MSListPos = NULL, MSListType = NULL, MSUnsync = 0");
+                }
             });
         }
 
@@ -346,20 +424,20 @@ namespace IPDirector.Tests
             }
         }
 
-        /// <summary>The XT's first player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
-        private static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine)
+        /// <summary>The XT's first (or _Index) player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
+        private static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine, int _Index = 0)
         {
             List<InfoPlayer> infos = new List<InfoPlayer>();
             EventHandler onInfo = (s, e) =>
             {
                 object[] fields = (object[])((object[])((RenlaNix.CEventData)e).objParameters)[1];
-                lock (infos) infos.Add(((InfoPlayers)fields[1]).InfoPlayerList[0].Value);
+                lock (infos) infos.Add(((InfoPlayers)fields[1]).InfoPlayerList[_Index].Value);
             };
             MulticamPlayRespond.Event_DataReceived += onInfo;
             try
             {
                 uint ticket;
-                _Avsp.MulticamPlayCommand.GetInfoPlay(_Machine, (byte)SocketStaticType.Multicam, 1, out ticket);
+                _Avsp.MulticamPlayCommand.GetInfoPlay(_Machine, (byte)SocketStaticType.Multicam, (byte)(1 << _Index), out ticket);
                 WaitFor(() => { lock (infos) return infos.Count > 0; }, 2000);
                 lock (infos) return infos.Count > 0 ? infos[0] : null;
             }
