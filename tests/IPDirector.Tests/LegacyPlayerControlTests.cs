@@ -375,6 +375,34 @@ namespace IPDirector.Tests
             });
         }
 
+        // J11: the main window's Clip Editor menu (009's menu string) opens the Clip Editor (015): 075's mini database
+        // explorer beside a Control Panel in clip-editor mode, whose tool strips paint with the renderer that 009 makes once
+        // the main window has loaded its colours (009's colours give them a null one otherwise, whose paint fails and ends
+        // the window).
+        [Fact]
+        public void MainWindowMenuOpensTheClipEditor()
+        {
+            Assert.Equal("strips painted True explorer True, control panel True", (string)ProgramRunner.RunInDomain(System.IO.Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), OpenTheClipEditor));
+        }
+
+        private static void OpenTheClipEditor()
+        {
+            ProgramRunner.LogInAsAdministrator();
+            IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+            string text = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.CLIPEDITOR);
+            main.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate { main.MainMenuStrip.Items.Cast<System.Windows.Forms.ToolStripItem>().First(item => item.Text == text).PerformClick(); }));
+            ControlPanel.ClipEditor editor = null;
+            SpinWait.SpinUntil(() => (editor = System.Windows.Forms.Application.OpenForms.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<ControlPanel.ClipEditor>().FirstOrDefault()) != null, 20000);
+            Func<System.Windows.Forms.Control, IEnumerable<System.Windows.Forms.Control>> all = null;
+            all = parent => parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            string result = null;
+            main.Invoke(new System.Windows.Forms.MethodInvoker(delegate
+            {
+                result = "strips painted " + all(editor).OfType<System.Windows.Forms.ToolStrip>().All(t => t.Renderer != null) + " explorer " + all(editor).OfType<IpdClientDB.MiniClientDB>().Any(c => c.Visible) + ", control panel " + all(editor).OfType<ControlPanel.ControlPanel>().Any(c => c.Visible && c.PlayerControler != null);
+            }));
+            AppDomain.CurrentDomain.SetData("result", result);
+        }
+
         // J21: the channel manager (010), as the Control Panel's channel menu lists the XT's players (getPlayersOfAStorage),
         // gangs the XT's two players (SynchronizePlayer: one MS list in the Player rows), locks the gang for the user (LockPlayer:
         // the user's ID on each ganged channel of the XT, which the SynchroDB's polling brings back to the inventory), unlocks

@@ -46,6 +46,9 @@ namespace IpDirector
             try
             {
                 m_IpdConnection = _IpdConnection;
+                // the panels' colours and the tool strips' renderer, which 009 makes only once a colours file is loaded
+                // (written with the default colours when absent), as the User Manager loads its own
+                TorvoLinSystemColors.TorvoLinSystemColor.LoadFromFile(Application.StartupPath + "\\IPDirector.color");
                 InitializeComponent();
                 StaticMatrixFunction.matrix = this;
                 StaticMatrixFunction.FormMatrix = this;
@@ -76,6 +79,7 @@ namespace IpDirector
             menuStrip.Items.AddRange(new ToolStripItem[] {
                 file,
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.CONTROLPANEL), null, delegate { DoOpenVDR(new List<DragDropChannel>()); }),
+                new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.CLIPEDITOR), null, delegate { OpenChild(new ControlPanel.ClipEditor(), JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.CLIPEDITOR)); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.PLEDITOR), null, delegate { OpenPlaylistPanel(); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.VIDEODISPLAY), null, delegate { OpenVideoDisplay(); }),
                 new ToolStripMenuItem(JallaDex.JallaDex.RsxMgr.GetString(Rsx.Menu.DBEXPLORER), null, delegate { DoOpenClientDB(new LayOutForm()); }),
