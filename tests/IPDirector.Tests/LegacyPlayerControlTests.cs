@@ -150,7 +150,7 @@ namespace IPDirector.Tests
         /// <summary>A clip of the XT _Serial saved in the database as the SynchroDB saves one (recorded from field 250 to 3000
         /// of the day, marked from 300 to 2800, in the database's asset profile), under the first free LSM ID from _LsmID,
         /// which it returns.</summary>
-        private static short SaveClip(CIpRemoteDb.CIpRemoteDb db, int _Serial, int _NumUser, short _LsmID, out int _AssetItemID, out int _AssetID)
+        internal static short SaveClip(CIpRemoteDb.CIpRemoteDb db, int _Serial, int _NumUser, short _LsmID, out int _AssetItemID, out int _AssetID)
         {
             object used = null, profile = null;
             while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", _Serial, _LsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)

@@ -231,6 +231,63 @@ namespace IPDirector.Tests
             }
         }
 
+        // J15: two clips of the XT sent to a database playlist (045's Send to, 074's append after a make: 116's
+        // AppenClipToPlaylist) are written as its elements and shown in the panel that shows the playlist; an asset item
+        // that the database does not hold is not appended.
+        [Fact]
+        public void ClipsAppendedToAPlaylistAreWrittenAndShown()
+        {
+            ProgramRunner.RunInProgramDomain(AppendJob);
+        }
+
+        private static void AppendJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            LegacyCommunicationTests.AvspHosts.Start();
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            int numUser = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial));
+            int[] items = new int[2], assets = new int[2];
+            short lsmID = LegacyPlayerControlTests.SaveClip(db, serial, numUser, 500, out items[0], out assets[0]);
+            LegacyPlayerControlTests.SaveClip(db, serial, numUser, (short)(lsmID + 1), out items[1], out assets[1]);
+            string name = "J15 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                Func<string> rows = () => Convert.ToString(LegacyDatabaseJobsTests.Sql("SELECT string_agg(CAST(AssetItemID AS varchar), ',' " +
+                    "ORDER BY IpdPosition) FROM PlaylistElem WHERE PlaylistItemID = @1", id));
+
+                PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, new List<int> { items[0], items[1], -7 });
+                Assert.True(Pump(() => rows() == items[0] + "," + items[1]), "appended: " + rows());
+                Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems.Count == 2), "shown");
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                int deleted;
+                foreach (int asset in assets)
+                {
+                    db.Delete(out deleted, "DELETE FROM AssetItem WHERE AssetID = @1", asset);
+                    db.Delete(out deleted, "DELETE FROM Asset WHERE ID = @1", asset);
+                }
+            }
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
