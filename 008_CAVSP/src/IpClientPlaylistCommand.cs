@@ -150,7 +150,7 @@ namespace CAVSP
                     break;
                 case CMD_MODIFY_PLAYLIST_V1:
                     {
-                        returnCode = Decode(0, 0, 0, false, _CDataBufferIn, out param, AVSP_UInt32, new AVSPType(AVSPEncoderType.AVSP_PlayListItem));
+                        returnCode = Decode(0, 0, 0, false, _CDataBufferIn, out param, AVSP_UInt32, AVSP_PlayListIpCLIENT);
                     }
                     break;
                 case CMD_INSERT_ELEM_PLAYLIST_V1:
@@ -206,13 +206,13 @@ namespace CAVSP
                     break;
                 case CMD_CREATE_PLAYLIST_V1:
                     {
-                        returnCode = Decode(0, 0, 0, false, _CDataBufferIn, out param, AVSP_LsmSerialNum, new AVSPType(AVSPEncoderType.AVSP_PlayListItem), AVSP_Int32);
+                        returnCode = Decode(0, 0, 0, false, _CDataBufferIn, out param, AVSP_LsmSerialNum, AVSP_PlayListIpCLIENT, AVSP_Int32);
                     }
                     break;
                 case CMD_MAKE_ONLINE_V1:
                     {
                         returnCode = Decode(0, 0, 0, false, _CDataBufferIn, out param, AVSP_Int32,
-                                                                                        new AVSPType(AVSPEncoderType.AVSP_PlayListItem),
+                                                                                        AVSP_PlayListIpCLIENT,
                                                                                         AVSP_Int32,
                                                                                         AVSP_LsmSerialNum,
                                                                                         AVSP_Int32,

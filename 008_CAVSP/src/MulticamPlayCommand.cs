@@ -1838,9 +1838,9 @@ private void MakeFrame_CMD_PRELOAD_PLST_V1 ( out object[] _rParam
 {
 int i = 0;
 if (_TimeStamp != null)
-_rParam = new Object[16];
-else
 _rParam = new Object[15];
+else
+_rParam = new Object[14];
 
 _rParam[i] = (byte) FAMILLE_NUM;
 _rParam[i + 1] = (uint) m_CAVSP_Parent.GetNextTicket();
@@ -1855,14 +1855,14 @@ i=i+1;
 _rParam[i + 3] = _maskPlayer;
 _rParam[i + 4] = _numPLst;
 _rParam[i + 5] = (Int16)_position;
-_rParam[i + 7] = (Int32)_field;
-_rParam[i + 8] = _modeSwitch2Diff;
-_rParam[i + 9] = _modeDiff;
-_rParam[i + 10] = _modeEdit;
-_rParam[i + 11] = _Play;
-_rParam[i + 12] = _speedN;
-_rParam[i + 13] = _speedD;
-_rParam[i + 14] = _loopType;
+_rParam[i + 6] = (Int32)_field;
+_rParam[i + 7] = _modeSwitch2Diff;
+_rParam[i + 8] = _modeDiff;
+_rParam[i + 9] = _modeEdit;
+_rParam[i + 10] = _Play;
+_rParam[i + 11] = _speedN;
+_rParam[i + 12] = _speedD;
+_rParam[i + 13] = _loopType;
 }
 
 

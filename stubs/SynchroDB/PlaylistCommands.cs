@@ -102,6 +102,14 @@ namespace SynchroDB
             online.ID.SetToNull();
             online.LsmSerialNum.Value = _Serial;
             online.LsmPlaylistNum.Value = (short)(last == null || last == DBNull.Value ? 1 : Convert.ToInt16(last) + 1);
+            // the frame carries neither the creation date, the live status nor the Playlist row, and its name padded
+            PlaylistItem original = new PlaylistItem();
+            original.ID.Value = _PlaylistID;
+            original.LoadFromDB(false);
+            online.creationDate.Value = DateTime.Now;
+            online.SQLStatus.Value = original.SQLStatus.Value;
+            online.PlaylistID.Value = original.PlaylistID.Value;
+            online.Name.Value = online.Name.Value.Trim() != "" ? online.Name.Value.Trim() : original.Name.Value;
             if (!online.SaveIntoDB(false))
             {
                 m_Avsp.IpClientPlaylistNotify.BroadcastPLMadeOnlineFailled(0, _From.Ticket, _PlaylistID);

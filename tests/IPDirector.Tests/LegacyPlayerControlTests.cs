@@ -92,7 +92,7 @@ namespace IPDirector.Tests
         /// window shows it (the player's threads invoke the panel's controls), linked to the XT's first channel as its
         /// channel menu links it (CPlayerControler.OpenChannel) and ready, with a clip of the XT saved in the database as
         /// the SynchroDB saves one, under an LSM ID of its own; the clip is removed after the job.</summary>
-        private static void OnLinkedPanel(Action<LinkedPanel> _Job)
+        internal static void OnLinkedPanel(Action<LinkedPanel> _Job)
         {
             LegacyCommunicationTests.AvspHosts.Start();
             LinkedPanel p = new LinkedPanel { Machine = LegacyCommunicationTests.AvspHosts.XtMachineID, LsmID = 400 };
@@ -181,7 +181,7 @@ namespace IPDirector.Tests
             return _LsmID;
         }
 
-        private class LinkedPanel
+        internal class LinkedPanel
         {
             public System.Windows.Forms.Form Window;
             public ControlPanel.ControlPanel Panel;
@@ -298,7 +298,7 @@ namespace IPDirector.Tests
         }
 
         /// <summary>The XT's first player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
-        private static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine)
+        internal static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine)
         {
             List<InfoPlayer> infos = new List<InfoPlayer>();
             EventHandler onInfo = (s, e) =>
@@ -327,7 +327,7 @@ namespace IPDirector.Tests
             return tc;
         }
 
-        private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
+        internal static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(_Milliseconds);
             while (!_Condition())

@@ -288,6 +288,40 @@ namespace IPDirector.Tests
             }
         }
 
+        // J15: a playlist of a clip of the XT, preloaded on the player of the Control Panel linked to the XT (054's grid and
+        // 144's drop: PreloadPlaylistOnThisPlayer), is made online on that XT through the SynchroDB, and the XT's player
+        // holds it.
+        [Fact]
+        public void PlaylistPreloadedOnALinkedPlayerGoesOnlineOnTheXT()
+        {
+            ProgramRunner.RunInProgramDomain(PreloadJob);
+        }
+
+        private static void PreloadJob()
+        {
+            LegacyPlayerControlTests.OnLinkedPanel(p =>
+            {
+                string name = "J15 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                try
+                {
+                    int id = PlaylistElemManager.PlaylistElemMgr.CreateNewOfflinePlaylist(name);
+                    Assert.True(id > 0, "created");
+                    PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, p.AssetItemID);
+                    Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT count(*) FROM PlaylistElem WHERE PlaylistItemID = @1", id)) == 1), "appended");
+
+                    p.Window.Invoke(new Action(() => PlaylistElemManager.PlaylistElemMgr.PreloadPlaylistOnThisPlayer(p.Player, id)));
+                    Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT coalesce(max(LsmSerialNum), 0) FROM PlaylistItem WHERE Name = @1", name)) == p.Serial), "online");
+                    InfoPlayer onXT = null;
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => (onXT = LegacyPlayerControlTests.XtPlayer(p.Avsp, p.Machine)) != null && onXT.NumPLst.Value != 0, 20000), "preloaded on the XT");
+                }
+                finally
+                {
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                        "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                }
+            });
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {

@@ -2319,9 +2319,10 @@ namespace RenlaNix
             invalid = 1,
         }
 
+        /// <summary>The application that 116's playlist commands are addressed to: the SynchroDB's socket type (012).</summary>
         public enum Fields : byte
         {
-            Playlist = 0,
+            Playlist = 4,
         }
 
         public enum FieldToHide
@@ -5917,7 +5918,7 @@ namespace RenlaNix
 
         public enum TYPERESSOURCE : byte
         {
-            TRLsm = 0,
+            TRLsm = 1,
             TRStorage = 1,
         }
 
@@ -6812,7 +6813,7 @@ namespace RenlaNix
         public enum PlaylistTagEffectType : byte { VIDEO_CROSSFADE = 0, VIDEO_BORDER = 1, VIDEO_CHECKER = 2, VIDEO_RANDOM = 3, WIPE16x9To4x3 = 4, WIPE4x3To16x9 = 5, WIPELOW4x3ToTOP16x9 = 6, WIPETOP16x9ToLOW4x3 = 7, }
         public enum HdImageEffectType : byte { NONE = 0, BLACK_VIDEOBORDER = 1, FREEZE_VIDEOBORDER = 2, BLUESCREEN_VIDEOBORDER = 3, }
         public enum eFillKeyType { eFillKeyCommon = 0, eFilKeyDifferent = 1, eFillKeyExtHot = 2, }
-        public enum RemoteLocalAccess : byte { Position = 0, }
+        public enum RemoteLocalAccess : byte { Position = Fields.Playlist, }
         public enum PlaylistTagGPIType : byte { GPI_TYPE_PULSE_OFF = 0, GPI_TYPE_PULSE_ON = 1, GPI_TYPE_HIGH_ON = 2, GPI_TYPE_LOW_ON = 3, }
         public enum IPdMacroCommandNumber { XTMacro1 = 1, }
         public enum CTagLinkTypes : byte { VIDEO_IN = 0, VIDEO_OUT = 1, PROTECT = 2, }
@@ -6827,7 +6828,7 @@ namespace RenlaNix
         public enum TimeCodeMode { NegativeTimeCode = 1, }
         public enum enumPlayerLoopValue { NOLOOP = 0, LOOP = 1, }
         public enum ESynchroDBStatus : byte { Slave = 0, Master = 1, }
-        public enum ESynchroManaging : byte { SP = 0, }
+        public enum ESynchroManaging : byte { SP = 1, }
         public enum RestoreStatus : byte { BackupDone = 0, }
         public enum EElemPlsType : byte { eElemPlaylistStatus_Clip = ElemPlsType.Loop, eElemPlaylistStatus_Plsent = ElemPlsType.EP_PLS_PLAYLIST_VIDEO_ELEM, eElemPlaylistStatus_MixEffect = ElemPlsType.GROUP, }
         public enum CommandChaining : byte { cmdVarID = 0, cmdName = 1, }
