@@ -2769,6 +2769,7 @@ namespace RollControler
                             CChannelView _cview = new CChannelView(this, i);
                             _controler = new PlayerControler.CPlayerControler(_cview);
                             m_PlayerControlerViews.Add(_controler, _cview);
+                            m_PlayerControlerList.Add(_controler);
 
                             if (_controler.LinkToPGM(_players[i].LsmSerialNum.Value, _players[i].Num.Value) != (TorvoLinCode)General.Default.OK)
                             {

@@ -322,6 +322,53 @@ namespace IPDirector.Tests
             });
         }
 
+        // J17: the main window's opener of the M-Playlist (IMatrix.DoOpenMPlaylist, which no menu string of 009 names) opens
+        // the playlist panel for the roll group of the XT's two players: its roll controller links both to their channels
+        // and the panel names them; a roll group that no player holds links none.
+        [Fact]
+        public void MPlaylistOpensOnTheRollGroupAndLinksItsPlayers()
+        {
+            ProgramRunner.RunInProgramDomain(MPlaylistJob);
+        }
+
+        private static void MPlaylistJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            LegacyCommunicationTests.AvspHosts.Start();
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            LegacyDatabaseJobsTests.Sql("UPDATE PlayerItem SET RollGroupID = 7 WHERE LsmSerialNum = @1; SELECT 0", serial);
+            try
+            {
+                Func<byte, PlaylistPanel.PlaylistView> open = _Group =>
+                {
+                    main.DoOpenMPlaylist(_Group);
+                    return main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<PlaylistPanel.PlaylistView>().Last();
+                };
+                Func<PlaylistPanel.PlaylistView, List<PlayerControler.CPlayerControler>> players = _View =>
+                {
+                    object roll = typeof(PlaylistPanel.PlaylistView).GetField("m_RollControler", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_View);
+                    return (List<PlayerControler.CPlayerControler>)roll.GetType().GetField("m_PlayerControlerList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(roll);
+                };
+                PlaylistPanel.PlaylistView none = open(8);
+                Assert.Empty(players(none));
+
+                PlaylistPanel.PlaylistView view = open(7);
+                Assert.Equal(2, players(view).Count);
+                Assert.True(Pump(() => players(view).All(c => c.IsLinkedToPGM && c.CurrentChannelInfo.LsmSerialNumber == serial)), "linked");
+                System.Windows.Forms.Control channel = view.Controls.Find("btnChannelName", true)[0];
+                Assert.True(Pump(() => Convert.ToString(channel.GetType().GetProperty("TextButton").GetValue(channel, null)).Contains(" / ")), "named");
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("UPDATE PlayerItem SET RollGroupID = NULL WHERE LsmSerialNum = @1; SELECT 0", serial);
+                main.Dispose();
+            }
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
