@@ -92,7 +92,7 @@ namespace IPDirector.Tests
         /// window shows it (the player's threads invoke the panel's controls), linked to the XT's first channel as its
         /// channel menu links it (CPlayerControler.OpenChannel) and ready, with a clip of the XT saved in the database as
         /// the SynchroDB saves one, under an LSM ID of its own; the clip is removed after the job.</summary>
-        private static void OnLinkedPanel(Action<LinkedPanel> _Job)
+        internal static void OnLinkedPanel(Action<LinkedPanel> _Job)
         {
             LegacyCommunicationTests.AvspHosts.Start();
             LinkedPanel p = new LinkedPanel { Machine = LegacyCommunicationTests.AvspHosts.XtMachineID, LsmID = 400 };
@@ -150,7 +150,7 @@ namespace IPDirector.Tests
         /// <summary>A clip of the XT _Serial saved in the database as the SynchroDB saves one (recorded from field 250 to 3000
         /// of the day, marked from 300 to 2800, in the database's asset profile), under the first free LSM ID from _LsmID,
         /// which it returns.</summary>
-        private static short SaveClip(CIpRemoteDb.CIpRemoteDb db, int _Serial, int _NumUser, short _LsmID, out int _AssetItemID, out int _AssetID)
+        internal static short SaveClip(CIpRemoteDb.CIpRemoteDb db, int _Serial, int _NumUser, short _LsmID, out int _AssetItemID, out int _AssetID)
         {
             object used = null, profile = null;
             while (db.Scalar(ref used, "SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = @1 AND LsmID = @2", _Serial, _LsmID) == TorvoLinReturnCode.General.Default.OK && Convert.ToInt32(used) > 0)
@@ -181,7 +181,7 @@ namespace IPDirector.Tests
             return _LsmID;
         }
 
-        private class LinkedPanel
+        internal class LinkedPanel
         {
             public System.Windows.Forms.Form Window;
             public ControlPanel.ControlPanel Panel;
@@ -453,7 +453,7 @@ namespace IPDirector.Tests
         }
 
         /// <summary>The XT's first (or _Index) player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
-        private static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine, int _Index = 0)
+        internal static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine, int _Index = 0)
         {
             List<InfoPlayer> infos = new List<InfoPlayer>();
             EventHandler onInfo = (s, e) =>
@@ -482,7 +482,7 @@ namespace IPDirector.Tests
             return tc;
         }
 
-        private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
+        internal static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(_Milliseconds);
             while (!_Condition())

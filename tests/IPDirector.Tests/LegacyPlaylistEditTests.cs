@@ -231,6 +231,144 @@ namespace IPDirector.Tests
             }
         }
 
+        // J15: two clips of the XT sent to a database playlist (045's Send to, 074's append after a make: 116's
+        // AppenClipToPlaylist) are written as its elements and shown in the panel that shows the playlist; an asset item
+        // that the database does not hold is not appended.
+        [Fact]
+        public void ClipsAppendedToAPlaylistAreWrittenAndShown()
+        {
+            ProgramRunner.RunInProgramDomain(AppendJob);
+        }
+
+        private static void AppendJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            LegacyCommunicationTests.AvspHosts.Start();
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            int numUser = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial));
+            int[] items = new int[2], assets = new int[2];
+            short lsmID = LegacyPlayerControlTests.SaveClip(db, serial, numUser, 500, out items[0], out assets[0]);
+            LegacyPlayerControlTests.SaveClip(db, serial, numUser, (short)(lsmID + 1), out items[1], out assets[1]);
+            string name = "J15 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                Func<string> rows = () => Convert.ToString(LegacyDatabaseJobsTests.Sql("SELECT string_agg(CAST(AssetItemID AS varchar), ',' " +
+                    "ORDER BY IpdPosition) FROM PlaylistElem WHERE PlaylistItemID = @1", id));
+
+                PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, new List<int> { items[0], items[1], -7 });
+                Assert.True(Pump(() => rows() == items[0] + "," + items[1]), "appended: " + rows());
+                Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems.Count == 2), "shown");
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                int deleted;
+                foreach (int asset in assets)
+                {
+                    db.Delete(out deleted, "DELETE FROM AssetItem WHERE AssetID = @1", asset);
+                    db.Delete(out deleted, "DELETE FROM Asset WHERE ID = @1", asset);
+                }
+            }
+        }
+
+        // J15: a playlist of a clip of the XT, preloaded on the player of the Control Panel linked to the XT (054's grid and
+        // 144's drop: PreloadPlaylistOnThisPlayer), is made online on that XT through the SynchroDB, and the XT's player
+        // holds it.
+        [Fact]
+        public void PlaylistPreloadedOnALinkedPlayerGoesOnlineOnTheXT()
+        {
+            ProgramRunner.RunInProgramDomain(PreloadJob);
+        }
+
+        private static void PreloadJob()
+        {
+            LegacyPlayerControlTests.OnLinkedPanel(p =>
+            {
+                string name = "J15 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                try
+                {
+                    int id = PlaylistElemManager.PlaylistElemMgr.CreateNewOfflinePlaylist(name);
+                    Assert.True(id > 0, "created");
+                    PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, p.AssetItemID);
+                    Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT count(*) FROM PlaylistElem WHERE PlaylistItemID = @1", id)) == 1), "appended");
+
+                    p.Window.Invoke(new Action(() => PlaylistElemManager.PlaylistElemMgr.PreloadPlaylistOnThisPlayer(p.Player, id)));
+                    Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT coalesce(max(LsmSerialNum), 0) FROM PlaylistItem WHERE Name = @1", name)) == p.Serial), "online");
+                    InfoPlayer onXT = null;
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => (onXT = LegacyPlayerControlTests.XtPlayer(p.Avsp, p.Machine)) != null && onXT.NumPLst.Value != 0, 20000), "preloaded on the XT");
+                }
+                finally
+                {
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                        "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                }
+            });
+        }
+
+        // J17: the main window's opener of the M-Playlist (IMatrix.DoOpenMPlaylist, which no menu string of 009 names) opens
+        // the playlist panel for the roll group of the XT's two players: its roll controller links both to their channels
+        // and the panel names them; a roll group that no player holds links none.
+        [Fact]
+        public void MPlaylistOpensOnTheRollGroupAndLinksItsPlayers()
+        {
+            ProgramRunner.RunInProgramDomain(MPlaylistJob);
+        }
+
+        private static void MPlaylistJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            LegacyCommunicationTests.AvspHosts.Start();
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            LegacyDatabaseJobsTests.Sql("UPDATE PlayerItem SET RollGroupID = 7 WHERE LsmSerialNum = @1; SELECT 0", serial);
+            try
+            {
+                Func<byte, PlaylistPanel.PlaylistView> open = _Group =>
+                {
+                    main.DoOpenMPlaylist(_Group);
+                    return main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<PlaylistPanel.PlaylistView>().Last();
+                };
+                Func<PlaylistPanel.PlaylistView, List<PlayerControler.CPlayerControler>> players = _View =>
+                {
+                    object roll = typeof(PlaylistPanel.PlaylistView).GetField("m_RollControler", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_View);
+                    return (List<PlayerControler.CPlayerControler>)roll.GetType().GetField("m_PlayerControlerList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(roll);
+                };
+                PlaylistPanel.PlaylistView none = open(8);
+                Assert.Empty(players(none));
+
+                PlaylistPanel.PlaylistView view = open(7);
+                Assert.Equal(2, players(view).Count);
+                Assert.True(Pump(() => players(view).All(c => c.IsLinkedToPGM && c.CurrentChannelInfo.LsmSerialNumber == serial)), "linked");
+                System.Windows.Forms.Control channel = view.Controls.Find("btnChannelName", true)[0];
+                Assert.True(Pump(() => Convert.ToString(channel.GetType().GetProperty("TextButton").GetValue(channel, null)).Contains(" / ")), "named");
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("UPDATE PlayerItem SET RollGroupID = NULL WHERE LsmSerialNum = @1; SELECT 0", serial);
+                main.Dispose();
+            }
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
