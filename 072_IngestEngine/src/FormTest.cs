@@ -35,8 +35,10 @@ namespace IngestEngine
             this.frmIngestScheduler.Dock = DockStyle.Fill;
             this.frmIngestScheduler.Name = "frmIngestScheduler";
             this.pnlControls.Controls.Add(this.frmIngestScheduler);
-            // the scheduler's request dialog (1223 x 747) opens only within the window that hosts it (131 ScreenManager)
-            this.ClientSize = new Size(1280, 800);
+            // the scheduler's request dialog (1223 x 747) opens only within the window that hosts it (131 ScreenManager,
+            // which takes the window's size as the work area once it has placed one): the window fills the screen
+            this.StartPosition = FormStartPosition.Manual;
+            this.Bounds = Screen.PrimaryScreen.WorkingArea;
             this.Name = "FormTest";
             this.Text = "Ingest Scheduler";
             this.Shown += new EventHandler(this.FormTest_Shown);

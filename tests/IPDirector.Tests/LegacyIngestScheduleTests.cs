@@ -16,9 +16,11 @@ namespace IPDirector.Tests
         // the encoder source of that user's rights as a track, headed by its XT recorder channel; the user selects it and
         // clicks New Schedule, and the request dialog, given a name and the times a block drawn on the track gives, saves a
         // one-shot schedule whose block the scheduler then shows on the track (134's creation notice reaches 054's
-        // ingest plugin through the router).
+        // ingest plugin through the router); saved without a name, the dialog stays and writes nothing. The block's
+        // Edit opens the dialog on it (the window fills the screen, within which 131 places it): a stop time typed in
+        // its box and Tab give the duration that follows.
         [Fact]
-        public void IngestEngineProgram_NewScheduleShowsItsBlockOnTheTrack()
+        public void IngestEngineProgram_NewScheduleShowsItsBlockOnTheTrackAndEditsItsStop()
         {
             string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
             Assert.Equal("block shown", (string)ProgramRunner.RunInDomain(exe, SaveAScheduleAndShowItsBlock));
@@ -54,6 +56,8 @@ namespace IPDirector.Tests
                 FrmNewIngest request = ProgramRunner.WaitForForm<FrmNewIngest>();
                 if (request == null)
                     return;
+                object before = null;
+                db.Scalar(ref before, "SELECT COUNT(*) FROM AssetItem");
                 request.BeginInvoke(new MethodInvoker(delegate
                 {
                     // from in a minute to in three, as a block drawn on the track gives them, and a name
@@ -63,6 +67,19 @@ namespace IPDirector.Tests
                     request.SetTimeCodeIn(start);
                     request.SetTimeCodeOut(stop);
                     request.SetTimeCodeDuration(TimeCode.GetDuration(stop, start));
+                    // the harmless mistake first: no name
+                    ((LorviDor.IpdButton)request.Controls.Find("btnSaveExit", true).Single()).PerformClick();
+                }));
+                Thread.Sleep(2000);
+                object items = null;
+                db.Scalar(ref items, "SELECT COUNT(*) FROM AssetItem");
+                if (request.IsDisposed || Convert.ToInt32(items) != Convert.ToInt32(before))
+                {
+                    result = "saved without a name";
+                    return;
+                }
+                request.BeginInvoke(new MethodInvoker(delegate
+                {
                     request.SetTxtClipName(name);
                     ((LorviDor.IpdButton)request.Controls.Find("btnSaveExit", true).Single()).PerformClick();
                 }));
@@ -76,6 +93,9 @@ namespace IPDirector.Tests
                             result = "block shown";
                     }));
                 }
+                if (result != "block shown")
+                    return;
+                result = EditTheStop(scheduler, name);
             }
             finally
             {
@@ -85,6 +105,53 @@ namespace IPDirector.Tests
                 db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
                 AppDomain.CurrentDomain.SetData("result", result);
             }
+        }
+
+        /// <summary>
+        /// The block's Edit (the context menu's, on the block) opens the request dialog on it; the user types a stop
+        /// time five minutes later in its box and presses Tab: the duration follows.
+        /// </summary>
+        private static string EditTheStop(FrmIngestScheduler scheduler, string name)
+        {
+            IngestObject.CBlock block = null;
+            scheduler.Invoke(new MethodInvoker(delegate
+            {
+                block = scheduler.IngestList[0].BlockList.SelectMany(sub => sub).First(b => b.IngestBlock.Asset.Value.Name.Value == name);
+            }));
+            scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.EditSchedule(block); }));
+            FrmNewIngest edit = ProgramRunner.WaitForForm<FrmNewIngest>();
+            if (edit == null)
+                return "no edit dialog";
+            TimeCode start = block.IngestBlock.AssetItem.Value.AssetItemTodTCIn.Value;
+            TimeCode stop = (TimeCode)start.Clone();
+            stop.SetDateTime(start.ToDateTime().AddMinutes(5), 0, false);
+            LorviDor.TimeCodeEdit.IpdTimeCode stopBox = null, durationBox = null;
+            System.Drawing.Point click = System.Drawing.Point.Empty;
+            edit.Invoke(new MethodInvoker(delegate
+            {
+                edit.Location = new System.Drawing.Point(0, 0);
+                stopBox = (LorviDor.TimeCodeEdit.IpdTimeCode)edit.Controls.Find("tcOutOneShot", true).Single();
+                durationBox = (LorviDor.TimeCodeEdit.IpdTimeCode)edit.Controls.Find("tcDurationOneShot", true).Single();
+                Control text = stopBox.Controls.Find("m_TextBox", false).Single();
+                click = text.PointToScreen(new System.Drawing.Point(text.Width / 2, text.Height / 2));
+            }));
+            Thread.Sleep(1000);
+            string typed = stop.ToString(true, false, false).Replace(":", "").Substring(0, 6) + "00";
+            Xdotool("mousemove", click.X.ToString(), click.Y.ToString(), "click", "1", "sleep", "0.5", "key", "Home", "type", typed);
+            Xdotool("key", "Tab");
+            Thread.Sleep(1000);
+            string duration = null;
+            edit.Invoke(new MethodInvoker(delegate { duration = durationBox.Value.PrimaryTc.Value.ToString(true, true, false); }));
+            if (duration != "00:05:00:00")
+                return "duration " + duration;
+            edit.Invoke(new MethodInvoker(delegate { edit.Close(); }));
+            return "block shown";
+        }
+
+        private static void Xdotool(params string[] args)
+        {
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start("xdotool", string.Join(" ", args)))
+                p.WaitForExit(20000);
         }
 
         /// <summary>The ingest scheduler of the program's window, once it shows.</summary>

@@ -457,6 +457,11 @@ namespace LorviDor.TimeCodeEdit
         {
             try
             {
+                // a digit key starts the edit (Mono's masked box raises no KeyPress for the characters it takes)
+                if (((e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) || (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9)) && !e.Shift && m_AllowEditTC)
+                {
+                    StartEditMode();
+                }
                 if (e.KeyCode == Keys.Enter)
                 {
                     e.SuppressKeyPress = true;
