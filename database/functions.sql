@@ -24,6 +24,13 @@ CREATE OPERATOR dbo.- (LEFTARG = timestamp, RIGHTARG = integer, FUNCTION = dbo.t
 
 CREATE FUNCTION dbo.isnull(anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2)';
 CREATE FUNCTION dbo.isnull(boolean, integer) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2 <> 0)';
+-- SUM as T-SQL's: an int sum is an int and a bigint sum a bigint (PostgreSQL's widens them to bigint and numeric)
+CREATE FUNCTION dbo.tsum_small(integer, smallint) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT CASE WHEN $2 IS NULL THEN $1 ELSE coalesce($1, 0) + $2 END';
+CREATE AGGREGATE dbo.tsum(smallint) (SFUNC = dbo.tsum_small, STYPE = integer);
+CREATE AGGREGATE dbo.tsum(integer) (SFUNC = int4pl, STYPE = integer);
+CREATE AGGREGATE dbo.tsum(bigint) (SFUNC = int8pl, STYPE = bigint);
+CREATE AGGREGATE dbo.tsum(numeric) (SFUNC = numeric_add, STYPE = numeric);
+CREATE AGGREGATE dbo.tsum(double precision) (SFUNC = float8pl, STYPE = double precision);
 CREATE FUNCTION dbo.getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp()::timestamp';
 CREATE FUNCTION dbo.getutcdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp() AT TIME ZONE ''UTC''';
 CREATE FUNCTION dbo.newid() RETURNS uuid LANGUAGE sql VOLATILE AS 'SELECT gen_random_uuid()';

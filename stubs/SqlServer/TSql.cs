@@ -740,6 +740,7 @@ namespace SqlServerStandIn
                             i = close;
                             break;
                         }
+                        if (up == "SUM" && Is(i + 1, "(")) { Emit("dbo.tsum", sp); break; } // T-SQL's SUM keeps an int an int (functions.sql)
                         if (up == "CAST" && Is(i + 1, "(")) casts.Push(depth + 1);
                         if (up == "AS" && casts.Count > 0 && casts.Peek() == depth && i + 1 < to)
                         {

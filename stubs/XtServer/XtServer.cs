@@ -22,6 +22,8 @@ namespace XtServer
         public const byte VideoFormat = 1;
         // InfoRecorder.Status, low four bits, as 122 reads them
         public const byte RecorderIdle = 3, RecorderRecording = 12;
+        // the recording time its disks hold, in fields: ten hours
+        public const uint DiskFields = 10u * 3600 * FieldsPerSecond;
 
         private readonly CAVSP.CAVSP m_Avsp;
         private readonly AVSPEncoder m_Encoder;
@@ -74,6 +76,17 @@ namespace XtServer
             public DateTime RecordStart;
             public TimeCode In, Out;
             public readonly List<IDLSMEx> Clips = new List<IDLSMEx>();
+            public uint RecordedFields;
+
+            /// <summary>What is left on the disks: what is recorded, the running recording too, is taken off.</summary>
+            public uint Capacity
+            {
+                get
+                {
+                    double used = RecordedFields + (Recording ? (DateTime.Now - RecordStart).TotalSeconds * FieldsPerSecond : 0);
+                    return (uint)Math.Max(0, DiskFields - used);
+                }
+            }
         }
 
         public XtServer(CAVSP.CAVSP _Avsp, uint _SerialNumber, byte _NumUser)
@@ -370,6 +383,7 @@ namespace XtServer
                     {
                         if (recorder.Recording)
                         {
+                            recorder.RecordedFields += (uint)((DateTime.Now - recorder.RecordStart).TotalSeconds * FieldsPerSecond);
                             recorder.Recording = false;
                             IDLSMEx clip = new IDLSMEx();
                             clip.LsmSerialNum.ForceValue = (int)m_SerialNumber;
@@ -415,6 +429,7 @@ namespace XtServer
                 infoRecorder.Field.ForceValue = field;
                 infoRecorder.Tc.ForceValue = TcInfo(field);
                 infoRecorder.VideoFormatTc.ForceValue = VideoFormat;
+                infoRecorder.Capacity.ForceValue = recorder.Capacity;
                 if (recorder.In != null)
                     infoRecorder.InSetByUser.ForceValue = recorder.In;
                 if (recorder.Out != null)

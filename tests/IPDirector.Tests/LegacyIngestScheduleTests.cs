@@ -107,6 +107,34 @@ namespace IPDirector.Tests
             }
         }
 
+        // J19: the track shows the remaining capacity that the XT's recorder channel reports (the XT stand-in's disks
+        // hold ten hours), read through 134's source controller; 00h00 before the XT reported any.
+        [Fact]
+        public void IngestEngineProgram_ShowsTheRecorderChannelsCapacity()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("capacity shown", (string)ProgramRunner.RunInDomain(exe, ShowTheCapacity));
+        }
+
+        private static void ShowTheCapacity()
+        {
+            ProgramRunner.LogInAsAdministrator();
+            ProgramRunner.WaitForDatabase();
+            string shown = "no capacity";
+            SpinWait.SpinUntil(delegate
+            {
+                FrmIngestScheduler scheduler = Scheduler();
+                if (scheduler == null || scheduler.IngestList == null || scheduler.IngestList.Count == 0 || scheduler.IngestList[0].CapacityList == null || scheduler.IngestList[0].CapacityList.Count == 0)
+                    return false;
+                TimeCode capacity = new TimeCode();
+                capacity.SetUnits(scheduler.IngestList[0].CapacityList[0].CapacityTC.Value);
+                if (capacity.LongHour >= 9)
+                    shown = "capacity shown";
+                return shown == "capacity shown";
+            }, 60000);
+            AppDomain.CurrentDomain.SetData("result", shown);
+        }
+
         /// <summary>
         /// The block's Edit (the context menu's, on the block) opens the request dialog on it; the user types a stop
         /// time five minutes later in its box and presses Tab: the duration follows.
