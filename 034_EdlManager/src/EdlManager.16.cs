@@ -413,22 +413,24 @@ namespace EdlManager
             return timelines;
         }
 
-        /// <summary>Each non-null DataPrimitif property as an attribute; a timecode as its 64-bit serial form.</summary>
+        /// <summary>Each non-null DataPrimitif property but the row's ID as an attribute; a timecode as its 64-bit serial form.</summary>
         private static void WriteFields(XmlElement _node, object _dataObject)
         {
             foreach (PropertyInfo property in _dataObject.GetType().GetProperties())
             {
                 Type primitif = DataPrimitifType(property.PropertyType);
-                if (primitif == null || property.GetIndexParameters().Length > 0)
+                // the row's key stays in its database: an imported timeline is saved as a new one
+                if (primitif == null || property.GetIndexParameters().Length > 0 || property.Name == "ID")
                 {
                     continue;
                 }
                 object data = property.GetValue(_dataObject, null);
-                if (data == null || (bool)data.GetType().GetProperty("IsNull").GetValue(data, null))
+                // the DataPrimitif's own members: a DataEnum hides Value with the enum's
+                if (data == null || (bool)primitif.GetProperty("IsNull").GetValue(data, null))
                 {
                     continue;
                 }
-                object value = data.GetType().GetProperty("Value").GetValue(data, null);
+                object value = primitif.GetProperty("Value").GetValue(data, null);
                 MethodInfo serialize = value.GetType().GetMethod("SerializeUint64", Type.EmptyTypes);
                 string text;
                 if (serialize != null)
@@ -442,6 +444,10 @@ namespace EdlManager
                 else if (value is Enum)
                 {
                     text = Convert.ToInt64(value).ToString();
+                }
+                else if (value is IDataEnumWrapper)
+                {
+                    text = Convert.ToInt64(((IDataEnumWrapper)value).ValueObject).ToString();
                 }
                 else
                 {
@@ -481,12 +487,16 @@ namespace EdlManager
                 {
                     value = Enum.ToObject(valueType, Convert.ToInt64(attribute.Value));
                 }
+                else if (typeof(IDataEnumWrapper).IsAssignableFrom(valueType))
+                {
+                    value = Activator.CreateInstance(valueType, Enum.ToObject(valueType.GetGenericArguments()[0], Convert.ToInt64(attribute.Value)));
+                }
                 else
                 {
                     value = Convert.ChangeType(attribute.Value, valueType, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 object data = property.GetValue(_dataObject, null);
-                data.GetType().GetProperty("Value").SetValue(data, value, null);
+                primitif.GetProperty("Value").SetValue(data, value, null);
             }
         }
 

@@ -3,7 +3,8 @@
 // the SynchroDB managing an XT there), polls the XTs that StatusPollingRequest asks for through 135's
 // StatusPollingSynchroDBServer, runs 132's SdtiNetworkServer, and answers clip commands (074) with the project's own
 // data objects: the clip is saved with Clip.SaveIntoDBEx, deleted with TorbetorSp_LogicalDeleteAssetItemFromID,
-// then AckClip goes to the sender and the asset-item notification to all; playlist elements in PlaylistCommands.cs.
+// then AckClip goes to the sender and the asset-item notification to all; playlist elements in PlaylistCommands.cs,
+// timelines in TimelineCommands.cs.
 // No video is moved.
 using System;
 using System.Collections.Generic;
@@ -41,6 +42,7 @@ namespace SynchroDB
             m_SdtiNetwork = new SdtiNetworkServer(_Avsp);
             IpClientClipCommand.Event_DataReceived += OnClipCommand;
             IpClientPlaylistCommand.Event_DataReceived += OnPlaylistCommand;
+            IpClientTimeLineCommand.Event_DataReceived += OnTimelineCommand;
         }
 
         /// <summary>One pass of the service loop: the SDTI network check and the status polling run on every

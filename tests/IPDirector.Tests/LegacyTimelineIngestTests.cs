@@ -80,6 +80,7 @@ namespace IPDirector.Tests
             stored.Name.Value = name;
             stored.VarID.Value = name;
             stored.LsmSerialNum.Value = _serialNumber;
+            stored.InitialTC.Value = Fields(0);
             stored.LsmTimeLineNum.Value = (short)(900 + System.Environment.TickCount % 90);
             stored.Owner.Value = "admin";
             stored.EffectiveDuration.Value = 12000;
@@ -176,43 +177,84 @@ namespace IPDirector.Tests
             Assert.Equal(otherThirdIn, otherThird.IRQIn.ToIRQWithDate());
         }
 
-        // 139 (J24): a timeline of one track and three clips saved in the database as an import saves one (the
-        // timeline row, its owner's access, its track and elements), read back as the timeline screen loads one, its
-        // VarID then refused to another timeline of the XT (a duplicate), renamed, and deleted with its track and
-        // elements.
+        // 139 (J24): a timeline saved in the database as an import saves one and read back as the timeline screen loads
+        // one; exported to an XML file (034's EDL export) and imported from it, which is refused while its VarID is the
+        // timeline's on the XT and goes online (the SynchroDB stand-in) under a new number once it is free; copied on its
+        // XT (the copy takes the next number), a move onto the same XT refused; published to a group; and deleted, each
+        // through the SynchroDB that manages the XT.
         [Fact]
-        public void TimelineSavedLoadedRenamedAndDeletedInTheDatabase()
+        public void TimelineExportedImportedCopiedPublishedAndDeletedThroughTheSynchroDB()
         {
             ProgramRunner.RunInProgramDomain(TimelineDatabaseJob);
         }
 
+        private static int TimelineOf(string _Sql, object _Value)
+        {
+            object id = null;
+            for (int i = 0; i < 100 && (id == null || id is System.DBNull); i++, Thread.Sleep(100))
+                id = LegacyDatabaseJobsTests.Sql(_Sql, _Value);
+            return id == null || id is System.DBNull ? -1 : System.Convert.ToInt32(id);
+        }
+
         private static void TimelineDatabaseJob()
         {
-            LegacyDatabaseJobsTests.OpenDatabase();
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("J24");
             UserManager.CUserManager.UserManager.Init(true);
             Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(connection);
+            Assert.True(SpinWait.SpinUntil(() => connection.pAVSP.IsConnected, 60000), "AVSP");
+            System.IntPtr handle = main.Handle;
             Timeline stored = SavedTimeline(1010);
-            string name = stored.Name.Value;
+            string name = stored.Name.Value, file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name + ".xml");
             TimeLineDBManager db = TimeLineDBManager.TimeLineDBMgr;
-            int id = stored.ID.Value;
+            List<int> made = new List<int> { stored.ID.Value };
+            // the XT's record train, whose video format an imported timeline must have
+            LegacyDatabaseJobsTests.Sql("INSERT INTO AssetItem(LsmSerialNum, IsTrain, Online, VideoFormat, Name) VALUES (1010, 1, 1, 1, @1)", name);
             try
             {
                 CIpRemoteDb.CIpRemoteDb remote = new CIpRemoteDb.CIpRemoteDb("J24", 0);
-                Timeline loaded = db.LoadTimeLine(id, remote);
-                Assert.Equal(name, loaded.Name.Value);
-                Assert.Equal(3, loaded.Tracks[0].Elems.Count);
-                Assert.True(db.CheckIfVarIDAlreadyUsed(name, 1010));
-                Assert.False(db.CheckIfVarIDAlreadyUsed(name + "-free", 1010));
-
-                db.updateTimelineName(1010, stored.LsmTimeLineNum.Value, name + " renamed");
-                Assert.Equal(name + " renamed", db.getTimeLineInfo(id).Name.Value);
-                db.DeleteTimelineFromDB(id);
-                Assert.Null(db.LoadTimeLine(id, remote));
+                Assert.Equal(3, db.LoadTimeLine(stored.ID.Value, remote).Tracks[0].Elems.Count);
                 remote.Destroy();
+
+                db.ExportTimelineToEdl(stored.ID.Value, file);
+                for (int i = 0; i < 100 && !(System.IO.File.Exists(file) && new System.IO.FileInfo(file).Length > 0); i++) Thread.Sleep(100);
+                Thread.Sleep(500);
+                bool saved;
+                Assert.Equal(0u, db.DoImportTimeline(file, 1010, 0, out saved));
+                Assert.Equal(1, System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT COUNT(*) FROM Timeline WHERE VarID = @1", name)));
+
+                System.IO.File.WriteAllText(file, System.IO.File.ReadAllText(file).Replace(name, name + " imported"));
+                Assert.NotEqual(0u, db.DoImportTimeline(file, 1010, 0, out saved));
+                int imported = TimelineOf("SELECT ID FROM Timeline WHERE Name = @1", name + " imported");
+                made.Add(imported);
+                Assert.Equal(3, db.LoadTimeLine(imported, new CIpRemoteDb.CIpRemoteDb("J24", 0)).Tracks[0].Elems.Count);
+                SpinWait.SpinUntil(() => db.getTimeLineInfo(imported).LsmTimeLineNum.Value != stored.LsmTimeLineNum.Value, 10000);
+                Assert.NotEqual(stored.LsmTimeLineNum.Value, db.getTimeLineInfo(imported).LsmTimeLineNum.Value);
+
+                Assert.True(db.copyTimeLine(stored.ID.Value, 1010, FormCopyMoveTL.copyMoveType.EDL_ONLY));
+                int copy = TimelineOf("SELECT ID FROM Timeline WHERE Name = @1 AND ID <> " + stored.ID.Value, name);
+                made.Add(copy);
+                Timeline copied = db.getTimeLineInfo(copy);
+                Assert.Equal(1010, copied.LsmSerialNum.Value);
+                Assert.Equal(3, System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT COUNT(*) FROM TimelineElem e JOIN TimelineTrack t ON t.ID = e.TrackID WHERE t.TimelineID = @1", copy)));
+                db.MoveTimeline(copy, 1010, FormCopyMoveTL.copyMoveType.EDL_ONLY);
+                Thread.Sleep(1000);
+                Assert.Equal(copied.LsmTimeLineNum.Value, db.getTimeLineInfo(copy).LsmTimeLineNum.Value);
+
+                int group = System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO Users(Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged) VALUES (0, @1, @1, '', 0, 0, NEWID(), 0); SELECT MAX(ID) FROM Users WHERE Login = @1", name));
+                db.PublishTimeline(copy, new[] { group });
+                Assert.Equal(1, System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT COUNT(*) FROM TimeLineAccess WHERE IsProprio = 0 AND TimeLineID = " + copy + " AND UserID = @1", group)));
+
+                db.DeleteTimeLine(new List<int> { copy });
+                Assert.True(SpinWait.SpinUntil(() => System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT COUNT(*) FROM Timeline WHERE ID = @1", copy)) == 0, 10000), "deleted");
             }
             finally
             {
-                db.DeleteTimelineFromDB(id);
+                foreach (int id in made)
+                    db.DeleteTimelineFromDB(id);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Users WHERE Login = @1", name);
+                System.IO.File.Delete(file);
+                main.Dispose();
             }
         }
 

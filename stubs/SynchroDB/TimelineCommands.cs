@@ -1,0 +1,243 @@
+// Stand-in for the SynchroDB service (see Program.cs): 139's timeline commands that the SynchroDB carries out on its XT
+// and in the database: copy and move (CopyTimeline), delete, make online (an imported timeline) and a playlist made a
+// timeline. The rows are read and written with 139's own TimeLineDBManager; the senders hear of the result through the
+// timeline notifications (copy progress with their ticket, created, deleted, made online). No video is moved.
+using System;
+using System.Collections.Generic;
+using CAVSP;
+using IpdDataObject;
+using IpdDataObject.Classes;
+using RenlaNix;
+using TimeLineObjects;
+using CLog = Log.CLog;
+
+namespace SynchroDB
+{
+    public partial class SynchroDBService
+    {
+        private void OnTimelineCommand(object _Sender, EventArgs _Event)
+        {
+            CEventData data = (CEventData)_Event;
+            CMsgInfo from = (CMsgInfo)((object[])data.objParameters)[0];
+            object[] fields = (object[])((object[])data.objParameters)[1];
+            try
+            {
+                switch ((byte)data.intCommande)
+                {
+                    case IpClientTimeLineCommand.CMD_COPY_TL_V1:
+                        CopyTimeline(from, ((LsmSerialNum)fields[1]).SerialNum.Value, (TimelineInfoCopy)fields[3], (int)fields[4], (int[])fields[8], Convert.ToBoolean(fields[6]));
+                        break;
+                    case IpClientTimeLineCommand.CMD_DELETE_TIMELINE_V1:
+                        DeleteTimeline(((LsmSerialNum)fields[1]).SerialNum.Value, (int)fields[4]);
+                        break;
+                    case IpClientTimeLineCommand.CMD_MAKE_ONLINE_V1:
+                        MakeTimelineOnline(from, (int)fields[0], ((LsmSerialNum)fields[2]).SerialNum.Value);
+                        break;
+                    case IpClientTimeLineCommand.CMD_CONVERT_PLAYLIST_INTO_TIMELINE_V1:
+                        ConvertPlaylist(from, ((LsmSerialNum)fields[1]).SerialNum.Value, (TimelineConvertPlaylistArg)fields[3], (int)fields[4], (int[])fields[5], (string)fields[6], (string)fields[7]);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
+        }
+
+        private static Timeline LoadTimeline(int _ID)
+        {
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB timeline", m_LogType);
+            try
+            {
+                return TimeLineDBManager.TimeLineDBMgr.doLoadTimeLine(_ID, db);
+            }
+            finally
+            {
+                db.Destroy();
+            }
+        }
+
+        /// <summary>The number _Wanted on the XT _Serial when no timeline holds it there, else the next after the highest.</summary>
+        private static short FreeTimelineNum(int _Serial, short _Wanted)
+        {
+            if (_Wanted > 0 && TimeLineDBManager.TimeLineDBMgr.getTimeLineIDFromLsmNum(_Serial, _Wanted) == -1)
+                return _Wanted;
+            object last = null;
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB timeline number", m_LogType);
+            try
+            {
+                db.Scalar(ref last, "SELECT MAX(LsmTimeLineNum) FROM Timeline WHERE LsmSerialNum = @1", _Serial);
+            }
+            finally
+            {
+                db.Destroy();
+            }
+            return (short)(last == null || last == DBNull.Value ? 1 : Convert.ToInt16(last) + 1);
+        }
+
+        private static string Login(int _UserID)
+        {
+            object login = null;
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB owner", m_LogType);
+            try
+            {
+                db.Scalar(ref login, "SELECT Login FROM Users WHERE ID = @1", _UserID);
+            }
+            finally
+            {
+                db.Destroy();
+            }
+            return login == null || login == DBNull.Value ? "" : ((string)login).Trim();
+        }
+
+        /// <summary>Writes _Timeline as a new timeline of the XT _Serial under the number _Num (its tracks and elements
+        /// as new rows), owned by _UserID, in the bins _BinIds; returns its ID or -1.</summary>
+        private static int SaveAsNew(Timeline _Timeline, int _Serial, short _Num, int _UserID, int[] _BinIds)
+        {
+            _Timeline.ID.SetToNull();
+            _Timeline.LsmSerialNum.Value = _Serial;
+            _Timeline.LsmTimeLineNum.Value = _Num;
+            _Timeline.Owner.Value = Login(_UserID);
+            _Timeline.BinIds = new List<int>(_BinIds ?? new int[0]);
+            foreach (TimelineTrack track in _Timeline.Tracks ?? new List<TimelineTrack>())
+            {
+                track.ID.SetToNull();
+                foreach (TimelineElem elem in track.Elems ?? new List<TimelineElem>())
+                    elem.ID.SetToNull();
+            }
+            int owner;
+            return TimeLineDBManager.TimeLineDBMgr.SaveTimelineInDBReturnsOwner(_Timeline, out owner) ? _Timeline.ID.Value : -1;
+        }
+
+        /// <summary>The timeline of the source XT is written on the XT _Serial (a move removes the source), as its copy
+        /// reports: started, then stopped with the number it took on the destination, or an error.</summary>
+        private void CopyTimeline(CMsgInfo _From, int _Serial, TimelineInfoCopy _Copy, int _UserID, int[] _BinIds, bool _Move)
+        {
+            LsmSerialNum serial = new LsmSerialNum(_Serial);
+            int sourceSerial = TimeLineDBManager.TimeLineDBMgr.getSerialNumFromNumUser(_Copy.NumMachineSource.Value, _Serial);
+            int sourceID = TimeLineDBManager.TimeLineDBMgr.getTimeLineIDFromLsmNum(sourceSerial, _Copy.NumTLSource.Value);
+            m_Avsp.IpClientTimeLineNotify.BroadcastTimelineIPInfoCopy(serial, IpClientTimeLineNotify.INFO_COPY_START, _Copy, _UserID, _From.Ticket);
+            Timeline timeline = sourceID == -1 ? null : LoadTimeline(sourceID);
+            short num = FreeTimelineNum(_Serial, _Copy.NumTLDest.Value);
+            int copyID = -1;
+            if (timeline != null)
+            {
+                // the name comes padded to its field's length
+                timeline.Name.Value = _Copy.TLName.Value.TrimEnd(' ', '\0');
+                // a copy on the same XT takes a VarID of its own, its number there; a move keeps it
+                if (!_Move && TimeLineDBManager.TimeLineDBMgr.CheckIfVarIDAlreadyUsed(timeline.VarID.Value, _Serial))
+                    timeline.VarID.Value = num.ToString();
+                copyID = SaveAsNew(timeline, _Serial, num, _UserID, _BinIds);
+            }
+            if (copyID == -1)
+            {
+                m_Avsp.IpClientTimeLineNotify.BroadcastTimelineIPInfoCopy(serial, IpClientTimeLineNotify.INFO_COPY_ERROR, _Copy, _UserID, _From.Ticket);
+                return;
+            }
+            m_Avsp.IpClientTimeLineNotify.BroadcastTimelineIPCreated(serial, (ushort)num, copyID);
+            if (_Move)
+                DeleteTimeline(sourceSerial, sourceID);
+            _Copy.NumTLDest.Value = num;
+            m_Avsp.IpClientTimeLineNotify.BroadcastTimelineIPInfoCopy(serial, IpClientTimeLineNotify.INFO_COPY_STOP, _Copy, _UserID, _From.Ticket);
+        }
+
+        private void DeleteTimeline(int _Serial, int _ID)
+        {
+            Timeline timeline = TimeLineDBManager.TimeLineDBMgr.getTimeLineInfo(_ID);
+            if (timeline == null)
+                return;
+            TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(_ID);
+            m_Avsp.IpClientTimeLineNotify.BroadcastTimelineIPDeleted(new LsmSerialNum(_Serial), (ushort)timeline.LsmTimeLineNum.Value, _ID,
+                Guid.Empty, timeline.Name.Value, timeline.VarID.Value);
+        }
+
+        /// <summary>An imported timeline (saved by the importer under the number of its file) goes onto its XT: under
+        /// that number when no other timeline of the XT holds it, else under the next free one.</summary>
+        private void MakeTimelineOnline(CMsgInfo _From, int _ID, int _Serial)
+        {
+            Timeline timeline = TimeLineDBManager.TimeLineDBMgr.getTimeLineInfo(_ID);
+            if (timeline == null)
+            {
+                m_Avsp.IpClientTimeLineNotify.BroadcastTLMadeOnlineFailled(0, _From.Ticket, _ID);
+                return;
+            }
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB timeline online", m_LogType);
+            try
+            {
+                object others = null;
+                int rows;
+                db.Scalar(ref others, "SELECT COUNT(*) FROM Timeline WHERE LsmSerialNum = @1 AND LsmTimeLineNum = @2 AND ID <> @3", _Serial, timeline.LsmTimeLineNum.Value, _ID);
+                if (others != null && Convert.ToInt32(others) > 0)
+                    db.Update(out rows, "UPDATE Timeline SET LsmTimeLineNum = @1 WHERE ID = @2", FreeTimelineNum(_Serial, 0), _ID);
+            }
+            finally
+            {
+                db.Destroy();
+            }
+            m_Avsp.IpClientTimeLineNotify.BroadcastTLMadeOnline(_ID, _ID, _From.Ticket);
+        }
+
+        /// <summary>The playlist's clips, in order, end to end on the first track of a new timeline of the XT chosen in
+        /// the conversion dialog; the playlist goes when the dialog did not keep it.</summary>
+        private void ConvertPlaylist(CMsgInfo _From, int _Serial, TimelineConvertPlaylistArg _Arg, int _UserID, int[] _BinIds, string _Name, string _VarID)
+        {
+            PlaylistItem playlist = new PlaylistItem();
+            playlist.LsmSerialNum.Value = _Serial;
+            playlist.LsmPlaylistNum.Value = (short)_Arg.PLayListId.Value;
+            List<PlaylistItem> found = playlist.SelectFromDB<PlaylistItem>(false);
+            int destination = _Arg.SerialNumberDistant > 0 ? _Arg.SerialNumberDistant : _Serial;
+            short num = FreeTimelineNum(destination, _Arg.TimelineArg.NumTimeline.Value);
+            int id = -1;
+            if (found != null && found.Count == 1)
+            {
+                playlist = found[0];
+                Timeline timeline = new Timeline();
+                timeline.Name.Value = _Name;
+                timeline.VarID.Value = _VarID;
+                timeline.AudioConfiguration.Value = _Arg.TimelineArg.ConfigAudio.Value;
+                timeline.NumberOfTracks.Value = (short)_Arg.TimelineArg.TrackNumber.Value;
+                timeline.InitialTC.Value = _Arg.TimelineArg.TimeLineRefTimeCode.Value;
+                timeline.Tracks = new List<TimelineTrack>();
+                TimelineTrack track = new TimelineTrack();
+                track.TrackNumber.Value = 0;
+                track.LsmTrackNum.Value = 0;
+                track.Elems = new List<TimelineElem>();
+                timeline.Tracks.Add(track);
+                uint irq = 0;
+                foreach (PlaylistElem elem in LoadElems(playlist.ID.Value))
+                {
+                    if (elem.ClipLouthID.IsNull || elem.TrainVideoTCIN.IsNull || elem.TrainVideoTCOUT.IsNull)
+                        continue;
+                    TimelineElem clip = new TimelineElem();
+                    clip.ClipLouthID.Value = elem.ClipLouthID.Value;
+                    clip.ElemLabel.Value = elem.ClipLouthID.Value;
+                    clip.TCIn.Value = elem.TrainVideoTCIN.Value;
+                    clip.TCOut.Value = elem.TrainVideoTCOUT.Value;
+                    clip.VideoFormat.Value = (byte)elem.TrainVideoTCIN.Value.VideoFormat;
+                    timeline.VideoFormat.Value = clip.VideoFormat.Value;
+                    clip.IRQIn.Value = irq;
+                    clip.SpeedN.Value = 100;
+                    clip.SpeedD.Value = 100;
+                    irq += elem.TrainVideoTCOUT.Value.ToIRQ() - elem.TrainVideoTCIN.Value.ToIRQ();
+                    track.Elems.Add(clip);
+                }
+                timeline.EffectiveDuration.Value = irq;
+                id = SaveAsNew(timeline, destination, num, _UserID, _BinIds);
+            }
+            if (id == -1)
+            {
+                m_Avsp.IpClientTimeLineNotify.BroadcastTLOperationFailed(-1, NextOperation(_From), IpClientTimeLineCommand.CMD_CONVERT_PLAYLIST_INTO_TIMELINE_V1, _UserID, _From.Ticket, 0, 0, 0);
+                return;
+            }
+            if (_Arg.DeleteOriginalPlaylist)
+            {
+                int rows;
+                foreach (PlaylistElem elem in LoadElems(playlist.ID.Value))
+                    elem.DeleteFromDB(out rows);
+                playlist.DeleteFromDB(out rows);
+            }
+            m_Avsp.IpClientTimeLineNotify.BroadcastTimelineIPCreated(new LsmSerialNum(destination), (ushort)num, id);
+            m_Avsp.IpClientTimeLineNotify.BroadcastTimelineConvertPlaylistDone(_Serial, destination, (short)_Arg.PLayListId.Value, num, _UserID, _From.Ticket);
+        }
+    }
+}
