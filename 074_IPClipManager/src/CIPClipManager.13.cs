@@ -409,7 +409,7 @@ namespace IPClipManager
 
                                     if (_IDLsmSource.LsmSerialNum.Value != _IDLsmDest.LsmSerialNum.Value)
                                     {
-                                        // Both branches send CREATECLIPLSM as the opcode byte,
+                                        // Both branches address the SynchroDB by CREATECLIPLSM,
                                         // while the local operation type set above is MOVE or
                                         // UPDATECLIPLSM.
                                         Res = m_Connection.pAVSP.IpClientClipCommand.moveClip(machineID, (byte)OperationClipLsmType.CREATECLIPLSM, _IDLsmSource, _IDLsmDest, _ForceIDLsm, out nOpNum);

@@ -2,7 +2,7 @@
 // messages and read back from the database. It claims the XT storages in RessourceManagement (the clients look up
 // the SynchroDB managing an XT there), polls the XTs that StatusPollingRequest asks for through 135's
 // StatusPollingSynchroDBServer, runs 132's SdtiNetworkServer, and answers clip commands (074) with the project's own
-// data objects: the clip is saved with Clip.SaveIntoDBEx, deleted with TorbetorSp_LogicalDeleteAssetItemFromID,
+// data objects: the clip is saved with Clip.SaveIntoDBEx, moved to its new place, deleted with TorbetorSp_LogicalDeleteAssetItemFromID,
 // then AckClip goes to the sender and the asset-item notification to all; playlist elements in PlaylistCommands.cs.
 // No video is moved.
 using System;
@@ -146,7 +146,7 @@ namespace SynchroDB
             return new IpNumOpDB((byte)m_Avsp.MyMachineID, (byte)_From.MachineID, _From.ApplicationID, ++m_NumOperation);
         }
 
-        /// <summary>074's clip commands: make (a copy onto another XT), update and delete. The sender waits for
+        /// <summary>074's clip commands: make (a copy onto another XT), update, move and delete. The sender waits for
         /// AckClip on its ticket with the asset item's ID, then reads that AssetItem row.</summary>
         private void OnClipCommand(object _Sender, EventArgs _Event)
         {
@@ -162,7 +162,14 @@ namespace SynchroDB
                         SaveClip(from, (Clip)fields[6], (int)fields[4], Array.ConvertAll(((GroupList)fields[5]).Groups, g => g.Value), false);
                         break;
                     case IpClientClipCommand.CMD_UPDATE_CLIP_V1:
-                        SaveClip(from, (Clip)fields[3], 0, new int[0], true);
+                        // a clip given at another place than its own is renumbered on its XT (074's move within one XT)
+                        if (!((Clip)fields[3]).IDLSMEx.Equals((IDLSMEx)fields[0]))
+                            MoveClip(from, (IDLSMEx)fields[0], ((Clip)fields[3]).IDLSMEx);
+                        else
+                            SaveClip(from, (Clip)fields[3], 0, new int[0], true);
+                        break;
+                    case IpClientClipCommand.CMD_MOVE_CLIP_V1:
+                        MoveClip(from, (IDLSMEx)fields[0], (IDLSMEx)fields[1]);
                         break;
                     case IpClientClipCommand.CMD_DELETE_CLIP_V1:
                         DeleteClip(from, (IDLSMEx)fields[0]);
@@ -221,6 +228,40 @@ namespace SynchroDB
                 m_Avsp.IpClientAssetItemNotify.BroadcastAssetItemUpdated(assetItemID, operation, _Clip.IDLSMEx, assetID);
             else
                 m_Avsp.IpClientAssetItemNotify.BroadcastAssetItemCreated(assetItemID, operation, _Clip.IDLSMEx, _UserID, assetID);
+        }
+
+        /// <summary>A clip moved to another place (ID, camera or XT): its asset item takes the new place, unless a live
+        /// clip holds it.</summary>
+        private void MoveClip(CMsgInfo _From, IDLSMEx _Source, IDLSMEx _Destination)
+        {
+            IpNumOpDB operation = NextOperation(_From);
+            AssetItem item = new AssetItem();
+            item.LsmSerialNum.Value = _Source.LsmSerialNum.Value;
+            item.LsmID.Value = _Source.LsmID.Value;
+            item.Camera.Value = _Source.Camera.Value;
+            List<AssetItem> found = item.SelectFromDB<AssetItem>(false);
+            bool moved = false;
+            int assetItemID = -1;
+            if (found != null && found.Count == 1)
+            {
+                assetItemID = found[0].ID.Value;
+                CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB move", m_LogType);
+                try
+                {
+                    int rows;
+                    moved = db.Update(out rows, "UPDATE AssetItem SET LsmSerialNum = @1, LsmID = @2, Camera = @3 WHERE ID = @4 AND NOT EXISTS "
+                        + "(SELECT 0 FROM AssetItem a WHERE a.LsmSerialNum = @1 AND a.LsmID = @2 AND a.Camera = @3 AND a.Status = @5)",
+                        _Destination.LsmSerialNum.Value, _Destination.LsmID.Value, _Destination.Camera.Value.ToString(), assetItemID,
+                        (byte)CIPRemoteConstants.SQLStatus.Available) == TorvoLinReturnCode.General.Default.OK && rows == 1;
+                }
+                finally
+                {
+                    db.Destroy();
+                }
+            }
+            m_Avsp.IpClientClipRespond.AckClip(_From.MachineID, _From.ApplicationID, _From.Ticket, operation, (byte)(moved ? 1 : 0), new LsmSerialNum(_Destination.LsmSerialNum.Value), assetItemID);
+            if (moved)
+                m_Avsp.IpClientAssetItemNotify.BroadcastAssetItemUpdated(assetItemID, operation, _Destination, found[0].AssetID.Value);
         }
 
         private void DeleteClip(CMsgInfo _From, IDLSMEx _Clip)

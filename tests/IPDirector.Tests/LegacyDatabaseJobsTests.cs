@@ -549,6 +549,54 @@ namespace IPDirector.Tests
 
         private static void ClipLifecycleJob()
         {
+            OnAnXtClip((manager, clip, xt, id) =>
+            {
+                Assert.True(manager.SetClipProtectedStatus(clip, 1) == TorvoLinReturnCode.General.Default.OK, "protect");
+                // the SynchroDB saves the change, then the clip is live again
+                WaitFor(() => Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)) == "1");
+                Assert.Equal("1", Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)));
+
+                uint request;
+                Assert.True(manager.copyClip(clip, At(xt, 5, 'B'), 1, out request) == TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.BAD_CLIP_ID, "copy out of range");
+                Assert.True(manager.copyClip(clip, At(xt, (short)(id + 1), 'B'), 1, out request) == TorvoLinReturnCode.General.Default.OK, "copy");
+                Func<short, object> copyAt = lsmID => Sql("SELECT ID FROM AssetItem WHERE LsmSerialNum = " + xt + " AND Camera = 'B' AND Status = 1 AND LsmID = @1", lsmID);
+                WaitFor(() => copyAt((short)(id + 1)) != null);
+                int copy = Convert.ToInt32(copyAt((short)(id + 1)));
+
+                Assert.True(manager.deleteAssetItem(copy, 0) == TorvoLinReturnCode.General.Default.OK, "delete");
+                WaitFor(() => Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)) != 1);
+                Assert.Equal((int)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)));
+            });
+        }
+
+        // J32, 074 CIPClipManager: a clip of the XT moved to another ID of its XT through the SynchroDB that manages it
+        // (074 addresses the SynchroDB by OperationClipLsmType.CREATECLIPLSM); an ID out of range is refused.
+        [Fact]
+        public void ClipMovedOnItsXt()
+        {
+            ProgramRunner.RunInProgramDomain(() => OnAnXtClip((manager, clip, xt, id) =>
+            {
+                Assert.True(manager.moveClip(clip, At(xt, 5, 'A'), 0) == TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.BAD_CLIP_ID, "move out of range");
+                Assert.True(manager.moveClip(clip, At(xt, (short)(id + 1), 'A'), 0) == TorvoLinReturnCode.General.Default.OK, "move");
+                WaitFor(() => Convert.ToInt32(Sql("SELECT LsmID FROM AssetItem WHERE ID = @1", clip)) == id + 1);
+                Assert.Equal(id + 1, Convert.ToInt32(Sql("SELECT LsmID FROM AssetItem WHERE ID = @1", clip)));
+            }));
+        }
+
+        private static IDLSMEx At(int _Xt, short _LsmID, char _Camera)
+        {
+            IDLSMEx place = new IDLSMEx();
+            place.LsmSerialNum.Value = _Xt;
+            place.LsmID.Value = _LsmID;
+            place.Camera.Value = _Camera;
+            return place;
+        }
+
+        /// <summary>In a job: a clip recorded on the XT (an asset with its item at the XT's serial number, recorded from
+        /// a source, with two free IDs) handed to the clip manager of the logged-in administrator, once the SynchroDB
+        /// that manages the XT has joined; the rows are removed after.</summary>
+        private static void OnAnXtClip(Action<IPClipManager.CIPClipManager, int, int, short> _Job)
+        {
             LegacyCommunicationTests.AvspHosts.Start();
             int xt = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
             string name = Unique("J32 ");
@@ -574,23 +622,7 @@ namespace IPDirector.Tests
                 Stopwatch watch = Stopwatch.StartNew();
                 while (avsp.GetApplicationListId(synchroDB, (byte)CIpRemoteCom.SocketStaticType.SynchroDB) < 0 && watch.ElapsedMilliseconds < 30000)
                     Thread.Sleep(100);
-
-                Assert.True(manager.SetClipProtectedStatus(clip, 1) == TorvoLinReturnCode.General.Default.OK, "protect");
-                // the SynchroDB saves the change, then the clip is live again
-                WaitFor(() => Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)) == "1");
-                Assert.Equal("1", Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)));
-
-                Func<short, IDLSMEx> at = lsmID => { IDLSMEx place = new IDLSMEx(); place.LsmSerialNum.Value = xt; place.LsmID.Value = lsmID; place.Camera.Value = 'B'; return place; };
-                uint request;
-                Assert.True(manager.copyClip(clip, at(5), 1, out request) == TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.BAD_CLIP_ID, "copy out of range");
-                Assert.True(manager.copyClip(clip, at((short)(id + 1)), 1, out request) == TorvoLinReturnCode.General.Default.OK, "copy");
-                Func<short, object> copyAt = lsmID => Sql("SELECT ID FROM AssetItem WHERE LsmSerialNum = " + xt + " AND Camera = 'B' AND Status = 1 AND LsmID = @1", lsmID);
-                WaitFor(() => copyAt((short)(id + 1)) != null);
-                int copy = Convert.ToInt32(copyAt((short)(id + 1)));
-
-                Assert.True(manager.deleteAssetItem(copy, 0) == TorvoLinReturnCode.General.Default.OK, "delete");
-                WaitFor(() => Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)) != 1);
-                Assert.Equal((int)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)));
+                _Job(manager, clip, xt, id);
             }
             finally
             {

@@ -3821,7 +3821,7 @@ namespace RenlaNix
 
         public static class OperationClipLsmType
         {
-            public const byte CREATECLIPLSM = OPERATION_CREATE;
+            public const byte CREATECLIPLSM = 4; // 074 sends a move under it to the SynchroDB managing the XT, whose socket type (012 SocketStaticType.SynchroDB) its other clip commands name as 4
             public const byte MOVE = OPERATION_MOVE;
             public const byte UPDATECLIPLSM = 3;
         }
