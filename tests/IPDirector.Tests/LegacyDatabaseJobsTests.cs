@@ -204,6 +204,87 @@ namespace IPDirector.Tests
             }
         }
 
+        // J31, 045 BinTreeView: the Database Explorer's bin tree menu, as a right click on a node opens it (075's tree
+        // controller fills it for the node; Mono does not deliver the tree's right-button click, so the test raises it):
+        // New bin asks for the name (OK stays off while it is empty) and makes the bin under the clicked directory;
+        // Delete, once confirmed, removes it.
+        [Fact]
+        public void BinMadeAndDeletedFromTheTreesMenu()
+        {
+            ProgramRunner.RunInProgramDomain(BinMenuJob);
+        }
+
+        private static void BinMenuJob()
+        {
+            string name = Unique("J31 ");
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                IpdClientDB.IpdGridTreeView tree = explorer.Controls.OfType<SplitContainer>().Single().Panel1.Controls.OfType<IpdClientDB.IpdGridTreeView>().Single();
+                int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+                string rootName = Convert.ToString(Sql("SELECT Name FROM Bin WHERE ID = @1", root));
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
+                    Application.DoEvents();
+                Func<string, TreeNode> node = text => Nodes(tree.Nodes).FirstOrDefault(n => n.Text.Trim() == text);
+                Action<TreeNode, string> menu = (clicked, item) =>
+                {
+                    // its branch opened, and the point where the node is drawn
+                    if (!clicked.IsVisible)
+                    {
+                        clicked.Parent.Expand();
+                        Application.DoEvents();
+                        clicked = node(clicked.Text.Trim());
+                    }
+                    System.Drawing.Point at = Enumerable.Range(0, tree.ClientSize.Height / 2).Select(y => new System.Drawing.Point(clicked.Bounds.X + 5, 2 * y))
+                        .First(p => tree.GetNodeAt(p) == clicked);
+                    typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
+                    Application.DoEvents();
+                    tree.McBin.Items.Find(item, true).Single().PerformClick();
+                };
+
+                bool emptyRefused = false;
+                new Thread(() =>
+                {
+                    RenlaNix.frmInputData ask = ProgramRunner.WaitForForm<RenlaNix.frmInputData>();
+                    ask.Invoke(new MethodInvoker(delegate
+                    {
+                        TextBox text = ask.Controls.OfType<TextBox>().First();
+                        text.Text = "";
+                        emptyRefused = !((Button)ask.AcceptButton).Enabled;
+                        text.Text = name;
+                        ((Button)ask.AcceptButton).PerformClick();
+                    }));
+                }) { IsBackground = true }.Start();
+                menu(node(rootName), "tsmiNewBin");
+                Assert.True(emptyRefused, "an empty name");
+                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE Name = @1 AND NParentID = " + root, name)));
+                watch.Restart();
+                while (node(name) == null && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.NotNull(node(name));
+
+                new Thread(() =>
+                {
+                    TORVOLINMessageBox.ZensaRo confirm = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                    confirm.BeginInvoke(new MethodInvoker(delegate { confirm.DialogResult = DialogResult.Yes; }));
+                }) { IsBackground = true }.Start();
+                menu(node(name), "tsmiDelete");
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE Name = @1", name)));
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+                Sql("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         private static IEnumerable<Control> Controls(Control _Parent)
         {
             return _Parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));

@@ -926,7 +926,7 @@ namespace RenlaNix
             BinsByUser = 7,
             BINSENT = 8,
             BIN_TYPE_ASSET = 9,
-            Clip = 10,
+            Clip = BIN, // 045's bin tree menu names a bin of clips so (007 makes and reads them as BIN)
             COMMONBIN = 11,
             CustomerDir = 12,
             DataBin = 13,
@@ -968,7 +968,7 @@ namespace RenlaNix
             TEMPBINSENT = 47,
             TEMPORARY = 48,
             TRASHCAN = 49,
-            Tree = 50,
+            Tree = BIN_DIRECTORY, // and a directory of bins so (007 makes a bin only under a BIN_DIRECTORY)
             TYPE_BIN = 51,
             TYPE_BIN_DIRECTORIES = 52,
             USER = 53,
