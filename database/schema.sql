@@ -1202,9 +1202,9 @@ CREATE TABLE dbo.KeywordTreeElem (
     KeywordTreeID integer,
     KWID integer,
     NParentID integer,
-    pos text,
+    Pos integer,
     ParentNodeID integer,
-    NodeID integer,
+    NodeID integer GENERATED ALWAYS AS (ID) STORED,  -- 050 inserts a node and takes its identity as its NodeID
     PRIMARY KEY (ID)
 );
 

@@ -551,6 +551,81 @@ namespace IPDirector.Tests
             }
         }
 
+        // J28, 050 CKeywordOperations: a dictionary file made here (two keywords, one under the other) imported through
+        // the open dialog, then exported through the save dialog to another file that names the same keywords; a file
+        // that is no dictionary is refused.
+        [Fact]
+        public void DictionaryImportedAndExported()
+        {
+            ProgramRunner.RunInProgramDomain(DictionaryFileJob);
+        }
+
+        private static void DictionaryFileJob()
+        {
+            string name = Unique("J28 "), goal = "G" + name.Substring(4).ToUpper(), penalty = "P" + name.Substring(4).ToUpper();
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name.Replace(" ", ""));
+            System.IO.Directory.CreateDirectory(folder);
+            string made = System.IO.Path.Combine(folder, "made.xml"), bad = System.IO.Path.Combine(folder, "bad.xml"), exported = System.IO.Path.Combine(folder, "exported.xml");
+            System.IO.File.WriteAllText(made, "<?xml version=\"1.0\" encoding=\"utf-8\"?><dictionary><header><name>" + name + "</name><description>football</description><date>2026-12-15</date></header>"
+                + "<keywords><keyword><value>" + goal + "</value><type>0</type><keywords><keyword><value>" + penalty + "</value><type>0</type></keyword></keywords></keyword></keywords></dictionary>");
+            System.IO.File.WriteAllText(bad, "<?xml version=\"1.0\"?><grid><name>" + name + " bad</name></grid>");
+            Form owner = new Form { Text = "J28" };
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+                KeywordOperations.CKeywordOperations keywords = KeywordOperations.CKeywordOperations.GetKeywordOperationsObject();
+                owner.Show();
+
+                AnswerFileDialog(bad);
+                keywords.ImportDictionary(owner);
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM KeywordTree WHERE Name LIKE @1", name + "%")));
+
+                AnswerFileDialog(made);
+                keywords.ImportDictionary(owner);
+                int dictionary = Convert.ToInt32(Sql("SELECT ID FROM KeywordTree WHERE Name = @1", name));
+                KeywordOperations.CDictionary loaded = new KeywordOperations.CDictionary();
+                Assert.True(keywords.LoadDictionary(dictionary, loaded) == TorvoLinReturnCode.General.Default.OK, "load");
+                Assert.Equal(goal, loaded.Items.Single().KeywordData.Value.Trim());
+                Assert.Equal(penalty, loaded.Items.Single().Items.Single().KeywordData.Value.Trim());
+
+                AnswerFileDialog(exported);
+                keywords.ExportDictionary(owner, dictionary);
+                System.Xml.XmlDocument file = new System.Xml.XmlDocument();
+                file.Load(exported);
+                Assert.Equal(name, file.SelectSingleNode("/dictionary/header/name").InnerText);
+                Assert.Equal(new[] { goal, penalty }, file.SelectNodes("//keyword/value").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray());
+            }
+            finally
+            {
+                owner.Dispose();
+                Sql("DELETE FROM KeywordTreeAccess WHERE KeywordTreeID IN (SELECT ID FROM KeywordTree WHERE Name LIKE @1); DELETE FROM KeywordTreeElem WHERE KeywordTreeID IN (SELECT ID FROM KeywordTree WHERE Name LIKE @1); "
+                    + "DELETE FROM KeywordTree WHERE Name LIKE @1; SELECT 0", name + "%");
+                foreach (string keyword in new[] { goal, penalty })
+                    Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", keyword);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>In a job, before it opens a file dialog: a user's answer to it, the file's path typed in its name box
+        /// and its OK button pressed; the message boxes that follow are answered OK.</summary>
+        private static void AnswerFileDialog(string _Path)
+        {
+            new Thread(() =>
+            {
+                Form dialog = null;
+                for (int i = 0; i < 300 && dialog == null; i++, Thread.Sleep(100))
+                    dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated && f.GetType().Assembly == typeof(Form).Assembly && Controls(f).OfType<ComboBox>().Any());
+                dialog.Invoke(new MethodInvoker(delegate
+                {
+                    Controls(dialog).OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = _Path;
+                    Controls(dialog).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                }));
+                ProgramRunner.WaitForForm<RenlaNix.frmInputData>();
+            }) { IsBackground = true }.Start();
+        }
+
         // J27, 109 MetadataManager and MetadataController: a text user field made as the profile editor's New field does (its
         // definition saved, then its column added to the user-field tables, as the name of a field the database holds is
         // refused), joined to a new profile, and a value set on a clip through that profile is read back by another
