@@ -626,6 +626,50 @@ namespace IPDirector.Tests
             }) { IsBackground = true }.Start();
         }
 
+        // J79, 080 Token2SQL: the filter of a number column (the XT serial number of the asset items), as its filter
+        // control leaves it in tokens, becomes the condition run on the database: above a number and not another keeps
+        // the one item between; From, which a number column does not take, reads as equal.
+        [Fact]
+        public void NumberFilterRunOnTheDatabase()
+        {
+            string name = Unique("J79 ");
+            foreach (int serial in new[] { 2001, 2003, 2005 })
+                Sql("INSERT INTO AssetItem(Name, LsmSerialNum, Type, Status) VALUES (@1, " + serial + ", 1, 1)", name + " " + serial);
+            try
+            {
+                Func<Tuple<LanlaVo.TokenOperator, int>[], string[]> filtered = filter =>
+                {
+                    LanlaVo.Column column = LanlaVo.ColumnFactory.GetColumn(LanlaVo.ColumnName.AssetItem_LsmSerialNumber, 0, RenlaNix.CIPRemoteConstants.GridElementType.Asset, true);
+                    LanlaVo.Token root = new LanlaVo.Token();
+                    foreach (Tuple<LanlaVo.TokenOperator, int> part in filter)
+                    {
+                        root.Sons.Add(new LanlaVo.Token(LanlaVo.DetectFormatType.Operator, part.Item1.ToString(), part.Item1, root));
+                        if (part.Item2 != 0)
+                            root.Sons.Add(new LanlaVo.Token(LanlaVo.DetectFormatType.Number, part.Item2.ToString(), part.Item2, root));
+                    }
+                    column.FilterData = new LanlaVo.FilterData(root);
+                    LanlaVo.Token2SQL.GenerateRequestFromColumn(column);
+                    List<string> names = new List<string>();
+                    using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+                    {
+                        connection.Open();
+                        SqlCommand command = new SqlCommand("SELECT AssetItem.Name FROM AssetItem WHERE " + column.FilterData.SQLRequest + " AND AssetItem.Name LIKE @1 ORDER BY AssetItem.Name", connection);
+                        command.Parameters.AddWithValue("@1", name + "%");
+                        using (SqlDataReader reader = command.ExecuteReader())
+                            while (reader.Read())
+                                names.Add(reader.GetString(0));
+                    }
+                    return names.ToArray();
+                };
+                Assert.Equal(new[] { name + " 2003" }, filtered(new[] { Tuple.Create(LanlaVo.TokenOperator.Largest, 2002), Tuple.Create(LanlaVo.TokenOperator.And, 0), Tuple.Create(LanlaVo.TokenOperator.Not, 2005) }));
+                Assert.Equal(new[] { name + " 2001" }, filtered(new[] { Tuple.Create(LanlaVo.TokenOperator.From, 2001) }));
+            }
+            finally
+            {
+                Sql("DELETE FROM AssetItem WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
         // J27, 109 MetadataManager and MetadataController: a text user field made as the profile editor's New field does (its
         // definition saved, then its column added to the user-field tables, as the name of a field the database holds is
         // refused), joined to a new profile, and a value set on a clip through that profile is read back by another
