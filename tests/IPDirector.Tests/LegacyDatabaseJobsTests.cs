@@ -204,6 +204,87 @@ namespace IPDirector.Tests
             }
         }
 
+        // J31, 045 BinTreeView: the Database Explorer's bin tree menu, as a right click on a node opens it (075's tree
+        // controller fills it for the node; Mono does not deliver the tree's right-button click, so the test raises it):
+        // New bin asks for the name (OK stays off while it is empty) and makes the bin under the clicked directory;
+        // Delete, once confirmed, removes it.
+        [Fact]
+        public void BinMadeAndDeletedFromTheTreesMenu()
+        {
+            ProgramRunner.RunInProgramDomain(BinMenuJob);
+        }
+
+        private static void BinMenuJob()
+        {
+            string name = Unique("J31 ");
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                IpdClientDB.IpdGridTreeView tree = explorer.Controls.OfType<SplitContainer>().Single().Panel1.Controls.OfType<IpdClientDB.IpdGridTreeView>().Single();
+                int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+                string rootName = Convert.ToString(Sql("SELECT Name FROM Bin WHERE ID = @1", root));
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
+                    Application.DoEvents();
+                Func<string, TreeNode> node = text => Nodes(tree.Nodes).FirstOrDefault(n => n.Text.Trim() == text);
+                Action<TreeNode, string> menu = (clicked, item) =>
+                {
+                    // its branch opened, and the point where the node is drawn
+                    if (!clicked.IsVisible)
+                    {
+                        clicked.Parent.Expand();
+                        Application.DoEvents();
+                        clicked = node(clicked.Text.Trim());
+                    }
+                    System.Drawing.Point at = Enumerable.Range(0, tree.ClientSize.Height / 2).Select(y => new System.Drawing.Point(clicked.Bounds.X + 5, 2 * y))
+                        .First(p => tree.GetNodeAt(p) == clicked);
+                    typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
+                    Application.DoEvents();
+                    tree.McBin.Items.Find(item, true).Single().PerformClick();
+                };
+
+                bool emptyRefused = false;
+                new Thread(() =>
+                {
+                    RenlaNix.frmInputData ask = ProgramRunner.WaitForForm<RenlaNix.frmInputData>();
+                    ask.Invoke(new MethodInvoker(delegate
+                    {
+                        TextBox text = ask.Controls.OfType<TextBox>().First();
+                        text.Text = "";
+                        emptyRefused = !((Button)ask.AcceptButton).Enabled;
+                        text.Text = name;
+                        ((Button)ask.AcceptButton).PerformClick();
+                    }));
+                }) { IsBackground = true }.Start();
+                menu(node(rootName), "tsmiNewBin");
+                Assert.True(emptyRefused, "an empty name");
+                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE Name = @1 AND NParentID = " + root, name)));
+                watch.Restart();
+                while (node(name) == null && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.NotNull(node(name));
+
+                new Thread(() =>
+                {
+                    TORVOLINMessageBox.ZensaRo confirm = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                    confirm.BeginInvoke(new MethodInvoker(delegate { confirm.DialogResult = DialogResult.Yes; }));
+                }) { IsBackground = true }.Start();
+                menu(node(name), "tsmiDelete");
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Bin WHERE Name = @1", name)));
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+                Sql("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         private static IEnumerable<Control> Controls(Control _Parent)
         {
             return _Parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
@@ -470,6 +551,125 @@ namespace IPDirector.Tests
             }
         }
 
+        // J28, 050 CKeywordOperations: a dictionary file made here (two keywords, one under the other) imported through
+        // the open dialog, then exported through the save dialog to another file that names the same keywords; a file
+        // that is no dictionary is refused.
+        [Fact]
+        public void DictionaryImportedAndExported()
+        {
+            ProgramRunner.RunInProgramDomain(DictionaryFileJob);
+        }
+
+        private static void DictionaryFileJob()
+        {
+            string name = Unique("J28 "), goal = "G" + name.Substring(4).ToUpper(), penalty = "P" + name.Substring(4).ToUpper();
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name.Replace(" ", ""));
+            System.IO.Directory.CreateDirectory(folder);
+            string made = System.IO.Path.Combine(folder, "made.xml"), bad = System.IO.Path.Combine(folder, "bad.xml"), exported = System.IO.Path.Combine(folder, "exported.xml");
+            System.IO.File.WriteAllText(made, "<?xml version=\"1.0\" encoding=\"utf-8\"?><dictionary><header><name>" + name + "</name><description>football</description><date>2026-12-15</date></header>"
+                + "<keywords><keyword><value>" + goal + "</value><type>0</type><keywords><keyword><value>" + penalty + "</value><type>0</type></keyword></keywords></keyword></keywords></dictionary>");
+            System.IO.File.WriteAllText(bad, "<?xml version=\"1.0\"?><grid><name>" + name + " bad</name></grid>");
+            Form owner = new Form { Text = "J28" };
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+                KeywordOperations.CKeywordOperations keywords = KeywordOperations.CKeywordOperations.GetKeywordOperationsObject();
+                owner.Show();
+
+                AnswerFileDialog(bad);
+                keywords.ImportDictionary(owner);
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM KeywordTree WHERE Name LIKE @1", name + "%")));
+
+                AnswerFileDialog(made);
+                keywords.ImportDictionary(owner);
+                int dictionary = Convert.ToInt32(Sql("SELECT ID FROM KeywordTree WHERE Name = @1", name));
+                KeywordOperations.CDictionary loaded = new KeywordOperations.CDictionary();
+                Assert.True(keywords.LoadDictionary(dictionary, loaded) == TorvoLinReturnCode.General.Default.OK, "load");
+                Assert.Equal(goal, loaded.Items.Single().KeywordData.Value.Trim());
+                Assert.Equal(penalty, loaded.Items.Single().Items.Single().KeywordData.Value.Trim());
+
+                AnswerFileDialog(exported);
+                keywords.ExportDictionary(owner, dictionary);
+                System.Xml.XmlDocument file = new System.Xml.XmlDocument();
+                file.Load(exported);
+                Assert.Equal(name, file.SelectSingleNode("/dictionary/header/name").InnerText);
+                Assert.Equal(new[] { goal, penalty }, file.SelectNodes("//keyword/value").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray());
+            }
+            finally
+            {
+                owner.Dispose();
+                Sql("DELETE FROM KeywordTreeAccess WHERE KeywordTreeID IN (SELECT ID FROM KeywordTree WHERE Name LIKE @1); DELETE FROM KeywordTreeElem WHERE KeywordTreeID IN (SELECT ID FROM KeywordTree WHERE Name LIKE @1); "
+                    + "DELETE FROM KeywordTree WHERE Name LIKE @1; SELECT 0", name + "%");
+                foreach (string keyword in new[] { goal, penalty })
+                    Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", keyword);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>In a job, before it opens a file dialog: a user's answer to it, the file's path typed in its name box
+        /// and its OK button pressed; the message boxes that follow are answered OK.</summary>
+        private static void AnswerFileDialog(string _Path)
+        {
+            new Thread(() =>
+            {
+                Form dialog = null;
+                for (int i = 0; i < 300 && dialog == null; i++, Thread.Sleep(100))
+                    dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated && f.GetType().Assembly == typeof(Form).Assembly && Controls(f).OfType<ComboBox>().Any());
+                dialog.Invoke(new MethodInvoker(delegate
+                {
+                    Controls(dialog).OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = _Path;
+                    Controls(dialog).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                }));
+                ProgramRunner.WaitForForm<RenlaNix.frmInputData>();
+            }) { IsBackground = true }.Start();
+        }
+
+        // J79, 080 Token2SQL: the filter of a number column (the XT serial number of the asset items), as its filter
+        // control leaves it in tokens, becomes the condition run on the database: above a number and not another keeps
+        // the one item between; From, which a number column does not take, reads as equal.
+        [Fact]
+        public void NumberFilterRunOnTheDatabase()
+        {
+            string name = Unique("J79 ");
+            foreach (int serial in new[] { 2001, 2003, 2005 })
+                Sql("INSERT INTO AssetItem(Name, LsmSerialNum, Type, Status) VALUES (@1, " + serial + ", 1, 1)", name + " " + serial);
+            try
+            {
+                Func<Tuple<LanlaVo.TokenOperator, int>[], string[]> filtered = filter =>
+                {
+                    LanlaVo.Column column = LanlaVo.ColumnFactory.GetColumn(LanlaVo.ColumnName.AssetItem_LsmSerialNumber, 0, RenlaNix.CIPRemoteConstants.GridElementType.Asset, true);
+                    LanlaVo.Token root = new LanlaVo.Token();
+                    foreach (Tuple<LanlaVo.TokenOperator, int> part in filter)
+                    {
+                        root.Sons.Add(new LanlaVo.Token(LanlaVo.DetectFormatType.Operator, part.Item1.ToString(), part.Item1, root));
+                        if (part.Item2 != 0)
+                            root.Sons.Add(new LanlaVo.Token(LanlaVo.DetectFormatType.Number, part.Item2.ToString(), part.Item2, root));
+                    }
+                    column.FilterData = new LanlaVo.FilterData(root);
+                    LanlaVo.Token2SQL.GenerateRequestFromColumn(column);
+                    List<string> names = new List<string>();
+                    using (SqlConnection connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+                    {
+                        connection.Open();
+                        SqlCommand command = new SqlCommand("SELECT AssetItem.Name FROM AssetItem WHERE " + column.FilterData.SQLRequest + " AND AssetItem.Name LIKE @1 ORDER BY AssetItem.Name", connection);
+                        command.Parameters.AddWithValue("@1", name + "%");
+                        using (SqlDataReader reader = command.ExecuteReader())
+                            while (reader.Read())
+                                names.Add(reader.GetString(0));
+                    }
+                    return names.ToArray();
+                };
+                Assert.Equal(new[] { name + " 2003" }, filtered(new[] { Tuple.Create(LanlaVo.TokenOperator.Largest, 2002), Tuple.Create(LanlaVo.TokenOperator.And, 0), Tuple.Create(LanlaVo.TokenOperator.Not, 2005) }));
+                Assert.Equal(new[] { name + " 2001" }, filtered(new[] { Tuple.Create(LanlaVo.TokenOperator.From, 2001) }));
+            }
+            finally
+            {
+                Sql("DELETE FROM AssetItem WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
         // J27, 109 MetadataManager and MetadataController: a text user field made as the profile editor's New field does (its
         // definition saved, then its column added to the user-field tables, as the name of a field the database holds is
         // refused), joined to a new profile, and a value set on a clip through that profile is read back by another
@@ -549,6 +749,54 @@ namespace IPDirector.Tests
 
         private static void ClipLifecycleJob()
         {
+            OnAnXtClip((manager, clip, xt, id) =>
+            {
+                Assert.True(manager.SetClipProtectedStatus(clip, 1) == TorvoLinReturnCode.General.Default.OK, "protect");
+                // the SynchroDB saves the change, then the clip is live again
+                WaitFor(() => Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)) == "1");
+                Assert.Equal("1", Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)));
+
+                uint request;
+                Assert.True(manager.copyClip(clip, At(xt, 5, 'B'), 1, out request) == TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.BAD_CLIP_ID, "copy out of range");
+                Assert.True(manager.copyClip(clip, At(xt, (short)(id + 1), 'B'), 1, out request) == TorvoLinReturnCode.General.Default.OK, "copy");
+                Func<short, object> copyAt = lsmID => Sql("SELECT ID FROM AssetItem WHERE LsmSerialNum = " + xt + " AND Camera = 'B' AND Status = 1 AND LsmID = @1", lsmID);
+                WaitFor(() => copyAt((short)(id + 1)) != null);
+                int copy = Convert.ToInt32(copyAt((short)(id + 1)));
+
+                Assert.True(manager.deleteAssetItem(copy, 0) == TorvoLinReturnCode.General.Default.OK, "delete");
+                WaitFor(() => Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)) != 1);
+                Assert.Equal((int)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)));
+            });
+        }
+
+        // J32, 074 CIPClipManager: a clip of the XT moved to another ID of its XT through the SynchroDB that manages it
+        // (074 addresses the SynchroDB by OperationClipLsmType.CREATECLIPLSM); an ID out of range is refused.
+        [Fact]
+        public void ClipMovedOnItsXt()
+        {
+            ProgramRunner.RunInProgramDomain(() => OnAnXtClip((manager, clip, xt, id) =>
+            {
+                Assert.True(manager.moveClip(clip, At(xt, 5, 'A'), 0) == TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.BAD_CLIP_ID, "move out of range");
+                Assert.True(manager.moveClip(clip, At(xt, (short)(id + 1), 'A'), 0) == TorvoLinReturnCode.General.Default.OK, "move");
+                WaitFor(() => Convert.ToInt32(Sql("SELECT LsmID FROM AssetItem WHERE ID = @1", clip)) == id + 1);
+                Assert.Equal(id + 1, Convert.ToInt32(Sql("SELECT LsmID FROM AssetItem WHERE ID = @1", clip)));
+            }));
+        }
+
+        private static IDLSMEx At(int _Xt, short _LsmID, char _Camera)
+        {
+            IDLSMEx place = new IDLSMEx();
+            place.LsmSerialNum.Value = _Xt;
+            place.LsmID.Value = _LsmID;
+            place.Camera.Value = _Camera;
+            return place;
+        }
+
+        /// <summary>In a job: a clip recorded on the XT (an asset with its item at the XT's serial number, recorded from
+        /// a source, with two free IDs) handed to the clip manager of the logged-in administrator, once the SynchroDB
+        /// that manages the XT has joined; the rows are removed after.</summary>
+        private static void OnAnXtClip(Action<IPClipManager.CIPClipManager, int, int, short> _Job)
+        {
             LegacyCommunicationTests.AvspHosts.Start();
             int xt = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
             string name = Unique("J32 ");
@@ -574,23 +822,7 @@ namespace IPDirector.Tests
                 Stopwatch watch = Stopwatch.StartNew();
                 while (avsp.GetApplicationListId(synchroDB, (byte)CIpRemoteCom.SocketStaticType.SynchroDB) < 0 && watch.ElapsedMilliseconds < 30000)
                     Thread.Sleep(100);
-
-                Assert.True(manager.SetClipProtectedStatus(clip, 1) == TorvoLinReturnCode.General.Default.OK, "protect");
-                // the SynchroDB saves the change, then the clip is live again
-                WaitFor(() => Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)) == "1");
-                Assert.Equal("1", Convert.ToString(Sql("SELECT ProtectedStatus FROM AssetItem WHERE ID = @1 AND Status = 1", clip)));
-
-                Func<short, IDLSMEx> at = lsmID => { IDLSMEx place = new IDLSMEx(); place.LsmSerialNum.Value = xt; place.LsmID.Value = lsmID; place.Camera.Value = 'B'; return place; };
-                uint request;
-                Assert.True(manager.copyClip(clip, at(5), 1, out request) == TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.BAD_CLIP_ID, "copy out of range");
-                Assert.True(manager.copyClip(clip, at((short)(id + 1)), 1, out request) == TorvoLinReturnCode.General.Default.OK, "copy");
-                Func<short, object> copyAt = lsmID => Sql("SELECT ID FROM AssetItem WHERE LsmSerialNum = " + xt + " AND Camera = 'B' AND Status = 1 AND LsmID = @1", lsmID);
-                WaitFor(() => copyAt((short)(id + 1)) != null);
-                int copy = Convert.ToInt32(copyAt((short)(id + 1)));
-
-                Assert.True(manager.deleteAssetItem(copy, 0) == TorvoLinReturnCode.General.Default.OK, "delete");
-                WaitFor(() => Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)) != 1);
-                Assert.Equal((int)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)));
+                _Job(manager, clip, xt, id);
             }
             finally
             {

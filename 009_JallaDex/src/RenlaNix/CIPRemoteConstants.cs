@@ -926,7 +926,7 @@ namespace RenlaNix
             BinsByUser = 7,
             BINSENT = 8,
             BIN_TYPE_ASSET = 9,
-            Clip = 10,
+            Clip = BIN, // 045's bin tree menu names a bin of clips so (007 makes and reads them as BIN)
             COMMONBIN = 3,
             CustomerDir = 12,
             DataBin = 13,
@@ -968,7 +968,7 @@ namespace RenlaNix
             TEMPBINSENT = 47,
             TEMPORARY = 48,
             TRASHCAN = 49,
-            Tree = 50,
+            Tree = BIN_DIRECTORY, // and a directory of bins so (007 makes a bin only under a BIN_DIRECTORY)
             TYPE_BIN = 51,
             TYPE_BIN_DIRECTORIES = 52,
             USER = 53,
@@ -3822,7 +3822,7 @@ namespace RenlaNix
 
         public static class OperationClipLsmType
         {
-            public const byte CREATECLIPLSM = OPERATION_CREATE;
+            public const byte CREATECLIPLSM = 4; // 074 sends a move under it to the SynchroDB managing the XT, whose socket type (012 SocketStaticType.SynchroDB) its other clip commands name as 4
             public const byte MOVE = OPERATION_MOVE;
             public const byte UPDATECLIPLSM = 3;
         }
