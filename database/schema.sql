@@ -1295,7 +1295,7 @@ CREATE TABLE dbo.Log (
     DoNotUseTimeCodeTodWithoutTypeForOptimization bigint,
     DoNotUseTimeCodeUserWithoutTypeForOptimization bigint,
     DoNotUseTimeCodePrimaryWithoutTypeForOptimization bigint,
-    Guid uuid,
+    Guid uuid DEFAULT gen_random_uuid(),  -- newid(): the exports name it, the imports find it by it
     PRIMARY KEY (ID)
 );
 
@@ -1358,7 +1358,7 @@ CREATE TABLE dbo.Logsheet (
     AutoAssociateClips boolean,
     NParentID integer,
     PmIndex integer,
-    Guid uuid,
+    Guid uuid DEFAULT gen_random_uuid(),
     PRIMARY KEY (ID)
 );
 

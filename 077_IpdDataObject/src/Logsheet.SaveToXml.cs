@@ -106,7 +106,7 @@ namespace IpdDataObject
                 String line = "";
                 FieldItem separatorField = null;
 
-                if (_format.Format == CSVFormat.ExportType.Normal)
+                if (_format.Format != CSVFormat.ExportType.TOBO)
                 {
                     logs.Sort((_log1, _log2) => _log1.TimeCodePrimary.Value.CompareTo(_log2.TimeCodePrimary.Value));
                 }

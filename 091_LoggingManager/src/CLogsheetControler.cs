@@ -184,8 +184,31 @@ namespace LogsheetControler
             }
         }
 
+        /// <summary>
+        /// Imports the logsheet files (XML, V1 or V2, alone or with their logs) that the user picks, as the logsheets
+        /// of their names, then refreshes the hierarchy; a file that does not import is logged.
+        /// </summary>
         public void DoImport(Control _parentControl)
         {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = JallaDex.JallaDex.RsxMgr.GetString("LOGGING_EXPORT_XMLFILE") + " (*.xml)|*.xml";
+                dialog.Multiselect = true;
+                dialog.Title = JallaDex.JallaDex.RsxMgr.GetString("LOGGING_MENU_IMPORT_TOOLTIP");
+                if (dialog.ShowDialog(_parentControl) != DialogResult.OK)
+                {
+                    return;
+                }
+                foreach (string file in dialog.FileNames)
+                {
+                    System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+                    document.Load(file);
+                    Logsheet imported;
+                    bool isNewVersion;
+                    List<XMLReturnCode> errors;
+                    LoggingManager.LoggingManager.Instance.DoImportLogSheet(document.DocumentElement, CIPRemoteConstants.AutoExportMode.ifNewVersion, out imported, out isNewVersion, out errors, _parentControl);
+                }
+            }
             LoggingManager.LoggingManager.Instance.RefreshHierarchy();
         }
 

@@ -226,6 +226,150 @@ namespace IPDirector.Tests
             }
         }
 
+        // J26 and J75: on the logging screen, two live logs are taken and the first is edited in the log editor; File >
+        // Export writes the logsheet with its logs as logsheet XML (V2), legacy XML (V1) and CSV (no CSV profile saved: its columns
+        // picked in the columns dialog, its logs in time code order) into a folder of the test's own; once the
+        // logsheet is deleted, File > Import reads the V2 file back as the logsheet with its two logs.
+        [Fact]
+        public void LoggingScreen_ExportsAndImportsTheLogsheetAsXmlAndCsv()
+        {
+            ProgramRunner.RunInProgramDomain(ExportImportJob);
+        }
+
+        private static void ExportImportJob()
+        {
+            IpdConnection.IpdConnection connection = ConnectAsTheProgram("LegacyLoggingScreenTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FrmIpDirector main = new FrmIpDirector(connection);
+            LoggingManager.LoggingManager logging = LoggingManager.LoggingManager.Instance;
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ipd-logsheet-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            Logsheet logsheet = new Logsheet();
+            try
+            {
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+                logsheet.Name.Value = "Exchanged " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
+                logsheet.Date.Value = DateTime.Now;
+                logsheet.Description.Value = "";
+                logsheet.Offset.Value = 0;
+                logging.DoUpdateLogSheet(logsheet, null, null, true);
+
+                LoggingView view = OpenLogging(main, logsheet);
+                Assert.True(WaitFor(() => view.LoggingDataGrid.Modele != null));
+                Func<JallaDex.Logging.Menu, ToolStripMenuItem> item = name => view.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
+                    .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(name));
+                item(JallaDex.Logging.Menu.LINKTOPCTIMECODE).PerformClick();
+                Pump(500);
+                Button newLive = view.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>())
+                    .Single(b => b.Text.EndsWith(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Logging.LIVE)));
+                foreach (string description in new[] { "first goal", "second goal" })
+                {
+                    newLive.PerformClick();
+                    frmEditLog editor = Application.OpenForms.OfType<frmEditLog>().Single();
+                    editor.Controls.Find("txtLogDescription", true).Single().Text = description;
+                    editor.DoUpdateClick();
+                    Pump(100);
+                }
+                Assert.True(WaitFor(() => logsheet.GetLogs().Count == 2), "two live logs");
+                // the log editor on the first log, as the screen's grid opens it
+                IpdDataObject.Log first = logsheet.GetLogs().Single(l => l.Description.Value == "first goal");
+                logging.DoEditLog(first.ID.Value, view, null, null, logsheet);
+                frmEditLog edit = Application.OpenForms.OfType<frmEditLog>().Single(f => f.LogID == first.ID.Value);
+                edit.Controls.Find("txtLogDescription", true).Single().Text = "first goal, header";
+                edit.DoUpdateClick();
+                Assert.True(WaitFor(() => logsheet.GetLogs().Any(l => l.Description.Value == "first goal, header")), "the log is edited");
+
+                string v2 = System.IO.Path.Combine(folder, "sheet.xml"), v1 = System.IO.Path.Combine(folder, "legacy.xml"), csv = System.IO.Path.Combine(folder, "sheet.csv");
+                ToolStripMenuItem export = item(JallaDex.Logging.Menu.EXPORTLOGSHEET);
+                AnswerFileDialog(v2, 1);
+                export.PerformClick();
+                AnswerFileDialog(v1, 2);
+                export.PerformClick();
+                System.Xml.XmlDocument xml = new System.Xml.XmlDocument(), legacy = new System.Xml.XmlDocument();
+                xml.Load(v2);
+                legacy.Load(v1);
+                Assert.Equal("2.0.1", xml.DocumentElement.GetAttribute("Version"));
+                Assert.Equal("1.0.0", legacy.DocumentElement.GetAttribute("Version"));
+                foreach (System.Xml.XmlDocument document in new[] { xml, legacy })
+                {
+                    Assert.Equal(logsheet.Name.Value, document.DocumentElement.FirstChild.SelectSingleNode("Name").InnerText);
+                    Assert.Equal(2, document.DocumentElement.SelectSingleNode("Logs").ChildNodes.Count);
+                }
+
+                AnswerFileDialog(csv, 3);
+                Answer<frmChooseColumns>(f => f.Visible, columns =>
+                {
+                    LorviDor.IpdTreeView available = (LorviDor.IpdTreeView)columns.Controls.Find("tvAvailableFields", true).Single();
+                    foreach (LorviDor.IpdTreeNode node in available.Nodes.OfType<LorviDor.IpdTreeNode>().Where(n => n.Tag is IpdDataObject.Logsheet.FieldItem).ToList())
+                        available.NodeselectedList.Add(node);
+                    Control right = columns.Controls.Find("bMoveRigth", true).Single();
+                    right.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(right, new object[] { EventArgs.Empty });
+                    columns.AcceptButton.PerformClick();
+                });
+                export.PerformClick();
+                string written = System.IO.Directory.GetFiles(folder, "sheet*.csv").Single();
+                string text = System.IO.File.ReadAllText(written);
+                Assert.Contains("first goal, header", text);
+                Assert.Contains("second goal", text);
+
+                Assert.True(logging.DeleteLogsheet(logsheet.ID.Value));
+                AnswerFileDialog(v2, 1);
+                item(JallaDex.Logging.Menu.IMPORT).PerformClick();
+                Logsheet imported = new Logsheet();
+                imported.Name.Value = logsheet.Name.Value;
+                imported = imported.SelectFromDB<Logsheet>(false).Single();
+                logsheet.ID.Value = imported.ID.Value;
+                Assert.Equal(new[] { "first goal, header", "second goal" }, imported.GetLogs().Select(l => l.Description.Value).OrderBy(d => d));
+            }
+            finally
+            {
+                main.Disconnect(true);
+                main.Dispose();
+                if (!logsheet.ID.IsNull)
+                    logging.DeleteLogsheet(logsheet.ID.Value);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Answers the next dialog of type T that the program shows, on its thread.</summary>
+        private static void Answer<T>(Func<T, bool> _Which, Action<T> _Answer) where T : Form
+        {
+            new Thread(delegate ()
+            {
+                Stopwatch watch = Stopwatch.StartNew();
+                while (watch.ElapsedMilliseconds < 20000)
+                {
+                    try
+                    {
+                        T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated && _Which(f));
+                        if (dialog != null)
+                        {
+                            dialog.BeginInvoke(new MethodInvoker(delegate { _Answer(dialog); }));
+                            return;
+                        }
+                    }
+                    catch (InvalidOperationException) { }
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Answers Mono's next file dialog as a user does: the file's type and name, then Save or Open.</summary>
+        private static void AnswerFileDialog(string _File, int _FilterIndex)
+        {
+            Answer<Form>(f => f.GetType().Name == "DialogForm" && f.Visible, form =>
+            {
+                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                FileDialog dialog = (FileDialog)form.GetType().GetField("owner", hidden).GetValue(form);
+                ((ComboBox)typeof(FileDialog).GetField("fileTypeComboBox", hidden).GetValue(dialog)).SelectedIndex = _FilterIndex - 1;
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", hidden).GetValue(dialog)).Text = _File;
+                form.AcceptButton.PerformClick();
+            });
+        }
+
         private static LoggingView OpenLogging(FrmIpDirector _Main, Logsheet _Logsheet)
         {
             Form[] opened = _Main.MdiChildren;
