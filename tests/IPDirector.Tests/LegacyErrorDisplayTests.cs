@@ -63,5 +63,58 @@ namespace IPDirector.Tests
                 }
             }
         }
+
+        // J40: an error added by its key whose catalogue entry asks for a popup (InPopup) shows its text, with its
+        // argument, in a message box over the main window that shows it, as the program's panels add theirs.
+        [Fact]
+        public void AnErrorOfThePopupCatalogueShowsInAMessageBox()
+        {
+            ProgramRunner.RunInProgramDomain(PopupJob);
+        }
+
+        private static void PopupJob()
+        {
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyErrorDisplayTests");
+            CIpRemoteDb.CIpRemoteDb db = connection.pIpRemoteDb;
+            string key = "LEGACYERRORDISPLAYTESTS_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int rows;
+            db.Insert(out rows, "INSERT INTO RessourcesErrorStrings (Key, CodeKey, English, Category, InTaskBar, InPopup, InLogFile, WithOSB, BroadCastError, CanRetry) VALUES (@1, @2, @3, @4, @5, @6, @7, @8, @9, @10)",
+                key, 0x7F0001, "Clip %1 cannot be sent", (byte)0, false, true, false, false, false, false);
+            FrmIpDirector main = null;
+            try
+            {
+                JallaDex.JallaDex.RessourceManager.Initialize();
+                main = new FrmIpDirector(connection);
+                new System.Threading.Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+
+                // the box is modal: it is read and answered from another thread, as a user does
+                string shown = null;
+                new System.Threading.Thread(delegate ()
+                {
+                    TORVOLINMessageBox.ZensaRo box = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                    box.Invoke(new MethodInvoker(delegate
+                    {
+                        shown = box.Controls.Find("lMessage", true).Single().Text;
+                        box.DialogResult = DialogResult.OK;
+                    }));
+                }) { IsBackground = true }.Start();
+                CErrorManager.ErrorManager.AddError(main, key, "101A/01");
+                Stopwatch watch = Stopwatch.StartNew();
+                while (shown == null && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                Assert.Equal("Clip 101A/01 cannot be sent", shown);
+            }
+            finally
+            {
+                db.Delete(out rows, "DELETE FROM RessourcesErrorStrings WHERE Key = @1", key);
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+            }
+        }
     }
 }
