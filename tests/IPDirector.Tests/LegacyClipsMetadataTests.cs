@@ -114,6 +114,69 @@ namespace IPDirector.Tests
             }
         }
 
+        // J35: two media files of a nearline managed as local files (Master), in a folder of the test's own: the Files
+        // grid's menu (045's FilesGridView, which 054's grid makes) asks 136 to generate their XML sidecars and to rescan
+        // them, which queues one pending operation of each per file for the sidecar service (absent here, README).
+        [Fact]
+        public void FilesMenu_QueuesSidecarGenerationAndRescan()
+        {
+            ProgramRunner.RunInProgramDomain(SidecarJob);
+        }
+
+        private static void SidecarJob()
+        {
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyClipsMetadataTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            CIpRemoteDb.CIpRemoteDb db = connection.pIpRemoteDb;
+            string name = "J35 " + Guid.NewGuid().ToString("N").Substring(0, 8), folder = Path.Combine(Path.GetTempPath(), name.Replace(' ', '-'));
+            Directory.CreateDirectory(folder);
+            int rows;
+            object storage = null;
+            try
+            {
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+                db.Insert(out rows, "INSERT INTO Storage (Name, UncPath, ManagingMode) VALUES (@1, @2, @3)", name, folder, (byte)RenlaNix.CIPRemoteConstants.NearlineManagingMode.Master);
+                db.Scalar(ref storage, "SELECT ID FROM Storage WHERE Name = @1", name);
+                List<int> files = new List<int>();
+                foreach (string file in new[] { "cam1.mxf", "cam2.mxf" })
+                {
+                    File.WriteAllText(Path.Combine(folder, file), "");
+                    db.Insert(out rows, "INSERT INTO MediaItem (Name, StorageID, FullPath, FileName) VALUES (@1, @2, @3, @4)", name, Convert.ToInt32(storage), Path.Combine(folder, file), file);
+                    object id = null;
+                    db.Scalar(ref id, "SELECT ID FROM MediaItem WHERE FullPath = @1", Path.Combine(folder, file));
+                    files.Add(Convert.ToInt32(id));
+                }
+
+                using (System.Windows.Forms.Form grid = new System.Windows.Forms.Form())
+                {
+                    IpdContextMenu.FilesGridView menu = new IpdContextMenu.FilesGridView(null, grid);
+                    foreach (string item in new[] { "generateXmlMetadataToolStripMenuItem", "rescanXmlMetadataToolStripMenuItem" })
+                    {
+                        menu.ListID = files;
+                        menu.Show(grid, new System.Drawing.Point(10, 10));
+                        Assert.True(menu.Items[item].Visible && menu.Items[item].Enabled, item + " is offered");
+                        menu.Items[item].PerformClick();
+                        menu.Close();
+                    }
+                }
+                foreach (RenlaNix.CIPRemoteConstants.XmlUpdateOperationType operation in new[] { RenlaNix.CIPRemoteConstants.XmlUpdateOperationType.GenerateXML, RenlaNix.CIPRemoteConstants.XmlUpdateOperationType.Rescan })
+                {
+                    object count = null;
+                    db.Scalar(ref count, "SELECT COUNT(*) FROM MediaItemHistory WHERE MediaItemID IN (@1, @2) AND Operation = @3 AND Status = @4",
+                        files[0], files[1], (byte)operation, (byte)RenlaNix.CIPRemoteConstants.XmlUpdateOperationStatus.Pending);
+                    Assert.Equal(2, Convert.ToInt32(count));
+                }
+            }
+            finally
+            {
+                db.Delete(out rows, "DELETE FROM MediaItemHistory WHERE MediaItemID IN (SELECT ID FROM MediaItem WHERE Name = @1)", name);
+                db.Delete(out rows, "DELETE FROM MediaItem WHERE Name = @1", name);
+                db.Delete(out rows, "DELETE FROM Storage WHERE Name = @1", name);
+                Directory.Delete(folder, true);
+            }
+        }
+
         // 080: a saved filter keeps its operators as the numbers the layered search (DATokenOperator) reads.
         [Fact]
         public void FilterTokenOperatorSavedAndReadBack()

@@ -3685,7 +3685,7 @@ namespace RenlaNix
             IngesterActiveManagingDb = 6,
             IPDirector = 7,
             LocalFile = 8,
-            Master = 9,
+            Master = LocalFile, // 136's name for the local-file nearline, whose sidecars IP Director keeps
             Monitoring = 10,
             SharedStorage = 11,
             XPLNetworkShared = 12,
