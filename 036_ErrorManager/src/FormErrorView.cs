@@ -95,8 +95,9 @@ namespace ErrorManager
                     row.Cells.Add(new DataGridViewTextBoxCell());
                     row.Cells.Add(new DataGridViewTextBoxCell());
                     row.Cells[0].Value = error.Date.ToString();
-                    // Codes are shown as uppercase hex, so code 255 appears as "0xFF".
-                    row.Cells[1].Value = "0x" + error.ErrorCode.CodeNumber.ToString("X");
+                    // Codes are shown as uppercase hex, so code 255 appears as "0xFF"; an error added by its key
+                    // shows the code of its catalogue entry.
+                    row.Cells[1].Value = "0x" + (error.ErrorCode != null ? error.ErrorCode.CodeNumber : error.Error.KeyCode).ToString("X");
                     // int.MinValue marks an error with no hardware code; it is shown as "0x0"
                     // rather than "0x80000000".
                     if (error.MulticamErrorCode != int.MinValue)

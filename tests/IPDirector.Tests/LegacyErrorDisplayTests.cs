@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ErrorManager;
 using IpDirector;
@@ -46,9 +48,10 @@ namespace IPDirector.Tests
                 FormErrorView list = Application.OpenForms.OfType<FormErrorView>().Single();
                 DataGridView grid = list.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<DataGridView>()).Single();
                 Stopwatch watch = Stopwatch.StartNew();
-                while (grid.Rows.Count == 0 && watch.ElapsedMilliseconds < 5000)
+                Func<DataGridViewRow> listed = () => grid.Rows.Cast<DataGridViewRow>().SingleOrDefault(r => ("0x" + code.CodeNumber.ToString("X")).Equals(r.Cells[1].Value));
+                while (listed() == null && watch.ElapsedMilliseconds < 5000)
                     Application.DoEvents();
-                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single();
+                DataGridViewRow row = listed();
                 Assert.Equal("0x" + code.CodeNumber.ToString("X"), row.Cells[1].Value);
                 Assert.Equal("XT XT1 is not yet managed", row.Cells[3].Value);
                 list.Close();
@@ -93,16 +96,20 @@ namespace IPDirector.Tests
                 string shown = null;
                 new System.Threading.Thread(delegate ()
                 {
-                    TORVOLINMessageBox.ZensaRo box = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
-                    box.Invoke(new MethodInvoker(delegate
+                    // the boxes of other messages are answered too
+                    while (shown == null || !shown.Contains("101A/01"))
                     {
-                        shown = box.Controls.Find("lMessage", true).Single().Text;
-                        box.DialogResult = DialogResult.OK;
-                    }));
+                        TORVOLINMessageBox.ZensaRo box = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                        box.Invoke(new MethodInvoker(delegate
+                        {
+                            shown = box.Controls.Find("lMessage", true).Single().Text;
+                            box.DialogResult = DialogResult.OK;
+                        }));
+                    }
                 }) { IsBackground = true }.Start();
                 CErrorManager.ErrorManager.AddError(main, key, "101A/01");
                 Stopwatch watch = Stopwatch.StartNew();
-                while (shown == null && watch.ElapsedMilliseconds < 10000)
+                while ((shown == null || !shown.Contains("101A/01")) && watch.ElapsedMilliseconds < 10000)
                     Application.DoEvents();
                 Assert.Equal("Clip 101A/01 cannot be sent", shown);
             }
@@ -115,6 +122,89 @@ namespace IPDirector.Tests
                     main.Dispose();
                 }
             }
+        }
+
+        // J40: an error of the broadcast catalogue (BroadCastError) that IP Director adds goes out over its AVSP connection
+        // (the routing service) and another station's error manager, an application of another socket type on this
+        // machine, receives it: its error list window shows the text, looked up in its own catalogue with the argument.
+        [Fact]
+        public void ABroadcastErrorReachesAnotherStationsErrorList()
+        {
+            File.Delete(BroadcastReceived);
+            System.Threading.Tasks.Task receiver = System.Threading.Tasks.Task.Run(() => ProgramRunner.RunInProgramDomain(BroadcastReceiverJob));
+            ProgramRunner.RunInProgramDomain(BroadcastSenderJob);
+            receiver.Wait();
+            Assert.True(File.Exists(BroadcastReceived), "the other station received the error");
+            File.Delete(BroadcastReceived);
+        }
+
+        private const string BroadcastKey = "LEGACYERRORDISPLAYTESTS_BROADCAST";
+        private const int BroadcastCode = 0x7F0002;
+        private static readonly string BroadcastReceived = Path.Combine(Path.GetTempPath(), "ipd-error-broadcast-received");
+
+        private static void BroadcastSenderJob()
+        {
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyErrorDisplayTests");
+            CIpRemoteDb.CIpRemoteDb db = connection.pIpRemoteDb;
+            int rows;
+            db.Delete(out rows, "DELETE FROM RessourcesErrorStrings WHERE Key = @1", BroadcastKey);
+            db.Insert(out rows, "INSERT INTO RessourcesErrorStrings (Key, CodeKey, English, Category, InTaskBar, InPopup, InLogFile, WithOSB, BroadCastError, CanRetry) VALUES (@1, @2, @3, @4, @5, @6, @7, @8, @9, @10)",
+                BroadcastKey, BroadcastCode, "Clip %1 lost", (byte)0, true, false, false, false, true, false);
+            FrmIpDirector main = null;
+            try
+            {
+                JallaDex.JallaDex.RessourceManager.Initialize();
+                main = new FrmIpDirector(connection);
+                IntPtr handle = main.Handle;
+                // the error is added again until the other station has it (both join the routing service after a while)
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!File.Exists(BroadcastReceived) && watch.ElapsedMilliseconds < 120000)
+                {
+                    if (connection.pAVSP.IsConnected)
+                        CErrorManager.ErrorManager.AddError(main, BroadcastKey, "101A/01");
+                    Stopwatch pause = Stopwatch.StartNew();
+                    while (pause.ElapsedMilliseconds < 2000)
+                        Application.DoEvents();
+                }
+               
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+            }
+        }
+
+        /// <summary>The other station: a program of another socket type (a test application) with 036's error list.</summary>
+        private static void BroadcastReceiverJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyErrorDisplayTests", "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
+            IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyErrorDisplayTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
+                (int)CIpRemoteCom.SocketStaticType.IPDTest, (int)CIpRemoteCom.SocketStaticType.ClientIP);
+            Stopwatch watch = Stopwatch.StartNew();
+            object catalogued = null;
+            while ((catalogued == null || Convert.ToInt32(catalogued) == 0) && watch.ElapsedMilliseconds < 60000)
+            {
+                Thread.Sleep(500);
+                db.Scalar(ref catalogued, "SELECT COUNT(*) FROM RessourcesErrorStrings WHERE Key = @1", BroadcastKey);
+            }
+            JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FormErrorView list = new FormErrorView();
+            list.Show();
+            DataGridView grid = list.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<DataGridView>()).Single();
+            Func<bool> received = () => grid.Rows.Cast<DataGridViewRow>().Any(row => "Clip 101A/01 lost".Equals(row.Cells[3].Value));
+            watch.Restart();
+            while (!received() && watch.ElapsedMilliseconds < 120000)
+                Application.DoEvents();
+            if (received())
+                File.WriteAllText(BroadcastReceived, "");
+            list.Close();
+            int rows;
+            db.Delete(out rows, "DELETE FROM RessourcesErrorStrings WHERE Key = @1", BroadcastKey);
         }
     }
 }
