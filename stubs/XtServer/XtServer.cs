@@ -404,6 +404,19 @@ namespace XtServer
                             recorder.Out = (TimeCode)f[2];
                     }
                     break;
+                case MulticamRecCommand.CMD_SET_IN_ONTHEFLY_REC_V1:
+                case MulticamRecCommand.CMD_SET_OUT_ONTHEFLY_REC_V1:
+                    // a mark on the fly: the recorder's position now
+                    f = Fields(_Frame, AVSP_byte);
+                    foreach (Recorder recorder in Masked(m_Recorders, (byte)f[0]))
+                    {
+                        TimeCode now = Tc((uint)((DateTime.Now - m_Start).TotalSeconds * FieldsPerSecond));
+                        if ((_Frame.Commande & 0x7F) == MulticamRecCommand.CMD_SET_IN_ONTHEFLY_REC_V1)
+                            recorder.In = now;
+                        else
+                            recorder.Out = now;
+                    }
+                    break;
                 case MulticamRecCommand.CMD_RESET_IN_OUT_V1:
                     f = Fields(_Frame, AVSP_byte);
                     foreach (Recorder recorder in Masked(m_Recorders, (byte)f[0]))

@@ -5255,7 +5255,8 @@ namespace RenlaNix
             Storage = 40,
             STORAGE_NO = 41,
             STORAGE_PLAYER_EMPTY = 42,
-            STORAGE_RECORDER = 43,
+            // the XT that holds the recorders: 122 reads their routing machine from its storage
+            STORAGE_RECORDER = 1,
             STORAGE_TYPE_LSM = 1,
             STORAGE_TYPE_XFILER = 45,
             ST_PASSERELLE = 46,
