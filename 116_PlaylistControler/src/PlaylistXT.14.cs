@@ -270,7 +270,24 @@ namespace PlaylistControler
         public bool Command_UpdateComment(PlaylistCtrlPlaylistElem _Comment)
         {
             uint ticket;
-            return m_PlaylistItem.LsmSerialNum.Value > 0 ? UpdateElemInPLOnline(_Comment, out ticket) : UpdateElemInPLOffline(_Comment);
+            return m_PlaylistItem.LsmSerialNum.Value > 0 ? UpdateElemInPLOnline(_Comment, out ticket) : UpdateElemInPLOffline(_Comment) && SetCommentOffline(_Comment);
+        }
+
+        /// <summary>Offline: the comment's text and colours, which UpdateElemInPLOffline leaves.</summary>
+        private bool SetCommentOffline(PlaylistCtrlPlaylistElem _Comment)
+        {
+            int rows;
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SetCommentOffline", m_LogType);
+            try
+            {
+                return db.Update(out rows, "UPDATE PlaylistElem SET Comment = @1, ForeColor_R = @2, ForeColor_G = @3, ForeColor_B = @4, BackColor_R = @5, BackColor_G = @6, BackColor_B = @7 WHERE ID = @8",
+                    _Comment.Comment.Value, _Comment.ForeColor_R.Value, _Comment.ForeColor_G.Value, _Comment.ForeColor_B.Value,
+                    _Comment.BackColor_R.Value, _Comment.BackColor_G.Value, _Comment.BackColor_B.Value, _Comment.ID.Value) == TorvoLinReturnCode.General.Default.OK;
+            }
+            finally
+            {
+                db.Destroy();
+            }
         }
         #endregion
 

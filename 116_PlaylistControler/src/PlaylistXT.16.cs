@@ -256,8 +256,18 @@ namespace PlaylistControler
                 int rows;
                 string query = "DELETE FROM PlaylistTag WHERE PlaylistElemID IN (SELECT ID FROM PlaylistElem WHERE PlaylistItemID = @1); "
                              + "DELETE FROM PlaylistElem WHERE PlaylistItemID = @1; DELETE FROM PlaylistItem WHERE ID = @1";
-                if (_IpRemoteDb.Delete(out rows, query, _PlaylistID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
-                    return false;
+                // the panel's delete hands no connection (PlaylistsXT.DeletePlaylist): one of its own is opened
+                CIpRemoteDb.CIpRemoteDb db = _IpRemoteDb ?? new CIpRemoteDb.CIpRemoteDb("DeletePlaylist", m_LogType);
+                try
+                {
+                    if (db.Delete(out rows, query, _PlaylistID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                        return false;
+                }
+                finally
+                {
+                    if (_IpRemoteDb == null)
+                        db.Destroy();
+                }
                 m_AVSP.IpClientPlaylistNotify.BroadcastPLOfflineDeleted(_PlaylistID, item.Guid.Value, item);
                 return true;
             }

@@ -369,6 +369,54 @@ namespace IPDirector.Tests
             }
         }
 
+        // J14: the panel's controller changes a comment's text (its Edit Comment dialog's result), which the database and
+        // the panel then hold, and deletes the playlist, which leaves no live row of it.
+        [Fact]
+        public void PlaylistPanelEditsACommentAndDeletesThePlaylist()
+        {
+            ProgramRunner.RunInProgramDomain(EditAndDeleteJob);
+        }
+
+        private static void EditAndDeleteJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            string name = "J14 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                Assert.True(panel.InsertComment("draft", Color.Black, Color.White, CSettingList.PlayListInsertMode.After, -1), "inserted");
+                Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems.Count == 1), "shown");
+                string comment = "SELECT string_agg(Comment, ',') FROM PlaylistElem WHERE PlaylistItemID = @1";
+
+                Assert.True(Pump(() => panel.UpdateComment(panel.PlaylistItem.PlaylistElems[0].Value, "final", Color.Black, Color.White)), "edited");
+                Assert.True(Pump(() => Convert.ToString(LegacyDatabaseJobsTests.Sql(comment, id)) == "final"), "edit written: " + LegacyDatabaseJobsTests.Sql(comment, id));
+                Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems[0].Value.Comment.Value == "final"), "edit shown");
+
+                panel.DeletePlaylist(id);
+                Assert.True(Pump(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT count(*) FROM PlaylistItem WHERE ID = @1 AND SQLStatus = 1", id)) == 0), "deleted");
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
