@@ -403,6 +403,51 @@ namespace IPDirector.Tests
             AppDomain.CurrentDomain.SetData("result", result);
         }
 
+        // J62: the link of the Control Panel that the main window's menu opens to the software (lo-res) player (115
+        // LinkToLoRes) is gated on the media viewer licence (option 70), which the XSAdd32 stand-in refuses: no link. Behind the gate, the player that the link builds (115's
+        // PlayerOCX) makes 081's SPWrapper, which starts the player's host SoftwarePlayer.exe beside the program (the
+        // stand-in) and reaches its SPRemoteObject by remoting, over the MMEPlayer stand-in, which its play sets playing.
+        [Fact]
+        public void SoftwarePlayerLinkIsLicenceGatedAndBehindTheGateReachesThePlayersHost()
+        {
+            Assert.Equal("linked False, host reached True, playing True", (string)ProgramRunner.RunInDomain(System.IO.Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), SoftwarePlayerJob));
+        }
+
+        private static void SoftwarePlayerJob()
+        {
+            ProgramRunner.LogInAsAdministrator();
+            IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+            string text = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.CONTROLPANEL);
+            main.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate { main.MainMenuStrip.Items.Cast<System.Windows.Forms.ToolStripItem>().First(item => item.Text == text).PerformClick(); }));
+            ControlPanel.ControlPanel panel = null;
+            SpinWait.SpinUntil(() => (panel = System.Windows.Forms.Application.OpenForms.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<ControlPanel.ControlPanel>().FirstOrDefault()) != null, 20000);
+            CPlayerControler player = panel.PlayerControler;
+            PlayerControler.Player.PlayerOCX softwarePlayer = null;
+            IpdSPWrapper.SPWrapper wrapper = null;
+            try
+            {
+                main.Invoke(new Action(() => player.LinkToLoRes()));
+                string result = "linked " + player.IsLinkedToPGM;
+
+                main.Invoke(new Action(() => softwarePlayer = new PlayerControler.Player.PlayerOCX(player)));
+                wrapper = (IpdSPWrapper.SPWrapper)typeof(PlayerControler.Player.PlayerOCX).GetField("m_PlayerOCX", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(softwarePlayer);
+                // the player's status as its host answers it (a train capacity, where the wrapper alone answers none)
+                result += ", host reached " + WaitFor(() => wrapper.ProcessRunning && wrapper.GetPlayerStatus().Train_capacity == uint.MaxValue, 60000);
+                main.Invoke(new Action(() => softwarePlayer.Play(1, 1, false, false)));
+                Thread.Sleep(1000);
+                MMEPlayerWrapper.MMEPlayerStatusStruct status = wrapper.GetPlayerStatus();
+                result += ", playing " + (status.Train_capacity == uint.MaxValue && status.PlayerState == MMEPlayerWrapper.MMEPlayer.STATE_PLAYING);
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+            finally
+            {
+                // the wrapper stops its host by the process name SoftwarePlayer, which Mono does not give it
+                System.Diagnostics.Process host = wrapper == null ? null : (System.Diagnostics.Process)typeof(IpdSPWrapper.SPWrapper).GetField("m_SoftwarePlayerProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wrapper);
+                if (host != null && !host.HasExited)
+                    host.Kill();
+            }
+        }
+
         // J21: the channel manager (010), as the Control Panel's channel menu lists the XT's players (getPlayersOfAStorage),
         // gangs the XT's two players (SynchronizePlayer: one MS list in the Player rows), locks the gang for the user (LockPlayer:
         // the user's ID on each ganged channel of the XT, which the SynchroDB's polling brings back to the inventory), unlocks
