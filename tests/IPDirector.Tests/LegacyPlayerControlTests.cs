@@ -55,6 +55,43 @@ namespace IPDirector.Tests
             }
         }
 
+        // J12: a user without the rights on the XT's players (a user of the database whose rights hold none) is refused the
+        // link of the Control Panel to the XT's first player (115 LinkToPGM: CanViewRessource), which the administrator links.
+        [Fact]
+        public void ControlPanelRefusesTheLinkOfAPlayerToAUserWithoutItsRight()
+        {
+            ProgramRunner.RunInProgramDomain(NoRightJob);
+        }
+
+        private static void NoRightJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
+            string name = "j12r" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            new CUser { ID = -1, Type = (byte)TorvoLinUserType.User, Login = name, Name = name }.Save("pw", db);
+            ControlPanel.ControlPanel panel = null;
+            try
+            {
+                CUserManager.UserManager.Init(true);
+                Assert.True(CUserManager.UserManager.AuthentifyUser(name, "pw"), "login");
+                panel = new ControlPanel.ControlPanel();
+                CPlayerControler player = panel.PlayerControler;
+                Assert.True(WaitFor(() => player.Avsp.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                Assert.True(player.LinkToPGM(LegacyCommunicationTests.AvspHosts.XtMachineID, 1) == TorvoLinReturnCode.General.Default.NOT_OK);
+                Assert.False(player.IsLinkedToPGM);
+            }
+            finally
+            {
+                if (panel != null)
+                    panel.Dispose();
+                int rows;
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM Users WHERE Login = @1", name);
+                db.Destroy();
+            }
+        }
+
         // The Control Panel (015) that the main window's menu opens, linked to the XT's first channel (OnLinkedPanel), loads
         // a clip of the database by the LSM ID typed in its channel box (CVdrEventCatcher.LoadClipInfoBasedOnLsmID: 115
         // finds the asset item, 108 gangs it, 006/008 preload it on the XT stand-in), plays it (the transport bar's Play)
