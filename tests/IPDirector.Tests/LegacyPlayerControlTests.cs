@@ -277,7 +277,7 @@ namespace IPDirector.Tests
         // time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc, 006/008
         // PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds; its jog
         // button steps on, and an OUT marked before the IN is refused by the clip's update; the save-clip command (NewClip_Click) makes the clip of the marks, which stops at 074's licence gate; limits set on
-        // the clip bound the XT's player (J51).
+        // the clip bound the XT's player (J51); a custom speed typed in its dialog plays the XT's player at it (J11).
         [Fact]
         public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksSavesAClipUpToTheLicenceGateAndLimitsIt()
         {
@@ -356,6 +356,20 @@ namespace IPDirector.Tests
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 1000 && onXT.LimitOut.Value == 2000, 10000), "limits on the XT");
                 p.Window.Invoke(new Action(() => p.Player.SetLimit(0, 0)));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 0 && onXT.LimitOut.Value == 0, 10000), "limits freed");
+
+                // J11: the transport bar's Custom speed menu item asks for a speed in its dialog (015 CustomSpeed: a percentage,
+                // 50 here) and the XT's player plays at that speed (300/600 fields a field), searching forward or back
+                ControlPanelUtils.TransportBar bar = (ControlPanelUtils.TransportBar)typeof(ControlPanel.ControlPanel).GetField("transportBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p.Panel);
+                System.Windows.Forms.ToolStripMenuItem customSpeed = (System.Windows.Forms.ToolStripMenuItem)typeof(ControlPanelUtils.TransportBar).GetField("tsmiCustomSpeed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar);
+                p.Window.BeginInvoke(new Action(() => customSpeed.PerformClick()));
+                ControlPanelUtils.CustomSpeed dialog = null;
+                Assert.True(WaitFor(() => (dialog = System.Windows.Forms.Application.OpenForms.OfType<ControlPanelUtils.CustomSpeed>().FirstOrDefault()) != null && dialog.Visible, 10000), "the custom speed dialog");
+                p.Window.Invoke(new Action(() =>
+                {
+                    ((System.Windows.Forms.MaskedTextBox)typeof(ControlPanelUtils.CustomSpeed).GetField("mtbSpeed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = "50";
+                    dialog.AcceptButton.PerformClick();
+                }));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && Math.Abs((int)onXT.SpeedN.Value) == 300 && onXT.SpeedD.Value == 600, 10000), "plays at the custom speed: " + (onXT == null ? "" : onXT.SpeedN.Value + "/" + onXT.SpeedD.Value));
             });
         }
 
