@@ -541,6 +541,7 @@ namespace IPDirector.Tests
             }
             finally
             {
+                manager.LockPlayer(false, inventory(), null);
                 manager.UnSynchronizePlayer(inventory());
                 int rows;
                 db.Update(out rows, "UPDATE Player SET MSListID = NULL, MSListPos = NULL, MSListType = NULL, MSUnsync = 0");
