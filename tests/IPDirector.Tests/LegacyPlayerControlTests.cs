@@ -55,6 +55,43 @@ namespace IPDirector.Tests
             }
         }
 
+        // J12: a user without the rights on the XT's players (a user of the database whose rights hold none) is refused the
+        // link of the Control Panel to the XT's first player (115 LinkToPGM: CanViewRessource), which the administrator links.
+        [Fact]
+        public void ControlPanelRefusesTheLinkOfAPlayerToAUserWithoutItsRight()
+        {
+            ProgramRunner.RunInProgramDomain(NoRightJob);
+        }
+
+        private static void NoRightJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
+            string name = "j12r" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            new CUser { ID = -1, Type = (byte)TorvoLinUserType.User, Login = name, Name = name }.Save("pw", db);
+            ControlPanel.ControlPanel panel = null;
+            try
+            {
+                CUserManager.UserManager.Init(true);
+                Assert.True(CUserManager.UserManager.AuthentifyUser(name, "pw"), "login");
+                panel = new ControlPanel.ControlPanel();
+                CPlayerControler player = panel.PlayerControler;
+                Assert.True(WaitFor(() => player.Avsp.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                Assert.True(player.LinkToPGM(LegacyCommunicationTests.AvspHosts.XtMachineID, 1) == TorvoLinReturnCode.General.Default.NOT_OK);
+                Assert.False(player.IsLinkedToPGM);
+            }
+            finally
+            {
+                if (panel != null)
+                    panel.Dispose();
+                int rows;
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1)", name);
+                db.Delete(out rows, "DELETE FROM Users WHERE Login = @1", name);
+                db.Destroy();
+            }
+        }
+
         // The Control Panel (015) that the main window's menu opens, linked to the XT's first channel (OnLinkedPanel), loads
         // a clip of the database by the LSM ID typed in its channel box (CVdrEventCatcher.LoadClipInfoBasedOnLsmID: 115
         // finds the asset item, 108 gangs it, 006/008 preload it on the XT stand-in), plays it (the transport bar's Play)
@@ -240,7 +277,7 @@ namespace IPDirector.Tests
         // time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc, 006/008
         // PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds; its jog
         // button steps on, and an OUT marked before the IN is refused by the clip's update; the save-clip command (NewClip_Click) makes the clip of the marks, which stops at 074's licence gate; limits set on
-        // the clip bound the XT's player (J51).
+        // the clip bound the XT's player (J51); a custom speed typed in its dialog plays the XT's player at it (J11).
         [Fact]
         public void LinkedControlPanelPausesGoesToATypedTimeCodeStepsMarksSavesAClipUpToTheLicenceGateAndLimitsIt()
         {
@@ -319,6 +356,20 @@ namespace IPDirector.Tests
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 1000 && onXT.LimitOut.Value == 2000, 10000), "limits on the XT");
                 p.Window.Invoke(new Action(() => p.Player.SetLimit(0, 0)));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.LimitIn.Value == 0 && onXT.LimitOut.Value == 0, 10000), "limits freed");
+
+                // J11: the transport bar's Custom speed menu item asks for a speed in its dialog (015 CustomSpeed: a percentage,
+                // 50 here) and the XT's player plays at that speed (300/600 fields a field), searching forward or back
+                ControlPanelUtils.TransportBar bar = (ControlPanelUtils.TransportBar)typeof(ControlPanel.ControlPanel).GetField("transportBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p.Panel);
+                System.Windows.Forms.ToolStripMenuItem customSpeed = (System.Windows.Forms.ToolStripMenuItem)typeof(ControlPanelUtils.TransportBar).GetField("tsmiCustomSpeed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar);
+                p.Window.BeginInvoke(new Action(() => customSpeed.PerformClick()));
+                ControlPanelUtils.CustomSpeed dialog = null;
+                Assert.True(WaitFor(() => (dialog = System.Windows.Forms.Application.OpenForms.OfType<ControlPanelUtils.CustomSpeed>().FirstOrDefault()) != null && dialog.Visible, 10000), "the custom speed dialog");
+                p.Window.Invoke(new Action(() =>
+                {
+                    ((System.Windows.Forms.MaskedTextBox)typeof(ControlPanelUtils.CustomSpeed).GetField("mtbSpeed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = "50";
+                    dialog.AcceptButton.PerformClick();
+                }));
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && Math.Abs((int)onXT.SpeedN.Value) == 300 && onXT.SpeedD.Value == 600, 10000), "plays at the custom speed: " + (onXT == null ? "" : onXT.SpeedN.Value + "/" + onXT.SpeedD.Value));
             });
         }
 
@@ -403,6 +454,51 @@ namespace IPDirector.Tests
             AppDomain.CurrentDomain.SetData("result", result);
         }
 
+        // J62: the link of the Control Panel that the main window's menu opens to the software (lo-res) player (115
+        // LinkToLoRes) is gated on the media viewer licence (option 70), which the XSAdd32 stand-in refuses: no link. Behind the gate, the player that the link builds (115's
+        // PlayerOCX) makes 081's SPWrapper, which starts the player's host SoftwarePlayer.exe beside the program (the
+        // stand-in) and reaches its SPRemoteObject by remoting, over the MMEPlayer stand-in, which its play sets playing.
+        [Fact]
+        public void SoftwarePlayerLinkIsLicenceGatedAndBehindTheGateReachesThePlayersHost()
+        {
+            Assert.Equal("linked False, host reached True, playing True", (string)ProgramRunner.RunInDomain(System.IO.Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), SoftwarePlayerJob));
+        }
+
+        private static void SoftwarePlayerJob()
+        {
+            ProgramRunner.LogInAsAdministrator();
+            IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+            string text = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.CONTROLPANEL);
+            main.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate { main.MainMenuStrip.Items.Cast<System.Windows.Forms.ToolStripItem>().First(item => item.Text == text).PerformClick(); }));
+            ControlPanel.ControlPanel panel = null;
+            SpinWait.SpinUntil(() => (panel = System.Windows.Forms.Application.OpenForms.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<ControlPanel.ControlPanel>().FirstOrDefault()) != null, 20000);
+            CPlayerControler player = panel.PlayerControler;
+            PlayerControler.Player.PlayerOCX softwarePlayer = null;
+            IpdSPWrapper.SPWrapper wrapper = null;
+            try
+            {
+                main.Invoke(new Action(() => player.LinkToLoRes()));
+                string result = "linked " + player.IsLinkedToPGM;
+
+                main.Invoke(new Action(() => softwarePlayer = new PlayerControler.Player.PlayerOCX(player)));
+                wrapper = (IpdSPWrapper.SPWrapper)typeof(PlayerControler.Player.PlayerOCX).GetField("m_PlayerOCX", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(softwarePlayer);
+                // the player's status as its host answers it (a train capacity, where the wrapper alone answers none)
+                result += ", host reached " + WaitFor(() => wrapper.ProcessRunning && wrapper.GetPlayerStatus().Train_capacity == uint.MaxValue, 60000);
+                main.Invoke(new Action(() => softwarePlayer.Play(1, 1, false, false)));
+                Thread.Sleep(1000);
+                MMEPlayerWrapper.MMEPlayerStatusStruct status = wrapper.GetPlayerStatus();
+                result += ", playing " + (status.Train_capacity == uint.MaxValue && status.PlayerState == MMEPlayerWrapper.MMEPlayer.STATE_PLAYING);
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+            finally
+            {
+                // the wrapper stops its host by the process name SoftwarePlayer, which Mono does not give it
+                System.Diagnostics.Process host = wrapper == null ? null : (System.Diagnostics.Process)typeof(IpdSPWrapper.SPWrapper).GetField("m_SoftwarePlayerProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wrapper);
+                if (host != null && !host.HasExited)
+                    host.Kill();
+            }
+        }
+
         // J21: the channel manager (010), as the Control Panel's channel menu lists the XT's players (getPlayersOfAStorage),
         // gangs the XT's two players (SynchronizePlayer: one MS list in the Player rows), locks the gang for the user (LockPlayer:
         // the user's ID on each ganged channel of the XT, which the SynchroDB's polling brings back to the inventory), unlocks
@@ -445,6 +541,7 @@ namespace IPDirector.Tests
             }
             finally
             {
+                manager.LockPlayer(false, inventory(), null);
                 manager.UnSynchronizePlayer(inventory());
                 int rows;
                 db.Update(out rows, "UPDATE Player SET MSListID = NULL, MSListPos = NULL, MSListType = NULL, MSUnsync = 0");
