@@ -83,7 +83,8 @@ namespace TimeLineObjects
             if (m_Create && cbAudio.SelectedItem != null)
                 m_Timeline.AudioConfiguration.Value = (byte)(TimeLineConstants.RecorderConfiguration)cbAudio.SelectedItem;
             if (m_Create)
-                m_Controller.CreateTimeline(m_Timeline, null, new List<int>(), new int[0]);
+                // no metadata profile chosen here: the controller saves the new timeline's (empty) values once it is created
+                m_Controller.CreateTimeline(m_Timeline, new MetadataII.MetadataController(), new List<int>(), new int[0]);
             else if (m_Controller != null)
                 m_Controller.UpdateTimeline(m_Timeline);
             else

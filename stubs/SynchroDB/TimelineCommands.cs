@@ -1,6 +1,6 @@
-// Stand-in for the SynchroDB service (see Program.cs): 139's timeline commands that the SynchroDB carries out on its XT
-// and in the database: copy and move (CopyTimeline), delete, make online (an imported timeline) and a playlist made a
-// timeline. The rows are read and written with 139's own TimeLineDBManager; the senders hear of the result through the
+// Stand-in for the SynchroDB service (see Program.cs): 137's and 139's timeline commands that the SynchroDB carries out on
+// its XT and in the database: create, copy and move (CopyTimeline), delete, make online (an imported timeline) and a
+// playlist made a timeline. The rows are read and written with 139's own TimeLineDBManager; the senders hear of the result through the
 // timeline notifications (copy progress with their ticket, created, deleted, made online). No video is moved.
 using System;
 using System.Collections.Generic;
@@ -24,6 +24,9 @@ namespace SynchroDB
             {
                 switch ((byte)data.intCommande)
                 {
+                    case IpClientTimeLineCommand.CMD_CREATE_TIMELINE_V1:
+                        CreateTimeline(from, ((LsmSerialNum)fields[1]).SerialNum.Value, (TimelineArg)fields[3], (int)fields[4]);
+                        break;
                     case IpClientTimeLineCommand.CMD_COPY_TL_V1:
                         CopyTimeline(from, ((LsmSerialNum)fields[1]).SerialNum.Value, (TimelineInfoCopy)fields[3], (int)fields[4], (int[])fields[8], Convert.ToBoolean(fields[6]));
                         break;
@@ -107,6 +110,39 @@ namespace SynchroDB
             }
             int owner;
             return TimeLineDBManager.TimeLineDBMgr.SaveTimelineInDBReturnsOwner(_Timeline, out owner) ? _Timeline.ID.Value : -1;
+        }
+
+        /// <summary>A new empty timeline of the XT _Serial with the tracks of its audio configuration: the XT reports the
+        /// number it took (with the sender's ticket), then the database row.</summary>
+        private void CreateTimeline(CMsgInfo _From, int _Serial, TimelineArg _Arg, int _UserID)
+        {
+            short num = FreeTimelineNum(_Serial, _Arg.NumTimeline.Value);
+            Timeline timeline = new Timeline();
+            timeline.Name.Value = _Arg.Name.Value.TrimEnd(' ', '\0');
+            timeline.VarID.Value = _Arg.VarID.IsNull || _Arg.VarID.Value.Trim().Length == 0 ? num.ToString() : _Arg.VarID.Value.Trim();
+            timeline.AudioConfiguration.Value = _Arg.ConfigAudio.Value;
+            timeline.NumberOfTracks.Value = (short)Math.Max((ushort)1, _Arg.TrackNumber.Value);
+            timeline.InitialTC.Value = _Arg.TimeLineRefTimeCode.Value;
+            // a reference time code sent without a date starts today, as 139 dates one it sends before conversion
+            if (timeline.InitialTC.Value.IsDateNull())
+                timeline.InitialTC.Value.SetDate(DateTime.Now);
+            timeline.EffectiveDuration.Value = 0;
+            timeline.VideoFormat.Value = (byte)_Arg.TimeLineRefTimeCode.Value.VideoFormat;
+            timeline.Tracks = new List<TimelineTrack>();
+            for (ushort i = 0; i < timeline.NumberOfTracks.Value; i++)
+            {
+                TimelineTrack track = new TimelineTrack();
+                track.TrackNumber.Value = i;
+                track.LsmTrackNum.Value = i;
+                track.Elems = new List<TimelineElem>();
+                timeline.Tracks.Add(track);
+            }
+            m_Avsp.IpClientTimeLineNotify.BroadcastTimelineLSMCreated((ushort)num, _Serial, _UserID, _From.Ticket);
+            int id = SaveAsNew(timeline, _Serial, num, _UserID, null);
+            if (id == -1)
+                m_Avsp.IpClientTimeLineNotify.BroadcastTLOperationFailed(-1, NextOperation(_From), IpClientTimeLineCommand.CMD_CREATE_TIMELINE_V1, _UserID, _From.Ticket, 0, 0, 0);
+            else
+                m_Avsp.IpClientTimeLineNotify.BroadcastTimelineIPCreated(new LsmSerialNum(_Serial), (ushort)num, id);
         }
 
         /// <summary>The timeline of the source XT is written on the XT _Serial (a move removes the source), as its copy

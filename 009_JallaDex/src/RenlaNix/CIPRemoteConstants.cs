@@ -4975,7 +4975,7 @@ namespace RenlaNix
             Deleted = 25,
             DoesNotExistInCML = 26,
             Duplicated = 27,
-            Edited = 28,
+            Edited = 1, // J22: the live status, which 137 writes on a timeline it created and 139 LoadTimeLine then reads as 1
             ERR_NO_FILE = 29,
             ERROR = 30,
             eStatusError = 31,
