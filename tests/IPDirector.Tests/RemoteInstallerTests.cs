@@ -236,6 +236,13 @@ namespace IPDirector.Tests
         /// <summary>Starts the Remote Installer with its server window and waits until the agent's machine card shows.</summary>
         private static Process StartServer(string ri, out string window)
         {
+            // The cards wait for the machine's serial number (079, kept in Mono's machine-wide registry): a machine
+            // with none is given one, as an installed machine has.
+            uint serial;
+            IpdTORBETORSerialNumber.TORBETORSerialNumber numbers = new IpdTORBETORSerialNumber.TORBETORSerialNumber();
+            numbers.GetAllParametters(out serial);
+            if (serial == 0)
+                numbers.SetSerialNumber(1001);
             // Started without MONO_IOMAP, which Mono 6 applies when it opens a file but not when it looks for one or makes
             // a folder: the agent would then write the version it receives over the server's own copy (README).
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"Remote Installer.exe\" server");
