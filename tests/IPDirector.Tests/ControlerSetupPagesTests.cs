@@ -246,7 +246,8 @@ namespace IPDirector.Tests
                 s_Logic = LogicFactory.Instance.CreateILogicSmallSetupConfigurator("EasySetupConfigurator");
                 s_Logic.LoadConfigFiles();
             }
-            using (new LogicTests.Agent())
+            // the agent of this machine is set up on the address the configurator serves on (its setting IpAdress)
+            using (new LogicTests.Agent(s_Logic.LocalIP))
             {
                 try
                 {

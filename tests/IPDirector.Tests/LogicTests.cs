@@ -555,17 +555,26 @@ namespace IPDirector.Tests
             }
         }
 
-        /// <summary>The Remote Installer's agent (124) started as its README line says, from a copy of its folder; Dispose ends it.</summary>
+        /// <summary>The Remote Installer's agent (124) started as its README line says, from a copy of its folder; Dispose ends it.
+        /// _IpAdress, when given, is its setting IpAdress: the interface it joins the server's multicast on.</summary>
         internal sealed class Agent : IDisposable
         {
             private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "LogicTests-agent-" + System.Guid.NewGuid().ToString("N"));
             private readonly System.Diagnostics.Process m_Process;
 
-            public Agent()
+            public Agent(string _IpAdress = null)
             {
                 System.IO.Directory.CreateDirectory(m_Folder);
                 foreach (string file in System.IO.Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "RemoteInstaller")))
                     File.Copy(file, Path.Combine(m_Folder, Path.GetFileName(file)));
+                if (_IpAdress != null)
+                {
+                    System.Xml.XmlDocument config = new System.Xml.XmlDocument();
+                    string path = Path.Combine(m_Folder, "Remote Installer.exe.config");
+                    config.Load(path);
+                    ((System.Xml.XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='IpAdress']")).SetAttribute("value", _IpAdress);
+                    config.Save(path);
+                }
                 System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"Remote Installer.exe\"") { WorkingDirectory = m_Folder, UseShellExecute = false };
                 start.EnvironmentVariables.Remove("MONO_IOMAP");
                 m_Process = System.Diagnostics.Process.Start(start);
