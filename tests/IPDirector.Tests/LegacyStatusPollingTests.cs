@@ -58,6 +58,44 @@ namespace IPDirector.Tests
             }
         }
 
+        // J52: a client registers the XT's recorder channel (its StatusPollingRequest row), the SynchroDB stand-in's
+        // status server polls the XT for it, and the client's cached recorder status follows a recording started on the XT.
+        [Fact]
+        public void CachedRecorderStatusFollowsARecordingStartedOnTheXT()
+        {
+            ProgramRunner.RunInProgramDomain(RecorderStatusJob);
+        }
+
+        private static void RecorderStatusJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            uint xt = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)SocketStaticType.ClientIP);
+            StatusPollingClient client = new StatusPollingClient(avsp, false);
+            Func<int> status = () =>
+            {
+                InfoRecorders infos = StatusPollingClient.GetInfoRecorders(xt);
+                return infos == null || infos.InfoRecorderList.Length == 0 ? -1 : infos.InfoRecorderList[0].Value.Status.Value & 0x0F;
+            };
+            uint ticket;
+            try
+            {
+                Assert.True(WaitFor(() => avsp.GetStatus(xt, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                Assert.True(client.RegisterRecChannel(1, xt) == TorvoLinReturnCode.General.Default.OK);
+                avsp.MulticamRecCommand.StopRec(xt, (byte)SocketStaticType.Multicam, 1, out ticket);
+                Assert.True(WaitFor(() => status() == 3, 30000), "idle");
+                avsp.MulticamRecCommand.StartRec(xt, (byte)SocketStaticType.Multicam, 1, out ticket);
+                Assert.True(WaitFor(() => status() == 12, 30000), "recording");
+                avsp.MulticamRecCommand.StopRec(xt, (byte)SocketStaticType.Multicam, 1, out ticket);
+                Assert.True(WaitFor(() => status() == 3, 30000), "stopped");
+            }
+            finally
+            {
+                avsp.MulticamRecCommand.StopRec(xt, (byte)SocketStaticType.Multicam, 1, out ticket);
+                client.UnregisterRecChannel(1, xt);
+            }
+        }
+
         private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(_Milliseconds);
