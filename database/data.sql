@@ -115,3 +115,18 @@ INSERT INTO dbo.UFProfileDefinition(ID, FieldName, ColumnName, FieldType, Creati
     VALUES (1, 'Comment', 'Comment', 10, now(), '', 0);
 SELECT setval(pg_get_serial_sequence('dbo.ufprofiledefinition', 'id'), 1);
 INSERT INTO dbo.ProfileUFs(ProfileID, UFProfileDefinitionID, DisplayOrder, UseSpecificFieldValues) VALUES (1, 1, 0, false);
+
+-- J69: a CydaRia/OC recorder, as 124's configuration editor writes one (StorageType.CydaRia 4, TypeMachine.CydaRia 7;
+-- 010 lists it and its sources for 045's CydaRia menu, 114 looks up its managing SynchroDB) with one recorder
+-- (SourceItemType.CydaRia 11, which 134 links as a virtual recorder whose record status comes from the status polling),
+-- online, on that storage (SourceItem.StorageID, which 114 reads), with its live media (MediaItemType.CydaRia 3,
+-- Online 1), on which 114 saves the asset item of a recording.
+INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, AccessOnlyViaSDTI,
+        TypeMachine, IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid)
+    VALUES (4, 0, 'OC1', 3010, 1, 3, 0, 2, 0, 7, '127.0.0.1', 0, true, now(), now(), gen_random_uuid());
+INSERT INTO dbo.Source(Name) VALUES ('OC1 REC1');
+INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, HasAlreadyBeenOnline, StorageID, Guid)
+    SELECT s.ID, 'OC1 REC1', 11, 0, 1, 3010, 1, 0, true, st.ID, gen_random_uuid()
+    FROM dbo.Source s, dbo.Storage st WHERE s.Name = 'OC1 REC1' AND st.Name = 'OC1';
+INSERT INTO dbo.MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, SourceItemID)
+    SELECT Name, 3, 1, LsmSerialNum, 0, 'A', ID FROM dbo.SourceItem WHERE Name = 'OC1 REC1';

@@ -3,7 +3,8 @@
 // the SynchroDB managing an XT there), polls the XTs that StatusPollingRequest asks for through 135's
 // StatusPollingSynchroDBServer, runs 132's SdtiNetworkServer, and answers clip commands (074) with the project's own
 // data objects: the clip is saved with Clip.SaveIntoDBEx, deleted with TorbetorSp_LogicalDeleteAssetItemFromID,
-// then AckClip goes to the sender and the asset-item notification to all; playlist elements in PlaylistCommands.cs.
+// then AckClip goes to the sender and the asset-item notification to all; playlist elements in PlaylistCommands.cs,
+// the CydaRia/OC recorders in CydaRiaRecorders.cs.
 // No video is moved.
 using System;
 using System.Collections.Generic;
@@ -41,6 +42,7 @@ namespace SynchroDB
             m_SdtiNetwork = new SdtiNetworkServer(_Avsp);
             IpClientClipCommand.Event_DataReceived += OnClipCommand;
             IpClientPlaylistCommand.Event_DataReceived += OnPlaylistCommand;
+            StartCydaRia();
         }
 
         /// <summary>One pass of the service loop: the SDTI network check and the status polling run on every
@@ -54,6 +56,7 @@ namespace SynchroDB
             }
             m_SdtiNetwork.DoCheckNetwork();
             m_StatusPolling.DoSendRequest();
+            m_OCStatus.DoSendRequest();
         }
 
         /// <summary>Polls each machine that a client asked for in StatusPollingRequest (135's
@@ -121,6 +124,7 @@ namespace SynchroDB
                 if (db.Update(out rows, "UPDATE RessourceManagement SET SynchroManaging = @1, SynchroRequestManaging = -1, Mode = 2, WatchDogManaging = GETDATE() " +
                     "WHERE RessourceType = @2 AND RessourceID IN (SELECT ID FROM Storage WHERE Type = @3)", (int)me, RessourceTypeLsm, xt) != TorvoLinReturnCode.General.Default.OK)
                     return;
+                ManageCydaRias(db, me);
                 if (db.Select(ref reader, "SELECT SerialNumber FROM Storage WHERE Type = @1", xt) == TorvoLinReturnCode.General.Default.OK)
                 {
                     while (reader.Read())

@@ -80,6 +80,51 @@ namespace IPDirector.Tests
             }
         }
 
+        // J69: 114's CydaRia/OC recorder controller (nothing in the programs creates one: run from its entry), linked to the
+        // database's OC recorder, saves the recording's clip and starts and stops its job through the SynchroDB stand-in
+        // that manages the OC storage; it reads the job's status through 135's status polling.
+        [Fact]
+        public void OCRecorderRecordsThroughItsManagingSynchroDB()
+        {
+            ProgramRunner.RunInProgramDomain(OCRecordJob);
+        }
+
+        private static void OCRecordJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            object source = null, items = null;
+            db.Scalar(ref source, "SELECT SourceID FROM SourceItem WHERE Name = @1", "OC1 REC1");
+            CydaRiaController.OCController oc = new CydaRiaController.OCController();
+            string name = "J69 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                // the process's AVSP connection reaches the SynchroDB (machine 12, data.sql)
+                CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)SocketStaticType.ClientIP);
+                Assert.True(WaitFor(() => avsp.GetStatus(12, (byte)SocketStaticType.SynchroDB) == 7, 40000), "connected");
+                oc.LinkToOCControler(Convert.ToInt32(source));
+                Assert.True(WaitFor(() => oc.IsLinkToSource, 20000), "linked");
+                Clip clip = new Clip();
+                clip.IPClipName.Value = name;
+                oc.StartRecord(clip, new int[0], new int[0], new int[0]);
+                db.Scalar(ref items, "SELECT COUNT(*) FROM AssetItem WHERE Name = @1", name);
+                Assert.Equal(1, Convert.ToInt32(items));
+                Assert.True(WaitFor(() => oc.IsRecording, 30000), "recording");
+                oc.StopRecord();
+                Assert.True(WaitFor(() => !oc.IsRecording, 30000), "stopped");
+            }
+            finally
+            {
+                int removed;
+                db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1)", name);
+                db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                oc.Dispose();
+            }
+        }
+
         private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(_Milliseconds);

@@ -4906,7 +4906,8 @@ namespace RenlaNix
             TYPE_CONTENT_PATH = 68,
             VIDEO = 69,
             VirtualPrimary = 70,
-            VIRTUAL_RECORDER = 71,
+            // the CydaRia/OC recorder: 124 writes it as CydaRia, 134 links it as a virtual recorder and reads its status as CydaRia
+            VIRTUAL_RECORDER = CydaRia,
             VST = 72,
             VTR = 73,
             XML = 74,
@@ -5219,7 +5220,8 @@ namespace RenlaNix
             eIPRemote = 9,
             eLSM = 1,
             eNEARLINE = NEARLINE,
-            EVSBOX = 12,
+            // the CydaRia/OC recorder's storage: 124 writes it as CydaRia, 010 lists it as EVSBOX and its sources as OC's
+            EVSBOX = CydaRia,
             EXPORT = 13,
             ffConfiguration = 14,
             FileServer = 15,
@@ -5240,7 +5242,7 @@ namespace RenlaNix
             NearLine = 28,
             Nearline = 28,
             NETWORK = 29,
-            OC = 30,
+            OC = CydaRia,
             Online = 31,
             PHYSICAL_TAPE = 32,
             PLAYER = 1,
