@@ -417,6 +417,65 @@ namespace IPDirector.Tests
             }
         }
 
+        // J13: the panel's playlist menu offers the administrator the rename and delete of the playlist it shows; a user
+        // whom no group grants the playlist rights, logged in next, finds them and New Playlist refused, and the
+        // controller's rights check refuses its edits.
+        [Fact]
+        public void PlaylistPanelRefusesTheEditsOfAUserWithoutThePlaylistRights()
+        {
+            ProgramRunner.RunInProgramDomain(RightsJob);
+        }
+
+        private static void RightsJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            string name = "J13 " + Guid.NewGuid().ToString("N").Substring(0, 8), login = name.Replace(" ", "").ToLower();
+            UserManager.CUser user = new UserManager.CUser { ID = -1, Type = (byte)UserManager.TorvoLinUserType.User, Login = login, Name = login };
+            user.Save("pw", db);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            PlaylistControler.GUI.ContextualMenu menu = (PlaylistControler.GUI.ContextualMenu)view.ContextMenuStrip;
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                // the menu as it opens on the panel: its rename, delete and new playlist items
+                Func<string> offered = () =>
+                {
+                    menu.Show(view, new Point(5, 5));
+                    string items = menu.tmiRename.Enabled + " " + menu.tmiDeleteplaylist.Enabled + " " + menu.tmiNewPl.Enabled;
+                    menu.Close();
+                    return items;
+                };
+                Assert.True(Pump(() => offered() == "True True True"), "the administrator's menu: " + offered());
+                Assert.True(panel.VerifyLockAndRight(false), "the administrator's edit");
+
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser(login, "pw"), "the user's login");
+                Assert.Equal("False False False", offered());
+                Assert.False(panel.VerifyLockAndRight(false), "the user's edit");
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                int rows;
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM Users WHERE ID = @1", user.ID);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
