@@ -476,6 +476,61 @@ namespace IPDirector.Tests
             }
         }
 
+        // J13: the panel's channel menu (045's ChannelSelection on its channel button) lists the XT's players; the one the
+        // user clicks links the panel's player to that channel of the XT.
+        [Fact]
+        public void PlaylistPanelChannelMenuLinksItsPlayerToTheXT()
+        {
+            ProgramRunner.RunInProgramDomain(ChannelJob);
+        }
+
+        private static void ChannelJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            System.Windows.Forms.Form panels = null;
+            CPlaylistControler panel = null;
+            System.Threading.Thread ui = new System.Threading.Thread(() =>
+            {
+                PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+                System.Windows.Forms.Form window = new System.Windows.Forms.Form();
+                window.Controls.Add(view);
+                // the panel's own controller, which its channel menu serves
+                panel = (CPlaylistControler)typeof(PlaylistPanel.PlaylistView).GetField("m_controller", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+                panels = window;
+                System.Windows.Forms.Application.Run(window);
+            });
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(LegacyPlayerControlTests.WaitFor(() => panels != null && panels.IsHandleCreated, 20000), "window");
+            PlayerControler.CPlayerControler player = panel.PlayerControler;
+            uint machine = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            Assert.True(LegacyPlayerControlTests.WaitFor(() => player.Avsp.GetStatus(machine, (byte)CIpRemoteCom.SocketStaticType.Multicam) == 7, 40000), "connected");
+            RenlaNix.CLsmInfo xt = PlayerControler.CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == serial);
+            try
+            {
+                panels.Invoke(new Action(() =>
+                {
+                    System.Windows.Forms.Control button = panels.Controls.Find("btnChannelName", true)[0];
+                    System.Windows.Forms.ContextMenuStrip menu = button.ContextMenuStrip;
+                    menu.Show(button, new Point(2, 2));
+                    System.Windows.Forms.ToolStripMenuItem item = menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().First(i => i.Tag is RenlaNix.CChannelSummaryInfos
+                        && ((RenlaNix.CChannelSummaryInfos)i.Tag).LsmSerialNum == serial && ((RenlaNix.CChannelSummaryInfos)i.Tag).Num == xt.Channels[0].Num);
+                    item.PerformClick();
+                    menu.Close();
+                }));
+                Assert.True(LegacyPlayerControlTests.WaitFor(() => player.IsLinkedToPGM && player.CurrentChannelInfo.LsmSerialNumber == serial
+                    && player.CurrentChannelInfo.ChannelNum == xt.Channels[0].Num, 20000), "linked");
+            }
+            finally
+            {
+                panels.Invoke(new Action(() => { player.UnLink(); panels.Close(); }));
+            }
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
