@@ -477,7 +477,7 @@ namespace IPDirector.Tests
         }
 
         // J13: the panel's channel menu (045's ChannelSelection on its channel button) lists the XT's players; the one the
-        // user clicks links the panel's player to that channel of the XT.
+        // user clicks links the panel's player to that channel of the XT, which the button then names.
         [Fact]
         public void PlaylistPanelChannelMenuLinksItsPlayerToTheXT()
         {
@@ -494,6 +494,8 @@ namespace IPDirector.Tests
             CPlaylistControler panel = null;
             System.Threading.Thread ui = new System.Threading.Thread(() =>
             {
+                // the main window, whose message loop the player posts the channel's events to
+                new IpDirector.FrmIpDirector(null).Show();
                 PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
                 System.Windows.Forms.Form window = new System.Windows.Forms.Form();
                 window.Controls.Add(view);
@@ -512,6 +514,7 @@ namespace IPDirector.Tests
             RenlaNix.CLsmInfo xt = PlayerControler.CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == serial);
             try
             {
+                string channel = null;
                 panels.Invoke(new Action(() =>
                 {
                     System.Windows.Forms.Control button = panels.Controls.Find("btnChannelName", true)[0];
@@ -519,11 +522,13 @@ namespace IPDirector.Tests
                     menu.Show(button, new Point(2, 2));
                     System.Windows.Forms.ToolStripMenuItem item = menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().First(i => i.Tag is RenlaNix.CChannelSummaryInfos
                         && ((RenlaNix.CChannelSummaryInfos)i.Tag).LsmSerialNum == serial && ((RenlaNix.CChannelSummaryInfos)i.Tag).Num == xt.Channels[0].Num);
+                    channel = item.Text;
                     item.PerformClick();
                     menu.Close();
                 }));
                 Assert.True(LegacyPlayerControlTests.WaitFor(() => player.IsLinkedToPGM && player.CurrentChannelInfo.LsmSerialNumber == serial
                     && player.CurrentChannelInfo.ChannelNum == xt.Channels[0].Num, 20000), "linked");
+                Assert.True(LegacyPlayerControlTests.WaitFor(() => ((LorviDor.IpdButton)panels.Controls.Find("btnChannelName", true)[0]).TextButton == channel, 10000), "named");
             }
             finally
             {
