@@ -417,6 +417,125 @@ namespace IPDirector.Tests
             }
         }
 
+        // J13: the panel's playlist menu offers the administrator the rename and delete of the playlist it shows; a user
+        // whom no group grants the playlist rights, logged in next, finds them and New Playlist refused, and the
+        // controller's rights check refuses its edits.
+        [Fact]
+        public void PlaylistPanelRefusesTheEditsOfAUserWithoutThePlaylistRights()
+        {
+            ProgramRunner.RunInProgramDomain(RightsJob);
+        }
+
+        private static void RightsJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            string name = "J13 " + Guid.NewGuid().ToString("N").Substring(0, 8), login = name.Replace(" ", "").ToLower();
+            UserManager.CUser user = new UserManager.CUser { ID = -1, Type = (byte)UserManager.TorvoLinUserType.User, Login = login, Name = login };
+            user.Save("pw", db);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            PlaylistControler.GUI.ContextualMenu menu = (PlaylistControler.GUI.ContextualMenu)view.ContextMenuStrip;
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                // the menu as it opens on the panel: its rename, delete and new playlist items
+                Func<string> offered = () =>
+                {
+                    menu.Show(view, new Point(5, 5));
+                    string items = menu.tmiRename.Enabled + " " + menu.tmiDeleteplaylist.Enabled + " " + menu.tmiNewPl.Enabled;
+                    menu.Close();
+                    return items;
+                };
+                Assert.True(Pump(() => offered() == "True True True"), "the administrator's menu: " + offered());
+                Assert.True(panel.VerifyLockAndRight(false), "the administrator's edit");
+
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser(login, "pw"), "the user's login");
+                Assert.Equal("False False False", offered());
+                Assert.False(panel.VerifyLockAndRight(false), "the user's edit");
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                int rows;
+                db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM Users WHERE ID = @1", user.ID);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        // J13: the panel's channel menu (045's ChannelSelection on its channel button) lists the XT's players; the one the
+        // user clicks links the panel's player to that channel of the XT, which the button then names.
+        [Fact]
+        public void PlaylistPanelChannelMenuLinksItsPlayerToTheXT()
+        {
+            ProgramRunner.RunInProgramDomain(ChannelJob);
+        }
+
+        private static void ChannelJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            System.Windows.Forms.Form panels = null;
+            CPlaylistControler panel = null;
+            System.Threading.Thread ui = new System.Threading.Thread(() =>
+            {
+                // the main window, whose message loop the player posts the channel's events to
+                new IpDirector.FrmIpDirector(null).Show();
+                PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+                System.Windows.Forms.Form window = new System.Windows.Forms.Form();
+                window.Controls.Add(view);
+                // the panel's own controller, which its channel menu serves
+                panel = (CPlaylistControler)typeof(PlaylistPanel.PlaylistView).GetField("m_controller", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+                panels = window;
+                System.Windows.Forms.Application.Run(window);
+            });
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(LegacyPlayerControlTests.WaitFor(() => panels != null && panels.IsHandleCreated, 20000), "window");
+            PlayerControler.CPlayerControler player = panel.PlayerControler;
+            uint machine = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            Assert.True(LegacyPlayerControlTests.WaitFor(() => player.Avsp.GetStatus(machine, (byte)CIpRemoteCom.SocketStaticType.Multicam) == 7, 40000), "connected");
+            RenlaNix.CLsmInfo xt = PlayerControler.CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == serial);
+            try
+            {
+                string channel = null;
+                panels.Invoke(new Action(() =>
+                {
+                    System.Windows.Forms.Control button = panels.Controls.Find("btnChannelName", true)[0];
+                    System.Windows.Forms.ContextMenuStrip menu = button.ContextMenuStrip;
+                    menu.Show(button, new Point(2, 2));
+                    System.Windows.Forms.ToolStripMenuItem item = menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().First(i => i.Tag is RenlaNix.CChannelSummaryInfos
+                        && ((RenlaNix.CChannelSummaryInfos)i.Tag).LsmSerialNum == serial && ((RenlaNix.CChannelSummaryInfos)i.Tag).Num == xt.Channels[0].Num);
+                    channel = item.Text;
+                    item.PerformClick();
+                    menu.Close();
+                }));
+                Assert.True(LegacyPlayerControlTests.WaitFor(() => player.IsLinkedToPGM && player.CurrentChannelInfo.LsmSerialNumber == serial
+                    && player.CurrentChannelInfo.ChannelNum == xt.Channels[0].Num, 20000), "linked");
+                Assert.True(LegacyPlayerControlTests.WaitFor(() => ((LorviDor.IpdButton)panels.Controls.Find("btnChannelName", true)[0]).TextButton == channel, 10000), "named");
+            }
+            finally
+            {
+                panels.Invoke(new Action(() => { player.UnLink(); panels.Close(); }));
+            }
+        }
+
         /// <summary>Selects the panel's rows _First to _Last as the user's click and shift-click do.</summary>
         private static void Select(PlaylistPanel.PlaylistView _View, int _First, int _Last)
         {
