@@ -230,6 +230,11 @@ namespace IPDirector.Tests
                 foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, built)))
                     if (!File.Exists(Path.Combine(ri, Path.GetFileName(f))))
                         File.Copy(f, Path.Combine(ri, Path.GetFileName(f)));
+            // set up on this machine's address, as the server window's Change network interface keeps it (IpAdress):
+            // the one its name resolves to, which 112's monitoring server takes too
+            string config = Path.Combine(ri, "Remote Installer.exe.config");
+            System.Net.IPAddress address = Array.Find(System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName()), a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
+            File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config), "(key=\"IpAdress\" value=\")[^\"]*", "${1}" + address));
             return ri;
         }
 
