@@ -181,7 +181,7 @@ namespace IPDirector.Tests
         /// <summary>The other station: a program of another socket type (a test application) with 036's error list.</summary>
         private static void BroadcastReceiverJob()
         {
-            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyErrorDisplayTests", "localhost", "IPDirector", "sa", "", 5, "05.16.40", 2, 0);
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyErrorDisplayTests", "localhost", "IPDirector", "sa", "", 5, "IpRemoteDB 05.16.40", 2, 0);
             IpdConnection.IpdConnection connection = new IpdConnection.IpdConnection("LegacyErrorDisplayTests", (int)Log.CLog.APPLICATIONS.CIpDirector,
                 (int)CIpRemoteCom.SocketStaticType.IPDTest, (int)CIpRemoteCom.SocketStaticType.ClientIP);
             Stopwatch watch = Stopwatch.StartNew();
