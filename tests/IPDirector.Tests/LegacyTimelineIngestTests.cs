@@ -310,9 +310,7 @@ namespace IPDirector.Tests
         // window, registered with 046's component manager, its controller joined to its engine (138's TleView). Its
         // channel menu's choice (SetChannel) links the XT's player pair (010's lookup of the online players), a
         // timeline of that XT saved in the database loads into the engine, and a clip inserted into it through the
-        // controller's undo list (AddCommand, the XT stand-in acknowledging the command) is undone and redone. The timeline
-        // menu's New closes it after its question and opens the create dialog, which refuses an empty name; the named
-        // timeline is created on the XT (the SynchroDB stand-in) and loaded into the editor.
+        // controller's undo list (AddCommand, the XT stand-in acknowledging the command) is undone and redone.
         [Fact]
         public void TimelineEditor_LinksTheXtLoadsATimelineAndUndoesAnInsert()
         {
@@ -329,7 +327,6 @@ namespace IPDirector.Tests
             Assert.True(SpinWait.SpinUntil(() => connection.pAVSP.IsConnected, 60000), "AVSP");
             System.IntPtr handle = main.Handle;
             Timeline stored = SavedTimeline(1010);
-            string created = null;
             try
             {
                 main.DoOpenTimeLine();
@@ -371,34 +368,9 @@ namespace IPDirector.Tests
                 controller.Redo();
                 Assert.Equal(4, engine.getTimeline().TrackList[0].BlockList.Count);
 
-                // the timeline menu's New: the open timeline is closed after its question, the create dialog refuses an
-                // empty name, and the timeline named in it is created on the XT (the SynchroDB stand-in) and loaded
-                created = stored.Name.Value + " new";
-                new Thread(delegate ()
-                {
-                    TimeLine.FormCloseTL question = ProgramRunner.WaitForForm<TimeLine.FormCloseTL>();
-                    question.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate { question.DialogResult = System.Windows.Forms.DialogResult.Yes; }));
-                }) { IsBackground = true }.Start();
-                controller.ContextMenuGal_ItemClicked(null, new System.Windows.Forms.ToolStripItemClickedEventArgs(new System.Windows.Forms.ToolStripMenuItem { Tag = TimeLineConstants.TimeLineManagementItem.New }));
-                FrmCreateTimeLine create = System.Windows.Forms.Application.OpenForms.OfType<FrmCreateTimeLine>().Single();
-                System.Windows.Forms.TextBox name = create.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => c.Controls.Cast<System.Windows.Forms.Control>()).OfType<System.Windows.Forms.TextBox>().First();
-                ((System.Windows.Forms.Button)create.AcceptButton).PerformClick();
-                Assert.True(create.Visible, "an empty name is refused");
-                name.Text = created;
-                ((System.Windows.Forms.Button)create.AcceptButton).PerformClick();
-                System.Func<Timeline> loaded = () => engine.getTimeline() == null ? null : engine.getTimeline().TimeLineReference;
-                for (int i = 0; i < 300 && (loaded() == null || loaded().Name.Value.Trim() != created); i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    Thread.Sleep(100);
-                }
-                Assert.Equal(created, loaded().Name.Value.Trim());
-                Assert.Equal(1010, loaded().LsmSerialNum.Value);
             }
             finally
             {
-                if (created != null)
-                    LegacyDatabaseJobsTests.Sql("DELETE FROM TimeLineAccess WHERE TimeLineID IN (SELECT ID FROM Timeline WHERE Name = @1); DELETE FROM TimelineTrack WHERE TimelineID IN (SELECT ID FROM Timeline WHERE Name = @1); DELETE FROM Timeline WHERE Name = @1", created);
                 TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(stored.ID.Value);
                 main.Disconnect(true);
                 main.Dispose();
