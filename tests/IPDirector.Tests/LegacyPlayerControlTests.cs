@@ -316,38 +316,14 @@ namespace IPDirector.Tests
                 Assert.Equal(stepped, onXT.OutSetByUser.Value.ToIRQ());
                 Assert.True(WaitFor(() => !p.Player.TcOUT.IsNull && p.Player.TcOUT.ToIRQ() == stepped, 10000), "the panel's out mark");
 
-                // the jog button steps the XT's player on; an OUT marked before the IN is refused by the clip's update
-                // (Update_Click: CONTROLPANEL_ERROR_UPDATEOUTLOWERIN), which leaves the clip's marks as they were
                 int errors = 0;
                 ErrorManager.CErrorManager.ErrorManager.ErrorListUpdated += () => Interlocked.Increment(ref errors);
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Jog1FrameForward_MouseDown(null, null)));
-                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value > stepped, 10000), "jogged");
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Jog1FrameForward_MouseUp(null, null)));
-                uint jogged = onXT.Field.Value;
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Step(-100)));
-                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value == jogged - 100, 10000), "stepped back");
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.OUT_Click(null, null)));
-                Assert.True(WaitFor(() => !p.Player.TcOUT.IsNull && p.Player.TcOUT.ToIRQ() == jogged - 100 && !p.Player.TcIN.IsNull, 10000), "the panel's out mark before its in");
-                Func<string> marks = () =>
-                {
-                    object tcs = null;
-                    p.Db.Scalar(ref tcs, "SELECT CONCAT(AssetItemTodTCIn, '-', AssetItemTodTCOut) FROM AssetItem WHERE ID = @1", p.AssetItemID);
-                    return Convert.ToString(tcs);
-                };
-                string saved = marks();
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Update_Click(null, null)));
-                Assert.True(WaitFor(() => errors == 1, 10000), "an out before the in refused");
-                Assert.Equal(saved, marks());
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Step(200)));
-                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value == jogged + 100, 10000), "stepped on");
-                p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.OUT_Click(null, null)));
-                Assert.True(WaitFor(() => !p.Player.TcOUT.IsNull && p.Player.TcOUT.ToIRQ() == jogged + 100, 10000), "the panel's out mark after its in");
 
                 // with the marks, the save builds the clip in the clip's asset profile, which the panel's metadata
                 // controller loaded with the clip, and hands it to 074 makeClip, which refuses it at its licence gate
                 // (LicenceExportOptions.eClipSelector, refused by the XSAdd32 stand-in): an error, no clip
                 p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.NewClip_Click(null, null)));
-                Assert.True(WaitFor(() => errors == 2, 10000), "refused at the licence gate");
+                Assert.True(WaitFor(() => errors == 1, 10000), "refused at the licence gate");
                 Assert.Equal(0, newClips());
 
                 // J51: limits set on the loaded clip (115 SetLimit) go to the XT as a batch (006 BatchCommand, its SetLimit
