@@ -441,7 +441,9 @@ namespace IPDirector.Tests
             for (int i = 0; i < 200 && box == null && !_Form.IsDisposed; i++)
             {
                 Thread.Sleep(100);
-                box = Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().FirstOrDefault(f => f.IsHandleCreated);
+                // the program's thread may be opening or closing a form meanwhile (the list changes while it is read)
+                try { box = Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().FirstOrDefault(f => f.IsHandleCreated); }
+                catch (InvalidOperationException) { }
             }
             if (box == null)
                 return true;
