@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Linq;
 using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DAFilter;
 using TORBETOR.IPDirector.DataAccess.DAUserManager;
@@ -16,7 +18,7 @@ namespace IPDirector.Tests
             return rights;
         }
 
-        // 031: a user's rights are the OR of his groups' rights (LoadGroups -> AddGroup); CanDo lets a right
+        // J95, 031: a user's rights are the OR of his groups' rights (LoadGroups -> AddGroup); CanDo lets a right
         // granted at a wider level (All) serve a narrower one (User), HasRight does not, and removing a group
         // takes its rights away again.
         [Fact]
@@ -38,7 +40,7 @@ namespace IPDirector.Tests
             Assert.True(user.Rights.CanDo(DAElements.eBins, 2, DARightLevel.eUser));
         }
 
-        // 031: the level a user stands at towards another user's elements: his own (or a profile's) are at
+        // J95, 031: the level a user stands at towards another user's elements: his own (or a profile's) are at
         // User level, anyone else's at All level when he has no group.
         [Fact]
         public void AccessLevelFromOwnerIsUserForOwnElementsAndAllForOthers()
@@ -50,7 +52,46 @@ namespace IPDirector.Tests
             Assert.Equal(DARightLevel.All, user.GetAccessTypeFromUser(8));
         }
 
-        // 029: a number filter as the Logic hands it (operator and value tokens on a factory column) is turned
+        // J93, 029's grid data per view, here the assets' (the plugin DAFactory makes for the view; the Logic's filter
+        // manager that would make it has no class): with the administrator logged in, the view's index holds an asset of
+        // the database (its item in mode ALL, which the view's default show mode lists), its row gives the asset's name under
+        // the catalogue's name column (the data class's own column lists name columns of another version, which the
+        // catalogue lacks), and a quick text search (Token2SQL) keeps it alone. The EF search path (FilterMethods.SearchOnClip) needs the EF model, which Mono cannot
+        // load. Needs the SQL Server stand-in.
+        [Fact]
+        public void AssetViewListsTheDatabaseAssetAndAQuickSearchKeepsIt()
+        {
+            string name = "grid" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            int asset = System.Convert.ToInt32(DataAccessServicesTests.Sql("INSERT INTO Asset(Name) VALUES (@1); INSERT INTO AssetItem(AssetID, Name, Type, Mode, Online, Status) " +
+                "SELECT MAX(ID), @1, 0, @2, 1, 0 FROM Asset WHERE Name = @1; SELECT MAX(ID) FROM Asset WHERE Name = @1", name,
+                (byte)TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.Mode.ALL));
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.UserManager.Authentify(".", "admin", "admin").ReturnValue);
+                    IDAPluginAsset view = DAFactory.Instance.CreateFilterIDAPluginAsset("DataAccessFilterTests", new Hashtable(), false);
+                    IDAColumn order = FilterFactory.Instance.ColumnFactory.GetColumn(DAColumnName.GRIDCTRL_COLUMN_NAME, 0, DAElementType.Asset);
+                    IDAManagedDataIndexGridElement row = Assert.Single(view.GetIndexData(order, null), _row => _row.ID == asset);
+
+                    IDAListColumn names = DAFactory.Instance.CreateFilterIDAListColumn("DataAccessFilterTests", 0, DAElementType.Asset);
+                    names.Add(order);
+                    IDAListType<IDAListColumn> columns = DAFactory.Instance.CreateFilterIDAListType<IDAListColumn>("DataAccessFilterTests", 2);
+                    columns.Add(names);
+                    Assert.Equal(name + " ", view.GetDatas(columns, row).Datas[DAColumnName.GRIDCTRL_COLUMN_NAME]);   // each field is followed by a space
+
+                    IDAToken search = DAFactory.Instance.CreateFilterIDADetectFormat("DataAccessFilterTests", DADetectFormatMode.French).Parse("=" + name, view.GetQuickTextSearchFormatType(), DATokenOperator.UNDETERMINED, true);
+                    view.FilterQuickTextSearch(search, names);
+                    Assert.Equal(asset, Assert.Single(view.GetIndexData(order, null)).ID);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1", name);
+            }
+        }
+
+        // J93, 029: a number filter as the Logic hands it (operator and value tokens on a factory column) is turned
         // into SQL by Token2SQL through IDAColumn.GenerateRequestFromColumn: comparison kept, OR joins, default "=".
         [Fact]
         public void NumberColumnFilterBecomesSqlThroughToken2Sql()
@@ -69,7 +110,7 @@ namespace IPDirector.Tests
                 column.FilterData.SQLRequest);
         }
 
-        // 029: quick text search: DetectFormat splits the text on "|", a leading '*' or '=' becomes the token's
+        // J93, 029: quick text search: DetectFormat splits the text on "|", a leading '*' or '=' becomes the token's
         // prefix, and Token2SQL.FilterText turns '*' into a LIKE with a leading % (LIKE wildcards escaped with
         // '&') and '=' into an exact match.
         [Fact]

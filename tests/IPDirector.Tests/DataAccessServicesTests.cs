@@ -202,7 +202,7 @@ namespace IPDirector.Tests
             }
         }
 
-        private static object Sql(string _Sql, params object[] _Values)
+        internal static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
             {

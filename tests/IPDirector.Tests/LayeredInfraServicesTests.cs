@@ -117,7 +117,63 @@ namespace IPDirector.Tests
             Assert.Equal(0xAA, bufferIn.ByteData[bufferIn.OffsetForDecode]);
         }
 
-        // 065 and 068: without a licence key every module is refused, and the database's licence test refuses too.
+        // J86, 061 and 068 as the DataAccess opens them (025 RemoteDB.Connect, as the Initializer's DatabaseConfig calls it),
+        // each in a program's domain (the connection state is the process's): with the database's version and no licence
+        // check (as the setup configurator connects) a session of 061's factory reads with positional parameters, writes in
+        // transactions that a rollback undoes and a commit keeps, runs a procedure whose return value is the next ID and
+        // keeps a parameter through the parameter procedures; another version is refused (BAD_DB_VERSION).
+        [Fact]
+        public void RemoteDbRunsQueriesProceduresAndTransactionsOnItsVersionOnly()
+        {
+            ProgramRunner.RunInProgramDomain(RemoteDbJob);
+            ProgramRunner.RunInProgramDomain(OtherVersionJob);
+        }
+
+        private static void Connect(string _Version, TORBETOR.IPDirector.DataAccess.DADataObject.DAConnectionStatus _Status)
+        {
+            TORBETOR.IPDirector.DataAccess.DAStatic.Instance.RemoteDB.Connect("LayeredInfraServicesTests", "127.0.0.1", "IPDirector", "sa", "", 5, _Version, 2500, string.Empty, false, TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection.DatabaseType.SQLSERVER);
+            Assert.True(SpinWait.SpinUntil(() => TORBETOR.IPDirector.DataAccess.DAStatic.Instance.RemoteDB.Status == _Status, 20000), _Status.ToString());
+        }
+
+        private static void OtherVersionJob()
+        {
+            Connect("IpRemoteDB 01.00.00", TORBETOR.IPDirector.DataAccess.DADataObject.DAConnectionStatus.BAD_DB_VERSION);
+        }
+
+        private static void RemoteDbJob()
+        {
+            Connect("IpRemoteDB 05.16.40", TORBETOR.IPDirector.DataAccess.DADataObject.DAConnectionStatus.CONNECTED);
+            IInfraRemoteDb db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LayeredInfraServicesTests", string.Empty);
+            string name = "asset " + System.Guid.NewGuid().ToString("N");
+            Assert.Equal("05.16.40", db.DatabaseVersion);
+
+            Assert.True(db.BeginTransaction(System.Data.IsolationLevel.ReadCommitted) == ReturnCode.OK);
+            Assert.True(db.Insert("INSERT INTO Asset(Name) VALUES (@1)", name).ReturnValue > 0);
+            Assert.True(db.RollBackTransaction() == ReturnCode.OK);
+            Assert.Equal(0, db.Scalar<int>("SELECT COUNT(*) FROM Asset WHERE Name = @1", name).ReturnValue);
+            db.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
+            int id = db.Insert("INSERT INTO Asset(Name) VALUES (@1)", name).ReturnValue;
+            Assert.True(db.CommitTransaction() == ReturnCode.OK);
+            System.Data.SqlClient.SqlDataReader reader = null;
+            Assert.True(db.Select(ref reader, "SELECT ID FROM Asset WHERE Name = @1", name) == ReturnCode.OK);
+            Assert.True(reader.Read());
+            Assert.Equal(id, reader.GetInt32(0));
+            reader.Close();
+            Assert.Equal(1, db.Delete("DELETE FROM Asset WHERE ID = @1", id).ReturnValue);
+
+            IInfraParameterData next = InfraFactoryDataAccess.Instance.CreateIInfraParameterData("LayeredInfraServicesTests", "@NextValue", System.Data.ParameterDirection.ReturnValue, System.Data.SqlDbType.Int);
+            db.ExecuteProcedure("TorbetorSp_GetNextRollGroupID", next);
+            int first = (int)next.Value;
+            db.ExecuteProcedure("TorbetorSp_GetNextRollGroupID", next);
+            Assert.Equal(first + 1, (int)next.Value);
+
+            Assert.True(db.SetParameter("LayeredInfraServicesTests", name) == ReturnCode.OK);
+            Assert.Equal(name, db.GetParameter("LayeredInfraServicesTests").ReturnValue);
+            db.Delete("DELETE FROM Parameter WHERE ParameterKey = @1", "LayeredInfraServicesTests");
+            InfraFactoryDataAccess.Instance.Destroy(db);
+        }
+
+        // J86, 065 and 068: without a licence key every module is refused, and the database's licence test refuses too.
         // In a program's domain: 068 keeps the licence check of its first database object in the process, and the setup
         // configurator's tests in this one connect without it (as that program does).
         [Fact]
