@@ -412,6 +412,49 @@ namespace IPDirector.Tests
             }
         }
 
+        // J100/J111, 093 BinManager and 106 UserManager over 031's rights: a user who is not an administrator, whose group
+        // grants the bin rights on his own bins (BinUser) but delete, makes a bin, which is his, and is refused its deletion;
+        // once his group grants the delete right too, his next login deletes it on Yes. Needs the SQL Server stand-in.
+        [Fact]
+        public void UserDeletesHisOwnBinWithHisGroupsDeleteRight()
+        {
+            LogicIpdpTests.Ipdp();
+            string login = "user" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            string password = System.BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("secret"))).Replace("-", "");
+            try
+            {
+                int user = Count("INSERT INTO Users (Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged) VALUES (1, @1, @1, @2, 0, 0, NEWID(), 0); SELECT @@IDENTITY", login, password);
+                Count("INSERT INTO [Group] (Name, BinAll, BinGroup, BinUser) VALUES (@1, 0, 0, 3); INSERT INTO UserGroup (GroupID, UserID) SELECT MAX(ID), @2 FROM [Group] WHERE Name = @1; SELECT 0", login, user);
+                Count("INSERT INTO Profile (Name, [Default], Type, CreationDate) VALUES (@1, 1, 4, GETDATE()); INSERT INTO UserSessionProfiles (UserID) VALUES (@2); SELECT 0", login, user);
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, login, "secret"), "login");
+                    ILogicInternalBinManager manager = LogicStaticInternal.Instance.Bin;
+                    ReturnCodeGeneric<ILogicActionCheckBase<ILogicNewBinParams, IEmpty>> create = manager.CreateNewBinAction(null, login, CIPRemoteConstants.BinType.BIN);
+                    Assert.True(create.ReturnCode == ReturnCode.OK, "create " + create.ReturnCode);
+                    ReturnCodeGeneric<ILogicNewBinExecute> created = manager.Execute(create.ReturnValue);
+                    Assert.True(created.ReturnCode == ReturnCode.OK, "created " + created.ReturnCode);
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM BinAccess WHERE UserID = @1 AND IsProprio = 1", user));
+
+                    Assert.True(manager.CreateDeleteBinAction(created.ReturnValue.NewBin).ReturnCode == ReturnCode.NOT_ALLOWED, "refused");
+                    Count("UPDATE [Group] SET BinUser = 7 WHERE Name = @1; SELECT 0", login);
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, login, "secret"), "login again");
+                    ReturnCodeGeneric<ILogicActionCheckBase<ILogicDeleteBinParams, IEmpty>> check = manager.CreateDeleteBinAction(created.ReturnValue.NewBin);
+                    Assert.True(check.ReturnCode == ReturnCode.OK, "delete " + check.ReturnCode);
+                    ILogicQuery query = Assert.Single(check.ReturnValue.QueryList);
+                    Assert.Single(query.QueryList).UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
+                    Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK, "deleted");
+                    Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", login));
+                    Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"), "admin");
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; DELETE FROM UserSessionProfiles WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); " +
+                    "DELETE FROM Profile WHERE Name = @1; DELETE FROM UserGroup WHERE GroupID IN (SELECT ID FROM [Group] WHERE Name = @1); DELETE FROM [Group] WHERE Name = @1; DELETE FROM Users WHERE Login = @1; SELECT 0", login);
+            }
+        }
+
         // J100, 093 BinManager's user bin structure, which the login of a user who may create bin folders makes (106) and
         // the floating licence gates: the stand-in refuses the seat, so the test begins behind the gate, with the step that
         // makes the system directory ("Users Bin") in a transaction; the bin manager then finds it by its type.

@@ -308,8 +308,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         Deny = 7,
         MODIFICATION = 8,
         Owned = 9,
-        PROPERTIES = 10,
-        STATUS = 11,
+        // the levels the user's clauses ask the rights engine for: the elements of his groups' users, and his own
+        PROPERTIES = Group,
+        STATUS = User,
         Unowned = 12,
         ALL = All,
         GroupRight = Group,
@@ -582,7 +583,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         Edit,
         Production,
         // Rights engine (Rights.HasRight/CanDo) and access-table names
-        eAssetAccess, eAssetItemAccess, eBinAccess, eBinTreeAccess, eBins, eConsole, eDelete, eDictionaries, eEditAccess, eEditPlayMode, eEditions, eIngestMediaProfile, eItems, eKeyWordsList, eKeyWordsListGrid, eKeywordGridAccess, eKeywordTreeAccess, eLayOutAccess, eLayout, eLogClasseur, eLogSeason, eLogSheetAccess, eMediaAccess, eMultiViewerTargetAccess, ePlaylists, eProduction, eProfileToolBar, eRestore, eRestoreXt, eTargetAccess, eTargeting, eTimeline, eTimelineAccess, eTimelineBinAccess, eToolBarAccess,
+        eAssetAccess, eAssetItemAccess, eBinAccess, eBinTreeAccess, eConsole, eDelete, eDictionaries, eEditAccess, eEditPlayMode, eEditions, eIngestMediaProfile, eItems, eKeyWordsList, eKeyWordsListGrid, eKeywordGridAccess, eKeywordTreeAccess, eLayOutAccess, eLayout, eLogClasseur, eLogSeason, eLogSheetAccess, eMediaAccess, eMultiViewerTargetAccess, ePlaylists, eProduction, eProfileToolBar, eRestore, eRestoreXt, eTargetAccess, eTargeting, eTimeline, eTimelineAccess, eTimelineBinAccess, eToolBarAccess,
+        // the bins' rights in the rights engine, which the user's clauses ask for as BIN
+        eBins = Bin,
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
         AssetManager = 61,
         BACKUPUNIT = 62,
