@@ -235,11 +235,11 @@ namespace IPDirector.Tests
 
         // J116/J108, machines pages (ports, IPDrive, workgroup): the login starts the Logic's Remote Installer server with
         // the database's Net_* ports, and the machines whose agents join it are listed; this machine's agent (124, a
-        // process of its own) is the current machine. An agent reports its applications from its folders of the programs,
-        // which only 112's MonitoringServer sets (J46): it reports none installed (neither IP Director nor the routing,
-        // whose configuration holds the workgroup), so it gives the pages no configuration for Apply to send.
+        // process of its own) is the current machine. An agent reports the applications installed in the folders of its
+        // Paths.ini (112's MonitoringServer, J46), here an IP Director; Apply sends the page's change of that IP Director's
+        // configuration (an Auto Start) to the agent, which writes it into the installed IP Director's configuration file.
         [Fact]
-        public void MachinesPagesListThisMachineThroughItsAgent()
+        public void MachinesPagesApplyToTheIPDirectorInstalledOnThisMachine()
         {
             if (s_Logic == null)
             {
@@ -247,7 +247,7 @@ namespace IPDirector.Tests
                 s_Logic.LoadConfigFiles();
             }
             // the agent of this machine is set up on the address the configurator serves on (its setting IpAdress)
-            using (new LogicTests.Agent(s_Logic.LocalIP))
+            using (LogicTests.Agent agent = new LogicTests.Agent(s_Logic.LocalIP, true))
             {
                 try
                 {
@@ -255,13 +255,20 @@ namespace IPDirector.Tests
                     Assert.True(System.Threading.SpinWait.SpinUntil(() =>
                     {
                         config = s_Logic.LoadDbInformation("IPDirector", "127.0.0.1", "sa", "").ReturnValue;
-                        if (config.RemoteClients.Any(_client => _client.IsLocalMachine)) return true;
+                        if (config.RemoteClients.Any(_client => _client.IsLocalMachine && _client.IPDirectorConfig != null && _client.IPDirectorConfig.IsInstalled)) return true;
                         System.Threading.Thread.Sleep(2000);
                         return false;
                     }, 90000));
                     Assert.Same(config.RemoteClients.Single(_client => _client.IsLocalMachine), s_Logic.CurrentRemoteClient);
-                    Assert.Equal("Not Installed", s_Logic.CurrentRemoteClient.IPDirectorVersion);
                     Assert.False(s_Logic.CurrentRemoteClient.RoutageConfig.IsInstalled);
+
+                    string file = System.IO.Path.Combine(agent.m_Folder, "IPDirector", "CurrentVersion", "IpDirector.exe.config");
+                    s_Logic.CurrentRemoteClient.IPDirectorConfig.AutoStartIPScheduler = true;
+                    config.SelectedRemoteClients = new List<TORBETOR.IPDirector.Logic.LogicRemoteInstaller.ILogicRemoteClient> { s_Logic.CurrentRemoteClient };
+                    config.ModifyPorts = true;
+                    Assert.True(s_Logic.SaveDbInformation(config).ReturnCode == ReturnCode.OK);
+                    Func<bool> written = () => { try { return System.IO.File.ReadAllText(file).Contains("<add key=\"AutoStartIPScheduler\" value=\"True\" />"); } catch (System.IO.IOException) { return false; } };
+                    Assert.True(System.Threading.SpinWait.SpinUntil(written, 30000), "the Auto Start did not reach the IP Director's configuration");
                 }
                 finally
                 {

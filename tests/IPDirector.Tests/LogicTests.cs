@@ -602,23 +602,27 @@ namespace IPDirector.Tests
         /// _IpAdress, when given, is its setting IpAdress: the interface it joins the server's multicast on.</summary>
         internal sealed class Agent : IDisposable
         {
-            private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "LogicTests-agent-" + System.Guid.NewGuid().ToString("N"));
+            /// <summary>The installation's base folder (Paths.ini's `..`), which holds the agent's folder.</summary>
+            public readonly string m_Folder = Path.Combine(Path.GetTempPath(), "LogicTests-agent-" + System.Guid.NewGuid().ToString("N"));
             private readonly System.Diagnostics.Process m_Process;
 
-            public Agent(string _IpAdress = null)
+            public Agent(string _IpAdress = null, bool _WithIPDirector = false)
             {
-                System.IO.Directory.CreateDirectory(m_Folder);
+                string agent = Path.Combine(m_Folder, "Remote Installer");
+                System.IO.Directory.CreateDirectory(agent);
                 foreach (string file in System.IO.Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "RemoteInstaller")))
-                    File.Copy(file, Path.Combine(m_Folder, Path.GetFileName(file)));
+                    File.Copy(file, Path.Combine(agent, Path.GetFileName(file)));
+                if (_WithIPDirector)
+                    RemoteInstallerTests.InstallIPDirector(m_Folder);
                 if (_IpAdress != null)
                 {
                     System.Xml.XmlDocument config = new System.Xml.XmlDocument();
-                    string path = Path.Combine(m_Folder, "Remote Installer.exe.config");
+                    string path = Path.Combine(agent, "Remote Installer.exe.config");
                     config.Load(path);
                     ((System.Xml.XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='IpAdress']")).SetAttribute("value", _IpAdress);
                     config.Save(path);
                 }
-                System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"Remote Installer.exe\"") { WorkingDirectory = m_Folder, UseShellExecute = false };
+                System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"Remote Installer.exe\"") { WorkingDirectory = agent, UseShellExecute = false };
                 start.EnvironmentVariables.Remove("MONO_IOMAP");
                 m_Process = System.Diagnostics.Process.Start(start);
             }

@@ -168,7 +168,7 @@ namespace IPDirector.Tests
         }
 
         /// <summary>An IP Director version in the installation's folder of Paths.ini, named as the agent reads it; its version as the card shows it.</summary>
-        private static string InstallIPDirector(string root)
+        internal static string InstallIPDirector(string root)
         {
             string current = Path.Combine(root, "IPDirector", "CurrentVersion"), built = Path.Combine(ProgramRunner.RepoBin, "IPDirector");
             Directory.CreateDirectory(current);

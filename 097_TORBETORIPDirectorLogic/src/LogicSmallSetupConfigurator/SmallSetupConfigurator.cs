@@ -354,13 +354,15 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
 
         /// <summary>
         /// Sends each selected machine the parts of its configuration that the flags mark as changed:
-        /// ports (VTR engine and IPDirector remote entries), IPDrive start, database and workgroup.
+        /// ports (VTR engine and IPDirector remote entries), IPDrive start, database and workgroup. The VTR
+        /// engine's and IPDrive's go only to a machine that has them installed: its agent writes them
+        /// into the program's folder, which it has not otherwise (and stops at the packet).
         /// </summary>
         private static void SendClientConfigurations(ILogicSmallConfig _smallConfig)
         {
             foreach (ILogicRemoteClient client in (_smallConfig.SelectedRemoteClients ?? new List<ILogicRemoteClient>()).Where(c => c != null))
             {
-                if ((_smallConfig.ApplyAllUpdates || _smallConfig.ModifyPorts) && client.VtrEngineConfig != null)
+                if ((_smallConfig.ApplyAllUpdates || _smallConfig.ModifyPorts) && client.VtrEngineConfig != null && client.VtrEngineConfig.IsInstalled)
                 {
                     client.UpdateVtrEngineConfig(client.VtrEngineConfig);
                 }
@@ -368,7 +370,7 @@ namespace TORBETOR.IPDirector.Logic.LogicSmallSetupConfigurator
                 {
                     client.UpdateIPDirectorConfig(client.IPDirectorConfig);
                 }
-                if ((_smallConfig.ApplyAllUpdates || _smallConfig.ModifyIPDrive) && client.IPDriveConfig != null)
+                if ((_smallConfig.ApplyAllUpdates || _smallConfig.ModifyIPDrive) && client.IPDriveConfig != null && client.IPDriveConfig.IsInstalled)
                 {
                     client.UpdateIPDriveConfig(client.IPDriveConfig);
                 }
