@@ -8,7 +8,7 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // 025 services (J..Z): the nested-set trees in memory and in byte form, the recorder status
+    // J92, 025 services: the nested-set trees in memory and in byte form, the recorder status
     // of the IPDP frames, and the floating licence refusing without a database.
     public class DataAccessServicesTests
     {

@@ -20,7 +20,7 @@ namespace IPDirector.Tests
     // 099, 101 and 093: the layered Logic start (Initializer), its licence check and a bin action.
     public class LogicTests
     {
-        // 002 App: the small setup configurator subscribes, then starts the infrastructure; with no asynchronous
+        // J01/J98, 002 App: the small setup configurator subscribes, then starts the infrastructure; with no asynchronous
         // section (database, network) the Initializer reports it initialized at once.
         [Fact]
         public void InitializerReportsTheSmallSetupConfiguratorInitialized()
