@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using IpdDataGridControl;
 using IpDirector;
 using Xunit;
@@ -58,6 +61,65 @@ namespace IPDirector.Tests
             finally
             {
                 connection.pIpRemoteDb.Delete(out rows, "DELETE FROM TargetHistoryJob WHERE ElementName = @1", name);
+                main.Disconnect(true);
+                main.Dispose();
+            }
+        }
+
+        // J34: a clip of the database sent to an XML target from the Send To menu that the panels' context menus hold
+        // (045's SendTo, on an asset): 150's archive thread writes the job of the send (TargetHistoryJob, done) and the
+        // clip's XtLink file in the target's folder.
+        [Fact]
+        public void SendToAnXmlTarget_WritesTheClipsXtLinkFileAndItsJob()
+        {
+            ProgramRunner.RunInProgramDomain(XmlTargetJob);
+        }
+
+        private static void XmlTargetJob()
+        {
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyTransferMonitoringTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FrmIpDirector main = new FrmIpDirector(connection);
+            string name = "XML target " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string folder = Path.Combine(Path.GetTempPath(), name.Replace(' ', '_'));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, Directory) VALUES (@1, " + (byte)RenlaNix.CIPRemoteConstants.XFileBackupType.XML + ", '" + folder + "/')", name);
+                // a clip of the XT in the database: its hi-res asset item, ID 101A
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status, BorneIn, BorneOut, IsTrain, ClipMaterialID, VarID, "
+                    + "ClipLouthID, MaterialCreationDate, AssetItemTodTCIn, AssetItemTodTCOut, AssetItemTodLimitIn, AssetItemTodLimitOut, VideoFormat, CameraPref) SELECT ID, Name, "
+                    + (byte)RenlaNix.CIPRemoteConstants.AssetItemType.CLIP + ", " + (byte)RenlaNix.CIPRemoteConstants.Mode.HIRES
+                    + ", 1234, 101, 'A', 1, 1, 0, 500, 0, 'MATERIAL1', 'VARID1', 'UMID1', GETDATE(), 100, 400, 0, 500, 0, 0 FROM Asset WHERE Name = @1", name);
+                int asset = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+
+                ToolStripMenuItem sendToMenu = new ToolStripMenuItem("Send to");
+                IpdContextMenu.SendTo sendTo = new IpdContextMenu.SendTo(sendToMenu, null, RenlaNix.CIPRemoteConstants.GridElementType.ASSET);
+                sendTo.ListID = new List<int> { asset };
+                sendTo.ParentControl = main;
+                new ContextMenuStrip { Items = { sendToMenu } }.Show(main, 10, 10);
+                sendToMenu.ShowDropDown();
+                sendToMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(item => item.Text == name).PerformClick();
+
+                Stopwatch watch = Stopwatch.StartNew();
+                while (Directory.GetFiles(folder, "*.xml").Length == 0 && watch.ElapsedMilliseconds < 30000)
+                    Application.DoEvents();
+                XmlDocument xtLink = new XmlDocument();
+                xtLink.Load(Directory.GetFiles(folder, "*.xml").Single());
+                Assert.Equal("101", xtLink.SelectSingleNode("/XtLink/ClipNumber").InnerText);
+                Assert.Equal("MATERIAL1", xtLink.SelectSingleNode("/XtLink/MaterialID").InnerText);
+                Assert.Equal((int)RenlaNix.CIPRemoteConstants.TargetJobHistoryStatus.DONE_SUCCESS,
+                    Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT Status FROM TargetHistoryJob WHERE TargetName = @1", name)));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM TargetHistoryJob WHERE TargetName = @1; DELETE FROM Target WHERE Name = @1; "
+                    + "DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+                Directory.Delete(folder, true);
                 main.Disconnect(true);
                 main.Dispose();
             }

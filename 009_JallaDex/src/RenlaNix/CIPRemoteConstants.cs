@@ -6530,7 +6530,7 @@ namespace RenlaNix
             XFILE_BACKUP_TYPE_CLEANEDIT = 87,
             XFILE_BACKUP_TYPE_FCP = 88,
             XFILE_BACKUP_TYPE_GROUP = 89,
-            XFILE_BACKUP_TYPE_XML = 90,
+            XFILE_BACKUP_TYPE_XML = XML, // 045's Send To lists by this name the XML targets that 150's archive thread sends as XML
             XFILE_BACKUP_TYPE_XT = 91,
             XML = 92,
             Xml = 92,
@@ -6540,7 +6540,7 @@ namespace RenlaNix
             XT = 96,
             XT_ACCESS = 97,
             XTCopy = 98,
-            XT_FILE_MANAGER = 99,
+            XT_FILE_MANAGER = XML, // 150 gives the job of a target of this type, the XML target whose XtLink file it writes in the target's directory, its transfer type by this name
             XT_FTP_BACKUP = 100,
             XtremiaController = 101,
         }
