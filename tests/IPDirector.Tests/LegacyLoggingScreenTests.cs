@@ -226,6 +226,75 @@ namespace IPDirector.Tests
             }
         }
 
+        // J26: a log dropped on a bin with the clip it logs (054's bin grid hands them to DoCreateClipForLog) gives that
+        // clip's request, the log's time code within the user's pre and post marks, to 074 makeClip, which refuses it at
+        // its licence gate (the clip selector options, refused by the XSAdd32 stand-in): an error naming the expired
+        // licence, no clip. Behind the gate, makeClip sends the request to the SynchroDB that manages the XT
+        // (LegacySynchroDBTests.MakeClipIsSavedAndAckedWithTheNewAssetItem).
+        [Fact]
+        public void ClipFromALog_ReachesTheClipManagersLicenceGate()
+        {
+            ProgramRunner.RunInProgramDomain(ClipFromLogJob);
+        }
+
+        private static void ClipFromLogJob()
+        {
+            IpdConnection.IpdConnection connection = ConnectAsTheProgram("LegacyLoggingScreenTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FrmIpDirector main = new FrmIpDirector(connection);
+            LoggingManager.LoggingManager logging = LoggingManager.LoggingManager.Instance;
+            Logsheet logsheet = new Logsheet();
+            string name = "Clip from log " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+                logsheet.Name.Value = name;
+                logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
+                logsheet.Date.Value = DateTime.Now;
+                logsheet.Description.Value = "";
+                logsheet.Offset.Value = 0;
+                logging.DoUpdateLogSheet(logsheet, null, null, true);
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(
+                    DateTime.Today.AddHours(10), 0, false, CIPRemoteConstants.LSM_Video.PAL, CIPRemoteConstants.TC_TYPE.SMPTE);
+                IpdDataObject.Log log = new IpdDataObject.Log();
+                log.LogsheetID.Value = logsheet.ID.Value;
+                log.TimeCodeGlobalInfo = new TimeCodeGlobalInfo(tc, tc, CIPRemoteConstants.TC_PRIMARY.TOD);
+                log.Description.Value = name;
+                log.FlagComment.Value = 0;
+                log.Status.Value = CIPRemoteConstants.SQLStatus.NEW;
+                // as the log editor saves it
+                log.Chrono.Value = 0;
+                log.TapeID.Value = "";
+                log.InterestLevel.Value = 0;
+                log.HighlightColor.Value = CIPRemoteConstants.LogColor.NONE;
+                Assert.True(logging.DoUpdateLog(log, false, null, logsheet) == TorvoLinReturnCode.General.Default.OK, "the log");
+                // the clip recorded on the XT that the log logs, online
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status, BorneIn, BorneOut, IsTrain, VideoFormat) SELECT ID, Name, "
+                    + (byte)CIPRemoteConstants.AssetItemType.CLIP + ", " + (byte)CIPRemoteConstants.Mode.HIRES + ", 1234, 101, 'A', 1, 1, 0, 500, 0, 1 FROM Asset WHERE Name = @1", name);
+                AssetItem clip = new AssetItem();
+                clip.ID.Value = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT ID FROM AssetItem WHERE Name = @1", name));
+                Assert.True(clip.LoadFromDB(false));
+                Func<int> clips = () => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT COUNT(*) FROM AssetItem WHERE LsmSerialNum = 1234 AND ID > @1", clip.ID.Value));
+
+                int errors = ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Count;
+                logging.DoCreateClipForLog(log.ID.Value, 0, false, false, clip);
+                Assert.True(WaitFor(() => ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Count > errors), "refused");
+                Assert.Equal(TorvoLinReturnCode.General.Default.LICENCE_EXPIRED.Description, ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Last().m_Params[0]);
+                Assert.Equal(0, clips());
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+                if (!logsheet.ID.IsNull)
+                    logging.DeleteLogsheet(logsheet.ID.Value);
+                main.Disconnect(true);
+                main.Dispose();
+            }
+        }
+
         // J26 and J75: on the logging screen, two live logs are taken and the first is edited in the log editor; File >
         // Export writes the logsheet with its logs as logsheet XML (V2), legacy XML (V1) and CSV (no CSV profile saved: its columns
         // picked in the columns dialog, its logs in time code order) into a folder of the test's own; once the
