@@ -6440,7 +6440,7 @@ namespace RenlaNix
             ALLIANCE = 2,
             ARCHIVE = 3,
             ARCHIVE_HD = 4,
-            ARCHIVE_SD = 5,
+            ARCHIVE_SD = 102,
             BACKUP_CART = 6,
             BackupNode = 7,
             BackupUnit = 8,
@@ -6532,8 +6532,8 @@ namespace RenlaNix
             XFILE_BACKUP_TYPE_GROUP = 89,
             XFILE_BACKUP_TYPE_XML = XML, // 045's Send To lists by this name the XML targets that 150's archive thread sends as XML
             XFILE_BACKUP_TYPE_XT = 91,
-            XML = 92,
-            Xml = 92,
+            XML = 5, // 124's configuration editor reads and writes the XML targets as Target.Type 5
+            Xml = XML,
             XML_DRIVE = 93,
             XPORT = 94,
             XSEND = 95,
