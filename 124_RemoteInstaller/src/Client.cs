@@ -454,21 +454,21 @@ namespace Remote_Installer
                                             // SynchroDB
                                             if (Paths.SynchroDBDir != null)
                                             {
-                                                DirectoryInfo[] aCurrentVersions = Paths.SynchroDBDir.GetDirectories("currentversion");
+                                                DirectoryInfo[] aCurrentVersions = Paths.SynchroDBDir.GetDirectories("CurrentVersion");
                                                 foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                                 {
                                                     if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                     {
-                                                        if (File.Exists(oItCurrentVer.FullName + "\\SynchroDBService.exe"))
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "SynchroDBService.exe")))
                                                         {
-                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(oItCurrentVer.FullName + "\\SynchroDBService.exe");
+                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(oItCurrentVer.FullName, "SynchroDBService.exe"));
                                                             m_SynchroDBConfig.Version = oVersionInfo.FileMajorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileMinorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileBuildPart.ToString("00");
                                                             bFileExist = true;
                                                         }
-                                                        if (File.Exists(oItCurrentVer.FullName + @"\SynchroDBService.exe.config"))
-                                                            bConfigFileOK = m_SynchroDBConfig.ReadConfigFile(oItCurrentVer.FullName + @"\SynchroDBService.exe.config");
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "SynchroDBService.exe.config")))
+                                                            bConfigFileOK = m_SynchroDBConfig.ReadConfigFile(Path.Combine(oItCurrentVer.FullName, "SynchroDBService.exe.config"));
                                                     }
                                                 }
                                             }
@@ -482,25 +482,25 @@ namespace Remote_Installer
                                             // Routage
                                             if (Paths.RoutageDir != null)
                                             {
-                                                DirectoryInfo[] aCurrentVersions = Paths.RoutageDir.GetDirectories("currentversion");
+                                                DirectoryInfo[] aCurrentVersions = Paths.RoutageDir.GetDirectories("CurrentVersion");
                                                 foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                                 {
                                                     if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                     {
                                                         oDirInfo = oItCurrentVer;
 
-                                                        if (File.Exists(oItCurrentVer.FullName + "\\RoutingService.exe"))
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "RoutingService.exe")))
                                                         {
-                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(oItCurrentVer.FullName + "\\RoutingService.exe");
+                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(oItCurrentVer.FullName, "RoutingService.exe"));
                                                             m_RoutageConfig.Version = oVersionInfo.FileMajorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileMinorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileBuildPart.ToString("00");
                                                             bFileExist = true;
                                                         }
-                                                        if (File.Exists(oItCurrentVer.FullName + @"\RoutingService.exe.config"))
-                                                            bConfigFileOK = m_RoutageConfig.ReadConfigFile(oItCurrentVer.FullName + @"\RoutingService.exe.config",
-                                                                                                           oItCurrentVer.FullName + @"\DebugInfos.xml",
-                                                                                                           oItCurrentVer.FullName + @"\MatriceUsb.config");
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "RoutingService.exe.config")))
+                                                            bConfigFileOK = m_RoutageConfig.ReadConfigFile(Path.Combine(oItCurrentVer.FullName, "RoutingService.exe.config"),
+                                                                                                           Path.Combine(oItCurrentVer.FullName, "DebugInfos.xml"),
+                                                                                                           Path.Combine(oItCurrentVer.FullName, "MatriceUsb.config"));
                                                     }
                                                 }
                                             }
@@ -514,14 +514,14 @@ namespace Remote_Installer
                                             // IPScheduler
                                             if (Paths.IPSchedulerDir != null)
                                             {
-                                                DirectoryInfo[] aCurrentVersions = Paths.IPSchedulerDir.GetDirectories("currentversion");
+                                                DirectoryInfo[] aCurrentVersions = Paths.IPSchedulerDir.GetDirectories("CurrentVersion");
                                                 foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                                 {
                                                     if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                     {
-                                                        if (File.Exists(oItCurrentVer.FullName + "\\IPSchedulerService.exe"))
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "IPSchedulerService.exe")))
                                                         {
-                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(oItCurrentVer.FullName + "\\IPSchedulerService.exe");
+                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(oItCurrentVer.FullName, "IPSchedulerService.exe"));
                                                             sIPScheduler = oVersionInfo.FileMajorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileMinorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileBuildPart.ToString("00");
@@ -538,26 +538,26 @@ namespace Remote_Installer
                                             // VtrEngine
                                             if (Paths.VtrEngineDir != null)
                                             {
-                                                DirectoryInfo[] aCurrentVersions = Paths.VtrEngineDir.GetDirectories("currentversion");
+                                                DirectoryInfo[] aCurrentVersions = Paths.VtrEngineDir.GetDirectories("CurrentVersion");
                                                 foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                                 {
                                                     if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                     {
-                                                        if (File.Exists(oItCurrentVer.FullName + "\\VtrEngineService.exe"))
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "VtrEngineService.exe")))
                                                         {
-                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(oItCurrentVer.FullName + "\\VtrEngineService.exe");
+                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(oItCurrentVer.FullName, "VtrEngineService.exe"));
                                                             m_VtrEngineConfig.Version = oVersionInfo.FileMajorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileMinorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileBuildPart.ToString("00");
                                                             bFileExist = true;
                                                         }
-                                                        if (File.Exists(oItCurrentVer.FullName + @"\VtrEngineService.exe.config"))
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "VtrEngineService.exe.config")))
                                                         {
                                                             if (oDirInfo != null)
-                                                                bConfigFileOK = m_VtrEngineConfig.ReadConfigFile(oItCurrentVer.FullName + @"\VtrEngineService.exe.config",
-                                                                                                                  oDirInfo.FullName + @"\MatriceUsb.config");
+                                                                bConfigFileOK = m_VtrEngineConfig.ReadConfigFile(Path.Combine(oItCurrentVer.FullName, "VtrEngineService.exe.config"),
+                                                                                                                  Path.Combine(oDirInfo.FullName, "MatriceUsb.config"));
                                                             else
-                                                                bConfigFileOK = m_VtrEngineConfig.ReadConfigFile(oItCurrentVer.FullName + @"\VtrEngineService.exe.config", "");
+                                                                bConfigFileOK = m_VtrEngineConfig.ReadConfigFile(Path.Combine(oItCurrentVer.FullName, "VtrEngineService.exe.config"), "");
                                                         }
                                                     }
                                                 }
@@ -572,21 +572,21 @@ namespace Remote_Installer
                                             // IPDrive
                                             if (Paths.IPDriveDir != null)
                                             {
-                                                DirectoryInfo[] aCurrentVersions = Paths.IPDriveDir.GetDirectories("currentversion");
+                                                DirectoryInfo[] aCurrentVersions = Paths.IPDriveDir.GetDirectories("CurrentVersion");
                                                 foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                                 {
                                                     if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                     {
-                                                        if (File.Exists(oItCurrentVer.FullName + "\\DriveDetectorService.exe"))
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "DriveDetectorService.exe")))
                                                         {
-                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(oItCurrentVer.FullName + "\\DriveDetectorService.exe");
+                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(oItCurrentVer.FullName, "DriveDetectorService.exe"));
                                                             m_IPDriveConfig.Version = oVersionInfo.FileMajorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileMinorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileBuildPart.ToString("00");
                                                             bFileExist = true;
                                                         }
-                                                        if (File.Exists(oItCurrentVer.FullName + @"\DriveDetectorService.exe.config"))
-                                                            bConfigFileOK = m_IPDriveConfig.ReadConfigFile(oItCurrentVer.FullName + @"\DriveDetectorService.exe.config");
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "DriveDetectorService.exe.config")))
+                                                            bConfigFileOK = m_IPDriveConfig.ReadConfigFile(Path.Combine(oItCurrentVer.FullName, "DriveDetectorService.exe.config"));
                                                     }
                                                 }
                                             }
@@ -600,21 +600,21 @@ namespace Remote_Installer
                                             // IPApi
                                             if (Paths.IpAPIDir != null)
                                             {
-                                                DirectoryInfo[] aCurrentVersions = Paths.IpAPIDir.GetDirectories("currentversion");
+                                                DirectoryInfo[] aCurrentVersions = Paths.IpAPIDir.GetDirectories("CurrentVersion");
                                                 foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                                 {
                                                     if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                     {
-                                                        if (File.Exists(oItCurrentVer.FullName + "\\IPWebService.exe"))
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "IPWebService.exe")))
                                                         {
-                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(oItCurrentVer.FullName + "\\IPWebService.exe");
+                                                            FileVersionInfo oVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(oItCurrentVer.FullName, "IPWebService.exe"));
                                                             m_IpAPIConfig.Version = oVersionInfo.FileMajorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileMinorPart.ToString("00") + "."
                                                                                        + oVersionInfo.FileBuildPart.ToString("00");
                                                             bFileExist = true;
                                                         }
-                                                        if (File.Exists(oItCurrentVer.FullName + @"\IPWebService.exe.config"))
-                                                            bConfigFileOK = m_IpAPIConfig.ReadConfigFile(oItCurrentVer.FullName + @"\IPWebService.exe.config");
+                                                        if (File.Exists(Path.Combine(oItCurrentVer.FullName, "IPWebService.exe.config")))
+                                                            bConfigFileOK = m_IpAPIConfig.ReadConfigFile(Path.Combine(oItCurrentVer.FullName, "IPWebService.exe.config"));
                                                     }
                                                 }
                                             }
@@ -675,15 +675,15 @@ namespace Remote_Installer
                                         // send RoutageConfig from the server
                                         else if (oPacket.Command == Protocol.Request.Action.UpdateRoutageConfig)
                                         {
-                                            DirectoryInfo[] aCurrentVersions = Paths.RoutageDir.GetDirectories("currentversion");
+                                            DirectoryInfo[] aCurrentVersions = Paths.RoutageDir.GetDirectories("CurrentVersion");
                                             foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                             {
                                                 if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                 {
                                                     m_RoutageConfig = (RoutageConfig)oPacket.Arg1;
-                                                    if (File.Exists(oItCurrentVer.FullName + @"\RoutingService.exe.config"))
-                                                        m_RoutageConfig.SaveConfigFile(oItCurrentVer.FullName + @"\RoutingService.exe.config",
-                                                                                       oItCurrentVer.FullName + @"\MatriceUsb.config");
+                                                    if (File.Exists(Path.Combine(oItCurrentVer.FullName, "RoutingService.exe.config")))
+                                                        m_RoutageConfig.SaveConfigFile(Path.Combine(oItCurrentVer.FullName, "RoutingService.exe.config"),
+                                                                                       Path.Combine(oItCurrentVer.FullName, "MatriceUsb.config"));
                                                 }
                                             }
                                             EnQueueCommand(new Packet(Protocol.Reply.Action.UpdateRoutageConfig));
@@ -691,14 +691,14 @@ namespace Remote_Installer
                                         // send SynchroDBConfig from the server
                                         else if (oPacket.Command == Protocol.Request.Action.UpdateSynchroDBConfig)
                                         {
-                                            DirectoryInfo[] aCurrentVersions = Paths.SynchroDBDir.GetDirectories("currentversion");
+                                            DirectoryInfo[] aCurrentVersions = Paths.SynchroDBDir.GetDirectories("CurrentVersion");
                                             foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                             {
                                                 if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                 {
                                                     m_SynchroDBConfig = (SynchroDBConfig)oPacket.Arg1;
-                                                    if (File.Exists(oItCurrentVer.FullName + @"\SynchroDBService.exe.config"))
-                                                        m_SynchroDBConfig.SaveConfigFile(oItCurrentVer.FullName + @"\SynchroDBService.exe.config");
+                                                    if (File.Exists(Path.Combine(oItCurrentVer.FullName, "SynchroDBService.exe.config")))
+                                                        m_SynchroDBConfig.SaveConfigFile(Path.Combine(oItCurrentVer.FullName, "SynchroDBService.exe.config"));
                                                 }
                                             }
                                             EnQueueCommand(new Packet(Protocol.Reply.Action.UpdateSynchroDBConfig));
@@ -706,14 +706,14 @@ namespace Remote_Installer
                                         // send IPDriveConfig from the server
                                         else if (oPacket.Command == Protocol.Request.Action.UpdateIPDriveConfig)
                                         {
-                                            DirectoryInfo[] aCurrentVersions = Paths.IPDriveDir.GetDirectories("currentversion");
+                                            DirectoryInfo[] aCurrentVersions = Paths.IPDriveDir.GetDirectories("CurrentVersion");
                                             foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                             {
                                                 if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                 {
                                                     m_IPDriveConfig = (IPDriveConfig)oPacket.Arg1;
-                                                    if (File.Exists(oItCurrentVer.FullName + @"\DriveDetectorService.exe.config"))
-                                                        m_IPDriveConfig.SaveConfigFile(oItCurrentVer.FullName + @"\DriveDetectorService.exe.config");
+                                                    if (File.Exists(Path.Combine(oItCurrentVer.FullName, "DriveDetectorService.exe.config")))
+                                                        m_IPDriveConfig.SaveConfigFile(Path.Combine(oItCurrentVer.FullName, "DriveDetectorService.exe.config"));
                                                 }
                                             }
                                             EnQueueCommand(new Packet(Protocol.Reply.Action.UpdateIPDriveConfig));
@@ -757,14 +757,14 @@ namespace Remote_Installer
                                         // send VtrEngineConfig from the server
                                         else if (oPacket.Command == Protocol.Request.Action.UpdateVtrConfig)
                                         {
-                                            DirectoryInfo[] aCurrentVersions = Paths.VtrEngineDir.GetDirectories("currentversion");
+                                            DirectoryInfo[] aCurrentVersions = Paths.VtrEngineDir.GetDirectories("CurrentVersion");
                                             foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                             {
                                                 if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                 {
                                                     m_VtrEngineConfig = (VtrEngineConfig)oPacket.Arg1;
-                                                    if (File.Exists(oItCurrentVer.FullName + @"\VtrEngineService.exe.config"))
-                                                        m_VtrEngineConfig.SaveConfigFile(oItCurrentVer.FullName + @"\VtrEngineService.exe.config");
+                                                    if (File.Exists(Path.Combine(oItCurrentVer.FullName, "VtrEngineService.exe.config")))
+                                                        m_VtrEngineConfig.SaveConfigFile(Path.Combine(oItCurrentVer.FullName, "VtrEngineService.exe.config"));
                                                 }
                                             }
                                             EnQueueCommand(new Packet(Protocol.Reply.Action.UpdateVtrConfig));
@@ -931,13 +931,13 @@ namespace Remote_Installer
                                         else if (oPacket.Command == Protocol.Request.Action.UpdateIPAPIConfig)
                                         {
                                             IpAPIConfig oConfig = (IpAPIConfig)oPacket.Arg1;
-                                            DirectoryInfo[] aCurrentVersions = Paths.IpAPIDir.GetDirectories("currentversion");
+                                            DirectoryInfo[] aCurrentVersions = Paths.IpAPIDir.GetDirectories("CurrentVersion");
                                             foreach (DirectoryInfo oItCurrentVer in aCurrentVersions)
                                             {
                                                 if (oItCurrentVer.Name.ToUpper() == "CURRENTVERSION")
                                                 {
-                                                    if (File.Exists(oItCurrentVer.FullName + @"\IPWebService.exe.config"))
-                                                        oConfig.SaveConfigFile(oItCurrentVer.FullName + @"\IPWebService.exe.config");
+                                                    if (File.Exists(Path.Combine(oItCurrentVer.FullName, "IPWebService.exe.config")))
+                                                        oConfig.SaveConfigFile(Path.Combine(oItCurrentVer.FullName, "IPWebService.exe.config"));
                                                 }
                                             }
                                             EnQueueCommand(new Packet(Protocol.Reply.Action.UpdateIPAPIConfig));

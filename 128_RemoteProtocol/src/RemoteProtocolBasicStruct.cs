@@ -12,18 +12,21 @@ namespace RemoteProtocol
         NotResponding = 0x03,
         ServiceNotInstalled = 0x04,
         Debug = 0x05,
-        // Names used by 124_RemoteInstaller (newer protocol): aliases, then the states it adds.
+        // Names used by 124_RemoteInstaller (newer protocol): aliases, then the states it adds. Its agent reports a
+        // program that is installed and does not run as Installed, which its server reads as Stopped, and a service
+        // that is not installed as UnInstalled, which its server reads as NotInstalled or, for its stop check,
+        // NotSynchronized (a state only services have, which IPDirector, never a service, is not checked for).
         Stopped = Closed,
         Started = Running,
         NotInstalled = ServiceNotInstalled,
         UnInstalled = ServiceNotInstalled,
         Acked = 0x06,
-        Installed = 0x07,
+        Installed = Closed,
         Ended = 0x08,
         Failure = 0x09,
         Success = 0x0A,
         Partially = 0x0B,
-        NotSynchronized = 0x0C,
+        NotSynchronized = ServiceNotInstalled,
         UnAvailableVersion = 0x0D,
         Empty = 0x0E,
         Waiting = 0x0F,

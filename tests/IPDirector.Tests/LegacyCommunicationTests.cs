@@ -160,6 +160,7 @@ namespace IPDirector.Tests
             }
         }
 
+        // J56: a packet of the Remote Installer's protocol comes back from its bytes with its command and arguments.
         [Fact]
         public void RemoteProtocolPacketComesBackFromItsBytes()
         {
@@ -179,6 +180,30 @@ namespace IPDirector.Tests
         // at the database's Net_IpDirctorCloseAppPort; another program (an AppDomain of its own) reads that port from the
         // database and calls the object through 041's client: the main window closes. The port is a free one for the test,
         // since an IP Director logged in earlier in this process keeps the usual one.
+        // J70: 087's publisher announces the web service's type, its observer finds it, and its resolver gives its port
+        // and TXT record (through the Zeroconf stand-in's mDNS responder).
+        [Fact]
+        public void PublishedWebServiceIsFoundAndResolvedByTheZeroconfProtocol()
+        {
+            IPZeroConfigProtocol.Observer observer = new IPZeroConfigProtocol.Observer("", IPZeroConfigProtocol.ServiceName.IPWSServiceTest);
+            ManualResetEvent found = new ManualResetEvent(false);
+            observer.OnServiceFound += service => { if (service.Name == "j70") found.Set(); };
+            observer.StartListening();
+            IPZeroConfigProtocol.Publisher publisher = new IPZeroConfigProtocol.Publisher();
+            publisher.Publish("", IPZeroConfigProtocol.ServiceName.IPWSServiceTest, "j70", 4322, new System.Collections.Hashtable { { "version", "5.50" } });
+            try
+            {
+                Assert.True(found.WaitOne(10000));
+                Assert.Equal(4322, IPZeroConfigProtocol.Resolver.ResolveAddress("", IPZeroConfigProtocol.ServiceName.IPWSServiceTest, "j70").Port);
+                Assert.Equal("5.50", IPZeroConfigProtocol.Resolver.GetTXTValue(publisher.PublishService, "version"));
+            }
+            finally
+            {
+                publisher.Unpublish();
+                observer.StopListening();
+            }
+        }
+
         [Fact]
         public void IpDirectorClosesWhenAnotherProgramCallsItsCloseAppObject()
         {

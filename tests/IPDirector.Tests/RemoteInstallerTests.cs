@@ -114,19 +114,27 @@ namespace IPDirector.Tests
         }
 
         // J57: the agent reads the folders of the programs from the installation's Paths.ini (112's monitoring server, which
-        // the Remote Installer starts) and reports the version of the IP Director installed there on the machine card; the
-        // card's Start of that program asks the agent, which opens its configuration editor on the machine; the IP
-        // Scheduler's Auto Start goes to the agent, which writes it into the installed IP Director's configuration.
+        // the Remote Installer starts) and reports the version of the IP Director and of the SynchroDB service installed
+        // there on the machine card; the card's Start of that program asks the agent, which opens its configuration editor
+        // on the machine; the IP Scheduler's Auto Start goes to the agent, which writes it into the installed IP Director's
+        // configuration.
         [Fact]
         public void ProgramInstalledInTheBaseFolderIsReportedStartedAndConfiguredFromItsCard()
         {
             string root, ri = Install(out root), window;
             string version = InstallIPDirector(root);
             string config = Path.Combine(root, "IPDirector", "CurrentVersion", "IpDirector.exe.config");
+            // the SynchroDB service's folder, named in Paths.ini as the installer names it, with its program and configuration
+            string synchroDB = Path.Combine(root, "SynchroDB", "CurrentVersion");
+            Directory.CreateDirectory(synchroDB);
+            File.Copy(Path.Combine(root, "IPDirector", "CurrentVersion", "IpDirector.exe"), Path.Combine(synchroDB, "SynchroDBService.exe"));
+            File.WriteAllText(Path.Combine(synchroDB, "SynchroDBService.exe.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <SynchroDB />\n</configuration>\n");
+            AddDirectories(ri, "syn=SynchroDB");
             Process program = StartServer(ri, out window);
             try
             {
                 WaitForWindow("^IP-Director[[:space:]]+" + version.Replace(".", "\\.") + "$");
+                WaitForWindow("^SynchroDB[[:space:]]+" + version.Replace(".", "\\.") + "$");
                 Choose(window, 1, "^Edit " + Environment.MachineName + " Configuration$", "248", "132");
 
                 // the agent deletes and writes the file again
@@ -143,6 +151,41 @@ namespace IPDirector.Tests
             }
             finally
             {
+                Stop(program, root);
+            }
+        }
+
+        // J59: on a workgroup whose database server machine (client mode LocalServer) has an IP Director that asks for a
+        // newer database, the database label offers Upgrade database; the machines report their programs stopped (the IP
+        // Director installed and not running, no service installed), so the upgrade dialog opens, and its Upgrade runs the
+        // chain of Upgrade_<from>_to_<to> scripts of the installation's script folder on the database once Yes is given.
+        [Fact]
+        public void UpgradeDatabaseRunsTheScriptsOnceTheWorkgroupsProgramsAreStopped()
+        {
+            string root, ri = Install(out root), window, key = "j59" + Guid.NewGuid().ToString("N");
+            InstallIPDirector(root);
+            File.WriteAllText(Path.Combine(root, "IPDirector", "CurrentVersion", "Version.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Versions>\n  <Database>\n    <Version>IpRemoteDB 05.16.41</Version>\n  </Database>\n</Versions>\n");
+            // the agent reads its client mode from the Windows system folder, which is empty under Mono: a file whose name
+            // begins with a backslash (README), which mv names as it is given (MONO_IOMAP, set for the tests, would not)
+            File.WriteAllText(Path.Combine(ri, "IPD_ClientMode.ini"), "CLIENTMODE#64\r\n");
+            Run("mv", Path.Combine(ri, "IPD_ClientMode.ini"), ri + "/\\IPD_ClientMode.ini");
+            Directory.CreateDirectory(Path.Combine(root, "Scripts"));
+            File.WriteAllText(Path.Combine(root, "Scripts", "Upgrade_05_16_40_to_05_16_41.SQL"), "INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('" + key + "', 'upgraded')\nGO\n");
+            AddDirectories(ri, "scr=Scripts", "pug=Plugins");
+            Process program = StartServer(ri, out window);
+            try
+            {
+                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600", "mousemove", "--window", window, "1245", "567", "click", "--repeat", "12", "--delay", "200", "1");
+                Choose(WaitForWindow("^Wrong DB version on "), 6, "^Upgrade$", "50", "10");
+                string upgrade = WaitForWindow("^Upgrade$");
+                Run("xdotool", "mousemove", "--window", upgrade, "10", "10", "click", "1");
+                ClickYes();
+                WaitForWindow("^Upgrade successfully processed$");
+                Assert.Equal("upgraded", LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
+            }
+            finally
+            {
+                LegacyProtocolsTests.Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
                 Stop(program, root);
             }
         }
@@ -176,6 +219,13 @@ namespace IPDirector.Tests
             File.Copy(Path.Combine(built, "IPDirector.exe.config"), Path.Combine(current, "IpDirector.exe.config"));
             FileVersionInfo info = FileVersionInfo.GetVersionInfo(Path.Combine(current, "IpDirector.exe"));
             return info.FileMajorPart.ToString("00") + "." + info.FileMinorPart.ToString("00") + "." + info.FileBuildPart.ToString("00");
+        }
+
+        /// <summary>Names more program folders in the installation's Paths.ini, after the IP Director's.</summary>
+        private static void AddDirectories(string ri, params string[] lines)
+        {
+            string paths = Path.Combine(ri, "Paths.ini");
+            File.WriteAllText(paths, File.ReadAllText(paths).Replace("ipd=IPDirector", "ipd=IPDirector\n" + string.Join("\n", lines)));
         }
 
         /// <summary>Opens a context menu (the machine card's) and picks its item _Downs down, until the window it asks shows.</summary>
