@@ -455,6 +455,46 @@ namespace IPDirector.Tests
             }
         }
 
+        // J95/J111, 106 UserManager over 031's rights: a user who is not an administrator owns an asset's clip; his group's
+        // asset item rights without modify and view refuse him the asset's update (031's update clause, asked as ASSET) and
+        // the clip's view (106's item check, asked as CONTROL); once his group grants both, his next login allows both.
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void UserEditsAndSeesHisAssetWithHisGroupsAssetRights()
+        {
+            LogicIpdpTests.Ipdp();
+            string login = "asset" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            string password = System.BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("secret"))).Replace("-", "");
+            try
+            {
+                int user = Count("INSERT INTO Users (Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged) VALUES (1, @1, @1, @2, 0, 0, NEWID(), 0); SELECT @@IDENTITY", login, password);
+                Count("INSERT INTO [Group] (Name, AssetItemAll, AssetItemGroup, AssetItemUser) VALUES (@1, 0, 0, 1); INSERT INTO UserGroup (GroupID, UserID) SELECT MAX(ID), @2 FROM [Group] WHERE Name = @1; SELECT 0", login, user);
+                Count("INSERT INTO Profile (Name, [Default], Type, CreationDate) VALUES (@1, 1, 4, GETDATE()); INSERT INTO UserSessionProfiles (UserID) VALUES (@2); SELECT 0", login, user);
+                int asset = Count("INSERT INTO Asset (Name) VALUES (@1); SELECT MAX(ID) FROM Asset WHERE Name = @1", login);
+                int item = Count("INSERT INTO AssetItem (AssetID, Name, Type, LsmID, Online, Status) VALUES (@1, @2, 0, 1, 1, 0); SELECT MAX(ID) FROM AssetItem WHERE Name = @2", asset, login);
+                Count("INSERT INTO AssetItemAccess (UserID, AssetItemID, IsProprio) VALUES (@1, @2, 1); SELECT 0", user, item);
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ILogicUserManagerInternal users = (ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic;
+                    Assert.True(Login(users, login, "secret"), "login");
+                    Assert.False(users.CanI(TORBETOR.IPDirector.DataAccess.DAUserManager.DAASSET.MODIFY, asset), "update refused");
+                    Assert.False(users.CanI(TORBETOR.IPDirector.DataAccess.DAUserManager.DAASSET_ITEM.VIEW, item), "view refused");
+
+                    Count("UPDATE [Group] SET AssetItemUser = 67 WHERE Name = @1; SELECT 0", login);
+                    Assert.True(Login(users, login, "secret"), "login again");
+                    Assert.True(users.CanI(TORBETOR.IPDirector.DataAccess.DAUserManager.DAASSET.MODIFY, asset), "update");
+                    Assert.True(users.CanI(TORBETOR.IPDirector.DataAccess.DAUserManager.DAASSET_ITEM.VIEW, item), "view");
+                    Assert.True(Login(users, "admin", "admin"), "admin");
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1); DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; " +
+                    "DELETE FROM UserSessionProfiles WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Profile WHERE Name = @1; DELETE FROM UserGroup WHERE GroupID IN (SELECT ID FROM [Group] WHERE Name = @1); " +
+                    "DELETE FROM [Group] WHERE Name = @1; DELETE FROM Users WHERE Login = @1; SELECT 0", login);
+            }
+        }
+
         // J100, 093 BinManager's user bin structure, which the login of a user who may create bin folders makes (106) and
         // the floating licence gates: the stand-in refuses the seat, so the test begins behind the gate, with the step that
         // makes the system directory ("Users Bin") in a transaction; the bin manager then finds it by its type.

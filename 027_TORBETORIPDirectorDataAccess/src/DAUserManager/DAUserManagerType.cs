@@ -583,9 +583,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         Edit,
         Production,
         // Rights engine (Rights.HasRight/CanDo) and access-table names
-        eAssetAccess, eAssetItemAccess, eBinAccess, eBinTreeAccess, eConsole, eDelete, eDictionaries, eEditAccess, eEditPlayMode, eEditions, eIngestMediaProfile, eItems, eKeyWordsList, eKeyWordsListGrid, eKeywordGridAccess, eKeywordTreeAccess, eLayOutAccess, eLayout, eLogClasseur, eLogSeason, eLogSheetAccess, eMediaAccess, eMultiViewerTargetAccess, ePlaylists, eProduction, eProfileToolBar, eRestore, eRestoreXt, eTargetAccess, eTargeting, eTimeline, eTimelineAccess, eTimelineBinAccess, eToolBarAccess,
+        eAssetAccess, eAssetItemAccess, eBinAccess, eBinTreeAccess, eConsole, eDelete, eDictionaries, eEditAccess, eEditPlayMode, eIngestMediaProfile, eKeyWordsList, eKeyWordsListGrid, eKeywordGridAccess, eKeywordTreeAccess, eLayOutAccess, eLayout, eLogClasseur, eLogSheetAccess, eMediaAccess, eMultiViewerTargetAccess, eProfileToolBar, eRestore, eRestoreXt, eTargetAccess, eTargeting, eTimelineAccess, eTimelineBinAccess, eToolBarAccess,
         // the bins' rights in the rights engine, which the user's clauses ask for as BIN
         eBins = Bin,
+        // the rights engine's bytes of the elements the user's clauses ask for (the asset items' as ASSET, the logsheets' as LOG)
+        eItems = Asset_Item, ePlaylists = Playlist, eTimeline = TimeLine, eEditions = Edit, eProduction = Production, eLogSeason = Event,
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
         AssetManager = 61,
         BACKUPUNIT = 62,
@@ -605,7 +607,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         RECORDUNIT = 76,
         TRANSCODEUNIT = 77,
         WebTargetCurrent = 78,
-        ASSET = Asset,
+        ASSET = Asset_Item,
         ASSETITEM = Asset_Item,
         AssetItem = Asset_Item,
         BIN = Bin,
@@ -618,7 +620,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         KEYWORD = Keyword,
         KeyWordGrid = KeywordGrid,
         KeyWordTree = Keyword,
-        LOG = Log,
+        LOG = Event,
         LayOut = Layout,
         LayoutManagement = Layout,
         PLAYLIST = Playlist,
@@ -629,7 +631,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         Assetdetail = 79,
         BinDetail = 80,
         CLIP = 81,
-        CONTROL = 82,
+        CONTROL = Asset_Item,
         FILEMANAGEMENT = 83,
         GROUP = 84,
         MAX_ELEM = 85,
