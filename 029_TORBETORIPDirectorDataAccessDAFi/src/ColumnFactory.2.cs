@@ -42,6 +42,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "AssetItemResume", "Asset", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_CATEGORY:
+                    // the asset data class (DataClassAsset) asks for the asset's own columns under its names
+                    case DAColumnName.ASSET_CATEGORY:
                         col = DAFactory.Instance.CreateFilterIDACategoryColumn(c_FactoryName, "GRIDCTRL_COLUMN_CATEGORY", _Column, _Level, _Type, true, DAColumnType.ColumnTypeTranslation);
                         // Filtering and display use the SQL function result, not the raw
                         // Asset.Category value. So the stored value is a category id, while the
@@ -137,6 +139,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     // Same field as LIMITIN. Only the column type differs, so it gets a date-time
                     // picker instead of a timecode text box.
                     case DAColumnName.GRIDCTRL_COLUMN_LIMITIN_DATE:
+                    case DAColumnName.LIMITIN_DATE:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_LIMITIN_DATE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeTCDate);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "LimitIn", "Asset", "", false));
                         break;
@@ -145,6 +148,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "LimitOut", "Asset", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_LIMITOUT_DATE:
+                    case DAColumnName.LIMITOUT_DATE:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_LIMITOUT_DATE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeTCDate);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "LimitOut", "Asset", "", false));
                         break;
@@ -188,6 +192,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "AssetItemTodLimitOut", "AssetItem", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_NAME:
+                    case DAColumnName.ASSET_NAME:
                         // Free-text name match through LIKE, with no format detection.
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_NAME", _Column, _Level, _Type, true, DAColumnType.ColumnTypeString, DADetectFormatType.DetectFormatTypeNone, DATokenOperator.TokenOperatorLike);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "Name", "Asset", "", true));
@@ -253,6 +258,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.FieldOffline.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "StorageNameOffline", "Asset", "", true));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TAPEID:
+                    case DAColumnName.VIDEOTAPEID:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_TAPEID", _Column, _Level, _Type, true, DAColumnType.ColumnTypeString, DADetectFormatType.DetectFormatTypeNone, DATokenOperator.TokenOperatorLike);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "TapeID", "Asset", "", true));
                         break;
@@ -261,6 +267,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "TCIn", "Asset", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TCIN_DATE:
+                    case DAColumnName.TCIN_DATE:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_TCIN_DATE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeTCDate);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "TCIn", "Asset", "", false));
                         break;
@@ -269,6 +276,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "TCOut", "Asset", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TCOUT_DATE:
+                    case DAColumnName.TCOUT_DATE:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_TCOUT_DATE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeTCDate);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "TCOut", "Asset", "", false));
                         break;

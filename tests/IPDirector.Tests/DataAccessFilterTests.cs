@@ -55,8 +55,8 @@ namespace IPDirector.Tests
         // J93, 029's grid data per view, here the assets' (the plugin DAFactory makes for the view; the Logic's filter
         // manager that would make it has no class): with the administrator logged in, the view's index holds an asset of
         // the database (its item in mode ALL, which the view's default show mode lists), its row gives the asset's name under
-        // the catalogue's name column (the data class's own column lists name columns of another version, which the
-        // catalogue lacks), and a quick text search (Token2SQL) keeps it alone. The EF search path (FilterMethods.SearchOnClip) needs the EF model, which Mono cannot
+        // the asset data class's own name column (which the catalogue makes as its asset name column), and a quick text
+        // search (Token2SQL) keeps it alone. The EF search path (FilterMethods.SearchOnClip) needs the EF model, which Mono cannot
         // load. Needs the SQL Server stand-in.
         [Fact]
         public void AssetViewListsTheDatabaseAssetAndAQuickSearchKeepsIt()
@@ -71,14 +71,14 @@ namespace IPDirector.Tests
                 {
                     Assert.True(DAStatic.Instance.UserManager.Authentify(".", "admin", "admin").ReturnValue);
                     IDAPluginAsset view = DAFactory.Instance.CreateFilterIDAPluginAsset("DataAccessFilterTests", new Hashtable(), false);
-                    IDAColumn order = FilterFactory.Instance.ColumnFactory.GetColumn(DAColumnName.GRIDCTRL_COLUMN_NAME, 0, DAElementType.Asset);
+                    IDAColumn order = FilterFactory.Instance.ColumnFactory.GetColumn(DAColumnName.ASSET_NAME, 0, DAElementType.Asset);
                     IDAManagedDataIndexGridElement row = Assert.Single(view.GetIndexData(order, null), _row => _row.ID == asset);
 
                     IDAListColumn names = DAFactory.Instance.CreateFilterIDAListColumn("DataAccessFilterTests", 0, DAElementType.Asset);
                     names.Add(order);
                     IDAListType<IDAListColumn> columns = DAFactory.Instance.CreateFilterIDAListType<IDAListColumn>("DataAccessFilterTests", 2);
                     columns.Add(names);
-                    Assert.Equal(name + " ", view.GetDatas(columns, row).Datas[DAColumnName.GRIDCTRL_COLUMN_NAME]);   // each field is followed by a space
+                    Assert.Equal(name, view.GetDatas(columns, row).Datas[DAColumnName.ASSET_NAME]);
 
                     IDAToken search = DAFactory.Instance.CreateFilterIDADetectFormat("DataAccessFilterTests", DADetectFormatMode.French).Parse("=" + name, view.GetQuickTextSearchFormatType(), DATokenOperator.UNDETERMINED, true);
                     view.FilterQuickTextSearch(search, names);
