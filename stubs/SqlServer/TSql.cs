@@ -538,11 +538,15 @@ namespace SqlServerStandIn
 
         void Plain(string sql) { using var cmd = new NpgsqlCommand(sql, s.Pg); cmd.ExecuteNonQuery(); }
 
+        /// <summary>A string's NUL (U+0000), which PostgreSQL text refuses, is stored as the noncharacter U+FFFF and read back as NUL.</summary>
+        const char Nul = '\uFFFF';
+
         /// <summary>Values go as text of unknown type, so that PostgreSQL takes them as the column's type the way
         /// SQL Server converts them; a second try sends them typed where the context gives no type, or one too narrow.</summary>
         static NpgsqlParameter ToParameter(object v, bool typed)
         {
             if (v == null || v is DBNull) return new NpgsqlParameter { Value = DBNull.Value, NpgsqlDbType = typed ? NpgsqlDbType.Text : NpgsqlDbType.Unknown };
+            if (v is string nul && nul.IndexOf('\0') >= 0) v = nul.Replace('\0', Nul); // J14: nvarchar keeps NULs, PostgreSQL text does not
             if (v is byte[] || typed) return new NpgsqlParameter { Value = v is byte b ? (short)b : v };
             return new NpgsqlParameter { Value = Session.Text(v), NpgsqlDbType = NpgsqlDbType.Unknown };
         }
@@ -590,6 +594,7 @@ namespace SqlServerStandIn
                 {
                     object v = null;
                     if (!reader.IsDBNull(i)) { try { v = reader.GetValue(i); } catch (InvalidCastException) { v = reader.GetFieldValue<string>(i); } }
+                    if (v is string nul && nul.IndexOf(Nul) >= 0) v = nul.Replace(Nul, '\0');
                     types[i].WriteValue(w, v);
                 }
                 rows++;

@@ -288,6 +288,86 @@ namespace IPDirector.Tests
             }
         }
 
+        // J14: the Tag dialog (116 Tag) of a clip of a playlist, its first row checked as a hide tag, writes the tag (its
+        // Param: the tag's bytes, NULs included, as SQL Server's nvarchar keeps them), and a panel that loads the playlist
+        // reads it back.
+        [Fact]
+        public void PlaylistPanelTagsAClipAndAnotherPanelReadsTheTagBack()
+        {
+            ProgramRunner.RunInProgramDomain(TagJob);
+        }
+
+        private static void TagJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            LegacyCommunicationTests.AvspHosts.Start();
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            int numUser = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial));
+            int item, asset;
+            LegacyPlayerControlTests.SaveClip(db, serial, numUser, 600, out item, out asset);
+            string name = "J14 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView(), loaderView = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Controls.Add(loaderView);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view), loader = new CPlaylistControler(loaderView);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, new List<int> { item });
+                Assert.True(Pump(() => view.ClipListDataGrid.Rows.Count == 1), "clip shown");
+
+                // the user checks the dialog's first row as a hide tag and takes the dialog
+                int shown = 0;
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+                user.Tick += (o, e) =>
+                {
+                    foreach (Tag dialog in System.Windows.Forms.Application.OpenForms.OfType<Tag>().Where(d => d.Visible).ToList())
+                    {
+                        shown++;
+                        UCEditTag row = ((List<UCEditTag>)typeof(Tag).GetField("m_ucEditTags", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog))[0];
+                        ((System.Windows.Forms.ComboBox)typeof(UCEditTag).GetField("cbTag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(row)).SelectedIndex = 1;
+                        typeof(Tag).GetMethod("OK_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    }
+                };
+                user.Start();
+                Select(view, 0, 0);
+                panel.InsertTag();
+                user.Stop();
+                Assert.Equal(1, shown);
+                string hide = "\u0001" + new string('\0', 18);
+                Func<int> written = () => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT count(*) FROM PlaylistTag WHERE PlaylistElemID IN " +
+                    "(SELECT ID FROM PlaylistElem WHERE PlaylistItemID = @1)", id));
+                Assert.True(Pump(() => written() == 1), "tag written");
+
+                Assert.True(loader.LoadPlaylistBasedOnName(name), "loaded");
+                Func<CPlaylistControler, string> tags = c => c.PlaylistItem.ID.Value != id || c.PlaylistItem.PlaylistElems.Count != 1 ? "none" :
+                    string.Join(",", c.PlaylistItem.PlaylistElems[0].Value.tags.Select(t => t.Value.Param.Value));
+                Assert.True(Pump(() => tags(loader) == hide), "read back: " + tags(loader).Replace("\0", "0") + " / " + tags(panel).Replace("\0", "0"));
+            }
+            finally
+            {
+                panel.Destroy();
+                loader.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistTag WHERE PlaylistElemID IN (SELECT ID FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1)); " +
+                    "DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                int deleted;
+                db.Delete(out deleted, "DELETE FROM AssetItem WHERE AssetID = @1", asset);
+                db.Delete(out deleted, "DELETE FROM Asset WHERE ID = @1", asset);
+            }
+        }
+
         // J15: a playlist of a clip of the XT, preloaded on the player of the Control Panel linked to the XT (054's grid and
         // 144's drop: PreloadPlaylistOnThisPlayer), is made online on that XT through the SynchroDB, and the XT's player
         // holds it.
