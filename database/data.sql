@@ -12,7 +12,7 @@
 --                  RoutageMachineNum 1010 (the machine ID the XT stand-in connects under at the routing service: the
 --                  serial number, as 115 sgetPlayerChannels gives the channels' machine and 135 registers for polling),
 --                  Type 1 (StorageType.PLAYER = XT = LSM, as 010 and 051 read XT machines), State 2 (StorageState.RUN,
---                  that is Ready: 084 and 054 read a running storage as State = 2), AccessOnlyViaSDTI 0, TypeMachine 5 (CIP_REMOTE_TYPE_LSM), IpAddress 127.0.0.1, NumUser 1,
+--                  that is Ready: 084 and 054 read a running storage as State = 2), AccessOnlyViaSDTI 0, TypeMachine 0 (TOS, as the XT reports it and 132 writes it), IpAddress 127.0.0.1, NumUser 1,
 --                  AudioType 4 (139's RecorderConfiguration.CONFIG_4_REC: 137 creates timelines only on an XT with an audio
 --                  configuration, and 139 imports the audio configurations 2, 5, 9 and 10 onto it).
 --   Player 1, 2 /  PlayerItem LsmSerialNum 1010 Num 1 and 2: the two player channels (XT1 P1, XT1 P2), neither ganged
@@ -58,7 +58,7 @@ INSERT INTO dbo.Users(Type, Name, Login, Password, IsAdmin, Status, Guid, UserRi
 
 INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, AccessOnlyViaSDTI,
         TypeMachine, IpAddress, NetworkID, Accessible, CreationDate, DateLastUpdate, Guid, AudioType)
-    VALUES (1, 0, 'XT1', 1010, 1, 1, 1010, 2, 0, 5, '127.0.0.1', 0, true, now(), now(), gen_random_uuid(), 4);
+    VALUES (1, 0, 'XT1', 1010, 1, 1, 1010, 2, 0, 0, '127.0.0.1', 0, true, now(), now(), gen_random_uuid(), 4);
 
 INSERT INTO dbo.Player(ID, Name, MSUnsync, FillKeyType) VALUES (1, 'XT1 P1', 0, 0), (2, 'XT1 P2', 0, 0);
 INSERT INTO dbo.PlayerItem(LsmSerialNum, Num, Name, Online, PlayerID, Mode, Role, Guid) VALUES

@@ -34,6 +34,9 @@ namespace XtServer
         private readonly Recorder[] m_Recorders = new Recorder[16];
         private readonly DateTime m_Start = DateTime.Now;
         private IPDirectorZalneVels m_ZalneVels = new IPDirectorZalneVels();
+        // the configurations it can run (010 SetXTConfig lists them and restarts it on one), the running one first
+        private readonly XtServerConfigList m_Configs = new XtServerConfigList();
+        private uint m_ActiveConfig = 1;
         private short m_NextClipID = 1;
 
         /// <summary>One player channel: the clip or playlist element it holds and where it stands.</summary>
@@ -100,6 +103,17 @@ namespace XtServer
                 m_Players[i] = new Player();
             for (int i = 0; i < m_Recorders.Length; i++)
                 m_Recorders[i] = new Recorder();
+            string[] names = { "2REC 2PLAY", "4REC 2PLAY" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                XtServerConfigInfo config = m_Configs.XtServerConfigLst[i].Value;
+                config.ConfigId.Value = (uint)i + 1;
+                config.ConfigName.Value = names[i];
+                config.NbRecorders.Value = 2u + 2u * (uint)i;
+                config.NbPlayers.Value = 2;
+                config.NbMonosPerChannel.Value = 4;
+                config.AudioMode.Value = 0x100; // audio on (its second byte)
+            }
             global::CAVSP.SystemCommand.Event_DataReceived += OpenPort;
             _Avsp.IpRemoteCom.Event_DataReceived += (sender, e) => Receive((byte[])((object[])((RenlaNix.CEventData)e).objParameters)[0]);
         }
@@ -130,9 +144,7 @@ namespace XtServer
                         case MulticamRecCommand.FAMILLE_NUM: answered = Record(frame, message); break;
                         case MulticamSystemCommand.FAMILLE_NUM: answered = SystemCommand(frame, message); break;
                         case MulticamNetCommand.FAMILLE_NUM: answered = Net(frame, message); break;
-                        case MulticamConfigCommand.FAMILLE_NUM:
-                            answered = (frame.Commande & 0x7F) == MulticamConfigCommand.CMD_GET_MULTICAM_CONFIG_V1 && Config(frame, message);
-                            break;
+                        case MulticamConfigCommand.FAMILLE_NUM: answered = Config(frame, message); break;
                         case MulticamGPICommand.FAMILLE_NUM:
                             answered = Gpi(frame, message);
                             break;
@@ -496,9 +508,32 @@ namespace XtServer
         }
 
         /// <summary>The configuration parts of the mask asked for, which the sender keeps as the answer's selector: its users
-        /// (the IP Director's among them) control all its players and recorders.</summary>
+        /// (the IP Director's among them) control all its players and recorders. Also the configurations it can run and the
+        /// running one; a restart on one of them (SetMulticamActiveConfig) runs it with the channels asked for.</summary>
         private bool Config(CDataBufferIn _Frame, Message _Message)
         {
+            switch (_Frame.Commande & 0x7F)
+            {
+                case MulticamConfigCommand.CMD_GET_MULTICAM_CONFIG_LIST_V1:
+                    return m_Avsp.MulticamConfigRespond.ReplyGetMulticamConfigList(_Message.Machine, _Message.Application, _Message.Ticket, m_Configs) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamConfigCommand.CMD_GET_MULTICAM_ACTIVE_CONFIG_V1:
+                    return m_Avsp.MulticamConfigRespond.ReplyGetMulticamActiveConfig(_Message.Machine, _Message.Application, _Message.Ticket, m_ActiveConfig) == TorvoLinReturnCode.General.Default.OK;
+                case MulticamConfigCommand.CMD_SET_MULTICAM_ACTIVE_CONFIG_V1:
+                    object[] f = Fields(_Frame, AVSP_UInt32, AVSP_UInt32, AVSP_UInt32, AVSP_UInt32);
+                    foreach (var run in m_Configs.XtServerConfigLst)
+                        if (run.Value.ConfigId.Value == (uint)f[0] && run.Value.ConfigName.Value != "")
+                        {
+                            m_ActiveConfig = (uint)f[0];
+                            run.Value.NbRecorders.Value = (uint)f[1];
+                            run.Value.NbPlayers.Value = (uint)f[2];
+                            run.Value.NbMonosPerChannel.Value = (uint)f[3];
+                        }
+                    return false;
+                case MulticamConfigCommand.CMD_GET_MULTICAM_CONFIG_V1:
+                    break;
+                default:
+                    return false;
+            }
             ConfigMulticam config = new ConfigMulticam();
             foreach (var user in config.InfoUsers.Value.InfoUserList)
             {
@@ -543,6 +578,8 @@ namespace XtServer
                     machine.NumMulticam.ForceValue = (int)m_SerialNumber;
                     machine.Name.ForceValue = "XT " + m_SerialNumber;
                     machine.NumSDTI.ForceValue = 1;
+                    // its machine type, which the SDTI network server writes in its Storage row and 045 XTSelection lists it by
+                    machine.TypeMachine.ForceValue = RenlaNix.CIPRemoteConstants.TypeMachine.TOS;
                     machine.NumUser.ForceValue = 1;
                     machine.IpAddress.ForceValue = "127.0.0.1";
                     return m_Avsp.MulticamNetRespond.replyGetListMachine(_Message.Machine, _Message.Application, _Message.Ticket, machine) == TorvoLinReturnCode.General.Default.OK;

@@ -525,6 +525,84 @@ namespace IPDirector.Tests
             }
         }
 
+        // J21: 010's SetXTConfig dialog, opened on the XT's node, lists the configurations the XT runs, the running one
+        // marked with its parameters; a configuration clicked and Select/Restart, once its question is answered Yes, restarts
+        // the XT on it, which the dialog opened again shows running.
+        [Fact]
+        public void SetXTConfigDialogRestartsTheXTOnTheConfigurationChosen()
+        {
+            ProgramRunner.RunInProgramDomain(SetXTConfigJob);
+        }
+
+        private static void SetXTConfigJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            ChannelManager.CXTNode node = new ChannelManager.CXTNode(serial, "XT1", 1, 0, 0, 0, 0, 0, 0, (uint)serial, 0, 0);
+            Func<ChannelManager.SetXTConfig, string, System.Windows.Forms.Control> control = (d, name) => (System.Windows.Forms.Control)typeof(ChannelManager.SetXTConfig)
+                .GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+            // the dialog asks for the XT's configurations on its own connection, which opens meanwhile: once it is open,
+            // the user picks no server, then the XT again, in the server button's menu
+            Action<ChannelManager.SetXTConfig> pickTheXT = d =>
+            {
+                IpdConnection.IpdConnection connection = (IpdConnection.IpdConnection)typeof(ChannelManager.SetXTConfig).GetField("m_IpdConnection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                Assert.True(WaitForUI(() => connection.pAVSP.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)SocketStaticType.Multicam) == 7), "connected");
+                System.Windows.Forms.Control server = control(d, "btnServer");
+                foreach (Func<System.Windows.Forms.ToolStripMenuItem, bool> item in new Func<System.Windows.Forms.ToolStripMenuItem, bool>[] { i => i.Tag == null, i => i.Tag is Storage && ((Storage)i.Tag).SerialNumber.Value == serial })
+                {
+                    server.ContextMenuStrip.Show(server, 0, 0);
+                    System.Windows.Forms.ToolStripMenuItem[] items = server.ContextMenuStrip.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Where(item).ToArray();
+                    Assert.True(items.Length == 1, "menu: " + string.Join(",", server.ContextMenuStrip.Items.Cast<System.Windows.Forms.ToolStripItem>().Select(i => i.Text)));
+                    items[0].PerformClick();
+                }
+            };
+            Func<ChannelManager.SetXTConfig, string> running = d => control(d, "tbConfigName").Text.Trim() + " " + control(d, "tbRecorders").Text + "/" + control(d, "tbPlayers").Text;
+            ChannelManager.SetXTConfig dialog = new ChannelManager.SetXTConfig(node);
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 };
+            try
+            {
+                dialog.Show();
+                pickTheXT(dialog);
+                Assert.True(WaitForUI(() => running(dialog) == "2REC 2PLAY 2/2"), "the running configuration: " + running(dialog));
+                Assert.Equal("4REC 2PLAY", control(dialog, "ipdApp2").Text.Trim());
+
+                ((LorviDor.IpdButton)control(dialog, "ipdApp2")).PerformClick();
+                Assert.Equal("4REC 2PLAY 4/2", running(dialog));
+                user.Tick += (o, e) =>
+                {
+                    foreach (TORVOLINMessageBox.ZensaRo box in System.Windows.Forms.Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().Where(f => f.Visible).ToList())
+                        ((LorviDor.IpdButton)box.Controls.Find("pYesNobYes", true)[0]).PerformClick();
+                };
+                user.Start();
+                ((LorviDor.IpdButton)control(dialog, "btnSelectRestartServer")).PerformClick();
+                Assert.True(WaitForUI(() => dialog.IsDisposed || !dialog.Visible), "closed");
+
+                dialog = new ChannelManager.SetXTConfig(node);
+                dialog.Show();
+                pickTheXT(dialog);
+                Assert.True(WaitForUI(() => running(dialog) == "4REC 2PLAY 4/2"), "restarted on it: " + running(dialog));
+            }
+            finally
+            {
+                user.Dispose();
+                dialog.Close();
+            }
+        }
+
+        /// <summary>Runs the thread's messages until _Condition holds (false after 30 s).</summary>
+        private static bool WaitForUI(Func<bool> _Condition)
+        {
+            for (int i = 0; i < 600 && !_Condition(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return _Condition();
+        }
+
         /// <summary>The XT's first (or _Index) player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
         internal static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine, int _Index = 0)
         {

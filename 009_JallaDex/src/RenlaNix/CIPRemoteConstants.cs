@@ -5162,8 +5162,9 @@ namespace RenlaNix
             OFF = 22,
             OFFLINE = 23,
             OK = 24,
-            ONLINE = 25,
-            Online = 25,
+            // J21: a running XT, as the database holds it (045 XTSelection, 132 and 139 list the online XTs)
+            ONLINE = RUN,
+            Online = RUN,
             OPERATIONNAL = 26,
             OPERATIONNELLE = 27,
             Ready = RUN,   // a running XT: 115 lists the channels of a Ready storage, its OCX player those of a RUN one
@@ -5230,7 +5231,7 @@ namespace RenlaNix
             FOLDER = 17,
             FTP = 18,
             IP = 19,
-            IPSERVER_XT = 20,
+            IPSERVER_XT = 1, // J21: the XT, which 045's XTSelection lists for 010's SetXTConfig
             Jog = 21,
             Local = 22,
             LOCALINTERNAL = 23,
@@ -5899,7 +5900,7 @@ namespace RenlaNix
             Strada = 31,
             Subtitling = 32,
             TORBETOR = 33,
-            TOS = 34,
+            TOS = Unknown, // J21: the XT's machine as the XT reports it (NetInfoMachine's two-bit field, written in Storage by 132), which 045 XTSelection lists
             TYPE_MACHINE_IFMS = 35,
             TYPE_MACHINE_P2 = 36,
             TYPE_VDOC = 37,
