@@ -89,20 +89,7 @@ namespace IPDirector.Tests
                 main.Show();
                 Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
                 LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, Directory) VALUES (@1, " + (byte)RenlaNix.CIPRemoteConstants.XFileBackupType.XML + ", '" + folder + "/')", name);
-                // a clip of the XT in the database: its hi-res asset item, ID 101A
-                LegacyDatabaseJobsTests.Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
-                LegacyDatabaseJobsTests.Sql("INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status, BorneIn, BorneOut, IsTrain, ClipMaterialID, VarID, "
-                    + "ClipLouthID, MaterialCreationDate, AssetItemTodTCIn, AssetItemTodTCOut, AssetItemTodLimitIn, AssetItemTodLimitOut, VideoFormat, CameraPref) SELECT ID, Name, "
-                    + (byte)RenlaNix.CIPRemoteConstants.AssetItemType.CLIP + ", " + (byte)RenlaNix.CIPRemoteConstants.Mode.HIRES
-                    + ", 1234, 101, 'A', 1, 1, 0, 500, 0, 'MATERIAL1', 'VARID1', 'UMID1', GETDATE(), 100, 400, 0, 500, 0, 0 FROM Asset WHERE Name = @1", name);
-                int asset = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT ID FROM Asset WHERE Name = @1", name));
-
-                ToolStripMenuItem sendToMenu = new ToolStripMenuItem("Send to");
-                IpdContextMenu.SendTo sendTo = new IpdContextMenu.SendTo(sendToMenu, null, RenlaNix.CIPRemoteConstants.GridElementType.ASSET);
-                sendTo.ListID = new List<int> { asset };
-                sendTo.ParentControl = main;
-                new ContextMenuStrip { Items = { sendToMenu } }.Show(main, 10, 10);
-                sendToMenu.ShowDropDown();
+                ToolStripMenuItem sendToMenu = SendToMenuOfAClip(main, name);
                 sendToMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(item => item.Text == name).PerformClick();
 
                 Stopwatch watch = Stopwatch.StartNew();
@@ -119,6 +106,111 @@ namespace IPDirector.Tests
             {
                 LegacyDatabaseJobsTests.Sql("DELETE FROM TargetHistoryJob WHERE TargetName = @1; DELETE FROM Target WHERE Name = @1; "
                     + "DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+                Directory.Delete(folder, true);
+                main.Disconnect(true);
+                main.Dispose();
+            }
+        }
+
+        // a clip of the XT in the database (its hi-res asset item, ID 101A, on the storage XT1) and the Send To menu
+        // that the panels' context menus hold for it (045's SendTo, on an asset), opened
+        private static ToolStripMenuItem SendToMenuOfAClip(FrmIpDirector main, string name)
+        {
+            LegacyDatabaseJobsTests.Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+            LegacyDatabaseJobsTests.Sql("INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status, BorneIn, BorneOut, IsTrain, ClipMaterialID, VarID, "
+                + "ClipLouthID, MaterialCreationDate, AssetItemTodTCIn, AssetItemTodTCOut, AssetItemTodLimitIn, AssetItemTodLimitOut, VideoFormat, CameraPref, StorageID) SELECT ID, Name, "
+                + (byte)RenlaNix.CIPRemoteConstants.AssetItemType.CLIP + ", " + (byte)RenlaNix.CIPRemoteConstants.Mode.HIRES
+                + ", 1010, 101, 'A', 1, 1, 0, 500, 0, 'MATERIAL1', 'VARID1', 'UMID1', GETDATE(), 100, 400, 0, 500, 0, 0, (SELECT ID FROM Storage WHERE Name = 'XT1') FROM Asset WHERE Name = @1", name);
+            ToolStripMenuItem sendToMenu = new ToolStripMenuItem("Send to");
+            IpdContextMenu.SendTo sendTo = new IpdContextMenu.SendTo(sendToMenu, null, RenlaNix.CIPRemoteConstants.GridElementType.ASSET);
+            sendTo.ListID = new List<int> { Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT ID FROM Asset WHERE Name = @1", name)) };
+            sendTo.ParentControl = main;
+            new ContextMenuStrip { Items = { sendToMenu } }.Show(main, 10, 10);
+            sendToMenu.ShowDropDown();
+            return sendToMenu;
+        }
+
+        // J34: the Send To menu lists the XT targets and the groups of targets that the Remote Installer's configuration
+        // editor writes (Target.Type 4 and 6). A clip sent to a group goes to each target of the group: here an XML
+        // target, in whose folder 150 writes the clip's XtLink file. A clip sent to an XT target goes through 150's
+        // archive thread to the check of the target's XFile unit, whose folder's write rights 009 CPing.DirectoryWritable
+        // reads from Windows access control lists (Mono throws; the folder counts as not writable): that unit's error
+        // shows, and no job is written.
+        [Fact]
+        public void SendToAGroupReachesItsTargetsAndSendToAnXtTargetStopsAtTheXFileWriteCheck()
+        {
+            ProgramRunner.RunInProgramDomain(XtTargetAndGroupJob);
+        }
+
+        private static void XtTargetAndGroupJob()
+        {
+            const string NotWritable = "XFILEMANAGER_ERROR_XMLUNITDIRECTORYNOTWRITABLE";
+            string name = "XT target " + Guid.NewGuid().ToString("N").Substring(0, 8), group = name + " group", xml = name + " XML";
+            string folder = Path.Combine(Path.GetTempPath(), name.Replace(' ', '_'));
+            Directory.CreateDirectory(folder);
+            LegacyDatabaseJobsTests.Sql("INSERT INTO RessourcesErrorStrings (Key, CodeKey, English, Category, InTaskBar, InPopup, InLogFile, WithOSB, BroadCastError, CanRetry) "
+                + "VALUES (@1, 8323074, 'The XFile folder %1 is not writable', 0, false, true, false, false, false, false)", NotWritable);
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyTransferMonitoringTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FrmIpDirector main = new FrmIpDirector(connection);
+            try
+            {
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+                // the targets as 124's configuration editor writes them: an XT target on an XFile unit, an XML target and
+                // a group of the XML target
+                LegacyDatabaseJobsTests.Sql("INSERT INTO XMLUnit(Name, BackupPath, XFileAlive, BackupUnitType) VALUES (@1, '" + folder + "/', true, "
+                    + (byte)RenlaNix.CIPRemoteConstants.XFileBackupUnitType.DiskBaseUnit + ")", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, XMLUnitID, XT_IPAddress1, XT_Port1) SELECT @1, 4, ID, '127.0.0.1', 21 FROM XMLUnit WHERE Name = @1", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, Directory) VALUES (@1, 5, '" + folder + "/')", xml);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type) VALUES (@1, 6)", group);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO TargetGroup(TargetGroupID, TargetID) SELECT g.ID, t.ID FROM Target g, Target t WHERE g.Name LIKE @1 AND g.Type = 6 AND t.Name LIKE @1 AND t.Type = 5", name + " %");
+
+                ToolStripMenuItem sendToMenu = SendToMenuOfAClip(main, name);
+                ToolStripMenuItem xtItem = sendToMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == name);
+                sendToMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == group).PerformClick();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (Directory.GetFiles(folder, "*.xml").Length == 0 && watch.ElapsedMilliseconds < 30000)
+                    Application.DoEvents();
+                XmlDocument xtLink = new XmlDocument();
+                xtLink.Load(Directory.GetFiles(folder, "*.xml").Single());
+                Assert.Equal("101", xtLink.SelectSingleNode("/XtLink/ClipNumber").InnerText);
+
+                // the unit's error is a popup: it is read and answered from another thread, as a user does (the boxes of
+                // other messages are answered too)
+                string shown = null;
+                new Thread(delegate ()
+                {
+                    while (shown == null || !shown.StartsWith("The XFile folder"))
+                    {
+                        TORVOLINMessageBox.ZensaRo box = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                        if (box == null)
+                            return;
+                        try
+                        {
+                            box.Invoke(new MethodInvoker(delegate
+                            {
+                                shown = box.Controls.Find("lMessage", true).Single().Text;
+                                box.DialogResult = DialogResult.OK;
+                            }));
+                        }
+                        catch (ObjectDisposedException) { } // a box closed meanwhile
+                        catch (InvalidOperationException) { }
+                    }
+                }) { IsBackground = true }.Start();
+                xtItem.PerformClick();
+                watch.Restart();
+                while ((shown == null || !shown.StartsWith("The XFile folder")) && watch.ElapsedMilliseconds < 30000)
+                    Application.DoEvents();
+                Assert.Equal("The XFile folder " + folder + "/ is not writable", shown);
+                Assert.Null(LegacyDatabaseJobsTests.Sql("SELECT ID FROM TargetHistoryJob WHERE TargetName = @1", name));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM TargetHistoryJob WHERE TargetName LIKE @1; DELETE FROM TargetGroup WHERE TargetGroupID IN (SELECT ID FROM Target WHERE Name LIKE @1); "
+                    + "DELETE FROM Target WHERE Name LIKE @1; DELETE FROM XMLUnit WHERE Name LIKE @1; DELETE FROM AssetItem WHERE Name LIKE @1; DELETE FROM Asset WHERE Name LIKE @1; SELECT 0", name + "%");
+                LegacyDatabaseJobsTests.Sql("DELETE FROM RessourcesErrorStrings WHERE Key = @1; SELECT 0", NotWritable);
                 Directory.Delete(folder, true);
                 main.Disconnect(true);
                 main.Dispose();

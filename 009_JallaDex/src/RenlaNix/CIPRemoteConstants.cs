@@ -476,7 +476,7 @@ namespace RenlaNix
             NEARLINE = 91,
             Nearline = 91,
             NextContent = 92,
-            NORMAL = 93,
+            NORMAL = CLIP, // 150 sends, and finds the storage of, a clip's asset item by this type
             NORMAL_VIDEO = 94,
             OG = 95,
             ONLINE = 96,
@@ -6439,9 +6439,9 @@ namespace RenlaNix
             XFileBackupUnknown = 1,
             ALLIANCE = 2,
             ARCHIVE = 3,
-            ARCHIVE_HD = 4,
+            ARCHIVE_HD = 103,
             ARCHIVE_SD = 102,
-            BACKUP_CART = 6,
+            BACKUP_CART = 104,
             BackupNode = 7,
             BackupUnit = 8,
             BigBackup = 9,
@@ -6455,8 +6455,8 @@ namespace RenlaNix
             CleanEdit = 15,
             CLEAN_EDIT_DB = 16,
             COMPRESSION_ENGINE = 17,
-            COPYGIGE = 18,
-            CopyGigE = 18,
+            COPYGIGE = XFILE_BACKUP_TYPE_XT,
+            CopyGigE = XFILE_BACKUP_TYPE_XT,
             DEMAIN = 19,
             Edius = 20,
             ENUM_XFILE_BACKUP_TYPE_BRAVEREN = 21,
@@ -6482,9 +6482,9 @@ namespace RenlaNix
             Ftp = 40,
             FTP_BACKUP = 41,
             GALAXY = 42,
-            Gigabit = 43,
-            GROUP = 44,
-            Group = 44,
+            Gigabit = XFILE_BACKUP_TYPE_XT,
+            GROUP = XFILE_BACKUP_TYPE_GROUP,
+            Group = XFILE_BACKUP_TYPE_GROUP,
             HighResSet = 45,
             IMPORT_ARCHIVE = 46,
             IMPORTOMNEON_ARCHIVE = 47,
@@ -6529,19 +6529,19 @@ namespace RenlaNix
             XFILE_BACKUP_TYPE_ARCHIVE = 86,
             XFILE_BACKUP_TYPE_CLEANEDIT = 87,
             XFILE_BACKUP_TYPE_FCP = 88,
-            XFILE_BACKUP_TYPE_GROUP = 89,
+            XFILE_BACKUP_TYPE_GROUP = 6, // 124's configuration editor reads and writes the group targets as Target.Type 6
             XFILE_BACKUP_TYPE_XML = XML, // 045's Send To lists by this name the XML targets that 150's archive thread sends as XML
-            XFILE_BACKUP_TYPE_XT = 91,
+            XFILE_BACKUP_TYPE_XT = 4, // 124's configuration editor reads and writes the XT targets as Target.Type 4; 150 copies to another XT by a target of that type
             XML = 5, // 124's configuration editor reads and writes the XML targets as Target.Type 5
             Xml = XML,
             XML_DRIVE = 93,
             XPORT = 94,
             XSEND = 95,
-            XT = 96,
+            XT = XFILE_BACKUP_TYPE_XT,
             XT_ACCESS = 97,
-            XTCopy = 98,
+            XTCopy = XFILE_BACKUP_TYPE_XT,
             XT_FILE_MANAGER = XML, // 150 gives the job of a target of this type, the XML target whose XtLink file it writes in the target's directory, its transfer type by this name
-            XT_FTP_BACKUP = 100,
+            XT_FTP_BACKUP = XFILE_BACKUP_TYPE_XT, // 150 writes the XT address, port, FTP login and password of the target of this type, the fields of 124's XT targets
             XtremiaController = 101,
         }
 
@@ -6627,7 +6627,7 @@ namespace RenlaNix
 
         public enum XFileTargetType : byte
         {
-            GROUP = 0,
+            GROUP = (byte)XFileBackupType.XFILE_BACKUP_TYPE_GROUP, // the group targets' Target.Type
         }
 
         public enum XFileThumbnailUnitType : byte
