@@ -92,11 +92,7 @@ namespace IPDirector.Tests
                 ToolStripMenuItem sendToMenu = SendToMenuOfAClip(main, name);
                 sendToMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(item => item.Text == name).PerformClick();
 
-                Stopwatch watch = Stopwatch.StartNew();
-                while (Directory.GetFiles(folder, "*.xml").Length == 0 && watch.ElapsedMilliseconds < 30000)
-                    Application.DoEvents();
-                XmlDocument xtLink = new XmlDocument();
-                xtLink.Load(Directory.GetFiles(folder, "*.xml").Single());
+                XmlDocument xtLink = XtLinkFileIn(folder);
                 Assert.Equal("101", xtLink.SelectSingleNode("/XtLink/ClipNumber").InnerText);
                 Assert.Equal("MATERIAL1", xtLink.SelectSingleNode("/XtLink/MaterialID").InnerText);
                 Assert.Equal((int)RenlaNix.CIPRemoteConstants.TargetJobHistoryStatus.DONE_SUCCESS,
@@ -109,6 +105,24 @@ namespace IPDirector.Tests
                 Directory.Delete(folder, true);
                 main.Disconnect(true);
                 main.Dispose();
+            }
+        }
+
+        /// <summary>The XtLink file a send writes in the folder, once it is written whole (30 s at most).</summary>
+        private static XmlDocument XtLinkFileIn(string folder)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (true)
+            {
+                Application.DoEvents();
+                string[] files = Directory.GetFiles(folder, "*.xml");
+                try
+                {
+                    XmlDocument xtLink = new XmlDocument();
+                    xtLink.Load(files.Single());
+                    return xtLink;
+                }
+                catch (Exception) when (watch.ElapsedMilliseconds < 30000) { Thread.Sleep(100); }
             }
         }
 
@@ -170,11 +184,7 @@ namespace IPDirector.Tests
                 ToolStripMenuItem sendToMenu = SendToMenuOfAClip(main, name);
                 ToolStripMenuItem xtItem = sendToMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == name);
                 sendToMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == group).PerformClick();
-                Stopwatch watch = Stopwatch.StartNew();
-                while (Directory.GetFiles(folder, "*.xml").Length == 0 && watch.ElapsedMilliseconds < 30000)
-                    Application.DoEvents();
-                XmlDocument xtLink = new XmlDocument();
-                xtLink.Load(Directory.GetFiles(folder, "*.xml").Single());
+                XmlDocument xtLink = XtLinkFileIn(folder);
                 Assert.Equal("101", xtLink.SelectSingleNode("/XtLink/ClipNumber").InnerText);
 
                 // the unit's error is a popup: it is read and answered from another thread, as a user does (the boxes of
@@ -200,7 +210,7 @@ namespace IPDirector.Tests
                     }
                 }) { IsBackground = true }.Start();
                 xtItem.PerformClick();
-                watch.Restart();
+                Stopwatch watch = Stopwatch.StartNew();
                 while ((shown == null || !shown.StartsWith("The XFile folder")) && watch.ElapsedMilliseconds < 30000)
                     Application.DoEvents();
                 Assert.Equal("The XFile folder " + folder + "/ is not writable", shown);
