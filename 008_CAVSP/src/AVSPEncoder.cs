@@ -293,7 +293,8 @@ namespace CAVSP
         /// byte[] (a field selector) after a one-byte length; int[], string[] and Guid[] after an
         /// Int32 count; string as CConvert.StringToByteArray; DateTime as its ticks; bool and enums
         /// as one byte; the data objects (TimeStamp, Version, clips, playlists ...) by their ToByte.
-        /// A null field or a type without a layout gives ERROR_WHILE_ENCODING and no frame.
+        /// A slot the sender leaves unwritten (null: 008's and 100's timeline preload skip one) takes no bytes; a type
+        /// without a layout gives ERROR_WHILE_ENCODING and no frame.
         /// </summary>
         public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode Encode(bool _UsedUnicode, object[] _aObjectData, out byte[] _EncodedData)
         {
@@ -303,6 +304,7 @@ namespace CAVSP
             {
                 foreach (object l_Data in _aObjectData)
                 {
+                    if (l_Data == null) continue;
                     if (l_Data is byte) l_Bytes.Add((byte)l_Data);
                     else if (l_Data is bool) l_Bytes.Add((bool)l_Data ? (byte)1 : (byte)0);
                     else if (l_Data is Enum) l_Bytes.Add(Convert.ToByte(l_Data));
@@ -339,9 +341,9 @@ namespace CAVSP
                     else
                     {
                         // The data objects write themselves; their FromByte reads the same bytes.
-                        System.Reflection.MethodInfo l_ToByte = l_Data == null ? null : l_Data.GetType().GetMethod("ToByte", Type.EmptyTypes);
+                        System.Reflection.MethodInfo l_ToByte = l_Data.GetType().GetMethod("ToByte", Type.EmptyTypes);
                         if (l_ToByte == null || l_ToByte.ReturnType != typeof(byte[]))
-                            throw new ArgumentException("No AVSP layout for " + (l_Data == null ? "null" : l_Data.GetType().FullName));
+                            throw new ArgumentException("No AVSP layout for " + l_Data.GetType().FullName);
                         l_Bytes.AddRange((byte[])l_ToByte.Invoke(l_Data, null));
                     }
                 }

@@ -3,7 +3,7 @@
 // stack (047 IpdConnection, 008 CAVSP, which also answers OpenPort and Ping; the XT answers OpenPort after it with its
 // serial number and user number, which the clients look its clips up by), under the machine ID that the routing
 // service gives the Multicam socket (its serial number, given to both by stubs/start-avsp.sh from the database).
-// It keeps the state of its channels (loaded clip or playlist, position, speed, marks, record state, the clips it
+// It keeps the state of its channels (loaded clip, playlist or timeline, position, speed, marks, record state, the clips it
 // has recorded) and answers the Multicam*Command messages with the project's own encoder and Respond classes.
 using System;
 using System.Collections.Generic;
@@ -36,11 +36,13 @@ namespace XtServer
         private IPDirectorZalneVels m_ZalneVels = new IPDirectorZalneVels();
         private short m_NextClipID = 1;
 
-        /// <summary>One player channel: the clip or playlist element it holds and where it stands.</summary>
+        /// <summary>One player channel: the clip, playlist element or timeline it holds and where it stands.</summary>
         public class Player
         {
             public IDLSMEx Clip = new IDLSMEx();
             public byte NumPLst;
+            public bool TimeLine;
+            public byte NumTL;
             public short PosElem;
             public uint LimitIn, LimitOut;
             public TimeCode In, Out;
@@ -227,6 +229,7 @@ namespace XtServer
                     {
                         player.Clip = (IDLSMEx)((IDLSMEx)f[1]).Clone();
                         player.NumPLst = 0;
+                        player.TimeLine = false;
                         player.LimitIn = (uint)f[4];
                         player.LimitOut = (uint)f[5];
                         player.Field = (uint)f[2];
@@ -242,6 +245,7 @@ namespace XtServer
                     {
                         player.Clip = (IDLSMEx)((IDLSMEx)f[1]).Clone();
                         player.NumPLst = 0;
+                        player.TimeLine = false;
                         player.LimitIn = f[3] == null || ((TimeCode)f[3]).IsNull ? 0 : ((TimeCode)f[3]).ToIRQ();
                         player.LimitOut = f[4] == null || ((TimeCode)f[4]).IsNull ? 0 : ((TimeCode)f[4]).ToIRQ();
                         player.Field = ((TimeCode)f[2]).ToIRQ();
@@ -256,9 +260,26 @@ namespace XtServer
                     {
                         player.Clip = new IDLSMEx();
                         player.NumPLst = (byte)f[1];
+                        player.TimeLine = false;
                         player.PosElem = (short)(ushort)f[2];
                         player.LimitIn = player.LimitOut = 0;
                         player.Field = (uint)f[3];
+                        player.SetSpeed((byte)f[7] != 0 ? (short)f[8] : (short)0, (ushort)f[9]);
+                    }
+                    break;
+                case MulticamPlayCommand.CMD_PRELOAD_TL_V1:
+                    // the timeline of the number cued (or played) at its field, as 008 sends it: the slot it leaves
+                    // unwritten takes no bytes, so the field follows the position
+                    f = Fields(_Frame, AVSP_byte, AVSP_byte, AVSP_Int16, AVSP_Int32, AVSP_byte, AVSP_byte, AVSP_byte, AVSP_byte, AVSP_Int16, AVSP_UInt16);
+                    foreach (Player player in Masked(m_Players, (byte)f[0]))
+                    {
+                        player.Clip = new IDLSMEx();
+                        player.NumPLst = 0;
+                        player.TimeLine = true;
+                        player.NumTL = (byte)f[1];
+                        player.PosElem = (short)f[2];
+                        player.LimitIn = player.LimitOut = 0;
+                        player.Field = (uint)(int)f[3];
                         player.SetSpeed((byte)f[7] != 0 ? (short)f[8] : (short)0, (ushort)f[9]);
                     }
                     break;
@@ -303,7 +324,19 @@ namespace XtServer
                     }
                     break;
                 case MulticamPlayCommand.CMD_GET_INFO_TIME_LINE_V1:
-                    return Reply(_Message, MulticamPlayRespond.FAMILLE_NUM, MulticamPlayRespond.CMD_REPLY_GET_INFO_TIME_LINE_V1, new InfoTimeLine());
+                    // a program for each player holding a timeline: the player's index, the timeline and its now-line
+                    InfoTimeLine timeLines = new InfoTimeLine();
+                    for (int i = 0; i < m_Players.Length; i++)
+                    {
+                        if (!m_Players[i].TimeLine)
+                            continue;
+                        InfoPgm pgm = new InfoPgm();
+                        pgm.NumPgm.ForceValue = (byte)i;
+                        pgm.NumTL.ForceValue = m_Players[i].NumTL;
+                        pgm.NowLine.ForceValue = m_Players[i].Field;
+                        timeLines.Pgms.Add(pgm);
+                    }
+                    return Reply(_Message, MulticamPlayRespond.FAMILLE_NUM, MulticamPlayRespond.CMD_REPLY_GET_INFO_TIME_LINE_V1, timeLines);
             }
             return false;
         }
@@ -341,7 +374,8 @@ namespace XtServer
                 // the state nibble (0x04 cued, 0x08 playing, none when empty) under FLG_STA_DIFF, a playlist loaded
                 // (115 XTStateMachine, 135 StatusPollingSynchroDBServer)
                 infoPlayer.Status.ForceValue = (byte)((player.NumPLst != 0 ? 0x80 : 0x00)
-                    | (player.NumPLst == 0 && player.Clip.LsmID.Value == 0 ? 0x00 : player.SpeedN != 0 ? 0x08 : 0x04));
+                    | (player.NumPLst == 0 && player.Clip.LsmID.Value == 0 && !player.TimeLine ? 0x00 : player.SpeedN != 0 ? 0x08 : 0x04));
+                infoPlayer.IsTimeLine.ForceValue = (byte)(player.TimeLine ? 1 : 0);
                 infoPlayer.Field.ForceValue = field;
                 infoPlayer.Tc.ForceValue = TcInfo(field);
                 infoPlayer.SpeedN.ForceValue = player.SpeedN;

@@ -111,7 +111,7 @@ namespace IPDirector.Tests
             return _b.IRQIn.ToIRQWithDate() + _b.IRQDuration.ToIRQWithDate();
         }
 
-        // 142/141: a ripple insert before the second clip pushes it and every later clip by one
+        // 142/141 (J131): a ripple insert before the second clip pushes it and every later clip by one
         // amount, so the second clip follows the inserted one directly and the timeline ends that
         // much later; an overwrite at the same place leaves the later clips where they were.
         [Fact]
@@ -149,7 +149,7 @@ namespace IPDirector.Tests
             Assert.Equal(otherThirdIn, otherThird.IRQIn.ToIRQWithDate());
         }
 
-        // 142: deleting a clip in insert mode closes the gap (the next clip starts where the
+        // 142/141 (J131): deleting a clip in insert mode closes the gap (the next clip starts where the
         // deleted one did); in overwrite mode a black clip of the same length takes its place.
         [Fact]
         public void DeleteBlocks_InsertClosesTheGap_OverwriteLeavesBlack()
@@ -258,6 +258,85 @@ namespace IPDirector.Tests
             }
         }
 
+        // 139 (J24): a playlist of two clips of the XT made a timeline (convertPlaylistIntoTimeline, as 116's playlist
+        // menu does): its dialog lists the XT and takes the timeline's name, and the SynchroDB that manages the XT writes
+        // the timeline there. (The stand-in puts in only elements that carry their clip's ID and train time codes, which
+        // the elements 116 appends do not hold, so no clip is checked.)
+        [Fact]
+        public void PlaylistConvertedIntoATimelineOfItsClipsThroughTheSynchroDB()
+        {
+            ProgramRunner.RunInProgramDomain(ConvertJob);
+        }
+
+        private static void ConvertJob()
+        {
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("J24");
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(connection);
+            Assert.True(SpinWait.SpinUntil(() => connection.pAVSP.IsConnected, 60000), "AVSP");
+            System.IntPtr handle = main.Handle;
+            int numUser = System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT NumUser FROM Storage WHERE SerialNumber = @1", 1010));
+            int[] items = new int[2], assets = new int[2];
+            short lsmID = LegacyPlayerControlTests.SaveClip(db, 1010, numUser, 600, out items[0], out assets[0]);
+            LegacyPlayerControlTests.SaveClip(db, 1010, numUser, (short)(lsmID + 1), out items[1], out assets[1]);
+            string name = "J24 " + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            PlaylistControler.CPlaylistControler panel = new PlaylistControler.CPlaylistControler(view);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(PlaylistControler.CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                PlaylistControler.PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, new List<int> { items[0], items[1] });
+                Assert.True(Until(() => System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT COUNT(*) FROM PlaylistElem WHERE PlaylistItemID = @1", id)) == 2), "appended");
+                // the playlist as the XT holds it: its number there
+                LegacyDatabaseJobsTests.Sql("UPDATE PlaylistItem SET LsmSerialNum = 1010, LsmPlaylistNum = 99 WHERE ID = @1; SELECT 0", id);
+
+                bool typed = false;
+                System.Windows.Forms.Timer typing = new System.Windows.Forms.Timer { Interval = 200 };
+                typing.Tick += delegate
+                {
+                    FormConvertPlaylist dialog = System.Windows.Forms.Application.OpenForms.OfType<FormConvertPlaylist>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null)
+                        return;
+                    typing.Stop();
+                    System.Windows.Forms.Control box = dialog.Controls.Find("tbName", true).Single();
+                    box.Text = name + " TL";
+                    typeof(System.Windows.Forms.Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(box, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.L) });
+                    typed = true;
+                    ((System.Windows.Forms.IButtonControl)dialog.Controls.Find("btOK", true).Single()).PerformClick();
+                };
+                typing.Start();
+                TimeLineDBManager.TimeLineDBMgr.convertPlaylistIntoTimeline(id, 1010);
+                typing.Dispose();
+                Assert.True(typed, "dialog");
+                int timeline = TimelineOf("SELECT ID FROM Timeline WHERE Name = @1", name + " TL");
+                Assert.NotEqual(-1, timeline);
+                Assert.Equal(1010, System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT LsmSerialNum FROM Timeline WHERE ID = @1", timeline)));
+                TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(timeline);
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                int deleted;
+                foreach (int asset in assets)
+                {
+                    db.Delete(out deleted, "DELETE FROM AssetItem WHERE AssetID = @1", asset);
+                    db.Delete(out deleted, "DELETE FROM Asset WHERE ID = @1", asset);
+                }
+            }
+        }
+
         // 089 (J137): the locators of a timeline as the timeline screen keeps them (a LocatorManager on the timeline, each
         // locator on one of its elements): two added out of time order come back from the database in order, the same
         // one again is refused, previous and next go from one to the other, and a deleted one is gone from the database.
@@ -310,14 +389,18 @@ namespace IPDirector.Tests
         // window, registered with 046's component manager, its controller joined to its engine (138's TleView). Its
         // channel menu's choice (SetChannel) links the XT's player pair (010's lookup of the online players), a
         // timeline of that XT saved in the database loads into the engine, and a clip inserted into it through the
-        // controller's undo list (AddCommand, the XT stand-in acknowledging the command) is undone and redone.
+        // controller's undo list (AddCommand, the XT stand-in acknowledging the command) is undone and redone. The
+        // timeline is cued at a field on the XT's player (PreloadTimeLine, 008's CMD_PRELOAD_TL_V1) and played from
+        // another; the timeline menu's Send to bin puts it in the bin ticked in its dialog.
         [Fact]
         public void TimelineEditor_LinksTheXtLoadsATimelineAndUndoesAnInsert()
         {
-            ProgramRunner.RunInProgramDomain(TimelineEditorJob);
+            ProgramRunner.RunInProgramDomain(() => WithEditor(TimelineEditorJob));
         }
 
-        private static void TimelineEditorJob()
+        /// <summary>The editor opened from the main window's code behind the gate, linked to the XT 1010 and the timeline
+        /// saved there loaded into its engine; then _Job.</summary>
+        private static void WithEditor(System.Action<TimeLine.TimeLineController, Timeline> _Job)
         {
             IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("J22");
             JallaDex.JallaDex.RessourceManager.Initialize();
@@ -339,35 +422,14 @@ namespace IPDirector.Tests
                 Assert.NotNull(controller.TLEController);
 
                 controller.SetChannel(1010, 1);
-                for (int i = 0; i < 100 && !(controller.PlayerControler.IsLinkedToPGM && controller.PlayerControler2.IsLinkedToPGM); i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    Thread.Sleep(100);
-                }
+                Until(() => controller.PlayerControler.IsLinkedToPGM && controller.PlayerControler2.IsLinkedToPGM);
                 Assert.True(controller.PlayerControler.IsLinkedToPGM && controller.PlayerControler2.IsLinkedToPGM, "linked");
                 Assert.Equal(1010, controller.PlayerControler.PlayerSerialNumber);
                 Assert.Equal(2, controller.PlayerControler2.CurrentChannelInfo.ChannelNum);
 
                 controller.LoadTimeLine(stored.ID.Value);
-                IpEditTLEController engine = controller.TLEController;
-                Assert.Equal(stored.Name.Value, engine.getTimeline().TimeLineReference.Name.Value);
-
-                // a clip inserted at the now-line in insert mode (the engine's Insert/Overwrite button) as the timeline menu
-                // inserts one (AddBlankClip), then undone and redone
-                engine.TleConfig.InsertMode = TimeLineConstants.Modes.InsertMode;
-                engine.PerformTimeLineBackup();
-                TimelineElem clip = TleBlock.DuplicateElem(stored.Tracks[0].Elems[0]);
-                clip.IRQIn.Value = engine.GetNowLineIRQ();
-                TimeLineObjects.Commands.InsertElemCommand insert = new TimeLineObjects.Commands.InsertElemCommand(clip, engine.getInsertMode(), (int)engine.GetNowLineIRQ(), -1, engine.GetSelectedTracks(), engine.GetSelectedTracks(), false);
-                insert.ToSend = true;
-                insert.Ticket = uint.MaxValue;
-                Assert.True(engine.PerformSetCommand(insert), "insert");
-                Assert.Equal(new uint[] { 0, 3000, 6000, 10000 }, engine.getTimeline().TrackList[0].BlockList.Select(b => b.IRQIn.ToIRQWithDate()).ToArray());
-                controller.Undo();
-                Assert.Equal(3, engine.getTimeline().TrackList[0].BlockList.Count);
-                controller.Redo();
-                Assert.Equal(4, engine.getTimeline().TrackList[0].BlockList.Count);
-
+                Assert.Equal(stored.Name.Value, controller.TLEController.getTimeline().TimeLineReference.Name.Value);
+                _Job(controller, stored);
             }
             finally
             {
@@ -377,7 +439,136 @@ namespace IPDirector.Tests
             }
         }
 
-        // 138/141: the play keys step the player's speed through the configured steps, as the
+        /// <summary>Waits, the program's messages handled, up to 20 s for _Condition.</summary>
+        private static bool Until(System.Func<bool> _Condition)
+        {
+            for (int i = 0; i < 200 && !_Condition(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return _Condition();
+        }
+
+        /// <summary>The timeline menu's item _Item clicked.</summary>
+        private static void Menu(TimeLine.TimeLineController _Controller, TimeLineConstants.TimeLineManagementItem _Item)
+        {
+            _Controller.ContextMenuGal_ItemClicked(null, new System.Windows.Forms.ToolStripItemClickedEventArgs(new System.Windows.Forms.ToolStripMenuItem { Tag = _Item }));
+        }
+
+        private static void TimelineEditorJob(TimeLine.TimeLineController controller, Timeline stored)
+        {
+            IpEditTLEController engine = controller.TLEController;
+            // a clip inserted at the now-line in insert mode (the engine's Insert/Overwrite button) as the timeline menu
+            // inserts one (AddBlankClip), then undone and redone
+            engine.TleConfig.InsertMode = TimeLineConstants.Modes.InsertMode;
+            engine.PerformTimeLineBackup();
+            TimelineElem clip = TleBlock.DuplicateElem(stored.Tracks[0].Elems[0]);
+            clip.IRQIn.Value = engine.GetNowLineIRQ();
+            TimeLineObjects.Commands.InsertElemCommand insert = new TimeLineObjects.Commands.InsertElemCommand(clip, engine.getInsertMode(), (int)engine.GetNowLineIRQ(), -1, engine.GetSelectedTracks(), engine.GetSelectedTracks(), false);
+            insert.ToSend = true;
+            insert.Ticket = uint.MaxValue;
+            Assert.True(engine.PerformSetCommand(insert), "insert");
+            Assert.Equal(new uint[] { 0, 3000, 6000, 10000 }, engine.getTimeline().TrackList[0].BlockList.Select(b => b.IRQIn.ToIRQWithDate()).ToArray());
+            controller.Undo();
+            Assert.Equal(3, engine.getTimeline().TrackList[0].BlockList.Count);
+            controller.Redo();
+            Assert.Equal(4, engine.getTimeline().TrackList[0].BlockList.Count);
+
+            // the timeline cued on the XT's player at a field (the XT's state as the code reads it), then played from another
+            // (the timeline bar's play at a time code)
+            PlayerControler.CPlayerControler player = controller.PlayerControler;
+            CAVSP.CAVSP avsp = ErrorManager.CErrorManager.AVSP;
+            InfoPlayer onXT = null;
+            controller.PreloadTimeLine(3000);
+            Assert.True(Until(() => (onXT = LegacyPlayerControlTests.XtPlayer(avsp, player.MachineID)) != null && onXT.IsTimeLine.Value == 1 && onXT.Field.Value == 3000 && onXT.SpeedN.Value == 0), "cued");
+            controller.PreloadTimeLineAndPlay(6000);
+            Assert.True(Until(() => (onXT = LegacyPlayerControlTests.XtPlayer(avsp, player.MachineID)) != null && onXT.SpeedN.Value != 0 && onXT.Field.Value > 6000), "playing");
+
+            // Send to bin: the dialog lists the bins; the one ticked gets the timeline
+            string name = stored.Name.Value;
+            int root = System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+            int bin;
+            Assert.True(BinManager.BinManager.Instance.NewBin(root, name, out bin, true) == TorvoLinReturnCode.General.Default.OK, "bin");
+            try
+            {
+                // the bin manager learns of the new bin by its notification, as the explorer's tree does
+                Assert.True(Until(() => BinManager.BinManager.Instance.GetBin(bin) != null), "bin known");
+                Menu(controller, TimeLineConstants.TimeLineManagementItem.SendToBin);
+                TimeLine.FormSendToBin sendTo = System.Windows.Forms.Application.OpenForms.OfType<TimeLine.FormSendToBin>().Single();
+                IPClipManager.SendToList bins = (IPClipManager.SendToList)sendTo.Controls.Find("sendToList", true).Single();
+                bins.SelectedItems = new[] { new IPClipManager.SendToList.TreeItem(IPClipManager.SendToList.TreeItemType.Bin, bin) };
+                Assert.Single(bins.SelectedItems);
+                ((System.Windows.Forms.IButtonControl)sendTo.Controls.Find("ipdButtonOK", true).Single()).PerformClick();
+                Assert.Equal(1, System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT COUNT(*) FROM BinElem WHERE ElemID = " + stored.ID.Value + " AND BinID = " + bin + " AND ElemType = @1", (int)RenlaNix.CIPRemoteConstants.BinElemType.BIN_ELEMENT_TIMELINE)));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM BinElem WHERE BinID = @1", bin);
+                BinManager.BinManager.Instance.DeleteBin(bin);
+            }
+        }
+
+        // 138/142 (J23): on the timeline loaded in the editor, the engine's delete (TleController.PerformDelete, the
+        // delete key on a selected block) in insert mode closes the gap and is undone through the controller's undo
+        // list; the timeline menu's Add blank asks for its length in AddBlankForm, whose OK refuses a length under the
+        // engine's minimum clip length, and a blank of the length taken goes in at the now-line (the player's track:
+        // the clip under it goes on after it).
+        [Fact]
+        public void TimelineEditor_DeletesABlockAndAddsABlankOfTheLengthItsDialogTakes()
+        {
+            ProgramRunner.RunInProgramDomain(() => WithEditor(TimelineEngineJob));
+        }
+
+        private static void TimelineEngineJob(TimeLine.TimeLineController controller, Timeline stored)
+        {
+            IpEditTLEController engine = controller.TLEController;
+            engine.TleConfig.InsertMode = TimeLineConstants.Modes.InsertMode;
+            TleTrack track = engine.getTimeline().TrackList[0];
+            TleBlock third = track.BlockList[2];
+            Assert.Equal(TleDeleteResult.OK, engine.PerformDelete(new[] { track.BlockList[1] }, engine.getInsertMode()));
+            Assert.Equal(new uint[] { 0, 3000 }, track.BlockList.Select(b => b.IRQIn.ToIRQWithDate()).ToArray());
+            Assert.Same(third, track.BlockList[1]);
+            controller.Undo();
+            Assert.Equal(new uint[] { 0, 3000, 7000 }, engine.getTimeline().TrackList[0].BlockList.Select(b => b.IRQIn.ToIRQWithDate()).ToArray());
+
+            // the dialog is modal: its length is typed while it shows
+            bool refused = true, taken = false;
+            System.Windows.Forms.Timer typing = new System.Windows.Forms.Timer { Interval = 200 };
+            typing.Tick += delegate
+            {
+                AddBlankForm dialog = System.Windows.Forms.Application.OpenForms.OfType<AddBlankForm>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                    return;
+                typing.Stop();
+                LorviDor.TimeCodeEdit.IpdTimeCode box = (LorviDor.TimeCodeEdit.IpdTimeCode)dialog.Controls.Find("tcDuration", true).Single();
+                System.Windows.Forms.Button ok = (System.Windows.Forms.Button)dialog.Controls.Find("btOk", true).Single();
+                System.Action<string> type = delegate (string _Typed)
+                {
+                    box.EnterInEditMode();
+                    System.Windows.Forms.Control text = box.Controls["m_TextBox"];
+                    text.Text = _Typed;
+                    typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(text, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter) });
+                };
+                type("00:00:00:01");
+                refused = !ok.Enabled;
+                type("00:00:02:00");
+                taken = ok.Enabled;
+                ok.PerformClick();
+            };
+            typing.Start();
+            Menu(controller, TimeLineConstants.TimeLineManagementItem.AddBlankClip);
+            typing.Dispose();
+            Assert.True(refused, "a blank under the minimum length refused");
+            Assert.True(taken, "two seconds taken");
+            TleBlock blank = engine.getTimeline().TrackList[0].BlockList[0];
+            Assert.True(blank.IsBlackClip);
+            Assert.Equal(100u, blank.IRQDuration.ToIRQWithDate());
+            Assert.Equal(100u, engine.getTimeline().TrackList[0].BlockList[1].IRQIn.ToIRQWithDate());
+        }
+
+        // 138/141 (J131): the play keys step the player's speed through the configured steps, as the
         // view builds them from the engine's configuration: forward from a pause goes to the
         // first step, each press to the next, and the last step is kept; back goes down again.
         [Fact]

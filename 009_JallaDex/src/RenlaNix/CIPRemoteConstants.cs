@@ -969,7 +969,7 @@ namespace RenlaNix
             TEMPORARY = 48,
             TRASHCAN = 49,
             Tree = BIN_DIRECTORY, // and a directory of bins so (007 makes a bin only under a BIN_DIRECTORY)
-            TYPE_BIN = 51,
+            TYPE_BIN = BIN, // the type 007 checks before it puts an element in a bin (InsertElemInBin), which it makes as BIN
             TYPE_BIN_DIRECTORIES = 52,
             USER = 53,
             UserBin = 54,
@@ -3603,7 +3603,7 @@ namespace RenlaNix
             Playback = 102,
             play_clip_and_timeline = 103,
             Player = 104,
-            PLAYOUT = 105,
+            PLAYOUT = XT, // the mode of an XT that 139's playlist conversion offers: the normal storage mode, 0
             PNS = 106,
             Pref = 107,
             Previz = 108,
@@ -5164,7 +5164,7 @@ namespace RenlaNix
             OK = 24,
             ONLINE = 25,
             Online = 25,
-            OPERATIONNAL = 26,
+            OPERATIONNAL = Active, // the state of a running XT, 2 (132's getAllLsmRecords reads it so)
             OPERATIONNELLE = 27,
             Ready = RUN,   // a running XT: 115 lists the channels of a Ready storage, its OCX player those of a RUN one
             READY_TO_PROCESS = 29,
@@ -5253,7 +5253,7 @@ namespace RenlaNix
             SAN = 36,
             SDTI = 37,
             SERVER = 38,
-            SOURCE = 39,
+            SOURCE = LSM, // an XT, as 132's getAllLsmRecords lists them for 139's playlist conversion
             STORAGE = 40,
             Storage = 40,
             STORAGE_NO = 41,
