@@ -168,6 +168,83 @@ namespace IPDirector.Tests
             }
         }
 
+        // J43, J44, J64: the main window started with a Remote B on COM3 and a Remote P on COM4 in its RemoteConnections
+        // (as the Remote Installer writes them), each a pseudo-terminal standing for the panel, with the Remote P's channel
+        // linked to the XT's first player in its RemotePChannelConfig row, and the Remote B linked to the same player as a
+        // Control Panel's ganged channel links it (SetLink): the Remote P's Play key frame plays the XT's player, then the
+        // Remote B's jog wheel frames still it (its Play and Pause keys act on an on-air player only, which the XT stand-in
+        // does not report).
+        [Fact]
+        public void MainWindowStartsTheConfiguredRemotes_ARemotePKeyPlaysAndTheRemoteBJogStillsTheXTPlayer()
+        {
+            string config = Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe.config");
+            string kept = File.ReadAllText(config);
+            try
+            {
+                File.WriteAllText(config, kept.Replace("<RemoteConnections />", "<RemoteConnections>"
+                    + "<RemoteB ComPort=\"COM3\" BaudRate=\"38400\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" />"
+                    + "<RemoteP ComPort=\"COM4\" BaudRate=\"9600\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" Num=\"1\" NbChannels=\"1\" />"
+                    + "</RemoteConnections>"));
+                Assert.Equal("remote P played True, remote B jogged True", (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), RemotesJob));
+            }
+            finally
+            {
+                File.WriteAllText(config, kept);
+            }
+        }
+
+        private static void RemotesJob()
+        {
+            using (Pty remoteB = new Pty("COM3"))
+            using (Pty remoteP = new Pty("COM4"))
+            {
+                ProgramRunner.WaitForForm<UserManager.frmLogin>();
+                CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+                LegacyCommunicationTests.AvspHosts.Start();
+                uint machine = LegacyCommunicationTests.AvspHosts.XtMachineID;
+                int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber, rows;
+                Guid guid = new Guid(((System.Collections.Specialized.NameValueCollection)System.Configuration.ConfigurationManager.GetSection("Settings"))["MachineGuid"]);
+                db.Delete(out rows, "DELETE FROM RemotePChannelConfig WHERE MachineGuid = @1", guid);
+                db.Insert(out rows, "INSERT INTO RemotePChannelConfig(MachineGuid, ComPort, Num, ChannelNum, ChannelSN, ChannelId, Prv, Nxt, Pau, Ply, Cue) VALUES (@1, 'COM4', 1, 0, @2, 1, 'Previous', 'Next', 'Pause', 'Play', 'GotoMarkIn')", guid, serial);
+                // a clip cued (paused) on the XT's first player, as a Control Panel leaves it
+                CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)CIpRemoteCom.SocketStaticType.ClientIP);
+                SpinWait.SpinUntil(() => avsp.GetStatus(machine, (byte)CIpRemoteCom.SocketStaticType.Multicam) == 7, 40000);
+                IpdDataObject.IDLSMEx clip = new IpdDataObject.IDLSMEx();
+                clip.LsmSerialNum.Value = serial;
+                clip.LsmID.Value = 1;
+                clip.Camera.Value = 'A';
+                uint ticket;
+                avsp.MulticamPlayCommand.PreloadClip(machine, (byte)CIpRemoteCom.SocketStaticType.Multicam, 0x01, clip, 300, 0, 250, 3000, 0, 0, 0, 1, true, false, out ticket);
+                ProgramRunner.LogInAsAdministrator();
+                IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+                Func<short?> speed = () => { IpdDataObject.InfoPlayer info = LegacyPlayerControlTests.XtPlayer(avsp, machine); return info == null ? (short?)null : info.SpeedN.Value; };
+
+                // the Remote P's channel, linked to the player and unlocked by it, takes its Play key (":K1", key Ply1, checksum)
+                RemoteManager.RemotePChannel channel = null;
+                bool linked = SpinWait.SpinUntil(() => RemoteManager.CRemoteManager.Instance().m_RemoteControlList.Count == 1
+                    && (channel = ((RemoteManager.RemoteP)RemoteManager.CRemoteManager.Instance().m_RemoteControlList[0].m_IRemoteList[0]).m_RemotePChannelList[0]).m_PlayerControler.IsLinkedToPGM
+                    && !(bool)typeof(RemoteManager.RemotePChannel).GetField("m_isLocked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(channel), 60000);
+                byte[] key = { (byte)':', (byte)'K', (byte)'1', (byte)'0', (byte)'4', 0, 0, 0x0D, 0x0A };
+                string sum = ((byte)(key[0] + key[1] + key[2] + key[3] + key[4])).ToString("X2");
+                key[5] = (byte)sum[0];
+                key[6] = (byte)sum[1];
+                remoteP.Write(key);
+                string result = "remote P played " + (linked && SpinWait.SpinUntil(() => speed() > 0, 20000));
+
+                // the Remote B, linked to the same player, jogs it (two wheel jog records, the second ten positions on: two
+                // steps of its five positions), which stills the player
+                RenlaNix.IRemoteConfig remote = main.GetRemote();
+                PlayerControler.CPlayerControler player = ((RemoteBInterface.CRemoteB)remote).m_PlayerControler;
+                main.Invoke(new Action(() => remote.SetLink(machine, serial, 1, "XT1 P1")));
+                linked = SpinWait.SpinUntil(() => player.IsLinkedToPGM && player.IsPlayerReady, 30000) && speed() > 0;
+                remoteB.Write(new byte[] { 0xA5, 0x05, 0xA0, 0x01, 0x03, 10, 0 });
+                remoteB.Write(new byte[] { 0xA5, 0x05, 0xA0, 0x01, 0x03, 20, 0 });
+                result += ", remote B jogged " + (linked && SpinWait.SpinUntil(() => speed() == 0, 20000));
+                db.Delete(out rows, "DELETE FROM RemotePChannelConfig WHERE MachineGuid = @1", guid);
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
         /// <summary>
         /// A pseudo-terminal in raw mode; its slave is the device of COMn for the serial stand-in.
         /// </summary>

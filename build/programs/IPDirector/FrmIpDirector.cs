@@ -126,6 +126,7 @@ namespace IpDirector
                 // 132's SDTI network and nearline directories of the user, which the panels and 150 read
                 if (m_IpdConnection != null)
                     JalreDor.SdtiNetworkClient.Instance.Init(m_IpdConnection.pAVSP);
+                StartRemotes();
             }
         }
 
@@ -438,6 +439,30 @@ namespace IpDirector
         public void openSettings(byte _video, int _userId, int _activeTab, CIpRemoteDb.CIpRemoteDb _ipRemoteDb)
         {
             CLog.Log.AddError(m_LogType, "Settings: the settings editor is not in the build (tab " + _activeTab + ")");
+        }
+        #endregion
+
+        #region Remotes
+        /// <summary>
+        /// The remote panels of this machine's configuration (its RemoteConnections, which the Remote Installer
+        /// writes): 127 opens the Remote P panels' serial ports, each panel's channels linked to the players its rows
+        /// of RemotePChannelConfig name; a Remote B (125, which reads its own element) joins the remote list that the
+        /// players and panels link to (GetRemote).
+        /// </summary>
+        private void StartRemotes()
+        {
+            try
+            {
+                RemoteManager.CRemoteManager.Instance().LoadRemoteControlers();
+                System.Xml.XmlDocument config = new System.Xml.XmlDocument();
+                config.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath);
+                if (config.SelectSingleNode("//RemoteConnections/RemoteB") != null)
+                    m_RemoteList.Add(new RemoteBInterface.CRemoteB());
+            }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
         }
         #endregion
 
