@@ -18,7 +18,7 @@ namespace IPDirector.Tests
         // one-shot schedule whose block the scheduler then shows on the track (134's creation notice reaches 054's
         // ingest plugin through the router); saved without a name, the dialog stays and writes nothing. The block's
         // Edit opens the dialog on it (the window fills the screen, within which 131 places it): a stop time typed in
-        // its box and Tab give the duration that follows.
+        // its box and Tab give the duration that follows, and its save moves the schedule's stop.
         [Fact]
         public void IngestEngineProgram_NewScheduleShowsItsBlockOnTheTrackAndEditsItsStop()
         {
@@ -137,7 +137,7 @@ namespace IPDirector.Tests
 
         /// <summary>
         /// The block's Edit (the context menu's, on the block) opens the request dialog on it; the user types a stop
-        /// time five minutes later in its box and presses Tab: the duration follows.
+        /// time five minutes later in its box and presses Tab: the duration follows; saved, the schedule stops then.
         /// </summary>
         private static string EditTheStop(FrmIngestScheduler scheduler, string name)
         {
@@ -172,7 +172,21 @@ namespace IPDirector.Tests
             edit.Invoke(new MethodInvoker(delegate { duration = durationBox.Value.PrimaryTc.Value.ToString(true, true, false); }));
             if (duration != "00:05:00:00")
                 return "duration " + duration;
-            edit.Invoke(new MethodInvoker(delegate { edit.Close(); }));
+            // saved, the schedule's asset item stops at the new time (the owner list holds the users the dialog shows)
+            edit.Invoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)edit.Controls.Find("btnSaveExit", true).Single()).PerformClick(); }));
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            DateTime saved = DateTime.MinValue;
+            SpinWait.SpinUntil(delegate
+            {
+                object units = null;
+                db.Scalar(ref units, "SELECT AssetItemTodTCOut FROM AssetItem WHERE Name = @1", name);
+                TimeCode tc = new TimeCode();
+                tc.FromDB(Convert.ToUInt64(units));
+                saved = tc.ToDateTime();
+                return Math.Abs((saved - stop.ToDateTime()).TotalSeconds) < 1;
+            }, 30000);
+            if (Math.Abs((saved - stop.ToDateTime()).TotalSeconds) >= 1)
+                return "stop saved " + saved;
             return "block shown";
         }
 

@@ -2896,7 +2896,7 @@ namespace RenlaNix
 
         public enum LoginType : byte
         {
-            NORMAL = 0,
+            NORMAL = 1,
         }
 
         public enum LogLinkClipType
