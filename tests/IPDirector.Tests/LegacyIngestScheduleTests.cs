@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -105,6 +106,128 @@ namespace IPDirector.Tests
                 db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
                 AppDomain.CurrentDomain.SetData("result", result);
             }
+        }
+
+        // J25/J19: a schedule's Start Ingest Now (134 StartAtTc) moves its start to now and its Stop Ingest its end; its
+        // block, copied on its track ten minutes on (as the engine hands 071 a block dropped with Ctrl), opens the request
+        // dialog on the copy, with the block's recorder checked (071 finds the recorders of the asset item's mode), whose
+        // save makes a second schedule of the same name there (a duplicate, which the scheduler allows).
+        [Fact]
+        public void IngestEngineProgram_StartsStopsAndCopiesASchedule()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("copied", (string)ProgramRunner.RunInDomain(exe, StartStopAndCopy));
+        }
+
+        private static void StartStopAndCopy()
+        {
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string result = "no schedule";
+            CIpRemoteDb.CIpRemoteDb db = null;
+            try
+            {
+                FrmIngestScheduler scheduler = NewSchedule(name, out db);
+                if (scheduler == null)
+                    return;
+                Func<List<IngestObject.CBlock>> blocks = delegate
+                {
+                    List<IngestObject.CBlock> found = null;
+                    scheduler.Invoke(new MethodInvoker(delegate { found = scheduler.IngestList[0].BlockList.SelectMany(sub => sub).Where(b => b.IngestBlock.Asset.Value.Name.Value == name).ToList(); }));
+                    return found;
+                };
+                IngestObject.CBlock original = blocks()[0];
+                int originalItem = original.IngestBlock.AssetItem.Value.ID.Value;
+                Func<int, string, DateTime> stored = delegate (int item, string column)
+                {
+                    object units = null;
+                    db.Scalar(ref units, "SELECT " + column + " FROM AssetItem WHERE ID = @1", item);
+                    TimeCode tc = new TimeCode();
+                    tc.FromDB(Convert.ToUInt64(units));
+                    return tc.ToDateTime();
+                };
+                result = "not started";
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.StartIngestNow(new List<IngestObject.CBlock> { original }, 0); }));
+                if (!SpinWait.SpinUntil(() => Math.Abs((stored(originalItem, "AssetItemTodTCIn") - DateTime.Now).TotalMinutes) < 0.5, 30000))
+                    return;
+                result = "not stopped";
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.StopIngestNow(new List<IngestObject.CBlock> { original }, 0); }));
+                if (!SpinWait.SpinUntil(() => Math.Abs((stored(originalItem, "AssetItemTodTCOut") - DateTime.Now).TotalMinutes) < 0.5, 30000))
+                    return;
+                TimeCode copyStart = new TimeCode();
+                copyStart.SetDateTime(DateTime.Now.AddMinutes(10), 0, false);
+                scheduler.BeginInvoke(new MethodInvoker(delegate
+                {
+                    IngestEngine.TleTrackInstance track = new IngestEngine.TleTrackInstance(0, 0);
+                    scheduler.m_controller.m_engineController_eCopyBlock(scheduler.EngineController, new IngestEngine.MoveBlockEventArgs(original, track, track, copyStart, false,
+                        new List<IpdDataObject.SourceCtrlSourceItem> { scheduler.IngestList[0].SourceController.CurrentSourceItems[0] }));
+                }));
+                result = "no copy dialog";
+                FrmNewIngest copy = ProgramRunner.WaitForForm<FrmNewIngest>();
+                if (copy == null)
+                    return;
+                copy.BeginInvoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)copy.Controls.Find("btnSaveExit", true).Single()).PerformClick(); }));
+                result = "no copy";
+                IngestObject.CBlock copied = null;
+                if (!SpinWait.SpinUntil(() => (copied = blocks().FirstOrDefault(b => b.IngestBlock.AssetItem.Value.ID.Value > originalItem)) != null, 60000))
+                    return;
+                int copiedItem = copied.IngestBlock.AssetItem.Value.ID.Value;
+                if (Math.Abs((stored(copiedItem, "AssetItemTodTCIn") - copyStart.ToDateTime()).TotalSeconds) >= 1)
+                    return;
+                result = "copied";
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    int removed;
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1)", name);
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                    db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                }
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
+        /// <summary>
+        /// The program's user logs in, selects the track once it shows, clicks New Schedule and saves the request dialog
+        /// with the name given, from in a minute to in three; the scheduler once it shows the schedule's block, else null.
+        /// </summary>
+        private static FrmIngestScheduler NewSchedule(string name, out CIpRemoteDb.CIpRemoteDb db)
+        {
+            ProgramRunner.LogInAsAdministrator();
+            db = ProgramRunner.WaitForDatabase();
+            FrmIngestScheduler scheduler = null;
+            if (!SpinWait.SpinUntil(() => (scheduler = Scheduler()) != null && scheduler.IngestList != null && scheduler.IngestList.Count > 0 && scheduler.IngestList[0].StatusList.Count > 0, 60000))
+                return null;
+            LegacyCommunicationTests.AvspHosts.Start();
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)CIpRemoteCom.SocketStaticType.ClientIP);
+            SpinWait.SpinUntil(() => avsp.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)CIpRemoteCom.SocketStaticType.Multicam) == 7, 60000);
+            scheduler.BeginInvoke(new MethodInvoker(delegate
+            {
+                scheduler.EngineController.SetSelectedTracks(scheduler.EngineController.GetTracks().FindAll(t => t.track == 0));
+                scheduler.Controls.Find("IpdMainMenu", true).OfType<ToolStrip>().Single().Items["tsbtnNewSchedule"].PerformClick();
+            }));
+            FrmNewIngest request = ProgramRunner.WaitForForm<FrmNewIngest>();
+            if (request == null)
+                return null;
+            request.BeginInvoke(new MethodInvoker(delegate
+            {
+                TimeCode start = new TimeCode(), stop = new TimeCode();
+                start.SetDateTime(DateTime.Now.AddMinutes(1), 0, false);
+                stop.SetDateTime(DateTime.Now.AddMinutes(3), 0, false);
+                request.SetTimeCodeIn(start);
+                request.SetTimeCodeOut(stop);
+                request.SetTimeCodeDuration(TimeCode.GetDuration(stop, start));
+                request.SetTxtClipName(name);
+                ((LorviDor.IpdButton)request.Controls.Find("btnSaveExit", true).Single()).PerformClick();
+            }));
+            bool shown = false;
+            SpinWait.SpinUntil(delegate
+            {
+                scheduler.Invoke(new MethodInvoker(delegate { shown = scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == name)); }));
+                return shown;
+            }, 60000);
+            return shown ? scheduler : null;
         }
 
         // J19: the track shows the remaining capacity that the XT's recorder channel reports (the XT stand-in's disks

@@ -3596,7 +3596,7 @@ namespace RenlaNix
             NORMAL_MODE = 96,
             NOT_AVAILABLE = 97,
             OPERATION = 98,
-            pgm = 99,
+            pgm = 0, // the mode 134 gives a recorder channel's schedules (its own, 0), by which 071 finds the recorders of a copied schedule
             PHYSICAL = 100,
             PLAY = 101,
             Play = 101,
