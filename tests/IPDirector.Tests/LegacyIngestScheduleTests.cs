@@ -10,7 +10,11 @@ using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace IPDirector.Tests
 {
-    /// <summary>Ingest scheduling (071/072, jobs J06 and J25) in the IngestEngine program.</summary>
+    /// <summary>
+    /// Ingest scheduling (071/072, jobs J06 and J25) in the IngestEngine program. J132: the scheduler's tracks and blocks
+    /// are 073's CIngest (its source controller, status and capacity lists) and CBlock (a schedule's asset and asset item)
+    /// that these tests read, and SourceItemStatus the channels' status they wait for.
+    /// </summary>
     public class LegacyIngestScheduleTests
     {
         // J06/J25: the IngestEngine program (its window holding 071's ingest scheduler) logs the administrator in and shows

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace IPDirector.Tests
 {
-    // 123's Recorder Panel, as the main window's menu opens it, linked to the database's recorder channel of the XT
+    // J18: 123's Recorder Panel, as the main window's menu opens it, linked to the database's recorder channel of the XT
     // (DoOpenChannel, as its channel menu links it), records and stops on the record and stop shortcuts that the main
     // window hands it: 010 CRecorderControler and 122 RecordersXT send them through CAVSP and the routing service to the
     // XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder state the XT's GetInfoRec answer gives back.
