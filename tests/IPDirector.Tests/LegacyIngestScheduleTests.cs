@@ -192,6 +192,72 @@ namespace IPDirector.Tests
             }
         }
 
+        // J25: Export Ingest List opens 071's export dialog: the file the user names in its save dialog, a period that
+        // holds a schedule, and Export write the schedule to an EDL-XML file (the dialog asks 054's ingest plugin for the
+        // period's schedules).
+        [Fact]
+        public void IngestEngineProgram_ExportsTheIngestList()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("exported", (string)ProgramRunner.RunInDomain(exe, ExportTheList));
+        }
+
+        private static void ExportTheList()
+        {
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string file = Path.Combine(Path.GetTempPath(), name.Replace(" ", "") + ".xml");
+            string result = "no schedule";
+            CIpRemoteDb.CIpRemoteDb db = null;
+            try
+            {
+                FrmIngestScheduler scheduler = NewSchedule(name, out db);
+                if (scheduler == null)
+                    return;
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.ExportIngestList(); }));
+                result = "no export dialog";
+                FrmExport export = ProgramRunner.WaitForForm<FrmExport>();
+                if (export == null)
+                    return;
+                // the user names the file in the save dialog that "..." opens (its first type, EDL-XML)
+                export.BeginInvoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)export.Controls.Find("button1", true).Single()).PerformClick(); }));
+                result = "no file chosen";
+                Xdotool("search", "--sync", "--name", "\"Save Ingest to\"");
+                Thread.Sleep(1000);
+                Xdotool("type", file);
+                Xdotool("key", "Return");
+                if (!SpinWait.SpinUntil(delegate
+                {
+                    string chosen = null;
+                    export.Invoke(new MethodInvoker(delegate { chosen = export.Controls.Find("txtFileName", true).Single().Text; }));
+                    return chosen == file;
+                }, 20000))
+                    return;
+                export.BeginInvoke(new MethodInvoker(delegate
+                {
+                    // the period: from now to in an hour
+                    DateTime to = DateTime.Now.AddHours(1);
+                    ((DateTimePicker)export.Controls.Find("dateTo", true).Single()).Value = to;
+                    ((DateTimePicker)export.Controls.Find("timeTo", true).Single()).Value = to;
+                    ((LorviDor.IpdButton)export.Controls.Find("btnExport", true).Single()).PerformClick();
+                }));
+                result = "not exported";
+                if (SpinWait.SpinUntil(() => File.Exists(file) && File.ReadAllText(file).Contains(name), 60000))
+                    result = "exported";
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    int removed;
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1)", name);
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                    db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                }
+                File.Delete(file);
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
         /// <summary>
         /// The program's user logs in, selects the track once it shows, clicks New Schedule and saves the request dialog
         /// with the name given, from in a minute to in three; the scheduler once it shows the schedule's block, else null.
