@@ -781,11 +781,11 @@ namespace IngestController
             {
                 // The user settings for each of the five block positions choose which field is
                 // shown there. They are read without a database access (NoDB).
-                _display.TopLeft = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INFO_DISPLAY_HORIZONTAL_LEFT_TOP).Value, _block, _status);
-                _display.TopRight = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INFO_DISPLAY_HORIZONTAL_RIGHT_TOP).Value, _block, _status);
-                _display.Center = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INFO_DISPLAY_VERTICAL_CENTER).Value, _block, _status);
-                _display.BottomLeft = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INFO_DISPLAY_HORIZONTAL_LEFT_DOWN).Value, _block, _status);
-                _display.BottomRight = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INFO_DISPLAY_HORIZONTAL_RIGHT_DOWN).Value, _block, _status);
+                _display.TopLeft = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INGEST_TOP_LEFT).Value, _block, _status);
+                _display.TopRight = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INGEST_TOP_RIGHT).Value, _block, _status);
+                _display.Center = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INGEST_CENTER).Value, _block, _status);
+                _display.BottomLeft = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INGEST_BOTTOM_LEFT).Value, _block, _status);
+                _display.BottomRight = this.GetInfoDisplayPosition((CSettingList.InfoField)UserManager.CUserManager.UserSetting.GetUserSettingNoDB(CSettingInfo.SettingsID.INGEST_BOTTOM_RIGHT).Value, _block, _status);
             }
             catch (Exception ex)
             {

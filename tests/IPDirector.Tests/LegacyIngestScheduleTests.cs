@@ -94,7 +94,9 @@ namespace IPDirector.Tests
                     Thread.Sleep(100);
                     scheduler.Invoke(new MethodInvoker(delegate
                     {
-                        if (scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == name)))
+                        // the block with the texts of its positions (the user's ingest display settings; bottom left: its start)
+                        if (scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == name && b.DisplayElement.BottomLeft != null
+                            && b.DisplayElement.BottomLeft.DataString == b.IngestBlock.AssetItem.Value.AssetItemTodTCIn.Value.ToString())))
                             result = "block shown";
                     }));
                 }
