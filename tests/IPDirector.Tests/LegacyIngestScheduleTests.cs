@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -9,7 +10,11 @@ using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace IPDirector.Tests
 {
-    /// <summary>Ingest scheduling (071/072, jobs J06 and J25) in the IngestEngine program.</summary>
+    /// <summary>
+    /// Ingest scheduling (071/072, jobs J06 and J25) in the IngestEngine program. J132: the scheduler's tracks and blocks
+    /// are 073's CIngest (its source controller, status and capacity lists) and CBlock (a schedule's asset and asset item)
+    /// that these tests read, and SourceItemStatus the channels' status they wait for.
+    /// </summary>
     public class LegacyIngestScheduleTests
     {
         // J06/J25: the IngestEngine program (its window holding 071's ingest scheduler) logs the administrator in and shows
@@ -18,7 +23,7 @@ namespace IPDirector.Tests
         // one-shot schedule whose block the scheduler then shows on the track (134's creation notice reaches 054's
         // ingest plugin through the router); saved without a name, the dialog stays and writes nothing. The block's
         // Edit opens the dialog on it (the window fills the screen, within which 131 places it): a stop time typed in
-        // its box and Tab give the duration that follows.
+        // its box and Tab give the duration that follows, and its save moves the schedule's stop.
         [Fact]
         public void IngestEngineProgram_NewScheduleShowsItsBlockOnTheTrackAndEditsItsStop()
         {
@@ -89,7 +94,9 @@ namespace IPDirector.Tests
                     Thread.Sleep(100);
                     scheduler.Invoke(new MethodInvoker(delegate
                     {
-                        if (scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == name)))
+                        // the block with the texts of its positions (the user's ingest display settings; bottom left: its start)
+                        if (scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == name && b.DisplayElement.BottomLeft != null
+                            && b.DisplayElement.BottomLeft.DataString == b.IngestBlock.AssetItem.Value.AssetItemTodTCIn.Value.ToString())))
                             result = "block shown";
                     }));
                 }
@@ -105,6 +112,194 @@ namespace IPDirector.Tests
                 db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
                 AppDomain.CurrentDomain.SetData("result", result);
             }
+        }
+
+        // J25/J19: a schedule's Start Ingest Now (134 StartAtTc) moves its start to now and its Stop Ingest its end; its
+        // block, copied on its track ten minutes on (as the engine hands 071 a block dropped with Ctrl), opens the request
+        // dialog on the copy, with the block's recorder checked (071 finds the recorders of the asset item's mode), whose
+        // save makes a second schedule of the same name there (a duplicate, which the scheduler allows).
+        [Fact]
+        public void IngestEngineProgram_StartsStopsAndCopiesASchedule()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("copied", (string)ProgramRunner.RunInDomain(exe, StartStopAndCopy));
+        }
+
+        private static void StartStopAndCopy()
+        {
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string result = "no schedule";
+            CIpRemoteDb.CIpRemoteDb db = null;
+            try
+            {
+                FrmIngestScheduler scheduler = NewSchedule(name, out db);
+                if (scheduler == null)
+                    return;
+                Func<List<IngestObject.CBlock>> blocks = delegate
+                {
+                    List<IngestObject.CBlock> found = null;
+                    scheduler.Invoke(new MethodInvoker(delegate { found = scheduler.IngestList[0].BlockList.SelectMany(sub => sub).Where(b => b.IngestBlock.Asset.Value.Name.Value == name).ToList(); }));
+                    return found;
+                };
+                IngestObject.CBlock original = blocks()[0];
+                int originalItem = original.IngestBlock.AssetItem.Value.ID.Value;
+                Func<int, string, DateTime> stored = delegate (int item, string column)
+                {
+                    object units = null;
+                    db.Scalar(ref units, "SELECT " + column + " FROM AssetItem WHERE ID = @1", item);
+                    TimeCode tc = new TimeCode();
+                    tc.FromDB(Convert.ToUInt64(units));
+                    return tc.ToDateTime();
+                };
+                result = "not started";
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.StartIngestNow(new List<IngestObject.CBlock> { original }, 0); }));
+                if (!SpinWait.SpinUntil(() => Math.Abs((stored(originalItem, "AssetItemTodTCIn") - DateTime.Now).TotalMinutes) < 0.5, 30000))
+                    return;
+                result = "not stopped";
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.StopIngestNow(new List<IngestObject.CBlock> { original }, 0); }));
+                if (!SpinWait.SpinUntil(() => Math.Abs((stored(originalItem, "AssetItemTodTCOut") - DateTime.Now).TotalMinutes) < 0.5, 30000))
+                    return;
+                TimeCode copyStart = new TimeCode();
+                copyStart.SetDateTime(DateTime.Now.AddMinutes(10), 0, false);
+                scheduler.BeginInvoke(new MethodInvoker(delegate
+                {
+                    IngestEngine.TleTrackInstance track = new IngestEngine.TleTrackInstance(0, 0);
+                    scheduler.m_controller.m_engineController_eCopyBlock(scheduler.EngineController, new IngestEngine.MoveBlockEventArgs(original, track, track, copyStart, false,
+                        new List<IpdDataObject.SourceCtrlSourceItem> { scheduler.IngestList[0].SourceController.CurrentSourceItems[0] }));
+                }));
+                result = "no copy dialog";
+                FrmNewIngest copy = ProgramRunner.WaitForForm<FrmNewIngest>();
+                if (copy == null)
+                    return;
+                copy.BeginInvoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)copy.Controls.Find("btnSaveExit", true).Single()).PerformClick(); }));
+                result = "no copy";
+                IngestObject.CBlock copied = null;
+                if (!SpinWait.SpinUntil(() => (copied = blocks().FirstOrDefault(b => b.IngestBlock.AssetItem.Value.ID.Value > originalItem)) != null, 60000))
+                    return;
+                int copiedItem = copied.IngestBlock.AssetItem.Value.ID.Value;
+                if (Math.Abs((stored(copiedItem, "AssetItemTodTCIn") - copyStart.ToDateTime()).TotalSeconds) >= 1)
+                    return;
+                result = "copied";
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    int removed;
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1)", name);
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                    db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                }
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
+        // J25: Export Ingest List opens 071's export dialog: the file the user names in its save dialog, a period that
+        // holds a schedule, and Export write the schedule to an EDL-XML file (the dialog asks 054's ingest plugin for the
+        // period's schedules).
+        [Fact]
+        public void IngestEngineProgram_ExportsTheIngestList()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("exported", (string)ProgramRunner.RunInDomain(exe, ExportTheList));
+        }
+
+        private static void ExportTheList()
+        {
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string file = Path.Combine(Path.GetTempPath(), name.Replace(" ", "") + ".xml");
+            string result = "no schedule";
+            CIpRemoteDb.CIpRemoteDb db = null;
+            try
+            {
+                FrmIngestScheduler scheduler = NewSchedule(name, out db);
+                if (scheduler == null)
+                    return;
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.ExportIngestList(); }));
+                result = "no export dialog";
+                FrmExport export = ProgramRunner.WaitForForm<FrmExport>();
+                if (export == null)
+                    return;
+                // the user names the file in the save dialog that "..." opens (its first type, EDL-XML)
+                export.BeginInvoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)export.Controls.Find("button1", true).Single()).PerformClick(); }));
+                result = "no file chosen";
+                Xdotool("search", "--sync", "--name", "\"Save Ingest to\"");
+                Thread.Sleep(1000);
+                Xdotool("type", file);
+                Xdotool("key", "Return");
+                if (!SpinWait.SpinUntil(delegate
+                {
+                    string chosen = null;
+                    export.Invoke(new MethodInvoker(delegate { chosen = export.Controls.Find("txtFileName", true).Single().Text; }));
+                    return chosen == file;
+                }, 20000))
+                    return;
+                export.BeginInvoke(new MethodInvoker(delegate
+                {
+                    // the period: from now to in an hour
+                    DateTime to = DateTime.Now.AddHours(1);
+                    ((DateTimePicker)export.Controls.Find("dateTo", true).Single()).Value = to;
+                    ((DateTimePicker)export.Controls.Find("timeTo", true).Single()).Value = to;
+                    ((LorviDor.IpdButton)export.Controls.Find("btnExport", true).Single()).PerformClick();
+                }));
+                result = "not exported";
+                if (SpinWait.SpinUntil(() => File.Exists(file) && File.ReadAllText(file).Contains(name), 60000))
+                    result = "exported";
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    int removed;
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1)", name);
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                    db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                }
+                File.Delete(file);
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
+        /// <summary>
+        /// The program's user logs in, selects the track once it shows, clicks New Schedule and saves the request dialog
+        /// with the name given, from in a minute to in three; the scheduler once it shows the schedule's block, else null.
+        /// </summary>
+        private static FrmIngestScheduler NewSchedule(string name, out CIpRemoteDb.CIpRemoteDb db)
+        {
+            ProgramRunner.LogInAsAdministrator();
+            db = ProgramRunner.WaitForDatabase();
+            FrmIngestScheduler scheduler = null;
+            if (!SpinWait.SpinUntil(() => (scheduler = Scheduler()) != null && scheduler.IngestList != null && scheduler.IngestList.Count > 0 && scheduler.IngestList[0].StatusList.Count > 0, 60000))
+                return null;
+            LegacyCommunicationTests.AvspHosts.Start();
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)CIpRemoteCom.SocketStaticType.ClientIP);
+            SpinWait.SpinUntil(() => avsp.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)CIpRemoteCom.SocketStaticType.Multicam) == 7, 60000);
+            scheduler.BeginInvoke(new MethodInvoker(delegate
+            {
+                scheduler.EngineController.SetSelectedTracks(scheduler.EngineController.GetTracks().FindAll(t => t.track == 0));
+                scheduler.Controls.Find("IpdMainMenu", true).OfType<ToolStrip>().Single().Items["tsbtnNewSchedule"].PerformClick();
+            }));
+            FrmNewIngest request = ProgramRunner.WaitForForm<FrmNewIngest>();
+            if (request == null)
+                return null;
+            request.BeginInvoke(new MethodInvoker(delegate
+            {
+                TimeCode start = new TimeCode(), stop = new TimeCode();
+                start.SetDateTime(DateTime.Now.AddMinutes(1), 0, false);
+                stop.SetDateTime(DateTime.Now.AddMinutes(3), 0, false);
+                request.SetTimeCodeIn(start);
+                request.SetTimeCodeOut(stop);
+                request.SetTimeCodeDuration(TimeCode.GetDuration(stop, start));
+                request.SetTxtClipName(name);
+                ((LorviDor.IpdButton)request.Controls.Find("btnSaveExit", true).Single()).PerformClick();
+            }));
+            bool shown = false;
+            SpinWait.SpinUntil(delegate
+            {
+                scheduler.Invoke(new MethodInvoker(delegate { shown = scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == name)); }));
+                return shown;
+            }, 60000);
+            return shown ? scheduler : null;
         }
 
         // J19: the track shows the remaining capacity that the XT's recorder channel reports (the XT stand-in's disks
@@ -137,7 +332,7 @@ namespace IPDirector.Tests
 
         /// <summary>
         /// The block's Edit (the context menu's, on the block) opens the request dialog on it; the user types a stop
-        /// time five minutes later in its box and presses Tab: the duration follows.
+        /// time five minutes later in its box and presses Tab: the duration follows; saved, the schedule stops then.
         /// </summary>
         private static string EditTheStop(FrmIngestScheduler scheduler, string name)
         {
@@ -172,7 +367,21 @@ namespace IPDirector.Tests
             edit.Invoke(new MethodInvoker(delegate { duration = durationBox.Value.PrimaryTc.Value.ToString(true, true, false); }));
             if (duration != "00:05:00:00")
                 return "duration " + duration;
-            edit.Invoke(new MethodInvoker(delegate { edit.Close(); }));
+            // saved, the schedule's asset item stops at the new time (the owner list holds the users the dialog shows)
+            edit.Invoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)edit.Controls.Find("btnSaveExit", true).Single()).PerformClick(); }));
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            DateTime saved = DateTime.MinValue;
+            SpinWait.SpinUntil(delegate
+            {
+                object units = null;
+                db.Scalar(ref units, "SELECT AssetItemTodTCOut FROM AssetItem WHERE Name = @1", name);
+                TimeCode tc = new TimeCode();
+                tc.FromDB(Convert.ToUInt64(units));
+                saved = tc.ToDateTime();
+                return Math.Abs((saved - stop.ToDateTime()).TotalSeconds) < 1;
+            }, 30000);
+            if (Math.Abs((saved - stop.ToDateTime()).TotalSeconds) >= 1)
+                return "stop saved " + saved;
             return "block shown";
         }
 
