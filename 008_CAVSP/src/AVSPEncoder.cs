@@ -291,7 +291,7 @@ namespace CAVSP
         /// Writes the frame fields in order, each in the layout Decode reads back: integers through
         /// CConvert; char[] as fixed-width text (UTF-16 when _UsedUnicode, else one byte a char);
         /// byte[] (a field selector) after a one-byte length; int[], string[] and Guid[] after an
-        /// Int32 count; string as CConvert.StringToByteArray; DateTime as its ticks; bool and enums
+        /// Int32 count; a list of playlist tags as its tags' bytes; string as CConvert.StringToByteArray; DateTime as its ticks; bool and enums
         /// as one byte; the data objects (TimeStamp, Version, clips, playlists ...) by their ToByte.
         /// A null field or a type without a layout gives ERROR_WHILE_ENCODING and no frame.
         /// </summary>
@@ -335,6 +335,11 @@ namespace CAVSP
                     {
                         l_Bytes.AddRange(CConvert.Converter.Int32ToByteArray(((Guid[])l_Data).Length));
                         foreach (Guid l_Value in (Guid[])l_Data) l_Bytes.AddRange(l_Value.ToByteArray());
+                    }
+                    else if (l_Data is System.Collections.Generic.List<IpdDataObject.PlaylistTag>)
+                    {
+                        // a tag list goes last in its frame, its tags one after another (PlaylistTagList.FromByte)
+                        foreach (IpdDataObject.PlaylistTag l_Tag in (System.Collections.Generic.List<IpdDataObject.PlaylistTag>)l_Data) l_Bytes.AddRange(l_Tag.ToByte());
                     }
                     else
                     {

@@ -159,12 +159,12 @@ namespace CAVSP
                 case CMD_APPEND_ELEM_PLAYLIST_V1:
                     {
                         returnCode = Decode(0, 0, 0, false, _CDataBufferIn, out param, AVSP_UInt32,
-                                                                                        new AVSPType(AVSPEncoderType.AVSP_PlaylistElem),
+                                                                                        new AVSPType(AVSPEncoderType.AVSP_PlaylistElem, -1, (int)IpdDataObject.CodageStyle.FrameC),
                                                                                         AVSP_Int32,
                                                                                         AVSP_Int32,
                                                                                         AVSP_byte,
                                                                                         AVSP_Int32,
-                                                                                        new AVSPType(AVSPEncoderType.AVSP_PlaylistTagList));
+                                                                                        new AVSPType(AVSPEncoderType.AVSP_PlaylistTagList, -1, (int)IpdDataObject.CodageStyle.FrameC));
                     }
                     break;
                 case CMD_MODIFY_ELEM_PLAYLIST_V1:
@@ -172,7 +172,7 @@ namespace CAVSP
                 case CMD_PLAYLIST_MODIFY_ALL_ELEM_V1:
                     {
                         returnCode = Decode(0, 0, 0, false, _CDataBufferIn, out param, AVSP_UInt32,
-                                                                                        new AVSPType(AVSPEncoderType.AVSP_PlaylistElem));
+                                                                                        new AVSPType(AVSPEncoderType.AVSP_PlaylistElem, -1, (int)IpdDataObject.CodageStyle.FrameC));
                     }
                     break;
                 case CMD_REMOVE_ELEM_PLAYLIST_V1:

@@ -1,5 +1,7 @@
 // Stand-in for the SynchroDB service (see Program.cs): 116's playlist element commands and make-online. The sender keeps each ticket
-// pending until the element notification carrying it comes back, then reloads the playlist's PlaylistElem rows.
+// pending until the element notification carrying it comes back; the playlist's update makes the clients reload its PlaylistElem
+// rows. A command is ACKed when it is carried out; one naming an element that the playlist no longer holds, or an element of no
+// asset item, is refused with a NACK on its ticket, which drops the sender's command from its undo list and reports the error.
 using System;
 using System.Collections.Generic;
 using CAVSP;
@@ -22,11 +24,11 @@ namespace SynchroDB
                 {
                     case IpClientPlaylistCommand.CMD_INSERT_ELEM_PLAYLIST_V1:
                     case IpClientPlaylistCommand.CMD_APPEND_ELEM_PLAYLIST_V1:
-                        InsertElem(from, (int)(uint)fields[0], (PlaylistElem)fields[1], (int)fields[2], (List<PlaylistTag>)fields[6]);
+                        InsertElem(from, (int)(uint)fields[0], (PlaylistElem)fields[1], (int)fields[2], ((PlaylistTagList)fields[6]).PlaylistTags);
                         break;
                     case IpClientPlaylistCommand.CMD_MODIFY_ELEM_PLAYLIST_V1:
                         PlaylistElem elem = (PlaylistElem)fields[1];
-                        if (elem.SaveIntoDB(false))
+                        if (elem.SaveIntoDB(false) && Ack(from))
                             m_Avsp.IpClientPlaylistNotify.BroadcastPLElemUpdated(elem.ID.Value, NextOperation(from), from.Ticket);
                         else
                             m_Avsp.IpClientPlaylistNotify.BroadcastPLOperationFailed((int)(uint)fields[0], NextOperation(from), from.Ticket, 0);
@@ -54,10 +56,27 @@ namespace SynchroDB
             return elems;
         }
 
+        private bool Ack(CMsgInfo _From)
+        {
+            return m_Avsp.ACKRespond.ACK(_From.MachineID, _From.ApplicationID, _From.Ticket) == TorvoLinReturnCode.General.Default.OK;
+        }
+
+        private void Nack(CMsgInfo _From)
+        {
+            m_Avsp.NACKRespond.NACK(_From.MachineID, _From.ApplicationID, _From.Ticket, 0);
+        }
+
         /// <summary>The element goes before the element _Before (at the end when there is none); the elements from
         /// there on move down one position.</summary>
         private void InsertElem(CMsgInfo _From, int _PlaylistID, PlaylistElem _Elem, int _Before, List<PlaylistTag> _Tags)
         {
+            // the frame's layout carries no element type: an element of an asset item is a clip, another (a comment, whose
+            // text the frame does not carry either) is refused
+            if (_Elem.AssetItemID.Value <= 0)
+            {
+                Nack(_From);
+                return;
+            }
             List<PlaylistElem> elems = LoadElems(_PlaylistID);
             int index = elems.FindIndex(e => e.ID.Value == _Before);
             if (index < 0)
@@ -67,9 +86,19 @@ namespace SynchroDB
                 elems[i].Position.Value = (short)(i + 1);
                 elems[i].SaveIntoDB(false);
             }
+            // the decoded element's values are not marked changed: all are written in its new row
+            _Elem.SetAllWasChanged();
             _Elem.ID.SetToNull();
             _Elem.PlaylistItemID.Value = _PlaylistID;
             _Elem.Position.Value = (short)index;
+            _Elem.ElemType.Value = CIPRemoteConstants.ElemPlsType.ASSETID;
+            // nor, unless the sender changed them, the columns that the row needs: they take their type's default (0), and
+            // the row is live
+            foreach (IData column in new IData[] { _Elem.PlaylistElemNum, _Elem.TypeBorneIn, _Elem.VideoBorneIn, _Elem.AudioBorneIn,
+                _Elem.TypeBorneOut, _Elem.VideoBorneOut, _Elem.AudioBorneOut, _Elem.SpeedN, _Elem.SpeedD, _Elem.VideoEffectType,
+                _Elem.VideoEffectDuration, _Elem.AudioEffectType, _Elem.AudioEffectDuration })
+                column.IsNull = false;
+            _Elem.SQLStatus.Value = CIPRemoteConstants.SQLStatus.statusOn;
             if (!_Elem.SaveIntoDB(false))
             {
                 m_Avsp.IpClientPlaylistNotify.BroadcastPLOperationFailed(_PlaylistID, NextOperation(_From), _From.Ticket, 0);
@@ -77,11 +106,14 @@ namespace SynchroDB
             }
             foreach (PlaylistTag tag in _Tags ?? new List<PlaylistTag>())
             {
+                tag.SetAllWasChanged();
                 tag.ID.SetToNull();
                 tag.PlaylistElemID.Value = _Elem.ID.Value;
                 tag.SaveIntoDB(false);
             }
+            Ack(_From);
             m_Avsp.IpClientPlaylistNotify.BroadcastPLElemInserted(_PlaylistID, NextOperation(_From), _From.Ticket, _Elem.ID.Value);
+            m_Avsp.IpClientPlaylistNotify.BroadcastPLUpdated(_PlaylistID, NextOperation(_From));
         }
 
         /// <summary>The offline playlist becomes a playlist of the XT _Serial under the next free playlist number there,
@@ -144,9 +176,14 @@ namespace SynchroDB
             List<PlaylistElem> elems = LoadElems(_PlaylistID);
             int first = elems.FindIndex(e => e.ID.Value == _First);
             int last = Math.Max(first, elems.FindIndex(e => e.ID.Value == _Last));
+            if (first < 0)
+            {
+                Nack(_From);
+                return;
+            }
             List<int> ids = new List<int>();
             List<Guid> guids = new List<Guid>();
-            for (int i = 0; first >= 0 && i < elems.Count; i++)
+            for (int i = 0; i < elems.Count; i++)
             {
                 int rows;
                 if (i < first)
@@ -168,7 +205,9 @@ namespace SynchroDB
                     elems[i].SaveIntoDB(false);
                 }
             }
+            Ack(_From);
             m_Avsp.IpClientPlaylistNotify.BroadcastPLElemDeleted(_PlaylistID, (int)_From.Ticket, ids.ToArray(), guids.ToArray());
+            m_Avsp.IpClientPlaylistNotify.BroadcastPLUpdated(_PlaylistID, NextOperation(_From));
         }
     }
 }

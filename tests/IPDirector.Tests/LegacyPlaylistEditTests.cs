@@ -322,6 +322,66 @@ namespace IPDirector.Tests
             });
         }
 
+        // J16: the playlist of J15, online on the XT, loaded in the playlist panel's controller: the clip inserted there is
+        // sent to the SynchroDB that manages the XT under a ticket, which inserts it, ACKs it and notifies the element on
+        // that ticket and the playlist's update; the panel then shows it after the first. (The panel runs on the Control
+        // Panel's window thread: Mono's X11 driver fails when two threads run windows.)
+        [Fact]
+        public void ClipInsertedInAnOnlinePlaylistIsInsertedByTheSynchroDBAndShown()
+        {
+            ProgramRunner.RunInProgramDomain(OnlineInsertJob);
+        }
+
+        private static void OnlineInsertJob()
+        {
+            LegacyPlayerControlTests.OnLinkedPanel(p =>
+            {
+                string name = "J16 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                IpDirector.FrmIpDirector main = null;
+                CPlaylistControler panel = null;
+                Func<Func<bool>, bool> onPanel = _Action => (bool)p.Window.Invoke(_Action);
+                try
+                {
+                    int id = PlaylistElemManager.PlaylistElemMgr.CreateNewOfflinePlaylist(name);
+                    PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, p.AssetItemID);
+                    string rows = "SELECT count(*) FROM PlaylistElem WHERE PlaylistItemID = @1";
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)) == 1, 30000), "appended");
+                    p.Window.Invoke(new Action(() => PlaylistElemManager.PlaylistElemMgr.PreloadPlaylistOnThisPlayer(p.Player, id)));
+                    string onlineID = "SELECT coalesce(max(ID), 0) FROM PlaylistItem WHERE Name = @1 AND LsmSerialNum > 0";
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(onlineID, name)) > 0, 30000), "online");
+                    int online = Convert.ToInt32(LegacyDatabaseJobsTests.Sql(onlineID, name));
+
+                    p.Window.Invoke(new Action(() =>
+                    {
+                        main = new IpDirector.FrmIpDirector(null);
+                        main.Show();
+                        PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+                        p.Window.Controls.Add(view);
+                        panel = new CPlaylistControler(view);
+                    }));
+                    Assert.True(onPanel(() => panel.LinkToPlaylist(online)), "linked");
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => onPanel(() => panel.PlaylistItem.PlaylistElems.Count == 1), 30000), "shown");
+                    Assert.True(onPanel(() => panel.InsertAssetItem(p.AssetItemID, new Dictionary<int, Guid> { { online, Guid.Empty } }, 0, false, 0, Guid.NewGuid(),
+                        RenlaNix.CIPRemoteConstants.ActionRestoreForElemPlaylist.DontRestore)), "sent");
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, online)) == 2, 30000), "inserted");
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => onPanel(() => panel.PlaylistItem.PlaylistElems.Count == 2), 30000), "insert shown");
+                    Assert.True(onPanel(() => panel.PlaylistItem.PlaylistElems[1].Value.AssetItemID.Value == p.AssetItemID), "the clip");
+                }
+                finally
+                {
+                    p.Window.Invoke(new Action(() =>
+                    {
+                        if (panel != null)
+                            panel.Destroy();
+                        if (main != null)
+                            main.Dispose();
+                    }));
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                        "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                }
+            });
+        }
+
         // J17: the main window's opener of the M-Playlist (IMatrix.DoOpenMPlaylist, which no menu string of 009 names) opens
         // the playlist panel for the roll group of the XT's two players: its roll controller links both to their channels
         // and the panel names them; a roll group that no player holds links none.
