@@ -783,6 +783,32 @@ namespace IPDirector.Tests
             }));
         }
 
+        // J32, 074 CIPClipManager: a clip of the XT whose primary time code is the time of day, trimmed as the Control
+        // Panel's update does (its IN and OUT), through the SynchroDB, which saves the new time codes of its asset item.
+        [Fact]
+        public void ClipTrimmedOnItsXt()
+        {
+            ProgramRunner.RunInProgramDomain(() => OnAnXtClip((manager, clip, xt, id) =>
+            {
+                Func<uint, ulong> tc = field => { TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode t = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(1); t.SetIRQ(field); return t.ToDB(); };
+                Sql("UPDATE Asset SET PrimaryType = " + (byte)RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD + " WHERE ID = (SELECT AssetID FROM AssetItem WHERE ID = @1); UPDATE AssetItem SET AssetItemTodLimitIn = "
+                    + tc(250) + ", AssetItemTodTCIn = " + tc(250) + ", AssetItemTodTCOut = " + tc(750) + ", AssetItemTodLimitOut = " + tc(750) + ", ProtectIn = 0, ProtectOut = 500 WHERE ID = @1; SELECT 0", clip);
+                Clip trimmed = new Clip();
+                trimmed.IPClipID.Value = clip;
+                Assert.True(trimmed.LoadFromDBEx(false), "load");
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)trimmed.TCIn.Value.Clone(), tcOut = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)trimmed.TCOut.Value.Clone();
+                tcIn.SetIRQ(300);
+                tcOut.SetIRQ(700);
+                trimmed.TCIn.Value = tcIn;
+                trimmed.TCOut.Value = tcOut;
+                trimmed.TCDuration.Value = 400;
+                Assert.True(manager.updateAssetItem(trimmed) == TorvoLinReturnCode.General.Default.OK, "trim");
+                Func<object[]> saved = () => new object[] { Sql("SELECT AssetItemTodTCIn FROM AssetItem WHERE ID = @1", clip), Sql("SELECT AssetItemTodTCOut FROM AssetItem WHERE ID = @1", clip) };
+                WaitFor(() => Convert.ToUInt64(saved()[0]) == tc(300));
+                Assert.Equal(new object[] { tc(300), tc(700) }, saved().Select(v => (object)Convert.ToUInt64(v)).ToArray());
+            }));
+        }
+
         private static IDLSMEx At(int _Xt, short _LsmID, char _Camera)
         {
             IDLSMEx place = new IDLSMEx();

@@ -5591,8 +5591,13 @@ namespace RenlaNix
 
         public enum TC_PRIMARY : byte
         {
-            NONE = 0,
-            UNDEFINED = 1,
+            // the primary time code of a clip: 077's Clip writes the TOD block's marker as 0 and the USR block's as 1,
+            // which its decoder and the SynchroDB read back as TOD and USR (139 reads a timeline clip's 0 and 1 so too)
+            TOD = 0,
+            USR = 1,
+            USER = USR, // 074's ModifyTCIn and 077's Log take the user time code under this name
+            NONE = 97,
+            UNDEFINED = 98,
             UNKNOWN = 2,
             NOT_DEFINED = 3,
             INVALID = 4,
@@ -5683,13 +5688,10 @@ namespace RenlaNix
             TIMECODE_TOD = 85,
             TIMECODE_USR = 86,
             TIMELINE_TOD = 87,
-            TOD = 88,
             TORBETOR_SYSTEM = 89,
             TYPE_NO_TC = 90,
             TYPE_TCTOD = 91,
-            USER = 92,
             UserBits = 93,
-            USR = 94,
             VITC = 95,
             VITCNOUSE = 96,
         }
