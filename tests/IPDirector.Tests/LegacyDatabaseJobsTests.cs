@@ -347,6 +347,59 @@ namespace IPDirector.Tests
             }
         }
 
+        // J42, 120 CQueryPrint from 054's grid: the Database Explorer's print asks for its parameters (120's dialog, its
+        // Preview button), loads all the rows and opens the preview, which draws the grid's pages on the default printer
+        // (the CUPS queue that .ci/run sets up; Mono draws no page without one).
+        [Fact]
+        public void ExplorersGridPrintPreviewDrawsItsPages()
+        {
+            ProgramRunner.RunInProgramDomain(PrintPreviewJob);
+        }
+
+        private static void PrintPreviewJob()
+        {
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                IpdDataGridControl.IpdGridView view = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (view.IpdGrid.RowCount == 0 && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                int pages = -1;
+                Thread user = new Thread(() =>
+                {
+                    QueryPrint.frmPrintClientDBParameters parameters = ProgramRunner.WaitForForm<QueryPrint.frmPrintClientDBParameters>();
+                    parameters.Invoke(new MethodInvoker(() => typeof(QueryPrint.frmPrintClientDBParameters).GetMethod("btnPreview_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(parameters, new object[] { null, EventArgs.Empty })));
+                    PrintPreviewDialog preview = ProgramRunner.WaitForForm<PrintPreviewDialog>();
+                    // the pages that its preview control made (Mono keeps them in page_infos)
+                    System.Reflection.FieldInfo made = typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    for (int i = 0; i < 300 && pages <= 0; i++, Thread.Sleep(100))
+                        preview.Invoke(new MethodInvoker(() =>
+                        {
+                            Array infos = (Array)made.GetValue(Controls(preview).OfType<PrintPreviewControl>().Single());
+                            pages = infos == null ? 0 : infos.Length;
+                        }));
+                    preview.BeginInvoke(new MethodInvoker(preview.Close));
+                }) { IsBackground = true };
+                user.Start();
+                view.PrintGrid();
+                watch.Restart();
+                while (user.IsAlive && watch.ElapsedMilliseconds < 60000)
+                    Application.DoEvents();
+                Assert.True(pages > 0, "pages drawn: " + pages);
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+            }
+        }
+
         // J136, 121 QuickFilterManager: a quick filter of the database (its parameter and its asset-grid query) is loaded
         // by its guid; it applies to the asset grid alone, and its FROM clause takes the playlists in place of the
         // parameter; a guid the database lacks loads nothing.
