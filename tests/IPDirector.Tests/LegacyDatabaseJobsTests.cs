@@ -862,6 +862,34 @@ namespace IPDirector.Tests
             }));
         }
 
+        // J32, 143 ApplyPublish as 074's publish tree and 115's update hand a clip's groups on: a clip of the XT published
+        // to a group is readable by that group (an AssetItemAccess row of its asset item); published again to no group,
+        // it is no more.
+        [Fact]
+        public void ClipPublishedToAGroup()
+        {
+            ProgramRunner.RunInProgramDomain(() => OnAnXtClip((manager, clip, xt, id) =>
+            {
+                string group = Unique("J32 group ");
+                Sql("INSERT INTO Users(Type, Name, Login, Status) VALUES (" + (byte)UserManager.CDefinitionUser.UserType.Group + ", @1, @1, 0)", group);
+                int groupID = Convert.ToInt32(Sql("SELECT ID FROM Users WHERE Name = @1", group));
+                try
+                {
+                    Func<int> access = () => Convert.ToInt32(Sql("SELECT COUNT(*) FROM AssetItemAccess WHERE AssetItemID = @1 AND UserID = " + groupID + " AND IsProprio = false", clip));
+                    UserManager.CUserManager.UserManager.ApplyPublish(UserManager.Elements.Asset_Item, new[] { groupID }, null, clip);
+                    WaitFor(() => access() == 1);
+                    Assert.Equal(1, access());
+                    UserManager.CUserManager.UserManager.ApplyPublish(UserManager.Elements.Asset_Item, new int[0], null, clip);
+                    WaitFor(() => access() == 0);
+                    Assert.Equal(0, access());
+                }
+                finally
+                {
+                    Sql("DELETE FROM AssetItemAccess WHERE UserID = @1; DELETE FROM Users WHERE ID = @1; SELECT 0", groupID);
+                }
+            }));
+        }
+
         private static IDLSMEx At(int _Xt, short _LsmID, char _Camera)
         {
             IDLSMEx place = new IDLSMEx();
