@@ -310,7 +310,7 @@ namespace IPDirector.Tests
             foreach (string clip in new[] { name + " Save", name + " Goal" })
             {
                 Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", clip);
-                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 0, 1, 0 FROM Asset WHERE Name = @1", clip);
+                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 1, 1, 0 FROM Asset WHERE Name = @1", clip);
             }
             IpDirector.FrmIpDirector main = null;
             try

@@ -265,9 +265,11 @@ namespace RenlaNix
 
         public enum AssetItemOnline : byte
         {
-            ONLINE = 0,
-            ON_LINE = 0,
-            Online = 0,
+            // an asset item's Online flag: 1 for a live item, as the SynchroDB saves a clip and 115 (OnlineStatus.Online)
+            // and 054's asset-item grid (TRUTH.TRUE) read it; 054's clip grid and 025 read it under these names
+            ONLINE = 1,
+            ON_LINE = 1,
+            Online = 1,
             ONLINE_ON = 1,
         }
 
