@@ -310,7 +310,7 @@ namespace IPDirector.Tests
             foreach (string clip in new[] { name + " Save", name + " Goal" })
             {
                 Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", clip);
-                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 0, 1, 0 FROM Asset WHERE Name = @1", clip);
+                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 1, 1, 0 FROM Asset WHERE Name = @1", clip);
             }
             IpDirector.FrmIpDirector main = null;
             try
@@ -344,6 +344,59 @@ namespace IPDirector.Tests
                     main.Dispose();
                 }
                 Sql("DELETE FROM AssetItem WHERE Name LIKE @1; DELETE FROM Asset WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
+        // J42, 120 CQueryPrint from 054's grid: the Database Explorer's print asks for its parameters (120's dialog, its
+        // Preview button), loads all the rows and opens the preview, which draws the grid's pages on the default printer
+        // (the CUPS queue that .ci/run sets up; Mono draws no page without one).
+        [Fact]
+        public void ExplorersGridPrintPreviewDrawsItsPages()
+        {
+            ProgramRunner.RunInProgramDomain(PrintPreviewJob);
+        }
+
+        private static void PrintPreviewJob()
+        {
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                IpdDataGridControl.IpdGridView view = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (view.IpdGrid.RowCount == 0 && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                int pages = -1;
+                Thread user = new Thread(() =>
+                {
+                    QueryPrint.frmPrintClientDBParameters parameters = ProgramRunner.WaitForForm<QueryPrint.frmPrintClientDBParameters>();
+                    parameters.Invoke(new MethodInvoker(() => typeof(QueryPrint.frmPrintClientDBParameters).GetMethod("btnPreview_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(parameters, new object[] { null, EventArgs.Empty })));
+                    PrintPreviewDialog preview = ProgramRunner.WaitForForm<PrintPreviewDialog>();
+                    // the pages that its preview control made (Mono keeps them in page_infos)
+                    System.Reflection.FieldInfo made = typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    for (int i = 0; i < 300 && pages <= 0; i++, Thread.Sleep(100))
+                        preview.Invoke(new MethodInvoker(() =>
+                        {
+                            Array infos = (Array)made.GetValue(Controls(preview).OfType<PrintPreviewControl>().Single());
+                            pages = infos == null ? 0 : infos.Length;
+                        }));
+                    preview.BeginInvoke(new MethodInvoker(preview.Close));
+                }) { IsBackground = true };
+                user.Start();
+                view.PrintGrid();
+                watch.Restart();
+                while (user.IsAlive && watch.ElapsedMilliseconds < 60000)
+                    Application.DoEvents();
+                Assert.True(pages > 0, "pages drawn: " + pages);
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
             }
         }
 
@@ -780,6 +833,60 @@ namespace IPDirector.Tests
                 Assert.True(manager.moveClip(clip, At(xt, (short)(id + 1), 'A'), 0) == TorvoLinReturnCode.General.Default.OK, "move");
                 WaitFor(() => Convert.ToInt32(Sql("SELECT LsmID FROM AssetItem WHERE ID = @1", clip)) == id + 1);
                 Assert.Equal(id + 1, Convert.ToInt32(Sql("SELECT LsmID FROM AssetItem WHERE ID = @1", clip)));
+            }));
+        }
+
+        // J32, 074 CIPClipManager: a clip of the XT whose primary time code is the time of day, trimmed as the Control
+        // Panel's update does (its IN and OUT), through the SynchroDB, which saves the new time codes of its asset item.
+        [Fact]
+        public void ClipTrimmedOnItsXt()
+        {
+            ProgramRunner.RunInProgramDomain(() => OnAnXtClip((manager, clip, xt, id) =>
+            {
+                Func<uint, ulong> tc = field => { TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode t = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(1); t.SetIRQ(field); return t.ToDB(); };
+                Sql("UPDATE Asset SET PrimaryType = " + (byte)RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD + " WHERE ID = (SELECT AssetID FROM AssetItem WHERE ID = @1); UPDATE AssetItem SET AssetItemTodLimitIn = "
+                    + tc(250) + ", AssetItemTodTCIn = " + tc(250) + ", AssetItemTodTCOut = " + tc(750) + ", AssetItemTodLimitOut = " + tc(750) + ", ProtectIn = 0, ProtectOut = 500 WHERE ID = @1; SELECT 0", clip);
+                Clip trimmed = new Clip();
+                trimmed.IPClipID.Value = clip;
+                Assert.True(trimmed.LoadFromDBEx(false), "load");
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)trimmed.TCIn.Value.Clone(), tcOut = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)trimmed.TCOut.Value.Clone();
+                tcIn.SetIRQ(300);
+                tcOut.SetIRQ(700);
+                trimmed.TCIn.Value = tcIn;
+                trimmed.TCOut.Value = tcOut;
+                trimmed.TCDuration.Value = 400;
+                Assert.True(manager.updateAssetItem(trimmed) == TorvoLinReturnCode.General.Default.OK, "trim");
+                Func<object[]> saved = () => new object[] { Sql("SELECT AssetItemTodTCIn FROM AssetItem WHERE ID = @1", clip), Sql("SELECT AssetItemTodTCOut FROM AssetItem WHERE ID = @1", clip) };
+                WaitFor(() => Convert.ToUInt64(saved()[0]) == tc(300));
+                Assert.Equal(new object[] { tc(300), tc(700) }, saved().Select(v => (object)Convert.ToUInt64(v)).ToArray());
+            }));
+        }
+
+        // J32, 143 ApplyPublish as 074's publish tree and 115's update hand a clip's groups on: a clip of the XT published
+        // to a group is readable by that group (an AssetItemAccess row of its asset item); published again to no group,
+        // it is no more.
+        [Fact]
+        public void ClipPublishedToAGroup()
+        {
+            ProgramRunner.RunInProgramDomain(() => OnAnXtClip((manager, clip, xt, id) =>
+            {
+                string group = Unique("J32 group ");
+                Sql("INSERT INTO Users(Type, Name, Login, Status) VALUES (" + (byte)UserManager.CDefinitionUser.UserType.Group + ", @1, @1, 0)", group);
+                int groupID = Convert.ToInt32(Sql("SELECT ID FROM Users WHERE Name = @1", group));
+                try
+                {
+                    Func<int> access = () => Convert.ToInt32(Sql("SELECT COUNT(*) FROM AssetItemAccess WHERE AssetItemID = @1 AND UserID = " + groupID + " AND IsProprio = false", clip));
+                    UserManager.CUserManager.UserManager.ApplyPublish(UserManager.Elements.Asset_Item, new[] { groupID }, null, clip);
+                    WaitFor(() => access() == 1);
+                    Assert.Equal(1, access());
+                    UserManager.CUserManager.UserManager.ApplyPublish(UserManager.Elements.Asset_Item, new int[0], null, clip);
+                    WaitFor(() => access() == 0);
+                    Assert.Equal(0, access());
+                }
+                finally
+                {
+                    Sql("DELETE FROM AssetItemAccess WHERE UserID = @1; DELETE FROM Users WHERE ID = @1; SELECT 0", groupID);
+                }
             }));
         }
 
