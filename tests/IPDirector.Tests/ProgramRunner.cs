@@ -56,18 +56,29 @@ namespace IPDirector.Tests
             psi.RedirectStandardError = true;
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             psi.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
-            using (Process p = Process.Start(psi))
-            {
-                System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
-                if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(exePath); }
-                int mark = output.Result.IndexOf(c_Result);
-                if (p.ExitCode != 0 || mark < 0)
-                    throw new Exception(output.Result + error.Result);
-                return output.Result.Substring(mark + c_Result.Length).TrimEnd('\r', '\n');
-            }
+            for (int attempt = 0; ; attempt++)
+                using (Process p = Process.Start(psi))
+                {
+                    System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
+                    if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(exePath); }
+                    int mark = output.Result.IndexOf(c_Result);
+                    if (p.ExitCode != 0 || mark < 0)
+                    {
+                        if (attempt == 0 && CrashedInMono(output.Result + error.Result)) continue;
+                        throw new Exception(output.Result + error.Result);
+                    }
+                    return output.Result.Substring(mark + c_Result.Length).TrimEnd('\r', '\n');
+                }
         }
 
         private const string c_Result = "ProgramRunner result: ";
+
+        /// <summary>Whether a program's process ended in Mono's native crash report (a fault of the runtime or of its
+        /// libgdiplus, seldom, when a program's threads draw one control at once): the job is then run once more.</summary>
+        private static bool CrashedInMono(string _Output)
+        {
+            return _Output.Contains("Native Crash Reporting");
+        }
 
         /// <summary>ProgramRunnerHost.exe's Main: the program given and the driver named (type, method), as RunInDomain says.</summary>
         public static void Host(string[] args)
@@ -167,16 +178,16 @@ namespace IPDirector.Tests
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
-            using (Process p = Process.Start(psi))
-            {
-                System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
-                if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(job.Method.Name); }
-                if (!output.Result.Contains(c_JobDone))
+            for (int attempt = 0; ; attempt++)
+                using (Process p = Process.Start(psi))
                 {
+                    System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
+                    if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(job.Method.Name); }
+                    if (output.Result.Contains(c_JobDone)) return;
                     string text = output.Result + error.Result;
+                    if (attempt == 0 && CrashedInMono(text)) continue;
                     throw new Exception(text.Length > 20000 ? text.Substring(0, 10000) + "\n...\n" + text.Substring(text.Length - 10000) : text);
                 }
-            }
         }
 
         /// <summary>ProgramDomainHost.exe's Main: the configuration file and the job named (type, method), as
