@@ -64,7 +64,7 @@ namespace IPDirector.Tests
                     int mark = output.Result.IndexOf(c_Result);
                     if (p.ExitCode != 0 || mark < 0)
                     {
-                        if (attempt == 0 && CrashedInMono(output.Result + error.Result)) continue;
+                        if (attempt < 2 && CrashedInMono(output.Result + error.Result)) continue;
                         throw new Exception(output.Result + error.Result);
                     }
                     return output.Result.Substring(mark + c_Result.Length).TrimEnd('\r', '\n');
@@ -74,7 +74,7 @@ namespace IPDirector.Tests
         private const string c_Result = "ProgramRunner result: ";
 
         /// <summary>Whether a program's process ended in Mono's native crash report (a fault of the runtime or of its
-        /// libgdiplus, seldom, when a program's threads draw one control at once): the job is then run once more.</summary>
+        /// libgdiplus or pango, seldom, when a program's threads draw one control at once): the job is then run again, up to twice.</summary>
         private static bool CrashedInMono(string _Output)
         {
             return _Output.Contains("Native Crash Reporting");
@@ -185,7 +185,7 @@ namespace IPDirector.Tests
                     if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(job.Method.Name); }
                     if (output.Result.Contains(c_JobDone)) return;
                     string text = output.Result + error.Result;
-                    if (attempt == 0 && CrashedInMono(text)) continue;
+                    if (attempt < 2 && CrashedInMono(text)) continue;
                     throw new Exception(text.Length > 20000 ? text.Substring(0, 10000) + "\n...\n" + text.Substring(text.Length - 10000) : text);
                 }
         }
