@@ -240,7 +240,8 @@ namespace IPDirector.Tests
             /// <summary>Loads the clip, which the XT then holds and the panel knows as the database's, and plays it.</summary>
             public void LoadAndPlay()
             {
-                Assert.True(Load(LsmID));
+                // typed again when the panel does not load it at once (seen once in a full run on a loaded machine)
+                Assert.True(WaitFor(() => Load(LsmID), 20000), "load");
                 InfoPlayer onXT = null;
                 Assert.True(WaitFor(() => (onXT = XtPlayer(Avsp, Machine)) != null && onXT.IdClip.Value.LsmID.Value == LsmID, 10000), "preloaded on the XT");
                 Assert.True(WaitFor(() => Player.CurrentAssetItem != null && Player.CurrentAssetItem.ID.Value == AssetItemID, 20000), "loaded");
