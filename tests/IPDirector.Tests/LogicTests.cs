@@ -413,8 +413,9 @@ namespace IPDirector.Tests
         }
 
         // J100/J111, 093 BinManager and 106 UserManager over 031's rights: a user who is not an administrator, whose group
-        // grants the bin rights on his own bins (BinUser) but delete, makes a bin, which is his, and is refused its deletion;
-        // once his group grants the delete right too, his next login deletes it on Yes. Needs the SQL Server stand-in.
+        // grants the bin rights on his own bins (BinUser) but modify and delete, makes a bin, which is his and which its
+        // notification puts in his bin tree (106's bin check, asked as CLIP and READ), and is refused its rename and its
+        // deletion; once his group grants both, his next login renames it and deletes it on Yes. Needs the SQL Server stand-in.
         [Fact]
         public void UserDeletesHisOwnBinWithHisGroupsDeleteRight()
         {
@@ -424,7 +425,7 @@ namespace IPDirector.Tests
             try
             {
                 int user = Count("INSERT INTO Users (Type, Name, Login, Password, IsAdmin, Status, Guid, UserRightChanged) VALUES (1, @1, @1, @2, 0, 0, NEWID(), 0); SELECT @@IDENTITY", login, password);
-                Count("INSERT INTO [Group] (Name, BinAll, BinGroup, BinUser) VALUES (@1, 0, 0, 3); INSERT INTO UserGroup (GroupID, UserID) SELECT MAX(ID), @2 FROM [Group] WHERE Name = @1; SELECT 0", login, user);
+                Count("INSERT INTO [Group] (Name, BinAll, BinGroup, BinUser) VALUES (@1, 0, 0, 17); INSERT INTO UserGroup (GroupID, UserID) SELECT MAX(ID), @2 FROM [Group] WHERE Name = @1; SELECT 0", login, user);
                 Count("INSERT INTO Profile (Name, [Default], Type, CreationDate) VALUES (@1, 1, 4, GETDATE()); INSERT INTO UserSessionProfiles (UserID) VALUES (@2); SELECT 0", login, user);
                 DataAccessServicesTests.WithLayeredDatabase(() =>
                 {
@@ -437,19 +438,26 @@ namespace IPDirector.Tests
                     Assert.Equal(1, Count("SELECT COUNT(*) FROM BinAccess WHERE UserID = @1 AND IsProprio = 1", user));
 
                     Assert.True(manager.CreateDeleteBinAction(created.ReturnValue.NewBin).ReturnCode == ReturnCode.NOT_ALLOWED, "refused");
-                    Count("UPDATE [Group] SET BinUser = 7 WHERE Name = @1; SELECT 0", login);
+                    Assert.True(SpinWait.SpinUntil(() => manager.GetBin(created.ReturnValue.NewBin.ID.Value) != null, 10000), "in his bin tree");
+                    created.ReturnValue.NewBin.Name.Value = login + "r";
+                    Assert.False(manager.Execute(manager.CreateRenameBinAction(created.ReturnValue.NewBin).ReturnValue).ReturnCode == ReturnCode.OK, "rename refused");
+                    Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", login + "r"));
+                    Count("UPDATE [Group] SET BinUser = 23 WHERE Name = @1; SELECT 0", login);
                     Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, login, "secret"), "login again");
+                    Assert.True(manager.Execute(manager.CreateRenameBinAction(created.ReturnValue.NewBin).ReturnValue).ReturnCode == ReturnCode.OK, "renamed");
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", login + "r"));
                     ReturnCodeGeneric<ILogicActionCheckBase<ILogicDeleteBinParams, IEmpty>> check = manager.CreateDeleteBinAction(created.ReturnValue.NewBin);
                     Assert.True(check.ReturnCode == ReturnCode.OK, "delete " + check.ReturnCode);
                     ILogicQuery query = Assert.Single(check.ReturnValue.QueryList);
                     Assert.Single(query.QueryList).UserAnswer = query.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
                     Assert.True(manager.Execute(check.ReturnValue).ReturnCode == ReturnCode.OK, "deleted");
-                    Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", login));
+                    Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", login + "r"));
                     Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, "admin", "admin"), "admin");
                 });
             }
             finally
             {
+                Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", login + "r");
                 Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; DELETE FROM UserSessionProfiles WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); " +
                     "DELETE FROM Profile WHERE Name = @1; DELETE FROM UserGroup WHERE GroupID IN (SELECT ID FROM [Group] WHERE Name = @1); DELETE FROM [Group] WHERE Name = @1; DELETE FROM Users WHERE Login = @1; SELECT 0", login);
             }

@@ -496,12 +496,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         ADD_PLAYLIST = 38,
         ADD_PLAYLIST_COMPONENT = 39,
         ADD_PLAYLIST_TO_PLAYLIST = 40,
-        BIN_READ = 41,
+        // the older engine's names of the bins' view and delete rights (143 BIN), which 093 asks for (READ: a bin's notification)
+        BIN_READ = VIEW_BIN,
         CREATE_BIN_FOLDER = 42,
-        DELETE = 43,
+        DELETE = DELETE_BIN,
         EDIT = 44,
         PASTE = 45,
-        READ = 46,
+        READ = VIEW_BIN,
         REMOVE_BIN = 47,
         REMOVE_CLIP_FROM_BIN = 48,
         REMOVE_CONTENT = 49,
@@ -630,7 +631,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         Assetdetail = 79,
         BinDetail = 80,
-        CLIP = 81,
+        // the bins, which 106's bin checks ask the rights engine and the access tables for as CLIP
+        CLIP = Bin,
         CONTROL = Asset_Item,
         FILEMANAGEMENT = 83,
         GROUP = 84,
