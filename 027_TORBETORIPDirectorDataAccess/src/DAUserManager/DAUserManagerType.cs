@@ -302,16 +302,17 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         // Names of the levels in the rights engine (Rights.HasRight/CanDo)
         eAll = All, eGroup = Group, eUser = User,
         // Spellings used by the DataAccess parts: other names for the values above, or values of their own.
-        CONSULTATION = 4,
-        CREATION = 5,
-        DENIED = 6,
+        // the levels 031's GetVisibility asks for and answers, widest first, as 143's older one does with All, Group, User and None
+        CONSULTATION = User,
+        CREATION = All,
+        DENIED = None,
         Deny = 7,
-        MODIFICATION = 8,
-        Owned = 9,
+        MODIFICATION = Group,
         // the levels the user's clauses ask the rights engine for: the elements of his groups' users, and his own
+        Owned = Group,
         PROPERTIES = Group,
         STATUS = User,
-        Unowned = 12,
+        Unowned = User,
         ALL = All,
         GroupRight = Group,
         NoRight = None,
