@@ -622,7 +622,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 								}
 								else
 								{
-									returnValue = Rights.CanDo(DAElements.CLIP, (Byte)_Action, DARightLevel.All);
+									returnValue = Rights.CanDo(DAElements.Bin, (Byte)_Action, DARightLevel.All);
 								}
 							}
 							break;
@@ -687,7 +687,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 											}
 											else
 											{
-												rightLevel = DAUserManager.GetAccessType(DAElements.CLIP, needOwner, _BinIDs);
+												rightLevel = DAUserManager.GetAccessType(DAElements.Bin, needOwner, _BinIDs);
 											}
 
 											// The level is cached only for a single bin and an
@@ -705,7 +705,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 										}
 									}
 								}
-								returnValue = Rights.CanDo(DAElements.CLIP, (byte)action, rightLevel);
+								returnValue = Rights.CanDo(DAElements.Bin, (byte)action, rightLevel);
 							}
 							// The bin-type rules can only narrow a granted result: they use &=, or
 							// set it to false, and never set it to true.
@@ -719,7 +719,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 										// level.
 										returnValue &= action == DABIN.REMOVE_CONTENT;
 
-										returnValue &= IsAdmin || Rights.CanDo(DAElements.CLIP, (byte)action, DARightLevel.All);
+										returnValue &= IsAdmin || Rights.CanDo(DAElements.Bin, (byte)action, DARightLevel.All);
 
 										break;
 
@@ -744,7 +744,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 												if (owners != null && owners.Count == 1)
 												{
 													returnValue &= IsAdmin ||
-																   (Rights.CanDo(DAElements.CLIP, (byte)action, DARightLevel.All) && owners[0] == UserID);
+																   (Rights.CanDo(DAElements.Bin, (byte)action, DARightLevel.All) && owners[0] == UserID);
 												}
 												else
 													returnValue = false;
@@ -752,7 +752,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 												break;
 
 											case DABIN.REMOVE_CONTENT:
-												returnValue &= IsAdmin || Rights.CanDo(DAElements.CLIP, (byte)action, DARightLevel.All);
+												returnValue &= IsAdmin || Rights.CanDo(DAElements.Bin, (byte)action, DARightLevel.All);
 												break;
 
 											default:
@@ -765,7 +765,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 										switch (action)
 										{
 											case DABIN.REMOVE_CONTENT:
-												returnValue &= IsAdmin || Rights.CanDo(DAElements.CLIP, (byte)action, DARightLevel.All);
+												returnValue &= IsAdmin || Rights.CanDo(DAElements.Bin, (byte)action, DARightLevel.All);
 												break;
 
 											case DABIN.ADD_PLAYLIST_COMPONENT:
@@ -775,7 +775,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 												if (owners != null && owners.Count == 1)
 												{
 													returnValue &= IsAdmin ||
-																   (Rights.CanDo(DAElements.CLIP, (byte)action, DARightLevel.All) && owners[0] == UserID);
+																   (Rights.CanDo(DAElements.Bin, (byte)action, DARightLevel.All) && owners[0] == UserID);
 												}
 												else
 													returnValue = false;

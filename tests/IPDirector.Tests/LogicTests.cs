@@ -414,7 +414,7 @@ namespace IPDirector.Tests
 
         // J100/J111, 093 BinManager and 106 UserManager over 031's rights: a user who is not an administrator, whose group
         // grants the bin rights on his own bins (BinUser) but modify and delete, makes a bin, which is his and which its
-        // notification puts in his bin tree (106's bin check, asked as CLIP and READ), and is refused its rename and its
+        // notification puts in his bin tree (106's bin check, asked as READ), and is refused its rename and its
         // deletion; once his group grants both, his next login renames it and deletes it on Yes. Needs the SQL Server stand-in.
         [Fact]
         public void UserDeletesHisOwnBinWithHisGroupsDeleteRight()

@@ -632,8 +632,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         // Other names callers use: an alias of the member with the same meaning, else a value of its own.
         Assetdetail = 79,
         BinDetail = 80,
-        // the bins, which 106's bin checks ask the rights engine and the access tables for as CLIP
-        CLIP = Bin,
+        CLIP = 81,
         CONTROL = Asset_Item,
         FILEMANAGEMENT = 83,
         GROUP = 84,
