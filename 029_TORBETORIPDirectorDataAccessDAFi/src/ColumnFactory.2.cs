@@ -689,6 +689,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "AssociatedClips", "Log", "dbo.TorbetorFct_NbLogAssociatedClips(Log.ID)", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_LOG_COLOR:
+                    // the log data class (DataClassLog) asks for the logs' own columns under its names
+                    case DAColumnName.LogHighlightColor:
                         listVal = new List<IDAChoiceValue>();
                         // 0 is a literal "No Color". Codes 1 to 5 take their labels from
                         // GetLogColorName, so the stored numbers and the colour order must stay
@@ -717,6 +719,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "TimeCodeUser", "Log", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_LOG_DESC:
+                    case DAColumnName.LogDescription:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_DESC", _Column, _Level, _Type, true, DAColumnType.ColumnTypeString, DADetectFormatType.DetectFormatTypeNone, DATokenOperator.TokenOperatorLike);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "Description", "Log", "", true));
                         break;
@@ -786,6 +789,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "Name", "Logsheet", "rtrim(Logsheet.Name)", true));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_LOG_OWNER:
+                    case DAColumnName.LogOwner:
                         col = DAFactory.Instance.CreateFilterIDAUserColumn(c_FactoryName, "GRIDCTRL_COLUMN_OWNER", _Column, _Level, _Type, true);
                         // The first expression displays the owner login. The second expression is
                         // used for filtering: its {0} placeholder takes a condition on Users, and
@@ -815,6 +819,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                     #region Media elements
                     case DAColumnName.GRIDCTRL_COLUMN_MEDIA_ASPECTRATIO:
+                    // the media data class (DataClassMedia) asks for the media's own columns under its names
+                    case DAColumnName.MediaAspectRatio:
                         listVal = new List<IDAChoiceValue>();
                         listVal.Add(DAFactory.Instance.CreateFilterIDAChoiceValue(c_FactoryName, 0, "N/A", "", -1));
                         // The values are not in ascending order. 3 (Crop) comes before 2 (16:9),
@@ -834,6 +840,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "MaterialCreationDate", "MediaItem", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_MEDIA_ERRORMESSAGE:
+                    case DAColumnName.MediaFileErrorCode:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_ERRORMESSAGE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeOther);
                         // Shows an error code rather than text. The type is Other, so no filter
                         // control is mapped.
@@ -844,6 +851,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "FileName", "MediaItem", "", true));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_MEDIA_FILESIZE:
+                    case DAColumnName.MediaSize:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_FILESIZE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeNum);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "FileSize", "MediaItem", "", false));
                         break;
@@ -856,6 +864,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "FullPath", "MediaItem", "", true));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_MEDIA_IMPORTSTATUS:
+                    case DAColumnName.MediaImportStatus:
                         listVal = new List<IDAChoiceValue>();
                         // 1 means successful and 0 means unsuccessful, listed with 1 first.
                         listVal.Add(DAFactory.Instance.CreateFilterIDAChoiceValue(c_FactoryName, 1, "Successful", "", -1));
@@ -874,6 +883,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "AssetItemTodLimitOut", "MediaItem", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_MEDIA_METADATASOURCE:
+                    case DAColumnName.MediaMetadataSource:
                         listVal = new List<IDAChoiceValue>();
                         listVal.Add(DAFactory.Instance.CreateFilterIDAChoiceValue(c_FactoryName, 0, "None", "", -1));
                         listVal.Add(DAFactory.Instance.CreateFilterIDAChoiceValue(c_FactoryName, 1, "TorbetorMXF", "", -1));
@@ -929,6 +939,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "ClipCount", "IpdBasedPlaylistItem", "dbo.TorbetorFct_GetPaylistClipCount(IpdBasedPlaylistItem.ID , 1, 0) ", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_PL_CREATIONDATE:
+                    // the playlist data class (DataClassPlaylist) asks for the playlists' own columns under its names
+                    case DAColumnName.PlaylistCreationTimestamp:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_CREATIONDATE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeDate);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "CreationDate", "IpdBasedPlaylistItem", "", false));
                         break;
@@ -982,10 +994,12 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "Keyword", "IpdBasedPlaylist", "dbo.TorbetorFct_GetPlaylistKWsConcat(IpdBasedPlaylist.ID, 1, 5)", true));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_PL_NAME:
+                    case DAColumnName.PlaylistName:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_NAME", _Column, _Level, _Type, true, DAColumnType.ColumnTypeString, DADetectFormatType.DetectFormatTypeNone, DATokenOperator.TokenOperatorLike);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "Name", "IpdBasedPlaylistItem", "", true));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_PL_OWNER:
+                    case DAColumnName.PlaylistOwner:
                         col = DAFactory.Instance.CreateFilterIDAUserColumn(c_FactoryName, "GRIDCTRL_COLUMN_OWNER", _Column, _Level, _Type, true);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "Owner", "IpdBasedPlaylistItem", "", false));
                         break;
@@ -1081,10 +1095,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "VarID", "TargetHistoryJob", "[dbo].[TorbetorFct_GetVarIdInTargetHistoryJob](TargetHistoryJob.ID)", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TARGET_ENDTIME:
+                    // the transfer data class (DataClassTransfertMonitoring) asks for the transfer jobs' own columns under its names
+                    case DAColumnName.EndTime:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_ENDTIME", _Column, _Level, _Type, true, DAColumnType.ColumnTypeDate);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "EndTime", "TargetHistoryJob", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TARGET_MESSAGE:
+                    case DAColumnName.ErrorCode:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_MESSAGE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeOther);
                         // The message is a code plus its argument. The description column below
                         // does the same with the Desc fields.
@@ -1101,6 +1118,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "LastUpdate", "TargetHistoryJob", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TARGET_SOURCETYPE:
+                    case DAColumnName.SourceType:
                         listVal = new List<IDAChoiceValue>();
                         // The label for code 1 is the enum name of TargetSourceType.File, so
                         // renaming that enum member changes the label shown.
@@ -1142,10 +1160,12 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "SourceMaterialID", "TargetHistoryJob", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TARGET_STARTTIME:
+                    case DAColumnName.StartTime:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_STARTTIME", _Column, _Level, _Type, true, DAColumnType.ColumnTypeDate);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "StartTime", "TargetHistoryJob", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TARGET_STATUS:
+                    case DAColumnName.Status:
                         listVal = new List<IDAChoiceValue>();
                         // The labels are enum names, while the codes are literal numbers. Renaming
                         // an enum member changes the label, and reordering the enum does not
@@ -1183,6 +1203,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "Duration", "TargetHistoryJob", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TARGET_TRANSFERTTYPE:
+                    case DAColumnName.TransferType:
                         listVal = new List<IDAChoiceValue>();
                         // Labels come from s_TargetJobHistoryTransferTypeText. A failed lookup
                         // throws, the catch below turns it into a null column, and the grid loses
@@ -1208,6 +1229,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "ProgressDTC", "TargetHistoryJob", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TARGET_PROGRESSPCT:
+                    case DAColumnName.ProgressPercent:
                         col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_PROGRESS", _Column, _Level, _Type, true, DAColumnType.ColumnTypeNum);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "ProgressPCT", "TargetHistoryJob", "", false));
                         break;

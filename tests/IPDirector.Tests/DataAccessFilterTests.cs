@@ -91,6 +91,37 @@ namespace IPDirector.Tests
             }
         }
 
+        // J93, 029's playlists view (the plugin DAFactory makes): with the administrator logged in, its index holds a playlist
+        // of the database (a parent item, which the view lists), and its row gives the playlist's name under the playlist data class's own name column
+        // (PlaylistName, which the catalogue makes as its playlist name column). Needs the SQL Server stand-in.
+        [Fact]
+        public void PlaylistViewGivesTheDatabasePlaylistsName()
+        {
+            string name = "grid" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            int playlist = System.Convert.ToInt32(DataAccessServicesTests.Sql("INSERT INTO IpdBasedPlaylistItem(Name, SQLStatus) VALUES (@1, @2); SELECT MAX(ID) FROM IpdBasedPlaylistItem WHERE Name = @1", name,
+                (byte)TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.PlaylistItemSQLStatus.PARENT));
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.UserManager.Authentify(".", "admin", "admin").ReturnValue);
+                    IDAPluginPlayLists view = DAFactory.Instance.CreateFilterIDAPluginPlayLists("DataAccessFilterTests", new Hashtable(), false);
+                    IDAColumn order = FilterFactory.Instance.ColumnFactory.GetColumn(DAColumnName.PlaylistName, 0, DAElementType.typPlaylists);
+                    IDAManagedDataIndexGridElement row = Assert.Single(view.GetIndexData(order, null), _row => _row.ID == playlist);
+
+                    IDAListColumn names = DAFactory.Instance.CreateFilterIDAListColumn("DataAccessFilterTests", 0, DAElementType.typPlaylists);
+                    names.Add(order);
+                    IDAListType<IDAListColumn> columns = DAFactory.Instance.CreateFilterIDAListType<IDAListColumn>("DataAccessFilterTests", 1);
+                    columns.Add(names);
+                    Assert.Equal(name, view.GetDatas(columns, row).Datas[DAColumnName.PlaylistName].ToString().Trim());
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM IpdBasedPlaylistItem WHERE Name = @1", name);
+            }
+        }
+
         // J93, 029: a number filter as the Logic hands it (operator and value tokens on a factory column) is turned
         // into SQL by Token2SQL through IDAColumn.GenerateRequestFromColumn: comparison kept, OR joins, default "=".
         [Fact]
