@@ -1165,7 +1165,6 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "StartTime", "TargetHistoryJob", "", false));
                         break;
                     case DAColumnName.GRIDCTRL_COLUMN_TARGET_STATUS:
-                    case DAColumnName.Status:
                         listVal = new List<IDAChoiceValue>();
                         // The labels are enum names, while the codes are literal numbers. Renaming
                         // an enum member changes the label, and reordering the enum does not
