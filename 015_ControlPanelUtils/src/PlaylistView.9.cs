@@ -65,8 +65,8 @@ namespace ControlPanelUtils
         {
             try
             {
-                CExchangeObjects objects = e.Data.GetData(typeof(CExchangeObjects)) as CExchangeObjects;
-                if (objects != null && m_CurrentPlaylist != null)
+                CExchangeObjects objects;
+                if (DragDropManager.CDragDropManager.Instance.GetData(e, out objects, false) && m_CurrentPlaylist != null)
                     m_controller.DragDrop(objects, e.X, e.Y, false, true);
             }
             catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }

@@ -2819,6 +2819,55 @@ namespace IpdDataGridControl
             }
         }
 
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            RaiseDrag(e, false);
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            RaiseDrag(e, true);
+            OnDragLeave(e);
+        }
+
+        /// <summary>
+        /// Hands the drag over or the drop on the row under the pointer to the host (DragOver, DragDrop) with the objects
+        /// that the drag and drop manager holds for the drag; the host's effect and highlight are kept for the drag over.
+        /// </summary>
+        private void RaiseDrag(DragEventArgs e, bool _Drop)
+        {
+            try
+            {
+                CExchangeObjects objects;
+                e.Effect = DragDropEffects.None;
+                if (!DragDropManager.CDragDropManager.Instance.GetData(e, out objects, false))
+                    return;
+                int row, levelHeader;
+                Types.GridElementType elementType;
+                GetRowIndexOrLevelHeaderFromPosition(PointToClient(new Point(e.X, e.Y)), out row, out levelHeader, out elementType);
+                bool onRow = levelHeader == Int32.MaxValue && m_RowData != null && row < m_RowData.Count;
+                DragEventArg arg = new DragEventArg(onRow ? m_RowData[row].Id : -1, onRow ? m_RowData[row].Type : Types.GridElementType.None, m_HighlightMode, objects, e);
+                if (_Drop)
+                {
+                    if (DragDrop != null)
+                        DragDrop(arg);
+                    return;
+                }
+                if (DragOver != null)
+                    DragOver(arg);
+                e.Effect = arg.DragDropEffects;
+                m_HighlightMode = arg.HighlightMode;
+                m_OldDragOverRowIndex = onRow ? row : -1;
+                EnqueueRefreshRequest(RefreshOperation.Invalidate);
+            }
+            catch (Exception _Ex)
+            {
+                Log.CLog.Log.AddException(m_LogType, _Ex);
+            }
+        }
+
         protected override void OnDragLeave(EventArgs e)
         {
             base.OnDragLeave(e);

@@ -873,7 +873,8 @@ namespace PlayerControler
 		/// <summary>Clips and channels dragged from the other panels can be dropped on the player.</summary>
 		public void VDR_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			e.Effect = e.Data.GetDataPresent(typeof(RenlaNix.CExchangeObjects)) ? System.Windows.Forms.DragDropEffects.Copy : System.Windows.Forms.DragDropEffects.None;
+			RenlaNix.CExchangeObjects objects;
+			e.Effect = DragDropManager.CDragDropManager.Instance.GetData(e, out objects, false) ? System.Windows.Forms.DragDropEffects.Copy : System.Windows.Forms.DragDropEffects.None;
 		}
 
 		/// <summary>A dropped clip is loaded on the player, at the dropped timecode when there is one.</summary>
@@ -881,8 +882,8 @@ namespace PlayerControler
 		{
 			try
 			{
-				RenlaNix.CExchangeObjects objects = e.Data.GetData(typeof(RenlaNix.CExchangeObjects)) as RenlaNix.CExchangeObjects;
-				if (objects == null || objects.Count == 0)
+				RenlaNix.CExchangeObjects objects;
+				if (!DragDropManager.CDragDropManager.Instance.GetData(e, out objects, false) || objects.Count == 0)
 					return;
 				RenlaNix.CExchangeObject first = objects[0];
 				if (first.Type == RenlaNix.ExchangeObjectType.AssetItem)
@@ -903,8 +904,8 @@ namespace PlayerControler
 		{
 			try
 			{
-				RenlaNix.CExchangeObjects objects = e.Data.GetData(typeof(RenlaNix.CExchangeObjects)) as RenlaNix.CExchangeObjects;
-				if (objects != null)
+				RenlaNix.CExchangeObjects objects;
+				if (DragDropManager.CDragDropManager.Instance.GetData(e, out objects, true))
 					m_PlayerControler.DropGangedChannels(objects);
 			}
 			catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }

@@ -1345,11 +1345,11 @@ namespace PlaylistControler
         }
 
         #region Drag and drop
-        /// <summary>The first object dragged, or null when the data holds none.</summary>
-        private static CExchangeObjects DraggedObjects(DragEventArgs e)
+        /// <summary>The objects dragged, as the drag and drop manager holds them for the drag, or null when it holds none.</summary>
+        private static CExchangeObjects DraggedObjects(DragEventArgs e, bool _fromDragDrop = false)
         {
-            CExchangeObjects objects = e.Data.GetData(typeof(CExchangeObjects)) as CExchangeObjects;
-            return objects != null && objects.Count > 0 ? objects : null;
+            CExchangeObjects objects;
+            return DragDropManager.CDragDropManager.Instance.GetData(e, out objects, _fromDragDrop) && objects.Count > 0 ? objects : null;
         }
 
         private void DragOver(DragEventArgs e, bool _fromPannelView)
@@ -1369,7 +1369,7 @@ namespace PlaylistControler
         {
             try
             {
-                CExchangeObjects objects = DraggedObjects(e);
+                CExchangeObjects objects = DraggedObjects(e, true);
                 if (objects != null)
                     m_PlaylistControler.DragDrop(objects, e.X, e.Y, false, _toAppendZone);
             }
@@ -1399,7 +1399,7 @@ namespace PlaylistControler
         {
             try
             {
-                CExchangeObjects objects = DraggedObjects(e);
+                CExchangeObjects objects = DraggedObjects(e, true);
                 if (objects == null)
                     return;
                 if (objects[0].Type == ExchangeObjectType.AssetItem)

@@ -285,6 +285,77 @@ namespace IPDirector.Tests
             }
         }
 
+        // J37, 033 CDragDropManager: a clip of an explorer's grid dropped on a bin (another explorer's grid showing the bin selected in
+        // the tree) is put in the bin, a BinElem row. The drag starts as the grid starts it (054 DragDropAsked hands its
+        // clips to the manager's DoDragDrop); its sender is a control without a window, on which Mono starts no pointer
+        // drag, and the test plays what the pointer drag does: the grid's drag over and drop with the manager's marker.
+        [Fact]
+        public void ClipDroppedOnABinFromTheExplorersGrid()
+        {
+            ProgramRunner.RunInProgramDomain(ClipDroppedOnABinJob);
+        }
+
+        private static void ClipDroppedOnABinJob()
+        {
+            string name = Unique("J37 ");
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+                int asset = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 1, 1, 0 FROM Asset WHERE Name = @1", name);
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                SplitContainer split = explorer.Controls.OfType<SplitContainer>().Single();
+                TreeView tree = split.Panel1.Controls.OfType<TreeView>().Single();
+                IpdDataGridControl.IpdGridView view = split.Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
+                int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
+                    Application.DoEvents();
+                int bin;
+                Assert.True(BinManager.BinManager.Instance.NewBin(root, name, out bin, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
+                Func<TreeNode> node = () => Nodes(tree.Nodes).FirstOrDefault(n => n.Text.Trim() == name);
+                watch.Restart();
+                while (node() == null && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.NotNull(node());
+                // the bin selected as a click selects it (Mono's SelectedNode fails in the node's EnsureVisible here)
+                typeof(TreeView).GetMethod("OnAfterSelect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(tree, new object[] { new TreeViewEventArgs(node(), TreeViewAction.ByMouse) });
+                watch.Restart();
+                while (!(view.Modele != null && view.Modele.IsBin && view.Modele.IDGroup == bin) && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(view.Modele.IsBin && view.Modele.IDGroup == bin, "the grid shows the bin");
+
+                // the clip dragged from the grid of a second explorer: the grid takes no drop from its own window
+                main.DoOpenClientDB(new LayOutForm());
+                Form source = main.MdiChildren.OfType<IpDirector.FormExtended>().Select(f => f.Panel).OfType<IpdClientDB.ClientDB>().Single(c => c != explorer).ParentForm;
+                RenlaNix.CExchangeObjects clips = new RenlaNix.CExchangeObjects(source);
+                clips.Add(new RenlaNix.CExchangeObject { Type = RenlaNix.ExchangeObjectType.Asset, PrimaryKey = asset });
+                DragDropManager.CDragDropManager.Instance.DoDragDrop(new Control(), RenlaNix.DragDropComponent.CLIPDB_ASSET, view.Modele, RenlaNix.CIPRemoteConstants.ClientDBTreeNodeType.Root, clips, DragDropEffects.All);
+                System.Drawing.Point at = view.IpdGrid.PointToScreen(new System.Drawing.Point(20, view.IpdGrid.Height - 5));
+                DataObject data = new DataObject(DataFormats.StringFormat, "<" + EdlManager.EdlManager.XML_TORBETOR_EDL + "/>");
+                DragEventArgs over = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.None);
+                Func<string, System.Reflection.MethodInfo> handler = method => typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                handler("OnDragOver").Invoke(view.IpdGrid, new object[] { over });
+                Assert.Equal(DragDropEffects.All, over.Effect);
+                handler("OnDragDrop").Invoke(view.IpdGrid, new object[] { new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.All, over.Effect) });
+                Func<int> inBin = () => Convert.ToInt32(Sql("SELECT COUNT(*) FROM BinElem WHERE BinID = " + bin + " AND ElemType = " + (int)RenlaNix.CIPRemoteConstants.BinElemType.Clip + " AND ElemID = @1", asset));
+                WaitFor(() => inBin() == 1);
+                Assert.Equal(1, inBin());
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+                Sql("DELETE FROM BinElem WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; "
+                    + "DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         private static IEnumerable<Control> Controls(Control _Parent)
         {
             return _Parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));

@@ -75,9 +75,7 @@ namespace RenlaNix
         CManagedClip,
         ClipFragment,
         ClipList,
-        ClipOrTrainFromControlPanel,
         ClipsFromHistoric,
-        ClipsFromLibrary,
         ClipsFromSources,
         DraftClipMonitoring,
         IPClip,
@@ -110,6 +108,8 @@ namespace RenlaNix
         UF_PROFILE,
         // the names other parts use for the kinds above
         ASSET = Asset, CAsset = Asset, ASSETITEM = AssetItem, ASSET_ITEM = AssetItem, ExchangeByType_Media = Media, MEDIA = Media, ExchangeByType_Playlist = Playlist, PlayList = Playlist, TYPE_PLAYLIST = Playlist, PlayListElem = PlaylistElem, RECORDER = Recorder, TYPE_RECORDER = Recorder, TYPE_SOURCE = Source, CTimeLine = Timeline, ExchangeByType_Timeline = Timeline, TYPE_TIMELINE = Timeline, None = Undefined,
+        // the clips that the playlist takes (116 AllowDragOver): the explorer grid's assets and the Control Panel's asset items
+        ClipsFromLibrary = Asset, ClipOrTrainFromControlPanel = AssetItem,
     }
 
     /// <summary>
