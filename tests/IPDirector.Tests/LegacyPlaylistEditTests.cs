@@ -88,6 +88,73 @@ namespace IPDirector.Tests
             }
         }
 
+        // J37: a clip of the XT dragged from the explorer's grid (its asset, as 054 DragDropAsked hands it to 033's
+        // DoDragDrop) is taken by the playlist panel's grid (116 AllowDragOver) and dropped there appended to the playlist,
+        // its element written. The drag's sender is a control without a window, on which Mono starts no pointer drag; the
+        // test plays the pointer drag's drag over and drop on the panel's grid with the manager's marker.
+        [Fact]
+        public void ClipDraggedFromTheExplorersGridDroppedOnAPlaylist()
+        {
+            ProgramRunner.RunInProgramDomain(DropJob);
+        }
+
+        private static void DropJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            LegacyCommunicationTests.AvspHosts.Start();
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            int numUser = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial));
+            int item, asset;
+            LegacyPlayerControlTests.SaveClip(db, serial, numUser, 520, out item, out asset);
+            string name = "J37 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                // the panel loads it as its name typed and Return load it
+                System.Windows.Forms.TextBox typed = Descendants(view).OfType<System.Windows.Forms.TextBox>().Single(t => t.Name == "tbPlaylistName");
+                typed.Text = name;
+                Func<string, System.Reflection.MethodInfo> handler = method => typeof(System.Windows.Forms.Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                handler("OnKeyPress").Invoke(typed, new object[] { new System.Windows.Forms.KeyPressEventArgs('\r') });
+                Assert.True(Pump(() => view.IsLinkedToPlaylist), "loaded");
+
+                RenlaNix.CExchangeObjects clips = new RenlaNix.CExchangeObjects(main);
+                clips.Add(new RenlaNix.CExchangeObject { Type = RenlaNix.ExchangeObjectType.Asset, PrimaryKey = asset });
+                DragDropManager.CDragDropManager.Instance.DoDragDrop(new System.Windows.Forms.Control(), RenlaNix.DragDropComponent.CLIPDB_ASSET, null,
+                    RenlaNix.CIPRemoteConstants.ClientDBTreeNodeType.Root, clips, System.Windows.Forms.DragDropEffects.All);
+                System.Windows.Forms.DataGridView grid = view.ClipListDataGrid;
+                Point at = grid.PointToScreen(new Point(20, grid.Height - 5));
+                System.Windows.Forms.DataObject data = new System.Windows.Forms.DataObject(System.Windows.Forms.DataFormats.StringFormat, "<" + EdlManager.EdlManager.XML_TORBETOR_EDL + "/>");
+                System.Windows.Forms.DragEventArgs over = new System.Windows.Forms.DragEventArgs(data, 0, at.X, at.Y, System.Windows.Forms.DragDropEffects.All, System.Windows.Forms.DragDropEffects.None);
+                handler("OnDragOver").Invoke(grid, new object[] { over });
+                Assert.NotEqual(System.Windows.Forms.DragDropEffects.None, over.Effect);
+                handler("OnDragDrop").Invoke(grid, new object[] { new System.Windows.Forms.DragEventArgs(data, 0, at.X, at.Y, System.Windows.Forms.DragDropEffects.All, over.Effect) });
+                Func<string> rows = () => Convert.ToString(LegacyDatabaseJobsTests.Sql("SELECT string_agg(CAST(AssetItemID AS varchar), ',') FROM PlaylistElem WHERE PlaylistItemID = @1", id));
+                Assert.True(Pump(() => rows() == item.ToString()), "dropped: " + rows());
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                int deleted;
+                db.Delete(out deleted, "DELETE FROM AssetItem WHERE AssetID = @1", asset);
+                db.Delete(out deleted, "DELETE FROM Asset WHERE ID = @1", asset);
+            }
+        }
+
         // J14: in a playlist of three comments, the panel's controller moves the last to the top (as the playlist
         // service's move does), and the panel's Group command groups the two rows the user selects under the name typed
         // in its dialog, which refuses an empty name first.
@@ -690,6 +757,11 @@ namespace IPDirector.Tests
         {
             _View.CheckPlaylistAtThisPosition(_ID, _Position);
             return _View.getClipListSelectedRows().SequenceEqual(new[] { _Position });
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control _Parent)
+        {
+            return _Parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
         /// <summary>Runs the main window's messages until _Condition holds (false after 10 s).</summary>
