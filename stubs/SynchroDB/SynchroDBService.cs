@@ -17,6 +17,7 @@ using JalreDor;
 using RenlaNix;
 using StatusPollingII;
 using CLog = Log.CLog;
+using TimeCode = TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode;
 
 namespace SynchroDB
 {
@@ -179,6 +180,9 @@ namespace SynchroDB
                     case IpClientClipCommand.CMD_DELETE_CLIP_V1:
                         DeleteClip(from, (IDLSMEx)fields[0]);
                         break;
+                    case IpClientClipCommand.CMD_MODIFY_TCIN_V1:
+                        ModifyTCIn(from, (IDLSMEx)fields[1], (TimeCode)fields[3], (TimeCode)fields[4]);
+                        break;
                 }
             }
             catch (Exception ex)
@@ -267,6 +271,42 @@ namespace SynchroDB
             m_Avsp.IpClientClipRespond.AckClip(_From.MachineID, _From.ApplicationID, _From.Ticket, operation, (byte)(moved ? 1 : 0), new LsmSerialNum(_Destination.LsmSerialNum.Value), assetItemID);
             if (moved)
                 m_Avsp.IpClientAssetItemNotify.BroadcastAssetItemUpdated(assetItemID, operation, _Destination, found[0].AssetID.Value);
+        }
+
+        /// <summary>074's new time code of a clip's limit in: the XT restamps the clip, its time codes of day and user time
+        /// codes moved with its limit in to the ones given.</summary>
+        private void ModifyTCIn(CMsgInfo _From, IDLSMEx _Clip, TimeCode _Tod, TimeCode _User)
+        {
+            IpNumOpDB operation = NextOperation(_From);
+            AssetItem item = new AssetItem();
+            item.LsmSerialNum.Value = _Clip.LsmSerialNum.Value;
+            item.LsmID.Value = _Clip.LsmID.Value;
+            item.Camera.Value = _Clip.Camera.Value;
+            List<AssetItem> found = item.SelectFromDB<AssetItem>(false);
+            bool saved = false;
+            int assetItemID = -1;
+            if (found != null && found.Count == 1)
+            {
+                item = found[0];
+                assetItemID = item.ID.Value;
+                Restamp(_Tod, item.AssetItemTodLimitIn, item.AssetItemTodTCIn, item.AssetItemTodTCOut, item.AssetItemTodLimitOut);
+                Restamp(_User, item.AssetItemUserLimitIn, item.AssetItemUserTCIn, item.AssetItemUserTCOut, item.AssetItemUserLimitOut);
+                saved = item.UpdateInDB();
+            }
+            m_Avsp.IpClientClipRespond.AckClip(_From.MachineID, _From.ApplicationID, _From.Ticket, operation, (byte)(saved ? 1 : 0), new LsmSerialNum(_Clip.LsmSerialNum.Value), assetItemID);
+            if (saved)
+                m_Avsp.IpClientAssetItemNotify.BroadcastAssetItemUpdated(assetItemID, operation, _Clip, item.AssetID.Value);
+        }
+
+        /// <summary>The time codes of one kind, the limit in first, moved by as many fields as the limit in to _NewLimitIn.</summary>
+        private static void Restamp(TimeCode _NewLimitIn, params TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<TimeCode>[] _Fields)
+        {
+            if (_NewLimitIn == null || _Fields[0].IsNull)
+                return;
+            long shift = _NewLimitIn - _Fields[0].Value;
+            foreach (TORBETOR.IPDirector.Infrastructure.InfraLibrary.DataObject<TimeCode> field in _Fields)
+                if (!field.IsNull)
+                    field.Value = field.Value + shift;
         }
 
         private void DeleteClip(CMsgInfo _From, IDLSMEx _Clip)

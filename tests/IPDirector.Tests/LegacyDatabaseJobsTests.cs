@@ -933,6 +933,25 @@ namespace IPDirector.Tests
             }));
         }
 
+        // J32, 074 ModifyTCIn (140's Modify date): a clip of the XT given a new time code of day at its IN is restamped on
+        // the XT through the SynchroDB that manages it, which saves its time codes of day moved with it.
+        [Fact]
+        public void ClipRestampedOnItsXt()
+        {
+            ProgramRunner.RunInProgramDomain(() => OnAnXtClip((manager, clip, xt, id) =>
+            {
+                Func<uint, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode> at = field => { TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode t = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(1); t.SetIRQ(field); return t; };
+                Sql("UPDATE Asset SET PrimaryType = " + (byte)RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD + " WHERE ID = (SELECT AssetID FROM AssetItem WHERE ID = @1); UPDATE AssetItem SET AssetItemTodLimitIn = "
+                    + at(250).ToDB() + ", AssetItemTodTCIn = " + at(300).ToDB() + ", AssetItemTodTCOut = " + at(700).ToDB() + ", AssetItemTodLimitOut = " + at(750).ToDB() + ", AssetItemUserLimitIn = "
+                    + at(250).ToDB() + ", AssetItemUserTCIn = " + at(300).ToDB() + ", AssetItemUserTCOut = " + at(700).ToDB() + ", AssetItemUserLimitOut = " + at(750).ToDB() + " WHERE ID = @1; SELECT 0", clip);
+                Assert.True(manager.ModifyTCIn(clip, at(1300), RenlaNix.CIPRemoteConstants.TC_PRIMARY.TOD) == TorvoLinReturnCode.General.Default.OK, "restamp");
+                Func<object[]> tod = () => new[] { "AssetItemTodLimitIn", "AssetItemTodTCIn", "AssetItemTodTCOut", "AssetItemTodLimitOut" }
+                    .Select(column => (object)Convert.ToUInt64(Sql("SELECT " + column + " FROM AssetItem WHERE ID = @1", clip))).ToArray();
+                WaitFor(() => (ulong)tod()[1] == at(1300).ToDB());
+                Assert.Equal(new object[] { at(1250).ToDB(), at(1300).ToDB(), at(1700).ToDB(), at(1750).ToDB() }, tod());
+            }));
+        }
+
         // J32, 143 ApplyPublish as 074's publish tree and 115's update hand a clip's groups on: a clip of the XT published
         // to a group is readable by that group (an AssetItemAccess row of its asset item); published again to no group,
         // it is no more.

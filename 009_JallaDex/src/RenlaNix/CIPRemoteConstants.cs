@@ -472,7 +472,7 @@ namespace RenlaNix
             MEDIA = 86,
             Media = 86,
             MediaItem = 87,
-            Memory = 88,
+            Memory = CLIP, // 074 ModifyTCIn sends the new IN of a clip's asset items on the XT ("in LAN") by this type
             MOB = 89,
             Monobloc = 90,
             NEARLINE = 91,
@@ -3369,7 +3369,7 @@ namespace RenlaNix
 
         public enum MAJ_XMLCLIP_SOURCE : byte
         {
-            PASSERELLE_XML_VOLUMES = 0,
+            PASSERELLE_XML_VOLUMES = 4, // 074 sends its modify TC IN under it to the SynchroDB managing the XT, whose socket type (012 SocketStaticType.SynchroDB) its other clip commands name as 4
         }
 
         public enum MakeClipSource : byte
