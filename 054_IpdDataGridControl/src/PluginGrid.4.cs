@@ -695,7 +695,7 @@ namespace IpdDataGridControl
 
                 if (_Type == CIPRemoteConstants.GridElementType.Asset)
                 {
-                    // Finds a selected Asset that has no AssetItem with Online = @1 passing the
+                    // Finds a selected Asset that has no online AssetItem (Online = @1) passing the
                     // user's AssetItem clause. The selected IDs are appended below.
                     _Requete = @"select TOP 1 1" +
                                @" FROM Asset" +
@@ -727,11 +727,11 @@ namespace IpdDataGridControl
                 object _Found = 0;
 
                 // The three trailing arguments are bound in order to @1, @2 and @3. The Asset
-                // query reads only @1 (Offline) and the AssetItem query reads @2 (Partial) and @3
+                // query reads only @1 (Online) and the AssetItem query reads @2 (Partial) and @3
                 // (Video), so this order must match the placeholders in both texts.
                 if (_IpRemoteDb.ExecScalar(ref _Found, _Requete,
                                             false,
-                                            RenlaNix.CIPRemoteConstants.OnlineStatus.Offline,
+                                            RenlaNix.CIPRemoteConstants.OnlineStatus.Online,
                                             RenlaNix.CIPRemoteConstants.OnlineStatus.Partial,
                                             RenlaNix.CIPRemoteConstants.AssetItemType.Video) == (TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
