@@ -79,10 +79,10 @@ SELECT setval(pg_get_serial_sequence('dbo.synchrodbwatchdog', 'numroutage'), 12)
 INSERT INTO dbo.Ressources(Name, ColumnName, Culture) VALUES ('English', 'English', 'en-US'), ('French', 'French', 'fr-FR'),
     ('Korean', 'Korean', 'ko-KR'), ('Japanese', 'Japanese', 'ja-JP'), ('Chinese', 'Chinese', 'zh-CN');
 
--- J (issue 29) the recorder channel's live media (LsmID 0, Type 2 MediaItemType.COMPLETE, Online 1) that 122's recorder
+-- J (issue 29) the recorder channel's live media (LsmID 0, Type 1 MediaItemType.COMPLETE, Online 1) that 122's recorder
 -- list and 077's clip saving read beside the recorder's SourceItem
 INSERT INTO dbo.MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, SourceItemID)
-    SELECT Name, 2, 1, LsmSerialNum, 0, 'A', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 1;
+    SELECT Name, 1, 1, LsmSerialNum, 0, 'A', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 1;
 
 -- J33: the root of the bin tree (a bin directory; the program's bins and bin directories nest under it).
 INSERT INTO dbo.Bin(ID, Type, "left", "right", Level, Name, Description, Guid, NParentID) VALUES (1, 5, 1, 2, 0, 'Bins', '', '00000000-0000-0000-0000-000000000001', 0);
@@ -104,7 +104,7 @@ INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, N
 INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, HasAlreadyBeenOnline, Guid)
     SELECT ID, 'XT1 REC2', 2, 0, 1, 1010, 2, 0, true, gen_random_uuid() FROM dbo.Source WHERE Name = 'ENC1 IN1';
 INSERT INTO dbo.MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, SourceItemID)
-    SELECT Name, 2, 1, LsmSerialNum, 0, 'B', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 2;
+    SELECT Name, 1, 1, LsmSerialNum, 0, 'B', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 2;
 
 -- J12: a metadata profile of assets (Type ProfileType.Asset 4; not the default, which a user's login would take as its
 -- current profile), which a clip's asset carries (Asset.ProfileID) and the Control Panel's metadata controller loads with

@@ -727,6 +727,7 @@ namespace IngestController
                         SourceCtrlSourceItem item = new SourceCtrlSourceItem();
                         item.ID.Value = itemID;
                         item.LoadFromDB();
+                        item.CurrentMediaItemID.Value = item.GetCorrespondingMediaItemID();
                         if (!sourceItems.Contains(item))
                             sourceItems.Add(item);
                         GetAllGanged(item, sourceItems);

@@ -242,19 +242,23 @@ namespace SynchroDB
                 uint irq = 0;
                 foreach (PlaylistElem elem in LoadElems(playlist.ID.Value))
                 {
-                    if (elem.ClipLouthID.IsNull || elem.TrainVideoTCIN.IsNull || elem.TrainVideoTCOUT.IsNull)
+                    // an element appended from its asset item (116) holds its clip's in and out as INVirtual/OUTVirtual
+                    var tcIn = elem.TrainVideoTCIN.IsNull ? elem.INVirtual : elem.TrainVideoTCIN;
+                    var tcOut = elem.TrainVideoTCOUT.IsNull ? elem.OUTVirtual : elem.TrainVideoTCOUT;
+                    if (elem.ClipLouthID.IsNull || tcIn.IsNull || tcOut.IsNull)
                         continue;
                     TimelineElem clip = new TimelineElem();
                     clip.ClipLouthID.Value = elem.ClipLouthID.Value;
                     clip.ElemLabel.Value = elem.ClipLouthID.Value;
-                    clip.TCIn.Value = elem.TrainVideoTCIN.Value;
-                    clip.TCOut.Value = elem.TrainVideoTCOUT.Value;
-                    clip.VideoFormat.Value = (byte)elem.TrainVideoTCIN.Value.VideoFormat;
+                    clip.TCIn.Value = tcIn.Value;
+                    clip.TCOut.Value = tcOut.Value;
+                    clip.TcTypeTransmitted.Value = CIPRemoteConstants.TC_PRIMARY.TC_TOD;
+                    clip.VideoFormat.Value = (byte)tcIn.Value.VideoFormat;
                     timeline.VideoFormat.Value = clip.VideoFormat.Value;
                     clip.IRQIn.Value = irq;
                     clip.SpeedN.Value = 100;
                     clip.SpeedD.Value = 100;
-                    irq += elem.TrainVideoTCOUT.Value.ToIRQ() - elem.TrainVideoTCIN.Value.ToIRQ();
+                    irq += tcOut.Value.ToIRQ() - tcIn.Value.ToIRQ();
                     track.Elems.Add(clip);
                 }
                 timeline.EffectiveDuration.Value = irq;

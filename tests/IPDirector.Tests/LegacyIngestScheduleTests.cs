@@ -194,14 +194,64 @@ namespace IPDirector.Tests
             }
         }
 
-        // J25: Export Ingest List opens 071's export dialog: the file the user names in its save dialog, a period that
-        // holds a schedule, and Export write the schedule to an EDL-XML file (the dialog asks 054's ingest plugin for the
-        // period's schedules).
+        // J25: a schedule's Delete (the block's context menu) asks, and on Yes 134's DeleteClip deletes it in the database
+        // (the logical delete of a live asset item: its status becomes the to-delete one).
         [Fact]
-        public void IngestEngineProgram_ExportsTheIngestList()
+        public void IngestEngineProgram_DeletesASchedule()
         {
             string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
-            Assert.Equal("exported", (string)ProgramRunner.RunInDomain(exe, ExportTheList));
+            Assert.Equal("deleted", (string)ProgramRunner.RunInDomain(exe, DeleteASchedule));
+        }
+
+        private static void DeleteASchedule()
+        {
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string result = "no schedule";
+            CIpRemoteDb.CIpRemoteDb db = null;
+            try
+            {
+                FrmIngestScheduler scheduler = NewSchedule(name, out db);
+                if (scheduler == null)
+                    return;
+                IngestObject.CBlock block = null;
+                scheduler.Invoke(new MethodInvoker(delegate { block = scheduler.IngestList[0].BlockList.SelectMany(sub => sub).First(b => b.IngestBlock.Asset.Value.Name.Value == name); }));
+                scheduler.BeginInvoke(new MethodInvoker(delegate { scheduler.m_controller.DeleteBlock(new List<IngestObject.CBlock> { block }, 0); }));
+                result = "not asked";
+                TORVOLINMessageBox.ZensaRo question = null;
+                if (!SpinWait.SpinUntil(() => (question = Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().FirstOrDefault(f => f.IsHandleCreated && f.Visible)) != null, 30000))
+                    return;
+                question.BeginInvoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)question.Controls.Find("pYesNobYes", true)[0]).PerformClick(); }));
+                result = "not deleted";
+                if (SpinWait.SpinUntil(delegate
+                {
+                    object status = null;
+                    db.Scalar(ref status, "SELECT Status FROM AssetItem WHERE Name = @1", name);
+                    return status != null && Convert.ToInt32(status) == (int)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete;
+                }, 30000))
+                    result = "deleted";
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    int removed;
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1)", name);
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                    db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                }
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
+        // J25: Export Ingest List opens 071's export dialog: the file the user names in its save dialog, a period that
+        // holds a schedule, and Export write the schedule to an EDL-XML file (the dialog asks 054's ingest plugin for the
+        // period's schedules, and its recorder is written from its live media); Import Ingest List reads the file back
+        // and schedules the block again on that recorder.
+        [Fact]
+        public void IngestEngineProgram_ExportsTheIngestListAndImportsIt()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("exported and imported", (string)ProgramRunner.RunInDomain(exe, ExportTheList));
         }
 
         private static void ExportTheList()
@@ -243,8 +293,25 @@ namespace IPDirector.Tests
                     ((LorviDor.IpdButton)export.Controls.Find("btnExport", true).Single()).PerformClick();
                 }));
                 result = "not exported";
-                if (SpinWait.SpinUntil(() => File.Exists(file) && File.ReadAllText(file).Contains(name), 60000))
-                    result = "exported";
+                if (!SpinWait.SpinUntil(() => File.Exists(file) && File.ReadAllText(file).Contains(name), 60000))
+                    return;
+                // the schedule gone, Import Ingest List (the open dialog names the file) schedules it again on its recorder
+                int removed;
+                db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name = @1)", name);
+                db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                scheduler.BeginInvoke(new MethodInvoker(delegate { IngestManager.Manager.ImportIngestList(); }));
+                result = "not imported";
+                Xdotool("search", "--sync", "--name", "\"Import Ingest\"");
+                Thread.Sleep(1000);
+                Xdotool("type", file);
+                Xdotool("key", "Return");
+                if (SpinWait.SpinUntil(delegate
+                {
+                    object recorder = null;
+                    db.Scalar(ref recorder, "SELECT s.Name FROM AssetItem a JOIN MediaItem m ON m.ID = a.MediaItemID JOIN SourceItem s ON s.ID = m.SourceItemID WHERE a.Name = @1", name);
+                    return recorder as string == "XT1 REC2";
+                }, 60000))
+                    result = "exported and imported";
             }
             finally
             {

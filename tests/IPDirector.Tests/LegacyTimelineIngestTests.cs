@@ -260,8 +260,8 @@ namespace IPDirector.Tests
 
         // 139 (J24): a playlist of two clips of the XT made a timeline (convertPlaylistIntoTimeline, as 116's playlist
         // menu does): its dialog lists the XT and takes the timeline's name, and the SynchroDB that manages the XT writes
-        // the timeline there. (The stand-in puts in only elements that carry their clip's ID and train time codes, which
-        // the elements 116 appends do not hold, so no clip is checked.)
+        // the timeline there, with the playlist's clips end to end (the elements 116 appends carry their clip's ID and its
+        // in and out).
         [Fact]
         public void PlaylistConvertedIntoATimelineOfItsClipsThroughTheSynchroDB()
         {
@@ -319,6 +319,10 @@ namespace IPDirector.Tests
                 int timeline = TimelineOf("SELECT ID FROM Timeline WHERE Name = @1", name + " TL");
                 Assert.NotEqual(-1, timeline);
                 Assert.Equal(1010, System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT LsmSerialNum FROM Timeline WHERE ID = @1", timeline)));
+                // the playlist's two clips, end to end on its first track
+                List<TimelineElem> clips = TimeLineDBManager.TimeLineDBMgr.LoadTimeLine(timeline, new CIpRemoteDb.CIpRemoteDb("J24", 0)).Tracks[0].Elems;
+                Assert.Equal(new[] { "CLP" + lsmID, "CLP" + (lsmID + 1) }, clips.Select(c => c.ClipLouthID.Value).ToArray());
+                Assert.Equal(clips[0].TCOut.Value.ToIRQ() - clips[0].TCIn.Value.ToIRQ(), clips[1].IRQIn.Value);
                 TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(timeline);
             }
             finally

@@ -3424,7 +3424,7 @@ namespace RenlaNix
             CLIP = 0,
             Clip = 0,
             CLIP_MASTER = 1,
-            COMPLETE = 2,
+            COMPLETE = CLIP_MASTER,   // the recorder's live media: 077 saves it so, 071's ingest export reads it as Type 1
             CydaRia = 3,
             ESSENCE = 4,
             File = 5,
@@ -3724,7 +3724,7 @@ namespace RenlaNix
             ONLINE = 0,
             Online = 0,
             TRUE = 1,
-            YES = 2,
+            YES = TRUE,   // 071's ingest import reads the online live media with it
         }
 
         public enum ONLINE : byte
@@ -3749,7 +3749,7 @@ namespace RenlaNix
             IsOnline = 11,
             isOnline = 11,
             MOUNTED_ONLINE = 12,
-            NEARLINE = 13,
+            NEARLINE = ONLINE,   // 134 writes its schedules so; 071 and 134's DeleteClip read them as Online
             NOT_PRESENT = 14,
             NOT_YET_CREATED = 15,
             kOffLine = 16,
@@ -4862,7 +4862,7 @@ namespace RenlaNix
             LiveSource = 26,
             LIVE_TRAIN = 27,
             LsmChannel = RECORDER,
-            MEDIA = 29,
+            MEDIA = AVHSerial,   // 071's ingest import reads the live media that its export reads as Type 1 with it
             Memorisation = 30,
             METADATA = 31,
             Multicam = 32,
@@ -4987,7 +4987,7 @@ namespace RenlaNix
             Exist = 33,
             EXISTING = 34,
             EXISTS = 35,
-            FREE = 36,
+            FREE = Available,   // 134 writes its schedules so; its DeleteClip deletes them as Online
             Growing = 37,
             ieEnable = 38,
             ImportPending = 39,
