@@ -1,7 +1,9 @@
 // Stand-in for the SynchroDB service (see Program.cs): 137's and 139's timeline commands that the SynchroDB carries out on
-// its XT and in the database: create, copy and move (CopyTimeline), delete, make online (an imported timeline) and a
-// playlist made a timeline. The rows are read and written with 139's own TimeLineDBManager; the senders hear of the result through the
-// timeline notifications (copy progress with their ticket, created, deleted, made online). No video is moved.
+// its XT and in the database: create, copy and move (CopyTimeline), delete, make online (an imported timeline), a
+// playlist made a timeline, and the editor's merge (another timeline appended) and commit (the edited timeline put on
+// air). The rows are read and written with 139's own TimeLineDBManager; the senders hear of the result through the
+// timeline notifications (copy progress with their ticket, created, deleted, made online, the merge's refresh). No video
+// is moved.
 using System;
 using System.Collections.Generic;
 using CAVSP;
@@ -38,6 +40,12 @@ namespace SynchroDB
                         break;
                     case IpClientTimeLineCommand.CMD_CONVERT_PLAYLIST_INTO_TIMELINE_V1:
                         ConvertPlaylist(from, ((LsmSerialNum)fields[1]).SerialNum.Value, (TimelineConvertPlaylistArg)fields[3], (int)fields[4], (int[])fields[5], (string)fields[6], (string)fields[7]);
+                        break;
+                    case IpClientTimeLineCommand.CMD_TIMELINE_MERGE:
+                        MergeTimeline(from, ((LsmSerialNum)fields[1]).SerialNum.Value, (TimelineMergeArg)fields[3], (int)fields[4]);
+                        break;
+                    case IpClientTimeLineCommand.CMD_TIMELINE_COMMIT:
+                        CommitTimeline(from, ((LsmSerialNum)fields[1]).SerialNum.Value, (TimelineCommitArg)fields[3], (int)fields[4]);
                         break;
                 }
             }
@@ -278,6 +286,94 @@ namespace SynchroDB
             }
             m_Avsp.IpClientTimeLineNotify.BroadcastTimelineIPCreated(new LsmSerialNum(destination), (ushort)num, id);
             m_Avsp.IpClientTimeLineNotify.BroadcastTimelineConvertPlaylistDone(_Serial, destination, (short)_Arg.PLayListId.Value, num, _UserID, _From.Ticket);
+        }
+
+        /// <summary>The field after the last element of the timeline's tracks.</summary>
+        private static uint End(Timeline _Timeline)
+        {
+            uint end = 0;
+            foreach (TimelineTrack track in _Timeline.Tracks ?? new List<TimelineTrack>())
+                foreach (TimelineElem elem in track.Elems ?? new List<TimelineElem>())
+                    end = Math.Max(end, elem.IRQIn.Value + elem.TCOut.Value.ToIRQ() - elem.TCIn.Value.ToIRQ());
+            return end;
+        }
+
+        /// <summary>Writes the elements of _Source's tracks selected in _Tracks (a bit a track number) onto the same
+        /// tracks of _Target (by ID), _Offset fields on; returns the new end of _Target.</summary>
+        private static uint AddElems(Timeline _Source, Timeline _Target, int _TargetID, ushort _Tracks, uint _Offset)
+        {
+            uint end = _Offset;
+            foreach (TimelineTrack track in _Source.Tracks ?? new List<TimelineTrack>())
+            {
+                TimelineTrack onTarget = (_Target.Tracks ?? new List<TimelineTrack>()).Find(t => t.TrackNumber.Value == track.TrackNumber.Value);
+                if (onTarget == null || (_Tracks & (1 << track.TrackNumber.Value)) == 0)
+                    continue;
+                foreach (TimelineElem elem in track.Elems ?? new List<TimelineElem>())
+                {
+                    TimelineElem copy = (TimelineElem)elem.Clone();
+                    copy.ID.SetToNull();
+                    copy.TimelineTrackID.Value = onTarget.ID.Value;
+                    copy.IRQIn.Value = elem.IRQIn.Value + _Offset;
+                    int id;
+                    TimeLineDBManager.TimeLineDBMgr.SaveTimelineElemInDB(copy, out id);
+                    end = Math.Max(end, copy.IRQIn.Value + copy.TCOut.Value.ToIRQ() - copy.TCIn.Value.ToIRQ());
+                }
+            }
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB timeline length", m_LogType);
+            try
+            {
+                int rows;
+                db.Update(out rows, "UPDATE Timeline SET EffectiveDuration = @1 WHERE ID = @2", (int)end, _TargetID);
+            }
+            finally
+            {
+                db.Destroy();
+            }
+            return end;
+        }
+
+        /// <summary>The timeline NumTLineToAppend of the XT goes on at the end of the timeline NumTimeline, on the tracks
+        /// of the merge; the editors hear of it (the field it was appended at) with the sender's ticket.</summary>
+        private void MergeTimeline(CMsgInfo _From, int _Serial, TimelineMergeArg _Arg, int _UserID)
+        {
+            int targetID = TimeLineDBManager.TimeLineDBMgr.getTimeLineIDFromLsmNum(_Serial, _Arg.NumTimeline.Value);
+            int sourceID = TimeLineDBManager.TimeLineDBMgr.getTimeLineIDFromLsmNum(_Serial, _Arg.NumTLineToAppend.Value);
+            if (targetID == -1 || sourceID == -1 || targetID == sourceID)
+            {
+                m_Avsp.IpClientTimeLineNotify.BroadcastTLOperationFailed(-1, NextOperation(_From), IpClientTimeLineCommand.CMD_TIMELINE_MERGE, _UserID, _From.Ticket, 0, 0, 0);
+                return;
+            }
+            Timeline target = LoadTimeline(targetID);
+            uint appendAt = End(target);
+            AddElems(LoadTimeline(sourceID), target, targetID, _Arg.TimelineTracks.Value, appendAt);
+            m_Avsp.IpClientTimeLineNotify.BroadcastAirEditRefreshGUI(new LsmSerialNum(_Serial), _Arg.NumTimeline.Value, appendAt, _From.Ticket);
+        }
+
+        /// <summary>The edited timeline EditTL becomes the one on air, NumTimeline: the elements of the latter are those
+        /// of the former.</summary>
+        private void CommitTimeline(CMsgInfo _From, int _Serial, TimelineCommitArg _Arg, int _UserID)
+        {
+            int airID = TimeLineDBManager.TimeLineDBMgr.getTimeLineIDFromLsmNum(_Serial, _Arg.NumTimeline.Value);
+            int editID = TimeLineDBManager.TimeLineDBMgr.getTimeLineIDFromLsmNum(_Serial, _Arg.EditTL.Value);
+            if (airID == -1 || editID == -1 || airID == editID)
+            {
+                m_Avsp.IpClientTimeLineNotify.BroadcastTLOperationFailed(-1, NextOperation(_From), IpClientTimeLineCommand.CMD_TIMELINE_COMMIT, _UserID, _From.Ticket, 0, 0, 0);
+                return;
+            }
+            Timeline onAir = LoadTimeline(airID);
+            CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("SynchroDB timeline commit", m_LogType);
+            try
+            {
+                int rows;
+                foreach (TimelineTrack track in onAir.Tracks ?? new List<TimelineTrack>())
+                    db.Delete(out rows, "DELETE FROM TimelineElem WHERE TrackID = @1", track.ID.Value);
+            }
+            finally
+            {
+                db.Destroy();
+            }
+            AddElems(LoadTimeline(editID), onAir, airID, ushort.MaxValue, 0);
+            Ack(_From);
         }
     }
 }

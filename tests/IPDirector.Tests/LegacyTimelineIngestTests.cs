@@ -513,6 +513,35 @@ namespace IPDirector.Tests
             }
         }
 
+        // 137 (J22): the editor's merge appends another timeline of its XT at the end of the one it edits (the tracks it
+        // selects), which the SynchroDB carries out; once it reports the field it appended at, the editor reloads the
+        // timeline with both timelines' clips.
+        [Fact]
+        public void TimelineEditor_MergesAnotherTimelineThroughTheSynchroDB()
+        {
+            ProgramRunner.RunInProgramDomain(() => WithEditor(TimelineMergeJob));
+        }
+
+        private static void TimelineMergeJob(TimeLine.TimeLineController controller, Timeline stored)
+        {
+            Timeline other = SavedTimeline(1010);
+            try
+            {
+                // both under numbers of the XT that the merge's frame carries (a byte), the edited one reloaded
+                int number = 200 + System.Environment.TickCount % 50;
+                LegacyDatabaseJobsTests.Sql("UPDATE Timeline SET LsmTimeLineNum = @1 WHERE ID = " + stored.ID.Value + "; SELECT 0", number);
+                LegacyDatabaseJobsTests.Sql("UPDATE Timeline SET LsmTimeLineNum = @1 WHERE ID = " + other.ID.Value + "; SELECT 0", number + 1);
+                controller.LoadTimeLine(stored.ID.Value);
+                controller.Merge(other.ID.Value, Fields(0));
+                Assert.True(Until(() => controller.TLEController.getTimeline().TrackList[0].BlockList.Count == 6), "merged");
+                Assert.Equal(new uint[] { 0, 3000, 7000, 12000, 15000, 19000 }, controller.TLEController.getTimeline().TrackList[0].BlockList.Select(b => b.IRQIn.ToIRQWithDate()).ToArray());
+            }
+            finally
+            {
+                TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(other.ID.Value);
+            }
+        }
+
         // 138/142 (J23): on the timeline loaded in the editor, the engine's delete (TleController.PerformDelete, the
         // delete key on a selected block) in insert mode closes the gap and is undone through the controller's undo
         // list; the timeline menu's Add blank asks for its length in AddBlankForm, whose OK refuses a length under the

@@ -3303,7 +3303,7 @@ namespace RenlaNix
 
         public enum MachineType : byte
         {
-            LAKELSM = 0,
+            LAKELSM = 4,   // 137 addresses its merge and commit to the SynchroDB with it (SocketStaticType.SynchroDB)
             MSX = 1,
         }
 
