@@ -195,7 +195,7 @@ namespace IPDirector.Tests
         }
 
         // J25: a schedule's Delete (the block's context menu) asks, and on Yes 134's DeleteClip deletes it in the database
-        // (the logical delete of a live asset item: its status becomes the to-delete one).
+        // (the logical delete of a live asset item: its status becomes the to-delete one) and its block leaves the track.
         [Fact]
         public void IngestEngineProgram_DeletesASchedule()
         {
@@ -222,11 +222,20 @@ namespace IPDirector.Tests
                     return;
                 question.BeginInvoke(new MethodInvoker(delegate { ((LorviDor.IpdButton)question.Controls.Find("pYesNobYes", true)[0]).PerformClick(); }));
                 result = "not deleted";
-                if (SpinWait.SpinUntil(delegate
+                if (!SpinWait.SpinUntil(delegate
                 {
                     object status = null;
                     db.Scalar(ref status, "SELECT Status FROM AssetItem WHERE Name = @1", name);
                     return status != null && Convert.ToInt32(status) == (int)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete;
+                }, 30000))
+                    return;
+                // and its block leaves the track
+                result = "block still shown";
+                if (SpinWait.SpinUntil(delegate
+                {
+                    bool shown = true;
+                    scheduler.Invoke(new MethodInvoker(delegate { shown = scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == name)); }));
+                    return !shown;
                 }, 30000))
                     result = "deleted";
             }
