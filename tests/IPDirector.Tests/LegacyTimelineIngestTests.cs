@@ -260,8 +260,8 @@ namespace IPDirector.Tests
 
         // 139 (J24): a playlist of two clips of the XT made a timeline (convertPlaylistIntoTimeline, as 116's playlist
         // menu does): its dialog lists the XT and takes the timeline's name, and the SynchroDB that manages the XT writes
-        // the timeline there. (The stand-in puts in only elements that carry their clip's ID and train time codes, which
-        // the elements 116 appends do not hold, so no clip is checked.)
+        // the timeline there, with the playlist's clips end to end (the elements 116 appends carry their clip's ID and its
+        // in and out).
         [Fact]
         public void PlaylistConvertedIntoATimelineOfItsClipsThroughTheSynchroDB()
         {
@@ -319,6 +319,10 @@ namespace IPDirector.Tests
                 int timeline = TimelineOf("SELECT ID FROM Timeline WHERE Name = @1", name + " TL");
                 Assert.NotEqual(-1, timeline);
                 Assert.Equal(1010, System.Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT LsmSerialNum FROM Timeline WHERE ID = @1", timeline)));
+                // the playlist's two clips, end to end on its first track
+                List<TimelineElem> clips = TimeLineDBManager.TimeLineDBMgr.LoadTimeLine(timeline, new CIpRemoteDb.CIpRemoteDb("J24", 0)).Tracks[0].Elems;
+                Assert.Equal(new[] { "CLP" + lsmID, "CLP" + (lsmID + 1) }, clips.Select(c => c.ClipLouthID.Value).ToArray());
+                Assert.Equal(clips[0].TCOut.Value.ToIRQ() - clips[0].TCIn.Value.ToIRQ(), clips[1].IRQIn.Value);
                 TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(timeline);
             }
             finally
@@ -506,6 +510,35 @@ namespace IPDirector.Tests
             {
                 LegacyDatabaseJobsTests.Sql("DELETE FROM BinElem WHERE BinID = @1", bin);
                 BinManager.BinManager.Instance.DeleteBin(bin);
+            }
+        }
+
+        // 137 (J22): the editor's merge appends another timeline of its XT at the end of the one it edits (the tracks it
+        // selects), which the SynchroDB carries out; once it reports the field it appended at, the editor reloads the
+        // timeline with both timelines' clips.
+        [Fact]
+        public void TimelineEditor_MergesAnotherTimelineThroughTheSynchroDB()
+        {
+            ProgramRunner.RunInProgramDomain(() => WithEditor(TimelineMergeJob));
+        }
+
+        private static void TimelineMergeJob(TimeLine.TimeLineController controller, Timeline stored)
+        {
+            Timeline other = SavedTimeline(1010);
+            try
+            {
+                // both under numbers of the XT that the merge's frame carries (a byte), the edited one reloaded
+                int number = 200 + System.Environment.TickCount % 50;
+                LegacyDatabaseJobsTests.Sql("UPDATE Timeline SET LsmTimeLineNum = @1 WHERE ID = " + stored.ID.Value + "; SELECT 0", number);
+                LegacyDatabaseJobsTests.Sql("UPDATE Timeline SET LsmTimeLineNum = @1 WHERE ID = " + other.ID.Value + "; SELECT 0", number + 1);
+                controller.LoadTimeLine(stored.ID.Value);
+                controller.Merge(other.ID.Value, Fields(0));
+                Assert.True(Until(() => controller.TLEController.getTimeline().TrackList[0].BlockList.Count == 6), "merged");
+                Assert.Equal(new uint[] { 0, 3000, 7000, 12000, 15000, 19000 }, controller.TLEController.getTimeline().TrackList[0].BlockList.Select(b => b.IRQIn.ToIRQWithDate()).ToArray());
+            }
+            finally
+            {
+                TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(other.ID.Value);
             }
         }
 
