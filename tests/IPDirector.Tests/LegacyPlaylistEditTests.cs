@@ -557,6 +557,107 @@ namespace IPDirector.Tests
             }
         }
 
+        // J14: the panel's menu publishes the playlist it shows to the group the user checks in the publish dialog, and
+        // its Copy/Move dialog, with a name typed and the offline destination it offers first, copies the playlist
+        // under that name with its comment.
+        [Fact]
+        public void PlaylistPanelPublishesAndCopiesThePlaylist()
+        {
+            ProgramRunner.RunInProgramDomain(PublishAndCopyJob);
+        }
+
+        private static void PublishAndCopyJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            string name = "J14 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            UserManager.CUser group = new UserManager.CUser { ID = -1, Type = (byte)UserManager.TorvoLinUserType.Group, Name = name };
+            group.Save("", db);
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = (CPlaylistControler)typeof(PlaylistPanel.PlaylistView).GetField("m_controller", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+            PlaylistControler.GUI.ContextualMenu menu = (PlaylistControler.GUI.ContextualMenu)view.ContextMenuStrip;
+            int id = -1;
+            try
+            {
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                Assert.True(panel.InsertComment("cue", Color.Black, Color.White, CSettingList.PlayListInsertMode.After, -1), "inserted");
+                Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems.Count == 1), "shown");
+
+                // the user, in the dialogs as they open, checks the group and takes the publish dialog, types the copy's
+                // name and copies
+                int publishes = 0, copies = 0;
+                HashSet<System.Windows.Forms.Form> answered = new HashSet<System.Windows.Forms.Form>();
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+                user.Tick += (o, e) =>
+                {
+                    foreach (UserManager.frmPublish dialog in System.Windows.Forms.Application.OpenForms.OfType<UserManager.frmPublish>().Where(d => d.Visible && answered.Add(d)).ToList())
+                    {
+                        publishes++;
+                        System.Windows.Forms.CheckedListBox groups = Descendants(dialog).OfType<System.Windows.Forms.CheckedListBox>().Single();
+                        groups.SetItemChecked(groups.Items.IndexOf(name), true);
+                        dialog.AcceptButton.PerformClick();
+                    }
+                    foreach (FrmCopyMove dialog in System.Windows.Forms.Application.OpenForms.OfType<FrmCopyMove>().Where(d => d.Visible && answered.Add(d)).ToList())
+                    {
+                        copies++;
+                        dialog.Controls.Find("tbPlName", true)[0].Text = name + " copy";
+                        ((System.Windows.Forms.IButtonControl)dialog.Controls.Find("btnCopy", true)[0]).PerformClick();
+                    }
+                };
+                user.Start();
+                // the menu as it opens on the panel, then the item clicked
+                Func<System.Windows.Forms.ToolStripMenuItem, bool> offered = _Item =>
+                {
+                    menu.Show(view, new Point(5, 5));
+                    bool enabled = _Item.Enabled;
+                    menu.Close();
+                    return enabled;
+                };
+                Assert.True(Pump(() => offered(menu.tmiPublish)), "publish offered");
+                menu.tmiPublish.PerformClick();
+                Assert.Equal(1, publishes);
+                Assert.True(Pump(() => UserManager.CUserManager.UserManager.GetPublishedGroupIDs(UserManager.Elements.Playlist, id).Contains(group.ID)), "published");
+
+                Assert.True(Pump(() => offered(menu.tmiCopyMove)), "copy offered");
+                menu.tmiCopyMove.PerformClick();
+                user.Stop();
+                Assert.Equal(1, copies);
+                Assert.True(Pump(() => Convert.ToString(LegacyDatabaseJobsTests.Sql("SELECT string_agg(e.Comment, ',') FROM PlaylistElem e JOIN PlaylistItem i ON i.ID = e.PlaylistItemID " +
+                    "WHERE i.Name = @1", name + " copy")) == "cue"), "copied");
+            }
+            finally
+            {
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                int rows;
+                db.Delete(out rows, "DELETE FROM PlaylistAccess WHERE PlaylistItemID = @1", id);
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID = @1", group.ID);
+                db.Delete(out rows, "DELETE FROM Users WHERE ID = @1", group.ID);
+                foreach (string playlist in new[] { name, name + " copy" })
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                        "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", playlist);
+            }
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control _Parent)
+        {
+            foreach (System.Windows.Forms.Control child in _Parent.Controls)
+            {
+                yield return child;
+                foreach (System.Windows.Forms.Control grandChild in Descendants(child))
+                    yield return grandChild;
+            }
+        }
+
         // J13: the panel's playlist menu offers the administrator the rename and delete of the playlist it shows; a user
         // whom no group grants the playlist rights, logged in next, finds them and New Playlist refused, and the
         // controller's rights check refuses its edits.
