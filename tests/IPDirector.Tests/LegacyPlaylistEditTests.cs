@@ -462,6 +462,84 @@ namespace IPDirector.Tests
             });
         }
 
+        // J16: in the playlist of J15, online on the XT, the clip that the panel's controller inserted through the
+        // SynchroDB is then removed behind its back (its row gone, as another station's edit leaves it before its notice
+        // comes); the controller's undo of the insert asks the SynchroDB to remove that element, which it refuses with a
+        // NACK on the undo's ticket: the controller drops its undo history, which is out of step with the server, and
+        // takes edits again.
+        [Fact]
+        public void UndoRefusedByTheSynchroDBDropsTheUndoHistory()
+        {
+            ProgramRunner.RunInProgramDomain(NackJob);
+        }
+
+        private static void NackJob()
+        {
+            LegacyPlayerControlTests.OnLinkedPanel(p =>
+            {
+                string name = "J16 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                IpDirector.FrmIpDirector main = null;
+                CPlaylistControler panel = null;
+                Func<Func<bool>, bool> onPanel = _Action => (bool)p.Window.Invoke(_Action);
+                try
+                {
+                    int id = PlaylistElemManager.PlaylistElemMgr.CreateNewOfflinePlaylist(name);
+                    PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, p.AssetItemID);
+                    string rows = "SELECT count(*) FROM PlaylistElem WHERE PlaylistItemID = @1";
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, id)) == 1, 30000), "appended");
+                    p.Window.Invoke(new Action(() => PlaylistElemManager.PlaylistElemMgr.PreloadPlaylistOnThisPlayer(p.Player, id)));
+                    string onlineID = "SELECT coalesce(max(ID), 0) FROM PlaylistItem WHERE Name = @1 AND LsmSerialNum > 0";
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(onlineID, name)) > 0, 30000), "online");
+                    int online = Convert.ToInt32(LegacyDatabaseJobsTests.Sql(onlineID, name));
+
+                    p.Window.Invoke(new Action(() =>
+                    {
+                        main = new IpDirector.FrmIpDirector(null);
+                        main.Show();
+                        PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+                        p.Window.Controls.Add(view);
+                        panel = new CPlaylistControler(view);
+                    }));
+                    Assert.True(onPanel(() => panel.LinkToPlaylist(online)), "linked");
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => onPanel(() => panel.PlaylistItem.PlaylistElems.Count == 1), 30000), "shown");
+                    Assert.True(onPanel(() => panel.InsertAssetItem(p.AssetItemID, new Dictionary<int, Guid> { { online, Guid.Empty } }, 0, false, 0, Guid.NewGuid(),
+                        RenlaNix.CIPRemoteConstants.ActionRestoreForElemPlaylist.DontRestore)), "sent");
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => onPanel(() => panel.PlaylistItem.PlaylistElems.Count == 2), 30000), "insert shown");
+                    PlaylistXT playlist = ((PlaylistsXT)typeof(CPlaylistControler).GetField("m_PlaylistsXT", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(panel)).MainPlaylist;
+                    // the row is removed once the panel's reloads after the insert are over (none asked for and the last
+                    // one 2 s ago), so that the element stays in the panel
+                    System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    System.Threading.ManualResetEvent reload = (System.Threading.ManualResetEvent)typeof(PlaylistXT).GetField("m_ManualResetEventPlaylistUpdate", field).GetValue(playlist);
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => !reload.WaitOne(0) && !playlist.OperationPendingInProgress
+                        && (DateTime.Now - (DateTime)typeof(PlaylistXT).GetField("m_LastEventsReceived", field).GetValue(playlist)).TotalSeconds > 2, 30000), "reloaded");
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE ID = @1; SELECT 0", onPanel(() => panel.PlaylistItem.PlaylistElems.Count == 2) ? playlist.PlaylistItem.PlaylistElems[1].Value.ID.Value : 0);
+
+                    List<UndoManager.Command> undo = playlist.m_undoManager.GetCommandList();
+                    Assert.True(undo.Count == 1, "the insert kept for undo");
+                    // (the controller refuses an undo while an operation is pending, as the user finds it)
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => onPanel(() =>
+                    {
+                        if (undo.Count == 1 && !undo[0].Undone)
+                            panel.Undo();
+                        return playlist.m_undoManager.GetCommandList().Count == 0 && !playlist.OperationPendingInProgress;
+                    }), 30000), "undo history dropped");
+                    Assert.Equal(1, Convert.ToInt32(LegacyDatabaseJobsTests.Sql(rows, online)));
+                }
+                finally
+                {
+                    p.Window.Invoke(new Action(() =>
+                    {
+                        if (panel != null)
+                            panel.Destroy();
+                        if (main != null)
+                            main.Dispose();
+                    }));
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                        "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                }
+            });
+        }
+
         // J17: the main window's opener of the M-Playlist (IMatrix.DoOpenMPlaylist, which no menu string of 009 names) opens
         // the playlist panel for the roll group of the XT's two players: its roll controller links both to their channels
         // and the panel names them; a roll group that no player holds links none.
