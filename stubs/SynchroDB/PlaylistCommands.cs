@@ -2,6 +2,8 @@
 // pending until the element notification carrying it comes back; the playlist's update makes the clients reload its PlaylistElem
 // rows. A command is ACKed when it is carried out; one naming an element that the playlist no longer holds, or an element of no
 // asset item, is refused with a NACK on its ticket, which drops the sender's command from its undo list and reports the error.
+// The elements of an online playlist are numbered on the XT (PlaylistElemNum) by its number times 1000 plus their place
+// from 1, which the XT stand-in reports for the element its player stands on.
 using System;
 using System.Collections.Generic;
 using CAVSP;
@@ -52,8 +54,18 @@ namespace SynchroDB
             PlaylistElem filter = new PlaylistElem();
             filter.PlaylistItemID.Value = _PlaylistID;
             List<PlaylistElem> elems = filter.SelectFromDB<PlaylistElem>(false) ?? new List<PlaylistElem>();
-            elems.Sort((a, b) => a.Position.Value.CompareTo(b.Position.Value));
+            // (an offline playlist orders its elements by IpdPosition alone)
+            elems.Sort((a, b) => a.Position.Value != b.Position.Value ? a.Position.Value.CompareTo(b.Position.Value) : a.IpdPosition.Value.CompareTo(b.IpdPosition.Value));
             return elems;
+        }
+
+        /// <summary>The XT's number of the element at _Place (from 0) of the online playlist _PlaylistID: its playlist's
+        /// number on the XT times 1000, plus its place from 1.</summary>
+        private static int ElemNum(int _PlaylistID, int _Place)
+        {
+            PlaylistItem playlist = new PlaylistItem();
+            playlist.ID.Value = _PlaylistID;
+            return playlist.LoadFromDB(false) ? playlist.LsmPlaylistNum.Value * 1000 + _Place + 1 : 0;
         }
 
         private bool Ack(CMsgInfo _From)
@@ -84,6 +96,7 @@ namespace SynchroDB
             for (int i = index; i < elems.Count; i++)
             {
                 elems[i].Position.Value = (short)(i + 1);
+                elems[i].PlaylistElemNum.Value = ElemNum(_PlaylistID, i + 1);
                 elems[i].SaveIntoDB(false);
             }
             // the decoded element's values are not marked changed: all are written in its new row
@@ -91,6 +104,7 @@ namespace SynchroDB
             _Elem.ID.SetToNull();
             _Elem.PlaylistItemID.Value = _PlaylistID;
             _Elem.Position.Value = (short)index;
+            _Elem.PlaylistElemNum.Value = ElemNum(_PlaylistID, index);
             _Elem.ElemType.Value = CIPRemoteConstants.ElemPlsType.ASSETID;
             // nor, unless the sender changed them, the columns that the row needs: they take their type's default (0), and
             // the row is live
@@ -148,11 +162,15 @@ namespace SynchroDB
                 return;
             }
             int rows;
-            foreach (PlaylistElem elem in LoadElems(_PlaylistID))
+            List<PlaylistElem> elems = LoadElems(_PlaylistID);
+            for (int i = 0; i < elems.Count; i++)
             {
+                PlaylistElem elem = elems[i];
                 int offlineID = elem.ID.Value;
                 elem.ID.SetToNull();
                 elem.PlaylistItemID.Value = online.ID.Value;
+                elem.Position.Value = (short)i;
+                elem.PlaylistElemNum.Value = ElemNum(online.ID.Value, i);
                 elem.SaveIntoDB(false);
                 if (_DeleteOriginal)
                 {
@@ -202,6 +220,7 @@ namespace SynchroDB
                 else
                 {
                     elems[i].Position.Value = (short)(i - ids.Count);
+                    elems[i].PlaylistElemNum.Value = ElemNum(_PlaylistID, i - ids.Count);
                     elems[i].SaveIntoDB(false);
                 }
             }

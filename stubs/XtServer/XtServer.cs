@@ -383,6 +383,9 @@ namespace XtServer
                 infoPlayer.IdClip.ForceValue = (IDLSMEx)player.Clip.Clone();
                 infoPlayer.NumPLst.ForceValue = player.NumPLst;
                 infoPlayer.PosElem.ForceValue = player.PosElem;
+                // the number of the playlist element it stands on: the playlist's number times 1000 plus its place from 1
+                // (as the SynchroDB stand-in numbers them)
+                infoPlayer.idElem.ForceValue = player.NumPLst != 0 ? (uint)(player.NumPLst * 1000 + player.PosElem + 1) : 0;
                 // the state nibble (0x04 cued, 0x08 playing, none when empty) under FLG_STA_DIFF, a playlist loaded
                 // (115 XTStateMachine, 135 StatusPollingSynchroDBServer)
                 infoPlayer.Status.ForceValue = (byte)((player.NumPLst != 0 ? 0x80 : 0x00)

@@ -540,6 +540,77 @@ namespace IPDirector.Tests
             });
         }
 
+        // J14: a playlist of two clips, online on the XT and preloaded on its player (as in J15), loaded in the playlist
+        // panel whose player is linked to that channel of the XT: recued by the panel at its second element, the XT's
+        // player stands on that element, which the panel's player then tracks as the element on air (the one whose row
+        // the panel marks; the mark itself is not checked: in some runs the row stayed unmarked, cause not found).
+        [Fact]
+        public void PlaylistPanelTracksTheElementOnAir()
+        {
+            ProgramRunner.RunInProgramDomain(OnAirJob);
+        }
+
+        private static void OnAirJob()
+        {
+            LegacyPlayerControlTests.OnLinkedPanel(p =>
+            {
+                string name = "J14 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                IpDirector.FrmIpDirector main = null;
+                CPlaylistControler panel = null;
+                Func<Func<bool>, bool> onPanel = _Action => (bool)p.Window.Invoke(_Action);
+                try
+                {
+                    int id = PlaylistElemManager.PlaylistElemMgr.CreateNewOfflinePlaylist(name);
+                    foreach (int count in new[] { 1, 2 })
+                    {
+                        PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, p.AssetItemID);
+                        Assert.True(LegacyPlayerControlTests.WaitFor(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT count(*) FROM PlaylistElem WHERE PlaylistItemID = @1", id)) == count, 30000), "appended");
+                    }
+                    p.Window.Invoke(new Action(() => PlaylistElemManager.PlaylistElemMgr.PreloadPlaylistOnThisPlayer(p.Player, id)));
+                    string onlineID = "SELECT coalesce(max(ID), 0) FROM PlaylistItem WHERE Name = @1 AND LsmSerialNum > 0";
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql(onlineID, name)) > 0, 30000), "online");
+                    int online = Convert.ToInt32(LegacyDatabaseJobsTests.Sql(onlineID, name));
+                    InfoPlayer preloaded = null;
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => (preloaded = LegacyPlayerControlTests.XtPlayer(p.Avsp, p.Machine)) != null && preloaded.NumPLst.Value != 0, 20000), "preloaded on the XT");
+
+                    p.Window.Invoke(new Action(() =>
+                    {
+                        main = new IpDirector.FrmIpDirector(null);
+                        main.Show();
+                        PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+                        p.Window.Controls.Add(view);
+                        panel = new CPlaylistControler(view);
+                    }));
+                    Assert.True(onPanel(() => panel.LinkToPlaylist(online)), "linked");
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => onPanel(() => panel.PlaylistItem.PlaylistElems.Count == 2), 30000), "shown");
+                    RenlaNix.CLsmInfo xt = PlayerControler.CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == p.Serial);
+                    p.Window.Invoke(new Action(() => panel.PlayerControler.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num)));
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => panel.PlayerControler.IsPlayerReady, 30000), "linked to the XT");
+                    int second = onPanel(() => panel.PlaylistItem.PlaylistElems.Count == 2) ? panel.PlaylistItem.PlaylistElems[1].Value.ID.Value : 0;
+                    // (the controller refuses a recue while an operation is pending, as the user finds it)
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() =>
+                    {
+                        InfoPlayer onXT = LegacyPlayerControlTests.XtPlayer(p.Avsp, p.Machine);
+                        if (onXT == null || onXT.PosElem.Value != 1)
+                            p.Window.Invoke(new Action(() => panel.recue(1)));
+                        return panel.PlayerControler.CurrentElemIDONAIR == second;
+                    }, 30000), "on air: " + panel.PlayerControler.CurrentElemIDONAIR + " for " + second);
+                }
+                finally
+                {
+                    p.Window.Invoke(new Action(() =>
+                    {
+                        if (panel != null)
+                            panel.Destroy();
+                        if (main != null)
+                            main.Dispose();
+                    }));
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                        "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                }
+            });
+        }
+
         // J17: the main window's opener of the M-Playlist (IMatrix.DoOpenMPlaylist, which no menu string of 009 names) opens
         // the playlist panel for the roll group of the XT's two players: its roll controller links both to their channels
         // and the panel names them; a roll group that no player holds links none.
