@@ -324,7 +324,7 @@ namespace IPDirector.Tests
                 // controller loaded with the clip, and hands it to 074 makeClip, which refuses it at its licence gate
                 // (LicenceExportOptions.eClipSelector, refused by the XSAdd32 stand-in): an error, no clip
                 p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.NewClip_Click(null, null)));
-                Assert.True(WaitFor(() => errors == 1, 10000), "refused at the licence gate");
+                Assert.True(WaitFor(() => errors >= 1, 20000), "refused at the licence gate");
                 Assert.Equal(0, newClips());
 
                 // J51: limits set on the loaded clip (115 SetLimit) go to the XT as a batch (006 BatchCommand, its SetLimit

@@ -1009,11 +1009,6 @@ namespace IPDirector.Tests
             return _View.getClipListSelectedRows().SequenceEqual(new[] { _Position });
         }
 
-        private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control _Parent)
-        {
-            return _Parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-        }
-
         /// <summary>Runs the main window's messages until _Condition holds (false after 10 s).</summary>
         private static bool Pump(Func<bool> _Condition)
         {
