@@ -383,9 +383,11 @@ namespace XtServer
                 infoPlayer.IdClip.ForceValue = (IDLSMEx)player.Clip.Clone();
                 infoPlayer.NumPLst.ForceValue = player.NumPLst;
                 infoPlayer.PosElem.ForceValue = player.PosElem;
-                // the state nibble (0x04 cued, 0x08 playing, none when empty) under FLG_STA_DIFF, a playlist loaded
+                // the state nibble (0x04 cued, 0x08 playing, none when empty) under FLG_STA_DIFF, a playlist loaded, and
+                // FLG_STA_FLIP, the channel on air (its IP Director on-air flag, which the panels' On Air commands set)
                 // (115 XTStateMachine, 135 StatusPollingSynchroDBServer)
                 infoPlayer.Status.ForceValue = (byte)((player.NumPLst != 0 ? 0x80 : 0x00)
+                    | (m_ZalneVels.IPDirecorZalneVelList[i].Value.OnAir.Value ? 0x40 : 0x00)
                     | (player.NumPLst == 0 && player.Clip.LsmID.Value == 0 && !player.TimeLine ? 0x00 : player.SpeedN != 0 ? 0x08 : 0x04));
                 infoPlayer.IsTimeLine.ForceValue = (byte)(player.TimeLine ? 1 : 0);
                 infoPlayer.Field.ForceValue = field;

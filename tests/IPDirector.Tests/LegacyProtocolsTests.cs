@@ -172,8 +172,9 @@ namespace IPDirector.Tests
         // (as the Remote Installer writes them), each a pseudo-terminal standing for the panel, with the Remote P's channel
         // linked to the XT's first player in its RemotePChannelConfig row, and the Remote B linked to the same player as a
         // Control Panel's ganged channel links it (SetLink): the Remote P's Play key frame plays the XT's player, then the
-        // Remote B's jog wheel frames still it (its Play and Pause keys act on an on-air player only, which the XT stand-in
-        // does not report).
+        // Remote B's jog wheel frames still it; the Remote P's On Air key (its Cue key here) puts the player on air, which
+        // the XT then reports (FLIP), and the Remote B's Play and Pause keys, which act on an on-air player only, play it
+        // and still it.
         [Fact]
         public void MainWindowStartsTheConfiguredRemotes_ARemotePKeyPlaysAndTheRemoteBJogStillsTheXTPlayer()
         {
@@ -185,7 +186,7 @@ namespace IPDirector.Tests
                     + "<RemoteB ComPort=\"COM3\" BaudRate=\"38400\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" />"
                     + "<RemoteP ComPort=\"COM4\" BaudRate=\"9600\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" Num=\"1\" NbChannels=\"1\" />"
                     + "</RemoteConnections>"));
-                Assert.Equal("remote P played True, remote B jogged True", (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), RemotesJob));
+                Assert.Equal("remote P played True, remote B jogged True, on air True, remote B played True, paused True", (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), RemotesJob));
             }
             finally
             {
@@ -205,7 +206,7 @@ namespace IPDirector.Tests
                 int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber, rows;
                 Guid guid = new Guid(((System.Collections.Specialized.NameValueCollection)System.Configuration.ConfigurationManager.GetSection("Settings"))["MachineGuid"]);
                 db.Delete(out rows, "DELETE FROM RemotePChannelConfig WHERE MachineGuid = @1", guid);
-                db.Insert(out rows, "INSERT INTO RemotePChannelConfig(MachineGuid, ComPort, Num, ChannelNum, ChannelSN, ChannelId, Prv, Nxt, Pau, Ply, Cue) VALUES (@1, 'COM4', 1, 0, @2, 1, 'Previous', 'Next', 'Pause', 'Play', 'GotoMarkIn')", guid, serial);
+                db.Insert(out rows, "INSERT INTO RemotePChannelConfig(MachineGuid, ComPort, Num, ChannelNum, ChannelSN, ChannelId, Prv, Nxt, Pau, Ply, Cue) VALUES (@1, 'COM4', 1, 0, @2, 1, 'Previous', 'Next', 'Pause', 'Play', 'OnAir')", guid, serial);
                 // a clip cued (paused) on the XT's first player, as a Control Panel leaves it
                 CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)CIpRemoteCom.SocketStaticType.ClientIP);
                 SpinWait.SpinUntil(() => avsp.GetStatus(machine, (byte)CIpRemoteCom.SocketStaticType.Multicam) == 7, 40000);
@@ -221,14 +222,11 @@ namespace IPDirector.Tests
 
                 // the Remote P's channel, linked to the player and unlocked by it, takes its Play key (":K1", key Ply1, checksum)
                 RemoteManager.RemotePChannel channel = null;
-                bool linked = SpinWait.SpinUntil(() => RemoteManager.CRemoteManager.Instance().m_RemoteControlList.Count == 1
+                // (the panel's lists fill while the main window starts it: read before, they hold no panel yet)
+                bool linked = SpinWait.SpinUntil(() => { try { return RemoteManager.CRemoteManager.Instance().m_RemoteControlList.Count == 1
                     && (channel = ((RemoteManager.RemoteP)RemoteManager.CRemoteManager.Instance().m_RemoteControlList[0].m_IRemoteList[0]).m_RemotePChannelList[0]).m_PlayerControler.IsLinkedToPGM
-                    && !(bool)typeof(RemoteManager.RemotePChannel).GetField("m_isLocked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(channel), 60000);
-                byte[] key = { (byte)':', (byte)'K', (byte)'1', (byte)'0', (byte)'4', 0, 0, 0x0D, 0x0A };
-                string sum = ((byte)(key[0] + key[1] + key[2] + key[3] + key[4])).ToString("X2");
-                key[5] = (byte)sum[0];
-                key[6] = (byte)sum[1];
-                remoteP.Write(key);
+                    && !(bool)typeof(RemoteManager.RemotePChannel).GetField("m_isLocked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(channel); } catch (NullReferenceException) { return false; } }, 60000);
+                remoteP.Write(RemotePKey('4'));
                 string result = "remote P played " + (linked && SpinWait.SpinUntil(() => speed() > 0, 20000));
 
                 // the Remote B, linked to the same player, jogs it (two wheel jog records, the second ten positions on: two
@@ -240,9 +238,31 @@ namespace IPDirector.Tests
                 remoteB.Write(new byte[] { 0xA5, 0x05, 0xA0, 0x01, 0x03, 10, 0 });
                 remoteB.Write(new byte[] { 0xA5, 0x05, 0xA0, 0x01, 0x03, 20, 0 });
                 result += ", remote B jogged " + (linked && SpinWait.SpinUntil(() => speed() == 0, 20000));
+
+                // the Remote P's On Air key (Cue1, "03") sets the player's on-air flag on the XT, whose status then has FLIP:
+                // the Remote B's Play key (40) plays the player, its Pause key (42) stills it
+                remoteP.Write(RemotePKey('3'));
+                result += ", on air " + SpinWait.SpinUntil(() => player.ChannelDiffMode == PlayerControler.enumDiffModePlayer.ENUM_ON_AIR_PLAYER, 20000);
+                remoteB.Write(new byte[] { 0xA5, 0x04, 0xA0, 0x01, 0x01, 40 });
+                result += ", remote B played " + SpinWait.SpinUntil(() => speed() > 0, 20000);
+                remoteB.Write(new byte[] { 0xA5, 0x04, 0xA0, 0x01, 0x01, 42 });
+                result += ", paused " + SpinWait.SpinUntil(() => speed() == 0, 20000);
+                // the key again takes the player off air, as the other tests find it
+                remoteP.Write(RemotePKey('3'));
+                SpinWait.SpinUntil(() => player.ChannelDiffMode == PlayerControler.enumDiffModePlayer.CLIP_EDIT, 20000);
                 db.Delete(out rows, "DELETE FROM RemotePChannelConfig WHERE MachineGuid = @1", guid);
                 AppDomain.CurrentDomain.SetData("result", result);
             }
+        }
+
+        /// <summary>A Remote P key frame of its first panel: ":K1", the key's code (0, digit), checksum, CR LF.</summary>
+        private static byte[] RemotePKey(char _Digit)
+        {
+            byte[] key = { (byte)':', (byte)'K', (byte)'1', (byte)'0', (byte)_Digit, 0, 0, 0x0D, 0x0A };
+            string sum = ((byte)(key[0] + key[1] + key[2] + key[3] + key[4])).ToString("X2");
+            key[5] = (byte)sum[0];
+            key[6] = (byte)sum[1];
+            return key;
         }
 
         /// <summary>
