@@ -144,11 +144,12 @@ namespace IPDirector.Tests
             return sendToMenu;
         }
 
-        // J34: the Send To menu lists the XT targets and the groups of targets that the Remote Installer's configuration
-        // editor writes (Target.Type 4 and 6). A clip sent to a group goes to each target of the group: here an XML
-        // target, in whose folder 150 writes the clip's XtLink file. (A clip sent to an XT target stops at the check of
-        // the target's XFile unit, 009 CPing.DirectoryWritable, which reads Windows access control lists: not tested, its
-        // error box was not seen in time in full runs.)
+        // J34: the Send To menu lists the XT targets, the Clean Edit, Braveren and FCP targets and the groups of targets
+        // that the Remote Installer's configuration editor writes (Target.Type 4, 1, 2, 3 and 6). A clip sent to a group
+        // goes to each target of the group: here an XML target, in whose folder 150 writes the clip's XtLink file. (A clip
+        // sent to an XT, Clean Edit, Braveren or FCP target stops at the check of the target's XFile unit, 009
+        // CPing.DirectoryWritable, which reads Windows access control lists: not tested, its error box was not seen in
+        // time in full runs.)
         [Fact]
         public void SendToListsTheXtTargetAndAGroupSendReachesItsTargets()
         {
@@ -175,10 +176,14 @@ namespace IPDirector.Tests
                 LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, XMLUnitID, XT_IPAddress1, XT_Port1) SELECT @1, 4, ID, '127.0.0.1', 21 FROM XMLUnit WHERE Name = @1", name);
                 LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, Directory) VALUES (@1, 5, '" + folder + "/')", xml);
                 LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type) VALUES (@1, 6)", group);
+                string[] editors = { name + " CE", name + " Braveren", name + " FCP" };
+                for (int type = 1; type <= 3; type++)
+                    LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, Directory) VALUES (@1, " + type + ", '" + folder + "/')", editors[type - 1]);
                 LegacyDatabaseJobsTests.Sql("INSERT INTO TargetGroup(TargetGroupID, TargetID) SELECT g.ID, t.ID FROM Target g, Target t WHERE g.Name LIKE @1 AND g.Type = 6 AND t.Name LIKE @1 AND t.Type = 5", name + " %");
 
                 ToolStripMenuItem sendToMenu = SendToMenuOfAClip(main, name);
-                Assert.Single(sendToMenu.DropDownItems.OfType<ToolStripMenuItem>(), i => i.Text == name);
+                foreach (string target in editors.Concat(new[] { name }))
+                    Assert.Single(sendToMenu.DropDownItems.OfType<ToolStripMenuItem>(), i => i.Text == target);
                 sendToMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == group).PerformClick();
                 XmlDocument xtLink = XtLinkFileIn(folder);
                 Assert.Equal("101", xtLink.SelectSingleNode("/XtLink/ClipNumber").InnerText);
