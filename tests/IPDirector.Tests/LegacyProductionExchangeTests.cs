@@ -15,7 +15,8 @@ namespace IPDirector.Tests
     /// (EvnetroMetaDataProd); its buttons start, end and publish a requested production (its status in the database, an
     /// UPDATE_PROD_STATUS file each, then the request and its playlist's CSV EDL, in the job's exchange folder, IP.OUT, a folder that the test makes). The IP Scheduler
     /// that runs such jobs is absent: the test writes the job's rows, a second request in a train back-up that it runs (which
-    /// the cancel button stops) and the clean-edit timelines it makes (which the panel's View Edits menu lists). Needs the
+    /// the cancel button stops) and the clean-edit timelines it makes (which the panel's View Edits menu lists); the
+    /// Properties dialog of the request's clip list writes its comment. Needs the
     /// SQL Server stand-in and the AVSP stand-ins (the machine ID comes from the routing service).
     /// </summary>
     public class LegacyProductionExchangeTests
@@ -104,6 +105,28 @@ namespace IPDirector.Tests
                 db.Scalar(ref status, "SELECT Status FROM EvnetroMetaDataProd WHERE ID = @1", production + "T");
                 Assert.Equal(Evnetro.Evnetro.Status.Terminated_By_User, Convert.ToInt32(status));
                 Assert.Equal(3, Directory.GetFiles(exchange, "*UPDATE_PROD_STATUS.XML").Length);
+
+                // the Properties of the request's clip list, from the menu of its Media cell (column 4) under the cursor:
+                // the comment typed in its dialog (frmProperties2) is written to the request
+                DataGridViewRow news = requests.Rows.Cast<DataGridViewRow>().Single(row => row.Cells.Cast<DataGridViewCell>().Any(cell => "Evening news".Equals(cell.Value)));
+                System.Drawing.Rectangle media = requests.GetCellDisplayRectangle(4, news.Index, false);
+                Cursor.Position = requests.PointToScreen(new System.Drawing.Point(media.X + media.Width / 2, media.Y + media.Height / 2));
+                new Thread(() =>
+                {
+                    Evnetro.frmProperties2 properties = ProgramRunner.WaitForForm<Evnetro.frmProperties2>();
+                    properties.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        properties.Controls.Find("txtCommentaires", true).Single().Text = "second take";
+                        ((LorviDor.IpdButton)properties.Controls.Find("btnOK", true).Single()).PerformClick();
+                    }));
+                }) { IsBackground = true }.Start();
+                requests.ContextMenuStrip.Show(requests, requests.PointToClient(Cursor.Position));
+                // a click of the item raises the menu's ItemClicked (Mono's PerformClick raises only the item's Click)
+                typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(requests.ContextMenuStrip, new object[] { new ToolStripItemClickedEventArgs(requests.ContextMenuStrip.Items["Propriétés"]) });
+                object comment = null;
+                db.Scalar(ref comment, "SELECT Commentaire FROM EvnetroMetaDataProd WHERE ID = @1", production);
+                Assert.Equal("second take", comment);
 
                 // the View Edits menu opens the list of the clean-edit timelines (DoOpenCETimelines)
                 requests.ContextMenuStrip.Items["ViewEdits"].PerformClick();
