@@ -165,6 +165,7 @@ namespace IPDirector.Tests
                 Assert.True(WaitFor(() => p.Window != null && p.Window.IsHandleCreated, 20000), "window");
                 p.Player = p.Panel.PlayerControler;
                 Assert.True(WaitFor(() => p.Player.Avsp.GetStatus(p.Machine, (byte)SocketStaticType.Multicam) == 7 && p.Avsp.GetStatus(p.Machine, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                Assert.True(EmptyXtPlayers(p.Avsp, p.Machine), "emptied");
                 CLsmInfo xt = CPlayerControler.sgetPlayerChannels(true).Single(l => l.LsmSerialNum == serial);
                 p.Window.Invoke(new Action(() => p.Player.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num)));
                 Assert.True(p.Player.IsLinkedToPGM);
@@ -177,6 +178,7 @@ namespace IPDirector.Tests
             {
                 if (p.Window != null)
                     p.Window.Invoke(new Action(() => p.Window.Close()));
+                EmptyXtPlayers(p.Avsp, p.Machine);
                 int rows;
                 db.Delete(out rows, "DELETE FROM AssetItem WHERE AssetID = @1", assetID);
                 db.Delete(out rows, "DELETE FROM Asset WHERE ID = @1", assetID);
@@ -605,6 +607,16 @@ namespace IPDirector.Tests
         }
 
         /// <summary>The XT's first (or _Index) player as the XT answers GetInfoPlay, or null when no answer comes in time.</summary>
+        /// <summary>The XT's two players emptied of what a job left on them (a playlist preloaded there keeps a panel linked
+        /// to that player from loading a clip, and a remote's keys from playing it), before and after each job that links
+        /// a panel, and after the timeline editor's jobs.</summary>
+        internal static bool EmptyXtPlayers(CAVSP.CAVSP _Avsp, uint _Machine)
+        {
+            uint ticket;
+            _Avsp.MulticamPlayCommand.PreloadClip(_Machine, (byte)SocketStaticType.Multicam, 0x03, new IDLSMEx(), 0, 0, 0, 0, 0, 0, 0, 1, true, false, out ticket);
+            return WaitFor(() => new[] { 0, 1 }.Select(i => XtPlayer(_Avsp, _Machine, i)).All(i => i != null && i.NumPLst.Value == 0 && i.IsTimeLine.Value == 0), 10000);
+        }
+
         internal static InfoPlayer XtPlayer(CAVSP.CAVSP _Avsp, uint _Machine, int _Index = 0)
         {
             List<InfoPlayer> infos = new List<InfoPlayer>();

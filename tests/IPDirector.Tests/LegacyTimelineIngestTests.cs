@@ -438,6 +438,8 @@ namespace IPDirector.Tests
             finally
             {
                 TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(stored.ID.Value);
+                LegacyCommunicationTests.AvspHosts.Start();
+                LegacyPlayerControlTests.EmptyXtPlayers(connection.pAVSP, LegacyCommunicationTests.AvspHosts.XtMachineID);
                 main.Disconnect(true);
                 main.Dispose();
             }
