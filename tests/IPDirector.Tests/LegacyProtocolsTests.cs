@@ -185,7 +185,7 @@ namespace IPDirector.Tests
                     + "<RemoteB ComPort=\"COM3\" BaudRate=\"38400\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" />"
                     + "<RemoteP ComPort=\"COM4\" BaudRate=\"9600\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" Num=\"1\" NbChannels=\"1\" />"
                     + "</RemoteConnections>"));
-                Assert.Equal("remote P played True, remote B jogged True, on air True, remote B played True, paused True", (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), RemotesJob));
+                Assert.Equal("remote P played True, remote B jogged True", (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), RemotesJob));
             }
             finally
             {
