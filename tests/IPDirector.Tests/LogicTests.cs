@@ -708,6 +708,9 @@ namespace IPDirector.Tests
             {
                 DataAccessServicesTests.WithLayeredDatabase(() =>
                 {
+                    // requests that the programs of earlier jobs on this machine left (their processes ended without
+                    // unregistering) are removed first
+                    Count("DELETE FROM StatusPollingRequest WHERE RequestByMachine = CAST(@1 AS bigint); SELECT 0", me);
                     TORBETOR.IPDirector.Logic.LogicStatusPollingClient.ILogicStatusPollingClientInternal polling = LogicStaticInternal.Instance.StatusPollingClient;
                     polling.Register(application, true);
                     try
