@@ -155,6 +155,42 @@ namespace IPDirector.Tests
             }
         }
 
+        // J57: the machine card's Stop All has the agent stop the machine's programs: the IP Director through the remoting
+        // object "CloseApp" on this machine at the database's Net_IPDirectorRemotePort (042's client), which the layered IP
+        // Director publishes there (069's CloseApp_V2 on its channel at that port, as 099 opens it); that program (WPF) does
+        // not run under Mono, so a process of the test publishes it. The services have none to stop (stubs/ServiceInstaller).
+        [Fact]
+        public void StopAllOnTheCardClosesTheIPDirectorThroughItsRemotingObject()
+        {
+            string root, ri = Install(out root), window;
+            Process program = StartServer(ri, out window);
+            try
+            {
+                ProgramRunner.RunInProgramDomain(StopAllClosesTheLayeredIPDirector);
+            }
+            finally
+            {
+                Stop(program, root);
+            }
+        }
+
+        private static void StopAllClosesTheLayeredIPDirector()
+        {
+            int port = new NetConfiguration.CNetConfiguration("127.0.0.1", "IPDirector", "sa", "", false).IPDirectorPort;
+            TORBETOR.IPDirector.Infrastructure.InfraStaticLogic.Instance.Remoting.Init(port, "", "", false);
+            ManualResetEvent closed = new ManualResetEvent(false);
+            TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.Instance.CloseApp.eCloseApp += (sender, data) => closed.Set();
+            string window = Run("xdotool", "search", "--name", "^Remote Installer - Server$").Split('\n')[0].Trim();
+            for (int i = 0; i < 10 && !closed.WaitOne(0); i++)
+            {
+                Run("xdotool", "key", "Escape", "windowraise", window, "mousemove", "--window", window, "400", "172", "click", "3");
+                Thread.Sleep(2000);
+                Run("xdotool", "key", "Down", "Down", "Return");
+                closed.WaitOne(10000);
+            }
+            Assert.True(closed.WaitOne(0), "the agent's Stop All did not reach the IP Director's CloseApp");
+        }
+
         // J59: on a workgroup whose database server machine (client mode LocalServer) has an IP Director that asks for a
         // newer database, the database label offers Upgrade database; the machines report their programs stopped (the IP
         // Director installed and not running, no service installed), so the upgrade dialog opens, and its Upgrade runs the
