@@ -354,8 +354,26 @@ namespace RecorderControler
 
         private void m_RecordersXT_StateRecorderChanged(StateRecorder _OldState, StateRecorder _NewState)
         {
-            m_OldState = _NewState;
-            m_RecView.StateChanged(_NewState);
+            ReportState(_NewState);
+        }
+
+        /// <summary>
+        /// Tells the view a state once, whether the state machine's event or the polling thread sees it first. The view
+        /// clears its marks on each state it is told, so the recorder's marks are told again on the next pass.
+        /// </summary>
+        private void ReportState(StateRecorder _State)
+        {
+            lock (m_RecordersXT)
+            {
+                if (_State == m_OldState)
+                {
+                    return;
+                }
+                m_OldState = _State;
+            }
+            m_RecView.StateChanged(_State);
+            m_OldTcIn = null;
+            m_OldTcOut = null;
         }
 
         private void ResetViewValues()
@@ -379,12 +397,7 @@ namespace RecorderControler
             {
                 return;
             }
-            StateRecorder state = RecState;
-            if (state != m_OldState)
-            {
-                m_OldState = state;
-                m_RecView.StateChanged(state);
-            }
+            ReportState(RecState);
             bool ready = IsRecorderReady;
             if (ready != m_OldReady)
             {
@@ -426,6 +439,8 @@ namespace RecorderControler
             {
                 m_OldHasControl = hasControl;
                 m_RecView.HasControlChanged(hasControl);
+                m_OldTcIn = null;
+                m_OldTcOut = null;
             }
         }
 

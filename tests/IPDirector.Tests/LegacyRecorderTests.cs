@@ -13,7 +13,8 @@ namespace IPDirector.Tests
     // J18: 123's Recorder Panel, as the main window's menu opens it, linked to the database's recorder channel of the XT
     // (DoOpenChannel, as its channel menu links it), records and stops on the record and stop shortcuts that the main
     // window hands it: 010 CRecorderControler and 122 RecordersXT send them through CAVSP and the routing service to the
-    // XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder state the XT's GetInfoRec answer gives back.
+    // XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder state the XT's GetInfoRec answer gives back; during
+    // the recording it marks IN and OUT and saves the clip of the marks (refused at 074's licence gate).
     // 134 CSourceControler's source list and selection are not tested here.
     public class LegacyRecorderTests
     {
@@ -71,10 +72,30 @@ namespace IPDirector.Tests
                 window.Invoke(new Action(() => panel.DoOpenChannel("XT1 REC1", (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber, 1)));
 
                 Assert.True(WaitFor(() => { window.Invoke(new Action(() => panel.DoShortcut(Shortcut.CShortcutList.CONST.VIRTUALPLAYER_RECORDPLAY))); return state() == 12; }, 20000), "recording");
+                // during the recording: the IN and OUT buttons mark the XT's recorder on the fly, the panel shows the marks
+                // that the XT reports, and Save asks the clip manager for the clip of the marks (refused at its licence gate
+                // under the XSAdd32 stand-in, with an error), then clears the marks
+                Func<string, object> field = name => typeof(RecorderPanel.RecorderPanel).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
+                Func<string, bool> marked = name => (bool)window.Invoke(new Func<bool>(() => ((LorviDor.TimeCodeEdit.IpdTimeCode)field(name)).Value.PrimaryTc.Value != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty));
+                Assert.True(WaitFor(() => (bool)window.Invoke(new Func<bool>(() => ((LorviDor.IpdButton)field("ipdButtonMarkIn")).Enabled)), 20000), "mark enabled");
+                window.Invoke(new Action(() => ((LorviDor.IpdButton)field("ipdButtonMarkIn")).PerformClick()));
+                Assert.True(WaitFor(() => marked("tcIn"), 20000), "in");
+                // the OUT a few frames after the IN, once the recording's time code has passed it
+                Func<string, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode> shown = name => (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)window.Invoke(new Func<object>(() => ((LorviDor.TimeCodeEdit.IpdTimeCode)field(name)).Value.PrimaryTc.Value));
+                Assert.True(WaitFor(() => shown("tcCurrent") > shown("tcIn"), 20000), "running");
+                window.Invoke(new Action(() => ((LorviDor.IpdButton)field("ipdButtonMarkOut")).PerformClick()));
+                Assert.True(WaitFor(() => marked("tcOut") && (bool)window.Invoke(new Func<bool>(() => ((LorviDor.IpdButton)field("ipdButtonSave")).Enabled)), 20000), "out");
+                int errors = ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Count;
+                window.Invoke(new Action(() => ((LorviDor.IpdButton)field("ipdButtonSave")).PerformClick()));
+                Assert.True(WaitFor(() => ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Count > errors, 20000), "refused");
+                Assert.Equal(TorvoLinReturnCode.General.Default.LICENCE_EXPIRED.Description, System.Linq.Enumerable.Last(ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg).m_Params[0]);
+                Assert.True(WaitFor(() => !marked("tcIn") && !marked("tcOut"), 20000), "cleared");
                 Assert.True(WaitFor(() => { window.Invoke(new Action(() => panel.DoShortcut(Shortcut.CShortcutList.CONST.VIRTUALPLAYER_RECORDSTOP))); return state() == 3; }, 20000), "idle");
             }
             finally
             {
+                uint stopTicket;
+                avsp.MulticamRecCommand.StopRec(xt, (byte)SocketStaticType.Multicam, 1, out stopTicket);
                 MulticamRecRespond.Event_DataReceived -= onInfo;
                 window.Invoke(new Action(() => window.Close()));
             }
