@@ -146,6 +146,45 @@ namespace IPDirector.Tests
             }
         }
 
+        // J19: 134's source controller gives a recorder source item the free space of the disk of its target's directory
+        // (through the Scripting stand-in), in MB; a recorder item without a target or directory has none.
+        [Fact]
+        public void SourceControlerGivesTheFreeSpaceOfARecordersTarget()
+        {
+            ProgramRunner.RunInProgramDomain(DiskSpaceJob);
+        }
+
+        private static void DiskSpaceJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            string name = "J19 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string directory = System.IO.Path.GetTempPath();
+            int inserted;
+            object target = null;
+            db.Insert(out inserted, "INSERT INTO Target(Name, Type, Directory, LoResPath, SendAVMaterial, ExportEdlType, PLExportType, FCPXml) VALUES (@1, 0, @2, @2, @3, 0, 0, @3)", name, directory, false);
+            db.Scalar(ref target, "SELECT ID FROM Target WHERE Name = @1", name);
+            SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
+            try
+            {
+                SourceCtrlSourceItem item = new SourceCtrlSourceItem();
+                item.Type.Value = CIPRemoteConstants.SourceItemType.RecorderSourceItem;
+                item.Mode.Value = CIPRemoteConstants.Mode.HiResMode;
+                Assert.Equal(0f, controler.GetDiskFreeSpace(item));
+                item.SourceItemTargetID.Value = Convert.ToInt32(target);
+                float expected = new System.IO.DriveInfo(directory).AvailableFreeSpace / 1048576f;
+                Assert.InRange(controler.GetDiskFreeSpace(item), expected * 0.9f, expected * 1.1f + 1);
+            }
+            finally
+            {
+                int removed;
+                db.Delete(out removed, "DELETE FROM Target WHERE Name = @1", name);
+                controler.Dispose();
+            }
+        }
+
         private static bool WaitFor(Func<bool> _Condition, int _Milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(_Milliseconds);
