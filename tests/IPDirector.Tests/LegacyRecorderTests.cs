@@ -147,9 +147,10 @@ namespace IPDirector.Tests
         }
 
         // J19: 134's source controller gives a recorder source item the free space of the disk of its target's directory
-        // (through the Scripting stand-in), in MB; a recorder item without a target or directory has none.
+        // (through the Scripting stand-in), in MB; a recorder item without a target or directory has none. Linked to the
+        // ingest source, it finds the clip recording on the source's recorder channel as that channel's growing asset.
         [Fact]
-        public void SourceControlerGivesTheFreeSpaceOfARecordersTarget()
+        public void SourceControlerGivesARecordersFreeSpaceAndGrowingAsset()
         {
             ProgramRunner.RunInProgramDomain(DiskSpaceJob);
         }
@@ -163,7 +164,7 @@ namespace IPDirector.Tests
             string name = "J19 " + Guid.NewGuid().ToString("N").Substring(0, 8);
             string directory = System.IO.Path.GetTempPath();
             int inserted;
-            object target = null;
+            object target = null, growing = null;
             db.Insert(out inserted, "INSERT INTO Target(Name, Type, Directory, LoResPath, SendAVMaterial, ExportEdlType, PLExportType, FCPXml) VALUES (@1, 0, @2, @2, @3, 0, 0, @3)", name, directory, false);
             db.Scalar(ref target, "SELECT ID FROM Target WHERE Name = @1", name);
             SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
@@ -176,11 +177,26 @@ namespace IPDirector.Tests
                 item.SourceItemTargetID.Value = Convert.ToInt32(target);
                 float expected = new System.IO.DriveInfo(directory).AvailableFreeSpace / 1048576f;
                 Assert.InRange(controler.GetDiskFreeSpace(item), expected * 0.9f, expected * 1.1f + 1);
+
+                // a clip recording on the source's recorder channel (created, an IN before the SDTI time and no OUT yet) is
+                // the channel's growing asset when the controller links the source
+                db.Insert(out inserted, "INSERT INTO Asset(Name, FillAndKeyType, InterestLevel, PrimaryType) VALUES (@1, 0, 0, 0)", name);
+                db.Insert(out inserted, "INSERT INTO AssetItem(AssetID, MediaItemID, Name, Type, Status, LsmSerialNum, LsmID, AssetItemTodLimitIn) SELECT Asset.ID, MediaItem.ID, @1, 1, 11, 1010, 999, 0 FROM Asset, MediaItem, SourceItem WHERE Asset.Name = @1 AND MediaItem.SourceItemID = SourceItem.ID AND SourceItem.Name = @2", name, "XT1 REC2");
+                db.Scalar(ref growing, "SELECT ID FROM AssetItem WHERE Name = @1", name);
+                object source = null;
+                db.Scalar(ref source, "SELECT ID FROM Source WHERE Name = @1", "ENC1 IN1");
+                Assert.True(WaitFor(() => StatusPollingII.StatusPollingClient.GetSDTITcIn() != null, 30000), "SDTI time");
+                controler.LinkToSource(Convert.ToInt32(source), false, false);
+                SourceCtrlSourceItem recorder = controler.CurrentSourceItems.Find(x => x.Name.Value.Trim() == "XT1 REC2");
+                Assert.Equal(Convert.ToInt32(growing), recorder.AssetItemIDGrowing.Value);
+                Assert.Equal(name, recorder.GrowingAssetName.Value);
             }
             finally
             {
                 int removed;
                 db.Delete(out removed, "DELETE FROM Target WHERE Name = @1", name);
+                db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
                 controler.Dispose();
             }
         }
