@@ -137,6 +137,12 @@ namespace IPDirector.Tests
             CUserManager.UserManager.Init(true);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
+            // a session profile row without profiles, which an earlier job of a full run leaves for the administrator
+            // (which job writes it is not yet found), makes the save's clip step end silently before 074's licence gate:
+            // such a row is removed and the administrator logs in again
+            int stale;
+            db.Delete(out stale, "DELETE FROM UserSessionProfiles WHERE UserID = @1 AND AssetProfile IS NULL", CUserManager.UserManager.UserID);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
             object numUser = null;
             db.Scalar(ref numUser, "SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial);
             p.NumUser = Convert.ToInt32(numUser);
