@@ -27,6 +27,7 @@ namespace RoutingProtocol
         private readonly string m_Workgroup;
         private readonly Dictionary<SocketStaticType, uint> m_RemoteMachines;
         private readonly List<Client> m_Clients = new List<Client>();
+        private readonly object m_NotifyLock = new object();
 
         private sealed class Client
         {
@@ -155,22 +156,32 @@ namespace RoutingProtocol
 
         private void Remove(Socket _Socket)
         {
-            bool removed;
+            List<Client> removed;
             lock (m_Clients)
-                removed = m_Clients.RemoveAll(c => c.Socket == _Socket) > 0;
-            if (removed)
+            {
+                removed = m_Clients.Where(c => c.Socket == _Socket).ToList();
+                m_Clients.RemoveAll(c => c.Socket == _Socket);
+            }
+            foreach (Client client in removed)
+                Console.WriteLine("disconnected: " + client.Type + " as machine " + client.MachineID);
+            if (removed.Count > 0)
                 NotifyApplicationList();
         }
 
+        /// <summary>One list at a time, built and sent under one lock: a list built before a change never reaches the
+        /// applications after the list built since (an application would keep a list without one that has reconnected).</summary>
         private void NotifyApplicationList()
         {
-            ApplicationList applications = new ApplicationList();
-            lock (m_Clients)
+            lock (m_NotifyLock)
             {
-                foreach (Client client in m_Clients)
-                    applications.Add(new ApplicationInfo(client.MachineID, m_MachineID, client.Type, Environment.MachineName));
+                ApplicationList applications = new ApplicationList();
+                lock (m_Clients)
+                {
+                    foreach (Client client in m_Clients)
+                        applications.Add(new ApplicationInfo(client.MachineID, m_MachineID, client.Type, Environment.MachineName));
+                }
+                Relay(c => true, new Packet(ProtocolCmd.NotifyApplicationList, applications));
             }
-            Relay(c => true, new Packet(ProtocolCmd.NotifyApplicationList, applications));
         }
 
         private void Relay(Func<Client, bool> _To, Packet _Packet)
