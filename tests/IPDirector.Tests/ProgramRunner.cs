@@ -182,7 +182,16 @@ namespace IPDirector.Tests
                 using (Process p = Process.Start(psi))
                 {
                     System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
-                    if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(job.Method.Name); }
+                    if (!p.WaitForExit(600000))
+                    {
+                        // Mono writes its threads' stacks on SIGQUIT: the message shows where the job stood
+                        using (Process quit = Process.Start("kill", "-QUIT " + p.Id)) quit.WaitForExit();
+                        p.WaitForExit(5000);
+                        p.Kill();
+                        p.WaitForExit(5000);
+                        string stacks = output.Wait(5000) ? output.Result : "";
+                        throw new TimeoutException(job.Method.Name + "\n" + (stacks.Length > 20000 ? stacks.Substring(stacks.Length - 20000) : stacks));
+                    }
                     if (output.Result.Contains(c_JobDone)) return;
                     string text = output.Result + error.Result;
                     if (attempt < 2 && CrashedInMono(text)) continue;
