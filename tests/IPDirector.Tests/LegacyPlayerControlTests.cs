@@ -137,9 +137,12 @@ namespace IPDirector.Tests
             CUserManager.UserManager.Init(true);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
-            // a session profile row without profiles, which an earlier job of a full run leaves for the administrator
-            // (which job writes it is not yet found), makes the save's clip step end silently before 074's licence gate:
-            // such a row is removed and the administrator logs in again
+            // a session profile row without profiles, which the ingest scheduler's save of a copied schedule without a
+            // profile writes for the administrator (J25: 071 RootInstrumentation, 109 SaveCurrentProfile with no profile
+            // type), makes the save's clip step end silently before 074's licence gate: the panel's clip change takes the
+            // user's current profile for a clip without a virtual LSM ID (none is set here), 109 loads the row's empty
+            // asset profile as none, and 115 SaveNewClip finds no profile; such a row is removed and the administrator
+            // logs in again
             int stale;
             db.Delete(out stale, "DELETE FROM UserSessionProfiles WHERE UserID = @1 AND AssetProfile IS NULL", CUserManager.UserManager.UserID);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
