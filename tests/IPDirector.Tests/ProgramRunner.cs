@@ -7,8 +7,21 @@ using System.Reflection.Emit;
 using System.Threading;
 using System.Windows.Forms;
 
+// The test classes run in the order of their names: xunit's own order is a hash that takes in the test assembly's
+// path and build, so each clone and each change gave another order, in which a state that one job leaves on the
+// shared stand-ins showed only sometimes.
+[assembly: Xunit.TestCollectionOrderer("IPDirector.Tests.ClassNameOrderer", "IPDirector.Tests")]
+
 namespace IPDirector.Tests
 {
+    public sealed class ClassNameOrderer : Xunit.ITestCollectionOrderer
+    {
+        public System.Collections.Generic.IEnumerable<Xunit.Abstractions.ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<Xunit.Abstractions.ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName, StringComparer.Ordinal);
+        }
+    }
+
     /// <summary>Starts a built program of the repository under Mono, as its README line does.</summary>
     public static class ProgramRunner
     {
