@@ -141,11 +141,10 @@ namespace StatusPollingII
                         }
 
                         int RowCount = 0;
-                        // Deletes every request row for this machine and application, so one
-                        // client's dispose also clears rows that other clients in the same
-                        // application registered.
+                        // The last client deletes every request row for this machine and
+                        // application; the rows of the clients that remain stay.
                         string strCommand = "DELETE FROM StatusPollingRequest WHERE RequestByMachine = @1 AND RequestByApplication = @2";
-                        if (IpRemoteDB.Delete(out RowCount, strCommand,
+                        if (s_intNbrConnection == 0 && IpRemoteDB.Delete(out RowCount, strCommand,
                             CAVSP.CAVSP.MachineID, CAVSP.CAVSP.CurrentSocketStatic) !=
                             (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {

@@ -113,15 +113,9 @@ namespace StatusPollingII
                         }
                         if (lblnToRemove)
                         {
-                            strRequest = "DELETE FROM StatusPollingRequest WHERE RequestByMachine = @1 AND RequestByApplication = @2 AND RequestForMachine = @3";
-                            if (dbConnection.Delete(out iNbRowsAffected, strRequest, CAVSP.CAVSP.MachineID, CAVSP.CAVSP.CurrentSocketStatic, ((XtCConfigurationStatusPooling)aMachine[i]).IdMachine) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
-                            {
-                                CLog.Log.AddError(s_LogType, "Error to delete machine in StatusPollingRequest table");
-                            }
-
-                            // The info-polling client is closed only when no configuration in
+                            // The rows and the info-polling client are dropped only when no configuration in
                             // _Configuration still has a channel registered for this machine,
-                            // because those configurations share the client.
+                            // because those configurations share them.
                             bool lblnInConfiguration = false;
                             foreach (object o in _Configuration)
                             {
@@ -147,9 +141,13 @@ namespace StatusPollingII
                             if (!lblnInConfiguration)
                             {
                                 uint luiMachineID = ((XtCConfigurationStatusPooling)aMachine[i]).IdMachine;
-                                // Only the info-polling client is dropped here; the machine's row
-                                // was already deleted from StatusPollingRequest above, even if
-                                // that delete failed.
+                                strRequest = "DELETE FROM StatusPollingRequest WHERE RequestByMachine = @1 AND RequestByApplication = @2 AND RequestForMachine = @3";
+                                if (dbConnection.Delete(out iNbRowsAffected, strRequest, CAVSP.CAVSP.MachineID, CAVSP.CAVSP.CurrentSocketStatic, ((XtCConfigurationStatusPooling)aMachine[i]).IdMachine) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                                {
+                                    CLog.Log.AddError(s_LogType, "Error to delete machine in StatusPollingRequest table");
+                                }
+                                // The machine's rows and its info-polling client go once no
+                                // configuration registers it: the rows of another client stay.
                                 if (m_InfoPolling.ContainsKey(luiMachineID))
                                 {
                                     m_InfoPolling[luiMachineID].Close();

@@ -394,8 +394,9 @@ namespace IPDirector.Tests
         // channel menu's choice (SetChannel) links the XT's player pair (010's lookup of the online players), a
         // timeline of that XT saved in the database loads into the engine, and a clip inserted into it through the
         // controller's undo list (AddCommand, the XT stand-in acknowledging the command) is undone and redone. The
-        // timeline is cued at a field on the XT's player (PreloadTimeLine, 008's CMD_PRELOAD_TL_V1) and played from
-        // another; the timeline menu's Send to bin puts it in the bin ticked in its dialog.
+        // timeline is cued at a field on the XT's player (PreloadTimeLine, 008's CMD_PRELOAD_TL_V1), played by the
+        // engine's play key once the player reports it cued, and played from another field; the timeline menu's Send to
+        // bin puts it in the bin ticked in its dialog.
         [Fact]
         public void TimelineEditor_LinksTheXtLoadsATimelineAndUndoesAnInsert()
         {
@@ -488,6 +489,11 @@ namespace IPDirector.Tests
             InfoPlayer onXT = null;
             controller.PreloadTimeLine(3000);
             Assert.True(Until(() => (onXT = LegacyPlayerControlTests.XtPlayer(avsp, player.MachineID)) != null && onXT.IsTimeLine.Value == 1 && onXT.Field.Value == 3000 && onXT.SpeedN.Value == 0), "cued");
+            // the engine's play key (its controller's Play) plays it once the player reports it cued, as the status
+            // polling of both players of the pair tells it
+            Assert.True(Until(() => player.StatePlayer == PlayerControler.enumStatePlayer.CPlayerTimeLineLoaded), "cued state");
+            controller.Play(100);
+            Assert.True(Until(() => (onXT = LegacyPlayerControlTests.XtPlayer(avsp, player.MachineID)) != null && onXT.SpeedN.Value != 0 && onXT.Field.Value > 3000), "played");
             controller.PreloadTimeLineAndPlay(6000);
             Assert.True(Until(() => (onXT = LegacyPlayerControlTests.XtPlayer(avsp, player.MachineID)) != null && onXT.SpeedN.Value != 0 && onXT.Field.Value > 6000), "playing");
 
