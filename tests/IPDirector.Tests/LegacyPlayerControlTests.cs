@@ -620,17 +620,17 @@ namespace IPDirector.Tests
         /// <summary>The XT's two players emptied of what a job left on them (a playlist preloaded there keeps a panel linked
         /// to that player from loading a clip, and a remote's keys from playing it), and off air, before and after each job that links
         /// a panel, and after the timeline editor's jobs.</summary>
-        internal static bool EmptyXtPlayers(CAVSP.CAVSP _Avsp, uint _Machine)
+        internal static bool EmptyXtPlayers(CAVSP.CAVSP _Avsp, uint _Machine, byte _Players = 0x03)
         {
             uint ticket;
-            _Avsp.MulticamPlayCommand.PreloadClip(_Machine, (byte)SocketStaticType.Multicam, 0x03, new IDLSMEx(), 0, 0, 0, 0, 0, 0, 0, 1, true, false, out ticket);
+            _Avsp.MulticamPlayCommand.PreloadClip(_Machine, (byte)SocketStaticType.Multicam, _Players, new IDLSMEx(), 0, 0, 0, 0, 0, 0, 0, 1, true, false, out ticket);
             IPDirectorZalneVel offAir = new IPDirectorZalneVel();
             offAir.OnAir.Value = false;
             // a timeline preloaded by the editor locks the channels' timeline (XTStateMachine), which no screen of the
             // program unlocks; the players' locks are the XT's, which the run shares
             offAir.IsTimeLineLocked.Value = false;
-            _Avsp.MulticamSystemCommand.SetIPDirectorZalneVel(_Machine, (byte)SocketStaticType.Multicam, 0x03, offAir, out ticket);
-            return WaitFor(() => new[] { 0, 1 }.Select(i => XtPlayer(_Avsp, _Machine, i)).All(i => i != null && i.NumPLst.Value == 0 && i.IsTimeLine.Value == 0
+            _Avsp.MulticamSystemCommand.SetIPDirectorZalneVel(_Machine, (byte)SocketStaticType.Multicam, _Players, offAir, out ticket);
+            return WaitFor(() => Enumerable.Range(0, 8).Where(i => (_Players & (1 << i)) != 0).Select(i => XtPlayer(_Avsp, _Machine, i)).All(i => i != null && i.NumPLst.Value == 0 && i.IsTimeLine.Value == 0
                 && (i.Status.Value & 0x40) == 0), 10000);
         }
 

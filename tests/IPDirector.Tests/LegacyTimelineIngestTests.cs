@@ -396,7 +396,8 @@ namespace IPDirector.Tests
         // controller's undo list (AddCommand, the XT stand-in acknowledging the command) is undone and redone. The
         // timeline is cued at a field on the XT's player (PreloadTimeLine, 008's CMD_PRELOAD_TL_V1), played by the
         // engine's play key once the player reports it cued, and played from another field; the timeline menu's Send to
-        // bin puts it in the bin ticked in its dialog.
+        // bin puts it in the bin ticked in its dialog. On an XT of four players the E2A button links the air players and
+        // the commit has the SynchroDB put the edited timeline on air.
         [Fact]
         public void TimelineEditor_LinksTheXtLoadsATimelineAndUndoesAnInsert()
         {
@@ -519,6 +520,59 @@ namespace IPDirector.Tests
                 LegacyDatabaseJobsTests.Sql("DELETE FROM BinElem WHERE BinID = @1", bin);
                 BinManager.BinManager.Instance.DeleteBin(bin);
             }
+
+            // edit to air: the editor's E2A button links the air players (PGM 1 and 2 of an XT of four players, the
+            // edited pair moving to PGM 3) and has the SynchroDB copy the timeline as the air timeline (the model's
+            // diffusion number); its commit then has the SynchroDB put the edited timeline on air again (the frame
+            // carries the edited timeline's number as a byte, so the timeline takes one under 256)
+            controller.Pause();
+            LegacyDatabaseJobsTests.Sql("UPDATE Timeline SET LsmTimeLineNum = @1 WHERE ID = " + stored.ID.Value + "; SELECT 0", 200 + System.Environment.TickCount % 50);
+            controller.LoadTimeLine(stored.ID.Value);
+            int air = 9; // the model's diffusion timeline (TimeLineModel.TimelineDiffLsmId)
+            string onAirElems = "SELECT e.ID FROM TimelineElem e JOIN TimelineTrack t ON t.ID = e.TrackID JOIN Timeline l ON l.ID = t.TimelineID WHERE l.LsmSerialNum = 1010 AND l.LsmTimeLineNum = @1 ORDER BY e.ID";
+            // the XT's players 3 and 4, as the SynchroDB writes an XT's players once it runs a configuration of four
+            LegacyDatabaseJobsTests.Sql("INSERT INTO Player(Name, MSUnsync, FillKeyType) VALUES ('XT1 P3', 0, 0), ('XT1 P4', 0, 0); SELECT 0", 0);
+            LegacyDatabaseJobsTests.Sql("INSERT INTO PlayerItem(LsmSerialNum, Num, Name, Online, PlayerID, Mode, Role, Guid) SELECT 1010, CASE WHEN Name = 'XT1 P3' THEN 3 ELSE 4 END, Name, 1, ID, 0, 0, gen_random_uuid() FROM Player WHERE Name IN ('XT1 P3', 'XT1 P4'); SELECT @1", 0);
+            try
+            {
+                controller.View.E2AArea_Click(null, System.EventArgs.Empty);
+                Assert.True(controller.View.isEditToAirMode(), "edit to air");
+                Assert.Equal(3, controller.PlayerControler.CurrentChannelInfo.ChannelNum);
+                Assert.True(Until(() => controller.PlayerControler2.CurrentChannelInfo.ChannelNum == 4), "pair on PGM 3 and 4");
+                Assert.Equal(1, controller.PlayerControler3.CurrentChannelInfo.ChannelNum);
+                System.Func<int[]> onAir = () => OnAirElems(onAirElems, air);
+                int[] copied = null;
+                Assert.True(Until(() => (copied = onAir()).Length == 3), "air timeline");
+                controller.Commit();
+                Assert.True(Until(() => onAir().Length == 3 && !onAir().Intersect(copied).Any()), "committed");
+            }
+            finally
+            {
+                if (controller.View.isEditToAirMode())
+                    controller.View.E2AArea_Click(null, System.EventArgs.Empty);
+                object onAirID = LegacyDatabaseJobsTests.Sql("SELECT ID FROM Timeline WHERE LsmSerialNum = 1010 AND LsmTimeLineNum = @1", air);
+                if (onAirID != null)
+                    TimeLineDBManager.TimeLineDBMgr.DeleteTimelineFromDB(System.Convert.ToInt32(onAirID));
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlayerItem WHERE LsmSerialNum = 1010 AND Num > @1", 2);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Player WHERE Name IN ('XT1 P3', 'XT1 P4'); SELECT @1", 0);
+                LegacyPlayerControlTests.EmptyXtPlayers(avsp, player.MachineID, 0x0C);
+            }
+        }
+
+        /// <summary>The IDs of the elements of the XT's timeline number _Number (the query _Sql).</summary>
+        private static int[] OnAirElems(string _Sql, int _Number)
+        {
+            List<int> ids = new List<int>();
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
+            {
+                connection.Open();
+                System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(_Sql, connection);
+                command.Parameters.AddWithValue("@1", _Number);
+                using (System.Data.SqlClient.SqlDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                        ids.Add(System.Convert.ToInt32(reader[0]));
+            }
+            return ids.ToArray();
         }
 
         // 137 (J22): the editor's merge appends another timeline of its XT at the end of the one it edits (the tracks it
