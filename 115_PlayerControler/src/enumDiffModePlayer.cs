@@ -20,7 +20,8 @@ namespace PlayerControler
         PlayerFile = CLIP_EDIT, DIFF_EDIT = CLIP_EDIT,
         PlayerPlaylist = PLST_EDIT,
         ENUM_ON_AIR_PLAYLIST = PLST_DIFF,
-        ENUM_ON_AIR_PLAYOUT = CLIP_DIFF, ENUM_ON_AIR_PLAYER = CLIP_DIFF, DIFFUSION = CLIP_DIFF, diffDirect = CLIP_DIFF,
+        // the remotes' player kinds: a player of the on-air server in clip mode (edited, or flipped on air)
+        ENUM_ON_AIR_PLAYER = CLIP_EDIT, ENUM_ON_AIR_PLAYOUT = CLIP_DIFF, DIFFUSION = CLIP_DIFF, diffDirect = CLIP_DIFF,
         // modes of other devices (recorders, protocol-driven players) that a player never reports
         RecorderPlaylist = 20, RecorderPlaylistA, RecorderPlaylistB, ENUM_VDCP_PLAYLIST, ENUM_PROTOCOL_SONY,
         ENUM_PROTOCOL_P2_PLAYER, ENUM_NEARLINE_PLAYER, Linked, SoloBusy, GangBusy,

@@ -172,8 +172,7 @@ namespace IPDirector.Tests
         // (as the Remote Installer writes them), each a pseudo-terminal standing for the panel, with the Remote P's channel
         // linked to the XT's first player in its RemotePChannelConfig row, and the Remote B linked to the same player as a
         // Control Panel's ganged channel links it (SetLink): the Remote P's Play key frame plays the XT's player, then the
-        // Remote B's jog wheel frames still it. (The Remote B's Play and Pause keys, which act on an on-air player only,
-        // are not tried: in a full run the on-air flag that the Remote P's On Air key sets stayed on the shared XT.)
+        // Remote B's jog wheel frames still it, and its Play and Pause key frames play it and still it again.
         [Fact]
         public void MainWindowStartsTheConfiguredRemotes_ARemotePKeyPlaysAndTheRemoteBJogStillsTheXTPlayer()
         {
@@ -185,7 +184,7 @@ namespace IPDirector.Tests
                     + "<RemoteB ComPort=\"COM3\" BaudRate=\"38400\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" />"
                     + "<RemoteP ComPort=\"COM4\" BaudRate=\"9600\" DataBits=\"8\" Parity=\"None\" StopBits=\"One\" Num=\"1\" NbChannels=\"1\" />"
                     + "</RemoteConnections>"));
-                Assert.Equal("remote P played True, remote B jogged True", (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), RemotesJob));
+                Assert.Equal("remote P played True, remote B jogged True, remote B played True, paused True", (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), RemotesJob));
             }
             finally
             {
@@ -238,6 +237,13 @@ namespace IPDirector.Tests
                 remoteB.Write(new byte[] { 0xA5, 0x05, 0xA0, 0x01, 0x03, 20, 0 });
                 result += ", remote B jogged " + (linked && SpinWait.SpinUntil(() => speed() == 0, 20000));
 
+                // its Play key (40) plays the player, its Pause key (42) stills it
+                remoteB.Write(new byte[] { 0xA5, 0x04, 0xA0, 0x01, 0x01, 40 });
+                result += ", remote B played " + SpinWait.SpinUntil(() => speed() > 0, 20000);
+                remoteB.Write(new byte[] { 0xA5, 0x04, 0xA0, 0x01, 0x01, 42 });
+                result += ", paused " + SpinWait.SpinUntil(() => speed() == 0, 20000);
+
+                LegacyPlayerControlTests.EmptyXtPlayers(avsp, machine);
                 db.Delete(out rows, "DELETE FROM RemotePChannelConfig WHERE MachineGuid = @1", guid);
                 AppDomain.CurrentDomain.SetData("result", result);
             }
@@ -266,6 +272,7 @@ namespace IPDirector.Tests
             [DllImport("libc")] private static extern int tcgetattr(int _Fd, byte[] _Termios);
             [DllImport("libc")] private static extern void cfmakeraw(byte[] _Termios);
             [DllImport("libc")] private static extern int tcsetattr(int _Fd, int _When, byte[] _Termios);
+            [DllImport("libc")] private static extern IntPtr write(int _Fd, byte[] _Buffer, IntPtr _Count);
 
             private readonly int m_Slave;
             private readonly FileStream m_Master;
@@ -303,10 +310,11 @@ namespace IPDirector.Tests
                 reader.Start();
             }
 
+            /// <summary>Written on the descriptor: Mono's FileStream keeps a short write in its buffer until Flush, and
+            /// the reader thread's next read resets that buffer, so a frame written then was sometimes lost.</summary>
             public void Write(byte[] _Data)
             {
-                m_Master.Write(_Data, 0, _Data.Length);
-                m_Master.Flush();
+                write((int)m_Master.SafeFileHandle.DangerousGetHandle(), _Data, (IntPtr)_Data.Length);
             }
 
             /// <summary>True when _Bytes arrive, in a row, within _Timeout ms.</summary>
