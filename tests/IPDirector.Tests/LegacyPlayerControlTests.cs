@@ -137,9 +137,12 @@ namespace IPDirector.Tests
             CUserManager.UserManager.Init(true);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
-            // a session profile row without profiles, which an earlier job of a full run leaves for the administrator
-            // (which job writes it is not yet found), makes the save's clip step end silently before 074's licence gate:
-            // such a row is removed and the administrator logs in again
+            // a session profile row without profiles, which the ingest scheduler's save of a copied schedule without a
+            // profile writes for the administrator (J25: 071 RootInstrumentation, 109 SaveCurrentProfile with no profile
+            // type), makes the save's clip step end silently before 074's licence gate: the panel's clip change takes the
+            // user's current profile for a clip without a virtual LSM ID (none is set here), 109 loads the row's empty
+            // asset profile as none, and 115 SaveNewClip finds no profile; such a row is removed and the administrator
+            // logs in again
             int stale;
             db.Delete(out stale, "DELETE FROM UserSessionProfiles WHERE UserID = @1 AND AssetProfile IS NULL", CUserManager.UserManager.UserID);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
@@ -620,17 +623,17 @@ namespace IPDirector.Tests
         /// <summary>The XT's two players emptied of what a job left on them (a playlist preloaded there keeps a panel linked
         /// to that player from loading a clip, and a remote's keys from playing it), and off air, before and after each job that links
         /// a panel, and after the timeline editor's jobs.</summary>
-        internal static bool EmptyXtPlayers(CAVSP.CAVSP _Avsp, uint _Machine)
+        internal static bool EmptyXtPlayers(CAVSP.CAVSP _Avsp, uint _Machine, byte _Players = 0x03)
         {
             uint ticket;
-            _Avsp.MulticamPlayCommand.PreloadClip(_Machine, (byte)SocketStaticType.Multicam, 0x03, new IDLSMEx(), 0, 0, 0, 0, 0, 0, 0, 1, true, false, out ticket);
+            _Avsp.MulticamPlayCommand.PreloadClip(_Machine, (byte)SocketStaticType.Multicam, _Players, new IDLSMEx(), 0, 0, 0, 0, 0, 0, 0, 1, true, false, out ticket);
             IPDirectorZalneVel offAir = new IPDirectorZalneVel();
             offAir.OnAir.Value = false;
             // a timeline preloaded by the editor locks the channels' timeline (XTStateMachine), which no screen of the
             // program unlocks; the players' locks are the XT's, which the run shares
             offAir.IsTimeLineLocked.Value = false;
-            _Avsp.MulticamSystemCommand.SetIPDirectorZalneVel(_Machine, (byte)SocketStaticType.Multicam, 0x03, offAir, out ticket);
-            return WaitFor(() => new[] { 0, 1 }.Select(i => XtPlayer(_Avsp, _Machine, i)).All(i => i != null && i.NumPLst.Value == 0 && i.IsTimeLine.Value == 0
+            _Avsp.MulticamSystemCommand.SetIPDirectorZalneVel(_Machine, (byte)SocketStaticType.Multicam, _Players, offAir, out ticket);
+            return WaitFor(() => Enumerable.Range(0, 8).Where(i => (_Players & (1 << i)) != 0).Select(i => XtPlayer(_Avsp, _Machine, i)).All(i => i != null && i.NumPLst.Value == 0 && i.IsTimeLine.Value == 0
                 && (i.Status.Value & 0x40) == 0), 10000);
         }
 

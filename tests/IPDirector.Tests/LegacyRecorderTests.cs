@@ -13,7 +13,8 @@ namespace IPDirector.Tests
     // J18: 123's Recorder Panel, as the main window's menu opens it, linked to the database's recorder channel of the XT
     // (DoOpenChannel, as its channel menu links it), records and stops on the record and stop shortcuts that the main
     // window hands it: 010 CRecorderControler and 122 RecordersXT send them through CAVSP and the routing service to the
-    // XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder state the XT's GetInfoRec answer gives back.
+    // XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder state the XT's GetInfoRec answer gives back; during
+    // the recording it marks IN and OUT and saves the clip of the marks (refused at 074's licence gate).
     // 134 CSourceControler's source list and selection are not tested here.
     public class LegacyRecorderTests
     {
@@ -71,10 +72,30 @@ namespace IPDirector.Tests
                 window.Invoke(new Action(() => panel.DoOpenChannel("XT1 REC1", (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber, 1)));
 
                 Assert.True(WaitFor(() => { window.Invoke(new Action(() => panel.DoShortcut(Shortcut.CShortcutList.CONST.VIRTUALPLAYER_RECORDPLAY))); return state() == 12; }, 20000), "recording");
+                // during the recording: the IN and OUT buttons mark the XT's recorder on the fly, the panel shows the marks
+                // that the XT reports, and Save asks the clip manager for the clip of the marks (refused at its licence gate
+                // under the XSAdd32 stand-in, with an error), then clears the marks
+                Func<string, object> field = name => typeof(RecorderPanel.RecorderPanel).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
+                Func<string, bool> marked = name => (bool)window.Invoke(new Func<bool>(() => ((LorviDor.TimeCodeEdit.IpdTimeCode)field(name)).Value.PrimaryTc.Value != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty));
+                Assert.True(WaitFor(() => (bool)window.Invoke(new Func<bool>(() => ((LorviDor.IpdButton)field("ipdButtonMarkIn")).Enabled)), 20000), "mark enabled");
+                window.Invoke(new Action(() => ((LorviDor.IpdButton)field("ipdButtonMarkIn")).PerformClick()));
+                Assert.True(WaitFor(() => marked("tcIn"), 20000), "in");
+                // the OUT a few frames after the IN, once the recording's time code has passed it
+                Func<string, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode> shown = name => (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)window.Invoke(new Func<object>(() => ((LorviDor.TimeCodeEdit.IpdTimeCode)field(name)).Value.PrimaryTc.Value));
+                Assert.True(WaitFor(() => shown("tcCurrent") > shown("tcIn"), 20000), "running");
+                window.Invoke(new Action(() => ((LorviDor.IpdButton)field("ipdButtonMarkOut")).PerformClick()));
+                Assert.True(WaitFor(() => marked("tcOut") && (bool)window.Invoke(new Func<bool>(() => ((LorviDor.IpdButton)field("ipdButtonSave")).Enabled)), 20000), "out");
+                int errors = ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Count;
+                window.Invoke(new Action(() => ((LorviDor.IpdButton)field("ipdButtonSave")).PerformClick()));
+                Assert.True(WaitFor(() => ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Count > errors, 20000), "refused");
+                Assert.Equal(TorvoLinReturnCode.General.Default.LICENCE_EXPIRED.Description, System.Linq.Enumerable.Last(ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg).m_Params[0]);
+                Assert.True(WaitFor(() => !marked("tcIn") && !marked("tcOut"), 20000), "cleared");
                 Assert.True(WaitFor(() => { window.Invoke(new Action(() => panel.DoShortcut(Shortcut.CShortcutList.CONST.VIRTUALPLAYER_RECORDSTOP))); return state() == 3; }, 20000), "idle");
             }
             finally
             {
+                uint stopTicket;
+                avsp.MulticamRecCommand.StopRec(xt, (byte)SocketStaticType.Multicam, 1, out stopTicket);
                 MulticamRecRespond.Event_DataReceived -= onInfo;
                 window.Invoke(new Action(() => window.Close()));
             }
@@ -122,6 +143,61 @@ namespace IPDirector.Tests
                 db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
                 db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
                 oc.Dispose();
+            }
+        }
+
+        // J19: 134's source controller gives a recorder source item the free space of the disk of its target's directory
+        // (through the Scripting stand-in), in MB; a recorder item without a target or directory has none. Linked to the
+        // ingest source, it finds the clip recording on the source's recorder channel as that channel's growing asset.
+        [Fact]
+        public void SourceControlerGivesARecordersFreeSpaceAndGrowingAsset()
+        {
+            ProgramRunner.RunInProgramDomain(DiskSpaceJob);
+        }
+
+        private static void DiskSpaceJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            string name = "J19 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string directory = System.IO.Path.GetTempPath();
+            int inserted;
+            object target = null, growing = null;
+            db.Insert(out inserted, "INSERT INTO Target(Name, Type, Directory, LoResPath, SendAVMaterial, ExportEdlType, PLExportType, FCPXml) VALUES (@1, 0, @2, @2, @3, 0, 0, @3)", name, directory, false);
+            db.Scalar(ref target, "SELECT ID FROM Target WHERE Name = @1", name);
+            SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
+            try
+            {
+                SourceCtrlSourceItem item = new SourceCtrlSourceItem();
+                item.Type.Value = CIPRemoteConstants.SourceItemType.RecorderSourceItem;
+                item.Mode.Value = CIPRemoteConstants.Mode.HiResMode;
+                Assert.Equal(0f, controler.GetDiskFreeSpace(item));
+                item.SourceItemTargetID.Value = Convert.ToInt32(target);
+                float expected = new System.IO.DriveInfo(directory).AvailableFreeSpace / 1048576f;
+                Assert.InRange(controler.GetDiskFreeSpace(item), expected * 0.9f, expected * 1.1f + 1);
+
+                // a clip recording on the source's recorder channel (created, an IN before the SDTI time and no OUT yet) is
+                // the channel's growing asset when the controller links the source
+                db.Insert(out inserted, "INSERT INTO Asset(Name, FillAndKeyType, InterestLevel, PrimaryType) VALUES (@1, 0, 0, 0)", name);
+                db.Insert(out inserted, "INSERT INTO AssetItem(AssetID, MediaItemID, Name, Type, Status, LsmSerialNum, LsmID, AssetItemTodLimitIn) SELECT Asset.ID, MediaItem.ID, @1, 1, 11, 1010, 999, 0 FROM Asset, MediaItem, SourceItem WHERE Asset.Name = @1 AND MediaItem.SourceItemID = SourceItem.ID AND SourceItem.Name = @2", name, "XT1 REC2");
+                db.Scalar(ref growing, "SELECT ID FROM AssetItem WHERE Name = @1", name);
+                object source = null;
+                db.Scalar(ref source, "SELECT ID FROM Source WHERE Name = @1", "ENC1 IN1");
+                Assert.True(WaitFor(() => StatusPollingII.StatusPollingClient.GetSDTITcIn() != null, 30000), "SDTI time");
+                controler.LinkToSource(Convert.ToInt32(source), false, false);
+                SourceCtrlSourceItem recorder = controler.CurrentSourceItems.Find(x => x.Name.Value.Trim() == "XT1 REC2");
+                Assert.Equal(Convert.ToInt32(growing), recorder.AssetItemIDGrowing.Value);
+                Assert.Equal(name, recorder.GrowingAssetName.Value);
+            }
+            finally
+            {
+                int removed;
+                db.Delete(out removed, "DELETE FROM Target WHERE Name = @1", name);
+                db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                controler.Dispose();
             }
         }
 

@@ -7,8 +7,21 @@ using System.Reflection.Emit;
 using System.Threading;
 using System.Windows.Forms;
 
+// The test classes run in the order of their names: xunit's own order is a hash that takes in the test assembly's
+// path and build, so each clone and each change gave another order, in which a state that one job leaves on the
+// shared stand-ins showed only sometimes.
+[assembly: Xunit.TestCollectionOrderer("IPDirector.Tests.ClassNameOrderer", "IPDirector.Tests")]
+
 namespace IPDirector.Tests
 {
+    public sealed class ClassNameOrderer : Xunit.ITestCollectionOrderer
+    {
+        public System.Collections.Generic.IEnumerable<Xunit.Abstractions.ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<Xunit.Abstractions.ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName, StringComparer.Ordinal);
+        }
+    }
+
     /// <summary>Starts a built program of the repository under Mono, as its README line does.</summary>
     public static class ProgramRunner
     {
@@ -182,7 +195,16 @@ namespace IPDirector.Tests
                 using (Process p = Process.Start(psi))
                 {
                     System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync(), error = p.StandardError.ReadToEndAsync();
-                    if (!p.WaitForExit(600000)) { p.Kill(); throw new TimeoutException(job.Method.Name); }
+                    if (!p.WaitForExit(600000))
+                    {
+                        // Mono writes its threads' stacks on SIGQUIT: the message shows where the job stood
+                        using (Process quit = Process.Start("kill", "-QUIT " + p.Id)) quit.WaitForExit();
+                        p.WaitForExit(5000);
+                        p.Kill();
+                        p.WaitForExit(5000);
+                        string stacks = output.Wait(5000) ? output.Result : "";
+                        throw new TimeoutException(job.Method.Name + "\n" + (stacks.Length > 20000 ? stacks.Substring(stacks.Length - 20000) : stacks));
+                    }
                     if (output.Result.Contains(c_JobDone)) return;
                     string text = output.Result + error.Result;
                     if (attempt < 2 && CrashedInMono(text)) continue;
