@@ -134,7 +134,8 @@ namespace IPDirector.Tests
             System.Threading.Tasks.Task receiver = System.Threading.Tasks.Task.Run(() => ProgramRunner.RunInProgramDomain(BroadcastReceiverJob));
             ProgramRunner.RunInProgramDomain(BroadcastSenderJob);
             receiver.Wait();
-            Assert.True(File.Exists(BroadcastReceived), "the other station received the error");
+            string outcome = File.Exists(BroadcastReceived) ? File.ReadAllText(BroadcastReceived) : "no outcome";
+            Assert.True(outcome == "received", "the other station received the error: " + outcome);
             File.Delete(BroadcastReceived);
         }
 
@@ -156,9 +157,10 @@ namespace IPDirector.Tests
                 JallaDex.JallaDex.RessourceManager.Initialize();
                 main = new FrmIpDirector(connection);
                 IntPtr handle = main.Handle;
-                // the error is added again until the other station has it (both join the routing service after a while)
+                // the error is added again until the other station has it or has stopped waiting for it (both join the
+                // routing service after a while, each at its own pace)
                 Stopwatch watch = Stopwatch.StartNew();
-                while (!File.Exists(BroadcastReceived) && watch.ElapsedMilliseconds < 120000)
+                while (!File.Exists(BroadcastReceived) && watch.ElapsedMilliseconds < 300000)
                 {
                     if (connection.pAVSP.IsConnected)
                         CErrorManager.ErrorManager.AddError(main, BroadcastKey, "101A/01");
@@ -193,6 +195,8 @@ namespace IPDirector.Tests
             }
             JallaDex.JallaDex.RessourceManager = new RessourceManager.RessourceManager();
             JallaDex.JallaDex.RessourceManager.Initialize();
+            int added = 0;
+            CErrorManager.ErrorManager.ErrorListUpdated += () => added++;
             FormErrorView list = new FormErrorView();
             list.Show();
             DataGridView grid = list.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<DataGridView>()).Single();
@@ -200,8 +204,9 @@ namespace IPDirector.Tests
             watch.Restart();
             while (!received() && watch.ElapsedMilliseconds < 120000)
                 Application.DoEvents();
-            if (received())
-                File.WriteAllText(BroadcastReceived, "");
+            // the sender stops adding once it reads the outcome; a miss tells what this station had
+            File.WriteAllText(BroadcastReceived, received() ? "received" : "not received (AVSP connected: " + connection.pAVSP.IsConnected + ", errors added: " + added
+                + ", listed: " + string.Join(" | ", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + " " + r.Cells[3].Value)) + ")");
             list.Close();
             int rows;
             db.Delete(out rows, "DELETE FROM RessourcesErrorStrings WHERE Key = @1", BroadcastKey);

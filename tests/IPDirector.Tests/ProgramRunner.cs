@@ -178,10 +178,14 @@ namespace IPDirector.Tests
         {
             string dir = Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location);
             string exe = Path.Combine(dir, "SqlServerStandInTestsEntry.exe"), host = Path.Combine(dir, "ProgramDomainHost.exe");
-            if (!File.Exists(exe))
-                SaveEntry(dir, "SqlServerStandInTestsEntry", null);
-            if (!File.Exists(host))
-                SaveEntry(dir, "ProgramDomainHost", typeof(ProgramRunner).GetMethod("ProgramDomainHost"));
+            // jobs that run side by side (two programs at once) write the entries once, and start none before they are whole
+            lock (typeof(ProgramRunner))
+            {
+                if (!File.Exists(exe))
+                    SaveEntry(dir, "SqlServerStandInTestsEntry", null);
+                if (!File.Exists(host))
+                    SaveEntry(dir, "ProgramDomainHost", typeof(ProgramRunner).GetMethod("ProgramDomainHost"));
+            }
             // the domain is made in a process of its own, as a program has one: the threads, windows and connections
             // that the program leaves end with it, and do not reach the next job (nor the test host, where their numbers
             // grew over a whole run until Mono failed)
