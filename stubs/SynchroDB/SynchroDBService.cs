@@ -237,6 +237,10 @@ namespace SynchroDB
                 m_Avsp.IpClientAssetItemNotify.BroadcastAssetItemUpdated(assetItemID, operation, _Clip.IDLSMEx, assetID);
             else
                 m_Avsp.IpClientAssetItemNotify.BroadcastAssetItemCreated(assetItemID, operation, _Clip.IDLSMEx, _UserID, assetID);
+            // the asset's virtual XT clip (Asset.VirtualLsm*, the clip ID that 115 gives the Control Panel) follows its XT clips, as 074 keeps it
+            bool assetUpdated;
+            if (saved && Asset.UpdateVirtualLsmIDFromAsset(assetID, out assetUpdated) && assetUpdated)
+                m_Avsp.IpClientAssetItemNotify.BroadcastAssetUpdated(assetID);
         }
 
         /// <summary>A clip moved to another place (ID, camera or XT): its asset item takes the new place, unless a live

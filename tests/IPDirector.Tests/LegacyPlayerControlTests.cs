@@ -137,15 +137,6 @@ namespace IPDirector.Tests
             CUserManager.UserManager.Init(true);
             Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
             CIpRemoteDb.CIpRemoteDb db = new CIpRemoteDb.CIpRemoteDb("LegacyPlayerControlTests", 0);
-            // a session profile row without profiles, which the ingest scheduler's save of a copied schedule without a
-            // profile writes for the administrator (J25: 071 RootInstrumentation, 109 SaveCurrentProfile with no profile
-            // type), makes the save's clip step end silently before 074's licence gate: the panel's clip change takes the
-            // user's current profile for a clip without a virtual LSM ID (none is set here), 109 loads the row's empty
-            // asset profile as none, and 115 SaveNewClip finds no profile; such a row is removed and the administrator
-            // logs in again
-            int stale;
-            db.Delete(out stale, "DELETE FROM UserSessionProfiles WHERE UserID = @1 AND AssetProfile IS NULL", CUserManager.UserManager.UserID);
-            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
             object numUser = null;
             db.Scalar(ref numUser, "SELECT NumUser FROM Storage WHERE SerialNumber = @1", serial);
             p.NumUser = Convert.ToInt32(numUser);
@@ -195,7 +186,7 @@ namespace IPDirector.Tests
             }
         }
 
-        /// <summary>A clip of the XT _Serial saved in the database as the SynchroDB saves one (recorded from field 250 to 3000
+        /// <summary>A clip of the XT _Serial saved in the database as the SynchroDB saves one, its asset's virtual clip with it (recorded from field 250 to 3000
         /// of the day, marked from 300 to 2800, in the database's asset profile), under the first free LSM ID from _LsmID,
         /// which it returns.</summary>
         internal static short SaveClip(CIpRemoteDb.CIpRemoteDb db, int _Serial, int _NumUser, short _LsmID, out int _AssetItemID, out int _AssetID)
@@ -223,9 +214,10 @@ namespace IPDirector.Tests
             clip.ProfileID.Value = Convert.ToInt32(profile);
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode error;
             List<AssetItem> linked;
-            bool varIDChanged, tcRestripped, modifyTcIn, retrimmed;
+            bool varIDChanged, tcRestripped, modifyTcIn, retrimmed, virtualChanged;
             Assert.True(clip.SaveIntoDBEx(db, (byte)_NumUser, 0, new int[0], false, out _AssetItemID, out _AssetID, out error, out linked,
                 out varIDChanged, out tcRestripped, out modifyTcIn, out retrimmed), "clip saved");
+            Assert.True(Asset.UpdateVirtualLsmIDFromAsset(_AssetID, out virtualChanged), "virtual clip");
             return _LsmID;
         }
 
@@ -256,6 +248,8 @@ namespace IPDirector.Tests
                 InfoPlayer onXT = null;
                 Assert.True(WaitFor(() => (onXT = XtPlayer(Avsp, Machine)) != null && onXT.IdClip.Value.LsmID.Value == LsmID, 10000), "preloaded on the XT");
                 Assert.True(WaitFor(() => Player.CurrentAssetItem != null && Player.CurrentAssetItem.ID.Value == AssetItemID, 20000), "loaded");
+                // the panel knows the clip as its asset's virtual XT clip, whose asset profile it loads (J11)
+                Assert.True(Player.CurrentVirtualClipID.LsmID.Value == LsmID, "virtual clip: " + Player.CurrentVirtualClipID.LsmID.Value);
                 Window.Invoke(new Action(() => Panel.VdrEventCatcher.Play_Click(null, null)));
             }
         }

@@ -395,7 +395,7 @@ namespace RenlaNix
             ASSETITEMTYPE_MEDIAITEM = 16,
             ASSETITEMTYPE_PROXYITEM = 17,
             AssetItemType_Server = 18,
-            AssetItemTypeXT = 19,
+            AssetItemTypeXT = CLIP, // 025 asks for an asset's XT items by it, the clips that 077 Clip saves as CLIP
             ASSET_ITEM_VIDEO = 20,
             ASSET_TYPE_LIVE = 21,
             ASSET_TYPE_PLAYLIST = 22,
@@ -536,8 +536,8 @@ namespace RenlaNix
             WithClip = 143,
             WithoutClip = 144,
             WorkingCopy = 145,
-            XT = 146,
-            Xt = 146,
+            XT = CLIP, // 077 Asset finds an asset's virtual XT clip by this type, 054 shows it as XT: the clips that 077 Clip saves as CLIP
+            Xt = CLIP,
             XT_CLIP = 147,
             INTERNAL = 148,
             LSM_ASyncCLIP = 149,
@@ -3551,9 +3551,9 @@ namespace RenlaNix
             HIGH_DEF = 55,
             HIGH_RES = 56,
             HiLo = 57,
-            HIRES = 58,
-            HI_RES = 58,
-            HiRes = 58,
+            HIRES = XT, // the normal storage mode, 0: 091 lists the hi-res recorders with Storage.Mode 0, and an XT's clips take their storage's mode
+            HI_RES = XT,
+            HiRes = XT,
             HiResMode = 59,
             HI_RESOLUTION = 60,
             HISPEED = 61,
