@@ -303,7 +303,7 @@ namespace VirtuelPlaylistElemManager
                             AddNewOp("Matching elem found : " + theElem.ID.Value + "; Name :" + theElem.NameVirtual.Value);
                             // newNumOp is shared across the loop, so each call sees the number the
                             // previous call returned.
-                            m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(NumRoutageSynchroDBPlaylist, (byte)IpdDataObject.IpDbOperation.ipdboModified, theElem, LsmSerialNum, false, out newNumOp);
+                            m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(NumRoutageSynchroDBPlaylist, (byte)CIpRemoteCom.SocketStaticType.SynchroDB, theElem, LsmSerialNum, false, out newNumOp);
 
 
                         }
@@ -375,7 +375,7 @@ namespace VirtuelPlaylistElemManager
                             PlaylistElem theElem = GetPlaylistElem(dr.GetInt32(0));
                             //On propage les Virtual playlist élem comme les élément de playlist
                             AddNewOp("Matching elem found after stop/start managing xt: " + _LsmSerialNum + "; Elem :" + theElem.ID.Value + theElem.NameVirtual.Value);
-                            m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(NumRoutageSynchroDBPlaylist, (byte)IpdDataObject.IpDbOperation.ipdboModified, theElem, LsmSerialNum, false, out newNumOp);
+                            m_AVSP.IpClientVirtuelPlaylistElemCommand.checkForTheBest(NumRoutageSynchroDBPlaylist, (byte)CIpRemoteCom.SocketStaticType.SynchroDB, theElem, LsmSerialNum, false, out newNumOp);
                         }
                     }
                 }

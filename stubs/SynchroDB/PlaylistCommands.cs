@@ -49,6 +49,19 @@ namespace SynchroDB
             }
         }
 
+        /// <summary>148's checkForTheBest (GetMatchingElem, GetMatchingElems): the element is matched to the best asset item of its
+        /// identifiers by 148's own CheckForTheBest, which the SynchroDB runs, on the storage of the element's playlist.</summary>
+        private void OnCheckForTheBest(object _Sender, EventArgs _Event)
+        {
+            CEventData data = (CEventData)_Event;
+            object[] fields = (object[])((object[])data.objParameters)[1];
+            if ((byte)data.intCommande != IpClientVirtuelPlaylistElemCommand.CMD_CHECK_FOR_BEST_V1)
+                return;
+            Storage storage = new Storage();
+            storage.SerialNumber.Value = (int)fields[1];
+            VirtuelPlaylistElemManager.VirtuelPlaylistElemManager.CheckForTheBest((PlaylistElem)fields[0], (int)fields[1], storage);
+        }
+
         private List<PlaylistElem> LoadElems(int _PlaylistID)
         {
             PlaylistElem filter = new PlaylistElem();

@@ -2,7 +2,8 @@
 // code run. It joins the local routing service as SocketStaticType.SynchroDB through the project's own AVSP stack
 // (047 IpdConnection, 008 CAVSP, 076 IpdComm2), opens the database of its "Database" section (049 CIpRemoteDb)
 // and hosts the SynchroDB-side classes of the repository, which nothing else starts: 135's
-// StatusPollingSynchroDBServer and 132's SdtiNetworkServer. SynchroDBService answers the clients' commands.
+// StatusPollingSynchroDBServer, 132's SdtiNetworkServer and 148's CheckForTheBest. SynchroDBService answers the
+// clients' commands.
 using System;
 using System.Threading;
 using CIpRemoteCom;

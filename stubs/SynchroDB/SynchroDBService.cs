@@ -3,7 +3,8 @@
 // the SynchroDB managing an XT there), polls the XTs that StatusPollingRequest asks for through 135's
 // StatusPollingSynchroDBServer, runs 132's SdtiNetworkServer, and answers clip commands (074) with the project's own
 // data objects: the clip is saved with Clip.SaveIntoDBEx, moved to its new place, deleted with TorbetorSp_LogicalDeleteAssetItemFromID,
-// then AckClip goes to the sender and the asset-item notification to all; playlist elements in PlaylistCommands.cs,
+// then AckClip goes to the sender and the asset-item notification to all; playlist elements (and 148's check for the best
+// of a virtual element) in PlaylistCommands.cs,
 // timelines in TimelineCommands.cs, the CydaRia/OC recorders in CydaRiaRecorders.cs.
 // No video is moved.
 using System;
@@ -44,6 +45,7 @@ namespace SynchroDB
             IpClientClipCommand.Event_DataReceived += OnClipCommand;
             IpClientPlaylistCommand.Event_DataReceived += OnPlaylistCommand;
             IpClientTimeLineCommand.Event_DataReceived += OnTimelineCommand;
+            IpClientVirtuelPlaylistElemCommand.Event_DataReceived += OnCheckForTheBest;
             StartCydaRia();
         }
 
