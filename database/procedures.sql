@@ -789,6 +789,11 @@ RETURNS SETOF dbo.PlaylistElemExtendInfos LANGUAGE sql STABLE AS $$
     SELECT * FROM dbo.PlaylistElemExtendInfos
     WHERE PlaylistItemID = p_playlistitemid AND SQLStatus IN (p_sqlstatus, p_current) ORDER BY IpdPosition
 $$;
+-- J14: one element of them, as 077 PlaylistCtrlPlaylistElem.LoadFromDBEx reads it (115's player loads so the element on air)
+CREATE FUNCTION dbo.TorbetorFct_GetElemPlsExtendInfosForOneElem2(p_playlistitemid integer, p_sqlstatus integer, p_current integer,
+    p_elemid integer) RETURNS SETOF dbo.PlaylistElemExtendInfos LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo.TorbetorFct_GetElemPlsExtendInfos2(p_playlistitemid, p_sqlstatus, p_current) WHERE ID = p_elemid
+$$;
 
 -- J29/J30: the status icons of an asset in the browse grid (054 DataClassAsset reads the bits: 8 clip high, 4 clip low,
 -- 2/32 file high online/offline, 1/16 file low online/offline). A clip is high-res and online while one of its items is

@@ -609,8 +609,8 @@ namespace IPDirector.Tests
 
         // J14: a playlist of two clips, online on the XT and preloaded on its player (as in J15), loaded in the playlist
         // panel whose player is linked to that channel of the XT: recued by the panel at its second element, the XT's
-        // player stands on that element, which the panel's player then tracks as the element on air (the one whose row
-        // the panel marks; the mark itself is not checked: in some runs the row stayed unmarked, cause not found).
+        // player stands on that element, which the panel's player then tracks and loads as the element on air, and the
+        // panel marks its row as on air.
         [Fact]
         public void PlaylistPanelTracksTheElementOnAir()
         {
@@ -662,6 +662,10 @@ namespace IPDirector.Tests
                             p.Window.Invoke(new Action(() => panel.recue(1)));
                         return panel.PlayerControler.CurrentElemIDONAIR == second;
                     }, 30000), "on air: " + panel.PlayerControler.CurrentElemIDONAIR + " for " + second);
+                    // the player loads that element, and the panel marks its row alone
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => onPanel(() => panel.PlayerControler.CurrentPlaylistElem != null
+                        && panel.PlayerControler.CurrentPlaylistElem.ID.Value == second && panel.PlaylistItem.PlaylistElems.Count == 2
+                        && panel.PlaylistItem.PlaylistElems[1].Value.isCurrentElemOnAir.Value && !panel.PlaylistItem.PlaylistElems[0].Value.isCurrentElemOnAir.Value), 30000), "row marked");
                 }
                 finally
                 {

@@ -4935,7 +4935,8 @@ namespace RenlaNix
 
         public enum SqlConnectionStatus
         {
-            SQL_CONNECTION_STATUS_OK = 0,
+            // as 049 CIpRemoteDb.Status reads once connected (EnumStatus.CONNECTED)
+            SQL_CONNECTION_STATUS_OK = 1,
         }
 
         public enum SQLConnectionStatus
