@@ -781,9 +781,9 @@ CREATE FUNCTION dbo.TorbetorFct_GetPaylistClipCount(p_playlistid integer, p_coun
 $$;
 
 -- J14: a playlist's elements of either element status, in playlist order, with the clip of each (its asset item's name,
--- status, server and asset), as 077 PlaylistItem.LoadFromDBEx and 143 read them
+-- status, online status, server and asset), as 077 PlaylistItem.LoadFromDBEx and 143 read them
 CREATE VIEW dbo.PlaylistElemExtendInfos AS
-    SELECT e.*, a.Name AS ClipName, a.Status, a.LsmSerialNum, a.AssetID FROM dbo.PlaylistElem e LEFT JOIN dbo.AssetItem a ON a.ID = e.AssetItemID;
+    SELECT e.*, a.Name AS ClipName, a.Status, a.Online AS AssetItemOnlineStatus, a.LsmSerialNum, a.AssetID FROM dbo.PlaylistElem e LEFT JOIN dbo.AssetItem a ON a.ID = e.AssetItemID;
 CREATE FUNCTION dbo.TorbetorFct_GetElemPlsExtendInfos2(p_playlistitemid integer, p_sqlstatus integer, p_current integer)
 RETURNS SETOF dbo.PlaylistElemExtendInfos LANGUAGE sql STABLE AS $$
     SELECT * FROM dbo.PlaylistElemExtendInfos

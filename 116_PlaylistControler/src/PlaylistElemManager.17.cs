@@ -127,14 +127,15 @@ namespace PlaylistControler
 		        else
 		        {
 			        // The last field closes its quote with no trailing delimiter.
-			        strElem += _CurrentElem.VarID.Value.Trim() + "\"";
+			        // an element without a VarID (a clip's, which only fill and key elements set) ends on an empty one
+			        strElem += (_CurrentElem.VarID.Value ?? "").Trim() + "\"";
 		        }
 
                 keywordList = strElem;
 	        }
 	        catch (Exception ex)
 	        {
-                // Any failure, such as a null field value, logs the exception and returns an empty
+                // Any failure logs the exception and returns an empty
                 // string instead of a partial line.
                 CLog.Log.AddException(this.m_LogType, ex);                
 		        return "";	

@@ -386,6 +386,10 @@ namespace XtServer
                 // the number of the playlist element it stands on: the playlist's number times 1000 plus its place from 1
                 // (as the SynchroDB stand-in numbers them)
                 infoPlayer.idElem.ForceValue = player.NumPLst != 0 ? (uint)(player.NumPLst * 1000 + player.PosElem + 1) : 0;
+                // the element of the last playlist command, the preload that cued it (its players do not move on to the
+                // next), and the next element, which follows it on air
+                infoPlayer.LastPlayListCommandIdElem.ForceValue = infoPlayer.idElem.Value;
+                infoPlayer.idElemPrv.ForceValue = player.NumPLst != 0 ? infoPlayer.idElem.Value + 1 : 0;
                 // the state nibble (0x04 cued, 0x08 playing, none when empty) under FLG_STA_DIFF, a playlist loaded, and
                 // FLG_STA_FLIP, the channel on air (its IP Director on-air flag, which the panels' On Air commands set)
                 // (115 XTStateMachine, 135 StatusPollingSynchroDBServer)

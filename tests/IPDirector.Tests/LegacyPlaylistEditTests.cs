@@ -469,6 +469,64 @@ namespace IPDirector.Tests
             });
         }
 
+        // J15: the as-will-run log of the XT's first player (116's AsWillRunLogChannel, as the absent service that reads
+        // the channels checked in 124's configuration editor would run it): a playlist of two clips, online on the XT and
+        // preloaded on that player, the channel on air (the Control Panel's On Air button) and the player's AsWillRunLog
+        // flag set; the start (called again until the XT's state polled shows the playlist on air) starts the writer,
+        // which writes the playlist's elements to the file, and the stop ends it and empties the file.
+        [Fact]
+        public void AsWillRunLogWritesTheElementsOfThePlaylistOnAir()
+        {
+            ProgramRunner.RunInProgramDomain(AsWillRunLogJob);
+        }
+
+        private static void AsWillRunLogJob()
+        {
+            LegacyPlayerControlTests.OnLinkedPanel(p =>
+            {
+                string name = "J15 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name + ".csv");
+                object flag = null;
+                int rows;
+                p.Db.Scalar(ref flag, "SELECT AsWillRunLog FROM PlayerItem WHERE LsmSerialNum = @1 AND Num = 1", p.Serial);
+                AsWillRunLogChannel log = new AsWillRunLogChannel(p.Serial, 1, file, 100, 1000);
+                try
+                {
+                    int id = PlaylistElemManager.PlaylistElemMgr.CreateNewOfflinePlaylist(name);
+                    foreach (int count in new[] { 1, 2 })
+                    {
+                        PlaylistElemManager.PlaylistElemMgr.AppenClipToPlaylist(id, p.AssetItemID);
+                        Assert.True(LegacyPlayerControlTests.WaitFor(() => Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT count(*) FROM PlaylistElem WHERE PlaylistItemID = @1", id)) == count, 30000), "appended");
+                    }
+                    p.Window.Invoke(new Action(() => PlaylistElemManager.PlaylistElemMgr.PreloadPlaylistOnThisPlayer(p.Player, id)));
+                    InfoPlayer preloaded = null;
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => (preloaded = LegacyPlayerControlTests.XtPlayer(p.Avsp, p.Machine)) != null && preloaded.NumPLst.Value != 0, 30000), "preloaded on the XT");
+                    p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.btnOnAir_Click(null, null)));
+                    p.Db.Update(out rows, "UPDATE PlayerItem SET AsWillRunLog = @1 WHERE LsmSerialNum = @2 AND Num = 1", true, p.Serial);
+
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() => { log.StartRunningAsWillRunLog(); return log.ThreadRunning; }, 30000), "started");
+                    string[] lines = null;
+                    // (each pass of the writer empties the file before it writes it again)
+                    Assert.True(LegacyPlayerControlTests.WaitFor(() =>
+                    {
+                        try { lines = System.IO.File.ReadAllLines(file); } catch (System.IO.IOException) { }
+                        return lines != null && lines.Length == 2 && lines.All(l => l.StartsWith("\"C\";") && l.Contains(";\"Control Panel test " + p.LsmID + "\";"));
+                    }, 30000), "written: " + (lines == null ? "none" : string.Join(" | ", lines)));
+                    log.StopRunningAsWillRunLog();
+                    Assert.False(log.ThreadRunning, "stopped");
+                    Assert.Equal(0, new System.IO.FileInfo(file).Length);
+                }
+                finally
+                {
+                    log.StopRunningAsWillRunLog();
+                    System.IO.File.Delete(file);
+                    p.Db.Update(out rows, "UPDATE PlayerItem SET AsWillRunLog = @1 WHERE LsmSerialNum = @2 AND Num = 1", flag ?? DBNull.Value, p.Serial);
+                    LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                        "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+                }
+            });
+        }
+
         // J16: the playlist of J15, online on the XT, loaded in the playlist panel's controller: the clip inserted there is
         // sent to the SynchroDB that manages the XT under a ticket, which inserts it, ACKs it and notifies the element on
         // that ticket and the playlist's update; the panel then shows it after the first. (The panel runs on the Control

@@ -1898,7 +1898,8 @@ namespace RenlaNix
             AVAILABLE_FROM_FILESERVER = 0,
             AVAILABLE_LOCAL = 1,
             ElemPls_PLSExecuted = 2,
-            ElemPls_PLSReady = 3,
+            // an element ready to play, which 077's PlaylistItem sets as OK
+            ElemPls_PLSReady = OK,
             ePlsElemStatusPending = 4,
             EPS_HOLD = 5,
             EPS_NBAG = 6,
@@ -5012,7 +5013,7 @@ namespace RenlaNix
             NewAsset = 57,
             NoAction = 58,
             NORMAL = 59,
-            Normal = 59,
+            Normal = Available, // the live row: 115 and 116's as-will-run log look the online playlist up with it
             NotDeleted = 60,
             NotExist = 61,
             NotLocked = 62,
