@@ -223,7 +223,8 @@ namespace IPDirector.Tests
                 // (the panel's lists fill while the main window starts it: read before, they hold no panel yet)
                 bool linked = SpinWait.SpinUntil(() => { try { return RemoteManager.CRemoteManager.Instance().m_RemoteControlList.Count == 1
                     && (channel = ((RemoteManager.RemoteP)RemoteManager.CRemoteManager.Instance().m_RemoteControlList[0].m_IRemoteList[0]).m_RemotePChannelList[0]).m_PlayerControler.IsLinkedToPGM
-                    && !(bool)typeof(RemoteManager.RemotePChannel).GetField("m_isLocked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(channel); } catch (NullReferenceException) { return false; } }, 60000);
+                    && !(bool)typeof(RemoteManager.RemotePChannel).GetField("m_isLocked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(channel)
+                    && Settled(channel.m_PlayerControler); } catch (NullReferenceException) { return false; } }, 60000);
                 remoteP.Write(RemotePKey('4'));
                 string result = "remote P played " + (linked && SpinWait.SpinUntil(() => speed() > 0, 20000));
 
@@ -232,7 +233,7 @@ namespace IPDirector.Tests
                 RenlaNix.IRemoteConfig remote = main.GetRemote();
                 PlayerControler.CPlayerControler player = ((RemoteBInterface.CRemoteB)remote).m_PlayerControler;
                 main.Invoke(new Action(() => remote.SetLink(machine, serial, 1, "XT1 P1")));
-                linked = SpinWait.SpinUntil(() => player.IsLinkedToPGM && player.IsPlayerReady, 30000) && speed() > 0;
+                linked = SpinWait.SpinUntil(() => Settled(player), 30000) && speed() > 0;
                 remoteB.Write(new byte[] { 0xA5, 0x05, 0xA0, 0x01, 0x03, 10, 0 });
                 remoteB.Write(new byte[] { 0xA5, 0x05, 0xA0, 0x01, 0x03, 20, 0 });
                 result += ", remote B jogged " + (linked && SpinWait.SpinUntil(() => speed() == 0, 20000));
@@ -247,6 +248,16 @@ namespace IPDirector.Tests
                 db.Delete(out rows, "DELETE FROM RemotePChannelConfig WHERE MachineGuid = @1", guid);
                 AppDomain.CurrentDomain.SetData("result", result);
             }
+        }
+
+        /// <summary>True once the controller has taken its player as ready: on that first ready status it refreshes the
+        /// channel and relinks its player (UpdateDataGC), and a key or wheel command that comes meanwhile is dropped.</summary>
+        private static bool Settled(PlayerControler.CPlayerControler _Player)
+        {
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            return _Player.IsLinkedToPGM && _Player.IsPlayerReady
+                && (bool)typeof(PlayerControler.CPlayerControler).GetField("m_oldPlayerReady", flags).GetValue(_Player)
+                && !(bool)typeof(PlayerControler.CPlayerControler).GetField("m_GangedChannelIsUpdating", flags).GetValue(_Player);
         }
 
         /// <summary>A Remote P key frame of its first panel: ":K1", the key's code (0, digit), checksum, CR LF.</summary>
