@@ -390,32 +390,37 @@ namespace IngestController
             {
                 CLog.Log.AddLog(m_LogType, "New Block info are coming");
 
-                // Existing lists are emptied but their keys are kept, so source items that receive
-                // no blocks in this push still map to an empty list rather than a missing key.
-                foreach (int sourceItemID in m_blockDictionary.Keys)
+                // This runs on the ingest plugin's thread; SetSourceControler (InitGrid thread) and the
+                // linked-source handler (UI thread) fill the same dictionary: one thread at a time.
+                lock (m_blockDictionary)
                 {
-                    m_blockDictionary[sourceItemID].Clear();
-                }
-
-                foreach (Block _BlockItem in _Datas)
-                {
-                    // `SourceItemID != null` on an int is always true, so only the null-block
-                    // check filters anything here.
-                    if (_BlockItem != null && _BlockItem.SourceItemID != null)
+                    // Existing lists are emptied but their keys are kept, so source items that receive
+                    // no blocks in this push still map to an empty list rather than a missing key.
+                    foreach (int sourceItemID in m_blockDictionary.Keys)
                     {
-                        if (!m_blockDictionary.ContainsKey(_BlockItem.SourceItemID))
-                        {
-                            m_blockDictionary.Add(_BlockItem.SourceItemID, new List<Block>());
-                        }
-
-                        m_blockDictionary[_BlockItem.SourceItemID].Add(_BlockItem);
+                        m_blockDictionary[sourceItemID].Clear();
                     }
-                    else
+
+                    foreach (Block _BlockItem in _Datas)
                     {
-                        if (_BlockItem != null)
-                            Log.CLog.Log.AddError(m_LogType, "SourceItem from block - AssetItem :" + _BlockItem.AssetItem.Value.ID.ToString() + " - is null");
+                        // `SourceItemID != null` on an int is always true, so only the null-block
+                        // check filters anything here.
+                        if (_BlockItem != null && _BlockItem.SourceItemID != null)
+                        {
+                            if (!m_blockDictionary.ContainsKey(_BlockItem.SourceItemID))
+                            {
+                                m_blockDictionary.Add(_BlockItem.SourceItemID, new List<Block>());
+                            }
+
+                            m_blockDictionary[_BlockItem.SourceItemID].Add(_BlockItem);
+                        }
                         else
-                            Log.CLog.Log.AddError(m_LogType, "Block is null");
+                        {
+                            if (_BlockItem != null)
+                                Log.CLog.Log.AddError(m_LogType, "SourceItem from block - AssetItem :" + _BlockItem.AssetItem.Value.ID.ToString() + " - is null");
+                            else
+                                Log.CLog.Log.AddError(m_LogType, "Block is null");
+                        }
                     }
                 }
                 // The flag must be set before ModifyBlockList and RefreshBlockList so the view
@@ -828,12 +833,16 @@ namespace IngestController
 
                         if (isEmpty)
                         {
-                            foreach (SourceCtrlSourceItem _srcItem in newControler.CurrentSourceItems)
+                            // the linked-source handler may add the same items from the UI thread meanwhile
+                            lock (m_blockDictionary)
                             {
-                                m_SourceItemList.Add(_srcItem);
+                                foreach (SourceCtrlSourceItem _srcItem in newControler.CurrentSourceItems)
+                                {
+                                    m_SourceItemList.Add(_srcItem);
 
-                                if (!m_blockDictionary.ContainsKey(_srcItem.ID))
-                                    m_blockDictionary.Add(_srcItem.ID, new List<Block>());
+                                    if (!m_blockDictionary.ContainsKey(_srcItem.ID))
+                                        m_blockDictionary.Add(_srcItem.ID, new List<Block>());
+                                }
                             }
                         }
                     }
@@ -849,18 +858,23 @@ namespace IngestController
         {
             try
             {
-                if (_SourceItem.CurrentSourceItems != null)
+                // Raised on the UI thread while SetSourceControler (InitGrid thread) may still fill the
+                // same lists.
+                lock (m_blockDictionary)
                 {
-                    for (int i = 0; i < _SourceItem.CurrentSourceItems.Count; i++)
+                    if (_SourceItem.CurrentSourceItems != null)
                     {
-                        // Contains uses the item's equality, not its ID. An item whose ID is
-                        // already present is skipped for the block dictionary by the ContainsKey
-                        // check below.
-                        if (!m_SourceItemList.Contains(_SourceItem.CurrentSourceItems[i]))
+                        for (int i = 0; i < _SourceItem.CurrentSourceItems.Count; i++)
                         {
-                            m_SourceItemList.Add(_SourceItem.CurrentSourceItems[i]);
-                            if (!m_blockDictionary.ContainsKey(_SourceItem.CurrentSourceItems[i].ID))
-                                m_blockDictionary.Add(_SourceItem.CurrentSourceItems[i].ID, new List<Block>());
+                            // Contains uses the item's equality, not its ID. An item whose ID is
+                            // already present is skipped for the block dictionary by the ContainsKey
+                            // check below.
+                            if (!m_SourceItemList.Contains(_SourceItem.CurrentSourceItems[i]))
+                            {
+                                m_SourceItemList.Add(_SourceItem.CurrentSourceItems[i]);
+                                if (!m_blockDictionary.ContainsKey(_SourceItem.CurrentSourceItems[i].ID))
+                                    m_blockDictionary.Add(_SourceItem.CurrentSourceItems[i].ID, new List<Block>());
+                            }
                         }
                     }
                 }
