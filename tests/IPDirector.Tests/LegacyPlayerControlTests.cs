@@ -126,8 +126,8 @@ namespace IPDirector.Tests
         }
 
         /// <summary>The Control Panel, the logged-in administrator's, in a window of a UI thread of its own as the main
-        /// window shows it (the player's threads invoke the panel's controls), linked to the XT's first channel as its
-        /// channel menu links it (CPlayerControler.OpenChannel) and ready, with a clip of the XT saved in the database as
+        /// window shows it (the player's threads queue their calls of the panel there), linked to the XT's first channel as
+        /// its channel menu links it (CPlayerControler.OpenChannel) and ready, with a clip of the XT saved in the database as
         /// the SynchroDB saves one, under an LSM ID of its own; the clip is removed after the job.</summary>
         internal static void OnLinkedPanel(Action<LinkedPanel> _Job)
         {
@@ -149,6 +149,9 @@ namespace IPDirector.Tests
                 p.Panel = new ControlPanel.ControlPanel(null);
                 System.Windows.Forms.Form window = new System.Windows.Forms.Form();
                 window.Controls.Add(p.Panel);
+                // the main window's part (StaticMatrixFunction.FormMatrix): the player's threads queue their calls of the
+                // panel on the window's thread (DoBeginInvoke) instead of making them themselves under their own locks
+                RenlaNix.StaticMatrixFunction.FormMatrix = window;
                 p.Window = window;
                 // Mono paints the panel's text boxes on this thread while the player's threads change their text (which
                 // Windows hands over to the window's thread), and its double buffer fails now and then (mono/mono#21589):

@@ -1096,7 +1096,7 @@ namespace RenlaNix
             Normal = 8,
             PLAY = 9,
             Play = 9,
-            Player = 10,
+            Player = 1, // the player channels as 010's channel updates (SynchronizePlayer) name them to their receivers (115 XTStateMachine, 010, 127: type 1)
             Preview = 11,
             Record = 12,
             SOURCE = 13,
