@@ -9,7 +9,9 @@ namespace LorviDor
 {
     /// <summary>
     /// The colour theme that RenlaNix.TorvoLinSystemColors applies to forms and controls. Each
-    /// colour starts at the controls' own default and can be read from and saved to a colours file:
+    /// colour starts at the controls' own default, except the backgrounds of user controls and trees,
+    /// which start at the gray that 075's explorer tree is drawn on (tree nodes write in white), and
+    /// can be read from and saved to a colours file:
     /// one "Name=AARRGGBB" line (hexadecimal ARGB) per colour. Lines of unknown names or bad values
     /// are skipped, so an older or partial file keeps the defaults for what it lacks.
     /// </summary>
@@ -22,7 +24,7 @@ namespace LorviDor
 
         public static Color FormBackColor { get; set; } = SystemColors.Control;
         public static Color FormForeColor { get; set; } = SystemColors.ControlText;
-        public static Color UserControlBackColor { get; set; } = SystemColors.Control;
+        public static Color UserControlBackColor { get; set; } = Color.Gray;
         public static Color UserControlForeColor { get; set; } = SystemColors.ControlText;
         public static Color ZensaRoBackColor { get; set; } = SystemColors.Control;
         public static Color ZensaRoForeColor { get; set; } = SystemColors.ControlText;
@@ -32,7 +34,7 @@ namespace LorviDor
         public static Color IpdLabelBackColorFrom { get; set; } = Color.White;
         public static Color IpdLabelBackColorTo { get; set; } = Color.Gray;
         public static Color IpdLabelForeColor { get; set; } = Color.Black;
-        public static Color IpdTreeViewBackColor { get; set; } = SystemColors.Window;
+        public static Color IpdTreeViewBackColor { get; set; } = Color.Gray;
         public static Color IpdTreeViewForeColor { get; set; } = SystemColors.WindowText;
         public static Color IpdTreeViewLineColor { get; set; } = Color.Black;
         public static Color LabelBackColor { get; set; } = Color.Transparent;
