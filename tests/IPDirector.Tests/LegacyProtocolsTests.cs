@@ -13,7 +13,7 @@ namespace IPDirector.Tests
 {
     /// <summary>
     /// Device protocols (issue 16): the Sony 9-pin VTR (the VTR stand-in) and the Remote B panel, each talking over a
-    /// pseudo-terminal that the serial stand-in opens as its COM port; the Remote P buzzer frame;
+    /// pseudo-terminal that the serial stand-in opens as its COM port; the ShuttlePro jog through its driver's stand-in; the Remote P buzzer frame;
     /// the scheduler's start-list job.
     /// </summary>
     public class LegacyProtocolsTests
@@ -170,8 +170,8 @@ namespace IPDirector.Tests
 
         // J43, J44, J64: the main window started with a Remote B on COM3 and a Remote P on COM4 in its RemoteConnections
         // (as the Remote Installer writes them), each a pseudo-terminal standing for the panel, with the Remote P's channel
-        // linked to the XT's first player in its RemotePChannelConfig row, and the Remote B linked to the same player as a
-        // Control Panel's ganged channel links it (SetLink): the Remote P's Play key frame plays the XT's player, then the
+        // linked to the XT's first player in its RemotePChannelConfig row, and the Remote B of the main window's remote list
+        // linked to the same player (its SetLink): the Remote P's Play key frame plays the XT's player, then the
         // Remote B's jog wheel frames still it, and its Play and Pause key frames play it and still it again.
         [Fact]
         public void MainWindowStartsTheConfiguredRemotes_ARemotePKeyPlaysAndTheRemoteBJogStillsTheXTPlayer()
@@ -230,7 +230,7 @@ namespace IPDirector.Tests
 
                 // the Remote B, linked to the same player, jogs it (two wheel jog records, the second ten positions on: two
                 // steps of its five positions), which stills the player
-                RenlaNix.IRemoteConfig remote = main.GetRemote();
+                RenlaNix.IRemoteConfig remote = main.GetRemoteList().Find(r => r is RemoteBInterface.CRemoteB);
                 PlayerControler.CPlayerControler player = ((RemoteBInterface.CRemoteB)remote).m_PlayerControler;
                 main.Invoke(new Action(() => remote.SetLink(machine, serial, 1, "XT1 P1")));
                 linked = SpinWait.SpinUntil(() => Settled(player), 30000) && speed() > 0;
@@ -248,6 +248,111 @@ namespace IPDirector.Tests
                 db.Delete(out rows, "DELETE FROM RemotePChannelConfig WHERE MachineGuid = @1", guid);
                 AppDomain.CurrentDomain.SetData("result", result);
             }
+        }
+
+        // J45: the main window makes the ShuttlePro jog its remote (GetRemote) once the user has logged in. Its device, the
+        // ShuttlePro2 stand-in's FIFO, is not there at first: the ShuttlePro is not connected and the program goes on; made
+        // then, the ShuttlePro's retry (every 15 s) connects it. A double click on a channel of the Control Panel's
+        // ganged-channels grid (the XT's two players ganged) links it to that channel (015 SetLink); then the device's
+        // reports turn its jog one position on, which steps the XT's player, its shuttle ring to 3, which plays it at 100%,
+        // and back to the centre, which stills it, and press its button 5, Play, which plays it.
+        [Fact]
+        public void MainWindowShuttlePro_LinkedByAGangedChannelDoubleClick_StepsShuttlesAndPlaysTheXTPlayer()
+        {
+            Assert.Equal("not connected True, connected True, linked True, stepped True, shuttled True, stilled True, played True",
+                (string)ProgramRunner.RunInDomain(Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe"), ShuttleProJob));
+        }
+
+        [DllImport("libc")] private static extern int mkfifo(string _Path, uint _Mode);
+
+        private static void ShuttleProJob()
+        {
+            string device = Path.Combine(Path.GetTempPath(), "shuttlepro-" + Guid.NewGuid().ToString("N"));
+            ProgramRunner.WaitForForm<UserManager.frmLogin>();
+            Environment.SetEnvironmentVariable("SHUTTLEPRO2_DEVICE", device);
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            LegacyCommunicationTests.AvspHosts.Start();
+            uint machine = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber, rows;
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)CIpRemoteCom.SocketStaticType.ClientIP);
+            SpinWait.SpinUntil(() => avsp.GetStatus(machine, (byte)CIpRemoteCom.SocketStaticType.Multicam) == 7, 40000);
+            ProgramRunner.LogInAsAdministrator();
+            IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+            ShuttlePro.CShuttlePro shuttle = null;
+            SpinWait.SpinUntil(() => (shuttle = main.GetRemote() as ShuttlePro.CShuttlePro) != null, 30000);
+            Func<string> status = () => typeof(ShuttlePro.CShuttlePro).GetField("m_ShuttlePro2Status", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(shuttle).ToString();
+            string result = "not connected " + (shuttle != null && status() == "NotConnected");
+            // the device plugged in
+            mkfifo(device, Convert.ToUInt32("666", 8));
+            try
+            {
+                using (FileStream fifo = new FileStream(device, FileMode.Open, FileAccess.Write))
+                {
+                    Action<string> report = line => { byte[] bytes = System.Text.Encoding.ASCII.GetBytes(line + "\n"); fifo.Write(bytes, 0, bytes.Length); fifo.Flush(); };
+                    result += ", connected " + SpinWait.SpinUntil(() => status() == "Connected", 20000);
+
+                    // a clip cued (paused) on the XT's first player; the XT's two players ganged; a Control Panel of the menu
+                    // linked to the first, whose ganged-channels grid then lists both
+                    IpdDataObject.IDLSMEx clip = new IpdDataObject.IDLSMEx();
+                    clip.LsmSerialNum.Value = serial;
+                    clip.LsmID.Value = 1;
+                    clip.Camera.Value = 'A';
+                    uint ticket;
+                    avsp.MulticamPlayCommand.PreloadClip(machine, (byte)CIpRemoteCom.SocketStaticType.Multicam, 0x01, clip, 300, 0, 250, 3000, 0, 0, 0, 1, true, false, out ticket);
+                    GangXtPlayers(serial, true);
+                    ControlPanel.ControlPanel panel = null;
+                    RenlaNix.CLsmInfo xt = Array.Find(PlayerControler.CPlayerControler.sgetPlayerChannels(true), l => l.LsmSerialNum == serial);
+                    main.Invoke(new Action(() =>
+                    {
+                        main.DoOpenVDR(new List<RenlaNix.DragDropChannel>());
+                        panel = (ControlPanel.ControlPanel)Array.Find(main.GetChildrenUserControls(), c => c is ControlPanel.ControlPanel);
+                        panel.PlayerControler.OpenChannel(xt.LsmSerialNum, xt.Channels[0].Type, xt.Channels[0].Num);
+                    }));
+                    System.Windows.Forms.DataGridView grid = ((ControlPanelUtils.GangedChannels)typeof(ControlPanel.ControlPanel).GetField("gangedChannels", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(panel)).GridInstance;
+                    int row = -1;
+                    SpinWait.SpinUntil(() => (int)main.Invoke(new Func<int>(() => grid.RowCount)) == 2, 30000);
+                    main.Invoke(new Action(() => row = Array.FindIndex(new int[grid.RowCount], i => ((PlayerControler.CChannelInfos)grid.Rows[i].Tag).ChannelNum == 1)));
+
+                    // the double click on the first player's row links the ShuttlePro to it
+                    main.Invoke(new Action(() => typeof(System.Windows.Forms.DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(grid, new object[] { new System.Windows.Forms.DataGridViewCellEventArgs(0, row) })));
+                    result += ", linked " + SpinWait.SpinUntil(() => shuttle.SerialNum == serial && shuttle.Player == 1 && Settled(shuttle.PlayerControler), 30000);
+
+                    Func<IpdDataObject.InfoPlayer> onXT = () => LegacyPlayerControlTests.XtPlayer(avsp, machine);
+                    IpdDataObject.InfoPlayer cued = onXT();
+                    // the jog's first report gives its position, the next one position on steps the player
+                    report("1 0 0");
+                    report("2 0 0");
+                    result += ", stepped " + SpinWait.SpinUntil(() => { IpdDataObject.InfoPlayer i = onXT(); return i != null && cued != null && i.Field.Value > cued.Field.Value && i.SpeedN.Value == 0; }, 20000);
+                    report("2 3 0");
+                    result += ", shuttled " + SpinWait.SpinUntil(() => { IpdDataObject.InfoPlayer i = onXT(); return i != null && i.SpeedN.Value == 600 && i.SpeedD.Value == 600; }, 20000);
+                    report("2 0 0");
+                    result += ", stilled " + SpinWait.SpinUntil(() => { IpdDataObject.InfoPlayer i = onXT(); return i != null && i.SpeedN.Value == 0; }, 20000);
+                    report("2 0 0x10");
+                    report("2 0 0");
+                    result += ", played " + SpinWait.SpinUntil(() => { IpdDataObject.InfoPlayer i = onXT(); return i != null && i.SpeedN.Value > 0; }, 20000);
+                }
+            }
+            finally
+            {
+                GangXtPlayers(serial, false);
+                db.Update(out rows, "UPDATE Player SET MSListID = NULL, MSListPos = NULL, MSListType = NULL, MSUnsync = 0");
+                LegacyPlayerControlTests.EmptyXtPlayers(avsp, machine);
+                File.Delete(device);
+            }
+            AppDomain.CurrentDomain.SetData("result", result);
+        }
+
+        /// <summary>The XT's players ganged by 010's channel manager, or ungang; apart from the job, as Mono makes the manager
+        /// (a static field's) when it compiles the method that reads it: in the job, before the program had made its AVSP
+        /// connection.</summary>
+        private static void GangXtPlayers(int _Serial, bool _Gang)
+        {
+            ChannelManager.CChannelManager manager = ChannelManager.CChannelManager.ChannelManager;
+            if (_Gang)
+                manager.SynchronizePlayer(manager.getPlayersOfAStorage(_Serial), null);
+            else
+                manager.UnSynchronizePlayer(manager.getPlayersOfAStorage(_Serial));
         }
 
         /// <summary>True once the controller has taken its player as ready: on that first ready status it refreshes the

@@ -4942,7 +4942,7 @@ namespace RenlaNix
 
         public enum SQLConnectionStatus
         {
-            OPENED = 0,
+            OPENED = SqlConnectionStatus.SQL_CONNECTION_STATUS_OK,
         }
 
         public enum SQLStatus : byte

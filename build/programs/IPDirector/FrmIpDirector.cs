@@ -444,15 +444,17 @@ namespace IpDirector
 
         #region Remotes
         /// <summary>
-        /// The remote panels of this machine's configuration (its RemoteConnections, which the Remote Installer
-        /// writes): 127 opens the Remote P panels' serial ports, each panel's channels linked to the players its rows
-        /// of RemotePChannelConfig name; a Remote B (125, which reads its own element) joins the remote list that the
-        /// players and panels link to (GetRemote).
+        /// The remotes: the ShuttlePro jog (133, which waits for its device itself) heads the remote list, as the
+        /// remote that the players and panels link to (GetRemote); then the remote panels of this machine's
+        /// configuration (its RemoteConnections, which the Remote Installer writes): 127 opens the Remote P panels'
+        /// serial ports, each panel's channels linked to the players its rows of RemotePChannelConfig name; a Remote B
+        /// (125, which reads its own element) joins the remote list, where 115 finds it.
         /// </summary>
         private void StartRemotes()
         {
             try
             {
+                m_RemoteList.Add(new ShuttlePro.CShuttlePro());
                 RemoteManager.CRemoteManager.Instance().LoadRemoteControlers();
                 System.Xml.XmlDocument config = new System.Xml.XmlDocument();
                 config.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath);
