@@ -109,8 +109,14 @@ namespace IPDirector.Tests
             program.Start();
             domain.DoCallBack((CrossAppDomainDelegate)Delegate.CreateDelegate(typeof(CrossAppDomainDelegate), method));
             Console.WriteLine(c_Result + domain.GetData("result"));
-            Environment.Exit(0);
+            Console.Out.Flush();
+            // not Environment.Exit: Mono's suspends every other thread first, and deadlocks with a thread that is meanwhile
+            // waiting to enter a monitor (mono/mono#10318), as the programs' worker threads often are
+            _exit(0);
         }
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern void _exit(int _Status);
 
         private static void OpenDisplay()
         {
