@@ -59,12 +59,17 @@ namespace IPDirector.Tests
                 // the card has a number, so 079 asks first whether to configure it again
                 Choose(window, 8, "^Serial Number for ");
                 ClickYes();
-                // the wizard's box gets the focus and the number; its OK button closes it
+                // the wizard's box gets the focus and the number, and its Return (OK) closes it: while the wizard shows,
+                // the keys have not reached its box (on a busy machine the wizard's window can show before it takes them)
                 string wizard = WaitForWindow("^Serial Number$");
-                Run("xdotool", "windowraise", wizard, "windowfocus", "--sync", wizard, "mousemove", "--window", wizard, "100", "20", "click", "1");
-                Run("xdotool", "key", "End", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
-                Run("xdotool", "type", serial.ToString());
-                Run("xdotool", "mousemove", "--window", wizard, "172", "51", "click", "1");
+                for (int i = 0; i < 5 && Run("xdotool", "search", "--onlyvisible", "--name", "^Serial Number$").Trim() != ""; i++)
+                {
+                    Run("xdotool", "windowraise", wizard, "windowfocus", "--sync", wizard, "mousemove", "--window", wizard, "100", "20", "click", "1");
+                    Run("xdotool", "key", "End", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
+                    Run("xdotool", "type", serial.ToString());
+                    Run("xdotool", "key", "Return");
+                    for (int j = 0; j < 10 && Run("xdotool", "search", "--onlyvisible", "--name", "^Serial Number$").Trim() != ""; j++) Thread.Sleep(500);
+                }
                 WaitForWindow("^SN : " + serial + "$");
             }
             finally
