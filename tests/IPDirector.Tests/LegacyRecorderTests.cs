@@ -84,7 +84,8 @@ namespace IPDirector.Tests
                 Func<string, TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode> shown = name => (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)window.Invoke(new Func<object>(() => ((LorviDor.TimeCodeEdit.IpdTimeCode)field(name)).Value.PrimaryTc.Value));
                 Assert.True(WaitFor(() => shown("tcCurrent") > shown("tcIn"), 20000), "running");
                 window.Invoke(new Action(() => ((LorviDor.IpdButton)field("ipdButtonMarkOut")).PerformClick()));
-                Assert.True(WaitFor(() => marked("tcOut") && (bool)window.Invoke(new Func<bool>(() => ((LorviDor.IpdButton)field("ipdButtonSave")).Enabled)), 20000), "out");
+                Assert.True(WaitFor(() => marked("tcOut"), 20000), "out");
+                Assert.True(WaitFor(() => (bool)window.Invoke(new Func<bool>(() => ((LorviDor.IpdButton)field("ipdButtonSave")).Enabled)), 20000), "save enabled");
                 int errors = ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Count;
                 window.Invoke(new Action(() => ((LorviDor.IpdButton)field("ipdButtonSave")).PerformClick()));
                 Assert.True(WaitFor(() => ErrorManager.CErrorManager.ErrorManager.m_ErrorMsg.Count > errors, 20000), "refused");

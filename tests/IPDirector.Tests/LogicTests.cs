@@ -42,44 +42,44 @@ namespace IPDirector.Tests
             }
         }
 
-        // J98, 099 Initializer phase 2 (no program calls it: run from its entry, in an application domain of its own as a
-        // program's start would, with this process's configuration naming the SQL Server stand-in): after phase 1 of
+        // J98, 099 Initializer phase 2 (no program calls it: run from its entry, in a process of its own as a program's
+        // start would, with this process's configuration naming the SQL Server stand-in): after phase 1 of
         // IP Director (the database, the Net_* parameters), phase 2 starts the licence check, which the licence key
         // refuses, and the IPDP client, which the routing stand-in (stubs/start-avsp.sh) gives a machine ID.
         [Fact]
         public void InitializerPhaseTwoStartsTheIpdpClientAndRefusesTheLicence()
         {
+            ProgramRunner.RunInProgramDomain(InitializerPhaseTwoJob);
+        }
+
+        private static void InitializerPhaseTwoJob()
+        {
             Assert.Equal("OK OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", InIPDirectorDomain(null, null));
         }
 
         /// <summary>
-        /// Starts IP Director's Logic (Initializer phases 1 and 2, with the database's resource strings) in an application
-        /// domain of its own, then runs _Job there; gives what the domain keeps under "result" (first the phases' codes,
-        /// the IPDP machine ID and the core module's licence). _Before, if given, runs there before the Logic starts.
+        /// In a job of ProgramRunner.RunInProgramDomain (a process of its own: an application domain unloaded in the test
+        /// host waited without end for the Logic's threads to abort): starts IP Director's Logic (Initializer phases 1 and 2,
+        /// with the database's resource strings), then runs _Job; gives what the domain keeps under "result" (first the
+        /// phases' codes, the IPDP machine ID and the core module's licence). _Before, if given, runs before the Logic starts.
         /// </summary>
         private static object InIPDirectorDomain(CrossAppDomainDelegate _Before, CrossAppDomainDelegate _Job, params object[] _Data)
         {
-            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = System.AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
-            System.AppDomain domain = System.AppDomain.CreateDomain("IPDirector", null, setup);
-            try
+            System.AppDomain.CurrentDomain.SetData("data", _Data);
+            if (_Before != null)
             {
-                domain.SetData("data", _Data);
-                if (_Before != null)
-                {
-                    domain.DoCallBack(_Before);
-                }
-                domain.DoCallBack(InitializeIPDirector);
-                if (_Job != null)
-                {
-                    domain.DoCallBack(_Job);
-                }
-                return domain.GetData("result");
+                _Before();
             }
-            finally
+            InitializeIPDirector();
+            if (_Job != null)
             {
-                System.AppDomain.Unload(domain);
+                _Job();
             }
+            return System.AppDomain.CurrentDomain.GetData("result");
         }
+
+        /// <summary>What a test gives its job's process (the job's data).</summary>
+        private const string c_DataVariable = "LOGICTESTS_DATA";
 
         private static void InitializeIPDirector()
         {
@@ -103,14 +103,20 @@ namespace IPDirector.Tests
             int serial = 7000000 + new Random().Next(999999);
             string name = "sdti " + serial;
             Count("INSERT INTO Storage (Type, State, Name, SerialNumber, SdtiNetworkId, CreationDate, DateLastUpdate) VALUES (1, 2, @1, @2, 7, GETDATE(), GETDATE()), (1, 2, @1, @2 + 1, 7, GETDATE(), GETDATE()), (1, 2, @1, @2 + 2, 8, GETDATE(), GETDATE()); SELECT 0", name, serial);
+            Environment.SetEnvironmentVariable(c_DataVariable, serial.ToString());
             try
             {
-                Assert.Equal("OK True False", InIPDirectorDomain(null, InitNetworkClient, serial));
+                ProgramRunner.RunInProgramDomain(NetworkClientJob);
             }
             finally
             {
                 Count("DELETE FROM Storage WHERE Name = @1; SELECT 0", name);
             }
+        }
+
+        private static void NetworkClientJob()
+        {
+            Assert.Equal("OK True False", InIPDirectorDomain(null, InitNetworkClient, int.Parse(Environment.GetEnvironmentVariable(c_DataVariable))));
         }
 
         private static void InitNetworkClient()
@@ -141,9 +147,10 @@ namespace IPDirector.Tests
                 if (_data.Commande == 11) lock (received) received.Add((int)((object[])_data.Parameters[1])[0]);
             };
             LogicStaticInternal.Instance.SystemCommandStatic.Event_DataReceived += handler;
+            Environment.SetEnvironmentVariable(c_DataVariable, key);
             try
             {
-                Assert.Equal("Clip A lost|Clip A lost", InIPDirectorDomain(ConnectBehindTheGate, AddError, key));
+                ProgramRunner.RunInProgramDomain(ErrorServerJob);
                 Assert.True(SpinWait.SpinUntil(() => { lock (received) return received.Contains(code); }, 10000));
             }
             finally
@@ -151,6 +158,11 @@ namespace IPDirector.Tests
                 LogicStaticInternal.Instance.SystemCommandStatic.Event_DataReceived -= handler;
                 Count("DELETE FROM RessourcesErrorStrings WHERE [Key] = @1; SELECT 0", key);
             }
+        }
+
+        private static void ErrorServerJob()
+        {
+            Assert.Equal("Clip A lost|Clip A lost", InIPDirectorDomain(ConnectBehindTheGate, AddError, Environment.GetEnvironmentVariable(c_DataVariable)));
         }
 
         /// <summary>The database connection of the DataAccess tests, made before the Initializer's (which the licence

@@ -145,8 +145,7 @@ namespace IPDirector.Tests
         }
 
         /// <summary>
-        /// In a driver: the database of the program's settings once its connection is up (the login dialog shows
-        /// before it, and refuses every login until then).
+        /// In a driver: the database of the program's settings once its connection is up.
         /// </summary>
         public static CIpRemoteDb.CIpRemoteDb WaitForDatabase()
         {
@@ -155,11 +154,16 @@ namespace IPDirector.Tests
             return db;
         }
 
-        /// <summary>In a driver: logs the database's administrator in through the login dialog its program shows.</summary>
+        /// <summary>
+        /// In a driver: logs the database's administrator in through the login dialog its program shows, once the database
+        /// client the dialog checks the login on is connected (the dialog shows before it, and refuses every login until then;
+        /// a client of the driver's own is told of the connection before the program's are).
+        /// </summary>
         public static void LogInAsAdministrator()
         {
             UserManager.frmLogin login = WaitForForm<UserManager.frmLogin>();
-            WaitForDatabase();
+            CIpRemoteDb.CIpRemoteDb db = (CIpRemoteDb.CIpRemoteDb)typeof(UserManager.frmLogin).GetField("m_IpRemoteDb", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login);
+            SpinWait.SpinUntil(() => db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED, 30000);
             login.BeginInvoke(new MethodInvoker(delegate
             {
                 login.SpecialLogin = "admin";
