@@ -1023,6 +1023,8 @@ namespace LorviDor
         {
             try
             {
+                // Mono draws its own tree before Paint; start from the background, as Windows does.
+                e.Graphics.Clear(BackColor);
                 int VisibleIndex = 0;
                 int x;
                 VisualStyleRenderer visualStyleRenderer = null;
