@@ -225,12 +225,14 @@ namespace Log.CLog
                 l_Text.Insert(0, "===== " + AppDomain.CurrentDomain.FriendlyName + " started =====" + Environment.NewLine);
             try
             {
-                Directory.CreateDirectory(s_LogDirectory);
-                string l_File = Path.Combine(s_LogDirectory, _Name + "_" + _Level + ".log");
+                // the folder made is the one the file is opened in, also where a backslash is no separator
+                string l_Directory = s_LogDirectory.Replace('\\', Path.DirectorySeparatorChar);
+                Directory.CreateDirectory(l_Directory);
+                string l_File = Path.Combine(l_Directory, _Name + "_" + _Level + ".log");
                 FileInfo l_Info = new FileInfo(l_File);
                 if (_MaxFileSize > 0 && l_Info.Exists && l_Info.Length + l_Text.Length > _MaxFileSize)
                 {
-                    string l_Rolled = Path.Combine(s_LogDirectory, _Name + "_" + _Level + ".1.log");
+                    string l_Rolled = Path.Combine(l_Directory, _Name + "_" + _Level + ".1.log");
                     File.Delete(l_Rolled);
                     File.Move(l_File, l_Rolled);
                 }
