@@ -755,6 +755,19 @@ namespace LanlaVo
                         result = new PredefinedColumn("GRIDCTRL_COLUMN_THUMBNAIL", _Column, _Level, _Type, 100, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, false, ColumnType.None);
                         result.Field.Add(new ColumnField("ThumbnailTCRefPath", "Log", ""));
                         break;
+                    case ColumnName.COL_TC_IN:
+                        result = new PredefinedColumn("GRIDCTRL_COLUMN_TCIN", _Column, _Level, _Type, 100, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, true, ColumnType.Timecode);
+                        result.Field.Add(new ColumnField("TimeCodePrimary", "Log", ""));
+                        break;
+                    case ColumnName.COL_UPDATE_USER:
+                    case ColumnName.COL_ID_UPDATE_USER:
+                        // The Log table keeps no user or time of a log's update, so these add no field.
+                        result = new PredefinedColumn("GRIDCTRL_COLUMN_USER", _Column, _Level, _Type, 100, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, false, ColumnType.None);
+                        break;
+                    case ColumnName.COL_UPDATE_TIMESTAMP:
+                    case ColumnName.COL_UPDATE_TIMESTAMP_2:
+                        result = new PredefinedColumn("GRIDCTRL_COLUMN_LASTUPDATE", _Column, _Level, _Type, 100, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, false, ColumnType.None);
+                        break;
                     #endregion
                     #region Logsheet
                     case ColumnName.Logsheet_Date:

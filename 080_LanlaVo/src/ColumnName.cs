@@ -508,9 +508,9 @@ namespace LanlaVo
 		CLIPID, CLIP_CLIPNAME, CLIP_CLIPNAMEALT, CLIP_Duration, CLIP_Marked, CLIP_STATUS, CMD_DATE, COLUMN_ASSETITEM_DELETED, COLUMN_AUDIO_CONFIGURATION,
 		COLUMN_CREATION, COLUMN_DURATION, COLUMN_ID, COLUMN_LEVEL, COLUMN_LOGSHEET_USERID, COLUMN_MIXPROTOCOLNAME, COLUMN_NAME, COLUMN_PLATDESC,
 		COLUMN_PLAYLIST_USERID, COLUMN_START_DATE, COLUMN_TAPE, COLUMN_TARGETHISTORYJOB_USERID, COLUMN_TIMECODE, COLUMN_TIMECODE_IRQ, COLUMN_TIMEIN,
-		COLUMN_TIMEIN_XS, COLUMN_TIMELINE_USERID, COLUMN_TIMEOUT, COLUMN_USER, COL_ATTENTION, COL_COMMENT, COL_CREATE_TIMESTAMP, COL_CREATE_TIMESTAMP_2,
-		COL_CREATION_USER, COL_DATETIME, COL_DISTRIBUTOR, COL_DISTRIBUTOR_DEL_DATE, COL_DISTRIBUTOR_STATUS, COL_HIGHLIGHT, COL_ID_CREATION_USER,
-		COL_ID_UPDATE_USER, COL_NB_REFERENCED_ASSET, COL_TC_IN, COL_TC_IN_DATE, COL_TC_OUT, COL_TC_OUT_DATE, COL_THUMBNAIL, COL_TIMECODE,
+		COLUMN_TIMEIN_XS, COLUMN_TIMELINE_USERID, COLUMN_TIMEOUT, COLUMN_USER, COL_CREATE_TIMESTAMP, COL_CREATE_TIMESTAMP_2,
+		COL_CREATION_USER, COL_DISTRIBUTOR, COL_DISTRIBUTOR_DEL_DATE, COL_DISTRIBUTOR_STATUS, COL_ID_CREATION_USER,
+		COL_ID_UPDATE_USER, COL_TC_IN, COL_TC_IN_DATE, COL_TC_OUT, COL_TC_OUT_DATE,
 		COL_UPDATE_TIMESTAMP, COL_UPDATE_TIMESTAMP_2, COL_UPDATE_USER, COMMENT, ClipGlobalStatus, ClipGlobalValidation, ClipHouseNumber,
 		ClipSource, DATEMARKIN, DATEMARKOUT, DATEORIGIN, DATEORIGOUT, DATERECIN, DATERECOUT,
 		DATEUSERIN, DATEUSEROUT, DETENCODING, DURATION, DateIn, DateIn2, DateIn3, DateIn4, DateIn5, DateLimitIn, DateLimitOut, DateOut, DateOut2, DateOut3,
@@ -518,9 +518,9 @@ namespace LanlaVo
 		ElementTypeShortNoHier, FILEID, FILMMARK, FillAndKeyType, Group, HIRES_FILE_NAME, IID, ISLOWREXT, IdAssetItem, ImportKey, InterestLevel,
 		IsExported, IsInShowcase, IsTrain, JOB_HISTORY_TYPE, KEYTHUMBNAILREF, KeyFill, KeywordValueCPP_BlackOut, KeywordValueContacts, KeywordValueHoldBack,
 		KeywordValueSubPGM, Keywords, LDD, LEVEL, LIMIT_IN, LIMIT_OUT, LOCK_CONSOLIDATE, LOGGERPROFILE, LOGKEYWORDEXTENDED,
-		LOGSHEETKEYWORDEXTENDED, LOG_APPLICATIONNAME, LOG_COMPUTERNAME, LOG_CPUUSAGETEXT, LOG_DATE_TIME, LOG_EXECUTABLENAME, LOG_LEVEL, LOG_METHODNAME,
-		LOG_TEXT, LOG_USERNAME, LS_LogDeviceTape_IsFTPSource, LastAccess, LevelShortNoHier, LimitDuration, LimitIn, LimitOut, LogGroup, LogUser,
-		LogsheetCreationDate, LogsheetNumber, LogsheetTitle, Long_ACGoal, LsmId, MARKIN, MARKOUT, MARKSIN, MARKSOUT, MEDIAEXTTYPE, MEDIA_ARCHIVEDUR,
+		LOGSHEETKEYWORDEXTENDED, LOG_CPUUSAGETEXT, LOG_METHODNAME,
+		LOG_USERNAME, LS_LogDeviceTape_IsFTPSource, LastAccess, LevelShortNoHier, LimitDuration, LimitIn, LimitOut, LogGroup, LogUser,
+		LogsheetNumber, Long_ACGoal, LsmId, MARKIN, MARKOUT, MARKSIN, MARKSOUT, MEDIAEXTTYPE, MEDIA_ARCHIVEDUR,
 		MEDIA_BITRATE, MEDIA_FILETYPE, MEDIA_IMPORT_STATUS, MEDIA_MATERIAL_ERROR_MESSAGE, MEDIA_MATERIAL_MESSAGE, MEDIA_METADATA_STATUS, MEDIA_MODE,
 		MEDIA_PRODUCTIONDESTNAME, MEDIA_PRODUCTIONDUR, MEDIA_PRODUCTIONEDITDECISIONID, MEDIA_PRODUCTIONIN, MEDIA_PRODUCTIONOUT, MEDIA_PRODUCTIONPARTID,
 		MEDIA_PRODUCTIONPARTSIZE, MEDIA_PRODUCTIONSOURCNAME, MEDIA_TITLE, MESSAGE_TO_TRANSLATE, MODIFDATE, MagasinGroup, ModificationDate,
@@ -538,6 +538,7 @@ namespace LanlaVo
 		XTFileStatus,
 		AssetItemName = AssetItem_Name, AssetItemType = AssetItem_Type, AssetLimitIn = Asset_LimitIn, AssetLimitOut = Asset_LimitOut, AssetProtectedStatus = Asset_ProtectedStatus, LOGKEYWORD = Log_Keyword, LOGSHEETKEYWORD = Logsheet_Keyword, OWNER = Asset_Owner, TARGET_JOB_HISTORY_STATUS = TargetJobHistory_Status, THUMBNAIL = Thumbnail,
 		// the grid's names of columns the catalogue holds under its own
-		NAME = Asset_Name, TCIN = Asset_TCIn, DATEIN = Asset_TCInDate, TCOUT = Asset_TCOut, DATEOUT = Asset_TCOutDate, TCDUR = Asset_TCDuration, LIMITIN = Asset_LimitIn, DATELIMITIN = Asset_LimitInDate, LIMITOUT = Asset_LimitOut, DATELIMITOUT = Asset_LimitOutDate, LIMITDUR = Asset_LimitDuration, INTEREST = Asset_InterestLevel, VIRTDISPLAYLSMKEY = Asset_DisplayLsmKey, TAPE = Asset_TapeID, ONLINESTORAGE = Asset_Storage, ONLINESTATUS = Asset_Status, MSPARENTS = Asset_Ganged, CameraPref = AssetItem_CameraPref, DisplayLsmKey = AssetItem_DisplayLsmKey, Status = AssetItem_Status, Protection = AssetItem_ProtectedStatus, Codec = AssetItem_VideoCompressionType, Compression = AssetItem_VideoCompressionRate, Resolution = AssetItem_VideoFormat, AudioFormat = AssetItem_AudioType, AudioSampleRate = AssetItem_AudioFrequency
+		NAME = Asset_Name, TCIN = Asset_TCIn, DATEIN = Asset_TCInDate, TCOUT = Asset_TCOut, DATEOUT = Asset_TCOutDate, TCDUR = Asset_TCDuration, LIMITIN = Asset_LimitIn, DATELIMITIN = Asset_LimitInDate, LIMITOUT = Asset_LimitOut, DATELIMITOUT = Asset_LimitOutDate, LIMITDUR = Asset_LimitDuration, INTEREST = Asset_InterestLevel, VIRTDISPLAYLSMKEY = Asset_DisplayLsmKey, TAPE = Asset_TapeID, ONLINESTORAGE = Asset_Storage, ONLINESTATUS = Asset_Status, MSPARENTS = Asset_Ganged, CameraPref = AssetItem_CameraPref, DisplayLsmKey = AssetItem_DisplayLsmKey, Status = AssetItem_Status, Protection = AssetItem_ProtectedStatus, Codec = AssetItem_VideoCompressionType, Compression = AssetItem_VideoCompressionRate, Resolution = AssetItem_VideoFormat, AudioFormat = AssetItem_AudioType, AudioSampleRate = AssetItem_AudioFrequency,
+		COL_THUMBNAIL = Log_Thumbnail, COL_TIMECODE = Log_TimeCode, COL_DATETIME = Log_Date, COL_COMMENT = Log_Description, COL_ATTENTION = Log_InterestLevel, COL_HIGHLIGHT = Log_Color, COL_NB_REFERENCED_ASSET = Log_AssociatedClips, LogsheetTitle = Logsheet_Name, LogsheetCreationDate = Logsheet_Date, LOG_DATE_TIME = TestLog_Date, LOG_LEVEL = TestLog_Level, LOG_APPLICATIONNAME = TestLog_Type, LOG_EXECUTABLENAME = TestLog_Application, LOG_COMPUTERNAME = TestLog_Machine, LOG_TEXT = TestLog_Text
 	}
 }

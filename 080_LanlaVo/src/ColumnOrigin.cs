@@ -8,8 +8,8 @@ namespace LanlaVo
 		None,
 		Predefined,
 		UserField,
-		ASSET, CLIP, COLORIGIN_KEYWORD, MARKER, PLAYLIST_ITEM, UserRequest, Normal = Predefined,
-		// the grids' names of a predefined column (054: the asset, playlist and timeline data classes decode these by name)
-		STATIC = Predefined, CIP = Predefined, SQL = Predefined
+		ASSET, CLIP, MARKER, PLAYLIST_ITEM, UserRequest, Normal = Predefined,
+		// the grids' names of a predefined column (054: the asset, playlist, timeline and log data classes decode these by name)
+		STATIC = Predefined, CIP = Predefined, SQL = Predefined, COLORIGIN_KEYWORD = Predefined
 	}
 }

@@ -418,6 +418,67 @@ namespace IPDirector.Tests
             }
         }
 
+        // J30, 075 ClientDB with 054's grid: the Logs node lists the logs of the database (a logsheet's two, made here at two
+        // time codes) by time code in the columns of 080's catalogue; the Clips node then lists its clip again.
+        [Fact]
+        public void DatabaseExplorerListsTheLogsThenTheClipsAgain()
+        {
+            ProgramRunner.RunInProgramDomain(LogsThenClipsJob);
+        }
+
+        private static void LogsThenClipsJob()
+        {
+            string name = Unique("J30 ");
+            Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+            Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 1, 1, 0 FROM Asset WHERE Name = @1", name);
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                Sql("INSERT INTO Logsheet(Name, Type) VALUES (@1, " + (byte)RenlaNix.CIPRemoteConstants.EventType.LOGSHEET + ")", name);
+                foreach (string time in new[] { "10:00:20:00", "10:00:10:00" })
+                {
+                    TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode code = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+                    code.FromString(time);
+                    Sql("INSERT INTO Log(InterestLevel, TimeCodePrimary) VALUES (0, @1)", (long)code.ToDB());
+                }
+                Sql("UPDATE Log SET LogsheetID = (SELECT ID FROM Logsheet WHERE Name = @1), Description = @1 WHERE LogsheetID IS NULL", name);
+                SplitContainer split = explorer.Controls.OfType<SplitContainer>().Single();
+                TreeView tree = split.Panel1.Controls.OfType<TreeView>().Single();
+                IpdDataGridControl.IpdDataGridView grid = split.Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single().IpdGrid;
+                Func<string, List<string>> column = header => Enumerable.Range(0, Math.Max(0, grid.RowCount))
+                    .Select(i => Convert.ToString(grid.QTP_getRowDataByColumnName(i, JallaDex.JallaDex.RsxMgr.GetString(header))).Trim()).ToList();
+                foreach (string node in new[] { "DBCLIENT_MENU_LOGS", "DBCLIENT_MENU_CLIPS" })
+                {
+                    Func<TreeNode> root = () => tree.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text.Trim() == JallaDex.JallaDex.RsxMgr.GetString(node).Trim());
+                    string header = node == "DBCLIENT_MENU_LOGS" ? "GRIDCTRL_COLUMN_DESC" : "GRIDCTRL_COLUMN_NAME";
+                    Stopwatch watch = Stopwatch.StartNew();
+                    while (root() == null && watch.ElapsedMilliseconds < 15000)
+                        Application.DoEvents();
+                    typeof(TreeView).GetMethod("OnAfterSelect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(tree, new object[] { new TreeViewEventArgs(root(), TreeViewAction.ByMouse) });
+                    watch.Restart();
+                    while (!column(header).Contains(name) && watch.ElapsedMilliseconds < 15000)
+                        Application.DoEvents();
+                    Assert.Contains(name, column(header));
+                    if (node == "DBCLIENT_MENU_LOGS")
+                    {
+                        List<string> logs = column(header), times = column("GRIDCTRL_COLUMN_TCIN");
+                        Assert.Equal(new[] { "10:00:10:00", "10:00:20:00" }, times.Where((time, i) => logs[i] == name));
+                    }
+                }
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+                Sql("DELETE FROM Log WHERE Description = @1; DELETE FROM Logsheet WHERE Name = @1; DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         // J42, 120 CQueryPrint from 054's grid: the Database Explorer's print asks for its parameters (120's dialog, its
         // Preview button), loads all the rows and opens the preview, which draws the grid's pages on the default printer
         // (the CUPS queue that .ci/run sets up; Mono draws no page without one).

@@ -116,6 +116,8 @@ namespace IPDirector.Tests
                 view = OpenLogging(main, logsheet);
                 Assert.Equal(logsheet.Name.Value, view.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Label>()).First().Text.Split(new[] { " - " }, StringSplitOptions.None)[1]);
                 Assert.True(WaitFor(() => view.LoggingDataGrid.Modele.PrincipalIndex.Count == 1), "the IP Logger grid lists the logsheet's log");
+                Assert.True(WaitFor(() => Convert.ToString(view.LoggingDataGrid.IpdGrid.QTP_getRowDataByColumnName(0, JallaDex.JallaDex.RsxMgr.GetString("GRIDCTRL_COLUMN_TCIN")))
+                    == logsheet.GetLogs()[0].TimeCodePrimary.Value.ToString()), "the IP Logger grid shows the log in its columns");
             }
             finally
             {
