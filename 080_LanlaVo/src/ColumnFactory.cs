@@ -1013,6 +1013,11 @@ namespace LanlaVo
                         result = new PredefinedColumn("GRIDCTRL_COLUMN_MODE", _Column, _Level, _Type, 100, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, true, ColumnType.Combobox, typeof(UCFilterCombo), ChoiceValues);
                         result.Field.Add(new ColumnField("Role", "PlaylistItem", "", true));
                         break;
+                    case ColumnName.PlaylistItemSequenceStatusIn:
+                    case ColumnName.PlaylistItemSequenceStatusOut:
+                        result = new PredefinedColumn("GRIDCTRL_COLUMN_STATUS", _Column, _Level, _Type, 75, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, true, ColumnType.Number);
+                        result.Field.Add(new ColumnField("SQLStatus", "PlaylistItem", ""));
+                        break;
                     #endregion
                     #region Target Job History
                     case ColumnName.TargetJobHistory_CreationDate:
@@ -1382,6 +1387,10 @@ namespace LanlaVo
                     case ColumnName.TimeLine_Published:
                         result = new GroupColumn("GRIDCTRL_COLUMN_PUBLISHED", _Column, _Level, _Type, 200, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, true);
                         result.Field.Add(new ColumnField("Published", "TimeLine", "[dbo].[TorbetorFct_GetTimeLinePublished](TimeLine.ID)"));
+                        break;
+                    case ColumnName.COLUMN_TIMEOUT:
+                        result = new PredefinedColumn("GRIDCTRL_COLUMN_TCOUT", _Column, _Level, _Type, 75, RenlaNix.CIPRemoteConstants.ColumnAlign.ALIGN_CENTER, _Visible, true, ColumnType.Timecode);
+                        result.Field.Add(new ColumnField("NowLinePosition", "TimeLine", ""));
                         break;
                     #endregion
                     #region Thumbnail

@@ -57,6 +57,7 @@ namespace IPDirector.Tests
                 while (!listed() && watch.ElapsedMilliseconds < 15000)
                     Application.DoEvents();
                 Assert.True(listed(), "the user's transfer job is listed");
+                Assert.Contains(grid.Modele.GetCurrentListColumn(), column => column.ColumnName == LanlaVo.ColumnName.TARGET_ITEM_ID && column.Visible);
             }
             finally
             {
