@@ -275,7 +275,7 @@ namespace IpdDataGridControl
 
         public CIPRemoteConstants.GridElementType SelectedType
         {
-            get { return m_Modele != null && m_Modele.Selected.Count > 0 ? m_Modele.Selected[0].Type : CIPRemoteConstants.GridElementType.None; }
+            get { return m_Modele == null ? CIPRemoteConstants.GridElementType.None : m_Modele.Selected.Count > 0 ? m_Modele.Selected[0].Type : m_Modele.m_PrincipalElementType; }
         }
 
         private int CursorID { get { return m_Modele != null ? m_Modele.GetCursorIDElem() : -1; } }

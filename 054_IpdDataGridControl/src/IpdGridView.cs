@@ -626,6 +626,9 @@ namespace IpdDataGridControl
       bool Reconstruct = false;
       try
       {
+        // A grid that no one woke wakes here (on the plugin its owner set), then takes this filter.
+        if (m_Modele == null)
+          WakeUp();
         if (m_Modele != null)
         {
           // For Logs models with a specific event type, the current column layout is saved again
@@ -814,6 +817,7 @@ namespace IpdDataGridControl
                 modele = new PluginAsset(this, _Data, true);
                 break;
               case CIPRemoteConstants.PluginGridType.AssetItem:
+              case CIPRemoteConstants.PluginGridType._DISPLAY_ASSET_LIST:
                 modele = new PluginAssetItem(this, _Data);
                 break;
               case CIPRemoteConstants.PluginGridType.TimeLine:

@@ -90,7 +90,10 @@ namespace IpdDataGridControl
                         m_SQLWhere.Add(enumFiltersOrigin.INIT_NAVIGATION, "(AssetItem.Online = " + (byte)TRUTH.TRUE + " OR (AssetItem.Type = " + (Int32)CIPRemoteConstants.AssetItemType.ARCHIVE + " AND AssetItem.Status < " + 128 +"))");
                     }
 
-                
+                    // The asset items of the IDs of ListID (each followed by a comma: "4,7,"), as 071's purge dialog gives them.
+                    if (_datas != null && _datas.ContainsKey("ListID"))
+                        m_SQLWhere.Add(enumFiltersOrigin.INIT_NAVIGATION, "(AssetItem.ID IN (" + String.Join(",", Array.ConvertAll<string, string>(_datas["ListID"].ToString().TrimEnd(',').Split(','), SqlNumber)) + "))");
+
                     // Navigation filters are applied only when there is more than one key and the
                     // grid is in FillingGroupe mode. A single key, or a null or empty table,
                     // leaves just the online filter.

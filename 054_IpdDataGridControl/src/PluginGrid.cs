@@ -71,7 +71,7 @@ namespace IpdDataGridControl
         protected string m_MainTableName = "";
         protected string m_MainTablePKName = "";
 
-        protected CIPRemoteConstants.GridElementType m_PrincipalElementType = CIPRemoteConstants.GridElementType.None;
+        protected internal CIPRemoteConstants.GridElementType m_PrincipalElementType = CIPRemoteConstants.GridElementType.None;
 
         protected CIPRemoteConstants.PluginDisplayMode m_AllowDisplayMode = CIPRemoteConstants.PluginDisplayMode.None;
 

@@ -458,6 +458,7 @@ namespace IngestController
             this.menuItemConvertToOneShot,
             this.menuItemRestartStream,
             this.menuItemKillStream,
+            this.menuItemPurge,
             this.toolStripSeparator2,
             this.menuItemGang,
             this.menuItemUngang,

@@ -338,9 +338,10 @@ namespace IPDirector.Tests
 
         /// <summary>
         /// The program's user logs in, selects the track once it shows, clicks New Schedule and saves the request dialog
-        /// with the name given, from in a minute to in three; the scheduler once it shows the schedule's block, else null.
+        /// with the name given, from in a minute to in three (and so for each further name, four minutes on each time); the
+        /// scheduler once it shows the schedules' blocks, else null.
         /// </summary>
-        private static FrmIngestScheduler NewSchedule(string name, out CIpRemoteDb.CIpRemoteDb db)
+        private static FrmIngestScheduler NewSchedule(string name, out CIpRemoteDb.CIpRemoteDb db, params string[] others)
         {
             ProgramRunner.LogInAsAdministrator();
             db = ProgramRunner.WaitForDatabase();
@@ -350,32 +351,115 @@ namespace IPDirector.Tests
             LegacyCommunicationTests.AvspHosts.Start();
             CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)CIpRemoteCom.SocketStaticType.ClientIP);
             SpinWait.SpinUntil(() => avsp.GetStatus(LegacyCommunicationTests.AvspHosts.XtMachineID, (byte)CIpRemoteCom.SocketStaticType.Multicam) == 7, 60000);
-            scheduler.BeginInvoke(new MethodInvoker(delegate
+            string[] names = new[] { name }.Concat(others).ToArray();
+            for (int i = 0; i < names.Length; i++)
             {
-                scheduler.EngineController.SetSelectedTracks(scheduler.EngineController.GetTracks().FindAll(t => t.track == 0));
-                scheduler.Controls.Find("IpdMainMenu", true).OfType<ToolStrip>().Single().Items["tsbtnNewSchedule"].PerformClick();
-            }));
-            FrmNewIngest request = ProgramRunner.WaitForForm<FrmNewIngest>();
-            if (request == null)
-                return null;
-            request.BeginInvoke(new MethodInvoker(delegate
+                string each = names[i];
+                int minutes = 1 + 4 * i;
+                scheduler.BeginInvoke(new MethodInvoker(delegate
+                {
+                    scheduler.EngineController.SetSelectedTracks(scheduler.EngineController.GetTracks().FindAll(t => t.track == 0));
+                    scheduler.Controls.Find("IpdMainMenu", true).OfType<ToolStrip>().Single().Items["tsbtnNewSchedule"].PerformClick();
+                }));
+                FrmNewIngest request = ProgramRunner.WaitForForm<FrmNewIngest>();
+                if (request == null)
+                    return null;
+                request.BeginInvoke(new MethodInvoker(delegate
+                {
+                    TimeCode start = new TimeCode(), stop = new TimeCode();
+                    start.SetDateTime(DateTime.Now.AddMinutes(minutes), 0, false);
+                    stop.SetDateTime(DateTime.Now.AddMinutes(minutes + 2), 0, false);
+                    request.SetTimeCodeIn(start);
+                    request.SetTimeCodeOut(stop);
+                    request.SetTimeCodeDuration(TimeCode.GetDuration(stop, start));
+                    request.SetTxtClipName(each);
+                    ((LorviDor.IpdButton)request.Controls.Find("btnSaveExit", true).Single()).PerformClick();
+                }));
+                bool shown = false;
+                SpinWait.SpinUntil(delegate
+                {
+                    scheduler.Invoke(new MethodInvoker(delegate { shown = scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == each)); }));
+                    return shown;
+                }, 60000);
+                if (!shown)
+                    return null;
+            }
+            return scheduler;
+        }
+
+        // J25: the blocks' Purge (their context menu) opens 071's purge dialog on their asset items, which 054's asset-item
+        // view lists (filtered on their IDs); the user selects one row, "purge in" two days, and Save writes that asset
+        // item's purge date only, and closes.
+        [Fact]
+        public void IngestEngineProgram_PurgesTheSelectedAssetItem()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("purged", (string)ProgramRunner.RunInDomain(exe, PurgeOneOfTwo));
+        }
+
+        private static void PurgeOneOfTwo()
+        {
+            string name = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string result = "no schedules";
+            CIpRemoteDb.CIpRemoteDb db = null;
+            try
             {
-                TimeCode start = new TimeCode(), stop = new TimeCode();
-                start.SetDateTime(DateTime.Now.AddMinutes(1), 0, false);
-                stop.SetDateTime(DateTime.Now.AddMinutes(3), 0, false);
-                request.SetTimeCodeIn(start);
-                request.SetTimeCodeOut(stop);
-                request.SetTimeCodeDuration(TimeCode.GetDuration(stop, start));
-                request.SetTxtClipName(name);
-                ((LorviDor.IpdButton)request.Controls.Find("btnSaveExit", true).Single()).PerformClick();
-            }));
-            bool shown = false;
-            SpinWait.SpinUntil(delegate
+                FrmIngestScheduler scheduler = NewSchedule(name, out db, name + "b");
+                if (scheduler == null)
+                    return;
+                List<IngestObject.CBlock> blocks = null;
+                scheduler.Invoke(new MethodInvoker(delegate { blocks = scheduler.IngestList[0].BlockList.SelectMany(sub => sub).Where(b => b.IngestBlock.Asset.Value.Name.Value.StartsWith(name)).ToList(); }));
+                scheduler.BeginInvoke(new MethodInvoker(delegate
+                {
+                    typeof(Controller).GetMethod("PurgeConfiguration", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(scheduler.m_controller, new object[] { blocks });
+                }));
+                result = "no purge dialog";
+                frmPurgeAsset purge = ProgramRunner.WaitForForm<frmPurgeAsset>();
+                if (purge == null)
+                    return;
+                IpdDataGridControl.IpdGridView grid = purge.Controls.Find("ipdGridView1", true).OfType<IpdDataGridControl.IpdGridView>().Single();
+                Func<int[]> listed = () =>
+                {
+                    try { return grid.Modele.PrincipalIndex.ToArray().Where(r => r != null).Select(r => r.ID).ToArray(); }
+                    catch (Exception) { return new int[0]; }
+                };
+                result = "not listed";
+                if (!SpinWait.SpinUntil(() => listed().OrderBy(id => id).SequenceEqual(blocks.Select(b => b.IngestBlock.AssetItem.Value.ID.Value).OrderBy(id => id)), 30000))
+                    return;
+                // the user clicks the first row
+                int selected = listed()[0];
+                System.Drawing.Point row = System.Drawing.Point.Empty;
+                purge.Invoke(new MethodInvoker(delegate { row = grid.IpdGrid.PointToScreen(new System.Drawing.Point(60, grid.IpdGrid.ColumnHeaderHeight + grid.IpdGrid.RowHeight / 2)); }));
+                Thread.Sleep(1000);
+                Xdotool("mousemove", row.X.ToString(), row.Y.ToString(), "click", "1");
+                Thread.Sleep(1000);
+                purge.Invoke(new MethodInvoker(delegate
+                {
+                    ((RadioButton)purge.Controls.Find("rbPurgeAssetIn", true).Single()).Checked = true;
+                    ((NumericUpDown)purge.Controls.Find("purgeDays", true).Single()).Value = 2;
+                    ((LorviDor.IpdButton)purge.Controls.Find("btnSave", true).Single()).PerformClick();
+                }));
+                result = "not closed";
+                if (!SpinWait.SpinUntil(() => purge.IsDisposed || !purge.Visible, 10000))
+                    return;
+                object date = null, other = null;
+                db.Scalar(ref date, "SELECT PurgeDate FROM AssetItem WHERE ID = @1", selected);
+                db.Scalar(ref other, "SELECT PurgeDate FROM AssetItem WHERE Name LIKE @1 AND ID <> @2", name + "%", selected);
+                result = "purge dates " + date + " / " + other;
+                if (date is DateTime && Math.Abs(((DateTime)date - DateTime.Now.AddDays(2)).TotalMinutes) < 2 && other is DBNull)
+                    result = "purged";
+            }
+            finally
             {
-                scheduler.Invoke(new MethodInvoker(delegate { shown = scheduler.IngestList[0].BlockList.Any(sub => sub.Any(b => b.IngestBlock.Asset.Value.Name.Value == name)); }));
-                return shown;
-            }, 60000);
-            return shown ? scheduler : null;
+                if (db != null)
+                {
+                    int removed;
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE Name LIKE @1)", name + "%");
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE Name LIKE @1", name + "%");
+                    db.Delete(out removed, "DELETE FROM Asset WHERE Name LIKE @1", name + "%");
+                }
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
         }
 
         // J19: the track shows the remaining capacity that the XT's recorder channel reports (the XT stand-in's disks
