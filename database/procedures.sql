@@ -612,16 +612,16 @@ CREATE FUNCTION dbo.Bins_Of(p_elemid integer, p_types integer[]) RETURNS text LA
     WHERE e.ElemID = p_elemid AND e.ElemType = ANY (p_types)
 $$;
 CREATE FUNCTION dbo.TorbetorFct_GetAssetInBin(p_assetid integer) RETURNS text LANGUAGE sql STABLE AS $$
-    SELECT dbo.Bins_Of(p_assetid, ARRAY[1, 6, 24, 25, 33])
+    SELECT dbo.Bins_Of(p_assetid, ARRAY[0])
 $$;
 CREATE FUNCTION dbo.TorbetorFct_GetPlaylistInBin(p_playlistid integer) RETURNS text LANGUAGE sql STABLE AS $$
-    SELECT dbo.Bins_Of(p_playlistid, ARRAY[7, 14, 18, 19, 22, 28, 34, 39])
+    SELECT dbo.Bins_Of(p_playlistid, ARRAY[1])
 $$;
 CREATE FUNCTION dbo.TorbetorFct_GetTimeLineInBin(p_timelineid integer) RETURNS text LANGUAGE sql STABLE AS $$
-    SELECT dbo.Bins_Of(p_timelineid, ARRAY[8, 13, 15, 20, 23, 29, 36, 44])
+    SELECT dbo.Bins_Of(p_timelineid, ARRAY[2])
 $$;
 CREATE FUNCTION dbo.TorbetorFct_GetEditInBin(p_editid integer) RETURNS text LANGUAGE sql STABLE AS $$
-    SELECT dbo.Bins_Of(p_editid, ARRAY[11, 17, 27])
+    SELECT dbo.Bins_Of(p_editid, ARRAY[3])
 $$;
 
 CREATE FUNCTION dbo.TorbetorFct_GetCategoryName(p_categoryid integer) RETURNS text LANGUAGE sql STABLE AS $$

@@ -36,6 +36,8 @@ namespace IpdClientDB
             m_Split = new SplitContainer { Width = 1000, SplitterDistance = 200, FixedPanel = FixedPanel.Panel1, Dock = DockStyle.Fill };
             m_Tree = new IpdGridTreeView(_ClientDBType, new System.ComponentModel.Container()) { Dock = DockStyle.Fill };
             m_Grid = new IpdGridView { Dock = DockStyle.Fill, ClientDBType = _ClientDBType };
+            m_Tree.Controller.GridView = m_Grid;
+            m_Tree.Controller.QuickSearch = m_Grid.QuickSearch;
             m_Tree.InitColor();
             m_Split.Panel1.Controls.Add(m_Tree);
             m_Split.Panel2.Controls.Add(m_Grid);

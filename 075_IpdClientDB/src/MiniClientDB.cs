@@ -115,6 +115,8 @@ namespace IpdClientDB
                 gridTreeView = new IpdGridTreeView(LanlaVo.ClientDBType.ClientDB, this.components);
 
                 InitializeComponent();
+                gridTreeView.Controller.GridView = GridViewMiniClientDB;
+                gridTreeView.Controller.QuickSearch = GridViewMiniClientDB.QuickSearch;
 
                 InitLanguage();
                 ChangeColors();

@@ -242,6 +242,7 @@ namespace IPDirector.Tests
                     typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
                     Application.DoEvents();
+                    Assert.True(tree.McBin.Visible, "the bin menu opens");
                     tree.McBin.Items.Find(item, true).Single().PerformClick();
                 };
 
@@ -286,7 +287,7 @@ namespace IPDirector.Tests
         }
 
         // J37, 033 CDragDropManager: a clip of an explorer's grid dropped on a bin (another explorer's grid showing the bin selected in
-        // the tree) is put in the bin, a BinElem row. The drag starts as the grid starts it (054 DragDropAsked hands its
+        // the tree) is put in the bin, and that grid lists it. The drag starts as the grid starts it (054 DragDropAsked hands its
         // clips to the manager's DoDragDrop); its sender is a control without a window, on which Mono starts no pointer
         // drag, and the test plays what the pointer drag does: the grid's drag over and drop with the manager's marker.
         [Fact]
@@ -340,9 +341,12 @@ namespace IPDirector.Tests
                 handler("OnDragOver").Invoke(view.IpdGrid, new object[] { over });
                 Assert.Equal(DragDropEffects.All, over.Effect);
                 handler("OnDragDrop").Invoke(view.IpdGrid, new object[] { new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.All, over.Effect) });
-                Func<int> inBin = () => Convert.ToInt32(Sql("SELECT COUNT(*) FROM BinElem WHERE BinID = " + bin + " AND ElemType = " + (int)RenlaNix.CIPRemoteConstants.BinElemType.Clip + " AND ElemID = @1", asset));
-                WaitFor(() => inBin() == 1);
-                Assert.Equal(1, inBin());
+                // the grid that shows the bin lists the clip
+                Func<bool> listed = () => view.Modele.PrincipalIndex.ToArray().Any(row => row != null && row.ID == asset);
+                watch.Restart();
+                while (!listed() && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(listed(), "the bin's grid lists the clip");
             }
             finally
             {
