@@ -19,59 +19,12 @@ namespace IPDirector.Tests
     /// </summary>
     public class LegacyTransferMonitoringTests
     {
-        [Fact]
-        public void TransferMonitoring_ListsTheTransferJobsOfTheUser()
-        {
-            ProgramRunner.RunInProgramDomain(TransferMonitoringJob);
-        }
-
-        private static void TransferMonitoringJob()
-        {
-            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyTransferMonitoringTests");
-            JallaDex.JallaDex.RessourceManager.Initialize();
-            FrmIpDirector main = new FrmIpDirector(connection);
-            string name = "Transfer " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            int rows;
-            try
-            {
-                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
-                main.Show();
-                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
-                // a job of the user (a playlist element, ElementType 52), waiting (status 0) at 40 %
-                connection.pIpRemoteDb.Insert(out rows, "INSERT INTO TargetHistoryJob (ElementType, ElementName, UserID, Deleted, Status, ProgressPCT, CreationDate) VALUES (@1, @2, @3, @4, @5, @6, @7)",
-                    (byte)52, name, UserManager.CUserManager.UserManager.UserID, false, (byte)0, 40, DateTime.Now);
-                object id = null;
-                connection.pIpRemoteDb.Scalar(ref id, "SELECT ID FROM TargetHistoryJob WHERE ElementName = @1", name);
-
-                main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
-                    .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.TRANSFER_MONITORING)).PerformClick();
-                IpdGridView grid = main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<XFileManager.frmTransferMonitoring>().Single()
-                    .Controls.Find("ipdGridView1", true).OfType<IpdGridView>().Single();
-                // the grid fills its index from its loading thread: it is read once the job's row stands in it
-                Func<bool> listed = () =>
-                {
-                    try { return grid.Modele != null && grid.Modele.PrincipalIndex.ToArray().Any(job => job != null && job.ID == Convert.ToInt32(id)); }
-                    catch (ArgumentException) { return false; }
-                };
-                Stopwatch watch = Stopwatch.StartNew();
-                while (!listed() && watch.ElapsedMilliseconds < 15000)
-                    Application.DoEvents();
-                Assert.True(listed(), "the user's transfer job is listed");
-                Assert.Contains(grid.Modele.GetCurrentListColumn(), column => column.ColumnName == LanlaVo.ColumnName.TARGET_ITEM_ID && column.Visible);
-            }
-            finally
-            {
-                connection.pIpRemoteDb.Delete(out rows, "DELETE FROM TargetHistoryJob WHERE ElementName = @1", name);
-                main.Disconnect(true);
-                main.Dispose();
-            }
-        }
-
         // J34: a clip of the database sent to an XML target from the Send To menu that the panels' context menus hold
-        // (045's SendTo, on an asset): 150's archive thread writes the job of the send (TargetHistoryJob, done) and the
-        // clip's XtLink file in the target's folder.
+        // (045's SendTo, on an asset): 150's archive thread writes the clip's XtLink file in the target's folder and the
+        // job of the send (TargetHistoryJob, done), which the transfer monitoring panel that IP Director's menu opens
+        // (150's frmTransferMonitoring, 054's transfer monitoring plugin) lists for the user logged in, with its status.
         [Fact]
-        public void SendToAnXmlTarget_WritesTheClipsXtLinkFileAndItsJob()
+        public void SendToAnXmlTarget_WritesTheClipsXtLinkFileAndTransferMonitoringListsItsJob()
         {
             ProgramRunner.RunInProgramDomain(XmlTargetJob);
         }
@@ -96,8 +49,19 @@ namespace IPDirector.Tests
                 XmlDocument xtLink = XtLinkFileIn(folder);
                 Assert.Equal("101", xtLink.SelectSingleNode("/XtLink/ClipNumber").InnerText);
                 Assert.Equal("MATERIAL1", xtLink.SelectSingleNode("/XtLink/MaterialID").InnerText);
-                Assert.Equal((int)RenlaNix.CIPRemoteConstants.TargetJobHistoryStatus.DONE_SUCCESS,
-                    Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT Status FROM TargetHistoryJob WHERE TargetName = @1", name)));
+
+                main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
+                    .Single(i => i.Text == JallaDex.JallaDex.RsxMgr.GetString(JallaDex.IpDirector.Menu.TRANSFER_MONITORING)).PerformClick();
+                IpdDataGridView grid = main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<XFileManager.frmTransferMonitoring>().Single()
+                    .Controls.Find("ipdGridView1", true).OfType<IpdGridView>().Single().IpdGrid;
+                // the grid fills its rows from its loading thread: the job's row is read once it stands in it
+                Func<string, int, string> cell = (header, row) => Convert.ToString(grid.QTP_getRowDataByColumnName(row, JallaDex.JallaDex.RsxMgr.GetString(header))).Trim();
+                Func<int> jobRow = () => Enumerable.Range(0, Math.Max(0, grid.RowCount)).Where(row => cell("GRIDCTRL_COLUMN_NAME", row) == name).DefaultIfEmpty(-1).First();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (jobRow() < 0 && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(jobRow() >= 0, "the job of the send is listed");
+                Assert.Equal(RenlaNix.CIPRemoteConstants.TargetJobHistoryStatus.Completed.ToString(), cell("GRIDCTRL_COLUMN_STATUS", jobRow()));
             }
             finally
             {
