@@ -963,7 +963,7 @@ namespace ControlPanelUtils
         CClipSummary[] Clips = m_PlayerContainer.PlayerControler.GetLastestLoadedClips();
         this.m_ClipList.BackColor = this.cbClipName.BackColor;
         // You can't use cblist.items because it's forbidden in the dropped or open statut
-        ListView.ListViewItemCollection ColClipItem = new ListView.ListViewItemCollection(m_ClipList.clipListView);
+        ListView.ListViewItemCollection ColClipItem = m_ClipList.clipListView.Items;
         ColClipItem.Clear();
         // I add item from the bottom to have the good order in the list
         for (int i = Clips.Length - 1; i >= 0; i--)

@@ -948,7 +948,7 @@ namespace ControlPanelUtils
                 if (listCClipSummary != null)
                 {
                     // Construit manuellement le menu
-                    ListView.ListViewItemCollection coll = new ListView.ListViewItemCollection(this.m_ClipList.clipListView);
+                    ListView.ListViewItemCollection coll = this.m_ClipList.clipListView.Items;
                     coll.Clear();
 
                     for (int i = 0; i < listCClipSummary.Length; i++)

@@ -33,7 +33,7 @@ namespace PlayerControler
     public enum eChannelType : byte { eChannelTypeDecodeChannel = 0, eChannelTypeLiveChannel = 1 }
 
     /// <summary>AssetItem.State, AssetItem.Type and AssetItem.ClipMode values.</summary>
-    public enum ENUM_ASSETITEM_STATE : byte { ONLINE = 0 }
+    public enum ENUM_ASSETITEM_STATE : byte { ONLINE = 1 }
     public enum ENUM_ASSETITEM_TYPE : byte { MEDIA = 0, RUSH = 1 }
     public enum ENUM_ASSETITEM_CLIP_MODE : byte { GROUP = 1 }
 

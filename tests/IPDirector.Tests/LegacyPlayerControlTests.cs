@@ -125,6 +125,58 @@ namespace IPDirector.Tests
             });
         }
 
+        // The linked Control Panel's lists (015), as their drop-downs fill them from 115: the latest-created-clips list
+        // (ClipCreationBar, GetLastestCreatedClips: the clips whose asset items are online, AssetItem.Online 1) lists two clips
+        // of the XT saved as the SynchroDB saves them, and the clip-name list (ChannelInfo, GetLastestLoadedClips) lists each
+        // clip once the panel has loaded it.
+        [Fact]
+        public void LinkedControlPanelListsTheOnlineClipsCreatedAndTheClipsItLoaded()
+        {
+            ProgramRunner.RunInProgramDomain(ClipListsJob);
+        }
+
+        private static void ClipListsJob()
+        {
+            OnLinkedPanel(p =>
+            {
+                int second, secondAsset;
+                short secondLsmID = SaveClip(p.Db, p.Serial, p.NumUser, (short)(p.LsmID + 1), out second, out secondAsset);
+                try
+                {
+                    List<int> created = Listed(p, "clipCreationBar", "cbLastestCreatedClips");
+                    Assert.True(created.Contains(p.AssetItemID) && created.Contains(second), "latest created: " + string.Join(",", created));
+                    Assert.True(created.IndexOf(second) < created.IndexOf(p.AssetItemID), "the latest first");
+
+                    Assert.True(WaitFor(() => p.Load(p.LsmID) && p.Player.CurrentAssetItem != null && p.Player.CurrentAssetItem.ID.Value == p.AssetItemID, 20000), "first loaded");
+                    List<int> loaded = null;
+                    Assert.True(WaitFor(() => (loaded = Listed(p, "channelInfo", "cbClipName")).SequenceEqual(new[] { p.AssetItemID }), 10000), "loaded: " + string.Join(",", loaded));
+                    Assert.True(WaitFor(() => p.Load(secondLsmID) && p.Player.CurrentAssetItem != null && p.Player.CurrentAssetItem.ID.Value == second, 20000), "second loaded");
+                    Assert.True(WaitFor(() => (loaded = Listed(p, "channelInfo", "cbClipName")).OrderBy(i => i).SequenceEqual(new[] { p.AssetItemID, second }), 10000), "loaded: " + string.Join(",", loaded));
+                }
+                finally
+                {
+                    int rows;
+                    p.Db.Delete(out rows, "DELETE FROM AssetItem WHERE AssetID = @1", secondAsset);
+                    p.Db.Delete(out rows, "DELETE FROM Asset WHERE ID = @1", secondAsset);
+                }
+            });
+        }
+
+        /// <summary>The clip IDs that a list of the panel (015's _Combo of its _Part) shows once its drop-down has filled it.</summary>
+        private static List<int> Listed(LinkedPanel p, string _Part, string _Combo)
+        {
+            BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+            object part = typeof(ControlPanel.ControlPanel).GetField(_Part, hidden).GetValue(p.Panel);
+            LorviDor.IpdParametrizedComboBox combo = (LorviDor.IpdParametrizedComboBox)part.GetType().GetField(_Combo, hidden).GetValue(part);
+            List<int> listed = null;
+            p.Window.Invoke(new Action(() =>
+            {
+                part.GetType().GetMethod(_Combo + "_DroppedDownShowing", hidden).Invoke(part, new object[] { combo, EventArgs.Empty });
+                listed = ((ControlPanelUtils.ClipList)combo.userControl).clipListView.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => (int)i.Tag).ToList();
+            }));
+            return listed;
+        }
+
         /// <summary>The Control Panel, the logged-in administrator's, in a window of a UI thread of its own as the main
         /// window shows it (the player's threads queue their calls of the panel there), linked to the XT's first channel as
         /// its channel menu links it (CPlayerControler.OpenChannel) and ready, with a clip of the XT saved in the database as

@@ -225,10 +225,10 @@ namespace RenlaNix
             ASSETITEM_MASTER_ON_LSM = 2,
             ASSETITEM_MASTER_ON_STORAGE = 3,
             DIFFUSION = 4,
-            eAssetItemIsMaster = 5,
-            IS_MASTER = 6,
-            MASTER = 7,
-            Master = 7,
+            eAssetItemIsMaster = 2,
+            IS_MASTER = 2,
+            MASTER = 2,
+            Master = 2,
             NORMAL_ITEM = 8,
             OFF = 9,
             PieMaster = 10,
@@ -255,12 +255,12 @@ namespace RenlaNix
 
         public enum AssetItemOline
         {
-            MONLINE = 0,
+            MONLINE = 1,
         }
 
         public enum AssetItemOnLine : byte
         {
-            ON_LINE = 0,
+            ON_LINE = 1,
         }
 
         public enum AssetItemOnline : byte
@@ -613,7 +613,7 @@ namespace RenlaNix
 
         public enum AssetOnline
         {
-            Online = 0,
+            Online = 1,
         }
 
         public enum AssetProtectedStatus : short
@@ -2201,7 +2201,7 @@ namespace RenlaNix
 
         public enum Enum_AssetItemStatus
         {
-            Online = 0,
+            Online = 1,
         }
 
         public enum EnumClipMode : byte
@@ -2291,7 +2291,7 @@ namespace RenlaNix
 
         public enum ExistenceCliptStatus : byte
         {
-            STATUS_EXISTENCE_TO_BE_DELETED = 0,
+            STATUS_EXISTENCE_TO_BE_DELETED = 128,
             STATUS_EXISTENCE_VALIDATED_CLIP = 1,
         }
 
@@ -2660,7 +2660,7 @@ namespace RenlaNix
 
         public enum IsOnline
         {
-            ONLINE = 0,
+            ONLINE = 1,
         }
 
         public enum ItemDiffStatus
@@ -2959,7 +2959,7 @@ namespace RenlaNix
 
         public enum LSM_Online
         {
-            ONLINE = 0,
+            ONLINE = 1,
         }
 
         public enum LSM_TYPE : byte
@@ -3722,15 +3722,15 @@ namespace RenlaNix
 
         public enum Online : byte
         {
-            ONLINE = 0,
-            Online = 0,
+            ONLINE = 1,
+            Online = 1,
             TRUE = 1,
             YES = TRUE,   // 071's ingest import reads the online live media with it
         }
 
         public enum ONLINE : byte
         {
-            ONLINE = 0,
+            ONLINE = 1,
         }
 
         // OK, On and YES/Yes stand for the online value that the rows are written with (ONLINE).
@@ -3753,13 +3753,13 @@ namespace RenlaNix
             NEARLINE = ONLINE,   // 134 writes its schedules so; 071 and 134's DeleteClip read them as Online
             NOT_PRESENT = 14,
             NOT_YET_CREATED = 15,
-            kOffLine = 16,
-            OFFLINE = 16,
-            OFF_LINE = 16,
-            OffLine = 16,
-            Offline = 16,
-            ONLINESTATUS_OFF = 16,
-            OnlineStatus_Off = 16,
+            kOffLine = 2,
+            OFFLINE = 2,
+            OFF_LINE = 2,
+            OffLine = 2,
+            Offline = 2,
+            ONLINESTATUS_OFF = 2,
+            OnlineStatus_Off = 2,
             osNotOnline = 16,
             OFFLINE_YES = 17,
             OK = ONLINE,
@@ -4807,7 +4807,7 @@ namespace RenlaNix
 
         public enum ShowOnline
         {
-            Online = 0,
+            Online = 1,
         }
 
         public enum SOURCE
@@ -4970,13 +4970,13 @@ namespace RenlaNix
             Cancel = 16,
             Cancelled = 17,
             Cancelling = 18,
-            CIPSQLST_VALID = 19,
+            CIPSQLST_VALID = 1,
             Connected = 20,
             Created = 21,
             Creating = 22,
             CURRENT = 23,
-            DELETE = 24,
-            Delete = 24,
+            DELETE = 128,
+            Delete = 128,
             DELETED = 25,
             Deleted = 25,
             DoesNotExistInCML = 26,
@@ -5002,7 +5002,7 @@ namespace RenlaNix
             ITEM_DAMAGED = 46,
             ITEM_READY = 47,
             JustCreated = 48,
-            kSQLToDelete = 49,
+            kSQLToDelete = 128,
             MANAGED = 50,
             MANAGED_WITHOUT_DIFFSTATUS = 51,
             MAX_RETRIES = 52,
@@ -5043,38 +5043,38 @@ namespace RenlaNix
             SCHEDULED = 81,
             SQL_CURRENT = 82,
             SQL_DELETED = 83,
-            SQL_LIVE = 84,
+            SQL_LIVE = 1,
             SQL_MOVING = 85,
-            SQL_OFFLINE = 86,
+            SQL_OFFLINE = 1,
             SQL_STATUS_DELETED = 87,
             SQL_STATUS_IN = 1,
-            SQLSTATUS_VALID = 89,
+            SQLSTATUS_VALID = 1,
             Started = 90,
             STATUS_04_SUCCESS = 91,
             STATUS_FILE_DEACTIVATED = 92,
             statusOff = 93,
             statusOn = 1, // J80: the live status, as 148 reads PlaylistElem.SQLStatus with it where 077 reads 1 (Available)
-            STATUS_VALID = 95,
+            STATUS_VALID = 1,
             ST_InLocalCopy = 96,
             ST_InTransfer = 97,
             SYNCHRONIZED = 98,
             TimedOut = 99,
-            TO_BE_DELETED = 100,
+            TO_BE_DELETED = 128,
             TO_CREATE = 101,
             ToCreate = 101,
-            ToDelete = 102,
+            ToDelete = 128,
             TRANSFER = 103,
             TRANSFER_IN_PROGRESS = 104,
-            UNAVAILABLE = 105,
+            UNAVAILABLE = 2,
             UPDATED = 106,
             Updated = 106,
             USED = 107,
-            VALID = 108,
-            Valid = 108,
-            valid = 108,
-            Validate = 109,
-            VALIDATED = 110,
-            Valide = 111,
+            VALID = 1,
+            Valid = 1,
+            valid = 1,
+            Validate = 1,
+            VALIDATED = 1,
+            Valide = 1,
             Waiting = 112,
             SERVER_FILE_EXISTS = Exist,
             Completed = ITEM_COMPLETED,
