@@ -1282,7 +1282,7 @@ CREATE TABLE dbo.Log (
     Status tinyint,
     ThirdParty_ID text,
     ProfileID integer,
-    Deactivated boolean,
+    Deactivated boolean DEFAULT false,  -- 025 links the logs (Deactivated = 0) that 091 writes without it
     ThumbnailLastQuery timestamp,
     ThumbnailTCRefPath text,
     PrimaryType tinyint,
@@ -1309,7 +1309,7 @@ CREATE TABLE dbo.LogAsset (
     LogID integer,
     AssetID integer,
     Type smallint,
-    Deactivated boolean,
+    Deactivated boolean DEFAULT false,  -- 025 rebuilds the active links (Deactivated = 0) it writes without it
     ProtectedMediaID integer
 );
 

@@ -1,8 +1,9 @@
 // Stand-in for SQL Server (stubs/SqlServer): the T-SQL of the code's statements, run on PostgreSQL with the
 // fewest rewrites (see Tds.cs and CONVENTIONS.md). The batch's own statements (DECLARE, SET @v, IF, BEGIN ... END,
 // EXEC, BEGIN/COMMIT/ROLLBACK TRAN) are carried out here; every other statement is rewritten token by token
-// ([X], TOP n, table hints, @@IDENTITY, @@ROWCOUNT, #temp tables, T-SQL types in CAST/CONVERT/DECLARE, DATEADD's
-// date part, INSERT without INTO, DELETE without FROM) and sent to PostgreSQL with the variables as parameters.
+// ([X], TOP n, table hints, @@IDENTITY, @@ROWCOUNT, #temp tables, table variables, T-SQL types in CAST/CONVERT/DECLARE,
+// DATEADD's date part, INSERT without INTO, DELETE without FROM, UPDATE and DELETE T ... FROM T) and sent to PostgreSQL
+// with the variables as parameters.
 // T-SQL functions and operators (ISNULL, GETDATE, LEN, + on strings, ...) live in database/functions.sql.
 using System;
 using System.Collections.Generic;
@@ -70,6 +71,7 @@ namespace SqlServerStandIn
         readonly Dictionary<string, Param> m_Vars = new Dictionary<string, Param>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, string> m_Spelling = new Dictionary<string, string>();
         readonly HashSet<string> m_Tinyint = new HashSet<string>();
+        readonly Dictionary<string, string> m_Tables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         static readonly bool s_Trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
         List<Tok> t;
         bool m_Rpc, m_Return;
@@ -212,7 +214,7 @@ namespace SqlServerStandIn
         int StatementEnd(int pos)
         {
             string first = Up(pos);
-            int depth = 0, cases = 0;
+            int depth = t[pos].Text == "(" ? 1 : 0, cases = 0; // a statement may be a parenthesized SELECT: (SELECT ...) UNION (SELECT ...)
             bool values = false, select = first == "SELECT";
             for (int i = pos + 1; i < t.Count; i++)
             {
@@ -348,12 +350,27 @@ namespace SqlServerStandIn
                 while (eq < en && t[eq].Text != "=") eq++;
                 int i = st + 1;
                 if (Is(i, "AS")) i++;
-                if (Is(i, "TABLE")) throw new SqlError(8016, 16, "The stand-in does not take table variables.");
+                if (Is(i, "TABLE")) { DeclareTable(t[st].Text, i + 1, en); continue; }
                 var p = new Param { Name = t[st].Text, Value = DBNull.Value, Type = new TdsType { Code = 0xE7, MaxLen = 0xFFFF } };
                 p.PgType = PgType(ref i, eq);
                 m_Vars[p.Name] = p;
                 if (eq < en) Assign(p.Name, eq + 1, en, false);
             }
+        }
+
+        /// <summary>A table variable (025's log links): a temporary table of the session, made anew by each DECLARE; its bit
+        /// columns are integers, as the numbers that go into them come from and go to smallint columns.</summary>
+        void DeclareTable(string name, int open, int to)
+        {
+            var columns = new List<string>();
+            foreach (var (st, en) in Args(open + 1, Close(open, to)))
+            {
+                int i = st + 1;
+                columns.Add(Id(t[st].Text) + " " + (Is(i, "bit") ? "integer" : PgType(ref i, en)));
+            }
+            string table = "tv_" + name.TrimStart('@').ToLowerInvariant();
+            Plain("DROP TABLE IF EXISTS " + table + "; CREATE TEMP TABLE " + table + " (" + string.Join(", ", columns) + ")");
+            m_Tables[name] = table;
         }
 
         void Assign(string name, int from, int to, bool add)
@@ -646,7 +663,7 @@ namespace SqlServerStandIn
             var index = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
             var limits = new Stack<(int depth, string limit)>();
             var casts = new Stack<int>();
-            int depth = 0;
+            int depth = 0, joined = 0;
             string first = Up(from);
             void Emit(string text, bool space = true) { if (space && sb.Length > 0) sb.Append(' '); sb.Append(text); }
             string Value(object v) { values.Add(v); return "$" + values.Count; }
@@ -660,6 +677,7 @@ namespace SqlServerStandIn
                 switch (k.Kind)
                 {
                     case K.Var:
+                        if (m_Tables.TryGetValue(k.Text, out string table)) { Emit(table, sp); break; }
                         if (!m_Vars.TryGetValue(k.Text, out Param p)) throw new SqlError(137, 15, "Must declare the scalar variable \"" + k.Text + "\".");
                         if (!index.TryGetValue(k.Text, out int at)) { values.Add(p.Value); index[k.Text] = at = values.Count; }
                         Emit("$" + at, sp);
@@ -698,6 +716,11 @@ namespace SqlServerStandIn
                     default:
                         string up = k.Up;
                         if (up == s.Database.ToUpperInvariant() && Is(i + 1, ".")) { i++; break; }
+                        // T-SQL's UPDATE T SET ... FROM T JOIN X ON c [WHERE w] is PostgreSQL's UPDATE T SET ... FROM X WHERE (c) [AND (w)]
+                        if (first == "UPDATE" && depth == 0 && up == "FROM" && i + 1 < to && t[i + 1].Text.Equals(t[from + 1].Text, StringComparison.OrdinalIgnoreCase)) { Emit("FROM", sp); i++; joined = 1; break; }
+                        if (joined == 1 && (up == "INNER" || up == "JOIN")) { if (up == "JOIN") joined = 2; break; }
+                        if (joined == 2 && depth == 0 && up == "ON") { Emit("WHERE (", sp); joined = 3; break; }
+                        if (joined == 3 && depth == 0 && up == "WHERE") { Emit(") AND (", sp); break; }
                         if (up == "TOP" && (Is(i - 1, "SELECT") || Is(i - 1, "DISTINCT") || Is(i - 1, "ALL")))
                         {
                             int st = i + 1, en;
@@ -762,6 +785,7 @@ namespace SqlServerStandIn
                             break;
                         }
                         if (up == "INSERT" && !Is(i + 1, "INTO")) { Emit("INSERT INTO", sp); break; }
+                        if (up == "DELETE" && !Is(i + 1, "FROM") && Is(i + 2, "FROM")) { Emit("DELETE", sp); i++; break; } // DELETE T FROM T a WHERE ...
                         if (up == "DELETE" && !Is(i + 1, "FROM") && i + 1 < to && (t[i + 1].Kind == K.Word || t[i + 1].Kind == K.Ident) && !s_Starts.Contains(Up(i + 1) ?? "")) { Emit("DELETE FROM", sp); break; }
                         if (up == "INTO" && first == "SELECT" && i + 1 < to && t[i + 1].Kind == K.Temp) { Emit("INTO TEMP", sp); break; }
                         if (up == "TABLE" && Is(i - 1, "CREATE") && i + 1 < to && t[i + 1].Kind == K.Temp) { Emit("TEMP TABLE", sp); break; }
@@ -775,6 +799,7 @@ namespace SqlServerStandIn
                         break;
                 }
             }
+            if (joined == 3) Emit(")", false);
             FlushLimits(depth);
             return sb.ToString();
         }

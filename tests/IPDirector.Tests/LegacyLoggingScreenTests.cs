@@ -297,6 +297,84 @@ namespace IPDirector.Tests
             }
         }
 
+        // J26: a recorder associated with a logsheet in 091's relevant-recorders dialog (its Add: the log's primary time code
+        // against the clip's time-of-day limits; OK), saved with the logsheet as the logging screen's controller saves it; a
+        // clip that recorder recorded over a log of the logsheet is linked to the log by 025's association of the clip's
+        // asset (LogAssetStatic): its LogAsset row.
+        [Fact]
+        public void RelevantRecorder_LinksALogToTheClipOfItsRecorder()
+        {
+            ProgramRunner.RunInProgramDomain(RelevantRecorderJob);
+        }
+
+        private static void RelevantRecorderJob()
+        {
+            IpdConnection.IpdConnection connection = ConnectAsTheProgram("LegacyLoggingScreenTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FrmIpDirector main = new FrmIpDirector(connection);
+            LoggingManager.LoggingManager logging = LoggingManager.LoggingManager.Instance;
+            Logsheet logsheet = new Logsheet();
+            string name = "Recorded " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+                // the recorder's media and its live media item, whose LouthID the clips it records name as their source
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Media(Name) VALUES (@1)", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, LouthID, MediaID) SELECT Name, "
+                    + (byte)CIPRemoteConstants.MediaItemType.COMPLETE + ", 1, 1234, 0, 'A', Name, ID FROM Media WHERE Name = @1", name);
+                Media recorder = new Media();
+                recorder.ID.Value = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT ID FROM Media WHERE Name = @1", name));
+                logsheet.Name.Value = name;
+                logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
+                logsheet.Date.Value = DateTime.Now;
+                logsheet.Description.Value = "";
+                logsheet.Offset.Value = 0;
+                logging.DoUpdateLogSheet(logsheet, null, null, true);
+                frmRelevantRecorders dialog = new frmRelevantRecorders(logsheet.GetRelevantMedias(), true, true, logsheet, null);
+                dialog.Show();
+                dialog.AddMediaToRelevants(recorder);
+                dialog.AcceptButton.PerformClick();
+                dialog.Close();
+                logging.DoUpdateLogSheet(logsheet, null, dialog.RelevantRecorders, true);
+
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(
+                    DateTime.Today.AddHours(10), 0, false, CIPRemoteConstants.LSM_Video.PAL, CIPRemoteConstants.TC_TYPE.SMPTE);
+                IpdDataObject.Log log = new IpdDataObject.Log();
+                log.LogsheetID.Value = logsheet.ID.Value;
+                log.TimeCodeGlobalInfo = new TimeCodeGlobalInfo(tc, tc, CIPRemoteConstants.TC_PRIMARY.TOD);
+                log.Description.Value = name;
+                log.FlagComment.Value = 0;
+                log.Status.Value = CIPRemoteConstants.SQLStatus.NEW;
+                log.Chrono.Value = 0;
+                log.TapeID.Value = "";
+                log.InterestLevel.Value = 0;
+                log.HighlightColor.Value = CIPRemoteConstants.LogColor.NONE;
+                Assert.True(logging.DoUpdateLog(log, false, null, logsheet) == TorvoLinReturnCode.General.Default.OK, "the log");
+                // the clip of the recorder, its time-of-day limits ten seconds around the log (a field is 16 in the database's form)
+                long at = Convert.ToInt64(LegacyDatabaseJobsTests.Sql("SELECT DoNotUseTimeCodePrimaryWithoutTypeForOptimization FROM Log WHERE ID = @1", log.ID.Value));
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status, IsTrain, CreatedForTimeLine, SourceLouthID, "
+                    + "DoNotUseAssetItemTodLimitInWithoutTypeForOptimization, DoNotUseAssetItemTodLimitOutWithoutTypeForOptimization) SELECT ID, Name, " + (byte)CIPRemoteConstants.AssetItemType.CLIP + ", "
+                    + (byte)CIPRemoteConstants.Mode.HIRES + ", 1234, 101, 'A', 1, 1, 0, 0, Name, " + (at - 16 * 500) + ", " + (at + 16 * 500) + " FROM Asset WHERE Name = @1", name);
+                int asset = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+
+                DataAccessServicesTests.WithLayeredDatabase(() => Assert.Equal(TORBETOR.IPDirector.Infrastructure.InfraLibrary.ReturnCode.OK,
+                    TORBETOR.IPDirector.DataAccess.DAStatic.Instance.LogAssetStatic.CheckAssociatedAssetByAssetIdForAnAsset(asset, CIPRemoteConstants.AssetItemType.CLIP).ReturnCode));
+                Assert.Equal(log.ID.Value, Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT LogID FROM LogAsset WHERE AssetID = @1", asset)));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM LogAsset WHERE AssetID IN (SELECT ID FROM Asset WHERE Name = @1); DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; "
+                    + "DELETE FROM MediaItem WHERE Name = @1; DELETE FROM Media WHERE Name = @1; SELECT 0", name);
+                if (!logsheet.ID.IsNull)
+                    logging.DeleteLogsheet(logsheet.ID.Value);
+                main.Disconnect(true);
+                main.Dispose();
+            }
+        }
+
         // J26 and J75: on the logging screen, two live logs are taken and the first is edited in the log editor; File >
         // Export writes the logsheet with its logs as logsheet XML (V2), legacy XML (V1) and CSV (no CSV profile saved: its columns
         // picked in the columns dialog, its logs in time code order) into a folder of the test's own; once the
