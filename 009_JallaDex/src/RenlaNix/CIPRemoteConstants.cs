@@ -2557,7 +2557,7 @@ namespace RenlaNix
             Playlist = 89,
             PlaylistBrowser = 90,
             PlaylistElement = 91,
-            PLAYLISTER = 92,
+            PLAYLISTER = PLAYLIST, // 116's playlist menu: the playlist kind that 045's SendTo, CopyByGigE and BckNearline take
             PLAYLIST_GRID = 93,
             PlaylistGroupList = 94,
             PLAYLIST_ITEM = 95,
