@@ -324,12 +324,13 @@ BEGIN
     END IF;
 END $$;
 
--- 025/074/134: the valid clip @assetItemID is marked to delete; 1 when there is no valid clip of that ID.
+-- 025/074/134: the valid clip @assetItemID is marked to delete and goes offline (2, as the clip lists that follow
+-- its deleted broadcast read it: Online = 1, or Online = 2 with Status < 128); 1 when there is no valid clip of that ID.
 CREATE FUNCTION dbo.TorbetorSp_LogicalDeleteAssetItemFromID(p_assetitemid integer, p_sqlstatusvalid smallint,
     p_sqlstatustodelete smallint) RETURNS integer
 LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE dbo.AssetItem SET Status = p_sqlstatustodelete WHERE ID = p_assetitemid AND Status = p_sqlstatusvalid;
+    UPDATE dbo.AssetItem SET Status = p_sqlstatustodelete, Online = 2 WHERE ID = p_assetitemid AND Status = p_sqlstatusvalid;
     RETURN CASE WHEN FOUND THEN 0 ELSE 1 END;
 END $$;
 

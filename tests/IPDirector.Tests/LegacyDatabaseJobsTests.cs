@@ -955,6 +955,8 @@ namespace IPDirector.Tests
                 Assert.True(manager.deleteAssetItem(copy, 0) == TorvoLinReturnCode.General.Default.OK, "delete");
                 WaitFor(() => Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)) != 1);
                 Assert.Equal((int)RenlaNix.CIPRemoteConstants.SQLStatus.kSQLToDelete, Convert.ToInt32(Sql("SELECT Status FROM AssetItem WHERE ID = @1", copy)));
+                // offline, so that the explorer's clip lists (Online = 1) no longer list it
+                Assert.Equal((int)RenlaNix.CIPRemoteConstants.OnlineStatus.OFFLINE, Convert.ToInt32(Sql("SELECT Online FROM AssetItem WHERE ID = @1", copy)));
             });
         }
 
