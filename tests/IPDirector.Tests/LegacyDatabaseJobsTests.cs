@@ -287,9 +287,10 @@ namespace IPDirector.Tests
         }
 
         // J37, 033 CDragDropManager: a clip of an explorer's grid dropped on a bin (another explorer's grid showing the bin selected in
-        // the tree) is put in the bin, and that grid lists it. The drag starts as the grid starts it (054 DragDropAsked hands its
-        // clips to the manager's DoDragDrop); its sender is a control without a window, on which Mono starts no pointer
-        // drag, and the test plays what the pointer drag does: the grid's drag over and drop with the manager's marker.
+        // the tree) is put in the bin, and that grid lists it until the Delete key takes it out. The drag starts as the grid
+        // starts it (054 DragDropAsked hands its clips to the manager's DoDragDrop); its sender is a control without a window,
+        // on which Mono starts no pointer drag, and the test plays what the pointer drag does: the grid's drag over and drop
+        // with the manager's marker.
         [Fact]
         public void ClipDroppedOnABinFromTheExplorersGrid()
         {
@@ -304,7 +305,7 @@ namespace IPDirector.Tests
             {
                 Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
                 int asset = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name));
-                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 1, 1, 0 FROM Asset WHERE Name = @1", name);
+                Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status, IsTrain) SELECT ID, Name, 1, 1, 0, 'false' FROM Asset WHERE Name = @1", name);
                 IpdClientDB.ClientDB explorer = OpenExplorer(out main);
                 SplitContainer split = explorer.Controls.OfType<SplitContainer>().Single();
                 TreeView tree = split.Panel1.Controls.OfType<TreeView>().Single();
@@ -347,6 +348,29 @@ namespace IPDirector.Tests
                 while (!listed() && watch.ElapsedMilliseconds < 15000)
                     Application.DoEvents();
                 Assert.True(listed(), "the bin's grid lists the clip");
+                // the clip selected in the bin's grid (the Down key) and the Delete key take it out of the bin once the question is
+                // answered (045 removes clips from its archive bin, the bin of clips that the bin tree menu makes), and the grid no
+                // longer lists it
+                watch.Restart();
+                while (view.IpdGrid.RowCount == 0 && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                handler("OnKeyDown").Invoke(view.IpdGrid, new object[] { new KeyEventArgs(Keys.Down) });
+                handler("OnKeyUp").Invoke(view.IpdGrid, new object[] { new KeyEventArgs(Keys.Down) });
+                Assert.Contains(asset, view.SelectedIds);
+                new Thread(() =>
+                {
+                    TORVOLINMessageBox.ZensaRo confirm = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                    confirm.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        handler("OnKeyUp").Invoke(view.IpdGrid, new object[] { new KeyEventArgs(Keys.Delete) });
+                        confirm.DialogResult = DialogResult.Yes;
+                    }));
+                }) { IsBackground = true }.Start();
+                handler("OnKeyDown").Invoke(view.IpdGrid, new object[] { new KeyEventArgs(Keys.Delete) });
+                watch.Restart();
+                while (listed() && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.False(listed(), "the clip left the bin");
             }
             finally
             {

@@ -65,7 +65,6 @@ namespace RenlaNix
         UFProfileDefinition,       
         UFComboFieldValue,
         Group,
-        Library_Archive,
         RemoteViewItem,
         Story,
         TYPE_PROGRAM,
@@ -110,6 +109,8 @@ namespace RenlaNix
         ASSET = Asset, CAsset = Asset, ASSETITEM = AssetItem, ASSET_ITEM = AssetItem, ExchangeByType_Media = Media, MEDIA = Media, ExchangeByType_Playlist = Playlist, PlayList = Playlist, TYPE_PLAYLIST = Playlist, PlayListElem = PlaylistElem, RECORDER = Recorder, TYPE_RECORDER = Recorder, TYPE_SOURCE = Source, CTimeLine = Timeline, ExchangeByType_Timeline = Timeline, TYPE_TIMELINE = Timeline, None = Undefined,
         // the clips that the playlist takes (116 AllowDragOver): the explorer grid's assets and the Control Panel's asset items
         ClipsFromLibrary = Asset, ClipOrTrainFromControlPanel = AssetItem,
+        // the clips that 045's copy puts on the clipboard (ClipFragment) and its paste into a bin takes
+        Library_Archive = ClipFragment,
     }
 
     /// <summary>

@@ -918,7 +918,7 @@ namespace RenlaNix
         public enum BinType : byte
         {
             NULL = 0,
-            Archive = 1,
+            Archive = BIN, // 045's asset grid names so the bin of clips it pastes into, cuts from and removes from (the type the bin tree menu makes)
             BasketBin = 2,
             BIN = 3,
             Bin = 3,
@@ -959,7 +959,7 @@ namespace RenlaNix
             RoundRobin = 36,
             Single = 3,
             Single_InOut = 38,
-            Standard = 39,
+            Standard = BIN, // and 045's clipboard check names it so
             System = 40,
             SystemDirectory = 42,
             SYSTEM_DIRECTORY_BIN = 42,
