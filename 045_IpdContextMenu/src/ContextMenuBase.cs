@@ -255,13 +255,14 @@ namespace IpdContextMenu
                     switch (_ElementType)
                     {
                         case CIPRemoteConstants.GridElementType.Clip:
+                        case CIPRemoteConstants.GridElementType.Asset: // the asset IDs of 054's asset grids and the Control Panel
                         case CIPRemoteConstants.GridElementType.Essence:
                         case CIPRemoteConstants.GridElementType.Story:
                         case CIPRemoteConstants.GridElementType.Group:
                             _List = _ListID;
                             break;
 
-                        case CIPRemoteConstants.GridElementType.Asset:
+                        case CIPRemoteConstants.GridElementType.AssetItem:
                             _List = GetListAsset(_ListID);
                             break;
                     }
@@ -277,6 +278,7 @@ namespace IpdContextMenu
                             {
                                 case CIPRemoteConstants.GridElementType.Clip:
                                 case CIPRemoteConstants.GridElementType.Asset:
+                                case CIPRemoteConstants.GridElementType.AssetItem:
                                     _SourceElement.Type = ExchangeObjectType.ClipFragment;
                                     break;
 

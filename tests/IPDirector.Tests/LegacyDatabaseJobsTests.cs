@@ -287,7 +287,8 @@ namespace IPDirector.Tests
         }
 
         // J37, 033 CDragDropManager: a clip of an explorer's grid dropped on a bin (another explorer's grid showing the bin selected in
-        // the tree) is put in the bin, and that grid lists it until the Delete key takes it out. The drag starts as the grid
+        // the tree) is put in the bin, and that grid lists it until the Delete key takes it out, then again once the clip is
+        // copied in the other explorer's grid and pasted into the bin through their menus (045). The drag starts as the grid
         // starts it (054 DragDropAsked hands its clips to the manager's DoDragDrop); its sender is a control without a window,
         // on which Mono starts no pointer drag, and the test plays what the pointer drag does: the grid's drag over and drop
         // with the manager's marker.
@@ -303,7 +304,8 @@ namespace IPDirector.Tests
             IpDirector.FrmIpDirector main = null;
             try
             {
-                Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+                // an offline asset item of no asset first, so that the clip's asset and asset item numbers differ
+                Sql("INSERT INTO AssetItem(Name, Online) VALUES (@1, 2); INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
                 int asset = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name));
                 Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status, IsTrain) SELECT ID, Name, 1, 1, 0, 'false' FROM Asset WHERE Name = @1", name);
                 IpdClientDB.ClientDB explorer = OpenExplorer(out main);
@@ -371,6 +373,28 @@ namespace IPDirector.Tests
                 while (listed() && watch.ElapsedMilliseconds < 15000)
                     Application.DoEvents();
                 Assert.False(listed(), "the clip left the bin");
+                // the clip copied in the second explorer's grid through 045's menu (set as 054 sets it for a clip right-clicked
+                // there) and pasted through the menu of the bin's grid (opened as by a right click on its empty space): the copy
+                // passes through Mono's clipboard, which serializes it, Paste is offered and the bin's grid lists the clip again
+                Func<IpdDataGridControl.IpdGridView, IpdContextMenu.AssetGridView> menu = grid => (IpdContextMenu.AssetGridView)typeof(IpdDataGridControl.IpdGridView)
+                    .GetField("m_ContextMenuAssets", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
+                IpdDataGridControl.IpdGridView sourceView = Controls(source).OfType<IpdDataGridControl.IpdGridView>().Single();
+                IpdContextMenu.AssetGridView copy = menu(sourceView);
+                copy.IDGroup = sourceView.Modele.IDGroup;
+                copy.IsBin = false;
+                copy.ListID = new List<int> { asset };
+                copy.ElementType = RenlaNix.CIPRemoteConstants.GridElementType.Asset;
+                copy.Show(sourceView.IpdGrid, 20, 20);
+                copy.Items.Find("tsmiCopy", true).Single().PerformClick();
+                view.Modele.GetType().GetMethod("VacuumClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(view.Modele, new object[] { view.IpdGrid, new MouseEventArgs(MouseButtons.Right, 1, 20, view.IpdGrid.Height - 5, 0) });
+                ToolStripItem paste = menu(view).Items.Find("tsmiPaste", true).Single();
+                Assert.True(paste.Enabled, "Paste is offered in the bin");
+                paste.PerformClick();
+                watch.Restart();
+                while (!listed() && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(listed(), "the bin's grid lists the pasted clip");
             }
             finally
             {

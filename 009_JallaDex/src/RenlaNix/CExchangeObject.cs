@@ -5,6 +5,7 @@ namespace RenlaNix
     /// <summary>
     /// Objet générique pour le passage de paramètres
     /// </summary>
+    [System.Serializable]
     public class CExchangeObject
     {
         /// <summary>
