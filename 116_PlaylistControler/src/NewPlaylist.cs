@@ -9,7 +9,8 @@ namespace PlaylistControler
     /// New/edit playlist dialog: opened by a playlist controller (LinkToNewPlaylist creates the playlist
     /// on the channel's server and links the controller to it, EditPlaylist renames the linked one), by
     /// the M-Playlist and by the playlist element manager (CreatePlaylistApply / UpdatePlaylistApply).
-    /// The name is entered; the other properties keep the values the opener set.
+    /// The name is entered; the other properties keep the values the opener set, and the bins are the ones
+    /// that the element manager's lastSelectedBin holds when the dialog is created.
     /// </summary>
     public class NewPlaylist : LorviDor.IpdForm
     {
@@ -17,6 +18,7 @@ namespace PlaylistControler
         private readonly CPlaylistControler m_Controler;
         private readonly PlaylistItem m_Playlist;
         private readonly int m_LsmPlaylistNum;
+        private readonly int[] m_BinIds;
         private readonly TextBox m_TxtName = new TextBox();
         private readonly Button m_BtnOk = new Button();
         private readonly Button m_BtnCancel = new Button();
@@ -65,6 +67,7 @@ namespace PlaylistControler
             TapeID = "";
             PublishIDs = new int[0];
             VarID = _Playlist != null ? _Playlist.VarID.Value : "";
+            m_BinIds = PlaylistElemManager.PlaylistElemMgr.lastSelectedBin.ToArray();
 
             m_TxtName.SetBounds(10, 10, 260, 20);
             m_TxtName.Text = _Name ?? "";
@@ -85,7 +88,7 @@ namespace PlaylistControler
         public CPlaylistControler.FillKeyNameType GetFillKeyNameType() { return CPlaylistControler.FillKeyNameType.Normal; }
         public CIPRemoteConstants.FillAndKeyType GetFillKeyType() { return CIPRemoteConstants.FillAndKeyType.None; }
         public int GetLsmPlaylistNum() { return m_LsmPlaylistNum; }
-        public int[] GetBinIds() { return new int[0]; }
+        public int[] GetBinIds() { return m_BinIds; }
 
         /// <summary>
         /// Applies the dialog: through the playlist controller that opened it, or else through the

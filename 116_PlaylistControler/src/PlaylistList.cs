@@ -116,7 +116,7 @@ namespace PlaylistControler
 
         /// <summary>
         /// Creates playlist _plName (a Fill playlist's Key twin follows from _FillKeyType through
-        /// the caller's serial numbers), links _Owner to it and brings it online on the first of
+        /// the caller's serial numbers) in the bins _binIds, links _Owner to it and brings it online on the first of
         /// _LsmSerialNums with _LsmPlaylistNum. _NewPlaylistItemID is the new playlist's ID, or -1.
         /// </summary>
         public bool LinkToNewPlaylist(CPlaylistControler.FillKeyNameType _plnameType, PlaylistsXT _Owner, ref PlaylistXT _MainPlaylist,
@@ -153,6 +153,9 @@ namespace PlaylistControler
                 if (!playlist.InsertInDB())
                     return false;
                 _NewPlaylistItemID = playlist.ID.Value;
+                if (_binIds != null)
+                    foreach (int binID in _binIds)
+                        global::BinManager.BinManager.Instance.InsertElemInBin(binID, _NewPlaylistItemID, CIPRemoteConstants.BinElemType.PLAYLIST);
 
                 if (!LinkToPlaylist(false, null, _Owner, _NewPlaylistItemID, ref _MainPlaylist, null, -1, false, null, false, false, null))
                     return false;

@@ -538,7 +538,7 @@ namespace TimeLinePlayer
                     return;
                 CClipSummary[] clips = Player.GetLastestLoadedClips();
                 m_ClipList.BackColor = cbClipName.BackColor;
-                ListView.ListViewItemCollection items = new ListView.ListViewItemCollection(m_ClipList.clipListView);
+                ListView.ListViewItemCollection items = m_ClipList.clipListView.Items;
                 items.Clear();
                 for (int i = clips.Length - 1; i >= 0; i--)
                 {

@@ -408,6 +408,80 @@ namespace IPDirector.Tests
             }
         }
 
+        // J33/J15, 045 BinTreeView.CreateNewPlaylist: the bin menu's new playlist on a bin opens 116's New Playlist dialog, whose
+        // name and OK make an offline playlist in that bin: the explorer's grid showing the bin lists it under its Playlists button.
+        [Fact]
+        public void NewPlaylistOfTheBinMenuIsListedInTheBin()
+        {
+            ProgramRunner.RunInProgramDomain(NewPlaylistInBinJob);
+        }
+
+        private static void NewPlaylistInBinJob()
+        {
+            string name = Unique("J33 ");
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                IpdClientDB.IpdGridTreeView tree = explorer.Controls.OfType<SplitContainer>().Single().Panel1.Controls.OfType<IpdClientDB.IpdGridTreeView>().Single();
+                IpdDataGridControl.IpdGridView view = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
+                int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
+                    Application.DoEvents();
+                int bin;
+                Assert.True(BinManager.BinManager.Instance.NewBin(root, name, out bin, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
+                Func<TreeNode> node = () => Nodes(tree.Nodes).FirstOrDefault(n => n.Text.Trim() == name);
+                watch.Restart();
+                while (node() == null && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.NotNull(node());
+                typeof(TreeView).GetMethod("OnAfterSelect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(tree, new object[] { new TreeViewEventArgs(node(), TreeViewAction.ByMouse) });
+                watch.Restart();
+                while (!(view.Modele != null && view.Modele.IsBin && view.Modele.IDGroup == bin) && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(view.Modele.IsBin && view.Modele.IDGroup == bin, "the grid shows the bin");
+
+                new Thread(() =>
+                {
+                    PlaylistControler.NewPlaylist dialog = ProgramRunner.WaitForForm<PlaylistControler.NewPlaylist>();
+                    dialog.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        Controls(dialog).OfType<TextBox>().Single().Text = name;
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }));
+                }) { IsBackground = true }.Start();
+                Assert.True(tree.McBin.ICanCreateNewPlaylist(bin), "the bin menu offers a new playlist");
+                tree.McBin.CreateNewPlaylist(bin);
+                watch.Restart();
+                object playlist = null;
+                while ((playlist = Sql("SELECT ID FROM PlaylistItem WHERE Name = @1", name)) == null && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.NotNull(playlist);
+
+                // the Playlists button of the bin's grid
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(Controls(view).Single(c => c.Name == "btnBinPlaylist"), new object[] { EventArgs.Empty });
+                Func<bool> listed = () => view.Modele.IsBin && view.Modele.IDGroup == bin
+                    && view.Modele.PrincipalIndex.ToArray().Any(row => row != null && row.ID == Convert.ToInt32(playlist));
+                watch.Restart();
+                while (!listed() && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Assert.True(listed(), "the bin's grid lists the new playlist");
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+                Sql("DELETE FROM BinElem WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; "
+                    + "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         private static IEnumerable<Control> Controls(Control _Parent)
         {
             return _Parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
