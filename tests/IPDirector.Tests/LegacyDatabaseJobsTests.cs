@@ -312,24 +312,8 @@ namespace IPDirector.Tests
                 SplitContainer split = explorer.Controls.OfType<SplitContainer>().Single();
                 TreeView tree = split.Panel1.Controls.OfType<TreeView>().Single();
                 IpdDataGridControl.IpdGridView view = split.Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
-                int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+                NewBinShownInTheGrid(tree, view, name);
                 Stopwatch watch = Stopwatch.StartNew();
-                while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
-                    Application.DoEvents();
-                int bin;
-                Assert.True(BinManager.BinManager.Instance.NewBin(root, name, out bin, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
-                Func<TreeNode> node = () => Nodes(tree.Nodes).FirstOrDefault(n => n.Text.Trim() == name);
-                watch.Restart();
-                while (node() == null && watch.ElapsedMilliseconds < 15000)
-                    Application.DoEvents();
-                Assert.NotNull(node());
-                // the bin selected as a click selects it (Mono's SelectedNode fails in the node's EnsureVisible here)
-                typeof(TreeView).GetMethod("OnAfterSelect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(tree, new object[] { new TreeViewEventArgs(node(), TreeViewAction.ByMouse) });
-                watch.Restart();
-                while (!(view.Modele != null && view.Modele.IsBin && view.Modele.IDGroup == bin) && watch.ElapsedMilliseconds < 15000)
-                    Application.DoEvents();
-                Assert.True(view.Modele.IsBin && view.Modele.IDGroup == bin, "the grid shows the bin");
 
                 // the clip dragged from the grid of a second explorer: the grid takes no drop from its own window
                 main.DoOpenClientDB(new LayOutForm());
@@ -425,23 +409,7 @@ namespace IPDirector.Tests
                 IpdClientDB.ClientDB explorer = OpenExplorer(out main);
                 IpdClientDB.IpdGridTreeView tree = explorer.Controls.OfType<SplitContainer>().Single().Panel1.Controls.OfType<IpdClientDB.IpdGridTreeView>().Single();
                 IpdDataGridControl.IpdGridView view = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
-                int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
-                Stopwatch watch = Stopwatch.StartNew();
-                while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
-                    Application.DoEvents();
-                int bin;
-                Assert.True(BinManager.BinManager.Instance.NewBin(root, name, out bin, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
-                Func<TreeNode> node = () => Nodes(tree.Nodes).FirstOrDefault(n => n.Text.Trim() == name);
-                watch.Restart();
-                while (node() == null && watch.ElapsedMilliseconds < 15000)
-                    Application.DoEvents();
-                Assert.NotNull(node());
-                typeof(TreeView).GetMethod("OnAfterSelect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(tree, new object[] { new TreeViewEventArgs(node(), TreeViewAction.ByMouse) });
-                watch.Restart();
-                while (!(view.Modele != null && view.Modele.IsBin && view.Modele.IDGroup == bin) && watch.ElapsedMilliseconds < 15000)
-                    Application.DoEvents();
-                Assert.True(view.Modele.IsBin && view.Modele.IDGroup == bin, "the grid shows the bin");
+                int bin = NewBinShownInTheGrid(tree, view, name);
 
                 new Thread(() =>
                 {
@@ -454,7 +422,7 @@ namespace IPDirector.Tests
                 }) { IsBackground = true }.Start();
                 Assert.True(tree.McBin.ICanCreateNewPlaylist(bin), "the bin menu offers a new playlist");
                 tree.McBin.CreateNewPlaylist(bin);
-                watch.Restart();
+                Stopwatch watch = Stopwatch.StartNew();
                 object playlist = null;
                 while ((playlist = Sql("SELECT ID FROM PlaylistItem WHERE Name = @1", name)) == null && watch.ElapsedMilliseconds < 15000)
                     Application.DoEvents();
@@ -480,6 +448,32 @@ namespace IPDirector.Tests
                 Sql("DELETE FROM BinElem WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; "
                     + "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
             }
+        }
+
+        /// <summary>
+        /// In a job: a new bin in the bins' root directory, once the AVSP connection is up, selected in the explorer's tree as a
+        /// click selects it (Mono's SelectedNode fails in the node's EnsureVisible here) until the explorer's grid shows it.
+        /// </summary>
+        private static int NewBinShownInTheGrid(TreeView _Tree, IpdDataGridControl.IpdGridView _View, string _Name)
+        {
+            int root = Convert.ToInt32(Sql("SELECT ID FROM Bin WHERE Type = @1 AND NParentID = 0", (byte)RenlaNix.CIPRemoteConstants.BinType.BIN_DIRECTORY));
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!ErrorManager.CErrorManager.AVSP.IsConnected && watch.ElapsedMilliseconds < 40000)
+                Application.DoEvents();
+            int bin;
+            Assert.True(BinManager.BinManager.Instance.NewBin(root, _Name, out bin, true) == TorvoLinReturnCode.General.Default.OK, "new bin");
+            Func<TreeNode> node = () => Nodes(_Tree.Nodes).FirstOrDefault(n => n.Text.Trim() == _Name);
+            watch.Restart();
+            while (node() == null && watch.ElapsedMilliseconds < 15000)
+                Application.DoEvents();
+            Assert.NotNull(node());
+            typeof(TreeView).GetMethod("OnAfterSelect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(_Tree, new object[] { new TreeViewEventArgs(node(), TreeViewAction.ByMouse) });
+            watch.Restart();
+            while (!(_View.Modele != null && _View.Modele.IsBin && _View.Modele.IDGroup == bin) && watch.ElapsedMilliseconds < 15000)
+                Application.DoEvents();
+            Assert.True(_View.Modele.IsBin && _View.Modele.IDGroup == bin, "the grid shows the bin");
+            return bin;
         }
 
         private static IEnumerable<Control> Controls(Control _Parent)
