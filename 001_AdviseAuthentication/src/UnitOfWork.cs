@@ -93,7 +93,25 @@ namespace Advise.Authentication
 
             if (Client != null)
             {
-                Client.Close();
+                if (Client.State == CommunicationState.Faulted)
+                {
+                    Client.Abort();
+                }
+                else
+                {
+                    try
+                    {
+                        Client.Close();
+                    }
+                    catch (CommunicationException)
+                    {
+                        Client.Abort();
+                    }
+                    catch (TimeoutException)
+                    {
+                        Client.Abort();
+                    }
+                }
             }
         }
     }
