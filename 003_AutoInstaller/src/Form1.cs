@@ -165,7 +165,7 @@ namespace Auto_Installer
                                 else
                                 {
                                     string sFileName = Path.Combine(this.Destination, theEntry.Name);
-                                    if (IsInsideDestination(sFileName) && theEntry.Name.ToLower().EndsWith(".exe.config") == false && theEntry.Size > 0 && theEntry.Name != "Paths.ini" && theEntry.Name != "IPD_ClientMode.ini")
+                                    if (IsInsideDestination(sFileName) && theEntry.Name.ToLower().EndsWith(".exe.config") == false && theEntry.Size != 0 && theEntry.Name != "Paths.ini" && theEntry.Name != "IPD_ClientMode.ini")
                                     {
 
                                         int iSize = 2048;
@@ -173,6 +173,7 @@ namespace Auto_Installer
 
                                         try
                                         {
+                                            Directory.CreateDirectory(Path.GetDirectoryName(sFileName));
                                             using (FileStream fsOut = new FileStream(sFileName, FileMode.Create))
                                             {
                                                 while ((iSize = zs.Read(abyData, 0, abyData.Length)) > 0)
@@ -248,7 +249,7 @@ namespace Auto_Installer
                     System.Threading.Thread.Sleep(2500);
                     Process.Start(ProcInfo);
                     
-                    this.Close();
+                    this.BeginInvoke(new MethodInvoker(this.Close));
                 }
                 catch (Exception exp)
                 {
