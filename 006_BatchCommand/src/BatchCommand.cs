@@ -229,7 +229,7 @@ namespace BatchCommand
                     if (this[ItemIndex].m_Weight == this[ItemIndex + 1].m_Weight && this[ItemIndex].m_CanBeGrouped)
                     {
                         // same player... no need to use timestamp but do not affect other players
-                        if (this[ItemIndex].m_CanBeGroupedOnSameXT && (this[ItemIndex].m_MachineID == this[ItemIndex + 1].m_MachineID))
+                        if (this[ItemIndex].m_CanBeGroupedOnSameXT && (this[ItemIndex].m_MachineID == this[ItemIndex + 1].m_MachineID) && this[ItemIndex].CanMergeWith(this[ItemIndex + 1]))
                         {
                             // Only the first item's type is checked before the cast of the next
                             // one. This holds because the subclasses that share a weight here are
@@ -249,8 +249,9 @@ namespace BatchCommand
                         else
                         {
                             // Same weight on a different machine, or on the same machine but
-                            // flagged m_CanBeGroupedOnSameXT = false: the pair stays separate and
-                            // must be synchronized by a shared timestamp instead.
+                            // flagged m_CanBeGroupedOnSameXT = false or with arguments that
+                            // differ: the pair stays separate and must be synchronized by a
+                            // shared timestamp instead.
                             NeedTimeStamp = true;
                         }
                     }
@@ -283,6 +284,7 @@ namespace BatchCommand
                             // No timestamp associated to this element
                             if (this[ItemIndex].m_TimeStamp == null) 
                             {
+                                _TimeStamp = null;
                                 // One timestamp object is created per run of equal weights and
                                 // handed to every item in that run, so all servers get the same
                                 // value. An offset of 0 means the command kind is never
@@ -293,11 +295,9 @@ namespace BatchCommand
                                 {
                                     if (_TimeStamp == null) 
                                         _TimeStamp = new TimeStamp();
-                                    // Reset and FromByte rewrite this shared object. A new object
-                                    // is only created when _TimeStamp is null, so a later run with
-                                    // a nonzero offset overwrites the value already assigned to an
-                                    // earlier run. Keep this in mind before changing the order of
-                                    // items.
+                                    // Reset and FromByte fill this run's own object. _TimeStamp is
+                                    // cleared at the start of every run, so values already
+                                    // assigned to earlier runs are kept.
                                     _TimeStamp.Reset(true);
                                     // The value is the current timecode in IRQ units plus the
                                     // per-command offset in fields. Example: a timecode of 1000
@@ -325,9 +325,8 @@ namespace BatchCommand
                                     this[ItemIndex].m_TimeStamp = _TimeStamp;
                                 }
                             }
-                            // When the offset is 0, _TimeStamp may still hold an earlier run's
-                            // object, and that object is then passed on to the next item of this
-                            // run as well.
+                            // When the offset is 0, _TimeStamp is null, so no timestamp is passed
+                            // on to the next item of this run.
                             if (_TimeStamp != null)
                             {
                                 this[ItemIndex + 1].m_TimeStamp = _TimeStamp;
@@ -602,6 +601,12 @@ namespace BatchCommand
         #region Public methodes                     ---------------------------------------
 
         public abstract void Send(CAVSP.CAVSP _Avsp);
+
+        /// Whether the next item of the same weight on the same XT can be merged into this one
+        internal virtual bool CanMergeWith(BatchCommandItem _Next)
+        {
+            return true;
+        }
         #endregion Public methodes
     }
 
@@ -947,6 +952,13 @@ namespace BatchCommand
 
         #region Public methodes                     ---------------------------------------
 
+        /// Only a Play of the same speed and priority is merged: the merged command has one speed
+        internal override bool CanMergeWith(BatchCommandItem _Next)
+        {
+            BatchCommandPlay next = _Next as BatchCommandPlay;
+            return next != null && next.m_SpeedN == m_SpeedN && next.m_SpeedD == m_SpeedD && next.m_HiPriority == m_HiPriority;
+        }
+
         public override void Send(CAVSP.CAVSP _Avsp)
         {
             try
@@ -1001,10 +1013,10 @@ namespace BatchCommand
         {
             try
             {
-                // This uses the Play weight, so it sorts among Play items and can be merged into
-                // an adjacent Play item on the same machine, or get the Play timestamp. Its own
-                // Send ignores m_TimeStamp.
+                // This uses the Play weight, so it sorts among Play items and can get the Play
+                // timestamp, but it is never merged. Its own Send ignores m_TimeStamp.
                 m_Weight = CommandWeight.BatchCommandPlay;
+                m_CanBeGrouped = false;
                 m_Active = _Active;
             }
             catch (Exception ex)
