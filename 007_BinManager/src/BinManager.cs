@@ -141,13 +141,14 @@ namespace BinManager
 		/// Member of the BinRules ids, startvalidity and endvalidity
 		/// </summary>
 		private Dictionary<int, BinRulesItem> m_ListBinRules = new Dictionary<int, BinRulesItem>();
+		private object m_LockListBinRules = new object();
 		#endregion
 
 		#region Private member
 		/// <summary>
 		/// Refresh bin hierarchy member
 		/// </summary>
-		private static System.Windows.Forms.Timer m_RefreshHierachyChangedTimer;
+		private System.Windows.Forms.Timer m_RefreshHierachyChangedTimer;
 
 		/// <summary>
 		/// User manager
@@ -2182,13 +2183,16 @@ namespace BinManager
 
 			try
 			{
-				if (m_ListBinRules == null)
+				lock (m_LockListBinRules)
 				{
-					m_ListBinRules = new Dictionary<int, BinRulesItem>();
-				}
-				else
-				{
-					m_ListBinRules.Clear();
+					if (m_ListBinRules == null)
+					{
+						m_ListBinRules = new Dictionary<int, BinRulesItem>();
+					}
+					else
+					{
+						m_ListBinRules.Clear();
+					}
 				}
 
 				currentDate = GetBinRulesRelevantDate();
@@ -2202,12 +2206,15 @@ namespace BinManager
 				{
 					while (myReader.Read())
 					{
-						m_ListBinRules.Add(
-							myReader.GetInt32(0),
-							new BinRulesItem(myReader.GetDateTime(1),
-											 myReader.GetDateTime(2),
-											 (eBinRulesFilter)myReader.GetByte(3),
-											 (eBinRulesFilter)myReader.GetByte(4)));
+						lock (m_LockListBinRules)
+						{
+							m_ListBinRules.Add(
+								myReader.GetInt32(0),
+								new BinRulesItem(myReader.GetDateTime(1),
+												 myReader.GetDateTime(2),
+												 (eBinRulesFilter)myReader.GetByte(3),
+												 (eBinRulesFilter)myReader.GetByte(4)));
+						}
 					}
 				}
 
@@ -2253,9 +2260,12 @@ namespace BinManager
 
 			try
 			{
-				if (m_ListBinRules.ContainsKey(_BinID))
+				lock (m_LockListBinRules)
 				{
-					rulesEntry = m_ListBinRules[_BinID];
+					if (m_ListBinRules.ContainsKey(_BinID))
+					{
+						rulesEntry = m_ListBinRules[_BinID];
+					}
 				}
 			}
 			catch (Exception ex)
@@ -2395,7 +2405,7 @@ namespace BinManager
 						brItem = ExistBinRules(_BinID);
 						PrivateDeleteRules(_BinID);
 
-						if (brItem.PostProcess != eBinRulesFilter.NONE)
+						if (brItem != null && brItem.PostProcess != eBinRulesFilter.NONE)
 						{
 							m_IPD_Connection.pAVSP.IpClientBinNotify.BroadCastBinRulesUpdated(_BinID,
 																							eBinRulesFilter.NONE,
@@ -2950,13 +2960,13 @@ namespace BinManager
 				//The status of the asset is not Complete and Imported so we have to write PENDING in DB
 				if (bWritePending)
 				{
-					sqlQuery = "UPDATE BinElem SET PostProcessStatus = @1 WHERE BinID = @2 AND ElemID IN " + strIN;
-					ipRemoteDb.Update(out nbRowAffected, sqlQuery, (byte)eBinRulesFilter.PENDING, _BinID);
+					sqlQuery = "UPDATE BinElem SET PostProcessStatus = @1 WHERE BinID = @2 AND BinElem.ElemType = @3 AND ElemID IN " + strIN;
+					ipRemoteDb.Update(out nbRowAffected, sqlQuery, (byte)eBinRulesFilter.PENDING, _BinID, _Type);
 				}
 				else //Do the treatment
 				{
-					sqlQuery = "UPDATE BinElem SET PostProcessStatus = @1 WHERE BinID = @2 AND ElemID IN " + strIN;
-					ipRemoteDb.Update(out nbRowAffected, sqlQuery, (byte)eBinRulesFilter.DONE, _BinID);
+					sqlQuery = "UPDATE BinElem SET PostProcessStatus = @1 WHERE BinID = @2 AND BinElem.ElemType = @3 AND ElemID IN " + strIN;
+					ipRemoteDb.Update(out nbRowAffected, sqlQuery, (byte)eBinRulesFilter.DONE, _BinID, _Type);
 
 					lock (m_lockListBinTreatmentRequest)
 					{
@@ -4257,7 +4267,8 @@ namespace BinManager
 			{
 				if (listIDs.Length > 0)
 				{
-					strquery1 = "SELECT Guid ";
+					Dictionary<int, Guid> myGuidByID = new Dictionary<int, Guid>();
+					strquery1 = "SELECT ID, Guid ";
 					switch (_type)
 					{
 						case BinElemType.TYPE_BINELEM_ASSET:
@@ -4288,17 +4299,18 @@ namespace BinManager
 
 						while (myReader.Read())
 						{
-							myGuidList.Add(myReader.GetGuid(0));
+							myGuidByID[myReader.GetInt32(0)] = myReader.GetGuid(1);
 						}
 					}
 
-					if (myGuidList.Count == listIDs.Length)
-					{
-						myGuidTab = new Guid[myGuidList.Count];
+					myGuidTab = new Guid[listIDs.Length];
 
-						for (int i = 0; i < myGuidList.Count; i++)
+					for (int i = 0; i < listIDs.Length; i++)
+					{
+						Guid foundGuid;
+						if (myGuidByID.TryGetValue(listIDs[i], out foundGuid))
 						{
-							myGuidTab[i] = myGuidList[i];
+							myGuidTab[i] = foundGuid;
 						}
 					}
 				}
@@ -4555,14 +4567,17 @@ namespace BinManager
 						validityFrom = (DateTime)((object[])((object[])data.objParameters)[1])[3];
 						validityTo = (DateTime)((object[])((object[])data.objParameters)[1])[4];
 
-						if (m_ListBinRules.ContainsKey(nBinID))
+						lock (m_LockListBinRules)
 						{
-							m_ListBinRules.Remove(nBinID);
-						}
+							if (m_ListBinRules.ContainsKey(nBinID))
+							{
+								m_ListBinRules.Remove(nBinID);
+							}
 
-						if (validityTo >= GetBinRulesRelevantDate())
-						{
-							m_ListBinRules.Add(nBinID, new BinRulesItem(validityFrom, validityTo, isPostProcess, isFilter));
+							if (validityTo >= GetBinRulesRelevantDate())
+							{
+								m_ListBinRules.Add(nBinID, new BinRulesItem(validityFrom, validityTo, isPostProcess, isFilter));
+							}
 						}
 
 						bNewdata=true;
@@ -4571,9 +4586,12 @@ namespace BinManager
 					case (byte)eBinNotifyID.eBinNotifyID__BinRuleDeleted:
 						nBinID = (int)((object[])((object[])data.objParameters)[1])[0];
 
-						if (m_ListBinRules.ContainsKey(nBinID))
+						lock (m_LockListBinRules)
 						{
-							m_ListBinRules.Remove(nBinID);
+							if (m_ListBinRules.ContainsKey(nBinID))
+							{
+								m_ListBinRules.Remove(nBinID);
+							}
 						}
 
 						bNewdata = true;
@@ -5451,7 +5469,7 @@ namespace BinManager
 					ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("PerformBinRulesAssetItem", m_LogType);
 					ipRemoteDb.Select(ref myReader, sqlSelect.ToString());
 
-					if (myReader.Read())
+					while (myReader.Read())
 					{
 						assetid = 0;
 						assetName = string.Empty;
