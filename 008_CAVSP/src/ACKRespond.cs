@@ -57,18 +57,20 @@ namespace CAVSP
         public bool DataReceived(CDataBufferIn _CDataBufferIn)
         {
 
+            EventHandler handler = eEvent_DataReceived;
+
             // With no subscribers the acknowledgement is dropped, and true is still returned.
-            if (eEvent_DataReceived == null)
+            if (handler == null)
                 return true;
 
             // Notifier toutes les instances externes
-            if (eEvent_DataReceived != null)
+            if (handler != null)
             {
                 byte cCommande = _CDataBufferIn.Commande;
 
                 // The ticket and timestamp from the incoming buffer are passed on unchanged to
                 // subscribers.
-                eEvent_DataReceived(this,new CEventData(cCommande,new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket)));
+                handler(this,new CEventData(cCommande,new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket)));
                 return true;
             };
             return true;
