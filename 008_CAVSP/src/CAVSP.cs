@@ -966,6 +966,7 @@ namespace CAVSP
         static private int m_NbrInstance = 0;
 
         static public List<CAVSP> s_Instances = new List<CAVSP>();
+        static private CAVSP s_FirstInstance;
         static private CArrayFieldSelectorCommandSend m_aFieldSelectorCommandSend;
         static private CIpRemoteCom.CIpRemoteCom m_CIpRemoteCom;
 
@@ -977,6 +978,7 @@ namespace CAVSP
         /// Tickets start at 1 and are shared by every instance through this static counter.
         /// </summary>
         static private uint m_Ticket = 1;
+        static private object s_TicketLock = new object();
 
         static private int m_LostCommandByTimeOut;
         static private int m_LostCommandByReusing;
@@ -1047,6 +1049,7 @@ namespace CAVSP
 
             if (m_NbrInstance == 1)
             {
+                s_FirstInstance = this;
                 m_CurrentVersionAVSP = m_CurrentVersion;
                 m_CurrentVersionApp = VersionApp;
 
@@ -1150,10 +1153,6 @@ namespace CAVSP
                 m_LostCommandByTimeOut = 0;
                 m_LostCommandByReusing = 0;
 
-                // Auto-connect starts before the MAC address lookup, so an open-port request that
-                // arrives early is answered with the placeholder MAC.
-                StartAutoConnect();
-
                 m_MACAddress = "00.00.00.00.00";
                 m_query = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration");
                 m_queryCollection = m_query.Get();
@@ -1161,18 +1160,27 @@ namespace CAVSP
                 // If no adapter reports one, the placeholder text is kept.
                 foreach (ManagementObject mo in m_queryCollection)
                 {
-                    if (mo["MacAddress"] != null)
+                    using (mo)
                     {
-                        m_MACAddress = mo["MacAddress"].ToString();
-                        break;
+                        if (mo["MacAddress"] != null)
+                        {
+                            m_MACAddress = mo["MacAddress"].ToString();
+                            break;
+                        }
                     }
                 }
+                m_queryCollection.Dispose();
+                m_query.Dispose();
+
+                // Auto-connect starts after the MAC address lookup, so an open-port request is
+                // answered with the real MAC.
+                StartAutoConnect();
 
                 m_ThreadLaunchEvent = new Thread(new ThreadStart(SendEvent), 10240);
                 m_ThreadLaunchEvent.Start();
 
-                // Only the first instance registers with the monitor, yet the last one to be
-                // disposed unregisters itself, which may be a different object.
+                // Only the first instance registers with the monitor, and it is that instance
+                // which is unregistered when the last one is disposed.
                 MonitorManager.Instance.RegisterMe(this);
             }
 
@@ -1202,11 +1210,11 @@ namespace CAVSP
                 {
                     try
                     {
-                        m_CIpRemoteCom.Event_ConnectionIsOpenned -= new EventHandler(Receive_ConnectionIsOpenned);
-                        m_CIpRemoteCom.Event_ConnectionClosed -= new EventHandler(Receive_ConnectionClosed);
-                        m_CIpRemoteCom.Event_AVSPConnectionChanged -= new EventHandler(Receive_AVSPConnectionChanged);
-                        m_CIpRemoteCom.r_CDataBufferInQueue.EventEnqueue -= new EventHandler(OnrCDataBufferInEnqueue);
-                        SystemCommand.Event_DataReceived -= new EventHandler(Receive_SystemCommand);
+                        m_CIpRemoteCom.Event_ConnectionIsOpenned -= new EventHandler(s_FirstInstance.Receive_ConnectionIsOpenned);
+                        m_CIpRemoteCom.Event_ConnectionClosed -= new EventHandler(s_FirstInstance.Receive_ConnectionClosed);
+                        m_CIpRemoteCom.Event_AVSPConnectionChanged -= new EventHandler(s_FirstInstance.Receive_AVSPConnectionChanged);
+                        m_CIpRemoteCom.r_CDataBufferInQueue.EventEnqueue -= new EventHandler(s_FirstInstance.OnrCDataBufferInEnqueue);
+                        SystemCommand.Event_DataReceived -= new EventHandler(s_FirstInstance.Receive_SystemCommand);
                     }
                     catch (Exception ex)
                     {
@@ -1235,7 +1243,7 @@ namespace CAVSP
                     }
                     catch (Exception e) { CLog.Log.AddException(m_LogType, e); }
 
-                    MonitorManager.Instance.UnRegisterMe(this);
+                    MonitorManager.Instance.UnRegisterMe(s_FirstInstance);
                 }
             }
         }
@@ -2014,11 +2022,14 @@ namespace CAVSP
             try
             {
                 // The ticket wraps from uint.MaxValue back to 1, so 0 is never handed out as a
-                // normal ticket. Here 0 is only returned on an exception. The increment is not
-                // locked, so two callers at once can receive the same ticket.
-                if (m_Ticket >= uint.MaxValue)
-                    m_Ticket = 1;
-                return (m_Ticket++);
+                // normal ticket. Here 0 is only returned on an exception. The increment is
+                // locked, so two callers at once cannot receive the same ticket.
+                lock (s_TicketLock)
+                {
+                    if (m_Ticket >= uint.MaxValue)
+                        m_Ticket = 1;
+                    return (m_Ticket++);
+                }
             }
             catch (Exception e) { CLog.Log.AddException(m_LogType, e); return (0); }
         }
@@ -2039,20 +2050,22 @@ namespace CAVSP
                     {
                         if ((now - ((CInfoFieldSelectorCommandSend)aFieldSelectorCommandSend[i]).Now) > TimeSpan.FromMilliseconds(5000))
                         {
-                            // RemoveAt moves the following entries down, and i is not moved back.
-                            // As a result, the entry that comes right after a removed one is not
-                            // checked in this pass.
+                            // RemoveAt moves the following entries down, so i is moved back and
+                            // the entry that comes right after a removed one is still checked.
+                            CInfoFieldSelectorCommandSend removed = (CInfoFieldSelectorCommandSend)aFieldSelectorCommandSend[i];
                             aFieldSelectorCommandSend.RemoveAt(i);
+                            i--;
                             m_LostCommandByTimeOut++;
                             toRemove = true;
-                            // This message prints the family and machine of the new command, not
-                            // of the entry that timed out.
-                            CLog.Log.AddError(m_LogType, "Remove Field Selector because of TimeOut command with  for Famille " + _InfoFieldSelectorCommandSend.FamilleNum + " On Machine " + _InfoFieldSelectorCommandSend.MachineID);
+                            // This message prints the family and machine of the entry that timed
+                            // out.
+                            CLog.Log.AddError(m_LogType, "Remove Field Selector because of TimeOut command with  for Famille " + removed.FamilleNum + " On Machine " + removed.MachineID);
                         }
                         else if (((CInfoFieldSelectorCommandSend)aFieldSelectorCommandSend[i]).MachineID == _InfoFieldSelectorCommandSend.MachineID && ((CInfoFieldSelectorCommandSend)aFieldSelectorCommandSend[i]).ApplicationID == _InfoFieldSelectorCommandSend.ApplicationID &&
                         ((CInfoFieldSelectorCommandSend)aFieldSelectorCommandSend[i]).Ticket == _InfoFieldSelectorCommandSend.Ticket && ((CInfoFieldSelectorCommandSend)aFieldSelectorCommandSend[i]).FamilleNum == _InfoFieldSelectorCommandSend.FamilleNum)
                         {
                             aFieldSelectorCommandSend.RemoveAt(i);
+                            i--;
                             m_LostCommandByReusing++;
                             toRemove = true;
                             CLog.Log.AddError(m_LogType, "Remove Field Selector because of ReUsing command with  for Famille " + _InfoFieldSelectorCommandSend.FamilleNum + " On Machine " + _InfoFieldSelectorCommandSend.MachineID);
@@ -2106,11 +2119,11 @@ namespace CAVSP
             {
                 // The ping log is cleared before each ping, so PingList shows only the traffic
                 // since the last ping started.
-                PingList.Clear();
+                lock (m_PingList) PingList.Clear();
                 m_SystemCommand.PingAsk(_MachineID, _ApplicationID, out ticket);
                 MonitoringManager.MonitorManager.Instance.SendMessage(this, "Send Ping on " + _MachineID + " - " + _ApplicationID + " with ticket " + ticket);
                 CLog.Log.AddLog(m_LogType, "Send Ping from " + _MachineID + " - " + _ApplicationID + " on ticket " + ticket);
-                PingList.Add("Send Ping on " + _MachineID + " - " + _ApplicationID + " on ticket " + ticket + " at time " + DateTime.Now);
+                lock (m_PingList) PingList.Add("Send Ping on " + _MachineID + " - " + _ApplicationID + " on ticket " + ticket + " at time " + DateTime.Now);
                 return (ping);
             }
             catch (Exception e)
@@ -2127,11 +2140,11 @@ namespace CAVSP
 
             try
             {
-                PingList.Clear();
+                lock (m_PingList) PingList.Clear();
                 m_SystemCommand.PingLSMAsk(_MachineID, _ApplicationID, out ticket);
                 MonitoringManager.MonitorManager.Instance.SendMessage(this, "Sending Ping LSM on " + _MachineID + " - " + _ApplicationID + " with ticket " + ticket);
                 CLog.Log.AddLog(m_LogType, "Send Ping LSM from " + _MachineID + " - " + _ApplicationID + " on ticket " + ticket);
-                PingList.Add("Send Ping LSM on " + _MachineID + " - " + _ApplicationID + " on ticket " + ticket);
+                lock (m_PingList) PingList.Add("Send Ping LSM on " + _MachineID + " - " + _ApplicationID + " on ticket " + ticket);
                 return (ping);
             }
             catch (Exception e)
@@ -2187,10 +2200,9 @@ namespace CAVSP
                     if (info != null)
                     {
                         // The serial number may come zero-padded and is cut at the first NUL. A
-                        // NUL at index 0 leaves the string unchanged, because only a positive
-                        // index truncates.
+                        // NUL at index 0 leaves an empty string.
                         int textsize = ResponseSerialNum.IndexOf('\0');
-                        if (textsize > 0)
+                        if (textsize >= 0)
                             ResponseSerialNum = ResponseSerialNum.Substring(0, textsize);
                         info.IntStatus = Status.ApplicationStatus.Is_Available_willbechecked;
                         info.Name = ResponseName;
@@ -2213,14 +2225,14 @@ namespace CAVSP
                     if (!ReceivePing(_Ticket))
                         MonitoringManager.MonitorManager.Instance.SendMessage(this, "Ask Ping on " + _MachineID + " - " + _ApplicationID.ToString() + " with ticket " + _Ticket);
                     CLog.Log.AddLog(m_LogType, "Ask Ping from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket);
-                    PingList.Add("Ask Ping on " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket + " at time " + DateTime.Now);
+                    lock (m_PingList) PingList.Add("Ask Ping on " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket + " at time " + DateTime.Now);
                 }
                 else if (Commande == 4)
                 {
                     if (!ReceivePing(_Ticket))
                         MonitoringManager.MonitorManager.Instance.SendMessage(this, "Receive Ping on " + _MachineID + " - " + _ApplicationID.ToString() + " with ticket " + _Ticket);
                     CLog.Log.AddLog(m_LogType, "Receive Ping from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket);
-                    PingList.Add("Receive Ping from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket + " at time " + DateTime.Now);
+                    lock (m_PingList) PingList.Add("Receive Ping from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket + " at time " + DateTime.Now);
                 }
                 else if (Commande == 6)
                 {
@@ -2228,14 +2240,14 @@ namespace CAVSP
                     if (!ReceivePing(_Ticket))
                         MonitoringManager.MonitorManager.Instance.SendMessage(this, "Ask Ping LSM on " + _MachineID + " - " + _ApplicationID.ToString() + " with ticket " + _Ticket);
                     CLog.Log.AddLog(m_LogType, "Ask Ping LSM from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket);
-                    PingList.Add("Ask Ping LSM from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket + " at time " + DateTime.Now);
+                    lock (m_PingList) PingList.Add("Ask Ping LSM from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket + " at time " + DateTime.Now);
                 }
                 else if (Commande == 7)
                 {
                     if (!ReceivePing(_Ticket))
                         MonitoringManager.MonitorManager.Instance.SendMessage(this, "Receive Ping LSM on " + _MachineID + " - " + _ApplicationID.ToString() + " with ticket " + _Ticket);
                     CLog.Log.AddLog(m_LogType, "Receive Ping LSM from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket);
-                    PingList.Add("Receive Ping LSM from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket + " at time " + DateTime.Now);
+                    lock (m_PingList) PingList.Add("Receive Ping LSM from " + _MachineID + " - " + _ApplicationID + " on ticket " + _Ticket + " at time " + DateTime.Now);
                 }
             }
             catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
@@ -2382,8 +2394,8 @@ namespace CAVSP
                         case 3:
                             {
                                 m_AvspDebugLevel = 99;
-                                AvspDebugMessage.Clear();
-                                AvspDebugMessageAllFamilly.Clear();
+                                lock (AvspDebugMessage) AvspDebugMessage.Clear();
+                                lock (AvspDebugMessageAllFamilly) AvspDebugMessageAllFamilly.Clear();
                                 break;
                             }
                     }

@@ -48,7 +48,7 @@ namespace System.Management
         public ManagementPath Path { get; set; }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> m_Properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
@@ -92,17 +92,20 @@ namespace System.Management
                 throw new ManagementException("Not found: " + propertyName);
             return value;
         }
+
+        public void Dispose() { }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> m_Objects;
         internal ManagementObjectCollection(List<ManagementObject> objects) { m_Objects = objects; }
         public int Count { get { return m_Objects.Count; } }
         public IEnumerator GetEnumerator() { return m_Objects.GetEnumerator(); }
+        public void Dispose() { }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private static readonly Regex s_Query = new Regex(
             @"^\s*SELECT\s+\*\s+FROM\s+(?<class>\w+)(\s+WHERE\s+(?<prop>\w+)\s+LIKE\s+'(?<pattern>[^']*)')?\s*$",
@@ -111,6 +114,8 @@ namespace System.Management
         public ManagementObjectSearcher(string queryString) { QueryString = queryString; }
         public string QueryString { get; private set; }
         public ManagementScope Scope { get; set; }
+
+        public void Dispose() { }
 
         public ManagementObjectCollection Get()
         {
