@@ -84,9 +84,10 @@ namespace CAVSP {
 
 			// The subscriber check is repeated because a handler may unsubscribe while decoding
 			// runs; a null delegate here also sends a good decode to the error path.
-			if (eEvent_DataReceived != null &&
+			EventHandler handler = eEvent_DataReceived;
+			if (handler != null &&
 			    returnCode == TorvoLinReturnCode.General.Default.OK) {
-				eEvent_DataReceived(this,
+				handler(this,
 					new RenlaNix.CEventData(
 					_CDataBufferIn.Commande,
 					new Object[] {
@@ -103,11 +104,12 @@ namespace CAVSP {
 					);
 				return true;
 			} else {
-				if (eEvent_DataReceivedError != null) {
+				EventHandler errorHandler = eEvent_DataReceivedError;
+				if (errorHandler != null) {
 					// The error event carries the failing return code in place of the decoded
 					// arguments.
 					args = new Object[1] { returnCode };
-					eEvent_DataReceivedError(this,
+					errorHandler(this,
 						new RenlaNix.CEventData(
 						_CDataBufferIn.Commande,
 						new Object[] {
@@ -286,9 +288,10 @@ namespace CAVSP {
 				}
 			}
 
-			if (eEvent_DataReceived != null &&
+			EventHandler handler = eEvent_DataReceived;
+			if (handler != null &&
 			    returnCode == TorvoLinReturnCode.General.Default.OK) {
-				eEvent_DataReceived(this,
+				handler(this,
 					new RenlaNix.CEventData(
 					_CDataBufferIn.Commande,
 					new Object[] {
@@ -305,9 +308,10 @@ namespace CAVSP {
 					);
 				return true;
 			} else {
-				if (eEvent_DataReceivedError != null) {
+				EventHandler errorHandler = eEvent_DataReceivedError;
+				if (errorHandler != null) {
 					args = new Object[1] { returnCode };
-					eEvent_DataReceivedError(this,
+					errorHandler(this,
 						new RenlaNix.CEventData(
 						_CDataBufferIn.Commande,
 						new Object[] {
