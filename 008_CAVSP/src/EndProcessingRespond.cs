@@ -64,13 +64,14 @@ namespace CAVSP
 			if (eEvent_DataReceived == null)
 				return		true;
 
-			if (eEvent_DataReceived != null)
+			EventHandler handler = eEvent_DataReceived;
+			if (handler != null)
 			{
 				
 				byte	cmd = _CDataBufferIn.Commande;
 				// The handler is read without taking s_ObjectLock, so a listener removed just
 				// after the null check may still be called once.
-				eEvent_DataReceived(this, new  CEventData((int)cmd, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket)));
+				handler(this, new  CEventData((int)cmd, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket)));
 				return	true;
 			}
 			return	true;
