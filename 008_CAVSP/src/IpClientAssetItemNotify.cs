@@ -256,12 +256,13 @@ namespace CAVSP
             }
             // The listener is checked again because a handler may have been removed while the
             // frame was being decoded.
-            if ((eEvent_DataReceived != null) &&
+            EventHandler dataHandler = eEvent_DataReceived;
+            if ((dataHandler != null) &&
                         (enTorbetorCode == TorvoLinReturnCode.General.Default.OK))
             {
                 // The listener receives the command, the sender identity (machine, application,
                 // timestamp, ticket) and the decoded field array in wire order.
-                eEvent_DataReceived(this, new CEventData(_CDataBufferIn.Commande, 
+                dataHandler(this, new CEventData(_CDataBufferIn.Commande, 
                                         new CMsgInfo(_CDataBufferIn.MachineID,
                                                         _CDataBufferIn.ApplicationID,
                                                         _CDataBufferIn.HasTimeStamp,
@@ -272,10 +273,11 @@ namespace CAVSP
             }
             // When the decode fails, the partial result is discarded and replaced by a one-element
             // array holding only the failure code.
-            if (eEvent_DataReceivedError != null)
+            EventHandler errorHandler = eEvent_DataReceivedError;
+            if (errorHandler != null)
             {
                 robExtractResult = new object[1] { enTorbetorCode };
-                eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande, 
+                errorHandler(this, new CEventData(_CDataBufferIn.Commande, 
                                         new CMsgInfo(_CDataBufferIn.MachineID,
                                                         _CDataBufferIn.ApplicationID,
                                                         _CDataBufferIn.HasTimeStamp,
@@ -476,6 +478,10 @@ namespace CAVSP
                 // GetAssetItemInformation fills the operation origin and source clip item id.
                 // Until then they keep UNSPECIFIED and -1.
                 AssetItem.GetAssetItemInformation(_AssetItemID, out enOperationType, out iSourceClipItemId);
+                CClipSummaryTrsfrt pCClipInfo = new CClipSummaryTrsfrt();
+                pCClipInfo.IPClipID.Value = _AssetItemID;
+                MakeFrame_CMD_ASSETITEM_CREATED_V1(out arParam, _AssetItemID, _IPNumOpDB,
+                                                                _AssetItemInfos, _UserID, _AssetID, enOperationType, iSourceClipItemId, pCClipInfo);
 
                 enTorbetorCode = Encode(true, arParam, out robDataToSend);
                 if (enTorbetorCode == TorvoLinReturnCode.General.Default.OK)
