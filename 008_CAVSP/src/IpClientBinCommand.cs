@@ -132,20 +132,22 @@ namespace CAVSP
 
 			// Listeners get the decoded array as their parameters; the same header fields as the
 			// buffer are passed along.
-			if (eEvent_DataReceived != null && CReturnCode == TorvoLinReturnCode.General.Default.OK)
+			EventHandler dataReceivedHandler = eEvent_DataReceived;
+			if (dataReceivedHandler != null && CReturnCode == TorvoLinReturnCode.General.Default.OK)
 			{
-				eEvent_DataReceived(this, new  CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+				dataReceivedHandler(this, new  CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
 				return	true;
 			}
 			
 			// Only the return code reaches error listeners, as a one-element parameter array. The
 			// method returns false whether or not anyone is listening.
-			if (eEvent_DataReceivedError != null)
+			EventHandler errorHandler = eEvent_DataReceivedError;
+			if (errorHandler != null)
 			{
 				// En cas d’erreur on retourne le code erreur à l’utilisateur
 				rParam = new object[1];
 				rParam[0] = CReturnCode;
-				eEvent_DataReceivedError(this, new  CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+				errorHandler(this, new  CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
 			}
 			
 			return	false;
