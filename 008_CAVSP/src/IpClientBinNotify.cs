@@ -191,25 +191,27 @@ namespace CAVSP
 			// bd is checked again here so that a handler removed during decoding is not invoked
 			// through a null delegate. Event data layout: [0] sender info from the buffer, [1] the
 			// decoded field array.
-			if (bd != null && eCode == General.Default.OK)
+			EventHandler dataHandler = bd;
+			if (dataHandler != null && eCode == General.Default.OK)
 			{
 				object[] tabEventData = new object[2];
 				tabEventData[0] = new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket);
 				tabEventData[1] = tabData;
-				bd(this, new CEventData((int)_CDataBufferIn.Commande, tabEventData));
+				dataHandler(this, new CEventData((int)_CDataBufferIn.Commande, tabEventData));
 				return true;
 			}
 
 			// Same layout as the data event, but [1] holds a single-element array with the failure
 			// code. False is returned whether or not an error handler exists.
-			if (be != null)
+			EventHandler errorHandler = be;
+			if (errorHandler != null)
 			{
 				tabData = new object[1];
 				tabData[0] = eCode;
 				object[] tabEventData = new object[2];
 				tabEventData[0] = new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket);
 				tabEventData[1] = tabData;
-				be(this, new CEventData((int)_CDataBufferIn.Commande, tabEventData));
+				errorHandler(this, new CEventData((int)_CDataBufferIn.Commande, tabEventData));
 			}
 
 			return false;
