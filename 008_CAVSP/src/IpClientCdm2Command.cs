@@ -196,10 +196,12 @@ namespace CAVSP
 
 			// The subscriber check is repeated because a handler may have been removed since the
 			// first check.
-			if ((eEvent_DataReceived != null) && (ret == TorvoLinReturnCode.General.Default.OK))
+			EventHandler dataHandler = eEvent_DataReceived;
+			EventHandler errorHandler = eEvent_DataReceivedError;
+			if ((dataHandler != null) && (ret == TorvoLinReturnCode.General.Default.OK))
 			{
 				// event graphique
-				eEvent_DataReceived(this, new RenlaNix.CEventData((int)bufferIn.Commande, new Object[] {
+				dataHandler(this, new RenlaNix.CEventData((int)bufferIn.Commande, new Object[] {
 																						new CMsgInfo(
                                                                                             bufferIn.MachineID,
 																							bufferIn.ApplicationID,
@@ -211,13 +213,13 @@ namespace CAVSP
 				// field array.
 				return true;
 			}
-			else if (eEvent_DataReceivedError != null) // erreur
+			else if (errorHandler != null) // erreur
 			{
 				// On error the payload is a one-element array holding only the return code, in
 				// place of the decoded fields.
 				pFrame = new object[1];
 				pFrame[0] = ret;
-				eEvent_DataReceivedError(this, new RenlaNix.CEventData((int)bufferIn.Commande, new Object[] {
+				errorHandler(this, new RenlaNix.CEventData((int)bufferIn.Commande, new Object[] {
 																						 new CMsgInfo(
 																							bufferIn.MachineID,
 																							bufferIn.ApplicationID,
