@@ -117,24 +117,26 @@ namespace CAVSP
       }
 
       // in case on none errors (CCode == TorvoLinReturnCode.OK) send the event
-      if (IpClientCdm2Notify.eEvent_DataReceived != null && code == TorvoLinReturnCode.General.Default.OK)
+      EventHandler dataReceived = IpClientCdm2Notify.eEvent_DataReceived;
+      if (dataReceived != null && code == TorvoLinReturnCode.General.Default.OK)
       {
         // The event carries the unmasked Commande, so handlers still see bit 0x80 if it was set.
         // Params keeps the order decoded above.
-        IpClientCdm2Notify.eEvent_DataReceived(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), Params));
+        dataReceived(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), Params));
 
         return true;
       }
 
       // else send an error event
-      if (IpClientCdm2Notify.eEvent_DataReceivedError != null)
+      EventHandler dataReceivedError = IpClientCdm2Notify.eEvent_DataReceivedError;
+      if (dataReceivedError != null)
       {
         // The error event's Params holds only the return code, not the decoded fields.
         Params = new object[1];
 
         Params[0] = code;
 
-        IpClientCdm2Notify.eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), Params));
+        dataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), Params));
       }
       // False is returned whether or not an error handler is subscribed.
       return false;
