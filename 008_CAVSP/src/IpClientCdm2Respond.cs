@@ -111,24 +111,26 @@ namespace CAVSP
 			}
 
 			// in case on none errors (CCode == TorvoLinReturnCode.OK) send the event
-            if (IpClientCdm2Respond.eEvent_DataReceived != null && code == TorvoLinReturnCode.General.Default.OK)
+            EventHandler dataReceivedHandler = IpClientCdm2Respond.eEvent_DataReceived;
+            if (dataReceivedHandler != null && code == TorvoLinReturnCode.General.Default.OK)
 			{
                 // Handlers receive the raw Commande, including bit 0x80, plus the timestamp
                 // information from the buffer header.
-                IpClientCdm2Respond.eEvent_DataReceived(this, new CEventData(bufferIn.Commande, new CMsgInfo(bufferIn.MachineID, bufferIn.ApplicationID, bufferIn.HasTimeStamp, bufferIn.TimeStampValue, bufferIn.Ticket), Params));
+                dataReceivedHandler(this, new CEventData(bufferIn.Commande, new CMsgInfo(bufferIn.MachineID, bufferIn.ApplicationID, bufferIn.HasTimeStamp, bufferIn.TimeStampValue, bufferIn.Ticket), Params));
 
 				return true;
 			}
 
 			// else send an error event
-            if (IpClientCdm2Respond.eEvent_DataReceivedError != null)
+            EventHandler dataReceivedErrorHandler = IpClientCdm2Respond.eEvent_DataReceivedError;
+            if (dataReceivedErrorHandler != null)
 			{
 				// The error event carries only the return code.
 				Params = new object[1];
 
 				Params[0] = code;
 
-                IpClientCdm2Respond.eEvent_DataReceivedError(this, new CEventData(bufferIn.Commande, new CMsgInfo(bufferIn.MachineID, bufferIn.ApplicationID, bufferIn.HasTimeStamp, bufferIn.TimeStampValue, bufferIn.Ticket), Params));
+                dataReceivedErrorHandler(this, new CEventData(bufferIn.Commande, new CMsgInfo(bufferIn.MachineID, bufferIn.ApplicationID, bufferIn.HasTimeStamp, bufferIn.TimeStampValue, bufferIn.Ticket), Params));
 			}
 			return false;
 		}
