@@ -82,9 +82,10 @@ namespace CAVSP
 					break;
 			}
 			//seul cas où on sait que l'appel a reussi
-			if(eEvent_DataReceived != null && Code == TorvoLinReturnCode.General.Default.OK)
+			EventHandler handlerDataReceived = eEvent_DataReceived;
+			if(handlerDataReceived != null && Code == TorvoLinReturnCode.General.Default.OK)
 			{
-				eEvent_DataReceived(this, 
+				handlerDataReceived(this, 
 					new CEventData(_CDataBufferIn.Commande,
 							new object[] {
 								new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID,
@@ -97,13 +98,14 @@ namespace CAVSP
 			}
 
 			//cas non traité par le CAVSP enfant ou cas d'erreur
-			if(eEvent_DataReceivedError != null)
+			EventHandler handlerError = eEvent_DataReceivedError;
+			if(handlerError != null)
 			{
 				// The error handler receives only the return code in Param, never the partly
 				// decoded fields.
 				Param = new object[1];
 				Param[0] = Code;
-				eEvent_DataReceivedError(this,
+				handlerError(this,
 					new CEventData(_CDataBufferIn.Commande,
 							new object[] {
 								new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID,
