@@ -127,9 +127,10 @@ namespace CAVSP
 					break;
 			}
 			//seul cas où on sait que l'appel a reussi
-			if(eEvent_DataReceived != null && Code == TorvoLinReturnCode.General.Default.OK)
+			EventHandler handlerReceived = eEvent_DataReceived;
+			if(handlerReceived != null && Code == TorvoLinReturnCode.General.Default.OK)
 			{
-				eEvent_DataReceived(this, 
+				handlerReceived(this, 
 					new CEventData(_CDataBufferIn.Commande,
 							new object[] {
 								new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID,
@@ -140,11 +141,12 @@ namespace CAVSP
 			}
 
 			//cas non traité par le CAVSP enfant ou cas d'erreur
-			if(eEvent_DataReceivedError != null)
+			EventHandler handlerError = eEvent_DataReceivedError;
+			if(handlerError != null)
 			{
 				Param = new object[1];
 				Param[0] = Code;
-				eEvent_DataReceivedError(this,
+				handlerError(this,
 					new CEventData(_CDataBufferIn.Commande,
 							new object[] {
 								new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID,
