@@ -133,23 +133,25 @@ namespace CAVSP
                     break;
             }
 
-            if ((eEvent_DataReceived != null) && (eReturnCode == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK))
+            System.EventHandler dataReceivedHandler = eEvent_DataReceived;
+            if ((dataReceivedHandler != null) && (eReturnCode == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK))
             {
                 // Subscribers receive the raw command byte, the sender details and the decoded
                 // field array.
-                eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), parametres));
+                dataReceivedHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), parametres));
                 return true;
             }
             else
             {
-                if (eEvent_DataReceivedError != null)
+                System.EventHandler dataReceivedErrorHandler = eEvent_DataReceivedError;
+                if (dataReceivedErrorHandler != null)
                 {
                     // On failure the payload is replaced by a single element holding the return
                     // code.
                     parametres = new object[1];
                     parametres[0] = eReturnCode;
 
-                    eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), parametres));
+                    dataReceivedErrorHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), parametres));
                 }
             }
             return false;
