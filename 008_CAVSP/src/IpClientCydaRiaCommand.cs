@@ -182,12 +182,13 @@ namespace CAVSP
                         break;
                     }
             }
-            // The listener is checked again because it can be unsubscribed on another thread after
-            // the first check.
-            if (null != s_DataReceived
+            // The listener is read again into a local because it can be unsubscribed on another
+            // thread after the first check.
+            System.EventHandler dataReceivedHandler = s_DataReceived;
+            if (null != dataReceivedHandler
                 && TorvoLinReturnCode.General.Default.OK == returnedData)
             {
-                s_DataReceived(this,
+                dataReceivedHandler(this,
                     new CEventData((int)bufferIn.Commande,
                     new Object[] {
 									new CMsgInfo(bufferIn.MachineID,
@@ -200,12 +201,13 @@ namespace CAVSP
             }
             else
             {
-                if (null != s_DataReceivedError)
+                System.EventHandler dataReceivedErrorHandler = s_DataReceivedError;
+                if (null != dataReceivedErrorHandler)
                 {
                     // On failure the payload holds only the return code, in the position where
                     // decoded fields would otherwise be.
                     objects = new Object[] { returnedData };
-                    s_DataReceivedError(this,
+                    dataReceivedErrorHandler(this,
                         new CEventData((int)bufferIn.Commande,
                         new Object[] {
 										new CMsgInfo(bufferIn.MachineID,
