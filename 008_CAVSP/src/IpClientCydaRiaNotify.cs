@@ -157,10 +157,11 @@ namespace CAVSP
             }
             // The listener is checked again because it can be unsubscribed on another thread since
             // the first check.
-            if (null != s_DataReceived
+            System.EventHandler dataReceived = s_DataReceived;
+            if (null != dataReceived
                 && General.Default.OK == returnedData)
             {
-                s_DataReceived(this,
+                dataReceived(this,
                     new CEventData((int)_CDataBufferIn.Commande,
                     new Object[] {
 									new CMsgInfo(_CDataBufferIn.MachineID,
@@ -173,11 +174,12 @@ namespace CAVSP
             }
             else
             {
-                if (null != s_DataReceivedError)
+                System.EventHandler dataReceivedError = s_DataReceivedError;
+                if (null != dataReceivedError)
                 {
                     // On failure the payload holds only the return code.
                     objects = new Object[] { returnedData };
-                    s_DataReceivedError(this,
+                    dataReceivedError(this,
                         new CEventData((int)_CDataBufferIn.Commande,
                         new Object[] {
 										new CMsgInfo(_CDataBufferIn.MachineID,
