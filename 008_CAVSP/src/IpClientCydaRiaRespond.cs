@@ -151,10 +151,11 @@ namespace CAVSP
             }
             // The listener is checked again because it can be unsubscribed on another thread since
             // the first check.
-            if (null != s_DataReceived
+            System.EventHandler dataReceived = s_DataReceived;
+            if (null != dataReceived
                 && TorvoLinReturnCode.General.Default.OK == returnedData)
             {
-                s_DataReceived(this,
+                dataReceived(this,
                     new CEventData((int)bufferIn.Commande,
                     new Object[] {
 									new CMsgInfo(bufferIn.MachineID,
@@ -167,10 +168,11 @@ namespace CAVSP
             }
             else
             {
-                if (null != s_DataReceivedError)
+                System.EventHandler dataReceivedError = s_DataReceivedError;
+                if (null != dataReceivedError)
                 {
                     objects = new Object[] { returnedData };
-                    s_DataReceivedError(this,
+                    dataReceivedError(this,
                         new CEventData((int)bufferIn.Commande,
                         new Object[] {
 										new CMsgInfo(bufferIn.MachineID,
