@@ -210,9 +210,10 @@ namespace CAVSP
             // Only a decode that returns OK reaches subscribers. An unknown command code or a
             // failed decode falls through to the error event and returns false, which tells
             // CIpRemoteCom to stop searching for a handler.
-            if ((eEvent_DataReceived != null) && (_ReturnCode == TorvoLinReturnCode.General.Default.OK))
+            System.EventHandler _DataReceivedHandler = eEvent_DataReceived;
+            if ((_DataReceivedHandler != null) && (_ReturnCode == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(
+                _DataReceivedHandler(
                     this,
                     new RenlaNix.CEventData(
                         ((CIpRemoteCom.CDataBufferIn)_CDataBufferIn).Commande, // Message ID
@@ -226,12 +227,13 @@ namespace CAVSP
                 return true;
             }
 
-            if (eEvent_DataReceivedError != null)
+            System.EventHandler _DataReceivedErrorHandler = eEvent_DataReceivedError;
+            if (_DataReceivedErrorHandler != null)
             {
                 // The error event carries a one-element parameter array holding only the return
                 // code, so error subscribers must not expect the decoded fields.
                 _pDec = new object[] {_ReturnCode};
-                eEvent_DataReceivedError(
+                _DataReceivedErrorHandler(
                     this,
                     new RenlaNix.CEventData(
                         ((CIpRemoteCom.CDataBufferIn)_CDataBufferIn).Commande, // Message ID
