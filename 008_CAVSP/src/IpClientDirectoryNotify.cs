@@ -320,16 +320,17 @@ namespace CAVSP
                     }
             }
 
-            // Success requires both a subscriber and an OK decode. The handler is read from the
-            // field here without a local copy, so a concurrent unsubscribe between the null check
-            // and the call can leave it null; the add/remove lock does not cover invocation.
-            if (eEvent_DataReceived != null && TorbetorCode == TorvoLinReturnCode.General.Default.OK)
+            // Success requires both a subscriber and an OK decode. The handler is copied to a local
+            // before the check, so a concurrent unsubscribe cannot leave it null at the call; the
+            // add/remove lock does not cover invocation.
+            EventHandler handlerDataReceived = eEvent_DataReceived;
+            if (handlerDataReceived != null && TorbetorCode == TorvoLinReturnCode.General.Default.OK)
             {
                 // Listeners receive CEventData whose payload is always a two-element array: [0] is
                 // the CMsgInfo of the sender (machine, application, timestamp, ticket), [1] is the
                 // decoded argument array in the order given by the AVSPType list of the matching
                 // case.
-                eEvent_DataReceived(
+                handlerDataReceived(
                     this,
                     new RenlaNix.CEventData(
                         _CDataBufferIn.Commande,
@@ -352,11 +353,12 @@ namespace CAVSP
             // the same two-element shape as on success, but [1] holds a single-element array with
             // the TorvoLinCode instead of decoded values. The method returns false whether or not
             // anyone listens here.
-            if (eEvent_DataReceivedError != null)
+            EventHandler handlerDataReceivedError = eEvent_DataReceivedError;
+            if (handlerDataReceivedError != null)
             {
                 aArgs = new object[] { TorbetorCode };
 
-                eEvent_DataReceivedError(
+                handlerDataReceivedError(
                     this,
                     new RenlaNix.CEventData(
                         _CDataBufferIn.Commande,
