@@ -149,21 +149,23 @@ namespace CAVSP
 
             // The subscriber check is repeated because the early return and this call are not made
             // under the lock.
-            if ((eEvent_DataReceived != null) && (eReturnCode == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK))
+            System.EventHandler hDataReceived = eEvent_DataReceived;
+            if ((hDataReceived != null) && (eReturnCode == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), parametres));
+                hDataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), parametres));
                 return true;
             }
             else
             {
-                if (eEvent_DataReceivedError != null)
+                System.EventHandler hDataReceivedError = eEvent_DataReceivedError;
+                if (hDataReceivedError != null)
                 {
                     // Error payload is one element holding the return code, in place of the
                     // decoded ID.
                     parametres = new object[1];
                     parametres[0] = eReturnCode;
 
-                    eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), parametres));
+                    hDataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), parametres));
                 }
             }
             return false;
