@@ -184,9 +184,10 @@ namespace CAVSP
             // The success payload is a two-element array. Element 0 is the sender info with the
             // ticket, so handlers can match the reply to a request. Element 1 is the decoded
             // parameter array.
-            if (eEvent_DataReceived != null && _enmResult == TorvoLinReturnCode.General.Default.OK)
+            EventHandler _handlerReceived = eEvent_DataReceived;
+            if (_handlerReceived != null && _enmResult == TorvoLinReturnCode.General.Default.OK)
             {
-                eEvent_DataReceived(
+                _handlerReceived(
                                             this
                                         ,   new CEventData(
                                                                 _CDataBufferIn.Commande
@@ -206,11 +207,12 @@ namespace CAVSP
 
             // On failure the decoded parameters are replaced by a one-element array holding the
             // result code. Error handlers read element 1 as that array, not as reply data.
-            if (eEvent_DataReceivedError != null)
+            EventHandler _handlerReceivedError = eEvent_DataReceivedError;
+            if (_handlerReceivedError != null)
             {
                 _aParam_Reply = new object[1]{_enmResult};
 
-                eEvent_DataReceivedError(    this
+                _handlerReceivedError(    this
 		                                    ,   new CEventData(
                                                                     _CDataBufferIn.Commande
                                                                 ,   new object[2]{  new CMsgInfo(
