@@ -150,9 +150,10 @@ namespace CAVSP
 
             // The success payload is a two-element array: sender info first, then the decoded
             // array holding the media item id.
-            if (eEvent_DataReceived != null && _enmResult == TorvoLinReturnCode.General.Default.OK)
+            EventHandler _handlerReceived = eEvent_DataReceived;
+            if (_handlerReceived != null && _enmResult == TorvoLinReturnCode.General.Default.OK)
             {
-                eEvent_DataReceived(this
+                _handlerReceived(this
 									    ,new CEventData( _CDataBufferIn.Commande   ,
                                                          new object[2]{ 
                                                                         new CMsgInfo(_CDataBufferIn.MachineID         ,
@@ -170,11 +171,12 @@ namespace CAVSP
 
             // On failure, element 1 of the payload is a one-element array holding the result code
             // instead of decoded data.
-            if (eEvent_DataReceivedError != null)
+            EventHandler _handlerReceivedError = eEvent_DataReceivedError;
+            if (_handlerReceivedError != null)
             {
                 _aParam_Reply = new object[1]{_enmResult};
 
-                eEvent_DataReceivedError(    this
+                _handlerReceivedError(    this
 		                                    ,   new CEventData(    _CDataBufferIn.Commande
                                                                 ,   new object[2]{  
                                                                                     new CMsgInfo(_CDataBufferIn.MachineID         ,
