@@ -148,20 +148,22 @@ namespace CAVSP
                     eSC = TorvoLinReturnCode.IpRemoteCom.AVSP.UNKNOWN_REPLY_TYPE;
                     break;
             }
-            if ((eEvent_DataReceived != null) && (eSC == General.Default.OK))
+            EventHandler hDataReceived = eEvent_DataReceived;
+            if ((hDataReceived != null) && (eSC == General.Default.OK))
             {
                 // The event data pairs the sender, application, time stamp and ticket of the reply
                 // with the decoded values, so a handler can match it to the ticket returned when
                 // the request was sent.
-                eEvent_DataReceived(this, new RenlaNix.CEventData((int) _CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), oResult }));
+                hDataReceived(this, new RenlaNix.CEventData((int) _CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), oResult }));
                 return true;
             }
-            if (eEvent_DataReceivedError != null)
+            EventHandler hDataReceivedError = eEvent_DataReceivedError;
+            if (hDataReceivedError != null)
             {
                 // The decoded values are replaced by the return code alone, so error handlers see
                 // a one-element array.
                 oResult = new Object[] { eSC };
-                eEvent_DataReceivedError(this, new RenlaNix.CEventData((int) _CDataBufferIn.Commande, new Object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), oResult }));
+                hDataReceivedError(this, new RenlaNix.CEventData((int) _CDataBufferIn.Commande, new Object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), oResult }));
             }
             return false;
         }
@@ -702,7 +704,7 @@ namespace CAVSP
                 if (eSC == General.Default.OK)
                 {
                     this.m_CAVSP_Parent.EnqueueData(new CDataBufferOut(_MachineID, _ApplicationID, bCodedData));
-                    bTabIdentifie2 = new byte[4];
+                    bTabIdentifie2 = new byte[6];
                     bTabIdentifie1 = CConvert.Converter.UInt16ToByteArray(_FieldSelectorZalneVel);
                     Array.Copy(bTabIdentifie1, 0, bTabIdentifie2, 0, 2);
                     bTabIdentifie1 = CConvert.Converter.UInt32ToByteArray(_FieldSelectorInfoField);
