@@ -304,7 +304,8 @@ namespace CAVSP
                 #region NOTIFY_INFO_PLAY
                 case (CMD_NOTIFY_INFO_PLAY_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_INFO_PLAY_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_INFO_PLAY_V1 AcceptPlay = m_AcceptMsg_CMD_NOTIFY_INFO_PLAY_V1;
+                        if (AcceptPlay != null)
                         {
                             // The first four payload bytes at OffsetForDecode are the machine id,
                             // the same field Decode later reads as AVSP_UInt32. The buffer must
@@ -319,7 +320,7 @@ namespace CAVSP
                             byte MaskPlay = _CDataBufferIn.ByteData[5 + _CDataBufferIn.OffsetForDecode];
                             // Only the value returned by the last handler in the invocation list
                             // decides acceptance when several filters are attached.
-                            if (m_AcceptMsg_CMD_NOTIFY_INFO_PLAY_V1 (MachineID, MaskPlay))
+                            if (AcceptPlay (MachineID, MaskPlay))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -341,7 +342,8 @@ namespace CAVSP
                 #region NOTIFY_INFO_REC
                 case (CMD_NOTIFY_INFO_REC_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_INFO_REC_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_INFO_REC_V1 AcceptRec = m_AcceptMsg_CMD_NOTIFY_INFO_REC_V1;
+                        if (AcceptRec != null)
                         {
                             // Same four-byte machine id as in the play case; the buffer must hold
                             // at least OffsetForDecode + 7 bytes here.
@@ -354,7 +356,7 @@ namespace CAVSP
                             UInt16 MaskRec = RenlaNix.CConvert.Converter.ByteArrayToUInt16 (new byte[2] {_CDataBufferIn.ByteData[5 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[6 + _CDataBufferIn.OffsetForDecode]});
                             // With several handlers attached only the last one's answer counts.
-                            if (m_AcceptMsg_CMD_NOTIFY_INFO_REC_V1 (MachineID, MaskRec))
+                            if (AcceptRec (MachineID, MaskRec))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -376,7 +378,8 @@ namespace CAVSP
                 #region NOTIFY_MULTICAM_CONFIG
                 case (CMD_NOTIFY_MULTICAM_CONFIG_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_MULTICAM_CONFIG_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_MULTICAM_CONFIG_V1 AcceptMulticamConfig = m_AcceptMsg_CMD_NOTIFY_MULTICAM_CONFIG_V1;
+                        if (AcceptMulticamConfig != null)
                         {
                             // Only the machine id is read before filtering, so the buffer must
                             // hold at least four bytes from OffsetForDecode.
@@ -384,7 +387,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_MULTICAM_CONFIG_V1 (MachineID))
+                            if (AcceptMulticamConfig (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -406,7 +409,8 @@ namespace CAVSP
                 #region NOTIFY_TC_IN
                 case (CMD_NOTIFY_TC_IN_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_TC_IN_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_TC_IN_V1 AcceptTcIn = m_AcceptMsg_CMD_NOTIFY_TC_IN_V1;
+                        if (AcceptTcIn != null)
                         {
                             // The time code frame has no field selector, so Decode reads only the
                             // id and the time code.
@@ -414,7 +418,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_TC_IN_V1 (MachineID))
+                            if (AcceptTcIn (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -435,7 +439,8 @@ namespace CAVSP
                 #region NOTIFY_CAPACITY
                 case (CMD_NOTIFY_CAPACITY_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_CAPACITY_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_CAPACITY_V1 AcceptCapacity = m_AcceptMsg_CMD_NOTIFY_CAPACITY_V1;
+                        if (AcceptCapacity != null)
                         {
                             // The id is read with the same four-byte layout as in the other
                             // machine-based cases.
@@ -443,7 +448,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_CAPACITY_V1 (MachineID))
+                            if (AcceptCapacity (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -465,7 +470,8 @@ namespace CAVSP
                 #region NOTIFY_INFO_TIME_LINE
                 case (CMD_NOTIFY_INFO_TIME_LINE_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_INFO_TIME_LINE_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_INFO_TIME_LINE_V1 AcceptTimeLine = m_AcceptMsg_CMD_NOTIFY_INFO_TIME_LINE_V1;
+                        if (AcceptTimeLine != null)
                         {
                             // The id is read with the same four-byte layout as in the other
                             // machine-based cases.
@@ -473,7 +479,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_INFO_TIME_LINE_V1 (MachineID))
+                            if (AcceptTimeLine (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -495,7 +501,8 @@ namespace CAVSP
                 #region NOTIFY_IPDIRECTOR_ZALNEVEL
                 case (CMD_NOTIFY_IPDIRECTOR_ZALNEVEL_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_IPDIRECTOR_ZALNEVEL_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_IPDIRECTOR_ZALNEVEL_V1 AcceptZalnevel = m_AcceptMsg_CMD_NOTIFY_IPDIRECTOR_ZALNEVEL_V1;
+                        if (AcceptZalnevel != null)
                         {
                             // The id is read with the same four-byte layout as in the other
                             // machine-based cases.
@@ -503,7 +510,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_IPDIRECTOR_ZALNEVEL_V1 (MachineID))
+                            if (AcceptZalnevel (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -525,7 +532,8 @@ namespace CAVSP
                 #region NOTIFY_GPI_IN_INFO
                 case (CMD_NOTIFY_GPI_IN_INFO_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_GPI_IN_INFO_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_GPI_IN_INFO_V1 AcceptGpiIn = m_AcceptMsg_CMD_NOTIFY_GPI_IN_INFO_V1;
+                        if (AcceptGpiIn != null)
                         {
                             // The id is read with the same four-byte layout as in the other
                             // machine-based cases.
@@ -533,7 +541,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_GPI_IN_INFO_V1 (MachineID))
+                            if (AcceptGpiIn (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -555,7 +563,8 @@ namespace CAVSP
                 #region NOTIFY_GPI_OUT_INFO
                 case (CMD_NOTIFY_GPI_OUT_INFO_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_GPI_OUT_INFO_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_GPI_OUT_INFO_V1 AcceptGpiOut = m_AcceptMsg_CMD_NOTIFY_GPI_OUT_INFO_V1;
+                        if (AcceptGpiOut != null)
                         {
                             // The id is read with the same four-byte layout as in the other
                             // machine-based cases.
@@ -563,7 +572,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_GPI_OUT_INFO_V1 (MachineID))
+                            if (AcceptGpiOut (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32, 
@@ -585,7 +594,8 @@ namespace CAVSP
                 #region CMD_NOTIFY_CDM_2_ENCODER_STATUS_V1
                 case (CMD_NOTIFY_CDM_2_ENCODER_STATUS_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_CDM_2_ENCODER_STATUS_V1  != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_CDM_2_ENCODER_STATUS_V1 AcceptCdm2Encoder = m_AcceptMsg_CMD_NOTIFY_CDM_2_ENCODER_STATUS_V1;
+                        if (AcceptCdm2Encoder  != null)
                         {
                             // Status frames carry a signed source item id instead of a machine id,
                             // read from the same four bytes and decoded later as AVSP_Int32.
@@ -593,7 +603,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_CDM_2_ENCODER_STATUS_V1 (SourceItemID))
+                            if (AcceptCdm2Encoder (SourceItemID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                  AVSP_Int32,
@@ -615,14 +625,15 @@ namespace CAVSP
                 #region CMD_NOTIFY_CDM_2_SERVER_STATUS_V1
                 case (CMD_NOTIFY_CDM_2_SERVER_STATUS_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_CDM_2_SERVER_STATUS_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_CDM_2_SERVER_STATUS_V1 AcceptCdm2Server = m_AcceptMsg_CMD_NOTIFY_CDM_2_SERVER_STATUS_V1;
+                        if (AcceptCdm2Server != null)
                         {
                             // Signed source item id, same layout as the encoder status case.
                             int SourceItemID = RenlaNix.CConvert.Converter.ByteArrayToInt32 (new byte[4] {_CDataBufferIn.ByteData[_CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_CDM_2_SERVER_STATUS_V1 (SourceItemID))
+                            if (AcceptCdm2Server (SourceItemID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_Int32,
@@ -643,14 +654,15 @@ namespace CAVSP
                 #region NOTIFY_OC_REC_STATUS_V1
                 case (CMD_NOTIFY_OC_REC_STATUS_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_OC_REC_STATUS_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_OC_REC_STATUS_V1 AcceptOcRec = m_AcceptMsg_CMD_NOTIFY_OC_REC_STATUS_V1;
+                        if (AcceptOcRec != null)
                         {
                             // Signed source item id, same layout as the encoder status case.
                             int SourceItemID = RenlaNix.CConvert.Converter.ByteArrayToInt32 (new byte[4] {_CDataBufferIn.ByteData[_CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_OC_REC_STATUS_V1 (SourceItemID))
+                            if (AcceptOcRec (SourceItemID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_Int32,
@@ -671,7 +683,8 @@ namespace CAVSP
                 #region NOTIFY_MULTICAM_INFORMATION
                 case (CMD_NOTIFY_MULTICAM_INFORMATION_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_MULTICAM_INFORMATION_STATUS_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_MULTICAM_INFORMATION_STATUS_V1 AcceptMulticamInformation = m_AcceptMsg_CMD_NOTIFY_MULTICAM_INFORMATION_STATUS_V1;
+                        if (AcceptMulticamInformation != null)
                         {
                             // The filter for this command is the one named
                             // MULTICAM_INFORMATION_STATUS; the frame has no field selector.
@@ -679,7 +692,7 @@ namespace CAVSP
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_MULTICAM_INFORMATION_STATUS_V1 (MachineID))
+                            if (AcceptMulticamInformation (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] { 
                                                                                                 AVSP_UInt32,
@@ -715,13 +728,14 @@ namespace CAVSP
                 // subscription and carries only a machine id.
                 case (CMD_IS_ALIVE_V1):
                     {
-                        if (m_AcceptMsg_CMD_NOTIFY_TC_IN_V1 != null)
+                        Delegate_AcceptMsg_CMD_NOTIFY_TC_IN_V1 AcceptTcIn = m_AcceptMsg_CMD_NOTIFY_TC_IN_V1;
+                        if (AcceptTcIn != null)
                         {
                             uint MachineID = RenlaNix.CConvert.Converter.ByteArrayToUInt32 (new byte[4] {_CDataBufferIn.ByteData[_CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[1 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[2 + _CDataBufferIn.OffsetForDecode],
                                                                                                 _CDataBufferIn.ByteData[3 + _CDataBufferIn.OffsetForDecode]});
-                            if (m_AcceptMsg_CMD_NOTIFY_TC_IN_V1 (MachineID))
+                            if (AcceptTcIn (MachineID))
                             {
                                 CAVSPDecodeCode = Decode (0, 0, 0, false, _CDataBufferIn, out Param, new AVSPType[] {
                                                                                                 AVSP_UInt32});
@@ -748,9 +762,10 @@ namespace CAVSP
 
             #region Traitement du retour
             // Evenement sur réception OK
-            if (Event_DataReceivedInternal != null && CAVSPDecodeCode == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+            EventHandler DataReceivedHandler = Event_DataReceivedInternal;
+            if (DataReceivedHandler != null && CAVSPDecodeCode == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
             {
-                Event_DataReceivedInternal (this, new CEventData ((int)_CDataBufferIn.Commande, 
+                DataReceivedHandler (this, new CEventData ((int)_CDataBufferIn.Commande, 
                                                           new object[] {new CMsgInfo (_CDataBufferIn.MachineID, 
                                                                                       _CDataBufferIn.ApplicationID, 
                                                                                       _CDataBufferIn.HasTimeStamp, 
@@ -760,13 +775,14 @@ namespace CAVSP
             }
 
             // Sinon ... on émet une erreur !
-            if (Event_DataReceivedErrorInternal != null)
+            EventHandler DataReceivedErrorHandler = Event_DataReceivedErrorInternal;
+            if (DataReceivedErrorHandler != null)
             {
                 // On error Param is replaced by a one-element array holding the failure code, so
                 // listeners of the error event receive the code where the data event would carry
                 // the decoded fields.
                 Param = new object[] {CAVSPDecodeCode};
-                Event_DataReceivedErrorInternal (this, new CEventData ((int)_CDataBufferIn.Commande, 
+                DataReceivedErrorHandler (this, new CEventData ((int)_CDataBufferIn.Commande, 
                                                                                new object[] {new CMsgInfo (_CDataBufferIn.MachineID, 
                                                                                                            _CDataBufferIn.ApplicationID,
                                                                                                            _CDataBufferIn.HasTimeStamp,
