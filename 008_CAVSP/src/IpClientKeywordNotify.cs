@@ -141,9 +141,11 @@ namespace CAVSP
 			// Success raises the data event with the sender details and the decoded fields, and
 			// returns true. Any decoding failure goes to the error event with only the return
 			// code, and returns false whether or not anyone listens.
-			if ((eEvent_DataReceived != null) && (enumReturn == TorvoLinReturnCode.General.Default.OK))
+			EventHandler handlerDataReceived = eEvent_DataReceived;
+			EventHandler handlerDataReceivedError = eEvent_DataReceivedError;
+			if ((handlerDataReceived != null) && (enumReturn == TorvoLinReturnCode.General.Default.OK))
 			{
-				eEvent_DataReceived(
+				handlerDataReceived(
 					this,
 					new CEventData((int)_CDataBufferIn.Commande,/*maille commande*/ new object[] {
 								/****************************
@@ -167,7 +169,7 @@ namespace CAVSP
 			  if Reject Remote => SEND BACK a event message to remote
 			  if not do anything except send event message to the source
 			******************************/
-			else if (eEvent_DataReceivedError != null) 
+			else if (handlerDataReceivedError != null) 
 			{
 				// On error the decoded fields are dropped, and listeners get a single-element
 				// array holding the return code.
@@ -175,7 +177,7 @@ namespace CAVSP
 					enumReturn
 									  }; /*codeReturn*/
 
-				eEvent_DataReceivedError(
+				handlerDataReceivedError(
 					this, 
 					new RenlaNix.CEventData((int)_CDataBufferIn.Commande, /*commande*/ new object[] {
 							/****************************
