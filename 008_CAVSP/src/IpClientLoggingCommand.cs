@@ -114,9 +114,11 @@ namespace CAVSP
 				}
 
 
-			if ((eEvent_DataReceived != null) && (enumReturn == TorvoLinReturnCode.General.Default.OK))
+			EventHandler dataHandler = eEvent_DataReceived;
+			EventHandler errorHandler = eEvent_DataReceivedError;
+			if ((dataHandler != null) && (enumReturn == TorvoLinReturnCode.General.Default.OK))
 			{
-				eEvent_DataReceived(
+				dataHandler(
 					this,
 					new CEventData((int)_CDataBufferIn.Commande,/*maille commande*/new object[] {
 							/****************************
@@ -141,13 +143,13 @@ namespace CAVSP
 			  if Reject Remote => SEND BACK a event message to remote
 			  if not do anything except send event message to the source
 			******************************/
-			else if (eEvent_DataReceivedError != null) 
+			else if (errorHandler != null) 
 			{
 				rParam = new object[] {
 									  enumReturn,
 									  }; /*codeReturn*/
 
-				eEvent_DataReceivedError(
+				errorHandler(
 					this, 
 					new RenlaNix.CEventData((int)_CDataBufferIn.Commande,/*commande*/new object[] {
 							/****************************
