@@ -224,12 +224,13 @@ namespace CAVSP
             }
 
             // Notify an eventual consumer for the message received
-            if (( null != eEvent_DataReceived ) 
+            EventHandler p_DataReceived = eEvent_DataReceived;
+            if (( null != p_DataReceived ) 
                 && (p_TorvoLinReturnCode==(TorvoLinCode)General.Default.OK) )
             {
 				// The command reported to listeners is masked to seven bits, so it matches the
 				// case constants regardless of the high bit.
-				eEvent_DataReceived(this, new CEventData(_CDataBufferIn.Commande & 0x7F, 
+				p_DataReceived(this, new CEventData(_CDataBufferIn.Commande & 0x7F, 
                                                     new CMsgInfo( _CDataBufferIn.MachineID,
                                                         _CDataBufferIn.ApplicationID,
                                                         _CDataBufferIn.HasTimeStamp,
@@ -240,11 +241,12 @@ namespace CAVSP
             }
             else
             {
-                if( null != eEvent_DataReceivedError )
+                EventHandler p_DataReceivedError = eEvent_DataReceivedError;
+                if( null != p_DataReceivedError )
                 {
                     p_aParam = new object[ 1 ];
                     p_aParam[0] = p_TorvoLinReturnCode;
-                    eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande & 0x7F, 
+                    p_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande & 0x7F, 
                                             new CMsgInfo( _CDataBufferIn.MachineID,
                                                 _CDataBufferIn.ApplicationID,
                                                 _CDataBufferIn.HasTimeStamp,
