@@ -122,10 +122,11 @@ namespace CAVSP
             }
 
             // Notify an eventual consumer for the message received
-            if (( null != eEvent_DataReceived ) && (p_TorvoLinReturnCode==(TorvoLinCode)General.Default.OK))
+            EventHandler p_DataReceivedHandler = eEvent_DataReceived;
+            if (( null != p_DataReceivedHandler ) && (p_TorvoLinReturnCode==(TorvoLinCode)General.Default.OK))
             {
                 // The command is passed through unmasked, exactly as it arrived.
-                eEvent_DataReceived(this, new CEventData( _CDataBufferIn.Commande, 
+                p_DataReceivedHandler(this, new CEventData( _CDataBufferIn.Commande, 
                                                      new CMsgInfo( _CDataBufferIn.MachineID,
                                                         _CDataBufferIn.ApplicationID,
                                                         _CDataBufferIn.HasTimeStamp,
@@ -136,11 +137,12 @@ namespace CAVSP
             }
             else
             {
-                if( null != eEvent_DataReceivedError )
+                EventHandler p_DataReceivedErrorHandler = eEvent_DataReceivedError;
+                if( null != p_DataReceivedErrorHandler )
                 {
                     p_aParam = new object[ 1 ];
                     p_aParam[0] = p_TorvoLinReturnCode;
-                    eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande, 
+                    p_DataReceivedErrorHandler(this, new CEventData(_CDataBufferIn.Commande, 
                                                     new CMsgInfo( _CDataBufferIn.MachineID,
                                                         _CDataBufferIn.ApplicationID,
                                                         _CDataBufferIn.HasTimeStamp,
