@@ -183,10 +183,11 @@ namespace CAVSP
             }
 
             // si recu
-            if (eEvent_DataReceived != null && rReturnCode == TorvoLinReturnCode.General.Default.OK)
+            EventHandler hDataReceived = eEvent_DataReceived;
+            if (hDataReceived != null && rReturnCode == TorvoLinReturnCode.General.Default.OK)
             {
                 // Events are raised on the calling thread, outside s_ObjectLock.
-                eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
+                hDataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
                         new object[]{
                     new CMsgInfo(_CDataBufferIn.MachineID , 
                                     _CDataBufferIn.ApplicationID ,
@@ -199,12 +200,13 @@ namespace CAVSP
             }
 
             // Erreur ?
-            if (eEvent_DataReceivedError != null)
+            EventHandler hDataReceivedError = eEvent_DataReceivedError;
+            if (hDataReceivedError != null)
             {
                 // On failure the decoded fields are replaced, so error listeners see only the
                 // return code.
                 rParam = new object[] { rReturnCode };
-                eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
+                hDataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
                         new object[]{
                     new CMsgInfo(_CDataBufferIn.MachineID , 
                                     _CDataBufferIn.ApplicationID ,
