@@ -291,19 +291,21 @@ namespace CAVSP
 
             // The success event is raised only when decoding succeeded. Otherwise the decoded
             // parameters are dropped and replaced by the return code alone.
-            if (eEvent_DataReceived != null && returnCode == TorvoLinReturnCode.General.Default.OK)
+            EventHandler dataReceivedHandler = eEvent_DataReceived;
+            if (dataReceivedHandler != null && returnCode == TorvoLinReturnCode.General.Default.OK)
             {
-                eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), param));
+                dataReceivedHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), param));
                 return true;
             }
             else
             {
-                if (eEvent_DataReceivedError != null)
+                EventHandler dataReceivedErrorHandler = eEvent_DataReceivedError;
+                if (dataReceivedErrorHandler != null)
                 {
                     // The error event carries a single-element array holding the failing return
                     // code, not any partial decode.
                     param = new object[] { returnCode };
-                    eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), param));
+                    dataReceivedErrorHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), param));
                 }
             }
             return false;
