@@ -319,24 +319,26 @@ namespace CAVSP
 			}
 
 			// If everything went fine, generate the event. Otherwise generate the error.
-			if (eEvent_DataReceived != null && eRet == TorvoLinReturnCode.General.Default.OK)
+			System.EventHandler l_DataHandler = eEvent_DataReceived;
+			System.EventHandler l_ErrorHandler = eEvent_DataReceivedError;
+			if (l_DataHandler != null && eRet == TorvoLinReturnCode.General.Default.OK)
 			{
 				// The payload is a two-element array. The first element holds the sender details
 				// taken from the incoming buffer, and the second holds the decoded values in wire
 				// order.
-				eEvent_DataReceived(this
+				l_DataHandler(this
                     , new RenlaNix.CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket ), mAVSP_Data } ));
 
 				// Everything went well. Return true no matter what.
 				return true;
 			}
-			else if (eEvent_DataReceivedError != null)
+			else if (l_ErrorHandler != null)
 			{
 				// On failure the decoded values are replaced by a one-element array holding the
 				// return code, so error handlers read the code from the second slot.
 				mAVSP_Data = new object[1] {eRet};
 
-				eEvent_DataReceivedError(this
+				l_ErrorHandler(this
                     , new RenlaNix.CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket ), mAVSP_Data }));
 			}
 
