@@ -59,11 +59,12 @@ namespace CAVSP
 					break;
 			}
 
-			if((eEvent_DataReceived != null) && (lCode == TorvoLinReturnCode.General.Default.OK))
+			EventHandler lHandler = eEvent_DataReceived;
+			if((lHandler != null) && (lCode == TorvoLinReturnCode.General.Default.OK))
 			{
 				// Subscribers get a two-element array: message origin and timestamp info first,
 				// then the decoded values in frame order.
-				eEvent_DataReceived(this,new CEventData(_CDataBufferIn.Commande,
+				lHandler(this,new CEventData(_CDataBufferIn.Commande,
 					new object[]
 					{
 						new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,
@@ -71,12 +72,13 @@ namespace CAVSP
 					}));
 				return true;
 			}
-			if(eEvent_DataReceivedError != null)
+			EventHandler lErrorHandler = eEvent_DataReceivedError;
+			if(lErrorHandler != null)
 			{
 				// On failure the decoded values are replaced by the return code alone, so error
 				// handlers read element 0 of the second slot.
 				rParam = new object[] { lCode };
-				eEvent_DataReceivedError(this,new CEventData(_CDataBufferIn.Commande,
+				lErrorHandler(this,new CEventData(_CDataBufferIn.Commande,
 					new object[]
 					{
 						new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,
