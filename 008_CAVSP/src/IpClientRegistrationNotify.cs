@@ -65,9 +65,10 @@ namespace CAVSP
 					break;
 			}
 
-			if((eEvent_DataReceived != null) && (lCode == TorvoLinReturnCode.General.Default.OK))
+			EventHandler lDataReceived = eEvent_DataReceived;
+			if((lDataReceived != null) && (lCode == TorvoLinReturnCode.General.Default.OK))
 			{
-				eEvent_DataReceived(this,new CEventData(_CDataBufferIn.Commande,
+				lDataReceived(this,new CEventData(_CDataBufferIn.Commande,
 					new object[]
 					{
 						new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,
@@ -75,11 +76,12 @@ namespace CAVSP
 					}));
 				return true;
 			}
-			if(eEvent_DataReceivedError != null)
+			EventHandler lDataReceivedError = eEvent_DataReceivedError;
+			if(lDataReceivedError != null)
 			{
 				// Error handlers receive only the return code in place of decoded values.
 				rParam = new object[] { lCode };
-				eEvent_DataReceivedError(this,new CEventData(_CDataBufferIn.Commande,
+				lDataReceivedError(this,new CEventData(_CDataBufferIn.Commande,
 					new object[]
 					{
 						new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,
