@@ -186,9 +186,10 @@ namespace CAVSP
             }
 
             // si recu
-            if (eEvent_DataReceived != null && rReturnCode == TorvoLinReturnCode.General.Default.OK)
+            EventHandler handler = eEvent_DataReceived;
+            if (handler != null && rReturnCode == TorvoLinReturnCode.General.Default.OK)
             {
-                eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
+                handler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
                    new object[]{
                     new CMsgInfo(_CDataBufferIn.MachineID , 
                                     _CDataBufferIn.ApplicationID ,
@@ -201,11 +202,12 @@ namespace CAVSP
             }
 
             // Erreur ?
-            if (eEvent_DataReceivedError != null)
+            EventHandler errorHandler = eEvent_DataReceivedError;
+            if (errorHandler != null)
             {
                 // Error listeners get the return code in place of the decoded fields.
                 rParam = new object[] { rReturnCode };
-                eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
+                errorHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
                         new object[]{
                     new CMsgInfo(_CDataBufferIn.MachineID , 
                                     _CDataBufferIn.ApplicationID ,
