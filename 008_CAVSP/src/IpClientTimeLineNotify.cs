@@ -349,17 +349,19 @@ namespace CAVSP
 
             // The null check is repeated because a handler may have been removed since the early
             // test.
-            if ((eEvent_DataReceived != null) && (retour == General.Default.OK))
+            EventHandler dataReceived = eEvent_DataReceived;
+            EventHandler dataReceivedError = eEvent_DataReceivedError;
+            if ((dataReceived != null) && (retour == General.Default.OK))
             {
-                eEvent_DataReceived(this, new CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), lpParam }));
+                dataReceived(this, new CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), lpParam }));
                 return true;
             }
-            else if(eEvent_DataReceivedError != null)
+            else if(dataReceivedError != null)
             {
                 // On failure the error event carries only the return code in place of the decoded
                 // values.
                 lpParam = new object[] { retour };
-                eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), lpParam }));
+                dataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), lpParam }));
             }//if(eEvent_DataReceivedError != null)
 
             return false;
