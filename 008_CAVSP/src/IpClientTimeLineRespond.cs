@@ -133,21 +133,23 @@ namespace CAVSP
             }
 
             // The null check is repeated because a handler can be removed after the first check;
-            // the event is read again here without the lock.
-            if ((eEvent_DataReceived != null)&&
+            // the event is copied to a local here so it cannot change between the check and the call.
+            System.EventHandler l_Handler = eEvent_DataReceived;
+            System.EventHandler l_ErrorHandler = eEvent_DataReceivedError;
+            if ((l_Handler != null)&&
                 (l_ret == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, 
+                l_Handler(this, 
                 new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),l_rData));
                 return true;
             }
-            else if (eEvent_DataReceivedError != null)
+            else if (l_ErrorHandler != null)
             {
                 // The error event carries a single element, the failing return code, in place of
                 // decoded fields.
                 l_rData = new object[1];
                 l_rData[0] = l_ret;
-                eEvent_DataReceivedError(this, 
+                l_ErrorHandler(this, 
                     new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),l_rData));
             }
             // False means the message was not delivered to a success subscriber, whether decoding
