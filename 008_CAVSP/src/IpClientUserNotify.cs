@@ -47,9 +47,10 @@ namespace CAVSP
 					break;
 			}
 
-			if((eEvent_DataReceived != null) && (lCode == TorvoLinReturnCode.General.Default.OK))
+			EventHandler lHandler = eEvent_DataReceived;
+			if((lHandler != null) && (lCode == TorvoLinReturnCode.General.Default.OK))
 			{
-				eEvent_DataReceived(this,new CEventData(_CDataBufferIn.Commande,
+				lHandler(this,new CEventData(_CDataBufferIn.Commande,
 					new object[]
 				{
 					new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,
@@ -57,12 +58,13 @@ namespace CAVSP
 				}));
 				return true;
 			}
-			if(eEvent_DataReceivedError != null)
+			EventHandler lErrorHandler = eEvent_DataReceivedError;
+			if(lErrorHandler != null)
 			{
 				// On failure the error event receives only the return code in place of the user
 				// ID.
 				rParam = new object[] { lCode };
-				eEvent_DataReceivedError(this,new CEventData(_CDataBufferIn.Commande,
+				lErrorHandler(this,new CEventData(_CDataBufferIn.Commande,
 					new object[]
 				{
 					new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,
