@@ -231,22 +231,24 @@ namespace CAVSP
 			}
 			// Success needs both a subscriber and an OK decode. paArguments is then the decoded
 			// field array in the order listed above.
-			if ((eEvent_DataReceived != null) && (eRet == TorvoLinReturnCode.General.Default.OK))
+			EventHandler handlerDataReceived = eEvent_DataReceived;
+			if ((handlerDataReceived != null) && (eRet == TorvoLinReturnCode.General.Default.OK))
 			{
 				// The header values (machine, application, timestamp flag and value, ticket) are
 				// copied from the incoming buffer so the handler can match a reply to the ticket
 				// returned when the command was sent.
-				eEvent_DataReceived(this, new CEventData(bufferIn.Commande, new CMsgInfo(bufferIn.MachineID, bufferIn.ApplicationID, bufferIn.HasTimeStamp, bufferIn.TimeStampValue, bufferIn.Ticket), paArguments));
+				handlerDataReceived(this, new CEventData(bufferIn.Commande, new CMsgInfo(bufferIn.MachineID, bufferIn.ApplicationID, bufferIn.HasTimeStamp, bufferIn.TimeStampValue, bufferIn.Ticket), paArguments));
 				return (true);
 			}
 
-			if (eEvent_DataReceivedError != null)
+			EventHandler handlerDataReceivedError = eEvent_DataReceivedError;
+			if (handlerDataReceivedError != null)
 			{
 				// The argument array is replaced with a single element holding the failure code.
 				// Any partly decoded arguments are dropped.
 				paArguments = new object[1];
 				paArguments[0] = eRet;
-				eEvent_DataReceivedError(this, new CEventData(bufferIn.Commande, new CMsgInfo(bufferIn.MachineID, bufferIn.ApplicationID, bufferIn.HasTimeStamp, bufferIn.TimeStampValue, bufferIn.Ticket), paArguments));
+				handlerDataReceivedError(this, new CEventData(bufferIn.Commande, new CMsgInfo(bufferIn.MachineID, bufferIn.ApplicationID, bufferIn.HasTimeStamp, bufferIn.TimeStampValue, bufferIn.Ticket), paArguments));
 			}
 
 			return (false);
