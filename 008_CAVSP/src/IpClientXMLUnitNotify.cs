@@ -124,18 +124,20 @@ namespace CAVSP
                 }
             }
 
-            if ((eEvent_DataReceived != null) && (l_ret == TorvoLinReturnCode.General.Default.OK))
+            System.EventHandler l_DataReceivedHandler = eEvent_DataReceived;
+            System.EventHandler l_DataReceivedErrorHandler = eEvent_DataReceivedError;
+            if ((l_DataReceivedHandler != null) && (l_ret == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, 
+                l_DataReceivedHandler(this, 
                     new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), l_rData));
                 return true;
             }
-            else if (eEvent_DataReceivedError != null)
+            else if (l_DataReceivedErrorHandler != null)
             {
                 // The error event carries a single element, the failing return code.
                 l_rData = new object[1];
                 l_rData[0] = l_ret;
-                eEvent_DataReceivedError(this, 
+                l_DataReceivedErrorHandler(this, 
                                                          new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), l_rData));
             }
             // False means the message was not delivered to a success subscriber.
