@@ -172,9 +172,10 @@ namespace CAVSP
             // Only a decode that returns OK reaches the data event. The event data holds a
             // CMsgInfo built from the sender, application, timestamp and ticket of the frame,
             // followed by the decoded values.
-            if (Event_DataReceivedEvent != null && Return == TorvoLinReturnCode.General.Default.OK)
+            EventHandler dataReceivedHandler = Event_DataReceivedEvent;
+            if (dataReceivedHandler != null && Return == TorvoLinReturnCode.General.Default.OK)
             {
-                Event_DataReceivedEvent(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
+                dataReceivedHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
                     new object[] { new CMsgInfo(_CDataBufferIn.MachineID,
                                                 _CDataBufferIn.ApplicationID,
                                                 _CDataBufferIn.HasTimeStamp,
@@ -184,12 +185,13 @@ namespace CAVSP
             }
             // On failure the decoded data is replaced by the return code alone, so error handlers
             // find the reason as the only element of the second entry.
-            if (Event_DataReceivedErrorEvent != null)
+            EventHandler dataReceivedErrorHandler = Event_DataReceivedErrorEvent;
+            if (dataReceivedErrorHandler != null)
             {
                 // The error event is optional. The method still returns false when no one listens
                 // to it.
                 oData = new object[] { Return };
-                Event_DataReceivedErrorEvent(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
+                dataReceivedErrorHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande,
                     new object[] { new CMsgInfo(_CDataBufferIn.MachineID,
                                                 _CDataBufferIn.ApplicationID,
                                                 _CDataBufferIn.HasTimeStamp,
