@@ -346,9 +346,10 @@ namespace CAVSP
 
 			// Both conditions are required. A decode failure falls through to the error path
 			// below, carrying its own return code.
-			if (eEvent_DataReceived != null  && l_eRetCode == TorvoLinReturnCode.General.Default.OK)
+			System.EventHandler l_DataHandler = eEvent_DataReceived;
+			if (l_DataHandler != null  && l_eRetCode == TorvoLinReturnCode.General.Default.OK)
 			{
-				eEvent_DataReceived( this, new RenlaNix.CEventData( _CDataBufferIn.Commande, new CMsgInfo(	_CDataBufferIn.MachineID,
+				l_DataHandler( this, new RenlaNix.CEventData( _CDataBufferIn.Commande, new CMsgInfo(	_CDataBufferIn.MachineID,
 																											_CDataBufferIn.ApplicationID, 
 																											_CDataBufferIn.HasTimeStamp, 
 																											_CDataBufferIn.TimeStampValue, 
@@ -359,13 +360,14 @@ namespace CAVSP
 				return true;
 			}
 
-			if( eEvent_DataReceivedError != null )
+			System.EventHandler l_ErrorHandler = eEvent_DataReceivedError;
+			if( l_ErrorHandler != null )
 			{
 				// The decoded values are replaced so that the error event carries only the return
 				// code.
 				l_rParam = new object[1];
 				l_rParam[0] = l_eRetCode;
-				eEvent_DataReceivedError(this, new RenlaNix.CEventData( _CDataBufferIn.Commande, new CMsgInfo(	_CDataBufferIn.MachineID,
+				l_ErrorHandler(this, new RenlaNix.CEventData( _CDataBufferIn.Commande, new CMsgInfo(	_CDataBufferIn.MachineID,
 																												_CDataBufferIn.ApplicationID, 
 																												_CDataBufferIn.HasTimeStamp, 
 																												_CDataBufferIn.TimeStampValue,
