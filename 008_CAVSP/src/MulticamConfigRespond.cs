@@ -184,14 +184,16 @@ namespace CAVSP
             // The subscriber check is repeated because the early return above is not taken under
             // s_ObjectLock. A handler may unsubscribe in between, and the message then falls
             // through to the error path with an OK code.
-            if ((eEvent_DataReceived != null) && (enTorvoLinCode == TorvoLinReturnCode.General.Default.OK))
+            EventHandler dataReceived = eEvent_DataReceived;
+            EventHandler dataReceivedError = eEvent_DataReceivedError;
+            if ((dataReceived != null) && (enTorvoLinCode == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket),
+                dataReceived(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket),
                                                         rParam));
 
                 return true;
             }
-            else if (eEvent_DataReceivedError != null)
+            else if (dataReceivedError != null)
             {
                 // The error event always carries exactly one parameter, the failing return code.
                 // This lets handlers tell it apart from a success payload, whose size depends on
@@ -199,7 +201,7 @@ namespace CAVSP
                 rParam = new object[1];
                 rParam[0] = enTorvoLinCode;
 
-                eEvent_DataReceivedError(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket),
+                dataReceivedError(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket),
                                                              rParam));
             }
 
