@@ -175,8 +175,10 @@ namespace CAVSP
             // Listeners are notified only when decoding succeeded. The success event carries the
             // command number, the sender's message info (machine, application, timestamp, ticket)
             // and the decoded fields in l_DataOut.
-            if((eEvent_DataReceived != null) && (l_Return == (TorvoLinCode)Default.OK)) {
-                eEvent_DataReceived(this,
+            System.EventHandler l_DataReceived = eEvent_DataReceived;
+            System.EventHandler l_DataReceivedError = eEvent_DataReceivedError;
+            if((l_DataReceived != null) && (l_Return == (TorvoLinCode)Default.OK)) {
+                l_DataReceived(this,
                                 new CEventData(
                                 _CDataBufferIn.Commande,
                                 new CMsgInfo(_CDataBufferIn.MachineID,
@@ -186,12 +188,12 @@ namespace CAVSP
                                              _CDataBufferIn.Ticket),
                                 l_DataOut));
                 return true;
-            } else if (eEvent_DataReceivedError != null) {
+            } else if (l_DataReceivedError != null) {
                 // On failure the error event's data array holds a single element, the return code,
                 // and no decoded fields. When no error listener is attached the failure is dropped
                 // and the method still returns false.
                 l_DataOut = new Object[] { l_Return };
-                eEvent_DataReceivedError(this,
+                l_DataReceivedError(this,
                                     new CEventData(
                                     _CDataBufferIn.Commande,
                                       new CMsgInfo(_CDataBufferIn.MachineID,
