@@ -631,23 +631,25 @@ namespace CAVSP
             #region Return value on reception
             // A subscriber is only called with the decoded parameters when Decode returned OK; any
             // other code goes to the error path below.
-            if ((eEvent_DataReceived != null) && (ret == General.Default.OK))
+            EventHandler handlerReceived = eEvent_DataReceived;
+            if ((handlerReceived != null) && (ret == General.Default.OK))
             {
                 // The event carries the command number as an int plus the frame header (machine,
                 // application, timestamp flag and value, ticket), so one handler can serve every
                 // command of family 128 by switching on that number.
-                eEvent_DataReceived(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande,
+                handlerReceived(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande,
                     new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), _CAVSPRep));
                 return true;
             }
 
-            if (eEvent_DataReceivedError != null)
+            EventHandler handlerReceivedError = eEvent_DataReceivedError;
+            if (handlerReceivedError != null)
             {
                 // Traitement reception valeur null ou erreur
                 _CAVSPRep = new object[1];
 
                 _CAVSPRep[0] = ret;
-                eEvent_DataReceivedError(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande,
+                handlerReceivedError(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande,
                     new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), _CAVSPRep));
 
             }
