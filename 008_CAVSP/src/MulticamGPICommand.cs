@@ -179,18 +179,20 @@ namespace CAVSP
             }
             // The success event is raised only when decoding returned OK; any other code falls
             // through to the error event.
-            if ((Event_DataReceived_Handler != null) && enumReturnCode == TorvoLinReturnCode.General.Default.OK)
+            EventHandler dataReceivedHandler = Event_DataReceived_Handler;
+            if ((dataReceivedHandler != null) && enumReturnCode == TorvoLinReturnCode.General.Default.OK)
             {
-                Event_DataReceived_Handler(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), object_aParam));
+                dataReceivedHandler(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), object_aParam));
                 return true;
             }
-            if (Event_DataReceivedError_Handler != null)
+            EventHandler dataReceivedErrorHandler = Event_DataReceivedError_Handler;
+            if (dataReceivedErrorHandler != null)
             {
                 // The error event carries a single parameter, the return code, in place of decoded
                 // fields.
                 object_aParam = new object[1];
                 object_aParam[0] = enumReturnCode;
-                Event_DataReceivedError_Handler(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), object_aParam));
+                dataReceivedErrorHandler(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), object_aParam));
             }
             // False tells the caller the frame was not delivered as data, whether or not an error
             // listener was present.
