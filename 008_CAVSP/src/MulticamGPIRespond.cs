@@ -195,20 +195,22 @@ namespace CAVSP
                         break;
                     }
             }
-            if ((Event_DataReceived_Handler != null) && enumReturnCode == TorvoLinReturnCode.General.Default.OK)
+            EventHandler dataHandler = Event_DataReceived_Handler;
+            if ((dataHandler != null) && enumReturnCode == TorvoLinReturnCode.General.Default.OK)
             {
                 // The event carries the command code, the message info with the ticket, and the
                 // decoded parameters.
-                Event_DataReceived_Handler(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), object_aParam));
+                dataHandler(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), object_aParam));
                 return true;
             }
-            if (Event_DataReceivedError_Handler != null)
+            EventHandler errorHandler = Event_DataReceivedError_Handler;
+            if (errorHandler != null)
             {
                 // The decoded parameters are replaced, so error listeners see only the return
                 // code.
                 object_aParam = new object[1];
                 object_aParam[0] = enumReturnCode;
-                Event_DataReceivedError_Handler(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), object_aParam));
+                errorHandler(this, new CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), object_aParam));
             }
             return false;
 		}
