@@ -216,9 +216,11 @@ namespace CAVSP
 
 			// The error event gets a one-element args array holding the failure code, so handlers
 			// of the two events must not assume the same args layout.
-			if ((m_eEvent_DataReceived != null) && (res == Default.OK))
+			EventHandler dataReceivedHandler = m_eEvent_DataReceived;
+			EventHandler dataReceivedErrorHandler = m_eEvent_DataReceivedError;
+			if ((dataReceivedHandler != null) && (res == Default.OK))
 			{
-				m_eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, 
+				dataReceivedHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, 
 					new CMsgInfo(_CDataBufferIn.MachineID,
 					_CDataBufferIn.ApplicationID,
 					_CDataBufferIn.HasTimeStamp,
@@ -228,11 +230,11 @@ namespace CAVSP
 				return true;
 			}
 			else
-				if (m_eEvent_DataReceivedError != null)
+				if (dataReceivedErrorHandler != null)
 			{
 				args=new object[1];
 				args[0]=res;
-				m_eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, 
+				dataReceivedErrorHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, 
 					new CMsgInfo(_CDataBufferIn.MachineID,
 					_CDataBufferIn.ApplicationID,
 					_CDataBufferIn.HasTimeStamp,
