@@ -347,11 +347,13 @@ namespace CAVSP
 
             // if we did not succeed the decodage, by contract we can ensure that _rDecodedFrame == null.
             // else we sent the event.
-            if (s_DataReceived != null && _Result == TorvoLinReturnCode.General.Default.OK)
+            EventHandler _DataReceived = s_DataReceived;
+            EventHandler _DataReceivedError = s_DataReceivedError;
+            if (_DataReceived != null && _Result == TorvoLinReturnCode.General.Default.OK)
             {
 
                 // We raise the event.
-                s_DataReceived(this, new CEventData(
+                _DataReceived(this, new CEventData(
                     (int)(_CDataBufferIn.Commande),
                     new object[2]
                     {
@@ -368,7 +370,7 @@ namespace CAVSP
 
                 return true;
             }
-            else if (s_DataReceivedError != null)
+            else if (_DataReceivedError != null)
             {
                 // On failure the listener gets the return code itself as the single decoded item,
                 // in place of the frame contents, so error handlers must read element 0 as a
@@ -376,7 +378,7 @@ namespace CAVSP
                 _rDecodedFrame = new object[] { _Result } /* Reason Of Event */;
                 // Decodage error.
                 // We raise the event.
-                s_DataReceivedError(this, new CEventData(
+                _DataReceivedError(this, new CEventData(
                     (int)(_CDataBufferIn.Commande),
                     new object[2] {
 						new CMsgInfo (
