@@ -418,9 +418,10 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 		}
 
 		//Trigger an event
-		if ((eEvent_DataReceived != null)&&(_rReturnCode ==  TorvoLinReturnCode.General.Default.OK))
+		EventHandler _dataReceivedHandler = eEvent_DataReceived;
+		if ((_dataReceivedHandler != null)&&(_rReturnCode ==  TorvoLinReturnCode.General.Default.OK))
 		{
-			eEvent_DataReceived (	this,
+			_dataReceivedHandler (	this,
 				new CEventData( _CDataBufferIn.Commande,
 				new object[]{	new CMsgInfo(	_CDataBufferIn.MachineID,
 				_CDataBufferIn.ApplicationID,
@@ -431,12 +432,13 @@ public bool DataReceived(	CDataBufferIn	_CDataBufferIn)
 			return true;
 		}
 
-		if (eEvent_DataReceivedError != null)
+		EventHandler _dataReceivedErrorHandler = eEvent_DataReceivedError;
+		if (_dataReceivedErrorHandler != null)
 		{
 			// On failure the payload is replaced by the return code alone, so error handlers read
 			// element 0 as a TorvoLinCode.
 			_rParam = new object[] { _rReturnCode };
-			eEvent_DataReceivedError (	this,
+			_dataReceivedErrorHandler (	this,
 				new CEventData ( _CDataBufferIn.Commande,
 				new object[]{	new CMsgInfo(_CDataBufferIn.MachineID,
 				_CDataBufferIn.ApplicationID,
