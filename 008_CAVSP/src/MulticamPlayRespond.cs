@@ -191,19 +191,21 @@ namespace CAVSP
             }
 
             // The null test is repeated because a subscriber may have been removed while decoding
-            // ran; the delegate is read again without the lock.
-            if ((eEvent_DataReceived != null) && (rCode == TorvoLinReturnCode.General.Default.OK))
+            // ran; the delegate is read again, once, into a local.
+            EventHandler handlerDataReceived = eEvent_DataReceived;
+            EventHandler handlerDataReceivedError = eEvent_DataReceivedError;
+            if ((handlerDataReceived != null) && (rCode == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, new CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam }));
+                handlerDataReceived(this, new CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam }));
                 return true;
             }
-            else if (eEvent_DataReceivedError != null)
+            else if (handlerDataReceivedError != null)
             {
                 // The decoded parameters are discarded on failure; error subscribers receive a
                 // one-element array holding only the return code.
                 rParam = new object[1] { rCode };
 
-                eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam }));
+                handlerDataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam }));
             }
 
             // False is returned on any decode failure or unknown command, whether or not an error
