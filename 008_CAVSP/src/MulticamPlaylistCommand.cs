@@ -190,18 +190,20 @@ namespace CAVSP
             }
             // The second null check repeats the one at entry. The data event is raised only when
             // decoding succeeded.
-            if (eEvent_DataReceived != null && legCodeRet == TorvoLinReturnCode.General.Default.OK)
+            EventHandler lHandlerDataReceived = eEvent_DataReceived;
+            EventHandler lHandlerDataReceivedError = eEvent_DataReceivedError;
+            if (lHandlerDataReceived != null && legCodeRet == TorvoLinReturnCode.General.Default.OK)
             {
-                eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), larObjRetour));
+                lHandlerDataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), larObjRetour));
                 return true;
             }
-            else if (eEvent_DataReceivedError != null)
+            else if (lHandlerDataReceivedError != null)
             {
                 // The error event replaces the data array with one item, the return code, so
                 // handlers read index 0.
                 larObjRetour = new object[1];
                 larObjRetour[0] = legCodeRet;
-                eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), larObjRetour));
+                lHandlerDataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), larObjRetour));
             }
             // False covers both decode failure and an unknown command, whether or not an error
             // subscriber exists.
