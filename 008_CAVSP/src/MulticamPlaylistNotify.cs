@@ -384,16 +384,18 @@ namespace CAVSP
             }
 
             // Si tout c'est bien passé
-            if ((eEvent_DataReceived != null) && (uRc == TorvoLinReturnCode.General.Default.OK))
+            EventHandler handlerReceived = eEvent_DataReceived;
+            EventHandler handlerError = eEvent_DataReceivedError;
+            if ((handlerReceived != null) && (uRc == TorvoLinReturnCode.General.Default.OK))
             {
                 // Passes the header fields of the received frame, with the decoded values, to
                 // subscribers. rParam holds one entry per listed type, in the listed order.
-                eEvent_DataReceived(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+                handlerReceived(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
 
                 // tout s'est bien passé
                 return true;
             }
-            else if (eEvent_DataReceivedError != null)
+            else if (handlerError != null)
             {
                 // On failure the payload is replaced by a single element holding the return code,
                 // so error handlers must read index 0 as a TorvoLinCode.
@@ -402,7 +404,7 @@ namespace CAVSP
                 rParam[0] = uRc;
                 // Fires only when someone is subscribed to errors. Without a subscriber the
                 // failure just returns false.
-                eEvent_DataReceivedError(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+                handlerError(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
             }
 
             // code d'erreur
