@@ -140,18 +140,20 @@ namespace CAVSP
             }
 
             // Si tout c'est bien passé
-            if ((eEvent_DataReceived != null) && (uRc == TorvoLinReturnCode.General.Default.OK))
+            EventHandler handlerReceived = eEvent_DataReceived;
+            EventHandler handlerError = eEvent_DataReceivedError;
+            if ((handlerReceived != null) && (uRc == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+                handlerReceived(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
                 // tout s'est bien passé
                 return true;
             }
-            else if (eEvent_DataReceivedError != null)
+            else if (handlerError != null)
             {
                 // On failure the payload becomes a single element holding the return code.
                 rParam = new object[1];
                 rParam[0] = uRc;
-                eEvent_DataReceivedError(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+                handlerError(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
             }
 
             // code d'erreur
