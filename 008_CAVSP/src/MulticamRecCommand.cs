@@ -206,11 +206,12 @@ namespace CAVSP
 
 
       // Gestion des erreurs
-      if ((eEvent_DataReceived != null)
+      System.EventHandler dataHandler = eEvent_DataReceived;
+      if ((dataHandler != null)
 					&& ErreurCode == TorvoLinReturnCode.General.Default.OK)
       {
         //Message OK et callback OK, on envoi le callback.
-        eEvent_DataReceived(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande,
+        dataHandler(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande,
           new object[]{  
             new CMsgInfo(	_CDataBufferIn.MachineID,
             _CDataBufferIn.ApplicationID,
@@ -225,12 +226,13 @@ namespace CAVSP
       else
       {
         //Traitement des erreurs
-        if (eEvent_DataReceivedError != null)
+        System.EventHandler errorHandler = eEvent_DataReceivedError;
+        if (errorHandler != null)
         {
           // On error the value array is replaced by a single-element array holding the error code,
           // in the same slot the decoded values use on success.
           rRetArray = new object[] { ErreurCode };
-          eEvent_DataReceivedError(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande,
+          errorHandler(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande,
             new object[]{  
               new CMsgInfo(	_CDataBufferIn.MachineID,
               _CDataBufferIn.ApplicationID,
