@@ -155,12 +155,13 @@ namespace CAVSP
 
             // The handler is checked again because the early return above reads the field without
             // the lock, so a subscriber may have been removed since.
-            if (eEvent_DataReceived != null && eCode == General.Default.OK)
+            EventHandler hDataReceived = eEvent_DataReceived;
+            if (hDataReceived != null && eCode == General.Default.OK)
             {
                 // Subscribers of both events are shared by every instance, since the events are
                 // static. Success reaches only the OK event. The result is true only when a reply
                 // was decoded and handed on.
-                eEvent_DataReceived(this, new CEventData(_CDataBufferIn.Commande,
+                hDataReceived(this, new CEventData(_CDataBufferIn.Commande,
                                                         new CMsgInfo(_CDataBufferIn.MachineID,
                                                                     _CDataBufferIn.ApplicationID,
                                                                     _CDataBufferIn.HasTimeStamp,
@@ -173,12 +174,13 @@ namespace CAVSP
 
             // On failure, the event data holds one element, the TorvoLinCode. Any decoded data is
             // dropped, so handlers must not expect the decoded payload here.
-            if (eEvent_DataReceivedError != null)
+            EventHandler hDataReceivedError = eEvent_DataReceivedError;
+            if (hDataReceivedError != null)
             {
                 oData = new object[1];
                 oData[0] = eCode;
 
-                eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande,
+                hDataReceivedError(this, new CEventData(_CDataBufferIn.Commande,
                                                             new CMsgInfo(_CDataBufferIn.MachineID,
                                                                         _CDataBufferIn.ApplicationID,
                                                                         _CDataBufferIn.HasTimeStamp,
