@@ -181,9 +181,10 @@ namespace CAVSP
 
             // The subscriber is checked again because a handler may have been removed on another
             // thread since the first check.
-            if (eEvent_DataReceived != null && CRet == General.Default.OK)
+            System.EventHandler dataHandler = eEvent_DataReceived;
+            if (dataHandler != null && CRet == General.Default.OK)
             {
-                eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID,
+                dataHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID,
                                                                                               _CDataBufferIn.ApplicationID,
                                                                                               _CDataBufferIn.HasTimeStamp,
                                                                                               _CDataBufferIn.TimeStampValue,
@@ -194,14 +195,15 @@ namespace CAVSP
             }
             else
             {
-                if (eEvent_DataReceivedError != null)
+                System.EventHandler errorHandler = eEvent_DataReceivedError;
+                if (errorHandler != null)
 
                 {
                     // The decoded parameters are replaced, so error handlers only ever see the
                     // return code, never partial data.
                     oarrParam = new Object[1];
                     oarrParam[0] = CRet;
-                    eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID,
+                    errorHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID,
                                                                                               _CDataBufferIn.ApplicationID,
                                                                                               _CDataBufferIn.HasTimeStamp,
                                                                                               _CDataBufferIn.TimeStampValue,
