@@ -131,10 +131,11 @@ namespace CAVSP {
                 break;
             }
             // The subscriber check is repeated because a handler may unsubscribe between the early
-            // check and this point; the read is not under s_ObjectLock, so a removal racing with
-            // this line can still leave a null delegate.
-            if(eEvent_DataReceived != null && _ReturnCode == TorvoLinReturnCode.General.Default.OK) {
-                eEvent_DataReceived(this, new RenlaNix.CEventData(
+            // check and this point; the delegate is read once into a local, so a removal racing
+            // with this line cannot leave a null delegate.
+            System.EventHandler _DataReceivedHandler = eEvent_DataReceived;
+            if(_DataReceivedHandler != null && _ReturnCode == TorvoLinReturnCode.General.Default.OK) {
+                _DataReceivedHandler(this, new RenlaNix.CEventData(
                     _CDataBufferIn.Commande,
                     new CMsgInfo(_CDataBufferIn.MachineID,
                     _CDataBufferIn.ApplicationID,
@@ -148,12 +149,13 @@ namespace CAVSP {
                 // command.
                 return true;
             } else {
-                if(eEvent_DataReceivedError != null) {
+                System.EventHandler _DataReceivedErrorHandler = eEvent_DataReceivedError;
+                if(_DataReceivedErrorHandler != null) {
                     // On error the event carries a single parameter, the return code, in place of
                     // the decoded values, so handlers must read _rParam[0] as a TorvoLinCode.
                     _rParam = new object[1];
                     _rParam[0] = _ReturnCode;
-                    eEvent_DataReceivedError(this, new RenlaNix.CEventData(
+                    _DataReceivedErrorHandler(this, new RenlaNix.CEventData(
                         _CDataBufferIn.Commande,
                         new CMsgInfo(_CDataBufferIn.MachineID,
                         _CDataBufferIn.ApplicationID,
