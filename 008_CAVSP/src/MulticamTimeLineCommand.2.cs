@@ -380,26 +380,28 @@ namespace CAVSP
 
 			// Only a message whose decode returned OK reaches the data listener. Any other code,
 			// from Decode or from the default case, takes the error path below.
-			if( lTorvoLinCode == TorvoLinReturnCode.General.Default.OK && eEvent_DataReceived != null )
+			System.EventHandler lDataReceived = eEvent_DataReceived;
+			if( lTorvoLinCode == TorvoLinReturnCode.General.Default.OK && lDataReceived != null )
 			{
 				// The payload is a two-element array. The first element holds the sender details
 				// built from the buffer's MachineID, ApplicationID, time stamp flag and value, and
 				// Ticket. The second is lObject as a nested array, not spread out. The event id is
 				// the command byte widened to int, for example 101 for TimelineCut.
-				eEvent_DataReceived(this, new RenlaNix.CEventData((int)(_CDataBufferIn.Commande), new object[]{ new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), lObject}) );
+				lDataReceived(this, new RenlaNix.CEventData((int)(_CDataBufferIn.Commande), new object[]{ new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), lObject}) );
 				// True tells the caller the message was decoded and delivered.
 				return true;
 			}
 
 			// Error reporting is optional. Without this listener, a failed decode is visible only
 			// through the false return.
-			if( eEvent_DataReceivedError != null )
+			System.EventHandler lDataReceivedError = eEvent_DataReceivedError;
+			if( lDataReceivedError != null )
 			{
 				// Replaces the decode result with a one-element array holding the failure code.
 				// Error listeners then receive the same [sender info, object[]] shape as data
 				// listeners and find the code at index 0 of the inner array.
 				lObject = new object[]{ lTorvoLinCode };
-				eEvent_DataReceivedError(this, new RenlaNix.CEventData((int)(_CDataBufferIn.Commande), new object[]{ new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), lObject}) );
+				lDataReceivedError(this, new RenlaNix.CEventData((int)(_CDataBufferIn.Commande), new object[]{ new CMsgInfo(_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket), lObject}) );
 			}
 
 			// Returned for unknown codes and decoding failures alike, whether or not an error
