@@ -155,20 +155,22 @@ namespace CAVSP
                     break;
             }
 
-            if ((eEvent_DataReceived != null) && (eReturnCode == TorvoLinReturnCode.General.Default.OK))
+            EventHandler hDataReceived = eEvent_DataReceived;
+            if ((hDataReceived != null) && (eReturnCode == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+                hDataReceived(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
                 return true;
             }
             else
             {
-                if (eEvent_DataReceivedError != null)
+                EventHandler hDataReceivedError = eEvent_DataReceivedError;
+                if (hDataReceivedError != null)
                 {
                     // Error listeners get a one element array holding only the return code instead
                     // of the decoded fields.
                     rParam = new Object[1];
                     rParam[0] = eReturnCode;
-                    eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+                    hDataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
                 }
             }
             // Reached on decode failure or unknown command, whether or not an error listener was
