@@ -175,19 +175,21 @@ namespace CAVSP
 
             // The subscriber test is repeated because a handler can be removed between the earlier
             // check and here.
-            if ((eEvent_DataReceived != null) && (code == TorvoLinReturnCode.General.Default.OK))
+            EventHandler dataHandler = eEvent_DataReceived;
+            if ((dataHandler != null) && (code == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), pTabContenu }));
+                dataHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), pTabContenu }));
                 return true;
             }
             else
             {
-                if (eEvent_DataReceivedError != null)
+                EventHandler errorHandler = eEvent_DataReceivedError;
+                if (errorHandler != null)
                 {
                     // The decoded content is replaced by the return code so error listeners
                     // receive the reason.
                     pTabContenu = new object[] { code };
-                    eEvent_DataReceivedError(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), pTabContenu }));
+                    errorHandler(this, new RenlaNix.CEventData(_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), pTabContenu }));
                 }
                 return false;
             }
