@@ -221,10 +221,10 @@ namespace JallaDex
 		/// </summary>
 		public static GridControl COLUMN_SOURCELOUTHID					= new GridControl("GRIDCTRL_COLUMN_SOURCEUMID","Source UmID");
 		/// <summary>
-		/// The default text is the same as COLUMN_SOURCECAMERA, while the key differs. A
+		/// The default text differs from COLUMN_SOURCECAMERA, and so does the key. A
 		/// translation for either key affects only its own column.
 		/// </summary>
-		public static GridControl COLUMN_SOURCEMATERIALID				= new GridControl("GRIDCTRL_COLUMN_SOURCEMATERIALID","Source Camera");
+		public static GridControl COLUMN_SOURCEMATERIALID				= new GridControl("GRIDCTRL_COLUMN_SOURCEMATERIALID","Source Material ID");
 
 		public static GridControl COLUMN_LASTUPDATE						= new GridControl("GRIDCTRL_COLUMN_LASTUPDATE","Last Update");
 		public static GridControl COLUMN_ENDTIME						= new GridControl("GRIDCTRL_COLUMN_ENDTIME","End Time");
