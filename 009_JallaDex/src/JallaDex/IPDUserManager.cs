@@ -456,7 +456,7 @@ namespace JallaDex
 			public static UserShortcuts MSG_ALREADY2H = new UserShortcuts("IPDUSERMANAGER_US_MSG_ALREADY2H", "in the \"{0}\" category. Would you like to swap these 2 shortcuts, ");
 			public static UserShortcuts MSG_ALREADY3 = new UserShortcuts("IPDUSERMANAGER_US_MSG_ALREADY3", "apply this shortcut anyway and clear the other shortcut, or cancel the operation?");
 			public static UserShortcuts CAP_ALREADY = new UserShortcuts("IPDUSERMANAGER_US_CAP_ALREADY", "Shortcut already used");
-			public static UserShortcuts MSG_ALREADYNOTG = new UserShortcuts("IPDUSERMANAGER_US_MSG_ALREADYNOTG", "Operation cannot be carried out /r/nas this shortcut is already assigned in category {0}/r/nKey {1}/r/nShortcut {2}");
+			public static UserShortcuts MSG_ALREADYNOTG = new UserShortcuts("IPDUSERMANAGER_US_MSG_ALREADYNOTG", "Operation cannot be carried out \r\nas this shortcut is already assigned in category {0}\r\nKey {1}\r\nShortcut {2}");
 			/// <summary>
 			/// The three buttons match the three choices the MSG_ALREADY texts offer: swap, apply
 			/// and clear the other shortcut, or cancel. Keep their wording in step with
