@@ -226,7 +226,7 @@ namespace JallaDex {
 			/// <summary>Menus IpDirector Settings</summary>
 			public static Menu SETTINGS = new Menu("IPDIRECTOR_MENU_SETTINGS", "&Settings...");
 			/// <summary>Menus IpDirector OwnStatus and History</summary>
-			public static Menu STATUS_HISTORY_OWN_CLIPS = new Menu("IPDIRECTOR_MENU_STATUS_HISTORY_OWN_CLIPS", "All Clips Status && History");
+			public static Menu STATUS_HISTORY_OWN_CLIPS = new Menu("IPDIRECTOR_MENU_STATUS_HISTORY_OWN_CLIPS", "Own Clips Status && History");
 			/// <summary>Menus IpDirector Transfer Information</summary>
 			public static Menu TRANSFER_INFORMATION = new Menu("IPDIRECTOR_MENU_TRANSFER_INFORMATION", "Transfer Information");
 			/// <summary>Menus IpDirector Transfer Monitoring</summary>
