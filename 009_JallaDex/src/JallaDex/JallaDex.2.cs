@@ -384,7 +384,7 @@ namespace JallaDex
             /// can still be put in its place.
             /// </summary>
             public static ErrorMsg NOTENOUGHCAPACITY = new ErrorMsg("SCHEDULER_ERRORMSG_NOTENOUGHCAPACITY", "Not enough capacity on recorder  %1 ");
-            public static ErrorMsg NOTAUTHORIZED = new ErrorMsg("SCHEDULER_ERRORMSG_NOTAUTHORIZED", "You are not authorized to control this recorder:\n % 1");
+            public static ErrorMsg NOTAUTHORIZED = new ErrorMsg("SCHEDULER_ERRORMSG_NOTAUTHORIZED", "You are not authorized to control this recorder:\n %1");
             public static ErrorMsg CANNOTINSERT = new ErrorMsg("SCHEDULER_ERRORMSG_CANNOTINSERT", "Cannot insert channels with different video formats");
             /// <summary>
             /// This text ends in two line breaks, so any text appended after it starts below a
