@@ -75,21 +75,21 @@ namespace JallaDex
             private ErrorMsg(String _ID_Rsx, String _DefaultString) : base(_ID_Rsx, _DefaultString) { }
 
             /// <summary>
-            /// Two pairs share one resource key: KWALREADYEXIST with KWALREADYEXISTRENAME, and
-            /// DELETEUNUSEDKW with DELETEUNUSEDKWFAILED. Their default texts differ, but a
-            /// translation stored under the shared key supplies the same text for both.
+            /// KWALREADYEXIST and KWALREADYEXISTRENAME, and DELETEUNUSEDKW and
+            /// DELETEUNUSEDKWFAILED, each use their own resource key, so a translation of one
+            /// does not replace the text of the other.
             /// KWALREADYEXIST and its rename variant take %1 and %2, and BELONGSDICO takes the
             /// keyword and the dictionary name.
             /// </summary>
             public static ErrorMsg
                 KWALREADYEXIST = new ErrorMsg("KEYWORDOPERATIONS_KWALREADYEXIST", "Keyword %1 already exists as %2. Would you like to replace it?"),
                 KWALREADYEXISTCAPTION = new ErrorMsg("KEYWORDOPERATIONS_KWALREADYEXIST_CAPTION", "Keyword already exists"),
-                KWALREADYEXISTRENAME = new ErrorMsg("KEYWORDOPERATIONS_KWALREADYEXIST", "Keyword %1 already exists as %2. Would you like to rename it?"),
+                KWALREADYEXISTRENAME = new ErrorMsg("KEYWORDOPERATIONS_KWALREADYEXISTRENAME", "Keyword %1 already exists as %2. Would you like to rename it?"),
                 KWRENAMECANCEL = new ErrorMsg("KEYWORDOPERATIONS_KWRENAMECANCEL", "Keyword %1 already exists. Rename operation has been cancelled."),
                 KWRENAMECANCELCAPTION = new ErrorMsg("KEYWORDOPERATIONS_KWRENAMECANCEL_CAPTION", "Rename keyword"),
                 DELETEUNUSEDKW = new ErrorMsg("KEYWORDOPERATIONS_DELETEUNUSEDKW", "Are you certain you want delete every unused keyword?"),
                 DELETEUNUSEDKWCAPTION = new ErrorMsg("KEYWORDOPERATIONS_DELETEUNUSEDKW_CAPTION", "Unused keywords"),
-                DELETEUNUSEDKWFAILED = new ErrorMsg("KEYWORDOPERATIONS_DELETEUNUSEDKW", "Delete every unused keyword failed..."),
+                DELETEUNUSEDKWFAILED = new ErrorMsg("KEYWORDOPERATIONS_DELETEUNUSEDKWFAILED", "Delete every unused keyword failed..."),
                 UNSUFFICIENTRIGHTS = new ErrorMsg("KEYWORDOPERATIONS_UNSUFFICIENTRIGHTS", "You do not have sufficient rights to create a keyword grid."),
                 UNSUFFICIENTRIGHTSCAPTION = new ErrorMsg("KEYWORDOPERATIONS_UNSUFFICIENTRIGHTS_CAPTION", "Keyword Grid creation"),
                 INVALIDREFRESH = new ErrorMsg("KEYWORDOPERATIONS_INVALIDREFRESH", "Invalid refresh required. Try again."),
