@@ -115,7 +115,7 @@ namespace JallaDex
             public static Import SESSION_COULD_NOT_IMPORT = new Import("METADATA_IMPORT_SESSION_COULD_NOT_IMPORT", "ERROR:Could not import %1 session, ");
             public static Import SESSION_IMPORT_SUCCESFULL = new Import("METADATA_IMPORT_SESSION_IMPORT_SUCCESFULL ", "The %1 session has been imported.");
             public static Import SESSION_UPDATE_SUCCESFULL = new Import("METADATA_IMPORT_SESSION_UPDATE_SUCCESFULL", "Session %1 updated. ");
-            public static Import SESSION_UPDATE_REFUSED = new Import("METADATA_IMPORT_SESSION_UPDATE_SUCCESFULL", "Session %1 not updated. ");
+            public static Import SESSION_UPDATE_REFUSED = new Import("METADATA_IMPORT_SESSION_UPDATE_REFUSED", "Session %1 not updated. ");
             public static Import SESSION_IMPORTED = new Import("METADATA_IMPORT_SESSION_IMPORTED", "session imported. ");
             public static Import SESSIONS_IMPORTED = new Import("METADATA_IMPORT_SESSIONS_IMPORTED", "sessions imported. ");
             /// <summary>
