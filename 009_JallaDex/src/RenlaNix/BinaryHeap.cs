@@ -125,9 +125,9 @@ namespace RenlaNix
                     {
                         do
                         {
-                            if (FileInfo[2 * Enfant].CreationTimeUtc < FileInfo[2 * Enfant + 1].CreationTimeUtc)
+                            if (SortDate(FileInfo[2 * Enfant], _SortBy) < SortDate(FileInfo[2 * Enfant + 1], _SortBy))
                             {
-                                if (FileInfo[Enfant].CreationTimeUtc <= FileInfo[2 * Enfant].CreationTimeUtc)
+                                if (SortDate(FileInfo[Enfant], _SortBy) <= SortDate(FileInfo[2 * Enfant], _SortBy))
                                 {
                                     break;
                                 }
@@ -138,7 +138,7 @@ namespace RenlaNix
                             }
                             else
                             {
-                                if (FileInfo[Enfant].CreationTimeUtc <= FileInfo[2 * Enfant + 1].CreationTimeUtc)
+                                if (SortDate(FileInfo[Enfant], _SortBy) <= SortDate(FileInfo[2 * Enfant + 1], _SortBy))
                                 {
                                     break;
                                 }
@@ -148,7 +148,7 @@ namespace RenlaNix
                                 Enfant = (2 * Enfant + 1);
                             }
                         } while (Enfant * 2 + 1 < i);
-                        if (Enfant * 2 + 1 == i && FileInfo[Enfant].CreationTimeUtc > FileInfo[2 * Enfant].CreationTimeUtc)
+                        if (Enfant * 2 + 1 == i && SortDate(FileInfo[Enfant], _SortBy) > SortDate(FileInfo[2 * Enfant], _SortBy))
                         {
                             Valeur               = FileInfo[Enfant];
                             FileInfo[Enfant]     = FileInfo[2 * Enfant];
@@ -160,7 +160,7 @@ namespace RenlaNix
                     {
                         // With exactly two files left, they are swapped if needed so that the
                         // earlier one sits in slot 1.
-                        if (i == 2 && FileInfo[2].CreationTimeUtc < FileInfo[1].CreationTimeUtc)
+                        if (i == 2 && SortDate(FileInfo[2], _SortBy) < SortDate(FileInfo[1], _SortBy))
                         {
                             Valeur       = FileInfo[1];
                             FileInfo[1]  = FileInfo[2];
@@ -406,6 +406,11 @@ namespace RenlaNix
         }
 
 
+
+        private static DateTime SortDate(FileInfo _File, SortBy _SortBy)
+        {
+            return _SortBy == SortBy.ModificationDate ? _File.LastWriteTimeUtc : _File.CreationTimeUtc;
+        }
 
         /// <summary>
         /// Lists the files matching _searchPattern in _Directory and, when _Recursive is set, in
