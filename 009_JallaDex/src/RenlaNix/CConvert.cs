@@ -582,8 +582,8 @@ namespace RenlaNix
 
 
       /// <summary>
-      /// Splits on each character of the set, the backslash and the pipe, so either one on its own
-      /// ends a field. Null input gives null.
+      /// Splits on the two-character separator backslash-pipe written by StringArrayToString.
+      /// Null input gives null.
       /// </summary>
       public string[] StringToStringArray(string _value)
       {
@@ -592,7 +592,7 @@ namespace RenlaNix
 
          try
          {
-            StringArray = _value.Split(SplitChar.ToCharArray());
+            StringArray = _value.Split(new string[] { SplitChar }, StringSplitOptions.None);
          }
          catch (Exception)
          {
@@ -621,8 +621,8 @@ namespace RenlaNix
                if ((s = _value[i]) != null)
                {
                   s = string.Copy(s);
-                  // string.Replace returns a new string, and here that result is not assigned.
-                  s.Replace(SplitChar, string.Empty);
+                  // string.Replace returns a new string, so the result is assigned back.
+                  s = s.Replace(SplitChar, string.Empty);
                }
                else
                {
