@@ -124,8 +124,8 @@ namespace RenlaNix
                 }
                 try
                 {
-                    // An existing tmp file counts as writable without a create attempt. The
-                    // finally block then deletes it even though this method did not create it.
+                    // An existing tmp file counts as writable without a create attempt and is
+                    // left in place.
                     if (this.FileExist(_Path + @"\tmp"))
                     {
                         flag = true;
@@ -168,7 +168,7 @@ namespace RenlaNix
                             stream.Close();
                             stream.Dispose();
                         }
-                        if (this.FileExist(_Path + @"\tmp"))
+                        if ((stream != null) && this.FileExist(_Path + @"\tmp"))
                         {
                             File.Delete(_Path + @"\tmp");
                         }
@@ -308,8 +308,8 @@ namespace RenlaNix
         }
 
         /// <summary>
-        /// True when any access rule on the folder has every Read bit, whether Allow or Deny and
-        /// for any account. It does not evaluate the current user's effective access.
+        /// True when an Allow rule for the current user or one of its groups has every Read bit
+        /// and no such Deny rule has them.
         /// </summary>
         public bool DirectoryReadable(string _Path)
         {
@@ -321,9 +321,13 @@ namespace RenlaNix
                 {
                     foreach (FileSystemAccessRule rule in directoryAccessRights)
                     {
-                        if ((rule.FileSystemRights & FileSystemRights.Read) == FileSystemRights.Read)
+                        if (((rule.FileSystemRights & FileSystemRights.Read) == FileSystemRights.Read) && AppliesToCurrentUser(rule))
                         {
-                            return true;
+                            if (rule.AccessControlType == AccessControlType.Deny)
+                            {
+                                return false;
+                            }
+                            flag = true;
                         }
                     }
                 }
@@ -336,7 +340,7 @@ namespace RenlaNix
         }
 
         /// <summary>
-        /// Same as DirectoryReadable but tests the WriteData bit. Deny rules also count.
+        /// Same as DirectoryReadable but tests the WriteData bit. Deny rules take precedence.
         /// </summary>
         public bool DirectoryWritable(string _Path)
         {
@@ -348,9 +352,13 @@ namespace RenlaNix
                 {
                     foreach (FileSystemAccessRule rule in directoryAccessRights)
                     {
-                        if ((rule.FileSystemRights & FileSystemRights.WriteData) == FileSystemRights.WriteData)
+                        if (((rule.FileSystemRights & FileSystemRights.WriteData) == FileSystemRights.WriteData) && AppliesToCurrentUser(rule))
                         {
-                            return true;
+                            if (rule.AccessControlType == AccessControlType.Deny)
+                            {
+                                return false;
+                            }
+                            flag = true;
                         }
                     }
                 }
@@ -360,6 +368,22 @@ namespace RenlaNix
                 CLog.Log.AddException(m_LogType, exception);
             }
             return flag;
+        }
+
+        private static bool AppliesToCurrentUser(FileSystemAccessRule _Rule)
+        {
+            try
+            {
+                using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+                {
+                    IdentityReference sid = _Rule.IdentityReference.Translate(typeof(SecurityIdentifier));
+                    return sid.Equals(identity.User) || ((identity.Groups != null) && identity.Groups.Contains(sid));
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
@@ -460,8 +484,7 @@ namespace RenlaNix
         }
 
         /// <summary>
-        /// Builds four tables for the monitor. The dictionaries are enumerated without taking their
-        /// locks.
+        /// Builds four tables for the monitor. Each dictionary is enumerated under its lock.
         /// </summary>
         public void GetData(MonitoringType _Type, ref IGrid _Grid, ref ILists _List)
         {
@@ -471,40 +494,52 @@ namespace RenlaNix
                 item.AddColumn("Host");
                 item.AddColumn("DateTime");
                 item.AddColumn("Response");
-                Dictionary<string, PingHistory>.Enumerator enumerator = this.m_PingHistory.GetEnumerator();
-                while (enumerator.MoveNext())
+                lock (this.m_PingHistory)
                 {
-                    item.AddRow(new string[] { enumerator.Current.Key, enumerator.Current.Value.time.ToLongDateString() + " " + enumerator.Current.Value.time.ToLongTimeString(), enumerator.Current.Value.EnumPingResponse.ToString() });
+                    Dictionary<string, PingHistory>.Enumerator enumerator = this.m_PingHistory.GetEnumerator();
+                    while (enumerator.MoveNext())
+                    {
+                        item.AddRow(new string[] { enumerator.Current.Key, enumerator.Current.Value.time.ToLongDateString() + " " + enumerator.Current.Value.time.ToLongTimeString(), enumerator.Current.Value.EnumPingResponse.ToString() });
+                    }
                 }
                 _List.AddList(item);
                 MonitoringManager.List list2 = new MonitoringManager.List(0, "DNS History");
                 list2.AddColumn("Host");
                 list2.AddColumn("DateTime");
                 list2.AddColumn("IP");
-                Dictionary<string, DnsHistory>.Enumerator enumerator2 = this.m_DnsHistory.GetEnumerator();
-                while (enumerator2.MoveNext())
+                lock (this.m_DnsHistory)
                 {
-                    list2.AddRow(new string[] { enumerator2.Current.Key, enumerator2.Current.Value.time.ToLongDateString() + " " + enumerator2.Current.Value.time.ToLongTimeString(), enumerator2.Current.Value.ipMachine.ToString() });
+                    Dictionary<string, DnsHistory>.Enumerator enumerator2 = this.m_DnsHistory.GetEnumerator();
+                    while (enumerator2.MoveNext())
+                    {
+                        list2.AddRow(new string[] { enumerator2.Current.Key, enumerator2.Current.Value.time.ToLongDateString() + " " + enumerator2.Current.Value.time.ToLongTimeString(), enumerator2.Current.Value.ipMachine.ToString() });
+                    }
                 }
                 _List.AddList(list2);
                 MonitoringManager.List list3 = new MonitoringManager.List(0, "Write In Directory History");
                 list3.AddColumn("Path");
                 list3.AddColumn("DateTime");
                 list3.AddColumn("Result");
-                Dictionary<string, WriteInDirectoryHistory>.Enumerator enumerator3 = this.m_CanWriteInDirectoryHistory.GetEnumerator();
-                while (enumerator3.MoveNext())
+                lock (this.m_CanWriteInDirectoryHistory)
                 {
-                    list3.AddRow(new string[] { enumerator3.Current.Key, enumerator3.Current.Value.time.ToLongDateString() + " " + enumerator3.Current.Value.time.ToLongTimeString(), enumerator3.Current.Value.Result.ToString() });
+                    Dictionary<string, WriteInDirectoryHistory>.Enumerator enumerator3 = this.m_CanWriteInDirectoryHistory.GetEnumerator();
+                    while (enumerator3.MoveNext())
+                    {
+                        list3.AddRow(new string[] { enumerator3.Current.Key, enumerator3.Current.Value.time.ToLongDateString() + " " + enumerator3.Current.Value.time.ToLongTimeString(), enumerator3.Current.Value.Result.ToString() });
+                    }
                 }
                 _List.AddList(list3);
                 MonitoringManager.List list4 = new MonitoringManager.List(0, "Directory Exists History");
                 list4.AddColumn("Path");
                 list4.AddColumn("DateTime");
                 list4.AddColumn("Result");
-                Dictionary<string, DirectoryExistsHistory>.Enumerator enumerator4 = this.m_DirectoryExistsHistory.GetEnumerator();
-                while (enumerator4.MoveNext())
+                lock (this.m_DirectoryExistsHistory)
                 {
-                    list4.AddRow(new string[] { enumerator4.Current.Key, enumerator4.Current.Value.time.ToLongDateString() + " " + enumerator4.Current.Value.time.ToLongTimeString(), enumerator4.Current.Value.Result.ToString() });
+                    Dictionary<string, DirectoryExistsHistory>.Enumerator enumerator4 = this.m_DirectoryExistsHistory.GetEnumerator();
+                    while (enumerator4.MoveNext())
+                    {
+                        list4.AddRow(new string[] { enumerator4.Current.Key, enumerator4.Current.Value.time.ToLongDateString() + " " + enumerator4.Current.Value.time.ToLongTimeString(), enumerator4.Current.Value.Result.ToString() });
+                    }
                 }
                 _List.AddList(list4);
             }
@@ -815,7 +850,7 @@ namespace RenlaNix
         }
 
         /// <summary>
-        /// Logs only entries older than 10 s. The dictionaries are read without their locks.
+        /// Logs only entries older than 10 s. Each dictionary is read under its lock.
         /// </summary>
         internal void WriteLogs()
         {
@@ -823,12 +858,15 @@ namespace RenlaNix
             {
                 List<string> list = new List<string>();
                 CLog.Log.AddLog(m_LogType, "############################################################################################");
-                Dictionary<string, PingHistory>.Enumerator enumerator = this.m_PingHistory.GetEnumerator();
-                while (enumerator.MoveNext())
+                lock (this.m_PingHistory)
                 {
-                    if (enumerator.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                    Dictionary<string, PingHistory>.Enumerator enumerator = this.m_PingHistory.GetEnumerator();
+                    while (enumerator.MoveNext())
                     {
-                        list.Add(string.Concat(new object[] { "Host : ", enumerator.Current.Key, " --- DateTime : ", enumerator.Current.Value.time.ToLongDateString() + " " + enumerator.Current.Value.time.ToLongTimeString(), " --- Response : ", enumerator.Current.Value.EnumPingResponse.ToString(), " ", enumerator.Current.Value.PingReply }));
+                        if (enumerator.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                        {
+                            list.Add(string.Concat(new object[] { "Host : ", enumerator.Current.Key, " --- DateTime : ", enumerator.Current.Value.time.ToLongDateString() + " " + enumerator.Current.Value.time.ToLongTimeString(), " --- Response : ", enumerator.Current.Value.EnumPingResponse.ToString(), " ", enumerator.Current.Value.PingReply }));
+                        }
                     }
                 }
                 if (list.Count > 0)
@@ -840,12 +878,15 @@ namespace RenlaNix
                     }
                 }
                 list.Clear();
-                Dictionary<string, DnsHistory>.Enumerator enumerator2 = this.m_DnsHistory.GetEnumerator();
-                while (enumerator2.MoveNext())
+                lock (this.m_DnsHistory)
                 {
-                    if (enumerator2.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                    Dictionary<string, DnsHistory>.Enumerator enumerator2 = this.m_DnsHistory.GetEnumerator();
+                    while (enumerator2.MoveNext())
                     {
-                        list.Add("Host : " + enumerator2.Current.Key + " - DateTime : " + enumerator2.Current.Value.time.ToLongDateString() + " " + enumerator2.Current.Value.time.ToLongTimeString() + " - IP : " + enumerator2.Current.Value.ipMachine.ToString());
+                        if (enumerator2.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                        {
+                            list.Add("Host : " + enumerator2.Current.Key + " - DateTime : " + enumerator2.Current.Value.time.ToLongDateString() + " " + enumerator2.Current.Value.time.ToLongTimeString() + " - IP : " + enumerator2.Current.Value.ipMachine.ToString());
+                        }
                     }
                 }
                 if (list.Count > 0)
@@ -857,12 +898,15 @@ namespace RenlaNix
                     }
                 }
                 list.Clear();
-                Dictionary<string, WriteInDirectoryHistory>.Enumerator enumerator3 = this.m_CanWriteInDirectoryHistory.GetEnumerator();
-                while (enumerator3.MoveNext())
+                lock (this.m_CanWriteInDirectoryHistory)
                 {
-                    if (enumerator3.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                    Dictionary<string, WriteInDirectoryHistory>.Enumerator enumerator3 = this.m_CanWriteInDirectoryHistory.GetEnumerator();
+                    while (enumerator3.MoveNext())
                     {
-                        list.Add("Path : " + enumerator3.Current.Key + " - DateTime : " + enumerator3.Current.Value.time.ToLongDateString() + " " + enumerator3.Current.Value.time.ToLongTimeString() + " - Result : " + enumerator3.Current.Value.Result.ToString());
+                        if (enumerator3.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                        {
+                            list.Add("Path : " + enumerator3.Current.Key + " - DateTime : " + enumerator3.Current.Value.time.ToLongDateString() + " " + enumerator3.Current.Value.time.ToLongTimeString() + " - Result : " + enumerator3.Current.Value.Result.ToString());
+                        }
                     }
                 }
                 if (list.Count > 0)
@@ -874,12 +918,15 @@ namespace RenlaNix
                     }
                 }
                 list.Clear();
-                Dictionary<string, DirectoryExistsHistory>.Enumerator enumerator4 = this.m_DirectoryExistsHistory.GetEnumerator();
-                while (enumerator4.MoveNext())
+                lock (this.m_DirectoryExistsHistory)
                 {
-                    if (enumerator4.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                    Dictionary<string, DirectoryExistsHistory>.Enumerator enumerator4 = this.m_DirectoryExistsHistory.GetEnumerator();
+                    while (enumerator4.MoveNext())
                     {
-                        list.Add("Path : " + enumerator4.Current.Key + " - DateTime : " + enumerator4.Current.Value.time.ToLongDateString() + " " + enumerator4.Current.Value.time.ToLongTimeString() + " - Result : " + enumerator4.Current.Value.Result.ToString());
+                        if (enumerator4.Current.Value.time <= DateTime.Now.AddSeconds(-10.0))
+                        {
+                            list.Add("Path : " + enumerator4.Current.Key + " - DateTime : " + enumerator4.Current.Value.time.ToLongDateString() + " " + enumerator4.Current.Value.time.ToLongTimeString() + " - Result : " + enumerator4.Current.Value.Result.ToString());
+                        }
                     }
                 }
                 if (list.Count > 0)
