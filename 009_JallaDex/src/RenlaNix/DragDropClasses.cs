@@ -90,8 +90,8 @@ namespace RenlaNix
         {
             LsmSerialNum    = _LsmSerialNum;
             LsmID           = _LsmID;
-            // An out-of-range letter here is silently dropped, leaving the field at the default
-            // char value rather than 'A'.
+            // An out-of-range letter here is silently dropped, leaving the camera at 'A'.
+            Camera          = 'A';
             Camera          = _Camera;
             ClipDate        = _ClipDate;
         }
