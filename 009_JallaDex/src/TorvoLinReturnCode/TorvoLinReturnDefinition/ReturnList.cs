@@ -49,12 +49,16 @@ namespace TorvoLinReturnCode.TorvoLinReturnDefinition
 		private int m_intNumber;
 
 		/// <summary>
-		/// Compares the numbers given out at construction. Both operands are dereferenced, so a
-		/// null operand throws NullReferenceException.
+		/// Compares the numbers given out at construction. Two nulls are equal; null and a
+		/// non-null code are not.
 		/// </summary>
 		public static bool operator ==(TorvoLinCode rValueRight, TorvoLinCode rValueLeft)
 		{
 			
+			if(object.ReferenceEquals(rValueRight, rValueLeft))
+				return true;
+			if(object.ReferenceEquals(rValueRight, null) || object.ReferenceEquals(rValueLeft, null))
+				return false;
 			if(rValueRight.Number == rValueLeft.Number)
 				return true;
 			else
@@ -67,6 +71,10 @@ namespace TorvoLinReturnCode.TorvoLinReturnDefinition
 
 		public static bool operator !=(TorvoLinCode rValueRight, TorvoLinCode rValueLeft)
 		{
+			if(object.ReferenceEquals(rValueRight, rValueLeft))
+				return false;
+			if(object.ReferenceEquals(rValueRight, null) || object.ReferenceEquals(rValueLeft, null))
+				return true;
 			if(rValueRight.Number != rValueLeft.Number)
 				return true;
 			else
@@ -75,13 +83,16 @@ namespace TorvoLinReturnCode.TorvoLinReturnDefinition
 
 		public override bool Equals(object o)
 		{
-			return true;
+			TorvoLinCode other = o as TorvoLinCode;
+			if(object.ReferenceEquals(other, null))
+				return false;
+			return Number == other.Number;
 		}
 
         
 		public override int GetHashCode()
 		{
-			return 0;
+			return m_intNumber;
 		}
 
 		public string Description
