@@ -553,7 +553,7 @@ namespace ChannelManager
                 
                 if (_playerinfo != null)
                 {
-                    BroadCastChannelUpdated(_playerinfo.LsmSerialNum.Value, (byte)ChannelType.TORBETOR, _playerinfo.Num.Value);
+                    BroadCastChannelUpdated(_playerinfo.LsmSerialNum.Value, (byte)ChannelType.Player, _playerinfo.Num.Value);
                 }
             }
             catch (Exception e)
@@ -808,6 +808,10 @@ namespace ChannelManager
                             }
                         }
                     }
+                }
+                else
+                {
+                    error = true;
                 }
             }
             catch (Exception e)
