@@ -66,6 +66,10 @@ namespace ChannelManager
                         {
                             PlayerInfo newPlayer = new PlayerInfo();
                             InitialCount = 0;
+                            ipdIPDirectorZalneVelList = null;
+                            lockUserId = -1;
+                            pgmPrvType = Convert.ToByte(RenlaNix.CIPRemoteConstants.PgmPrvType.NONE);
+                            rollGroupID = 255;
                             newPlayer.LsmSerialNum.Value = dataReader.GetInt32(0);
                             newPlayer.Num.Value = dataReader.GetByte(1);
                             newPlayer.Name.Value = dataReader.GetString(2);
@@ -182,7 +186,7 @@ namespace ChannelManager
         {
             CIpRemoteDb.CIpRemoteDb ipRemoteDb = null;
             System.Data.SqlClient.SqlDataReader dataReader = null;
-            bool actionFailed = true;
+            bool actionFailed = false;
 
             try
             {
@@ -234,6 +238,7 @@ namespace ChannelManager
             catch (Exception Ex)
             {
                 Log.CLog.Log.AddException(m_LogType, Ex);
+                actionFailed = true;
             }
             finally
             {
@@ -606,6 +611,10 @@ namespace ChannelManager
                             }
                         }
                     }
+                }
+                else
+                {
+                    actionFailed = true;
                 }
 
             } // fin try
