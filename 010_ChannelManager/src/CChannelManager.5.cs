@@ -26,9 +26,8 @@ namespace ChannelManager
         /// 
         public bool UnSynchronizePlayer(List<PlayerInfo> _PlayerToUnsync)
         {
-            // Returns true on failure: m_Error starts false and is set only when a database step
-            // reports a non-OK code, so a connection that is not CONNECTED still returns false
-            // without touching anything.
+            // Returns true on failure: m_Error starts false and is set when a database step
+            // reports a non-OK code, an exception is thrown or the connection is not CONNECTED.
             CIpRemoteDb.CIpRemoteDb m_DataBase = null;
             SqlDataReader m_DataBaseLector = null;
             bool m_Error = false;
@@ -118,7 +117,10 @@ namespace ChannelManager
                                              + "from Player, PlayerItem WHERE Player.ID = PlayerItem.PlayerID and MSListID = @5 "
                                              + "and MSListPos = @6 AND PlayerItem.Online = @7";
 
-                                m_DataBase.Update(out m_NbrRowAffected, m_SQLString, null, null, 0, null, _Player.MSListID.Value, _Player.MSListPos.Value, Convert.ToByte(CIPRemoteConstants.OnlineStatus.ONLINE));
+                                if (m_DataBase.Update(out m_NbrRowAffected, m_SQLString, null, null, 0, null, _Player.MSListID.Value, _Player.MSListPos.Value, Convert.ToByte(CIPRemoteConstants.OnlineStatus.ONLINE)) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)Default.OK)
+                                {
+                                    m_Error = true;
+                                }
 
                                 // Each group is queued once, keyed on MSListID, so the count and
                                 // renumbering below run once per group even when several of its
@@ -213,7 +215,7 @@ namespace ChannelManager
                                         }
 
                                         //only one channel --> Unsynch all the group + there no ref for the multi clip
-                                        if ((Int32)m_ChannelInGangNbr == 1 || m_AffectedChannel[i].PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.PRV) || m_AffectedChannel[i].PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.PRV))
+                                        if ((Int32)m_ChannelInGangNbr == 1 || m_AffectedChannel[i].PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.PRV) || m_AffectedChannel[i].PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.PGM))
                                         {
                                             m_SQLString = "UPDATE Player SET MSListID = @1, MSListPos = @2, MSListType = @3, MSUnSync = @4 WHERE MSListID = @5";
                                             m_DataBase.Update(out m_NbrRowAffected, m_SQLString, null, null, 0, null, m_AffectedChannel[i].MSListID.Value);
@@ -332,18 +334,23 @@ namespace ChannelManager
                         }
                     }
                 }
+                else
+                {
+                    m_Error = true;
+                }
             }
             catch (Exception ex)
             {
 
                 Log.CLog.Log.AddException(m_LogType, ex);
+                m_Error = true;
             }
             finally
             {
 
                 // The transaction is ended here so it runs on both the normal and the exception
-                // path. An exception in the try logs but does not set m_Error, so the work done up
-                // to that point is still committed.
+                // path. An exception in the try logs and sets m_Error, so the work done up to that
+                // point is rolled back.
                 try
                 {
                     //Fin Transaction BDD
@@ -651,11 +658,16 @@ namespace ChannelManager
                         }
                     }
                 }
+                else
+                {
+                    m_Error = true;
+                }
             }
             catch (Exception ex)
             {
 
                 Log.CLog.Log.AddException(m_LogType, ex);
+                m_Error = true;
             }
             finally
             {
@@ -705,7 +717,7 @@ namespace ChannelManager
 
         /// <summary>
         /// Sets up a program/preview pair from exactly two channels; any other count does nothing
-        /// and returns true. Returns true on failure, but an exception returns false.
+        /// and returns true. Returns true on failure, including when an exception is thrown.
         /// </summary>
         public bool SetPGMPRV(List<PlayerInfo> _PlayerList )
         {
@@ -773,7 +785,7 @@ namespace ChannelManager
             catch (System.Exception ex)
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
-                m_Error = false;
+                m_Error = true;
                 return m_Error;
             }
             return m_Error;
