@@ -91,12 +91,12 @@ namespace ChannelManager
                                 // Pulls in the PRV counterparts of this PGM player that were not
                                 // selected, so both halves of the pair are stamped and broadcast
                                 // together. Contains is checked against the original selection
-                                // only, so a counterpart reached from two PGM players is added
-                                // twice.
+                                // and the PRV list, so a counterpart reached from two PGM players
+                                // is added once.
                                 List<PlayerInfo> Temp = GetPGMorPRVChannels(theplayer);
                                 foreach (PlayerInfo theplayer1 in Temp)
                                 {
-                                    if ((theplayer1.PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.PRV)) && (!_PlayersToFillKey.Contains(theplayer1)))
+                                    if ((theplayer1.PgmPrvMode.Value == Convert.ToByte(CIPRemoteConstants.PgmPrvType.PRV)) && (!_PlayersToFillKey.Contains(theplayer1)) && (!ListPlayerPRV.Contains(theplayer1)))
                                     {
                                         ListPlayerPRV.Add(theplayer1);
                                         ListPlayerJOGToAdd.Add(theplayer1);
@@ -146,12 +146,12 @@ namespace ChannelManager
                                 if (FirstIsPGM)
                                 {
                                     bCancel = UpdatePlayerForFillKey(ListPlayerPGM, iNextID, true);
-                                    bCancel = UpdatePlayerForFillKey(ListPlayerPRV, iNextID + 1, true);
+                                    bCancel = bCancel || UpdatePlayerForFillKey(ListPlayerPRV, iNextID + 1, true);
                                 }
                                 else
                                 {
                                     bCancel = UpdatePlayerForFillKey(ListPlayerPRV, iNextID, true);
-                                    bCancel = UpdatePlayerForFillKey(ListPlayerPGM, iNextID + 1, true);
+                                    bCancel = bCancel || UpdatePlayerForFillKey(ListPlayerPGM, iNextID + 1, true);
                                 }
                             }
                             else
@@ -161,7 +161,7 @@ namespace ChannelManager
                         }
                         else
                         {
-                            UpdatePlayerForFillKey(ListPlayerMIX, iNextID, false);
+                            bCancel = UpdatePlayerForFillKey(ListPlayerMIX, iNextID, false);
                         }
 
                         if (!bCancel)
@@ -211,7 +211,7 @@ namespace ChannelManager
             catch (Exception _e)
             {
                 CLog.Log.AddException(m_LogType, _e);
-                bCancel = false;
+                bCancel = true;
             }
             finally
             {
@@ -326,6 +326,7 @@ namespace ChannelManager
             catch (Exception _e)
             {
                 CLog.Log.AddException(m_LogType, _e);
+                bCancel = true;
             }
             finally
             {
@@ -502,7 +503,7 @@ namespace ChannelManager
 
                             foreach (SourceCtrlSourceItem origPlayer in _SourceItemToFillKey)
                             {
-                                List<SourceCtrlSourceItem> Temp = GetMyBackupOrMainSourceItem(origPlayer);
+                                List<SourceCtrlSourceItem> Temp = GetMyBackupOrMainSourceItem(origPlayer) ?? new List<SourceCtrlSourceItem>();
 
                                 foreach (SourceCtrlSourceItem thePlayer in Temp)
                                 {
@@ -530,7 +531,7 @@ namespace ChannelManager
             catch (Exception _e)
             {
                 CLog.Log.AddException(m_LogType, _e);
-                bCancel = false;
+                bCancel = true;
             }
             finally
             {
