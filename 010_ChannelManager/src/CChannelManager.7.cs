@@ -53,9 +53,9 @@ namespace ChannelManager
                         while (sqlResult.Read())
                         {
                             // Rows are ordered by storage and SourceItem.Num, not by SourceID, so
-                            // this check only merges consecutive rows of the same source. A source
-                            // whose items are not adjacent could be added twice.
-                            if (currentSourceID != sqlResult.GetInt32(0))
+                            // consecutive rows of the same source are merged and the list is also
+                            // searched for a source whose items are not adjacent.
+                            if (currentSourceID != sqlResult.GetInt32(0) && !m_sourceList.Exists(delegate(Source s) { return s.ID.Value == sqlResult.GetInt32(0); }))
                             {
                                 Source source = new Source();
                                 source.ID.Value = sqlResult.GetInt32(0);
@@ -632,11 +632,12 @@ namespace ChannelManager
                             }
 
                             // ipdirectorZalneVel, UserID, lBStatus and iByteSearch are declared
-                            // outside the loop and only overwritten when polling data is found. A
-                            // row whose storage has no polled info therefore inherits the lock
-                            // user, PGM/PRV status and roll group of the previous row that had it;
-                            // only the first rows before any match get the initial -1, NONE and
-                            // 255.
+                            // outside the loop and reset for each row, so a row whose storage has
+                            // no polled info gets -1, NONE and 255.
+                            ipdirectorZalneVel = null;
+                            UserID = -1;
+                            lBStatus = Convert.ToByte(CIPRemoteConstants.PgmPrvType.NONE);
+                            iByteSearch = 255;
                             if (IDDebug > 0)
                                 ipdirectorZalneVel = StatusPollingClient.GetIpDirectorZalneVels((uint)IDDebug);
 
