@@ -136,6 +136,10 @@ namespace ChannelManager
                             // The serial number is reset for each row, so a row with a NULL
                             // storage serial does not reuse the previous row's value.
                             mChannelSN = 0;
+                            IpDirectorZalneVels = null;
+                            mPgmPrvMode = Convert.ToByte(RenlaNix.CIPRemoteConstants.PgmPrvType.NONE);
+                            mLockUserID = -1;
+                            mRollGroupID = 255;
 
                             mPlayerInfo.LsmSerialNum.Value = mSqlDataReader.GetInt32(0);
                             mPlayerInfo.Num.Value = mSqlDataReader.GetByte(1);
@@ -306,6 +310,10 @@ namespace ChannelManager
                         {
                             PlayerInfo mPlayerInfo = new PlayerInfo();
                             mChannelSN = 0;
+                            IpDirectorZalneVels = null;
+                            mPgmPrvMode = Convert.ToByte(RenlaNix.CIPRemoteConstants.PgmPrvType.NONE);
+                            mLockUserID = -1;
+                            mRollGroupID = 255;
 
                             mPlayerInfo.LsmSerialNum.Value = mSqlDataReader.GetInt32(0);
                             mPlayerInfo.Num.Value = mSqlDataReader.GetByte(1);
@@ -464,6 +472,10 @@ namespace ChannelManager
                         {
                             PlayerInfo mPlayerInfo = new PlayerInfo();
                             mChannelSN = 0;
+                            IpDirectorZalneVels = null;
+                            mPgmPrvMode = Convert.ToByte(RenlaNix.CIPRemoteConstants.PgmPrvType.NONE);
+                            mLockUserID = -1;
+                            mRollGroupID = 255;
 
                             mPlayerInfo.LsmSerialNum.Value = mSqlDataReader.GetInt32(0);
                             mPlayerInfo.Num.Value = mSqlDataReader.GetByte(1);
