@@ -698,9 +698,9 @@ namespace ChannelManager
 
 
             Config_AV4 ConfigChannel = new Config_AV4();
-            // The machine ID is narrowed to a byte before the lookup, so only its low eight bits
-            // select the machine whose state is read.
-            IPDirectorZalneVels currentStateChannel = StatusPollingII.StatusPollingClient.GetIpDirectorZalneVels((uint)Convert.ToByte(machineID));
+            // The full machine ID is used for the lookup, so the state read is that of the same
+            // machine whose channels are reset.
+            IPDirectorZalneVels currentStateChannel = StatusPollingII.StatusPollingClient.GetIpDirectorZalneVels(machineID);
                      
             // This assumes the polled channel list has at least as many entries as
             // GetPlayerNumbers reports. A shorter list throws, and the catch turns that into
