@@ -1093,9 +1093,9 @@ namespace CIpDbParamManager
                                                 case "UseTextSearchBinRules":
                                                     if (bool.TryParse(paramValue, out boolValue))
                                                     {
-                                                        m_IpDbParameter.UseDefault = boolValue;
+                                                        m_IpDbParameter.UseTextSearchBinRules = boolValue;
                                                         if (_withLog)
-                                                        { Log.CLog.Log.AddLog(m_LogType, paramKey + " = " + m_IpDbParameter.UseDefault.ToString()); }
+                                                        { Log.CLog.Log.AddLog(m_LogType, paramKey + " = " + m_IpDbParameter.UseTextSearchBinRules.ToString()); }
                                                     }
                                                     break;
                                                 case "ActivatePlaylistLiveBit":
