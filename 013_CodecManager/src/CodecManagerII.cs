@@ -1015,11 +1015,11 @@ namespace CodecManager
                                           l_ipDirectorCodecManagerIIDataOject.DecodingSupported = true;
                                           if (l_ipDirectorCodecManagerIIDataOject.VideoFormat == CIPRemoteConstants.LsmClipVideoFormat.PAL_unknown || l_ipDirectorCodecManagerIIDataOject.VideoFormat == CIPRemoteConstants.LsmClipVideoFormat.PAL_HD_720p || l_ipDirectorCodecManagerIIDataOject.VideoFormat == CIPRemoteConstants.LsmClipVideoFormat.PAL_HD_1080i)
                                           {
-                                                l_ipDirectorCodecManagerIIDataOject.VideoBitRate = 85;
+                                                l_ipDirectorCodecManagerIIDataOject.VideoBitRate = 185;
                                           }
                                           else
                                           {
-                                                l_ipDirectorCodecManagerIIDataOject.VideoBitRate = 102;
+                                                l_ipDirectorCodecManagerIIDataOject.VideoBitRate = 220;
                                           }
                                           break;
                                     case TimeCodeExtractorDataTypeId.AVC_I_720P_Video_50:
@@ -2514,13 +2514,13 @@ namespace CodecManager
                                                 switch (l_bytes[3])
                                                 {
                                                       case 1:
-                                                            l_ipDirectorCodecManagerIIDataOject.VideoCodec = IpDirectorVideoCodec.MJPeg;
+                                                            l_ipDirectorCodecManagerIIDataOject.VideoCodec = IpDirectorVideoCodec.Mpeg2_I_Field;
                                                             l_ipDirectorCodecManagerIIDataOject.Resolution = IpDirectorResolution.SD;
                                                             break;
                                                       case 2:
                                                       case 3:
                                                       case 4:
-                                                            l_ipDirectorCodecManagerIIDataOject.VideoCodec = IpDirectorVideoCodec.MJPeg;
+                                                            l_ipDirectorCodecManagerIIDataOject.VideoCodec = IpDirectorVideoCodec.Mpeg2_I_Field;
                                                             l_ipDirectorCodecManagerIIDataOject.Resolution = IpDirectorResolution.HD;
                                                             break;
                                                 }
@@ -2931,6 +2931,7 @@ namespace CodecManager
                                     l_torbetorXmlCodecManagerIIDataOject.VideoStd = (int)TorbetorXmlVideoStd.HD_720;
                                     break;
                               case IpDirectorVideoFormat.NTSC_Drop_Frame_HD_1080i:
+                              case IpDirectorVideoFormat.NTSC_Drop_Frame_HD_1080p:
                                     l_torbetorXmlCodecManagerIIDataOject.TcSystem = (int)TorbetorXmlTcSystem.NTSC;
                                     l_torbetorXmlCodecManagerIIDataOject.VideoStd = (int)TorbetorXmlVideoStd.HD_1080;
                                     break;
@@ -2943,6 +2944,7 @@ namespace CodecManager
                                     l_torbetorXmlCodecManagerIIDataOject.VideoStd = (int)TorbetorXmlVideoStd.HD_720;
                                     break;
                               case IpDirectorVideoFormat.NTSC_No_Drop_Frame_HD_1080i:
+                              case IpDirectorVideoFormat.NTSC_No_Drop_Frame_HD_1080p:
                                     l_torbetorXmlCodecManagerIIDataOject.TcSystem = (int)TorbetorXmlTcSystem.NTSC_no_drop;
                                     l_torbetorXmlCodecManagerIIDataOject.VideoStd = (int)TorbetorXmlVideoStd.HD_1080;
                                     break;
