@@ -100,7 +100,7 @@ namespace CommandQueuing
             // StartingTime
             // 
             this.StartingTime.DataPropertyName = "StartingTime";
-            dataGridViewCellStyle1.Format = "hh:mm:ss.fff";
+            dataGridViewCellStyle1.Format = "HH:mm:ss.fff";
             this.StartingTime.DefaultCellStyle = dataGridViewCellStyle1;
             this.StartingTime.HeaderText = "StartingTime";
             this.StartingTime.Name = "StartingTime";
