@@ -62,6 +62,7 @@ namespace CommandQueuing
                     m_RefreshThread.Abort();
                     m_RefreshThread = null;
                 }
+                CommandQueue.GlobalInstance.CommandAdded -= new CommandQueue.CommandAddedHandler(GlobalInstance_CommandAdded);
             }
             catch (Exception ex)
             {
@@ -73,6 +74,11 @@ namespace CommandQueuing
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new CommandQueue.CommandAddedHandler(GlobalInstance_CommandAdded), _Source, _command);
+                    return;
+                }
                 commandBindingSource.Add(_command);
             }
             catch (Exception ex)
