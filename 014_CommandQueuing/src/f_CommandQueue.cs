@@ -263,9 +263,12 @@ namespace CommandQueuing
 
             catch (Exception ex)
             {
-                // Other exceptions from the operation are only logged: the state stays Processing
-                // and no callback is made, but the event is still set below.
+                // Other exceptions from the operation are logged, the state is set to Aborted
+                // and the callback fires; the event is still set below.
                 CLog.Log.AddException(m_LogType, ex);
+                m_State = CommandState.Aborted;
+                m_ExecutionTime = DateTime.Now - m_StartingTime;
+                Callback();
             }
             finally
             {
@@ -314,6 +317,9 @@ namespace CommandQueuing
                     bFinished = false;
                 else
                     bFinished = m_synchro.WaitOne(_TimeOut, true);
+                // Signalled again so that other or later waiters on a finished command are released too.
+                if (bFinished)
+                    m_synchro.Set();
             }
             catch (Exception ex)
             {
@@ -714,9 +720,12 @@ namespace CommandQueuing
 
         public IEnumerator<Command> GetEnumerator()
         {
-            // Enumerates the queue without taking its lock, so adding a command while this runs
-            // can make the enumerator throw.
-            return m_Queue.GetEnumerator();
+            // Enumerates a copy of the queue taken under its lock, so queue changes while this
+            // runs do not affect the enumerator.
+            lock (m_Queue)
+            {
+                return new List<Command>(m_Queue).GetEnumerator();
+            }
         }
 
         #endregion
@@ -725,7 +734,7 @@ namespace CommandQueuing
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return m_Queue.GetEnumerator();
+            return GetEnumerator();
         }
 
         #endregion
