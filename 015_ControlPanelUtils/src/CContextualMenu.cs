@@ -126,7 +126,9 @@ namespace ControlPanelUtils
                     miEditClip,
                     miDuplicate,
                     miMove,
-                    toolStripSeparator5
+                    toolStripSeparator5,
+                    miProperties,
+                    toolStripSeparator6
                 });
 
                 // When false, the video-display item is never in Items. Its handlers and the
