@@ -651,8 +651,8 @@ namespace ControlPanelUtils
         else
         {
           this.ActiveControl = cbClipName.textBoxInstance;
-          this.cbClipName.textBoxInstance.SelectAll();
           this.cbClipName.textBoxInstance.Text = _name;
+          this.cbClipName.textBoxInstance.SelectAll();
         }
       }
       catch (Exception exp)
@@ -863,16 +863,16 @@ namespace ControlPanelUtils
         if (ClipListMode == ModeId.cst_ClipListMode_Louth)
         {
           if (CUserManager.UserManager.GetLsmIDModeFromModule(CIPRemoteConstants.VirtualLsmIDModule.VirtualAssetGrouping) == CUserManager.LsmIDMode.UMID)
-              NewString = m_PlayerContainer.PlayerControler.CurrentAsset.VirtualUmid.Value;
+              NewString = m_PlayerContainer.PlayerControler.CurrentAsset != null ? m_PlayerContainer.PlayerControler.CurrentAsset.VirtualUmid.Value : string.Empty;
           else 
-            NewString = m_PlayerContainer.PlayerControler.CurrentAssetItem.ClipLouthID.Value;
+            NewString = m_PlayerContainer.PlayerControler.CurrentAssetItem != null ? m_PlayerContainer.PlayerControler.CurrentAssetItem.ClipLouthID.Value : string.Empty;
         }
         else if (ClipListMode == ModeId.cst_ClipListMode_Variant)
         {
           if (CUserManager.UserManager.GetLsmIDModeFromModule(CIPRemoteConstants.VirtualLsmIDModule.VirtualAssetGrouping) == CUserManager.LsmIDMode.UMID)
-            NewString = m_PlayerContainer.PlayerControler.CurrentAsset.VirtualVarID.Value;
+            NewString = m_PlayerContainer.PlayerControler.CurrentAsset != null ? m_PlayerContainer.PlayerControler.CurrentAsset.VirtualVarID.Value : string.Empty;
           else
-          NewString = m_PlayerContainer.PlayerControler.CurrentAssetItem.VarID.Value;
+          NewString = m_PlayerContainer.PlayerControler.CurrentAssetItem != null ? m_PlayerContainer.PlayerControler.CurrentAssetItem.VarID.Value : string.Empty;
         }
         this.cbClipName.textBoxInstance.Text = NewString;
         this.cbClipName.textBoxInstance.ForeColor = Color.Black;
