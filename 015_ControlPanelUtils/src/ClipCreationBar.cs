@@ -672,6 +672,8 @@ namespace ControlPanelUtils
                     this.btnCueIN.Enabled = true;
                 }
 
+                this.m_IsElemPlTrain = false;
+
                 if (m_PlayerContainer.PlayerControler.CurrentElemPlaylistID > 0)
                 {
                     _bIsElemPlTrain = true;
