@@ -159,7 +159,7 @@ namespace ControlPanelUtils
 			this.txtClipName.Name = "txtClipName";
 			this.txtClipName.Size = new System.Drawing.Size(151, 20);
 			this.txtClipName.TabIndex = 0;
-			this.txtClipName.TabStopChanged += new System.EventHandler(this.txtClipName_TabStopChanged);
+			this.txtClipName.Enter += new System.EventHandler(this.txtClipName_TabStopChanged);
 			// 
 			// ClipName
 			// 
