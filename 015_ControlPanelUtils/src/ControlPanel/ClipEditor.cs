@@ -373,7 +373,8 @@ namespace ControlPanel
               controlPanel.DoShortcut(CShortcutList.CONST.EXTRACT);
             break;
           default:
-              controlPanel.DoShortcut(_Command);
+              if (!((int)_Command > 4999 && (int)_Command < 5999) && !((int)_Command > 998 && (int)_Command < 1799))
+                controlPanel.DoShortcut(_Command);
               break;
         }
       }
