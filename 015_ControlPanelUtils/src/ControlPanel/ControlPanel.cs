@@ -432,7 +432,7 @@ namespace ControlPanel
                 ParentForm.RegionChanged += new System.EventHandler(ParentForm_RegionChanged);
                 ParentForm.LocationChanged += new System.EventHandler(ParentForm_LocationChanged);
                 // Load always starts in mode 2. InitLayout may later apply a saved mode.
-                SetViewMode(2);
+                SetViewMode(2, true);
             }
             catch (Exception _Ex)
             {
@@ -4077,6 +4077,7 @@ namespace ControlPanel
                                 {
                                     if (m_LockType == global::PlayerControler.LockType.PartialLockWithAddClip)
                                     {
+                                        _graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
                                         _controlList.Add(playlistView.PanelOnairInstance);
                                         _graphicsPath.AddRectangle(
                                             m_LockForm.RectangleToClient(
@@ -4168,7 +4169,7 @@ namespace ControlPanel
                                 _controlList.Add(transportBar.btnPauseInstance);
                                 _controlList.Add(transportBar.btnFFInstance);
                                 _controlList.Add(transportBar.btnFRInstance);
-                                if (m_PlayerControler.IsTimeline)
+                                if (!m_PlayerControler.IsTimeline)
                                 {
                                     _controlList.Add(timeInformation.btnLoopInstance);
                                 }
@@ -4628,7 +4629,7 @@ namespace ControlPanel
                     }
 
                     //Gestion du left and Right pour la finesse de déplacement du jogBar
-                    if ((_keyPressed & Keys.Right) == Keys.Right)
+                    if ((_keyPressed & Keys.KeyCode) == Keys.Right)
                     {
                         if ((System.Windows.Forms.Control.ModifierKeys & Keys.Control) == Keys.Control)
                         {
@@ -4649,7 +4650,7 @@ namespace ControlPanel
 
                     // Left arrow mirrors the right arrow with negative values: Ctrl -2 seconds,
                     // Shift -20 steps, otherwise -1 step.
-                    if ((_keyPressed & Keys.Left) == Keys.Left)
+                    if ((_keyPressed & Keys.KeyCode) == Keys.Left)
                     {
                         if ((System.Windows.Forms.Control.ModifierKeys & Keys.Control) == Keys.Control)
                         {
