@@ -65,7 +65,7 @@ namespace ControlPanelUtils
                 {
                     // This converts the ratio back to a percentage for display. For example,
                     // 1200/600*100 gives "200".
-                    this.mtbSpeed.Text = ((value.Numerator)/(value.Denominator)*100).ToString();
+                    this.mtbSpeed.Text = ((value.Numerator)*100/(value.Denominator)).ToString();
                 }
                 catch(Exception ex)
                 {
