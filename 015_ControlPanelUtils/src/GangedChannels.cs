@@ -31,6 +31,7 @@ namespace ControlPanelUtils
     public class GangedChannels : System.Windows.Forms.UserControl
     {
         #region Members
+        private static readonly Bitmap m_TransparentImage = new Bitmap(16, 16);
 
 
         #endregion
@@ -674,7 +675,7 @@ namespace ControlPanelUtils
                         else
                         {
                             // Image transparente :
-                            gridGC[4, i].Value = new Bitmap(16,16);
+                            gridGC[4, i].Value = m_TransparentImage;
                             gridGC[4, i].Tag = "TAG";
                         }
 
