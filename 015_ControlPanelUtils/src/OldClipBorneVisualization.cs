@@ -26,8 +26,8 @@ namespace ControlPanelUtils
         uint m_BorneOut = 0xFFFFFFFF;
         uint m_ProtectOut = 0xFFFFFFFF;
         RoundedRectangle m_Cursor;
-        Pen m_garbandPen = new Pen(new SolidBrush(IpdColors.Yellow), 5);
-        Pen m_clipdurationPen = new Pen(new SolidBrush(Color.White), 5);
+        Pen m_garbandPen = new Pen(IpdColors.Yellow, 5);
+        Pen m_clipdurationPen = new Pen(Color.White, 5);
         Brush m_CursorBrush = new SolidBrush(Color.Blue);
 
         bool m_DragDrop = false;
@@ -129,6 +129,7 @@ namespace ControlPanelUtils
             try
             {
                 InitializeComponent();
+                Disposed += (s, a) => { m_garbandPen.Dispose(); m_clipdurationPen.Dispose(); m_CursorBrush.Dispose(); };
                 // The 5 by 20 cursor; Paint centres it vertically on the bar.
                 m_Cursor = new RoundedRectangle(new Point(0, 0), new Size(5, 20), RoundedCorner.All, 10);
                 CalculateClipInfo();
@@ -164,7 +165,7 @@ namespace ControlPanelUtils
             {
                 lock (m_Lock)
                 {
-                    if (m_ProtectIn >= 0 && m_ProtectOut > 0 && m_BorneIn >= 0 && m_BorneOut > 0)
+                    if (m_ProtectIn != 0xFFFFFFFF && m_ProtectOut != 0xFFFFFFFF && m_BorneIn != 0xFFFFFFFF && m_BorneOut != 0xFFFFFFFF)
                     {
                        // Each segment's share of the whole bar. With the example bounds, the
                        // lead-in is 50 / 350, about 0.143 of the width.
