@@ -74,8 +74,9 @@ using CLog = Log.CLog;
 				// the scroll until the offset passes the loop column plus a 5 pixel margin; past
 				// that, displayLoop turns off every loop mark for this row.
 				if (!this.clipListDataGrid.Columns[this.m_DataColumn_loop].Displayed || (this.ClipListDataGrid.HorizontalScrollingOffset > 0)) {
-					if (this.ClipListDataGrid.HorizontalScrollingOffset > this.m_loopOffset + loopWidthHiddenPart + 5) {
+					if (this.ClipListDataGrid.HorizontalScrollingOffset > m_loopOffsetConst + loopWidthHiddenPart + 5) {
 						displayLoop = false;
+						this.m_loopOffset = m_loopOffsetConst - this.ClipListDataGrid.HorizontalScrollingOffset;
 					}
 					else {
 						this.m_loopOffset = m_loopOffsetConst - this.ClipListDataGrid.HorizontalScrollingOffset;
@@ -132,6 +133,7 @@ using CLog = Log.CLog;
 
 							// Draw content cells rectangles
 							e.Graphics.FillRectangle(linBrush, rowBounds);
+							linBrush.Dispose();
 							e.Graphics.SetClip(fillRect);
 							int comentWith = (int)e.Graphics.MeasureString(this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim(), e.InheritedRowStyle.Font).Width;
 
@@ -485,6 +487,7 @@ using CLog = Log.CLog;
 
 								// Draw content cells rectangles
 								e.Graphics.FillRectangle(linBrush, rowBounds);
+								linBrush.Dispose();
 								e.Graphics.SetClip(FillRect);
 
 								// The closed bracket sits at the loop offset and is
