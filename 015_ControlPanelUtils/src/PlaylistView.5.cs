@@ -75,8 +75,11 @@ namespace ControlPanelUtils
                 // position plus 5 px, inLoop turns off and no brackets are drawn at all.
                 if (this.clipListDataGrid.Columns[m_DataColumn_loop].Displayed == false || this.ClipListDataGrid.HorizontalScrollingOffset > 0)
                 {
-                    if (this.ClipListDataGrid.HorizontalScrollingOffset > m_loopOffset + loopOffset + 5)
+                    if (this.ClipListDataGrid.HorizontalScrollingOffset > m_loopOffsetConst + loopOffset + 5)
+                    {
                         inLoop = false;
+                        m_loopOffset = m_loopOffsetConst - this.ClipListDataGrid.HorizontalScrollingOffset;
+                    }
                     else
                     {
                         m_loopOffset = m_loopOffsetConst - this.ClipListDataGrid.HorizontalScrollingOffset;
@@ -122,6 +125,7 @@ namespace ControlPanelUtils
                             Brush bgc = new LinearGradientBrush(rowBounds, gradientColor, Color.White, LinearGradientMode.Horizontal);
 
                             e.Graphics.FillRectangle(bgc, rowBounds);
+                            bgc.Dispose();
                             // The clip set here must be restored at the end of this branch.
                             // Otherwise later rows would be painted inside this row's rectangle.
                             e.Graphics.SetClip(graphPathRect);
@@ -451,6 +455,7 @@ namespace ControlPanelUtils
                                 Brush bgc = new LinearGradientBrush(rowBounds, gradientColor, Color.White, LinearGradientMode.Horizontal);
 
                                 e.Graphics.FillRectangle(bgc, rowBounds);
+                                bgc.Dispose();
                                 e.Graphics.SetClip(graphPathRect);
                                 groupRectangle.X = groupRectangle.X + m_loopOffset;
                                 e.Graphics.DrawLine(LoopPen, new Point(groupRectangle.X, groupRectangle.Y + height_4), new Point(groupRectangle.X + m_loopOffsetConst, groupRectangle.Y + height_4));
