@@ -33,6 +33,8 @@ namespace ControlPanelUtils
             }
             set
             {
+                if (value != null && this.m_VdrEventCatcher != null)
+                    this.UnLinkEvents();
                 this.m_VdrEventCatcher = value;
                 // Handlers are attached only when a non-null catcher is assigned. Null leaves the
                 // current subscriptions as they are.
@@ -145,8 +147,8 @@ namespace ControlPanelUtils
         {
             try
             {
-                this.m_tooltip.SetToolTip(this.tcTimeCode, JallaDex.JallaDex.RsxMgr.GetString("CONTROLPANEL_TIMEINFORMATION_REMAINING"));
-                this.m_tooltip.SetToolTip(this.tcRemainingTime, JallaDex.JallaDex.RsxMgr.GetString("CONTROLPANEL_TIMEINFORMATION_TIMECODE"));
+                this.m_tooltip.SetToolTip(this.tcTimeCode, JallaDex.JallaDex.RsxMgr.GetString("CONTROLPANEL_TIMEINFORMATION_TIMECODE"));
+                this.m_tooltip.SetToolTip(this.tcRemainingTime, JallaDex.JallaDex.RsxMgr.GetString("CONTROLPANEL_TIMEINFORMATION_REMAINING"));
                 this.m_tooltip.SetToolTip(this.btnLoop, JallaDex.JallaDex.RsxMgr.GetString("CONTROLPANEL_TRANSPORTBAR_LOOPMODE"));
             }
             catch (Exception ex)
