@@ -1131,6 +1131,7 @@ namespace ControlPanelUtils
                         m_PlayerContainer.PlayerControler.Play((short)(-frm.Speed.Numerator), (ushort)frm.Speed.Denominator, true);
                     }
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -1621,7 +1622,7 @@ namespace ControlPanelUtils
             try
             {
                 // On failure, the jog bar bounds are returned in local coordinates.
-                lJogBarRectangle = this.Parent.RectangleToScreen(jogBar.Bounds);
+                lJogBarRectangle = this.RectangleToScreen(jogBar.Bounds);
             }
             catch (Exception ex)
             {
