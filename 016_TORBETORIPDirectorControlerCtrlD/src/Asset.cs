@@ -682,9 +682,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 {
                     m_Asset.TCOut.Value = TCOut.PrimaryTc;
                 }
-                // Fields from VirtualLsmSerialNum through VideoFormat are read in From but are not
+                // Fields from Owner through VideoFormat are read in From but are not
                 // written back here. On a record cloned by From they keep the values they had when
                 // read, and on a record created by To they keep the factory's values.
+                m_Asset.VirtualLsmSerialNum.Value = VirtualLsmSerialNum;
                 m_Asset.CreationDate.Value = CreationDate;
                 m_Asset.FillAndKeyType.Value = FillAndKeyType;
                 m_Asset.FillKeyGuid.Value = FillKeyGuid;
