@@ -414,10 +414,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             
             // Clearing the kept logic object makes the next To() build a new one from the factory.
             this.m_AssetItem = null;
-            // Written to the fields directly, so no change notification is raised for these two
-            // flags.
-            this.m_IsLight = false;
-            this.m_IsTrain = false;
+            // Written through the setters, so a change notification is raised for these two
+            // flags when they change.
+            this.IsLight = false;
+            this.IsTrain = false;
 
             this.VarID = string.Empty;
         }
@@ -471,6 +471,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     // A null source puts the item back to its defaults instead of keeping stale
                     // values.
                     Reset();
+                    this.SourceLouthID = "";
+                    this.GroupType = 0;
+                    this.GroupGuid = string.Empty;
+                    this.AssetItemTodTCOut = default(TimeCode);
+                    this.AssetItemTodTCIn = default(TimeCode);
+                    this.ProtectedStatus = 0;
+                    this.DisplayLsmKey = string.Empty;
+                    this.AssetID = 0;
                 }
             }
             catch (Exception e)
@@ -512,6 +520,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 
                 this.m_AssetItem.Mode.Value = this.Mode;
                 this.m_AssetItem.ClipLouthID.Value = this.ClipLouthId;
+                this.m_AssetItem.SourceName.Value = this.SourceName;
+                this.m_AssetItem.SourceLouthID.Value = this.SourceLouthID;
                 this.m_AssetItem.IsLight.Value = this.IsLight;
                 this.m_AssetItem.IsTrain.Value = this.IsTrain;
 
