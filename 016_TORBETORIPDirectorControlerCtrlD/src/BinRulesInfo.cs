@@ -258,16 +258,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// <summary>
         /// Writes the backing fields directly so no PropertyChanged fires during construction. Both
         /// validity bounds start at the same value read from the status polling client. Any
-        /// exception is logged and swallowed, leaving later fields at their defaults, which can
-        /// include null collections.
+        /// exception is logged and swallowed, leaving later fields at their defaults; the
+        /// collections are created before the validity bounds are read.
         /// </summary>
         void Initialize()
         {
             try
             {
                 m_BinRulesPath = String.Empty;
-                m_ValidityTo = LogicStatic.Instance.StatusPollingClient.GetSDTIDate().ToDateTime();
-                m_ValidityFrom = LogicStatic.Instance.StatusPollingClient.GetSDTIDate().ToDateTime();
                 m_FilterRulesClips = String.Empty;
                 m_SelectedTargetsClips = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlTarget, ICtrlTargetInternal, ILogicTarget>(m_LogType);
                 m_SelectedNearlines = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlDirectory, ICtrlInternalDirectory, ILogicDirectory>(m_LogType);
@@ -277,6 +275,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 m_SelectedTargetsPlaylist = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlTarget, ICtrlTargetInternal, ILogicTarget>(m_LogType);
                 m_FilterRulesTimeline = String.Empty;
                 CurrentBin = null;
+                m_ValidityTo = LogicStatic.Instance.StatusPollingClient.GetSDTIDate().ToDateTime();
+                m_ValidityFrom = LogicStatic.Instance.StatusPollingClient.GetSDTIDate().ToDateTime();
             }
             catch (Exception _e)
             {
@@ -370,11 +370,15 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                                             case CIPRemoteConstants.TreeItemType.HighResSet:
                                             case CIPRemoteConstants.TreeItemType.Ftp:
                                                 l_Target = CtrlFactory.Instance.CreateICtrlTarget("BinRulesInfo") as ICtrlTargetInternal;
-                                                // Single throws if no target or more than one target
-                                                // has this ID, and the outer catch then stops
-                                                // processing every later item.
-                                                l_Target.From(l_XFileTargets.Single(n => ((ILogicSendTo)n).ID == l_TargetID));
-                                                SelectedTargetsClips.Add(l_Target);
+                                                // An item whose ID matches no target is skipped; more
+                                                // than one target with this ID throws, and the outer
+                                                // catch then stops processing every later item.
+                                                var l_FoundClip = l_XFileTargets.SingleOrDefault(n => ((ILogicSendTo)n).ID == l_TargetID);
+                                                if (l_FoundClip != null)
+                                                {
+                                                    l_Target.From(l_FoundClip);
+                                                    SelectedTargetsClips.Add(l_Target);
+                                                }
                                                 break;
                                             case CIPRemoteConstants.TreeItemType.Directory:
                                                 // Directory items whose ID the network client no
@@ -522,8 +526,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                                             case CIPRemoteConstants.TreeItemType.HighResSet:
                                             case CIPRemoteConstants.TreeItemType.Ftp:
                                                 l_Target = CtrlFactory.Instance.CreateICtrlTarget("BinRulesInfo") as ICtrlTargetInternal;
-                                                l_Target.From(l_XFileTargets.Single(n => ((ILogicSendTo)n).ID == l_TargetID));
-                                                SelectedTargetsPlaylist.Add(l_Target);
+                                                var l_FoundPlaylist = l_XFileTargets.SingleOrDefault(n => ((ILogicSendTo)n).ID == l_TargetID);
+                                                if (l_FoundPlaylist != null)
+                                                {
+                                                    l_Target.From(l_FoundPlaylist);
+                                                    SelectedTargetsPlaylist.Add(l_Target);
+                                                }
                                                 break;
                                         }
                                     }
