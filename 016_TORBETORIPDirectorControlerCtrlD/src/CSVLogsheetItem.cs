@@ -225,12 +225,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
       /// <summary>
       /// Equality covers name, UFID and field type only. A non-null argument that is not a log
-      /// sheet item throws on other.Name.
+      /// sheet item compares as not equal.
       /// </summary>
       public bool Equals(ICtrlCSVColumn _other)
       {
         var other = _other as ICtrlCSVLogsheetItem;
-        return !ReferenceEquals(null, _other) &&
+        return !ReferenceEquals(null, other) &&
                (Name == other.Name) &&
                (UFID == other.UFID) &&
                (FieldType == other.FieldType);
