@@ -157,8 +157,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             ICtrlCSVPlaylistItem _playlistItem = _other as ICtrlCSVPlaylistItem;
 
             // Two columns match when name and playlist id are equal; header and column type are
-            // not compared, and a non-null column of another type makes the cast null and throws.
-            return !object.ReferenceEquals(null, _other) &&
+            // not compared, and a column of another type does not match.
+            return !object.ReferenceEquals(null, _playlistItem) &&
                 this.Name == _playlistItem.Name &&
                 this.PlID == _playlistItem.PlID;
         }
