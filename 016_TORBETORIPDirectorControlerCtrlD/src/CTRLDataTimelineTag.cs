@@ -117,7 +117,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 newCtrlTimelineTag.ExtendedType = m_ExtendedType;
                 newCtrlTimelineTag.IRQIn.Value = m_IRQIn.Value;
                 newCtrlTimelineTag.Offset.Value = m_Offset.Value;
-                newCtrlTimelineTag.Param = m_Param;
+                newCtrlTimelineTag.Param = m_Param == null ? null : (Byte[])m_Param.Clone();
                 newCtrlTimelineTag.SerialNum.Value = m_SerialNum.Value;
                 newCtrlTimelineTag.StructVersion.Value = m_StructVersion.Value;
                 newCtrlTimelineTag.TimelineID.Value = m_TimelineID.Value;
@@ -172,14 +172,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     counter++;
                 }
 
-                // Only a locator extended type is converted. Any other kind leaves m_ExtendedType
-                // at its previous value.
+                // Only a locator extended type is converted. Any other kind drops a previously
+                // converted locator and otherwise leaves m_ExtendedType at its previous value.
                 ILogicDataLocatorsLocator localLDLL = m_ILogicDataTimelineTag.ExtendedType as ILogicDataLocatorsLocator;
                 if (localLDLL != null)
                 {
                     ICtrlDataLocatorsLocatorInternal ctrlDataLocLocator = CtrlFactoryInternal.Instance.CreateICtrlDataLocatorsLocatorInternal(@"DataTimelineTag.From()");
                     ((ICtrlDataBaseInternal<ILogicDataLocatorsLocator>)ctrlDataLocLocator).From(localLDLL);
                     m_ExtendedType = ctrlDataLocLocator;
+                }
+                else if (m_ExtendedType is ICtrlDataLocatorsLocatorInternal)
+                {
+                    m_ExtendedType = null;
                 }
             }
             catch (Exception ex)
