@@ -184,9 +184,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 {
                     return false;
                 }
-                else if (this.ID > 0)
+                else if (this.ID > 0 || other.ID > 0)
                 {
-                    // Only this object's ID is tested for being positive. A saved category with ID
+                    // IDs are compared when either object has a positive ID. A saved category with ID
                     // 5 never equals an unsaved one with ID 0, even when their names match.
                     return this.ID == other.ID;
                 }
