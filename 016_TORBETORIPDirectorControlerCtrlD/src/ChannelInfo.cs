@@ -139,7 +139,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     LsmSerialNumber = _obj.LsmSerialNumber;
                     StorageName = (String)_obj.StorageName.Clone();
                     NumUser = _obj.NumUser;
-                    DefaultName = (String)_obj.DefaultName.Clone();
+                    DefaultName = _obj.DefaultName;
                     MSListID = _obj.MSListID;
                     MSListPos = _obj.MSListPos;
                     MSListType = _obj.MSListType;
