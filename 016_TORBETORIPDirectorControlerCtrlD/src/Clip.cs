@@ -162,11 +162,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             this.TCDuration = new TimeCodeGlobalInfo();
             this.TCIn = new TimeCodeGlobalInfo();
             this.TCOut = new TimeCodeGlobalInfo();
-            // The backing fields for tape ID, LSM ID and owner are written directly, so these
-            // three raise no PropertyChanged during Reset.
-            this.m_TapeID = "";
-            this.m_IDLsmEx = CtrlFactory.Instance.CreateICtrlIDLSMEx("Clip");
-            this.m_Owner = "";
+            // Tape ID, LSM ID and owner go through their properties, so these three raise
+            // PropertyChanged during Reset like the other fields.
+            this.TapeID = "";
+            this.IDLsmEx = CtrlFactory.Instance.CreateICtrlIDLSMEx("Clip");
+            this.Owner = "";
+            this.ProtectedStatus = default(CIPRemoteConstants.LsmClipProtectedStatus);
             this.m_Clip = null;
         }
 
