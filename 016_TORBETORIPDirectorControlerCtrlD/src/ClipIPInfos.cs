@@ -226,9 +226,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
             // Clear first, so that loading twice does not stack IDs from the earlier object.
             PublishedGroupIDs.Clear();
-            // The loop walks backwards, so the IDs end up in reverse order. Source [1, 2, 3]
-            // becomes [3, 2, 1] here.
-            for (int i = _obj.PublishedGroupIDs.Count - 1; i >= 0; i--)
+            // The loop walks forwards, so the IDs keep their order. Source [1, 2, 3]
+            // stays [1, 2, 3] here.
+            for (int i = 0; i < _obj.PublishedGroupIDs.Count; i++)
             {
                 PublishedGroupIDs.Add(_obj.PublishedGroupIDs[i]);
             }
