@@ -95,8 +95,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 if ( m_ILogicClipSummary == null )
                     m_ILogicClipSummary = LogicFactory.Instance.CreateILogicClipSummary( "To" );
                         
-                // ClipInfo, VideoFormat and AssetItemGuid are not written here; the logic object
-                // keeps whatever it already held for them.
+                // ClipInfo is not written here; the logic object keeps whatever it already held
+                // for it.
                 m_ILogicClipSummary.Camera = Camera;
                 m_ILogicClipSummary.ClipName = ClipName;
                 m_ILogicClipSummary.DisplayForLastClip = DisplayForLastClip;
@@ -114,6 +114,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 m_ILogicClipSummary.SourceName = SourceName;
                 m_ILogicClipSummary.Thumbnail = Thumbnail;
                 m_ILogicClipSummary.VarID = VarID;
+                m_ILogicClipSummary.VideoFormat = VideoFormat;
+                m_ILogicClipSummary.AssetItemGuid = AssetItemGuid;
                              
                 // Every call returns the same kept instance, not a new copy.
                 return m_ILogicClipSummary;
@@ -543,10 +545,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
             public bool Equals( ILogicClipSummary _other )
             {
-                // Equality compares IPClipID only, read from the kept logic object rather than
-                // from the IPClipID property. It throws if neither From nor To has run, or if
+                // Equality compares IPClipID only, read from the IPClipID property. It throws if
                 // _other is null.
-                return m_ILogicClipSummary.IPClipID == _other.IPClipID;
+                return IPClipID == _other.IPClipID;
             }
 
         #endregion
