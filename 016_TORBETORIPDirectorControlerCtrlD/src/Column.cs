@@ -474,11 +474,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
         #region Object Methods
         /// <summary>
-        /// Calls base.Equals, so the ICtrlColumn overload above is not used here.
+        /// Uses the ICtrlColumn overload above; anything that is not a column is not equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return base.Equals(obj as ICtrlColumn);
+            ICtrlColumn other = obj as ICtrlColumn;
+            return other != null && Equals(other);
         }
 
         public override int GetHashCode()
