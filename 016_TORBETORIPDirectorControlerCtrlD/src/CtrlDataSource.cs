@@ -992,9 +992,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 sourceItems = new List<ICtrlDataSourceItem>(arrayItems);
 
                 ObservableCollection<ICtrlCETreeNode> res = new ObservableCollection<ICtrlCETreeNode>();
-                // The high-resolution stream is always the first entry and is added whether or not
-                // one was found.
-                res.Add(sourceItems.Find(si => si.Type == CIPRemoteConstants.SourceItemType.REMOTE_TYPE_STREAM && si.Mode == CIPRemoteConstants.Mode.HIGH_RES));
+                // The high-resolution stream, when one is found, is always the first entry.
+                ICtrlDataSourceItem sourceItemHiStream = sourceItems.Find(si => si.Type == CIPRemoteConstants.SourceItemType.REMOTE_TYPE_STREAM && si.Mode == CIPRemoteConstants.Mode.HIGH_RES);
+                if (sourceItemHiStream != null)
+                {
+                    res.Add(sourceItemHiStream);
+                }
 
                 // The low-resolution branch is shown only when the user's clip mode is not high
                 // resolution. The low-resolution stream appears only as a child of the
