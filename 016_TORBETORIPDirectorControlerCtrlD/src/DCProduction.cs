@@ -503,6 +503,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// </summary>
         public override bool Equals(object obj)
         {
+            if (ReferenceEquals(this, obj))
+            {
+                return true;
+            }
             if (obj is ICtrlDCProductionPrivate)
             {
                 return Equals(((ICtrlDCProductionPrivate)obj).SourceDCProduction);
