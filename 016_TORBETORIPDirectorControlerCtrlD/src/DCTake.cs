@@ -449,6 +449,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             // Each call creates and starts a new thread; the previous one is not joined or stopped
             // here, so callers should call StopTCOutComputation first or two loops will write
             // TCOut at the same time.
+            this.m_ComputeTCOutShouldStop = false;
             this.ComputeTCOutThread = new Thread(this.DoComputeTCOut);
             this.ComputeTCOutThread.Start();
         }
@@ -468,9 +469,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             try
             {
-                // The flag is cleared inside the thread, so a StopTCOutComputation call made
-                // before the thread gets here is lost and the loop keeps running.
-                this.m_ComputeTCOutShouldStop = false;
+                // The flag is cleared by StartTCOutComputation before the thread starts, so a
+                // StopTCOutComputation call made before the thread gets here is kept.
 
                 Int32 CounterRecheckDate = 0;
 
@@ -689,13 +689,19 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         public Object Clone()
         {
             var oCloned = CtrlFactoryInternal.Instance.CreateICtrlDCTakeInternal(m_LogType);
+            var oSource = this.m_SourceDCTake;
             try
             {
+                this.m_SourceDCTake = LogicFactory.Instance.CreateILogicDCTake(m_LogType);
                 ((ICtrlDataBaseInternal<ILogicDCTake>)oCloned).From(((ICtrlDataBaseInternal<ILogicDCTake>)this).To());
             }
             catch (Exception oException)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, oException);
+            }
+            finally
+            {
+                this.m_SourceDCTake = oSource;
             }
             return oCloned;
         }
