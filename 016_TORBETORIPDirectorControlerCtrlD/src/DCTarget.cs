@@ -180,10 +180,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			{
 
 				//assign value to newly created object
-				DCTarget.Directory = m_Directory;
+				DCTarget.Directory = CtrlFactory.Instance.CreateICtrlDirectory(m_LogType);
+				(DCTarget.Directory as ICtrlInternalDirectory).From((m_Directory as ICtrlInternalDirectory).To());
 				DCTarget.DCSettingsID = this.DCSettingsID;
 				DCTarget.Index = this.Index;
-				DCTarget.Target = m_Target;
+				DCTarget.Target = CtrlFactory.Instance.CreateICtrlTarget(m_LogType);
+				(DCTarget.Target as ICtrlTargetInternal).From((m_Target as ICtrlTargetInternal).To());
 				// A null InputName becomes an empty string in the clone.
 				DCTarget.InputName = m_InputName != null ? m_InputName : "";
 			}
