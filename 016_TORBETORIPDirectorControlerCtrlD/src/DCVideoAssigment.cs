@@ -205,8 +205,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             ICtrlDCVideoAssigmentInternal objNewDCVideoAssigment = CtrlFactoryInternal.Instance.CreateICtrlDCVideoAssigmentInternal(m_LogType);
             try
             {
-                // Capacity and the gateway input are cloned when present, but Source is shared by
-                // reference with the copy.
+                // Capacity, the gateway input and Source are cloned when present.
                 if (this.Capacity != null)
                     objNewDCVideoAssigment.Capacity = (TimeCode)this.Capacity.Clone();
                 objNewDCVideoAssigment.DCSettingsID = this.DCSettingsID;
@@ -216,6 +215,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 objNewDCVideoAssigment.Index = this.Index;
                 objNewDCVideoAssigment.InputType = this.InputType;
                 objNewDCVideoAssigment.Source = this.Source;
+                if (this.Source != null)
+                {
+                    ICtrlDataSource objNewSource = CtrlFactory.Instance.CreateICtrlDataSource(m_LogType);
+                    (objNewSource as ICtrlDataSourceInternal).From((this.Source as ICtrlDataSourceInternal).To());
+                    objNewDCVideoAssigment.Source = objNewSource;
+                }
             }
             catch (System.Exception ex)
             {
