@@ -49,6 +49,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     string m_LogType = "CtrlData";
 
     private static Dictionary<string, object[]> s_ColumnTypeCache = new Dictionary<string, object[]>();
+    private static object s_ColumnTypeCacheView;
 
     #endregion //Members
 
@@ -671,12 +672,18 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
       try
       {
         // The cache is static and shared by every row, so one lock covers both the lookup and the
-        // insert. It is keyed only by itemKey, so the first level that resolves a key fixes the
-        // answer for all levels and all column views.
+        // insert. It is keyed by Level and itemKey, and is emptied when another column view list
+        // is used.
         lock (s_ColumnTypeCache)
         {
+          if (s_ColumnTypeCacheView != (object)_listColumnView)
+          {
+            s_ColumnTypeCache.Clear();
+            s_ColumnTypeCacheView = _listColumnView;
+          }
+          string cacheKey = Level.ToString() + "|" + itemKey;
 
-          if (s_ColumnTypeCache.TryGetValue(itemKey, out values))
+          if (s_ColumnTypeCache.TryGetValue(cacheKey, out values))
           {
             rc.ReturnValue = values;
             rc.ReturnCode = ReturnCode.OK;
@@ -698,7 +705,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                   values = new object[] { _listColumnView[Level].Columns[i].ColumnName, _listColumnView[Level].Columns[i].ColumnDataType, _listColumnView[Level].Columns[i].ColumnKey, _listColumnView[Level].Columns[i].DisplayedName };
                 }
 
-                s_ColumnTypeCache.Add(itemKey, values);
+                s_ColumnTypeCache.Add(cacheKey, values);
 
                 rc.ReturnValue = values;
                 rc.ReturnCode = ReturnCode.OK;
