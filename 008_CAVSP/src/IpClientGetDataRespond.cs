@@ -164,9 +164,10 @@ namespace CAVSP
 			}
 			// Only a successful decode raises the data event. The payload is a pair of the message
 			// info (machine, application, timestamp, ticket) and the decoded parameters.
-			if ((Delegate_Event_DataReceived != null) && (ErrorCode == TorvoLinReturnCode.General.Default.OK))
+			EventHandler dataHandler = Delegate_Event_DataReceived;
+			if ((dataHandler != null) && (ErrorCode == TorvoLinReturnCode.General.Default.OK))
 			{
-				Delegate_Event_DataReceived (this, new RenlaNix.CEventData (_CDataBufferIn.Commande, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
+				dataHandler (this, new RenlaNix.CEventData (_CDataBufferIn.Commande, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
 				return true;
 			}
 			else
@@ -174,11 +175,12 @@ namespace CAVSP
 				// On failure the decoded parameters are discarded and replaced by a one-element
 				// array holding the error code, so error subscribers always find the code at index
 				// 0.
-				if (Delegate_Event_DataReceivedError != null)
+				EventHandler errorHandler = Delegate_Event_DataReceivedError;
+				if (errorHandler != null)
 				{
 					AVSP_Param    = new object [1];
 					AVSP_Param [0] = ErrorCode;
-					Delegate_Event_DataReceivedError (this, new RenlaNix.CEventData (_CDataBufferIn.Commande, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
+					errorHandler (this, new RenlaNix.CEventData (_CDataBufferIn.Commande, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
 				}
 			}
 			// False is returned on any decode failure, whether or not an error subscriber exists.

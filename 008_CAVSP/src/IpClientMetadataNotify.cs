@@ -109,21 +109,23 @@ namespace CAVSP
 				}
 					break;
 			}
-			if ((Delegate_Event_DataReceived != null) && (ErrorCode == TorvoLinReturnCode.General.Default.OK))
+			EventHandler dataHandler = Delegate_Event_DataReceived;
+			if ((dataHandler != null) && (ErrorCode == TorvoLinReturnCode.General.Default.OK))
 			{
 				// Subscribers receive the masked command, so both 0x01 and 0x81 arrive as 0x01.
-				Delegate_Event_DataReceived (this, new RenlaNix.CEventData (_CDataBufferIn.Commande & 0x7f, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
+				dataHandler (this, new RenlaNix.CEventData (_CDataBufferIn.Commande & 0x7f, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
 				return true;
 			}
 			else
 			{
-				if (Delegate_Event_DataReceivedError != null)
+				EventHandler errorHandler = Delegate_Event_DataReceivedError;
+				if (errorHandler != null)
 				{
 					// On failure the parameters become a single error code at index 0. False is
 					// returned even if no one listens for errors.
 					AVSP_Param    = new object [1];
 					AVSP_Param [0] = ErrorCode;
-					Delegate_Event_DataReceivedError (this, new RenlaNix.CEventData (_CDataBufferIn.Commande & 0x7f, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
+					errorHandler (this, new RenlaNix.CEventData (_CDataBufferIn.Commande & 0x7f, new object [] {new CMsgInfo (_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), AVSP_Param}));
 				}
 			}
 			return false;

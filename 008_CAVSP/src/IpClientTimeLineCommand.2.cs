@@ -445,22 +445,24 @@ namespace CAVSP
       
       // True is returned only on this path: eEvent_DataReceived is set and Decode gave OK. Any failed decode or
       // unknown code falls through to the false return below.
-      if ((eEvent_DataReceived != null) && (TorvoLinCodeReturn == ((TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)))
+      EventHandler dataHandler = eEvent_DataReceived;
+      if ((dataHandler != null) && (TorvoLinCodeReturn == ((TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)))
       {
         // The listener receives the command code, the message header fields copied from the
         // buffer, and the decoded array in the order given by the type list of its case.
-        eEvent_DataReceived (this, new CEventData (_CDataBufferIn.Commande, new CMsgInfo (_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),AVSPClient)) ;
+        dataHandler (this, new CEventData (_CDataBufferIn.Commande, new CMsgInfo (_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),AVSPClient)) ;
         return true ;
       }
       else
       {
-        if (eEvent_DataReceivedError != null)
+        EventHandler errorHandler = eEvent_DataReceivedError;
+        if (errorHandler != null)
         {
           // The decoded values are discarded on failure. eEvent_DataReceivedError always receives a one-element array
           // holding just the return code, so its handlers must not expect the field layout of the
           // command.
           AVSPClient = new object[] { TorvoLinCodeReturn};
-          eEvent_DataReceivedError (this, new CEventData (_CDataBufferIn.Commande,new CMsgInfo (_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),AVSPClient)) ;
+          errorHandler (this, new CEventData (_CDataBufferIn.Commande,new CMsgInfo (_CDataBufferIn.MachineID,_CDataBufferIn.ApplicationID,_CDataBufferIn.HasTimeStamp,_CDataBufferIn.TimeStampValue,_CDataBufferIn.Ticket),AVSPClient)) ;
         }
       }
       // False is returned on failure whether or not eEvent_DataReceivedError is set, so the caller learns of the error

@@ -97,13 +97,14 @@ namespace CAVSP
                 case CMD_NOTIFY_INFO_V1:
 
                     //Vérify Super Callback to AcceptMessage
-                    if (AcceptMsg_CMD_NOTIFY_INFO_V1 != null)
+                    Delegate_AcceptMsg_CMD_NOTIFY_INFO_V1 acceptHandler = AcceptMsg_CMD_NOTIFY_INFO_V1;
+                    if (acceptHandler != null)
                     {
                         //Get Machine ID from data
                         UInt32 MachineID = RenlaNix.CConvert.Converter.ByteArrayToUInt32(new byte[] { _CDataBufferIn.ByteData[0], _CDataBufferIn.ByteData[1], _CDataBufferIn.ByteData[2], _CDataBufferIn.ByteData[3] });
 
                         //Verify all VTR
-                        if (AcceptMsg_CMD_NOTIFY_INFO_V1.Invoke(MachineID, 0xFF) == true)
+                        if (acceptHandler.Invoke(MachineID, 0xFF) == true)
                         {
                             ceTorvoLinCode = this.Decode(0, 0, 0, false, _CDataBufferIn, out oParam, AVSP_byte, AVSP_VtrsInfo);
                         }
@@ -142,21 +143,23 @@ namespace CAVSP
             }
 
             //Valid
-            if (eEvent_DataReceived != null && ceTorvoLinCode == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+            EventHandler dataHandler = eEvent_DataReceived;
+            if (dataHandler != null && ceTorvoLinCode == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
             {
                 // The event data holds the raw command and an array of the sender's message info
                 // followed by the decoded fields.
-                eEvent_DataReceived(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), oParam }));
+                dataHandler(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), oParam }));
                 return true;
             }
 
             //Erreur
-            if (eEvent_DataReceivedError != null)
+            EventHandler errorHandler = eEvent_DataReceivedError;
+            if (errorHandler != null)
             {
                 // The decoded parameters are replaced by the failure code, so error handlers
                 // receive only the code in the second slot.
                 oParam = new object[] { ceTorvoLinCode };
-                eEvent_DataReceivedError(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), oParam }));
+                errorHandler(this, new RenlaNix.CEventData((int)_CDataBufferIn.Commande, new object[] { new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), oParam }));
             }
 
             return false;

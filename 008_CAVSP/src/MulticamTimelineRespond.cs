@@ -144,19 +144,21 @@ namespace CAVSP
                     break;
             }
 
-            if ((eEvent_DataReceived != null) && (eReturnCode == TorvoLinReturnCode.General.Default.OK))
+            EventHandler dataHandler = eEvent_DataReceived;
+            if ((dataHandler != null) && (eReturnCode == TorvoLinReturnCode.General.Default.OK))
             {
-                eEvent_DataReceived(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+                dataHandler(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
                 return true;
             }
             else
             {
-                if (eEvent_DataReceivedError != null)
+                EventHandler errorHandler = eEvent_DataReceivedError;
+                if (errorHandler != null)
                 {
                     // Error listeners get a one element array holding only the return code.
                     rParam = new Object[1];
                     rParam[0] = eReturnCode;
-                    eEvent_DataReceivedError(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
+                    errorHandler(this, new CEventData(_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket), rParam));
                 }
             }
             return false;

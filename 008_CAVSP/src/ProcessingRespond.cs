@@ -63,9 +63,10 @@ namespace CAVSP
             }
 
             // Analyse the frame
-            if (eEvent_DataReceived != null)
+            EventHandler handler = eEvent_DataReceived;
+            if (handler != null)
             {
-                eEvent_DataReceived(this, new CEventData((Int32)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket)));
+                handler(this, new CEventData((Int32)_CDataBufferIn.Commande, new CMsgInfo(_CDataBufferIn.MachineID, _CDataBufferIn.ApplicationID, _CDataBufferIn.HasTimeStamp, _CDataBufferIn.TimeStampValue, _CDataBufferIn.Ticket)));
                 return true;
             }
 
