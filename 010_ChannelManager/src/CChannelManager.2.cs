@@ -206,11 +206,13 @@ namespace ChannelManager
                             else
                                 TemplayerInfo.Role.Value = CIPRemoteConstants.Role.RECORDER;
 
-                            // SerialNumber, LockUserId, PgmPrvMode, roll and
-                            // IPDirectorInfosChannels are declared outside the loop and never
-                            // reset per row. A row with a null Storage.SerialNumber or no polled
-                            // status therefore inherits the values of the previous row, not the
-                            // defaults.
+                            // LockUserId, PgmPrvMode, roll and IPDirectorInfosChannels are
+                            // declared outside the loop and reset for each row, so a row whose
+                            // storage has no polled status gets -1, NONE and 255.
+                            IPDirectorInfosChannels = null;
+                            LockUserId = -1;
+                            PgmPrvMode = Convert.ToByte(CIPRemoteConstants.PgmPrvType.NONE);
+                            roll = 255;
                             if (SerialNumber > 0)
                                 IPDirectorInfosChannels = StatusPollingClient.GetIpDirectorZalneVels((uint)SerialNumber);
                             if (IPDirectorInfosChannels != null)
@@ -239,8 +241,8 @@ namespace ChannelManager
                             }
 
                             // The roll group shown comes from the polled status. The RollGroupID
-                            // column in the query is never read, and 255 stays the value when no
-                            // status was ever found.
+                            // column in the query is never read, and 255 is the value when the
+                            // row's storage has no status.
                             TemplayerInfo.RollGroupID.Value = roll;
                             // Casting through Int16 keeps only the low 16 bits and sign-extends
                             // them, so 65535 becomes -1 and 70000 becomes 4464. The default of -1
