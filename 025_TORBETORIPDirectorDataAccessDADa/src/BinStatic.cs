@@ -925,7 +925,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     if (remoteDB.Status == InfraEnumStatus.CONNECTED)
                     {
-                        selectPartie = "SELECT Guid ";
+                        selectPartie = "SELECT ID, Guid ";
                         switch(_type)
                         {
                             case CIPRemoteConstants.BinElemType.BIN_ASSET:
@@ -951,10 +951,21 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         if (ReturnValue == ReturnCode.OK)
                         {
                             ReturnValue.ReturnValue = new List<Guid>();
+                            Dictionary<int, Guid> guidByID = new Dictionary<int, Guid>();
 
                             while (infoReader.Read())
                             {
-                                ReturnValue.ReturnValue.Add(infoReader.GetGuid(0));
+                                guidByID[infoReader.GetInt32(0)] = infoReader.GetGuid(1);
+                            }
+
+                            // The GUIDs follow the order of listIDs; an ID missing from the table is left out.
+                            foreach (int id in listIDs)
+                            {
+                                Guid guid;
+                                if (guidByID.TryGetValue(id, out guid))
+                                {
+                                    ReturnValue.ReturnValue.Add(guid);
+                                }
                             }
                         }
                     }
