@@ -346,13 +346,12 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         public static string[] IPD_ToStringArray(this string _value)
         {
             string[] sRet = null;
-            // The separator string is a backslash and a pipe, and ToCharArray makes both of them
-            // split points.
+            // The separator is the two-character string backslash-pipe written by IPD_ToString.
             string sSeparator = "\\|";
 
             try
             {
-                sRet = _value.Split(sSeparator.ToCharArray());
+                sRet = _value.Split(new string[] { sSeparator }, StringSplitOptions.None);
             }
             catch (Exception)
             {
