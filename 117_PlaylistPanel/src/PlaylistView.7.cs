@@ -111,9 +111,10 @@ namespace PlaylistPanel
                                 m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.BackColor_G.Value,
                                 m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.BackColor_B.Value);
                             // The band fades from the element's back colour to white across the
-                            // row. This gradient brush is not disposed here.
+                            // row.
                             Brush bgrush = new LinearGradientBrush(rowBounds, bcolor, Color.White, LinearGradientMode.Horizontal);
                             e.Graphics.FillRectangle(bgrush, rowBounds);
+                            bgrush.Dispose();
                             e.Graphics.SetClip(drawingZone);
                             int textMesuredWidth = (int)e.Graphics.MeasureString(m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim(), e.InheritedRowStyle.Font).Width;
                             string cmt_text;
@@ -449,6 +450,7 @@ namespace PlaylistPanel
                                 RectangleF clip = e.Graphics.ClipBounds;
                                 Brush bgrush = new LinearGradientBrush(rowBounds, lcolor, Color.White, LinearGradientMode.Horizontal);
                                 e.Graphics.FillRectangle(bgrush, rowBounds);
+                                bgrush.Dispose();
                                 e.Graphics.SetClip(drawingZone);
                                 loopBounds.X += m_loopOffset;
                                 e.Graphics.DrawLine(LoopPen, new Point(loopBounds.X, loopBounds.Y + 3), new Point(loopBounds.X + m_loopOffsetConst, loopBounds.Y + 3));
