@@ -68,6 +68,37 @@ namespace IPDirector.Tests
             Directory.Delete(root, true);
         }
 
+        // a zip written as a stream (sizes in data descriptors after each file) and without folder entries, as many
+        // zip tools write it: its files are installed too, in the folders their names give
+        [Fact]
+        public void StreamedZipWithoutFolderEntriesIsUnpacked()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "autoinstaller-" + Guid.NewGuid().ToString("N"));
+            string install = Path.Combine(root, "install");
+            string bin = Path.Combine(install, "bin");
+            Directory.CreateDirectory(bin);
+            // the Auto Installer alone: the Remote Installer it starts is absent, so its launcher ends at once
+            foreach (string f in Directory.GetFiles(Path.Combine(ProgramRunner.RepoBin, "AutoInstaller")))
+                File.Copy(f, Path.Combine(bin, Path.GetFileName(f)), true);
+
+            string zip = Path.Combine(root, "update.zip");
+            UnseekableStream stream = new UnseekableStream();
+            using (ZipArchive z = new ZipArchive(stream, ZipArchiveMode.Create))
+                Write(z, "deep/er/file.txt", "streamed");
+            File.WriteAllBytes(zip, stream.ToArray());
+
+            using (Process p = ProgramRunner.Start(Path.Combine(bin, "Auto Installer.exe"), bin, "ignored", zip))
+                if (!p.WaitForExit(60000)) p.Kill();
+
+            Assert.Equal("streamed", File.ReadAllText(Path.Combine(install, "deep", "er", "file.txt")));
+            Directory.Delete(root, true);
+        }
+
+        private class UnseekableStream : MemoryStream
+        {
+            public override bool CanSeek { get { return false; } }
+        }
+
         /// <summary>The running "Remote Installer.exe" whose current folder holds the file <paramref name="mark"/>.</summary>
         private static Process RemoteInstallerIn(string mark)
         {

@@ -160,6 +160,48 @@ namespace IPDirector.Tests
             }
         }
 
+        // Commands sent one after another and left unanswered for more than 5 s are all dropped when the next command
+        // is sent, so a late reply finds none of their field selectors.
+        [Fact]
+        public void TimedOutCommandsAreAllDroppedFromThePendingList()
+        {
+            ProgramRunner.RunInProgramDomain(TimedOutCommandsJob);
+        }
+
+        private static void TimedOutCommandsJob()
+        {
+            AvspHosts.Start();
+            CAVSP.CAVSP avsp = new IpdConnection.IpdConnection("IPDirector", 0, (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam,
+                (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl).pAVSP;
+            avsp.AddfieldSelectorCommandSend(new CInfoFieldSelectorCommandSend(901u, (byte)1, 77u, (byte)3, (byte)0x10));
+            avsp.AddfieldSelectorCommandSend(new CInfoFieldSelectorCommandSend(902u, (byte)1, 77u, (byte)3, (byte)0x10));
+            Thread.Sleep(5100);
+            avsp.AddfieldSelectorCommandSend(new CInfoFieldSelectorCommandSend(903u, (byte)1, 77u, (byte)3, (byte)0x10));
+            Assert.Null(avsp.FindfieldSelectorCommandSend(77u, 3, 901u));
+            Assert.Null(avsp.FindfieldSelectorCommandSend(77u, 3, 902u));
+            Assert.NotNull(avsp.FindfieldSelectorCommandSend(77u, 3, 903u));
+        }
+
+        // A channel-info request (GetIPDirectorZalneVel) is queued with its ticket and keeps its six selector bytes, the
+        // channel selector then the field selector, which the reply's decode (AVSP_CIPDirectorZalneVels) reads.
+        [Fact]
+        public void ChannelInfoRequestKeepsBothFieldSelectorsForItsReply()
+        {
+            ProgramRunner.RunInProgramDomain(ChannelInfoRequestJob);
+        }
+
+        private static void ChannelInfoRequestJob()
+        {
+            AvspHosts.Start();
+            CAVSP.CAVSP avsp = new IpdConnection.IpdConnection("IPDirector", 0, (int)SocketStaticType.ClientIP, (int)SocketStaticType.Multicam,
+                (int)SocketStaticType.SynchroDB, (int)SocketStaticType.RemoteCtrl).pAVSP;
+            uint ticket;
+            Assert.True(avsp.IpClientGetDataCommand.GetIPDirectorZalneVel(77u, 3, (ushort)0x0102, 0x03040506u, 1, out ticket) == TorvoLinReturnCode.General.Default.OK);
+            CInfoFieldSelectorCommandSend sent = avsp.FindfieldSelectorCommandSend(77u, 3, ticket);
+            Assert.NotNull(sent);
+            Assert.Equal(RenlaNix.CConvert.Converter.UInt16ToByteArray(0x0102).Concat(RenlaNix.CConvert.Converter.UInt32ToByteArray(0x03040506u)), sent.FieldSelector);
+        }
+
         // J56: a packet of the Remote Installer's protocol comes back from its bytes with its command and arguments.
         [Fact]
         public void RemoteProtocolPacketComesBackFromItsBytes()

@@ -85,5 +85,38 @@ namespace IPDirector.Tests
             Assert.Equal(1, ran);
             Assert.Null(StaticMatrixFunction.Function.FindIMatrix(new System.Windows.Forms.Panel()));
         }
+
+        [Fact]
+        public void FilesAreSortedByTheirModificationDate()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "heap" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                // Mono gives the earlier of the write and change times as creation time: with write
+                // times in the future, the files are created in the order written, f0 to f6.
+                int[] minutes = { 3, 0, 5, 1, 6, 4, 2 };
+                for (int i = 0; i < minutes.Length; i++)
+                {
+                    string file = System.IO.Path.Combine(folder, "f" + i + ".xml");
+                    System.IO.File.WriteAllText(file, "x");
+                    System.IO.File.SetLastWriteTimeUtc(file, new DateTime(2100, 1, 1, 0, minutes[i], 0, DateTimeKind.Utc));
+                }
+                int count;
+                System.IO.FileInfo[] sorted = BinaryHeap.Sort(folder, "*.xml", false, BinaryHeap.SortBy.ModificationDate, DateTime.MaxValue, DateTime.MaxValue, out count);
+                Assert.Equal(new string[] { "f1.xml", "f3.xml", "f6.xml", "f0.xml", "f5.xml", "f2.xml", "f4.xml" }, Array.ConvertAll(sorted, f => f.Name));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void JoinedStringsAreSplitBackIntoTheSameEntries()
+        {
+            string joined = CConvert.Converter.StringArrayToString(new string[] { "clip", "XT\\|1", null });
+            Assert.Equal(new string[] { "clip", "XT1", "" }, CConvert.Converter.StringToStringArray(joined));
+        }
     }
 }

@@ -334,6 +334,19 @@ namespace IPDirector.Tests
             }
         }
 
+        // J11: the custom speed dialog (015 CustomSpeed) opens on the search speed that the transport bar gives it, shown as
+        // its percentage, so that OK keeps it: 900/600 fields a field shows as 150 %, not cut to a whole 100 %.
+        [Fact]
+        public void CustomSpeedDialogKeepsTheSpeedItIsGivenThatIsNoWholeMultipleOf100Percent()
+        {
+            using (ControlPanelUtils.CustomSpeed dialog = new ControlPanelUtils.CustomSpeed())
+            {
+                dialog.Speed = new Settings.FFSpeed(900, 600);
+                Assert.Equal(900, dialog.Speed.Numerator);
+                Assert.Equal(600, dialog.Speed.Denominator);
+            }
+        }
+
         // J12: the linked Control Panel on the clip that it plays: Pause stops the XT's player; a time code typed in the
         // time box (TimeCodeBox_GotoTC, which the box raises on Return) cues the clip there (115 GotoTc, 006/008
         // PreloadClipByTc), a step moves it on, and IN and OUT mark the XT's positions, which the panel then holds; its jog

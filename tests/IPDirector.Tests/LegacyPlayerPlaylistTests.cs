@@ -43,6 +43,25 @@ namespace IPDirector.Tests
             Assert.Null(batch[1].m_TimeStamp);
         }
 
+        // 006: players of one server merge only into a Play of their own speed and priority; an
+        // as-run-log command among the Plays is never merged into one.
+        [Fact]
+        public void BatchCommand_KeepsPlaysOfOtherSpeedsAndAsRunLogApart()
+        {
+            BatchList batch = new BatchList();
+            batch.Add(new BatchCommandPlay(5, 0x01, 1, 1, false));
+            batch.Add(new BatchCommandPlay(5, 0x02, 1, 2, false));
+            batch.Add(new BatchCommandSetAsRunLog(5, 0x04, true));
+
+            batch.Sort();
+            batch.GroupCommand(new TimeCode(), true);
+
+            Assert.Equal(3, batch.Count);
+            List<byte> masks = batch.ConvertAll(b => ((BatchCommandItemPlayer)b).m_MaskPlayer);
+            masks.Sort();
+            Assert.Equal(new List<byte> { 0x01, 0x02, 0x04 }, masks);
+        }
+
         // 014: commands run in the order they are queued, each once, and report their result to
         // their callback; a command never queued is not waited for.
         [Fact]
@@ -61,6 +80,22 @@ namespace IPDirector.Tests
             Assert.Equal(Command.CommandState.Processed, second.State);
             Assert.False(never.WaitEndOfExecution(10));
             Assert.Equal(Command.CommandState.New, never.State);
+        }
+
+        // 014: a command whose operation throws ends aborted and still calls back, and every wait on
+        // a finished command returns, not only the first.
+        [Fact]
+        public void CommandQueue_FailingCommandEndsAborted_AndEveryWaitOnItReturns()
+        {
+            List<string> done = new List<string>();
+            Command failing = new Command("failing", 0, () => { throw new System.InvalidOperationException(); }, c => done.Add("callback " + c.State));
+
+            CommandQueue.GlobalInstance.Enqueue(failing);
+
+            Assert.True(failing.WaitEndOfExecution(5000));
+            Assert.True(failing.WaitEndOfExecution(1000));
+            Assert.Equal(Command.CommandState.Aborted, failing.State);
+            Assert.Equal(new[] { "callback Aborted" }, done);
         }
 
         // 013: codec descriptions are looked up by their code, unknown codes give the empty item,
