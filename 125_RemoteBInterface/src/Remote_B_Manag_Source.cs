@@ -149,9 +149,9 @@ namespace RemoteBInterface
                 newForm.Type.Value = 32; // Type correspond au code appliqué a la classe : CRemoteB;
                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_WHEELMODE, ((byte)m_CurrentWheelMode).ToString()));
                 newForm.Tag.Add(new LayOutTag(newForm.ID.Value, (int)CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FAVOURITE_OVERRIDE, m_IsInFavouriteMode.ToString()));
-                // lsmKey1, lsmKey2 and channelType are declared outside the loop and never reset.
-                // A key whose entry has neither a player nor a source item therefore writes the
-                // values left over from the previous key.
+                // lsmKey1, lsmKey2 and channelType are declared outside the loop and reset for
+                // each key. A key whose entry has neither a player nor a source item therefore
+                // writes -1, -1 and 0.
                 int lsmKey1 = -1;
                 int lsmKey2 = -1;
                 byte channelType = (byte)0;
@@ -165,6 +165,9 @@ namespace RemoteBInterface
                     // The function keys are contiguous from KEY_1, so fkey_Id 0 maps to KEY_1 and
                     // the last index maps to KEY_1 + nbChannelMax - 1.
                     RemoteKey fKey = (RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1);
+                    lsmKey1 = -1;
+                    lsmKey2 = -1;
+                    channelType = (byte)0;
 
                     if (fKeyChannelLocalDico.ContainsKey(fKey))
                     {
@@ -608,11 +611,9 @@ namespace RemoteBInterface
                 {
                     for (int fkey_Id = 0; fkey_Id < nbChannelMax; fkey_Id++)
                     {
-                        // The Count check skips keys once the dictionary holds fewer entries than
-                        // the index. Because only set keys are added, the row's cells shift left
-                        // and can sit under the wrong F Key column.
-                        if (m_FKeyFavouriteChannelDico.Count > fkey_Id &&
-                            m_FKeyFavouriteChannelDico.ContainsKey((RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)))
+                        // A key with no channel gets an empty cell, so each cell stays under its
+                        // own F Key column.
+                        if (m_FKeyFavouriteChannelDico.ContainsKey((RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)))
                         {
                             if (m_FKeyFavouriteChannelDico[(RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)].PlayerItem != null)
                             {
@@ -623,14 +624,17 @@ namespace RemoteBInterface
                                 channelList.Add(m_FKeyFavouriteChannelDico[(RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)].SourceItem.LsmSerialNum.Value + " / " + m_FKeyFavouriteChannelDico[(RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)].SourceItem.Num.Value);
                             }
                         }
+                        if (channelList.Count == fkey_Id)
+                        {
+                            channelList.Add(string.Empty);
+                        }
                     }
                 }
                 else
                 {
                     for (int fkey_Id = 0; fkey_Id < nbChannelMax; fkey_Id++)
                     {
-                        if (m_FKeyChannelDico.Count > fkey_Id &&
-                            m_FKeyChannelDico.ContainsKey((RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)))
+                        if (m_FKeyChannelDico.ContainsKey((RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)))
                         {
                             if (m_FKeyChannelDico[(RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)].PlayerItem != null)
                             {
@@ -640,6 +644,10 @@ namespace RemoteBInterface
                             {
                                 channelList.Add(m_FKeyChannelDico[(RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)].SourceItem.LsmSerialNum.Value + " / " + m_FKeyChannelDico[(RemoteKey)(byte)(fkey_Id + (byte)RemoteKey.KEY_1)].SourceItem.Num.Value);
                             }
+                        }
+                        if (channelList.Count == fkey_Id)
+                        {
+                            channelList.Add(string.Empty);
                         }
                     }
                 }
@@ -661,16 +669,15 @@ namespace RemoteBInterface
                     _List.AddList(l_list);
 
                     l_list = new MonitoringManager.List(2, "Channel Linked to IRemoteBCommandHandler");
+                    l_list.AddColumn("Player");
+                    l_list.AddColumn("Recorder");
                     foreach (var value in ComponentManager.CComponentManager.componentManager.GetAllIContainerFormFromType<IRemoteBCommandHandler>())
                     {
                         var tmpValue = (IRemoteBCommandHandler)value;
                         if (tmpValue.GetRemoteBCommand() != null && tmpValue.GetRemoteBCommand().PlayerControler != null && tmpValue.GetRemoteBCommand().PlayerControler.IsLinkedToPGM)
                         {
-                            // The columns are added once per matching handler onto the same list,
-                            // and that list is also added each time. Several linked handlers
-                            // therefore produce repeated columns and repeated list entries.
-                            l_list.AddColumn("Player");
-                            l_list.AddColumn("Recorder");
+                            // Each matching handler adds one row to the same list, which is added
+                            // once after the loop when it holds a row.
                             if (tmpValue.GetRemoteBCommand().PlayerControler.IsLoResPlayer)
                             {
                                 l_list.AddRow(new string[] { "SoftwarePlayer", "" });
@@ -679,9 +686,10 @@ namespace RemoteBInterface
                             {
                                 l_list.AddRow(new string[] { tmpValue.GetRemoteBCommand().PlayerControler.CurrentChannelInfo.DefaultName.ToString(), tmpValue.GetRemoteBCommand().PlayerControler.TrainIDLSMEx.LsmSerialNum.Value.ToString() + " _ " + tmpValue.GetRemoteBCommand().PlayerControler.TrainIDLSMEx.Camera.Value.ToString() });
                             }
-                            _List.AddList(l_list);
                         }
                     }
+                    if (l_list.ListValue.Count > 0)
+                        _List.AddList(l_list);
 
                     l_list = new MonitoringManager.List(3, "Channel Linked m_RemoteBCommand");
 
@@ -693,8 +701,8 @@ namespace RemoteBInterface
                 }
 
                 // The commands go onto whichever list was built last: the FKey list when the
-                // player is not linked, or the m_RemoteBCommand list when it is. That list is
-                // added a second time below.
+                // player is not linked, or the m_RemoteBCommand list when it is. That list was
+                // already added above, so it is not added again here.
                 l_list.AddCommand(0, "Refresh button");
                 
                 if (m_RemoteBController != null)
@@ -704,8 +712,6 @@ namespace RemoteBInterface
                     else
                         l_list.AddCommand(1, "Deactive log For Send Commande");
                 }
-
-                _List.AddList(l_list);
             }
             catch (Exception ex)
             {
