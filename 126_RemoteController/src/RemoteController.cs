@@ -275,6 +275,7 @@ namespace RemoteController
                             // presence reply.
                             if (m_IsSerialLinkUp != (_Command as RemotePresence).IsPresent)
                             {
+                                m_LastTimeSerialLinkUp = DateTime.Now;
                                 m_IsSerialLinkUp = (_Command as RemotePresence).IsPresent;
                                 LaunchConnectionChangedEvent(GetConnectionState());
                             }
