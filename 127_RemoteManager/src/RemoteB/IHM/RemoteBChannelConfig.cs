@@ -128,6 +128,7 @@ namespace RemoteManager.RemoteB.IHM
                 // They are attached even when the design-mode block is skipped.
                 ChannelManager.CChannelManager.ChannelManager.ChannelUpdated += new ChannelManager.CChannelManager.ChannelUpdatedHandler(ChannelManager_ChannelUpdated);
                 IpClientChannelNotify.Event_DataReceived += new EventHandler(Event_IpClientChannelNotify);
+                Disposed += new EventHandler(RemoteBChannelConfig_Disposed);
             }
             catch (Exception ex)
             {
@@ -135,9 +136,14 @@ namespace RemoteManager.RemoteB.IHM
             }
         }
 
+        private void RemoteBChannelConfig_Disposed(Object sender, EventArgs e)
+        {
+            Dispose();
+        }
+
         /// <summary>
-        /// Must be called explicitly: the designer's Dispose(bool) only disposes components and
-        /// never reaches this method.
+        /// Called explicitly, and also from the Disposed event raised by the standard disposal
+        /// path.
         /// </summary>
         public void Dispose()
         {
@@ -147,7 +153,10 @@ namespace RemoteManager.RemoteB.IHM
                 // disposed.
                 m_StatusPolling.UnregisterAllRecChannel();
                 m_StatusPolling.UnregisterAllPlayChannel();
-                m_ipdconnection.Dispose();
+                if (m_ipdconnection != null)
+                {
+                    m_ipdconnection.Dispose();
+                }
                 m_ipdconnection = null;
                 // Removing with a new delegate works because delegates compare equal by target and
                 // method.
