@@ -97,7 +97,7 @@ namespace RemoteManager.RemoteB.IHM
             try
             {
                 // The subscription is to a static event, so this handler keeps the control
-                // reachable for as long as CRemoteB's event holds it.
+                // reachable until Dispose removes it.
                 CRemoteB.EventConnectionChanged += new CRemoteB.EventConnectionChangedHandler(m_RemoteB_EventConnectionChanged);
             }
             catch (Exception ex)
@@ -454,6 +454,7 @@ namespace RemoteManager.RemoteB.IHM
                 // The chosen destinations are saved as the panel is torn down. Any exception is
                 // swallowed so that disposal still completes.
                 GetSendToList();
+                CRemoteB.EventConnectionChanged -= new CRemoteB.EventConnectionChangedHandler(m_RemoteB_EventConnectionChanged);
             }
             catch
             {
