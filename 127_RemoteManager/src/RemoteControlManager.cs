@@ -221,14 +221,15 @@ namespace RemoteManager
                     xmlDoc.Load(path.FullName + @"\MatriceUsb.config");
                     byte physical = 0x00;
                     byte logical = 0x00;
-                    foreach (XmlElement xmlElem in xmlDoc.LastChild.ChildNodes)
+                    foreach (XmlNode xmlNode in xmlDoc.LastChild.ChildNodes)
                     {
-                        if (xmlElem.HasAttribute("Physical") && xmlElem.HasAttribute("Logical"))
+                        XmlElement xmlElem = xmlNode as XmlElement;
+                        if (xmlElem != null && xmlElem.HasAttribute("Physical") && xmlElem.HasAttribute("Logical")
+                            && byte.TryParse(xmlElem.GetAttribute("Physical"), out physical)
+                            && byte.TryParse(xmlElem.GetAttribute("Logical"), out logical)
+                            && physical >= 0x01 && physical <= 0x04)
                         {
-                            physical = byte.Parse(xmlElem.GetAttribute("Physical"));
-                            logical = byte.Parse(xmlElem.GetAttribute("Logical"));
-                            // Physical must be 1 to 4. Physical 0 wraps the byte index to 255 and
-                            // throws, and the catch then returns the array as filled so far.
+                            // Physical must be 1 to 4. Entries that are not valid are skipped.
                             ret[physical - 0x01] = logical;
                         }
                     }
@@ -321,7 +322,7 @@ namespace RemoteManager
                 if (e.Control && e.Alt && (e.KeyCode == Keys.D))
                 {
                     // Ctrl+Alt+D moves the selection back by two tabs.
-                    this.tabControl1.SelectedIndex -= 2;
+                    this.tabControl1.SelectedIndex = Math.Max(0, this.tabControl1.SelectedIndex - 2);
                 }
             }
             catch (Exception ex)
@@ -356,10 +357,10 @@ namespace RemoteManager
         {
             try
             {
-                // The flag is never cleared, so once it is set every later deactivation turns the
-                // shortcuts on again.
+                // The flag is cleared once the shortcuts are turned back on.
                 if (RenlaNix.StaticMatrixFunction.matrix != null && m_mustReactivateShortCut)
                 {
+                    m_mustReactivateShortCut = false;
                     RenlaNix.StaticMatrixFunction.matrix.ActivateShortcut();
                 }
             }
