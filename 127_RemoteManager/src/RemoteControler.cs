@@ -260,9 +260,15 @@ namespace RemoteManager
                         }
                         
                     }
-                    // Reset after the queue is drained. A chunk that arrives between the last
-                    // Count check and this Reset leaves the event cleared with data still queued.
-                    _dataReceived.Reset();
+                    // Reset after the queue is drained, under the queue lock, and only if no chunk
+                    // arrived after the last Count check.
+                    lock (((System.Collections.ICollection)m_InQueue).SyncRoot)
+                    {
+                        if (m_InQueue.Count == 0)
+                        {
+                            _dataReceived.Reset();
+                        }
+                    }
                 }
                 CLog.Log.AddLog(m_LogType, "TryDecodeCommandProc graceful shutdown " + this.ToString());
             }
