@@ -79,18 +79,18 @@ namespace RemoteManager
             // again, and without that removal the channel would keep a disposed control in its
             // list.
             m_RemotePChannel.m_IRemoteChannelConfigList.Add(this);
-            ipdButton2.SpaceSeparator = false;
+            ipdButton2.SpaceSeparator = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Prv]).Contains("\n");
             // Button texts start from the channel's stored actions. The key-to-button pairing is
             // Prv→2, Nxt→3, Cue→5, Ply→7, Pau→9, and tsmi_Click and ResetToDefault use the same
             // pairing.
             ipdButton2.Text = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Prv]);
-            ipdButton3.SpaceSeparator = false;
+            ipdButton3.SpaceSeparator = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Nxt]).Contains("\n");
             ipdButton3.Text = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Nxt]);
-            ipdButton5.SpaceSeparator = false;
+            ipdButton5.SpaceSeparator = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Cue]).Contains("\n");
             ipdButton5.Text = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Cue]);
-            ipdButton7.SpaceSeparator = false;
+            ipdButton7.SpaceSeparator = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Ply]).Contains("\n");
             ipdButton7.Text = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Ply]);
-            ipdButton9.SpaceSeparator = false;
+            ipdButton9.SpaceSeparator = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Pau]).Contains("\n");
             ipdButton9.Text = RemotePChannel.GetStringAction(m_RemotePChannel.m_RemotePActions[RemoteP.RemotePKey.Pau]);
             // All channel state is drawn from this label's Paint handler, so DrawChannelName only
             // needs to invalidate.
@@ -453,7 +453,7 @@ namespace RemoteManager
                         }
                         // When more than four rows are filled, the name column is narrowed by 20
                         // pixels.
-                        if (jj > 4)
+                        if (jj > 4 && dataGridView1.Columns[0].Width == 129)
                         {
                             dataGridView1.Columns[0].Width -= 20;
                         }
@@ -778,6 +778,7 @@ namespace RemoteManager
 
                             // The chosen action's text goes onto the clicked button, and the
                             // action is then saved under that button's key.
+                            ipdButtonOwner.SpaceSeparator = tsmmenu.Name.Contains("\n");
                             ipdButtonOwner.Text = tsmmenu.Name;
                             m_RemotePChannel.SaveAction(RemotePKey, RemotePChannel.GetEnumAction(tsmmenu.Name));
                         }
