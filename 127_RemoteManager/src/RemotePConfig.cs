@@ -26,6 +26,7 @@ namespace RemoteManager
 				m_RemoteP = _remoteP;
 
 				m_RemoteP.OnRemotePLinkChanged += new EventHandler(m_RemoteP_OnRemotePLinkChanged);
+				this.Disposed += new EventHandler(RemotePConfig_Disposed);
 
 				// Initialize GUI from RemoteP channels
 				int i = 1;
@@ -110,6 +111,12 @@ namespace RemoteManager
 		#endregion
 
 		#region Private methods
+		private void RemotePConfig_Disposed(object sender, EventArgs e)
+		{
+			if (m_RemoteP != null)
+				m_RemoteP.OnRemotePLinkChanged -= new EventHandler(m_RemoteP_OnRemotePLinkChanged);
+		}
+
 		private void m_RemoteP_OnRemotePLinkChanged(object sender, EventArgs e)
 		{
 			try
