@@ -255,6 +255,7 @@ namespace RemoteProtocol
 					}
 					catch
 					{
+						throw;
 						
 					}
 					finally
@@ -447,6 +448,7 @@ namespace RemoteProtocol
 				}
 				catch
 				{
+					throw;
 					
 				}
 				finally
@@ -474,6 +476,7 @@ namespace RemoteProtocol
 			
 			for(int i=0; i<7; i++)
 			{
+				file	= null;
 				switch (i)
 				{
 					case 0:
@@ -606,8 +609,10 @@ namespace RemoteProtocol
 								}
 							}
 						}
+						string	tmpXml	= file.FullName + ".tmp";
+						doc.Save( tmpXml );
 						File.Delete( file.FullName );
-						doc.Save( file.FullName );
+						File.Move( tmpXml, file.FullName );
 					}
 				}
 			}
