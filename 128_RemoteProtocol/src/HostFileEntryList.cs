@@ -86,7 +86,7 @@ namespace RemoteProtocol
                 string[] strEntry;
                 FileStream fs = null;
                 StreamReader sr = null;
-                bool bAddLine = true;
+                bool bAddLine = false;
 
                 if (File.Exists(strPath))
                 {
@@ -109,7 +109,10 @@ namespace RemoteProtocol
                             }
                         }
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        Log.CLog.Log.AddException(55, ex);
+                    }
                     finally
                     {
                         if (sr != null)
@@ -175,7 +178,7 @@ namespace RemoteProtocol
                             srTo.WriteLine("#[END IPD Entries]");
                         }
                     }
-                    catch { }
+                    catch { throw; }
                     finally
                     {
                         if (srFrom != null)
