@@ -482,7 +482,7 @@ namespace RemoteProtocol
                     XmlDocument oXmlDocVersion = new XmlDocument();
                     oXmlDocVersion.Load(_IpDirectionConfigVersion);
 
-                    foreach (XmlElement oElt in oXmlDocVersion.LastChild.ChildNodes)
+                    foreach (XmlNode oElt in oXmlDocVersion.LastChild.ChildNodes)
                     {
                         if (oElt.Name.ToLower() == "database")
                         {
@@ -501,9 +501,10 @@ namespace RemoteProtocol
                         byte physical = 0;
                         byte logical = 0;
 
-                        foreach (XmlElement oDeviceTag in oXmlDoc.LastChild.ChildNodes)
+                        foreach (XmlNode oDeviceNode in oXmlDoc.LastChild.ChildNodes)
                         {
-                            if (oDeviceTag.HasAttribute("Physical") && oDeviceTag.HasAttribute("Logical"))
+                            XmlElement oDeviceTag = oDeviceNode as XmlElement;
+                            if (oDeviceTag != null && oDeviceTag.HasAttribute("Physical") && oDeviceTag.HasAttribute("Logical"))
                             {
                                 physical = Byte.Parse(oDeviceTag.GetAttribute("Physical"));
                                 logical = Byte.Parse(oDeviceTag.GetAttribute("Logical"));
@@ -730,9 +731,10 @@ namespace RemoteProtocol
                     ConfigXmlDocument oXmlDocChannelManagement = new ConfigXmlDocument();
                     oXmlDocChannelManagement.Load(_FilePathChannelManagement);
 
-                    foreach (XmlElement oChannelTag in oXmlDocChannelManagement.LastChild)
+                    foreach (XmlNode oChannelNode in oXmlDocChannelManagement.LastChild)
                     {
-                        if (oChannelTag.Name == "Channel")
+                        XmlElement oChannelTag = oChannelNode as XmlElement;
+                        if (oChannelTag != null && oChannelTag.Name == "Channel")
                         {
                             ChannelInformation channelInformation = new ChannelInformation();
                             try
@@ -802,10 +804,10 @@ namespace RemoteProtocol
                         byte physical = 0;
                         byte logical = 0;
 
-                        foreach (XmlElement oDeviceTag in oXmlDoc.LastChild.ChildNodes)
+                        foreach (XmlNode oDeviceNode in oXmlDoc.LastChild.ChildNodes)
                         {
-
-                            if (oDeviceTag.HasAttribute("Physical") && oDeviceTag.HasAttribute("Logical"))
+                            XmlElement oDeviceTag = oDeviceNode as XmlElement;
+                            if (oDeviceTag != null && oDeviceTag.HasAttribute("Physical") && oDeviceTag.HasAttribute("Logical"))
                             {
 
                                 physical = Byte.Parse(oDeviceTag.GetAttribute("Physical"));
@@ -935,7 +937,10 @@ namespace RemoteProtocol
                         {
                             oRemoteConnections = oRemoteConnectionsList[0];
                         }
-                        oRemoteConnections.RemoveAll();
+                        if (oRemoteConnections != null)
+                        {
+                            oRemoteConnections.RemoveAll();
+                        }
 
                         if (this.RemoteConfigList.Count > 0)
                         {
@@ -980,7 +985,7 @@ namespace RemoteProtocol
                                             oRemote.SetAttribute("ComPort", this.RemoteConfigList[i].ComPort);
                                         }
                                         string sRemoteName = oRemote.GetAttribute("ComPort").ToString() + ":Remote " + RemoteConfigList[i].Type + this.RemoteConfigList[i].NbChannels;
-                                        sRemoteName += (this.RemoteConfigList[i].Num == 0) ? " M" : "S";
+                                        sRemoteName += (this.RemoteConfigList[i].Num == 0) ? " M" : " S";
                                         oRemote.SetAttribute("Name", sRemoteName);
                                         oRemote.SetAttribute("NbChannels", this.RemoteConfigList[i].NbChannels.ToString());
                                         oRemote.SetAttribute("Num", this.RemoteConfigList[i].Num.ToString());
@@ -994,8 +999,9 @@ namespace RemoteProtocol
                             }
                         }
 
+                        oXmlDocIpDirector.Save(_FilePathIpDirector + ".tmp");
                         File.Delete(_FilePathIpDirector);
-                        oXmlDocIpDirector.Save(_FilePathIpDirector);
+                        File.Move(_FilePathIpDirector + ".tmp", _FilePathIpDirector);
                     }
                 }
             }
@@ -1028,8 +1034,9 @@ namespace RemoteProtocol
                     oXmlDocIpDirector.LastChild.AppendChild(oChannel);
                 }
 
+                oXmlDocIpDirector.Save(_FilePathChannelManagement + ".tmp");
                 File.Delete(_FilePathChannelManagement);
-                oXmlDocIpDirector.Save(_FilePathChannelManagement);
+                File.Move(_FilePathChannelManagement + ".tmp", _FilePathChannelManagement);
             }
             catch
             {
