@@ -238,7 +238,7 @@ namespace RemoteProtocol
                     }
                     if(defaultWrappingFormat != null)
                     {
-                        if(Enum.IsDefined(typeof(CIPRemoteConstants.XFileWrappingFormat), defaultWrappingFormat.InnerText))
+                        if(Array.Exists(Enum.GetNames(typeof(CIPRemoteConstants.XFileWrappingFormat)), delegate(string name) { return string.Equals(name, defaultWrappingFormat.InnerText, StringComparison.OrdinalIgnoreCase); }))
                         { DefaultWrappingFormat = (CIPRemoteConstants.XFileWrappingFormat)Enum.Parse(typeof(CIPRemoteConstants.XFileWrappingFormat), defaultWrappingFormat.InnerText, true); }
                         else
                         { DefaultWrappingFormat = CIPRemoteConstants.XFileWrappingFormat.TSUnknown; }
