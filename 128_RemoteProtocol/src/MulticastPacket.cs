@@ -105,9 +105,10 @@ namespace RemoteProtocol
 
         private Byte[] CalculateCRC()
         {
-            MD5CryptoServiceProvider mdcen = new MD5CryptoServiceProvider();
-
-            return mdcen.ComputeHash(m_ByteData);
+            using (MD5CryptoServiceProvider mdcen = new MD5CryptoServiceProvider())
+            {
+                return mdcen.ComputeHash(m_ByteData);
+            }
         }
 
         public bool IsValid
