@@ -179,11 +179,11 @@ public class Packet
 					
 					_ArgSize = (ushort)Data.Length;
 					
+					_SentData.Add((byte)((_ArgSize & 0xFF00) >> 8));
+					_SentData.Add((byte)(_ArgSize & 0x00FF));
+
 					if (_ArgSize > 0)
 					{
-						_SentData.Add((byte)((_ArgSize & 0xFF00) >> 8));
-						_SentData.Add((byte)(_ArgSize & 0x00FF));
-
 						_SentData.AddRange(Data);
 					}
 				}
@@ -696,7 +696,7 @@ public class Packet
 		}
 		catch (Exception /* e */)
 		{
-
+			Offset = 0xFFFF;
 		}
 		return Offset;
 	}
@@ -841,7 +841,8 @@ public class Packet
 		}
 		catch (Exception /* e */)
 		{
-			
+			if (_offset + 2 + SizeToStockLength > _data.Length)
+				throw;
 		}
 
 		return (ushort)(_offset + 2 + SizeToStockLength);
