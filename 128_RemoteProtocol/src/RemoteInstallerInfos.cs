@@ -161,6 +161,7 @@ namespace RemoteProtocol
             this.Version = sTemp;
             // A truncated MachineName is skipped and leaves the name empty, yet index stays where
             // it was, so the next fields are read from there.
+            UInt16 nameStart = index;
             try
             {
                 size = (UInt16)(_data[index++] << 8);
@@ -170,7 +171,7 @@ namespace RemoteProtocol
                 this.MachineName = System.Text.Encoding.Unicode.GetString(bTemp);
                 index += size;
             }
-            catch { }
+            catch { index = nameStart; }
 
 
             if (index < _data.Length)
