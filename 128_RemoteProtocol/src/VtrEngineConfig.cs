@@ -253,9 +253,10 @@ namespace RemoteProtocol
                     docMatrice.Load(_MatriceUsbPath);
                     byte btPhysical = 0;
                     byte btLogical = 0;
-                    foreach (XmlElement el in docMatrice.LastChild.ChildNodes)
+                    foreach (XmlNode nodeMatrice in docMatrice.LastChild.ChildNodes)
                     {
-                        if (el.HasAttribute("Physical") &&
+                        XmlElement el = nodeMatrice as XmlElement;
+                        if (el != null && el.HasAttribute("Physical") &&
                             el.HasAttribute("Logical"))
                         {
                             btPhysical = byte.Parse(el.GetAttribute("Physical"));
@@ -326,6 +327,7 @@ namespace RemoteProtocol
                                             else if (vtrEntry.ID == 4) { vtrEntry.ID = 3; }
                                             else if (vtrEntry.ID == 8) { vtrEntry.ID = 4; }
                                             else if (vtrEntry.ID == 16) { vtrEntry.ID = 5; }
+                                            else { vtrEntry.ID = -1; }
                                         }
                                         if (elVtr.HasAttribute("BaudRate"))
                                             vtrEntry.BaudRate = elVtr.GetAttribute("BaudRate");
@@ -392,7 +394,7 @@ namespace RemoteProtocol
                         el.SetAttribute("Name", VtrEntries[i].Name);
                         el.SetAttribute("Description", VtrEntries[i].Description);
                         el.SetAttribute("BaudRate", VtrEntries[i].BaudRate.ToString());
-                        el.SetAttribute("ID", ((1 << (VtrEntries[i].ID - 1))).ToString());
+                        el.SetAttribute("ID", ((VtrEntries[i].ID >= 1) && (VtrEntries[i].ID <= 5)) ? ((1 << (VtrEntries[i].ID - 1))).ToString() : VtrEntries[i].ID.ToString());
                         el.SetAttribute("RecorderSerialNumber", VtrEntries[i].RecorderSerialNumber.ToString());
                         el.SetAttribute("RecorderNumber", VtrEntries[i].RecorderNumber.ToString());
 
@@ -434,6 +436,7 @@ namespace RemoteProtocol
             vtrEngineConfigTmp.Status = Status;
             vtrEngineConfigTmp.Version = Version;
             vtrEngineConfigTmp.IsAvhPresent = IsAvhPresent;
+            vtrEngineConfigTmp.MatricePhysicalToLogical = (byte[])MatricePhysicalToLogical.Clone();
             vtrEngineConfigTmp.VtrEntries = new List<VtrEntryConfig>();
             VtrEntryConfig vtrEntryConfigTmp;
             for (int i = 0; i < VtrEntries.Count; i++)
