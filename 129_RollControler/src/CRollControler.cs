@@ -488,6 +488,10 @@ namespace RollControler
                     CUtilities.CUtil.StopThread(m_ThreadRefreshAbRollInfo);
                     m_ThreadRefreshAbRollInfo = null;
                 }
+                if (m_ManualResetEventRefreshAbRollInfo != null)
+                {
+                    m_ManualResetEventRefreshAbRollInfo.Close();
+                }
                 m_View.LinkedPlayerChanged(null);
                 m_View.RemovePlaylistFromView();
             }
@@ -934,9 +938,9 @@ namespace RollControler
             {
                 if (m_View.getClipListSelectedRows().Count == 1)
                 {
-                    int _IndexDatagrid = m_View.getClipListSelectedRows()[0];
+                    int _IndexDatagrid = getElemIpdPosition(_idElem);
                     CPlayerControler _controler = this.GetPlayerControlerConcerned(_IndexDatagrid);
-                    if (_controler == null || _controler.InfoPlayer.RollElemPlNum.Value <= 0 || _controler.InfoPlayer.RollModeIsPlaying.Value != (byte)2 || _controler.InfoPlayer.RollElemPlNum.Value != m_PlaylistControler.PlaylistItem.PlaylistElems[_IndexDatagrid].Value.ID.Value)
+                    if (_controler == null || _controler.InfoPlayer.RollElemPlNum.Value <= 0 || _controler.InfoPlayer.RollModeIsPlaying.Value != (byte)2 || _controler.InfoPlayer.RollElemPlNum.Value != _idElem)
                     {
                         flag = m_PlaylistControler.DeleteElemForAPI(_idElem);
                     }
@@ -1616,7 +1620,7 @@ namespace RollControler
             }
         }
 
-        ManualResetEvent m_ManualResetEventRefreshAbRollInfo = new ManualResetEvent(false);
+        ManualResetEvent m_ManualResetEventRefreshAbRollInfo = null;
 
         /// <summary>
         /// This is the background worker. It waits for the event, then drains queued refresh info.
@@ -1643,7 +1647,12 @@ namespace RollControler
                             {
                                 _refreshInfo = m_QueueRefreshInfo.Dequeue();
                             }
-                            RefreshABRollInfo(_refreshInfo.IDElem, _refreshInfo.IndexChannel, _refreshInfo.ABRollElemStatus, _refreshInfo.IDElemNext);
+                            // Applied on the main window's thread, where the view reads the
+                            // on-air map.
+                            StaticMatrixFunction.DoInvoke(new MethodInvoker(delegate
+                            {
+                                RefreshABRollInfo(_refreshInfo.IDElem, _refreshInfo.IndexChannel, _refreshInfo.ABRollElemStatus, _refreshInfo.IDElemNext);
+                            }));
                         }
                     }
                     catch (ThreadAbortException)
@@ -1672,32 +1681,37 @@ namespace RollControler
         {
             try
             {
-                if (_RollElemPlNum == 0 || _RollElemPlNum == int.MaxValue)
+                // The worker and the status events both update the map, each from its own
+                // thread, so the update runs under the map's lock.
+                lock (m_OnAirElems)
                 {
-                    if (m_OnAirElems.ContainsKey(_PlayerNum))
+                    if (_RollElemPlNum == 0 || _RollElemPlNum == int.MaxValue)
                     {
-                        m_OnAirElems.Remove(_PlayerNum);
-                        m_View.RepaintMPlaylist(m_PlaylistControler.PlaylistItem);
-                    }
-                }
-                else
-                {
-                    // This returns -1 when the element ID is not in the loaded playlist.
-                    short _ipdPosition = getElemIpdPosition(_RollElemPlNum);
-
-                    if (m_OnAirElems.ContainsKey(_PlayerNum))
-                    {
-                        m_OnAirElems[_PlayerNum].IDElem = _RollElemPlNum;
-                        m_OnAirElems[_PlayerNum].IpdPosition = _ipdPosition;
-                        m_OnAirElems[_PlayerNum].ABRollElemStatus = _ABRollElemStatus;
-                        m_OnAirElems[_PlayerNum].IDElemNext = _RollElemNextPlNum;
-                        m_OnAirElems[_PlayerNum].RemainingTime = TimeCode.Empty;
+                        if (m_OnAirElems.ContainsKey(_PlayerNum))
+                        {
+                            m_OnAirElems.Remove(_PlayerNum);
+                            m_View.RepaintMPlaylist(m_PlaylistControler.PlaylistItem);
+                        }
                     }
                     else
                     {
-                        m_OnAirElems.Add(_PlayerNum, new COnAirElem(_ipdPosition, _ABRollElemStatus, _RollElemPlNum, _RollElemNextPlNum));
+                        // This returns -1 when the element ID is not in the loaded playlist.
+                        short _ipdPosition = getElemIpdPosition(_RollElemPlNum);
+
+                        if (m_OnAirElems.ContainsKey(_PlayerNum))
+                        {
+                            m_OnAirElems[_PlayerNum].IDElem = _RollElemPlNum;
+                            m_OnAirElems[_PlayerNum].IpdPosition = _ipdPosition;
+                            m_OnAirElems[_PlayerNum].ABRollElemStatus = _ABRollElemStatus;
+                            m_OnAirElems[_PlayerNum].IDElemNext = _RollElemNextPlNum;
+                            m_OnAirElems[_PlayerNum].RemainingTime = TimeCode.Empty;
+                        }
+                        else
+                        {
+                            m_OnAirElems.Add(_PlayerNum, new COnAirElem(_ipdPosition, _ABRollElemStatus, _RollElemPlNum, _RollElemNextPlNum));
+                        }
+                        m_View.RepaintMPlaylist(m_PlaylistControler.PlaylistItem);
                     }
-                    m_View.RepaintMPlaylist(m_PlaylistControler.PlaylistItem);
                 }
             }
             catch (Exception _error)
