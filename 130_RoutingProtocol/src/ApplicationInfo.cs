@@ -95,9 +95,8 @@ namespace RoutingProtocol
             _ListBytes.AddRange(CConvert.Converter.UInt32ToByteArray(m_MachineID));
             _ListBytes.AddRange(CConvert.Converter.UInt32ToByteArray(m_GatewayMachineID));
             _ListBytes.Add((byte)m_SocketType);
-            // The name is written as an empty string, so a list decoded from these bytes always
-            // has empty machine names.
-            _ListBytes.AddRange(CConvert.Converter.StringToByteArray(""));
+            // The machine name is written as a string after the socket type.
+            _ListBytes.AddRange(CConvert.Converter.StringToByteArray(m_MachineName));
             return _ListBytes.ToArray();
         }
 
