@@ -372,15 +372,16 @@ namespace RoutingProtocol
                                               _data[_OffSet + Header.Length + 1],
                                               _data[_OffSet + Header.Length + 2],
                                               _data[_OffSet + Header.Length + 3]);
-                            // Lengths of half the receive array or more are taken as corruption; a
-                            // negative length also passes this test.
-                            if (_nbBytesForCmd<(_data.Length/2))
+                            // Negative lengths and lengths of half the receive array or more are
+                            // taken as corruption.
+                            if (_nbBytesForCmd >= 0 && _nbBytesForCmd<(_data.Length/2))
                             {
                                 // Waits for the whole body; the offset is left at the header so
                                 // the same frame is parsed again once more bytes arrive.
                                 if (!(_length - _OffSet < _nbBytesForCmd + Header.Length + 4))
                                 {
                                     _OffSet += Header.Length + 4;
+                                    int _frameEnd = _OffSet + _nbBytesForCmd;
                                     // The command is read as signed and cast to the unsigned enum,
                                     // so high-bit values such as Hello survive the round trip.
                                     m_Command = (ProtocolCmd)(UInt32)CConvert.Converter.ByteArrayToInt32(_data[_OffSet++], _data[_OffSet++], _data[_OffSet++], _data[_OffSet++]);
@@ -411,9 +412,8 @@ namespace RoutingProtocol
                                         case ProtocolCmd.SendLocalClientInfos:
                                             _OffSet = GetArgs(_data, _OffSet, 1, "uint");
                                             // The second string is optional; it is read only when
-                                            // bytes remain before _length, which may include bytes
-                                            // of a following frame.
-                                            if (_length - _OffSet > 0)
+                                            // bytes remain within this frame's body.
+                                            if (_frameEnd - _OffSet > 0)
                                             {
                                                 _OffSet = GetArgs(_data, _OffSet, 2, "string");
                                             }
