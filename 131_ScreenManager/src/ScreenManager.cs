@@ -207,9 +207,9 @@ namespace ScreenManager
             int Number = 1;
             try
             {
-                // The ratio is compared exactly, so a 2560x1024 desktop gives 2.5, which is
-                // exactly 2 * RES5_4 and yields 2 screens. A ratio that is not an exact multiple,
-                // such as one from 1366x768, keeps the default of 1.
+                // The ratio is compared to whole multiples within a small tolerance, so a
+                // 2560x1024 desktop gives 2.5, which is 2 * RES5_4 and yields 2 screens. A ratio
+                // that is not a whole multiple, such as one from 1366x768, keeps the default of 1.
                 double currentRes = (double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width/ (double)System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
                 // A single standard ratio means one real monitor. 1280x1024 gives 1.25, which
                 // equals RES5_4, so the count stays 1.
@@ -218,23 +218,23 @@ namespace ScreenManager
                     // The ratios are tried in this order and the first exact multiple wins, so
                     // reordering them can change the count for ratios that divide by more than one
                     // of them.
-                    if (currentRes % RES4_3 == 0)
+                    if (IsWholeMultiple(currentRes, RES16_9))
                     {
-                        // The cast truncates toward zero. Only exact multiples reach here, so this
-                        // is the whole number of side-by-side monitors.
-                        Number = (int)(currentRes / RES4_3);
+                        // Only whole multiples reach here, so rounding gives the whole number of
+                        // side-by-side monitors.
+                        Number = (int)Math.Round(currentRes / RES16_9);
                     }
-                    else if (currentRes % RES5_4 == 0)
+                    else if (IsWholeMultiple(currentRes, RES16_10))
                     {
-                        Number = (int)(currentRes / RES5_4);
+                        Number = (int)Math.Round(currentRes / RES16_10);
                     }
-                    else if (currentRes % RES16_9 == 0)
+                    else if (IsWholeMultiple(currentRes, RES4_3))
                     {
-                        Number = (int)(currentRes / RES16_9);
+                        Number = (int)Math.Round(currentRes / RES4_3);
                     }
-                    else if (currentRes % RES16_10 == 0)
+                    else if (IsWholeMultiple(currentRes, RES5_4))
                     {
-                        Number = (int)(currentRes / RES16_10);
+                        Number = (int)Math.Round(currentRes / RES5_4);
                     }                    
                 }
             }
@@ -244,6 +244,12 @@ namespace ScreenManager
             }
 
             return Number;
+        }
+
+        private static bool IsWholeMultiple(double _ratio, double _unit)
+        {
+            double count = _ratio / _unit;
+            return Math.Abs(count - Math.Round(count)) < 1e-9;
         }
         /// <summary>
         /// Return the central point of the first screen of a form with a given size.
@@ -553,9 +559,10 @@ namespace ScreenManager
                 // Overflow past the right edge is pulled back with a 10-pixel margin. For a work
                 // area of 1280 and a 400-wide form at X = 1000, the new X is 1280 - 10 - 400 =
                 // 870.
-                if (screenLocation.X + _frm.Width > m_RealWorkArea.Width)
+                int workAreaLeft = GetMatrixLocation().X;
+                if (screenLocation.X + _frm.Width > workAreaLeft + m_RealWorkArea.Width)
                 {
-                    screenLocation.X = m_RealWorkArea.Width - 10 - _frm.Width;
+                    screenLocation.X = workAreaLeft + m_RealWorkArea.Width - 10 - _frm.Width;
                 }
                 if (screenLocation.Y + _frm.Height > m_RealWorkArea.Height)
                 {
@@ -684,9 +691,10 @@ namespace ScreenManager
                     screenLocation.Y = 10;
                 }
 
-                if (screenLocation.X + _controlSize.Width > m_RealWorkArea.Width)
+                int workAreaLeft = GetMatrixLocation().X;
+                if (screenLocation.X + _controlSize.Width > workAreaLeft + m_RealWorkArea.Width)
                 {
-                    screenLocation.X = m_RealWorkArea.Width - 10 - _controlSize.Width;
+                    screenLocation.X = workAreaLeft + m_RealWorkArea.Width - 10 - _controlSize.Width;
                 }
                 if (screenLocation.Y + _controlSize.Height > m_RealWorkArea.Height)
                 {
