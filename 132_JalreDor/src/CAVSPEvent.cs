@@ -57,7 +57,7 @@ namespace JalreDor
                 if (EventEnqueue != null)
                     EventEnqueue(this, null);
             }
-            catch (Exception)  {}
+            catch (Exception)  { throw; }
         }
         public TimestampedEvent<CAVSPEvent> Dequeue()
         {
