@@ -1026,6 +1026,12 @@ namespace JalreDor
                     {
                         MonitorManager.Instance.RegisterMe(this);
 
+                        if (m_ThreadLaunchEvents == null)
+                        {
+                            m_ThreadLaunchEvents = new Thread(new ThreadStart(DoLaunchEvents), 10 * 1024);
+                            m_ThreadLaunchEvents.Start();
+                        }
+
                         //init AVSP liason
                         m_Avsp = _Avsp;
                         // The queue is created before the AVSP handlers are attached, because the
@@ -1065,6 +1071,7 @@ namespace JalreDor
                         // Create hierarchy
                         if (_NetworkStorageList != null && _NetworkStorageList.Count > 0)
                         {
+                            _NetworkStorageList.Reverse();
                             // When the first network read is in CLOSE mode and there are at least
                             // two, the first two are swapped before the hierarchy is built.
                             if (GetNetworkMode(_NetworkStorageList[0].ID.Value) == CIPRemoteConstants.Mode.CLOSE)
@@ -1264,6 +1271,10 @@ namespace JalreDor
                                 if (_ParentNode.SubNetworks.Count > 0)
                                 {
                                     ret = CreateHierarchy(_ParentNode.SubNetworks[_ParentNode.SubNetworks.Count - 1], _List, ret, _Mask / 256);
+                                }
+                                else
+                                {
+                                    ret++;
                                 }
                             }
                         }
@@ -2245,6 +2256,7 @@ namespace JalreDor
 
                         //unhook user manager
                         CUserManager.UserManager.UserChanged -= new CUserManager.UserChangedHandler(UserManager_UserChanged);
+                        CUserManager.UserManager.UserHasChanged -= new CUserManager.UserHasChangedHandler(UserManager_UserHasChanged);
 
                         //remove to monitor manager
                         MonitorManager.Instance.UnRegisterMe(this);
