@@ -747,7 +747,7 @@ namespace JalreDor
 
             try
             {
-                lock (m_SdtiNetworkDatas.SdtiNetworkDataList)
+                lock (m_SdtiNetworkDatas)
                 {
                     foreach (SdtiNetworkData sdtiNetworkData in m_SdtiNetworkDatas.SdtiNetworkDataList)
                     {
@@ -1113,6 +1113,7 @@ namespace JalreDor
                 list1.AddColumn("Pass");
 
 
+                lock (m_SdtiNetworkDatas)
                 foreach (SdtiNetworkData _SdtiNetworkData in m_SdtiNetworkDatas.SdtiNetworkDataList)
                 {
                     White = !White;
