@@ -322,8 +322,11 @@ namespace ShuttlePro
                 {
                     // Pause goes through the same queue as the hardware button 4, so it is ordered
                     // with the device input and subject to the same authentication check.
-                    m_CommandQueue.Enqueue(buttonconstants.EVENT_BUTTON_4);
-                    m_ManualResetEventDequeueCommand.Set();
+                    lock (m_ManualResetEventDequeueCommand)
+                    {
+                        m_CommandQueue.Enqueue(buttonconstants.EVENT_BUTTON_4);
+                        m_ManualResetEventDequeueCommand.Set();
+                    }
                 }
             }
             catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
@@ -1351,7 +1354,7 @@ namespace ShuttlePro
                     // Ctrl and Shift are read from the keyboard state when the callback runs, and
                     // Ctrl takes priority. Adding 100 or 200 moves the code into the CTRL or SHIFT
                     // range; for example 1004 becomes 1104 with Ctrl held.
-                    if (buttonEvent != buttonconstants.EVENT_NONE)
+                    if (buttonEvent >= buttonconstants.EVENT_BUTTON_1 && buttonEvent <= buttonconstants.EVENT_BUTTON_15)
                     {
                         // This check runs only when the button word changed and mapped to a
                         // button. A jog or shuttle event left in buttonEvent when no button bit is
@@ -1368,8 +1371,11 @@ namespace ShuttlePro
                 {
                     // The command is queued before the event is signalled so the worker never
                     // wakes to an empty queue for this command.
-                    m_CommandQueue.Enqueue(buttonEvent);
-                    m_ManualResetEventDequeueCommand.Set();
+                    lock (m_ManualResetEventDequeueCommand)
+                    {
+                        m_CommandQueue.Enqueue(buttonEvent);
+                        m_ManualResetEventDequeueCommand.Set();
+                    }
                 }
             }
             catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
