@@ -138,8 +138,9 @@ namespace ShuttlePro
                 // also reads m_frmSelect while the form is closing.
                 if (m_frmSelect != null)
                 {
-                    m_frmSelect.Close();
-                    m_frmSelect.Dispose();
+                    frmSelect SelectForm = m_frmSelect;
+                    SelectForm.Close();
+                    SelectForm.Dispose();
                     m_frmSelect = null;
                 }
             }
