@@ -271,6 +271,7 @@ namespace SourceControler
 					}
 				}
 
+				lstIdAssetWithSourceId.Clear();
 				for (int i = 0; i < assetIdListError.Count; i++)
                 {
 					lstIdAssetWithSourceId.Add(new KeyValuePair<Asset, List<AssetItem>>());
