@@ -454,6 +454,7 @@ namespace SourceControler
                 if (Database.Status == TorbetorReturnCode.General.Default.OK)
                 {
                     int tmpSourceID = 0;
+                    List<Int32> tmpSourceIDList = new List<Int32>();
                     String sqlSource = "Select SourceID from SourceItem, Storage";
                     sqlSource += " where Storage.SerialNumber = SourceItem.LsmSerialNum AND Storage.Type = @1 AND SourceItem.Type = @4 AND SourceItem.Mode = @5 ";
                     // Without offline sources, both the item and its storage must be online;
@@ -462,8 +463,6 @@ namespace SourceControler
                     {
                         sqlSource += " AND SourceItem.Online=@2 AND Storage.State = @3 ";
                     }
-                    // Grouping by storage and then Num keeps all rows of one source together only
-                    // if its items sit on one storage.
                     sqlSource += " order by Storage.NumUser,Storage.Name,Storage.SerialNumber,SourceItem.Num";
 
                     if (Database.Select(ref Reader, sqlSource, new Object[] { (Byte)CIPRemoteConstants.StorageType.ffConfiguration,
@@ -474,16 +473,17 @@ namespace SourceControler
                     {
                         while (Reader.Read())
                         {
-                            // A source is added only when its ID differs from the previous row's,
-                            // so consecutive rows of one source yield a single entry; the ORDER BY
+                            // A source is added only when its ID has not been seen before, so all
+                            // rows of one source yield a single entry; the ORDER BY
                             // groups rows by storage and then by Num.
-                            if (tmpSourceID != Reader.GetInt32(0))
+                            if (!tmpSourceIDList.Contains(Reader.GetInt32(0)))
                             {
                                 Source tmpSource = new Source();
                                 tmpSource.ID.Value = Reader.GetInt32(0);
                                 tmpSource.LoadFromDB(false);
                                 MyResult.Add(tmpSource);
                                 tmpSourceID = tmpSource.ID.Value;
+                                tmpSourceIDList.Add(tmpSourceID);
                             }
                         }
                         Reader.Close();
