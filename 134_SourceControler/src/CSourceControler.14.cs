@@ -680,10 +680,9 @@ namespace SourceControler
                 for (int i = 0; i < l_SourceCtrlSourceArray.Count; i++)
                 {
                     bool l_GetNextClipID = true;
-                    // j starts at 1 and every pass removes entry j, so the inner loop empties the
-                    // array down to index 0. After the first pass over i, only one source is left
-                    // to compare.
-                    for (int j = 1; j < l_SourceCtrlSourceArray.Count; j++)
+                    // j starts after i and only entries that match i are removed, so sources with
+                    // another MSListID stay in the array and form their own group later.
+                    for (int j = i + 1; j < l_SourceCtrlSourceArray.Count; j++)
                     {
                         // When i equals j the code skips ahead before the removal below, so that
                         // entry stays in the array.
@@ -731,11 +730,11 @@ namespace SourceControler
                                     _selectedsourceitem[k].IsGanged.Value = true;
                                 }
                             }
+                            // These two lists are kept in step by removing the same index from both.
+                            l_SrcPosInCentre.RemoveAt(j);
+                            l_SourceCtrlSourceArray.RemoveAt(j);
+                            j--;
                         }
-                        // These two lists are kept in step by removing the same index from both.
-                        l_SrcPosInCentre.RemoveAt(j);
-                        l_SourceCtrlSourceArray.RemoveAt(j);
-                        j--;
                     }
                 }
             }
