@@ -472,6 +472,9 @@ namespace SourceControler
                                 if (CSourceControler.s_Instances[i].m_IsLinkedToSource &&
                                     CSourceControler.s_Instances[i].m_CurrentSource.ID.Value == _GuiIDSource)
                                 {
+                                    lock (CSourceControler.s_Instances[i].m_CurrentSource)
+                                    {
+                                    if (CSourceControler.s_Instances[i].m_IsLinkedToSource && CSourceControler.s_Instances[i].m_LinkedRecorders != null)
                                     foreach (LinkedRecorder _LinkedRec in CSourceControler.s_Instances[i].m_LinkedRecorders)
                                     {
                                         if (_LinkedRec.SourceItem.ID.Value == _GuiIDSourceItem)
@@ -491,6 +494,7 @@ namespace SourceControler
                                             }
                                             _LinkedRec.CheckLocks();
                                         }
+                                    }
                                     }
                                 }
                             }
