@@ -420,8 +420,10 @@ namespace SourceControler
                         int iAssetID = (int)((object[])((object[])_CEventData.objParameters)[1])[3];
                         #endregion
 
-                        // This branch does not test IsLinkedToSource and takes no lock. Each
+                        // This branch does not test IsLinkedToSource. Each
                         // instance stops at its first matching source item.
+                        lock (s_LockObj)
+                        {
                         for (int iSourceLoop = 0; iSourceLoop < s_Instances.Count; iSourceLoop++)
                         {
                             foreach (SourceCtrlSourceItem _SourceItem in s_Instances[iSourceLoop].m_CurrentSourceItems)
@@ -461,6 +463,7 @@ namespace SourceControler
                                     break;
                                 }
                             }
+                        }
                         }
                     }
                     else if (_CEventData.intCommande == Convert.ToInt32(RenlaNix.CIPRemoteConstants.TorvoLinCommand.CMD_SOURCE_UPDATED_V1)||
@@ -513,8 +516,8 @@ namespace SourceControler
                         // each must be unboxed to its exact type.
                         CIPRemoteConstants.OnlineStatus eOnlineStatus = (CIPRemoteConstants.OnlineStatus)(byte)((object[])((object[])_CEventData.objParameters)[1])[2];
                         CIPRemoteConstants.SourceItemWarning eWarning = (CIPRemoteConstants.SourceItemWarning)(short)((object[])((object[])_CEventData.objParameters)[1])[3];
-                        // IsFind is declared outside the instance loop. Once an item is found in
-                        // one instance, later instances skip the reload path below.
+                        // IsFind is declared outside the instance loop and is reset for each
+                        // linked instance, so each one decides on its own whether to reload.
                         bool IsFind = false;
                         lock (s_LockObj)
                         {
@@ -522,6 +525,7 @@ namespace SourceControler
                             {
                                 if (s_Instances[iLoop].IsLinkedToSource && iSourceID == s_Instances[iLoop].m_CurrentSource.ID)
                                 {
+                                    IsFind = false;
                                     foreach (SourceCtrlSourceItem _SourceItem in s_Instances[iLoop].m_CurrentSourceItems)
                                     {
                                         if (iSourceItemID == _SourceItem.ID.Value)
