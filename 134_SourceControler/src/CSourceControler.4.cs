@@ -204,7 +204,7 @@ namespace SourceControler
 				if (_cliplist[0].TCIn.IsNull == false)
 					_videoFormat = (byte)_cliplist[0].TCIn.Value.VideoFormat;
 
-				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", _videoFormat,
+				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, _videoFormat,
 								   false, false, _MakeClipSource);
 			}
 			catch (Exception e)
@@ -232,7 +232,7 @@ namespace SourceControler
 				if (_cliplist[0].TCIn.IsNull == false)
 					_videoFormat = (byte)_cliplist[0].TCIn.Value.VideoFormat;
 
-				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", _videoFormat,
+				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, _videoFormat,
 								   false, false, _MakeClipSource, false, _gangAll, _AutoNameFromIngest);
 			}
 			catch (Exception e)
@@ -289,7 +289,7 @@ namespace SourceControler
 					_videoFormat = (byte)_cliplist[0].TCIn.Value.VideoFormat;
 
 
-				return sCreateOfflineAsset(_cliplist, AssetID, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", _videoFormat,
+				return sCreateOfflineAsset(_cliplist, AssetID, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, _videoFormat,
 								   false, false, _MakeClipSource);
 			}
 			catch (Exception e)
@@ -346,7 +346,7 @@ namespace SourceControler
 				if (_cliplist[0].TCIn.IsNull == false)
 					_videoFormat = (byte)_cliplist[0].TCIn.Value.VideoFormat;
 
-				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", _videoFormat,
+				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, _videoFormat,
 								   _DoNotCalculatedGang, false, _MakeClipSource);
 			}
 			catch (Exception e)
@@ -399,7 +399,7 @@ namespace SourceControler
 				if (_cliplist[0].TCIn.IsNull == false)
 					_videoFormat = (byte)_cliplist[0].TCIn.Value.VideoFormat;
 
-				return sCreateOfflineAsset(_cliplist, AssetID, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", _videoFormat,
+				return sCreateOfflineAsset(_cliplist, AssetID, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, _videoFormat,
 								   _DoNotCalculatedGang, false, _MakeClipSource);
 			}
 			catch (Exception e)
@@ -456,7 +456,7 @@ namespace SourceControler
 				if (_cliplist[0].TCIn.IsNull == false)
 					_videoFormat = (byte)_cliplist[0].TCIn.Value.VideoFormat;
 
-				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", _videoFormat,
+				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, _videoFormat,
 								   false, _KeepGroupGuid, _MakeClipSource);
 			}
 			catch (Exception e)
@@ -510,7 +510,7 @@ namespace SourceControler
 				if (_cliplist[0].TCIn.IsNull == false)
 					_videoFormat = (byte)_cliplist[0].TCIn.Value.VideoFormat;
 
-				return sCreateOfflineAsset(_cliplist, AssetID, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", _videoFormat,
+				return sCreateOfflineAsset(_cliplist, AssetID, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, _videoFormat,
 								   false, _KeepGroupGuid, _MakeClipSource);
 			}
 			catch (Exception e)
@@ -565,7 +565,7 @@ namespace SourceControler
 				if (_cliplist[0].TCIn.IsNull == false)
 					_videoFormat = (byte)_cliplist[0].TCIn.Value.VideoFormat;
 
-				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", _videoFormat,
+				return sCreateOfflineAsset(_cliplist, null, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, _videoFormat,
 								   _DoNotCalculatedGang, _KeepGroupGuid, _MakeClipSource);
 			}
 			catch (Exception e)
