@@ -120,7 +120,7 @@ namespace SourceControler
                 if (_cliplist.Count > 0 && !_cliplist[0].TCIn.IsNull)
                     videoformat = (byte)(int)_cliplist[0].TCIn.Value.VideoFormat;
 
-                return sCreateOfflineAsset(_cliplist, AssetID, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, "", videoformat, _DoNotCalculatedGang, _KeepGroupGuid, _MakeClipSource);
+                return sCreateOfflineAsset(_cliplist, AssetID, _selectedsourceitem, _GroupsPublished, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, GroupGuidStartAtTheSameTime, videoformat, _DoNotCalculatedGang, _KeepGroupGuid, _MakeClipSource);
             }
             catch (System.Exception e)
             {
@@ -457,6 +457,8 @@ namespace SourceControler
                         #endregion
 
                     }
+
+                    return assetID;
 
                 }
 
