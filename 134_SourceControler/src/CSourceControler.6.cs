@@ -875,6 +875,7 @@ namespace SourceControler {
                      {
                         if (_TargetIDs[ij] != 0)
                         {
+                           toDo = new TargetToDo();
                            toDo.AssetID.Value  = asset.ID.Value;
 
                            if (_TargetIDs[ij] > 0)
@@ -893,6 +894,7 @@ namespace SourceControler {
                      {
                         if (_NearlineIDs[ij] != 0)
                         {
+                           neToDo = new IpdDataObject.NearlineToDo();
                            neToDo.AssetID.Value  = asset.ID.Value;
 
                            if (_NearlineIDs[ij] > 0)
