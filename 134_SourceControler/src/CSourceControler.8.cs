@@ -201,7 +201,7 @@ namespace SourceControler
                         lCurrenOperationIndex++;
                         
 
-                        lDeletedAssetItemIDs.Contains(lCurrentAssetItem.ID.Value);
+                        if (lDeletedAssetItemIDs.Contains(lCurrentAssetItem.ID.Value)) continue;
                         bool lBrandNewProgexPXD = false;
 
                         #region deleting legacy pxd export (only for progex clips)
@@ -516,9 +516,10 @@ namespace SourceControler
                                                 IpNumOpDB lUserUpdateSrcAssetItemInfoValue = new IpNumOpDB();
 
                                                 #region business logic
+                                                Guid lItemGuid = Guid.Empty;
                                                 if (!lIpClips.IsDBNull(2))
                                                 {
-                                                    lIpClips.GetGuid(2);
+                                                    lItemGuid = lIpClips.GetGuid(2);
                                                 }
                                                 // Reset for every row, so a null Asset.Guid in this
                                                 // row cannot reuse the value from the previous row.
@@ -530,7 +531,7 @@ namespace SourceControler
                                                 Clip lIpClip = new Clip();
                                                 lIpClip.IPClipID.Value = lIPClip.ID.Value;
                                                 lIpClip.AssetID.Value = lIpClips.GetInt32(1);
-                                                lIpClip.Guid.Value = lAssetGuid;
+                                                lIpClip.Guid.Value = lItemGuid;
                                                 lIpClip.AssetGuid.Value = lAssetGuid;
 
                                                 lIpClip.IPClipName.Value = lIPClip.Name.Value;
