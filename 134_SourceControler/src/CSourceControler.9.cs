@@ -368,7 +368,7 @@ namespace SourceControler
                                 // Remove the asset from every bin that is not in the new list,
                                 // then insert it into each listed bin. Each insert failure is
                                 // logged and does not stop the rest.
-                                List<int> oldBins = BinManager.BinManager.Instance.GetBins(asset.ID.Value, CIPRemoteConstants.BinElemType.Asset);
+                                List<int> oldBins = _BinIDs == null ? new List<int>() : BinManager.BinManager.Instance.GetBins(asset.ID.Value, CIPRemoteConstants.BinElemType.Asset);
                                 foreach (int oldBinId in oldBins)
                                 {
                                     bool removed = true;
@@ -549,6 +549,7 @@ namespace SourceControler
                                             // the same rule with DirectoryID.
                                             if (_TargetIDs[j] != 0)
                                             {
+                                                targetToDo = new TargetToDo();
                                                 targetToDo.AssetID.Value = asset.ID.Value;
                                                 if (_TargetIDs[j] > 0)
                                                 {
@@ -565,6 +566,7 @@ namespace SourceControler
                                         {
                                             if (_NearlineIDs[j] != 0)
                                             {
+                                                nearlineToDo = new NearlineToDo();
                                                 nearlineToDo.AssetID.Value = asset.ID.Value;
                                                 if (_NearlineIDs[j] > 0)
                                                 {
