@@ -115,12 +115,13 @@ namespace SourceControler
         }
 
         /// <summary>
-        /// IsLinked is not cleared here, so the reload callbacks still run after unlinking.
+        /// IsLinked is cleared here, so the reload callbacks stop after unlinking.
         /// </summary>
         public void UnLink()
         {
             try
             {
+                m_IsLinked = false;
                 m_RecorderControler.UnLink();
             }
             catch (Exception e)
@@ -261,10 +262,9 @@ namespace SourceControler
             {
                 try
                 {
-                    // Inequality with the whole invocation list stops re-adding only when this
-                    // handler is the sole subscriber. A handler already combined with others can
-                    // still be added a second time and will then run twice.
-                    if (eControlStateChanged != value)
+                    // The handler is added only when it is not already in the invocation list,
+                    // so it never runs twice per event.
+                    if (eControlStateChanged == null || Array.IndexOf(eControlStateChanged.GetInvocationList(), value) < 0)
                         eControlStateChanged += value;
                 }
                 catch (Exception e)
@@ -293,7 +293,7 @@ namespace SourceControler
             {
                 try
                 {
-                    if (eRecorderStateChanged != value)
+                    if (eRecorderStateChanged == null || Array.IndexOf(eRecorderStateChanged.GetInvocationList(), value) < 0)
                         eRecorderStateChanged += value;
                 }
                 catch (Exception e)
@@ -322,7 +322,7 @@ namespace SourceControler
             {
                 try
                 {
-                    if (eLockStateChanged != value)
+                    if (eLockStateChanged == null || Array.IndexOf(eLockStateChanged.GetInvocationList(), value) < 0)
                         eLockStateChanged += value;
                 }
                 catch (Exception e)
@@ -351,7 +351,7 @@ namespace SourceControler
             {
                 try
                 {
-                    if (eRecorderOpeningChanged != value)
+                    if (eRecorderOpeningChanged == null || Array.IndexOf(eRecorderOpeningChanged.GetInvocationList(), value) < 0)
                         eRecorderOpeningChanged += value;
                 }
                 catch (Exception e)
@@ -380,7 +380,7 @@ namespace SourceControler
             {
                 try
                 {
-                    if (eRecorderReadyChanged != value)
+                    if (eRecorderReadyChanged == null || Array.IndexOf(eRecorderReadyChanged.GetInvocationList(), value) < 0)
                         eRecorderReadyChanged += value;
                 }
                 catch (Exception e)
