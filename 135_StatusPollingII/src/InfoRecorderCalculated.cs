@@ -59,7 +59,7 @@ namespace StatusPollingII
 				this.m_CounterValue = new CCounter();
 
 				// The list lock covers registration and the thread start, so two constructors
-				// cannot both see Count == 1. The refresh loop reads the list without this lock.
+				// cannot both see Count == 1. The refresh loop reads the list under this lock too.
 				lock (InfoRecorderCalculcated.s_CInfoRecorderCalculcateds)
 				{
 					InfoRecorderCalculcated.s_CInfoRecorderCalculcateds.Add(this);
@@ -179,9 +179,12 @@ namespace StatusPollingII
 							// on attend 125 ms
 							Thread.Sleep(125);
 
-							for (int i = 0; i < s_CInfoRecorderCalculcateds.Count; i++)
+							lock (s_CInfoRecorderCalculcateds)
 							{
-								s_CInfoRecorderCalculcateds[i].DoCalculate();
+								for (int i = 0; i < s_CInfoRecorderCalculcateds.Count; i++)
+								{
+									s_CInfoRecorderCalculcateds[i].DoCalculate();
+								}
 							}
 						}
 						catch (Exception exception)
@@ -270,9 +273,9 @@ namespace StatusPollingII
 							// on divise le temps ecoule par 10
 							double milliSecondes = this.m_Counter.StopCounter();
 							this.m_Counter.StartCounter();							
-							// Elapsed milliseconds are divided by 10 and forced to at least 1, so
-							// a zero reading still advances; with the 125 ms tick, nbr is about
-							// 12.
+							// StopCounter gives tenths of a millisecond, so dividing by 10 gives
+							// milliseconds, forced to at least 1 so a zero reading still advances;
+							// with the 125 ms tick, nbr is about 125.
 							nbr = Convert.ToInt32(milliSecondes / 10); 
 
 							// on ne veut pas de 0 noir
@@ -288,9 +291,9 @@ namespace StatusPollingII
 
 						double NbrImages;
 					
-						// Frames are nbr * rate / 1000: PAL with nbr 12 gives 50*12/1000 = 0.6,
-						// other formats give 60*12/1000 = 0.72. The cast to long below truncates
-						// both to 0.
+						// Frames are nbr * rate / 1000: PAL with nbr 125 gives 50*125/1000 = 6.25,
+						// other formats give 60*125/1000 = 7.5. The cast to long below truncates
+						// the fraction.
 						if (this.m_TimeCodeValue.TOD.Value.VideoFormat == CIPRemoteConstants.LSM_Video.kLSM_VideoPal)
 						{
 							// le nombre d'image correspond au nombre de milliseconde/1000
