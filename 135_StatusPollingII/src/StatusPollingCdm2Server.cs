@@ -104,7 +104,8 @@ namespace StatusPollingII
             {
                 // Duplicate SourceItemIDs are not rejected. RemoveCdm2 removes only the first
                 // match.
-                m_ListCdm2ToPool.Add(new Cdm2ToPool(_SourceItemID, _returnEncoderStatus, _returnServerStatus));
+                lock (m_ListCdm2ToPool)
+                    m_ListCdm2ToPool.Add(new Cdm2ToPool(_SourceItemID, _returnEncoderStatus, _returnServerStatus));
             }
             catch (Exception ex)
             {
@@ -116,6 +117,7 @@ namespace StatusPollingII
         {
             try
             {
+                lock (m_ListCdm2ToPool)
                 for (int Index = 0; Index < m_ListCdm2ToPool.Count; Index++)
                 {
                     if (m_ListCdm2ToPool[Index].SourceItemID == _SourceItemID)
@@ -260,6 +262,7 @@ namespace StatusPollingII
 
                 List lst = new List(0, "Configuration");
                 lst.AddColumn("SourceItemID");
+                lock (m_ListCdm2ToPool)
                 foreach (Cdm2ToPool Cdm2Server in m_ListCdm2ToPool)
                 {
                     // This is an assignment, not a comparison. It toggles Flag so that row colours
