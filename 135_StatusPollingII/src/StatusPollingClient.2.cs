@@ -528,6 +528,7 @@ namespace StatusPollingII
 			{
 				int j;
                 TorvoLinReturnDefinition.TorvoLinCode r_nRetCode = General.Default.NOT_OK;
+				lock (s_XtConfiguration)
 				{
 					s_XtConfiguration.IndexOf(m_MyXtConfigurationStatusPoolings);
                     
@@ -584,19 +585,27 @@ namespace StatusPollingII
 				int j;
                 TorvoLinReturnDefinition.TorvoLinCode r_nRetCode = General.Default.NOT_OK;
 
+				lock (s_XtConfiguration)
+				{
 				s_XtConfiguration.IndexOf(m_MyXtConfigurationStatusPoolings);
 				// 255 is passed to UnregisterVtrChannel for every machine. The returned code is
-				// the one from the last machine, and with no machines it stays NOT_OK and no event
-				// is raised.
+				// OK when at least one machine returned OK, and with no machines it stays NOT_OK
+				// and no event is raised.
+				bool bAnyOk = false;
 				for (j = 0; j < m_MyXtConfigurationStatusPoolings.aMachine.Count; j++)
 				{
 					XtCConfigurationStatusPooling xtcsp = (XtCConfigurationStatusPooling)m_MyXtConfigurationStatusPoolings.aMachine[j];
 					r_nRetCode = xtcsp.UnregisterVtrChannel(255);
+					if (r_nRetCode == General.Default.OK)
+						bAnyOk = true;
 				}
+				if (bAnyOk)
+					r_nRetCode = General.Default.OK;
 
 				// The table is cleaned after all machines have been processed, so the loop never
 				// runs over a list that is changing.
 				m_MyXtConfigurationStatusPoolings.CleanMachineTable(s_XtConfiguration);
+				}
 
 				if (r_nRetCode == General.Default.OK)
 				{
@@ -679,6 +688,7 @@ namespace StatusPollingII
 			try
 			{
 				TorvoLinReturnDefinition.TorvoLinCode r_nRetCode = General.Default.NOT_OK;				
+				lock (s_CdmConfiguration)
 				{
 					// The shared CDM list is passed along with the item so the removal can act on
 					// the shared set as well.
