@@ -135,9 +135,10 @@ namespace StatusPollingII
                             CAVSP.IpClientRegistrationNotify.Event_DataReceived -= new EventHandler(Event_IpClientRegistrationNotify);
                             RenlaNix.CUtilities.CUtil.StopThread(s_MasterStatusPoolingSendRequest);
                             s_MasterStatusPoolingSendRequest = null;
-                            // The synchro object is disposed here but the field keeps its
-                            // reference; the handlers below check only for null before using it.
+                            // The synchro object is disposed here and the field is cleared; the
+                            // handlers below check only for null before using it.
                             s_MasterStatusPollingSynchroDBServer.Dispose(true);
+                            s_MasterStatusPollingSynchroDBServer = null;
                         }
 
                         int RowCount = 0;
@@ -223,6 +224,10 @@ namespace StatusPollingII
                                 }
                             }
                         }
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     //with this we are sure to detect that a machine has been added BUT WITHOUT ROUTAGE currently
