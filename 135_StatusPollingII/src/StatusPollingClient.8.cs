@@ -18,6 +18,10 @@ namespace StatusPollingII
 {
     public partial class StatusPollingClient : MonitoringManager.IMonitorable
     {
+        private static readonly object s_Tc2FieldInitLock = new object();
+        private static readonly object s_TcToFieldLock = new object();
+        private static readonly object s_FieldToTcLock = new object();
+
         public static IpdDataObject.ConfigMulticam GetConfigMulticam(uint MachineID)
         {
             try
@@ -334,6 +338,7 @@ namespace StatusPollingII
                 // The cache is filled once, from the whole TC2Field table, on first use. Each key
                 // is the LSM serial number text followed by the camera text (for example 12 and
                 // 'A' give "12A"). Several timecode and type pairs can share one key.
+                lock (s_Tc2FieldInitLock)
                 if (s_Tc2FieldDictionary == null)
                 {
                     s_Tc2FieldDictionary = new Dictionary<string, List<IpdDataObject.TC2Field>>();
@@ -509,6 +514,7 @@ namespace StatusPollingII
 
                             if (MachineID > 0)
                             {
+                                lock (s_TcToFieldLock)
                                 try
                                 {
                                     // The handlers are attached only for the length of this
@@ -636,9 +642,9 @@ namespace StatusPollingII
                                           "GetTcToField : TC (" + _Tc.ToString() + ") + not in train on XT " +
                                           _IdLsmEx.LsmSerialNum.Value.ToString());
 
-                            // _Field gets whatever s_ValueTcToField holds from the last server
-                            // reply. No request was made in this branch.
-                            _Field = s_ValueTcToField;
+                            // _Field gets the uint.MaxValue "known missing" marker. No request
+                            // was made in this branch.
+                            _Field = uint.MaxValue;
                             IpdDataObject.TC2Field objTC2Field = new IpdDataObject.TC2Field();
                             objTC2Field.LsmSerialNum.Value = _IdLsmEx.LsmSerialNum.Value;
                             objTC2Field.Camera.Value = _IdLsmEx.Camera.Value;
@@ -729,6 +735,7 @@ namespace StatusPollingII
 
                 if (MachineID > 0)
                 {
+                    lock (s_FieldToTcLock)
                     try
                     {
                         CAVSP.MulticamSystemRespond.Event_DataReceived += Event_MulticamSystemRespond;
