@@ -622,6 +622,7 @@ namespace StatusPollingII
             try
             {
                 // ménage si le canal existe
+                lock (s_XtConfiguration)
                 if (PlayChannelNumber > 0)
                 {
                     bool bmachinefound = false;
@@ -676,16 +677,24 @@ namespace StatusPollingII
             {
                 // cleanup tous les canaux existants
                 TorvoLinCode myCode = TorvoLinReturnCode.General.Default.NOT_OK;
-                // myCode keeps only the result for the last machine in the list. With no machines
+                bool bAnyOk = false;
+                // myCode is OK when at least one machine returned OK. With no machines
                 // at all it stays NOT_OK, and no event is raised.
+                lock (s_XtConfiguration)
+                {
                 for (int i = 0; i < m_MyXtConfigurationStatusPoolings.aMachine.Count; i++)
                 {
                     XtCConfigurationStatusPooling _MyMachines = ((XtCConfigurationStatusPooling)m_MyXtConfigurationStatusPoolings.aMachine[i]);
                     myCode = _MyMachines.UnregisterPlayChannel(255);
+                    if (myCode == TorvoLinReturnCode.General.Default.OK)
+                        bAnyOk = true;
                 }
+                if (bAnyOk)
+                    myCode = TorvoLinReturnCode.General.Default.OK;
                 // The table is cleaned after every machine has been processed, whatever the
                 // individual results were.
                 m_MyXtConfigurationStatusPoolings.CleanMachineTable(s_XtConfiguration);
+                }
 
                 if (myCode == TorvoLinReturnCode.General.Default.OK)
                 {
@@ -822,6 +831,7 @@ namespace StatusPollingII
             try
             {
                 // ménage si le canal existe
+                lock (s_XtConfiguration)
                 if (RecChannelNumber > 0)
                 {
                     bool bmachinefound = false;
@@ -875,13 +885,21 @@ namespace StatusPollingII
             {
                 // cleanup tous les canaux
                 TorvoLinCode myCode = TorvoLinReturnCode.General.Default.NOT_OK;
-                // Only the result for the last machine decides whether the event is raised.
+                bool bAnyOk = false;
+                // The event is raised when at least one machine returned OK.
+                lock (s_XtConfiguration)
+                {
                 for (int i = 0; i < m_MyXtConfigurationStatusPoolings.aMachine.Count; i++)
                 {
                     XtCConfigurationStatusPooling _MyMachines = ((XtCConfigurationStatusPooling)m_MyXtConfigurationStatusPoolings.aMachine[i]);
                     myCode = _MyMachines.UnregisterRecChannel(255);
+                    if (myCode == TorvoLinReturnCode.General.Default.OK)
+                        bAnyOk = true;
                 }
+                if (bAnyOk)
+                    myCode = TorvoLinReturnCode.General.Default.OK;
                 m_MyXtConfigurationStatusPoolings.CleanMachineTable(s_XtConfiguration);
+                }
 
                 if (myCode == TorvoLinReturnCode.General.Default.OK)
                 {
