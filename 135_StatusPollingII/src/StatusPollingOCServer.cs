@@ -109,7 +109,10 @@ namespace StatusPollingII
             {
                 // Duplicate source item IDs are not checked, so the same ID can be added more than
                 // once.
-                m_ListOCToPool.Add(new OCToPool(_SourceItemID, _returnCydaRiaRecStatus));
+                lock (m_ListOCToPool)
+                {
+                    m_ListOCToPool.Add(new OCToPool(_SourceItemID, _returnCydaRiaRecStatus));
+                }
             }
             catch (Exception ex)
             {
@@ -124,12 +127,15 @@ namespace StatusPollingII
             {
                 // Only the first entry with a matching ID is removed. An ID that is not found
                 // leaves the list unchanged.
-                for(int i = 0; i < m_ListOCToPool.Count; i++)
+                lock (m_ListOCToPool)
                 {
-                    if(m_ListOCToPool[i].SourceItemID == _SourceItemID)
+                    for(int i = 0; i < m_ListOCToPool.Count; i++)
                     {
-                        m_ListOCToPool.RemoveAt(i);
-                        break;
+                        if(m_ListOCToPool[i].SourceItemID == _SourceItemID)
+                        {
+                            m_ListOCToPool.RemoveAt(i);
+                            break;
+                        }
                     }
                 }
             }
@@ -270,19 +276,22 @@ namespace StatusPollingII
                 List listConfig = new List(0, "Configuration");
                 listConfig.AddColumn("SourceItemID");
 
-                // This loop reads the live list without taking its lock.
-                foreach (OCToPool item in m_ListOCToPool)
+                // This loop reads the live list under its lock.
+                lock (m_ListOCToPool)
                 {
-                    // The stripe flag is toggled before it is tested, so the first row is drawn
-                    // LightGray and the rows after it alternate with White.
-                    myShadeStripes = !myShadeStripes;
-                    if (myShadeStripes)
+                    foreach (OCToPool item in m_ListOCToPool)
                     {
-                        listConfig.AddRow(Color.White, item.SourceItemID.ToString());
-                    }
-                    else
-                    {
-                        listConfig.AddRow(Color.LightGray, item.SourceItemID.ToString());
+                        // The stripe flag is toggled before it is tested, so the first row is drawn
+                        // LightGray and the rows after it alternate with White.
+                        myShadeStripes = !myShadeStripes;
+                        if (myShadeStripes)
+                        {
+                            listConfig.AddRow(Color.White, item.SourceItemID.ToString());
+                        }
+                        else
+                        {
+                            listConfig.AddRow(Color.LightGray, item.SourceItemID.ToString());
+                        }
                     }
                 }
 
