@@ -703,7 +703,7 @@ namespace StatusPollingII
 				}
 
 				//REQUIRE *2 BECAUSE THERE IS 2 epTimeLinePlayingQ
-				if (m_CounterCapacity < ((m_MultiplicatorCapacity-1)*2))
+				if (m_CounterCapacity < ((m_MultiplicatorCapacity*2)-1))
 				{					
 					m_CounterCapacity ++;
 				}
@@ -1696,7 +1696,7 @@ namespace StatusPollingII
 						// comparison.
 						if (m_BroadcastMessage)
 						{
-							MulticamInformationInCache = m_ListMachineToPool[Found].OldMulticamInformation;
+							MulticamInformationInCache = (Found >= 0x00) ? m_ListMachineToPool[Found].OldMulticamInformation : null;
 
 							if (MulticamInformationInCache == null)
 							{
@@ -1747,7 +1747,8 @@ namespace StatusPollingII
 
 						// A clone is stored so the next comparison uses this answer's values as
 						// they were received.
-						m_ListMachineToPool[Found].OldMulticamInformation = (IpdDataObject.MulticamInformation)MulticamInformation.Clone();
+						if(Found >= 0x00)
+							m_ListMachineToPool[Found].OldMulticamInformation = (IpdDataObject.MulticamInformation)MulticamInformation.Clone();
 
 						m_Avsp.IpClientGetDataNotify.BroadCastNotifyGetMulticamInformation(MachineNum, MulticamInformation);
 
