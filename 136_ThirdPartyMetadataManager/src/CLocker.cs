@@ -152,10 +152,10 @@ namespace ThirdPartyMetadataManager
 										//	case where owner is not available to unlock
 										//	its LockedMutex
 
-										PresentFileTime=GetFileCreationTime(m_FilenameMutex);
+										PresentFileTime=File.GetLastWriteTime(m_FilenameMutex);
 
 										// PrevFileTime starts at MinValue, so the first timeout
-										// normally only records the lock file's creation time and
+										// normally only records the lock file's last write time and
 										// restarts the count; deletion needs a second full timeout
 										// with that time unchanged, roughly twice the timeout in
 										// all.
@@ -214,7 +214,7 @@ namespace ThirdPartyMetadataManager
 											//	may occur next loop
 
 											PrevFileTime	= PresentFileTime;
-											// A changed creation time means another owner took the
+											// A changed last write time means another owner took the
 											// lock meanwhile, so waiting starts over instead of
 											// deleting a live lock.
 											Attempts		= 0;
@@ -235,6 +235,12 @@ namespace ThirdPartyMetadataManager
 						{
 							//	Lockedmutex file has not been created by us...
 							Log.CLog.Log.AddException(m_LogType, e);
+
+							if(Attempts>=m_nbAttemptsBeforeLockGiveUp)
+							{
+								Err = LockError.FailedToGetMutex;
+								break;
+							}
 						}
 
 						// Reached after any failed attempt, including unexpected exceptions that
