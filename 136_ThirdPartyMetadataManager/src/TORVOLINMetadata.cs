@@ -235,6 +235,7 @@ namespace ThirdPartyMetadataManager
                                         {
                                             _umId = torbetorMetadata.ClipsInfos.Clips[0].XFileClipInfos.xfileUmID;
                                             _varId = torbetorMetadata.ClipsInfos.Clips[0].XFileClipInfos.xfileVarID;
+                                            retCode = true;
                                         }
                                     }
                                     else
@@ -295,6 +296,7 @@ namespace ThirdPartyMetadataManager
                                             // Only the first clip's video format is converted to a
                                             // byte.
                                             _TcSystem = (Byte)torbetorMetadata.ClipsInfos.Clips[0].XFileClipInfos.xfileVideoFormat.Value;
+                                            retCode = true;
                                         }
                                     }
                                     else
