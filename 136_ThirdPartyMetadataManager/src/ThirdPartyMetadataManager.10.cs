@@ -211,7 +211,8 @@ namespace ThirdPartyMetadataManager
                                     List<MediaItemHistory> _operationsForAssetItemInXML = new List<MediaItemHistory>();
                                     // Matching order: AssetItemGUID, then AssetGUID, then VarID,
                                     // then UmID, then the master fallbacks. Each later match
-                                    // overwrites _assetItemUsedFromDB, so the last one that hits
+                                    // overwrites _assetItemUsedFromDB, except that an AssetGUID hit
+                                    // keeps an earlier match; otherwise the last one that hits
                                     // wins. Every hit also marks its row foundInXML, which
                                     // protects that row from deletion even when it is not the row
                                     // that gets used.
@@ -267,7 +268,10 @@ namespace ThirdPartyMetadataManager
                                                         if (_assettItem.AssetGuid.Equals(_assetGuidFromXML))
                                                         {
                                                             _assettItem.foundInXML = true;
-                                                            _assetItemUsedFromDB = _assettItem;
+                                                            if (_assetItemUsedFromDB == null)
+                                                            {
+                                                                _assetItemUsedFromDB = _assettItem;
+                                                            }
                                                             break;
                                                         }
                                                     }
@@ -292,10 +296,9 @@ namespace ThirdPartyMetadataManager
                                                     for (int _aii = 0; _aii < _assetItemRemaining.Count; _aii++)
                                                     {
                                                         ClipID _assettItem = (ClipID)_assetItemRemaining[_aii];
-                                                        // An empty VarID from the XML never matches. A row
-                                                        // whose VarID is null throws here, and the outer
-                                                        // catch then returns false.
-                                                        if (_assetItemVarIDFromXML.Length > 0 && _assettItem.VarID.Equals(_assetItemVarIDFromXML))
+                                                        // An empty VarID from the XML never matches, nor
+                                                        // does a row whose VarID is null.
+                                                        if (_assetItemVarIDFromXML.Length > 0 && _assetItemVarIDFromXML.Equals(_assettItem.VarID))
                                                         {
                                                             _assettItem.foundInXML = true;
                                                             _assetItemUsedFromDB = _assettItem;
@@ -316,7 +319,7 @@ namespace ThirdPartyMetadataManager
                                                     for (int _aii = 0; _aii < _assetItemRemaining.Count; _aii++)
                                                     {
                                                         ClipID _assettItem = (ClipID)_assetItemRemaining[_aii];
-                                                        if (_assetItemUmIDFromXML.Length > 0 && _assettItem.UmID.Equals(_assetItemUmIDFromXML))
+                                                        if (_assetItemUmIDFromXML.Length > 0 && _assetItemUmIDFromXML.Equals(_assettItem.UmID))
                                                         {
                                                             _assettItem.foundInXML = true;
                                                             _assetItemUsedFromDB = _assettItem;
@@ -545,9 +548,8 @@ namespace ThirdPartyMetadataManager
                                                         _xmlOffsetAsLong = 0;
                                                     }
                                                 }
-                                                // _protectInValueFromXml is parsed but never
-                                                // compared, so a change to XT_IN alone does not
-                                                // produce an edit operation.
+                                                // _protectInValueFromXml is compared with the
+                                                // stored ProtectIn of the master.
                                                 if (_fileInfosNd != null && _assetItemToModify.IsMaster.Value == RenlaNix.CIPRemoteConstants.AssetItemMaster.Master)
                                                 {
                                                     XmlElement _inNd = null;
@@ -558,7 +560,13 @@ namespace ThirdPartyMetadataManager
                                                     if (_inNd != null)
                                                     {
                                                         string _borneInFromXML = _inNd.InnerText.Trim();
-                                                        UInt32.TryParse(_borneInFromXML, out _protectInValueFromXml);
+                                                        if (UInt32.TryParse(_borneInFromXML, out _protectInValueFromXml))
+                                                        {
+                                                            if (_protectInValueFromXml != _assetItemToModify.ProtectIn.Value)
+                                                            {
+                                                                _editChanged = true;
+                                                            }
+                                                        }
                                                     }
                                                 }
                                                 // The edit checks run in a fixed order, and each one
@@ -731,15 +739,16 @@ namespace ThirdPartyMetadataManager
                                                         string _ltcFromXML = _ltcNd.InnerText;
                                                         ulong _ltcFromXMLnum;
                                                         // The LTC is hexadecimal and its bytes are reversed
-                                                        // before conversion. When the parse fails, the value
-                                                        // is 0 and is still converted and compared.
-                                                        if (ulong.TryParse(_ltcFromXML, System.Globalization.NumberStyles.HexNumber, null, out _ltcFromXMLnum))
+                                                        // before conversion. When the parse fails, no
+                                                        // comparison is made.
+                                                        bool _ltcParsed = ulong.TryParse(_ltcFromXML, System.Globalization.NumberStyles.HexNumber, null, out _ltcFromXMLnum);
+                                                        if (_ltcParsed)
                                                         {
                                                             _ltcFromXMLnum = RenlaNix.CConvert.Converter.ReverseUInt64(_ltcFromXMLnum);
                                                         }
                                                         TimeCode _ltcFromXMLnumAsTimeCode = new TimeCode(_videoFormatToUse);
                                                         _ltcFromXMLnumAsTimeCode.FromUInt64ForOCX(_ltcFromXMLnum);
-                                                        if (!_clipToModify.TCInTOD.Value.Equals(_ltcFromXMLnumAsTimeCode))
+                                                        if (_ltcParsed && !_clipToModify.TCInTOD.Value.Equals(_ltcFromXMLnumAsTimeCode))
                                                         {
                                                             _editChanged = true;
                                                             if (_TCIsTheSameInHiresClip)
@@ -759,20 +768,22 @@ namespace ThirdPartyMetadataManager
                                                     {
                                                         string _utcFromXML = _utcNd.InnerText;
                                                         ulong _utcFromXMLnum;
-                                                        if (ulong.TryParse(_utcFromXML, System.Globalization.NumberStyles.HexNumber, null, out _utcFromXMLnum))
+                                                        // As for the LTC, a value that does not parse is
+                                                        // not compared.
+                                                        bool _utcParsed = ulong.TryParse(_utcFromXML, System.Globalization.NumberStyles.HexNumber, null, out _utcFromXMLnum);
+                                                        if (_utcParsed)
                                                         {
                                                             _utcFromXMLnum = RenlaNix.CConvert.Converter.ReverseUInt64(_utcFromXMLnum);
                                                         }
                                                         TimeCode _utcFromXMLnumAsTimeCode = new TimeCode(_videoFormatToUse);
                                                         _utcFromXMLnumAsTimeCode.FromUInt64ForOCX(_utcFromXMLnum);
-                                                        if (!_clipToModify.TCInUSR.Value.Equals(_utcFromXMLnumAsTimeCode))
+                                                        if (_utcParsed && !_clipToModify.TCInUSR.Value.Equals(_utcFromXMLnumAsTimeCode))
                                                         {
                                                             _editChanged = true;
                                                             if (_TCIsTheSameInHiresClip)
                                                             {
-                                                                // The user TC is compared with the HiRes TOD out,
-                                                                // not the TOD in.
-                                                                if (_editChanged && _assetItemToModifyHiRes != null && !_utcFromXMLnumAsTimeCode.Equals(_assetItemToModifyHiRes.AssetItemTodTCOut.Value))
+                                                                // The user TC is compared with the HiRes user TC in.
+                                                                if (_editChanged && _assetItemToModifyHiRes != null && !_utcFromXMLnumAsTimeCode.Equals(_assetItemToModifyHiRes.AssetItemUserTCIn.Value))
                                                                 {
                                                                     _TCIsTheSameInHiresClip = false;
                                                                 }
