@@ -225,8 +225,8 @@ namespace ThirdPartyMetadataManager
 
             try
             {
-                // A null array throws here and is caught, logged and returned as true; an empty
-                // array does nothing and also returns true.
+                // A null array throws here and is caught, logged and returned as false; an empty
+                // array does nothing and returns true.
                 if (_directoryIDs.Length > 0)
                 {
                     _db = new CIpRemoteDb.CIpRemoteDb("GenerateXMLMetadataForDirectory", m_LogType);
@@ -269,9 +269,9 @@ namespace ThirdPartyMetadataManager
             }
             catch (Exception _ex)
             {
-                // An exception in the try block is logged but leaves _return unchanged, so the
-                // caller can still get true.
+                // An exception in the try block is logged and the caller gets false.
                 CLog.Log.AddException(m_LogType, _ex);
+                _return = false;
             }
 
             finally
@@ -300,8 +300,8 @@ namespace ThirdPartyMetadataManager
 
 
         /// <summary>
-        /// Returns false only if the select does not succeed, if queueing fails, or if cleanup
-        /// throws.
+        /// Returns false if the select does not succeed, if queueing fails, or if an exception
+        /// is thrown, cleanup included.
         /// </summary>
         public bool GenerateXMLMetadataForAsset(int[] _assetIds)
         {
@@ -365,6 +365,7 @@ namespace ThirdPartyMetadataManager
             catch (Exception _ex)
             {
                 CLog.Log.AddException(m_LogType, _ex);
+                _return = false;
             }
 
             finally
@@ -450,6 +451,7 @@ namespace ThirdPartyMetadataManager
             catch (Exception _ex)
             {
                 CLog.Log.AddException(m_LogType, _ex);
+                _return = false;
             }
 
             finally
