@@ -235,7 +235,7 @@ namespace ThirdPartyMetadataManager
                 RenlaNix.XmlTools.SetElementValue(assetModeNode, clip.Mode.Value == CIPRemoteConstants.Mode.FILE ? "0" : "1");
                 otherInfosNode.AppendChild(assetModeNode);
 
-                if (!clip.FillAndKeyGuid.IsNull || !clip.FillAndKeyGuid.Value.Equals(Guid.Empty))
+                if (!clip.FillAndKeyGuid.IsNull && !clip.FillAndKeyGuid.Value.Equals(Guid.Empty))
                 {
                     XmlElement FillAndKeyguidNode = _xmlDoc.CreateElement("FillAndKeyGUID");
                     RenlaNix.XmlTools.SetElementValue(FillAndKeyguidNode, clip.FillAndKeyGuid.Value.ToString());
@@ -666,6 +666,10 @@ namespace ThirdPartyMetadataManager
                 {
                     retVal = false;
                 }
+                else
+                {
+                    retVal = true;
+                }
             }
             catch (Exception exc)
             {
@@ -686,6 +690,10 @@ namespace ThirdPartyMetadataManager
                 if (!TORVOLINMetadata.GetTcSystem(_jobDoc, out _tcSystem))
                 {
                     retVal = false;
+                }
+                else
+                {
+                    retVal = true;
                 }
             }
             catch (Exception exc)
@@ -766,9 +774,9 @@ namespace ThirdPartyMetadataManager
             bool retVal = false;
             try
             {
-                // The resumes argument is replaced by null on the way down, and the parse mode is
+                // The resumes argument is passed on, and the parse mode is
                 // fixed to INITIAL.
-                retVal = ImportMetadata(_jobDoc, _storageID, _avFilename, _mediaItemID, null, CIPRemoteConstants.TorbetorMetadataParseMode.INITIAL, out _revision, out _errors, out _modifPending);
+                retVal = ImportMetadata(_jobDoc, _storageID, _avFilename, _mediaItemID, _resumes, CIPRemoteConstants.TorbetorMetadataParseMode.INITIAL, out _revision, out _errors, out _modifPending);
             }
             catch (Exception excep)
             {
