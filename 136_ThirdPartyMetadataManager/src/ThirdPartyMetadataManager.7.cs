@@ -241,7 +241,7 @@ namespace ThirdPartyMetadataManager
 
 #endif
                 {
-                    if (_masterAssetItem.Type.Value == CIPRemoteConstants.AssetItemType.AI_LSM && _masterAssetItem.LsmID.Value == 0)
+                    if (_masterAssetItem != null && _masterAssetItem.Type.Value == CIPRemoteConstants.AssetItemType.AI_LSM && _masterAssetItem.LsmID.Value == 0)
                     {
                         // Cas n°0
                         // On positionne tjs le CUE à 0 pour les clip dans le cache
@@ -302,7 +302,7 @@ namespace ThirdPartyMetadataManager
                 
 
 
-                if (!_masterAssetItem.AssetItemTodLimitIn.IsNull)
+                if (_masterAssetItem != null && !_masterAssetItem.AssetItemTodLimitIn.IsNull)
                 {
                     if (_masterAssetItem.Type.Value == CIPRemoteConstants.AssetItemType.AI_LSM && _masterAssetItem.LsmID.Value == 0)
                     {
@@ -358,7 +358,7 @@ namespace ThirdPartyMetadataManager
                     }
                 }
 
-                if (!_masterAssetItem.AssetItemTodLimitOut.IsNull)
+                if (_masterAssetItem != null && !_masterAssetItem.AssetItemTodLimitOut.IsNull)
                 {
                     if (_masterAssetItem.Type.Value == CIPRemoteConstants.AssetItemType.AI_LSM && _masterAssetItem.LsmID.Value == 0)
                     {
@@ -388,7 +388,7 @@ namespace ThirdPartyMetadataManager
 
                 }
 
-                if (!_masterAssetItem.AssetItemTodLimitIn.IsNull && !_masterAssetItem.AssetItemTodLimitOut.IsNull)
+                if (_masterAssetItem != null && !_masterAssetItem.AssetItemTodLimitIn.IsNull && !_masterAssetItem.AssetItemTodLimitOut.IsNull)
                 {
                     valueNode = XmlTools.CreateOrUseExistingNode(_xmlDoc, eltFinf, _prefix, "XT_Duration_str", _namespaceURI, !_merged);
 
@@ -396,21 +396,22 @@ namespace ThirdPartyMetadataManager
                 }
 
 
-                CodecManager.IpDirectorAspectRatio _aspectRatio = (CodecManager.IpDirectorAspectRatio)_masterAssetItem.AspectRatio.Value;
-                CodecManager.IpDirectorVideoFormat _videoFormat = (CodecManager.IpDirectorVideoFormat)_masterAssetItem.IpdVideoFormat.Value;
-                CIPRemoteConstants.LsmClipVideoFormat _videoStandard = (CIPRemoteConstants.LsmClipVideoFormat)(((byte)_masterAssetItem.VideoFormat.Value) & 7);
-                UInt32 _compression = _masterAssetItem.VideoCompressionRate.Value;
-                CodecManager.IpDirectorVideoCodec _compressionType = (CodecManager.IpDirectorVideoCodec)_masterAssetItem.VideoCompressionType.Value;
-                CodecManager.IpDirectorVideoWrapper _fileWrapper = (CodecManager.IpDirectorVideoWrapper)_masterAssetItem.VideoWrapper.Value;
-                CodecManager.IpDirectorVideoFrequency _videoFreq = (CodecManager.IpDirectorVideoFrequency)_masterAssetItem.VideoFrequency.Value;
-                CodecManager.IpDirectorVideoMode _videoMode = (CodecManager.IpDirectorVideoMode)_masterAssetItem.NbChannelAV.Value;
-                CodecManager.IpDirectorAudioType _audioType = (CodecManager.IpDirectorAudioType)_masterAssetItem.AudioType.Value;
+                // With no master asset item, the media item's values are used, as in ExportGeneralInfo.
+                CodecManager.IpDirectorAspectRatio _aspectRatio = (CodecManager.IpDirectorAspectRatio)_mediaItem.AspectRatio.Value;
+                CodecManager.IpDirectorVideoFormat _videoFormat = (CodecManager.IpDirectorVideoFormat)_mediaItem.IpdVideoFormat.Value;
+                CIPRemoteConstants.LsmClipVideoFormat _videoStandard = (CIPRemoteConstants.LsmClipVideoFormat)(((byte)_mediaItem.VideoFormat.Value) & 7);
+                UInt32 _compression = _mediaItem.VideoCompressionRatio.Value;
+                CodecManager.IpDirectorVideoCodec _compressionType = (CodecManager.IpDirectorVideoCodec)_mediaItem.VideoCompressionType.Value;
+                CodecManager.IpDirectorVideoWrapper _fileWrapper = (CodecManager.IpDirectorVideoWrapper)_mediaItem.FileWrapper.Value;
+                CodecManager.IpDirectorVideoFrequency _videoFreq = (CodecManager.IpDirectorVideoFrequency)_mediaItem.VideoFrequency.Value;
+                CodecManager.IpDirectorVideoMode _videoMode = (CodecManager.IpDirectorVideoMode)_mediaItem.NbChannelAV.Value;
+                CodecManager.IpDirectorAudioType _audioType = (CodecManager.IpDirectorAudioType)_mediaItem.AudioType.Value;
 
-                CIPRemoteConstants.Mode _metadataMode = _masterAssetItem.Mode.Value;                       // Mode = Normal / Trimmed / Cached
-                CodecManager.IpDirectorAudioCodec _audioCodec = (CodecManager.IpDirectorAudioCodec)_masterAssetItem.AudioCodec.Value;                 // Audio 2 / Audio 8 / MPA
+                CIPRemoteConstants.Mode _metadataMode = _mediaItem.Mode.Value;                       // Mode = Normal / Trimmed / Cached
+                CodecManager.IpDirectorAudioCodec _audioCodec = (CodecManager.IpDirectorAudioCodec)_mediaItem.AudioCodec.Value;                 // Audio 2 / Audio 8 / MPA
 
 
-                if (_masterAssetItem.Type.Value == CIPRemoteConstants.AssetItemType.AI_LSM)
+                if (_masterAssetItem != null)
                 {
 
                     _aspectRatio = (CodecManager.IpDirectorAspectRatio)_masterAssetItem.AspectRatio.Value;
