@@ -191,7 +191,7 @@ namespace ThirdPartyMetadataManager
                     //---------------------------------------------------------------------
                     if (!_mergedSection || _updateMetadata)
                     {
-                        if (!_asset.FillKeyGuid.IsNull || !_asset.FillKeyGuid.Value.Equals(Guid.Empty))
+                        if (!_asset.FillKeyGuid.IsNull && !_asset.FillKeyGuid.Value.Equals(Guid.Empty))
                         {
                             tmpElem = RenlaNix.XmlTools.CreateOrUseExistingNode(_xmlDoc, elem, _prefix, "FillAndKeyGUID", _namespaceURI, !_mergedSection);
                             tmpElem.InnerText = _asset.FillKeyGuid.Value.ToString();
@@ -320,8 +320,11 @@ namespace ThirdPartyMetadataManager
                             }
                         }
                     }
-                    dbReader.Close();
-                    dbReader = null;
+                    if (dbReader != null)
+                    {
+                        dbReader.Close();
+                        dbReader = null;
+                    }
 
                     // Bins are always removed and rebuilt from the database rather than merged.
                     RenlaNix.XmlTools.RemoveNode(elem, "Bins");
