@@ -443,7 +443,7 @@ namespace ThirdPartyMetadataManager
                         otherClipInfos.AppendChild(child);
                     }
 
-                    if (!playlist.FillKeyGuid.IsNull || !playlist.FillKeyGuid.Value.Equals(Guid.Empty))
+                    if (!playlist.FillKeyGuid.IsNull && !playlist.FillKeyGuid.Value.Equals(Guid.Empty))
                     {
                         child = _xmlDoc.CreateElement("FillAndKeyGUID");
                         XmlTools.SetElementValue(child, playlist.FillKeyGuid.Value.ToString());
