@@ -200,9 +200,9 @@ namespace ThirdPartyMetadataManager
                             catch { }
                         }
                     }
-                    // This check runs even when an asset item match was already found, and a match
-                    // on the asset GUID replaces that earlier result.
-                    if (_assetGuid != Guid.Empty)
+                    // This check runs only when no asset item match was already found, so an exact
+                    // asset item match is kept.
+                    if (foundElem == null && _assetGuid != Guid.Empty)
                     {
                         List<XmlElement> AssetGuids = XmlTools.SelectNodes(_clipsInfosElem, "Clip/Other_Clip_Infos/AssetGUID");
                         if (AssetGuids == null || AssetGuids.Count == 0)
@@ -292,6 +292,7 @@ namespace ThirdPartyMetadataManager
             _merged = false;
 
             bool isMXF = false;
+            bool sectionMerged;
 
             try
             {
@@ -318,19 +319,19 @@ namespace ThirdPartyMetadataManager
 
 
 
-                // _merged is passed as out, so after this call it reflects the XFile section, not
-                // whether the Clip element was reused; the later section and the caller see that
+                // The section's merge flag is kept apart, so _merged still tells whether the Clip
+                // element was reused; the later section and the caller see that
                 // value.
-                XmlElement xFileElem = this.ExportXFileClip_Infos(_storage, _mediaItem, _asset, _assetItem, _xmlDoc, _prefix, _namespaceURI, _merged ? clipInfosElem : null, isMXF, _updateIDs, _updateTCs, _updateMetadata, _exportMode, out _merged);
-                if (xFileElem != null && !_merged)
+                XmlElement xFileElem = this.ExportXFileClip_Infos(_storage, _mediaItem, _asset, _assetItem, _xmlDoc, _prefix, _namespaceURI, _merged ? clipInfosElem : null, isMXF, _updateIDs, _updateTCs, _updateMetadata, _exportMode, out sectionMerged);
+                if (xFileElem != null && !sectionMerged)
                     clipInfosElem.AppendChild(xFileElem);
 
                 // Other clip details are added only in mode 0, Playlist and XmlUnitJob; other
                 // modes get just the XFile section.
                 if (_exportMode == (ExportMode)0 || _exportMode == ThirdPartyMetadataManager.ExportMode.Playlist || _exportMode == ThirdPartyMetadataManager.ExportMode.XmlUnitJob)
                 {
-                    XmlElement otherElem = this.ExportOtherClip_Infos(_asset, _mediaItem, _assetItem, _xmlDoc, _prefix, _namespaceURI, _merged ? clipInfosElem : null, _updateIDs, _updateTCs, _updateMetadata, out _merged, _exportMode, _MetadataContext);
-                    if (otherElem != null && !_merged)
+                    XmlElement otherElem = this.ExportOtherClip_Infos(_asset, _mediaItem, _assetItem, _xmlDoc, _prefix, _namespaceURI, _merged ? clipInfosElem : null, _updateIDs, _updateTCs, _updateMetadata, out sectionMerged, _exportMode, _MetadataContext);
+                    if (otherElem != null && !sectionMerged)
                         clipInfosElem.AppendChild(otherElem);
                 }
             }
