@@ -82,9 +82,9 @@ namespace TimeLine
                         this.pictureBox1.Image = SystemIcons.Question.ToBitmap();
                         break;
                     case MessageBoxIcon.Information:
-                        // Information maps to the Exclamation system icon; any value not listed
+                        // Information maps to the Information system icon; any value not listed
                         // leaves no icon.
-                        this.pictureBox1.Image = SystemIcons.Exclamation.ToBitmap();
+                        this.pictureBox1.Image = SystemIcons.Information.ToBitmap();
                         break;
                     default:
                         this.pictureBox1.Image = null;
