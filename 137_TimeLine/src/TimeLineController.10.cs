@@ -91,8 +91,8 @@ namespace TimeLine
 		/// <param name="_tcForLastTransition"></param>
 		public void Merge(int _tlId, TimeCode _tcForLastTransition)
 		{
-			// The client-side checks only run when the target timeline is found in the database.
-			// If it is missing, the code goes on to the routing lookup without validation.
+			// The client-side checks need the target timeline in the database. If it is missing,
+			// an error is set and nothing is sent.
 			try
 			{
 				uint numRoutage = 0;
@@ -101,6 +101,11 @@ namespace TimeLine
 
 				// Verification client-side
 				Timeline tl = TimeLineDBManager.TimeLineDBMgr.getTimeLineInfo(_tlId);
+				if (tl == null)
+				{
+					SetError("Timeline cannot be merged");
+					return;
+				}
 				if (tl != null)
 				{
 					// The rules for a merge are these: the timeline must belong to this LSM, must
