@@ -718,8 +718,8 @@ namespace TimeLine
                                     else if (m_ticketTLCreated == ticket)
                                     {
                                         // The message text for a failed sequence creation is
-                                        // looked up but not shown here.
-                                        ErrorManager.CErrorManager.ErrorManager.GetMessageFromCode(returnCode);
+                                        // looked up and shown to the user.
+                                        SetError(ErrorManager.CErrorManager.ErrorManager.GetMessageFromCode(returnCode));
                                     }
                                     // Any error ends replace mode and gives back the channel
                                     // menus.
@@ -1306,11 +1306,11 @@ namespace TimeLine
                                                         }
                                                     }                                                    
                                                     // The command's own redo snapshot takes the new clip
-                                                    // id and limits; elem may be null here, which
-                                                    // throws.
+                                                    // id and limits; nothing is set when no element is
+                                                    // found.
                                                     foreach (TleBlock block in backup.TrackList[trk].BlockList)
                                                     {
-                                                        if (block.IRQIn.ToIRQ() == isIN)
+                                                        if (elem != null && block.IRQIn.ToIRQ() == isIN)
                                                         {
                                                             CLog.Log.AddLog(m_LogTypeEdits, "*** SET BLOCK IN REDO 1***");
                                                             block.Elem.LsmID.Value = elem.LsmID.Value;
@@ -1334,6 +1334,10 @@ namespace TimeLine
                                             {
                                                 System.Threading.Thread.Sleep(250);
                                                 IpdDataObject.TimelineElem elem1 = ((TimeLine_Engine.TleController)m_TLEController).GetElemFromIRQ((int)tl.IRQIn.Value, trk);
+                                                if (elem1 == null)
+                                                {
+                                                    continue;
+                                                }
 
                                                 IpdDataObject.TimelineElem elem = (IpdDataObject.TimelineElem)elem1.Clone();
                                                 elem.ClipLouthID.Value = tl.ClipLouthID.Value;
@@ -1378,8 +1382,9 @@ namespace TimeLine
 
                                         tlSQLID = TimeLineDBManager.TimeLineDBMgr.getTimeLineIDFromLsmNum(model.LsmSerialNumber, (short)numTimeline);
 
-                                        // -1 means no sequence found; the rest is skipped and the
-                                        // cursor stays locked.
+                                        // -1 means no sequence found; the rest is skipped. The
+                                        // conversion locked neither cursor nor mouse, so nothing
+                                        // is released here.
                                         if (tlSQLID == -1)
                                         {
                                             CLog.Log.AddError(m_LogType, "Event_TimeLineRespondDataReceived - getTimeLineIDFromLsmNum(" + m_TimeLineNumAfterCopy + ") failed");                                            
@@ -1459,8 +1464,8 @@ namespace TimeLine
                                         }
                                         if (m_pullDone)
                                         {
-                                            // The pull flag is cleared only in this checksum
-                                            // branch, so without it the success message repeats.
+                                            // The pull flag is cleared once the pull has been
+                                            // handled, so the success message is shown once.
                                             if (m_ChecksumActive && model.LsmSerialNumber == model.SlaveStorage.SerialNumber.Value)
                                             {
                                                 m_pullDone = false;
@@ -1478,13 +1483,14 @@ namespace TimeLine
                                                 }
                                             }
                                             view.setState("E2A - Timeline successfully synchronised", UserMessageType.appMessInfo);
+                                            m_pullDone = false;
                                         }
 
                                         bool bMultipleLocAdded = false; 
                                         // First command in the undo list; if it is an append,
                                         // locators of the appended sequence are copied to the
                                         // matching elements moved by the append offset.
-                                        TimeLineCommand firstCmd = (TimeLineCommand)m_undoManager.GetCommandList()[0];
+                                        TimeLineCommand firstCmd = m_undoManager.GetCommandList().Count > 0 ? (TimeLineCommand)m_undoManager.GetCommandList()[0] : null;
                                         if (firstCmd is AppendCommand)
                                         {
                                             //uplaod the appended locators in the database.
