@@ -122,6 +122,7 @@ namespace TimeLine
                                     m_newTL.StartPosition = FormStartPosition.CenterParent;
                                     m_newTL.Show(StaticMatrixFunction.FormMatrix);
                                 }
+                                tpClose.Dispose();
                             }
 
                             break;
@@ -156,9 +157,9 @@ namespace TimeLine
                         }
                     case TimeLineManagementItem.Clear:
                         {
-                            // CanI reads model.TimeLine.ID before the null check below, so with no
-                            // timeline open this throws and the outer catch only logs it.
-                            if (CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
+                            // CanI reads model.TimeLine.ID, so it is only called once a timeline
+                            // is known to be open.
+                            if (model.TimeLine != null && CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
                             {
                                 if (model.TimeLine != null &&
                                     ZensaRo.MessageBox.Show(view, JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_TLCONTROLLER_CLEARQUESTION").Replace("%1", model.TimeLine.Name.Value.Trim()), JallaDex.JallaDex.RessourceManager.GetString("ATTENTION"), MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -220,9 +221,9 @@ namespace TimeLine
                         }
                     case TimeLineManagementItem.Merge:
                         {
-                            // As with Clear, the permission check reads model.TimeLine.ID, so with
-                            // no timeline open the menu action ends in the catch handler.
-                            if (CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
+                            // As with Clear, the permission check reads model.TimeLine.ID, so it
+                            // is skipped when no timeline is open.
+                            if (model.TimeLine != null && CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
                             {
                                 ApplyTicket = 0;
                                 if (SdtiNetworkClient.Instance.GetNumRoutageSynchroDBManagingThisLsm(model.LsmSerialNumber, out numRoutageReload))
@@ -254,7 +255,7 @@ namespace TimeLine
                         }
                     case TimeLineManagementItem.Edit:
                         {
-                            if (CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
+                            if (model.TimeLine != null && CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
                             {
                                 if (model.TimeLine != null)
                                 {
@@ -309,11 +310,13 @@ namespace TimeLine
                                 m_PlayerControler.SetBlackScreen();
                                 this.clearUndoTable();
                             }
+                            tpClose.Dispose();
                             break;
                         }
                     case TimeLineManagementItem.Copy:
                         {
-                            TimeLineDBMgr.copyTimeLine(model.TimeLine.ID.Value);
+                            if (model.TimeLine != null)
+                                TimeLineDBMgr.copyTimeLine(model.TimeLine.ID.Value);
                             // A plain copy does not refresh the view afterwards; this flag is read
                             // when the copy result comes back.
                             this.m_CopyTimelineWithRefresh = false;
@@ -321,7 +324,7 @@ namespace TimeLine
                         }
                     case TimeLineManagementItem.PostNow:
                         {
-                            if (CUserManager.UserManager.CanI(TIMELINE.PUSH_TO_AIR, new int[] { model.TimeLine.ID.Value }))
+                            if (model.TimeLine != null && CUserManager.UserManager.CanI(TIMELINE.PUSH_TO_AIR, new int[] { model.TimeLine.ID.Value }))
                             {
                                 CUserManager.UserManager.PublishWithSave(view, Elements.TIMELINE, model.TimeLine.ID.Value, m_ipdconnection.pAVSP);
                             }
@@ -356,7 +359,7 @@ namespace TimeLine
                         }
                     case TimeLineManagementItem.AddBlankClip:
                         {
-                            if (CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
+                            if (model.TimeLine != null && CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
                             {
                                 if (model.TimeLine != null && model.TimeLine.ID != -1)
                                 {
@@ -411,7 +414,7 @@ namespace TimeLine
                         }
                     case TimeLineManagementItem.Find:
                         {
-                            if (CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
+                            if (model.TimeLine != null && CUserManager.UserManager.CanI(TIMELINE.TIMELINE, new int[] { model.TimeLine.ID.Value }))
                             {
                                 if (model.TimeLine != null && model.TimeLine.ID != -1)
                                 {
