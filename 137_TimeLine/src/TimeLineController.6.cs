@@ -273,7 +273,7 @@ namespace TimeLine
                                     __newelem.TCOut.Value = __pos;
                                 }
                             }
-                            else if (__i < __nlirq && __o > __nlirq)
+                            else if (__i < __nlirq && __o > __nlirq && __o != uint.MaxValue)
                             {
                                 // Elem à insérer et I/O sur l'élemnt
                                 TimeCode __pos = this.view.timeLinePlayer1.getPlayerCurrentTC();
@@ -470,12 +470,14 @@ namespace TimeLine
                             __newelem.TCOut.Value = __newelem.TCOut.Value - 1;
 
                         // Checked again after parity alignment, because alignment can shorten the
-                        // clip by up to two units. Unlike the other failures, this path returns
-                        // true and leaves the cursor lock as it is.
+                        // clip by up to two units. Like the other failures, this path returns
+                        // false and restores the cursor and mouse state.
                         if (TimeCode.SubTimeCode(__newelem.TCOut.Value, __newelem.TCIn.Value).ToIRQWithDate() < TimeLine_Engine.TleController.MinClipLength.ToIRQWithDate())
                         {
                             this.view.setState(ErrorManager.CErrorManager.ErrorManager.GetMessage("TIMELINE_ERROR_LESSTHAN10FRAME").Replace("%1", this.m_TLEController.TleConfig.MinClipLengthFrames.ToString()),UserMessageType.INFORMATION);
-                            return true;
+                            view.setMouseCursor(Cursors.Default);
+                            this.m_TLEController.setLockMouse(false);
+                            return false;
                         }
 
                         TleTransitionEffectParam __videoautofx = null, __audioautofx = null;
