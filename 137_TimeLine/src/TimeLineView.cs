@@ -2038,7 +2038,7 @@ namespace TimeLine
 				{
 					setE2APanelVisible(false);
 					changeEditToAirMode();
-					controller.TLEController.E2AModeChanged(true);
+					controller.TLEController.E2AModeChanged(false);
 				}
 			}
 		}
