@@ -318,6 +318,14 @@ namespace TimeLine
                     m_BckNearline.Dispose();
                 }
 
+                // The nowline thread is stopped before the player controllers it reads are
+                // destroyed and nulled.
+                if (m_NowLineThread != null)
+                {
+                    m_NowLineThread.Abort();
+                    m_NowLineThread.Join();
+                }
+
                 // The handlers on the static player controllers are removed before those
                 // controllers are destroyed and nulled.
                 clearUndoTable();
@@ -367,9 +375,9 @@ namespace TimeLine
                 m_ipdconnectionAVSP.Dispose();
                 m_StatusPooling.UnregisterAllRecChannel();
                 m_StatusPooling.Dispose(true);
-                // The worker threads are aborted only after the connections and polling are
-                // disposed. Until then the nowline thread keeps looping, but the null check on
-                // m_PlayerControler keeps it from touching the destroyed players.
+                // The notify thread is aborted only after the connections and polling are
+                // disposed. The nowline thread has already ended before the players were
+                // destroyed.
                 m_NowLineThread.Abort();
                 m_TimeLineNotifyThread.Abort();
                 if (m_sourceControler != null)
@@ -524,8 +532,8 @@ namespace TimeLine
 					IpdDataObject.InfoTimeLine nAVSPInfoTimelineMaster = null;
 
 					Thread.Sleep(100);
-					// Destroy sets m_PlayerControler to null before it aborts this thread. Without
-					// this check the last passes would throw on the null controller.
+					// m_PlayerControler is static and can be null. Without this check a pass
+					// would throw on the null controller.
 					if (m_PlayerControler == null)
 					{
 						continue;
@@ -625,7 +633,7 @@ namespace TimeLine
 							// are equal and non-zero, and the third player is playing forward.
 							// Equal deltas while not playing leave the button as it is. Differing
 							// deltas, or a master delta of 0, set it to STOPED.
-							if (IsE2AMode() && nAVSPInfoTimeline.NbrPgm > 0)
+							if (IsE2AMode() && nAVSPInfoTimeline != null && nAVSPInfoTimeline.NbrPgm > 0)
 							{
                                 if (m_LastDeltaMaster == nAVSPInfoTimeline.Pgms[0].DeltaAnalogLtcNowLine.Value && m_LastDeltaMaster != 0)
                                 {
