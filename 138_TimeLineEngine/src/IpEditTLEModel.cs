@@ -216,7 +216,7 @@ namespace TimeLine_Engine
                         arg2.IRQIn.Value = base.TimeLine.MarkINTC.ToIRQWithDate();
                         arg2.Offset.Value = uint.MaxValue;
                         block2 = base.TimeLine.TrackList[0].GetBlockAtTC(base.TimeLine.MarkINTC);
-                        arg2.TagTrack.Value = TimeLineUtil.ToTracks(block2.Track);
+                        arg2.TagTrack.Value = TimeLineUtil.ToTracks((block2 != null) ? block2.Track : 0);
                     }
                     arg2.Type.Value = 2;
                     arg2.Param[0] = (byte)_ReplaceSettings.GpiOut.GpiNum;
