@@ -144,7 +144,7 @@ namespace TimeLine_Engine
 								// cursor: it either grabs an existing level point or picks the
 								// level line segment beneath it.
 								TleBlock block2 = this.m_model.TimeLine.TrackList[this.m_FullTrack].GetBlockAtTC(tc);
-								if (block2.Elem.TagsLevelIn == null)
+								if (block2 != null && block2.Elem != null && block2.Elem.TagsLevelIn == null)
 								{
 									block2.Elem.TagsLevelIn = new List<TimelineTag>();
 								}
@@ -516,7 +516,7 @@ namespace TimeLine_Engine
 				{
 					this.m_TleZoom.ScreenToWorld(e.X, e.Y, out tc, out track);
 					block = this.m_model.TimeLine.TrackList[track].GetBlockAtTC(tc);
-					if (!block.IsLastBC)
+					if (block != null && !block.IsLastBC)
 					{
 						this.m_Action = TleAction.ViewBounds;
 						this.m_ActionObject = new TleActionObject(block);
