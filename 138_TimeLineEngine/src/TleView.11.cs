@@ -2053,10 +2053,10 @@ namespace TimeLine_Engine
                                                                                               right.IRQDuration,
                                                                                               TleController
                                                                                                   .MinClipLength)))) {
-                                                        tc = TimeCode.SubTimeCode((TimeCode.AddTimeCode(right.IRQIn, right.IRQDuration)),
-                                                                                  TleController.MinClipLength);
+                                                        tc = TimeCode.SubTimeCode(TimeCode.SubTimeCode((TimeCode.AddTimeCode(right.IRQIn, right.IRQDuration)),
+                                                                                  TleController.MinClipLength), block.IRQDuration);
                                                         mag_tc = GetCurrent(tc,
-                                                                                right,
+                                                                                block,
                                                                                 m_Action,
                                                                                 GetCurrentMode.MOUSEFROMBLOCK);
                                                         if (TimeCode.IsS(mag_tc, mag_on_act)) {
