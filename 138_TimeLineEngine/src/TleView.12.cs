@@ -501,14 +501,17 @@ namespace TimeLine_Engine
                             // up one trim instead of starting again from the transition each time.
                             newTC = m_ActionObject.CurrentTC + (_frames * 2);
                         }
-                        else
+                        else if (m_controller.TleModeManager.SelectedTransitions[0].BRight != null)
                         {
                             // On the first press the trim starts from the incoming clip's IRQIn.
-                            // This branch reads BRight even in TMTrimLeft, so a transition with
-                            // only BLeft gets no BRight here.
                             newTC = m_controller.TleModeManager.SelectedTransitions[0].BRight.IRQIn + (_frames * 2);
                         }
-                        DoSetCurrentTC(newTC, m_controller.TleModeManager.SelectedTransitions[0].BRight.Track, true);
+                        else
+                        {
+                            // Without an incoming clip, the trim starts from the outgoing clip's end.
+                            newTC = m_controller.TleModeManager.SelectedTransitions[0].BLeft.IRQIn + m_controller.TleModeManager.SelectedTransitions[0].BLeft.IRQDuration + (_frames * 2);
+                        }
+                        DoSetCurrentTC(newTC, (m_controller.TleModeManager.SelectedTransitions[0].BRight != null ? m_controller.TleModeManager.SelectedTransitions[0].BRight : m_controller.TleModeManager.SelectedTransitions[0].BLeft).Track, true);
                         DisplayEffectsWithTempo();
                     }
                     else if (m_controller.TleModeManager.TrimMode == TleTransitionMode.TMTrimSlip &&
@@ -648,6 +651,8 @@ namespace TimeLine_Engine
                         {
                             TimeCode tc = new TimeCode(m_model.TimeLine.Format);                            
                             TleTagSelection selectedTag = m_controller.TleModeManager.SelectedGPITags[0];
+                            if (mixedBlock == null)
+                                mixedBlock = selectedTag.block;
                             // The tag position is the block's TCIn plus the tag offset, turned
                             // into timeline IRQ, so that the move starts where the tag is drawn.
                             tc.SetIRQ(selectedTag.block.TC2IRQ(selectedTag.block.TCIn + (int)selectedTag.tag.Offset));
