@@ -187,7 +187,8 @@ namespace TimeLine_Engine
 
 				// m_GotoTCPlayer is updated even when the timecode and element are unchanged. Only
 				// a changed target signals the worker.
-				if (_tc != m_OldGotoTCValue || _el != m_OldGotoTCElem)
+				if (_tc != m_OldGotoTCValue || _el != m_OldGotoTCElem ||
+					m_OldGotoTCValue2 != null || m_OldGotoTCElem2 != null)
 				{
 					m_GotoTCValue = (TimeCode)_tc.Clone();
 					m_GotoTCValue2 = null;
@@ -195,7 +196,9 @@ namespace TimeLine_Engine
 					m_GotoTCElem2 = null;
 
 					m_OldGotoTCValue = (TimeCode)m_GotoTCValue.Clone();
+					m_OldGotoTCValue2 = null;
 					m_OldGotoTCElem = (TimelineElem)m_GotoTCElem.Clone();
+					m_OldGotoTCElem2 = null;
 
 					m_GotoTCARE.Set();
 				}
@@ -438,9 +441,11 @@ namespace TimeLine_Engine
 				TimeCode l_Second = new TimeCode(m_model.TimeLine.Format);
 				l_Second.SetDateTime(0, 0, 1, 0);
 				// Playback starts one second before the B-right IRQIn of the first selected
-				// transition. This throws, and is logged, when there is no selection or BRight is
-				// null.
-				m_controller.ITimeLineController.PreloadTimeLineAndPlay(m_controller.TleModeManager.SelectedTransitions[0].BRight.IRQIn.ToIRQ() - l_Second.ToIRQ());
+				// transition, or at 0 when IRQIn is under one second. This throws, and is logged,
+				// when there is no selection or BRight is null.
+				uint l_InIRQ = m_controller.TleModeManager.SelectedTransitions[0].BRight.IRQIn.ToIRQ();
+				uint l_SecondIRQ = l_Second.ToIRQ();
+				m_controller.ITimeLineController.PreloadTimeLineAndPlay(l_InIRQ > l_SecondIRQ ? l_InIRQ - l_SecondIRQ : 0);
 			}
 			catch (Exception ex)
 			{
