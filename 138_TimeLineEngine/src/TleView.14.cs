@@ -248,14 +248,17 @@ namespace TimeLine_Engine
 
 							// Convert.ToInt32 yields an int, so the hundredths-based overload is
 							// the one called.
-							lNTI = GetNewTagInfoFromNeighbours(prev, next, _track, _blockAtMark, _IRQIn, Convert.ToInt32(_increment * 100), true);
-							Log.CLog.Log.AddLog(m_LogType, "\t*MIBT> " + lNTI.ParamValue);
-							// When a selected tag was inserted at the front, the interpolated
-							// point goes after it to keep the order.
-							if (lBlockSelected || !lParamSelected)
-								lReturn.Insert(0, lNTI);
-							else
-								lReturn.Insert(1, lNTI);
+							if (_blockAtMark != null)
+							{
+								lNTI = GetNewTagInfoFromNeighbours(prev, next, _track, _blockAtMark, _IRQIn, Convert.ToInt32(_increment * 100), true);
+								Log.CLog.Log.AddLog(m_LogType, "\t*MIBT> " + lNTI.ParamValue);
+								// When a selected tag was inserted at the front, the interpolated
+								// point goes after it to keep the order.
+								if (lBlockSelected || !lParamSelected)
+									lReturn.Insert(0, lNTI);
+								else
+									lReturn.Insert(1, lNTI);
+							}
 						}
 					}
 					lInOverlay = false;
@@ -360,14 +363,17 @@ namespace TimeLine_Engine
 									}
 								}
 							}
-							lNTI = GetNewTagInfoFromNeighbours(prev, next, _track, _blockAtMark, _IRQOut, Convert.ToInt32(_increment * 100), false);
-							Log.CLog.Log.AddLog(m_LogType, "\t*MOBT> " + lNTI.ParamValue);
-							// Points found on the out side are appended, but the interpolated
-							// point goes before a selected boundary tag.
-							if (lBlockSelected || !lParamSelected)
-								lReturn.Add(lNTI);
-							else
-								lReturn.Insert(lReturn.Count - 1, lNTI);
+							if (_blockAtMark != null)
+							{
+								lNTI = GetNewTagInfoFromNeighbours(prev, next, _track, _blockAtMark, _IRQOut, Convert.ToInt32(_increment * 100), false);
+								Log.CLog.Log.AddLog(m_LogType, "\t*MOBT> " + lNTI.ParamValue);
+								// Points found on the out side are appended, but the interpolated
+								// point goes before a selected boundary tag.
+								if (lBlockSelected || !lParamSelected)
+									lReturn.Add(lNTI);
+								else
+									lReturn.Insert(lReturn.Count - 1, lNTI);
+							}
 						}
 					}
 				}
