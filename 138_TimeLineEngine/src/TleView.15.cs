@@ -534,17 +534,16 @@ namespace TimeLine_Engine
                         break;
                     case Settings.CSettingList.ClipDisplay.TCTYPEIN:
                         ret = _block.TCIn.ToString();
-                        // Unlike the other element cases, these two read _block.Elem without a
-                        // null check. A block with no element ends up in the catch block and shows
-                        // "exception".
-                        if (_block.Elem.TcTypeTransmitted.Value == RenlaNix.CIPRemoteConstants.TC_PRIMARY.USR)
+                        // Unlike the other element cases, these two show the timecode even when
+                        // the block has no element; only the user timecode flag needs the element.
+                        if (_block.Elem != null && _block.Elem.TcTypeTransmitted.Value == RenlaNix.CIPRemoteConstants.TC_PRIMARY.USR)
                         {
                             _tcUSR = true;
                         }
                         break;
                     case Settings.CSettingList.ClipDisplay.TCTYPEOUT:
                         ret = _block.TCOut.ToString();
-                        if (_block.Elem.TcTypeTransmitted.Value == RenlaNix.CIPRemoteConstants.TC_PRIMARY.USR)
+                        if (_block.Elem != null && _block.Elem.TcTypeTransmitted.Value == RenlaNix.CIPRemoteConstants.TC_PRIMARY.USR)
                         {
                             _tcUSR = true;
                         }
