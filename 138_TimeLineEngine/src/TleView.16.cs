@@ -127,7 +127,8 @@ namespace TimeLine_Engine
                 mitSelectCameraToolStripMenuItem.Text = "Select Camera";
                 mitSetTimecodeslipToolStripMenuItem.Text = "Set Timecode (slip)";
 
-                mitSetSpeed.Text = JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_MENU_SETSPEED");
+                if (mitSetSpeed != null)
+                    mitSetSpeed.Text = JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_MENU_SETSPEED");
                 
                 
                 // The zoom menu reuses the element menu's resource keys, so both show the same
