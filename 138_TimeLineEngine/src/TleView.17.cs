@@ -640,9 +640,14 @@ namespace TimeLine_Engine
                         // it may be null.
                         TleBlock block = m_model.TimeLine.TrackList[m_FullTrack].GetBlockAtTC(tcCurNow);
                         mitResetClip.Enabled = (block != null && !block.IsBlackClip && block.Online);
-                        // When tcCurNow is null, mitResetClip keeps its enabled state and Tag from
-                        // the previous open.
+                        // When tcCurNow is null, mitResetClip is disabled and its Tag cleared
+                        // below.
                         mitResetClip.Tag = block;
+                    }
+                    else
+                    {
+                        mitResetClip.Enabled = false;
+                        mitResetClip.Tag = null;
                     }
                     _menu.Show(panelRender, pt);
                 }
