@@ -65,14 +65,16 @@ namespace TimeLine_Engine
         {
             int VerticalStart = 0;
             int SelectionBox_Thickness = 2;
+            Bitmap bmp = null;
+            Graphics g = null;
             try
             {
                 if(m_E2APanel != null)
                     m_E2APanel.Render(null);
 
-                // The bitmap and g are disposed only at the end of the success path.
-                Bitmap bmp = new Bitmap(m_DrawControl.Width, m_DrawControl.Height);
-                Graphics g = Graphics.FromImage(bmp);
+                // The bitmap and g are disposed at the end of the success path, and in the finally block otherwise.
+                bmp = new Bitmap(m_DrawControl.Width, m_DrawControl.Height);
+                g = Graphics.FromImage(bmp);
                 g.Clear(m_controller.TleConfig.BackColor);
 
                 if (m_model.TimeLine != null)
@@ -152,10 +154,10 @@ namespace TimeLine_Engine
                         // the full track area.
                         if (m_model.TimeLine.OtherTCs[1] >= zoomPointIN && m_model.TimeLine.OtherTCs[1] > m_model.TimeLine.OtherTCs[0] && m_model.TimeLine.OtherTCs[0] <= zoomPointOUT)
                         {
-                            endMarkIN = m_TleZoom.WorldXToScreenX(m_model.TimeLine.OtherTCs[1]);
+                            int e2aEndX = m_TleZoom.WorldXToScreenX(m_model.TimeLine.OtherTCs[1]);
                             using (SolidBrush e2aZone = new SolidBrush(Color.FromArgb(96, TimeLine.E2APanel.E2AFORECOLOR)))
                             {
-                                Rectangle rect = new Rectangle(startMarkIN, m_TleGraphics.TrackAreaStart, endMarkIN - startMarkIN, m_TleGraphics.TrackAreaHeight);
+                                Rectangle rect = new Rectangle(startMarkIN, m_TleGraphics.TrackAreaStart, e2aEndX - startMarkIN, m_TleGraphics.TrackAreaHeight);
                                 g.FillRectangle(e2aZone, rect);
                             }
                         }
@@ -166,12 +168,11 @@ namespace TimeLine_Engine
                         {
                             using (SolidBrush uncommited = new SolidBrush(Color.FromArgb(160, TimeLine.E2APanel.E2AFORECOLOR)))
                             {
-                                // endMarkIN is reused here as a scratch value. The mark OUT code
-                                // below overwrites it again.
-                                endMarkIN = m_TleZoom.WorldXToScreenX(IpEditTLEController.E2AStuff.SmallestUncommitedTC);
-                                if (startMarkIN < endMarkIN)
+                                // uncommitedX holds the right edge of the uncommitted band.
+                                int uncommitedX = m_TleZoom.WorldXToScreenX(IpEditTLEController.E2AStuff.SmallestUncommitedTC);
+                                if (startMarkIN < uncommitedX)
                                 {
-                                    Rectangle rect = new Rectangle(startMarkIN, m_TleGraphics.TLHeight, endMarkIN - startMarkIN, m_TleGraphics.SelectionBoxZoneUpperHeight);
+                                    Rectangle rect = new Rectangle(startMarkIN, m_TleGraphics.TLHeight, uncommitedX - startMarkIN, m_TleGraphics.SelectionBoxZoneUpperHeight);
                                     g.FillRectangle(uncommited, rect);
                                 }
                             }
@@ -399,6 +400,11 @@ namespace TimeLine_Engine
             {
                 CLog.Log.AddException(m_LogType, e);
                 return false;
+            }
+            finally
+            {
+                if (g != null) g.Dispose();
+                if (bmp != null) bmp.Dispose();
             }
         }
 
