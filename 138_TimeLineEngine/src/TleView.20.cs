@@ -105,7 +105,7 @@ namespace TimeLine_Engine
                         // place of %1, and the drop is refused.
                         if (clipInfo != null && !TleUtil.CheckFormats(clipInfo.VideoFormat, m_model.TimeLine.Format))
                         {
-                            m_controller.ITimeLineController.SetError(ErrorManager.CErrorManager.ErrorManager.GetMessage("TIMELINE_ERROR_WRONGFORMAT").Replace("%1", "(" + clipInfo.TCIn.VideoFormat + ")"));
+                            m_controller.ITimeLineController.SetError(ErrorManager.CErrorManager.ErrorManager.GetMessage("TIMELINE_ERROR_WRONGFORMAT").Replace("%1", "(" + clipInfo.VideoFormat + ")"));
                             e.Effect = DragDropEffects.None;
                             return;
                         }
@@ -305,7 +305,7 @@ namespace TimeLine_Engine
                             // video format, not the element's.
                             TimeCode playerCurrenttimecode = m_controller.ITimeLineController.getPlayerCurrentTc();
 
-                            if (!TleUtil.CheckFormats((byte)playerCurrenttimecode.VideoFormat, m_model.TimeLine.Format))
+                            if (playerCurrenttimecode != null && !TleUtil.CheckFormats((byte)playerCurrenttimecode.VideoFormat, m_model.TimeLine.Format))
                             {
                                 e.Effect = DragDropEffects.None;
                                 return;
