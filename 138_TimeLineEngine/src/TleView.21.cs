@@ -454,6 +454,7 @@ namespace TimeLine_Engine
                     ReinitGraphics();
                     RefreshAll();
                 }
+                temp.Dispose();
             }
             catch (Exception ex)
             {
@@ -659,7 +660,7 @@ namespace TimeLine_Engine
                     {
                         m_controller.ITimeLineController.MarkOut(timelineTC);
                         m_controller.PerformSetMarkOutInView(timelineTC);
-                        m_controller.ITimeLineController.OSDSetOut(e.TimeCodeGlobalInfo.TOD.Value.ToIRQ());
+                        m_controller.ITimeLineController.OSDSetOut(tempTimeline.ToIRQ());
                     }
                     // clear
                     else
@@ -678,7 +679,7 @@ namespace TimeLine_Engine
                     {
                         m_controller.ITimeLineController.MarkIn(timelineTC);
                         m_controller.PerformSetMarkInInView(timelineTC);
-                        m_controller.ITimeLineController.OSDSetIn(e.TimeCodeGlobalInfo.TOD.Value.ToIRQ());
+                        m_controller.ITimeLineController.OSDSetIn(tempTimeline.ToIRQ());
                     }
                     // clear
                     else
@@ -766,8 +767,7 @@ namespace TimeLine_Engine
 
                         AudioMatrixForm dlg = new AudioMatrixForm(elementTrack, monoCount, monoFrom, monoTo, true, false, bHasTransition);
 
-                        // The dialog is disposed only on OK. On cancel it is left for the garbage
-                        // collector.
+                        // The dialog is disposed on OK and on cancel.
                         if (dlg.ShowDialog() == DialogResult.OK)
                         {
                             byte[] msg = dlg.BuildTagParams();
@@ -777,6 +777,10 @@ namespace TimeLine_Engine
 
                             RedrawTimeLineAndTracks();
                             Render();
+                        }
+                        else
+                        {
+                            dlg.Dispose();
                         }
                     }
                 }
@@ -883,6 +887,7 @@ namespace TimeLine_Engine
 
                                     this.m_controller.PerformUpdateTagSwapGlobal(m_controller.TleModeManager.SelectedBlocks, msg);
                                 }
+                                dlg.Dispose();
 
                                 RedrawTimeLineAndTracks();
                                 Render();
@@ -1128,10 +1133,12 @@ namespace TimeLine_Engine
 
                         if (sform.ShowDialog(this) != DialogResult.OK)
                         {
+                            sform.Dispose();
                             return;
                         }
 
                         iSpeed = sform.Speed;
+                        sform.Dispose();
                        
                         // Custom speeds outside 20..400 percent are dropped without a message and
                         // without touching the selected blocks.
