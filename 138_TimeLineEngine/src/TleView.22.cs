@@ -190,6 +190,10 @@ namespace TimeLine_Engine
 						RedrawTimeLineAndTracks();
 						Render();
 					}
+					else
+					{
+						frm.Dispose();
+					}
 				}
 				else if (sender == mitModifySwapZoom)		// Modify Swap
 				{
@@ -219,11 +223,11 @@ namespace TimeLine_Engine
 							{
 								// Every update gets a buffer of exactly TAG_MAX_PARAM_SIZE bytes
 								// holding the tag's current parameters. Bytes at or past the
-								// length of the first selected tag's Param array are zero.
+								// length of this tag's own Param array are zero.
 								byte[] saveParam = new byte[IpdDataObject.TimelineTag.TAG_MAX_PARAM_SIZE];
 								for (int i = 0; i < IpdDataObject.TimelineTag.TAG_MAX_PARAM_SIZE; i++)
 								{
-									if (i < swapTagParam.Param.Length)
+									if (i < sel.tag.Param.Length)
 									{
 										saveParam[i] = sel.tag.Param[i];
 									}
@@ -295,7 +299,7 @@ namespace TimeLine_Engine
                     blockCurrentCursor = tr.GetBlockAtTC(tcAt);
                     // A track is offered only if the block under the now line is not black, is
                     // online and passes Is100PC.
-                    if (!blockCurrentCursor.IsBlackClip && blockCurrentCursor.Online && blockCurrentCursor.Is100PC()) availableTracks.Add(tr.Num);
+                    if (blockCurrentCursor != null && !blockCurrentCursor.IsBlackClip && blockCurrentCursor.Online && blockCurrentCursor.Is100PC()) availableTracks.Add(tr.Num);
                 }
 
                 if (availableTracks.Count > 0)
@@ -419,7 +423,7 @@ namespace TimeLine_Engine
 						clipToAdd = tr.GetBlockAtTC(tcAt);
 						// These are the same track rules as for locators: not black, online, and
 						// passing Is100PC at the now line.
-						if (!clipToAdd.IsBlackClip && clipToAdd.Online && clipToAdd.Is100PC())
+						if (clipToAdd != null && !clipToAdd.IsBlackClip && clipToAdd.Online && clipToAdd.Is100PC())
 						{
 							availableTracks.Add(tr.Num);
 						}
