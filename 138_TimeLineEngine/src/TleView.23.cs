@@ -589,14 +589,15 @@ namespace TimeLine_Engine
 				if (!m_withBorder) RaiseControlClick();
 				if (m_model.TimeLine == null) return;
 				
-				// A null Tag is taken as the first press. The label goes straight to on-air, but
-				// OSDOnAir is not called on this path.
+				// A null Tag is taken as the first press. The label goes straight to on-air, and
+				// OSDOnAir is called on this path too.
 				if (lblOnAir.Tag == null)
 				{
 					lblOnAir.Tag = (byte)0;
 					lblOnAir.Tag = ONAIR_YES;
 					lblOnAir.LabelForeColor = Color.Red;
 					m_controller.ITimeLineController.EnableContextualMenuOnAir(false);
+					m_controller.ITimeLineController.OSDOnAir(true);
 				}
 				else
 				{
@@ -820,6 +821,7 @@ namespace TimeLine_Engine
 				// Making a clip requires valid marks, and the marked range must not be shorter
 				// than TleController.MinClipLength. The message reports the configured
 				// MinClipLengthFrames.
+				if ( m_model.TimeLine == null ) return;
 				if ( !m_model.TimeLine.HasMark(true) )
 				{
 					m_controller.ITimeLineController.SetError(CErrorManager.ErrorManager.GetMessage("TIMELINE_ERROR_COULDNOTSTARTREPLACE") +
