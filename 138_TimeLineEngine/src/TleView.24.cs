@@ -99,12 +99,12 @@ namespace TimeLine_Engine
                 {
                     try
                     {
-                        // The manual-reset event stays signalled until the Reset below, so a
-                        // signal that arrives during the redraw and render is cleared and missed.
+                        // The manual-reset event is reset right after the wait, so a signal that
+                        // arrives during the redraw and render stays set and causes another pass.
                         m_TimerEffectsMRE.WaitOne();
+                        m_TimerEffectsMRE.Reset();
                         StaticMatrixFunction.DoBeginInvoke(new TleDataClasses.Delegates.m_VoidBoolDel(RedrawEffects));
                         this.Render();
-                        m_TimerEffectsMRE.Reset();
                         // The 35 ms sleep holds effect redraws to about 28 per second at most.
                         Thread.Sleep(35);
                     }
@@ -361,6 +361,11 @@ namespace TimeLine_Engine
                 Rectangle Result = new Rectangle(new Point(this.Bounds.X, Bounds.Y),
                                                                 new Size(this.Width, this.Height));
                 Region Foo = new Region(m_LockForm.RectangleToClient(Parent.RectangleToScreen(Result)));
+
+                m_LockForm.DragEnter -= new DragEventHandler(m_LockForm_DragEnter);
+                m_LockForm.DragOver -= new DragEventHandler(m_LockForm_DragOver);
+                m_LockForm.DragEnter += new DragEventHandler(m_LockForm_DragEnter);
+                m_LockForm.DragOver += new DragEventHandler(m_LockForm_DragOver);
 
                 m_LockForm.Lock(this, Foo);
             }
