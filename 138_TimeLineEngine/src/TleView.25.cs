@@ -152,12 +152,12 @@ namespace TimeLine_Engine
                                         // Dots are collected here and drawn after all lines, so
                                         // they sit on top of the curve.
                                         _dots.Add(new PointF(_dbgLeft, _dbgLevel));
-                                        if (dbgPointAudio.X != float.NaN)
+                                        if (!float.IsNaN(dbgPointAudio.X))
                                         {
                                             g.DrawLine(_PenPath, dbgPointAudio.X, dbgPointAudio.Y, _dbgLeft, _dbgLevel);
-                                            dbgPointAudio = new PointF(_dbgLeft, _dbgLevel);
 
                                         }
+                                        dbgPointAudio = new PointF(_dbgLeft, _dbgLevel);
                                     }
                                 }
                                 // Without a tag at the block's last field, the curve is extended
@@ -169,7 +169,8 @@ namespace TimeLine_Engine
                                     // there were no tags.
                                     _dbgLevel = (AudioRangesPerTrack[trackIndex].Y - _dbgLevelDb) * _multi + _verticalPosition;
                                     _dbgLeft = m_TleZoom.WorldXToScreenX(b.IRQIn + b.IRQDuration);
-                                    g.DrawLine(_PenPath, dbgPointAudio.X, dbgPointAudio.Y, _dbgLeft, _dbgLevel);
+                                    if (!float.IsNaN(dbgPointAudio.X))
+                                        g.DrawLine(_PenPath, dbgPointAudio.X, dbgPointAudio.Y, _dbgLeft, _dbgLevel);
 
                                 }
                             }
@@ -231,7 +232,7 @@ namespace TimeLine_Engine
                         {
                             s = "EDIT";
                         }
-                        else
+                        else if (!m_controller.TleModeManager.IsReplaceMode)
                         {
                             s = "TRIM (" + m_controller.TleModeManager.TrimMode.ToString() + ")";
                         }
@@ -263,9 +264,9 @@ namespace TimeLine_Engine
                         }
                         if (m_Action == TleAction.None)
                         {
-                            // MousePosition is in screen coordinates, not client coordinates, so
-                            // the value shown can be offset from the pointer's timeline position.
-                            TimeCode _tcMouse = m_TleZoom.ScreenXToWorldX(MousePosition.X);
+                            // MousePosition is in screen coordinates, so it is converted to the
+                            // draw control's client coordinates first.
+                            TimeCode _tcMouse = m_TleZoom.ScreenXToWorldX(m_DrawControl.PointToClient(MousePosition).X);
                             bmpG.DrawString("Mouse Position = " + _tcMouse.ToString(), m_TleGraphics.MainFont, Brushes.White, leftTextpos, topTextPos);
                             topTextPos += m_TleGraphics.MainFont.Height;
                             bmpG.DrawString("Undo operations = " + m_controller.ITimeLineController.NbrUndoPossible.ToString(), m_TleGraphics.MainFont, Brushes.White, leftTextpos, topTextPos);
@@ -304,7 +305,7 @@ namespace TimeLine_Engine
                         {
                             bmpG.DrawString("Current action = " + m_Action.ToString(), m_TleGraphics.MainFont, Brushes.White, leftTextpos, topTextPos);
                             topTextPos += m_TleGraphics.MainFont.Height;
-                            TimeCode _tcMouse = m_TleZoom.ScreenXToWorldX(MousePosition.X);
+                            TimeCode _tcMouse = m_TleZoom.ScreenXToWorldX(m_DrawControl.PointToClient(MousePosition).X);
                             bmpG.DrawString("Mouse Position = " + _tcMouse.ToString(), m_TleGraphics.MainFont, Brushes.White, leftTextpos, topTextPos);
                             topTextPos += m_TleGraphics.MainFont.Height;
 
@@ -476,8 +477,7 @@ namespace TimeLine_Engine
         }
         /// <summary>
         /// Builds a one-line summary of a block for the track-detail console. Returns null on any
-        /// exception, for example when Elem is null, since Elem.ID is read before the null checks
-        /// further down.
+        /// exception.
         /// </summary>
         public static string GetDebugBlockString(TleBlock b)
         {
@@ -488,8 +488,8 @@ namespace TimeLine_Engine
                 // "255 (0xFF)".
                 string _s = _irq + " (0x" + _irq.ToString("X") + ") | ";
                 _s += b.ElementName + " | ";
-                _s += b.Elem.ID.Value + " | ";
-                _s += (string)b.Elem.ClipLouthID + " | ";
+                _s += b.Elem != null ? b.Elem.ID.Value + " | " : "NULL | ";
+                _s += b.Elem != null ? (string)b.Elem.ClipLouthID + " | " : "NULL | ";
                 _s += "TCIN: ";
                 _s += b.TCIn.ToString();
                 _s += " | TCOUT: ";
