@@ -434,7 +434,7 @@ namespace TimeLine_Engine
 										trackOriginFromTrack3 = this.m_TleGraphics.GetTrackOriginFromTrack(bLeft.Track);
 										num15 = this.m_TleZoom.WorldXToPixels(bLeft.IRQDuration);
 										width = num15;
-										color = this.m_controller.TleConfig.ActionBlockColor;
+										color = this.m_controller.TleConfig.ActionBlockErrorColor;
 									}
 									using (SolidBrush solidBrush3 = new SolidBrush(Color.FromArgb(this.m_controller.TleConfig.ActionBlockAlpha, color)))
 									{
@@ -735,8 +735,8 @@ namespace TimeLine_Engine
 														text4 = text4.Substring(0, text4.Length - 4) + "...";
 													}
 													graphics.DrawString(text4, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num33 + 4), (float)(y + this.m_TleGraphics.Tracks[num36].Height - this.m_TleGraphics.BlockFont.Height - 2));
-													// num38 is overwritten below, so the right block's
-													// duration uses the width of its own in-point text.
+													// num38 keeps the left in-point text width; the right
+													// block's duration uses the width of its own in-point text.
 													int num38 = Convert.ToInt32(graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width);
 													text4 = TimeLineUtil.ReplaceNullTCString(TimeCode.AddTimeCode(timeCodeRight, this.m_model.TimeLine.StartTC).ToString());
 													while (graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width > (float)(width5 - 4) && text4.Length > 3)
@@ -744,7 +744,7 @@ namespace TimeLine_Engine
 														text4 = text4.Substring(0, text4.Length - 4) + "...";
 													}
 													graphics.DrawString(text4, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(x2 + 4), (float)(y + this.m_TleGraphics.Tracks[num36].Height - this.m_TleGraphics.BlockFont.Height - 2));
-													num38 = Convert.ToInt32(graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width);
+													int num38Right = Convert.ToInt32(graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width);
 													text4 = TimeLineUtil.ReplaceNullTCString(TimeCode.SubTimeCode(timeCode10, bLeft2.IRQIn).ToString());
 													while (graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width > (float)(width4 - 4 - num38) && text4.Length > 3)
 													{
@@ -753,7 +753,7 @@ namespace TimeLine_Engine
 													graphics.DrawString(text4, this.m_TleGraphics.BlockFont, Brushes.Black, (float)num33 + (float)width4 - graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width - 4f, (float)(y + this.m_TleGraphics.Tracks[num36].Height - this.m_TleGraphics.BlockFont.Height - 2));
 													long num39 = (long)(bRight2.IRQIn.Units + bRight2.IRQDuration.Units - timeCode10.Units);
 													text4 = TimeLineUtil.ReplaceNullTCString(TimeCode.CreateFromUnits((ulong)Math.Abs(num39)).ToString());
-													while (graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width > (float)(width5 - 4 - num38) && text4.Length > 3)
+													while (graphics.MeasureString(text4, this.m_TleGraphics.BlockFont).Width > (float)(width5 - 4 - num38Right) && text4.Length > 3)
 													{
 														text4 = text4.Substring(0, text4.Length - 4) + "...";
 													}
@@ -948,7 +948,7 @@ namespace TimeLine_Engine
 												}
 												graphics.DrawString(str5, this.m_TleGraphics.BlockFont, Brushes.Black, (float)(num51 + 4), (float)(y2 + this.m_TleGraphics.Tracks[trackSlide].Height - this.m_TleGraphics.BlockFont.Height - 2));
 												int num53 = Convert.ToInt32(graphics.MeasureString(str5, this.m_TleGraphics.BlockFont).Width);
-												str5 = TimeLineUtil.ReplaceNullTCString(TimeCode.SubTimeCode(a4, bLeft3.IRQIn).ToString());
+												str5 = TimeLineUtil.ReplaceNullTCString(TimeCode.SubTimeCode(a5, bLeft3.IRQIn).ToString());
 												while (graphics.MeasureString(str5, this.m_TleGraphics.BlockFont).Width > (float)(width6 - 4 - num53) && str5.Length > 3)
 												{
 													str5 = str5.Substring(0, str5.Length - 4) + "...";
