@@ -776,15 +776,14 @@ namespace TimeLine_Engine
 													float x = m_TleZoom.WorldXToScreenX(block.TC2IRQ(block.TCIn + timelineTag.Offset.Value));
 													pointList.Add(new PointF(x, yoffset));
 
-													// float.NaN never equals itself, so comparing
-													// prevlvl.X with != float.NaN is always true. A
-													// segment from a NaN start point is then drawn as
-													// well.
-													if (prevlvl.X != float.NaN)
+													// float.NaN never equals itself, so float.IsNaN
+													// tells whether a previous point exists. Each
+													// drawn tag then becomes the previous point.
+													if (!float.IsNaN(prevlvl.X))
 													{
 														G.DrawLine(pen, prevlvl.X, prevlvl.Y, x, yoffset);
-														prevlvl = new PointF(x, yoffset);
 													}
+													prevlvl = new PointF(x, yoffset);
 												}
 											}
 										}
@@ -796,7 +795,8 @@ namespace TimeLine_Engine
 										{
 											yoffset = (AudioRangesPerTrack[_track].Y - level_dB) * grad;
 											float x = m_TleZoom.WorldXToScreenX(block.IRQIn + block.IRQDuration);
-											G.DrawLine(pen, prevlvl.X, prevlvl.Y, x, yoffset);
+											if (!float.IsNaN(prevlvl.X))
+												G.DrawLine(pen, prevlvl.X, prevlvl.Y, x, yoffset);
 										}
 									}
 								}
