@@ -86,6 +86,7 @@ namespace TimeLineObjects
         {
             try
             {
+                button1.Enabled = false;
                 listBox1.Items.Clear();
                 m_storages = new List<Storage>();
 
