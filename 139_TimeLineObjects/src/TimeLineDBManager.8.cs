@@ -318,9 +318,9 @@ namespace TimeLineObjects
                 m_DbConnexion = new CIpRemoteDb.CIpRemoteDb("CheckIfVarIDAlreadyUsed", m_LogType);
                 object result = null;
 
-                // The comma join is a cross product filtered by @1 on either side. Both tables
-                // must have at least one row on this LSM for the count to be nonzero.
-                string checkIfEmplacementFree = "SELECT COUNT(*) FROM TimeLine, PlaylistItem WHERE (TimeLine.LsmTimeLineNum = @1 OR PlaylistItem.LsmPlaylistNum = @1) AND (TimeLine.LsmSerialNum = @2) AND  (PlaylistItem.LsmSerialNum = @2) ";
+                // Counts timelines and playlist items using slot @1 on this LSM separately and
+                // adds the two counts, so a row in either table marks the slot as taken.
+                string checkIfEmplacementFree = "SELECT (SELECT COUNT(*) FROM TimeLine WHERE TimeLine.LsmTimeLineNum = @1 AND TimeLine.LsmSerialNum = @2) + (SELECT COUNT(*) FROM PlaylistItem WHERE PlaylistItem.LsmPlaylistNum = @1 AND PlaylistItem.LsmSerialNum = @2) ";
 
                 if (m_DbConnexion.Scalar(ref result, checkIfEmplacementFree, _num, _serialNum) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
