@@ -290,6 +290,7 @@ namespace TimeLineObjects
         /// </summary>
         private int SaveTimelineElemInDB(IpdDataObject.TimelineNotify _notification, int _trackID)
         {
+            CIpRemoteDb.CIpRemoteDb dbMan = null;
             try
             {
                 IpdDataObject.TimelineElem timelineElem = new IpdDataObject.TimelineElem();
@@ -308,7 +309,6 @@ namespace TimeLineObjects
                 timelineElem.EffectPos.Value = _notification.EffectPos.Value;
                 timelineElem.Status.Value = 1;
                 timelineElem.SQLStatus.Value = CIPRemoteConstants.SQLStatus.SQL_STATUS_IN;
-                CIpRemoteDb.CIpRemoteDb dbMan = null;
 
 
 
@@ -323,7 +323,7 @@ namespace TimeLineObjects
                 // notification.
                 timelineElem.ElemLabel.Value = null;
                 // This insert uses the parameterless overload, not dbMan. The dbMan created above
-                // is never passed to Destroy here.
+                // is destroyed in the finally block.
                 if (timelineElem.InsertInDB() != true)
                 {
                     return -1;
@@ -335,6 +335,21 @@ namespace TimeLineObjects
                 CLog.Log.AddException(m_LogType, e);
 
                 return -1;
+            }
+            finally
+            {
+                try
+                {
+                    if (dbMan != null)
+                    {
+                        dbMan.Destroy();
+                        dbMan = null;
+                    }
+                }
+                catch (System.Exception e)
+                {
+                    CLog.Log.AddException(m_LogType, e);
+                }
             }
         }
 
@@ -425,6 +440,7 @@ namespace TimeLineObjects
             catch (System.Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                bResult = false;
             }
             finally
             {
