@@ -136,6 +136,12 @@ namespace TimeLineObjects
                             timelineAccessList.Add(userID);
                         }
 
+                        if (reader != null)
+                        {
+                            reader.Close();
+                            reader = null;
+                        }
+
                         // Insert new Access 
                         if (timelineAccessList.Count > 0)
                         {
