@@ -520,8 +520,11 @@ namespace TimeLineObjects
                 }
                 // The reader must be closed before getClipInfoForElem reuses the same connection,
                 // because an open SqlDataReader blocks other commands on that connection.
-                _pRemoteReader.Close();
-                _pRemoteReader = null;
+                if (_pRemoteReader != null)
+                {
+                    _pRemoteReader.Close();
+                    _pRemoteReader = null;
+                }
 
                 if (_elems != null && _elems.Count > 0)
                 {
