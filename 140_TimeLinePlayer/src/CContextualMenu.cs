@@ -549,10 +549,10 @@ namespace TimeLinePlayer
                     this.toolStripSeparator5.Visible = true;
                     this.miProperties.Visible = true;
 
-                    this.toolStripSeparator6.Visible = true;
-                    this.miProtect.Visible = true;
-                    this.miUnprotect.Visible = true;
-                    this.toolStripSeparator7.Visible = true;
+                    this.toolStripSeparator6.Visible = (curAssetID != -1);
+                    this.miProtect.Visible = (curAssetID != -1);
+                    this.miUnprotect.Visible = (curAssetID != -1);
+                    this.toolStripSeparator7.Visible = (curAssetID != -1);
 
                     // The click handlers read these fields, so they always act on the clip
                     // captured when the menu opened, not on whatever is current at click time.
@@ -1166,6 +1166,12 @@ namespace TimeLinePlayer
                 {
                     this.m_BckNearline.Dispose();
                     this.m_BckNearline = null;
+                }
+
+                if (this.m_CopyByGigE != null)
+                {
+                    this.m_CopyByGigE.Dispose();
+                    this.m_CopyByGigE = null;
                 }
 
                 base.Dispose();
