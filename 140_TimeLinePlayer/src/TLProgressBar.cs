@@ -19,8 +19,8 @@ namespace TimeLinePlayer
         private int m_GuarbandOutDuration = 0;
         RoundedRectangle m_Cursor = null;
         
-        private Pen m_garbandPen = new Pen(new SolidBrush(IpdColors.Yellow), 5);
-        private Pen m_clipdurationPen = new Pen(new SolidBrush(Color.White), 5);
+        private Pen m_garbandPen = new Pen(IpdColors.Yellow, 5);
+        private Pen m_clipdurationPen = new Pen(Color.White, 5);
         private Brush m_CursorBrush = new SolidBrush(Color.Blue);
 
         private bool m_DragDrop = false;
@@ -205,7 +205,7 @@ namespace TimeLinePlayer
             {
                 // The hit test includes the cursor's edges. Only a press on the cursor starts a
                 // drag, and a press elsewhere is handled by Click.
-                if ((e.Location.X >= m_Cursor.X) && (e.Location.X <= m_Cursor.X + m_Cursor.Width) && (e.Location.Y >= m_Cursor.Y) && (e.Location.Y <= m_Cursor.Y + m_Cursor.Height))
+                if (m_ProtectIn >= 0 && m_ProtectOut > 0 && m_BorneIn >= 0 && m_BorneOut > 0 && (e.Location.X >= m_Cursor.X) && (e.Location.X <= m_Cursor.X + m_Cursor.Width) && (e.Location.Y >= m_Cursor.Y) && (e.Location.Y <= m_Cursor.Y + m_Cursor.Height))
                 {
                     // Keeps the point where the cursor was grabbed under the pointer while
                     // dragging.
@@ -289,7 +289,7 @@ namespace TimeLinePlayer
                 {
                     m_DragDrop = false;
                 }
-                else
+                else if (m_ProtectIn >= 0 && m_ProtectOut > 0 && m_BorneIn >= 0 && m_BorneOut > 0)
                 {
                     uint desiredField = (uint)(m_ProtectIn + ((float)m_MouseLocation.X / (float)Width) * m_TotalClipDuration);
                     m_VdrEventCatcher.GotoField(desiredField);
@@ -306,6 +306,12 @@ namespace TimeLinePlayer
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                m_garbandPen.Dispose();
+                m_clipdurationPen.Dispose();
+                m_CursorBrush.Dispose();
             }
             base.Dispose(disposing);
         }
