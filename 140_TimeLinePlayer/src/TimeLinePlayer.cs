@@ -229,12 +229,13 @@ namespace TimeLinePlayer
         {
           Log.CLog.Log.AddException(m_LogType, e);
         }
-        // m_VdrEventCatcher is used unguarded here. This is reached even when Init failed early.
-        m_VdrEventCatcher.Destroy();
+        // m_VdrEventCatcher may be null here when Init was never called or failed early.
+        if (m_VdrEventCatcher != null)
+          m_VdrEventCatcher.Destroy();
         m_currentElement = null;
         // The video panel is disconnected from its channel before its events are unlinked and it
         // is disposed, then the reference is nulled so no other component reuses a disposed panel.
-        if (m_timelinecontroller.PlayerControler2 != null && m_timelinecontroller.PlayerControler2.VideoPanel != null)
+        if (m_timelinecontroller != null && m_timelinecontroller.PlayerControler2 != null && m_timelinecontroller.PlayerControler2.VideoPanel != null)
         {
           m_timelinecontroller.PlayerControler2.VideoPanel.DisconnectFromChannel();
           UnlinkVideoPanelEvent();
