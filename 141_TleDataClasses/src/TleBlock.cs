@@ -210,14 +210,16 @@ namespace TleDataClasses
             set
             {
                 // The old value is kept so the element's FieldShortIn can be shifted by the same
-                // signed amount as TCIn. This relies on m_TCIn being non-null before the setter
-                // runs.
-                TimeCode __OldTCIn = (TimeCode)m_TCIn.Clone();
+                // signed amount as TCIn. When m_TCIn is still null there is no delta, and only the
+                // element's TCIn is set.
+                TimeCode __OldTCIn = null;
+                if (m_TCIn != null)
+                    __OldTCIn = (TimeCode)m_TCIn.Clone();
                 this.m_TCIn = value;
                 if (m_Elem != null)
                 {
                     m_Elem.TCIn.Value = (TimeCode)m_TCIn.Clone();
-                    if (!m_Elem.FieldShortIn.IsNull)
+                    if (!m_Elem.FieldShortIn.IsNull && __OldTCIn != null)
                     {
                         TimeCode __delta = TimeCode.SubTimeCode(m_TCIn, __OldTCIn);
                         // ToIRQWithDate gives the magnitude of the delta, so the sign is applied
