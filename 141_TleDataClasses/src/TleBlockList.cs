@@ -46,8 +46,9 @@ namespace TleDataClasses
 
         new public bool Remove(TleBlock item)
         {
-            item.Parent = null;
-            return base.Remove(item);
+            bool removed = base.Remove(item);
+            if (removed) item.Parent = null;
+            return removed;
         }
 
         [Obsolete("DEBUG JDO", true)]
