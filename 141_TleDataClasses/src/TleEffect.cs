@@ -77,8 +77,9 @@ namespace TleDataClasses
                 mEffect.m_GpiStart = m_GpiStart == null ? null : (TleGPI)m_GpiStart.Clone();
                 mEffect.m_Pos = m_Pos;
                 mEffect.m_Type = m_Type;
+                mEffect.m_GPIAdvance = m_GPIAdvance;
                 // Parent is copied as a reference, so the clone reports the same owner without
-                // being added to it. m_GPIAdvance is not copied and keeps its default of zero.
+                // being added to it.
                 mEffect.Parent = Parent;
 
             }
