@@ -195,6 +195,18 @@ namespace TleDataClasses {
             try {
                 m_MainFont.Dispose();
                 m_CueFont.Dispose();
+                m_SmallFont.Dispose();
+                foreach (Bitmap icon in m_Icons)
+                    ReplaceBitmap(icon, null);
+                if (m_Tracks != null)
+                    foreach (Bitmap track in m_Tracks)
+                        ReplaceBitmap(track, null);
+                m_TimeLine = ReplaceBitmap(m_TimeLine, null);
+                m_Effects = ReplaceBitmap(m_Effects, null);
+                m_FullTrack = ReplaceBitmap(m_FullTrack, null);
+                m_Buttons = ReplaceBitmap(m_Buttons, null);
+                m_Mute = ReplaceBitmap(m_Mute, null);
+                m_Debug = ReplaceBitmap(m_Debug, null);
 
                 // This expects CreateLibraryBitmaps to have filled every slot. A null entry
                 // throws, and the exception is logged and ends the rest of the disposal.
@@ -210,6 +222,15 @@ namespace TleDataClasses {
             catch (Exception e) {
                 Log.CLog.Log.AddException(m_LogType, e);
             }
+        }
+
+        /// <summary>
+        /// Disposes the old bitmap unless it is the new one, and returns the new one
+        /// </summary>
+        private static Bitmap ReplaceBitmap(Bitmap _old, Bitmap _new) {
+            if (_old != null && _old != _new)
+                _old.Dispose();
+            return _new;
         }
 
         /// <summary>
@@ -234,6 +255,9 @@ namespace TleDataClasses {
                 m_NowLineDragZoneHeight = _NowLineDragZoneHeight;
                 m_TLHeight = _TLHeight;
 
+                if (m_Tracks != null)
+                    foreach (Bitmap track in m_Tracks)
+                        ReplaceBitmap(track, null);
                 m_Tracks = new Bitmap[nTracks];
                 m_TrackHeights = new int[nTracks];
                 m_Width = _width;
@@ -241,17 +265,17 @@ namespace TleDataClasses {
                 // The ruler bitmap is only created for a positive height, since a Bitmap cannot
                 // have a zero size. Otherwise the previous ruler bitmap is kept.
                 if (m_TLHeight > 0)
-                    m_TimeLine = new Bitmap(m_Width, m_TLHeight);
-                m_Effects = new Bitmap(_width, _height);
+                    m_TimeLine = ReplaceBitmap(m_TimeLine, new Bitmap(m_Width, m_TLHeight));
+                m_Effects = ReplaceBitmap(m_Effects, new Bitmap(_width, _height));
 
                 // The side panel bitmaps are only replaced when both sizes are positive. Otherwise
                 // the earlier ones stay.
                 if(_bWidth > 0 && _bHeight > 0)
-                    m_Buttons = new Bitmap(_bWidth, _bHeight);
+                    m_Buttons = ReplaceBitmap(m_Buttons, new Bitmap(_bWidth, _bHeight));
                 if(_mWidth > 0 && _mHeight > 0)
-                    m_Mute = new Bitmap(_mWidth, _mHeight);
+                    m_Mute = ReplaceBitmap(m_Mute, new Bitmap(_mWidth, _mHeight));
                 
-                m_Debug = new Bitmap(_width, _height);
+                m_Debug = ReplaceBitmap(m_Debug, new Bitmap(_width, _height));
 
                 // With no tracks the total height is a fixed 10, the track area is zero and no
                 // track bitmaps are made.
@@ -302,7 +326,7 @@ namespace TleDataClasses {
                     int fullTrackHeight = 0;
                     // The full track bitmap covers the whole track area, and only when a track
                     // list was passed.
-                    m_FullTrack = new Bitmap(m_Width, m_TrackAreaHeight - fullTrackHeight);
+                    m_FullTrack = ReplaceBitmap(m_FullTrack, new Bitmap(m_Width, m_TrackAreaHeight - fullTrackHeight));
                 }
             }
             catch (Exception e) {
@@ -325,17 +349,19 @@ namespace TleDataClasses {
                 if (m_TrackHeights != null && m_TrackHeights.Length > 0)
                     trackHeight1 = m_TrackHeights[0];
 
-                m_LibraryBitmapTimeLine = new Bitmap(m_Width, m_TLHeight);
-                g = Graphics.FromImage(m_LibraryBitmapTimeLine);
-                // The gradient spans the height of the first track and repeats past it on a taller
-                // ruler.
-                brush = new LinearGradientBrush(new Point(0, 0), new Point(0, trackHeight1), Color.Gray, Color.White);
+                if (m_TLHeight > 0) {
+                    m_LibraryBitmapTimeLine = ReplaceBitmap(m_LibraryBitmapTimeLine, new Bitmap(m_Width, m_TLHeight));
+                    g = Graphics.FromImage(m_LibraryBitmapTimeLine);
+                    // The gradient spans the height of the first track and repeats past it on a taller
+                    // ruler.
+                    brush = new LinearGradientBrush(new Point(0, 0), new Point(0, trackHeight1), Color.Gray, Color.White);
 
-                g.FillRectangle(brush, 0, 0, m_LibraryBitmapTimeLine.Width, m_LibraryBitmapTimeLine.Height);
+                    g.FillRectangle(brush, 0, 0, m_LibraryBitmapTimeLine.Width, m_LibraryBitmapTimeLine.Height);
+                }
 
                 // The extra pixel of width lets the right edge line at x = m_SelWidth fall inside
                 // the bitmap.
-                m_LibraryBitmapTransitionSelect = new Bitmap(m_SelWidth + 1, trackHeight1);
+                m_LibraryBitmapTransitionSelect = ReplaceBitmap(m_LibraryBitmapTransitionSelect, new Bitmap(m_SelWidth + 1, trackHeight1));
                 if(brush != null) brush.Dispose();
                 brush = new LinearGradientBrush(new Point(0, 0), new Point(m_SelWidth, 0), Color.Yellow, Color.DarkGoldenrod);
                 if(g != null) g.Dispose();
@@ -385,7 +411,7 @@ namespace TleDataClasses {
 
                         // The left cap is m_RoundSize wide and as tall as the first track. Its
                         // arcs use a rectangle twice its width, so only half of each arc shows.
-                        m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i] = new Bitmap(m_RoundSize, trackHeight1);
+                        m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i] = ReplaceBitmap(m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i], new Bitmap(m_RoundSize, trackHeight1));
                         if(g != null) g.Dispose();
                         g = Graphics.FromImage(m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i]);
 
@@ -405,7 +431,7 @@ namespace TleDataClasses {
                         g.DrawArc(Pens.Black, new Rectangle(0, (3 * m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Height / 4), m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Width * 2, m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Height / 4), 90, 90);
 
                         // The right cap is the left cap copied, then mirrored horizontally.
-                        m_LibraryBitmaps[(int)LibraryBitmapTypes.RightBlock][i] = new Bitmap(m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Width, m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Height);
+                        m_LibraryBitmaps[(int)LibraryBitmapTypes.RightBlock][i] = ReplaceBitmap(m_LibraryBitmaps[(int)LibraryBitmapTypes.RightBlock][i], new Bitmap(m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Width, m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Height));
                         if(g != null) g.Dispose();
                         g = Graphics.FromImage(m_LibraryBitmaps[(int)LibraryBitmapTypes.RightBlock][i]);
 
@@ -415,17 +441,17 @@ namespace TleDataClasses {
 
                         // The gradient block is a quarter of the control width and is tiled to
                         // draw the body of a clip.
-                        m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i] = new Bitmap(m_Width / 4, trackHeight1);
+                        m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i] = ReplaceBitmap(m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i], new Bitmap(m_Width / 4, trackHeight1));
                         if(g != null) g.Dispose();
                         g = Graphics.FromImage(m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i]);
 
                         g.Clear(_backColor);
                         g.FillRectangle(brush, new Rectangle(0, 0, m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Width, m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Height));
                         g.DrawLine(Pens.Black, new Point(0, 0), new Point(m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Width / 4 - 1, 0));
-                        g.DrawLine(Pens.Black, new Point(0, m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Height), new Point(m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Width, m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Height));
+                        g.DrawLine(Pens.Black, new Point(0, m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Height - 1), new Point(m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Width, m_LibraryBitmaps[(int)LibraryBitmapTypes.GradientBlock][i].Height - 1));
 
                         // The left and right caps are placed side by side in one bitmap.
-                        m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftRightBlock][i] = new Bitmap(m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Width + m_LibraryBitmaps[(int)LibraryBitmapTypes.RightBlock][i].Width, m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Height);
+                        m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftRightBlock][i] = ReplaceBitmap(m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftRightBlock][i], new Bitmap(m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Width + m_LibraryBitmaps[(int)LibraryBitmapTypes.RightBlock][i].Width, m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftBlock][i].Height));
                         if(g != null) g.Dispose();
                         g = Graphics.FromImage(m_LibraryBitmaps[(int)LibraryBitmapTypes.LeftRightBlock][i]);
 
@@ -439,6 +465,8 @@ namespace TleDataClasses {
                 Log.CLog.Log.AddException(m_LogType, e);
             }
             finally {
+                if (g != null)
+                    g.Dispose();
                 if (brush != null)
                     brush.Dispose();
                 if (pen != null)
@@ -547,10 +575,12 @@ namespace TleDataClasses {
         /// This function draws a rounded block at a given place
         /// </summary>
         public void DrawRoundedBlock(Graphics _g, Brush _brush, Pen _pen, int _x, int _y, int _width, int _height) {
+            GraphicsPath path = null;
+            Matrix matrix = null;
             try {
-                GraphicsPath path = new GraphicsPath(FillMode.Winding);
+                path = new GraphicsPath(FillMode.Winding);
                 
-                Matrix matrix = new Matrix();
+                matrix = new Matrix();
 
                 // Corners are only rounded when the width is more than twice m_SelRoundHeight,
                 // which is 16 pixels. Narrower blocks are drawn as plain rectangles. The corner
@@ -583,6 +613,12 @@ namespace TleDataClasses {
             }
             catch (Exception e) {
                 Log.CLog.Log.AddException(m_LogType, e);
+            }
+            finally {
+                if (matrix != null)
+                    matrix.Dispose();
+                if (path != null)
+                    path.Dispose();
             }
         }
 
