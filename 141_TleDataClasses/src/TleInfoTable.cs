@@ -203,9 +203,10 @@ namespace TleDataClasses
                 this.m_TableBounds.Width - (this.m_Padding.X * 2), 
                 this.m_TableBounds.Height - (this.m_Padding.Y * 2));
 
-            // This replaces whatever clip the caller had on the Graphics, and ResetClip below
-            // removes all clipping rather than restoring it.
-            _g.Clip = new Region(r);
+            // This replaces whatever clip the caller had on the Graphics; that clip is put back
+            // once the cells are drawn.
+            Region previousClip = _g.Clip;
+            _g.SetClip(r);
 
             // Cells are drawn in row-major order and the zone list is shared, so earlier cells win
             // any overlap and later cells shrink or shorten to fit around them.
@@ -213,13 +214,15 @@ namespace TleDataClasses
             {
                 for (int j = 0; j < this.m_Columns; j++)
                 {
-                    // Every cell is drawn, not only those in m_RenderList, and the values added to
-                    // a cell are never cleared, so they are drawn again on every Render.
+                    // Every cell is visited, but a cell clears its values once drawn, so only
+                    // content added since the last Render is drawn.
                     this.m_Cells[i, j].Draw(_g, this.m_ExtendedZones);
                 }
             }
 
-            _g.ResetClip();
+            this.m_RenderList.Clear();
+            _g.Clip = previousClip;
+            previousClip.Dispose();
         }
 
         /// <summary>
@@ -532,6 +535,9 @@ namespace TleDataClasses
 
                     nw = s.Width;
                     nh = civ.ImageSize.Height;
+                    // Where this image starts: after the items of the same alignment already drawn,
+                    // or int.MinValue when it is the first one.
+                    int startOrigin = nextOrigin[(int)civ.HAlign];
 
                     bool fitIt;
                     do
@@ -610,9 +616,10 @@ namespace TleDataClasses
                             if (r.IntersectsWith(trect))
                             {
                                 overlap = true;
-                                // The origin resets because the Right branch has already moved it
-                                // by the old width; keeping it would move the next try twice.
-                                nextOrigin[(int)civ.HAlign] = int.MinValue;
+                                // The origin goes back to where this image started, because the
+                                // Right branch has already moved it by the old width; keeping it
+                                // would move the next try twice.
+                                nextOrigin[(int)civ.HAlign] = startOrigin;
                                 nw -= 1;
                                 nh -= 1;
 
@@ -644,6 +651,9 @@ namespace TleDataClasses
                 foreach (TleInfoTableCellStringValue civ in this.m_Values)
                 {
                     drawValue = civ.Value;
+                    // Where this value starts: after the items of the same alignment already drawn,
+                    // or int.MinValue when it is the first one.
+                    int startOrigin = nextOrigin[(int)civ.HAlign];
 
                     do
                     {
@@ -730,7 +740,9 @@ namespace TleDataClasses
                                     drawValue = "";
                                 }
 
-                                nextOrigin[(int)civ.HAlign] = int.MinValue;
+                                // The origin goes back to where this value started, so a later value
+                                // keeps its place after the earlier ones of the same alignment.
+                                nextOrigin[(int)civ.HAlign] = startOrigin;
 
                                 break;
                             }
@@ -748,6 +760,10 @@ namespace TleDataClasses
 
                     nextOrigin[(int)civ.HAlign] += cx;
                 }
+
+                // Drawn content is dropped, so only what is added before the next Render is drawn.
+                this.m_Values.Clear();
+                this.m_Images.Clear();
             }
         }
     }
