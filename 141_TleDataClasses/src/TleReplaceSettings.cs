@@ -134,7 +134,7 @@ namespace TleDataClasses
                 for (Int32 cpt = 0; cpt < _offset+_monos; cpt++)
                 {
                     // last element reached : go to next matrix
-                    if ((this.m_Matrices[j] != null) && (i==this.m_Matrices[j].Length))
+                    if ((j < this.m_Matrices.Length) && (this.m_Matrices[j] != null) && (i==this.m_Matrices[j].Length))
                     {
                         i = 0;
                         j++;
