@@ -112,6 +112,8 @@ namespace TimeLine_Engine
 		//----------------------------------------------------------------------------
 		internal void Init(int _sources, int _outputs, int _offset)
 		{
+			if(m_TextFont != null) m_TextFont.Dispose();
+			if(m_MatrixFont != null) m_MatrixFont.Dispose();
 			m_TextFont			= new Font("Arial", 12);
 			m_MatrixFont		= new Font("Arial", 8);
 			m_Sources			= _sources;
@@ -146,6 +148,8 @@ namespace TimeLine_Engine
 		//----------------------------------------------------------------------------
 		internal void Init(byte[] _matrix, int _sources, int _outputs, int _offset)
 		{
+			if(m_TextFont != null) m_TextFont.Dispose();
+			if(m_MatrixFont != null) m_MatrixFont.Dispose();
 			m_TextFont			= new Font("Arial", 12);
 			m_MatrixFont		= new Font("Arial", 8);
 			m_Sources			= _sources;
@@ -180,7 +184,8 @@ namespace TimeLine_Engine
 
 				_g.Clear(BackColor);
 				_g.DrawString(JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_AUDIOMATRIX_SOURCES"), m_TextFont, Brushes.White, 20, 2);
-				_g.DrawString(JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_AUDIOMATRIX_OUTPUTS"), m_TextFont, Brushes.White, Width + 25, 40, new StringFormat(StringFormatFlags.DirectionVertical));
+				using(StringFormat _format = new StringFormat(StringFormatFlags.DirectionVertical))
+					_g.DrawString(JallaDex.JallaDex.RessourceManager.GetString("TIMELINE_AUDIOMATRIX_OUTPUTS"), m_TextFont, Brushes.White, Width + 25, 40, _format);
 
 				for(int i = 0; i < m_Sources; i++)
 				{
@@ -273,8 +278,12 @@ namespace TimeLine_Engine
 		//----------------------------------------------------------------------------
 		protected override void Dispose( bool disposing )
 		{
-			if(disposing && components != null)
-				components.Dispose();
+			if(disposing)
+			{
+				if(components != null) components.Dispose();
+				if(m_TextFont != null) m_TextFont.Dispose();
+				if(m_MatrixFont != null) m_MatrixFont.Dispose();
+			}
 
 			base.Dispose(disposing);
 		}
