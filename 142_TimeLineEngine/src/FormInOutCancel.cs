@@ -72,16 +72,18 @@ namespace TimeLine_Engine
                 // MessageBoxIcon has aliased members: Error and Stop share Hand's value, Warning
                 // shares Exclamation's, and Information shares Asterisk's. These four cases
                 // therefore cover every named icon except None.
+                Image previousImage = instance.pictureBox1.Image;
                 switch (_icon)
                 {
                     case (MessageBoxIcon.Hand): instance.pictureBox1.Image = SystemIcons.Error.ToBitmap(); break;
                     case (MessageBoxIcon.Exclamation): instance.pictureBox1.Image = SystemIcons.Warning.ToBitmap(); break;
                     case (MessageBoxIcon.Question): instance.pictureBox1.Image = SystemIcons.Question.ToBitmap(); break;
-                    case (MessageBoxIcon.Asterisk): instance.pictureBox1.Image = SystemIcons.Exclamation.ToBitmap(); break;
+                    case (MessageBoxIcon.Asterisk): instance.pictureBox1.Image = SystemIcons.Information.ToBitmap(); break;
                     // The image is cleared explicitly because the instance is reused. Without
                     // this, a call with no icon would show the icon from the previous call.
                     default: instance.pictureBox1.Image = null; break;
                 }
+                if (previousImage != null) previousImage.Dispose();
                 
                 // The dialog is centred on the screen on every call, even when an owner window is
                 // given.
