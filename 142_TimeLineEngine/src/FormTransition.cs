@@ -226,9 +226,9 @@ namespace TimeLine_Engine
                     {
                         chkStartGPI.Checked = true;
                         cboStartGPI.Enabled = true;
-                        // GpiNum starts at 1, so GPI n selects combo index n-1. That index holds
-                        // GPI n only when every output before it was enabled in Init.
-                        cboStartGPI.SelectedIndex = _param.Effect.GpiStart.GpiNum - 1;
+                        // The item is matched by its output number, since only enabled outputs
+                        // are listed in Init.
+                        cboStartGPI.SelectedItem = _param.Effect.GpiStart.GpiNum;
                         cbGPIStartType.Enabled = true;
                         // GPIType values start at 1 and map onto the four items added in Init. A
                         // value of 0 gives -1, which is logged and reset to the first item below.
@@ -253,7 +253,7 @@ namespace TimeLine_Engine
                     {
                         chkEndGPI.Checked = true;
                         cboEndGPI.Enabled = true;
-                        cboEndGPI.SelectedIndex = _param.Effect.GpiEnd.GpiNum - 1;
+                        cboEndGPI.SelectedItem = _param.Effect.GpiEnd.GpiNum;
                         cbGPIEndType.Enabled = true;
                         cbGPIEndType.SelectedIndex = ((int)_param.Effect.GpiEnd.GpiType) - 1;
                         if (cbGPIEndType.SelectedIndex == -1)
@@ -542,8 +542,9 @@ namespace TimeLine_Engine
                         m_Overwrite = false;
                 }
 
-                // The GPI group is enabled only when the video track (0) is selected.
-                this.groupBox4.Enabled = m_SelectedTracks.Contains(0);
+                // The GPI group is enabled only when the video track (0) is selected and the
+                // effect is not a cut.
+                this.groupBox4.Enabled = m_SelectedTracks.Contains(0) && !rdbCut.Checked;
                 this.chkStartGPI.Enabled = this.chkLinkGPI.Checked; ;
                 this.chkEndGPI.Enabled = this.chkLinkGPI.Checked;
                 // A GPI combo is enabled only when its own checkbox is checked and enabled, which
@@ -579,20 +580,20 @@ namespace TimeLine_Engine
                         // of those items decides which type is selected. SetGPI is called after
                         // the items are added, because setting an index on an empty combo would
                         // throw.
-                        cbGPIStartType.SelectedIndex = 0;
-                        cbGPIEndType.SelectedIndex = 0;
+                        cbGPIStartType.SelectedIndex = 3;
+                        cbGPIEndType.SelectedIndex = 3;
                         break;
                     case CSettingList.GPIOutputDefaultType.Static:
-                        cbGPIStartType.SelectedIndex = 1;
-                        cbGPIEndType.SelectedIndex = 1;
-                        break;
-                    case CSettingList.GPIOutputDefaultType.Timecode:
                         cbGPIStartType.SelectedIndex = 2;
                         cbGPIEndType.SelectedIndex = 2;
                         break;
+                    case CSettingList.GPIOutputDefaultType.Timecode:
+                        cbGPIStartType.SelectedIndex = 1;
+                        cbGPIEndType.SelectedIndex = 1;
+                        break;
                     case CSettingList.GPIOutputDefaultType.None:
-                        cbGPIStartType.SelectedIndex = 3;
-                        cbGPIEndType.SelectedIndex = 3;
+                        cbGPIStartType.SelectedIndex = 0;
+                        cbGPIEndType.SelectedIndex = 0;
                         break;
                     default:
                         cbGPIStartType.SelectedIndex = 0;
@@ -729,10 +730,10 @@ namespace TimeLine_Engine
                     tc.SetDateTime(0, 0, (UInt32)second, (UInt32)frame, false);
 
                     int irq = (int)tc.ToIRQWithDate();
-                    // Both combo indexes are zero-based while GPI numbers and GPIType values start
-                    // at 1, hence the +1. The GPI number is taken from the position in
-                    // cboStartGPI/cboEndGPI, not from the number shown in that item.
-                    TleGPI gpi = new TleEffectGPI(cboGPI.SelectedIndex + 1, (TimeLineConstants.GPIType)((Byte)(cboType.SelectedIndex + 1)), irq);
+                    // The type combo index is zero-based while GPIType values start at 1, hence
+                    // the +1. The GPI number is the number shown in the selected item of
+                    // cboStartGPI/cboEndGPI.
+                    TleGPI gpi = new TleEffectGPI(Convert.ToInt32(cboGPI.SelectedItem), (TimeLineConstants.GPIType)((Byte)(cboType.SelectedIndex + 1)), irq);
                     return gpi;
 
                 }
