@@ -375,9 +375,9 @@ namespace TimeLine_Engine
 					}
 					else
 					{
-						// This assumes item index = number - 1, which only holds when outputs 1 to
-						// num are all enabled or there is no output info.
-						cboNum.SelectedIndex = num - 1;
+						// The item is matched by its output number, since only enabled outputs
+						// are listed.
+						cboNum.SelectedItem = num;
 					}
 
 					// Param[1] holds the type byte and is matched against the GPIType items by
@@ -462,9 +462,9 @@ namespace TimeLine_Engine
 						{
 							TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, CErrorManager.ErrorManager.GetMessage("TIMELINE_ERROR_FORMGPI_NOTRACK"), JallaDex.JallaDex.RessourceManager.GetString("ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 							CLog.Log.AddError(m_LogType, "GPIForm_FormClosing No track selected");
-							// Closing is cancelled, yet the settings are still built and saved to
-							// s_LastConfig below.
+							// Closing is cancelled and no settings are built or saved.
 							e.Cancel = true;
+							return;
 						}
 						m_NewSettings = new NewSettingsGPIForm();
 						m_NewSettings.SetGPINum((int)cboNum.SelectedItem);
@@ -532,6 +532,7 @@ namespace TimeLine_Engine
 			catch (Exception ex)
 			{
 				CLog.Log.AddException(m_LogType, ex);
+				e.Cancel = true;
 			}
 		}
 
