@@ -345,6 +345,14 @@ namespace TimeLine
         // All drawing goes into the offscreen bitmap. Nothing appears on screen until Render
         // copies it, either from the Paint handler or from an explicit Render call. Layers are
         // drawn back to front: background, zoom window, pending range, then the now-line on top.
+        // The bitmap follows the bar's size; a zero-size bar (a Bitmap cannot be empty) keeps the old one.
+        if ((this.m_PreviewBarBitmap.Width != pnlTLOPreviewBar.Width || this.m_PreviewBarBitmap.Height != pnlTLOPreviewBar.Height)
+            && pnlTLOPreviewBar.Width > 0 && pnlTLOPreviewBar.Height > 0)
+        {
+          Bitmap oldBitmap = this.m_PreviewBarBitmap;
+          this.m_PreviewBarBitmap = new Bitmap(pnlTLOPreviewBar.Width, pnlTLOPreviewBar.Height);
+          oldBitmap.Dispose();
+        }
         using (Graphics g = Graphics.FromImage(this.m_PreviewBarBitmap))
         {
           Rectangle recBackground = new Rectangle(0, 0, pnlTLOPreviewBar.Width, pnlTLOPreviewBar.Height);
@@ -468,7 +476,7 @@ namespace TimeLine
         // The remembered value is what SetLocked(false) restores when the lock is released.
         this.m_btnSyncEnabled = _enabled;
 
-        if (this.btnSync.Enabled != _enabled)
+        if (this.btnSync.Enabled != _enabled && this.Locked == false)
           this.btnSync.Enabled = _enabled;
       }
       catch (Exception ex)
@@ -505,7 +513,7 @@ namespace TimeLine
       {
         this.m_btnSyncPlayEnabled = _enabled;
 
-        if (this.btnSyncPlay.Enabled != _enabled)
+        if (this.btnSyncPlay.Enabled != _enabled && this.Locked == false)
           this.btnSyncPlay.Enabled = _enabled;
       }
       catch (Exception ex)
@@ -617,9 +625,16 @@ namespace TimeLine
     {
       try
       {
-        // This neither marshals to the UI thread nor updates m_btnSyncPlayEnabled. An unlock still
+        // This does not update m_btnSyncPlayEnabled. An unlock still
         // restores the value last passed to SetSyncPlayButtonState.
-        this.btnSyncPlay.Enabled = _enabled;
+        if (this.InvokeRequired == true)
+        {
+          this.Invoke(new System.Windows.Forms.MethodInvoker(delegate { this.SetBtnPlaySyncEnabled(_enabled); }));
+          return;
+        }
+
+        if (this.Locked == false)
+          this.btnSyncPlay.Enabled = _enabled;
       }
       catch (Exception ex)
       {
@@ -1101,6 +1116,10 @@ namespace TimeLine
       if (disposing && (components != null))
       {
         components.Dispose();
+      }
+      if (disposing && (this.m_PreviewBarBitmap != null))
+      {
+        this.m_PreviewBarBitmap.Dispose();
       }
       base.Dispose(disposing);
     }
