@@ -406,7 +406,7 @@ namespace TimeLine_Engine
                                         m_model.Rollback(ret);
                                         return false;
                                     }
-                                    duration[block.Track] = TimeCode.AddTimeCode(duration[block.Track], block.IRQDuration);
+                                    duration[iSrcTrack] = TimeCode.AddTimeCode(duration[iSrcTrack], block.IRQDuration);
                                 }
                                 else
                                 {
@@ -469,7 +469,8 @@ namespace TimeLine_Engine
                             {
                                 // The clones are taken before deletion and sorted by descending
                                 // out point. They are not used further in this method.
-                                movedElement.Add((TimelineElem)block.Elem.Clone());
+                                if (block.Elem != null)
+                                    movedElement.Add((TimelineElem)block.Elem.Clone());
                             }
                             movedElement.Sort(TleBlock.SortDescTimeLineElemComparison);
 
