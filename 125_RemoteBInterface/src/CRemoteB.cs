@@ -733,11 +733,10 @@ namespace RemoteBInterface
             {
                 for (int i = 0; i < nbChannelMax; i++)
                 {
-                    // The RemoteKey of slot i is i+2, matching cFKeyOffset. The Count > i test
-                    // stops the scan at the number of stored favourites, so keys bound above that
-                    // count are not checked. A player whose LsmSerialNum is int.MaxValue is
-                    // treated as the software player.
-                    if (m_FKeyFavouriteChannelDico.Count > i && m_FKeyFavouriteChannelDico.ContainsKey((RemoteKey)((byte)i + 2)) && m_FKeyFavouriteChannelDico[(RemoteKey)((byte)i + 2)].PlayerItem != null && m_FKeyFavouriteChannelDico[(RemoteKey)((byte)i + 2)].PlayerItem.LsmSerialNum.Value == int.MaxValue)
+                    // The RemoteKey of slot i is i+2, matching cFKeyOffset. Every key is
+                    // checked, whatever the number of stored favourites. A player whose
+                    // LsmSerialNum is int.MaxValue is treated as the software player.
+                    if (m_FKeyFavouriteChannelDico.ContainsKey((RemoteKey)((byte)i + 2)) && m_FKeyFavouriteChannelDico[(RemoteKey)((byte)i + 2)].PlayerItem != null && m_FKeyFavouriteChannelDico[(RemoteKey)((byte)i + 2)].PlayerItem.LsmSerialNum.Value == int.MaxValue)
                         l_Retourne = true;
                 }
             }
