@@ -383,9 +383,10 @@ namespace RemoteProtocol
 						xml.Load(_MatriceUsbPath);
 						// Physical is 1-based, so Physical="2" sets index 1. A value of 0 or above
 						// 4 throws and makes the whole read fail.
-						foreach (XmlElement xmlElMatrix in xml.LastChild.ChildNodes)
+						foreach (XmlNode xmlNodeMatrix in xml.LastChild.ChildNodes)
 						{
-							if (xmlElMatrix.HasAttribute("Physical") == true && xmlElMatrix.HasAttribute("Logical") == true)
+							XmlElement xmlElMatrix = xmlNodeMatrix as XmlElement;
+							if (xmlElMatrix != null && xmlElMatrix.HasAttribute("Physical") == true && xmlElMatrix.HasAttribute("Logical") == true)
 							{
 								phys = Byte.Parse(xmlElMatrix.GetAttribute("Physical"));
 								logic = Byte.Parse(xmlElMatrix.GetAttribute("Logical"));
