@@ -189,10 +189,12 @@ namespace StatusPollingII {
           try {
             // Every registered channel is refreshed about every 50 milliseconds.
             System.Threading.Thread.Sleep(50);
-            // The list is read without the lock, so a Dispose during the loop can shift indices or
-            // throw; the outer catch logs it and the loop continues.
-            for (int i = 0; i < s_InfoPlayerCalculcateds.Count; i++) {
-              s_InfoPlayerCalculcateds[i].DoCalculate();
+            // The list is read under its lock, so a constructor or Dispose on another thread
+            // cannot change it during the loop.
+            lock (s_InfoPlayerCalculcateds) {
+              for (int i = 0; i < s_InfoPlayerCalculcateds.Count; i++) {
+                s_InfoPlayerCalculcateds[i].DoCalculate();
+              }
             }
           }
           catch (Exception ex) {
