@@ -64,9 +64,8 @@ namespace LoggingManager
 			{
 				try
 				{
-					// A handler equal to the whole current invocation list is not added a second
-					// time; other duplicates still are.
-					if (eClose != value)
+					// A handler already in the invocation list is not added a second time.
+					if (eClose == null || Array.IndexOf(eClose.GetInvocationList(), value) < 0)
 					{
 						this.eClose += value;
 					}

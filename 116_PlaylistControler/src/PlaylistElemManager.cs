@@ -184,11 +184,10 @@ namespace PlaylistControler
         /// </summary>
         public static event LicencePlaylistStatusChangedHandler LicencePlaylistStatusChanged
         {
-            // The check only stops the same delegate being added twice in a row when it is the
-            // whole current invocation list. It does not deduplicate in general.
+            // The handler is added only when it is not already in the invocation list.
             add
             {
-                if (eLicencePlaylistStatusChanged != value)
+                if (eLicencePlaylistStatusChanged == null || Array.IndexOf(eLicencePlaylistStatusChanged.GetInvocationList(), value) < 0)
                     eLicencePlaylistStatusChanged += value;
             }
             remove
@@ -206,7 +205,7 @@ namespace PlaylistControler
         {
             add
             {
-                if (ePlaylistGangFillKeyStatusChanged != value)
+                if (ePlaylistGangFillKeyStatusChanged == null || Array.IndexOf(ePlaylistGangFillKeyStatusChanged.GetInvocationList(), value) < 0)
                     ePlaylistGangFillKeyStatusChanged += value;
             }
             remove
@@ -224,7 +223,7 @@ namespace PlaylistControler
         {
             add
             {
-                if (eImportProgress != value)
+                if (eImportProgress == null || Array.IndexOf(eImportProgress.GetInvocationList(), value) < 0)
                     eImportProgress += value;
             }
             remove
@@ -242,7 +241,7 @@ namespace PlaylistControler
         {
             add
             {
-                if (eImportDone != value)
+                if (eImportDone == null || Array.IndexOf(eImportDone.GetInvocationList(), value) < 0)
                     eImportDone += value;
             }
             remove

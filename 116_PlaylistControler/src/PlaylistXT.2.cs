@@ -70,11 +70,9 @@ namespace PlaylistControler
             {
                 try
                 {
-                    // Delegate inequality compares the whole invocation list with value. The add
-                    // is skipped only when the current list is exactly this one handler. For
-                    // example, with list [A], adding A is ignored. With list [A, B], adding A
-                    // gives [A, B, A], and A will then be called twice.
-                    if (this.ak != value)
+                    // The add is skipped when value is already in the invocation list, so with
+                    // list [A, B], adding A leaves [A, B] and A is never called twice.
+                    if (this.ak == null || Array.IndexOf(this.ak.GetInvocationList(), value) < 0)
                     {
                         this.ePlaylistMoveToOffline += value;
                     }
@@ -148,9 +146,8 @@ namespace PlaylistControler
             {
                 try
                 {
-                    // Duplicate check covers only the case where am holds exactly this one
-                    // handler.
-                    if (this.am != value)
+                    // The handler is added only when it is not already in am's invocation list.
+                    if (this.am == null || Array.IndexOf(this.am.GetInvocationList(), value) < 0)
                     {
                         this.ePlaylistElemInserted += value;
                     }
@@ -216,9 +213,8 @@ namespace PlaylistControler
             {
                 try
                 {
-                    // Duplicate check covers only the case where an holds exactly this one
-                    // handler.
-                    if (this.an != value)
+                    // The handler is added only when it is not already in an's invocation list.
+                    if (this.an == null || Array.IndexOf(this.an.GetInvocationList(), value) < 0)
                     {
                         this.ePlaylistElemUpdated += value;
                     }
@@ -283,9 +279,8 @@ namespace PlaylistControler
             {
                 try
                 {
-                    // Duplicate check covers only the case where aq holds exactly this one
-                    // handler.
-                    if (this.aq != value)
+                    // The handler is added only when it is not already in aq's invocation list.
+                    if (this.aq == null || Array.IndexOf(this.aq.GetInvocationList(), value) < 0)
                     {
                         this.ePlaylistElemGrouped += value;
                     }

@@ -195,11 +195,9 @@ namespace PlaylistControler
             {
                 try
                 {
-                    // The inequality compares the whole multicast delegate with the incoming one.
-                    // It skips the add only when the same single handler is the only subscriber,
-                    // so a handler can still be added twice once other handlers are attached. The
-                    // same rule holds for every add accessor below.
-                    if (ePlaylistElemMovedDeletedOrInsertByIpdPosition != value)
+                    // The handler is added only when it is not already in the invocation list, so
+                    // it never runs twice per event. The same rule holds for every add accessor below.
+                    if (ePlaylistElemMovedDeletedOrInsertByIpdPosition == null || Array.IndexOf(ePlaylistElemMovedDeletedOrInsertByIpdPosition.GetInvocationList(), value) < 0)
                     {
                         // Any exception from adding or removing a handler is logged and swallowed,
                         // so subscribing or unsubscribing never throws to the caller. This holds
@@ -243,7 +241,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistElemMovedDeletedOrInsertByGuid != value)
+                    if (ePlaylistElemMovedDeletedOrInsertByGuid == null || Array.IndexOf(ePlaylistElemMovedDeletedOrInsertByGuid.GetInvocationList(), value) < 0)
                     {
                         ePlaylistElemMovedDeletedOrInsertByGuid += value;
                     }
@@ -280,7 +278,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistUpdated != value)
+                    if (ePlaylistUpdated == null || Array.IndexOf(ePlaylistUpdated.GetInvocationList(), value) < 0)
                     {
                         ePlaylistUpdated += value;
                     }
@@ -315,7 +313,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eNewPlaylistLinked != value)
+                    if (eNewPlaylistLinked == null || Array.IndexOf(eNewPlaylistLinked.GetInvocationList(), value) < 0)
                     {
                         eNewPlaylistLinked += value;
                     }
@@ -350,7 +348,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eMakeOnlineFailed != value)
+                    if (eMakeOnlineFailed == null || Array.IndexOf(eMakeOnlineFailed.GetInvocationList(), value) < 0)
                     {
                         eMakeOnlineFailed += value;
                     }
@@ -385,7 +383,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eMakeOnlineProgressing != value)
+                    if (eMakeOnlineProgressing == null || Array.IndexOf(eMakeOnlineProgressing.GetInvocationList(), value) < 0)
                     {
                         eMakeOnlineProgressing += value;
                     }
@@ -420,7 +418,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistIDChanged != value)
+                    if (ePlaylistIDChanged == null || Array.IndexOf(ePlaylistIDChanged.GetInvocationList(), value) < 0)
                     {
                         ePlaylistIDChanged += value;
                     }
@@ -459,7 +457,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eUpdateMagicManager != value)
+                    if (eUpdateMagicManager == null || Array.IndexOf(eUpdateMagicManager.GetInvocationList(), value) < 0)
                     {
                         eUpdateMagicManager += value;
                     }
@@ -493,7 +491,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eMakeOnlineOnALinkedPlaylist != value)
+                    if (eMakeOnlineOnALinkedPlaylist == null || Array.IndexOf(eMakeOnlineOnALinkedPlaylist.GetInvocationList(), value) < 0)
                     {
                         eMakeOnlineOnALinkedPlaylist += value;
                     }
@@ -528,7 +526,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistCopiedChanged != value)
+                    if (ePlaylistCopiedChanged == null || Array.IndexOf(ePlaylistCopiedChanged.GetInvocationList(), value) < 0)
                     {
                         ePlaylistCopiedChanged += value;
                     }
@@ -567,7 +565,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eSomeOperationPending != value)
+                    if (eSomeOperationPending == null || Array.IndexOf(eSomeOperationPending.GetInvocationList(), value) < 0)
                     {
                         eSomeOperationPending += value;
                     }
@@ -602,7 +600,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eNoMoreOperationPending != value)
+                    if (eNoMoreOperationPending == null || Array.IndexOf(eNoMoreOperationPending.GetInvocationList(), value) < 0)
                     {
                         eNoMoreOperationPending += value;
                     }
@@ -642,7 +640,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eNoMoreOperationToExecute != value)
+                    if (eNoMoreOperationToExecute == null || Array.IndexOf(eNoMoreOperationToExecute.GetInvocationList(), value) < 0)
                     {
                         eNoMoreOperationToExecute += value;
                     }
@@ -677,7 +675,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistDeleted != value)
+                    if (ePlaylistDeleted == null || Array.IndexOf(ePlaylistDeleted.GetInvocationList(), value) < 0)
                     {
                         ePlaylistDeleted += value;
                     }
@@ -712,7 +710,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (eMovePlaylistToOffline != value)
+                    if (eMovePlaylistToOffline == null || Array.IndexOf(eMovePlaylistToOffline.GetInvocationList(), value) < 0)
                     {
                         eMovePlaylistToOffline += value;
                     }
@@ -747,7 +745,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistDeleteFailed != value)
+                    if (ePlaylistDeleteFailed == null || Array.IndexOf(ePlaylistDeleteFailed.GetInvocationList(), value) < 0)
                     {
                         ePlaylistDeleteFailed += value;
                     }
@@ -785,7 +783,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistElemLOCK != value)
+                    if (ePlaylistElemLOCK == null || Array.IndexOf(ePlaylistElemLOCK.GetInvocationList(), value) < 0)
                     {
                         ePlaylistElemLOCK += value;
                     }
@@ -820,7 +818,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistElemDeleted != value)
+                    if (ePlaylistElemDeleted == null || Array.IndexOf(ePlaylistElemDeleted.GetInvocationList(), value) < 0)
                     {
                         ePlaylistElemDeleted += value;
                     }
@@ -855,7 +853,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistElemMoved != value)
+                    if (ePlaylistElemMoved == null || Array.IndexOf(ePlaylistElemMoved.GetInvocationList(), value) < 0)
                     {
                         ePlaylistElemMoved += value;
                     }
@@ -890,7 +888,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistElemGrouppedOrUngroupped != value)
+                    if (ePlaylistElemGrouppedOrUngroupped == null || Array.IndexOf(ePlaylistElemGrouppedOrUngroupped.GetInvocationList(), value) < 0)
                     {
                         ePlaylistElemGrouppedOrUngroupped += value;
                     }
@@ -929,7 +927,7 @@ namespace PlaylistControler
             {
                 try
                 {
-                    if (ePlaylistNACK != value)
+                    if (ePlaylistNACK == null || Array.IndexOf(ePlaylistNACK.GetInvocationList(), value) < 0)
                     {
                         ePlaylistNACK += value;
                     }

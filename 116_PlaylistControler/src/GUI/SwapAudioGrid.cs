@@ -31,9 +31,8 @@ namespace PlaylistControler.GUI
             {
                 try
                 {
-                    // The comparison is against the whole current delegate, so a repeat add of the
-                    // same handler is ignored only while it is the sole subscriber.
-                    if (eConfigSwapChanged != value)
+                    // A handler already in the invocation list is not added again.
+                    if (eConfigSwapChanged == null || Array.IndexOf(eConfigSwapChanged.GetInvocationList(), value) < 0)
                     {
                         eConfigSwapChanged += value;
                     }
