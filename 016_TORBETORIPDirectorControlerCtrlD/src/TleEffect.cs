@@ -148,7 +148,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 cloneEffect.GpiStart = (m_GpiStart == null ? null : m_GpiStart.Clone() as ICtrlTleEffectGPI);
                 cloneEffect.Pos = m_Pos;
                 cloneEffect.Type = m_Type;
-                // GPIAdvance is not copied and keeps whatever value the factory gives it.
+                cloneEffect.GPIAdvance = m_GPIAdvance;
                 cloneEffect.Parent = Parent;
             }
             catch (Exception ex)
@@ -178,6 +178,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 m_Pos = (TORBETOR.IPDirector.Controler.CtrlTimeline.CtrlEffectPosition)m_ILogicTleEffect.Pos;
                 // Duration is taken from the clone by reference, not copied again.
                 m_Duration = m_ILogicTleEffect.Duration;
+                m_GPIAdvance = m_ILogicTleEffect.GPIAdvance;
 
                 // GPI holders are always created, even when the source has none, so To() will then
                 // send default GPIs rather than nulls.
@@ -197,7 +198,6 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
             catch (Exception ex)
             {
-                // GPIAdvance is never read in From, so it keeps its previous value.
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
         }

@@ -41,10 +41,9 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         public new bool Remove(ILogicTleBlock item)
         {
-            // Parent is cleared even when the item is not in the list and base.Remove returns
-            // false.
-            item.Parent = null;
-            return base.Remove(item);
+            bool removed = base.Remove(item);
+            if (removed) item.Parent = null;
+            return removed;
         }
 
         [Obsolete("DEBUG LMA", true)]

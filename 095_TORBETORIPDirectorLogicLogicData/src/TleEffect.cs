@@ -110,6 +110,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 effect.GpiStart = m_GpiStart == null ? null : (ILogicTleEffectGPI)this.m_GpiStart.Clone();
                 effect.Pos = m_Pos;
                 effect.Type = m_Type;
+                effect.GPIAdvance = m_GPIAdvance;
                 effect.Parent = this.Parent;
             }
             catch (Exception _e)
