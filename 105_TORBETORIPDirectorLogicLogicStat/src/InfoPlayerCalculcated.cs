@@ -336,11 +336,14 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                     {
                         // Ticks about every 50 ms, so DoCalculate steps are roughly 50 ms apart.
                         Thread.Sleep(50);
-                        // The list is walked without the lock, so an add or remove during the loop
-                        // can skip an item or throw; that throw is logged and the loop goes on.
-                        for (int i = 0; i < s_InfoPlayerCalculcateds.Count; i++)
+                        // The list is walked under its lock, so a constructor or Dispose on
+                        // another thread cannot change it during the loop.
+                        lock (s_InfoPlayerCalculcateds)
                         {
-                            s_InfoPlayerCalculcateds[i].DoCalculate();
+                            for (int i = 0; i < s_InfoPlayerCalculcateds.Count; i++)
+                            {
+                                s_InfoPlayerCalculcateds[i].DoCalculate();
+                            }
                         }
                         
                     }

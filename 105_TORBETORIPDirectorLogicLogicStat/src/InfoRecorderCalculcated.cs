@@ -237,11 +237,14 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                     {
                         // Recorders tick every 125 ms, a coarser rate than players.
                         Thread.Sleep(125);
-                        // The list is walked without the lock; a concurrent add or remove can
-                        // throw, and the throw is logged and the loop goes on.
-                        for (int i = 0; i < s_CInfoRecorderCalculcateds.Count; i++)
+                        // The list is walked under its lock, so a constructor or Dispose on
+                        // another thread cannot change it during the loop.
+                        lock (s_CInfoRecorderCalculcateds)
                         {
-                            s_CInfoRecorderCalculcateds[i].DoCalculate();
+                            for (int i = 0; i < s_CInfoRecorderCalculcateds.Count; i++)
+                            {
+                                s_CInfoRecorderCalculcateds[i].DoCalculate();
+                            }
                         }
 
                     }

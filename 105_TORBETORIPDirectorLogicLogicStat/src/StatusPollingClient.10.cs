@@ -690,10 +690,10 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 ReturnCode _ret = ReturnCode.NOT_OK;
+                lock (s_XtConfiguration)
                 if (PlayChannelNumber > 0)
                 {
                     bool _blnFound = false;
-                    // Unregistering takes no lock on s_XtConfiguration, unlike registering.
                     ILogicXtCConfigurationStatusPoolings _LogicXtCConfigurationStatusPoolings = s_XtConfiguration[_appSource];
                     for (int _i = 0; _i < _LogicXtCConfigurationStatusPoolings.aMachine.Count; _i++)
                     {
@@ -742,17 +742,25 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 ReturnCode _ret = ReturnCode.NOT_OK;
+                bool _blnAnyOk = false;
 
+                lock (s_XtConfiguration)
+                {
                 ILogicXtCConfigurationStatusPoolings _LogicXtCConfigurationStatusPoolings = s_XtConfiguration[_appSource];
                 for (int _i = 0; _i < _LogicXtCConfigurationStatusPoolings.aMachine.Count; _i++)
                 {
                     ILogicXtConfigurationStatusPooling _LogicXtConfigurationStatusPooling = _LogicXtCConfigurationStatusPoolings.aMachine[_i];
                     // 0xFF is passed as the channel number for "all channels". The returned code
-                    // comes from the last machine only, so an earlier failure is hidden when the
-                    // last one succeeds, and with no machines the result stays NOT_OK.
+                    // is OK when at least one machine returned OK, and with no machines the
+                    // result stays NOT_OK.
                     _ret = _LogicXtConfigurationStatusPooling.UnregisterPlayChannel((byte)0xFF);
+                    if (_ret == ReturnCode.OK)
+                        _blnAnyOk = true;
                 }
+                if (_blnAnyOk)
+                    _ret = ReturnCode.OK;
                 _LogicXtCConfigurationStatusPoolings.CleanMachineTable(s_XtConfiguration);
+                }
 
                 if (_ret == ReturnCode.OK)
                 {
@@ -893,6 +901,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 ReturnCode _ret = ReturnCode.NOT_OK;
+                lock (s_XtConfiguration)
                 if (RecChannelNumber > 0)
                 {
                     bool _blnFound = false;
@@ -942,7 +951,10 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
             try
             {
                 ReturnCode _ret = ReturnCode.NOT_OK;
+                bool _blnAnyOk = false;
 
+                lock (s_XtConfiguration)
+                {
                 ILogicXtCConfigurationStatusPoolings _LogicXtCConfigurationStatusPoolings = s_XtConfiguration[_appSource];
                 for (int _i = 0; _i < _LogicXtCConfigurationStatusPoolings.aMachine.Count; _i++)
                 {
@@ -950,8 +962,13 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                     // The same 0xFF "all channels" value is used here, widened to ushort for
                     // recorder channels.
                     _ret = _LogicXtConfigurationStatusPooling.UnregisterRecChannel((ushort)0xFF);
+                    if (_ret == ReturnCode.OK)
+                        _blnAnyOk = true;
                 }
+                if (_blnAnyOk)
+                    _ret = ReturnCode.OK;
                 _LogicXtCConfigurationStatusPoolings.CleanMachineTable(s_XtConfiguration);
+                }
 
                 if (_ret == ReturnCode.OK)
                 {

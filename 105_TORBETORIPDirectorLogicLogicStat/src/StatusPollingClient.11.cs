@@ -146,6 +146,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 ILogicXtConfigurationStatusPooling oXtConfiguration;
                 ReturnCode retCode = ReturnCode.NOT_OK;
 
+                lock (s_XtConfiguration)
                 if (_vtrChannelNumber > 0)
                 {
                     ExistingChannel = false;
@@ -195,19 +196,27 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 Int32 Index;
                 ILogicXtConfigurationStatusPooling oXtConfiguration;
                 ReturnCode retCode = ReturnCode.NOT_OK;
+                Boolean anyOk = false;
 
+                lock (s_XtConfiguration)
+                {
                 ILogicXtCConfigurationStatusPoolings oXtCConfigurationStatusPoolings = s_XtConfiguration[_appSource];
                 for (Index = 0; Index < oXtCConfigurationStatusPoolings.aMachine.Count; Index++)
                 {
                     oXtConfiguration = oXtCConfigurationStatusPoolings.aMachine[Index];
                     // 0xFF is passed instead of a single channel number so that every VTR channel
-                    // of each machine is dropped in one call. retCode ends up holding only the
-                    // result for the last machine in the list.
+                    // of each machine is dropped in one call. retCode is OK when at least one
+                    // machine returned OK.
                     retCode = oXtConfiguration.UnregisterVtrChannel(0xFF);
+                    if (retCode == ReturnCode.OK)
+                        anyOk = true;
                 }
+                if (anyOk)
+                    retCode = ReturnCode.OK;
                 // Machines left with no channels are removed only after all of them have been
                 // cleared, so the loop above never walks a list that is shrinking.
                 oXtCConfigurationStatusPoolings.CleanMachineTable(s_XtConfiguration);
+                }
                 if (retCode == ReturnCode.OK)
                 {
                     // A null payload is sent because several machines and channels may have
@@ -292,8 +301,12 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 ReturnCode retCode = ReturnCode.NOT_OK;
 
                 // The whole CDM table is passed in so RemoveCdm can work on the table, not just on
-                // this application's entry.
-                s_CdmConfiguration[_appSource].RemoveCdm(s_CdmConfiguration, sourceItem);
+                // this application's entry. The table is locked, as Register locks it to add an
+                // entry.
+                lock (s_CdmConfiguration)
+                {
+                    s_CdmConfiguration[_appSource].RemoveCdm(s_CdmConfiguration, sourceItem);
+                }
 
                 // As with registration, the value is NOT_OK whatever RemoveCdm did.
                 return retCode;

@@ -11,6 +11,10 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 {
     internal partial class StatusPollingClient : IInfraMonitorable, ILogicStatusPollingClientInternal, ILogicStatusPollingClient
     {
+        private static readonly object s_Tc2FieldInitLock = new object();
+        private static readonly object s_TcToFieldLock = new object();
+        private static readonly object s_FieldToTcLock = new object();
+
         private bool GetField(IDAIDLSMEx _IdLsmEx, TimeCode _Tc, CIPRemoteConstants.TC_PRIMARY _Type, out uint _Field)
         {
             bool ReturnValue = false;
@@ -18,9 +22,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 
             try
             {
-                // The cache is built lazily on first use. The dictionary is assigned before it is
-                // filled under the lock, so another thread can see the new dictionary while it is
-                // still empty or half filled.
+                // The cache is built lazily on first use, under one lock for the null test, the
+                // assignment and the fill, so no other thread sees it empty or half filled.
+                lock (s_Tc2FieldInitLock)
                 if (s_Tc2FieldDictionary == null)
                 {
                     s_Tc2FieldDictionary = new Dictionary<string, List<IDATC2Field>>();
@@ -165,6 +169,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 
                             if (PasserelleMachineID > 0)
                             {
+                                lock (s_TcToFieldLock)
                                 try
                                 {
                                     //subscribe event
@@ -174,8 +179,8 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 
                                     // The reply slot and event are shared statics keyed only by
                                     // the latest ticket. Resetting them before sending keeps a
-                                    // stale reply from being read. Overlapping calls overwrite
-                                    // each other's ticket.
+                                    // stale reply from being read. Calls run one at a time under
+                                    // s_TcToFieldLock, so none overwrites another's ticket.
                                     s_ValueTcToField = 0;
                                     s_ManualResetEventTcToField.Reset();
 
@@ -352,6 +357,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
 
                 if (PasserelleMachineID > 0)
                 {
+                    lock (s_FieldToTcLock)
                     try
                     {
                         //subscribe event
