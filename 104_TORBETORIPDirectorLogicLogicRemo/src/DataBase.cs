@@ -289,7 +289,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 							}
 						}
 					}
-					catch {}
+					catch { throw; }
 					finally
 					{
 						if (sr != null)
@@ -464,7 +464,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 							writerIniTemp.WriteLine(strReadedLine);
 						}//end while
 					}
-					catch {}
+					catch { throw; }
 					finally
 					{
 						try
@@ -516,6 +516,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 
 					for ( int i = 0; i < 7; i++ )
 					{
+						fileConfig = null;
 						switch ( i )
 						{
 							case 0:
@@ -641,8 +642,9 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 									}//end if
 								}//end for
 								
+								xmlDoc.Save( fileConfig.FullName + ".tmp" );
 								File.Delete( fileConfig.FullName );
-								xmlDoc.Save( fileConfig.FullName );
+								File.Move( fileConfig.FullName + ".tmp", fileConfig.FullName );
 							}//end if
 						}//end if sous exe
 					}//end for client

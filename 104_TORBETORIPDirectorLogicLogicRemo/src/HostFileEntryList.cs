@@ -91,7 +91,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                 string[] arrLine;
                 FileStream fin = null;
                 StreamReader sr = null;
-                bool copy = true;
+                bool copy = false;
 
                 if (File.Exists(hostsFile))
                 {
@@ -119,6 +119,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     }
                     catch
                     {
+                        throw;
                     }
                     finally
                     {
@@ -186,6 +187,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     }
                     catch
                     {
+                        throw;
                     }
                     finally
                     {

@@ -510,7 +510,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                 {
                     XmlDocument docIdVersion = new XmlDocument();
                     docIdVersion.Load(_IpDirectionConfigVersion);
-                    foreach (XmlElement oIdVersionElement in docIdVersion.LastChild.ChildNodes)
+                    foreach (XmlNode oIdVersionElement in docIdVersion.LastChild.ChildNodes)
                     {
                         if (oIdVersionElement.Name.ToLower() == "database")
                         {
@@ -526,9 +526,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     docMatriceUsb.Load(_MatriceUsbPath);
                     byte bPhysical = 0;
                     byte bLogical = 0;
-                    foreach (XmlElement oMatriceUsbElement in docMatriceUsb.LastChild.ChildNodes)
+                    foreach (XmlNode oMatriceUsbNode in docMatriceUsb.LastChild.ChildNodes)
                     {
-                        if (oMatriceUsbElement.HasAttribute("Physical") && oMatriceUsbElement.HasAttribute("Logical"))
+                        XmlElement oMatriceUsbElement = oMatriceUsbNode as XmlElement;
+                        if (oMatriceUsbElement != null && oMatriceUsbElement.HasAttribute("Physical") && oMatriceUsbElement.HasAttribute("Logical"))
                         {
                             bPhysical = byte.Parse(oMatriceUsbElement.GetAttribute("Physical"));
                             bLogical = byte.Parse(oMatriceUsbElement.GetAttribute("Logical"));
@@ -745,9 +746,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     oDoc = new ConfigXmlDocument();
                     oDoc.Load(_FilePathChannelManagement);
 
-                    foreach (XmlElement oElem in oDoc.LastChild)
+                    foreach (XmlNode oNode in oDoc.LastChild)
                     {
-                        if (oElem.Name == "Channel")
+                        XmlElement oElem = oNode as XmlElement;
+                        if (oElem != null && oElem.Name == "Channel")
                         {
                             ILogicChannelInformation newChannelInformation = LogicFactory.Instance.CreateILogicChannelInformation("LogicRemoteProtocol");
                             try
@@ -809,9 +811,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     docMatriceUsb.Load(_MatriceUsbPath);
                     byte bPhysical = 0;
                     byte bLogical = 0;
-                    foreach (XmlElement oMatriceUsbElement in docMatriceUsb.LastChild.ChildNodes)
+                    foreach (XmlNode oMatriceUsbNode in docMatriceUsb.LastChild.ChildNodes)
                     {
-                        if (oMatriceUsbElement.HasAttribute("Physical") && oMatriceUsbElement.HasAttribute("Logical"))
+                        XmlElement oMatriceUsbElement = oMatriceUsbNode as XmlElement;
+                        if (oMatriceUsbElement != null && oMatriceUsbElement.HasAttribute("Physical") && oMatriceUsbElement.HasAttribute("Logical"))
                         {
                             bPhysical = byte.Parse(oMatriceUsbElement.GetAttribute("Physical"));
                             bLogical = byte.Parse(oMatriceUsbElement.GetAttribute("Logical"));
@@ -996,7 +999,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                                     }
                                     string strNum = oElement.GetAttribute("ComPort").ToString() + ":" + "Remote " + RemoteConfigList[i].Type + RemoteConfigList[i].NbChannels;
 
-                                    oElement.SetAttribute("Name", strNum + ((RemoteConfigList[i].Num == 0) ? " M" : "S"));
+                                    oElement.SetAttribute("Name", strNum + ((RemoteConfigList[i].Num == 0) ? " M" : " S"));
                                     oElement.SetAttribute("NbChannels", RemoteConfigList[i].NbChannels.ToString());
                                     oElement.SetAttribute("Num", RemoteConfigList[i].Num.ToString());
                                     oElement.SetAttribute("Parity", RemoteConfigList[i].Parity);
@@ -1007,8 +1010,9 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                             }
 
                         }
+                        oDoc.Save(_FilePathIpDirector + ".tmp");
                         File.Delete(_FilePathIpDirector);
-                        oDoc.Save(_FilePathIpDirector);
+                        File.Move(_FilePathIpDirector + ".tmp", _FilePathIpDirector);
                     }
                 }
             }
@@ -1036,8 +1040,9 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     oElement.SetAttribute("VideoDisplayDeviceName", aChannelInformation[i].VideoDisplayDevice.Name);
                     oDoc.LastChild.AppendChild(oElement);
                 }
+                oDoc.Save(_FilePathChannelManagement + ".tmp");
                 File.Delete(_FilePathChannelManagement);
-                oDoc.Save(_FilePathChannelManagement);
+                File.Move(_FilePathChannelManagement + ".tmp", _FilePathChannelManagement);
             }
             catch
             { }

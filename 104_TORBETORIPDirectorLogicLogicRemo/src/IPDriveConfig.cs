@@ -294,7 +294,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     }
                     if (l_DefaultWrappingNode != null)
                     {
-                        if (Enum.IsDefined(typeof(CIPRemoteConstants.XFileWrappingFormat), l_DefaultWrappingNode.InnerText))
+                        if (Array.Exists(Enum.GetNames(typeof(CIPRemoteConstants.XFileWrappingFormat)), delegate(string name) { return string.Equals(name, l_DefaultWrappingNode.InnerText, StringComparison.OrdinalIgnoreCase); }))
                         {
                             DefaultWrappingFormat = (CIPRemoteConstants.XFileWrappingFormat)Enum.Parse(typeof(CIPRemoteConstants.XFileWrappingFormat), l_DefaultWrappingNode.InnerText, true);
                         }

@@ -107,8 +107,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 
         private Byte[] CalculateCRC()
         {
-            MD5CryptoServiceProvider l_Provider = new MD5CryptoServiceProvider();
-            return l_Provider.ComputeHash(m_ByteData);
+            using (MD5CryptoServiceProvider l_Provider = new MD5CryptoServiceProvider())
+            {
+                return l_Provider.ComputeHash(m_ByteData);
+            }
         }
 
         public Boolean IsFromSameInstall(Byte[] _InstallGuid)

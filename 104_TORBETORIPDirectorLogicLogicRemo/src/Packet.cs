@@ -193,12 +193,11 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 
                         _ArgSize = (UInt16)ArgBytes.Length;
 
-                        // An empty string writes nothing at all, not even a zero size. The
-                        // receiver then reads the next field as this argument.
+                        // An empty string writes only its zero size.
+                        _SentData.Add((byte)((_ArgSize & 0xFF00) >> 8));
+                        _SentData.Add((byte)(_ArgSize & 0x00FF));
                         if (_ArgSize > 0)
                         {
-                            _SentData.Add((byte)((_ArgSize & 0xFF00) >> 8));
-                            _SentData.Add((byte)(_ArgSize & 0x00FF));
                             _SentData.AddRange(ArgBytes);
                         }
 
@@ -391,8 +390,8 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         /// <summary>
         /// Decodes the command and then the arguments the command is known to carry, in the fixed
         /// order and types listed per command. Returns the index after the last argument read. It
-        /// returns 0xFFFF when _length is not positive or when reading the command throws. Commands
-        /// with no listed arguments leave the slots untouched.
+        /// returns 0xFFFF when _length is not positive, when reading the command throws or when an
+        /// argument runs past the data. Commands with no listed arguments leave the slots untouched.
         /// </summary>
         public UInt16 FromBytes(EndPoint _RemoteEndPoint, byte[] _data, UInt16 _Offset, int _length)
         {
@@ -661,6 +660,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
             }
             catch (Exception)
             {
+                _idx = 0xFFFF;
             }
 
             return _idx;
@@ -668,9 +668,8 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 
         /// <summary>
         /// Reads one size-prefixed argument at _offset, converts it according to _Type and stores
-        /// it in slot _ArgNum. Errors are swallowed. On a bad size the slot is left unchanged and
-        /// the returned index still moves past the 2-byte size, so later arguments are read from
-        /// the wrong place rather than stopping.
+        /// it in slot _ArgNum. An argument that runs past the data throws; other errors are
+        /// swallowed and leave the slot unchanged.
         /// </summary>
         private UInt16 GetArgs(byte[] _data, int _offset, UInt16 _ArgNum, string _Type)
         {
@@ -811,6 +810,8 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
             }
             catch (Exception)
             {
+                if (_end > _data.Length)
+                    throw;
             }
 
             // Clamped because FromBytes tracks positions in a UInt16. A payload ending past 65535

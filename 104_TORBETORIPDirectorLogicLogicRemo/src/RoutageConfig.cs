@@ -478,9 +478,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                         // Each Physical value from 1 to 4 picks a slot. Any other value, including
                         // 0, throws, and the exception is caught below, making the whole read
                         // return false.
-                        foreach (XmlElement xmlele in xmldoc.LastChild.ChildNodes)
+                        foreach (XmlNode xmlnode in xmldoc.LastChild.ChildNodes)
                         {
-                            if (xmlele.HasAttribute("Physical") && xmlele.HasAttribute("Logical"))
+                            XmlElement xmlele = xmlnode as XmlElement;
+                            if (xmlele != null && xmlele.HasAttribute("Physical") && xmlele.HasAttribute("Logical"))
                             {
                                 physical = Byte.Parse(xmlele.GetAttribute("Physical"));
                                 logical = Byte.Parse(xmlele.GetAttribute("Logical"));

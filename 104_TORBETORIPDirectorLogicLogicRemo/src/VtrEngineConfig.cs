@@ -312,10 +312,11 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     logical = 0;
 
                     // read all arguments in factory
-                    foreach (XmlElement matcricePortConfig in matriceDocument.LastChild.ChildNodes)
+                    foreach (XmlNode matcricePortNode in matriceDocument.LastChild.ChildNodes)
                     {
+                        XmlElement matcricePortConfig = matcricePortNode as XmlElement;
                         // take only port names
-                        if (matcricePortConfig.HasAttribute("Physical") && matcricePortConfig.HasAttribute("Logical"))
+                        if (matcricePortConfig != null && matcricePortConfig.HasAttribute("Physical") && matcricePortConfig.HasAttribute("Logical"))
                         {
                             physical = byte.Parse(matcricePortConfig.GetAttribute("Physical"));
                             logical = byte.Parse(matcricePortConfig.GetAttribute("Logical"));
@@ -607,8 +608,8 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
             clone.Status = Status;
             clone.Version = Version;
             clone.IsAvhPresent = IsAvhPresent;
-            // The entries are deep-copied. MatricePhysicalToLogical is not copied, so the clone
-            // keeps the factory default table.
+            // The entries and MatricePhysicalToLogical are deep-copied.
+            clone.MatricePhysicalToLogical = (byte[])MatricePhysicalToLogical.Clone();
             clone.VtrEntries = new List<ILogicVtrEntryConfig>();
             ILogicVtrEntryConfig cloneElt;
             for (int i = 0; i < VtrEntries.Count; i++)
