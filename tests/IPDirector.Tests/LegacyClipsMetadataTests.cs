@@ -388,5 +388,24 @@ namespace IPDirector.Tests
                 Assert.True(running, "User Manager exited at start");
             }
         }
+
+        // 136 TORVOLINMetadata: a sidecar whose first clip carries its UmID, VarID and TC system is read with success.
+        [Fact]
+        public void SidecarIdsAndTcSystemReadWithSuccess()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<TORBETOR_Metadatas><Clips_Infos><Clip><XFile_Clip_Infos>" +
+                        "<XT_UmID>UM-1</XT_UmID><XT_VarID>VAR-1</XT_VarID><XT_TC_System>3</XT_TC_System>" +
+                        "</XFile_Clip_Infos></Clip></Clips_Infos></TORBETOR_Metadatas>");
+
+            string varId, umId;
+            Assert.True(ThirdPartyMetadataManager.TORVOLINMetadata.GetUmIdVarId(doc.DocumentElement, out varId, out umId));
+            Assert.Equal("VAR-1", varId);
+            Assert.Equal("UM-1", umId);
+
+            byte tcSystem;
+            Assert.True(ThirdPartyMetadataManager.TORVOLINMetadata.GetTcSystem(doc.DocumentElement, out tcSystem));
+            Assert.Equal((byte)RenlaNix.CIPRemoteConstants.LSM_Video.HD595, tcSystem);
+        }
     }
 }

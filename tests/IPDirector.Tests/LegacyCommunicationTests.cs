@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -358,6 +359,132 @@ namespace IPDirector.Tests
                     XtMachineID = Convert.ToUInt32(machine);
                 }
             }
+        }
+
+        // 130 ApplicationInfo: the machine name goes into the bytes, so a decoded entry keeps it.
+        [Fact]
+        public void ApplicationInfoKeepsItsMachineNameThroughItsBytes()
+        {
+            byte[] bytes = new ApplicationInfo(0x80000005, 3, SocketStaticType.ClientIP, "PC-EDIT-2").ToBytes();
+
+            ApplicationInfo decoded = new ApplicationInfo();
+            int end = decoded.FromByte(bytes, 0);
+
+            Assert.Equal(bytes.Length, end);
+            Assert.Equal("PC-EDIT-2", decoded.MachineName);
+            Assert.Equal(0x80000005u, decoded.MachineIDLong);
+            Assert.Equal(SocketStaticType.ClientIP, decoded.SocketType);
+        }
+
+        // 130 Packet: a local client info frame without its optional string ends at its own length, even when the
+        // first bytes of the next frame already follow it in the receive array.
+        [Fact]
+        public void LocalClientInfosWithoutItsOptionalStringEndsAtItsOwnLength()
+        {
+            byte[] first = new Packet(ProtocolCmd.SendLocalClientInfos, 7u).ToBytes();
+            byte[] second = new Packet(ProtocolCmd.SendRemoteClientInfos, "PC-EDIT-2").ToBytes();
+            // A reused receive array: the first frame, then three bytes of the next one; what lies past them is
+            // left over from an earlier read.
+            byte[] receive = Enumerable.Repeat((byte)0xFF, 256).ToArray();
+            Array.Copy(first, receive, first.Length);
+            Array.Copy(second, 0, receive, first.Length, 3);
+            bool bad, more;
+
+            Packet received = new Packet();
+            int offset = received.FromBytes(new IPEndPoint(IPAddress.Loopback, 1), receive, 0, first.Length + 3, out bad, out more, null);
+
+            Assert.Equal(first.Length, offset);
+            Assert.Equal(ProtocolCmd.SendLocalClientInfos, received.Command);
+            Assert.Equal(7u, received.Arg1);
+            Assert.Null(received.Arg2);
+        }
+
+        // 128 Packet: an empty string argument keeps its length prefix, so the arguments after it come back as sent.
+        [Fact]
+        public void RemoteProtocolPacketWithAnEmptyStringComesBackFromItsBytes()
+        {
+            RemoteProtocol.Packet sent = new RemoteProtocol.Packet(RemoteProtocol.Protocol.Reply.Action.ZipLogs, "", 3, "logs.zip");
+            byte[] bytes = sent.ToBytes();
+
+            RemoteProtocol.Packet received = new RemoteProtocol.Packet();
+            ushort end = received.FromBytes(new IPEndPoint(IPAddress.Loopback, 1), bytes, 0, bytes.Length);
+
+            Assert.Equal(bytes.Length, end);
+            Assert.Equal(new object[] { "", 3, "logs.zip" }, new[] { received.Arg1, received.Arg2, received.Arg3 });
+        }
+
+        // 128 VtrEngineConfig: a comment in the USB mapping file is skipped; the VTR entries are read with the mapped port.
+        [Fact]
+        public void VtrConfigWithACommentInItsUsbMappingIsRead()
+        {
+            string dir = VtrFiles();
+            try
+            {
+                RemoteProtocol.VtrEngineConfig config = new RemoteProtocol.VtrEngineConfig();
+                Assert.True(config.ReadConfigFile(Path.Combine(dir, "VtrEngineService.exe.config"), Path.Combine(dir, "MatriceUsb.config")));
+                Assert.Equal("AVH-RS422-4", Assert.Single(config.VtrEntries).ComPort);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
+        // 128 VtrEngineConfig: a clone keeps the USB mapping read from the file, so saving it writes the entry's own USB port.
+        [Fact]
+        public void ClonedVtrConfigSavesTheUsbPortOfItsMapping()
+        {
+            string dir = VtrFiles();
+            try
+            {
+                string file = Path.Combine(dir, "VtrEngineService.exe.config");
+                RemoteProtocol.VtrEngineConfig config = new RemoteProtocol.VtrEngineConfig();
+                config.ReadConfigFile(file, Path.Combine(dir, "MatriceUsb.config"));
+                config.Clone().SaveConfigFile(file);
+                Assert.Contains("ComPort=\"USB1\"", File.ReadAllText(file));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
+        // 128 IPDirectorConfig: an IP Director configuration without RemoteConnections is still saved with its settings.
+        [Fact]
+        public void IPDirectorConfigWithoutRemoteConnectionsIsSaved()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "vtrconfig_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            try
+            {
+                string file = Path.Combine(dir, "IpDirector.exe.config");
+                File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <Settings>\n"
+                    + "    <add key=\"AutoStartIPScheduler\" value=\"False\" />\n    <add key=\"AutoStartIPDrive\" value=\"False\" />\n"
+                    + "    <add key=\"AutoStartVtrEngine\" value=\"False\" />\n    <add key=\"AutoStartIPApi\" value=\"False\" />\n"
+                    + "  </Settings>\n</configuration>\n");
+                RemoteProtocol.IPDirectorConfig config = new RemoteProtocol.IPDirectorConfig();
+                config.AutoStartIPScheduler = true;
+                config.SaveConfigFile(file, Path.Combine(dir, "ChannelManagement.config"));
+                Assert.Contains("<add key=\"AutoStartIPScheduler\" value=\"True\" />", File.ReadAllText(file));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>A VTR service configuration with one VTR on USB1 and a USB mapping (with a comment) that maps USB1 to 4.</summary>
+        private static string VtrFiles()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "vtrconfig_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "MatriceUsb.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<MatriceUsb>\n"
+                + "  <!-- physical USB port to logical AVH port -->\n  <Port Physical=\"1\" Logical=\"4\" />\n  <Port Physical=\"4\" Logical=\"3\" />\n</MatriceUsb>\n");
+            File.WriteAllText(Path.Combine(dir, "VtrEngineService.exe.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n"
+                + "  <VtrConnectionsSection>\n    <VtrConnections>\n"
+                + "      <Vtr Name=\"VTR1\" Description=\"\" ComPort=\"USB1\" ID=\"1\" BaudRate=\"38400\" Parity=\"Odd\" DataBits=\"8\" StopBits=\"One\" />\n"
+                + "    </VtrConnections>\n  </VtrConnectionsSection>\n</configuration>\n");
+            return dir;
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
+using RemoteBInterface;
 using RemoteController;
 using SonyProtocol;
 using TorbetorSerial;
@@ -459,6 +460,42 @@ namespace IPDirector.Tests
                 close(m_Slave);
                 m_Master.Dispose();
             }
+        }
+
+        // 125 CRemoteB: a key emptied after an assigned key is saved in the layout as empty (-1, -1, type 0), not
+        // with the previous key's channel, which the layout's reload would associate again.
+        [Fact]
+        public void RemoteBLayoutSavesAnEmptiedKeyAsEmpty()
+        {
+            CRemoteB remote = new CRemoteB();
+            IpdDataObject.PlayerItem player = new IpdDataObject.PlayerItem();
+            player.LsmSerialNum.Value = int.MaxValue;
+            player.Num.Value = 3;
+            remote.AssociateFKeyPlayChannel(RemoteKey.Key_2, player, false);
+            remote.AssociateFKeyPlayChannel(RemoteKey.Key_3, player, false);
+            remote.UnAssignFKeyRecChannel(RemoteKey.Key_3, false);
+
+            IpdDataObject.LayOutForm layout = remote.GetLayout();
+            Func<CDataManager.DISK_TAG, string> tag = _Type => layout.Tag.Find(t => t.Type.Value == (int)_Type).Object.Value;
+
+            Assert.Equal("2", tag(CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY1_CHANNELTYPE));
+            Assert.Equal("3", tag(CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY1_CHANNELNUM));
+            Assert.Equal("0", tag(CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY2_CHANNELTYPE));
+            Assert.Equal("-1", tag(CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY2_CHANNELSN));
+            Assert.Equal("-1", tag(CDataManager.DISK_TAG.TAG_FORM_REMOTEB_FKEY2_CHANNELNUM));
+        }
+
+        // 125 CRemoteB (same fault as the monitoring row): a software player on the last favourite key, the only
+        // favourite set, is found, so the channel menu does not offer the software player a second time.
+        [Fact]
+        public void RemoteBFindsTheSoftwarePlayerOnItsOnlyFavouriteKey()
+        {
+            CRemoteB remote = new CRemoteB();
+            IpdDataObject.PlayerItem softwarePlayer = new IpdDataObject.PlayerItem();
+            softwarePlayer.LsmSerialNum.Value = int.MaxValue;
+            remote.AssociateFKeyPlayChannel(RemoteKey.Key_7, softwarePlayer, true, true);
+
+            Assert.True(remote.IsOneFavouriteChannelIsLinkedToSoftwarePlayer());
         }
     }
 }

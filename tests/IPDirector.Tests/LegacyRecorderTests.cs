@@ -15,7 +15,7 @@ namespace IPDirector.Tests
     // window hands it: 010 CRecorderControler and 122 RecordersXT send them through CAVSP and the routing service to the
     // XT stand-in (LegacyCommunicationTests.AvspHosts), whose recorder state the XT's GetInfoRec answer gives back; during
     // the recording it marks IN and OUT and saves the clip of the marks (refused at 074's licence gate).
-    // 134 CSourceControler's source list and selection are not tested here.
+    // 134 CSourceControler's selection is not tested here.
     public class LegacyRecorderTests
     {
         public LegacyRecorderTests()
@@ -212,6 +212,152 @@ namespace IPDirector.Tests
                 Thread.Sleep(20);
             }
             return true;
+        }
+
+        // 134 CalculatedGang: of three sources, the two that share an MSList ID other than the first one's are ganged
+        // together (the same new MSList ID), and the first, with no partner, is not.
+        [Fact]
+        public void SourceControlerGangsTheLaterSourcesThatShareAnotherMSListID()
+        {
+            ProgramRunner.RunInProgramDomain(GangJob);
+        }
+
+        private static void GangJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            string name = "SRC " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int inserted;
+            List<SourceCtrlSourceItem> items = new List<SourceCtrlSourceItem>();
+            try
+            {
+                foreach (int msList in new int[] { 97501, 97502, 97502 })
+                {
+                    object id = null;
+                    db.Insert(out inserted, "INSERT INTO Source(Name, MSListID) VALUES (@1, @2)", name + items.Count, msList);
+                    db.Scalar(ref id, "SELECT ID FROM Source WHERE Name = @1", name + items.Count);
+                    SourceCtrlSourceItem item = new SourceCtrlSourceItem();
+                    item.SourceID.Value = Convert.ToInt32(id);
+                    items.Add(item);
+                }
+
+                SourceControler.CSourceControler.CalculatedGang(1, new List<SourceCtrlSourceItem>(items), false);
+
+                Assert.False(items[0].IsGanged.Value);
+                Assert.True(items[1].IsGanged.Value, "second source ganged");
+                Assert.True(items[2].IsGanged.Value, "third source ganged");
+                Assert.Equal(items[1].MSListIDList, items[2].MSListIDList);
+                Assert.Single(items[1].MSListIDList);
+            }
+            finally
+            {
+                int removed;
+                db.Delete(out removed, "DELETE FROM Source WHERE Name LIKE @1", name + "%");
+            }
+        }
+
+        // 134 getAllSources: a source whose live encoder items are not next to each other in the storage's order
+        // (another source's item between them) is listed once.
+        [Fact]
+        public void SourceControlerListsASourceOnceWhenItsItemsAreApart()
+        {
+            ProgramRunner.RunInProgramDomain(SourceListJob);
+        }
+
+        private static void SourceListJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            string name = "SRC " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int inserted;
+            object apart = null;
+            SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
+            try
+            {
+                // on the configuration storage ENC1 (data.sql), offline and never online (no ingest track): items 901
+                // and 903 of one source, 902 of another
+                db.Insert(out inserted, "INSERT INTO Source(Name) VALUES (@1)", name + "X");
+                db.Insert(out inserted, "INSERT INTO Source(Name) VALUES (@1)", name + "Y");
+                foreach (object[] row in new object[][] { new object[] { "X", 901 }, new object[] { "Y", 902 }, new object[] { "X", 903 } })
+                    db.Insert(out inserted, "INSERT INTO SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, HasAlreadyBeenOnline) SELECT ID, @1, 17, 0, 0, 2010, @2, 47, @3 FROM Source WHERE Name = @1", name + row[0], row[1], false);
+                db.Scalar(ref apart, "SELECT ID FROM Source WHERE Name = @1", name + "X");
+
+                List<Source> sources = controler.getAllSources();
+
+                Assert.Single(sources.FindAll(s => s.ID.Value == Convert.ToInt32(apart)));
+            }
+            finally
+            {
+                int removed;
+                db.Delete(out removed, "DELETE FROM SourceItem WHERE Name LIKE @1", name + "%");
+                db.Delete(out removed, "DELETE FROM Source WHERE Name LIKE @1", name + "%");
+                controler.Dispose();
+            }
+        }
+
+        // 134 sCreateOfflineAsset (makeClip): a schedule sent to two targets and two nearline directories gets a to-do
+        // for each of them, not only for the first.
+        [Fact]
+        public void SourceControlerScheduleGivesEachTargetAToDo()
+        {
+            ProgramRunner.RunInProgramDomain(ToDoJob);
+        }
+
+        private static void ToDoJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            string name = "SRC " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            object itemID = null, count = null;
+            List<int> assets = new List<int>();
+            // the scheduler's source controller, whose AVSP connection the schedule's notices go through
+            SourceControler.CSourceControler controler = new SourceControler.CSourceControler(null, false, false);
+            try
+            {
+                Assert.True(WaitFor(() => StatusPollingII.StatusPollingClient.GetSDTITcIn() != null, 30000), "SDTI time");
+                db.Scalar(ref itemID, "SELECT ID FROM SourceItem WHERE Name = @1", "XT1 REC2");
+                SourceCtrlSourceItem item = new SourceCtrlSourceItem();
+                item.ID.Value = Convert.ToInt32(itemID);
+                item.LoadFromDB();
+                item.CurrentMediaItemID.Value = item.GetCorrespondingMediaItemID();
+                // a schedule an hour from now, for 6 minutes
+                TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tcIn = StatusPollingII.StatusPollingClient.GetSDTIDate() + 180000;
+                Clip clip = new Clip();
+                clip.IPClipName.Value = name;
+                clip.TCInTOD.Value = tcIn;
+                clip.TCIn.Value = (TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)tcIn.Clone();
+                clip.TCOutTOD.Value = tcIn + 18000;
+                clip.TCOut.Value = tcIn + 18000;
+
+                assets = SourceControler.CSourceControler.sCreateOfflineAsset(new List<Clip> { clip }, new List<SourceCtrlSourceItem> { item }, new int[0], new int[0], new int[] { 97511, 97513 }, new int[0], new int[] { 97512, 97514 }, "", CIPRemoteConstants.MakeClipSource.Ingest);
+
+                Assert.Single(assets);
+                db.Scalar(ref count, "SELECT COUNT(*) FROM TargetToDo WHERE AssetID = @1 AND TargetID = @2", assets[0], 97511);
+                Assert.True(Convert.ToInt32(count) == 1, "to-do of the first target: " + count);
+                db.Scalar(ref count, "SELECT COUNT(*) FROM TargetToDo WHERE AssetID = @1 AND TargetID = @2", assets[0], 97513);
+                Assert.True(Convert.ToInt32(count) == 1, "to-do of the second target: " + count);
+                db.Scalar(ref count, "SELECT COUNT(*) FROM NearlineToDo WHERE AssetID = @1 AND DirectoryID = @2", assets[0], 97512);
+                Assert.True(Convert.ToInt32(count) == 1, "to-do of the first directory: " + count);
+                db.Scalar(ref count, "SELECT COUNT(*) FROM NearlineToDo WHERE AssetID = @1 AND DirectoryID = @2", assets[0], 97514);
+                Assert.True(Convert.ToInt32(count) == 1, "to-do of the second directory: " + count);
+            }
+            finally
+            {
+                int removed;
+                foreach (int asset in assets)
+                {
+                    db.Delete(out removed, "DELETE FROM TargetToDo WHERE AssetID = @1", asset);
+                    db.Delete(out removed, "DELETE FROM NearlineToDo WHERE AssetID = @1", asset);
+                    db.Delete(out removed, "DELETE FROM AssetItemAccess WHERE AssetItemID IN (SELECT ID FROM AssetItem WHERE AssetID = @1)", asset);
+                    db.Delete(out removed, "DELETE FROM AssetItem WHERE AssetID = @1", asset);
+                    db.Delete(out removed, "DELETE FROM Asset WHERE ID = @1", asset);
+                }
+                db.Delete(out removed, "DELETE FROM AssetItem WHERE Name = @1", name);
+                db.Delete(out removed, "DELETE FROM Asset WHERE Name = @1", name);
+                controler.Dispose();
+            }
         }
     }
 }

@@ -107,5 +107,54 @@ namespace IPDirector.Tests
             }
             return true;
         }
+
+        // An asset timecode that no online train of the XT holds is not asked of the XT: the caller gets the
+        // uint.MaxValue "missing" marker (as from the cache), not the value left by an earlier reply.
+        [Fact]
+        public void AssetTimecodeNotInTheTrainGivesTheMissingMarker()
+        {
+            ProgramRunner.RunInProgramDomain(AssetTimecodeNotInTheTrainJob);
+        }
+
+        private static void AssetTimecodeNotInTheTrainJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            IDLSMEx train = new IDLSMEx();
+            train.LsmSerialNum.Value = 987654;
+            train.LsmID.Value = 0;
+            train.Camera.Value = 'A';
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode(
+                new DateTime(2024, 5, 10, 12, 0, 0), 0, false, (byte)1, RenlaNix.CIPRemoteConstants.TC_TYPE.NONE);
+            uint field;
+            Assert.False(StatusPollingClient.GetTcToField(train, tc, RenlaNix.CIPRemoteConstants.TC_PRIMARY.ASSET, out field));
+            Assert.Equal(uint.MaxValue, field);
+        }
+
+        // The Multicam information an XT answers is relayed (and counted) even when the XT is not, or no longer, in
+        // the SynchroDB poller's list, as every other answer is.
+        [Fact]
+        public void MulticamInformationOfAnXtNotPolledIsRelayed()
+        {
+            ProgramRunner.RunInProgramDomain(MulticamInformationJob);
+        }
+
+        private static void MulticamInformationJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            uint xt = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)SocketStaticType.ClientIP);
+            StatusPollingSynchroDBServer server = new StatusPollingSynchroDBServer(avsp, false, 0, false);
+            try
+            {
+                Assert.True(WaitFor(() => avsp.GetStatus(xt, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                uint ticket;
+                avsp.MulticamSystemCommand.GetMulticamInformation(xt, (byte)SocketStaticType.Multicam, out ticket);
+                Assert.True(WaitFor(() => server.CounterReceiveMulticamInformation == 1, 20000), "relayed");
+            }
+            finally
+            {
+                server.Dispose(true);
+            }
+        }
     }
 }

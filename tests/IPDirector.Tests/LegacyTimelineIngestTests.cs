@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using IpdDataObject;
 using TimeLine_Engine;
@@ -683,6 +687,188 @@ namespace IPDirector.Tests
             Assert.Equal(200, steps.GetPrev(speed));
             Assert.Equal(100, steps.GetPrev(100));
             Assert.Equal(0, new TlePlaySteps().GetNext(100));
+        }
+
+        // 139 TimeLineDBManager.CheckIfEmplacementFree: a timeline number taken by a timeline of an XT that has no playlist
+        // item is not free (the playlist conversion would write over it).
+        [Fact]
+        public void TimelineNumberTakenOnAnXtWithoutPlaylistItemsIsNotFree()
+        {
+            ProgramRunner.RunInProgramDomain(EmplacementJob);
+        }
+
+        private static void EmplacementJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase().Destroy();
+            int serial = 75000 + Environment.TickCount % 1000;
+            int id = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO TimeLine(LsmSerialNum, LsmTimeLineNum, Name, SQLStatus) VALUES (@1, 42, 'Slot taken', 1); SELECT MAX(ID) FROM TimeLine WHERE LsmSerialNum = @1", serial));
+            try
+            {
+                Assert.Equal(0, Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT COUNT(*) FROM PlaylistItem WHERE LsmSerialNum = @1", serial)));
+                Assert.False(TimeLineDBManager.TimeLineDBMgr.CheckIfEmplacementFree(serial, 42));
+                Assert.True(TimeLineDBManager.TimeLineDBMgr.CheckIfEmplacementFree(serial, 43));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM TimeLine WHERE ID = @1; SELECT 0", id);
+            }
+        }
+
+        /// <summary>The timeline controller the engine talks to, recording each call it gets.</summary>
+        private class TimeLineControllerCalls : RealProxy
+        {
+            public readonly List<IMethodCallMessage> Calls = new List<IMethodCallMessage>();
+
+            public TimeLineControllerCalls() : base(typeof(TleDataClasses.ITimeLineController)) { }
+
+            public TleDataClasses.ITimeLineController Controller { get { return (TleDataClasses.ITimeLineController)GetTransparentProxy(); } }
+
+            public override IMessage Invoke(IMessage _msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)_msg;
+                Calls.Add(call);
+                System.Type returned = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
+                object value = returned != typeof(void) && returned.IsValueType ? System.Activator.CreateInstance(returned) : null;
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+
+            public List<object[]> ArgsOf(string _method)
+            {
+                List<object[]> args = new List<object[]>();
+                foreach (IMethodCallMessage call in Calls)
+                    if (call.MethodName == _method)
+                        args.Add(call.Args);
+                return args;
+            }
+        }
+
+        // 138 (IpEditTLEModel.Replace): a replace with a GPI out whose Mark OUT and Mark IN both lie after the last
+        // clip of track 0 (nothing there) still builds and sends the replace command, its GPI-out tag on track 0.
+        [Fact]
+        public void Replace_WithGpiOutPastTheLastClip_SendsTheCommand()
+        {
+            TleController.MinClipLength = Fields(20);
+            IpEditTLEModel engine = new IpEditTLEModel(null);
+            Assert.True(TleReturnFlagHelper.IsSuccess(engine.LoadTimeLine(StoredTimeline())));
+            IpEditTLEController controller = new IpEditTLEController(null, engine);
+            engine.SetController(controller);
+            TimeLineControllerCalls calls = new TimeLineControllerCalls();
+            controller.ITimeLineController = calls.Controller;
+            engine.TimeLine.MarkINTC = Fields(14000);
+            engine.TimeLine.MarkOUTTC = Fields(16000);
+
+            TleReplaceSettings settings = new TleReplaceSettings();
+            settings.GpiOut = new TleReplaceGPI(1);
+            settings.Preroll = Fields(100);
+            settings.PostRoll = Fields(100);
+            settings.Guardband = Fields(10);
+
+            TleReturnFlag result = engine.Replace(settings, new TleMakeClipInfo(), Fields(14000), Fields(16000));
+
+            Assert.Equal(TleReturnFlag.SUCCESS, result);
+            Assert.Single(calls.ArgsOf("AddCommand"));
+            Assert.IsType<TimeLineObjects.Commands.ReplaceCommand>(calls.ArgsOf("AddCommand")[0][0]);
+        }
+
+        // 138 (TleView.LoopAroundTransition): looping around the cut at the start of the first clip (its B-right block
+        // starts at field 0, less than one second in) plays from field 0, not from a field wrapped past the end.
+        [Fact]
+        public void LoopAroundTransition_AtTheFirstClip_PlaysFromTheStart()
+        {
+            TleController.MinClipLength = Fields(20);
+            TleView view = new TleView();
+            try
+            {
+                IpEditTLEController engine = view.Controller;
+                TimeLineControllerCalls calls = new TimeLineControllerCalls();
+                engine.ITimeLineController = calls.Controller;
+                engine.PerformTimeLineLoad(StoredTimeline());
+                TleBlock first = engine.getTimeline().TrackList[0].BlockList[0];
+                Assert.Equal(0u, first.IRQIn.ToIRQ());
+                engine.TleModeManager.SelectTransition(new TleTransition(null, -1, first, 0, TleTransitionMode.TrimRippleRight));
+
+                Assert.True(view.LoopAroundTransition());
+                view.StopLoopAroundTransition();
+
+                List<object[]> played = calls.ArgsOf("PreloadTimeLineAndPlay");
+                Assert.Single(played);
+                Assert.Equal(0u, (uint)played[0][0]);
+            }
+            finally
+            {
+                view.Dispose();
+            }
+        }
+
+        // 141 TleEffect.Clone: a copied transition keeps its GPI advance, so its GPI fires at the same time.
+        [Fact]
+        public void EffectClone_KeepsTheGpiAdvance()
+        {
+            TleEffect effect = new TleEffect(1, TimeLineConstants.EffectPosition.EFFECT_POSITION_BEFORE, new TimeCode(Pal));
+            effect.GPIAdvance = 12;
+
+            TleEffect copy = (TleEffect)effect.Clone();
+
+            Assert.Equal(12, copy.GPIAdvance);
+        }
+
+        // 141 TleBlockList.Remove: removing a block from a list that does not hold it leaves the block's parent alone.
+        [Fact]
+        public void BlockListRemove_OfABlockOfAnotherTrack_KeepsItsParent()
+        {
+            TleTrack owner = new TleTrack(1, null), other = new TleTrack(2, null);
+            TleBlockList ownerList = new TleBlockList(owner), otherList = new TleBlockList(other);
+            TleBlock block = new TleBlock();
+            ownerList.Add(block);
+
+            Assert.False(otherList.Remove(block));
+            Assert.Same(owner, block.Parent);
+        }
+
+        // 141 TleInfoTable: the second right-aligned part of a block label ("magenta" before "black/") that meets
+        // text of another cell is shortened in its own place, not dropped.
+        [Fact]
+        public void InfoTable_SecondRightAlignedValueMeetingAnotherCell_IsStillDrawn()
+        {
+            using (Bitmap bmp = new Bitmap(200, 30))
+            using (Bitmap wide = new Bitmap(150, 10))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 8))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                TleInfoTable table = new TleInfoTable(1, 2, new Rectangle(0, 0, 200, 30), new Point(0, 0));
+                // The left cell holds an image reaching x = 150, into the right cell.
+                table.Add(0, 0, wide, TleInfoTable.TleInfoTableCellHAlign.HALIGN_LEFT, TleInfoTable.TleInfoTableCellVAlign.VALIGN_TOP);
+                table.Add(0, 1, "A", font, Brushes.Black, TleInfoTable.TleInfoTableCellHAlign.HALIGN_RIGHT, TleInfoTable.TleInfoTableCellVAlign.VALIGN_TOP);
+                table.Add(0, 1, "BBBBBBBBBB", font, Brushes.Red, TleInfoTable.TleInfoTableCellHAlign.HALIGN_RIGHT, TleInfoTable.TleInfoTableCellVAlign.VALIGN_TOP);
+
+                table.Render(g);
+
+                bool red = false;
+                for (int x = 150; x < 200 && !red; x++)
+                    for (int y = 0; y < 30 && !red; y++)
+                    {
+                        Color c = bmp.GetPixel(x, y);
+                        red = c.R > 150 && c.G < 120 && c.B < 120;
+                    }
+                Assert.True(red, "the second value is drawn");
+            }
+        }
+
+        // 141 TleInfoTable.Render: the caller's clip is given back after the table is drawn.
+        [Fact]
+        public void InfoTableRender_RestoresTheCallersClip()
+        {
+            using (Bitmap bmp = new Bitmap(100, 100))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.SetClip(new Rectangle(10, 10, 30, 30));
+                TleInfoTable table = new TleInfoTable(1, 1, new Rectangle(0, 0, 100, 100), new Point(2, 2));
+
+                table.Render(g);
+
+                Assert.Equal(new RectangleF(10, 10, 30, 30), g.ClipBounds);
+            }
         }
     }
 }

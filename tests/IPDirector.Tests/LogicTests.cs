@@ -748,5 +748,17 @@ namespace IPDirector.Tests
                 Count("DELETE FROM StatusPollingRequest WHERE RequestByMachine = CAST(@1 AS bigint); SELECT 0", me);
             }
         }
+
+        // 104 Packet: an empty string argument keeps its zero size on the wire, so the next argument reads right.
+        [Fact]
+        public void LayeredPacketCarriesAnEmptyStringArgument()
+        {
+            byte[] data = new TORBETOR.IPDirector.Logic.LogicRemoteProtocol.Packet(RemoteProtocol.Protocol.Request.Connection.BroadCast, "", 5).ToBytes();
+            TORBETOR.IPDirector.Logic.LogicRemoteProtocol.Packet received = new TORBETOR.IPDirector.Logic.LogicRemoteProtocol.Packet();
+
+            Assert.Equal(data.Length, received.FromBytes(null, data, 0, data.Length));
+            Assert.Equal("", received.Arg1);
+            Assert.Equal(5, received.Arg2);
+        }
     }
 }
