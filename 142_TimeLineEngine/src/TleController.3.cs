@@ -85,7 +85,8 @@ namespace TimeLine_Engine
 
                         foreach (TleBlock block in remElems) 
                         {
-                            newElems.Add((TimelineElem) block.Elem.Clone() );
+                            if (block.Elem != null)
+                                newElems.Add((TimelineElem) block.Elem.Clone() );
                         }
 
                         // Emptied each iteration so one transition's blocks are not cloned again
@@ -389,7 +390,8 @@ namespace TimeLine_Engine
                         }
                         foreach (TleBlock block in remElems)
                         {
-                            newElems.Add((TimelineElem) block.Elem.Clone());
+                            if (block.Elem != null)
+                                newElems.Add((TimelineElem) block.Elem.Clone());
                         }
 
                         // Cleared so each transition clones only its own blocks.
