@@ -81,9 +81,10 @@ namespace TimeLine_Engine
                 System.Collections.Generic.List<TleDataClasses.TleTagSelection> tagList = new System.Collections.Generic.List<TleDataClasses.TleTagSelection>();
                 foreach (TleDataClasses.TleBlock block in _blocks)
                 {
-                    // This loop does not repeat the filters of the counting loop above. A null
-                    // block, or one whose element or TagsSwap is null, throws here, and the outer
-                    // catch logs it.
+                    // This loop applies the same filters as the counting loop above, so only
+                    // blocks included in the count are processed.
+                    if (!(block != null && m_model.TimeLine.TrackList[block.Track].Type == TleDataClasses.TleTrackType.TleTrackTypeVideo && !block.IsLastBC && block.Elem != null && block.Elem.TagsSwap != null))
+                        continue;
                     IpdDataObject.TimelineTag[] av = block.Elem.TagsSwap.ToArray();
                     for (int i = 0; i < av.Length; i++)
                     {
@@ -825,7 +826,7 @@ namespace TimeLine_Engine
                 }
 
                 TleDataClasses.TleBlock block = m_model.TimeLine.TrackList[_gpi.Track].GetBlockAtTC(tc);
-                if (block != null && block.IsBlackClip)
+                if (block == null || block.IsBlackClip)
                 {
                     m_ITimeLineController.SetError(CErrorManager.ErrorManager.GetMessage("TIMELINE_ERROR_TRACKDOESNOTEXISTMACRO"));
                     return;
