@@ -371,7 +371,7 @@ namespace TimeLine_Engine
                         if (trk.Active)
                         {
                             nextTransition = m_model.GetNearestTransition(_tc, trk.Num, NearestTransitionType.LeftOrRight);
-                            if (nextTransition.BRight != null)
+                            if (nextTransition != null && nextTransition.BRight != null)
                             {
                                 if (nextTransitionEffectFound == null)
                                     nextTransitionEffectFound = nextTransition.BRight.Effect;
@@ -472,7 +472,7 @@ namespace TimeLine_Engine
                                 if (t != null)
                                 {
                                     // exclude the beginning of the block
-                                    if (t.BRight.Elem.IRQIn.Value != 0 || t.BLeft != null)
+                                    if (t.BRight != null && (t.BRight.Elem.IRQIn.Value != 0 || t.BLeft != null))
                                         transitionsFound.Add(t);
                                 }
                             }
