@@ -1092,9 +1092,9 @@ namespace TimeLine_Engine
                     return;
                 if (!m_ITimeLineController.HasChannel())
                     return;
-                // This check lets n equal Count through, and that index then throws and is logged;
-                // a negative n also throws.
-                if (m_model.TimeLine.TrackList.Count < n)
+                // This check rejects n at or past Count; a negative n still throws and is
+                // logged.
+                if (m_model.TimeLine.TrackList.Count <= n)
                     return;
                 m_TleModeManager.ClearSelectedGPITags();
                 m_TleModeManager.ClearSelectedLocators();
