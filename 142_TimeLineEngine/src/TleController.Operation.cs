@@ -289,6 +289,12 @@ namespace TimeLine_Engine
                                 // because the split changes which block lies at that TC.
                                 TimeCode rangedTC = TimeCode.AddTimeCode(_ActionObject.ActionTCList[0], newBlock.IRQDuration);
                                 rightBlock = m_model.TimeLine.TrackList[i].GetBlockAtTC(rangedTC, out otherBlock);
+                                if (rightBlock == null)
+                                {
+                                    CLog.Log.AddError(m_LogType, "Error in PerformInsertAssetItem: m_model.TimeLine.TrackList[itrack].GetBlockAtTC() returned null --> no block at end of range");
+                                    m_model.Rollback(TleReturnFlag.TleReturnFlag_INSERTREJECTED);
+                                    return false;
+                                }
 
                                 // The end position is kept relative to the block that currently
                                 // holds it. InsertBlock uses it later as its range limit.
