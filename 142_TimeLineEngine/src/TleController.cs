@@ -562,7 +562,7 @@ namespace TimeLine_Engine
 									// transitions found again at their right block after the edit.
 									// Only NORMAL and MATERIAL modes are re-found; other modes are
 									// dropped from the selection.
-									if (selectedTrans != null)
+									if (selectedTrans != null && p == INTimelineTracks.Count - 1)
                                     {
                                         List<TleTransition> tleTrs = new List<TleTransition>();
                                         foreach (int j in selectedTrans)
