@@ -33,6 +33,8 @@ namespace TimeLine_Engine
 				for (int i = 0; i < _tags.Length; i++)
 				{
 					List<TimelineTag> tags = null;
+					if (_tags[i] == null || _tags[i].block == null || _tags[i].block.Elem == null)
+						continue;
 					switch(_tags[i].tag.Type.Value)
 					{
 						case (byte)TimeLineConstants.TagType.Swap:
