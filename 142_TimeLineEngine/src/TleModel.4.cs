@@ -105,7 +105,7 @@ namespace TimeLine_Engine
                         tag.IRQIn.Value = TimeLine.MarkINTC.ToIRQWithDate();
                         tag.Offset.Value = UInt32.MaxValue;
                         block = TimeLine.TrackList[0].GetBlockAtTC(TimeLine.MarkINTC);
-                        tag.TagTrack.Value = TimeLineUtil.ToTracks(block.Track);
+                        tag.TagTrack.Value = TimeLineUtil.ToTracks(block != null ? block.Track : 0);
                     }
                     tag.Type.Value = (byte)2;
                     tag.Param[0] = (byte)_ReplaceSettings.GpiOut.GpiNum;
@@ -699,7 +699,7 @@ namespace TimeLine_Engine
                         }
                     }
 
-                    if (listActiveTracksByTransition.Count > 1)
+                    if (_sendCommand && listActiveTracksByTransition.Count > 1)
                     {
                         //Send EndMultipleCommand
                         EndMultipleCommand _emp = new EndMultipleCommand();
@@ -750,9 +750,8 @@ namespace TimeLine_Engine
         #region Public Methods
         /// <summary>
         /// Returns the earliest end of the block under _currentTC across the considered tracks.
-        /// Tracks whose current block is the last one are skipped, and null is returned if every
-        /// track is skipped. A track with no block at that timecode throws, and the call then
-        /// returns null.
+        /// Tracks whose current block is the last one, or with no block at that timecode, are
+        /// skipped, and null is returned if every track is skipped.
         /// </summary>
         public TimeCode GetNextTransition(TimeCode _currentTC, Boolean _checkActiveTracks)
         {
@@ -766,7 +765,7 @@ namespace TimeLine_Engine
                     if (track.Active || !_checkActiveTracks)
                     {
                         curBlock = track.GetBlockAtTC(_currentTC, out Int32 temp, out curBlock2);
-                        if (!curBlock.IsLastBC)
+                        if (curBlock != null && !curBlock.IsLastBC)
                         {
                             if (nextTransition == null)
                             {
