@@ -132,14 +132,14 @@ namespace TimeLine_Engine
                 if (_considerCurrentTrans && curBlock != null && curBlock.IRQIn.ToIRQWithDate() == _currentTC.ToIRQWithDate())
                 {
                     // The block one unit before the cursor is the left side of the cut; if nothing
-                    // lies there PrevBlock is null and the next line throws into the handler.
+                    // lies there PrevBlock is null and the cut gets an empty left side.
                     PrevBlock = m_TimeLine.TrackList[_track].GetBlockAtTC(_currentTC - 1, out prevBlockIndex, out NextBlock);
-                    PrevTransition = PrevBlock.IRQIn;
+                    PrevTransition = PrevBlock != null ? PrevBlock.IRQIn : null;
                     NextTransition = curBlock.IRQIn;
 
                     // A cut at the track's first block, or with no block before it, is returned
                     // with an empty left side.
-                    if (prevBlockIndex < 0 || nextBlockIndex == 0)
+                    if (PrevBlock == null || prevBlockIndex < 0 || nextBlockIndex == 0)
                         return new TleDataClasses.TleTransition(null, -1, curBlock, nextBlockIndex, _mode);
                     else
                         return new TleDataClasses.TleTransition(PrevBlock, prevBlockIndex, curBlock, nextBlockIndex, _mode);
@@ -169,10 +169,8 @@ namespace TimeLine_Engine
 
                     if (_type == TleDataClasses.NearestTransitionType.eNext)
                     {
-                        // The right block index is built from prevBlockIndex + 2, not
-                        // nextBlockIndex + 1; the two match only when the previous and next cuts
-                        // sit on adjacent blocks.
-                        return new TleDataClasses.TleTransition(NextBlock, nextBlockIndex, m_TimeLine.TrackList[_track].BlockList[nextBlockIndex + 1], prevBlockIndex + 2, _mode);
+                        // The right block index is built from nextBlockIndex + 1.
+                        return new TleDataClasses.TleTransition(NextBlock, nextBlockIndex, m_TimeLine.TrackList[_track].BlockList[nextBlockIndex + 1], nextBlockIndex + 1, _mode);
                     }
                     else if (_type == TleDataClasses.NearestTransitionType.eAllRet)
                     {
@@ -187,7 +185,7 @@ namespace TimeLine_Engine
                                 return new TleDataClasses.TleTransition(m_TimeLine.TrackList[_track].BlockList[prevBlockIndex - 1], prevBlockIndex - 1, PrevBlock, prevBlockIndex, _mode);
                         }
                         else
-                            return new TleDataClasses.TleTransition(NextBlock, nextBlockIndex, m_TimeLine.TrackList[_track].BlockList[nextBlockIndex + 1], prevBlockIndex + 2, _mode);
+                            return new TleDataClasses.TleTransition(NextBlock, nextBlockIndex, m_TimeLine.TrackList[_track].BlockList[nextBlockIndex + 1], nextBlockIndex + 1, _mode);
                     }
                 }
             }
@@ -626,7 +624,7 @@ namespace TimeLine_Engine
                         {
                             //bloc écrasé (mais on enregistre aussi l'effet de ce bloc)
                             if (m_TimeLine.TrackList[_b.Track].BlockList[_index].IRQIn + m_TimeLine.TrackList[_b.Track].BlockList[_index].IRQDuration
-                                == (_b.IRQIn + _b.IRQDuration) && !_fromMergeBlack)
+                                == (_b.IRQIn + _b.IRQDuration) && !_fromMergeBlack && _index + 1 < m_TimeLine.TrackList[_b.Track].BlockList.Count)
                             {
                                 //suppression de l'effet
                                 m_TimeLine.TrackList[_b.Track].BlockList[_index + 1].ClearEffect();
