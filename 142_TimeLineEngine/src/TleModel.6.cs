@@ -320,8 +320,12 @@ namespace TimeLine_Engine
                     TleTrack track = m_TimeLine.TrackList[i];
                     TleBlock block = track.GetBlockAtTC(_tc);
 
-                    // This relies on every track having a block at _tc. A null block ends up in
-                    // the catch, and the method returns null.
+                    // A track with no block or element at _tc leaves a null entry.
+                    if (block == null || block.Elem == null)
+                    {
+                        continue;
+                    }
+
                     if (track.Type == TleTrackType.TLE_VIDEO_TRACK)
                     {
                         curtrackGuid = block.Elem.SynchronizeGUID.Value;
@@ -665,9 +669,9 @@ namespace TimeLine_Engine
 
                 for (int i = 0; i < monos; i++)
                 {
-                    // If the source track falls outside the track list, this track's slots are
-                    // zeroed.
-                    if (_track - _offset < 0 || _track - _offset >= m_TimeLine.TrackList.Count)
+                    // If the source track is the video track 0 or falls outside the track list,
+                    // this track's slots are zeroed.
+                    if (_track - _offset <= 0 || _track - _offset >= m_TimeLine.TrackList.Count)
                     {
                         _physicalSwap_normal[total_p + i] = 0;
                     }
