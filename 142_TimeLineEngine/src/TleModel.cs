@@ -323,11 +323,12 @@ namespace TimeLine_Engine
                         //Check Block TC possibilities
                         else if (prevBlock != null)
                         {
-                            if (TimeCode.AddTimeCode(prevBlock.IRQIn, prevBlock.IRQDuration) != currentBlock.IRQDuration)
+                            if (TimeCode.AddTimeCode(prevBlock.IRQIn, prevBlock.IRQDuration) != currentBlock.IRQIn)
                             {
                                 return false;
                             }
                         }
+                        prevBlock = currentBlock;
                     }
                 }
                 return true;
