@@ -41,6 +41,8 @@ namespace TimeLine_Engine
                 TimeCode tempDuration = (TimeCode)_b.FieldDuration.Clone();
                 TimeCode tempIRQDuration = (TimeCode)_b.IRQDuration.Clone();
                 TimeCode tempTCOut = (TimeCode)_b.TCOut.Clone();
+                var tempSpeedN = _b.SpeedN;
+                var tempSpeedD = _b.SpeedD;
 
                 TimeCode tcDurationWish = null;
 
@@ -48,6 +50,7 @@ namespace TimeLine_Engine
                 if (_type == ExtendType.IN_OUT)
                 {
                     //Détermination de la limite (sans trous)
+                    SetEven(ref _IRQOut);
                     UInt32 temp_tcout = _IRQOut;
                     UInt32 clipLimit = _b.TC2IRQ(_b.ClipLimitOut);
                     // The clip limit is rounded down to an even IRQ, as SetEven does for requests,
@@ -63,9 +66,8 @@ namespace TimeLine_Engine
                     {
                         tcDurationWish = TimeCode.SubTimeCode(_b.IRQ2TC(_IRQOut), _b.TCIn);
                     }
-                    // The duration above is computed from the requested IRQ before it is made
-                    // even; only the stored end point is rounded.
-                    SetEven(ref _IRQOut);
+                    // The duration above is computed from the requested IRQ after it is made
+                    // even, so it matches the stored end point.
                 }
                 else if (_type == ExtendType.OUT)
                 {
@@ -230,14 +232,15 @@ namespace TimeLine_Engine
                 }
                 else if (_insertMode == TimeLineConstants.Modes.MOVE)
                 {
-                    // On failure, only the field duration and TCOut are restored from the copies
-                    // taken at the start.
+                    // On failure, the field duration, TCOut, speed and effective duration are
+                    // restored from the copies taken at the start.
                     if (!OverwriteAfterBlock(_b, index, out _, _fromMergeBlack, _type == ExtendType.SPEED, null))
                     {
                         // The values restored here were cloned before any change, so they hold the
                         // pre-edit state.
                         _b.FieldDuration = tempDuration;
                         _b.TCOut = tempTCOut;
+                        _b.SetSpeedAndEffectiveDuration(tempSpeedN, tempSpeedD, m_TimeLine.Format);
                         return TleReturnFlag.IN_ONLY | TleReturnFlag.ERROR_BLOCK_TOO_SMALL;
                     }
                 }
@@ -343,17 +346,23 @@ namespace TimeLine_Engine
                 TimelineElem origElem2 = (TimelineElem)_b2.Elem.Clone();
 
                 TimeLineCommand cmd2 = null;
+                TleReturnFlag resizeFlag;
 
                 // A cut moved past b2's start lengthens the left block, and any other cut moves
                 // b2's in point. Either way the edit runs in MOVE mode, so the neighbour absorbs
                 // the change.
                 if (_IRQ > _b2.IRQIn.ToIRQWithDate())
                 {
-                    ResizeRightBlock(_b, _IRQ, TimeLineConstants.Modes.MOVE, out cmd2, ExtendType.IN_OUT, false);
+                    resizeFlag = ResizeRightBlock(_b, _IRQ, TimeLineConstants.Modes.MOVE, out cmd2, ExtendType.IN_OUT, false);
                 }
                 else
                 {
-                    ResizeLeftBlock(_b2, _IRQ, TimeLineConstants.Modes.MOVE, out cmd2, ExtendType.IN_OUT, false);
+                    resizeFlag = ResizeLeftBlock(_b2, _IRQ, TimeLineConstants.Modes.MOVE, out cmd2, ExtendType.IN_OUT, false);
+                }
+
+                if (TleReturnFlagHelper.IsFailed(resizeFlag))
+                {
+                    return resizeFlag;
                 }
 
                 ushort targetTrack = TimeLineObjects.TimeLineUtil.ToTracks(_b.Track);
