@@ -126,7 +126,7 @@ namespace TimeLine_Engine
 
                 foreach (int selectedTrack in selectedTrackInTrackList)
                 {
-                    if (tracksProcessed[selectedTrack])
+                    if (selectedTrack < tracksProcessed.Length && tracksProcessed[selectedTrack])
                     {
                         // _in - 1 picks the piece left of the in cut; the block at _in itself is
                         // the part being removed.
@@ -429,12 +429,12 @@ namespace TimeLine_Engine
 
                 if (_type == TleDataClasses.ExtendType.TimeCodeButNotVideoSource)
                 {
-                    // The new field duration runs from the requested in point, in source time, to
-                    // the unchanged TCOut.
-                    fd = TimeCode.SubTimeCode(_b.TCOut, _b.IRQ2TC(_IRQIn));
                     // The in point is made even for the types that move the video position; the
                     // source-only type keeps it as given.
                     SetEven(ref _IRQIn);
+                    // The new field duration runs from the requested in point, in source time, to
+                    // the unchanged TCOut.
+                    fd = TimeCode.SubTimeCode(_b.TCOut, _b.IRQ2TC(_IRQIn));
                 }
                 else if (_type == TleDataClasses.ExtendType.VideoAndTimeCode)
                 {
