@@ -32,12 +32,12 @@ namespace Configuration
 			m_IPRemoteDB = ipRemoteDB;
 			m_CurrentUser = userID;
 
-			// Polls the link once a second, at most 15 times, and throws once more than ten polls
-			// were used.
+			// Polls the link once a second, at most 15 times, and throws when the link is still
+			// down after that.
 			int i = 0;
 			for( ;i<15 && !IsConnectedToDatabase;i++)
 				Thread.Sleep(1000);
-			if (i > 10)
+			if (!IsConnectedToDatabase)
 				throw new ApplicationException("Cannot connect to DB from Constructor of Config");
 		}
 
@@ -50,7 +50,7 @@ namespace Configuration
 			int i = 0;
 			for( ;i<15 && !IsConnectedToDatabase;i++)
 				Thread.Sleep(1000);
-			if (i > 10)
+			if (!IsConnectedToDatabase)
 				throw new ApplicationException("Cannot connect to DB from Constructor of Config");
 		}
 
