@@ -179,10 +179,10 @@ namespace Configuration {
 				  retCode = this.m_IPRemoteDB.Select(ref reader, query);
 				}
 				else if(userID == CUserType.Type_CurrentUser) {
-					// For the current user, a row with IsGlobal = 0 takes DefaultValue and any
-					// other row takes the user's Value. The user id comes from the user manager,
+					// For the current user, a global setting (IsGlobal = 1) takes DefaultValue and
+					// any other row takes the user's Value. The user id comes from the user manager,
 					// not from userID.
-					query = "SELECT Type, UserSettings.SettingID, CASE When IsGlobal = 0 THEN DefaultValue  ELSE Value END , IsGlobal FROM  Settings JOIN UserSettings ON Settings.ID = UserSettings.SettingID WHERE UserID = @1";
+					query = "SELECT Type, UserSettings.SettingID, CASE When IsGlobal = 1 THEN DefaultValue  ELSE Value END , IsGlobal FROM  Settings JOIN UserSettings ON Settings.ID = UserSettings.SettingID WHERE UserID = @1";
 					retCode = this.m_IPRemoteDB.Select(ref reader, query, CUserManager.UserManager.UserID); 
 				}
 				else {
@@ -511,7 +511,7 @@ namespace Configuration {
 			}	
 			try {
 				m_IPRemoteDB.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
-				query = "DELETE UserSettings WHERE UserID = @1 AND ID = @2";
+				query = "DELETE UserSettings WHERE UserID = @1 AND SettingID = @2";
 				retCode = this.m_IPRemoteDB.Delete(out _rows,query,m_CurrentUser,settingID);
 				if(retCode != TorvoLinReturnCode.General.Default.OK) {
 					throw new ApplicationException(this.m_IPRemoteDB.QueryForDebug);
@@ -780,7 +780,7 @@ namespace Configuration {
 					// stored as "Color [Red]".
 					if( setting.Type == Setting.SettingType.Colour)
 					{
-						colorString = "Color [" + setting.Value + "]";
+						colorString = Convert.ToString(setting.Value);
 					}
 
 					
@@ -1091,7 +1091,7 @@ namespace Configuration {
 		/// profile ID otherwise </returns> 
 		public int CreateNewProfile(string name, string description)
 		{
-			if(name == "") {
+			if(name == null || name == "") {
 				return -1;
 			}
 			if(name.ToUpper() == "NONE") {
@@ -1129,7 +1129,7 @@ namespace Configuration {
 			// Names are compared in upper case on both sides, so "Night" and "NIGHT" find the same
 			// profile. The result is -1 when none is found or on error.
 			SqlDataReader reader = null;
-			if(name == "") {
+			if(name == null || name == "") {
 				return -1;
 			}
 			name = name.ToUpper();
@@ -1285,7 +1285,7 @@ namespace Configuration {
 		/// profile ID otherwise </returns> 
 		public int UpdateNameAndDescriptionProfile(string name, string description, int  _profileID)
 		{
-			if(name == "") {
+			if(name == null || name == "") {
 				return -1;
 			}
 			if(name.ToUpper() == "NONE") {
@@ -1300,10 +1300,12 @@ namespace Configuration {
 			try {
 				// The update is not limited to Type 3, so any Users row with this id is renamed.
 				query = "UPDATE Users SET Name= @1, AdditionnalInfo = @2 WHERE ID = @3";
-				retCode = this.m_IPRemoteDB.Update(out ID,query, name, description, _profileID);
+				int _rows = -1;
+				retCode = this.m_IPRemoteDB.Update(out _rows,query, name, description, _profileID);
 				if(retCode != TorvoLinReturnCode.General.Default.OK) {
 					throw new ApplicationException(m_IPRemoteDB.QueryForDebug);
 				}
+				ID = _profileID;
 				return ID;
 			}
 			catch (Exception e) {
