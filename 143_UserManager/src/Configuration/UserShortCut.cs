@@ -32,8 +32,8 @@ namespace Configuration
         }
 
         /// <summary>
-        /// Filled during every seeding pass and never cleared here, so each reload appends the
-        /// actions again.
+        /// Filled during every seeding pass and cleared at the start of each reload, so it holds
+        /// each action once per reload.
         /// </summary>
         private List<CShortcutList.CONST> m_ShortCutOrder = new List<CShortcutList.CONST>();
         public List<CShortcutList.CONST> ShortCutOrder
@@ -1288,9 +1288,10 @@ namespace Configuration
 
                         _shortcutFromDB = (CShortcutList.CONST)(int)(SqlInt32)dataReader.GetSqlValue(1);
 
-                        // If the database key is already bound in memory, only its action is
-                        // replaced. Otherwise the action's old key is dropped and the database key
-                        // is added, so the database default wins over the value compiled in here.
+                        // If the database key is already bound in memory, its action is replaced
+                        // and the action's old key, if any, is dropped. Otherwise the action's old
+                        // key is dropped and the database key is added, so the database default
+                        // wins over the value compiled in here.
                         if (Shortcuts.ContainsKey(_keyboardKeyFromDB))
                         {
 
@@ -1300,6 +1301,10 @@ namespace Configuration
                             {
                                 if (_shortcutFound != _shortcutFromDB)
                                 {
+                                    if (Shortcuts.ContainsValue(_shortcutFromDB))
+                                    {
+                                        Shortcuts.Remove(GetKey(Shortcuts, _shortcutFromDB));
+                                    }
                                     Shortcuts.Remove(_keyboardKeyFromDB);
                                     Shortcuts.Add(_keyboardKeyFromDB, _shortcutFromDB);
                                 }
@@ -1395,9 +1400,8 @@ namespace Configuration
                 CShortcutList.CONST _existingShortcut;
                 Keys _userDefinedKeyboardKey;
                 Keys _keyFoundInDict = Keys.None;
-                // m_CurrentUser stays -1 while the rows are read. It is set back to userID only
-                // after the reader closes normally, so a caught exception leaves it at -1 for the
-                // queries that filter on UserID.
+                // m_CurrentUser stays -1 while the rows are read. It is set back to userID after
+                // the reader closes normally, or when an exception is caught.
                 m_CurrentUser = -1;
                 while (dataReader.Read())
                 {
@@ -1408,6 +1412,7 @@ namespace Configuration
                         _shortcutFromDB = (CShortcutList.CONST)(int)(SqlInt32)dataReader.GetSqlValue(1);
 
                         _existingShortcut = CShortcutList.CONST.NOT_DEFINED;
+                        _keyFoundInDict = _userDefinedKeyboardKey;
 
                         // The dictionary is only searched inside this loop, and changed after it
                         // ends, because changing a Dictionary while enumerating it throws.
@@ -1432,8 +1437,8 @@ namespace Configuration
                         {
                             Shortcuts.Remove(_userDefinedKeyboardKey);
                         }
-                        // If no entry matched, _keyFoundInDict still holds the key from an earlier
-                        // row or Keys.None, so this ContainsKey check guards the Remove.
+                        // If no entry matched, _keyFoundInDict holds the user's key, which was
+                        // already removed above, so this ContainsKey check skips the Remove.
                         if (Shortcuts.ContainsKey(_keyFoundInDict))
                         {
                             Shortcuts.Remove(_keyFoundInDict);
@@ -1455,6 +1460,7 @@ namespace Configuration
             catch (Exception _err2)
             {
                 CLog.Log.AddException(m_LogType, _err2);
+                m_CurrentUser = userID;
                 return;
             }
             finally
@@ -1718,8 +1724,11 @@ namespace Configuration
 
             try
             {
-                // When the application is not in the map, the previously selected dictionary is
-                // kept, so the lookup runs against whichever application was last used.
+                // When the application is not in the map, no action is bound to the key.
+                if (!m_UserShortcuts.ContainsKey(application))
+                {
+                    return CShortcutList.CONST.NOT_DEFINED;
+                }
                 if ((m_CurrentApplication != application) && (m_UserShortcuts.ContainsKey(application)))
                 {
                     m_Shortcuts = m_UserShortcuts[application];
@@ -1746,6 +1755,11 @@ namespace Configuration
 
             try
             {
+                // When the application is not in the map, the action has no key.
+                if (!m_UserShortcuts.ContainsKey(application))
+                {
+                    return Keys.None;
+                }
                 if ((m_CurrentApplication != application) && (m_UserShortcuts.ContainsKey(application)))
                 {
                     m_Shortcuts = m_UserShortcuts[application];
@@ -1785,6 +1799,7 @@ namespace Configuration
                 // The map is cleared first because InitDefaultShortcutsIntoAndFromDB uses Add for
                 // every application.
                 m_UserShortcuts.Clear();
+                m_ShortCutOrder.Clear();
                 // Setting Not_Defined makes the next GetUserShortcutNoDB call rebind m_Shortcuts
                 // to the newly loaded dictionary instead of a stale one.
                 m_CurrentApplication = CLog.APPLICATIONS.Not_Defined;
@@ -1792,6 +1807,8 @@ namespace Configuration
                 // This runs with m_CurrentUser as set when the object was built; that field is
                 // reset to -1 and restored during the merge.
                 GetCurrentUserShortcuts(m_CurrentUser);
+                // Seeding leaves the playlist editor selected, so Not_Defined is set again here.
+                m_CurrentApplication = CLog.APPLICATIONS.Not_Defined;
             }
             catch (Exception _err)
             {
@@ -2016,11 +2033,17 @@ namespace Configuration
                     return false;
                 }
 
-                if (m_KeyboardType == KeyboardType.Azerty)
+                if (application != CLog.APPLICATIONS.CIpPlayLists)
                 {
-                    // Only the current layout's column is written, so the other column of the new
-                    // row is NULL. Rows with a NULL in a layout's column are skipped when that
-                    // layout loads the defaults.
+                    // Applications other than the playlist editor have one layout, so the key
+                    // fills both columns through the repeated @2.
+                    sQuery = @"INSERT INTO ConfigShortcut(Shortcut, VK, VKQwerty, Application) VALUES(@1, @2, @2, @3)";
+                }
+                else if (m_KeyboardType == KeyboardType.Azerty)
+                {
+                    // For the playlist editor only the current layout's column is written, so the
+                    // other column of the new row is NULL. Rows with a NULL in a layout's column
+                    // are skipped when that layout loads the defaults.
                     sQuery = @"INSERT INTO ConfigShortcut(Shortcut, VK, Application) VALUES(@1, @2, @3)";
                 }
                 else
