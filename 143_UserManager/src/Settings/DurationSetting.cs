@@ -96,15 +96,15 @@ namespace Settings
                 if (((string)m_Value).Trim().Length == 5)
                 {
                     // Position 2, the separator, is not checked. The digit checks run on the
-                    // untrimmed value, so leading spaces make them fail and 0 is returned.
-                    if (!char.IsNumber(((string)m_Value), 4) || !char.IsNumber(((string)m_Value), 3) || !char.IsNumber(((string)m_Value), 1) || !char.IsNumber(((string)m_Value), 0))
+                    // trimmed value.
+                    if (!char.IsNumber(((string)m_Value).Trim(), 4) || !char.IsNumber(((string)m_Value).Trim(), 3) || !char.IsNumber(((string)m_Value).Trim(), 1) || !char.IsNumber(((string)m_Value).Trim(), 0))
                     {
                         return 0;
                     }
-                    string Second = ((string)m_Value).Substring(0, 2);
+                    string Second = ((string)m_Value).Trim().Substring(0, 2);
                     int sec = Convert.ToInt32(Second);
 
-                    string Frame = ((string)m_Value).Substring(3, 2);
+                    string Frame = ((string)m_Value).Trim().Substring(3, 2);
                     int frm = Convert.ToInt32(Frame);
 
                     // PAL has frames 0 to 24, so a higher frame count is clamped to 24 rather than
