@@ -223,7 +223,7 @@ namespace Settings
                         }
                         catch
                         {
-                            colorSetting = Color.FromArgb(Convert.ToInt32("ff"));
+                            colorSetting = Color.FromArgb(Convert.ToInt32("ff", 16));
                             return new ColourSetting(currentID, description, isGlobal, colorSetting);
                         }
                     
