@@ -62,8 +62,8 @@ namespace Settings
                 {
                     speed = speed.Substring(0, speed.Length - "%".Length);
                 }
-                // A non-numeric or null string throws here and is only logged, leaving the
-                // numerator at 0.
+                // A non-numeric or null string throws here; it is logged and the numerator
+                // falls back to the 1 percent minimum.
                 int spd = Convert.ToInt32(speed);
                 // The speed is clamped to 1..300 percent so the numerator stays within 2..765.
                 if (spd > 300)
@@ -80,6 +80,7 @@ namespace Settings
             catch(Exception ex)
             {
                 CLog.Log.AddException(m_LogType, ex);
+                this.m_Numerator = 1 * this.m_Denominator / 100;
             }
         }
 
