@@ -500,12 +500,12 @@ namespace UserManager {
                         return " 1=1 ";
                     else
                         if (Rights.CanDo(Elements.Event, (int)Right.EVT_LOGSHEET_TOGGLE_OPEN, RightLevel.Group))
-                            return @" (EXISTS(SELECT 0 FROM LogsheetAccess,Logsheet WHERE LogsheetAccess.LogsheetID = Logsheet.ID AND IsProprio=1 AND (UserID "
+                            return @" (EXISTS(SELECT 0 FROM LogsheetAccess WHERE LogsheetAccess.LogsheetID = Logsheet.ID AND IsProprio=1 AND (UserID "
                                 + m_sql_IN_UserID + @"OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID "
                                 + m_sql_IN_UserID + @")))) ";
                         else
                             if (Rights.CanDo(Elements.Event, (int)Right.EVT_LOGSHEET_TOGGLE_OPEN, RightLevel.User))
-                                return @" EXISTS(SELECT 0 FROM LogsheetAccess,Logsheet WHERE LogsheetAccess.LogsheetID = Logsheet.ID AND IsProprio=1 AND (UserID "
+                                return @" EXISTS(SELECT 0 FROM LogsheetAccess WHERE LogsheetAccess.LogsheetID = Logsheet.ID AND IsProprio=1 AND (UserID "
                                    + m_sql_IN_UserID + ")) ";
                             else
                                 return " 0=1 ";
