@@ -464,7 +464,10 @@ namespace UserManager
                 }
             }
             catch (Exception e)
-            { CLog.Log.AddException(m_LogType, e); }
+            {
+                viResult = RightLevel.All;
+                CLog.Log.AddException(m_LogType, e);
+            }
             finally
             {
                 // This is reached only when an exception skipped the normal close. Only the log
