@@ -73,7 +73,7 @@ namespace UserManager
                 if (m_CurrentUser.IsAdmin)
                     return true;
                 lock (oLock)
-                    return m_CurrentUser.CanI(_Action, m_IpRemoteDb);
+                    return m_CurrentUser.CanI(_Action, m_IpRemoteDb, _KeywordIDs);
             }
             catch (Exception e)
             {
