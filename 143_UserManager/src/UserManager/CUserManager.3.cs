@@ -840,8 +840,14 @@ namespace UserManager
                                     // Fin transaction
                                 }
 
-                                if (ParentPublicationNotificationTarget != null && CurrentElemID != -1)
-                                    ParentPublicationNotificationTarget.ElementPublished(ElemType, CurrentElemID, CurrentGroups);
+                                if (ParentPublicationNotificationTarget != null)
+                                {
+                                    foreach (Int32 publishedElemID in Params.ElementIDs)
+                                    {
+                                        if (publishedElemID != -1)
+                                            ParentPublicationNotificationTarget.ElementPublished(ElemType, publishedElemID, CurrentGroups);
+                                    }
+                                }
 
                                 if (Avsp != null)
                                 {
