@@ -68,6 +68,7 @@ namespace UserManager
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                l_RetCode = TorvoLinReturnCode.General.Default.NOT_OK;
             }
             return l_RetCode;
         }
