@@ -263,17 +263,20 @@ namespace UserManager
             frmChangePassword l_FrmChangePassword;
             try
             {
-                // oLock is held while the modal dialog is open, so every other oLock caller waits
-                // until the user closes it.
+                // The dialog is built while oLock is held but shown after the lock is released, so
+                // other oLock callers do not wait for the user to close it.
                 lock (oLock)
                 {
                     // No dialog is shown unless a user is logged in.
                     if (!IsUserAuthentified)
                         return false;
                     l_FrmChangePassword = new frmChangePassword(m_CurrentUser, m_IpRemoteDb);
+                }
 
-                    l_FrmChangePassword.ShowDialog();
+                l_FrmChangePassword.ShowDialog();
 
+                lock (oLock)
+                {
                     if (l_FrmChangePassword.DialogResult == System.Windows.Forms.DialogResult.OK)
                     {
                         if (l_FrmChangePassword != null)
