@@ -201,7 +201,10 @@ namespace UserManager
 
 								// Drops the trailing ", " left by the loop, so "Editors, Admins, "
 								// becomes "Editors, Admins".
-								_OwnerGroups = _OwnerGroups.Remove(_OwnerGroups.Length-2, 2);
+								if (_OwnerGroups.Length >= 2)
+								{
+									_OwnerGroups = _OwnerGroups.Remove(_OwnerGroups.Length-2, 2);
+								}
 							}
 							else
 							{
@@ -227,7 +230,12 @@ namespace UserManager
 
 					// Runs after the labels are filled because it sets the captions and this.Text
 					// from the resource strings.
+					string _Title = this.Text;
 					ChangeLanguage();
+					if (_Success)
+					{
+						this.Text = _Title;
+					}
 					RenlaNix.TorvoLinSystemColors.TorvoLinSystemColor.InitializeColor(this);
 				}
 			}
