@@ -32,8 +32,7 @@ namespace VideoPanel
         private Container components;
 
         /// <summary>
-        /// Null until Ok is clicked, and null afterwards if no listed filter carries the selected
-        /// name.
+        /// Null until Ok is clicked.
         /// </summary>
         public Filter AudioInputFilter
         {
@@ -230,13 +229,17 @@ namespace VideoPanel
         {
             try
             {
+                if ((this.cboAudioInputFilter.SelectedItem == null) || (this.cboAudioRecordFilter.SelectedItem == null))
+                {
+                    base.DialogResult = DialogResult.None;
+                    return;
+                }
                 this.m_AudioInputFilter = null;
                 for (int i = 0; i < this.m_AJAAudioInputFilter.Count; i++)
                 {
                     // Matching is by display name, so the first filter whose name equals the
                     // selected text wins; duplicate names make later entries unreachable. If
-                    // nothing is selected, SelectedItem is null and the exception is logged,
-                    // leaving the dialog open.
+                    // nothing is selected, the click is ignored, leaving the dialog open.
                     if (((Filter) this.m_AJAAudioInputFilter[i]).Name == this.cboAudioInputFilter.SelectedItem.ToString())
                     {
                         this.m_AudioInputFilter = (Filter) this.m_AJAAudioInputFilter[i];
