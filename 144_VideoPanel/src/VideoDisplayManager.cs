@@ -316,6 +316,7 @@ namespace VideoPanel
                             m_Capture.StopPreview();
                             m_Capture.PreviewWindow = null;
                             m_Capture.Dispose();
+                            m_Capture = null;
                         }
                         // Only an explicit user stop clears the static AJA flag, so the next AJA
                         // start shows the audio dialog again. Internal stops keep the remembered
@@ -331,6 +332,7 @@ namespace VideoPanel
                             m_Capture.StopPreview();
                             m_Capture.PreviewWindow = null;
                             m_Capture.Dispose();
+                            m_Capture = null;
                         }
                         break;
                     case VideoDisplayMode.SOFTWARE_PLAYER:
@@ -626,7 +628,7 @@ namespace VideoPanel
                             // capture is built with a null audio filter.
                             if (sysFilter.AudioInputDevices[i].Name.ToUpper().IndexOf("AJA", 0) >= 0
                                     //IPD-435
-                                    && sysFilter.AudioInputDevices[i].Name == vds.AudioInput)
+                                    && vds != null && sysFilter.AudioInputDevices[i].Name == vds.AudioInput)
                             {
                                 l_inputAudio = sysFilter.AudioInputDevices[i];
                                 break;
@@ -637,7 +639,7 @@ namespace VideoPanel
                             if (sysFilter.AudioRecordDevices[i].Name.ToUpper().IndexOf("AJA", 0) >= 0
                                     && sysFilter.AudioRecordDevices[i].Name.ToUpper().IndexOf("AUDIO", 0) >= 0
                                     //IPD-435
-                                    && sysFilter.AudioRecordDevices[i].Name == vds.AudioRecord)
+                                    && vds != null && sysFilter.AudioRecordDevices[i].Name == vds.AudioRecord)
                             {
                                 l_recordAudio = sysFilter.AudioRecordDevices[i];
                                 break;
@@ -646,7 +648,7 @@ namespace VideoPanel
 
                         // Only the exact stored string "NTSC - 29.97", as written by
                         // saveConfigFile, selects NTSC. Any other value gives PAL.
-                        if (vds.VideoFormat == "NTSC - 29.97")
+                        if (vds != null && vds.VideoFormat == "NTSC - 29.97")
                         {
                             isNtsc = true;
                         }
@@ -1006,8 +1008,8 @@ namespace VideoPanel
                                         {
                                             l_Node.SetAttribute("VideoFormat", "PAL - 25.00");
                                         }
-                                        l_Node.SetAttribute("AudioInput", m_Capture.AudioInputDevice.Name);
-                                        l_Node.SetAttribute("AudioRecord", m_Capture.AudioRecordDevice.Name);
+                                        l_Node.SetAttribute("AudioInput", m_Capture.AudioInputDevice != null ? m_Capture.AudioInputDevice.Name : "");
+                                        l_Node.SetAttribute("AudioRecord", m_Capture.AudioRecordDevice != null ? m_Capture.AudioRecordDevice.Name : "");
                                     }
                                     else
                                     {
@@ -1037,8 +1039,8 @@ namespace VideoPanel
                             {
                                 l_NodeNew.SetAttribute("VideoFormat", "PAL - 25.00");
                             }
-                            l_NodeNew.SetAttribute("AudioInput", m_Capture.AudioInputDevice.Name);
-                            l_NodeNew.SetAttribute("AudioRecord", m_Capture.AudioRecordDevice.Name);
+                            l_NodeNew.SetAttribute("AudioInput", m_Capture.AudioInputDevice != null ? m_Capture.AudioInputDevice.Name : "");
+                            l_NodeNew.SetAttribute("AudioRecord", m_Capture.AudioRecordDevice != null ? m_Capture.AudioRecordDevice.Name : "");
                         }
                         else
                         {
@@ -1458,8 +1460,8 @@ namespace VideoPanel
                 if (CComponentManager.componentManager.GetParentContainer(m_VideoPanel) == null)
                 {
                     // The caption is changed only for a panel with no parent container whose
-                    // runtime type name is exactly "FormExtended".
-                    if ((m_VideoPanel.ParentForm != null) && (m_VideoPanel.GetType().ToString() == "FormExtended"))
+                    // parent form's runtime type name is exactly "FormExtended".
+                    if ((m_VideoPanel.ParentForm != null) && (m_VideoPanel.ParentForm.GetType().Name == "FormExtended"))
                     {
                         ((IParentForm)m_VideoPanel.ParentForm).SetParentLabel(m_VideoPanel, JallaDex.JallaDex.RsxMgr.GetString("VIDEODISPLAY_CAPTION") + " (" + JallaDex.JallaDex.RsxMgr.GetString("SOFTWARE_PLAYER") + ")");
                     }
@@ -1488,7 +1490,7 @@ namespace VideoPanel
                     m_VideoPanel.SetPanelLinkColor(Color.Green);
                     if (CComponentManager.componentManager.GetParentContainer(m_VideoPanel) == null)
                     {
-                        if ((m_VideoPanel.ParentForm != null) && (m_VideoPanel.GetType().ToString() == "FormExtended"))
+                        if ((m_VideoPanel.ParentForm != null) && (m_VideoPanel.ParentForm.GetType().Name == "FormExtended"))
                         {
                             // A channel name that is empty or equal to "PGM" followed by the
                             // channel number is treated as unnamed; the default name is shown
@@ -1528,7 +1530,7 @@ namespace VideoPanel
                     m_VideoPanel.SetPanelLinkColor(Color.Red);
                     if (CComponentManager.componentManager.GetParentContainer(m_VideoPanel) == null)
                     {
-                        if ((m_VideoPanel.ParentForm != null) && (m_VideoPanel.GetType().ToString() == "FormExtended"))
+                        if ((m_VideoPanel.ParentForm != null) && (m_VideoPanel.ParentForm.GetType().Name == "FormExtended"))
                         {
                             ((IParentForm)m_VideoPanel.ParentForm).SetParentLabel(m_VideoPanel, JallaDex.JallaDex.RsxMgr.GetString("VIDEODISPLAY_CAPTION"));
                         }
@@ -1594,8 +1596,11 @@ namespace VideoPanel
                     // a 200x160 thumbnail.
                     if (AVH.AvhWrapper.ExpGrabThumbnail(160, 200, "C:\\temp\\tmp_" + j, 0))
                     {
-                        FileStream fs = File.OpenRead("C:\\temp\\tmp_" + j);
-                        return new Bitmap(fs);
+                        using (FileStream fs = File.OpenRead("C:\\temp\\tmp_" + j))
+                        using (Bitmap l_Bitmap = new Bitmap(fs))
+                        {
+                            return new Bitmap(l_Bitmap);
+                        }
                     }
                 }
                 else if (m_Capture != null)
@@ -1624,8 +1629,11 @@ namespace VideoPanel
                     }
                     if (m_PlayerControler.GrabToFile("C:\\temp\\tmp_" + j))
                     {
-                        FileStream fs = File.OpenRead("C:\\temp\\tmp_" + j);
-                        return new Bitmap(fs);
+                        using (FileStream fs = File.OpenRead("C:\\temp\\tmp_" + j))
+                        using (Bitmap l_Bitmap = new Bitmap(fs))
+                        {
+                            return new Bitmap(l_Bitmap);
+                        }
                     }
                 }
 
