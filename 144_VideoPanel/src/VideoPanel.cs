@@ -807,9 +807,8 @@ namespace VideoPanel
             {
                 if (ScreenManager.ScreenManager.S_DualScreenMode == CIPRemoteConstants.ScreenMode.SingleScreen)
                 {
-                    // Location is relative to the parent, so this screen point is only an
-                    // approximation of the panel's position on screen.
-                    Point p = PointToScreen(Location);
+                    // Screen position of the panel's top-left corner.
+                    Point p = PointToScreen(Point.Empty);
 
                     Log.CLog.Log.AddLog(m_LogType, string.Format("[VerifyLocationOnTwoScreen] Last change in {0} ms",DateTime.Now.Subtract(lastChange)));
                     // A move within 250 ms of the previous one is skipped, so that the form's own
@@ -1586,12 +1585,14 @@ namespace VideoPanel
         {
             try
             {
-                if (m_OldVideoDisplayMode != CIPRemoteConstants.VideoDisplayMode.None &&
-                    m_OldVideoDisplayMode != CIPRemoteConstants.VideoDisplayMode.OtherSoftwarePlayer)
+                if (m_VideoDisplayManager.CurrentVideoMode != CIPRemoteConstants.VideoDisplayMode.None &&
+                    m_VideoDisplayManager.CurrentVideoMode != CIPRemoteConstants.VideoDisplayMode.OtherSoftwarePlayer)
                 {
                     m_OldVideoDisplayMode = m_VideoDisplayManager.CurrentVideoMode;
                     m_OldCVideoItem = m_VideoDisplayManager.CurrentVideoItem;
-                    m_VideoDisplayManager.StopVideo();
+                    // Only a file or capture video (it has an item) is stopped: DesktopWakeUp starts it again.
+                    if (m_OldCVideoItem != null)
+                        m_VideoDisplayManager.StopVideo();
                 }
             }
             catch (Exception ex) { CLog.Log.AddException(m_LogType, ex); }
@@ -1613,7 +1614,7 @@ namespace VideoPanel
                         else
                             m_OldVideoDisplayMode = CIPRemoteConstants.VideoDisplayMode.None; // bug #48123 - else clause didn't reset the old videomode and thus preventing other modes to reconnect
                     }
-                    else
+                    else if (m_OldCVideoItem != null)
                         m_VideoDisplayManager.StartVideo(m_OldCVideoItem);
                 }
             }
