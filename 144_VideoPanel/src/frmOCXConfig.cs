@@ -84,7 +84,7 @@ namespace VideoPanel
             {
                 CLog.Log.AddException(m_LogType, _ex);
             }
-            m_ThreadCurrentAction = null;
+            Interlocked.CompareExchange(ref m_ThreadCurrentAction, null, Thread.CurrentThread);
         }
 
         private void Init()
@@ -234,13 +234,21 @@ namespace VideoPanel
                 }
                 // A newer channel choice replaces any worker still running, so only the latest
                 // left/right pair is sent to the player.
+                bool resendGain = false;
                 if (m_ThreadCurrentAction != null)
                 {
+                    resendGain = (m_InputGain != trkGain.Value);
                     CUtil.StopThread(m_ThreadCurrentAction);
                     m_ThreadCurrentAction = null;
                 }
                 m_ThreadCurrentAction = new Thread(DoSetConfigAudio);
                 m_ThreadCurrentAction.Start();
+                if (resendGain && m_ThreadSetGain == null)
+                {
+                    m_LatestSetGainToSet = trkGain.Value;
+                    m_ThreadSetGain = new Thread(SetGainThread);
+                    m_ThreadSetGain.Start();
+                }
             }
             catch (Exception _ex)
             {
@@ -264,7 +272,7 @@ namespace VideoPanel
             {
                 CLog.Log.AddException(m_LogType, _ex);
             }
-            m_ThreadCurrentAction = null;
+            Interlocked.CompareExchange(ref m_ThreadCurrentAction, null, Thread.CurrentThread);
         }
 
         private void SetAudioCallBack()
@@ -540,14 +548,16 @@ namespace VideoPanel
                 // The value is read only here, after the wait, so a burst of slider moves sends
                 // just the latest gain to the player instead of one call per tick.
                 m_ThreadCurrentAction = new Thread(DoUpdateGain);
+                // Cleared before the value is read so the next slider move can start a new waiting thread.
+                m_ThreadSetGain = null;
                 m_ThreadCurrentAction.Start(m_LatestSetGainToSet);
             }
             catch (Exception _ex)
             {
                 CLog.Log.AddException(m_LogType, _ex);
             }
-            // Cleared last so the next slider move can start a new waiting thread.
-            m_ThreadSetGain = null;
+            // Also cleared here when the worker was not started, unless a newer waiting thread exists.
+            Interlocked.CompareExchange(ref m_ThreadSetGain, null, Thread.CurrentThread);
         }
 
         private void DoUpdateGain(Object _IntGain)
