@@ -42,6 +42,32 @@ namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
             set { SetValue(LoginValidProperty, value); }
         }
 
+        private TextBox _attachedBox;
+        private RoutedEventHandler _lostFocusHandler;
+        private Brush _boxBrush;
+
+        public LoginValidator()
+        {
+            Loaded += (sender, args) => AttachBox();
+            Unloaded += (sender, args) => DetachBox();
+        }
+
+        private void AttachBox()
+        {
+            if (_attachedBox != null || Box == null || _lostFocusHandler == null) return;
+            _textBoxes[Box] = _boxBrush;
+            Box.LostFocus += _lostFocusHandler;
+            _attachedBox = Box;
+        }
+
+        private void DetachBox()
+        {
+            if (_attachedBox == null) return;
+            _attachedBox.LostFocus -= _lostFocusHandler;
+            _textBoxes.Remove(_attachedBox);
+            _attachedBox = null;
+        }
+
         public TextBox Box
         {
             get { return (TextBox)GetValue(BoxProperty); }
@@ -51,9 +77,11 @@ namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
         private static void BoxChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             LoginValidator l_LoginValidator = (LoginValidator)d;
+            l_LoginValidator.DetachBox();
+            l_LoginValidator._boxBrush = l_LoginValidator.Box.BorderBrush;
             _textBoxes[l_LoginValidator.Box] = l_LoginValidator.Box.BorderBrush;
 
-            l_LoginValidator.Box.LostFocus += (obj, evt) =>
+            l_LoginValidator._lostFocusHandler = (obj, evt) =>
             {
                 // Start from the stored brush so that a valid login clears any earlier red border.
                 Brush l_brush = _textBoxes[l_LoginValidator.Box];
@@ -79,6 +107,8 @@ namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
                     l_LoginValidator.Box.BorderBrush = l_brush;
                 }
             };
+            l_LoginValidator.Box.LostFocus += l_LoginValidator._lostFocusHandler;
+            l_LoginValidator._attachedBox = l_LoginValidator.Box;
         }
     }
 }
