@@ -30,9 +30,8 @@ namespace TORBETOR.IPDirector.View.ViewSmallSetupConfigurator
                     {
                         // Units with a positive ID are kept only when their backup path is valid;
                         // units with a negative ID are always kept; ID 0 is dropped. A null unit
-                        // reaches unit.ID on the right side of the OR and throws, which the catch
-                        // logs, ending the list early.
-                        if ((unit != null && unit.ID != 0 && unit.ID > 0 && unit.IsXMLUnitBackupPathValid()) || unit.ID < 0) { returnUnits.Add(unit); }
+                        // is skipped.
+                        if (unit != null && ((unit.ID != 0 && unit.ID > 0 && unit.IsXMLUnitBackupPathValid()) || unit.ID < 0)) { returnUnits.Add(unit); }
                     }
                 }
             }
