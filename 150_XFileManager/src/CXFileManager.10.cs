@@ -852,9 +852,9 @@ namespace XFileManager
 
                     CLog.Log.AddLog(m_LogType, "File '" + TheSenddata.Directory + @"\" + FileName + "' sent");
 
-                    // The history entry here is built with the "Jobs_Incoming\" path, while the
-                    // file itself was saved directly under Directory.
-                    JobHistory.ArchiveXMLFile(TheSenddata.Directory + "Jobs_Incoming\\" + FileName, JobHistory.BackupDirectoryType.XFILE, operationType.IP_CLIP_SENT_TO_TARGET, JobHistoryStatus.IP_CLIP_ARCHIVE_PENDING, true, "Send xmlFile " + FileName, TheSenddata.TaskID, TheSenddata.doc);
+                    // The history entry here is built with the same path under Directory where
+                    // the file itself was saved.
+                    JobHistory.ArchiveXMLFile(TheSenddata.Directory + @"\" + FileName, JobHistory.BackupDirectoryType.XFILE, operationType.IP_CLIP_SENT_TO_TARGET, JobHistoryStatus.IP_CLIP_ARCHIVE_PENDING, true, "Send xmlFile " + FileName, TheSenddata.TaskID, TheSenddata.doc);
                 }
             }
             catch (Exception Ex)
@@ -877,14 +877,16 @@ namespace XFileManager
             return new CBackupUnit[0];
         }
 
+        private bool m_BackupUnitsOrderByType;
+
         public CBackupUnit[] GetBackupUnits(bool _OrderByType)
         {
             lock( m_BackupUnitsLockObj )
             {
-                // The target list is cached after the first load, and the cache is never cleared
-                // here. A later call with a different _OrderByType still returns the first
-                // ordering, and the user clause applies as it was at load time.
-                if( m_BackupUnits == null )
+                // The target list is cached after a successful load, together with its ordering.
+                // A call with a different _OrderByType reloads it, and the user clause applies as
+                // it was at load time.
+                if( m_BackupUnits == null || m_BackupUnitsOrderByType != _OrderByType )
                 {
                     lock( m_IpRemoteDb )
                     {
@@ -921,11 +923,12 @@ namespace XFileManager
                                 }
                                 Reader.Close();
                                 Reader = null;
+                                m_BackupUnits = TargetLst.ToArray();
+                                m_BackupUnitsOrderByType = _OrderByType;
+                                return m_BackupUnits;
                             }
-                            // When the select does not return OK, an empty array is cached, and
-                            // later calls keep returning it.
-                            m_BackupUnits = TargetLst.ToArray();
-                            return m_BackupUnits;
+                            // When the select does not return OK, the empty result is not cached.
+                            return TargetLst.ToArray();
                         }
                         catch (Exception Ex)
                         {
