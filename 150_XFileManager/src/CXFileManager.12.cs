@@ -506,7 +506,7 @@ namespace XFileManager
                                     string destFile;
                                     // Ganged player grabs need one file per angle. "shot.jpg" for
                                     // camera B becomes "shot - CAMB.jpg" when LsmID is 0. A
-                                    // non-zero LsmID 3 gives "shot - 3B" with no extension. A name
+                                    // non-zero LsmID 3 gives "shot - 3B.jpg". A name
                                     // without .jpg/.jpeg is used unchanged, so all angles write
                                     // the same file.
                                     if (_GrabOnAllGangedClips && clip.HasLinkedClip)
@@ -532,7 +532,7 @@ namespace XFileManager
                                             if (clip.LSMID == 0)
                                                 destFile = destFile + " - CAM"+ clip.Camera + s2;
                                             else
-                                                destFile = destFile + " - " + clip.LSMID.ToString() + clip.Camera.ToString();
+                                                destFile = destFile + " - " + clip.LSMID.ToString() + clip.Camera.ToString() + s2;
                                         }
                                     }
                                     else
