@@ -375,11 +375,10 @@ namespace XFileManager
 
                             XmlTag = XmlDoc.CreateElement("Job_Src_TC_System");
 
-                            // This switch reads TimeCodeTod.Value without the IsNull check used
-                            // above, so it relies on every log having a timecode. NTSC gives "3",
+                            // A log without a timecode is treated as NTSC. NTSC gives "3",
                             // NTSC drop frame gives "5", PAL gives "4", and any other format gives
                             // "3".
-                            switch (pair.Key.TimeCodeTod.Value.VideoFormat)
+                            switch (pair.Key.TimeCodeTod.IsNull ? LSM_Video.NTSC : pair.Key.TimeCodeTod.Value.VideoFormat)
                             {
                                 case LSM_Video.NTSC:
                                     {
