@@ -618,6 +618,7 @@ namespace XFileManager
                 int iDirectoryId = _DirectoryID;
                 List<int> chosenAssetId = new List<int>();
                 bool bYesToMessage = false;
+                bool bAnyConfirmed = false;
 
                 Directory destDir = SdtiNetworkClient.Instance.DirectoryTree.Find(iDirectoryId);// use to find nas dir
                 if (destDir != null)
@@ -703,11 +704,12 @@ namespace XFileManager
                             else
                             {
                                 chosenAssetId.Add(choosenAssetItemID);
+                                bAnyConfirmed |= bYesToMessage;
                             }
                         }
                     }
                     if (chosenAssetId != null && chosenAssetId.Count > 0)
-                        CopyAssetItemToDirectory(iDirectoryId, _Parent, null, null, _ForcedAssetItemIDs, bYesToMessage, chosenAssetId.ToArray());
+                        CopyAssetItemToDirectory(iDirectoryId, _Parent, null, null, _ForcedAssetItemIDs, bAnyConfirmed, chosenAssetId.ToArray());
                 }
                 else
                     CErrorManager.ErrorManager.AddError(null, "XFILEMANAGER_ERROR_INTERNALERROR");
