@@ -26,7 +26,7 @@ namespace XFileManager
 				}
 
 				// The bank is always 255 on this path, so only the page comes from configuration.
-				RestoreAsset(_DestinationSerialNum, destinationPage, (System.Byte)255, _tcIn, _tcOut, _RestoreAssetMode, _UserID, _allSelectedAsset, _AssetIDs);
+				RestoreAsset(_DestinationSerialNum, destinationPage, (System.Byte)255, _tcIn, _tcOut, _RestoreAssetMode, _restoreInAnotherAsset, _UserID, _allSelectedAsset, _AssetIDs);
 			}
 			catch (System.Exception exception)
 			{
@@ -257,6 +257,7 @@ public void RestoreAsset(System.Int32 _DestinationSerialNum, System.Byte _Destin
 				for (System.Int32 i = 0; i < _AssetIDs.Length; i++)
 				{
 					System.Int32 l_AssetID = _AssetIDs[i];
+					l_idListSelectedAssetItemIds.Clear();
 
 					// contient l'asset principal avec les assets liés
 					System.Collections.Generic.List<System.Int32> l_idList = new System.Collections.Generic.List<System.Int32>();
