@@ -122,7 +122,7 @@ namespace XFileManager
 						TargetHistoryJob oRunningTargetHistoryJob = new TargetHistoryJob();
 						List<TargetHistoryJob> oTargetHistoryJobList = null;
 						string strQuery = "SELECT * FROM TargetHistoryJob " +
-							"WHERE ElementID=@1 AND TargetType=@2 AND TransfertType=@3 AND DestinationSerialNum=@4 AND ( Status IN (@5,@6,@7) )";
+							"WHERE ElementID=@1 AND TargetType=@2 AND TransfertType=@3 AND DestinationSerialNum=@4 AND ( Status IN (@5,@6,@7,@8) )";
 
 						if (oRunningTargetHistoryJob.SelectFromDB<TargetHistoryJob>(strQuery,
 												new object[] { oAssetItemXT.ID.Value, 
@@ -333,7 +333,10 @@ namespace XFileManager
 					// Insert job history into DB.
 					//----------------------------
 					if (!oTargetHistoryJob.InsertInDB(m_IpRemoteDb))
+					{
 						CLog.Log.AddError(m_LogType, "CXFileManager --- Archive --- Failed to insert into XFileJobHistory");
+						continue;
+					}
 					else
 					{
 						// notify all synchrodb
@@ -442,7 +445,7 @@ namespace XFileManager
 						}
 						else
 						{
-							n = "123456789".Substring(oArchiveThreadparameters.DestinationLsmID.Page - 1);
+							n = "1234567890".Substring(oArchiveThreadparameters.DestinationLsmID.Page - 1, 1);
 						}
 
 						XmlElement XMLJobDestPage = oXMLMessage.CreateElement("Job_Dest_Page");
@@ -474,7 +477,7 @@ namespace XFileManager
 								}
 								else
 								{
-									n = "123456789".Substring(byPage - 1);
+									n = "1234567890".Substring(byPage - 1, 1);
 								}
 
 								XmlElement XMLJobDestPage = oXMLMessage.CreateElement("Job_Dest_Page");
