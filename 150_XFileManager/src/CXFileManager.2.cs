@@ -288,12 +288,13 @@ namespace XFileManager
 							pXFileJobHistory.UserID.Value = UserManager.CUserManager.UserManager.GetUserID(_assetItem.Owner);
 							pXFileJobHistory.Status.Value = RenlaNix.CIPRemoteConstants.TargetJobHistoryStatus.SHEDULED;
 
-							// A failed history insert is only logged and the XML is still queued;
-							// in that case Job_Id and the queue entry carry whatever ID the
-							// unsaved history object holds.
+							// A failed history insert is logged and stops the job before any
+							// XML is queued or the clip status is changed.
 							if (pXFileJobHistory.InsertInDB(true) == false)
 							{
 									Log.CLog.Log.AddError(m_LogType, "CXFileManager --- Archive --- Failed to insert into XFileJobHistory");
+									_ErrorCode = "XFILEMANAGER_ERROR_INTERNALERROR";
+									return TorvoLinReturnCode.General.Default.NOT_OK;
 							}
 							else
 							{
