@@ -425,10 +425,9 @@ namespace XFileManager
                     // right and the delete right on each distinct master asset item are required.
                     if (CUserManager.UserManager.CanIDeleteFile())
                     {
-                        // GetMasterAssetItem returns null when there is no single master, so
-                        // dereferencing ID here throws. The outer catch then logs it and no delete
-                        // job is sent.
-                        if (CUserManager.UserManager.CanI(ASSET_ITEM.DELETE, _MediaItemIDs.Select((int mi) => { return GetMasterAssetItem(mi).ID.Value; }).Distinct().ToArray()))
+                        // GetMasterAssetItem returns null when there is no single master; such
+                        // media items add no asset item to the right check.
+                        if (CUserManager.UserManager.CanI(ASSET_ITEM.DELETE, _MediaItemIDs.Select((int mi) => { return GetMasterAssetItem(mi); }).Where((AssetItem ai) => ai != null).Select((AssetItem ai) => ai.ID.Value).Distinct().ToArray()))
                         {
                             UInt32 JobID;
                             m_AVSP.IpClientFileCommand.DeleteFiles(m_AVSP.MyMachineID, (byte)RenlaNix.CIPRemoteConstants.XFileZone.eFROM_CONTAINER_ZONE, _MediaItemIDs, CUserManager.UserManager.UserID, out JobID);
