@@ -428,7 +428,7 @@ namespace XFileManager
         {
             try
             {
-                ArchiveAssetItem(_BackupUnitID, UserID, _Parent, null, null, _FindByAsset, _AssetItemIDs);
+                ArchiveAssetItem(_BackupUnitID, UserID, _Parent, null, null, _FindByAsset, _silentMode, _AssetItemIDs);
             }
             catch (Exception e)
             {
@@ -629,9 +629,9 @@ namespace XFileManager
 
         public void Archive(int _BackupUnitID, int _UserID, Control _Parent, TimeCode _tcIn, TimeCode _tcOut, int[] _AssetIDs, int[] _ForcedAssetItemIDs)
         {
-            // This overload passes null for the forced items and false for silent mode, whatever
-            // _ForcedAssetItemIDs holds.
-            Archive(_BackupUnitID, _UserID, _Parent, _tcIn, _tcOut, false, _AssetIDs, null);
+            // This overload passes false for silent mode and forwards _ForcedAssetItemIDs as
+            // given.
+            Archive(_BackupUnitID, _UserID, _Parent, _tcIn, _tcOut, false, _AssetIDs, _ForcedAssetItemIDs);
         }
 
         public void Archive(int _BackupUnitID, int UserID, Control _Parent, TimeCode _tcIn, TimeCode _tcOut, bool _silentMode, int[] _AssetIDs, int[] _ForcedAssetItemIDs)
