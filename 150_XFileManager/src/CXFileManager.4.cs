@@ -545,7 +545,7 @@ namespace XFileManager
                         // A HIRES item on an APOLLON device is refused with
                         // CANNOTSENDPUBLISHEDCLIP, while a LORES request always goes through this
                         // branch whatever the device.
-                        if (_mode == Mode.LORES || device.TypeMachine.IsNull || device.TypeMachine.Value != CIPRemoteConstants.TypeMachine.APOLLON)
+                        if (_mode == Mode.LORES || device == null || device.TypeMachine.IsNull || device.TypeMachine.Value != CIPRemoteConstants.TypeMachine.APOLLON)
                         {
                             XMLUnit xmlUnit = GetXMLUnit((_mode == Mode.HIRES) ? _Target.XMLUnitID.Value : _Target.XMLUnitLoResID.Value, assetItem, device);
                             if (xmlUnit != null)
