@@ -158,6 +158,7 @@ namespace XFileManager
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                oJob = null;
             }
 
             return oJob;
@@ -257,6 +258,7 @@ namespace XFileManager
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                oJob = null;
             }
 
             return oJob;
