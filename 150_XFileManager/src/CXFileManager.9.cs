@@ -384,6 +384,7 @@ namespace XFileManager
                                 // Return value is ignored; the call is kept just before the
                                 // history job is created.
                                 StatusPollingClient.GetSDTIDateTime();
+                                cHistoryJob = null;
                                 // Status is checked again because the connection can drop during
                                 // the loop; with no history job the item produces no queued job.
                                 if (m_IpRemoteDb.Status == 1)
@@ -931,7 +932,11 @@ namespace XFileManager
                                     // A non-blank XMLPath overrides the target directory for the
                                     // write and for every later item in this run.
                                     if (!cTarget.XMLPath.IsNull && cTarget.XMLPath.Value.Trim() != "")
+                                    {
                                         _sDirectory = cTarget.XMLPath.Value;
+                                        if (!_sDirectory.EndsWith("\\") && !_sDirectory.EndsWith("/"))
+                                            _sDirectory = _sDirectory + (_sDirectory.ToLower().StartsWith("ftp://") ? "/" : "\\");
+                                    }
                                     // Never overwrites: adds the first free three-digit index.
                                     // Example: if "a.edl.xml" exists, it tries "a (000).edl.xml",
                                     // then "a (001).edl.xml", and so on.
@@ -954,6 +959,10 @@ namespace XFileManager
                                     sFileName = sFileName.Replace(".edl.xml", "-" + string.Format("{0:D2}", cNow.Day) + string.Format("{0:D2}", cNow.Month) + string.Format("{0:D4}", cNow.Year) + "_" + string.Format("{0:D2}", cNow.Hour) + string.Format("{0:D2}", cNow.Minute) + string.Format("{0:D2}", cNow.Second)
                                         + cNow.Ticks + ".edl.xml");
                                     JobHistory.ArchiveXMLFile(_sDirectory + sFileName, JobHistory.BackupDirectoryType.Out, CIPRemoteConstants.operationType.autoPostEndToVclip, CIPRemoteConstants.JobHistoryStatus.OK, true, "Send xmlFile " + sFileName, 0, xmlEDL);
+                                    // Without a history job (already queued, or not created) there
+                                    // is no row to update; the next item is sent.
+                                    if (cHistoryJob == null)
+                                        continue;
                                     // Setting WasChanged on the ID makes the save that follows
                                     // update the existing row rather than insert a new one.
                                     cHistoryJob.ID.WasChanged = true;
