@@ -468,26 +468,27 @@ namespace XFileManager
                                                     int userID = CUserManager.UserManager.GetUserID(itm.Owner.Value);
 
                                                     // A confirmed restore of an online clip always uses
-                                                    // the item's stored In and Out, replacing the
-                                                    // caller's values for this item and, as _tcIn and
-                                                    // _tcOut are reused, for the items that follow.
+                                                    // the item's stored In and Out for this item only;
+                                                    // the caller's values stay for the items that follow.
+                                                    TimeCode itemTcIn;
+                                                    TimeCode itemTcOut;
                                                     if (itm.Asset.PrimaryType.Value == CIPRemoteConstants.TC_PRIMARY.TC)
                                                     {
-                                                        _tcIn = itm.AssetItemTodTCIn.Value;
-                                                        _tcOut = itm.AssetItemTodTCOut.Value;
+                                                        itemTcIn = itm.AssetItemTodTCIn.Value;
+                                                        itemTcOut = itm.AssetItemTodTCOut.Value;
                                                     }
                                                     else
                                                     {
-                                                        _tcIn = itm.AssetItemUserTCIn.Value;
-                                                        _tcOut = itm.AssetItemUserTCOut.Value;
+                                                        itemTcIn = itm.AssetItemUserTCIn.Value;
+                                                        itemTcOut = itm.AssetItemUserTCOut.Value;
                                                     }
 
                                                     if (clipAlreadyOnLsmAtSameSource)
                                                         ShortRestore(itm.AssetID.Value, itm.ID.Value, _DestinationSerialNum, _DestinationPage,
-                                                            _tcIn, _tcOut, lsmFilter, -1, userID, String.Empty, true);
+                                                            itemTcIn, itemTcOut, lsmFilter, -1, userID, String.Empty, true);
                                                     else
                                                         ShortRestore(itm.AssetID.Value, itm.ID.Value, _DestinationSerialNum, _DestinationPage,
-                                                            _tcIn, _tcOut, lsmFilter, -1, userID, itm.VarID.Value, true);
+                                                            itemTcIn, itemTcOut, lsmFilter, -1, userID, itm.VarID.Value, true);
                                                 }
                                             }
                                             else
