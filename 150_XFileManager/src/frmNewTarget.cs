@@ -160,6 +160,7 @@ namespace XFileManager
       this.tbXMLMetadataFilePath.Name = "tbXMLMetadataFilePath";
       this.tbXMLMetadataFilePath.Size = new System.Drawing.Size(160, 20);
       this.tbXMLMetadataFilePath.TabIndex = 33;
+      this.tbXMLMetadataFilePath.TextChanged += new System.EventHandler(this.tbBackupDestinationDirectory_TextChanged);
       this.toolTip1.SetToolTip(this.tbXMLMetadataFilePath, "Path of the xml metadata file. Leave empty to put the xml metadata file in the sa" +
         "me directory as the A/V file.");
       // 
@@ -558,8 +559,7 @@ namespace XFileManager
 
     /// <summary>
     /// Enables OK only when the name, backup directory, optional metadata path and XML unit all
-    /// pass. It is called from the name and directory TextChanged handlers only, so editing the
-    /// metadata path alone does not re-check it.
+    /// pass. It is called from the name, directory and metadata path TextChanged handlers.
     /// </summary>
     private void ValidateForm()
     {
@@ -706,7 +706,7 @@ namespace XFileManager
           if (m_IpRemoteDb.Status == 1)
           {
             // Vérifier que le nom du groupe n'existe pas déjà
-            string sSQL = @"SELECT count(0) FROM Target WHERE Name LIKE @1 AND " + UserManager.CUserManager.UserManager.AllTypeTargetClause;
+            string sSQL = @"SELECT count(0) FROM Target WHERE Name = @1 AND " + UserManager.CUserManager.UserManager.AllTypeTargetClause;
 
             // Only the count query's OK result leads on. If it fails or returns null, nothing is
             // inserted and the dialog stays open without a message.
@@ -719,8 +719,7 @@ namespace XFileManager
                   oObject != System.DBNull.Value)
               {
                 // A count above zero means the name is already used, so OK stays disabled until
-                // the name is edited again. LIKE is used for the match, so wildcard characters in
-                // the typed name also match other names.
+                // the name is edited again.
                 if ((int)oObject > 0)
                 {
                   //Ce nom est déjà utilisé
@@ -812,6 +811,7 @@ namespace XFileManager
                     CLog.Log.AddError(m_LogType, @"frmNewTarget --- bOK_Click() --- Failed to add BackupUnit --- " +
                                       sSQL + " --- " + (byte)cbFileFormat.SelectedIndex +
                                       " --- " + cbXFiles.SelectedItem + " --- " + sDirectory + " --- " + (byte)0);
+                    return;
                   }
                   else
                   {
@@ -826,10 +826,12 @@ namespace XFileManager
                                             true) != (int)TorvoLinReturnCode.General.Default.OK)
                     {
                       CLog.Log.AddError(m_LogType, @"frmNewTarget --- bOK_Click() --- Failed to add BackupUnitAccess");
+                      m_IpRemoteDb.SetParameter("TargetChanged", (true).ToString());
+                      return;
                     }
 
                     // TargetChanged is only set when the Target row was inserted, even if the
-                    // access row failed. The dialog still closes with OK either way.
+                    // access row failed. The dialog closes with OK only when both rows were inserted.
                     m_IpRemoteDb.SetParameter("TargetChanged", (true).ToString());
                   }
 
