@@ -417,8 +417,7 @@ namespace XFileManager
                         {
                             if (this.pnlClipLimit.Visible)
                             {
-                                UpdateClipsCreated();
-                                UpdateClipDurationLimit();
+                                this.doDelegateRefresh();
                             }
                         }
                         break;
@@ -429,8 +428,7 @@ namespace XFileManager
                         {
                             if (this.pnlClipLimit.Visible)
                             {
-                                UpdateClipsCreated();
-                                UpdateClipDurationLimit();
+                                this.doDelegateRefresh();
                             }
                         }
                         break;
@@ -573,9 +571,9 @@ namespace XFileManager
                     this.ipdComboBox1.DisplayMember = "Value";
                     this.ipdComboBox1.ValueMember = "Key";
 
-                    // The combo is bound to its own item list, so DisplayMember "Value" shows the
+                    // The combo is bound to a copy of its item list, so DisplayMember "Value" shows the
                     // localized text and ValueMember "Key" returns the enum.
-                    this.ipdComboBox1.DataSource = this.ipdComboBox1.Items;
+                    this.ipdComboBox1.DataSource = new ArrayList(this.ipdComboBox1.Items);
                 }
 
                 if (this.pnlClipLimit.Visible)
