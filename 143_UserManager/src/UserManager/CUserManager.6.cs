@@ -1108,8 +1108,8 @@ namespace UserManager
         /// <returns>Result code of the creation</returns>
         public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode CreateNewUser(ref int UserID, Users _User, int[] _ListUserProfileID)
         {
-            // OK is the starting value: if an exception is caught below, the method still returns
-            // OK with UserID unchanged.
+            // OK is the starting value: if an exception is caught below, the method returns NOT_OK
+            // with UserID unchanged.
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode retCode = TorvoLinReturnCode.General.Default.OK;
 
             CUser _NewUser = null;
@@ -1150,7 +1150,7 @@ namespace UserManager
                         }
 
                         // Each .Value read throws if that field is unset, which aborts the
-                        // creation and leaves the result OK.
+                        // creation with NOT_OK.
                         _NewUser.Login = _User.Login.Value;
                         _NewUser.IsAdmin = _User.IsAdmin.Value;
                         _NewUser.OfficePhone = _User.OfficePhone.Value;
@@ -1191,6 +1191,7 @@ namespace UserManager
             catch (Exception _ex)
             {
                 Log.CLog.Log.AddException(m_LogType, _ex);
+                retCode = TorvoLinReturnCode.General.Default.NOT_OK;
             }
             finally
             {
