@@ -841,12 +841,12 @@ namespace XFileManager
 
         public void RestoreAsset(int _DestinationSerialNum, TimeCode _tcIn, TimeCode _tcOut, bool _restoreInAnotherAsset, List<int> _allSelectedAsset, params int[] _AssetIDs)
         {
-            RestoreAsset(_DestinationSerialNum, _tcIn, _tcOut, IPRC.RestoreAssetMode.Alone, -1, _allSelectedAsset, _AssetIDs);
+            RestoreAsset(_DestinationSerialNum, _tcIn, _tcOut, IPRC.RestoreAssetMode.Alone, _restoreInAnotherAsset, -1, _allSelectedAsset, _AssetIDs);
         }
 
         public void RestoreAsset(int _DestinationSerialNum, TimeCode _tcIn, TimeCode _tcOut, bool _restoreInAnotherAsset, params int[] _AssetIDs)
         {
-            RestoreAsset(_DestinationSerialNum, _tcIn, _tcOut, IPRC.RestoreAssetMode.Alone, -1, _AssetIDs);
+            RestoreAsset(_DestinationSerialNum, _tcIn, _tcOut, IPRC.RestoreAssetMode.Alone, _restoreInAnotherAsset, -1, _AssetIDs);
         }
 
         public void RestoreAsset(int _DestinationSerialNum, TimeCode _tcIn, TimeCode _tcOut, IPRC.RestoreAssetMode _RestoreAssetMode, int _UserID, List<int> _allSelectedAsset, params int[] _AssetIDs)
@@ -861,7 +861,7 @@ namespace XFileManager
 
         public void RestoreAsset(int _DestinationSerialNum, TimeCode _tcIn, TimeCode _tcOut, IPRC.RestoreAssetMode _RestoreAssetMode, bool _restoreInAnotherAsset, int _UserID, params int[] _AssetIDs)
         {
-            RestoreAsset(_DestinationSerialNum, _tcIn, _tcOut, _RestoreAssetMode, _UserID, null, _AssetIDs);
+            RestoreAsset(_DestinationSerialNum, _tcIn, _tcOut, _RestoreAssetMode, _restoreInAnotherAsset, _UserID, null, _AssetIDs);
         }
         #endregion RestoreAsset
 
