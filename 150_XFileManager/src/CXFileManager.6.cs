@@ -27,9 +27,8 @@ namespace XFileManager
 
                 // XT DEST PAGE
                 String XTDestPage = "";
-                // Only the suffix of this string from the chosen page onward is sent. The string's
-                // length caps the usable page value at 10.
-                String allXTPage = "123456789";
+                // One digit of this string is sent for the chosen page; page 10 is sent as "0".
+                String allXTPage = "1234567890";
                 if (_Target.XT_Dest_Page.IsNull == false)
                 {
                     if (_Target.XT_Dest_Page.Value == 0)
@@ -39,10 +38,8 @@ namespace XFileManager
                     }
                     else
                     {
-                        // The page value picks a suffix of "123456789" rather than a single digit.
-                        // For example, 3 gives "3456789" and 1 gives all nine pages. A value of 10
-                        // gives an empty string, and then Job_Dest_Page is not written.
-                        XTDestPage = allXTPage.Substring(_Target.XT_Dest_Page.Value - 1);
+                        // The page value picks a single digit, for example 3 gives "3".
+                        XTDestPage = allXTPage.Substring(_Target.XT_Dest_Page.Value - 1, 1);
                     }
                 }
 
