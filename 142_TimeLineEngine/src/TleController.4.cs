@@ -780,9 +780,9 @@ namespace TimeLine_Engine
 
                         foreach (TleTagSelection tleTS in _list)
                         {
-                            // Looks for the tag with the smallest offset. Tags without an offset
-                            // are ignored, and the selection is moved to that tag's position.
-                            if (tleTS.tag != null && tleTS.tag.Offset != null && tleTS.tag.Offset.Value < min)
+                            // Looks for the tag with the smallest offset. Tags without a block or
+                            // an offset are ignored, and the selection is moved to that tag's position.
+                            if (tleTS.block != null && tleTS.tag != null && tleTS.tag.Offset != null && tleTS.tag.Offset.Value < min)
                             {
                                 min = tleTS.tag.Offset.Value;
                                 first = tleTS;
