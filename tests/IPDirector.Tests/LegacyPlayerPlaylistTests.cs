@@ -1,8 +1,15 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
 using BatchCommand;
 using CodecManager;
 using Command = CommandQueuing.Command;
 using CommandQueue = CommandQueuing.CommandQueue;
+using DShowNET;
 using IpdDataObject;
 using RollControler;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
@@ -171,6 +178,129 @@ namespace IPDirector.Tests
                 Assert.Equal("", panel.VideoDeviceMoniker);
                 Assert.Equal(RenlaNix.CIPRemoteConstants.VideoDisplayMode.STOP, panel.VideoDisplayMode);
             }
+        }
+
+        private static readonly string s_ConfigFile = Path.Combine(Application.StartupPath, "ChannelManagement.config");
+
+        // 144's video panels write their settings beside the program: the cases put the file back as it was.
+        private static void KeepingTheSettingsFile(Action _Case)
+        {
+            byte[] saved = File.Exists(s_ConfigFile) ? File.ReadAllBytes(s_ConfigFile) : null;
+            try
+            {
+                _Case();
+            }
+            finally
+            {
+                if (saved != null)
+                    File.WriteAllBytes(s_ConfigFile, saved);
+                else if (File.Exists(s_ConfigFile))
+                    File.Delete(s_ConfigFile);
+            }
+        }
+
+        private static VideoPanel.CVideoItem Device(string _Name)
+        {
+            return new VideoPanel.CVideoItem(new Filter("@device:test:" + _Name, _Name));
+        }
+
+        // 144: the AJA audio dialog preset with a saved audio input no longer listed: Ok does not end it with OK (no
+        // audio input, and the NTSC chosen lost).
+        [Fact]
+        public void AJAAudioSelect_OkWithAnUnlistedSavedInputDoesNotReturnOk()
+        {
+            ArrayList inputs = new ArrayList { new Filter("@aja:in", "AJA Audio In") };
+            ArrayList records = new ArrayList { new Filter("@aja:rec", "AJA Audio Record") };
+            using (VideoPanel.AJAAudioSelect dialog = new VideoPanel.AJAAudioSelect(inputs, records))
+            {
+                dialog.selectCombos(new VideoPanel.VideoDisplaySettings("NTSC - 29.97", "AJA Audio In 2", "AJA Audio Record", "@aja"));
+                ((LorviDor.IpdButton)typeof(VideoPanel.AJAAudioSelect).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+
+                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+            }
+        }
+
+        // 144: a capture device without audio (video only) that is stopped keeps its settings in the file.
+        [Fact]
+        public void VideoPanel_StoppedVideoOnlyDeviceSavesItsSettings()
+        {
+            KeepingTheSettingsFile(() =>
+            {
+                using (VideoPanel.VideoPanel panel = new VideoPanel.VideoPanel())
+                {
+                    panel.m_VideoDisplayManager.StartVideo(Device("Camera"));
+                    Assert.Equal(RenlaNix.CIPRemoteConstants.VideoDisplayMode.CAPTURE_VIDEO_ONLY, panel.VideoDisplayMode);
+
+                    panel.m_VideoDisplayManager.StopVideo();
+
+                    XmlDocument doc = new XmlDocument();
+                    doc.Load(s_ConfigFile);
+                    Assert.NotNull(doc.SelectSingleNode("/Settings/VideoDisplaySettings[@VideoDisplayDeviceMoniker='@device:test:Camera']"));
+                }
+            });
+        }
+
+        // 144: a stopped capture device gives no more pictures.
+        [Fact]
+        public void VideoPanel_StoppedCaptureTakesNoPicture()
+        {
+            KeepingTheSettingsFile(() =>
+            {
+                using (VideoPanel.VideoPanel panel = new VideoPanel.VideoPanel())
+                {
+                    panel.m_VideoDisplayManager.StartVideo(Device("Camera"));
+                    Assert.NotNull(panel.TakePicture());
+
+                    panel.m_VideoDisplayManager.StopVideo();
+
+                    Assert.Null(panel.TakePicture());
+                }
+            });
+        }
+
+        // 144: the desktop going to sleep stops a playing capture, and its waking up starts it again.
+        [Fact]
+        public void VideoPanel_DesktopSleepStopsTheCaptureAndWakeUpRestartsIt()
+        {
+            KeepingTheSettingsFile(() =>
+            {
+                using (VideoPanel.VideoPanel panel = new VideoPanel.VideoPanel())
+                {
+                    VideoPanel.CVideoItem camera = Device("Camera");
+                    panel.m_VideoDisplayManager.StartVideo(camera);
+
+                    panel.DesktopSleep();
+                    Assert.Equal(RenlaNix.CIPRemoteConstants.VideoDisplayMode.STOP, panel.VideoDisplayMode);
+
+                    panel.DesktopWakeUp();
+                    Assert.Equal(RenlaNix.CIPRemoteConstants.VideoDisplayMode.CAPTURE_VIDEO_ONLY, panel.VideoDisplayMode);
+                    Assert.Same(camera, panel.m_VideoDisplayManager.CurrentVideoItem);
+                }
+            });
+        }
+
+        // 144: once the AJA audio was chosen, another AJA device with no saved settings starts (without audio, PAL).
+        [Fact]
+        public void VideoPanel_AnotherAjaDeviceWithoutSavedSettingsStarts()
+        {
+            FieldInfo ajaSettings = typeof(VideoPanel.VideoPanel).Assembly.GetType("VideoPanel.VideoDisplayManager").GetField("IsAjaSettings", BindingFlags.NonPublic | BindingFlags.Static);
+            KeepingTheSettingsFile(() =>
+            {
+                ajaSettings.SetValue(null, true);
+                try
+                {
+                    using (VideoPanel.VideoPanel panel = new VideoPanel.VideoPanel())
+                    {
+                        panel.m_VideoDisplayManager.StartVideo(Device("AJA Capture 2"));
+
+                        Assert.Equal(RenlaNix.CIPRemoteConstants.VideoDisplayMode.CAPTURE_AUDIO_VIDEO, panel.VideoDisplayMode);
+                    }
+                }
+                finally
+                {
+                    ajaSettings.SetValue(null, false);
+                }
+            });
         }
 
         // 129: an AB roll hands the next clip to the next player of the group and wraps back to the

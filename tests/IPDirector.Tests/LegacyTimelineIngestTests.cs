@@ -38,39 +38,69 @@ namespace IPDirector.Tests
         /// </summary>
         private static TleTimeLine NewTimeline(out IpEditTLEModel _engine)
         {
-            TleController.MinClipLength = Fields(20);
-            Timeline stored = StoredTimeline();
-            _engine = new IpEditTLEModel(null);
-            Assert.True(TleReturnFlagHelper.IsSuccess(_engine.LoadTimeLine(stored)));
+            _engine = Load(StoredTimeline());
             return _engine.TimeLine;
         }
 
         private static Timeline StoredTimeline()
         {
+            return Stored(new uint[] { 3000, 4000, 5000 });
+        }
+
+        /// <summary>A stored timeline: per track, clips end to end of the given lengths (in fields).</summary>
+        private static Timeline Stored(params uint[][] _tracks)
+        {
             Timeline stored = new Timeline();
             stored.VideoFormat.Value = Pal;
             stored.Tracks = new List<TimelineTrack>();
-            TimelineTrack storedTrack = new TimelineTrack();
-            storedTrack.Elems = new List<TimelineElem>();
-            uint irqIn = 0;
-            foreach (uint length in new uint[] { 3000, 4000, 5000 })
+            foreach (uint[] lengths in _tracks)
             {
-                TimelineElem elem = new TimelineElem();
-                elem.ClipLouthID.Value = "CLIP";
-                elem.ElemLabel.Value = "CLIP";
-                elem.ClipLimitIn.Value = Fields(0);
-                elem.ClipLimitOut.Value = Fields(20000);
-                elem.TCIn.Value = Fields(1000);
-                elem.TCOut.Value = Fields(1000 + length);
-                elem.IRQIn.Value = irqIn;
-                elem.SpeedN.Value = 100;
-                elem.SpeedD.Value = 100;
-                elem.VideoFormat.Value = Pal;
-                storedTrack.Elems.Add(elem);
-                irqIn += length;
+                TimelineTrack storedTrack = new TimelineTrack();
+                storedTrack.Elems = new List<TimelineElem>();
+                uint irqIn = 0;
+                foreach (uint length in lengths)
+                {
+                    TimelineElem elem = new TimelineElem();
+                    elem.ClipLouthID.Value = "CLIP";
+                    elem.ElemLabel.Value = "CLIP";
+                    elem.ClipLimitIn.Value = Fields(0);
+                    elem.ClipLimitOut.Value = Fields(20000);
+                    elem.TCIn.Value = Fields(1000);
+                    elem.TCOut.Value = Fields(1000 + length);
+                    elem.IRQIn.Value = irqIn;
+                    elem.SpeedN.Value = 100;
+                    elem.SpeedD.Value = 100;
+                    elem.VideoFormat.Value = Pal;
+                    storedTrack.Elems.Add(elem);
+                    irqIn += length;
+                }
+                stored.Tracks.Add(storedTrack);
             }
-            stored.Tracks.Add(storedTrack);
             return stored;
+        }
+
+        /// <summary>The stored timeline loaded into the program's model, as the engine's PerformTimeLineLoad loads it.</summary>
+        private static IpEditTLEModel Load(Timeline _stored)
+        {
+            TleController.MinClipLength = Fields(20);
+            IpEditTLEModel engine = new IpEditTLEModel(null);
+            Assert.True(TleReturnFlagHelper.IsSuccess(engine.LoadTimeLine(_stored)));
+            return engine;
+        }
+
+        /// <summary>The model joined to a controller whose timeline controller records the calls it gets.</summary>
+        private static TimeLineControllerCalls Controlled(IpEditTLEModel _engine)
+        {
+            IpEditTLEController controller = new IpEditTLEController(null, _engine);
+            _engine.SetController(controller);
+            TimeLineControllerCalls calls = new TimeLineControllerCalls();
+            controller.ITimeLineController = calls.Controller;
+            return calls;
+        }
+
+        private static uint[] Starts(TleTrack _track)
+        {
+            return _track.BlockList.Select(b => b.IRQIn.ToIRQWithDate()).ToArray();
         }
 
         /// <summary>
@@ -179,6 +209,162 @@ namespace IPDirector.Tests
             Assert.True(black.IsBlackClip);
             Assert.Equal(otherSecond.IRQDuration.ToIRQWithDate(), black.IRQDuration.ToIRQWithDate());
             Assert.Equal(otherThirdIn, otherThird.IRQIn.ToIRQWithDate());
+        }
+
+        // 142 TleModel.DeleteTags: a selection entry without a block (one already handled) among the tags to delete is
+        // skipped; the tag after it is still removed from its clip.
+        [Fact]
+        public void DeleteTags_AnEntryWithoutBlock_IsSkippedAndTheNextTagRemoved()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }));
+            TleBlock second = engine.TimeLine.TrackList[0].BlockList[1];
+            TimelineTag gpi = new TimelineTag(), handled = new TimelineTag();
+            gpi.Type.Value = (byte)TimeLineConstants.TagType.Gpi;
+            gpi.Offset.Value = 100;
+            handled.Type.Value = (byte)TimeLineConstants.TagType.Gpi;
+            second.Elem.TagsGPI = new List<TimelineTag> { gpi };
+
+            TleReturnFlag result = engine.DeleteTags(new[] { new TleTagSelection(handled, null), new TleTagSelection(gpi, second) }, false, false, false);
+
+            Assert.Equal(TleReturnFlag.Success, result);
+            Assert.Empty(second.Elem.TagsGPI);
+        }
+
+        // 142 TleModel.SetEffectOnBlock: applying a transition to clips at two cuts without sending commands (as a
+        // received transition update is applied) queues no command, not even a lone end of group.
+        [Fact]
+        public void SetEffectOnBlock_WithoutSendingCommands_QueuesNothing()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }));
+            TimeLineControllerCalls calls = Controlled(engine);
+            List<TleBlock> blocks = engine.TimeLine.TrackList[0].BlockList.Skip(1).ToList();
+
+            Assert.True(TleReturnFlagHelper.IsSuccess(engine.SetEffectOnBlock(blocks, null, false)));
+            Assert.Empty(calls.ArgsOf("AddCommand"));
+        }
+
+        // 142 TleModel.GetNearestTransition: the next cut from inside the first clip is the one between the first and
+        // the second clip, its right side the second clip at index 1.
+        [Fact]
+        public void NearestNextTransition_FromTheFirstClip_HasTheSecondClipOnItsRight()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }));
+            TleTrack track = engine.TimeLine.TrackList[0];
+
+            TleTransition next = engine.GetNearestTransition(Fields(1000), 0, NearestTransitionType.eNext, TleTransitionMode.TrimRollBoth, false);
+
+            Assert.Same(track.BlockList[0], next.BLeft);
+            Assert.Same(track.BlockList[1], next.BRight);
+            Assert.Equal(1, next.IndexRight);
+        }
+
+        // 142 TleModel overwrite: a clip overwritten at the start of the last clip, as long as it, takes its place
+        // whole.
+        [Fact]
+        public void Overwrite_CoveringTheLastClipExactly_ReplacesIt()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }));
+            Controlled(engine);
+            TleTrack track = engine.TimeLine.TrackList[0];
+            TleBlock last = track.BlockList[2];
+            TleBlock clip = new TleBlock((TimelineElem)last.Elem.Clone(), Pal, (TimeCode)last.IRQIn.Clone(), 0, (short)100, (ushort)100);
+
+            TleReturnFlag result = engine.InsertBlock(clip, 0, Fields(7000), TimeLineConstants.Modes.OVERWRITE, null, 0, null);
+
+            Assert.True(TleReturnFlagHelper.IsSuccess(result));
+            Assert.Equal(new uint[] { 0, 3000, 7000 }, Starts(track));
+            Assert.Same(clip, track.BlockList[2]);
+        }
+
+        // 142 TleModel.CutAtTC: a cut of the video track at a time past the end of the shorter audio track still cuts
+        // the video clip there.
+        [Fact]
+        public void Cut_PastTheEndOfAnotherTrack_CutsTheSelectedTrack()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }, new uint[] { 3000 }));
+            Controlled(engine);
+
+            TleReturnFlag result = engine.CutAtTC(Fields(10000), 1, false, false, TimeLineConstants.TagType.All, false);
+
+            Assert.True(TleReturnFlagHelper.IsSuccess(result));
+            Assert.Equal(new uint[] { 0, 3000, 7000, 10000 }, Starts(engine.TimeLine.TrackList[0]));
+        }
+
+        // 142 TleModel.GetNextTransition (the view's next edit): with the now-line past the end of the shorter audio
+        // track, the next edit is the next cut of the video track.
+        [Fact]
+        public void NextTransition_PastTheEndOfAnotherTrack_IsTheNextCutOfTheTrackThere()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }, new uint[] { 3000 }));
+
+            TimeCode next = engine.GetNextTransition(Fields(4000), false);
+
+            Assert.NotNull(next);
+            Assert.Equal(7000u, next.ToIRQWithDate());
+        }
+
+        // 142 TleModel.CheckTimeLine: clips end to end are valid; a gap between two clips is not.
+        [Fact]
+        public void CheckTimeLine_RefusesAGapBetweenClips()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }));
+            Assert.True(engine.CheckTimeLine());
+
+            TleBlock last = engine.TimeLine.TrackList[0].BlockList[2];
+            last.IRQIn = Fields(7100);
+
+            Assert.False(engine.CheckTimeLine());
+        }
+
+        // 142 TleModel.ResizeRightBlock: a right-edge trim of a clip whose source ends on an odd field, dragged onto
+        // that end, reaches the clip's last field.
+        [Fact]
+        public void ResizeRight_OntoTheClipsOddEnd_ReachesItsLastField()
+        {
+            Timeline stored = Stored(new uint[] { 3000, 4000 });
+            stored.Tracks[0].Elems[0].ClipLimitOut.Value = Fields(20001);
+            IpEditTLEModel engine = Load(stored);
+            Controlled(engine);
+            TleBlock clip = engine.TimeLine.TrackList[0].BlockList[0];
+            TimeLineObjects.Commands.TimeLineCommand cmd;
+            uint end = clip.TC2IRQ(clip.ClipLimitOut);
+
+            TleReturnFlag result = engine.ResizeRightBlock(clip, end, TimeLineConstants.Modes.OVERWRITE, out cmd, ExtendType.IN_OUT, false);
+
+            Assert.True(TleReturnFlagHelper.IsSuccess(result), result + " " + end);
+            Assert.Equal(clip.ClipLimitOut.ToIRQWithDate(), clip.TCOut.ToIRQWithDate());
+        }
+
+        // 142 TleModel.Roll: a roll that would leave the left clip under the minimum length fails and makes no
+        // command; a roll to a valid point moves the cut and makes its command.
+        [Fact]
+        public void Roll_LeavingTheLeftClipTooShort_Fails()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }));
+            Controlled(engine);
+            TleTrack track = engine.TimeLine.TrackList[0];
+            TimeLineObjects.Commands.RollCommand roll;
+
+            Assert.True(TleReturnFlagHelper.IsFailed(engine.Roll(track.BlockList[0], track.BlockList[1], 10, out roll, false)));
+            Assert.Null(roll);
+
+            Assert.True(TleReturnFlagHelper.IsSuccess(engine.Roll(track.BlockList[0], track.BlockList[1], 2000, out roll, false)));
+            Assert.NotNull(roll);
+            Assert.Equal(2000u, track.BlockList[1].IRQIn.ToIRQWithDate());
+        }
+
+        // 142 TleModel.DeleteBetweenMarks: a delete between the marks with a track mask that also names a track the
+        // timeline does not have deletes on the tracks it has (insert mode: the gap closes).
+        [Fact]
+        public void DeleteBetweenMarks_WithAMaskBeyondTheTracks_DeletesOnTheTracksThere()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }));
+            Controlled(engine);
+
+            TleReturnFlag result = engine.DeleteBetweenMarks(Fields(3000), Fields(7000), 0x3, TimeLineConstants.Modes.INSERT, false, false, false);
+
+            Assert.True(TleReturnFlagHelper.IsSuccess(result));
+            Assert.Equal(new uint[] { 0, 3000 }, Starts(engine.TimeLine.TrackList[0]));
         }
 
         // 139 (J24): a timeline saved in the database as an import saves one and read back as the timeline screen loads
@@ -770,6 +956,25 @@ namespace IPDirector.Tests
             Assert.IsType<TimeLineObjects.Commands.ReplaceCommand>(calls.ArgsOf("AddCommand")[0][0]);
         }
 
+        // 142 TleModel.Replace: a replace with a GPI out whose Mark OUT and Mark IN both lie after the last clip of
+        // track 0 (nothing there) still builds and sends the replace command.
+        [Fact]
+        public void Replace_WithGpiOutAndMarkInPastTheLastClip_SendsTheCommand()
+        {
+            IpEditTLEModel engine = Load(Stored(new uint[] { 3000, 4000, 5000 }));
+            TimeLineControllerCalls calls = Controlled(engine);
+            engine.TimeLine.MarkINTC = Fields(14000);
+            engine.TimeLine.MarkOUTTC = Fields(16000);
+            TleReplaceSettings settings = new TleReplaceSettings();
+            settings.GpiOut = new TleReplaceGPI(1);
+            settings.Preroll = Fields(100);
+            settings.PostRoll = Fields(100);
+            settings.Guardband = Fields(10);
+
+            Assert.Equal(TleReturnFlag.SUCCESS, engine.Replace(settings));
+            Assert.IsType<TimeLineObjects.Commands.ReplaceCommand>(Assert.Single(calls.ArgsOf("AddCommand"))[0]);
+        }
+
         // 138 (TleView.LoopAroundTransition): looping around the cut at the start of the first clip (its B-right block
         // starts at field 0, less than one second in) plays from field 0, not from a field wrapped past the end.
         [Fact]
@@ -793,6 +998,72 @@ namespace IPDirector.Tests
                 List<object[]> played = calls.ArgsOf("PreloadTimeLineAndPlay");
                 Assert.Single(played);
                 Assert.Equal(0u, (uint)played[0][0]);
+            }
+            finally
+            {
+                view.Dispose();
+            }
+        }
+
+        /// <summary>The view's engine with a timeline of two tracks of different lengths loaded (track 0: clips of 3000, 4000
+        /// and 5000 fields end to end; track 1: one clip of 3000 fields), both tracks active.</summary>
+        private static IpEditTLEController LoadTwoTracks(TleView _view)
+        {
+            TleController.MinClipLength = Fields(20);
+            Timeline stored = Stored(new uint[] { 3000, 4000, 5000 }, new uint[] { 3000 });
+            for (int i = 0; i < stored.Tracks.Count; i++)
+                stored.Tracks[i].TrackNumber.Value = (ushort)i;
+            IpEditTLEController engine = _view.Controller;
+            engine.ITimeLineController = new TimeLineControllerCalls().Controller;
+            engine.PerformTimeLineLoad(stored);
+            foreach (TleTrack track in engine.getTimeline().TrackList)
+                track.SetActive(true);
+            return engine;
+        }
+
+        // 142 TleController.PerformInsertAssetItem: a clip dropped on both tracks whose end falls past the end of the
+        // shorter track is refused as a whole; the longer track, edited first, is not left split with the clip in it.
+        [Fact]
+        public void InsertAssetItem_EndingPastTheShorterTrack_LeavesTheOtherTrackAsItWas()
+        {
+            TleView view = new TleView();
+            try
+            {
+                IpEditTLEController engine = LoadTwoTracks(view);
+                TleBlock first = engine.getTimeline().TrackList[0].BlockList[0];
+                TleBlock clip = new TleBlock(TleBlock.DuplicateElem(first.Elem), Pal, Fields(0), 0, (short)100, (ushort)100);
+                TleActionObject drop = new TleActionObject(clip);
+                drop.ActionTCList = new[] { Fields(1000) };
+                drop.TrackOffsetSource = 0x3;
+
+                Assert.False(engine.PerformInsertAssetItem(drop, 0x3, 65535, true, Guid.NewGuid().ToString()));
+
+                Assert.Equal(new uint[] { 0, 3000, 7000 }, Starts(engine.getTimeline().TrackList[0]));
+                Assert.Equal(new uint[] { 0 }, Starts(engine.getTimeline().TrackList[1]));
+            }
+            finally
+            {
+                view.Dispose();
+            }
+        }
+
+        // 142 TleController.PerformSetEffectOnBlock: an effect applied (as a macro applies one, without the dialog) at
+        // a cut of track 0 while track 1, also active, has already ended there is set on track 0's clip.
+        [Fact]
+        public void EffectAtACut_WhileAnotherActiveTrackHasEnded_IsSet()
+        {
+            TleView view = new TleView();
+            try
+            {
+                IpEditTLEController engine = LoadTwoTracks(view);
+                TleTransitionEffectParam mix = new TleTransitionEffectParam(new List<int> { 0, 1 }, TimeLineConstants.EffectPosition.CENTERED,
+                    (byte)TimeLineConstants.VideoEffect.MIX, Fields(50), null, null);
+
+                Assert.True(engine.PerformSetEffectOnBlock(true, Guid.NewGuid().ToString(), mix, Fields(7000)));
+
+                TleBlock third = engine.getTimeline().TrackList[0].BlockList[2];
+                Assert.NotNull(third.Effect);
+                Assert.Equal((byte)TimeLineConstants.VideoEffect.MIX, third.Effect.Type);
             }
             finally
             {

@@ -162,5 +162,71 @@ namespace IPDirector.Tests
                 main.Dispose();
             }
         }
+
+        // The transfer monitoring panel that IP Director's menu opens, for the administrator (who may view all
+        // transfers): its display type combo offers its two choices (own transfers, all transfers) after the panel
+        // takes the language again, and all transfers can be picked.
+        [Fact]
+        public void TransferMonitoringDisplayTypeKeepsItsChoicesWhenTheLanguageIsSetAgain()
+        {
+            ProgramRunner.RunInProgramDomain(DisplayTypeJob);
+        }
+
+        private static void DisplayTypeJob()
+        {
+            IpdConnection.IpdConnection connection = LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyTransferMonitoringTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            FrmIpDirector main = new FrmIpDirector(connection);
+            try
+            {
+                new Thread(ProgramRunner.LogInAsAdministrator) { IsBackground = true }.Start();
+                main.Show();
+                Assert.True(main.Visible && UserManager.CUserManager.UserSetting != null, "the administrator logs in");
+                main.OpenTransferMonitoring();
+                XFileManager.frmTransferMonitoring panel = main.MdiChildren.OfType<FormExtended>().Select(f => f.Panel).OfType<XFileManager.frmTransferMonitoring>().Single();
+                ComboBox displayType = panel.Controls.Find("ipdComboBox1", true).OfType<ComboBox>().Single();
+                Assert.True(displayType.Visible, "the administrator sees the display type");
+
+                panel.ChangeLanguage();
+
+                Assert.Equal(2, displayType.Items.Count);
+                displayType.SelectedIndex = 1;
+                Assert.Equal("AllTransfers", Convert.ToString(displayType.SelectedValue));
+            }
+            finally
+            {
+                main.Disconnect(true);
+                main.Dispose();
+            }
+        }
+
+        // J34: 150's backup units listed by name (074's send-to tree asks first) and then by type (015's Send To menu):
+        // the second list comes in the order it asks for, not in the first one's.
+        [Fact]
+        public void BackupUnitsListedByTypeAfterAListByName()
+        {
+            ProgramRunner.RunInProgramDomain(BackupUnitsOrderJob);
+        }
+
+        private static void BackupUnitsOrderJob()
+        {
+            LegacyLoggingScreenTests.ConnectAsTheProgram("LegacyTransferMonitoringTests");
+            UserManager.CUserManager.UserManager.ForceAdminConnection();
+            string name = "Order target " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                // an XML target (Type 5) named before a Clean Edit target (Type 1)
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, Directory) VALUES (@1, 5, '/tmp/')", name + " A");
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Target(Name, Type, Directory) VALUES (@1, 1, '/tmp/')", name + " B");
+                Func<bool, string[]> units = byType => XFileManager.CXFileManager.XFileManager.GetBackupUnits(byType)
+                    .Select(unit => unit.Name).Where(unitName => unitName.StartsWith(name)).ToArray();
+                Assert.Equal(new[] { name + " A", name + " B" }, units(false));
+                Assert.Equal(new[] { name + " B", name + " A" }, units(true));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Target WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
     }
 }

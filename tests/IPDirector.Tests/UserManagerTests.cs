@@ -39,6 +39,56 @@ namespace IPDirector.Tests
             Assert.False(manager.CanI(ASSET_ITEM.PUBLISH, train));
         }
 
+        // 143 AssetItemClause: a user holding no asset-item right and not ViewAllRec gets a filter that the database takes.
+        [Fact]
+        public void AssetItemFilterOfAUserWithoutAssetRightsIsValidSql()
+        {
+            ProgramRunner.RunInProgramDomain(AssetItemFilterJob);
+        }
+
+        private static void AssetItemFilterJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            object count = null;
+            Assert.True(db.Scalar(ref count, "SELECT COUNT(*) FROM AssetItem WHERE " + new CUser().AssetItemClause) == TorvoLinReturnCode.General.Default.OK);
+        }
+
+        // 143 CanI over several bins: a user who may delete only its own bins is refused the deletion of its bin with a bin of
+        // another user whose access row has no ownership flag (NULL).
+        [Fact]
+        public void BinOfAnotherUserWithANullOwnershipFlagIsNotTheUsers()
+        {
+            ProgramRunner.RunInProgramDomain(NullOwnershipFlagJob);
+        }
+
+        private static void NullOwnershipFlagJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            string name = "bins" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            CUser user = new CUser { ID = -1, Type = (byte)TorvoLinUserType.User, Login = name, Name = name };
+            user.Rights.SetCanDo(Elements.BIN, (byte)BIN.DELETE_BIN, RightLevel.User);
+            user.Save("pw", db);
+            object own = 0, other = 0, admin = null;
+            int rows;
+            try
+            {
+                db.Scalar(ref own, "INSERT INTO Bin (Type, Name, [Left], [Right], Level) VALUES (@1, @2, 0, 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (byte)RenlaNix.CIPRemoteConstants.BinType.Clip, name);
+                db.Scalar(ref other, "INSERT INTO Bin (Type, Name, [Left], [Right], Level) VALUES (@1, @2, 0, 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (byte)RenlaNix.CIPRemoteConstants.BinType.Clip, name + "b");
+                db.Scalar(ref admin, "SELECT ID FROM Users WHERE Login = @1", "admin");
+                db.Insert(out rows, "INSERT INTO BinAccess (BinID, UserID, IsProprio) VALUES (@1, @2, @3)", own, user.ID, true);
+                db.Insert(out rows, "INSERT INTO BinAccess (BinID, UserID) VALUES (@1, @2)", other, admin);
+
+                Assert.False(user.CanI(BIN.DELETE_BIN, db, (int)own, (int)other));
+            }
+            finally
+            {
+                db.Delete(out rows, "DELETE FROM BinAccess WHERE BinID IN (@1, @2)", own, other);
+                db.Delete(out rows, "DELETE FROM Bin WHERE ID IN (@1, @2)", own, other);
+                db.Delete(out rows, "DELETE FROM [Group] WHERE ID = @1", user.ID);
+                db.Delete(out rows, "DELETE FROM Users WHERE ID = @1", user.ID);
+            }
+        }
+
         // J08: "User Manager.exe" as its README line starts it, on the SQL Server stand-in: once the administrator has
         // logged in, User > New asks for the profiles, then the user's record; a login the database already holds is
         // refused, a new one is saved and listed.
@@ -426,6 +476,73 @@ namespace IPDirector.Tests
             }
         }
 
+        private const Settings.CSettingInfo.SettingsID c_Wrapping = Settings.CSettingInfo.SettingsID.GENERAL_GRID_AUTO_TEXTWRAPPING;
+
+        // The settings of the user logged in (read as the current user) give its own value of a per-user setting
+        // (grid text wrapping, off), not the default (on).
+        [Fact]
+        public void CurrentUsersSettingsGiveItsOwnValueOfAPerUserSetting()
+        {
+            ProgramRunner.RunInProgramDomain(CurrentUsersSettingsJob);
+        }
+
+        private static void CurrentUsersSettingsJob()
+        {
+            const int user = 7701;
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            try
+            {
+                Assert.True(new Configuration.UserSetting(db, user).UpdateUserSettingInDB(new Settings.BoolSetting(c_Wrapping, "", false, false), user));
+                CUserManager.UserManager.CurrentUser = new CUser { ID = user };
+                Configuration.UserSetting current = new Configuration.UserSetting(db, CUserType.Type_CurrentUser);
+                current.LoadUserSettingsIntoMemory();
+                Assert.Equal("False", Convert.ToString(current.GetUserSettingNoDB(c_Wrapping).Value));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM UserSettings WHERE UserID = @1", user);
+            }
+        }
+
+        // Resetting one setting of a user gives it the default value again.
+        [Fact]
+        public void ResetOneUserSettingGivesTheDefaultBack()
+        {
+            ProgramRunner.RunInProgramDomain(ResetOneUserSettingJob);
+        }
+
+        private static void ResetOneUserSettingJob()
+        {
+            const int user = 7702;
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            try
+            {
+                Configuration.UserSetting settings = new Configuration.UserSetting(db, user);
+                Assert.True(settings.UpdateUserSettingInDB(new Settings.BoolSetting(c_Wrapping, "", false, false), user));
+                Assert.True(settings.ResetOneUserSetting(c_Wrapping));
+                Assert.Equal("True", Convert.ToString(settings.GetUserSettingFromDBOtherWiseDefault(c_Wrapping).Value));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM UserSettings WHERE UserID = @1", user);
+            }
+        }
+
+        // On a QWERTY keyboard (the test's), the playlist editor's keys, as loaded, are the QWERTY ones: Q advances
+        // the ACLN by one (on AZERTY, A does).
+        [Fact]
+        public void PlaylistEditorKeysAreTheQwertyOnesOnAQwertyKeyboard()
+        {
+            ProgramRunner.RunInProgramDomain(PlaylistEditorKeysJob);
+        }
+
+        private static void PlaylistEditorKeysJob()
+        {
+            Configuration.UserShortCut shortcuts = new Configuration.UserShortCut(LegacyDatabaseJobsTests.OpenDatabase(), 7703);
+            Assert.Equal(Configuration.KeyboardType.Qwerty, shortcuts.KeyboardType);
+            Assert.Equal(Shortcut.CShortcutList.CONST.PL_AdvanceACLN_1, shortcuts.GetUserShortcutNoDB(Keys.Q, Log.CLog.APPLICATIONS.CIpPlayLists));
+        }
+
         /// <summary>Types the login and a password in the user's record and saves it; true once the dialog has closed.</summary>
         private static bool Submit(IP_Director_User_Manager.frmUser _Form, string _Login)
         {
@@ -528,6 +645,27 @@ namespace IPDirector.Tests
                 db.Delete(out rows, "DELETE FROM UserSettings WHERE UserID = @1", user.ID);
                 db.Delete(out rows, "DELETE FROM Users WHERE ID IN (@1, @2)", user.ID, group.ID);
             }
+        }
+
+        // J38: File > Change Password of the main window ("IPDirector.exe"): while its dialog is open, another thread still
+        // gets its answer from the user manager (the groups a bin is published to).
+        [Fact]
+        public void MainWindowChangePassword_OpenDialogLeavesTheUserManagerToOtherThreads()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe");
+            Assert.Equal("answered while the dialog is open True", (string)ProgramRunner.RunInDomain(exe, AskWhileTheDialogIsOpen));
+        }
+
+        private static void AskWhileTheDialogIsOpen()
+        {
+            ProgramRunner.LogInAsAdministrator();
+            SpinWait.SpinUntil(() => CUserManager.UserManager.UserLogin == "admin", 20000);
+            IpDirector.FrmIpDirector main = ProgramRunner.WaitForForm<IpDirector.FrmIpDirector>();
+            main.BeginInvoke(new MethodInvoker(delegate { MenuItem(main, JallaDex.IpDirector.Menu.CHANGE_PASSWORD).PerformClick(); }));
+            UserManager.frmChangePassword change = ProgramRunner.WaitForForm<UserManager.frmChangePassword>();
+            bool answered = System.Threading.Tasks.Task.Run(() => CUserManager.UserManager.GetPublishedGroupIDs(Elements.Bin, 0)).Wait(10000);
+            change.BeginInvoke(new MethodInvoker(delegate { change.DialogResult = DialogResult.Cancel; }));
+            AppDomain.CurrentDomain.SetData("result", "answered while the dialog is open " + answered);
         }
     }
 }
