@@ -97,6 +97,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
           // filled rows announce changes.
           try
           {
+            // Rows built before a failure but not yet appended are added so they are shown.
+            if (newDataRow != null && newDataRow.Count > 0 && this.Count < currentIndex)
+              AddRange(newDataRow);
+
             if (this.Count > currentIndex)
             {
               for (int j = currentIndex; j < this.Count; j++)
