@@ -162,6 +162,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
  {
   try
   {
+   m_audioConfiguration =     (CIPRemoteConstants.AudioConfiguration)Enum.Parse(typeof(CIPRemoteConstants.AudioConfiguration), _obj.AudioConfiguration.ToString().Replace("CONFIG_", "CFG_").Replace("REC_", "_REC_"));
    m_AudioType =   _obj.AudioType;
    m_keepOriginal =   _obj.KeepOriginal;
    m_LsmID =   _obj.LsmID;
@@ -183,9 +184,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   ILogicDataTimelineConvertPlaylist retval = LogicFactory.Instance.CreateILogicDataTimelineConvertPlaylist("To");
   try
   {
-   // The value is mapped by enum member name, so both enums must keep identical names. A name
+   // The value is mapped by member name (CFG_8_REC_2_TRACK_4_MONO to CONFIG_8REC_2_TRACK_4_MONO). A name
    // missing from the target throws, and the rest of retval is then left unset.
-   retval.AudioConfiguration =     (LogicAudioConfiguration)Enum.Parse(typeof(CIPRemoteConstants.AudioConfiguration), m_audioConfiguration.ToString());
+   retval.AudioConfiguration =     (LogicAudioConfiguration)Enum.Parse(typeof(LogicAudioConfiguration), m_audioConfiguration.ToString().Replace("CFG_", "CONFIG_").Replace("_REC_", "REC_"));
    retval.AudioType =   m_AudioType;
    retval.KeepOriginal =   m_keepOriginal;
    retval.LsmID =   m_LsmID;
