@@ -9,10 +9,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     internal class DataTimelineSettingsLocator : ICtrlDataTimelineSettingsLocator
     {
         /// <summary>
-        /// The default is opaque black. HasColor compares against fully transparent black, so a new
-        /// locator reports that it has a color.
+        /// The default is fully transparent black, the value HasColor treats as unset, so a new
+        /// locator reports that it has no color.
         /// </summary>
-        private System.Windows.Media.Color m_Color = System.Windows.Media.Color.FromArgb(255, 0, 0, 0);
+        private System.Windows.Media.Color m_Color = System.Windows.Media.Color.FromArgb(0, 0, 0, 0);
         /// <summary>
         /// -1 means no track. Any value of 0 or more counts as set.
         /// </summary>
