@@ -421,6 +421,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     case Logic.LogicDragDropManagement.LogicExchangeObjectType.EXPORT_RESULT:
                         returnValue = CtrlLogicDragDropManagementSL.CtrlExchangeObjectType.EXPORT_RESULT;
                         break;
+                    case Logic.LogicDragDropManagement.LogicExchangeObjectType.RUSHES_NOTES_LINE:
+                        returnValue = CtrlLogicDragDropManagementSL.CtrlExchangeObjectType.RUSHES_NOTES_LINE;
+                        break;
+                    case Logic.LogicDragDropManagement.LogicExchangeObjectType.RUSHES_NOTES_GROUP:
+                        returnValue = CtrlLogicDragDropManagementSL.CtrlExchangeObjectType.RUSHES_NOTES_GROUP;
+                        break;
                     // Logic NONE maps to controller CNT, and CNT maps back to NONE in the reverse
                     // method, so "no type" survives a round trip.
                     case Logic.LogicDragDropManagement.LogicExchangeObjectType.NONE:
@@ -538,9 +544,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     case CtrlLogicDragDropManagementSL.CtrlExchangeObjectType.EXPORT_RESULT:
                         returnValue = Logic.LogicDragDropManagement.LogicExchangeObjectType.EXPORT_RESULT;
                         break;
-                    // This method and the logic-to-controller overload do not list the same
-                    // members. RUSHES_NOTES_LINE and RUSHES_NOTES_GROUP have cases here but none
-                    // in the other direction.
+                    // This method and the logic-to-controller overload list the same members.
+                    // RUSHES_NOTES_LINE and RUSHES_NOTES_GROUP have cases in both directions.
                     case CtrlLogicDragDropManagementSL.CtrlExchangeObjectType.RUSHES_NOTES_LINE:
                         returnValue = Logic.LogicDragDropManagement.LogicExchangeObjectType.RUSHES_NOTES_LINE;
                         break;
