@@ -101,8 +101,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         }
 
         /// <summary>
-        /// Resets to the empty markers: -1 for IDs and indexes, uint.MaxValue for XTID, INVALID or
-        /// KUnknown for enum types, null for references, and Guid.Empty for the panel. Drops the
+        /// Resets to the empty markers: -1 for IDs and indexes, uint.MaxValue for XTID, INVALID,
+        /// KUnknown or the default value for enum types, null for references, and Guid.Empty for the panel. Drops the
         /// cached logic object as well. The panel references from Player onward, CtrlClipGrouping
         /// aside, are not cleared here.
         /// </summary>
@@ -118,6 +118,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             CtrlClipGrouping = null;
             BinDirectoryID = -1;
             BinID = -1;
+            CurrentElemID = -1;
+            CurrentElemType = default(CtrlElementType);
             LogsheetDirectoryID = -1;
             LogsheetID = -1;
             MediaDirectoryID = -1;
