@@ -645,12 +645,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 		/// <returns></returns>
 		public bool Equals(ILogicEdit _other)
 		{
-			// Only a logic object that is itself an Edit already loaded or saved is compared by
-			// guid; anything else falls back to the base comparison.
-			Edit edit = _other as Edit;
-			if (edit != null && edit.m_edit != null)
+			// A logic object that carries a guid is compared by guid; anything else falls back to
+			// the base comparison.
+			if (_other != null && !_other.Guid.IsNull)
 			{
-				return this.Guid == edit.Guid;
+				return this.Guid == _other.Guid.Value;
 			}
 			else
 			{
