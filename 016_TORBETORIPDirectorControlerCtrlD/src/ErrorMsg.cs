@@ -256,7 +256,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 Level = CtrlStaticInternal.Instance.ErrorManagerEnumConversion.ConvertLogicLogicUserMessageType(_obj.Level);
                 // if errorCode != null i send it into sub-class internal data
                 if (_obj.ILogicErrorCode != null)
+                {
+                    if (m_ErrorCode == null)
+                        ErrorCode = CtrlFactory.Instance.CreateICtrlErrorCode(c);
                     ((ICtrlDataBaseInternal<ILogicErrorCode>)m_ErrorCode).From(_obj.ILogicErrorCode);
+                }
                 else
                     m_ErrorCode = null;
                 ErrorMessage = _obj.ErrorMessage;
