@@ -466,6 +466,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     this.SourcePlaylist.Keywords[4] = ( ( ICtrlKeywordInternal ) KWID5 ).To();
                 else
                     this.SourcePlaylist.Keywords[4] = null;
+                this.SourcePlaylist.MetadataProf = ( ( ICtrlMetaDataProfileInternal ) this.Profile ).To();
             }
             catch( Exception exc )
             {
