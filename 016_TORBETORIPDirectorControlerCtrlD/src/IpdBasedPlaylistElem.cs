@@ -3118,9 +3118,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                 #region Tags
 
-                // The source's tag list is replaced only when there is at least one tag. With a
-                // null or empty Tags, the source keeps its previous tag list.
-                if (this.Tags != null && this.Tags.Count > 0)
+                // The source's tag list is replaced whenever Tags is set, even when it is empty.
+                // With a null Tags, the source keeps its previous tag list.
+                if (this.Tags != null)
                 {
                     // A new list is built on every call, so tags that were removed from the
                     // display do not remain in the source.
