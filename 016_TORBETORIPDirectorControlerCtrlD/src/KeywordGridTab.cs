@@ -53,9 +53,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 if (m_KeywordGridElems != value)
                 {
                     m_KeywordGridElems = value;
-                    // The event names "KeywordGridItem", not "KeywordGridElems". Bindings on the
-                    // property name will not see a replaced dictionary.
-                    OnPropertyChanged("KeywordGridItem");
+                    OnPropertyChanged("KeywordGridElems");
                 }
             }
         }
