@@ -84,8 +84,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
             public bool Equals(ILogicKeywordIdValue other)
             {
-                // This throws when From has never received a non-null source.
-                return SourceKeyword.Equals(other);
+                // This returns false when From has never received a non-null source.
+                return SourceKeyword != null && SourceKeyword.Equals(other);
             }
 
         #endregion
