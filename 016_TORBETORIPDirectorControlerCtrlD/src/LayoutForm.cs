@@ -243,13 +243,15 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         {
             try
             {
-                // NormalLocX and NormalLocY are not copied by SetInternal, unlike in From() and
+                // NormalLocX and NormalLocY are copied by SetInternal, as in From() and
                 // To().
                 m_Tag.Set(_obj.Tag);
                 LayOutID = ((ICtrlLayoutForm)_obj).LayOutID;
                 Type = ((ICtrlLayoutForm)_obj).Type;
                 LocX = ((ICtrlLayoutForm)_obj).LocX;
                 LocY = ((ICtrlLayoutForm)_obj).LocY;
+                NormalLocX = ((LayoutForm)_obj).NormalLocX;
+                NormalLocY = ((LayoutForm)_obj).NormalLocY;
                 SizeH = ((ICtrlLayoutForm)_obj).SizeH;
                 SizeW = ((ICtrlLayoutForm)_obj).SizeW;
                 WindowState = ((ICtrlLayoutForm)_obj).WindowState;
