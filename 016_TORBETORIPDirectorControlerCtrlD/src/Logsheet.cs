@@ -879,7 +879,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         /// </summary>
         public bool Equals(ICtrlLogsheet obj)
         {
-            return obj != null && ((ID <= 0 && ReferenceEquals(this, obj)) || obj.ID == ID);
+            return obj != null && (ID <= 0 ? ReferenceEquals(this, obj) : obj.ID == ID);
         }
 
         public override bool Equals(object obj)
