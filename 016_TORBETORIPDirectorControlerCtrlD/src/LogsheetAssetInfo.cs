@@ -85,12 +85,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 ICtrlLogsheetAssetInfoPrivate o = _obj as ICtrlLogsheetAssetInfoPrivate;
                 // Takes a clone so this copy never shares its source object with _obj. AssetID is
-                // not copied here, unlike in From().
+                // copied here, as in From().
                 SourceLogsheetAssetInfo = ((ICloneable)o.SourceLogsheetAssetInfo).Clone() as ILogicLogsheetAssetInfo;
 
                 AssetName = _obj.AssetName;
                 IsAssetOnline = _obj.IsAssetOnline;
                 ProtectedMedia = _obj.ProtectedMedia;
+                AssetID = _obj.AssetID;
             }
             catch (Exception e)
             {
