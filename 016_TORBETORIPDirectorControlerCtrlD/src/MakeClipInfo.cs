@@ -37,6 +37,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             LsmIDRequired = false;
             ContainsHiResClip = false;
             IsFile = false;
+            ReplaceInTimeline = false;
             GroupsPublished = new ObservableCollection<int>();
             SelectedXTs = new ObservableCollection<ICtrlStorageExtend>();
             SelectedGigabitXTs = new ObservableCollection<ICtrlStorageExtend>();
