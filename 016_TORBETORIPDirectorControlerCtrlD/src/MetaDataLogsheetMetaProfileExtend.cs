@@ -135,6 +135,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // error, and AK 0 and LS 5 passes.
                 if (this.AKProfileID <= 0 && this.LogsheetProfileID <= 0) ErrorList.Add(InfraStaticPublic.Instance.RessourceStringManagement.GetString("METADATA_PROFILES_MANAGEMENT_SELECT_PROFILE"));
                 else if (this.AKProfileID == LogsheetProfileID) ErrorList.Add(InfraStaticPublic.Instance.RessourceStringManagement.GetString("METADATA_PROFILES_MANAGEMENT_LS_PROFILE_UF_AK_ARE_THE_SAME"));
+
+                rc = ReturnCode.OK;
             }
             catch (Exception ex)
             {
