@@ -291,8 +291,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                         ProfileUFs.Add(newUF);
                     }
 
-                    ID = (int)_obj.ID;
                 }
+                ID = (int)_obj.ID;
             }
             catch (Exception ex)
             {
@@ -442,7 +442,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
         public bool Equals(ILogicMetaDataProfile other)
         {
-            return (SourceMetaDataProfile.Guid == other.Guid);
+            return (SourceMetaDataProfile != null) && (SourceMetaDataProfile.Guid == other.Guid);
         }
 
         #endregion
@@ -509,7 +509,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     }
                     foreach (ICtrlMetaDataProfileUFs uf in metaData.ProfileUFs)
                     {
-                        uf.Profile = this;
+                        uf.Profile = (ICtrlMetaDataProfile)metaData;
                     }
                 }
                 if (SourceMetaDataProfile == null)
