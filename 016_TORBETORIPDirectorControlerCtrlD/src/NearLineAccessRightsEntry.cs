@@ -113,8 +113,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                 this.Write = this.SourceNearLineAccessRightsEntry.Write;
                 this.Read = this.SourceNearLineAccessRightsEntry.Read;
-                // GroupName is taken from the logic object here, but To never writes it back, so a
-                // renamed group does not reach the logic object.
+                // GroupName is taken from the logic object here, and To writes it back.
                 this.GroupName = this.SourceNearLineAccessRightsEntry.GroupName;
             }
             catch (Exception ex)
@@ -134,13 +133,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 //Initialisation de l'objet source
                 if (this.SourceNearLineAccessRightsEntry == null)
                 {
-                    // A newly created logic entry receives only Write and Read from To, so its
-                    // GroupName stays whatever the factory gave it.
+                    // A newly created logic entry receives Write, Read and GroupName from To.
                     this.SourceNearLineAccessRightsEntry = LogicFactory.Instance.CreateILogicNearLineAccessRightsEntry("CtrlData");
                 }
 
                 this.SourceNearLineAccessRightsEntry.Write = this.Write;
                 this.SourceNearLineAccessRightsEntry.Read = this.Read;
+                this.SourceNearLineAccessRightsEntry.GroupName = this.GroupName;
             }
             catch (Exception ex)
             {
