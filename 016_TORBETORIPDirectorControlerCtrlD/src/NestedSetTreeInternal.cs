@@ -172,10 +172,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 // The logic root's children are rebuilt from the current control children, so
                 // items removed in the UI also disappear from the logic tree.
+                var converted = m_Root.Childs.Cast<ICtrlNestedSetTreeNodeInternal<T, U, V>>().Select( item => item.To() ).ToList();
                 res.Root.Childs.Clear();
-                foreach( ICtrlNestedSetTreeNodeInternal<T, U, V> item in m_Root.Childs )
+                foreach( var child in converted )
                 {
-                    res.Root.Childs.Add( item.To() );
+                    res.Root.Childs.Add( child );
                 }
             }
             catch( Exception exc )
