@@ -230,6 +230,13 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 Right = m_SourceNestedSetTreeNode.Right;
                 NParentID = m_SourceNestedSetTreeNode.NParentID;
 
+                if (m_BasedOnNode != null)
+                {
+                    foreach (ICtrlNestedSetTreeNode<T> childItem in Childs)
+                    {
+                        childItem.Dispose();
+                    }
+                }
                 Childs.Clear();
                 // Childs is replaced by the source node's own child instances, not copies; both
                 // nodes then share those child objects.
