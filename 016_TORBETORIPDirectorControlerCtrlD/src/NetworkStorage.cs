@@ -230,7 +230,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     }
                     else
                     {
-                        _obj.Children = null;
+                        this.Children = null;
                     }
                     // As in From, a null source collection clears the local one.
                     if (_obj.StorageNodes != null)
