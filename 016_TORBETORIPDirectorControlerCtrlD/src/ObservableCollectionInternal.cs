@@ -219,6 +219,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                         // IndexOf uses default equality on the business object and returns the
                         // first match.
                         int sourceIndex = sourceList.IndexOf(toRemove.Value);
+                        while (myChildAtLogicPosition[sourceIndex] != null)
+                        {
+                            sourceIndex = sourceList.IndexOf(toRemove.Value, sourceIndex + 1);
+                        }
                         myChildAtLogicPosition[sourceIndex] = myChild;
                         linkedSourceList.Remove(toRemove);
 
