@@ -343,7 +343,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             }
         }
         /// <summary>
-        /// Font is copied before FontSize, so the size is applied to the copied font. Font and
+        /// Font is copied before FontSize, so a differing size is applied to the copied font. Font and
         /// LogColumnToPrint are shared with the source object, not copied.
         /// </summary>
         public void Set(ICtrlPrintParametersData _param)
@@ -364,7 +364,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 BottomMargin = _param.BottomMargin;
                 CommentLines = _param.CommentLines;
                 Font = _param.Font;
-                FontSize = _param.FontSize;
+                if (FontSize != _param.FontSize)
+                    FontSize = _param.FontSize;
                 FieldForNewPage = _param.FieldForNewPage;
                 LogColumnToPrint = _param.LogColumnToPrint;
             }
