@@ -332,7 +332,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     // example, (1,"COM1") comes before (2,"AVH-RS422-1").
                     if (NumUser < _other.NumUser ||
                          (NumUser == _other.NumUser &&
-                          Port.CompareTo(_other.Port) < 0))
+                          string.Compare(Port, _other.Port) < 0))
                         return -1;
                     else
                         if (NumUser == _other.NumUser &&
@@ -347,7 +347,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
 
-            // A null other object, or an exception such as a null Port, counts as equal. A sort
+            // A null other object, or an exception, counts as equal. A sort
             // that includes such items has no defined order for them.
             return 0;
         }
