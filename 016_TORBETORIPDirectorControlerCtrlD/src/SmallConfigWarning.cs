@@ -221,7 +221,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 ICtrlSmallConfigWarningInternal _obj = obj as ICtrlSmallConfigWarningInternal;
                 if (_obj != null)
                 {
-                    ret = Equals(_obj.SourceWarning);
+                    ret = (this.SourceWarning == null) ? (_obj.SourceWarning == null) : this.SourceWarning.Equals(_obj.SourceWarning);
                 }
                 else
                 {
