@@ -47,9 +47,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         }
 
         /// <summary>
-        /// Only this constructor sets m_RefObject, so From on an object built any other way reaches
-        /// m_RefObject.From on a null reference. That exception is caught and logged, and nothing
-        /// after it is copied.
+        /// Only this constructor sets m_RefObject, so From on an object built any other way skips
+        /// the reference block and copies the remaining fields.
         /// </summary>
         public TleActionObject(TleBlock _item)
         {
@@ -334,9 +333,11 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 this.m_LogicTleActionObject = (TORBETOR.IPDirector.Logic.LogicData.ILogicTleActionObject)_logicTleActionObject.Clone();
 
-                // This call comes first because a null m_RefObject fails here and skips every
-                // field below.
-                this.m_RefObject.From(m_LogicTleActionObject.RefObject);
+                // A null m_RefObject is skipped so the fields below are still copied.
+                if (this.m_RefObject != null)
+                {
+                    this.m_RefObject.From(m_LogicTleActionObject.RefObject);
+                }
 
                 #region ICtrlTleActionObject Members
                 if (this.m_LogicTleActionObject.ActionObjectList != null)
