@@ -266,7 +266,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             set 
             {
                 m_IRQIn = value;
-                if (m_Elem != null)
+                if (m_Elem != null && m_IRQIn != (TimeCode)null)
                 {
                     // The element stores the IRQ number, not the TimeCode object.
                     m_Elem.IRQIn.Value = m_IRQIn.ToIRQWithDate();
@@ -827,8 +827,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                                     out ushort _fieldPcx_U16)
         {
             TimeCode tc = null;
-            ulong speedN = 0;
-            ulong speedD = 0;
+            ulong speedN = 1;
+            ulong speedD = 1;
 
             _pos_U16 = 0;
 
@@ -871,8 +871,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                                     out uint _nbIrq_U32)
         {
             TimeCode tc = null;
-            ulong speedN = 0;
-            ulong speedD = 0;
+            ulong speedN = 1;
+            ulong speedD = 1;
 
             _nbIrq_U32 = 0;
 
