@@ -331,8 +331,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // Unlike Clone(), Matrices and MuteGroups are taken by reference here, so they
                 // share arrays with the cloned logic object.
                 m_Matrices = m_ILogicTleReplaceSettings.Matrices;
-                // OffsetIn and OffsetOut are not read in this method, so they keep their earlier
-                // values. To() does write them.
+                // OffsetIn and OffsetOut are read in this method as well. To() does write them.
+                m_OffsetIn = m_ILogicTleReplaceSettings.OffsetIn;
+                m_OffsetOut = m_ILogicTleReplaceSettings.OffsetOut;
                 m_IsMuteFollowTrackSelection = m_ILogicTleReplaceSettings.IsMuteFollowTrackSelection;
                 m_MuteGroups = m_ILogicTleReplaceSettings.MuteGroups;
                 m_MarkInAudio = m_ILogicTleReplaceSettings.MarkInAudio;
