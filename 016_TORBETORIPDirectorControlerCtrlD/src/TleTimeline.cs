@@ -153,7 +153,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 if(m_NowLineTC != value)
                 {
                     m_NowLineTC = value;
-                    InfraStaticPublic.Instance.Log.AddLog(m_LogType, ">>>>> m_NowLineTC value = "+ m_NowLineTC +" (" + m_NowLineTC.Day + ")");
+                    InfraStaticPublic.Instance.Log.AddLog(m_LogType, ">>>>> m_NowLineTC value = "+ m_NowLineTC +" (" + ((m_NowLineTC == (TimeCode)null) ? "" : m_NowLineTC.Day.ToString()) + ")");
                 }
             }
         }
