@@ -340,7 +340,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
     m_BlockList.Add(CtrlTleBlockInternal);
    }
   }
-  // Muted is not read from the logic track, although To writes it back.
+  // Muted is read from the logic track, and To writes it back.
+  m_Muted = m_ILogicTleTrack.Muted;
   m_Active = m_ILogicTleTrack.Active;  
  }
  catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}
