@@ -50,8 +50,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 		/// </summary>
 		public void InitZoom(byte _TimeLineFormat)
 		{
-			// Both arrays are allocated here, but only m_ZoomLevels is filled. CheckZoomLevels
-			// reads m_OriginalZoomLevels, so its entries are still null when it runs.
+			// Both arrays are allocated here. m_OriginalZoomLevels receives a copy of the factory
+			// levels at the end, and CheckZoomLevels reads it.
 			m_ZoomLevels = new TleZoomLevel[12];
 			m_OriginalZoomLevels = new TleZoomLevel[12];
 
@@ -167,6 +167,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 			l_TcGrad.SetDateTime(1, 0, 0, 0);
 
 			m_ZoomLevels[i++] = TORBETOR.IPDirector.Controler.CtrlFactory.Instance.CreateTimelineEditICtrlTleZoomLevel(m_LogType, l_TcInterval, l_TcGrad);
+
+			Array.Copy(m_ZoomLevels, m_OriginalZoomLevels, m_ZoomLevels.Length);
 
 			// This replaces the Empty in point set by the constructor with a zero timecode in the
 			// timeline's own format.
@@ -516,10 +518,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     }
                     else if (_AllowNegativeTimeCode)
                     {
-                        // This adds the in point to the magnitude before marking the result
-                        // negative. The sum is not the mirror of in-point-minus-offset unless the
-                        // in point is zero.
-                        _XWorld.SetUnits((ulong)((-_x) / ((Single)(m_Scale)) * ((Single)GetCurrentZoomInterval().Units)) + m_ZoomInPoint.Units);
+                        // This subtracts the in point from the magnitude before marking the result
+                        // negative, which mirrors in-point-minus-offset.
+                        _XWorld.SetUnits((ulong)((-_x) / ((Single)(m_Scale)) * ((Single)GetCurrentZoomInterval().Units)) - m_ZoomInPoint.Units);
                         _XWorld.SetNegative(true);
                     }
 
