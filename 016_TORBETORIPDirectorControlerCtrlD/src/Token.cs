@@ -109,8 +109,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         #region ICtrlTokenInternal Members
 
         /// <summary>
-        /// Copies another token. Children are copied deeply, but Father is shared by reference, so
-        /// copied children still point at their original parent objects rather than at this token.
+        /// Copies another token. Children are copied deeply, and each copied child takes this token
+        /// as its Father.
         /// </summary>
         public void Set(ICtrlTokenInternal _obj)
         {
@@ -121,10 +121,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                     Value = _obj.Value;
                     OriginalValue = _obj.OriginalValue;
                     OriginalValueFilter = _obj.OriginalValueFilterDirect;
-                    // When the source has no children, this token shares the source's list
-                    // instance (possibly null). Only a non-empty list is replaced by new copies
-                    // below.
-                    Sons = _obj.Sons;
+                    // When the source has no children, this token gets its own empty list. A
+                    // non-empty list is replaced by new copies below.
+                    Sons = new List<ICtrlToken>();
                     Father = _obj.Father;
                     IsRoot = _obj.IsRoot;
                     Param = _obj.Param;
@@ -141,6 +140,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                             // edits to the copy do not reach the source tree.
                             son = (ICtrlTokenInternal)CtrlFactoryInternal.Instance.CreateICtrlToken("Token");
                             ((ICtrlTokenPrivate)son).Set((ICtrlTokenInternal)_obj.Sons[i]);
+                            son.Father = this;
                             Sons.Add(son);
                         }
                     }
