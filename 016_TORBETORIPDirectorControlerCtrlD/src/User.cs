@@ -357,8 +357,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         }
 
         /// <summary>
-        /// Copies another controller user into this one. The profile IDs and layouts are appended
-        /// to whatever is already here, so calling this on a populated object leaves duplicates.
+        /// Copies another controller user into this one. The profile IDs and layouts replace
+        /// whatever is already here.
         /// Any exception is logged and swallowed, and the copy stops partway through.
         /// </summary>
         public override void SetInternal(ICtrlUserInternal _obj)
@@ -386,10 +386,12 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 this.Guid = _obj.Guid;
                 this.DefaultLayoutID = _obj.DefaultLayoutID;
                 this.DefaultLayoutPath = _obj.DefaultLayoutPath;
+                this.UserProfileIDs.Clear();
                 foreach (int userProfileID in _obj.UserProfileIDs)
                 {
                     this.UserProfileIDs.Add(userProfileID);
                 }
+                this.UserLayouts.Clear();
                 foreach (ICtrlLayout layout in _obj.UserLayouts)
                 {
                     this.UserLayouts.Add(layout);
@@ -437,8 +439,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 this.DefaultLayoutID = this.SourceUser.DefaultLayoutID.Value;
                 this.DefaultLayoutPath = this.SourceUser.DefaultLayoutPath.Value;
 
-                // Appends without clearing first. Calling From twice on the same object gives, for
-                // example, profiles [1,2] followed by [1,2,1,2].
+                // Clear before copying so repeated From calls do not accumulate entries.
+                UserProfileIDs.Clear();
                 foreach (int userProfileID in this.SourceUser.UserProfileIDs)
                 {
                     UserProfileIDs.Add(userProfileID);
@@ -626,7 +628,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
         /// <summary>
         /// Orders by Login using culture-sensitive string comparison. A null argument gives 0, and
-        /// so does an exception, for example when this Login is null.
+        /// so does an exception. A null Login sorts before any other.
         /// </summary>
         public int CompareTo(ICtrlUser _other)
         {
@@ -634,7 +636,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
             {
                 if (_other != null)
                 {
-                    if (this.Login.CompareTo(_other.Login) < 0)
+                    if (string.Compare(this.Login, _other.Login) < 0)
                         return -1;
                     else if (this.Login == _other.Login)
                         return 0;
@@ -652,15 +654,14 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
         }
 
         /// <summary>
-        /// Hashes the source when there is one, otherwise uses the base hash. Equals can match on
-        /// Login alone, but this hash does not follow Login, so users equal by Login may still hash
-        /// differently.
+        /// Hashes the source when there is one, otherwise the Login. A user with a source and one
+        /// without may still be equal by Login yet hash differently.
         /// </summary>
         public override int GetHashCode()
         {
             if (this.SourceUser != null)
                 return this.SourceUser.GetHashCode();
-            return base.GetHashCode();
+            return this.Login == null ? 0 : this.Login.GetHashCode();
         }
         #endregion
     }
