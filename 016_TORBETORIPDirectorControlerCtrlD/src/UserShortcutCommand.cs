@@ -59,8 +59,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
   {
    if(m_Command != value)
    { 
-    // Unlike Key, a change of Command raises no property-changed event.
+    // Like Key, a change of Command raises a property-changed event.
     m_Command = value;
+    OnPropertyChanged("Command");
    }
   }
  }//End of Property Command
