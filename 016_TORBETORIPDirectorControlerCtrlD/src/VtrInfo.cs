@@ -358,16 +358,24 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
                 // keeps references held by bound views valid.
                 if (SourceVtrInfo.Status != null)
                 {
+                    if (Status == null)
+                    {
+                        Status = CtrlFactory.Instance.CreateICtrlVtrStatus(System.Reflection.MethodInfo.GetCurrentMethod().Name);
+                    }
                     ((ICtrlDataBaseInternal<ILogicVtrStatus>)(ICtrlVtrStatusInternal)Status).From(SourceVtrInfo.Status);
                 }
                 else
                 {
-                    // After this assignment a later From with a non-null Status would cast null
-                    // and fail inside the try, so Status stays null until it is reassigned.
+                    // After this assignment Status stays null until a later From carries a
+                    // non-null Status, which then gets a freshly created control object.
                     Status = null;
                 }
                 if (SourceVtrInfo.VtrDevice != null)
                 {
+                    if (VtrDevice == null)
+                    {
+                        VtrDevice = CtrlFactory.Instance.CreateICtrlVtrDevice(System.Reflection.MethodInfo.GetCurrentMethod().Name);
+                    }
                     ((ICtrlDataBaseInternal<ILogicVtrDevice>)(ICtrlVtrDeviceInternal)VtrDevice).From(SourceVtrInfo.VtrDevice);
                 }
                 else
