@@ -202,7 +202,11 @@ namespace TORBETOR.IPDirector.Controler.ControlerManagement
 
                         // Rows are built from a copy of the registry, so the loop walks a snapshot
                         // rather than the shared dictionary.
-                        Dictionary<Guid, ControlerManagementItem> controlers = new Dictionary<Guid, ControlerManagementItem>(s_ControlerList);
+                        Dictionary<Guid, ControlerManagementItem> controlers;
+                        lock (s_ControlerList)
+                        {
+                            controlers = new Dictionary<Guid, ControlerManagementItem>(s_ControlerList);
+                        }
                         SortedDictionary<string, int> Dic_Count= new SortedDictionary<string, int>(); 
                         foreach (KeyValuePair<Guid, ControlerManagementItem> item in controlers)
                         {
