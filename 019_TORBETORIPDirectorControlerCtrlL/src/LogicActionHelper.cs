@@ -194,7 +194,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlLogicAction
 
                 // Looks for a public Execute that takes exactly the runtime type of the check
                 // object; an overload taking a base type will not match.
-                MethodInfo methodAction = _actionCheck == null ? null : typeAction.GetMethod("Execute", new Type[] { typeControl });
+                MethodInfo methodAction = (_actionCheck == null || typeAction == null) ? null : typeAction.GetMethod("Execute", new Type[] { typeControl });
                 if (typeAction == null)
                 {
                     InfraStaticPublic.Instance.Log.AddCritical(m_LogType, "Action manager not found! (called from: " + _CallerType.Name + ")");
