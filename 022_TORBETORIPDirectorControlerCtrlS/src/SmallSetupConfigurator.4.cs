@@ -192,9 +192,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
 
                 //in remote add mode : XML unit were not created yet so we have to
                 //decrement the ID value
-                if (nID > m_NewXMLUnitID)
+                if (nID >= m_NewXMLUnitID)
                 {
-                    // An ID handed out earlier may still be below the collection's minimum,
+                    // An ID handed out earlier may still be at or below the collection's minimum,
                     // because that unit was not added yet. Stepping the counter down keeps it
                     // unique. With a counter of -6 and nID -4, the result is -7.
                     m_NewXMLUnitID--;
