@@ -168,8 +168,8 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
                     // The name is stored before the load is attempted, so it stays set even when
                     // the load fails.
                     m_SmallConfig.DatabaseServerName = _dbName;
-                    // The wait cursor is restored further down only on the non-throwing path; an
-                    // exception from the load leaves the override in place.
+                    // The wait cursor is restored further down, or in the catch block when the
+                    // load throws.
                     Mouse.OverrideCursor = Cursors.Wait;
                     ReturnCodeGeneric<ILogicSmallConfig> _ReturnCode = m_LogicSmallSetupConfigurator.LoadDbInformation(_dbName, _dbServer.ToString(), Login, Password);
                     if (_ReturnCode)
@@ -219,7 +219,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
                         // from the load is reported as bad credentials.
                         if (_ReturnCode == ReturnCode.NONE_DATABASE_CONNECTED)
                         {
-                            _ErrMsg = "Current database '" + _dbServer + "' is not available";
+                            _ErrMsg = "Current database '" + _dbName + "' on " + _dbServer + " is not available";
                         }
                         else
                         {
@@ -235,6 +235,7 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
             }
             catch (Exception _Exc)
             {
+                Mouse.OverrideCursor = Cursors.Arrow;
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, _Exc);
             }
             return res;
