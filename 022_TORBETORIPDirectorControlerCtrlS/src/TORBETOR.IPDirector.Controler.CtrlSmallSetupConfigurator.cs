@@ -486,9 +486,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
                 int iTarget = 0;
                 int iUnsettableTarget = 0;
 
-                // Index 0 and any index at or beyond Targets.Count return null, so nothing is
-                // restored after a sort in those cases.
-                if (_listViewIndex > 0 && _listViewIndex < m_SmallConfig.Targets.Count)
+                // A negative index and any index at or beyond Targets.Count return null, so
+                // nothing is restored after a sort in those cases.
+                if (_listViewIndex >= 0 && _listViewIndex < m_SmallConfig.Targets.Count)
                 {
                     // Counts non-Desktop targets until the count reaches the view index. Desktop
                     // entries are counted separately in iUnsettableTarget.
@@ -497,9 +497,9 @@ namespace TORBETOR.IPDirector.Controler.CtrlSmallSetupConfigurator
                         // Will not take Desktop
                         if (m_SmallConfig.Targets[i].CtrlType != CtrlTargetType.Desktop)
                         {
-                            iTarget++;
                             if (iTarget != _listViewIndex)
                             {
+                                iTarget++;
                                 continue;
                             }
                             // The result is taken from the view index shifted by the number of
