@@ -297,8 +297,8 @@ namespace TORBETOR.IPDirector.Controler
                 controler.SelectedSourceItemList = _selectedSourceItem;
                 controler.SourceList = _sourceList;
                 controler.CurrentBlock = _block;
-                // The bins and publish groups passed in are overwritten a few lines later by new
-                // empty collections, so only an init object can preset them in this overload.
+                // The bins and publish groups passed in are kept when not null; otherwise empty
+                // collections are created a few lines later, and an init object may replace them.
                 controler.Bins = _bins;
                 controler.CallBackApply = _Callback;
                 controler.PublishedGroupIds = _publishedGroupIds;
@@ -306,9 +306,11 @@ namespace TORBETOR.IPDirector.Controler
                 controler.ChangeAllGroup = _changeAllGroup;
                 controler.FromCopyMoveOtherTrack = _fromCopyMoveOtherTrack;
                 controler.FromCopyMoveSameTrack = _fromCopyMoveSameTrack;
-                controler.Bins = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlBin, ICtrlBinInternal, ILogicBin>("CtrlIngest");
+                if (_bins == null)
+                    controler.Bins = CtrlFactoryInternal.Instance.CreateICtrlObservableCollection<ICtrlBin, ICtrlBinInternal, ILogicBin>("CtrlIngest");
                 controler.WindowOwner = _windowOwner;
-                controler.PublishedGroupIds = new InfraLibrary.ObservableCollection<int>();
+                if (_publishedGroupIds == null)
+                    controler.PublishedGroupIds = new InfraLibrary.ObservableCollection<int>();
                 controler.CopyMoveWithID = _copyMoveWithID;
                 //Set Style
                 if (!string.IsNullOrWhiteSpace(_overrideStyle))
