@@ -219,8 +219,6 @@ namespace TORBETOR.IPDirector.Controler
                 // any step above throws, because the exception is only logged.
                 viewAvhAsWPF = layoutControl as FrameworkElement;
                 SetViewAhvControl(_windowOwner, _creator, layoutControl);
-                m_AvhControlOwner = _windowOwner;
-                m_AvhControlOwnerChanged.RaiseEvent(this, m_AvhControlOwner);
                 
             }
             catch (Exception e)
