@@ -377,8 +377,8 @@ namespace TORBETOR.IPDirector.Controler
                     GfxWPFMainModule.MainModule.Tag = new WeakReference(view);
                 }
                 // The previously shown menu is tracked only by a weak reference; Dispose is
-                // attempted only when that reference reports it is no longer alive.
-                if (m_ContextMenuBase != null && m_ContextMenuBase.IsAlive == false)
+                // attempted only while that reference reports it is still alive.
+                if (m_ContextMenuBase != null && m_ContextMenuBase.IsAlive)
                 {
                     TORBETOR.IPDirector.View.ViewContextMenu.IViewContextMenuBase menu = m_ContextMenuBase.Target as TORBETOR.IPDirector.View.ViewContextMenu.IViewContextMenuBase;
                     if (menu != null)
