@@ -72,7 +72,7 @@ namespace TORBETOR.IPDirector.Controler
 
                 // When the closing window holds the AvhControlOwner, ownership is reset to
                 // Guid.Empty so it no longer points at a window that is going away.
-                if (AvhControlOwner == l_Window.Guid)
+                if (l_Window != null && !e.Cancel && AvhControlOwner == l_Window.Guid)
                 {
                     SetViewAhvControl(Guid.Empty, m_LogType, null);
                 }
