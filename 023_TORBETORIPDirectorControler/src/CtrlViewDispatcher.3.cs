@@ -82,10 +82,11 @@ namespace TORBETOR.IPDirector.Controler
                 else
                 {
                     // From a background thread the call is marshalled to the UI thread and blocks
-                    // until the dialog closes. The delegate receives _FilterIndex by value, so a
-                    // filter index changed on the UI thread never reaches this caller's ref
-                    // argument.
-                    l_rResult = (ReturnCodeGeneric<string[]>)System.Windows.Application.Current.Dispatcher.Invoke(new DelegateShowOpenFileDialog(this.ShowOpenFileDialog), _windowOwner, _translatedTitle, _lastDirectory, _filter, _FilterIndex, _multiselect, _addExtension);
+                    // until the dialog closes. The filter index set on the UI thread is read back
+                    // from the argument array into this caller's ref argument.
+                    object[] l_args = new object[] { _windowOwner, _translatedTitle, _lastDirectory, _filter, _FilterIndex, _multiselect, _addExtension };
+                    l_rResult = (ReturnCodeGeneric<string[]>)System.Windows.Application.Current.Dispatcher.Invoke(new DelegateShowOpenFileDialog(this.ShowOpenFileDialog), l_args);
+                    _FilterIndex = (int)l_args[4];
                  }
           }
             catch (Exception _ex)
@@ -621,10 +622,9 @@ namespace TORBETOR.IPDirector.Controler
                 }
                 else
                 {
-                    // This overload of the delegate takes no _ActivateOwner, so a call from a
-                    // background thread always runs the seven-argument Show, which passes true. An
-                    // explicit false is lost on that path.
-                    l_result = (ICtrlAnswerItem)System.Windows.Application.Current.Dispatcher.Invoke(new DelegateShowQuery(Show), _windowOwner, _messageBoxText, _caption, _answers, _defaultAnswers, _options, _icon);
+                    // A call from a background thread runs this same overload on the UI thread,
+                    // passing _ActivateOwner along.
+                    l_result = (ICtrlAnswerItem)System.Windows.Application.Current.Dispatcher.Invoke(new Func<ICtrlAnswerItem>(() => Show(_windowOwner, _messageBoxText, _caption, _answers, _defaultAnswers, _options, _icon, _ActivateOwner)));
                 }
             }
             catch (Exception _ex)
