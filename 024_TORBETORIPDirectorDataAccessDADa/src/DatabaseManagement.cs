@@ -505,6 +505,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADatabaseManagement
                         // stays -1 while the method still returns true.
                         if (row > 0)
                         {
+                            refDbCommand.Dispose();
                             refDbCommand = this.m_DBConnection.CreateCommand();
 
                             if (this.m_DatabaseTransaction != null)
@@ -876,8 +877,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADatabaseManagement
                 {
                     if (blnInsert == true)
                     {
-                        _Query.Insert(intIndex, "N");
-                        intIndex++;
+                        if (!this.IsAccess && (intIndex == 0 || (char.ToUpper(_Query[intIndex - 1]) != 'N' && _Query[intIndex - 1] != '\'')))
+                        {
+                            _Query = _Query.Insert(intIndex, "N");
+                            intIndex++;
+                        }
                         blnInsert = false;
                     }
                     else
@@ -885,7 +889,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADatabaseManagement
                         blnInsert = true;
                     }
 
-                    intIndex = _Query.IndexOf('\'', intIndex);
+                    intIndex = _Query.IndexOf('\'', intIndex + 1);
                 }
             }
             catch (Exception ex)
@@ -1139,7 +1143,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADatabaseManagement
 
         public void Dispose()
         {
+            this.Close();
 
+            if (this.m_DBConnection != null)
+                this.m_DBConnection.Dispose();
         }
     }
 
