@@ -1245,23 +1245,23 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         // The keyword value is written into the SQL text as the integer it holds,
                         // not passed as a parameter.
-                        strClause.Append(" AND (Position = 1 AND KeywordID = " + m_KWID1.Value + ") ");
+                        strClause.Append(" AND AssetKeyword.AssetID IN (SELECT AssetID FROM AssetKeyword WHERE Position = 1 AND KeywordID = " + m_KWID1.Value + ") ");
                     }
                     if (m_KWID2.WasChanged)
                     {
-                        strClause.Append(" AND (Position = 2 AND KeywordID = " + m_KWID2.Value + ") ");
+                        strClause.Append(" AND AssetKeyword.AssetID IN (SELECT AssetID FROM AssetKeyword WHERE Position = 2 AND KeywordID = " + m_KWID2.Value + ") ");
                     }
                     if (m_KWID3.WasChanged)
                     {
-                        strClause.Append(" AND (Position = 3 AND KeywordID = " + m_KWID3.Value + ") ");
+                        strClause.Append(" AND AssetKeyword.AssetID IN (SELECT AssetID FROM AssetKeyword WHERE Position = 3 AND KeywordID = " + m_KWID3.Value + ") ");
                     }
                     if (m_KWID4.WasChanged)
                     {
-                        strClause.Append(" AND (Position = 4 AND KeywordID = " + m_KWID4.Value + ") ");
+                        strClause.Append(" AND AssetKeyword.AssetID IN (SELECT AssetID FROM AssetKeyword WHERE Position = 4 AND KeywordID = " + m_KWID4.Value + ") ");
                     }
                     if (m_KWID5.WasChanged)
                     {
-                        strClause.Append(" AND (Position = 5 AND KeywordID = " + m_KWID5.Value + ") ");
+                        strClause.Append(" AND AssetKeyword.AssetID IN (SELECT AssetID FROM AssetKeyword WHERE Position = 5 AND KeywordID = " + m_KWID5.Value + ") ");
                     }
                     strClause.Append(") ");
                 }
@@ -1296,11 +1296,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         }
                     }
                 }
-                // The cached keyword list is emptied in place, and the loaded flag is cleared so
+                // The cached keyword list is dropped, and the loaded flag is cleared so
                 // keyword slots can be reloaded.
                 if (m_keywords != null)
                 {
-                    m_keywords.Clear();
+                    m_keywords = null;
                 }
                 m_KeywordIsLoaded = false;
 
