@@ -607,8 +607,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     // The asset is reloaded only when nothing is cached or the cached id differs
                     // from AssetID. Otherwise the cached instance is returned as is.
-                    if (m_Asset == null || m_Asset.ID.Value != m_AssetID.Value)
+                    if (m_Asset == null || m_Asset.ID.IsNull || m_Asset.ID.Value != m_AssetID.Value)
                     {
+                        if (m_Asset == null)
+                        {
+                            m_Asset = DAFactory.Instance.CreateIDAAsset("Class AssetItem");
+                        }
                         m_Asset.ID.Value = AssetID.Value;
                         // If the load fails, null is returned rather than a partly loaded asset.
                         if (m_Asset.LoadFromDB(false) == ReturnCode.OK)
