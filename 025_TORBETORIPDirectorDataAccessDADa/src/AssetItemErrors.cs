@@ -96,9 +96,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			try
 			{
 				IDAPrivateAssetItemErrors da = FactoryPrivate.Instance.CreateIDAAssetItemErrors();
-				// IDs are joined into the SQL text; an empty list yields "IN ( )".
+				// IDs are joined into the SQL text; an empty list yields "IN ( NULL)", which matches no row.
 				ReturnCodeGeneric<List<IDAAssetItemErrors>> res = da.SelectFromDB("SELECT * FROM AssetItemErrors WHERE AssetItemID IN ( " +
-					string.Join(",", _AssetItemIDs) + ")", new object[0], false);
+					(_AssetItemIDs.Count == 0 ? "NULL" : string.Join(",", _AssetItemIDs)) + ")", new object[0], false);
 
 				if (res && res.ReturnValue != null)
 				{
