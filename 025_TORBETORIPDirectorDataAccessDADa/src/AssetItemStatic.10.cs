@@ -41,7 +41,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             FROM AssetItem
             WHERE LsmID= @1
               AND Camera= @2
-              AND Status IN (@3, @4, @5, @6, @7)
+              AND Status NOT IN (@3, @4, @5, @6, @7)
               AND Online= @8
               AND LsmSerialNum = @9
               AND Type = @10
