@@ -351,7 +351,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The values are passed by position: @1 is 128 (to delete), @2 is 2 (offline) and
                 // @3 is the server serial number. These match the values used by the batch updates
                 // above.
-                var ret = db.Update(sql, (Byte)128, (Byte)2, _serialNumLsm);
+                var ret = db.Update(sql, (Byte)128, (Byte)2, (int)_serialNumLsm);
 
                 if (!(bool)(ReturnCode)ret)
                 {
