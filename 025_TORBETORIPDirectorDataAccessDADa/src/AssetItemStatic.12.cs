@@ -642,7 +642,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           ReturnCode retCode = dbRemote.Select(out reader,
                                                         sqlSelect,
-                                                        _mediaItemLsmSerialNum,
+                                                        (int)_mediaItemLsmSerialNum,
                                                         _camera);
 
           ReturnCodeGeneric<IDAAssetItemIDPrimaryTypeTCSource> retCodeGeneric = new ReturnCodeGeneric<IDAAssetItemIDPrimaryTypeTCSource>(retCode, null);
