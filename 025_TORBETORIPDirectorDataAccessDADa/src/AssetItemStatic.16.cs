@@ -667,12 +667,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             + "AND AssetItem.Type = (SELECT Type FROM AssetItem, Asset WHERE AssetItem.AssetID = Asset.ID AND LsmID = @1 AND Camera Like @2 AND LsmSerialNum = @3) "
             + "AND AssetItem.Role = (SELECT Role FROM AssetItem, Asset WHERE AssetItem.AssetID = Asset.ID AND LsmID = @1 AND Camera Like @2 AND LsmSerialNum = @3) ORDER BY MSListPos";
           l_returnValue.ReturnCode = l_Database.Select(ref l_datareader, l_query, _IdLsmEx.LsmID.Value, _IdLsmEx.Camera.Value, _IdLsmEx.LsmSerialNum.Value);
-          if (((ReturnCode)l_returnValue == ReturnCode.OK) && l_datareader.Read())
+          while (((ReturnCode)l_returnValue == ReturnCode.OK) && l_datareader.Read())
           {
             IDAIDLSMEx l_data = DataAccess.DAFactory.Instance.CreateIDAIDLSMEx("GetIDLSMExByAssetId");
-            // LsmID is read as Int32 and narrowed to Int16. The other lookups read the same column
-            // with GetInt16, so the column type decides which of the two reads succeeds.
-            l_data.LsmID.Value = (Int16)l_datareader.GetInt32(0);
+            // LsmID is read with GetInt16, as the other lookups read the same column.
+            l_data.LsmID.Value = l_datareader.GetInt16(0);
             l_data.Camera.Value = l_datareader.GetString(1)[0];
             l_data.LsmSerialNum.Value = (UInt32)l_datareader.GetInt32(2);
             l_returnValue.ReturnValue.Add(l_data);
