@@ -175,12 +175,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             l_Rdb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemId", m_LogType);
             if (l_Rdb.Status == InfraEnumStatus.CONNECTED)
             {
-               // This picks the lowest-ID online cut item that shares both asset and Mode with the
+               // This picks the lowest-ID online file item that shares both asset and Mode with the
                // given item. The given item must itself be of live type, or nothing is found.
                string l_SqlCmd = "SELECT TOP 1 ID FROM AssetItem ai1 WHERE Online=@1 AND Type=@2 AND EXISTS (SELECT 0 FROM AssetItem ai2 WHERE ai1.AssetID=ai2.AssetID AND ai1.Mode=ai2.Mode AND ai2.ID=@3 AND ai2.Type=@4) ORDER BY ID";
                // The Scalar result replaces l_Values wholesale, so its return code and value pass
                // straight through.
-               l_Values = l_Rdb.Scalar<int?>(l_SqlCmd, CIPRemoteConstants.PASS_BY_TRUE, CIPRemoteConstants.ASSETITEM_CUT, _streamAssetItemID, CIPRemoteConstants.ASSETITEM_LIVE);
+               l_Values = l_Rdb.Scalar<int?>(l_SqlCmd, CIPRemoteConstants.PASS_BY_TRUE, CIPRemoteConstants.ASSETITEM_FILE, _streamAssetItemID, CIPRemoteConstants.ASSETITEM_LIVE);
             }
          }
          catch (Exception _ex)
