@@ -509,7 +509,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         // Longer clips come first within each group.
         sql += " ORDER BY LogSheetAsset.ProtectedMedia DESC, LogsheetRelevantMedia.IsPreview DESC, Duration DESC ";
         IDAPrivateAssetItem privateAssetItem = FactoryPrivate.Instance.CreateAssetItem();
-        ret = privateAssetItem.SelectFromDB(sql, new object[] { _logID, CIPRemoteConstants.Mode.LIVE});
+        try
+        {
+          ret = privateAssetItem.SelectFromDB(sql, new object[] { _logID, CIPRemoteConstants.Mode.LIVE});
+        }
+        finally
+        {
+          FactoryPrivate.Instance.Destroy(privateAssetItem);
+        }
         // The return code is compared straight against ReturnCode.OK. On failure ret keeps
         // whatever SelectFromDB returned, and an exception leaves the initial NOT_OK with a null
         // list.
@@ -577,7 +584,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         sql += " ORDER BY AssetItem.Mode";
         List<IDAAssetItem> assetItemList = new List<IDAAssetItem>();
 
-        // privateAssetItem is never passed to FactoryPrivate.Instance.Destroy in this method.
+        // privateAssetItem is passed to FactoryPrivate.Instance.Destroy in the finally block.
         privateAssetItem = FactoryPrivate.Instance.CreateAssetItem();
 
         ret = privateAssetItem.SelectFromDB(sql, new object[] { _logID, _mediaID, CIPRemoteConstants.OnlineStatus.ON});
@@ -619,6 +626,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       catch (System.Exception exception)
       {
         InfraStaticPublic.Instance.Log.AddException(m_LogType, exception);
+      }
+      finally
+      {
+        if (privateAssetItem != null)
+        {
+          FactoryPrivate.Instance.Destroy(privateAssetItem);
+          privateAssetItem = null;
+        }
       }
       return returnValue;
     }
