@@ -240,7 +240,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       }
       catch (Exception ex)
       {
-          returnValue = new ReturnCodeGeneric<string>(ReturnCode.OK, null);
+          returnValue = new ReturnCodeGeneric<string>(ReturnCode.NOT_OK, null);
           InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
       }
       finally
@@ -267,7 +267,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       }
       catch (Exception ex)
       {
-          returnValue = new ReturnCodeGeneric<string>(ReturnCode.OK, null);
+          returnValue = new ReturnCodeGeneric<string>(ReturnCode.NOT_OK, null);
           InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
       }
       finally
