@@ -122,9 +122,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception Ex)
             {
-                // Exceptions are only logged. The return code stays OK, so callers cannot tell
-                // from it whether the unlink succeeded.
+                // Exceptions are logged and the return code is set to NOT_OK, so callers can
+                // tell from it that the unlink did not complete.
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, Ex);
+                rs.ReturnCode = ReturnCode.NOT_OK;
             }
             finally
             {
