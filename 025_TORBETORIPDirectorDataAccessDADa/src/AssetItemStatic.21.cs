@@ -32,6 +32,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           string query = "SELECT AI1.AssetID, AI1.MediaItemID, AI1.StorageID, AI1.ID, AI1.ClipLouthID, "
                        + "(CASE AI1.Type WHEN @3 THEN AI2.ID WHEN @4 THEN AI3.ID ELSE null END) As MasterAssetItem "
                        + "FROM AssetItem AI1 LEFT OUTER JOIN AssetItem AI2 ON AI1.MediaItemID=AI2.MediaItemID AND AI2.IsMaster=@1 AND AI2.Type=@3 "
+                       + "LEFT OUTER JOIN AssetItem AI3 ON AI1.SourceAssetItemID=AI3.ID AND AI1.IsLight=1 AND AI3.Type=@4 "
                        + "WHERE AI1.AssetID=(SELECT AssetID FROM AssetItem WHERE ID=@5)";
 
           ReturnCode returnCode = sqlRemoteDb.Select(out sqlDataReader, query, (byte)2, (byte)1,
@@ -357,9 +358,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           // SQL, so only the other direction can produce rows. If both are NULL the list is empty
           // with OK.
           string sqlQuery = "SELECT AssetItem.ID, AssetItem.Name, Asset.TCDuration, AssetItem.VideoFormat, AssetItem.DisplayLsmKey," +
-                            " AssetItem.LsmSerialNum, AssetItem.Camera, AssetItem.LsmID, Asset.ThumbnailTCRefPath, Asset.PrimaryType" +
-                            " FROM AssetItem, Asset" +
+                            " AssetItem.LsmSerialNum, AssetItem.Camera, AssetItem.LsmID, MediaItem.LouthID, Asset.PrimaryType" +
+                            " FROM AssetItem, Asset, MediaItem" +
                             " WHERE AssetItem.AssetID = Asset.ID" +
+                            " AND AssetItem.MediaItemID = MediaItem.ID" +
                             " AND ((AssetItem.ClipLouthID=(SELECT FillAndKeyLouthID FROM AssetItem WHERE ID=@1)) " +
                             " OR (FillAndKeyLouthID=(SELECT ClipLouthID FROM AssetItem WHERE ID=@1)))" +
                             " AND " + _userManager.AssetItemClause +
