@@ -241,10 +241,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             AND State = @2
           ";
 
-          ReturnCodeGeneric<bool?> IsLsmManaged = DB.Scalar<bool?>(SQL, new object[] { _id, (byte)CIPRemoteConstants.StorageActif.STORAGE_ACTIF });
+          ReturnCodeGeneric<int?> IsLsmManaged = DB.Scalar<int?>(SQL, new object[] { _id, (byte)CIPRemoteConstants.StorageActif.STORAGE_ACTIF });
 
           ReturnCode.ReturnCode = IsLsmManaged;
-          ReturnCode.ReturnValue = (IsLsmManaged.ReturnValue == (bool)InfraLibrary.ReturnCode.OK && IsLsmManaged.ReturnValue != null);
+          ReturnCode.ReturnValue = (IsLsmManaged == InfraLibrary.ReturnCode.OK && IsLsmManaged.ReturnValue != null);
         }
         else
           ReturnCode.ReturnCode = InfraLibrary.ReturnCode.NONE_DATABASE_CONNECTED;
@@ -391,7 +391,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
           // Only the first matching row is turned into a result, and any further matches are
           // ignored.
-          if (DbReader.Read())
+          if (ReturnCode == InfraLibrary.ReturnCode.OK && DbReader.Read())
           {
             ReturnCode.ReturnValue = FactoryPrivate.Instance.CreateIDAAssetItemIDAssetIDTapeID(DbReader);
           }
@@ -675,7 +675,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       }
       catch (Exception Exc)
       {
-        AssetItem = null;
+        ReturnCode.ReturnCode = InfraLibrary.ReturnCode.NOT_OK;
         InfraStaticPublic.Instance.Log.AddException(m_LogType, Exc);
       }
       finally
