@@ -656,7 +656,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				// The count query returns exactly one row, so a single Read is enough; a result of
 				// 1 or more means a local online item of the same asset exists for this source
 				// item.
-				if (db.Select(ref dr, sql, _sourceItemID, CIPRemoteConstants.AssetItemType.LOWRES, CIPRemoteConstants.Mode.LOCAL, CIPRemoteConstants.OnlineStatus.ONLINE))
+				if (db.Select(ref dr, sql, _sourceItemID, CIPRemoteConstants.AssetItemType.HIRES, CIPRemoteConstants.Mode.LOCAL, CIPRemoteConstants.OnlineStatus.ONLINE))
 				{
 					dr.Read();
 					if (dr.GetInt32(0) >= 1)
