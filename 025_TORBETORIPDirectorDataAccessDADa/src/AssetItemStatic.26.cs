@@ -151,7 +151,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         remoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetMediaItemFileFromAssetItemID", m_LogType);
 
         // 1,2,0,1
-        string select = "select count(Id) from AssetItem where AssetId in (select AssetId from AssetItem where Id = @1) and Type = @2 and Mode = @4 and Online = @5";
+        string select = "select count(Id) from AssetItem where AssetId in (select AssetId from AssetItem where Id = @1) and Type = @3 and Mode = @4 and Online = @5";
         if (remoteDB.Select(ref reader, select, (Int32)_sourceAssetItem, CIPRemoteConstants.AssetItemType.File, CIPRemoteConstants.AssetItemType.Clip, CIPRemoteConstants.Mode.High, CIPRemoteConstants.OnlineStatus.Online))
         {
           reader.Read();
