@@ -617,8 +617,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             // untrimmed Camera string is kept as PlayerLiveTrainCamera, unlike
                             // GetRecorderListFromDB, which trims it.
                             chann.ChannelNum = (int)InfraLibrary.MulticamUtilities.GetCameraID(p_sqlReader.GetString(1)[0]);
-                            chann.ChannelName = p_sqlReader.GetString(2).Trim();
                             chann.DefaultName = p_sqlReader.GetByte(3).ToString("00") + "_" + p_sqlReader.GetString(4).Trim() + "_REC" + chann.ChannelNum;
+                            chann.ChannelName = p_sqlReader.IsDBNull(2) ? chann.DefaultName : p_sqlReader.GetString(2).Trim();
                             chann.RoutageMachineNum = (UInt32)p_sqlReader.GetInt32(5);
                             chann.PlayerLiveTrainCamera = p_sqlReader.GetString(1);
                             chann.PlayerLiveTrainLsmSN = chann.LsmSerialNumber;
