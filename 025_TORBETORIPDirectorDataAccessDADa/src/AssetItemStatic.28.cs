@@ -216,9 +216,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // Set the query.
                     if (_lsmID == 0)
                     {
-                        // In this branch Type is compared with @4, the Online value, not @3, so
-                        // the Case type argument is left unused.
-                        sqlQuery = "Select ID from AssetItem where LsmID = 0 and AssetID = @1 and Mode = @2 and Type = @4 and Online = @4";
+                        // In this branch only items with an LsmID of zero are matched.
+                        sqlQuery = "Select ID from AssetItem where LsmID = 0 and AssetID = @1 and Mode = @2 and Type = @3 and Online = @4";
                     }
                     else
                     {
