@@ -51,6 +51,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
               _sn  = (uint)objReader.GetInt32(1);
 
             returnValue.ReturnCode = ReturnCode.OK;
+            returnValue.ReturnValue = true;
           }
         }
       }
