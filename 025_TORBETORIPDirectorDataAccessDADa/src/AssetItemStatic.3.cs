@@ -598,6 +598,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         // Runs one query per id and adds up the results. A duplicate id in the
                         // list is counted once per occurrence.
+                        bool bQueryFailed = false;
                         foreach (int Id in _AssetItemIDList)
                         {
                             // The request is rebuilt from scratch on each pass, so earlier ids do
@@ -613,10 +614,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                     + " AND AssetItem.ID = " + Id;
 
                             eReturnCode = oInfraRemoteDb.Scalar(ref objectResult, strRequest);
-                            // ReturnCode is overwritten on each pass, so the final code reflects
-                            // only the last id's query, while ReturnValue sums every pass that
-                            // succeeded.
-                            eAssetIDCount.ReturnCode = eReturnCode;
+                            // ReturnCode keeps the first failing query's code once one fails,
+                            // while ReturnValue sums every pass that succeeded.
+                            if (!bQueryFailed)
+                            {
+                                eAssetIDCount.ReturnCode = eReturnCode;
+                                bQueryFailed = (eReturnCode != ReturnCode.OK);
+                            }
 
                             if ((eReturnCode == ReturnCode.OK) && (objectResult != null) && (objectResult != DBNull.Value) && (objectResult is int))
                             {
