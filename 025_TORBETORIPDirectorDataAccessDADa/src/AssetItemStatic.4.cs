@@ -122,6 +122,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 if(_XT || _Stream)
                 {
+                    if (_AssetIDs.Count == 0)
+                    {
+                        AssetItemIDList.ReturnCode = ReturnCode.OK;
+                        return AssetItemIDList;
+                    }
                     iInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemIDsFromAssetIDs", m_LogType);
 
                     //Create the query.
