@@ -144,7 +144,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // is the complement of GetIDFromMediaItemTypeOnline.
                     _sql = "SELECT TOP 1 id, AssetID " +
                         "FROM AssetItem " +
-                        "WHERE MediaItemID=@1 AND Type=@2 AND Online=@3 AND ClipLouthID IS NULL AND ClipMaterialID IS NULL AND SourceLouthID IS NULL";
+                        "WHERE MediaItemID=@1 AND Type=@2 AND Online=@3 AND Status=@4 AND ClipLouthID IS NULL AND ClipMaterialID IS NULL AND SourceLouthID IS NULL";
 
                     rc.ReturnCode = _db.Select(ref _drSQL, _sql, _mediaItemID, (byte)_type, (byte)_online, (byte)_status);
                     // The reader is positioned on the first row only. Columns come back as id then
