@@ -281,6 +281,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
       try
       {
+        if (_assetItemIDs.Count == 0)
+          return new ReturnCodeGeneric<bool>(ReturnCode.OK, false);
         TheDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("ContainsAudioImageElem", m_LogType);
         if (TheDB.Status == InfraEnumStatus.CONNECTED)
         {
