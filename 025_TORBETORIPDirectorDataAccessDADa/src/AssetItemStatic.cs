@@ -755,6 +755,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // In ALL case As we have decided that Independant  Clip should be "alone in the group" we have to create a new the FillAndKeygroup
                     else if (_asset.FillKeyID.IsNull || _asset.FillKeyID.Value == 0)
                     {
+                        sqlDataReader.Close();
+                        sqlDataReader = null;
                         // If the procedure fails, this 1 is never used, because nothing below runs
                         // on failure.
                         int NewFillAndKeyID = 1;
