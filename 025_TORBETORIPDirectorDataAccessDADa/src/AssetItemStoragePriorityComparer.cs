@@ -62,10 +62,20 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             }
                             else
                             {
-                                // If either priority cannot be read, the pair counts as equal.
-                                // This can make the ordering inconsistent for sorting, since such
-                                // an item is "equal" to items that are not equal to each other.
-                                retVal = 0;
+                                // An item whose priority cannot be read sorts after any item whose
+                                // priority can be read, and two such items count as equal.
+                                if ((ReturnCode)retValueX)
+                                {
+                                    retVal = -1;
+                                }
+                                else if ((ReturnCode)retValueY)
+                                {
+                                    retVal = 1;
+                                }
+                                else
+                                {
+                                    retVal = 0;
+                                }
                             }
                         }
                     }
