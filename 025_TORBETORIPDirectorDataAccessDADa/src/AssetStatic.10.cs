@@ -223,7 +223,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             if (!reader.IsDBNull(5)) physicalDrive = reader.GetInt16(5);
                             if (!reader.IsDBNull(2)) camera = reader.GetString(2).Trim()[0];
                             if (!reader.IsDBNull(4)) logicalDrive = Convert.ToInt16(reader.GetByte(4));
-                            if (!reader.IsDBNull(7)) tmpLouthID = reader.GetString(7);
+                            tmpLouthID = reader.IsDBNull(7) ? "" : reader.GetString(7);
                             // clipId joins the two-digit logical drive, the storage name and the
                             // camera derived from SourceLouthID. Example: logical drive 3 on
                             // storage "Disk1" gives "03_Disk1_REC" followed by the camera value.
