@@ -62,6 +62,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception exception)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, exception);
+                ret.ReturnCode = ReturnCode.NOT_OK;
             }
             finally
             {
@@ -483,13 +484,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           ";
                     if (remoteDB.Select(ref data, request, _id) == ReturnCode.OK)
                     {
-                        var list = new List<int>();
+                        var list = new List<int?>();
 
                         while (data.Read())
                         {
                             list.Add(data.GetInt32(0));
                         }
-                        // The list holds Int32, so no rows gives 0, not null, with ReturnCode OK.
+                        // The list holds nullable Int32, so no rows gives null with ReturnCode OK.
                         // More than one distinct source makes SingleOrDefault throw. That is
                         // logged, and ReturnCode keeps the value given by the constructor.
                         sourceId.ReturnValue = list.SingleOrDefault();
@@ -665,11 +666,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 asset = FactoryPrivate.Instance.CreateAsset();
                 asset.Guid.Value = _guid;
                 var returnValue = asset.SelectFromDB(false);
-                // The result is replaced only when exactly one row matches. Otherwise the object
-                // used for the search, with only its Guid set, is returned.
+                // The result is replaced only when exactly one row matches. Otherwise null is
+                // returned.
                 if (asset != null && returnValue.ReturnValue.Count == 1)
                 {
                     asset = returnValue.ReturnValue[0];
+                }
+                else
+                {
+                    asset = null;
                 }
             }
             catch (Exception exception)
