@@ -43,10 +43,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     // MAX(FillAndKeyID) + 1 gives the pair a new id one above the highest in use,
                     // so with a current maximum of 7 both clips of the pair get 8. When no asset
-                    // has a FillAndKeyID yet, MAX returns NULL and the assigned value is NULL too.
+                    // has a FillAndKeyID yet, the NULL from MAX is taken as 0, so the pair gets 1.
                     // The fill clip gets FillAndKeyPos 1 and the key clip gets 0.
                     request = @"DECLARE @FillAndKeyID integer;" +
-                              @"SELECT @FillAndKeyID =MAX(FillAndKeyID) + 1  FROM ASSET WHERE FillAndKeyID is not null;" +
+                              @"SELECT @FillAndKeyID =ISNULL(MAX(FillAndKeyID), 0) + 1  FROM ASSET WHERE FillAndKeyID is not null;" +
                               @"UPDATE Asset SET FillAndKeyID=@FillAndKeyID WHERE FillAndKeyGuid=@1;" +
                               @"UPDATE Asset SET FillAndKeyPos=1 WHERE FillAndKeyGuid=@1 AND FillAndKeyType=@2;" +        
                               @"UPDATE Asset SET FillAndKeyPos=0 WHERE FillAndKeyGuid=@1 AND FillAndKeyType=@3;";
@@ -109,7 +109,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // The pair id is computed the same way as in UpdateAssetFillAndKey. With a
                     // maximum of 7 in use, the pair becomes 8.
                     request = @"DECLARE @FillAndKeyID integer;" +
-                              @"SELECT @FillAndKeyID =MAX(FillAndKeyID) + 1  FROM ASSET WHERE FillAndKeyID is not null;" +
+                              @"SELECT @FillAndKeyID =ISNULL(MAX(FillAndKeyID), 0) + 1  FROM ASSET WHERE FillAndKeyID is not null;" +
                               @"UPDATE Asset SET FillAndKeyID=@FillAndKeyID WHERE FillAndKeyGuid=@1;";
                     // The fill and key values are passed along, but this statement only uses @1.
                     rCode = ipRemoteDB.Update(request, _ipdFillAndKeyGuid, (Byte)CIPRemoteConstants.FillAndKeyType.Fill, (Byte)CIPRemoteConstants.FillAndKeyType.Key);
@@ -522,6 +522,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         retVal = new ReturnCodeGeneric<bool>(ReturnCode.NOT_OK, false);
                     }
+                }
+                else
+                {
+                    retVal = new ReturnCodeGeneric<bool>(ReturnCode.NOT_OK, false);
                 }
             }
             catch (Exception e)
