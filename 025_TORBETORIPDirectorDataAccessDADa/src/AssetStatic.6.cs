@@ -547,7 +547,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
         {
-          string sqlCommand = "SELECT ID FROM Asset WHERE FillAndKeyID=@1 AND FillAndKeyType=@2";
+          string sqlCommand = "SELECT AssetItem.ID FROM AssetItem INNER JOIN Asset ON AssetItem.AssetID = Asset.ID WHERE Asset.FillAndKeyID=@1 AND Asset.FillAndKeyType=@2";
           // The return code is assigned straight into the result, so a failed select is passed on
           // unchanged; the list stays null unless the select succeeds.
           returnAssetItemCode.ReturnCode = infraRemoteDb.Select(out rdr, sqlCommand, new object[] { _fillAndKeyID, (byte)_fillAndKeyType});
