@@ -630,7 +630,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     query = "UPDATE Asset SET FillAndKeyID = @1, FillAndKeyPos = @2, FillAndKeyType = @3 WHERE FillAndKeyID = @4";
                     if (_fillKeyType != null)
                     {
-                        query += " and FillKeyType = @5";
+                        query += " and FillAndKeyType = @5";
                         returnValue = ipremoteDb.Update(query, _newFillKeyid, _newFillKeyPos, _newFillKeyType, _fillKeyID, _fillKeyType);
                     }
                     else
