@@ -451,7 +451,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
-                string sqlQuery = "SELECT VirtualLsmSerialNum, VirtualLsmID, VirtualCamera, VirtualDisplayLsmKey FROM Asset WHERE AssetID=@1";
+                string sqlQuery = "SELECT VirtualLsmSerialNum, VirtualLsmID, VirtualCamera, VirtualDisplayLsmKey FROM Asset WHERE ID=@1";
                 // The asset PK is the only query parameter and is bound to @1.
                 ret = sInternalGetVirtualLsmID(sqlQuery, out _VirtualDisplayLsmKey, out _VirtualLsmID, out _VirtualCamera, out _VirtualLsmSerialNum, _AssetID);
             }
