@@ -76,12 +76,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // the count leaves the existing list untouched.
                 m_AssetUpdatedInfos.Clear();
                 AssetUpdatedInfo l_AssetUpdatedInfo;
-                for (int i = 0; i < l_AssetUpdatedInfosCount; i++)
+                for (int i = 0; i < l_AssetUpdatedInfosCount && l_StartCounterSource < _ByteData.Length; i++)
                 {
                     l_AssetUpdatedInfo = new AssetUpdatedInfo();
                     // Each item returns the next offset. After a truncated record it returns the
-                    // array length, the remaining items then fail in the same way, and empty items
-                    // are still added until the count is reached.
+                    // array length, and reading stops there even if the count is not reached.
                     l_StartCounterSource = l_AssetUpdatedInfo.FromByte(l_StartCounterSource, _ByteData);
                     m_AssetUpdatedInfos.Add(l_AssetUpdatedInfo);
                 }
