@@ -404,9 +404,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             int Rs = 0;
             try
             {
-                // Two nodes of the same group, both bins or both directories, are ordered by Name.
-                // A tie falls back to descending ID.
-                if (IsBin(m_Type.Value) && IsBin(other.Type.Value) || (IsDirectory(m_Type.Value) && IsDirectory(other.Type.Value)))
+                // Two nodes of the same group, both bins or other types, both directories or both
+                // Jobs, are ordered by Name. A tie falls back to descending ID.
+                if (IsBin(m_Type.Value) && IsBin(other.Type.Value) || (IsDirectory(m_Type.Value) && IsDirectory(other.Type.Value))
+                    || (m_Type.Value == CIPRemoteConstants.BinType.Job && other.Type.Value == CIPRemoteConstants.BinType.Job)
+                    || (!IsDirectory(m_Type.Value) && m_Type.Value != CIPRemoteConstants.BinType.Job
+                        && !IsDirectory(other.Type.Value) && other.Type.Value != CIPRemoteConstants.BinType.Job))
                 {
                     Rs = m_Name.Value.CompareTo(other.Name.Value);
                     if (Rs == 0)
