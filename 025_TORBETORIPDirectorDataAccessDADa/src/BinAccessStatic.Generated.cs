@@ -37,6 +37,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // owner row yet.
                     if (updateRtn.ReturnValue == 0 && _OwnerID.HasValue)
                         _rtn = this.Insert(_OwnerID.Value, _BinID, true);
+                    else
+                        _rtn = updateRtn;
                 }
                 else
                 {
