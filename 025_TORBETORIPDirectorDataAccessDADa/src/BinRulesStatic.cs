@@ -340,7 +340,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     if (_isLsmID)
                     {
-                        SQLCommand = SQLCommand.Replace("1=1", "IpdBasedPlaylistItem.LsmSerialNum = " + _playlistIDs[0].ToString() + ")");
+                        SQLCommand = SQLCommand.Replace("1=1", "IpdBasedPlaylistItem.LsmSerialNum = " + _playlistIDs[0].ToString());
                     }
                     else
                     {
@@ -450,7 +450,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                            " AND NOT EXISTS (SELECT 0 FROM BinElem WHERE BinID = " + binRule.BinID.Value.ToString() + " AND ElemID = Timeline.ID AND ElemType = " + ((int)CIPRemoteConstants.BinElemType.TIMELINE).ToString() + ") ");
                     if (_isLsmID)
                     {
-                        SQLCommandTemp = SQLCommandTemp.Replace("1=1", "Timeline.LsmSerialNum = " + _timelineIDs[0].ToString() + ")");
+                        SQLCommandTemp = SQLCommandTemp.Replace("1=1", "Timeline.LsmSerialNum = " + _timelineIDs[0].ToString());
                     }
                     else
                     {
@@ -542,7 +542,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             if ((binRules.IsFilter.Value & DAeBinRulesFilter.PLAYLIST) == DAeBinRulesFilter.PLAYLIST)
                             {
                                 SQLCommand = "SELECT IpdBasedPlaylistItem.ID " +
-                                             "FROM IpdBasedPlaylistItem " + binRules.PlaylistSQL.Value;
+                                             "FROM IpdBasedPlaylistItem " +
+                                             "  LEFT JOIN IpdBasedPlaylist ON IpdBasedPlaylistItem.IpdBasedPlaylistID = IpdBasedPlaylist.ID " +
+                                             binRules.PlaylistSQL.Value;
                             }
                             break;
                         case CIPRemoteConstants.BinElemType.TIMELINE:
