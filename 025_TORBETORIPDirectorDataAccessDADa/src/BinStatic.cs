@@ -2505,8 +2505,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     _Ret.ReturnCode = IPRemoteDB.Scalar(ref _Res, _Query, _binID, (byte)(CIPRemoteConstants.BinElemType.BIN_ASSET), (byte)CIPRemoteConstants.ClipMode.LOW_RES);
 
                     // Count(0) comes back as int. ReturnValue is true only when the count is
-                    // non-zero, and stays false on any failure.
-                    if (_Ret == ReturnCode.OK && _Res != null && _Res != DBNull.Value && _Res is int && (int)_Res != 0)
+                    // zero, and stays false on any failure.
+                    if (_Ret == ReturnCode.OK && _Res != null && _Res != DBNull.Value && _Res is int && (int)_Res == 0)
                     {
                         _Ret.ReturnValue = true;
                     }
