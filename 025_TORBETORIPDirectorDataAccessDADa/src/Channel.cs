@@ -223,19 +223,20 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         , bool _Lock, byte _pgmprvMode, UInt32 _RoutageMachineNum)
             : this()
         {
-            // Any failure here, such as a null name or XT name reaching Trim, is swallowed,
-            // leaving the fields from that point on at their defaults.
+            // Any failure here is swallowed, leaving the fields from that point on at their
+            // defaults.
             try
             {
                 NumUser.Value = _numUser;
                 LsmSerialNumber.Value = _lsmSerialNumber;
                 Type.Value = _type;
                 Num.Value = _num;
-                // Trim throws on a null name, which the catch below swallows and which stops the
-                // remaining fields from being set.
-                Name.Value = _Name.Trim();
+                // A null name or XT name is left unset, and the remaining fields are still set.
+                if (_Name != null)
+                    Name.Value = _Name.Trim();
                 ActiveState.Value = _activeState;
-                XTName.Value = _xtName.Trim();
+                if (_xtName != null)
+                    XTName.Value = _xtName.Trim();
                 MSListID.Value = _msListID;
                 MSListPos.Value = _msListPos;
                 MSListType.Value = _msListType;
