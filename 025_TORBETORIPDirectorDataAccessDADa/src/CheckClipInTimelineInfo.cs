@@ -73,9 +73,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 break;
 
                             case "TimelineName":
-                                    // Unlike the numeric columns, the string columns are read
-                                    // without a DB null check.
-                                    TimelineName = _dataReader.GetString(CounterLoop);
+                                    // Like the numeric columns, the string columns are read
+                                    // with a DB null check.
+                                    TimelineName = _dataReader.IsDBNull(CounterLoop) ? string.Empty : _dataReader.GetString(CounterLoop);
                                 break;
 
                             case "TimeLineLsmTimeLineNum":
@@ -90,7 +90,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 break;
 
                             case "StorageName":
-                                StorageName = _dataReader.GetString(CounterLoop);
+                                StorageName = _dataReader.IsDBNull(CounterLoop) ? string.Empty : _dataReader.GetString(CounterLoop);
                                 break;
 
                             case "StorageNumUser":
@@ -105,15 +105,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 break;
 
                             case "AssetItemName":
-                                AssetItemName = _dataReader.GetString(CounterLoop);
+                                AssetItemName = _dataReader.IsDBNull(CounterLoop) ? string.Empty : _dataReader.GetString(CounterLoop);
                                 break;
 
                             case "AssetItemDisplayLsmKey":
-                                AssetItemDisplayLsmKey = _dataReader.GetString(CounterLoop);
+                                AssetItemDisplayLsmKey = _dataReader.IsDBNull(CounterLoop) ? string.Empty : _dataReader.GetString(CounterLoop);
                                 break;
 
                             case "AssetVirtualDisplayLsmKey":
-                                AssetVirtualDisplayLsmKey = _dataReader.GetString(CounterLoop);
+                                AssetVirtualDisplayLsmKey = _dataReader.IsDBNull(CounterLoop) ? string.Empty : _dataReader.GetString(CounterLoop);
                                 break;
 
                         }
