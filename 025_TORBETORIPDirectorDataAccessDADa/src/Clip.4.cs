@@ -397,8 +397,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // so keyword 1 uses bit 4 and keyword 5 uses bit 0.
                     if (CodageStyle == DACodageStyle.OldClipCodage)
                     {
-                        // Bit 21 gates keyword 1 here, although the log label reads primaryTc.
-                        if (m_FieldSelector.IPD_IsBitRised(21))
+                        // Bit 19 gates keyword 1 here, although the log label reads primaryTc.
+                        if (m_FieldSelector.IPD_IsBitRised(19))
                         {
                             AddLog(String.Format("Decode:primaryTc pos:{0}", counter));
 							byte[] keyWord1 = new [] {_ByteData[counter], _ByteData[counter + 1], _ByteData[counter + 2],
