@@ -71,6 +71,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         InfraRemoteDB.IInfraRemoteDb db = null;
                         System.Data.SqlClient.SqlDataReader reader = null;
                         List<string> AssetItemKWs = new List<string>();
+                        bool kwLoaded = false;
                         
                         try
                         {
@@ -90,6 +91,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     {
                                         AssetItemKWs.Add(reader.GetString(0).Trim());
                                     }
+                                    kwLoaded = true;
                                 } // end if
                             } // end if
                         }
@@ -122,6 +124,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             }
                         }
                         #endregion
+
+                        if (!kwLoaded)
+                            return InfraLibrary.ReturnCode.NOT_OK;
 
                         #region Fill Clip
                         FillClipFromAssetAndAssetItem(asset, assetitem, AssetItemKWs, _setWasChanged);
