@@ -33,10 +33,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // timecode call is logged below and reported only through the return code.
             try
             {
-                // AssetID is copied but is the only copied field whose WasChanged flag is never
-                // cleared, so it stays marked as changed even when _setWasChanged is false.
+                // AssetID is copied first, and its WasChanged flag is cleared like the others
+                // when _setWasChanged is false.
                 if (!assetItem.AssetID.IsNull)
                     AssetID.Value = assetItem.AssetID.Value;
+                if (!_setWasChanged)
+                    AssetID.WasChanged = false;
                 if (!assetItem.ID.IsNull)
                     IPClipID.Value = assetItem.ID.Value;
                 // When _setWasChanged is false, each field's WasChanged flag is cleared right
@@ -431,11 +433,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (!_setWasChanged)
                     AssetItemType.WasChanged = false;
                 // The comparison uses the backing fields set by the limit blocks above, so it must
-                // come after them. A limit-in below its limit-out, on either the time-of-day or
+                // come after them. A limit-in above its limit-out, on either the time-of-day or
                 // the user timecode, marks the clip as spanning two days. When a source limit is
                 // null, the value already on the clip is compared instead. ClipOverTwoDays is
                 // never cleared from WasChanged, even when _setWasChanged is false.
-                if (m_LimitInTOD.Value < m_LimitOutTOD.Value || m_LimitInUSR.Value < m_LimitOutUSR.Value)
+                if (m_LimitInTOD.Value > m_LimitOutTOD.Value || m_LimitInUSR.Value > m_LimitOutUSR.Value)
                     ClipOverTwoDays.Value = true;
                 else
                     ClipOverTwoDays.Value = false;
