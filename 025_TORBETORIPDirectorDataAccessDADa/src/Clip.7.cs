@@ -303,7 +303,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         // A keyword counts as blank when null or whitespace only; a single
                         // non-blank entry makes the whole list non-empty and stops the scan.
-                        if (!_kws[i].IsNull && _kws[i].Value.Trim() != "")
+                        if (_kws[i] != null && !_kws[i].IsNull && _kws[i].Value.Trim() != "")
                         {
                             retVal = false;
                             break;
