@@ -447,7 +447,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 ReturnCodeGeneric<Int32?> isTrainresult = iInfraRemoteDb.Scalar<Int32?>(command, _AssetItem, (byte)CIPRemoteConstants.AssetItemType.Train);
 
-                retour = new ReturnCodeGeneric<bool>(ReturnCode.OK, isTrainresult.ReturnValue.HasValue);
+                retour = new ReturnCodeGeneric<bool>(isTrainresult.ReturnCode, isTrainresult.ReturnCode == ReturnCode.OK && isTrainresult.ReturnValue.HasValue);
             }
             catch (Exception exc)
             {
