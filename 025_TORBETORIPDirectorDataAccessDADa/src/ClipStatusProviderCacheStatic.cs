@@ -72,14 +72,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
                         }
 
                         // This second query fills AssetItemIDs and AssetItemTypes for every asset
-                        // kept. Its ReturnCode is overwritten by OK just below, so a failure here
-                        // is not reported to the caller.
+                        // kept. Its ReturnCode is the one reported to the caller.
                         if (_ElementType == DAFilter.DAElementType.ASSET)
                             result.ReturnCode = LoadAssetItemIDFromAssetDico(resultDico);
                     }
 
                     // A null dictionary means the select failed or returned no reader. The
-                    // ReturnValue then stays null, yet the ReturnCode is still set to OK.
+                    // ReturnValue then stays null, and the ReturnCode is not set to OK.
                     if (resultDico != null) {
                         result.ReturnValue = new List<IDAClipStatusProviderCache>();
                         foreach (KeyValuePair<int, IDAClipStatusProviderCache> pair in resultDico) {
@@ -87,10 +86,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
                         }
                     }
 
-                    // OK is set whenever the connection reports CONNECTED, whatever the select
-                    // result. Exceptions skip this line, and the method then returns with the
-                    // default ReturnCode.
-                    result.ReturnCode = ReturnCode.OK;
+                    // For ASSETITEM, OK is set only when the select returned a reader. For ASSET,
+                    // the code of the second query is kept. Exceptions skip this line, and the
+                    // method then returns with the default ReturnCode.
+                    if (resultDico != null && _ElementType != DAFilter.DAElementType.ASSET)
+                        result.ReturnCode = ReturnCode.OK;
                 }
             }
             catch (Exception e) {
@@ -138,8 +138,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
                     // leave the result false.
                     if (scalarRet == ReturnCode.OK && res != null && res != DBNull.Value && res is Int32 && (int)res > 0) {
                         result.ReturnValue = true;
-                        result.ReturnCode = ReturnCode.OK;
                     }
+                    if (scalarRet == ReturnCode.OK)
+                        result.ReturnCode = ReturnCode.OK;
                 }
             }
             catch (Exception e) {
@@ -500,7 +501,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
 
                     // The two bracketed OR branches together match any LsmID/Type pair. Only the
                     // Online and Status filters and the ID list actually restrict the rows.
-                    query.Append("SELECT count(distinct(AssetItem.AssetID)) FROM AssetItem WHERE AssetItem.Online = " +
+                    query.Append("SELECT count(distinct(" + (_ElementType == DAFilter.DAElementType.ASSETITEM ? "AssetItem.ID" : "AssetItem.AssetID") + ")) FROM AssetItem WHERE AssetItem.Online = " +
                                     (byte)CIPRemoteConstants.OnlineStatus.OFFLINE + " AND AssetItem.Status = "
                                     + (byte)CIPRemoteConstants.Status.CLEAN + " AND ((AssetItem.LsmID != 0 OR AssetItem.Type != "+((byte)CIPRemoteConstants.AssetItemType.ASSET_ITEM_VIDEO)+") OR (AssetItem.LsmID = 0 AND AssetItem.Type = "+((byte)CIPRemoteConstants.AssetItemType.ASSET_ITEM_VIDEO)+")) AND ");
 
@@ -523,9 +524,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
                     if (infraRemoteBase.Status == InfraEnumStatus.CONNECTED) {
                         ReturnCode scalarRet = infraRemoteBase.ExecScalar(ref res, query.ToString(), true);
                         if (scalarRet == ReturnCode.OK) {
-                            // The count is of distinct AssetIDs, even when the IDs passed in are
-                            // AssetItem IDs. For ASSETITEM, several items of one asset count once,
-                            // so the values are equal only when the IDs map one-to-one to assets.
+                            // The count is of distinct AssetIDs for ASSET and of distinct
+                            // AssetItem IDs for ASSETITEM, matching the kind of IDs passed in.
                             if (_Ids.IPD_CountDistinct() == Convert.ToInt32(res.ToString())) {
                                 result.ReturnValue = true;
                             }
