@@ -461,8 +461,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (ConfigTags.TryGetValue(tag, out handledTag))
                     {
                         // The extra user flag byte is read only after a tag that is known and
-                        // decoded successfully. An unknown or failed resource tag does not consume
-                        // it.
+                        // decoded successfully. A failed resource tag skips it without reading it,
+                        // and an unknown tag does not consume it.
                         if (handledTag.FromByte(tag, paramTypeEnum, data)) //Case where everything worked fine
                         {
                             //Special case for IPD USER NUMBER (because dirty tricks are often lucrative)
@@ -478,6 +478,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         else
                         {
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, "Error decoding config tag: " + tag);
+                            if (_intCounterSource + index < _ByteData.Length && UserRes.Any(r => r.Tag == tag))
+                            {
+                                index++;
+                            }
                         }
                     }
                     else
