@@ -155,8 +155,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 uint Tag32 = (uint)Tag;
                 _ByteData.AddRange(Tag32.IPD_ToByteArray());         
                 _ByteData.Add((byte)TagType);
-                // The length is cast to a byte, so data longer than 255 bytes wraps and the length
-                // no longer matches the payload.
+                // The length is stored in one byte, so data longer than 255 bytes cannot be encoded.
+                if (_value.Length > byte.MaxValue)
+                {
+                    throw new InvalidOperationException("Config tag data too long to encode: " + _value.Length);
+                }
                 _ByteData.Add((byte)_value.Length);
                 _ByteData.AddRange(_value);
 
