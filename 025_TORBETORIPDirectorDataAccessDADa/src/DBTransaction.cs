@@ -14,7 +14,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     internal class DBTransaction : PrivateDBTransaction, IDADBTransaction
     {
         #region Events
-        public event IPEvent<IDADBTransaction, IEmpty>.IPEventEventHandler eOnCommitSuceed { add { m_OnCommitSuceed.eEvent += value; } remove { m_OnCommitSuceed.eEvent -= value; } }
+        public event IPEvent<IDADBTransaction, IEmpty>.IPEventEventHandler eOnCommitSuceed { add { IPEvent<IDADBTransaction, IEmpty> _event = m_OnCommitSuceed; if (_event != null) _event.eEvent += value; } remove { IPEvent<IDADBTransaction, IEmpty> _event = m_OnCommitSuceed; if (_event != null) _event.eEvent -= value; } }
         /// <summary>
         /// The commit event fires only after a commit that returned success.
         /// </summary>
