@@ -139,7 +139,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             AND DC_VideoAssigment.[Index] = DC_GatewayNotif.SourceIndex
                             AND DC_SourceByTake.TakeID = @4) AS SourceByTakeID
                             FROM DC_GatewayNotif
-                            WHERE (DC_GatewayNotif.ID >=
+                            WHERE (DC_GatewayNotif.ID >= ISNULL(
                               (SELECT TOP (1) ID
                                 FROM DC_GatewayNotif 
                                 WHERE (GatewayID IN (SELECT DC_Settings.GatewayID
@@ -147,7 +147,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                      ON DC_Settings.ID = DC_Production.DCSettingsID
                                                       WHERE (DC_Production.ID = @1))) 
                                 AND (TimeCode <= @2)
-                                ORDER BY TimeCode DESC))
+                                ORDER BY TimeCode DESC), DC_GatewayNotif.ID))
                             AND (TimeCode <= @3) 
                             AND (GatewayID IN (SELECT DC_Settings.GatewayID
                                               FROM DC_Settings INNER JOIN DC_Production 
