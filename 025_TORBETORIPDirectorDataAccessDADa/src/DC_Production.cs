@@ -321,9 +321,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         /// <summary>
         /// Sort order works as follows. When both types match, order by Name and then by ID. When
-        /// the types differ, a DCRoot node sorts first and any other mismatch returns 1. Two
-        /// different non-root types therefore each compare greater than the other, which is not a
-        /// consistent ordering. On any exception the result is 0.
+        /// the types differ, a DCRoot node sorts first and two different non-root types are
+        /// ordered by their type value. On any exception the result is 0.
         /// </summary>
         public override int CompareTo(IDADC_Production other)
         {
@@ -341,8 +340,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     }
                     else
                     {
-                        // A null Name on this node throws here, which the catch turns into 0.
-                        retVal = Name.Value.CompareTo(other.Name.Value);
+                        // A null Name sorts before a set Name.
+                        retVal = string.Compare(Name.Value, other.Name.Value);
                     }
 			    }
 			    else
@@ -353,7 +352,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					}
 					else 
 					{
-			            retVal = 1;
+			            retVal = (other.Type.Value == DADCProductionType.DCRoot) ? 1 : Type.Value.CompareTo(other.Type.Value);
 					}				
 			    }
 
