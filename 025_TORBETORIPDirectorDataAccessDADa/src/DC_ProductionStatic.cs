@@ -714,7 +714,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                       WHERE ID IN
                         (SELECT ID 
                           FROM DC_Cut 
-                          WHERE SourceByTakeID = null
+                          WHERE SourceByTakeID IS NULL
                           AND ProductionID = @2)";
                         ReturnCodeGeneric<int> res = m_infraDB.Update(sql, _sourceByTakeID, _productionID, _tcCut.ToDB());
                         if (res == ReturnCode.OK)
