@@ -565,6 +565,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                             // Triggers on every table of the current database are enabled after
                             // the restore. sp_MSforeachtable replaces ? with each table name.
+                            _conn.ChangeDatabase(_databaseName);
                             cmd = new SqlCommand("sp_MSforeachtable 'alter table ? enable trigger all'; ", _conn);
                             InfraStaticPublic.Instance.Log.AddLog(m_LogType, "execute : " + sqlCommand);
                             cmd.ExecuteNonQuery();
@@ -607,7 +608,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             InfraStaticPublic.Instance.Log.AddLog(m_LogType, "before open connection");
                             tempConn.Open();
                             InfraStaticPublic.Instance.Log.AddLog(m_LogType, "after open connection");
-                            SqlCommand tempCmd = new SqlCommand("SELECT dbo.TorbetorFct_GetVersionDB()", lConnection);
+                            SqlCommand tempCmd = new SqlCommand("SELECT dbo.TorbetorFct_GetVersionDB()", tempConn);
                             InfraStaticPublic.Instance.Log.AddLog(m_LogType, "before ExecuteScalar (SELECT dbo.TorbetorFct_GetVersionDB())");
                             tempCmd.ExecuteScalar();
                             InfraStaticPublic.Instance.Log.AddLog(m_LogType, "after ExecuteScalar (SELECT dbo.TorbetorFct_GetVersionDB())");
