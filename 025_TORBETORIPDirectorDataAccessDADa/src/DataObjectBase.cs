@@ -103,9 +103,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 m_UnicodeFlag = new byte[_unicodeFlagLength]; //Instanciate UnicodeFlag and set all of its bits to 0
 
                 //Use singleton to load the FieldInfo only 1 time
-                if (!s_myFieldInfoByClass.TryGetValue(m_ClassName,out m_myFieldInfo))
+                lock (s_myFieldInfoByClass)
                 {
-                    // This is double-checked locking on the shared cache. The second TryGetValue
+                    // The shared cache is read and written only under this lock. The TryGetValue
                     // inside the lock stops two constructors of the same class from both calling
                     // Add, which would throw on the duplicate key.
                     lock (s_myFieldInfoByClass)
@@ -364,16 +364,30 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public override int GetHashCode()
         {
             // The hash is an XOR of per-property contributions so that objects which compare equal
-            // produce equal hashes. Unlike CompareTo, however, it covers every bound property, not
-            // only the keys.
+            // produce equal hashes. Like CompareTo, it covers only the compared keys for
+            // table-bound types.
             int returnValue = 0;
             object propertyValue = null;
             PropertyInfo propertyInfo;
+            bool isTableBound = !string.IsNullOrEmpty(m_TableName) && m_TableName != "NO_TABLE";
+            bool isPKNull = false, isPKIdentity = false, isSecondaryPKNull = false;
+            int nbPK = 0, nbSecondaryPK = 0;
+            if (isTableBound)
+            {
+                isPKNull = IsPKNull(out isPKIdentity, out nbPK);
+                isSecondaryPKNull = IsSecondaryPKNull(out nbSecondaryPK);
+            }
 
-            Dictionary<string, DataObjectBaseBinding>.Enumerator enumFieldInfo = PropertiesBinding.GetEnumerator();
+            Dictionary<string, DataObjectBaseBinding>.Enumerator enumFieldInfo = isTableBound ? DBPropertiesBinding.GetEnumerator() : PropertiesBinding.GetEnumerator();
             while (enumFieldInfo.MoveNext())
             {
                 propertyInfo = enumFieldInfo.Current.Value.PropertyInfo;
+                if (isTableBound)
+                {
+                    FieldDBNameAttribute fieldDBName = enumFieldInfo.Current.Value.FieldDBNameAttribute;
+                    if (!((fieldDBName != null) && ((fieldDBName.IsPrimaryKey && !isPKNull && nbPK > 0) || (fieldDBName.IsSecondaryKey && !isSecondaryPKNull && nbSecondaryPK > 0))))
+                        continue;
+                }
 
                 propertyValue = GetPropertyByPropertyInfo(propertyInfo, this);
                 // Array-typed values are skipped so that hashing never depends on array identity.
@@ -732,7 +746,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         if(!string.IsNullOrEmpty(listClauseToRun) && !string.IsNullOrEmpty(listFieldToRun) && (nbPK > 0) && Params.Count > 0)
                         {
                             query = "SELECT TOP (1) " + listFieldToRun + " FROM " + m_TableName + "  WHERE " + listClauseToRun;
-                            rc = _dbTransaction.IPRemoteDB.SelectWithLock(ref reader, query, Params.ToArray());
+                            rc = _WithLock ? _dbTransaction.IPRemoteDB.SelectWithLock(ref reader, query, Params.ToArray()) : _dbTransaction.IPRemoteDB.Select(ref reader, query, Params.ToArray());
                             if(rc == ReturnCode.OK)
                             {
                                 DataObjectBaseBinding[] fieldInfos = null;
@@ -2225,9 +2239,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 PropertyInfo propertyInfo;
 
                 Dictionary<string, DataObjectBaseBinding>.Enumerator enumDicPropertiesBinding = DBPropertiesBinding.GetEnumerator();
-                // The loop stops at the first null PK. _NbPK then counts only the PKs seen so far:
-                // with 3 PKs and the first one null, it returns true with _NbPK = 1.
-                while (!_ret && enumDicPropertiesBinding.MoveNext())
+                // The loop visits every PK, so _NbPK is the full count even when one of them is
+                // null: with 3 PKs and the first one null, it returns true with _NbPK = 3.
+                while (enumDicPropertiesBinding.MoveNext())
                 {
                     propertyInfo = enumDicPropertiesBinding.Current.Value.PropertyInfo;
 
@@ -2241,7 +2255,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         object value = GetPropertyByPropertyInfo(propertyInfo, this);
                         if (value != null && value is IData)
                         {
-                            _ret = ((IData)value).IsNull;
+                            _ret = _ret || ((IData)value).IsNull;
                         }
                     }
                 }
