@@ -132,13 +132,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 li_SourceCounter += 2;
                 // The array is rebuilt from the received count, so earlier IDs are dropped even
                 // when the count is zero.
-                m_aPlaylistID = new DataPrimitif<UInt16>[(UInt16)m_NbrPlayList];
+                DataPrimitif<UInt16>[] la_PlaylistID = new DataPrimitif<UInt16>[(UInt16)m_NbrPlayList];
                 for (int i = 0; i < (UInt16)m_NbrPlayList; ++i)
                 {
-                    m_aPlaylistID[i] = new DataPrimitif<UInt16>();
-                    m_aPlaylistID[i].ForceValue = UInt16Extend.IPD_FromByteArray(m_aPlaylistID[i].ForceValue, new byte[] { _ByteData[li_SourceCounter], _ByteData[li_SourceCounter + 1] });
+                    la_PlaylistID[i] = new DataPrimitif<UInt16>();
+                    la_PlaylistID[i].ForceValue = UInt16Extend.IPD_FromByteArray(la_PlaylistID[i].ForceValue, new byte[] { _ByteData[li_SourceCounter], _ByteData[li_SourceCounter + 1] });
                     li_SourceCounter += 2;
                 }
+                m_aPlaylistID = la_PlaylistID;
 
             }
             catch (Exception ex_Dbg)
