@@ -107,6 +107,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             m_Storage.ID.Value = m_StorageID.Value;
                             if (m_Storage.LoadFromDB(false) != ReturnCode.OK)
                             {
+                                m_Storage = null;
                                 return null;
                             }
                             return m_Storage;
