@@ -353,7 +353,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         sSQL = "select DirectoryID, FullPath FROM MediaItem WHERE StorageID=@1 ORDER BY DirectoryID";
                         _iInfraRemoteDb.Select(out _DataReader, sSQL, _storageID);
 
-                        if(_DataReader != null && _DataReader.HasRows == true)
+                        if(newDirectories != null && _DataReader != null && _DataReader.HasRows == true)
                         {
                             while(_DataReader.Read() == true)
                             {
