@@ -176,8 +176,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         #region Methods
         /// <summary>
-        /// Appends to Keywords without clearing, so loading twice on the same instance lists each
-        /// keyword twice. Only a successful, non-null result clears IsKeywordChange; on failure the
+        /// Replaces the contents of Keywords on a successful load, so loading twice on the same
+        /// instance does not list a keyword twice. Only a successful, non-null result clears IsKeywordChange; on failure the
         /// flag keeps its value.
         /// </summary>
         public ReturnCode LoadKeywords(IDADBTransaction _dbTransaction, bool _withLock, bool _setWasChanged)
@@ -189,6 +189,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (l_resultKeywords == ReturnCode.OK &&
                     l_resultKeywords.ReturnValue != null)
                 {
+                    this.Keywords.Clear();
                     this.Keywords.AddRange(l_resultKeywords.ReturnValue);
                     this.IsKeywordChange = false;
                 }
@@ -226,16 +227,22 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // The keyword is saved first so a new keyword gets its ID; the
                                 // Save result is not checked, only whether ID is set afterwards.
                                 this.Keywords[i].Save(_dbTransaction);
-                                // A keyword still without ID is skipped, but its index is still
-                                // used up, so positions can have gaps, e.g. 0, 2.
+                                // A keyword still without ID after its save stops the loop with
+                                // NOT_OK.
                                 if (this.Keywords[i].ID.IsNull == false)
                                 {
                                     l_firstResult = ((PrivateDBTransaction)_dbTransaction).IPRemoteDB.Insert("INSERT INTO EditKeyword(EditID, KeywordID, Position) VALUES (@1,@2,@3)", new object[] { this.ID.Value, this.Keywords[i].ID.Value, i });
                                 }
+                                else
+                                {
+                                    l_firstResult = ReturnCode.NOT_OK;
+                                }
                             }
-                            // Cleared even when the loop stopped on a failed insert, so a later
-                            // save will not retry.
-                            this.IsKeywordChange = false;
+                            // Cleared only when every insert succeeded, so a later save retries.
+                            if (l_firstResult == ReturnCode.OK)
+                            {
+                                this.IsKeywordChange = false;
+                            }
                         }
                     }
                 }
