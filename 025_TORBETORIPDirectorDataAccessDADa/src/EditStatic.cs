@@ -549,7 +549,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 lMainRequest = "SELECT [Edit].[Guid],[Edit].[ID], [Edit].[Name], [Edit].[VarID],[BinElem].[UserOrder]" +
                            "FROM [Bin] INNER JOIN([BinElem] INNER JOIN [Edit] ON [BinElem].[ElemID] = [Edit].[ID]) ON [BinElem].[BinID] = [Bin].[ID] WHERE " +
-                              (_UserManager != null ? " " + _UserManager.EditClause + " " : string.Empty) +
+                              (_UserManager != null ? " " + _UserManager.EditClause + " " : " 1 = 1 ") +
                            "AND [BinElem].[ElemType] = " + (byte)CIPRemoteConstants.BinElemType.eEdit + " AND [Bin].[Guid] = N'" + _BinGuid +
                            "' ORDER BY [BinElem].[UserOrder]";
             }
