@@ -1079,11 +1079,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
 
         /// <summary>
-        /// The type passed is the same as the returned type.
+        /// The concrete type passed is returned through its interface.
         /// </summary>
         public IDADC_Gateway CreateIDADC_Gateway()
         {
-            return CreateInstance<IDADC_Gateway>(typeof(IDADC_Gateway));
+            return CreateInstance<IDADC_Gateway>(typeof(DC_Gateway));
         }
 
 
