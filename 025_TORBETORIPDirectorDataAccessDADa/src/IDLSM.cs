@@ -137,13 +137,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 //                                if camera = 0001  camera = B
                 //                                if camera = 0010  camera = C         
                 m_Camera.ForceValue = Convert.ToChar((_byteData[lastPosition + 1] >> 4) + 65);
-                // This changes the caller's array: the camera bits are cleared in place, so
-                // parsing the same buffer again reads camera 'A'.
-                _byteData[lastPosition + 1] &= 0xf;
+                // The camera bits are cleared in a local copy, so the caller's array is left as is.
+                byte lowByte = (byte)(_byteData[lastPosition + 1] & 0xf);
                 
                 // After the mask, LsmID is built from the first byte and only the low 4 bits of
                 // the second byte.
-                m_LsmID.ForceValue = Int16Extend.IPD_FromByteArray(m_LsmID.ForceValue, _byteData[lastPosition], _byteData[lastPosition + 1]);
+                m_LsmID.ForceValue = Int16Extend.IPD_FromByteArray(m_LsmID.ForceValue, _byteData[lastPosition], lowByte);
                 // The record is always exactly 2 bytes.
                 lastPosition += 2;
             }
