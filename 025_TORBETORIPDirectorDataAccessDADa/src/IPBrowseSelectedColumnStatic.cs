@@ -33,12 +33,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_userId != null)
                 {
                     // @EXIST_USER is 1 when the user has rows and NULL when the user has none. In
-                    // the second SELECT, AND binds tighter than OR, so the Revision filter applies
-                    // only to the default branch. The user branch returns that user's rows for
-                    // every revision.
+                    // the second SELECT, the Revision filter applies to both the user branch and
+                    // the default branch.
                     sqlQuery = "DECLARE @EXIST_USER AS bit; "
                         + " SET @EXIST_USER = (SELECT TOP 1 1 FROM [IPBrowseSelectedColumn] WHERE DataGridDisplayMode = @1 AND UserId = @2 AND [Revision] = (SELECT MAX(Revision) FROM [IPBrowseSelectedColumn]))"
-                        + ";SELECT * FROM IPBrowseSelectedColumn WHERE DataGridDisplayMode = @1 AND ((@EXIST_USER=1 AND UserId = @2) OR (@EXIST_USER IS NULL AND UserId IS NULL) AND [Revision] = (select max(Revision) from [IPBrowseSelectedColumn])) ORDER BY ColumnIndex asc ";
+                        + ";SELECT * FROM IPBrowseSelectedColumn WHERE DataGridDisplayMode = @1 AND ((@EXIST_USER=1 AND UserId = @2) OR (@EXIST_USER IS NULL AND UserId IS NULL)) AND [Revision] = (select max(Revision) from [IPBrowseSelectedColumn]) ORDER BY ColumnIndex asc ";
                     // The display mode is cast to byte here. The else branch passes the enum value
                     // as it is.
                     args = new object[] { (byte)_displayMode, _userId.Value };
