@@ -469,14 +469,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // field is misread.
                 if (ByteArray4Extend.IPD_IsBitRised(m_FieldSelector, FIELD_SELECTOR_POS_V1.DefaultTrain))
                 {
-                    ((IDADataObjectBase<IDAIDLSM>)((DataPrimitif<IDAIDLSMEx>)m_DefaultTrain).Value).FromByte(_ByteData[lCounter], _ByteData[lCounter + 1], _ByteData[lCounter + 2], _ByteData[lCounter + 3], _ByteData[lCounter + 4]);
-                    lCounter += 4;
+                    lCounter = ((IDADataObjectBase<IDAIDLSM>)((DataPrimitif<IDAIDLSMEx>)m_DefaultTrain).Value).FromByte(lCounter, _ByteData);
                 }
 
                 if (ByteArray4Extend.IPD_IsBitRised(m_FieldSelector, FIELD_SELECTOR_POS_V1.ReturnTrain))
                 {
-                    ((IDADataObjectBase<IDAIDLSM>)((DataPrimitif<IDAIDLSMEx>)m_ReturnTrain).Value).FromByte(_ByteData[lCounter], _ByteData[lCounter + 1], _ByteData[lCounter + 2], _ByteData[lCounter + 3], _ByteData[lCounter + 4]);
-                    lCounter += 4;
+                    lCounter = ((IDADataObjectBase<IDAIDLSM>)((DataPrimitif<IDAIDLSMEx>)m_ReturnTrain).Value).FromByte(lCounter, _ByteData);
                 }
 
                 if (ByteArray4Extend.IPD_IsBitRised(m_FieldSelector, FIELD_SELECTOR_POS_V1.ReturnTC))
