@@ -231,13 +231,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Adding one day of frames stops the subtraction from going below zero. For
                 // example, if irq is 100 and 250 frames were encoded, the result is a day's frames
                 // minus 150, which is the previous day.
-                if (m_EncodedFrames > irq)
+                Int64 encodedFrames = m_EncodedFrames % TimeCode.GetFrameInADay((byte)vidType);
+                if (encodedFrames > irq)
                 {
                     irq += TimeCode.GetFrameInADay((byte)vidType);
                 }
-                // The cast truncates the 64-bit frame count, so counts above a day's frames are
-                // not fully wrapped.
-                irq -= (UInt32)m_EncodedFrames;
+                // The frame count is first reduced modulo a day, so the result wraps within one
+                // day.
+                irq -= (UInt32)encodedFrames;
                 tc.SetIRQ(irq);
                 return tc;
             }
@@ -321,9 +322,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception ex)
             {
                 TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                throw;
             }
-            // On failure the offset only reflects the steps that completed, so the caller's next
-            // read can start partway into this record.
+            // On failure the exception is logged and passed on to the caller.
             return StartCounter;
         }
         public override string ToString()
