@@ -163,7 +163,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         m_PlaylistElemID.ForceValue = m_PlaylistElemID.ForceValue.IPD_FromByteArray(new byte[] { _ByteData[iCount], _ByteData[iCount+1], _ByteData[iCount+2], _ByteData[iCount+3] });
         iCount += 4;
         // Guid takes 16 bytes in the same order Guid.ToByteArray wrote them.
-        m_AssetGuid.Value = new Guid(new byte[]{
+        m_AssetGuid.ForceValue = new Guid(new byte[]{
                                                  _ByteData[iCount++], _ByteData[iCount++], _ByteData[iCount++], _ByteData[iCount++],
                                                  _ByteData[iCount++], _ByteData[iCount++], _ByteData[iCount++], _ByteData[iCount++],
                                                  _ByteData[iCount++], _ByteData[iCount++], _ByteData[iCount++], _ByteData[iCount++],
