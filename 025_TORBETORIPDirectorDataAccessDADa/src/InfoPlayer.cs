@@ -1433,10 +1433,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				cpt+=4;						
 				m_LastPlayListCommandIdElem.ForceValue=m_LastPlayListCommandIdElem.ForceValue.IPD_FromByteArray(_ByteData[cpt+0],  _ByteData[cpt+1],  _ByteData[cpt+2],  _ByteData[cpt+3]);								
 				cpt+=4;						
-				// A fresh holder replaces the previous one before decoding. Any outside reference
-				// to the old LastPlayListCommandOnAirTime object is no longer updated by this
-				// read.
-				m_LastPlayListCommandOnAirTime = new DataObject<TimeCode>();														
+				// A fresh value is set in the existing holder before decoding, so outside
+				// references to LastPlayListCommandOnAirTime keep seeing the decoded data.
+				m_LastPlayListCommandOnAirTime.ForceValue = new TimeCode();														
 				// The TimeCode decoder returns the next offset, so its byte length is set by
 				// TimeCode and is not hard-coded here.
 				cpt=m_LastPlayListCommandOnAirTime.Value.FromByte(cpt, _ByteData);								
@@ -1561,8 +1560,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 						break;			
 				}																		
 				cpt ++;						
-				// If this is MaxValue, RemainingTime is not assigned. It keeps whatever it held
-				// before the call rather than being reset to null.
+				// If this is MaxValue, RemainingTime is reset to a fresh, null timecode.
 				uint val =0;
 				val=val.IPD_FromByteArray(_ByteData[cpt+0],  _ByteData[cpt+1],  _ByteData[cpt+2],  _ByteData[cpt+3]);				
 				if (val != System.UInt32.MaxValue)
@@ -1570,6 +1568,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					m_RemainingTime.ForceValue = new TimeCode();				
 					m_RemainingTime.Value.SetIRQ(val);		
 				}
+				else
+					m_RemainingTime.ForceValue = new TimeCode();
 				cpt+=4;						
 				m_RemainingTimeType.ForceValue=_ByteData[cpt];								
 				cpt++;						
