@@ -82,11 +82,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     }
                 }
                 lRetval.AddRange(m_CommitIrq.Value.IPD_ToByteArray());
-                // Here GenLockOK and AnalogLtc are written as four bytes each, while FromByte
-                // reads one byte each, so ToByte output of this object does not read back through
-                // FromByte.
-                lRetval.AddRange(((UInt32)m_GenLockOK.Value).IPD_ToByteArray());
-                lRetval.AddRange(((UInt32)m_AnalogLtc.Value).IPD_ToByteArray());
+                // Here GenLockOK and AnalogLtc are written as one byte each, as FromByte
+                // reads them.
+                lRetval.Add(m_GenLockOK.Value);
+                lRetval.Add(m_AnalogLtc.Value);
             }
             catch (Exception ex)
             {
