@@ -171,7 +171,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
 
         /// <summary>
-        /// Cache for Keywords. It is null until the first read, and after that it is never rebuilt,
+        /// Cache for Keywords. It is null until the first successful read, and after that it is never rebuilt,
         /// so later changes to KWID1..KWID5 are not reflected.
         /// </summary>
         private List<Keyword> m_Keywords;
@@ -214,8 +214,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 }
                 catch (Exception ex)
                 {
-                    // If the first read fails partway, m_Keywords is left non-null and partly
-                    // filled. Every later read then returns that partial set and does not retry.
+                    // If the first read fails partway, m_Keywords is reset to null so the next
+                    // read loads again.
+                    m_Keywords = null;
                     InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
                     // On failure the caller gets an empty array, never null.
                     res = new Keyword[0];
