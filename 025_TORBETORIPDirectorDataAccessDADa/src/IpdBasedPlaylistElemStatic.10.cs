@@ -226,7 +226,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     _elemGuid = GetFirstElemGuid(_playListNum, _lsmSerialNum);
       
                 remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetLinkedChannelLockInfo", m_LogType);
-                string requeteSql = @"SELECT TOP 1 VideoBorneIn, AudioBorneIn ,VideoBorneOut, AudioBorneOut, TypeBorneOut, ClipLouthID, INVirtual, OUTVirtual FROM IpdBasedPlaylistElem INNER JOIN IpdBasedPlaylistItem ON IpdBasedPlaylistItem.ID = IpdBasedPlaylistElem.IpdBasedPlaylistItemID  WHERE IpdBasedPlaylistItem.LsmPlaylistNum = @2 and IpdBasedPlaylistItem.LsmSerialNum = @3 and IpdBasedPlaylistElem.SQLStatus = @4 and IpdBasedPlaylistElem.ElemType = @5";
+                string requeteSql = @"SELECT TOP 1 VideoBorneIn, AudioBorneIn ,VideoBorneOut, AudioBorneOut, TypeBorneOut, ClipLouthID, INVirtual, OUTVirtual FROM IpdBasedPlaylistElem INNER JOIN IpdBasedPlaylistItem ON IpdBasedPlaylistItem.ID = IpdBasedPlaylistElem.IpdBasedPlaylistItemID  WHERE IpdBasedPlaylistElem.Guid = @1 and IpdBasedPlaylistItem.LsmPlaylistNum = @2 and IpdBasedPlaylistItem.LsmSerialNum = @3 and IpdBasedPlaylistElem.SQLStatus = @4 and IpdBasedPlaylistElem.ElemType = @5";
                 result.ReturnCode = remoteDb.Select(ref sqlDataReader, requeteSql,
                                         _elemGuid,
                                         _playListNum,
@@ -521,7 +521,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     placeholders.Add("@" + _parameters.Count);
                 }
             }
-            return String.Join(", ", placeholders.ToArray());
+            return placeholders.Count == 0 ? "SELECT '' WHERE 1 = 0" : String.Join(", ", placeholders.ToArray());
         }
 
         #endregion
