@@ -93,9 +93,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// </summary>
         public ReturnCodeGeneric<Dictionary<int, int>> LoadElemPlChannels(UInt32 _LsmSerialNum, UInt16 _PlsNum)
         {
-            // Starts with an empty dictionary and the default return code, so a failed query or an
+            // Starts with an empty dictionary and NOT_OK, so a failed query or an
             // exception still hands back a usable, empty map.
-            ReturnCodeGeneric<Dictionary<int, int>> retValue = new ReturnCodeGeneric<Dictionary<int, int>>(new Dictionary<int, int>());
+            ReturnCodeGeneric<Dictionary<int, int>> retValue = new ReturnCodeGeneric<Dictionary<int, int>>(ReturnCode.NOT_OK, new Dictionary<int, int>());
 
             IInfraRemoteDb m_IDB = null;
             SqlDataReader m_dr = null;
@@ -131,6 +131,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             }
                         }
                     }
+                    retValue.ReturnCode = ReturnCode.OK;
                 }
             }
             catch (Exception _exc)
