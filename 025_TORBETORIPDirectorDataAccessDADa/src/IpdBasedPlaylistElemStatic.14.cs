@@ -403,9 +403,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                                             "[LEFT] from IpdBasedPlaylistElem where " +
                                                                             "Guid = @1) " +
                                                 "AND SqlStatus = @2 " +
-                                                             " AND ClipLouthID NOT in " +
-                                                             "(" + string.Join(", ", notManagedParams) + ")" +
-                                                " AND PlaylistItemId = @3" +
+                                                             (notManagedParams.Count > 0 ? " AND ClipLouthID NOT in " +
+                                                             "(" + string.Join(", ", notManagedParams) + ")" : string.Empty) +
+                                                " AND IpdBasedPlaylistItemID = @3" +
                                                 " AND Channel = @4" +
                                                 " order by ipdposition", parameters.ToArray()) == ReturnCode.OK)
                     {
