@@ -171,10 +171,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             }
                             // IPD-41508
                             instPlsElem.AssetItemID.Value = _clipID;
-                            // Column 5 (Asset.Name) is read without a null check; a null name
-                            // throws and ends the fill, and the logged exception is the only
-                            // trace.
-                            instPlsElem.ClipName.Value = aDataReader.GetString(5);
+                            // Column 5 (Asset.Name) is read only when not null; a null name
+                            // leaves the clip name unset.
+                            if (aDataReader.IsDBNull(5) == false)
+                            {
+                                instPlsElem.ClipName.Value = aDataReader.GetString(5);
+                            }
                             if (!aDataReader.IsDBNull(6))
                             {
                                 instPlsElem.ProtectIn.Value = (uint)aDataReader.GetInt32(6);
