@@ -197,7 +197,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // To delete as a range
                     while (LstElemToDelete.Count > 0)
                     {
-                        returnCode.ReturnValue.Add("Delete Elem " + LstElemToDelete[0].Guid.Value);
+                        if (LstElemToDeleteDefinitly.Count == 0 || LstElemToDelete[0].Left.Value == LstElemToDeleteDefinitly[LstElemToDeleteDefinitly.Count - 1].Right.Value + 1)
+                        {
+                            returnCode.ReturnValue.Add("Delete Elem " + LstElemToDelete[0].Guid.Value);
+                        }
                         if (_GuidImpactedDico.ContainsKey(LstElemToDelete[0]) == false)
                         {
                             _GuidImpactedDico.Add(LstElemToDelete[0], CIPRemoteConstants.PlsOperationType.DELETINGNEW);
@@ -233,6 +236,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             {
                                 // Stops at the first failed database delete. The failing
                                 // ReturnCode is kept, so the flag resets below are skipped.
+                                LstElemToDeleteDefinitly.Clear();
                                 break;
                             }
                         }
