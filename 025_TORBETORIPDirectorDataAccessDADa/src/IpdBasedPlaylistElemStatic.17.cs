@@ -252,13 +252,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         {
                                             if (_AssetUF[iCurrentUF].Value.IsNull)
                                             {
-                                                // An empty date field is filled with 1 January 1970.
-                                                // The second assignment overwrites the first, so the
-                                                // stored text is DateTime.ToString() of that date,
-                                                // which follows the current culture.
+                                                // An empty date field is filled with 1 January 1970,
+                                                // stored as the IPD date string of that date,
+                                                // independent of the current culture.
                                                 DateTime SDate = new DateTime(1970, 1, 1);
                                                 _AssetUF[iCurrentUF].Value.Value = DateTimeExtend.IPD_ToTORBETORDateString(SDate);
-                                                _AssetUF[iCurrentUF].Value.Value = new DateTime(1970, 1, 1).ToString();
                                             }
                                         }
                                         else if (_AssetUF[iCurrentUF].UFProfileDefinition.FieldType.Value == CIPRemoteConstants.UFType.LOOKUP
@@ -466,10 +464,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             {
                                 if (resTable.ContainsKey(queryResult.GetInt32(0)))
                                 {
-                                    if (resTable.ContainsKey(queryResult.GetInt32(1)))
+                                    if (!resTable.ContainsKey(queryResult.GetInt32(1)))
                                     {
-                                        resTable[queryResult.GetInt32(1)].AddRange(resTable[queryResult.GetInt32(0)]);
+                                        resTable.Add(queryResult.GetInt32(1), new List<Int32>());
                                     }
+                                    resTable[queryResult.GetInt32(1)].AddRange(resTable[queryResult.GetInt32(0)]);
                                     resTable.Remove(queryResult.GetInt32(0));
                                 }
                             }
