@@ -73,7 +73,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             // save that ran, and the tag realignment below depends on it.
                             if (_elem.IdentifiantPlaylistElems != null && _elem.IdentifiantPlaylistElems.Count > 0)
                             {
-                                for (int i = 0; i < _elem.IdentifiantPlaylistElems.Count; i++)
+                                for (int i = 0; ret == InfraLibrary.ReturnCode.OK && i < _elem.IdentifiantPlaylistElems.Count; i++)
                                 {
                                     if (_elem.IdentifiantPlaylistElems[i].AssetGuid.WasChanged || _elem.IdentifiantPlaylistElems[i].ClipLouthID.WasChanged ||
                                         _elem.IdentifiantPlaylistElems[i].Index.WasChanged || _elem.IdentifiantPlaylistElems[i].VarID.WasChanged)
@@ -729,7 +729,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         ret = playlistLock.OperationDbTransactionPrivate.IPRemoteDB.Update(query);
 
                                         if (ret != InfraLibrary.ReturnCode.OK)
+                                        {
                                             Infrastructure.InfraStaticPublic.Instance.Log.AddError(m_LogType, "Error while updating ElemsStatus ElemPls id=" + updateDesc.Value[0].ID.Value);
+                                            break;
+                                        }
                                     }
                                 }
 
@@ -799,6 +802,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             for (int i = 0; i < _tagsToInsert.Count; i++)
                             {
                                 ret = _tagsToInsert[i].InsertInDB(playlistLock.OperationDbTransactionPrivate, false);
+                                if (ret != InfraLibrary.ReturnCode.OK)
+                                    break;
                             }
 
                             if (ret == InfraLibrary.ReturnCode.OK)
@@ -964,6 +969,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     // ret keeps the result of the last tag update. When that
                                     // result is OK, the element is then marked UpdateTag.
                                     ret = _tagsToUpdate[i].UpdateInDB(playlistLock.OperationDbTransactionPrivate, false);
+                                    if (ret != InfraLibrary.ReturnCode.OK)
+                                        break;
                                 }
                                 if (ret == InfraLibrary.ReturnCode.OK)
                                 {
