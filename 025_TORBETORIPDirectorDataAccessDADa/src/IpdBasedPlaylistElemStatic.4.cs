@@ -390,9 +390,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     "FROM [IpdBasedPlaylistTag], IpdBasedPlaylistElem el1 " +
                                     "WHERE IpdBasedPlaylistTag.IpdBasedPlaylistElemID = el1.ID AND el1.[IpdBasedPlaylistItemID] = @2 ";
 
-                                // This result is overwritten by the identifier copy below whenever
-                                // that field list is available, so a failed tag insert may not
-                                // reach the commit decision.
+                                // The identifier copy below runs only when this insert succeeds,
+                                // so a failed tag insert reaches the commit decision.
                                 result = playlistLockDest.OperationDbTransactionPrivate.IPRemoteDB.Insert(query, _NewIpdPlaylistItemID, _SourceIpdPlaylistItemID, (byte)CIPRemoteConstants.PlsOperationType.Add);
 
                                 IDAPrivateIdentifiantPlaylistElem idaIline = DAFactory.Instance.CreateIDAIdentifiantPlaylistElem(m_LogType) as IDAPrivateIdentifiantPlaylistElem;
@@ -408,7 +407,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     "FROM [IdentifiantPlaylistElem], IpdBasedPlaylistElem el1 " +
                                     "WHERE IdentifiantPlaylistElem.PlaylistElemID = el1.ID AND el1.[IpdBasedPlaylistItemID] = @2 ";
 
-                                    result = playlistLockDest.OperationDbTransactionPrivate.IPRemoteDB.Insert(query, _NewIpdPlaylistItemID, _SourceIpdPlaylistItemID);
+                                    if (result)
+                                    {
+                                        result = playlistLockDest.OperationDbTransactionPrivate.IPRemoteDB.Insert(query, _NewIpdPlaylistItemID, _SourceIpdPlaylistItemID);
+                                    }
                                 }
                             }
                         }
@@ -478,7 +480,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     object outId = null;
 
                     // Test if there is an element with files Online
-                    query = "SELECT Top 1 ID from IpdBasedPlaylistElem where IpdBasedPlaylistItemID = @1 and ElemType = @2 and ClipLouthID = @3 ";
+                    query = "SELECT Top 1 ID from IpdBasedPlaylistElem where IpdBasedPlaylistItemID = @1 and ElemType = @2 and (ClipLouthID IS NULL OR ClipLouthID <> @3) ";
                     // An online element is a real clip, not the virtual multicam clip, linked to
                     // an asset with at least one HI file or XT copy.
                     query += "and AssetItemID > 0 and  (NbFileHI > 0 OR NbXTHI > 0)";
