@@ -203,17 +203,18 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (e_RetCode)//si tous c'est bien passe jusqu'ici
                 {
                     // Identifiants and tags are written only after the tree is in place. The
-                    // results of these two inserts do not change the return code.
+                    // results of these two inserts set the return code.
                     if (l_identifiantToInsert.Count > 0)
-                        InsertIdentifiantsPlaylist(l_identifiantToInsert, _operationDbTransaction);
+                        e_RetCode = InsertIdentifiantsPlaylist(l_identifiantToInsert, _operationDbTransaction);
 
-                    if (l_tagDaClone.Count > 0)
-                        InsertTag(l_tagDaClone, _operationDbTransaction);
+                    if (e_RetCode && l_tagDaClone.Count > 0)
+                        e_RetCode = InsertTag(l_tagDaClone, _operationDbTransaction);
                 }
             }
             catch (Exception exc)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, exc);
+                e_RetCode = ReturnCode.NOT_OK;
             }
             finally
             {
@@ -303,6 +304,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception exc)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, exc);
+                eRetCode = ReturnCode.NOT_OK;
             }
             return eRetCode;
         }
@@ -403,6 +405,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception exc)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, exc);
+                eRetCode = ReturnCode.NOT_OK;
             }
             return eRetCode;
         }
