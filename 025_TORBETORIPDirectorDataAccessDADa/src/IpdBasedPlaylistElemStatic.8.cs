@@ -27,6 +27,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             Dictionary<int, IDAPlaylistElemAssetProperties> l_myValue = new Dictionary<int, IDAPlaylistElemAssetProperties>();
             try
             {
+                if (_assetItemIDs.Count == 0)
+                {
+                    return l_myValue;
+                }
                 l_Connection = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAssetItemProperties", this.m_LogType);
                 if (l_Connection.Status == InfraEnumStatus.CONNECTED)
                 {
@@ -452,8 +456,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     string l_queryGetID = @"
             SELECT TOP 1 AssetItem.ID
             FROM IpdBasedPlaylistElem
-            JOIN Clip ON IpdBasedPlaylistElem.ClipLouthID = AssetItem.ClipLouthID
-            WHERE PlaylistItemID =
+            JOIN AssetItem ON IpdBasedPlaylistElem.ClipLouthID = AssetItem.ClipLouthID
+            WHERE IpdBasedPlaylistElem.IpdBasedPlaylistItemID =
               (
                 SELECT ID
                 FROM IpdBasedPlaylistItem
