@@ -20,9 +20,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public ReturnCodeGeneric<List<uint?>> GetVideoBornes(Guid _Guid)
         {
             SqlDataReader dataReader = null;
-            // The list holds the in value then the out value. A NULL column is skipped, so a list
-            // with one item cannot tell which point was present. An empty list with OK means no
-            // row matched the Guid.
+            // The list holds the in value then the out value. A NULL in value is kept as a null
+            // item when the out value is set; otherwise a NULL column is skipped. An empty list
+            // with OK means no row matched the Guid.
             ReturnCodeGeneric<List<uint?>> retUint = new ReturnCodeGeneric<List<uint?>>(ReturnCode.NOT_OK, new List<uint?>(1));
             IInfraRemoteDb remoteDB = null;
             try
@@ -43,6 +43,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // checked context, a negative stored value wraps to a large
                                 // number, for example -1 becomes 4294967295.
                                 retUint.ReturnValue.Add((UInt32)dataReader.GetInt32(0));
+                            }
+                            else if (!dataReader.IsDBNull(1))
+                            {
+                                retUint.ReturnValue.Add(null);
                             }
 
                             if (!dataReader.IsDBNull(1))
