@@ -365,18 +365,17 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             Boolean resu = false;
             try
             {
-                // The tree is loaded through the given transaction and then loaded again by the
-                // overload without one. Only the second result is returned.
+                // The tree is loaded through the given transaction and that result is returned.
                 resu = m_DirectoryTree.RefreshFromDB(_dbTransaction);
                 ReturnCodeGeneric<List<IDAIpdBasedPlaylistTag>> ret = new ReturnCodeGeneric<List<IDAIpdBasedPlaylistTag>>(ReturnCode.NOT_OK, null);
-                resu = m_DirectoryTree.RefreshFromDB();
                 // The 'as' cast gives null if the transaction is not a PrivateDBTransaction, and
                 // null is passed on to the loaders.
                 LoadTags(_dbTransaction as PrivateDBTransaction);
                 LoadIdentifiantPlaylistElem(_dbTransaction as PrivateDBTransaction);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                InfraStaticPublic.Instance.Log.AddException("IpdBasedPlaylistElemTree", ex);
             }
             return resu;
         }
@@ -741,7 +740,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // offset 100, sub ProtectIn 40, master ProtectIn 10 gives 100 + 40 - 10 = 130.
             masterFields[masterFields.IndexOf("IpdBasedPlaylistElem.[VideoOffsetTCIn]")] = "(IpdBasedPlaylistElem.VideoOffsetTCIn + aiSub.[ProtectIn] - aiMaster.[ProtectIn]) AS VideoOffsetTCIn";
 
-            // Second UNION branch. It joins each non-master sub asset item through its media item
+            // Second UNION branch. It joins each non-master sub asset item that is not of Type 1
+            // (those are kept by the first branch) through its media item
             // to that media item's asset item with IsMaster equal to 2. If a media item has
             // several such asset items, one row is produced for each of them.
             string ipdBasedPlaylistElemMasterVoices = string.Format(@"
@@ -752,6 +752,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         INNER JOIN AssetItem aiMaster ON mi.[ID] = aiMaster.[MediaItemID]
         WHERE IpdBasedPlaylistItemID = {1}
           AND aiSub.[IsMaster] != {2}
+          AND (aiSub.[Type] IS NULL OR aiSub.[Type] != 1)
           AND aiMaster.[IsMaster] = {2}
       ", string.Join(", ", masterFields), _plId, (byte)2);
 
