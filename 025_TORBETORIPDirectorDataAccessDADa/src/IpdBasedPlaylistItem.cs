@@ -290,6 +290,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 ipdbasedplaylistitemClone = new IpdBasedPlaylistItem();
         
                 ipdbasedplaylistitemClone.ID.ForceValue = this.ID.Value;
+                ipdbasedplaylistitemClone.Guid.ForceValue = this.Guid.Value;
                 ipdbasedplaylistitemClone.Name.ForceValue = this.Name.Value;
                 ipdbasedplaylistitemClone.Description.ForceValue = this.Description.Value;
                 ipdbasedplaylistitemClone.LsmSerialNum.ForceValue = this.LsmSerialNum.Value;
