@@ -314,7 +314,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (DAStatic.Instance.BinElemStatic.DeleteBinElems(plIds, CIPRemoteConstants.BinElemType.PlaylistType) != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "deleteOfflinePlaylist - Error while deleting ElemBinPls - id=" + _plID);
-                        return (rcReturnCode);
+                        return (ReturnCode.NOT_OK);
                     }
 
 
@@ -1787,7 +1787,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             }
                             if (aiIdValues[1] != -2)
                             {
-                                if (iMSList1stNb != -1 && aiIdValues[1] != iMSList1stNb)
+                                if (iFKList1stNb != -1 && aiIdValues[1] != iFKList1stNb)
                                 {
                                     _CanIUnlink = false;
                                     break;
@@ -1799,6 +1799,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         {
                             _CanIUnlink = false;
                         }
+                        rcReturnCode = ReturnCode.OK;
                     }
                     if (sqldrReader != null)
                     {
@@ -3105,6 +3106,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             IInfraRemoteDb infraRemoteDB = null;
             SqlDataReader sqldrReader = null;
             List<Guid> lsGuid = new List<Guid>();
+            bool blUpdateFailed = false;
 
             ReturnCodeGeneric<List<Guid>> rcReturnCode = new ReturnCodeGeneric<List<Guid>>(new List<Guid>() );
             
@@ -3132,6 +3134,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     for (int i = 0; i < playlistItemList.Count; i++)
                     {
+
+                        MSListId = -1;
+                        lastPos = -1;
+                        FillKeyId = -1;
+                        ilastFillPos = -1;
+                        iFKType = 0;
 
                         if (infraRemoteDB.Select(out sqldrReader, selectquery, playlistItemList[i].IpdBasedPlaylistID.Value) == ReturnCode.OK)
                         {
@@ -3180,6 +3188,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         if (rcUpdateResult != ReturnCode.OK)
                         {
                             // Update fail, break loop
+                            blUpdateFailed = true;
                             break;
                         }
 
@@ -3249,7 +3258,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     
                 }
 
-                rcReturnCode.ReturnCode = ReturnCode.OK;
+                rcReturnCode.ReturnCode = blUpdateFailed ? ReturnCode.NOT_OK : ReturnCode.OK;
 
                 rcReturnCode.ReturnValue = lsGuid;
             }
