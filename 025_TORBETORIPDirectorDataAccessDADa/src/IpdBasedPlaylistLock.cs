@@ -223,6 +223,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // UnLock(true) discards the work.
             if (IsLocked == true)
             {
+                IsLocked = false;
                 RollBack();
             }
             // Each transaction is checked separately, because a failed RollBack may already have
