@@ -92,9 +92,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // When the key has no rows, MAX gives DBNull and the result stays NOT_OK with
                     // a value of 0, not 0 as a first position. A column that is not byte-typed
                     // fails the same way.
-                    if (returnValue != DBNull.Value && returnValue is Byte)
+                    if (returnValue != DBNull.Value && returnValue is Byte && (Byte)returnValue < Byte.MaxValue)
                     {
-                        // The addition is done in byte arithmetic, so a maximum of 255 wraps to 0.
+                        // A maximum of 255 leaves the result NOT_OK, as no byte position follows it.
                         byteReturn = (Byte)((Byte)returnValue + 1);
                         returnCode.ReturnValue = byteReturn;
                         returnCode.ReturnCode = ReturnCode.OK;
