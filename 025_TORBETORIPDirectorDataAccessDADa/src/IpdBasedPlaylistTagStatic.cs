@@ -50,17 +50,21 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     }
                     else
                     {
-                        // Only a failed Scalar call yields -1. A failed connection status or a
-                        // thrown exception still returns 0, so callers cannot tell those cases
-                        // from an element with no tags.
+                        // A failed Scalar call, a failed connection or a thrown exception yields -1,
+                        // so callers can tell a failure from an element with no tags.
                         iNbTag = -1;
                     }
+                }
+                else
+                {
+                    iNbTag = -1;
                 }
             }
             catch (Exception e)
             {
                 // Add exception any thrown from the above code
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                iNbTag = -1;
             }
             finally
             {
