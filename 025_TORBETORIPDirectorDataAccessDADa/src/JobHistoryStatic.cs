@@ -145,7 +145,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 string _backupFolderPath = this.GetXMLFileBackupFolder();
-                return this.DeleteOldFile(_backupFolderPath);
+                bool _rootOk = this.DeleteOldFile(_backupFolderPath);
+                bool _sentOk = this.DeleteOldFile(_backupFolderPath + "History\\Sent\\");
+                bool _receivedOk = this.DeleteOldFile(_backupFolderPath + "History\\Received\\");
+                return _rootOk && _sentOk && _receivedOk;
 
             }
             catch (Exception _e)
