@@ -32,8 +32,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
         protected DataPrimitif<Guid> m_Guid = new DataPrimitif<Guid>();
 
         /// <summary>
-        /// Filled only by the hierarchical load and never cleared there, so loading the same
-        /// instance twice appends the tabs again.
+        /// Filled only by the hierarchical load, which clears it before adding the tabs, so loading
+        /// the same instance twice does not append the tabs again.
         /// </summary>
         private ClonableList<IDAKeywordGridTab> m_KeywordGridTab = new ClonableList<IDAKeywordGridTab>();
         #endregion
@@ -125,6 +125,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
                     returnCode = rcGetKeywordGridTabList;
                     if (returnCode == ReturnCode.OK) {
                         IDAKeywordGridTab keywordGridTab;
+                        this.m_KeywordGridTab.Clear();
                         foreach (int id in rcGetKeywordGridTabList.ReturnValue) {
                             keywordGridTab = FactoryPrivate.Instance.CreateKeywordGridTab();
                             keywordGridTab.ID.Value = id;
