@@ -42,7 +42,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
               PositionY=@7 
             WHERE 
               KWID = @1 AND 
-              TabID=(SELECT ID FROM KeywordGridTab WHERE KWGridID = @2 AND Number=@4)";
+              TabID=(SELECT ID FROM KeywordGridTab WHERE KWGridID = @2 AND Number=@3)";
 
 
                     // Parameters bind by position to @1..@7, so the argument order must match the
