@@ -79,6 +79,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         // The grid is replaced with a new dictionary, so a reload never mixes in
                         // elements from an earlier load.
+                        this.IsHierarchyLoaded = false;
                         this.m_Grid = new Dictionary<int, IDAKeywordGridElem>();
                         while (sqlData.Read())
                         {
@@ -219,7 +220,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 var privateKeyword = FactoryPrivate.Instance.CreateKeyword();
                 var lkeywordDB = privateKeyword.SelectFromDB(
                     "SELECT ID, Value, Type FROM KeyWord JOIN KeywordGridElem ON ID = KWID WHERE TabID = @1 AND Num = @2",
-                    new object[] { this.ID, _posistion }, false);
+                    new object[] { this.ID.Value, _posistion }, false);
                 temp.ReturnCode = lkeywordDB;
                 if (lkeywordDB == ReturnCode.OK && lkeywordDB.ReturnValue != null && lkeywordDB.ReturnValue.Count > 0)
                 {
