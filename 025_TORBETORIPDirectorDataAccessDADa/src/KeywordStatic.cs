@@ -2075,6 +2075,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 l_ReturnCode.ReturnCode = ReturnCode.OK;
                             }
                     }
+                    else
+                    {
+                        if (l_Reader != null)
+                        {
+                            l_Reader.Close();
+                        }
+                        l_RemoteDB.CommitTransaction();
+                        l_ReturnCode.ReturnValue = new List<int>();
+                        l_ReturnCode.ReturnCode = ReturnCode.OK;
+                    }
 
                     }
                     else
@@ -2174,8 +2184,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         // The IDs are ints, so joining them gives a plain list. For example, [3,
                         // 7] becomes "ID IN (3,7)". Unlike the single-ID overload, this delete
-                        // checks neither AssetKeyword nor the keyword type.
+                        // does not check the keyword type.
                         string l_SQLDelete = "DELETE FROM KeyWord WHERE ID IN (" + string.Join(",", _keywordIds) + ") ";
+                        l_SQLDelete += "AND NOT EXISTS (SELECT * from AssetKeyword WHERE KeywordID=KeyWord.ID) ";
                         l_SQLDelete += "AND NOT EXISTS (SELECT * from LogsheetKeyWord WHERE KWID=ID) ";
                         l_SQLDelete += "AND NOT EXISTS (SELECT * from LogKeyWord WHERE KWID=ID) ";
                         l_SQLDelete += "AND NOT EXISTS (SELECT * FROM VtrBatchItemKeyword WHERE KeywordID=ID) ";
