@@ -127,7 +127,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 base.UpgradeByOtherNestedSetNode(_node);
                 m_ParentID = _node.ParentID.Clone();
                 m_KeywordTreeID = _node.KeywordTreeID.Clone();
-                m_ParentID = _node.ParentID.Clone();
+                m_KWID = _node.KWID.Clone();
                 m_Keyword = (DataObject<IDAKeyword>)_node.Keyword.Clone();
             }
             catch (System.Exception e)
