@@ -139,7 +139,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         public bool Insert(IDAKeywordTreeElem _Node, IDAKeywordTreeElem _Parent, IDAKeywordTreeElem _PreviousNode, IDADBTransaction _IpRemoteDb, bool _UseTransaction = false)
         {
-            return m_DirectoryTree.Insert(_Node, _Parent, _PreviousNode, _IpRemoteDb, false);
+            return m_DirectoryTree.Insert(_Node, _Parent, _PreviousNode, _IpRemoteDb, _UseTransaction);
         }
 
         public bool Insert(IDAKeywordTreeElem _Node, IDAKeywordTreeElem _Parent, IDADBTransaction _dbTransaction, bool _UseTransaction = false)
