@@ -104,9 +104,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception exception)
             {
-                // The return code is not reset here. It keeps whatever value it had when the
-                // exception was thrown.
+                // The return code is reset here, so a partly read list is never reported as OK.
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, exception);
+                returnCode.ReturnCode = Infra.ReturnCode.NOT_OK;
             }
             finally
             {
@@ -607,7 +607,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             finally
             {
-                if (infraRemoteDb != null)
+                if (infraRemoteDb != null && infraRemoteDb != ((PrivateDBTransaction)_dbTransaction).IPRemoteDB)
                 {
                     InfraFactoryDataAccess.Instance.Destroy(infraRemoteDb);
                     infraRemoteDb = null;
