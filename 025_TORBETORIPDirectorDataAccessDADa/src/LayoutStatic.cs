@@ -638,7 +638,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     // The Icon text is the base64 PNG written by Export. An empty
                                     // or whitespace-only element leaves the icon unset.
                                     byte[] l_arr = Convert.FromBase64CharArray(l_node.InnerText.ToCharArray(), 0, l_node.InnerText.Length);
-                                    using (MemoryStream l_ms = new MemoryStream(l_arr, 0, l_arr.Length))
+                                    MemoryStream l_ms = new MemoryStream(l_arr, 0, l_arr.Length);
                                     {
                                         // The stream is created over l_arr and the same bytes are
                                         // written back over themselves. Image.FromStream reads
@@ -731,11 +731,17 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     //Save layout
                     if (_withUser)
                     {
-                        SaveData(DAStatic.Instance.UserManager, l_layout);
+                        if (SaveData(DAStatic.Instance.UserManager, l_layout) != ReturnCode.OK)
+                        {
+                            l_hasError = true;
+                        }
                     }
                     else
                     {
-                        SaveData(null, l_layout);
+                        if (SaveData(null, l_layout) != ReturnCode.OK)
+                        {
+                            l_hasError = true;
+                        }
                     }
                 }
 
@@ -806,6 +812,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             l_DataReader.Close();
                             l_DataReader = null;
                         }
+                    }
+                    else
+                    {
+                        l_bQuery = false;
                     }
                 }
 
@@ -1470,14 +1480,19 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         l_sSqlQuery = "INSERT INTO ToolBarAccess (UserID,ToolBarID,IsProprio) VALUES (@1,@2,@3)";
                         // l_return.ReturnValue still holds the new ToolBar ID from the first
                         // insert when it is passed on here. It is then overwritten by the second
-                        // insert's result, which is what the caller receives.
-                        l_return = l_IInfraRemoteDB.Insert(l_sSqlQuery, _userID, l_return.ReturnValue, 1);
+                        // insert's result, and the ToolBar ID is put back on success.
+                        int l_toolbarID = l_return.ReturnValue;
+                        l_return = l_IInfraRemoteDB.Insert(l_sSqlQuery, _userID, l_toolbarID, 1);
 						if(l_return != ReturnCode.OK)
 						{
 							// l_Success is true on failure, which selects the rollback below.
 							l_Success = true;
 							InfraStaticPublic.Instance.Log.AddException(m_LogType, "Error to create the Toolbar Access");
 						} 
+						else
+						{
+							l_return.ReturnValue = l_toolbarID;
+						}
 					} 
 					else 
 					{ 
