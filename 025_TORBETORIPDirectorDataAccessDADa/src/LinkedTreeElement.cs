@@ -64,16 +64,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject {
                             }
                         }
                         else {
-                            // Throws when only one of the two positions is null; the exception is
-                            // logged and 0 is returned.
-                            retVal = FillKeyParent.FillKeyPos.Value.CompareTo(_FillKeyPos.Value);
+                            // A null position on one side only sorts before any set position.
+                            retVal = Nullable.Compare(FillKeyParent.FillKeyPos, _FillKeyPos);
                         }
                     }
                 }
                 else {
-                    // A null MSListPos on one side only throws here; the exception is logged and 0
-                    // is returned as if equal.
-                    retVal = FillKeyParent.GangedParent.MSListPos.Value.CompareTo(_MSListPos.Value);
+                    // A null MSListPos on one side only sorts before any set MSListPos.
+                    retVal = Nullable.Compare(FillKeyParent.GangedParent.MSListPos, _MSListPos);
                 }
             }
             catch (Exception infraException) {
