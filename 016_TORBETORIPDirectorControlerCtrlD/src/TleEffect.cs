@@ -182,15 +182,15 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
 
                 // GPI holders are always created, even when the source has none, so To() will then
                 // send default GPIs rather than nulls.
-                if( m_GpiStart == null )
+                if( m_GpiStart == null || m_ILogicTleEffect.GpiStart == null )
                     m_GpiStart = CtrlFactoryInternal.Instance.CreateICtrlTleEffectGPIInternal("TleEffect");
                 
-                // A missing GPI on the source leaves any existing GPI data here untouched.
+                // A missing GPI on the source leaves a fresh default GPI here.
                 if ( m_ILogicTleEffect.GpiStart != null)
                     ( (ICtrlDataBaseInternal<ILogicTleEffectGPI>)m_GpiStart).From(m_ILogicTleEffect.GpiStart);
 
 
-                if ( m_GpiEnd == null )
+                if ( m_GpiEnd == null || m_ILogicTleEffect.GpiEnd == null )
                     m_GpiEnd = CtrlFactoryInternal.Instance.CreateICtrlTleEffectGPIInternal("TleEffect");
                 
                 if ( m_ILogicTleEffect.GpiEnd != null)
