@@ -259,7 +259,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             set
             {
                 m_IRQIn = value;
-                if (m_Elem != null)
+                if (m_Elem != null && m_IRQIn != (TimeCode)null)
                 {
                     m_Elem.IRQIn.Value = m_IRQIn.ToIRQWithDate();
                     UpdateTags();
@@ -1772,14 +1772,14 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             UInt64 localIRQIn_U64 = 0;
             TimeCode inTC = null;
-            UInt64 localSpeedD_U64 = 0;
-            UInt64 localSpeedN_U64 = 0;
+            UInt64 localSpeedD_U64 = 1;
+            UInt64 localSpeedN_U64 = 1;
 
 
             _pos_U16 = 0;
             inTC = this.TCIn;
             TimeCode outTC = this.TCOut;
-            // The speed is loaded only for a positive N and a non-zero D. Otherwise both stay 0.
+            // The speed is loaded only for a positive N and a non-zero D. Otherwise both stay 1 (100%).
             if (m_SpeedN > 0 && m_SpeedD != 0)
             {
                 localSpeedD_U64 = (UInt64)m_SpeedN;
@@ -1794,8 +1794,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             UInt64 localIrqIn_U64 = 0;
             TimeCode inTC = null;
-            UInt64 localSpeedD_U64 = 0;
-            UInt64 localSpeedN_U64 = 0;
+            UInt64 localSpeedD_U64 = 1;
+            UInt64 localSpeedN_U64 = 1;
 
             _nbIrq_U32 = 0;
             inTC = this.TCIn;

@@ -43,7 +43,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 if (m_NowLineTC != value)
                 {
                     m_NowLineTC = value;
-                    InfraStaticPublic.Instance.Log.AddLog(m_LogType, ">>>>> m_NowLineTC value = " + m_NowLineTC + " (" + m_NowLineTC.Day + ")");
+                    InfraStaticPublic.Instance.Log.AddLog(m_LogType, ">>>>> m_NowLineTC value = " + m_NowLineTC + " (" + ((m_NowLineTC == (TimeCode)null) ? "" : m_NowLineTC.Day.ToString()) + ")");
                 }
             }
         }
