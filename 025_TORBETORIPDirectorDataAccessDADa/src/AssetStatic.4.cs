@@ -680,10 +680,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // The next FillAndKeyID is one more than the largest already stored, so every
                     // asset sharing this FillAndKeyGuid gets the same new number. For example, if
                     // the highest existing FillAndKeyID is 41, all rows with the given guid get
-                    // 42. If no row has a FillAndKeyID yet, MAX returns NULL and the rows are set
-                    // to NULL. The read and the write run as one batch on one connection.
+                    // 42. If no row has a FillAndKeyID yet, the NULL from MAX is taken as 0 and the
+                    // rows get 1. The read and the write run as one batch on one connection.
                     sqlQry = "DECLARE @FillAndKeyID integer;" +
-                             "SELECT @FillAndKeyID =MAX(FillAndKeyID) + 1  FROM ASSET WHERE FillAndKeyID is not null;" +
+                             "SELECT @FillAndKeyID =ISNULL(MAX(FillAndKeyID), 0) + 1  FROM ASSET WHERE FillAndKeyID is not null;" +
                              "UPDATE Asset SET FillAndKeyID=@FillAndKeyID WHERE FillAndKeyGuid=@1;";
 
                     // The guid is bound to @1, which selects every asset of the fill-and-key pair.
