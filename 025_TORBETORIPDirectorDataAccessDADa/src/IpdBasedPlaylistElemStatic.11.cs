@@ -40,9 +40,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if(m_IDB.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The caller's text is placed straight into the NOT IN list, so it must
-                    // already be a valid comma-separated SQL list; an empty string makes "NOT in
-                    // ()", which SQL Server rejects, and the catch then returns NOT_OK.
-                    string sqlRequest = "SELECT TOP 2 * FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = @1 AND ElemType=@2 AND SQLStatus=@3 AND ClipLouthID NOT in ("+_UmidOfNotManagedElemType+") AND Channel = @4 ORDER BY [Left] ASC";
+                    // already be a valid comma-separated SQL list; an empty string leaves the
+                    // NOT IN filter out.
+                    string sqlRequest = "SELECT TOP 2 * FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = @1 AND ElemType=@2 AND SQLStatus=@3" + (String.IsNullOrEmpty(_UmidOfNotManagedElemType) ? "" : " AND ClipLouthID NOT in ("+_UmidOfNotManagedElemType+")") + " AND Channel = @4 ORDER BY [Left] ASC";
                     IDAPrivateIpdBasedPlaylistElem MyTable = FactoryPrivate.Instance.CreateIDAIpdBasedPlaylistElem();
                     // Ordering by [Left] ascending with TOP 2 gives the element that plays first
                     // and the one after it; only validated clips on the given channel count, so
