@@ -164,6 +164,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                ret.ReturnCode = ReturnCode.NOT_OK;
             }
             finally
             {
