@@ -925,6 +925,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             query = "Update IpdBasedPlaylistTag SET OperationType = @1 where ID = @2";
                             ret = _playlistLock.OperationDbTransactionPrivate.IPRemoteDB.Update(query,
                                                                             new object[] { (byte)CIPRemoteConstants.PlsOperationType.Delete, _tagsToDelete[i].ID.Value });
+                            if (ret != InfraLibrary.ReturnCode.OK)
+                                break;
                         }
                     }
                 }
