@@ -340,7 +340,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// <summary>
         /// Reloads the tree, then the tags, then the identifiers, in that order. Tags and
         /// identifiers are attached to the elements of the freshly loaded flat list, so the order
-        /// matters. Any exception is swallowed, and the result reflects only the tree reload.
+        /// matters. Any exception is logged, and the result reflects only the tree reload.
         /// </summary>
         public Boolean RefreshFromDB()
         {
@@ -353,8 +353,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 LoadTags();
                 LoadIdentifiantPlaylistElem();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                InfraStaticPublic.Instance.Log.AddException("IpdBasedPlaylistElemTree", ex);
             }
             return resu;
         }
