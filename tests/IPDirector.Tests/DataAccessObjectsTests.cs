@@ -46,6 +46,35 @@ namespace IPDirector.Tests
             Assert.Equal(chained.Length, new AVHTemplate().FromByte(2, chained));
         }
 
+        // 025 DataObjectBase.GetHashCode: two rows with the same key, which Equals calls equal, are one entry of a hash set.
+        [Fact]
+        public void RowsEqualByKeyAreOneEntryOfAHashSet()
+        {
+            AVHTemplate row = Template(7);
+            AVHTemplate edited = Template(7);
+            edited.Name.Value = "Second studio";
+
+            Assert.True(row.Equals(edited));
+            Assert.Single(new HashSet<AVHTemplate> { row, edited });
+        }
+
+        // An old-style clip record with keyword 1 (selector bit 19) and the aspect ratio after it: both are read
+        // at their own offsets.
+        [Fact]
+        public void OldStyleClipRecordReadsKeywordOneAndTheFieldsAfterIt()
+        {
+            List<byte> bytes = new List<byte> { 0, 0, 0, 0x08, 0x40, 0 };   // selector: bits 19 and 14
+            bytes.AddRange(new byte[] { 0, 0 });                             // primary timecode types
+            bytes.AddRange(System.Text.Encoding.ASCII.GetBytes("Goal Scorers"));
+            bytes.Add(2);                                                    // aspect ratio
+
+            Clip clip = new Clip();
+            Assert.Equal(bytes.Count, clip.FromByte(bytes.ToArray()));
+
+            Assert.Equal("Goal Scorers", clip.Keywords[0].Value.Trim());
+            Assert.Equal(2, clip.AspectRatio.Value);
+        }
+
         [Fact]
         public void UpdateSetsOnlyChangedFieldsKeyedByThePrimaryKey()
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading;
 using TORBETOR.IPDirector.DataAccess;
@@ -97,6 +98,22 @@ namespace IPDirector.Tests
             Assert.Same(copy.Find(1), copy.Find(2).Parent);
         }
 
+        // Bins of the same type (BIN) are listed by name in the bin tree (095 NestedSetTreeNodeInternal.From).
+        [Fact]
+        public void BinsOfTheSameTypeAreSortedByName()
+        {
+            IDABin root = DAFactory.Instance.CreateIDABin("test");
+            foreach (string name in new[] { "Alpha", "Beta" })
+            {
+                IDABin child = DAFactory.Instance.CreateIDABin("test");
+                child.Name.Value = name;
+                child.Type.Value = CIPRemoteConstants.BinType.BIN;
+                root.Children.Add(child);
+            }
+
+            Assert.Equal(new[] { "Alpha", "Beta" }, root.ChildrenSorted.ConvertAll(x => x.Name.Value));
+        }
+
         [Fact]
         public void RecorderStatusCrossesTheIpdpByteForm()
         {
@@ -117,6 +134,25 @@ namespace IPDirector.Tests
             Assert.Equal(3, decoded.StorageID.Value);
             Assert.Equal(CIPRemoteConstants.CydaRiaRecorderJobStatus.Recording, decoded.JobStatus.Value);
             Assert.Equal(0L, decoded.RecProgress.Value);
+        }
+
+        // 025 InfoTimeLine: the timeline status of an IPDP frame (100's encoder writes ToByte, its decoder reads
+        // FromByte) keeps its genlock and analog LTC flags and its length.
+        [Fact]
+        public void TimelineStatusCrossesTheIpdpByteForm()
+        {
+            IDAInfoTimeLine status = DAFactory.Instance.CreateIDAInfoTimeLine("test");
+            status.CommitIrq.Value = 123456;
+            status.GenLockOK.Value = 1;
+            status.AnalogLtc.Value = 1;
+
+            byte[] bytes = status.ToByte();
+            IDAInfoTimeLine decoded = DAFactory.Instance.CreateIDAInfoTimeLine("Decode");
+            Assert.Equal(bytes.Length, decoded.FromByte(bytes));
+
+            Assert.Equal(123456u, decoded.CommitIrq.Value);
+            Assert.Equal(1, decoded.GenLockOK.Value);
+            Assert.Equal(1, decoded.AnalogLtc.Value);
         }
 
         // J92/J106 LicenceStatic: the licence server (the database's IsUseKey2OK, which the stand-in's licence
@@ -202,6 +238,400 @@ namespace IPDirector.Tests
             }
         }
 
+        // J97: the stand-alone database disposed as a using block does closes its connection.
+        [Fact]
+        public void DisposedStandAloneDatabaseClosesItsConnection()
+        {
+            TORBETOR.IPDirector.DataAccess.DADatabaseManagement.IDADatabaseManagement database = DAFactory.Instance.CreateIDADatabaseManagement("DataAccessServicesTests", "127.0.0.1", "IPDirector", "sa", "");
+            try
+            {
+                Assert.Equal(System.Data.ConnectionState.Open, database.State);
+
+                ((IDisposable)database).Dispose();
+
+                Assert.Equal(System.Data.ConnectionState.Closed, database.State);
+            }
+            finally
+            {
+                database.Close();
+            }
+        }
+
+        // 025 KeywordGridElemStatic.Move: a keyword moved from tab 1 to tab 2 of its grid lands on tab 2.
+        [Fact]
+        public void KeywordMovedToAnotherTabOfItsGridLandsThere()
+        {
+            string name = Name("M79HGRID");
+            int grid = Convert.ToInt32(Sql("INSERT INTO KeywordGrid(Name) VALUES (@1); SELECT MAX(ID) FROM KeywordGrid WHERE Name = @1", name));
+            int tab1 = Convert.ToInt32(Sql("INSERT INTO KeywordGridTab(KWGridID, Number, Name) VALUES (@1, 1, 'one'); SELECT MAX(ID) FROM KeywordGridTab WHERE KWGridID = @1", grid));
+            int tab2 = Convert.ToInt32(Sql("INSERT INTO KeywordGridTab(KWGridID, Number, Name) VALUES (@1, 2, 'two'); SELECT MAX(ID) FROM KeywordGridTab WHERE KWGridID = @1 AND Number = 2", grid));
+            int keyword = Convert.ToInt32(Sql("INSERT INTO KeyWord(Value, Type) VALUES (@1, 0); SELECT MAX(ID) FROM KeyWord WHERE Value = @1", name));
+            Sql("INSERT INTO KeywordGridElem(TabID, Num, KWID, PositionX, PositionY) VALUES (@1, 3, @2, 0, 0)", tab1, keyword);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.KeywordGridElemStatic.Move(keyword, grid, 1, 2, 5, 1, 1) == ReturnCode.OK);
+                    Assert.Equal(tab2, Convert.ToInt32(Sql("SELECT TabID FROM KeywordGridElem WHERE KWID = @1", keyword)));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM KeywordGridElem WHERE KWID = @1; DELETE FROM KeywordGridTab WHERE KWGridID = @2; DELETE FROM KeywordGrid WHERE ID = @2; DELETE FROM KeyWord WHERE ID = @1", keyword, grid);
+            }
+        }
+
+        // 025 KeywordStatic.DeleteUnusedKeywords(list): a keyword an asset still holds (AssetKeyword) is kept.
+        [Fact]
+        public void UnusedKeywordsCleanupKeepsAKeywordOfAnAsset()
+        {
+            string name = Name("M79HKW");
+            int keyword = Convert.ToInt32(Sql("INSERT INTO KeyWord(Value, Type) VALUES (@1, 0); SELECT MAX(ID) FROM KeyWord WHERE Value = @1", name));
+            Sql("INSERT INTO AssetKeyword(AssetID, KeywordID, Position) VALUES (0, @1, 0)", keyword);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.KeywordStatic.DeleteUnusedKeywords(new List<int> { keyword }) == ReturnCode.OK);
+                    Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM KeyWord WHERE ID = @1", keyword)));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM AssetKeyword WHERE KeywordID = @1; DELETE FROM KeyWord WHERE ID = @1", keyword);
+            }
+        }
+
+        // 025 KeywordTreeStatic.UnlockTree in the caller's transaction: the transaction still commits, and the lock is gone.
+        [Fact]
+        public void DictionaryUnlockedInATransactionCommitsWithIt()
+        {
+            string name = Name("M79HTREE");
+            int tree = Convert.ToInt32(Sql("INSERT INTO KeywordTree(Name, LockedBy) VALUES (@1, 4242); SELECT MAX(ID) FROM KeywordTree WHERE Name = @1", name));
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    IDADBTransaction transaction = DAFactory.Instance.CreateIDADBTransaction("DataAccessServicesTests");
+                    try
+                    {
+                        Assert.True(transaction.BeginTransaction(System.Data.IsolationLevel.ReadCommitted) == ReturnCode.OK);
+                        Assert.True(DAStatic.Instance.KeywordTreeStatic.UnlockTree(transaction, tree, 4242) == ReturnCode.OK);
+                        Assert.True(transaction.CommitTransaction() == ReturnCode.OK);
+                    }
+                    finally
+                    {
+                        transaction.Dispose();
+                    }
+                    Assert.Equal(DBNull.Value, Sql("SELECT LockedBy FROM KeywordTree WHERE ID = @1", tree));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM KeywordTree WHERE ID = @1", tree);
+            }
+        }
+
+        // 025 Edit.LoadKeywords: an edit loaded a second time lists its keyword once.
+        [Fact]
+        public void EditLoadedTwiceListsItsKeywordOnce()
+        {
+            string name = Name("M79FEDIT");
+            int edit = Convert.ToInt32(Sql("INSERT INTO Edit(Guid, Name) VALUES (@1, @2); SELECT MAX(ID) FROM Edit WHERE Name = @2", Guid.NewGuid(), name));
+            int keyword = Convert.ToInt32(Sql("INSERT INTO KeyWord(Value, Type) VALUES (@1, 0); SELECT MAX(ID) FROM KeyWord WHERE Value = @1", name));
+            Sql("INSERT INTO EditKeyword(EditID, KeywordID, Position) VALUES (@1, @2, 0)", edit, keyword);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    IDAEdit loaded = DAFactory.Instance.CreateIDAEdit("DataAccessServicesTests");
+                    loaded.ID.Value = edit;
+                    Assert.True(loaded.LoadFromDB(false) == ReturnCode.OK);
+                    Assert.True(loaded.LoadFromDB(false) == ReturnCode.OK);
+
+                    Assert.Equal(new[] { keyword }, loaded.Keywords.ConvertAll(k => k.ID.Value));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM EditKeyword WHERE EditID = @1; DELETE FROM Edit WHERE ID = @1; DELETE FROM KeyWord WHERE ID = @2", edit, keyword);
+            }
+        }
+
+        // An asset searched by two keyword slots is found when it holds both keywords at their positions.
+        [Fact]
+        public void SearchByTwoKeywordSlotsFindsTheAsset()
+        {
+            string name = Name("MENDS79D_KW_");
+            try
+            {
+                int asset = NewAsset(name);
+                Sql("INSERT INTO AssetKeyword(AssetID, KeywordID, Position) VALUES (@1, 790001, 1), (@1, 790002, 2)", asset);
+                WithLayeredDatabase(() =>
+                {
+                    IDAPrivateAsset search = TORBETOR.IPDirector.DataAccess.DADataObject.FactoryPrivate.Instance.CreateAsset();
+                    search.KWID1.Value = 790001;
+                    search.KWID2.Value = 790002;
+                    ReturnCodeGeneric<List<IDAAsset>> found = search.SelectFromDB(false);
+
+                    Assert.True(found.ReturnCode == ReturnCode.OK);
+                    Assert.Contains(asset, found.ReturnValue.ConvertAll(a => a.ID.Value));
+                });
+            }
+            finally
+            {
+                DropAssets(name);
+            }
+        }
+
+        // A clip whose media item is on an active storage is LSM managed.
+        [Fact]
+        public void ClipOnAnActiveStorageIsLsmManaged()
+        {
+            string name = Name("MENDS79D_LSM_");
+            int serial = 790000 + new Random().Next(9999);
+            try
+            {
+                Sql("INSERT INTO Storage(Name, SerialNumber, State) VALUES (@1, @2, @3)", name, serial, (byte)CIPRemoteConstants.StorageActif.STORAGE_ACTIF);
+                int mediaItem = Convert.ToInt32(Sql("INSERT INTO MediaItem(Name, LsmSerialNum) VALUES (@1, @2); SELECT CAST(SCOPE_IDENTITY() AS int)", name, serial));
+                int asset = NewAsset(name);
+                int assetItem = Convert.ToInt32(Sql("INSERT INTO AssetItem(AssetID, MediaItemID, Name) VALUES (@1, @2, @3); SELECT CAST(SCOPE_IDENTITY() AS int)", asset, mediaItem, name));
+                WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<bool> managed = DAStatic.Instance.AssetItemStatic.IsMediaItemLsmManaged(assetItem);
+                    Assert.True(managed.ReturnCode == ReturnCode.OK);
+                    Assert.True(managed.ReturnValue);
+                });
+            }
+            finally
+            {
+                DropAssets(name);
+                Sql("DELETE FROM MediaItem WHERE Name = @1", name);
+                Sql("DELETE FROM Storage WHERE Name = @1", name);
+            }
+        }
+
+        // The items of every asset of the source item's list come back, in list order.
+        [Fact]
+        public void FillNextIdLsmExToPreloadReturnsEveryItemOfTheList()
+        {
+            string name = Name("MENDS79D_PRELOAD_");
+            int serial = 790000 + new Random().Next(9999);
+            int list = 790000 + new Random().Next(9999);
+            try
+            {
+                int first = NewAsset(name, list);
+                int second = NewAsset(name, list);
+                Sql("UPDATE Asset SET MSListPos = 2 WHERE ID = @1", second);
+                Sql("INSERT INTO AssetItem(AssetID, Name, LsmID, Camera, LsmSerialNum, Type, Role) VALUES (@1, @3, 1, 'A', @4, 2, 0), (@2, @3, 2, 'B', @4, 2, 0)", first, second, name, serial);
+                WithLayeredDatabase(() =>
+                {
+                    IDAIDLSMEx source = DAFactory.Instance.CreateIDAIDLSMEx("DataAccessServicesTests");
+                    source.LsmID.Value = 1;
+                    source.Camera.Value = 'A';
+                    source.LsmSerialNum.Value = (uint)serial;
+
+                    ReturnCodeGeneric<List<IDAIDLSMEx>> items = DAStatic.Instance.AssetItemStatic.GetFillNextIdLSMExToPreload(source);
+                    Assert.True(items.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(new short[] { 1, 2 }, items.ReturnValue.ConvertAll(i => i.LsmID.Value).ToArray());
+                    Assert.Equal('B', items.ReturnValue[1].Camera.Value);
+                });
+            }
+            finally
+            {
+                DropAssets(name);
+            }
+        }
+
+        // The stream media-item cache lists the items of the item's asset.
+        [Fact]
+        public void StreamMediaItemCacheListsTheItemsOfTheAsset()
+        {
+            string name = Name("MENDS79D_CACHE_");
+            try
+            {
+                int asset = NewAsset(name);
+                int assetItem = Convert.ToInt32(Sql("INSERT INTO AssetItem(AssetID, MediaItemID, Name, Type) VALUES (@1, 790001, @2, 2); SELECT CAST(SCOPE_IDENTITY() AS int)", asset, name));
+                WithLayeredDatabase(() =>
+                {
+                    var items = DAStatic.Instance.AssetItemStatic.GetStreamMediaItemCacheItems(assetItem);
+                    Assert.True(items.ReturnCode == ReturnCode.OK);
+                    Assert.Single(items.ReturnValue);
+                });
+            }
+            finally
+            {
+                DropAssets(name);
+            }
+        }
+
+        // 025 ClipStatusProviderCacheStatic.IsSendToArchive: two archivable clips of one asset can be sent to archive.
+        [Fact]
+        public void TwoClipsOfOneAssetCanBeSentToArchive()
+        {
+            string name = Name("M79FARCH");
+            int asset = Convert.ToInt32(Sql("INSERT INTO Asset(Name) VALUES (@1); SELECT MAX(ID) FROM Asset WHERE Name = @1", name));
+            string item = "INSERT INTO AssetItem(AssetID, Name, Online, Status, LsmID, Type) VALUES (@1, @2, @3, @4, 0, @5); SELECT MAX(ID) FROM AssetItem WHERE AssetID = @1";
+            object[] values = { asset, name, (byte)CIPRemoteConstants.OnlineStatus.OFFLINE, (byte)CIPRemoteConstants.Status.CLEAN, (byte)CIPRemoteConstants.AssetItemType.ASSET_ITEM_VIDEO };
+            int first = Convert.ToInt32(Sql(item, values));
+            int second = Convert.ToInt32(Sql(item, values));
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<bool> archivable = DAStatic.Instance.ClipStatusProviderCacheStatic.IsSendToArchive(new List<int> { first, second }, TORBETOR.IPDirector.DataAccess.DAFilter.DAElementType.ASSETITEM);
+
+                    Assert.True(archivable.ReturnCode == ReturnCode.OK);
+                    Assert.True(archivable.ReturnValue);
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM AssetItem WHERE AssetID = @1; DELETE FROM Asset WHERE ID = @1", asset);
+            }
+        }
+
+        // 025 IpdBasedPlaylistElemStatic.GetPlayListElementInfo: the bounds given are those of the element asked for,
+        // not of another element of the playlist.
+        [Fact]
+        public void PlaylistElementInfoIsThatOfTheElementAsked()
+        {
+            string name = Name("M79G");
+            int item = Convert.ToInt32(Sql("INSERT INTO IpdBasedPlaylistItem(Name, LsmSerialNum, LsmPlaylistNum) VALUES (@1, 7901, 79); SELECT MAX(ID) FROM IpdBasedPlaylistItem WHERE Name = @1", name));
+            Guid asked = Guid.NewGuid();
+            string elem = "INSERT INTO IpdBasedPlaylistElem(IpdBasedPlaylistItemID, Guid, SQLStatus, ElemType, VideoBorneIn, AudioBorneIn, VideoBorneOut, AudioBorneOut, TypeBorneOut) VALUES (@1, @2, @3, @4, @5, @5, @6, @6, 0)";
+            Sql(elem, item, Guid.NewGuid(), (byte)CIPRemoteConstants.SQLStatus.IN_PRODUCTION, (byte)CIPRemoteConstants.ElemPlsType.ELEMENT, 100, 200);
+            Sql(elem, item, asked, (byte)CIPRemoteConstants.SQLStatus.IN_PRODUCTION, (byte)CIPRemoteConstants.ElemPlsType.ELEMENT, 300, 400);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    Guid guid = asked;
+                    ReturnCodeGeneric<IDAPlayListElementInfo> info = DAStatic.Instance.IpdBasedPlaylistElemStatic.GetPlayListElementInfo(79, 7901, ref guid);
+                    Assert.True(info.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(300u, info.ReturnValue.VideoBorneIn);
+                    Assert.Equal(400u, info.ReturnValue.VideoBorneOut);
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = @1; DELETE FROM IpdBasedPlaylistItem WHERE ID = @1", item);
+            }
+        }
+
+        // 025 IpdBasedPlaylistElemStatic.GetAssetItemId: the asset item of a clip of the XT playlist is found.
+        [Fact]
+        public void AssetItemOfAnXtPlaylistsClipIsFound()
+        {
+            string name = Name("M79G");
+            int item = Convert.ToInt32(Sql("INSERT INTO IpdBasedPlaylistItem(Name, LsmSerialNum, LsmPlaylistNum) VALUES (@1, 7902, 79); SELECT MAX(ID) FROM IpdBasedPlaylistItem WHERE Name = @1", name));
+            int assetItem = Convert.ToInt32(Sql("INSERT INTO AssetItem(Name, ClipLouthID, LsmID) VALUES (@1, @1, 0); SELECT MAX(ID) FROM AssetItem WHERE Name = @1", name));
+            Sql("INSERT INTO IpdBasedPlaylistElem(IpdBasedPlaylistItemID, ClipLouthID) VALUES (@1, @2)", item, name);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<int?> id = DAStatic.Instance.IpdBasedPlaylistElemStatic.GetAssetItemId(7902, 79);
+                    Assert.True(id.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(assetItem, id.ReturnValue);
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = @1; DELETE FROM IpdBasedPlaylistItem WHERE ID = @1; DELETE FROM AssetItem WHERE ID = @2", item, assetItem);
+            }
+        }
+
+        // 025 IpdBasedPlaylistItemStatic.CanILink_UnlinkPlaylists: two playlists of one gang and one fill/key group
+        // may be unlinked, and the check answers OK.
+        [Fact]
+        public void PlaylistsOfOneGangAndFillKeyGroupMayBeUnlinked()
+        {
+            string name = Name("M79HPL");
+            List<int> items = new List<int>();
+            for (int i = 0; i < 2; i++)
+            {
+                int playlist = Convert.ToInt32(Sql("INSERT INTO IpdBasedPlaylist(Name, MSListID, MSListPos, FillKeyID, FillKeyPos) VALUES (@1, 7001, @2, 7002, @2); SELECT MAX(ID) FROM IpdBasedPlaylist WHERE Name = @1", name, i + 1));
+                items.Add(Convert.ToInt32(Sql("INSERT INTO IpdBasedPlaylistItem(Name, IpdBasedPlaylistID) VALUES (@1, @2); SELECT MAX(ID) FROM IpdBasedPlaylistItem WHERE Name = @1", name, playlist)));
+            }
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    bool canLink, canUnlink;
+                    Assert.True(DAStatic.Instance.IpdBasedPlaylistItemStatic.CanILink_UnlinkPlaylists(items, out canLink, out canUnlink) == ReturnCode.OK);
+                    Assert.True(canUnlink);
+                    Assert.False(canLink);
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM IpdBasedPlaylistItem WHERE Name = @1; DELETE FROM IpdBasedPlaylist WHERE Name = @1", name);
+            }
+        }
+
+        // The bin rules applied to one XT (093 privateApplyAllBinRules, _isLsmID true) find its timelines.
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void TimelineBinRulesForAnXtFindItsTimelines()
+        {
+            int serial = 700000 + new Random().Next(99999);
+            object timelineID = Sql("INSERT INTO TimeLine (LsmSerialNum, Name, SQLStatus) VALUES (@1, 'Mends79E', 1); SELECT MAX(ID) FROM TimeLine WHERE LsmSerialNum = @1", serial);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    IDABinRules rule = DAFactory.Instance.CreateIDABinRules("test");
+                    rule.BinID.Value = 424242;
+                    rule.TimelineSQL.Value = "WHERE 1=1";
+
+                    ReturnCodeGeneric<List<IDABinIdBinElemId>> found = DAStatic.Instance.BinRulesStatic.GetBinRulesIDToApplyForTimeline(true, new[] { serial }, new List<IDABinRules> { rule });
+
+                    Assert.True(found.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(new[] { 424242 }, found.ReturnValue.ConvertAll(x => x.BinID));
+                    Assert.Equal(new[] { Convert.ToInt32(timelineID) }, found.ReturnValue.ConvertAll(x => x.BinElemID));
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM TimeLine WHERE LsmSerialNum = @1", serial);
+            }
+        }
+
+        // 025 DC_GatewayStatic.GetNotif: the first take of a production, which starts before the gateway's first
+        // cut, gets the cuts that fall inside it.
+        [Fact]
+        public void FirstTakeGetsTheCutsInsideIt()
+        {
+            string name = Name("M79FDC");
+            int gateway = new Random().Next(100000, 900000);
+            int settings = Convert.ToInt32(Sql("INSERT INTO DC_Settings(Name, GatewayID) VALUES (@1, @2); SELECT MAX(ID) FROM DC_Settings WHERE Name = @1", name, gateway));
+            int production = Convert.ToInt32(Sql("INSERT INTO DC_Production(Name, DCSettingsID) VALUES (@1, @2); SELECT MAX(ID) FROM DC_Production WHERE Name = @1", name, settings));
+            TimeCode tcIn = new TimeCode(), cut1 = new TimeCode(), cut2 = new TimeCode(), tcOut = new TimeCode();
+            Assert.True(tcIn.FromString("10:00:00:00") && cut1.FromString("10:00:05:00") && cut2.FromString("10:00:09:00") && tcOut.FromString("10:00:20:00"));
+            Sql("INSERT INTO DC_GatewayNotif(TimeCode, SourceIndex, GatewayID) VALUES (@1, 1, @3), (@2, 2, @3)", (long)cut1.ToDB(), (long)cut2.ToDB(), gateway);
+            try
+            {
+                WithLayeredDatabase(() =>
+                {
+                    IDADC_Take take = DAFactory.Instance.CreateIDADC_Take("DataAccessServicesTests");
+                    take.ID.Value = 1;
+                    take.ProductionID.Value = production;
+                    take.TCIn.Value = tcIn;
+                    take.TCOut.Value = tcOut;
+
+                    ReturnCodeGeneric<List<IDADCCutData>> cuts = DAStatic.Instance.DCGatewayStatic.GetNotif(take);
+
+                    Assert.True(cuts.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(new byte[] { 1, 2 }, cuts.ReturnValue.ConvertAll(c => c.SourceIndex.Value).ToArray());
+                });
+            }
+            finally
+            {
+                Sql("DELETE FROM DC_GatewayNotif WHERE GatewayID = @1; DELETE FROM DC_Production WHERE ID = @2; DELETE FROM DC_Settings WHERE ID = @3", gateway, production, settings);
+            }
+        }
+
         internal static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))
@@ -211,6 +641,25 @@ namespace IPDirector.Tests
                 for (int i = 0; i < _Values.Length; i++) command.Parameters.AddWithValue("@" + (i + 1), _Values[i]);
                 return command.ExecuteScalar();
             }
+        }
+
+        // A name no other run uses: _Prefix and eight hex digits.
+        private static string Name(string _Prefix)
+        {
+            return _Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        private static int NewAsset(string _name, int? _msListID = null)
+        {
+            return Convert.ToInt32(Sql("INSERT INTO Asset(Name, MSListID, MSListPos) VALUES (@1, @2, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", _name, (object)_msListID ?? DBNull.Value));
+        }
+
+        // Removes the assets named _name with their keywords and items.
+        private static void DropAssets(string _name)
+        {
+            Sql("DELETE FROM AssetKeyword WHERE AssetID IN (SELECT ID FROM Asset WHERE Name = @1)", _name);
+            Sql("DELETE FROM AssetItem WHERE AssetID IN (SELECT ID FROM Asset WHERE Name = @1)", _name);
+            Sql("DELETE FROM Asset WHERE Name = @1", _name);
         }
     }
 }
