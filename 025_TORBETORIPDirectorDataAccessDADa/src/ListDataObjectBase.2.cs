@@ -46,11 +46,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
       }
 
-      // An empty list makes no call and returns OK. The bulk call's return value is not used, so
-      // the method reports OK either way.
+      // An empty list makes no call and returns OK. Otherwise the bulk call's return code is
+      // returned.
       if (_bulkMode == true && l_arrayObject.Count > 0)
       {
-        ((U)l_arrayObject[0]).Insert(_IpRemoteDb, l_arrayObject);
+        l_returnCode = ((U)l_arrayObject[0]).Insert(_IpRemoteDb, l_arrayObject);
+        if (l_returnCode.IsNotOk)
+        {
+          l_returnCode.StackInfo();
+        }
       }
 
       #endregion
