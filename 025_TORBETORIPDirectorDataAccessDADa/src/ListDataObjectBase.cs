@@ -300,9 +300,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 try
                 {
-                    // Reads this[0] before checking Count, so on an empty list this throws; the
-                    // exception is logged and the method returns null.
-                    l_FirstObject = (IDAPrivateDataObject<T>)this[0];
+                    // Reads this[0] only when the list has records, so an empty list gives an
+                    // empty table.
+                    l_FirstObject = this.Count > 0 ? (IDAPrivateDataObject<T>)this[0] : null;
                     if (_tableName != null && !_tableName.IPD_IsNullEmptyOrSpaces())
                     { l_DataTable = new DataTable(_tableName); }
                     else if (this.Count > 0)
