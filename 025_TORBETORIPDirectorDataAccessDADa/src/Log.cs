@@ -515,7 +515,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// </summary>
         public ReturnCode LoadFromDBEx(bool _SetWasChanged)
         {
-            ReturnCode eReturnCode = ReturnCode.OK;
+            ReturnCode eReturnCode = ReturnCode.NOT_OK;
 
             try
             {
@@ -679,11 +679,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             ReturnCodeGeneric<int> keywordIDExecRet = _saveKeyword.Invoke(_DbTransaction, m_Keywords[i]);
 
                             // Only the keyword's ID from the callback is checked before inserting.
-                            // The association insert's own result is not fed back into
-                            // eReturnCode.
+                            // A failed association insert ends the save with false.
                             if (keywordIDExecRet && keywordIDExecRet.ReturnValue > 0)
                             {
-                                ((PrivateDBTransaction)_DbTransaction).IPRemoteDB.Insert("INSERT INTO LogKeyword(LogID,KWID, Num) VALUES (@1,@2,@3)", m_ID.Value, keywordIDExecRet.ReturnValue, i);
+                                if (ReturnCode.OK != ((PrivateDBTransaction)_DbTransaction).IPRemoteDB.Insert("INSERT INTO LogKeyword(LogID,KWID, Num) VALUES (@1,@2,@3)", m_ID.Value, keywordIDExecRet.ReturnValue, i))
+                                {
+                                    InfraStaticPublic.Instance.Log.AddError(m_LogType, "Fail to insert keyword association for log " + m_ID.Value);
+                                    return false;
+                                }
                             }
                             else
                             {
@@ -693,7 +696,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             }
                         }
 
-                        // Success depends only on the delete having worked.
+                        // Success depends on the delete and every association insert having worked.
                         if (eReturnCode == ReturnCode.OK)
                         {
                             bSuccess = true;
@@ -751,9 +754,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     }
                     
                 }
-                // Change flags are reset whenever the caller asks, whether or not the saves above
-                // succeeded.
-                if (_ResetWasChanged)
+                // Change flags are reset when the caller asks and the saves above succeeded.
+                if (_ResetWasChanged && (eReturnCode == ReturnCode.OK))
                 {
                     ResetAllWasChanged();
 
