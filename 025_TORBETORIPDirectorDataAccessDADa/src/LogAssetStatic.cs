@@ -255,7 +255,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           l_QueryString += " SELECT LogID, AssetID, (SELECT LogSheetID FROM Log WITH (NOLOCK) WHERE Log.ID=LogAsset.LogID),Type, ProtectedMediaID FROM LogAsset WITH (NOLOCK) WHERE LogID = @1 AND Deactivated = 0 AND AssetID " + l_AssetIDsFilter;
           // Only active (Deactivated = 0) links are dropped and rebuilt. Deactivated links survive
           // the rebuild untouched.
-          l_QueryString += " DELETE FROM LogAsset WHERE LogID = @1 AND Deactivated = 0 ";
+          l_QueryString += " DELETE FROM LogAsset WHERE LogID = @1 AND Deactivated = 0 AND AssetID " + l_AssetIDsFilter;
 
           l_QueryString += " INSERT INTO @LogAssetInsertedElem (LogID, AssetID, Type, ProtectedMediaID, LogSheetID)";
           // ProtectedMediaID is filled only when the logsheet marks this asset as protected media
@@ -939,7 +939,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           // media, then the earliest time code, then master. The second branch covers logsheets
           // with no such log by using LogsheetAssetMaterielID, with a NULL LogGuid and IsPreview
           // -1 so that it sorts after any preview row.
-          l_QueryString = "SELECT TOP 1 [Log].Guid as LogGuid, Asset.Guid as AssetGuid, LogsheetRelevantMedia.IsPreview, AssetItem.IsMaster, [Log].TimeCodePrimary FROM Logsheet\r\n" +
+          l_QueryString = "SELECT [Log].Guid as LogGuid, Asset.Guid as AssetGuid, LogsheetRelevantMedia.IsPreview, AssetItem.IsMaster, [Log].TimeCodePrimary FROM Logsheet\r\n" +
                           "INNER JOIN [Log] ON [Log].LogsheetId = Logsheet.Id\r\n" +
                           "INNER JOIN LogAsset ON LogAsset.LogID = [Log].[ID]\r\n" +
                           "INNER JOIN AssetItem aiJoin ON aiJoin.AssetID = LogAsset.AssetID\r\n" +
@@ -951,7 +951,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                           "AND AssetItem.[Online] = @2\r\n" +
                           "AND AssetItem.[Type] = @3\r\n" +
                           "UNION\r\n" +
-                          "SELECT TOP 1 NULL as LogGuid, Asset.Guid as AssetGuid, -1 as IsPreview, AssetItem.IsMaster, Asset.TCIn as TimeCodePrimary FROM Logsheet\r\n" +
+                          "SELECT NULL as LogGuid, Asset.Guid as AssetGuid, -1 as IsPreview, AssetItem.IsMaster, Asset.TCIn as TimeCodePrimary FROM Logsheet\r\n" +
                           "INNER JOIN LogsheetAssetMaterielID ON LogsheetAssetMaterielID.LogsheetId = Logsheet.Id\r\n" +
                           "INNER JOIN Asset ON LogsheetAssetMaterielID.AssetId = Asset.Id\r\n" + 
                           "INNER JOIN AssetItem ON AssetItem.AssetId = Asset.Id\r\n" +
