@@ -26,11 +26,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
 			try
 			{
+				if (_logIds.Count == 0)
+				{
+					return new ReturnCodeGeneric<int>(ReturnCode.OK, 0);
+				}
 				remoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("DeleteByLogIds", m_LogType);
 				if (remoteDb.Status == InfraEnumStatus.CONNECTED)
 				{
 					// The ids are joined into the SQL text rather than bound as parameters, e.g.
-					// [3, 7] gives "LogID in (3, 7)"; an empty list yields "in ()".
+					// [3, 7] gives "LogID in (3, 7)"; an empty list returns before this point.
 					string sql = string.Format(
 						"DELETE FROM LogKeyword WHERE LogID in ({0})",
 						string.Join(", ", _logIds)
