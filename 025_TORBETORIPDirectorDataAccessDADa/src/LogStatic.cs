@@ -292,7 +292,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             /*
               Request :
                 1 - Search the log without thumbnail : ThumbnailTCRefPath IS NULL
-                2 - Search the log which are not queried or with datediff above 30 min : ThumbnailLastQuery IS NULL OR datediff(minute, GetDate(), ThumbnailLastQuery) > 30
+                2 - Search the log which are not queried or with datediff above 30 min : ThumbnailLastQuery IS NULL OR datediff(minute, ThumbnailLastQuery, GetDate()) > 30
                 3 - Search the log wih request activated by user : AskForThumbnail=1
                 4 : Delete all duplicatate Distinct
                 5 : Take the top N element : TOP _count
@@ -301,7 +301,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             lsRequest = "SELECT DISTINCT TOP " + _count +
                         " ID FROM Log" +
                         " WHERE ThumbnailTCRefPath IS NULL" +
-                        " AND (ThumbnailLastQuery IS NULL OR datediff(minute, GetDate(), ThumbnailLastQuery) > 30) AND AskForThumbnail=1";
+                        " AND (ThumbnailLastQuery IS NULL OR datediff(minute, ThumbnailLastQuery, GetDate()) > 30) AND AskForThumbnail=1";
 
             loReturnValue.ReturnCode = loIpRemoteDB.Select(ref loSqlReader, lsRequest);
 
@@ -1512,8 +1512,11 @@ END";
               }
               if (!_Keywords[liIterator].ID.IsNull)
               {
-                ((PrivateDBTransaction)_DbTransaction).IPRemoteDB.Insert("INSERT INTO LogKeyword(LogID,KWID, Num) VALUES (@1,@2,@3)",
-                                                                _logId, _Keywords[liIterator].ID.Value, liIterator);
+                if (((PrivateDBTransaction)_DbTransaction).IPRemoteDB.Insert("INSERT INTO LogKeyword(LogID,KWID, Num) VALUES (@1,@2,@3)",
+                                                                _logId, _Keywords[liIterator].ID.Value, liIterator) != ReturnCode.OK)
+                {
+                  loRC.ReturnCode = ReturnCode.NOT_OK;
+                }
               }
             }
             if (loRC == ReturnCode.OK)
@@ -1558,6 +1561,7 @@ END";
               liListKeys.Add(oSqlDataReader.GetInt32(0));
             }
           }
+          returnValue.ReturnCode = ReturnCode.OK;
         }
 
         returnValue.ReturnValue = liListKeys;
