@@ -360,6 +360,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         a_result = ReturnCode.OK;
                         for (int i = 0; i < m_Keywords.Count && a_retCode == ReturnCode.OK; i++)
                         {
+                            a_keywordId = -1;
                             try
                             {
                                 // Keywords are matched by trimmed, lower-cased name. For example,
@@ -745,7 +746,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Selects the names of all strict ancestors: rows whose Left/Right bounds enclose
                 // this node's bounds. The logsheet's own name is not part of the result. Example:
                 // Root(1,10) holds Sports(2,9), which holds this node(3,4), giving "\Root\Sports".
-                retLogsheet = SelectFromDB("SELECT Name FROM Logsheet WHERE [Left] < @1 and [Right] > @2", new object[] { Left.Value, Right.Value });
+                retLogsheet = SelectFromDB("SELECT Name FROM Logsheet WHERE [Left] < @1 and [Right] > @2 ORDER BY [Left]", new object[] { Left.Value, Right.Value });
                 if (retLogsheet == ReturnCode.OK)
                 {
                     foreach (Logsheet logsheet in retLogsheet.ReturnValue)
