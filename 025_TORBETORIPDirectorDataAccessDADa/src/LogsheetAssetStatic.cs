@@ -1101,7 +1101,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
               // Getting of LogAsset to delete
               + " Insert Into @LogAssetBeforeDelete (LogID, AssetID, LogSheetID,Type, ProtectedMediaID) "
-              + " SELECT LogID, AssetID, @1,Type, ProtectedMediaID FROM LogAsset WITH (NOLOCK) WHERE AssetID " + assetIDs + " AND Deactivated = 0 "
+              + " SELECT LogID, AssetID, @1,Type, ProtectedMediaID FROM LogAsset WITH (NOLOCK) WHERE AssetID " + assetIDs + " AND Deactivated = 0 AND EXISTS(SELECT 0 FROM Log WHERE Log.ID=LogID And Log.LogsheetID=@1) "
 
               // DELETE FROM LogAsset tab
               + " DELETE FROM LogAsset WHERE AssetID " + assetIDs + " AND Deactivated = 0 AND EXISTS(SELECT 0 FROM Log WHERE Log.ID=LogID And Log.LogsheetID=@1) "
