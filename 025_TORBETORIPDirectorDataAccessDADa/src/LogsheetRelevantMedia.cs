@@ -84,7 +84,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             // The same media instance is reused: its ID is set first so that
                             // LoadFromDB loads the row for the current MediaID.
                             m_Media.Value.ID.Value = m_MediaID.Value;
-                            m_Media.Value.LoadFromDB();
+                            if (m_Media.Value.LoadFromDB() != ReturnCode.OK)
+                            {
+                                // A failed load leaves no media with the new ID, so the next read
+                                // loads again, and an empty media is returned.
+                                m_Media.Value = DAFactory.Instance.CreateIDAMedia("LogsheetRelevantMedia");
+                                return new DataObject<IDAMedia>();
+                            }
                         }
                         else
                         {
@@ -96,9 +102,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 }
                 catch (Exception _exp)
                 {
-                    // A failed load is only logged; the getter still returns m_Media, which may
-                    // then hold partial or earlier data.
+                    // A failed load is logged, the media instance is replaced so the next read
+                    // loads again, and an empty media is returned.
                     InfraStaticPublic.Instance.Log.AddException(m_LogType, _exp);
+                    m_Media.Value = DAFactory.Instance.CreateIDAMedia("LogsheetRelevantMedia");
+                    return new DataObject<IDAMedia>();
                 }
                 return m_Media; 
             }
