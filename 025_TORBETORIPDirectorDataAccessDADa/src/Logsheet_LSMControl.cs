@@ -80,6 +80,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             // Fills l_keywordIDList. The merge loop below then adds bound IDs that are not already
             // present.
             l_returnCodeGeneric = LkLogsheetKeyword.GetKeywordIDListOfCurrentAsset(this.ID.Value, out l_keywordIDList);
+            if (l_returnCodeGeneric.ReturnCode.Code != ReturnCode.ReturnCodeEnum.Ok)
+            {
+              return l_result;
+            }
 
             // Fill property
             foreach (KeyValuePair<string, DataObjectBaseBinding> pair in Keyword.PropertiesBinding)
@@ -124,15 +128,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
               // Each entry decodes only the first matching entity. A value holding both &apos; and
               // &ast; keeps the second one encoded.
-              foreach (string keyword2 in property0.PropertyArray.Value)
+              for (int i = 0; i < property0.PropertyArray.Value.Count; i++)
               {
-                // The match is tested on a lower-cased copy, but IndexOf runs on the original
-                // string. A differently cased entity then gives -1 and the indexer throws.
+                string keyword2 = property0.PropertyArray.Value[i];
+                // The match is tested on a lower-cased copy, while the replacement runs on the
+                // original string.
                 if (keyword2.ToLowerInvariant().Contains("&apos;"))
                 {
-                  // The index is a character position inside the string, yet it is used to pick a
-                  // list element. For example, "ab&apos;" gives 2, which picks element 2.
-                  VDcounter = keyword2.IndexOf("&apos;");
+                  // The index is the position of the current entry in the list.
+                  VDcounter = i;
                   keyword = Keyword.NewInstance();
                   property0.PropertyArray.Value[VDcounter] = property0.PropertyArray.Value[VDcounter].Replace("&apos;", "'");
                   // Each added entry is a new, blank instance from NewInstance, one for each
@@ -141,14 +145,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 }
                 else if (keyword2.ToLowerInvariant().Contains("&ast;"))
                 {
-                  VDcounter = keyword2.IndexOf("&ast;");
+                  VDcounter = i;
                   keyword = Keyword.NewInstance();
                   property0.PropertyArray.Value[VDcounter] = property0.PropertyArray.Value[VDcounter].Replace("&ast;", "*");
                   l_result.Add(keyword);
                 }
                 else if (keyword2.ToLowerInvariant().Contains("&minus;"))
                 {
-                  VDcounter = keyword2.IndexOf("&minus;");
+                  VDcounter = i;
                   keyword = Keyword.NewInstance();
                   property0.PropertyArray.Value[VDcounter] = property0.PropertyArray.Value[VDcounter].Replace("&minus;", "-");
                   l_result.Add(keyword);
