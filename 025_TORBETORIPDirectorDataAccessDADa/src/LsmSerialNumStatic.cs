@@ -92,9 +92,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				if (infraDB.Status == InfraEnumStatus.CONNECTED)
 				{
 					String SQLQuery;
-					// Assets in CREATING or CREATED state are set to CREATED (@4), and rows with
+					// Assets in CREATING or CREATED state are set to CREATED (@5), and rows with
 					// LsmID equal to 0 are left offline.
-					SQLQuery = "UPDATE AssetItem SET Online=@1, Status=@4 WHERE Type=@2 AND LsmSerialNum=@3 AND (Status=@4 OR Status=@5) AND (LsmID IS NULL OR LsmID <> 0)";
+					SQLQuery = "UPDATE AssetItem SET Online=@1, Status=@5 WHERE Type=@2 AND LsmSerialNum=@3 AND (Status=@4 OR Status=@5) AND (LsmID IS NULL OR LsmID <> 0)";
 					// The result of the update is returned as is.
 					return infraDB.Update(SQLQuery, (byte)InfraEnumState.ON_LINE, (byte)MetaDataType.ASSET, (Int32)_serialNum, (byte)CIPRemoteConstants.SQLStatus.Creating, (byte)CIPRemoteConstants.SQLStatus.Created);
 				}
