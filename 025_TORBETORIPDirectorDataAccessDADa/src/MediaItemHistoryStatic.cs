@@ -112,6 +112,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             mediaitemid = 0;
                             guid = Guid.Empty;
                             xmlRevision = 0;
+                            isMasterItem = false;
                             if (!reader.IsDBNull(0))
                             {
                                 mediaitemid = reader.GetInt32(0);
@@ -251,6 +252,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         while (reader.Read())
                         {
+                            isMasterItem = false;
                             mediaitemid = 0;
                             guid = Guid.Empty;
                             xmlRevision = 0;
