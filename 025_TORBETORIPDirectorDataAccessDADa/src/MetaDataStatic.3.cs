@@ -555,14 +555,18 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                             // The row copies take their rows from the source profile (@2) and
                             // stamp them with the new ID (@1), so they can only run after
-                            // SaveIntoDB has assigned newProfile.ID. The return code of this
-                            // Insert is not checked: the method reports OK and returns the new
-                            // profile even when no fields or combo values were copied.
-                            hRemotedb.Insert(szQuery, newProfile.ID.Value, _Profile.ID.Value);
+                            // SaveIntoDB has assigned newProfile.ID. If this Insert fails, the
+                            // method reports NOT_OK and returns no profile.
+                            if ((InfraLibrary.ReturnCode)hRemotedb.Insert(szQuery, newProfile.ID.Value, _Profile.ID.Value) == InfraLibrary.ReturnCode.OK)
+                            {
+                                oGenericReturn.ReturnValue = newProfile;
 
-                            oGenericReturn.ReturnValue = newProfile;
-
-                            oGenericReturn.ReturnCode = InfraLibrary.ReturnCode.OK;
+                                oGenericReturn.ReturnCode = InfraLibrary.ReturnCode.OK;
+                            }
+                            else
+                            {
+                                oGenericReturn.ReturnCode = InfraLibrary.ReturnCode.NOT_OK;
+                            }
                         }
                         else
                         {
