@@ -733,9 +733,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     }
 
 
-                    sqlText = "UPDATE Profile SET [Default] = @2 WHERE ID = @3";
+                    sqlText = "UPDATE Profile SET [Default] = @1 WHERE ID = @2";
 
-                    result = ReturnCode.OK;
+                    result = ReturnCode.NOT_OK;
                     if (infraDB.Update(sqlText, new object[] { true, _ProfileID }) != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "MetaDataStatic - SetDefaultProfile - Error while Updating table Profile");
