@@ -456,6 +456,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         }
 
                         string request = "";
+                        if (lstValue.Count == 0)
+                            returnCode = ReturnCode.OK;
                         if (lstValue != null && lstValue.Count > 0)
                         {
                             request = "";
@@ -507,6 +509,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                 continue;
                                         }
 
+
+                                        // A field with no table for this type was left out of the
+                                        // table list and has no column to write.
+                                        if (!dicInsert.ContainsKey(_profile.ProfileUFs[i].UFProfileDefinition.GetTableNameForType(_Type)))
+                                            continue;
 
                                         // The key must match how the table was stored when the
                                         // dictionary was filled.
