@@ -240,16 +240,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 						List<AutoCompleteUFDefinition> m_Defs = new List<AutoCompleteUFDefinition>();
 						while (m_DR.Read())
 						{
-							// GetString throws on NULL. A NULL in any of the seven table-name
-							// columns or in ColumnName aborts the whole read and is logged, and no
-							// definitions are returned.
+							// GetString throws on NULL. A NULL table-name column is read as no
+							// table, while a NULL in ColumnName aborts the whole read and is logged,
+							// and no definitions are returned.
 							string m_ColumnName = m_DR.GetString(7);
 							int m_ColumnID = m_DR.GetInt32(8);
 
 							string m_TableName;
 							// One definition row can map to up to seven item types. Each non-blank
 							// table name gives one entry with the same column name and id.
-							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.GetString(0)))
+							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.IsDBNull(0) ? null : m_DR.GetString(0)))
 							{
 								m_Defs.Add(new AutoCompleteUFDefinition()
 									{
@@ -259,7 +259,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 										ColumnID = m_ColumnID
 									});
 							}
-							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.GetString(1)))
+							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.IsDBNull(1) ? null : m_DR.GetString(1)))
 							{
 								m_Defs.Add(new AutoCompleteUFDefinition()
 									{
@@ -269,7 +269,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 										ColumnID = m_ColumnID
 									});
 							}
-							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.GetString(2)))
+							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.IsDBNull(2) ? null : m_DR.GetString(2)))
 							{
 								m_Defs.Add(new AutoCompleteUFDefinition()
 									{
@@ -279,7 +279,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 										ColumnID = m_ColumnID
 									});
 							}
-							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.GetString(3)))
+							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.IsDBNull(3) ? null : m_DR.GetString(3)))
 							{
 								m_Defs.Add(new AutoCompleteUFDefinition()
 									{
@@ -289,7 +289,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 										ColumnID = m_ColumnID
 									});
 							}
-							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.GetString(4)))
+							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.IsDBNull(4) ? null : m_DR.GetString(4)))
 							{
 								m_Defs.Add(new AutoCompleteUFDefinition()
 									{
@@ -299,7 +299,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 										ColumnID = m_ColumnID
 									});
 							}
-							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.GetString(5)))
+							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.IsDBNull(5) ? null : m_DR.GetString(5)))
 							{
 								m_Defs.Add(new AutoCompleteUFDefinition()
 									{
@@ -309,7 +309,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 										ColumnID = m_ColumnID
 									});
 							}
-							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.GetString(6)))
+							if (!string.IsNullOrWhiteSpace(m_TableName = m_DR.IsDBNull(6) ? null : m_DR.GetString(6)))
 							{
 								m_Defs.Add(new AutoCompleteUFDefinition()
 									{
@@ -404,11 +404,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				m_InfraBD = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetAutoCompleteColumnValues", m_LogType);
 				if (m_InfraBD.Status == InfraEnumStatus.CONNECTED)
 				{					
-					// The key column is the item type's name plus "ID", except Playlist, which
-					// uses IpdBasedPlaylistID. Example: TimeLine gives "TimeLineID", while
-					// GetFKName returns "TimelineID" for the same type. ProductionMedia gives
-					// "ProductionMediaID", not the "DC_ProductionID" that GetFKName returns.
-					string m_ColumnID = string.Format("{0}ID", _type == CIPRemoteConstants.ProfileType.Playlist ? "IpdBasedPlaylist" : _type.ToString());
+					// The key column is the foreign key name that GetFKName returns for the
+					// item type.
+					string m_ColumnID = GetFKName(_type);
 					// The key column is selected first so that column 0 of each row is the item
 					// id. The value columns come from joining _def.Columns, so their text is
 					// whatever each AutoCompleteColumn turns into as a string. Table and column
