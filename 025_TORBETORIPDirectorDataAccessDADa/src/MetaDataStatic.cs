@@ -715,9 +715,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         l_DataReader.Close();
                         l_DataReader = null;
                     }
-                    // When the database is connected, the return code is set to OK here even if
-                    // the Select failed. In that case ReturnValue stays null.
-                    l_ListProfUFLight.ReturnCode = ReturnCode.OK;
+                    // When the database is connected, the return code is the one of the Select.
+                    // If the Select failed, ReturnValue stays null.
+                    l_ListProfUFLight.ReturnCode = l_ReturnCode;
                 }
             }
             catch (Exception _e)
