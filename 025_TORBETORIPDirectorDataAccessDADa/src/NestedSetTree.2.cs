@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       m_updated = new List<object>();
       m_added = new List<object>();
 
-      // Starts with no root. Dispose assumes a root has been set.
+      // Starts with no root. Dispose does nothing while no root has been set.
       RootElement = default(T);
       IsInit = false;
       SerializationClass = new ReadWriteWithVeniceLockClass();
@@ -72,7 +72,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     #region IDisposable Members
 
     /// <summary>
-    /// Throws NullReferenceException when RootElement was never set.
+    /// Does nothing when RootElement was never set or has already been released.
     /// </summary>
     public void Dispose()
     {
@@ -80,6 +80,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       // However, this is a special case, the root should appear to be releasing itself
       // So we set the root's parent (itself) to null --> the release cannot go further
       IDANestedSet<T> l_parentTemp = RootElement;
+      if (l_parentTemp == null)
+        return;
 
       #region IMPLEMENTATION
 
