@@ -175,9 +175,17 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
-                // If the transaction was never created, dbTransaction is still null here and this
-                // rollback throws out of the catch block.
-                dbTransaction.RollBackTransaction();
+                // If the transaction was never created, dbTransaction is still null here and no
+                // rollback is made.
+                try
+                {
+                    if (dbTransaction != null)
+                        dbTransaction.RollBackTransaction();
+                }
+                catch (Exception ex)
+                {
+                    InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                }
             }
             finally
             {
@@ -249,7 +257,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
-                dbTransaction.RollBackTransaction();
+                try
+                {
+                    if (dbTransaction != null)
+                        dbTransaction.RollBackTransaction();
+                }
+                catch (Exception ex)
+                {
+                    InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                }
             }
             finally
             {
@@ -454,10 +470,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     parent = Find(_NodeID);
                     if (parent != null)
                     {
-                        // Only this node leaves the flat list; its children stay in the flat list
-                        // but are no longer reachable from the root.
+                        // This node and all of its descendants leave the flat list, matching the
+                        // subtree delete done in the database.
+                        List<T> sonsList = GetSonList(parent);
                         parent.Parent.Children.Remove(parent);
-                        m_FlatList.Remove(parent);
+                        for (int i = 0; i < sonsList.Count; i++)
+                            m_FlatList.Remove(sonsList[i]);
                         UpdateMemoryTreeAfterDelete(parent);
                     }
                 }
@@ -1121,7 +1139,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
-                dbTransaction.RollBackTransaction();
+                try
+                {
+                    if (dbTransaction != null)
+                        dbTransaction.RollBackTransaction();
+                }
+                catch (Exception ex)
+                {
+                    InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                }
             }
             finally
             {
@@ -1191,7 +1217,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 SqlDbType.Int));
                         parameters.Add(InfraFactoryDataAccess.Instance.CreateIInfraParameterData(
                                 "Move",
-                                "@LastIdNode ",
+                                "@LastIdNode",
                                 _LastNodeID,
                                 ParameterDirection.Input,
                                 SqlDbType.Int));
