@@ -218,10 +218,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 #region Name
 
                 bool lIsUnicode;
-                // Name is padded or cut to exactly 21 bytes. The out flag is not copied into
-                // m_UnicodeFlag here, so the byte already written at the front is what the reader
-                // uses.
+                // Name is padded or cut to exactly 21 bytes. The out flag is copied into
+                // m_UnicodeFlag and into the byte already written at the front, which is what the
+                // reader uses.
                 lRetour.AddRange(m_Name.Value.IPD_ToByteArray(21, out lIsUnicode));
+                if (lIsUnicode)
+                    m_UnicodeFlag[0] |= (byte)(1 << UNICODE_FLAGS_POS_V1.name);
+                else
+                    m_UnicodeFlag[0] &= (byte)(~(1 << UNICODE_FLAGS_POS_V1.name) & 0xFF);
+                lRetour[0] = m_UnicodeFlag[0];
 
                 #endregion
 
