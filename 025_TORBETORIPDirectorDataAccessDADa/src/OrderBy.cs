@@ -71,7 +71,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 string l_fieldName = this.GetFieldName(_ObjectBase, _Property);
-                if (!this.m_UsedFieldName.Contains(l_fieldName))
+                if (!string.IsNullOrEmpty(l_fieldName) && !this.m_UsedFieldName.Contains(l_fieldName))
                 {
                     this.m_UsedFieldName.Add(l_fieldName);
                     this.m_ListOrder.Add(new OrderItem(l_fieldName, _Order));
@@ -143,7 +143,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         foreach (FieldDBNameAttribute l_tmp in l_Property.GetCustomAttributes(typeof(FieldDBNameAttribute), true))//all attributes that are FieldDBName
                         {
                             // Gives "Table.[Field]". A matched property without FieldDBName gives
-                            // an empty string, and that empty name is still stored by Add.
+                            // an empty string, which Add skips.
                             l_Return = this.m_TableName + ".[" + l_tmp.FieldName + "]";
                         }
                         //if property matchs, quit the loop
