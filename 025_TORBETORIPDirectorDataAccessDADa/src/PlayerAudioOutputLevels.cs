@@ -130,10 +130,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         for (v_CounterSource = 0; v_CounterSource < m_PlayerAudioOutputLevelList[v_CounterDest].Value.AudioOutputLevelList.Length; v_CounterSource++)
                         {
                             v_InternalSelector = 0x01;
-                            // The bit tested for a channel is the unit bit shifted left by the
+                            // The bit tested for a channel is 0x01 shifted left by the
                             // channel index. Any change to this must be made the same way in
                             // FromByte.
-                            v_InternalSelector = Convert.ToByte(v_Selector << v_CounterSource);
+                            v_InternalSelector = Convert.ToByte(v_InternalSelector << v_CounterSource);
 
                             if ((v_InternalSelector & v_InternalSelectedFieldsLen) != 0)
                             {
@@ -210,7 +210,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         for (v_CounterSource = 0; v_CounterSource < m_PlayerAudioOutputLevelList[v_CounterDest].Value.AudioOutputLevelList.Length; v_CounterSource++)
                         {
                             v_InternalSelector = 0x01;
-                            v_InternalSelector = Convert.ToByte(v_Selector << v_CounterSource);
+                            v_InternalSelector = Convert.ToByte(v_InternalSelector << v_CounterSource);
 
                             if ((v_InternalSelector & v_InternalSelectedFieldsLen) != 0)
                             {
