@@ -2390,7 +2390,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 								player.MSUnsync.Value = data.GetByte(8);
 
 							if (!data.IsDBNull(9))
-								data.GetInt32(9);
+								player.SerialNumStorage = (uint)data.GetInt32(9);
 
 							if (!data.IsDBNull(10))
 								player.FillKeyID.Value = data.GetInt32(10);
@@ -3302,7 +3302,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				// Only ids strictly between 0 and 255 count as roll groups. Elsewhere in this
 				// class 255 is excluded from roll mode and 0 is excluded from AB roll, so neither
 				// value marks a real group.
-				string sql = "SELECT * FROM PlayerItem WHERE RollGroupID is not null AND RollGroupID>0 AND RollGroupID<255";
+				string sql = "SELECT * FROM PlayerItem WHERE RollGroupID is not null AND RollGroupID>0 AND RollGroupID<255 ORDER BY RollGroupID";
 				ReturnCodeGeneric<List<IDAPlayerItem>> tmpResult = dbPlayerItem.SelectFromDB(sql, new object[0], false);
 				item.ReturnCode = tmpResult;
 				if (tmpResult == ReturnCode.OK)
@@ -3311,10 +3311,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 					for (int i = 0; i < tmpResult.ReturnValue.Count; i++)
 					{
 						// Rows are grouped by runs: a new group starts whenever the RollGroupID
-						// differs from the first item of the current group. So rows with the same
-						// id become one group only if they arrive next to each other. For example,
-						// ids 3, 3, 5 give two groups: group 3 with two channels and group 5 with
-						// one.
+						// differs from the first item of the current group. The query orders the
+						// rows by RollGroupID, so rows with the same id arrive next to each other.
+						// For example, ids 3, 3, 5 give two groups: group 3 with two channels and
+						// group 5 with one.
 						if (group.Count > 0 && group[0].RollGroupID.Value != tmpResult.ReturnValue[i].RollGroupID.Value)
 						{
 							item.ReturnValue.Add(FactoryPrivate.Instance.CreateIDARollGroup(group[0].RollGroupID.Value, group));
