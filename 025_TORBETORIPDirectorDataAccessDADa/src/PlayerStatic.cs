@@ -372,8 +372,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
           // The MSListPos subquery reads the table before the update applies. Example: if rows of
           // list 12 hold positions 1 and 2, the player gets position 3. If no row carries the list
-          // yet, MAX is NULL and the position is stored as NULL. MSUnsync is always reset to 0.
-          string sQuery = "UPDATE Player SET MSListID = @1, MSListPos = (SELECT MAX(MSListPos)+1 FROM Player WHERE MSListID = @1), MSListType = @2, MSUnsync = 0 "
+          // yet, MAX is NULL and the player gets position 1. MSUnsync is always reset to 0.
+          string sQuery = "UPDATE Player SET MSListID = @1, MSListPos = (SELECT ISNULL(MAX(MSListPos),0)+1 FROM Player WHERE MSListID = @1), MSListType = @2, MSUnsync = 0 "
                           + "from Player, PlayerItem "
                           + "where Player.ID = PlayerItem.PlayerID and  PlayerItem.LsmSerialNum = @3 AND PlayerItem.Num = @4 ";
           ret = remoteDb.Update(sQuery, _MSListID, (byte)_MSListType, _LsmSerialNum, _PlayerItemNum);
