@@ -128,6 +128,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 			}
 			catch (Exception __Exception)
 			{
+				bResult = false;
 				InfraStaticPublic.Instance.Log.AddException(DADataObject.QuickFilterData.m_LogType, __Exception);
 			}
 			return bResult;
