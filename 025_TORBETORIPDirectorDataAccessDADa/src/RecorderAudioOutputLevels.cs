@@ -121,16 +121,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     v_Selector = 0x01;
                     // Unit n is tested against 1 << n converted to a byte. For example, unit 3
                     // gives 0x08.
-                    v_Selector = Convert.ToByte(v_Selector << v_CounterDest);
+                    v_Selector = unchecked((byte)(v_Selector << v_CounterDest));
 
                     if ((v_Selector & v_FieldDefaultSelector) != 0)
                     {
                         for (v_CounterSource = 0; v_CounterSource < m_RecorderAudioOutputLevelList[v_CounterDest].Value.AudioOutputLevelList.Length; v_CounterSource++)
                         {
                             v_InternalSelector = 0x01;
-                            // The channel bit is the unit bit shifted by the channel index.
+                            // The channel bit is 0x01 shifted by the channel index.
                             // FromByte computes it the same way, and the two must stay in step.
-                            v_InternalSelector = Convert.ToByte(v_Selector << v_CounterSource);
+                            v_InternalSelector = Convert.ToByte(v_InternalSelector << v_CounterSource);
 
                             if ((v_InternalSelector & v_InternalSelectedFieldsLen) != 0)
                             {
@@ -199,14 +199,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 for (v_CounterDest = 0; v_CounterDest < m_RecorderAudioOutputLevelList.Length; v_CounterDest++)
                 {
                     v_Selector = 0x01;
-                    v_Selector = Convert.ToByte(v_Selector << v_CounterDest);
+                    v_Selector = unchecked((byte)(v_Selector << v_CounterDest));
 
                     if ((v_Selector & v_FieldDefaultSelector) != 0)
                     {
                         for (v_CounterSource = 0; v_CounterSource < m_RecorderAudioOutputLevelList[v_CounterDest].Value.AudioOutputLevelList.Length; v_CounterSource++)
                         {
                             v_InternalSelector = 0x01;
-                            v_InternalSelector = Convert.ToByte(v_Selector << v_CounterSource);
+                            v_InternalSelector = Convert.ToByte(v_InternalSelector << v_CounterSource);
 
                             if ((v_InternalSelector & v_InternalSelectedFieldsLen) != 0)
                             {
