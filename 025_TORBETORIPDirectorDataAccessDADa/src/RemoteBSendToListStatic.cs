@@ -151,6 +151,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                l_ret.ReturnValue.Clear();
             }
             finally
             {
