@@ -511,6 +511,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 List<Byte> _byteList = new List<byte>();
+                m_FieldSelector = new Byte[2];
                 for (int i = 0; i < m_RemoveElemsLsm.Length; i++)
                 {
                     // Selection uses the entry's own HasChange, meaning any of its fields changed,
