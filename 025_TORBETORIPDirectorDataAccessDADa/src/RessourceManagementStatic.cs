@@ -369,7 +369,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             OR RessourceManagement.SynchroRequestManaging = @1
           ";
 
-          infraRemoteDb.Update(sqlRequest, (int)_machineId);
+          return infraRemoteDb.Update(sqlRequest, (int)_machineId);
         }
       }
       catch (Exception e)
@@ -660,11 +660,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           "GetNumRoutageSynchroDBManagingThisRessource", m_LogType);
         if (infraRemoteDb.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
         {
-          // Unlike the LSM lookup, this query does not exclude SynchroManaging = -1.
+          // Like the LSM lookup, this query excludes SynchroManaging = -1.
           string sqlRequest = "SELECT TOP 1 SynchroManaging " +
                               "FROM RessourceManagement " +
                               "WHERE RessourceType=@1 " +
-                              "AND RessourceID=@2";
+                              "AND RessourceID=@2 " +
+                              "AND SynchroManaging!=-1";
 
           // The values bind to @1 as the ressource type and @2 as the ressource id, in that order.
           returnCode = infraRemoteDb.Scalar<uint?>(sqlRequest, _ressourceType, _ressourceID);
