@@ -467,8 +467,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     result.ReturnValue = _MachineParameters;
                     result.ReturnCode = ReturnCode.OK;
-                    // The reader is closed only on success here. The finally block below does not
-                    // close it, so a throw during Read leaves it open.
+                    // The reader is closed only on success here. The finally block below closes
+                    // it when a throw during Read leaves it open.
                     sqlDataReader.Close();
                     sqlDataReader = null;
 
@@ -488,6 +488,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 try
                 {
+                    if (sqlDataReader != null)
+                    {
+                        sqlDataReader.Close();
+                        sqlDataReader = null;
+                    }
                     if (_InfraRemoteDB != null)
                     {
                         InfraFactoryDataAccess.Instance.Destroy(_InfraRemoteDB);
