@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 
 using System.Data.Sql;
 using System.Data.SqlTypes;
@@ -210,6 +211,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
               ReturnCodeGeneric<List<IDAColumnSaved>> _getReturnCodeList = _privateColumnsaved.SelectFromDB(_sqlSelect, new object[0], false);
               if (_getReturnCodeList)
               {
+                _functionReturn = ReturnCode.OK;
                 if (_getReturnCodeList.ReturnValue !=null && _getReturnCodeList.ReturnValue.Count >0)
                 {
                   for (int i = 0; i < _getReturnCodeList.ReturnValue.Count; i++)
@@ -221,23 +223,25 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     string _filterDataSQL = _privateColumnsaved.FilterDataSQL.Value;
 
                     // Only IDs preceded by a comma are replaced, e.g. ",12" becomes ",34".
-                    _privateColumnsaved.FilterDataSQL.Value = _privateColumnsaved.FilterDataSQL.Value.Replace("," + _oldUserID, "," + _newUserID);
+                    _privateColumnsaved.FilterDataSQL.Value = Regex.Replace(_privateColumnsaved.FilterDataSQL.Value, "," + _oldUserID + "(?!\\d)", "," + _newUserID);
                     _privateColumnsaved.FilterData.Value = _privateColumnsaved.FilterData.Value.Replace("Value=\"" + _oldUserID + "\" OriginalValue=\"" + _oldUserLogin + "\"", "Value=\"" + _newUserID + "\" OriginalValue=\"" + _newUserLogin + "\"");
                     _privateColumnsaved.FilterData.Value = _privateColumnsaved.FilterData.Value.Replace(_filterDataSQL, _privateColumnsaved.FilterDataSQL.Value);
 
                     // The login is replaced at the start, at the end, or as a whole
                     // space-separated word in the middle, so a login that only appears inside a
                     // longer word is left alone.
-                    if (_privateColumnsaved.FilterDataDisplay.Value.StartsWith(_oldUserLogin))
+                    if (_privateColumnsaved.FilterDataDisplay.Value == _oldUserLogin || _privateColumnsaved.FilterDataDisplay.Value.StartsWith(_oldUserLogin + " "))
                       _privateColumnsaved.FilterDataDisplay.Value = _newUserLogin + _privateColumnsaved.FilterDataDisplay.Value.Substring(_oldUserLogin.Length);
-                    else if (_privateColumnsaved.FilterDataDisplay.Value.EndsWith(_oldUserLogin))
+                    else if (_privateColumnsaved.FilterDataDisplay.Value.EndsWith(" " + _oldUserLogin))
                       _privateColumnsaved.FilterDataDisplay.Value = _privateColumnsaved.FilterDataDisplay.Value.Substring(0, _privateColumnsaved.FilterDataDisplay.Value.Length - _oldUserLogin.Length) + _newUserLogin;
                     else
                       _privateColumnsaved.FilterDataDisplay.Value = _privateColumnsaved.FilterDataDisplay.Value.Replace(" " +_oldUserLogin + " "," "+ _newUserLogin + " ");
 
-                    // The result of each save is not checked, and the method return code stays
-                    // NOT_OK even when every step succeeds.
-                    _privateColumnsaved.SaveIntoDB(false);
+                    // The result of each save is checked, and a failed save sets the method
+                    // return code.
+                    ReturnCode _getReturnColumnSave = _privateColumnsaved.SaveIntoDB(false);
+                    if (!_getReturnColumnSave)
+                      _functionReturn = _getReturnColumnSave;
                   }
                 }
               }
