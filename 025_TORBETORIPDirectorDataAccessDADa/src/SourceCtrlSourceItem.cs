@@ -120,7 +120,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
     /// Par exemple si elle est licence/configuree/running on l'accepte
     /// </summary>
     [FieldDBName(false, "CanIngest", false, true, false, false, true)]
-    public DataPrimitif<Boolean> CanIngest { get { return m_CanControl; } }
+    public DataPrimitif<Boolean> CanIngest { get { return m_CanIngest; } }
 
     /// <summary>
     /// Indique si la source IPD (virtuelle ou non) peut etre traitee comme une source physique en vue de leur permettre d'etre 
@@ -364,26 +364,23 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         SourceCtrlSourceItem lCloned = (SourceCtrlSourceItem)base.Clone();
 
 
-        // Sets Value on the clone's own m_AssetItemIDGrowing before the block below swaps in the
-        // source's wrappers.
+        // Sets Value on the clone's own m_AssetItemIDGrowing before the block below.
         lCloned.m_AssetItemIDGrowing.Value = this.m_AssetItemIDGrowing.Value;
-        // From here to m_DefaultName the clone's fields are pointed at the same wrapper objects as
-        // this instance, so both share them.
-        lCloned.m_AssetIDGrowing = this.m_AssetIDGrowing;
-        // The only field in this block that gets a new object rather than a shared reference; it
-        // is filled below.
+        // From here to m_DefaultName the clone's fields get new wrapper objects of their own,
+        // filled below.
+        lCloned.m_AssetIDGrowing = new DataPrimitif<Int32>();
+        // Gets a new list; it is filled below.
         lCloned.m_AssetItemIDNotOnDisk = new List<int>();
-        lCloned.m_GrowingAssetName = this.m_GrowingAssetName;
-        lCloned.m_GrowingAssetGroupGuid = this.m_GrowingAssetGroupGuid;
-        lCloned.m_CorrespondingSourceID = this.m_CorrespondingSourceID;
-        lCloned.m_Cdm2EncStatus = this.m_Cdm2EncStatus;
-        lCloned.m_Cdm2SrvStatus = this.m_Cdm2SrvStatus;
-        lCloned.m_StateRecorder = this.m_StateRecorder;
-        lCloned.m_StreamStatus = this.m_StreamStatus;
-        lCloned.m_DefaultName = this.m_DefaultName;
+        lCloned.m_GrowingAssetName = new DataPrimitif<String>();
+        lCloned.m_GrowingAssetGroupGuid = new DataPrimitif<String>();
+        lCloned.m_CorrespondingSourceID = new DataPrimitif<Int32>();
+        lCloned.m_Cdm2EncStatus = new DataEnum<DACdm2EncStatus, byte>();
+        lCloned.m_Cdm2SrvStatus = new DataEnum<DACdm2SrvStatus, byte>();
+        lCloned.m_StateRecorder = new DataEnum<CIPRemoteConstants.StateRecorder, byte>();
+        lCloned.m_StreamStatus = new DataEnum<CIPRemoteConstants.XFileBackupStatus, byte>();
+        lCloned.m_DefaultName = new DataPrimitif<String>();
 
-        // Copies each Value into the clone's field; where the block above shared the wrapper, this
-        // assigns an object its own Value.
+        // Copies each Value into the clone's field.
         lCloned.m_AssetItemIDGrowing.Value = this.m_AssetItemIDGrowing.Value;
         lCloned.m_AssetIDGrowing.Value = this.m_AssetIDGrowing.Value;
         // Appends to the new list made above, so the clone gets the same IDs in a list of its own.
@@ -397,8 +394,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         lCloned.m_StreamStatus.Value = this.m_StreamStatus.Value;
         lCloned.m_VideoFormat.Value = this.m_VideoFormat.Value;
         lCloned.m_DefaultName.Value = this.m_DefaultName.Value;
-        // m_CanControl is declared outside this file; CanIngest returns m_CanControl, not
-        // m_CanIngest.
+        // m_CanControl is declared outside this file; CanIngest returns m_CanIngest.
         lCloned.m_CanControl.Value = this.m_CanControl.Value;
         lCloned.m_CanIngest.Value = this.m_CanIngest.Value;
         lCloned.m_IsGanged.Value = this.m_IsGanged.Value;
