@@ -1181,9 +1181,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             ret.ReturnCode = rc;
             while (dataReader.Read())
             {
-              // GetByte throws on a NULL position, which is then logged, and the list keeps only
-              // the positions read before it.
-              ret.ReturnValue.Add(Convert.ToByte(dataReader.GetByte(0)));
+              // A NULL position is added to the list as null.
+              ret.ReturnValue.Add(dataReader.IsDBNull(0) ? (byte?)null : dataReader.GetByte(0));
             }
           }
         }
