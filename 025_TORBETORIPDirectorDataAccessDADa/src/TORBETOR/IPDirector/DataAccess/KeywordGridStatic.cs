@@ -494,7 +494,7 @@ namespace TORBETOR.IPDirector.DataAccess
                 }
                 finally
                 {
-                    if (l_ipRemoteDb != null)
+                    if (_dbTransaction == null && l_ipRemoteDb != null)
                     {
                         InfraFactoryDataAccess.Instance.Destroy(l_ipRemoteDb);
                         l_ipRemoteDb = null;
