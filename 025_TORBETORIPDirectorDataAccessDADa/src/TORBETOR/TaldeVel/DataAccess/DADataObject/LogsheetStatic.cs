@@ -494,9 +494,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         ReturnCodeGeneric<int?> l_returnCode = new ReturnCodeGeneric<int?>(ReturnCode.NOT_OK, null);
         try
         {
-            // LIKE treats % and _ in the third-party id as wildcards. With several matches, Scalar
+            // The third-party id is matched exactly. With several matches, Scalar
             // gives one of the ids.
-            string l_query = "SELECT ID FROM Logsheet WHERE ThirdParty_ID LIKE @1";
+            string l_query = "SELECT ID FROM Logsheet WHERE ThirdParty_ID = @1";
             l_ipRemoteDb = Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdByThirdPartyId", m_LogType);
 
             if (l_ipRemoteDb.Status == Infrastructure.InfraRemoteDB.InfraEnumStatus.CONNECTED)
@@ -1885,7 +1885,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             if (_ThirdPartyID != string.Empty)
             {
                 l_ipRemoteDb = Infrastructure.InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIDByThirdPartyID", m_LogType);
-                // Unlike GetIdByThirdPartyId, this is an exact match with =, so % and _ have no
+                // As in GetIdByThirdPartyId, this is an exact match with =, so % and _ have no
                 // special meaning.
                 if (l_ipRemoteDb.Scalar(ref l_result, @"SELECT ID FROM [Logsheet] WHERE ThirdParty_ID = @1", _ThirdPartyID))
                 {
