@@ -439,9 +439,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 requester = (InfraRemoteDB.IInfraRemoteDb)InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("TargetNameAlreadyExist", m_LogType);
                 if (requester.Status == InfraRemoteDB.InfraEnumStatus.CONNECTED)
                 {
-                    // LIKE is used, so any % or _ in the name acts as a wildcard. Only targets
-                    // visible to the current user are counted.
-                    query = "SELECT count(0) FROM Target WHERE Name LIKE @1 AND " + DAStatic.Instance.UserManager.AllTypeTargetClause;
+                    // The name is compared with =, so % and _ are matched as plain characters.
+                    // Only targets visible to the current user are counted.
+                    query = "SELECT count(0) FROM Target WHERE Name = @1 AND " + DAStatic.Instance.UserManager.AllTypeTargetClause;
                     // Only @1 appears in the query; the trimmed name matches how AddTarget stores
                     // names.
                     object[] parameters = { _Name.Trim(), (byte)0 };
