@@ -201,7 +201,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       {
         IDAPrivateTargetHistoryJob l_theDAPrivateTargetHistoryJob = FactoryPrivate.Instance.CreateTargetHistoryJob();
         l_rc = ((IDAPrivateDataObject<IDATargetHistoryJob>)l_theDAPrivateTargetHistoryJob).SelectFromDB(
-          "SELECT * FROM TargetHistoryJob WHERE Status=@1 OR Status=@2 OR Status=@3 AND Deleted=@4",
+          "SELECT * FROM TargetHistoryJob WHERE (Status=@1 OR Status=@2 OR Status=@3) AND Deleted=@4",
           new object[] { CIPRemoteConstants.TargetJobHistoryStatus.WAITING,
                          CIPRemoteConstants.TargetJobHistoryStatus.RUNNING,
                          CIPRemoteConstants.TargetJobHistoryStatus.PENDING,
