@@ -184,8 +184,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
             List<byte> byteData = new List<byte>();
 
-            // Any exception is logged and the bytes written so far are still returned, so a
-            // failure can yield a short buffer that the reader will misparse.
+            // Any exception is logged and then thrown again, so a partial buffer is never
+            // returned.
             try
             {
                 //ID
@@ -252,6 +252,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                throw;
             }
 
             return byteData.ToArray();
