@@ -183,9 +183,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Set SQL Statement.
                 if (infraRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
-                    // Every storage that is not in error, plus any file transfer machine whatever
+                    // Every storage that is in error, plus any file transfer machine whatever
                     // its state, is collected here and then excluded from the clip query below.
-                    sqlstr = "SELECT ID FROM Storage WHERE State<>@1 OR TypeMachine=@2";
+                    sqlstr = "SELECT ID FROM Storage WHERE State=@1 OR TypeMachine=@2";
                     result.ReturnCode = infraRemoteDb.Select(ref sqlRdr, sqlstr, CIPRemoteConstants.StorageState.ERROR,
                                                                                                                                 CIPRemoteConstants.TypeMachine.FILE_TRANSFER);
                     if (result.ReturnCode == ReturnCode.OK)
