@@ -204,7 +204,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (this.m_NbrTags > 0)
                 {
                     // The tag array is resized to the count read from the stream, which may exceed
-                    // MAX_TAG_SIZE; when the count is zero the previous array is kept unchanged.
+                    // MAX_TAG_SIZE; when the count is zero the array is emptied.
                     this.m_GPIs = new TimelineEffectGPI[this.m_NbrTags];
                     for (int i = 0; i < this.m_NbrTags; i++)
                     {
@@ -251,6 +251,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         this.m_GPIs[i] = gpi;
                         startCounter += TimelineTag.TAG_MAX_PARAM_SIZE;
                     }
+                }
+                else
+                {
+                    this.m_GPIs = new TimelineEffectGPI[0];
                 }
                 #endregion
             }
