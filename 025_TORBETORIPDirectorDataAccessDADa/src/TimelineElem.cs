@@ -904,6 +904,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 }
                 {
                     UInt16 _tempInt16_1 = m_Status.WasChanged ? m_Status.Value : (UInt16)0;
+                    byteData.AddRange(_tempInt16_1.IPD_ToByteArray());
                 }
                 {
                     // The tag size is written even though the tag lists themselves are not part of
