@@ -414,6 +414,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         else
                             _tmpSize = CIPRemoteConstants.TimelineLongNameSize;
                     }
+                    else if (m_TLName.Value.IPD_ContainsUnicodeChar())
+                        _tmpSize = CIPRemoteConstants.TimelineNameSize * 2;
                     _tmpString = m_TLName.Value;
                 }
                 else
@@ -740,7 +742,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 //#endregion
                 
                 //#region m_VarID  
-                if (_startCounter + CIPRemoteConstants.TimelineVarIDSize < _byteData.Length)
+                if (_startCounter + CIPRemoteConstants.TimelineVarIDSize <= _byteData.Length)
                 {
                     // Only the VarID bytes are copied out, so the decoder sees exactly
                     // TimelineVarIDSize bytes.
