@@ -265,13 +265,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     xValHi = 0;
                 xlistByteData.AddRange(xValHi.IPD_ToByteArray());
 
-                // Every entry in the list is written, at 2 bytes each. FromByte always reads
-                // exactly NOMBRE_TRACK entries (5 × 2 = 10 bytes), so the list must hold that many
-                // for the rest of the layout to line up.
+                // The first NOMBRE_TRACK entries are written, at 2 bytes each, missing ones as zero.
+                // FromByte always reads exactly NOMBRE_TRACK entries (5 × 2 = 10 bytes), so the
+                // block always spans that many for the rest of the layout to line up.
                 if (m_offsetTC != null)
                 {
-                    foreach(UInt16 xOffset in m_offsetTC)
+                    for (int i = 0; i < NOMBRE_TRACK; i++)
+                    {
+                        UInt16 xOffset = i < m_offsetTC.Count ? m_offsetTC[i] : (UInt16)0;
                         xlistByteData.AddRange(xOffset.IPD_ToByteArray());
+                    }
                 }
                 else
                 {
@@ -319,8 +322,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The string is padded or cut to xClipNameLongSize bytes; wasTruncated reports the
                 // cut.
                 xlistByteData.AddRange(StringExtend.IPD_ToByteArray(xStrTruncateLog, xClipNameLongSize, out wasTruncated));
-                // Bit 0 of the Unicode flag is raised on truncation. FromByte doubles the name
-                // width when that bit is set, so the flag and the width on the wire must agree.
+                // Bit 0 of the Unicode flag is raised on truncation. In the eUnicodeWithFlag style
+                // FromByte doubles the name width when that bit is set, so the flag and the width
+                // on the wire must agree.
                 if (wasTruncated == true)
                     m_UnicodeFlag.IPD_RiseBit(0);
 
@@ -421,11 +425,16 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 m_UseTake.ForceValue = _byteData[xCounterSource];
                 xCounterSource += 1;
 
-                // The name width depends only on bit 0 of the Unicode flag. For example, the width
-                // is 2 × ClipNameLongSize when the bit is set, otherwise ClipNameLongSize.
-                int xClipNameLongSize = CIPRemoteConstants.ClipNameLongSize;
-                if (m_UnicodeFlag.IPD_IsBitRised(0) == true)
-                    xClipNameLongSize *= 2;
+                // The name width follows the coding style as ToByte writes it: ClipNameSize, or
+                // in the eUnicodeWithFlag style ClipNameLongSize, doubled when bit 0 of the Unicode
+                // flag is set.
+                int xClipNameLongSize = CIPRemoteConstants.ClipNameSize;
+                if (this.m_CodageStyle == DACodageStyle.eUnicodeWithFlag)
+                {
+                    xClipNameLongSize = CIPRemoteConstants.ClipNameLongSize;
+                    if (m_UnicodeFlag.IPD_IsBitRised(0) == true)
+                        xClipNameLongSize *= 2;
+                }
                 m_GrowingClipName.ForceValue = StringExtend.IPD_FromByteArray(m_GrowingClipName.ForceValue, _byteData, xCounterSource, xClipNameLongSize, m_UnicodeFlag.IPD_IsBitRised(0));
                 xCounterSource += xClipNameLongSize;
 
