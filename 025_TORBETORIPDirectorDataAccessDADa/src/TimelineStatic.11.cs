@@ -15,6 +15,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         {
             IInfraRemoteDb _infraRemoteDb = null;
             ReturnCode lReturnCode = ReturnCode.NOT_OK;
+            bool lFailed = false;
             ReturnCodeGeneric<int> lReturnCodeUpdate = new ReturnCodeGeneric<int>(ReturnCode.NOT_OK, 0);
 
 
@@ -31,6 +32,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (lReturnCodeUpdate != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "updateAssetItemName - Error while updating AssetItem - " + _louthID);
+                        lFailed = true;
                     }
                     else if (lReturnCodeUpdate.ReturnValue == 0)
                     {
@@ -39,6 +41,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         if (lReturnCodeUpdate != ReturnCode.OK)
                         {
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, "updateAssetItemName - Error while updating Asset - " + _louthID);
+                            lFailed = true;
                         }
                     }
 
@@ -47,6 +50,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (_infraRemoteDb.Scalar(ref o, lSQLQuery, _louthID) != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "updateAssetItemName - Error while selecting AssetItem - " + _louthID);
+                        lFailed = true;
                     }
                     else
                     {
@@ -55,6 +59,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         if (lReturnCodeUpdate != ReturnCode.OK)
                         {
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, "updateAssetItemName - Error while updating Asset - " + _louthID);
+                            lFailed = true;
                         }
                         if (lReturnCodeUpdate.ReturnValue == 0)
                         {
@@ -62,12 +67,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             if (_infraRemoteDb.Update(lSQLQuery, _name, o) != ReturnCode.OK)
                             {
                                 InfraStaticPublic.Instance.Log.AddError(m_LogType, "updateAssetItemName - Error while updating Asset - " + _louthID);
+                                lFailed = true;
                             }
                         }
 
                     }
 
-                    lReturnCode = ReturnCode.OK;
+                    lReturnCode = lFailed ? ReturnCode.NOT_OK : ReturnCode.OK;
                 }
                 else
                 {
@@ -124,10 +130,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     else if (lReturnCodeUpdate.ReturnValue == 0)
                     {
                         System.Threading.Thread.Sleep(500);
-                        if (_infraRemoteDb.Update(lSQLQuery, _newName, _louthId) != ReturnCode.OK)
+                        lReturnCodeUpdate = _infraRemoteDb.Update(lSQLQuery, _newName, _louthId);
+                        if (lReturnCodeUpdate != ReturnCode.OK)
                         {
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, "updateAssetItemNameIfDifferent - Error while updating Asset - " + _louthId);
                         }
+                        lReturnCode.ReturnValue = lReturnCodeUpdate.ReturnCode == ReturnCode.OK && lReturnCodeUpdate.ReturnValue > 0;
+                    }
+                    else
+                    {
                         lReturnCode.ReturnValue = true;
                     }
 
@@ -155,10 +166,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         }
 
                     }
+                    lReturnCode.ReturnCode = ReturnCode.OK;
                 }
-
-                lReturnCode.ReturnValue = true;
-                lReturnCode.ReturnCode = ReturnCode.OK;
+                else
+                {
+                    lReturnCode.ReturnCode = ReturnCode.NONE_DATABASE_CONNECTED;
+                }
             }
             catch (Exception _e)
             {
@@ -236,10 +249,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     else if (lReturnCodeUpdate.ReturnValue == 0)
                     {
                         System.Threading.Thread.Sleep(500);
-                        if (_infraRemoteDb.Update(lSQLQuery, _newName, o) != ReturnCode.OK)
+                        lReturnCodeUpdate = _infraRemoteDb.Update(lSQLQuery, _newName, o);
+                        if (lReturnCodeUpdate != ReturnCode.OK)
                         {
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, "updateAssetItemNameIfDifferent - Error while updating Asset - " + o);
                         }
+                        lReturnCode.ReturnValue = lReturnCodeUpdate.ReturnCode == ReturnCode.OK && lReturnCodeUpdate.ReturnValue > 0;
+                    }
+                    else
+                    {
                         lReturnCode.ReturnValue = true;
                     }
 
