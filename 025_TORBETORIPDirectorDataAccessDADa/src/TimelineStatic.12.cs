@@ -198,6 +198,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // becomes "... IN (4, 9, 12)".
                     string query = "Select ID from AssetItem where MediaItemID IN (";
                     int i;
+                    if (_mediaItemIDs.Count == 0)
+                    {
+                        returnCode.ReturnValue = qResult;
+                        returnCode.ReturnCode = ReturnCode.OK;
+                        return returnCode;
+                    }
                     // The loop stops one short of the end so the last ID can be appended with the
                     // closing parenthesis instead of a trailing comma.
                     for (i = 0; i < _mediaItemIDs.Count - 1; i++)
