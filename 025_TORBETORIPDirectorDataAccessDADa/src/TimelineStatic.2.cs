@@ -252,6 +252,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         }
                         /////// PUBLISHED GROUP #########################################################################################
 
+                        retVal = ReturnCode.OK;
                     }
                 }
                 else
@@ -419,7 +420,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     if (infraRemoteDB.Insert("INSERT INTO TimeLineAccess(TimeLineID,UserID,IsProprio) VALUES(@1,@2,@3)", _newTimelineID, _publishGroupID[i], false) != ReturnCode.OK)
                                     {
                                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "Timeline publish group Error -- INSERT INTO TimelineAccess(TiemlineID,UserID,IsProprio) VALUES(@1,@2,@3)" + " Elem:" + _newTimelineID + " UserID:" + _publishGroupID[i]);
-                                        return ret;
+                                        return ReturnCode.NOT_OK;
                                     }
                                 }
 
@@ -455,7 +456,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                         + strQuery
                                                         + " Elem:" + (int)clipIDs[i]
                                                         + " UserID:" + _publishGroupID[j]);
-                                                        return ret;
+                                                        return ReturnCode.NOT_OK;
                                                     }
                                                 }
                                             }
