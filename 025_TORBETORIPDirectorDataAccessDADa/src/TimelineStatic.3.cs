@@ -225,8 +225,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                             l_TLTrack.Mute.Value = l_DataReader.GetByte(3);
                                         }
                                         l_TLTrack.Elems = new List<IDATimelineElem>();
-                                        // This cast throws if the timeline's LsmTimeLineNum was
-                                        // NULL and so never set.
+                                        // A NULL LsmTimeLineNum was never set and reads as 0,
+                                        // which the track takes.
                                         l_TLTrack.LsmTimeLineNum.Value = (ushort)l_TL.LsmTimeLineNum.Value;
                                         if (!l_DataReader.IsDBNull(7))
                                         {
