@@ -45,15 +45,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         + " AssetItem.AssetItemUserTCOut, Asset.PrimaryType "
                         + " FROM         TimeLineElem INNER JOIN "
                         + " TimeLineTrack ON TimeLineElem.TrackID = TimeLineTrack.ID LEFT JOIN "
-                        + " AssetItem ON TimeLineElem.ClipLouthID = AssetItem.ClipLouthID LEFT JOIN "
+                        + " AssetItem ON TimeLineElem.ClipLouthID = AssetItem.ClipLouthID AND AssetItem.Type = @3 LEFT JOIN "
                         + " Asset ON AssetItem.AssetID = Asset.ID "
                         + " WHERE     (TimeLineTrack.TimeLineID = @1) AND (TimeLineTrack.SQLStatus = @2) "
-						+ "AND (TimeLineElem.SQLStatus = @2) AND (AssetItem.ID IS NULL OR AssetItem.Type = @3) "
+						+ "AND (TimeLineElem.SQLStatus = @2) "
                         + " ORDER BY TimeLineTrack.Type, TimeLineTrack.TrackNumber, TimeLineElem.IRQIn";
-					// The LEFT JOINs together with "AssetItem.ID IS NULL OR Type = @3" keep
-					// elements that have no asset item. When an asset item exists, only GLOBAL
-					// items are kept, so an element whose clip has only non-GLOBAL items is
-					// dropped from the result.
+					// The LEFT JOINs with "AssetItem.Type = @3" in the join condition keep
+					// elements that have no asset item. Only GLOBAL items are joined, so an
+					// element whose clip has only non-GLOBAL items is kept with null asset
+					// columns.
 					if (DB.Select(ref myReader, szRequest, new object[] { timeLine.ID.Value, (int)CIPRemoteConstants.SqlStatus.CONSOLIDATED
 						, CIPRemoteConstants.AssetItemType.GLOBAL }) == ReturnCode.OK)
 					{
@@ -168,12 +168,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 										{
                                             // TCOut is rebuilt as the shifted TCIn plus the
                                             // original length, so both ends move by the same
-                                            // offset. The transmitted type only becomes TIMECODE
-                                            // when TCOut exists, unlike the time-of-day branch
+                                            // offset. The transmitted type becomes TIMECODE even
+                                            // when TCOut is null, as in the time-of-day branch
                                             // below.
                                             timeLineElem.TCOut.Value = timeLineElem.TCIn.Value + IRQClip;
-                                            timeLineElem.TcTypeTransmitted.Value = CIPRemoteConstants.TC_PRIMARY.TIMECODE;
 										}
+                                        timeLineElem.TcTypeTransmitted.Value = CIPRemoteConstants.TC_PRIMARY.TIMECODE;
                                         
 									}
 								}
