@@ -462,11 +462,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				infraDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("updateElemGUIDAndLabel", m_LogType);
 				if (infraDB.Status == InfraEnumStatus.CONNECTED)
 				{
-					// Unlike updateElemGUID, this query does not filter on TimeLine.SQLStatus, so
-					// inactive destination timelines are updated too.
+					// Like updateElemGUID, this query filters on TimeLine.SQLStatus, so only
+					// active destination timelines are updated.
 					String query = "update TimeLineElem set SynchronizeGUID = @1, Label = @2 where IRQIn = @3 AND " +
 									"(TrackID IN (SELECT TimeLineTrack.ID FROM  TimeLine INNER JOIN TimeLineTrack ON TimeLine.ID = TimeLineTrack.TimeLineID WHERE (TimeLine.LsmTimeLineNum = @4) " +
-									"AND  (TimeLine.LsmSerialNum = @5) AND (TimeLineTrack.TrackNumber = @6)))";
+									"AND (TimeLine.SQLStatus = 1) AND  (TimeLine.LsmSerialNum = @5) AND (TimeLineTrack.TrackNumber = @6)))";
 					if (infraDB.Update(query, _GUID, _Label, _IRQIn, _timelineNumDestination, (int)_serialNumberDestination, _trackNumberSource) != ReturnCode.OK)
 					{
 						InfraStaticPublic.Instance.Log.AddError(m_LogType, "updateElemGUIDAndLabel - Error while updating Elem GUID ");
