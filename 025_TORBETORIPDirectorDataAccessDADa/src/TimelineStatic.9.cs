@@ -33,6 +33,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     // body also reads elem.ID.Value, so each element must have its ID set.
                     if (_elems != null && _elems.Count > 0)
                     {
+                        bool anyFailed = false;
                         foreach (IDATimelineElem elem in _elems)
                         {
                             // A failed row is logged with its ID and the loop goes on, so the rows
@@ -40,11 +41,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             if (sqlConnection.Update(requete, _guid, elem.ID.Value) != ReturnCode.OK)
                             {
                                 InfraStaticPublic.Instance.Log.AddError(m_LogType, "Timeline - SynchronizeElems - Error while Updating timelineElem id=" + elem.ID.Value);
+                                anyFailed = true;
                                 retCode = ReturnCode.NOT_OK;
                             }
                             else
                             {
-                                retCode = ReturnCode.OK;
+                                retCode = anyFailed ? ReturnCode.NOT_OK : ReturnCode.OK;
                             }
                         }
                     }
@@ -157,16 +159,18 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     string requete = @" Update TimeLineElem set Label = @1 where ID = @2";
 
 
+                    bool anyFailed = false;
                     foreach (int elemID in _elemID)
                     {
                         if (sqlConnection.Update(requete, _label, elemID) != ReturnCode.OK)
                         {
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, "TimelineDBManager - updateElemLabel - Error while updating elem id = " + elemID);
+                            anyFailed = true;
                             retCode = ReturnCode.NOT_OK;
                         }
                         else
                         {
-                            retCode = ReturnCode.OK;
+                            retCode = anyFailed ? ReturnCode.NOT_OK : ReturnCode.OK;
                         }
                     }
                 }
@@ -747,6 +751,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
                 try
                 {
+                    if (sqlReader != null)
+                    {
+                        sqlReader.Close();
+                        sqlReader = null;
+                    }
+
                     if (sqlConnection != null)
                     {
                         InfraFactoryDataAccess.Instance.Destroy(sqlConnection);
