@@ -180,6 +180,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     //Get the Timeline ID
                     ReturnCodeGeneric<Int32?> timeLineIDSource = getTimeLineIDFromLsmNum(_serialNumSource, (short)_timelineNumSource);
                     ReturnCodeGeneric<Int32?> timeLineIDDest = getTimeLineIDFromLsmNum(_serialNumDest, (short)_timelineNumDest);
+                    if (timeLineIDSource.ReturnValue == null || timeLineIDDest.ReturnValue == null)
+                    {
+                        InfraStaticPublic.Instance.Log.AddError(m_LogType, "Timeline - CopyTimelineOwner - Timeline ID not found");
+                        return retVal;
+                    }
 
 
                     //Get timeLine Info
@@ -187,7 +192,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     //Update the timeLine
                     sql = "Update TimeLine set Owner=@1 where LsmSerialNum = @2 and LsmTimeLineNum = @3";
-                    if (remote.Update(sql, retOldTimeLine.ReturnValue.Owner.Value, _serialNumDest, _timelineNumDest) != ReturnCode.OK)
+                    if (remote.Update(sql, retOldTimeLine.ReturnValue.Owner.Value, (int)_serialNumDest, _timelineNumDest) != ReturnCode.OK)
                     {
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "Timeline - CopyTimelineOwner - Error while Updating timeline");
                         return retVal;
@@ -558,8 +563,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     userID = reader.GetInt32(0);
                                     listUserIDPub.Add(userID);
                                 }
-                                // The inserts run while the reader is still open and is closed
-                                // only after them.
+                                // The reader is closed before the inserts run on the same
+                                // connection.
+                                if (reader != null)
+                                {
+                                    reader.Close();
+                                    reader = null;
+                                }
                                 if (listUserIDPub.Count > 0)
                                 {
                                     sql = "Insert into TimeLineAccess (UserID, TimeLineID, IsProprio) values (@1, @2, @3)";
