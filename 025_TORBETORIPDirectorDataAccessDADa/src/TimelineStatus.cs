@@ -258,7 +258,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 index += 2;
                 #endregion LsmTimeLineNum
                 #region ErrorCode
-                m_ErrorCode.Value = _byteData[index];
+                m_ErrorCode.ForceValue = _byteData[index];
                 index++;
                 #endregion ErrorCode
                 #region Reason
