@@ -114,7 +114,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 bRet.AddRange(m_IRQIn.Value.IPD_ToByteArray());
                 bRet.AddRange(m_Offset.Value.IPD_ToByteArray());
                 bRet.Add(m_Type.Value);
-                bRet.AddRange(m_Param);
+                bRet.AddRange(m_Param.Concat(Enumerable.Repeat((byte)0, TimelineTag.TAG_MAX_PARAM_SIZE)).Take(TimelineTag.TAG_MAX_PARAM_SIZE));
                 bRet.AddRange(m_LastOffset.Value.IPD_ToByteArray());
             }
             catch (Exception ex)
