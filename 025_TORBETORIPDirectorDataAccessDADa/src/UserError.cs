@@ -289,9 +289,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     {
                         IDAPrivateUserError aux = (DAFactory.Instance.CreateIDAUserError("UserErrorStatic.GetAllErrors") as IDAPrivateUserError);
                         aux.SetFieldValue(r_oReader, false);
-                        // Dictionary.Add throws on a duplicate token. The catch then returns the
-                        // dictionary filled so far.
-                        to_return.Add(aux.Token, aux);
+                        // Only the first row for a token is kept; later rows with the same token
+                        // are ignored.
+                        if (!to_return.ContainsKey(aux.Token))
+                            to_return.Add(aux.Token, aux);
                         // Only the last 4 hex characters of the token are logged, since
                         // Substring(28) of the 32-character N format leaves 4.
                         InfraStaticPublic.Instance.Log.AddLog("UserTokenErrorCache", string.Format(" Token : ...{0}", aux.Token.Value.ToString("N").Substring(28)));
