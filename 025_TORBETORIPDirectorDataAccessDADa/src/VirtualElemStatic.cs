@@ -634,8 +634,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         curTagData.Param.Value = curElem.VarID.Value;
                                         curTagData.UpdateInDB();
                                     }
-                                    // Name and UMID tags skip the position logic below and do not
-                                    // advance index.
+                                    // Name and UMID tags skip the position logic below.
+                                    index++;
                                     continue;
                                 }
                                 else if (curTagData.Command == (byte)CIPRemoteConstants.AssetItemScriptCommand.PLAYELEMUMID)
@@ -650,6 +650,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                         curTagData.Param.Value = curElem.NameVirtual.Value;
                                         curTagData.UpdateInDB();
                                     }
+                                    index++;
                                     continue;
                                 }
                             }
@@ -660,6 +661,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 curTagData.ID.WasChanged = true;
                                 curTagData.OperationType.Value = CIPRemoteConstants.PlsOperationType.DELETE;
                                 curTagData.UpdateInDB();
+                                index++;
                                 continue;
                             }
 
@@ -783,8 +785,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                     }
                                 }
                             }
-                            // index follows the position of curTagData in the tag list only while
-                            // no earlier tag took one of the continue paths above.
+                            // index follows the position of curTagData in the tag list; the
+                            // continue paths above advance it as well.
                             // CheckTagConflict uses it to skip the tag being checked.
                             index++;
                         }
