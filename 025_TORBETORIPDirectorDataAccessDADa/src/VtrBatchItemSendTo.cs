@@ -85,9 +85,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         /// <summary>
         /// Cache filled by GetSendItem; it is reused only while its SendToID still equals
-        /// SendItemID.
+        /// SendItemID and its type still equals SendItemType.
         /// </summary>
         private IDASendTo m_SendItem = null;
+        private CIPRemoteConstants.VtrBatchItemSentToType? m_SendItemCachedType = null;
         private bool m_isDefaultArchive = false;        
         private bool m_isDefaultBin = false;
         private bool m_isDefaultPlayList = false;
@@ -107,7 +108,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Changing SendItemID after a lookup makes this check fail, so the next call
                 // queries the database again. A DefaultArchive result is cached as null, so it
                 // never matches here and is recomputed every time.
-                if (m_SendItem != null && !m_SendItem.SendToID.IsNull && !SendItemID.IsNull && m_SendItem.SendToID.Value == this.SendItemID.Value)
+                if (m_SendItem != null && !m_SendItem.SendToID.IsNull && !SendItemID.IsNull && m_SendItem.SendToID.Value == this.SendItemID.Value
+                    && !SendItemType.IsNull && m_SendItemCachedType == SendItemType.Value)
                 {
                     rcgReturn = new ReturnCodeGeneric<IDASendTo>(ReturnCode.OK,m_SendItem);
                     _isDefaultArchive = m_isDefaultArchive ;
@@ -194,6 +196,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (rcgReturn == ReturnCode.OK)
                     {
                         m_SendItem = rcgReturn.ReturnValue;
+                        m_SendItemCachedType = SendItemType.Value;
                         m_isDefaultArchive = _isDefaultArchive;
                         m_isDefaultBin = _isDefaultBin;
                         m_isDefaultPlayList = _isDefaultPlayList;
