@@ -98,10 +98,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 {
                     // DISTINCT collapses items that share the same destination, ID, type and path.
                     string request = "SELECT DISTINCT VtrBatchItemSendTo.SendToID, VtrBatchItemSendTo.Type, VtrBatchItemSendTo.FullPath FROM VtrBatchItemSendTo ";
-                    request += "WHERE (";
+                    request += "WHERE (1 = 0 OR ";
                     List<object> parameters = new List<object>();
                     // Builds one numbered placeholder per path, matching the order of the
-                    // parameters list. With two paths the clause is "FullPath = @1 OR FullPath =
+                    // parameters list. With two paths the clause is "1 = 0 OR FullPath = @1 OR FullPath =
                     // @2 OR ", and the trailing "OR " is then cut.
                     foreach (string path in _FullPaths)
                     {
