@@ -229,17 +229,17 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 temp.Add(Convert.ToByte(m_IsVitcLtcValid.Value));//we use only 1 byte in DB !
                 temp.Add(Convert.ToByte(m_IsAlive.Value));
                 // Each string is prefixed by a one-byte length, so only lengths up to 255
-                // round-trip; the cast keeps the low byte of a longer length. The length is the
+                // round-trip; a longer string is cut to its first 255 characters. The length is the
                 // character count, which matches the ASCII byte count.
-                temp.Add((byte)m_AutoEditError.Value.Length);
+                temp.Add((byte)Math.Min(m_AutoEditError.Value.Length, 255));
                 // ASCII encoding turns non-ASCII characters into '?', so such text does not come
                 // back unchanged.
-                temp.AddRange(Encoding.ASCII.GetBytes(m_AutoEditError.Value));
+                temp.AddRange(Encoding.ASCII.GetBytes(m_AutoEditError.Value.Substring(0, Math.Min(m_AutoEditError.Value.Length, 255))));
                 temp.AddRange(m_Delta.Value.IPD_ToByteArray());
-                temp.Add((byte)m_LtcDelta.Value.Length);
-                temp.AddRange(Encoding.ASCII.GetBytes(m_LtcDelta.Value));
-                temp.Add((byte)m_VitcDelta.Value.Length);
-                temp.AddRange(Encoding.ASCII.GetBytes(m_VitcDelta.Value));
+                temp.Add((byte)Math.Min(m_LtcDelta.Value.Length, 255));
+                temp.AddRange(Encoding.ASCII.GetBytes(m_LtcDelta.Value.Substring(0, Math.Min(m_LtcDelta.Value.Length, 255))));
+                temp.Add((byte)Math.Min(m_VitcDelta.Value.Length, 255));
+                temp.AddRange(Encoding.ASCII.GetBytes(m_VitcDelta.Value.Substring(0, Math.Min(m_VitcDelta.Value.Length, 255))));
             }
             catch (Exception exp)
             {
