@@ -114,10 +114,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         public bool IsShuttle { get { return (m_Status[2].Value & 0x20) == 0x20; } }
 
         /// <summary>
-        /// True only when bits 0x08, 0x10 and 0x20 are all set, which means IsVar, IsJog and
-        /// IsShuttle together.
+        /// True when any of bits 0x08, 0x10 or 0x20 is set, which means IsVar, IsJog or
+        /// IsShuttle.
         /// </summary>
-        public bool IsSearch { get { return (m_Status[2].Value & 0x38) == 0x38; } }
+        public bool IsSearch { get { return (m_Status[2].Value & 0x38) != 0; } }
         //IsLocked = 0x80, // Cassette is locked, i.e. cannot rec
         public bool IsLocked { get { return (m_Status[2].Value & 0x80) == 0x80; } }
 
