@@ -1334,8 +1334,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         /// <returns>The user clause to add in get</returns>
         private string GetClauseFromClipParam(Guid _Guid, List<Guid> _ListGuid, int _ID, string _VarID, IDAUserManager _UserManager)
         {
-            // If building the clause fails, the exception is logged and an empty clause is
-            // returned. The query then runs with no caller filters.
+            // If building the clause fails, the exception is logged and a clause that matches no
+            // row is returned. The query then returns no clips.
             string result = string.Empty;
 
             string StrUserManager = string.Empty;
@@ -1396,6 +1396,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                result = "AND 1 = 0 ";
             }
 
             return result;
