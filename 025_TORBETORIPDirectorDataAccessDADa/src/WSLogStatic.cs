@@ -305,8 +305,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
 
         /// <summary>
-        /// Unlike the short query, only a null clause is skipped here; an empty string would
-        /// produce "AND  " and invalid SQL.
+        /// As in the short query, a null or empty clause is skipped, so "AND" is never left
+        /// without a condition.
         /// </summary>
         string GetQueryForGettingLogByIDForAPI(string _UserManagerClause, Guid _ID, string _ThirdPartyID,int _IID)
         {
@@ -314,7 +314,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 query = BaseQueryForGettingLogForAPI;
-                if (_UserManagerClause != null)
+                if (!string.IsNullOrEmpty(_UserManagerClause))
                 {
                     query = query + "AND " + _UserManagerClause + " ";
                 }
@@ -361,8 +361,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
 
         /// <summary>
-        /// The clause is added without a null check, so a null clause yields "AND  AND" and a query
-        /// that fails.
+        /// A null or empty clause is skipped, so "AND" is never left without a condition.
         /// </summary>
         string GetQueryForGettingLogByLogSheetIDForAPI(string _UserManagerClause, Guid _LogSheetID)
         {
@@ -370,7 +369,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             try
             {
                 query = BaseQueryForGettingLogForAPI
-                 + "AND " + _UserManagerClause + " " 
+                 + (string.IsNullOrEmpty(_UserManagerClause) ? string.Empty : "AND " + _UserManagerClause + " ")
                  + "AND [Logsheet].Guid = '" + _LogSheetID.ToString() + "'";
             }
             catch (Exception ex)
