@@ -260,6 +260,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     if (lsCheckRC && (reader != null))
                     {
                         lsForResult.ReturnValue = new List<IDAWSLogsheet>();
+                        ReturnCode complementRC = ReturnCode.OK;
 
                         while (reader.Read())
                         {
@@ -267,11 +268,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             this.LoadLogSheetFromReader(ref lsForItem, reader);
                             // Each row triggers separate recorder, keyword and protected-media
                             // queries, so cost grows with the number of matched logsheets.
-                            this.LoadComplementForFullLogsheet(lsForItem, true, true, true, true, _UserManager);
+                            ReturnCode itemRC = this.LoadComplementForFullLogsheet(lsForItem, true, true, true, true, _UserManager);
+                            if (!itemRC)
+                            {
+                                complementRC = ReturnCode.NOT_OK;
+                            }
                             lsForResult.ReturnValue.Add(lsForItem);
                         }
 
-                        lsForResult.ReturnCode = ReturnCode.OK;
+                        lsForResult.ReturnCode = complementRC;
                     }
                     else
                     {
