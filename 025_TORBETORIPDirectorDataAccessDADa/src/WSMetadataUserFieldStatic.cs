@@ -55,13 +55,14 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                         // With no header filter every field is loaded, so all list values are
                         // fetched without an ID filter.
+                        ReturnCode comboRC;
                         if (_ListHeader == null || _ListHeader.Count == 0)
                         {
-                            LoadComboValuesFromUFList(ref UFAndIPID, true);
+                            comboRC = LoadComboValuesFromUFList(ref UFAndIPID, true);
                         }
                         else
                         {
-                            LoadComboValuesFromUFList(ref UFAndIPID, false);
+                            comboRC = LoadComboValuesFromUFList(ref UFAndIPID, false);
                         }
 
                         // The list follows the dictionary's enumeration order, which matches the
@@ -70,8 +71,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         {
                             ListMetadataUserFieldAPI.Add(udpate.Value);
                         }
-                        RC.ReturnValue = ListMetadataUserFieldAPI;
-                        RC.ReturnCode = ReturnCode.OK;
+                        if (comboRC == ReturnCode.OK)
+                        {
+                            RC.ReturnValue = ListMetadataUserFieldAPI;
+                            RC.ReturnCode = ReturnCode.OK;
+                        }
                     }
                     
                 }
