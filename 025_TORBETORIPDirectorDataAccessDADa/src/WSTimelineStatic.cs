@@ -948,7 +948,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                       "AND [Timeline].[LsmSerialNum] = [Storage].[SerialNumber] " +
                       "AND [Storage].[State] > 0 " +
                       "AND [Timeline].[SQLStatus] = " + (byte)CIP.SQLStatus.VALID + " " +
-                      "AND " + _UserClause + " " +
+                      (_UserClause != string.Empty ? "AND " + _UserClause + " " : string.Empty) +
                       "ORDER BY [BinElem].[UserOrder]";
             }
             catch (Exception e)
