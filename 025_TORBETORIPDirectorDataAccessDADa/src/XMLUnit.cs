@@ -393,6 +393,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         // LoadFromDB reports OK; any other result falls through to return null.
                         if (((IDADataObjectBase<IDAXMLUnit>)m_FallBackXmlUnit).LoadFromDB(false) == ReturnCode.OK)
                             return m_FallBackXmlUnit;
+                        m_FallBackXmlUnit = null;
                     }
                     else
                     {
@@ -511,7 +512,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             var nbStreamMaxUsed = this.m_XFileNbChannelStreamInUse.Value;
 
                             //unit convertion resulting in % value
-                            percentFreeStream = nbStreamMax <= 0 ? 0 : ((nbStreamMax - nbStreamMaxUsed) * 100 / nbStreamMax) * 100;
+                            percentFreeStream = nbStreamMax <= 0 ? 0 : ((nbStreamMax - nbStreamMaxUsed) * 100 / nbStreamMax);
                         }
                         else
                             return 0;
@@ -710,7 +711,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                             // value. Its position is recorded in NbFieldNullAble.
                                             if (String.IsNullOrEmpty(myAttribut.FieldName))
                                             {
-                                                NbFieldNullAble = i + 1;
+                                                NbFieldNullAble = i;
                                                 lValues.Add(null);
                                             }
                                             else
