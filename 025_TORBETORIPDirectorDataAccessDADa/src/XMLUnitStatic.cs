@@ -77,9 +77,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           if (db.Status == InfraEnumStatus.CONNECTED)
           {
             String ids = string.Join(",", _xmlUnitSerialNums);
-            // Despite the method name, this filters on FunctClipBackup, not FunctStream. TOP 1 has
+            // As the method name says, this filters on FunctStream. TOP 1 has
             // no ORDER BY, so which matching ID comes back is up to the server.
-            sql = "SELECT TOP 1 ID FROM XMLUnit WHERE FunctClipBackup=1 AND XFileAlive=1 AND ID IN(SELECT XMLUnitID FROM XMLUnitSerialNum WHERE LSMSerialNum IN(" + ids + "))";
+            sql = "SELECT TOP 1 ID FROM XMLUnit WHERE FunctStream=1 AND XFileAlive=1 AND ID IN(SELECT XMLUnitID FROM XMLUnitSerialNum WHERE LSMSerialNum IN(" + ids + "))";
             rc.ReturnCode = db.Scalar(ref o, sql, new object[] { });
             if (rc == ReturnCode.OK)
             {
