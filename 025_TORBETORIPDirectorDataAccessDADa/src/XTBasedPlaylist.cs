@@ -194,10 +194,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 else
                     StrVal = string.Empty;
 
-                // One length byte leads the VarID. A trimmed length above 255 makes Convert.ToByte
+                // One length byte leads the VarID. A field size above 255 makes Convert.ToByte
                 // throw, and the catch then turns the whole result into an empty array.
-                BytesList.Add(Convert.ToByte(StrVal.Length));
-                BytesList.AddRange(StrVal.IPD_ToByteArray(StrVal.Length, out _IsUnicode));
+                int _varIdSize = StrVal.IPD_ContainsUnicodeChar() ? StrVal.Length * 2 : StrVal.Length;
+                BytesList.Add(Convert.ToByte(_varIdSize));
+                BytesList.AddRange(StrVal.IPD_ToByteArray(_varIdSize, out _IsUnicode));
                 if (_IsUnicode)
                     m_UnicodeFlag.IPD_RiseBit((int)UNICODE_FLAGS_POS_V1.varID);
 
@@ -369,9 +370,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     StartCounter += CIPRemoteConstants.PlaylistNameSize;
                 }
 
-                // The UmID is taken from a fixed run of eight bytes, and the counter then moves by
-                // ClipLouthIdSize.
+                // In V2Name the UmID is taken from a fixed run of eight bytes, and the counter then
+                // moves by ClipLouthIdSize.
                 m_UmID.ForceValue = string.Empty;
+                if (CodageStyle == DACodageStyle.V2Name)
+                {
                 m_UmID.ForceValue = m_UmID.ForceValue.IPD_FromByteArray(
                                                                 m_UnicodeFlag.IPD_IsBitRised((int)UNICODE_FLAGS_POS_V1.umID),
                                                                 _ByteData[StartCounter + 0],
@@ -383,6 +386,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                                                 _ByteData[StartCounter + 6],
                                                                 _ByteData[StartCounter + 7]);
                 StartCounter += CIPRemoteConstants.ClipLouthIdSize;
+                }
 
                 // Not available in V1 but in ToByte because used in automation
                 var _nChar = Convert.ToInt32(_ByteData[StartCounter]);
