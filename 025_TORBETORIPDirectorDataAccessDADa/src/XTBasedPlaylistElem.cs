@@ -289,7 +289,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         if (m_Position.WasChanged == true)
         {
           AddLog(string.Format("Encode:position pos{0}", newData.Count));
-          newData.AddRange(m_Position.Value.IPD_ToByteArray());
+          newData.AddRange(((short)m_Position.Value).IPD_ToByteArray());
           m_FieldSelector.IPD_RiseBit(FIELD_SELECTOR_POS_V1.position);
         }
 
@@ -549,6 +549,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         System.Array.Copy(_ByteData, startCounter, m_FieldSelector, 0, 4);
         startCounter += 4;
 
+        //Read the unicode flags field
+        if (m_FieldSelector.IPD_IsBitRised(FIELD_SELECTOR_POS_V1.unicodeFlag))
+        {
+          // The unicode flag byte must be read before the clip id. Its elemPlsId bit selects how
+          // the clip id bytes are turned back into a string.
+          System.Array.Copy(_ByteData, startCounter, m_UnicodeFlag, 0, 1);
+          startCounter += 1;
+        }
+
         //Decode nbRunLoop field
         if (m_FieldSelector.IPD_IsBitRised(FIELD_SELECTOR_POS_V1.NbRunLoop))
         {
@@ -566,15 +575,6 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           startCounter += 4;
         }
 
-        //Read the unicode flags field
-        if (m_FieldSelector.IPD_IsBitRised(FIELD_SELECTOR_POS_V1.unicodeFlag))
-        {
-          // The unicode flag byte must be read before the clip id. Its elemPlsId bit selects how
-          // the clip id bytes are turned back into a string.
-          System.Array.Copy(_ByteData, startCounter, m_UnicodeFlag, 0, 1);
-          startCounter += 1;
-        }
-
         //Decode numElemPlsLsm field
         if (m_FieldSelector.IPD_IsBitRised(FIELD_SELECTOR_POS_V1.numElemPlsLsm))
         {
@@ -585,7 +585,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         //Decode position field
         if (m_FieldSelector.IPD_IsBitRised(FIELD_SELECTOR_POS_V1.position))
         {
-          m_Position.ForceValue = m_Position.ForceValue.IPD_FromByteArray(new byte[] { _ByteData[startCounter], _ByteData[startCounter + 1] });
+          m_Position.ForceValue = ((short)0).IPD_FromByteArray(_ByteData[startCounter], _ByteData[startCounter + 1]);
           startCounter += 2;
         }
 
@@ -595,7 +595,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
           // The value is reset to empty first because the string conversion is an extension called
           // on the current value.
           m_ClipLouthID.ForceValue = string.Empty;
-          m_ClipLouthID.ForceValue = m_ClipLouthID.ForceValue.IPD_FromByteArray(m_UnicodeFlag.IPD_IsBitRised(UNICODE_FLAGS_POS_V1.elemPlsId), new byte[] { _ByteData[startCounter], _ByteData[startCounter + 1], _ByteData[startCounter + 2], _ByteData[startCounter + 3], _ByteData[startCounter + 4], _ByteData[startCounter + 5], _ByteData[startCounter + 6], _ByteData[startCounter + 7] });
+          m_ClipLouthID.ForceValue = m_ClipLouthID.ForceValue.IPD_FromByteArray(m_FieldSelector.IPD_IsBitRised(FIELD_SELECTOR_POS_V1.unicodeFlag) && m_UnicodeFlag.IPD_IsBitRised(UNICODE_FLAGS_POS_V1.elemPlsId), new byte[] { _ByteData[startCounter], _ByteData[startCounter + 1], _ByteData[startCounter + 2], _ByteData[startCounter + 3], _ByteData[startCounter + 4], _ByteData[startCounter + 5], _ByteData[startCounter + 6], _ByteData[startCounter + 7] });
           // The cursor moves by the shared clip id size constant, the same constant passed to the
           // encoder. The encoder pads or sizes the clip id to that width.
           startCounter += CIPRemoteConstants.ClipLouthIdSize;
