@@ -36,11 +36,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         }
 
         /// <summary>
-        /// int.MinValue marks an absent id. This constructor passes a null filter text, so
-        /// DisplayValueFilter returns null here, not DisplayValue.
+        /// int.MinValue marks an absent id. This constructor passes an empty filter text, so
+        /// DisplayValueFilter falls back to DisplayValue here.
         /// </summary>
         public ChoiceValue()
-            : this(int.MinValue, string.Empty, null)
+            : this(int.MinValue, string.Empty, string.Empty)
         {
         }
 
