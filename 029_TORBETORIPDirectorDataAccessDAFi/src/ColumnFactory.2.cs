@@ -1040,7 +1040,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         // Role: 0 is Main and 1 is Backup.
                         listVal.Add(DAFactory.Instance.CreateFilterIDAChoiceValue(c_FactoryName, 0, "Main", "", -1));
                         listVal.Add(DAFactory.Instance.CreateFilterIDAChoiceValue(c_FactoryName, 1, "Backup", "", -1));
-                        col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_MODE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeTranslation, DAFilterUCType.FilterUCTypeComboBox, listVal);
+                        col = DAFactory.Instance.CreateFilterIDAPredefinedColumn(c_FactoryName, "GRIDCTRL_COLUMN_ROLE", _Column, _Level, _Type, true, DAColumnType.ColumnTypeTranslation, DAFilterUCType.FilterUCTypeComboBox, listVal);
                         col.Field.Add(DAFactory.Instance.CreateFilterIDAColumnField(c_FactoryName, "Role", "IpdBasedPlaylistItem", "", true));
                         break;
                     #endregion
