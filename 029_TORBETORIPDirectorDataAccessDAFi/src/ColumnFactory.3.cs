@@ -265,7 +265,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             Return = true;
                             break;
                         case "asset#category":
-                            _resultFrom.Add(" JOIN Category ON Asset.Category = Category.ID AND  ");
+                            _resultFrom.Add(" JOIN Category ON Asset.Category = Category.ID ");
                             Return = true;
                             break;
                         case "asset#directory":
@@ -343,7 +343,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             Return = true;
                             break;
                         case "assetitem#targethistoryjob":
-                            _resultFrom.Add(sJoinTypeLeft + " TargetHistoryJob ON TargetHistoryJob.TargetID = AssetItem.AssetID ");
+                            _resultFrom.Add(sJoinTypeLeft + " TargetHistoryJob ON AssetItem.ID = TargetHistoryJob.ElementID ");
                             Return = true;
                             break;
                         case "assetitem#storageDirectoryNestedView":
@@ -352,7 +352,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             break;
 
                         case "directory#mediaitem":
-                            _resultFrom.Add(" JOIN Directory ON MediaItem.DirectoryID = Directory.ID ");
+                            _resultFrom.Add(" JOIN MediaItem ON MediaItem.DirectoryID = Directory.ID ");
                             Return = true;
                             break;
 
@@ -362,7 +362,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             break;
 
                         case "ipdbasedplaylist#ipdbasedplaylistitem":
-                            _resultFrom.Add(sJoinTypeLeft + " IpdBasedPlaylist ON IpdBasedPlaylist.ID = IpdBasedPlaylistItem.IpdBasedPlaylistID ");
+                            _resultFrom.Add(sJoinTypeLeft + " IpdBasedPlaylistItem ON IpdBasedPlaylist.ID = IpdBasedPlaylistItem.IpdBasedPlaylistID ");
                             Return = true;
                             break;
                         case "ipdbasedplaylist#profile":
