@@ -43,9 +43,14 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
             string tn = _tableName.ToLower();
             string columnName = _columnName.ToLower();
 
-            if (FullTextInfo.ContainsKey(tn))
+            List<ColumnFullTextIndexed> tmp1 = null;
+            bool cached;
+            lock (FullTextInfo)
             {
-                List<ColumnFullTextIndexed> tmp1 = FullTextInfo[tn];
+                cached = FullTextInfo.TryGetValue(tn, out tmp1);
+            }
+            if (cached)
+            {
                 ColumnFullTextIndexed fullTextIndexed = tmp1.FirstOrDefault(x => x.ColumnName == columnName);
                 // The table is cached but has no such column: logged, and reported as not indexed.
                 if (fullTextIndexed == null)
