@@ -165,10 +165,12 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
                         return string.Format("NOT " + this.TemplateSqlStatement, " IS NOT NULL", string.Empty);
                     else if (_operator == eCompareOperator.Different)
                         return string.Format(this.TemplateSqlStatement, "IS NOT NULL", string.Empty);
+                    else
+                        throw new InvalidParametersExpressionException("Non supported operator {0} for UF column type:{1}", _operator, ExpectedType);
                 }
 
-                // A null value with any other operator falls through to here, and each parser then
-                // calls ToString on that null value.
+                // A null value with any other operator is rejected above, so each parser gets a
+                // non-null value.
                 switch (ExpectedType)
                 {
                     case DAColumnType.Text:
@@ -257,11 +259,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
             // tc2 is one IRQ step above tc and marks the exclusive upper bound of the equality
             // range.
             tc2.SetIRQ(tc.ToIRQ() + 1u);
-            // Each bound is its own EXISTS clause, so the lower and upper bound may be met by
-            // different rows of the same edit.
-            StringBuilder bld = new StringBuilder(string.Format(this.TemplateSqlStatement, "/16 % 51788160000 >=", string.Format("{0}", tc.ToIRQUnit())));
-            bld.Append(" AND ");
-            bld.Append(string.Format(this.TemplateSqlStatement, "/16 % 51788160000 <", string.Format("{0}", tc2.ToIRQUnit())));
+            // Both bounds sit in the same EXISTS clause, so they must be met by the same row.
+            string left = (Table != null && Field != null) ? string.Format("[>{0}<].{1}", Table, Field) : JoinCondition;
+            StringBuilder bld = new StringBuilder(string.Format(this.TemplateSqlStatement, "/16 % 51788160000 >=", string.Format("{0} AND {1} /16 % 51788160000 < {2}", tc.ToIRQUnit(), left, tc2.ToIRQUnit())));
             return bld.ToString();
         }
 
@@ -532,10 +532,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter.DAExpression
                 if (m.Success)
                 {
                     s = s.Replace(m.Value, " OR ");
-                    // Every ")" in the result is replaced, so the added condition joins with OR
-                    // inside the same EXISTS; this depends on each condition holding a single
+                    // The last ")" in the result is replaced, so the added condition joins with OR
+                    // inside the same EXISTS; this depends on each condition ending with its
                     // closing parenthesis.
-                    result = result.Replace(")", s);
+                    int last = result.LastIndexOf(')');
+                    result = result.Substring(0, last) + s + result.Substring(last + 1);
                 }
             }
             return result;
