@@ -242,7 +242,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 //Add the Mandatory columns
                 columnList.Add(FactoryPrivate.Instance.ColumnFactory.GetColumn(DAColumnName.ID, Level, Type));
                 columnList.Add(FactoryPrivate.Instance.ColumnFactory.GetColumn(DAColumnName.CLIP_TYPE, Level, Type));
-                FactoryPrivate.Instance.ColumnFactory.GetColumn(DAColumnName.CLIP_STATUS, Level, Type);
+                columnList.Add(FactoryPrivate.Instance.ColumnFactory.GetColumn(DAColumnName.CLIP_STATUS, Level, Type));
             }
             catch (Exception e)
             {
