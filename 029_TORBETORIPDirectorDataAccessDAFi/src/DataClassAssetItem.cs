@@ -751,10 +751,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         else
                         {
                             //AJOUT Bug #1978
-                            if (!Collec.Datas.ContainsKey(SonColumn.Name.ToString()))
+                            if (!Collec.Datas.ContainsKey(SonColumn.DisplayedName))
                             {
-                                // The presence check uses SonColumn.Name, but the value is added
-                                // under DisplayedName.
+                                // The presence check and the added value both use DisplayedName.
                                 Collec.Datas.Add(SonColumn.DisplayedName, this.DecodeUserfield(_Reader, (UserfieldColumn)SonColumn, _ColumnPosition));
                             }
                         }
