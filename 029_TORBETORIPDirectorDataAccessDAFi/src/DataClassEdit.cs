@@ -511,7 +511,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         else
                         {
                             // Other user field !                
-                            if (!returnValue.Datas.ContainsKey(column.Name.ToString()))
+                            if (!returnValue.Datas.ContainsKey(column.DisplayedName))
                             {
                                 returnValue.Datas.Add(column.DisplayedName, this.DecodeUserfield(_Reader, (UserfieldColumn)column, _ColumnPosition));
                             }
