@@ -295,9 +295,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     }
                     else
                     {
-                        // The check uses Name, but the entry is added under DisplayedName; a
-                        // repeat DisplayedName would throw and drop the whole row.
-                        if (!_Result.Datas.ContainsKey(_Column.Name.ToString()))
+                        // The entry is added under DisplayedName; a repeat DisplayedName is
+                        // skipped.
+                        if (!_Result.Datas.ContainsKey(_Column.DisplayedName))
                         {
                             _Result.Datas.Add(_Column.DisplayedName, DecodeUserfield(_Reader, (UserfieldColumn)_Column, _ColumnPosition));
                         }
