@@ -294,7 +294,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         // User fields are added under their displayed name only when the row has
                         // no entry yet. Adding the same key twice would make the Add call throw
                         // and lose the whole row.
-                        if (!DataReturn.Datas.ContainsKey(SonColumn.Name.ToString()))
+                        if (!DataReturn.Datas.ContainsKey(SonColumn.DisplayedName.ToString()))
                         {
                             DataReturn.Datas.Add(SonColumn.DisplayedName, DecodeUserfield(_Reader, (UserfieldColumn)SonColumn, _ColumnPosition));
                         }
