@@ -209,8 +209,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         if (Mode == DADetectFormatMode.eDAFormat_US)
                         {
                             // Each regex allows day 31 in any month and does not check leap years,
-                            // so "31/02/10" matches and throws here; the exception is logged and
-                            // null is returned.
+                            // so "31/02/10" matches and throws here; the exception is logged, the
+                            // format falls back to None and null is returned.
                             tmpTimeWorking = new DateTime(year, Convert.ToInt32(ArrayData[1]), Convert.ToInt32(ArrayData[0]));
                         }
                         else
@@ -228,6 +228,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             }
             catch (Exception ex)
             {
+                _Format = DADetectFormatType.None;
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
             }
             return retour;
@@ -329,7 +330,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     {
                         Token.AddSon(DADetectFormatType.Operator, szData, DATokenOperator.To);
                     }
-                    else if (szData == "nor" && (_AllowedOperators & DATokenOperator.Not) == DATokenOperator.Not)
+                    else if (szData == "not" && (_AllowedOperators & DATokenOperator.Not) == DATokenOperator.Not)
                     {
                         Token.AddSon(DADetectFormatType.Operator, szData, DATokenOperator.Not);
                     }
