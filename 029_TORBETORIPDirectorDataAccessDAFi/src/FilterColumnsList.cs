@@ -29,8 +29,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         protected static List<IDALogColumndefinition> LogColumns { get; set; }
         /// <summary>
         /// The column definitions are static, so every instance shares the same list. Names are
-        /// matched case-sensitively in GetIPDColumnForWSLogColumn_TE and GetTypeForWSLogColumn_TE,
-        /// but case-insensitively in GetInvalidLogColumns_TE.
+        /// matched case-insensitively in GetIPDColumnForWSLogColumn_TE, GetTypeForWSLogColumn_TE
+        /// and GetInvalidLogColumns_TE.
         /// </summary>
         static FilterColumnsList()
         {
@@ -375,8 +375,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     else
                     {
                         // A lookup failure is reported through the returned message, not by an
-                        // exception. Exceptions are only logged, and the method then returns
-                        // whatever message was set before the failure.
+                        // exception. Exceptions are logged, and their message is then returned.
                         strError = "The column " + _ColumnName + " was not found.";
                     }
                 }
@@ -384,6 +383,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             catch (Exception _ex)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, _ex);
+                strError = _ex.Message;
             }
             return strError;
         }
@@ -438,11 +438,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         /// <returns>Type</returns>
         protected DAFilterColumnTypeEnum GetTypeForUF(string _ColumnName, string _metadatPrefix)
         {
-            // The prefix test here is case-sensitive, so the name and the prefix must already
-            // agree in case. GetTypeForWSColumn lowercases the name and passes a lowercase prefix.
+            // The prefix test here ignores case, so the name and the prefix need not agree in
+            // case. GetTypeForWSColumn lowercases the name and passes a lowercase prefix.
             // GetTypeForWSLogColumn_TE passes the names unchanged with the mixed-case Log/Logsheet
             // prefixes.
-            if (_ColumnName.StartsWith(_metadatPrefix))
+            if (_ColumnName.StartsWith(_metadatPrefix, StringComparison.OrdinalIgnoreCase))
             {
                 // Only text, conducted, date, numeric and timecode fields have a filter type. Any
                 // other field type, or an unknown name, gives eNothing.
@@ -488,10 +488,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 throw new ArgumentException(string.Format("Column {0} does not exists", string.Join(",", invalidColumns.ToArray())));
             }
             // Static columns come out in LogColumns order rather than input order, and the match
-            // is case-sensitive. A name that differs only in case passes validation but adds
-            // nothing. One definition may contribute several columns through SelectMany.
+            // ignores case, as validation does. One definition may contribute several columns
+            // through SelectMany.
             var res = LogColumns
-                .Where(c => _clipColumn.Exists(x => string.Compare(x, c.name, false) == 0))
+                .Where(c => _clipColumn.Exists(x => string.Compare(x, c.name, true) == 0))
                 .Select(c => c.Columns).SelectMany(x => x).ToList();
             // Custom metadata columns are appended after the static ones, log fields before
             // logsheet fields. The name after the prefix keeps its original case when passed to
@@ -536,7 +536,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     throw new ArgumentException(string.Format("Column {0} does not exists", string.Join(",", invalidColumns.ToArray())));
                 }
                 var staticColumnTypes = LogColumns
-                            .Where(c => staticColumns.Exists(x => string.Compare(x, c.name, false) == 0))
+                            .Where(c => staticColumns.Exists(x => string.Compare(x, c.name, true) == 0))
                             .Select(c => c.FilterColumnType).Distinct().ToList();
                 // Mixing static columns of different types, such as Level (numeric) with
                 // Description (string), is rejected.
