@@ -473,6 +473,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                 case DAFilterColumnTypeEnum.EditAspectRatio:
                                     output.Append("(Edit.AspectRatio = " + (int)(DACodecManager.DAIpDirectorAspectRatio)sonToken.Value + ")");
                                     break;
+                                default:
+                                    // Other accepted types compare the column's own field with the token's value.
+                                    var field = columns[index].Field[0];
+                                    output.Append("(" + (field.Function != "" ? field.Function : field.Table + "." + field.Name) + " = " + Convert.ToInt64(sonToken.Value) + ")");
+                                    break;
                             }
                         }
                     }
@@ -803,6 +808,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             catch (Exception exception)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, exception);
+                throw;
             }
         }
 
@@ -1062,7 +1068,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     var storage = returnCode.ReturnValue.FirstOrDefault();
                     if (storage != null)
                     {
-                        xtStringList.Add(string.Format("ai.StorageId = {0}", storage.ID));
+                        xtStringList.Add(string.Format("AssetItem.StorageId = {0}", storage.ID));
                     }
                 }
             }
@@ -1071,15 +1077,15 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             {
                 // The lsmId pattern has a trailing "_" for one more character; for example page
                 // "1", bank "A" matches "1A" followed by any one character.
-                xtStringList.Add(string.Format(@"ai.lsmId like N'{0}{1}_'", EscapeLikeLiteral(_xtNode.Page), EscapeLikeLiteral(_xtNode.Bank)));
+                xtStringList.Add(string.Format(@"AssetItem.lsmId like N'{0}{1}_'", EscapeLikeLiteral(_xtNode.Page), EscapeLikeLiteral(_xtNode.Bank)));
             }
             else if(_xtNode.Page != null)
             {
-                xtStringList.Add(string.Format(@"ai.lsmId like N'{0}__'", EscapeLikeLiteral(_xtNode.Page)));
+                xtStringList.Add(string.Format(@"AssetItem.lsmId like N'{0}__'", EscapeLikeLiteral(_xtNode.Page)));
             }
             else if (_xtNode.Bank != null)
             {
-                xtStringList.Add(string.Format(@"ai.lsmId like N'_{0}_'", EscapeLikeLiteral(_xtNode.Bank)));
+                xtStringList.Add(string.Format(@"AssetItem.lsmId like N'_{0}_'", EscapeLikeLiteral(_xtNode.Bank)));
             }
 
             return string.Join(" AND ", xtStringList);
