@@ -188,7 +188,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 Clone = FactoryPrivate.Instance.CreateIDAGridManagedData(Id, GetStatus(DARowType.Expended), GetStatus(DARowType.Father), Level, LevelID, Type, SonType);
                 // Shallow copy: the Hashtable is new, but the values are shared. Father is copied
                 // by reference, so the clone points at the same parent.
-                Clone.Datas = (Hashtable)this.Datas.Clone();
+                Clone.Datas = this.Datas == null ? null : (Hashtable)this.Datas.Clone();
                 Clone.LevelPosition = LevelPosition;
                 Clone.SonNumber = SonNumber;
                 Clone.Father = Father;
