@@ -245,7 +245,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                         request += " WHERE ";
 
-                        request += " IsProprio = 1 AND UserID IN (0,";
+                        request += " IsProprio = 1 AND (UserID IN (0,";
 
                         bool XTGenericUser = false;
 
@@ -273,6 +273,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                 request += lstGuidUser[i] + ",";
                             request = request.TrimEnd(',') + ")))";
                         }
+                        request += ")";
 
                         //Si il y a XT Generic User en recherche, ajout du ou avec tout ce qui n'est pas dans la table AssetItemAccess
                         if (XTGenericUser)
@@ -454,7 +455,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                     subRequest += " " + jointure;
 
                                 subRequest += " WHERE ";
-                                subRequest += _Column.Field[0].Table + "." + _Column.Field[0].Name + "=" + elem.Value.ToString() + ")";
+                                subRequest += _Column.Field[0].Table + "." + _Column.Field[0].Name + "='" + elem.Value.ToString().Replace("'", "''") + "')";
                                 lstRequest.Add(subRequest);
                             }
                             else if (_Column is UserfieldColumn)
