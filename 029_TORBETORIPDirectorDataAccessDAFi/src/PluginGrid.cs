@@ -969,6 +969,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             // Connexion
             IInfraRemoteDb infraRemoteDB = null;
             string backSQLRequest = string.Empty;
+            string idSQLRequest = string.Empty;
 
             // Retour
             SqlDataReader sqlDr = null;
@@ -988,6 +989,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                     // Mise à jour du SQLRequest
                     GenerateRequestID(_currentOrderColumn, _currentSearchListColumn, UseThesaurus);
+                    idSQLRequest = m_SQLRequest;
+                    m_SQLRequest = backSQLRequest;
                     // Suppression de SQLWHERE
                     m_SQLWhere.RemoveFilterAll(DAFiltersOrigin.SearchID);
                 }
@@ -996,7 +999,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 m_Counter.StartCounter();
 
                 infraRemoteDB = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("WCanBeDisplayed", m_LogType);
-                infraRemoteDB.Select(ref sqlDr, m_SQLRequest);
+                infraRemoteDB.Select(ref sqlDr, idSQLRequest);
 
                 // Renvoie TRUE si la requête retourne quelquechose, FALSE sinon
                 if (sqlDr.Read())
@@ -1007,11 +1010,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 {
                     returnWCanBeDisplayed = false;
                 }
-                m_SQLHistoryList.Push(m_CurrentPlugin.ToString() + " WCanBeDisplayed", m_SQLRequest, m_Counter.StopCounter());
+                m_SQLHistoryList.Push(m_CurrentPlugin.ToString() + " WCanBeDisplayed", idSQLRequest, m_Counter.StopCounter());
                 m_RequestCount++;
-
-                // Restoration
-                m_SQLRequest = backSQLRequest;
             }
             //-------------------------------------------------
             catch (Exception exp)
@@ -1364,15 +1364,21 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         methodReturn = infraRemoteDB.Select(ref sqlDr, m_SQLRequest);
                         if (methodReturn == ReturnCode.OK)
                         {
+                            bool found = false;
                             while (sqlDr.Read())
                             {
                                 // Rows are compared by their first column, which is the primary
                                 // key.
                                 if (sqlDr.GetInt32(0) == _element.ID)
                                 {
+                                    found = true;
                                     break;
                                 }
                                 returnPosition++;
+                            }
+                            if (!found)
+                            {
+                                returnPosition = -1;
                             }
                         }
 
@@ -1542,6 +1548,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         {
             // Select filter simple
             string DATARequestIntoPunct = string.Empty;
+            string pendingOperator = string.Empty;
             List<string> requestListUnion = new List<string>();
             List<DAColumnType> listColumTypeByElemType = new List<DAColumnType>();
 
@@ -1563,10 +1570,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             switch ((DATokenOperator)elem.Value)
                             {
                                 case DATokenOperator.AND:
-                                    DATARequestIntoPunct += " INTERSECT ";
+                                    pendingOperator = " INTERSECT ";
                                     break;
                                 case DATokenOperator.OR:
-                                    DATARequestIntoPunct += " UNION ";
+                                    pendingOperator = " UNION ";
                                     break;
                             }
                         }
@@ -1635,8 +1642,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             }
 
                             // A term contributes only when this column's type is in the list
-                            // chosen for the token type. Operator tokens around a term that
-                            // contributed nothing are still appended.
+                            // chosen for the token type. An operator is appended only between
+                            // terms that contributed.
                             if (listColumTypeByElemType.Contains(_column.ColumnType))
                             {
                                 GetFilterRequestListForOneColumn(_column, elem.Value.ToString(), requestListUnion, elem, _recursive, _useThesaurus);
@@ -1644,6 +1651,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                             if (requestListUnion.Count > 0)
                             {
+                                if (DATARequestIntoPunct.Length > 0)
+                                {
+                                    DATARequestIntoPunct += pendingOperator;
+                                }
+                                pendingOperator = string.Empty;
                                 DATARequestIntoPunct += " (";
                                 // All subqueries for one term sit in one parenthesised group,
                                 // joined with UNION. Example: two subqueries S1 and S2 give " (S1
@@ -1820,6 +1832,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                 // Ownership on Timeline
                                 case DAColumnName.UserTimeLine:
                                     Code_SQL += "TimeLineAccess WHERE TimeLine.ID = TimeLineAccess.TimeLineID AND TimeLineAccess.IsProprio = 1)";
+                                    break;
+                                // Ownership on Edit
+                                case DAColumnName.UserEditAccess:
+                                    Code_SQL += "EditAccess WHERE " + m_MainTableName + "." + m_MainTablePKName + " = EditAccess.EditID AND EditAccess.IsProprio = 1)";
                                     break;
                             }
                         }
@@ -2058,11 +2074,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                 {
                                     // A computed field is compared through its Function text;
                                     // otherwise the comparison uses table.field.
-                                    currentId += " WHERE " + _Column.Field[0].Function + "=" + val + ")";
+                                    currentId += " WHERE " + _Column.Field[0].Function + (string.IsNullOrEmpty(val) ? " IS NULL" : "=" + val) + ")";
                                 }
                                 else
                                 {
-                                    currentId += " WHERE " + _Column.Field[0].Table + "." + _Column.Field[0].Name + "=" + val + ")";
+                                    currentId += " WHERE " + _Column.Field[0].Table + "." + _Column.Field[0].Name + (string.IsNullOrEmpty(val) ? " IS NULL" : "=" + val) + ")";
                                 }
                                 requestListUnion.Add(currentId);
                             }
