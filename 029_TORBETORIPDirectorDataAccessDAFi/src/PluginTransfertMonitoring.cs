@@ -170,6 +170,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 			bool result = false;
 			IInfraRemoteDb tmpRemoteDB = null;
 			string requestSave = string.Empty;
+			string generatedRequest = string.Empty;
 			SqlDataReader dataReader = null;
 
 			try
@@ -182,6 +183,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
 			        requestSave = m_SQLRequest;
 			        GenerateRequestID(_currentOrderColumn, _currentSearchListColumn, UseThesaurus);
+			        generatedRequest = m_SQLRequest;
+			        m_SQLRequest = requestSave;
 
 			        m_SQLWhere.RemoveFilterAll(DAFiltersOrigin.FilterPluginSpecific);
 			    }
@@ -189,7 +192,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 			    m_Counter.StartCounter();
 
                 //Correction bug à l'envoi d'un element
-			    string tmp = m_SQLRequest;
+			    string tmp = generatedRequest;
                 if(_created)
                     tmp = tmp.Replace("AND (TargetHistoryJob.Status = 5 OR TargetHistoryJob.Status = 2)", "");
 
@@ -207,8 +210,6 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
 				m_SQLHistoryList.Push( m_CurrentPlugin+ " WCanBeDisplayed", tmp, m_Counter.StopCounter());
 				m_RequestCount++;
-
-				m_SQLRequest = requestSave;
 			}
 			catch (Exception e)
 			{
@@ -309,7 +310,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 
                                 if (haveXTGenericUser)
                                 {
-                                    request = request + " UNION " + "SELECT " + m_MainTableName + "." + m_MainTablePKName+" FROM "+m_MainTableName;
+                                    request = request + " UNION " + "SELECT " + m_MainTableName + "." + m_MainTablePKName+" FROM "+m_MainTableName + " WHERE NOT EXISTS (SELECT 0 FROM Users WHERE Users.ID = " + m_MainTableName + ".UserID)";
                                     foreach (string item in _RequestListUnion)
                                     {
                                         proprio = item;
