@@ -10,7 +10,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
         public static readonly string ESCAPE_CHAR = "&";
         public static readonly string ESCAPE_STATEMENT = string.Format("ESCAPE '{0}'", ESCAPE_CHAR);
 
-        public static List<string> LikeEscapeList = new List<string> { "%", "_", "\\[", "\\]", "\\^" };
+        public static List<string> LikeEscapeList = new List<string> { "&", "%", "_", "\\[", "\\]", "\\^" };
         public static List<string> ContainsEscapeChar = new List<string> { "-", "#", "," };
 
         #region Public
@@ -71,7 +71,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             // ( ',' must be removed as full text filter keywords to use for research are separated by this character )
             // need to class ' as it is used to delimits a string
 
-            strTmp = strTmp.Replace("'", "''").Replace(",", string.Empty).Trim();
+            strTmp = strTmp.Replace("'", "''").Replace("\"", "\"\"").Replace(",", string.Empty).Trim();
 
             if(endWithStar)
             {
