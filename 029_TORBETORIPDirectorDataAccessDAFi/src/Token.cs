@@ -38,7 +38,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 // An empty filter means "no separate display text", so the getter falls back to
                 // OriginalValue. OriginalValueFilterDirect returns the field without this
                 // fallback.
-                if (m_OriginalValueFilter != string.Empty)
+                if (!string.IsNullOrEmpty(m_OriginalValueFilter))
                 {
                     return m_OriginalValueFilter;
                 }
@@ -154,8 +154,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                 m_IsRoot = false;
 				Father = _father;
                 OriginalValue = _originalValue;
-                // A null _OriginalValueFilter is stored as null. The getter then returns it as it
-                // is, because null differs from string.Empty.
+                // A null _OriginalValueFilter is stored as null. The getter treats it like an
+                // empty filter and falls back to OriginalValue.
                 m_OriginalValueFilter = _OriginalValueFilter;
                 Sons = new List<IDAToken>();
                 m_Param = _param;
