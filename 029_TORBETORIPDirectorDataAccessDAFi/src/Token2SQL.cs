@@ -460,7 +460,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         sqlReq = sqlReq + " (" + _Column.Field[0].Table + "." + _Column.Field[0].Name + " BETWEEN " + begin + " ";
                         break;
                     case DATokenOperator.DA_OP_BETWEEN_AND:    // Fin de l'intervalle
-                             sqlReq = sqlReq + " AND " + begin + ") ";
+                             sqlReq = sqlReq + " AND " + end + ") ";
                         break;
 
               }
@@ -669,7 +669,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         {//on met un OR entre le value plus la date max, cela permet de recuperer également le test au minuit (DR-0004249)
                             if (_AllowNullValue)
                             {
-                                sqlReq = " (((" + configSqlReq + " / 16) % 51788160000) BETWEEN " + sqlReq + " AND " + (_Value.ToIRQUnit() + 1).ToString() + ") OR " + configSqlReq + " IS NULL";
+                                sqlReq = " ((((" + configSqlReq + " / 16) % 51788160000) BETWEEN " + sqlReq + " AND " + (_Value.ToIRQUnit() + 1).ToString() + ") OR " + configSqlReq + " IS NULL)";
                             }
                             else
                             {
@@ -714,11 +714,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                     TimeCode tmpBegin = new TimeCode();
                                     tmpBegin.SetDateTime(0, 0, 0, 0, false);
                                    
-                                    sqlReq = " (((" + configSqlReq + " / 16) % 51788160000) BETWEEN " + tmpBegin.ToIRQUnit().ToString() + "  AND " + sqlReq + ") OR";
+                                    sqlReq = " ((((" + configSqlReq + " / 16) % 51788160000) BETWEEN " + tmpBegin.ToIRQUnit().ToString() + "  AND " + sqlReq + ") OR";
                                     TimeCode tmpEnd = (TimeCode)tmpBegin.Clone();
                                     tmpEnd.AddDay(1);
                                     tmpEnd = tmpEnd - 1;
-                                    sqlReq = sqlReq + " (((" + configSqlReq + " / 16) % 51788160000) BETWEEN " + endTC + "  AND " + tmpEnd.ToIRQUnit().ToString() + ") ";
+                                    sqlReq = sqlReq + " (((" + configSqlReq + " / 16) % 51788160000) BETWEEN " + endTC + "  AND " + tmpEnd.ToIRQUnit().ToString() + ")) ";
                                 }
                                 else
                                 {
