@@ -59,13 +59,15 @@ namespace TORBETOR.IPDirector.DataAccess.DARessourceStringManagement
         {
             try
             {
-                // The handler removes itself before loading, so later status changes do not reload
-                // the texts again.
-                DAStatic.Instance.RemoteDB.eTestConnectionStatusChanged -= new IPEvent<IDARemoteDB, DAConnectionStatus>.IPEventEventHandler(RemoteDB_eTestConnectionStatusChanged);
-                // This reload runs on any status change, not only a change to connected. If the
-                // database is still unreachable, the loaders' return codes fail and the caches
-                // stay as they are.
-                LoadRessourceFromDB();
+                if (_data == DAConnectionStatus.CONNECTED)
+                {
+                    // The handler removes itself before loading, so later status changes do not reload
+                    // the texts again.
+                    DAStatic.Instance.RemoteDB.eTestConnectionStatusChanged -= new IPEvent<IDARemoteDB, DAConnectionStatus>.IPEventEventHandler(RemoteDB_eTestConnectionStatusChanged);
+                    // This reload runs only on a change to connected. If the loaders' return codes
+                    // still fail, the caches stay as they are.
+                    LoadRessourceFromDB();
+                }
             }
             catch (Exception e)
             {
