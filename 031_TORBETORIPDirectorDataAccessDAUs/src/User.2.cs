@@ -809,17 +809,16 @@ InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
                     }
                     else if (Rights.CanDo(DAElements.LOG, 2, DARightLevel.PROPERTIES))
                     {
-                        // The subquery joins its own Logsheet and is not tied to the outer row, so
-                        // its result does not depend on which logsheet the outer query is looking
-                        // at.
-                        return " (EXISTS(SELECT 0 FROM LogsheetAccess,Logsheet WHERE LogsheetAccess.LogsheetID = Logsheet.ID AND IsProprio=1 AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
+                        // The subquery is correlated on the outer Logsheet.ID, so only logsheets
+                        // owned by the user or a child in the group match.
+                        return " (EXISTS(SELECT 0 FROM LogsheetAccess WHERE LogsheetAccess.LogsheetID = Logsheet.ID AND IsProprio=1 AND (UserID " + m_sql_IN_UserID + "OR EXISTS(SELECT 0 FROM UserTree WHERE ChildID = UserID AND ParentID " + m_sql_IN_UserID + ")))) ";
 
                     }
                     else if (Rights.CanDo(DAElements.LOG, 2, DARightLevel.STATUS))
                     {
                         // At STATUS level, ownership must come through one of the user's own IDs.
                         // Child users in UserTree are not considered.
-                        return " EXISTS(SELECT 0 FROM LogsheetAccess,Logsheet WHERE LogsheetAccess.LogsheetID = Logsheet.ID AND IsProprio=1 AND (UserID " + m_sql_IN_UserID + ")) ";
+                        return " EXISTS(SELECT 0 FROM LogsheetAccess WHERE LogsheetAccess.LogsheetID = Logsheet.ID AND IsProprio=1 AND (UserID " + m_sql_IN_UserID + ")) ";
 
                     }
                     return " 0=1 ";
