@@ -699,6 +699,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
                         ReturnCode _ReturnCode2 = LoadUserInfo(_StartupPath, _IDBRequest);
                         m_IsAuthentified = (_ReturnCode2 == ReturnCode.OK);
+                        _ReturnCode = _ReturnCode2;
+                    }
+                    else
+                    {
+                        _ReturnCode = ReturnCode.NOT_OK;
                     }
                 }
 
@@ -711,6 +716,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             catch (Exception ex)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                _ReturnCode = ReturnCode.NOT_OK;
             }
             finally
             {
