@@ -28,8 +28,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                              "from Users WHERE ID = @1 and Status != @2";
                 rCode = ipRemoteDb.Select(ref dataReader, sql, m_ID, (byte)DAUsersStatus.Deleted);
 
-                bool ok = (rCode == ReturnCode.OK);
-                if (ok && dataReader.Read())
+                bool ok = (rCode == ReturnCode.OK) && dataReader.Read();
+                if (!ok)
+                    rCode = ReturnCode.NOT_OK;
+                if (ok)
                 {
                     
                     m_ListID.Add(m_ID);
@@ -472,7 +474,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                             {
                                 var xDoc = new XmlDocument();
                                 xDoc.Load(_StartupPath + "\\ChannelManagement.config");
-                                foreach (XmlElement xe in xDoc.LastChild)
+                                foreach (XmlElement xe in xDoc.LastChild.ChildNodes.OfType<XmlElement>())
                                 {
                                     if (xe.Name == "Channel")
                                     {
@@ -512,6 +514,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                                     object Id = null;
                                     ipRemoteDb.Scalar(ref Id, sql, ID);
 
+                                    if (Id is int)
+                                    {
                                     int GroupID = (int)Id;
                                     
                                     sql = "DELETE FROM GroupPlayerRessource WHERE GroupID = @1";
@@ -531,12 +535,16 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
                                         ipRemoteDb.Insert(sql, GroupID, m_PlayerRessources[i].LsmSerialNum.Value, m_PlayerRessources[i].Num.Value, m_PlayerRessources[i].CanControl.Value, AllXTToControl, AllXTToVisu);
                                     }
+                                    }
                                 }
 
                             }
                         
                     }
-                    catch {}
+                    catch (Exception ex)
+                    {
+                        InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                    }
                 }
                         
                 // Get Guid
@@ -709,7 +717,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             userResult.Name = user.Name;
             userResult.Rights = user.Rights.simpleOr(_User2.Rights);
             
-            userResult.ListID = user.ListID;
+            userResult.ListID = user.ListID.ToList();
             for (int i = 0; i < _User2.ListID.Count; i++)
             {
                 if (_User2.ListID[i] != _User2.ID && !userResult.ListID.Contains(_User2.ListID[i]))
