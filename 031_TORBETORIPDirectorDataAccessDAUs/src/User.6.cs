@@ -240,9 +240,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
         {
             try
             {
-                // Both flags are set directly, with no credentials checked and no database access.
+#if DEBUG
+                // In debug builds both flags are set directly, with no credentials checked and no database access.
                 m_IsAuthentified = true;
                 m_IsAdmin = true;
+#endif
             }
             catch (Exception e)
             {
