@@ -216,11 +216,10 @@ internal partial class UserManager : IDAUserManager, IDisposable
                 return (CIPRemoteConstants.LSM_Video)(b & 7);
             }
             object obj = null;
-            // The HAVING-free GROUP BY yields one row per format; SUM(VideoFormat)/VideoFormat
-            // equals that format's row count, e.g. three rows of format 4 give 12/4 = 3. A
-            // VideoFormat of 0 would divide by zero, which lands in the catch and leaves the
-            // default.
-            string text = "SELECT TOP 1 VideoFormat, SUM(VideoFormat)/VideoFormat AS NbOfRows FROM AssetItem WHERE Online = @1 GROUP BY VideoFormat ORDER BY NbOfRows DESC";
+            // The HAVING-free GROUP BY yields one row per format; COUNT(VideoFormat) gives that
+            // format's row count, e.g. three rows of format 4 give 3, and a format of 0 is counted
+            // too. The NULL group counts 0, so it never wins.
+            string text = "SELECT TOP 1 VideoFormat, COUNT(VideoFormat) AS NbOfRows FROM AssetItem WHERE Online = @1 GROUP BY VideoFormat ORDER BY NbOfRows DESC";
             if (infraRemoteDb.Scalar(ref obj, text, 1) == ReturnCode.OK && obj != null && obj != DBNull.Value)
             {
                 // Scalar reads only the first column, VideoFormat, so the count column only orders
