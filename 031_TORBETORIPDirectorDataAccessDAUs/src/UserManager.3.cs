@@ -1068,7 +1068,17 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
 
                 // This rolls back only the transaction begun for the element being processed when
                 // the exception occurred. Earlier elements stay committed.
-                infraRemoteDb.RollBackTransaction();
+                if (infraRemoteDb != null)
+                {
+                    try
+                    {
+                        infraRemoteDb.RollBackTransaction();
+                    }
+                    catch (Exception exRollback)
+                    {
+                        InfraStaticPublic.Instance.Log.AddException(m_LogType, exRollback);
+                    }
+                }
             }
             finally
             {
