@@ -159,7 +159,11 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                                 cDAUser2.LoadUserInfo(ApplicationUtilities.StartupPath, cDacdm);
                                 // The same cDacdm connection is shared by every LoadUserInfo call
                                 // in this method.
-                                cDAUser.simpleOr(cDAUser2);
+                                foreach (int id in cDAUser.simpleOr(cDAUser2).ListID)
+                                {
+                                    if (!cDAUser.ListID.Contains(id))
+                                        cDAUser.ListID.Add(id);
+                                }
                             }
                         }
 
@@ -215,9 +219,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             }
             catch (Exception e)
             {
-                // sRC still holds its last value here, which may be OK from its initial value or
-                // from VerifyUserValues.
+                // The exception is logged and the creation is reported as NOT_OK.
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                sRC = ReturnCode.NOT_OK;
             }
             finally
             {
@@ -261,7 +265,13 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     {
                         // This is a database lookup. It runs only after the login has been checked
                         // for null or empty. The password is checked only when the login is free.
-                        if (DAStatic.Instance.UsersStatic.GetIDByLoginForUser(_User.Login.Value).ReturnValue > 0)
+                        // A lookup that fails refuses the user, as the login may be in use.
+                        ReturnCodeGeneric<int> existingID = DAStatic.Instance.UsersStatic.GetIDByLoginForUser(_User.Login.Value);
+                        if (existingID.ReturnCode != ReturnCode.OK)
+                        {
+                            ret = ReturnCode.NOT_OK;
+                        }
+                        else if (existingID.ReturnValue > 0)
                         {
                             ret = new ReturnCode(@"TORBETOR.IPDirector.DataAccess.DAUserManager", "VerifyUserValues", "User Login already exist in DataBase");
                         }
@@ -280,6 +290,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                ret = ReturnCode.NOT_OK;
             }
             return ret;
         }
