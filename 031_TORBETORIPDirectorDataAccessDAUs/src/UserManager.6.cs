@@ -162,7 +162,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
             {
                 DefaultPlayList = null;
             }
-            if (m_DefaultPlayerChanged != null)
+            if (m_DefaultPlaylistChanged != null)
             {
                 m_DefaultPlaylistChanged.RaiseEvent(this, m_defaultPlaylist);
             }
