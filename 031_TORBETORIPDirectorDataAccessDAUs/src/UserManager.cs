@@ -189,6 +189,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     m_CurrentUser = FactoryPrivate.Instance.CreateIDAUserInternal();
                     m_OldDefaultPlayListID = -1;
                     m_OldDefaultBinID = -1;
+                    m_defaultPlaylist = null;
+                    m_defaultPlaylistIsNullAndIKnowIt = false;
+                    m_DefaultPlayer = null;
+                    m_LatestLayoutID = null;
                     m_SessionParameter.ClearAll();
                     // -1 is the user id passed to listeners for "no user". The default bin,
                     // playlist and player events all carry null.
