@@ -313,6 +313,10 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                             {
                                 InfraStaticPublic.Instance.Log.AddCritical(m_LogType, String.Format("Setting '{0}' in DB has the ID '{1}', which should be {2} !!!", settingName, settingID, settingEnumElement ));
                             }
+                            else
+                            {
+                                settingEnumElement = unchecked((DASettings)(-1));
+                            }
 
                             // A setting counts as initialized when either its default or its value
                             // is non-null. For example, DefaultValue NULL with Value "5" gives
@@ -884,7 +888,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                         result = infraDB.Insert(cmd, _userid, settingID, setting.Value);
                     }
 
-                    return result == ReturnCode.OK;
+                    return settingID > 0 && result == ReturnCode.OK;
 
             }
             catch (System.Exception ex)
@@ -1054,7 +1058,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 // Profiles (Type 3) and other types keep their values.
                 cmd = "UPDATE UserSettings SET Value = (SELECT DefaultValue FROM Settings WHERE Name = @1) "+
                         " FROM UserSettings JOIN Users on UserID = Users.ID "+
-                        " WHERE Name = @1  and Users.Type = 1 " ;
+                        " WHERE UserSettings.SettingID = (SELECT ID FROM Settings WHERE Name = @1)  and Users.Type = 1 " ;
                 returnCode = infraDB.Update(cmd, _settingName);
 
                 return returnCode == ReturnCode.OK;
@@ -1096,7 +1100,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                 {
                         // When the setting becomes per-user again, the stored user values are
                         // overwritten with the default in the same transaction.
-                        cmd = "UPDATE UserSettings SET Value = (SELECT defaultValue FROM Settings WHERE Name = @1) WHERE Name = @1";
+                        cmd = "UPDATE UserSettings SET Value = (SELECT defaultValue FROM Settings WHERE Name = @1) WHERE SettingID = (SELECT ID FROM Settings WHERE Name = @1)";
                         returnCode = infraDB.Update(cmd, _settingName);
                         if (returnCode != ReturnCode.OK)
                         {
