@@ -205,7 +205,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                     else
                         InfraStaticPublic.Instance.Log.AddError(m_LogType, "InsertDefaultShortcutInDBIfNotExists: _vkQWERTY = ((Keys)dataReader.GetInt32(1)); returned NULL");
 
-                    _currentApplication = (DAShortcutApplicationTarget)dataReader.GetInt32(1);
+                    _currentApplication = (DAShortcutApplicationTarget)dataReader.GetInt32(2);
                     
                     
                     recordHasBeenFound = true;
@@ -505,6 +505,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAUserManager
                         _key = (int)dataReader.GetSqlInt32(0);
                         _shortcutPos = dataReader.GetInt32(1);
 
+                        _oldshortcut = _key;
                         // The search runs before any removal, because removing entries while
                         // enumerating Keys would throw.
                         foreach (int _InsertedKey in Shortcuts.Keys)
