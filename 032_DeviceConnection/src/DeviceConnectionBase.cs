@@ -394,6 +394,9 @@ namespace DeviceConnection
                 m_ThreadReadOnLine = null;
 
                 Close();
+
+                m_MREReceivedData.Close();
+                m_MRESentData.Close();
             }
             catch (Exception e)
             {
