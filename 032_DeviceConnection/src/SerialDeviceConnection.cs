@@ -52,12 +52,13 @@ namespace DeviceConnection
                 m_SerialSettings.StopBits = _StopBits;
 
                 UInt32 aPortNumber;
-                // Only the single character after the three-letter prefix is read. "COM3" gives 3,
-                // but "COM12" gives 1. A failed parse leaves 0, which the decrement below wraps to
-                // UInt32.MaxValue.
-                if (!UInt32.TryParse(_Port.Substring(3, 1), out aPortNumber))
+                // The characters after the three-letter prefix are read, so "COM3" gives 3 and
+                // "COM12" gives 12. A failed parse is logged and setup stops with no port set.
+                if (!UInt32.TryParse(_Port.Substring(3), out aPortNumber))
                 {
                     CLog.Log.AddError(m_LogType, "RemoteP::Init: Invalid port number " + _Port);
+                    m_SerialSettings = null;
+                    return;
                 }
                 // Converts to a zero-based port number, so "COM1" becomes 0.
                 aPortNumber -= 1;
