@@ -128,7 +128,7 @@ namespace DeviceConnection
                             {
                                 // Presence is checked a second time just before starting the
                                 // transfer.
-                                ret = TorbetorUsb32Wrapper.IsUsbDevicePresent(m_VendorID, m_ProductID, m_InstanceNb);
+                                ret = TorbetorUsb32Wrapper.IsUsbDevicePresent(m_VendorID, m_ProductID, m_InstanceNb) == 1 ? 1 : -1;
                                 if (ret == 1)
                                 {
                                     aTsfContext = TorbetorUsb32Wrapper.ExpBeginDataXfer(m_Context, aData, 1024, (UInt32)TorbetorUsb32Wrapper.IN.EP4, aTimeOut);
@@ -145,7 +145,7 @@ namespace DeviceConnection
                             }
 
                             // When the begin call failed, ret is -1. When the device vanished
-                            // between the two checks, ret holds the non-1 presence result. Both
+                            // between the two checks, ret is also -1. Both
                             // take the error branch.
                             if (ret == 0)
                             {
