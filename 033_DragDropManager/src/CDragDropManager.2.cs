@@ -161,9 +161,8 @@ namespace DragDropManager
                     s_CurrentCExchangeObjects = _ExchangeObject;
 
                     String dragDropStruc = FromCExchangeObjectsToXml(_ExchangeObject);
-                    // The return value of Control.DoDragDrop is not used, so this method always
-                    // returns DragDropEffects.None, whatever effect the target applied.
-                    _Sender.DoDragDrop(dragDropStruc, _AllowedEffects);
+                    // The effect applied by the target is returned to the caller.
+                    result = _Sender.DoDragDrop(dragDropStruc, _AllowedEffects);
                 }
             }
             catch (Exception _Exp)
