@@ -28,8 +28,7 @@ namespace DragDropManager
         /// <param name="_silentMode">true = ne montre pas la question de confirmation</param>
         bool PerformCopyClip(DragDropArgument _arg, bool _silentMode)
         {
-            // Stays false on every path: it starts false, the catch sets it false again, and
-            // nothing sets it to true.
+            // Starts false and is set to true only once the confirmed copy has run.
             bool                   functionReturn = false;
 
             CIPClipManager         cipClipManager = null;
@@ -192,6 +191,7 @@ namespace DragDropManager
                                 cipClipManager.copyClip( exchangeObject.PrimaryKey, idLSM, lsmIDFilter, out msgID );
                             }
                         }
+                        functionReturn = true;
                     }
                 }
             }
@@ -200,8 +200,7 @@ namespace DragDropManager
                 CLog.Log.AddException( m_LogType, ex );
                 functionReturn = false;
             }
-            // Always returns false: the success path never sets the result, so callers cannot tell
-            // a completed copy from a failed one by this value.
+            // Returns true only when the confirmed copy ran without an exception.
             return functionReturn;
         }
 
@@ -355,6 +354,7 @@ namespace DragDropManager
                                 cipClipManager.moveClip( exchangeObject.PrimaryKey, idLSM, lsmIDFilter );
                             }
                         }
+                        functionReturn = true;
                     }
                 }
             }
@@ -363,8 +363,8 @@ namespace DragDropManager
                 CLog.Log.AddException( m_LogType, ex );
                 functionReturn = false;
             }
-            // Always returns false, for the same reason as the copy method: nothing ever sets the
-            // result to true.
+            // Returns true only when the confirmed move ran without an exception, like the copy
+            // method.
             return functionReturn;
         }
 
@@ -513,9 +513,9 @@ namespace DragDropManager
                     switch( exchangeType )
                     {
                         case ExchangeObjectType.ASSET:
-                            // The asset query still filters on AssetItem.ID, so the keys are
-                            // matched against asset item IDs and not against asset IDs.
-                            request = "SELECT COUNT(0) FROM Asset INNER JOIN AssetItem ON AssetItem.AssetID = Asset.ID WHERE AssetItem.Type=@1 AND AssetItem.IsTrain=@2 AND AssetItem.Online=@3 AND AssetItem.ID IN (" + sclipList + ")";
+                            // The asset query filters on Asset.ID, so the keys are matched
+                            // against asset IDs.
+                            request = "SELECT COUNT(0) FROM Asset INNER JOIN AssetItem ON AssetItem.AssetID = Asset.ID WHERE AssetItem.Type=@1 AND AssetItem.IsTrain=@2 AND AssetItem.Online=@3 AND Asset.ID IN (" + sclipList + ")";
                             break;
                         case ExchangeObjectType.ASSETITEM: 
                             request = "SELECT COUNT(0) FROM AssetItem WHERE AssetItem.Type=@1 AND AssetItem.IsTrain=@2 AND AssetItem.Online=@3 AND AssetItem.ID IN (" + sclipList + ")";
@@ -807,10 +807,10 @@ namespace DragDropManager
 
             try
             {
-                // This tests the same ASSET node types as DestIsAssetNearlineRoot, so the
-                // ASSETITEM nearline node types never match here.
-                functionReturn = _arg.DestinationNodeType == CIPRemoteConstants.ClientDBTreeNodeType.ASSET_NEARLINE_ROOT
-                    || _arg.DestinationNodeType == CIPRemoteConstants.ClientDBTreeNodeType.ASSET_ACCESSOURCE;
+                // This tests the ASSETITEM counterparts of the node types in
+                // DestIsAssetNearlineRoot.
+                functionReturn = _arg.DestinationNodeType == CIPRemoteConstants.ClientDBTreeNodeType.ASSETITEM_NEARLINE_ROOT
+                    || _arg.DestinationNodeType == CIPRemoteConstants.ClientDBTreeNodeType.ASSETITEM_ACCESSOURCE;
             }
             catch( System.Exception ex )
             {
