@@ -307,18 +307,16 @@ namespace DragDropManager
             {
                 get
                 {
-                    // Operator precedence makes the mask 16 + 4 + 2 = 22, which combines bits 16,
-                    // 4 and 2.
-                    return (Arg.KeyState & 16 + 4 + 2) != 0;
+                    // Bit 16 alone marks the middle button.
+                    return (Arg.KeyState & 16) != 0;
                 }
             }
             public bool IsAltKeyPressed
             {
                 get
                 {
-                    // Operator precedence makes the mask 32 + 16 + 2 = 50, which combines bits 32,
-                    // 16 and 2.
-                    return (Arg.KeyState & 32 + 16 + 2) != 0;
+                    // Bit 32 alone marks the Alt key.
+                    return (Arg.KeyState & 32) != 0;
                 }
             }
             #endregion
@@ -407,11 +405,11 @@ namespace DragDropManager
         {
             try
             {
-                // Both tests check the source node type. The destination node type is not examined
-                // in this handler.
+                // The first test checks the source node type, the second the destination node
+                // type.
                 if (_arg.SourceNodeType == CIPRemoteConstants.ClientDBTreeNodeType.AssetGroup || _arg.SourceNodeType == CIPRemoteConstants.ClientDBTreeNodeType.SiteAsset)
                 {
-                    if (_arg.SourceNodeType == CIPRemoteConstants.ClientDBTreeNodeType.AssetGroup || _arg.SourceNodeType == CIPRemoteConstants.ClientDBTreeNodeType.SiteAsset)
+                    if (_arg.DestinationNodeType == CIPRemoteConstants.ClientDBTreeNodeType.AssetGroup || _arg.DestinationNodeType == CIPRemoteConstants.ClientDBTreeNodeType.SiteAsset)
                     {
                         if (_arg.IsCtrlKeyPressed && _arg.IsShiftKeyPressed)
                         {
@@ -884,10 +882,9 @@ namespace DragDropManager
                             break;
                     }
                     // PlayerItem and XTClipSourcesItem have already run their own multi-column
-                    // lookup. This fallback runs only when no guid was found yet. For those two
-                    // types it queries again by PrimaryKey with the same multi-parameter query
-                    // text.
-                    if (guidOfElem == Guid.Empty)
+                    // lookup. This fallback runs only when no guid was found yet. It is skipped
+                    // for those two types and when no query was chosen.
+                    if (guidOfElem == Guid.Empty && query != "" && _obj.Type != ExchangeObjectType.PlayerItem && _obj.Type != ExchangeObjectType.XTClipSourcesItem)
                     {
                         if (cliprem.Scalar(ref o, query, _obj.PrimaryKey) == TorvoLinReturnCode.General.Default.OK &&
                             o != null && o != DBNull.Value && o is Guid)
