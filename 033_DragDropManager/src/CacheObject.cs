@@ -106,6 +106,10 @@ namespace DragDropManager
 						if (DateTime.Compare(timestampedObject.Timestamp.Add(m_Timeout), DateTime.Now) > 0)
 						{
 							_value = timestampedObject.Value;
+							if (m_ResetTimeoutWhenGetValue)
+							{
+								timestampedObject.Timestamp = DateTime.Now;
+							}
 							rc = true;
 						}
 						else
