@@ -11,10 +11,10 @@ namespace DragDropManager
     public class FrmAskCopyMoveRestore : IpdForm
     {
         /// <summary>
-        /// Defaults to Copy, the first enum member, until a button handler sets it, so a caller
-        /// reading Response after the form closes some other way gets Copy rather than Cancel.
+        /// Defaults to Cancel until a button handler sets it, so a caller reading Response after
+        /// the form closes some other way gets Cancel.
         /// </summary>
-        private Action m_response;
+        private Action m_response = Action.Cancel;
 
         private IContainer components;
         private IpdButton btnCopy;
@@ -133,9 +133,23 @@ namespace DragDropManager
 
         private void FrmDeleteNotification_Shown(object sender, EventArgs e)
         {
-            // Shown fires after the constructor, so this focuses Copy even when Copy is disabled,
-            // replacing the first-usable-button choice made in the constructor.
-            btnCopy.Focus();
+            // Shown fires after the constructor, so the first usable button is focused again here.
+            if (btnCopy.Enabled)
+            {
+                btnCopy.Focus();
+            }
+            else if (btnMove.Enabled)
+            {
+                btnMove.Focus();
+            }
+            else if (btnRestore.Enabled)
+            {
+                btnRestore.Focus();
+            }
+            else
+            {
+                btnCancel.Focus();
+            }
         }
 
         protected override void Dispose(bool disposing)
