@@ -298,7 +298,7 @@ namespace EdlManager
                                 foreach (string elem in listpublished)
                                 {
                                     if (groups.ContainsKey(elem))
-                                        _bin.PublishedTo.Add(elem, groups[elem]);
+                                        _bin.PublishedTo[elem] = groups[elem];
                                     else
                                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.e_sev_error,
                                             XMLReturnCode.Code.e_code_group_not_found,
