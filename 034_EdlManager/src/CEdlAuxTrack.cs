@@ -53,16 +53,16 @@ namespace EdlManager
             public static bool TryParse(XmlElement _xmlElem, out CEdlAuxTrack _auxtrack, out List<XMLReturnCode> _errors)
             {
                 bool ret = true;
-                // Errors from the element parse go into this local list and are never copied to
-                // _errors, so the caller does not see them.
+                // Errors from the element parse go into this local list and are then copied to
+                // _errors, so the caller sees them.
                 List<XMLReturnCode> returnCodes = new List<XMLReturnCode>();
 
                 _auxtrack = null;
                 _errors = new List<XMLReturnCode>();
                 try
                 {
-                    // A wrong element name leaves _auxtrack null, and unlike the other parsers no
-                    // missingNode error is added.
+                    // A wrong element name leaves _auxtrack null and returns false, and unlike the
+                    // other parsers no missingNode error is added.
                     if (_xmlElem.LocalName.ToLower() == XML_TORBETOR_AUXTRACK.ToLower())
                     {
                         _auxtrack = new CEdlAuxTrack();
@@ -75,10 +75,16 @@ namespace EdlManager
                                 {
                                     CEdlElement s = null;
                                     EdlManager.CEdlElement.TryParse(nElem, out s, out returnCodes);
+                                    if (returnCodes != null)
+                                        _errors.AddRange(returnCodes);
                                     _auxtrack.Element = s;
                                 }
                             }
                         }
+                    }
+                    else
+                    {
+                        ret = false;
                     }
                 }
                 catch (Exception exc)
