@@ -93,8 +93,8 @@ namespace EdlManager
                                 {
                                     case XML_TORBETOR_EDL_GUID:
                                         // A non-empty value that is not a valid Guid throws; the
-                                        // exception is logged and the remaining children are not
-                                        // read.
+                                        // exception is logged and reported in _errors, and the
+                                        // remaining children are not read.
                                         if (nElem.InnerText != "")
                                         {
                                             _commentary.Guid = new Guid(nElem.InnerText);
@@ -131,6 +131,8 @@ namespace EdlManager
                 catch (Exception exc)
                 {
                     CLog.Log.AddException(m_LogType, exc);
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, exc.Message, XML_TORBETOR_COMMENTARY, string.Empty));
+                    ret = false;
                 }
                 return ret;
             }
