@@ -38,7 +38,7 @@ namespace EdlManager
 
             /// <summary>
             /// Parses a transition element. The element name is not checked. The return value is
-            /// always true, so errors are reported only through _errors.
+            /// false only when parsing throws; other errors are reported only through _errors.
             /// </summary>
             public static bool TryParse(XmlElement _xmlElem, out CEdlTransition _transition, out List<XMLReturnCode> _errors)
             {
@@ -97,18 +97,20 @@ namespace EdlManager
                             // typed value element at index + 1.
                             for (int _indexChild = 0; _indexChild < _node.ChildNodes.Count; _indexChild++)
                             {
-                                // Every child of the parameter element is cast to XmlElement, so a
-                                // comment or text node there throws and ends parsing through the
-                                // catch below.
-                                XmlElement _elemChild = (XmlElement)_node.ChildNodes[_indexChild];
+                                // Children of the parameter element that are not elements, such as
+                                // comments or text nodes, are skipped.
+                                XmlElement _elemChild = _node.ChildNodes[_indexChild] as XmlElement;
+
+                                if (_elemChild == null)
+                                    continue;
 
                                 if (_elemChild.LocalName.ToLower() == XML_TORBETOR_EDL_KEY.ToLower())
                                 {
                                     if (_elemChild.InnerText.ToLower() == XML_TORBETOR_EDL_DURATION.ToLower())
                                     {
                                         // A key placed last, with no value after it, makes this
-                                        // index go out of range; the exception is caught and the
-                                        // remaining parameters are lost.
+                                        // index go out of range; the exception is caught and
+                                        // reported, and the remaining parameters are lost.
                                         XmlElement _ele = (XmlElement)_node.ChildNodes[_indexChild + 1];
 
                                         // A value of the wrong type is skipped silently, with no
@@ -169,6 +171,8 @@ namespace EdlManager
                 catch (Exception _e)
                 {
                     Log.CLog.Log.AddException(m_LogType, _e);
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, _e.Message, XML_TORBETOR_EDL_PARAMETER, string.Empty));
+                    _test = false;
                 }
 
                 return _test;
