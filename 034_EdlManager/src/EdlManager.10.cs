@@ -188,8 +188,8 @@ namespace EdlManager
 			#endregion
 			#region Parse
 			/// <summary>
-			/// Parses a trackinfo element. ret goes false only when metadata parsing fails.
-			/// Exceptions are logged and not rethrown.
+			/// Parses a trackinfo element. ret goes false when metadata parsing fails or an
+			/// exception is thrown. Exceptions are logged, reported in _errors and not rethrown.
 			/// </summary>
 			public static Boolean TryParse(XmlElement _xmlElem, out CEdlTrackInfo _trackInfo,out List<XMLReturnCode> _errors)
 			{
@@ -273,16 +273,16 @@ namespace EdlManager
 										{
 											ret = false;
 										}
-										// Errors are gathered in mainErr, not in _errors, so the
-										// caller receives the empty list created at entry.
+										// Errors are gathered in mainErr and handed to _errors
+										// before the method returns.
 										mainErr.AddRange(errors);
 										break;
 									case XML_TORBETOR_TRACKINFO_DEFAULTEFFECT:
 										_trackInfo.DefaultTransition = new List<CEdlTransition>();
-										// Each child is cast to XmlElement as it is enumerated.
+										// Only element children are enumerated.
 										// Only children whose name matches the transition tag,
 										// compared case-insensitively, are parsed.
-										foreach (XmlElement curTrans in child.ChildNodes)
+										foreach (XmlElement curTrans in child.ChildNodes.OfType<XmlElement>())
 										{
 											if (curTrans.LocalName.ToLower() == XML_TORBETOR_TRANSITION.ToLower())
 											{
@@ -312,7 +312,10 @@ namespace EdlManager
 				(Exception ex)
 				{
 					CLog.Log.AddException(m_LogType, ex);
+					mainErr.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, ex.Message, XML_TORBETOR_EDL_TRACKINFO, string.Empty));
+					ret = false;
 				}
+				_errors.AddRange(mainErr);
 				return ret;
 			}
 			#endregion
@@ -500,8 +503,8 @@ namespace EdlManager
 			#endregion
 			#region Parse
 			/// <summary>
-			/// Parses an element info tag. ret goes false only when metadata parsing fails. Other
-			/// problems are reported through _errors or the log.
+			/// Parses an element info tag. ret goes false when metadata parsing fails or an
+			/// exception is thrown. Problems are reported through _errors and the log.
 			/// </summary>
 			public static bool TryParse(XmlElement _xmlElem, out CEdlElementInfo _elemInfo, out List<XMLReturnCode> _errors)
 			{
@@ -531,13 +534,14 @@ namespace EdlManager
 											_elemInfo.Guid = new Guid(child.InnerText);
 										break;
 									case XML_TORBETOR_EDL_ELEMINFO_METADATA:
-																// Each child of this element fills the custom field
-																// at the same position, by order alone: the first
+																// Each element child of this element fills the custom
+																// field at the same position, by order alone: the first
 																// child goes to slot 0, the second to slot 1, and
 																// child names are ignored.
-																for (int i = 0; i < child.ChildNodes.Count; i++)
+																XmlElement[] fields = child.ChildNodes.OfType<XmlElement>().ToArray();
+																for (int i = 0; i < fields.Length && i < _elemInfo.CustomsFields.Length; i++)
 																{
-																	_elemInfo.CustomsFields[i] = child.ChildNodes[i].InnerText;
+																	_elemInfo.CustomsFields[i] = fields[i].InnerText;
 																}
 										break;
 									case XML_TORBETOR_EDL_CREATIONDATE:
@@ -606,6 +610,8 @@ namespace EdlManager
 				catch (Exception ex)
 				{
 					CLog.Log.AddException(m_LogType, ex);
+					_errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, ex.Message, XML_TORBETOR_ELEMINFO, string.Empty));
+					ret = false;
 				}
 				return ret;
 			}
