@@ -118,12 +118,10 @@ namespace EdlManager
                                                     {
                                                         TimeCode tTime = new TimeCode();
                                                         byte tcsystem = 0;
-                                                        // This reads elem.InnerText, the text of the whole
-                                                        // startmode element, not node2. With a single time
-                                                        // child the two are the same, but any other child
-                                                        // text would be concatenated in. The timecode system
+                                                        // This reads node2.InnerText, the text of the time
+                                                        // child only. The timecode system
                                                         // returned here is discarded.
-                                                        GetTcValue(elem.InnerText, out tTime, ref tcsystem);
+                                                        GetTcValue(node2.InnerText, out tTime, ref tcsystem);
                                                         _elem.StartModeTime = tTime;
                                                     }
                                                     else if (node2.LocalName.ToLower() == "gpi")
