@@ -347,8 +347,8 @@ namespace EdlManager
             /// <returns>Renvoi true en cas de sucès, false sinon</returns>
             public static bool TryParse(System.Xml.XmlElement _xmlElem, out CEdlEffect _effect, out List<XMLReturnCode> _errors)
             {
-                // retValue is never set to false and _errors is always returned empty; failures
-                // are only visible in the log and in an effect left partly filled or null.
+                // retValue is set to false when parsing throws; the exception is logged and
+                // reported in _errors, leaving the effect partly filled or null.
                 bool retValue = true;
                 System.Xml.XmlElement xmlTagElement;
                 List<XMLReturnCode> _errs = new List<RenlaNix.XMLReturnCode>();
@@ -357,8 +357,7 @@ namespace EdlManager
                 _errors = new List<XMLReturnCode>();
                 try
                 {
-                    // If the constructor throws, _effect stays null while the method still returns
-                    // true.
+                    // If the constructor throws, _effect stays null and the method returns false.
                     _effect = new CEdlEffect();
                     String tagType = "";
                     int durationValue = 0;
@@ -610,6 +609,8 @@ namespace EdlManager
                 catch (Exception e)
                 {
                     CLog.Log.AddException(m_LogType, e);
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, e.Message, XML_TORBETOR_EFFECT, string.Empty));
+                    retValue = false;
                 }
 
                 return retValue;
