@@ -62,8 +62,8 @@ namespace EdlManager
                             if (_ssElem_1.InnerText.ToLower() == XML_TORBETOR_EDL_XTLIST.ToLower())
                             {
                                 // A key that is the last child has no sibling, so indexing at +1
-                                // throws; the outer catch logs it and the method still returns
-                                // true with a partly filled object.
+                                // throws; the outer catch logs and reports it and the method
+                                // returns false with a partly filled object.
                                 XmlElement _ssElem_2 = (XmlElement)_xmlElem.ChildNodes[_xmlParserCpt + 1];
                                 if (_ssElem_2.LocalName.ToLower() == XML_TORBETOR_EDL_TYPE_ARRAY.ToLower())
                                 {
@@ -292,8 +292,8 @@ namespace EdlManager
                                     CBin _bin = null;
 
                                     // The bin list is always replaced, even when the block is
-                                    // empty. Errors from each bin parse are dropped, and the bin
-                                    // returned is added as it comes.
+                                    // empty. Errors from each bin parse are reported, and only a
+                                    // bin that parsed is added.
                                     _metadata.Cbins = new List<CBin>();
                                     if (_ssElem_2.ChildNodes != null && _ssElem_2.ChildNodes.Count > 0)
                                     {
@@ -302,11 +302,11 @@ namespace EdlManager
                                             if (_node is XmlElement && _node.LocalName.ToLower() == XML_TORBETOR_EDL_BIN.ToLower())
                                             {
                                                 _bin = new CBin();
-                                                // This result is not checked, so whatever the bin
-                                                // parse returns through its out parameter is added
-                                                // to the list.
-                                                CBin.TryParse((XmlElement)_node, out _bin, out _errs);
-                                                _metadata.Cbins.Add(_bin);
+                                                // The bin is added only when the parse succeeds
+                                                // and returns a bin.
+                                                if (CBin.TryParse((XmlElement)_node, out _bin, out _errs) && _bin != null)
+                                                    _metadata.Cbins.Add(_bin);
+                                                _errors.AddRange(_errs);
                                             }
                                         }
                                     }
@@ -473,9 +473,11 @@ namespace EdlManager
                 catch(Exception ex)
                 {
                     CLog.Log.AddException(m_LogType, ex);
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.XMLError, ex.Message, XML_TORBETOR_EDL_METADATA, string.Empty));
+                    _bRes = false;
                 }
-                // This is always true. The caller has to inspect _errors, and may get a partly
-                // filled _metadata after a logged exception.
+                // This is false after a logged exception, which is also reported in _errors, when
+                // _metadata may be partly filled.
                 return _bRes;
             }
 
