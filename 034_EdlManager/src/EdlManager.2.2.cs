@@ -154,11 +154,10 @@ namespace EdlManager
             public static bool
             TryParse(XmlElement _xmlElem, out CEdlMarker _marker, out List<XMLReturnCode> _errors)
             {
-                // Always true: the return value never reports a failure, and a wrong element name
+                // True only when a marker element was parsed completely; a wrong element name
                 // leaves _marker null without adding any error.
-                bool rtnVal = true;
-                // Metadata parse errors land here and are never copied to _errors, so they are
-                // lost to the caller.
+                bool rtnVal = false;
+                // Metadata parse errors land here and are copied to _errors.
                 List<XMLReturnCode> tmpErrors = new List<XMLReturnCode>();
                 _marker = null;
                 _errors = new List<XMLReturnCode>();
@@ -185,6 +184,12 @@ namespace EdlManager
                                     case "name":
                                         {
                                             _marker.Name = childElt.InnerText;
+                                        }
+                                        break;
+
+                                    case XML_TORBETOR_EDL_ID:
+                                        {
+                                            _marker.Id = Convert.ToInt32(childElt.InnerText);
                                         }
                                         break;
 
@@ -215,8 +220,7 @@ namespace EdlManager
                                         }
                                         break;
 
-                                    // Interest is read but never written by ToXML, so it is lost
-                                    // on a round trip.
+                                    // ToXML writes Interest only when it is not 0, the default.
                                     case XML_TORBETOR_EDL_INTEREST:
                                         {
                                             _marker.Interest = Convert.ToInt32(childElt.InnerText);
@@ -239,6 +243,10 @@ namespace EdlManager
                                         {
                                             CEdlMarkerMetadata tmpMetadata = null;
                                             CEdlMarkerMetadata.TryParse(childElt, out tmpMetadata, out tmpErrors);
+                                            if (tmpErrors != null)
+                                            {
+                                                _errors.AddRange(tmpErrors);
+                                            }
 
                                             _marker.Metadata = tmpMetadata;
                                         }
@@ -247,6 +255,7 @@ namespace EdlManager
 
                             }// END if node is an element
                         }// END foreach child node
+                        rtnVal = true;
                     }// END if Node is a marker
                 }
                 catch (Exception ex)
@@ -343,6 +352,16 @@ namespace EdlManager
                         rtnVal.AppendChild(elem);
                     }
 
+                    #endregion
+
+                    #region Interest
+                    if (_marker.Interest != 0)
+                    {
+                        elem = _doc.CreateElement(XML_TORBETOR_EDL_INTEREST);
+
+                        elem.InnerText = _marker.Interest.ToString();
+                        rtnVal.AppendChild(elem);
+                    }
                     #endregion
 
                     #region Metadata
