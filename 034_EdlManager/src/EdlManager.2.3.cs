@@ -99,9 +99,9 @@ namespace EdlManager
             }                                                
 
             /// <summary>
-            /// Parses a media item. It always returns true, so callers must check _errors and
-            /// whether the item is null. Exceptions are logged and swallowed, which can leave the
-            /// item partly filled.
+            /// Parses a media item. It returns false when an exception stops parsing, and callers
+            /// must also check _errors and whether the item is null. Exceptions are logged and added
+            /// to _errors, and the item can be left partly filled.
             /// </summary>
             public static bool TryParse(XmlElement _xmlElem, out CEdlMediaItem _mediaItem, out List<XMLReturnCode> _errors)
             {
@@ -205,6 +205,9 @@ namespace EdlManager
                 catch (Exception Ex)
                 {
                     Log.CLog.Log.AddException(m_LogType, Ex);
+                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.error, XMLReturnCode.Code.badparameter,
+                        _xmlElem != null ? _xmlElem.Name : string.Empty, XML_TORBETOR_MEDIAITEM, Ex.Message));
+                    returnValue = false;
                 }
                 return returnValue;
             }
