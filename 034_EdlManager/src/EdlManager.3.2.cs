@@ -280,9 +280,12 @@ namespace EdlManager
                             }
 
                             #region Extract group in item
-                            // A group made only of transitions leaves _itemIn null here, and this
-                            // throws into the catch. Markers, edit references and groups at the
-                            // edge leave GroupIn empty.
+                            // A group made only of transitions leaves _itemIn and _itemOut null
+                            // here, so GroupIn and GroupOut stay empty. Markers, edit references
+                            // and groups at the edge leave GroupIn empty.
+                            if (_itemIn == null)
+                                return rtnVal;
+
                             if (_itemIn.Type == ItemType.commentary)
                             {
                                 CEdlCommentary elt = (CEdlCommentary)_itemIn;
@@ -293,14 +296,13 @@ namespace EdlManager
                                 CEdlElement elt = (CEdlElement)_itemIn;
                                 _group.GroupIn = elt.EltInfo.Guid;
                             }
-                            else if (_itemIn.Type == ItemType.loop)
+                            else if (_itemIn.Type == ItemType.loop && ((CEdlLoop)_itemIn).ItemList != null && ((CEdlLoop)_itemIn).ItemList.Count > 0)
                             {
                                 // A loop found at the edge is looked into one level only; its
                                 // first item, or the first element or commentary after a leading
                                 // transition, becomes GroupIn.
                                 List<EdlManager.CEdlItem> loopItemList = ((CEdlLoop)_itemIn).ItemList;
-                                // A loop with no items has a null ItemList, so this throws into
-                                // the catch.
+                                // A loop with no items is skipped above, leaving GroupIn empty.
                                 _itemIn = ((CEdlLoop)_itemIn).ItemList[0];
 
                                 if (_itemIn.Type == ItemType.commentary)
@@ -348,11 +350,11 @@ namespace EdlManager
                                 CEdlElement elt = (CEdlElement)_itemOut;
                                 _group.GroupOut = elt.EltInfo.Guid;
                             }
-                            else if (_itemOut.Type == ItemType.loop)
+                            else if (_itemOut.Type == ItemType.loop && ((CEdlLoop)_itemOut).ItemList != null && ((CEdlLoop)_itemOut).ItemList.Count > 0)
                             {
                                 List<EdlManager.CEdlItem> loopItemList = ((CEdlLoop)_itemOut).ItemList;
                                 // Mirror of the in case, taking the loop's last item; an empty
-                                // nested loop throws the same way.
+                                // nested loop is skipped the same way.
                                 _itemOut  = ((CEdlLoop)_itemOut).ItemList[((CEdlLoop)_itemOut).ItemList.Count - 1];
 
                                 if (_itemOut.Type == ItemType.commentary)
