@@ -53,7 +53,7 @@ namespace EdlManager
 
                         // The loop data of that first transition decides whether the whole run is
                         // exported as a loop, and its NbRunLoop gives the iteration count.
-                        if (_elemList[cpt].Value.IDLoop.Value > 0)
+                        if (cpt < _elemList.Count && _elemList[cpt].Value.IDLoop.Value > 0)
                         {
                             //on est dans une loop
                             int _loopId = (int)_elemList[cpt].Value.IDLoop.Value;
@@ -138,10 +138,13 @@ namespace EdlManager
                                             }
                                         }
                                     }
-                                    // Unlike the other branches, the result is added even when it
-                                    // is null.
+                                    // As in the other branches, the result is added only when it
+                                    // is not null.
                                     CEdlItem _edlItem = PlElemToEdlItem(_elemList[cptLoop], _exportMode);
-                                    _ccGroup.ItemList.Add(_edlItem);
+                                    if (_edlItem != null)
+                                    {
+                                        _ccGroup.ItemList.Add(_edlItem);
+                                    }
                                     cptLoop++;
                                 }
                                 // Steps back one because the while loop stops on the first entry
