@@ -54,8 +54,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
         }
 
         /// <summary>
-        /// If writing an item fails, the catch logs it and returns what has been written so far,
-        /// but the count at the front still gives the full number of items.
+        /// If writing an item fails, the catch logs it and throws it again, so a buffer whose
+        /// count at the front gives more items than it holds is never returned.
         /// </summary>
         public override byte[] ToByte()
         {
@@ -75,6 +75,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                throw;
             }
 
             return byteData.ToArray();
