@@ -586,11 +586,12 @@ namespace EdlManager
                                             CEdlAuxTrack _auxTrack = null;
                                             List<XMLReturnCode> _err = null;
 
-                                            // Errors from the auxiliary track are not merged into
+                                            // Errors from the auxiliary track are merged into
                                             // _errors. A later auxiliary track child replaces an
                                             // earlier one.
                                             CEdlAuxTrack.TryParse(_xmlChilds, out _auxTrack, out _err);
                                             _edit.AuxTrack = _auxTrack;
+                                            _errors.AddRange(_err);
                                         }
                                         #endregion EdlAuxTrack
                                         break;
