@@ -416,8 +416,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             // they get no link row.
                             if (!m_Keywords[i].ID.IsNull)
                             {
-                                ((PrivateDBTransaction)_dbTransaction).IPRemoteDB.Insert("INSERT INTO LogsheetKeyword(LogsheetID,KWID, Num) VALUES (@1,@2,@3)",
-                                    new object[] { m_ID.Value, m_Keywords[i].ID.Value, i });
+                                // A failed link insert ends the save with NOT_OK.
+                                if (((PrivateDBTransaction)_dbTransaction).IPRemoteDB.Insert("INSERT INTO LogsheetKeyword(LogsheetID,KWID, Num) VALUES (@1,@2,@3)",
+                                    new object[] { m_ID.Value, m_Keywords[i].ID.Value, i }) != ReturnCode.OK)
+                                {
+                                    a_retCode.ReturnCode = ReturnCode.NOT_OK;
+                                    a_result = ReturnCode.NOT_OK;
+                                }
                             }
                         }
                     }
