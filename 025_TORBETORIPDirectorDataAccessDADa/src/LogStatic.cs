@@ -592,7 +592,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
       IInfraRemoteDb oIInfraRemoteDb = null;
       try
       {
-        string lsRequest = @"SELECT TOP 1 ID FROM Log WHERE ThirdParty_ID LIKE @1";
+        string lsRequest = @"SELECT TOP 1 ID FROM Log WHERE ThirdParty_ID = @1";
         oIInfraRemoteDb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("GetIdByThirdPartyId", m_LogType);
 
         if (oIInfraRemoteDb.Status == InfraEnumStatus.CONNECTED)
