@@ -649,7 +649,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         {
                             if (FactoryPrivate.Instance.Token2SQL.ContainsMagicChaf(keyword))
                             {
-                                finalRequest = SQLHelper.GenerateFullTextCriteriaTrick("Value", keyword, UseThesaurus, (_Elem.Suffix == DAStringOption.STAR));
+                                finalRequest = SQLHelper.GenerateFullTextCriteriaTrick("Value", _Elem.Value.ToString().Trim(new char[] { '"', '\'' }).Replace("'", "''"), UseThesaurus, (_Elem.Suffix == DAStringOption.STAR));
                             }
                             else
                             {
