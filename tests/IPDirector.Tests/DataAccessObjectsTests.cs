@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TORBETOR.IPDirector.DataAccess;
 using TORBETOR.IPDirector.DataAccess.DADataObject;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using Xunit;
@@ -73,6 +74,132 @@ namespace IPDirector.Tests
 
             Assert.Equal("Goal Scorers", clip.Keywords[0].Value.Trim());
             Assert.Equal(2, clip.AspectRatio.Value);
+        }
+
+        // 025 NetInfoMachine.ToByte: a name with a character above 0xFF raises the unicode bit, so the reader
+        // decodes the name as it was written.
+        [Fact]
+        public void MachineNameWithAWideCharacterCrossesTheByteForm()
+        {
+            NetInfoMachine machine = new NetInfoMachine();
+            machine.Name.Value = "Studio \u03A9";
+
+            NetInfoMachine copy = new NetInfoMachine();
+            copy.FromByte(machine.ToByte());
+
+            // The 21 bytes hold ten wide characters and a lone byte, so the text ends in padding.
+            Assert.StartsWith("Studio \u03A9\0", copy.Name.Value);
+        }
+
+        // 025 RecorderAudioOutputLevels: unit 2, channel 1 selected gives that one level, and it is read back there.
+        [Fact]
+        public void RecorderLevelOfTheSelectedUnitAndChannelCrossesTheByteForm()
+        {
+            RecorderAudioOutputLevels levels = new RecorderAudioOutputLevels();
+            levels.FieldSelector = new byte[] { 0x04, 0x02 };
+            levels.RecorderAudioOutputLevelList[2].Value.AudioOutputLevelList[1].Value = 77;
+
+            byte[] bytes = levels.ToByte();
+            Assert.Equal(new byte[] { 77 }, bytes);
+
+            RecorderAudioOutputLevels copy = new RecorderAudioOutputLevels();
+            copy.FieldSelector = new byte[] { 0x04, 0x02 };
+            Assert.Equal(1, copy.FromByte(bytes));
+            Assert.Equal(77, copy.RecorderAudioOutputLevelList[2].Value.AudioOutputLevelList[1].Value);
+        }
+
+        // 025 PlayerAudioOutputLevels.ToByte: unit 1, channel 0 selected gives that channel's level.
+        [Fact]
+        public void PlayerLevelOfTheSelectedUnitAndChannelIsWritten()
+        {
+            PlayerAudioOutputLevels levels = new PlayerAudioOutputLevels();
+            levels.FieldSelector = new byte[] { 0x02, 0x01 };
+            levels.PlayerAudioOutputLevelList[1].Value.AudioOutputLevelList[0].Value = 55;
+            levels.PlayerAudioOutputLevelList[1].Value.AudioOutputLevelList[1].Value = 66;
+
+            Assert.Equal(new byte[] { 55 }, levels.ToByte());
+        }
+
+        // 025 TimelineElem.ToByte writes the status that FromByte reads, so the tag size and freeze mode come back.
+        [Fact]
+        public void TimelineElementByteFormKeepsTagSizeAndFreezeMode()
+        {
+            TimelineElem elem = new TimelineElem();
+            elem.Status.Value = 3;
+            elem.TagSize.Value = 7;
+            elem.FreezeMode.Value = 2;
+
+            byte[] bytes = elem.ToByte();
+            TimelineElem copy = new TimelineElem();
+            Assert.Equal(bytes.Length, copy.FromByte(bytes));
+
+            Assert.Equal(7, copy.TagSize.Value);
+            Assert.Equal(2, copy.FreezeMode.Value);
+        }
+
+        // 025 TimelineReplaceArg: with the default (empty) offset list, the name at the width of the coding style and
+        // two tags, the fields after the offsets, the name and each tag are read back where they were written.
+        [Fact]
+        public void ReplaceArgumentByteFormReadsBackTheNameAndEveryTag()
+        {
+            TimelineReplaceArg arg = new TimelineReplaceArg();
+            arg.PreRoll.Value = 25;
+            arg.GrowingClipName.Value = "Growing A";
+            arg.GrowingNumClipLsm.Value = 12;
+            arg.NbrTag.Value = 2;
+            arg.Tags = new List<IDATimelineReplaceTagArg> { Tag(100), Tag(200) };
+
+            byte[] bytes = arg.ToByte();
+            TimelineReplaceArg copy = new TimelineReplaceArg();
+            Assert.Equal(bytes.Length, copy.FromByte(bytes));
+
+            Assert.Equal("Growing A", copy.GrowingClipName.Value.TrimEnd());
+            Assert.Equal(12, copy.GrowingNumClipLsm.Value);
+            Assert.Equal(new uint[] { 100, 200 }, copy.Tags.ConvertAll(_tag => _tag.IRQIn.Value).ToArray());
+        }
+
+        private static IDATimelineReplaceTagArg Tag(uint _irqIn)
+        {
+            TimelineReplaceTagArg tag = new TimelineReplaceTagArg();
+            tag.TagTrack.Value = 1;
+            tag.IRQIn.Value = _irqIn;
+            return tag;
+        }
+
+        // 025 XTBasedPlaylist in the XT coding style (the decoder's default, 100 IpdpEncoder Decode): the writer leaves
+        // out the UmID, so the reader skips it too and the VarID and clip count are read where they were written.
+        [Fact]
+        public void XtPlaylistByteFormReadsTheVarIdAfterTheName()
+        {
+            IDAXTBasedPlaylist playlist = DAFactory.Instance.CreateIDAXTBasedPlaylist("test");
+            playlist.LsmPlaylistNum.Value = 12;
+            playlist.Name.Value = "Highlights";
+            playlist.VarID.Value = "HL01";
+            playlist.ClipCount.Value = 5;
+
+            byte[] bytes = playlist.ToByte();
+            IDAXTBasedPlaylist decoded = DAFactory.Instance.CreateIDAXTBasedPlaylist("Decode");
+            Assert.Equal(bytes.Length, decoded.FromByte(bytes));
+
+            Assert.Equal("HL01", decoded.VarID.Value);
+            Assert.Equal(5, decoded.ClipCount.Value);
+        }
+
+        // 025 XTBasedPlaylistElem: the unicode flag byte follows the field selector, so an element looped three times
+        // with a Cyrillic clip id comes back with its loop count and its clip id.
+        [Fact]
+        public void XtPlaylistElementReadsTheUnicodeFlagBeforeTheLoopCount()
+        {
+            IDAXTBasedPlaylistElem elem = DAFactory.Instance.CreateIDAXTBasedPlaylistElem("test");
+            elem.NbRunLoop.Value = 3;
+            elem.ClipLouthID.Value = "КЛИП";
+
+            byte[] bytes = elem.ToByte();
+            IDAXTBasedPlaylistElem decoded = DAFactory.Instance.CreateIDAXTBasedPlaylistElem("Decode");
+            Assert.Equal(bytes.Length, decoded.FromByte(bytes));
+
+            Assert.Equal(3, decoded.NbRunLoop.Value);
+            Assert.Equal("КЛИП", decoded.ClipLouthID.Value.TrimEnd('\0', ' '));
         }
 
         [Fact]

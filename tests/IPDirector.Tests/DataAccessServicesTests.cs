@@ -83,6 +83,23 @@ namespace IPDirector.Tests
             Assert.Empty(tree.Root.Children);
         }
 
+        // 025 NestedSetTree.RemoveInMemory: the node leaves the tree with its sons, as the delete procedure removes
+        // the whole subtree; root(0) > 1 > (2, 3), root > 4.
+        [Fact]
+        public void RemoveInMemoryTakesTheSonsOfTheNodeToo()
+        {
+            IDAKeywordTreeElemTree tree = DAFactory.Instance.CreateIDAKeywordTreeElemTree("test", 5);
+            Assert.True(tree.InitTree(new List<IDAKeywordTreeElem> { Elem(1, 0, 1, 6, 1), Elem(4, 0, 7, 8, 1), Elem(2, 1, 2, 3, 2), Elem(3, 1, 4, 5, 2) }));
+
+            tree.RemoveInMemory(1);
+
+            Assert.Equal(2, tree.Count);
+            Assert.Null(tree.Find(2));
+            Assert.Null(tree.Find(3));
+            Assert.Equal(new[] { 1, 2 }, new[] { tree.Find(4).Left.Value, tree.Find(4).Right.Value });
+            Assert.Equal(3, tree.Root.Right.Value);
+        }
+
         [Fact]
         public void ByteFormRebuildsTheSameTree()
         {
@@ -332,6 +349,36 @@ namespace IPDirector.Tests
             }
         }
 
+        // 025 KeywordGridStatic.UnlockGrid in the caller's transaction: the transaction still commits, and the lock is gone.
+        [Fact]
+        public void GridUnlockedInATransactionCommitsWithIt()
+        {
+            string name = "M81BGRID" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int grid = Convert.ToInt32(DataAccessServicesTests.Sql("INSERT INTO KeywordGrid(Name, LockedBy) VALUES (@1, 4242); SELECT MAX(ID) FROM KeywordGrid WHERE Name = @1", name));
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    IDADBTransaction transaction = DAFactory.Instance.CreateIDADBTransaction("Mends81BTests");
+                    try
+                    {
+                        Assert.True(transaction.BeginTransaction(System.Data.IsolationLevel.ReadCommitted) == ReturnCode.OK);
+                        Assert.True(DAStatic.Instance.KeywordGridStatic.UnlockGrid(transaction, grid, 4242) == ReturnCode.OK);
+                        Assert.True(transaction.CommitTransaction() == ReturnCode.OK);
+                    }
+                    finally
+                    {
+                        transaction.Dispose();
+                    }
+                    Assert.Equal(DBNull.Value, DataAccessServicesTests.Sql("SELECT LockedBy FROM KeywordGrid WHERE ID = @1", grid));
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM KeywordGrid WHERE ID = @1", grid);
+            }
+        }
+
         // 025 Edit.LoadKeywords: an edit loaded a second time lists its keyword once.
         [Fact]
         public void EditLoadedTwiceListsItsKeywordOnce()
@@ -355,6 +402,95 @@ namespace IPDirector.Tests
             finally
             {
                 Sql("DELETE FROM EditKeyword WHERE EditID = @1; DELETE FROM Edit WHERE ID = @1; DELETE FROM KeyWord WHERE ID = @2", edit, keyword);
+            }
+        }
+
+        // 025 LogStatic.GetLogIDFromThumbnail: a log still without thumbnail, last queried an hour ago, is asked again.
+        [Fact]
+        public void LogQueriedAnHourAgoIsAskedForItsThumbnailAgain()
+        {
+            string name = "M81ATHUMB" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int log = Convert.ToInt32(DataAccessServicesTests.Sql("INSERT INTO Log(Description, AskForThumbnail, ThumbnailLastQuery) VALUES (@1, 1, DATEADD(minute, -60, GETDATE())); SELECT MAX(ID) FROM Log WHERE Description = @1", name));
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<List<int>> ids = DAStatic.Instance.LogStatic.GetLogIDFromThumbnail(1000000);
+
+                    Assert.True(ids.ReturnCode == ReturnCode.OK);
+                    Assert.Contains(log, ids.ReturnValue);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM Log WHERE ID = @1", log);
+            }
+        }
+
+        // 025 LogStatic.GetLogsProfileId: the profile of the logs asked comes back with OK.
+        [Fact]
+        public void ProfileIdsOfLogsComeBackWithOk()
+        {
+            string name = "M81APROF" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int log = Convert.ToInt32(DataAccessServicesTests.Sql("INSERT INTO Log(Description, ProfileID) VALUES (@1, 8101); SELECT MAX(ID) FROM Log WHERE Description = @1", name));
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<List<int>> profiles = DAStatic.Instance.LogStatic.GetLogsProfileId(log.ToString());
+
+                    Assert.True(profiles.ReturnCode == ReturnCode.OK);
+                    Assert.Equal(new[] { 8101 }, profiles.ReturnValue);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM Log WHERE ID = @1", log);
+            }
+        }
+
+        // 025 LogsheetStatic.GetIdByThirdPartyId: an id with an underscore finds only the logsheet of that very id.
+        [Fact]
+        public void LogsheetThirdPartyIdWithAnUnderscoreMatchesOnlyItself()
+        {
+            string name = "M81BLS" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int logsheet = Convert.ToInt32(DataAccessServicesTests.Sql("INSERT INTO Logsheet(Name, ThirdParty_ID) VALUES (@1, @2); SELECT MAX(ID) FROM Logsheet WHERE Name = @1", name, name + "X1"));
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.Equal(logsheet, DAStatic.Instance.LogsheetStatic.GetIdByThirdPartyId(name + "X1").ReturnValue);
+                    Assert.Null(DAStatic.Instance.LogsheetStatic.GetIdByThirdPartyId(name + "_1").ReturnValue);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM Logsheet WHERE ID = @1", logsheet);
+            }
+        }
+
+        // 025 MetaDataStatic.GetAutoCompleteValues: the text of an asset's user field is offered, read from its
+        // user-field table by the asset's key column (AssetID).
+        [Fact]
+        public void AutoCompleteOffersTheUserFieldTextOfAnAsset()
+        {
+            string name = "M81AAUTO" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int asset = 810000 + new Random().Next(99999);
+            int definition = Convert.ToInt32(DataAccessServicesTests.Sql("INSERT INTO UFProfileDefinition(FieldName, AssetTableName, ColumnName, FieldType, ToBeDeleted) VALUES (@1, 'UFAsset_0', 'UF1522', @2, 0); SELECT MAX(ID) FROM UFProfileDefinition WHERE FieldName = @1", name, (byte)CIPRemoteConstants.UFType.TextBox));
+            DataAccessServicesTests.Sql("INSERT INTO UFAsset_0(AssetID, UF1522) VALUES (@1, @2)", asset, name);
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<List<IDAAutoCompleteUF>> values = DAStatic.Instance.MetadataStatic.GetAutoCompleteValues(CIPRemoteConstants.ProfileType.Player, asset);
+
+                    Assert.True(values.ReturnCode == ReturnCode.OK);
+                    Assert.Contains(values.ReturnValue, v => v.ID == asset && v.ColumnID == definition && v.Value == name);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM UFAsset_0 WHERE AssetID = @1; DELETE FROM UFProfileDefinition WHERE ID = @2", asset, definition);
             }
         }
 
@@ -595,6 +731,75 @@ namespace IPDirector.Tests
             finally
             {
                 Sql("DELETE FROM TimeLine WHERE LsmSerialNum = @1", serial);
+            }
+        }
+
+        // 025 TargetHistoryJobStatic.GetRunningJobs leaves out a deleted running job. Needs the SQL Server stand-in.
+        [Fact]
+        public void RunningJobsLeaveOutADeletedJob()
+        {
+            string name = Name("M81C_JOB_");
+            try
+            {
+                DataAccessServicesTests.Sql("INSERT INTO TargetHistoryJob(ElementName, Status, Deleted) VALUES (@1, @2, 1), (@1, @3, 0)", name,
+                    (byte)CIPRemoteConstants.TargetJobHistoryStatus.RUNNING, (byte)CIPRemoteConstants.TargetJobHistoryStatus.WAITING);
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<List<IDATargetHistoryJob>> jobs = DAStatic.Instance.TargetHistoryJobStatic.GetRunningJobs();
+                    Assert.True(jobs.ReturnCode == ReturnCode.OK);
+                    IDATargetHistoryJob job = Assert.Single(jobs.ReturnValue, _job => _job.ElementName.Value == name);
+                    Assert.Equal(CIPRemoteConstants.TargetJobHistoryStatus.WAITING, job.Status.Value);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM TargetHistoryJob WHERE ElementName = @1", name);
+            }
+        }
+
+        // 025 TargetStatic.TargetNameAlreadyExist: a name with an underscore is free while only a name that the
+        // underscore would match as a wildcard exists; the stored name itself is in use. Needs the SQL Server stand-in.
+        [Fact]
+        public void TargetNameWithAnUnderscoreIsFreeBesideANameItWouldMatch()
+        {
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string stored = "M81CxT" + suffix;
+            try
+            {
+                DataAccessServicesTests.Sql("INSERT INTO Target(Name) VALUES (@1)", stored);
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    Assert.True(DAStatic.Instance.UserManager.Authentify(".", "admin", "admin").ReturnValue);
+                    Assert.True(DAStatic.Instance.TargetStatic.TargetNameAlreadyExist(stored) == ReturnCode.OK);
+                    Assert.True(DAStatic.Instance.TargetStatic.TargetNameAlreadyExist("M81C_T" + suffix) == ReturnCode.NOT_OK);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM Target WHERE Name = @1", stored);
+            }
+        }
+
+        // 025 TimelineStatic.CheckIfVarIDAlreadyUsed: a VarID that a playlist item of the unit holds is in use.
+        // Needs the SQL Server stand-in.
+        [Fact]
+        public void VarIdOfAPlaylistItemIsInUse()
+        {
+            string name = Name("M81C_VAR_");
+            int serial = 810000 + new Random().Next(9999);
+            try
+            {
+                DataAccessServicesTests.Sql("INSERT INTO IpdBasedPlaylistItem(Name, LsmSerialNum, VarID) VALUES (@1, @2, @1)", name, serial);
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ReturnCodeGeneric<bool?> used = DAStatic.Instance.TimelineStatic.CheckIfVarIDAlreadyUsed(name, (uint)serial);
+                    Assert.True(used.ReturnCode == ReturnCode.OK);
+                    Assert.True(used.ReturnValue);
+                });
+            }
+            finally
+            {
+                DataAccessServicesTests.Sql("DELETE FROM IpdBasedPlaylistItem WHERE Name = @1", name);
             }
         }
 

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml;
 using CIPRemoteConstants = RenlaNix.CIPRemoteConstants;
+using XMLReturnCode = RenlaNix.XMLReturnCode;
 using TORBETOR.IPDirector.Infrastructure.InfraLibrary;
 using Xunit;
 
@@ -64,6 +66,25 @@ namespace IPDirector.Tests
                 File.Delete(file);
                 LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); DELETE FROM PlaylistItem WHERE Name = @1; DELETE FROM Playlist WHERE Name = @1; SELECT 0", name);
             }
+        }
+
+        // 034 CEdlMarker: a marker's id and interest level written by ToXML are read back by TryParse.
+        [Fact]
+        public void EdlMarker_IdAndInterestCrossTheXml()
+        {
+            EdlManager.EdlManager.CEdlMarker marker = new EdlManager.EdlManager.CEdlMarker();
+            marker.Name = "goal";
+            marker.Id = 12;
+            marker.Insertion = 250;
+            marker.Interest = 3;
+
+            EdlManager.EdlManager.CEdlMarker copy;
+            List<XMLReturnCode> errors;
+            Assert.True(EdlManager.EdlManager.CEdlMarker.TryParse(EdlManager.EdlManager.CEdlMarker.ToXML(new XmlDocument(), marker), out copy, out errors));
+
+            Assert.Empty(errors);
+            Assert.Equal(12, copy.Id);
+            Assert.Equal(3, copy.Interest);
         }
     }
 }

@@ -84,6 +84,30 @@ namespace IPDirector.Tests
             }
         }
 
+        // 032 SerialDeviceConnection: a panel on COM12 opens COM12 (the serial stand-in's device of that port, here a
+        // file), which receives the framed init message {A5,01,01} the connection sends once it is open.
+        [Fact]
+        public void RemoteB_OnPortTwelve_OpensPortTwelve()
+        {
+            string device = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("TORBETOR_SERIAL_COM12", device);
+            RemoteB remote = new RemoteB("COM12", 38400, 8, System.IO.Ports.Parity.None, System.IO.Ports.StopBits.One);
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    using (FileStream written = new FileStream(device, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                        return written.Length >= 3 && written.ReadByte() == 0xA5;
+                }, 15000), "COM12 was not opened");
+            }
+            finally
+            {
+                remote.Dispose();
+                Environment.SetEnvironmentVariable("TORBETOR_SERIAL_COM12", null);
+                File.Delete(device);
+            }
+        }
+
         // 127: a Remote P panel of the port's configuration queues its buzzer command framed with
         // the panel number, the duration in hex digits and the checksum (byte sum in hex).
         [Fact]
