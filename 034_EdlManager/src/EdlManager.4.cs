@@ -175,11 +175,9 @@ namespace EdlManager
                         else
                             myClip.In = (uint)_plElem.Value.VideoOffsetTCIn.Value;
 
-                        // UInt32.MaxValue stands for an open or unknown duration. The subtraction
-                        // is unsigned, so an out-point below the in-point wraps to a large
-                        // positive value and passes the "> 0" test. Only an out-point equal to the
-                        // in-point falls through to MaxValue.
-                        if (_plElem.Value.VideoBorneOut.Value != System.UInt32.MaxValue && _plElem.Value.VideoBorneOut.Value - _plElem.Value.VideoBorneIn.Value > 0)
+                        // UInt32.MaxValue stands for an open or unknown duration. An out-point
+                        // at or below the in-point falls through to MaxValue.
+                        if (_plElem.Value.VideoBorneOut.Value != System.UInt32.MaxValue && _plElem.Value.VideoBorneOut.Value > _plElem.Value.VideoBorneIn.Value)
                             myClip.Duration = _plElem.Value.VideoBorneOut.Value - _plElem.Value.VideoBorneIn.Value;
                         else
                             myClip.Duration = System.UInt32.MaxValue;
@@ -378,10 +376,11 @@ namespace EdlManager
                                     // The counter starts at zero for every edit, so numbering
                                     // restarts in each imported playlist.
                                     uint iCpt = 0;
-                                    // Each TryParse call replaces _errors with a new list. Only
-                                    // the errors of the last edit parsed, and the NotSupported
-                                    // entries added after it, reach the caller.
-                                    CEdlEdit.TryParse((XmlElement)tmpChildNode, EdlTypeEnum.playlist, out tmpEdl,out _errors);
+                                    // The errors of each edit parsed are appended to _errors.
+                                    List<XMLReturnCode> tmpParseErrors;
+                                    CEdlEdit.TryParse((XmlElement)tmpChildNode, EdlTypeEnum.playlist, out tmpEdl,out tmpParseErrors);
+                                    if (tmpParseErrors != null)
+                                        _errors.AddRange(tmpParseErrors);
                                             // An edit that doesn't parse as a playlist is skipped
                                             // without an entry in the results.
                                             if (tmpEdl.Type == EdlTypeEnum.playlist)
@@ -391,7 +390,8 @@ namespace EdlManager
                                 }
                             }
                         }
-                        else
+                        // The XML declaration and comments are not reported.
+                        else if (tmpXmlNode is XmlElement)
                         {
                             _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.NotSupported, "", "", ""));
                         }
