@@ -145,9 +145,9 @@ namespace EdlManager
                             // Video in-point copies the audio in-point, keeping both tracks
                             // aligned on the entry's In.
                             playListCtrlPlaylistElem.Value.VideoBorneIn.ForceValue = playListCtrlPlaylistElem.Value.AudioBorneIn.Value;
-                            // Built without the video format, unlike the virtual branches; the
+                            // Built with the video format, as in the virtual branches; the
                             // same instance is then used for both audio and video durations.
-                            TimeCode tc = new TimeCode();
+                            TimeCode tc = new TimeCode(_videoFormat);
                             tc.SetIRQ(_edlElem.Duration);
                             playListCtrlPlaylistElem.Value.AudioTCDuration.ForceValue = tc;
                             playListCtrlPlaylistElem.Value.VideoTCDuration.ForceValue = tc;
