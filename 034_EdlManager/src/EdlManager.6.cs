@@ -227,6 +227,7 @@ namespace EdlManager
             {
                 // The exception is logged and not rethrown. The caller sees only a null result.
                 Log.CLog.Log.AddException(m_LogType, exc);
+                edlMedia = null;
             }
 
             return edlMedia;
