@@ -441,6 +441,7 @@ namespace EdlManager
                                 // loaded into the TimeCode through FromDB.
                                 _limitIn.FromDB((ulong)sdrReader.GetInt64(1));
                             }
+                            registered = true;
                         }
                     }
                 }
