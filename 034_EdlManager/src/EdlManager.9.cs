@@ -63,11 +63,22 @@ namespace EdlManager
                                                                 ));
                                 }
 
-                                // Casts without a range check, so a negative or over-65535 value
-                                // wraps, for example 65536 becomes 0 and -1 becomes 65535, which
-                                // ToXML then leaves out. A null result from the parse would throw
+                                // A negative or over-65535 value is recorded as an error and read
+                                // as "no iteration". A null result from the parse would throw
                                 // here and end up in the catch.
-                                _loop.Iteration = (UInt16)iTmpIteration.Value;
+                                if (iTmpIteration.Value < 0 || iTmpIteration.Value > UInt16.MaxValue)
+                                {
+                                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.ERROR,
+                                                                XMLReturnCode.Code.XML_CONVERSION_ERROR,
+                                                                strValue, XML_TORBETOR_LOOP_ITERATION,
+                                                                string.Empty
+                                                                ));
+                                    _loop.Iteration = UInt16.MaxValue;
+                                }
+                                else
+                                {
+                                    _loop.Iteration = (UInt16)iTmpIteration.Value;
+                                }
 
                             }// End if node not empty
                             else
@@ -225,9 +236,9 @@ namespace EdlManager
                             // Get first valid item
                             foreach ( CEdlItem _item in _loop.ItemList)
                             {
-                                // Transitions are skipped because they cannot open or close a
-                                // loop; the first non-transition item is the in candidate.
-                                if (_item.Type != ItemType.transitionEffect )
+                                // Transitions, markers and edit references are skipped; the first
+                                // other item is the in candidate.
+                                if (_item.Type != ItemType.transitionEffect && _item.Type != ItemType.marker && _item.Type != ItemType.editReference)
                                 {
                                     _itemIn = _item;
                                     break;
@@ -247,15 +258,17 @@ namespace EdlManager
                             }
 
                             #region Extract loopIn item
-                            // If every item is a transition, _itemIn is still null here and this
-                            // throws into the catch with LoopIn unset. Edit references and markers
-                            // match no branch, so they leave LoopIn empty.
-                            if (_itemIn.Type == ItemType.commentary)
+                            // If every item is a transition, marker or edit reference, _itemIn is
+                            // still null here and LoopIn stays empty.
+                            if (_itemIn == null)
+                            {
+                            }
+                            else if (_itemIn.Type == ItemType.commentary)
                             {
                                 CEdlCommentary elt = (CEdlCommentary)_itemIn;
                                 _loop.LoopIn = elt.Guid;
                             }
-                            else if (_itemIn.Type == ItemType.group)
+                            else if (_itemIn.Type == ItemType.group && ((CEdlGroup)_itemIn).ItemList != null && ((CEdlGroup)_itemIn).ItemList.Count > 0)
                             {
                                 // A group found at the edge is looked into one level only: its
                                 // first item gives LoopIn, and a nested loop or group there gives
@@ -305,7 +318,10 @@ namespace EdlManager
                             #endregion
 
                             #region Extract loopOut item
-                            if (_itemOut.Type == ItemType.commentary)
+                            if (_itemOut == null)
+                            {
+                            }
+                            else if (_itemOut.Type == ItemType.commentary)
                             {
                                 CEdlCommentary elt = (CEdlCommentary)_itemOut;
                                 _loop.LoopOut = elt.Guid;
@@ -315,7 +331,7 @@ namespace EdlManager
                                 CEdlElement elt = (CEdlElement)_itemOut;
                                 _loop.LoopOut = elt.EltInfo.Guid;
                             }
-                            else if (_itemOut.Type == ItemType.group)
+                            else if (_itemOut.Type == ItemType.group && ((CEdlGroup)_itemOut).ItemList != null && ((CEdlGroup)_itemOut).ItemList.Count > 0)
                             {
                                 List<EdlManager.CEdlItem> groupItemList = ((CEdlGroup)_itemOut).ItemList;
                                 // Mirror of the in case: the last item of the group is tried
