@@ -474,11 +474,13 @@ namespace EdlManager
                         UInt32 hiResTotalDurationMinimum = (new TimeCode(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 55, 0), (UInt32)0, false, videoFormat, StatusPollingClient.GetSDTITcIn().Type)).ToIRQ();
                         if (totalDuration >= hiResTotalDurationMinimum)
                         {
-                            FrmExportEditRecMsg frm = new FrmExportEditRecMsg();
-                            // Anything other than OK stops the export. continueMsgFlow then makes
-                            // CreatePlNode return null with no error message.
-                            if (frm.ShowDialog() != DialogResult.OK)
-                                continueMsgFlow = false;
+                            using (FrmExportEditRecMsg frm = new FrmExportEditRecMsg())
+                            {
+                                // Anything other than OK stops the export. continueMsgFlow then makes
+                                // CreatePlNode return null with no error message.
+                                if (frm.ShowDialog() != DialogResult.OK)
+                                    continueMsgFlow = false;
+                            }
                         }
                     }
                 }
@@ -559,6 +561,7 @@ namespace EdlManager
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                pEdlNode = null;
             }
             return pEdlNode; // On retourne le XML créé 
         }
