@@ -198,7 +198,7 @@ namespace EdlManager
 
                     // The parameters are positional: @1 is the online flag, @2 is the master flag,
                     // and @3 is the ID chosen above.
-                    if (remoteDB.Select(ref sqlDataReader, SQLStatement, new object[3] { (byte)1, (byte)RenlaNix.CIPRemoteConstants.ItemIsMasterFlag.FALSE, SQLParameter }) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                    if (remoteDB.Select(ref sqlDataReader, SQLStatement, new object[3] { (byte)1, (byte)RenlaNix.CIPRemoteConstants.AssetItemMaster.MASTER, SQLParameter }) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         AssetItemMediaItemStorage AssetItemMediaItemStorage = null;
 
@@ -249,8 +249,7 @@ namespace EdlManager
                     }
 
                     // Each record loads its details from the database after the reader is closed.
-                    // A failure here is logged and returns a partly loaded item that still gets
-                    // cached.
+                    // A failure here is logged and returns null, so nothing is cached.
                     for (int i = 0; i < MediaItemCacheItem.AssetItemMediaItemStorages.Count; i++)
                     {
                         MediaItemCacheItem.AssetItemMediaItemStorages[i].MediaItem.LoadFromDB(false);
@@ -269,6 +268,7 @@ namespace EdlManager
                 catch (Exception ex)
                 {
                     CLog.Log.AddException(m_LogType, ex);
+                    MediaItemCacheItem = null;
                 }
                 finally
                 {
@@ -291,7 +291,7 @@ namespace EdlManager
                         CLog.Log.AddException(m_LogType, ex);
                     }
                 }
-                return (MediaItemCacheItem);
+                return ((MediaItemCacheItem != null && MediaItemCacheItem.AssetItemMediaItemStorages.Count > 0) ? MediaItemCacheItem : null);
             }
 
             /// <summary>
@@ -449,8 +449,8 @@ namespace EdlManager
                     List.AddColumn("AssetItemID");
                     List.AddColumn("Name");
                     List.AddColumn("Nb Elems");
-                    // Reads the list without taking the lock, so it can race with concurrent
-                    // additions and removals.
+                    // Reads the list under the cache lock, so additions and removals wait.
+                    lock (this)
                     for (int i = 0; i < Count; i++)
                     {
                         string Name = "";
