@@ -116,8 +116,8 @@ namespace Evnetro
             //Always create IpConnection. It will permit to automatically
             //open a connection when WakeUp() event occurs for the first time.
             m_IpdConnection = new IpdConnection.IpdConnection(m_LogType);
-            // Sleep removes this handler and WakeUp adds it again. A WakeUp without an earlier
-            // Sleep leaves it subscribed twice, so each notification reloads the list twice.
+            // Sleep removes this handler and WakeUp adds it again after removing any existing
+            // subscription, so it is never subscribed twice.
             CAVSP.IpClientEvnetroNotify.Event_DataReceived += this.eCETimelineAdded;
 
             // Allow language to work
@@ -227,6 +227,7 @@ namespace Evnetro
       {
          try
          {
+            CAVSP.IpClientEvnetroNotify.Event_DataReceived -= this.eCETimelineAdded;
             // Close DB
             if (m_IpdConnection != null)
             {
@@ -363,6 +364,7 @@ namespace Evnetro
                m_IpdConnection = new IpdConnection.IpdConnection(m_LogType);
             }
             // This pairs with the removal in Sleep.
+            CAVSP.IpClientEvnetroNotify.Event_DataReceived -= this.eCETimelineAdded;
             CAVSP.IpClientEvnetroNotify.Event_DataReceived += this.eCETimelineAdded;
 
 
