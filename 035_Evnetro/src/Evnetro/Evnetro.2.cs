@@ -609,9 +609,9 @@ namespace Evnetro
 
             try
             {
-                strQuery = "UPDATE EvnetroMetaDataProd SET TypePrise = @1, IDPrise = @2, TypePJ = @3, IDPJ = @4 WHERE ID LIKE @2 AND VarID LIKE @3 AND StudioID = @4";
+                strQuery = "UPDATE EvnetroMetaDataProd SET TypePrise = @1, IDPrise = @2, TypePJ = @3, IDPJ = @4 WHERE ID LIKE @5 AND VarID LIKE @6 AND StudioID = @7";
                 if (m_IpdConnection.pIpRemoteDb.Update(out iQueryResults, strQuery
-                                        , tag.MetaDataProd, tag.UniqueID + "%", tag.MetaDataProd.UniqueID + "%", studioID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                                        , (int)tag.m_TypePrise, tag.m_IDPrise, (int)tag.m_TypePJ, tag.m_IDPJ, tag.UniqueID + "%", tag.MetaDataProd.UniqueID + "%", studioID) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
                     throw new ApplicationException(m_IpdConnection.pIpRemoteDb.QueryForDebug);
                 }
