@@ -133,10 +133,9 @@ namespace Evnetro
             }
             finally
             {
-                // The reader is closed without a null check, so if Select fails before it assigns
-                // the reader, this throws out of the finally block and replaces the method's
-                // return value.
-                dataReader.Close();
+                // The reader is closed only if Select assigned it.
+                if (dataReader != null)
+                    dataReader.Close();
                 dataReader = null;
             }
         }
