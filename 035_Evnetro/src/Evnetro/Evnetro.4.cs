@@ -543,7 +543,7 @@ namespace Evnetro
         private bool GenerateCSV(ref META_DATA_PROD _metadataprod, int _PK, AttachTypes _typePJ, string _asRunLogFile)
         {
             string FilePath = "";
-            TextWriter tWriter;
+            TextWriter tWriter = null;
             PlaylistItem pPlaylistItem;
             int i, StartOnAir = 0, Duration = 0;
             TimeCode BeginTC, scratchTC;
@@ -662,6 +662,8 @@ namespace Evnetro
             }
             catch (Exception e)
             {
+                if (tWriter != null)
+                    tWriter.Close();
                 CLog.Log.AddException(m_LogType, e);
                 return false;
             }
@@ -799,12 +801,12 @@ namespace Evnetro
                     mins = 0;
                     hours++;
                 }
-                // Rolling a day resets seconds to 1, not 0.
+                // Rolling a day resets seconds to 0.
                 if (hours == 24)
                 {
                     hours = 0;
                     mins = 0;
-                    secs = 1;
+                    secs = 0;
                     jours++;
                 }
 
@@ -939,6 +941,7 @@ namespace Evnetro
                                 tag.MetaDataProd.Commentaire = om.MetaDataProd.Commentaire;
                                 UpdateCommentaireInDB(tag, m_StudioID);
                             }
+                            om.Dispose();
                         }
                         else if (tag.m_TypePrise == AttachTypes.ClipList)
                         {
@@ -953,11 +956,13 @@ namespace Evnetro
                                 tag.MetaDataProd.Commentaire = om2.MetaDataProd.Commentaire;
                                 UpdateCommentaireInDB(tag, m_StudioID);
                             }
+                            om2.Dispose();
                         }
                         else if (tag.m_TypePrise == AttachTypes.CleanEditTL)
                         {
                             frmPropertiesTL om3 = new frmPropertiesTL(tag.m_IDPrise, m_IpdConnection);
                             om3.ShowDialog();
+                            om3.Dispose();
                         }
                         else
                             throw new ApplicationException("contextMenuStrip1_ItemClicked Error: m_TypePrise worths :" + Convert.ToString(tag.m_TypePrise));
@@ -968,6 +973,7 @@ namespace Evnetro
                         {
                             frmPropertiesTL om3 = new frmPropertiesTL(tag.m_IDPJ, m_IpdConnection);
                             om3.ShowDialog();
+                            om3.Dispose();
                         }
                         else
                         {
@@ -982,6 +988,7 @@ namespace Evnetro
                                 tag.MetaDataProd.Commentaire = om2.MetaDataProd.Commentaire;
                                 UpdateCommentaireInDB(tag, m_StudioID);
                             }
+                            om2.Dispose();
                         }
                     }
                 }
