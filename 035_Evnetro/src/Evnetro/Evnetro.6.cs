@@ -45,10 +45,10 @@ namespace Evnetro
                         continue;
                     }
 
-                    // The return value is ignored; when no "=" is found, elem and val keep the
-                    // values from the previous line, and that key is applied again with its old
-                    // value.
-                    SplitIntoElemAndValue(line, ref elem, ref val);
+                    // When no "=" is found, the key is cleared so the line is reported as a bad
+                    // line below.
+                    if (!SplitIntoElemAndValue(line, ref elem, ref val))
+                        elem = "";
 
                     switch (elem)
                     {
@@ -402,6 +402,8 @@ namespace Evnetro
                         }
                     }
                 }
+
+                dialog1.Dispose();
 
             }
             catch (Exception e)
