@@ -412,8 +412,9 @@ namespace Evnetro
 				{
 					CLog.Log.AddException(m_LogType, e2);
 				}
-				// This handler is also attached in WakeUp, and only Sleep detaches it. Each extra
-				// attach without a Sleep adds one more call per notification.
+				// This handler is also attached in WakeUp, and only Sleep detaches it. Any earlier
+				// attach is removed first, so the handler stays registered once.
+				CAVSP.IpClientEvnetroNotify.Event_DataReceived -= new EventHandler(eNewProdChanged);
 				CAVSP.IpClientEvnetroNotify.Event_DataReceived += new EventHandler(eNewProdChanged);
 
 				UpdateEnableStatusForButtons();
