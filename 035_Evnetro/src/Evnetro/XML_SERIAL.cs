@@ -84,13 +84,15 @@ namespace Evnetro
 
                 // Files are written as ISO-8859-1. DeSerialize reads them with the system default
                 // encoding.
-                XmlTextWriter xmlWriter = new XmlTextWriter(file, System.Text.Encoding.GetEncoding("ISO-8859-1"));
-                xmlWriter.Formatting = Formatting.Indented;
+                using (XmlTextWriter xmlWriter = new XmlTextWriter(file, System.Text.Encoding.GetEncoding("ISO-8859-1")))
+                {
+                    xmlWriter.Formatting = Formatting.Indented;
 
-                serializer.Serialize(xmlWriter, obj, ns);
+                    serializer.Serialize(xmlWriter, obj, ns);
 
-                xmlWriter.Flush();
-                xmlWriter.Close();
+                    xmlWriter.Flush();
+                    xmlWriter.Close();
+                }
             }
             catch (Exception e)
             {
@@ -112,9 +114,11 @@ namespace Evnetro
                 XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
                 ns.Add("", "");
 
-                TextReader reader = new StreamReader(file, System.Text.Encoding.Default);
-                obj = serializer.Deserialize(reader);
-                reader.Close();
+                using (TextReader reader = new StreamReader(file, System.Text.Encoding.Default))
+                {
+                    obj = serializer.Deserialize(reader);
+                    reader.Close();
+                }
             }
             catch (Exception e)
             {
