@@ -1014,8 +1014,8 @@ namespace ErrorManager
 
                         // Received errors go through the string-key path with an owner of null.
                         // Any popup therefore attaches to the main form or to a plain message box.
-                        // The date read above is not passed to the new message.
-                        ErrorManager.NewAddErrorMsg(null, new CErrorMsg(ErrorCode, false, Params));
+                        // The date read above is kept as the time of the new message.
+                        ErrorManager.NewAddErrorMsg(null, new CErrorMsg(JallaDex.JallaDex.RessourceManager.GetErrorTagFromCode(ErrorCode), new DateTime(1970, 1, 1).AddSeconds(date), false, Params));
 					}
 				}
 			}
