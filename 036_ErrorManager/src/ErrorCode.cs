@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 
 namespace ErrorManager
 {
@@ -29,11 +30,26 @@ namespace ErrorManager
 
         /// <summary>
         /// Registry of every constructed code, keyed by its number. Each constructor adds itself
-        /// here, so a code can be looked up by number only after the nested class that declares it
-        /// has run its static initializers. Static fields of a nested class are initialized when
-        /// that class is first used, not when ErrorCode is first used.
+        /// here once the nested class that declares it has run its static initializers. Static
+        /// fields of a nested class are initialized when that class is first used, not when
+        /// ErrorCode is first used, so a lookup by number first runs every nested class initializer.
         /// </summary>
         private static Dictionary<int, ErrorCode> s_ErrorCodes = new Dictionary<int, ErrorCode>();
+
+        private static bool s_AllCodesRegistered = false;
+
+        private static void EnsureAllCodesRegistered()
+        {
+            if (s_AllCodesRegistered)
+            {
+                return;
+            }
+            foreach (Type nested in typeof(ErrorCode).GetNestedTypes())
+            {
+                RuntimeHelpers.RunClassConstructor(nested.TypeHandle);
+            }
+            s_AllCodesRegistered = true;
+        }
 
         #endregion DATA
 
@@ -123,9 +139,10 @@ namespace ErrorManager
 			// and falls through to null.
 			try
 			{
-				// ContainsKey followed by the indexer does two lookups. An unregistered number,
-				// including a number whose declaring nested class has not been initialized yet,
+				// Every nested class is initialized first, so all declared codes are registered.
+				// ContainsKey followed by the indexer does two lookups. An unregistered number
 				// never reaches the indexer.
+				EnsureAllCodesRegistered();
 				if (s_ErrorCodes.ContainsKey(_ErrorID))
 				{
 					return s_ErrorCodes[_ErrorID];
