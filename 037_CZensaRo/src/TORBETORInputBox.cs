@@ -176,34 +176,38 @@ namespace TORVOLINMessageBox
 					catch (Exception)
 					{
 					}
-					TORBETORInputBox inputBox = new TORBETORInputBox();
-					return inputBox.ShowCore(_owner, _invite, _caption, ref _text, _buttons, _icon, _defaultButton, _options);
+					using (TORBETORInputBox inputBox = new TORBETORInputBox())
+					{
+						return inputBox.ShowCore(_owner, _invite, _caption, ref _text, _buttons, _icon, _defaultButton, _options);
+					}
 				}
 
 				if (System.Enum.IsDefined(typeof(InputBoxButtons), _buttons) == false) 
 				{
-					// The Windows Forms validation exception reports the bad value; the enum type
-					// passed in is DialogResult in all three checks.
-					throw new InvalidEnumArgumentException("buttons", (int) _buttons, typeof(DialogResult));
+					// The Windows Forms validation exception reports the bad value and the enum
+					// type it was checked against.
+					throw new InvalidEnumArgumentException("buttons", (int) _buttons, typeof(InputBoxButtons));
 				}
 
 				if (System.Enum.IsDefined(typeof(MessageBoxIcon), _icon) == false) 
 				{
-					throw new InvalidEnumArgumentException("icon", (int) _icon, typeof(DialogResult));
+					throw new InvalidEnumArgumentException("icon", (int) _icon, typeof(MessageBoxIcon));
 				}
 
 				if (System.Enum.IsDefined(typeof(MessageBoxDefaultButton), _defaultButton) == false) 
 				{
-					throw new InvalidEnumArgumentException("defaultButton", (int) _defaultButton, typeof(DialogResult));
+					throw new InvalidEnumArgumentException("defaultButton", (int) _defaultButton, typeof(MessageBoxDefaultButton));
 				}
 
 				pnlControls.SuspendLayout();
 
+				pnlButtons.Controls.Clear();
+
 				switch (_buttons)
 				{
 					case InputBoxButtons.OK:
-						// A new button is created on every call and added to pnlButtons without
-						// clearing it, so reusing the same instance adds more buttons.
+						// A new button is created on every call and added to pnlButtons, which is
+						// cleared first, so reusing the same instance does not add more buttons.
 						btnOk = new IpdButton();
 						btnOk.Text = JallaDex.JallaDex.RsxMgr.GetString("OK");
 						btnOk.DialogResult = DialogResult.OK;
@@ -270,6 +274,18 @@ namespace TORVOLINMessageBox
 				txtText.Text = _text;
 
 				pnlControls.ResumeLayout();
+				// The width follows the label's auto-sized width plus the icon panel, so long
+				// prompts widen the box. This runs before Location is chosen, so the centring below
+				// uses the final size.
+				Width = pnlControls.Location.X*2 + lblInvite.Location.X + lblInvite.Width + pnlIcon.Width + 5;
+				Size = new Size(Width, pnlControls.Location.Y +
+                                        pnlControls.Padding.Top +
+                                          pnlControls.Padding.Bottom +
+                                          lblInvite.Location.Y +
+                                          lblInvite.Height +
+                                          pnlSpacer1.Height +
+                                          txtText.Height +
+                                          pnlButtons.Height + 5);
 				// calculate window position for multiscreen:
 				//	number of monitors is even
 				if( (m_NBScreen % 2) == 0 )
@@ -318,18 +334,6 @@ namespace TORVOLINMessageBox
 				{
 					StartPosition = FormStartPosition.CenterParent;
 				}
-				// The width follows the label's auto-sized width plus the icon panel, so long
-				// prompts widen the box. This runs after Location is chosen, so the centring above
-				// used the previous size.
-				Width = pnlControls.Location.X*2 + lblInvite.Location.X + lblInvite.Width + pnlIcon.Width + 5;
-				Size = new Size(Width, pnlControls.Location.Y +
-                                        pnlControls.Padding.Top +
-                                          pnlControls.Padding.Bottom +
-                                          lblInvite.Location.Y +
-                                          lblInvite.Height +
-                                          pnlSpacer1.Height +
-                                          txtText.Height +
-                                          pnlButtons.Height + 5);
 
 				// The dialog is shown only when both coordinates are below 4000. Otherwise the
 				// call returns Cancel without showing anything and leaves _text unchanged.
