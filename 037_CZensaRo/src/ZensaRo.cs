@@ -454,17 +454,17 @@ namespace TORVOLINMessageBox
                     {
                         // Each invalid enum value throws. The outer catch logs it and returns
                         // Cancel, so callers never see the exception.
-                        throw new System.ComponentModel.InvalidEnumArgumentException(nameof(buttons), (int)buttons, typeof(System.Windows.Forms.DialogResult));
+                        throw new System.ComponentModel.InvalidEnumArgumentException(nameof(buttons), (int)buttons, typeof(System.Windows.Forms.MessageBoxButtons));
                     }
 
                     if (!Enum.IsDefined(typeof(System.Windows.Forms.MessageBoxIcon), icon))
                     {
-                        throw new System.ComponentModel.InvalidEnumArgumentException(nameof(icon), (int)icon, typeof(System.Windows.Forms.DialogResult));
+                        throw new System.ComponentModel.InvalidEnumArgumentException(nameof(icon), (int)icon, typeof(System.Windows.Forms.MessageBoxIcon));
                     }
 
                     if (!Enum.IsDefined(typeof(System.Windows.Forms.MessageBoxDefaultButton), defaultButton))
                     {
-                        throw new System.ComponentModel.InvalidEnumArgumentException(nameof(defaultButton), (int)defaultButton, typeof(System.Windows.Forms.DialogResult));
+                        throw new System.ComponentModel.InvalidEnumArgumentException(nameof(defaultButton), (int)defaultButton, typeof(System.Windows.Forms.MessageBoxDefaultButton));
                     }
                     //////////////////////////////////////////////////////////////////////////
 
