@@ -21,7 +21,7 @@ namespace RessourceManager
 
         /// <summary>
         /// Loads at once when the connection test already reports OK. Otherwise it subscribes, so
-        /// loading happens on the first status change.
+        /// loading happens on the first status change to OK.
         /// </summary>
         public void Initialize()
         {
@@ -51,9 +51,9 @@ namespace RessourceManager
         {
             try
             {
-                // Runs on any status change, not only a change to OK. If the database is still
-                // unreachable, the failure is logged inside LoadRessourceFromDB and the handler is
-                // removed anyway.
+                // Runs on any status change, but loads only once the status is OK. Until then the
+                // handler stays subscribed and waits for a later change.
+                if (CIpRemoteDb.CIpRemoteDb.TestConnectionStatus != CIpRemoteDb.CIpRemoteDb.EnumStatus.OK) return;
                 LoadRessourceFromDB();
                 // A new delegate built from the same target and method removes the one added in
                 // Initialize, because delegate removal compares target and method.
