@@ -355,6 +355,8 @@ namespace RoutingRemote
 
       listApp = new List<byte>();
 
+      lock (((ICollection)this._applications).SyncRoot)
+      {
       if(!_applications.ContainsKey(hostId))
       {
         if(Config.LogDebugInfo) CLog.Log.AddLog(m_LogType, _logPrefix + " : GetApplications: no application for host " + hostId.ToString());
@@ -366,6 +368,7 @@ namespace RoutingRemote
         {
           listApp.Add(appli);
         }
+      }
       }
       }
       catch (Exception ex)
@@ -422,6 +425,9 @@ namespace RoutingRemote
       IpdApp app = new IpdApp();
       app.SetApplications(remoteApplications);
       IpdApp localApp;
+      List<byte> diffList;
+      lock (((ICollection)this._applications).SyncRoot)
+      {
       if(!_applications.ContainsKey(remoteHostId))
       {
         localApp = new IpdApp();
@@ -430,7 +436,8 @@ namespace RoutingRemote
       {
         localApp = _applications[remoteHostId];
       }
-      List<byte> diffList = app.ApplicationsDiff( localApp );
+      diffList = app.ApplicationsDiff( localApp );
+      }
       ret = new byte[diffList.Count];
       diffList.CopyTo(ret);
       }
@@ -480,6 +487,8 @@ namespace RoutingRemote
       try
       {
         IpdApp app;
+        lock (((ICollection)this._applications).SyncRoot)
+        {
         if(!_applications.ContainsKey(hostId))
         {
           if(Config.LogDebugInfo) CLog.Log.AddLog(m_LogType, _logPrefix + " : SetApplication: add host " + hostId.ToString() );
@@ -504,6 +513,7 @@ namespace RoutingRemote
         {
           app.UnsetApplication(application);
         }
+        }
 
         if (OnApplicationsListChanged != null)
           OnApplicationsListChanged.Invoke(null, null);
@@ -525,6 +535,8 @@ namespace RoutingRemote
       try
       {
         IpdApp app;
+        lock (((ICollection)this._applications).SyncRoot)
+        {
         if(!_applications.ContainsKey(hostId))
         {
           CLog.Log.AddLog(m_LogType, _logPrefix + " : SetApplications: add host " + hostId.ToString() );
@@ -541,6 +553,7 @@ namespace RoutingRemote
         // set.
         app.ResetApplications();
         app.SetApplications(applications);
+        }
 
         if (OnApplicationsListChanged != null)
           OnApplicationsListChanged.Invoke(null, null);
