@@ -279,6 +279,8 @@ namespace RoutingRemote
 			{
 				if (hostId > 0x0000)
 				{
+					lock (((ICollection)_fromHostId).SyncRoot) // synchronize
+					{
 					if (_fromHostId.ContainsKey(hostId))
 					{
 						if (Config.LogDebugInfo) CLog.Log.AddLog(m_LogType, _logPrefix + " : " + String.Format("SetHostId: key {0} already exist for {1} {2}", hostId, _fromHostId[hostId], key));
@@ -287,6 +289,7 @@ namespace RoutingRemote
 						_fromHostId[hostId] = key; // replace duplicated key
 					}
 					else _fromHostId.Add(hostId, key);
+					}
 				}
 				else CLog.Log.AddError(m_LogType, _logPrefix + " : SetHostId: invalid host ID ");
 			}
@@ -436,8 +439,8 @@ namespace RoutingRemote
 					else _pcHosts.Add(host.Key, host);
 				}
 				if (host.HostId > 0x0000) SetHostId(host.HostId, host.Key);
-				// A PC with LocalHost status is counted here, but RemovePcHost only decrements for
-				// HostUp, so removing the local host leaves the count one higher.
+				// A PC with LocalHost status is counted here, and RemovePcHost decrements for the
+				// same statuses.
 				if (host.Status == HostStatus.HostUp || host.Status == HostStatus.LocalHost) PcHost.CountUp++;
 				CLog.Log.AddLog(m_LogType, _logPrefix + " : AddPcHost host " + host.ToString() + " added");
 				return true;
@@ -521,6 +524,8 @@ namespace RoutingRemote
 						enu.Dispose();
 						// With no surviving entry, the id mapping is dropped, so GetXt(id) returns
 						// null afterwards.
+						lock (((ICollection)_fromHostId).SyncRoot) // synchronize
+						{
 						if (first != null)
 						{
 							if (_fromHostId.ContainsKey(enu2.Current.Key)) _fromHostId[enu2.Current.Key] = first.Key;
@@ -530,10 +535,11 @@ namespace RoutingRemote
 						{
 							if (_fromHostId.ContainsKey(enu2.Current.Key)) _fromHostId.Remove(enu2.Current.Key);
 						}
+						}
 						// Remove unnecessary machines
 						for (int i = 0; i < forRemove.Count; i++)
 						{
-							_xtHosts.Remove(forRemove[i].Key);
+							if (_xtHosts.Remove(forRemove[i].Key) && forRemove[i].Status == HostStatus.HostUp) XtHost.CountUp--;
 						}
 
 					}
@@ -606,7 +612,7 @@ namespace RoutingRemote
 				{
 					if (_pcHosts.ContainsKey(host.Key))
 					{
-						if (host.Status == HostStatus.HostUp) PcHost.CountUp--;
+						if (host.Status == HostStatus.HostUp || host.Status == HostStatus.LocalHost) PcHost.CountUp--;
 						_pcHosts.Remove(host.Key);
 						CLog.Log.AddLog(m_LogType, _logPrefix + " : RemovePcHost host removed " + host);
 						FirePcListChanged();
