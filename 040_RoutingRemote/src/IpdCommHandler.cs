@@ -448,7 +448,7 @@ namespace RoutingRemote
 						}
 						default:
 						{
-							CLog.Log.AddError(m_LogType, _logPrefix+" : HandleCommand: Unknown command "+((SocketStaticType)data[3]).ToString());
+							CLog.Log.AddError(m_LogType, _logPrefix+" : HandleCommand: Unknown command "+((IpdComm.IpdCommand)data[3]).ToString());
 							break;
 						}
 					}
