@@ -158,7 +158,7 @@ namespace RoutingRemote
 
 					list.AddRow(backgroundColor,
 							port,
-							port,
+							t.CommPort,
 							t.HostId.ToString(),
 							m_routing.GetWatchDogAnswerText(t),
 							msg);
