@@ -434,8 +434,8 @@ namespace RoutingRemote
 				{
 					_udpServer.OnConnectionAccepted -= new System.EventHandler(UdpServerOnConnectionAccepted);
 					_udpServer.OnConnectionFailed -= new System.EventHandler(UdpServerOnConnectionFailed);
-					_udpServer.OnServerStarted -= new System.EventHandler(UdpServerOnServerClosed);
-					_udpServer.OnServerClosed -= new System.EventHandler(UdpServerOnServerStarted);
+					_udpServer.OnServerStarted -= new System.EventHandler(UdpServerOnServerStarted);
+					_udpServer.OnServerClosed -= new System.EventHandler(UdpServerOnServerClosed);
 					_udpServer.OnBroadcastData -= new System.EventHandler(_udpServer_OnBroadcastData);
 
 					_udpServer.Close();
@@ -1076,7 +1076,7 @@ namespace RoutingRemote
 								{
 									Array.Copy(buffer, currOffset, charbuf, 0, len);
 
-									linesList.Add(new String(charbuf));
+									linesList.Add(new String(charbuf, 0, len));
 
 									currOffset += len;
 									len = buffer.Length - currOffset < 80 ? buffer.Length - currOffset : 80;
