@@ -309,8 +309,8 @@ Queue(SerialQueueMaxLength);
                         _maxFifoInLength = _serialEventQueue.Count;
                     }
                 }
-                // Set outside the lock; the worker checks Count before Reset, so a frame enqueued
-                // just before Reset can still wait until the next frame wakes the thread.
+                // Set outside the lock; the worker checks Count and resets under the same lock, so
+                // a frame enqueued here is never left waiting for the next frame.
                 _serialEventEvent.Set();
             }
             catch (Exception ex)
@@ -521,16 +521,22 @@ Queue(SerialQueueMaxLength);
                             #endregion
                             default:
                                 _msgInStatus = 'K';
-                                // Cast to IpdCommand and formatted with "X2" so the unknown
-                                // command is logged as a hex value.
-                                CLog.Log.AddError(m_LogType, _logPrefix + " : HandleSerialEventProc not handled 0x"+((IpdCommand)serialData.DataType).ToString("X2"));
+                                // Converted to its numeric value and formatted with "X2" so the
+                                // unknown command is logged as a hex value.
+                                CLog.Log.AddError(m_LogType, _logPrefix + " : HandleSerialEventProc not handled 0x"+Convert.ToInt64((IpdCommand)serialData.DataType).ToString("X2"));
                                 break;
                         }
                     }
                     _msgInStatus = 'L';
-                    // Reset only after the queue looks empty; a frame that arrived in between is
-                    // caught by the next Set or the next loop.
-                    _serialEventEvent.Reset();
+                    // Reset only while the queue is empty under the lock; a frame enqueued later
+                    // is followed by its own Set.
+                    lock (_serialEventQueue.SyncRoot)
+                    {
+                        if (_serialEventQueue.Count == 0)
+                        {
+                            _serialEventEvent.Reset();
+                        }
+                    }
                     _msgInStatus = 'M';
                 }
                 catch (Exception ex)
@@ -611,6 +617,7 @@ Queue(SerialQueueMaxLength);
                 if(result == 0)
                 {
                     // Background thread with a 10 KB stack, so it does not keep the process alive.
+                    _serialEventStop = false;
                     Thread newThread = new Thread(new ThreadStart(HandleSerialEventProc), 10 * 1024);
                     newThread.Name = "Serial Event " + _port;
                     newThread.Priority = ThreadPriority.Normal;
@@ -711,7 +718,7 @@ Queue(SerialQueueMaxLength);
         }
 
         /// <summary>
-        /// Returns 10 if an exception is thrown. The 3 set for a closed port is overwritten by the
+        /// Returns 10 if an exception is thrown and 3 if the port is closed; otherwise the
         /// result of _transport.Send.
         /// </summary>
         public ushort Send(byte [] data)
@@ -723,7 +730,10 @@ Queue(SerialQueueMaxLength);
                 {
                     result = 3;
                 }
-                result = _transport.Send(data);
+                else
+                {
+                    result = _transport.Send(data);
+                }
             }
             catch(Exception ex)
             {
@@ -745,6 +755,7 @@ Queue(SerialQueueMaxLength);
                 if (_transport.IsOpen == false)
                 {
                     result = 3;
+                    return result;
                 }
                 byte[] data;
                 if (isAnswer)
