@@ -588,6 +588,7 @@ namespace RoutingRemote
                 // The tick thread is started before WakeUp, so the transport is already being
                 // serviced while the wake-up exchange runs. Being a background thread, it does not
                 // keep the process alive.
+                _itTaskEvent = new ManualResetEvent(false);
                 Thread itTaskThread = new Thread(new ThreadStart(ItTaskProc), 10240);
                 itTaskThread.Name = "ItTask port " + _port;
                 itTaskThread.Priority = ThreadPriority.Highest;
@@ -620,6 +621,7 @@ namespace RoutingRemote
 
         public void ItTaskProc()
         {
+            ManualResetEvent stopEvent = _itTaskEvent;
             try
             {
                 try
@@ -642,7 +644,7 @@ namespace RoutingRemote
                         {
                             // Waits up to 25 ms for a stop request, so the transport tick runs
                             // about 40 times a second until Close sets the event.
-                            if (_itTaskEvent.WaitOne(25, false))
+                            if (stopEvent.WaitOne(25, false))
                             {
                                 Log.CLog.Log.AddLog(m_LogType, _logPrefix + " : ItTaskProc end asked");
                                 break;
@@ -716,9 +718,9 @@ namespace RoutingRemote
             {
                 try
                 {
-                    // The event is reset when the thread ends so a later Open can start a new tick
-                    // thread that does not stop at once.
-                    _itTaskEvent.Reset();
+                    // The thread's own stop event is reset when the thread ends; each Open gives
+                    // its new tick thread a fresh event.
+                    stopEvent.Reset();
                 }
                 catch (Exception ex)
                 {
