@@ -38,9 +38,11 @@ namespace RoutingRemote
             {
                 try
                 {
-                    // Takes only the last character as a digit, so "COM3" gives 3 and "COM13" also
-                    // gives 3; a name that does not end in a digit gives 0.
-                    return byte.Parse(_commPort.Substring(_commPort.Length-1, 1));           
+                    // Takes all trailing digits, so "COM3" gives 3 and "COM13" gives 13;
+                    // a name that does not end in a digit gives 0.
+                    int start = _commPort.Length;
+                    while (start > 0 && _commPort[start - 1] >= '0' && _commPort[start - 1] <= '9') start--;
+                    return byte.Parse(_commPort.Substring(start));           
                 }
                 catch (Exception ex)
                 {
