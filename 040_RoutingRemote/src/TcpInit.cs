@@ -92,6 +92,11 @@ namespace RoutingRemote
                     {
                         CLog.Log.AddLog(m_LogType, _logPrefix + " : StartRoutingConnection: skip local host, " + remoteIp);
                     }
+                    if (_data is TcpChannelSocketOpenData)
+                    {
+                        ((TcpChannelSocketOpenData)_data).Socket.Shutdown(SocketShutdown.Both);
+                        ((TcpChannelSocketOpenData)_data).Socket.Close();
+                    }
                     return;
                 }
 
@@ -105,6 +110,11 @@ namespace RoutingRemote
                     {
                         CLog.Log.AddLog(m_LogType, _logPrefix + " : " +
                                 string.Format("StartRoutingConnection: Tcp host {0} already started, abort this connection.", tcpChannel.ToString()));
+                    }
+                    if (_data is TcpChannelSocketOpenData)
+                    {
+                        ((TcpChannelSocketOpenData)_data).Socket.Shutdown(SocketShutdown.Both);
+                        ((TcpChannelSocketOpenData)_data).Socket.Close();
                     }
                     return;
                 }
@@ -139,6 +149,12 @@ namespace RoutingRemote
                     if (HostRouter.Current.AddPcHost(remote) == false)
                     {
                         CLog.Log.AddError(m_LogType, _logPrefix + " : StartRoutingConnection AddPcHost failed");
+                        TransportManager.Current.RemoveTransport(tcpChannel);
+                        if (_data is TcpChannelSocketOpenData)
+                        {
+                            ((TcpChannelSocketOpenData)_data).Socket.Shutdown(SocketShutdown.Both);
+                            ((TcpChannelSocketOpenData)_data).Socket.Close();
+                        }
                         return;
                     }
                     HostRouter.Current.FirePcListChanged();
@@ -162,6 +178,12 @@ namespace RoutingRemote
                     remote.Status = HostStatus.HostDown;
                     HostRouter.Current.FirePcListChanged(remote);
                     TransportManager.Current.RemoveTransport(tcpChannel);    
+                    tcpChannel.Close(false, false);
+                    if (_data is TcpChannelSocketOpenData)
+                    {
+                        ((TcpChannelSocketOpenData)_data).Socket.Shutdown(SocketShutdown.Both);
+                        ((TcpChannelSocketOpenData)_data).Socket.Close();
+                    }
                     return;
                 }
 
