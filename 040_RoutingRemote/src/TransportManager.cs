@@ -167,6 +167,8 @@ namespace RoutingRemote
 				{
 					CLog.Log.AddError(m_LogType, _logPrefix + " : TcpChannelOnLinkUp: HostId conflict, closing " + tcpChannel.ToString());
 					GuiController.Current.DisplayGuiError(String.Format("HostId {0} conflict from IP adress {1}", tcpChannel.HostId.ToString(), tcpChannel.IPAddress.ToString()));
+					RemoveTransport(tcpChannel);
+					tcpChannel.Close();
 					return;
 				}
 
@@ -736,11 +738,14 @@ namespace RoutingRemote
 			ITransport transport = null;
 			try 
 			{
-				// Read without the lock; a missing key returns null and logs an error, so callers
+				// Read under the lock; a missing key returns null and logs an error, so callers
 				// must check for null.
-				if(_transports.ContainsKey(key))
-					transport = _transports[key];
-				else
+				lock(((ICollection)_transports).SyncRoot) 
+				{
+					if(_transports.ContainsKey(key))
+						transport = _transports[key];
+				}
+				if(transport == null)
 					CLog.Log.AddError(m_LogType, _logPrefix + " : GetTransport: no transport found for transport #" + key);
 			}
 			catch (Exception ex) 
