@@ -36,7 +36,7 @@ namespace RoutingRemote
 		
 		public override int GetHashCode()
 		{
-			return _endPoint.GetHashCode();
+			return _endPoint.Address.GetHashCode();
 		}
 		
 		public override bool Equals(object obj)
@@ -44,8 +44,8 @@ namespace RoutingRemote
 			if (!(obj is UdpInfoEventArgs)) return false;
 			
 			UdpInfoEventArgs data = (UdpInfoEventArgs)obj;
-			// Equality compares only the address, ignoring port and host id, while GetHashCode
-			// hashes the whole end point; equal objects with different ports can hash differently.
+			// Equality compares only the address, ignoring port and host id, and GetHashCode
+			// hashes only the address, so equal objects with different ports hash the same.
 			return data.EndPoint.Address.Equals(_endPoint.Address);
 		}
 		#endregion methods
@@ -140,7 +140,7 @@ namespace RoutingRemote
             {
                 _client = new System.Net.Sockets.UdpClient();
                 // Address reuse lets several processes on this machine share the multicast port.
-                _client.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.ReuseAddress, 64);
+                _client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 // A TTL of 64 lets announcements cross routers instead of staying on the local
                 // subnet.
                 _client.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 64);
@@ -234,6 +234,11 @@ namespace RoutingRemote
 			
 			try
 			{
+				if (data.Length > 9999)
+				{
+					CLog.Log.AddLog(m_LogType, _logPrefix+" : SendBroadcastData: payload too large: " + data.Length.ToString());
+					return 0;
+				}
 				string   msg    = string.Format(BroadcastData2, Config.WorkGroup);
 				// Size is header, 4-digit length, payload and trailer; for example 5 payload bytes
 				// and workgroup "A" give 28 + 4 + 5 + 16 = 53 bytes.
@@ -245,8 +250,8 @@ namespace RoutingRemote
 				Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(BroadcastData1), 0, rawData, 0, BroadcastData1.Length);
 				index += BroadcastData1.Length;
 
-				// The length is always four digits, e.g. 5 gives "0005"; a payload over 9999 bytes
-				// gives more digits, and the copy then overruns into the payload slot.
+				// The length is always four digits, e.g. 5 gives "0005"; payloads over 9999 bytes
+				// are not sent.
 				string length = data.Length.ToString("0000");
 				Buffer.BlockCopy(System.Text.Encoding.ASCII.GetBytes(length), 0, rawData, index, length.Length);
 				index += 4;
