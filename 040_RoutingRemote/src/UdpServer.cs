@@ -81,11 +81,13 @@ namespace RoutingRemote
                 IPEndPoint	 ipLocalEndPoint = new IPEndPoint(IPAddress.Any, Config.StartUdpPort);
                 EndPoint     rep = (EndPoint)ipLocalEndPoint;
 
+                socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+
                 // bind with address and port
                 socket.Bind(ipLocalEndPoint);
 
                 socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(Config.MulticastAddress));
-                socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.ReuseAddress, 64);
+
                 socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 64);
 
                 CLog.Log.AddLog(m_LogType, _logPrefix + " : RunServer: listening on port #" + Config.StartUdpPort.ToString());
