@@ -107,6 +107,9 @@ namespace RoutingRemote
                 {
                     CLog.Log.AddError(m_LogType, _logPrefix + " : InitTransport: AddTransport failed for USB channel " + _usbPort.Port);
                     GuiController.Current.DisplayGuiError("AddTransport failed for USB channel" + _usbPort.Port);
+                    serialChannel.OnLinkUp -= new EventHandler(TransportManager.Current.serialChannel_OnLinkUp);
+                    serialChannel.OnLinkDown -= new EventHandler(TransportManager.Current.serialChannel_OnLinkDown);
+                    serialChannel.Close();
                     return;
                 }
                 // The unit id is the last character of the port name parsed as a digit, so a port
