@@ -84,8 +84,8 @@ namespace RoutingRemote
         {
             try
             {
-                Ping pingSender = new Ping ();
-                
+                using (Ping pingSender = new Ping ())
+                {
                 byte[] buffer = Encoding.ASCII.GetBytes("Ping IpdRouting");
 
                 if (Config.LogDebugInfo)
@@ -97,6 +97,7 @@ namespace RoutingRemote
                     CLog.Log.AddLog(m_LogType, _logPrefix+" : " + string.Format("Ping: {0} ping result {1}", ip.ToString(), reply.Status.ToString()));
 
                 return reply.Status;
+                }
             }
             catch(Exception e)
             {
