@@ -127,6 +127,7 @@ namespace RoutingRemote
                 // Clears a signal left by an earlier Stop. Without this, the new thread's first
                 // WaitOne would return true and the thread would exit at once.
                 _watchDogProcEvent.Reset();
+                _stop = false;
                 // Runs with a 10240-byte maximum stack. As a background thread it does not keep
                 // the process alive.
                 Thread watchDogProc = new Thread(new ThreadStart(WatchDogProc), 10240);
