@@ -188,7 +188,7 @@ namespace RemotingManager
 
                             //sink provider server
                             BinaryServerFormatterSinkProvider srvSourceSinkProvider = new BinaryServerFormatterSinkProvider();
-                            srvSourceSinkProvider.TypeFilterLevel = TypeFilterLevel.Full;
+                            srvSourceSinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
                             
                             this.m_Channel = new TcpChannel(channelConfig, null, srvSourceSinkProvider);
                         }
