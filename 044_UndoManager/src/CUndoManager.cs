@@ -193,7 +193,10 @@ namespace UndoManager
                         if (tempComm == _command)
                         {
                             // Every occurrence of the same instance is removed. The position is
-                            // not adjusted and can end up past the shrunken list.
+                            // lowered for each removed entry that lies below it.
+                            int _index = m_commandlist.IndexOf(tempComm);
+                            if (_index >= 0 && _index < m_currentPosition)
+                                m_currentPosition--;
                             m_commandlist.Remove(tempComm);
                         }
                     }
