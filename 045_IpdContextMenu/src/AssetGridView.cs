@@ -1921,10 +1921,8 @@ namespace IpdContextMenu
                                 try
                                 {
                                     List<int> assetIDs = new List<int>();
-                                    // This replaces the connection made above without destroying
-                                    // it. Only the last one assigned is destroyed in the finally
-                                    // block.
-                                    ipRemoteDB = new CIpRemoteDb.CIpRemoteDb("ICanUnLink", CLogClassID);
+                                    // This uses the connection made above, which the finally
+                                    // block destroys.
                                     string sql = "select AssetId from AssetItem where AssetItem.Id in (";
 
                                     foreach (int item in _IDs)
@@ -2019,7 +2017,7 @@ namespace IpdContextMenu
             object oBuff = null;
             StringBuilder sql = null;
             CIpRemoteDb.CIpRemoteDb ipRemoteDB = null;
-            bool retVal = true;
+            bool retVal = false;
             try
             {
                 // cas des clips/projets en cache
@@ -2071,8 +2069,7 @@ namespace IpdContextMenu
                                 if (ipRemoteDB.ExecScalar(ref oBuff, sql.ToString(), true) == TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode.OK)
                                 {
                                     // Every selected ID must pass the filter. Otherwise retVal
-                                    // keeps its initial true, because a mismatched count never
-                                    // sets it to false.
+                                    // keeps its initial false.
                                     if (_ListID.Count == Convert.ToInt32(oBuff.ToString()))
                                     {
                                         retVal = true;
@@ -2557,8 +2554,9 @@ namespace IpdContextMenu
                 // Resource texts are loaded before this check, even if nothing is deleted.
                 if ((_ListID != null) && (_ListID.Count > 0) && (_IdGroup > 0))
                 {
-                    // This dialog is not disposed after use.
-                    DeleteClip frmDelete = new DeleteClip(_ListID.Count);
+                    // This dialog is disposed after use.
+                    using (DeleteClip frmDelete = new DeleteClip(_ListID.Count))
+                    {
                     ScreenManager.ScreenManager.SetFormLocation(frmDelete, this);
                     if (frmDelete.ShowDialog() == DialogResult.Yes)
                     {
@@ -2597,6 +2595,7 @@ namespace IpdContextMenu
                                 }
                                 break;
                         }
+                    }
                     }
                 }
             }
