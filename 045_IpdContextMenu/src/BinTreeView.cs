@@ -747,6 +747,21 @@ namespace IpdContextMenu
             {
                 CLog.Log.AddException(this, exp);
             }
+            finally
+            {
+                try
+                {
+                    if (myFrmData != null)
+                    {
+                        myFrmData.Dispose();
+                        myFrmData = null;
+                    }
+                }
+                catch (Exception exp)
+                {
+                    CLog.Log.AddException(this, exp);
+                }
+            }
         }
 
         // Delete Bin
@@ -1098,10 +1113,10 @@ namespace IpdContextMenu
                             this.CreateNewBin(m_ListID[0], BinType.Clip);
                         }
                         break;
-                    // Delete is gated here by the rename rights, not by ICanDeleteBin, which only
-                    // drives the Enabled state in RefreshMenu.
+                    // Delete is gated here by ICanDeleteBin, the same check that drives the
+                    // Enabled state in RefreshMenu.
                     case MenuItem.Delete:
-                        if (m_ListID != null && m_ListID.Count == 1 && this.ICanRenameBin(m_ListID[0]))
+                        if (m_ListID != null && m_ListID.Count == 1 && this.ICanDeleteBin(m_ListID[0]))
                         {
                             this.Delete(m_ListID[0]);
                         }
