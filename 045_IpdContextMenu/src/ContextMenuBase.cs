@@ -266,9 +266,9 @@ namespace IpdContextMenu
                             _List = GetListAsset(_ListID);
                             break;
                     }
-                    // Only an element type that has no case above leaves this null, and then the
-                    // clipboard is left untouched.
-                    if (_List != null)
+                    // An element type that has no case above leaves this null, and a failed or
+                    // empty asset lookup leaves it empty. Either way the clipboard is left untouched.
+                    if (_List != null && _List.Count > 0)
                     {
                         foreach (int _ID in _List)
                         {
