@@ -72,7 +72,7 @@ namespace IpdContextMenu
 				{
 					// Gets all network XT, thrown the IPRemoteDb
 					Dictionary<int, string> NetworkXt = GetAllNetworkXTWithIP();
-					foreach(KeyValuePair< int, string> de in NetworkXt)
+					foreach(KeyValuePair< int, string> de in NetworkXt ?? new Dictionary<int, string>())
 					{
 						ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(de.Value);
 						toolStripMenuItem.Click  += new EventHandler(toolStripMenuItem_Click);
