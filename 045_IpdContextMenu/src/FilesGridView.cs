@@ -161,8 +161,8 @@ namespace IpdContextMenu
 			{
 				base.RefreshMenu();
 
-				// When the user may not delete, the separator is hidden. The delete item keeps
-				// whatever enabled state it already had.
+				// When the user may not delete, the separator is hidden. The delete item is
+				// disabled as well.
 				if (UserManager.CUserManager.UserManager.CanIDeleteFile())
 				{
 					deleteToolStripMenuItem.Enabled = UserManager.CUserManager.UserManager.CanIDeleteFile();
@@ -170,6 +170,7 @@ namespace IpdContextMenu
 				}
 				else
 				{
+					deleteToolStripMenuItem.Enabled = false;
 					separatorToolStripMenuItem2.Visible = false;
 				}
 				generateXmlMetadataMenuItem.Visible = true;
