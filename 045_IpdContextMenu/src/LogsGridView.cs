@@ -151,7 +151,7 @@ namespace IpdContextMenu
                         }
                         // View also needs the player linked to PGM and ready. View-and-edit is
                         // offered only under the same player conditions, plus edit rights.
-                        if ((this.CanIViewLog(this.m_ListID[0]) && this.m_PlayerControler.IsLinkedToPGM) && this.m_PlayerControler.IsPlayerReady)
+                        if (((this.CanIViewLog(this.m_ListID[0]) && (this.m_PlayerControler != null)) && this.m_PlayerControler.IsLinkedToPGM) && this.m_PlayerControler.IsPlayerReady)
                         {
                             this.viewToolStripMenuItem.Enabled = true;
                             if (this.CanIEditLog(this.m_ListID[0]))
@@ -581,9 +581,11 @@ namespace IpdContextMenu
         {
             try
             {
-                // The reference is only cleared, and the two player event handlers stay attached.
+                // The two player event handlers are detached before the reference is cleared.
                 if (this.m_PlayerControler != null)
                 {
+                    this.m_PlayerControler.LinkedChannelChanged -= new CPlayerControler.LinkedChannelChangedHandler(this.m_PlayerControler_LinkedChannelChanged);
+                    this.m_PlayerControler.PlayerReadyStateChanged -= new CPlayerControler.PlayerReadyStateChangedHandler(this.m_PlayerControler_PlayerReadyStateChanged);
                     this.m_PlayerControler = null;
                 }
                 base.Dispose();
@@ -653,10 +655,10 @@ namespace IpdContextMenu
                                 {
                                     // Only the item that the asset loop in RefreshMenu adds to the
                                     // Grab submenu gets a name containing "AssetItem", so a click
-                                    // on one of them grabs for the whole selection through
-                                    // LoggingManager.GrabThumbnail. The per-media branch is the
-                                    // way for any other child item.
-                                    if (((ToolStripMenuItem)sender).Name.Contains("AssetItem"))
+                                    // on one of them takes the per-media branch. Any other child
+                                    // item grabs for the whole selection through
+                                    // LoggingManager.GrabThumbnail.
+                                    if (!((ToolStripMenuItem)sender).Name.Contains("AssetItem"))
                                     {
                                         LoggingManager.LoggingManager.Instance.GrabThumbnail(this.m_ListID);
                                     }
