@@ -393,6 +393,12 @@ namespace IpdContextMenu
         {
             try
             {
+                if (m_Father != null)
+                {
+                    m_Father.DropDownOpening -= new EventHandler(m_Father_DropDownOpening);
+                    m_Father.DropDownClosed -= new EventHandler(m_Father_DropDownClosed);
+                }
+
                 if (tsmiDefaultBin != null)
                 {
                     tsmiDefaultBin.Dispose();
@@ -1223,7 +1229,7 @@ namespace IpdContextMenu
                         }
                         // Only the first asset item is checked for material still on the train.
                         // The whole list is then sent.
-                        if (_ListAssetItem != null && Tools.StillExistMaterialOnTrain(_ListAssetItem[0], TCIN, TCOUT, m_LogType))
+                        if (_ListAssetItem != null && _ListAssetItem.Count > 0 && Tools.StillExistMaterialOnTrain(_ListAssetItem[0], TCIN, TCOUT, m_LogType))
                         {
                             IpdDataObject.Target _Target = new IpdDataObject.Target();
                             _Target.ID.Value = _TargetID;
