@@ -40,9 +40,8 @@ namespace ComponentManager
         public delegate void AutoChainMasterChangedHandler(CAutoChainMasterElement _NewMaster);
         private event AutoChainMasterChangedHandler m_AutoChainMasterChanged;
         /// <summary>
-        /// The add and remove accessors compare the handler with the whole current delegate. Once
-        /// any handler is attached, another one is added only when it differs from that combined
-        /// delegate.
+        /// The add and remove accessors compare the handler with each entry of the invocation list.
+        /// A handler is added only when it is not already attached.
         /// </summary>
         public event AutoChainMasterChangedHandler AutoChainMasterChanged
         {
@@ -50,7 +49,8 @@ namespace ComponentManager
             {
                 try
                 {
-                    if (this.m_AutoChainMasterChanged != value)
+                    if (this.m_AutoChainMasterChanged == null ||
+                        Array.IndexOf(this.m_AutoChainMasterChanged.GetInvocationList(), value) < 0)
                     {
                         this.m_AutoChainMasterChanged += value;
                     }
@@ -64,7 +64,7 @@ namespace ComponentManager
             {
                 try
                 {
-                    if (this.m_AutoChainMasterChanged == value)
+                    if (this.m_AutoChainMasterChanged != null)
                     {
                         this.m_AutoChainMasterChanged -= value;
                     }
@@ -400,13 +400,13 @@ namespace ComponentManager
             try
             {
                 ChildFormInfo _child = new ChildFormInfo(_Control);
-                if (this.m_FormList.ContainsKey(_ParentContainer) == false ||
-                    this.m_FormList[_ParentContainer].Contains(_child) == false)
-                {
-                    return false;
-                }
                 lock (this.m_FormList)
                 {
+                    if (this.m_FormList.ContainsKey(_ParentContainer) == false ||
+                        this.m_FormList[_ParentContainer].Contains(_child) == false)
+                    {
+                        return false;
+                    }
                     // The active keyword listener is cleared before removal, so it never points at
                     // an unregistered panel.
                     if (this.m_ActiveIKeywordListener == _Control)
