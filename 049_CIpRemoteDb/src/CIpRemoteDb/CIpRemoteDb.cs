@@ -69,7 +69,7 @@ namespace CIpRemoteDb
         /// <summary>
         /// Log application used to store variables (HLI for example)
         /// </summary>
-        private static readonly int s_LogApplication = 7;
+        internal static readonly int s_LogApplication = 7;
         /// <summary>
         /// Permet de faire des ajout dans la base en meme temps (gros temoin que quelque part on n'a pas fermé la connection)
         /// </summary> 
@@ -145,6 +145,7 @@ namespace CIpRemoteDb
         private static Thread s_ThreadDoCheckConnection = null;
         public static List<string[]> s_RemainingStacks = new List<string[]>();
         private PerformanceCounterCIPRemoteDB m_perfCounter;
+        private static CIpRemoteDb s_MonitoredInstance = null;
         private class PerformanceCounterCIPRemoteDB : MonitoringManager.PerformanceCounter
         {
             System.Diagnostics.PerformanceCounter m_PerformanceCounter;
@@ -535,6 +536,7 @@ namespace CIpRemoteDb
                                 InstanceName = tempInstanceMachine
                             };
                             MonitoringManager.MonitorManager.Instance.RegisterMe(this);
+                            s_MonitoredInstance = this;
 
                             //----------------------------------------------------------------
                             // Checking DB param
@@ -725,10 +727,10 @@ namespace CIpRemoteDb
                             s_ThreadVerifyConnection = null;
                             CUtil.StopThread(s_ThreadDoCheckConnection);
                             s_ThreadDoCheckConnection = null;
-                            if (m_perfCounter != null)
+                            if (s_MonitoredInstance != null && s_MonitoredInstance.m_perfCounter != null)
                             {
-                                m_perfCounter.StopUpdateCounter();
-                                m_perfCounter = null;
+                                s_MonitoredInstance.m_perfCounter.StopUpdateCounter();
+                                s_MonitoredInstance.m_perfCounter = null;
                             }
 
                             if (s_testSqlConnection != null)
@@ -744,7 +746,8 @@ namespace CIpRemoteDb
                             SqlConnection.ClearAllPools();
                             CloseAllConnectionInPool();
                             s_DatabaseConnectionPool = null;
-                            MonitorManager.Instance.UnRegisterMe(this);
+                            MonitorManager.Instance.UnRegisterMe(s_MonitoredInstance ?? this);
+                            s_MonitoredInstance = null;
                         }
                     }
                     else
@@ -845,6 +848,11 @@ namespace CIpRemoteDb
             catch (Exception e)
             {
                 CLog.Log.AddException(s_LogApplication, e);
+            }
+            finally
+            {
+                if (sqlCommand != null)
+                    sqlCommand.Dispose();
             }
 
             if (_connection != null)
@@ -957,10 +965,10 @@ namespace CIpRemoteDb
                                                     CLog.Log.AddException(s_LogApplication, e);
                                                 }
                                                 // The connection is removed from the pool while the
-                                                // loop is still indexing it. The following entry
-                                                // shifts into slot i and is not examined until the
-                                                // next sweep.
+                                                // loop is still indexing it, so the index steps back
+                                                // to examine the entry that shifts into slot i.
                                                 ForceRealCloseOneConnectionInPool(ref t);
+                                                if (t == null) { i--; continue; }
                                             }
                                         }
                                         else
@@ -976,6 +984,7 @@ namespace CIpRemoteDb
                                                     {
                                                         CLog.Log.AddCritical(s_LogApplication, "Transaction still opened in ADO -> Close the connexion");
                                                         ForceRealCloseOneConnectionInPool(ref t);
+                                                        if (t == null) { i--; continue; }
                                                     }
                                                 }
                                             }
@@ -1347,22 +1356,25 @@ namespace CIpRemoteDb
         {
             try
             {
-                // This does not lock the pool and is called from several threads. Entries are set
+                // This locks the pool because it is called from several threads. Entries are set
                 // to null before the Clear so that concurrent scans skip them.
-                for (int i = 0; i < s_DatabaseConnectionPool.Count; i++)
+                lock (s_DatabaseConnectionPool)
                 {
-                    try
+                    for (int i = 0; i < s_DatabaseConnectionPool.Count; i++)
                     {
-                        if (s_DatabaseConnectionPool[i] != null)
+                        try
                         {
-                            s_DatabaseConnectionPool[i].sqlConnection.Close();
-                            s_DatabaseConnectionPool[i].Destroy();
-                            s_DatabaseConnectionPool[i] = null;
+                            if (s_DatabaseConnectionPool[i] != null)
+                            {
+                                s_DatabaseConnectionPool[i].sqlConnection.Close();
+                                s_DatabaseConnectionPool[i].Destroy();
+                                s_DatabaseConnectionPool[i] = null;
+                            }
                         }
+                        catch (Exception e) { CLog.Log.AddException(s_LogApplication, e); }
                     }
-                    catch (Exception e) { CLog.Log.AddException(s_LogApplication, e); }
+                    s_DatabaseConnectionPool.Clear();
                 }
-                s_DatabaseConnectionPool.Clear();
             }
             catch (Exception e) { CLog.Log.AddException(s_LogApplication, e); }
         }
@@ -1635,12 +1647,10 @@ namespace CIpRemoteDb
             try
             {
 
-                // An empty value means the key is missing or the read failed. A new 32-hex-digit
-                // GUID is then stored under DB_GUID. It is not checked whether that insert
-                // succeeded.
-                this.GetParameter("DB_GUID", out _Guid);
-
-                if (_Guid == "")
+                // An empty value means the key is missing, and a new 32-hex-digit GUID is then
+                // stored under DB_GUID. It is not checked whether that insert succeeded. A failed
+                // read returns the empty value and stores nothing.
+                if (this.GetParameter("DB_GUID", out _Guid) == 0 && _Guid == "")
                 {
                     int intRow;
                     Guid Guid = Guid.NewGuid();
@@ -2120,6 +2130,7 @@ namespace CIpRemoteDb
                 else if (e.Message == "Timeout expired.  The timeout period elapsed prior to completion of the operation or the server is not responding.")
                 {
                     ReceivedTimeOut(m_DatabaseConnectionForTransaction);
+                    m_DatabaseConnectionForTransaction = null;
                     return TorvoLinReturnCode.General.Default.TIMEOUT;
                 }
                 else
@@ -2133,6 +2144,7 @@ namespace CIpRemoteDb
                         if (((SqlException)e).Class == 16 && ((SqlException)e).Number == 1222)
                         {
                             ReceivedTimeOut(m_DatabaseConnectionForTransaction);
+                            m_DatabaseConnectionForTransaction = null;
                             rCode = TorvoLinReturnCode.General.Default.TIMEOUT;
                         }
                     }
@@ -3021,7 +3033,7 @@ namespace CIpRemoteDb
                     sqlCommand = databaseConnection.sqlConnection.CreateCommand();
                     sqlCommand.CommandTimeout = COMMAND_TIMEOUT_IN_SECOND;
                     sqlCommand.CommandText = strProcedureName;
-                    sqlCommand.CommandType = CommandType.Text;
+                    sqlCommand.CommandType = CommandType.StoredProcedure;
                     if (m_DatabaseConnectionForTransaction != null)
                         sqlCommand.Transaction = m_DatabaseConnectionForTransaction.sqlTransaction;
                     Query = sqlCommand.CommandText;
@@ -3296,7 +3308,7 @@ namespace CIpRemoteDb
                             _query += "set transaction isolation level read uncommitted;";
                             break;
                         case IsolationLevel.RepeatableRead:
-                            _query += "set transaction isolation level repetable read;";
+                            _query += "set transaction isolation level repeatable read;";
                             break;
                         case IsolationLevel.Serializable:
                         case IsolationLevel.Snapshot:
@@ -3330,13 +3342,22 @@ namespace CIpRemoteDb
                     {
                         // Each opening quote of a literal is visited by alternating between
                         // opening and closing quotes.
-                        _Query.Insert(position, "N");
+                        if (position == 0 || (_Query[position - 1] != 'N' && _Query[position - 1] != 'n'))
+                        {
+                            _Query = _Query.Insert(position, "N");
+                            position++;
+                        }
                         position++;
                         etat = false;
                     }
                     else
                     {
-                        etat = true;
+                        // A doubled quote inside a literal is an escaped quote, not its end.
+                        if (position + 1 < _Query.Length && _Query[position + 1] == '\'')
+                            position++;
+                        else
+                            etat = true;
+                        position++;
                     }
                     position = _Query.IndexOf('\'', position);
                 }
