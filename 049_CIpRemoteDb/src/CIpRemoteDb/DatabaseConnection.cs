@@ -96,8 +96,12 @@ namespace CIpRemoteDb
                     sqlCommandReadUncommitted = null;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // The connection stays usable: the session settings come first in the batch,
+                // and a login without server-level rights fails only the owner, trustworthy
+                // and CLR part, which is logged.
+                Log.CLog.Log.AddException(CIpRemoteDb.s_LogApplication, ex);
             }
 
         }
