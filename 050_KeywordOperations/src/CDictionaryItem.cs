@@ -110,9 +110,8 @@ namespace KeywordOperations
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // The hash stays reference-based, so two items that compare equal by NodeID can hash
-            // differently; hashed collections will not match them.
-            return base.GetHashCode();
+            // The hash is taken from NodeID, so items that compare equal by NodeID hash alike.
+            return m_NodeID.GetHashCode();
         }
         #endregion
     }
