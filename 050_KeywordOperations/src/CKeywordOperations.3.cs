@@ -512,10 +512,12 @@ namespace KeywordOperations
 							SQLDr=null;
 						}
 
-						// This runs even when the header query failed or found no row, so its
-						// result overwrites RetVal; a dictionary with no header row can still come
-						// back OK when the item query succeeds.
-						RetVal = LoadDictionaryLevel(_Dictionary.ID, -1,ref _Dictionary.Items);
+						// This runs only when the header row was found; its result then decides
+						// RetVal.
+						if (RetVal == TorvoLinReturnCode.General.Default.OK)
+						{
+							RetVal = LoadDictionaryLevel(_Dictionary.ID, -1,ref _Dictionary.Items);
+						}
 					}
 					catch (Exception ex)
 					{
@@ -602,20 +604,25 @@ namespace KeywordOperations
 							}
 						}
 
-						// Reached also when the select failed: the list is then empty, so _items
-						// becomes an empty array and the level still reports OK.
+						// A failed select ends this level here and reports NOT_OK.
+						if (selectRetVal !=(int) TorvoLinReturnCode.General.Default.OK)
+						{
+							return RetVal;
+						}
 						_items = (CDictionaryItem[])allLoadedItems.ToArray(typeof(CDictionaryItem));
+						TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode levelRetVal = TorvoLinReturnCode.General.Default.OK;
 						foreach(CDictionaryItem dictItem in _items)
 						{
 							// Each child level is loaded with one query per node, recursing depth
-							// first. A failing child stops the loading of its later siblings, but
-							// this level still returns OK.
-							if (LoadDictionaryLevel(_DictID, dictItem.NodeID, ref dictItem.Items) != TorvoLinReturnCode.General.Default.OK)
+							// first. A failing child stops the loading of its later siblings, and
+							// its result is returned for this level.
+							levelRetVal = LoadDictionaryLevel(_DictID, dictItem.NodeID, ref dictItem.Items);
+							if (levelRetVal != TorvoLinReturnCode.General.Default.OK)
 							{
 								break;
 							}
 						}
-						RetVal = TorvoLinReturnCode.General.Default.OK;
+						RetVal = levelRetVal;
 					}
 					catch (Exception ex)
 					{
