@@ -313,7 +313,7 @@ namespace KeywordOperations
 		{
 			// The result stays NOT_OK when the preconditions below fail or an exception is caught,
 			// and in that case no update notice is sent.
-			TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode	eErrCode = TorvoLinReturnCode.General.Default.NOT_OK;
+			TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode	eErrCode = (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode) TorvoLinReturnCode.General.Default.NOT_OK;
 			try
 			{
 				// Error returned by the DB requests
@@ -912,6 +912,7 @@ namespace KeywordOperations
 			catch(Exception _e)
 			{
 				CLog.Log.AddException(m_LogType, _e);
+				eErrCode = (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode) TorvoLinReturnCode.General.Default.NOT_OK;
 			}
 
 			return eErrCode;
