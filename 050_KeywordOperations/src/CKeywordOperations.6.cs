@@ -186,7 +186,8 @@ namespace KeywordOperations
 								{
 									CLog.Log.AddError(m_LogType, "LoadKeywordGrid - Failed to load KeywordGridTabs info : " + query);
 									_KeyWordGrid = null;
-									reader.Close();
+									retCode = TorvoLinReturnCode.General.Default.NOT_OK;
+									if (reader != null) reader.Close();
 									reader = null;
 									return retCode; // Force exit from the whole method
 								}
