@@ -76,9 +76,8 @@ namespace KeywordOperations
                     return TorvoLinReturnCode.General.Parameter.BAD_PARAMETER_3;
                 }
 
-                // Zero passes this check, though getXPositionFromNum and getYPositionFromNum treat
-                // numbers as counting from 1.
-                if (_NewNum < 0 || _NewNum > _CurrentGrid.NbKeywordsByTab)
+                // getXPositionFromNum and getYPositionFromNum treat numbers as counting from 1.
+                if (_NewNum < 1 || _NewNum > _CurrentGrid.NbKeywordsByTab)
                 {
                     return TorvoLinReturnCode.General.Parameter.BAD_PARAMETER_4;
                 }
@@ -111,25 +110,22 @@ namespace KeywordOperations
                     // inserted at the requested place instead.
                     return InsertExistingKWinGrid(ref  _CurrentGrid, _KWID,_NewNum,_newPage, out _Value, out _Type,_BackColor,_ForeColor);
                 }
-                // The item leaves the old tab before the database is touched; if the update or the
-                // read-back fails, it is not put back, so the in-memory grid then lacks this
-                // keyword until reloaded.
-                _CurrentGrid.Tabs[_oldPage - 1].KeywordGridItem.Remove(Item);
+                // The item stays on the old tab, unchanged, until the read-back below finds it
+                // at its new number.
 
                 #endregion Seek the old keyword
                 #region Keyword Taxo
-                Item.KeywordData.Num = _NewNum;
                 // Positions are column-major and 1-based: with 4 rows, number 6 gives X = 2, Y =
                 // 2, and number 8 gives X = 2, Y = 4.
-                Item.X = (short)getXPositionFromNum(_NewNum, _CurrentGrid.RowCount);
-                Item.Y = (short)getYPositionFromNum(_NewNum, _CurrentGrid.RowCount);
+                short newX = (short)getXPositionFromNum(_NewNum, _CurrentGrid.RowCount);
+                short newY = (short)getYPositionFromNum(_NewNum, _CurrentGrid.RowCount);
 
                 int errorReturn = -1;
 
                 // The update runs only if the keyword sits on the old tab of this grid and no
                 // keyword already holds slot @5 on the new tab; otherwise it changes zero rows,
                 // and the in-memory item is still moved below because only the call result is
-                // checked.
+                // checked, unless the read-back finds nothing.
                 string coCo = "IF EXISTS(SELECT KWID FROM KeywordGridElem,KeywordGridTab WHERE KeywordGridElem.TabID=KeywordGridTab.ID AND KWID = @1 AND KWGridID = @2 AND Number=@3) IF NOT EXISTS(SELECT KWID FROM KeywordGridElem,KeywordGridTab WHERE KeywordGridElem.TabID=KeywordGridTab.ID AND Num = @5 AND KWGridID = @2 AND Number=@4)  UPDATE KeywordGridElem SET Num = @5, TabID=(SELECT ID FROM KeywordGridTab WHERE KWGridID = @2 AND Number=@4),PositionX=@6,PositionY=@7 WHERE KWID = @1  AND TabID=(SELECT ID FROM KeywordGridTab WHERE KWGridID = @2 AND Number=@3)";
                 retrno = m_DB_Connection.pIpRemoteDb.Update(out  errorReturn,
                                                            coCo,
@@ -137,7 +133,7 @@ namespace KeywordOperations
                                                            _CurrentGrid.ID,
                                                            _oldPage,
                                                            _newPage,
-                                                           _NewNum,Item.X,Item.Y);
+                                                           _NewNum,newX,newY);
                 
                 // A failed update is turned into an exception so the catch below logs it; the
                 // method then returns the failing code held in retrno.
@@ -164,9 +160,17 @@ namespace KeywordOperations
                         {
                             _Type = Convert.ToByte(SQLdataReader.GetValue(1));
                         }
-                        // The item rejoins the grid on the new tab only when the read-back finds
-                        // the keyword at its new number.
+                        // The item moves to the new tab only when the read-back finds the
+                        // keyword at its new number.
+                        _CurrentGrid.Tabs[_oldPage - 1].KeywordGridItem.Remove(Item);
+                        Item.KeywordData.Num = _NewNum;
+                        Item.X = newX;
+                        Item.Y = newY;
                         _CurrentGrid.Tabs[_newPage - 1].KeywordGridItem.Add(Item);
+                    }
+                    else
+                    {
+                        retrno = TorvoLinReturnCode.General.Default.NOT_OK;
                     }
                     SQLdataReader.Close();
                     SQLdataReader = null;
