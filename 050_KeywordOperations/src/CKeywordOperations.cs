@@ -436,7 +436,7 @@ namespace KeywordOperations
                     return TorvoLinReturnCode.AdoDatabase.ConnectionTest.TEST_CONNECTION_FAILED;
                 }
 
-                if (_value.Length < 1)
+                if (_value.Trim().Length < 1)
                     return TorvoLinReturnCode.General.Parameter.BAD_PARAMETER_1;
 
                 // Valid types run from 0 up to the Participant value; a byte is never below 0, so
@@ -444,8 +444,8 @@ namespace KeywordOperations
                 if ((_type > (byte)CIPRemoteConstants.KeywordType.Participant) || (_type < 0))
                     return TorvoLinReturnCode.General.Parameter.BAD_PARAMETER_2;
 
-                // Trimming happens after the empty check, so a value of only spaces passes that
-                // check and is trimmed to an empty string.
+                // The empty check above tests the trimmed value, so a value of only spaces is
+                // rejected; the value itself is trimmed here.
                 _value = _value.Trim();
 
                 // Truncation counts characters after trimming. With the 12 limit, a 20-character
@@ -491,11 +491,10 @@ namespace KeywordOperations
                         return TorvoLinReturnCode.General.Default.NOT_OK;
                     }
 
-                    // The WHERE matches on the old value, not on the ID, so every row holding
-                    // exactly sExist is rewritten.
-                    string query = "UPDATE Keyword SET Value = @1, Type = @2 WHERE Value = @3";
+                    // The WHERE matches on the ID found above, so only that row is rewritten.
+                    string query = "UPDATE Keyword SET Value = @1, Type = @2 WHERE ID = @3";
                     int changedRow;
-                    TorvoLinCode cerror = m_DB_Connection.pIpRemoteDb.Update(out changedRow, query, _value, _type, sExist);
+                    TorvoLinCode cerror = m_DB_Connection.pIpRemoteDb.Update(out changedRow, query, _value, _type, iexist);
 
                     if (cerror != TorvoLinReturnCode.General.Default.OK)
                     {
