@@ -455,11 +455,9 @@ namespace KeywordOperations
                     else
                     {
                         
-                        // The search is split on single spaces, and each word becomes one
-                        // parameter. For example, "red  car" gives "RED", "" and "CAR". The empty
-                        // word becomes "%%", which matches every row that has a non-null Name or
-                        // Description.
-                        string[] strArrayReplace = strSearch.ToUpper().Split(' ');
+                        // The search is split on spaces, empty words are dropped, and each word
+                        // becomes one parameter. For example, "red  car" gives "RED" and "CAR".
+                        string[] strArrayReplace = strSearch.ToUpper().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         query = "SELECT ID, Name, Description, Date FROM KeyWordTree WHERE "+UserManager.CUserManager.UserManager.DictionaryClause+" AND " +
                             "(UPPER(Name) LIKE @1 OR UPPER(Description) LIKE @1 ";
                         // The first word is bound to @1 in the fixed part of the WHERE clause.
@@ -547,8 +545,9 @@ namespace KeywordOperations
                         reader = null;
                     }
                 }
-                catch
+                catch (Exception except)
                 {
+                    Log.CLog.Log.AddException(m_LogType, except);
                 }
                 // The reader is closed here if reading stopped early. On the normal path it was
                 // already closed and set to null above.
@@ -610,8 +609,7 @@ namespace KeywordOperations
             try
             {
                 // The list is reloaded before the text is cleared. Clearing the text raises
-                // TextChanged with an empty string, and that handler does not reload the list on
-                // empty text.
+                // TextChanged with an empty string, and that handler also reloads the full list.
                 FillDictionaryList("");
                 txtSearch.Text = "";
                 btnSearchCancel.Enabled = false;
@@ -656,9 +654,9 @@ namespace KeywordOperations
                 }
                 else
                 {
-                    // Deleting the text by hand does not restore the full list; only the X button
-                    // or a change in sorting does that.
+                    // Deleting the text by hand restores the full list.
                     btnSearchCancel.Enabled = false;
+                    FillDictionaryList("");
                 }
             }
             catch (Exception except)
