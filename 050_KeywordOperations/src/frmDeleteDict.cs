@@ -71,15 +71,15 @@ namespace KeywordOperations
             InitializeComponent();
             try
             {
-				// Initialize the form with the colors and the culture choosen by the user
-                ChangeColors();
-				ChangeLanguage();
 				// Attribuate dictionary object and database object given in parameter
 				// to the local objects 
 				m_dict = _dict;
 				// FillDictionaryList needs both the database object and m_dict, whose ID is used
 				// to preselect a row.
 				m_IpRemoteDb = _IpRemoteDb;
+				// Initialize the form with the colors and the culture choosen by the user
+                ChangeColors();
+				ChangeLanguage();
 				
 				// Fill the form element
 				FillDictionaryList("");
@@ -498,7 +498,7 @@ namespace KeywordOperations
                     {
                          // Each space-separated word becomes one parameter. Upper-casing both the
                          // words and the columns makes the match case-insensitive.
-                         string[] WhereClause = _search.ToUpper().Split(' ');
+                         string[] WhereClause = _search.ToUpper().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
                         sSelect = "SELECT ID, Name, Description, Date FROM KeyWordTree" +
                             " WHERE " + CUserManager.UserManager.DictionaryClauseWithDeleteRight +
@@ -612,9 +612,9 @@ namespace KeywordOperations
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    Log.CLog.Log.AddException(m_LogType, ex);
                 }
 
                 // Closes the reader when an exception left it open.
