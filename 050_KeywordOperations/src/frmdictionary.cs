@@ -206,6 +206,7 @@ namespace KeywordOperations
 			catch(Exception Exc)
 			{
 				CLog.Log.AddException(m_LogType, Exc);
+				errMsg = Exc.Message;
 			}
 
 			return errMsg;
