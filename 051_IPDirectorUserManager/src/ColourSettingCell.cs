@@ -84,8 +84,8 @@ namespace IP_Director_User_Manager
                 _cd.AllowFullOpen = true;
                 _cd.ShowHelp = true;
 
-                // Value is cast to string, so this expects the cell to already hold text.
-                _cd.Color = Color.FromName((string)this.Value);
+                // The cell background already holds the current colour, whether named or ARGB.
+                _cd.Color = this.Style.BackColor;
 
                 if (_cd.ShowDialog() == DialogResult.OK)
                 {
