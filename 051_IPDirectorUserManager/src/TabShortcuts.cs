@@ -20,7 +20,7 @@ namespace IP_Director_User_Manager
         /// Class constructor for generic display
         /// </summary>
         public TabShortcuts(CIpRemoteDb.CIpRemoteDb ipRemoteDb, int userID)
-            : base(ipRemoteDb, userID, string.Empty)
+            : this(ipRemoteDb, userID, string.Empty)
         {
         }
 
