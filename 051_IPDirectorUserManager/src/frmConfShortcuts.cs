@@ -79,6 +79,8 @@ namespace IP_Director_User_Manager
 
         protected Configuration.UserShortCut m_UserShortcut;
 
+        private int m_UserID;
+
         protected CIpRemoteDb.CIpRemoteDb m_IPRemoteDB;
 
 		private System.Drawing.Color m_ColorFrom;
@@ -501,7 +503,7 @@ namespace IP_Director_User_Manager
                     case "TL_":
                         iDGV = dgvTimeline;
                         break;
-                    case "AB_ROLL_":
+                    case "AB_":
                         iDGV = dgvABRoll;
                         break;
                     default: 
@@ -682,7 +684,7 @@ namespace IP_Director_User_Manager
                                 dgvIngest.Rows[dgvIngest.Rows.Count - 1].Cells[(int)Columns.Description].Tag = iKeys;
                                 dgvIngest.Rows[dgvIngest.Rows.Count - 1].Tag = iShortCut;
                                 dgvIngest.Rows[dgvIngest.Rows.Count - 1].Cells[(int)Columns.DefaultValue].Tag = false;
-                                dgvIngest.Rows[dgvIngest.Rows.Count - 1].Cells[(int)Columns.DefaultValue].Style = cellEnabled;
+                                dgvIngest.Rows[dgvIngest.Rows.Count - 1].Cells[(int)Columns.DefaultValue].Style = new DataGridViewCellStyle(cellEnabled);
                             }
 
                             if ((CLog.APPLICATIONS)m_VisibleDataGridView.Tag == CLog.APPLICATIONS.INGESTPANEL)
@@ -870,7 +872,7 @@ namespace IP_Director_User_Manager
 		}
 
 		/// <summary>
-		/// Writes every row of every grid to the database, whether or not it was changed. Each
+		/// Writes every row of every grid, except greyed copies, to the database, whether or not it was changed. Each
 		/// row's modified flag becomes the negation of the update result, so rows whose update
 		/// fails stay marked modified.
 		/// </summary>
@@ -884,7 +886,10 @@ namespace IP_Director_User_Manager
                 {
                     foreach (DataGridViewRow dvr in iDataGridView.Rows)
                     {
-                        // bIsModified is read but every row is saved regardless of its value.
+                        // Greyed copies belong to another category and are saved by their own grid.
+                        if (dvr.Cells[(int)Columns.DefaultValue].Style == cellDisabled)
+                            continue;
+                        // bIsModified is read but every non-greyed row is saved regardless of its value.
                         bool bIsModified = (bool)dvr.Cells[(int)Columns.DefaultValue].Tag;
 
                         // Uses the same keyboard-type rule as the load: NONE, except for ids
@@ -933,8 +938,7 @@ namespace IP_Director_User_Manager
 
         /// <summary>
         /// Resets both the default and the per-user tables, then rebuilds the shortcut object for
-        /// the currently logged-in user. That user is read from CUserManager, not taken from the
-        /// userID the form was opened with.
+        /// the user being edited. That user is the userID last passed to ReInitUserShortcut.
         /// </summary>
         protected virtual void btnFactory_Click(object sender, System.EventArgs e)
         {
@@ -942,7 +946,7 @@ namespace IP_Director_User_Manager
             {
                 m_UserShortcut.ResetDefaultShortcutToFactory();
                 m_UserShortcut.ResetEveryUserShortcut();
-                m_UserShortcut = new UserShortCut(m_IPRemoteDB, CUserManager.UserManager.UserID);
+                m_UserShortcut = new UserShortCut(m_IPRemoteDB, m_UserID);
                 SetKeyBoardType(m_UserShortcut.KeyboardType);
                 FillDataGridViewsWithData(m_UserShortcut);
             }
@@ -1271,6 +1275,7 @@ namespace IP_Director_User_Manager
                                 DisplayKey(iKeyCode),
                                 GetShortcutLocalName(belongsToIdLocal), true);
                             DialogResult msgReturn = iSwopMsgBox.ShowDialog();
+                            iSwopMsgBox.Dispose();
                             if (msgReturn == DialogResult.OK)
                             {
                                 keyLabel1 = (Keys)((System.Windows.Forms.DataGridView)sender).SelectedRows[0].Cells[0].Tag;
@@ -1297,6 +1302,7 @@ namespace IP_Director_User_Manager
                                 DisplayKey(iKeyCode),
                                 GetShortcutLocalName(belongsToIdLocal), true);
                         DialogResult msgReturn = iSwopMsgBox.ShowDialog();
+                        iSwopMsgBox.Dispose();
                         if (msgReturn == DialogResult.OK)
                         {
                             keyLabel1 = (Keys)((System.Windows.Forms.DataGridView)sender).SelectedRows[0].Cells[0].Tag;
@@ -1322,6 +1328,7 @@ namespace IP_Director_User_Manager
                                 GetShortcutLocalName(belongsToIdGlobalSwap), belongsToIdGlobalSwap);
                             System.Windows.Forms.DataGridView iDgv = GetShortcutDataGridView(belongsToIdGlobalSwap);
                             DialogResult msgReturn = iSwopMsgBox.ShowDialog();
+                            iSwopMsgBox.Dispose();
                             if (msgReturn == DialogResult.OK)
                             {
                                 keyLabel1 = (Keys)((System.Windows.Forms.DataGridView)sender).SelectedRows[0].Cells[0].Tag;
@@ -1348,6 +1355,7 @@ namespace IP_Director_User_Manager
                                 DisplayKey(iKeyCode),
                                 GetShortcutLocalName(belongsToIdLocal), false);
                             DialogResult msgReturn = iSwopMsgBox.ShowDialog();
+                            iSwopMsgBox.Dispose();
                             if (msgReturn == DialogResult.OK)
                             {
                                 keyLabel1 = (Keys)((System.Windows.Forms.DataGridView)sender).SelectedRows[0].Cells[0].Tag;
@@ -1770,6 +1778,7 @@ namespace IP_Director_User_Manager
         {
             try
             {
+                m_UserID = userID;
                 m_UserShortcut = new UserShortCut(m_IPRemoteDB, userID);
                 SetKeyBoardType(m_UserShortcut.KeyboardType);
                 FillDataGridViewsWithData(m_UserShortcut);
