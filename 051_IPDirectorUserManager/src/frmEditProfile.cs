@@ -126,23 +126,31 @@ namespace IP_Director_User_Manager
                 // we don't care of the duplicates first 
                 // just test if it has been modified
                 bool hasBeenSaved = false;
+                bool nameDescError = false;
                 // A name or description change is saved even when no grid row changed, and it
                 // counts as a save in the result.
                 if (m_profileNameDescChanged)
                 {
-                    // The return value of this update is not checked, so a failed rename still
-                    // sets hasBeenSaved.
-                    m_UserSetting.UpdateNameAndDescriptionProfile(ProfileName, ProfileDescription, GetProfileID());
-
-                    hasBeenSaved = true;
+                    // A failed rename is flagged as an error and does not count as a save.
+                    if (m_UserSetting.UpdateNameAndDescriptionProfile(ProfileName, ProfileDescription, GetProfileID()) != -1)
+                    {
+                        hasBeenSaved = true;
+                    }
+                    else
+                    {
+                        nameDescError = true;
+                    }
                 }
 
                 // save now the possible change in the profile value (= default = source)
-                return base.SaveAll(out _withError) || hasBeenSaved;
+                bool baseSaved = base.SaveAll(out _withError);
+                _withError = _withError || nameDescError;
+                return baseSaved || hasBeenSaved;
             }
             catch (Exception exc)
             {
                 CLog.Log.AddException(m_LogType, exc);
+                _withError = true;
                 return false;
             }
 
