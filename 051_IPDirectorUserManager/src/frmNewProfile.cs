@@ -59,9 +59,11 @@ namespace IP_Director_User_Manager
             }
             catch (Exception exc)
             {
-                // Creation or copy errors are only logged; base.SaveAll still runs below, so rows
-                // may be saved against an ID below 1 or a partly filled profile.
+                // Creation or copy errors are logged and stop the save, so no rows are written
+                // against an ID below 1 or a partly filled profile.
                 CLog.Log.AddException(m_LogType, exc);
+                _withError = true;
+                return false;
             }
             
             // the profile has been saved
