@@ -398,6 +398,7 @@ namespace IP_Director_User_Manager
                 }
                 else if ((m_Operation == TypeName.SelectSettingProfile) || (m_Operation == TypeName.DeteteSettingProfile))
                 {
+                    bok.Enabled = false;
                     Configuration.UserSetting UserSetting = new Configuration.UserSetting(m_IpRemoteDb, UserManager.CUserManager.UserManager.UserID);
 
                     System.Collections.ArrayList listOfProfileName = UserSetting.GetEveryProfileName();
@@ -409,6 +410,7 @@ namespace IP_Director_User_Manager
                     // An empty list leaves no selection, so ProfileID is -1.
                     if (cbProfile.Items.Count > 0)
                     {
+                        bok.Enabled = true;
                         cbProfile.SelectedIndex = 0;
                     }
                 }
