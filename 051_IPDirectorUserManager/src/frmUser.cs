@@ -104,7 +104,7 @@ namespace IP_Director_User_Manager
         /// Always opens in ViewUser mode.
         /// </summary>
         public frmUser(CIpRemoteDb.CIpRemoteDb _IpRemoteDb, int _UserID , string _options)
-            : this(_IpRemoteDb, _UserID, String.Empty, Operation.ViewUser)
+            : this(_IpRemoteDb, _UserID, _options, Operation.ViewUser)
         {
         }
 
