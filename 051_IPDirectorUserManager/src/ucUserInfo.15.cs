@@ -774,8 +774,8 @@ namespace IP_Director_User_Manager
                     _Label = (Label)sender;
                 }
 
-                // Unlike the other label handlers, this one does not check m_ReadOnly.
-                if (_Label != null)
+                // Like the other label handlers, this one does nothing while m_ReadOnly is set.
+                if (_Label != null && !m_ReadOnly)
                 {
                     if (_Label.Equals(lDCProductionAll))
                     {
