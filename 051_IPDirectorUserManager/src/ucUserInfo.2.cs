@@ -576,12 +576,14 @@ namespace IP_Director_User_Manager
                                     {
                                         cell.Style.SelectionForeColor = TorvoLinSystemColors.ControlText;
                                         cell.Style.ForeColor = TorvoLinSystemColors.ControlText;
+                                        cell.OwningRow.Cells[(int)Columns.CurrentValue].ReadOnly = false;
                                     }
                                 }
                                 else
                                 {
                                     cell.Style.SelectionForeColor = TorvoLinSystemColors.ControlText;
                                     cell.Style.ForeColor = TorvoLinSystemColors.ControlText;
+                                    cell.OwningRow.Cells[(int)Columns.CurrentValue].ReadOnly = false;
                                 }
                                // End if..else               
                             }//end foreach                        
