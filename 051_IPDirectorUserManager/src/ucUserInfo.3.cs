@@ -172,6 +172,7 @@ namespace IP_Director_User_Manager
                 {
                     if (m_Action != value)
                     {
+                        Operation previousAction = m_Action;
                         //save last value
                         m_Action = value;
 
@@ -205,7 +206,7 @@ namespace IP_Director_User_Manager
                             break;
 
 						// Profile modes hide the user tab, drop the preference and shortcut tabs,
-						// and grow the control by 160 pixels. The removed tabs are not added back
+						// and grow the control by 160 pixels when coming from a non-profile mode. The removed tabs are not added back
 						// when switching to a user mode.
 						case Operation.EditProfile:
 						case Operation.NewProfile	:
@@ -217,7 +218,8 @@ namespace IP_Director_User_Manager
 							tabControl.Controls.Remove(tabPreference);
 							tabControl.Controls.Remove(tabShortcuts);
 							pProifile.Visible = true;
-							this.Height += 160;
+							if (previousAction != Operation.EditProfile && previousAction != Operation.NewProfile)
+								this.Height += 160;
 							break;
 						}
 					}
