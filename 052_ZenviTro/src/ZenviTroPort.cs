@@ -117,9 +117,8 @@ namespace ZenviTro
                 if (p_priv != IntPtr.Zero)
                 {
                     Marshal.FreeHGlobal(p_priv);
-                    // IsOpen is set whenever the buffer was allocated, even when ExpOpenPort
-                    // returned a null context.
-                    m_isOpen = true;
+                    // IsOpen is set only when ExpOpenPort returned a non-null context.
+                    m_isOpen = !_pContext.Equals(IntPtr.Zero);
                 }
 
                 // A null context from the native open means failure; any exception while
@@ -152,10 +151,10 @@ namespace ZenviTro
         {
             var sData = new byte[size];
             Marshal.Copy(data, sData, 0, (int)size);
-            // Reads the field once per check, so a handler removed between the test and the call
-            // could still be invoked.
-            if (_onData != null)
-                _onData(sData);
+            // Reads the field once into a local, so the test and the call see the same delegate.
+            var handler = _onData;
+            if (handler != null)
+                handler(sData);
         }
 
 
