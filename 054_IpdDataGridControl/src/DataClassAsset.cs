@@ -91,7 +91,7 @@ namespace IpdDataGridControl
         public DataClassAsset(int _level, bool _isLastLevel, CIPRemoteConstants.PluginDisplayMode _displayMode,int _DisplayOrder, PluginGrid _PluginFather, bool _IsVisibleAssetItem)
             : this(_level, _isLastLevel, _displayMode, _DisplayOrder, _PluginFather)
         {
-            IsVisibleAssetItem = _IsVisibleAssetItem;
+            IsVisibleAssetItem = _IsVisibleAssetItem && !_isLastLevel;
         }
 
         public DataClassAsset(int _level, bool _isLastLevel, CIPRemoteConstants.PluginDisplayMode _displayMode, int _DisplayOrder, PluginGrid _PluginFather)
@@ -431,7 +431,7 @@ namespace IpdDataGridControl
                         }
 
                         // From LIST nothing is removed first, because LIST adds no extra columns.
-                        if (_current == CIPRemoteConstants.PluginDisplayMode.LIST)
+                        if (_current == CIPRemoteConstants.PluginDisplayMode.LIST || _current == CIPRemoteConstants.PluginDisplayMode.DETAILLED)
                         {
                             // ajouter les colonnes
                             switch (_new)
@@ -1575,8 +1575,8 @@ namespace IpdDataGridControl
 
         /// <summary>
         /// Adds exactly one icon per engine: green for completed, yellow for queued, running or
-        /// suspended, red for failed or cancelled. A status outside these cases adds no icon, so
-        /// the later icons move one slot left.
+        /// suspended, red for failed or cancelled. A status outside these cases adds a transparent
+        /// slot, so the later icons keep their slots.
         /// </summary>
         private void AddTransferEngineIcon(List<Image> _icons, Dictionary<int, int> _engineStatus, int _engine, Image _green, Image _yellow, Image _red)
         {
@@ -1595,6 +1595,9 @@ namespace IpdDataGridControl
                     case CIPRemoteConstants.TargetJobHistoryStatus.FAILED:
                     case CIPRemoteConstants.TargetJobHistoryStatus.CANCELLED:
                         _icons.Add(_red);
+                        break;
+                    default:
+                        _icons.Add(m_Transparent);
                         break;
                 }
             }
@@ -1769,6 +1772,7 @@ namespace IpdDataGridControl
             Bitmap RetBitmap = null;
             Graphics grfx = null;
             Bitmap thumbnail = null;
+            System.Drawing.Font tileFont = null;
             CIPRemoteConstants.OnlineStatus assetOnline = CIPRemoteConstants.OnlineStatus.ONLINE;
             try
             {
@@ -1819,7 +1823,10 @@ namespace IpdDataGridControl
 
                     // Starts from fully transparent pixels so the tile blends with the grid
                     // background.
-                    grfx.FillRectangle((Brush)new SolidBrush(Color.FromArgb(0, 0, 0, 0)), new Rectangle(0, 0, s_thumbSize, s_thumbSize));
+                    using (Brush clearBrush = new SolidBrush(Color.FromArgb(0, 0, 0, 0)))
+                    {
+                        grfx.FillRectangle(clearBrush, new Rectangle(0, 0, s_thumbSize, s_thumbSize));
+                    }
 
                 }
 
@@ -1909,7 +1916,10 @@ namespace IpdDataGridControl
 
                     if (_isDefaultThumbnail)
                     {
-                        grfx.FillRectangle((Brush)new SolidBrush(Color.FromArgb(0, 0, 0, 0)), new Rectangle((int)posXthumbnail, (int)posYthumbnail + 2, s_imageSizeX, s_imageSizeY));
+                        using (Brush clearBrush = new SolidBrush(Color.FromArgb(0, 0, 0, 0)))
+                        {
+                            grfx.FillRectangle(clearBrush, new Rectangle((int)posXthumbnail, (int)posYthumbnail + 2, s_imageSizeX, s_imageSizeY));
+                        }
                     }
                     else
                     {
@@ -1917,8 +1927,9 @@ namespace IpdDataGridControl
                     }
                     grfx.DrawImage(thumbnail, new RectangleF(posXthumbnail, posYthumbnail + YOffset + 2, s_imageSizeX, drawSizeY));
                     // The name is clipped to one 12-pixel line at the top of the tile.
-                    grfx.DrawString(Asset_name, new System.Drawing.Font("Arial", 8, FontStyle.Bold), DrawBrush, new RectangleF(posXthumbnail, 3, s_thumbSize - 16, 12));
-                    grfx.DrawString(virtualKey, new System.Drawing.Font("Arial", 8, FontStyle.Bold), m_DrawBrush, new RectangleF(posXthumbnail, posYthumbnail + s_imageSizeY + 3, s_thumbSize - 16, s_thumbSize - 16));
+                    tileFont = new System.Drawing.Font("Arial", 8, FontStyle.Bold);
+                    grfx.DrawString(Asset_name, tileFont, DrawBrush, new RectangleF(posXthumbnail, 3, s_thumbSize - 16, 12));
+                    grfx.DrawString(virtualKey, tileFont, m_DrawBrush, new RectangleF(posXthumbnail, posYthumbnail + s_imageSizeY + 3, s_thumbSize - 16, s_thumbSize - 16));
 
                     if (fillandKeyType == "/F")
                     {
@@ -1943,8 +1954,8 @@ namespace IpdDataGridControl
                         grfx.DrawImage(m_icoLevelUn3, new RectangleF(s_thumbSize - posXthumbnail - 26, posYthumbnail + s_imageSizeY, 22, 22));
                     }
 
-                    grfx.DrawString(asset_TCIn, new System.Drawing.Font("Arial", 8, FontStyle.Bold), DrawBrush, new RectangleF(posXthumbnail, posYthumbnail + s_imageSizeY + 16, s_thumbSize - 16, s_thumbSize - 16));
-                    grfx.DrawString(asset_Duration, new System.Drawing.Font("Arial", 8, FontStyle.Bold), DrawBrush, new RectangleF(s_imageSizeX / 2 + posXthumbnail + 12, posYthumbnail + s_imageSizeY + 16, s_thumbSize - 16, s_thumbSize - 16));
+                    grfx.DrawString(asset_TCIn, tileFont, DrawBrush, new RectangleF(posXthumbnail, posYthumbnail + s_imageSizeY + 16, s_thumbSize - 16, s_thumbSize - 16));
+                    grfx.DrawString(asset_Duration, tileFont, DrawBrush, new RectangleF(s_imageSizeX / 2 + posXthumbnail + 12, posYthumbnail + s_imageSizeY + 16, s_thumbSize - 16, s_thumbSize - 16));
                 }
 
                 else if (thumbnail != null)
@@ -1959,6 +1970,11 @@ namespace IpdDataGridControl
             }
             finally
             {
+                if (tileFont != null)
+                {
+                    tileFont.Dispose();
+                    tileFont = null;
+                }
                 if (grfx != null)
                 {
                     grfx.Dispose();
