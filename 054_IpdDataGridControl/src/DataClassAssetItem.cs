@@ -381,7 +381,7 @@ namespace IpdDataGridControl
                         // ListHier adds two, Data adds seven and Thumbnail adds one. Each branch
                         // below removes exactly the count of the mode being left, so these counts
                         // must stay in step with the inserts.
-                        if (_current == CIPRemoteConstants.PluginDisplayMode.Tree)
+                        if (_current == CIPRemoteConstants.PluginDisplayMode.Tree || _current == CIPRemoteConstants.PluginDisplayMode.Matrix)
                         {
                             switch (_new)
                             {
@@ -433,7 +433,7 @@ namespace IpdDataGridControl
                                     break;
                                     
                                 case CIPRemoteConstants.PluginDisplayMode.Thumbnail:
-                                    // Coming from Tree, Thumbnail gets the thumbnail variant of
+                                    // Coming from Tree or Matrix, Thumbnail gets the thumbnail variant of
                                     // the plugin colour column. From the other modes it gets
                                     // PluginColor. Either way it is one column, which matches the
                                     // single RemoveAt(0) when leaving Thumbnail.
@@ -927,6 +927,9 @@ namespace IpdDataGridControl
                                                 break;
                                             case 2:
                                                 ColumnValue = JallaDex.JallaDex.RsxMgr.GetString("YES").ToUpper();
+                                                break;
+                                            default:
+                                                ColumnValue = string.Empty;
                                                 break;
                                         }
 
@@ -2029,6 +2032,8 @@ namespace IpdDataGridControl
             Bitmap bitmap = null;
             Graphics graphics = null;
             Bitmap thumb = null;
+            Font drawFont = null;
+            SolidBrush clearBrush = null;
 
             try
             {
@@ -2071,6 +2076,11 @@ namespace IpdDataGridControl
                 }
                 else
                 {
+                    if (thumb == null)
+                    {
+                        return null;
+                    }
+
                     bitmap = new Bitmap(thumb.Width, thumb.Height, PixelFormat.Format32bppArgb);
                 }
 
@@ -2078,7 +2088,8 @@ namespace IpdDataGridControl
 
                 // The canvas starts fully transparent (alpha 0), so areas left undrawn show the
                 // grid background.
-                graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 0, 0, 0)), new Rectangle(0, 0, thumb.Width, thumb.Height));
+                clearBrush = new SolidBrush(Color.FromArgb(0, 0, 0, 0));
+                graphics.FillRectangle(clearBrush, new Rectangle(0, 0, thumb.Width, thumb.Height));
 
                 if (m_DisplayMode == CIPRemoteConstants.PluginDisplayMode.Thumbnail)
                 {
@@ -2178,7 +2189,7 @@ namespace IpdDataGridControl
                     // black, so its letterbox bands show as black.
                     if (_isDefaultThumbnail)
                     {
-                        graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 0, 0, 0)),
+                        graphics.FillRectangle(clearBrush,
                                         new Rectangle((int)offsetEmptyX, (int)offsetEmptyY + 2, s_imageSizeX, s_imageSizeY));
                     }
                     else
@@ -2190,15 +2201,17 @@ namespace IpdDataGridControl
                     graphics.DrawImage(thumb,
                                     new RectangleF(offsetEmptyX, offsetEmptyY + offset + 2, s_imageSizeX, nHeight));
 
+                    drawFont = new Font("Arial", 8, FontStyle.Bold);
+
                     // Name at the top, LSM key under the picture, and fill/key and interest icons
                     // on the same line. TC in and duration go one line lower, the duration drawn
                     // from the middle of the picture width.
-                    graphics.DrawString(TmpName, new Font("Arial", 8, FontStyle.Bold),
+                    graphics.DrawString(TmpName, drawFont,
                                     m_DrawBrush,
                                     new RectangleF(offsetEmptyX, 3,
                                                     s_thumbSize - 16, s_thumbSize - 16));
 
-                    graphics.DrawString(TmpDisplayLSMKey, new Font("Arial", 8, FontStyle.Bold),
+                    graphics.DrawString(TmpDisplayLSMKey, drawFont,
                                     m_DrawBrush,
                                     new RectangleF(offsetEmptyX, offsetEmptyY + s_imageSizeY + 2,
                                                     s_thumbSize - 16, s_thumbSize - 16));
@@ -2230,12 +2243,12 @@ namespace IpdDataGridControl
                                         new RectangleF(s_thumbSize - offsetEmptyX - 22, offsetEmptyY + s_imageSizeY, 22, 22));
                     }
 
-                    graphics.DrawString(TmpTCIn, new Font("Arial", 8, FontStyle.Bold),
+                    graphics.DrawString(TmpTCIn, drawFont,
                                 m_DrawBrush,
                                 new RectangleF(offsetEmptyX, offsetEmptyY + s_imageSizeY + 16,
                                                 s_thumbSize - 16, s_thumbSize - 16));
 
-                    graphics.DrawString(TmpTCDuration, new Font("Arial", 8, FontStyle.Bold),
+                    graphics.DrawString(TmpTCDuration, drawFont,
                                 m_DrawBrush,
                                 new RectangleF(s_imageSizeX / 2 + offsetEmptyX + 12, offsetEmptyY + s_imageSizeY + 16,
                                                 s_thumbSize - 16, s_thumbSize - 16));
@@ -2266,6 +2279,16 @@ namespace IpdDataGridControl
                     // caller.
                     graphics.Dispose();
                     graphics = null;
+                }
+                if (drawFont != null)
+                {
+                    drawFont.Dispose();
+                    drawFont = null;
+                }
+                if (clearBrush != null)
+                {
+                    clearBrush.Dispose();
+                    clearBrush = null;
                 }
                 if (thumb != null)
                 {
