@@ -332,7 +332,8 @@ namespace IpdDataGridControl
                 g = Graphics.FromImage(finalBitmap);
                 // The canvas is cleared to fully transparent before drawing, so transparent parts
                 // of the source stay transparent.
-                g.FillRectangle(new SolidBrush(Color.FromArgb(0, 0, 0, 0)), new Rectangle(0, 0, loadBitmap.Width, loadBitmap.Height));
+                using (SolidBrush clearBrush = new SolidBrush(Color.FromArgb(0, 0, 0, 0)))
+                    g.FillRectangle(clearBrush, new Rectangle(0, 0, loadBitmap.Width, loadBitmap.Height));
                 if (loadBitmap != null)
                     g.DrawImage(loadBitmap, 0, 0, loadBitmap.Width, loadBitmap.Height);
             }
@@ -424,12 +425,13 @@ namespace IpdDataGridControl
                 request += ")";
                 request += ") ";
                 Boolean hasOrder = false;
-                // An ORDER BY is appended for each column that has a sort order.
+                // A single ORDER BY lists every column that has a sort order.
                 foreach (Column tempCol in _SonListColumn)
                 {
                     if (tempCol.Order != CIPRemoteConstants.ColumnOrder.COL_ORDER_NONE)
                     {
-                        request += " ORDER BY ";
+                        if (!hasOrder)
+                            request += " ORDER BY ";
                         foreach (ColumnField _Cf in tempCol.Field)
                         {
                             // " ORDER BY " ends in a space, so the first field gets no comma.
