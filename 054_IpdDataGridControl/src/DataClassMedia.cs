@@ -459,11 +459,14 @@ namespace IpdDataGridControl
 
                 foreach (Column c in _SonListColumn)
                 {
-                    // Every sorted column appends its own " ORDER BY", so more than one sorted
-                    // column gives several ORDER BY clauses in one request.
+                    // The first sorted column opens the " ORDER BY" clause, and later sorted
+                    // columns add their fields to that same clause.
                     if (c.Order != ColumnOrder.UNKNOW)
                     {
-                        request = request + " ORDER BY ";
+                        if (!orderByApply)
+                        {
+                            request = request + " ORDER BY ";
+                        }
 
                         foreach (ColumnField f in c.Field)
                         {
