@@ -264,16 +264,18 @@ namespace IpdDataGridControl
 											// example, 50 % gives 140*50/100 = 70 px. Values over
 											// 100 spill past the border.
 											l_objGraphics.FillRectangle(Brushes.Green, 1, 1, 140 * Convert.ToInt32(l_stringValue) / 100, 14);
-											l_objGraphics.DrawRectangle(new Pen(Color.Black), 0, 0, 139, 14);
+											l_objGraphics.DrawRectangle(Pens.Black, 0, 0, 139, 14);
 											
 											// The localised template has %1 replaced by the
 											// progress, for example 42.
 											string						l_Message		= JallaDex.JallaDex.RsxMgr.GetString(@"PERCENT_COMPLETED").Replace(@"%1", l_jobProgress.ToString());
-											SizeF						l_textSize		= l_objGraphics.MeasureString(l_Message, new Font(@"Arial", 8 ,FontStyle.Bold));
+											Font						l_font			= new Font(@"Arial", 8 ,FontStyle.Bold);
+											SizeF						l_textSize		= l_objGraphics.MeasureString(l_Message, l_font);
 
 											// The text is centred in the 140x14 area using its
 											// measured size.
-											l_objGraphics.DrawString(l_Message, new Font(@"Arial", 8 ,FontStyle.Bold), Brushes.Black, new PointF((140- l_textSize.Width)/2, (14- l_textSize.Height)/2));
+											l_objGraphics.DrawString(l_Message, l_font, Brushes.Black, new PointF((140- l_textSize.Width)/2, (14- l_textSize.Height)/2));
+											l_font.Dispose();
 											l_objGraphics.Dispose();
 
 											l_row.Datas.Add(l_columnToDisplay.Name.ToString(), new Image[]{l_progressBar});
