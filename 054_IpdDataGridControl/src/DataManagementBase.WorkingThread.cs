@@ -43,8 +43,10 @@ namespace IpdDataGridControl
                             case PluginEventType.RefreshIndex:
                                 {
                                     // A full index rebuild makes pending row changes stale, so the
-                                    // change queue is emptied. User requests of type -1 are kept.
-                                    m_eventUserQueue.RemoveAllButType(-1);
+                                    // change queue is emptied. Requests that reload columns are kept.
+                                    m_eventUserQueue.RemoveType((int)PluginEventType.RefreshIndex);
+                                    m_eventUserQueue.RemoveType((int)PluginEventType.RefreshView);
+                                    m_eventUserQueue.RemoveType((int)PluginEventType.GetAllDatas);
                                     m_eventAVSPQueue.RemoveAll();
 
                                     WRefreshIndex(false);
