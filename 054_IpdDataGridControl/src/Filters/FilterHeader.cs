@@ -572,18 +572,21 @@ namespace IpdDataGridControl.Filters
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(System.Drawing.Color.LightBlue), m_Rectangle);
+                        using (SolidBrush _Brush = new SolidBrush(System.Drawing.Color.LightBlue))
+                        e.Graphics.FillRectangle(_Brush, m_Rectangle);
                     }
                 }
                 else
                 {
                     if (m_AssociatedColumn.Order == 0)
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(128, m_BackColor)), m_Rectangle);
+                        using (SolidBrush _Brush = new SolidBrush(Color.FromArgb(128, m_BackColor)))
+                        e.Graphics.FillRectangle(_Brush, m_Rectangle);
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(128, System.Drawing.Color.LightBlue)), m_Rectangle);
+                        using (SolidBrush _Brush = new SolidBrush(Color.FromArgb(128, System.Drawing.Color.LightBlue)))
+                        e.Graphics.FillRectangle(_Brush, m_Rectangle);
                     }
                 }
 
@@ -601,7 +604,8 @@ namespace IpdDataGridControl.Filters
                     stringFormat.Alignment = System.Drawing.StringAlignment.Center;
                 }
                 stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-                e.Graphics.DrawString(m_Text, HeaderFont, new SolidBrush(m_ForeColor), m_HeaderRectangle, stringFormat);
+                using (SolidBrush _Brush = new SolidBrush(m_ForeColor))
+                e.Graphics.DrawString(m_Text, HeaderFont, _Brush, m_HeaderRectangle, stringFormat);
 
                 if (m_ShowClearFilter && m_ShowFilter && !m_NotAFilter)
                 {
@@ -623,23 +627,28 @@ namespace IpdDataGridControl.Filters
                     if (m_Moving)
                     {
                         // While moving, the browse button is drawn at half of its brush's alpha.
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(m_BrowseBackGroundBrush.Color.A / 2, m_BrowseBackGroundBrush.Color)), m_BrowseRectangle);
-                        e.Graphics.DrawRectangle(new Pen(Color.FromArgb(128, System.Drawing.Color.Black)), m_BrowseRectangle);
+                        using (SolidBrush _Brush = new SolidBrush(Color.FromArgb(m_BrowseBackGroundBrush.Color.A / 2, m_BrowseBackGroundBrush.Color)))
+                        e.Graphics.FillRectangle(_Brush, m_BrowseRectangle);
+                        using (Pen _Pen = new Pen(Color.FromArgb(128, System.Drawing.Color.Black)))
+                        e.Graphics.DrawRectangle(_Pen, m_BrowseRectangle);
                     }
                     else
                     {
                         e.Graphics.FillRectangle(m_BrowseBackGroundBrush, m_BrowseRectangle);
-                        e.Graphics.DrawRectangle(new Pen(System.Drawing.Color.Black), m_BrowseRectangle);
+                        using (Pen _Pen = new Pen(System.Drawing.Color.Black))
+                        e.Graphics.DrawRectangle(_Pen, m_BrowseRectangle);
                     }
                     stringFormat.Alignment = System.Drawing.StringAlignment.Center;
                     stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
                     if (m_IsBrowseACombo)
                     {
-                        e.Graphics.DrawString("V", HeaderFont, new SolidBrush(m_ForeColor), m_BrowseRectangle, stringFormat);
+                        using (SolidBrush _Brush = new SolidBrush(m_ForeColor))
+                        e.Graphics.DrawString("V", HeaderFont, _Brush, m_BrowseRectangle, stringFormat);
                     }
                     else
                     {
-                        e.Graphics.DrawString("···", HeaderFont, new SolidBrush(m_ForeColor), m_BrowseRectangle, stringFormat);
+                        using (SolidBrush _Brush = new SolidBrush(m_ForeColor))
+                        e.Graphics.DrawString("···", HeaderFont, _Brush, m_BrowseRectangle, stringFormat);
                     }
                 }
 
@@ -650,7 +659,8 @@ namespace IpdDataGridControl.Filters
                     m_FilterTextBox.Paint(e, m_Moving);
                 }
                 //Déssiner le rectangle
-                e.Graphics.DrawRectangle(new Pen(System.Drawing.Color.Black), m_Rectangle);
+                using (Pen _Pen = new Pen(System.Drawing.Color.Black))
+                e.Graphics.DrawRectangle(_Pen, m_Rectangle);
 
                 // Only ascending and descending orders draw a 5x5 red arrow; any other order draws
                 // none.
@@ -658,14 +668,16 @@ namespace IpdDataGridControl.Filters
                 {
                     case CIPRemoteConstants.ColumnOrder.Ascending:
                         {
-                            IpdDataGridView.DrawTriangleInRectangle(e.Graphics, new Pen(System.Drawing.Color.Red), new Rectangle(
+                            using (Pen _Pen = new Pen(System.Drawing.Color.Red))
+                            IpdDataGridView.DrawTriangleInRectangle(e.Graphics, _Pen, new Rectangle(
                                 m_HeaderRectangle.X + m_HeaderRectangle.Width - _RightMargin, m_HeaderRectangle.Y + 7, 5, 5), true);
                             break;
                         }
                     case CIPRemoteConstants.ColumnOrder.Descending:
                         {
 
-                            IpdDataGridView.DrawTriangleInRectangle(e.Graphics, new Pen(System.Drawing.Color.Red), new Rectangle(
+                            using (Pen _Pen = new Pen(System.Drawing.Color.Red))
+                            IpdDataGridView.DrawTriangleInRectangle(e.Graphics, _Pen, new Rectangle(
                                 m_HeaderRectangle.X + m_HeaderRectangle.Width - _RightMargin, m_HeaderRectangle.Y + 7, 5, 5), false);
                             break;
                         }
@@ -706,7 +718,8 @@ namespace IpdDataGridControl.Filters
 
                         sftx.Alignment = StringAlignment.Far;
                         sftx.LineAlignment = StringAlignment.Center;
-                        e.Graphics.DrawString(JallaDex.JallaDex.RsxMgr.GetString("DBCLIENT_MENU_RECURSIVESEARCH"), RecursiveFont, new SolidBrush(m_ForeColor), m_RecursiveRectangle, sftx);
+                        using (SolidBrush _Brush = new SolidBrush(m_ForeColor))
+                        e.Graphics.DrawString(JallaDex.JallaDex.RsxMgr.GetString("DBCLIENT_MENU_RECURSIVESEARCH"), RecursiveFont, _Brush, m_RecursiveRectangle, sftx);
                     }
 
 
@@ -804,7 +817,7 @@ namespace IpdDataGridControl.Filters
                                     //Rien à faire
                                 }
                             }//Si le point se trouve dans la zone pour parcourir les valeurs du Filtre
-                            else if (m_ShowBrowse && FilterUtils.IsPointInRectangle(e.Location, m_BrowseRectangle))
+                            else if (m_ShowBrowse && !m_NotAFilter && FilterUtils.IsPointInRectangle(e.Location, m_BrowseRectangle))
                             {
                                 
                                 // The picker is opened through BeginInvoke so it is shown after
@@ -1234,7 +1247,7 @@ namespace IpdDataGridControl.Filters
                                 }
                                 else
                                 {
-                                    m_AssociatedColumn.FilterData = _NewFilterData[1];
+                                    m_AssociatedColumn.FilterData = _NewFilterData[_NewFilterData.Length > 1 ? 1 : 0];
                                     if ((m_AssociatedColumn.SisterColumn != null) && (_NewFilterData.Length > 1))
                                     {
                                         m_AssociatedColumn.SisterColumn.FilterData = _NewFilterData[0];
