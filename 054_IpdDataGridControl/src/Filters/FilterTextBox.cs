@@ -181,7 +181,8 @@ namespace IpdDataGridControl.Filters
                 {
                     // While the header is being dragged, the background, text and selection are
                     // drawn at half opacity.
-                    e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(128, m_BackColor)), m_Rectangle);
+                    using (SolidBrush _BackBrush = new SolidBrush(Color.FromArgb(128, m_BackColor)))
+                        e.Graphics.FillRectangle(_BackBrush, m_Rectangle);
                 }
                 else
                 {
@@ -203,13 +204,16 @@ namespace IpdDataGridControl.Filters
                 { 
                     if (m_Moving == true)
                     {
-                        e.Graphics.DrawString(OutTextOffset[i].ToString(), FilterHeader.FilterFont, new SolidBrush(Color.FromArgb(128, m_ForeColor)), GetLetterRectangle(i), format);
+                        using (SolidBrush _MovingTextBrush = new SolidBrush(Color.FromArgb(128, m_ForeColor)))
+                            e.Graphics.DrawString(OutTextOffset[i].ToString(), FilterHeader.FilterFont, _MovingTextBrush, GetLetterRectangle(i), format);
                     }
                     else
                     { 
-                        e.Graphics.DrawString(OutTextOffset[i].ToString(), FilterHeader.FilterFont, new SolidBrush(m_ForeColor), GetLetterRectangle(i), format);
+                        using (SolidBrush _TextBrush = new SolidBrush(m_ForeColor))
+                            e.Graphics.DrawString(OutTextOffset[i].ToString(), FilterHeader.FilterFont, _TextBrush, GetLetterRectangle(i), format);
                     }
                 }
+                format.Dispose();
 
                 // Dessin de la partie sélectionnée
                 if (m_SelectionStart != m_SelectionEnd)
@@ -240,7 +244,8 @@ namespace IpdDataGridControl.Filters
                     {
                         // The +1 pixel makes the highlight meet the 1-pixel text inset used by
                         // GetLetterRectangle.
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(m_SelectionBrush.Color.A / 2, m_SelectionBrush.Color)), new Rectangle(m_Rectangle.X + StartIndex * FilterHeader.LetterWidth, m_Rectangle.Y, (EndIndex - StartIndex) * FilterHeader.LetterWidth + 1, FilterTextBoxHeight));
+                        using (SolidBrush _MovingSelectionBrush = new SolidBrush(Color.FromArgb(m_SelectionBrush.Color.A / 2, m_SelectionBrush.Color)))
+                            e.Graphics.FillRectangle(_MovingSelectionBrush, new Rectangle(m_Rectangle.X + StartIndex * FilterHeader.LetterWidth, m_Rectangle.Y, (EndIndex - StartIndex) * FilterHeader.LetterWidth + 1, FilterTextBoxHeight));
                     }
                     else
                     {
@@ -252,10 +257,11 @@ namespace IpdDataGridControl.Filters
                 {
                     // Dessin du charret
                     Rectangle LetterRect = GetLetterRectangle(m_CharretPosition - m_TextOffset);
-                    e.Graphics.DrawLine(new Pen(m_ForeColor), new Point(LetterRect.X, m_Rectangle.Y), new Point(LetterRect.X, m_Rectangle.Y + FilterTextBoxHeight));
+                    using (Pen _CharretPen = new Pen(m_ForeColor))
+                        e.Graphics.DrawLine(_CharretPen, new Point(LetterRect.X, m_Rectangle.Y), new Point(LetterRect.X, m_Rectangle.Y + FilterTextBoxHeight));
                 }
                 //Dessin du rectangle de la case de texte en bordure noire
-                e.Graphics.DrawRectangle(new Pen(Color.Black), m_Rectangle);
+                e.Graphics.DrawRectangle(Pens.Black, m_Rectangle);
             }
             catch (Exception ex)
             {
@@ -879,7 +885,7 @@ namespace IpdDataGridControl.Filters
                     {
                         m_TextOffset--;
                     }
-                    else if (index >= m_MaxVisibleLetters && m_TextOffset + m_MaxVisibleLetters < m_Text.Length)
+                    else if (index - m_TextOffset >= m_MaxVisibleLetters && m_TextOffset + m_MaxVisibleLetters < m_Text.Length)
                     {
                         m_TextOffset++;
                     }
