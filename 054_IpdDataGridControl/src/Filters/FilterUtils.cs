@@ -91,7 +91,9 @@ namespace IpdDataGridControl.Filters
                                 break;
                             }
                         }
+                        objGraphics.Dispose();
                     }
+                    objBitmap.Dispose();
                     g.Dispose();
                 }
             }
