@@ -262,7 +262,7 @@ namespace IpdDataGridControl
 				l_Clone											= new GridManagedData(m_RowID, GetStatus(RowType.Expended), GetStatus(RowType.Father), m_Level, m_Id, m_Type, m_SonType);
 				// Hashtable.Clone is shallow, so image arrays are shared with the original.
 				// Disposing one row affects its clone.
-				l_Clone.m_Datas									= (Hashtable)m_Datas.Clone();
+				l_Clone.m_Datas									= (m_Datas != null) ? (Hashtable)m_Datas.Clone() : null;
 				l_Clone.m_LevelPosition							= m_LevelPosition;
 				l_Clone.m_SonNumber								= m_SonNumber;
 				// Father is shared, not cloned.
