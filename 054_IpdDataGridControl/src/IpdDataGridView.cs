@@ -139,7 +139,7 @@ namespace IpdDataGridControl
                 else
                 {
                     displayedIndex = index - FirstRowDisplayed;
-                    if (displayedIndex < 0 || displayedIndex > m_RowData.Count)
+                    if (displayedIndex < 0 || displayedIndex >= m_RowData.Count)
                     {
                         returnValue = "row not visible";
                     }
@@ -431,6 +431,7 @@ namespace IpdDataGridControl
 
         private IpdGridView m_ControlView;
         private object m_lockCreateDataBitmap = new object();
+        private Font m_RowFont = null;
 
         /// <summary>
         /// Builds two colours per BackgroundBitmapType, in enum order: index 2*type is the gradient
@@ -1331,7 +1332,10 @@ namespace IpdDataGridControl
 
                 // Paints the control colour first so the rounded corners of the path show the grid
                 // background rather than transparent pixels.
-                gfx.FillRectangle(new System.Drawing.SolidBrush(this.BackColor), new System.Drawing.Rectangle(0, 0, _Width, _Height));
+                using (SolidBrush backBrush = new System.Drawing.SolidBrush(this.BackColor))
+                {
+                    gfx.FillRectangle(backBrush, new System.Drawing.Rectangle(0, 0, _Width, _Height));
+                }
 
                 // create the gradient of background
                 Rectangle gradRect = new Rectangle(0, _StartGradientY, _Width, _GradientHeight);
@@ -1342,7 +1346,11 @@ namespace IpdDataGridControl
                     backgroundTo = backgroundFrom;
                 }
 
-                gfx.FillPath(new LinearGradientBrush(gradRect, backgroundFrom, backgroundTo, LinearGradientMode.Vertical), roundRect.ToGraphicsPath());
+                using (LinearGradientBrush gradientBrush = new LinearGradientBrush(gradRect, backgroundFrom, backgroundTo, LinearGradientMode.Vertical))
+                using (GraphicsPath roundPath = roundRect.ToGraphicsPath())
+                {
+                    gfx.FillPath(gradientBrush, roundPath);
+                }
             }
             catch (Exception _Ex)
             {
@@ -1551,6 +1559,8 @@ namespace IpdDataGridControl
         private void CreateDataBitmap()
         {
             Graphics gfx = null;
+            Font italicFont = null;
+            Font regularFont = null;
             try
             {
                 lock (m_lockCreateDataBitmap)
@@ -1578,6 +1588,8 @@ namespace IpdDataGridControl
 
                         if (m_RowData != null && m_RowData.Count > 0 && m_ColumnList != null)
                         {
+                            italicFont = new Font(this.Font, System.Drawing.FontStyle.Italic);
+                            regularFont = new Font(this.Font, System.Drawing.FontStyle.Regular);
                             switch (m_DisplayMode)
                             {
                                 case DataGridDisplayMode.Flat:
@@ -1590,16 +1602,16 @@ namespace IpdDataGridControl
                                         // enough that rows plus headers fit in the control height.
                                         for (int i = 0; (i + nbHeader < (this.Height / m_RowHeight)) && (i < m_RowData.Count); i++)
                                         {
-                                            // This replaces the control Font for every row. Cell
-                                            // text drawn later uses this.Font, so offline rows
+                                            // This picks the cell font for every row. Cell
+                                            // text drawn later uses it, so offline rows
                                             // appear in italic.
                                             if (m_RowData[i].GetStatus(RowType.Offline))
                                             {
-                                                this.Font = new Font(this.Font, System.Drawing.FontStyle.Italic);
+                                                m_RowFont = italicFont;
                                             }
                                             else
                                             {
-                                                this.Font = new Font(this.Font, System.Drawing.FontStyle.Regular);
+                                                m_RowFont = regularFont;
                                             }
                                             rowHeaderPositionX = m_RowData[i].Level * (s_PlusMinusColumnWidth + s_LevelDecal);
                                             Rectangle rect = new Rectangle(0, (i * m_RowHeight) + (nbHeader * m_ColumnHeaderHeight), m_MaxRowWidth, m_RowHeight);
@@ -1876,11 +1888,11 @@ namespace IpdDataGridControl
                                             {
                                                 if (m_RowData[i].GetStatus(RowType.Offline))
                                                 {
-                                                    this.Font = new Font(this.Font, System.Drawing.FontStyle.Italic);
+                                                    m_RowFont = italicFont;
                                                 }
                                                 else
                                                 {
-                                                    this.Font = new Font(this.Font, System.Drawing.FontStyle.Regular);
+                                                    m_RowFont = regularFont;
                                                 }
                                                 if (nbGridElemDisplayed >= NbElemByRow)
                                                 {
@@ -1935,6 +1947,7 @@ namespace IpdDataGridControl
                                 default:
                                     break;
                             }
+                            m_RowFont = null;
                         }
                         // Stores how many sub-level headers were drawn so UpdateVerticalScoll can
                         // allow for them. That update is posted to the UI thread because this runs
@@ -1959,6 +1972,14 @@ namespace IpdDataGridControl
                 {
                     gfx.Dispose();
                     gfx = null;
+                }
+                if (italicFont != null)
+                {
+                    italicFont.Dispose();
+                }
+                if (regularFont != null)
+                {
+                    regularFont.Dispose();
                 }
             }
         }
@@ -2057,7 +2078,7 @@ namespace IpdDataGridControl
                                         && m_ControlView != null && m_ControlView.Modele != null
                                         && (!(m_ControlView.Modele.IsBadColumnBin(columns[i]))))
                                     {
-                                        currentHoverX = columns[i].Position + HScrollOffsetInPixel + columns[i].Width;
+                                        currentHoverX = columns[i].Position + offset + columns[i].Width;
                                         m_CurrentMovingColDestination = i + 1;
                                         break;
                                     }
@@ -2449,7 +2470,7 @@ namespace IpdDataGridControl
         {
             try
             {
-                DrawStringInRectangle(_gfx, _Text, _Align, this.Font, _Brush, _Rectangle);
+                DrawStringInRectangle(_gfx, _Text, _Align, m_RowFont != null ? m_RowFont : this.Font, _Brush, _Rectangle);
             }
             catch (Exception _Ex)
             {
@@ -2508,7 +2529,7 @@ namespace IpdDataGridControl
         {
             try
             {
-                DrawStringsInRectangle(_gfx, _Text, _Align, this.Font, _Brush, _Rectangle);
+                DrawStringsInRectangle(_gfx, _Text, _Align, m_RowFont != null ? m_RowFont : this.Font, _Brush, _Rectangle);
             }
             catch (Exception _Ex)
             {
@@ -3469,7 +3490,7 @@ namespace IpdDataGridControl
                     {
                         if (TableValueNeeded != null)
                         {
-                            TableValueNeeded(vScroll.NbTrackToDisplay, NbRowDisplayed);
+                            TableValueNeeded(FirstRowDisplayed, NbRowDisplayed);
                         }
                     }
 
