@@ -457,7 +457,7 @@ namespace IpdDataGridControl
             {
                 if (!CUtilities.IsDesignMode())
                 {
-                    m_IpdGrid.Location = this.Location;
+                    m_IpdGrid.Location = Point.Empty;
                     m_IpdGrid.Size = this.Size;
                 }
             }
@@ -473,7 +473,7 @@ namespace IpdDataGridControl
             {
                 if (!CUtilities.IsDesignMode())
                 {
-                    m_IpdGrid.Location = this.Location;
+                    m_IpdGrid.Location = Point.Empty;
                     m_IpdGrid.Size = this.Size;
                 }
             }
@@ -578,6 +578,7 @@ namespace IpdDataGridControl
                                 this.m_Modele.DataClass.Get(m_OrganizeLevel, m_OrganizeType).ColumnsList.SetListColumn(formColumn.ListColumn);
                                 ReorganizeColumn();
                             }
+                            formColumn.Dispose();
                             break;
                         case HeaderGridView.MenuItem.MI_REMOVE_COLUMN:
 
