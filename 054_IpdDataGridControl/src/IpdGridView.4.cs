@@ -100,7 +100,7 @@ namespace IpdDataGridControl
                     }
                     // The previous layout is kept in _SafeColumn while the new dictionary is
                     // filled, and only cleared after the query; if an exception occurs before
-                    // that, m_SavedColumn is left holding the partly filled new dictionary.
+                    // that, the previous layout is put back into m_SavedColumn.
                     if (m_SavedColumn == null)
                     {
                         m_SavedColumn = new Dictionary<CIPRemoteConstants.PluginGridType, ListsTypeMode<ListColumn>>();
@@ -211,6 +211,10 @@ namespace IpdDataGridControl
             {
                 CLog.Log.AddException(m_LogType, _Exp);
 
+                if (_SafeColumn != null)
+                {
+                    m_SavedColumn = _SafeColumn;
+                }
                 _Result = false;
             }
             return _Result;
@@ -315,9 +319,13 @@ namespace IpdDataGridControl
 
                             _CurrentListColumns = new ListColumn(_ColumnSaved[i].Level.Value, _CurrentType, true);
                         }
-                        // The factory result is added without a null check, unlike
-                        // LoadOrganisation.
-                        _CurrentListColumns.Add(ColumnFactory.GetColumn(_ColumnSaved[i]));
+                        // The factory may return null for a row it cannot build; such rows are
+                        // skipped, as in LoadOrganisation.
+                        Column _LoadedColumn = ColumnFactory.GetColumn(_ColumnSaved[i]);
+                        if (_LoadedColumn != null)
+                        {
+                            _CurrentListColumns.Add(_LoadedColumn);
+                        }
                     }
                 }
 
@@ -1103,10 +1111,9 @@ namespace IpdDataGridControl
 
                 PerformChannelChanged(this.m_Channel);
 
-                // The clip is reset to null with user 0 on another thread, so the model sees no
-                // current clip until a new clip ID arrives. As ClipIDChanged itself starts a
-                // thread, the reset passes through two threads.
-                new System.Threading.Thread(DoResetClipIDChanged, 1024 * 10).Start();
+                // The clip is reset to null with user 0 before returning, so the model sees no
+                // current clip until a new clip ID arrives.
+                DoClipIDChanged(new object[] { null, (byte)0 });
 
                 // The model stays linked only when following a PGM channel; for any other channel
                 // it is unlinked.
