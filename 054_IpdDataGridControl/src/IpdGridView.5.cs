@@ -548,9 +548,11 @@ namespace IpdDataGridControl
                         // Update Controler
                         CComponentManager.componentManager.SendResetKeywords();
                         CComponentManager.componentManager.SendSetKeywords(m_AssignKeywordList.ToArray());
-                        // Unlike the other senders, this always uses the cap of 5, even in the log
-                        // player plugin.
-                        CComponentManager.componentManager.SendSetEditable(m_AssignKeywordList.Count < 5 ? true : false);
+                        // Like the other senders, the log player plugin uses Log.MAX_KEYWORDS.
+                        if (m_CurrentRealPlugin != CIPRemoteConstants.PluginGridType.LOG_PLAYER)
+                            CComponentManager.componentManager.SendSetEditable(m_AssignKeywordList.Count < 5 ? true : false);
+                        else
+                            CComponentManager.componentManager.SendSetEditable(m_AssignKeywordList.Count < IpdDataObject.Log.MAX_KEYWORDS ? true : false);
                     }
                 }
                 catch (Exception ex)
