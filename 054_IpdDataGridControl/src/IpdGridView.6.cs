@@ -139,10 +139,9 @@ namespace IpdDataGridControl
                         var _conf = _ids.Split(',');
                         foreach (var _c in _conf)
                         {
-                            // Convert.ToInt32 throws on a non-numeric or empty entry, such as the
-                            // one left by a trailing comma. The catch below then drops the whole
-                            // refresh. An id that doesn't load is skipped.
-                            _playListId = Convert.ToInt32(_c);
+                            // A non-numeric or empty entry, such as the one left by a trailing
+                            // comma, is skipped. An id that doesn't load is skipped.
+                            if (!int.TryParse(_c, out _playListId)) continue;
                             _playlistItem.ID.Value = _playListId;
                             if (_playlistItem.LoadFromDB(false))
                             {
