@@ -676,7 +676,7 @@ namespace IpdDataGridControl
           // The where clause is recomputed before selection, status and scroll are reset, so the
           // refresh below runs against the new filter starting from the top row.
           m_Modele.CalculateWhere(_datas);
-          m_Modele.m_Status.Clear();
+          m_Modele.Selected.Clear();
           m_Modele.SelectedID = -1;
           m_Modele.Status.Clear();
           m_IpdGrid.FirstRowDisplayed = 0;
