@@ -88,6 +88,9 @@ namespace IpdDataGridControl
                             break;
                     loop++;
                 }
+
+                if (loop == Count)
+                    rValue = null;
             }
             catch (Exception Exp)
             {
