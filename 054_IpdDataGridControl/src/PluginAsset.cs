@@ -399,10 +399,13 @@ namespace IpdDataGridControl
 									// 1..99.
 									sSQL += " AND AssetItem.LsmID >= " + nEnd + " AND AssetItem.LsmID < " + nStart + " AND AssetItem.LsmID <> 0";
 								}
-								// Closes the subquery even when no "ID" key was given; sSQL then
-								// holds only these two characters.
-								sSQL += "))";
-								m_SQLWhere.Add(enumFiltersOrigin.Sql, sSQL);
+								// Closes the subquery; without an "ID" key no subquery clause is
+								// added.
+								if (_datas.ContainsKey("ID"))
+								{
+									sSQL += "))";
+									m_SQLWhere.Add(enumFiltersOrigin.Sql, sSQL);
+								}
 							}
 							else if (sType == CIPRemoteConstants.StorageType.STORAGE_TYPE_XFILER.ToString())
 							{
@@ -454,9 +457,13 @@ namespace IpdDataGridControl
 								{
 									nIP2 += 256;
 								}
+								else
+								{
+									nIP2 += 1;
+								}
 								// Turns the exclusive end into the inclusive upper bound for
-								// BETWEEN; with no trailing zero byte nIP2 ends one below nIP1, so
-								// BETWEEN matches nothing.
+								// BETWEEN; with no trailing zero byte the range is the single
+								// address nIP1.
 								nIP2--;
 
                                 ColumnFactory.SetJointure("asset", "assetitem", enumFiltersOrigin.Sql, m_SQLFrom);
