@@ -171,6 +171,10 @@ namespace IpdDataGridControl
                                 {
                                     lEndIp += 256;
                                 }
+                                else
+                                {
+                                    lEndIp += 1;
+                                }
                                 // The end of the range is inclusive because it is used in BETWEEN,
                                 // so one is taken off the exclusive end.
                                 lEndIp --;
@@ -463,7 +467,7 @@ namespace IpdDataGridControl
                     // The owner filter always includes UserID 0. Tokens with Param 0 are treated
                     // as parent groups and expanded through UserTree. Other tokens are matched
                     // directly.
-                    lSQL += " IsProprio = 1 AND UserID IN (0,";
+                    lSQL += " IsProprio = 1 AND (UserID IN (0,";
                     foreach (Token token in _Data.Sons)
                     {
                         if (token.Type != DetectFormatType.OPERATOR)
@@ -500,6 +504,8 @@ namespace IpdDataGridControl
 
                         lSQL = lSQL.TrimEnd(new char[] { ',' }) + ")))";
                     }
+
+                    lSQL += ")";
 
                     if (lContainsTEMPLATE)
                     {
