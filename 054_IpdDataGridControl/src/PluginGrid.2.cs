@@ -45,27 +45,31 @@ namespace IpdDataGridControl
                             status.IsExpended = false;
                             father = (GridManagedData)m_Datas.Get(indexGetSon.HashKeyData);
                             // SonNumber of -1 means the count of visible children is unknown. It
-                            // is rebuilt by counting the rows after the parent whose Level is
-                            // deeper than the parent's, stopping at the first row at the same or a
+                            // is rebuilt by scanning the rows after the parent whose Level is
+                            // deeper than the parent's and counting the direct children among
+                            // them, stopping at the first row at the same or a
                             // higher level or at the end of the index.
                             if (father.SonNumber == -1)
                             {
                                 nbRowUnExpended = 0;
+                                int nbRowScanned = 0;
                                 // This reads the row after the parent without a bounds check, so
                                 // an expanded row that is the last row of the index throws here
                                 // and the exception is caught and logged below.
                                 indexUnExpend = (ManagedDataIndexGridElement)m_PrincipalIndex[_RowID + 1];
                                 while (indexUnExpend.Level > indexGetSon.Level)
                                 {
-                                    nbRowUnExpended++;
+                                    if (indexUnExpend.Level == indexGetSon.Level + 1)
+                                        nbRowUnExpended++;
+                                    nbRowScanned++;
                                     // Stops before reading past the end. Example: with 10 rows,
-                                    // parent at 7 and two deeper rows at 8 and 9, the count
-                                    // reaches 2 and 7+2+1 = 10 ends the loop.
-                                    if (m_PrincipalIndex.Count <= _RowID + nbRowUnExpended + 1)
+                                    // parent at 7 and two deeper rows at 8 and 9, the scanned
+                                    // count reaches 2 and 7+2+1 = 10 ends the loop.
+                                    if (m_PrincipalIndex.Count <= _RowID + nbRowScanned + 1)
                                     {
                                         break;
                                     }
-                                    indexUnExpend = (ManagedDataIndexGridElement)m_PrincipalIndex[_RowID + nbRowUnExpended + 1];
+                                    indexUnExpend = (ManagedDataIndexGridElement)m_PrincipalIndex[_RowID + nbRowScanned + 1];
                                 }
                                 father.SonNumber = nbRowUnExpended;
                             }
@@ -731,10 +735,13 @@ namespace IpdDataGridControl
                 while (_RowID + j + 1 < m_PrincipalIndex.Count && ((ManagedDataIndexGridElement)m_PrincipalIndex[_RowID + j + 1]).Level > index.Level)
                 {
                     status = m_Status.Get(((ManagedDataIndexGridElement)m_PrincipalIndex[_RowID + j + 1]).HashKeyStatus);
-                    if (status.IsExpended)
-                        result += CountChilds(_RowID + 1, _countHeaders);
-                    else
-                        result++;
+                    if (((ManagedDataIndexGridElement)m_PrincipalIndex[_RowID + j + 1]).Level == index.Level + 1)
+                    {
+                        if (status.IsExpended)
+                            result += CountChilds(_RowID + j + 1, _countHeaders);
+                        else
+                            result++;
+                    }
                     j++;
                 }
 
