@@ -84,7 +84,7 @@ namespace IpdDataGridControl
                     }
                     // The object counts only if LoadFromDB succeeds, so a row whose record cannot
                     // be read from the database gives null rather than a half-filled object.
-                    if (!elemObj.LoadFromDB(false))
+                    if (elemObj != null && !elemObj.LoadFromDB(false))
                     {
                         elemObj = null;
                     }
