@@ -312,14 +312,20 @@ namespace IpdDataGridControl
 
             try
             {
-                // Ctrl+A selects every row at the level of the last clicked row, replacing the
-                // previous selection. Rows at other levels, such as headers or children, are not
-                // selected.
+                // Ctrl+A selects every row at the level of the last clicked row (else the cursor
+                // row, else the top level), replacing the previous selection. Rows at other
+                // levels, such as headers or children, are not selected.
                 if (_Keys.KeyCode == Keys.A && _Keys.Control == true)
                 {
-                    int _Level = ((ManagedDataIndexGridElement)m_PrincipalIndex[(int)m_elemSelectedID]).Level;
+                    int _AnchorID = m_elemSelectedID != -1 ? (int)m_elemSelectedID : GetCursor();
+                    int _Level = _AnchorID < 0 ? 0 : ((ManagedDataIndexGridElement)m_PrincipalIndex[_AnchorID]).Level;
 
                     _NextToDo = true;
+
+                    foreach (ManagedDataStatusElement _OldStatus in m_Selected)
+                    {
+                        _OldStatus.IsSelected = false;
+                    }
 
                     m_Selected.Clear();
 
@@ -636,9 +642,10 @@ namespace IpdDataGridControl
                     {
                         m_Selected[0].IsSelected = false;
                         m_Selected.Remove(m_Selected[0]);
-                        m_elemSelectedID = -1;
                     }
                 }
+
+                m_elemSelectedID = -1;
 
                 m_OrderingSort = false;
 
