@@ -269,15 +269,10 @@ namespace IpdDataGridControl
                         tClipRefID = tRefTrainClip.AssetID.Value;
                         foreach (int tKey in tKeys)
                         {
-                          AssetItem tClip = new AssetItem();
-                          // tKeys holds asset IDs here but is loaded as AssetItem IDs; keys that
-                          // do not resolve are skipped silently.
-                          tClip.ID.Value = tKey;
-                          if (tClip.LoadFromDB())
-                          {
-                            if (tClip.AssetID.Value != tClipRefID)
-                              tElem.Add(tClip.AssetID.Value);
-                          }
+                          // tKeys already holds asset IDs here, so they are compared and linked
+                          // directly.
+                          if (tKey != tClipRefID)
+                            tElem.Add(tKey);
                         }
                         if (tElem.Count > 0)
                           tClipManager.AssociateAssetsAsFillAndKey(tClipRefID, tElem);
