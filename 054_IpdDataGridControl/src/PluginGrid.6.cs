@@ -123,6 +123,7 @@ namespace IpdDataGridControl
         {
             bool Return = false;
             string PreviousRequest = "";
+            string Request = "";
             CIpRemoteDb.CIpRemoteDb DB = null;
             SqlDataReader Reader = null;
 
@@ -142,6 +143,11 @@ namespace IpdDataGridControl
                     // The filter is removed as soon as the request has been generated, so later
                     // requests are not narrowed to this one ID.
                     m_SQLWhere.RemoveFilterAll(enumFiltersOrigin.NavigationList);
+
+                    Request = m_SQLRequest;
+                    // m_SQLRequest is shared with the other request builders, so it is restored to the
+                    // request saved before GenerateRequestID ran.
+                    m_SQLRequest = PreviousRequest;
                 }
 
                 //counters
@@ -149,7 +155,7 @@ namespace IpdDataGridControl
 
                 //requete sql
                 DB = new CIpRemoteDb.CIpRemoteDb("WCanBeDisplayed", m_LogType);
-                DB.Select(ref Reader, m_SQLRequest);
+                DB.Select(ref Reader, Request);
 
                 // Any returned row means the element passes the filters. On an exception the
                 // result stays false.
@@ -163,12 +169,8 @@ namespace IpdDataGridControl
                 }
 
                 //fin counters
-                m_SQLHistoryList.Push(m_View.CurrentPlugin.ToString() + " WCanBeDisplayed", m_SQLRequest, m_Counter.StopCounter());
+                m_SQLHistoryList.Push(m_View.CurrentPlugin.ToString() + " WCanBeDisplayed", Request, m_Counter.StopCounter());
                 m_RequestCount++;
-
-                // m_SQLRequest is shared with the other request builders, so it is restored to the
-                // request saved before GenerateRequestID ran.
-                m_SQLRequest = PreviousRequest;
             }
             catch (Exception e)
             {
@@ -244,11 +246,13 @@ namespace IpdDataGridControl
                     Positions = m_PrincipalIndex.FindAll(_Type, _Level, _ID);
                     if (Positions != null && Positions.Count > 0)
                     {
+                        Positions.Sort();
+                        Positions.Reverse();
                         foreach (int Position in Positions)
                         {
                             // The cursor is stepped back only when it sits on this position and
-                            // that position is past the end of the index.
-                            if (GetCursor() == Position && GetCursor() >= m_PrincipalIndex.Count)
+                            // that position is the last row of the index.
+                            if (GetCursor() == Position && GetCursor() >= m_PrincipalIndex.Count - 1)
                             {
                                 CursorDec(false);
                             }
@@ -824,6 +828,7 @@ namespace IpdDataGridControl
                 if (m_RefreshIndexThreadNumber == Thread.CurrentThread.ManagedThreadId)
                 {
                     lock (m_lockObjectThread)
+                    lock (m_LockObjectList)
                     {
                         if (m_PrincipalIndex != null)
                         {
@@ -1025,6 +1030,10 @@ namespace IpdDataGridControl
             catch (Exception e)
             {
                 CLog.Log.AddException(PluginGrid.m_LogType, e);
+                if (m_View != null && m_View.IpdGrid != null)
+                {
+                    m_View.IpdGrid.VScrollEventEnable = true;
+                }
             }
         }
 
