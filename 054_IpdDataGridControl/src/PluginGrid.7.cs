@@ -468,8 +468,8 @@ namespace IpdDataGridControl
                             if (_Column is PredefinedColumn)
                             {
                                 string myContent = null;
-                                // A null value compares against an empty string, which yields "="
-                                // followed by nothing in the request.
+                                // A null value leaves the content empty and is matched with
+                                // IS NULL in the request.
                                 if (elem != null && elem.Value != null)
                                 {
                                     myContent = ToSqlLiteral(elem.Value.ToString());
@@ -491,11 +491,11 @@ namespace IpdDataGridControl
 
                                 if (_Column.Field[0].Function != "")
                                 {
-                                    sTmpRequest += " WHERE " + _Column.Field[0].Function + "=" + myContent + ")";
+                                    sTmpRequest += " WHERE " + _Column.Field[0].Function + (myContent != string.Empty ? "=" + myContent : " IS NULL") + ")";
                                 }
                                 else
                                 {
-                                    sTmpRequest += " WHERE " + _Column.Field[0].Table + "." + _Column.Field[0].Name + "=" + myContent + ")";
+                                    sTmpRequest += " WHERE " + _Column.Field[0].Table + "." + _Column.Field[0].Name + (myContent != string.Empty ? "=" + myContent : " IS NULL") + ")";
                                 }
                                 
                                 rqKeyword.Add(sTmpRequest);
