@@ -339,7 +339,7 @@ namespace IpdDataGridControl
                 // The grid registers as the autochain master for its player channel only while in
                 // Autochain mode and while the view is activated. Every other combination
                 // unregisters it, so a deactivated view in Autochain mode is not a master.
-                if (m_PlayMode == PlayMode.Autochain && m_View.IsActivated)
+                if (m_PlayMode == PlayMode.Autochain && m_View.IsActivated && m_View.PlayerControler != null)
                 {
                     CComponentManager.componentManager.SetAutoChainMaster(m_View.PlayerControler.CurrentChannelInfo.LsmSerialNumber, (byte)m_View.PlayerControler.CurrentChannelInfo.ChannelNum, (IChildForm)m_View);
                 }
@@ -900,7 +900,7 @@ namespace IpdDataGridControl
                                 // polling returns nothing.
                                 InfoPlayer infPlayer = null;
                                 IpdDataObject.InfoPlayers lInfoPlayers = StatusPollingClient.GetInfoPlayers((uint)m_View.PlayerControler.PlayerSerialNumber);
-                                if (lInfoPlayers != null && lInfoPlayers.InfoPlayerList.Length >= m_View.PlayerControler.PlayerIndex - 1)
+                                if (lInfoPlayers != null && lInfoPlayers.InfoPlayerList.Length > m_View.PlayerControler.PlayerIndex)
                                 {
                                     infPlayer = lInfoPlayers.InfoPlayerList[m_View.PlayerControler.PlayerIndex].Value;
                                 }
