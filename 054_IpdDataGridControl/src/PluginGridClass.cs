@@ -267,10 +267,10 @@ namespace IpdDataGridControl
 
                 lock (m_LockObjectList)
                 {
-                    // The lookup is made at level 0 with the AssetItem type, while inserts below
-                    // use the MediaItem type. An insert happens only when that lookup finds
+                    // The lookup is made at level 0 with the MediaItem type, the same type the
+                    // inserts below use. An insert happens only when that lookup finds
                     // nothing.
-                    Index = m_PrincipalIndex.Find(GridElementType.AssetItem, 0, MediaItemID);
+                    Index = m_PrincipalIndex.Find(GridElementType.MediaItem, 0, MediaItemID);
                     if (Index == -1)
                     {
                         // The new row is a level-0 media item. Its status is registered before
@@ -607,7 +607,7 @@ namespace IpdDataGridControl
                                 }
                                 else
                                 {
-                                    int[] ap = m_DataClass.Get(0, GridElementType.MediaItem).GetListSon(assetid, Columns.Get(1, GridElementType.Asset));
+                                    int[] ap = m_DataClass.Get(0, GridElementType.MediaItem).GetListSon(mediaItemID, Columns.Get(1, GridElementType.Asset));
                                     if (ap == null || ap.Length == 0)
                                     {
                                         result |= this.WElemDelete(GridElementType.MediaItem, mediaItemID, 0);
