@@ -986,10 +986,10 @@ namespace IpdDataGridControl
 
                                         m_Datas.Add(hashKey, ManagedData);
 
-                                        // An insert counts as visible only when its TC in falls
-                                        // inside the visible window, unless the progress branch
-                                        // already set the flag.
-                                        if (!hasChanged && m_IsInit && index2.TCIn >= m_Beginning && index2.TCIn <= m_Beginning.Add(m_Duration))
+                                        // An insert counts as visible only when the block overlaps
+                                        // the visible window, unless the progress branch already
+                                        // set the flag.
+                                        if (!hasChanged && m_IsInit && (index2.TCOut == s_NullDateTime || index2.TCOut >= m_Beginning) && index2.TCIn <= m_Beginning.Add(m_Duration))
                                         {
                                             hasChanged = true;
                                         }
@@ -1072,8 +1072,8 @@ namespace IpdDataGridControl
         }
 
         /// <summary>
-        /// Removes the index entry and its cached data. Returns true only if the block's TC in lay
-        /// in the visible window.
+        /// Removes the index entry and its cached data. Returns true only if the block overlapped
+        /// the visible window.
         /// </summary>
         protected bool WAVSPAssetItemDelete(int _AssetItemID)
         {
@@ -1096,7 +1096,7 @@ namespace IpdDataGridControl
                         }
 
                         ManagedDataIndexIngestElement index = (ManagedDataIndexIngestElement)m_PrincipalIndex[i];
-                        if (m_IsInit && index.TCIn >= m_Beginning && index.TCIn <= m_Beginning.Add(m_Duration))
+                        if (m_IsInit && (index.TCOut == s_NullDateTime || index.TCOut >= m_Beginning) && index.TCIn <= m_Beginning.Add(m_Duration))
                         {
                             hasChanged = true;
                         }
