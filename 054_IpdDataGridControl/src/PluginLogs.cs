@@ -429,15 +429,14 @@ namespace IpdDataGridControl
                     {
                         // Est ce que ce log peut se mettre dans la grille en l'état
                         if (WCanBeDisplayed(logEventArg.LogEventArgEntries[i])
-                            && m_PrincipalIndex.Find(GridElementType.LOG, 0, logEventArg.LogEventArgEntries[i].LogID) < 1 // Pas besoin de le traiter s'il est déjà affiché
+                            && m_PrincipalIndex.Find(GridElementType.LOG, 0, logEventArg.LogEventArgEntries[i].LogID) < 0 // Pas besoin de le traiter s'il est déjà affiché
                             )
                         {
                             logElem = new ManagedDataIndexGridElement(GridElementType.LOG, logEventArg.LogEventArgEntries[i].LogID, 0, 0, "");
                             m_Status.Add(GridElementType.LOG, logEventArg.LogEventArgEntries[i].LogID, "", 0);
 
-                            // rtn keeps only the result of the last insertion, so an earlier true
-                            // is overwritten by a later false.
-                            rtn = WElemInsert(logElem, -1, (CMsgInfo)((object[])_PData.objParameters)[0]);
+                            // rtn is true as soon as any insertion asked for a refresh.
+                            rtn = WElemInsert(logElem, -1, (CMsgInfo)((object[])_PData.objParameters)[0]) || rtn;
                         }
                     }
                 }
@@ -482,6 +481,7 @@ namespace IpdDataGridControl
                             idx = m_PrincipalIndex.Find(GridElementType.LOG, 0, logEventArg.LogEventArgEntries[i].LogID) + 1;
                             if (idx > 0)
                             {
+                                displayLengthRefresh = false;
                                 // An expanded log has child rows right after it in the index; they
                                 // are tracked here so that after reinsertion the log can be
                                 // expanded again with fresh children.
@@ -630,11 +630,11 @@ namespace IpdDataGridControl
                             {
                                 rtn = WElemRefresh( GridElementType.ASSET, idLogsheet );
                                 // The indexes were gathered before any removal, so positions after
-                                // the first removed element are shifted; only Remove by reference
-                                // is used here, not the stored positions.
-                                foreach (int index in indexes)
+                                // the first removed element are shifted; the elements are read at
+                                // the stored positions before any removal, then removed by reference.
+                                foreach (ManagedDataIndexGridElement element in indexes.ConvertAll(index => (ManagedDataIndexGridElement)m_PrincipalIndex[index]))
                                 {
-                                    gridElement = (ManagedDataIndexGridElement)m_PrincipalIndex[index];
+                                    gridElement = element;
 
                                     m_Status.Remove(gridElement.HashKeyStatus);
                                     m_PrincipalIndex.Remove(gridElement);
