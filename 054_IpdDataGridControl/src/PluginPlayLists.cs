@@ -535,7 +535,8 @@ namespace IpdDataGridControl
 
         /// <summary>
         /// Removes a playlist when the element leaves the current bin or one of its sub-bins. The
-        /// playlist is removed even if it is still in another sub-bin of the same group.
+        /// playlist stays when it still matches the view's filters, for example through another
+        /// sub-bin of the same group.
         /// </summary>
         protected override bool WAVSPBinElemRemoved(RenlaNix.CEventData _PData)
         {
@@ -551,7 +552,7 @@ namespace IpdDataGridControl
                     RenlaNix.CIPRemoteConstants.BinElemType _ElemType = (RenlaNix.CIPRemoteConstants.BinElemType)(byte)(int)((object[])((object[])_PData.objParameters)[1])[2];
                     if (_IdBin == m_IDGroup || BinManager.BinManager.Instance.IsTheSonOf(_IdBin, m_IDGroup))
                     {
-                        if (_ElemType == RenlaNix.CIPRemoteConstants.BinElemType.BIN_ELEM_PLAYLIST)
+                        if (_ElemType == RenlaNix.CIPRemoteConstants.BinElemType.BIN_ELEM_PLAYLIST && !WCanBeDisplayed(RenlaNix.CIPRemoteConstants.GridElementType.PLAYLIST_OLD_STYLE, _IDElem))
                         {
                             _ret = WElemDelete(RenlaNix.CIPRemoteConstants.GridElementType.PLAYLIST_OLD_STYLE, _IDElem, 0);
                         }
@@ -619,13 +620,17 @@ namespace IpdDataGridControl
                         {
                             _conds.Add(string.Format("(ProfileID IN ({0}))", string.Join(",", _ids.ToArray())));
                         }
-                        // With no condition, the subquery ends in a bare "AND )", which is not
-                        // valid SQL.
+                        // With no condition, no filter is added, since the subquery would end in a
+                        // bare "AND )", which is not valid SQL.
                         if (_conds.Count > 0)
                         {
                             _SQLWhere += string.Join(" OR ", _conds.ToArray());
+                            _SQLWhere += ")";
                         }
-                        _SQLWhere += ")";
+                        else
+                        {
+                            _SQLWhere = "";
+                        }
                     }
                     else if (_Column.ColumnName == (int)RenlaNix.CIPRemoteConstants.ColumnID.PLAYLIST_GLOBAL_STOP)
                     {
