@@ -225,9 +225,9 @@ namespace IpdDataGridControl
                                     // The status entry is added before the insert, with an empty
                                     // father key and level 0, so its key is just the job ID.
                                     m_Status.Add(GridElementType.GRID_TYPE_SQLITE_JOB, (int)targetHistoryJob.ID.Value, "", 0);
-                                    // changed is overwritten here, so a refresh earlier in the
-                                    // same batch is lost if this insert returns false.
-                                    changed = WElemInsert(dataIndexGridElement, -1, ((CMsgInfo)((Object[])_PData.objParameters)[0]));
+                                    // changed keeps a refresh made earlier in the same batch even
+                                    // if this insert returns false.
+                                    changed = WElemInsert(dataIndexGridElement, -1, ((CMsgInfo)((Object[])_PData.objParameters)[0])) || changed;
                                 }
                             }
                         }
@@ -322,7 +322,7 @@ namespace IpdDataGridControl
                                     // On ajoute l'element à la fin.
                                     ManagedDataIndexGridElement dataIndexGridElement = new ManagedDataIndexGridElement(GridElementType.GRID_TYPE_SQLITE_JOB, tHJ.ID.Value, 0, 0, "");
                                     m_Status.Add(GridElementType.GRID_TYPE_SQLITE_JOB, tHJ.ID.Value, "", 0);
-                                    changed = WElemInsert(dataIndexGridElement, -1, ((CMsgInfo)((Object[])_PData.objParameters)[0]));
+                                    changed = WElemInsert(dataIndexGridElement, -1, ((CMsgInfo)((Object[])_PData.objParameters)[0])) || changed;
                                 }
                             }
                         }
