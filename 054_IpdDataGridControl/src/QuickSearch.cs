@@ -537,7 +537,7 @@ namespace IpdDataGridControl
                 if (m_GridView != null)
                 {
                     m_CurrentTCFilter = TimeCode.Empty;
-                    SetQuickTCColor(Color.Black, Color.Black);
+                    SetQuickTCColor(Color.Black, Color.White);
                     m_TimeCode.Value.TOD.Value = TimeCode.Empty;
 
                     if (m_GridView.Modele != null)
@@ -1103,9 +1103,11 @@ namespace IpdDataGridControl
         {
             try
             {
-                QuickTextSearchHelp _frmHelp = new QuickTextSearchHelp();
-                ScreenManager.ScreenManager.SetFormLocation(_frmHelp);
-                _frmHelp.ShowDialog();
+                using (QuickTextSearchHelp _frmHelp = new QuickTextSearchHelp())
+                {
+                    ScreenManager.ScreenManager.SetFormLocation(_frmHelp);
+                    _frmHelp.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
