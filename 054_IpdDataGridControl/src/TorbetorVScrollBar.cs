@@ -24,6 +24,8 @@ namespace IpdDataGridControl
 
 		private bool m_Waitting;
 
+		private readonly object m_WaittingLock = new object();
+
 		public event EventHandler eValueChanged;
 
 		private Thread _Thread;
@@ -76,6 +78,11 @@ namespace IpdDataGridControl
 			{
 				components.Dispose();
 			}
+
+			if (disposing && (_AutoResetEvent != null))
+			{
+				_AutoResetEvent.Close();
+			}
 			
 			base.Dispose(disposing);
 		}
@@ -90,11 +97,14 @@ namespace IpdDataGridControl
 		{
 			try
 			{
-				if (!m_Waitting)
+				lock (m_WaittingLock)
 				{
-					m_Waitting = true;
+					if (!m_Waitting)
+					{
+						m_Waitting = true;
+					}
 				}
-				_AutoResetEvent.Reset();
+				_AutoResetEvent.Set();
 				base.OnValueChanged(null);
 			}
 			catch (Exception ex)
@@ -109,19 +119,25 @@ namespace IpdDataGridControl
 			{
 				try
 				{
-					// Waits up to 400 ms; a value change during the wait resets the signal, so
-					// events fire about 400 ms after the last change.
-					_AutoResetEvent.WaitOne(400, true);
-					if (!m_DontFireEvent && m_Waitting && eValueChanged != null)
+					// Waits up to 400 ms; a value change during the wait signals the event and
+					// restarts the wait, so events fire about 400 ms after the last change.
+					if (_AutoResetEvent.WaitOne(400, true))
+						continue;
+
+					// Cleared even when the event was suppressed, so a suppressed change is never
+					// reported later.
+					bool waitting;
+					lock (m_WaittingLock)
+					{
+						waitting = m_Waitting;
+						m_Waitting = false;
+					}
+					if (!m_DontFireEvent && waitting && eValueChanged != null)
 					{
 						// Runs on the worker thread, not the UI thread, and passes null event
 						// args.
 						eValueChanged(this, null);
 					}
-
-					// Cleared even when the event was suppressed, so a suppressed change is never
-					// reported later.
-					m_Waitting = false;
 				}
 				catch (ThreadAbortException)
 				{
