@@ -45,16 +45,15 @@ namespace KeywordOperations
 			    catch
 			    {
 				    // Used for non-keyword items; throws if the values are not mutually
-				    // comparable, which the outer catch turns into -1.
+				    // comparable, which the outer catch turns into an order by type name.
 				    return CaseInsensitiveComparer.Default.Compare(x,y);
 			    }
             }
             catch (Exception ex)
 			{
                 Log.CLog.Log.AddException(m_LogType,ex);
-                // Returning -1 on any failure makes the order inconsistent when a sort sees both
-                // (x,y) and (y,x).
-                return -1;
+                // On failure, order by type name so that (x,y) and (y,x) give opposite results.
+                return string.CompareOrdinal(x == null ? "" : x.GetType().FullName, y == null ? "" : y.GetType().FullName);
 			}
         }
 	}
