@@ -472,9 +472,9 @@ namespace KeywordOperations
 					else
 					{
 						char[] separator = new char[] {' '};
-						// Splitting on a single space means two spaces in a row give an empty
-						// word. That word becomes "%%", which matches every row.
-						string[] words=str.ToUpper().Split(separator);
+						// Empty entries from repeated spaces are dropped, so no word becomes
+						// "%%", which would match every row.
+						string[] words=str.ToUpper().Split(separator, StringSplitOptions.RemoveEmptyEntries);
 					    
 						SqlCommand+="SELECT ID, Name, Description, Date FROM KeyWordGrid WHERE "+UserManager.CUserManager.UserManager.KeywordGridClause+" AND (UPPER(Name) LIKE @1 OR UPPER(Description) LIKE @1 ";
 						// Parameter @n is bound to words[n-1], so words are wrapped in % in place
