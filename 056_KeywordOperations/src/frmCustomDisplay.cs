@@ -165,7 +165,7 @@ namespace KeywordOperations
             this.bOk.ButtonColorTo = System.Drawing.Color.Gray;
             this.bOk.Checked = false;
             this.bOk.CheckedState = LorviDor.IpdButton.enumCheckState.Enable;
-            this.bOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.bOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.bOk.FontButton = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.bOk.ForeColorButton = System.Drawing.Color.Black;
             this.bOk.ImageAlign = LorviDor.IpdButton.enumImageAlign.MiddleCenter;
