@@ -495,12 +495,13 @@ namespace KeywordOperations
                 numNbCols.Minimum  = 1;
                 numNbRows.Minimum  = 1;
 
-                // Defaults give 20 × 5 = 100 cells per page, inside the 2..300 range. When the
+                // New grids get defaults of 20 × 5 = 100 cells per page, inside the 2..300 range;
+                // rename mode shows the grid's current counts. When the
                 // value changes, EnableOkButton runs and can enable OK again in rename mode after
                 // it was disabled above.
-                numNbPages.Value = 2;
-                numNbCols.Value   = 5;
-                numNbRows.Value   = 20;
+                numNbPages.Value = m_New ? 2 : m_KWGridItem.TabCount;
+                numNbCols.Value   = m_New ? 5 : m_KWGridItem.ColCount;
+                numNbRows.Value   = m_New ? 20 : m_KWGridItem.RowCount;
 
 				ActiveControl = txtName;
 
