@@ -164,6 +164,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     {
                         if (!button.IsLoaded)
                         {
+                            button.Loaded -= new RoutedEventHandler(button_Loaded);
                             button.Loaded += new RoutedEventHandler(button_Loaded);
                         }
                         else
