@@ -29,8 +29,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
 		}
 
 		/// <summary>
-		/// Turning the value off drops Loaded and PreviewMouseUp, but the ContextMenuClosing
-		/// subscription added when it was turned on stays attached.
+		/// Turning the value off drops Loaded, ContextMenuClosing and PreviewMouseUp.
 		/// </summary>
 		static void CanLaunchCommandChanged(DependencyObject s, DependencyPropertyChangedEventArgs args)
 		{
@@ -42,6 +41,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
 				if(_oldValue)
 				{
 					_Mi.Loaded -= mi_Loaded;
+					_Mi.ContextMenuClosing -= mi_ContextMenuClosing;
 					_Mi.PreviewMouseUp -= mi_PreviewMouseUp;
 				}
 				if (_newValue)
@@ -75,6 +75,9 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
 			MenuItem _Mi = sender as MenuItem;
 			if(_Mi != null)
 			{
+				_Mi.Loaded -= mi_Loaded;
+				_Mi.ContextMenuClosing -= mi_ContextMenuClosing;
+				_Mi.PreviewMouseUp -= mi_PreviewMouseUp;
 				_Mi.PreviewMouseUp += mi_PreviewMouseUp;
 				UICloseManager.CallOnParentWindowClose(_Mi, mi_Unloaded);
 			}
