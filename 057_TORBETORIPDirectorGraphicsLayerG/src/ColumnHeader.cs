@@ -83,8 +83,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
 			obj.SetValue(CanHideProperty, value);
 		}
 		/// <summary>
-		/// Each non-null assignment adds another handler, so replacing one menu with another
-		/// without first clearing it subscribes the same header twice.
+		/// The handler is added when a menu is first assigned; replacing one menu with another
+		/// keeps the existing subscription.
 		/// </summary>
 		static void ContextMenuChanged(DependencyObject s, DependencyPropertyChangedEventArgs args)
 		{
@@ -95,12 +95,15 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
 				{
 					if (args.NewValue != null)
 					{
-						// PreviewMouseRightButtonDown is used so the menu opens before the header
-						// handles the press itself.
-						_ColHeader.PreviewMouseRightButtonDown += columnHeader_PreviewMouseRightButtonDown;
-						// Unsubscribes on parent window close so the static handler does not keep
-						// the header alive.
-						UICloseManager.CallOnParentWindowClose(_ColHeader, columnHeader_Unloaded);
+						if (args.OldValue == null)
+						{
+							// PreviewMouseRightButtonDown is used so the menu opens before the header
+							// handles the press itself.
+							_ColHeader.PreviewMouseRightButtonDown += columnHeader_PreviewMouseRightButtonDown;
+							// Unsubscribes on parent window close so the static handler does not keep
+							// the header alive.
+							UICloseManager.CallOnParentWindowClose(_ColHeader, columnHeader_Unloaded);
+						}
 					}
 					else if (args.OldValue != null)
 					{
