@@ -179,7 +179,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             // column headers.
             if (classTopPos < rowClippedHeight)
             {
-                classHeight += classTopPos + rowClippedHeight;
+                classHeight += classTopPos - rowClippedHeight;
                 classTopPos = rowClippedHeight;
             }
             if ((classTopPos + classHeight) > rowClippedHeight2)
