@@ -85,6 +85,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         public static readonly DependencyProperty TwoWaySelectedItemsProperty = DependencyProperty.RegisterAttached("TwoWaySelectedItems", typeof(IList), typeof(DataGridExtensions),
                                  new FrameworkPropertyMetadata(null, new PropertyChangedCallback(OnTwoWaySelectedItemsChanged)));
 
+        private static readonly DependencyProperty TwoWayCollectionHandlerProperty = DependencyProperty.RegisterAttached("TwoWayCollectionHandler", typeof(NotifyCollectionChangedEventHandler), typeof(DataGridExtensions));
+
         /// <summary>
         ///  Get the ist of selected chilg
         /// </summary>
@@ -114,6 +116,14 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         {
             var grid = (DataGrid)d;
 
+            var oldCollection = e.OldValue as INotifyCollectionChanged;
+            var oldHandler = (NotifyCollectionChangedEventHandler)grid.GetValue(TwoWayCollectionHandlerProperty);
+            if (oldHandler != null)
+            {
+                if (oldCollection != null) oldCollection.CollectionChanged -= oldHandler;
+                grid.ClearValue(TwoWayCollectionHandlerProperty);
+            }
+
             IList selectedItems = GetTwoWaySelectedItems(grid);
             if (selectedItems != null)
             {
@@ -122,7 +132,9 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 if (selectedItems is INotifyCollectionChanged)
                 {
                     var collection = selectedItems as INotifyCollectionChanged;
-                    collection.CollectionChanged += (sender, collectionChangedArgs) => SelectedItemsToGrid(grid, selectedItems as INotifyCollectionChanged, collectionChangedArgs);
+                    NotifyCollectionChangedEventHandler handler = (sender, collectionChangedArgs) => SelectedItemsToGrid(grid, selectedItems as INotifyCollectionChanged, collectionChangedArgs);
+                    collection.CollectionChanged += handler;
+                    grid.SetValue(TwoWayCollectionHandlerProperty, handler);
                 }
 
                 // Initial copy happens after subscribing to the list but before the grid handler
