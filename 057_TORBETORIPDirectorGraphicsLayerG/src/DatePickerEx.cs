@@ -89,7 +89,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             DependencyPropertyChangedEventArgs e)
         {
             DatePickerEx elem     = (DatePickerEx)d;
-            elem.ApplyTemplate();
+            if (!elem.ApplyTemplate() && elem.popup != null)
+            {
+                elem.OnApplyTemplate();
+            }
         }
 
         private void GoToTodayButton_Click(object sender, RoutedEventArgs e)
