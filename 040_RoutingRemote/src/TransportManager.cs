@@ -672,21 +672,19 @@ namespace RoutingRemote
 		{
 			try 
 			{
-				// The key test and the log line are outside the lock, so a transport removed by
-				// another thread in between ends up reported as an exception and false.
+				// The key test, the log line and the removal run under the same lock.
+				lock(((ICollection)_transports).SyncRoot) 
+				{
 				if(_transports.ContainsKey(transport.Key)) 
 				{
 					CLog.Log.AddLog(m_LogType, _logPrefix + " : RemoveTransport removing transport " + _transports[transport.Key].ToString());
-  					lock(((ICollection)_transports).SyncRoot) 
-					{
-						_transports.Remove(transport.Key);
-					}
-						
+					_transports.Remove(transport.Key);
 				}
 				else
 				{
 					CLog.Log.AddError(m_LogType, _logPrefix + " : RemoveTransport transport not found #" + transport.Key.ToString());
 					return false;
+				}
 				}
 			}
 			catch (Exception ex) 
