@@ -101,6 +101,9 @@ namespace RoutingRemote
 				{
 					CLog.Log.AddError(m_LogType, _logPrefix+" : InitTransport: AddTransport failed for serial channel " + _commPort.Port);
 					GuiController.Current.DisplayGuiError("AddTransport failed for serial channel" +_commPort.Port);
+					serialChannel.OnLinkUp   -= new EventHandler(TransportManager.Current.serialChannel_OnLinkUp);
+					serialChannel.OnLinkDown -= new EventHandler(TransportManager.Current.serialChannel_OnLinkDown);
+					serialChannel.Close();
 					return;
 				}
 					   
