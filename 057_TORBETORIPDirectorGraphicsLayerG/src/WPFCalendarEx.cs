@@ -148,9 +148,12 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         private static void OnAlternativeCalendarStyleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             WPFCalendarEx myWPFCalendarEx = (WPFCalendarEx)d;
-            // Changing the style only asks for the template again; the style itself is switched in
-            // OnApplyTemplate.
-            myWPFCalendarEx.ApplyTemplate();
+            // The style itself is switched in OnApplyTemplate; ApplyTemplate does nothing once the
+            // template is applied, so OnApplyTemplate is then run directly.
+            if (!myWPFCalendarEx.ApplyTemplate() && myWPFCalendarEx.Template != null)
+            {
+                myWPFCalendarEx.OnApplyTemplate();
+            }
         }
 
         /// <summary>
