@@ -513,9 +513,8 @@ namespace KeywordOperations
 				if(_PageNumber < 1 || _PageNumber > _CurrentGrid.TabCount)
 					return TorvoLinReturnCode.General.Parameter.BAD_PARAMETER_3;
 
-				// _Num is accepted from 0 up to NbKeywordsByTab inclusive, while
-				// RemoveExistingKWFromGrid requires at least 1.
-				if(_Num  < 0 || _Num > _CurrentGrid.NbKeywordsByTab )
+				// _Num is one-based here, as in RemoveExistingKWFromGrid: from 1 to NbKeywordsByTab.
+				if(_Num  < 1 || _Num > _CurrentGrid.NbKeywordsByTab )
 					return TorvoLinReturnCode.General.Parameter.BAD_PARAMETER_4;
 
 				if(!CheckConnectionDB())
