@@ -59,13 +59,12 @@ namespace KeywordOperations
             InitializeComponent();
             try
             {
-                ChangeColors();
-                ChangeLanguage();
-                // The fields are assigned after ChangeLanguage, so the selection events raised
-                // there run before the database object exists. FillDictionaryList("") below
-                // performs the first real load.
+                // The fields are assigned before ChangeLanguage, so the selection events raised
+                // there find the database object.
                 m_dict = _dict;
                 m_IpRemoteDb = _IpRemoteDb;
+                ChangeColors();
+                ChangeLanguage();
                 FillDictionaryList("");
             }
             catch (Exception except)
@@ -130,9 +129,7 @@ namespace KeywordOperations
                 cbOrderBy.Items.Add(JallaDex.JallaDex.RsxMgr.GetString("DICTIONARY_LBL_DATE"));
                 cbOrderBy.Items.Add(JallaDex.JallaDex.RsxMgr.GetString("DICTIONARY_LBL_DESCRIPTION"));
 
-                // When this runs from the constructor, m_IpRemoteDb is not set yet, so the reload
-                // started by this selection fails inside FillDictionaryList. The constructor then
-                // fills the list after the fields are assigned.
+                // This selection reloads the list; the constructor sets m_IpRemoteDb first.
                 cbOrderBy.SelectedIndex =index;
 
 
