@@ -683,8 +683,8 @@ namespace KeywordOperations
             try
             {
                 FillDictionaryList("");
-                // Clearing the text raises TextChanged with an empty value, which only disables
-                // this button and does not query again.
+                // Clearing the text raises TextChanged with an empty value, which also reloads
+                // the full list.
                 txtSearch.Text = "";
                 this.btnSearchCancel.Enabled = false;
                
@@ -720,8 +720,7 @@ namespace KeywordOperations
         #endregion
         #region txtSearch_TextChanged
         /// <summary>
-        /// Every non-empty edit requeries. Emptying the box leaves the last filtered list in place.
-        /// The full list comes back through the cancel button.
+        /// Every non-empty edit requeries. Emptying the box restores the full list.
         /// </summary>
         private void txtSearch_TextChanged(object sender, System.EventArgs e)
         {
@@ -739,6 +738,7 @@ namespace KeywordOperations
                 else
                 {
                    this.btnSearchCancel.Enabled=false;   
+                   FillDictionaryList("");
                 }
             }
             catch (Exception ex)
