@@ -52,10 +52,10 @@ namespace EdlManager
                     case RenlaNix.CIPRemoteConstants.VideoFX.D1_DIP_TO_BLACK:
                         _result.TransitionType = EdlManager.TransitionEffectEnum.dip_to_color;
                         _result.Position = EdlManager.effectPosition.center;
-                        // Integer division drops the odd frame. A duration of 25 gives PartIn 12
-                        // and PartOut 12, so the parts add up to 24, not 25.
+                        // The odd frame goes to PartOut. A duration of 25 gives PartIn 12
+                        // and PartOut 13, so the parts add up to 25.
                         _result.PartIn = (short)(_duration / 2);
-                        _result.PartOut = (short)(_duration / 2);
+                        _result.PartOut = (short)(_duration - _duration / 2);
                         break;
                     case CIPRemoteConstants.VideoFX.MIX:
                         _result.TransitionType = EdlManager.TransitionEffectEnum.video_mix;
@@ -128,9 +128,9 @@ namespace EdlManager
                         _result.TransitionType = EdlManager.TransitionEffectEnum.audio_fade;
                         _result.Position = EdlManager.effectPosition.center;
                         // This splits the duration the same way as the video dip. For 7 frames the
-                        // parts are 3 and 3, and one frame is lost.
+                        // parts are 3 and 4.
                         _result.PartIn = (short)(_duration / 2);
-                        _result.PartOut = (short)(_duration / 2);
+                        _result.PartOut = (short)(_duration - _duration / 2);
                         break;
                     case RenlaNix.CIPRemoteConstants.AudioFX.D1_FADE_OFF:
                         _result.TransitionType = EdlManager.TransitionEffectEnum.audio_fade;
@@ -297,9 +297,8 @@ namespace EdlManager
                             _plTrans.AudioVideoType = TimeLineObjects.TimeLineConstants.TimeLineTrackType.Video;
                             _plTrans.TransType = Playlist.eTransType.D1_Dip;
                             // This matches the audio_fade branch and narrows the sum to short the
-                            // same way. A dip that came in as 25 frames is split 12/12 by the
-                            // converter above and returns as 24, so an odd duration loses one
-                            // frame on the round trip.
+                            // same way. A dip that came in as 25 frames is split 12/13 by the
+                            // converter above and returns as 25.
                             _plTrans.Duration = (short)(_transition.PartOut + _transition.PartIn);
                         }
 
