@@ -250,7 +250,7 @@ namespace EdlManager
                             {
                                 CEdlItem _item = _loop.ItemList[i];
 
-                                if ( _item.Type != ItemType.transitionEffect)
+                                if ( _item.Type != ItemType.transitionEffect && _item.Type != ItemType.marker && _item.Type != ItemType.editReference)
                                 {
                                     _itemOut = _item;
                                     break;
