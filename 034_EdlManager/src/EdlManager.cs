@@ -447,9 +447,10 @@ namespace EdlManager
                                 videoFormatFound = true;
                             }
                             // This sums the frames between VideoBorneIn and VideoBorneOut of each
-                            // standard segment, black clips included. The subtraction is unsigned,
-                            // so an out point below its in point wraps to a huge value.
-                            totalDuration += _pl.PlaylistElems[i].Value.VideoBorneOut.Value - _pl.PlaylistElems[i].Value.VideoBorneIn.Value;
+                            // standard segment, black clips included. An out point at or below its
+                            // in point adds nothing.
+                            if (_pl.PlaylistElems[i].Value.VideoBorneOut.Value > _pl.PlaylistElems[i].Value.VideoBorneIn.Value)
+                                totalDuration += _pl.PlaylistElems[i].Value.VideoBorneOut.Value - _pl.PlaylistElems[i].Value.VideoBorneIn.Value;
 
                             // A virtual clip always fails the check. A black clip leaves the
                             // previous result in place, and any other clip replaces it with its
