@@ -554,7 +554,7 @@ namespace IpdDataGridControl
                                 // A collapsed asset has no child rows to count, so the remaining
                                 // children are asked of the data class instead. A null or empty
                                 // list means the asset has no items left.
-                                int[] ap = m_DataClass.Get(0, GridElementType.Asset).GetListSon(assetid, Columns.Get(1, GridElementType.AssetItem));
+                                int[] ap = m_DataClass.Get(1, GridElementType.Asset).GetListSon(assetid, Columns.Get(2, GridElementType.AssetItem));
                                 if (ap == null || ap.Length == 0)
                                 {
                                     result |= this.WElemDelete(GridElementType.Asset, assetid, 1);
