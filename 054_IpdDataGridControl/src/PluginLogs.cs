@@ -500,7 +500,7 @@ namespace IpdDataGridControl
                                 logElem = new ManagedDataIndexGridElement(GridElementType.LOG, logEventArg.LogEventArgEntries[i].LogID, 0, 0, "");
                                 m_Status.Add(GridElementType.LOG, logEventArg.LogEventArgEntries[i].LogID, "", 0);
 
-                                rtn = WElemInsert(logElem, -1, (CMsgInfo)((object[])_PData.objParameters)[0]);
+                                rtn = WElemInsert(logElem, -1, (CMsgInfo)((object[])_PData.objParameters)[0]) || rtn;
                                 if (displayLengthRefresh)
                                 {
                                     // The log was deleted and reinserted, so its position may have
