@@ -217,8 +217,10 @@ namespace UndoManager
             try
             {
                 // An out-of-range position throws, and the exception is logged. The current
-                // position is left unchanged.
+                // position is lowered when the removed entry lies below it.
                 m_commandlist.RemoveAt(_position);
+                if (_position < m_currentPosition)
+                    m_currentPosition--;
             }
             catch (Exception ex)
             {
