@@ -1584,7 +1584,10 @@ namespace IpdDataGridControl
                         gfx = Graphics.FromImage(m_DataBitmap);
                         gfx.SmoothingMode = SmoothingMode.AntiAlias;
                         // Draw the background of the data grid in one piece
-                        gfx.FillRectangle(new System.Drawing.SolidBrush(this.BackColor), new System.Drawing.Rectangle(0, m_FirstColumnHeaderHeight, m_MaxRowWidth, m_TotalGridHeight));
+                        using (SolidBrush backBrush = new System.Drawing.SolidBrush(this.BackColor))
+                        {
+                            gfx.FillRectangle(backBrush, new System.Drawing.Rectangle(0, m_FirstColumnHeaderHeight, m_MaxRowWidth, m_TotalGridHeight));
+                        }
 
                         if (m_RowData != null && m_RowData.Count > 0 && m_ColumnList != null)
                         {
