@@ -130,9 +130,10 @@ namespace IpdDataGridControl
                 {
                     if (col.Order != RenlaNix.CIPRemoteConstants.ColumnOrder.NONE)
                     {
-                        // A new ORDER BY is appended for every column whose order is not NONE.
-                        // Only one ordered column can be present, or the SQL becomes invalid.
-                        request += " ORDER BY ";
+                        // The first ordered column opens the ORDER BY; later ones add their
+                        // fields to it.
+                        if (!orderByadded)
+                            request += " ORDER BY ";
 
                         foreach (ColumnField field in col.Field)
                         {
