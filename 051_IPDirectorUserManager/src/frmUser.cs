@@ -38,6 +38,7 @@ namespace IP_Director_User_Manager
         {
             set
             {
+                Operation previousAction = UserInfo.Action;
                 UserInfo.Action = value;
                 switch (value)
                 {
@@ -52,14 +53,16 @@ namespace IP_Director_User_Manager
                     case Operation.EditProfile:
                         this.Text = JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_USER_EDITPROFILE");
                         lTitre.Text = this.Text;
-                        // Makes room for the extra profile part of the form. Every assignment of a
-                        // profile action adds the 160 again.
-                        this.Height += 160;
+                        // Makes room for the extra profile part of the form, once, when coming
+                        // from a non-profile mode.
+                        if (previousAction != Operation.EditProfile && previousAction != Operation.NewProfile)
+                            this.Height += 160;
                         break;
                     case Operation.NewProfile:
                         this.Text = JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_USER_CREATEPROFIL");
                         lTitre.Text = this.Text;
-                        this.Height += 160;
+                        if (previousAction != Operation.EditProfile && previousAction != Operation.NewProfile)
+                            this.Height += 160;
                         break;
                     // ViewUser and any other value keep the title set by ChangeLanguage.
                     default:
