@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -599,6 +601,48 @@ namespace IPDirector.Tests
             }
         }
 
+        // J29/J30, 054 IpdGridView.SetDataWhere: a row selected in the explorer's grid is no longer selected once the tree
+        // hands the grid a new filter (another node of the same view).
+        [Fact]
+        public void ExplorerGridDropsItsSelectionOnANewFilter()
+        {
+            ProgramRunner.RunInProgramDomain(SelectionDroppedJob);
+        }
+
+        private static void SelectionDroppedJob()
+        {
+            string name = Unique("J30 ");
+            Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+            Sql("INSERT INTO AssetItem(AssetID, Name, Online, Type, Status) SELECT ID, Name, 1, 1, 0 FROM Asset WHERE Name = @1", name);
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                IpdClientDB.ClientDB explorer = OpenExplorer(out main);
+                IpdDataGridControl.IpdGridView view = explorer.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<IpdDataGridControl.IpdGridView>().Single();
+                Stopwatch watch = Stopwatch.StartNew();
+                string header = JallaDex.JallaDex.RsxMgr.GetString("GRIDCTRL_COLUMN_NAME");
+                Func<bool> shown = () => Enumerable.Range(0, Math.Max(0, view.IpdGrid.RowCount)).Any(i => Convert.ToString(view.IpdGrid.QTP_getRowDataByColumnName(i, header)).Trim() == name);
+                while (!shown() && watch.ElapsedMilliseconds < 15000)
+                    Application.DoEvents();
+                Func<string, System.Reflection.MethodInfo> handler = method => typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                handler("OnKeyDown").Invoke(view.IpdGrid, new object[] { new KeyEventArgs(Keys.Down) });
+                handler("OnKeyUp").Invoke(view.IpdGrid, new object[] { new KeyEventArgs(Keys.Down) });
+                Assert.NotEmpty(view.SelectedIds);
+
+                view.SetDataWhere(new Hashtable { { "VisibleAssetItem", "OK" } }, RenlaNix.CIPRemoteConstants.ClientDBTreeNodeType.Root);
+                Assert.Empty(view.SelectedIds);
+            }
+            finally
+            {
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+                Sql("DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         // J42, 120 CQueryPrint from 054's grid: the Database Explorer's print asks for its parameters (120's dialog, its
         // Preview button), loads all the rows and opens the preview, which draws the grid's pages on the default printer
         // (the CUPS queue that .ci/run sets up; Mono draws no page without one).
@@ -853,6 +897,62 @@ namespace IPDirector.Tests
                 Sql("DELETE FROM KeywordTreeAccess WHERE KeywordTreeID IN (SELECT ID FROM KeywordTree WHERE Name = @1); DELETE FROM KeywordTree WHERE Name = @1; SELECT 0", name);
                 Sql("DELETE FROM KeywordGridTab WHERE KWGridID IN (SELECT ID FROM KeywordGrid WHERE Name = @1); DELETE FROM KeywordGridAccess WHERE KeywordGridID IN (SELECT ID FROM KeywordGrid WHERE Name = @1); "
                     + "DELETE FROM KeywordGrid WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        // J28, 050 CKeywordOperations: a dictionary ID that the database does not hold is not loaded.
+        [Fact]
+        public void MissingDictionaryIsNotLoaded()
+        {
+            ProgramRunner.RunInProgramDomain(MissingDictionaryJob);
+        }
+
+        private static void MissingDictionaryJob()
+        {
+            OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            int missing = Convert.ToInt32(Sql("SELECT COALESCE(MAX(ID), 0) + 1000 FROM KeywordTree WHERE ID > @1", 0));
+            Assert.False(KeywordOperations.CKeywordOperations.GetKeywordOperationsObject().LoadDictionary(missing, new KeywordOperations.CDictionary()) == TorvoLinReturnCode.General.Default.OK);
+        }
+
+        // J28, 050 CKeywordOperations: a keyword moved onto a page's slot that another keyword holds stays where it was,
+        // in the database and in the grid, and the move is refused.
+        [Fact]
+        public void KeywordMovedOntoATakenSlotStays()
+        {
+            ProgramRunner.RunInProgramDomain(TakenSlotJob);
+        }
+
+        private static void TakenSlotJob()
+        {
+            string name = Unique("J28 "), first = "M" + name.Substring(4).ToUpper(), second = "N" + name.Substring(4).ToUpper();
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+                KeywordOperations.CKeywordOperations keywords = KeywordOperations.CKeywordOperations.GetKeywordOperationsObject();
+                byte normal = (byte)RenlaNix.CIPRemoteConstants.KeywordType.Normal, type;
+                int one, two, existing;
+                string value;
+                Assert.True(keywords.AddKeyword(first, normal, out one, out existing) == TorvoLinReturnCode.General.Default.OK);
+                Assert.True(keywords.AddKeyword(second, normal, out two, out existing) == TorvoLinReturnCode.General.Default.OK);
+                KeywordOperations.CKeywordGrid grid = new KeywordOperations.CKeywordGrid { Name = name, Description = "", ColCount = 4, RowCount = 5, TabCount = 2, ThirdPartyID = "" };
+                Assert.True(keywords.CreateKeywordGrid(ref grid) == TorvoLinReturnCode.General.Default.OK, "grid");
+                Assert.True(keywords.InsertExistingKWinGrid(ref grid, one, 3, 1, out value, out type, Color.White, Color.Black) == TorvoLinReturnCode.General.Default.OK);
+                Assert.True(keywords.InsertExistingKWinGrid(ref grid, two, 5, 2, out value, out type, Color.White, Color.Black) == TorvoLinReturnCode.General.Default.OK);
+
+                Assert.False(keywords.ModifyExistingKWinGrid(ref grid, one, 1, 5, 2, out value, out type, Color.White, Color.Black) == TorvoLinReturnCode.General.Default.OK, "move");
+                Assert.Contains(grid.Tabs[0].KeywordGridItem, item => item.KeywordData.PK == one && item.KeywordData.Num == 3);
+            }
+            finally
+            {
+                Sql("DELETE FROM KeywordGridElem WHERE TabID IN (SELECT t.ID FROM KeywordGridTab t JOIN KeywordGrid g ON t.KWGridID = g.ID WHERE g.Name = @1); "
+                    + "DELETE FROM KeywordGridTab WHERE KWGridID IN (SELECT ID FROM KeywordGrid WHERE Name = @1); DELETE FROM KeywordGridAccess WHERE KeywordGridID IN (SELECT ID FROM KeywordGrid WHERE Name = @1); "
+                    + "DELETE FROM KeywordGrid WHERE Name = @1; SELECT 0", name);
+                foreach (string keyword in new[] { first, second })
+                    Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", keyword);
             }
         }
 

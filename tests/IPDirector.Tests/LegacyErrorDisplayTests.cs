@@ -67,6 +67,21 @@ namespace IPDirector.Tests
             }
         }
 
+        // 036 ErrorCode: a number looked up before its nested class was touched (an XML unit code, as a device
+        // reports it) is found.
+        [Fact]
+        public void ErrorCodeOfAnUntouchedClassIsFoundByItsNumber()
+        {
+            ProgramRunner.RunInProgramDomain(LookUpUntouchedCode);
+        }
+
+        private static void LookUpUntouchedCode()
+        {
+            ErrorCode code = ErrorCode.GetErrorCodeFromErrorID(0x00400010);
+            Assert.NotNull(code);
+            Assert.Equal(0x00400010, code.CodeNumber);
+        }
+
         // J40: an error added by its key whose catalogue entry asks for a popup (InPopup) shows its text, with its
         // argument, in a message box over the main window that shows it, as the program's panels add theirs.
         [Fact]

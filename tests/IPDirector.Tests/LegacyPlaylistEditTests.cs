@@ -665,6 +665,31 @@ namespace IPDirector.Tests
             });
         }
 
+        // 044 CUndoManager: three edits, the last two undone, and the last one dropped from the history (as a
+        // SynchroDB NACK on its ticket drops it): the next undo takes the first edit.
+        [Fact]
+        public void UndoAfterAnUndoneEntryIsRemovedTakesTheNextEdit()
+        {
+            UndoManager.CUndoManager undo = new UndoManager.CUndoManager();
+            Edit first = new Edit(), second = new Edit(), third = new Edit();
+            undo.AddCommand(first);
+            undo.AddCommand(second);
+            undo.AddCommand(third);
+            undo.Undo();
+            undo.Undo();
+            undo.RemoveCommand(third);
+            undo.Undo();
+            Assert.True(first.Undone, "the first edit undone");
+        }
+
+        private class Edit : UndoManager.Command
+        {
+            public override UndoManager.Command Undo() { return this; }
+            public override UndoManager.Command Redo() { return this; }
+            public override string ToString() { return "edit"; }
+            public override void XTCommand(global::CAVSP.CAVSP _cAVSP, int _userID, uint _rout) { }
+        }
+
         // J14: a playlist of two clips, online on the XT and preloaded on its player (as in J15), loaded in the playlist
         // panel whose player is linked to that channel of the XT: recued by the panel at its second element, the XT's
         // player stands on that element, which the panel's player then tracks and loads as the element on air, and the

@@ -382,6 +382,52 @@ namespace IPDirector.Tests
             }
         }
 
+        // J08: the shortcut configuration (US CONFSHORTCUTS). A channel-management key changed on its page, then the
+        // DB Explorer page opened (which shows that shortcut greyed, with the key the database held) and OK pressed:
+        // the new key is saved as the channel management's.
+        [Fact]
+        public void UserManagerProgram_ChannelManagementKeyChangedBeforeTheExplorerPageOpensIsKept()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "UserManager", "User Manager.exe");
+            Assert.Equal("default F7, Shift, Control", (string)ProgramRunner.RunInDomain(exe, ChangeAChannelManagementKey));
+        }
+
+        private static void ChangeAChannelManagementKey()
+        {
+            ProgramRunner.LogInAsAdministrator();
+            IP_Director_User_Manager.frmMain main = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmMain>();
+            CIpRemoteDb.CIpRemoteDb db = ProgramRunner.WaitForDatabase();
+            TORVOLINMessageBox.ZensaRo start = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+            start.BeginInvoke(new MethodInvoker(delegate { start.DialogResult = DialogResult.OK; }));
+            SpinWait.SpinUntil(() => start.IsDisposed && main.Visible, 20000);
+            MenuStrip menu = (MenuStrip)main.Controls.Find("xpMenuBar", true)[0];
+            main.BeginInvoke(new MethodInvoker(delegate { menu.Items["barItemConfShortcuts"].PerformClick(); }));
+            IP_Director_User_Manager.frmConfShortcuts form = ProgramRunner.WaitForForm<IP_Director_User_Manager.frmConfShortcuts>();
+            Configuration.UserShortCut shortcuts = new Configuration.UserShortCut(db, CUserManager.UserManager.UserID);
+            const Shortcut.CShortcutList.CONST cmLock = Shortcut.CShortcutList.CONST.CM_LOCK;
+            Keys old = Keys.None;
+            Log.CLog.APPLICATIONS oldApplication = Log.CLog.APPLICATIONS.NONE;
+            shortcuts.GetDefKeyAndAppliFromDB(cmLock, ref old, ref oldApplication);
+            try
+            {
+                DataGridView channels = (DataGridView)form.Controls.Find("dgvChannelMgmt", true)[0];
+                form.Invoke(new MethodInvoker(delegate { ((IButtonControl)form.Controls.Find("btnChannelMgmt", true)[0]).PerformClick(); }));
+                string shown = PressOnShortcut(form, channels, cmLock, "ctrl+shift+F7");
+                SpinWait.SpinUntil(() => (string)form.Invoke(new Func<object>(() => channels.CurrentRow.Cells[1].Value)) != shown, 20000);
+                form.Invoke(new MethodInvoker(delegate { ((IButtonControl)form.Controls.Find("btnDBExplorer", true)[0]).PerformClick(); }));
+                form.BeginInvoke(new MethodInvoker(delegate { ((IButtonControl)form.Controls.Find("btnOK", true)[0]).PerformClick(); }));
+                SpinWait.SpinUntil(() => form.IsDisposed, 20000);
+                Keys key = Keys.None;
+                Log.CLog.APPLICATIONS application = Log.CLog.APPLICATIONS.NONE;
+                shortcuts.GetDefKeyAndAppliFromDB(cmLock, ref key, ref application);
+                AppDomain.CurrentDomain.SetData("result", "default " + (application == Log.CLog.APPLICATIONS.CHANNELMGMT ? key.ToString() : application.ToString()));
+            }
+            finally
+            {
+                shortcuts.UpdateKeyAndAppliShortcutInDB(cmLock, old, old, oldApplication);
+            }
+        }
+
         /// <summary>
         /// Selects the row of that shortcut in the form's grid and presses the keys (xdotool's names) on it, as a user
         /// does; gives the key the row showed before.
