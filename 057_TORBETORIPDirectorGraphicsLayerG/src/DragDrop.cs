@@ -540,7 +540,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                         {
                             MouseLeftButtonDownWeakEventManager.AddListener(fe, m_Instance);
                             PreviewMouseLeftButtonDownWeakEventManager.AddListener(fe, m_Instance);
-                            MouseLeftButtonDownWeakEventManager.AddListener(fe, m_Instance);
+                            MouseUpWeakEventManager.AddListener(fe, m_Instance);
                             PreviewMouseLeftButtonUpWeakEventManager.AddListener(fe, m_Instance);
                             PreviewMouseMoveWeakEventManager.AddListener(fe, m_Instance);
 
@@ -815,7 +815,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     // Walking up stops with cancel set at an element whose DataContext is a
                     // WPFJogBarVM, at a data grid column header, or at a button. The caller then
                     // refuses the drag.
-                    if ((eleme as FrameworkElement).DataContext as WPFJogBarVM != null ||
+                    if ((eleme is FrameworkElement && (eleme as FrameworkElement).DataContext as WPFJogBarVM != null) ||
                         eleme as DataGridColumnHeader != null ||
                         eleme as System.Windows.Controls.Primitives.ButtonBase != null)
                     {
@@ -827,7 +827,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     _cmdElem = (ICommand)eleme.GetValue(DragDropAskedProperty);
                     if (_cmdElem == null)
                     {
-                        _cmdElem = RecursiveGetDragDropAsked(VisualTreeHelper.GetParent(eleme), ref _cancel);
+                        _cmdElem = RecursiveGetDragDropAsked(eleme is ContentElement ? LogicalTreeHelper.GetParent(eleme) : VisualTreeHelper.GetParent(eleme), ref _cancel);
                     }
                 }
             }
@@ -846,7 +846,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 {
                     MouseLeftButtonDownWeakEventManager.RemoveListener(fe, m_Instance);
                     PreviewMouseLeftButtonDownWeakEventManager.RemoveListener(fe, m_Instance);
-                    MouseLeftButtonDownWeakEventManager.RemoveListener(fe, m_Instance);
+                    MouseUpWeakEventManager.RemoveListener(fe, m_Instance);
                     PreviewMouseLeftButtonUpWeakEventManager.RemoveListener(fe, m_Instance);
                     PreviewMouseMoveWeakEventManager.RemoveListener(fe, m_Instance);
                 }
