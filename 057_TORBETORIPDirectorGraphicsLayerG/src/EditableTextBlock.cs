@@ -136,7 +136,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                         // edit session starts from the displayed value.
                         editableBlock.m_adorner.SetContent();
 
-                        layer.Add(editableBlock.m_adorner);
+                        if (layer != null)
+                            layer.Add(editableBlock.m_adorner);
                     }
                     else
                     {
@@ -193,7 +194,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 {
                     // The command is read at the moment of use, so replacing it takes effect on
                     // the next request.
-                    if (this.RequestEditCommand.CanExecute(null))
+                    if (this.RequestEditCommand != null && this.RequestEditCommand.CanExecute(null))
                     {
                         this.RequestEditCommand.Execute(null);
                     }
