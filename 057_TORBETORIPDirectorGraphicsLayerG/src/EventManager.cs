@@ -28,7 +28,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
     /// <summary>
     /// MouseUp is raised for any mouse button, not only the left one.
     /// </summary>
-    class MouseUpWeakEventManager : WeakEventManagerBase<MouseLeftButtonDownWeakEventManager, FrameworkElement>
+    class MouseUpWeakEventManager : WeakEventManagerBase<MouseUpWeakEventManager, FrameworkElement>
     {
         protected override void StartListeningTo(FrameworkElement source)
         {
