@@ -235,7 +235,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 {
                     if (m_IGfxDialogUserControl.DialogButtons[i].IsCancel)
                     {
-                        m_IGfxDialogUserControl.DialogButtons[i].Command.Execute(m_IGfxDialogUserControl.DialogButtons[i].CommandParameter);
+                        if (m_IGfxDialogUserControl.DialogButtons[i].Command != null)
+                            m_IGfxDialogUserControl.DialogButtons[i].Command.Execute(m_IGfxDialogUserControl.DialogButtons[i].CommandParameter);
                         break;
                     }
                 }
