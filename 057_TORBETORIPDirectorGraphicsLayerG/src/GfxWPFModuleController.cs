@@ -323,10 +323,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 {
                     this.WakeUpDesktop();
 
-                    // State is restored before location, mirroring the hide order, so the saved
-                    // position is applied after the window leaves the parked Normal state.
-                    this.WindowState = m_DesktopWindowState;
+                    // Location is restored before state, reversing the hide order, so the saved
+                    // position is applied while the window is still in the parked Normal state.
                     this.Location = m_DesktopLocation;
+                    this.WindowState = m_DesktopWindowState;
                 }
             }
             catch (Exception eX)
@@ -524,9 +524,9 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
 
                 if (m_UserControlDataContext is GfxWPFModuleController)
                     ((GfxWPFModuleController)m_UserControlDataContext).Location = m_Location;
-                // No null check here, so a location report after Dispose throws and is only
-                // logged.
-                m_UserControlDataContext.WindowLoaded();
+                // The data context is null after Dispose, so it is only called when still held.
+                if (m_UserControlDataContext != null)
+                    m_UserControlDataContext.WindowLoaded();
 
                 m_LocationChanged.RaiseEvent(this, m_Location);
             }
