@@ -41,7 +41,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                         if (((FrameworkElement)sender).TemplatedParent is FrameworkElement
                             && ((FrameworkElement)((FrameworkElement)sender).TemplatedParent).TemplatedParent is Window)
                         {
-                            return (GfxWPFWindow)((FrameworkElement)((FrameworkElement)sender).TemplatedParent).TemplatedParent;
+                            return (Window)((FrameworkElement)((FrameworkElement)sender).TemplatedParent).TemplatedParent;
                         }
                     }
                 }
@@ -158,13 +158,14 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                         // time, only records the time. A second release within 1000 ms toggles
                         // maximize. For example, releases at t=0 and t=400 ms maximize; releases
                         // at t=0 and t=1500 ms do not.
-                        if ((int)(DateTime.Now - m_firstClick).TotalMilliseconds > 1000)
+                        if ((DateTime.Now - m_firstClick).TotalMilliseconds > 1000)
                         {
                             m_firstClick = DateTime.Now;
                             return;
                         }
                         //if object is called back by a MouseClick then manually maximize the window
                         Maximize(sender);
+                        m_firstClick = DateTime.MinValue;
                         //Needed to avoid the ContentControl_MouseDoubleClick to maximize the window twice 
                         e.Handled = true;
                     }
