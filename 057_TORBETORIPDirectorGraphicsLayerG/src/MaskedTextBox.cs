@@ -438,12 +438,12 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                             nextPositionOffset++;
                         }
 
-                        currentText = currentText.Remove(tb.SelectionStart, 1).Insert(tb.SelectionStart, newChar);
+                        currentText = (tb.SelectionStart < currentText.Length ? currentText.Remove(tb.SelectionStart, 1) : currentText).Insert(tb.SelectionStart, newChar);
 
                         // Limitation à la durée maximale
                         int maxDuration = GetMaxDuration(tb);
-                        // Clamp to the maximum duration. Example: with MaxDuration 15, typing "2"
-                        // in front of "05s00" gives "25", which is 15 or more, so the whole text
+                        // Clamp to the maximum duration. Example: with MaxDuration 15, typing "1"
+                        // in front of "09s00" gives "19", which is 15 or more, so the whole text
                         // becomes "15s00". The fixed "s00" suffix assumes the "$seconde$s00"-style
                         // layout.
                         if (maxDuration > 0)
@@ -565,7 +565,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     }
                     else if (e.Key == Key.Delete)
                     {
-                        if (tb.SelectionStart < listInfos.Count)
+                        if (tb.SelectionStart < listInfos.Count && tb.SelectionStart < currentText.Length)
                         {
                             // Delete clears the character under the caret and moves the caret
                             // forward past fixed positions.
@@ -625,7 +625,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 {
                     e.Handled = true;
                     int positionOffset = tb.SelectionStart;
-                    string newText = tb.Text + " ";
+                    string newText = positionOffset < tb.Text.Length ? tb.Text.Remove(positionOffset, 1).Insert(positionOffset, " ") : tb.Text + " ";
                     if (isStringValid(tb, newText))
                     {
                         tb.Text = newText;
@@ -858,7 +858,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                                         // The first digit is limited by the leading digit of the
                                         // maximum. Example: 15 gives a first digit of 1 and a
                                         // second digit of 5.
-                                        pInfo.AllowedChars.AddRange(GetCharsFromTo(0, maxSecondFirstDigitStr[0]));
+                                        pInfo.AllowedChars.AddRange(GetCharsFromTo(0, maxSecondFirstDigitStr[0] - '0'));
                                         pInfo.EmptyChar = '0';
                                         pInfo.EditableChar = true;
                                         ret.Add(pInfo);
