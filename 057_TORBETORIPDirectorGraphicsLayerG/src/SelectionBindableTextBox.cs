@@ -298,8 +298,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             UIElement element = dp as UIElement;
 
             if (element == null) return;
-            if (e.OldValue != null) element.PreviewKeyDown -= HandlePreviewKeyDownClearOnEscapePressed;
-            if (e.NewValue != null) element.PreviewKeyDown += HandlePreviewKeyDownClearOnEscapePressed;
+            if ((bool)e.OldValue) element.PreviewKeyDown -= HandlePreviewKeyDownClearOnEscapePressed;
+            if ((bool)e.NewValue) element.PreviewKeyDown += HandlePreviewKeyDownClearOnEscapePressed;
         }
 
         private static void HandlePreviewKeyDownClearOnEscapePressed(object sender, KeyEventArgs e)
@@ -561,8 +561,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             UIElement element = dp as UIElement;
 
             if (element == null) return;
-            if (e.OldValue != null) element.PreviewKeyDown -= HandlePreviewKeyDownSelectAll;
-            if (e.NewValue != null) element.PreviewKeyDown += HandlePreviewKeyDownSelectAll;
+            if ((bool)e.OldValue) element.PreviewKeyDown -= HandlePreviewKeyDownSelectAll;
+            if ((bool)e.NewValue) element.PreviewKeyDown += HandlePreviewKeyDownSelectAll;
         }
 
         private static void HandlePreviewKeyDownSelectAll(object sender, KeyEventArgs e)
