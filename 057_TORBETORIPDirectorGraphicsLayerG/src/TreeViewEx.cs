@@ -88,15 +88,40 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
     public TreeViewItemSelection()
       : base()
     {
-      // Both handlers are removed again on Unloaded, and ItemsSource is cleared there as well.
+      // Both handlers are removed again on Unloaded, and ItemsSource is cleared there as well;
+      // Loaded adds them back and restores ItemsSource.
+      this.Loaded += new RoutedEventHandler(TreeViewItemSelection_Loaded);
       this.Unloaded += new RoutedEventHandler(TreeViewItemSelection_Unloaded);
       this.RequestBringIntoView += new RequestBringIntoViewEventHandler(TreeViewItemSelection_RequestBringIntoView);
+    }
+
+    private BindingBase unloadedItemsSourceBinding;
+    private System.Collections.IEnumerable unloadedItemsSource;
+
+    private void TreeViewItemSelection_Loaded(object sender, RoutedEventArgs e)
+    {
+      this.Unloaded -= TreeViewItemSelection_Unloaded;
+      this.Unloaded += TreeViewItemSelection_Unloaded;
+      this.RequestBringIntoView -= TreeViewItemSelection_RequestBringIntoView;
+      this.RequestBringIntoView += TreeViewItemSelection_RequestBringIntoView;
+      if (unloadedItemsSourceBinding != null)
+      {
+        this.SetBinding(ItemsSourceProperty, unloadedItemsSourceBinding);
+      }
+      else if (unloadedItemsSource != null)
+      {
+        this.ItemsSource = unloadedItemsSource;
+      }
+      unloadedItemsSourceBinding = null;
+      unloadedItemsSource = null;
     }
 
     private void TreeViewItemSelection_Unloaded(object sender, RoutedEventArgs e)
     {
       this.Unloaded -= TreeViewItemSelection_Unloaded;
       this.RequestBringIntoView -= TreeViewItemSelection_RequestBringIntoView;
+      unloadedItemsSourceBinding = BindingOperations.GetBindingBase(this, ItemsSourceProperty);
+      unloadedItemsSource = this.ItemsSource;
       this.ItemsSource = null;
     }
 
