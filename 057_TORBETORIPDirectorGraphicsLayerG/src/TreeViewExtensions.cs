@@ -147,6 +147,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     tree.AddHandler(UIElement.PreviewKeyDownEvent,
                                     new KeyEventHandler(KeyDown));
 
+                    if (DependencyPropertyHelper.GetValueSource(tree, SelectedItemsProperty).BaseValueSource == BaseValueSource.Default)
+                        SetSelectedItems(tree,
+                                         new ArrayList());
+
                     // Handlers and the bound list are released when the parent window closes.
                     UICloseManager.CallOnParentWindowClose(tree,
                                                            Unloaded);
@@ -194,10 +198,12 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 // The call with no lists clears every realized item first. The second call then
                 // marks the items that are in the new list, so the visuals match the list that was
                 // just bound.
+                var newList = args.NewValue as IList;
+                var toSelect = newList == null ? null : new ArrayList(newList);
                 UnSelect(control);
                 UnSelect(control,
                          null,
-                         args.NewValue as IList);
+                         toSelect);
 
                 var notify = args.OldValue as INotifyCollectionChanged;
                 if (notify != null)
@@ -493,7 +499,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     }
                     else
                     {
-                        selected.Remove(item.Header);
+                        var lObject = item.Header as FrameworkElement;
+                        selected.Remove(lObject == null ? item.Header : lObject.DataContext);
                     }
 
                     // SelectedItem always follows the most recently added entry of the list, or
@@ -577,7 +584,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     tree.RemoveHandler(UIElement.MouseUpEvent,
                                        new MouseButtonEventHandler(ItemClickedUp));
 
-                    tree.RemoveHandler(UIElement.KeyDownEvent,
+                    tree.RemoveHandler(UIElement.PreviewKeyDownEvent,
                                        new KeyEventHandler(KeyDown));
 
                     tree.RemoveHandler(UIElement.KeyDownEvent,
@@ -656,7 +663,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                             // The enumerator is shared with the loop above, so this continues just
                             // past the current item. Hidden items are skipped until a visible one
                             // is found or the sequence ends.
-                            if (items.MoveNext())
+                            var hasNext = items.MoveNext();
+                            if (hasNext)
                             {
                                 // On boucle afin de récupérer le premier élément visible et non l'élement du workspace déjà sélectionné,
                                 // afin de pouvoir ensuite gérer le multiselect avec Ctrl et Shift en conjonction avec les touches de direction
@@ -664,12 +672,12 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
 
                                 do
                                 {
-                                } while (!items.Current.IsVisible && items.MoveNext());
+                                } while (!items.Current.IsVisible && (hasNext = items.MoveNext()));
                             }
 
                             // If the current item was the last one, MoveNext has already returned
                             // false, and Current is not relied on to yield a usable item.
-                            selection = items.Current;
+                            selection = hasNext ? items.Current : null;
                             e.Handled = true;
                         }
                         else if (e.Key == Key.Up)
@@ -697,7 +705,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                         {
                             var tempFound = false;
 
-                            foreach (var item in GetExpandedTreeViewItems(tree))
+                            foreach (var item in selection == null ? Enumerable.Empty<TreeViewItem>() : GetExpandedTreeViewItems(tree))
                             {
                                 tempFound = false;
 
@@ -1022,10 +1030,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 foreach (var item in items)
                 {
                     // Both ends toggle inside, so the range works whichever of the anchor and the
-                    // clicked item comes first. When they are the same item, inside toggles twice
+                    // clicked item comes first. When they are the same item, inside is not toggled
                     // and only that item is selected.
                     var isEndpoint = (item == beginItem || item == actionItem);
-                    if (isEndpoint)
+                    if (isEndpoint && beginItem != actionItem)
                         inside = !inside;
 
                     if (inside || isEndpoint)
