@@ -431,9 +431,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         #region Select Node
 
         /// <summary>
-        /// Runs on Loaded. It replays only a position path saved while the control was unloaded,
-        /// and does so synchronously on the UI dispatcher. A saved string path is never replayed
-        /// from here.
+        /// Runs on Loaded. It replays a position or string path saved while the control was
+        /// unloaded, and does so synchronously on the UI dispatcher.
         /// </summary>
         private void CheckSelectElementInTree()
         {
@@ -441,6 +440,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             {
                 //check variables to call select in tree after treeview is loaded
                 bool RetValue = true;
+                bool ReplayString = false;
                 // Claims the saved request inside the lock, so it runs at most once. The
                 // dispatcher call itself is made outside the lock.
                 lock (m_LockSelectElementInTree)
@@ -452,11 +452,20 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                             m_SelectElementInTreeStarted = true;
                             RetValue = false;
                         }
+                        else if (m_Container != null && m_PositionPathString != null)
+                        {
+                            m_SelectElementInTreeStarted = true;
+                            ReplayString = true;
+                        }
                     }
                 }
                 if (RetValue == false)
                 {
                     Application.Current.Dispatcher.Invoke(new DelegateSelectElementInTree(SelectElementInTree), m_Container, m_PositionPath);
+                }
+                else if (ReplayString)
+                {
+                    Application.Current.Dispatcher.Invoke(new Func<ItemsControl, List<string>, int, bool>(SelectElementInTreeString), m_Container, m_PositionPathString, 0);
                 }
             }
             catch (Exception Ex)
@@ -537,6 +546,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 lock (m_LockSelectElementInTree)
                 {
                     m_Container = null;
+                    m_PositionPath = null;
                     m_PositionPathString = null;
                     if (this.IsLoaded == false)
                     {
@@ -568,8 +578,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                             {
                                 _Container.SetValue(TreeViewItem.IsExpandedProperty, false);
                                 _Container.SetValue(TreeViewItem.IsSelectedProperty, true);
-                                RetValue = true;
                             }
+                            RetValue = true;
                         }
                         if (!RetValue)
                         {
@@ -604,7 +614,11 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     // calculate padding (2^n*SELECT_NODE_TIMER_INITIAL_DELAY)
                     int padding = (int)(Math.Pow(2, m_DelayedSelectElementAttempts) * SELECT_NODE_TIMER_INITIAL_DELAY);
                     m_DelayedSelectElementAttempts++;
-                    m_Timer = new System.Threading.Timer(SelectElementInTreeStep2TimerCallback, new object[] { _positionPath, _Container }, padding, Timeout.Infinite);
+                    object[] state = new object[] { _positionPath, _Container, null };
+                    System.Threading.Timer timer = new System.Threading.Timer(SelectElementInTreeStep2TimerCallback, state, Timeout.Infinite, Timeout.Infinite);
+                    state[2] = timer;
+                    m_Timer = timer;
+                    timer.Change(padding, Timeout.Infinite);
                     RetValue = true;
                 }
                 else if (m_DelayedSelectElementAttempts >= SELECT_NODE_MAX_RETRIES)
@@ -629,7 +643,11 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     // calculate padding (2^n*SELECT_NODE_TIMER_INITIAL_DELAY)
                     int padding = (int)(Math.Pow(2, m_DelayedSelectElementAttempts) * SELECT_NODE_TIMER_INITIAL_DELAY);
                     m_DelayedSelectElementAttempts++;
-                    m_Timer = new System.Threading.Timer(SelectElementInTreeStringStep2TimerCallback, new object[] { _stringPath, _Container, i }, padding, Timeout.Infinite);
+                    object[] state = new object[] { _stringPath, _Container, i, null };
+                    System.Threading.Timer timer = new System.Threading.Timer(SelectElementInTreeStringStep2TimerCallback, state, Timeout.Infinite, Timeout.Infinite);
+                    state[3] = timer;
+                    m_Timer = timer;
+                    timer.Change(padding, Timeout.Infinite);
                     RetValue = true;
                 }
                 else if (m_DelayedSelectElementAttempts >= SELECT_NODE_MAX_RETRIES)
@@ -655,10 +673,11 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             {
                 if (!m_Disposing)
                 {
-                    if (m_Timer != null)
+                    System.Threading.Timer timer = (System.Threading.Timer)((object[])_obj)[2];
+                    if (timer != null)
                     {
-                        m_Timer.Dispose();
-                        m_Timer = null;
+                        timer.Dispose();
+                        Interlocked.CompareExchange(ref m_Timer, null, timer);
                     }
                     object[] objs = (object[])_obj;
                     List<int> positionPath = (List<int>)objs[0];
@@ -680,10 +699,11 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             {
                 if (!m_Disposing)
                 {
-                    if (m_Timer != null)
+                    System.Threading.Timer timer = (System.Threading.Timer)((object[])_obj)[3];
+                    if (timer != null)
                     {
-                        m_Timer.Dispose();
-                        m_Timer = null;
+                        timer.Dispose();
+                        Interlocked.CompareExchange(ref m_Timer, null, timer);
                     }
                     object[] objs = (object[])_obj;
                     List<string> stringPath = (List<string>)objs[0];
@@ -905,7 +925,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                             Cont.IsExpanded = true;
                             // The pre-increment moves to the next path entry. The loop stops after
                             // the first match, so duplicate headers resolve to the earliest one.
-                            RetValue = SelectElementInTreeString(Cont, _stringPath, ++i);
+                            SelectElementInTreeString(Cont, _stringPath, ++i);
+                            RetValue = true;
                             break; //for
                         }
                     }
