@@ -94,10 +94,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         {
             try
             {
-                // The existing extended style is OR-ed so other flags are kept; failures are
-                // ignored.
+                // The existing extended style is OR-ed so other flags, except the app-window
+                // flag, are kept; failures are ignored.
                 int ret = GetWindowLong(_Form.Handle, GWL_EXSTYLE);
-                SetWindowLong(_Form.Handle, GWL_EXSTYLE, ret | (WS_EX_TOOLWINDOW));
+                SetWindowLong(_Form.Handle, GWL_EXSTYLE, (ret & ~WS_EX_APPWINDOW) | (WS_EX_TOOLWINDOW));
             }
             catch
             {
