@@ -14,7 +14,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         #region Dependency Properties
 
         public static readonly DependencyProperty MatrixProperty =
-        DependencyProperty.Register("Matrix", typeof(byte[]), typeof(WPFAudioMatrix2), new PropertyMetadata(new byte[] { }, OnMatrixChanged));
+        DependencyProperty.Register("Matrix", typeof(IList<byte>), typeof(WPFAudioMatrix2), new PropertyMetadata(new byte[] { }, OnMatrixChanged));
         [Description("Matrix Binded to your VM"), Category("TORBETOR")]
         public IList<byte> Matrix
         {
@@ -22,14 +22,14 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             set { SetValue(MatrixProperty,value); }
         }
         /// <summary>
-        /// The static callback casts NewValue to byte[], so Matrix must hold an array even though
-        /// the property is typed as IList&lt;byte&gt;.
+        /// The static callback converts NewValue to byte[], so Matrix may hold any
+        /// IList&lt;byte&gt;.
         /// </summary>
         public static void OnMatrixChanged(DependencyObject d,
                  DependencyPropertyChangedEventArgs e)
         {
                 if (d is WPFAudioMatrix2)
-                    (d as WPFAudioMatrix2).OnMatrixChanged((byte[])e.NewValue);
+                    (d as WPFAudioMatrix2).OnMatrixChanged(e.NewValue as byte[] ?? (e.NewValue == null ? null : new List<byte>((IList<byte>)e.NewValue).ToArray()));
         }
         bool m_Lock = false;
         /// <summary>
