@@ -489,11 +489,26 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             // DataContext, so bindings set on it by the hosting screen still resolve against the
             // host's view model.
             ipdTimeCode.DataContext = m_IpdTimecodeVM;
+            SetCurrentValue(TimecodeProperty, new TimeCodeGlobalInfo());
 
-            // The Dispose hook is attached only if a window is found while the constructor runs.
+            // The Dispose hook is attached to the hosting window once the control is loaded.
+            Loaded += WPFTimecode_Loaded;
+        }
+
+        void WPFTimecode_Loaded(object sender, RoutedEventArgs e)
+        {
             Window win = Window.GetWindow(this);
             if (win != null)
-                win.Closed += (sender2, e2) => Dispose();
+            {
+                win.Closed -= Window_Closed;
+                win.Closed += Window_Closed;
+            }
+        }
+
+        void Window_Closed(object sender, EventArgs e)
+        {
+            ((Window)sender).Closed -= Window_Closed;
+            Dispose();
         }
 
         /// <summary>
@@ -539,6 +554,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             m_IpdTimecodeVM.PrimaryTypeChanged.eEvent -= PrimaryTypeChanged_eEvent;
             m_IpdTimecodeVM.TCDisplayModeChanged.eEvent -= TCDisplayModeChanged_eEvent;
             m_IpdTimecodeVM.GotoTC.eEvent -= GotoTC_eEvent;
+            m_IpdTimecodeVM.DisplayedDateChanged.eEvent -= DisplayedDateChanged_eEvent;
             m_IpdTimecodeVM.Dispose();
             m_IpdTimecodeVM = null;
         }
@@ -628,6 +644,8 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         protected override void OnGotFocus(RoutedEventArgs e)
         {
             base.OnGotFocus(e);
+            if (e.OriginalSource != this)
+                return;
             try
             {
                 MoveFocus(new TraversalRequest(FocusNavigationDirection.Down));
