@@ -384,7 +384,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     if (m_ResetDateCheck)
                     {
                         if (m_DefaultGotoTCDateWillBeNull)
+                        {
+                            m_CurrentTC.PrimaryTc.SetDate(new DateTime(1970, 1, 1));
                             DisplayedDate = "dd-mmm-yyyy";
+                        }
                         m_ResetDateCheck = false;
                         m_ResetDateVisibility = false;
                         OnPropertyChanged("ResetDateCheck");
@@ -1144,9 +1147,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
             catch (Exception e)
             {
                 Infrastructure.InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                isInEditMode = false;
             }
-            // Returns true also when _Text is null or an exception was caught, because
-            // isInEditMode starts true; only an out-of-range field sets it to false.
+            // Returns true also when _Text is null, because isInEditMode starts true; an
+            // out-of-range field or a caught exception sets it to false.
             return isInEditMode;
              
             
