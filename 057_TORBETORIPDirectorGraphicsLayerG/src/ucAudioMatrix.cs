@@ -15,10 +15,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
     public partial class ucAudioMatrix : UserControl, INotifyPropertyChanged
     {
         /// <summary>
-        /// Static, so it is shared by every instance: once any control's Init sees more than 8
-        /// channels, it stays 14 for all controls.
+        /// Per instance: once this control's Init sees more than 8 channels, it becomes 14 for
+        /// this control.
         /// </summary>
-        private static int OFFSET = 20;
+        private int OFFSET = 20;
         private Color m_ThisBackColor;
         private Font m_TextFont;
         private Font m_MatrixFont;
@@ -175,8 +175,12 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                     myBMap.DrawString(sSources, m_TextFont, Brushes.White, OFFSET, 2);
                     // The vertical caption's height is kept so the control can be grown to fit it
                     // below.
-                    SizeF sizeF = myBMap.MeasureString(sOutputs, m_TextFont, int.MaxValue, new StringFormat(StringFormatFlags.DirectionVertical));
-                    myBMap.DrawString(sOutputs, m_TextFont, Brushes.White, myEffeW + 25, myVertical, new StringFormat(StringFormatFlags.DirectionVertical));
+                    SizeF sizeF;
+                    using (StringFormat verticalFormat = new StringFormat(StringFormatFlags.DirectionVertical))
+                    {
+                        sizeF = myBMap.MeasureString(sOutputs, m_TextFont, int.MaxValue, verticalFormat);
+                        myBMap.DrawString(sOutputs, m_TextFont, Brushes.White, myEffeW + 25, myVertical, verticalFormat);
+                    }
 
                     for (int i = 0; i < m_Sources; i++)
                     {
