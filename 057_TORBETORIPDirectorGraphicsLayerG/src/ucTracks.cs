@@ -228,7 +228,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                         selectedsourcemask |= MASK_AUDIO_4;   
                 }
                 else
-                    selectedsourcemask |= MASK_AUDIO_1;
+                    selectedsourcemask |= (gb3.Visible) ? MASK_AUDIO_2 : MASK_AUDIO_1;
             }
 
             SelectedSourceTracks = selectedsourcemask;
