@@ -60,6 +60,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraAutoLogout {
 							m_Timer.Start();
 
 							m_IsActive = true;
+							returnCode = ReturnCode.OK;
 						}
 					}
 				}
@@ -87,10 +88,11 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraAutoLogout {
 						m_Timer = null;
 					}
 
-					// Hooks belong to UI-thread window sources, so they are removed on the
-					// dispatcher thread; Invoke waits until that is done.
-					Application.Current.Dispatcher.Invoke(new DelegateDo(UnhookAll),new Object[0]);
 				}
+				// Hooks belong to UI-thread window sources, so they are removed on the
+				// dispatcher thread; Invoke waits until that is done.
+				Application.Current.Dispatcher.Invoke(new DelegateDo(UnhookAll),new Object[0]);
+				returnCode = ReturnCode.OK;
 		  }
 		  catch (Exception _exc)
 		  {
@@ -139,8 +141,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraAutoLogout {
 					if(m_Hooks.TryGetValue(_window,out src))
 					{
 						src.RemoveHook(WindowProc);
-						src.Dispose();
 						m_Hooks.Remove(_window);
+						returnCode = ReturnCode.OK;
 					}
 				}
 		  }
