@@ -29,12 +29,11 @@ namespace TORBETOR.IPDirector.Infrastructure
 
         #region Remote Com object
         /// <summary>
-        /// _major, _minor and _revision are not forwarded, so the result matches the creator-only
-        /// overload.
+        /// _major, _minor and _revision are passed on in major, minor, revision order.
         /// </summary>
         internal InfraRemoteCom.IInfraVersion CreateIInfraVersion(string _creator, int _major, int _minor,int _revision)
         {
-            return m_InstanceManagement.CreateInstance<InfraRemoteCom.IInfraVersion>(_creator);
+            return m_InstanceManagement.CreateInstance<InfraRemoteCom.IInfraVersion>(_creator, (byte)_major, (byte)_minor, (byte)_revision);
         }
         internal InfraRemoteCom.IInfraVersion CreateIInfraVersion(string _creator)
         {
