@@ -192,7 +192,7 @@ namespace TORBETOR.IPDirector.Infrastructure
 
 			format = "TORBETOR.IPDirector." + _framework + "." + Tinfo.m_NamespaceName + "." + Tinfo.m_ClassName + "`2" +
 				   "[[TORBETOR.IPDirector." + _framework + "." + Uinfo.m_NamespaceName + "." + Uinfo.m_InterfaceName + ", " + Uinfo.m_InterfaceAssemblyName + "]," +
-				   "[TORBETOR.IPDirector." + _framework + "." + Uinfo.m_NamespaceName + "." + Uinfo.m_ClassName + ", " + Tinfo.m_ClassAssemblyName + "]]" +
+				   "[TORBETOR.IPDirector." + _framework + "." + Uinfo.m_NamespaceName + "." + Uinfo.m_ClassName + ", " + Uinfo.m_ClassAssemblyName + "]]" +
 				   "," + Tinfo.m_ClassAssemblyName;
 			return format;
 		}
