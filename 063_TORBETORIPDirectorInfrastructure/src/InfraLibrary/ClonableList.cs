@@ -25,6 +25,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             catch (Exception ex)
             {
                 InfraStaticPublic.Instance.Log.AddException("IPStructures", ex);
+                retVal = null;
             }
 
             // Returns null if an element's Clone throws; the error is logged.
