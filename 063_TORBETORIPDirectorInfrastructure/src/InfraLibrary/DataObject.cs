@@ -206,6 +206,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
+                throw;
             }
             return result;
         }
