@@ -251,9 +251,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         // ------------------------------------------------------------------------
         public override int GetHashCode()
         {
-            // The hash is reference-based, so two holders that compare equal can still hash
-            // differently in dictionaries and sets.
-            return base.GetHashCode();
+            // The hash follows the value, so two holders that compare equal hash alike.
+            return (IsNull == true || Value == null) ? 0 : Value.GetHashCode();
         }
         // ------------------------------------------------------------------------
         /// <summary>
@@ -368,9 +367,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             {
                 return true;
             }
-            // When only the left operand is null this dereferences it, and the exception reaches
-            // the caller.
-            return _obj1.Equals(_obj2);
+            // When only the left operand is null the holders are not equal.
+            return ReferenceEquals(_obj1, null) == false && _obj1.Equals(_obj2);
         }
         // ------------------------------------------------------------------------
         /// <summary>
@@ -408,7 +406,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             {
                 return true;
             }
-            return _obj1.Equals(_obj2);
+            return ReferenceEquals(_obj1, null) == false && _obj1.Equals(_obj2);
         }
         // ------------------------------------------------------------------------
         /// <summary>
@@ -446,7 +444,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             {
                 return true;
             }
-            return _obj1.Equals(_obj2);
+            return ReferenceEquals(_obj1, null) == false && _obj1.Equals(_obj2);
         }
         // ------------------------------------------------------------------------
         /// <summary>
@@ -530,7 +528,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             }
             else
             {
-                result = m_Value.ToString();
+                result = m_Value == null ? string.Empty : m_Value.ToString();
             }
 
             return result;
