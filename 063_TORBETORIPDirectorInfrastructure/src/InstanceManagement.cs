@@ -37,7 +37,10 @@ namespace TORBETOR.IPDirector.Infrastructure
             {
                 // A type is looked up in both caches, so a generic and non-generic entry under the
                 // same full name would shadow each other.
-                if (!m_StaticObjects.TryGetValue(typeT.FullName, out retVal) && !m_StaticObjectGenerics.TryGetValue(typeT.FullName, out retVal))
+                bool cached;
+                lock (m_StaticObjects) { cached = m_StaticObjects.TryGetValue(typeT.FullName, out retVal); }
+                if (!cached) { lock (m_StaticObjectGenerics) { cached = m_StaticObjectGenerics.TryGetValue(typeT.FullName, out retVal); } }
+                if (!cached)
                 {
                     Type[] genericTypes = typeT.GetGenericArguments();
 
@@ -117,13 +120,17 @@ namespace TORBETOR.IPDirector.Infrastructure
                         {
                             m_StaticObjects.Remove(typeT.FullName);
                         }
-                    }
 
                     info = TypeManagement.Instance.GetTypeStatic(typeof(T));
 
                     if (info != null)
                     {
                         info.SetStaticObject(_staticInstance);
+                        if (_staticInstance != null)
+                        {
+                            m_StaticObjects[typeT.FullName] = _staticInstance;
+                        }
+                    }
                     }
                 }
                 else
@@ -134,13 +141,17 @@ namespace TORBETOR.IPDirector.Infrastructure
                         {
                             m_StaticObjectGenerics.Remove(typeT.FullName);
                         }
-                    }
 
                     info = TypeManagement.Instance.GetTypeStaticGeneric(typeof(T));
 
                     if (info != null)
                     {
                         info.SetStaticObject(_staticInstance);
+                        if (_staticInstance != null)
+                        {
+                            m_StaticObjectGenerics[typeT.FullName] = _staticInstance;
+                        }
+                    }
                     }
                 }
             }
