@@ -55,9 +55,14 @@ namespace TORBETOR.IPDirector.Infrastructure
 
             try
             {
-                // Read without a lock first; the lock and second check below keep one AssemblyInfo
+                // Read under the lock first; the lock and second check below keep one AssemblyInfo
                 // per full name.
-                if (!s_GenericListType.TryGetValue(_FullName, out info))
+                bool found;
+                lock (s_GenericListType)
+                {
+                    found = s_GenericListType.TryGetValue(_FullName, out info);
+                }
+                if (!found)
                 {
                     lock (s_GenericListType)
                     {
@@ -90,7 +95,10 @@ namespace TORBETOR.IPDirector.Infrastructure
             {
                 // Only the generic list is searched; static and non-static entries are never found
                 // by name here.
-                s_GenericListType.TryGetValue(_FullName, out retVal);
+                lock (s_GenericListType)
+                {
+                    s_GenericListType.TryGetValue(_FullName, out retVal);
+                }
             }
             catch (Exception ex)
             {
@@ -121,7 +129,12 @@ namespace TORBETOR.IPDirector.Infrastructure
 
             try
             {
-                if (!_list.TryGetValue(_typeT.FullName, out retVal))
+                bool found;
+                lock (_list)
+                {
+                    found = _list.TryGetValue(_typeT.FullName, out retVal);
+                }
+                if (!found)
                 {
                     string typeName = string.Empty;
                     string namespaceName = string.Empty;
@@ -168,7 +181,7 @@ namespace TORBETOR.IPDirector.Infrastructure
                         AssemblyInfo info = new AssemblyInfo(fwList, namespaceName, interfaceAssemblyName, interfaceName, interfaceAssemblyName, className, false);
 
                         // Double-checked insert: another thread may have added the same key since
-                        // the unlocked TryGetValue, and Add would throw on a duplicate.
+                        // the first TryGetValue, and Add would throw on a duplicate.
                         lock (_list)
                         {
                             if (!_list.ContainsKey(_typeT.FullName))
