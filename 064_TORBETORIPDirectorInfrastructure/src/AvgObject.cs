@@ -37,8 +37,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         {
             m_nbElemMax = _nbElem;
             m_Values = new List<double>(m_nbElemMax);
-            m_RecomputeNeeded = true;
-            m_Values.Add(0);
+            m_RecomputeNeeded = false;
+            m_OldValue = 0;
         }
         /// <summary>
         /// Add
