@@ -95,6 +95,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             catch (Exception anyException)
             {
                 LogManager.Instance.AddException(anyException);
+                throw;
             }
 
             return null;
@@ -119,6 +120,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             catch (Exception anyException)
             {
                 LogManager.Instance.AddException(anyException);
+                throw;
             }
         }
         
@@ -179,7 +181,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             try
             {
                 if (_other != null)
-                    return _other.m_Data == m_Data;
+                    return object.Equals(_other.m_Data, m_Data);
             }
             catch (Exception anyException)
             {
@@ -313,7 +315,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         /// <returns></returns>
         public int CompareTo(BinaryDBObject _b)
         {
-            return m_Data.GetHashCode() - _b.m_Data.GetHashCode();
+            return GetHashCode().CompareTo(_b.GetHashCode());
         }
 
         public int CompareTo(Object _obj)
