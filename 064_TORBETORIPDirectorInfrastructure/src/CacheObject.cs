@@ -110,6 +110,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 						{
 							_value = timestampedObj.Value;
 							isValueExist = true;
+							if (m_ResetTimeoutWhenGetValue)
+								timestampedObj.Timestamp = DateTime.Now;
 						}
 						else
 						{
