@@ -178,6 +178,14 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             catch (Exception e)
             {
                 LogManager.Instance.AddException(e);
+
+                if (m_State == CommandState.Processing)
+                {
+                    m_State = CommandState.Aborted;
+                    m_ExecutionTime = DateTime.Now - m_StartingTime;
+
+                    Callback();
+                }
             }
             finally
             {
@@ -225,7 +233,13 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 if (m_State == CommandState.New)
                     res = false;
                 else
+                {
                     res = m_synchro.WaitOne(_TimeOut, true);
+
+                    // Signal again so that later or concurrent waiters are released too.
+                    if (res)
+                        m_synchro.Set();
+                }
             }
             catch (Exception e)
             {
