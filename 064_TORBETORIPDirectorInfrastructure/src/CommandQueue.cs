@@ -304,12 +304,15 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 
         public IEnumerator<Command> GetEnumerator()
         {
-            return m_Queue.GetEnumerator();
+            lock (m_Queue)
+            {
+                return new List<Command>(m_Queue).GetEnumerator();
+            }
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return m_Queue.GetEnumerator();
+            return GetEnumerator();
         }
     }
 }
