@@ -31,7 +31,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection
 
                         if ((element != null) && (element.LocalName == "Directory"))
                         {
-                            xmlDirectory = element.InnerXml;
+                            xmlDirectory = element.InnerText;
                             if (!string.IsNullOrWhiteSpace(xmlDirectory))
                             {
                                 directoryConfigItem = new DirectoryConfigItem(xmlDirectory);
