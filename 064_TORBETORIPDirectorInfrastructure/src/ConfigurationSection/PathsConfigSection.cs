@@ -80,7 +80,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection
                                 if (line == "[BaseDir]")
                                 {
                                     // A marker on the last line makes ReadLine return null, and
-                                    // new DirectoryInfo(null) throws. The empty catch below then
+                                    // new DirectoryInfo(null) throws. The catch below then logs it and
                                     // abandons the remaining lines.
                                     line = sr.ReadLine();
                                     // add directory pathfile
@@ -101,18 +101,18 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection
                                         {
                                             // [Directories] relies on BaseDir having been set
                                             // earlier in the file. Without it, BaseDir.FullName
-                                            // throws and the empty catch ends parsing.
+                                            // throws and the catch below logs it and ends parsing.
                                             while (line != "[EndDirectories]")
                                             {
                                                 // If the end marker is missing, ReadLine returns
                                                 // null at end of file and Trim throws, which ends
-                                                // all parsing through the empty catch.
+                                                // all parsing through the catch below.
                                                 line = sr.ReadLine().Trim();
                                                 if (line == "[EndDirectories]")
                                                     break;
-                                                string[] Directories = line.Split(new char[] { '=' });
-                                                // Lines whose value itself contains '=' split into
-                                                // more than two parts and are skipped.
+                                                // Only the first '=' separates key and value, so a
+                                                // folder name may contain that character.
+                                                string[] Directories = line.Split(new char[] { '=' }, 2);
                                                 if (Directories.Length == 2)
                                                 {
 
@@ -194,10 +194,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection
                                                 line = sr.ReadLine().Trim();
                                                 if (line == "[EndDatabase]")
                                                     break;
-                                                // Values containing '=' are dropped here as well, so
-                                                // a password with that character is never read from
-                                                // this file.
-                                                string[] Database = line.Split(new char[] { '=' });
+                                                // Only the first '=' separates key and value here, so
+                                                // a password may contain that character.
+                                                string[] Database = line.Split(new char[] { '=' }, 2);
                                                 if (Database.Length == 2)
                                                     switch (Database[0].Trim())
                                                     {
@@ -227,7 +226,10 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection
                             }
                         }
                     }
-                    catch { }
+                    catch (Exception _ex)
+                    {
+                        LogManager.Instance.AddException(_ex);
+                    }
 
                     f = null;
                     // The fields were set to "" above and nothing before this line assigns them,
@@ -269,7 +271,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ConfigurationSection
                                             case "ServerType":
                                                 DatabaseType dbType = DatabaseType.SQLServer;
                                                 if (Enum.TryParse<DatabaseType>(el.GetAttribute("value").Trim(), out dbType))
-                                                    databaseType = dbType;
+                                                    ServerType = dbType;
                                                 break;
                                             case "DatabaseName":
                                                 DBName = el.GetAttribute("value").Trim();
