@@ -64,6 +64,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
     private void m_timer_Elapsed(object sender,ElapsedEventArgs e)
     {
       IEnumerable<T> items = null;
+      List<Func<IEnumerable<T>, IEnumerable<T>>> filters = null;
 
       lock (m_itemsLock)
       {
@@ -71,9 +72,17 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         // can be queued.
         items = new List<T>(m_items);
         m_items.Clear();
+        filters = m_filters != null
+          ? new List<Func<IEnumerable<T>, IEnumerable<T>>>(m_filters)
+          : null;
+      }
+      // Disposed before this flush began: the batch is not raised without its filters.
+      if (filters == null)
+      {
+        return;
       }
       // Filters run in the order added, each getting the previous filter's output.
-      foreach (var filter in m_filters)
+      foreach (var filter in filters)
       {
         items = filter(items);
       }
@@ -104,10 +113,13 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
           m_timer.Dispose();
           m_timer = null;
         }
-        if (m_filters != null)
+        lock (m_itemsLock)
         {
-          m_filters.Clear();
-          m_filters = null;
+          if (m_filters != null)
+          {
+            m_filters.Clear();
+            m_filters = null;
+          }
         }
       }
     }
