@@ -23,7 +23,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         {
             string[] splitted = path.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
             if (splitted.Length > 1)
-                return @"\\" + splitted[0] + "\\" + splitted[1];
+                return @"\\" + splitted[0] + "\\" + splitted[1] + "\\";
             return null;
         }
 
@@ -76,7 +76,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             catch (Exception anyException)
             {
                 LogManager.Instance.AddException(anyException);
-                return 0;
+                return Invalid;
             }
         }
     }
