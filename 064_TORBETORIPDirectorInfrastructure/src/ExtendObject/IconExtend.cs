@@ -69,19 +69,22 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ExtendObject
                         }
                     }
 
-                    // Always free the data
-                    bmp.UnlockBits(bmpData);
-
                     if (isTransparent)
                     {
-                        // The pixels are copied here, after UnlockBits, while sbmp still points at
+                        // The pixels are copied here, before UnlockBits, while sbmp still points at
                         // the bmp pixel buffer.
                         retBit = new Bitmap(sbmp);
                     }
                     else
                     {
-                        retBit = new Bitmap(_ico.ToBitmap());
+                        using (Bitmap tmpBit = _ico.ToBitmap())
+                        {
+                            retBit = new Bitmap(tmpBit);
+                        }
                     }
+
+                    // Always free the data
+                    bmp.UnlockBits(bmpData);
                 }
 
                 
@@ -89,6 +92,17 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary.ExtendObject
             catch (Exception ex)
             {
                 LogManager.Instance.AddException(ex);
+            }
+            finally
+            {
+                if (sbmp != null)
+                {
+                    sbmp.Dispose();
+                }
+                if (bmp != null)
+                {
+                    bmp.Dispose();
+                }
             }
 
             return retBit;
