@@ -89,9 +89,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         public static bool IsFX30Installed()
         {
             object _value = (object)null;
-            // For 3.0 the Install flag sits under the Setup subkey, while its SP value is read
+            // For 3.0 the InstallSuccess flag sits under the Setup subkey, while its SP value is read
             // from the v3.0 key itself.
-            return FrameworkVersionRegistryHelper.RegistryTryGetValue(Registry.LocalMachine, "Software\\Microsoft\\NET Framework Setup\\NDP\\v3.0\\Setup", "Install", out _value) && IsInstalledValue(_value);
+            return FrameworkVersionRegistryHelper.RegistryTryGetValue(Registry.LocalMachine, g_szNetfx30RegKeyName, g_szNetfx30RegValueName, out _value) && IsInstalledValue(_value);
         }
 
         public static bool IsFX20Installed()
