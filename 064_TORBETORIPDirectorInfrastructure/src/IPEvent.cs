@@ -175,7 +175,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                             try
                             {
                                 m_NeedToRefreshInvokationList = false;
-                                m_Delegates = bc.GetInvocationList();
+                                m_Delegates = bc != null ? bc.GetInvocationList() : new Delegate[0];
                             }
                             finally
                             {
