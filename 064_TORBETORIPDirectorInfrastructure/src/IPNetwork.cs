@@ -529,9 +529,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                     foreach (System.Security.AccessControl.FileSystemAccessRule fsAccessRule in arc)
                     {
                         //Regarde si la permission "write" est donné
-                        if ((fsAccessRule.FileSystemRights & System.Security.AccessControl.FileSystemRights.WriteData) == System.Security.AccessControl.FileSystemRights.WriteData)
+                        if ((fsAccessRule.FileSystemRights & System.Security.AccessControl.FileSystemRights.WriteData) == System.Security.AccessControl.FileSystemRights.WriteData && RuleAppliesToCurrentUser(fsAccessRule))
                         {
-                            ret = true;
+                            ret = fsAccessRule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow;
                             break;
                         }
                     }
@@ -557,6 +557,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                     foreach (System.Security.AccessControl.FileSystemAccessRule fsAccessRule in arc)
                     {
                         //Regarde si la permission "read" est donné
+                        if (fsAccessRule.AccessControlType == System.Security.AccessControl.AccessControlType.Deny && (fsAccessRule.FileSystemRights & System.Security.AccessControl.FileSystemRights.Read) != 0 && RuleAppliesToCurrentUser(fsAccessRule))
+                            break;
                         if ((fsAccessRule.FileSystemRights & System.Security.AccessControl.FileSystemRights.Read) == System.Security.AccessControl.FileSystemRights.Read)
                         {
                             ret = true;
@@ -570,6 +572,22 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 LogManager.Instance.AddException(e);
             }
             return ret;
+        }
+
+        private static bool RuleAppliesToCurrentUser(System.Security.AccessControl.FileSystemAccessRule _rule)
+        {
+            try
+            {
+                using (System.Security.Principal.WindowsIdentity identity = System.Security.Principal.WindowsIdentity.GetCurrent())
+                {
+                    System.Security.Principal.IdentityReference sid = _rule.IdentityReference.Translate(typeof(System.Security.Principal.SecurityIdentifier));
+                    return sid.Equals(identity.User) || (identity.Groups != null && identity.Groups.Contains(sid));
+                }
+            }
+            catch
+            {
+                return false;
+            }
         }
 
         private static bool DirectoryExistWithHistory(string _Path, bool _UseHistory)
@@ -625,18 +643,21 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 // Cached name-to-IP results last 15 minutes. When a stale match is found it is
                 // removed, and the loop stops so the removal does not shift the index being
                 // iterated. Only the first match is examined.
-                for (int i = 0; i < m_IP2NameResults.Count; i++)
+                lock (m_IP2NameResults)
                 {
-                    if (m_IP2NameResults[i].HostName == _machineName)
+                    for (int i = 0; i < m_IP2NameResults.Count; i++)
                     {
-                        if ((DateTime.Now - m_IP2NameResults[i].LastQuery).TotalMinutes < 15)
+                        if (m_IP2NameResults[i].HostName == _machineName)
                         {
-                            return m_IP2NameResults[i].IP;
-                        }
-                        else
-                        {
-                            m_IP2NameResults.RemoveAt(i);
-                            break;
+                            if ((DateTime.Now - m_IP2NameResults[i].LastQuery).TotalMinutes < 15)
+                            {
+                                return m_IP2NameResults[i].IP;
+                            }
+                            else
+                            {
+                                m_IP2NameResults.RemoveAt(i);
+                                break;
+                            }
                         }
                     }
                 }
@@ -644,13 +665,13 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 addrs = System.Net.Dns.GetHostAddresses(_machineName);
                 if (addrs != null)
                 {
-                    // The first returned address is used when there is only one, or when the name
+                    // The first returned IPv4 address (else the first one) is used when there is only one, or when the name
                     // is not this machine's own. Only a lookup of the local machine that yields
                     // several addresses goes on to match against local adapters.
                     if (addrs.Length == 1 || System.Environment.MachineName.ToLower() != _machineName) //Si 1 seul résultat retourné, ou s'il la machine n'est pas soi-même, on prend la 1ère IP
                     {
-                        byte[] test = addrs[0].GetAddressBytes();
-                        ip = test[0] + "." + test[1] + "." + test[2] + "." + test[3];
+                        IPAddress first = Array.Find(addrs, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork) ?? addrs[0];
+                        ip = first.ToString();
                     }
                     else //Si plusieurs adresse retournées, on prend celle du réseau de contrôle (sinon le ping va partir avec la mauvaise route)
                     {
@@ -678,7 +699,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                                         //On prend l'adresse de cet adaptater et on le retourne, comme on sait que c'est le réseau de control
                                         //pas d'interface loopback qui commence par 192.xxx
                                         if (networkAdapter.NetworkInterfaceType != NetworkInterfaceType.Loopback && addrs[j].GetAddressBytes()[0] != 192 &&
-                                            !addrs[j].IsIPv6LinkLocal && !addrs[j].IsIPv6Multicast && !addrs[j].IsIPv6SiteLocal)
+                                            !addrs[j].IsIPv6LinkLocal && !addrs[j].IsIPv6Multicast && !addrs[j].IsIPv6SiteLocal &&
+                                            addrs[j].AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
                                         {
                                             ip = addrs[j].GetAddressBytes()[0] + "." + addrs[j].GetAddressBytes()[1] + "." + addrs[j].GetAddressBytes()[2] + "." + addrs[j].GetAddressBytes()[3];
                                             controlNetworkAdapterFound = true;
@@ -698,12 +720,13 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                         {
                             // Fallback when no returned address matches a suitable local adapter:
                             // the first DNS answer is used, the same as the single-result case.
-                            ip = addrs[0].GetAddressBytes()[0] + "." + addrs[0].GetAddressBytes()[1] + "." + addrs[0].GetAddressBytes()[2] + "." + addrs[0].GetAddressBytes()[3];
+                            ip = (Array.Find(addrs, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork) ?? addrs[0]).ToString();
                         }
                     }
                     // A new result is appended without removing other entries for the same name.
-                    // Cache reads and writes take no lock, unlike the dictionary caches.
-                    m_IP2NameResults.Add(new NameResolveResult(ip, _machineName));
+                    // Cache reads and writes lock the list, like the dictionary caches.
+                    lock (m_IP2NameResults)
+                        m_IP2NameResults.Add(new NameResolveResult(ip, _machineName));
                     return ip;
                 }
             }
@@ -720,18 +743,21 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         {
             try
             {
-                for (int i = 0; i < m_IP2NameResults.Count; i++)
+                lock (m_IP2NameResults)
                 {
-                    if (m_IP2NameResults[i].IP == _IPAddress)
+                    for (int i = 0; i < m_IP2NameResults.Count; i++)
                     {
-                        if ((DateTime.Now - m_IP2NameResults[i].LastQuery).TotalMinutes < 15)
+                        if (m_IP2NameResults[i].IP == _IPAddress)
                         {
-                            return m_IP2NameResults[i].HostName;
-                        }
-                        else
-                        {
-                            m_IP2NameResults.RemoveAt(i);
-                            break;
+                            if ((DateTime.Now - m_IP2NameResults[i].LastQuery).TotalMinutes < 15)
+                            {
+                                return m_IP2NameResults[i].HostName;
+                            }
+                            else
+                            {
+                                m_IP2NameResults.RemoveAt(i);
+                                break;
+                            }
                         }
                     }
                 }
@@ -749,7 +775,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                         if (machineName.Contains("."))
                             machineName = machineName.Substring(0, machineName.IndexOf("."));
 
-                        m_IP2NameResults.Add(new NameResolveResult(_IPAddress, machineName));
+                        lock (m_IP2NameResults)
+                            m_IP2NameResults.Add(new NameResolveResult(_IPAddress, machineName));
                         return machineName;
                     }
                 }
