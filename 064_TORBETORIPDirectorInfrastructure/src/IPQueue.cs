@@ -20,6 +20,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
     /// </summary>
     private IPEvent<IPQueue<T>, T> m_ReceivedItem; // New Item available
     private IPThread m_SendThread;                 // Thead for new send
+    private int m_SubscriberCount;                 // Attached handlers
     private string m_LogType = "IPQueue";
 
     private System.Collections.Generic.Queue<T> m_ListElement;
@@ -37,6 +38,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
       add
       {
         m_ReceivedItem.eEvent += value;
+        m_SubscriberCount++;
         //
         // Se non avevo mai definito un thread che dequeueing
         //
@@ -49,9 +51,11 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
       remove
       {
         m_ReceivedItem.eEvent -= value;
-        // Any single removal stops the worker even if other handlers remain; the next add starts a
+        if (m_SubscriberCount > 0)
+          m_SubscriberCount--;
+        // The last removal stops the worker; the next add starts a
         // fresh thread.
-        if (m_SendThread != null)
+        if (m_SubscriberCount == 0 && m_SendThread != null)
         {
           m_SendThread.Stop();
           m_SendThread = null;
@@ -138,11 +142,16 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             // sempre a meno che non ci siano delle eccezioni
             while (true)
             {
+              if (Length <= 0)
+              {
+                break;
+              }
+
               t = Dequeue();
 
               // A null item ends the drain, so a null enqueued for a reference type stops delivery
               // there; later items wait for the next signal. For value types default(T) is never
-              // null, so this never breaks.
+              // null, so only the empty-queue test above ends the drain.
               if (t == null)
               {
                 break;
