@@ -16,6 +16,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
     public class IPUsersUtilities : IDisposable
     {
         private WindowsImpersonationContext m_ImpersonationContext = null;
+        private WindowsIdentity m_ImpersonationIdentity = null;
         private static string s_LogType = "IPStructures";
 
         public IPUsersUtilities(string _userName, string _domainName, string _password)
@@ -43,6 +44,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                         if (NativeMethods.DuplicateToken(tokenHandle, (int)Enumerations.ImpersonationLevel.SecurityImpersonation, ref dupeTokenHandle) != 0)
                         {
                             tempWindowsIdentity = new WindowsIdentity(dupeTokenHandle);
+                            m_ImpersonationIdentity = tempWindowsIdentity;
                             m_ImpersonationContext = tempWindowsIdentity.Impersonate();
                         }
                         else
@@ -101,7 +103,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             if (!success)
             {
                 lastError = NativeMethods.GetLastError();
-
+                Marshal.FreeHGlobal(SID);
             }
             else
             {
@@ -131,9 +133,10 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 
                     uint ReturnCodePolicy = NativeMethods.LsaAddAccountRights(hPolicy, SID, userRights, 1);
                     lastError = NativeMethods.LsaNtStatusToWinError(ReturnCodePolicy);
+                    Marshal.FreeHGlobal(userRights[0].Buffer);
                     NativeMethods.LsaClose(hPolicy);
                 }
-                NativeMethods.FreeSid(SID);
+                Marshal.FreeHGlobal(SID);
             }
             return lastError;
 
@@ -207,6 +210,12 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
             }
             finally
             {
+                if (admGrpDirectoryEntry != null)
+                    admGrpDirectoryEntry.Dispose();
+                if (userDirectoryEntry != null)
+                    userDirectoryEntry.Dispose();
+                if (serverDirectoy != null)
+                    serverDirectoy.Dispose();
                 try
                 {
                     // This runs even when creation failed, so an existing account still gets the
@@ -223,6 +232,10 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         public void Dispose()
         {
             this.UndoImpersonation();
+            if (m_ImpersonationContext != null)
+                m_ImpersonationContext.Dispose();
+            if (m_ImpersonationIdentity != null)
+                m_ImpersonationIdentity.Dispose();
         }
 
     }
