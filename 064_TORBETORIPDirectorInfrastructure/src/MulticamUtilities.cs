@@ -160,9 +160,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 {
                     idCam = Convert.ToByte(value - 96);
                 }
-                else if (value < 92 && value > 64)
+                else if (value < 91 && value > 64)
                 {
-                    // Codes 65..91 become 1..27. For example, 'C' = 67 gives 3.
+                    // Codes 65..90 become 1..26. For example, 'C' = 67 gives 3.
                     idCam = Convert.ToByte(value - 64);
                 }
             }
@@ -204,9 +204,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                     // 'a' = 97 gives 0 and 'f' = 102 gives 5.
                     idCam = Convert.ToByte(value - 97);
                 }
-                else if (value < 92 && value > 64)
+                else if (value < 91 && value > 64)
                 {
-                    // 'A' = 65 gives 0. Codes 65..91 are accepted.
+                    // 'A' = 65 gives 0. Codes 65..90 are accepted.
                     idCam = Convert.ToByte(value - 65);
                 }
             }
