@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows.Threading;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 {
@@ -25,6 +26,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 		/// Flipped after every change so that bindings on Triger refresh.
 		/// </summary>
 		private bool m_Triger = false;
+		[NonSerialized]
 		private System.Threading.ReaderWriterLockSlim m_lock = null; 
 
 		#endregion
@@ -333,7 +335,13 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 
 		private void Init()
 		{
-			m_lock = new System.Threading.ReaderWriterLockSlim();
+			m_lock = new System.Threading.ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
+		}
+
+		[OnDeserialized]
+		private void OnDeserializedInit(StreamingContext context)
+		{
+			Init();
 		}
 
 		/// <summary>
@@ -377,7 +385,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                bool IsObserved = this.IsObserved();
                // Changes run on the WPF dispatcher thread only while something listens to
                // CollectionChanged. Without listeners they run on the calling thread.
-               if( IsObserved)
+               if( IsObserved && Application.Current != null)
                {
                    if (Application.Current.Dispatcher.Thread == Thread.CurrentThread)
                    {
