@@ -229,8 +229,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                         m_IndexDictionary[item.Key] = m_BaseCollection.Count - 1;
 				    }
 				}
-				// A single Add event covers the whole batch, with starting index 0.
-				OnCollectionChanged(NotifyCollectionChangedAction.Add, items.ToArray(), 0);
+				// A single Add event covers the whole batch, starting at the first appended position.
+				OnCollectionChanged(NotifyCollectionChangedAction.Add, items.ToArray(), m_BaseCollection.Count - items.Count);
 			}
 		}
 		
@@ -263,9 +263,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 			    Dictionary[key] = value;
 
 			    m_BaseCollection.Add(new KeyValuePair<TKey, TValue>(key, value));
-				// The position comes from the inner dictionary's key order, not from where the
-				// pair was appended.
-				m_IndexDictionary[key] = Dictionary.Keys.ToList().IndexOf(key);
+				// The position is where the pair was appended in the pair list.
+				m_IndexDictionary[key] = m_BaseCollection.Count - 1;
 				OnCollectionChanged(NotifyCollectionChangedAction.Add, new KeyValuePair<TKey, TValue>(key, value), m_IndexDictionary[key]);
 			}
 		}
