@@ -103,7 +103,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ((m_Namespace == null ? 0 : m_Namespace.GetHashCode()) * 31)
+                ^ (m_Name == null ? 0 : m_Name.GetHashCode());
         }
 
         /// <summary>
@@ -602,10 +603,10 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         public static ReturnCode PL_ERROR_AN_OTHER_OP_ALREADY_PENDING = new ReturnCode(s_Namespace, "PL_ERROR_AN_OTHER_OP_ALREADY_PENDING", "There is already an operation pending on this playlist");
 
         /// <summary>
-        /// This code is told apart from PL_ERROR_AN_OTHER_OP_ALREADY_PENDING only by its Name
-        /// string, "PL_ERROR_NORIGHTSTOSEND", because the two share the same description.
+        /// This code is told apart from PL_ERROR_AN_OTHER_OP_ALREADY_PENDING by its Name
+        /// string, "PL_ERROR_NORIGHTSTOSEND".
         /// </summary>
-        public static ReturnCode PL_ERROR_NO_RIGHT_TO_SEND = new ReturnCode(s_Namespace, "PL_ERROR_NORIGHTSTOSEND", "There is already an operation pending on this playlist");
+        public static ReturnCode PL_ERROR_NO_RIGHT_TO_SEND = new ReturnCode(s_Namespace, "PL_ERROR_NORIGHTSTOSEND", "You don't have the right to send this playlist.");
 
         // --------------------------------------
         // IPImportExport Error constant
