@@ -274,8 +274,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 m_DateTime = new DateTime(ByteArray4Extend.IPD_ToInt64(bData));
                 retValue += 8;
             }
-            catch (Exception)
+            catch (Exception anyException)
             {
+                LogManager.Instance.AddException(anyException);
                 retValue = _byteData.Length;
             }
             return retValue;
