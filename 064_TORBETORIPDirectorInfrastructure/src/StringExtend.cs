@@ -44,6 +44,11 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 LogManager.Instance.AddException(ex);
                 result = "";
             }
+            finally
+            {
+                if (provider != null)
+                    ((IDisposable)provider).Dispose();
+            }
 
             return result;
         }
