@@ -38,22 +38,43 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                     {
                         Monitor.Wait(sync, _timeout);
                     }
+
+                    if (!isCompleted)
+                    {
+                        watchedThread.Abort();
+                    }
                 }
                 finally
                 { 
                     if (lockTaken) Monitor.Exit(lockObject);
-                }
-
-                if (!isCompleted)
-                {
-                    watchedThread.Abort();
                 }
             };
 
             try
             {
                 ThreadPool.QueueUserWorkItem(watcher, Thread.CurrentThread);
-                return function();
+                TResult result = default(TResult);
+                Exception error = null;
+                try
+                {
+                    result = function();
+                }
+                catch (Exception e)
+                {
+                    // An abort is raised again at the end of this block.
+                    error = e;
+                }
+                // Marked here, where the watcher's abort can still land, and not only in the
+                // finally, where this thread would wait for the lock that the aborting watcher holds.
+                lock (sync)
+                {
+                    isCompleted = true;
+                }
+                if (error != null)
+                {
+                    ExceptionDispatchInfo.Capture(error).Throw();
+                }
+                return result;
             }
             catch (ThreadAbortException)
             {
