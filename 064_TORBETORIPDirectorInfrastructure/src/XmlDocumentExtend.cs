@@ -100,9 +100,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 using (FileStream fs = new FileStream(_path, FileMode.OpenOrCreate, FileAccess.ReadWrite))
                 {
                     saveReturn = _xmlDocument.IPD_SaveTorbetor(fs);
-                    // Only NOT_OK is passed back; a NOT_ENOUGH_SPACE from the inner save still
-                    // returns OK here.
-                    if (saveReturn == ReturnCode.NOT_OK)
+                    // Any non-OK result from the inner save is passed back.
+                    if (saveReturn != ReturnCode.OK)
                     {
                         enReturn = saveReturn;
                     }
@@ -162,8 +161,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
         }
 
         /// <summary>
-        /// Turns a "file:" BaseURI into a Windows-style path. Only the "file:" text is removed, so
-        /// any leading slashes become backslashes. Returns empty for in-memory documents.
+        /// Turns a "file:" BaseURI into a Windows-style local path, with escaped characters
+        /// decoded. Returns empty for in-memory documents.
         /// </summary>
         public static string IPD_GetFilename(this XmlDocument _xmlDoc)
         {
@@ -173,7 +172,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraLibrary
                 if (_xmlDoc != null && !string.IsNullOrEmpty(_xmlDoc.BaseURI))
                 {
                     sFilename = _xmlDoc.BaseURI;
-                    sFilename = sFilename.Replace(@"file:", @"");
+                    Uri baseUri = new Uri(sFilename);
+                    sFilename = baseUri.IsFile ? baseUri.LocalPath : sFilename.Replace(@"file:", @"");
                     sFilename = sFilename.Replace('/', '\\');
                 }
             }
