@@ -22,7 +22,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
 		static internal IInfraMonitorableList s_ComponentList = null;
 		static internal Hashtable s_ListMessage = null;
 		private static Int32 s_IDSession = 0;
-		private static object s_IDSessionLockObject;
+		static internal object s_IDSessionLockObject;
 
 		//acccessor
 		public Boolean IsInitialized
@@ -107,7 +107,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
 		public void SendMessage(IInfraMonitorable _component, int _idSession, IInfraMessage _message)
 		{
 			try {
-				lock(this) {
+				lock( s_IDSessionLockObject ) {
 					_message.IDComponent = GetID(_component);
 					// A message for an unknown or freed session is dropped silently.
 					if (s_ListMessage.Contains(_idSession))
@@ -144,7 +144,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
 		public void SendMessage(IInfraMonitorable _component, IInfraMessage _message)
 		{
 			try {
-				lock(this) {
+				lock( s_IDSessionLockObject ) {
 					// IDComponent is set once, before the loop, so every session queue receives
 					// the same message instance.
 					_message.IDComponent = GetID(_component);
@@ -358,6 +358,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
 			IInfraMessage[] aResult = null;
 
 			try {
+				lock( s_IDSessionLockObject )
 				if (s_ListMessage.Contains(_IDSession)) {
 					List<IInfraMessage> aList = (List<IInfraMessage>) s_ListMessage[_IDSession];
 					aResult = aList.ToArray();
