@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
 {
@@ -43,7 +44,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
           // Check and add run under the same lock so two threads cannot register one component
           // twice.
           if (IsRegister(_component) == -1)
-            m_List.Add(FactoryPrivate.Instance.CreateMonitorableListElem(++s_MaxID, _component));
+            m_List.Add(FactoryPrivate.Instance.CreateMonitorableListElem(Interlocked.Increment(ref s_MaxID), _component));
           res = true;
         }
       }
@@ -106,8 +107,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
       return res;
     }
     /// <summary>
-    /// Index lookup and read take the lock separately, so a removal between them can move the index
-    /// onto another element or past the end.
+    /// Index lookup and read run under the same lock, so a removal cannot move the index between
+    /// them.
     /// </summary>
     public int GetID(IInfraMonitorable _component)
     {
@@ -115,13 +116,11 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
       int res = -1;
       try
       {
-        i = IsRegister(_component);
-        if (i > -1)
+        lock (m_ThisLock)
         {
-          lock (m_ThisLock)
-          {
+          i = IsRegister(_component);
+          if (i > -1)
             res = m_List[i].ID;
-          }
         }
       }
       catch (Exception ex)
