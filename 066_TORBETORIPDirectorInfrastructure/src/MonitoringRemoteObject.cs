@@ -16,7 +16,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
     {
       try
       {
-        // The message table is read and changed here without a lock.
+        // The message table is changed under the lock that MonitorManager's senders take.
+        lock (MonitorManager.s_IDSessionLockObject)
         if (MonitorManager.s_ListMessage.Contains(_idSession))
           MonitorManager.s_ListMessage.Remove(_idSession);
       }
@@ -98,12 +99,15 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
       IInfraMessage[] res = null;
       try
       {
-        if (MonitorManager.s_ListMessage.Contains(_idSession))
+        lock (MonitorManager.s_IDSessionLockObject)
         {
-          System.Collections.Generic.List<IInfraMessage> listMessage = (System.Collections.Generic.List<IInfraMessage>)MonitorManager.s_ListMessage[_idSession];
-          res = listMessage.ToArray();
-          // A message added between ToArray and Clear is lost.
-          listMessage.Clear();
+          if (MonitorManager.s_ListMessage.Contains(_idSession))
+          {
+            System.Collections.Generic.List<IInfraMessage> listMessage = (System.Collections.Generic.List<IInfraMessage>)MonitorManager.s_ListMessage[_idSession];
+            res = listMessage.ToArray();
+            // ToArray and Clear run together under the lock that MonitorManager's senders take.
+            listMessage.Clear();
+          }
         }
       }
       catch (Exception ex)
