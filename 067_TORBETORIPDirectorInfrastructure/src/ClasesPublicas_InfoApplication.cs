@@ -313,13 +313,16 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
 		{
 			try
 			{
-				for (int i = 0; i < m_internalList.Count; i++)
+				lock(this)
 				{
-					// The cast assumes every element is an InfoApplication; any other element
-					// throws, is logged, and stops the loop at that point.
-					if (((InfoApplication)m_internalList[i]).IdMachine == idMachine)
+					for (int i = 0; i < m_internalList.Count; i++)
 					{
-						((InfoApplication)m_internalList[i]).MustBeDelete = true;
+						// The cast assumes every element is an InfoApplication; any other element
+						// throws, is logged, and stops the loop at that point.
+						if (((InfoApplication)m_internalList[i]).IdMachine == idMachine)
+						{
+							((InfoApplication)m_internalList[i]).MustBeDelete = true;
+						}
 					}
 				}
 			}
