@@ -66,9 +66,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
 			/// </summary>
 			void IInfraDataBufferInQueue.Clear()
 			{
-				// These calls go to the base Queue with no lock, so they can race with Enqueue on
-				// another thread.
-				Clear();
+				// These calls go to the base Queue under the same lock that Enqueue takes.
+				lock(this) {Clear();}
 			}
 
 			/// <summary>
@@ -77,7 +76,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
 			/// <returns></returns>
 			IInfraDataBufferIn IInfraDataBufferInQueue.Dequeue()
 			{
-				return Dequeue();
+				lock(this) {return Dequeue();}
 			}
 
 			#endregion
