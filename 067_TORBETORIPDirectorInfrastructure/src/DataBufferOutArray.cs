@@ -91,7 +91,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
 								// An item equal to one already taken under CompareCDataBufferOut
 								// stays in the list for a later call, so each result holds at most
 								// one of each equal group.
-								if(aFinalSDataBuffer.BinarySearch((DataBufferOut)oArray[index], new CompareCDataBufferOut()) < 0)
+								if(!ContainsEqual(aFinalSDataBuffer, (DataBufferOut)oArray[index], new CompareCDataBufferOut()))
 								{
 									aFinalSDataBuffer.Add(oArray[index]);
 									this.Remove(oArray[index]);
@@ -111,6 +111,16 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
 				// Null only if an exception came before the first assignment; otherwise a possibly
 				// empty array.
 				return oArray;
+			}
+
+			private static bool ContainsEqual(ArrayList list, object item, IComparer comparer)
+			{
+				foreach(object o in list)
+				{
+					if(comparer.Compare(o, item) == 0)
+						return true;
+				}
+				return false;
 			}
 
 			#endregion
