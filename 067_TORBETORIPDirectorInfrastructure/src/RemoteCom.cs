@@ -99,10 +99,10 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
         public InfraSocketStaticType IntMySocketStaticType { get { return m_IntMySocketStaticType; } }
         public InfraSocketStaticType MyCurrentSocketStatic { get { return m_MyCurrentSocketStatic; } }
 
-        public System.Threading.ThreadState ThreadDequeueBufferOutStatusQueue { get { return m_ThreadDequeueBufferOutArray.ThreadState; } }
-        public bool ThreadDequeueBufferOutAliveQueue { get { return m_ThreadDequeueBufferOutArray.Thread.IsAlive; } }
-        public System.Threading.ThreadState ThreadDequeueBufferOutStatusArray { get { return m_ThreadDequeueBufferOutQueue.ThreadState; } }
-        public bool ThreadDequeueBufferOutAliveArray { get { return m_ThreadDequeueBufferOutQueue.Thread.IsAlive; } }
+        public System.Threading.ThreadState ThreadDequeueBufferOutStatusQueue { get { return m_ThreadDequeueBufferOutQueue.ThreadState; } }
+        public bool ThreadDequeueBufferOutAliveQueue { get { return m_ThreadDequeueBufferOutQueue.Thread.IsAlive; } }
+        public System.Threading.ThreadState ThreadDequeueBufferOutStatusArray { get { return m_ThreadDequeueBufferOutArray.ThreadState; } }
+        public bool ThreadDequeueBufferOutAliveArray { get { return m_ThreadDequeueBufferOutArray.Thread.IsAlive; } }
 
         public byte CounterTimerVerifyMachine { get { return 1; } }
         public byte CounterTimerManageCommunication { get { return m_CounterTimerManageCommunication; } }
@@ -298,9 +298,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
                         // that is addressed to this machine and this socket, never goes to the
                         // network. It is pushed straight into the local in-queues, marked as
                         // local.
-                        if (_dataBufferOut.MachineID == 0 && _dataBufferOut.ApplicationID == 0 || _dataBufferOut.MachineID == (uint)m_IpdComm.MachineIDLong && _dataBufferOut.ApplicationID == m_MyCurrentSocketStatic)
+                        if (_dataBufferOut.MachineID == 0 && _dataBufferOut.ApplicationID == 0 || _dataBufferOut.MachineID == MyMachineID && _dataBufferOut.ApplicationID == m_MyCurrentSocketStatic)
                         {
-                            AddDataInQueue(new DataBufferIn(_dataBufferOut.aByteData, true, m_IpdComm.MachineIDLong, m_MyCurrentSocketStatic));
+                            AddDataInQueue(new DataBufferIn(_dataBufferOut.aByteData, true, MyMachineID, m_MyCurrentSocketStatic));
                         }
                         else if (m_IpdComm != null)
                         {
@@ -382,9 +382,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
                             // Same loopback and send rule as the single-buffer worker, applied to
                             // each buffer of the batch in order.
                             DataBufferOut _dataBufferOut = (DataBufferOut)_dataBuffOutUnit;
-                            if (_dataBufferOut.MachineID == 0 && _dataBufferOut.ApplicationID == 0 || _dataBufferOut.MachineID == (uint)m_IpdComm.MachineIDLong && _dataBufferOut.ApplicationID == m_MyCurrentSocketStatic)
+                            if (_dataBufferOut.MachineID == 0 && _dataBufferOut.ApplicationID == 0 || _dataBufferOut.MachineID == MyMachineID && _dataBufferOut.ApplicationID == m_MyCurrentSocketStatic)
                             {
-                                AddDataInQueue(new DataBufferIn(_dataBufferOut.aByteData, true, m_IpdComm.MachineIDLong, m_MyCurrentSocketStatic));
+                                AddDataInQueue(new DataBufferIn(_dataBufferOut.aByteData, true, MyMachineID, m_MyCurrentSocketStatic));
                             }
                             else if (m_IpdComm != null)
                             {
@@ -1023,6 +1023,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
                 // Mark-and-sweep. Every entry is flagged for deletion, and entries found again in
                 // the new list are unflagged. DeleteUnusedSocket then removes what is still
                 // flagged and not Ok.
+                List<IInfraInfoApplication> _OpennedSocketList = new List<IInfraInfoApplication>();
+                lock (r_CInfoApplicationList)
+                {
                 r_CInfoApplicationList.SetMustBeDelete();
 
                 for (int i = 0; i < _ApplicationList.Count; i++)
@@ -1058,7 +1061,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
                                 r_CInfoApplicationList[_Id].TimeStampLastStep = DateTime.Now + TimeSpan.FromSeconds(10);
                                 r_CInfoApplicationList[_Id].Counter++;
                                 InfraStaticPublic.Instance.Log.AddLog(m_LogType, "RemoteCom - Send Event_ConnectionIsOpenned on machine " + r_CInfoApplicationList[_Id].IdMachine.ToString() + " application " + r_CInfoApplicationList[_Id].IdSocketStatic.ToString());
-                                eEvent_ConnectionIsOpenned.RaiseEvent(this, InfraFactoryAVSP.Instance.CreateIInfraEventData("m_IpdComm_OnApplicationListChanged", 0, r_CInfoApplicationList[_Id].IdMachine, r_CInfoApplicationList[_Id].IdSocketStatic));
+                                _OpennedSocketList.Add(r_CInfoApplicationList[_Id]);
                             }
                         }
                         else
@@ -1070,6 +1073,11 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
                         }
                     }
                 }
+                }
+
+                // Open events are raised outside the list lock, as in DeleteUnusedSocket.
+                for (int i = 0; i < _OpennedSocketList.Count; i++)
+                    eEvent_ConnectionIsOpenned.RaiseEvent(this, InfraFactoryAVSP.Instance.CreateIInfraEventData("m_IpdComm_OnApplicationListChanged", 0, _OpennedSocketList[i].IdMachine, _OpennedSocketList[i].IdSocketStatic));
 
                 DeleteUnusedSocket();
 
@@ -1093,14 +1101,19 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteCom
                     {
                         Thread.Sleep(5000);
 
+                        List<IInfraInfoApplication> _OpennedSocketList = new List<IInfraInfoApplication>();
+                        lock (r_CInfoApplicationList)
                         for (int j = 0; j < r_CInfoApplicationList.Count; j++)
                         {
                             if (r_CInfoApplicationList[j].Status == InfraStatus.ConnectionOpenned && (r_CInfoApplicationList[j].TimeStampLastStep < DateTime.Now))
                             {
                                 InfraStaticPublic.Instance.Log.AddLog(m_LogType, "RemoteCom - Send Event_ConnectionIsOpenned on machine " + r_CInfoApplicationList[j].IdMachine.ToString() + " application " + r_CInfoApplicationList[j].IdSocketStatic.ToString());
-                                eEvent_ConnectionIsOpenned.RaiseEvent(this, InfraFactoryAVSP.Instance.CreateIInfraEventData("DoVerifyConnection", 0, r_CInfoApplicationList[j].IdMachine, r_CInfoApplicationList[j].IdSocketStatic));
+                                _OpennedSocketList.Add(r_CInfoApplicationList[j]);
                             }
                         }
+                        // Open events are raised outside the list lock, as in DeleteUnusedSocket.
+                        for (int j = 0; j < _OpennedSocketList.Count; j++)
+                            eEvent_ConnectionIsOpenned.RaiseEvent(this, InfraFactoryAVSP.Instance.CreateIInfraEventData("DoVerifyConnection", 0, _OpennedSocketList[j].IdMachine, _OpennedSocketList[j].IdSocketStatic));
                     }
                     catch (ThreadAbortException)
                     {
