@@ -299,7 +299,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
         
         /// <summary>
         /// Runs on every state change but acts only on Open, so each reopen reapplies the session
-        /// settings; any failure is silently ignored.
+        /// settings; any failure is logged and otherwise ignored.
         /// </summary>
         private void sqlConnection_StateChange(object _sender, System.Data.StateChangeEventArgs _e)
         {
@@ -344,9 +344,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                 }
 
             }
-            catch
+            catch (System.Exception _exception)
             {
-
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _exception);
             }
         }
 
