@@ -504,6 +504,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                             // The caller's array is modified in place.
                             if (_parameters[intCpt] is uint) _parameters[intCpt] = (int)((uint)_parameters[intCpt]);
                             if (_parameters[intCpt] is ushort) _parameters[intCpt] = (short)((ushort)_parameters[intCpt]);
+                            if (_parameters[intCpt] is ulong) _parameters[intCpt] = (long)((ulong)_parameters[intCpt]);
 
                             rCommand.Parameters.AddWithValue("@" + (intCpt + 1).ToString(), _parameters[intCpt]);
 
@@ -700,8 +701,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
             SqlCommand tmp=null;
             try
             {
-                // An empty parameter array is passed on as null.
-                return OpenSQL(out intNumberOfRow, ref refDataReader, out tmp, noLock, strSQL, objParameters.Length==0 ?null : objParameters);
+                // The parameter array is passed on as is.
+                return OpenSQL(out intNumberOfRow, ref refDataReader, out tmp, noLock, strSQL, objParameters);
             }
             finally
             {
@@ -820,6 +821,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                         current.Connection.Close();
                         ForceRealCloseOneConnectionInPool(ref current);
                         InfraStaticPublic.Instance.Log.AddException(m_ExternLogType, e, Environment.StackTrace);
+                        retVal = ReturnCode.TIMEOUT;
                     }
                     catch (System.Threading.ThreadAbortException)
                     {
@@ -928,6 +930,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                         {
                             if (objParameters[intCpt] is uint) objParameters[intCpt] = (int)((uint)objParameters[intCpt]);
                             if (objParameters[intCpt] is ushort) objParameters[intCpt] = (short)((ushort)objParameters[intCpt]);
+                            if (objParameters[intCpt] is ulong) objParameters[intCpt] = (long)((ulong)objParameters[intCpt]);
 
                             rCommand.Parameters.AddWithValue("@" + (intCpt + 1).ToString(), objParameters[intCpt]);
 
@@ -1166,6 +1169,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                         {
                             if (_parameters[intCpt] is uint) _parameters[intCpt] = (int)((uint)_parameters[intCpt]);
                             if (_parameters[intCpt] is ushort) _parameters[intCpt] = (short)((ushort)_parameters[intCpt]);
+                            if (_parameters[intCpt] is ulong) _parameters[intCpt] = (long)((ulong)_parameters[intCpt]);
 
                             rCommand.Parameters.AddWithValue("@" + (intCpt + 1).ToString(), _parameters[intCpt]);
 
@@ -1230,7 +1234,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                                 current.Connection.Close();
                                 ForceRealCloseOneConnectionInPool(ref current);
                                 InfraStaticPublic.Instance.Log.AddException(m_ExternLogType, e, Environment.StackTrace);
-
+                                retVal.ReturnCode = ReturnCode.TIMEOUT;
+                                return retVal;
                             }
                             catch (System.Threading.ThreadAbortException)
                             {
@@ -1327,6 +1332,12 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
             }
             catch (Exception e)
             {
+                if (e.Message == "There is already an open DataReader associated with this Command which must be closed first.")
+                {
+                    InfraStaticPublic.Instance.Log.AddCritical(s_LogType, "A datareader was still open -> Restart the connection !!! Stack Trace open \r\n" + current.OpenStackTrace + "reuse \r\n" + Environment.StackTrace);
+                    ForceRealCloseOneConnectionInPool(ref current);
+                    return InsertSQL(requestSQL, _parameters);
+                }
                 InfraStaticPublic.Instance.Log.AddException(m_ExternLogType, e, "Command :" + sb + " \r\nTrace : " + Environment.StackTrace);
                 retVal.ReturnCode = ReturnCode.NOT_OK;
             }
@@ -1475,7 +1486,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                                 current.Connection.Close();
                                 ForceRealCloseOneConnectionInPool(ref current);
                                 InfraStaticPublic.Instance.Log.AddException(m_ExternLogType, e, Environment.StackTrace);
-
+                                retVal.ReturnCode = ReturnCode.TIMEOUT;
+                                return retVal;
                             }
                             catch (System.Threading.ThreadAbortException)
                             {
@@ -1680,7 +1692,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                         current.Connection.Close();
                         ForceRealCloseOneConnectionInPool(ref current);
                         InfraStaticPublic.Instance.Log.AddException(m_ExternLogType, e, Environment.StackTrace);
-
+                        retVal.ReturnCode = ReturnCode.TIMEOUT;
+                        return retVal;
                     }
                     catch (System.Threading.ThreadAbortException)
                     {
@@ -3208,6 +3221,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                                                     InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
                                                 }
                                                 ForceRealCloseOneConnectionInPool(ref current);
+                                                continue;
                                             }
                                         }
                                         else
@@ -3232,6 +3246,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                                                                 {
                                                                     InfraStaticPublic.Instance.Log.AddCritical(s_LogType, "Transaction still opened in ADO -> Close the connexion");
                                                                     ForceRealCloseOneConnectionInPool(ref current);
+                                                                    continue;
                                                                 }
                                                             }
                                                         }
@@ -3708,7 +3723,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
 						    sqlWithNoLock += "set transaction isolation level read uncommitted;";
 						    break;
 					    case IsolationLevel.RepeatableRead:
-						    sqlWithNoLock += "set transaction isolation level repetable read;";
+						    sqlWithNoLock += "set transaction isolation level repeatable read;";
 						    break;
 					    case IsolationLevel.Serializable:
 						case IsolationLevel.Snapshot:
@@ -3746,13 +3761,19 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
                 {
                     if (bPairPosition)
                     {
-                        _query.Insert(iPos, "N");
+                        if (iPos == 0 || char.ToUpperInvariant(_query[iPos - 1]) != 'N')
+                        {
+                            _query = _query.Insert(iPos, "N");
+                            iPos++;
+                        }
                         iPos++;
                         bPairPosition = false;
                     }
                     else
                     {
-                        bPairPosition = true;
+                        if (iPos + 1 < _query.Length && _query[iPos + 1] == '\'') iPos++;
+                        else bPairPosition = true;
+                        iPos++;
                     }
 
                     iPos = _query.IndexOf('\'', iPos);
@@ -3823,6 +3844,8 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
         {
             try
             {
+                lock (s_DatabaseConnectionPool)
+                {
                 for (int i = 0; i < s_DatabaseConnectionPool.Count; i++)
                 {
                     try
@@ -3844,6 +3867,7 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoteDB
 
                 s_DatabaseConnectionPool.Clear();
                 SqlConnection.ClearAllPools();
+                }
             }
             catch (Exception e)
             {
