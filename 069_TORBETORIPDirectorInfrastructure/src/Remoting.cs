@@ -93,12 +93,13 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraRemoting
 
                             // Creating the IDictionary to set the port on the channel instance.
                             BinaryServerFormatterSinkProvider clientProvider = new BinaryServerFormatterSinkProvider();
-                            clientProvider.TypeFilterLevel = TypeFilterLevel.Full;
+                            clientProvider.TypeFilterLevel = TypeFilterLevel.Low;
                             m_Channel = new TcpChannel( lproperties, null, clientProvider );
                         }
                         catch(Exception _ex)
                         {
                             InfraStaticPublic.Instance.Log.AddException( m_LogType, _ex );
+                            return;
                         }
                         // Register the channel.
                         ChannelServices.RegisterChannel( m_Channel, _enableRemotingSecurity );
