@@ -150,14 +150,13 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraZeroConfigProtocol
 
                             m_Browser.DidFindService += new NetServiceBrowser.ServiceFound(m_Browser_DidFindService);
                             m_Browser.DidRemoveService += new NetServiceBrowser.ServiceRemoved(m_Browser_DidRemoveService);
-                            // A null domain is passed on as an empty string rather than null.
-                            m_Browser.SearchForService(m_Type, m_Domain == null ? "" : m_Domain);
-                            // The list is created after the search starts, so an early callback
-                            // may see it still null; the handlers check for null and skip the
-                            // service.
+                            // The list is created and the flag set before the search starts, so an
+                            // early callback waits on the lock and then finds the observer ready.
                             m_ServicesOnLine = new List<NetService>();
 
                             m_IsListening = true;
+                            // A null domain is passed on as an empty string rather than null.
+                            m_Browser.SearchForService(m_Type, m_Domain == null ? "" : m_Domain);
                             change = true;
                         }
                     }
@@ -301,7 +300,12 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraZeroConfigProtocol
             {
                 if (m_IsListening)
                 {
-                    if(m_ServicesOnLine!=null && m_ServicesOnLine.Contains(_service))
+                    bool find = false;
+                    lock (m_LockObject)
+                    {
+                        find = m_ServicesOnLine != null && m_ServicesOnLine.Contains(_service);
+                    }
+                    if (find)
                     {
                         m_OnTXTUpdated.RaiseEvent(this, _service);
                     }
