@@ -55,10 +55,19 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraZeroConfigProtocol
                 // The map links the service to the event its callbacks must set; both success and
                 // failure set it, so the wait below ends either way.
                 m_ResolveMap.Add(service,reset);
-                service.ResolveWithTimeout(Timeout);
-                // The wait has no timeout of its own and depends on a callback arriving.
-                reset.WaitOne();
-                m_ResolveMap.Remove(service);
+                try
+                {
+                    service.ResolveWithTimeout(Timeout);
+                    // The wait has no timeout of its own and depends on a callback arriving.
+                    reset.WaitOne();
+                }
+                finally
+                {
+                    m_ResolveMap.Remove(service);
+                    service.DidResolveService -= new NetService.ServiceResolved(_DidResolveService);
+                    service.DidNotResolveService -= new NetService.ServiceNotResolved(_DidNotResolveService);
+                    reset.Close();
+                }
                 if (service.Addresses != null && service.Addresses.Count != 0)
                 {                   
                     // Only the first address is returned even when several are reported; null is
