@@ -448,8 +448,7 @@ namespace IngestController
                             && block.IngestBlock.AssetItem.Value.DiffStatus.Value != 0)
                             statusIsNotNormal = true;
 
-                        if (block.IngestBlock.AssetItem.Value.Status.Value == RenlaNix.CIPRemoteConstants.SQLStatus.ASSET_ITEM_CLOSED &&
-                            block.IngestBlock.AssetItem.Value.Status.Value == RenlaNix.CIPRemoteConstants.SQLStatus.ASSET_ITEM_COMPLETE)
+                        if (block.IngestBlock.AssetItem.Value.Status.Value == RenlaNix.CIPRemoteConstants.SQLStatus.ASSET_ITEM_DELETED)
                             blockIsDeleted = true;
 
                         if (block.IngestBlock.AssetItem.Value.Status.Value == RenlaNix.CIPRemoteConstants.SQLStatus.ASSET_ITEM_PEND_OPEN)
@@ -635,7 +634,7 @@ namespace IngestController
                             isOneShot = true;
                     }
 
-                    if (block.IngestBlock.AssetItem.Value.Status.Value == RenlaNix.CIPRemoteConstants.SQLStatus.ASSET_ITEM_CLOSED &&
+                    if (block.IngestBlock.AssetItem.Value.Status.Value == RenlaNix.CIPRemoteConstants.SQLStatus.ASSET_ITEM_CLOSED ||
                         block.IngestBlock.AssetItem.Value.Status.Value == RenlaNix.CIPRemoteConstants.SQLStatus.ASSET_ITEM_COMPLETE)
                         isFile = true;
 
