@@ -52,7 +52,7 @@ namespace IngestController
                 List<CBlock> selectedBlocks;
 
                 // Right button handling //
-                if (e.button == MouseButtons.Right)
+                if (e.button == MouseButtons.Right && !(e.control && e.shift))
                 {
                     if (e.blocks == null || e.blocks.Count == 0)
                     {
@@ -117,7 +117,7 @@ namespace IngestController
                 // into it and shows it modeless.
                 if (m_frmIngestProperties != null)
                 {
-                    if (e.blocks.Count == 1)
+                    if (e.blocks != null && e.blocks.Count == 1)
                     {
                         m_frmIngestProperties.SetCurrentBlock(e.blocks[0], curSourceItem);
                         ScreenManager.ScreenManager.SetFormLocation(m_frmIngestProperties, m_view);
@@ -619,6 +619,7 @@ namespace IngestController
 
                 Clip blockToCopyClip = new Clip();
 
+                int oldAssetItemId = _blockToCopy.IngestBlock.AssetItem.Value.ID.Value;
                 blockToCopyClip.IPClipID.Value = _blockToCopy.IngestBlock.AssetItem.Value.ID.Value;
                 // The clip behind the block is reloaded from the database by its ID so the copy
                 // carries every stored field.
@@ -712,7 +713,7 @@ namespace IngestController
                     List<int> lToDelete2 = new List<int>();
 
                     // The clip to delete is named by the asset item ID of the copied block.
-                    lToDelete2.Add(_blockToCopy.IngestBlock.AssetItem.Value.ID.Value);
+                    lToDelete2.Add(oldAssetItemId);
 
                     //Delete Clip
                     sourceController.DeleteClip(lToDelete2, true);
