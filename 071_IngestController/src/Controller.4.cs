@@ -65,10 +65,6 @@ namespace IngestController
 
                         List<Clip> updateClipList = new List<Clip>();
 
-                        // The timecode type is set before the values are replaced. In the
-                        // same-track branch it is set after assignment instead.
-                        clip.TCInTOD.Value.Type = m_type;
-                        clip.TCOutTOD.Value.Type = m_type;
                         clip.LsmSerialNum.SetToNull();
                         clip.LsmID.SetToNull();
                         clip.Camera.SetToNull();                                           
@@ -77,13 +73,17 @@ namespace IngestController
                         
                         
                         InPoint = e.newTC;
+                        // Assigning a TimeCode replaces the value, so its type is set after
+                        // each assignment.
                         clip.TCInTOD.Value = InPoint;
+                        clip.TCInTOD.Value.Type = m_type;
                         clip.TCIn.Value = InPoint;
 
                         // The out point is the new in point plus the stored duration, e.g. in
                         // 10:00:00:00 with duration 00:30:00:00 gives out 10:30:00:00.
                         TimeCode outPoint = clip.TCInTOD.Value + clip.TCDuration.Value;
                         clip.TCOutTOD.Value = outPoint;
+                        clip.TCOutTOD.Value.Type = m_type;
                         clip.TCOut.Value = outPoint;
 
                         // The move takes effect only when the new in point lies after the current
@@ -630,7 +630,8 @@ namespace IngestController
                 {
              
                     // Each flag adds a separate query, so a source can appear several times in the
-                    // result when more than one flag is set.
+                    // result when more than one flag is set. The player query runs once even when
+                    // both play flags are set.
                     if (havePGM)
                     {
                         SourceCtrlSourceItem item = new SourceCtrlSourceItem();
@@ -638,7 +639,7 @@ namespace IngestController
                         item.Type.Value = CIPRemoteConstants.SourceItemType.Player;
                         newSourceItemList.AddRange(item.SelectFromDB<SourceCtrlSourceItem>(false));
                     }
-                    if (havePVW)
+                    if (havePVW && !havePGM)
                     {
                         SourceCtrlSourceItem item = new SourceCtrlSourceItem();
                         item.SourceID.Value = id;
