@@ -589,9 +589,11 @@ namespace IngestController
         {
             try
             {
-                FrmStreamTarget dlgTarget = new FrmStreamTarget(true, false, m_view.IngestList[_TleTrackInstance.track].SourceController.CurrentSourceItems[_TleTrackInstance.subTrack]);
-                ScreenManager.ScreenManager.SetFormLocation(dlgTarget, m_view);
-                dlgTarget.ShowDialog();
+                using (FrmStreamTarget dlgTarget = new FrmStreamTarget(true, false, m_view.IngestList[_TleTrackInstance.track].SourceController.CurrentSourceItems[_TleTrackInstance.subTrack]))
+                {
+                    ScreenManager.ScreenManager.SetFormLocation(dlgTarget, m_view);
+                    dlgTarget.ShowDialog();
+                }
             }
             catch (Exception e)
             {
