@@ -34,9 +34,8 @@ namespace IngestController
             // Create new clip
             if (!_IngestObject.ModeEdit)
             {
-                // Nothing is created unless at least one source is selected. The loops below still
-                // enumerate both lists, so a null list with a non-empty partner throws and is
-                // logged by the outer catch.
+                // Nothing is created unless at least one source is selected. The loops below skip
+                // a list that is null.
                 if ((_IngestObject.ListOfUntouchedSourceItem != null && _IngestObject.ListOfUntouchedSourceItem.Count > 0) ||
                     (_IngestObject.ListOfAddedSourceItem != null && _IngestObject.ListOfAddedSourceItem.Count > 0))
                 { 
@@ -48,12 +47,14 @@ namespace IngestController
                     List<SourceCtrlSourceItem> sourceItemList = new List<SourceCtrlSourceItem>();
 
                     // Manage all programm for ingest user
+                    if (_IngestObject.ListOfAddedSourceItem != null)
                     foreach (SourceCtrlSourceItem item_add in _IngestObject.ListOfAddedSourceItem)
                     {
                         // Added sources are placed before untouched ones. CreateOfflineAsset
                         // receives them in that order.
                         sourceItemList.Add((SourceCtrlSourceItem)item_add.Clone());
                     }
+                    if (_IngestObject.ListOfUntouchedSourceItem != null)
                     foreach (SourceCtrlSourceItem item_untouch in _IngestObject.ListOfUntouchedSourceItem)
                     {
                         sourceItemList.Add((SourceCtrlSourceItem)item_untouch.Clone());
@@ -390,6 +391,9 @@ namespace IngestController
                         // The group row holds the date range and the weekday flags. It is changed
                         // in memory and saved at the end.
                         IngestGroup oClipGroup = GetGroup(clip.GroupGuid.Value);
+                        // The stored range before this edit.
+                        DateTime dtOldFrom = oClipGroup.DateFrom.Value.Date;
+                        DateTime dtOldTo = oClipGroup.DateTo.Value.Date;
 
                         // Manage RepeatStartDate
                         if (oClipGroup.DateFrom.Value.Date > _IngestObject.RepeatStartDate)
@@ -429,9 +433,9 @@ namespace IngestController
                                     // The duration comes from the form, not from out minus in.
                                     newClip.TCDuration.Value = (int)_IngestObject.RepeatDuration.ToIRQ();
 
-                                    // Unlike the end-date and weekday branches, AssetID and
-                                    // IPClipID are not nulled here. These clones keep the loaded
-                                    // clip's IDs.
+                                    // The IDs are nulled so the clips are created as new rows.
+                                    newClip.AssetID.SetToNull();
+                                    newClip.IPClipID.SetToNull();
                                     listNewClips.Add(newClip);
                                 }
                             }
@@ -702,16 +706,16 @@ namespace IngestController
                                 }
                             }
                         }
-                        // This uses the updated DateFrom and DateTo, so a day added together with
-                        // an extended range can get a second clip. The range branches already
-                        // created clips for those dates when the day was selected.
+                        // This uses the updated DateFrom and DateTo, but only dates inside the
+                        // previous range get a clip. The range branches already created clips for
+                        // the extended dates when the day was selected.
                         if (lOfDayOfWeekToAdd.Count != 0)
                         {
                             // The loop covers the whole updated range, both ends included.
                             for (DateTime i = oClipGroup.DateFrom.Value.Date; i <= oClipGroup.DateTo.Value.Date; i = i.AddDays(1))
                             {
                                 // Only newly added weekdays get a clip.
-                                if (lOfDayOfWeekToAdd.Contains(i.DayOfWeek))
+                                if (lOfDayOfWeekToAdd.Contains(i.DayOfWeek) && i >= dtOldFrom && i <= dtOldTo)
                                 {
                                     // This is a clone of the edited clip.
                                     Clip newClip = (Clip)clip.Clone();
@@ -750,8 +754,7 @@ namespace IngestController
 
 
                         // Deletions run before creations. The clips being deleted are still in
-                        // listOfGroupClip, so the rewrite loop below also passes them to
-                        // ModifyClip.
+                        // listOfGroupClip, so the rewrite loop below skips them.
                         if (listClipToDelete != null && listClipToDelete.Count != 0)
                         {
                             // Delete with Ingest
@@ -782,7 +785,7 @@ namespace IngestController
                         foreach (Clip clipNew in listOfGroupClip)
                         {
                             // If the clip is complete
-                            if (clipNew.SQLStatus.Value == (int)RenlaNix.CIPRemoteConstants.ClipStatus.COMPLITED)
+                            if (clipNew.SQLStatus.Value == (int)RenlaNix.CIPRemoteConstants.ClipStatus.COMPLITED && !listClipToDelete.Contains(clipNew))
                             {
                                 // The date is kept and the time is replaced. The year comes from
                                 // the DateTime and the month and day from the TimeCode, which
