@@ -16,7 +16,7 @@ namespace IngestController
 		private int m_LogType = 17;
 		public enum CopyType {CopyThis, CopyAll, Cancel};
 
-		private CopyType m_response;
+		private CopyType m_response = CopyType.Cancel;
 		private LorviDor.IpdButton btnCopyThis;
 		private LorviDor.IpdButton btnCopyAll;
 		private LorviDor.IpdButton btnCancel;
