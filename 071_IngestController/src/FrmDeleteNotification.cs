@@ -38,10 +38,10 @@ namespace IngestController
     
 
         /// <summary>
-        /// Starts as DeleteThis, the enum's zero value, so a dialog closed without pressing a
-        /// button reports DeleteThis.
+        /// Starts as Cancel, so a dialog closed without pressing a
+        /// button reports Cancel.
         /// </summary>
-        private FrmDeleteNotification.DeleteType m_response;
+        private FrmDeleteNotification.DeleteType m_response = FrmDeleteNotification.DeleteType.Cancel;
         public FrmDeleteNotification.DeleteType Response
         {
             get { return m_response; }
