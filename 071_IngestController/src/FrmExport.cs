@@ -126,6 +126,7 @@ namespace IngestController
                 // hand leaves it unchanged.
                 m_filterIndex = saveFileDialog1.FilterIndex;
             }
+            saveFileDialog1.Dispose();
         }
 
         /// <summary>
@@ -172,9 +173,9 @@ namespace IngestController
                 nbLoop++;
             }
 
-            // nbLoop stays below 200 only when the loop stopped because the data arrived. Reaching
-            // 200 means the wait timed out.
-            if (nbLoop < 200)
+            // The flag decides, since data that arrives during the last sleep still counts even
+            // when nbLoop has reached 200.
+            if (m_dataArrived)
             {
                 m_ingestList = CreateIngestList();
 
