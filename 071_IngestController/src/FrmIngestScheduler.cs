@@ -1045,7 +1045,6 @@ namespace IngestController
                 Exception _e;
                 try
                 {
-                    m_engineController = null;
                 }
                 catch (Exception _exception)
                 {
