@@ -150,9 +150,9 @@ namespace IngestController
                                 // Example: first clip at 10:00 and second at 10:30 give an
                                 // interval of 30 minutes.
                                 RepeatEveryEvery = TimeCode.GetDuration(secondClip.TCInTOD.Value, firstClip.TCInTOD.Value);
-                                // Argument order here is in then out, the reverse of the daily
+                                // Argument order here is out then in, the same as the daily
                                 // branch and the one-shot branch.
-                                RepeatEveryDuration = TimeCode.GetDuration(firstClip.TCInTOD.Value, firstClip.TCOutTOD.Value);
+                                RepeatEveryDuration = TimeCode.GetDuration(firstClip.TCOutTOD.Value, firstClip.TCInTOD.Value);
                                 ClipFrequency = ClipFrequencyEnum.RepeatEvery;
                             }
                         }
