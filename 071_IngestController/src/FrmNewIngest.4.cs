@@ -177,13 +177,13 @@ namespace IngestController
                         {
                             DateFromRepeatEvery.Value = firstClip.TCInTOD.Value.ToDateTime();
                             DateFromRepeatEvery.Enabled = false;
-                            // This text is built without a colon, so "0830" comes out for 08:30,
-                            // while SetDateTimeRepeatEveryFrom writes "08:30". CheckTimeCode reads
+                            // This text is built with a colon, so "08:30" comes out for 08:30,
+                            // as SetDateTimeRepeatEveryFrom writes it. CheckTimeCode reads
                             // characters 3 and 4 as minutes, so the form may only pass validation
                             // once the field holds the colon form.
-                            txtTimeFrom.Text = firstClip.TCInTOD.Value.Hour.ToString("00") + firstClip.TCInTOD.Value.Minute.ToString("00");
+                            txtTimeFrom.Text = firstClip.TCInTOD.Value.Hour.ToString("00") + ":" + firstClip.TCInTOD.Value.Minute.ToString("00");
                             txtTimeFrom.Enabled = false;
-                            txtTimeTo.Text = lastClip.TCOutTOD.Value.Hour.ToString("00") + lastClip.TCOutTOD.Value.Minute.ToString("00");
+                            txtTimeTo.Text = lastClip.TCOutTOD.Value.Hour.ToString("00") + ":" + lastClip.TCOutTOD.Value.Minute.ToString("00");
                             txtTimeTo.Enabled = false;
                             DateToRepeatEvery.Value = lastClip.TCOutTOD.Value.ToDateTime();
                             DateToRepeatEvery.Enabled = false;
