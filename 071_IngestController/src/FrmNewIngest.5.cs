@@ -215,6 +215,7 @@ namespace IngestController
                                     // Right icon 11 marks a node whose destination can be changed;
                                     // the mouse-click handler opens the target dialog only for
                                     // nodes carrying it.
+                                    _subNode.SourceText = _subNode.Text;
                                     _subNode.RightImageIndices.Add(11);
                                     // Enable takes precedence over Watch. A Watch item that is
                                     // neither Ready nor Failure gets no left icon.
