@@ -635,7 +635,12 @@ namespace IngestController
             {
                 // The duration is recomputed as stop minus start in IRQ units whenever the start
                 // changes and both times are set and different.
-                uint locIRQDuration = tcOutOneShot.Value.PrimaryTc.Value.ToIRQ() - tcInOneShot.Value.PrimaryTc.Value.ToIRQ();
+                TimeCode locStart = (TimeCode)tcInOneShot.Value.PrimaryTc.Value.Clone();
+                TimeCode locStop = (TimeCode)tcOutOneShot.Value.PrimaryTc.Value.Clone();
+                bool locNextDay = locStop.ToIRQ() < locStart.ToIRQ();
+                locStart.SetDate(CalendarOneShot.SelectionStart.Date);
+                locStop.SetDate(locNextDay ? CalendarOneShot.SelectionStart.Date.AddDays(1) : CalendarOneShot.SelectionStart.Date);
+                uint locIRQDuration = (uint)(locStop - locStart);
                 TimeCode locTimeCode = new TimeCode(m_videoformat);
                 locTimeCode.SetIRQ(locIRQDuration);
                 tcDurationOneShot.SetValue(locTimeCode);
@@ -651,7 +656,12 @@ namespace IngestController
                 {
                     // Same recomputation for the daily repeat, shown with the dialog's video
                     // format.
-                    uint locIRQDuration = tcOutRepeat.Value.PrimaryTc.Value.ToIRQ() - tcInRepeat.Value.PrimaryTc.Value.ToIRQ();
+                    TimeCode locStart = (TimeCode)tcInRepeat.Value.PrimaryTc.Value.Clone();
+                    TimeCode locStop = (TimeCode)tcOutRepeat.Value.PrimaryTc.Value.Clone();
+                    bool locNextDay = locStop.ToIRQ() < locStart.ToIRQ();
+                    locStart.SetDate(DateTime.Today);
+                    locStop.SetDate(locNextDay ? DateTime.Today.AddDays(1) : DateTime.Today);
+                    uint locIRQDuration = (uint)(locStop - locStart);
                     TimeCode locTimeCode = new TimeCode(m_videoformat);
                     locTimeCode.SetIRQ(locIRQDuration);
                     tcDurationRepeat.SetValue(locTimeCode);
