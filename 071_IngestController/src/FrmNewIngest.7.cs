@@ -347,7 +347,7 @@ namespace IngestController
                 {
                     return false;
                 }
-                if ( (_timeStr[0] == '0' || _timeStr[0] != '1' ) &&
+                if ( (_timeStr[0] == '0' || _timeStr[0] == '1' ) &&
                       _timeStr[1] != '0' && _timeStr[1] != '1' && _timeStr[1] != '2' && _timeStr[1] != '3' &&
                       _timeStr[1] != '4' && _timeStr[1] != '5' && _timeStr[1] != '6' && _timeStr[1] != '7' &&
                       _timeStr[1] != '8' && _timeStr[1] != '9')
@@ -1301,6 +1301,7 @@ namespace IngestController
 				InitCategoryList();
 			}
 			RenlaNix.StaticMatrixFunction.Function.FindIMatrix(this).ActivateShortcut();
+			form.Dispose();
 		}
 		#endregion btnNewCategory
 		#endregion Events and event handlers
