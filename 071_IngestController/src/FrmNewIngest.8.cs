@@ -45,6 +45,9 @@ namespace IngestController
             try
             {
                 
+                // the time field being typed in is the focused control
+                string fieldText = this.ActiveControl != null ? this.ActiveControl.Text : String.Empty;
+
                 // if the separator is before the current position, add 1 to the current position
                 if (currentPosition == 2 || currentPosition == 5 )
                 {
@@ -74,7 +77,7 @@ namespace IngestController
                     else
                     {
                         // if the first character of the field is a 2
-                        if (this.Text[currentPosition - 1] == '2')
+                        if (fieldText[currentPosition - 1] == '2')
                         {
                             // if the character is a number that's smaller than 4 or the character is the separator
                             if ((curChar >= '0' && curChar <= '3') || curChar == '-')
@@ -105,7 +108,7 @@ namespace IngestController
                 else if (currentPosition >= 3 && currentPosition < 5)
                 {
                     // if the first part of the field is equal to 23
-                    if (this.Text[0] == '2' && this.Text[1] == '3')
+                    if (fieldText[0] == '2' && fieldText[1] == '3')
                     {
                         // if the current position is the beginning of the second part of the field
                         if (currentPosition == 3)
@@ -124,7 +127,7 @@ namespace IngestController
                         else
                         {
                             // if the first character of the second part is a 4
-                            if (this.Text[3] == '4')
+                            if (fieldText[3] == '4')
                             {
                                 // if the character is a number that's smaller than 6 or the character is the separator
                                 if ((curChar >= '0' && curChar <= '5') || curChar == '-')
