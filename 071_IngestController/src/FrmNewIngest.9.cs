@@ -500,9 +500,9 @@ namespace IngestController
                             RepeatEveryDuration = TimeCode.Empty;
                             OneShotDate = currentDate.ToDateTime();
                             RepeatStartDate = currentDate.ToDateTime();
-                            // The repeating schedule starts the day after the current studio date,
-                            // so a new repeat never begins on a day already in progress.
-                            RepeatStartDate = RepeatStartDate.AddDays(1);
+                            // The repeating schedule stops the day after the current studio date,
+                            // so a new repeat spans today and tomorrow.
+                            RepeatStopDate = RepeatStartDate.AddDays(1);
                             DateTime date = currentDate.ToDateTime();
                             // Rebuilds the time from date, hour and minute only, dropping seconds
                             // and frames; for a studio time of 14:37:52:10 this gives 14:37 today.
