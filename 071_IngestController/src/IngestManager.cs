@@ -264,7 +264,7 @@ namespace IngestController
                                             }
                                             else
                                             {
-                                                line += "\"" + delimiter + "\"";
+                                                line += "\"";
                                             }
                                             
                                             writer.WriteLine(line);
@@ -558,9 +558,21 @@ namespace IngestController
                         // Clearing the resolver stops the loader from fetching external DTDs or
                         // entities referenced by the imported file.
                         xmlDoc.XmlResolver = null;
-                        // A file that fails to load or parse throws out of the loop. Files already
-                        // imported stay in the database, but no result window is shown.
-                        xmlDoc.Load(fileName);
+                        // A file that fails to load or parse is reported in the result list, and
+                        // the remaining files are still imported.
+                        try
+                        {
+                            xmlDoc.Load(fileName);
+                        }
+                        catch (Exception exLoad)
+                        {
+                            CLog.Log.AddException(m_LogType, exLoad);
+                            listReturnCode.Add("Import failed with Error:");
+                            listReturnCode.Add(exLoad.Message);
+                            listReturnCode.Add("------------------------------------------");
+                            listMessage.AddRange(listReturnCode);
+                            continue;
+                        }
                         XmlElement imnElement = xmlDoc.DocumentElement;
 
                         List<XMLReturnCode> returnCodeList = this.IngestListFromXMLToDB(imnElement);
@@ -1906,11 +1918,11 @@ namespace IngestController
             {
                 bool bDisplayNewIngestWindow = false;
                 // The user setting is read into the flag. The form opens when forced or when the
-                // setting is false. Otherwise the ingest is saved directly without showing the
+                // setting is true. Otherwise the ingest is saved directly without showing the
                 // form.
                 UserManager.CUserManager.UserManager.GetUserSetting(Settings.CSettingInfo.SettingsID.eeSID_USER_PREFERENCES_NEW_INGEST_GUI_BEFORE_INGEST_ON_PREVIEW,
                     ref bDisplayNewIngestWindow);
-                if (_ForceDisplayNewIngestWindow || !bDisplayNewIngestWindow)
+                if (_ForceDisplayNewIngestWindow || bDisplayNewIngestWindow)
                 {
                     FrmNewIngest frmNewIngest;
 
