@@ -241,7 +241,7 @@ namespace IngestController
 
         /// <summary>
         /// Sleep stops the timers and closes controllers but keeps the timer objects. WakeUp
-        /// creates fresh timers, and the old ones are never disposed.
+        /// disposes the old timers and creates fresh ones.
         /// </summary>
         public void Sleep()
         {
@@ -305,6 +305,9 @@ namespace IngestController
 
                 m_SourceList = new List<Source>();
                 #endregion  
+
+                if (m_TimerRefreshStatus != null) m_TimerRefreshStatus.Dispose();
+                if (m_TimerRefreshLinkedSource != null) m_TimerRefreshLinkedSource.Dispose();
 
                 //create timerRefreshStatus
                 m_TimerRefreshStatus = new Timer();
@@ -371,15 +374,17 @@ namespace IngestController
         public List<Source> GetAllSource()
         {
             List<Source> output = new List<Source>();
+            SourceControler.CSourceControler linker = null;
             try
             {
-                SourceControler.CSourceControler linker = new CSourceControler(StaticMatrixFunction.FormMatrix, false);
+                linker = new CSourceControler(StaticMatrixFunction.FormMatrix, false);
                 output = linker.getAllIngestSources();
                 linker.Dispose();
             }
             catch (Exception _ex)
             {
                 Log.CLog.Log.AddException(m_LogType, _ex);
+                if (linker != null) linker.Dispose();
             }
             return output;
         }
