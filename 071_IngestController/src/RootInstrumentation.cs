@@ -195,7 +195,7 @@ namespace IngestController
                             newClip.TCInTOD.Value.SetIRQ(_newIngest.RepeatStartTime.ToIRQ());
                             newClip.TCInTOD.Value.Type = _newIngest.TC_Type;
 
-                            newClip.TCOutTOD.Value.SetDateTime(date, newClip.TCOutTOD.Value.Frame, newClip.TCOutTOD.Value.Parity);
+                            newClip.TCOutTOD.Value.SetDateTime((_newIngest.RepeatStopTime.ToIRQ() < _newIngest.RepeatStartTime.ToIRQ()) ? date.AddDays(1) : date, newClip.TCOutTOD.Value.Frame, newClip.TCOutTOD.Value.Parity);
                             newClip.TCOutTOD.Value.SetIRQ(_newIngest.RepeatStopTime.ToIRQ());
                             newClip.TCOutTOD.Value.Type = _newIngest.TC_Type;
                             newClip.TCDuration.Value = (int)duration;
@@ -255,9 +255,9 @@ namespace IngestController
 
                     List<DayOfWeek> lstDayOfWeek = _newIngest.RepeatEveryFrequency;
                     // An interval group is saved with an empty start time and with the group type
-                    // 0, the same type given to its clips. Its duration comes from RepeatDuration,
-                    // not from RepeatEveryDuration, which the clips themselves use.
-                    CreateGroup(lstDayOfWeek, dtStartDate, dtEndDate, 0, refClip.GroupGuid.Value, TimeCode.Empty, (int)_newIngest.RepeatDuration.ToIRQ(), (int)_newIngest.RepeatEveryEvery.ToIRQ());
+                    // 0, the same type given to its clips. Its duration comes from
+                    // RepeatEveryDuration, which the clips themselves use.
+                    CreateGroup(lstDayOfWeek, dtStartDate, dtEndDate, 0, refClip.GroupGuid.Value, TimeCode.Empty, (int)_newIngest.RepeatEveryDuration.ToIRQ(), (int)_newIngest.RepeatEveryEvery.ToIRQ());
                 }
 
             }
