@@ -733,8 +733,9 @@ namespace IngestController
             ScreenManager.ScreenManager.SetFormLocation(_frmPurge, this);
             if (_frmPurge.ShowDialog() == DialogResult.OK)
             {
-                // Cancelling the dialog leaves m_withPurge and m_purgeDate as they were.
-                m_withPurge = true;
+                // Cancelling the dialog leaves m_withPurge and m_purgeDate as they were. The
+                // no-purge choice keeps PurgeDate at DateTime.MinValue and clears m_withPurge.
+                m_withPurge = _frmPurge.PurgeDate != DateTime.MinValue;
                 m_purgeDate = _frmPurge.PurgeDate;
             }
         }

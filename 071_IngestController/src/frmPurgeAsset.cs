@@ -183,10 +183,16 @@ namespace IngestController
                     this.Close();
 
                 }
+                else
+                {
+                    DialogResult = DialogResult.OK;
+                    this.Close();
+                }
             }
             catch (System.Exception Ex)
             {
                 CLog.AddException(m_LogType, Ex);
+                ZensaRo.MessageBox.Show("Purge date not saved: " + Ex.Message);
             }
             finally
             {
