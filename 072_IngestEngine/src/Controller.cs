@@ -122,6 +122,11 @@ namespace IngestEngine
                     m_oldVisibleTracks = m_model.Timeline.VisibleTracks;
                     // The snapshot is updated before the handlers run, so a handler that calls
                     // back in with the same values does not raise the event again.
+                    sum = 0;
+                    foreach (TleTrackInstance track in m_model.Timeline.VisibleTracks)
+                    {
+                        sum += track.track + track.subTrack;
+                    }
                     m_oldSum = sum;
                     if (eLimitsChanged != null)
                     {
