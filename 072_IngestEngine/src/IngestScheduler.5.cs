@@ -52,9 +52,8 @@ namespace IngestEngine
                     graphMainSubTracks = new List<Graphics>();
                     List<TleClip> selectedClips = new List<TleClip>();
 
-                    // _track equal to Tracks.Length passes this check; only values above it or
-                    // below zero return BadIndex.
-                    if (_track < 0 || _track > TleGraphics.instance.Tracks.Length)
+                    // _track equal to or above Tracks.Length, or below zero, returns BadIndex.
+                    if (_track < 0 || _track >= TleGraphics.instance.Tracks.Length)
                         return TleReturnCode.BadIndex;
 
                     // A track index that has graphics but no timeline track yet is treated as
@@ -134,13 +133,14 @@ namespace IngestEngine
                     if (_redrawLeft)
                     {
                         graphLeft.Clear(Color.Transparent);
-                        graphLeft.FillRectangle(new SolidBrush(TleConfig.instance.BackColor), 0, 0, leftPanelWidth, trackTotalHeight);
+                        using (SolidBrush backBrush = new SolidBrush(TleConfig.instance.BackColor))
+                            graphLeft.FillRectangle(backBrush, 0, 0, leftPanelWidth, trackTotalHeight);
                         graphLeft.DrawRectangle(Pens.Black, 0, 0, leftPanelWidth - 1, trackTotalHeight - 1);
 
                         bool onTape = false;
                         // The track shows the on-tape icon once if any of its status entries
                         // carries the OnTape flag; the loop stops at the first match.
-                        for (int status = 0; status < tracks[_track].Status.Length; status++)
+                        for (int status = 0; tracks[_track].Status != null && status < tracks[_track].Status.Length; status++)
                         {
                             if (tracks[_track].Status != null && tracks[_track].Status[status] != null)
                                 if ((byte)(tracks[_track].Status[status].Status & SourceItemState.OnTape) == (byte)SourceItemState.OnTape)
@@ -215,7 +215,8 @@ namespace IngestEngine
                         graphRight.Clear(Color.Transparent);
                         // The right panel starts GapBetweenTracks pixels in, so the gap lies on
                         // its left side.
-                        graphRight.FillRectangle(new SolidBrush(TleConfig.instance.BackColor), TleGraphics.instance.GapBetweenTracks + 0, 0, rightPanelWidth, trackTotalHeight);
+                        using (SolidBrush backBrush = new SolidBrush(TleConfig.instance.BackColor))
+                            graphRight.FillRectangle(backBrush, TleGraphics.instance.GapBetweenTracks + 0, 0, rightPanelWidth, trackTotalHeight);
                         graphRight.DrawRectangle(Pens.Black, TleGraphics.instance.GapBetweenTracks + 0, 0, rightPanelWidth - 1, trackTotalHeight - 1);
                     }
 
@@ -259,7 +260,8 @@ namespace IngestEngine
                                         if (!(tracks[_track].IsSubTrackInErrorState(subTrack)))
                                             graphLeft.DrawString(text, TleGraphics.instance.Fonts[0], Brushes.Black, 20, subTrackStartY + 4);
                                         else
-                                            graphLeft.DrawString(text, TleGraphics.instance.Fonts[0], new SolidBrush(RenlaNix.IpdColors.Red), 20, subTrackStartY + 4);
+                                            using (SolidBrush redBrush = new SolidBrush(RenlaNix.IpdColors.Red))
+                                                graphLeft.DrawString(text, TleGraphics.instance.Fonts[0], redBrush, 20, subTrackStartY + 4);
 
                                     }
 
@@ -293,7 +295,8 @@ namespace IngestEngine
                                         if (!(tracks[_track].IsSubTrackInErrorState(subTrack)) && !tracks[_track].LabelError[subTrack])
                                             graphLeft.DrawString(text, TleGraphics.instance.Fonts[1], Brushes.Black, width + picSize.Width - (int)imgSize.Width - 4, subTrackStartY + (picSize.Height / 2) - (int)(imgSize.Height / 2));
                                         else
-                                            graphLeft.DrawString(text, TleGraphics.instance.Fonts[1], new SolidBrush(RenlaNix.IpdColors.Red), width + picSize.Width - (int)imgSize.Width - 4, subTrackStartY + (picSize.Height / 2) - (int)(imgSize.Height / 2));
+                                            using (SolidBrush redBrush = new SolidBrush(RenlaNix.IpdColors.Red))
+                                                graphLeft.DrawString(text, TleGraphics.instance.Fonts[1], redBrush, width + picSize.Width - (int)imgSize.Width - 4, subTrackStartY + (picSize.Height / 2) - (int)(imgSize.Height / 2));
                                     }
                                 }
 
@@ -355,10 +358,10 @@ namespace IngestEngine
                                 {
                                     smallRect = TleGraphics.instance.GetRect(TleGraphics.instance.Tracks[_track].startSubTrackRecRect, 0, subTrackStartY + subTrackInternalY - TleGraphics.instance.Tracks[_track].startSubTrackRecRect.Height / 2);
                                 }
-                                // This default brush is replaced in every branch below; the start
+                                // The brush is set in every branch below; the start
                                 // button look comes from started first, then the Disable state,
                                 // then all other cases.
-                                LinearGradientBrush gbr = new LinearGradientBrush(new Point(0, smallRect.Top), new Point(0, smallRect.Bottom), Color.Silver, Color.LightGray);
+                                LinearGradientBrush gbr = null;
                                 // Start button, overlap case
                                 if (tracks[_track].StartRecStatus[subTrack].started)
                                 {
