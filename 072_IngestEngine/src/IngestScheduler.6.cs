@@ -201,6 +201,7 @@ namespace IngestEngine
 
 
             }
+          t.Dispose();
 
           if (AllSameStatus)
             {
