@@ -81,8 +81,8 @@ namespace IngestEngine
 
                     // Asks the user only when the setting is Both, a drag-drop is pending and
                     // there are destination items. The action is parked as None while the modal
-                    // dialog is open and restored afterwards. Cancel returns at once and skips all
-                    // of the cleanup and redraw below.
+                    // dialog is open and restored afterwards. Cancel leaves it as None, so only the
+                    // cleanup and redraw below run.
                     if (boolActionDone == false && TleGraphics.instance.Action == TleAction.DragDrop &&
                         doCopyOrMove == CSettingList.PlayListCopyMove.Both && m_CurrentDestinationSourceItems.Count > 0)
                     {
@@ -93,12 +93,13 @@ namespace IngestEngine
                             JallaDex.JallaDex.RsxMgr.GetString((JallaDexDefinition)General.MOVE),
                             true, true);
                         DialogResult result = copyMove.ShowDialog();
+                        copyMove.Dispose();
                         if (result == DialogResult.Cancel)
                         {
-                            return;
+                            save = TleAction.None;
                         }
-                        // Yes means Copy and No means Move. After this, doCopyOrMove is never Both
-                        // when the copy and move checks run.
+                        // Yes means Copy and No means Move. After this, doCopyOrMove is Both only
+                        // after a cancel, when the action is None.
                         if (result == DialogResult.Yes)
                         {
                             doCopyOrMove = CSettingList.PlayListCopyMove.Copy;
@@ -110,11 +111,11 @@ namespace IngestEngine
                         TleGraphics.instance.Action = save;
                     }
 
-                    // Copy runs when the setting is Copy, or when it is Move and Ctrl is held.
+                    // Copy runs when the setting is Copy without Ctrl, or when it is Move and Ctrl is held.
                     // Ctrl turns the configured action into the other one.
                     if (boolActionDone == false && TleGraphics.instance.Action == TleAction.DragDrop &&
                         (doCopyOrMove == CSettingList.PlayListCopyMove.Move && (Control.ModifierKeys & Keys.Control) == Keys.Control ||
-                        doCopyOrMove == CSettingList.PlayListCopyMove.Copy))
+                        doCopyOrMove == CSettingList.PlayListCopyMove.Copy && (Control.ModifierKeys & Keys.Control) != Keys.Control))
                     { // copy
                         boolActionDone = true;
 
@@ -130,7 +131,7 @@ namespace IngestEngine
                         }
                         // A vertical-only drag keeps the clip's original TCIn and ignores the
                         // horizontal mouse position. The same rule applies to the move and resize
-                        // branches.
+                        // left branches; resize right keeps the clip's original TCOut.
                         if (this.m_ActionObject.forceVerticaly)
                         {
                             this.m_ActionObject.current.tc = this.m_ActionObject.clip.TCIn;
@@ -306,7 +307,7 @@ namespace IngestEngine
                         }
                         if (this.m_ActionObject.forceVerticaly)
                         {
-                            this.m_ActionObject.current.tc = this.m_ActionObject.clip.TCIn;
+                            this.m_ActionObject.current.tc = this.m_ActionObject.clip.TCOut;
                         }
                         if (this.m_ActionObject.current.tc > this.m_ActionObject.start.tc + TleClip.DAY)
                         {

@@ -115,7 +115,7 @@ namespace IPDirector.Tests
         }
 
         // J25/J19: a schedule's Start Ingest Now (134 StartAtTc) moves its start to now and its Stop Ingest its end; its
-        // block, copied on its track ten minutes on (as the engine hands 071 a block dropped with Ctrl), opens the request
+        // block, copied on its track ten minutes on (as the engine hands 071 a block dropped under the default Copy setting), opens the request
         // dialog on the copy, with the block's recorder checked (071 finds the recorders of the asset item's mode), whose
         // save makes a second schedule of the same name there (a duplicate, which the scheduler allows).
         [Fact]
