@@ -595,7 +595,7 @@ namespace IngestEngine
                                 m_ActionObject.Magnetize(TleZoom.instance.GetCurrentStepInterval(), true, true);
                                 m_ActionObject.current = m_ActionObject.start.Clone();
                             }
-                            else if (a_ClickedClip.Block.Status == IngestObject.CBlock.BlockStatus.RECORDING || a_ClickedClip.Block.Status == IngestObject.CBlock.BlockStatus.READY)
+                            else if (a_ClickedClip != null && (a_ClickedClip.Block.Status == IngestObject.CBlock.BlockStatus.RECORDING || a_ClickedClip.Block.Status == IngestObject.CBlock.BlockStatus.READY))
                             {
                                 TleGraphics.instance.Action = TleAction.DoDragDop;
                                 CExchangeObjects result = new CExchangeObjects((Control)this);
