@@ -134,9 +134,10 @@ namespace IngestEngine
                     {
                         m_ThreadScrollMRE.WaitOne();
                         // The edge band is 50 pixels inside the left and right panels;
-                        // Control.MousePosition is in screen coordinates while the panel widths
-                        // are control widths.
-                        if (Control.MousePosition.X > TleGraphics.instance.LeftPanelWidth + 50 && Control.MousePosition.X < TleGraphics.instance.TotalWidth - TleGraphics.instance.RightPanelWidth - 50)
+                        // Control.MousePosition is converted on the UI thread to draw control
+                        // coordinates to match the panel widths.
+                        int mouseX = (int)this.Invoke(new Func<int>(() => this.m_DrawControl.PointToClient(Control.MousePosition).X));
+                        if (mouseX > TleGraphics.instance.LeftPanelWidth + 50 && mouseX < TleGraphics.instance.TotalWidth - TleGraphics.instance.RightPanelWidth - 50)
                         {
                             m_ScrollSpeed = 0;
                             this.ipdTouchBar1.ForceSlide(m_ScrollSpeed);
