@@ -560,7 +560,10 @@ namespace IngestEngine
                     // Draw configuration space
                     Rectangle ConfigurationSpace = new Rectangle(0, 0, TleGraphics.instance.LeftPanelWidth - TleGraphics.instance.GapBetweenTracks - 1, TleGraphics.instance.TopButtonAreaHeight + TleGraphics.instance.TLHeight - 1);
                     Font TextFont = TleGraphics.instance.Fonts[(int)FontType.TopLeftButton];
-                    m_IpdGraphics.FillRectangle(new SolidBrush(TleConfig.instance.BackColor), ConfigurationSpace);
+                    using (SolidBrush backBrush = new SolidBrush(TleConfig.instance.BackColor))
+                    {
+                        m_IpdGraphics.FillRectangle(backBrush, ConfigurationSpace);
+                    }
 
                     // Adds a 1-pixel border on ConfigurationSpace
                     m_IpdGraphics.DrawRectangle(Pens.Black, ConfigurationSpace.X, ConfigurationSpace.Y, ConfigurationSpace.Width, ConfigurationSpace.Height);
@@ -585,7 +588,10 @@ namespace IngestEngine
                     ConfigurationSpace = new Rectangle(TleGraphics.instance.TotalWidth - TleGraphics.instance.RightPanelWidth + TleGraphics.instance.GapBetweenTracks, 0,
                             TleGraphics.instance.RightPanelWidth - TleGraphics.instance.GapBetweenTracks - 1, TleGraphics.instance.TLHeight + TleGraphics.instance.TopButtonAreaHeight - 1);
                     TextFont = TleGraphics.instance.Fonts[(int)FontType.TopLeftButton];
-                    m_IpdGraphics.FillRectangle(new SolidBrush(TleConfig.instance.BackColor), ConfigurationSpace);
+                    using (SolidBrush backBrush = new SolidBrush(TleConfig.instance.BackColor))
+                    {
+                        m_IpdGraphics.FillRectangle(backBrush, ConfigurationSpace);
+                    }
 
                     // Adds an 1-pixel border on ConfigurationSpace
                     m_IpdGraphics.DrawRectangle(Pens.Black, ConfigurationSpace.X, ConfigurationSpace.Y, ConfigurationSpace.Width, ConfigurationSpace.Height);
@@ -615,15 +621,18 @@ namespace IngestEngine
                     }
 
                     // Blank out empty space top (timeline)
-                    m_IpdGraphics.FillRectangle(new SolidBrush(BgColor), TleGraphics.instance.LeftPanelWidth, 0,
-                        TleGraphics.instance.TotalWidth - TleGraphics.instance.LeftPanelWidth - TleGraphics.instance.RightPanelWidth, TleGraphics.instance.TopButtonAreaHeight);
+                    using (SolidBrush bgBrush = new SolidBrush(BgColor))
+                    {
+                        m_IpdGraphics.FillRectangle(bgBrush, TleGraphics.instance.LeftPanelWidth, 0,
+                            TleGraphics.instance.TotalWidth - TleGraphics.instance.LeftPanelWidth - TleGraphics.instance.RightPanelWidth, TleGraphics.instance.TopButtonAreaHeight);
 
-                    // bottom
-                    m_IpdGraphics.FillRectangle(new SolidBrush(BgColor), 0,
-                        TleGraphics.instance.TopButtonAreaHeight + TleGraphics.instance.TLHeight,
-                        TleGraphics.instance.TotalWidth, TleGraphics.instance.GapBetweenTracks);
-                    m_IpdGraphics.FillRectangle(new SolidBrush(BgColor), 0,
-                        TleGraphics.instance.CanvasHeight - TleGraphics.instance.GapBetweenTracks, TleGraphics.instance.TotalWidth, TleGraphics.instance.GapBetweenTracks);
+                        // bottom
+                        m_IpdGraphics.FillRectangle(bgBrush, 0,
+                            TleGraphics.instance.TopButtonAreaHeight + TleGraphics.instance.TLHeight,
+                            TleGraphics.instance.TotalWidth, TleGraphics.instance.GapBetweenTracks);
+                        m_IpdGraphics.FillRectangle(bgBrush, 0,
+                            TleGraphics.instance.CanvasHeight - TleGraphics.instance.GapBetweenTracks, TleGraphics.instance.TotalWidth, TleGraphics.instance.GapBetweenTracks);
+                    }
 
                     ulong xBegin;
                     ulong xEnd;
