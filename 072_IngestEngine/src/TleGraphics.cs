@@ -275,8 +275,18 @@ namespace IngestEngine
                     else
                         if (m_Tracks[a].trackRef.SourceCtrl != _list[a].SourceCtrl)
                         {
-                            m_Tracks.Insert(a, new TleGraphTrack(m_TLWidth, _subTracksHeights[a], _list[a]));
-                            _list[a].GraphTrack = m_Tracks[a];
+                            int idx = m_Tracks.FindIndex(a, tr => tr.trackRef.SourceCtrl == _list[a].SourceCtrl);
+                            if (idx > a)
+                            {
+                                TleGraphTrack moved = m_Tracks[idx];
+                                m_Tracks.RemoveAt(idx);
+                                m_Tracks.Insert(a, moved);
+                            }
+                            else
+                            {
+                                m_Tracks.Insert(a, new TleGraphTrack(m_TLWidth, _subTracksHeights[a], _list[a]));
+                                _list[a].GraphTrack = m_Tracks[a];
+                            }
                         }
                 }
             }
@@ -401,10 +411,11 @@ namespace IngestEngine
                             _Y += nHeight + m_GapBetweenTracks;
                     }
 
-                    // Adds the bitmap height of every sub-track up to and including _SubTrack, so
+                    // Adds the bitmap height of every displayed sub-track up to and including _SubTrack, so
                     // the result points at the sub-track's lower edge rather than its top.
                     for (int s = 0; s < instance.Tracks[_track].subTracks.Length && s <= _SubTrack; s++)
-                        _Y += instance.Tracks[_track].subTracks[s].Height;
+                        if (instance.Tracks[_track].IsSubTrackDisplayed(s))
+                            _Y += instance.Tracks[_track].subTracks[s].Height;
 
                     _Y -= m_VerticalOffset;
 
@@ -640,7 +651,8 @@ namespace IngestEngine
                 int nstep = 32;
                 Color colb = Color.FromArgb(255, Math.Max(0, _col.R-nstep), Math.Max(0, _col.G-nstep), Math.Max(0, _col.B-nstep));
                 Rectangle rect = new Rectangle(0, 0, _width, _height);
-                _g.FillRectangle(new LinearGradientBrush(rect, _col, colb, LinearGradientMode.Vertical), rect);
+                using (LinearGradientBrush brush = new LinearGradientBrush(rect, _col, colb, LinearGradientMode.Vertical))
+                    _g.FillRectangle(brush, rect);
             }
             catch (Exception ex21) { Log.CLog.Log.AddException(m_LogType, ex21); }
         }
