@@ -189,6 +189,32 @@ namespace IngestEngine
                     m_StatusBitmaps = null;
                 }
 
+                if (m_StreamStatusBitmaps != null)
+                {
+                    for (int _i = 0; _i < m_StreamStatusBitmaps.Length; ++_i)
+                    {
+                        if (m_StreamStatusBitmaps[_i] != null)
+                        {
+                            m_StreamStatusBitmaps[_i].Dispose();
+                            m_StreamStatusBitmaps[_i] = null;
+                        }
+                    }
+                    m_StreamStatusBitmaps = null;
+                }
+
+                if (m_RecStatusBitmaps != null)
+                {
+                    for (int _i = 0; _i < m_RecStatusBitmaps.Length; ++_i)
+                    {
+                        if (m_RecStatusBitmaps[_i] != null)
+                        {
+                            m_RecStatusBitmaps[_i].Dispose();
+                            m_RecStatusBitmaps[_i] = null;
+                        }
+                    }
+                    m_RecStatusBitmaps = null;
+                }
+
                 if (m_CheckBitmaps != null)
                 {
                     for (int _i = 0; _i < m_CheckBitmaps.Length; ++_i)
@@ -367,7 +393,7 @@ namespace IngestEngine
                     m_LibraryBitmaps[_size][(int)LibraryBitmapType.GradientBlock][i] = new Bitmap(_size.Width / 4, _size.Height);
                     g = Graphics.FromImage(m_LibraryBitmaps[_size][(int)LibraryBitmapType.GradientBlock][i]);
                     g.DrawImageUnscaled(m_LibraryBitmaps[_size][(int)LibraryBitmapType.GradientBlockNoBorder][i], 0, 0);
-                    g.DrawLine(Pens.Black, new Point(0, 0), new Point(m_LibraryBitmaps[_size][(int)LibraryBitmapType.GradientBlock][i].Width / 4 - 1, 0));
+                    g.DrawLine(Pens.Black, new Point(0, 0), new Point(m_LibraryBitmaps[_size][(int)LibraryBitmapType.GradientBlock][i].Width - 1, 0));
                     g.DrawLine(Pens.Black, new Point(0, m_LibraryBitmaps[_size][(int)LibraryBitmapType.GradientBlock][i].Height), new Point(m_LibraryBitmaps[_size][(int)LibraryBitmapType.GradientBlock][i].Width, m_LibraryBitmaps[_size][(int)LibraryBitmapType.GradientBlock][i].Height));
                     g.Dispose(); g = null;
 
@@ -707,6 +733,11 @@ namespace IngestEngine
                 // it.
                 if ((m_SubTrackButton == null) || (m_SubTrackButton.Size != _size))
                 {
+                    if (m_SubTrackButton != null)
+                    {
+                        m_SubTrackButton.Dispose();
+                        m_SubTrackButton = null;
+                    }
                     m_SubTrackButton = new Bitmap(_size.Width, _size.Height);
                     //Draw the strip with no borders
                     g = Graphics.FromImage(m_SubTrackButton);
@@ -717,6 +748,7 @@ namespace IngestEngine
                     // direction, leaving a margin to the right and below.
                     DrawRoundedBlock(g, br, null, 0, 0, m_SubTrackButton.Width - 3, m_SubTrackButton.Height - 3);
                     DrawRoundedBlock(g, null, Pens.Gray, 0, 0, m_SubTrackButton.Width - 3, m_SubTrackButton.Height - 3);
+                    br.Dispose();
                     g.Dispose();
                     g = null;
                 }
@@ -811,6 +843,7 @@ namespace IngestEngine
                     }
                     DrawRoundedBlock(g, br, null, 0, 0, m_CapacityButton[index].Width - 1, m_CapacityButton[index].Height - 1);
                     DrawRoundedBlock(g, null, Pens.Black, 0, 0, m_CapacityButton[index].Width - 1, m_CapacityButton[index].Height - 1);
+                    br.Dispose();
                     g.Dispose();
                     g = null;
                 }
@@ -1026,6 +1059,8 @@ namespace IngestEngine
                 {
                     _g.FillPath(_brush, _path);
                 }
+                _matrix.Dispose();
+                _path.Dispose();
             }
             catch (Exception _e)
             {
