@@ -94,7 +94,8 @@ namespace IngestEngine
 
                 // The second pass walks the new list by position. At the end of the current list
                 // it appends, and where the SourceCtrl values differ at the same position it
-                // inserts the incoming track ahead of the existing one.
+                // moves a later existing track with that SourceCtrl up to this position, or
+                // otherwise inserts the incoming track ahead of the existing one.
                 for (int x = 0; x < _trackList.Count; x++)
                 {
                     if (x >= m_TrackList.Count)
@@ -106,7 +107,21 @@ namespace IngestEngine
                         // Now add absolutely anything new
                         if (m_TrackList[x].SourceCtrl != _trackList[x].SourceCtrl)
                         {
-                            m_TrackList.Insert(x, _trackList[x]);
+                            int existing = m_TrackList.FindIndex(x + 1, t => t.SourceCtrl == _trackList[x].SourceCtrl);
+                            if (existing >= 0)
+                            {
+                                TleTrack moved = m_TrackList[existing];
+                                m_TrackList.RemoveAt(existing);
+                                m_TrackList.Insert(x, moved);
+                                // The tracks from x to existing changed position, so their Num
+                                // follows their new index.
+                                for (int n = x; n <= existing; n++)
+                                    m_TrackList[n].Num = n;
+                            }
+                            else
+                            {
+                                m_TrackList.Insert(x, _trackList[x]);
+                            }
                         }
                     }
                 }
