@@ -501,7 +501,7 @@ namespace IngestEngine
 
                 // Timecode is used when the user prefers it or when no MB figure is known;
                 // otherwise a size is shown.
-                if (CUserManager.UserSetting.CapacityUnit == CSettingList.CapacityUnit.Mb ||
+                if (CUserManager.UserSetting.CapacityUnit != CSettingList.CapacityUnit.Mb ||
                     m_CapacityMb[_subtrack] == 0)
                 {
                     // If there is no TC, or the TC is equal to 0
