@@ -59,7 +59,7 @@ namespace IngestEngine
 
         /// <summary>
         /// Equality uses track and subTrack only; sourceItemReference is ignored. GetHashCode is
-        /// not overridden to match.
+        /// overridden to match.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -68,6 +68,14 @@ namespace IngestEngine
                 return ((((TleTrackInstance)obj).track == this.track) && (((TleTrackInstance)obj).subTrack == this.subTrack));
             }
             return base.Equals(obj);
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (this.track * 397) ^ this.subTrack;
+            }
         }
     }
 }
