@@ -364,7 +364,7 @@ namespace IngestEngine
         {
             try
             {
-                return (UInt64)((float)_x / TleGraphics.instance.TLWidth * GetCurrentZoomInterval()) + m_ZoomInPoint;
+                return unchecked((UInt64)(Int64)((float)_x / TleGraphics.instance.TLWidth * GetCurrentZoomInterval()) + m_ZoomInPoint);
             }
             catch (Exception _e) { CLog.Log.AddException(m_LogType, _e); }
             return UInt64.MaxValue;
