@@ -45,12 +45,13 @@ namespace IPClipManager
                     base.Enqueue(obj);
                 }
                 // The event is raised outside the lock, so handlers can dequeue without
-                // contention. Any exception from a handler is swallowed.
+                // contention. Any exception from a handler propagates to the caller.
                 if (EventEnqueue != null)
                     EventEnqueue(this, null);
             }
             catch (Exception)
             {
+                throw;
             }
 
         }
