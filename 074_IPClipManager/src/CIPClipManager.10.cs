@@ -43,6 +43,11 @@ namespace IPClipManager
             {
                 ClipMajOperation = _ClipMajOperation;
 
+                if (_clipToModify.IPClipID.IsNull && !_clipToModify.LsmSerialNum.IsNull && !_clipToModify.LsmID.IsNull && !_clipToModify.Camera.IsNull)
+                {
+                    _clipToModify.IPClipID.Value = GetAssetItemIDFromIDLsmEx(_clipToModify.LsmSerialNum.Value, _clipToModify.LsmID.Value, _clipToModify.Camera.Value);
+                }
+
                 if (!_VerifyUser || UserManager.CUserManager.UserManager.CanI(UserManager.ASSET_ITEM.UPDATE, new int[] { _clipToModify.IPClipID.Value }))
                 {
                     // The whole update runs under the s_AssetItemsQueryByGroup lock because the
@@ -101,11 +106,14 @@ namespace IPClipManager
                             IPCMAssetItem assetTMP = new IPCMAssetItem();
                             assetTMP.ID.Value = _clipToModify.IPClipID.Value;
                             // A new group is added only when the item loads. If loading fails,
-                            // assetTMP is appended to the last existing group instead, and
-                            // idxGUIDs then points at that group.
+                            // the update stops here.
                             if (assetTMP.LoadFromDB(false))
                             {
                                 s_AssetItemsQueryByGroup.Add(new List<IPCMAssetItem>());
+                            }
+                            else
+                            {
+                                return ret;
                             }
 
                             s_AssetItemsQueryByGroup[s_AssetItemsQueryByGroup.Count - 1].Add(assetTMP);
@@ -329,9 +337,8 @@ namespace IPClipManager
                                                 // The group is dropped from the cache while a
                                                 // conflicting operation is pending. travellIsEnable
                                                 // is set so the TRAVEL branch does not index the
-                                                // removed group. The loop still reads index
-                                                // idxGUIDs, which may now hold another group or be
-                                                // out of range.
+                                                // removed group. The loop then stops after this
+                                                // item is reported.
                                                 s_AssetItemsQueryByGroup.RemoveAt(idxGUIDs);
                                                 travellIsEnable = true;
                                             }
@@ -371,6 +378,11 @@ namespace IPClipManager
                                     {
                                         UpdateAssetWithNumError((int)assetItem.ID, numErrorToShow);
                                     }
+                                }
+
+                                if (ret == TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.AN_OTHER_OP_ALREADY_PENDING)
+                                {
+                                    break;
                                 }
                             }
                         }
@@ -434,7 +446,7 @@ namespace IPClipManager
                     //lastRightAccessError
                     ret = TorvoLinReturnCode.General.Default.NOT_ALLOWED;
                     // numErrorToShow is still 0 on this path, and assetItem is still null at this
-                    // point, so the asset error update depends on a value that was never loaded.
+                    // point, so the asset error is recorded against the clip's own ID.
                     if (_DisplayError)
                     {
                         //addErrorMessage
@@ -459,7 +471,7 @@ namespace IPClipManager
                         }
                         if (_OperationComeFrom == (byte)CLIPMAN_UPDATE_CAME_FROM.OPSYNC_DB)
                         {
-                            UpdateAssetWithNumError((int)assetItem.ID, numErrorToShow);
+                            UpdateAssetWithNumError(_clipToModify.IPClipID.Value, numErrorToShow);
                         }
                     }
                 }
