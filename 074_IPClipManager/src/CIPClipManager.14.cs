@@ -230,6 +230,7 @@ namespace IPClipManager
 
 
                                                 // IPCM-1229 Store the 'Copy'
+                                                TargetHistoryJob copyOperation = null;
                                                 if (m_Connection.pIpRemoteDb.Status == 1)
                                                 {
                                                     object q2 = null;
@@ -277,7 +278,7 @@ namespace IPClipManager
                                                         }
 
 
-                                                        TargetHistoryJob copyOperation = new TargetHistoryJob();
+                                                        copyOperation = new TargetHistoryJob();
 
 #region We try to retrieve the file ID in AssetItem with the information (lsm, lsm ID, camera)
                                                         AssetItem tmpSrcAssetItem = new AssetItem();
@@ -351,17 +352,6 @@ namespace IPClipManager
                                                         copyOperation.CreationDate.Value = StatusPollingClient.GetSDTIDateTime();
                                                         copyOperation.StartTime.Value = copyOperation.CreationDate.Value;
                                                         copyOperation.LastUpdate.Value = copyOperation.CreationDate.Value;
-
-                                                        // If the save fails, nothing is broadcast. The copy
-                                                        // still continues.
-                                                        if (copyOperation.SaveIntoDB(false) == false)
-                                                        {
-                                                            CLog.Log.AddError(m_LogType, "Error to insert Copy informations in DB");
-                                                        }
-                                                        else
-                                                        {
-                                                            m_Connection.pAVSP.IpClientTargetHistoryJobNotify.BroadcastCreated(copyOperation);
-                                                        }
                                                     }
                                                 }
                                                 else
@@ -379,6 +369,19 @@ namespace IPClipManager
                                                 if (res == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                                                 {
                                                     newOperation.ticketSendOpSynchroDB = ticketSendOpToSynchroDB;
+                                                    // The history job is stored only once the copy has been accepted.
+                                                    // If the save fails, nothing is broadcast. The copy still continues.
+                                                    if (copyOperation != null)
+                                                    {
+                                                        if (copyOperation.SaveIntoDB(false) == false)
+                                                        {
+                                                            CLog.Log.AddError(m_LogType, "Error to insert Copy informations in DB");
+                                                        }
+                                                        else
+                                                        {
+                                                            m_Connection.pAVSP.IpClientTargetHistoryJobNotify.BroadcastCreated(copyOperation);
+                                                        }
+                                                    }
                                                     newOperation.IsCopyMoveOperation = true;
                                                     // SET IP CLIP OP NUM (LIKE XFileBackup)
                                                     newOperation.NumRequestOperation = getNextOperationNum();
