@@ -240,9 +240,10 @@ namespace IPClipManager
             }
             catch (System.Exception e)
             {
-                // Exceptions are logged and not rethrown; cRC keeps the last value set, which may
-                // be OK from an earlier item of the loop.
+                // Exceptions are logged and not rethrown; cRC is set to NOT_OK so a partial
+                // deletion is not reported as success.
                 CLog.Log.AddException(m_LogType, e);
+                cRC = TorvoLinReturnCode.General.Default.NOT_OK;
             }
             finally
             {
