@@ -300,16 +300,23 @@ namespace IPClipManager
                                 // The ticket returned here is also the out value of this method,
                                 // and it is stored on the queued operation so the later reply can
                                 // be matched to this source asset item.
-                                m_Connection.pAVSP.IpClientFileCommand.DeleteFiles(
+                                logicalDeleteRetCode = m_Connection.pAVSP.IpClientFileCommand.DeleteFiles(
                                     SynchroDBMachineID, 
                                     (byte)CIpdAvsp.ApplicationType.IP_CLIP_MANAGER, 
                                     mediaItemIDs, 
                                     UserManager.CUserManager.UserManager.UserID, 
                                     out _ticket);
 
-                                op.ticketSendOpSynchroDB = _ticket;
-                                op.SourceAssetItem = currentAssetItem;
-                                AddOperationToClipLSMList(op);
+                                if (logicalDeleteRetCode == TorvoLinReturnCode.General.Default.OK)
+                                {
+                                    op.ticketSendOpSynchroDB = _ticket;
+                                    op.SourceAssetItem = currentAssetItem;
+                                    AddOperationToClipLSMList(op);
+                                }
+                                else
+                                {
+                                    _ticket = 0;
+                                }
                             }
                         }
                     }
