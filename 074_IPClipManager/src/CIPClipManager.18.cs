@@ -442,6 +442,7 @@ namespace IPClipManager
                             lock (s_LockOperationLists)
                             {
                                 int operationClipLsmID = GetOperationClipLsmListElemOnSendTicketNum(_Ticket);
+                                if (operationClipLsmID < 0) return;
                                 // The returned index is used directly to read the entry and then
                                 // to remove it.
                                 string info = JallaDex.JallaDex.RsxMgr.GetString("IPCLIP_DELETE_FAILED_CLIP_LOADED_ON_PLAYERS").Replace("%1", ((COperationClipLsm)m_OperationClipLsmList[operationClipLsmID]).SourceDisplayLsmKey) + " ";
@@ -590,6 +591,7 @@ namespace IPClipManager
                     // is ignored.
                     uint _Ticket = (uint)((object[])((object[])eventData.objParameters)[1])[1];
                     if (_Ticket > 0)
+                    lock (s_LockOperationLists)
                     {
                         for (int i = 0; i < m_OperationClipLsmList.Count; i++)
                         {
