@@ -329,10 +329,10 @@ namespace IPClipManager
                         reader = null;
                     }
 
+                    // Counts the groups added by this call. With the example above, 5 - 3 = 2 > 1, so
+                    // the asset is loaded together with synchronized assets.
+                    _IsSynchro = firstAssetPosition != -1 && (s_AssetItemsQueryByGroup.Count - firstAssetPosition) > 1;
                 }
-                // Counts the groups added by this call. With the example above, 5 - 3 = 2 > 1, so
-                // the asset is loaded together with synchronized assets.
-                _IsSynchro = (s_AssetItemsQueryByGroup.Count - firstAssetPosition) > 1;
             }
             catch (System.Exception e)
             {
@@ -559,8 +559,10 @@ namespace IPClipManager
                     if (asset.Category.Value != _CategoryId)
                     {
                         asset.Category.Value = _CategoryId;
-                        asset.UpdateInDB(false);
-                        _Updated = true;
+                        if (asset.UpdateInDB(false))
+                        {
+                            _Updated = true;
+                        }
                     }
                 }
             }
