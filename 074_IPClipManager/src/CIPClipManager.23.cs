@@ -469,8 +469,9 @@ namespace IPClipManager
 
                         l_strIDLsmOp = ((COperationClipLsm)(OperationClipLsmList[i])).IDLsmOp.LsmSerialNum.Value.ToString();
                         // Bit 0x01 marks an LSM ID supplied by the client and bit 0x02 a Louth ID.
-                        // With both bits clear the previous row's text is kept, since the string
-                        // is not reset per row.
+                        // With both bits clear the text is empty, since the string is reset per
+                        // row.
+                        l_strFlagProvideIDOp = "";
                         if ((((COperationClipLsm)(OperationClipLsmList[i])).IDProvideByClientIP & 0x01) == 0x01)
                         {
                             if ((((COperationClipLsm)(OperationClipLsmList[i])).IDProvideByClientIP & 0x02) == 0x02)
