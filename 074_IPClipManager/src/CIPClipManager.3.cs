@@ -189,7 +189,7 @@ namespace IPClipManager
 					}
 					// The found id, or -1 when there was no row, is passed to the id-based
 					// overload, which decides the return code.
-					vCode = this.ModifyDateClipWithForm(AssetItemID);
+					vCode = this.ModifyDateClipWithForm(AssetItemID, _VideoFormatTc);
 				}
 			}
 			catch(Exception err)
