@@ -125,6 +125,11 @@ namespace IPClipManager
       {
         dbRemote = new CIpRemoteDb.CIpRemoteDb("ModifyTCIn", m_LogType);
 
+        if (_clipToModify.IPClipID.IsNull && !_clipToModify.LsmSerialNum.IsNull && !_clipToModify.LsmID.IsNull && !_clipToModify.Camera.IsNull)
+        {
+          _clipToModify.IPClipID.Value = GetAssetItemIDFromIDLsmEx(_clipToModify.LsmSerialNum.Value, _clipToModify.LsmID.Value, _clipToModify.Camera.Value);
+        }
+
         //test des droits
         CUserManager userManager = CUserManager.UserManager;
         if (userManager.CanI(ASSET_ITEM.I_MODIFY_TC_ON_ASSET, new int[] { _clipToModify.IPClipID.Value }))
@@ -525,7 +530,7 @@ namespace IPClipManager
 
             //UNI-349 : envoi dans l'HIS "Link Asset"
             List<MediaItemHistory> itemHistories = MediaItemHistory.GetOperationForAsset(_ListID, CIPRemoteConstants.XmlUpdateOperationType.dbo_Asset_Link, CUserManager.UserManager.UserLogin);
-            if (itemHistories != null && itemHistories.Count > 0)
+            if (!per && itemHistories != null && itemHistories.Count > 0)
               MediaItemHistory.AddOperation(itemHistories, false);
           }
         }
