@@ -100,7 +100,7 @@ namespace IPClipManager
                         if (!iAsset.FillKeyID.IsNull)
                         {
                             string sql = "Select ID from Asset where FillAndKeyID = @1 and FillAndKeyType = @2";
-                            if (Com.Select(ref aLineOfUpdateResult, sql, iAsset.FillKeyID.Value, (byte)CIPRemoteConstants.FillAndKeyType.FillAndKeyForAsset) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
+                            if (Com.Select(ref aLineOfUpdateResult, sql, iAsset.FillKeyID.Value, (byte)iAsset.FillAndKeyType.Value) == (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
                             {
                                 while (aLineOfUpdateResult.Read())
                                 {
