@@ -54,10 +54,10 @@ namespace IPClipManager
 
 		public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode makeClip(int _SourceAssetItemID, byte _videoFormatTc, IpdDataObject.Clip _clipToCreate, bool _AllowSyncMakeClip, bool _AutoGenerate, byte _ForceIDLsm, bool _DisplayError, int _UserID, int[] _GroupsPublished, out uint[] _aNumRequestMakeClipAsked, int[] _BinIDs, int[] _TargetIDs, int[] _PlayListIDs, int[] _NearlineIDs, int _RestoreStorageSerialNum, byte _RestoreStoragePage, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _CreateOnFilter, int _ElemPlaylistIDForShortRestore)
 		{
-			// Unlike the overload above, this one passes false in the verify-user position after
-			// the out array. A caller of this signature cannot get user verification, and it
+			// Like the overload above, this one passes true in the verify-user position after
+			// the out array. A caller of this signature always gets user verification, and it
 			// carries the short-restore playlist element ID on to the full routine.
-			return this.makeClip(_SourceAssetItemID, _videoFormatTc, _clipToCreate, _AllowSyncMakeClip, _AutoGenerate, _ForceIDLsm, _DisplayError, _UserID, _GroupsPublished, out _aNumRequestMakeClipAsked, false, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, -1, true, 0, m_LastTapeID, _RestoreStorageSerialNum, _RestoreStoragePage, _CreateOnFilter, _ElemPlaylistIDForShortRestore);
+			return this.makeClip(_SourceAssetItemID, _videoFormatTc, _clipToCreate, _AllowSyncMakeClip, _AutoGenerate, _ForceIDLsm, _DisplayError, _UserID, _GroupsPublished, out _aNumRequestMakeClipAsked, true, _BinIDs, _TargetIDs, _PlayListIDs, _NearlineIDs, -1, true, 0, m_LastTapeID, _RestoreStorageSerialNum, _RestoreStoragePage, _CreateOnFilter, _ElemPlaylistIDForShortRestore);
 		}
 
 		public TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode makeClip(int _SourceAssetItemID, byte _videoFormatTc, IpdDataObject.Clip _clipToCreate, bool _AllowSyncMakeClip, bool _AutoGenerate, byte _ForceIDLsm, bool _DisplayError, int _UserID, int[] _GroupsPublished, out uint[] _aNumRequestMakeClipAsked, int[] _BinIDs, int[] _TargetIDs, int[] _PlayListIDs, int[] _NearlineIDs, int _RestoreStorageSerialNum, byte _RestoreStoragePage, RenlaNix.CIPRemoteConstants.AssetItemTypeModeFilter _CreateOnFilter, int _ElemPlaylistIDForShortRestore, bool _VerifyUser)
