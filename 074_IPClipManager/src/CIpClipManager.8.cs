@@ -682,7 +682,7 @@ namespace IPClipManager
                                                     // For a fill/key item outside its first group,
                                                     // targets and nearline are not copied onto the
                                                     // operation.
-                                                    if (!isFillAndKey || q2AssetItemsID != k2)
+                                                    if (!isFillAndKey || q2AssetItemsID == k2)
                                                     {
                                                         aClipLsmOp.arTargetIdToCreateIn = _TargetIDs;
                                                         aClipLsmOp.arNearlineIdToCreateIn = _NearlineIDs;
@@ -1028,10 +1028,10 @@ namespace IPClipManager
                                                 }
                                                 else if (q2AssetItem.Type.Value == CIPRemoteConstants.AssetItemType.FILE)
                                                 {
-                                                    // This overwrites the file item's TapeID when it is
-                                                    // null or non-blank. A TapeID that is present but
-                                                    // blank is left as it is.
-                                                    if (_tapeID != null && (_clipToCreate.TapeID.IsNull || _clipToCreate.TapeID.Value.Trim() != string.Empty))
+                                                    // As for a clip item, a non-blank _tapeID argument
+                                                    // takes priority over the file item's TapeID; a
+                                                    // blank one only fills a missing TapeID.
+                                                    if (_tapeID != null && (_clipToCreate.TapeID.IsNull || _tapeID.Trim() != string.Empty))
                                                     {
                                                         _clipToCreate.TapeID.Value = _tapeID.Trim();
                                                     }
