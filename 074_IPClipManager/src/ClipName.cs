@@ -251,7 +251,7 @@ namespace IPClipManager
 			this.txtClipName.Name = "txtClipName";
 			this.txtClipName.Size = new System.Drawing.Size(151, 20);
 			this.txtClipName.TabIndex = 0;
-			this.txtClipName.TabStopChanged += new System.EventHandler(this.txtClipName_TabStopChanged);
+			this.txtClipName.Enter += new System.EventHandler(this.txtClipName_TabStopChanged);
 			// 
 			// ClipName
 			// 
