@@ -86,6 +86,7 @@ namespace IPClipManager
             try
             {
                 InitializeComponent();
+                cbForceDelete.Enabled = false;
                 // Colors and texts are set before the session state is loaded. A failure in either
                 // method is logged inside that method and does not stop construction.
                 ChangeColors();
