@@ -1459,14 +1459,9 @@ namespace IPClipManager
                                             _DirectoryTreeNode.ChildrenSorted[i].ID.Value)))
                     {
                         tmpNode.Enabled = false;
-                        // The result is written back into the shared directory object, so
-                        // Writeable is no longer null afterwards. Later refreshes reuse this value
-                        // instead of asking the user manager again.
-                        _DirectoryTreeNode.ChildrenSorted[i].Writeable.Value = false;
-                    }
-                    else
-                    {
-                        _DirectoryTreeNode.ChildrenSorted[i].Writeable.Value = true;
+                        // The result is not written back into the shared directory object, so
+                        // Writeable keeps its original value and each refresh asks the user
+                        // manager again.
                     }
 
                     if (_nodeCollection != null)
@@ -1587,12 +1582,11 @@ namespace IPClipManager
                         if (((IpdTreeNode)_Nodes[i]).CheckState == System.Windows.Forms.CheckState.Checked
                             && _Nodes[i].Tag != null && _Nodes[i].Tag is TreeItem)
                         {
-                            TreeItem newItem = (TreeItem)_Nodes[i].Tag;
-                            // The tag object stored on the node is modified in place, not copied:
-                            // after this read, the default bin or playlist node's TreeItem keeps
-                            // ID cDEFAULT_BIN or cDEFAULT_PLAYLIST instead of the real bin or
-                            // playlist ID. Later reads of SelectedItems therefore see the sentinel
-                            // too.
+                            TreeItem tagItem = (TreeItem)_Nodes[i].Tag;
+                            TreeItem newItem = new TreeItem(tagItem.Type, tagItem.ID, tagItem.IsDefault, tagItem.FullPath);
+                            // A copy of the tag is returned, so the default bin or playlist node's
+                            // own TreeItem keeps its real ID; only the returned item carries
+                            // cDEFAULT_BIN or cDEFAULT_PLAYLIST.
                             if (((IpdTreeNode)_Nodes[i]).SourceText == "$DEFAULT BIN$")
                             {
                                 newItem.ID = cDEFAULT_BIN;
@@ -1758,6 +1752,10 @@ namespace IPClipManager
                             // by its FullPath marker, not through Equals. Its real ID changes with
                             // the user's default bin, so a selection kept across a default-bin
                             // change still re-checks this node.
+                            if (_Nodes[i] is IpdTreeNode)
+                                ((IpdTreeNode)_Nodes[i]).CheckState = System.Windows.Forms.CheckState.Unchecked;
+                            else
+                                _Nodes[i].Checked = false;
                             for (int j = 0; j < _SelectedItems.Count; j++)
                             {
                                 if (_SelectedItems[j].ID == cDEFAULT_BIN
@@ -1780,6 +1778,10 @@ namespace IPClipManager
                             // Same rule as for the default bin: the sentinel cDEFAULT_PLAYLIST or
                             // the "$DEFAULT PLAYLIST$" path selects the node, whatever playlist is
                             // currently the user's default.
+                            if (_Nodes[i] is IpdTreeNode)
+                                ((IpdTreeNode)_Nodes[i]).CheckState = System.Windows.Forms.CheckState.Unchecked;
+                            else
+                                _Nodes[i].Checked = false;
                             for (int j = 0; j < _SelectedItems.Count; j++)
                             {
                                 if (_SelectedItems[j].ID == cDEFAULT_PLAYLIST
