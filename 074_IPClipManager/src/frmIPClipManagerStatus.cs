@@ -352,6 +352,7 @@ namespace IPClipManager {
             this.lstOperationClipLsm.Name = "lstOperationClipLsm";
             this.lstOperationClipLsm.Size = new System.Drawing.Size(757, 203);
             this.lstOperationClipLsm.TabIndex = 12;
+            this.lstOperationClipLsm.ContextMenu = this.contextMenu1;
             this.lstOperationClipLsm.UseCompatibleStateImageBehavior = false;
             this.lstOperationClipLsm.View = System.Windows.Forms.View.Details;
             // 
@@ -731,8 +732,9 @@ namespace IPClipManager {
                     {
                         ListViewItem Item = new ListViewItem(i.ToString());
                         // The text given to the constructor becomes sub-item 0, and this clears
-                        // it, so the cells added below start again from index 0.
+                        // it; an empty cell then fills the hidden column at index 0.
                         Item.SubItems.Clear();
+                        Item.SubItems.Add("");
 
                         // mise ajour du type d'operation
                         switch( (short)((COperationClipLsm)m_IPClipManager.OperationClipLsmList[i]).TypeOp )
@@ -854,12 +856,12 @@ namespace IPClipManager {
                 // that is reported as an error instead of cancelling anything.
                 if( iClip.Count == 1 )
                 {
-                    // The cell at index 6 holds NumOpDB. The constructor text is cleared before
-                    // filling, so the first added cell (operation type) is index 0, then serial 1,
-                    // provider 2, ID Lsm 3, ID Louth 4, ticket 5, NumOpDB 6. Adding, removing or
+                    // The cell at index 7 holds NumOpDB. The constructor text is cleared and an
+                    // empty cell fills the hidden column at index 0, then operation type 1, serial 2,
+                    // provider 3, ID Lsm 4, ID Louth 5, ticket 6, NumOpDB 7. Adding, removing or
                     // reordering cells in the refresh loop shifts this index and cancels the wrong
                     // operation.
-                    IpNumOpDB strNum = new IpNumOpDB(iClip[0].SubItems[6].Text) ;
+                    IpNumOpDB strNum = new IpNumOpDB(iClip[0].SubItems[7].Text) ;
                     m_IPClipManager.DeleteClipOperation( strNum ) ;
                 }
                 else
