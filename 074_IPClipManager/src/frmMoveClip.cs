@@ -471,6 +471,7 @@ namespace IPClipManager
 			{
 				CLog.Log.AddException(m_LogType,ex);
 				CErrorManager.ErrorManager.AddError(null,"IPCLIPMANAGER_ERROR_MOVEINTERNALERROR");
+				ReturnCode = TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.LSM_ID_NOT_FOUND;
 			}
 			finally
 			{
