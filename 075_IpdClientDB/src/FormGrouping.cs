@@ -36,6 +36,7 @@ namespace IpdClientDB
         /// </summary>
         private int m_IsTrain_CacheID = -1;
         private bool m_IsTrain_CacheResult = false;
+        private RenlaNix.ExchangeObjectType m_IsTrain_CacheType = RenlaNix.ExchangeObjectType.None;
         private int m_LogType = 8;
 
 
@@ -72,10 +73,10 @@ namespace IpdClientDB
             CIpRemoteDb.CIpRemoteDb _remoteDB = null;
             try
             {
-                // A repeat call with the same ID, or any ID of zero or below, skips the database
+                // A repeat call with the same ID and type, or any ID of zero or below, skips the database
                 // and returns the cached result. With ID 0 or below that is the last result
                 // cached, or false if none yet.
-                if (_ID > 0 && m_IsTrain_CacheID != _ID)
+                if (_ID > 0 && (m_IsTrain_CacheID != _ID || m_IsTrain_CacheType != _Type))
                 {
                     Object _Result = null;
                     // For a type other than AssetItem or Asset the query stays empty and is still
@@ -112,6 +113,7 @@ namespace IpdClientDB
                     // The cache is written only on a path that reaches here; after an exception
                     // the previous cache entry stays.
                     m_IsTrain_CacheID = _ID;
+                    m_IsTrain_CacheType = _Type;
                     m_IsTrain_CacheResult = _Return;
                 }
                 else
