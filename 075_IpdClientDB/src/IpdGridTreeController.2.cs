@@ -176,7 +176,7 @@ namespace IpdClientDB
                 {
                     Bin rootBinNode = BinManager.BinManager.Instance.RootNode;
 
-                    // With no root bin nothing is inserted here, but treeIndex is still advanced
+                    // With no root bin nothing is inserted here, and treeIndex is not advanced
                     // below.
                     if (rootBinNode != null)
                     {
@@ -197,8 +197,11 @@ namespace IpdClientDB
                 {
                     RefreshBinTree((IpdGridTreeNode)this.m_View.Nodes[treeIndex]);
                 }
-                // The slot advances even when no Bin root was inserted.
-                treeIndex++;
+                // The slot advances only when a Bin root sits in it.
+                if (this.m_View.Nodes.Count > treeIndex && ((IpdGridTreeNode)this.m_View.Nodes[treeIndex]).PluginType == ServerDef.PluginGridType.Bin)
+                {
+                    treeIndex++;
+                }
 
                 // The Log branch is always present and needs no other data to build.
                 if (this.m_View.Nodes.Count <= treeIndex || ((IpdGridTreeNode)this.m_View.Nodes[treeIndex]).PluginType != ServerDef.PluginGridType.Log)
