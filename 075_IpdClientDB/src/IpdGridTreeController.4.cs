@@ -275,10 +275,9 @@ namespace IpdClientDB
                                     m_GridView.SaveOnPlugin(pluginGridType, CIPRemoteConstants.ColumnSavedOrigin.BinRules, binID);
                                 }
 
-                                // Unlike the playlist and timeline cases, clearing the asset
-                                // filter also requires that rules already exist. For a new bin the
-                                // asset fields stay as the form set them.
-                                if (formBinRules.ClearAssetFilter && binRulesItem != null)
+                                // As in the playlist and timeline cases, clearing the asset
+                                // filter applies whether or not rules already exist.
+                                if (formBinRules.ClearAssetFilter)
                                 {
                                     // Each field is set to null and marked changed, so the cleared
                                     // value is written to the database and not left as it was.
