@@ -71,11 +71,12 @@ namespace IpdClientDB
                         if (_NodeFather.Nodes.Count > 0)
                         {
                             
-                            // This scans forward to the first FileOnline child. It has no body. If
+                            // This scans forward to the first FileOnline or FileOffline child. It has no body. If
                             // no such child exists, _NodeIndex ends equal to Nodes.Count, and
                             // every indexed access below is guarded against that.
                             for (_NodeIndex = 0; 
-                                (_NodeIndex < _NodeFather.Nodes.Count) && (((IpdGridTreeNode)_NodeFather.Nodes[_NodeIndex]).NodeType != ClientDBTreeNodeType.FileOnline);
+                                (_NodeIndex < _NodeFather.Nodes.Count) && (((IpdGridTreeNode)_NodeFather.Nodes[_NodeIndex]).NodeType != ClientDBTreeNodeType.FileOnline)
+                                    && (((IpdGridTreeNode)_NodeFather.Nodes[_NodeIndex]).NodeType != ClientDBTreeNodeType.FileOffline);
                                 _NodeIndex++) ;
                         }
 
@@ -117,9 +118,11 @@ namespace IpdClientDB
                                 }
                             }
                             
-                            // The index is advanced even when no FileOnline node was found, so the
+                            // The index is advanced only past a FileOnline node that was found, so the
                             // offline check looks at the next slot.
-                            _NodeIndex += 1;
+                            if ((_NodeIndex < _NodeFather.Nodes.Count)
+                                && (((IpdGridTreeNode)_NodeFather.Nodes[_NodeIndex]).NodeType == ClientDBTreeNodeType.FileOnline))
+                                _NodeIndex += 1;
                         }
                         else if ( (_NodeIndex < _NodeFather.Nodes.Count)
                             && ( ((IpdGridTreeNode)_NodeFather.Nodes[_NodeIndex]).NodeType == ClientDBTreeNodeType.FileOnline))
