@@ -399,9 +399,9 @@ namespace IpdClientDB
                 ImageLeft = _Hierarchy.SubNetworks[i].Icon.Value.Value
               };
 
-              // Inserting at i keeps network nodes ahead of storage nodes, since storage nodes are
+              // Inserting at i less the hidden count keeps network nodes ahead of storage nodes, since storage nodes are
               // placed after nDirOrStorage entries.
-              _NodeFather.Nodes.Insert(i, nodeTmp);
+              _NodeFather.Nodes.Insert(i - nbNetHidden, nodeTmp);
             }
             else
             {
