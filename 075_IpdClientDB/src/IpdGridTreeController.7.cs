@@ -337,7 +337,15 @@ namespace IpdClientDB
                                         // Removing shifts later nodes down by one, so the counter
                                         // is stepped back to revisit the same index; without it
                                         // the node that follows a removed one would be skipped.
-                                        _NodeFather.Nodes.RemoveAt(iCpt);
+                                        if (StaticMatrixFunction.FormMatrix.InvokeRequired)
+                                        {
+                                            int iRemoveIndex = iCpt;
+                                            StaticMatrixFunction.FormMatrix.Invoke(new MethodInvoker(delegate { _NodeFather.Nodes.RemoveAt(iRemoveIndex); }));
+                                        }
+                                        else
+                                        {
+                                            _NodeFather.Nodes.RemoveAt(iCpt);
+                                        }
                                         iCpt--;
                                     }
                                 }
@@ -421,8 +429,8 @@ namespace IpdClientDB
                         }
                     }
 
-                    // Banks are added straight to NodePage without marshalling; the page is
-                    // already attached to the tree at this point.
+                    // Banks are added to NodePage through the main form when needed, as the page
+                    // is already attached to the tree at this point.
                     if (_Parent.PluginType != CIPRemoteConstants.PluginGridType.eRest)
                     {
                         for (int jCpt = 1; jCpt <= 9; jCpt++)
@@ -431,13 +439,23 @@ namespace IpdClientDB
                             NodeBank.Text = JallaDex.JallaDex.RsxMgr.GetString("BANK") + jCpt.ToString();
                             // The bank tag extends the page tag, e.g. page tag "X#0" gives bank
                             // tags "X#0#1" to "X#0#9".
-                            NodeBank.Tag = NodePage.Tag.ToString() + "#" + jCpt;
+                            if (NodePage.Tag != null)
+                            {
+                                NodeBank.Tag = NodePage.Tag.ToString() + "#" + jCpt;
+                            }
                             NodeBank.LeftImageIndices = new List<int>();
                             NodeBank.LeftImageIndices.Add((int)ImagesTree.Bin);
                             NodeBank.ID = NodePage.ID;
                             NodeBank.Page = NodePage.Page;
                             NodeBank.Bank = jCpt;
-                            NodePage.Nodes.Add(NodeBank);
+                            if (StaticMatrixFunction.FormMatrix.InvokeRequired)
+                            {
+                                StaticMatrixFunction.FormMatrix.Invoke(new DelegateIntWithTreeNode(NodePage.Nodes.Add), new object[] { NodeBank });
+                            }
+                            else
+                            {
+                                NodePage.Nodes.Add(NodeBank);
+                            }
                         }
                     }
                 }
