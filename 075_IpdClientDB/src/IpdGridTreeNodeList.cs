@@ -54,7 +54,8 @@ namespace IpdClientDB
                         // FindLastNodeByPluginType does not take the lock itself, so it must run
                         // inside this lock. The new entry gets the highest DisplayOrder already
                         // used by its plugin type, not that value plus one.
-                        m_List.Add(new IpdGridTreeNode(_Type, _PluginType, FindLastNodeByPluginType(_PluginType), _Node));
+                        if (m_List != null)
+                            m_List.Add(new IpdGridTreeNode(_Type, _PluginType, FindLastNodeByPluginType(_PluginType), _Node));
                     }
                 }
             }
@@ -78,6 +79,7 @@ namespace IpdClientDB
                     {
                         // Nodes are compared by reference and only the first match is removed; if
                         // the same node was added twice, one entry stays behind.
+                        if (m_List != null)
                         for (int i = 0; i < m_List.Count; i++)
                         {
                             if (m_List[i].Node == _Node)
@@ -114,6 +116,7 @@ namespace IpdClientDB
                     {
                         // The result is a new list built under the lock, so callers can change it
                         // without touching the internal list.
+                        if (m_List != null)
                         foreach (IpdGridTreeNode NewGrid in m_List)
                         {
                             if (NewGrid.Type == _Type)
@@ -147,6 +150,7 @@ namespace IpdClientDB
                     Result = new List<IpdTreeNode>();
                     lock (m_LockObject)
                     {
+                        if (m_List != null)
                         foreach (IpdGridTreeNode NewGrid in m_List)
                         {
                             if (NewGrid.PluginType == _PluginType)
@@ -180,6 +184,7 @@ namespace IpdClientDB
                 {
                     lock (m_LockObject)
                     {
+                        if (m_List != null)
                         foreach (IpdGridTreeNode NewGrid in m_List)
                         {
                             if (NewGrid.Type == _Type && NewGrid.PluginType == _PluginType)
@@ -233,17 +238,20 @@ namespace IpdClientDB
         #region IDisposable Members
 
         /// <summary>
-        /// Does not take the lock, so a call running on another thread can still see the list while
-        /// it is being cleared. Calling this again is harmless because the list is already null.
+        /// Clears and releases the list under the lock. Calling this again is harmless because the
+        /// list is already null.
         /// </summary>
         public void Dispose()
         {
             try
             {
-                if (m_List != null)
+                lock (m_LockObject)
                 {
-                    m_List.Clear();
-                    m_List = null;
+                    if (m_List != null)
+                    {
+                        m_List.Clear();
+                        m_List = null;
+                    }
                 }
             }
             catch (Exception ex)
