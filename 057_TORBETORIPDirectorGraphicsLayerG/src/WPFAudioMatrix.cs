@@ -16,10 +16,9 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
     {
         #region "Properties Variables" - Declarations - '+++
         /// <summary>
-        /// Declared as byte[]; the change handler casts the new value to byte[], so another
-        /// IList&lt;byte&gt; type would fail the cast.
+        /// Declared as IList&lt;byte&gt;, so any IList&lt;byte&gt; type can be set or bound.
         /// </summary>
-        public static readonly DependencyProperty MatrixProperty = DependencyProperty.Register("Matrix", typeof(byte[]), typeof(WPFAudioMatrix), new PropertyMetadata(new byte[0] { }, OnMatrixChanged));
+        public static readonly DependencyProperty MatrixProperty = DependencyProperty.Register("Matrix", typeof(IList<byte>), typeof(WPFAudioMatrix), new PropertyMetadata(new byte[0] { }, OnMatrixChanged));
         public static readonly DependencyProperty OffsetProperty = DependencyProperty.Register("Offset", typeof(int), typeof(WPFAudioMatrix), new PropertyMetadata(0, OnOffsetChanged));
         public static readonly DependencyProperty SourcesProperty = DependencyProperty.Register("Sources", typeof(int), typeof(WPFAudioMatrix), new PropertyMetadata(0, OnSourcesChanged));
         public static readonly DependencyProperty OutputsProperty = DependencyProperty.Register("Outputs", typeof(int), typeof(WPFAudioMatrix), new PropertyMetadata(0, OnOutputsChanged));
@@ -39,10 +38,10 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
         {
             if (d is WPFAudioMatrix)
             {
-                ((WPFAudioMatrix)d).OnMatrixChanged((byte[])e.NewValue);
+                ((WPFAudioMatrix)d).OnMatrixChanged((IList<byte>)e.NewValue);
             }
         }
-        private void OnMatrixChanged(byte[] _NewValue)
+        private void OnMatrixChanged(IList<byte> _NewValue)
         {
             // m_Lock suppresses pushing an incoming Matrix into the view model.
             if (m_Lock == false)
