@@ -110,6 +110,7 @@ namespace TORBETOR.IPDirector.GraphicsLayer.GfxWPFControls
                 goToTodayButton = this.Template.FindName("PART_GoToTodayButton", this) as Button;
                 if (goToTodayButton != null)
                 {
+                    goToTodayButton.Click -= GoToTodayButton_Click;
                     goToTodayButton.Click += GoToTodayButton_Click;
                     // The date is formatted like "5-Mar-2024" and passed to the resource lookup
                     // together with the label key.
