@@ -422,9 +422,9 @@ namespace IngestController
                                     // The form's timecode type is applied.
                                     newClip.TCInTOD.Value.Type = _IngestObject.TC_Type;
 
-                                    // TC-out uses the same day, so a stop time earlier than the
-                                    // start would not roll to the next day.
-                                    newClip.TCOutTOD.Value.SetDateTime(dtCurrent, newClip.TCOutTOD.Value.Frame, newClip.TCOutTOD.Value.Parity);
+                                    // TC-out uses the same day, or the next day when the stop
+                                    // time is earlier than the start.
+                                    newClip.TCOutTOD.Value.SetDateTime((_IngestObject.RepeatStopTime.ToIRQ() < _IngestObject.RepeatStartTime.ToIRQ()) ? dtCurrent.AddDays(1) : dtCurrent, newClip.TCOutTOD.Value.Frame, newClip.TCOutTOD.Value.Parity);
                                     // The stop time comes from RepeatStopTime.
                                     newClip.TCOutTOD.Value.SetIRQ(_IngestObject.RepeatStopTime.ToIRQ());
                                     // The form's timecode type is applied to TC-out as well.
@@ -491,8 +491,9 @@ namespace IngestController
                                     // The form's timecode type is applied.
                                     newClip.TCInTOD.Value.Type = _IngestObject.TC_Type;
 
-                                    // TC-out is set on the same day.
-                                    newClip.TCOutTOD.Value.SetDateTime(dtCurrent, newClip.TCOutTOD.Value.Frame, newClip.TCOutTOD.Value.Parity);
+                                    // TC-out is set on the same day, or the next day when the
+                                    // stop time is earlier than the start.
+                                    newClip.TCOutTOD.Value.SetDateTime((_IngestObject.RepeatStopTime.ToIRQ() < _IngestObject.RepeatStartTime.ToIRQ()) ? dtCurrent.AddDays(1) : dtCurrent, newClip.TCOutTOD.Value.Frame, newClip.TCOutTOD.Value.Parity);
                                     // The stop time comes from RepeatStopTime.
                                     newClip.TCOutTOD.Value.SetIRQ(_IngestObject.RepeatStopTime.ToIRQ());
                                     // The form's timecode type is applied to TC-out as well.
@@ -731,8 +732,9 @@ namespace IngestController
                                     // The form's timecode type is applied.
                                     newClip.TCInTOD.Value.Type = _IngestObject.TC_Type;
 
-                                    // TC-out is set on the same day.
-                                    newClip.TCOutTOD.Value.SetDateTime(dtCurrent, newClip.TCOutTOD.Value.Frame, newClip.TCOutTOD.Value.Parity);
+                                    // TC-out is set on the same day, or the next day when the
+                                    // stop time is earlier than the start.
+                                    newClip.TCOutTOD.Value.SetDateTime((_IngestObject.RepeatStopTime.ToIRQ() < _IngestObject.RepeatStartTime.ToIRQ()) ? dtCurrent.AddDays(1) : dtCurrent, newClip.TCOutTOD.Value.Frame, newClip.TCOutTOD.Value.Parity);
                                     // The stop time comes from RepeatStopTime.
                                     newClip.TCOutTOD.Value.SetIRQ(_IngestObject.RepeatStopTime.ToIRQ());
                                     // The form's timecode type is applied to TC-out as well.
