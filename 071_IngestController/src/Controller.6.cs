@@ -775,8 +775,7 @@ namespace IngestController
                     ScreenManager.ScreenManager.SetFormLocation(frmPartialDelNotif, this.m_view);
 
                     // DeleteThis keeps only the selected items. DeleteAll adds the companions.
-                    // Cancel, or closing the dialog any other way than OK, only sets the flag on
-                    // Cancel, so a non-OK close still goes on to delete the selection.
+                    // Cancel, or closing the dialog any other way than OK, deletes nothing.
                     if (frmPartialDelNotif.ShowDialog() == DialogResult.OK)
                     {
                         switch (frmPartialDelNotif.Response)
@@ -795,6 +794,8 @@ namespace IngestController
                                 break;
                         }
                     }
+                    else
+                        cancel = true;
                 }
 
                 if (!cancel)
