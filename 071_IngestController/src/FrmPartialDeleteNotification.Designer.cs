@@ -157,7 +157,7 @@ namespace IngestController
             this.btnCancel.MyImageList = null;
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.NextControlToFocus = this.btnThis;
-            this.btnCancel.PreviousControlToFocus = null;
+            this.btnCancel.PreviousControlToFocus = this.btnAll;
             this.btnCancel.RadiusButton = 2F;
             this.btnCancel.ResizeSurroundedButton = 4;
             this.btnCancel.ShowFocus = true;
