@@ -322,9 +322,10 @@ namespace IngestEngine
                                     //Si hors track, preview à sa limite gauche ou doite.
                                     if (xPos < 0)
                                     {
-                                        // The live screen mouse position decides the scroll
-                                        // direction when the ghost's time is off the left edge.
-                                        pt = Control.MousePosition;
+                                        // The live mouse position, in draw control coordinates
+                                        // like the panel widths, decides the scroll direction
+                                        // when the ghost's time is off the left edge.
+                                        pt = m_DrawControl.PointToClient(Control.MousePosition);
 
                                         // Near the left edge, meaning within the left panel plus
                                         // 50 px plus the block length, the view scrolls backwards
