@@ -497,9 +497,9 @@ namespace IPClipManager
             }
 			catch (System.Exception)
 			{
-				// Exceptions are reported to the user here, but eRetCode keeps whatever value it
-				// had reached, so it may still read OK.
+				// Exceptions are reported to the user here, and eRetCode no longer reads OK.
 				CErrorManager.ErrorManager.AddError(null, "IPCLIPMANAGER_ERROR_DUPLICATEINTERNALERROR");
+				eRetCode = TorvoLinReturnCode.IPClipManager.IP_CLIP_MANAGER.LSM_ID_NOT_FOUND;
 			}
             finally
             {
