@@ -117,6 +117,25 @@ namespace IPDirector.Tests
             Assert.Equal(0xAA, bufferIn.ByteData[bufferIn.OffsetForDecode]);
         }
 
+        // 060/067 DataBufferOutArray: a batch taken from the out buffers holds one buffer per destination machine, in the
+        // order queued; a second buffer for the same machine waits for the next batch.
+        [Fact]
+        public void DataBufferOutArrayBatchHoldsOneBufferPerDestination()
+        {
+            byte[] frame = { 0x12, 0x05, 0x01, 0x00, 0x00, 0x07 };
+            DataBufferOutArray array = new DataBufferOutArray();
+            array.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("test", 3u, InfraSocketStaticType.SynchroDB, frame));
+            array.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("test", 1u, InfraSocketStaticType.SynchroDB, frame));
+            array.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("test", 2u, InfraSocketStaticType.SynchroDB, frame));
+            array.Enqueue(InfraFactoryAVSP.Instance.CreateIInfraDataBufferOut("test", 3u, InfraSocketStaticType.SynchroDB, frame));
+
+            object[] first = array.Dequeue();
+            object[] second = array.Dequeue();
+
+            Assert.Equal(new uint[] { 3u, 1u, 2u }, System.Array.ConvertAll(first, _Buffer => ((IInfraDataBufferOut)_Buffer).MachineID));
+            Assert.Equal(new uint[] { 3u }, System.Array.ConvertAll(second, _Buffer => ((IInfraDataBufferOut)_Buffer).MachineID));
+        }
+
         // J86, 061 and 068 as the DataAccess opens them (025 RemoteDB.Connect, as the Initializer's DatabaseConfig calls it),
         // each in a program's domain (the connection state is the process's): with the database's version and no licence
         // check (as the setup configurator connects) a session of 061's factory reads with positional parameters, writes in
@@ -170,6 +189,30 @@ namespace IPDirector.Tests
             Assert.True(db.SetParameter("LayeredInfraServicesTests", name) == ReturnCode.OK);
             Assert.Equal(name, db.GetParameter("LayeredInfraServicesTests").ReturnValue);
             db.Delete("DELETE FROM Parameter WHERE ParameterKey = @1", "LayeredInfraServicesTests");
+            InfraFactoryDataAccess.Instance.Destroy(db);
+        }
+
+        // J86, 068: a UInt64 parameter is taken as a bigint by a scalar query, as it is by a select (in a program's
+        // domain, connected as the test above connects).
+        [Fact]
+        public void RemoteDbScalarTakesUnsignedLongParameters()
+        {
+            ProgramRunner.RunInProgramDomain(UnsignedLongParameterJob);
+        }
+
+        private static void UnsignedLongParameterJob()
+        {
+            Connect("IpRemoteDB 05.16.40", TORBETOR.IPDirector.DataAccess.DADataObject.DAConnectionStatus.CONNECTED);
+            IInfraRemoteDb db = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("LayeredInfraServicesTests", string.Empty);
+            string name = "asset " + System.Guid.NewGuid().ToString("N");
+            int id = db.Insert("INSERT INTO Asset(Name) VALUES (@1)", name).ReturnValue;
+            Assert.True(id > 0);
+
+            ReturnCodeGeneric<int> count = db.Scalar<int>("SELECT COUNT(*) FROM Asset WHERE ID = @1", (ulong)id);
+
+            Assert.True(count.ReturnCode == ReturnCode.OK, count.ReturnCode.ToString());
+            Assert.Equal(1, count.ReturnValue);
+            db.Delete("DELETE FROM Asset WHERE ID = @1", id);
             InfraFactoryDataAccess.Instance.Destroy(db);
         }
 

@@ -52,6 +52,51 @@ namespace IPDirector.Tests
             Assert.False(copy.WasChanged);
         }
 
+        // 063 DataPrimitif: a null holder is equal to neither a holder nor a value, on either side; a string holder
+        // forced to null is not null, and prints as empty text.
+        [Fact]
+        public void DataPrimitifComparesAndPrintsNullHoldersAndValues()
+        {
+            DataPrimitif<int> none = null;
+            DataPrimitif<int> five = new DataPrimitif<int>(5);
+
+            Assert.False(none == five);
+            Assert.False(none == 5);
+            Assert.False(5 == none);
+
+            DataPrimitif<string> text = new DataPrimitif<string>();
+            text.ForceValue = null;
+
+            Assert.False(text.IsNull);
+            Assert.Equal(string.Empty, text.ToString());
+        }
+
+        // 064 AvgObject: the average holds only the values added, with no zero sample of its own.
+        [Fact]
+        public void AvgObjectAveragesOnlyTheAddedValues()
+        {
+            AvgObject average = new AvgObject();
+            average.Add(4);
+
+            Assert.Equal(4.0, average.AVG);
+        }
+
+        // 064 CommandQueue: a queued command whose operation throws ends aborted and calls back, and every wait on
+        // it returns, not only the first.
+        [Fact]
+        public void CommandQueueFailingCommandEndsAbortedAndEveryWaitOnItReturns()
+        {
+            List<string> done = new List<string>();
+            Command failing = new Command("failing", "LayeredInfraTests", _parms => { throw new InvalidOperationException(); }, c => done.Add("callback " + c.State));
+
+            CommandQueue.GlobalInstance.Enqueue(failing);
+
+            Assert.True(failing.WaitEndOfExecution(5000));
+            Assert.True(failing.WaitEndOfExecution(1000));
+            Assert.Equal(Command.CommandState.Aborted, failing.State);
+            Assert.Equal(new[] { "callback Aborted" }, done);
+        }
+
         [Fact]
         public void InstanceManagementFindsTheClassOfAnInterface()
         {
@@ -61,6 +106,18 @@ namespace IPDirector.Tests
             Assert.NotNull(first);
             Assert.Equal("TORBETOR.IPDirector.Infrastructure.InfraAutomation.RemoteOperation", first.GetType().FullName);
             Assert.NotSame(first, InfraFactoryPublic.Instance.CreateIInfraRemoteOperation("LayeredInfraTests"));
+        }
+
+        // 062 InfraFactoryLogic: a version made with its numbers holds them as its major, minor and revision.
+        [Fact]
+        public void VersionMadeWithNumbersHoldsThem()
+        {
+            IInfraVersion version = InfraFactoryLogic.Instance.CreateIInfraVersion("LayeredInfraTests", 5, 16, 40);
+
+            Assert.NotNull(version);
+            Assert.Equal(5, version.Major);
+            Assert.Equal(16, version.Minor);
+            Assert.Equal(40, version.Revision);
         }
 
         // J85: RemoteCom (067) creates its link to the routing service by its interface (IInfraComm, which

@@ -1263,6 +1263,47 @@ namespace IPDirector.Tests
             }));
         }
 
+        // J32, 074 CIPClipManager: an asset without items is not reported as loaded with synchronized assets, although the
+        // shared group list already holds the group of another asset.
+        [Fact]
+        public void AssetWithoutItemsIsNotReportedSynchronized()
+        {
+            ProgramRunner.RunInProgramDomain(AssetWithoutItemsJob);
+        }
+
+        private static void AssetWithoutItemsJob()
+        {
+            string name = Unique("J32 ");
+            Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+            Sql("INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status, BorneIn, BorneOut, IsTrain, MediaItemID) SELECT ID, Name, "
+                + (byte)RenlaNix.CIPRemoteConstants.AssetItemType.CLIP + ", 0, 0, 1, 'A', 1, 1, 0, 500, 0, 0 FROM Asset WHERE Name = @1", name);
+            int loaded = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+            Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name + " empty");
+            int empty = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name + " empty"));
+            IPClipManager.CIPClipManager manager = null;
+            try
+            {
+                OpenDatabase();
+                manager = new IPClipManager.CIPClipManager(null, "tests", "");
+                int first;
+                bool synchro;
+                manager.LoadAssetItemsFromOneAsset(loaded, false, out first, out synchro);
+                Assert.True(first >= 0, "the loaded asset's group");
+                Assert.False(synchro);
+
+                manager.LoadAssetItemsFromOneAsset(empty, false, out first, out synchro);
+                Assert.Equal(-1, first);
+                Assert.False(synchro);
+            }
+            finally
+            {
+                if (manager != null)
+                    manager.Dispose();
+                Sql("DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+                Sql("DELETE FROM Asset WHERE Name = @1; SELECT 0", name + " empty");
+            }
+        }
+
         private static IDLSMEx At(int _Xt, short _LsmID, char _Camera)
         {
             IDLSMEx place = new IDLSMEx();

@@ -490,6 +490,125 @@ namespace IPDirector.Tests
             AppDomain.CurrentDomain.SetData("result", shown);
         }
 
+        // J25: repeat requests as 071's controller makes their clips: a weekly repeat from 23:00 to 01:00 makes, for its one
+        // day, a clip that stops at 01:00 the next day, two hours after its start; an interval repeat (every 30 minutes, 10
+        // minutes long) saves its group row with its clips' 10 minutes (which the request dialog shows again when the group
+        // is edited), not the weekly repeat's duration that the request also holds.
+        [Fact]
+        public void IngestEngineProgram_RepeatRequestsMakeClipsOverMidnightAndKeepTheGroupsDuration()
+        {
+            string exe = Path.Combine(ProgramRunner.RepoBin, "IngestEngine", "IngestEngine.exe");
+            Assert.Equal("repeats made", (string)ProgramRunner.RunInDomain(exe, MakeRepeatClips));
+        }
+
+        private static void MakeRepeatClips()
+        {
+            string result = "no scheduler";
+            CIpRemoteDb.CIpRemoteDb db = null;
+            List<IpdDataObject.Clip> weeklyClips = null, intervalClips = null;
+            try
+            {
+                ProgramRunner.LogInAsAdministrator();
+                db = ProgramRunner.WaitForDatabase();
+                FrmIngestScheduler scheduler = null;
+                if (!SpinWait.SpinUntil(() => (scheduler = Scheduler()) != null && scheduler.IngestList != null && scheduler.IngestList.Count > 0, 60000))
+                    return;
+                DateTime day = DateTime.Today.AddDays(1);
+                // the weekly repeat, for one day, from 23:00 to 01:00
+                TimeCode start = new TimeCode(), stop = new TimeCode();
+                start.SetDateTime(day.AddHours(23), 0, false);
+                stop.SetDateTime(day.AddDays(1).AddHours(1), 0, false);
+                FrmNewIngest.NewIngestObject weekly = new FrmNewIngest.NewIngestObject();
+                weekly.ClipFrequency = FrmNewIngest.NewIngestObject.ClipFrequencyEnum.Repeat;
+                weekly.ClipName = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                weekly.RepeatStartDate = day;
+                weekly.RepeatStopDate = day;
+                weekly.RepeatStartTime = start;
+                weekly.RepeatStopTime = stop;
+                weekly.RepeatDuration = TimeCode.GetDuration(stop, start);
+                weeklyClips = CreateClips(scheduler, weekly);
+                result = "weekly repeat: clips " + (weeklyClips == null ? "none" : weeklyClips.Count.ToString());
+                if (weeklyClips == null || weeklyClips.Count != 1)
+                    return;
+                DateTime tcIn = weeklyClips[0].TCInTOD.Value.ToDateTime(), tcOut = weeklyClips[0].TCOutTOD.Value.ToDateTime();
+                result = "weekly repeat: from " + tcIn + " to " + tcOut;
+                if (tcIn != day.AddHours(23) || tcOut != day.AddDays(1).AddHours(1))
+                    return;
+                // the interval repeat, every 30 minutes from 10:00 to 11:00, 10 minutes long
+                TimeCode every = new TimeCode(), duration = new TimeCode(), weeklyDuration = new TimeCode();
+                every.SetDateTime(0, 30, 0, 0);
+                duration.SetDateTime(0, 10, 0, 0);
+                weeklyDuration.SetDateTime(0, 5, 0, 0);
+                FrmNewIngest.NewIngestObject interval = new FrmNewIngest.NewIngestObject();
+                interval.ClipFrequency = FrmNewIngest.NewIngestObject.ClipFrequencyEnum.RepeatEvery;
+                interval.ClipName = "J25 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                interval.RepeatEveryStartDateTime = day.AddHours(10);
+                interval.RepeatEveryStopDateTime = day.AddHours(11);
+                interval.RepeatEveryEvery = every;
+                interval.RepeatEveryDuration = duration;
+                // the weekly repeat's own duration field holds another value
+                interval.RepeatDuration = weeklyDuration;
+                intervalClips = CreateClips(scheduler, interval);
+                result = "interval repeat: clips " + (intervalClips == null ? "none" : intervalClips.Count.ToString());
+                if (intervalClips == null || intervalClips.Count != 2)
+                    return;
+                object stored = null;
+                db.Scalar(ref stored, "SELECT Duration FROM IngestGroup WHERE GroupGuid = @1", intervalClips[0].GroupGuid.Value);
+                result = "interval repeat: group duration " + stored;
+                if (stored != null && !(stored is DBNull) && Convert.ToInt64(stored) == duration.ToIRQ())
+                    result = "repeats made";
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    int removed;
+                    foreach (List<IpdDataObject.Clip> clips in new[] { weeklyClips, intervalClips })
+                        if (clips != null && clips.Count > 0)
+                            db.Delete(out removed, "DELETE FROM IngestGroup WHERE GroupGuid = @1", clips[0].GroupGuid.Value);
+                }
+                AppDomain.CurrentDomain.SetData("result", result);
+            }
+        }
+
+        /// <summary>The clips (and the group row) that the scheduler's controller builds for the request, on its thread.</summary>
+        private static List<IpdDataObject.Clip> CreateClips(FrmIngestScheduler scheduler, FrmNewIngest.NewIngestObject request)
+        {
+            List<IpdDataObject.Clip> clips = null;
+            scheduler.Invoke(new MethodInvoker(delegate
+            {
+                clips = (List<IpdDataObject.Clip>)typeof(Controller).GetMethod("CreateClips", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(scheduler.m_controller, new object[] { request });
+            }));
+            return clips;
+        }
+
+        // J06/J25, 072 TleTimeLine.UpdateTrackList: the same two sources handed in the other order give the same two tracks,
+        // moved to the new order and numbered by it, not a third (duplicate) track.
+        [Fact]
+        public void IngestEngineProgram_TracksInAnotherOrderAreMovedNotDuplicated()
+        {
+            ProgramRunner.RunInProgramDomain(TracksInAnotherOrder);
+        }
+
+        private static void TracksInAnotherOrder()
+        {
+            SourceControler.CSourceControler first = new SourceControler.CSourceControler(null, false, false);
+            SourceControler.CSourceControler second = new SourceControler.CSourceControler(null, false, false);
+            List<IpdDataObject.SourceCtrlSourceItem> items = new List<IpdDataObject.SourceCtrlSourceItem> { new IpdDataObject.SourceCtrlSourceItem() };
+            IngestEngine.TleTimeLine timeLine = new IngestEngine.TleTimeLine();
+            timeLine.UpdateTrackList(new List<IngestEngine.TleTrack> { new IngestEngine.TleTrack(0, 1, first, items), new IngestEngine.TleTrack(1, 1, second, items) });
+            IngestEngine.TleTrack firstTrack = timeLine.TrackList[0], secondTrack = timeLine.TrackList[1];
+
+            timeLine.UpdateTrackList(new List<IngestEngine.TleTrack> { new IngestEngine.TleTrack(0, 1, second, items), new IngestEngine.TleTrack(1, 1, first, items) });
+
+            Assert.Equal(2, timeLine.TrackList.Count);
+            Assert.Same(secondTrack, timeLine.TrackList[0]);
+            Assert.Same(firstTrack, timeLine.TrackList[1]);
+            Assert.Equal(0, timeLine.TrackList[0].Num);
+            Assert.Equal(1, timeLine.TrackList[1].Num);
+        }
+
         /// <summary>
         /// The block's Edit (the context menu's, on the block) opens the request dialog on it; the user types a stop
         /// time five minutes later in its box and presses Tab: the duration follows; saved, the schedule stops then.
