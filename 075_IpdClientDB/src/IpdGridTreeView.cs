@@ -528,7 +528,8 @@ namespace IpdClientDB
                     if (_node.PrevVisibleNode.Tag != null)
                     {
                         if (_plugin == PluginGridType.BinTree
-                            || _plugin == PluginGridType.LogTree)
+                            || _plugin == PluginGridType.LogTree
+                            || _plugin == PluginGridType.Drives)
                         {
                             retnode = this.GetPrevNode((IpdTreeNode)_node.PrevVisibleNode);
                         }
@@ -604,7 +605,8 @@ namespace IpdClientDB
                     if (this.SelectedNode.PrevVisibleNode.Tag != null)
                     {
                         if (_plugin == PluginGridType.BinTree
-                            || _plugin == PluginGridType.LogTree)
+                            || _plugin == PluginGridType.LogTree
+                            || _plugin == PluginGridType.Drives)
                         {
                             _nodeSelected = this.GetPrevNode((IpdTreeNode)this.SelectedNode.PrevVisibleNode);
                         }
