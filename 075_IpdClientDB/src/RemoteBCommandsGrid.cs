@@ -33,11 +33,13 @@ namespace IpdClientDB
                 l_Result = m_ClientDB.SC_CLDB_IS_BROWSE_ACTIVATED();
                 if (m_ClientDB.CurrentPluginIsTimeline())
                 {
-                    // Leaving browse on a timeline passes false, while the toggle below passes
-                    // true.
+                    // On a timeline browse is only left (GotoNode false), never toggled on, and
+                    // the toggle below is not reached.
                     if (_CurrentBrowsingModeActif)
                     {
-                        StaticMatrixFunction.DoBeginInvoke(new CCShowDelegate.DelegateDoWithBool(m_ClientDB.SC_CLDB_DE_ACTIVATE_BROWSE_GOTO_NODE), new object[1] { false });
+                        if (l_Result)
+                            StaticMatrixFunction.DoBeginInvoke(new CCShowDelegate.DelegateDoWithBool(m_ClientDB.SC_CLDB_DE_ACTIVATE_BROWSE_GOTO_NODE), new object[1] { false });
+                        return false;
                     }
                     else
                         return _CurrentBrowsingModeActif;
