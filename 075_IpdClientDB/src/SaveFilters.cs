@@ -494,6 +494,12 @@ namespace IpdClientDB
                                 m_ExistingName.Add(curReader.GetString(0));
                             }
                         }
+                        if (curReader != null)
+                        {
+                            curReader.Close();
+                            curReader.Dispose();
+                            curReader = null;
+                        }
                         foreach (SearchFilter currentSearch in m_List2)
                         {
                             // on recupère le nom du filtre pour vérifier si il n'est pas déjà pris par l'utilisateur en question
@@ -504,7 +510,7 @@ namespace IpdClientDB
                             // Picks the first free name by suffixing a counter: if "Night" and
                             // "Night_1" already exist, the copy is named "Night_2". NewId restarts
                             // at 0 for every filter; names given to earlier copies in this loop
-                            // are not added to m_ExistingName.
+                            // are added to m_ExistingName.
                             while (!found)
                             {
                                 if (!m_ExistingName.Contains(curName))
@@ -520,6 +526,7 @@ namespace IpdClientDB
                             m_Search = (SearchFilter)currentSearch.CloneRecursif();
                             m_Search.Owner.Value = idUser;
                             m_Search.Name.Value = curName;
+                            m_ExistingName.Add(curName);
                             // Marking the ID null makes SaveIntoDB insert a new row instead of
                             // overwriting the source filter; the new ID is then read back from
                             // m_Search.ID.
@@ -553,7 +560,7 @@ namespace IpdClientDB
                                     // ",<publisherID>" becomes ",<recipientID>", e.g. ",12"
                                     // becomes ",47". The old text is kept so that the same
                                     // fragment can be replaced inside FilterData as well.
-                                    column.FilterDataSQL.Value = column.FilterDataSQL.Value.Replace("," + CUserManager.UserManager.UserID, "," + idUser);
+                                    column.FilterDataSQL.Value = System.Text.RegularExpressions.Regex.Replace(column.FilterDataSQL.Value, "," + CUserManager.UserManager.UserID + @"(?!\d)", "," + idUser);
                                     // Rewrites the Value/OriginalValue attribute pair from
                                     // publisher ID and login to recipient ID and login; userIds
                                     // holds the login read with each recipient.
@@ -620,11 +627,11 @@ namespace IpdClientDB
             try
             {
                 // The event args are cast to MouseEventArgs; a click raised without mouse data
-                // (such as PerformClick) gives null here, and the resulting exception is caught
-                // and logged.
+                // (such as PerformClick) gives null here, and the menu opens at the control's
+                // origin instead.
                 MouseEventArgs mEvent = e as MouseEventArgs;
                 if (m_SearchFilterContextMenu != null)
-                    m_SearchFilterContextMenu.Show((Control)sender, mEvent.Location);
+                    m_SearchFilterContextMenu.Show((Control)sender, mEvent != null ? mEvent.Location : System.Drawing.Point.Empty);
             }
             catch (Exception ex)
             {
@@ -827,6 +834,7 @@ namespace IpdClientDB
 
                                     m_Search.QuickTCSearch.Value = m_GridView.QuickSearch.CurrentFilterTC;
                                     m_Search.QuickTextSearch.Value = m_GridView.QuickSearch.CurrentFilterText;
+                                    m_Search.SaveIntoDB(false);
                                 }
                             }
                             break;
