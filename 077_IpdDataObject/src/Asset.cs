@@ -705,9 +705,9 @@ namespace IpdDataObject
             {
                 QueryText.Append(base.CreateClause(_type, _fields, _WasChangeOnly, _args));
                 // When a keyword slot is changed, the clause built for a search adds a condition
-                // on AssetKeyword that needs every changed position to match. Each condition is
-                // joined with AND over the same row, so two or more changed slots cannot all be
-                // true for a single AssetKeyword row.
+                // on AssetKeyword that needs every changed position to match. Each position is
+                // tested in its own subquery on the asset, so several changed slots can all
+                // match one asset.
                 if ((m_KWID1.WasChanged == true) || (m_KWID2.WasChanged == true) || (m_KWID3.WasChanged == true) || (m_KWID4.WasChanged == true) || (m_KWID5.WasChanged == true))
                 {
                     if (clauseWhere == false)
@@ -716,15 +716,15 @@ namespace IpdDataObject
                     // whichever slots are set.
                     QueryText.Append(" ID IN (SELECT AssetKeyword.AssetID FROM AssetKeyword WHERE 1=1 ");
                     if (m_KWID1.WasChanged == true)
-                        QueryText.Append(" AND (Position = 1 AND KeywordID = " + m_KWID1.Value + ") ");
+                        QueryText.Append(" AND AssetKeyword.AssetID IN (SELECT k.AssetID FROM AssetKeyword k WHERE k.Position = 1 AND k.KeywordID = " + m_KWID1.Value + ") ");
                     if (m_KWID2.WasChanged == true)
-                        QueryText.Append(" AND (Position = 2 AND KeywordID = " + m_KWID2.Value + ") ");
+                        QueryText.Append(" AND AssetKeyword.AssetID IN (SELECT k.AssetID FROM AssetKeyword k WHERE k.Position = 2 AND k.KeywordID = " + m_KWID2.Value + ") ");
                     if (m_KWID3.WasChanged == true)
-                        QueryText.Append(" AND (Position = 3 AND KeywordID = " + m_KWID3.Value + ") ");
+                        QueryText.Append(" AND AssetKeyword.AssetID IN (SELECT k.AssetID FROM AssetKeyword k WHERE k.Position = 3 AND k.KeywordID = " + m_KWID3.Value + ") ");
                     if (m_KWID4.WasChanged == true)
-                        QueryText.Append(" AND (Position = 4 AND KeywordID = " + m_KWID4.Value + ") ");
+                        QueryText.Append(" AND AssetKeyword.AssetID IN (SELECT k.AssetID FROM AssetKeyword k WHERE k.Position = 4 AND k.KeywordID = " + m_KWID4.Value + ") ");
                     if (m_KWID5.WasChanged == true)
-                        QueryText.Append(" AND (Position = 5 AND KeywordID = " + m_KWID5.Value + ") ");
+                        QueryText.Append(" AND AssetKeyword.AssetID IN (SELECT k.AssetID FROM AssetKeyword k WHERE k.Position = 5 AND k.KeywordID = " + m_KWID5.Value + ") ");
                     QueryText.Append(") ");
                 }
             }
@@ -1017,9 +1017,9 @@ namespace IpdDataObject
             _VirtualDisplayLsmKey = string.Empty;
             try
             {
-                // The ID is formatted into the text, not bound. The WHERE names a column AssetID
+                // The ID is formatted into the text, not bound. The WHERE names the key column ID
                 // on the Asset table itself.
-                string SqlQuery = string.Format("SELECT VirtualLsmSerialNum, VirtualLsmID, VirtualCamera, VirtualDisplayLsmKey FROM Asset WHERE AssetID={0}", _AssetID);
+                string SqlQuery = string.Format("SELECT VirtualLsmSerialNum, VirtualLsmID, VirtualCamera, VirtualDisplayLsmKey FROM Asset WHERE ID={0}", _AssetID);
                 bResult = Asset.sInternalGetVirtualLsmID(SqlQuery, out _VirtualDisplayLsmKey, out _VirtualLsmID, out _VirtualCamera, out _VirtualLsmSerialNum);
             }
             catch (Exception e)
