@@ -779,6 +779,7 @@ namespace IpdDataObject
                         m_Asset.ID.Value = AssetID.Value;
                         if (m_Asset.LoadFromDB(false))
                             return m_Asset;
+                        m_Asset.Reset(true);
                     }
                     else
                         return m_Asset;
@@ -961,6 +962,7 @@ namespace IpdDataObject
             uint oldBorneIn = 0;
             uint oldBorneOut = 0;
             uint oldProtectOut = 0;
+            bool wasNewItem = m_ID.IsNull;
 
             // One lock serialises every save, because the Asset, Media, MediaItem and LouthID
             // cache used below are static and shared by all instances.
@@ -1130,9 +1132,9 @@ namespace IpdDataObject
                                     if (_Clip.Keywords[k].Value.Trim() != "")
                                     {
                                         // The keyword lookup is case-insensitive and ignores
-                                        // trailing blanks. Because of LIKE, any % or _ in the
-                                        // keyword acts as a wildcard.
-                                        strSelectQuery = "SELECT ID, [Type] From Keyword WHERE LOWER(RTRIM(Value)) like @1";
+                                        // trailing blanks. The value is compared for equality, so
+                                        // any % or _ in the keyword is matched literally.
+                                        strSelectQuery = "SELECT ID, [Type] From Keyword WHERE LOWER(RTRIM(Value)) = @1";
                                         if (_IpRemoteDb.Select(ref reader, strSelectQuery, _Clip.Keywords[k].Value.Trim().ToLower()) == TorvoLinReturnCode.General.Default.OK)
                                         {
                                             if (reader.Read())
@@ -1989,7 +1991,7 @@ namespace IpdDataObject
                                 {
                                     if (oldTodTcIn != m_AssetItemTodTCIn.Value || oldUserTcIn != m_AssetItemUserTCIn.Value)
                                     {
-                                        if (m_ID > 0)
+                                        if (m_ID > 0 && !wasNewItem)
                                         {
                                             _TCRestripped = true;
 
@@ -2002,9 +2004,10 @@ namespace IpdDataObject
                                 }
                             }
 
-                            // With ProtectOut unchanged, moved Bornes mean a retrim. A restripe
-                            // that already moved TC In does not also count as a retrim.
-                            if (m_ProtectOut == oldProtectOut)
+                            // On an existing item with ProtectOut unchanged, moved Bornes mean a
+                            // retrim. A restripe that already moved TC In does not also count as a
+                            // retrim.
+                            if (m_ProtectOut == oldProtectOut && !wasNewItem)
                             {
                                 if (oldBorneIn != m_BorneIn || oldBorneOut != m_BorneOut)
                                 {
@@ -3334,10 +3337,12 @@ namespace IpdDataObject
                 _RetVal = new AssetItem();
                 _RetVal.Guid.Value = _guid;
                 List<AssetItem> _resultList = _RetVal.SelectFromDB<AssetItem>(false);
-                if (_resultList != null || _resultList.Count == 1)
+                if (_resultList != null && _resultList.Count == 1)
                 {
                     _RetVal = _resultList[0];
                 }
+                else
+                    _RetVal = null;
             }
             catch (Exception ex)
             {
