@@ -110,8 +110,8 @@ namespace IpdDataObject
             try
             {
                 AssetUpdatedInfo l_ClassTemp;
-                // The count is trusted as read; a count too large makes the reads run past the end
-                // of the buffer and go to the catch.
+                // The count is trusted as read; a count too large stops the loop at the end of the
+                // buffer.
                 Int32 l_iItemCount = RenlaNix.CConvert.Converter.ByteArrayToInt32(new byte[] 
                                                                                         { _ByteData[l_iReturn], 
                                                                                           _ByteData[l_iReturn + 1], 
@@ -124,9 +124,11 @@ namespace IpdDataObject
                 this.m_AssetUpdatedInfos.Clear();
                 for(int i=0;i<l_iItemCount;i++)
                 {
+                    if (l_iReturn >= _ByteData.Length)
+                        break;
                     l_ClassTemp = new AssetUpdatedInfo();
                     // Each item advances the shared offset; after a failed item the offset is the
-                    // buffer end, so the items that follow also fail and are still added.
+                    // buffer end, so the loop stops before the items that follow.
                     l_iReturn = l_ClassTemp.FromByte(l_iReturn, _ByteData);
                     this.m_AssetUpdatedInfos.Add(l_ClassTemp);
                 }
