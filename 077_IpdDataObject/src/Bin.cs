@@ -364,7 +364,10 @@ namespace IpdDataObject
                     if (this.m_Type.Value == CIPRemoteConstants.BinType.Root)
                         return -1;
 
-                    return 1;
+                    if (other.Type.Value == CIPRemoteConstants.BinType.Root)
+                        return 1;
+
+                    return this.m_Type.Value.CompareTo(other.Type.Value);
                 }
             }
             catch (Exception ex) { CLog.Log.AddException(DataObjectBase.m_LogType, ex); }
@@ -667,9 +670,9 @@ namespace IpdDataObject
 
                         if (SqlDataReader.IsDBNull(4) == false)
                             _ParentID = SqlDataReader.GetGuid(4);
-                    }
 
-                    retVal = true;
+                        retVal = true;
+                    }
                 }
             }
             catch (Exception ex) { CLog.Log.AddException(DataObjectBase.m_LogType, ex); }
