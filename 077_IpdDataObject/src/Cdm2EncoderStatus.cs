@@ -71,9 +71,9 @@ namespace IpdDataObject
                         m_CurrentTc = nodes[1];
                         break;
                     case Cdm2EncoderStatus.MethodParamNameEncStatusEncBufferLoad:
-                        // The parse follows the current culture and throws on bad text, which ends
+                        // The parse uses the invariant culture and throws on bad text, which ends
                         // Init early, so StartTc is left unset.
-                        m_BufferLoad = float.Parse(nodes[1]);
+                        m_BufferLoad = float.Parse(nodes[1], System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case Cdm2EncoderStatus.MethodParamNameEncStatusNbEncodedFrames:
                         m_EncodedFrames = long.Parse(nodes[1]);
