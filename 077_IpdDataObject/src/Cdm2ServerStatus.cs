@@ -2,6 +2,7 @@ namespace IpdDataObject
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Text;
     using CLog = global::Log.CLog;
     using static RenlaNix.CConvert;
@@ -46,7 +47,7 @@ namespace IpdDataObject
                 StringSplitOptions.RemoveEmptyEntries);
             foreach (string s in arr)
             {
-                string[] nodes = s.Split(new char[] { '=' });
+                string[] nodes = s.Split(new char[] { '=' }, 2);
                 // A segment without '=' is logged and skipped; an unknown name is ignored.
                 if (nodes.Length < 2)
                 {
@@ -68,7 +69,7 @@ namespace IpdDataObject
                         m_ImgPreviewWebPath = nodes[1];
                         break;
                     case Cdm2ServerStatus.MethodParamNameSrvStatusSrvBufferLoad:
-                        m_BufferLoad = float.Parse(nodes[1]);
+                        m_BufferLoad = float.Parse(nodes[1], CultureInfo.InvariantCulture);
                         break;
                 }
 
