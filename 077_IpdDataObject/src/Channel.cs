@@ -220,9 +220,8 @@ namespace IpdDataObject
             m_ToStringMustShowChannelName = _ToStringMustShowChannelName;
         }
         /// <summary>
-        /// Name and XTName are trimmed, so passing a null for either throws, and the catch below
-        /// swallows it. The object is then left partly filled, with every field after the failure
-        /// still unset.
+        /// Name and XTName are trimmed when given; a null for either leaves that field unset while
+        /// the other fields are still filled.
         /// </summary>
         public Channel(byte _numUser, int _lsmSerialNumber, byte _type, byte _num, string _Name, byte _activeState, string _xtName, int _msListID, byte _msListPos, byte _msListType, int _PlayerLiveTrainLsmSN, string _PlayerLiveTrainCamera, int _lockRoutageMachineNum, bool _Lock, byte _pgmprvMode, uint _RoutageMachineNum) : this()
         {
@@ -232,9 +231,9 @@ namespace IpdDataObject
                 LsmSerialNumber.Value = _lsmSerialNumber;
                 Type.Value = _type;
                 Num.Value = _num;
-                Name.Value = _Name.Trim();
+                if (_Name != null) Name.Value = _Name.Trim();
                 ActiveState.Value = _activeState;
-                XTName.Value = _xtName.Trim();
+                if (_xtName != null) XTName.Value = _xtName.Trim();
                 MSListID.Value = _msListID;
                 MSListPos.Value = _msListPos;
                 MSListType.Value = _msListType;
