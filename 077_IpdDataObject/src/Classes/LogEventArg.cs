@@ -296,10 +296,10 @@ namespace IpdDataObject.Classes
 
                     if (l_StringSize > 0)
                     {
-                        // Text is cut at the first NUL character. A NUL in the very first position
-                        // is kept, because only a positive index truncates.
+                        // Text is cut at the first NUL character, so a NUL in the very first
+                        // position leaves an empty string.
                         Int32 l_StPos = l_StrId.IndexOf('\0');
-                        if (l_StPos > 0)
+                        if (l_StPos >= 0)
                         {
                             l_StrId = l_StrId.Substring(0, l_StPos);
                         }
