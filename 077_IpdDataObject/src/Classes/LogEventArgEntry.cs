@@ -284,7 +284,7 @@ namespace IpdDataObject.Classes
         /// <returns>Una copie de l'élément courant</returns>
         public Object Clone()
         {
-            return new LogEventArgEntry(this.m_LogSheetID, this.m_LogID, this.m_Left, this.m_Right, this.m_Guid);
+            return new LogEventArgEntry(this.m_LogSheetID, this.m_LogID, this.m_Left, this.m_Right, this.m_Description, this.m_TapeID, this.m_Guid, this.m_LogSheetGuid, this.m_PrimaryTimeCode, this.m_PrimaryTCType, this.m_ThirdPartyID);
         }
     }
 }
