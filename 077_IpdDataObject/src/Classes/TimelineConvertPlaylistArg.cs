@@ -186,6 +186,8 @@ namespace IpdDataObject.Classes
         public override int FromByte(int _StartCounterSource, byte[] _ByteData)
         {
             int v_NewOffset = _StartCounterSource;
+            try
+            {
 
             // A new TimelineArg replaces any existing one, and its FromByte decides where the
             // playlist fields begin.
@@ -208,6 +210,12 @@ namespace IpdDataObject.Classes
 
             // On success this is the offset after the timeline part plus 7.
             return v_NewOffset;
+            }
+            catch (Exception v_Excp)
+            {
+                global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, v_Excp);
+                return _ByteData.Length;
+            }
         }
 
         #endregion
