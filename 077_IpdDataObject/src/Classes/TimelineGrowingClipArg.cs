@@ -69,7 +69,7 @@ namespace IpdDataObject.Classes
 
         #region byte array management
         /// <summary>
-        /// Layout: NbIdLouth (1 byte), then one ClipLouthIdSize-byte field per array element.
+        /// Layout: NbIdLouth (1 byte), then one ClipLouthIdSize-byte field per counted id.
         /// Example: 2 ids take 1 + 2 × ClipLouthIdSize bytes.
         /// </summary>
         public override byte[] ToByte()
@@ -83,9 +83,9 @@ namespace IpdDataObject.Classes
                 ByteArray.Add((byte)m_NbIdLouth);
                 if (m_LouthIDs != null && m_LouthIDs.Length > 0)
                 {
-                    // Every element of the array is written, not just the first NbIdLouth of them.
-                    // The array length therefore sets how many id fields follow.
-                    foreach (string _Item in m_LouthIDs)
+                    // Only the first NbIdLouth elements of the array are written.
+                    // The count byte therefore sets how many id fields follow.
+                    foreach (string _Item in m_LouthIDs.Take((byte)m_NbIdLouth))
                     {
                         // The unicode result is not used; each id always takes ClipLouthIdSize
                         // bytes.
