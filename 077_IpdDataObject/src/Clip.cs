@@ -739,10 +739,10 @@ namespace IpdDataObject
                 if (VirtualLsmSerialNum.IsNull == false)
                     _ReturnValue.LsmSerialNum.Value = VirtualLsmSerialNum.Value;
 
-                if (LsmID.IsNull == false)
+                if (VirtualLsmID.IsNull == false)
                     _ReturnValue.LsmID.Value = VirtualLsmID.Value;
 
-                if (Camera.IsNull == false)
+                if (VirtualCamera.IsNull == false)
                     _ReturnValue.Camera.Value = VirtualCamera.Value;
 
                 return _ReturnValue;
@@ -3520,9 +3520,9 @@ namespace IpdDataObject
 
                         #region Gestion du calcul du ClipOver2Days
                         // Comparison is over the limit timecodes of both types: either pair with
-                        // in below out sets the flag.
-                        if (m_LimitInTOD.Value < m_LimitOutTOD.Value ||
-                            m_LimitInUSR.Value < m_LimitOutUSR.Value)
+                        // in above out sets the flag.
+                        if (m_LimitInTOD.Value > m_LimitOutTOD.Value ||
+                            m_LimitInUSR.Value > m_LimitOutUSR.Value)
                         {
                             ClipOverTwoDays.Value = true;
                         }
