@@ -66,7 +66,10 @@ namespace IpdDataObject
                         // row for this directory's storage.
                         m_Storage.ID.Value = m_StorageID.Value;
                         if (!m_Storage.LoadFromDB(false))
+                        {
+                            m_Storage = new Storage();
                             return null;
+                        }
                         return m_Storage;
                     }
                     else
