@@ -15,8 +15,8 @@ namespace DordeNix
             {
                 _Copy = new ClonableList<T>();
 
-                // Each element is cloned. A null element throws, and the error is logged, with the
-                // partially filled copy still returned.
+                // Each element is cloned. A null element throws, and the error is logged and
+                // passed on to the caller.
                 for (int i = 0; i < this.Count; i++)
                 {
                     _Copy.Add((T)this[i].Clone());
@@ -25,6 +25,7 @@ namespace DordeNix
             catch (Exception e)
             {
                 Log.CLog.Log.AddException(98, e);
+                throw;
             }
 
             return _Copy;
