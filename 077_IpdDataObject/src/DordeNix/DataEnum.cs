@@ -235,9 +235,9 @@ namespace DordeNix
                 if (this.DecodeStatus(_ByteData[_StartCounterSource]) != null)
                 {
                     _Counter++;
-                    // The payload is read even when the status byte says null, yet ToByte writes
-                    // no payload for a null field. A null enum field therefore consumes bytes that
-                    // belong to whatever comes next.
+                    // The payload is read only when the status byte says not null, since ToByte
+                    // writes no payload for a null field.
+                    if (!m_IsNull)
                     switch (typeof(U).ToString())
                     {
                         case "System.Byte":
