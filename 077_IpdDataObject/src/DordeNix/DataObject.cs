@@ -170,19 +170,20 @@ namespace DordeNix
             {
                 _Copy = new DataObject<T>();
 
-                // Reading Value here can create a new T() on this field when none is stored.
-                // Assigning through Value makes the copy marked as changed regardless of the
-                // source flags.
-                if (this.Value is ICloneable)
+                // The stored fields are read and written directly, so this field is left
+                // untouched and the copy keeps the source flags.
+                _Copy.m_IsNull = m_IsNull;
+                _Copy.m_WasChanged = m_WasChanged;
+                if (this.m_Value is ICloneable)
                 {
-                    _Copy.Value = (T)((ICloneable)this.Value).Clone();
+                    _Copy.m_Value = (T)((ICloneable)this.m_Value).Clone();
                 }
-                else if (this.Value.GetType().GetMethod("Clone", new Type[] { }) != null)
+                else if (this.m_Value != null && this.m_Value.GetType().GetMethod("Clone", new Type[] { }) != null)
                 {
                     // The public parameterless Clone is found by reflection for types that have
                     // one without implementing ICloneable; a type with neither leaves the copy
                     // holding its default value.
-                    _Copy.Value = (T)this.Value.GetType().InvokeMember("Clone", System.Reflection.BindingFlags.InvokeMethod, null, this.Value, new object[] { });
+                    _Copy.m_Value = (T)this.m_Value.GetType().InvokeMember("Clone", System.Reflection.BindingFlags.InvokeMethod, null, this.m_Value, new object[] { });
                 }
             }
             catch (Exception e)
