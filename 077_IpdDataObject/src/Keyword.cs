@@ -321,9 +321,8 @@ namespace IpdDataObject
 
                 if(_keywordType != null)
                 {
-                    // The type is added as @2, but the query only uses @1. The lookup therefore
-                    // matches on value alone, whatever type is passed.
-                    parameters.Add(_keywordType.Value);
+                    // The type is added as @2, and the query then also matches on the type.
+                    parameters.Add((Byte)_keywordType.Value);
                 }
 
                 List<Keyword> result;
@@ -331,7 +330,7 @@ namespace IpdDataObject
                 TorvoLinCode includeResult = new Keyword().SelectFromDB<Keyword>(
                 "SELECT TOP 1 *" +
                 " FROM Keyword" +
-                " WHERE UPPER(Value) = @1", parameters.ToArray(), false, out result); 
+                " WHERE UPPER(Value) = @1" + (_keywordType != null ? " AND [Type] = @2" : String.Empty), parameters.ToArray(), false, out result); 
 
                 if (includeResult != (TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
