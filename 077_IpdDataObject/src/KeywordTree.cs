@@ -429,8 +429,10 @@ namespace IpdDataObject
                 {
                     // Commit comes before the in-memory insert. If the commit throws, memory is
                     // left untouched and the catch logs the error.
+                    isInserted = false;
                     if (_standAlone == false)
                         IpRemoteDb.CommitTransaction();
+                    isInserted = true;
                     //INSERT en mémoire
                     m_KeywordTreeElems.InsertInMemory(newKeywordTreeElem, _Parent, _PreviousNode);
                 }
@@ -524,11 +526,12 @@ namespace IpdDataObject
 					{
 						_Node.ParentID.SetToNull();
 					}
-					// If this save fails, no commit happens and the method still returns true,
-					// because isMoved was already set.
+					// If this save fails, no commit happens and the method returns false.
+					isMoved = false;
 					if (_Node.SaveIntoDB(IpRemoteDb, false) == true)
 					{
 						IpRemoteDb.CommitTransaction();
+						isMoved = true;
 						//Move en mémoire
 						m_KeywordTreeElems.MoveInMemory(_Node, _NewParent, _PreviousNode);
 					}
