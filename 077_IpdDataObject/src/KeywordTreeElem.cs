@@ -155,7 +155,7 @@ namespace IpdDataObject
 				base.UpgradeByOtherNestedSetNode(_Node);
 				m_ParentID = _Node.m_ParentID.Clone();
 				m_KeywordTreeID = _Node.m_KeywordTreeID.Clone();
-				m_ParentID = _Node.m_ParentID.Clone();
+				m_KWID = _Node.m_KWID.Clone();
 				m_Keyword = (DataObject<Keyword>)_Node.m_Keyword.Clone();
 			}
 			catch (Exception Ex)
@@ -292,7 +292,7 @@ namespace IpdDataObject
 					// Keyword ID is taken from KWID just loaded, so the keyword load reads the
 					// linked row on the same connection.
 					this.m_Keyword.Value.ID.Value = this.m_KWID.Value;
-					_Result = this.m_Keyword.Value.LoadFromDB(_IpRemoteDb, true);
+					_Result = this.m_Keyword.Value.LoadFromDB(_IpRemoteDb, _SetWasChanged);
 				}
 			}
 			catch (Exception exc)
