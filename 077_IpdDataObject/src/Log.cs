@@ -431,9 +431,9 @@ namespace IpdDataObject
                             // See if the keyword exists allready !
                             try
                             {
-                                // LIKE with the value as the pattern means that '%' or '_' in a
-                                // keyword also act as wildcards.
-                                string sqlQueryForKeywordID = "SELECT ID From Keyword WHERE LOWER(RTRIM(Value)) like @1";
+                                // The value is compared for equality, so '%' or '_' in a keyword
+                                // are matched literally.
+                                string sqlQueryForKeywordID = "SELECT ID From Keyword WHERE LOWER(RTRIM(Value)) = @1";
 
                                 if (IpRemoteDb.Scalar(ref tmpKeywordID, sqlQueryForKeywordID, new object[] { m_Keywords[i].Value.Value.Trim().ToLower() }) == (int)TorvoLinReturnCode.General.Default.OK
                                 && tmpKeywordID != DBNull.Value
@@ -994,10 +994,10 @@ namespace IpdDataObject
 
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("ToXml", m_LogType);
 
-                // Merging happens only when the given element's text equals "Log", compared
+                // Merging happens only when the given element's name equals "Log", compared
                 // case-insensitively; otherwise a new element is created.
                 if ((_elemToMergeWith != null) &&
-                    (_elemToMergeWith.InnerText.Equals(XML_LOG_LOG, StringComparison.OrdinalIgnoreCase)))
+                    (_elemToMergeWith.LocalName.Equals(XML_LOG_LOG, StringComparison.OrdinalIgnoreCase)))
                 {
                     RetVal = _elemToMergeWith;
                     bMergeWithElement = true;
@@ -2266,6 +2266,7 @@ namespace IpdDataObject
             catch (Exception ex)
             {
                 CLog.AddException(m_LogType, ex);
+                BRetVal = false;
             }
             return BRetVal;
         }
@@ -3103,6 +3104,7 @@ namespace IpdDataObject
             catch (Exception ex)
             {
                 CLog.AddException(m_LogType, ex);
+                BRetVal = false;
             }
             return BRetVal;
         }
