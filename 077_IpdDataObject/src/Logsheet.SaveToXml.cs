@@ -112,7 +112,7 @@ namespace IpdDataObject
                 }
                 else
                 {
-                    Comparison<Log> comparer = (_log1, _log2) => 0;
+                    Comparison<Log> comparer = (_log1, _log2) => _log1.TimeCodePrimary.Value.CompareTo(_log2.TimeCodePrimary.Value);
                     Log previousLog = null;
                     List<Log> allLogs = logs;
                     logs = new List<Log>();
@@ -362,10 +362,12 @@ namespace IpdDataObject
                             }
 
                             // An automatic-keyword column is filled only when the logsheet has an
-                            // AK profile. If no definition matches UFID, no cell is added and the
-                            // rest of the row shifts one column left.
-                            if (field.FieldType == FieldTypes.AutomaticKeyword && (Int32)m_AKProfileID > 0)
+                            // AK profile. If no definition matches UFID, the cell is left empty.
+                            if (field.FieldType == FieldTypes.AutomaticKeyword)
                             {
+                                String akValue = "";
+                                if ((Int32)m_AKProfileID > 0)
+                                {
                                 MetadataII.MetadataController akController = new MetadataII.MetadataController();
                                 akController.LoadProfile((Int32)m_AKProfileID, CIPRemoteConstants.ProfileType.AUTOMATIC_KEYWORD);
                                 akController.LoadValues(currentLog.ID.Value);
@@ -373,9 +375,11 @@ namespace IpdDataObject
                                 {
                                     if (uf.UFProfileDefinitionID.Value == field.UFID)
                                     {
-                                        line += "\"" + uf.Value.Value + "\"" + _format.Delimiter;
+                                        akValue = uf.Value.Value;
                                     }
                                 }
+                                }
+                                line += "\"" + akValue + "\"" + _format.Delimiter;
                             }
                         }
 
