@@ -110,10 +110,12 @@ namespace IpdDataObject
 							try
 							{
 								DateTime loDate;
-								// The date helper's result is ignored here. A date it cannot parse
-								// leaves loDate at its default, and that default is still stored.
-								RenlaNix.CUtilities.CUtil.DateStringToDateTime(ele.InnerText, out loDate);
-								Date.Value = loDate;
+								// A date the helper cannot parse leaves Date unset, so the
+								// invalid-date warning below is raised.
+								if (RenlaNix.CUtilities.CUtil.DateStringToDateTime(ele.InnerText, out loDate))
+								{
+									Date.Value = loDate;
+								}
 								
 							}
 							catch
@@ -286,8 +288,8 @@ namespace IpdDataObject
 					}
 				}
 
-				// A missing name is a blocking error. The save still runs later, and its result
-				// overwrites bRet.
+				// A missing name is a blocking error. The save still runs later, but the result
+				// stays false.
 				if (Name.IsNull || Name.Value == "")
 				{
 					_ErrorList.Add(new XMLReturnCode(XMLReturnCode.Severity.ErrorMissingElement, XMLReturnCode.Code.ErrorMissingTag, Name.Value, "Name", JallaDex.JallaDex.RsxMgr.GetString("LOGSHEET_IMPORT_EMPTY_TAG").Replace("%1", "name")));
@@ -356,7 +358,7 @@ namespace IpdDataObject
 							// compares camera and serial number.
 							if (previewRecorder != null
                                 && ((!previewRecorder.LouthID.IsNull  && !rec.LouthID.IsNull && previewRecorder.LouthID.Value == rec.LouthID.Value)
-                                    || (previewRecorder.Camera.Value == rec.Camera.Value && previewRecorder.LsmSerialNum.Value == rec.LsmSerialNum.Value)))
+                                    || (!previewRecorder.Camera.IsNull && previewRecorder.Camera.Value == rec.Camera.Value && !previewRecorder.LsmSerialNum.IsNull && previewRecorder.LsmSerialNum.Value == rec.LsmSerialNum.Value)))
 							{
 								rel.IsPreview.Value = true;
 								isPreview = true;
@@ -498,7 +500,7 @@ namespace IpdDataObject
 								int nbRowEffected = 0;
 								TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _ipRemoteDb.Delete(out nbRowEffected
 																					   , "DELETE FROM LogsheetKeyWord WHERE LogsheetID=@1"
-																					   , ID.Value);
+																					   , tmpLogsheet.ID.Value);
 								if (_TorvoLinRet == TorvoLinReturnCode.General.Default.OK)
 								{
 									String strKeywords = "DELETE FROM KeyWord WHERE ID " + keywordListId +
@@ -577,7 +579,7 @@ namespace IpdDataObject
 
 				// The save comes before the recorders and backup trains are linked, because those
 				// links need this logsheet's ID.
-				bRet = SaveIntoDBEx(_ipRemoteDb, _ResetWasChanged, _UserID);
+				bRet = SaveIntoDBEx(_ipRemoteDb, _ResetWasChanged, _UserID) && bRet;
 				
 				//On ajoute les nouveaux appareils à la liste
 				foreach (MediaItem mediaItem in recorderNotFound)
@@ -1283,7 +1285,7 @@ namespace IpdDataObject
 									int nbRowEffected = 0;
 									TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode _TorvoLinRet = _ipRemoteDb.Delete(out nbRowEffected
 																						   , "DELETE FROM LogsheetKeyWord WHERE LogsheetID=@1"
-																						   , ID.Value);
+																						   , tmpLogsheet.ID.Value);
 									if (_TorvoLinRet == TorvoLinReturnCode.General.Default.OK)
 									{
 										String strKeywords = "DELETE FROM KeyWord WHERE ID " + keywordListId +
@@ -1392,7 +1394,7 @@ namespace IpdDataObject
 						else
 						{
 							newMedia.SaveIntoDB(_ipRemoteDb, true);
-							_ErrorList.Add(new XMLReturnCode(XMLReturnCode.Severity.ErrorIgnorable,XMLReturnCode.Code.ErrorInvalidTag, "UmID : "+newMedia.Name.Value.ToString(), "Recorders", JallaDex.JallaDex.RsxMgr.GetString("LOGSHEET_IMPORT_INVALID_TAG").Replace("%1", "recorders")));
+							_ErrorList.Add(new XMLReturnCode(XMLReturnCode.Severity.ErrorIgnorable,XMLReturnCode.Code.ErrorInvalidTag, "UmID : "+newMedia.Name.Value, "Recorders", JallaDex.JallaDex.RsxMgr.GetString("LOGSHEET_IMPORT_INVALID_TAG").Replace("%1", "recorders")));
 						
 							// The recorder item is created only together with a new media. It is
 							// offline and named after the LouthID, which can be null for a
