@@ -854,7 +854,7 @@ namespace IpdDataObject
                     strQuery = strQuery+"AND Guid = '"+ _ID.ToString()+"' ";
                 }
 
-                if (_ThirdPartyID != String.Empty)
+                if (!String.IsNullOrEmpty(_ThirdPartyID))
 				{
 					strQuery = strQuery +"AND ThirdParty_ID = '" + _ThirdPartyID.ToString().Replace("'", "''")+"' ";
 				}
@@ -1399,12 +1399,13 @@ namespace IpdDataObject
 						for (int i = 0; i < m_Keywords.Count && _TorvoLinRet == TorvoLinReturnCode.General.Default.OK; i++)
 						{
 							Object val = null;
+							KWID = -1;
 							try
 							{
 								// The comparison is case-insensitive and ignores trailing blanks,
 								// so "Goal " and "goal" resolve to the same Keyword row. The value
-								// is bound to LIKE, so any % or _ it contains acts as a wildcard.
-								string query = "SELECT ID From Keyword WHERE LOWER(RTRIM(Value)) like @1";
+								// is compared for equality, so any % or _ it contains matches only itself.
+								string query = "SELECT ID From Keyword WHERE LOWER(RTRIM(Value)) = @1";
 
 								if (IpRemoteDb.Scalar(ref val,
 													  query,
@@ -1417,9 +1418,8 @@ namespace IpdDataObject
 									}
 									else
 									{
-										// KWID carries over from the previous keyword when the
-										// lookup call itself fails, because this branch runs only
-										// when the call succeeds.
+										// No row matched, so KWID stays at -1, as it also does
+										// when the lookup call itself fails.
 										KWID = -1;
 									}
 								}
@@ -1460,9 +1460,9 @@ namespace IpdDataObject
 
 							if (m_Keywords[i].ID.IsNull == false)
 							{
-								// The result of the link insert is not checked, so the method's
-								// return value reflects only the initial delete.
-								IpRemoteDb.Insert(out nbRowEffected, "INSERT INTO LogsheetKeyword(LogsheetID,KWID, Num) VALUES (@1,@2,@3)", m_ID.Value, m_Keywords[i].ID.Value, i);
+								// A failed link insert stops the loop and makes the method
+								// return false.
+								_TorvoLinRet = IpRemoteDb.Insert(out nbRowEffected, "INSERT INTO LogsheetKeyword(LogsheetID,KWID, Num) VALUES (@1,@2,@3)", m_ID.Value, m_Keywords[i].ID.Value, i);
 							}
 						}
 
@@ -1768,8 +1768,8 @@ namespace IpdDataObject
 		
 		/// <summary>
 		/// Nested-set ancestors: every node whose [Left] is below this node's Left and whose
-		/// [Right] is above its Right. Their names are joined as "\A\B". A root gets "". Ancestor
-		/// order follows whatever order the rows come back in, since the query has no ORDER BY.
+		/// [Right] is above its Right. Their names are joined as "\A\B". A root gets "". Ancestors
+		/// are joined from the root down, ordered by [Left].
 		/// </summary>
 		public String GetPath()
 		{
@@ -1777,7 +1777,7 @@ namespace IpdDataObject
 			try
 			{
 				List<Logsheet> tmpLogsheet = new List<Logsheet>();
-				if (SelectFromDB<Logsheet>("SELECT Name FROM Logsheet WHERE [Left] < @1 and [Right] > @2"
+				if (SelectFromDB<Logsheet>("SELECT Name FROM Logsheet WHERE [Left] < @1 and [Right] > @2 ORDER BY [Left]"
 						, new object[]{Left.Value,Right.Value}
 						, false, out tmpLogsheet) == TorvoLinReturnCode.General.Default.OK)
 				{
