@@ -388,8 +388,12 @@ namespace IpdDataObject
                     l_HeaderNode = l_HeaderNodeList[0];
                 }
 
-                XmlNodeList l_XmlNodeList = l_HeaderNode.SelectNodes("./name");
-                if (l_XmlNodeList.Count == 0)
+                XmlNodeList l_XmlNodeList = (l_HeaderNode != null) ? l_HeaderNode.SelectNodes("./name") : null;
+                if (l_XmlNodeList == null)
+                {
+                    // The header error was already recorded above, so the name cannot be read.
+                }
+                else if (l_XmlNodeList.Count == 0)
                 {
                     _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.ERRORR, XMLReturnCode.Code.TAG_MISSING, "",
                         "name", JallaDex.JallaDex.RsxMgr.GetString("METADATA_IMPORT_PROFILE_TAG_MISSING").Replace("%1", "name").Replace("%2", this.Name.Value)));
@@ -487,7 +491,16 @@ namespace IpdDataObject
                 // element node.
                 if (((XmlElement)_LogsheetProfileNode).HasAttribute("GUID"))
                 {
-                    this.Guid.Value = new Guid(((XmlElement)_LogsheetProfileNode).GetAttribute("GUID"));
+                    try
+                    {
+                        this.Guid.Value = new Guid(((XmlElement)_LogsheetProfileNode).GetAttribute("GUID"));
+                    }
+                    catch (FormatException)
+                    {
+                        _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.ERRORR, XMLReturnCode.Code.CONSTRAINT_VIOLATION,
+                            ((XmlElement)_LogsheetProfileNode).GetAttribute("GUID"), "GUID", "GUID is invalid"));
+                        l_bReturnValue = false;
+                    }
                 }
                 else
                 {
@@ -524,6 +537,7 @@ namespace IpdDataObject
                         _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.ERRORR, XMLReturnCode.Code.MAXIMUM_LENGTH,
                             l_ElementNodeList[0].InnerText, "Name",
                                 JallaDex.JallaDex.RsxMgr.GetString("METADATA_IMPORT_PROFILE_TAGVALUE_TOOLONG_FOR_LS_PROF").Replace("%1", "name").Replace("%2",CIPRemoteConstants.MAX_HEADER_LENGTH.ToString())));
+                        l_bReturnValue = false;
                     }
                     else
                     {
