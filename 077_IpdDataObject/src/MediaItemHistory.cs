@@ -275,8 +275,8 @@ namespace IpdDataObject
                     Guid assetItemGuid;
                     int xmlRevision;
                     MediaItemHistory operation;
-                    // Declared outside the loop and only assigned when the column is not null, so
-                    // a null IsMaster row inherits the flag of the row before it.
+                    // Declared outside the loop and set for every row, so a null IsMaster row is
+                    // not marked master.
                     Boolean isMaster = false;
                     // Only essence asset items are selected. Any other return code from Select
                     // leaves retVal as an empty list rather than null.
@@ -309,6 +309,10 @@ namespace IpdDataObject
                             if (!reader.IsDBNull(3))
                             {
                                 isMaster = (reader.GetByte(3) == (byte)CIPRemoteConstants.AssetItemType.Master);
+                            }
+                            else
+                            {
+                                isMaster = false;
                             }
 
 
@@ -378,8 +382,8 @@ namespace IpdDataObject
             List<MediaItemHistory> retVal = null;
             try
             {
-                // Exceptions become null here, but the list overload itself catches its own
-                // exceptions without nulling retVal.
+                // Exceptions become null here, as the list overload also returns null when it
+                // catches an exception while reading.
                 retVal=GetOperationForAssetItem(new List<int>() { _assetItemID }, _operationType, _username);
             }
             catch (Exception _ex)
@@ -396,9 +400,8 @@ namespace IpdDataObject
         /// <param name="_username">Username carried by the operation</param>
         public static List<MediaItemHistory> GetOperationForAssetItem(List<int> _assetItemIDs, CIPRemoteConstants.XmlUpdateOperationType _operationType, String _username)
         {
-            // Returns null for a null or empty ID list. Unlike GetOperationForAsset, an exception
-            // here leaves any partly filled list in place, so the caller may get a partial result
-            // rather than null.
+            // Returns null for a null or empty ID list. As in GetOperationForAsset, an exception
+            // here returns null rather than a partly filled list.
             List<MediaItemHistory> retVal = null;
             CIpRemoteDb.CIpRemoteDb ipRemoteDB = null;
             SqlDataReader reader = null;
@@ -478,6 +481,7 @@ namespace IpdDataObject
             }
             catch (Exception _ex)
             {
+                retVal = null;
                 CLog.Log.AddException(m_LogType, _ex);
             }
             finally
