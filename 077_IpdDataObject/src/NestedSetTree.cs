@@ -169,7 +169,10 @@ namespace IpdDataObject
 			catch (Exception e)
 			{
 				CLog.Log.AddException(m_LogType, e);						
-				l_IpRemoteDb.RollBackTransaction();
+				if (l_IpRemoteDb != null)
+				{
+					l_IpRemoteDb.RollBackTransaction();
+				}
 			}
 			finally
 			{
@@ -456,10 +459,13 @@ namespace IpdDataObject
 					if (l_Element != null)
 					{
 						T l_Pare = l_Element.Parent;
-						// Only the node itself leaves the flat list. Its children are still in the
-						// flat list but no longer reachable from the root.
+						// The node and all its descendants leave the flat list.
+						List<T> l_ListSon = GetSonList(l_Element);
 						l_Pare.Children.Remove(l_Element);
-						m_FlatList.Remove(l_Element);
+						for (int i=0;i<l_ListSon.Count;i++)
+						{
+							m_FlatList.Remove(l_ListSon[i]);
+						}
 						UpdateMemoryTreeAfterDelete(l_Element);
 					}
 				}
@@ -1365,7 +1371,10 @@ namespace IpdDataObject
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
-                l_IpRemoteDb.RollBackTransaction();
+                if (l_IpRemoteDb != null)
+                {
+                    l_IpRemoteDb.RollBackTransaction();
+                }
             }
             finally
             {
@@ -1504,7 +1513,9 @@ namespace IpdDataObject
                                                 break;
                                             }
                                         }
-                                        if (!l_parentFounded)
+                                        // A forced pass that detached nothing means the remaining
+                                        // rows form a parent loop, so the row is detached anyway.
+                                        if (!l_parentFounded || l_forceCount > 4)
                                         {
                                             // NParentID is cleared and the row saved, so on the
                                             // next pass it is placed under the root. Resetting
