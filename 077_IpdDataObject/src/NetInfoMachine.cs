@@ -221,6 +221,9 @@ namespace IpdDataObject
 					{
 						byteData.Add(b);
 					}
+					byteData[0] = isUnicode
+						? (byte)(byteData[0] | (1 << UNICODE_FLAGS_POS_V1.name))
+						: (byte)(byteData[0] & ~(1 << UNICODE_FLAGS_POS_V1.name));
 					byteData.Add(m_NumSDTI.Value);
 					byteData.Add(m_NumUser.Value);
 					byteData.Add(m_NumUserXFile.Value);
