@@ -130,9 +130,8 @@ namespace IpdDataObject
                 {
                     MemoryStream outStream = new MemoryStream();
                     ((Image)(object)m_Object).Save(outStream, System.Drawing.Imaging.ImageFormat.Png);
-                    // GetBuffer returns the stream's whole internal buffer, which can be longer
-                    // than the PNG data written.
-                    result = outStream.GetBuffer();
+                    // ToArray returns only the PNG data written to the stream.
+                    result = outStream.ToArray();
                 }
             }
             catch (Exception ex)
