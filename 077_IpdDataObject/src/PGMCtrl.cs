@@ -71,12 +71,11 @@ namespace IpdDataObject
         #region IEquatable<PGMCtrl> Members
 
         /// <summary>
-        /// This calls the Equals(PGMCtrl) overload again rather than the object overload, so it
-        /// recurses on itself.
+        /// This defers to the object overload of Equals.
         /// </summary>
         public bool Equals(PGMCtrl other)
         {
-            return this.Equals(other);
+            return this.Equals((object)other);
         }
 
         #endregion
