@@ -286,6 +286,7 @@ namespace IpdDataObject
                 catch (Exception ex)
                 {
                     global::Log.CLog.Log.AddException(DataObjectBase.m_LogType, ex);
+                    m_Keywords = null;
                 }
                 return new Keyword[0];
             }
