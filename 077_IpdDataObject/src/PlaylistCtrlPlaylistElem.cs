@@ -776,8 +776,8 @@ namespace IpdDataObject
                 result.TrainAudioTCINPrimary.ForceValue = (TimeCode)(DataPrimitif<TimeCode>)this.TrainAudioTCINPrimary.Clone();
                 result.TrainVideoTCOUTPrimary.ForceValue = (TimeCode)(DataPrimitif<TimeCode>)this.TrainVideoTCOUTPrimary.Clone();
                 result.TrainAudioTCOUTPrimary.ForceValue = (TimeCode)(DataPrimitif<TimeCode>)this.TrainAudioTCOUTPrimary.Clone();
-                // This field is cast from Clone() to bool, where the others take .Value.
-                result.ElemLoadedOnControlPanel.ForceValue = (bool)this.ElemLoadedOnControlPanel.Clone();
+                // This field takes .Value, like the others.
+                result.ElemLoadedOnControlPanel.ForceValue = this.ElemLoadedOnControlPanel.Value;
                 result.IsBlackClip.ForceValue = this.IsBlackClip.Value;
                 result.UmID.ForceValue = this.UmID.Value;
                 result.ExportGroupOUT.ForceValue = this.ExportGroupOUT.Value;
@@ -2264,7 +2264,7 @@ namespace IpdDataObject
                     {
                         audioDuration = TimeCode.GetDuration((TimeCode)(DataPrimitif<TimeCode>)AudioTCOutLTC, (TimeCode)(DataPrimitif<TimeCode>)AudioTCInLTC);
                     }
-                    else if (this.m_AudioBorneOut.Value - this.m_AudioBorneIn.Value > 0)
+                    else if (((Int64)this.m_AudioBorneOut.Value - (Int64)this.m_AudioBorneIn.Value) > 0)
                     {
                         UInt32 duration = m_AudioBorneOut.Value - this.m_AudioBorneIn.Value;
                         audioDuration.SetIRQ(duration);
@@ -2286,7 +2286,7 @@ namespace IpdDataObject
                             //cas ou le train est en cour d'enregistrement ou retard
                             audioDuration = TimeCode.Empty;
                         }
-                        else if (this.m_AudioBorneOut.Value - this.m_AudioBorneIn.Value > 0)
+                        else if (((Int64)this.m_AudioBorneOut.Value - (Int64)this.m_AudioBorneIn.Value) > 0)
                         {
                             //cas ou on a un TC IN et TC OUT prédédent  (plus vraiment utile ?)
                             UInt32 duration = (m_AudioBorneOut.Value - this.m_AudioBorneIn.Value);
@@ -2366,9 +2366,10 @@ namespace IpdDataObject
         /// </summary>
         public void GetNbAssetItemInAsset(CIpRemoteDb.CIpRemoteDb _ipRemoteDb, int _AssetItemID)
         {
-            // These four counters start at zero on each call. The offline counters are not set
-            // here.
+            // These counters start at zero on each call.
             NbFileHI.Value = 0;
+            NbFileHIOffline.Value = 0;
+            NbFileLOOffline.Value = 0;
             NbFileLO.Value = 0;
             NbXTHI.Value = 0;
             NbXTLO.Value = 0;
