@@ -747,6 +747,13 @@ namespace IpdDataObject
                 //lecture du tableau des champs pris en compte
                 Array.Copy(_ByteData, counterSource, m_FieldSelector, 0, 4);
                 counterSource += 4;
+                //lecture du tableau des champs spécifiques unicode
+                Array.Clear(m_UnicodeFlag, 0, m_UnicodeFlag.Length);
+                if (ManageBitmap.isBitRised(PlaylistElem.FIELD_SELECTOR_POS_V1.unicodeFlag, m_FieldSelector))
+                {
+                    Array.Copy(_ByteData, counterSource, m_UnicodeFlag, 0, 1);
+                    counterSource += 1;
+                }
                 if (ManageBitmap.isBitRised(PlaylistElem.FIELD_SELECTOR_POS_V1.NbRunLoop, m_FieldSelector))
                 {
                     m_NbRunLoop.ForceValue = CConvert.Converter.ByteArrayToUInt16(_ByteData[counterSource], _ByteData[counterSource + 1]);
@@ -756,12 +763,6 @@ namespace IpdDataObject
                 {
                     m_IDLoop.ForceValue = CConvert.Converter.ByteArrayToUInt32(_ByteData[counterSource], _ByteData[counterSource + 1], _ByteData[counterSource + 2], _ByteData[counterSource + 3]);
                     counterSource += 4;
-                }
-                //lecture du tableau des champs spécifiques unicode
-                if (ManageBitmap.isBitRised(PlaylistElem.FIELD_SELECTOR_POS_V1.unicodeFlag, m_FieldSelector))
-                {
-                    Array.Copy(_ByteData, counterSource, m_UnicodeFlag, 0, 1);
-                    counterSource += 1;
                 }
                 if (ManageBitmap.isBitRised(PlaylistElem.FIELD_SELECTOR_POS_V1.numElemPlsLsm, m_FieldSelector))
                 {
@@ -988,6 +989,12 @@ namespace IpdDataObject
             try
             {
                 oRet = new PlaylistElem();
+                oRet.ElemType.ForceValue = (CIPRemoteConstants.ElemPlsType)this.ElemType.Value;
+                oRet.Guid.ForceValue = this.Guid.Value;
+                oRet.FreezeMode.ForceValue = (CIPRemoteConstants.ElemFreezeMode)this.FreezeMode.Value;
+                oRet.IDLoop.ForceValue = this.IDLoop.Value;
+                oRet.NbRunLoop.ForceValue = this.NbRunLoop.Value;
+                oRet.IsInGroupID.ForceValue = this.IsInGroupID.Value;
                 oRet.ID.ForceValue = this.ID.Value;
                 oRet.PlaylistItemID.ForceValue = this.PlaylistItemID.Value;
                 oRet.PlaylistElemNum.ForceValue = this.PlaylistElemNum.Value;
@@ -1026,8 +1033,8 @@ namespace IpdDataObject
                 oRet.IsInGroupGuid.ForceValue = this.IsInGroupGuid.Value;
                 oRet.AssetItemID.ForceValue = this.AssetItemID.Value;
                 oRet.ClipStatus.ForceValue = (CIPRemoteConstants.ClipStatus)this.ClipStatus.Value;
-                // The same list instance is assigned here, not a copy of it.
-                oRet.IdentifiantPlaylistElems = this.IdentifiantPlaylistElems;
+                // A new list holding the same items is assigned here, not the same list instance.
+                oRet.IdentifiantPlaylistElems = this.IdentifiantPlaylistElems == null ? null : new List<IdentifiantPlaylistElem>(this.IdentifiantPlaylistElems);
                 //            attributs spéfiques objets elements de Playlist de type PlsElemType.PLS_ELEM_VIRTUAL_TRAIN
                 oRet.NameVirtual.ForceValue = this.NameVirtual.Value;
                 oRet.INVirtual.ForceValue = (TimeCode)(DataObject<TimeCode>)this.INVirtual.Clone();
