@@ -116,8 +116,9 @@ namespace IpdDataObject
             catch (Exception ex)
             {
                 CLog.Log.AddException(m_LogType, ex);
-                // This leaves m_aPlaylistID partly filled with null entries, which a later ToByte
-                // would fail on.
+                // The list and count are cleared, so no partly filled list with null entries is kept.
+                m_aPlaylistID = new DataPrimitif<ushort>[0];
+                m_NbrPlayList.Reset();
                 counterSource = _ByteData.Length;
             }
 
