@@ -356,9 +356,11 @@ namespace IpdDataObject
                 index += 1;
                 m_TcField.ForceValue = Converter.ByteArrayToUInt32(new byte[] { _ByteData[index], _ByteData[index + 1], _ByteData[index + 2], _ByteData[index + 3] });
                 index += 4;
-                // Builds Param from only the first 19 of the 32 bytes, one char per byte, so zero
-                // padding stays inside the string. The index still moves by 32 to stay aligned.
-                m_Param.ForceValue = new string(new char[] { (char)_ByteData[index], (char)_ByteData[index + 1], (char)_ByteData[index + 2], (char)_ByteData[index + 3], (char)_ByteData[index + 4], (char)_ByteData[index + 5], (char)_ByteData[index + 6], (char)_ByteData[index + 7], (char)_ByteData[index + 8], (char)_ByteData[index + 9], (char)_ByteData[index + 10], (char)_ByteData[index + 11], (char)_ByteData[index + 12], (char)_ByteData[index + 13], (char)_ByteData[index + 14], (char)_ByteData[index + 15], (char)_ByteData[index + 16], (char)_ByteData[index + 17], (char)_ByteData[index + 18] });
+                // Builds Param from all 32 bytes, one char per byte, and drops the trailing zero
+                // padding. The index moves by 32 to stay aligned.
+                char[] tmpChars = new char[32];
+                for (int cpt = 0; cpt < 32; cpt++) tmpChars[cpt] = (char)_ByteData[index + cpt];
+                m_Param.ForceValue = new string(tmpChars).TrimEnd('\0');
                 index += 32;
 
                 if (this.CodageStyle == CodageStyle.IPCLIENT)
