@@ -127,8 +127,9 @@ namespace IpdDataObject
 						}
 						else
 						{
-							CLog.Log.AddCritical(m_LogType, "Playlist>Invalid header found at index "+ counter + " and has a value of " + _ByteData[counter]);
+							CLog.Log.AddCritical(m_LogType, "Playlist>Invalid header found at index "+ (counter - 1) + " and has a value of " + p.Type);
 							counter = _ByteData.Length;
+							break;
 						}
 						
 						m_PLElems.Add(p);
