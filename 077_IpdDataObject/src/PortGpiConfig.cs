@@ -165,11 +165,22 @@ namespace IpdDataObject
         #region IEquatable<PortGpiConfig> Members
 
         /// <summary>
-        /// This calls the same overload again, so it recurses on itself.
+        /// Two configurations are equal when all eight port values match.
         /// </summary>
         public bool Equals(PortGpiConfig other)
         {
-            return this.Equals(other);
+            if (ReferenceEquals(other, null))
+            {
+                return false;
+            }
+            for (int i = 0; i < 8; ++i)
+            {
+                if (m_PortGpi[i].Value != other.m_PortGpi[i].Value)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         #endregion
