@@ -83,11 +83,12 @@ namespace IpdDataObject
             get
             {
                 int PluginLen = -1;
-                if (m_ListElement != null)
+                List<PriorityQueueElement<T>> list = m_ListElement;
+                if (list != null)
                 {
-                    lock (m_ListElement)
+                    lock (list)
                     {
-                        PluginLen = m_ListElement.Count;
+                        PluginLen = list.Count;
                     }
                 }
                 return PluginLen;
@@ -120,11 +121,12 @@ namespace IpdDataObject
         {
             int NextPri = -1;
 
-            if (m_ListElement != null)
+            List<PriorityQueueElement<T>> list = m_ListElement;
+            if (list != null)
             {
-                lock (m_ListElement)
+                lock (list)
                 {
-                    if (m_ListElement.Count == 0)
+                    if (list.Count == 0)
                     {
                         NextPri = 0;
                     }
@@ -132,17 +134,17 @@ namespace IpdDataObject
                     {
                         // This default appends at the end when no lower priority is found, such as
                         // when every element has a priority greater than or equal to the new one.
-                        NextPri = m_ListElement.Count;
-                        for (int i = 0; i < m_ListElement.Count; i++)
+                        NextPri = list.Count;
+                        for (int i = 0; i < list.Count; i++)
                         {
-                            if (m_ListElement[i].Priority < _element.Priority)
+                            if (list[i].Priority < _element.Priority)
                             {
                                 NextPri = i;
                                 break;
                             }
                         }
                     }
-                    m_ListElement.Insert(NextPri, _element);
+                    list.Insert(NextPri, _element);
                 }
             }
         }
@@ -153,12 +155,13 @@ namespace IpdDataObject
         public PriorityQueueElement<T> Pop()
         {
             PriorityQueueElement<T> TmpElement = null;
-            if (m_ListElement != null)
+            List<PriorityQueueElement<T>> list = m_ListElement;
+            if (list != null)
             {
-                lock (m_ListElement)
+                lock (list)
                 {
-                    TmpElement = m_ListElement[0];
-                    m_ListElement.RemoveAt(0);
+                    TmpElement = list[0];
+                    list.RemoveAt(0);
                 }
             }
             return TmpElement;
@@ -169,18 +172,19 @@ namespace IpdDataObject
         /// </summary>
         public void RemoveType(int _type)
         {
-            if (m_ListElement != null)
+            List<PriorityQueueElement<T>> list = m_ListElement;
+            if (list != null)
             {
                 int Cpt = 0;
-                lock (m_ListElement)
+                lock (list)
                 {
                     // Cpt advances only when nothing was removed, because RemoveAt shifts the next
                     // element into the same index.
-                    while (Cpt < m_ListElement.Count)
+                    while (Cpt < list.Count)
                     {
-                        if (m_ListElement[Cpt].Type == _type)
+                        if (list[Cpt].Type == _type)
                         {
-                            m_ListElement.RemoveAt(Cpt);
+                            list.RemoveAt(Cpt);
                         }
                         else
                         {
@@ -196,16 +200,17 @@ namespace IpdDataObject
         /// </summary>
         public void RemoveAllButType(int _type)
         {
-            if (m_ListElement != null)
+            List<PriorityQueueElement<T>> list = m_ListElement;
+            if (list != null)
             {
                 int Cpt = 0;
-                lock (m_ListElement)
+                lock (list)
                 {
-                    while (Cpt < m_ListElement.Count)
+                    while (Cpt < list.Count)
                     {
-                        if (m_ListElement[Cpt].Type != _type)
+                        if (list[Cpt].Type != _type)
                         {
-                            m_ListElement.RemoveAt(Cpt);
+                            list.RemoveAt(Cpt);
                         }
                         else
                         {
@@ -221,11 +226,12 @@ namespace IpdDataObject
         /// </summary>
         public void RemoveAll()
         {
-            if (m_ListElement != null)
+            List<PriorityQueueElement<T>> list = m_ListElement;
+            if (list != null)
             {
-                lock (m_ListElement)
+                lock (list)
                 {
-                    m_ListElement.Clear();
+                    list.Clear();
                 }
             }
         }
@@ -238,9 +244,13 @@ namespace IpdDataObject
         /// </summary>
         public void Dispose()
         {
-            lock (m_ListElement)
+            List<PriorityQueueElement<T>> list = m_ListElement;
+            if (list != null)
             {
-                m_ListElement.Clear();
+                lock (list)
+                {
+                    list.Clear();
+                }
             }
             m_ListElement = null;
         }
