@@ -331,7 +331,7 @@ namespace IpdDataObject
             XmlElement _parentElemToMergeWith,
             out bool _merged)
         {
-            return EncodeXMLV2(_metadataCtrl, _doc, null, "", "", out _merged);
+            return EncodeXMLV2(_metadataCtrl, _doc, _parentElemToMergeWith, "", "", out _merged);
         }
 
         public XmlNode EncodeXMLV2(
@@ -390,7 +390,8 @@ namespace IpdDataObject
                         }
                         else
                         {
-                            XmlElement nameElemInDoc = XmlTools.SelectNode(_parentElemToMergeWith, "Hearder/Name");
+                            XmlElement headerElemInDoc = XmlTools.SelectNode(profileElemInDoc, XML_PROFILE_HEADER);
+                            XmlElement nameElemInDoc = headerElemInDoc == null ? null : XmlTools.SelectNode(headerElemInDoc, XML_PROFILE_NAME);
                             if(nameElemInDoc == null || nameElemInDoc.InnerText != this.Name.Value)
                             {
                                 profileElemInDoc.ParentNode.RemoveChild(profileElemInDoc);
@@ -434,9 +435,9 @@ namespace IpdDataObject
                 if (_merged)
                 {
                     parentElemForSubs = _doc.CreateElement(_prefix, XML_PROFILE_USERFIELDS, _namespaceUri);
-                    foreach (XmlNode child in headerElement.ChildNodes)
+                    while (headerElement.FirstChild != null)
                     {
-                        parentElemForSubs.AppendChild(child);
+                        parentElemForSubs.AppendChild(headerElement.FirstChild);
                     }
                     XmlTools.RemoveAllChildNodes(headerElement);
                 }
@@ -451,7 +452,9 @@ namespace IpdDataObject
                         if (subNodes != null) headerElement.AppendChild(subNodes);
                     }
                 }
-                foreach (XmlNode child in headerElement.ChildNodes)
+                List<XmlNode> headerChildren = new List<XmlNode>();
+                foreach (XmlNode c in headerElement.ChildNodes) headerChildren.Add(c);
+                foreach (XmlNode child in headerChildren)
                 {
                     if (child is XmlElement)
                     {
@@ -887,7 +890,7 @@ namespace IpdDataObject
 							XMLReturnCode.Code.XML_USER_FIELDS_NO_DATA,
 							"",
 							"user_fields",
-							JallaDex.JallaDex.RsxMgr.GetString("METADATA_IMPORT_PROFILE_DUPLICATE_TAG").Replace("%1", this.Name.Value)));
+							JallaDex.JallaDex.RsxMgr.GetString("METADATA_IMPORT_PROFILE_NO_DATA").Replace("%1", this.Name.Value)));
 						returnValue = false;
 					}
 					else
@@ -1043,7 +1046,7 @@ namespace IpdDataObject
             XmlElement _parentElemToMergeWith,
             out bool _merged)
         {
-            return EncodeDataXMLV2(_metadataCtrl, _doc, "", "", null, out _merged, false, false);
+            return EncodeDataXMLV2(_metadataCtrl, _doc, "", "", _parentElemToMergeWith, out _merged, false, false);
         }
 
         public XmlNode EncodeDataXMLV2(
@@ -1127,9 +1130,9 @@ namespace IpdDataObject
                     // AppendChild moves a node out of its current parent. For this reason the
                     // original children are collected into the detached element first, and the
                     // container is cleared afterwards.
-                    foreach (XmlNode child in ufNode.ChildNodes)
+                    while (ufNode.FirstChild != null)
                     {
-                        parentElemForSubs.AppendChild(child);
+                        parentElemForSubs.AppendChild(ufNode.FirstChild);
                     }
                     XmlTools.RemoveAllChildNodes(ufNode);
                 }
@@ -1139,7 +1142,8 @@ namespace IpdDataObject
                     {
                         returnNode = null;
                         ufs.IsAutomaticKeyword = m_IsAutomaticKeyword;
-                        returnNode = ufs.EncodeDataXMLV2(_metadataCtrl, _doc, _prefix, _namespaceUri, parentElemForSubs, out _merged);
+                        bool ufMerged;
+                        returnNode = ufs.EncodeDataXMLV2(_metadataCtrl, _doc, _prefix, _namespaceUri, parentElemForSubs, out ufMerged);
                         if (returnNode != null)
                             ufNode.AppendChild(returnNode);
                     }
@@ -1207,7 +1211,7 @@ namespace IpdDataObject
                                         break;
                                 }
                             }
-                            if (!valueFound && ufs == null)
+                            if (!valueFound)
                             {
                                 _errors.Add(new XMLReturnCode(
                                     XMLReturnCode.Severity.WARN,
@@ -1285,7 +1289,7 @@ namespace IpdDataObject
                                     }
                                 }
 
-                                if (!valueFound && ufs == null)
+                                if (!valueFound)
                                 {
                                     _errors.Add(new XMLReturnCode(
                                         XMLReturnCode.Severity.WARN,
