@@ -267,7 +267,7 @@ namespace IpdDataObject
                 if (UFProfileDefinition.FieldType.Value == RenlaNix.CIPRemoteConstants.UFType.timecode)
                 {
                     TimeCode tc = new TimeCode();
-                    if (Value.IsNull)
+                    if (Value.IsNull || Value.Value == string.Empty)
                         tc = TimeCode.Empty;
                     else
                         tc.FromDB(Convert.ToUInt64(Value.Value));
@@ -317,9 +317,8 @@ namespace IpdDataObject
         /// <returns>The xml node</returns>
         public XmlNode EncodeDataXMLV2(IMetadataController _metadataCtrl, XmlDocument _doc, XmlElement _parentElemToMergeWith, out bool _merged)
         {
-            // This overload passes null instead of _parentElemToMergeWith, so it never merges and
-            // _merged always comes back false.
-            return EncodeDataXMLV2(_metadataCtrl, _doc, "", "", null, out _merged);
+            // This overload forwards _parentElemToMergeWith with no prefix or namespace.
+            return EncodeDataXMLV2(_metadataCtrl, _doc, "", "", _parentElemToMergeWith, out _merged);
         }
 
         /// <summary>
@@ -352,8 +351,7 @@ namespace IpdDataObject
                 if (UFProfileDefinition.FieldType.Value == RenlaNix.CIPRemoteConstants.UFType.timecode)
                 {
                     TimeCode tc = new TimeCode();
-                    // Unlike V1, an empty string is treated as no timecode here; in V1,
-                    // Convert.ToUInt64 would throw on it.
+                    // As in V1, an empty string is treated as no timecode here.
                     if (Value.IsNull || Value.Value == string.Empty)
                         tc = TimeCode.Empty;
                     else
@@ -498,7 +496,7 @@ namespace IpdDataObject
                                     // throwing.
                                     if (RenlaNix.CIPRemoteConstants.UF_VALID_TYPES.Contains(nodeAttr.Value.ToUpper()))
                                     {
-                                        UFProfileDefinition.FieldType.Value = (RenlaNix.CIPRemoteConstants.UFType)Enum.Parse(typeof(RenlaNix.CIPRemoteConstants.UFType), nodeAttr.Value.ToUpper());
+                                        UFProfileDefinition.FieldType.Value = (RenlaNix.CIPRemoteConstants.UFType)Enum.Parse(typeof(RenlaNix.CIPRemoteConstants.UFType), nodeAttr.Value.ToUpper(), true);
                                     }
                                     else
                                     {
@@ -662,9 +660,8 @@ namespace IpdDataObject
         public XmlNode EncodeXMLV2(IMetadataController _metadataCtrl, XmlDocument _doc, 
                                                 XmlElement _parentElemToMergeWith, out bool _merged)
         {
-            // This overload passes null instead of _parentElemToMergeWith, so it never merges and
-            // _merged always comes back false.
-            return EncodeXMLV2(_metadataCtrl, _doc, null, "", "", out _merged);
+            // This overload forwards _parentElemToMergeWith with no prefix or namespace.
+            return EncodeXMLV2(_metadataCtrl, _doc, _parentElemToMergeWith, "", "", out _merged);
         }
 
         /// <summary>
@@ -931,8 +928,8 @@ namespace IpdDataObject
 
                         // The parse runs even after an invalid-type warning, so an unknown name
                         // throws here and the catch sets the result to false; valid names are
-                        // matched in upper case against the enum.
-                        UFProfileDefinition.FieldType.Value = (RenlaNix.CIPRemoteConstants.UFType)Enum.Parse(typeof(RenlaNix.CIPRemoteConstants.UFType), strUFType.ToUpper());
+                        // matched against the enum ignoring case.
+                        UFProfileDefinition.FieldType.Value = (RenlaNix.CIPRemoteConstants.UFType)Enum.Parse(typeof(RenlaNix.CIPRemoteConstants.UFType), strUFType.ToUpper(), true);
                     }
                 }
             }
@@ -1092,12 +1089,14 @@ namespace IpdDataObject
                                     UFComboFieldValue ufComboFieldValue = new UFComboFieldValue();
                                     ufComboFieldValue.Value.Value = lElements[0].ChildNodes[i].InnerText.Trim();
 
-                                    // The list and the duplicate dictionary are created together
-                                    // on the first accepted value, so valuesDic is only non-null
-                                    // once the list was created by this method.
+                                    // The list and the duplicate dictionary are created on the
+                                    // first accepted value when they do not exist yet.
                                     if (UFComboFieldValueList == null)
                                     {
                                         UFComboFieldValueList = new List<UFComboFieldValue>();
+                                    }
+                                    if (valuesDic == null)
+                                    {
                                         valuesDic = new Dictionary<string, bool>();
                                     }
 
