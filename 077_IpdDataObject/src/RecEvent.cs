@@ -162,8 +162,12 @@ namespace IpdDataObject
 
             try
             {
-                // An unknown tag sets no flag, so only the tag byte is consumed. Flags already set
-                // from an earlier decode are never cleared here and can steer the branches below.
+                // An unknown tag sets no flag, so only the tag byte is consumed. Flags from an
+                // earlier decode are cleared first, so only the tag just read steers the branches below.
+                m_Tc2fieldSuccess.ForceValue = false;
+                m_Tc2fieldFailed.ForceValue = false;
+                m_Field2tcSuccess.ForceValue = false;
+                m_Field2tcFailed.ForceValue = false;
                 switch (_ByteData[ret])
                 {
                     case 1: m_Tc2fieldSuccess.ForceValue = true;
@@ -176,8 +180,7 @@ namespace IpdDataObject
                         break;
                 }
                 ret++;
-                // The failure check comes first, so a flag left over from an earlier decode can
-                // win over the tag that was just read.
+                // The failure check comes first; only the flag for the tag just read is set.
                 if ((m_Tc2fieldFailed.Value == true) || (m_Field2tcFailed.Value == true))
                 {
                     m_ErrorCode.Value = RenlaNix.CConvert.Converter.ByteArrayToInt16(new Byte[] { _ByteData[ret], _ByteData[ret + 1] });
@@ -191,9 +194,10 @@ namespace IpdDataObject
                     ret += 4;
                     m_TCExtended.ForceValue = _ByteData[ret];
                     ret += 1;
-                    // Unlike tag 3, the final Field read here does not advance the index, so the
-                    // returned position is 4 bytes short of the 14-byte record.
+                    // The final Field read here advances the index past the end of the 14-byte
+                    // record.
                     m_Field.Value = RenlaNix.CConvert.Converter.ByteArrayToInt32(new Byte[] { _ByteData[ret], _ByteData[ret + 1], _ByteData[ret + 2], _ByteData[ret + 3] });
+                    ret += 4;
                 }
                 else if (m_Field2tcSuccess.Value == true)
                 {
@@ -201,9 +205,10 @@ namespace IpdDataObject
                     ret += 4;
                     m_Field.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToInt32(new Byte[] { _ByteData[ret], _ByteData[ret + 1], _ByteData[ret + 2], _ByteData[ret + 3] });
                     ret += 4;
-                    // TC is read last and the index is not advanced past it, so the returned
-                    // position is 4 bytes short.
+                    // TC is read last and the index is advanced past it, to the end of the
+                    // record.
                     m_TC.ForceValue = RenlaNix.CConvert.Converter.ByteArrayToInt32(new Byte[] { _ByteData[ret], _ByteData[ret + 1], _ByteData[ret + 2], _ByteData[ret + 3] });
+                    ret += 4;
                 }
             }
             catch (Exception ex)
