@@ -82,7 +82,7 @@ namespace IpdDataObject
                 for (i = 0; i < m_RecorderAudioOutputLevelList.Length; i++)
                 {
                     masque = (byte)1;
-                    masque = Convert.ToByte(masque << i);
+                    masque = unchecked((byte)(masque << i));
                     if ((masque & byteindex) != 0)
                     {
                         for (j = 0; j < m_RecorderAudioOutputLevelList[i].Value.AudioOutputLevelList.Length; j++)
@@ -130,7 +130,7 @@ namespace IpdDataObject
                 for (i = 0; i < m_RecorderAudioOutputLevelList.Length; i++)
                 {
                     masque = (byte)1;
-                    masque = Convert.ToByte(masque << i);
+                    masque = unchecked((byte)(masque << i));
                     if ((masque & byteindex) != 0)
                     {
                         for (j = 0; j < m_RecorderAudioOutputLevelList[i].Value.AudioOutputLevelList.Length; j++)
