@@ -104,10 +104,9 @@ namespace IpdDataObject
                 {
                     if (ManageBitmap.isBitRised(i, m_FieldSelector))
                     {
-                        // FromByte returns an absolute index, yet the code adds it to ret as
-                        // though it were a length. From the second selected slot on, the offsets
-                        // are wrong.
-                        ret += m_RemoveElemList[i].Value.FromByte(ret, _ByteData);
+                        // FromByte returns an absolute index, so it becomes the next read
+                        // position.
+                        ret = m_RemoveElemList[i].Value.FromByte(ret, _ByteData);
                     }
                 }
             }
