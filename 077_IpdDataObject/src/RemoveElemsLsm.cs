@@ -112,7 +112,7 @@ namespace IpdDataObject
 
                 for (int i = 0; i < m_RemoveElemsLsm.Length; i++)
                     if (ManageBitmap.isBitRised(i, m_FieldSelector) == true)
-                        counter += m_RemoveElemsLsm[i].Value.FromByte(counter, _ByteData);
+                        counter = m_RemoveElemsLsm[i].Value.FromByte(counter, _ByteData);
             }
             catch (Exception e)
             {
