@@ -302,10 +302,9 @@ namespace IpdDataObject
                 // The list is cleared first, so a failed read leaves only the entries read before
                 // the fault.
                 m_SdtiNetworkDataList.Clear();
-                // The loop tests for 5 bytes while an entry needs 6; with 5 bytes left, the entry
-                // read throws, is caught inside SdtiNetworkData, and the counter is set to the
-                // end.
-                while (_ByteData.Length - iCounter >= 5)
+                // The loop tests for the 6 bytes an entry needs, so a shorter tail is not read
+                // as an entry.
+                while (_ByteData.Length - iCounter >= 6)
                 {
                     SdtiNetworkData oData = new SdtiNetworkData();
                     // The returned offset drives the loop; an entry that fails sets it to the
