@@ -130,6 +130,7 @@ namespace IpdDataObject
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                throw;
             }
             return lstByte.ToArray();
         }
