@@ -448,11 +448,11 @@ namespace IpdDataObject
                     }
                 }
 
-                // The length requested here is 255.
+                // The length requested here is 8, which matches the 8 bytes read in FromByte.
                 if (ManageBitmap.isBitRised(FIELD_SELECTOR_POS_V1.indexFileName, FieldSelector))
                 {
                     bool truncated;
-                    foreach (byte b in Converter.StringToByteArray(IndexFileName, 255, out truncated))
+                    foreach (byte b in Converter.StringToByteArray(IndexFileName, 8, out truncated))
                     {
                         tempByteList.Add(b);
                     }
