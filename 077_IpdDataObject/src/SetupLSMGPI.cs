@@ -259,7 +259,7 @@ namespace IpdDataObject
                 }
                 if (ManageBitmap.isBitRised(SetupLSMGPI.FIELD_SELECTOR_POS_V1.gpiCmd5, this.FieldSelector) == true)
                 {
-                    this.GpiCmd[5].Value = (Byte)_ByteData[StartCounter];
+                    this.GpiCmd[5].ForceValue = (Byte)_ByteData[StartCounter];
                     StartCounter++;
                 }
                 if (ManageBitmap.isBitRised(SetupLSMGPI.FIELD_SELECTOR_POS_V1.gpiCmd6, this.FieldSelector) == true)
