@@ -179,23 +179,23 @@ namespace IpdDataObject
 
         source = (SourceCtrlSourceItem)base.Clone();
         source.m_AssetItemIDGrowing.Value = m_AssetItemIDGrowing.Value;
-        source.m_AssetIDGrowing = m_AssetIDGrowing;
+        source.m_AssetIDGrowing = new DataPrimitif<int>();
         // The copy gets a fresh list here, so adding to it later does not change this instance's
         // list.
         source.m_AssetItemIDNotOnDisk = new List<int>();
-        source.m_GrowingAssetName = m_GrowingAssetName;
-        source.m_GrowingAssetGroupGuid = m_GrowingAssetGroupGuid;
-        source.m_CorrespondingSourceID = m_CorrespondingSourceID;
-        source.m_Cdm2EncStatus = m_Cdm2EncStatus;
-        source.m_Cdm2SrvStatus = m_Cdm2SrvStatus;
-        source.m_StateRecorder = m_StateRecorder;
-        source.m_StreamStatus = m_StreamStatus;
-        source.m_DefaultName = m_DefaultName;
+        source.m_GrowingAssetName = new DataPrimitif<string>();
+        source.m_GrowingAssetGroupGuid = new DataPrimitif<string>();
+        source.m_CorrespondingSourceID = new DataPrimitif<int>();
+        source.m_Cdm2EncStatus = new DataEnum<Cdm2EncStatus, byte>();
+        source.m_Cdm2SrvStatus = new DataEnum<Cdm2SrvStatus, byte>();
+        source.m_StateRecorder = new DataEnum<StateRecorder, byte>();
+        source.m_StreamStatus = new DataEnum<CIPRemoteConstants.XFileBackupStatus, byte>();
+        source.m_DefaultName = new DataPrimitif<string>();
 
         // MinLBT Copy
         source.m_AssetItemIDGrowing.Value = m_AssetItemIDGrowing.Value;
         source.m_AssetIDGrowing.Value = m_AssetIDGrowing.Value;
-        // Values copied after the references above are what the copy ends up holding.
+        // Values copied into the new objects above are what the copy ends up holding.
         source.m_AssetItemIDNotOnDisk.AddRange(m_AssetItemIDNotOnDisk);
         source.m_GrowingAssetName.Value = m_GrowingAssetName.Value;
         source.m_GrowingAssetGroupGuid.Value = m_GrowingAssetGroupGuid.Value;
