@@ -477,7 +477,7 @@ namespace IpdDataObject
 
         public bool Equals(TargetJobProgressInfo other)
         {
-            return ((object)other).Equals(this);
+            return ((object)other) != null && ((object)other).Equals(this);
         }
 
         private static Dictionary<string, DataObjectBaseBinding> s_PropertiesBinding = null;
