@@ -112,6 +112,7 @@ namespace IpdDataObject
             int count = 0;
             try
             {
+                m_TargetJobProgressInfoList.Clear();
                 count = RenlaNix.CConvert.Converter.ByteArrayToInt32(_ByteData[index++], _ByteData[index++], _ByteData[index++], _ByteData[index++]);
                 // Each entry takes many bytes, so a count larger than the remaining byte count
                 // cannot be valid and is rejected before the loop.
@@ -121,19 +122,24 @@ namespace IpdDataObject
                 }
                 for (int i = 0; i < count; i++)
                 {
+                    if (index >= _ByteData.Length)
+                    {
+                        throw new ArgumentOutOfRangeException("_ByteData", "Progress info data ended before all entries were read.");
+                    }
                     TargetJobProgressInfo targetJobProgressInfo = new TargetJobProgressInfo();
                     // Each entry returns the offset where the next one starts; a failing entry
-                    // returns the buffer length, so the entries after it read from the end.
+                    // returns the buffer length, so the check above stops the loop after it.
                     index = targetJobProgressInfo.FromByte(index, _ByteData);
-                    // Entries are appended to the existing list, so calling FromByte twice on one
-                    // instance doubles the entries.
+                    // The list is cleared before parsing, so calling FromByte twice on one
+                    // instance does not double the entries.
                     m_TargetJobProgressInfoList.Add(targetJobProgressInfo);
                 }
             }
             catch (Exception e)
             {
                 global::Log.CLog.Log.AddException(m_LogType, e);
-                // Entries parsed before the failure stay in the list.
+                // Entries parsed before the failure are discarded.
+                m_TargetJobProgressInfoList.Clear();
                 index = _ByteData.Length;
             }
             return index;
