@@ -322,10 +322,10 @@ namespace IpdDataObject
                     tofbd = TimeCode.FIELD_BY_DAY_PAL; break;
             }
 
-            // The ratio is fields per day of the source over fields per day of the target. The 1d
+            // The ratio is fields per day of the target over fields per day of the source. The 1d
             // factor forces a floating-point division, since long division would truncate the
             // ratio to 0 or 1.
-            coef = (1d * fbd) / tofbd;
+            coef = (1d * tofbd) / fbd;
 
             return coef;
         }
