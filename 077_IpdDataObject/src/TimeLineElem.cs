@@ -387,9 +387,10 @@ namespace IpdDataObject
                 tTmpUInt32 = m_Synchro.WasChanged ? m_Synchro.Value : (UInt32)0;
                 tResult.AddRange(CConvert.Converter.UInt32ToByteArray(tTmpUInt32));
 
-                // Two bytes follow Synchro here, in the slot read back as Status and then TagSize.
+                // Two UInt16 values follow Synchro here, read back as Status and then TagSize.
                 // The reader expects both before FreezeMode.
                 tTmpUInt16 = m_Status.WasChanged ? m_Status.Value : (UInt16)0;
+                tResult.AddRange(CConvert.Converter.UInt16ToByteArray(tTmpUInt16));
                 tTmpUInt16 = m_TagSize.WasChanged ? m_TagSize.Value : (UInt16)0;
                 tResult.AddRange(CConvert.Converter.UInt16ToByteArray(tTmpUInt16));
                 // FreezeMode is the last byte of the frame. Nothing after it is serialized,
