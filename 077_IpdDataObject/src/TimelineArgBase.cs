@@ -231,6 +231,9 @@ namespace IpdDataObject
         {
             Int32 _CursorPos = _StartCounterSource;
 
+            if (_ByteData.Length - _CursorPos < 28)
+                throw new ArgumentException("Buffer too short for timeline header.", "_ByteData");
+
             try
             {
                 // ForceValue is used so the read values stand as loaded rather than as user edits.
