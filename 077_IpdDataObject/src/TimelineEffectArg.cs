@@ -202,7 +202,8 @@ namespace IpdDataObject
             	m_NbrTags.ForceValue = _ByteData[v_StartCounter];
             	v_StartCounter++;
 
-                // With a count of zero the previous m_GPIs array is left unchanged.
+                // With a count of zero m_GPIs is reset to an empty array.
+                m_GPIs = new TimelineEffectGPI[0];
                 if(m_NbrTags > 0)
                 {
                     // The array is sized to the count read, replacing the default size.
