@@ -447,10 +447,10 @@ namespace IpdDataObject
                 m_UseGrowingClip.ForceValue = _ByteData[liCounterRead];
                 liCounterRead++;
 
-                // The name width is ClipNameLongSize, or twice that when bit 0 of m_UnicodeFlag is
+                // The name width is ClipNameSize, or for IPCLIENT coding ClipNameLongSize, doubled when bit 0 of m_UnicodeFlag is
                 // raised. The flag must already hold the sender's value before this read.
-                Int32 liSize = CIPRemoteConstants.ClipNameLongSize;
-                if (ManageBitmap.isBitRised(0, m_UnicodeFlag))
+                Int32 liSize = (m_CodageStyle == CodageStyle.IPCLIENT) ? CIPRemoteConstants.ClipNameLongSize : CIPRemoteConstants.ClipNameSize;
+                if (m_CodageStyle == CodageStyle.IPCLIENT && ManageBitmap.isBitRised(0, m_UnicodeFlag))
                 {
                     liSize *= 2;
                 }
