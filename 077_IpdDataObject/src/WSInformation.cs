@@ -123,12 +123,13 @@ namespace IpdDataObject
                     info = new WSInformation();
                     info.Application.Value = _Application.Trim();
                     info.InfoID.Value = _InfoID.Trim();
-                    // The select is run on info, and info.Value is then compared with the
-                    // requested value before deciding to update.
+                    // The select is run on info; the row found then replaces info, and its value
+                    // is compared with the requested value before deciding to update.
                     selectInfo = info.SelectFromDB<WSInformation>();
 
                     if (selectInfo != null && selectInfo.Count > 0)
                     {
+                        info = selectInfo[0];
                         if (info.Value.Value != _Value)
                         {
                             info.Value.Value = _Value;
