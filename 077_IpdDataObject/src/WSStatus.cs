@@ -458,10 +458,10 @@ namespace IpdDataObject
                 // not mean an error.
                 if (rand.Next(100) == 1)
                 {
-                    // This purge compares against LastMajValidity alone, with no watchdog timeout
-                    // added. A row can therefore be deleted while the listing queries would still
-                    // report it as live.
-                    l_sqlDelete = "DELETE FROM WSState WHERE LastMajValidity < GETDATE();";
+                    // This purge compares against LastMajValidity plus the watchdog timeout, the
+                    // same test as the listing queries, so only rows they no longer report as
+                    // live are deleted.
+                    l_sqlDelete = "DELETE FROM WSState WHERE DATEADD(second,[dbo].[GetWatchDogAPITimeOut](),LastMajValidity) < GETDATE();";
                     l_Db = new CIpRemoteDb.CIpRemoteDb("DeleteExpiredMachine", DataObjectBase.m_LogType);
                     if (l_Db.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                     {
