@@ -456,6 +456,7 @@ namespace IpdDataObject
                             {
                                 return this.m_FallBackXmlUnit;
                             }
+                            this.m_FallBackXmlUnit = null;
                         }
                         else
                         {
@@ -968,10 +969,10 @@ namespace IpdDataObject
                                 // are passed only as parameters.
                                 s_strRequete = "UPDATE " + (m_TableName + " SET " + s_StrBuildFields.ToString()) + s_StrBuildWhere.ToString();
 
-                                // The update is skipped when nothing is to be set and that
-                                // identity flag is raised, so no statement with an empty SET
-                                // clause is sent in that case. The method then returns false.
-                                if (!(s_StrBuildFields.Length == 0 && s_IsPkIdentityChanged)) // on ne lance pas l'update si il n'y a aucun changement à faire (vptype du AMX)
+                                // The update is skipped when nothing is to be set, so no
+                                // statement with an empty SET clause is sent. The method then
+                                // returns false.
+                                if (s_StrBuildFields.Length > 0) // on ne lance pas l'update si il n'y a aucun changement à faire (vptype du AMX)
                                 {
                                     // Exec query
                                     if (_IpRemoteDb.Update(out s_lAffectedRows, s_strRequete, s_lObjParamSQL.ToArray()) == TorvoLinReturnCode.General.Default.OK && s_lAffectedRows > 0)
@@ -1047,7 +1048,7 @@ namespace IpdDataObject
                             int l_nbChannelStreamInUse = this.m_XFileNbChannelStreamInUse.Value;
 
                             // On calcul le pourcentage d'espace disponible
-                            percentage = l_nbChannelTotal > 0 ? ((((l_nbChannelTotal - l_nbChannelStreamInUse) * 100) / l_nbChannelTotal) * 100) : 0;
+                            percentage = l_nbChannelTotal > 0 ? (((l_nbChannelTotal - l_nbChannelStreamInUse) * 100) / l_nbChannelTotal) : 0;
                         }
                         else
                             return 0;
