@@ -88,7 +88,10 @@ namespace IpdDataObject
             try
             {
                 string strField = this.GetFieldName(_ObjectBase, _Property);
-                m_ListOrder.Add(new OrderItem(strField, _Order));
+                if (strField.Length > 0)
+                {
+                    m_ListOrder.Add(new OrderItem(strField, _Order));
+                }
             }
             catch (Exception ex)
             {
@@ -174,7 +177,7 @@ namespace IpdDataObject
                         foreach (FieldDBNameAttribute attribute in property.GetCustomAttributes(typeof(FieldDBNameAttribute), true))
                         {
                             // If the matched property has no FieldDBName attribute, the name stays
-                            // empty and a term with an empty field is still added to the sort.
+                            // empty and Add does not add a term to the sort.
                             strFieldName = m_TableName + ".[" + attribute.FieldName + "]"; ;
                         }
                         break;
