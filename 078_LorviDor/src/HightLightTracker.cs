@@ -207,6 +207,7 @@ namespace LorviDor
                     pL[8] = new Point(x, y);
 
                     gr.DrawLines(p, pL);
+                    p.Dispose();
                 }
             }
             catch (Exception ex)
