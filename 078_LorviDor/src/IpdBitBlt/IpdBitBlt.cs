@@ -24,6 +24,9 @@ namespace LorviDor.IpdBitBlt
         private Graphics m_GraphicsOffscreen;
         private Bitmap m_OffscreenBuffer;
         private Control m_Ctrl;
+        private IntPtr m_hCompatibleDC = IntPtr.Zero;
+        private IntPtr m_hBitmap = IntPtr.Zero;
+        private IntPtr m_hOldBitmap = IntPtr.Zero;
 
 
         #endregion
@@ -61,6 +64,19 @@ namespace LorviDor.IpdBitBlt
                 {
                     m_GraphicsOffscreen.Dispose();
                     m_GraphicsOffscreen = null;
+                }
+                if (m_hCompatibleDC != IntPtr.Zero)
+                {
+                    if (m_hOldBitmap != IntPtr.Zero)
+                        Win32Support.SelectObject(m_hCompatibleDC, m_hOldBitmap);
+                    m_hOldBitmap = IntPtr.Zero;
+                    Win32Support.DeleteDC(m_hCompatibleDC);
+                    m_hCompatibleDC = IntPtr.Zero;
+                }
+                if (m_hBitmap != IntPtr.Zero)
+                {
+                    Win32Support.DeleteObject(m_hBitmap);
+                    m_hBitmap = IntPtr.Zero;
                 }
                 if (m_OffscreenBuffer != null)
                 {
@@ -114,8 +130,10 @@ namespace LorviDor.IpdBitBlt
                 // m_OffscreenBuffer.
                 IntPtr hCompatibleDC =
                     Win32Support.CreateCompatibleDC(hDC);
-                Win32Support.SelectObject(hCompatibleDC,
-                    m_OffscreenBuffer.GetHbitmap());
+                m_hCompatibleDC = hCompatibleDC;
+                m_hBitmap = m_OffscreenBuffer.GetHbitmap();
+                m_hOldBitmap = Win32Support.SelectObject(hCompatibleDC,
+                    m_hBitmap);
                 m_GraphicsOffscreen =
                     Graphics.FromHdc(hCompatibleDC);
 
