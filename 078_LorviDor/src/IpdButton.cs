@@ -1419,7 +1419,7 @@ namespace LorviDor
 
                 // The transform is set from a new matrix at the start of each paint, so each paint
                 // starts from its own translation.
-                e.Graphics.Transform.Reset();
+                e.Graphics.ResetTransform();
 
             }
             catch (Exception ex)
@@ -1785,7 +1785,7 @@ namespace LorviDor
                         newstring = newstring.Substring(0, newstring.Length - 2);
                         //On applique l'alignement standard
                         TextPos = SetTextAlign(newstring, e);
-                        SetTextImageRelation(strsplit[0], e);
+                        SetTextImageRelation(newstring, e);
                         drawbitmap(e);
                         //Si le texte est trop long pour tenir dans le cadre du bouton
                         if (sizemax.Width > rectrond.Width + distpix * 2)
@@ -2110,6 +2110,11 @@ namespace LorviDor
                         PerformClick();
                     }
                 }
+                if (e.KeyData == Keys.Space)
+                {
+                    Spacedown = false;
+                    Invalidate();
+                }
             }
             catch (Exception ex)
             {
@@ -2122,6 +2127,7 @@ namespace LorviDor
         {
             try
             {
+                Spacedown = false;
                 Invalidate();
             }
             catch (Exception ex)
