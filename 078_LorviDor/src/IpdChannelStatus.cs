@@ -331,6 +331,7 @@ namespace LorviDor
                     transform.Translate(Location.X, Location.Y);
                 }
                 e.Graphics.Transform = transform;
+                transform.Dispose();
                 RoundedRectangle dr = new RoundedRectangle(new Rectangle(new Point(0, 0), Size), RoundedCorner.All, m_Radius);
                 LinearGradientBrush brush = new LinearGradientBrush(dr.ToRectangle(), m_BackColorFrom, m_BackbuttonColorTo, LinearGradientMode.Vertical);
                 Blend blend = new Blend();
@@ -342,7 +343,8 @@ namespace LorviDor
                     m_ChannelName.IpdChannelControl_Paint(sender, e);
                     m_ChannelStatus.IpdChannelControl_Paint(sender, e);
                 }
-                e.Graphics.Transform.Reset();
+                e.Graphics.ResetTransform();
+                brush.Dispose();
             }
             catch (Exception ex)
             {
