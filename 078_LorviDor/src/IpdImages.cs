@@ -1512,9 +1512,9 @@ namespace LorviDor
                         m_imageList16x16.Images.Add(bm); 
                         bm= GetBitmap("16x16.Minus.png");
                         m_imageList16x16.Images.Add(bm);
-                        bm= GetBitmap("16x16.Cdm2Encoder_stopped.png");
-                        m_imageList16x16.Images.Add(bm);
                         bm= GetBitmap("16x16.Cdm2Encoder_started.png");
+                        m_imageList16x16.Images.Add(bm);
+                        bm= GetBitmap("16x16.Cdm2Encoder_stopped.png");
                         m_imageList16x16.Images.Add(bm);
                         bm= GetBitmap("16x16.Cdm2Encoder_notinstalled.png");
                         m_imageList16x16.Images.Add(bm);  
@@ -2944,9 +2944,9 @@ namespace LorviDor
                         // Transparent32x32.
                         bm = GetBitmap("32x32.transparent.png");
                         m_imageList32x32.Images.Add(bm);
-                        bm = GetBitmap("32x32.gotoelement_Disable.png");
-                        m_imageList32x32.Images.Add(bm);
                         bm = GetBitmap("32x32.gotoelement_Enable.png");
+                        m_imageList32x32.Images.Add(bm);
+                        bm = GetBitmap("32x32.gotoelement_Disable.png");
                         m_imageList32x32.Images.Add(bm);
                         bm= GetBitmap("32x32.cancelrefresh.png");
                         m_imageList32x32.Images.Add(bm);
@@ -3618,6 +3618,7 @@ namespace LorviDor
                 // read past each pixel at such depths, so it is never reached for them.
                 if (Image.GetPixelFormatSize(MaskBitmap.PixelFormat) < 32)
                 {
+                    MaskBitmap.Dispose();
                     return ico.ToBitmap();
                 }
 
@@ -3660,14 +3661,21 @@ namespace LorviDor
                         break;
                 }
 
+                Bitmap alphaBitmap = null;
+                if (isAlpha)
+                    alphaBitmap = new Bitmap(dstBitmap);
+                dstBitmap.Dispose();
+
                 MaskBitmap.UnlockBits(bmData);
+                MaskBitmap.Dispose();
 
                 if (isAlpha)
-                    return new Bitmap(dstBitmap);
+                    return alphaBitmap;
 
                 // No partial alpha was found, so the mask-based ToBitmap result is used. Wrapping
                 // it in new Bitmap hands the caller a separate bitmap of its own.
-                return new Bitmap(ico.ToBitmap());
+                using (Bitmap iconBitmap = ico.ToBitmap())
+                    return new Bitmap(iconBitmap);
             }
             catch (Exception ex)
             {
@@ -3700,7 +3708,7 @@ namespace LorviDor
                 b.biBitCount = 32;
                 b.biPlanes = 1;
                 b.biWidth = bm.Width;
-                b.biHeight = bm.Height;
+                b.biHeight = -bm.Height;
                 // A zero device context is accepted with usage 0, DIB_RGB_COLORS. ptr receives the
                 // section's pixel memory, which the copy below fills.
                 hBmp = CreateDIBSection(new IntPtr(0), b, 0, out ptr, new IntPtr(0), 0);
@@ -3719,6 +3727,7 @@ namespace LorviDor
                 // The zero mask leaves transparency to the alpha bytes, which needs a list created
                 // with 32-bit color depth.
                 ImageList_Add(_il.Handle, hBmp, new IntPtr(0));
+                DeleteObject(hBmp);
             }
             catch (Exception ex)
             {
