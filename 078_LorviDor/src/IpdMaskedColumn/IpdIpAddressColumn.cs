@@ -36,7 +36,7 @@ namespace LorviDor.IpdMaskedColumn
                 try
                 {
                     // A null template passes the check and reaches the base setter.
-                    if (value != null && !value.GetType().IsAssignableFrom(typeof(IpdIpAddressCell)))
+                    if (value != null && !typeof(IpdIpAddressCell).IsAssignableFrom(value.GetType()))
                     {
                         string msg = "Cell type is not based upon the MaskedTextBoxCell.";
                         // InvalidCastException is not an ArgumentException, so it leaves the
