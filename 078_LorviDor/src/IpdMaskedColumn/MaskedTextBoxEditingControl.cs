@@ -731,9 +731,8 @@ namespace LorviDor.IpdMaskedColumn
                 switch (keyData & Keys.KeyCode)
                 {
                     case Keys.Right:
-                        // This compares against ToString().Length, which is the control's
-                        // description string rather than Text, so the two lengths can differ.
-                        if ((this.SelectionLength == 0) && (this.SelectionStart == this.ToString().Length))
+                        // This compares against the length of the cell text.
+                        if ((this.SelectionLength == 0) && (this.SelectionStart == this.Text.Length))
                         {
                             break;
                         }
@@ -917,9 +916,9 @@ namespace LorviDor.IpdMaskedColumn
                     //string 이 기본크기 11이 안되면 모자르는 부분을 공백으로 채워준다. 
                     if (strText.Length < 11)
                     {
-                        // This loop pads past 11 characters. For example, "12:00" (5 long) runs
-                        // while i is 0 to 6 and gains 7 blanks, ending at 12 characters.
-                        for (int i = 0; i <= 11 - strText.Length; strText += " ", i++) ;
+                        // This loop pads up to 11 characters. For example, "12:00" (5 long) gains
+                        // 6 blanks, ending at 11 characters.
+                        for (int i = 0; strText.Length < 11; strText += " ", i++) ;
                     }
 
 
