@@ -404,7 +404,10 @@ namespace LorviDor
 				blend.Factors = new float[] {0.0f, 0.1f, 0.2f,0.3f, 0.4f, 1.0f};
 				blend.Positions = new float[] {0.0f, 0.20f, 0.49f ,0.65f,0.98f, 1.0f};
 				linGrBrush.Blend=blend;				
-				e.Graphics.FillPath(linGrBrush,rectrond.ToGraphicsPath());
+				GraphicsPath rondpath = rectrond.ToGraphicsPath();
+				e.Graphics.FillPath(linGrBrush,rondpath);
+				rondpath.Dispose();
+				linGrBrush.Dispose();
 			
 				SetImageAlign(rectrond);
 
@@ -444,13 +447,16 @@ namespace LorviDor
 					{
 						m_Truncated=false;
 					}
-					if (newtext!="")
+					using (SolidBrush textBrush = new SolidBrush(m_buttonTextColor))
 					{
-						e.Graphics.DrawString(newtext,m_buttonTextFont, new SolidBrush(m_buttonTextColor),new Point(0,TextPos.Y));
-					}
-					else
-					{
-						e.Graphics.DrawString(m_buttonText,m_buttonTextFont, new SolidBrush(m_buttonTextColor),TextPos);
+						if (newtext!="")
+						{
+							e.Graphics.DrawString(newtext,m_buttonTextFont, textBrush,new Point(0,TextPos.Y));
+						}
+						else
+						{
+							e.Graphics.DrawString(m_buttonText,m_buttonTextFont, textBrush,TextPos);
+						}
 					}
 				}
 			}catch(Exception excp) { CLog.Log.AddException(m_LogType, excp); }
@@ -468,19 +474,22 @@ namespace LorviDor
 				{
 					if (m_MyImageList.Images.Count>m_IndexImage)
 					{
-						Size sizeimage = m_MyImageList.Images[m_IndexImage].Size;
+						using (Image image = m_MyImageList.Images[m_IndexImage])
+						{
+						Size sizeimage = image.Size;
 				
 						// The image is scaled to leave 1 pixel each side. Example: a 64x32 image
 						// in a 20-high panel becomes 36x18.
 						if (sizeimage.Height>(this.Height-2))
 						{
-							sizeimage=new Size((Height-2)*(m_MyImageList.Images[m_IndexImage].Size.Width/m_MyImageList.Images[m_IndexImage].Size.Height),Height-2);					
+							sizeimage=new Size((Height-2)*image.Size.Width/image.Size.Height,Height-2);
 						}
 						if (sizeimage.Width>(this.Width-2))
 						{
-							sizeimage=new Size((Width-2),(Width-2)*(m_MyImageList.Images[m_IndexImage].Size.Height/m_MyImageList.Images[m_IndexImage].Size.Width));
+							sizeimage=new Size((Width-2),(Width-2)*image.Size.Height/image.Size.Width);
 						}
-						e.Graphics.DrawImage(m_MyImageList.Images[m_IndexImage],new Rectangle (ImagePos,sizeimage));
+						e.Graphics.DrawImage(image,new Rectangle (ImagePos,sizeimage));
+						}
 					}
 				}
 			}catch(Exception excp) { CLog.Log.AddException(m_LogType, excp); }
@@ -558,14 +567,19 @@ namespace LorviDor
 				{
 					if (m_MyImageList.Images.Count>m_IndexImage)
 					{
-						Size sizeimage = m_MyImageList.Images[m_IndexImage].Size;
+						Size imagesize;
+						using (Image image = m_MyImageList.Images[m_IndexImage])
+						{
+							imagesize = image.Size;
+						}
+						Size sizeimage = imagesize;
 						if (sizeimage.Height>(this.Height-2))
 						{
-							sizeimage=new Size((Height-2)*(m_MyImageList.Images[m_IndexImage].Size.Width/m_MyImageList.Images[m_IndexImage].Size.Height),Height-2);					
+							sizeimage=new Size((Height-2)*imagesize.Width/imagesize.Height,Height-2);
 						}
 						if (sizeimage.Width>(this.Width-2))
 						{
-							sizeimage=new Size((Width-2),(Width-2)*(m_MyImageList.Images[m_IndexImage].Size.Height/m_MyImageList.Images[m_IndexImage].Size.Width));
+							sizeimage=new Size((Width-2),(Width-2)*imagesize.Height/imagesize.Width);
 						}
 						// Edge alignments are inset by distpix, which is 5 pixels, and centred
 						// ones are not. Example: a 16x16 image, BottomRight, in a 100x40 panel at
