@@ -314,6 +314,16 @@ namespace LorviDor
             {
                 components.Dispose();
             }
+            if (disposing && m_FormComboBox != null)
+            {
+                m_FormComboBox.Deactivate -= new EventHandler(m_FormComboBox_Deactivate);
+                m_FormComboBox.Dispose();
+                m_FormComboBox = null;
+            }
+            if (disposing && m_userControl != null)
+            {
+                m_userControl.KeyDown -= new KeyEventHandler(m_userControl_KeyDown);
+            }
             base.Dispose(disposing);
         }
 
