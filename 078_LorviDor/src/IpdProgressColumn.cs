@@ -159,7 +159,7 @@ namespace LorviDor
                         // Integer math, multiplying first. A display width of 102 with MinValue 0,
                         // MaxValue 100 and value 50 gives 100 * 50 / 100 = 50 px. When MaxValue is
                         // not above MinValue no bar is drawn, only the label.
-                        nWidth = (cellDisplayRect.Width - 2) * nProcent / (ipdProgressColumn.MaxValue - ipdProgressColumn.MinValue);
+                        nWidth = (cellDisplayRect.Width - 2) * (nProcent - ipdProgressColumn.MinValue) / (ipdProgressColumn.MaxValue - ipdProgressColumn.MinValue);
                     }
                     else
                     {
@@ -168,8 +168,11 @@ namespace LorviDor
 
                     // The gradient spans the whole visible cell, so colours follow cell position,
                     // not bar length. A short bar shows only the start colour.
-                    graphics.FillRectangle(new LinearGradientBrush(cellDisplayRect, ipdProgressColumn.ProgressBarBeginColor, ipdProgressColumn.ProgressBarEndColor, LinearGradientMode.Horizontal),
-                                        new Rectangle(cellDisplayRect.X + 1, cellDisplayRect.Y + 1, nWidth, cellDisplayRect.Height - 2));
+                    using (LinearGradientBrush barBrush = new LinearGradientBrush(cellDisplayRect, ipdProgressColumn.ProgressBarBeginColor, ipdProgressColumn.ProgressBarEndColor, LinearGradientMode.Horizontal))
+                    {
+                        graphics.FillRectangle(barBrush,
+                                            new Rectangle(cellDisplayRect.X + 1, cellDisplayRect.Y + 1, nWidth, cellDisplayRect.Height - 2));
+                    }
 
                     // Shows the raw value padded to two digits: 5 gives "05 %", 100 gives "100 %".
                     string text = nProcent.ToString("00") + " %";
@@ -185,7 +188,7 @@ namespace LorviDor
                         fonSize = graphics.MeasureString(text, SystemFonts.DefaultFont);
                     }
 
-                    graphics.DrawString(text, SystemFonts.DefaultFont, new SolidBrush(Color.Black), new PointF((float)(cellDisplayRect.X + cellDisplayRect.Width / 2 - fonSize.Width / 2), (float)(cellDisplayRect.Y + cellDisplayRect.Height / 2 - fonSize.Height / 2)));
+                    graphics.DrawString(text, SystemFonts.DefaultFont, Brushes.Black, new PointF((float)(cellDisplayRect.X + cellDisplayRect.Width / 2 - fonSize.Width / 2), (float)(cellDisplayRect.Y + cellDisplayRect.Height / 2 - fonSize.Height / 2)));
                 }
             }
             catch (Exception ex)
