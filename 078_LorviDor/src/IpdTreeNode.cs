@@ -58,7 +58,7 @@ namespace LorviDor
 				{
 					Text = base.Text ;
 				}
-				if( base.Text.Trim() != m_Text.Trim() )
+				if( (base.Text ?? "").Trim() != (m_Text ?? "").Trim() )
 				{
 					Text = base.Text ;
 				}
