@@ -95,7 +95,18 @@ namespace LorviDor
         public SelectedNodeList NodeselectedList
         {
             get { return m_nodeselectedList; }
-            set { m_nodeselectedList = value; }
+            set
+            {
+                if (m_nodeselectedList != null)
+                {
+                    m_nodeselectedList.eRefreshTree -= new SelectedNodeList.delegateRefreshTree(m_nodeselectedList_eRefreshTree);
+                }
+                m_nodeselectedList = value;
+                if (m_nodeselectedList != null)
+                {
+                    m_nodeselectedList.eRefreshTree += new SelectedNodeList.delegateRefreshTree(m_nodeselectedList_eRefreshTree);
+                }
+            }
         }
 
         public System.Windows.Forms.ImageList ImageList
@@ -345,6 +356,7 @@ namespace LorviDor
                         ProcessDelete(this);
                     }
                 }
+                base.OnKeyDown(e);
 
             }
             catch (Exception exc)
@@ -440,7 +452,12 @@ namespace LorviDor
                 // If a handler cancels the selection, the whole multi-selection list is emptied.
                 if (e.Cancel)
                 {
+                    foreach (IpdTreeNode ipdTreeNode in m_nodeselectedList)
+                    {
+                        ipdTreeNode.IsSelectedNode = false;
+                    }
                     m_nodeselectedList.Clear();
+                    Invalidate();
                 }
             }
             catch (Exception exc)
@@ -583,9 +600,9 @@ namespace LorviDor
                                 m_SelectDirectionDownToUp = false;
                                 
                                 // Only the band covering the new range is invalidated. This uses
-                                // this.Height as the width and ItemHeight times the list count as
+                                // this.Width as the width and ItemHeight times the list count as
                                 // the height.
-                                Invalidate(new Rectangle(m_nodeselectedList[0].SelectedRectangle.X, m_nodeselectedList[0].SelectedRectangle.Y, this.Height, ItemHeight * m_nodeselectedList.Count));
+                                Invalidate(new Rectangle(m_nodeselectedList[0].SelectedRectangle.X, m_nodeselectedList[0].SelectedRectangle.Y, this.Width, ItemHeight * m_nodeselectedList.Count));
                             }
                         }
                         else
@@ -612,7 +629,7 @@ namespace LorviDor
                                     }
                                 }
                                 m_SelectDirectionDownToUp = true;
-                                Invalidate(new Rectangle(m_nodeselectedList[m_nodeselectedList.Count - 1].SelectedRectangle.X, m_nodeselectedList[m_nodeselectedList.Count - 1].SelectedRectangle.Y, this.Height, ItemHeight * m_nodeselectedList.Count));
+                                Invalidate(new Rectangle(m_nodeselectedList[m_nodeselectedList.Count - 1].SelectedRectangle.X, m_nodeselectedList[m_nodeselectedList.Count - 1].SelectedRectangle.Y, this.Width, ItemHeight * m_nodeselectedList.Count));
                                 
                             }
                         }
@@ -1091,7 +1108,11 @@ namespace LorviDor
                             {
                                 RoundedRectangle rect = new RoundedRectangle(new Rectangle(0, ipdTreeNode.Bounds.Y, this.Size.Width, ItemHeight), RoundedCorner.All, 0.0f);
                                 
-                                e.Graphics.FillPath(new SolidBrush(m_SelectedColor), rect.ToGraphicsPath());
+                                using (SolidBrush selectedBrush = new SolidBrush(m_SelectedColor))
+                                using (var selectedPath = rect.ToGraphicsPath())
+                                {
+                                    e.Graphics.FillPath(selectedBrush, selectedPath);
+                                }
                             }
                             // With UnsyncActiveAndSelectedNodes set, the dotted frame is drawn on
                             // the active node even when it is not selected. Otherwise the node
@@ -1425,8 +1446,11 @@ namespace LorviDor
                                 // through TextRectangle.
                                 ipdTreeNode.m_TextRectangle = new Rectangle(ipdTreeNode.Bounds.X + x, (int)(ipdTreeNode.Bounds.Y + ItemHeight / 2 - TextSizef.Height / 2), (int)TextSizef.Width, (int)TextSizef.Height);
 
-                                e.Graphics.DrawString(ipdTreeNode.Text, ipdTreeNode.NodeFont, new SolidBrush(_Color),
-                                                      ipdTreeNode.TextRectangle);
+                                using (SolidBrush textBrush = new SolidBrush(_Color))
+                                {
+                                    e.Graphics.DrawString(ipdTreeNode.Text, ipdTreeNode.NodeFont, textBrush,
+                                                          ipdTreeNode.TextRectangle);
+                                }
                             }
                             if (hashProblem.Contains(ipdTreeNode.Level))
                             {
@@ -1460,6 +1484,10 @@ namespace LorviDor
                 // is only scrolled out of view.
                 if (!ActivateNodeFound)
                 {
+                    if (m_ActivatedNode != null)
+                    {
+                        m_ActivatedNode.IsActiveNode = false;
+                    }
                     m_ActivatedNode = null;
                 }
 
