@@ -66,7 +66,7 @@ namespace LorviDor.TimeCodeEdit
                 // 1970-01-01 means "no date given" and is replaced by the current working day.
                 if (_DT == new DateTime(1970, 1, 1))
                 {
-                    _DT = StaticMatrixFunction.matrix.DateOfTheDay;
+                    _DT = StaticMatrixFunction.matrix != null ? StaticMatrixFunction.matrix.DateOfTheDay : DateTime.Today;
                 }
 
                 if (StaticMatrixFunction.matrix != null)
