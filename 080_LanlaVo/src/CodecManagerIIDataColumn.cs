@@ -52,9 +52,9 @@ namespace LanlaVo
                 l_Clone.Order = m_columnOrder;
                 l_Clone.OrderName = m_columnOrderName;
                 // FilterData is deep-copied so editing the clone's filter leaves this column's
-                // filter untouched. If m_FilterData is null this throws, is logged, and the method
-                // returns a partly filled clone.
-                l_Clone.FilterData = (LanlaVo.FilterData)this.m_FilterData.Clone();
+                // filter untouched. If m_FilterData is null the clone is left without filter data.
+                if (this.m_FilterData != null)
+                    l_Clone.FilterData = (LanlaVo.FilterData)this.m_FilterData.Clone();
                 l_Clone.UCFilterType = m_UCFilterType;
                 l_Clone.IsMovable = this.m_isMovable;
                 // Field and FieldOffline entries are cloned one by one so the two columns never
