@@ -1736,7 +1736,7 @@ namespace LanlaVo
                             result = true;
                             break;
                         case "asset#category":
-                            _resultFrom.Add(" JOIN Category ON Asset.Category = Category.ID AND  ");
+                            _resultFrom.Add(" JOIN Category ON Asset.Category = Category.ID ");
                             result = true;
                             break;
                         case "asset#directory":
@@ -1811,7 +1811,7 @@ namespace LanlaVo
                         #endregion
                         #region Directory
                         case "directory#mediaitem":
-                            _resultFrom.Add(" JOIN Directory ON MediaItem.DirectoryID = Directory.ID ");
+                            _resultFrom.Add(" JOIN MediaItem ON MediaItem.DirectoryID = Directory.ID ");
                             result = true;
                             break;
                         #endregion
