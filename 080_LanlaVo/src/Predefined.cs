@@ -200,9 +200,9 @@ namespace LanlaVo
                 // None, which matches the source since its order could never change either.
                 Result.Order = this.m_columnOrder;
                 Result.OrderName = this.m_columnOrderName;
-                // Throws, and is caught below, when the source filter is null, so the clone keeps
-                // the fields set so far but gets no copied fields.
-                Result.FilterData = (FilterData)m_FilterData.Clone();
+                // Copied only when the source has a filter; a null filter leaves the clone without one.
+                if (m_FilterData != null)
+                    Result.FilterData = (FilterData)m_FilterData.Clone();
 
                 Result.IsMovable = this.m_isMovable;
 
@@ -446,7 +446,8 @@ namespace LanlaVo
                 Result.IsMovable = this.IsMovable;
                 Result.Order = this.m_columnOrder;
                 Result.OrderName = this.m_columnOrderName;
-                Result.FilterData = (FilterData)m_FilterData.Clone();
+                if (m_FilterData != null)
+                    Result.FilterData = (FilterData)m_FilterData.Clone();
 
                 Result.IsMovable = this.m_isMovable;
 
@@ -588,7 +589,8 @@ namespace LanlaVo
                 Result.IsMovable = this.IsMovable;
                 Result.Order = this.m_columnOrder;
                 Result.OrderName = this.m_columnOrderName;
-                Result.FilterData = (FilterData)m_FilterData.Clone();
+                if (m_FilterData != null)
+                    Result.FilterData = (FilterData)m_FilterData.Clone();
                 Result.UCFilterType = this.m_UCFilterType;
                 Result.IsMovable = this.m_isMovable;
                 foreach (ColumnField OneField in this.Field)
