@@ -166,9 +166,9 @@ namespace LanlaVo
                 c.IsMovable = IsMovable;
                 c.Order = m_columnOrder;
                 c.OrderName = m_columnOrderName;
-                // Throws when m_FilterData is null; the catch then returns the copy without its
-                // fields.
-                c.FilterData = (FilterData)m_FilterData.Clone();
+                // Copied only when m_FilterData is set; a null value is left as is.
+                if (m_FilterData != null)
+                    c.FilterData = (FilterData)m_FilterData.Clone();
                 // Overwrites the value set from IsMovable a few lines above, so m_isMovable is
                 // what the copy ends up with.
                 c.IsMovable = m_isMovable;
