@@ -369,10 +369,14 @@ namespace LanlaVo
                         {
                             if (m_Sons[i].OriginalValue == _OriginalValue)
                             {
-                                // Removal goes through RemoveDirectSon by value, so it removes the
-                                // first son with that value, which may not be the son matched by
-                                // text, along with its preceding operator.
-                                ret = RemoveDirectSon(m_Sons[i].Value);
+                                // Removes the son matched by text, along with its preceding operator
+                                // (or the first remaining item when it had no predecessor).
+                                m_Sons.RemoveAt(i);
+                                if (i > 0)
+                                    m_Sons.RemoveAt(i - 1);
+                                else if (m_Sons.Count > 0)
+                                    m_Sons.RemoveAt(0);
+                                ret = true;
                                 break;
                             }
                         }
@@ -453,8 +457,8 @@ namespace LanlaVo
 							}
 						}
 						// The predecessor is set even for operator sons, so the son removed with a
-						// match is whichever one sits just before it. After a removal the index is
-						// not moved back, so the son that slides into slot i is skipped.
+						// match is whichever one sits just before it. After a removal the index and
+						// predecessor are moved back, so no son is skipped.
 						prededant = _son;
 						if (ret)
 						{
@@ -470,6 +474,8 @@ namespace LanlaVo
 								// remove first item if no-prededant
 								m_Sons.RemoveAt(0);
 							}
+							i -= (deletePrededant != null) ? 2 : 1;
+							prededant = (i >= 0) ? m_Sons[i] : null;
 						}
 					}
 				}
@@ -707,8 +713,9 @@ namespace LanlaVo
 					foreach (XmlNode node in _node.ChildNodes)
 					{
 						// Each child is built with the root constructor, then IsRoot is
-						// overwritten from its own attribute. Father is not set on restored sons.
+						// overwritten from its own attribute. Father is set to this token.
 						Token token = new Token();
+						token.m_Father = this;
 						token.UnSerialize(node, _IsUserColumn);
 						// Sons are appended, so calling UnSerialize on a token that already has
 						// sons keeps the old ones.
@@ -727,8 +734,7 @@ namespace LanlaVo
 
 		public object Clone()
 		{
-			// Father is copied as is, so cloned sons still point to the original parent, not to
-			// the clone.
+			// Father is copied as is for the clone itself; cloned sons point to the clone.
 			Token ret = new Token();
 			try
 			{
@@ -746,7 +752,9 @@ namespace LanlaVo
 
 				for (int i = 0; i < m_Sons.Count; i++)
 				{
-					ret.m_Sons.Add((Token) m_Sons[i].Clone());
+					Token sonClone = (Token) m_Sons[i].Clone();
+					sonClone.m_Father = ret;
+					ret.m_Sons.Add(sonClone);
 				}
 			}
 			catch (Exception e)
