@@ -407,7 +407,7 @@ namespace LanlaVo
                     //Format garantissant la compatibilité de la requête avec la version 2005 de sql serveur.
                     string DateFormat = "yyyy-MM-dd HH:mm:ss";
                     Value = Value + " CONVERT(DATETIME,'" + DefValue.ToString(DateFormat) + "', 121) ";
-                    Value2 = Value2 + " CONVERT(DATETIME,'" + DefValue.AddDays(1).Subtract(new TimeSpan(0,0,1)).ToString(DateFormat) + "', 121) ";
+                    Value2 = Value2 + " CONVERT(DATETIME,'" + DefValue.AddDays(1).ToString(DateFormat) + "', 121) ";
                 }
                 else if ( _Value is DateConstant )
                 {
@@ -506,12 +506,12 @@ namespace LanlaVo
                         break;
 
                     case TokenOperator.To:
-                        Result = Result + " AND " + Value + ") ";
+                        Result = Result + " AND " + Value2 + " AND " + _Column.Field[0].Table + "." + _Column.Field[0].Name + " < " + Value2 + ") ";
                         break;
 
                     case TokenOperator.None:
                     case TokenOperator.Or:
-                        //Ajout de la valeur de comparaison ainsi que de la fin de la requete (1 second avant la fin de la journée)
+                        //Ajout de la valeur de comparaison ainsi que de la fin de la requete (jusqu'au début du jour suivant, exclu)
                         Result = Result + " (" + _Column.Field[0].Table + "." + _Column.Field[0].Name + " >= " + Value + " AND " + _Column.Field[0].Table + "." + _Column.Field[0].Name + " < " + Value2+ ") ";
                         break;
                 }
@@ -723,15 +723,16 @@ namespace LanlaVo
                         //Nous avons besoin d'une amplitude d'une seconde dans le but de couvrir le cas ou l'utilisateur désire voir la totalitée de la minute
                         if (bUnit)
                         {
-                            _Value.AddSecond(1);
-                            sCmpValue = " (" + Element + " BETWEEN " + sCmpValue + " AND " + _Value.ToDB().ToString() + ") ";
+                            TimeCode TCEnd = (TimeCode)_Value.Clone();
+                            TCEnd.AddSecond(1);
+                            sCmpValue = " (" + Element + " BETWEEN " + sCmpValue + " AND " + TCEnd.ToDB().ToString() + ") ";
                         }
                         else
                         {
                             if (_AllowNullValue)
                             {
                                 //Nous avons besoin d'une amplitude d'une seconde dans le but de couvrir le cas où l'utilisateur désire voir la totalitée de la minute
-                                sCmpValue = " (((" + Element + " / 16) % 51788160000) BETWEEN " + sCmpValue + " AND " + (_Value.ToIRQUnit() + 1).ToString() + ") OR " + Element + " IS NULL";
+                                sCmpValue = " ((((" + Element + " / 16) % 51788160000) BETWEEN " + sCmpValue + " AND " + (_Value.ToIRQUnit() + 1).ToString() + ") OR " + Element + " IS NULL)";
                             }
                             else
                             {
