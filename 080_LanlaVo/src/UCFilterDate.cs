@@ -133,9 +133,8 @@ namespace LanlaVo
 				//Set focus at the end of conditio
 				if (this.txtCondition.Text.Length > 0)
 				{
-					// The length check keeps the start index non-negative when the condition is
-					// empty.
-					this.txtCondition.Select(this.txtCondition.Text.Length - 1, 0);
+					// The caret goes after the last character of the condition.
+					this.txtCondition.Select(this.txtCondition.Text.Length, 0);
 				}
 			}
 			catch (Exception ex)
@@ -157,7 +156,7 @@ namespace LanlaVo
 				//Set focus at the end of conditio
 				if (this.txtCondition.Text.Length > 0)
 				{
-					this.txtCondition.Select(this.txtCondition.Text.Length - 1, 0);
+					this.txtCondition.Select(this.txtCondition.Text.Length, 0);
 				}
 			}
 			catch (Exception ex)
@@ -260,7 +259,7 @@ namespace LanlaVo
 				//Set focus at the end of condition
 				if (this.txtCondition.Text.Length > 0)
 				{
-					this.txtCondition.Select(this.txtCondition.Text.Length - 1, 0);
+					this.txtCondition.Select(this.txtCondition.Text.Length, 0);
 				}
 			}
 			catch (Exception ex)
@@ -339,7 +338,7 @@ namespace LanlaVo
 				//Set focus at the end of condition
 				if (this.txtCondition.Text.Length > 0)
 				{
-					this.txtCondition.Select(this.txtCondition.Text.Length - 1, 0);
+					this.txtCondition.Select(this.txtCondition.Text.Length, 0);
 				}
 			}
 			catch (Exception ex)
