@@ -215,7 +215,7 @@ namespace LanlaVo {
                 txtCondition.Text = m_FilterData.FilterDisplayString;
                 // The caret is placed at the end of the text so the latest part of a long
                 // condition stays in view.
-                if (txtCondition.Text.Length > 0) txtCondition.Select(txtCondition.Text.Length - 1, 0);
+                if (txtCondition.Text.Length > 0) txtCondition.Select(txtCondition.Text.Length, 0);
             } catch (Exception ex) {
                 CLog.Log.AddException(m_LogType, ex);
             }
@@ -237,7 +237,7 @@ namespace LanlaVo {
                 btnOK.Enabled = true;
                 lsbOperator.Enabled = true;
                 txtCondition.Text = m_FilterData.FilterDisplayString;
-                if (txtCondition.Text.Length > 0) txtCondition.Select(txtCondition.Text.Length - 1, 0);
+                if (txtCondition.Text.Length > 0) txtCondition.Select(txtCondition.Text.Length, 0);
                 // As in AddTimeCode, focus is returned to the editor after the current events have
                 // been processed.
                 new Thread(new ThreadStart(thSelectTcChoice), 1024).Start();
@@ -353,11 +353,12 @@ namespace LanlaVo {
                         // does not go below zero; for example 00:00:03 minus 5 seconds becomes day
                         // 1 at 23:59:58 instead of failing.
                         vTimeCodeStart.AddDay(1);
+                        var vDayAdded = vTimeCodeStart.Day;
                         vTimeCodeStart.SubSecond(Convert.ToUInt32(vRange));
-                        // If the subtraction did not cross midnight the start is still on day 2,
-                        // so the extra day is taken back; a start that did cross stays on day 1,
-                        // the previous day.
-                        if (vTimeCodeStart.Day == 2) vTimeCodeStart.SubDay(1);
+                        // If the subtraction did not cross midnight the start is still on the added
+                        // day, so the extra day is taken back; a start that did cross stays on the
+                        // entered day, the previous day.
+                        if (vTimeCodeStart.Day == vDayAdded) vTimeCodeStart.SubDay(1);
 
                         string vValueEnd = "";
                         TimeCode vTimeCodeEnd = (TimeCode)vTimeCode.Clone();
@@ -442,7 +443,7 @@ namespace LanlaVo {
                 m_WaitTcInsertedInToken = false;
 
                 txtCondition.Text = m_FilterData.FilterDisplayString;
-                if (txtCondition.Text.Length > 0) txtCondition.Select(txtCondition.Text.Length - 1, 0);
+                if (txtCondition.Text.Length > 0) txtCondition.Select(txtCondition.Text.Length, 0);
 
                 // Focus is moved from a separate thread through DoBeginInvoke so that it runs
                 // after the current key and validation events have finished, instead of being
@@ -450,6 +451,7 @@ namespace LanlaVo {
                 if (!vTo) new Thread(new ThreadStart(thSelectTcChoice), 1024).Start();
                 else new Thread(new ThreadStart(thSelectbtnOK), 1024).Start();
             } catch (Exception ex) {
+                m_WaitTcInsertedInToken = false;
                 CLog.Log.AddException(m_LogType, ex);
             }
         }
