@@ -52,7 +52,7 @@ namespace LanlaVo
                 c.IsMovable = IsMovable;
                 c.Order = m_columnOrder;
                 c.OrderName = m_columnOrderName;
-                c.FilterData = (FilterData)m_FilterData.Clone();
+                c.FilterData = m_FilterData != null ? (FilterData)m_FilterData.Clone() : null;
                 c.UCFilterType = m_UCFilterType;
                 c.IsMovable = m_isMovable;
 
