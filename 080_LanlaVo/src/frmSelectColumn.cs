@@ -184,7 +184,7 @@ namespace LanlaVo
                                         break;
                                     i++;
                                 }
-                                m_WorkListColumn.Insert(i, m_DefaultListColumn[iDefault]);
+                                m_WorkListColumn.Insert(i, ((ListColumn)m_DefaultListColumn.Clone())[iDefault]);
                             }
                         }
                     }
@@ -719,11 +719,28 @@ namespace LanlaVo
             List<int> ufAdded = new List<int>();
             try
             {
-                // Profile nodes ("#") expand to each of their userfields, which go to consecutive
-                // positions. Any other tag is moved as one column to the same start position.
+                // Metaprofile ("@") and profile ("#") nodes expand to each of their userfields,
+                // which go to consecutive positions. Any other tag is moved as one column, after
+                // the columns already moved in this batch.
                 for (int i = 0; i < _TreeOfSelection.NodeselectedList.Count; i++)
                 {
-                    if (Convert.ToString(((IpdTreeNode)_TreeOfSelection.NodeselectedList[i]).Tag)[0] == '#')
+                    if (Convert.ToString(((IpdTreeNode)_TreeOfSelection.NodeselectedList[i]).Tag)[0] == '@')
+                    {
+                        string strMetaProfileName = Convert.ToString(((IpdTreeNode)_TreeOfSelection.NodeselectedList[i]).Tag).Substring(1);
+                        if (m_ListUFProfile != null && m_ListUFProfile.Count > 0)
+                        {
+                            foreach (sUFProfile ufp in m_ListUFProfile)
+                            {
+                                if ((strMetaProfileName == m_LogsheetProfilName || ufp.MetaProfileName == strMetaProfileName) && (!ufAdded.Contains(ufp.ID)))
+                                {
+                                    ufAdded.Add(ufp.ID);
+                                    MovePositionColumn(ufp.ID.ToString(), _StartPosition);
+                                    _StartPosition++;
+                                }
+                            }
+                        }
+                    }
+                    else if (Convert.ToString(((IpdTreeNode)_TreeOfSelection.NodeselectedList[i]).Tag)[0] == '#')
                     {
                         id = Convert.ToInt32(((IpdTreeNode)_TreeOfSelection.NodeselectedList[i]).Tag.ToString().Substring(1));
                         if (m_ListUFProfile != null && m_ListUFProfile.Count > 0)
@@ -740,7 +757,12 @@ namespace LanlaVo
                     }
                     else
                     {
+                        bool l_After = PositionOfNode((IpdTreeNode)_TreeOfSelection.NodeselectedList[i]) >= _StartPosition;
                         MovePositionColumn(((IpdTreeNode)_TreeOfSelection.NodeselectedList[i]).Tag.ToString(), _StartPosition);
+                        if (l_After)
+                        {
+                            _StartPosition++;
+                        }
                     }
                 }
                 FillTreeListColumns();
