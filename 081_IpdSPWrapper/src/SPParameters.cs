@@ -132,11 +132,11 @@ namespace IpdSPWrapper
 
                 foreach (string par in pars)
                 {
-                    String[] par_value = par.Split(new char[] { '=' });
+                    String[] par_value = par.Split(new char[] { '=' }, 2);
 
                     // Entries that do not split into exactly two parts are skipped without a log.
-                    // This covers a value that contains '=' and the empty piece after the trailing
-                    // separator that ToString writes.
+                    // Only the first '=' splits, so a value may contain '='. This covers the empty
+                    // piece after the trailing separator that ToString writes.
                     if (par_value.Length == 2)
                     {
                         switch (par_value[0])
