@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Threading;
 using System.Runtime.Remoting;
+using System.Runtime.InteropServices;
 using MMEPlayerWrapper;
 using CIpDbParamManager;
 
@@ -178,14 +179,14 @@ namespace IpdSPWrapper
             {
                 if (m_OldSize.Width != _Size.Width || m_OldSize.Height != _Size.Height)
                 {
-                    // The size is stored before the player call. If DoSizeChanged throws, a retry
-                    // with the same size is skipped.
-                    m_OldSize = _Size;
+                    // The size is stored only after the player call succeeds, so a retry with the
+                    // same size is forwarded again if DoSizeChanged throws.
                     // Log type 211 gets a short trace of the player call, separate from the
                     // BEGIN/END lines under m_LogType.
                     global::Log.CLog.Log.AddLog(211, "m_MMEPlayer.DoSizeChanged " + _Size.ToString());
                     global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoSizeChanged BEGIN - Size " + _Size.ToString());
                     s_MMEPlayer.DoSizeChanged(_Size.Width, _Size.Height);
+                    m_OldSize = _Size;
                     global::Log.CLog.Log.AddLog(m_LogType, "SPRemoteObject.DoSizeChanged END");
                     global::Log.CLog.Log.AddLog(m_LogType, "");
                 }
@@ -945,7 +946,7 @@ namespace IpdSPWrapper
         /// _config_audio.ToString() logs only the array type name, not its bytes. A null array
         /// throws in the log line, before the player is called, and the method returns 0.
         /// </summary>
-        public uint GetAudioOutputChannelConfig(byte[] _config_audio, uint bufferSize)
+        public uint GetAudioOutputChannelConfig([In, Out] byte[] _config_audio, uint bufferSize)
         {
             uint retVal = 0;
             try
@@ -1516,10 +1517,10 @@ namespace IpdSPWrapper
             return retVal;
         }
         /// <summary>
-        /// The array is passed by value across remoting. Whatever the player writes into it stays
-        /// on this side unless the array type is marshaled back, which this code does not show.
+        /// The array is marked [In, Out], so what the player writes into it is marshaled back
+        /// across remoting to the caller.
         /// </summary>
-        public int PL_GetElementEffects(string guid, MMEPlayerEffectStruct[] pEffectStructs, uint nbEffects)
+        public int PL_GetElementEffects(string guid, [In, Out] MMEPlayerEffectStruct[] pEffectStructs, uint nbEffects)
         {
             int retVal = 0;
             try
