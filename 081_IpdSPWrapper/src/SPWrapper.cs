@@ -563,7 +563,8 @@ namespace IpdSPWrapper
                             this.m_SPRemoteObject.TestCommunication("Hello World");
 
                             //send our form size to SP
-                            this.m_SPRemoteObject.DoSizeChanged(this.Size);
+                            int splitterDistance = (this.splCtn != null) ? this.splCtn.SplitterDistance : 0;
+                            this.m_SPRemoteObject.DoSizeChanged(new Size(this.Size.Width - splitterDistance, this.Size.Height));
 
                             //send VU Meter size
                             this.m_SPRemoteObject.DoAudioSizeChanged(GetVuMetersSize());
@@ -2586,10 +2587,15 @@ namespace IpdSPWrapper
         {
             try
             {
-                // The proxy property is read again rather than once. If the player dies between
-                // the status call and this one, this call gets null and the resulting exception is
-                // logged and swallowed.
-                List<SPRemoteEvents> eventArray = this.SPRemoteObject.GetLatestEvents();
+                // The proxy property is read again rather than reusing the status call's proxy. If
+                // the player dies between the status call and this one, this call gets null and no
+                // events are read.
+                SPRemoteObject remote = this.SPRemoteObject;
+                if (remote == null)
+                {
+                    return;
+                }
+                List<SPRemoteEvents> eventArray = remote.GetLatestEvents();
                 for (int cpt = 0; cpt < eventArray.Count; cpt++)
                 {
                     switch (eventArray[cpt].EventType)
@@ -2723,6 +2729,10 @@ namespace IpdSPWrapper
                         // PrivateMemorySize64, the committed private bytes, is what is compared
                         // against the limit, not the virtual address space size.
                         VirtualMemory = process.PrivateMemorySize64;
+                    }
+                    else
+                    {
+                        VirtualMemory = 0;
                     }
                     #endregion  Update physical and virtual memory
                     // Kill the sp if above limits
