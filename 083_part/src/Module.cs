@@ -573,10 +573,7 @@ unsafe partial class Module
     {
       *(int*) ((nint) c + 76) = (int) _Nbr;
     }
-    if (pDumpFile != null)
-    {
-      *(int*) ((nint) c + 92) = (int) pTmp;
-    }
+    *(int*) ((nint) c + 92) = (int) pTmp;
     *(int*) ((nint) c + 76) = (int) _Nbr;
     if (pDumpFile != null)
       Module.delete((void*) pDumpFile);
