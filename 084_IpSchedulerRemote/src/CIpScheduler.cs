@@ -1049,8 +1049,11 @@ namespace IpSchedulerRemote
                             // pass.
                             if (Job != null)
                             {
-                                m_Jobs.Add(Job);
-                                m_JobIDLaunched.Add(JobID);
+                                lock (m_Jobs)
+                                {
+                                    m_Jobs.Add(Job);
+                                    m_JobIDLaunched.Add(JobID);
+                                }
                             }
                         }
                     }
@@ -1110,6 +1113,7 @@ namespace IpSchedulerRemote
                     return false;
                 }
 
+                lock (m_Jobs)
                 for (int i = 0; i < m_Jobs.Count; i++)
                 {
                     if (m_Jobs[i] == null)
@@ -1158,14 +1162,21 @@ namespace IpSchedulerRemote
                 // Each job is taken out of the list before Stop and Dispose, so the list never
                 // holds a job that is being shut down. An exception ends the loop, and the launch
                 // list is then left uncleared.
-                while (m_Jobs.Count != 0)
+                while (true)
                 {
-                    IJob Job = m_Jobs[0];
-                    m_Jobs.RemoveAt(0);
+                    IJob Job;
+                    lock (m_Jobs)
+                    {
+                        if (m_Jobs.Count == 0)
+                            break;
+                        Job = m_Jobs[0];
+                        m_Jobs.RemoveAt(0);
+                    }
                     Job.Stop();
                     Job.Dispose();
                 }
-                m_JobIDLaunched.Clear();
+                lock (m_Jobs)
+                    m_JobIDLaunched.Clear();
             }
             catch (Exception e)
             {
@@ -1181,12 +1192,13 @@ namespace IpSchedulerRemote
         {
             try
             {
+                lock (m_Jobs)
                 for (int i = 0; i < m_Jobs.Count; i++)
                 {
                     if (m_Jobs[i].JobID == _JobID)
                     {
                         this.m_Jobs.RemoveAt(i);
-                        this.m_JobIDLaunched.RemoveAt(i);
+                        this.m_JobIDLaunched.Remove(_JobID);
                         break;
                     }
                 }
@@ -1295,7 +1307,8 @@ namespace IpSchedulerRemote
                     _Grid.AddValue(IpSchedulerColumnType.CONNECTED_TO_AVSP.ToString(), "OK", Color.GreenYellow);
                 else
                     _Grid.AddValue(IpSchedulerColumnType.CONNECTED_TO_AVSP.ToString(), "NOK", Color.Red);
-                _Grid.AddValue(IpSchedulerColumnType.MY_SOCKET_ID.ToString(), m_AVSP.MyCurrentSocketStatic.ToString());
+                CAVSP.CAVSP avsp = m_AVSP;
+                _Grid.AddValue(IpSchedulerColumnType.MY_SOCKET_ID.ToString(), avsp != null ? avsp.MyCurrentSocketStatic.ToString() : "");
                 // MachineID returns uint.MaxValue when there is no AVSP, so the grid then shows
                 // 2147483647 rather than -1.
                 _Grid.AddValue(IpSchedulerColumnType.MY_MACHINE_ID.ToString(), ((int)this.MachineID&int.MaxValue).ToString());
@@ -1330,6 +1343,7 @@ namespace IpSchedulerRemote
                 {
                     // faire une requete table jobtype + table jobtypehistory sur les jobs en cour d'execution
                     Sql = "SELECT Name,Description,Job.* FROM Job, JobType WHERE TypeID=JobType.ID AND Job.ID IN(";
+                    lock (m_Jobs)
                     for (i = 0; i < m_Jobs.Count; i++)
                     {
                         Sql += m_Jobs[i].JobID.ToString() + ",";
@@ -1350,6 +1364,7 @@ namespace IpSchedulerRemote
                                 // The thread state and message come from the in-memory job with
                                 // the same ID. If none matches, those two cells are skipped and
                                 // the later values shift left.
+                                lock (m_Jobs)
                                 for (i = 0; i < m_Jobs.Count; i++)
                                 {
                                     if (m_Jobs[i].JobID == iTmp)
