@@ -153,7 +153,7 @@ namespace IpSchedulerRemote
                         }
                         else if (m_PeriodUnit == "day")
                         {
-                            tmpsSleeptime = m_PeriodValue * 24 * 3600000;
+                            tmpsSleeptime = (double)m_PeriodValue * 24 * 3600000;
                         }
 
                         // Example: with a 1-hour period, NextExec 10:00 and LastExec 12:30, this
@@ -263,11 +263,6 @@ namespace IpSchedulerRemote
         {
             try
             {
-                if (m_IpRemoteDb != null)
-                {
-                    m_IpRemoteDb.Destroy();
-                    m_IpRemoteDb = null;
-                }
                 // The thread is stopped whether or not the stop flag was already set; the
                 // reference is cleared only in the first branch.
                 if (m_StopThread == false && m_Thread != null)
@@ -279,6 +274,11 @@ namespace IpSchedulerRemote
                 else
                 {
                     if(m_Thread != null)RenlaNix.StopThread(m_Thread);
+                }
+                if (m_IpRemoteDb != null)
+                {
+                    m_IpRemoteDb.Destroy();
+                    m_IpRemoteDb = null;
                 }
 
             }
