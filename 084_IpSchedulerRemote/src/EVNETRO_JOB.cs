@@ -735,10 +735,9 @@ namespace IpSchedulerRemote
                 }
                 ((CHECK_ALIVE)check_alive).ACK = 1;
 
-                // The reply keeps the incoming file name and only swaps IP.IN for IP.OUT. A
-                // check-alive file from IP.MON.IN does not contain IP.IN, so its reply would
-                // overwrite the request file.
-                string _destPath = _filePath.Replace(m_IP_IN, m_IP_OUT);
+                // The reply keeps the incoming file name and only swaps IP.IN for IP.OUT, or
+                // IP.MON.IN for IP.MON.OUT when the request came from the monitor folder.
+                string _destPath = _filePath.Contains(m_IP_IN) ? _filePath.Replace(m_IP_IN, m_IP_OUT) : _filePath.Replace(m_IP_MON_IN, m_IP_MON_OUT);
                 if (System.IO.File.Exists(_destPath)) System.IO.File.Delete(_destPath);
                 Evnetro.XML_SERIAL.Serialize(_destPath, check_alive);
 
@@ -1155,9 +1154,9 @@ namespace IpSchedulerRemote
                 // The file is archived before the delete, so when no row matches it lands in
                 // ARCHIVE instead of ARCHIVE.ERROR, and no ACK 48 is sent.
                 ArchiveFile(_filePath);
-                // Numero_Production is passed as the VarID key, so a deletion matches rows whose
-                // VarID equals the production number in the message.
-                if (DeleteProdFromDb(pdataSUPPR.Numero_Production)) //returns success
+                // UniqueID is passed as the VarID key, so a deletion matches rows whose
+                // VarID equals the unique ID in the message.
+                if (DeleteProdFromDb(pdataSUPPR.UniqueID)) //returns success
                 {
                     m_AVSP.IpClientEvnetroNotify.BroadCastEvnetroUpdated(m_StudioID);
                     Evnetro.Evnetro.Send_ACK(1, pdataSUPPR.Numero_Production, pdataSUPPR.UniqueID, 48, _filePath, m_IP_OUT);
