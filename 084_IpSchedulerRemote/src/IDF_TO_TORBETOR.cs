@@ -366,6 +366,7 @@ namespace IpSchedulerRemote
             String _TeamName = "";
             try
             {
+                m_ArchiveXmlFileName = FilePath.Replace(m_TORBETOR_IDF_TODO, m_TORBETOR_IDF_TREATED);
                 XmlDocument d = new XmlDocument();
                 // With no resolver, no external DTD or entity is fetched while the feed is loaded.
                 d.XmlResolver = null;
@@ -629,7 +630,7 @@ namespace IpSchedulerRemote
                                                                                         ((Keyword)ListKwg[index].Keywords[_key]).Position = _index;
                                                                                         _keywordGrid.Keywords.Add(((Keyword)ListKwg[index].Keywords[_key]));
                                                                                         if (ListKwg[index].H2H_Team_order)
-                                                                                            if ((_index > 1) && (_index % _keywordGrid.NumberOfRows == 1))
+                                                                                            if ((_key > 0) && (_index % _keywordGrid.NumberOfRows == 1))
                                                                                             {
                                                                                                 _keywordGrid.TabPagesName.Add(_dTab, ListKwg[index].H2H_OID);
                                                                                                 _dTab++;
@@ -1017,8 +1018,8 @@ namespace IpSchedulerRemote
                 }
 
                 // The row and tab counts are written after the keywords, because they depend on
-                // how many keywords there are. For example, 40 keywords with 25 rows give 40 / 25
-                // + 1 = 2 tabs, and rows are set from _Row, which is 25.
+                // how many keywords there are. For example, 40 keywords with 25 rows give 2 tabs,
+                // and rows are set from _Row, which is 25.
                 if (_kwg.Keywords.Count < MinNbRows)
                 {
                     _kwg.NumberOfRows = MinNbRows;
@@ -1034,7 +1035,7 @@ namespace IpSchedulerRemote
                     }
                     else
                     {
-                        _kwg.NumberOfTabs = (byte)(_kwg.Keywords.Count / (_kwg.NumberOfColumns * _kwg.NumberOfRows) + 1);
+                        _kwg.NumberOfTabs = (byte)((_kwg.Keywords.Count + _kwg.NumberOfColumns * _kwg.NumberOfRows - 1) / (_kwg.NumberOfColumns * _kwg.NumberOfRows));
                         // Multi-tab grids keep at least 10 rows.
                         if ((byte)_Row < 10)
                         {
@@ -1059,6 +1060,7 @@ namespace IpSchedulerRemote
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                throw;
             }
         }
         #endregion
@@ -1119,7 +1121,7 @@ namespace IpSchedulerRemote
                                 { PeriodInMilliSecond = m_PeriodValue * 3600000; }
                                 else
                                     if (m_PeriodUnit == "day")
-                                    { PeriodInMilliSecond = m_PeriodValue * 24 * 3600000; }
+                                    { PeriodInMilliSecond = (double)m_PeriodValue * 24 * 3600000; }
                     // The next time moves forward by whole periods: with a 5-minute period and
                     // NextExec 12 minutes behind, it moves 3 steps to 3 minutes ahead.
                     while (_NextExec < _LastExec)
@@ -1211,9 +1213,14 @@ namespace IpSchedulerRemote
 
                 if (_TeamFile)
                 {
+                    m_ArchiveXmlFileName = _FilePath.Replace(m_TORBETOR_IDF_TODO, m_TORBETOR_IDF_TREATED);
                     for (int i = 0; i < 50; i++)
                     {
-                        m_ArchiveXmlFileName = _FilePath.Replace(m_TORBETOR_IDF_TODO, m_TORBETOR_IDF_TREATED).Replace("_" + i, "");
+                        if (m_ArchiveXmlFileName.EndsWith("_" + i + ".xml", StringComparison.Ordinal))
+                        {
+                            m_ArchiveXmlFileName = m_ArchiveXmlFileName.Substring(0, m_ArchiveXmlFileName.Length - ("_" + i + ".xml").Length) + ".xml";
+                            break;
+                        }
                     }
                 }
                 else
@@ -1262,12 +1269,6 @@ namespace IpSchedulerRemote
         {
             try
             {
-                if (m_IpRemoteDb != null)
-                {
-                    m_IpRemoteDb.Destroy();
-                    m_IpRemoteDb = null;
-                }
-                
                 // Dispose does not interrupt the thread, so while the thread is sleeping this Join
                 // waits for the sleep to end.
                 if (!m_StopThread && m_Thread != null)
@@ -1282,6 +1283,11 @@ namespace IpSchedulerRemote
                     // stop helper.
                     if(m_Thread !=null)
                     CUtilities.CUtil.StopThread(m_Thread);
+                }
+                if (m_IpRemoteDb != null)
+                {
+                    m_IpRemoteDb.Destroy();
+                    m_IpRemoteDb = null;
                 }
             }
             catch (Exception e)
