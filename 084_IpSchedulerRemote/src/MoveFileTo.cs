@@ -266,6 +266,18 @@ namespace IpSchedulerRemote
                     {
                         //---ERROR---//
                         Log.CLog.Log.AddException(m_LogType, Ex);
+                        if (true == m_IsPermanent)
+                        {
+                            try
+                            {
+                                Thread.Sleep(m_SleepTime);
+                            }
+                            catch (ThreadInterruptedException)
+                            {
+                                break;
+                            }
+                        }
+                        else break;
                     }
                 }
                 m_Message = "Closing";
