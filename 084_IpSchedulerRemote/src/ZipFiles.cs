@@ -22,6 +22,7 @@ namespace IpSchedulerRemote
         public static bool DoZipFiles(FileInfo[] _Files, string _DestDirectory, out FileInfo _FileInfo, int _IndexIn, out int _IndexOut)
         {
             ICSharpCode.SharpZipLib.Zip.ZipFile zf = null;
+            ZipOutputStream OutputZipStream = null;
             bool _ZipSucceed;
             List<FileInfo> _ListFilesToDelete;
 
@@ -38,7 +39,7 @@ namespace IpSchedulerRemote
                 string _PackageName = "FilePackage_" + string.Format("{0:D2}", _Now.Day) + string.Format("{0:D2}", _Now.Month) + string.Format("{0:D4}", _Now.Year) + "_" + string.Format("{0:D2}", _Now.Hour) + string.Format("{0:D2}", _Now.Minute) + string.Format("{0:D2}", _Now.Second) + _Now.Ticks + ".zip";
                 // The name carries Ticks as well as the seconds, so two packages made in the same
                 // second still get different names.
-                ZipOutputStream OutputZipStream = new ZipOutputStream(File.Create(_DestDirectory + "\\" + _PackageName));
+                OutputZipStream = new ZipOutputStream(File.Create(_DestDirectory + "\\" + _PackageName));
                 OutputZipStream.SetLevel(2);
 
                 FileStream fileStream = null;
@@ -158,6 +159,16 @@ namespace IpSchedulerRemote
             {
                 //---ERROR---//
                 Log.CLog.Log.AddException(m_LogType, Ex);
+                try
+                {
+                    if (null != OutputZipStream)
+                    {
+                        OutputZipStream.Close();
+                    }
+                }
+                catch
+                {
+                }
                 _FileInfo = null;
                 return false;
             }
@@ -228,9 +239,12 @@ namespace IpSchedulerRemote
                             else
                             {
                                 string _NewFilePath = _OutputBaseDirectory + "\\" + _Entry.Name;
-                                // The extension is taken from the first dot in the whole path, so
-                                // a dot in a folder name changes what counts as the extension.
-                                String ext = _NewFilePath.Substring(_NewFilePath.IndexOf("."), _NewFilePath.Length - _NewFilePath.IndexOf("."));
+                                // The extension is taken from the first dot in the file name.
+                                int _NameStart = Math.Max(_NewFilePath.LastIndexOf('\\'), _NewFilePath.LastIndexOf('/')) + 1;
+                                int _DotIndex = _NewFilePath.IndexOf('.', _NameStart);
+                                if (_DotIndex < 0) _DotIndex = _NewFilePath.Length;
+                                string _NameBase = _NewFilePath.Substring(0, _DotIndex);
+                                String ext = _NewFilePath.Substring(_DotIndex);
                                 // When the name is taken, a counter is put before the extension
                                 // until the name is free, e.g. a.txt becomes a_1.txt, then
                                 // a_2.txt.
@@ -238,19 +252,21 @@ namespace IpSchedulerRemote
                                 {
                                     //Interdire d'appeler ce fichier avec le nom
                                     int _I = 1;
-                                    while (RenlaNix.CPing.Ping.FileExist(_NewFilePath.Replace(ext, '_' + _I + ext)))
+                                    while (RenlaNix.CPing.Ping.FileExist(_NameBase + "_" + _I + ext))
                                     {
                                         _I++;
                                     }
-                                    _NewFilePath = _NewFilePath.Replace(ext, '_' + _I + ext);
+                                    _NewFilePath = _NameBase + "_" + _I + ext;
                                 }
-                                FileStream fos = new FileStream(_NewFilePath, FileMode.Create);
-                                while ((_Size = InputZipStream.Read(data, 0, data.Length)) > 0)
+                                using (FileStream fos = new FileStream(_NewFilePath, FileMode.Create))
                                 {
-                                    fos.Write(data, 0, _Size);
+                                    while ((_Size = InputZipStream.Read(data, 0, data.Length)) > 0)
+                                    {
+                                        fos.Write(data, 0, _Size);
+                                    }
+                                    fos.Flush();
+                                    fos.Close();
                                 }
-                                fos.Flush();
-                                fos.Close();
                             }
                         }
                         DirectoryInfo _OutputDirectoryInfo = new DirectoryInfo(_OutputBaseDirectory);
