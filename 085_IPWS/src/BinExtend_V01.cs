@@ -21,9 +21,9 @@ namespace IPWS
                     if (!_Bin.Guid.IsNull) { _wsBin_V01.ID = _Bin.Guid.Value; }
                     if (!_Bin.Name.IsNull) { _wsBin_V01.Name = _Bin.Name.Value; }
                     if (!_Bin.Date.IsNull) { _wsBin_V01.Date = _Bin.Date.Value; }
-                    // Unlike the other fields, Type is read without a null check, so a null Type
-                    // throws and skips ParentID.
-                    _wsBin_V01.Type = BinCorrespondence.GetCorrespondenceBinType(_Bin.Type.Value);
+                    // Like the other fields, Type is read only when it is not null, so ParentID
+                    // is still set.
+                    if (!_Bin.Type.IsNull) { _wsBin_V01.Type = BinCorrespondence.GetCorrespondenceBinType(_Bin.Type.Value); }
                     _wsBin_V01.ParentID = _Bin.GetParentGuid();
                 }
             }
