@@ -20,8 +20,8 @@ namespace IPWS
 
         #region Operation
         /// <summary>
-        /// Ignores null input. Under the list lock it adds the manager only when FindByUser returns
-        /// null for its user ID.
+        /// Ignores null input. Under the list lock it adds the manager only when no pooled manager
+        /// has its user ID.
         /// </summary>
         public void Add(UserManager.CUserManager _UserManager)
         {
@@ -31,7 +31,10 @@ namespace IPWS
                 {
                     lock (m_ListControler)
                     {
-                        if (FindByUser(_UserManager.UserID) == null)
+                        bool l_Found = false;
+                        for (int i = 0; i < m_ListControler.Count && !l_Found; i++)
+                            l_Found = (m_ListControler[i].Elem.UserID == _UserManager.UserID);
+                        if (!l_Found)
                         {
                             base.Add(_UserManager);
                         }
@@ -77,6 +80,7 @@ namespace IPWS
                             l_UserManager.InitForApi();
                             if (!l_UserManager.AuthentifyUserWithID(_UserID))
                             {
+                                l_UserManager.Dispose(false);
                                 l_UserManager = null;
                             }
                         }
