@@ -229,6 +229,7 @@ namespace IPZeroConfigProtocol
                         // target and method compare equal.
                         m_Browser.DidFindService -= new NetServiceBrowser.ServiceFound(m_Browser_DidFindService);
                         m_Browser.DidRemoveService -= new NetServiceBrowser.ServiceRemoved(m_Browser_DidRemoveService);
+                        m_Browser.Stop();
                         m_Browser = null;
 
 
@@ -311,7 +312,7 @@ namespace IPZeroConfigProtocol
                     {
                         if (m_ServicesOnLine != null)
                         {
-                            if (m_ServicesOnLine.Contains(_Service) == false)
+                            if (m_ServicesOnLine.Contains(_Service) == true)
                             {
                                 m_ServicesOnLine.Remove(_Service);
                                 _Service.StopMonitoring();
@@ -339,7 +340,12 @@ namespace IPZeroConfigProtocol
         {
             try
             {
-                if (m_IsListening && m_ServicesOnLine != null && m_ServicesOnLine.Contains(_Service))
+                bool bKnown;
+                lock (m_LockObject)
+                {
+                    bKnown = m_IsListening && m_ServicesOnLine != null && m_ServicesOnLine.Contains(_Service);
+                }
+                if (bKnown)
                 {
                     PerformOnTXTUpdated(_Service);
                 }
