@@ -50,14 +50,23 @@ namespace IPZeroConfigProtocol
                 ManualResetEvent resolveDone = new ManualResetEvent(false);
                 // The event must be registered before resolving starts, otherwise a fast callback
                 // would find no entry and the wait would never end.
-                s_ResolveMap.Add(resolvedService, resolveDone);
+                lock (s_ResolveMap)
+                    s_ResolveMap.Add(resolvedService, resolveDone);
 
-                resolvedService.ResolveWithTimeout(Resolver.Timeout);
-                // Waits with no timeout of its own, so it relies on one of the two callbacks being
-                // raised.
-                resolveDone.WaitOne();
-                // Drops the entry so the static map does not keep every resolved service alive.
-                s_ResolveMap.Remove(resolvedService);
+                try
+                {
+                    resolvedService.ResolveWithTimeout(Resolver.Timeout);
+                    // Waits with no timeout of its own, so it relies on one of the two callbacks being
+                    // raised.
+                    resolveDone.WaitOne();
+                }
+                finally
+                {
+                    // Drops the entry so the static map does not keep every resolved service alive.
+                    lock (s_ResolveMap)
+                        s_ResolveMap.Remove(resolvedService);
+                    resolveDone.Close();
+                }
 
                 if (resolvedService.Addresses != null && resolvedService.Addresses.Count > 0)
                 {
@@ -117,8 +126,9 @@ namespace IPZeroConfigProtocol
         {
             try
             {
-                if (s_ResolveMap.ContainsKey(service))
-                    s_ResolveMap[service].Set();
+                lock (s_ResolveMap)
+                    if (s_ResolveMap.ContainsKey(service))
+                        s_ResolveMap[service].Set();
             }
             catch (Exception e)
             {
@@ -133,8 +143,9 @@ namespace IPZeroConfigProtocol
         {
             try
             {
-                if (s_ResolveMap.ContainsKey(service))
-                    s_ResolveMap[service].Set();
+                lock (s_ResolveMap)
+                    if (s_ResolveMap.ContainsKey(service))
+                        s_ResolveMap[service].Set();
             }
             catch (Exception e)
             {
