@@ -45,7 +45,8 @@ namespace KeywordManager
         {
             try
             {
-                e.Graphics.FillRectangle(new SolidBrush(RenlaNix.IpdColors.ListViewBackColor), Bounds);
+                using (SolidBrush backBrush = new SolidBrush(RenlaNix.IpdColors.ListViewBackColor))
+                    e.Graphics.FillRectangle(backBrush, Bounds);
                 // Until the parent has finished loading, only the background is painted, because
                 // the grid may be mid-reset on the queue thread.
                 if (m_Parent.IsKeywordGridLoaded)
@@ -75,14 +76,16 @@ namespace KeywordManager
                             // Each cell background is painted first. Label, icon and the
                             // half-transparent selection overlay come after, so the green tint
                             // lies on top of the text.
-                            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(curTab.Grid[idxRow, idxCol].BackColor.Value)), GetKeywordRectangleF(idxRow, idxCol));
+                            using (SolidBrush cellBrush = new SolidBrush(Color.FromArgb(curTab.Grid[idxRow, idxCol].BackColor.Value)))
+                                e.Graphics.FillRectangle(cellBrush, GetKeywordRectangleF(idxRow, idxCol));
                             if (!curTab.Grid[idxRow, idxCol].KWID.IsNull)
                             {
                                 if (curTab.Grid[idxRow, idxCol].Keyword.Value.Type.Value == RenlaNix.CIPRemoteConstants.KeywordType.Record)
                                 {
                                     e.Graphics.DrawImageUnscaled(keywordGridElemImage, GetIconRectangle(idxRow, idxCol, keywordGridElemImage.Width, keywordGridElemImage.Height));
                                 }
-                                e.Graphics.DrawString((string)curTab.Grid[idxRow, idxCol].Keyword.Value.Value, Font, new SolidBrush(Color.FromArgb(curTab.Grid[idxRow, idxCol].ForeColor.Value)), GetKeywordRectangleF(idxRow, idxCol), centerStringFormat);
+                                using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(curTab.Grid[idxRow, idxCol].ForeColor.Value)))
+                                    e.Graphics.DrawString((string)curTab.Grid[idxRow, idxCol].Keyword.Value.Value, Font, textBrush, GetKeywordRectangleF(idxRow, idxCol), centerStringFormat);
                                 if (curTab.Grid[idxRow, idxCol].IsSelected.Value)
                                 {
                                     e.Graphics.FillRectangle(m_SelectedSolidBrush, GetKeywordRectangleF(idxRow, idxCol));
@@ -116,11 +119,13 @@ namespace KeywordManager
             base.OnMouseClick(e);
             try
             {
-                // Only the left button toggles. If the hit test fails, the result is a blank
-                // element; flipping it does not touch the grid.
+                // Only the left button toggles. If the hit test fails or the cell is empty, the
+                // element is ignored.
                 if (e.Button == MouseButtons.Left)
                 {
                     IpdDataObject.KeywordGridElem curElem = GetKeywordGridElemAtPoint(e.X, e.Y);
+                    if (curElem.KWID.IsNull)
+                        return;
                     curElem.IsSelected.Value = !curElem.IsSelected.Value;
                     if (curElem.IsSelected.Value)
                     {
@@ -215,6 +220,8 @@ namespace KeywordManager
                 Size keywordSize = GetKeywordSize();
                 int idxCol = _X / keywordSize.Width;
                 int idxRow = _Y / keywordSize.Height;
+                if (idxCol >= m_Parent.KeywordGrid.NumberOfColumns.Value || idxRow >= m_Parent.KeywordGrid.NumberOfRows.Value)
+                    return result;
                 Int32 num = idxRow + 1 + m_Parent.KeywordGrid.NumberOfRows * idxCol;
                 result = curTab.GetKeywordAtNum(num);
             }
