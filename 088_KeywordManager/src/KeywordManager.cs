@@ -1428,10 +1428,10 @@ namespace KeywordManager
                     {
                         KeywordTree _Dictionary = new KeywordTree();
 
-                        // The import runs on its own thread with a 10240-byte stack, so deep
-                        // recursion through a nested keyword file uses that small stack, not the
+                        // The import runs on its own thread with the default stack size, so deep
+                        // recursion through a nested keyword file uses that thread's stack, not the
                         // UI thread's.
-                        Thread _importThread = new Thread(new ParameterizedThreadStart(DoImportDictionary), 10240);
+                        Thread _importThread = new Thread(new ParameterizedThreadStart(DoImportDictionary));
                         _importThread.Start(new ImportDictThreadParams(_form, _dialog.FileName, _text));
                     }
                 }
@@ -1905,19 +1905,19 @@ namespace KeywordManager
                     List<KeywordTreeElem> _destDico = new List<KeywordTreeElem>();
                     _destDico.AddRange(_origDictionary.KeywordTreeElems.FlatList);
                     //New Algo insert kw (attached to parent)
-                    AddRecursiveKw(_dictionary, _origDictionary.KeywordTreeElems.Root, _dictionary.KeywordTreeElems.Root, _threadParams.operationGuid);
+                    strError = AddRecursiveKw(_dictionary, _origDictionary.KeywordTreeElems.Root, _dictionary.KeywordTreeElems.Root, _threadParams.operationGuid);
                     // From here on _origDictionary is the tree held in the database, so the ID
                     // handed to the callback is the new dictionary's ID.
                     _origDictionary = _dictionary;
                 }
 
                 // A dictionary that was created but whose access row failed is deleted again, so a
-                // failed import leaves no half-created dictionary. AddRecursiveKw returns its
-                // error string without storing it in strError, so a failing keyword insert does
-                // not lead to this rollback.
-                if ((strError.Length > 0) && (_origDictionary.ID.Value >= 0))
+                // failed import leaves no half-created dictionary. The error string returned by
+                // AddRecursiveKw is stored in strError, so a failing keyword insert also leads to
+                // this rollback.
+                if ((strError.Length > 0) && (_dictionary.ID.Value >= 0))
                 {
-                    DeleteDictionary(_origDictionary.ID.Value);
+                    DeleteDictionary(_dictionary.ID.Value);
                 }
                 else
                 {
@@ -1952,9 +1952,8 @@ namespace KeywordManager
             try
             {
                 // The callback runs on the import thread for success, failure and caught
-                // exceptions alike, so the caller always gets a dictionary ID, which may be -1 or
-                // the ID of a rolled-back dictionary.
-                _threadParams.Callback.Invoke(strParentControlText, strError, _origDictionary.ID.Value, _threadParams.form, _threadParams.operationGuid);
+                // exceptions alike; on failure the caller gets -1, as the dictionary was rolled back.
+                _threadParams.Callback.Invoke(strParentControlText, strError, (strError.Length > 0) ? -1 : _origDictionary.ID.Value, _threadParams.form, _threadParams.operationGuid);
             }
             catch (System.Exception _e)
             {
@@ -1997,7 +1996,11 @@ namespace KeywordManager
                             // Recurses with _ElemDest.Children[0] as the parent for the source
                             // child's own children, so this relies on the keyword just inserted
                             // being the first child of _ElemDest after Insert.
-                            AddRecursiveKw(_DestKeywordTree, _ElemSource.Children[_cmptKwElemSource], _ElemDest.Children[0], _operationGuid);
+                            _strError = AddRecursiveKw(_DestKeywordTree, _ElemSource.Children[_cmptKwElemSource], _ElemDest.Children[0], _operationGuid);
+                            if (_strError.Length > 0)
+                            {
+                                return _strError;
+                            }
                             if (StaticWaitForm.Manager != null)
                             {
                                 m_kwNumberImported++;
