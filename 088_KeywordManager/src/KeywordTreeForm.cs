@@ -183,12 +183,13 @@ namespace KeywordManager
                 orderBy<Keyword> order = new orderBy<Keyword>();
                 order.Add(k, k.Value, OrderType.Asc);
                 List<Keyword> l = k.SelectFromDB<Keyword>(false, order);
-                m_keywordList = new FilterBindingList<Keyword>();
-                m_keywordList.Filter(KeywordContains);
+                FilterBindingList<Keyword> newList = new FilterBindingList<Keyword>();
+                newList.Filter(KeywordContains);
                 foreach (Keyword kw in l)
                 {
-                    m_keywordList.Add(kw);
+                    newList.Add(kw);
                 }
+                m_keywordList = newList;
                 l = null; // force le garbage collector √† allouer la m√©moire utilis√©e pas le SelectFromDb.
             }
             catch (Exception e)
@@ -1086,6 +1087,7 @@ namespace KeywordManager
             try
             {
                 this.RemoveEditMode();
+                this.SetDictionaryEditMode(false);
                 keywordTree.LinkToKeywordTree(_dicID);
                 if (CUserManager.UserManager.CanI(DICTIONARY.EDIT, new int[] { _dicID }))
                 {
@@ -2056,8 +2058,8 @@ namespace KeywordManager
         /// Handles a drop onto the tree. The target node and its position come from
         /// HighLightTracker. CHILD means the item is appended as the last child of the target.
         /// BEFORE and AFTER place it as a sibling, with the previous sibling as the anchor. A null
-        /// anchor means the item is inserted first. A dictionary-updated broadcast is sent only
-        /// when some insert succeeded and the last operation also returned true.
+        /// anchor means the item is inserted first. A dictionary-updated broadcast is sent when
+        /// at least one operation succeeded.
         /// </summary>
         private void treeDictionary_DragDrop(object sender, DragEventArgs e)
         {
@@ -2241,21 +2243,44 @@ namespace KeywordManager
                                     }
                                     if (!alreadyExist )
                                     {
+                                        bool copy = e.Effect == DragDropEffects.Copy;
                                         if (prevTreeNode != null)
                                         {
-                                            ok = KeywordManager.Instance.MoveRecursifKeyword(
-                                                this.keywordTree.CurrentKeywordTree,
-                                                k,
-                                                (KeywordTreeElem)parentTreeNode.Tag,
-                                                (KeywordTreeElem)prevTreeNode.Tag);
+                                            if (copy)
+                                            {
+                                                ok = KeywordManager.Instance.InsertRecursifKeyword(
+                                                    this.keywordTree.CurrentKeywordTree,
+                                                    k,
+                                                    (KeywordTreeElem)parentTreeNode.Tag,
+                                                    (KeywordTreeElem)prevTreeNode.Tag);
+                                            }
+                                            else
+                                            {
+                                                ok = KeywordManager.Instance.MoveRecursifKeyword(
+                                                    this.keywordTree.CurrentKeywordTree,
+                                                    k,
+                                                    (KeywordTreeElem)parentTreeNode.Tag,
+                                                    (KeywordTreeElem)prevTreeNode.Tag);
+                                            }
                                         }
                                         else
                                         {
-                                            ok = KeywordManager.Instance.MoveRecursifKeyword(
-                                                this.keywordTree.CurrentKeywordTree,
-                                                k,
-                                                (KeywordTreeElem)parentTreeNode.Tag,
-                                                null);
+                                            if (copy)
+                                            {
+                                                ok = KeywordManager.Instance.InsertRecursifKeyword(
+                                                    this.keywordTree.CurrentKeywordTree,
+                                                    k,
+                                                    (KeywordTreeElem)parentTreeNode.Tag,
+                                                    null);
+                                            }
+                                            else
+                                            {
+                                                ok = KeywordManager.Instance.MoveRecursifKeyword(
+                                                    this.keywordTree.CurrentKeywordTree,
+                                                    k,
+                                                    (KeywordTreeElem)parentTreeNode.Tag,
+                                                    null);
+                                            }
                                         }
                                     }
                                     if (!refreshNeeded)
@@ -2385,10 +2410,7 @@ namespace KeywordManager
 
                 if (refreshNeeded)
                 {
-                    if (ok)
-                    {
-                        KeywordManager.Instance.BroadCastDictionaryUpdated(this.keywordTree.CurrentKeywordTree);
-                    }
+                    KeywordManager.Instance.BroadCastDictionaryUpdated(this.keywordTree.CurrentKeywordTree);
                 }
             }
             catch (Exception ex)
