@@ -442,9 +442,9 @@ namespace KeywordManager
 					requestSearch=requestSearch.Replace("?","??");
 					requestSearch=requestSearch.Replace("_","?_");
 					requestSearch=requestSearch.Replace("%","?%");								
-					// Each space-separated word becomes its own parameter; repeated spaces give
-					// empty words, which become "%%" and match every row.
-					string[] _words = requestSearch.ToUpper().Split(' ');						
+					// Each space-separated word becomes its own parameter; repeated spaces are
+					// skipped so no empty word is produced.
+					string[] _words = requestSearch.ToUpper().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 					// Parameters are numbered from @1, so word i binds to @(i+1); for "a b" the
 					// query tests @1 and @2, each wrapped as %A% and %B%.
 					request="SELECT ID, Name, Description, Date FROM KeyWordTree WHERE " + UserManager.CUserManager.UserManager.DictionaryClause + " AND ((UPPER(Name) LIKE @1 ESCAPE '?') OR (UPPER(Description) LIKE @1 ESCAPE '?') ";
