@@ -264,11 +264,11 @@ namespace KeywordManager
 				else
 				{
 					string name = txtDictName.Text.Trim();
-					string desc = txtDescription.Text.Trim();
+					string desc = txtDescription.Text;
 					if(this.Dictionary != null && name.Length > 0)
 					{
-						// Both values are compared trimmed. For example, stored "abc" against
-						// typed "abc " is not a change.
+						// The name is compared trimmed and the description as typed, as they are
+						// stored. For example, stored name "abc" against typed "abc " is not a change.
 						if(this.Dictionary.Name != name || 
 							this.Dictionary.Description != desc)
 						{
