@@ -831,7 +831,7 @@ namespace KeywordManager
             try
             {
                 // Determine la bonne liste de filtres
-                if (_TreeNode.Keyword.Value.Type.Value == RenlaNix.CIPRemoteConstants.KeywordType.Participant)
+                if (_TreeNode.Keyword.Value.Type.Value == RenlaNix.CIPRemoteConstants.KeywordType.Participant && m_FilterDataParticipant != null)
                 {
                     currentFilterData = m_FilterDataParticipant;
                 }
@@ -923,7 +923,7 @@ namespace KeywordManager
             {
                 // Determine la bonne liste de filtres
 
-                if (_TreeNode.Keyword.Value.Type.Value == RenlaNix.CIPRemoteConstants.KeywordType.Participant)
+                if (_TreeNode.Keyword.Value.Type.Value == RenlaNix.CIPRemoteConstants.KeywordType.Participant && m_FilterDataParticipant != null)
                 {
                     currentFilterData = m_FilterDataParticipant;
                 }
@@ -979,6 +979,7 @@ namespace KeywordManager
                     txtKeywordsCondition.Select(txtKeywordsCondition.Text.Length - 1, 0);
                 }
 
+                strKeyword = "";
                 if (m_FilterDataParticipant != null)
                 {
                     strKeyword = "";
