@@ -17,6 +17,7 @@ namespace KeywordManager
         private IpdDataObject.KeywordGrid m_KeywordGrid = new IpdDataObject.KeywordGrid();
         private IpdDataObject.DataObjectBase.AbortObject m_AbortObject = new IpdDataObject.DataObjectBase.AbortObject();
         private bool m_IsKeywordGridLoaded = false;
+        private volatile bool m_LoadFailed = false;
 
         /// <summary>
         /// Tokens handed to LinkToKeywordGrid, kept until the grid has loaded and then applied as
@@ -114,12 +115,14 @@ namespace KeywordManager
             try
             {
                 m_IsKeywordGridLoaded = false;
+                m_LoadFailed = false;
                 m_KeywordGrid.Reset(true);
                 m_KeywordGrid.ID.Value = _ID;
-                m_KeywordGrid.LoadFromDBEx(true);
+                m_LoadFailed = !m_KeywordGrid.LoadFromDBEx(true);
             }
             catch (Exception ex)
             {
+                m_LoadFailed = true;
                 Log.CLog.Log.AddException(m_LogType, ex);
             }
         }
@@ -149,7 +152,14 @@ namespace KeywordManager
         {
             try
             {
+                if (m_LoadFailed)
+                    return;
+                List<TabPage> oldTabs = new List<TabPage>();
+                foreach (TabPage oldTab in tabControlKG.TabPages)
+                    oldTabs.Add(oldTab);
                 tabControlKG.TabPages.Clear();
+                foreach (TabPage oldTab in oldTabs)
+                    oldTab.Dispose();
                 for (int curIdx = 0; curIdx < m_KeywordGrid.NumberOfTabs; curIdx++)
                 {
                     string tabText = "";
