@@ -227,6 +227,10 @@ namespace KeywordManager
 			try
 			{
 				object Count = null;
+				if (m_KeywordList.Count == 0)
+				{
+					return GetNumberOfKeywords() != 0;
+				}
 				RemoteDb = new CIpRemoteDb.CIpRemoteDb("CheckModifyKW", m_LogType);
 				// The query matches every loaded Value. It returns true when the database holds a
 				// different number of them, for example after a rename or a delete.
@@ -237,8 +241,8 @@ namespace KeywordManager
 					// SQL string literal.
 					query += "'"+ iplArticle.Value.Value.ToString().Replace("'", "''") +"',";
 				}
-				// This removes the trailing comma. With an empty list it removes the opening
-				// parenthesis instead, which produces "IN)".
+				// This removes the trailing comma. The list is not empty here, so a comma is
+				// always present.
 				query = query.Remove(query.Length - 1, 1)+")";
 	            if (RemoteDb.Scalar(ref Count, query) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK && Count != DBNull.Value && Count != null && Count is int)
 	            {
@@ -382,7 +386,7 @@ namespace KeywordManager
 					
 					// A new command is queued only while rows remain, so each command re-checks
 					// the count and the abort flag before queueing the next.
-					if (m_KeywordList.Count < _NumberOfKeywords && !m_AbortObject.Interupt)
+					if (bboKeyword.Count > 0 && m_KeywordList.Count < _NumberOfKeywords && !m_AbortObject.Interupt)
 					{
 						CommandQueue.GlobalInstance.Enqueue(new Command("DoRefreshKeywordListSuite", m_LogType, delegate()
 						{
@@ -604,10 +608,18 @@ namespace KeywordManager
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
+			StringFormat stringFormat = null;
+			SolidBrush foreBrush = null;
+			Pen cursorPen = null;
 			try
 			{
-				e.Graphics.FillRectangle(new SolidBrush(IpdColors.ListViewBackColor), this.Bounds);
-				StringFormat stringFormat = new StringFormat();
+				using (SolidBrush backBrush = new SolidBrush(IpdColors.ListViewBackColor))
+				{
+					e.Graphics.FillRectangle(backBrush, this.ClientRectangle);
+				}
+				stringFormat = new StringFormat();
+				foreBrush = new SolidBrush(IpdColors.ListViewForeColor);
+				cursorPen = new Pen(Color.Black);
 				stringFormat.Alignment = StringAlignment.Near;
 				stringFormat.LineAlignment = StringAlignment.Center;
 				
@@ -626,7 +638,7 @@ namespace KeywordManager
 							e.Graphics.DrawImageUnscaled(LorviDor.IpdImages.ipdImage.ImageList16x16.Images[11], GetRelativeRectangle(i - m_KeywordOffset));
 							haveValise = true;
 						}
-						e.Graphics.DrawString(m_KeywordListInSearch[i].Value.Value, this.Font, new SolidBrush(IpdColors.ListViewForeColor), GetRelativeRectangleF(i - m_KeywordOffset, haveValise), stringFormat);
+						e.Graphics.DrawString(m_KeywordListInSearch[i].Value.Value, this.Font, foreBrush, GetRelativeRectangleF(i - m_KeywordOffset, haveValise), stringFormat);
 						if (m_KeywordListInSearch[i].IsSelected.Value)
 						{
 							// The translucent brush is laid over the text after it is drawn, so
@@ -635,7 +647,7 @@ namespace KeywordManager
 						}
 						if (m_KeywordListInSearch[i].IsCursor.Value)
 						{
-							e.Graphics.DrawRectangle(new Pen(Color.Black), GetRelativeRectangle(i - m_KeywordOffset));
+							e.Graphics.DrawRectangle(cursorPen, GetRelativeRectangle(i - m_KeywordOffset));
 						}
 					}
 				}
@@ -643,6 +655,15 @@ namespace KeywordManager
 			catch (Exception ex)
 			{
 				CLog.Log.AddException(m_LogType, ex);
+			}
+			finally
+			{
+				if (cursorPen != null)
+					cursorPen.Dispose();
+				if (foreBrush != null)
+					foreBrush.Dispose();
+				if (stringFormat != null)
+					stringFormat.Dispose();
 			}
 		}
 		
@@ -722,7 +743,7 @@ namespace KeywordManager
 				// layout. Example: with 20 rows and an offset of 40, a click in column 2, row 3
 				// gives item 83. A point past the last item returns null.
 				int num3 = num2 + m_NbRows * num + m_KeywordOffset;
-				if (num3 < m_KeywordListInSearch.Count)
+				if (num2 < m_NbRows && num3 < m_KeywordListInSearch.Count)
 				{
 					kwLE = m_KeywordListInSearch[num3];
 				}
@@ -1017,14 +1038,14 @@ namespace KeywordManager
 					// back into view.
 					int num = _Index / m_NbRows;
 					int trackPosition = hScroll.TrackPosition;
-					int num2 = trackPosition + m_NbColumns;
+					int num2 = trackPosition + m_NbColumns - 1;
 					if (num < trackPosition)
 					{
 						hScroll.SetValue(num);
 					}
 					else if (num > num2)
 					{
-						hScroll.SetValue(num - m_NbColumns);
+						hScroll.SetValue(num - m_NbColumns + 1);
 					}
 				}
 			}
