@@ -190,6 +190,7 @@ namespace KeywordManager
             try
             {
                 // deselectionne tous les noeuds
+                m_selectedKeywordTreeElem.Clear();
                 RecursiveUnselectAll((IpdTreeNode)tvDictionnary.Nodes[0]);
                 // On to force refresh
                 tvDictionnary.Invalidate();
@@ -606,6 +607,8 @@ namespace KeywordManager
                             {
                                 if (m_AddPossible)
                                     SelectKeyword(elem, ipdSelectednodes, true);
+                                else
+                                    elem.IsSelected.Value = false;
                             }
                             else
                             {
