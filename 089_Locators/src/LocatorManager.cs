@@ -60,10 +60,9 @@ namespace Locators
                 // Insert the new locator to the right place in the list.
                 var index = 0;
                 var sameLocator = false;
-                // The scan stops at the first locator not earlier than the new one, so a duplicate
-                // is detected only when it sits at that first equal-time slot; a second locator at
-                // the same time for another element ends the search before later equal-time
-                // entries are checked.
+                // The scan stops at the first locator later than the new one; every equal-time
+                // entry is checked for a duplicate of the same element, and the insert position
+                // stays at the first equal-time slot.
                 foreach (var existingLocator in LocatorList)
                 {
                     if (existingLocator.VirtualTimecode < _Locator.VirtualTimecode)
@@ -77,7 +76,10 @@ namespace Locators
                         {
                             sameLocator = true;
                         }
-                        break;
+                        if (sameLocator || !(existingLocator.VirtualTimecode == _Locator.VirtualTimecode))
+                        {
+                            break;
+                        }
                     }
                 }
                 if (sameLocator)
@@ -91,10 +93,15 @@ namespace Locators
 
                 // The list is changed and AddingLocator raised only after the database save
                 // succeeds, so memory never holds a locator the database lacks; the return value
-                // still reports true when the save fails.
-                if (locatorAdded && _Locator.SaveIntoDB(false))
+                // reports false when the save fails.
+                if (locatorAdded)
+                {
+                    locatorAdded = false;
+                }
+                if (!sameLocator && _Locator.SaveIntoDB(false))
                 {
                     LocatorList.Insert(index, _Locator);
+                    locatorAdded = true;
                     if (AddingLocator != null)
                     {
                         AddingLocator(Color.FromArgb((int)_Locator.Color));
@@ -248,13 +255,13 @@ namespace Locators
                 foreach (var l in LocatorList)
                 {
                     // The match compares the list entry's virtual timecode against the original's
-                    // TimeCodeTod, not its virtual timecode; the list is not re-sorted after the
-                    // move, so its time order can break until LoadLocatorList runs again.
+                    // virtual timecode; the list is re-sorted after the move to keep time order.
                     if (l.ElementId.Value == _originaLocator.ElementId.Value &&
-                        l.VirtualTimecode == _originaLocator.TimeCodeTod.Value)
+                        l.VirtualTimecode == _originaLocator.VirtualTimecode)
                     {
                         l.Id.WasChanged = true;
                         l.TimeCodeTod.Value = _NewTimecode;
+                        LocatorList.Sort(Sort);
                         if (l.UpdateInDB(true))
                         {
                             updated = true;
