@@ -365,6 +365,8 @@ namespace LoggingManager
 
                 foreach (IpdDataObject.LogsheetRelevantMedia pLogRec in _onMedias)
                 {
+                    myCurrentIn = null;
+                    myCurrentOut = null;
 
                     switch (pLogRec.AssociationType.Value)
                     {
@@ -566,7 +568,10 @@ namespace LoggingManager
                     ScreenManager.ScreenManager.SetFormLocation(frm, _ParentControl);
 
                     if (frm.ShowDialog(RenlaNix.StaticMatrixFunction.FormMatrix.ActiveMdiChild) == DialogResult.Cancel)
+                    {
+                        frm.Dispose();
                         return;
+                    }
 
                     List<IpdDataObject.LogsheetRelevantMedia> onMedias = frm.SelectedMedias;
 
