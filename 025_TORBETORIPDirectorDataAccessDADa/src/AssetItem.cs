@@ -614,11 +614,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                             m_Asset = DAFactory.Instance.CreateIDAAsset("Class AssetItem");
                         }
                         m_Asset.ID.Value = AssetID.Value;
-                        // If the load fails, null is returned rather than a partly loaded asset.
+                        // If the load fails, null is returned rather than a partly loaded asset,
+                        // and the cache is cleared so the next read loads again.
                         if (m_Asset.LoadFromDB(false) == ReturnCode.OK)
                         {
                             return m_Asset;
                         }
+                        m_Asset.Reset(true);
                     }
                     else
                     {
