@@ -391,10 +391,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         {
                             _ParentID = SQLReader.GetGuid(4);
                         }
-                    }
 
-                    // True whenever the select succeeds, even if no row was found.
-                    ReturnValue = true;
+                        // True only when the bin's row was read.
+                        ReturnValue = true;
+                    }
                 }
             }
             catch (Exception _e)
