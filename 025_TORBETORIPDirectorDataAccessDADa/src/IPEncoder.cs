@@ -181,7 +181,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                     case MethodParamNameEncStatusEncBufferLoad:
                         // Single.Parse and Int64.Parse throw on bad text, which stops the loop, so
                         // keys after that segment are not read.
-                        m_BufferLoad = Single.Parse(statusField[1]);
+                        m_BufferLoad = Single.Parse(statusField[1], System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case MethodParamNameEncStatusNbEncodedFrames:
                         m_EncodedFrames = Int64.Parse(statusField[1]);
@@ -380,7 +380,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             String[] statusifield;
             foreach (String statusString in stats)
             {
-                statusifield = statusString.Split(new char[] { '=' });
+                statusifield = statusString.Split(new char[] { '=' }, 2);
                 if (statusifield.Length < 2)
                 {
                     TORBETOR.IPDirector.Infrastructure.InfraStaticPublic.Instance.Log.AddError(m_LogType, String.Format("Cdm2ServerStatus: invalid format {0}", statusString));
@@ -400,7 +400,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                         m_ImgPreviewWebPath = statusifield[1];
                         break;
                     case MethodParamNameSrvStatusSrvBufferLoad:
-                        m_BufferLoad = Single.Parse(statusifield[1]);
+                        m_BufferLoad = Single.Parse(statusifield[1], System.Globalization.CultureInfo.InvariantCulture);
                         break;
                 }
             }
