@@ -1653,13 +1653,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
         /// <summary>
         /// Counts the media items that belong to the same asset as the given asset item and stores
-        /// the totals in the NbFile and NbXT counters. The four main counters are reset to 0 first,
-        /// so repeated calls do not accumulate and a failed query leaves them at 0. The two offline
-        /// counters are only incremented here, never reset.
+        /// the totals in the NbFile and NbXT counters. All counters, the two offline ones included,
+        /// are reset to 0 first, so repeated calls do not accumulate and a failed query leaves them
+        /// at 0.
         /// </summary>
         public void GetNbAssetItemInAsset(TORBETOR.IPDirector.Infrastructure.InfraRemoteDB.IInfraRemoteDb _ipRemoteDb, int _AssetItemID)
         {
             NbFileHI.Value = 0;
+            NbFileHiOffline.Value = 0;
+            NbFileLOOffline.Value = 0;
             NbFileLO.Value = 0;
             NbXTHI.Value = 0;
             NbXTLO.Value = 0;
