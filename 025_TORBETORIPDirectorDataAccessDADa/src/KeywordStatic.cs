@@ -1532,8 +1532,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 if (_ipRemoteDb.Status == InfraEnumStatus.CONNECTED)
                 {
                     // The parameter is trimmed and lowercased to match the trimmed, lowercased
-                    // column. Because LIKE is used, % and _ in the name act as wildcards.
-                    String l_SQLCommand = "SELECT TOP 1 ID, [Type] From Keyword WHERE LTRIM(RTRIM(LOWER(Value))) like @1";
+                    // column. The name is compared for equality, so % and _ in it are matched
+                    // literally.
+                    String l_SQLCommand = "SELECT TOP 1 ID, [Type] From Keyword WHERE LTRIM(RTRIM(LOWER(Value))) = @1";
                     ReturnCode retCode = _ipRemoteDb.Select(ref l_Reader, l_SQLCommand, new object[] { _keywordName.IPD_SafeToString().Trim().ToLower() });
 
                     if (retCode == ReturnCode.OK)
