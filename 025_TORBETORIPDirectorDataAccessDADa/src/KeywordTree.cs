@@ -429,11 +429,15 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     // Commit and the memory move happen only when both the position shift and the
                     // ParentID save succeeded; otherwise the transaction is destroyed uncommitted.
-                    // rc stays OK if the save alone fails.
+                    // rc is NOT_OK if the save alone fails.
                     if (_Node.SaveIntoDB(transaction, false) == ReturnCode.OK)
                     {
                         transaction.CommitTransaction();
                         m_KeywordTreeElems.MoveInMemory(_Node, _NewParent, _PreviousNode);
+                    }
+                    else
+                    {
+                        rc = ReturnCode.NOT_OK;
                     }
                 }
             }
