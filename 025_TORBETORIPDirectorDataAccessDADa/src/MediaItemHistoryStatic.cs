@@ -294,8 +294,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             }
             catch (Exception exce)
             {
-                // Unlike the asset overload, an exception here keeps the list as it stands, so the
-                // caller may receive the rows read before the failure.
+                // As in the asset overload, an exception here returns null rather than the rows
+                // read before the failure.
+                mediaItemHistoryList = null;
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, exce);
             }
             finally
