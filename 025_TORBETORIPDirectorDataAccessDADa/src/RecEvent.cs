@@ -184,8 +184,12 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 #region Type
 
                 // Any type byte other than 1 to 4 sets no flag. Only the type byte is then
-                // consumed and nothing else is read. Flags are only ever set to true here, so a
-                // flag left true on a reused instance survives into the next decode.
+                // consumed and nothing else is read. Flags from an earlier decode are cleared
+                // first, so only the type just read steers the reads below.
+                m_Tc2fieldSuccess.ForceValue = false;
+                m_Tc2fieldFailed.ForceValue = false;
+                m_Field2tcSuccess.ForceValue = false;
+                m_Field2tcFailed.ForceValue = false;
                 switch (_ByteData[lCounterSource])
                 {
                     case 1:
