@@ -81,10 +81,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // Existing entries are dropped first, so FromByte replaces the list rather than
                 // appending to it.
                 m_SdtiNetworkDataList.Clear();
-                // An entry needs at least 5 remaining bytes to start being read; fewer are ignored
+                // An entry needs the 6 bytes it takes to start being read; fewer are ignored
                 // without an error. If a read fails, the entry's own FromByte returns the buffer
                 // length and the loop ends.
-                while (_ByteData.Length - StartCounter >= 5)
+                while (_ByteData.Length - StartCounter >= 6)
                 {
                    SdtiNetworkData DATA_TEMP = new SdtiNetworkData();
                    StartCounter = DATA_TEMP.FromByte(StartCounter, _ByteData);
