@@ -2234,9 +2234,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                 // The Guid is written in its hyphenated form between quotes.
                 l_retour += "AND Guid = '" + _ID.ToString() + "' ";
             }
-            // Only the empty string skips the filter. Single quotes are doubled so the value stays
+            // A null or empty ID skips the filter. Single quotes are doubled so the value stays
             // inside its SQL literal.
-            if (_thirdPartyID != string.Empty)
+            if (!string.IsNullOrEmpty(_thirdPartyID))
             {
                 l_retour += "AND ThirdParty_ID = '" + _thirdPartyID.ToString().Replace("'", "''") + "' ";
             }
