@@ -97,6 +97,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
             try
             {
+                m_TargetJobProgressInfoList.Clear();
                 iSizeOfList = iSizeOfList.IPD_FromByteArray(_byteData[iStartCounter++], _byteData[iStartCounter++], _byteData[iStartCounter++], _byteData[iStartCounter++]);
 
                 // This checks the count against the bytes left, assuming each record takes at
@@ -108,9 +109,13 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 for (int i = 0; i < iSizeOfList; i++)
                 {
+                    if (iStartCounter >= _byteData.Length)
+                    {
+                        throw new IndexOutOfRangeException("Progress info data ended before all entries were read");
+                    }
                     TargetJobProgressInfo tstepIndex = new TargetJobProgressInfo();
                     // Each record returns the offset where the next one begins; after a failure
-                    // that offset is the buffer length, and the next read throws.
+                    // that offset is the buffer length, and the check above throws.
                     iStartCounter = tstepIndex.FromByte(iStartCounter, _byteData);
                     m_TargetJobProgressInfoList.Add(tstepIndex);
                 }
@@ -118,6 +123,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                m_TargetJobProgressInfoList.Clear();
                 iStartCounter = _byteData.Length;
             }
 
