@@ -200,7 +200,8 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 #region Gpi
                 // The comparisons and loop bound go through the conversion on DataPrimitif, so
-                // they use the count just forced from the stream.
+                // they use the count just forced from the stream. A count of zero empties the array.
+                this.m_GPIs = new TimelineEffectGPI[0];
                 if (this.m_NbrTags > 0)
                 {
                     // The tag array is resized to the count read from the stream, which may exceed
