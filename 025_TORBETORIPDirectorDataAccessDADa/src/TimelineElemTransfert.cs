@@ -780,9 +780,9 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                 if ((this.m_LouthIDs != null) && (this.m_LouthIDs.Length > 0))
                 {
-                    // Every array slot is written, so the frame length follows LouthIDs.Length (10
-                    // by default) rather than NbIdLouth.
-                    foreach (string _louthID in this.m_LouthIDs)
+                    // Only the first NbIdLouth slots are written, so the frame length follows
+                    // NbIdLouth rather than LouthIDs.Length (10 by default).
+                    foreach (string _louthID in this.m_LouthIDs.Take((byte)m_NbIdLouth))
                     {
                         _in.AddRange(_louthID.IPD_ToByteArray(CIPRemoteConstants.ClipLouthIdSize, out _blnTruncated));
                     }
