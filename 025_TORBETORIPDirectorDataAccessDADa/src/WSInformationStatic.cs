@@ -58,10 +58,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 
                     returnValue = WSInfo.SelectFromDB().ReturnValue;
 
-                    // Comparing WSInfo.Value with _Value assumes SelectFromDB loaded the matched
-                    // row into WSInfo itself; only the returned list is read here.
+                    // The matched row is taken from the returned list, so its ID and stored value
+                    // are what the comparison and the update use.
                     if (returnValue != null && returnValue.Count > 0)
                     {
+                        WSInfo = (WSInformation)returnValue[0];
                         // An unchanged value returns true without writing to the DB.
                         if (WSInfo.Value.Value != _Value)
                         {
