@@ -305,10 +305,14 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         if ((Sons[i].Type != DADetectFormatType.OPERATOR) &&
                              (Sons[i].OriginalValue == _OriginalValue))
                         {
-                            // This removes by Value, not by reference, so the first non-operator
-                            // son with an equal Int32 or String Value is removed. That son may
-                            // differ from the one matched here.
-                            RetValue = RemoveDirectSon(Sons[i].Value);
+                            // Removes the son matched by text, along with its preceding operator
+                            // (or the first remaining item when it had no predecessor).
+                            Sons.RemoveAt(i);
+                            if (i > 0)
+                                Sons.RemoveAt(i - 1);
+                            else if (Sons.Count > 0)
+                                Sons.RemoveAt(0);
+                            RetValue = true;
                             break;
                         }
                     }
@@ -401,6 +405,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                             else
                                 if (Sons.Count > 0)
                                     Sons.RemoveAt(0);
+                            // The index and previous son are moved back, so no son is skipped.
+                            i -= (TmpPrecToken != null) ? 2 : 1;
+                            TmpCurrentToken = (i >= 0) ? Sons[i] : null;
                         }
                     }
                 }
@@ -696,8 +703,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     {
                         // Each child element becomes a new son built by the factory, and
                         // _IsUserColumn is passed down so the "mine" mapping applies at every
-                        // depth. The son's Father is not set here.
+                        // depth. The son's Father is this token.
                         IDAToken TmpSon = DAFactory.Instance.CreateFilterIDAToken(LOG_TYPE);
+                        TmpSon.Father = this;
                         TmpSon.UnSerialize(node, _IsUserColumn);
                         Sons.Add(TmpSon);
                     }
@@ -717,8 +725,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             IDAToken tok = null;
             try
             {
-                // Sons are cloned recursively, but Value and Father are shared with the source.
-                // The cloned sons keep the Father of the sons they were cloned from.
+                // Sons are cloned recursively and point to the clone; Value and the clone's own
+                // Father are shared with the source.
                 tok = DAFactory.Instance.CreateFilterIDAToken(LOG_TYPE);
                 tok.Type = Type;
                 tok.Value = Value;
@@ -733,7 +741,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
 				tok.Param = Param;
                 for(int i = 0; i < Sons.Count; i++)
                 {
-                    tok.Sons.Add((IDAToken)((ICloneable)Sons[i]).Clone());
+                    IDAToken SonClone = (IDAToken)((ICloneable)Sons[i]).Clone();
+                    SonClone.Father = tok;
+                    tok.Sons.Add(SonClone);
                 }
             }
             catch (Exception ex)
