@@ -352,6 +352,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             string sqlReq = string.Empty;
             string begin = string.Empty;
             string end = string.Empty;
+            string endExcluded = null;
             try
             {
                 
@@ -371,6 +372,8 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     // Requête de fin : on prend la date du jour, plus un jour = minuit
                     // le filtre non inclut n'est pas pris en compte, mais c'est accepté
                     end += " CONVERT(DATETIME,'" + valueAsDate.AddDays(1).Subtract(new TimeSpan(0, 0, 1)).ToString(format) + "', 121) ";
+                    // Borne exclue du filtre sur un jour : minuit du jour suivant, la dernière seconde est incluse
+                    endExcluded = " CONVERT(DATETIME,'" + valueAsDate.AddDays(1).ToString(format) + "', 121) ";
 
                 }
                 else if (_Value is DADateConstant) // sinon on converti en fonction des constantes données
@@ -452,7 +455,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                     case DATokenOperator.OP_OR:
                     case DATokenOperator.OP_NOT:    // Différent de
 
-                        sqlReq = sqlReq + " (" + _Column.Field[0].Table + "." + _Column.Field[0].Name + " >= " + begin + " AND " + _Column.Field[0].Table + "." + _Column.Field[0].Name + " < " + end + ") ";
+                        sqlReq = sqlReq + " (" + _Column.Field[0].Table + "." + _Column.Field[0].Name + " >= " + begin + " AND " + _Column.Field[0].Table + "." + _Column.Field[0].Name + " < " + (endExcluded ?? end) + ") ";
                         break;
                     
 
@@ -662,8 +665,9 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                         {
 
                            
-                            _Value.AddSecond(1);
-                            sqlReq = " (" + configSqlReq + " BETWEEN " + sqlReq + " AND " + _Value.ToDB().ToString() + ") ";
+                            TimeCode TCEnd = (TimeCode)_Value.Clone();
+                            TCEnd.AddSecond(1);
+                            sqlReq = " (" + configSqlReq + " BETWEEN " + sqlReq + " AND " + TCEnd.ToDB().ToString() + ") ";
                         }
                         else
                         {//on met un OR entre le value plus la date max, cela permet de recuperer également le test au minuit (DR-0004249)
