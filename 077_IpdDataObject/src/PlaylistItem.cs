@@ -381,12 +381,14 @@ namespace IpdDataObject
 					if (m_Playlist == null || m_Playlist.ID.Value != PlaylistID.Value)
 					{
 						// The ID is written into the cached object before loading. A failed load
-						// leaves that object holding the new ID, so the next call sees a match and
-						// returns it without reloading.
+						// replaces that object, so the next call loads again.
 						m_Playlist.ID.Value = PlaylistID.Value;
 
 						if (!m_Playlist.LoadFromDB(false))
+						{
+							m_Playlist = new Playlist();
 							return null;
+						}
 
 						return m_Playlist;
 					}
