@@ -52,7 +52,10 @@ namespace LanlaVo
                 c.IsMovable = IsMovable;
                 c.Order = m_columnOrder;
                 c.OrderName = m_columnOrderName;
-                c.FilterData = (FilterData)m_FilterData.Clone();
+                if (m_FilterData != null)
+                {
+                    c.FilterData = (FilterData)m_FilterData.Clone();
+                }
                 c.UCFilterType = m_UCFilterType;
                 c.IsMovable = m_isMovable;
 
