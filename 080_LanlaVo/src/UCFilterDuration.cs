@@ -159,11 +159,11 @@ namespace LanlaVo
 			try
 			{
                 // FilterDisplayString is rebuilt from the token tree, so the text box always
-                // reflects the sons after each change. The select call puts the caret at the last
-                // character.
+                // reflects the sons after each change. The select call puts the caret at the end of the
+                // text.
                 txtCondition.Text = m_FilterData.FilterDisplayString;
                 if (txtCondition.Text.Length > 0)
-                    txtCondition.Select(txtCondition.Text.Length - 1, 0);
+                    txtCondition.Select(txtCondition.Text.Length, 0);
 			}
 			catch(Exception Ex)
 			{
@@ -185,7 +185,7 @@ namespace LanlaVo
                 m_FilterData.FilterToken.Sons.Clear();
                 txtCondition.Text = m_FilterData.FilterDisplayString;
                 if (txtCondition.Text.Length > 0)
-                    txtCondition.Select(txtCondition.Text.Length - 1, 0);
+                    txtCondition.Select(txtCondition.Text.Length, 0);
 
                 Thread thread = new Thread(thSelectTcChoice, 1024);
 
@@ -316,7 +316,7 @@ namespace LanlaVo
                 m_WaitTcInsertedInToken = false;
                 txtCondition.Text = m_FilterData.FilterDisplayString;
                 if (txtCondition.Text.Length > 0)
-                    txtCondition.Select(txtCondition.Text.Length - 1, 0);
+                    txtCondition.Select(txtCondition.Text.Length, 0);
 
                 // Focus goes back to the time code through a short worker thread that posts
                 // I_SelectTcChoice to the UI thread. The focus change then runs after the current
