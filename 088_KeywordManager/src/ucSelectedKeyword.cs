@@ -75,7 +75,8 @@ namespace KeywordManager{
                 // the entries just drawn.
                 m_maxWidth = 0;
 
-                e.Graphics.FillRectangle(new SolidBrush(IpdColors.ListViewBackColor), Bounds);
+                using (SolidBrush backBrush = new SolidBrush(IpdColors.ListViewBackColor))
+                    e.Graphics.FillRectangle(backBrush, Bounds);
 
                 StringFormat format = new StringFormat();
                 format.Alignment = StringAlignment.Near;
@@ -91,7 +92,8 @@ namespace KeywordManager{
                         // stretched to the full control width.
                         Rectangle YellowRectangle = this.GetRelativeRectangle(i - this.m_KeywordOffset);
                         YellowRectangle.Width = this.Width;
-                        e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), YellowRectangle);
+                        using (SolidBrush grayBrush = new SolidBrush(Color.LightGray))
+                            e.Graphics.FillRectangle(grayBrush, YellowRectangle);
                     }
 
                     IsFor4D = false;
@@ -102,7 +104,8 @@ namespace KeywordManager{
                         IsFor4D = true;
                     }
                     string text = m_selectedKeyword[i].Value.Value;
-                    e.Graphics.DrawString(text, Font, new SolidBrush(IpdColors.ListViewForeColor), GetRelativeRectangleF(i - this.m_KeywordOffset,IsFor4D), format);
+                    using (SolidBrush foreBrush = new SolidBrush(IpdColors.ListViewForeColor))
+                        e.Graphics.DrawString(text, Font, foreBrush, GetRelativeRectangleF(i - this.m_KeywordOffset,IsFor4D), format);
                     textSize = e.Graphics.MeasureString(text, this.Font);
                     // 10 pixels are added as left padding. Example: text 80 wide gives 90, or 105
                     // when the icon is shown.
@@ -117,7 +120,8 @@ namespace KeywordManager{
                     if (CheckListContainsItem(m_selectedKeywordTreeElem[i])){
                         Rectangle YellowRectangle = this.GetRelativeRectangle(i - this.m_KeywordOffset + m_selectedKeyword.Count);
                         YellowRectangle.Width = this.Width;
-                        e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), YellowRectangle);
+                        using (SolidBrush grayBrush = new SolidBrush(Color.LightGray))
+                            e.Graphics.FillRectangle(grayBrush, YellowRectangle);
                     }
                     IsFor4D = false;
                     if ((CIPRemoteConstants.KeywordType)m_selectedKeywordTreeElem[i].Keyword.Value.Type.Value == CIPRemoteConstants.KeywordType.Char4D){
@@ -127,7 +131,8 @@ namespace KeywordManager{
                     }
 
                     string text = m_selectedKeywordTreeElem[i].Keyword.Value.Value.Value;
-                    e.Graphics.DrawString(text, Font, new SolidBrush(IpdColors.ListViewForeColor), GetRelativeRectangleF(i - this.m_KeywordOffset + m_selectedKeyword.Count, IsFor4D), format);
+                    using (SolidBrush foreBrush = new SolidBrush(IpdColors.ListViewForeColor))
+                        e.Graphics.DrawString(text, Font, foreBrush, GetRelativeRectangleF(i - this.m_KeywordOffset + m_selectedKeyword.Count, IsFor4D), format);
                     textSize = e.Graphics.MeasureString(text, this.Font);
                     if (textSize.Width + 10 > m_maxWidth){
                         m_maxWidth = (int)textSize.Width + 10;
