@@ -373,11 +373,11 @@ namespace LoggingManager
                                     object o = null;
                                     try
                                     {
-                                        string Query = "SELECT ID From Keyword WHERE LOWER(RTRIM(Value)) like @1";
+                                        string Query = "SELECT ID From Keyword WHERE LOWER(RTRIM(Value)) = @1";
 
 
-                                        // The text goes in as a LIKE pattern, so % or _ inside a
-                                        // keyword act as wildcards.
+                                        // The text is compared for equality, so % or _ inside a
+                                        // keyword are matched literally.
                                         if (cIPRemDB.Scalar(ref o, Query, _log.Keywords[i].Value.Value.Trim().ToLower()) == TorvoLinReturnCode.General.Default.OK && o != DBNull.Value && o != null && o is Int32)
                                         {
                                             res = (int)o;
