@@ -209,8 +209,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         }
 
         /// <summary>
-        /// Only the first non-operator son with that text is targeted, and removal then goes by its
-        /// Value, so another son that shares that Value can be the one removed.
+        /// Only the first non-operator son with that text is removed, along with its preceding
+        /// operator (or the first remaining item when it had no predecessor).
         /// </summary>
         public bool RemoveDirectSonFromOriginalValue(string _OriginalValue)
         {
@@ -223,7 +223,12 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     {
                         if (m_Sons[i].Type != LogicDetectFormatType.OPERATOR && m_Sons[i].OriginalValue == _OriginalValue)
                         {
-                            bResult = this.RemoveDirectSon(m_Sons[i].Value);
+                            this.m_Sons.RemoveAt(i);
+                            if (i > 0)
+                                this.m_Sons.RemoveAt(i - 1);
+                            else if (this.m_Sons.Count > 0)
+                                this.m_Sons.RemoveAt(0);
+                            bResult = true;
                             break;
                         }
                     }
@@ -257,8 +262,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     if (value != null)
                         strType = value.GetType().ToString();
 
-                    // The list shrinks while this loop runs with an advancing index, so the
-                    // element that moves into a freed slot is not examined on the next pass.
+                    // The list shrinks while this loop runs; after a removal the index and the
+                    // previous son are moved back, so no son is skipped.
                     for (int i = 0; i < this.m_Sons.Count; i++)
                     {
                         bResult = false;
@@ -314,6 +319,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                                 this.m_Sons.Remove(sonBeforePrevious);
                             else if (this.m_Sons.Count > 0)
                                 this.m_Sons.RemoveAt(0);
+                            i -= (sonBeforePrevious != null) ? 2 : 1;
+                            sonPrevious = (i >= 0) ? this.m_Sons[i] : null;
                         }
                     }
                 }
@@ -495,8 +502,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         #region ICloneable Members
 
         /// <summary>
-        /// Sons are cloned deeply, but Value and Father are shared with the source, so a cloned son
-        /// still points to the original Father.
+        /// Sons are cloned deeply and point to the clone; Value and the clone's own Father are
+        /// shared with the source.
         /// </summary>
         public object Clone()
         {
@@ -515,7 +522,9 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 retObject.Param = this.Param;
                 for (int i = 0; i < this.m_Sons.Count; i++)
                 {
-                    ((ILogicToken)retObject).Sons.Add((ILogicToken)((ICloneable)this.m_Sons[i]).Clone());
+                    ILogicToken sonClone = (ILogicToken)((ICloneable)this.m_Sons[i]).Clone();
+                    sonClone.Father = retObject;
+                    ((ILogicToken)retObject).Sons.Add(sonClone);
                 }
             }
             catch (Exception ex)
