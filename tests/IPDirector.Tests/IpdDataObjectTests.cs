@@ -47,6 +47,128 @@ namespace IPDirector.Tests
             Assert.Equal(new byte[] { 9 }, one.ToByte());
         }
 
+        // 077 PlaylistElem.FromByte: the unicode byte follows the selector, as ToByte writes it, so a unicode clip
+        // id sent with a loop count comes back with both.
+        [Fact]
+        public void PlaylistElemWithAUnicodeClipIdAndALoopCountCrossesTheByteForm()
+        {
+            PlaylistElem sent = new PlaylistElem();
+            sent.NbRunLoop.Value = 3;
+            sent.ClipLouthID.Value = "\u03A9A1";
+
+            PlaylistElem received = new PlaylistElem();
+            byte[] bytes = sent.ToByte();
+            Assert.Equal(bytes.Length, received.FromByte(bytes));
+
+            Assert.Equal(3, received.NbRunLoop.Value);
+            Assert.Equal("\u03A9A1", received.ClipLouthID.Value);
+        }
+
+        // 077 PlaylistTag.FromByte: the parameter is read from its whole 32-byte field, without the padding.
+        [Fact]
+        public void PlaylistTagParameterCrossesTheByteForm()
+        {
+            PlaylistTag sent = new PlaylistTag();
+            sent.Param.Value = "Replay";
+            PlaylistTag received = new PlaylistTag();
+            received.FromByte(sent.ToByte());
+            Assert.Equal("Replay", received.Param.Value);
+        }
+
+        // J14: a removal of two element ranges of a playlist on the XT reads the second range from its own bytes.
+        [Fact]
+        public void TwoRemovedRangesOfAPlaylistAreReadBack()
+        {
+            RemoveElemsLsm sent = new RemoveElemsLsm();
+            sent.RemoveElemsLsmList[0].Value.playlistID.Value = 3;
+            sent.RemoveElemsLsmList[0].Value.elemPLIDFirst.Value = 10;
+            sent.RemoveElemsLsmList[0].Value.elemPLIDLast.Value = 12;
+            sent.RemoveElemsLsmList[1].Value.playlistID.Value = 3;
+            sent.RemoveElemsLsmList[1].Value.elemPLIDFirst.Value = 20;
+            sent.RemoveElemsLsmList[1].Value.elemPLIDLast.Value = 25;
+            byte[] bytes = sent.ToByte();
+
+            RemoveElemsLsm received = new RemoveElemsLsm();
+            Assert.Equal(bytes.Length, received.FromByte(bytes));
+            Assert.Equal(20u, received.RemoveElemsLsmList[1].Value.elemPLIDFirst.Value);
+            Assert.Equal(25u, received.RemoveElemsLsmList[1].Value.elemPLIDLast.Value);
+        }
+
+        // J24: a timeline element written with ToByte is read back with its status, tag size and freeze mode.
+        [Fact]
+        public void TimelineElementKeepsStatusTagSizeAndFreezeMode()
+        {
+            TimelineElem sent = new TimelineElem();
+            sent.Status.Value = 3;
+            sent.TagSize.Value = 5;
+            sent.FreezeMode.Value = 1;
+            byte[] bytes = sent.ToByte();
+
+            TimelineElem received = new TimelineElem();
+            Assert.Equal(bytes.Length, received.FromByte(bytes));
+            Assert.Equal((UInt16)3, received.Status.Value);
+            Assert.Equal((UInt16)5, received.TagSize.Value);
+            Assert.Equal((byte)1, received.FreezeMode.Value);
+        }
+
+        // J75: a recorder's conversion events follow each other in one frame; a tag-1 event (14 bytes) returns the offset
+        // just past it, and an object that decoded a failure decodes the next success as a success.
+        [Fact]
+        public void RecorderEventsFollowEachOtherInOneBuffer()
+        {
+            RecEvent sent = new RecEvent();
+            sent.Tc2fieldSuccess.Value = true;
+            sent.IdLSM.Value = 7;
+            sent.TC.Value = 1000;
+            sent.TCExtended.Value = 1;
+            sent.Field.Value = 2000;
+            List<byte> buffer = new List<byte> { 2, 0, 9 };   // a tag-2 failure, error code 9
+            buffer.AddRange(sent.ToByte());
+            buffer.Add(0xEE);
+
+            RecEvent received = new RecEvent();
+            Assert.Equal(3, received.FromByte(0, buffer.ToArray()));
+            Assert.Equal(17, received.FromByte(3, buffer.ToArray()));
+            Assert.False(received.Tc2fieldFailed.Value);
+            Assert.True(received.Tc2fieldSuccess.Value);
+            Assert.Equal(7, received.IdLSM.Value);
+            Assert.Equal(2000, received.Field.Value);
+        }
+
+        // J18: the recorder's audio levels of all eight selectable channels travel; channels 8 to 11 have no selector bit.
+        [Fact]
+        public void RecorderLevelsOfEveryChannelTravel()
+        {
+            RecorderAudioOutputLevels levels = new RecorderAudioOutputLevels();
+            levels.FieldSelector = new byte[] { 0xFF, 0x01 };
+            for (int i = 0; i < 12; i++)
+                levels.RecorderAudioOutputLevelList[i].Value.AudioOutputLevelList[0].Value = (byte)(10 + i);
+
+            byte[] bytes = levels.ToByte();
+            Assert.Equal(new byte[] { 10, 11, 12, 13, 14, 15, 16, 17 }, bytes);
+
+            RecorderAudioOutputLevels copy = new RecorderAudioOutputLevels();
+            copy.FieldSelector = new byte[] { 0xFF, 0x01 };
+            Assert.Equal(8, copy.FromByte(bytes));
+            Assert.Equal(17, copy.RecorderAudioOutputLevelList[7].Value.AudioOutputLevelList[0].Value);
+        }
+
+        // J76: an XT setup with its index file name selected reads the logging mode after it from its own byte.
+        [Fact]
+        public void XtSetupKeepsTheFieldAfterTheIndexFileName()
+        {
+            SetupLSMBasicsPart2 sent = new SetupLSMBasicsPart2();
+            sent.FieldSelector = new byte[] { 0, 0, 0x60, 0 };   // bits 14 (index file name) and 13 (logging mode)
+            sent.IndexFileName.Value = "INDEX";
+            sent.LoggingMode.Value = 3;
+            List<byte> bytes = new List<byte> { 0, 0x60, 0, 0 };   // the selector, which the reader takes first
+            bytes.AddRange(sent.ToByte());
+
+            SetupLSMBasicsPart2 received = new SetupLSMBasicsPart2();
+            Assert.Equal(bytes.Count, received.FromByte(bytes.ToArray()));
+            Assert.Equal((byte)3, received.LoggingMode.Value);
+        }
+
         [Fact]
         public void TimeCodesOfAPlayerMoveTogetherAndShowThePrimaryOne()
         {
@@ -67,6 +189,22 @@ namespace IPDirector.Tests
             Assert.Equal(bytes.Length, copy.FromByte(bytes));
             Assert.Equal("01:00:01:12. USR", copy.ToString());
             Assert.Equal(0, copy.TOD.Value.CompareTo(info.TOD.Value));
+        }
+
+        // J22: with a PAL primary timecode, one minute of fields moves an NTSC user timecode by one minute too.
+        [Fact]
+        public void TimeCodesOfTwoFormatsMoveByTheSameTime()
+        {
+            TimeCode tod = new TimeCode(CIPRemoteConstants.LSM_Video.PAL);
+            Assert.True(tod.FromString("10:00:00:00"));
+            TimeCode usr = new TimeCode(CIPRemoteConstants.LSM_Video.NTSC);
+            Assert.True(usr.FromString("01:00:00:00"));
+            IpdDataObject.TimeCodeGlobalInfo info = new IpdDataObject.TimeCodeGlobalInfo(tod, usr, CIPRemoteConstants.TC_PRIMARY.TOD);
+
+            info.AddFields(3000);   // one minute of PAL fields
+
+            Assert.StartsWith("10:01:00:00", info.TOD.Value.ToString());
+            Assert.StartsWith("01:00:59:", info.USR.Value.ToString());
         }
 
         [Fact]

@@ -210,6 +210,79 @@ namespace IPDirector.Tests
             Assert.False(parser.VerifQuickTextSearchSyntaxe("\"unclosed"));
         }
 
+        // J79, 080 Token2SQL: a date filter on a single day runs up to the start of the next day (its last second kept),
+        // and a range from one day to another keeps its whole last day. (The SQL Server stand-in does not run
+        // CONVERT(DATETIME, '<text>', 121), so the request is read, as DataAccessFilterTests does for 029.)
+        [Fact]
+        public void DateFilterKeepsTheWholeDay()
+        {
+            string day = DateRequest(new DateTime(2010, 2, 1));
+            Assert.Contains("AssetItem.MaterialCreationDate < CONVERT(DATETIME,'2010-02-02 00:00:00', 121)", day);
+
+            string range = DateRequest(new DateTime(2010, 2, 2), new DateTime(2010, 2, 3));
+            Assert.StartsWith("( (AssetItem.MaterialCreationDate BETWEEN CONVERT(DATETIME,'2010-02-02 00:00:00', 121) AND", range);
+            Assert.Contains("AssetItem.MaterialCreationDate < CONVERT(DATETIME,'2010-02-04 00:00:00', 121)", range);
+            Assert.DoesNotContain("'2010-02-03 00:00:00'", range);
+        }
+
+        /// <summary>The request of the material creation date column filtered on one day (or From _Day To _To), its
+        /// spaces made single.</summary>
+        private static string DateRequest(DateTime _Day, DateTime? _To = null)
+        {
+            Column column = ColumnFactory.GetColumn(ColumnName.AssetItem_MaterialCreationDate, 0, RenlaNix.CIPRemoteConstants.GridElementType.Asset, true);
+            Token root = new Token();
+            if (_To != null)
+                root.Sons.Add(new Token(DetectFormatType.Operator, "From", TokenOperator.From, root));
+            root.Sons.Add(new Token(DetectFormatType.Date, _Day.ToShortDateString(), _Day, root));
+            if (_To != null)
+            {
+                root.Sons.Add(new Token(DetectFormatType.Operator, "To", TokenOperator.To, root));
+                root.Sons.Add(new Token(DetectFormatType.Date, _To.Value.ToShortDateString(), _To.Value, root));
+            }
+            column.FilterData = new FilterData(root);
+            Token2SQL.GenerateRequestFromColumn(column);
+            return System.Text.RegularExpressions.Regex.Replace(column.FilterData.SQLRequest, @"\s+", " ");
+        }
+
+        // 080 Token2SQL: the request of a time code filter with a date, built again (the grid rebuilds it at each
+        // search), is the same, and the filter keeps its time code.
+        [Fact]
+        public void TimeCodeFilterRequestBuiltTwiceIsTheSame()
+        {
+            Column column = ColumnFactory.GetColumn(ColumnName.Asset_LTCIn, 0, RenlaNix.CIPRemoteConstants.GridElementType.Asset, true);
+            TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode tc = new TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode();
+            tc.SetDateTime(2010, 2, 1, 10, 0, 0, 0, false);
+            ulong stored = tc.ToDB();
+            Token root = new Token();
+            root.Sons.Add(new Token(DetectFormatType.Timecode, "01/02/2010 10:00:00", tc, root));
+            column.FilterData = new FilterData(root);
+
+            Token2SQL.GenerateRequestFromColumn(column);
+            string first = column.FilterData.SQLRequest;
+            Token2SQL.GenerateRequestFromColumn(column);
+
+            Assert.Equal(first, column.FilterData.SQLRequest);
+            Assert.Equal(stored, ((TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode)root.Sons[0].Value).ToDB());
+        }
+
+        // 080 Token: a value held twice in a filter (goal | goal | save) is removed with its operators wherever it
+        // stands, so only the other value stays.
+        [Fact]
+        public void FilterValueTypedTwiceIsRemovedEverywhere()
+        {
+            Token root = new Token();
+            root.AddSon(DetectFormatType.None, "goal", "goal");
+            root.AddSon(DetectFormatType.Operator, "|", TokenOperator.Or);
+            root.AddSon(DetectFormatType.None, "goal", "goal");
+            root.AddSon(DetectFormatType.Operator, "|", TokenOperator.Or);
+            root.AddSon(DetectFormatType.None, "save", "save");
+
+            Assert.True(root.RemoveDirectSon("goal"));
+
+            Assert.Single(root.Sons);
+            Assert.Equal("save", root.Sons[0].Value);
+        }
+
         // 007: pending bin treatments of one kind merge their IDs (no duplicates) while they wait; a treatment
         // with parameters stays on its own, and none runs before the bin rules delay.
         [Fact]

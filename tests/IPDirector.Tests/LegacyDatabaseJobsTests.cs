@@ -732,6 +732,116 @@ namespace IPDirector.Tests
             }
         }
 
+        // J30: the saved filter's menu entry Update, confirmed, stores the quick search typed above the grid in the filter.
+        [Fact]
+        public void SavedFilterUpdateStoresTheQuickSearch()
+        {
+            ProgramRunner.RunInProgramDomain(UpdateFilterJob);
+        }
+
+        private static void UpdateFilterJob()
+        {
+            string name = Unique("J30 ");
+            OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            try
+            {
+                using (IpdClientDB.SaveFilters filters = new IpdClientDB.SaveFilters())
+                using (IpdDataGridControl.IpdGridView grid = new IpdDataGridControl.IpdGridView())
+                {
+                    filters.GridView = grid;
+                    int id = Convert.ToInt32(Sql("INSERT INTO SearchFilter(Name, Type, Owner, QuickTextSearch) VALUES (@1, " + (int)grid.CurrentRealPlugin + ", "
+                        + UserManager.CUserManager.UserManager.UserID + ", 'old'); SELECT MAX(ID) FROM SearchFilter WHERE Name = @1", name));
+                    grid.QuickSearch.CurrentFilterText = "goal";
+
+                    System.Reflection.BindingFlags member = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    IpdContextMenu.SearchFilters menu = (IpdContextMenu.SearchFilters)typeof(IpdClientDB.SaveFilters).GetField("m_SearchFilterContextMenu", member).GetValue(filters);
+                    menu.ListID = new List<int> { id };
+                    new Thread(() =>
+                    {
+                        TORVOLINMessageBox.ZensaRo confirm = ProgramRunner.WaitForForm<TORVOLINMessageBox.ZensaRo>();
+                        confirm.BeginInvoke(new MethodInvoker(delegate { confirm.DialogResult = DialogResult.Yes; }));
+                    }) { IsBackground = true }.Start();
+                    typeof(IpdClientDB.SaveFilters).GetMethod("SearchFilterContextMenu_MenuClick", member).Invoke(filters,
+                        new object[] { menu, new IpdContextMenu.ContextMenuEventArgs<IpdContextMenu.SearchFilters.MenuItem>(IpdContextMenu.SearchFilters.MenuItem.MODIFIER) });
+
+                    Assert.Equal("goal", Convert.ToString(Sql("SELECT QuickTextSearch FROM SearchFilter WHERE ID = @1", id)));
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM SearchFilter WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
+        // J30: publishing the saved filters "N" and "N_1" to a group whose user already has "N" gives that user two
+        // copies under two free names (N_1 and another), not two filters named N_1.
+        [Fact]
+        public void PublishedSavedFiltersGetDistinctFreeNames()
+        {
+            ProgramRunner.RunInProgramDomain(PublishFiltersJob);
+        }
+
+        private static void PublishFiltersJob()
+        {
+            string name = Unique("J30 ");
+            int group = new Random().Next(1000000, 2000000000);
+            CIpRemoteDb.CIpRemoteDb db = OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            try
+            {
+                using (IpdClientDB.SaveFilters filters = new IpdClientDB.SaveFilters())
+                using (IpdDataGridControl.IpdGridView grid = new IpdDataGridControl.IpdGridView())
+                {
+                    filters.GridView = grid;
+                    int type = (int)grid.CurrentRealPlugin;
+                    int user = Convert.ToInt32(Sql("INSERT INTO Users (Type, Name, Login, Status, IsAdmin, Guid, UserRightChanged) VALUES (1, @1, @1, 0, 0, NEWID(), 0); SELECT MAX(ID) FROM Users WHERE Login = @1", name));
+                    Sql("INSERT INTO UserTree(ParentID, ChildID) VALUES (" + group + ", @1)", user);
+                    Sql("INSERT INTO SearchFilter(Name, Type, Owner) VALUES (@1, " + type + ", " + user + ")", name);
+                    List<int> ids = new List<int>();
+                    foreach (string filter in new[] { name, name + "_1" })
+                    {
+                        Sql("INSERT INTO SearchFilter(Name, Type, Owner) VALUES (@1, " + type + ", " + UserManager.CUserManager.UserManager.UserID + ")", filter);
+                        ids.Add(Convert.ToInt32(Sql("SELECT ID FROM SearchFilter WHERE Name = @1 AND Owner = " + UserManager.CUserManager.UserManager.UserID, filter)));
+                    }
+
+                    // as the Publish entry of the filters' menu leaves them for the queued Publish: the selected filters and
+                    // the groups chosen
+                    System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    ((IpdContextMenu.SearchFilters)typeof(IpdClientDB.SaveFilters).GetField("m_SearchFilterContextMenu", field).GetValue(filters)).ListID = ids;
+                    typeof(IpdClientDB.SaveFilters).GetField("groupIDs", field).SetValue(filters, new[] { group });
+                    typeof(IpdClientDB.SaveFilters).GetMethod("Publish", field).Invoke(filters, null);
+
+                    System.Data.DataTable table = new System.Data.DataTable();
+                    Assert.True(db.Fill(ref table, "SELECT Name FROM SearchFilter WHERE Owner = @1", user) == TorvoLinReturnCode.General.Default.OK);
+                    List<string> names = table.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToString(r[0])).OrderBy(n => n).ToList();
+                    Assert.Equal(3, names.Count);
+                    Assert.Equal(3, names.Distinct().Count());
+                    Assert.Contains(name + "_1", names);
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM SearchFilter WHERE Name LIKE @1; DELETE FROM UserTree WHERE ParentID = " + group + "; DELETE FROM Users WHERE Login LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
+        // J79, 080 ColumnFactory: the joins from an asset to its category and from a directory to its media items name
+        // the joined table, so a query over them runs.
+        [Fact]
+        public void JoinsToCategoryAndFromDirectoryRun()
+        {
+            List<string> categoryJoin = new List<string>();
+            Assert.True(LanlaVo.ColumnFactory.GetJointureColumnField("Asset", "Category", categoryJoin));
+            LegacyProtocolsTests.Sql("SELECT COUNT(Category.ID) FROM Asset " + string.Join(" ", categoryJoin));
+
+            List<string> directoryJoin = new List<string>();
+            Assert.True(LanlaVo.ColumnFactory.GetJointureColumnField("Directory", "MediaItem", directoryJoin));
+            LegacyProtocolsTests.Sql("SELECT COUNT(MediaItem.ID) FROM Directory " + string.Join(" ", directoryJoin));
+        }
+
         // J134, 082 CAutoname: a consolidated playlist is named by the rule of the logged-in user's playlist name setting
         // (AUTONAME_FILE_PLAYLISTNAME), with the name of the XT its source is on (Storage of serial number 1010),
         // the playlist's name and its number.
@@ -953,6 +1063,107 @@ namespace IPDirector.Tests
                     + "DELETE FROM KeywordGrid WHERE Name = @1; SELECT 0", name);
                 foreach (string keyword in new[] { first, second })
                     Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", keyword);
+            }
+        }
+
+        // J28, 088 frmChooseDBTree: a search typed with two spaces between its words lists the dictionaries that hold one
+        // of the words, not every dictionary.
+        [Fact]
+        public void DictionarySearchWithTwoSpacesListsOnlyTheMatches()
+        {
+            ProgramRunner.RunInProgramDomain(DictionarySearchJob);
+        }
+
+        private static void DictionarySearchJob()
+        {
+            string name = Unique("J28 ");
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+                Sql("INSERT INTO KeywordTree(Name, Description) VALUES (@1, 'football'); SELECT 0", name + "Goal");
+                Sql("INSERT INTO KeywordTree(Name, Description) VALUES (@1, 'football'); SELECT 0", name + "Save");
+                using (KeywordManager.frmChooseDBTree form = new KeywordManager.frmChooseDBTree(-1))
+                {
+                    form.Controls.Find("txtSearch", true).OfType<TextBox>().Single().Text = name.Substring(4) + "Goal  " + name.Substring(4) + "Cup";
+                    List<string> shown = form.Controls.Find("listBox1", true).OfType<ListBox>().Single().Items.Cast<KeywordManager.DictionaryItem>().Select(d => d.Name.Trim()).ToList();
+                    Assert.Contains(name + "Goal", shown);
+                    Assert.DoesNotContain(name + "Save", shown);
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM KeywordTree WHERE Name LIKE @1; SELECT 0", name + "%");
+            }
+        }
+
+        // J28, 088 ucKeywordList: when a keyword is deleted between the count and the load, the chain of batches stops
+        // once a batch comes back empty, instead of queueing the same empty query again and again.
+        [Fact]
+        public void KeywordListLoadStopsAfterAnEmptyBatch()
+        {
+            ProgramRunner.RunInProgramDomain(KeywordListLoadJob);
+        }
+
+        private static void KeywordListLoadJob()
+        {
+            string name = Unique("J28 ");
+            IpDirector.FrmIpDirector main = null;
+            try
+            {
+                Sql("INSERT INTO Keyword(Value, Type) VALUES (@1, 0); SELECT 0", name + "a");
+                Sql("INSERT INTO Keyword(Value, Type) VALUES (@1, 0); SELECT 0", name + "b");
+                OpenExplorer(out main);
+                KeywordManager.ucKeywordList list = new KeywordManager.ucKeywordList();
+                int counted = list.GetNumberOfKeywords();
+                Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", name + "b");
+                list.DoRefreshKeywordList();
+                Thread.Sleep(2000);
+
+                int queued = 0;
+                CommandQueuing.CommandQueue.GlobalInstance.CommandAdded += (q, c) => { if (c.Name == "DoRefreshKeywordListSuite") Interlocked.Increment(ref queued); };
+                // the next batch of the chain, with the total counted before the delete
+                list.DoRefreshKeywordListSuite(counted);
+                Thread.Sleep(3000);
+                Assert.Equal(0, queued);
+            }
+            finally
+            {
+                Sql("DELETE FROM Keyword WHERE Value LIKE @1; SELECT 0", name + "%");
+                if (main != null)
+                {
+                    main.Disconnect(true);
+                    main.Dispose();
+                }
+            }
+        }
+
+        // J28/J35, 077 Keyword.GetByValue: a keyword asked for with its type is the keyword of that type; the same text
+        // as a participant is not taken for it, and the keyword is made.
+        [Fact]
+        public void KeywordLookedUpWithItsTypeIsOfThatType()
+        {
+            ProgramRunner.RunInProgramDomain(KeywordTypeJob);
+        }
+
+        private static void KeywordTypeJob()
+        {
+            string name = Unique("J28 ");
+            try
+            {
+                Sql("INSERT INTO Keyword(Value, Type) VALUES (@1, 1); SELECT 0", name);
+                OpenDatabase();
+
+                Keyword keyword = Keyword.GetByValue(name, RenlaNix.CIPRemoteConstants.KeywordType.Keyword);
+
+                Assert.NotNull(keyword);
+                Assert.Equal(RenlaNix.CIPRemoteConstants.KeywordType.Keyword, keyword.Type.Value);
+                Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Keyword WHERE Value = @1", name)));
+            }
+            finally
+            {
+                Sql("DELETE FROM Keyword WHERE Value = @1; SELECT 0", name);
             }
         }
 
@@ -1301,6 +1512,72 @@ namespace IPDirector.Tests
                     manager.Dispose();
                 Sql("DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
                 Sql("DELETE FROM Asset WHERE Name = @1; SELECT 0", name + " empty");
+            }
+        }
+
+        // J74, 077 Asset: a search on two keyword slots finds the asset that holds both keywords at those positions.
+        [Fact]
+        public void AssetSearchOnTwoKeywordSlotsFindsTheAsset()
+        {
+            ProgramRunner.RunInProgramDomain(AssetSearchJob);
+        }
+
+        private static void AssetSearchJob()
+        {
+            string name = Unique("J74 ");
+            try
+            {
+                int asset = Convert.ToInt32(Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0); SELECT ID FROM Asset WHERE Name = @1", name));
+                int first = Convert.ToInt32(Sql("INSERT INTO Keyword(Value, Type) VALUES (@1, 0); SELECT ID FROM Keyword WHERE Value = @1", name + " goal"));
+                int second = Convert.ToInt32(Sql("INSERT INTO Keyword(Value, Type) VALUES (@1, 0); SELECT ID FROM Keyword WHERE Value = @1", name + " save"));
+                Sql("INSERT INTO AssetKeyword(AssetID, KeywordID, Position) VALUES (@1, " + first + ", 1); SELECT 0", asset);
+                Sql("INSERT INTO AssetKeyword(AssetID, KeywordID, Position) VALUES (@1, " + second + ", 2); SELECT 0", asset);
+                CIpRemoteDb.CIpRemoteDb db = OpenDatabase();
+
+                Asset filter = new Asset();
+                filter.KWID1.Value = first;
+                filter.KWID2.Value = second;
+                List<Asset> found = filter.SelectFromDB<Asset>(db, false);
+
+                Assert.Contains(found, a => a.ID.Value == asset);
+            }
+            finally
+            {
+                Sql("DELETE FROM AssetKeyword WHERE AssetID IN (SELECT ID FROM Asset WHERE Name = @1); DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+                Sql("DELETE FROM Keyword WHERE Value LIKE @1; SELECT 0", name + " %");
+            }
+        }
+
+        // J32/J74, 077 Asset.sGetVirtualLsmID: the virtual XT clip of an asset is read from its row (074 asks for it by
+        // asset ID).
+        [Fact]
+        public void VirtualClipOfAnAssetIsReadByItsID()
+        {
+            ProgramRunner.RunInProgramDomain(VirtualClipJob);
+        }
+
+        private static void VirtualClipJob()
+        {
+            string name = Unique("J74 ");
+            try
+            {
+                Sql("INSERT INTO Asset(Name, InterestLevel, VirtualLsmSerialNum, VirtualLsmID, VirtualCamera, VirtualDisplayLsmKey) VALUES (@1, 0, 4321, 12, 'B', '012B/00'); SELECT 0", name);
+                int asset = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+                OpenDatabase();
+
+                string key;
+                short lsmID;
+                char camera;
+                int serial;
+                Assert.True(Asset.sGetVirtualLsmID(asset, out key, out lsmID, out camera, out serial));
+                Assert.Equal(12, lsmID);
+                Assert.Equal('B', camera);
+                Assert.Equal(4321, serial);
+                Assert.Equal("012B/00", key.Trim());
+            }
+            finally
+            {
+                Sql("DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
             }
         }
 

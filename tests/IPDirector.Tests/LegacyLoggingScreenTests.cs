@@ -483,6 +483,81 @@ namespace IPDirector.Tests
             }
         }
 
+        // J26, 077 Log.SaveKeywords: a log's keyword whose text holds '_' is linked to a keyword of that very text, not
+        // to another keyword that the '_' would match as a wildcard.
+        [Fact]
+        public void LogKeywordWithAnUnderscoreIsLinkedToItsOwnText()
+        {
+            ProgramRunner.RunInProgramDomain(LogKeywordJob);
+        }
+
+        private static void LogKeywordJob()
+        {
+            string name = "J26 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                int other = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO Keyword(Value, Type) VALUES (@1, 0); SELECT ID FROM Keyword WHERE Value = @1", name + " 4-2"));
+                int log = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("INSERT INTO Log(Description) VALUES (@1); SELECT ID FROM Log WHERE Description = @1", name));
+                CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+
+                IpdDataObject.Log saved = new IpdDataObject.Log();
+                saved.ID.Value = log;
+                Keyword keyword = new Keyword();
+                keyword.Value.Value = name + " 4_2";
+                saved.Keywords.Add(keyword);
+                Assert.True(saved.SaveKeywords(db));
+
+                int linked = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT KWID FROM LogKeyWord WHERE LogID = @1", log));
+                Assert.NotEqual(other, linked);
+                Assert.Equal(name + " 4_2", Convert.ToString(LegacyDatabaseJobsTests.Sql("SELECT Value FROM Keyword WHERE ID = @1", linked)).Trim());
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM LogKeyWord WHERE LogID IN (SELECT ID FROM Log WHERE Description = @1); DELETE FROM Log WHERE Description = @1; SELECT 0", name);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Keyword WHERE Value LIKE @1; SELECT 0", name + " 4%");
+            }
+        }
+
+        // 077 Logsheet.SaveKeywords (the logging screen's save, LoggingManager.DoUpdateLogSheet): a keyword with an
+        // underscore is linked as itself, not as a stored keyword that the underscore would match as a wildcard.
+        [Fact]
+        public void LogsheetKeywordWithAnUnderscoreIsLinkedAsItself()
+        {
+            ProgramRunner.RunInProgramDomain(LogsheetKeywordJob);
+        }
+
+        private static void LogsheetKeywordJob()
+        {
+            ConnectAsTheProgram("LegacyLoggingScreenTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            LoggingManager.LoggingManager logging = LoggingManager.LoggingManager.Instance;
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            LegacyDatabaseJobsTests.Sql("INSERT INTO Keyword(Value, Type) VALUES (@1, 0)", tag + "xgoal");
+            Logsheet logsheet = new Logsheet();
+            logsheet.Name.Value = "Keywords " + tag;
+            logsheet.Type.Value = RenlaNix.CIPRemoteConstants.EventType.LOGSHEET;
+            logsheet.Date.Value = DateTime.Now;
+            logsheet.Description.Value = "";
+            logsheet.Offset.Value = 0;
+            logsheet.InitKeywords();
+            Keyword keyword = new Keyword();
+            keyword.Value.Value = tag + "_goal";
+            logsheet.Keywords.Add(keyword);
+            try
+            {
+                logging.DoUpdateLogSheet(logsheet, null, null, true);
+                Assert.False(logsheet.ID.IsNull);
+                Assert.Equal(tag + "_goal", Convert.ToString(LegacyDatabaseJobsTests.Sql(
+                    "SELECT k.Value FROM Keyword k JOIN LogsheetKeyWord l ON l.KWID = k.ID WHERE l.LogsheetID = @1", logsheet.ID.Value)).Trim());
+            }
+            finally
+            {
+                if (!logsheet.ID.IsNull)
+                    logging.DeleteLogsheet(logsheet.ID.Value);
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Keyword WHERE Value LIKE @1", tag + "%");
+            }
+        }
+
         /// <summary>Answers the next dialog of type T that the program shows, on its thread.</summary>
         private static void Answer<T>(Func<T, bool> _Which, Action<T> _Answer) where T : Form
         {

@@ -181,6 +181,73 @@ namespace IPDirector.Tests
             }
         }
 
+        // 084 IDF_TO_TORBETOR: a start list with no competitor list is the first file of the job; it is archived in the
+        // treated folder, not deleted.
+        [Fact]
+        public void IdfJob_ArchivesAStartListWithoutCompetitors()
+        {
+            ProgramRunner.RunInProgramDomain(IdfNoCompetitorsJob, Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe.config"));
+        }
+
+        private static void IdfNoCompetitorsJob()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "idf" + Guid.NewGuid().ToString("N"));
+            string todo = Path.Combine(root, "todo") + Path.DirectorySeparatorChar, to = Path.Combine(root, "to") + Path.DirectorySeparatorChar;
+            string treated = Path.Combine(root, "treated") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(todo);
+            Directory.CreateDirectory(to);
+            Directory.CreateDirectory(treated);
+            File.WriteAllText(todo + "sl.xml", "<message Type=\"X44\" RSC=\"ATH2\" Discipline=\"Athletics\"><start_list>"
+                + "<event><event_desc>200m</event_desc><event_unit>Heat</event_unit></event></start_list></message>");
+            int job = Convert.ToInt32(Sql("INSERT INTO Job(TypeID, Status, PeriodUnit, PeriodValue, NextExec) VALUES (2, 'ACTIVE', 'second', 1, DATEADD(day, -1, GETDATE())); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Sql("INSERT INTO JobCaract(JobID, CaractID, Value) VALUES (@1, 5, @2), (@1, 6, @3), (@1, 7, @4)", job, todo, treated, to);
+            IpSchedulerRemote.CIpScheduler scheduler = new IpSchedulerRemote.CIpScheduler("IpScheduler", Path.Combine(ProgramRunner.RepoBin, "IPDirector"));
+            try
+            {
+                scheduler.ServiceStart();
+                for (int i = 0; i < 600 && File.Exists(todo + "sl.xml"); i++) Thread.Sleep(100);
+                Thread.Sleep(500);
+                Assert.False(File.Exists(todo + "sl.xml"), "taken");
+                Assert.True(File.Exists(treated + "sl.xml"), "archived");
+            }
+            finally
+            {
+                uint machine = scheduler.MachineID;
+                scheduler.Dispose(true);
+                Sql("DELETE FROM JobCaract WHERE JobID = @1; DELETE FROM Job WHERE ID = @1", job);
+                Sql("DELETE FROM WatchDog WHERE NumRoutage = @1", (int)machine);
+                Directory.Delete(root, true);
+            }
+        }
+
+        // 084 CJob: a job of a 25-day period that was due runs once and its next run is set ahead, not left in the past.
+        [Fact]
+        public void SchedulerSetsTheNextRunOfATwentyFiveDayJobAhead()
+        {
+            ProgramRunner.RunInProgramDomain(DayPeriodJob, Path.Combine(ProgramRunner.RepoBin, "IPDirector", "IPDirector.exe.config"));
+        }
+
+        private static void DayPeriodJob()
+        {
+            int job = Convert.ToInt32(Sql("INSERT INTO Job(TypeID, Status, PeriodUnit, PeriodValue, NextExec) VALUES (1, 'ACTIVE', 'day', 25, DATEADD(day, -30, GETDATE())); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            IpSchedulerRemote.CIpScheduler scheduler = new IpSchedulerRemote.CIpScheduler("IpScheduler", Path.Combine(ProgramRunner.RepoBin, "IPDirector"));
+            try
+            {
+                scheduler.ServiceStart();
+                for (int i = 0; i < 300 && Convert.ToInt32(Sql("SELECT COUNT(*) FROM Job WHERE ID = @1 AND LastExec IS NOT NULL", job)) == 0; i++) Thread.Sleep(100);
+                Thread.Sleep(2000);
+                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Job WHERE ID = @1 AND LastExec IS NOT NULL", job)));
+                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Job WHERE ID = @1 AND NextExec > GETDATE()", job)));
+            }
+            finally
+            {
+                uint machine = scheduler.MachineID;
+                scheduler.Dispose(true);
+                Sql("DELETE FROM Job WHERE ID = @1", job);
+                Sql("DELETE FROM WatchDog WHERE NumRoutage = @1", (int)machine);
+            }
+        }
+
         internal static object Sql(string _Sql, params object[] _Values)
         {
             using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=IPDirector;User ID=sa;Password="))

@@ -578,6 +578,58 @@ namespace IPDirector.Tests
             }
         }
 
+        // 089 LocatorManager: a locator of one element at a time where another element's locator was added after it is
+        // refused again, and only two are stored.
+        [Fact]
+        public void TimelineLocatorRefusedAgainBehindAnotherElementsLocator()
+        {
+            ProgramRunner.RunInProgramDomain(LocatorDuplicateJob);
+        }
+
+        private static void LocatorDuplicateJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            int timeline = -(100000 + System.Environment.TickCount % 100000);
+            try
+            {
+                LocatorManager locators = new LocatorManager(timeline, LocatorManager.ElementType.ELEMENT_TIMELINE);
+                Assert.True(locators.AddLocator(NewLocator(11, 1000)));
+                Assert.True(locators.AddLocator(NewLocator(12, 1000)));
+                Assert.False(locators.AddLocator(NewLocator(11, 1000)));
+                Assert.Equal(2, new LocatorManager(timeline, LocatorManager.ElementType.ELEMENT_TIMELINE).LocatorList.Count);
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Locator WHERE ParentId = @1", timeline);
+            }
+        }
+
+        // 089 LocatorManager: a locator moved past a later one keeps the list in time order, so the next locator after a
+        // time between them is the one that was not moved.
+        [Fact]
+        public void TimelineLocatorMovedPastAnotherKeepsTheNextOneRight()
+        {
+            ProgramRunner.RunInProgramDomain(LocatorMoveJob);
+        }
+
+        private static void LocatorMoveJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            int timeline = -(200000 + System.Environment.TickCount % 100000);
+            try
+            {
+                LocatorManager locators = new LocatorManager(timeline, LocatorManager.ElementType.ELEMENT_TIMELINE);
+                Assert.True(locators.AddLocator(NewLocator(11, 1000)));
+                Assert.True(locators.AddLocator(NewLocator(11, 2000)));
+                Assert.True(locators.UpdateLocatorTC(locators.LocatorList[0], Fields(3000)));
+                Assert.Equal(2000u, locators.GetNextLocatorTimecode(Fields(1500)).ToIRQ());
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM Locator WHERE ParentId = @1", timeline);
+            }
+        }
+
         // 137 (J22): the main window's IP Edit menu opens the timeline editor behind the IP Edit licence, which the
         // stand-in refuses; from the code the gate runs (FrmIpDirector.OpenTimeLine, private) the editor opens in a child
         // window, registered with 046's component manager, its controller joined to its engine (138's TleView). Its

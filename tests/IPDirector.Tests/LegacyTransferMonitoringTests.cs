@@ -228,5 +228,17 @@ namespace IPDirector.Tests
                 LegacyDatabaseJobsTests.Sql("DELETE FROM Target WHERE Name LIKE @1; SELECT 0", name + "%");
             }
         }
+
+        // J34: an XFile unit using 2 of its 8 stream channels has 75 % of its stream capacity free.
+        [Fact]
+        public void XFileStreamCapacityIsAPercentage()
+        {
+            IpdDataObject.XMLUnit unit = new IpdDataObject.XMLUnit();
+            unit.XFileAlive.Value = true;
+            unit.FunctStream.Value = true;
+            unit.XFileNbChannelTot.Value = 8;
+            unit.XFileNbChannelStreamInUse.Value = 2;
+            Assert.Equal(75, unit.GetPercentageStreamAvailable());
+        }
     }
 }
