@@ -25,6 +25,35 @@ namespace IPDirector.Tests
     /// <summary>Starts a built program of the repository under Mono, as its README line does.</summary>
     public static class ProgramRunner
     {
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        private static extern int XUngrabServer(IntPtr _Display);
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        private static extern int XFlush(IntPtr _Display);
+
+        // Mono's X11 driver grabs the X server around its pointer walk (XplatUIX11.QueryPointer) with no finally, so a
+        // walk that does not run to its end leaves the grab, and every other X client of the run then waits (in CI a
+        // program's first connection waited until its job's 10 minutes ran out; the grab was the test host's own
+        // connection). The test host releases any grab of its connection once a second.
+        private static readonly System.Threading.Timer s_GrabRelease;
+
+        static ProgramRunner()
+        {
+            // the test host's domain has no entry assembly; a program's domain has its program's (or an empty Main's)
+            if (Assembly.GetEntryAssembly() == null)
+                s_GrabRelease = new System.Threading.Timer(ReleaseServerGrab, null, 1000, 1000);
+        }
+
+        private static void ReleaseServerGrab(object _State)
+        {
+            FieldInfo display = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic);
+            IntPtr handle = (IntPtr)display.GetValue(null);
+            if (handle != IntPtr.Zero)
+            {
+                XUngrabServer(handle);
+                XFlush(handle);
+            }
+        }
+
         public static string RepoBin
         {
             get { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ProgramRunner).Assembly.Location), "..")); }
