@@ -92,9 +92,9 @@ namespace IPDirector.Tests
             try
             {
                 // the label stands at the right of the workgroup's header: the window, widened to xvfb-run's screen, shows
-                // it once its panel is scrolled to the right (clicks on its scroll bar's track)
-                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600", "mousemove", "--window", window, "1245", "567", "click", "--repeat", "5", "--delay", "200", "1");
-                Choose(WaitForWindow("^Database : "), 5, "^Execute Script$", "50", "10");
+                // it once its panel is scrolled to the right (Choose)
+                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600");
+                Choose(window, 5, "^Execute Script$", "50", "10", "^Database : ");
                 // the script's path typed into its box enables Execute, which asks first (the dialog raised over the windows
                 // that other tests of the run may have left)
                 string dialog = WaitForWindow("^Execute Script$"), execute = WaitForWindow("^Execute$"), yes = "";
@@ -216,8 +216,8 @@ namespace IPDirector.Tests
             Process program = StartServer(ri, out window);
             try
             {
-                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600", "mousemove", "--window", window, "1245", "567", "click", "--repeat", "12", "--delay", "200", "1");
-                Choose(WaitForWindow("^Wrong DB version on "), 6, "^Upgrade$", "50", "10");
+                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600");
+                Choose(window, 6, "^Upgrade$", "50", "10", "^Wrong DB version on ");
                 string upgrade = WaitForWindow("^Upgrade$");
                 Run("xdotool", "mousemove", "--window", upgrade, "10", "10", "click", "1");
                 ClickYes();
@@ -269,8 +269,9 @@ namespace IPDirector.Tests
             File.WriteAllText(paths, File.ReadAllText(paths).Replace("ipd=IPDirector", "ipd=IPDirector\n" + string.Join("\n", lines)));
         }
 
-        /// <summary>Opens a context menu (the machine card's) and picks its item _Downs down, until the window it asks shows.</summary>
-        private static void Choose(string _Window, int _Downs, string _Asked, string _X = "400", string _Y = "172")
+        /// <summary>Opens a context menu (the machine card's, or that of the label named _Label at the right of the workgroup's
+        /// header) and picks its item _Downs down, until the window it asks shows.</summary>
+        private static void Choose(string _Window, int _Downs, string _Asked, string _X = "400", string _Y = "172", string _Label = null)
         {
             string[] keys = new string[_Downs + 2];
             keys[0] = "key";
@@ -279,7 +280,15 @@ namespace IPDirector.Tests
             bool asked = false;
             for (int i = 0; i < 20 && !asked; i++)
             {
-                Run("xdotool", "mousemove", "--window", _Window, _X, _Y, "click", "3");
+                // each redraw of the cards (frmServer.I_Redraw) makes the header's labels anew and scrolls the panel back to
+                // the left: each try scrolls it to the right (clicks on its scroll bar's track) and finds the label again
+                string target = _Window;
+                if (_Label != null)
+                {
+                    Run("xdotool", "mousemove", "--window", _Window, "1245", "567", "click", "--repeat", "12", "--delay", "200", "1");
+                    target = WaitForWindow(_Label);
+                }
+                Run("xdotool", "mousemove", "--window", target, _X, _Y, "click", "3");
                 Thread.Sleep(2000);
                 Run("xdotool", keys);
                 for (int j = 0; j < 10 && !asked; j++, Thread.Sleep(500))
