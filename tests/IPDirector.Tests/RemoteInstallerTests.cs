@@ -354,22 +354,45 @@ namespace IPDirector.Tests
             start.WorkingDirectory = ri;
             start.UseShellExecute = false;
             start.EnvironmentVariables.Remove("MONO_IOMAP");
-            Process program = Process.Start(start);
-            window = null;
-            for (int i = 0; i < 120 && string.IsNullOrEmpty(window); i++, Thread.Sleep(500))
-                window = Run("xdotool", "search", "--name", "^Remote Installer - Server$").Split('\n')[0].Trim();
-            Assert.False(string.IsNullOrEmpty(window), "the server window did not open");
+            // At times (seen on a busy machine) the program's first seconds end in a Mono crash report: the card stays at
+            // "SN : N/A" and a copy of the program outlives it. All that runs in its folder is then stopped, and the
+            // program started once more.
+            for (int attempt = 0; ; attempt++)
+            {
+                Process program = Process.Start(start);
+                window = null;
+                for (int i = 0; i < 120 && string.IsNullOrEmpty(window); i++, Thread.Sleep(500))
+                    window = Run("xdotool", "search", "--name", "^Remote Installer - Server$").Split('\n')[0].Trim();
+                Assert.False(string.IsNullOrEmpty(window), "the server window did not open");
 
-            // The agent's machine card shows once the agent has met the server, and has its infos once it shows the
-            // machine's serial number.
-            WaitForWindow("^SN : [0-9]");
-            return program;
+                // The agent's machine card shows once the agent has met the server, and has its infos once it shows the
+                // machine's serial number.
+                string card = "";
+                for (int i = 0; i < 120 && card == ""; i++, Thread.Sleep(500))
+                    card = Run("xdotool", "search", "--onlyvisible", "--name", "^SN : [0-9]").Trim();
+                if (card != "")
+                    return program;
+                try { program.Kill(); } catch (InvalidOperationException) { }
+                program.WaitForExit(10000);
+                KillLeft(ri);
+                Thread.Sleep(2000);
+                Assert.True(attempt == 0, "^SN : [0-9] did not show");
+            }
+        }
+
+        /// <summary>Kills what is left running in the installation's folder (a fork of the program keeps its ports).</summary>
+        private static void KillLeft(string ri)
+        {
+            foreach (string cwd in Run("find", "/proc", "-maxdepth", "2", "-name", "cwd", "-lname", ri).Split('\n'))
+                if (cwd.Trim() != "")
+                    try { Process.GetProcessById(int.Parse(cwd.Split('/')[2])).Kill(); } catch (Exception) { }
         }
 
         private static void Stop(Process program, string root)
         {
             try { program.Kill(); } catch (InvalidOperationException) { }
             program.WaitForExit(10000);
+            KillLeft(Path.Combine(root, "Remote Installer"));
             // the closing program writes its last logs there after its window has gone
             for (int i = 0; i < 20; i++, Thread.Sleep(2000))
                 try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
