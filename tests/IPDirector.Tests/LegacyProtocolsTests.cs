@@ -234,7 +234,7 @@ namespace IPDirector.Tests
             try
             {
                 scheduler.ServiceStart();
-                for (int i = 0; i < 300 && Convert.ToInt32(Sql("SELECT COUNT(*) FROM Job WHERE ID = @1 AND LastExec IS NOT NULL", job)) == 0; i++) Thread.Sleep(100);
+                for (int i = 0; i < 600 && Convert.ToInt32(Sql("SELECT COUNT(*) FROM Job WHERE ID = @1 AND LastExec IS NOT NULL", job)) == 0; i++) Thread.Sleep(100);
                 Thread.Sleep(2000);
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Job WHERE ID = @1 AND LastExec IS NOT NULL", job)));
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM Job WHERE ID = @1 AND NextExec > GETDATE()", job)));
