@@ -510,8 +510,11 @@ namespace LoggingManager
                     // Deactivated = false.
                     MItem.Deactivated.Value = !_Activated;
                     MbOk = MItem.SaveIntoDB(true);
-                    LogHierarchy.UpdateInMemory(MItem);
-                    m_IPDConnection.pAVSP.IpClientLoggingNotify.BroadCasteventUpdated(MItem.ID.Value, MItem);
+                    if (MbOk)
+                    {
+                        LogHierarchy.UpdateInMemory(MItem);
+                        m_IPDConnection.pAVSP.IpClientLoggingNotify.BroadCasteventUpdated(MItem.ID.Value, MItem);
+                    }
                 } //endif
             }//end try
             catch (Exception e)
@@ -831,7 +834,7 @@ namespace LoggingManager
                             DoDropRecorderInLogsheet(oListAssetItem[0].LsmSerialNum.Value, (oListAssetItem[0].Camera.Value - 65) + 1, oListAssetItem[0].Name.Value, oListAssetItem[0].PrimaryTypeTCSource.Value, _logsheet);
                             bAssetOnLogsheet = true;
                         }
-                        else
+                        else if (oListAssetItem.Count > 0)
                         {
                             MAssetInfo = new Asset();
                             MMediaInfo = new Media();
