@@ -834,9 +834,10 @@ namespace LoggingManager
                                     }
                                     catch (Exception e)
                                     {
-                                        // An exception while creating is logged but leaves bRetVal
-                                        // true, so the caller gets true with an unsaved _media.
+                                        // An exception while creating is logged and makes the
+                                        // method return false.
                                         CLog.Log.AddException(m_LogType, e);
+                                        bRetVal = false;
                                     }
                                     finally
                                     {
