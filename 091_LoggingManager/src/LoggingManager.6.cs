@@ -175,9 +175,9 @@ namespace LoggingManager
             ok = false;
           }
 
-            // The association, its confirmation and the insert below all run only when this media
-            // row already has at least one linked asset.
-            if (assets.Count > 0)
+            // The association, its confirmation and the insert below all run only when the linked
+            // assets of this media row were read.
+            if (ok)
           {
             bool IAmOverrwitingsomeOne = false;
             if (AssociatedAssetExistForAsset(_AssetID, _logsheet.ID.Value, out IAmOverrwitingsomeOne))
@@ -598,7 +598,6 @@ namespace LoggingManager
           if (result == DialogResult.OK)
           {
             status = CreateLogTree(Parent, m_InputName.Output);
-            m_InputName.Dispose();
 
             // CreateLogTree returns 0 when the parent type is refused or an exception is caught.
             if (status <= 0)
@@ -606,6 +605,7 @@ namespace LoggingManager
               CErrorManager.ErrorManager.AddError(null, "CLIENTDB_ERROR_CANTCREATELOGTREE");
             }
           }
+          m_InputName.Dispose();
         }
       }
       catch (Exception ex)
@@ -651,7 +651,7 @@ namespace LoggingManager
             newEvent.NParentID.Value = _parentLogsheet.ID.Value;
           }
 
-          string str = SaveLogTree(ref newEvent, _name, false);
+          string str = SaveLogTree(ref newEvent, _name, _insertInMemory);
           if (str != string.Empty)
           {
             CLog.Log.AddError(m_LogType, "frmSelectEventParent, CreateNewLogTreeItem : Logical error : " + str);
