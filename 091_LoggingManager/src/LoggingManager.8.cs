@@ -26,7 +26,7 @@ namespace LoggingManager
         public bool DoImportDeletedLogSheet(CIpRemoteDb.CIpRemoteDb _ipRemoteDB, XmlElement _LogsheetNode, CIPRemoteConstants.AutoExportMode _autoExportMode, out bool _HasBeenDeleted, out Logsheet _DeletedLogSheet, out List<XMLReturnCode> _errors)
         {
             bool returnCode = false;
-            _HasBeenDeleted = true;
+            _HasBeenDeleted = false;
             _errors = null;
             SqlDataReader _DataReader = null;
             _DeletedLogSheet = null;
@@ -245,7 +245,7 @@ namespace LoggingManager
         /// <param name="_DeletedLog">return the deleted log</param>
         public bool DoImportDeletedLog(CIpRemoteDb.CIpRemoteDb _ipRemoteDB, XmlElement _LogNode, CIPRemoteConstants.AutoExportMode _autoExportMode, out bool _HasBeenDeleted, out IpdDataObject.Log _DeletedLog, out List<XMLReturnCode> _errors)
         {
-            // Unlike the log sheet variant, this starts as false and only becomes true after
+            // Like the log sheet variant, this starts as false and only becomes true after
             // DeleteLog succeeds.
             _HasBeenDeleted = false;
             bool returnCode = false;
@@ -306,9 +306,12 @@ namespace LoggingManager
                     {
                         try
                         {
-                            // A missing row converts to 0, and 0 is not rejected here. It is
-                            // passed to DeleteLog as an ID.
-                            _log.ID.Value = Convert.ToInt32(objectID);
+                            // A missing row leaves the ID null, so the log is reported as not
+                            // found.
+                            if (objectID != null)
+                            {
+                                _log.ID.Value = Convert.ToInt32(objectID);
+                            }
                         }
                         catch { }
                     }
@@ -811,9 +814,9 @@ namespace LoggingManager
                         foreach (string y in x.Keys)
                         {
                             // Each key is inserted before the extension. For example,
-                            // "C:\out\sheet.csv" with key "_1" gives "C:\out\sheet_1.csv". Replace
-                            // removes every ".csv" in the path, not only the last one.
-                            newFilename = _FileName.Replace(".csv", "") + y + ".csv";
+                            // "C:\out\sheet.csv" with key "_1" gives "C:\out\sheet_1.csv". Only a
+                            // trailing ".csv" extension, in any case, is removed.
+                            newFilename = (_FileName.EndsWith(".csv", StringComparison.OrdinalIgnoreCase) ? _FileName.Substring(0, _FileName.Length - 4) : _FileName) + y + ".csv";
                             if (File.Exists(newFilename))
                             {
                                 // In all-in-one mode an existing file is overwritten. Otherwise
