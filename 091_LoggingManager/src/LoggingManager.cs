@@ -280,7 +280,7 @@ namespace LoggingManager
                     // A position saved from an earlier edit window on this parent wins over any
                     // computed placement. Manual start position is needed or Windows Forms would
                     // ignore Location.
-                    if (m_WindowLocation.ContainsKey(m_frmEditLog.ParentControl))
+                    if (m_frmEditLog.ParentControl != null && m_WindowLocation.ContainsKey(m_frmEditLog.ParentControl))
                     {
                         m_frmEditLog.Location = m_WindowLocation[m_frmEditLog.ParentControl];
                         m_frmEditLog.StartPosition = FormStartPosition.Manual;
