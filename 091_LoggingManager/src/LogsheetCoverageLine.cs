@@ -40,7 +40,7 @@ namespace LoggingManager
 		    ChangeColors();
 			ChangeLanguage();
 
-		    m_DisplayToolTips = new System.Windows.Forms.Timer();
+		    m_DisplayToolTips = new System.Windows.Forms.Timer(components);
             m_DisplayToolTips.Interval = 250;
             m_DisplayToolTips.Tick += m_DisplayToolTips_Tick;
 		}
@@ -194,7 +194,7 @@ namespace LoggingManager
 						int inPoint = ConvertIrqToX(pm.LimitIn.Value.Units),
 							outPoint = ConvertIrqToX(pm.LimitOut.Value.Units);
 
-						_g.FillRectangle(p.Brush, new Rectangle(inPoint, 0, outPoint-inPoint, this.Height));
+						using (Brush b = p.Brush) _g.FillRectangle(b, new Rectangle(inPoint, 0, outPoint-inPoint, this.Height));
 					}
 				}
 			}
