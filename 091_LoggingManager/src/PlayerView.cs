@@ -384,7 +384,7 @@ namespace LoggingManager
 
 
         /// <summary>
-        /// Red means the LSM is not managed, green means it is; the player state itself is not
+        /// Red means the LSM is not managed or another user holds the lock, green otherwise; the player state itself is not
         /// used.
         /// </summary>
         public void PlayerStateChanged(enumStatePlayer _State, IpdDataObject.InfoPlayer _InfoPlayer)
@@ -401,7 +401,8 @@ namespace LoggingManager
                         }
                         else
                         {
-                            m_LoggingView.RefreshChannelName(m_PlayerControler.CurrentChannelInfo.ChannelName, System.Drawing.Color.White, System.Drawing.Color.Green);
+                            bool lockedByOther = m_PlayerControler.LockUserID() > 0 && m_PlayerControler.LockUserID() != UserManager.CUserManager.UserManager.UserID;
+                            m_LoggingView.RefreshChannelName(m_PlayerControler.CurrentChannelInfo.ChannelName, System.Drawing.Color.White, lockedByOther ? System.Drawing.Color.Red : System.Drawing.Color.Green);
                         }
                     }
                 }
