@@ -97,6 +97,11 @@ namespace LoggingManager
                             catch (Exception _e)
                             {
                                 CLog.Log.AddException(m_LogType, _e);
+                                if (myReader != null)
+                                {
+                                    myReader.Dispose();
+                                    myReader = null;
+                                }
                             }
                         }
                     }
