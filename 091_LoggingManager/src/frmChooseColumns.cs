@@ -680,10 +680,10 @@ namespace LoggingManager
                                 ndMetaProfile.Tag = "@" + ndMetaProfile.Text;
                                 sMetaProfileName = UFProfil.MetaProfileName;
                                 this.tvAvailableFields.Nodes.Add(ndMetaProfile);
+                                iIDProfil = -1;
                             }
-                            // This uses ProfileID alone. If two consecutive meta profiles share a
-                            // profile ID, the second meta node gets no profile child, and its
-                            // fields are added under the earlier profile node.
+                            // The profile ID is reset for each new meta node, so every meta node
+                            // gets its own profile child even when profile IDs repeat.
                             if (UFProfil.ProfileID != iIDProfil)
                             {
                                 ndProfile = new IpdTreeNode();
@@ -1642,7 +1642,8 @@ namespace LoggingManager
             {
                 if (this.tvTakenFields.Nodes.Count > 0)
                 {
-                    frmProfileName frmProfile = new frmProfileName(m_Parent);
+                    using (frmProfileName frmProfile = new frmProfileName(m_Parent))
+                    {
                     ScreenManager.ScreenManager.SetFormLocation(frmProfile, m_Parent);
                     if (frmProfile.ShowDialog(this) == DialogResult.OK)
                     {
@@ -1726,6 +1727,7 @@ namespace LoggingManager
                                 Log.CLog.Log.AddException(m_LogType, ex);
                             }
                         }
+                    }
                     }
                 }
             }
