@@ -311,7 +311,8 @@ namespace LoggingManager
 						cbProfile.Items.Add(mainitem);
 					}
 				}
-				reader.Close();
+				if(reader != null)
+					reader.Close();
 				// Nulled after closing so the finally block does not close it a second time.
 				reader = null;
 				cbProfile.SelectedIndex = 0;
