@@ -548,6 +548,7 @@ namespace LoggingManager
             catch (Exception _Ex)
             {
                 Log.CLog.Log.AddException(m_LogType, _Ex);
+                DialogResult = DialogResult.None;
             }
         }
         #endregion
@@ -736,6 +737,10 @@ namespace LoggingManager
                                 _MetadataController.LoadCurrentValues();
                             }
                         }
+                        else
+                        {
+                            _MetadataController.LoadCurrentValues();
+                        }
 
 
                         //on sauve la nouvelle metadata
@@ -762,6 +767,7 @@ namespace LoggingManager
             catch (Exception _Ex)
             {
                 Log.CLog.Log.AddException(m_LogType, _Ex);
+                throw;
             }
         }
         /// <summary>
