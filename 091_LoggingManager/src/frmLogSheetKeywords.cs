@@ -634,7 +634,14 @@ namespace LoggingManager
 				// Runs on the command queue thread, not the UI thread.
 				if (res > 0 && m_allowChange)
 				{
-					btnClear.Enabled = true;
+					if (this.InvokeRequired)
+					{
+						this.Invoke(new RenlaNix.CCShowDelegate.DelegateDo(delegate() { btnClear.Enabled = true; }));
+					}
+					else
+					{
+						btnClear.Enabled = true;
+					}
 				}
 
 				return res;
