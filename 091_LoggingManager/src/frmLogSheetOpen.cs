@@ -263,6 +263,7 @@ namespace LoggingManager
 						// the name from sub item 1.
 						item = new ListViewItem(ls.ID.ToString());
 						item.SubItems.Clear();
+						item.Text = ls.ID.ToString();
 						item.SubItems.Add(ls.Name.Value);
 						item.SubItems.Add(ls.Date.ToString());
 						item.SubItems.Add(ls.Description.Value);
@@ -399,9 +400,10 @@ namespace LoggingManager
 			string ErrMsg=null;
 			try
 			{
-				if(lvLogSheets.SelectedItems==null)
+				if(lvLogSheets.SelectedItems==null || lvLogSheets.SelectedItems.Count==0)
 				{
 					ErrMsg =  "LOGGING_ERROR_NOLOGSHEETSELECTED";
+					return ErrMsg;
 				}
 				int pos = lvLogSheets.SelectedIndices[0];
 
