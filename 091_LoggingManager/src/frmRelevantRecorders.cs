@@ -966,7 +966,7 @@ namespace LoggingManager
 						// they never trigger the T/C mismatch warning.
 						if (relMedia.Media.Value.IsOnline())
 						{
-							query = "SELECT TOP 1 MediaItem.Name   FROM Asset JOIN AssetItem ON Asset.ID = AssetItem.AssetID  JOIN MediaItem ON AssetItem.MediaItemID = MediaItem.ID AND AssetItem.IsTrain = 1  \t\t\t\t\tAND AssetItem.LsmID = 0  WHERE MediaItem.MediaID = @1  AND " + UserManager.CUserManager.UserManager.AssetItemClause + " ORDER BY AssetItem.Mode ASC ";
+							query = "SELECT TOP 1 MediaItem.Name, Asset.PrimaryType   FROM Asset JOIN AssetItem ON Asset.ID = AssetItem.AssetID  JOIN MediaItem ON AssetItem.MediaItemID = MediaItem.ID AND AssetItem.IsTrain = 1  \t\t\t\t\tAND AssetItem.LsmID = 0  WHERE MediaItem.MediaID = @1  AND " + UserManager.CUserManager.UserManager.AssetItemClause + " ORDER BY AssetItem.Mode ASC ";
 							if (db.Select(ref reader, query, new object[] { relMedia.MediaID.Value }) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
 							{
 								if (reader.Read())
@@ -975,7 +975,8 @@ namespace LoggingManager
 									// a duplicate key, and the outer catch would then stop the
 									// loop for the remaining medias. The clear at the start of
 									// this method prevents duplicates from an earlier fill.
-									m_MediaTCType.Add(relMedia.MediaID.Value, (byte)relMedia.AssociationType.Value);
+									if (!reader.IsDBNull(1))
+										m_MediaTCType.Add(relMedia.MediaID.Value, reader.GetByte(1));
 									mediaNode.Text += reader.GetString(0);
 									if (relMedia.IsPreview.Value)
 									{
@@ -1018,6 +1019,7 @@ namespace LoggingManager
 						// Logs not yet covered by a protected media / associated clip
 						List<IpdDataObject.Log> uncoveredLogs = new List<IpdDataObject.Log>(logs);
 						int logIndex = 0;
+						maxLimitOut = TimeCode.Empty;
 
 						// Lists the protected media and associated clips attached to this relevant
 						// media, ordered by LimitIn then LimitOut. The coverage sweep below
@@ -1058,11 +1060,11 @@ namespace LoggingManager
 									maxLimitOut = limitOut;
 								}
 
-								// Skip logs at or before this asset's LimitIn. Logs must be in
+								// Skip logs before this asset's LimitIn. Logs must be in
 								// ascending primary timecode order, because logIndex only moves
 								// forward across assets. Assets come sorted by LimitIn, so a log
 								// skipped here is never revisited for a later asset.
-								while (logIndex < uncoveredLogs.Count && uncoveredLogs[logIndex].TimeCodePrimary.Value <= limitIn)
+								while (logIndex < uncoveredLogs.Count && uncoveredLogs[logIndex].TimeCodePrimary.Value < limitIn)
 								{
 									logIndex++;
 								}
@@ -1482,6 +1484,7 @@ namespace LoggingManager
 				m_PreviewMediaIDs.Clear();
 				ipdTreeRelevantMedias.Nodes.Clear();
 				m_MediaTCType.Clear();
+				VerifyTCType();
 				RefreshButtonEnabling();
 			}
 			catch (Exception e)
