@@ -628,10 +628,9 @@ namespace LoggingManager
 		{
 			try
 			{
-				// The check is queued, so it runs after Opening has returned. Setting Cancel there
-				// may come too late to stop the menu from showing.
-				RenlaNix.StaticMatrixFunction.DoBeginInvoke(new m_DelegateEventParentMenuOpening(this.EventParentMenuOpening),
-					new object[]{sender, e});
+				// The check runs before Opening returns, so setting Cancel stops the menu from
+				// showing.
+				EventParentMenuOpening(sender, e);
 			}
 			catch(Exception ex)
 			{
