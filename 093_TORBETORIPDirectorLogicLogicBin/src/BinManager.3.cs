@@ -197,7 +197,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             p_BinRulesItem = ExistBinRules(_BinID);
             PrivateDeleteRules(_BinID);
             // broadcast publish rules
-            if (p_BinRulesItem.PostProcess != LogicBinRulesFilter.None)
+            if ((p_BinRulesItem != null) && (p_BinRulesItem.PostProcess != LogicBinRulesFilter.None))
             {
               // A post-process is still set, so clients receive an update with the filter cleared
               // rather than a deletion.
