@@ -363,6 +363,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, ex);
             }
+            finally
+            {
+                if (l_Action != null)
+                {
+                    LogicFactory.Instance.Destroy(l_Action);
+                    l_Action = null;
+                }
+            }
             return l_RetCode;
         }
         #endregion
@@ -584,6 +592,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, ex);
             }
+            finally
+            {
+                if (l_Action != null)
+                {
+                    LogicFactory.Instance.Destroy(l_Action);
+                    l_Action = null;
+                }
+            }
             return l_RetCode;
 
         }
@@ -643,6 +659,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             catch (Exception ex)
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, ex);
+            }
+            finally
+            {
+                if (l_Action != null)
+                {
+                    LogicFactory.Instance.Destroy(l_Action);
+                    l_Action = null;
+                }
             }
             return l_RetCode;
         }
