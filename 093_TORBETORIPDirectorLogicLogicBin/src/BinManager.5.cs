@@ -325,8 +325,8 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
         public ReturnCodeGeneric<ILogicActionCheckBase<ILogicInsertElemInBinParams, IEmpty>> CreateInsertElemInBinAction(ILogicBin _bin, ILogicBinElem[] _elems, int _UserOrder, bool _IgnoreUserRights)
         {
-            // The user order is passed a second time, in the import item ID position.
-            return CreateInsertElemInBinAction(_bin, _elems, _UserOrder, _IgnoreUserRights, _UserOrder);
+            // The import item ID is passed as minus one, since this overload takes none.
+            return CreateInsertElemInBinAction(_bin, _elems, _UserOrder, _IgnoreUserRights, -1);
         }
 
         public ReturnCodeGeneric<ILogicActionCheckBase<ILogicInsertElemInBinParams, IEmpty>> CreateInsertElemInBinAction(ILogicBin _bin, ILogicBinElem _elem, int _UserOrder, bool _IgnoreUserRights, int _AssetItemIDFromImportXML)
@@ -387,6 +387,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
+            }
+            finally
+            {
+                if (insertElemInBinAction != null)
+                {
+                    LogicFactory.Instance.Destroy(insertElemInBinAction);
+                    insertElemInBinAction = null;
+                }
             }
 
             return insertElemInBinCheck;
@@ -457,6 +465,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
+            }
+            finally
+            {
+                if (logicMoveElemInBinAction != null)
+                {
+                    LogicFactory.Instance.Destroy(logicMoveElemInBinAction);
+                    logicMoveElemInBinAction = null;
+                }
             }
 
             return logicMoveElemInBinCheck;
