@@ -89,9 +89,8 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
         }
 
         /// <summary>
-        /// The _transaction argument is not used here. The lookup runs in its own new transaction,
-        /// which is rolled back and destroyed before returning, so it cannot see uncommitted rows
-        /// from the caller's transaction.
+        /// The lookup runs in the caller's _transaction, so it sees uncommitted rows written
+        /// earlier in that transaction.
         /// </summary>
         private ReturnCodeGeneric<ILogicBin> GetSystemUserBin(IDADBTransaction _transaction, int _userID)
         {
@@ -103,7 +102,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                 //Create Transaction
                 dADBTransaction = DataAccess.DAFactory.Instance.CreateIDADBTransaction("LogicBin");
 
-                ReturnCodeGeneric<IDABin> rcSystemUserBin = DataAccess.DAStatic.Instance.BinStatic.GetSystemUserBin(dADBTransaction, _userID);
+                ReturnCodeGeneric<IDABin> rcSystemUserBin = DataAccess.DAStatic.Instance.BinStatic.GetSystemUserBin(_transaction, _userID);
                 retVal.ReturnCode = rcSystemUserBin;
                 if ((rcSystemUserBin) && (rcSystemUserBin.ReturnValue != null))
                 {
