@@ -606,6 +606,21 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             {
 				InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
             }
+            finally
+            {
+                try
+                {
+                    if (oBinElem != null)
+                    {
+                        DAFactory.Instance.Destroy(oBinElem);
+                        oBinElem = null;
+                    }
+                }
+                catch (Exception e)
+                {
+                    InfraStaticPublic.Instance.Log.AddException(s_LogType, e);
+                }
+            }
 
             return oRetValue;
         }
@@ -775,8 +790,8 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
         }
 
         /// <summary>
-        /// An exception on one bin stops the loop, so the remaining bins in the list are neither
-        /// reordered nor broadcast.
+        /// An exception on one bin is logged, and the loop goes on with the remaining bins in the
+        /// list.
         /// </summary>
         private void privatePerformReordonneAll(List<int> _BinIDs, CIPRemoteConstants.BinElemType _Type)
         {
@@ -784,6 +799,8 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             {
                 foreach (int iBinID in _BinIDs)
                 {
+                  try
+                  {
                     DAStatic.Instance.BinStatic.ReordonneAll(iBinID, _Type);
                     IDABin iHbin = GetBin(iBinID);
                     // The reorder is already written to the database at this point. A bin missing
@@ -796,6 +813,11 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                     {
                         InfraStaticPublic.Instance.Log.AddLog(s_LogType, "Bin not found" + iBinID);
                     }
+                  }
+                  catch (Exception ex)
+                  {
+                    InfraStaticPublic.Instance.Log.AddException(s_LogType, ex);
+                  }
                 }
             }
             catch (Exception e)
