@@ -392,7 +392,12 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
                             if (removeCheck)
                             {
-                                _manager.Execute(removeCheck.ReturnValue);
+                                if (!_manager.Execute(removeCheck.ReturnValue))
+                                    ret.ReturnCode = ReturnCode.NOT_OK;
+                            }
+                            else
+                            {
+                                ret.ReturnCode = ReturnCode.NOT_OK;
                             }
                         }
                     }
@@ -427,7 +432,12 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
                             if (deleteRet)
                             {
-                                edlManager.Execute(deleteRet.ReturnValue);
+                                if (!edlManager.Execute(deleteRet.ReturnValue))
+                                    ret.ReturnCode = ReturnCode.NOT_OK;
+                            }
+                            else
+                            {
+                                ret.ReturnCode = ReturnCode.NOT_OK;
                             }
                         }
 
@@ -445,13 +455,18 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
                             if (removeCheck)
                             {
-                                _manager.Execute(removeCheck.ReturnValue);
+                                if (!_manager.Execute(removeCheck.ReturnValue))
+                                    ret.ReturnCode = ReturnCode.NOT_OK;
+                            }
+                            else
+                            {
+                                ret.ReturnCode = ReturnCode.NOT_OK;
                             }
                         }
                     }
 
                     // Only clip delete failures raise this error; a failed remove or edit-list
-                    // delete is not reported.
+                    // delete sets NOT_OK instead.
                     if(deleteBC)
                     {
                         LogicStatic.Instance.ErrorServer.AddError("IPCLIPMANAGER_ERROR_CANTDELETESOMECLIPS");
@@ -460,7 +475,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             }
             catch (Exception Exc)
             {
-                // NOT_OK is set only for exceptions. A declined confirmation leaves the code that
+                // NOT_OK is also set for exceptions. A declined confirmation leaves the code that
                 // CreateReturnExecute set.
                 ret.ReturnCode = ReturnCode.NOT_OK;
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, Exc);
