@@ -430,9 +430,12 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                                     if (groupIDs != null && groupIDs.Length > 0)
                                     {
                                         // The new bin inherits the parent's published groups, and
-                                        // this call's code replaces the earlier result, so a
-                                        // publish failure turns a saved bin into a failed result.
-                                        result.ReturnCode = LogicStatic.Instance.UserManagerStatic.ApplyPublish(LogicUserManager.LogicElements.BIN, groupIDs, new int[] { dbBin.ID });
+                                        // this call's code replaces the earlier result when the
+                                        // ownership row was saved, so a publish failure turns a
+                                        // saved bin into a failed result.
+                                        ReturnCode publishCode = LogicStatic.Instance.UserManagerStatic.ApplyPublish(LogicUserManager.LogicElements.BIN, groupIDs, new int[] { dbBin.ID });
+                                        if (iReturnCode == ReturnCode.OK)
+                                            result.ReturnCode = publishCode;
                                     }
                                 }
                             }
