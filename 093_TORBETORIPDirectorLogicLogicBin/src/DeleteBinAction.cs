@@ -244,6 +244,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                                     }
                                     else
                                     {
+                                        result.ReturnCode = ReturnCode.NOT_OK;
                                         bCancel = true;
                                     }
                                 }
@@ -278,19 +279,21 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                             IDADBTransaction tsm = null;
                             try
                             {
-                                // The elements are deleted through a second transaction object,
-                                // separate from transac. A rollback of transac does not restore
-                                // them. An exception here is logged but does not set bCancel, so
-                                // the later steps still run.
+                                // The elements are deleted within transac, so a rollback of
+                                // transac restores them. An exception here is logged and sets
+                                // bCancel, so the later steps do not run.
                                 tsm = DAFactory.Instance.CreateIDADBTransaction("DeleteBin");
-                                ReturnCodeGeneric<int> rvalue_3 = DAStatic.Instance.BinElemStatic.DeleteBinElems(tsm, rindexes.ReturnValue);
+                                ReturnCodeGeneric<int> rvalue_3 = DAStatic.Instance.BinElemStatic.DeleteBinElems(transac, rindexes.ReturnValue);
                                 if (rvalue_3 != ReturnCode.OK)
                                 {
+                                    result.ReturnCode = rvalue_3;
                                     bCancel = true;
                                 }
                             }
                             catch (Exception ex)
                             {
+                                result.ReturnCode = ReturnCode.NOT_OK;
+                                bCancel = true;
                                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
                             }
                             finally
@@ -385,14 +388,15 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             catch (Exception e)
             {
                 result.ReturnCode = ReturnCode.NOT_OK;
+                bCancel = true;
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
             finally
             {
                 try
                 {
-                    // Commit is decided only by bCancel, not by result. An exception thrown before
-                    // any step sets bCancel can still lead to a commit of the work done so far.
+                    // Commit is decided only by bCancel, not by result. An exception sets bCancel,
+                    // so the work done so far is rolled back.
                     if (transac != null)
                     {
                         if (!bCancel)
