@@ -149,7 +149,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                 if (guidAnswer == LogicActionGuid.Answer.General_YES)
                 {
                     // we delete all the selected bin's item
-                    List<int> lstElement = _manager.GetElement(_checkParams.Params.Bin.ID.Value, CIPRemoteConstants.BinElemType.CLIPS);
+                    List<int> lstElement = _manager.GetElement(_checkParams.Params.Bin.ID.Value, CIPRemoteConstants.BinElemType.CLIPS, true);   // parameter true = ignore user rights, as in CheckParams
 
                     // we got elem
                     if (lstElement != null && lstElement.Count > 0)
