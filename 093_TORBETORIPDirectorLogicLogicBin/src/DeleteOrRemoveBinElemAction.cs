@@ -151,8 +151,8 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
             if (userAnswer == LogicActionGuid.Answer.General_YES)
             {
-               // Nothing is deleted or removed without MODIFY right on the bin, yet the result is
-               // still OK when this check fails.
+               // Nothing is deleted or removed without MODIFY right on the bin, and the result is
+               // then NOT_ALLOWED when this check fails.
                ReturnCodeGeneric<Boolean> canI = LogicStatic.Instance.UserManagerStatic.CanI(LogicBINAction.MODIFY, _checkParams.Params.Bin.ID);
 
                if (canI.ReturnCode && canI.ReturnValue && _checkParams.Params.Elems != null && _checkParams.Params.Elems.Count > 0)
@@ -224,6 +224,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                            // raised once all clips are tried.
                            if (!exe.ReturnCode) show = true;
                         } // if (deleteCheck.ReturnCode)
+                        else show = true;
                      } // foreach (int clipId in clipList)
                   } // if (clipList.Count > 0) 
 
@@ -235,7 +236,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
                      if (remCode.ReturnCode) _manager.Execute(remCode.ReturnValue);
                   } // if (binelemCanBeDeleteList.Count > 0)
                } // if (canI.ReturnCode && canI.ReturnValue && _checkParams.Params.Elems != null && _checkParams.Params.Elems.Count > 0)
-               retCode.ReturnCode = ReturnCode.OK;
+               retCode.ReturnCode = (canI.ReturnCode && canI.ReturnValue) ? ReturnCode.OK : ReturnCode.NOT_ALLOWED;
             } // if (userAnswer == LogicActionGuid.Answer.General_YES)
             else
                retCode.ReturnCode = ReturnCode.NOT_ALLOWED;
