@@ -320,6 +320,7 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             }
             catch (Exception e)
             {
+                result.ReturnCode = ReturnCode.NOT_OK;
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
             }
             return result;
