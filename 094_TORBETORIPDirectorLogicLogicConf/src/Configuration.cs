@@ -935,8 +935,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 foreach (ILogicUser logicUser in _users)
                 {
                     // Layouts are matched by ID against the supplied list, so a user's layout that
-                    // is not in _layouts is not added. The method returns OK and true even when an
-                    // exception is logged.
+                    // is not in _layouts is not added. An exception logged here gives NOT_OK and
+                    // false.
                     lstIDALayouts = DAStatic.Instance.LayoutStatic.GetUserLayouts((int)logicUser.ID).ReturnValue;
                     if (lstIDALayouts != null && lstIDALayouts.Count > 0)
                     {
@@ -956,6 +956,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
+                obj.ReturnCode = ReturnCode.NOT_OK;
+                obj.ReturnValue = false;
             }
 
             return obj;
@@ -1039,6 +1041,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
+                obj.ReturnCode = ReturnCode.NOT_OK;
             }
 
             return obj;
@@ -1117,6 +1120,8 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                                                             obj.ReturnCode = ReturnCode.NOT_OK;
                                                             InfraStaticPublic.Instance.Log.AddError(this.m_LogType, "Icon in file '" + logicLayout.IconPath + "' could not be saved in the database");
                                                         }
+
+                                                        iconImage.Dispose();
                                                     }
                                                     else
                                                     {
@@ -1151,6 +1156,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
+                obj.ReturnCode = ReturnCode.NOT_OK;
             }
 
             return obj;
@@ -1226,12 +1232,14 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                             idaUser.AdditionnalInfo.Value = string.Empty;
                             idaUser.Email.Value = string.Empty;
                             idaUser.Name.Value = string.Empty;
+                            id = 0;
                             enmRC = LogicStaticInternal.Instance.UserManagerStatic.DAUserManager.CreateNewUser(ref id, idaUser, logicUser.UserProfileIDs.ToArray(), false);
                             logicUser.ID.Value = id;
                             if (enmRC != ReturnCode.OK)
                             {
                                 obj.ReturnValue += "Failed to create user '" + idaUser.Login.Value + "'. ";
                                 obj.ReturnCode = ReturnCode.NOT_OK;
+                                continue;
                             }
 
                             // Assign Default Layout ID
@@ -1252,9 +1260,9 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                                 }
                             }
 
-                            // This runs even when CreateNewUser failed, so the layout is written
-                            // against whatever ID it handed back through id. id is shared across
-                            // the loop and is not reset per user.
+                            // This runs only when CreateNewUser succeeded, so the layout is written
+                            // against the ID it handed back through id. id is reset per user
+                            // before creation.
                             enmRC = DAStatic.Instance.UserParamsStatic.UpdateLatestLayoutParams(layoutID, logicUser.ID.Value);
                             if (enmRC != ReturnCode.OK)
                             {
@@ -1293,6 +1301,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(this.m_LogType, e);
+                obj.ReturnCode = ReturnCode.NOT_OK;
             }
 
             return obj;
@@ -1502,6 +1511,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                 if (DAStatic.Instance.DbParamManager.SaveParameter("XMLFileHistoryFolder", "\\\\" + _databaseServerIP + @"\XMLHistory") != ReturnCode.OK)
                 {
                     obj.ReturnValue = "Failed to save parameter 'XMLFileHistoryFolder'";
+                    obj.ReturnCode = ReturnCode.NOT_OK;
                 }
             }
             catch (Exception e)
@@ -1537,7 +1547,17 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration {
                     // URI and not just a host name.
                     EndpointAddress address = new EndpointAddress(_machine);
                     XsquareProxyServiceClient client = new XsquareProxyServiceClient(binding, address);
-                    string ticket = client.Authenticate("administrator", "YOUR_PASSWORD");
+                    string ticket;
+                    try
+                    {
+                        ticket = client.Authenticate("administrator", "YOUR_PASSWORD");
+                        client.Close();
+                    }
+                    catch
+                    {
+                        client.Abort();
+                        throw;
+                    }
 
                     using (UnitOfWork unitOfWork = new UnitOfWork(ticket, binding, address))
                     {
