@@ -275,7 +275,7 @@ namespace TORBETOR.IPDirector.Logic.LogicConfiguration
                                 // A match by UFID counts only when both UFIDs are positive.
                                 // Otherwise it falls back to ColumnName, so two columns that both
                                 // have no UFID can still match by name.
-                                if ((_madColumn[madIndex].UFID > 0 && l_Col.UFID > 0 && _madColumn[madIndex].UFID == l_Col.UFID) || _madColumn[madIndex].ColumnName == l_Col.ColumnName)
+                                if ((_madColumn[madIndex].UFID > 0 && l_Col.UFID > 0) ? _madColumn[madIndex].UFID == l_Col.UFID : _madColumn[madIndex].ColumnName == l_Col.ColumnName)
                                 {
                                     // The position in _madColumn, from 0 to 2, becomes the summary
                                     // line number. The loop stops at the first match, so if two
