@@ -63,7 +63,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 					    if ((temp = _node.SelectNodes("/IpdTag/XTTag/ID/Value")[0]) != null)
                         { XTTag.ID.Value = int.Parse(temp.InnerText); }
 
-					    if ((temp = _node.SelectNodes("/IpdTag/XTTag/PlaylistElemID/Value")[0]) != null)
+					    if ((temp = _node.SelectNodes("/IpdTag/XTTag/IpdBasedPlaylistElemID/Value")[0]) != null)
 					    { XTTag.IpdBasedPlaylistElemID.Value = int.Parse(temp.InnerText); }
 
 					    if ((temp = _node.SelectNodes("/IpdTag/XTTag/LsmTagNum/Value")[0]) != null)
