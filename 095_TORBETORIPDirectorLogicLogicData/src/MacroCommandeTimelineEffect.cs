@@ -142,6 +142,9 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     {
                         temp = null;
 
+                        if ((temp = _node.SelectNodes("/IpdTimelineEffects/Comment")[0]) != null)
+                        { this.Comment = temp.InnerText; }
+
                         if ((temp = _node.SelectNodes("/IpdTimelineEffects/VideoFX")[0]) != null)
 						{ this.VideoFX = (LogicVideoEffect)Enum.Parse(typeof(LogicVideoEffect), temp.InnerText); }
 
