@@ -57,7 +57,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         public override string ToString()
         {
-            return "Audio Level Range :" + m_Level;
+            return "Audio Level Range :" + (m_Level == null ? string.Empty : BitConverter.ToString(m_Level));
         }
 
         public override void XTCommand(int _userID, uint _rout)
