@@ -84,7 +84,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             // A null Value counts as equal to a null other.Value through the safe conversion; this
             // assumes IPD_SafeToString maps null to a string.
-            return (other != null && Type == other.Type && Value.IPD_SafeToString().Equals(other.Value));
+            return (other != null && Type == other.Type && Value.IPD_SafeToString().Equals(other.Value.IPD_SafeToString()));
         }
 
         /// <summary>
