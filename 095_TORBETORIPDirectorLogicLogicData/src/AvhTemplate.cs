@@ -78,11 +78,11 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         /// <summary>
         /// Identity is the ID value alone, so two templates with the same ID but different gain or
-        /// channels compare equal. The cast throws if other is not an ILogicInternalAvhTemplate.
+        /// channels compare equal. Returns false if other is not an ILogicInternalAvhTemplate.
         /// </summary>
         public bool Equals(ILogicBin other)
         {
-            return (other != null) && (((ILogicInternalAvhTemplate)other).ID.Value == ID.Value);
+            return (other is ILogicInternalAvhTemplate) && (((ILogicInternalAvhTemplate)other).ID.Value == ID.Value);
         }
 
         public void From(IDAAVHTemplate _daObject)
