@@ -35,15 +35,15 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             Keywords = new List<ILogicKeyword>();
             Groups = new List<ILogicUser>();
             SendTo = new List<ILogicBatchItemSendTo>();
-            // Stays true unless a loaded record sets it to false. Only From() reads this flag
-            // back, while the loading constructor keeps this default.
+            // Stays true unless a loaded record sets it to false. Both From() and the loading
+            // constructor read this flag back.
             UsePostfixNameCounter = true; // default value. In version before the field wasn't checked while checking bin or playListitem while deep checking
         }
 
         /// <summary>
         /// Loads from a storage item after the default constructor has run, so a null argument
         /// leaves every default in place. BatchListID, ClipNameFormatString, Guardband and
-        /// UsePostfixNameCounter are not read here, only in From().
+        /// UsePostfixNameCounter are read here as in From().
         /// </summary>
         public BatchItem(IDAVtrBatchItem _BatchItem)
             : this()
@@ -51,6 +51,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             if (_BatchItem != null)
             {
                 ID = _BatchItem.ID.Value;
+                BatchListID = _BatchItem.BatchListID.Value;
                 UserID = _BatchItem.UserID.Value;
                 Position = _BatchItem.Position.Value;
                 DigitizePosition = _BatchItem.DigitizePosition.Value;
@@ -69,6 +70,9 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 Job = _BatchItem.Job.Value;
                 PrimaryTC = _BatchItem.PrimaryTC.Value;
                 ErrorMessage = _BatchItem.ErrorMessage.Value;
+                ClipNameFormatString = _BatchItem.ClipNameFormatString.Value;
+                Guardband = _BatchItem.Guardband.Value;
+                UsePostfixNameCounter = _BatchItem.UsePostfixNameCounter.Value;
 
                 // An empty or null source list keeps the empty list from the default constructor,
                 // so Keywords never becomes null on this path.
@@ -221,8 +225,11 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 Guardband = _obj.Guardband.Value;
                 UsePostfixNameCounter = _obj.UsePostfixNameCounter.Value;
 
-                // A source with no entries leaves the existing list untouched, so entries from an
-                // earlier state survive a From() with empty collections.
+                // A source with no entries leaves an empty list, so entries from an
+                // earlier state do not survive a From() with empty collections.
+                Keywords = new List<ILogicKeyword>();
+                Groups = new List<ILogicUser>();
+                SendTo = new List<ILogicBatchItemSendTo>();
                 if ((_obj.Keywords != null) && (_obj.Keywords.Count > 0))
                 {
                     Keywords = new List<ILogicKeyword>();
