@@ -280,8 +280,9 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             {
                 clonedObject = LogicFactoryInternal.Instance.CreateILogicBinRules("BinRules - Clone");
 
-                // The three request filters and KeywordRecursive are not copied here, so a clone
-                // starts with null filters and a default recursive flag.
+                // The three request filters are not copied here, so a clone starts with null
+                // filters.
+                clonedObject.KeywordRecursive.CopyFrom(KeywordRecursive);
                 clonedObject.AssetPostProcess.CopyFrom(AssetPostProcess);
                 clonedObject.AssetQuickTCSearch.CopyFrom(AssetQuickTCSearch);
                 clonedObject.AssetQuickTextSearch.CopyFrom(AssetQuickTextSearch);
