@@ -27,8 +27,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             get 
             {
                 List<ILogicCSVTreeItem> l_retVal = new List<ILogicCSVTreeItem>();
-                // AvailableFieldsItems is never set by the constructor, so reading AvailableFields
-                // before it is assigned throws on the AddRange call.
+                // AvailableFieldsItems starts empty from the constructor, so reading AvailableFields
+                // before it is assigned yields no flat items.
                 l_retVal.AddRange(AvailableFieldsItems);
                 // The hierarchy item is optional and, when present, is always appended after the
                 // flat items, so it ends up last in the combined list.
@@ -79,6 +79,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             ApplyTo = new CIPRemoteConstants.CsvProfileApplyToType();
             // TakenFields starts empty rather than null so callers can add to it straight away.
             TakenFields = new List<ILogicCSVColumn>();
+            AvailableFieldsItems = new List<ILogicCSVColumn>();
         }
     }
 }
