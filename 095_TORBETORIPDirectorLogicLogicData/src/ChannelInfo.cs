@@ -72,7 +72,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             {
                 m_PlayerID = _da.PlayerID.Value;
                 // These reads dereference the data object, so a null argument throws here and is
-                // only logged, which leaves a channel with default fields.
+                // logged, after which the channel is reset to its default fields.
                 m_LsmSerialNumber = _da.LsmSerialNum; ;
 
                 m_ChannelName = _da.Name;
@@ -93,6 +93,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             catch (Exception e)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                Reset();
             }
         }
 
