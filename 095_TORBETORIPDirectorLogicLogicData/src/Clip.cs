@@ -446,9 +446,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         }
 
         /// <summary>
-        /// Writes this clip into a new stored record. If the factory call throws, null is returned.
-        /// If a later step throws, the partly filled record is returned and the error is only
-        /// logged.
+        /// Writes this clip into a new stored record. If the factory call or any later step throws,
+        /// the error is logged and null is returned.
         /// </summary>
         public IDAClip ToIDA()
         {
@@ -520,6 +519,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 {
                     // A missing slot is written as a new, empty string primitive.
                     if (ReferenceEquals(this.Keywords[i], null)) idaClip.Keywords[i] = new DataPrimitif<string>();
+                    else if (ReferenceEquals(this.Keywords[i].Value, null)) idaClip.Keywords[i] = new DataPrimitif<string>();
                     else idaClip.Keywords[i].CopyFrom(this.Keywords[i], this.Keywords[i].Value.Value);
                 }
                 // The record's Profile is left as the factory created it when this clip has no
@@ -543,6 +543,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             catch (System.Exception ex)
             {
                 InfraStaticPublic.Instance.Log.AddException(m_LogType, ex);
+                idaClip = null;
             }
             return idaClip;
         }
