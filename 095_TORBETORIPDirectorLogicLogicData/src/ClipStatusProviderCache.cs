@@ -641,7 +641,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         /// <summary>
         /// Sets IsThereALightHiXt: true when any considered item of a single-element selection is a
-        /// light item; several elements always give false.
+        /// light item or its light status cannot be read; several elements always give false.
         /// </summary>
         private void SetIsThereALightHiXt(List<ILogicClipStatusProviderCacheInternal> _Initializor, List<int> _assetItemIDsFromAsset)
         {
@@ -688,11 +688,11 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                             }
                             else
                             {
-                                // A failed lookup is logged and the loop goes on, so a later item
-                                // found to be light still sets the flag.
+                                // A failed lookup is logged and counts as light, so duplicate and
+                                // move are refused.
                                 InfraStaticPublic.Instance.Log.AddError(this.m_LogType, "fail to get light status for assetitem --> duplicate will be refused!");
 
-                                l_Return = false;
+                                l_Return = true;
                             }
                         }
                     }
