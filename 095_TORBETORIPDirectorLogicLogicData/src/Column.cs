@@ -512,10 +512,10 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 newDAColumn.Order = Order;
                 newDAColumn.OrderName = OrderName;
                 newDAColumn.UFType = UFType;
-                // If FilterData is null or does not implement the internal interface, the cast
-                // gives null, the call throws, the exception is logged, and the order fields set
-                // above stay changed.
-                newDAColumn.FilterData = (FilterData as ILogicFilterDataInternal).To();
+                // If FilterData is null, the data-access filter is cleared. If it does not
+                // implement the internal interface, the cast gives null, the call throws, the
+                // exception is logged, and the order fields set above stay changed.
+                newDAColumn.FilterData = FilterData == null ? null : (FilterData as ILogicFilterDataInternal).To();
             }
             catch (Exception ex)
             {
@@ -638,8 +638,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         public override int GetHashCode()
         {
-            // This throws when DisplayedName is null, although Equals accepts null names.
-            return UFID ^ ColumnName.GetHashCode() ^ DisplayedName.GetHashCode();
+            // A null DisplayedName hashes as 0, matching Equals, which accepts null names.
+            return UFID ^ ColumnName.GetHashCode() ^ (DisplayedName == null ? 0 : DisplayedName.GetHashCode());
         }
 
         #endregion Fonctions
