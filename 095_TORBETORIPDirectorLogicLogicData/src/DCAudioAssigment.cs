@@ -90,12 +90,12 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         #region IClone Members
         /// <summary>
-        /// rLogicDCAudioAssigment is null when the copies run. The resulting exception is logged,
-        /// and null is returned.
+        /// rLogicDCAudioAssigment is a new instance that receives copies of the values. Any exception
+        /// is logged.
         /// </summary>
         public object Clone()
         {
-            ILogicDCAudioAssigmentInternal rLogicDCAudioAssigment = null;
+            ILogicDCAudioAssigmentInternal rLogicDCAudioAssigment = new DCAudioAssigment();
             try
             {
                 rLogicDCAudioAssigment.SourceID.CopyFrom(SourceID);
