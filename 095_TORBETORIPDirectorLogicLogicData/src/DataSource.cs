@@ -115,8 +115,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 		#region ICloneable Members
 
 		/// <summary>
-		/// Makes the copy by going through To and then From, so the clone gets every scalar field
-		/// but its SourceItems are not copied from this source.
+		/// Makes the copy by going through To and then From, so the clone gets every scalar field;
+		/// the SourceItems of this source are then copied into a new list.
 		/// </summary>
 		public object Clone()
 		{
@@ -125,6 +125,10 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 			{
 				IDASource sourceDataAccess = To();
 				((ILogicDataSourceInternal)ret).From(sourceDataAccess);
+				if (this.SourceItems != null)
+				{
+					ret.SourceItems = new List<ILogicSourceItem>(this.SourceItems);
+				}
             }
 			catch (System.Exception Ex)
 			{
