@@ -560,14 +560,14 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         /// <value>The keywords.</value>
         public ILogicKeyword[] Keywords
         {
-            // The array is built once, on first read, from the five keyword fields. It is cached
-            // after that, so assigning KWID1 to KWID5 later does not change what this returns.
+            // The array is built from the five keyword fields on first read. It is cached and
+            // rebuilt whenever any of KWID1 to KWID5 has been assigned since.
             get
             {
                 try
                 {
                     List<ILogicKeyword> tabList = new List<ILogicKeyword>();
-                    if (m_Keywords == null)
+                    if (m_Keywords == null || m_Keywords[0] != m_KWID1 || m_Keywords[1] != m_KWID2 || m_Keywords[2] != m_KWID3 || m_Keywords[3] != m_KWID4 || m_Keywords[4] != m_KWID5)
                     {
                         tabList.Add(KWID1);
                         tabList.Add(KWID2);
@@ -674,9 +674,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             try
             {
-                // When the data object is null all fields keep their defaults. Execution then
-                // reaches the PublishedGroupIds check below with the null object, which throws;
-                // the catch logs it.
+                // When the data object is null all fields keep their defaults. The published
+                // group and bin lookups below are skipped as well.
                 if (_daObject != null)
                 {
                     // These assignments share the data-access primitives rather than copying them.
@@ -740,7 +739,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     }
                 }
 
-                if (_daObject.PublishedGroupIds != null)
+                if (_daObject != null && _daObject.PublishedGroupIds != null)
                 {
                     ObservableCollection<int> l_publishedGroupIDs = new ObservableCollection<int>();
                     l_publishedGroupIDs.AddRange(_daObject.PublishedGroupIds);
@@ -749,7 +748,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
                 // The bin ID list is only used to decide whether to query. The bins themselves are
                 // fetched from the bin manager by the timeline's ID.
-                if(_daObject.BinIds!=null)
+                if(_daObject != null && _daObject.BinIds!=null)
                 {
                     ILogicBinElem timeline = LogicFactoryInternal.Instance.CreateILogicBinElem(m_LogType, CIPRemoteConstants.BinElemType.Timeline, _daObject.ID.Value);
                     
