@@ -537,6 +537,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 #region vdbes
                 m_ClipLimitIn.Value = _daObject.ClipLimitIn.Value;
                 m_ClipLimitOut.Value = _daObject.ClipLimitOut.Value;
+                m_ClipTCIn.Value = _daObject.ClipTCIn.Value;
                 m_ClipTCOut.Value = _daObject.ClipTCOut.Value;
                 m_Black.Value = _daObject.Black.Value;
                 m_ClipID.Value = _daObject.ClipID.Value;
@@ -701,6 +702,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 #region Vdbes
                 logicData.ClipLimitIn.Value = m_ClipLimitIn.Value;
                 logicData.ClipLimitOut.Value = m_ClipLimitOut.Value;
+                logicData.ClipTCIn.Value = m_ClipTCIn.Value;
                 logicData.ClipTCOut.Value = m_ClipTCOut.Value;
                 logicData.Black.Value = m_Black.Value;
                 logicData.ClipID.Value = m_ClipID.Value;
