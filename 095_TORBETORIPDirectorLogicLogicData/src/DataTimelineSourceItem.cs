@@ -101,12 +101,12 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         #region CONSTRUCTOR
         public DataTimelineSourceItem()
         {
-            // Every wrapper except Mode is created here, so Mode stays null until a caller sets
-            // it.
+            // Every wrapper is created here.
             ChannelType = new DataEnum<CIPRemoteConstants.LsmRecorderType, byte>();
             Description = new DataPrimitif<string>();
             ID = new DataPrimitif<int>();
             LsmSerialNum = new DataPrimitif<uint>();
+            Mode = new DataEnum<CIPRemoteConstants.Mode, byte>();
             Name = new DataPrimitif<string>();
             Num = new DataPrimitif<byte>();
             Online = new DataEnum<CIPRemoteConstants.OnlineStatus, byte>();
