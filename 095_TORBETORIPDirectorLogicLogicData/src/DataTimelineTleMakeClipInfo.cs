@@ -152,6 +152,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             // The default timecode format is K_50I.
             m_videoFormatTc = CIPRemoteConstants.LSM_Video.K_50I;
             m_clipToCreate = null;
+            ClipToCreate = null;
             m_GroupsPublished = null;
             m_SendToBinIds = new List<int>();
             m_SendToTargetIds = new List<int>();
