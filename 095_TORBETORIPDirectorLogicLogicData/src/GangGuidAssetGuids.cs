@@ -43,10 +43,12 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         {
             if (_other != null)
             {
-                // Guids are compared as sets of equal length, so order does not matter; this reads
-                // Count on both lists and so expects both to be non-null.
-                return GangGuid == _other.GangGuid && AssetGuids.Count == _other.AssetGuids.Count &&
-                       AssetGuids.Except(_other.AssetGuids).Any() == false;
+                // Guids are compared regardless of order, each guid counted as often as it occurs;
+                // a null list equals only another null list.
+                return GangGuid == _other.GangGuid &&
+                       (AssetGuids == null || _other.AssetGuids == null
+                            ? AssetGuids == _other.AssetGuids
+                            : AssetGuids.OrderBy(_g => _g).SequenceEqual(_other.AssetGuids.OrderBy(_g => _g)));
             }
             return base.Equals(_other);
         }
