@@ -227,7 +227,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         /// <summary>
         /// The Hashtable clone is shallow: keys and values are shared with the source. Father and
-        /// HideInDataGrid are not copied, and a null Datas is logged and gives null.
+        /// HideInDataGrid are not copied, and a null Datas is copied as null.
         /// </summary>
         public object Clone()
         {
@@ -235,10 +235,10 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             try
             {
                 newAsset = new GridManagedData(this.Id, this.Level, this.LevelID, this.Type, this.SonType);
-                newAsset.Datas = (Hashtable)this.Datas.Clone();
+                newAsset.Datas = this.Datas != null ? (Hashtable)this.Datas.Clone() : null;
                 newAsset.LevelPosition = this.LevelPosition;
                 newAsset.SonNumber = this.SonNumber;
-                newAsset.Datas = (Hashtable)this.Datas.Clone();
+                newAsset.Datas = this.Datas != null ? (Hashtable)this.Datas.Clone() : null;
                 newAsset.m_RowStatus = this.m_RowStatus;
             }
             catch (Exception e)
