@@ -66,7 +66,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 DataGridDisplayMode = LogicStaticInternal.Instance.FilterEnumConversion.ConvertLogicDataGridDisplayMode(_obj.DataGridDisplayMode.Value);
                 ColumnName = LogicStaticInternal.Instance.FilterEnumConversion.ConvertLogicColumnName(_obj.ColumnName.Value);
                 ColumnIndex = _obj.ColumnIndex.Value;
-                Visible = _obj.Visible;
+                Visible = _obj.Visible.Value;
                 ColumnSize = _obj.ColumnSize.Value;
                 Type = _obj.Type.Value;
                 TypeID = _obj.TypeID.Value;
@@ -134,8 +134,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         #region IComparer<IPBrowseSelectedColumnState> Membres
 
         /// <summary>
-        /// Sorts by element type, then column name, then display mode. The final difference is cast
-        /// to byte, so a negative result wraps to a positive value, e.g. 1-2 becomes 255.
+        /// Sorts by element type, then column name, then display mode. Each step returns the
+        /// signed difference of the enum values.
         /// </summary>
         public int Compare(ILogicIPBrowseSelectedColumn x, ILogicIPBrowseSelectedColumn y)
         {
@@ -151,7 +151,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
                 if (returnValue == 0)
                 {
-                    returnValue = (byte)((int)x.DataGridDisplayMode - (int)y.DataGridDisplayMode);
+                    returnValue = (int)x.DataGridDisplayMode - (int)y.DataGridDisplayMode;
                 }
             }
             catch (Exception exp)
