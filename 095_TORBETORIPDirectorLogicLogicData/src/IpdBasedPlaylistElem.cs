@@ -2001,6 +2001,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 tmp.OnAirTimeAsWillRunLog.CopyFrom(this.OnAirTimeAsWillRunLog);
                 tmp.NbRunLoopToExecuted.CopyFrom(this.NbRunLoopToExecuted);
                 tmp.Channel.CopyFrom(this.Channel);
+                tmp.Left.CopyFrom(this.Left);
             }
             catch (Exception e)
             {
