@@ -297,6 +297,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
                 ipd_PI.Owner.CopyFrom(this.Owner);
 
+                ipd_PI.PlaylistID.CopyFrom(this.PlaylistID);
+
                 // A null Playlist throws here, so RegenMode and every later field stay unset in
                 // the copy.
                 ipd_PI.Playlist = (ILogicIpdBasedPlaylist)this.Playlist.Clone();
@@ -313,13 +315,12 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
                 ipd_PI.UmID.CopyFrom(this.UmID);
 
-                // PlaylistID and OperationType are not copied, so the clone keeps the factory
-                // defaults for both.
                 ipd_PI.VarID.CopyFrom(this.VarID);
                 if (!ipd_PI.VarID.IsNull)
                 {
                     ipd_PI.VarID.Value = ipd_PI.VarID.Value.Trim();
                 }
+                ipd_PI.OperationType.CopyFrom(this.OperationType);
                 ipd_PI.OriginalPlGuid.CopyFrom(this.OriginalPlGuid);
 
             }
@@ -374,6 +375,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 SortLsmPlaylistNum.CopyFrom(_obj.SortLsmPlaylistNum);
                 SQLStatus.CopyFrom(_obj.SQLStatus);
                 UmID.CopyFrom(_obj.UmID);
+                OperationType.CopyFrom(_obj.OperationType);
                 OriginalPlGuid.CopyFrom(_obj.OriginalPlGuid);
                 // VarID is copied last so it can be trimmed right after.
                 VarID.CopyFrom(_obj.VarID);
@@ -461,6 +463,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     this.VarID.Value = this.VarID.Value.Trim();
                 }
                 conv.VarID.CopyFrom(this.VarID);
+
+                conv.OperationType.CopyFrom(this.OperationType);
 
                 conv.OriginalPlGuid.CopyFrom(this.OriginalPlGuid);
 
