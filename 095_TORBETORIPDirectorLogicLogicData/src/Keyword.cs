@@ -49,6 +49,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             this.Type = new DataEnum<TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.KeywordType, byte>();
             // Starts as Invalid so that a keyword whose type was never set is easy to tell apart.
             this.Type.Value = TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.KeywordType.Invalid;
+            this.Description = new DataPrimitif<string>();
             this.ThirdPartyID = new DataPrimitif<string>();
             this.Guid = new DataPrimitif<System.Guid>();
         }
