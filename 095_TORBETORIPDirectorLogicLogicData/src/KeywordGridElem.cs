@@ -207,8 +207,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         #region ILogicInternalRemote Members
         
         /// <summary>
-        /// Returns null if the factory fails. If a later step throws, it returns a partly filled
-        /// record, and the exception is only logged.
+        /// Returns null if the factory or any later step throws, and the exception is only
+        /// logged.
         /// </summary>
         public IDAKeywordGridElem ToIDA()
         {
@@ -237,6 +237,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             catch (Exception ex)
             {
                 IPDirector.Infrastructure.InfraStaticPublic.Instance.Log.AddException(this.m_LogType, ex);
+                o_IDAKeywordGridItem = null;
             }
 
             return o_IDAKeywordGridItem;
