@@ -654,12 +654,12 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         public override int GetHashCode()
         {
-            // A null ID falls back to reference hashing, while Equals still compares ID values, so
-            // unsaved logs that are equal may hash differently.
+            // A null ID hashes on the same ID value that Equals compares, so unsaved logs that are
+            // equal also hash alike.
             if (!this.ID.IsNull)
                 return this.ID.Value.GetHashCode();
 
-            return base.GetHashCode();
+            return this.ID.Value.GetHashCode();
         }
     }
 }
