@@ -141,6 +141,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     {
                         retVal.ReturnValue = LogicFactory.Instance.CreateILogicLogsheet("LogicData.Logsheet");
                         ((IConvertible<IDALogsheet>)(ILogicInternalLogsheet)retVal.ReturnValue).From(daLog);
+                        retVal.ReturnCode = ReturnCode.OK;
                     }
                 }
                 else
