@@ -395,6 +395,12 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                         {
                             this.SelectedTracks = int.Parse(xnCurrent.InnerText);
                         }
+                        //Get Comment.
+                        xnCurrent = x.SelectNodes("/IpdReplace/Comment")[0];
+                        if (xnCurrent != null)
+                        {
+                            this.Comment = xnCurrent.InnerText;
+                        }
                         //End
                         break;
                     }
@@ -422,7 +428,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 // Elements are written in alphabetical order. FromXml looks them up by name, so
                 // the order does not matter when reading.
                 LogicStatic.Instance.UserMacroCommandesStatic.AddNode(xD, xe, "AudioDelay", this.AudioDelay);
-                // Comment is written here but FromXml does not read it back.
+                // Comment is written here and FromXml reads it back.
                 LogicStatic.Instance.UserMacroCommandesStatic.AddNode(xD, xe, "Comment", this.Comment);
                 LogicStatic.Instance.UserMacroCommandesStatic.AddNode(xD, xe, "MacroType", this.MacroType);
                 LogicStatic.Instance.UserMacroCommandesStatic.AddNode(xD, xe, "MuteFollow", this.MuteFollow);
