@@ -275,7 +275,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         }
 
         /// <summary>
-        /// Compares the ID wrappers with ==, not their values; a null other throws, is logged, and
+        /// Compares the ID values as the object override does; a null other throws, is logged, and
         /// the method returns false.
         /// </summary>
         public bool Equals(ILogicMetaDataProfile other)
@@ -283,7 +283,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             bool bReturn = false;
             try
             {
-                bReturn = ID != null && ID == other.ID;
+                bReturn = ID != null && ((!ID.IsNull && !other.ID.IsNull) ? ID.Value == other.ID.Value : ReferenceEquals(this, other));
             }
             catch (Exception ex)
             {
