@@ -288,8 +288,21 @@ namespace TORBETOR.IPDirector.Logic.LogicData
         }
 
         /// <summary>
-        /// This compares the ID wrappers with ==, not the contained values, so the result can
-        /// differ from Equals(object) for the same pair. A null argument throws inside the try;
+        /// Hashes the ID value when it is set, otherwise falls back to the reference hash, in line
+        /// with Equals(object).
+        /// </summary>
+        public override int GetHashCode()
+        {
+            if (!this.ID.IsNull)
+            {
+                return this.ID.Value.GetHashCode();
+            }
+            return base.GetHashCode();
+        }
+
+        /// <summary>
+        /// This compares the contained ID values in the same way as Equals(object), falling back
+        /// to reference equality when either ID is unset. A null argument throws inside the try;
         /// that is logged and the result is false.
         /// </summary>
         public bool Equals(ILogicMetaDataUFProfileDefinition other)
@@ -298,7 +311,14 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
             try
             {
-                _retVal = (this.ID != null) && (this.ID == other.ID);
+                if (!this.ID.IsNull && !other.ID.IsNull)
+                {
+                    _retVal = this.ID.Value == other.ID.Value;
+                }
+                else
+                {
+                    _retVal = ReferenceEquals(this, other);
+                }
             }
             catch (Exception _e)
             {
