@@ -15,9 +15,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
     {
         #region Member
         /// <summary>
-        /// Guards both dictionaries for lookups and notification updates. Init uses
-        /// m_lockMetadataCacheFieldName instead, so Init's writes are not serialized against this
-        /// lock.
+        /// Guards both dictionaries for lookups, notification updates and Init's writes. Init also
+        /// holds m_lockMetadataCacheFieldName so that it runs only once.
         /// </summary>
         private object m_LockObject = new object();
         public string m_LogType = "LogicAutoCompleteServer";
@@ -52,10 +51,13 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                                     // itself, and the ID map is rebuilt from it. A duplicate ID in
                                     // the result throws on Add, which skips the subscription and
                                     // leaves IsInit false.
-                                    m_MetadataCacheFieldName = RetTemp.ReturnValue;
-                                    foreach (var temp in m_MetadataCacheFieldName)
+                                    lock (m_LockObject)
                                     {
-                                        m_MetadataCacheID.Add(temp.Value, temp.Key);
+                                        m_MetadataCacheFieldName = RetTemp.ReturnValue;
+                                        foreach (var temp in m_MetadataCacheFieldName)
+                                        {
+                                            m_MetadataCacheID.Add(temp.Value, temp.Key);
+                                        }
                                     }
                                 }
 
