@@ -87,8 +87,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
       ILogicNestedSetTreeNodeInternal<T, U, V> tempLogicNestedSetTreeNode = null;
       try
       {
-        // The source must really be a V or this cast throws; the exception is then logged and the
-        // node keeps its previous values.
+        // The source must really be a V or this cast throws; the exception is then logged and
+        // rethrown, and the node keeps its previous values.
         m_Item.From((V)_SourceNestedSetTreeNode);
         Left = _SourceNestedSetTreeNode.Left;
         Right = _SourceNestedSetTreeNode.Right;
@@ -109,7 +109,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
       catch (Exception _exception)
       {
         InfraStaticPublic.Instance.Log.AddException(m_LogType, _exception);
-
+        throw;
       }
     }
 
