@@ -278,8 +278,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 else
                     arg.NbrTag.Value = 0;
 
-                // NbrTag counts every tag given, but a tag whose conversion fails is skipped, so
-                // the list sent may be shorter than NbrTag.
+                // A tag whose conversion fails is skipped, and NbrTag is then set to the number of
+                // tags actually sent.
                 if (m_tags != null && m_tags.Count > 0)
                 {
                     arg.Tags = new List<IDATimelineReplaceTagArg>();
@@ -300,6 +300,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                             arg.Tags.Add(ret.ReturnValue);
                         }
                     }
+                    arg.NbrTag.Value = (byte)(arg.Tags.Count);
                 }
 
                 arg.OutPointIrq.Value = m_outPointIRQ;
