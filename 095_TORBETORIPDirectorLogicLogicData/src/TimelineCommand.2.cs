@@ -272,8 +272,9 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             m_IRQIn = _IRQIn;
             // As in CutElemCommand, an odd IRQIn is rounded down to even here, at construction, so
             // the IRQIn property never returns an odd value set through this constructor; for
-            // example 37 is stored as 36. A negative odd value also moves down, so -1 becomes -2.
-            if (m_IRQIn % 2 != 0)
+            // example 37 is stored as 36. A negative odd value also moves down, except the replay
+            // marker -1, which is kept as it is.
+            if (m_IRQIn % 2 != 0 && m_IRQIn != -1)
                 m_IRQIn--;
             m_IRQOut = _IRQOut;
 
