@@ -103,14 +103,13 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 #endregion
 
                 #region ClipLimitIn
-                // Only the holder is tested for null, unlike TCIn. A null inner Value throws, and
-                // then the whole duplicate returns null.
-                if (_elem.ClipLimitIn != null)
+                // Both the holder and the inner Value are tested for null, as for TCIn.
+                if (_elem.ClipLimitIn != null && _elem.ClipLimitIn.Value != null)
                     toReturn.ClipLimitIn.Value = (TimeCode)_elem.ClipLimitIn.Value.Clone();
                 #endregion
 
                 #region ClipLimitOut
-                if (_elem.ClipLimitOut != null)
+                if (_elem.ClipLimitOut != null && _elem.ClipLimitOut.Value != null)
                     toReturn.ClipLimitOut.Value = (TimeCode)_elem.ClipLimitOut.Value.Clone();
                 #endregion
 
@@ -119,12 +118,12 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 #endregion
 
                 #region ClipTCIn
-                if (_elem.ClipTCIn != null)
+                if (_elem.ClipTCIn != null && _elem.ClipTCIn.Value != null)
                     toReturn.ClipTCIn.Value = (TimeCode)_elem.ClipTCIn.Value.Clone();
                 #endregion
 
                 #region ClipTCOut
-                if (_elem.ClipTCOut != null)
+                if (_elem.ClipTCOut != null && _elem.ClipTCOut.Value != null)
                     toReturn.ClipTCOut.Value = (TimeCode)_elem.ClipTCOut.Value.Clone();
                 #endregion
 
