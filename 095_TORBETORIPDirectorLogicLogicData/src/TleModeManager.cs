@@ -66,6 +66,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 mm.SelectedSwapTags = this.SelectedSwapTags;
                 mm.SelectedTransitions = this.SelectedTransitions;
                 mm.TrimMode = this.TrimMode;
+                mm.IsReplaceMode = this.IsReplaceMode;
                 return mm;
             }
             catch (Exception _e)
@@ -229,7 +230,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             // day, element id, element type and colour.
             foreach (ILogicTleTagSelection tag in m_SelectedLocators)
             {
-                if (tag.Tag.ExtendedType != null)
+                if (tag.Tag != null && tag.Tag.ExtendedType != null)
                 {
                     ILogicDataLocatorsLocator loc = (ILogicDataLocatorsLocator)tag.Tag.ExtendedType;
                     if (loc.TimeCodeTod.Value == _locator.TimeCodeTod.Value && loc.ElementId.Value == _locator.ElementId.Value
@@ -254,7 +255,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 // This overload matches on the tag's IRQ and offset together with the locator's
                 // element type, colour and id; time of day is not compared. It expects the
                 // argument's extended type to be a locator.
-                if (tag.Tag.ExtendedType != null)
+                if (tag.Tag != null && tag.Tag.ExtendedType != null)
                 {
                     ILogicDataTimelineTag tmpTag = tag.Tag;
                     ILogicDataLocatorsLocator loc = (ILogicDataLocatorsLocator)tmpTag.ExtendedType;
