@@ -205,7 +205,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 {
                     // Moves to the next matrix once the current one is used up. A null slot stops
                     // the walk, and every remaining position is zero.
-                    if (m_Matrices[z] != null && i == m_Matrices[z].Length)
+                    if (z < m_Matrices.Length && m_Matrices[z] != null && i == m_Matrices[z].Length)
                     {
                         i = 0;
                         z++;
@@ -228,7 +228,10 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 _result[(int)LogicTimelineConstants.TAG_MAX_PARAM_SIZE - 1] = 0;
                 return _result;
             }
-            catch (Exception) { }
+            catch (Exception _e)
+            {
+                InfraStaticPublic.Instance.Log.AddException(m_LogType, _e);
+            }
             return null;
         }
     }
