@@ -564,8 +564,19 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 if (lBlock != null)
                 {
                     lBlockList.Add(lBlock);
+                    lBlock = m_TrackList[_track].GetBlockAtTC(lBlock.IRQIn + lBlock.IRQDuration);
                 }
-                lBlock = m_TrackList[_track].GetBlockAtTC(lBlock.IRQIn + lBlock.IRQDuration);
+                else
+                {
+                    foreach (ILogicTleBlock lNext in m_TrackList[_track].BlockList)
+                    {
+                        if (lNext.IRQIn > _tc)
+                        {
+                            lBlock = lNext;
+                            break;
+                        }
+                    }
+                }
                 if (lBlock != null)
                 {
                     lBlockList.Add(lBlock);
@@ -686,18 +697,25 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                         }
                     }
                 }
-                // Every tag is tested against every collected block, not only against its own
-                // block. A match on any pair returns true.
+                // Each tag is tested against its own block and the block that follows it. A match
+                // on any pair returns true.
                 foreach (ILogicTleTagSelection lTag in _tags)
                 {
-
+                    if (lTag.Block == null)
+                    {
+                        continue;
+                    }
+                    ILogicTleBlock lTagExtra = m_TrackList[lTag.Block.Track].GetBlockAtTC(lTag.Block.IRQIn + lTag.Block.IRQDuration);
+                    // The tag position is its own block's TCIn plus the tag offset, converted to
+                    // IRQ through that block's TC2IRQ.
+                    TimeCode lOfsTag = new TimeCode(m_Format);
+                    lOfsTag.SetIRQ(lTag.Block.TC2IRQ(lTag.Block.TCIn + lTag.Tag.Offset.Value));
                     foreach (ILogicTleBlock lBlock in lBlockList)
                     {
-                        // The tag position is the block's TCIn plus the tag offset, converted to
-                        // IRQ through that block's TC2IRQ. The same tag therefore lands at a
-                        // different place for each block it is tested against.
-                        TimeCode lOfsTag = new TimeCode(m_Format);
-                        lOfsTag.SetIRQ(lBlock.TC2IRQ(lBlock.TCIn + lTag.Tag.Offset.Value));
+                        if (lBlock != lTag.Block && lBlock != lTagExtra)
+                        {
+                            continue;
+                        }
                         TimeCode lTCIn;
                         TimeCode lTCOut;
                         bool lIsVideoTrack = m_TrackList[lBlock.Track].Type == LogicTleTrackType.Video;
@@ -1218,9 +1236,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 lClone.TimeLineReference = m_TimeLineReference;
                 lClone.ZoomIN = m_ZoomIN;
                 lClone.ZoomOUT = m_ZoomOUT;
-                // EstimatedDuration is cloned without a null check, unlike LastEditedTransition
-                // below.
-                lClone.EstimatedDuration = (TimeCode)m_EstimatedDuration.Clone();
+                // EstimatedDuration may be null, like LastEditedTransition below.
+                lClone.EstimatedDuration = (m_EstimatedDuration == null) ? null : (TimeCode)m_EstimatedDuration.Clone();
                 if (m_LastEditedTransition != null)
                 {
                     lClone.LastEditedTransition = (TimeCode)m_LastEditedTransition.Clone();
