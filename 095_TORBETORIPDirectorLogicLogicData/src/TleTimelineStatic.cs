@@ -237,7 +237,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                     }
                 }
 
-                // The summary text is built but not shown. The caller only receives null.
+                // The summary text is shown to the user, then the caller receives null.
                 if (wrongClip.Count > 0)
                 {
                     txt = "Inconsistent element TC's in timeline:" + '\n' + '\n';
@@ -246,6 +246,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                         txt += s + '\n';
                     }
 
+                    System.Windows.Forms.MessageBox.Show(txt, "Timeline loading problem");
                     return null;
                 }
 
