@@ -468,7 +468,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 }
                 //out of tc => return the end of the track
                 _index = m_BlockList.Count - 1;
-                _prevBlock = m_BlockList[_index];
+                _prevBlock = _index >= 0 ? m_BlockList[_index] : null;
                 return null;
             }
             catch (System.Exception ex)
