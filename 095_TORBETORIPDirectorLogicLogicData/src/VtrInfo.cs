@@ -229,8 +229,11 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
                 _obj.Status = (ILogicVtrStatus)Status.Clone();
 
-                // VtrDevice and VtrID are not copied; the clone keeps the device created by the
-                // factory and a zero ID.
+                // The clone refers to the same VTR device and ID as this instance.
+                _obj.VtrDevice = VtrDevice;
+
+                _obj.VtrID = VtrID;
+
                 _obj.Timecode = (TimeCode)Timecode.Clone();
 
             }
