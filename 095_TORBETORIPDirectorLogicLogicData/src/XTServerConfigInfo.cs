@@ -174,6 +174,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
             NbMonosPerChannel = new DataPrimitif<UInt32>();
             NbPlayers = new DataPrimitif<UInt32>();
             NbRecorders = new DataPrimitif<UInt32>();
+            XTServerVideoStandard = new DataPrimitif<UInt32>();
         }
         /// <summary>
         /// Constructor accepts a IDAXtServerConfigInfo object
@@ -194,6 +195,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                 NbMonosPerChannel.CopyFrom(_source.NbMonosPerChannel);
                 NbPlayers.CopyFrom(_source.NbPlayers);
                 NbRecorders.CopyFrom(_source.NbRecorders);
+                XTServerVideoStandard.CopyFrom(_source.XTServerVideoStandard);
 
                 // Storage is only built when the source has one, otherwise it stays null.
                 if (_source.Storage != null)
