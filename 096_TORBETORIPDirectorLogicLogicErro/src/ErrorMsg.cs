@@ -208,7 +208,15 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
             try
             {
                 //Error message date is taken on server side (server may be different from client) 
-                TimeCode _TmpSDTIDate = LogicStatic.Instance.StatusPollingClient.GetSDTIDate();
+                TimeCode _TmpSDTIDate = null;
+                try
+                {
+                    _TmpSDTIDate = LogicStatic.Instance.StatusPollingClient.GetSDTIDate();
+                }
+                catch (Exception _Exception)
+                {
+                    InfraStaticPublic.Instance.Log.AddException(m_LogType, _Exception);
+                }
                 if (_TmpSDTIDate != null)
                     m_Date = _TmpSDTIDate.ToDateTime();
                 else
@@ -279,12 +287,12 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
                 try
                 {
                     // Placeholders are numbered from 1: parameter 0 replaces "%1" and parameter 1
-                    // replaces "%2". Replacement goes in index order, so "%1" also hits the start
-                    // of "%10" before parameter 9 is reached.
-                    for (int _i = 0; _i < _Params.Length; _i++)
+                    // replaces "%2". Replacement goes in reverse index order, so "%10" is filled
+                    // before "%1" could hit its start.
+                    for (int _i = _Params.Length - 1; _i >= 0; _i--)
                     {
                         // Trimming spaces and NUL characters strips padding from fixed-width
-                        // strings. A null parameter throws here; the catch leaves the later
+                        // strings. A null parameter throws here; the catch leaves the remaining
                         // placeholders unfilled.
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString().Trim(' ', '\0'));
                     }
@@ -308,6 +316,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
             : this(_Source)
         {
             m_ErrorCode = _ErrorCode;
+            m_MulticamErrorCode = _MulticamErrorCode;
             if (!string.IsNullOrEmpty(_logType))
                 m_LogType = _logType;
             m_Params = _Params;
@@ -322,7 +331,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
                 m_ErrorMessage += " (" + LogicStatic.Instance.ErrorServer.GetMessageFromCode(_MulticamErrorCode) + " [0x" + _MulticamErrorCode.ToString("X4") + "])";
                 try
                 {
-                    for (int _i = 0; _i < _Params.Length; _i++)
+                    for (int _i = _Params.Length - 1; _i >= 0; _i--)
                     {
                         // Unlike the other overloads, parameters here are not trimmed.
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString());
@@ -383,7 +392,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 
                 try
                 {
-                    for (int _i = 0; _i < _Params.Length; _i++)
+                    for (int _i = _Params.Length - 1; _i >= 0; _i--)
                     {
                         // IPD_SafeToString is used here, unlike in the sibling overloads that call
                         // ToString.
@@ -422,7 +431,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 
                 try
                 {
-                    for (int _i = 0; _i < _Params.Length; _i++)
+                    for (int _i = _Params.Length - 1; _i >= 0; _i--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString().Trim(' ', '\0'));
                         m_Error.Text = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString().Trim(' ', '\0'));
@@ -458,7 +467,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
                 m_ErrorMessage += " (" + LogicStatic.Instance.ErrorServer.GetMessageFromCode(_MulticamErrorCode) + " [0x" + _MulticamErrorCode.ToString("X4") + "])";
                 try
                 {
-                    for (int _i = 0; _i < _Params.Length; _i++)
+                    for (int _i = _Params.Length - 1; _i >= 0; _i--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString());
                         m_Error.Text = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString().Trim(' ', '\0'));
@@ -533,7 +542,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
 
                 try
                 {
-                    for (int _i = 0; _i < _Params.Length; _i++)
+                    for (int _i = _Params.Length - 1; _i >= 0; _i--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString().Trim(' ', '\0'));
                         m_Error.Text = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString().Trim(' ', '\0'));
@@ -570,7 +579,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
                 m_ErrorMessage += " (" + LogicStatic.Instance.ErrorServer.GetMessageFromCode(_MulticamErrorCode) + " [0x" + _MulticamErrorCode.ToString("X4") + "])";
                 try
                 {
-                    for (int _i = 0; _i < _Params.Length; _i++)
+                    for (int _i = _Params.Length - 1; _i >= 0; _i--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString());
                         m_Error.Text = m_ErrorMessage.Replace("%" + (_i + 1), _Params[_i].ToString().Trim(' ', '\0'));
