@@ -241,10 +241,10 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
                 {
                     m_ErrorMsg.Insert(0, _ErrorMsg);
 
-                    // With the bound at 200, inserting the 201st item removes indexes 149 to 198,
-                    // leaving 151 entries; the newest 149 and the oldest two survive.
+                    // With the bound at 200, inserting the 201st item removes indexes 151 to 200,
+                    // leaving the newest 151 entries.
                     if (m_ErrorMsg.Count > NB_ITEMS_TO_KEEP_IN_LIST)
-                        m_ErrorMsg.RemoveRange(NB_ITEMS_TO_KEEP_IN_LIST - 51, 50);
+                        m_ErrorMsg.RemoveRange(m_ErrorMsg.Count - 50, 50);
                 }
                 // Taskbar list follows the same newest-first order and the same trimming rule,
                 // under its own lock.
@@ -253,7 +253,7 @@ namespace TORBETOR.IPDirector.Logic.LogicErrorServer
                     {
                         m_TaskBarErrorMsg.Insert(0, _ErrorMsg);
                         if (m_TaskBarErrorMsg.Count > NB_ITEMS_TO_KEEP_IN_LIST)
-                            m_TaskBarErrorMsg.RemoveRange(NB_ITEMS_TO_KEEP_IN_LIST - 51, 50);
+                            m_TaskBarErrorMsg.RemoveRange(m_TaskBarErrorMsg.Count - 50, 50);
                     }
                 // Listeners are notified outside both locks, so a handler that reads the lists
                 // cannot deadlock here.
