@@ -511,6 +511,7 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
                 if (_configs != null)
                 {
                     Dictionary<LogicConfigSectionType, object> ret3 = new Dictionary<LogicConfigSectionType, object>();
+                    bool allSucceeded = true;
 
                     lock (m_RaiseEventObject)
                     {
@@ -544,16 +545,18 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
                                 {
                                     Infrastructure.InfraStaticPublic.Instance.Log.AddError(m_LogType, String.Format("Initialize: Configuration {0} failed to initialize", config.Key));
                                     ret2.ReturnCode = ReturnCode.NOT_OK;
+                                    allSucceeded = false;
                                 }
                             }
                             else
                             {
                                 ret2.ReturnCode = ReturnCode.NOT_OK;
+                                allSucceeded = false;
                             }
                         }
 
                         ret2.ReturnValue = ret3;
-                        ret2.ReturnCode = ReturnCode.OK;
+                        ret2.ReturnCode = allSucceeded ? ReturnCode.OK : ReturnCode.NOT_OK;
                         // Starting the thread is idempotent; it only starts when none is running
                         // yet. This makes repeated Initialize calls harmless in that respect.
                         StartNotGuiWorkingThread();
@@ -2835,6 +2838,7 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
                 LogicStaticInternal.Instance.IpdpStatic.eIpdpConnectionChanged -= new IPEvent<ILogicIpdpStatic, ILogicEventData>.IPEventEventHandler(IpdpStatic_eIpdpConnectionChanged);
                 LogicStaticInternal.Instance.IpdpStatic.eApplicationAvailable -= new IPEvent<ILogicIpdpStatic, ILogicEventData>.IPEventEventHandler(IpdpStatic_eApplicationListChanged);
                 LogicStaticInternal.Instance.IpdpStatic.eApplicationNoMoreAvailable -= new IPEvent<ILogicIpdpStatic, ILogicEventData>.IPEventEventHandler(IpdpStatic_eApplicationListChanged);
+                DataAccess.DAStatic.Instance.RemoteDB.eTestConnectionStatusChanged -= new IPEvent<IDARemoteDB, DAConnectionStatus>.IPEventEventHandler(RemoteDB_eTestConnectionStatusChanged);
                 TORBETOR.IPDirector.Infrastructure.InfraStaticLogic.Instance.LicenceManagement.eLicenceStatusChanged -= new TORBETOR.IPDirector.Infrastructure.InfraLibrary.IPEvent<TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement.IInfraLicenceManagement, TORBETOR.IPDirector.Infrastructure.InfraLicenceManagement.IInfraLicenceOption[]>.IPEventEventHandler(Event_LicenceStatusChange);
 
                 // Stop InfraLicence
