@@ -103,7 +103,7 @@ namespace TORBETOR.IPDirector.Logic.LogicInitializer
                             {
                                 System.Reflection.Assembly l_Asm = System.Reflection.Assembly.Load(l_assemblyName);
 
-                                InfraStaticPublic.Instance.Log.AddLog(this.m_LogType, "successfully load assembly (" + (DateTime.Now - l_dateTime).Milliseconds.ToString() + "): " + l_Asm.FullName);
+                                InfraStaticPublic.Instance.Log.AddLog(this.m_LogType, "successfully load assembly (" + ((long)(DateTime.Now - l_dateTime).TotalMilliseconds).ToString() + "): " + l_Asm.FullName);
                             }
                             else
                             {
