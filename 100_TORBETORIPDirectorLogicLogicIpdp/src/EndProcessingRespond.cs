@@ -28,7 +28,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             // Only the command byte and header fields are read, never the payload, so a malformed
             // body cannot fail here before the event is raised.
-            if (LogicStaticInternal.Instance.EndProcessingRespondStatic.IsSomeoneListeningDataReceivedError())
+            if (LogicStaticInternal.Instance.EndProcessingRespondStatic.IsSomeoneListeningDataReceived())
             { // On décodera pas au cas où il y aurait une erreur de décodage, pour remonter l'erreur.
                 byte Commande = _CDataBufferIn.Commande;
                 LogicStaticInternal.Instance.EndProcessingRespondStatic.RaiseEventDataReceived(this, FactoryPrivate.Instance.CreateILogicEventData(Commande, LogicFactoryInternal.Instance.CreateILogicMsgInfo("LogicIpdp", _CDataBufferIn.MachineID, IpdpEncoder.ConvertSocketStaticType(_CDataBufferIn.ApplicationID), _CDataBufferIn.HasTimeStamp, FactoryPrivate.Instance.CreateILogicTimeStamp(_CDataBufferIn.TimeStampValue), _CDataBufferIn.Ticket)));
