@@ -88,8 +88,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             m_assetItemIds = new Dictionary<int, ReceivedInfo>();
             // Number of pulses between statistics logs, so the log comes out about once an hour.
-            // With a 500 ms timer this is 3600 * 0.5 = 1800.
-            m_writeStatisticsCounterTrigger = (Int32)((60 * 60 * 1) * (timeToUse / 1000.0));
+            // With a 500 ms timer this is 3600 / 0.5 = 7200.
+            m_writeStatisticsCounterTrigger = (Int32)((60 * 60 * 1) / (timeToUse / 1000.0));
             m_filterAssetItemEvent = _filterAssetItemEvent;
             m_filterAssetEvent = _filterAssetEvent;
 
