@@ -187,6 +187,23 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
 
 				///////////////////////////////////
+				// CMD_FILE_DELETED_FAILED
+				///////////////////////////////////
+				case 9:
+					// Layout for sub command 9: media item ID.
+					rc = base.Decode(
+							0,
+							(InfraSocketStaticType)0,
+							0,
+							false,
+							_CDataBufferIn,
+							Ipdp_Int32);
+					rReplyValue = rc.ReturnValue;
+					break;
+
+
+
+				///////////////////////////////////
 				// default ==> Unknown reply type //
 				///////////////////////////////////
 				default:
