@@ -1044,7 +1044,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         );
                     // The selector is meant to hold the 2 channel-mask bytes followed by the 4
                     // info-field bytes, at offsets 0 and 2.
-                    l_FieldSelector = new byte[4];
+                    l_FieldSelector = new byte[6];
                     l_FieldToByteArray = UInt16Extend.IPD_ToByteArray(_FieldSelectorZalneVel);
                     Array.Copy(l_FieldToByteArray, 0, l_FieldSelector, 0, 2);
                     l_FieldToByteArray = UInt32Extend.IPD_ToByteArray(_FieldSelectorInfoField);
