@@ -1240,17 +1240,17 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             }
         }
     /// <summary>
-    /// A 5-slot frame in which slot 3 is never assigned and stays null. Slot 4 holds the server
+    /// A 4-slot frame in which slot 3 holds the server
     /// status.
     /// </summary>
     private void MakeFrame_CMD_NOTIFY_CDM_2_SERVER_STATUS_V1(out Object[] _rParam, Int32 _SourceItem, IDACdm2ServerStatus _Cdm2ServerStatus)
     {
-        _rParam = new Object[5];
+        _rParam = new Object[4];
 
         _rParam[0] = (Byte)155;
         _rParam[1] = (Byte)11;
         _rParam[2] = _SourceItem;
-        _rParam[4] = _Cdm2ServerStatus;
+        _rParam[3] = _Cdm2ServerStatus;
     }
     public ReturnCode BroadCastNotifyGetMulticamInformation(UInt32 _MachineDest, IDAMulticamInformation _MulticamInformation)
     {
