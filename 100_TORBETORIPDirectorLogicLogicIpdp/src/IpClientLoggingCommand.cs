@@ -60,7 +60,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 
             // With nobody subscribed to either event the message is not decoded at all and counts
             // as handled, so true is returned without checking the command type.
-            if (!LogicStaticInternal.Instance.IpClientLoggingCommandStatic.IsSomeoneListeningDataReceived()) return true;
+            if (!LogicStaticInternal.Instance.IpClientLoggingCommandStatic.IsSomeoneListeningDataReceived() &&
+                !LogicStaticInternal.Instance.IpClientLoggingCommandStatic.IsSomeoneListeningDataReceivedError()) return true;
 
             #region Decode
             switch (_CDataBufferIn.Commande)
@@ -99,6 +100,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                 , lParam }));
                 return true;
             }
+            // A message decoded without error that no data listener takes is handled, not an error.
+            if (ErrorCode == ReturnCode.OK) return true;
             #endregion Notify
 
             #region Notify Error
