@@ -203,8 +203,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
         private void MakeFrame_CMD_CUE_V1(out Object[] _rParam,
                               Byte _RollGroupID, Int32 _PlaylistElemNum, Byte _All, Boolean _PreloadAndPlay, Boolean _Ripple)
         {
-            // Nine slots are allocated for the cue frame.
-            _rParam = new Object[9];
+            // Eight slots are allocated for the cue frame.
+            _rParam = new Object[8];
             // The header order is always the play command, then the ticket, then the command byte.
             _rParam[0] = IPDP_PLAY_COMMAND;
             // Each frame gets its own ticket from the parent. Replies carry a ticket that
@@ -214,8 +214,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             _rParam[3] = _RollGroupID;
             _rParam[4] = _PlaylistElemNum;
             _rParam[5] = _All;
-            _rParam[7] = _PreloadAndPlay;
-            _rParam[8] = _Ripple;
+            _rParam[6] = _PreloadAndPlay;
+            _rParam[7] = _Ripple;
         }
         /// <summary>
         /// Queues a next command for the roll group and playlist element. A queued result does not
