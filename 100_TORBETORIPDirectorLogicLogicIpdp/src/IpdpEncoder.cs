@@ -1015,7 +1015,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                 if (l_iLength > 0)
                                 {
                                     int l_Trim = chars.IndexOf('\0');
-                                    if (l_Trim > 0)
+                                    if (l_Trim >= 0)
                                         chars = chars.Substring(0, l_Trim);
                                 }
 
@@ -1040,7 +1040,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                 if (l_i32StringLength > 0)
                                 {
                                     int l_Trim = l_charString.IndexOf('\0');
-                                    if (l_Trim > 0)
+                                    if (l_Trim >= 0)
                                         l_charString = l_charString.Substring(0, l_Trim);
                                 }
 
@@ -1139,6 +1139,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                     InfraStaticPublic.Instance.Log.AddException(m_LogType, exp);
 #if DEBUG
                                     throw (exp);
+#else
+                                    throw;
 #endif
                                 }
                                 break;
@@ -1626,6 +1628,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                             case IpdpEncoderType.Ipdp_ZalneVelLoaded:
                                 l_oObjet[l_iObjectIndex] = DAFactory.Instance.CreateIDAInfoLoadedChannels("Decode");
                                 index = ((IDAInfoLoadedChannels)l_oObjet[l_iObjectIndex]).FromByte(index, l_aByteRaw);
+                                l_iObjectIndex++;
                                 continue;
                             case IpdpEncoderType.Ipdp_CInfosPLOSD:
                                 l_oObjet[l_iObjectIndex] = DAFactory.Instance.CreateIDAPLOSDConfig("Decode");
@@ -1698,6 +1701,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                     InfraStaticPublic.Instance.Log.AddException(m_LogType, exp);
 #if DEBUG
                                     throw (exp);
+#else
+                                    throw;
 #endif
                                 }
                                 break;
@@ -1714,6 +1719,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                     InfraStaticPublic.Instance.Log.AddException(m_LogType, exp);
 #if DEBUG
                                     throw (exp);
+#else
+                                    throw;
 #endif
                                 }
                                 break;
@@ -1730,6 +1737,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                     InfraStaticPublic.Instance.Log.AddException(m_LogType, exp);
 #if DEBUG
                                     throw (exp);
+#else
+                                    throw;
 #endif
                                 }
                                 break;
@@ -1746,6 +1755,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                     InfraStaticPublic.Instance.Log.AddException(m_LogType, exp);
 #if DEBUG
                                     throw (exp);
+#else
+                                    throw;
 #endif
                                 }
                                 break;
@@ -1762,6 +1773,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                     InfraStaticPublic.Instance.Log.AddException(m_LogType, exp);
 #if DEBUG
                                     throw (exp);
+#else
+                                    throw;
 #endif
                                 }
                                 break;
@@ -1778,6 +1791,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                     InfraStaticPublic.Instance.Log.AddException(m_LogType, exp);
 #if DEBUG
                                     throw (exp);
+#else
+                                    throw;
 #endif
                                 }
                                 break;
@@ -1794,6 +1809,8 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                                     InfraStaticPublic.Instance.Log.AddException(m_LogType, exp);
 #if DEBUG
                                     throw (exp);
+#else
+                                    throw;
 #endif
                                 }
                                 break;
