@@ -1848,6 +1848,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         if ((_dateTime - aFieldSelectorCommandSend[i].Now) > TimeSpan.FromMilliseconds(5000)) // Remove after 5s
                         {
                             aFieldSelectorCommandSend.RemoveAt(i);
+                            i--;
                             m_LostCommandByTimeOut++;
                             _remove = true;
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, "Remove Field Selector because of TimeOut command with  for Famille " + _InfoFieldSelectorCommandSend.FamilleNum.ToString() + " On Machine " + _InfoFieldSelectorCommandSend.MachineID.ToString());
@@ -1855,6 +1856,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                         else if ((aFieldSelectorCommandSend[i].MachineID == _InfoFieldSelectorCommandSend.MachineID) && (aFieldSelectorCommandSend[i].ApplicationID == _InfoFieldSelectorCommandSend.ApplicationID) && (aFieldSelectorCommandSend[i].Ticket == _InfoFieldSelectorCommandSend.Ticket) && (aFieldSelectorCommandSend[i].FamilleNum == _InfoFieldSelectorCommandSend.FamilleNum))
                         {
                             aFieldSelectorCommandSend.RemoveAt(i);
+                            i--;
                             m_LostCommandByReusing++;
                             _remove = true;
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, "Remove Field Selector because of ReUsing command with  for Famille " + _InfoFieldSelectorCommandSend.FamilleNum.ToString() + " On Machine " + _InfoFieldSelectorCommandSend.MachineID.ToString());
