@@ -3238,7 +3238,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             if (_TimeStamp != null)
                 _rParam = new object[16];
             else
-                _rParam = new object[19];
+                _rParam = new object[15];
 
             _rParam[index++] = MPC_FAMILY;
             _rParam[index++] = m_LogicIpdp_Parent.GetNextTicket();
