@@ -231,9 +231,9 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
             // The timestamp adds exactly one slot. Each frame array is one longer when it is
             // present, and every field after the sub command moves up by one.
             if (_TimeStamp != null)
-                _rParam = new object[7];
+                _rParam = new object[5];
             else
-                _rParam = new object[6];
+                _rParam = new object[4];
 
             _rParam[i + 0] = (byte)34;                                              // Command
             _rParam[i + 1] = m_LogicIpdp_Parent.GetNextTicket();									// Ticket
@@ -252,7 +252,7 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
                 i++;
             }
 
-            _rParam[i + 5] = (UInt16)_PLNbr;
+            _rParam[i + 3] = (UInt16)_PLNbr;
         }
 
         /// <summary>This command is sent to AVSPd to request one playlist
