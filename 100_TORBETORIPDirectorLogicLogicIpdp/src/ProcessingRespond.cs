@@ -38,9 +38,10 @@ namespace TORBETOR.IPDirector.Logic.LogicIpdp
 		{
 			if (LogicStaticInternal.Instance.ProcessingRespondStatic.IsSomeoneListeningDataReceived())
 			{
-				// The event is raised only when error listeners exist as well as data listeners;
-				// with data listeners alone nothing is raised.
-				if (LogicStaticInternal.Instance.ProcessingRespondStatic.IsSomeoneListeningDataReceivedError())
+				// The event is raised whenever data listeners exist, whether or not error listeners
+				// exist as well.
+				if (LogicStaticInternal.Instance.ProcessingRespondStatic.IsSomeoneListeningDataReceivedError()
+					|| LogicStaticInternal.Instance.ProcessingRespondStatic.IsSomeoneListeningDataReceived())
 				{
 					// No payload is decoded; listeners get only the message header information.
 					LogicStaticInternal.Instance.ProcessingRespondStatic.RaiseEventDataReceived(this,
