@@ -48,8 +48,14 @@ namespace TORBETOR.IPDirector.Logic.LogicNetConfiguration
             try
             {
                 // Each call replaces m_daConf with a new instance and subscribes to it; the
-                // previous instance stays subscribed and is not destroyed, so calling this more
-                // than once can raise eConfigurationChanged from several sources.
+                // previous instance is unsubscribed and destroyed first, so only one source
+                // raises eConfigurationChanged.
+                if (m_daConf != null)
+                {
+                    m_daConf.ConfigurationChanged -= new IPEvent<IDANetConfiguration, object>.IPEventEventHandler(m_daConf_ConfigurationChanged);
+                    DataAccess.DAFactory.Instance.Destroy(m_daConf);
+                    m_daConf = null;
+                }
                 m_daConf = DataAccess.DAFactory.Instance.CreateIDANetConfiguration("LogicNetConfiguration", true);
                 m_daConf.ConfigurationChanged += new IPEvent<IDANetConfiguration, object>.IPEventEventHandler(m_daConf_ConfigurationChanged);
                 ReturnCode ret = m_daConf.LoadConfiguration(_databaseServer, _databaseName, _userName, _password);
