@@ -892,7 +892,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
                                     try
                                     {
                                         first = false;
-                                        _iMaxValue = (Int32)(_MaxValue / _diviser);
+                                        _iMaxValue = checked((Int32)(_MaxValue / _diviser));
                                     }
                                     catch
                                     {
@@ -1142,7 +1142,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
                         EnQueueCommand(LogicFactory.Instance.CreateILogicPacket("RemoteClient", LogicProtocol.Request.Action.UpdateIPDriveConfig, IPDriveConfig, null, null, null));
                     }
                 }
-                else if (m_RemoteInstallerInfos.ClientMode == ClientModes.IpAPI && TempIpAPIConfig.IsInstalled)
+                else if (TempRemoteInstallerInfos.ClientMode == ClientModes.IpAPI && TempIpAPIConfig.IsInstalled)
                 {
                     IPAPIConfig = TempIpAPIConfig.Clone();
                     IPAPIConfig.WorkGroup = _NewWorkGroup;
