@@ -31,6 +31,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
 		private string m_SoftwarePlayerVersionFromFile = "MMEPlayerDll.dll";
 
         private System.Threading.ManualResetEvent s_mreCommandToSend;
+        private readonly object m_RemoteClientsLock = new object();
 
         #endregion
 
@@ -83,15 +84,15 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
 
         public void Start()
         {
-            // The server is opened before the connect event is subscribed. A client connecting in
-            // that gap would not be added.
-            Server.Open();
-
             Server.eRemoteClientConnected += new IPEvent<ILogicServer, ILogicRemoteClient>.IPEventEventHandler(Server_eRemoteClientConnected);
             Server.eClosing += new IPEvent<ILogicServer, bool>.IPEventEventHandler(Server_eClosing);
 
+            // The server is opened after the connect event is subscribed, so a client connecting
+            // at once is still added.
+            Server.Open();
+
             // Three separate threads are used, so a slow send, a receive or info polling cannot
-            // stall the others. All three share RemoteClients without locking.
+            // stall the others. All three walk a copy of RemoteClients taken under a lock.
             m_ThreadCommunicationOut = new IPThread(doSentForAllClients);
             m_ThreadCommunicationOut.Start();
             m_ThreadCommunicationIn = new IPThread(doReceiveForAllClients);
@@ -123,7 +124,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
 
                 // No duplicate check is made. A client passed in twice would be listed, polled and
                 // announced twice.
-                RemoteClients.Add(_data);
+                lock (m_RemoteClientsLock) RemoteClients.Add(_data);
                 m_ClientAdded.RaiseEvent(this, _data);
 
                 Infrastructure.InfraStaticPublic.Instance.Log.AddLog(m_LogType, string.Format("Add Client : {0}", _data.MachineIP));
@@ -156,7 +157,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
                 UnlinkRemoteClientToEvents(_data);
 
                 Infrastructure.InfraStaticPublic.Instance.Log.AddLog(m_LogType, string.Format("Before Remove Client : {0}:{1}", _data.MachineIP, RemoteClients.Count));
-                RemoteClients.Remove(_data);
+                lock (m_RemoteClientsLock) RemoteClients.Remove(_data);
                 Infrastructure.InfraStaticPublic.Instance.Log.AddLog(m_LogType, string.Format("Before after Client : {0}:{1}", _data.MachineIP, RemoteClients.Count));
 
                 // The removal event fires before Dispose, so subscribers can still read the
@@ -201,12 +202,15 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
         private void Server_eClosing(ILogicServer _sender, bool _data)
         {
             List<ILogicRemoteClient> _removeClient = new List<ILogicRemoteClient>();
-            _removeClient.AddRange(RemoteClients);
-            // The list is copied and cleared first, so the loops that walk RemoteClients by index
-            // see it empty and do not touch clients that are about to be disposed. Unlike
+            // The list is copied and cleared first, so later passes of the loops copy an empty
+            // list and do not touch clients that are about to be disposed. Unlike
             // RemoveClient, this path has no try/catch, so an exception from one client stops the
             // remaining clients from being released.
-            RemoteClients.Clear();
+            lock (m_RemoteClientsLock)
+            {
+                _removeClient.AddRange(RemoteClients);
+                RemoteClients.Clear();
+            }
             foreach (ILogicRemoteClient _client in _removeClient)
             {
                 // The order is the same as in RemoveClient: detach handlers, notify listeners,
@@ -349,6 +353,14 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
 
         #region Private Member
 
+        private ILogicRemoteClient[] GetClientsSnapshot()
+        {
+            lock (m_RemoteClientsLock)
+            {
+                return RemoteClients.ToArray();
+            }
+        }
+
         private void doSentForAllClients()
         {
             try
@@ -364,15 +376,16 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
 
                     try
                     {
-                        // RemoteClients is read here while event handlers on other threads may add
-                        // or remove clients, and no lock is taken. Count is re-read on every pass,
-                        // so the loop ends early or skips a client rather than indexing past the
-                        // end. Any error that still gets out is caught by the outer handler.
-                        for (int i = 0; i < RemoteClients.Count; i++)
+                        // Event handlers on other threads may add or remove clients, so the loop
+                        // walks a copy of RemoteClients taken under the lock. A client removed
+                        // during the pass may still be called; its error is logged per client.
+                        // Any error that still gets out is caught by the outer handler.
+                        ILogicRemoteClient[] _clients = GetClientsSnapshot();
+                        for (int i = 0; i < _clients.Length; i++)
                         {
                             try
                             {
-                                RemoteClients[i].doSent();
+                                _clients[i].doSent();
                             }
                             catch (System.Threading.ThreadAbortException) { return; }
                             catch (Exception _e)
@@ -408,11 +421,12 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
                         // doReceive returns true when a client had data. One busy client is enough
                         // to skip the 500 ms sleep, so replies are drained without delay while
                         // traffic lasts.
-                        for (int i = 0; i < RemoteClients.Count; i++)
+                        ILogicRemoteClient[] _clients = GetClientsSnapshot();
+                        for (int i = 0; i < _clients.Length; i++)
                         {
                             try
                             {
-                                if (RemoteClients[i].doReceive())
+                                if (_clients[i].doReceive())
                                 {
                                     bSomethingReceived = true;
                                 }
@@ -456,7 +470,8 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
                         // new info requests from the next pass on without stopping the thread.
                         if (AutoAskInfo == true)
                         {
-                            for (int i = 0; i < RemoteClients.Count; i++)
+                            ILogicRemoteClient[] _clients = GetClientsSnapshot();
+                            for (int i = 0; i < _clients.Length; i++)
                             {
                                 try
                                 {
@@ -464,7 +479,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
 									// seconds, whether or not the earlier reply has arrived.
 									// ShowSPVersion and SoftwarePlayerVersionFromFile are read on
 									// each pass, so changes take effect on the next request.
-									RemoteClients[i].EnQueueCommand(LogicFactory.Instance.CreateILogicPacket("RemoteInstaller", LogicProtocol.Request.Info.GetInfos, ShowSPVersion, SoftwarePlayerVersionFromFile, null, null));
+									_clients[i].EnQueueCommand(LogicFactory.Instance.CreateILogicPacket("RemoteInstaller", LogicProtocol.Request.Info.GetInfos, ShowSPVersion, SoftwarePlayerVersionFromFile, null, null));
                                 }
                                 catch (System.Threading.ThreadAbortException) { return; }
                                 catch (Exception _e)
