@@ -165,7 +165,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
                 // Multicast datagrams may cross up to 64 router hops. Broadcast must be enabled,
                 // or sends to IPAddress.Broadcast fail.
                 m_BroadCastSock.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 64);
-                m_BroadCastSock.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.ReuseAddress, 64);
+                m_BroadCastSock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 m_BroadCastSock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
 
                 // Both threads start together. The broadcast thread polls Mode, so it stays idle
@@ -216,13 +216,18 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
                 }
 
                 // A UDP socket that was only used with SendTo is not connected, so this block is
-                // skipped in that case.
+                // skipped in that case and the next block closes it.
                 if (m_BroadCastSock != null && m_BroadCastSock.Connected)
                 {
                     m_BroadCastSock.Shutdown(SocketShutdown.Both);
                     m_BroadCastSock.Close();
                     m_BroadCastSock.Disconnect(true);
                     m_BroadCastSock.Dispose();
+                    m_BroadCastSock = null;
+                }
+                if (m_BroadCastSock != null)
+                {
+                    m_BroadCastSock.Close();
                     m_BroadCastSock = null;
                 }
 
@@ -294,9 +299,18 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteInstaller
                         break;
                     }
                 }
+                if (serverIPAddress == null)
+                {
+                    IPAddress parsedAddress;
+                    if (IPAddress.TryParse(m_IpToUse, out parsedAddress) && IPAddress.IsLoopback(parsedAddress))
+                    {
+                        serverIPAddress = parsedAddress;
+                    }
+                }
                 // Port 0 lets the system pick the local port, and binding to the chosen address
                 // makes the datagrams leave from that interface. If no host address matches
-                // m_IpToUse, serverIPAddress is null here and the outer catch ends the thread.
+                // m_IpToUse and it is not a loopback address, serverIPAddress is null here and
+                // the outer catch ends the thread.
                 m_BroadCastSock.Bind(new IPEndPoint(serverIPAddress, 0));
                 // The target list is rebuilt each time this thread starts, so the list from a
                 // previous Open is not carried over.
