@@ -279,6 +279,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                 {
                     bool __HaveWorkGroup = false;
                     bool __HaveWorkStationDescription = false;
+                    bool __HaveStartingMode = false;
                     foreach (XmlNode __NodeInServiceModes in __ServiceMode.ChildNodes)
                     {
                         if (__NodeInServiceModes.Attributes != null)
@@ -289,6 +290,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                                 switch (__iXMlElement.GetAttribute("key").ToUpper().Trim())
                                 {
                                     case "STARTINGMODE":
+                                        __HaveStartingMode = true;
                                         __iXMlElement.SetAttribute("value", ((byte)this.m_StartingMode).ToString());
                                         break;
                                     case "WORKGROUP":
@@ -316,6 +318,13 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                         XmlElement __NewNode = __iXMlDocument.CreateElement("add");
                         __NewNode.SetAttribute("key", "WorkstationDescription");
                         __NewNode.SetAttribute("value", this.m_WorkstationDescription);
+                        __ServiceMode.AppendChild(__NewNode);
+                    }
+                    if (!__HaveStartingMode)
+                    {
+                        XmlElement __NewNode = __iXMlDocument.CreateElement("add");
+                        __NewNode.SetAttribute("key", "StartingMode");
+                        __NewNode.SetAttribute("value", ((byte)this.m_StartingMode).ToString());
                         __ServiceMode.AppendChild(__NewNode);
                     }
                 }
