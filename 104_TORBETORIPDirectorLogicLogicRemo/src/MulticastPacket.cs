@@ -78,6 +78,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
         {
             Int32 l_pos = 0;
             Int32 l_Length = 0;
+            if (_data.Length < 38)
+            {
+                throw new ArgumentException("Packet is shorter than the header.", "_data");
+            }
             m_InstallGuid = new Byte[16];
             for (int i = 0; i < 16; i++)
             {
