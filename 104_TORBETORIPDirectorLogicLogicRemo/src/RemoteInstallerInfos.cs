@@ -72,7 +72,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 					sw.Close ();
 				}
 			}
-			catch (Exception) { }
+			catch (Exception) { throw; }
 		}
 
 		public byte[] ToBytes ()
