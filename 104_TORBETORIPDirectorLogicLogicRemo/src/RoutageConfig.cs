@@ -576,9 +576,9 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                                                 SharedConfigFile = element.GetAttribute("value");
                                                 // A value that is neither a UNC path nor a drive
                                                 // path is taken as relative to the "currentversion"
-                                                // routing folder. RoutageDir is used here without
-                                                // the null check the constructor makes.
-                                                if (!SharedConfigFile.StartsWith(@"\\") && !SharedConfigFile.Contains(@":\"))
+                                                // routing folder. Without a routing folder, the
+                                                // value is kept as given.
+                                                if (!SharedConfigFile.StartsWith(@"\\") && !SharedConfigFile.Contains(@":\") && LogicStatic.Instance.Paths.RoutageDir != null)
                                                 {
                                                     DirectoryInfo[] dirsRouting = LogicStatic.Instance.Paths.RoutageDir.GetDirectories("currentversion");
                                                     if (dirsRouting.Length > 0)
