@@ -623,7 +623,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                 SynchroDBConfig cmp = (SynchroDBConfig)obj;
                 if(cmp.Status == Status && cmp.Version == Version &&
                     cmp.ShareLsmConfig == ShareLsmConfig && cmp.ShareCDMConfig == ShareCDMConfig &&
-                    cmp.ShareDirectoryConfig == ShareDirectoryConfig &&
+                    cmp.ShareDirectoryConfig == ShareDirectoryConfig && cmp.MasterCandidate == MasterCandidate &&
                     cmp.LsmToManage.Count == LsmToManage.Count && cmp.CdmToManage.Count == CdmToManage.Count &&
                     cmp.DirectoriesToManage.Count == DirectoriesToManage.Count && cmp.IsInstalled == IsInstalled)
                 {
