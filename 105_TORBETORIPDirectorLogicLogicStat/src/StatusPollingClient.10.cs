@@ -141,6 +141,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 // The null check guards the case where the dictionary was never created. The count
                 // row is still added and then shows 0.
                 if (s_Tc2FieldDictionary != null)
+                lock (s_Tc2FieldDictionary)
                 {
                     foreach (List<IDATC2Field> _alistIDATC2Fields in s_Tc2FieldDictionary.Values)
                     {
@@ -614,12 +615,11 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
         public ReturnCode RegisterPlayChannel(Guid _appSource, byte PlayChannelNumber, UInt32 MachineID, bool _Calculate)
         {
             ReturnCode _ret;
-            // This lookup happens before the try block. An unknown _appSource throws
-            // KeyNotFoundException out of this method instead of returning NOT_OK, unlike the Rec
-            // variant, which looks it up inside the try.
-            ILogicXtCConfigurationStatusPoolings _LogicXtCConfigurationStatusPoolings = s_XtConfiguration[_appSource];
             try
             {
+                // This lookup happens inside the try block. An unknown _appSource returns NOT_OK,
+                // like the Rec variant.
+                ILogicXtCConfigurationStatusPoolings _LogicXtCConfigurationStatusPoolings = s_XtConfiguration[_appSource];
                 _ret = ReturnCode.NOT_OK;
 
                 lock (s_XtConfiguration)
