@@ -82,7 +82,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 if (s_intNbrConnection == 1)
                 {
 
-                    s_CalculateInfo = true;
+                    s_CalculateInfo = _CalculateInfo;
                     // Reset before the event thread starts, so the thread begins from a
                     // non-signalled state.
                     s_ManualResetEventEvent.Reset();
@@ -119,7 +119,7 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                     // UnRegister undoes it when the count drops to zero.
                     InfraStaticPublic.Instance.Monitoring.RegisterMe(this);
                 }
-                else if (_MasterStatusPooling)
+                if (_MasterStatusPooling)
                 {
                     InfraStaticPublic.Instance.Monitoring.RegisterMe(this);
                     // The synchronisation server is created and initialised before the request
@@ -258,13 +258,14 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                         RaiseEvent_eRegisteredChannelsChanged(null);
 
                     }
-                    // Runs whether or not disposing is set, but only for a caller that registered
-                    // as master while the master flag is still raised; this clears the flag even
-                    // if other master registrations remain.
-                    if (s_MasterStatusPooling.ContainsKey(_appSource) && s_MasterStatusPooling[_appSource] && s_MasterStatusPoolingActivated)
+                    // Runs whether or not disposing is set and drops this caller's entry; for a
+                    // caller that registered as master while the master flag is still raised, this
+                    // clears the flag even if other master registrations remain.
+                    if (s_MasterStatusPooling.ContainsKey(_appSource))
                     {
+                        if (s_MasterStatusPooling[_appSource] && s_MasterStatusPoolingActivated)
+                            s_MasterStatusPoolingActivated = false;
                         s_MasterStatusPooling.Remove(_appSource);
-                        s_MasterStatusPoolingActivated = false;
                     }
                 }
                 else
