@@ -42,9 +42,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                         if (MachineID != 0)
                         {
                             //recheck managed machine list if the machine was not properly removed
-                            if (s_ManagedMachine.IndexOf(MachineID) == -1)
+                            if (s_ManagedMachine.IndexOf(MachineID) != -1)
                             {
-                                // When the machine is already absent from the managed list, the
+                                // When the machine is still present in the managed list, the
                                 // list is rebuilt so it matches the asset list again.
                                 InitManagedMachineList();
                             }
