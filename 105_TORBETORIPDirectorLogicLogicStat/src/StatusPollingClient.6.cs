@@ -132,13 +132,13 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient {
                                                 if (!grouped) {
                                                     // Several servers may report an empty timecode, so
                                                     // that key is added once and shared; any other
-                                                    // ungrouped value must be a new key, and a second
-                                                    // identical non-empty key would throw.
+                                                    // ungrouped value is added as a new key unless an
+                                                    // identical key already exists, which is then shared.
                                                     if (entry.Value.LTC == TimeCode.Empty) {
                                                         if (!groups.ContainsKey(entry.Value.LTC)) {
                                                             groups.Add(entry.Value.LTC, new List<uint>());
                                                         }
-                                                    } else {
+                                                    } else if (!groups.ContainsKey(entry.Value.LTC)) {
                                                         groups.Add(entry.Value.LTC, new List<uint>());
                                                     }
                                                     groups[entry.Value.LTC].Add(entry.Key);
