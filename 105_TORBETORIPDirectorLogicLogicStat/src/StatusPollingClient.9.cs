@@ -93,15 +93,15 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                 {
                     s_ValueTcToField = 0;
                     // The timecode-to-field and field-to-timecode branches set
-                    // s_ManualResetEventTcIn, not their own wait handles.
-                    s_ManualResetEventTcIn.Set();
+                    // their own wait handles.
+                    s_ManualResetEventTcToField.Set();
                 }
 
                 if (Ticket == s_TicketFieldToTC)
                 {
                     s_ValueFieldToTCTod = new TimeCode();
                     s_ValueFieldToTCUsr = new TimeCode();
-                    s_ManualResetEventTcIn.Set();
+                    s_ManualResetEventFieldToTC.Set();
                 }
 
                 if (Ticket == s_TicketIsPlayerOnAir)
@@ -493,13 +493,13 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
         public bool IsRegistredRec(uint _MachineID, byte _PlayNum)
         {
             bool IsFound = false;
-            byte bMask_Rec = 0;
+            ushort bMask_Rec = 0;
 
             try
             {
-                // The mask is cast to byte, so only record channels 1 to 8 can match, even though
+                // The mask is cast to ushort, so record channels 1 to 16 can match, as
                 // GetGlobalConfigForMachine carries record masks as ushort.
-                bMask_Rec = (byte)(1 << (_PlayNum - 1));
+                bMask_Rec = (ushort)(1 << (_PlayNum - 1));
 
                 lock (s_XtConfiguration)
                 {
