@@ -477,8 +477,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         {
             try
             {
-                // An unknown numeric type code skips the switch entirely and leaves type, value
-                // and default as they were, with nothing logged.
+                // An unknown numeric type code skips the switch and loads as not initialised,
+                // with the type logged.
                 if (Enum.IsDefined(typeof(SettingType), _settingDBBase.Type))
                 {
                     switch ((SettingType)_settingDBBase.Type)
@@ -749,6 +749,13 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                             InfraStaticPublic.Instance.Log.AddError(m_LogType, string.Format("ValueFromDA : Unknow setting type type:{0}, value:{1}", _settingDBBase.Type, _settingDBBase.Value));
                             break;
                     }
+                }
+                else
+                {
+                    _type = typeof(object);
+                    _value = null;
+                    _defaultValue = null;
+                    InfraStaticPublic.Instance.Log.AddError(m_LogType, string.Format("ValueFromDA : Unknow setting type type:{0}, value:{1}", _settingDBBase.Type, _settingDBBase.Value));
                 }
             }
             catch (Exception e)
