@@ -110,9 +110,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 // CreateILogicTimeSetting, unlike the "NNsNN" duration strings.
                 AddToFactorySetting(LogicSettings.PLAYLIST_SPECIFIED_TIME, false, LogicFactoryInternal.Instance.CreateILogicTimeSetting("SettingListStatic", "10:00:00:00"), "Will start at this time (if no other specified) when the ontime mode is selected");
 
-                AddToFactorySetting(LogicSettings.PLAYLIST_MEDIUM_EFFECT_TIME, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "01s00"), "PlayList Predefined Effect Duration:slow");
-                AddToFactorySetting(LogicSettings.PLAYLIST_FAST_EFFECT_TIME, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s12"), "PlayList Predefined Effect Duration:medium");
-                AddToFactorySetting(LogicSettings.PLAYLIST_SLOW_EFFECT_TIME, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s02"), "PlayList Predefined Effect Duration:fast");
+                AddToFactorySetting(LogicSettings.PLAYLIST_SLOW_EFFECT_TIME, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "01s00"), "PlayList Predefined Effect Duration:slow");
+                AddToFactorySetting(LogicSettings.PLAYLIST_MEDIUM_EFFECT_TIME, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s12"), "PlayList Predefined Effect Duration:medium");
+                AddToFactorySetting(LogicSettings.PLAYLIST_FAST_EFFECT_TIME, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "00s02"), "PlayList Predefined Effect Duration:fast");
                 AddToFactorySetting(LogicSettings.PLAYLIST_PREROLL_DURATION, false, LogicFactoryInternal.Instance.CreateILogicDurationSetting("SettingListStatic", "02s00"), "PlayList Preroll duration");
 
                 AddToFactorySetting(LogicSettings.PLAYLIST_GROUP_ELEMENT_FOUR_COLOUR, false, System.Drawing.Color.Black, "Group foreground colour");
