@@ -50,7 +50,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         {
             try
             {
-                string timeCodeStr = this.m_Value;
+                string timeCodeStr = this.m_Value.Trim();
                 // Only 11-character text is parsed. Anything else, including blank text, yields
                 // TimeCode.Empty.
                 if (timeCodeStr.Trim().Length != 11)
