@@ -358,13 +358,17 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 				// with _bSep false, such as "0012", cannot be read back here.
 				string sec = _val.Substring(0, 2);
 				string frame = _val.Substring(3, 2);
+				// Both parts are converted once before the switch, so a bad value throws before
+				// any field changes.
+				Convert.ToInt16(sec);
+				Convert.ToInt16(frame);
 				LogicTimeStampCommandSettingsType enType = _type;
 				switch (enType)
 				{
 					case LogicTimeStampCommandSettingsType.stChain:
-						// The seconds are stored before the frames are parsed. If the frame digits
-						// are not a number, the seconds have already changed and the frames keep
-						// their old value. The exception is swallowed without a log entry.
+						// Both parts were converted above, so if the frame digits are not a
+						// number, neither the seconds nor the frames change. The exception is
+						// logged.
 						Sync_TS_CHAIN_Sec = Convert.ToInt16(sec);
 						Sync_TS_CHAIN_Frame = Convert.ToInt16(frame);
 						break;
@@ -445,7 +449,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                         break;
 				}
 			}
-			catch (Exception) {}
+			catch (Exception _ex) {InfraStaticPublic.Instance.Log.AddException(m_LogType, _ex);}
 		}
 
 		/// <summary>
