@@ -210,6 +210,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 // so the stored rows stay as they were.
                 if (ReturnCode.OK == t_DAMacroCommande.DeleteFromDB())
                 {
+                    Boolean t_AllInserted = true;
                     foreach (Int32 t_Key in m_CommandesDico.Keys)
                     {
                         Object t_Comand = m_CommandesDico[t_Key];
@@ -224,12 +225,23 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                             t_DAMacroCommande2.NumCommande.Value = t_Key;
                             t_DAMacroCommande2.UserID.Value = ((ILogicUserManager)LogicStaticInternal.Instance.UserManagerStatic).UserID;
                             t_DAMacroCommande2.XMLCommande.Value = ((ILogicMacroCommand)t_Comand).ToXml();
-                            t_DAMacroCommande2.InsertInDB(false);
+                            try
+                            {
+                                if (ReturnCode.OK != t_DAMacroCommande2.InsertInDB(false))
+                                {
+                                    t_AllInserted = false;
+                                }
+                            }
+                            catch (Exception e)
+                            {
+                                t_AllInserted = false;
+                                InfraStaticPublic.Instance.Log.AddException(m_LogType, e);
+                            }
                         }
                     }
-                    // This is set once the delete succeeded and the loop ended without an
-                    // exception. The value InsertInDB returns for each row is not examined.
-                    t_Result = true;
+                    // This is true only when the delete succeeded and every row was inserted with
+                    // an OK result. A failed row does not stop the remaining rows from being written.
+                    t_Result = t_AllInserted;
                 }
             }
             catch (Exception e)
