@@ -153,7 +153,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                     var myTapeID = string.Empty;
                     
 				    var res = DAStatic.Instance.IpdBasedPlaylistItemStatic.GetAutoCompleteValues(publishParameters.Item2.BroadcastPLUpdated.Value);
-				    if(res == ReturnCode.OK && res.ReturnValue != null)
+				    if(res == ReturnCode.OK && res.ReturnValue != null && res.ReturnValue.Any())
 				    {
 				        var pl =  res.ReturnValue.FirstOrDefault();
                         myPLDescription = pl.Name;
