@@ -193,6 +193,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
         public bool IsSettingGlobal(String _settingName)
         {
+            if (m_UserSetting == null)
+                return false;
             ILogicSettingBasePrivate oSetting = m_UserSetting.GetUserSettingNoDB(_settingName);
             return oSetting != null && oSetting.IsGlobal;
         }
@@ -352,10 +354,11 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                             throw new ApplicationException("Invalid UserID in UpdateUserSettingsFromDB()");
                         return false;
                     }
-                    // A new setting store replaces the old one while oLock is held, so readers see
+                    // A new setting store is fully loaded before it replaces the old one, so readers see
                     // either the old set or the fully loaded new one.
-                    m_UserSetting = FactoryPrivate.Instance.CreateILogicUserSetting(this.DAUserManager.UserID);
-                    m_UserSetting.LoadUserSettingsIntoMemory(this.DAUserManager);
+                    var oUserSetting = FactoryPrivate.Instance.CreateILogicUserSetting(this.DAUserManager.UserID);
+                    oUserSetting.LoadUserSettingsIntoMemory(this.DAUserManager);
+                    m_UserSetting = oUserSetting;
                 }
                 // The event is raised outside the lock, so handlers that call back into this
                 // manager do not run while oLock is held.
