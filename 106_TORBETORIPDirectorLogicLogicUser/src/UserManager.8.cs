@@ -24,8 +24,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         /// <returns>Infra ReturnCode + List of Languages</returns>
         public Infra.ReturnCodeGeneric<System.Collections.Generic.List<LogicData.ILogicLanguage>> GetLanguages()
         {
-            // Starts as OK with an empty list. Only an exception turns it to NOT_OK, so a select
-            // that reports failure still returns OK with an empty list.
+            // Starts as OK with an empty list. A select that reports failure passes its status
+            // back, and an exception turns it to NOT_OK.
             Infra.ReturnCodeGeneric<System.Collections.Generic.List<LogicData.ILogicLanguage>> returnCode = new Infra.ReturnCodeGeneric<List<LogicData.ILogicLanguage>>(Infra.ReturnCode.OK, new List<LogicData.ILogicLanguage>());
             try
             {
@@ -44,6 +44,10 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                     {
                         returnCode.ReturnValue.Add(LogicInternal.Instance.CreateILogicLanguage("LogicUserManager", temp));
                     }
+                }
+                else
+                {
+                    returnCode.ReturnCode = (Infra.ReturnCode)daRetCt;
                 }
             }
             catch (Exception ex)
