@@ -164,10 +164,10 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 }
                 return m_DefaultBinCached;
             }
-            // The setter writes straight to the data layer and does not touch m_DefaultBinCached
-            // or m_DefaultBinUserID. Passing null clears the user's default bin. A non-null value
+            // The setter writes straight to the data layer, then resets m_DefaultBinUserID so the
+            // next read reloads the bin. Passing null clears the user's default bin. A non-null value
             // must be an ILogicInternalBin that converts to IDABin.
-            set { IDABin Bin = null; if (value != null) Bin = ((value as ILogicInternalBin) as IConvertible<IDABin>).To(); DAUserManager.DefaultBin = Bin; }
+            set { IDABin Bin = null; if (value != null) Bin = ((value as ILogicInternalBin) as IConvertible<IDABin>).To(); DAUserManager.DefaultBin = Bin; lock (oLockDefaultBin) { m_DefaultBinUserID = -1; } }
         }
 
         private IDARights Rights { get { return DAUserManager.Rights; } }
@@ -330,6 +330,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 if ((_Element != DAElements.Playlist) && (_Element != DAElements.PlaylistDetail))
                 {
                     frmPublish dialog = new frmPublish(_Element, _ElementID);
+                    try
+                    {
                     ScreenManager.SetFormLocation(dialog, _Sender);
                     // Groups are applied and clients notified only when the user confirms.
                     // Cancelling leaves publishedGroups null.
@@ -367,10 +369,14 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                             }
                         }
                     }
-                    // The dialog is disposed whether it was confirmed or cancelled. An exception
-                    // thrown before this point skips the dispose and is only logged.
-                    if (dialog != null)
-                        dialog.Dispose();
+                    }
+                    finally
+                    {
+                        // The dialog is disposed whether it was confirmed, cancelled, or an
+                        // exception was thrown.
+                        if (dialog != null)
+                            dialog.Dispose();
+                    }
                 }
             }
             catch (Exception ex)
