@@ -365,8 +365,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 if (_user != -1)
                 {
 
-                    // The user manager's language is only checked for validity; the value built
-                    // below still comes from the default row.
+                    // The user manager's language is checked for validity and, when valid, becomes
+                    // the value of the setting built from the default row.
                     string lUserManagerLanguage = _daUserManager.UserLanguage;
 
                     LogicLanguage lEnumLanguage;
@@ -377,7 +377,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                         lIsAValidLanguageInUserManager = true;
                         // The result is not used.
                         var isGlobal = DAStatic.Instance.UserSettingStatic.IsSettingGlobal(stringLanguage).ReturnValue;
-                        lLogicSetting = FactoryPrivate.Instance.CreateILogicSettingBase(defaultSettingFromDB);
+                        ILogicSettingBasePrivate lDefaultLanguage = FactoryPrivate.Instance.CreateILogicSettingBase(defaultSettingFromDB);
+                        lLogicSetting = FactoryPrivate.Instance.CreateILogicSettingBase(lDefaultLanguage.SettingID, lDefaultLanguage.Key, lDefaultLanguage.Description, lDefaultLanguage.DefaultValue, lEnumLanguage, lDefaultLanguage.IsGlobal);
                     }
                 }
 
@@ -534,10 +535,9 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                         updateReturnCode = DAStatic.Instance.UserSettingStatic.SaveLanguageInDb(m_CurrentUser, setting.Value.ToString());
                         // The user manager's language is updated only when it belongs to the same
                         // user, so another user's session keeps its own language.
-                        if (_userManager.UserID == m_CurrentUser)
+                        if (updateReturnCode == ReturnCode.OK && _userManager.UserID == m_CurrentUser)
                         {
-                            // Changed even if the save above failed, because the result is checked
-                            // only afterwards.
+                            // Changed only when the save above succeeded.
                             _userManager.UserLanguage = setting.Value.ToString();
                         }
                         lreRc = updateReturnCode == ReturnCode.OK;
@@ -587,7 +587,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 Debug.Assert(false);
                 return false;
             }
-            // userID is checked here but every write below uses m_CurrentUser, not userID.
+            // userID is checked here and every write below uses it.
             if (userID < 1)
             {
                 Debug.Assert(false);
@@ -603,8 +603,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
             {
                 if (IsALanguageSetting(setting.Key))
                 {
-                    // Saved for m_CurrentUser even though a userID was passed in.
-                    updateReturnCode = DAStatic.Instance.UserSettingStatic.SaveLanguageInDb(m_CurrentUser, setting.Value.ToString());
+                    // Saved for the userID passed in.
+                    updateReturnCode = DAStatic.Instance.UserSettingStatic.SaveLanguageInDb(userID, setting.Value.ToString());
                     if (updateReturnCode != ReturnCode.OK)
                     {
                         lreRc = false;
@@ -613,7 +613,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                     // change reported as success and the session language updated.
                     if (updateReturnCode.ReturnValue > 0)
                     {
-                        if (_userManager.UserID == m_CurrentUser)
+                        if (_userManager.UserID == userID)
                         {
                             _userManager.UserLanguage =  setting.Value.ToString();
                         }
@@ -623,8 +623,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                 else
                 {
                     ILogicSettingBasePrivate lILogicSettingBase_Value = FactoryPrivate.Instance.CreateILogicSettingBase(setting.SettingID, setting.Key, setting.Description, setting.DefaultValue, setting.Value, setting.IsGlobal);
-                    // Written under m_CurrentUser, not userID.
-                    lreRc =  DAStatic.Instance.UserSettingStatic.UpdateUserSettingInDB(lILogicSettingBase_Value.ToDA(), m_CurrentUser);
+                    // Written under userID.
+                    lreRc =  DAStatic.Instance.UserSettingStatic.UpdateUserSettingInDB(lILogicSettingBase_Value.ToDA(), userID);
                 }
             }
             catch (Exception exception)
@@ -831,7 +831,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         public bool UpdateProfileSettingInDB(ILogicSettingBasePrivate setting, int profileID, bool _isALanguageSetting, TORBETOR.IPDirector.DataAccess.DAUserManager.IDAUserManager _userManager)
         {
             // _isALanguageSetting is ignored; the key decides whether this is a language save, and
-            // the write goes to m_CurrentUser, not profileID.
+            // the write goes to profileID.
             return UpdateUserSettingInDB(setting, profileID, _userManager);
         }
 
