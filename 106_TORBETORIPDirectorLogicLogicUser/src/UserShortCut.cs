@@ -174,12 +174,14 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 				// Rebuilding without clearing would throw on the first area that is already
 				// present.
 				m_UserShortcuts.Clear();
+				m_ShortCutOrder.Clear();
 				// Resetting the active area to NoTarget makes the next lookup for any real area
 				// switch m_Shortcuts to the freshly loaded table.
 				m_CurrentApplication=LogicShortcutApplicationTarget.NoTarget;
 				InitDefaultShortcutsIntoAndFromDB();
 				GetCurrentUserShortcuts(m_CurrentUser);
 				InitLogicUserShortcuts();
+				m_CurrentApplication=LogicShortcutApplicationTarget.NoTarget;
 			}
 			catch(Exception Err)
 			{
@@ -189,8 +191,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 
 		/// <summary>
 		/// Copies the merged in-memory map into the ILogicUserShortcuts object model, with one
-		/// application entry per area and one command entry per key. Entries are appended, and the
-		/// container is not emptied here.
+		/// application entry per area and one command entry per key. The container is emptied
+		/// first, then entries are appended.
 		/// </summary>
 		private void InitLogicUserShortcuts()
 		{
@@ -199,6 +201,7 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 				// The method does nothing when construction left either container unset.
 				if (m_LogicUserShortcuts!=null && m_UserShortcuts!=null)
 				{
+					m_LogicUserShortcuts.Shortcuts.Clear();
 					foreach (KeyValuePair<LogicShortcutApplicationTarget,System.Collections.Generic.Dictionary<int,LogicShortcutCommand>> sApp in m_UserShortcuts)
 					{
 						ILogicApplicationShortcuts logicApplicationShortcuts = LogicFactory.Instance.CreateILogicApplicationShortcuts("InitLogicUserShortcuts");
@@ -642,17 +645,20 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 				//////////////////////////////////////////////////
 				// App: ClipLogging
                 m_Shortcuts = PopulateClipLoggingAzertyShortcuts();
-                // For ClipLogging no "other layout" table is kept. Its default inserts fall into
-                // the generic branch, which writes the same key for both layouts.
+                // The table for the other layout is kept aside to look up the second key for
+                // each default insert in the generic branch.
                 Dictionary<int, LogicShortcutCommand> cliploggingQwertyShortcuts = PopulateClipLoggingQwertyShortcuts();
+                Dictionary<int, LogicShortcutCommand> cliploggingOtherShortcuts;
 				m_CurrentApplication=LogicShortcutApplicationTarget.ClipLogging;
 				if(tempKeyboardType == LogicKeyboardType.Azerty)
 				{	
 					m_UserShortcuts.Add(m_CurrentApplication, m_Shortcuts);
+					cliploggingOtherShortcuts = cliploggingQwertyShortcuts;
 				}
 				else
 				{
                     m_UserShortcuts.Add(m_CurrentApplication, cliploggingQwertyShortcuts);
+                    cliploggingOtherShortcuts = m_Shortcuts;
 				}	
 				#endregion
                 
@@ -765,7 +771,11 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 								m_ShortCutOrder.Add(sKey.Value);
 									
 								// ... insert every default user shortcuts in the table, if not already initialized ...
-								inserted=DAStatic.Instance.UserShortCutStatic.InsertDefaultShortcutInDBIfNotExists((int) sKey.Value, sKey.Key, sKey.Key, appTag);
+								int otherKey = sKey.Key;
+								if (sApp.Key == LogicShortcutApplicationTarget.ClipLogging)
+									otherKey = GetKey(cliploggingOtherShortcuts, sKey.Value) | (sKey.Key & (int)Keys.Modifiers);
+								inserted=DAStatic.Instance.UserShortCutStatic.InsertDefaultShortcutInDBIfNotExists((int) sKey.Value, tempKeyboardType == LogicKeyboardType.Qwerty ? otherKey : sKey.Key,
+                                                                    tempKeyboardType == LogicKeyboardType.Qwerty ? sKey.Key : otherKey, appTag);
 								// Layout-independent areas write the same key twice, once as the
 								// AZERTY value and once as the QWERTY value.
 								if(!inserted)
@@ -1408,8 +1418,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
 		}
 
 		/// <summary>
-		/// Lists the commands in the order the defaults were walked, area by area. Entries are
-		/// added on every reload.
+		/// Lists the commands in the order the defaults were walked, area by area. The list is
+		/// rebuilt on every reload.
 		/// </summary>
 		public List<LogicShortcutCommand> ShortCutOrder
 		{
