@@ -112,7 +112,7 @@ namespace MacroCommandes
                                 // The tag parameter is stored in base64 form, so it is decoded
                                 // here before the command goes into memory. A value that is not
                                 // valid base64 throws and ends the load at this row.
-                                if (l_newCommande is IpdTag)
+                                if (l_newCommande is IpdTag && (int)((IpdTag)l_newCommande).MacroType != 0)
                                 {
                                     // XTtag.Param.Value needs to be decodedfrom base64 to actual string
                                     PlaylistTag l_XtTag = ((IpdTag)l_newCommande).XTTag;
@@ -259,6 +259,7 @@ namespace MacroCommandes
                 {
                     // Then we rewrite the commandes in memory
                     string l_Filename = "";
+                    result = true;
                     // The keys become NumCommande values as they are, which is how LoadCommandes
                     // rebuilds the same numbering.
                     foreach (Int32 num in m_CommandesDico.Keys)
@@ -314,6 +315,8 @@ namespace MacroCommandes
                         }
                         MemoryStream outStream = new MemoryStream();
                         XmlTextWriter writer = new XmlTextWriter(outStream, Encoding.UTF8);
+                        PlaylistTag l_EncodedTag = null;
+                        string l_PlainParamValue = null;
                         // The base64 step is tied to a non-zero MacroType. MacroType defines only
                         // 10 and 20, so 0 means the tag has no macro type set.
                         if (l_Commande is IpdTag && (int)((IpdTag)l_Commande).MacroType != 0)
@@ -321,12 +324,24 @@ namespace MacroCommandes
                             // XTtag.Param.Value needs to be encoded to base64
                             PlaylistTag l_XtTag = ((IpdTag)l_Commande).XTTag;
                             // This encoding must happen before Serialize so that the XML carries
-                            // the base64 text. It also overwrites the value on the object held in
-                            // the dictionary.
+                            // the base64 text. The plain value is put back on the object held in
+                            // the dictionary once Serialize returns.
+                            l_EncodedTag = l_XtTag;
+                            l_PlainParamValue = l_XtTag.Param.Value;
                             l_XtTag.Param.Value = Convert.ToBase64String(Utilities.StringToUTF8ByteArray(l_XtTag.Param.Value));
 
                         }
-                        l_xmlSer.Serialize(writer, l_Commande);
+                        try
+                        {
+                            l_xmlSer.Serialize(writer, l_Commande);
+                        }
+                        finally
+                        {
+                            if (l_EncodedTag != null)
+                            {
+                                l_EncodedTag.Param.Value = l_PlainParamValue;
+                            }
+                        }
                         // BaseStream is the same MemoryStream passed to the writer, so the bytes
                         // are read back from the stream the writer filled.
                         outStream = (MemoryStream)writer.BaseStream;
@@ -357,8 +372,12 @@ namespace MacroCommandes
             {
                 // Log the exception.
                 CLog.Log.AddException(m_LogType, e);
+                result = false;
                 // Roll Back Transaction
-                l_Db.RollBackTransaction();
+                if (l_Db != null)
+                {
+                    l_Db.RollBackTransaction();
+                }
             }
             finally
             {
