@@ -154,16 +154,16 @@ namespace MagicManager
                         else
                         {
                             // Same rule as above: a null fill/key position on only one side
-                            // throws, is logged, and yields 0.
-                            _retVal = FillKeyParent.FillKeyPos.Value.CompareTo(_FillKeyPos.Value);
+                            // sorts before any value.
+                            _retVal = Nullable.Compare(FillKeyParent.FillKeyPos, _FillKeyPos);
                         }
                     }
                 }
                 else
                 {
-                    // If only one side's list position is null, .Value throws; the exception is
-                    // logged and 0 is returned, which reads as "equal".
-                    _retVal = FillKeyParent.GangedParent.MSListPos.Value.CompareTo(_MSListPos.Value);
+                    // If only one side's list position is null, the null side sorts before
+                    // any value.
+                    _retVal = Nullable.Compare(FillKeyParent.GangedParent.MSListPos, _MSListPos);
                 }
 
             }
