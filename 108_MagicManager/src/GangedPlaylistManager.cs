@@ -605,9 +605,9 @@ namespace MagicManager
                             _playlists.Add(_item);
                         }
                     }
-                    // The main playlist is added even if it was already added by the loop above,
-                    // so it may appear twice.
-                    _playlists.Add(m_PlaylistItems.MainElement.Value);
+                    // The main playlist is added only if it was not already added by the loop above.
+                    if (_playlists.Contains(m_PlaylistItems.MainElement.Value) == false)
+                        _playlists.Add(m_PlaylistItems.MainElement.Value);
                 }
                 else if (_Action == PlaylistElemAction.PlaylistElemOperation.UPDATEPLAYLIST ||
                     _Action == PlaylistElemAction.PlaylistElemOperation.COPYSHORT ||
@@ -840,8 +840,8 @@ namespace MagicManager
                         else
                         {
                             // A fresh query object is built for the position lookup so the Guid
-                            // filter set above is not kept, and it is then reused for the next
-                            // playlist.
+                            // filter set above is not kept, and another fresh one is built for the
+                            // next playlist.
                             _ipdPlaylistElem = new PlaylistCtrlPlaylistElem();
                             _ipdPlaylistElem.Position.Value = _position;
                             _ipdPlaylistElem.PlaylistItemID.Value = _pls.ID.Value;
@@ -853,6 +853,7 @@ namespace MagicManager
                                 _playlistElems[0].LoadFromDBEx();
                                 _returnPlaylistItem.Add(_pls.ID.Value, _playlistElems[0]);
                             }
+                            _ipdPlaylistElem = new PlaylistCtrlPlaylistElem();
                         }
                     }
                 }
