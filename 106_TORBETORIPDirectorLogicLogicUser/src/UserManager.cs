@@ -399,6 +399,8 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                     if (DAUserManager.CheckPublishedGroups(_Element, _ElementsIDs))
                     {
                         frmPublish dialog = new frmPublish(_Element, _ElementsIDs);
+                        try
+                        {
                         ScreenManager.SetFormLocation(dialog, _Sender);
                         if (dialog.ShowDialog(_Sender) == DialogResult.OK)
                         {
@@ -407,8 +409,12 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
                             // broadcasts after applying.
                             ApplyPublish(_Sender, _Element, publishedGroups, _ElementsIDs);
                         }
-                        if (dialog != null)
-                            dialog.Dispose();
+                        }
+                        finally
+                        {
+                            if (dialog != null)
+                                dialog.Dispose();
+                        }
                     }
                     else
                     {
