@@ -67,15 +67,16 @@ namespace TORBETOR.IPDirector.Logic.LogicUserManager
         {
             try
             {
-                if (m_value.Trim().Length == 5)
+                string p_value = m_value.Trim();
+                if (p_value.Length == 5)
                 {
                     // The separator at index 2 is not checked, so any character is accepted there.
-                    if (!Char.IsNumber(m_value, 4) || !Char.IsNumber(m_value, 3) || !Char.IsNumber(m_value, 1) || !Char.IsNumber(m_value, 0))
+                    if (!Char.IsNumber(p_value, 4) || !Char.IsNumber(p_value, 3) || !Char.IsNumber(p_value, 1) || !Char.IsNumber(p_value, 0))
                         return 0;
 
-                    string p_ss = m_value.Substring(0, 2);
+                    string p_ss = p_value.Substring(0, 2);
                     int int_ss = Convert.ToInt32(p_ss);
-                    string p_ff = m_value.Substring(3, 2);
+                    string p_ff = p_value.Substring(3, 2);
                     int int_ff = Convert.ToInt32(p_ff);
                     // Under PAL the frame count is limited to 24, which is the last frame of a
                     // 25-frame second.
