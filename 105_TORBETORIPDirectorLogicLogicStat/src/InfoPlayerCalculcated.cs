@@ -62,6 +62,10 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
         /// Speed average calculated
         /// </summary>
         private double m_CalculatedSpeedMoy = 0;
+        /// <summary>
+        /// Fraction of frame not yet applied by the extrapolation steps
+        /// </summary>
+        private double m_SpeedFraction = 0;
         #endregion
         #region Private Variables
 
@@ -497,6 +501,9 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                                 speed = (double)50 * InfoValue * counterSpeed / 1000; //PAL
                             else
                                 speed = (double)60 * InfoValue * counterSpeed / 1000; //NTSC
+                            // The fraction the whole-frame steps leave is carried to the next step.
+                            speed += m_SpeedFraction;
+                            m_SpeedFraction = speed - (long)speed;
                             
                             //Increment or decrement the current TCValue according on the speed
                             m_CurrentTimeCodeValue.TOD = m_CurrentTimeCodeValue.TOD + (long)speed;
@@ -505,8 +512,8 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                             m_CurrentTimeCodeValue.USR = m_CurrentTimeCodeValue.USR + (long)speed;
                             s_CurrentTimeCode.USR.SetValue(m_CurrentTimeCodeValue.USR);
 
-                            // After a fresh poll, a small gap (under 2) is halved to ease in; a
-                            // larger gap snaps to the polled value.
+                            // After a fresh poll, a small gap (under 2) is halved, rounded away
+                            // from zero, to ease in; a larger gap snaps to the polled value.
                             if (m_Recalibrate)
                             {
                                 m_Recalibrate = false;
@@ -515,8 +522,8 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                                 //If the difference is acceptable, apply the gettingValue
                                 if (Math.Abs(ctrlTC) < 2)
                                 {
-                                    m_CurrentTimeCodeValue.TOD = m_CurrentTimeCodeValue.TOD + (long)((double)ctrlTC / (double)2);
-                                    m_CurrentTimeCodeValue.USR = m_CurrentTimeCodeValue.USR + (long)((double)ctrlTC / (double)2);
+                                    m_CurrentTimeCodeValue.TOD = m_CurrentTimeCodeValue.TOD + (long)Math.Round((double)ctrlTC / (double)2, MidpointRounding.AwayFromZero);
+                                    m_CurrentTimeCodeValue.USR = m_CurrentTimeCodeValue.USR + (long)Math.Round((double)ctrlTC / (double)2, MidpointRounding.AwayFromZero);
                                 }
                                 else
                                 {
