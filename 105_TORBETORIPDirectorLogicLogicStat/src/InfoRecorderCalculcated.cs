@@ -81,6 +81,10 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
         /// </summary>
         private bool m_Increase;
         /// <summary>
+        /// Fraction of frame not yet applied by the extrapolation steps
+        /// </summary>
+        private double m_SpeedFraction = 0;
+        /// <summary>
         /// Name of the current class 
         /// </summary>
         private string m_Name;
@@ -336,12 +340,15 @@ namespace TORBETOR.IPDirector.Logic.LogicStatusPollingClient
                             counterSpeed = 1; //counterSpeed in ms
                         }
 
-                        int Speed;
+                        double Speed;
                         //speed in SMPTE Frame(256) / seconds
                         if (m_TimeCodeValue.TOD.VideoFormat == TORBETOR.IPDirector.Infrastructure.InfraLibrary.CIPRemoteConstants.LSM_Video.LSM_Video_PAL)
-                            Speed = 50 * counterSpeed / 1000; //PAL
+                            Speed = (double)50 * counterSpeed / 1000; //PAL
                         else
-                            Speed = 60 * counterSpeed / 1000; //NTSC
+                            Speed = (double)60 * counterSpeed / 1000; //NTSC
+                        // The fraction the whole-frame steps leave is carried to the next step.
+                        Speed += m_SpeedFraction;
+                        m_SpeedFraction = Speed - (long)Speed;
 
                         //Increment or decrement the current TCValue according on the speed
                         m_CurrentTimeCodeValue.TOD = m_CurrentTimeCodeValue.TOD + (long)Speed;
