@@ -26,6 +26,8 @@ namespace StatusPollingII {
     int m_CounterInfoReceived = 0;
     double m_CalculatedSpeedInst = 0.0;
     double m_CalculatedSpeedMoy = 0.0;
+    // Fraction of a frame that the whole-frame steps have not yet applied.
+    double m_SpeedFraction = 0.0;
     private RenlaNix.CCounter m_Counter;
     private RenlaNix.CCounter m_CounterValue;
     private bool m_Recalibrate = false;
@@ -300,12 +302,14 @@ namespace StatusPollingII {
           // estimate as it stood when the new report arrived.
           FirstRefresh = s_TimeCodeValue.TOD.Value - m_CurrentTimeCodeValue.TOD.Value;
           // Frames to advance are 50 per thousand for PAL and 60 otherwise, times speed and ticks.
-          // For example, PAL at speed 1 with 5 ticks gives 0.25, which the long cast truncates to
-          // 0.
+          // For example, PAL at speed 1 with 5 ticks gives 0.25; the fraction the long cast leaves
+          // is carried to the next step.
           if (m_TimeCodeValue.TOD.Value.VideoFormat == CIPRemoteConstants.LSM_Video.VIDEO_PAL)
             LoopCountdouble = 50 * SpeedCalculated * LoopCount / 1000.0;
           else
             LoopCountdouble = 60 * SpeedCalculated * LoopCount / 1000.0;
+          LoopCountdouble += m_SpeedFraction;
+          m_SpeedFraction = LoopCountdouble - (long)LoopCountdouble;
           m_CurrentTimeCodeValue.TOD.Value += (long)LoopCountdouble;
           s_CurrentTimeCode.TOD.Value.SetValue(m_CurrentTimeCodeValue.TOD.Value);
 
@@ -315,10 +319,11 @@ namespace StatusPollingII {
           if (m_Recalibrate) {
             m_Recalibrate = false;
             // A gap under 2 frames between the reported and the estimated timecode is closed by
-            // half on each recalibration. A larger gap snaps the estimate to the reported value.
+            // half (rounded away from zero) on each recalibration. A larger gap snaps the estimate
+            // to the reported value.
             if (Math.Abs(FirstRefresh) < 2) {
-              m_CurrentTimeCodeValue.TOD.Value += (long)(FirstRefresh / 2.0);
-              m_CurrentTimeCodeValue.USR.Value += (long)(FirstRefresh / 2.0);
+              m_CurrentTimeCodeValue.TOD.Value += (long)Math.Round(FirstRefresh / 2.0, MidpointRounding.AwayFromZero);
+              m_CurrentTimeCodeValue.USR.Value += (long)Math.Round(FirstRefresh / 2.0, MidpointRounding.AwayFromZero);
             }
             else {
               m_CurrentTimeCodeValue.TOD.Value.SetValue(s_TimeCodeValue.TOD.Value);
