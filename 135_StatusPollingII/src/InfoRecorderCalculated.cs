@@ -31,6 +31,7 @@ namespace StatusPollingII
         private CCounter m_CounterValue;
         private bool m_Recalibrate;
         private bool m_Increase;
+        private double m_SpeedFraction;		// fraction of a frame not yet applied by the steps
 		private string m_Name;
 		
 		private int m_CounterInfoReceived;
@@ -292,8 +293,8 @@ namespace StatusPollingII
 						double NbrImages;
 					
 						// Frames are nbr * rate / 1000: PAL with nbr 125 gives 50*125/1000 = 6.25,
-						// other formats give 60*125/1000 = 7.5. The cast to long below truncates
-						// the fraction.
+						// other formats give 60*125/1000 = 7.5. The fraction the cast to long
+						// below leaves is carried to the next step.
 						if (this.m_TimeCodeValue.TOD.Value.VideoFormat == CIPRemoteConstants.LSM_Video.kLSM_VideoPal)
 						{
 							// le nombre d'image correspond au nombre de milliseconde/1000
@@ -310,6 +311,8 @@ namespace StatusPollingII
 							NbrImages = 60 * nbr;
 							NbrImages = NbrImages / 1000;
 						}
+						NbrImages += m_SpeedFraction;
+						m_SpeedFraction = NbrImages - (long)NbrImages;
 
 						// The frame step is added to both TOD and USR, so they always advance
 						// together; only the TOD comparison decides whether this branch runs.
