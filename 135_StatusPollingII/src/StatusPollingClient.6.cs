@@ -153,7 +153,8 @@ namespace StatusPollingII
 									// existing group whose key is within 5 minutes of its LTC,
 									// otherwise it starts a new group keyed by its own LTC. Stale
 									// machines are never added to an existing group, but they
-									// still start a group of their own. Which group a machine
+									// still start a group of their own (or share the one keyed by
+									// their exact timecode). Which group a machine
 									// joins depends on dictionary enumeration order.
 									Dictionary<TimeCode, List<UInt32>> possibleTimecodeSources = new Dictionary<TimeCode, List<UInt32>>();
 
@@ -177,7 +178,8 @@ namespace StatusPollingII
 											}
 											if (valueAdded == false)
 											{
-												possibleTimecodeSources.Add(kvpDataXT.Value.LTC, new List<uint>());
+												if (!possibleTimecodeSources.ContainsKey(kvpDataXT.Value.LTC))
+													possibleTimecodeSources.Add(kvpDataXT.Value.LTC, new List<uint>());
 												possibleTimecodeSources[kvpDataXT.Value.LTC].Add(kvpDataXT.Key);
 											}
 
