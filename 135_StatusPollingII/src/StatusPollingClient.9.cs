@@ -524,13 +524,13 @@ namespace StatusPollingII
         public static bool IsRegistredRec(UInt32 _MachineID, byte _PlayNum)
         {
             Boolean blnResponse = false;
-            byte abln = 0;
+            ushort abln = 0;
             try
             {
                 // The same 1-based bit mapping as IsRegistredPlay, applied to the recorder mask.
-                // The mask is built as a byte, so recorders above 8 never match even though the
-                // recorder mask elsewhere is 16 bits wide.
-                abln = (byte)(1 << (_PlayNum - 1));
+                // The mask is built as a ushort, as wide as the recorder mask elsewhere, so
+                // recorders 1 to 16 can match.
+                abln = (ushort)(1 << (_PlayNum - 1));
                 lock (s_XtConfiguration)
                 {
                     foreach (XtCConfigurationStatusPoolings l_XtCConfigurationStatusPooling in s_XtConfiguration)
