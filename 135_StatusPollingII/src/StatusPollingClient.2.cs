@@ -432,7 +432,7 @@ namespace StatusPollingII
 
 					MonitorManager.Instance.RegisterMe(this);
 				}
-				else if( m_MasterStatusPooling )
+				if( m_MasterStatusPooling )
 				{
 					// Start monitoring manager
 					MonitorManager.Instance.RegisterMe(this);
