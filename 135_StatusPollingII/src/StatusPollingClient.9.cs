@@ -813,6 +813,7 @@ namespace StatusPollingII
                     blnValue = true;
                     
                     if (s_Tc2FieldDictionary != null)
+                    lock (s_Tc2FieldDictionary)
                     {
                         foreach (List<IpdDataObject.TC2Field> ltc2Field in s_Tc2FieldDictionary.Values)
                         {
