@@ -174,9 +174,8 @@ namespace LoggingManager
                     _log.ThumbnailLastQuery.SetToNull();
                     _log.ThumbnailLastQuery.WasChanged = true;
                     _log.ThumbnailTCRefPath.SetToNull();
-                    // This sets ThumbnailLastQuery.WasChanged a second time;
-                    // ThumbnailTCRefPath.WasChanged is not set by this line.
-                    _log.ThumbnailLastQuery.WasChanged = true;
+                    // Marked changed even when it was already null, so the cleared path is saved.
+                    _log.ThumbnailTCRefPath.WasChanged = true;
                 }
 
                 if (_log.SaveIntoDBEx(true/*Will update profil and keyword*/,UserManager.UserID) == true)
@@ -388,11 +387,17 @@ namespace LoggingManager
                                         Log.CLog.Log.AddException(m_LogType, ex);
                                     }
 
-                                    if (res > 0 && _log.Keywords[i].ID.IsNull == true)
+                                    if (res > 0)
                                     {
                                         _log.Keywords[i].ID.Value = res;
                                         _log.Keywords[i].LoadFromDB(false);
-                                    }	
+                                    }
+                                    else
+                                    {
+                                        // An ID of zero or less is cleared, so the keyword is
+                                        // loaded or inserted below.
+                                        _log.Keywords[i].ID.SetToNull();
+                                    }
                                 }
 
                                 // If it is still unmatched, it is loaded or else inserted as a
@@ -411,9 +416,10 @@ namespace LoggingManager
                                 if (log_Changed == false)
                                     log_Changed = true;
 
-                                // If the insert failed, the ID may still be null, and reading
-                                // Value here may throw.
-                                kwID.Add(_log.Keywords[i].ID.Value);
+                                // If the insert failed, the ID is still null and the keyword
+                                // is skipped.
+                                if (_log.Keywords[i].ID.IsNull == false)
+                                    kwID.Add(_log.Keywords[i].ID.Value);
                             }
                             #region InsertAll
                             if (kwID.Count > 0)
@@ -619,9 +625,9 @@ namespace LoggingManager
                                     }
 
                                 }
-                                // If the sheet failed to load, it is missing from dictLS and this
-                                // indexer throws, which aborts the rest of the loop.
-                                if (dictLS[log2.LogsheetID.Value].AutomaticExport == true)
+                                // If the sheet failed to load, it is missing from dictLS and the
+                                // log is skipped.
+                                if (dictLS.ContainsKey(log2.LogsheetID.Value) && dictLS[log2.LogsheetID.Value].AutomaticExport == true)
                                 {
                                     AutoExportLog(log2, dictLS[log2.LogsheetID.Value]);
                                 }
@@ -892,6 +898,11 @@ namespace LoggingManager
             catch (Exception ex)
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
+            }
+            finally
+            {
+                if (FrmAskPMR != null)
+                    FrmAskPMR.Dispose();
             }
 
             return retVal;
