@@ -194,7 +194,7 @@ namespace LoggingManager
         public bool DoImportDeletedLog(XmlElement _LogNode, CIPRemoteConstants.AutoExportMode _autoExportMode, out bool _HasBeenDeleted, out List<XMLReturnCode> _errors)
         {
             bool returnCode = false;
-            _HasBeenDeleted = true;
+            _HasBeenDeleted = false;
             _errors = null;
             CIpRemoteDb.CIpRemoteDb _ipRemoteDB = null;
 
