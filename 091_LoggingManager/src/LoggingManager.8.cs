@@ -829,11 +829,11 @@ namespace LoggingManager
                                 else
                                 {
                                     int i = 1;
-                                    while (File.Exists(newFilename.Replace(".csv", " (" + i + ").csv")))
+                                    while (File.Exists(newFilename.Substring(0, newFilename.Length - 4) + " (" + i + ").csv"))
                                     {
                                         i++;
                                     }
-                                    newFilename = newFilename.Replace(".csv", " (" + i + ").csv");
+                                    newFilename = newFilename.Substring(0, newFilename.Length - 4) + " (" + i + ").csv";
                                 }
                             }
 
