@@ -293,10 +293,10 @@ namespace TORBETOR.IPDirector.Controler.CtrlData
      return null;
     }
    }
-   // _tc lies after every block, so the last block becomes the previous block. On an empty list,
-   // indexing at -1 throws, which is logged, and null is returned with _index -1.
+   // _tc lies after every block, so the last block becomes the previous block. On an empty list
+   // there is none, so null is returned with _index -1.
    _index = m_BlockList.Count - 1;
-   _prevBlock = m_BlockList[_index];
+   _prevBlock = _index >= 0 ? m_BlockList[_index] : null;
    return null;
   }
   catch (Exception e) {InfraStaticPublic.Instance.Log.AddException(m_LogType,e);}

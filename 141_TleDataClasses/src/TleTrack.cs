@@ -405,7 +405,7 @@ namespace TleDataClasses
                     }
                 }
                 _index = m_BlockList.Count - 1;
-                _prevBlock = m_BlockList[_index];
+                _prevBlock = _index >= 0 ? m_BlockList[_index] : null;
                 return null;
             }
             catch (Exception ex)
