@@ -334,7 +334,8 @@ namespace TORBETOR.IPDirector.Logic.LogicData
 
         /// <summary>
         /// Type and OriginalValue must match first; Value is then compared by the type of the
-        /// argument's Value, and any other type falls back to reference equality.
+        /// argument's Value, and any other type, such as a boxed operator or date constant, is
+        /// compared with object.Equals.
         /// </summary>
         public bool IsEquals(TORBETOR.IPDirector.Logic.LogicFilter.ILogicToken _token)
         {
@@ -366,7 +367,7 @@ namespace TORBETOR.IPDirector.Logic.LogicData
                         if (((DateTime)_token.Value) == ((DateTime)this.Value))
                             bResult = true;
                     }
-                    else if (_token.Value == this.Value)
+                    else if (object.Equals(_token.Value, this.Value))
                         bResult = true;
                 }
 
