@@ -429,7 +429,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
             try
             {
                 // Values are compared by type: string, int, TimeCode and DateTime compare by
-                // value, and anything else by reference. The cast on Value throws if its runtime
+                // value, and anything else with object.Equals. The cast on Value throws if its runtime
                 // type differs, and that exception is logged and the result is false.
                 if (_token.Type == Type)
                 {
@@ -471,7 +471,7 @@ namespace TORBETOR.IPDirector.DataAccess.DAFilter
                                     }
                                     else
                                     {
-                                        if (_token.Value == Value)
+                                        if (object.Equals(_token.Value, Value))
                                         {
                                             RetValue = true;
                                         }

@@ -525,7 +525,7 @@ namespace LanlaVo
 							ret = true;
 						}
 					}
-					else if (_token.Value == Value)
+					else if (object.Equals(_token.Value, Value))
 					{
 						ret = true;
 					}
