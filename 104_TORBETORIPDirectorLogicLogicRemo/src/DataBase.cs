@@ -266,7 +266,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 									{
 										break;
 									}
-									TabString = strReadedLine.Split('=');
+									TabString = strReadedLine.Split(new char[] { '=' }, 2);
 									if (TabString.Length == 2)
 									{
 										switch (TabString[0].Trim())
@@ -439,7 +439,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 									{
 										break;
 									}
-									TabString = strReadedLine.Split('=');
+									TabString = strReadedLine.Split(new char[] { '=' }, 2);
 									if (TabString.Length == 2)
 									{
 										switch (TabString[0].Trim())
@@ -457,8 +457,8 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
 												strReadedLine = "pass=" + Password;
 												break;
 										}//switch
-										writerIniTemp.WriteLine(strReadedLine);
 									}//end if
+									writerIniTemp.WriteLine(strReadedLine);
 								}//end while
 							}
 							writerIniTemp.WriteLine(strReadedLine);
