@@ -19,8 +19,8 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
 
         /// <summary>
         /// First half of the check-then-execute pattern: the action builds its parameters from the
-        /// bin and elements, then validates them against this manager. Unlike the multi-bin
-        /// variant, the action instance is not destroyed here.
+        /// bin and elements, then validates them against this manager. As in the multi-bin
+        /// variant, the action instance is destroyed here.
         /// </summary>
         public ReturnCodeGeneric<ILogicActionCheckBase<ILogicRemoveElemFromBinParams, IEmpty>> CreateRemoveElemFromBinAction(ILogicBin _bin, ILogicBinElem[] _elems, int _assetItemIDFromImportXML)
         {
@@ -52,6 +52,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             catch (Exception ex)
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, ex);
+            }
+            finally
+            {
+                if (action != null)
+                {
+                    LogicFactory.Instance.Destroy(action);
+                    action = null;
+                }
             }
             return actionCheck;
         }
@@ -410,6 +418,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, ex);
             }
+            finally
+            {
+                if (action != null)
+                {
+                    LogicFactory.Instance.Destroy(action);
+                    action = null;
+                }
+            }
             return actionCheck;
         }
 
@@ -469,6 +485,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             catch (Exception ex)
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, ex);
+            }
+            finally
+            {
+                if (action != null)
+                {
+                    LogicFactory.Instance.Destroy(action);
+                    action = null;
+                }
             }
             return actionCheck;
         }
@@ -533,6 +557,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             catch (Exception ex)
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, ex);
+            }
+            finally
+            {
+                if (action != null)
+                {
+                    LogicFactory.Instance.Destroy(action);
+                    action = null;
+                }
             }
             return actionCheck;
         }
