@@ -111,6 +111,14 @@ namespace TORBETOR.IPDirector.Logic.LogicBin
             {
                 InfraStaticPublic.Instance.Log.AddException(s_LogType, exc);
             }
+            finally
+            {
+                if (v_Action != null)
+                {
+                    ((FactoryBase)LogicFactory.Instance).Destroy(v_Action);
+                    v_Action = null;
+                }
+            }
             return v_ReturnCodeResult;
         }
 
