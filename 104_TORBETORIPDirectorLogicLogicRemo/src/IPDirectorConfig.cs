@@ -802,6 +802,7 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
             XmlNodeList aNodeList;
             string strKey;
             int i;
+            Exception oSaveError = null;
 
             try
             {
@@ -1016,7 +1017,10 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                oSaveError = ex;
+            }
             try
             {
                 //Channels
@@ -1044,8 +1048,13 @@ namespace TORBETOR.IPDirector.Logic.LogicRemoteProtocol
                 File.Delete(_FilePathChannelManagement);
                 File.Move(_FilePathChannelManagement + ".tmp", _FilePathChannelManagement);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                if (oSaveError == null)
+                    oSaveError = ex;
+            }
+            if (oSaveError != null)
+                throw oSaveError;
         }
 
         #endregion
