@@ -113,12 +113,13 @@ namespace ErrorManager
                 m_ErrorMessage = CErrorManager.ErrorManager.GetMessage(m_ErrorCode);
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         // "%n" placeholders are 1-based: parameter index 0 replaces "%1". Trimming
-                        // removes padding spaces and NULs, as found in fixed-size text buffers. A
+                        // removes padding spaces and NULs, as found in fixed-size text buffers. The
+                        // last parameter goes first, so "%1" cannot hit the start of "%10". A
                         // null parameter array or a null element throws inside the try, which
-                        // leaves the message substituted only up to that point.
+                        // leaves the remaining placeholders unsubstituted.
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
                     }
                 }
@@ -141,7 +142,7 @@ namespace ErrorManager
                 m_ErrorMessage = CErrorManager.ErrorManager.GetMessage(m_ErrorCode);
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
                     }
@@ -169,7 +170,7 @@ namespace ErrorManager
                 m_ErrorMessage = CErrorManager.ErrorManager.GetMessage(m_ErrorCode) + " (" + CErrorManager.ErrorManager.GetMessageFromCode(_MulticamErrorCode) + " [0x" + _MulticamErrorCode.ToString("X4") + "])";
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         // Unlike the other overloads, the parameter text is not trimmed here.
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString());
@@ -201,7 +202,7 @@ namespace ErrorManager
                 m_ErrorMessage = CErrorManager.ErrorManager.GetMessage(m_ErrorCode);
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
                     }
@@ -226,7 +227,7 @@ namespace ErrorManager
                 m_ErrorMessage = CErrorManager.ErrorManager.GetMessage(m_ErrorCode) + " (" + CErrorManager.ErrorManager.GetMessageFromCode(_MulticamErrorCode) + " [0x" + _MulticamErrorCode.ToString("X4") + "])";
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString());
                     }
@@ -267,7 +268,7 @@ namespace ErrorManager
                 m_ErrorMessage = m_Error.Text;
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
                         // Error.Text is refreshed on every pass, so Error and ErrorMessage carry
@@ -294,7 +295,7 @@ namespace ErrorManager
                 m_ErrorMessage = m_Error.Text;
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
                         m_Error.Text = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
@@ -323,7 +324,7 @@ namespace ErrorManager
                 m_ErrorMessage = m_Error.Text + " (" + CErrorManager.ErrorManager.GetMessageFromCode(_MulticamErrorCode) + " [0x" + _MulticamErrorCode.ToString("X4") + "])";
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString());
                         m_Error.Text = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
@@ -355,7 +356,7 @@ namespace ErrorManager
                 m_ErrorMessage = m_Error.Text;
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
                         m_Error.Text = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
@@ -379,7 +380,7 @@ namespace ErrorManager
                 m_ErrorMessage = m_Error.Text + " (" + CErrorManager.ErrorManager.GetMessageFromCode(_MulticamErrorCode) + " [0x" + _MulticamErrorCode.ToString("X4") + "])";
                 try
                 {
-                    for (int i_param = 0; i_param < _Params.Length; i_param++)
+                    for (int i_param = _Params.Length - 1; i_param >= 0; i_param--)
                     {
                         m_ErrorMessage = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString());
                         m_Error.Text = m_ErrorMessage.Replace("%" + (i_param + 1), _Params[i_param].ToString().Trim(' ', '\0'));
