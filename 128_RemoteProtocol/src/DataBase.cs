@@ -226,7 +226,7 @@ namespace RemoteProtocol
 									if (buf == ENDDATABASE)
 										break;
 									
-									split				= buf.Split('=');
+									split				= buf.Split(new char[] { '=' }, 2);
 
 									if (split.Length == 2)
 									{
@@ -415,7 +415,7 @@ namespace RemoteProtocol
 								if (buf == ENDDATABASE)
 									break;
 									
-								split				= buf.Split('=');
+								split				= buf.Split(new char[] { '=' }, 2);
 
 								if (split.Length == 2)
 								{
@@ -437,9 +437,9 @@ namespace RemoteProtocol
 											buf					= PASS + "=" + Password;
 											break;
 									}
-									
-									streamWriterOut.WriteLine(buf);
 								}
+								
+								streamWriterOut.WriteLine(buf);
 							}
 						}
 					
