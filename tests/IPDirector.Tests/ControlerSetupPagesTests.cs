@@ -212,6 +212,33 @@ namespace IPDirector.Tests
             }
         }
 
+        // J94/J116, users page: two new users in one Apply, the second of a login the database holds (admin), which
+        // CreateNewUser refuses; the first keeps the default layout it was given (094 SaveUsers, UserParams.LatestLayout).
+        [Fact]
+        public void RefusedNewUserLeavesTheDefaultLayoutOfTheUserCreatedBeforeIt()
+        {
+            string login = "user" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int layoutID = Convert.ToInt32(Row("INSERT INTO Layout (Name, Type, IsFixed, Date) VALUES (@1, 0, @2, GETDATE()); SELECT CAST(SCOPE_IDENTITY() AS int)", login, false)[0]);
+            Func<string, int, ILogicUser> newUser = (_login, _layout) =>
+            {
+                ICtrlUserInternal user = (ICtrlUserInternal)CtrlFactory.Instance.CreateICtrlUser("ExecuteAddUserCommand");
+                user.Login = _login;
+                user.Password = "secret";
+                user.Type = CIPRemoteConstants.UserType.USR_TYPE_EASY_SETUP;
+                user.DefaultLayoutID = _layout;
+                return user.To();
+            };
+            try
+            {
+                LoadEditApply(_config => { _config.Users.Add(newUser(login, layoutID)); _config.Users.Add(newUser("admin", 0)); }, false);
+                Assert.Equal(layoutID, Convert.ToInt32(Row("SELECT UserParams.LatestLayout FROM UserParams, Users WHERE UserParams.UserID = Users.ID AND Users.Login = @1", login)[0]));
+            }
+            finally
+            {
+                Row("DELETE FROM UserParams WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM UserTree WHERE ChildID IN (SELECT ID FROM Users WHERE Login = @1); DELETE FROM Users WHERE Login = @1; DELETE FROM Layout WHERE Name = @1", login);
+            }
+        }
+
         // J91/J92/J101, users page (UserLayoutCommand): a layout of the database given to a user is linked to the user by
         // Apply (094 LinkUsersLayouts, 025 LayoutStatic: its LayoutAccess row) and is the user's at the next login
         // (GetUsersLayouts). The page's collection cannot take items under Mono: the layout goes in the Logic user's list.

@@ -148,6 +148,36 @@ namespace IPDirector.Tests
             }
         }
 
+        // J138, 107 UserMacroCommandes: a playlist tag command keeps its parameter's text in memory when it is saved, so
+        // saving the user's commands again stores the same text and it reads back.
+        [Fact]
+        public void MacroTagSavedTwiceReadBackWithItsParameter()
+        {
+            ProgramRunner.RunInProgramDomain(MacroTagSavedTwiceJob);
+        }
+
+        private static void MacroTagSavedTwiceJob()
+        {
+            const int user = 1382;
+            try
+            {
+                OpenDatabase();
+                MacroCommandes.UserMacroCommandes macros = new MacroCommandes.UserMacroCommandes(user);
+                PlaylistTag tag = new PlaylistTag();
+                tag.Param.Value = "GPI 2";
+                macros.CommandesDico.Add(1, new MacroCommandes.IpdTag { XTTag = tag, MacroType = MacroCommandes.UserMacroCommandes.MacroType.Playlist });
+                Assert.True(macros.SaveDicoInDB());
+                Assert.True(macros.SaveDicoInDB());
+
+                MacroCommandes.UserMacroCommandes again = new MacroCommandes.UserMacroCommandes(user);
+                Assert.Equal("GPI 2", Assert.IsType<MacroCommandes.IpdTag>(again.CommandesDico[1]).XTTag.Param.Value);
+            }
+            finally
+            {
+                Sql("DELETE FROM MacroCommande WHERE UserID = @1", user);
+            }
+        }
+
         // J33, 007 BinManager in 075's tree: a bin made under the root bin directory (inside it in the nested-set tree of
         // the database), renamed (as the bin tree's New and Rename do once their dialogs are answered) and deleted shows
         // in the Database Explorer's bin tree, under its new name, then no more: the bin notifications come back to the

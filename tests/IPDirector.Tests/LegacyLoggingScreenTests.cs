@@ -375,6 +375,74 @@ namespace IPDirector.Tests
             }
         }
 
+        // J26: a clip associated with a logsheet (LoggingManager.AssociateAssetToLogsheet, as 071's ingest associates its
+        // blocks) whose recorder the logsheet does not list yet: the recorder's media is added to the logsheet and the
+        // clip is linked to it, its LogsheetAsset row.
+        [Fact]
+        public void ClipOfARecorderNewToTheLogsheetIsAssociatedWithIt()
+        {
+            ProgramRunner.RunInProgramDomain(AssociateClipJob);
+        }
+
+        // J26: protected media added to a logsheet by GUID (LoggingManager.DoAddProtectMedia): a GUID of no clip is passed
+        // over and the clip of the next GUID is linked to the logsheet.
+        [Fact]
+        public void ProtectMediaPassesOverAGuidOfNoClip()
+        {
+            ProgramRunner.RunInProgramDomain(ProtectMediaJob);
+        }
+
+        private static void AssociateClipJob()
+        {
+            AssociateClip(false);
+        }
+
+        private static void ProtectMediaJob()
+        {
+            AssociateClip(true);
+        }
+
+        private static void AssociateClip(bool _ByGuid)
+        {
+            ConnectAsTheProgram("LegacyLoggingScreenTests");
+            JallaDex.JallaDex.RessourceManager.Initialize();
+            LoggingManager.LoggingManager logging = LoggingManager.LoggingManager.Instance;
+            Logsheet logsheet = new Logsheet();
+            string name = "Associated " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Guid clipGuid = Guid.NewGuid();
+            try
+            {
+                // the recorder's media and its live media item, whose LouthID the clip names as its source
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Media(Name) VALUES (@1)", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, LouthID, MediaID) SELECT Name, "
+                    + (byte)CIPRemoteConstants.MediaItemType.COMPLETE + ", 1, 1234, 0, 'A', Name, ID FROM Media WHERE Name = @1", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0)", name);
+                LegacyDatabaseJobsTests.Sql("INSERT INTO AssetItem(AssetID, Name, Type, Mode, LsmSerialNum, LsmID, Camera, Online, Status, IsTrain, SourceLouthID, Guid) SELECT ID, Name, "
+                    + (byte)CIPRemoteConstants.AssetItemType.CLIP + ", " + (byte)CIPRemoteConstants.Mode.HIRES + ", 1234, 101, 'A', 1, 1, 0, Name, '" + clipGuid + "' FROM Asset WHERE Name = @1", name);
+                int asset = Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+                logsheet.Name.Value = name;
+                logsheet.Type.Value = CIPRemoteConstants.EventType.LOGSHEET;
+                logsheet.Date.Value = DateTime.Now;
+                logsheet.Description.Value = "";
+                logsheet.Offset.Value = 0;
+                logging.DoUpdateLogSheet(logsheet, null, null, true);
+
+                if (_ByGuid)
+                    Assert.True(logging.DoAddProtectMedia(logsheet, new System.Collections.Generic.List<Guid> { Guid.NewGuid(), clipGuid }, true), "added");
+                else
+                    Assert.True(logging.AssociateAssetToLogsheet(asset, false, logsheet), "associated");
+                Assert.Equal(asset, Convert.ToInt32(LegacyDatabaseJobsTests.Sql("SELECT AssetID FROM LogsheetAsset WHERE LogsheetID = @1", logsheet.ID.Value)));
+            }
+            finally
+            {
+                LegacyDatabaseJobsTests.Sql("DELETE FROM LogsheetAsset WHERE AssetID IN (SELECT ID FROM Asset WHERE Name = @1); DELETE FROM LogsheetAssetMaterielID WHERE AssetID IN (SELECT ID FROM Asset WHERE Name = @1); "
+                    + "DELETE FROM LogsheetRelevantMedia WHERE MediaID IN (SELECT ID FROM Media WHERE Name = @1); DELETE FROM AssetItem WHERE Name = @1; DELETE FROM Asset WHERE Name = @1; "
+                    + "DELETE FROM MediaItem WHERE Name = @1; DELETE FROM Media WHERE Name = @1; SELECT 0", name);
+                if (!logsheet.ID.IsNull)
+                    logging.DeleteLogsheet(logsheet.ID.Value);
+            }
+        }
+
         // J26 and J75: on the logging screen, two live logs are taken and the first is edited in the log editor; File >
         // Export writes the logsheet with its logs as logsheet XML (V2), legacy XML (V1) and CSV (no CSV profile saved: its columns
         // picked in the columns dialog, its logs in time code order) into a folder of the test's own; once the

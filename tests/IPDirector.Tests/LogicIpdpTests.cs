@@ -64,6 +64,19 @@ namespace IPDirector.Tests
             }
         }
 
+        // J105: a channel-info request (GetIPDirectorZalneVel) is queued with its ticket and keeps its six selector bytes,
+        // the channel selector then the field selector, which the reply's decode (Ipdp_CIPDirectorZalneVels) reads.
+        [Fact]
+        public void ChannelInfoRequestKeepsBothFieldSelectorsForItsReply()
+        {
+            Ipdp();
+            uint ticket;
+            Assert.True(LogicStaticInternal.Instance.IpdpStatic.IpClientGetDataCommand.GetIPDirectorZalneVel(77u, LogicSocketStaticType.A, (ushort)0x0102, 0x03040506u, 1, out ticket) == ReturnCode.OK);
+            InfoFieldSelectorCommandSend sent = ((ILogicIpdpStaticPrivate)LogicStaticInternal.Instance.IpdpStatic).FindfieldSelectorCommandSend(77u, InfraSocketStaticType.ClientIP, ticket);
+            Assert.NotNull(sent);
+            Assert.Equal(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(UInt16Extend.IPD_ToByteArray(0x0102), UInt32Extend.IPD_ToByteArray(0x03040506u))), sent.FieldSelector);
+        }
+
         // The roles the Initializer registers (A is the IPDirector client) keep their value on the wire, both ways.
         [Fact]
         public void SocketRolesKeepTheirValueOnTheWire()

@@ -45,7 +45,9 @@ namespace IPDirector.Tests
         // J98, 099 Initializer phase 2 (no program calls it: run from its entry, in a process of its own as a program's
         // start would, with this process's configuration naming the SQL Server stand-in): after phase 1 of
         // IP Director (the database, the Net_* parameters), phase 2 starts the licence check, which the licence key
-        // refuses, and the IPDP client, which the routing stand-in (stubs/start-avsp.sh) gives a machine ID.
+        // refuses, and the IPDP client, which the routing stand-in (stubs/start-avsp.sh) gives a machine ID. Both phases
+        // report NOT_OK: sections that cannot start here (working set, software player, Windows firewall, network
+        // client) fail, and a phase with a failed section does not report OK.
         [Fact]
         public void InitializerPhaseTwoStartsTheIpdpClientAndRefusesTheLicence()
         {
@@ -54,7 +56,7 @@ namespace IPDirector.Tests
 
         private static void InitializerPhaseTwoJob()
         {
-            Assert.Equal("OK OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", InIPDirectorDomain(null, null));
+            Assert.Equal("NOT_OK NOT_OK " + RoutingProtocol.RoutingService.DefaultMachineID + " False", InIPDirectorDomain(null, null));
         }
 
         /// <summary>
@@ -351,6 +353,119 @@ namespace IPDirector.Tests
             });
         }
 
+        // J111, 095 MacroCommandeReplace: a replace macro's XML (ToXml, as saved in the macro's row) read back with
+        // FromXml keeps the macro's comment.
+        [Fact]
+        public void ReplaceMacroKeepsItsCommentThroughItsXml()
+        {
+            ILogicMacroCommandeReplace replace = LogicFactory.Instance.CreateILogicMacroCommandeReplace("LogicTests");
+            replace.Comment = "replace on cam 2";
+            replace.PreRollDuration = new TimeCode();
+            replace.PostRollDuration = new TimeCode();
+            replace.SwapMatrix1 = replace.SwapMatrix2 = replace.SwapMatrix3 = replace.SwapMatrix4 = new byte[16];
+
+            ILogicMacroCommandeReplace loaded = LogicFactory.Instance.CreateILogicMacroCommandeReplace("LogicTests");
+            loaded.FromXml(replace.ToXml());
+
+            Assert.Equal("replace on cam 2", loaded.Comment);
+        }
+
+        // J111, 095 MacroCommandeTag: a tag macro's XML (ToXml, as saved in the macro's row) read back with FromXml
+        // keeps the playlist element its tag belongs to.
+        [Fact]
+        public void TagMacroKeepsItsPlaylistElementThroughItsXml()
+        {
+            ILogicMacroCommandeTag tag = LogicFactory.Instance.CreateILogicMacroCommandeTag("LogicTests");
+            tag.XTTag = LogicFactory.Instance.CreateILogicIpdBasedPlaylistTag("LogicTests");
+            tag.XTTag.IpdBasedPlaylistElemID.Value = 42;
+            tag.XTTag.LsmTagNum.Value = 3;
+
+            ILogicMacroCommandeTag loaded = LogicFactory.Instance.CreateILogicMacroCommandeTag("LogicTests");
+            loaded.FromXml(tag.ToXml());
+
+            Assert.Equal(3, loaded.XTTag.LsmTagNum.Value);
+            Assert.Equal(42, loaded.XTTag.IpdBasedPlaylistElemID.Value);
+        }
+
+        // 095 BatchItem: a batch item loaded from its stored record (IDAVtrBatchItem) and written back with To() keeps
+        // its batch list, clip name format, guardband and postfix counter flag.
+        [Fact]
+        public void BatchItemLoadedFromItsRecordWritesItsStoredValuesBack()
+        {
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAVtrBatchItem record = TORBETOR.IPDirector.DataAccess.DAFactory.Instance.CreateIDAVtrBatchItem("LogicTests");
+            record.TcIn.Value = new TimeCode();
+            record.TcOut.Value = new TimeCode();
+            record.BatchListID.Value = 7;
+            record.ClipNameFormatString.Value = "Tape_%N";
+            record.Guardband.Value = 25;
+            record.UsePostfixNameCounter.Value = false;
+
+            ILogicInternalBatchItem item = (ILogicInternalBatchItem)LogicFactoryInternal.Instance.CreateILogicBatchItem("LogicTests", record);
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAVtrBatchItem saved = item.To();
+
+            Assert.Equal(7, saved.BatchListID.Value);
+            Assert.Equal("Tape_%N", saved.ClipNameFormatString.Value);
+            Assert.Equal((short)25, saved.Guardband.Value);
+            Assert.False(saved.UsePostfixNameCounter.Value);
+        }
+
+        // 095 IpdBasedPlaylistItem: a playlist item refreshed from its stored record (From, without reloading its
+        // playlist) and written back with To() keeps its operation type.
+        [Fact]
+        public void PlaylistItemRefreshedFromItsRecordWritesItsOperationTypeBack()
+        {
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAIpdBasedPlaylistItem record = TORBETOR.IPDirector.DataAccess.DAFactory.Instance.CreateIDAIpdBasedPlaylistItem("LogicTests");
+            record.IpdBasedPlaylistID.Value = 12;
+            record.OperationType.Value = CIPRemoteConstants.PlsOperationType.Add;
+
+            ILogicInternalIpdBasedPlaylistItem item = (ILogicInternalIpdBasedPlaylistItem)LogicFactory.Instance.CreateILogicIpdBasedPlaylistItem("LogicTests");
+            item.From(record, false);
+            TORBETOR.IPDirector.DataAccess.DADataObject.IDAIpdBasedPlaylistItem saved = item.To();
+
+            Assert.Equal(CIPRemoteConstants.PlsOperationType.Add, item.OperationType.Value);
+            Assert.Equal(CIPRemoteConstants.PlsOperationType.Add, saved.OperationType.Value);
+        }
+
+        // J111, 106 UserShortCut: after the login builds the user's shortcuts, a ClipLogging key is looked up in the
+        // table of the keyboard's layout (QWERTY's insert key is M, AZERTY's the comma), not in the default AZERTY
+        // table the build last walked. Needs the SQL Server stand-in.
+        [Fact]
+        public void ClipLoggingShortcutFollowsTheKeyboardLayout()
+        {
+            DataAccessServicesTests.WithLayeredDatabase(() =>
+            {
+                ILogicUserManagerInternal users = (ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic;
+                Assert.True(Login(users, "admin", "admin"));
+                bool azerty = System.Windows.Forms.InputLanguage.CurrentInputLanguage.Culture.EnglishName.Contains("French");
+
+                Assert.Equal(LogicShortcutCommand.Cliplogging_Insert, users.GetShortcut(azerty ? System.Windows.Forms.Keys.Oemcomma : System.Windows.Forms.Keys.M, LogicShortcutApplicationTarget.ClipLogging));
+            });
+        }
+
+        // J111, 106 UserSetting: the login's settings hold the user's own language (Users.Language), built on the
+        // default LANG row of Settings, not that row's default language. Needs the SQL Server stand-in.
+        [Fact]
+        public void UserSettingsHoldTheUsersOwnLanguage()
+        {
+            Count("INSERT INTO Settings (ID, Name, DefaultValue, Type, IsGlobal) VALUES (1101, 'LANG', 'English', 1011, 1); UPDATE Users SET Language = 'French' WHERE Login = 'admin'; SELECT 0");
+            try
+            {
+                DataAccessServicesTests.WithLayeredDatabase(() =>
+                {
+                    ILogicUserManagerInternal users = (ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic;
+                    Assert.True(Login(users, "admin", "admin"));
+
+                    ReturnCodeGeneric<LogicLanguage> language = users.GetSettingValue<LogicLanguage>(LogicSettings.LANG);
+                    Assert.Same(ReturnCode.OK, language.ReturnCode);
+                    Assert.Equal(LogicLanguage.French, language.ReturnValue);
+                });
+            }
+            finally
+            {
+                Count("DELETE FROM Settings WHERE Name = 'LANG'; UPDATE Users SET Language = NULL WHERE Login = 'admin'; SELECT 0");
+            }
+        }
+
         // J102, 095 XTServerConfigInfo: the Logic form of an XT server's configuration names its codec, resolution and
         // bit rate through the DataAccess's codec manager and tables (DAStatic.CodecManager/CodecManagerData, which
         // are the legacy CodecManagerII and CodecManagerIIData of 013). Codec word 0x00010000 is the low-resolution MJPEG.
@@ -454,6 +569,15 @@ namespace IPDirector.Tests
                     created.ReturnValue.NewBin.Name.Value = login + "r";
                     Assert.False(manager.Execute(manager.CreateRenameBinAction(created.ReturnValue.NewBin).ReturnValue).ReturnCode == ReturnCode.OK, "rename refused");
                     Assert.Equal(0, Count("SELECT COUNT(*) FROM Bin WHERE Name = @1", login + "r"));
+                    // without the modify right, removing an element of his bin on Yes is refused and the element stays
+                    Count("INSERT INTO BinElem(BinID, ElemID, ElemType) VALUES (@1, @2, @3); SELECT 0", created.ReturnValue.NewBin.ID.Value, user, (byte)CIPRemoteConstants.BinElemType.CLIP);
+                    ReturnCodeGeneric<ILogicDeleteOrRemoveBinElemCheck> remove = manager.CreateDeleteOrRemoveBinElemAction(created.ReturnValue.NewBin,
+                        new List<ILogicBinElem> { LogicFactoryInternal.Instance.CreateILogicBinElem("LogicTests", CIPRemoteConstants.BinElemType.CLIP, user) });
+                    Assert.True(remove.ReturnCode == ReturnCode.OK, "remove " + remove.ReturnCode);
+                    ILogicQuery removeQuery = Assert.Single(remove.ReturnValue.QueryList);
+                    Assert.Single(removeQuery.QueryList).UserAnswer = removeQuery.AnswerList.Find(_answer => _answer.Guid == LogicActionGuid.Answer.General_YES);
+                    Assert.False(manager.Execute(remove.ReturnValue).ReturnCode == ReturnCode.OK, "removal refused");
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM BinElem WHERE BinID = @1", created.ReturnValue.NewBin.ID.Value));
                     Count("UPDATE [Group] SET BinUser = 23 WHERE Name = @1; SELECT 0", login);
                     Assert.True(Login((ILogicUserManagerInternal)LogicStatic.Instance.UserManagerStatic, login, "secret"), "login again");
                     Assert.True(manager.Execute(manager.CreateRenameBinAction(created.ReturnValue.NewBin).ReturnValue).ReturnCode == ReturnCode.OK, "renamed");
@@ -469,6 +593,7 @@ namespace IPDirector.Tests
             }
             finally
             {
+                Count("DELETE FROM BinElem WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1 OR Name = @2); SELECT 0", login, login + "r");
                 Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; SELECT 0", login + "r");
                 Count("DELETE FROM BinAccess WHERE BinID IN (SELECT ID FROM Bin WHERE Name = @1); DELETE FROM Bin WHERE Name = @1; DELETE FROM UserSessionProfiles WHERE UserID IN (SELECT ID FROM Users WHERE Login = @1); " +
                     "DELETE FROM Profile WHERE Name = @1; DELETE FROM UserGroup WHERE GroupID IN (SELECT ID FROM [Group] WHERE Name = @1); DELETE FROM [Group] WHERE Name = @1; DELETE FROM Users WHERE Login = @1; SELECT 0", login);
@@ -746,6 +871,31 @@ namespace IPDirector.Tests
             finally
             {
                 Count("DELETE FROM StatusPollingRequest WHERE RequestByMachine = CAST(@1 AS bigint); SELECT 0", me);
+            }
+        }
+
+        // J110, 105 InfoPlayerCalculcated: between polls, the calculated timecode of a player playing at normal speed on a
+        // PAL channel moves at 50 fields a second (the refresh thread steps it about every 50 ms).
+        [Fact]
+        public void CalculatedTimecodeOfAPlayingPlayerKeepsPace()
+        {
+            TORBETOR.IPDirector.Logic.LogicStatusPollingClient.InfoPlayerCalculcated player = new TORBETOR.IPDirector.Logic.LogicStatusPollingClient.InfoPlayerCalculcated("test");
+            try
+            {
+                TimeCode polled = new TimeCode(CIPRemoteConstants.LSM_Video.LSM_Video_PAL) + 180000L;
+                player.SetValue(new TimeCodeGlobalInfo(polled, (TimeCode)polled.Clone(), CIPRemoteConstants.TC_PRIMARY.TOD), 1, 1, true);
+                Thread.Sleep(300);
+                long first = player.TC_Calculated.TOD - polled;
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                Thread.Sleep(3000);
+                long advance = (player.TC_Calculated.TOD - polled) - first;
+                double expected = 50 * watch.Elapsed.TotalSeconds;
+
+                Assert.InRange(advance, expected - 5, expected + 5);
+            }
+            finally
+            {
+                player.Dispose(true);
             }
         }
 
