@@ -381,6 +381,8 @@ namespace IPDirector.Tests
                 p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.TimeCodeBox_GotoTC(p.Panel.timeInformation.tcTimeCode, new LorviDor.TimeCodeEdit.IpdTimeCode.GotoTCEventArgs(typed))));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value == 500 && onXT.SpeedN.Value == 0, 10000), "cued at the typed time code: " + (onXT == null ? "" : onXT.Field.Value.ToString()));
                 p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.IN_Click(null, null)));
+                // each batch goes out on its own thread (006 SendBatch), so the step waits for the in mark to arrive
+                Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.InSetByUser.Value != null && !onXT.InSetByUser.Value.IsNull && onXT.InSetByUser.Value.ToIRQ() == 500, 10000), "in mark");
                 p.Window.Invoke(new Action(() => p.Panel.VdrEventCatcher.Step(1)));
                 Assert.True(WaitFor(() => (onXT = XtPlayer(p.Avsp, p.Machine)) != null && onXT.Field.Value > 500, 10000), "stepped");
                 uint stepped = onXT.Field.Value;
