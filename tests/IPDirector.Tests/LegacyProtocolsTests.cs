@@ -405,10 +405,17 @@ namespace IPDirector.Tests
                     SpinWait.SpinUntil(() => (int)main.Invoke(new Func<int>(() => grid.RowCount)) == 2, 30000);
                     main.Invoke(new Action(() => row = Array.FindIndex(new int[grid.RowCount], i => ((PlayerControler.CChannelInfos)grid.Rows[i].Tag).ChannelNum == 1)));
 
-                    // the double click on the first player's row links the ShuttlePro to it
+                    // the double click on the first player's row links the ShuttlePro to it. Its SetLink (queued to the
+                    // window's thread) resets the jog, then tells the channel changed; its controller tells it is ready
+                    // once its channel is refreshed (m_oldPlayerReady is set before); and the jog may go to the panel's
+                    // command, linked to the same channel, so the panel's controller is waited for too.
+                    bool setLinkDone = false, ownReady = false;
+                    shuttle.EventChannelChange += (sender, e) => setLinkDone = true;
+                    shuttle.PlayerControler.PlayerReadyStateChanged += ready => ownReady |= ready;
                     main.Invoke(new Action(() => typeof(System.Windows.Forms.DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .Invoke(grid, new object[] { new System.Windows.Forms.DataGridViewCellEventArgs(0, row) })));
-                    result += ", linked " + SpinWait.SpinUntil(() => shuttle.SerialNum == serial && shuttle.Player == 1 && Settled(shuttle.PlayerControler), 30000);
+                    result += ", linked " + SpinWait.SpinUntil(() => setLinkDone && ownReady && shuttle.SerialNum == serial && shuttle.Player == 1
+                        && Settled(shuttle.PlayerControler) && Settled(panel.PlayerControler), 30000);
 
                     Func<IpdDataObject.InfoPlayer> onXT = () => LegacyPlayerControlTests.XtPlayer(avsp, machine);
                     IpdDataObject.InfoPlayer cued = onXT();
