@@ -272,6 +272,9 @@ namespace MagicManager
                 try
                 {
                     m_Count = 0;
+                    m_GangedElements.Clear();
+                    m_MainElement = null;
+                    m_MSListID = null;
                     ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("GetFromDB", m_LogType);
                     if (ipRemoteDb.Select(ref reader, _query, _parms) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
