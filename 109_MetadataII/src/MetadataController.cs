@@ -292,8 +292,8 @@ namespace MetadataII
                         m_CurrentProfile = new Profile();
                     }
                     // The database is only hit when the type or the ID changes. Asking again for
-                    // the profile already loaded returns false without raising ProfileChanged,
-                    // even though that profile is in memory.
+                    // the profile already loaded returns true without raising ProfileChanged,
+                    // since that profile is in memory.
                     if (m_CurrentType != _Type || m_CurrentProfile .ID .Value != _IdProfile )
                     {
                         // The ID is written onto the existing instance before loading, so a failed
@@ -334,6 +334,10 @@ namespace MetadataII
                             } 
                         }
                         PerformProfileChanged();
+                    }
+                    else
+                    {
+                        _Result = true;
                     }
                 }
             }
