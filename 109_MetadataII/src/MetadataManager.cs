@@ -645,7 +645,7 @@ namespace MetadataII
                         }
 
                         if (StaticWaitForm.Manager != null)
-                            StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage / maxPercentage));
+                            StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage * 100 / maxPercentage));
 
                         percentage++;
                     }
@@ -730,7 +730,7 @@ namespace MetadataII
                             if (res == true && StaticWaitForm.Manager != null && maxPercentage > 0)
                             {
                                 percentage++;
-                                StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage / maxPercentage));
+                                StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage * 100 / maxPercentage));
                             }
                             if (res == true)
                             {
@@ -786,7 +786,7 @@ namespace MetadataII
                             if (res == true && StaticWaitForm.Manager != null && maxPercentage > 0)
                             {
                                 percentage++;
-                                StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage / maxPercentage));
+                                StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage * 100 / maxPercentage));
                             }
 
                             // The logsheet profile is saved only when both parts were imported
@@ -838,7 +838,7 @@ namespace MetadataII
                                 if (res == true && StaticWaitForm.Manager != null && maxPercentage > 0)
                                 {
                                     percentage++;
-                                    StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage / maxPercentage));
+                                    StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage * 100 / maxPercentage));
                                 }
                             }
                             else
@@ -887,7 +887,7 @@ namespace MetadataII
                                 if (res == true && StaticWaitForm.Manager != null && maxPercentage > 0)
                                 {
                                     percentage++;
-                                    StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage / maxPercentage));
+                                    StaticWaitForm.Manager.SetOperationRunning(OperationGuid, (byte)(percentage * 100 / maxPercentage));
                                 }
                             }
                         }
@@ -953,7 +953,7 @@ namespace MetadataII
                 if (_ParentForm != null)
                     ScreenManager.ScreenManager.SetFormLocation(frmResult, _ParentForm);
                 else
-                    ScreenManager.ScreenManager.SetFormLocation(_ParentForm);
+                    ScreenManager.ScreenManager.SetFormLocation(frmResult);
                 frmResult.ShowResult(results.ToArray());
             }
             catch (Exception Ex)
@@ -1270,6 +1270,7 @@ namespace MetadataII
             catch (Exception Ex)
             {
                 Log.CLog.Log.AddException(m_LogType, Ex);
+                retVal = false;
             }
             finally
             {
@@ -1540,6 +1541,8 @@ namespace MetadataII
                 profile.ProfileUFs = GetUserFieldsForProfile(profile.ID.Value);
 
                 bool firstStore = true;
+                if (m_lastApplyType != ApplyType.ToAll)
+                    m_lastUpdateType = UFUpdateType.Unknown;
 
                 if (profile.ProfileUFs != null)
                 {
@@ -1812,10 +1815,10 @@ namespace MetadataII
                                     {
                                         // When the columns cannot be created, the definition row
                                         // is removed again and displayOrder goes back one step.
-                                        // The field is then still linked below with an order equal
-                                        // to the one before it.
+                                        // The field is then not linked below.
                                         if (AddColumn(prof_uf.UFProfileDefinition) == false)
                                         {
+                                            retValue = false;
                                             if (prof_uf.UFProfileDefinition.DeleteFromDB(out code))
                                             {
                                                 displayOrder--;
@@ -1995,7 +1998,7 @@ namespace MetadataII
                 {
                     sqlQuery = new StringBuilder();
 
-                    sqlQuery.Append("SELECT TOP 1 1 FROM Asset WHERE ");
+                    sqlQuery.Append("SELECT 1 WHERE ");
                     // Every data table of the field is checked for a non-empty value; one hit is
                     // enough and the query returns 1.
                     if (_Column.FieldType.Value != CIPRemoteConstants.UFType.TIMECODE)
@@ -2293,6 +2296,10 @@ namespace MetadataII
                         {
                             ret = true;
                         }
+                        else if (dataReader.Read())
+                        {
+                            objReturn = dataReader.GetValue(0);
+                        }
 
                         if (ret == false && objReturn != DBNull.Value && Convert.ToInt32(objReturn) == 1)
                         {
@@ -2539,7 +2546,7 @@ namespace MetadataII
                 sqlString += strTemp.Replace("%%1", _Column.DC_ProductionTableName.Value);
                 if (ipdDB.Update(out returnValue, sqlString) != TorvoLinReturnCode.General.Default.OK)
                 {
-                    error = true;
+                    Log.CLog.Log.AddError(m_LogType, "Fail to drop column from full-text index: " + sqlString);
                 }
                 if (error == false)
                 {
@@ -3418,11 +3425,11 @@ namespace MetadataII
                             // Scans UFDefs for the definition whose ID matches this link; both
                             // lists come back ordered by DisplayOrder, so a match is usually found
                             // after few steps.
-                            for (; retValue[i].UFProfileDefinitionID.Value != UFDefs[k].ID.Value
-                                && k < UFDefs.Count; k++) ;
+                            for (; k < UFDefs.Count
+                                && retValue[i].UFProfileDefinitionID.Value != UFDefs[k].ID.Value; k++) ;
                             // The definition is attached only when the IDs match; the link is
                             // flagged as stored in the database either way.
-                            if (retValue[i].UFProfileDefinitionID.Value == UFDefs[k].ID.Value)
+                            if (k < UFDefs.Count && retValue[i].UFProfileDefinitionID.Value == UFDefs[k].ID.Value)
                             {
                                 retValue[i].UFProfileDefinition = UFDefs[k];
                             }
@@ -4704,15 +4711,15 @@ namespace MetadataII
                 mb_IpRemoteDb = new CIpRemoteDb.CIpRemoteDb("btnOK_Click", m_LogType);
                 if (mb_IpRemoteDb.Scalar(ref maxOrder, sqlQuery, mob_Parameters.ToArray()) == TorvoLinReturnCode.General.Default.OK)
                 {
-                    // The first value of a list gets order 0. A later value gets the current
-                    // highest order, so two values can share the same order.
+                    // The first value of a list gets order 0. A later value gets the order after
+                    // the current highest one.
                     if (maxOrder == null || maxOrder == DBNull.Value)
                     {
                         comboValue.Order.Value = 0;
                     }
                     else
                     {
-                        comboValue.Order.Value = Convert.ToInt32(maxOrder.ToString());
+                        comboValue.Order.Value = Convert.ToInt32(maxOrder.ToString()) + 1;
                     }
                     if (comboValue.SaveIntoDB(mb_IpRemoteDb, false))
                     {
