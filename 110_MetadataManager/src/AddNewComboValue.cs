@@ -147,7 +147,7 @@ namespace MetadataManager
 				}
 				else if (this.m_uf.UseSpecificFieldValues.Value)
 				{
-					_value = this.m_uf.FieldValues.Value;
+					_value = this.m_uf.FieldValues.IsNull ? "" : this.m_uf.FieldValues.Value;
 				}
 				else
 				{
@@ -247,9 +247,10 @@ namespace MetadataManager
 
 		private void SaveCommonValues()
 		{
+			CIpRemoteDb.CIpRemoteDb _db = null;
 			try
 			{
-				CIpRemoteDb.CIpRemoteDb _db = new CIpRemoteDb.CIpRemoteDb("SaveCommonValues", this.m_LogType);
+				_db = new CIpRemoteDb.CIpRemoteDb("SaveCommonValues", this.m_LogType);
 				this.m_uf.UFProfileDefinition.SaveIntoDB(false);
 
 				// Only GenericDefinitionID is set, and every definition returned receives the
@@ -267,6 +268,21 @@ namespace MetadataManager
 			catch (Exception ex)
 			{
 				Log.CLog.Log.AddException(this.m_LogType, ex);
+			}
+			finally
+			{
+				try
+				{
+					if (_db != null)
+					{
+						_db.Destroy();
+						_db = null;
+					}
+				}
+				catch (Exception ex)
+				{
+					Log.CLog.Log.AddException(this.m_LogType, ex);
+				}
 			}
 		}
 
