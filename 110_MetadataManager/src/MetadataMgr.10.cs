@@ -95,7 +95,7 @@ namespace MetadataManager
                                 if (!this.UFProfileDefinitionFromXmlV1((XmlElement)_node, this.getTableName(_ProfileResult.Type.Value),
                                                                         out _UFProfileDefinitionFromXmlErrors, out _UFProfileDefinition))
                                 {
-                                    _errors.AddRange(_UFProfileDefinitionFromXmlErrors);
+                                    ret = false;
                                 }
                                 else
                                 {
@@ -149,9 +149,8 @@ namespace MetadataManager
                                 {
                                     bool isInsert = concertedAK.ID.IsNull;
 
-                                    // ret is overwritten on each pass, so only the result of the
-                                    // last definition reaches the checks below.
-                                    ret = SaveUFProfileDefinition(MyDb, concertedAK, (PROFILETYPE)_ProfileResult.Type.Value, concertedAK.ColumnName.Value, (UFTYPE)concertedAK.FieldType.Value);
+                                    // Once ret is false, the && skips the remaining saves.
+                                    ret = ret && SaveUFProfileDefinition(MyDb, concertedAK, (PROFILETYPE)_ProfileResult.Type.Value, concertedAK.ColumnName.Value, (UFTYPE)concertedAK.FieldType.Value);
                                 }
                             }
 
@@ -210,7 +209,7 @@ namespace MetadataManager
                         catch (Exception ex)
                         {
                             CLog.Log.AddException(m_LogType, ex);
-                            MyDb.RollBackTransaction();
+                            if (MyDb != null) MyDb.RollBackTransaction();
                             ret = false;
                         }//catch
                         finally
@@ -606,7 +605,7 @@ namespace MetadataManager
                                 // isInsert is read before SaveIntoDB, so the branch reflects
                                 // whether the definition existed before this save.
                                 bool isInsert = concertedAK.ID.IsNull;
-                                concertedAK.SaveIntoDB(MyDb, true);
+                                ret = ret && concertedAK.SaveIntoDB(MyDb, true);
                                 if (isInsert)
                                 {
                                     // A new definition needs its column added to each of the six
@@ -685,7 +684,7 @@ namespace MetadataManager
                     catch (Exception ex)
                     {
                         CLog.Log.AddException(m_LogType, ex);
-                        MyDb.RollBackTransaction();
+                        if (MyDb != null) MyDb.RollBackTransaction();
                         ret = false;
                     }//catch
                     finally
