@@ -162,7 +162,6 @@ namespace MetadataManager
                                     ufErrors[i].Description = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_COULD_NOT_IMPORT).Replace("%1",ufProfileName) +""+ ufErrors[i].Description;
                                 }
                                 success = false;
-                                _errors.AddRange(ufErrors);
                             }
                             else
                             {
@@ -214,7 +213,6 @@ namespace MetadataManager
                                     akErrors[i].Description = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_COULD_NOT_IMPORT).Replace("%1",akProfileName) + "" + akErrors[i].Description;
                                 }
                                 success = false;
-                                _errors.AddRange(akErrors);
                             }
                             else
                             {
@@ -259,9 +257,9 @@ namespace MetadataManager
             }
             catch (Exception exception)
             {
-                // Any exception is logged and swallowed. The method then returns whatever success
-                // held at that point, which may still be true.
+                // Any exception is logged and swallowed. The method then returns false.
                 Log.CLog.Log.AddException(m_LogType, exception);
+                success = false;
             }
             return success;
         }
@@ -331,16 +329,17 @@ namespace MetadataManager
                                     ufProfileDef = profileUF.UFProfileDefinition;
                                     string v;
                                     List<XMLReturnCode> errors;
-                                    // The parse result overwrites success. A later valid field can
-                                    // therefore reset a failure from an earlier field to true.
-                                    success = ParseUFValue(ufProfileDef, (string)profileUF.FieldValues, fieldValue, out v, out errors);
-                                    if (success)
+                                    // A failed parse sets success to false. A later valid field
+                                    // does not reset a failure from an earlier field.
+                                    bool parsed = ParseUFValue(ufProfileDef, (string)profileUF.FieldValues, fieldValue, out v, out errors);
+                                    if (parsed)
                                     {
                                         ufProfileDef.CurrentValue.Value = v;
                                     }
                                     else
                                     {
                                         _errors.AddRange(errors);
+                                        success = false;
                                     }
                                     break;
                                 }
@@ -678,8 +677,9 @@ namespace MetadataManager
             }
             catch (Exception exception)
             {
-                // Exceptions are logged only, and the current success value is returned.
+                // Exceptions are logged, and false is returned.
                 Log.CLog.Log.AddException(m_LogType, exception);
+                success = false;
             }
             return success;
         }
