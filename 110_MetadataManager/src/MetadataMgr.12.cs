@@ -56,6 +56,8 @@ namespace MetadataManager
                             string header = string.Empty;
                             UFTYPE type = UFTYPE.TEXT;
                             string value = string.Empty;
+                            headerFound = false;
+                            typeFound = false;
 
                             // Any other element directly under the root marks the result as failed
                             // but adds no entry to _errors.
@@ -174,16 +176,17 @@ namespace MetadataManager
                                         value = attribute.InnerText;
                                         // The existing FieldValues of the profile entry are passed
                                         // in, so the value can be checked against that field's
-                                        // predefined values. The parser's result replaces
-                                        // errorFound here.
-                                        errorFound = ParseUFValue(loc_UF, (string)found.FieldValues, value, out parsed, out parseErrors);
-                                        if (errorFound)
+                                        // predefined values. A failed parse marks the result as
+                                        // failed.
+                                        bool valueOk = ParseUFValue(loc_UF, (string)found.FieldValues, value, out parsed, out parseErrors);
+                                        if (valueOk)
                                         {
                                             loc_UF.CurrentValue.Value = parsed;
                                         }
                                         else
                                         {
                                             _errors.AddRange(parseErrors);
+                                            errorFound = false;
                                         }
                                         // Only the first matching definition is used, even if the
                                         // profile holds more than one with the same header and
@@ -218,9 +221,10 @@ namespace MetadataManager
             }
             catch (System.Exception e)
             {
-                // Exceptions are logged and swallowed. The caller then gets whatever errorFound
-                // held when the exception was thrown, and the partial lists.
+                // Exceptions are logged and swallowed. The caller then gets false and the partial
+                // lists.
                 Log.CLog.Log.AddException(m_LogType, e);
+                errorFound = false;
             }
             return errorFound;
         }
@@ -248,13 +252,13 @@ namespace MetadataManager
                 ipRemoteDb = new CIpRemoteDb.CIpRemoteDb("UFProfileDefinitionFromXmlV2", m_LogType);
 
                 // _errors and _UFResult come from the inner call. If the connection constructor
-                // throws, both stay null and the method returns true, because errorFound is not
-                // reset in the catch.
+                // throws, both stay null and the method returns false.
                 errorFound = UFProfileDefinitionFromXmlV2(ipRemoteDb, _UFElement, _tableName, out _errors, out _UFResult);
             }
             catch (System.Exception e)
             {
                 Log.CLog.Log.AddException(m_LogType, e);
+                errorFound = false;
             }
             finally
             {
@@ -619,8 +623,12 @@ namespace MetadataManager
                             string parsed;
                             // The default is parsed against the definition just built, so a combo
                             // default must be one of the values read above. The parse result
-                            // replaces errorFound, and its errors are not copied into _errors.
+                            // replaces errorFound, and on failure its errors are copied into _errors.
                             errorFound = ParseUFValue(_UFResult, "", defaultValue, out parsed, out valueErrors);
+                            if (!errorFound)
+                            {
+                                _errors.AddRange(valueErrors);
+                            }
                             _UFResult.DefaultValue.Value = parsed;
                         }
                         else
@@ -718,7 +726,7 @@ namespace MetadataManager
             catch (System.Exception e)
             {
                 Log.CLog.Log.AddException(m_LogType, e);
-                // Any exception counts as a failure here, unlike in UFValuesFromXmlV2.
+                // Any exception counts as a failure here.
                 errorFound = false;
             }
 
