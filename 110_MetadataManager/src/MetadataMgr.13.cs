@@ -30,6 +30,7 @@ namespace MetadataManager
             
             bool bUpdateProfile = false;
             Profile profileFromDB = new Profile();
+            m_currentUpdateType = UFUpdateType.ApplyBoth;
 
             try
             {
@@ -68,11 +69,14 @@ namespace MetadataManager
                 #endregion
 
                 #region Name
-                // A missing or duplicated Header leaves header null, so this call throws; the
-                // catch below then logs it and the method returns false with only the Header error
-                // in _errors.
-                nodelist_name = header.SelectNodes("./Name");
-                if (nodelist_name.Count == 0)
+                // A missing or duplicated Header leaves header null; the Name is then not checked,
+                // as the Header error is already recorded.
+                nodelist_name = header != null ? header.SelectNodes("./Name") : null;
+                if (nodelist_name == null)
+                {
+                    bReturnValue = false;
+                }
+                else if (nodelist_name.Count == 0)
                 {
                     _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.ProfileTagMissing, "", "Name", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_TAG_MISSING).Replace("%1", "Name").Replace("%2", _ProfileResult.Name.Value)));
                     // An Profile need a Name
@@ -129,7 +133,7 @@ namespace MetadataManager
 
                         if (sDescription.Length > MAX_DESCRIPTION_LENGTH)
                         {
-                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.ProfileWrongLengthEntry, sDescription, "Description", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_TAG_TOO_LONG).Replace("%1", "Description").Replace("%2", _ProfileResult.Name.Value)));
+                            _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.ProfileWrongLengthEntry, sDescription, "Description", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_TAG_TOO_LONG).Replace("%1", "Description").Replace("%2", _ProfileResult.Name.Value).Replace("%3", MAX_DESCRIPTION_LENGTH.ToString())));
                             bReturnValue = false;
                         }
                         else
@@ -171,6 +175,7 @@ namespace MetadataManager
                 #region Definition
 
                 List<UFProfileDefinition> ufprofileDefinitions = new List<UFProfileDefinition>();
+                List<ProfileUFs> pufsToDelete = new List<ProfileUFs>();
                 if (bReturnValue)
                 {
                     
@@ -190,7 +195,7 @@ namespace MetadataManager
                     }
                     else if (nodelist_userfields[0].ChildNodes.Count == 0)
                     {
-                        _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.UserFieldsFound, "", "user_fields", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_DUPLICATE_TAG).Replace("%1", _ProfileResult.Name.Value)));
+                        _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.UserFieldsFound, "", "user_fields", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_EMPTY_TAG).Replace("%1", "UserFields").Replace("%2", _ProfileResult.Name.Value)));
                         bReturnValue = false;
 
                     }
@@ -310,7 +315,7 @@ namespace MetadataManager
                                     {
                                         // If the dialog is cancelled, bFirst stays true, so the
                                         // next missing field asks again, and m_currentUpdateType
-                                        // keeps its previous value.
+                                        // keeps the value set for this profile.
                                         DialogResult res = (DialogResult)StaticMatrixFunction.FormMatrix.Invoke(new DelegateVoidString(ShowConfirmImportProfile), new object[] { profileFromDB.Name.Value });
                                         if (res == DialogResult.OK)
                                         {
@@ -324,14 +329,14 @@ namespace MetadataManager
                                     }
                                 }
 
-                                // Delete removes the link straight away, before the profile is
-                                // saved. ApplyBoth adds the existing definition back into the
+                                // Delete marks the link for removal once the profile is saved.
+                                // ApplyBoth adds the existing definition back into the
                                 // list, so it is saved and linked again below.
                                 switch (m_currentUpdateType)
                                 {
                                     case UFUpdateType.Delete:
                                         //IF Local delete UF
-                                        deleteProfileUFsForAProfileAndUF(puf.ProfileID.Value, puf.UFProfileDefinitionID, false);
+                                        pufsToDelete.Add(puf);
                                         break;
                                     case UFUpdateType.ApplyBoth:
                                         //If local val + Global add UF
@@ -350,13 +355,16 @@ namespace MetadataManager
 
                 if (bReturnValue)
                 {
-                    // Only the result of the last save is kept: an earlier failed definition is
-                    // overwritten if a later one succeeds.
+                    // Saving stops at the first definition that fails.
                     if (m_currentUpdateType != UFUpdateType.NoUpdate)
                     {
                         foreach (UFProfileDefinition newufp in ufprofileDefinitions)
                         {
                             bReturnValue = SaveUFProfileDefinition(_ipRemoteDb, newufp, (PROFILETYPE)_ProfileResult.Type.Value, newufp.ColumnName.Value, (UFTYPE)newufp.FieldType.Value);
+                            if (!bReturnValue)
+                            {
+                                break;
+                            }
                         }
                     }
                 }
@@ -401,6 +409,13 @@ namespace MetadataManager
                 if (bReturnValue)
                 {
                     bReturnValue = SaveProfile(_ipRemoteDb, _ProfileResult, _ProfileResult.ProfileUFs);
+                    if (bReturnValue)
+                    {
+                        foreach (ProfileUFs pufToDelete in pufsToDelete)
+                        {
+                            deleteProfileUFsForAProfileAndUF(pufToDelete.ProfileID.Value, pufToDelete.UFProfileDefinitionID, false);
+                        }
+                    }
                 }
                 #endregion
 
@@ -417,13 +432,12 @@ namespace MetadataManager
                 }
 
                 // The apply-to-all choice is reset after each profile, but not when an exception
-                // is thrown. m_currentUpdateType is not reset, so it carries over to the next
-                // profile.
+                // is thrown. m_currentUpdateType is set again at the start of each profile.
                 m_currentApplyType = ApplyType.Unknown;
             }
             catch (Exception ex)
             {
-                // Any exception, including the null header case above, is only logged. The caller
+                // Any exception is only logged. The caller
                 // sees false plus whatever errors were collected before it.
                 Log.CLog.Log.AddException(MetadataMgr.m_LogType, ex);
                 bReturnValue = false;
@@ -446,12 +460,14 @@ namespace MetadataManager
             var res = DialogResult.Cancel;
             try
             {
-                frmConfirmImportProfile dlg = new frmConfirmImportProfile(_ProfileExistingName);
-                if (dlg.ShowDialog() == DialogResult.OK)
+                using (frmConfirmImportProfile dlg = new frmConfirmImportProfile(_ProfileExistingName))
                 {
-                    res = DialogResult.OK;
-                    m_currentApplyType = dlg.UFApplyType;
-                    m_currentUpdateType = dlg.UserFieldUpdateType;
+                    if (dlg.ShowDialog() == DialogResult.OK)
+                    {
+                        res = DialogResult.OK;
+                        m_currentApplyType = dlg.UFApplyType;
+                        m_currentUpdateType = dlg.UserFieldUpdateType;
+                    }
                 }
             }
             catch (Exception ex)
@@ -540,6 +556,7 @@ namespace MetadataManager
 			catch (Exception ex)
 			{
                 Log.CLog.Log.AddException(MetadataMgr.m_LogType, ex);
+				throw;
 			}
 		}
 
@@ -659,10 +676,8 @@ namespace MetadataManager
                     browser.InitialDirectory = m_LastDirectory;
                 }
 
-                // The guard checks _profiles, but the name is taken from _Logsheetprofiles[0]. If
-                // that list is empty, this throws and is logged, and false is returned before the
-                // dialog is shown.
-                if (_profiles != null && _profiles.Count > 0 && !_profiles[0].Name.IsNull)
+                // The default file name comes from the first logsheet profile's name.
+                if (_Logsheetprofiles != null && _Logsheetprofiles.Count > 0 && !_Logsheetprofiles[0].Name.IsNull)
                 {
                     string filename = _Logsheetprofiles[0].Name.Value.Trim();
                     filename = filename.Replace("?", "");
