@@ -294,7 +294,7 @@ namespace MetadataManager
                     if ((byte)uf.FieldType.Value == (byte)UFTYPE.TC)
                     {
                         TimeCode tc = new TimeCode();
-                        if (uf.CurrentValue.IsNull)
+                        if (uf.CurrentValue.IsNull || uf.CurrentValue.Value == "")
                         {
                             tc = TimeCode.Empty;
                         }
@@ -878,7 +878,7 @@ namespace MetadataManager
                     CLog.Log.AddException(m_LogType, ex);
                 }
             }
-            return profileList[0];
+            return profileList.Count > 0 ? profileList[0] : null;
         }
     }
 }
