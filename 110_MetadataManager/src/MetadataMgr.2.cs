@@ -108,13 +108,10 @@ namespace MetadataManager
 
                 if (ipRemoteDb.Status == (int)CIpRemoteDb.CIpRemoteDb.EnumStatus.CONNECTED)
                 {
-                    // The inner joins keep only definitions linked to at least one session, so a
-                    // definition with no session links is never offered, even though this session
-                    // does not use it.
+                    // Every definition not linked to this session is offered, including
+                    // definitions with no session links at all.
                     string cmd = "SELECT DISTINCT UFSessionDefinition.ID, UFSessionDefinition.FieldName " +
-                                "FROM Session INNER JOIN SessionUFs ON Session.ID = SessionUFs.SessionID " +
-                                "INNER JOIN UFSessionDefinition ON SessionUFs.UFSessionDefinitionID = " +
-                                "UFSessionDefinition.ID WHERE (UFSessionDefinition.ID NOT IN " +
+                                "FROM UFSessionDefinition WHERE (UFSessionDefinition.ID NOT IN " +
                                 "(SELECT     UFSessionDefinitionID FROM SessionUFs AS SessionUFs_1 WHERE (SessionID = @1))) " +
                                 "ORDER BY UFSessionDefinition.FieldName";
 
@@ -908,10 +905,12 @@ namespace MetadataManager
             }
             catch (Exception e)
             {
-                // If the exception comes from the constructor, ipRemoteDb is still null here and
-                // the rollback call throws out of the catch.
+                // The rollback is skipped when no connection was made.
                 ok = false;
-                ipRemoteDb.RollBackTransaction();
+                if (ipRemoteDb != null)
+                {
+                    ipRemoteDb.RollBackTransaction();
+                }
                 CLog.Log.AddException(m_LogType, e);
             }
             finally
