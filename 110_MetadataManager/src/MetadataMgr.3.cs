@@ -262,7 +262,7 @@ namespace MetadataManager
                             if (uff.tableName != "")
                             {
                                 query += "UPDATE " + uff.tableName + 
-                                        "SET " + uff.fieldName + " = NULL " ;
+                                        " SET " + uff.fieldName + " = NULL " ;
                                 // The table name chooses the key column and the item table that
                                 // carry the ProfileID.
                                 switch(uff.tableName.Trim())
@@ -406,6 +406,7 @@ namespace MetadataManager
                     }
                     else
                     {
+                        ret = true;
                         // Check if the UFProfileDefinition is used by another ProfileUF
                         if (!checkProfileUFUsed(_ufID))
                         {
@@ -734,12 +735,12 @@ namespace MetadataManager
 	                                " WHERE (child.GenericProfileID = Profile.ID OR child.ID =Profile.ID) " +
 		                            " AND (" +
 				                    "   EXISTS (SELECT 0 FROM Asset,AssetItem WHERE (ProfileID=Profile.ID OR ProfileID = child.ID) And AssetItem.AssetID = Asset.ID and AssetItem.Status =@2) " +
-				                    "  OR  EXISTS(SELECT 0 FROM PlaylistItem WHERE PlaylistItem.SQLStatus =@2 and ProfileID=Profile.ID OR ProfileID = child.ID)  " +
+				                    "  OR  EXISTS(SELECT 0 FROM PlaylistItem WHERE PlaylistItem.SQLStatus =@2 and (ProfileID=Profile.ID OR ProfileID = child.ID))  " +
 				                    "  OR  EXISTS (SELECT 0 FROM Logsheet WHERE ProfileID=Profile.ID OR ProfileID = child.ID) " +
 				                    "  OR  EXISTS(SELECT 0 FROM [Log] WHERE ProfileID=Profile.ID OR ProfileID = child.ID) " +
 				                    "  OR  EXISTS (SELECT 0 FROM Bin WHERE ProfileID=Profile.ID OR ProfileID = child.ID) " +
 				                    "  OR  EXISTS (SELECT 0 FROM Logsheet WHERE AKProfileID=Profile.ID OR AKProfileID = child.ID)  " +
-				                    "  OR  EXISTS(SELECT 0 FROM TimeLine WHERE TimeLine.SQLStatus =@2 and ProfileID=Profile.ID OR ProfileID = child.ID))) "+
+				                    "  OR  EXISTS(SELECT 0 FROM TimeLine WHERE TimeLine.SQLStatus =@2 and (ProfileID=Profile.ID OR ProfileID = child.ID)))) "+
                                     " != 0 ";
 
                     // COUNT(*) returns an SQL int, so the boxed value unboxes directly as an int.
@@ -942,7 +943,7 @@ namespace MetadataManager
                     // follows the server settings.
                     string sql = "SELECT COUNT(*) AS Expr1 FROM UFProfileDefinition " +
                                         "WHERE FieldName = @1 " +
-                                        "AND EXISTS (SELECT 0 FROM ProfileUFs, Profile WHERE ProfileUFs.UFProfileDefinitionID = UFProfileDefinition.ID AND ProfileUFs.ProfileID = UFProfileDefinition.ID AND Profile.Type = @2)";
+                                        "AND EXISTS (SELECT 0 FROM ProfileUFs, Profile WHERE ProfileUFs.UFProfileDefinitionID = UFProfileDefinition.ID AND ProfileUFs.ProfileID = Profile.ID AND Profile.Type = @2)";
                     if (c_db.Scalar(ref sql_ret, sql, _name, _type) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
                         if ((int)sql_ret > 0)
@@ -1107,9 +1108,8 @@ namespace MetadataManager
                     Log.CLog.Log.AddException(m_LogType, ex);
                 }
             }
-            // On any failure the definition is reported as unused. Callers above then go on to
-            // delete it.
-            return false;
+            // On any failure the definition is reported as used, so callers above keep it.
+            return true;
         }
     }
 }
