@@ -612,7 +612,7 @@ namespace MetadataManager
                             CLog.Log.AddError(m_LogType, " Drop column " + _name + " failed.");
                             b = false;
                         }
-                        dropIndex = true;
+                        dropIndex = (_index != INDEXACTION.Remove);
                     }
 
 
@@ -636,11 +636,7 @@ namespace MetadataManager
                     {
                         TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ret2 = _ipRemoteDb.Update(out retCode, " ALTER FULLTEXT INDEX ON [" + oldTableName + "] ADD  ( " + quoteColumnName(_name) + ")");
 
-                        if (ret2 == (int)TorvoLinReturnCode.General.Default.OK)
-                        {
-                            b = true;
-                        }
-                        else
+                        if (ret2 != (int)TorvoLinReturnCode.General.Default.OK)
                         {
                             CLog.Log.AddError(m_LogType, " Drop column " + _name + " failed.");
                             b = false;
@@ -650,6 +646,7 @@ namespace MetadataManager
                 catch (Exception e)
                 {
                     Log.CLog.Log.AddException(m_LogType, e);
+                    b = false;
                 }
                 finally
                 {
@@ -671,7 +668,6 @@ namespace MetadataManager
                         Log.CLog.Log.AddException(m_LogType, e);
                     }
                 }
-                b = true;
             }
             catch (System.Exception e)
             {
