@@ -144,11 +144,11 @@ namespace MetadataManager
                 {
                     SessionProfile sp = new SessionProfile();
                     sp.Session = s_CurrentSession;
-                    sp.Profile = Manager.getProfileForType(lsp, (byte)PROFILETYPE.PROGRAMME);
+                    sp.Profile = Manager.getProfileForType(lsp, (byte)PROFILETYPE.MEDIA);
                     if (sp.Profile == null)
                     {
                         sp.Profile = new Profile();
-                        sp.Profile.Type.Value = (byte)PROFILETYPE.PROGRAMME;
+                        sp.Profile.Type.Value = (byte)PROFILETYPE.MEDIA;
                     }
                     s_CurrentSession.SessionProfiles.Add(sp);
                     Manager.loadUFCurrentValues(sp.Profile, _userID);
@@ -481,7 +481,7 @@ namespace MetadataManager
                 _profile.Type.Value = (byte)_type;
                 _profile.LoadFromDB(false);
                 _profile.ProfileUFs = getProfileUFsForProfile(_ProfileID);
-                foreach (ProfileUFs pu in _profile.ProfileUFs)
+                foreach (ProfileUFs pu in _profile.ProfileUFs ?? new List<ProfileUFs>())
                 {
                     pu.UFProfileDefinition = new UFProfileDefinition();
                     pu.UFProfileDefinition.ID.Value = pu.UFProfileDefinitionID.Value;
@@ -490,8 +490,8 @@ namespace MetadataManager
                 // Each ProfileUFs and SessionUFs row is mapped to its loaded definition, so
                 // getActualValues fills CurrentValue on the same definition objects that this
                 // session and profile hold. A null row maps to a null entry.
-                getActualValues(_profile.ProfileUFs.ConvertAll<UFProfileDefinition>(_pf => _pf == null ? null : _pf.UFProfileDefinition),
-                    sess.SessionUFs.ConvertAll<UFSessionDefinition>(_sf => _sf == null ? null : _sf.UFSessionDefinition), 
+                getActualValues(_profile.ProfileUFs == null ? null : _profile.ProfileUFs.ConvertAll<UFProfileDefinition>(_pf => _pf == null ? null : _pf.UFProfileDefinition),
+                    sess.SessionUFs == null ? null : sess.SessionUFs.ConvertAll<UFSessionDefinition>(_sf => _sf == null ? null : _sf.UFSessionDefinition), 
                     _ElementID, _type);
             }
             catch (Exception e)
@@ -544,8 +544,12 @@ namespace MetadataManager
                         // from GetFKName or getTableName.
                         sSelect += " FROM " + t + " WHERE " + sFK + " = @1 ";
 
-                        // The reader is reset before each query. The finally block closes only the
-                        // last reader that was assigned.
+                        // The previous reader is closed and reset before each query. The finally
+                        // block closes only the last reader that was assigned.
+                        if (dr != null)
+                        {
+                            dr.Close();
+                        }
                         dr = null;
                         if (ipRemoteDb.Select(ref dr, sSelect, _IDElement) != TorvoLinReturnCode.General.Default.OK)
                         {
@@ -558,7 +562,7 @@ namespace MetadataManager
                             if (dr.Read())
                             {
                                 string s = "";
-                                foreach (UFProfileDefinition udef in _fieldsProfile)
+                                foreach (UFProfileDefinition udef in fieldsByTable[table])
                                 {
                                     s = udef.ColumnName.Value;
                                     // GetOrdinal is given the bare column name, so any square
@@ -604,6 +608,10 @@ namespace MetadataManager
                         }
                         sSelect += " FROM " + s_table + " WHERE " + sFK + " = @1 ";
 
+                        if (dr != null)
+                        {
+                            dr.Close();
+                        }
                         dr = null;
                         if (ipRemoteDb.Select(ref dr, sSelect, _IDElement) != TorvoLinReturnCode.General.Default.OK)
                         {
@@ -614,7 +622,7 @@ namespace MetadataManager
                             if (dr.Read())
                             {
                                 string s = "";
-                                foreach (UFSessionDefinition udef in _fieldsSession)
+                                foreach (UFSessionDefinition udef in fieldsByTable[s_table])
                                 {
                                     s = udef.ColumnName.Value;
                                     if (s.StartsWith("[") || s.EndsWith("]"))
