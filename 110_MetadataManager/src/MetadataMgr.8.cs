@@ -370,19 +370,18 @@ namespace MetadataManager
                     _UFResult.PlaylistTableName.Value = getTableName((int)UFTableType.Playlist);
                     _UFResult.TimeLineTableName.Value = getTableName((int)UFTableType.TimeLine);
                     // Check the UF is compatible with Database definition
-                    if (checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.AssetTableName.Value) > 0 || checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.BinTableName.Value) > 0 ||
+                    if (success && (checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.AssetTableName.Value) > 0 || checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.BinTableName.Value) > 0 ||
                         checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.LogTableName.Value) > 0 || checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.LogSheetTableName.Value) > 0 ||
-                        checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.PlaylistTableName.Value) > 0 || checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.TimeLineTableName.Value) > 0)
+                        checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.PlaylistTableName.Value) > 0 || checkIfColumnExist(_UFResult.ColumnName.Value, _UFResult.TimeLineTableName.Value) > 0))
                     {
                         _errors.Add(JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_COLUMN_INCOMPATIBLE).Replace("%1", _UFResult.ColumnName.Value));
                         success = false;
                     }
                     //Checks that the user field is not starting by a numeric digit.
-                    else
+                    else if (success)
                     {
-                        // This check is only reached for new fields whose header passed. If the
-                        // header failed, FieldName may be unset, and the exception goes to the
-                        // catch.
+                        // This check is only reached for new fields whose definition passed every
+                        // check above, so FieldName is set.
                         char[] fieldNameArray = _UFResult.FieldName.Value.ToCharArray();
                         // Only the first character is tested. The message is fixed English text,
                         // not localized like the others.
