@@ -62,9 +62,13 @@ namespace MetadataManager
 
                 //Get Profile name
                 //----------------
-                XmlNodeList _ProfileChildrenTags = _ElementHeader.SelectNodes("./name");                
+                XmlNodeList _ProfileChildrenTags = (_ElementHeader != null) ? _ElementHeader.SelectNodes("./name") : null;
 
-                if (_ProfileChildrenTags.Count == 0)
+                if (_ProfileChildrenTags == null)
+                {
+                    fReturn = false;
+                }
+                else if (_ProfileChildrenTags.Count == 0)
                 {
                     _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Error, XMLReturnCode.Code.ProfileTagMissing, "", "name", JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_TAG_MISSING).Replace("%1", "name").Replace("%2", _ProfileResult.Name.Value)));
                     fReturn = false;
@@ -196,7 +200,6 @@ namespace MetadataManager
                                     {
                                         _tempErrors[i].Description = JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.PROFILE_COULD_NOT_IMPORT).Replace("%1", profileName) + _tempErrors[i].Description;
                                     }
-                                    _errors.AddRange(_tempErrors);
                                 }
                                 else
                                 {
@@ -260,9 +263,8 @@ namespace MetadataManager
                                 return false;
                             }
                         }
-                        // Resetting here means the later dialog block runs only when the field
-                        // counts differ, not merely because the loss check ran.
-                        askUser = false;
+                        // askUser stays set when a stored field is missing from the XML, so the
+                        // later dialog block then runs even if the field counts match.
                     }
                 }
 
@@ -271,7 +273,8 @@ namespace MetadataManager
                     if (fReturn)
                     {
                         // Runs when the stored profile has a different number of fields than the
-                        // XML, even if the callback already accepted the update.
+                        // XML or a stored field is missing from it, even if the callback already
+                        // accepted the update.
                         if (_ProfileCondition.ProfileUFs.Count != _ListUFProfile.Count || askUser)
                         {
 
@@ -344,12 +347,12 @@ namespace MetadataManager
                             {
                                 // With NoUpdate no field definitions are written and the stored
                                 // field list is reused unchanged further down.
-                                if (m_currentUpdateType != UFUpdateType.NoUpdate)
+                                if (!profileExists || m_currentUpdateType != UFUpdateType.NoUpdate)
                                 {
                                     foreach (UFProfileDefinition _tempUD in _ListUFProfile)
                                     {
                                         bool nuevo = _tempUD.ID.IsNull;
-                                        fReturn = SaveUFProfileDefinition(dbConnection, _tempUD, (PROFILETYPE)_ProfileResult.Type.Value, _tempUD.ColumnName.Value, (UFTYPE)_tempUD.FieldType.Value);
+                                        fReturn = fReturn && SaveUFProfileDefinition(dbConnection, _tempUD, (PROFILETYPE)_ProfileResult.Type.Value, _tempUD.ColumnName.Value, (UFTYPE)_tempUD.FieldType.Value);
                                     }
                                 }
                             }
@@ -361,7 +364,7 @@ namespace MetadataManager
                                 // 1, 2 and 3. It is a byte, so the counter wraps after 255 fields.
                                 byte _i = 1;
 
-                                if (m_currentUpdateType == UFUpdateType.NoUpdate)
+                                if (profileExists && m_currentUpdateType == UFUpdateType.NoUpdate)
                                 {
                                     // The profile keeps exactly the field links read from the
                                     // database, ignoring the XML user fields.
@@ -412,7 +415,7 @@ namespace MetadataManager
                             Log.CLog.Log.AddException(m_LogType, ex);
                             // Rollback is attempted on the same connection; an exception from
                             // BeginTransaction or later lands here.
-                            dbConnection.RollBackTransaction();
+                            if (dbConnection != null) dbConnection.RollBackTransaction();
                             fReturn = false;
                         }
                     }
@@ -520,11 +523,7 @@ namespace MetadataManager
                             {
                                 UFProfileDefinition _TempUFProfile = new UFProfileDefinition();
                                 List<XMLReturnCode> _tempErrors = new List<XMLReturnCode>();
-                                if (!this.UFProfileDefinitionFromXmlV1((XmlElement)_UFNode, this.getTableName(_ProfileResult.Type.Value), out _tempErrors, out _TempUFProfile))
-                                {
-                                    _errors.AddRange(_tempErrors);
-                                }
-                                else
+                                if (this.UFProfileDefinitionFromXmlV1((XmlElement)_UFNode, this.getTableName(_ProfileResult.Type.Value), out _tempErrors, out _TempUFProfile))
                                 {
                                     _ListUFProfile.Add(_TempUFProfile);
                                 }
@@ -576,7 +575,7 @@ namespace MetadataManager
                                     foreach (UFProfileDefinition _tempUD in _ListUFProfile)
                                     {
                                         bool nuevo = _tempUD.ID.IsNull;
-                                        fReturn = SaveUFProfileDefinition(dbConnection, _tempUD, (PROFILETYPE)_ProfileResult.Type.Value, _tempUD.ColumnName.Value, (UFTYPE)_tempUD.FieldType.Value);
+                                        fReturn = fReturn && SaveUFProfileDefinition(dbConnection, _tempUD, (PROFILETYPE)_ProfileResult.Type.Value, _tempUD.ColumnName.Value, (UFTYPE)_tempUD.FieldType.Value);
                                     }
                                 
                             }
@@ -638,7 +637,7 @@ namespace MetadataManager
                         catch (Exception ex)
                         {
                             Log.CLog.Log.AddException(m_LogType, ex);
-                            dbConnection.RollBackTransaction();
+                            if (dbConnection != null) dbConnection.RollBackTransaction();
                             fReturn = false;
                         }
                     }
