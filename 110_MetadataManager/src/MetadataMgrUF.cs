@@ -255,7 +255,7 @@ namespace MetadataManager
 								else if( valueChildNode.InnerText.Trim() == "" )
 								{
 									_errors.Add( new RenlaNix.XMLReturnCode(RenlaNix.XMLReturnCode.Severity.ERROR, 
-																			RenlaNix.XMLReturnCode.Code.PARAM_TOO_BIG, 
+																			RenlaNix.XMLReturnCode.Code.PARAM_EMPTY, 
 																			valueChildNode.InnerText, 
 																			@"value", 
 																			JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_INVALID_VALUE).Replace("%1", _UFResult.FieldName.Value)));
@@ -354,7 +354,7 @@ namespace MetadataManager
 					_UFResult.ID.Value = updateObject.ID.Value;
 					_UFResult.CreationDate.Value = updateObject.CreationDate.Value;
 				}
-				else
+				else if (!_UFResult.FieldName.IsNull && _UFResult.FieldName.Value != "")
 				{
 					// Only the date part is kept for a new field.
 					_UFResult.CreationDate.Value = DateTime.Today;
