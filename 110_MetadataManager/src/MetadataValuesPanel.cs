@@ -206,11 +206,11 @@ namespace MetadataManager
                     // The "use current session" button appears only when session info is shown and
                     // the displayed session is not the manager's current session.
                     btnUseCurrentSession.Visible = m_ShowSessionInfo && m_CurrentSession.ID.Value != MetadataMgr.CurrentSession.ID.Value;
-                    if (_withProfile)
+                    if (_withProfile && m_CurrentSession.SessionProfiles != null)
                     {
                         // Every session profile whose type matches this panel's type is applied in
                         // turn, so if several match, the last one wins.
-                        foreach (SessionProfile prof in MetadataMgr.CurrentSession.SessionProfiles)
+                        foreach (SessionProfile prof in m_CurrentSession.SessionProfiles)
                         {
                             if (prof.Profile != null && prof.Profile.Type == (byte)m_ProfileType)
                             {
