@@ -262,6 +262,11 @@ namespace MetadataManager
                     if (!FindAndSet)
                     {
                         tableLayoutPanel1.Controls.Remove(m_ProfileUFRows[i]);
+                        m_ProfileUFRows[i].ValueChanged -= new System.EventHandler(ufRow_ValueChanged);
+                        m_ProfileUFRows[i].ValueChanging -= new System.EventHandler(ufRow_ValueChanging);
+                        m_ProfileUFRows[i].ValueValidated -= new System.EventHandler(ufRow_ValueValidated);
+                        m_ProfileUFRows[i].ComboValueChanged -= new System.EventHandler(ufRow_ComboValueChanged);
+                        m_ProfileUFRows[i].Dispose();
                         // Removing the row shifts the later rows down one place, so i is stepped
                         // back to check the row that moved into this slot.
                         m_ProfileUFRows.RemoveAt(i);
@@ -368,12 +373,13 @@ namespace MetadataManager
                     if (!FindAndSet)
                     {
                         tableLayoutPanel1.Controls.Remove(m_SessionUFRows[i]);
+                        m_SessionUFRows[i].Dispose();
                         m_SessionUFRows.RemoveAt(i);
                         i--;
                     }
                 }
 
-                j = 0;
+                j = m_ProfileUFRows.Count + m_SessionUFRows.Count;
                 if (m_CurrentSession.SessionUFs != null)
                 {
                     foreach (SessionUFs SessUFIt in m_CurrentSession.SessionUFs)
