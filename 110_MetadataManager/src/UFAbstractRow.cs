@@ -118,7 +118,8 @@ namespace MetadataManager
             {
                 UpdateMaskForTC();
                 // Ajout du ToolTip
-                toolTipDescription = new ToolTip();
+                if (toolTipDescription == null)
+                    toolTipDescription = new ToolTip();
 
                 string value = "";
                 if (m_Type == 2 || m_Type == 3)
@@ -179,7 +180,7 @@ namespace MetadataManager
                             m_defValueText.DoubleClick += new EventHandler(control_DoubleClick);
                         }
 
-                        if (m_Type == 2)
+                        if (m_Type == 2 || m_Type == 3)
                         {
                             m_defValueText.Text = value;
                             m_defValueText.Tag = m_ProfUF;
@@ -217,7 +218,7 @@ namespace MetadataManager
                             m_defValueNumber.Click += new EventHandler(control_Click);
                             m_defValueNumber.DoubleClick += new EventHandler(control_DoubleClick);
                         }
-                        if (m_Type == 2)
+                        if (m_Type == 2 || m_Type == 3)
                         {
                             m_defValueNumber.Text = value;
                             m_defValueNumber.Tag = m_ProfUF;
@@ -241,7 +242,7 @@ namespace MetadataManager
                         string fieldvalues = "";
                         string fieldvalue = "";
 
-                        if (m_Type == 2)
+                        if (m_Type == 2 || m_Type == 3)
                         {
                             fieldvalue = value;
                             // A profile list of its own is used only when it is non-empty and
@@ -351,7 +352,7 @@ namespace MetadataManager
                         m_defValueTC.Mask = m_Mask;
                         m_defValueTC.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
 
-                        if (m_Type == 2)
+                        if (m_Type == 2 || m_Type == 3)
                         {
                             try
                             {
@@ -374,8 +375,13 @@ namespace MetadataManager
                         }
                         else
                         {
-                            tc.FromDB(Convert.ToUInt64(value));
-                            m_defValueTC.Text = tc.ToStringMask();
+                            if (value != "")
+                            {
+                                tc.FromDB(Convert.ToUInt64(value));
+                                m_defValueTC.Text = tc.ToStringMask();
+                            }
+                            else
+                                m_defValueTC.Text = "";
                             m_defValueTC.Tag = m_SessUF;
                         }
                         if (FirstInit)
@@ -402,7 +408,7 @@ namespace MetadataManager
                         m_defValueDate.Format = DateTimePickerFormat.Custom;
                         m_defValueDate.CustomFormat = MetadataMgr.DATE_DISPLAYFORMAT;
                         string date;
-                        if (m_Type == 2)
+                        if (m_Type == 2 || m_Type == 3)
                         {
                             date = value;
                             if (date != null)
@@ -460,7 +466,7 @@ namespace MetadataManager
                             m_defValueMemo.DoubleClick += new EventHandler(control_DoubleClick);
                         }
                         m_defValueMemo.MaxLength = 512;
-                        if (m_Type == 2)
+                        if (m_Type == 2 || m_Type == 3)
                         {
                             m_defValueMemo.Text = value;
                             m_defValueMemo.Tag = m_ProfUF;
@@ -478,6 +484,9 @@ namespace MetadataManager
                         break;
                     #endregion
                 }
+                // This is cleared once the editor's handlers are attached. Later calls refresh
+                // values and tags on the same editors without adding more handlers.
+                this.FirstInit = false;
                 // This runs after the editor is filled, so the definition's current value holds
                 // what getValue reads back from the control, not the raw stored string. For a
                 // timecode that is the value rebuilt from the displayed text; for a pick list it
@@ -499,13 +508,6 @@ namespace MetadataManager
             catch (Exception ex)
             {
                 CLog.Log.AddException(m_LogType, ex);
-            }
-            finally
-            {
-                // This is cleared in finally, so handlers are attached at most once even when
-                // loading throws. Later calls refresh values and tags on the same editors without
-                // adding more handlers.
-                this.FirstInit = false;
             }
         }
 
@@ -634,7 +636,7 @@ namespace MetadataManager
         {
             try
             {
-                if (m_Type == 2)
+                if (m_Type == 2 || m_Type == 3)
                 {
                     // A missing definition is created here before CurrentValue is written, so the
                     // write cannot hit a null definition.
@@ -700,7 +702,7 @@ namespace MetadataManager
         {
             try
             {
-                if (m_Type == 2)
+                if (m_Type == 2 || m_Type == 3)
                 {
                     if (((ProfileUFs)((Control)sender).Tag).UFProfileDefinition == null)
                     {
@@ -879,6 +881,7 @@ namespace MetadataManager
                             this.ComboValueChanged(this, new EventArgs());
 
                     }
+                    form.Dispose();
                 }
             }
             catch (Exception ex)
@@ -921,7 +924,7 @@ namespace MetadataManager
                     ((ProfileUFs)((Control)sender).Tag).UFProfileDefinition.CurrentValue.IsNull = true;
                     ((ProfileUFs)((Control)sender).Tag).MultiEditChange = false; 
                     // Resetting the editor raises its change handlers. For dates, that handler
-                    // marks the field as changed again right after the flag was cleared.
+                    // marks the field as changed again, so the date case clears it once more.
                     switch (m_fieldType)
                     {
                         case 1:
@@ -935,6 +938,9 @@ namespace MetadataManager
                             break;
                         case 5:
                             m_defValueDate.Value = DateTime.Now;
+                            ((Control)sender).BackColor = Color.LightGray;
+                            ((ProfileUFs)((Control)sender).Tag).UFProfileDefinition.CurrentValue.IsNull = true;
+                            ((ProfileUFs)((Control)sender).Tag).MultiEditChange = false;
                             break;
                         case 4:
                             m_defValueTC.Text = "";
