@@ -37,7 +37,7 @@ namespace MetadataManager
                         m_defValueCombo.FormattingEnabled = true;
                         m_defValueCombo.ItemHeight = 14;
                         m_defValueCombo.Location = new System.Drawing.Point(0, 0);
-                        m_defValueCombo.Size = new System.Drawing.Size(Width, Height);
+                        m_defValueCombo.Size = new System.Drawing.Size(Width - 24 - 5, Height);
                         m_AddValueBtn.Text = "+";
                         m_AddValueBtn.Size = new System.Drawing.Size(24, 24);
                         // The add button sits 5 px to the right of the list's right edge and 2 px
