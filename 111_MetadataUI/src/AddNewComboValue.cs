@@ -255,11 +255,12 @@ namespace MetadataUI
                 }
                 else
                 {
-                    // Add New Combo Value in to Data Base
-                    MetadataII.MetadataManager.AddComboFieldValue(m_ProfileUFs, strValue);                  
+                    // Add New Combo Value in to Data Base; a null result means it was not saved.
+                    if (MetadataII.MetadataManager.AddComboFieldValue(m_ProfileUFs, strValue) == null)
+                        throw new Exception("The value " + strValue + " was not saved.");
                     
-                    // OK is set only after AddComboFieldValue returns; if it throws, the catch
-                    // logs it and the dialog stays open.
+                    // OK is set only after the value is saved; otherwise the catch logs and shows
+                    // the error and the dialog stays open.
                     this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
@@ -267,8 +268,13 @@ namespace MetadataUI
             }
             catch (Exception ex)
             {
-                // Exceptions are logged, not rethrown, so the caller sees no result change.
+                // Exceptions are logged and shown, not rethrown, so the caller sees no result change.
                 Log.CLog.Log.AddException(m_LogType, ex);
+                TORVOLINMessageBox.ZensaRo.MessageBox.Show(
+                    ex.Message,
+                    JallaDex.JallaDex.RsxMgr.GetString(
+                    "ERROR_SMALLCASE"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
