@@ -126,14 +126,15 @@ namespace MetadataUI
                     try
                     {
                         // Cells are parsed as Int32, so "9" sorts before "10", where a text
-                        // compare would put "10" first. A cell that does not parse throws, is
-                        // logged, and the pair counts as equal.
-                        if (Convert.ToInt32(listviewX.SubItems[m_columnToSort].Text) > Convert.ToInt32(listviewY.SubItems[m_columnToSort].Text))
-                            compareResult = 1;
-                        else if (Convert.ToInt32(listviewX.SubItems[m_columnToSort].Text) < Convert.ToInt32(listviewY.SubItems[m_columnToSort].Text))
-                            compareResult = -1;
+                        // compare would put "10" first. A cell that does not parse sorts before
+                        // every number, and such cells count as equal to each other.
+                        int numX, numY;
+                        bool okX = int.TryParse(listviewX.SubItems[m_columnToSort].Text, out numX);
+                        bool okY = int.TryParse(listviewY.SubItems[m_columnToSort].Text, out numY);
+                        if (okX && okY)
+                            compareResult = numX.CompareTo(numY);
                         else
-                            compareResult = 0;
+                            compareResult = okX.CompareTo(okY);
                     }
                     catch (Exception Ex)
                     {
@@ -145,9 +146,8 @@ namespace MetadataUI
                 {
                     try
                     {
-                        // Only an empty X cell short-circuits to equal. An empty Y cell goes to
-                        // Convert.ToDateTime, fails, is logged, and the pair counts as equal.
-                        if (listviewX.SubItems[m_columnToSort].Text != "")
+                        // An empty cell sorts before every date; two empty cells count as equal.
+                        if (listviewX.SubItems[m_columnToSort].Text != "" && listviewY.SubItems[m_columnToSort].Text != "")
                         {
                             // Convert.ToDateTime parses with the current culture, so the cell text
                             // must follow the culture the list was filled with.
@@ -159,7 +159,7 @@ namespace MetadataUI
                                 compareResult = 0;
                         }
                         else
-                            compareResult = 0;
+                            compareResult = (listviewX.SubItems[m_columnToSort].Text != "").CompareTo(listviewY.SubItems[m_columnToSort].Text != "");
                     }
                     catch (Exception Ex)
                     {
