@@ -99,14 +99,19 @@ namespace MetadataUI
                     xValue = "";
                 if (yValue == null)
                     yValue = "";
-                // Every value is compared as its ToString text, so numbers and dates sort as text:
-                // 10 comes before 9. A null value becomes "" and sorts first when ascending.
-                return xValue.ToString().CompareTo(yValue.ToString()) * (direction == ListSortDirection.Ascending ? 1 : -1);
+                // Values of the same comparable type are compared by value; otherwise they are compared
+                // as their ToString text. A null value becomes "" and sorts first when ascending.
+                int result;
+                if (xValue.GetType() == yValue.GetType() && xValue is IComparable)
+                    result = ((IComparable)xValue).CompareTo(yValue);
+                else
+                    result = xValue.ToString().CompareTo(yValue.ToString());
+                return result * (direction == ListSortDirection.Ascending ? 1 : -1);
             };
 
             try
             {
-                // List<T>.Sort is not stable, so rows with equal text may change their relative
+                // List<T>.Sort is not stable, so rows with equal values may change their relative
                 // order on each sort.
                 this.Sort(comparison);
                 // Stored only after Sort returns, so SortProperty and SortDirection describe the
