@@ -570,9 +570,9 @@ namespace MetadataUI
                     if (l_NewUF.ShowDialog(this) == DialogResult.OK)
                     {
                         m_MyProfile.ProfileUFs.Add(l_NewUF.ProfUF);
-                        // DisplayOrder is the 1-based position in the list after the add.
+                        // DisplayOrder is one more than the highest order already in the list.
                         // Convert.ToByte throws past 255 fields, and the exception is only logged.
-                        l_NewUF.ProfUF.DisplayOrder.Value = Convert.ToByte(m_MyProfile.ProfileUFs.Count);
+                        l_NewUF.ProfUF.DisplayOrder.Value = NextDisplayOrder();
                         m_SelectedUF.Add(l_NewUF.ProfUF.UFProfileDefinition.FieldName.Value);
                         
                         // Refresh the lists
@@ -818,9 +818,9 @@ namespace MetadataUI
                         // btnSave_Click stamps the IDs again after saving.
                         l_ProUF.ProfileID.Value = m_MyProfile.ID.Value;
                         m_MyProfile.ProfileUFs.Add(l_ProUF);
-                        // DisplayOrder is 1-based and taken from the list size right after the
-                        // add, e.g. adding 2 fields to 3 gives 4 and 5.
-                        l_ProUF.DisplayOrder.Value = Convert.ToByte(m_MyProfile.ProfileUFs.Count);
+                        // DisplayOrder is one more than the highest order in the list, e.g.
+                        // adding 2 fields to orders 1 to 3 gives 4 and 5.
+                        l_ProUF.DisplayOrder.Value = NextDisplayOrder();
                         m_SelectedUF.Add(l_ProUF.UFProfileDefinition.FieldName.Value);
                     }
                 }
@@ -911,16 +911,16 @@ namespace MetadataUI
                         {
                             StringBuilder l_TextError = new StringBuilder();
                             l_TextError.Append(JallaDex.JallaDex.RsxMgr.GetString("METADATA_NEWPROFILE_UF_IN_BINRULES").Replace("%1", l_Def.FieldName.Value));
-                            // At most three names are listed. With fewer than three, the trailing
-                            // ", " is turned into ". "; with three or more, "..." follows the last
+                            // At most three names are listed. With three or fewer, the trailing
+                            // ", " is turned into ". "; with more than three, "..." follows the last
                             // comma.
                             for (int b = 0; b < l_ListOfBin.Count && b < 3; b++)
                             {
                                 l_TextError.Append(l_ListOfBin[b].Name.Value + ", ");
                             }
-                            // With exactly three bins, "..." is still appended even though no name
-                            // was left out.
-                            if (l_ListOfBin.Count >= 3)
+                            // With exactly three bins, no name was left out, so no "..." is
+                            // appended.
+                            if (l_ListOfBin.Count > 3)
                             {
                                 l_TextError.Append("...");
                             }
@@ -970,7 +970,7 @@ namespace MetadataUI
                                     {
                                         l_TextError.Append(l_ListOfProf[b].Name.Value + ", ");
                                     }
-                                    if (l_ListOfProf.Length >= 3)
+                                    if (l_ListOfProf.Length > 3)
                                     {
                                         l_TextError.Append("...");
                                     }
@@ -1152,6 +1152,17 @@ namespace MetadataUI
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
             }
+        }
+
+        private byte NextDisplayOrder()
+        {
+            int l_Max = 0;
+            foreach (ProfileUFs l_UF in m_MyProfile.ProfileUFs)
+            {
+                if (!l_UF.DisplayOrder.IsNull && l_UF.DisplayOrder.Value > l_Max)
+                    l_Max = l_UF.DisplayOrder.Value;
+            }
+            return Convert.ToByte(l_Max + 1);
         }
 
         private void Destroy()
