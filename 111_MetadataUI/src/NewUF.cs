@@ -265,7 +265,7 @@ namespace MetadataUI
         #region [ Save and Cancel ]
 
         /// <summary>
-        /// Saves in this order: the type change, the name check, the COMBO value check, the
+        /// Saves in this order: the name check, the COMBO value check, the type change, the
         /// definition row, then the value list and a client notification. Any exception is logged
         /// and the dialog stays open.
         /// </summary>
@@ -277,6 +277,7 @@ namespace MetadataUI
             string m_SqlType=string.Empty;
             RenlaNix.CIPRemoteConstants.UFType ufType;
             string ufName;
+            bool typeChanged = false;
             try
             {
               ufType = m_ProfUF.UFProfileDefinition.FieldType.Value;
@@ -294,16 +295,11 @@ namespace MetadataUI
               }
               
 
-              // The old type is kept in OldFieldType so ChangeColumnType can convert the existing
-              // column. This step runs only when the user picked a different type.
+              // A different type choice is noted here and applied after the checks below. That
+              // step runs only when the user picked a different type.
               if (m_CBTypeChangeToAll || m_CBTypeChangeFromCombo || m_CBTypeChangeFromText)
               {
-                  if (m_ProfUF.UFProfileDefinition.FieldType.Value != ((CBTypeItem)cbType.SelectedItem).Type)
-                  {
-                      m_ProfUF.UFProfileDefinition.OldFieldType.Value = m_ProfUF.UFProfileDefinition.FieldType.Value;
-                      m_ProfUF.UFProfileDefinition.FieldType.Value = ((CBTypeItem)cbType.SelectedItem).Type;
-                      MetadataManager.ChangeColumnType(m_ProfUF.UFProfileDefinition, false);
-                  }
+                  typeChanged = m_ProfUF.UFProfileDefinition.FieldType.Value != ((CBTypeItem)cbType.SelectedItem).Type;
                         
 
               }
@@ -322,7 +318,7 @@ namespace MetadataUI
               }
 
               // A COMBO field needs at least one predefined value before it can be saved.
-              if(m_ProfUF.UFProfileDefinition.FieldType.Value == RenlaNix.CIPRemoteConstants.UFType.COMBO)
+              if(((CBTypeItem)cbType.SelectedItem).Type == RenlaNix.CIPRemoteConstants.UFType.COMBO)
               {
                     if(dgValues == null || dgValues.Rows == null || dgValues.Rows.Count == 0)
                     {
@@ -334,6 +330,15 @@ namespace MetadataUI
                     }
 
 
+              }
+
+              // The old type is kept in OldFieldType so ChangeColumnType can convert the existing
+              // column.
+              if (typeChanged)
+              {
+                  m_ProfUF.UFProfileDefinition.OldFieldType.Value = m_ProfUF.UFProfileDefinition.FieldType.Value;
+                  m_ProfUF.UFProfileDefinition.FieldType.Value = ((CBTypeItem)cbType.SelectedItem).Type;
+                  MetadataManager.ChangeColumnType(m_ProfUF.UFProfileDefinition, false);
               }
 
               m_ProfUF.UFProfileDefinition.FieldName.Value = txtName.Text;
@@ -441,8 +446,11 @@ namespace MetadataUI
                   }
 
               }
-              this.DialogResult = DialogResult.OK;
-              this.Close();
+              if (ret)
+              {
+                  this.DialogResult = DialogResult.OK;
+                  this.Close();
+              }
             }
             catch (Exception ex)
             {
@@ -797,7 +805,7 @@ namespace MetadataUI
 
         /// <summary>
         /// Shared by the name, description, type, radio, grid and Save controls. Return saves, and
-        /// Delete removes the selected grid rows.
+        /// Delete outside the name and description boxes removes the selected grid rows.
         /// </summary>
         private void general_KeyDown(object sender, KeyEventArgs e)
         {
@@ -809,7 +817,7 @@ namespace MetadataUI
                 }
                 else if (e.KeyCode == Keys.Delete)
                 {
-                    if (dgValues.Visible == true && dgValues.SelectedCells.Count > 0)
+                    if (sender != txtName && sender != txtDescription && dgValues.Visible == true && dgValues.SelectedCells.Count > 0)
                     {
                         // The selected rows are copied to an array first, because removing rows
                         // changes the live SelectedRows collection.
@@ -948,6 +956,11 @@ namespace MetadataUI
                         if (dr == DialogResult.Yes)
                         {
                             this.btnSave.PerformClick();
+                            if (this.DialogResult != DialogResult.OK)
+                            {
+                                this.txtName.Focus();
+                                e.Cancel = true;
+                            }
                         }
                         else if (dr != DialogResult.No)
                         {
