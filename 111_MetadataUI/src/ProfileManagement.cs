@@ -704,9 +704,10 @@ namespace MetadataUI
 
                     Profile profile = (Profile)this.listProfiles.Items[e.Index].Tag;
                     if (e.CurrentValue == CheckState.Checked &&
-                        profile.Default.Value && profile.ToBeDeleted.Value == CIPRemoteConstants.ProfileTOBEDELETED.YES)
+                        profile.Default.Value && profile.ToBeDeleted.Value != CIPRemoteConstants.ProfileTOBEDELETED.YES)
                     {
                         MetadataManager.RemoveDefaultProfile();
+                        profile.Default.Value = false;
                         e.NewValue = CheckState.Unchecked;
                     }
                     else if (e.CurrentValue == CheckState.Unchecked && !profile.Default.Value)
@@ -1614,17 +1615,29 @@ namespace MetadataUI
                 // start.
                 this.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(this.DoDisableMenuWhileImporting));
                 MetadataManager.ImportProfile(null, (string)_filename);
-                this.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(this.DoEnableMenuAfterImporting));
-                // Both tabs are reloaded after import because a file can hold profiles and
-                // logsheet profiles.
-                RenlaNix.StaticMatrixFunction.FormMatrix.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(this.RefreshTabProfiles));
-                RenlaNix.StaticMatrixFunction.FormMatrix.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(this.RefreshTabLogsheetProfiles));
             }
             catch (Exception _e)
             {
                 Log.CLog.Log.AddException(
                     this.m_LogType,
                     _e);
+            }
+            finally
+            {
+                try
+                {
+                    this.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(this.DoEnableMenuAfterImporting));
+                    // Both tabs are reloaded after import because a file can hold profiles and
+                    // logsheet profiles.
+                    RenlaNix.StaticMatrixFunction.FormMatrix.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(this.RefreshTabProfiles));
+                    RenlaNix.StaticMatrixFunction.FormMatrix.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(this.RefreshTabLogsheetProfiles));
+                }
+                catch (Exception _e)
+                {
+                    Log.CLog.Log.AddException(
+                        this.m_LogType,
+                        _e);
+                }
             }
         }
 
