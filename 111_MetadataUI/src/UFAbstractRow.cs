@@ -465,8 +465,8 @@ namespace MetadataUI
                         tableLayoutPanel1.Controls.Clear();
 
                         // Set the Layout
-                        tableLayoutPanel1.RowCount = 2;
-                        tableLayoutPanel1.ColumnCount = 1;
+                        tableLayoutPanel1.RowCount = 1;
+                        tableLayoutPanel1.ColumnCount = 2;
 
                         tableLayoutPanel1.Controls.Add(lblName, 0, 0);
                         tableLayoutPanel1.Controls.Add(ctrl, 1, 0);
@@ -484,8 +484,8 @@ namespace MetadataUI
                         tableLayoutPanel1.Controls.Clear();
 
                         // Set the Layout
-                        tableLayoutPanel1.RowCount = 1;
-                        tableLayoutPanel1.ColumnCount = 2;
+                        tableLayoutPanel1.RowCount = 2;
+                        tableLayoutPanel1.ColumnCount = 1;
 
                         tableLayoutPanel1.Controls.Add(lblName, 0, 0);
                         tableLayoutPanel1.Controls.Add(ctrl, 0, 1);
