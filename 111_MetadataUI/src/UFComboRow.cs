@@ -87,10 +87,10 @@ namespace MetadataUI
 				this.InitializeComponent();
 				this.cbValue.Tag = _ProfileUFs;
 				this.cbValue.Name = _ProfileUFs.UFProfileDefinition.FieldName;
+				this.DisplayValues();
 				// A stored value that is not among the loaded choices is shown as free text by
 				// switching to DropDown style.
 				this.SetValue(_ProfileUFs.Value.Value);
-				this.DisplayValues();
 				// The combo and button live in their own two-column panel, which takes column 1 of
 				// the row.
 				this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 1, 0);
@@ -120,15 +120,17 @@ namespace MetadataUI
 				profile.ID.Value = profileUFs2.ProfileID.Value;
 				profile.LoadFromDB(false);
 				profileUFs2.Profile = profile;
-				AddNewComboValue addNewComboValue = new AddNewComboValue(profileUFs);
-				ScreenManager.ScreenManager.SetFormLocation(addNewComboValue, base.FindForm());
-				if (addNewComboValue.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				using (AddNewComboValue addNewComboValue = new AddNewComboValue(profileUFs))
 				{
-					this.PerformComboValueChanged();
-					// Reload from the database before redisplaying, so the newly added choice
-					// appears in the list.
-					this.LoadValues();
-					this.DisplayValues();
+					ScreenManager.ScreenManager.SetFormLocation(addNewComboValue, base.FindForm());
+					if (addNewComboValue.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+					{
+						this.PerformComboValueChanged();
+						// Reload from the database before redisplaying, so the newly added choice
+						// appears in the list.
+						this.LoadValues();
+						this.DisplayValues();
+					}
 				}
 			}
 			catch (System.Exception e2)
