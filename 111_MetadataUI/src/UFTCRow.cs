@@ -65,8 +65,9 @@ namespace MetadataUI {
 		private void UpdateMaskForTC() {
 			try
 			{
-				// Drop-frame formats use a semicolon before the frames; any other format keeps the
-				// mask already set.
+				this.tcValue.VideoFormat = ((byte)(this.m_VideoFormat));
+				// Drop-frame formats use a semicolon before the frames; any other format uses a
+				// colon.
 				switch (this.m_VideoFormat)
 				{
 					case CIPRemoteConstants.LSM_Video.DF_59_94:
@@ -77,6 +78,7 @@ namespace MetadataUI {
 						this.tcValue.Mask = this.m_Mask;
 						break;
 					case CIPRemoteConstants.LSM_Video.NDF_60:
+					default:
 						this.m_Mask = "00:00:00:00&";
 						this.m_EmptyValue = "--:--:--:--.";
 						this.m_SpaceValue = "  :  :  :   ";
