@@ -408,7 +408,7 @@ namespace MetadataUI
                                     }
                                     if (!__found)
                                     {
-                                        cbProfile.Items.Add(new CBProfile(_Sender.CurrentProfile));
+                                        cbProfile.Items.Add(new CBProfile(_Sender.CurrentProfile ?? new IpdDataObject.Profile()));
                                         foreach (CBProfile _cbp in cbProfile.Items)
                                         {
                                             if (_cbp.Profile.ID.IsNull)
