@@ -665,7 +665,7 @@ namespace MonitoringManager
                 {
                     l_Result = SynchroColumnType.IDSynchroDB;
                 }
-                else if (_type == "NbRec")
+                else if (_type == "NbRec" || _type == "NbRec ")
                 {
                     l_Result = SynchroColumnType.NbRec;
                 }
@@ -817,10 +817,15 @@ namespace MonitoringManager
             {
                 lock (s_IDSessionLockObject)
                 {
-                    l_Result = ++s_IDSession;
+                    int l_ID = ++s_IDSession;
 
                     // Initialize a session
-                    s_ListMessage.Add(l_Result, new List<IMessage>());
+                    lock (s_Instance)
+                    {
+                        s_ListMessage.Add(l_ID, new List<IMessage>());
+                    }
+
+                    l_Result = l_ID;
                 }
             }
             catch (Exception ex)
