@@ -324,6 +324,14 @@ namespace MonitoringConnection
             }
         }
 
+        private static MonitoringClient[] GetClientsSnapshot()
+        {
+            lock (s_MonitoringClient)
+            {
+                return (s_MonitoringClient.ToArray());
+            }
+        }
+
         private void doSentForAllClients()
         {
             try
@@ -341,15 +349,15 @@ namespace MonitoringConnection
                     try
                     {
 
-                        // The shared list is read here without taking its lock. So
-                        // InitializeThreads or StopThreads can change it during the loop, and
-                        // Count is read again on every step. Removing a client can shift the index
-                        // so one client is skipped until the next pass.
-                        for (int i = 0; i < MonitoringClient.s_MonitoringClient.Count; i++)
+                        // A copy of the shared list is taken under its lock, so
+                        // InitializeThreads or StopThreads can change the list during the loop
+                        // without affecting this pass.
+                        MonitoringClient[] Clients = GetClientsSnapshot();
+                        for (int i = 0; i < Clients.Length; i++)
                         {
                             try
                             {
-                                MonitoringClient.s_MonitoringClient[i].doSent();
+                                Clients[i].doSent();
                             }
                             catch (System.Threading.ThreadAbortException)
                             {
@@ -450,11 +458,12 @@ namespace MonitoringConnection
                         // The receive loop polls every client in turn. It never blocks on any
                         // single socket, because doReceive returns false at once when nothing is
                         // waiting.
-                        for (i = 0; i < MonitoringClient.s_MonitoringClient.Count; i++)
+                        MonitoringClient[] Clients = GetClientsSnapshot();
+                        for (i = 0; i < Clients.Length; i++)
                         {
                             try
                             {
-                                if (MonitoringClient.s_MonitoringClient[i].doReceive())
+                                if (Clients[i].doReceive())
                                 {
                                     donew = true;
                                 }
@@ -713,11 +722,12 @@ namespace MonitoringConnection
                 {
                     try
                     {
-                        for (int i = 0; i < MonitoringClient.s_MonitoringClient.Count; i++)
+                        MonitoringClient[] Clients = GetClientsSnapshot();
+                        for (int i = 0; i < Clients.Length; i++)
                         {
                             try
                             {
-                                MonitoringClient.s_MonitoringClient[i].doGetInfo();
+                                Clients[i].doGetInfo();
                             }
                             catch (System.Threading.ThreadAbortException)
                             {
