@@ -88,8 +88,8 @@ namespace MonitoringConnection
                                                 {
                                                     m_IpToUse = variableElemt.GetAttribute("value");
                                                     // This break only leaves the appSettings loop. If
-                                                    // the key is absent, m_IpToUse keeps its initial
-                                                    // empty value.
+                                                    // the key is absent, m_IpToUse stays empty here
+                                                    // and the first address is used instead.
                                                     break;
                                                 }
                                             }
@@ -102,6 +102,8 @@ namespace MonitoringConnection
                         {
                             m_IpToUse = Interfaces[0].ToString();
                         }
+                        if (m_IpToUse == "")
+                            m_IpToUse = Interfaces[0].ToString();
                     }
                     else
                         m_IpToUse = Interfaces[0].ToString();
@@ -142,7 +144,7 @@ namespace MonitoringConnection
                 m_BroadCastSock = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
                 m_BroadCastSock.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 64);  // the equivalent to TTL on multicast addrs
                 // ReuseAddress lets several processes on one machine bind the announcing socket.
-                m_BroadCastSock.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.ReuseAddress, 64);
+                m_BroadCastSock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 m_BroadCastSock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
 
                 // The listener thread is started before the broadcast thread. Both threads get a
@@ -183,12 +185,12 @@ namespace MonitoringConnection
             try
             {
                 // The UDP socket is only ever used with SendTo and is never connected. This branch
-                // therefore depends on Connected.
-                if (m_BroadCastThread != null && m_BroadCastSock.Connected)
+                // therefore closes it without depending on Connected.
+                if (m_BroadCastThread != null && m_BroadCastSock != null)
                 {
-                    m_BroadCastSock.Shutdown(SocketShutdown.Both);
+                    if (m_BroadCastSock.Connected)
+                        m_BroadCastSock.Shutdown(SocketShutdown.Both);
                     m_BroadCastSock.Close();
-                    m_BroadCastSock.Disconnect(true);
                 }
 
                 // Closing the listener first makes the blocked Accept throw
