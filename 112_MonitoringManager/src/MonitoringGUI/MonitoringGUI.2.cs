@@ -37,10 +37,7 @@ namespace MonitoringManager.MonitoringGUI
                 //test ipaddress
                 if (_LocalIpAdrlList.Length > 0)
                 {
-                    if (_LocalIpAdrlList.Length <= 1)
-                    {
-                        ipAdd = _LocalIpAdrlList[0].ToString();
-                    }
+                    ipAdd = _LocalIpAdrlList[0].ToString();
                 }
                 else
                 {
