@@ -84,9 +84,13 @@ namespace MonitoringManager.MonitoringGUI
 
 					foreach (List dataList in _dataList.List)
 					{
-						// This list is not shown here; the connections grid is built from the
-						// client's AvailableConnections below.
-						if (dataList.Name == ListType.RoutageConnections.ToString()) continue;
+						// This list is not shown directly; it supplies date, last task and error
+						// for the connections grid built from the client's AvailableConnections below.
+						if (dataList.Name == ListType.RoutageConnections.ToString())
+						{
+							connectionList = dataList;
+							continue;
+						}
 
 						#region Pc Links
 						if (dataList.Name == ListType.RoutingPcLinks.ToString())
@@ -446,6 +450,7 @@ namespace MonitoringManager.MonitoringGUI
 									dgvVtrList.Columns[nbr].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
 								}
 							}
+							dgvVtrList.Rows.Clear();
 							foreach (IListItem Rows in dataList.ListValue)
 							{
 								DataGridViewRow row = new DataGridViewRow();
@@ -531,13 +536,13 @@ namespace MonitoringManager.MonitoringGUI
 
 				// Only services reported as Running or LocalMode are queried; the others keep the
 				// cleared display.
-				if (m_currentClient.SynchroDBConfig.Status == EnumStatus.Running 
-					|| m_currentClient.SynchroDBConfig.Status == EnumStatus.LocalMode)
+				if (m_currentClient.SynchroDBConfig != null && (m_currentClient.SynchroDBConfig.Status == EnumStatus.Running 
+					|| m_currentClient.SynchroDBConfig.Status == EnumStatus.LocalMode))
 				{
 					this.RefreshSynchroData();
 				}
-				if (m_currentClient.RoutageConfig.Status == EnumStatus.Running 
-					|| m_currentClient.RoutageConfig.Status == EnumStatus.LocalMode)
+				if (m_currentClient.RoutageConfig != null && (m_currentClient.RoutageConfig.Status == EnumStatus.Running 
+					|| m_currentClient.RoutageConfig.Status == EnumStatus.LocalMode))
 				{
 					this.RefreshRoutingData();
 				}
@@ -548,8 +553,8 @@ namespace MonitoringManager.MonitoringGUI
 					this.RefreshIpSchedulerData();
 				}
 
-				if (m_currentClient.VtrEngineConfig.Status == EnumStatus.Running 
-					|| m_currentClient.VtrEngineConfig.Status == EnumStatus.LocalMode)
+				if (m_currentClient.VtrEngineConfig != null && (m_currentClient.VtrEngineConfig.Status == EnumStatus.Running 
+					|| m_currentClient.VtrEngineConfig.Status == EnumStatus.LocalMode))
 				{
 					this.RefreshVtrData();
 				}
