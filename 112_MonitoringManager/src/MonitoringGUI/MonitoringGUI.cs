@@ -267,15 +267,14 @@ namespace MonitoringManager.MonitoringGUI
 
                 // Each service's detail pane is loaded only when that service reports OK or
                 // RUNNING; for ERROR, NOTRUNNING or NOTFOUND the pane keeps its previous or empty
-                // content. The SynchroDBConfig, RoutageConfig and VtrEngineConfig objects are
-                // dereferenced here without a null check, so a null one throws and the catch skips
-                // every later step, including InitGeneralInfo.
-                if (m_currentClient.SynchroDBConfig.Status == RemoteProtocol.EnumStatus.OK || m_currentClient.SynchroDBConfig.Status == RemoteProtocol.EnumStatus.RUNNING)
+                // content. A null SynchroDBConfig, RoutageConfig or VtrEngineConfig object leaves
+                // its pane unloaded.
+                if (m_currentClient.SynchroDBConfig != null && (m_currentClient.SynchroDBConfig.Status == RemoteProtocol.EnumStatus.OK || m_currentClient.SynchroDBConfig.Status == RemoteProtocol.EnumStatus.RUNNING))
                 {
                     RefreshSynchroData();
                 }
 
-                if (m_currentClient.RoutageConfig.Status == RemoteProtocol.EnumStatus.OK || m_currentClient.RoutageConfig.Status == RemoteProtocol.EnumStatus.RUNNING)
+                if (m_currentClient.RoutageConfig != null && (m_currentClient.RoutageConfig.Status == RemoteProtocol.EnumStatus.OK || m_currentClient.RoutageConfig.Status == RemoteProtocol.EnumStatus.RUNNING))
                 {
                     RefreshRoutingData();
                 }
@@ -285,7 +284,7 @@ namespace MonitoringManager.MonitoringGUI
                     RefreshIpSchedulerData();
                 }
 
-                if (m_currentClient.VtrEngineConfig.Status == RemoteProtocol.EnumStatus.OK || m_currentClient.VtrEngineConfig.Status == RemoteProtocol.EnumStatus.RUNNING)
+                if (m_currentClient.VtrEngineConfig != null && (m_currentClient.VtrEngineConfig.Status == RemoteProtocol.EnumStatus.OK || m_currentClient.VtrEngineConfig.Status == RemoteProtocol.EnumStatus.RUNNING))
                 {
                     RefreshVtrData();
                 }
@@ -346,7 +345,7 @@ namespace MonitoringManager.MonitoringGUI
                 // client is not among the listed items.
                 cbHost.Text = m_currentClient.MachineName;
 
-                if ((m_currentClient.RoutageConfig.NumUser != 65535)&&(m_currentClient.RemoteInstallerInfos.ClientMode==RemoteProtocol.ClientModes.AC_IPD_NETWORK))
+                if ((m_currentClient.RoutageConfig != null)&&(m_currentClient.RoutageConfig.NumUser != 65535)&&(m_currentClient.RemoteInstallerInfos.ClientMode==RemoteProtocol.ClientModes.AC_IPD_NETWORK))
                 {
                     groupBox1.Text = m_currentClient.RoutageConfig.NumUser + "_" + m_currentClient.MachineName + " (" + m_currentClient.MachineIP + ")";
                 }
