@@ -111,7 +111,7 @@ namespace MonitoringManager
         {
             try
             {
-                m_Interval = _Interval;
+                Interval = _Interval;
             }
             catch (Exception ex)
             {
@@ -266,8 +266,8 @@ namespace MonitoringManager
 
             try
             {
-                // Commandline without double quotes
-                string l_CommandLine = Environment.CommandLine.Replace("\"", "").ToLower();
+                // Executable path from the command line, without double quotes
+                string l_CommandLine = Environment.GetCommandLineArgs()[0].Replace("\"", "").ToLower();
 
                 // Executable name without the vhost suffix
                 string l_Executable = System.IO.Path.GetFileNameWithoutExtension(l_CommandLine);
