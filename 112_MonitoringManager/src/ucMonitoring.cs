@@ -393,6 +393,7 @@ namespace MonitoringManager
                     {
                         iColumn = dgv.Columns.Add(colName, colName);
                         dgv.Columns[iColumn].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
+                        dgv.Columns[iColumn].SortMode = DataGridViewColumnSortMode.NotSortable;
                     }
                     // The last column fills the remaining width; the guard covers a list with no
                     // column names.
@@ -992,6 +993,11 @@ namespace MonitoringManager
                 // After this, the refresh workers skip their remote calls, because they test for a
                 // null object.
                 m_RemoteObject = null;
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new MethodInvoker(ReleaseObject));
+                    return;
+                }
                 cbxComponent.Items.Clear();
                 while (tabControl1.TabPages.Count > 0)
                 {
