@@ -111,9 +111,10 @@ namespace NetConfiguration
 		public EnumPingResponse PingHost(string _HostName)
 		{
 			EnumPingResponse Ret = EnumPingResponse.Error;
+			System.Net.NetworkInformation.Ping ping = null;
 			try
 			{
-				System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
+				ping = new System.Net.NetworkInformation.Ping();
 				string[] ipaddress = _HostName.Split('.');
 				System.Net.IPAddress ip = null;
 				byte[] ipbytes = new byte[4];
@@ -167,6 +168,11 @@ namespace NetConfiguration
 			}
 			catch (Exception ex)
 			{
+			}
+			finally
+			{
+				if (ping != null)
+					ping.Dispose();
 			}
 
 			return Ret;
