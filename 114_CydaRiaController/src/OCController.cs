@@ -171,9 +171,9 @@ namespace CydaRiaController
 				{
 					//Get the Cube Controler
 					uint numSynchroDB = uint.MaxValue;
-					// The numSynchroDB >= 0 test is always true for a uint; a missing routing row
-					// leaves uint.MaxValue, and that value is still passed on to StartRecord.
-					if((this.GetNumRoutageSynchroDBManagingCydaRia(((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).StorageID.Value, out numSynchroDB) && (numSynchroDB >=0)))
+					// A missing routing row leaves uint.MaxValue, and that value is not passed on
+					// to StartRecord.
+					if((this.GetNumRoutageSynchroDBManagingCydaRia(((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).StorageID.Value, out numSynchroDB) && (numSynchroDB != uint.MaxValue)))
 					{
 						m_AVSP.IpClientCydaRiaCommand.StartRecord(numSynchroDB, (byte)CIpRemoteCom.SocketStaticType.SynchroDB, ((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).ID.Value, _clipToCreate, _PlayListIDs, _BinIDs,out SeqCom);
 					}
@@ -192,7 +192,7 @@ namespace CydaRiaController
 			try
 			{
 				uint numSynchroDB = uint.MaxValue;
-				if((this.GetNumRoutageSynchroDBManagingCydaRia(((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).StorageID.Value, out numSynchroDB) && (numSynchroDB >=0)))
+				if((this.GetNumRoutageSynchroDBManagingCydaRia(((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).StorageID.Value, out numSynchroDB) && (numSynchroDB != uint.MaxValue)))
 				{
 					m_AVSP.IpClientCydaRiaCommand.StopRecord(numSynchroDB,(byte)CIpRemoteCom.SocketStaticType.SynchroDB, ((IpdDataObject.SourceItem)m_SourceControler.CurrentSourceItems[0]).ID.Value, out SeqCom);
 				}
@@ -447,6 +447,7 @@ namespace CydaRiaController
 					if(bRet==true)
 					{
 						//Asset Item creation on the server--------------
+						bRet = false;
 						if(m_SourceControler.CurrentSourceItems[0]!=null)
 						{
 							IPAssetItem.Reset(true);			
@@ -561,9 +562,9 @@ namespace CydaRiaController
 						for(int i=0;i<_PlayListIDs.Length;i++)
 						{
 							Delegate Methode = new delegateAppendAssetToPlaylist(PlaylistControler.PlaylistElemManager.PlaylistElemMgr.AppenAssetToPlaylist);
-							// This passes IPAssetItem.AssetID, which is set only when an asset
-							// item was built; without one it still carries the reset value.
-							RenlaNix.StaticMatrixFunction.DoInvoke(Methode, _PlayListIDs[i], IPAssetItem.AssetID.Value, false);
+							// This passes the ID of the inserted asset, whether or not an asset
+							// item was built.
+							RenlaNix.StaticMatrixFunction.DoInvoke(Methode, _PlayListIDs[i], IPAsset.ID.Value, false);
 
 						}
 						
