@@ -140,9 +140,9 @@ namespace PlayerControler
                         // A negative TimeSpan is the cancel marker read by thDoCheckMustUnloadSWP.
                         // It stops a pending close when a clip with the same ID reappears before
                         // the wait ends.
-                        if (ClipIdDeleteList.ContainsKey(assetItemID) && ClipIdDeleteList[assetItemID] != new TimeSpan(-1))
+                        lock (ClipIdDeleteList)
                         {
-                            lock (ClipIdDeleteList)
+                            if (ClipIdDeleteList.ContainsKey(assetItemID) && ClipIdDeleteList[assetItemID] != new TimeSpan(-1))
                             {
                                 ClipIdDeleteList[assetItemID] = new TimeSpan(-1);
                             }
@@ -203,7 +203,7 @@ namespace PlayerControler
                     // thread per clip ID.
                     lock (ClipIdDeleteList)
                     {
-                        if (IsLoResPlayer && clipId == m_Player.CurrentAssetItem.ID.Value)
+                        if (IsLoResPlayer && m_Player.CurrentAssetItem != null && clipId == m_Player.CurrentAssetItem.ID.Value)
                         {
                             if (!ClipIdDeleteList.ContainsKey(clipId))
                             {
@@ -346,11 +346,12 @@ namespace PlayerControler
                         ClipIdDeleteList[myClipID] = DateTime.Now.TimeOfDay;
                     else return;
                 }
+                DateTime started = DateTime.Now;
                 TimeSpan Timeout = ClipIdDeleteList[myClipID];
                 // Polls every 200 ms until WAITBEFOREUNLOAD milliseconds have passed since the
                 // stamp, or until the value stops being positive. For example, with a 3000 ms wait
                 // the loop runs about 15 times unless the clip is created again.
-                while (Timeout.Ticks > 0 && (DateTime.Now.TimeOfDay).Subtract(ClipIdDeleteList[myClipID]).TotalMilliseconds < WAITBEFOREUNLOAD)
+                while (Timeout.Ticks > 0 && (DateTime.Now - started).TotalMilliseconds < WAITBEFOREUNLOAD)
                 {
                     Thread.Sleep(200);
                     Timeout = ClipIdDeleteList[myClipID];
