@@ -522,9 +522,9 @@ namespace PlayerControler
                         msListPos = _ci.MSListPos;
                     }
                     byte type;
-                    // newGang == 1 means MSUnsync = 1 is about to be written, and this branch tags
+                    // newGang == 0 means MSUnsync = 0 (ganged) is about to be written, and this branch tags
                     // the row with the GANGED list type.
-                    if (newGang == 1)//Gang
+                    if (newGang == 0)//Gang
                     {
                         type = (byte)RenlaNix.CIPRemoteConstants.MsListType.GANGED;
                     }
