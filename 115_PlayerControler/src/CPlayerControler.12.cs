@@ -179,6 +179,7 @@ namespace PlayerControler
                                     string query = "SELECT MSListPos,LsmSerialNum,Num from Player, PlayerItem where Player.ID = PlayerItem.PlayerID and MSListID = @1 ORDER BY MSListPos ASC";
                                     if (ipRemoteDb.Select(ref dr, query, _ci.MSListID) == TorvoLinReturnCode.General.Default.OK)
                                     {
+                                        m_GangedChannelsInfos.Clear();
                                         while (dr.Read())
                                         {
                                             CChannelInfos ci = new CChannelInfos();
@@ -186,10 +187,8 @@ namespace PlayerControler
                                             ci.LsmSerialNumber = dr.GetInt32(1);
                                             ci.Type = CIPRemoteConstants.LsmChannelType.LsmChannelTypePlayer;
                                             ci.ChannelNum = dr.GetByte(2);
-                                            // Entries are appended without clearing first, so when
-                                            // the removed channel is not this controller's own,
-                                            // m_GangedChannelsInfos may gain duplicates of members
-                                            // already listed.
+                                            // The list is cleared before this reload, so each
+                                            // surviving member appears once.
                                             m_GangedChannelsInfos.Add(ci);
                                             al.Add(ci);
                                         }
@@ -296,13 +295,13 @@ namespace PlayerControler
 
                 int nbAffected;
                 // The new member goes after the current highest position in the group. If the
-                // group has no members yet, MAX returns NULL and so does MAX+1, leaving MSListPos
-                // NULL rather than 0. The member is marked synchronised (MSUnsync = 0) as a
+                // group has no members yet, MSListPos starts at 0. The member is marked
+                // synchronised (MSUnsync = 0) as a
                 // SynchroMaster-type list.
                 TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode ModifCode = ipRemoteDb.Update(out nbAffected,
                     "UPDATE Player " +
                     " SET MSListID = @1, " +
-                    " MSListPos = (SELECT MAX(MSListPos)+1 FROM Player WHERE MSListID = @1), " +
+                    " MSListPos = (SELECT ISNULL(MAX(MSListPos)+1, 0) FROM Player WHERE MSListID = @1), " +
                     " MSListType = @2, " +
                          "MSUnsync = 0 " +
                     " from Player, PlayerItem where Player.ID = PlayerItem.PlayerID and  PlayerItem.LsmSerialNum = @3 AND PlayerItem.Num = @4 ",
@@ -357,7 +356,7 @@ namespace PlayerControler
                 if (IsPlayerReady == true)
                 {
                     // Works from the last cached InfoPlayer; ip may be null, and blocks that
-                    // dereference it check for that, except the lo-res marker branch below.
+                    // dereference it check for that.
                     ip = m_OldInfoPlay;
 
                     if (ip != null &&
@@ -372,7 +371,8 @@ namespace PlayerControler
                     // time-of-day display, USR markers otherwise.
                     if (m_Player != null &&
                         m_Player.IsMainPlayerPresent &&
-                        m_OldTCToDisplay != m_Player.TCToDisplay)
+                        m_OldTCToDisplay != m_Player.TCToDisplay &&
+                        (IsLoResPlayer == false || ip != null))
                     {
                         m_OldTCToDisplay = m_Player.TCToDisplay;
                         StaticMatrixFunction.DoBeginInvoke(new DelegateDisplayTCTypeChanged(m_ChannelView.DisplayTCTypeChanged), new object[] { m_OldTCToDisplay });
