@@ -167,7 +167,7 @@ namespace PlayerControler
 							// playlist element or the on-air element differs, or when a refresh is
 							// forced by m_mustRefresh or ForceIDChangedEvent. The whole screen is
 							// then rebuilt from the new clip.
-							if (((m_Player.CurrentAssetItem != null) && (m_Player.CurrentAssetItem.ID.Value != this.m_OldAssetItemID) || (m_Player.CurrentElemPlaylistID != m_oldElemPlID || m_Player.CurrentElemIDONAIR != m_oldElemPlONAIRID || m_mustRefresh || ForceIDChangedEvent == true)))
+							if ((m_Player.CurrentAssetItem != null) && ((m_Player.CurrentAssetItem.ID.Value != this.m_OldAssetItemID) || (m_Player.CurrentElemPlaylistID != m_oldElemPlID || m_Player.CurrentElemIDONAIR != m_oldElemPlONAIRID || m_mustRefresh || ForceIDChangedEvent == true)))
 							{
 								//gestion des PlstSegmentModeActif lié au changement de l'id playlist item
 								// sauvegarde de l'id de l'element playlist chargé : utilisé pour PlstSegment
@@ -578,8 +578,8 @@ namespace PlayerControler
 															if (m_Player.CurrentAssetItem.BorneIn.Value == 0 && m_Player.CurrentLoadManagement.CurrentTrainINDelay != 0)
 															{
 																// gestion des train in déplacés -> il faut gérer le delai du player
-																delayEffectToApply = (uint)(m_LimitOutOnAir - m_Player.CurrentLoadManagement.CurrentTrainINDelay);
-																// Example: with m_LimitOutOnAir 5000 and a train in
+																delayEffectToApply = (uint)(m_LimitInOnAir - m_Player.CurrentLoadManagement.CurrentTrainINDelay);
+																// Example: with m_LimitInOnAir 5000 and a train in
 																// delay of 1200, the in bound sent is 3800.
 																RenlaNix.StaticMatrixFunction.DoBeginInvoke((DelegateBorneInChanged)m_ChannelView.BorneInChanged, new object[] { delayEffectToApply });
 															}
