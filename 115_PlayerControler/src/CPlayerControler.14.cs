@@ -102,14 +102,14 @@ namespace PlayerControler
                 path = CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.ThumbnailsPath;
 
                 // An empty database path falls back to "Thumbnails" under the startup folder. When
-                // the "Settings" section exists, its ThumbnailPath replaces that fallback, and a
+                // the "Settings" section holds a ThumbnailPath, it replaces that fallback, and a
                 // trailing backslash is added when missing because file names are appended
                 // directly.
                 if (path == "")
                 {
                     path = System.Windows.Forms.Application.StartupPath + "\\Thumbnails\\";
                     NameValueCollection settings = (NameValueCollection)ConfigurationSettings.GetConfig("Settings");
-                    if (settings != null)
+                    if (settings != null && settings["ThumbnailPath"] != null)
                     {
                         path = settings["ThumbnailPath"];
                         if (path[path.Length - 1] != '\\')
@@ -346,6 +346,12 @@ namespace PlayerControler
                 catch (Exception exex)
                 {
                     Log.CLog.Log.AddException(m_LogType, exex);
+                }
+
+                if (dblocal != null)
+                {
+                    dblocal.Destroy();
+                    dblocal = null;
                 }
             }
 
@@ -598,7 +604,7 @@ namespace PlayerControler
                         if (sMin.IsDateNull())
                             sqlSelect += "AND (((Asset.LimitIn / 16) % 51788160000) <= " + sMin.ToIRQUnit().ToString() +
                                         " AND   ((IsTrain = 1 AND (Asset.LimitOut / 16) % 51788160000 >= " + tc2.ToIRQUnit().ToString() +
-                                             ") OR (Asset.LimitOut / 16) % 51788160000) >= " + sMax.ToIRQUnit().ToString() + ")) ";
+                                             ") OR ((Asset.LimitOut / 16) % 51788160000) >= " + sMax.ToIRQUnit().ToString() + "))) ";
                         else
                             sqlSelect += "AND (Asset.LimitIn  <= " + sMin.ToDB().ToString() +
                                         " AND   ((IsTrain = 1 AND Asset.LimitOut >= " + tc2.ToDB().ToString() +
@@ -745,9 +751,8 @@ namespace PlayerControler
         // Fonction de tri qui trie par nom
         private int SortFilter2(CClipSummary c1, CClipSummary c2)
         {
-            // A null ClipName on c1 throws, because ClipName is only set when the name column is
-            // not NULL.
-            return c1.ClipName.CompareTo(c2.ClipName);
+            // ClipName is only set when the name column is not NULL, so a null name sorts first.
+            return string.Compare(c1.ClipName, c2.ClipName);
         }
         #endregion Last created clip
         #endregion Methods
