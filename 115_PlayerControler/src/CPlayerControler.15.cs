@@ -715,9 +715,10 @@ namespace PlayerControler
 
                 if (m_Player.CurrentAsset.MSListID.Value > 0 || _GetFillOrKeyLinkedClip)
                 {
-                    // Positional parameters: @1 is the current AssetID, @2 the list ID, @3 the
-                    // media item mode. The fill/key query uses only @1.
-                    if (cDbLinkedClips.Select(ref cDbReader, strQuerySelect, m_Player.CurrentAssetItem.AssetID.Value, m_Player.CurrentAsset.MSListID.Value, (byte)CIPRemoteConstants.AssetItemMode.AIM_MEDIA) == TorvoLinErrorCode.OK)
+                    // Positional parameters: @1 is the current AssetItem ID for the fill/key query
+                    // and the current AssetID otherwise, @2 the list ID, @3 the media item mode.
+                    // The fill/key query uses only @1.
+                    if (cDbLinkedClips.Select(ref cDbReader, strQuerySelect, _GetFillOrKeyLinkedClip ? (object)m_Player.CurrentAssetItem.ID.Value : (object)m_Player.CurrentAssetItem.AssetID.Value, m_Player.CurrentAsset.MSListID.Value, (byte)CIPRemoteConstants.AssetItemMode.AIM_MEDIA) == TorvoLinErrorCode.OK)
                     {
                         // Récupérer les media (la liste peut être vide)
                         while (cDbReader.Read())
