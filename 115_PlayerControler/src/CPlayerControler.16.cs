@@ -58,12 +58,12 @@ namespace PlayerControler
                     // The user's access clause is appended as raw SQL text, while the list id and
                     // online status are passed as @1 and @2. ORDER BY MSListPos keeps the angles
                     // in their list order.
-                    string Request = "SELECT AssetItem.ID, AssetItem.Name, AssetTCDuration,AssetItem.VideoFormat, AssetItem.DisplayLsmKey, AssetItem.LsmSerialNum, AssetItem.Camera,AssetItem.LsmID,MediaItem.LouthID " +
+                    string Request = "SELECT AssetItem.ID, AssetItem.Name, Asset.TCDuration,AssetItem.VideoFormat, AssetItem.DisplayLsmKey, AssetItem.LsmSerialNum, AssetItem.Camera,AssetItem.LsmID,MediaItem.LouthID " +
                         " FROM AssetItem, Asset, MediaItem" +
                         " WHERE AssetItem.AssetID = Asset.ID" +
                         " AND AssetItem.MediaItemID = MediaItem.ID" +
                         " AND Asset.MSListID = @1" +
-                        " AND Clip.Online = @2" +
+                        " AND AssetItem.Online = @2" +
                         " AND " + UserManager.CUserManager.UserManager.AssetItemClause + " ORDER BY MSListPos";
 
                     if (Db.Select(ref reader, Request, m_Player.CurrentAsset.MSListID.Value,
