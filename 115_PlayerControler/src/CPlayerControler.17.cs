@@ -588,7 +588,7 @@ namespace PlayerControler
                     }
                     else
                     {
-                        TimeCode TcDefault = new TimeCode(m_OldInfoPlay.VideoFormatTc.Value);
+                        TimeCode TcDefault = new TimeCode(m_OldVideoFormat);
 
                         _Grid.AddValue("TC irq", "0", Color.Red);
                         _Grid.AddValue("TC", TcDefault.ToString(), Color.Red);
@@ -596,7 +596,7 @@ namespace PlayerControler
                 }
                 else
                 {
-                    TimeCode TcDefault = new TimeCode(m_OldInfoPlay.VideoFormatTc.Value);
+                    TimeCode TcDefault = new TimeCode(m_OldVideoFormat);
                     _Grid.AddValue("TC irq", "0", Color.Red);
                     _Grid.AddValue("TC", TcDefault.ToString(), Color.Red);
                 }
