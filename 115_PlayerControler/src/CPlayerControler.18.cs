@@ -608,9 +608,9 @@ using CLog = Log.CLog;
                             break;
                         }
                     }
-                    // lclfound is null when the list holds no RemoteB, which throws here and ends
-                    // in the catch without updating the link state.
-                    if (lclfound.IsLinkedToChannel())
+                    // lclfound is null when the list holds no RemoteB; the defaults above are then
+                    // kept and the link state is cleared below.
+                    if (lclfound != null && lclfound.IsLinkedToChannel())
                     {
                         lclPlayerLSM = lclfound.SerialNum;
                         lclPlayerMachineID = lclfound.Player;
