@@ -877,7 +877,7 @@ namespace PlayerControler
 					// DBNull. Any other result leaves the empty string.
 					if(db.Scalar(ref pNameRes, pgmPrvRequest, this.CurrentChannelInfo.LsmSerialNumber, iNumPgmPrvPlayer)== (TorvoLinReturnDefinition.TorvoLinCode)General.Default.OK)
 					{
-						if(pNameRes != DBNull.Value )
+						if(pNameRes != null && pNameRes != DBNull.Value )
 							sPlayerName = (string)pNameRes;
 					}
 				}
