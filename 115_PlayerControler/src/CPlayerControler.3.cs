@@ -346,6 +346,8 @@ namespace PlayerControler
             }
             finally
             {
+                if (customForm != null)
+                    customForm.Dispose();
                 try
                 {
                     // Posted with BeginInvoke so that the focus returns to the player view after
@@ -866,6 +868,7 @@ namespace PlayerControler
             catch (Exception _e)
             {
                 CLog.Log.AddException(m_LogType, _e);
+                rVal = false;
             }
             return rVal;
         }
