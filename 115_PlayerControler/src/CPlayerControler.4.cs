@@ -309,9 +309,8 @@ namespace PlayerControler {
                                                                                                 (CurrentChannelInfo.ChannelIndex % 2) != 0)
                                 this.ForceIDChangedEvent = true;
 
-                            // The original ID from the caller is passed, not the mapped one; the
-                            // mapped ID serves only for the comparison above.
-                            m_Player.PreloadClipOnAssetItem(_IPClipID, _chain, _play, _AtTc, _TCType, _ResetInOutSetByUser, _loadTrainIfPossible);
+                            // The mapped asset item ID is passed, as used for the comparison above.
+                            m_Player.PreloadClipOnAssetItem(lAssetItemId, _chain, _play, _AtTc, _TCType, _ResetInOutSetByUser, _loadTrainIfPossible);
                         }
                         else
                             Log.CLog.Log.AddError(m_LogType,
