@@ -69,10 +69,9 @@ namespace PlayerControler
                     // find the previous INT element before current position
                     Int32 i = PlaylistElemPosition - 1;
                     // The scan walks backwards from the element before the current one and stops
-                    // at the first INT element; the loop condition never ends it, so if no INT
-                    // element exists the index goes negative and the list access throws, which the
-                    // catch below only logs.
-                    for (; i < localElement.PlaylistElems.Count; i--)
+                    // at the first INT element; if no INT element exists the scan ends below
+                    // index 0 and there is no transition to preview.
+                    for (; i >= 0 && i < localElement.PlaylistElems.Count; i--)
                     {
                         if (localElement.PlaylistElems[i].Value.ElemType.Value == CIPRemoteConstants.ElemPlsType.INT)
                             break;
@@ -80,6 +79,8 @@ namespace PlayerControler
                     // From here PlaylistElemPosition is the INT element found, while
                     // currentElemPos still points at the on-air element whose effects set the
                     // transition length.
+                    if (i < 0)
+                        return;
                     PlaylistElemPosition = i;
 
                     PlayListSettings.CSettings settings = new PlayListSettings.CSettings();
@@ -150,7 +151,7 @@ namespace PlayerControler
                             // point.
                             borneOutPlayer = (UInt32)((Int64)localElement.PlaylistElems[PlaylistElemPosition].Value.AudioBorneOut.Value - (Int64)transitionTime - (Int64)preRollDuration);
                         }
-                        else if ((Int64)(localElement.PlaylistElems[PlaylistElemPosition].Value.AudioBorneOut.Value - localElement.PlaylistElems[PlaylistElemPosition].Value.AudioBorneIn.Value) >= preRollDuration)
+                        else if (((Int64)localElement.PlaylistElems[PlaylistElemPosition].Value.AudioBorneOut.Value - (Int64)transitionTime - (Int64)localElement.PlaylistElems[PlaylistElemPosition].Value.AudioBorneIn.Value) >= preRollDuration)
                         {
                             // This equality tests pre-roll - 1, unlike the video branch, which
                             // tests pre-roll itself.
