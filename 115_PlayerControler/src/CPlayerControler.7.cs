@@ -581,10 +581,10 @@ namespace PlayerControler
                     // Otherwise the choice wraps around to the first channel.
                     if (_indexChannel < _listChannel.Count - 1)
                     {
-                        // A player that was live stays live and switches source. Otherwise the new
+                        // A player that is live stays live and switches source. Otherwise the new
                         // feed is preloaded at the same TC, so the replay position is kept across
                         // cameras.
-                        if (m_OldStatePlayer == enumStatePlayer.PLAYING_LIVE)
+                        if (m_Player.StatePlayer == enumStatePlayer.PLAYING_LIVE)
                         {
                             Live(_listChannel[_indexChannel + 1].Camera, _listChannel[_indexChannel + 1].LsmSerialNum, false);
                         }
