@@ -327,9 +327,9 @@ namespace PlayerControler
                     }
                 }
 
-                // The jog thread is aborted only when it is in the Running state; a jog thread
-                // that is sleeping or waiting keeps its reference.
-                if (m_JogThread != null && m_JogThread.ThreadState == System.Threading.ThreadState.Running)
+                // The jog thread is aborted whenever it is still alive, including while it is
+                // sleeping, waiting or flagged background.
+                if (m_JogThread != null && m_JogThread.IsAlive)
                 {
                     m_JogThread.Abort();
                     m_JogThread = null;
