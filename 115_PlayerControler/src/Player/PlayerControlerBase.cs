@@ -272,7 +272,7 @@ namespace PlayerControler.Player
 
         public void PreloadClip(IpdDataObject.IDLSMEx _IdLSM, uint _field, byte _borneType, uint _borneIn, uint _borneOut, byte _loopType, bool _VerifyOnAir, bool _ResetInOutSetByUser)
         {
-            PreloadClip(_IdLSM, _field, _borneType, _borneIn, _borneOut, _loopType, 0, false, _ResetInOutSetByUser);
+            PreloadClip(_IdLSM, _field, _borneType, _borneIn, _borneOut, _loopType, 0, _VerifyOnAir, _ResetInOutSetByUser);
         }
 
         public void PreloadClip(IpdDataObject.IDLSMEx _IdLSM, uint _field, byte _borneType, uint _borneIn, uint _borneOut, byte _loopType, byte _Play, bool _ResetInOutSetByUser)
