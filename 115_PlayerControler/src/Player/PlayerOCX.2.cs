@@ -307,15 +307,15 @@ namespace PlayerControler.Player
                         OCXState == Errors.ERR_NO_MEDIA || OCXState == Errors.ERR_FAILED_TO_OPEN)
                     {
                         // The error or no-media condition gets a 10-second grace period. On the
-                        // first read it is only timestamped and PLAY_IDLE is returned. For the
-                        // next 10 seconds the previous logical state is reported, so a brief gap
+                        // first read it is timestamped. From then on, for 10 seconds, the
+                        // previous logical state is reported, so a brief gap
                         // while a clip loads does not flicker to idle. After 10 seconds the state
                         // is PLAY_IDLE.
                         if (m_ErrorSince == DateTime.MaxValue)
                         {
                             m_ErrorSince = DateTime.Now;
                         }
-                        else if (m_ErrorSince.AddSeconds(10) < DateTime.Now)
+                        if (m_ErrorSince.AddSeconds(10) < DateTime.Now)
                         {
                             res = enumStatePlayer.PLAY_IDLE;
                         }
@@ -867,8 +867,10 @@ namespace PlayerControler.Player
                     }
                     if (_Play != 0)
                     {
-                        // This Play call enqueues before the fetch batch added below, so the play
-                        // command reaches the queue ahead of the seek.
+                        // The fetch batch is enqueued first, so the seek reaches the queue ahead
+                        // of the play command.
+                        EnqeueCommand(cmds);
+                        cmds = new List<CommandToSend>();
                         Play(_SpeedN, _SpeedD, true, false);
                     }
                 }
