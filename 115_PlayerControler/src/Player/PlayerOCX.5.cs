@@ -464,7 +464,7 @@ namespace PlayerControler.Player
                             break;
                     }
 
-                    if (m_IsLive && _NewInfoPlayer.SpeedD.Value != 0 && (_NewInfoPlayer.SpeedN.Value / _NewInfoPlayer.SpeedD.Value != 1))
+                    if (m_IsLive && _NewInfoPlayer.SpeedD.Value != 0 && (_NewInfoPlayer.SpeedN.Value != _NewInfoPlayer.SpeedD.Value))
                     {
                         m_IsLive = false;
                         this.RaiseStatePlayerChanged(enumStatePlayer.PLAYING_LIVE, enumStatePlayer.PLAYING_CLIP);
@@ -586,8 +586,10 @@ namespace PlayerControler.Player
                             else
                                 _NewInfoPlayer.TimeNextTransition.Value = 0;
                         }
-                        else
+                        else if (NrmNumedit != 0 && _NewInfoPlayer.Field.Value <= m_LoadManagement.CurrentPlaylistElem.VideoBorneOut.Value)
                             _NewInfoPlayer.TimeNextTransition.Value = (uint)((m_LoadManagement.CurrentPlaylistElem.VideoBorneOut.Value - _NewInfoPlayer.Field.Value + 1) * NrmDenedit / NrmNumedit);
+                        else
+                            _NewInfoPlayer.TimeNextTransition.Value = 0;
                     }
                 }
 
