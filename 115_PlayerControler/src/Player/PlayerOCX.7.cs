@@ -324,10 +324,10 @@ namespace PlayerControler.Player
 
             // Base value of Denominator is RenlaNix.CIPRemoteConstants.SPEED_DENOMI, we have to calculate Numerator's value
             xt_den = RenlaNix.CIPRemoteConstants.SPEED_DENOMI;
-            // xt_den / den is integer division done before the 1.0 multiply, so any remainder is
-            // dropped before rounding. A den of 0 throws DivideByZeroException, and it is not
-            // caught here.
-            xt_num = (short)Math.Round((1.0 * (xt_den / den)) * num);
+            // xt_den is turned into a double before the division by den, so any remainder is
+            // kept until rounding. A den of 0 gives an infinite quotient, and it is not
+            // checked here.
+            xt_num = (short)Math.Round((1.0 * xt_den / den) * num);
 
             return new short[] { xt_num, xt_den };
         }
