@@ -537,7 +537,11 @@ namespace PlayerControler.Player
                                 m_startDT = DateTime.Now;
                                 if (cSend.Type == CommandToSend.CommandType.Open)
                                 {
-                                    m_ParentPlayerControler.InfoMustChecked = true;
+                                    CPlayerControler parentControler = m_ParentPlayerControler;
+                                    if (parentControler != null)
+                                    {
+                                        parentControler.InfoMustChecked = true;
+                                    }
                                     m_IsPreloading = true;
                                 }
                                 // Only one delayed "waiting" notifier runs per batch. If sending
@@ -663,7 +667,7 @@ namespace PlayerControler.Player
                 int timeBeforeKillingProcess = 300;
                 try
                 {
-                    timeBeforeKillingProcess = Convert.ToInt32(oAppSettings["timeBeforeKillingSWP"]);
+                    timeBeforeKillingProcess = Convert.ToInt32(oAppSettings["timeBeforeKillingSWP"] ?? "300");
                 }
                 catch
                 {
@@ -769,6 +773,7 @@ namespace PlayerControler.Player
                 // The first enqueue made after the video control has a window handle also queues
                 // DoInitOcx. The recursive call returns quickly because m_OcxIsInit is already
                 // true, and that init batch is queued ahead of the caller's batch.
+                lock (m_CommandsToSends)
                 if (UCVideo != null && UCVideo.IsHandleCreated && !m_OcxIsInit)
                 {
                     m_OcxIsInit = true;
