@@ -181,13 +181,15 @@ namespace PlayerControler.Player
 
                 PreloadClipOnAssetItem(clipID, false, false, CurrentAsset.TCIn.Value + tcOffset, CurrentAsset.PrimaryType.Value, true, false);
 
-                // Cleared only on success; if anything above throws, the flag stays set and later
-                // TC in/len notices for this item are ignored.
-                MODIFY_TCIN_RECEIVED = false;
             }
             catch (Exception excep)
             {
                 CLog.Log.AddException(m_LogType, excep);
+            }
+            finally
+            {
+                // Cleared in every case so later TC in/len notices for this item are handled.
+                MODIFY_TCIN_RECEIVED = false;
             }
         }
 
@@ -532,8 +534,12 @@ namespace PlayerControler.Player
             }
             finally
             {
-                // Cleared in every case so the next call knows no reactivation is pending.
-                m_ThreadDoReactivateRefreshInfoPlay = null;
+                // Cleared only while this is still the pending thread, so the next call knows no
+                // reactivation is pending.
+                if (m_ThreadDoReactivateRefreshInfoPlay == System.Threading.Thread.CurrentThread)
+                {
+                    m_ThreadDoReactivateRefreshInfoPlay = null;
+                }
             }
         }
 
