@@ -215,6 +215,7 @@ namespace PlayerControler.Player
                             if (this[i].i_PlayerXTManagerLinkedToThisPlayer.Count == 0)
                             {
                                 eRet = TorvoLinReturnCode.General.Default.OK;
+                                XTStateMachine l_PlayerXT = this[i];
                                 // Passing false in the recursive call stops it at one level.
                                 // Companion channels are released, but their own companions are
                                 // not looked up again.
@@ -228,15 +229,15 @@ namespace PlayerControler.Player
                                     {
                                         // This re-enters UnlinkToChannel while holding lock(this).
                                         // It can remove other entries before the index below is
-                                        // used. That index is only used once more, on this[i], and
-                                        // then the loop breaks.
+                                        // used. The entry is kept by reference, so the shifted
+                                        // index is not used again and the loop breaks.
                                         this.UnlinkToChannel(l_LinkedChannelInfo.PlayerChannelNumber, l_LinkedChannelInfo.PlayerChannelMachineID, PlayersXT.LinkedPlayerXTManager, false);
                                     }
                                 }
-                                // Destroy runs before removal while the entry can still be reached
-                                // by index.
-                                this[i].Destroy();
-                                this.RemoveAt(i);
+                                // Destroy runs before removal while the entry is still in the
+                                // list.
+                                l_PlayerXT.Destroy();
+                                this.Remove(l_PlayerXT);
                                 i--;
                                 break;//all done
                             }
@@ -322,7 +323,7 @@ namespace PlayerControler.Player
                                         " AND Player.MSListID is not NULL AND Storage.AccessOnlyViaSDTI != 1 " +
                                         " AND (Player.MSUnsync is null OR Player.MSUnsync=0)" +
                                         " AND Storage.Type=@4 " + " ORDER BY Storage.SerialNumber ASC",
-                                        new object[] { playerXT.PlayerChannelNumber, (int)playerXT.PlayerMachineID, (Byte)2, (Byte)1 })
+                                        new object[] { CPlayerControler.sGetNumIndexBasedOnNum(playerXT.PlayerChannelNumber), (int)playerXT.PlayerMachineID, (Byte)2, (Byte)1 })
                     == TorvoLinReturnCode.General.Default.OK)
                 {//Except locals player
                     while (reader.Read())
@@ -618,6 +619,7 @@ namespace PlayerControler.Player
                 string l_TC = "";
 
                 //Browse player list
+                lock (this)
                 for (int i = 0; i < this.Count; i++)
                 {
                     // Players that are not linked, or have no player info yet, show a default
