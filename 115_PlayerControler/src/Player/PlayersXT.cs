@@ -2170,6 +2170,11 @@ namespace PlayerControler.Player
                                     }
                                 }
 
+                                if (elem == null)
+                                {
+                                    break;
+                                }
+
                                 if (ga == m_MainPlayerXT)
                                 {
                                     // Offset of the main channel into its element, e.g. _field
