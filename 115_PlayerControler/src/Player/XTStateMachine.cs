@@ -963,9 +963,9 @@ namespace PlayerControler.Player
             TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode eAnswer = TorvoLinReturnCode.General.Default.NOT_OK;
             try
             {
-                // An already linked pair is relinked only when both the machine and the channel
-                // number differ. Otherwise the method returns OK without doing anything.
-                if (m_PlayerMachineID != _PlayerChannelMachineID && m_PlayerChannelNumber != _PlayerChannelNumber)
+                // An already linked pair is relinked when the machine or the channel number
+                // differs. Otherwise the method returns OK without doing anything.
+                if (m_PlayerMachineID != _PlayerChannelMachineID || m_PlayerChannelNumber != _PlayerChannelNumber)
                 {
                     if (m_PlayerIsLinked == true)
                     {
@@ -2480,7 +2480,7 @@ namespace PlayerControler.Player
                         {
                             if (InSetByUser != null)
                             {
-                                if (m_TCToDisplay == TC_PRIMARY.TC_SYSTEM)
+                                if (m_TCToDisplay == TC_PRIMARY.TC_TIME_OF_DAY)
                                 {
                                     InSetByUser(infoPlays.InfoPlayerList[PlayerChannelNumberIndex].Value.InSetByUserTOD.Value);
                                 }
@@ -2491,7 +2491,7 @@ namespace PlayerControler.Player
                             }
                             if (OutSetByUser != null)
                             {
-                                if (m_TCToDisplay == TC_PRIMARY.TC_SYSTEM)
+                                if (m_TCToDisplay == TC_PRIMARY.TC_TIME_OF_DAY)
                                 {
                                     OutSetByUser(infoPlays.InfoPlayerList[PlayerChannelNumberIndex].Value.OutSetByUserTOD.Value);
                                 }
@@ -3463,11 +3463,18 @@ namespace PlayerControler.Player
                         }
                         break;
                     case enumStatePlayer.ROLL:
+                        if (m_PlayerIsLinked == false)
+                        {
+                            StatePlayer = enumStatePlayer.DESINIT_PLAY;
+                            DiffModePlayer = enumDiffModePlayer.NONE;
+                            break;
+                        }
                         // In ROLL, a full ForceStatusPlayer is done when the channel has left its
                         // roll group, or when it is in a group but not in clip mode.
                         // VerifStatusPlayer then runs anyway, so it may overwrite what
                         // ForceStatusPlayer set.
-                        if ((InfoPlayer.RollGroup.Value == 255) || (InfoPlayer.RollGroup.Value == 0))
+                        InfoPlayer rollInfoPlayer = StatusPollingClient.GetInfoPlayers(m_PlayerMachineID).InfoPlayerList[m_PlayerChannelNumberIndex].Value;
+                        if ((rollInfoPlayer.RollGroup.Value == 255) || (rollInfoPlayer.RollGroup.Value == 0))
                         {
                             ForceStatusPlayer();
                         }
