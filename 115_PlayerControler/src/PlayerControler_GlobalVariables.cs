@@ -78,9 +78,11 @@ namespace PlayerControler
                                     // interface.
                                     isConfig = false;
                                 }
+                                InterfaceKey.Close();
                             }
                         }
                     }
+                    RootKey.Close();
                     if (false == isConfig)
                     {
                         TORVOLINMessageBox.ZensaRo.MessageBox.Show(JallaDex.JallaDex.RsxMgr.GetString("SOFTWARE_PLAYER_PARAMETERS_BADLY_CONFIGURED"),
