@@ -423,10 +423,12 @@ namespace PlayerControler.XTCommands
 
 
                 // The asset identity comes from a separate database lookup. If that lookup fails,
-                // the command still goes out with a default IDLSMEx.
+                // no set-next command is sent.
+                IDLSMEx _idLSM = GetIDLSMExFromPlaylistElem(_ple);
+                if (_idLSM != null)
                 _lstCmdSend.Add(new BatchCommandSetNext(m_XT.PlayerMachineID,
                                                         m_XT.PlayerChannelNumber,
-                                                        GetIDLSMExFromPlaylistElem(_ple),
+                                                        _idLSM,
                                                         1,
                                                         (ushort)_ple.SpeedN.Value,
                                                         (ushort)_ple.SpeedD.Value,
@@ -440,12 +442,13 @@ namespace PlayerControler.XTCommands
         }
         /// <summary>
         /// Reads LsmID, Camera and LsmSerialNum for the element's AssetItemID. If no row is found
-        /// or the query fails, the IDLSMEx comes back unchanged from its default construction.
+        /// or the query fails, null comes back.
         /// Exceptions are logged and never rethrown.
         /// </summary>
         private IDLSMEx GetIDLSMExFromPlaylistElem(PlaylistElem _PlaylistElem)
         {
             IDLSMEx _idtrain = new IDLSMEx();
+            bool _found = false;
 
             CIpRemoteDb.CIpRemoteDb _Db = null;
             SqlDataReader _Reader = null;
@@ -466,6 +469,7 @@ namespace PlayerControler.XTCommands
                         ((IDLSM)_idtrain).LsmID.Value = _Reader.GetInt16(0);
                         ((IDLSM)_idtrain).Camera.Value = _Reader.GetString(1)[0];
                         _idtrain.LsmSerialNum.Value = _Reader.GetInt32(2);
+                        _found = true;
                     }
                 }
 
@@ -497,7 +501,7 @@ namespace PlayerControler.XTCommands
                 }
                 catch (Exception _Exp) { CLog.AddException(m_LogType, _Exp); }
             }
-            return _idtrain;
+            return _found ? _idtrain : null;
 
         }
 
