@@ -42,6 +42,7 @@ namespace PlaylistControler
                     // is found, idxOfClip stays i + 1, which on the last item equals Count and
                     // fails the bounds test below.
                     idxOfClip = i + 1;
+                    idxOfTransition = 0;
                     for (int j = i + 1; j < selecteditems.Count; j++)
                     {
                         if (PlaylistItem.PlaylistElems[selecteditems[j]].Value.ElemType.Value == CIPRemoteConstants.ElemPlsType.Clip)
