@@ -129,12 +129,11 @@ namespace PlaylistControler
                                 // This branch uses a strict ">" where the branches above use ">=".
                                 iOffset = System.Convert.ToUInt32(m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneOut.Value - iStart - iPreroll);
                             }
-                            else if (((long)(m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneOut.Value - m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneIn.Value)) >= iPreroll)
+                            else if (((long)m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneOut.Value - iStart - ((long)m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneIn.Value)) >= iPreroll)
                             {
-                                // The outer test requires the audio span to be at least the
-                                // preroll, so a span of exactly preroll - 1 never reaches this
-                                // branch.
-                                if (((long)(m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneOut.Value - m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneIn.Value)) == iPreroll - 1)//FRAME CLEAN
+                                // An exact fit moves one frame further, as in the video
+                                // branch above.
+                                if (((long)m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneOut.Value - iStart - ((long)m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneIn.Value)) == iPreroll)//FRAME CLEAN
                                 {//exact same time, good ! continue at this precise timecode
                                     iOffset = System.Convert.ToUInt32(m_PlaylistItem.PlaylistElems[iIndex].Value.AudioBorneOut.Value - iStart - iPreroll + 1);
                                 }
