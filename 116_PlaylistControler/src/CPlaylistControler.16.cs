@@ -393,9 +393,9 @@ namespace PlaylistControler
                                         File.Delete(dlg.FileName);
                                     }
                                     fileName = dlg.FileName;
-                                    // The full file name is stored, and it is used later as
+                                    // The folder of the file is stored, and it is used later as
                                     // InitialDirectory.
-                                    m_LastUsedGrbPath = fileName;
+                                    m_LastUsedGrbPath = Path.GetDirectoryName(fileName);
                                     finish = true;
                                 }
                             }
