@@ -72,7 +72,9 @@ namespace PlaylistControler {
                             // inserted as items here. If only group rows follow, newItemCpt runs
                             // to the end and the caller's destinations are used.
                             if (newItemCpt < itemList.Count && itemList[newItemCpt].ElemType.Value == CIPRemoteConstants.ElemPlsType.ELEMTYPE_GROUP) {
-                                for (int futureItemCpt = newItemCpt; futureItemCpt < itemList.Count; futureItemCpt++) {
+                                int firstGroupRowCpt = newItemCpt;
+                                newItemCpt = itemList.Count;
+                                for (int futureItemCpt = firstGroupRowCpt; futureItemCpt < itemList.Count; futureItemCpt++) {
                                     if (itemList[futureItemCpt].ElemType.Value != CIPRemoteConstants.ElemPlsType.ELEMTYPE_GROUP) {
                                         newItemCpt = futureItemCpt;
                                         break;
@@ -254,9 +256,9 @@ namespace PlaylistControler {
                                 // ipDirector.-Tv operation
                                 retGroupOpGuid[i].PlaylistXT.AddPendingOperation(retGroupOpGuid[i]);
                             }
-                            groupSrcGuidDico.Clear();
-                            groupDestGuidDico.Clear();
                         }
+                        groupSrcGuidDico.Clear();
+                        groupDestGuidDico.Clear();
                         // Skip past the group's members handled above; the loop's own increment
                         // then lands on the first item that is not in this group.
                         itemCpt = futureItemCpt - 1;
