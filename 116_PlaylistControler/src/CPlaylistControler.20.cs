@@ -41,7 +41,7 @@ namespace PlaylistControler
                         if (p.X < m_taglistForm.Location.X || p.X > m_taglistForm.Location.X + m_taglistForm.Width || p.Y < m_taglistForm.Location.Y || p.Y > m_taglistForm.Location.Y + m_taglistForm.Height)
                         {
                           
-                            ((UserControl)m_View).BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(HideTagWindow));
+                            ((UserControl)m_View).BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(HideTagWindowIfNotOverTag));
 
                         }
                         else
@@ -84,6 +84,16 @@ namespace PlaylistControler
                 CLog.Log.AddException(m_LogType, e);
             }
 
+        }
+
+        /// <summary>
+        /// Runs on the UI thread. Hides the popup only if no tag has been shown since the
+        /// delayed hide was queued.
+        /// </summary>
+        private void HideTagWindowIfNotOverTag()
+        {
+            if (!m_IsMouseOverTag)
+                HideTagWindow();
         }
 
         /// <summary>
