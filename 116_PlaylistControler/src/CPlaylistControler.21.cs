@@ -264,7 +264,7 @@ namespace PlaylistControler
                             // Link back only when nothing is linked now, and only when the
                             // playlist is unsaved or belongs to the same LSM serial.
                             // m_LastPlayerLoaded is cleared after that so the relink happens once.
-                            if (m_PlayerControler == null || !m_PlayerControler.IsLinkedToPGM)
+                            if (m_PlayerControler != null && !m_PlayerControler.IsLinkedToPGM)
                             {
                                 if (this.PlaylistItem.ID.IsNull || this.PlaylistItem.LsmSerialNum.Value == m_LastPlayerLoaded.LsmSerialNum.Value)
                                 {
