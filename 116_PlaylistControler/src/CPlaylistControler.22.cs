@@ -189,6 +189,10 @@ namespace PlaylistControler
 
                     // loopBegin holds the position of the last item in the current contiguous run.
                     // A run grows while the next selected item sits at loopBegin + 1.
+                    if (_itemList.Count == 0)
+                    {
+                        return updateQueue;
+                    }
                     int loopBegin = _itemList[0].IpdPosition.Value;
                     bool isNotInALoop = false;
                     bool isNotInALoopWithNext = false;
@@ -366,6 +370,7 @@ namespace PlaylistControler
 
                                     rmvLoopCommandList.Clear();
                                 }
+                                loopBegin = _itemList[loop + 1].IpdPosition.Value;
                             }
                             else
                             {
@@ -471,8 +476,8 @@ namespace PlaylistControler
                 PlaylistCtrlPlaylistElem concernedClip = null;
                 Dictionary<int, Guid> FounseTiti = null;
 
-                // A negative _NewPosition is accepted and passed on with Guid.Empty as the target
-                // element.
+                // A negative _NewPosition, or one equal to the element count (the end), is accepted
+                // and passed on with Guid.Empty as the target element.
                 if ((_PlaylistElemID > 0) && (_NewPosition <= PlaylistElem.Count))
                 {
                     for (int i = 0; (i < PlaylistElem.Count) && (elemInitalPosition == null); ++i)
@@ -513,7 +518,7 @@ namespace PlaylistControler
                             ElemGuidDestDico = GangManager.GetCorrespondingGUIDForAllPlaylist(this.m_PlaylistItem, -1, elemInitalPosition.ElemGuid.Value);
                         }
 
-                        if (_NewPosition >= 0)
+                        if (_NewPosition >= 0 && _NewPosition < PlaylistElem.Count)
                         {
                             FounseTiti = GangManager.GetCorrespondingGUIDForAllPlaylist(this.m_PlaylistItem, _NewPosition, PlaylistElem[_NewPosition].Value.ElemGuid.Value);
                         }
