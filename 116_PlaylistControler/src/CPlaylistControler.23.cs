@@ -318,7 +318,7 @@ namespace PlaylistControler
                             // The player reports position in fields, two per frame. An odd field
                             // is rounded up to the next even one so the mark-in lands on a frame
                             // start: field 101 becomes 102, and the timecode moves with it.
-                            if ((tc.ToIRQ() % 2) != 0)
+                            if ((currentField % 2) != 0)
                             {
                                 tc ++;
                                 currentField ++;
