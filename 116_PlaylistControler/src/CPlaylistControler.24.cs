@@ -32,10 +32,10 @@ namespace PlaylistControler
 						if(m_PlayerControler.CurrentAssetItem.ID.Value>0)
 						{
 							// The track whose in point is the later one decides the outcome. When
-							// audio starts at or after video, the video in point is checked.
+							// video starts at or after audio, the video in point is checked.
 							// Otherwise the audio in point is checked.
-							if((m_elemOnAir.AudioBorneIn.Value>=m_elemOnAir.VideoBorneIn.Value && bVideoInChanged==true) || 
-								(m_elemOnAir.AudioBorneIn.Value<m_elemOnAir.VideoBorneIn.Value && bAudioInChanged==true))
+							if((m_elemOnAir.VideoBorneIn.Value>=m_elemOnAir.AudioBorneIn.Value && bVideoInChanged==true) || 
+								(m_elemOnAir.VideoBorneIn.Value<m_elemOnAir.AudioBorneIn.Value && bAudioInChanged==true))
 							{
 								// If the player has moved off the in point of a non-train element,
 								// the first press re-cues the same element instead of stepping
