@@ -118,7 +118,14 @@ namespace PlaylistControler
                     m_ThreadBrowse = null;
                 }
 
-
+                if (m_TimesThreadReset != null)
+                    m_TimesThreadReset.Close();
+                if (m_ManualResetEventCheckPosition != null)
+                    m_ManualResetEventCheckPosition.Close();
+                if (m_ManualResetEventAppendQueue != null)
+                    m_ManualResetEventAppendQueue.Close();
+                if (m_ManualResetEventBrowseRemoteB != null)
+                    m_ManualResetEventBrowseRemoteB.Close();
 
                 // Clearing m_AlreadyWakeUp last lets a later WakeUp rebuild the threads and
                 // subscriptions.
