@@ -210,7 +210,8 @@ namespace PlaylistControler
 										{
 											if ((tag.XTTag.Command == (byte)CIPRemoteConstants.XTTagCommand.XTMutAudSwapBack ||
 												tag.XTTag.Command == (byte)CIPRemoteConstants.XTTagCommand.XTMutAudSwapFwd)
-												&& PlaylistElem[indexSelectedRows[i]].Value.tags[indexTags].Value.Command == (byte)CIPRemoteConstants.XTTagCommand.XTMutAudSwapBack)
+												&& (PlaylistElem[indexSelectedRows[i]].Value.tags[indexTags].Value.Command == (byte)CIPRemoteConstants.XTTagCommand.XTMutAudSwapBack
+												|| PlaylistElem[indexSelectedRows[i]].Value.tags[indexTags].Value.Command == (byte)CIPRemoteConstants.XTTagCommand.XTMutAudSwapFwd))
 											{
 												ErrorManager.CErrorManager.ErrorManager.AddError(m_View.ParentForm, "PLAYLIST_ERROR_TAGINVALIDMUTEAUDIOSWAP");
 												bError = false;
