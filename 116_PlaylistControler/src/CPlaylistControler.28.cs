@@ -78,9 +78,9 @@ namespace PlaylistControler {
                             // elements can be checked against it.
                             if (PlaylistMarkIn.ElemType.Value == ElemPlsType.Pls)
                             {
-                                OldLoopId = LastPlaylistMarkIn.ID.Value;
+                                OldLoopId = PlaylistMarkIn.ID.Value;
                             }
-                            else if (PlaylistMarkIn.IsInGroupID.IsNull == false || PlaylistMarkIn.IsInGroupID.Value > 0) // user shouldn't be abble to do that
+                            else if (PlaylistMarkIn.IsInGroupID.IsNull == false && PlaylistMarkIn.IsInGroupID.Value > 0) // user shouldn't be abble to do that
                             {
                                 _Error = JallaDex.RsxMgr.GetString("PLAYLIST_ERROR_LOOPS_OVERLAP");
                             }
