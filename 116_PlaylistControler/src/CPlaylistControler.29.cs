@@ -498,8 +498,8 @@ namespace PlaylistControler
                     }
                     if (_PlaylistCtrlPlaylistElem != null)
                     {
-                        // The API path always passes an empty VarID key.
-                        lRet = this.UpdateVirtualClip(_PlaylistCtrlPlaylistElem, _Name, _In, _Out, _VarID, string.Empty, _BoundariesMode);
+                        // The API path passes the caller's VarID key.
+                        lRet = this.UpdateVirtualClip(_PlaylistCtrlPlaylistElem, _Name, _In, _Out, _VarID, _VarIDKey, _BoundariesMode);
                     }
                 }
             }
