@@ -659,7 +659,7 @@ namespace PlaylistControler
                     || m_PlayerControler.CurrentChannelInfo.ChannelNum != this.UserManager.WorkstationChannel.Num.Value)
                 {
                     //ask MakeOnline
-                    if (MakeOnlineTobeDone(this.UserManager.WorkstationChannel.LsmSerialNum.Value))
+                    if (this.UserManager.WorkstationChannel != null && MakeOnlineTobeDone(this.UserManager.WorkstationChannel.LsmSerialNum.Value))
                     {
                         if (m_PlayerControler.IsLinkedToPGM)
                         {
@@ -819,7 +819,7 @@ namespace PlaylistControler
         {
             try
             {
-                if (m_View != null && StaticMatrixFunction.matrix != null)
+                if (m_View != null && StaticMatrixFunction.matrix != null && StaticMatrixFunction.matrix.GetRemote() != null)
                 {
                     int l_intSN = StaticMatrixFunction.matrix.GetRemote().SerialNum;
                     byte l_bytPlayer = StaticMatrixFunction.matrix.GetRemote().Player;
