@@ -58,9 +58,8 @@ namespace PlaylistControler
 
                     if (pCtrl != null)
                     {
-                        // The variable ID key argument is not forwarded; an empty string is passed
-                        // in its place.
-                        result = UpdateVirtualClip(pCtrl, _Name, _In, _Out, _VarID,string.Empty, _BoundariesMode, _ThirdPartyID, _CustomField1, _CustomField2, _CustomField3, _CustomField4, _CustomField5, _CustomField6);
+                        // The variable ID key argument is forwarded as supplied.
+                        result = UpdateVirtualClip(pCtrl, _Name, _In, _Out, _VarID,_VarIDKey, _BoundariesMode, _ThirdPartyID, _CustomField1, _CustomField2, _CustomField3, _CustomField4, _CustomField5, _CustomField6);
                     }
                 }
             }
@@ -561,6 +560,12 @@ namespace PlaylistControler
                                                 if (Offset > 1800)
                                                 {
                                                     Offset = 1800;
+                                                }
+                                                // The same truncation applies on the lower side,
+                                                // so the result is capped at -10000 (-100 dB).
+                                                if (Offset < -10000)
+                                                {
+                                                    Offset = -10000;
                                                 }
 
                                                 byte[] ParamByteArray = ShortToByteParam(Offset);
