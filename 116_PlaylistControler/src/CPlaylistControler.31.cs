@@ -582,7 +582,10 @@ namespace PlaylistControler
                 // air; they are queued for the worker thread, not run here.
                 if (VerifyLockAndRight(false, false) == true && m_elemOnAir != null)
                 {
-                    m_QueueBrowseRemoteB.Enqueue(new BrowseParameters(_BrowseActif, _step, true));
+                    lock (m_QueueBrowseRemoteB)
+                    {
+                        m_QueueBrowseRemoteB.Enqueue(new BrowseParameters(_BrowseActif, _step, true));
+                    }
                     m_ManualResetEventBrowseRemoteB.Set();
 
                     if (_BrowseActif == true)
@@ -688,7 +691,10 @@ namespace PlaylistControler
             {
                 if (VerifyLockAndRight(false, false) == true && m_elemOnAir != null)
                 {
-                    m_QueueBrowseRemoteB.Enqueue(new BrowseParameters(_BrowseActif, _step, false));
+                    lock (m_QueueBrowseRemoteB)
+                    {
+                        m_QueueBrowseRemoteB.Enqueue(new BrowseParameters(_BrowseActif, _step, false));
+                    }
                     m_ManualResetEventBrowseRemoteB.Set();
 
                     if (_BrowseActif == true)
