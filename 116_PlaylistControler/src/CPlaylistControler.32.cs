@@ -203,7 +203,7 @@ namespace PlaylistControler
 
                         //on regarde si la plst envoyé est la même que la plst du player
                         //on ceci devrait éviter les messages en boucle du manager de configuration
-                        if ((m_PlayerControler.CurrentElemIDONAIR > 0) && (m_PlayerControler.CurrentPlaylistElem.PlaylistItemID.Value != this.PlaylistItem.ID.Value) && m_PlayerControler.CurrentPlaylistElem.PlaylistItemID.Value > 0)//PlaylistCtrl::ServerClientStarted
+                        if ((m_PlayerControler.CurrentElemIDONAIR > 0) && (this.PlaylistItem == null || m_PlayerControler.CurrentPlaylistElem.PlaylistItemID.Value != this.PlaylistItem.ID.Value) && m_PlayerControler.CurrentPlaylistElem.PlaylistItemID.Value > 0)//PlaylistCtrl::ServerClientStarted
                         {
                             this.LinkToPlaylist(m_PlayerControler.CurrentPlaylistElem.PlaylistItemID.Value, false);
                             if (this.PlaylistItem != null)
@@ -354,7 +354,7 @@ namespace PlaylistControler
                         m_elemOnAir = new PlaylistCtrlPlaylistElem();
                         // The playlist is reloaded only when the player enters or leaves cue, key
                         // or play, so item markings match the new state.
-                        if (_InfoPlayer.IsTimeLine.Value == 0 && this.PlaylistItem != null && !this.PlaylistItem.ID.IsNull)
+                        if (_InfoPlayer != null && _InfoPlayer.IsTimeLine.Value == 0 && this.PlaylistItem != null && !this.PlaylistItem.ID.IsNull)
                         {
                             if (_State == enumStatePlayer.IDC_IPREMOTECOM_STATEPLAYER_KEY ||
                                 _State == enumStatePlayer.IDC_IPREMOTECOM_STATEPLAYER_CUE ||
