@@ -494,8 +494,8 @@ namespace PlaylistControler
                 // channels.
                 if (lIpRemoteDb.Scalar(ref lSelectResult, "SELECT ID FROM Storage WHERE SerialNumber=@1 AND Type=@2 AND State=@3", _SerialNum, (byte)RenlaNix.CIPRemoteConstants.LSM_TYPE.XT,(byte)2) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                 {
-                    // A null result (no row) is not DBNull, so it also counts as managed here.
-                    if (lSelectResult != DBNull.Value)
+                    // A null result (no row) or DBNull does not count as managed.
+                    if ((lSelectResult != null) && (lSelectResult != DBNull.Value))
                     {
                         lIsXtManaged = true; 
                     }
