@@ -258,12 +258,14 @@ namespace PlaylistControler
             _SpeedD = 0;
             int playNum = -1;
             bool runningPlay = false;
+            CAVSP.CAVSP cavsp = null;
+            StatusPollingClient poll = null;
             try
             {
                 // Each call builds and tears down its own polling client, so nothing is kept
                 // between calls.
-                CAVSP.CAVSP cavsp = new CAVSP.CAVSP();
-                StatusPollingClient poll = new StatusPollingClient(cavsp, false);
+                cavsp = new CAVSP.CAVSP();
+                poll = new StatusPollingClient(cavsp, false);
                 // Registers every channel of the server, here marked by 255, so GetInfoPlayers can
                 // return status for all of them.
                 poll.RegisterPlayChannel(255, (uint)_lsmSerialNum);
@@ -366,15 +368,29 @@ namespace PlaylistControler
                     }
                 }
 
-                // Polling is released in this order: unregister, dispose the client, then dispose
-                // the CAVSP instance. An exception earlier in the try block skips this cleanup.
-                poll.UnregisterAllPlayChannel();
-                poll.Dispose(true);
-                cavsp.Dispose();
             }
             catch (Exception ex)
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
+            }
+            finally
+            {
+                // Polling is released in this order: unregister, dispose the client, then dispose
+                // the CAVSP instance. This runs in the finally block, so an exception does not skip it.
+                try
+                {
+                    if (poll != null)
+                    {
+                        poll.UnregisterAllPlayChannel();
+                        poll.Dispose(true);
+                    }
+                    if (cavsp != null)
+                        cavsp.Dispose();
+                }
+                catch (Exception _e)
+                {
+                    Log.CLog.Log.AddException(m_LogType, _e);
+                }
             }
 
             return isLoaded;
@@ -394,10 +410,12 @@ namespace PlaylistControler
             bool isLoaded = false;
             int playNum = -1;
             bool runningPlay = false;
+            CAVSP.CAVSP cavsp = null;
+            StatusPollingClient poll = null;
             try
             {
-                CAVSP.CAVSP cavsp = new CAVSP.CAVSP();
-                StatusPollingClient poll = new StatusPollingClient(cavsp, false);
+                cavsp = new CAVSP.CAVSP();
+                poll = new StatusPollingClient(cavsp, false);
                 poll.RegisterPlayChannel(255, (uint)_lsmSerialNum);
                 InfoPlayers info;
 
@@ -476,14 +494,27 @@ namespace PlaylistControler
                         }
                     }
                 }
-
-                poll.UnregisterAllPlayChannel();
-                poll.Dispose(true);
-                cavsp.Dispose();
             }
             catch (Exception ex)
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
+            }
+            finally
+            {
+                try
+                {
+                    if (poll != null)
+                    {
+                        poll.UnregisterAllPlayChannel();
+                        poll.Dispose(true);
+                    }
+                    if (cavsp != null)
+                        cavsp.Dispose();
+                }
+                catch (Exception _e)
+                {
+                    Log.CLog.Log.AddException(m_LogType, _e);
+                }
             }
 
             return isLoaded;
