@@ -374,10 +374,10 @@ namespace PlaylistControler
                                 // ProtectOut.
                                 if (elemToFill.VideoBorneIn.Value - difference < elemToFill.ProtectIn.Value)
                                 {
-                                    if (elemToFill.VideoBorneOut.Value + (elemToFill.VideoBorneIn.Value - difference) > elemToFill.ProtectOut.Value)
+                                    if (elemToFill.VideoBorneOut.Value + (elemToFill.ProtectIn.Value - (elemToFill.VideoBorneIn.Value - difference)) > elemToFill.ProtectOut.Value)
                                         elemToFill.VideoBorneOut.Value = elemToFill.ProtectOut.Value;
                                     else
-                                        elemToFill.VideoBorneOut.Value += (elemToFill.VideoBorneIn.Value - (uint)difference);
+                                        elemToFill.VideoBorneOut.Value += (uint)(elemToFill.ProtectIn.Value - (elemToFill.VideoBorneIn.Value - difference));
 
                                     elemToFill.VideoBorneIn.Value = elemToFill.ProtectIn.Value;
                                 }
