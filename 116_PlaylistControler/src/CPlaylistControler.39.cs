@@ -615,12 +615,16 @@ namespace PlaylistControler
                         {
                             if (elems[_idplElem].TypeBorneOut == (byte)CIPRemoteConstants.ElemPlsInPointType.Standard)
                             {
-                                // Unlike the non-train branch, _video_FX_Dur is not reset on the
-                                // last element, so the previous value is subtracted again.
+                                // As in the non-train branch, _video_FX_Dur is reset on the
+                                // last element.
                                 if (elems.Count > _idplElem + 1)
                                 {
                                     _video_FX_Dur = elems[_idplElem + 1].VideoEffectDuration.Value;
 
+                                }
+                                else
+                                {
+                                    _video_FX_Dur = 0;
                                 }
 
                                 _value += (int)((elems[_idplElem].VideoBorneOut - elems[_idplElem].VideoBorneIn) * _SpeedD / _SpeedN - _video_FX_Dur);
@@ -902,7 +906,10 @@ namespace PlaylistControler
                             // transparent, so the cached copy has an alpha channel.
                             _thumb = new Bitmap(_tmpGraph.Width, _tmpGraph.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb); 
                             _thumbgraph = Graphics.FromImage(_thumb);
-                            _thumbgraph.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 0, 0, 0)), new Rectangle(0, 0, _tmpGraph.Width, _tmpGraph.Height));
+                            using (System.Drawing.SolidBrush _brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 0, 0, 0)))
+                            {
+                                _thumbgraph.FillRectangle(_brush, new Rectangle(0, 0, _tmpGraph.Width, _tmpGraph.Height));
+                            }
                             if (_tmpGraph != null)
                             {
                                 _thumbgraph.DrawImage(_tmpGraph, 0, 0, _tmpGraph.Width, _tmpGraph.Height);
@@ -938,7 +945,9 @@ namespace PlaylistControler
                 else
                 {
                     // A null or empty path shares one default thumbnail cached under the empty
-                    // key. This branch runs outside the lock.
+                    // key. This branch also runs under the lock.
+                    lock (s_Thumbnails)
+                    {
                     if (s_Thumbnails.ContainsKey(string.Empty))
                     {
                         _thumb = s_Thumbnails[string.Empty].Bitmap;
@@ -948,7 +957,10 @@ namespace PlaylistControler
                         _tmpGraph = new Bitmap(ipdImage.imageList128x98.Images[0]);
                         _thumb = new Bitmap(_tmpGraph.Width, _tmpGraph.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                         _thumbgraph = Graphics.FromImage(_thumb);
-                        _thumbgraph.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 0, 0, 0)), new Rectangle(0, 0, _tmpGraph.Width, _tmpGraph.Height));
+                        using (System.Drawing.SolidBrush _brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 0, 0, 0)))
+                        {
+                            _thumbgraph.FillRectangle(_brush, new Rectangle(0, 0, _tmpGraph.Width, _tmpGraph.Height));
+                        }
                         if (_tmpGraph != null)
                         {
                             _thumbgraph.DrawImage(_tmpGraph, 0, 0, _tmpGraph.Width, _tmpGraph.Height);
@@ -957,11 +969,25 @@ namespace PlaylistControler
                         s_Thumbnails.Add(string.Empty, new ThumbnailObject(_thumb));
 
                     }                   
+                    }
                 }
             }
             catch (Exception _ex)
             {
                 CLog.Log.AddException(m_LogType, _ex);
+            }
+            finally
+            {
+                if (_thumbgraph != null)
+                {
+                    _thumbgraph.Dispose();
+                    _thumbgraph = null;
+                }
+                if (_tmpGraph != null)
+                {
+                    _tmpGraph.Dispose();
+                    _tmpGraph = null;
+                }
             }
             return _thumb;
         }
