@@ -63,14 +63,14 @@ namespace PlaylistControler
                             // the row right after it is hidden. The bounds check on
                             // PlaylistElem.Count keeps the grid lookup on the next row inside the
                             // list.
-                            if (PlaylistElem[selectedrows[0]].Value.IsFirstElemOfLoop.Value == true && PlaylistElem.Count > selectedrows[0] + 1)
+                            if (PlaylistElem[selectedrows[i]].Value.IsFirstElemOfLoop.Value == true && PlaylistElem.Count > selectedrows[i] + 1)
                             {
-                                if (m_View.ClipListDataGrid.Rows[selectedrows[0] + 1].Visible == false)
+                                if (m_View.ClipListDataGrid.Rows[selectedrows[i] + 1].Visible == false)
                                 {
                                     // Only collapsed loops are gathered here. The pass below adds
                                     // every row sharing that IDLoop, so the hidden members are
                                     // deleted together with the visible head.
-                                    lLooptoDelete.Add(PlaylistElem[selectedrows[0]].Value.IDLoop.Value);
+                                    lLooptoDelete.Add(PlaylistElem[selectedrows[i]].Value.IDLoop.Value);
                                 }
                             }
                         }
@@ -241,9 +241,9 @@ namespace PlaylistControler
                                 {
                                     iPreviousElemInGroup = elemI.IsInGroupID.Value;
                                     iCountOfElem = 0;
-                                    // This check runs before the increment, so it only matches a
-                                    // group that reports 0 elements.
-                                    if (GetNbElemOfAGroup(iPreviousElemInGroup, this.m_PlaylistItem.ID.Value) == iCountOfElem)
+                                    // This check runs before the increment, so it adds the current
+                                    // member to the count itself.
+                                    if (GetNbElemOfAGroup(iPreviousElemInGroup, this.m_PlaylistItem.ID.Value) == iCountOfElem + 1)
                                     {
                                         PlaylistCtrlPlaylistElem iElemI = new PlaylistCtrlPlaylistElem();
                                         iElemI.ID.Value = iPreviousElemInGroup;
@@ -390,11 +390,13 @@ namespace PlaylistControler
                                 {
                                     // Elements are split into runs of consecutive positions. A
                                     // group-start row in the snapshot right after the current
-                                    // position does not break a run. For example, positions 3, 4
+                                    // position, directly followed by the next element, does not
+                                    // break a run. For example, positions 3, 4
                                     // and 7 give two ranges, 3 to 4 and 7 to 7, and each range
                                     // becomes one removal command.
                                     if (lGroupedElemToDelete[i + 1].IpdPosition.Value == intpos + 1
-                                    || (cloneClipData.Count > intpos + 1 && cloneClipData[intpos + 1].Value.ElemType.Value == RenlaNix.CIPRemoteConstants.ElemPlsType.EDT_CPE_GROUPSTART))
+                                    || (cloneClipData.Count > intpos + 1 && cloneClipData[intpos + 1].Value.ElemType.Value == RenlaNix.CIPRemoteConstants.ElemPlsType.EDT_CPE_GROUPSTART
+                                        && lGroupedElemToDelete[i + 1].IpdPosition.Value == intpos + 2))
                                     {
                                         intpos = lGroupedElemToDelete[i + 1].IpdPosition.Value;
                                         continue;
@@ -506,9 +508,9 @@ namespace PlaylistControler
                     ErrorManager.CErrorManager.ErrorManager.AddError(null, "PLAYLIST_ERROR_CANTDELPLITEMBECAUSELOADED",
                         m_elemOnAir.AssetItemDisplayLsmKey.Value, m_PlayerControler.CurrentChannelInfo.DefaultName);
                 }
-                // Elements are copied to the clipboard even when the removal was refused or only
-                // partly done.
-                if (_AddToClipBoard == true)
+                // Elements are copied to the clipboard unless the removal was refused, even when
+                // it was only partly done.
+                if (_AddToClipBoard == true && bCantAddToClip == false)
                 {
                     foreach (PlaylistCtrlPlaylistElem comment in lGroupedElemToDelete)
                     {
