@@ -223,7 +223,7 @@ namespace PlaylistControler
             {
             // The default is no conflict. It becomes false only when another tag shares both the
             // timecode and the command of the tag at indexCourant, and that command is one of the
-            // two values tested below.
+            // values tested below.
             bool bRet = true;
             try
                 {
@@ -233,9 +233,9 @@ namespace PlaylistControler
                     if (i != indexCourant && ((PlaylistTag)_plelem.tags[i]).TcField.Value == newTcField && ((PlaylistTag)_plelem.tags[i]).Command == ((PlaylistTag)_plelem.tags[indexCourant]).Command)
                         {
                         // Two tags with the same timecode and the same command are only rejected
-                        // for these two command values. Other commands may repeat at the same
+                        // for these command values. Other commands may repeat at the same
                         // timecode.
-                        if (((PlaylistTag)_plelem.tags[indexCourant]).Command == (byte)c_LastIndexForEffectInTagParam || ((PlaylistTag)_plelem.tags[indexCourant]).Command == (byte)3)
+                        if (((PlaylistTag)_plelem.tags[indexCourant]).Command == (byte)2 || ((PlaylistTag)_plelem.tags[indexCourant]).Command == (byte)c_LastIndexForEffectInTagParam || ((PlaylistTag)_plelem.tags[indexCourant]).Command == (byte)3)
                             {
                             bRet = false;
                             break;
