@@ -484,7 +484,7 @@ namespace PlaylistControler
 						cmds = m_PlaylistsXT.GetCommandRedoToDo();
 					if (cmds != null)
 					{
-						for (int f = 0 ; f < cmds.Count ; f++)
+						for (int f = 0 ; rst && f < cmds.Count ; f++)
 						{
 							Guid playlistElemGuidFirst = Guid.Empty;
 							Guid playlistElemGuidLast = Guid.Empty;
