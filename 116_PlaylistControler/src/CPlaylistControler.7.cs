@@ -348,8 +348,9 @@ namespace PlaylistControler
                             if (!reader.IsDBNull(5)) louth_id = reader.GetInt16(5);
                             if (!reader.IsDBNull(2)) c = Convert.ToChar(reader.GetString(2).Trim()[0]);
                             if (!reader.IsDBNull(4)) nbuser = Convert.ToInt16(reader.GetByte(4));
-                            // source_louth_id is declared outside the loop. A row whose column 7
-                            // is NULL therefore reuses the value from the previous row.
+                            // source_louth_id is declared outside the loop and reset for each row.
+                            // A row whose column 7 is NULL therefore gets an empty value.
+                            source_louth_id = "";
                             if (!reader.IsDBNull(7)) source_louth_id = reader.GetString(7);
                             no_locator = nbuser.ToString ("00") + "_" + reader.GetString(6).Trim();
                             no_locator += "_REC" + GetCamFromClipLouthID(source_louth_id);
