@@ -132,9 +132,9 @@ namespace PlaylistControler
 
                                     // If the group runs to the end of the playlist, no later row
                                     // has a different group ID. The insertion point then becomes
-                                    // the last index.
+                                    // the end of the playlist.
                                     if (!notfound)
-                                        indextoinsert = PlaylistItem.PlaylistElems.Count - 1;
+                                        indextoinsert = PlaylistItem.PlaylistElems.Count;
                                 }
 
                             }
@@ -696,7 +696,7 @@ namespace PlaylistControler
 
                                     #region "Test if live or not"
 
-                                    if (m_PlayerControler.IsLinkedToPGM) 
+                                    if (m_PlayerControler != null && m_PlayerControler.IsLinkedToPGM) 
                                     {
 
                                         LinkToPlaylist(id, true, recue);
@@ -760,7 +760,7 @@ namespace PlaylistControler
                             }
                             else
                             {
-                                LoadPlaylistBasedOnName(_plName, false, false);
+                                ret = LoadPlaylistBasedOnName(_plName, false, false);
                             }
                         }
                     }
