@@ -137,6 +137,7 @@ namespace PlaylistControler
                     catch (Exception exSql)
                     {
                         CLog.Log.AddException(m_LogType, exSql);
+                        success = false;
                     }
                 } //if DB is Opened
             }
@@ -663,7 +664,7 @@ namespace PlaylistControler
                             if (m_PlaylistItem.PlaylistElems[_Position + 1].Value.IsInGroupID > 0 ||
                               m_PlaylistItem.PlaylistElems[_Position + 1].Value.ElemType.Value == RenlaNix.CIPRemoteConstants.ElemPlsType.Group)
                             {
-                                isInGroup = PlaylistItem.PlaylistElems[_Position].Value.IsInGroupID > 0;
+                                isInGroup = PlaylistItem.PlaylistElems[_Position + 1].Value.IsInGroupID > 0;
                             }
                         }
 
