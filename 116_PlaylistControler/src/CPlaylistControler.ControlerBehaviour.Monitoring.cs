@@ -48,14 +48,12 @@ namespace PlaylistControler
 				_Grid.AddValue("Operation pending count", m_PlaylistsXT.MainPlaylist.OperationInProgressCount.ToString());
 				// Red while an operation is in progress, green otherwise.
 				_Grid.AddValue("Operation In Progress ", m_PlaylistsXT.MainPlaylist.OperationInProgress.ToString(), (m_PlaylistsXT.MainPlaylist.OperationInProgress == true ? System.Drawing.Color.Red : System.Drawing.Color.Green));
-				// Unlike the lines above, this one reads PlaylistItem without a null check, so a
-				// null PlaylistItem throws here and ends the whole report in the catch block.
-				_Grid.AddValue("Clip count in DB", ((PlaylistItem.ClipCount != null) ? PlaylistItem.ClipCount.Value.ToString() : "0"));
+				// Like the lines above, this one checks PlaylistItem for null before reading it.
+				_Grid.AddValue("Clip count in DB", ((PlaylistItem != null && PlaylistItem.ClipCount != null) ? PlaylistItem.ClipCount.Value.ToString() : "0"));
 				_Grid.AddValue("Linked To Count", ((PlaylistsXT.s_PlaylistList == null) ? "0" : PlaylistsXT.s_PlaylistList.Count.ToString()));
 
-				// With one linked playlist or fewer the per-playlist rows are skipped. This reads
-				// Count without the null check made on the line above, so a null list throws here.
-				if (PlaylistsXT.s_PlaylistList.Count > 1)
+				// With no list, or one linked playlist or fewer, the per-playlist rows are skipped.
+				if (PlaylistsXT.s_PlaylistList != null && PlaylistsXT.s_PlaylistList.Count > 1)
 				{
 					for (int i = 0; i < PlaylistsXT.s_PlaylistList.Count; i++)
 					{
@@ -112,9 +110,10 @@ namespace PlaylistControler
 				// title.
 				for (int i = 0; i < PlaylistItem.PlaylistElems.Count; i++)
 				{
-					// varID is reset per row, but fullname is not: a SYNCHRO element with neither
-					// ClipName nor NameVirtual shows the name of the previous SYNCHRO element.
+					// varID and fullname are reset per row: a SYNCHRO element with neither
+					// ClipName nor NameVirtual shows an empty name.
 					varID = "";
+					fullname = "";
 
 					if (PlaylistItem.PlaylistElems[i].Value.ElemType.Value == ElemPlsType.SYNCHRO)
 					{
@@ -172,6 +171,8 @@ namespace PlaylistControler
 									PlaylistItem.PlaylistElems[i].Value.Position.Value.ToString(),
 									PlaylistItem.PlaylistElems[i].Value.IDLoop.Value.ToString(),
 									PlaylistItem.PlaylistElems[i].Value.IpdPosition.Value.ToString(),
+									"",
+									"",
 									"",
 									"",
 									"",
