@@ -220,7 +220,7 @@ namespace PlaylistControler
                                 // On the first call with no stored train IN point, line 201 stores
                                 // the current timecode as the IN point. This modifies the shared
                                 // clip, so later calls count down from that moment.
-                                TimeTillEndOfClip.SetIRQ((uint)(((uint)m_currentClip.TrainDelayDuration.Value - (_TC - m_currentClip.TrainVideoTCIN.Value)) * (_speedD / _speedN)));
+                                TimeTillEndOfClip.SetIRQ((uint)((((uint)m_currentClip.TrainDelayDuration.Value - (_TC - m_currentClip.TrainVideoTCIN.Value)) * _speedD) / _speedN));
                                 return TimeTillEndOfClip;
                             }
                             else
@@ -229,7 +229,7 @@ namespace PlaylistControler
                                 // persists and is seen by every other calculation on the same
                                 // element.
                                 m_currentClip.TrainVideoTCIN.Value = _TC;
-                                TimeTillEndOfClip.SetIRQ((uint)(((uint)m_currentClip.TrainDelayDuration.Value - (_TC - m_currentClip.TrainVideoTCIN.Value)) * (_speedD / _speedN)));
+                                TimeTillEndOfClip.SetIRQ((uint)((((uint)m_currentClip.TrainDelayDuration.Value - (_TC - m_currentClip.TrainVideoTCIN.Value)) * _speedD) / _speedN));
                                 return TimeTillEndOfClip;
                             }
                         }
@@ -326,7 +326,7 @@ namespace PlaylistControler
                             {
                                 return (TimeCode)TimeCode.Empty.Clone(); ;
                             }
-                            tmpTime = (int)((((uint)m_currentClip.TrainDelayDuration.Value - (_TC - m_currentClip.TrainVideoTCIN.Value))) * (_speedD / _speedN) - effectDuration + nextTransitionDuration);
+                            tmpTime = (int)((((uint)m_currentClip.TrainDelayDuration.Value - (_TC - m_currentClip.TrainVideoTCIN.Value))) * _speedD / _speedN - effectDuration + nextTransitionDuration);
                             if (effectDuration > 0 && tmpTime < 0)
                                 TimeTillNextElement.SetIRQ(0);
                             else
@@ -557,7 +557,6 @@ namespace PlaylistControler
 
                 COnAirTime OnAirTimeItem = null;
 
-                m_DurationNextClipsTillNextBreak = 0;
                 if (m_ClipListItems == null) return l_ListOnAirTime;
 
                 bool FlagStartCalculation = false;
@@ -643,6 +642,8 @@ namespace PlaylistControler
                                             speedD = 100;
                                         }
                                     }
+
+                                    if (speedN < 0) speedN = Convert.ToInt16(Math.Abs(speedN));
 
                                     // The duration added is that of the preceding element in the
                                     // list, not of the current one.
