@@ -141,7 +141,7 @@ namespace PlaylistControler
             {
                 if (rbUserTCValue.Checked)
                 {
-                    return TcUserValue.Value.TOD;
+                    return TcUserValue.Value.TOD.Value;
                 }
                 else
                 {
@@ -412,6 +412,7 @@ namespace PlaylistControler
                         {
 
                             cbGenerateTCType.SelectedIndex = 0;
+                            cbDropNoDrop.SelectedIndex = ((_regenMode & 1) != 0) ? 1 : 0;
                             break;
                         }
                     case (LsmClipVideoFormatStatus)16:
@@ -442,8 +443,8 @@ namespace PlaylistControler
 
                             }
 
-                            // Drop-combo bit 1 is restored only in the HANC branch. For formats 1,
-                            // 2, 4 and 8 the combo keeps whatever InitControls set.
+                            // Drop-combo bit 1 is restored here and in the VITC branch for
+                            // formats 1, 2, 4 and 8.
                             if ((_regenMode & 1) != 0)
                             {
                                 cbDropNoDrop.SelectedIndex = 1;
