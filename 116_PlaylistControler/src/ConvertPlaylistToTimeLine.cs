@@ -297,7 +297,7 @@ namespace PlaylistControler
                 // The masked field holds four digits: the first two are the LSM number and the
                 // next two the user number, so "1203" gives LSM 12 and user 03. The user part is
                 // checked first, and the LSM part only if the user part passed.
-                if (txtLsmID.Text != "" && txtLsmID.Text.Substring(2, 2).Trim() != "")
+                if (txtLsmID.Text.Length >= 4 && txtLsmID.Text.Substring(2, 2).Trim() != "")
                 {
                     String LsmSUserNum = txtLsmID.Text.Substring(2, 2);
                     // The serial number is looked up from the user digits before m_NumUser is set,
@@ -311,7 +311,7 @@ namespace PlaylistControler
                         // A null reply means the destination answered nothing for this serial
                         // number. That is treated as unreachable: the user number and the whole
                         // field are reset and the dialog stays open. If the call throws instead,
-                        // the exception is only logged and the check still passes.
+                        // the exception is logged and the destination is treated the same way.
                         object _dataOut = cavsApi.GetInfoApplication(SN, 1);
 
                         if (_dataOut == null)
@@ -327,6 +327,13 @@ namespace PlaylistControler
                     catch (Exception ex)
                     {
                         CLog.Log.AddException(m_LogType, ex);
+
+                        ErrorManager.CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_LSMWITHNOSERIALCONNECTION", CPlaylistControler.GetDisplayLsmSerialNum((Int32)SN));
+
+                        returned = false;
+
+                        m_NumUser = 0;
+                        txtLsmID.Text = "  /  ";
                     }
                     finally
                     {
