@@ -153,7 +153,14 @@ namespace PlaylistControler
                 {
                     // The mask "999" allows at most three digits (0 to 999), so short.Parse cannot
                     // overflow. Values above m_MaxValue are rejected by verifyspeed.
-                    m_Speed = short.Parse(tbSpeed.Text);
+                    short speed;
+                    if (!short.TryParse(tbSpeed.Text, out speed))
+                    {
+                        CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_WRONGSPEEDVALUE");
+                        DialogResult = DialogResult.None;
+                        return;
+                    }
+                    m_Speed = speed;
                     if (verifyspeed())
                     {
                         DialogResult = DialogResult.OK;
