@@ -392,7 +392,7 @@ namespace PlaylistControler
                 // sorts the whole UNION result, oldest first.
                 string query = "Select PlaylistItem.ID,LsmSerialNum,PlaylistItem.Name,DisplayLsmPlaylistNum,LastUseDate,ClipCount,PlaylistItem.UmID,PlaylistItem.VarID From Storage,PlaylistItem where Storage.SerialNumber = PlaylistItem.LsmSerialNum  and Storage.State = @1 and  LastUseDate <= @2 and IsTimeLine = 0 and SQLStatus = 1";
 
-                query += " UNION Select PlaylistItem.ID,LsmSerialNum,PlaylistItem.Name,DisplayLsmPlaylistNum,LastUseDate,ClipCount,PlaylistItem.UmID,PlaylistItem.VarID From Storage, PlaylistItem where PlaylistItem.LsmSerialNum IS NULL and IsTimeLine = 0 and SQLStatus = 1 and  LastUseDate <= @2  order by LastUseDate ASC";
+                query += " UNION Select PlaylistItem.ID,LsmSerialNum,PlaylistItem.Name,DisplayLsmPlaylistNum,LastUseDate,ClipCount,PlaylistItem.UmID,PlaylistItem.VarID From PlaylistItem where PlaylistItem.LsmSerialNum IS NULL and IsTimeLine = 0 and SQLStatus = 1 and  LastUseDate <= @2  order by LastUseDate ASC";
 
                 int plID = 0;
                 string type = "";
@@ -433,6 +433,7 @@ namespace PlaylistControler
                         }
 						// The Name column shows the playlist name, the UmID or the VarID,
 						// depending on the user's playlist mode setting.
+						lsmPLId = "-";
 						if (m_ModeIDSetting == Settings.CSettingList.ModeId.eModeNone)
 							lsmPLId = reader.GetString(2);
 						else if (m_ModeIDSetting == Settings.CSettingList.ModeId.eModeShortName && !reader.IsDBNull(6))
