@@ -313,7 +313,7 @@ namespace PlaylistControler
                             tbRunLoop.Text = x.ToString();
                         }
                     }
-                    btnOK.Enabled = true;
+                    btnOK.Enabled = tbRunLoop.Text.Trim() != "";
                 }
                 else//the label occuring number =  exist only in counterLoop state
                 {
