@@ -389,7 +389,7 @@ namespace PlaylistControler
             uint iSerialNumber = 0;
             try
             {
-                if (txtLsmID.Text != "" && txtLsmID.Text.Substring(2, 2).Trim() != "")
+                if (txtLsmID.Text.Length >= 4 && txtLsmID.Text.Substring(2, 2).Trim() != "")
                 {
                     string serialNumber = txtLsmID.Text.Substring(2, 2);
                     iSerialNumber = (uint)CPlaylistControler.GetLsmSerialNum(Convert.ToByte(serialNumber));
@@ -410,6 +410,8 @@ namespace PlaylistControler
                         catch (Exception ex)
                         {
                             Log.CLog.Log.AddException(m_LogType, ex);
+                            CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_LSMWITHNOSERIALCONNECTION", CPlaylistControler.GetDisplayLsmSerialNum((int)iSerialNumber));
+                            hasError = true;
                         }
                     }
                 }
