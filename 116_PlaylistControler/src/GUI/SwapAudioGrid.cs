@@ -493,6 +493,10 @@ namespace PlaylistControler.GUI
                                 lbA8.Text = correspondingAudio + "-> " + "A8";
                             }
                         }
+                        else
+                        {
+                            return;
+                        }
                         // Redraw so the dot moves or disappears.
                         this.panelConfig.Invalidate();
 
@@ -772,16 +776,18 @@ namespace PlaylistControler.GUI
                 // crossing, so a 10x10 dot centres on it.
                 Pen pen = new Pen(Color.Black);
                 Brush myBrush = new SolidBrush(Color.Snow);
+                Font nameFont = new Font("Arial Black", 8);
+                StringFormat verticalFormat = new StringFormat(StringFormatFlags.DirectionVertical);
 
                 //sources names
-                e.Graphics.DrawString("A1", new Font("Arial Black", 8), myBrush, new PointF(30, 20));
-                e.Graphics.DrawString("A2", new Font("Arial Black", 8), myBrush, new PointF(55, 20));
-                e.Graphics.DrawString("A3", new Font("Arial Black", 8), myBrush, new PointF(80, 20));
-                e.Graphics.DrawString("A4", new Font("Arial Black", 8), myBrush, new PointF(105, 20));
-                e.Graphics.DrawString("A5", new Font("Arial Black", 8), myBrush, new PointF(130, 20));
-                e.Graphics.DrawString("A6", new Font("Arial Black", 8), myBrush, new PointF(155, 20));
-                e.Graphics.DrawString("A7", new Font("Arial Black", 8), myBrush, new PointF(180, 20));
-                e.Graphics.DrawString("A8", new Font("Arial Black", 8), myBrush, new PointF(205, 20));
+                e.Graphics.DrawString("A1", nameFont, myBrush, new PointF(30, 20));
+                e.Graphics.DrawString("A2", nameFont, myBrush, new PointF(55, 20));
+                e.Graphics.DrawString("A3", nameFont, myBrush, new PointF(80, 20));
+                e.Graphics.DrawString("A4", nameFont, myBrush, new PointF(105, 20));
+                e.Graphics.DrawString("A5", nameFont, myBrush, new PointF(130, 20));
+                e.Graphics.DrawString("A6", nameFont, myBrush, new PointF(155, 20));
+                e.Graphics.DrawString("A7", nameFont, myBrush, new PointF(180, 20));
+                e.Graphics.DrawString("A8", nameFont, myBrush, new PointF(205, 20));
 
                 //sources
                 e.Graphics.DrawLine(pen, new Point(40, 40), new Point(40, 215));
@@ -794,14 +800,14 @@ namespace PlaylistControler.GUI
                 e.Graphics.DrawLine(pen, new Point(215, 40), new Point(215, 215));
 
                 //output names
-                e.Graphics.DrawString("A1", new Font("Arial Black", 8), myBrush, new PointF(235, 30));
-                e.Graphics.DrawString("A2", new Font("Arial Black", 8), myBrush, new PointF(235, 55));
-                e.Graphics.DrawString("A3", new Font("Arial Black", 8), myBrush, new PointF(235, 80));
-                e.Graphics.DrawString("A4", new Font("Arial Black", 8), myBrush, new PointF(235, 105));
-                e.Graphics.DrawString("A5", new Font("Arial Black", 8), myBrush, new PointF(235, 130));
-                e.Graphics.DrawString("A6", new Font("Arial Black", 8), myBrush, new PointF(235, 155));
-                e.Graphics.DrawString("A7", new Font("Arial Black", 8), myBrush, new PointF(235, 180));
-                e.Graphics.DrawString("A8", new Font("Arial Black", 8), myBrush, new PointF(235, 205));
+                e.Graphics.DrawString("A1", nameFont, myBrush, new PointF(235, 30));
+                e.Graphics.DrawString("A2", nameFont, myBrush, new PointF(235, 55));
+                e.Graphics.DrawString("A3", nameFont, myBrush, new PointF(235, 80));
+                e.Graphics.DrawString("A4", nameFont, myBrush, new PointF(235, 105));
+                e.Graphics.DrawString("A5", nameFont, myBrush, new PointF(235, 130));
+                e.Graphics.DrawString("A6", nameFont, myBrush, new PointF(235, 155));
+                e.Graphics.DrawString("A7", nameFont, myBrush, new PointF(235, 180));
+                e.Graphics.DrawString("A8", nameFont, myBrush, new PointF(235, 205));
 
                 //outputs
                 e.Graphics.DrawLine(pen, new Point(40, 40), new Point(215, 40));
@@ -816,7 +822,7 @@ namespace PlaylistControler.GUI
                 //global names
                 e.Graphics.DrawString("SOURCES", m_TextFont, Brushes.White, new PointF(80, 0));
                 // DirectionVertical writes the caption downward along the right side of the grid.
-                e.Graphics.DrawString("OUTPUTS", m_TextFont, Brushes.White, new PointF(255, 75), new StringFormat(StringFormatFlags.DirectionVertical));
+                e.Graphics.DrawString("OUTPUTS", m_TextFont, Brushes.White, new PointF(255, 75), verticalFormat);
 
                 // Muted outputs get no dot. Null or any other value still draws one at the stored
                 // point.
@@ -859,6 +865,11 @@ namespace PlaylistControler.GUI
                 {
                     e.Graphics.FillEllipse(myBrush, new Rectangle(this.A8pt, new Size(10, 10)));
                 }
+
+                verticalFormat.Dispose();
+                nameFont.Dispose();
+                myBrush.Dispose();
+                pen.Dispose();
             }
             catch (System.Exception ex)
             {
