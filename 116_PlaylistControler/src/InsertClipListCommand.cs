@@ -316,9 +316,9 @@ namespace PlaylistControler
                             dataSrcelem.ProtectOut.Value = newPL.ProtectOut.Value;
                         }
 
-                        // bResult keeps only the last clip's result, so an earlier failed insert
-                        // is not reported if a later one succeeds.
-                        bResult = m_plXT.Command_InsertAssetItem(dataSrcelem, idComLine, out m_ticket, true, m_plXT.GetGroupIDFromGroupGuid(m_AppendGroupGuid), m_OperationGroupGuid, RenlaNix.CIPRemoteConstants.ActionRestoreForElemPlaylist.arfepClearAssetIn);
+                        // bResult stays false once any clip insert fails, even if a later one
+                        // succeeds.
+                        bResult = m_plXT.Command_InsertAssetItem(dataSrcelem, idComLine, out m_ticket, true, m_plXT.GetGroupIDFromGroupGuid(m_AppendGroupGuid), m_OperationGroupGuid, RenlaNix.CIPRemoteConstants.ActionRestoreForElemPlaylist.arfepClearAssetIn) && bResult;
                     }
                     else if (dataSrcelem.ElemType.Value == RenlaNix.CIPRemoteConstants.ElemPlsType.epType_Comment)
                     {
