@@ -45,7 +45,7 @@ namespace PlaylistControler
         /// loaded train element sets it.
         /// </summary>
         private uint m_FieldIN = uint.MaxValue;
-        private uint m_FieldOUT;
+        private uint m_FieldOUT = uint.MaxValue;
         private TimeCode m_Duration;
         public TimeCode Duration
         {
@@ -524,7 +524,7 @@ namespace PlaylistControler
             {
                 // Drops the previous recorder's registration before m_RecorderChannelIndex is
                 // overwritten below.
-                m_StatusPolling.UnregisterRecChannel((ushort)m_RecorderChannelIndex, m_RecorderMachineID);
+                m_StatusPolling.UnregisterRecChannel((ushort)(this.m_RecorderChannelIndex + 1), m_RecorderMachineID);
                 selectedchannel = (ChannelInfos)this.cbChannels.SelectedItem;
                 // With a preview recorder and a preview channel, the player is the preview channel
                 // and the recorder is the chosen feed. Otherwise, one channel acts as both.
@@ -1166,8 +1166,9 @@ namespace PlaylistControler
                         }
                         else if (rbdelay.Checked == true)
                         {
-                            // Compares against outdelay, which stays -1 in this method.
-                            if (_TOD.ToIRQ() <( outdelay- m_delay.ToIRQ()))
+                            // As with a grabbed OUT, an OUT field before the recorder field minus
+                            // the delay is refused.
+                            if (_recorder_field < (_video_field_play - m_delay.ToIRQ()))
                             {
                                 Thread threadsetTC = new Thread(thSetTCOUT, 1024);
                                 threadsetTC.Start();
