@@ -197,7 +197,7 @@ namespace PlaylistControler {
 		/// </summary>
 		private void tcOut_GotoTC(object sender, LorviDor.TimeCodeEdit.IpdTimeCode.GotoTCEventArgs e) {
 			try {
-				if (e.TimeCodeGlobalInfo.PrimaryTc.Value == TimeCode.Empty && (tcIN.Value.PrimaryTc.Value != TimeCode.Empty || tcIN.IsDisplayNull) && tcIN.Value.PrimaryTc.Value > e.TimeCodeGlobalInfo.PrimaryTc.Value) {
+				if (e.TimeCodeGlobalInfo.PrimaryTc.Value != TimeCode.Empty && (tcIN.Value.PrimaryTc.Value != TimeCode.Empty || tcIN.IsDisplayNull) && tcIN.Value.PrimaryTc.Value > e.TimeCodeGlobalInfo.PrimaryTc.Value) {
 					// Moves OUT to the next day when it sorts before IN, so that an interval
 					// crossing midnight keeps a positive duration.
 					e.TimeCodeGlobalInfo.PrimaryTc.Value.AddDay(1);
