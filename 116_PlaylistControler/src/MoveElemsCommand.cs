@@ -199,6 +199,10 @@ namespace PlaylistControler
 
 			        if (SearchGroup)
 			        {
+			            if (_plXT.PlaylistItem.PlaylistElems[i].Value.IsInGroupID.Value > 0)
+			            {
+			                GroupElem = _plXT.PlaylistItem.PlaylistElems[i].Value.IsInGroupID.Value;
+			            }
 			            if (_plXT.PlaylistItem.PlaylistElems[i].Value.ElemType.Value == CIPRemoteConstants.ElemPlsType.VideoAudio ||
 			                                (_plXT.PlaylistItem.PlaylistElems[i].Value.ElemType.Value == CIPRemoteConstants.ElemPlsType.Command &&
 			                                (GroupElem <= 0 || GroupElem != _plXT.PlaylistItem.PlaylistElems[i].Value.IsInGroupID.Value)))
@@ -366,9 +370,8 @@ namespace PlaylistControler
                                     if (ElemToMoveList[j].ElemType.Value == CIPRemoteConstants.ElemPlsType.Group &&
                                         ElemToMoveList[j].ID.Value == groupElem)
                                     {
-                                        // This is the GUID of the element itself, not of the group
-                                        // header that was found.
-                                        undoGroupGuid = ElemToMoveList[i].ElemGuid.Value;
+                                        // This is the GUID of the group header that was found.
+                                        undoGroupGuid = ElemToMoveList[j].ElemGuid.Value;
                                         break;
                                     }
                                 }
@@ -444,7 +447,7 @@ namespace PlaylistControler
                         //Determine the groupID of this list
                         if (ElemToMoveList[i].ElemType.Value == CIPRemoteConstants.ElemPlsType.Group)
                         {
-                            groupElem = ElemToMoveList[i + 1].IsInGroupID.Value;
+                            groupElem = i + 1 < ElemToMoveList.Count ? ElemToMoveList[i + 1].IsInGroupID.Value : groupElem;
                         }
                         else
                         {
@@ -460,7 +463,7 @@ namespace PlaylistControler
                         {
                             if (ElemToMoveList[i + 1].ElemType.Value == CIPRemoteConstants.ElemPlsType.Group)
                             {
-                                nextElemGrpId = ElemToMoveList[i + 2].IsInGroupID.Value;
+                                nextElemGrpId = i + 2 < ElemToMoveList.Count ? ElemToMoveList[i + 2].IsInGroupID.Value : 0;
                             }
                             else
                                 nextElemGrpId = ElemToMoveList[i + 1].IsInGroupID.Value;
