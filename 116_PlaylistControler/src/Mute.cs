@@ -179,7 +179,7 @@ namespace PlaylistControler
                 {
                     cbLinkTo.SelectedIndex = 1;
                 }
-                else if (m_IpdTag.XTTag.LinkTo.Value == (byte)CIPRemoteConstants.MacroCommandeLinkType.ON_MARKOUT)
+                else if (m_IpdTag.XTTag.LinkTo.Value == (byte)CIPRemoteConstants.MacroCommandeLinkType.ON_MARKOUT && cbLinkTo.Items.Count > 2)
                 {
                     cbLinkTo.SelectedIndex = 2;
                 }
