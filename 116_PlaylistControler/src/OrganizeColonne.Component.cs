@@ -299,8 +299,8 @@ namespace PlaylistControler
 
         // The row is removed before it is reinserted, so every later index shifts up by one.
         this.dataGridOrganize.Rows.RemoveAt(lFrom);
-        // A target above the source is not affected by the removal and is used as is.
-        if (lFrom > this.m_HightLightTracker.InsertToPosition)
+        // A target at or above the source is not affected by the removal and is used as is.
+        if (lFrom >= this.m_HightLightTracker.InsertToPosition)
         {
           this.dataGridOrganize.Rows.Insert(this.m_HightLightTracker.InsertToPosition, lFromRow);
         }
