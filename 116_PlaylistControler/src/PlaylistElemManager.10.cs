@@ -1229,7 +1229,7 @@ namespace PlaylistControler {
 
                     if (returnValue)
                     {
-                        if (plsVarID != "")
+                        if (plsImport.VarID.Value != "")
                         {
                             // Every existing playlist that already carries this VarID on the
                             // listed servers gets its own CreatePlaylistImported call with its own
