@@ -186,7 +186,7 @@ namespace PlaylistControler
                                                     // element is removed as well.
                                                     for (int index = elemIndexInPreload; index < toReplacePlaylistItem.PlaylistElems.Count; index++)
                                                     {
-                                                        if (_paylistItem.PlaylistElems.Count == index || foundFirstDiff || CompareElemPl(toReplacePlaylistItem.PlaylistElems[index].Value, _paylistItem.PlaylistElems[index].Value))
+                                                        if (_paylistItem.PlaylistElems.Count <= index || foundFirstDiff || CompareElemPl(toReplacePlaylistItem.PlaylistElems[index].Value, _paylistItem.PlaylistElems[index].Value))
                                                         {
                                                             if (!foundFirstDiff)
                                                             {
@@ -290,7 +290,7 @@ namespace PlaylistControler
                                                 }
                                                 else if (toReplacePlaylistItem.PlaylistElems[index].Value.ElemType.Value == CIPRemoteConstants.ElemPlsType.eComment)
                                                 {
-                                                    if (elemIDStart > 0 && elemIDEnd >= 0)
+                                                    if (elemIDStart >= 0 && elemIDEnd >= 0)
                                                     {
                                                         elemGuid = ganMgr.GetCorrespondingGUIDForAllPlaylist(playlistXT.MainPlaylist.PlaylistItem, -1, toReplacePlaylistItem.PlaylistElems[elemIDStart].Value.ElemGuid.Value);
                                                         elemGuid2 = ganMgr.GetCorrespondingGUIDForAllPlaylist(playlistXT.MainPlaylist.PlaylistItem, -1, toReplacePlaylistItem.PlaylistElems[elemIDEnd].Value.ElemGuid.Value);
@@ -790,9 +790,9 @@ namespace PlaylistControler
                                                         plElem.VideoTCOutLTC.Value.SetDate(assetItem.AssetItemTodTCOut.Value.ToDateTime());
                                                         if (plElem.VideoTCOutLTC.Value < assetItem.AssetItemTodLimitIn.Value || plElem.VideoTCOutLTC.Value >= assetItem.AssetItemTodLimitOut.Value)
                                                         {
-                                                            if (plElem.VideoTCOutLTC.Value > plElem.VideoTCOutLTC.Value)
+                                                            if (plElem.VideoTCInLTC.Value != TimeCode.Empty && plElem.VideoTCOutLTC.Value > plElem.VideoTCInLTC.Value)
                                                             {
-                                                                TimeCode tc = TimeCode.GetDuration(assetItem.AssetItemTodTCIn.Value, plElem.VideoTCInLTC.Value);
+                                                                TimeCode tc = TimeCode.GetDuration(plElem.VideoTCOutLTC.Value, plElem.VideoTCInLTC.Value);
                                                                 plElem.VideoBorneOut.Value = plElem.VideoBorneIn.Value + tc.ToIRQ();
                                                             }
                                                             else
@@ -877,7 +877,7 @@ namespace PlaylistControler
                                                         }
                                                         else if (plElem.AudioTCOutLTC.Value < assetItem.AssetItemTodTCOut.Value)
                                                         {
-                                                            plElem.AudioBorneOut.Value = assetItem.BorneOut.Value - TimeCode.GetDuration(plElem.AudioTCOutLTC.Value, assetItem.AssetItemTodTCOut.Value).ToIRQ();
+                                                            plElem.AudioBorneOut.Value = assetItem.BorneOut.Value - TimeCode.GetDuration(assetItem.AssetItemTodTCOut.Value, plElem.AudioTCOutLTC.Value).ToIRQ();
                                                         }
                                                         else
                                                         {
@@ -1096,7 +1096,7 @@ namespace PlaylistControler
                             }
                         }
 
-                        if (_playListControler != null && !_playListControler.PlayerControler.IsLinkedToPGM)
+                        if (_playListControler != null && _playListControler.PlayerControler != null && !_playListControler.PlayerControler.IsLinkedToPGM)
                         {
                             _playListControler.LinkToPlaylist(newplaylistId);
                         }
