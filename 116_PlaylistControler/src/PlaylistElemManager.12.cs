@@ -88,13 +88,13 @@ namespace PlaylistControler
                     // elements give 30 attempts, about 6 seconds.
                     int ntry = elemCount + 20;
                     int i = 0;
-                    // The loop ends once the row count of the source playlist equals elemCount. It
-                    // does not require the new playlist to be filled.
+                    // The loop ends once the row count of the new playlist equals elemCount. It
+                    // therefore waits for the new playlist to be filled.
                     while (!_found && i < ntry)
                     {
                         // A failed query or a non-Int32 result only costs one attempt; the loop
                         // keeps polling until the limit.
-                        if (remoteDb.Scalar(ref obj, queryselect, idPlaylistSource) == (int)TorvoLinReturnCode.General.Default.OK)
+                        if (remoteDb.Scalar(ref obj, queryselect, newplaylistId) == (int)TorvoLinReturnCode.General.Default.OK)
                         {
                             if (obj != null && obj != DBNull.Value && obj is Int32)
                             {
@@ -197,16 +197,25 @@ namespace PlaylistControler
             return _ret;
         }
 
+        private readonly object m_getInfoForPlaylistLock = new object();
+
         public void GetInfoForPlaylist(int _playlistItemID)
         {
             try
             {
-                // The playlist id is passed through a field, so two calls made close together can
-                // make both threads read the later id.
+                // The playlist id is passed through a field, which each thread sets under a lock
+                // just before reading it.
                 m_playlistItemId = _playlistItemID;
                 // Runs on a thread with a 10240-byte maximum stack so the status polling does not
                 // block the caller.
-                Thread InfoThread = new Thread(new ThreadStart(GetInfoForPlaylist), 10240);
+                Thread InfoThread = new Thread(new ThreadStart(delegate
+                {
+                    lock (m_getInfoForPlaylistLock)
+                    {
+                        m_playlistItemId = _playlistItemID;
+                        GetInfoForPlaylist();
+                    }
+                }), 10240);
                 InfoThread.Start();
             }
             catch (Exception ex)
