@@ -1712,5 +1712,43 @@ namespace IPDirector.Tests
         {
             return _Prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
+
+        // J27, 110 MetadataMgr.LoadMetadatasWithValues, as the control panel's clip menu loads a clip's metadata: the two
+        // user fields of an asset profile are stored in two UF tables, and the asset's values of both are read back.
+        [Fact]
+        public void OlderMetadataLoadsTheValuesOfFieldsInTwoTables()
+        {
+            ProgramRunner.RunInProgramDomain(OlderMetadataJob);
+        }
+
+        private static void OlderMetadataJob()
+        {
+            string name = Unique("J27 ");
+            Sql("INSERT INTO Asset(Name, InterestLevel) VALUES (@1, 0); INSERT INTO Profile(Name, Type) VALUES (@1, 1); "
+                + "INSERT INTO UFProfileDefinition(AssetTableName, FieldName, ColumnName, FieldType) VALUES ('UFAsset_0', @1, 'UF1522', 10); "
+                + "INSERT INTO UFProfileDefinition(AssetTableName, FieldName, ColumnName, FieldType) VALUES ('UFAsset_1', @1, 'UF1588', 10); "
+                + "INSERT INTO ProfileUFs(ProfileID, UFProfileDefinitionID, DisplayOrder) SELECT Profile.ID, UFProfileDefinition.ID, 1 "
+                + "FROM Profile, UFProfileDefinition WHERE Profile.Name = @1 AND UFProfileDefinition.FieldName = @1 AND ColumnName = 'UF1522'; "
+                + "INSERT INTO ProfileUFs(ProfileID, UFProfileDefinitionID, DisplayOrder) SELECT Profile.ID, UFProfileDefinition.ID, 2 "
+                + "FROM Profile, UFProfileDefinition WHERE Profile.Name = @1 AND UFProfileDefinition.FieldName = @1 AND ColumnName = 'UF1588'; SELECT 0", name);
+            int asset = Convert.ToInt32(Sql("SELECT ID FROM Asset WHERE Name = @1", name));
+            try
+            {
+                Sql("INSERT INTO UFAsset_0(AssetID, UF1522) VALUES (@1, 'first'); INSERT INTO UFAsset_1(AssetID, UF1588) VALUES (@1, 'second'); SELECT 0", asset);
+                OpenDatabase();
+                int profileId = Convert.ToInt32(Sql("SELECT ID FROM Profile WHERE Name = @1", name));
+
+                Profile profile;
+                MetadataManager.MetadataMgr.Manager.LoadMetadatasWithValues(asset, 0, profileId, MetadataManager.PROFILETYPE.METADATA, out profile);
+
+                Assert.Equal(new[] { "first", "second" }, profile.ProfileUFs.Select(f => f.UFProfileDefinition.CurrentValue.Value).ToArray());
+            }
+            finally
+            {
+                Sql("DELETE FROM UFAsset_0 WHERE AssetID = @1; DELETE FROM UFAsset_1 WHERE AssetID = @1; SELECT 0", asset);
+                Sql("DELETE FROM ProfileUFs WHERE ProfileID IN (SELECT ID FROM Profile WHERE Name = @1); DELETE FROM Profile WHERE Name = @1; "
+                    + "DELETE FROM UFProfileDefinition WHERE FieldName = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
+            }
+        }
     }
 }
