@@ -78,6 +78,7 @@ namespace MetadataManager
             catch (Exception ex)
             {
                 CLog.Log.AddException(m_LogType, ex);
+                throw;
             }
         }
 
