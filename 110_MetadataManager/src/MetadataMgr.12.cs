@@ -574,7 +574,7 @@ namespace MetadataManager
                                 {
                                     _errors.Add(new RenlaNix.XMLReturnCode(
                                         RenlaNix.XMLReturnCode.Severity.Warning,
-                                        RenlaNix.XMLReturnCode.Code.UF_TAG_TOO_LONG,
+                                        RenlaNix.XMLReturnCode.Code.UF_EMPTY_TAG,
                                         value.InnerText,
                                         "value",
                                         JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.UF_INVALID_VALUE).Replace("%1", _UFResult.FieldName.Value)));
@@ -680,9 +680,10 @@ namespace MetadataManager
                     }
                 }
 
-                // This check runs even after earlier failures. A field name starting with a digit
-                // is rejected outright, even though the column name was bracketed above.
-                if (Char.IsNumber(_UFResult.FieldName.Value.ToCharArray()[0]))
+                // This check runs even after earlier failures, once a header gave the field a name.
+                // A field name starting with a digit is rejected outright, even though the column
+                // name was bracketed above.
+                if (!_UFResult.FieldName.IsNull && _UFResult.FieldName.Value != "" && Char.IsNumber(_UFResult.FieldName.Value.ToCharArray()[0]))
                 {//For MSSQL SERVER compatibility
                     _errors.Add(new RenlaNix.XMLReturnCode(
                        RenlaNix.XMLReturnCode.Severity.Warning,
@@ -701,7 +702,7 @@ namespace MetadataManager
                     _UFResult.ID.Value = pattern.ID.Value;
                     _UFResult.CreationDate.Value = pattern.CreationDate.Value;
                 }
-                else
+                else if (!_UFResult.FieldName.IsNull && _UFResult.FieldName.Value != "")
                 {
                     // New definitions are dated with today's date, without a time.
                     _UFResult.CreationDate.Value = DateTime.Today;
