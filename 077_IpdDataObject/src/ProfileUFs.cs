@@ -1079,7 +1079,7 @@ namespace IpdDataObject
                                 }
                                 else if(lElements[0].ChildNodes[i].InnerText.Trim() == "")
                                 {
-                                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Warning, XMLReturnCode.Code.UF_TAG_TOO_LONG,
+                                    _errors.Add(new XMLReturnCode(XMLReturnCode.Severity.Warning, XMLReturnCode.Code.UF_EMPTY_TAG,
                                         lElements[0].ChildNodes[i].InnerText, "value", JallaDex.JallaDex.RsxMgr.GetString("METADATA_IMPORT_UF_INVALID_VALUE")
                                         .Replace("%1", UFProfileDefinition.FieldName.Value)));
                                     bResult = false;
