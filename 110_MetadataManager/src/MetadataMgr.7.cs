@@ -245,6 +245,7 @@ namespace MetadataManager
                     msg.Message = msg.Message.Replace("%1", _profile.Name);
                     MessageBoxYesNoAll frm = new MessageBoxYesNoAll(msg, JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.IMPORT_PROFILE));
                     frm.ShowDialog();
+                    frm.Dispose();
                     retour = (msg.DialogResult == YesNoAllResult.YesToAll || msg.DialogResult == YesNoAllResult.Yes);
                     msg.Message = msgBase;
                 }
@@ -295,6 +296,7 @@ namespace MetadataManager
                     msg.Message = msg.Message.Replace("%1", _session.Name);
                     MessageBoxYesNoAll frm = new MessageBoxYesNoAll(msg, JallaDex.JallaDex.RsxMgr.GetString(JallaDex.Metadata.Import.IMPORT_METADATA));
                     frm.ShowDialog();
+                    frm.Dispose();
                     retour = (msg.DialogResult == YesNoAllResult.YesToAll || msg.DialogResult == YesNoAllResult.Yes);
                     msg.Message = msgBase;
                 }
