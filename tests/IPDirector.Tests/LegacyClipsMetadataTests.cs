@@ -480,5 +480,28 @@ namespace IPDirector.Tests
             Assert.True(ThirdPartyMetadataManager.TORVOLINMetadata.GetTcSystem(doc.DocumentElement, out tcSystem));
             Assert.Equal((byte)RenlaNix.CIPRemoteConstants.LSM_Video.HD595, tcSystem);
         }
+
+        // 111 UFComboRow: the row of a pick-list field (made as the metadata panel makes it) whose stored value is one of
+        // the field's choices shows that choice.
+        [Fact]
+        public void ComboFieldRowShowsItsStoredChoice()
+        {
+            ProfileUFs field = new ProfileUFs();
+            field.UFProfileDefinition = new UFProfileDefinition();
+            field.UFProfileDefinition.FieldName.Value = "Genre";
+            field.UFProfileDefinition.FieldType.Value = RenlaNix.CIPRemoteConstants.UFType.eCombo;
+            field.UFComboFieldValueList = new List<UFComboFieldValue>();
+            foreach (string choice in new[] { "Drama", "Sport" })
+            {
+                UFComboFieldValue value = new UFComboFieldValue();
+                value.Value.Value = choice;
+                field.UFComboFieldValueList.Add(value);
+            }
+            field.Value.Value = "Sport";
+            using (MetadataUI.UFComboRow row = (MetadataUI.UFComboRow)MetadataUI.UFUIFactory.NewUFUIRow(field))
+            {
+                Assert.Equal("Sport", row.cbValue.SelectedItem);
+            }
+        }
     }
 }
