@@ -408,7 +408,7 @@ namespace PlayerControler
                         }
                     }
 
-                    if (m_JogThread != null && m_JogThread.ThreadState == System.Threading.ThreadState.Running)
+                    if (m_JogThread != null && m_JogThread.IsAlive)
                     {
                         m_JogThread.Abort();
                         m_JogThread = null;
