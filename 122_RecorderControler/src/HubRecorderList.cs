@@ -194,6 +194,7 @@ namespace RecorderControler
                             // well.
                             if (base[i].i_RecorderXTManagerLinkedToThisRecorder.Count == 0)
                             {
+                                XTStateMachine RecorderXT = this[i];
                                 if (_VerifyLinkedPlayers)
                                 {
                                     List<LinkedChannelInfo> LinkedChannels = GetLinkedChannels(base[i]);
@@ -207,8 +208,8 @@ namespace RecorderControler
 
                                 // Destroy runs before the entry leaves the list. The i-- has no
                                 // effect because the loop breaks right after.
-                                this[i].Destroy();
-                                RemoveAt(i);
+                                RecorderXT.Destroy();
+                                Remove(RecorderXT);
                                 i--;
                             }
                             break;
@@ -274,7 +275,7 @@ namespace RecorderControler
                         " Source.MSListID = (select TOP 1 MSListID from Source, SourceItem where SourceItem.SourceID=Source.ID AND SourceItem.Type=@5 AND SourceItem.Online=@6 AND Num = @1 and LsmSerialNum in " +
                                       "(select SerialNumber from Storage where SerialNumber=@2 and State = @3 AND Type=@4))" +
                         " AND Source.MSListID is not NULL AND (Source.MSUnsync is null OR Source.MSUnsync=0) AND Storage.Type=@4" +
-                  "  ORDER BY Storage.SerialNumber ASC", RecorderXT.RecorderChannelNumber, (int)RecorderXT.RecorderMachineID, (byte)2, (byte)1, (byte)2, (byte)1) == TorvoLinReturnCode.General.Default.OK)
+                  "  ORDER BY Storage.SerialNumber ASC", CRecorderControler.sGetNumIndexBasedOnNum(RecorderXT.RecorderChannelNumber), (int)RecorderXT.RecorderMachineID, (byte)2, (byte)1, (byte)2, (byte)1) == TorvoLinReturnCode.General.Default.OK)
                                       
                 {
                     while (SqlDataReader.Read())
