@@ -2141,7 +2141,7 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
                                 // 2nd Query
                                 " UNION " +
                                 "select IpdBasedPlaylistItem.ID, IpdBasedPlaylistItem.LsmSerialNUm, IpdBasedPlaylistItem.DisplayLsmPlaylistNum,IpdBasedPlaylistItem.Name,IpdBasedPlaylistItem.LastUseDate,IpdBasedPlaylistItem.clipCount " +
-                                " From Storage, IpdBasedPlaylistItem where IpdBasedPlaylistItem.LsmSerialNum IS NULL and (IsTimeLine is null or IsTimeLine = 0) and IpdBasedPlaylistItem.OperationType != @3 and SQLStatus = 1 and LastUseDate <= @2 " +
+                                " From IpdBasedPlaylistItem where IpdBasedPlaylistItem.LsmSerialNum IS NULL and (IsTimeLine is null or IsTimeLine = 0) and IpdBasedPlaylistItem.OperationType != @3 and SQLStatus = 1 and LastUseDate <= @2 " +
 
                                 " order by LastUseDate ASC";
 
