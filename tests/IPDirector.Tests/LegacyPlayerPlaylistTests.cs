@@ -316,5 +316,32 @@ namespace IPDirector.Tests
             Assert.Equal(1, CRollControler.GetNextChannel(0, 0, 0));
             Assert.Equal(0, CRollControler.GetNextChannel(5, 0, 0));
         }
+
+        // 116: on air, a live train element with a maximum duration ends after that duration stretched with the play
+        // speed, as a clip does (at 75% the 300 fields take 400).
+        [Fact]
+        public void PlaylistControler_TimeTillEndOfTrainFollowsPlaySpeed()
+        {
+            List<DataObject<PlaylistCtrlPlaylistElem>> elems = new List<DataObject<PlaylistCtrlPlaylistElem>>();
+            for (int number = 1; number <= 2; number++)
+            {
+                PlaylistCtrlPlaylistElem elem = new PlaylistCtrlPlaylistElem();
+                elem.PlaylistElemNum.Value = number;
+                elem.isTrain.Value = true;
+                elem.TypeBorneOut.Value = RenlaNix.CIPRemoteConstants.ElemPlsTypeBorneOut.TRAINTYPE_TRAINDURATION;
+                elem.TrainDelayDuration.Value = 300;
+                DataObject<PlaylistCtrlPlaylistElem> item = new DataObject<PlaylistCtrlPlaylistElem>();
+                item.Value = elem;
+                elems.Add(item);
+            }
+            TimeCode onAir = new TimeCode((byte)1);
+            onAir.SetIRQ(800);
+
+            PlaylistControler.CTimeTransition timing = new PlaylistControler.CTimeTransition(elems);
+            timing.initialize();
+            timing.setTC(onAir, 1, 75, 100, 1, 2, 0, false);
+
+            Assert.Equal(400u, timing.getTimeTillEndOfCurrent(onAir, 75, 100).ToIRQ());
+        }
     }
 }
