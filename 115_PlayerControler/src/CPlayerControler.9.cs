@@ -328,7 +328,7 @@ namespace PlayerControler
                         m_TcOut = _NewTcOut;
                     else
                     {
-                        if (m_Player.TCToDisplay == TC_PRIMARY.TC_SYSTEM)
+                        if (m_Player.TCToDisplay == TC_PRIMARY.TC_TIME_OF_DAY)
                             m_TcOut = m_Player.CurrentAssetItem.AssetItemTodLimitOut.Value;
                         else
                             m_TcOut = m_Player.CurrentAssetItem.AssetItemUserLimitOut.Value;
@@ -386,7 +386,7 @@ namespace PlayerControler
                             m_TcIn = _NewTcIn;
                         else
                         {
-                            if (m_Player.TCToDisplay == TC_PRIMARY.TC_SYSTEM)
+                            if (m_Player.TCToDisplay == TC_PRIMARY.TC_TIME_OF_DAY)
                                 m_TcIn = m_Player.CurrentAssetItem.AssetItemTodLimitIn.Value;
                             else
                                 m_TcIn = m_Player.CurrentAssetItem.AssetItemUserLimitIn.Value;
