@@ -404,9 +404,11 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
             {
 
                 irdb = InfraFactoryDataAccess.Instance.CreateIInfraRemoteDb("UpdatePlayerTrainLive", m_LogType);
-                // Count is reset, but the groups from an earlier load are kept; calling GetFromDB
-                // twice adds the new rows after the old ones.
+                // Count, groups, main element and list ID from an earlier load are reset.
                 m_Count = 0;
+                m_GangedElements.Clear();
+                m_MainElement = null;
+                m_MSListID = null;
 
                 ReturnValue.ReturnCode = irdb.Select(ref reader, _query, _parms);
                 if (ReturnValue == ReturnCode.OK)
