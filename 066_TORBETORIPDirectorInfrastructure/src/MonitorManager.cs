@@ -261,8 +261,9 @@ namespace TORBETOR.IPDirector.Infrastructure.InfraMonitoring
 					// Pre-increment makes the first session ID 1. The ID and its empty queue are
 					// created under the same lock, so a new ID always has a queue. -1 means
 					// creation failed.
-					aResult = ++s_IDSession;
-					s_ListMessage.Add( aResult, new List<IInfraMessage>() );
+					Int32 aID = ++s_IDSession;
+					s_ListMessage.Add( aID, new List<IInfraMessage>() );
+					aResult = aID;
 				}
 			} catch( Exception ex ) {
 				InfraStaticPublic.Instance.Log.AddException( "MonitoringManager", ex );
