@@ -1750,5 +1750,93 @@ namespace IPDirector.Tests
                     + "DELETE FROM UFProfileDefinition WHERE FieldName = @1; DELETE FROM Asset WHERE Name = @1; SELECT 0", name);
             }
         }
+
+        // J27: the profile a metadata controller has loaded is asked for again (as the current-profile loader does) and
+        // loads.
+        [Fact]
+        public void ProfileAlreadyLoadedLoadsAgain()
+        {
+            ProgramRunner.RunInProgramDomain(ProfileLoadedAgainJob);
+        }
+
+        private static void ProfileLoadedAgainJob()
+        {
+            string name = Unique("J27 ");
+            UFProfileDefinition field = NewField(name, RenlaNix.CIPRemoteConstants.UFType.TEXT);
+            Profile profile = new Profile();
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                Assert.True(field.SaveIntoDB(false), "definition");
+                profile.Name.Value = name;
+                profile.Type.Value = (byte)RenlaNix.CIPRemoteConstants.ProfileType.Asset;
+                profile.CreationDate.Value = DateTime.Now;
+                Assert.True(profile.SaveIntoDB(false), "profile");
+                ProfileUFs entry = new ProfileUFs();
+                entry.ProfileID.Value = profile.ID.Value;
+                entry.UFProfileDefinitionID.Value = field.ID.Value;
+                entry.DisplayOrder.Value = 0;
+                Assert.True(entry.SaveIntoDB(false), "profile's field");
+
+                MetadataII.MetadataController clip = new MetadataII.MetadataController();
+                Assert.True(clip.LoadProfile(profile.ID.Value, RenlaNix.CIPRemoteConstants.ProfileType.Asset), "load profile");
+                Assert.True(clip.LoadProfile(profile.ID.Value, RenlaNix.CIPRemoteConstants.ProfileType.Asset), "load it again");
+            }
+            finally
+            {
+                Sql("DELETE FROM ProfileUFs WHERE ProfileID IN (SELECT ID FROM Profile WHERE Name = @1); DELETE FROM Profile WHERE Name = @1; " +
+                    "DELETE FROM UFProfileDefinition WHERE FieldName = @1; SELECT 0", name);
+            }
+        }
+
+        // J27: a second value added to a combo field's shared list is ordered after the first.
+        [Fact]
+        public void ComboValueAddedAfterTheLastOne()
+        {
+            ProgramRunner.RunInProgramDomain(ComboValueOrderJob);
+        }
+
+        private static void ComboValueOrderJob()
+        {
+            string name = Unique("J27 ");
+            UFProfileDefinition field = NewField(name, RenlaNix.CIPRemoteConstants.UFType.COMBO);
+            try
+            {
+                OpenDatabase();
+                UserManager.CUserManager.UserManager.Init(true);
+                Assert.True(UserManager.CUserManager.UserManager.AuthentifyUserWithID(1));
+                Assert.True(field.SaveIntoDB(false), "definition");
+                ProfileUFs entry = new ProfileUFs();
+                entry.UFProfileDefinitionID.Value = field.ID.Value;
+                entry.UseSpecificFieldValues.Value = false;
+                // the program's AVSP client, which tells the other clients of the new value
+                new CAVSP.CAVSP(new IpdDataObject.Version(1, 0, 0), false, (byte)CIpRemoteCom.SocketStaticType.ClientIP);
+
+                UFComboFieldValue first = MetadataII.MetadataManager.AddComboFieldValue(entry, "left foot");
+                UFComboFieldValue second = MetadataII.MetadataManager.AddComboFieldValue(entry, "right foot");
+                Assert.NotNull(first);
+                Assert.NotNull(second);
+                Assert.Equal(first.Order.Value + 1, second.Order.Value);
+            }
+            finally
+            {
+                Sql("DELETE FROM UFComboFieldValue WHERE UFID IN (SELECT ID FROM UFProfileDefinition WHERE FieldName = @1); " +
+                    "DELETE FROM UFProfileDefinition WHERE FieldName = @1; SELECT 0", name);
+            }
+        }
+
+        private static UFProfileDefinition NewField(string _Name, RenlaNix.CIPRemoteConstants.UFType _Type)
+        {
+            UFProfileDefinition field = new UFProfileDefinition();
+            field.FieldName.Value = _Name;
+            field.FieldType.Value = _Type;
+            field.Description.Value = "";
+            field.ColumnName.Value = field.AssetTableName.Value = field.LogsheetTableName.Value = field.LogTableName.Value = field.PlaylistTableName.Value = "";
+            field.TimeLineTableName.Value = field.EditTableName.Value = field.DC_ProductionTableName.Value = "";
+            field.CreationDate.Value = DateTime.Now;
+            return field;
+        }
     }
 }
