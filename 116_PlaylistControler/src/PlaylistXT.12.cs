@@ -101,11 +101,16 @@ namespace PlaylistControler
                                           short curparam = System.Convert.ToInt16(dbParamShort + _increment * 100);
                                           if (curparam > 1800)
                                           {
-                                              // Only the upper bound needs clamping, because the
-                                              // range test above works on truncated whole levels.
-                                              // Example: 1750 plus one step gives 1850, which is
-                                              // cut back to 1800.
+                                              // The range test above works on truncated whole
+                                              // levels. Example: 1750 plus one step gives 1850,
+                                              // which is cut back to 1800.
                                               curparam = 1800;
+                                          }
+                                          // The same truncation applies on the lower side, so
+                                          // the result is capped at -10000 (-100 dB).
+                                          if (curparam < -10000)
+                                          {
+                                              curparam = -10000;
                                           }
                                           byte[] curByteParam = CPlaylistControler.ShortToByteParam(curparam);
                                           dbParam = CPlaylistControler.ParamByteToString(curByteParam);
