@@ -4055,11 +4055,10 @@ namespace TORBETOR.IPDirector.DataAccess.DADataObject
 				{
 					sqlQuery = "SELECT ID FROM Storage WHERE SerialNumber=@1 AND Type=@2 AND State=@3";
 					// True only when a component machine row exists for the serial. A missing row
-					// yields null, which is not DBNull, so this test depends on what Scalar
-					// returns when nothing is found.
+					// yields null, which does not count as managed either.
 					if (dbConnection.Scalar(ref retObject, sqlQuery, _SerialNum, (byte)CIPRemoteConstants.StorageType.TYPE_MACHINE, (byte)CIPRemoteConstants.StorageState.STATE_COMPONENT) == ReturnCode.OK)
 					{
-						if (retObject != DBNull.Value)
+						if ((retObject != null) && (retObject != DBNull.Value))
 							bManaged = true;
 					}
 				}
