@@ -1106,5 +1106,50 @@ namespace IPDirector.Tests
             }
             return _Condition();
         }
+
+        // J14: a name typed in the panel that no playlist has, whose creation the user declines in the panel's question,
+        // loads nothing: the controller answers false, so the panel does not take the name as loaded.
+        [Fact]
+        public void PlaylistPanelRefusesANameOfNoPlaylistWhoseCreationIsDeclined()
+        {
+            ProgramRunner.RunInProgramDomain(DeclinedNameJob);
+        }
+
+        private static void DeclinedNameJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            int asked = 0;
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += (o, e) =>
+            {
+                foreach (TORVOLINMessageBox.ZensaRo box in System.Windows.Forms.Application.OpenForms.OfType<TORVOLINMessageBox.ZensaRo>().Where(f => f.Visible).ToList())
+                {
+                    asked++;
+                    ((LorviDor.IpdButton)box.Controls.Find("pYesNobNo", true)[0]).PerformClick();
+                }
+            };
+            try
+            {
+                user.Start();
+                Assert.False(panel.LoadPlaylistBasedOnName("J14 none " + Guid.NewGuid().ToString("N").Substring(0, 8)), "nothing loaded");
+                Assert.Equal(1, asked);
+            }
+            finally
+            {
+                user.Dispose();
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+            }
+        }
     }
 }
