@@ -527,7 +527,7 @@ using CLog = Log.CLog;
 
             try
             {
-                if (StaticMatrixFunction.matrix != null)
+                if (StaticMatrixFunction.matrix != null && StaticMatrixFunction.matrix.GetRemote() != null)
                 {
                     IRemoteConfig lclRemote = StaticMatrixFunction.matrix.GetRemote();
                     lclPlayerLSM = lclRemote.SerialNum;
