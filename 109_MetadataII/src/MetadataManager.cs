@@ -4740,6 +4740,10 @@ namespace MetadataII
                         comboValue = null;
                     }
                 }
+                else
+                {
+                    comboValue = null;
+                }
             }
             catch (Exception Ex)
             {
