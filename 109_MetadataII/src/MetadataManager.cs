@@ -1710,6 +1710,7 @@ namespace MetadataII
                     m_lastApplyType = frm.UFApplyType;
                     m_lastUpdateType = frm.UserFieldUpdateType;
                 }
+                frm.Dispose();
             }
             catch (Exception Ex)
             {

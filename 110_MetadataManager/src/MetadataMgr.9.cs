@@ -304,6 +304,7 @@ namespace MetadataManager
                                                 m_currentUpdateType = confirmDialog.UserFieldUpdateType;
                                                 isShowDialog = false;
                                             }
+                                            confirmDialog.Dispose();
                                         }
                                         else
                                         {
