@@ -608,6 +608,8 @@ namespace PlaylistControler
                                 if (otherElemName != "")
                                 {
                                     CErrorManager.ErrorManager.AddError(_view, "PLAYLIST_ERROR_BADJUMPONTIME", otherElemName);
+                                    playlistFunctions.Unlink();
+                                    playlistFunctions.Destroy();
                                     return;
                                 }
 
@@ -640,6 +642,8 @@ namespace PlaylistControler
                                     DialogResult dlgResult = TORVOLINMessageBox.ZensaRo.MessageBox.Show(_view, messageLambda, JallaDex.JallaDex.RsxMgr.GetString("WARNING"), MessageBoxButtons.OKCancel);
                                     if (dlgResult == DialogResult.Cancel)
                                     {
+                                        playlistFunctions.Unlink();
+                                        playlistFunctions.Destroy();
                                         return;
                                     }
                                 }
