@@ -96,6 +96,11 @@ namespace PlaylistControler
                         playlists.UpdateElem(elemSelected, (PlaylistCtrlPlaylistElem)_elemList[i], g);
                     }
                 }
+                if (playlists != null)
+                {
+                    playlists.Unlink();
+                    playlists.Destroy();
+                }
             }
             catch (Exception exp)
             {
@@ -138,10 +143,11 @@ namespace PlaylistControler
         public void InsertTag(List<PlaylistCtrlPlaylistElem> _elemList, int _indexFirstClip, Control _view, CPlayerControler _playerControler)
         {
             Tag formTag = null;
+            PlaylistsXT playlists = null;
 
             try
             {
-                PlaylistsXT playlists = new PlaylistsXT(null);
+                playlists = new PlaylistsXT(null);
 
                 uint currentField = uint.MaxValue;
                 // The current field and timecode are grabbed before the dialog opens, so the tag
@@ -181,11 +187,6 @@ namespace PlaylistControler
                             playlists.ModifyTag(_elemList[i], tag, g);
                         }
                     }
-                    if (playlists != null)
-                    {
-                        playlists.Unlink();
-                        playlists.Destroy();
-                    }
                 }
             }
             catch (Exception exp)
@@ -201,6 +202,11 @@ namespace PlaylistControler
                     {
                         formTag.Dispose();
                         formTag = null;
+                    }
+                    if (playlists != null)
+                    {
+                        playlists.Unlink();
+                        playlists.Destroy();
                     }
                 }
                 catch (Exception exp)
@@ -308,12 +314,13 @@ namespace PlaylistControler
         /// </summary>
         public void SendMacroCommand(int _cmdNum, PlaylistCtrlPlaylistElem _playlistElem, CPlayerControler _playerControler)
         {
+            PlaylistsXT playlists = null;
             try
             {
                 //Get the macro command from its id
                 object command = StaticMatrixFunction.matrix.UserMacroCommand.CommandesDico[_cmdNum];
                 Guid g = Guid.NewGuid();
-                PlaylistsXT playlists = new PlaylistsXT(null);
+                playlists = new PlaylistsXT(null);
                 playlists.LinkToPlaylist(false, _playlistElem.PlaylistItemID.Value, new List<int>());
                 //If this a tag command
                 if (command is MacroCommandes.IpdTag)
@@ -354,10 +361,11 @@ namespace PlaylistControler
 
                     uint field = uint.MaxValue;
                     // A black clip accepts only tag command 1; any other tag command logs an error
-                    // but still reaches the insert below with field left at uint.MaxValue.
+                    // and nothing is inserted.
                     if (_playlistElem.IsBlackClip.Value == true && macroCommandTag.XTTag.Command != 1)
                     {
                         CErrorManager.ErrorManager.AddError(null, "PLAYLIST_ERROR_BADMACROCOMMANDEONBLACKCLIP", _cmdNum);
+                        return;
                     }
                     else if (macroCommandTag.XTTag.LinkTo == 1)
                     {
@@ -525,12 +533,15 @@ namespace PlaylistControler
                             }
                             else
                             {
-                                // When not linked to the program output, field stays 0; the range
-                                // check below still runs, and the trim of the original is then
-                                // skipped because field is 0.
+                                // When not linked to the program output, there is no live field,
+                                // so nothing is inserted.
                                 if (_playerControler.IsLinkedToPGM)
                                 {
                                     field = unchecked((uint)_playerControler.InfoPlayer.Field);
+                                }
+                                else
+                                {
+                                    return;
                                 }
                             }
                             // Example: in 1000, out 1500, freeze 200 at field 1200 gives 1400,
@@ -555,8 +566,7 @@ namespace PlaylistControler
                                 else
                                 {
                                     // Only a user with update rights on this playlist gets the
-                                    // original trimmed; without them the freeze and tail are still
-                                    // inserted.
+                                    // original trimmed; without them nothing is inserted.
                                     if (CUserManager.UserManager.CanI(PLAYLIST.UPDATE, _playlistElem.PlaylistItemID.Value) == true)
                                     {
                                         plElem.ResetAllWasChanged();
@@ -604,6 +614,10 @@ namespace PlaylistControler
                                         }
 
                                         playlists.UpdateElem(plElem, _playlistElem, g2);
+                                    }
+                                    else
+                                    {
+                                        return;
                                     }
                                 }
                                 if (_playlistElem.IDLoop.Value > 0)
@@ -700,6 +714,21 @@ namespace PlaylistControler
             catch (Exception exp)
             {
                 CLog.Log.AddException(m_LogType, exp);
+            }
+            finally
+            {
+                try
+                {
+                    if (playlists != null)
+                    {
+                        playlists.Unlink();
+                        playlists.Destroy();
+                    }
+                }
+                catch (Exception exp)
+                {
+                    CLog.Log.AddException(m_LogType, exp);
+                }
             }
         }
         #endregion
