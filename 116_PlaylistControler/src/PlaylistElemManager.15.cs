@@ -103,7 +103,7 @@ namespace PlaylistControler
                         // A position equal to the count has no element to anchor on, so the linked
                         // playlists get owner GUIDs computed with -1 and an empty GUID instead of
                         // the GUID of an element at that index.
-                        if (ipdPosition < playlist.MainPlaylist.PlaylistItem.PlaylistElems.Count)
+                        if (ipdPosition >= 0 && ipdPosition < playlist.MainPlaylist.PlaylistItem.PlaylistElems.Count)
                         {
                             dicAssetOwnerByPlaylistId = gpManager.GetCorrespondingGUIDForAllPlaylist(playlist.MainPlaylist.PlaylistItem, ipdPosition, playlist.MainPlaylist.PlaylistItem.PlaylistElems[ipdPosition].Value.ElemGuid.Value);
                         }
@@ -222,7 +222,7 @@ namespace PlaylistControler
                         ipdPosition++;
                     }
 
-                    if (ipdPosition < playlist.MainPlaylist.PlaylistItem.PlaylistElems.Count)
+                    if (ipdPosition >= 0 && ipdPosition < playlist.MainPlaylist.PlaylistItem.PlaylistElems.Count)
                     {
                         dicAssetOwnerByPlaylistId = gpManager.GetCorrespondingGUIDForAllPlaylist(playlist.MainPlaylist.PlaylistItem, ipdPosition, playlist.MainPlaylist.PlaylistItem.PlaylistElems[ipdPosition].Value.ElemGuid.Value);
                     }
