@@ -820,7 +820,7 @@ namespace PlaylistControler
                                                         // reached it. Before that, the walk keeps playing
                                                         // elements normally, except at the end of the list
                                                         // without a playlist wrap.
-                                                        if (CurrentElemIndexInPlaylist != _PlaylistItem.PlaylistElems.Count || ((bool)_InfoPlayers.LoopPlaylist && !IsCurrentIndexFirstLoopCalculate))
+                                                        if (CurrentElemIndexInPlaylist != _AllElemOfPlaylist.Count || ((bool)_InfoPlayers.LoopPlaylist && !IsCurrentIndexFirstLoopCalculate))
                                                         {
                                                             if (CurrentSDTIDate.ToDateTime().TimeOfDay.TotalMilliseconds < keyvalue.Value.StartModeTime.Value.ToDateTime().TimeOfDay.TotalMilliseconds)
                                                             {
@@ -837,8 +837,9 @@ namespace PlaylistControler
                                                         // past the list end. That skip applies whenever the
                                                         // timing is still known, or whenever the mode is not
                                                         // Interface.
-                                                        if (CurrentElemIndexInPlaylist != keyvalue.Key && (LoopNotFinish == true || CurrentElemIndexInPlaylist == _PlaylistItem.PlaylistElems.Count))
+                                                        if (CurrentElemIndexInPlaylist != keyvalue.Key && (LoopNotFinish == true || CurrentElemIndexInPlaylist == _AllElemOfPlaylist.Count))
                                                         {
+                                                            NextElemeInPlaylistFind = false;
                                                             continue;
                                                         }
                                                     }
@@ -897,7 +898,7 @@ namespace PlaylistControler
                                                 }
                                                 if (LoopNotFinish == false)
                                                 {
-                                                    if (CurrentElemIndexInPlaylist != _PlaylistItem.PlaylistElems.Count || ((bool)_InfoPlayers.LoopPlaylist && !IsCurrentIndexFirstLoopCalculate))
+                                                    if (CurrentElemIndexInPlaylist != _AllElemOfPlaylist.Count || ((bool)_InfoPlayers.LoopPlaylist && !IsCurrentIndexFirstLoopCalculate))
                                                     {
                                                         if (CurrentSDTIDate <= keyvalue.Value.StartModeTime.Value)
                                                         {
@@ -908,8 +909,9 @@ namespace PlaylistControler
                                                 NextElemeInPlaylistFind = true;
                                                 if (LoopNotFinish == false || _CalculateOnAirTimeType != CalculateOnAirTimeType.Interface)
                                                 {
-                                                    if (CurrentElemIndexInPlaylist != keyvalue.Key && (LoopNotFinish == true || CurrentElemIndexInPlaylist == _PlaylistItem.PlaylistElems.Count))
+                                                    if (CurrentElemIndexInPlaylist != keyvalue.Key && (LoopNotFinish == true || CurrentElemIndexInPlaylist == _AllElemOfPlaylist.Count))
                                                     {
+                                                        NextElemeInPlaylistFind = false;
                                                         continue;
                                                     }
                                                 }
@@ -1116,6 +1118,7 @@ namespace PlaylistControler
                         {
                             FinishCalculation = true;
                             Log.CLog.Log.AddCritical(m_LogType, "CalulcateOnAirTime - Exit Condition not run (10000 loop in While)");
+                            break;
                         }
                         ++nbElem;
                     } // While
