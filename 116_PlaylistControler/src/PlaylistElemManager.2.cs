@@ -47,8 +47,8 @@ namespace PlaylistControler
                         {
                             PlaylistsXT playlistsXT = new PlaylistsXT(null);
                             // The playlist must be linked before UpdateElem and released with
-                            // Unlink and Destroy afterwards. If UpdateElem throws, those two calls
-                            // are skipped.
+                            // Unlink and Destroy afterwards. Those two calls run even if
+                            // UpdateElem throws.
                             playlistsXT.LinkToPlaylist(false, newPlElem.PlaylistItemID.Value, new List<int>());
 
                             // The clone carries the new values and the loaded element stays as the
@@ -141,9 +141,15 @@ namespace PlaylistControler
                                 newPlElemUpd.BoundariesMode.Value = CIPRemoteConstants.BoundariesMode.RESET_BORDERS;
                             }
 
-                            playlistsXT.UpdateElem(newPlElemUpd, newPlElem, IDForOpsDetail, _forceCheckBorneOut);
-                            playlistsXT.Unlink();
-                            playlistsXT.Destroy();
+                            try
+                            {
+                                playlistsXT.UpdateElem(newPlElemUpd, newPlElem, IDForOpsDetail, _forceCheckBorneOut);
+                            }
+                            finally
+                            {
+                                playlistsXT.Unlink();
+                                playlistsXT.Destroy();
+                            }
                         }
                     }
                 }
@@ -250,17 +256,22 @@ namespace PlaylistControler
                 PlaylistsXT playlistsXT = new PlaylistsXT(null);
                 playlistsXT.LinkToPlaylist(false, _playlistID, new List<Int32>());
 
-                if (_SearchClipOnVarID == true)
+                try
                 {
-                    playlistsXT.MainPlaylist.MakeOnline(_lsmSerialNum, -1, 0, CIPRemoteConstants.MakeOnline.HEAD_OF_PL, false, ref actionRestoreForElem, _mustDeleteOriginalPl);
+                    if (_SearchClipOnVarID == true)
+                    {
+                        playlistsXT.MainPlaylist.MakeOnline(_lsmSerialNum, -1, 0, CIPRemoteConstants.MakeOnline.HEAD_OF_PL, false, ref actionRestoreForElem, _mustDeleteOriginalPl);
+                    }
+                    else
+                    {
+                        playlistsXT.MainPlaylist.MakeOnline(_lsmSerialNum, -1, 0, CIPRemoteConstants.MakeOnline.JUST_ME, false, ref actionRestoreForElem, _mustDeleteOriginalPl);
+                    }
                 }
-                else
+                finally
                 {
-                    playlistsXT.MainPlaylist.MakeOnline(_lsmSerialNum, -1, 0, CIPRemoteConstants.MakeOnline.JUST_ME, false, ref actionRestoreForElem, _mustDeleteOriginalPl);
+                    playlistsXT.Unlink();
+                    playlistsXT.Destroy();
                 }
-
-                playlistsXT.Unlink();
-                playlistsXT.Destroy();
             }
             catch (Exception e)
             {
@@ -683,12 +694,12 @@ namespace PlaylistControler
                             if (_plFillKeyType != CIPRemoteConstants.FillAndKeyType.NONFILLANDKEY && player_item.FillKeyType.Value != 0)
                             {
                                 // A fill/key partner is paired straight away when its serial or
-                                // fill/key type matches the gang entry at the same index.
+                                // fill/key type matches the next unpaired gang entry.
                                 // Unmatched fill/key partners are collected and assigned after the
                                 // loop.
-                                if (lsplayIdLinked.Count > 0 && lsplayIdLinked.Count > i)
+                                if (lsplayIdLinked.Count > 0 && lsplayIdLinked.Count > count)
                                 {
-                                    if (lsplayIdLinked[i].LsmSerialNum.Value == _currentplayerCtrl.GetAllLinkedPlayerItems[i].LsmSerialNum.Value || lsplayIdLinked[i].Playlist.FillKeyType.Value == player_item.FillKeyType.Value)
+                                    if (lsplayIdLinked[count].LsmSerialNum.Value == _currentplayerCtrl.GetAllLinkedPlayerItems[i].LsmSerialNum.Value || lsplayIdLinked[count].Playlist.FillKeyType.Value == player_item.FillKeyType.Value)
                                     {
                                         _LsmSerialNumsAndPlIDLinked.Add(lsplayIdLinked[count].ID.Value, _currentplayerCtrl.GetAllLinkedPlayerItems[i].LsmSerialNum.Value);
                                         count += 1;
@@ -699,7 +710,7 @@ namespace PlaylistControler
                             }
                             else if (_plFillKeyType == CIPRemoteConstants.FillAndKeyType.NONFILLANDKEY && player_item.MSListID.Value > 0)
                             {
-                                if (lsplayIdLinked.Count > 0 && lsplayIdLinked.Count > i)
+                                if (lsplayIdLinked.Count > 0 && lsplayIdLinked.Count > count)
                                 {
                                     _LsmSerialNumsAndPlIDLinked.Add(lsplayIdLinked[count].ID.Value, _currentplayerCtrl.GetAllLinkedPlayerItems[i].LsmSerialNum.Value);
                                     count += 1;
