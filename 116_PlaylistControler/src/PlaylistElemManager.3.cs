@@ -156,6 +156,10 @@ namespace PlaylistControler
                                     // error
                                     case DeletePlAndClipsStatus.Error:
                                         Log.CLog.Log.AddLog(m_LogType, "Delete PlaylistAndClips: Status -> Error");
+                                        lock (m_plTodelete)
+                                        {
+                                            m_plTodelete.Remove(plClipObj);
+                                        }
                                         if (plClipObj.m_playlistItemIDs.Count != plClipObj.m_playlistItemIDsOnError.Count)
                                         {
                                             // delete process end with at least one playlist deleted
@@ -427,6 +431,7 @@ namespace PlaylistControler
 
         private void DoDeleteClip(ThreadDeletePlClipsObject _plToDelete)
         {
+            IPClipManager.CIPClipManager cip = null;
             try
             {
                 // The waiting status is set first so the next poll waits. It is overwritten with
@@ -440,7 +445,7 @@ namespace PlaylistControler
 
                 string requestListOfDisplayLsmPlaylistNum = "";
 
-                IPClipManager.CIPClipManager cip = new IPClipManager.CIPClipManager(this, "", "");
+                cip = new IPClipManager.CIPClipManager(this, "", "");
                 while (enumerator.MoveNext())
                 {
                     // An asset is handled only if the playlist that owns it is still in the delete
@@ -530,12 +535,27 @@ namespace PlaylistControler
                 Log.CLog.Log.AddException(m_LogType, exception);
                 _plToDelete.m_Status = DeletePlAndClipsStatus.Error;
             }
+            finally
+            {
+                try
+                {
+                    if (cip != null)
+                    {
+                        cip.Dispose();
+                        cip = null;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    Log.CLog.Log.AddException(m_LogType, exception);
+                }
+            }
         }
 
         /// <summary>
         /// This returns true when the asset has a non-deleted element in a playlist outside _plIds.
-        /// _plInserted lists those playlists. On a database error the method returns false, so the
-        /// clip is treated as not shared.
+        /// _plInserted lists those playlists. On a database error the method returns true, so the
+        /// clip is kept.
         /// </summary>
         private Boolean IsAssetInOtherPl(int _assetId, List<int> _plIds, out string _plInserted)
         {
@@ -554,7 +574,7 @@ namespace PlaylistControler
                     plIds += pl + ",";
                 }
                 // This drops the trailing comma. An empty _plIds makes Substring throw, and the
-                // catch below logs it and returns false.
+                // catch below logs it and returns true.
                 plIds = plIds.Substring(0, plIds.Length - 1);
 
                 // The asset id and the DELETED status go in as parameters @1 and @2. Elements
@@ -594,10 +614,15 @@ namespace PlaylistControler
                         }
                     }
                 }
+                else
+                {
+                    isInPlaylist = true;
+                }
             }
             catch (Exception exception)
             {
                 Log.CLog.Log.AddException(m_LogType, exception);
+                isInPlaylist = true;
             }
             finally
             {
@@ -667,22 +692,37 @@ namespace PlaylistControler
 
         /// <summary>
         /// This links to the playlist, acts on it, then unlinks and destroys the object. If an
-        /// exception is thrown partway, the remaining steps are skipped and only a log entry is
-        /// made.
+        /// exception is thrown partway, a log entry is made and the object is still unlinked and
+        /// destroyed.
         /// </summary>
         public void SetAsDef(int _PlaylistID)
         {
+            PlaylistsXT pl = null;
             try
             {
-                PlaylistsXT pl = new PlaylistsXT(null);
+                pl = new PlaylistsXT(null);
                 pl.LinkToPlaylist(false, _PlaylistID, new List<int>());
                 pl.SetAsDefaultPL();
-                pl.Unlink();
-                pl.Destroy();
             }
             catch (Exception exception)
             {
                 Log.CLog.Log.AddException(m_LogType, exception);
+            }
+            finally
+            {
+                try
+                {
+                    if (pl != null)
+                    {
+                        pl.Unlink();
+                        pl.Destroy();
+                        pl = null;
+                    }
+                }
+                catch (Exception exception)
+                {
+                    Log.CLog.Log.AddException(m_LogType, exception);
+                }
             }
         }
 
