@@ -31,12 +31,13 @@ namespace PlaylistControler
         public void CopyMove(List<int> _PlaylistIDs, Control _parentForm)
 		{
 			FrmCopyMove Frm = null;
+			PlaylistsXT PlXT = null;
 			List<int> ListIDsCopy = new List<int>(); //client making copies of the playlist has to avoid traitment the following playliste
 			try
 			{
                 if (CUserManager.UserManager.CanI(PLAYLIST.CAN_COPYMOVE_PLAYLIST, -1))
                 {
-                    PlaylistsXT PlXT = new PlaylistsXT(null);
+                    PlXT = new PlaylistsXT(null);
                     bool bMulti = false;
                     string sFirstName = "";
                     bool bPlSourceCreationOffline = false;
@@ -225,11 +226,6 @@ namespace PlaylistControler
                             }
                         }
                     }
-
-                    // Cleanup of the shared PlaylistsXT happens only on the allowed path. An
-                    // exception skips it and goes straight to the log.
-                    PlXT.Unlink();
-                    PlXT.Destroy();
                 }
                 else
                 {
@@ -250,6 +246,13 @@ namespace PlaylistControler
                     {
                         Frm.Dispose();
                         Frm = null;
+                    }
+                    // Cleanup of the shared PlaylistsXT runs here, on every path.
+                    if (PlXT != null)
+                    {
+                        PlXT.Unlink();
+                        PlXT.Destroy();
+                        PlXT = null;
                     }
                 }
                 catch (Exception ex)
@@ -375,11 +378,12 @@ namespace PlaylistControler
 
         public void thMovePlaylist(Object parameters)
         {
+            PlaylistsXT PlXT = null;
             try
             {
                 if (parameters is ThreadCopyPlaylistObject)
                 {
-                    PlaylistsXT PlXT = new PlaylistsXT(null);
+                    PlXT = new PlaylistsXT(null);
                     List<Int16> lstIdPageEmpty = new List<Int16>();
 
                     foreach (int playlistItemId in ((ThreadCopyPlaylistObject)parameters).m_playlistItemIDs)
@@ -452,13 +456,27 @@ namespace PlaylistControler
                             playlistItemId, MakeOnline.MakeOnline_EmptyPlaylist | MakeOnline.MakeOnline_EmptyOldOne, false);
                         }
                     }
-
-                    PlXT.Destroy();
                 }
             }
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+            }
+            finally
+            {
+                try
+                {
+                    if (PlXT != null)
+                    {
+                        PlXT.Unlink();
+                        PlXT.Destroy();
+                        PlXT = null;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    CLog.Log.AddException(m_LogType, ex);
+                }
             }
         }
 
@@ -546,9 +564,10 @@ namespace PlaylistControler
         public void SetContinuousTCTrack(int _PlaylistID, Control _parentForm)
 		{
 			ContinuousTcTrack ContTCTrackForm = null;
+			PlaylistsXT playlistXtAssembly = null;
 			try
 			{
-                PlaylistsXT playlistXtAssembly = new PlaylistsXT(null);
+                playlistXtAssembly = new PlaylistsXT(null);
                 playlistXtAssembly.LinkToPlaylist(false, _PlaylistID, new List<int>());
                 // Get first clip VideoFormat (The same for all the playlist)
                 LSM_Video VideoFormat = LSM_Video.LSM_VIDEO_525I6005_720;
@@ -582,11 +601,7 @@ namespace PlaylistControler
 
 					byte RegenMode = ContTCTrackForm.RegenMode;
 
-                    // Unlink and Destroy are reached only when OK is pressed. On cancel the linked
-                    // assembly is left as it is.
                     playlistXtAssembly.SetContinuousTrack(RegenMode, UserTC);
-                    playlistXtAssembly.Unlink();
-                    playlistXtAssembly.Destroy();
 				}
 			}
 			catch (Exception e)
@@ -601,6 +616,13 @@ namespace PlaylistControler
 					{
 						ContTCTrackForm.Dispose();
 						ContTCTrackForm = null;
+					}
+					// Unlink and Destroy run here on every path, including cancel.
+					if (playlistXtAssembly != null)
+					{
+						playlistXtAssembly.Unlink();
+						playlistXtAssembly.Destroy();
+						playlistXtAssembly = null;
 					}
 				}
 				catch (Exception ex)
