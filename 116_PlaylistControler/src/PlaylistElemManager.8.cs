@@ -569,9 +569,11 @@ namespace PlaylistControler
         // Update duration + element count in xml template files
 
         TimeCode plDur = new TimeCode(bVideoFormat);
-        plDur.SetIRQ((uint)CPlaylistControler.calculDuration(playlistDur));
+        int iPlDur = CPlaylistControler.calculDuration(playlistDur);
+        if (iPlDur != -1)
+          plDur.SetIRQ((uint)iPlDur);
         xmlPlaylistHeader.SetAttribute("Duration", plDur.ToIRQ().ToString());
-        if (plDur != TimeCode.Empty)
+        if (iPlDur != -1 && plDur != TimeCode.Empty)
           xmlPlaylistHeader.SetAttribute("Duration_Str", plDur.ToString());
         else
           if (bVideoFormat == (byte)CIPRemoteConstants.ClipVideoFormat.VF_SD_30_DF)
