@@ -64,6 +64,8 @@ namespace PlaylistControler
                         // item can be read.
                         newPlayLists.LinkToPlaylist(false, _playlistPK, new List<int>());
 
+                        try
+                        {
                         if (newPlayLists.MainPlaylist != null)
                         {
                             tmpPlaylistItem = newPlayLists.MainPlaylist.PlaylistItem;
@@ -74,11 +76,14 @@ namespace PlaylistControler
                         {
                             Log.CLog.Log.AddError(m_LogType, "Playlist " + _playlistPK + " not found");
                         }
-
+                        }
+                        finally
+                        {
                         // The playlists are unlinked and destroyed whether or not the main
-                        // playlist was found. An exception thrown earlier skips this cleanup.
+                        // playlist was found, even when an exception is thrown above.
                         newPlayLists.Unlink();
                         newPlayLists.Destroy();
+                        }
                     }
                 }
                 else
@@ -311,9 +316,8 @@ namespace PlaylistControler
                 }
                 else if (thisDocument.LastChild != null && thisDocument.LastChild.LocalName == "edl")
                 {
-                    // The result of Import_PlaylistV2 is not checked, so an "edl" file that loads
-                    // as XML is always reported as a success here.
-                    Import_PlaylistV2(thisDocument, _importCtxt, _ParentForm, _lsmSerialNum, _withXtListForm, out newplaylistId, _playListControler);
+                    // A failed Import_PlaylistV2 marks the whole file as failed.
+                    if (!Import_PlaylistV2(thisDocument, _importCtxt, _ParentForm, _lsmSerialNum, _withXtListForm, out newplaylistId, _playListControler)) thisRetVal = false;
                 }
                 else
                 {
