@@ -821,7 +821,7 @@ namespace PlaylistControler
                 if (myCIpRemoteDb.Update(out nbRow, sqlInsert,
                     _elemPl.ID.Value, 0
                     , _TagToModify.Value.Command.Value, _TagToModify.Value.TcField.Value
-                    , _TagToModify.Value.Param.ToString(), 1, _TagToModify.Value.ID.Value
+                    , _TagToModify.Value.Param.Value.ToString(), 1, _TagToModify.Value.ID.Value
                     , _TagToModify.Value.LinkTo.Value, _TagToModify.Value.AdvanceDelay.Value, _TagToModify.Value.AdvanceDelayDuration.Value) != TorvoLinReturnCode.General.Default.OK)
                 {
                     CLog.Log.AddError(m_LogType, "Error while Modifying tag offline");
