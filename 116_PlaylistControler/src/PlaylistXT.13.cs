@@ -95,7 +95,7 @@ namespace PlaylistControler
                     //sauvegarde les positions de premier et dernier element traite en fonction des id sql 
                     if (iIpdPosSelectedStart < 0 && playlistItem.PlaylistElems[intKlt].Value.ID == _firstIDSql)
                     {
-                        if (m_PlaylistItem.PlaylistElems[intKlt].Value.IsFirstElemOfLoop == true)
+                        if (playlistItem.PlaylistElems[intKlt].Value.IsFirstElemOfLoop == true)
                         {
                             // Si l'élément est le premier élément de loop, on note que la sélection
                             // commence par le premier element de loop
@@ -213,7 +213,7 @@ namespace PlaylistControler
                 {
                     // A destination of zero or less means the end of the playlist: the row count
                     // is used as the IpdPosition just past the last row.
-                    iIpdPosDest = m_PlaylistItem.PlaylistElems.Count;
+                    iIpdPosDest = playlistItem.PlaylistElems.Count;
                 }
                 //intialiser les positions dans l'ordre ascendant ou descendant
                 if (iIpdPosSelectedStart >= iIpdPosDest)
@@ -578,6 +578,10 @@ namespace PlaylistControler
                             backcolor.G,                                // @12
                             backcolor.B,                                // @13
                             (byte)ElemPlsType.Rundown);                 // @14   
+                        if (iRet != TorvoLinReturnCode.General.Default.OK)
+                        {
+                            ret = false;
+                        }
 
                         request2 = "UPDATE PlaylistElem SET Position = Position - @1, IpdPosition = IpdPosition - @2,IsInGroupID =@7 " +
                                     "WHERE PlaylistItemID = @3 AND SQLStatus = @4 AND IpdPosition >= @5 AND IpdPosition <= @6 AND ElemType = @8";
@@ -613,6 +617,10 @@ namespace PlaylistControler
                             0,                                          // @12
                             0,                                          // @13
                             (byte)ElemPlsType.Rundown);                 // @14
+                        if (iRet != TorvoLinReturnCode.General.Default.OK)
+                        {
+                            ret = false;
+                        }
 
                         request2 = "UPDATE PlaylistElem SET Position = Position - @1, IpdPosition = IpdPosition - @2,IsInGroupID =@7 " +
                                     "WHERE PlaylistItemID = @3 AND SQLStatus = @4 AND IpdPosition >= @5 AND IpdPosition <= @6 AND ElemType = @8";
@@ -677,6 +685,10 @@ namespace PlaylistControler
                             backcolor.G,                                // @13
                             backcolor.B,                                // @14
                             (byte)ElemPlsType.Rundown);                 // @15
+                        if (iRet != TorvoLinReturnCode.General.Default.OK)
+                        {
+                            ret = false;
+                        }
 
                         request3 = "UPDATE PlaylistElem SET IpdPosition = IpdPosition + @1, SQLStatus=@6, IsInGroupID =@7 " +
                             " WHERE PlaylistItemID = @2 AND SQLStatus = @3 AND IpdPosition >= @4 AND IpdPosition <= @5 AND ElemType = @8";
@@ -710,6 +722,10 @@ namespace PlaylistControler
                             0,                                          // @13
                             0,                                          // @14
                             (byte)ElemPlsType.Rundown);                 // @15
+                        if (iRet != TorvoLinReturnCode.General.Default.OK)
+                        {
+                            ret = false;
+                        }
 
                         request3 = "UPDATE PlaylistElem SET IpdPosition = IpdPosition + @1, SQLStatus=@6, IsInGroupID =@7 " +
                             " WHERE PlaylistItemID = @2 AND SQLStatus = @3 AND IpdPosition >= @4 AND IpdPosition <= @5 AND ElemType = @8 ";
@@ -845,6 +861,10 @@ namespace PlaylistControler
                         "and ElemType = @7) ))";
                     iRet = remoteDb.Update(out intRowAffected, request, uint.MaxValue, null, m_PlaylistItem.ID.Value,
                     (byte)ElemPlsType.Rundown, _AppendLoopID, _AppendGroupID, (byte)ElemPlsType.Element, intlow, inthigh);
+                    if (iRet != TorvoLinReturnCode.General.Default.OK)
+                    {
+                        ret = false;
+                    }
 
 
                     //retire de la loop les groupings situés avant le premier élément normal de la loop
@@ -853,6 +873,10 @@ namespace PlaylistControler
                         "and IpdPosition <= (select min(IpdPosition) from PlaylistElem where IDLoop = @5 and PlaylistItemID = @3 and ElemType = @6)";
                     iRet = remoteDb.Update(out intRowAffected, request, uint.MaxValue, null, m_PlaylistItem.ID.Value,
                     (byte)ElemPlsType.Grouping, _AppendLoopID, (byte)ElemPlsType.Element);
+                    if (iRet != TorvoLinReturnCode.General.Default.OK)
+                    {
+                        ret = false;
+                    }
 
                 }
 
