@@ -577,6 +577,7 @@ namespace PlaylistControler
                 if (insertCommand.Execute())
                 {
                     AddCommandToUndoManager(insertCommand);
+                    retour = true;
 
                     /// Send information to the monitor.
                     if (m_PlaylistItem.LsmSerialNum.Value <= 0)
