@@ -32,8 +32,7 @@ namespace PlaylistControler
 	{
 		/// <summary>
 		/// Fills each element as a filler clip and inserts the list through an undoable command.
-		/// The result is always false, even when the command runs, so callers cannot tell success
-		/// from failure by it.
+		/// The result is true when the command runs, and false otherwise.
 		/// </summary>
 		public bool InsertBlackPlayList(PlaylistItem playListToInsert, List<System.Guid> NewGuid, Guid _ElemGuidDest, Guid _AppendGroupGuid, Guid _OperationGroupGuid, System.Guid _GroupGuidCommun, Int32 _InsertInloopID, UInt16 _InsertInloopNbRunLoop)
 		{
@@ -111,6 +110,7 @@ namespace PlaylistControler
 				if (_Command.Execute())
 				{
 					AddCommandToUndoManager(_Command);
+					TRes = true;
 
 					// A serial number of zero or less is treated as an offline playlist, which
 					// needs an explicit broadcast to other clients.
