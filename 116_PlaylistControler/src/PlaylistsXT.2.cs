@@ -31,6 +31,7 @@ namespace PlaylistControler
         internal bool InsertPlayList(int _playListID, Dictionary<int, Guid> _ElemGuidDestDico, Guid _AppendGroupGuid, Guid _OperationGroupGuid, int _InsertInloopID, UInt16 _InsertInloopNbRunLoop)
         {
             bool isAnError = false;
+            bool bAllInserted = true;
 
 
             List<Guid> plGuidList = new List<Guid>();
@@ -94,11 +95,11 @@ namespace PlaylistControler
                                         plGuidList.Add(Guid.NewGuid());
                                     }
                                 }
-                                // isAnError is overwritten on every pass, so the value returned
-                                // reflects the last playlist handled. Both lookups index by
-                                // playlist ID directly, so a missing key throws and the outer
-                                // catch ends the loop.
+                                // A failure in any playlist makes the result false. Both
+                                // lookups index by playlist ID directly, so a missing key throws
+                                // and the outer catch ends the loop.
                                 isAnError = plToMod.InsertPlayList((PlaylistItem)elemAction.Element, plGuidList, _ElemGuidDestDico[elemAction.Playlist.ID.Value], _AppendGroupGuid, _OperationGroupGuid, standAloneOGguid, (int)loopIDForAllPlaylist[elemAction.Playlist.ID.Value], _InsertInloopNbRunLoop);
+                                bAllInserted &= isAnError;
                                 #endregion
                                 break;
                             case PlaylistElemAction.PlaylistElemOperation.InsertBlackFill:
@@ -111,6 +112,7 @@ namespace PlaylistControler
 
                                 }
                                 isAnError = plToMod.InsertBlackPlayList(plToInsert, plGuidList, _ElemGuidDestDico[elemAction.Playlist.ID.Value], _AppendGroupGuid, _OperationGroupGuid, standAloneOGguid, (int)loopIDForAllPlaylist[elemAction.Playlist.ID.Value], _InsertInloopNbRunLoop);
+                                bAllInserted &= isAnError;
                                 #endregion
                                 break;
                         }
@@ -131,7 +133,7 @@ namespace PlaylistControler
             {
                 Log.CLog.Log.AddException(m_LogType, e);
             }
-            return isAnError;
+            return isAnError && bAllInserted;
         }
         /// <summary>
         ///  This method will be use when user use a context menu on the timeline or the virtual playlist with the "pre maked choice"
@@ -377,6 +379,7 @@ namespace PlaylistControler
         internal bool UpdateElem(PlaylistCtrlPlaylistElem _playlistCtrlPlaylistElem, PlaylistCtrlPlaylistElem _oldElemPl, Guid _OperationGroupGuid,bool _fromMarkInOperation,bool _fromMarkOUTOnTheFLY, bool _forceCheckBorneOut) 
         {
             bool isAnError = false;
+            bool bAllUpdated = true;
             try
             {
                 if (GangManager != null)
@@ -421,8 +424,7 @@ namespace PlaylistControler
                                             #region condition is not Main Playlist
                                             oldElemPl = (PlaylistCtrlPlaylistElem)tempoElemPl.Clone();
                                             CPlaylistControler.ComparePlaylistElemForUpdate(_playlistCtrlPlaylistElem, _oldElemPl, oldElemPl, false, false, _fromMarkInOperation, _forceCheckBorneOut);
-                                            plToMod.UpdateElem(oldElemPl, tempoElemPl, _OperationGroupGuid);
-                                            isAnError = true;
+                                            isAnError = plToMod.UpdateElem(oldElemPl, tempoElemPl, _OperationGroupGuid);
                                             #endregion
                                         }
                                         else
@@ -430,10 +432,10 @@ namespace PlaylistControler
                                             #region condition is the Main Playlist
                                             // For the main playlist, the new element is applied as
                                             // given.
-                                            plToMod.UpdateElem(_playlistCtrlPlaylistElem, _oldElemPl, _OperationGroupGuid);
-                                            isAnError = true;
+                                            isAnError = plToMod.UpdateElem(_playlistCtrlPlaylistElem, _oldElemPl, _OperationGroupGuid);
                                             #endregion
                                         }
+                                        bAllUpdated &= isAnError;
                                         #endregion
 
                                     }
@@ -465,7 +467,7 @@ namespace PlaylistControler
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
             }
-                return isAnError;
+                return isAnError && bAllUpdated;
         }
 
         /// <summary>
@@ -830,15 +832,14 @@ namespace PlaylistControler
                                 if (ElemPlForPlaylistDico.TryGetValue(pl2.ID.Value, out pl))
                                 {
 
-                                    // A playlist is marked done once its element matches, even
-                                    // when no counterpart tag is found. In that case it gets
-                                    // neither a removal nor an empty command.
-                                    plIDDone.Add(pl2.ID.Value);
+                                    // A playlist is marked done only when a removal is sent to
+                                    // it. Otherwise it gets an empty command below.
 
 
                                     ///try to remove the tag
                                     if (plToMod.PlaylistItem.ID.Value == m_MainPlaylist.PlaylistItem.ID.Value)
                                     {
+                                        plIDDone.Add(pl2.ID.Value);
                                         plToMod.RemoveTag(pl.ElemGuid.Value, _newTag, _OperationGroupGuid);
                                     }
                                     else
@@ -852,6 +853,7 @@ namespace PlaylistControler
                                             // rewritten ID and LsmTagNum values.
                                             _newTag.Value.ID.Value = tagTmp.Value.ID.Value;
                                             _newTag.Value.LsmTagNum.Value = tagTmp.Value.LsmTagNum.Value;
+                                            plIDDone.Add(pl2.ID.Value);
                                             plToMod.RemoveTag(pl.ElemGuid.Value, _newTag, _OperationGroupGuid);
                                         }
                                     }
@@ -925,10 +927,8 @@ namespace PlaylistControler
                                 if (ElemPlForPlaylistDico.TryGetValue(pl2.ID.Value, out pl))
                                 {
 
-                                    // This is marked done before the tag lookup. If the tag is not
-                                    // found, the playlist gets neither a change nor an empty
-                                    // command.
-                                    plIDDone.Add(pl2.ID.Value);
+                                    // A playlist is marked done only when a change is sent to it.
+                                    // Otherwise it gets an empty command below.
 
                                     DataObject<PlaylistTag> tagTmp = null;
 
@@ -950,6 +950,7 @@ namespace PlaylistControler
                                         ///try to update the tag
                                         if (plToMod.PlaylistItem.ID.Value == m_MainPlaylist.PlaylistItem.ID.Value)
                                         {
+                                            plIDDone.Add(pl2.ID.Value);
                                             plToMod.ModifyTag(pl, _tagtomodify, _OperationGroupGuid);
                                         }
                                         else
@@ -963,6 +964,7 @@ namespace PlaylistControler
                                                 // for the playlists that follow.
                                                 _tagtomodify.Value.ID.Value = tag.Value.ID.Value;
                                                 _tagtomodify.Value.LsmTagNum.Value = tag.Value.LsmTagNum.Value;
+                                                plIDDone.Add(pl2.ID.Value);
                                                 plToMod.ModifyTag(pl, _tagtomodify, _OperationGroupGuid);
 
                                             }
