@@ -149,10 +149,9 @@ namespace PlaylistControler
                                 // others get 0.
                                 if (i < _lsmSerialNums.Count)
                                 {
-                                    // Only the result of the last playlist brought online is
-                                    // returned; an earlier false can be overwritten by a later
-                                    // true.
-                                    toreturn = plxt.MakeOnline(_lsmSerialNums[i], (i == 0 ? _LsmPlaylistNum : 0), null, _OriginalPlayListForMove, _MakeOnline, _displayRestoreWindow, ref restoreAction, _ParentForm);
+                                    // A false from any playlist brought online is kept in the
+                                    // returned result; a later true does not overwrite it.
+                                    toreturn &= plxt.MakeOnline(_lsmSerialNums[i], (i == 0 ? _LsmPlaylistNum : 0), null, _OriginalPlayListForMove, _MakeOnline, _displayRestoreWindow, ref restoreAction, _ParentForm);
                                 }
                             }
                         }
@@ -162,6 +161,7 @@ namespace PlaylistControler
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                toreturn = false;
             }
             return toreturn;
 
@@ -388,9 +388,10 @@ namespace PlaylistControler
         }
         internal bool InsertLive(string _RecorderLouthID, TimeCode _Delay, TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Dictionary<int, Guid> _ElemGuidDestDico, int _AppendGroupID, bool _appendInLoop, Guid _OperationGroupGuid, string _ThirdPartyID, string _CustomField1, string _CustomField2, string _CustomField3, string _CustomField4, string _CustomField5, string _CustomField6)
         {
-            // The result stays false unless a live element is inserted, and it then reflects only
-            // the last playlist that got one; black clip inserts never change it.
+            // The result stays false unless a live element is inserted, and it is then false if
+            // any playlist that got one failed; black clip inserts never change it.
             bool toreturn = false;
+            bool allInserted = true;
             var insertPlElelmGroupGuid = Guid.NewGuid();
             try
             {
@@ -440,6 +441,7 @@ namespace PlaylistControler
                                     plxt.PlaylistItem.Playlist.FillKeyType.Value == (int)eFillKeyType.eFillKeyCommon)
                                 {
                                     toreturn = plxt.InsertLive(_RecorderLouthID, _Delay, _DelayDuration, _fieldIn, _fieldOut, _ElemGuidDestDico[item.ID.Value], insertPlElelmGroupGuid, PlaylistElemManager.PlaylistElemMgr.LicencedPlaylistActivated, _AppendGroupID, loopidof1el, _OperationGroupGuid, _ThirdPartyID, _CustomField1, _CustomField2, _CustomField3, _CustomField4, _CustomField5, _CustomField6);
+                                    allInserted &= toreturn;
                                 }
                                 else if (plxt.PlaylistItem.Playlist.FillKeyType.Value == (int)eFillKeyType.eFillKeyExtHot)
                                 {
@@ -498,7 +500,7 @@ namespace PlaylistControler
                 CLog.Log.AddException(m_LogType, e);
             }
 
-            return toreturn;
+            return toreturn && allInserted;
         }
         internal void UpdateLive(IpdDataObject.PlaylistCtrlPlaylistElem _oldelem, int _SN, char _Cam, TimeCode _Delay, TimeCode _DelayDuration, uint _fieldIn, uint _fieldOut, Guid _OperationGroupGuid)
         {
