@@ -37,15 +37,15 @@ namespace PlaylistControler
             // Stays false when there is no gang manager, when no linked playlist has a destination
             // in the dictionary, or when an exception is caught and logged.
             bool _returnValue = false;
+            bool _allInserted = true;
             try
             {
 
 
                 if (GangManager != null)
                 {
-                    // This is set once, outside the playlist loop, so a loop ID found for one
-                    // playlist is still passed to later playlists unless their own destination
-                    // search overwrites it.
+                    // This is reset for each playlist, so no playlist inherits the loop ID found
+                    // in the one before it.
                     uint prevLoopID = 0;
 
                     List<PlaylistItem> _AllGangPlaylistItemList;
@@ -63,6 +63,7 @@ namespace PlaylistControler
                             if (_ElemGuidDestDico.ContainsKey(_PlaylistItem.ID.Value))
                             {
                                 PlaylistXT _Playlist = s_PlaylistList.GetPlaylist(_PlaylistItem.ID.Value, this);
+                                prevLoopID = 0;
                                 for (int i = 0; i < _Playlist.PlaylistItem.PlaylistElems.Count; i++)
                                 {
                                     // The destination is matched by element guid, so the loop ID
@@ -71,7 +72,7 @@ namespace PlaylistControler
                                     if (_ElemGuidDestDico[_PlaylistItem.ID.Value] == _Playlist.PlaylistItem.PlaylistElems[i].Value.ElemGuid.Value)
                                     {
                                         // If the destination element is in loop and on the last element insert after loop
-                                        if (_Playlist.PlaylistItem.PlaylistElems[i].Value.IDLoop.Value > 0 && i + 1 > _Playlist.PlaylistItem.PlaylistElems.Count && _Playlist.PlaylistItem.PlaylistElems[i + 1].Value.IDLoop.Value > 0)
+                                        if (_Playlist.PlaylistItem.PlaylistElems[i].Value.IDLoop.Value > 0 && i + 1 < _Playlist.PlaylistItem.PlaylistElems.Count && _Playlist.PlaylistItem.PlaylistElems[i + 1].Value.IDLoop.Value > 0)
                                             prevLoopID = _Playlist.PlaylistItem.PlaylistElems[i].Value.IDLoop.Value;
                                         else if (_AppendLoop)
                                         {
@@ -103,8 +104,7 @@ namespace PlaylistControler
                                         // playlist's settings. That result is what the next
                                         // playlist in the loop receives.
                                         _ElemPlaylist = _Playlist.GetSetting(_ElemPlaylist);
-                                        // This is overwritten on every pass, so the method returns
-                                        // the result of the last insert made.
+                                        // A failure in any playlist makes the result false.
                                         _returnValue = _Playlist.InsertElemPlaylist(_ElemPlaylist,
                                                                 _ElemGuidDestDico[_PlaylistItem.ID.Value],
                                                                 PlaylistElemManager.PlaylistElemMgr.LicencedPlaylistActivated,
@@ -113,6 +113,7 @@ namespace PlaylistControler
                                                                 false,
                                                                 _OperationGroupGuid,
                                                                 RenlaNix.CIPRemoteConstants.ActionRestoreForElemPlaylist.eARFEP_VIDEO_IO);
+                                        _allInserted &= _returnValue;
                                     }
                                 }
                             }
@@ -156,7 +157,7 @@ namespace PlaylistControler
                 // Exceptions are logged and not rethrown. Callers only see the boolean.
                 CLog.Log.AddException(m_LogType, _Exception);
             }
-            return _returnValue;
+            return _returnValue && _allInserted;
         }
 
         
@@ -204,6 +205,7 @@ namespace PlaylistControler
                                         bool _takeDefaultSettings)
         {
             bool _returnValue = false;
+            bool _allInserted = true;
             try
             {
 
@@ -232,13 +234,14 @@ namespace PlaylistControler
                             if (_ElemGuidDestDico.ContainsKey(_PlaylistItem.ID.Value))
                             {
                                 PlaylistXT _Playlist = s_PlaylistList.GetPlaylist(_PlaylistItem.ID.Value, this);
+                                prevLoopID = 0;
                                 // The loop ID is chosen in the same way as in InsertBlackClip.
                                 for (int i = 0; i < _Playlist.PlaylistItem.PlaylistElems.Count; i++)
                                 {
                                     if (_ElemGuidDestDico[_PlaylistItem.ID.Value] == _Playlist.PlaylistItem.PlaylistElems[i].Value.ElemGuid.Value)
                                     {
                                         // If the destination element is in loop and on the last element insert after loop
-                                        if (_Playlist.PlaylistItem.PlaylistElems[i].Value.IDLoop.Value > 0 && i + 1 > _Playlist.PlaylistItem.PlaylistElems.Count && _Playlist.PlaylistItem.PlaylistElems[i + 1].Value.IDLoop.Value > 0)
+                                        if (_Playlist.PlaylistItem.PlaylistElems[i].Value.IDLoop.Value > 0 && i + 1 < _Playlist.PlaylistItem.PlaylistElems.Count && _Playlist.PlaylistItem.PlaylistElems[i + 1].Value.IDLoop.Value > 0)
                                             prevLoopID = _Playlist.PlaylistItem.PlaylistElems[i].Value.IDLoop.Value;
                                         else if (_AppendLoop)
                                         {
@@ -360,8 +363,8 @@ namespace PlaylistControler
                                         _ElemPlaylist = _Playlist.GetSetting(_ElemPlaylist);
                                     }
 
-                                    // As in InsertBlackClip, only the last playlist's insert
-                                    // result is returned.
+                                    // As in InsertBlackClip, a failure in any playlist makes the
+                                    // result false.
                                     _returnValue = _Playlist.InsertElemPlaylist(_ElemPlaylist,
                                                                                 _ElemGuidDestDico[_PlaylistItem.ID.Value],
                                                                                 PlaylistElemManager.PlaylistElemMgr.LicencedPlaylistActivated,
@@ -370,6 +373,7 @@ namespace PlaylistControler
                                                                                 false,
                                                                                 _OperationGroupGuid,
                                                                                 RenlaNix.CIPRemoteConstants.ActionRestoreForElemPlaylist.eARFEP_VIDEO_IO);
+                                    _allInserted &= _returnValue;
                                 }
                             }
 
@@ -408,7 +412,7 @@ namespace PlaylistControler
             {
                 CLog.Log.AddException(m_LogType, _Exception);
             }
-            return _returnValue;
+            return _returnValue && _allInserted;
         }
 
         /// <summary>
