@@ -72,9 +72,7 @@ namespace PlaylistControler
                                 //Erreur
                                 ErrorManager.CErrorManager.ErrorManager.AddError(null, "PLAYLIST_ERROR_PLAYLISTUNSYNCHRONISED");
 
-                                //On empile un élément vide pour en faire un undo / redo tout de même 
-                                //pour que ça fonctionne dans tout les cas
-                                linkedPlaylist.AddCommandToUndoManager(new NullCommand(_OperationGroupGuid));
+                                // The playlist is not open, so there is no undo stack to push onto.
                             }
                         }
                     }
@@ -331,8 +329,8 @@ namespace PlaylistControler
             {
                 if (GangManager != null)
                 {
-                    // This is declared outside the playlist loop, so a loop ID found in one linked
-                    // playlist is still set when the next playlist is scanned.
+                    // This is declared outside the playlist loop and is reset before each linked
+                    // playlist is scanned.
                     uint actualLoopID = 0;
 
                     List<PlaylistItem> linkedPlaylists;
@@ -363,6 +361,7 @@ namespace PlaylistControler
 
                                 if (_dicoFirstElem.TryGetValue(currentPlaylistItem.ID.Value, out _FirstElemPlGuid) && _dicoLastElem.TryGetValue(currentPlaylistItem.ID.Value, out _LastElemPlGuid))
                                 {
+                                    actualLoopID = 0;
                                     firstElem = null;
                                     lastElem = null;
                                     startElem = false;
