@@ -37,6 +37,7 @@ namespace PlaylistControler
             int _AppendGroupID, bool _appendInLoop, int _appendLoopID, bool _IsANewElemPlaylistButKeepCurrentInfo, Guid _OperationGroupGuid, bool _IsFromReplaceByLinkedClip, ActionRestoreForElemPlaylist _ActionRestoreForElemPlaylist,bool _OperationComeFromIP)
         {
             bool bResult = false;
+            bool bAllInserted = true;
             try
             {
                 // Without a gang manager nothing is inserted, and the method returns false.
@@ -50,9 +51,8 @@ namespace PlaylistControler
                     // the call comes from replace-by-linked-clip.
                     List<GangedPlaylistManager.PlaylistElemAction> ClipAction = this.GangManager.GetActionsForPlaylistElem(Action, null, _IsFromReplaceByLinkedClip ? GangedPlaylistManager.PlaylistElemAction.PlaylistElemOperation.LinkedAction : GangedPlaylistManager.PlaylistElemAction.PlaylistElemOperation.NoOp, false);
                     Int32 MasterAssetId = -1;
-                    // MediaID starts as the requested loop id and is not reset between playlists
-                    // in the non-black branch. A playlist whose scan finds no loop therefore
-                    // inherits the loop id left by the previous playlist.
+                    // MediaID starts as the requested loop id. In the non-black branch each
+                    // playlist then takes its own entry from the loop map before its scan.
                     MediaID = (uint)_appendLoopID;
                     PlaylistCtrlPlaylistElem InfoClipDest = new PlaylistCtrlPlaylistElem(); 
                     PlaylistCtrlPlaylistElem PlaylistToUpdate = null;
@@ -151,11 +151,11 @@ namespace PlaylistControler
                                 _OperationGroupGuid,
                                 _ActionRestoreForElemPlaylist,
                                 _OperationComeFromIP);
+                            bAllInserted &= bResult;
                         }
 
-                        // Only the result of the last playlist is returned. Earlier failures are
-                        // overwritten.
-                        return (bResult);
+                        // A failure in any playlist makes the result false.
+                        return (bResult && bAllInserted);
                     }
                     else
                     {
@@ -163,6 +163,10 @@ namespace PlaylistControler
                         foreach (GangedPlaylistManager.PlaylistElemAction Act in ClipAction)
                         {
                             PlaylistXT PlsXT = s_PlaylistList.GetPlaylist(Act.Playlist.ID.Value,this);
+                            if (!PlaylistsCorrespondingLoopIDDico.TryGetValue(Act.Playlist.ID.Value, out MediaID) && this.GangManager.GetAllLinkedPlaylistss().Count <= 1)
+                            {
+                                MediaID = (uint)_appendLoopID;
+                            }
                             for (int j = 0; j < PlsXT.PlaylistItem.PlaylistElems.Count; j++)
                             {
                                 if (_ElemGuidDestDico[Act.Playlist.ID.Value] == PlsXT.PlaylistItem.PlaylistElems[j].Value.ElemGuid.Value)
@@ -302,6 +306,7 @@ namespace PlaylistControler
                                             _ActionRestoreForElemPlaylist,
                                             _OperationComeFromIP);
                                     }
+                                    bAllInserted &= bResult;
                                     // MasterAssetId is passed to black clip inserts handled later
                                     // in the same loop. It stays -1 if no Insert action came
                                     // before them.
@@ -432,6 +437,7 @@ namespace PlaylistControler
                                         MediaID,
                                         _OperationGroupGuid,
                                         blackclipParameters);
+                                    bAllInserted &= bResult;
                                     break;
                             }
                         }
@@ -446,7 +452,7 @@ namespace PlaylistControler
                 CLog.Log.AddException(m_LogType, ex);
             }
 
-            return (bResult);
+            return (bResult && bAllInserted);
         }
 
         #endregion Elem Begin
