@@ -605,9 +605,10 @@ namespace PlaylistControler
         {
             Int32 l_CorrectingGroupID = -1;
             bool l_res = false;
+            bool l_AllInserted = true;
             // Zero means no loop, and every loop ID tested below is compared against greater than
-            // zero. This value is not reset between playlists, so one playlist can inherit the
-            // loop ID found in the one before it.
+            // zero. This value is reset for each playlist, so no playlist inherits the loop ID
+            // found in the one before it.
             UInt32 l_InsertAfterLoopID = 0;
             Guid l_LoopElemGuid = Guid.Empty;
             // Each insert gets a fresh parent GUID, shared by every linked playlist touched in
@@ -642,6 +643,7 @@ namespace PlaylistControler
                     foreach (GangedPlaylistManager.PlaylistElemAction l_playAction in l_actionList)
                     {
                         PlaylistXT l_playXT = PlaylistsXT.s_PlaylistList.GetPlaylist(l_playAction.Playlist.ID.Value, this);
+                        l_InsertAfterLoopID = 0;
 
                         //nouveau code gere l'insertion en boucle
                         bool l_ElemGuidDestExistsInPlaylist = false;
@@ -654,7 +656,7 @@ namespace PlaylistControler
                             {
                                 l_ElemGuidDestExistsInPlaylist = true;
                                 //Loop found ?
-                                if (((PlaylistElem)l_playXT.PlaylistItem.PlaylistElems[loop].Value).IDLoop.Value > 0 && loop + 1 > l_playXT.PlaylistItem.PlaylistElems.Count && ((PlaylistElem)l_playXT.PlaylistItem.PlaylistElems[loop + 1].Value).IDLoop.Value > 0)
+                                if (((PlaylistElem)l_playXT.PlaylistItem.PlaylistElems[loop].Value).IDLoop.Value > 0 && loop + 1 < l_playXT.PlaylistItem.PlaylistElems.Count && ((PlaylistElem)l_playXT.PlaylistItem.PlaylistElems[loop + 1].Value).IDLoop.Value > 0)
                                 {
                                     l_InsertAfterLoopID = ((PlaylistElem)l_playXT.PlaylistItem.PlaylistElems[loop].Value).IDLoop.Value;
                                 }
@@ -722,9 +724,9 @@ namespace PlaylistControler
                                 // the -1 set above.
                                 _PlaylistAppendGroupIDDict.TryGetValue(l_playAction.Playlist.ID.Value, out l_CorrectingGroupID);
 
-                                // l_res is overwritten on each pass, so the return value reports
-                                // only the last linked playlist handled.
+                                // A failure in any linked playlist makes the result false.
                                 l_res = l_playXT.InsertAssetItem(((AssetItem)l_playAction.Element).ID.Value, l_LinkedVirtualClipParentElemGuid, _ElemGuidDestDico[l_playAction.Playlist.ID.Value], PlaylistElemManager.PlaylistElemMgr.LicencedPlaylistActivated, l_CorrectingGroupID, l_InsertAfterLoopID, _OperationGroupGuid, _ActionRestoreForElemPlaylist, _OperationComeFromIP, _ThirdPartyID, _CustomField1, _CustomField2, _CustomField3, _CustomField4, _CustomField5, _CustomField6);
+                                l_AllInserted &= l_res;
                                 break;
 
                             case GangedPlaylistManager.PlaylistElemAction.PlaylistElemOperation.InsertBlackClip:
@@ -736,6 +738,7 @@ namespace PlaylistControler
                                 // attached to the action, so its length follows the clip inserted
                                 // on the main playlist.
                                 l_res = l_playXT.InsertBlackClip(_UniqueAssetItemId, l_LinkedVirtualClipParentElemGuid, _ElemGuidDestDico[l_playAction.Playlist.ID.Value], PlaylistElemManager.PlaylistElemMgr.LicencedPlaylistActivated, l_CorrectingGroupID, l_InsertAfterLoopID, _OperationGroupGuid, null);
+                                l_AllInserted &= l_res;
                                 break;
 
                             case GangedPlaylistManager.PlaylistElemAction.PlaylistElemOperation.DoNothing:
@@ -753,7 +756,7 @@ namespace PlaylistControler
             {
                 CLog.Log.AddException(this.m_LogType, e_Exception);
             }
-            return l_res;
+            return l_res && l_AllInserted;
         }
 
         #endregion
