@@ -143,13 +143,9 @@ namespace PlaylistControler
                     if (redoPlaylistCommand == null)
                     {
                         redoPlaylistCommand = commentCommands[commentIndex];
-                        // A single lone comment head gets no AdditionalCommands list, so a chained
-                        // command undo at line 396 would hit a null list. The exception is logged
-                        // and the partial command is returned.
-                        if (commentIndex + 1 < commentCommands.Count)
-                        {
-                            redoPlaylistCommand.AdditionalCommands = new List<UndoManager.Command>();
-                        }
+                        // A comment head always gets an AdditionalCommands list so that later
+                        // comments and chained command undos can be attached to it.
+                        redoPlaylistCommand.AdditionalCommands = new List<UndoManager.Command>();
                     }
                     else
                     {
