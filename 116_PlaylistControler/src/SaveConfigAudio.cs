@@ -155,12 +155,12 @@ namespace PlaylistControler
         {
             try
             {
-                // Escape restores the previous name while Configname is non-null, and it closes
-                // the dialog with Cancel otherwise. With no previous name, restoring empties the
-                // box.
+                // Escape restores the previous name while the box differs from it, and it closes
+                // the dialog with Cancel otherwise. With no previous name, Escape closes at
+                // once.
                 if (e.KeyChar == 27) //Escape
                 {
-                    if (m_configname != null)
+                    if (m_Oldname != null && tbconfigName.Text != m_Oldname)
                     {
                         tbconfigName.Text = m_Oldname;
                     }
