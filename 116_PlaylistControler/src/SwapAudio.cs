@@ -573,9 +573,8 @@ namespace PlaylistControler
                         StrReq = "Insert into ConfigSwapAudio(ConfigSwapAudio,ConfigName, MixDuration,UserId) values(@1,@2,@3,@4)";
                         TorvoLinCode eInsert = m_ipRemoteDb.Insert(out u_id, StrReq, m_ConfigAudioUsed, savecongiaudio.Configname, TimeCode.TransformStringToField(msktbDuration.Text, msktbDuration.VideoFormat), UserManager.CUserManager.UserManager.UserID);
 
-                        // A duplicate-key error is handled like success, so the user's link is
-                        // still updated. In that case u_id comes from the failed insert.
-                        if (eInsert != (TorvoLinCode)TorvoLinReturnCode.General.Default.OK && eInsert != (TorvoLinCode)TorvoLinReturnCode.AdoDatabase.Database.ERROR_INSERT_DUPLICATE_KEY)
+                        // Only a successful insert updates the user's link, using the new u_id.
+                        if (eInsert != (TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                         {
                             Log.CLog.Log.AddError(m_LogType, string.Format("Cannot Insert SwapAudio table for ConfigSwopAudio {0} and name {1} (UserId is {2})", m_ConfigAudioUsed, savecongiaudio.Configname, UserManager.CUserManager.UserManager.UserID));
                         }
@@ -609,11 +608,13 @@ namespace PlaylistControler
                 // The database connection is destroyed on success and on exception, so this dialog
                 // can save only once.
                 this.m_ipRemoteDb.Destroy();
+                this.m_ipRemoteDb = null;
             }
             catch (Exception Ex)
             {
                 Log.CLog.Log.AddException(m_LogType, Ex);
                 this.m_ipRemoteDb.Destroy();
+                this.m_ipRemoteDb = null;
             }
             finally
             {
@@ -638,6 +639,11 @@ namespace PlaylistControler
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && m_ipRemoteDb != null)
+            {
+                m_ipRemoteDb.Destroy();
+                m_ipRemoteDb = null;
             }
             base.Dispose(disposing);
         }
