@@ -54,7 +54,6 @@ namespace PlaylistControler
         public TagList(PlaylistCtrlPlaylistElem _elem, List<DataObject<PlaylistTag>> _selectedTags, CPlayerControler _PlayerCtrl, bool _fromCtrlPanel)
             : this()
         {
-            InitializeComponent();
             try
             {
                 m_OldElem = _elem;
@@ -154,7 +153,7 @@ namespace PlaylistControler
                     // control removes it from its parent's collection, which would break an
                     // enumeration still running over that collection.
                     List<Control> ControlToRemove = new List<Control>();
-                    foreach (Control ctrl in this.pnlControls.Controls)
+                    foreach (Control ctrl in this.Controls)
                     {
                         if (ctrl is UCTag)
                             ControlToRemove.Add(ctrl);
@@ -263,10 +262,10 @@ namespace PlaylistControler
             try
             {
                 if (this.Visible &&
-                    System.Windows.Forms.Control.MousePosition.X < this.Location.X ||
+                    (System.Windows.Forms.Control.MousePosition.X < this.Location.X ||
                     System.Windows.Forms.Control.MousePosition.X > this.Location.X + Width ||
                     System.Windows.Forms.Control.MousePosition.Y < this.Location.Y ||
-                    System.Windows.Forms.Control.MousePosition.Y > this.Location.Y + Height)
+                    System.Windows.Forms.Control.MousePosition.Y > this.Location.Y + Height))
                 {
                     // One second is counted for each tick while the mouse is outside the window
                     // bounds.
@@ -315,6 +314,8 @@ namespace PlaylistControler
 		{
 			if( disposing )
 			{
+				m_timer.Stop();
+				m_timer.Dispose();
 				if(components != null)
 				{
 					components.Dispose();
