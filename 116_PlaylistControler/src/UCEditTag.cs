@@ -212,6 +212,7 @@ namespace PlaylistControler
         /// </summary>
         public void ChangeLanguage()
         {
+            bool _previousInit = InitInProgress;
             try
             {
                 cbTag.Text = JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_SELECTTYPE");
@@ -220,6 +221,7 @@ namespace PlaylistControler
                 // The list is rebuilt in the new language, and the previous selection is put back
                 // by index.
                 int _previous_selection = cbTag.SelectedIndex;
+                InitInProgress = true;
 
                 cbTag.Items.Clear();
                 // Item order fixes the indexes used everywhere else: 0 GPI, 1 hide on, 2 hide off,
@@ -244,6 +246,10 @@ namespace PlaylistControler
             catch (Exception ex)
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
+            }
+            finally
+            {
+                InitInProgress = _previousInit;
             }
 
         }
@@ -436,6 +442,10 @@ namespace PlaylistControler
             {
                 Log.CLog.Log.AddException(m_LogType, ex);
             }
+            finally
+            {
+                this.InitInProgress = false;
+            }
         }
 
         /// <summary>
@@ -457,6 +467,7 @@ namespace PlaylistControler
                     // This copy lets a cancelled dialog, an out-of-range position or a conflict
                     // put the tag back as it was before this change.
                     _backupTag = (PlaylistTag)m_Tag.Clone();
+                    uint _previousField = m_Field;
                     string _description = "";
                     uint _fieldBackup;
                     if (this.cbTag.SelectedIndex == 0)
@@ -769,6 +780,7 @@ namespace PlaylistControler
                         if (_backupTag != null)
                         {
                             this.m_Tag = _backupTag;
+                            this.m_Field = _previousField;
                             this.InitFields(this.m_CurrentTC, (long)this.m_CurrentField, m_SelectedTagID, false);
                         }
                         else
@@ -1124,7 +1136,7 @@ namespace PlaylistControler
                     return;
                 }
 
-                if (_tc < m_TcIn || _tc > m_TcOut)
+                if (IsNewTcBetweenInAndOut(_tc))
                 {
                     ErrorManager.CErrorManager.ErrorManager.AddError(this, "PLAYLIST_ERROR_TAGGRABBEDTCNOTINCLUDED");
                 }
