@@ -831,6 +831,7 @@ namespace PlaylistControler
             this.cbVEDuration.Size = new System.Drawing.Size(96, 21);
             this.cbVEDuration.TabIndex = 6;
             this.cbVEDuration.SelectedIndexChanged += new System.EventHandler(this.cbVEDuration_SelectedIndexChanged);
+            this.cbVEDuration.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cbVEDuration_KeyDown);
             // 
             // lbVeffect
             // 
