@@ -616,7 +616,7 @@ namespace PlaylistControler
                                 // insert the nodes after the dragDropOnNode
                                 for (int i = 0; i < items.Length; i++)
                                 {
-                                    items[i].Move(dragDropOnNode, NodePositions.After);
+                                    items[i].Move(i == 0 ? dragDropOnNode : items[i - 1], NodePositions.After);
                                 }
                             }
                             break;
@@ -626,16 +626,16 @@ namespace PlaylistControler
                                 for (int i = 0; i < items.Length; i++)
                                 {
                                     // The first node goes before the target and each later node
-                                    // before the one placed just before it. Example: dragging A,B
-                                    // before X gives A, then B placed before A, so the result
-                                    // reads B, A, X.
+                                    // after the one placed just before it. Example: dragging A,B
+                                    // before X gives A, then B placed after A, so the result
+                                    // reads A, B, X.
                                     if (i == 0)
                                     {
                                         items[i].Move(dragDropOnNode, NodePositions.Before);
                                     }
                                     else
                                     {
-                                        items[i].Move(items[i - 1], NodePositions.Before);
+                                        items[i].Move(items[i - 1], NodePositions.After);
                                     }
                                 }
                             }
