@@ -117,8 +117,8 @@ namespace PlaylistControler
             {
                 tbName.SelectAll();
                 // The matrix shortcuts found from the parent are switched off while typing so that
-                // keys reach the text box. tbName_Leave switches them back on, so the two handlers
-                // must stay paired.
+                // keys reach the text box. tbName_Leave, or the closing handler when the dialog
+                // closes while the text box has focus, switches them back on, so they must stay paired.
                 Function.FindIMatrix(m_Parent).DeactivateShortcut();
             }
             catch (Exception ex)
@@ -221,6 +221,12 @@ namespace PlaylistControler
                             }
                         }
                     }
+                }
+
+                // Closing with Enter or Escape from the text box does not raise Leave.
+                if (!e.Cancel && tbName.Focused)
+                {
+                    Function.FindIMatrix(m_Parent).ActivateShortcut();
                 }
             }
             catch (Exception ex)
