@@ -224,6 +224,9 @@ namespace PlaylistPanel
                 CLog.Log.AddException(m_LogType, excep);
             }
         }
+        // Mode the label position was last set for: null before the first call, true for the
+        // duration branch, false for the other branch.
+        private bool? m_TimesLabelDurationMode = null;
         /// <summary>
         /// 语言变化后的一些空间名称设置
         /// </summary>
@@ -337,14 +340,16 @@ namespace PlaylistPanel
                 // controller is attached.
                 if (m_RemainingTimeDisplay == CSettingList.PlayListRemainingTime.DURATION || ((null != m_controller)&&(null != m_controller.PlayerControler)&&(m_controller.PlayerControler.IsLoResPlayer)))
                 {
-                    // The label moves right by 10 px only when it is not already showing one of
-                    // this branch's texts. This keeps repeated calls from shifting it again, e.g.
+                    // The label moves right by 10 px only when it is not already placed for
+                    // this branch. This keeps repeated calls from shifting it again, e.g.
                     // X=100 becomes 110 once and then stays at 110.
-                    if (lbTimesUntilNextBreak.Text != JallaDexApplication.RsxMgr.GetString("PLAYLIST_TIMEUNTILNEXTBR") && 
-                        lbTimesUntilNextBreak.Text != JallaDexApplication.RsxMgr.GetString("PLAYLIST_COLUMN_DURATION"))
+                    if (m_TimesLabelDurationMode == false || (m_TimesLabelDurationMode == null &&
+                        lbTimesUntilNextBreak.Text != JallaDexApplication.RsxMgr.GetString("PLAYLIST_TIMEUNTILNEXTBR") && 
+                        lbTimesUntilNextBreak.Text != JallaDexApplication.RsxMgr.GetString("PLAYLIST_COLUMN_DURATION")))
                     {
                         lbTimesUntilNextBreak.Location = new System.Drawing.Point(lbTimesUntilNextBreak.Location.X + 10, lbTimesUntilNextBreak.Location.Y);
                     }
+                    m_TimesLabelDurationMode = true;
 
                     lbTimesUntilNextBreak.Text = JallaDexApplication.RsxMgr.GetString("PLAYLIST_TIMEUNTILNEXTBR");
 
@@ -363,13 +368,15 @@ namespace PlaylistPanel
                 else
                 {
                     // This shift is the reverse of the +10 px shift above, applied only when the
-                    // label's text changes to this branch's caption, so switching modes back and
-                    // forth keeps the label where it started. If the text is still one the code
-                    // has not seen before, the label moves anyway.
-                    if (lbTimesUntilNextBreak.Text != JallaDexApplication.RsxMgr.GetString("IPDUSERMANAGER_PL_REMAINING_TIME_ITEM2"))
+                    // label changes to this branch, so switching modes back and
+                    // forth keeps the label where it started. On the first call, if the text is one
+                    // the code has not seen before, the label moves anyway.
+                    if (m_TimesLabelDurationMode == true || (m_TimesLabelDurationMode == null &&
+                        lbTimesUntilNextBreak.Text != JallaDexApplication.RsxMgr.GetString("IPDUSERMANAGER_PL_REMAINING_TIME_ITEM2")))
                     {
                         lbTimesUntilNextBreak.Location = new System.Drawing.Point(lbTimesUntilNextBreak.Location.X - 10, lbTimesUntilNextBreak.Location.Y);
                     }
+                    m_TimesLabelDurationMode = false;
                     lbTimesUntilNextBreak.Text = JallaDexApplication.RsxMgr.GetString("IPDUSERMANAGER_PL_REMAINING_TIME_ITEM2");
                     tcUntilNextUnavailable.Visible = true;
                     tcUntilNextBreak.Visible = false;

@@ -503,6 +503,7 @@ namespace PlaylistPanel
                             // being applied twice.
                             lbTimesUntilNextBreak.Location = new Point(lbTimesUntilNextBreak.Location.X + 10, lbTimesUntilNextBreak.Location.Y);
                         }
+                        m_TimesLabelDurationMode = true;
                         lbTimesUntilNextBreak.Text = JallaDex.JallaDex.RsxMgr.GetString("PLAYLIST_TIMEUNTILNEXTBR");
 
                         // A lo-res player shows the duration caption in place of the
@@ -520,6 +521,7 @@ namespace PlaylistPanel
                         {
                             lbTimesUntilNextBreak.Location = new Point(lbTimesUntilNextBreak.Location.X - 10, lbTimesUntilNextBreak.Location.Y);
                         }
+                        m_TimesLabelDurationMode = false;
                         lbTimesUntilNextBreak.Text = JallaDex.JallaDex.RsxMgr.GetString("IPDUSERMANAGER_PL_REMAINING_TIME_ITEM2");
                         this.tcUntilNextUnavailable.Visible = true;
                         this.tcUntilNextBreak.Visible = false;
