@@ -110,6 +110,7 @@ namespace PlaylistPanel
 
 							Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(rowBounds, backcolor, Color.White, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 							e.Graphics.FillRectangle(b, rowBounds);
+							b.Dispose();
 							e.Graphics.SetClip(nonfixed);
 							int textWidth = (int)e.Graphics.MeasureString(m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim(), e.InheritedRowStyle.Font).Width;
 							string headerText;
@@ -122,7 +123,7 @@ namespace PlaylistPanel
 								int charWidth = textWidth / m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length;
 								int charToRemove = (textWidth - (nWidth - 40)) / charWidth;
 
-								headerText = m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Substring(0, m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length - charToRemove);
+								headerText = m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Substring(0, Math.Max(0, m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length - charToRemove));
 								headerText += "...";
 							}
 							else
@@ -277,7 +278,7 @@ namespace PlaylistPanel
 											if (bIsFirstElemOfLoop == false && bIsLastOfLoop != false)
 											{
 												e.Graphics.DrawLine(LoopPen, new Point(r.X + m_loopOffset, r.Y), new Point(r.X + m_loopOffset, r.Y + 18 + nOffset));
-												e.Graphics.DrawLine(LoopPen, new Point(r.X + m_loopOffset, r.Y + 18), new Point(r.X + m_loopOffset + m_loopOffsetConst, r.Y + 18));
+												e.Graphics.DrawLine(LoopPen, new Point(r.X + m_loopOffset, r.Y + 18 + nOffset), new Point(r.X + m_loopOffset + m_loopOffsetConst, r.Y + 18 + nOffset));
 												r.X += 20;
 
 												// ushort.MaxValue in the run count stands for an
@@ -446,7 +447,7 @@ namespace PlaylistPanel
 									// removed.
 									int charToRemove = (textWidth - (nWidth - 60)) / charWidth;
 
-									text = headerText.Trim().Substring(0, headerText.Length - charToRemove);
+									text = headerText.Trim().Substring(0, Math.Max(0, headerText.Trim().Length - charToRemove));
 									text += "...";
 								}
 								else
@@ -460,6 +461,7 @@ namespace PlaylistPanel
 								RectangleF saveClip = e.Graphics.ClipBounds;
 								Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(rowBounds, backcolor, Color.White, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 								e.Graphics.FillRectangle(b, rowBounds);
+								b.Dispose();
 								e.Graphics.SetClip(nonfixed);
 								r.X += m_loopOffset;
 								e.Graphics.DrawLine(LoopPen, new Point(r.X, r.Y + 3), new Point(r.X + m_loopOffsetConst, r.Y + 3));
