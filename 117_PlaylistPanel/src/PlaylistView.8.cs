@@ -683,8 +683,7 @@ namespace PlaylistPanel
                                                 // as undefined, and the loop to be built would be
                                                 // invalid. The break leaves the remaining rows
                                                 // unchecked. The group still open when the loop ends
-                                                // is never compared, so a partial last group is not
-                                                // caught here.
+                                                // is compared after the loop.
                                                 if (totalCountInGroup != curCountVal)
                                                 {
                                                     undefPresent = true;
@@ -696,6 +695,19 @@ namespace PlaylistPanel
                                         }
                                         curCountVal++;
                                     }
+                                }
+                                if (!undefPresent && curGroupVal != 0)
+                                {
+                                    totalCountInGroup = 0;
+                                    for (int a = 0; a < m_CurrentPlaylist.PlaylistElems.Count; a++)
+                                    {
+                                        if (m_CurrentPlaylist.PlaylistElems[(int)a].Value.IsInGroupID.Value == curGroupVal)
+                                            totalCountInGroup++;
+                                        else if (totalCountInGroup > 0)
+                                            break;
+                                    }
+                                    if (totalCountInGroup != curCountVal)
+                                        undefPresent = true;
                                 }
                                 if (!undefPresent)
                                 {
