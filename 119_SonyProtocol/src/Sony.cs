@@ -101,6 +101,7 @@ namespace SonyProtocol
         private VtrRunningMode _runningMode = VtrRunningMode.Normal;
         private VtrAutoEditMode _autoEditMode = VtrAutoEditMode.Init;
         private static byte _instances;
+        private bool _counted;
         private IClipManager _clipManager;
         private IRecorder _recorder;
         private object _forLocking = new object();
@@ -201,14 +202,14 @@ namespace SonyProtocol
             try
             {
                 // _instances is static, so the limit of MaxVtrConnection applies to all Sony
-                // objects in the process together. The counter is only ever incremented here.
-                if (_instances >= MaxVtrConnection)
+                // objects in the process together. The counter is incremented once per object
+                // for a valid id and decremented again in Close.
+                if (!_counted && _instances >= MaxVtrConnection)
                 {
                     result = "maximum VtrDevice connections reached " + MaxVtrConnection;
                     CLog.Log.AddError(LogSource, "Sony::Init: " + result);
                     return result;
                 }
-                _instances++;
 
                 // Only the five powers of two up to 16 are accepted as ids.
                 switch (id)
@@ -219,6 +220,11 @@ namespace SonyProtocol
                     case 8:
                     case 16:
                         _vtrId = (byte)id;
+                        if (!_counted)
+                        {
+                            _instances++;
+                            _counted = true;
+                        }
                         // With no refresh rate given, the delta is requested every 30 command
                         // slots. Otherwise the interval scales with the rate; for example, a rate
                         // of 10 gives (20*10)/3.78 = 52 slots after truncation.
@@ -291,10 +297,9 @@ namespace SonyProtocol
                                         if (_isAbort)
                                         {
                                             CLog.Log.AddLog(LogSource, "Sony::BatchDigitize: aborted by user");
-                                            // Abort is cleared here, so the check below does not
-                                            // see it and the item is still processed after a user
-                                            // abort during the tape wait.
-                                            _isAbort = false;
+                                            // Abort is left set here, so the check below sees it
+                                            // and stops the batch after a user abort during the
+                                            // tape wait.
                                             break;
                                         }
                                         ++cue;
@@ -1508,9 +1513,16 @@ namespace SonyProtocol
                         }
                     }
                     // The event is reset only after the queue has been drained. Data that arrives
-                    // between the drain and the reset still sits in the queue and is picked up
-                    // after the next Set.
+                    // between the drain and the reset sets the event again here, so it is picked
+                    // up on the next pass.
                     _dataReceived.Reset();
+                    lock (((ICollection)_inQueue).SyncRoot)
+                    {
+                        if (_inQueue.Count > 0)
+                        {
+                            _dataReceived.Set();
+                        }
+                    }
                 }
 
                 CLog.Log.AddLog(LogSource, "TryDecodeCommandProc graceful shutdown " + ToString());
@@ -1528,6 +1540,12 @@ namespace SonyProtocol
             try
             {
                 CLog.Log.AddLog(LogSource, "Closing" + ToString());
+
+                if (_counted)
+                {
+                    _instances--;
+                    _counted = false;
+                }
 
                 //signal the threads and close the port
                 _mustRun = false;
