@@ -302,8 +302,11 @@ namespace QueryPrint
                 try
                 {
                     // Initialize Data fonts
-                    m_FontSize = m_dataPrintFont.Size;
-                    m_PrintFont = m_dataPrintFont;
+                    m_PrintFont = DataPrintFont;
+                    if (m_PrintFont != null)
+                    {
+                        m_FontSize = m_PrintFont.Size;
+                    }
                     m_xPos = m_LeftMargin;
                 }
                 catch (Exception e)
@@ -371,7 +374,7 @@ namespace QueryPrint
             {
                 try
                 {
-                    m_PrintFont = m_dataPrintFont;
+                    m_PrintFont = DataPrintFont;
                     m_xPos = m_LeftMargin;
                 }
                 catch (Exception e)
