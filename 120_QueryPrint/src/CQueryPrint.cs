@@ -431,7 +431,7 @@ namespace QueryPrint
 
 
                             //draw rectangle around title
-                            float recTop = (m_DocDesigner.YPosition + 30) / 2;
+                            float recTop = m_DocDesigner.YPosition + 15 - (fontHeight / 2);
                             Rectangle rectFrame = new Rectangle((int)m_DocDesigner.XPosition - 50, (int)recTop, (int)(size.Width + 100), (int)(fontHeight * 2));
                             e.Graphics.DrawRectangle(new Pen(Color.Black, 3), rectFrame);
                             // Moves the block below the logo so that the property rows do not
@@ -1009,10 +1009,11 @@ namespace QueryPrint
                         if (m_clientDBParams.PrintGrid)
                         {
                             // Checks for room for the 3-unit grid separator above the footer. When
-                            // there is none, the page ends here without moving past this row.
+                            // there is none, the page ends here and the next page starts at the following row.
                             if (m_DocDesigner.YPosition + 3 + footerHeight > m_DocDesigner.BottomMargin)
                             {
                                 m_DocDesigner.YPosition = m_DocDesigner.TopMargin;
+                                indexData++;
                                 break;
                             }
                             else
@@ -1036,7 +1037,7 @@ namespace QueryPrint
                     // so the next slice starts from row 0. If lastIndexCol is already at or below
                     // the current start, the start moves up by one so the loop cannot repeat the
                     // same slice forever.
-                    if (indexData == m_GridData.Count && lastIndexCol > 0 && lastIndexCol < m_colums.Count - 1)
+                    if (indexData == m_GridData.Count && lastIndexCol > 0 && lastIndexCol < m_colums.Count)
                     {
                         if (m_indexColumnsTostart >= lastIndexCol)
                         {
@@ -1452,9 +1453,9 @@ namespace QueryPrint
                 return;
             }
 
-            // PageNumber has already been increased when this runs, so it is always above 0 here.
-            // With TitleOnEachPage false the title is therefore left out on every page.
-            if (m_TitleOnEachPage == false && m_DocDesigner.PageNumber > 0)
+            // PageNumber has already been increased when this runs, so page one is numbered 1.
+            // With TitleOnEachPage false the title is therefore only printed on page one.
+            if (m_TitleOnEachPage == false && m_DocDesigner.PageNumber > 1)
             {
                 return;
             }
@@ -1547,9 +1548,9 @@ namespace QueryPrint
                 string strData = "";
                 int columnCpt = 0;
 
-                // PageNumber is already at least 1 here, so when headers are not repeated, no page
-                // gets them.
-                if (this.m_HeadersOnEachPage || m_DocDesigner.PageNumber == 0)
+                // PageNumber is already at least 1 here, so when headers are not repeated, only
+                // page 1 gets them.
+                if (this.m_HeadersOnEachPage || m_DocDesigner.PageNumber == 1)
                 {
                     foreach (DataColumn dc in m_DataTable.Columns)
                     {
@@ -2294,6 +2295,13 @@ namespace QueryPrint
                 float maxFirstColumnPos = m_DocDesigner.YPosition;
                 /** COLUMN 2 **/
                 m_DocDesigner.YPosition = lastYposition;
+                //Log profile
+                IpdDataObject.Profile logProfile = new IpdDataObject.Profile();
+                logProfile.ID.Value = m_logSheet.ProfileID.Value;
+                if (logProfile.LoadFromDB(false))
+                {
+                    e.Graphics.DrawString(logProfile.Name.Value, m_DocDesigner.PrintFont, Brushes.Black, divPos, m_DocDesigner.YPosition, new StringFormat());
+                }
 
                 // Keywords
                 m_DocDesigner.YPosition += fontHeight * 2;
