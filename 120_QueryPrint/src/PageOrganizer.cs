@@ -103,13 +103,18 @@ namespace QueryPrint
                     bool firstTurn = true;
                     float totalWidth = 0;
                     // The first pass always takes one column, even one that overflows. The loop
-                    // goes on until the width is reached, so the last column taken may spill over
-                    // and is then dropped by the decrement below.
+                    // goes on until the width is reached, and stops before a column that would
+                    // spill over.
                     while (firstTurn || ((m_EndColIndex < m_WidthOfEachColumn.Length) && (totalWidth < m_DocDesigner.RightMargin - m_DocDesigner.LeftMargin)))
                     {
-                        firstTurn = false;
                         string	dataLength = new string('A', m_WidthOfEachColumn[m_EndColIndex]);
-                        totalWidth += e.Graphics.MeasureString(dataLength, m_DocDesigner.PrintFont).Width;
+                        float colWidth = e.Graphics.MeasureString(dataLength, m_DocDesigner.PrintFont).Width;
+                        if (!firstTurn && (totalWidth + colWidth > m_DocDesigner.RightMargin - m_DocDesigner.LeftMargin))
+                        {
+                            break;
+                        }
+                        firstTurn = false;
+                        totalWidth += colWidth;
                         m_EndColIndex++;
                     }
 
