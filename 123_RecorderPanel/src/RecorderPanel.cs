@@ -555,6 +555,7 @@ namespace RecorderPanel
                 if (m_MarkOutTc > m_CurrentTc.PrimaryTc.Value)
                 {
                     m_MarkOutTc = TimeCode.Empty;
+                    m_RecorderControler.ClearOut();
                     tcOut.SetValue(m_MarkOutTc);
                     tcDuration.SetValue(TimeCode.Empty);
                     tcDuration.Focus();
@@ -1198,8 +1199,10 @@ namespace RecorderPanel
         {
             try
             {
-                // Every panel receives every link change. The one whose controller is linked
-                // copies its channel identity, which GetLayout later saves.
+                // Every panel receives every link change. A linked panel ignores changes for other
+                // channels and copies its own channel identity, which GetLayout later saves.
+                if (m_RecorderControler.IsLinkedToRec && (_machineId != m_RecorderControler.MachineID || _Num != m_RecorderControler.ChannelNum))
+                    return;
                 if (m_RecorderControler.IsLinkedToRec)
                 {
                     ParentForm.Text = m_RecorderControler.ChannelInfo.ChannelName;
@@ -1295,6 +1298,8 @@ namespace RecorderPanel
                 // The recorder name label and both view-mode buttons are passed as exceptions to
                 // the lock. This keeps the channel menu and the layout switch usable while
                 // everything else is covered.
+                if (m_LockForm == null)
+                    return;
                 m_LockForm.Lock(this, new Region(this.Bounds), new Control[] {
                                                                             ipdLabelRecorderName,
                                                                             ipdButtonViewMode1, 
