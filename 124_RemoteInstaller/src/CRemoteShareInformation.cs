@@ -223,7 +223,7 @@ namespace Remote_Installer
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_ID.GetHashCode();
         }
 
         //--------------------------------------------------------------------------------
