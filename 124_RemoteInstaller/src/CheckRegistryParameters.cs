@@ -51,9 +51,11 @@ namespace Remote_Installer
                                     // setting needs a restart.
                                     bIsCorrect = false;
                                 }
+                                Rlink.Close();
                             }
                         }
                     } // End For
+                    Rkey.Close();
                 } // End If
 
                 //If parameter not correctly configured, don't check PendingFileRenames
@@ -71,6 +73,7 @@ namespace Remote_Installer
                         {
                             bIsCorrect = false;
                         }
+                        keyPFRO.Close();
                     } // End If
                 } // End If
 
