@@ -243,6 +243,8 @@ namespace Remote_Installer
                 }
                 catch (AccessViolationException)
                 { _CanStop = true; }
+                finally
+                { _frmQuestionClient.Dispose(); }
 
                 if (_CanStop)
                     new Thread(new ParameterizedThreadStart(DoStopApplication), 10 * 1024)
@@ -284,6 +286,7 @@ namespace Remote_Installer
                         {
                             _ICloseApp.CloseApp();
                             Thread.Sleep(250);
+                            _ICloseApp = null;
                         }
                         break;
                     case RemoteProtocol.IPDirectorInfos.SoftwareType.IPDServices:
@@ -341,6 +344,8 @@ namespace Remote_Installer
                 }
                 catch (AccessViolationException)
                 { _CanStop = true; }
+                finally
+                { _frmQuestionClient.Dispose(); }
 
                 if (_CanStop)
                     new Thread(new ThreadStart(DoStopAllApplication), 10 * 1024).Start();
@@ -754,7 +759,8 @@ namespace Remote_Installer
                 {
                      if (_sock != null)
                      {
-                     	  _sock.Shutdown(SocketShutdown.Both);
+                     	  if (_sock.Connected)
+                     	      _sock.Shutdown(SocketShutdown.Both);
                             _sock.Close();
                             _sock = null;
                             
