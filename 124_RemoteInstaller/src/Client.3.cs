@@ -38,6 +38,7 @@ namespace Remote_Installer
             string FileNameOnly = "";
             string strTmpDownloadStep = "";
             DateTime waitTimeout = DateTime.Now;
+            bool autoInstallerStarted = false;
 
             try
             {
@@ -128,6 +129,7 @@ namespace Remote_Installer
                                 {
                                     try
                                     {
+                                        nbRead = 0;
                                         nbRead = sckt.Receive(bMeta, 0, MulticastPacket.MaxPacketSizeJumbo, SocketFlags.None);
                                     }
                                     catch (SocketException se)
@@ -182,7 +184,7 @@ namespace Remote_Installer
                                             EnQueueCommand(new Packet(Protocol.Reply.Info.RunningOp, strTmpDownloadStep, (UInt64)NbPacketReceived, (UInt64)NbPacketToReceived));
                                         }
                                     }
-                                    else
+                                    else if (ASG.PacketID < this.m_MulticastPacketReceiveStatus.Length)
                                         this.m_MulticastPacketReceiveStatus[ASG.PacketID] = MulticastPacket.MulticastPacketReceiveStatus.CRC;
     
 
@@ -247,6 +249,11 @@ namespace Remote_Installer
                         Log.CLog.Log.AddError(this.m_LogType, "Fichier zip corrompu");
                         isCorruptedFile = true;
                     }
+                    finally
+                    {
+                        if (zipCorrupted != null)
+                            zipCorrupted.Close();
+                    }
 
 
                     if (this.m_LastSendVersionType == SendVersionTypes.Package)
@@ -287,6 +294,7 @@ namespace Remote_Installer
                         if (!isCorruptedFile)
                         {
                             Process.Start(si);
+                            autoInstallerStarted = true;
                             frmStart.Instance.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDo(frmStart.Instance.Close));
                         }
                         else
@@ -328,7 +336,8 @@ namespace Remote_Installer
                 try
                 {
                     //delete temporary files
-                    System.IO.Directory.Delete(Application.StartupPath + @"\tmp\", true);
+                    if (!autoInstallerStarted)
+                        System.IO.Directory.Delete(Application.StartupPath + @"\tmp\", true);
                 }
                 catch (System.Exception ex)
                 {
