@@ -399,9 +399,9 @@ namespace Remote_Installer
                         // Remove Plugins files
                         try
                         {
+                            packageDir = new DirectoryInfo(Destination + "\\Plugins\\");
                             if (packageDir.Exists)
                             {
-                                packageDir = new DirectoryInfo(Destination + "\\Plugins\\");
                                 FileInfo[] pluginFiles = packageDir.GetFiles();
                                 for (int I = 0; I < pluginFiles.Length; I++)
                                 {
@@ -552,14 +552,23 @@ namespace Remote_Installer
                                 else if (theEntry.Size > 0)
                                 {
                                     FileStream streamWriter = null;
-                                    streamWriter = new FileStream(localFile, FileMode.Create);
-                                    while ((size = s.Read(data, 0, data.Length)) > 0)
+                                    try
                                     {
-                                        streamWriter.Write(data, 0, size);
-                                    }
+                                        streamWriter = new FileStream(localFile, FileMode.Create);
+                                        while ((size = s.Read(data, 0, data.Length)) > 0)
+                                        {
+                                            streamWriter.Write(data, 0, size);
+                                        }
 
-                                    streamWriter.Flush();
-                                    streamWriter.Close();
+                                        streamWriter.Flush();
+                                    }
+                                    finally
+                                    {
+                                        if (streamWriter != null)
+                                        {
+                                            streamWriter.Close();
+                                        }
+                                    }
                                 }
                             }
                             EnQueueCommand(new Packet(Protocol.Reply.Info.RunningOp, "Step " + Step + "/" + InstallNumberOfStep + "\r\nImporting Package", ++Val, (ulong)z.Size));
@@ -858,37 +867,6 @@ namespace Remote_Installer
                         }
 
 
-                        using (TextWriter tw = new StreamWriter(Environment.SystemDirectory + "\\IPD_SetupsInstalled.txt", false))
-                        {
-                            try
-                            {
-
-                                for (int i = 0; i < l_SetupInstalled.Count; i++)
-                                {
-                                    tw.WriteLine("SETUP#" + l_SetupInstalled[i].setupToLaunch);
-                                    tw.WriteLine("VERSION#" + l_SetupInstalled[i].version);
-                                }
-                                for (int i = 0; i < l_SetupToInstall.Count; i++)
-                                {
-                                    tw.WriteLine("SETUP#" + l_SetupToInstall[i].setupToLaunch);
-                                    tw.WriteLine("VERSION#" + l_SetupToInstall[i].version);
-                                }
-                            }
-                            finally
-                            {
-                                try
-                                {
-                                    tw.Flush();
-                                    tw.Close();
-                                }
-                                catch (Exception Ex)
-                                {
-                                    CLog.Log.AddException(m_LogType, Ex);
-                                }
-                            }
-                        }
-
-
                         // We write the operation history into IPD_SetupsInstalled.log. This file will be deleted each time, whereas IPD_SetupsInstalled.txt won't.
                         using (TextWriter tw = new StreamWriter(RemoteProtocol.Paths.BaseDir.FullName + "\\Setups\\IPD_SetupsInstalled.log", true))
                         {
@@ -955,10 +933,47 @@ namespace Remote_Installer
                                         proc.WaitForExit(60000);
                                     }
                                 }
+                                else
+                                {
+                                    l_SetupToInstall.RemoveAt(i);
+                                    i--;
+                                }
                             }
                             catch (Exception Ex)
                             {
                                 CLog.Log.AddException(m_LogType, Ex);
+                                l_SetupToInstall.RemoveAt(i);
+                                i--;
+                            }
+                        }
+
+                        using (TextWriter tw = new StreamWriter(Environment.SystemDirectory + "\\IPD_SetupsInstalled.txt", false))
+                        {
+                            try
+                            {
+
+                                for (int i = 0; i < l_SetupInstalled.Count; i++)
+                                {
+                                    tw.WriteLine("SETUP#" + l_SetupInstalled[i].setupToLaunch);
+                                    tw.WriteLine("VERSION#" + l_SetupInstalled[i].version);
+                                }
+                                for (int i = 0; i < l_SetupToInstall.Count; i++)
+                                {
+                                    tw.WriteLine("SETUP#" + l_SetupToInstall[i].setupToLaunch);
+                                    tw.WriteLine("VERSION#" + l_SetupToInstall[i].version);
+                                }
+                            }
+                            finally
+                            {
+                                try
+                                {
+                                    tw.Flush();
+                                    tw.Close();
+                                }
+                                catch (Exception Ex)
+                                {
+                                    CLog.Log.AddException(m_LogType, Ex);
+                                }
                             }
                         }
                     }
@@ -978,7 +993,7 @@ namespace Remote_Installer
 
                         ArrayList directoryList = new ArrayList();
                         packageDir = new DirectoryInfo(Destination + "\\IP-Director\\");
-                        DirectoryInfo[] Dirs = packageDir.GetDirectories();
+                        DirectoryInfo[] Dirs = packageDir.Exists ? packageDir.GetDirectories() : new DirectoryInfo[0];
 
                         // Filtering "temp" version
                         directoryList = new ArrayList();
@@ -1340,8 +1355,9 @@ namespace Remote_Installer
                                         fusLocal.AddAuthorizedApp(currentDir.FullName + "\\RoutingService.exe", Scopes.Any, true, "IPD-Routing Service");
                                     }
                                 }
-                                catch
+                                catch (Exception Ex)
                                 {
+                                    CLog.Log.AddException(m_LogType, Ex);
                                 }
 
                                 try
@@ -1361,8 +1377,9 @@ namespace Remote_Installer
                                         fusLocal.AddAuthorizedApp(currentDir.FullName + "\\RoutingService.exe", Scopes.Any, true, "IPD-Routing Service");
                                     }
                                 }
-                                catch
+                                catch (Exception Ex)
                                 {
+                                    CLog.Log.AddException(m_LogType, Ex);
                                 }
                             }
                         }
