@@ -1033,8 +1033,8 @@ namespace Remote_Installer
                                 if (sSock.Connected)
                                 {
                                     sSock.Shutdown(SocketShutdown.Both);
-                                    sSock.Close();
                                 }
+                                sSock.Close();
                             }
                             // 10060 : Réponse incorrecte lors du temps imparti de la part de la personne l'ayant demandé, ou un échec de la connexion établie, parce que l'hôte associé n'a pas répondu.
                             // 10035 : Une opération sur un socket exécutée sur un objet non-bloquant ne peut pas s'achever immédiatement.
@@ -1087,7 +1087,7 @@ namespace Remote_Installer
             }
 			catch (Exception exc)
 			{
-                if (sSock != null && sSock.Connected)
+                if (sSock != null)
                     sSock.Close();
 				Log.CLog.Log.AddException(m_LogType, exc);
 			}
