@@ -322,6 +322,7 @@ namespace Remote_Installer
             this.m_VtrEngineRemotePort = "";
             this.m_IpSchedulerRemotePort = "";
             this.m_SynchroDBRemotePort = "";
+            this.m_DBActiveXRemotePort = "";
             this.m_IpDirctorCloseAppPort = "";
             this.m_RemoteInstallerServerPortStart = "";
             this.m_RemoteInstallerServerPortEnd = "";
@@ -332,6 +333,7 @@ namespace Remote_Installer
             this.m_RoutageUdpServerPort = "";
             this.m_RoutagePort = "";
             this.m_DriveDetectorPort = "";
+            this.m_IPWSServicePort = "";
             this.m_IPWSServicePortClient = "";
             this.m_SoftwarePlayerPort = "";
             this.m_SoftwarePlayerPortRangeMin = "";
