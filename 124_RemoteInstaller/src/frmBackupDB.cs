@@ -124,6 +124,11 @@ namespace Remote_Installer
             catch (Exception err)
             {
                 Log.CLog.Log.AddException(m_LogType, err);
+                if (m_SaveDir == null)
+                {
+                    tbBackupName.Enabled = false;
+                    bBackup.Enabled = false;
+                }
             }
         }
 
@@ -196,6 +201,10 @@ namespace Remote_Installer
 
                     m_ThreadDoingBackup = new Thread(new ThreadStart(doBackup), 10240);
                     m_ThreadDoingBackup.Start();
+                    e.Cancel = true;
+                }
+                else if (m_ThreadDoingBackup != null && m_ThreadDoingBackup.IsAlive)
+                {
                     e.Cancel = true;
                 }
             }
@@ -387,6 +396,7 @@ namespace Remote_Installer
                 // With DialogResult None, the FormClosing handler skips the backup branch, really
                 // closes the form and closes the connection.
                 DialogResult = DialogResult.None;
+                m_ThreadDoingBackup.Join();
                 this.Close();
             }
             catch (Exception err)
