@@ -48,13 +48,13 @@ namespace Remote_Installer
 
             try
             {
-                // The division truncates. A 2560 width gives 2 and a 1024 width gives 0, both
-                // even, so the form is placed manually. A 1280 width gives 1 and keeps
+                // The division truncates. A 2560 width gives 2 and is placed manually. A 1280
+                // width gives 1 and a 1024 width gives 0; both keep
                 // CenterScreen.
                 byte oScreenType = (byte)(Screen.PrimaryScreen.WorkingArea.Width / 1280);
                 
                 // If the primary screen has a multiple of 1280 width
-                if (oScreenType % 2 == 0)
+                if (oScreenType != 0 && oScreenType % 2 == 0)
                 {
                     this.StartPosition = FormStartPosition.Manual;
                     // x = 640 - Width / 2 centres the form on the first 1280 pixels. With the
