@@ -48,6 +48,7 @@ namespace Remote_Installer
 
             // Builds the first bitmap so OnPaint has something to draw before any resize.
             OnSizeChanged(null);
+            this.Disposed += (s, ev) => { if (m_BitmapToDraw != null) m_BitmapToDraw.Dispose(); };
         }
 
         internal void UpdateStatus(RemoteProtocol.MulticastPacket.MulticastPacketReceiveStatus[] _MulticastPacketReceiveStatus)
@@ -76,7 +77,9 @@ namespace Remote_Installer
                 m_NbPackByRow = this.Width / m_PacketRectangle.Width;
                 // The bitmap is recreated on every resize, which drops earlier drawing until the
                 // next refresh. It is 50 pixels shorter to leave the bottom strip for the buttons.
-                m_BitmapToDraw = new Bitmap(this.Width, this.Height - 50);
+                Bitmap newBitmap = new Bitmap(this.Width, this.Height - 50);
+                if (m_BitmapToDraw != null) m_BitmapToDraw.Dispose();
+                m_BitmapToDraw = newBitmap;
             }
             catch (Exception ex)
             {
@@ -149,7 +152,8 @@ namespace Remote_Installer
                                 default:
                                     break;
                             }
-                            g.FillPath(currentBrush, m_PacketRectangle.ToGraphicsPath());
+                            using (GraphicsPath path = m_PacketRectangle.ToGraphicsPath())
+                                g.FillPath(currentBrush, path);
                             
                             X++;
                         }
