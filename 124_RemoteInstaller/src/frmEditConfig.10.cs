@@ -138,6 +138,7 @@ namespace Remote_Installer
 
 
                 nMaxDirectories = 0;
+                List<KeyValuePair<int, int>> arrNewIds = new List<KeyValuePair<int, int>>();
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
                     nSanNearlinePostfix = (int)table.Rows[i][14];
@@ -342,8 +343,8 @@ namespace Remote_Installer
                             FreeRollBackTransaction();
                             return false;
                         }
-                        // update the id in the local grid so we can link propery the access rights
-                        table.Rows[i][0] = nID;
+                        // remember the id for the local grid; it is written there after the commit
+                        arrNewIds.Add(new KeyValuePair<int, int>(i, nID));
 
                         // update the directory to set the correct ID
                         sQuery = "UPDATE Directory SET StorageID=@2 WHERE ID=@1";
@@ -376,14 +377,30 @@ namespace Remote_Installer
                             {   // only write read right changes
                                 if (entry.Key != -1)
                                 {   // a specific user
-                                    FreeInsert(out Changed, sQuery, nID, entry.Key, entry.Value.Read, entry.Value.Write);
+                                    if (FreeInsert(out Changed, sQuery, nID, entry.Key, entry.Value.Read, entry.Value.Write) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                                    {
+                                        TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, "Could not update Near Line access rights", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        FreeRollBackTransaction();
+                                        return false;
+                                    }
                                 }
                                 else
                                 {   // default
-                                    FreeInsert(out Changed, sQuery, nID, null, entry.Value.Read, entry.Value.Write);
+                                    if (FreeInsert(out Changed, sQuery, nID, null, entry.Value.Read, entry.Value.Write) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                                    {
+                                        TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, "Could not update Near Line access rights", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        FreeRollBackTransaction();
+                                        return false;
+                                    }
                                 }
                             }
                         }
+                    }
+                    else
+                    {
+                        TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, "Could not update Near Line access rights", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        FreeRollBackTransaction();
+                        return false;
                     }
 
                     #endregion
@@ -400,8 +417,19 @@ namespace Remote_Installer
                         sQuery = @"INSERT INTO StorageCluster(StorageID, [IPAddress]) VALUES (@1,@2)";
                         foreach (NearlineClusterEntry entry in nearlineCluster.Entries)
                         {
-                                    FreeInsert(out Changed, sQuery, nID, entry.IPAddress);
+                                    if (FreeInsert(out Changed, sQuery, nID, entry.IPAddress) != (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
+                                    {
+                                        TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, "Could not update Near Line cluster", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        FreeRollBackTransaction();
+                                        return false;
+                                    }
                         }
+                    }
+                    else
+                    {
+                        TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, "Could not update Near Line cluster", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        FreeRollBackTransaction();
+                        return false;
                     }
 
                     #endregion
@@ -410,6 +438,10 @@ namespace Remote_Installer
                 // The parameter is set after the commit, so a rolled-back save never sets
                 // NearLineChanged.
                 FreeCommitTransaction();
+                foreach (KeyValuePair<int, int> newId in arrNewIds)
+                {
+                    table.Rows[newId.Key][0] = newId.Value;
+                }
                 if (bNearLineChanged)
                 {
                     SetParameter("NearLineChanged", Boolean.TrueString);
@@ -658,10 +690,12 @@ namespace Remote_Installer
                 {
                     if (m_DataViewNearLine[e.RowIndex][15] != null)
                     {
-                        frmNearLineAccessRights nearlineAccessRightsForm = new frmNearLineAccessRights((RemoteProtocol.NearLineAccessRights)m_DataViewNearLine[e.RowIndex][15]);
-                        if (nearlineAccessRightsForm.ShowDialog(this) == DialogResult.OK)
+                        using (frmNearLineAccessRights nearlineAccessRightsForm = new frmNearLineAccessRights((RemoteProtocol.NearLineAccessRights)m_DataViewNearLine[e.RowIndex][15]))
                         {
-                            m_NearLineChanged = true;
+                            if (nearlineAccessRightsForm.ShowDialog(this) == DialogResult.OK)
+                            {
+                                m_NearLineChanged = true;
+                            }
                         }
                     }
                 }
@@ -669,13 +703,15 @@ namespace Remote_Installer
                 {
                     if (m_DataViewNearLine[e.RowIndex][16] != null)
                     {
-                        frmStorageCluster nearlineClusterForm = new frmStorageCluster((NearlineCluster)m_DataViewNearLine[e.RowIndex][16]);
-                        if (nearlineClusterForm.ShowDialog(this) == DialogResult.OK)
+                        using (frmStorageCluster nearlineClusterForm = new frmStorageCluster((NearlineCluster)m_DataViewNearLine[e.RowIndex][16]))
                         {
-                            // Column 17 is what SaveNearLine reads as the raw postfix text, so the
-                            // dialog's value reaches the database only through this copy.
-                            m_DataViewNearLine[e.RowIndex][17] = nearlineClusterForm.NearlineCluster.SanNearlinePostfix;
-                            m_NearLineChanged = true;
+                            if (nearlineClusterForm.ShowDialog(this) == DialogResult.OK)
+                            {
+                                // Column 17 is what SaveNearLine reads as the raw postfix text, so the
+                                // dialog's value reaches the database only through this copy.
+                                m_DataViewNearLine[e.RowIndex][17] = nearlineClusterForm.NearlineCluster.SanNearlinePostfix;
+                                m_NearLineChanged = true;
+                            }
                         }
                     }
                 }
@@ -787,6 +823,12 @@ namespace Remote_Installer
                     nID = (int)table.Rows[i][0];
                     string Name = (string)table.Rows[i][1];
                     string IPAddress = (string)table.Rows[i][2];
+                    if (table.Rows[i][3] == DBNull.Value)
+                    {
+                        TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, "Please enter a port for every Gateway", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        FreeRollBackTransaction();
+                        return false;
+                    }
                     int Port = (int)table.Rows[i][3];
 
                     // -1 means a row added on this screen since the load.
