@@ -378,8 +378,8 @@ namespace Remote_Installer
                 //Creation d'un nouvel CydaRiaElement et ajoute a la liste
                 CydaRiaElement elem = new CydaRiaElement();
                 // The element is added in step with the DataRow so that grid row N and list entry
-                // N describe the same server. DelCydaRiaRow and AddPortToCydaRiaObject both
-                // index the list by grid row.
+                // N describe the same server. DelCydaRiaRow and the port handlers map a grid row
+                // back to its table position (CydaRiaListIndex) to find its list entry.
                 m_CydaRiaElementList.Add(elem);
 
                 //Rafraichir de la grille
@@ -418,7 +418,7 @@ namespace Remote_Installer
                     tmpres = false;
                     for (int j = 0; j < _Elem.SourceItemList.Count; j++)
                     {
-                        if ((Name + (i + 1)) == m_CydaRiaElementList[_Index].SourceItemList[j].Name.Value)
+                        if ((Name + (i + 1)) == _Elem.SourceItemList[j].Name.Value)
                         {
                             tmpres = true;
                             break;
@@ -444,6 +444,7 @@ namespace Remote_Installer
                 SI.Num.Value = (byte)num;
 
                 _Elem.SourceItemList.Add(SI);
+                ret = true;
             }
             catch (Exception ex)
             {
@@ -461,10 +462,10 @@ namespace Remote_Installer
                 if (gridCydaRia.SelectedRows.Count == 1)
                 {
                     // The list entry is removed before the grid row because, once the row is gone,
-                    // SelectedRows[0] no longer refers to it. RemoveAt uses the grid row index, so
-                    // this only works while m_CydaRiaElementList stays in the same order as the
-                    // grid rows.
-                    m_CydaRiaElementList.RemoveAt(gridCydaRia.SelectedRows[0].Index);
+                    // SelectedRows[0] no longer refers to it. The grid row is mapped back to its
+                    // table position, which follows the order of m_CydaRiaElementList even when
+                    // the grid is sorted.
+                    m_CydaRiaElementList.RemoveAt(CydaRiaListIndex(gridCydaRia.SelectedRows[0]));
 
                     gridCydaRia.Rows.Remove(gridCydaRia.SelectedRows[0]);
                     btn_CydaRia_Delete.Enabled = false;
@@ -478,6 +479,20 @@ namespace Remote_Installer
             {
                 ZensaRo.MessageBox.Show(this, "Error" + "\n\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        private int CydaRiaListIndex(DataGridViewRow row)
+        {
+            DataRow dataRow = ((DataRowView)row.DataBoundItem).Row;
+            int index = 0;
+            foreach (DataRow r in m_DataViewCydaRia.Table.Rows)
+            {
+                if (r == dataRow)
+                    return index;
+                if (r.RowState != DataRowState.Deleted)
+                    index++;
+            }
+            return -1;
         }
 
         /// <summary>
@@ -532,7 +547,7 @@ namespace Remote_Installer
                         // ArrayList.Contains uses string equality, which is case-sensitive, so
                         // "OC1" and "oc1" both pass.
                         if (!name.Contains(tmpname))
-                            name.Add((string)dataView[rows][1]);
+                            name.Add(tmpname);
                         else
                         {
                             if (Closing)
@@ -557,7 +572,7 @@ namespace Remote_Installer
                         }
 
                         if (!address.Contains(tmpaddress))
-                            address.Add((string)dataView[rows][2]);
+                            address.Add(tmpaddress);
                         else
                         {
                             if (Closing)
@@ -572,6 +587,7 @@ namespace Remote_Installer
             catch (Exception ex)
             {
                 ZensaRo.MessageBox.Show(this, "Error" + "\n\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ret = false;
             }
 
             return ret;
