@@ -186,9 +186,8 @@ namespace Remote_Installer
                     lStrStoId = lStrStoId + "," + m_CydaRiaElementList[iCpt].OCStorage.ID.Value.ToString();
                 }
 
-                // Only the ID, StorageID, Name, Port, IpAddress and Type columns are read here.
-                // SourceID is never filled on these items.
-                sSelect = "SELECT ID,StorageID,Name,Port,IpAddress,[Type] FROM SourceItem WHERE StorageID IN (" + lStrStoId + ") ";
+                // Only the ID, StorageID, Name, Port, IpAddress, Type and SourceID columns are read here.
+                sSelect = "SELECT ID,StorageID,Name,Port,IpAddress,[Type],SourceID FROM SourceItem WHERE StorageID IN (" + lStrStoId + ") ";
 
                 // This snapshot of existing SourceItems for the kept storages is taken before new
                 // items are inserted. The delete pass later compares only against this snapshot.
@@ -213,12 +212,20 @@ namespace Remote_Installer
                                 clSrcItem.IpAddress.Value = rdr.GetString(4);
                             if (!rdr.IsDBNull(5))
                                 clSrcItem.Type.Value = (CIPRemoteConstants.SourceItemType)rdr.GetByte(5);
+                            if (!rdr.IsDBNull(6))
+                                clSrcItem.SourceID.Value = rdr.GetInt32(6);
 
                             p_lstSrcItem.Add(clSrcItem);
 
                         }
                         rdr.Close();
                         rdr = null;
+                    }
+                    else
+                    {
+                        ZensaRo.MessageBox.Show(this, "Could not read CydaRia Server SourceItems", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        FreeRollBackTransaction();
+                        return false;
                     }
                 }
 
@@ -322,8 +329,7 @@ namespace Remote_Installer
                         if (!bExist)
                         {
                             lstIDToDel.Add(p_lstSrcItem[iCpt].ID.Value);
-                            // SourceID was never read from the database, so these values come from
-                            // whatever SourceItem leaves unset by default.
+                            // SourceID was read from the database with the snapshot.
                             lstsrcIDToDel.Add(p_lstSrcItem[iCpt].SourceID.Value);
                         }
 
@@ -475,20 +481,22 @@ namespace Remote_Installer
                         }
                     }
                 }
+                if (!bIsOk)
+                    e.Cancel = true;
                 if (bIsOk)
                 {
                     // The first time a row validates with no ports, it gets the two default
                     // channel ports from the database parameters. int.Parse throws if either
                     // parameter is not a number, and the catch only logs it.
-                    if (m_CydaRiaElementList[((DataGridView)sender).CurrentRow.Index].SourceItemList == null ||
-                        m_CydaRiaElementList[((DataGridView)sender).CurrentRow.Index].SourceItemList.Count <= 0)
+                    if (m_CydaRiaElementList[CydaRiaListIndex(((DataGridView)sender).CurrentRow)].SourceItemList == null ||
+                        m_CydaRiaElementList[CydaRiaListIndex(((DataGridView)sender).CurrentRow)].SourceItemList.Count <= 0)
                     {
-                        if (m_CydaRiaElementList[((DataGridView)sender).CurrentRow.Index].SourceItemList == null)
+                        if (m_CydaRiaElementList[CydaRiaListIndex(((DataGridView)sender).CurrentRow)].SourceItemList == null)
                         {
-                            m_CydaRiaElementList[((DataGridView)sender).CurrentRow.Index].SourceItemList = new List<SourceItem>();
+                            m_CydaRiaElementList[CydaRiaListIndex(((DataGridView)sender).CurrentRow)].SourceItemList = new List<SourceItem>();
                         }
-                        AddPortToCydaRiaObject((int.Parse(CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.CydaRiaPortChan1)), m_CydaRiaElementList[((DataGridView)sender).CurrentRow.Index], ((DataGridView)sender).CurrentRow.Index);
-                        AddPortToCydaRiaObject((int.Parse(CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.CydaRiaPortChan2)), m_CydaRiaElementList[((DataGridView)sender).CurrentRow.Index], ((DataGridView)sender).CurrentRow.Index);
+                        AddPortToCydaRiaObject((int.Parse(CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.CydaRiaPortChan1)), m_CydaRiaElementList[CydaRiaListIndex(((DataGridView)sender).CurrentRow)], ((DataGridView)sender).CurrentRow.Index);
+                        AddPortToCydaRiaObject((int.Parse(CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.CydaRiaPortChan2)), m_CydaRiaElementList[CydaRiaListIndex(((DataGridView)sender).CurrentRow)], ((DataGridView)sender).CurrentRow.Index);
                     }
                 }
             }
@@ -529,7 +537,7 @@ namespace Remote_Installer
                     // server's ports.
                     if (m_CydaRiaElementList.Count > gridCydaRia.SelectedRows[0].Index)
                     {
-                        AfficheSourceItemFromCydaRiaElem(m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index]);
+                        AfficheSourceItemFromCydaRiaElem(m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])]);
 
                     }
                     else
@@ -643,8 +651,8 @@ namespace Remote_Installer
             {
                 // The port is removed only from memory. The database rows are deleted on save,
                 // because the item's ID is then missing from every list.
-                m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].SourceItemList.RemoveAt(dgrid_CydaRia_SourceItem.SelectedRows[0].Index);
-                AfficheSourceItemFromCydaRiaElem(m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index]);
+                m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].SourceItemList.RemoveAt(dgrid_CydaRia_SourceItem.SelectedRows[0].Index);
+                AfficheSourceItemFromCydaRiaElem(m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])]);
                 btn_CydaRia_DelPort.Enabled = false;
                 m_CydaRiaChanged = true;
             }
@@ -674,9 +682,9 @@ namespace Remote_Installer
                     {
                         bool bAdd = true;
                         // The same port cannot be added twice to one server.
-                        for (int iCpt = 0; iCpt < m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].SourceItemList.Count; iCpt++)
+                        for (int iCpt = 0; iCpt < m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].SourceItemList.Count; iCpt++)
                         {
-                            if (m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].SourceItemList[iCpt].Port.Value == iPort)
+                            if (m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].SourceItemList[iCpt].Port.Value == iPort)
                             {
                                 bAdd = false;
                                 ZensaRo.MessageBox.Show(this, "Port value ( " + iPort + " ) already exist", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -694,12 +702,12 @@ namespace Remote_Installer
                             // This picks the lowest free suffix for the name "<server name>_REC".
                             // With N items there are N+1 tries, so one is always free. Example: if
                             // REC1 and REC3 exist, this gives REC2 and Num 2.
-                            for (int iCpt = 0; iCpt < m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].SourceItemList.Count + 1; iCpt++)
+                            for (int iCpt = 0; iCpt < m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].SourceItemList.Count + 1; iCpt++)
                             {
                                 bFound = false;
-                                for (int iCpt2 = 0; iCpt2 < m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].SourceItemList.Count; iCpt2++)
+                                for (int iCpt2 = 0; iCpt2 < m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].SourceItemList.Count; iCpt2++)
                                 {
-                                    if (sName + (iCpt + 1) == m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].SourceItemList[iCpt2].Name.Value)
+                                    if (sName + (iCpt + 1) == m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].SourceItemList[iCpt2].Name.Value)
                                     {
                                         bFound = true;
                                         break;
@@ -718,14 +726,14 @@ namespace Remote_Installer
                             }
 
                             srcItem.Name.Value = sName;
-                            srcItem.IpAddress.Value = (String)m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].OCStorage.IpAddress.Value;
-                            srcItem.StorageID.Value = m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].OCStorage.ID.Value;
+                            srcItem.IpAddress.Value = (String)m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].OCStorage.IpAddress.Value;
+                            srcItem.StorageID.Value = m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].OCStorage.ID.Value;
                             // Num is stored as a byte, so suffixes above 255 wrap around.
                             srcItem.Num.Value = (byte)iNum;
 
-                            m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index].SourceItemList.Add(srcItem);
+                            m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])].SourceItemList.Add(srcItem);
 
-                            AfficheSourceItemFromCydaRiaElem(m_CydaRiaElementList[gridCydaRia.SelectedRows[0].Index]);
+                            AfficheSourceItemFromCydaRiaElem(m_CydaRiaElementList[CydaRiaListIndex(gridCydaRia.SelectedRows[0])]);
 
                             m_CydaRiaChanged = true;
                         }
