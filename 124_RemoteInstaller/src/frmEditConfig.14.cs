@@ -499,7 +499,7 @@ namespace Remote_Installer
 						gridTargets.Columns[(int)TargetsColumns.DestinationHiResPath].Visible = false;
 
 						gridTargets.Columns[(int)TargetsColumns.Email].Visible = false;
-						gridTargets.Columns[(int)TargetsColumns.OptimisticServerHD_1_FQDN].Visible = false;
+						gridTargets.Columns[(int)TargetsColumns.OptimisticServerHD_1_FQDN].Visible = true;
 						gridTargets.Columns[(int)TargetsColumns.OptimisticServerHD_1_Port].Visible = true;
 						gridTargets.Columns[(int)TargetsColumns.OptimisticServerHD_1_Port].Width = 90;
 						gridTargets.Columns[(int)TargetsColumns.OptimisticServerHD_1_TimeOut].Visible = true;
@@ -599,6 +599,7 @@ namespace Remote_Installer
 						gridTargets.Columns[(int)TargetsColumns.XMLFilePath].Visible = true;
 						gridTargets.Columns[(int)TargetsColumns.XMLFilePath].HeaderText = "XML file path";
 						gridTargets.Columns[(int)TargetsColumns.XMLFilePath].Width = 362;
+						gridTargets.Columns[(int)TargetsColumns.XMLFilePath].ToolTipText = string.Empty;
 						gridTargets.Columns[(int)TargetsColumns.GroupTargets].Visible = false;
 
 						gridTargets.Columns[(int)TargetsColumns.GroupName].Visible = false;
