@@ -62,7 +62,7 @@ namespace Remote_Installer
 
             if (path != string.Empty)
             {
-              if (!CPing.Ping.DirectoryExist(path, false, false) || (m_AcceptFtpPath && path.ToLower().StartsWith("ftp://")))
+              if (!CPing.Ping.DirectoryExist(path, false, false) && !(m_AcceptFtpPath && path.ToLower().StartsWith("ftp://")))
               {
                 if (TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, "This path is not recognised by this machine, do you want to keep this target?",
                                    "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No)
@@ -523,6 +523,14 @@ namespace Remote_Installer
     {
       try
       {
+        if (e.RowCount > 1)
+        {
+          for (int k = 0; k < e.RowCount; k++)
+          {
+            gridTargets_RowsAdded(sender, new DataGridViewRowsAddedEventArgs(e.RowIndex + k, 1));
+          }
+          return;
+        }
       // Channel-rename locking applies only to SharedDrive and CE targets; elastic padding locking
       // only to FCP.
       if ((m_TargetMode == TargetsMode.SharedDrive)
