@@ -188,7 +188,7 @@ namespace Remote_Installer
                             TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, string.Format("You have to enter the port 1 of XT  for 'An XT on another network' target: '{0}'", (string)(l_GridTarget[l_Index][(int)XTBisColumnIndex.Name])), "XT Port", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;
                         }
-                        else if (l_GridTarget[l_Index][(int)XTBisColumnIndex.ipNet2].ToString().Trim() != string.Empty && l_GridTarget[l_Index][(int)XTBisColumnIndex.PortNet1] == DBNull.Value)
+                        else if (l_GridTarget[l_Index][(int)XTBisColumnIndex.ipNet2].ToString().Trim() != string.Empty && l_GridTarget[l_Index][(int)XTBisColumnIndex.PortNet2] == DBNull.Value)
                         {
                             l_Return = false;
                             TORVOLINMessageBox.ZensaRo.MessageBox.Show(this, string.Format("You have to enter the port 2 of XT for 'An XT on another network' target: '{0}' or clean the IP Address 2 field", (string)(l_GridTarget[l_Index][(int)XTBisColumnIndex.Name])), "XT IP Address", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -330,6 +330,8 @@ namespace Remote_Installer
 			int l_Ret;
 			string l_Request;
 			System.Data.SqlClient.SqlDataReader l_SqlDataReader = null;
+			System.Collections.ArrayList l_InsertedRows = new System.Collections.ArrayList();
+			System.Collections.ArrayList l_InsertedIds = new System.Collections.ArrayList();
 			try
 			{
 				System.Data.DataTable l_DataTable = m_DataViewTargets[(int)DGridTargets.SharedDrive].Table;
@@ -492,9 +494,11 @@ namespace Remote_Installer
 							return false;
 						}
 						// After an insert, l_Ret carries the new ID. It is written back to the row
-						// so that a later save updates this target instead of inserting it again.
+						// after the commit so that a later save updates this target instead of
+						// inserting it again.
 						l_TargetID = l_Ret; //LastInsertedID
-						l_DataTable.Rows[i][(int)SHARColumnIndex.TargetID] = l_TargetID;
+						l_InsertedRows.Add(i);
+						l_InsertedIds.Add(l_TargetID);
 					}
 					// Column 10 holds a UserList. Only non-owner access rows (IsProprio=0) are
 					// replaced, and owner rows are kept.
@@ -509,6 +513,8 @@ namespace Remote_Installer
 				// The commit is reached only when every target statement succeeded. Access-row
 				// failures do not prevent it.
 				FreeCommitTransaction();
+				for (int l_IndexIns = 0; l_IndexIns < l_InsertedRows.Count; l_IndexIns++)
+					l_DataTable.Rows[(int)l_InsertedRows[l_IndexIns]][(int)SHARColumnIndex.TargetID] = (int)l_InsertedIds[l_IndexIns];
 			}
 			catch (System.Exception l_err)
 			{

@@ -247,7 +247,7 @@ namespace Remote_Installer
 
         private enum CEColumnIndex { Name = 1, HRDir, HRWrap, HRXmlUnit, LRDir, LRXmlUnit }
 
-        private enum XTBisColumnIndex { Name = 1, IpAdrNet1, PortNet1, ipNet2, PublicationGroupBis = 9, Path = 10 }
+        private enum XTBisColumnIndex { Name = 1, IpAdrNet1, PortNet1, ipNet2, PortNet2, PublicationGroupBis = 9, Path = 10 }
 
         private enum XMLColumnIndex { Name = 1, Path }
 
