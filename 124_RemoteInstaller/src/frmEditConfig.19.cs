@@ -987,6 +987,7 @@ namespace Remote_Installer
                 while (bContinue == true)
                 {
                     sName = String.Format("Xnet{0}", i);
+                    bContinue = false;
 
                     foreach (StorageNetwork storageNetwork in m_lStorageNetwork)
                     {
