@@ -204,13 +204,14 @@ namespace Remote_Installer
 
                 // Initialize runs after the user-management switch, so anything it loads that
                 // depends on user rights sees the target system. If Init throws, Initialize is
-                // skipped and the exception is only logged, leaving the form open but
+                // skipped, the exception is logged and the form is closed rather than left
                 // uninitialised.
                 Initialize();
             }
             catch(Exception ex)
             {
                 CLog.Log.AddException(m_LogType,ex);
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
         }
         
