@@ -178,6 +178,7 @@ namespace Remote_Installer
                                 {
                                     // Player aanmaken
                                     l_Player = new Player(-1, l_PlayerItem.Name);
+                                    l_Player.PlayerItems.Add(l_PlayerItem);
                                     // definitief opschuiven
                                     l_Player.Status = ObjectStatusInfo.ObjectStatus.Inserted;
                                     m_lPlayer.Add(l_Player);
@@ -499,15 +500,24 @@ namespace Remote_Installer
                 for (int i = 0; i < l_lScriptSourceItem.Count; i++)
                 {
                     l_SQL = "UPDATE SourceItem SET SourceID = @1, Mode = @2, Name = @3  WHERE Type = @4 AND LsmSerialNum = @5 AND Num = @6";
-                    // The return codes of these two updates are not checked. A row that fails here
-                    // does not stop the save or roll it back.
-                    FreeUpdate(out l_SourceID, l_SQL, l_lScriptSourceItem[i].SourceID.Value, (byte)l_lScriptSourceItem[i].Mode.Value, l_lScriptSourceItem[i].Name.Value, (byte)l_lScriptSourceItem[i].Type.Value, l_lScriptSourceItem[i].LsmSerialNum.Value, l_lScriptSourceItem[i].Num.Value);
+                    // A failure in either of these two updates rolls back the save.
+                    if (FreeUpdate(out l_SourceID, l_SQL, l_lScriptSourceItem[i].SourceID.Value, (byte)l_lScriptSourceItem[i].Mode.Value, l_lScriptSourceItem[i].Name.Value, (byte)l_lScriptSourceItem[i].Type.Value, l_lScriptSourceItem[i].LsmSerialNum.Value, l_lScriptSourceItem[i].Num.Value) != TorvoLinReturnCodes.OK)
+                    {
+                        ZensaRo.MessageBox.Show(this, "Could not update SourceItems", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        this.FreeRollBackTransaction();
+                        return false;
+                    }
 
                     // MediaID is taken from the newest online media item (highest ID) of the same
                     // server whose Camera matches the name derived from Num. It is written to
                     // every media item linked to the matching script source items.
                     l_SQL = "Update MediaItem set MediaID = (SELECT TOP 1 MediaID FROM MediaItem WHERE Type=@2 AND LsmSerialNum=@3 AND Camera=@4 ORDER BY ID DESC)  WHERE SourceItemID IN ( SELECT ID FROM SourceItem WHERE Type=@5 AND LsmSerialNum=@6 AND Num=@7)";
-                    FreeUpdate(out l_SourceID, l_SQL, CIPRemoteConstants.OnlineStatus.Online, CIPRemoteConstants.MediaItemType.Online, l_lScriptSourceItem[i].LsmSerialNum.Value, RenlaNix.CUtilities.GetCameraName(l_lScriptSourceItem[i].Num.Value).ToString(), CIPRemoteConstants.SourceItemType.Script, l_lScriptSourceItem[i].LsmSerialNum.Value, l_lScriptSourceItem[i].Num.Value);
+                    if (FreeUpdate(out l_SourceID, l_SQL, CIPRemoteConstants.OnlineStatus.Online, CIPRemoteConstants.MediaItemType.Online, l_lScriptSourceItem[i].LsmSerialNum.Value, RenlaNix.CUtilities.GetCameraName(l_lScriptSourceItem[i].Num.Value).ToString(), CIPRemoteConstants.SourceItemType.Script, l_lScriptSourceItem[i].LsmSerialNum.Value, l_lScriptSourceItem[i].Num.Value) != TorvoLinReturnCodes.OK)
+                    {
+                        ZensaRo.MessageBox.Show(this, "Could not update MediaItem", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        this.FreeRollBackTransaction();
+                        return false;
+                    }
                 }
                 #endregion
 
