@@ -308,7 +308,7 @@ namespace Remote_Installer
                 this.gridIPSchedulerJob.DataSource = m_lJob;
 
                 // Delete button
-                if (m_lJob.Count > 1)
+                if (m_lJob.Count > 0)
                 {
                     btnIPSchedulerJobDel.Enabled = true;
                 }
@@ -579,10 +579,9 @@ namespace Remote_Installer
                                 {
                                     // The stored ID string is replaced by the studio object;
                                     // SaveIPScheduler turns it back into an ID with
-                                    // es.ID.ToString(). Only the first matching characteristic
-                                    // gets each studio because of the break.
+                                    // es.ID.ToString(). Every matching characteristic gets the
+                                    // same studio object.
                                     m_lJobCaract[j].Value = evnetroStudio;
-                                    break;
                                 }
                             }
                         }
@@ -1028,6 +1027,7 @@ namespace Remote_Installer
                                     node.Caracts.Clear();
                                     node.Caracts.AddRange(tempJobCaract);
                                 }
+                                frm.Dispose();
                             }
                             break;
                     }
