@@ -315,6 +315,7 @@ namespace Remote_Installer
                         Close();
                         return;
                     }
+                    if (m_Connection != null) m_Connection.Close();
                     m_Connection = new SqlConnection("Server=" + m_DataBase.Server + ";Database=" + m_DataBase.DataBaseName + ";User ID=" + m_DataBase.UserName + ";Password=" + m_DataBase.Password);
                     try
                     {
@@ -378,6 +379,7 @@ namespace Remote_Installer
                         return;
                     }
 
+                    if (m_Connection != null) m_Connection.Close();
                     m_Connection = new SqlConnection("Server=" + m_DataBase.Server + ";Database=" + m_DataBase.DataBaseName + ";User ID=" + m_DataBase.UserName + ";Password=" + m_DataBase.Password);
                     try
                     {
@@ -2031,7 +2033,7 @@ namespace Remote_Installer
                 // If there where some ip incorrectly defined, warn the user about the fact
                 try
                 {
-                    Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
+                    Cursor.Current = System.Windows.Forms.Cursors.Default;
                     // The invalid-directory warning is only shown during initialization, and only
                     // when at least one directory was recorded.
                     if (m_IsInitializing && m_InvalidIPs.Count > 0)
@@ -2055,6 +2057,7 @@ namespace Remote_Installer
                         m_IsInitializing = false;
                         m_InvalidIPs.Clear();
                     }
+                    m_IsInitializing = false;
                 }
                 catch { }
             }
