@@ -397,6 +397,8 @@ namespace Remote_Installer
                             List<ChannelInformation> listChannels = new List<ChannelInformation>();
                             // The VTR channel list is read on a new connection kept in
                             // m_Connection, so later Free* calls use this connection.
+                            if (m_Connection != null)
+                                m_Connection.Dispose();
                             m_Connection = new SqlConnection(
                             "Server=" + m_DataBase.Server +
                             ";Database=" + m_DataBase.DataBaseName +
@@ -520,6 +522,8 @@ namespace Remote_Installer
                 for (int i = 0; i < gridCDM.RowCount; i++)
                 {
                     // Recherche de la channel associée
+                    if (gridCDM[6, i].Value == null)
+                        continue;
                     strSQL = "SELECT ID, Name FROM SourceItem WHERE ((SourceID=@1) AND (ID<>@2))";
                     if (FreeSelect(ref rReader, strSQL, (int)gridCDM[6, i].Value, (int)gridCDM[0, i].Tag) == (TorvoLinReturnCode.TorvoLinReturnDefinition.TorvoLinCode)TorvoLinReturnCode.General.Default.OK)
                     {
@@ -615,7 +619,6 @@ namespace Remote_Installer
                                 // The new row's identity is kept so later updates and deletes of
                                 // this profile target the right row.
                                 objLoResProfile.ID = intRow;
-                                objLoResProfile.Status = ObjectStatusInfo.ObjectStatus.Unmodified;
 
                             }
                             else
@@ -663,15 +666,22 @@ namespace Remote_Installer
                     }
                 }
                 FreeCommitTransaction();
-
-                // Hiding of deleted profiles comes back once the save is done.
-                m_lLoResProfiles.Filter(LoResProfile.IsNotDeleted);
+                for (int j = 0; j < m_lLoResProfiles.Count; j++)
+                {
+                    if (m_lLoResProfiles[j].Status == ObjectStatusInfo.ObjectStatus.Inserted)
+                        m_lLoResProfiles[j].Status = ObjectStatusInfo.ObjectStatus.Unmodified;
+                }
             }
             catch (Exception ex)
             {
                 FreeRollBackTransaction();
                 CLog.Log.AddException(m_LogType, ex);
                 return false;
+            }
+            finally
+            {
+                // Hiding of deleted profiles comes back once the save is done or has failed.
+                m_lLoResProfiles.Filter(LoResProfile.IsNotDeleted);
             }
             return true;
         }
