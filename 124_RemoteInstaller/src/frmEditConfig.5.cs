@@ -112,7 +112,9 @@ namespace Remote_Installer
 							intLevel = 0;
 						}
 					}else if( i < strTrimmedSql.Length-3 &&
-						strTrimmedSql.Substring(i, 4).ToUpper() == "FROM" ) {
+						strTrimmedSql.Substring(i, 4).ToUpper() == "FROM" &&
+						( i == 0 || !( char.IsLetterOrDigit( strTrimmedSql[i-1] ) || strTrimmedSql[i-1] == '_' ) ) &&
+						( i+4 >= strTrimmedSql.Length || !( char.IsLetterOrDigit( strTrimmedSql[i+4] ) || strTrimmedSql[i+4] == '_' ) ) ) {
 						blnEnterFrom = true;
 						intCharOf = i;
 					}
@@ -128,6 +130,7 @@ namespace Remote_Installer
 					int intEnd = aryInfo[1];
 					int intTemp = -1;
 					intCharOf = intBegin;
+					intLevel = 0;
 					blnEnterFrom = true;
 					bool blnStop = false;
 					bool blnKeep = false;
@@ -251,11 +254,10 @@ namespace Remote_Installer
 			try{
 				if ( SqlConnectionOpened() ){
 					if ( m_blnTransactionOpen ){
-						// The flag is cleared before Commit, so if Commit throws, the transaction
-						// is no longer treated as open and cannot be committed or rolled back
-						// through these methods.
-						m_blnTransactionOpen = false;
+						// The flag is cleared after Commit, so if Commit throws, the catch below
+						// can still roll the transaction back and free the connection for the next.
 						m_rTransaction.Commit();
+						m_blnTransactionOpen = false;
 						return TorvoLinReturnCode.General.Default.OK;
 					}
 					return TorvoLinReturnCode.General.Default.NOT_OK;
@@ -263,6 +265,7 @@ namespace Remote_Installer
 				return TorvoLinReturnCode.IpRemoteDb.Database.NONE_DATABASE_CONNECTED;
 			}catch( Exception e ){
 				Log.CLog.Log.AddException( m_LogType, e );
+				FreeRollBackTransaction();
 			}
 			return TorvoLinReturnCode.General.Default.NOT_OK;
 		}
