@@ -26,8 +26,7 @@ namespace Remote_Installer
         /// that mode, then writes the values to the config objects and the database. Each
         /// validation failure shows a message and returns false before anything is written. A
         /// failed database step rolls back the current transaction and returns false. An exception
-        /// is logged in the catch below and does not change result. So a Save that throws returns
-        /// true unless result was already set to false.
+        /// is logged in the catch below, and a Save that throws returns false.
         /// </summary>
         private bool Save()
         {
@@ -976,6 +975,7 @@ namespace Remote_Installer
                             }
 
                             //Update and Insert
+                            int[] insertedIds = new int[this.gridExport.RowCount];
                             for (im = 0; im < this.gridExport.RowCount; im++)
                             {
                                 iStr = string.Empty;
@@ -1010,9 +1010,13 @@ namespace Remote_Installer
                                         return false;
                                     }
                                     id = iIndex;
+                                    insertedIds[im] = id;
                                 }
                             }
                             FreeCommitTransaction();
+                            // The new IDs reach the rows only once committed, so a rolled-back row is inserted again.
+                            for (im = 0; im < this.gridExport.RowCount; im++)
+                                if (insertedIds[im] != 0) this.gridExport[0, im].Tag = insertedIds[im];
 
                             if (!SaveNearLine())
                             {
@@ -1566,14 +1570,15 @@ namespace Remote_Installer
             catch (Exception ex)
             {
                 // Rollback runs only while the connection is open. After a failure before any
-                // database work there is nothing to undo. The exception is logged and the method
-                // falls through to return result, which the catch itself never sets to false.
+                // database work there is nothing to undo. The exception is logged and result is
+                // set to false before the method returns it.
                 if (SqlConnectionOpened())
                 {
                     FreeRollBackTransaction();
                 }
 
                 CLog.Log.AddException(m_LogType, ex);
+                result = false;
             }
             return result;
         }
