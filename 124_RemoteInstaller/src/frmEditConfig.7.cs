@@ -872,7 +872,7 @@ namespace Remote_Installer
 					_grid.FirstDisplayedScrollingRowIndex = _grid.RowCount - 1;
 					if(_grid.SelectedCells.Count > 0)
 					{
-						for(int i=0; i<_grid.SelectedCells.Count; i++)
+						for(int i=_grid.SelectedCells.Count - 1; i>=0; i--)
 						{
 							_grid.SelectedCells[i].Selected = false;
 						}
@@ -909,9 +909,9 @@ namespace Remote_Installer
 					{
 						for (int i = 0; i < gridXFile.SelectedRows.Count; i++)
 						{
-							// Reads the first selected row on each pass.
-							iXMLUnitID = (int)gridXFile.SelectedRows[0].Cells[0].Tag;
-							strXMLUnitName = (string)gridXFile.SelectedRows[0].Cells[0].Value;
+							// Reads each selected row in turn.
+							iXMLUnitID = (int)gridXFile.SelectedRows[i].Cells[0].Tag;
+							strXMLUnitName = (string)gridXFile.SelectedRows[i].Cells[0].Value;
 							//Move alerts to default unit backup
 							DataView dvAlert = m_DataViewTargets[(int)TargetsMode.Alerts];
 							for(int j=0;j<dvAlert.Count;j++)
@@ -970,13 +970,14 @@ namespace Remote_Installer
 							((DataGridViewComboBoxColumn)gridTargets.Columns[(int)Columns.OutputTargets]).Items.Remove(new frmEditConfig.ForeignKeyObject(iXMLUnitID,strXMLUnitName));
 
 						}
-					}
 
-					gridXFile.Rows.Remove(gridXFile.SelectedRows[0]);
-					// The target add button stays usable while any backup unit remains, or in XML
-					// target mode.
-					btnTargetsAdd.Enabled = (gridXFile.RowCount > 0 || m_TargetMode == TargetsMode.XML);
-					btnXMLUnitDelete.Enabled = false;
+						while (gridXFile.SelectedRows.Count > 0)
+							gridXFile.Rows.Remove(gridXFile.SelectedRows[0]);
+						// The target add button stays usable while any backup unit remains, or in XML
+						// target mode.
+						btnTargetsAdd.Enabled = (gridXFile.RowCount > 0 || m_TargetMode == TargetsMode.XML);
+						btnXMLUnitDelete.Enabled = false;
+					}
 				}
 			}
 			catch (Exception ex)
