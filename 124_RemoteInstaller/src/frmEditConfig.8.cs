@@ -211,9 +211,9 @@ namespace Remote_Installer
             try
             {
                 // Set a value to avoid null value
-                if (dgvLanRanges[0, e.RowIndex].Value == null)
+                if (dgvVpnAddress[0, e.RowIndex].Value == null)
                 {
-                    dgvLanRanges[0, e.RowIndex].Value = string.Empty;
+                    dgvVpnAddress[0, e.RowIndex].Value = string.Empty;
                 }
             }
             catch (Exception ex)
@@ -618,8 +618,9 @@ namespace Remote_Installer
                                     // Profile are always in the format TORBETOREncoderCfg,
                                     // so we convert the datatable in string, to get the
                                     // corresponding Xml, and write this in the DB
-                                    profileTable.WriteXml("c:\\temp.xml");
-                                    System.IO.FileInfo TempFile = new System.IO.FileInfo("c:\\temp.xml");
+                                    string tempPath = System.IO.Path.GetTempFileName();
+                                    profileTable.WriteXml(tempPath);
+                                    System.IO.FileInfo TempFile = new System.IO.FileInfo(tempPath);
                                     System.IO.StreamReader SRS = TempFile.OpenText();
                                     xmlProfile = SRS.ReadToEnd();
                                     SRS.Close();
@@ -627,7 +628,7 @@ namespace Remote_Installer
                                     // so the next table starts from a fresh file.
                                     TempFile.Delete();
 
-                                    DataRow MainRow = profileSet.Tables[0].Rows[0];
+                                    DataRow MainRow = profileTable.Rows[0];
                                     int id2;
                                     // Imported profiles go straight into CdmProfile.
                                     // m_lLoResProfiles is not updated here. A failed insert is
