@@ -504,7 +504,7 @@ namespace Remote_Installer
                         {
                             if (!listFarLineName.Contains(farlinename))
                             {
-                                listFarLineName.Add((string)dv[nbrow][(int)NearlineFields.ShortName]);
+                                listFarLineName.Add(farlinename);
                             }
                             else
                             {
