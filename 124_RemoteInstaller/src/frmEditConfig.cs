@@ -672,9 +672,8 @@ namespace Remote_Installer
 
                         // The EnableCydaRiaConfiguration key is compared case-sensitively with
                         // "true". Only that exact text adds the CydaRia page. If the key is
-                        // missing, the indexer returns null, ToString throws, and the outer catch
-                        // logs it, skipping the rest of the setup.
-                        if (System.Configuration.ConfigurationManager.AppSettings["EnableCydaRiaConfiguration"].ToString() == "true")
+                        // missing, the page is not added.
+                        if (System.Configuration.ConfigurationManager.AppSettings["EnableCydaRiaConfiguration"] == "true")
                         {
                             tabControlConfig.TabPages.Add(tabPageCydaRia);
                             SetCydaRiaPageReadOnly(m_ReadOnly);
@@ -708,7 +707,7 @@ namespace Remote_Installer
                     // locked. General stays editable.
                     case EditMode.GeneralWithRoutageRunning:
                         tabControlConfig.TabPages.AddRange(new TabPage[] { tabPageGeneral, tabPageSTDINetwork, tabPageVPN, tabPageLoadBalancing, tabPageBackupUnit, tabPageThumbnails, tabPageTargets, tabExportAutomatic, tabPageNearLine, tabPageLoResProfile, tabGroupVarID, tabAsWillRunLog, tabPlaylist, tabRedundancy, tabPageIPApi, tabPageDirectorsCut });
-                        if (System.Configuration.ConfigurationManager.AppSettings["EnableCydaRiaConfiguration"].ToString() == "true")
+                        if (System.Configuration.ConfigurationManager.AppSettings["EnableCydaRiaConfiguration"] == "true")
                         {
                             tabControlConfig.TabPages.Add(tabPageCydaRia);
                             SetCydaRiaPageReadOnly(m_ReadOnly);
@@ -751,7 +750,7 @@ namespace Remote_Installer
                     // _ReadOnly.
                     case EditMode.GeneralWithIPDRunning:
                         tabControlConfig.TabPages.AddRange(new TabPage[] { tabPageGeneral, tabPageSTDINetwork, tabPageVPN, tabPageLoadBalancing, tabPageBackupUnit, tabPageThumbnails, tabPageTargets, tabExportAutomatic, tabPageNearLine, tabPageLoResProfile, tabGroupVarID, tabAsWillRunLog, tabPlaylist, tabRedundancy, tabPageIPApi, tabPageDirectorsCut });
-                        if (System.Configuration.ConfigurationManager.AppSettings["EnableCydaRiaConfiguration"].ToString() == "true")
+                        if (System.Configuration.ConfigurationManager.AppSettings["EnableCydaRiaConfiguration"] == "true")
                         {
                             tabControlConfig.TabPages.Add(tabPageCydaRia);
                             SetCydaRiaPageReadOnly(m_ReadOnly);
@@ -789,7 +788,7 @@ namespace Remote_Installer
                     // which is left as the designer set it.
                     case EditMode.GeneralWithSynchroRunning:
                         tabControlConfig.TabPages.AddRange(new TabPage[] { tabPageGeneral, tabPageSTDINetwork, tabPageVPN, tabPageLoadBalancing, tabPageBackupUnit, tabPageThumbnails, tabPageTargets, tabExportAutomatic, tabPageNearLine, tabPageLoResProfile, tabGroupVarID, tabAsWillRunLog, tabPlaylist, tabRedundancy, tabPageIPApi, tabPageDirectorsCut });
-                        if (System.Configuration.ConfigurationManager.AppSettings["EnableCydaRiaConfiguration"].ToString() == "true")
+                        if (System.Configuration.ConfigurationManager.AppSettings["EnableCydaRiaConfiguration"] == "true")
                         {
                             tabControlConfig.TabPages.Add(tabPageCydaRia);
                             SetCydaRiaPageReadOnly(m_ReadOnly);
