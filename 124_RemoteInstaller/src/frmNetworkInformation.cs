@@ -183,7 +183,7 @@ namespace Remote_Installer
                 }
 
                 // The workgroup list is filled only when the current workgroup is non-empty. If
-                // the workgroup is not in AllWorkGroups, nothing is selected.
+                // the workgroup is not in AllWorkGroups, it is shown as the combo text.
                 if (wg.Length > 0)
                 {
                     int index = -1;
@@ -197,6 +197,8 @@ namespace Remote_Installer
 
                     if (index >= 0)
                         cbWorkGroup.SelectedIndex = index;
+                    else
+                        cbWorkGroup.Text = wg;
                 }
                 cbWorkGroup.Enabled = !m_ReadOnly;
             }
@@ -256,6 +258,7 @@ namespace Remote_Installer
             }
             catch(System.Exception exp)
             {
+                this.DialogResult = DialogResult.None;
                 Log.CLog.Log.AddException(m_LogType, exp);
             }
         }
