@@ -193,7 +193,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRoutageMulticast1.Focus();
                     e.SuppressKeyPress = true;
@@ -226,7 +226,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRoutageMulticast2.Focus();
                     e.SuppressKeyPress = true;
@@ -243,7 +243,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRoutageMulticast3.Focus();
                     e.SuppressKeyPress = true;
@@ -263,7 +263,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     e.SuppressKeyPress = true;
                 }
@@ -279,7 +279,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRemoteInstallerMulticast1.Focus();
                     e.SuppressKeyPress = true;
@@ -296,7 +296,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRemoteInstallerMulticast2.Focus();
                     e.SuppressKeyPress = true;
@@ -313,7 +313,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRemoteInstallerMulticast3.Focus();
                     e.SuppressKeyPress = true;
@@ -333,7 +333,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     e.SuppressKeyPress = true;
                 }
@@ -349,7 +349,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRemoteInstallerInstallMulticast1.Focus();
                     e.SuppressKeyPress = true;
@@ -366,7 +366,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRemoteInstallerInstallMulticast2.Focus();
                     e.SuppressKeyPress = true;
@@ -383,7 +383,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     txtRemoteInstallerInstallMulticast3.Focus();
                     e.SuppressKeyPress = true;
@@ -403,7 +403,7 @@ namespace Remote_Installer
         {
             try
             {
-                if ((e.KeyData & Keys.Decimal) == Keys.Decimal)
+                if (e.KeyCode == Keys.Decimal)
                 {
                     e.SuppressKeyPress = true;
                 }
@@ -455,6 +455,9 @@ namespace Remote_Installer
                     !int.TryParse(txtMonitoringServerStart.Text, out port) || port < 1 || port > 65535 ||
                     !int.TryParse(txtMonitoringServerEnd.Text, out port) || port < 1 || port > 65535 ||
                     !int.TryParse(txtRemoteInstallerClient.Text, out port) || port < 1 || port > 65535 ||
+                    !int.TryParse(txtRemoteInstallerClientInstallPort.Text, out port) || port < 1 || port > 65535 ||
+                    !int.TryParse(txtRoutageUdpServer.Text, out port) || port < 1 || port > 65535 ||
+                    !int.TryParse(txtSoftwarePlayer.Text, out port) || port < 1 || port > 65535 ||
                     !int.TryParse(txtRoutage.Text, out port) || port < 1 || port > 65535 ||
                     !int.TryParse(txtDriveDetectorRemote.Text, out port) || port < 1 || port > 65535 ||
                     !int.TryParse(txtIPWSClient.Text, out port) || port < 1 || port > 65535 ||
