@@ -670,6 +670,9 @@ namespace Remote_Installer
             catch (Exception e)
             {
                 CLog.Log.AddException(m_LogType, e);
+                m_ErrorMsg = e.ToString();
+                this.BeginInvoke(new CCShowDelegate.DelegateDoWithBool(EndProcess), new object[] {false});
+                return;
             }
 
             try
@@ -716,8 +719,8 @@ namespace Remote_Installer
             }
             catch (Exception e)
             {
-                this.BeginInvoke(new CCShowDelegate.DelegateDoWithBool(EndProcess), new object[] {false});
                 m_ErrorMsg = e.ToString();
+                this.BeginInvoke(new CCShowDelegate.DelegateDoWithBool(EndProcess), new object[] {false});
                 CLog.Log.AddException(m_LogType, e);
             }
 
@@ -851,6 +854,7 @@ namespace Remote_Installer
                 _Command.ExecuteNonQuery();
                 _Command.Dispose();
 
+                _Connection.ChangeDatabase(_DataBase.DataBaseName);
                 _Command = new SqlCommand("sp_MSforeachtable 'alter table ? enable trigger all'; ", _Connection);
                 _Command.ExecuteNonQuery();
             }
@@ -984,7 +988,7 @@ namespace Remote_Installer
                 if (lbBackupFiles.SelectedItem != null)
                     bRestore.Enabled = true;
                 else
-                    bRestore.Enabled = true;
+                    bRestore.Enabled = false;
             }
             catch (Exception ex)
             {
