@@ -325,9 +325,9 @@ namespace Remote_Installer
                                     // The outer catch then stops the whole check for the remaining
                                     // clients.
                                     l_torbeTor = new Version(sSynchroDBVersion);
-                                    // Both parts are tested separately: a reference of 5.70 flags
-                                    // the missing IpAPI, while 5.69 does not.
-                                    if (l_torbeTor.Major >= 5 && l_torbeTor.Minor >= 70)
+                                    // The reference is compared as a whole version: 5.70 or later
+                                    // flags the missing IpAPI, while 5.69 does not.
+                                    if (l_torbeTor >= new Version(5, 70))
                                         bRestart = true;
                                 }
 
@@ -379,13 +379,15 @@ namespace Remote_Installer
 
                         #region Synchro conflict
 
-                        // Once the indicator is red, later clients skip this test and are not
-                        // marked Conflict for LSM overlap. Their flags then depend on the other
-                        // checks only.
-                        if (toolStripStatusLabelSynchroDB.BackColor != Color.Red && m_alUCClient[j].ShareLsmConfig ==
+                        // The tooltip keeps the first workgroup found in conflict. Later clients
+                        // with LSM overlap are still marked Conflict but do not rewrite the label.
+                        if (m_alUCClient[j].ShareLsmConfig ==
                             RenlaNix.CIPRemoteConstants.RessourceShareConfig.OnlyDfinedLsms && m_alUCClient[j].LsmToManage.Count > 0 && l_dicLsmConflictWorkGroup[_Workgroup].Contains(m_alUCClient[j].NumUser))
                         {
-                            toolStripStatusLabelSynchroDB.BackColor = Color.Red; toolStripStatusLabelSynchroDB.ToolTipText = string.Format("Some servers are managed by more than one SynchroDB in workgroup '{0}'", sworkGroup);
+                            if (toolStripStatusLabelSynchroDB.BackColor != Color.Red)
+                            {
+                                toolStripStatusLabelSynchroDB.BackColor = Color.Red; toolStripStatusLabelSynchroDB.ToolTipText = string.Format("Some servers are managed by more than one SynchroDB in workgroup '{0}'", sworkGroup);
+                            }
                             bConflict = true;
                         }
                         #endregion
@@ -436,7 +438,10 @@ namespace Remote_Installer
                             if (bConflict)
                                 m_alUCClient[j].Conflict = true;
                             else
+                            {
+                                m_alUCClient[j].Conflict = false;
                                 m_alUCClient[j].Warning = true;
+                            }
 
 
                         }
@@ -985,6 +990,7 @@ namespace Remote_Installer
                         if (ofd.ShowDialog() == DialogResult.OK && CPing.Ping.FileExist(ofd.FileName))
                         {
                             int iNumOfClientsInWorkGroup = 0;
+                            lock (m_alUCClient)
                             for (int i = 0; i < m_alUCClient.Count; i++)
                             {
                                 if (m_alUCClient[i].WorkGroup.ToLower() == _Workgroup.ToLower())
