@@ -547,10 +547,10 @@ namespace Remote_Installer
                     {
 
 
-                        FileStream fileStreamOut = System.IO.File.Create(strZipPath);
-
+                        using (FileStream fileStreamOut = System.IO.File.Create(strZipPath))
                         // Create output Zip streem
-                        ZipOutputStream zipOStream = new ZipOutputStream(fileStreamOut);
+                        using (ZipOutputStream zipOStream = new ZipOutputStream(fileStreamOut))
+                        {
 
                         // Level 1 trades archive size for packing speed.
                         zipOStream.SetLevel(1); // Fastest compression
@@ -567,6 +567,7 @@ namespace Remote_Installer
                         zipOStream.Finish();
                         zipOStream.Flush();
                         zipOStream.Close();
+                        }
                     }
 
                     // The config copy exists only for packing and is removed once the archive step
