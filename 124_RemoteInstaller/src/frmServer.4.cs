@@ -85,7 +85,8 @@ namespace Remote_Installer
                                         else
                                             editMode = frmEditConfig.EditMode.General;
                                 this.m_OpenedForm = new frmEditConfig(editMode, "", workgroup, m_ReadOnly);
-                                ((frmEditConfig)m_OpenedForm).DataBase = database.Clone();
+                                if (database != null)
+                                    ((frmEditConfig)m_OpenedForm).DataBase = database.Clone();
                                 this.m_OpenedForm.ShowDialog();
 
                                 // Services are reinstalled only when the editor reports that
@@ -162,9 +163,9 @@ namespace Remote_Installer
                                             // Replace acts on every ".hta" in the name, not only
                                             // the extension. A name holding ".hta" twice gets the
                                             // counter inserted in both places.
-                                            while (File.Exists(Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name.Replace(".hta", "(" + iCpt + ").hta")))
+                                            while (File.Exists(Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name.Replace(Path.GetExtension(openFileDialog.FileName), "(" + iCpt + ")" + Path.GetExtension(openFileDialog.FileName))))
                                                 iCpt++;
-                                            sOutFileNamePath = Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name.Replace(".hta", "(" + iCpt + ").hta");
+                                            sOutFileNamePath = Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name.Replace(Path.GetExtension(openFileDialog.FileName), "(" + iCpt + ")" + Path.GetExtension(openFileDialog.FileName));
                                         }
                                         else
                                             sOutFileNamePath = Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name;
@@ -192,9 +193,9 @@ namespace Remote_Installer
                                         if (File.Exists(Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name))
                                         {
                                             int iCpt = 1;
-                                            while (File.Exists(Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name.Replace(".vbs", "(" + iCpt + ").vbs")))
+                                            while (File.Exists(Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name.Replace(Path.GetExtension(openFileDialog.FileName), "(" + iCpt + ")" + Path.GetExtension(openFileDialog.FileName))))
                                                 iCpt++;
-                                            sOutFileNamePath = Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name.Replace(".vbs", "(" + iCpt + ").vbs");
+                                            sOutFileNamePath = Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name.Replace(Path.GetExtension(openFileDialog.FileName), "(" + iCpt + ")" + Path.GetExtension(openFileDialog.FileName));
                                         }
                                         else
                                             sOutFileNamePath = Application.StartupPath + "\\TmpPlug\\" + (new FileInfo(openFileDialog.FileName)).Name;
@@ -213,13 +214,13 @@ namespace Remote_Installer
                                         // The script runs through a batch file that ends with
                                         // pause, so the console window stays open for the operator
                                         // to read the cscript output.
-                                        using (StreamWriter Stream = new StreamWriter(sOutFileNamePath.Replace(".vbs", ".bat")))
+                                        using (StreamWriter Stream = new StreamWriter(Path.ChangeExtension(sOutFileNamePath, ".bat")))
                                         {
                                             Stream.WriteLine("cscript \"" + sOutFileNamePath + "\"");
                                             Stream.WriteLine("pause");
                                             Stream.Close();
                                         }
-                                        Process.Start(new ProcessStartInfo() { FileName = sOutFileNamePath.Replace(".vbs", ".bat") });
+                                        Process.Start(new ProcessStartInfo() { FileName = Path.ChangeExtension(sOutFileNamePath, ".bat") });
                                     }
                                     else if (openFileDialog.FileName.ToLower().EndsWith(".plugin"))
                                     {
@@ -301,7 +302,7 @@ namespace Remote_Installer
                 IpdLabel currentLbl = (IpdLabel)this.contextMenuStripDataBase.Tag;
                 string sWorkgroupFocus = ((String)currentLbl.Tag).ToLower();
 
-                // This loop does not take the lock on m_alUCClient that the other scans use.
+                lock (this.m_alUCClient)
                 for (int i = 0; i < this.m_alUCClient.Count; i++)
                 {
                     if (sWorkgroupFocus.ToLower() == this.m_alUCClient[i].WorkGroup.ToLower())
@@ -335,6 +336,7 @@ namespace Remote_Installer
                     {
                         this.m_OpenedForm = new frmRestoreDB();
 
+                        lock (this.m_alUCClient)
                         for (int i = 0; i < this.m_alUCClient.Count; i++)
                         {
                             if (sWorkgroupFocus.ToLower() == this.m_alUCClient[i].WorkGroup.ToLower())
@@ -368,6 +370,7 @@ namespace Remote_Installer
                     {
                         this.m_OpenedForm = new frmCleanDB();
 
+                        lock (this.m_alUCClient)
                         for (int i = 0; i < this.m_alUCClient.Count; i++)
                         {
                             if (sWorkgroupFocus.ToLower() == this.m_alUCClient[i].WorkGroup.ToLower())
@@ -395,6 +398,7 @@ namespace Remote_Installer
                 IpdLabel currentLbl = (IpdLabel)this.contextMenuStripDataBase.Tag;
                 string sWorkgroupFocus = ((String)currentLbl.Tag).ToLower();
 
+                lock (this.m_alUCClient)
                 for (int i = 0; i < this.m_alUCClient.Count; i++)
                 {
                     if (sWorkgroupFocus.ToLower() == this.m_alUCClient[i].WorkGroup.ToLower())
@@ -621,9 +625,10 @@ namespace Remote_Installer
             }
             catch (Exception exc)
             {
-                // Any error is only logged, so the caller still launches the output file even if
-                // it is partial or absent.
+                // Any error is logged and passed on, so the caller does not launch a partial or
+                // absent output file.
                 CLog.Log.AddException(this.m_LogType, exc);
+                throw;
             }
         }
 
