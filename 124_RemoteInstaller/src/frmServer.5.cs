@@ -445,7 +445,8 @@ namespace Remote_Installer
                                         #region Get DBVersion
                                         using (oSqlCommand = new SqlCommand())
                                         {
-                                            oSqlCommand = new SqlCommand("SELECT dbo.TorbetorFct_GetVersionDB()", oSqlConnection);
+                                            oSqlCommand.Connection = oSqlConnection;
+                                            oSqlCommand.CommandText = "SELECT dbo.TorbetorFct_GetVersionDB()";
                                             oRes = oSqlCommand.ExecuteScalar();
                                             // The version is recorded only when the function
                                             // returns a non-null string. Any other result leaves
@@ -711,6 +712,8 @@ namespace Remote_Installer
                     if (AreClientStopped(strWorkGroup.ToLower()))
                     {
                         m_OpenedForm = new frmUpgradeDB();
+                        lock (m_alUCClient)
+                        {
                         for (int i = 0; i < m_alUCClient.Count; i++)
                         {
                             // Le reaffectation d'une base de donnee se fait a travers les master, par consequent, tous les masters ont la meme base de donnee
@@ -724,6 +727,7 @@ namespace Remote_Installer
                                 // properties unset.
                                 break;
                             }
+                        }
                         }
                         m_OpenedForm.ShowDialog();
                     }
