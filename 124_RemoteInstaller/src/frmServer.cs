@@ -99,13 +99,34 @@ namespace Remote_Installer
                             {
                                 if (pUCControls.Controls[i] is Panel)
                                 {
-                                    ((Panel)pUCControls.Controls[i]).Controls.Clear();
+                                    Panel iOldPanel = (Panel)pUCControls.Controls[i];
+                                    List<Control> iOldLabels = new List<Control>();
+                                    List<Font> iOldFonts = new List<Font>();
+                                    foreach (Control iOld in iOldPanel.Controls)
+                                    {
+                                        if (iOld is ucClient)
+                                            continue;
+                                        iOldLabels.Add(iOld);
+                                        if (!ReferenceEquals(iOld.Font, iOldPanel.Font))
+                                            iOldFonts.Add(iOld.Font);
+                                    }
+                                    iOldPanel.Controls.Clear();
+                                    foreach (Control iOld in iOldLabels)
+                                        iOld.Dispose();
+                                    foreach (Font iFont in iOldFonts)
+                                        iFont.Dispose();
                                 }
                             }
                             // Every label and panel is rebuilt from scratch. The client controls
                             // themselves are detached here and added again below.
                             m_ControltoDraw.Clear();
+                            List<Control> iOldPanels = new List<Control>();
+                            foreach (Control iOld in pUCControls.Controls)
+                                if (iOld is Panel)
+                                    iOldPanels.Add(iOld);
                             pUCControls.Controls.Clear();
+                            foreach (Control iOld in iOldPanels)
+                                iOld.Dispose();
                             // This value is chosen so that it will not match any real workgroup.
                             // That forces the first client in the list to open a new group panel.
                             string iPdGroup = "@#@#@#@#@#@#@#@#@#@#@#@#@#@#@##@#@#@#{@#@##@#@##@#@#@";
@@ -318,6 +339,7 @@ namespace Remote_Installer
                                     // The first client of the group decides which database server
                                     // and name the group is expected to use.
                                     iDbServer = m_alUCClient[i100].DataBaseServer;
+                                    iDbServerName = "";
                                     if (m_alUCClient[i100].DataBase != null)
                                         iDbServerName = m_alUCClient[i100].DataBase.DataBaseName;
                                     // The database label is added only when the first client
@@ -381,7 +403,8 @@ namespace Remote_Installer
                                             // conflict wins over a version warning.
                                             if (iIpdLabel.BackGroundColorFrom == Color.YellowGreen || iIpdLabel.BackGroundColorFrom == Color.Orange)
                                             {
-                                                if (iDbServer.ToLower() != m_alUCClient[i100].DataBaseServer.ToLower() || iDbServerName.ToLower() != m_alUCClient[i100].DataBase.DataBaseName.ToLower())
+                                                string iClientDbName = m_alUCClient[i100].DataBase != null ? m_alUCClient[i100].DataBase.DataBaseName : "";
+                                                if (iDbServer.ToLower() != m_alUCClient[i100].DataBaseServer.ToLower() || (m_alUCClient[i100].DataBase != null && iDbServerName.ToLower() != iClientDbName.ToLower()))
                                                 {
                                                     iIpdLabel.BackGroundColorFrom = Color.Red;
                                                     iIpdLabel.LabelForeColor = Color.White;
@@ -390,7 +413,7 @@ namespace Remote_Installer
                                                     CLog.Log.AddLog(m_LogType, "Client is '" + m_alUCClient[i100].MachineName + "' - IP=" + m_alUCClient[i100].MachineIP);
                                                     CLog.Log.AddLog(m_LogType, "GroupDataBaseServer '" + iDbServer.ToLower() + "' != (m_alUCClient[i]).DataBaseServer '" + m_alUCClient[i100].DataBaseServer.ToLower() + "'");
                                                     CLog.Log.AddLog(m_LogType, "-------  OU   --------");
-                                                    CLog.Log.AddLog(m_LogType, "GroupDataBaseServerName '" + iDbServerName.ToLower() + "' != (m_alUCClient[i]).DataBase.DataBaseName '" + m_alUCClient[i100].DataBase.DataBaseName.ToLower() + "'");
+                                                    CLog.Log.AddLog(m_LogType, "GroupDataBaseServerName '" + iDbServerName.ToLower() + "' != (m_alUCClient[i]).DataBase.DataBaseName '" + iClientDbName.ToLower() + "'");
                                                     CLog.Log.AddLog(m_LogType, "<<------------");
                                                     this.toolStripStatusLabelDatabase.BackColor = Color.Red;
                                                     this.toolStripStatusLabelDatabase.ToolTipText = "Database conflict on workgroup '" + iPdGroup + "'";
