@@ -513,6 +513,10 @@ namespace Remote_Installer
                     }
                     #endregion
                 }
+                else if (m_ThreadDoingClean != null && m_ThreadDoingClean.IsAlive)
+                {
+                    e.Cancel = true;
+                }
             }
             catch (Exception ex)
             {
@@ -607,15 +611,18 @@ namespace Remote_Installer
                                 #region Upgrade Application. Exemple: From version 04.40.70 to version 05.16.40
                                 string sNameMediaBak = "";
                                 object version = null;
+                                bool bMediaOpened = false;
                                 SqlConnection connection = null;
                                 // Probes the Media database. Any failure (no database, no
                                 // function, no connection) leaves version null, and null triggers
-                                // the restore of the empty Media backup before the tool runs.
+                                // the restore of the empty Media backup before the tool runs,
+                                // unless the check below finds a Media that could not be opened.
                                 try
                                 {
                                     connection = new SqlConnection("Server=" + m_DataBase.Server + ";Database=Media;User ID=" + m_DataBase.UserName +
                                        ";Password=" + m_DataBase.Password);
                                     connection.Open();
+                                    bMediaOpened = true;
 
                                     SqlCommand cmd = new SqlCommand("SELECT dbo.TorbetorFct_GetVersionDB()", connection);
                                     version = cmd.ExecuteScalar();
@@ -627,6 +634,21 @@ namespace Remote_Installer
                                 {
                                     if(connection != null)
                                         connection.Close();
+                                }
+
+                                // When Media could not be opened, the restore only goes ahead if
+                                // the server reports that no Media database exists.
+                                if (version == null && !bMediaOpened)
+                                {
+                                    SqlCommand cmdExists = new SqlCommand("SELECT DB_ID('Media')", m_Connection);
+                                    object mediaId = cmdExists.ExecuteScalar();
+                                    cmdExists.Dispose();
+                                    if (mediaId != null && mediaId != DBNull.Value)
+                                    {
+                                        m_ErrorMsg = "Unable to read the version of the existing Media Database";
+                                        this.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDoWithBool(EndProcess), new object[] { false });
+                                        return;
+                                    }
                                 }
 
                                 if (version == null)
@@ -790,8 +812,8 @@ namespace Remote_Installer
                                                 // Strips a trailing "--" comment unless the "--" may
                                                 // sit inside a string literal. The line is cut when
                                                 // it has no quote, when its first quote comes after
-                                                // "--", or when the first quote pair closes before
-                                                // "--". Example: "SET @a = 'x' -- note" becomes "SET
+                                                // "--", or at the first "--" lying outside every
+                                                // quote pair. Example: "SET @a = 'x' -- note" becomes "SET
                                                 // @a = 'x' ", while "PRINT 'a--b'" is kept whole.
                                                 if (line.Contains("--"))
                                                 {
@@ -802,10 +824,10 @@ namespace Remote_Installer
 
                                                         if (firstIndexSimpleQuote < indexDoubleSlash)
                                                         {
-                                                            nextIndexSimpleQuote = line.IndexOf("'", firstIndexSimpleQuote + 1);
-                                                            if (nextIndexSimpleQuote != -1 && nextIndexSimpleQuote < indexDoubleSlash)
+                                                            nextIndexSimpleQuote = IndexOfCommentOutsideQuotes(line);
+                                                            if (nextIndexSimpleQuote != -1)
                                                             {
-                                                                line = line.Substring(0, line.IndexOf("--"));
+                                                                line = line.Substring(0, nextIndexSimpleQuote);
                                                             }
                                                         }
                                                         else
@@ -877,6 +899,23 @@ namespace Remote_Installer
             this.BeginInvoke(new RenlaNix.CCShowDelegate.DelegateDoWithBool(EndProcess), new object[] { false });
         }
 
+        internal static int IndexOfCommentOutsideQuotes(string _line)
+        {
+            bool inQuote = false;
+            for (int k = 0; k < _line.Length - 1; k++)
+            {
+                if (_line[k] == '\'')
+                {
+                    inQuote = !inQuote;
+                }
+                else if (!inQuote && _line[k] == '-' && _line[k + 1] == '-')
+                {
+                    return k;
+                }
+            }
+            return -1;
+        }
+
         private void ShowFileName(string _mess)
         {
             try
@@ -931,6 +970,7 @@ namespace Remote_Installer
                 DialogResult = DialogResult.None;
                 if (m_PrintMsg == "")
                 {
+                    m_ThreadDoingClean.Join();
                     this.Close();
                 }
                 #endregion
@@ -975,6 +1015,7 @@ namespace Remote_Installer
                 DialogResult = DialogResult.None;
                 if (m_PrintMsg == "")
                 {
+                    m_ThreadDoingClean.Join();
                     this.Close();
                 }
                 #endregion
