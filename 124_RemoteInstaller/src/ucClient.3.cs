@@ -136,6 +136,7 @@ namespace Remote_Installer
                             {
                                 toolStripMenuItemSeparatorAutoStart.Visible = true;
                                 MenuItemAutoStart.Visible = true;
+                                MenuItemAutoStart.CheckedChanged -= MenuItemAutoStart_CheckedChanged;
 
                                 if (((IPDirectorInfos.SoftwareType)label.Tag) == IPDirectorInfos.SoftwareType.IpScheduler)
                                 {
@@ -153,6 +154,7 @@ namespace Remote_Installer
                                 {
                                     MenuItemAutoStart.Checked = m_IPDirectorConfig.AutoStartIPApi;
                                 }
+                                MenuItemAutoStart.CheckedChanged += MenuItemAutoStart_CheckedChanged;
                             }
                             else
                             {
@@ -567,7 +569,7 @@ namespace Remote_Installer
                 if (m_DoingOperation != _value)
                 {
                     m_DoingOperation = _value;
-                    if (!contextMenuApp.Visible)
+                    if (contextMenuApp.Visible)
                     {
                         contextMenuApp.Hide();
                     }
