@@ -109,11 +109,11 @@ namespace Remote_Installer
                     string sFileName = fi.Name;
                     string sDir = fi.DirectoryName;
                     // The port that was actually bound is sent to the client inside the request.
-                    // The command is queued before Listen is called; a connection that arrives
-                    // before Listen is refused and simply shows up as an accept timeout.
-                    EnQueueCommand(new Packet(Protocol.Request.Action.BeginSendPackage,sFileName,port,(UInt64)fi.Length, sDir));
-
+                    // Listen is called before the command is queued, so the client can connect as
+                    // soon as it reacts.
                     m_SendVersionListener.Listen(1); 					//max 1 clients at a time on server
+
+                    EnQueueCommand(new Packet(Protocol.Request.Action.BeginSendPackage,sFileName,port,(UInt64)fi.Length, sDir));
                     CLog.Log.AddLog(m_LogType, "doSendVersion : begin sending packets");
 
                     int AcceptTryCount = 0;
@@ -137,7 +137,7 @@ namespace Remote_Installer
                         // The accepted socket is switched back to blocking so that NetworkStream
                         // writes wait for the data to be sent.
                         acceptedSocket.Blocking = true;
-                        using (NetworkStream netStream = new NetworkStream(acceptedSocket))
+                        using (NetworkStream netStream = new NetworkStream(acceptedSocket, true))
                         {
                             using (FileStream read = File.OpenRead(fileName))
                             {
@@ -219,7 +219,7 @@ namespace Remote_Installer
                     // freed for the next send.
                     if (m_SendVersionListener != null)
                     {
-                        m_SendVersionListener.Shutdown(SocketShutdown.Both);
+                        try { m_SendVersionListener.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
                         m_SendVersionListener.Close(); m_SendVersionListener=null;
                     }
 
@@ -538,8 +538,8 @@ namespace Remote_Installer
                                     }
 
                                     FileInfo fi = new FileInfo(sFileName);
-                                    EnQueueCommand(new Packet(Protocol.Request.Action.BeginSendRIVersion, fi.Name, port, (UInt64)fi.Length));
                                     m_SendRIVersionListener.Listen(1); 					//max 1 clients at a time on server
+                                    EnQueueCommand(new Packet(Protocol.Request.Action.BeginSendRIVersion, fi.Name, port, (UInt64)fi.Length));
                                     int AcceptTryCount = 0;
                                     Socket acceptedSocket = null;
                                     // This loop makes 500 polls of 10 ms, so it gives up after at
@@ -557,7 +557,7 @@ namespace Remote_Installer
                                     if (acceptedSocket != null)
                                     {
                                         acceptedSocket.Blocking=true;               
-                                        using (NetworkStream netStream = new NetworkStream(acceptedSocket))
+                                        using (NetworkStream netStream = new NetworkStream(acceptedSocket, true))
                                         {
                                             using (FileStream read = File.OpenRead(sFileName))
                                             {
@@ -635,8 +635,13 @@ namespace Remote_Installer
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                CLog.Log.AddException(m_LogType, ex);
+            }
             finally
             {
+                m_ISUpdatingRIUnicast = false;
                 // Setting the event wakes the next waiting client even when this one timed out or
                 // failed.
                 AutoResetEventSendRIVersion.Set();
@@ -799,6 +804,7 @@ namespace Remote_Installer
                 }
                 catch { }
                 CLog.Log.AddException(m_LogType, ex);
+                SetDoingOperation(false);
             }
         }
 
@@ -991,8 +997,8 @@ namespace Remote_Installer
                     tsmisendVersion.Visible = false;
                 }
 
-                // This block runs after the stopped-state check and overrides it, so when idle
-                // both Stop All and Send Version are shown whatever the client state is.
+                // This block runs after the stopped-state check; when idle it keeps the Send
+                // Version visibility chosen from the client state and shows Stop All whatever it is.
                 if (isDoingOperation)
                 {
                     tsmisendVersion.Visible = false;
@@ -1007,7 +1013,7 @@ namespace Remote_Installer
                 }
                 else
                 {
-                    tsmisendVersion.Visible = true;
+                    tsmisendVersion.Visible = ClientStopped;
                     tsmisendCurrentRemoteInstallerVersion.Visible = true;
                     tsmiStartAll.Visible = true;
                     tsmiStopAll.Visible = true;
