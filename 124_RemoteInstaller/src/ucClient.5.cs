@@ -78,6 +78,7 @@ namespace Remote_Installer
                 {
                     UpdateDatabase(l_frmEditConfig.DataBase);
                 }
+                l_frmEditConfig.Dispose();
             }
             catch (Exception ex)
             {
@@ -90,8 +91,8 @@ namespace Remote_Installer
             try
             {
                 // Opens the log share through its UNC path. If the path cannot be reached, it
-                // first starts a net use with the service account. Process.Start does not wait for
-                // net use, so the share may still be unreachable when it is opened.
+                // first starts a net use with the service account and waits for it to finish
+                // before the share is opened.
                 string l_NetPath = "\\\\" + MachineIP + "\\" + Log.CLog.Log.DefaultTORBETORLogDirectoryShareName + "\\IP-Director";
 
                 if (!System.IO.Directory.Exists(l_NetPath))
@@ -117,9 +118,8 @@ namespace Remote_Installer
                 l_SaveFileDialog.Title = "Zip Path";
                 if (l_SaveFileDialog.ShowDialog(ParentForm) == System.Windows.Forms.DialogResult.OK)
                 {
-                    // InitialDirectory still holds the preset value here, not the folder the user
-                    // chose.
-                    m_LastDirectory = l_SaveFileDialog.InitialDirectory;
+                    // The folder the user chose is taken from the selected file path.
+                    m_LastDirectory = System.IO.Path.GetDirectoryName(l_SaveFileDialog.FileName);
                     m_LogZipFilePath = l_SaveFileDialog.FileName;
                     // The ZIP destination is stored before the request is queued, so it is already
                     // set when the reply arrives.
@@ -170,7 +170,7 @@ namespace Remote_Installer
                 l_SaveFileDialog.Title = "Zip Path";
                 if (l_SaveFileDialog.ShowDialog(ParentForm) == System.Windows.Forms.DialogResult.OK)
                 {
-                    m_LastDirectory = l_SaveFileDialog.InitialDirectory;
+                    m_LastDirectory = System.IO.Path.GetDirectoryName(l_SaveFileDialog.FileName);
                     m_LogZipFilePath = l_SaveFileDialog.FileName;
                     EnQueueCommand(new RemoteProtocol.Packet(RemoteProtocol.Protocol.Request.Action.GetCriticalLogs));
                 }
@@ -260,14 +260,18 @@ namespace Remote_Installer
             }
         }
         /// <summary>
-        /// Runs "net use" against the target with credentials from the database parameters. It does
-        /// not wait for the command to finish or check its result.
+        /// Runs "net use" against the target with credentials from the database parameters. It waits
+        /// for the command to finish but does not check its result.
         /// </summary>
         public static void AuthenticateNetUse(string _machineName)
         {
             try
             {
-                System.Diagnostics.Process.Start("net", " use \"\\\\" + _machineName + "\" \"" + CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.ServicePassword + "\" " + "/user:\"" + CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.ServiceLogin + "\"");
+                using (System.Diagnostics.Process l_NetUse = System.Diagnostics.Process.Start("net", " use \"\\\\" + _machineName + "\" \"" + CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.ServicePassword + "\" " + "/user:\"" + CIpDbParamManager.CIpDbParamManager.DbParamManager.IpDbParameter.ServiceLogin + "\""))
+                {
+                    if (l_NetUse != null)
+                        l_NetUse.WaitForExit();
+                }
             }
             catch (Exception ex)
             {
@@ -624,6 +628,7 @@ namespace Remote_Installer
                         EnQueueCommand(new RemoteProtocol.Packet(RemoteProtocol.Protocol.Request.Action.UpdateRemoteInstallerConfig, l_frmNetworkInformation.RemoteInstallerInfos));
                     }
                 }
+                l_frmNetworkInformation.Dispose();
 
             }
             catch (Exception ex)
@@ -659,6 +664,7 @@ namespace Remote_Installer
                     EnQueueCommand(new RemoteProtocol.Packet(RemoteProtocol.Protocol.Request.Action.UpdateVtrConfig, l_frmEditConfig.VtrEngineConfig));
                     EnQueueCommand(new RemoteProtocol.Packet(RemoteProtocol.Protocol.Request.Action.UpdateIpDirectorConfig, l_frmEditConfig.IPDirectorConfig));
                 }
+                l_frmEditConfig.Dispose();
             }
             catch (Exception ex)
             {
@@ -748,6 +754,7 @@ namespace Remote_Installer
                     lProcess.WaitForExit();
 
                     int l_ExitCode = lProcess.ExitCode;
+                    lProcess.Dispose();
                     Log.CLog.Log.AddLog(87, "CheckIfFrameworkIsInstalled result for machine " + m_MachineName + " : " + l_ExitCode);
 
 
@@ -900,13 +907,17 @@ namespace Remote_Installer
                         m_Message = "Installing .NET Framework";
                         SetDoingOperation(true, true);
 
+                        System.Text.StringBuilder l_ErrorBuilder = new System.Text.StringBuilder();
                         System.Diagnostics.Process lProcess = System.Diagnostics.Process.Start(l_ps);
-                        // The output is read only after the process exits. A child that fills the
-                        // redirected pipe buffers could block before exiting.
+                        // The error stream is read asynchronously and the output synchronously while
+                        // the child runs, so neither redirected pipe buffer can fill and block it.
+                        lProcess.ErrorDataReceived += (s, a) => { if (a.Data != null) l_ErrorBuilder.AppendLine(a.Data); };
+                        lProcess.BeginErrorReadLine();
+                        string l_Output = lProcess.StandardOutput.ReadToEnd();
                         lProcess.WaitForExit();
 
-                        string l_Output = lProcess.StandardOutput.ReadToEnd();
-                        string l_Error = lProcess.StandardError.ReadToEnd();
+                        string l_Error = l_ErrorBuilder.ToString();
+                        lProcess.Dispose();
                         Log.CLog.Log.AddLog(87, "DoSendNewFramework result for machine " + m_MachineName + " : " + l_Error);
 
                     }
