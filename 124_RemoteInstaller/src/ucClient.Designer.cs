@@ -293,7 +293,7 @@ namespace Remote_Installer
                 }
                 else
                 {
-                    if (m_RemoteInstallerInfos.MachineNeedsToBeRestarted)
+                    if (m_RemoteInstallerInfos != null && m_RemoteInstallerInfos.MachineNeedsToBeRestarted)
                     {
                         if (lblMachineType.Image != LorviDor.IpdImages.ipdImage.ImageList16x16.Images[118])
                         {
