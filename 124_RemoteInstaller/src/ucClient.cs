@@ -961,16 +961,18 @@ namespace Remote_Installer
 
                     try
                     {
-                        // The list is walked without holding its lock, so clients added or removed
-                        // meanwhile can shift indexes; the outer catch keeps the loop alive if the
-                        // index goes out of range.
-                        for (int i = 0; i < s_ucClients.Count; i++)
+                        // A copy of the list is taken under its lock and walked, so clients added
+                        // or removed meanwhile do not shift indexes during the pass.
+                        List<ucClient> clients;
+                        lock (s_ucClients)
+                            clients = new List<ucClient>(s_ucClients);
+                        for (int i = 0; i < clients.Count; i++)
                         {
                             try
                             {
                                 // Each client sends its own queue; an exception from one client is
                                 // logged and the loop moves on to the next.
-                                s_ucClients[i].doSent();
+                                clients[i].doSent();
                             }
                             catch (ThreadAbortException)
                             {
