@@ -46,7 +46,7 @@ namespace RemoteBInterface
                         {
                             _GetInKey = _kp.Key;
                         }
-                        if (_kp.Value == CIPRemoteConstants.RemoteBAction.Remote_B_Action_TemporyJog)
+                        if (_kp.Value == CIPRemoteConstants.RemoteBAction.Remote_B_Action_GetOutPoint)
                         {
                             _OutKey = _kp.Key;
                         }
@@ -226,7 +226,7 @@ namespace RemoteBInterface
                 // The branch runs unless the wheel is already in jog after an earlier
                 // temporary-jog switch; only then is the previous mode saved, so a second press
                 // keeps the mode saved by the first one instead of overwriting it with jog.
-                if (m_CurrentWheelMode != WheelMode.WHEEL_MODE_JOG || m_oldWheelMode != m_CurrentWheelMode)
+                if (m_CurrentWheelMode != WheelMode.WHEEL_MODE_JOG || m_oldWheelMode == m_CurrentWheelMode)
                 {
                     // Only these five modes are recorded; any other current mode leaves
                     // m_oldWheelMode with the value it already had.
