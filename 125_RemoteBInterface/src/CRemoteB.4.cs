@@ -184,7 +184,7 @@ namespace RemoteBInterface
                                     // the requested one. If the state comes back unchanged,
                                     // browsing is forced off when it was on, and the buzzer sounds
                                     // when it was off.
-                                    m_BrowsingModeActif = RemoteBCommandHandler.Browse_Pressed(!m_BrowsingModeActif);
+                                    m_BrowsingModeActif = RemoteBCommandHandler != null ? RemoteBCommandHandler.Browse_Pressed(!m_BrowsingModeActif) : m_BrowsingModeActif;
                                     if (_oldMode == m_BrowsingModeActif)
                                     {
                                         if (RemoteBCommandHandler != null && m_BrowsingModeActif)
