@@ -312,6 +312,8 @@ namespace RemoteBInterface
             List<int> AssetItem = new List<int>();
 
             try{
+                lock (m_SendTo)
+                {
                 if (_param is List<IPClipManager.SendToList.TreeItem>)
                 {
                     List<IPClipManager.SendToList.TreeItem> _SendToList = (List<IPClipManager.SendToList.TreeItem>)_param;
@@ -425,6 +427,7 @@ namespace RemoteBInterface
                     if (EventSetBeep != null)
                         EventSetBeep(this, null);
                 }
+                }
             }
             catch (Exception ex)
             {
@@ -437,8 +440,8 @@ namespace RemoteBInterface
             try
             {
                 // A new thread is started on each press, with no queue or limit. Two quick presses
-                // can therefore run two sends at the same time on the shared m_SendTo and
-                // m_BckNearline.
+                // therefore start two sends, which run one after the other on the shared m_SendTo
+                // and m_BckNearline.
                 new Thread(new ParameterizedThreadStart(DoSendTo_Pressed)).Start((object)_SendToList);
             }
             catch (Exception ex)
@@ -2221,6 +2224,7 @@ namespace RemoteBInterface
                     }
                     else
                     {
+                        m_CurrentTimeCodeSearch = TimeCode.Empty;
                         clipSummaries = m_PlayerControler.GetLastestCreatedClips();
                     }
 
