@@ -744,7 +744,8 @@ namespace Remote_Installer
                 {
                     if (v_socketClient != null)
                     {
-                        v_socketClient.Shutdown(SocketShutdown.Both);
+                        if (v_socketClient.Connected)
+                            v_socketClient.Shutdown(SocketShutdown.Both);
                         v_socketClient.Close();
                     }
                 }
