@@ -84,11 +84,14 @@ namespace Remote_Installer
                     {
                         l_SomethingReceived = false;
 
-                        for(int i = 0;i<s_ucClients.Count;i++)
+                        List<ucClient> clients;
+                        lock (s_ucClients)
+                            clients = new List<ucClient>(s_ucClients);
+                        for(int i = 0;i<clients.Count;i++)
                         {
                             try
                             {
-                                if (s_ucClients[i].doReceive())
+                                if (clients[i].doReceive())
                                 {
                                     l_SomethingReceived = true;
                                 }
@@ -658,7 +661,7 @@ namespace Remote_Installer
                                     {
                                         if (m_SendVersionListener != null)
                                         {
-                                            m_SendVersionListener.Shutdown(SocketShutdown.Both);
+                                            try { m_SendVersionListener.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
                                             m_SendVersionListener.Close();
                                             m_SendVersionListener = null;
                                         }
@@ -776,11 +779,14 @@ namespace Remote_Installer
                 {
                     try
                     {
-                        for (int i = 0; i < s_ucClients.Count; i++)
+                        List<ucClient> clients;
+                        lock (s_ucClients)
+                            clients = new List<ucClient>(s_ucClients);
+                        for (int i = 0; i < clients.Count; i++)
                         {
                             try
                             {
-                                s_ucClients[i].doGetInfo(m_frmServer.ShowSPVersion);
+                                clients[i].doGetInfo(m_frmServer.ShowSPVersion);
                             }
                             catch (System.Threading.ThreadAbortException)
                             {
@@ -864,11 +870,14 @@ namespace Remote_Installer
             {
                 try
                 {
-                    for (int i = 0; i < s_ucClients.Count; i++)
+                    List<ucClient> clients;
+                    lock (s_ucClients)
+                        clients = new List<ucClient>(s_ucClients);
+                    for (int i = 0; i < clients.Count; i++)
                     {
                         try
                         {
-                            s_ucClients[i].I_DoRefreshInterface();
+                            clients[i].I_DoRefreshInterface();
                         }
                         catch (System.Threading.ThreadAbortException)
                         {
