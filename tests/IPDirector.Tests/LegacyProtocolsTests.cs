@@ -54,6 +54,19 @@ namespace IPDirector.Tests
             }
         }
 
+        // J63, 119: a deck that is closed gives its connection back, so decks set up and closed one after the other more
+        // times than the five connections allowed are each still accepted.
+        [Fact]
+        public void Sony_ClosedDecksDoNotCountAgainstTheMaximumConnections()
+        {
+            for (int i = 0; i <= Sony.MaxVtrConnection; i++)
+            {
+                Sony vtr = new Sony();
+                Assert.Equal(string.Empty, vtr.Init(new TorbetorSerialSettings { SerialType = SerialType.COM, PortNb = 6 }, "vtr", 1, 0));
+                vtr.Close();
+            }
+        }
+
         // 126: a key press frame of the panel (sync 0xA5, length, batch of one key record) is
         // decoded into the key pressed with its shift state, and a LED command goes out framed.
         [Fact]
