@@ -102,6 +102,61 @@ namespace IPDirector.Tests
             }
         }
 
+        // J18, 123: a Recorder Panel recording on the XT's REC1, with its IN mark shown, keeps the mark when a second panel
+        // links the XT's REC2: every panel hears every link, and only the panel of that channel takes it as its own.
+        [Fact]
+        public void RecorderPanelKeepsItsMarkWhenAnotherPanelLinksAnotherChannel()
+        {
+            ProgramRunner.RunInProgramDomain(SecondPanelJob);
+        }
+
+        private static void SecondPanelJob()
+        {
+            LegacyCommunicationTests.AvspHosts.Start();
+            uint xt = LegacyCommunicationTests.AvspHosts.XtMachineID;
+            int serial = (int)LegacyCommunicationTests.AvspHosts.XtSerialNumber;
+            CUserManager.UserManager.Init(true);
+            Assert.True(CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            System.Windows.Forms.Form window = null;
+            RecorderPanel.RecorderPanel first = null, second = null;
+            Thread ui = new Thread(() =>
+            {
+                first = new RecorderPanel.RecorderPanel();
+                second = new RecorderPanel.RecorderPanel();
+                window = new System.Windows.Forms.Form();
+                window.Controls.Add(first);
+                window.Controls.Add(second);
+                System.Windows.Forms.Application.Run(window);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(WaitFor(() => window != null && window.IsHandleCreated, 20000), "window");
+            CAVSP.CAVSP avsp = new CAVSP.CAVSP(new IpdDataObject.Version(1, 1, 1), false, (byte)SocketStaticType.ClientIP);
+            Func<RecorderPanel.RecorderPanel, string, object> field = (panel, name) => typeof(RecorderPanel.RecorderPanel).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
+            try
+            {
+                Assert.True(WaitFor(() => avsp.GetStatus(xt, (byte)SocketStaticType.Multicam) == 7, 40000), "connected");
+                window.Invoke(new Action(() => first.DoOpenChannel("XT1 REC1", serial, 1)));
+                // the first panel records and marks IN on the fly, the mark that the XT reports is shown
+                Func<string, bool> enabled = name => (bool)window.Invoke(new Func<bool>(() => ((LorviDor.IpdButton)field(first, name)).Enabled));
+                Assert.True(WaitFor(() => { window.Invoke(new Action(() => first.DoShortcut(Shortcut.CShortcutList.CONST.VIRTUALPLAYER_RECORDPLAY))); return enabled("ipdButtonMarkIn"); }, 20000), "recording");
+                window.Invoke(new Action(() => ((LorviDor.IpdButton)field(first, "ipdButtonMarkIn")).PerformClick()));
+                Func<bool> marked = () => (bool)window.Invoke(new Func<bool>(() => ((LorviDor.TimeCodeEdit.IpdTimeCode)field(first, "tcIn")).Value.PrimaryTc.Value != TORBETOR.IPDirector.Infrastructure.InfraLibrary.TimeCode.Empty));
+                Assert.True(WaitFor(marked, 20000), "in");
+
+                window.Invoke(new Action(() => second.DoOpenChannel("XT1 REC2", serial, 2)));
+                Assert.True((bool)window.Invoke(new Func<bool>(() => ((RecorderControler.CRecorderControler)field(second, "m_RecorderControler")).IsLinkedToRec)), "second linked");
+                Assert.True(marked(), "the first panel's IN mark was cleared");
+            }
+            finally
+            {
+                uint stopTicket;
+                avsp.MulticamRecCommand.StopRec(xt, (byte)SocketStaticType.Multicam, 1, out stopTicket);
+                window.Invoke(new Action(() => window.Close()));
+            }
+        }
+
         // J69: 114's CydaRia/OC recorder controller (nothing in the programs creates one: run from its entry), linked to the
         // database's OC recorder, saves the recording's clip and starts and stops its job through the SynchroDB stand-in
         // that manages the OC storage; it reads the job's status through 135's status polling.
