@@ -68,6 +68,30 @@ namespace IPDirector.Tests
             }
         }
 
+        // J15: an EDL (V2) file that holds no playlist, as the playlist menu's import is given it: no playlist is made,
+        // and the import says it failed.
+        [Fact]
+        public void PlaylistEdl_ImportOfAFileWithoutPlaylistFails()
+        {
+            ProgramRunner.RunInProgramDomain(EmptyEdlJob);
+        }
+
+        private static void EmptyEdlJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            string file = Path.Combine(Path.GetTempPath(), "Edl " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<edl />\r\n");
+            try
+            {
+                int imported;
+                Assert.False(PlaylistControler.PlaylistElemManager.PlaylistElemMgr.ImportPlaylistFromXML(file, new PlaylistControler.ImportContext(), null, -1, false, out imported, null));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         // 034 CEdlMarker: a marker's id and interest level written by ToXML are read back by TryParse.
         [Fact]
         public void EdlMarker_IdAndInterestCrossTheXml()
