@@ -217,9 +217,9 @@ namespace Remote_Installer
 							else if(lineTrim != "" && lineTrim.StartsWith("--") == false)
 							{
 								// Strips a trailing "--" comment unless it may sit inside a string
-								// literal. Only the first quote pair is checked: in "SELECT
-								// 'a--b'" the quotes are at 7 and 12 and "--" is at 9, so the line
-								// is kept whole.
+								// literal: the line is cut at the first "--" outside every quote pair,
+								// so "SELECT 'a--b' -- note" keeps 'a--b' and "SELECT 'a--b'" is
+								// kept whole.
 								if(lineTrim.Contains("--"))
 								{
 									if(lineTrim.Contains("'"))
@@ -229,11 +229,11 @@ namespace Remote_Installer
 
 										if(posQuote < posComment)
 										{
-											int posSecondQuote = lineTrim.IndexOf("'",posQuote+1);
+											int posOutside = frmUpgradeDB.IndexOfCommentOutsideQuotes(lineTrim);
 
-											if(posSecondQuote != -1 && posSecondQuote < posComment)
+											if(posOutside != -1)
 											{
-												lineTrim = lineTrim.Substring(0,lineTrim.IndexOf("--"));
+												lineTrim = lineTrim.Substring(0,posOutside);
 											}
 										}
 										else
