@@ -363,7 +363,8 @@ namespace Remote_Installer
 
                         m_OpenedForm = new frmEditConfig((frmEditConfig.EditMode.SynchroDB), this.m_MachineName, "", viewMode);
                         ((frmEditConfig)m_OpenedForm).SynchroDBConfig = m_SynchroDBConfig.Clone();
-                        ((frmEditConfig)m_OpenedForm).DataBase = m_DataBase.Clone();
+                        if (m_DataBase != null)
+                            ((frmEditConfig)m_OpenedForm).DataBase = m_DataBase.Clone();
                         m_OpenedForm.ShowDialog();
 
                         if (m_OpenedForm.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -381,7 +382,8 @@ namespace Remote_Installer
 
                         m_OpenedForm = new frmEditConfig((frmEditConfig.EditMode.IPDirector), this.m_MachineName, "", viewMode);
                         ((frmEditConfig)m_OpenedForm).IPDirectorConfig = m_IPDirectorConfig.Clone();
-                        ((frmEditConfig)m_OpenedForm).DataBase = m_DataBase.Clone();
+                        if (m_DataBase != null)
+                            ((frmEditConfig)m_OpenedForm).DataBase = m_DataBase.Clone();
                         m_OpenedForm.ShowDialog();
 
                         if (m_OpenedForm.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -399,7 +401,8 @@ namespace Remote_Installer
 
                         m_OpenedForm = new frmEditConfig((frmEditConfig.EditMode.IPDrive), this.m_MachineName, "", viewMode);
                         ((frmEditConfig)m_OpenedForm).IPDriveConfig = m_IPDriveConfig.Clone();
-                        ((frmEditConfig)m_OpenedForm).DataBase = m_DataBase.Clone();
+                        if (m_DataBase != null)
+                            ((frmEditConfig)m_OpenedForm).DataBase = m_DataBase.Clone();
                         m_OpenedForm.ShowDialog();
 
                         if (m_OpenedForm.DialogResult == System.Windows.Forms.DialogResult.OK)
@@ -418,7 +421,8 @@ namespace Remote_Installer
                         bool viewMode = ((ToolStripMenuItem)sender).Text == "View Config" || ((IpdLabel)((ToolStripMenuItem)sender).Tag).BackGroundColorFrom == System.Drawing.Color.YellowGreen || ((IpdLabel)((ToolStripMenuItem)sender).Tag).BackGroundColorFrom == System.Drawing.Color.DarkGreen;
 
                         m_OpenedForm = new frmEditConfig((frmEditConfig.EditMode.IPScheduler), this.m_MachineName, "", viewMode);
-                        ((frmEditConfig)m_OpenedForm).DataBase = m_DataBase.Clone();
+                        if (m_DataBase != null)
+                            ((frmEditConfig)m_OpenedForm).DataBase = m_DataBase.Clone();
                         m_OpenedForm.ShowDialog();
                     }
                     #endregion
