@@ -277,7 +277,7 @@ namespace Remote_Installer
                         DataBase _DataBaseTemp = new DataBase();
                         _DataBaseTemp.ReadFromConfigFile();
                         RetriveUserPassword(_DataBaseTemp, out _UserName, out _Password, out _RemotingPerso);
-                        if (System.Configuration.ConfigurationManager.AppSettings["EnableRemotingSecurity"].ToString() == "true")
+                        if (System.Configuration.ConfigurationManager.AppSettings["EnableRemotingSecurity"] == "true")
                             RemotingManager.RemotingManager.Instance.Init(RemotingManager.RemotingManager.RemotingType.Client, _UserName, _Password, true);
                         else
                             RemotingManager.RemotingManager.Instance.Init(RemotingManager.RemotingManager.RemotingType.Client, _UserName, _Password, false);
@@ -391,7 +391,7 @@ namespace Remote_Installer
                     RetriveUserPassword(_DataBaseTemp, out _UserName, out _Password, out _RemotingPerso);
                     CLog.Log.AddLog(m_LogType, "Stop Ipdirector - After RetriveUserPassword");
 
-                    if (System.Configuration.ConfigurationManager.AppSettings["EnableRemotingSecurity"].ToString() == "true")
+                    if (System.Configuration.ConfigurationManager.AppSettings["EnableRemotingSecurity"] == "true")
                     {
                         CLog.Log.AddLog(m_LogType, "Stop Ipdirector - Before RemotingManager.RemotingManager.Instance.Init #1");
 
