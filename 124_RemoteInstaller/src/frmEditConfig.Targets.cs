@@ -92,6 +92,7 @@ namespace Remote_Installer
                 foreach (DataRow row in _Table.Rows)
                     if ((int)row[0] != -1)
                         kept += "," + (int)row[0];
+                System.Collections.Generic.Dictionary<DataRow, int> inserted = new System.Collections.Generic.Dictionary<DataRow, int>();
                 FreeBeginTransaction(IsolationLevel.ReadCommitted);
                 foreach (string request in new[] {
                     "DELETE FROM TargetHistoryJob WHERE TargetID IN (SELECT ID FROM Target WHERE Type=@1 AND ID NOT IN(" + kept + "))",
@@ -131,7 +132,7 @@ namespace Remote_Installer
                         parameters[values.Length] = _Type;
                         if (FreeInsert(out targetID, request, parameters) != TorvoLinReturnCode.General.Default.OK)
                             return Failed("Could not Insert Target");
-                        row[0] = targetID;
+                        inserted[row] = targetID;
                     }
                     if (row[_UsersColumn] is UserList
                         && FreeDelete(out ret, "DELETE FROM TargetAccess WHERE TargetID=@1 AND IsProprio=0", targetID) == TorvoLinReturnCode.General.Default.OK)
@@ -142,6 +143,9 @@ namespace Remote_Installer
                     }
                 }
                 FreeCommitTransaction();
+                // the new IDs reach the rows only once committed: a rolled-back row is inserted again
+                foreach (System.Collections.Generic.KeyValuePair<DataRow, int> pair in inserted)
+                    pair.Key[0] = pair.Value;
                 return true;
             }
             catch (Exception ex)
