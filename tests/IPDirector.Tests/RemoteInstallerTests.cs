@@ -118,6 +118,42 @@ namespace IPDirector.Tests
             }
         }
 
+        // J59: the workgroup's Configure opens the config editor on its General parameters; on its XT Networks page, with
+        // no network in the database, Add network proposes a name and opens its dialog.
+        [Fact]
+        public void AddNetworkOfTheConfigEditorOpensItsDialogWhenTheDatabaseHasNoNetwork()
+        {
+            string root, ri = Install(out root);
+            string window, editor = "", add = "";
+            Process program = StartServer(ri, out window);
+            try
+            {
+                Assert.Equal("0", LegacyProtocolsTests.Sql("SELECT COUNT(*) FROM NetworkStorage").ToString());
+                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600");
+                // the label stands in the workgroup's header, which each redraw of the cards makes anew
+                for (int i = 0; i < 20 && editor == ""; i++)
+                {
+                    Run("xdotool", "mousemove", "--window", WaitForWindow("^Configure$"), "5", "5", "click", "1");
+                    for (int j = 0; j < 20 && editor == ""; j++, Thread.Sleep(500))
+                        editor = Run("xdotool", "search", "--onlyvisible", "--name", "^Edit WorkGroup '.*' General Parameters$").Split('\n')[0].Trim();
+                }
+                Assert.False(editor == "", "the config editor did not show");
+                // the second tab, XT Networks, shows the page of Add network
+                for (int i = 0; i < 20 && add == ""; i++, Thread.Sleep(1000))
+                {
+                    Run("xdotool", "windowraise", editor, "mousemove", "--window", editor, "120", "12", "click", "1");
+                    add = Run("xdotool", "search", "--onlyvisible", "--name", "^Add network$").Split('\n')[0].Trim();
+                }
+                Assert.False(add == "", "Add network did not show");
+                Run("xdotool", "mousemove", "--window", add, "10", "10", "click", "1");
+                WaitForWindow("^New network$");
+            }
+            finally
+            {
+                Stop(program, root);
+            }
+        }
+
         // J57: the agent reads the folders of the programs from the installation's Paths.ini (112's monitoring server, which
         // the Remote Installer starts) and reports the version of the IP Director and of the SynchroDB service installed
         // there on the machine card; the card's Start of that program asks the agent, which opens its configuration editor
@@ -220,6 +256,36 @@ namespace IPDirector.Tests
                 Choose(window, 6, "^Upgrade$", "50", "10", "^Wrong DB version on ");
                 string upgrade = WaitForWindow("^Upgrade$");
                 Run("xdotool", "mousemove", "--window", upgrade, "10", "10", "click", "1");
+                ClickYes();
+                WaitForWindow("^Upgrade successfully processed$");
+                Assert.Equal("upgraded", LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
+            }
+            finally
+            {
+                LegacyProtocolsTests.Sql("DELETE FROM Parameter WHERE ParameterKey = @1", key);
+                Stop(program, root);
+            }
+        }
+
+        // J59: a line of an upgrade script whose first string holds two dashes and that ends with a comment loses its comment
+        // only, so the next statement of its batch runs too.
+        [Fact]
+        public void UpgradeScriptCommentAfterAStringWithDashesLeavesTheRestOfItsBatchToRun()
+        {
+            string root, ri = Install(out root), window, key = "j59" + Guid.NewGuid().ToString("N");
+            InstallIPDirector(root);
+            File.WriteAllText(Path.Combine(root, "IPDirector", "CurrentVersion", "Version.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Versions>\n  <Database>\n    <Version>IpRemoteDB 05.16.41</Version>\n  </Database>\n</Versions>\n");
+            File.WriteAllText(Path.Combine(ri, "IPD_ClientMode.ini"), "CLIENTMODE#64\r\n");
+            Run("mv", Path.Combine(ri, "IPD_ClientMode.ini"), ri + "/\\IPD_ClientMode.ini");
+            Directory.CreateDirectory(Path.Combine(root, "Scripts"));
+            File.WriteAllText(Path.Combine(root, "Scripts", "Upgrade_05_16_40_to_05_16_41.SQL"), "INSERT INTO Parameter(ParameterKey, ParameterValue) VALUES ('" + key + "', 'one')\nGO\nUPDATE Parameter SET ParameterValue = 'a--b' WHERE ParameterKey = '" + key + "'; -- first\nUPDATE Parameter SET ParameterValue = 'upgraded' WHERE ParameterKey = '" + key + "';\nGO\n");
+            AddDirectories(ri, "scr=Scripts", "pug=Plugins");
+            Process program = StartServer(ri, out window);
+            try
+            {
+                Run("xdotool", "windowraise", window, "windowsize", "--sync", window, "1270", "600");
+                Choose(window, 6, "^Upgrade$", "50", "10", "^Wrong DB version on ");
+                Run("xdotool", "mousemove", "--window", WaitForWindow("^Upgrade$"), "10", "10", "click", "1");
                 ClickYes();
                 WaitForWindow("^Upgrade successfully processed$");
                 Assert.Equal("upgraded", LegacyProtocolsTests.Sql("SELECT ParameterValue FROM Parameter WHERE ParameterKey = @1", key));
