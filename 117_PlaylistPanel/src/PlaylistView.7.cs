@@ -126,12 +126,12 @@ namespace PlaylistPanel
                                 int letterWidth = textMesuredWidth / m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length;
                                 int nbrLetterReduce = (textMesuredWidth - (width - 40)) / letterWidth;
                                 // The cut keeps the trimmed comment's length minus nbrLetterReduce
-                                // characters, where nbrLetterReduce is the measured overflow
+                                // characters (none if that is below zero), where nbrLetterReduce is the measured overflow
                                 // divided by the average letter width. For example, a 30-character
                                 // comment measuring 300 px in a 240 px row (200 px of room after
                                 // the 40 px margin) gives a letter width of 10, so 10 letters are
                                 // dropped and 20 are kept before the "...".
-                                cmt_text = m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Substring(0, m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length - nbrLetterReduce);
+                                cmt_text = m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Substring(0, Math.Max(0, m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length - nbrLetterReduce));
                                 cmt_text += "...";
                             }
                             else
@@ -297,7 +297,7 @@ namespace PlaylistPanel
                                         }
                                         else if (!draw_BottomLoopLeft && draw_BottomLoopRight != false)
                                         {
-                                            e.Graphics.DrawLine(LoopPen, new Point(loopBounds.X + m_loopOffset, loopBounds.Y), new Point(loopBounds.X + m_loopOffset, loopBounds.Y + 18));
+                                            e.Graphics.DrawLine(LoopPen, new Point(loopBounds.X + m_loopOffset, loopBounds.Y), new Point(loopBounds.X + m_loopOffset, loopBounds.Y + 18 + height));
                                             e.Graphics.DrawLine(LoopPen, new Point(loopBounds.X + m_loopOffset, loopBounds.Y + 18 + height), new Point(loopBounds.X + m_loopOffset + m_loopOffsetConst, loopBounds.Y + 18 + height));
                                             loopBounds.X += 20;
                                             // A run count of 65535 is shown with an image instead
@@ -433,10 +433,10 @@ namespace PlaylistPanel
                                     int letterWidth = textMesuredWidth / cmt_text.Trim().Length;
                                     // The overflow is taken against width - 60, while the test
                                     // above uses width - 40, so 20 extra pixels are trimmed here.
-                                    // The Substring length uses the untrimmed cmt_text.Length,
-                                    // while letterWidth uses the trimmed length.
+                                    // The Substring length and letterWidth both use the trimmed
+                                    // length, and the kept length never goes below zero.
                                     int nbrLetterReduce = (textMesuredWidth - (width - 60)) / letterWidth;
-                                    text = cmt_text.Trim().Substring(0, cmt_text.Length - nbrLetterReduce);
+                                    text = cmt_text.Trim().Substring(0, Math.Max(0, cmt_text.Trim().Length - nbrLetterReduce));
                                     text += "...";
                                 }
                                 else
