@@ -147,7 +147,7 @@ using CLog = Log.CLog;
 							if ((cellWidth - 40) < comentWith) {
 								int carWith = comentWith / this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length;
 								int nbCarLost = (comentWith - (cellWidth - 40)) / carWith;
-								text = this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Substring(0, this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length - nbCarLost);
+								text = this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Substring(0, Math.Max(0, this.m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length - nbCarLost));
 								text += "...";
 							}
 							else {
@@ -470,7 +470,7 @@ using CLog = Log.CLog;
 									// but the number of characters to drop is reckoned against a
 									// 60 pixel margin.
 									int nbCarLost = (loopDurationTextWidth - (cellWidth - 60)) / carWith;
-									text = loopDurationText.Trim().Substring(0, loopDurationText.Length - nbCarLost);
+									text = loopDurationText.Trim().Substring(0, Math.Max(0, loopDurationText.Trim().Length - nbCarLost));
 									text += "...";
 								}
 								else {

@@ -140,7 +140,7 @@ namespace ControlPanelUtils
                             {
                                 int nbMoyLetter = width_comment / m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length;
                                 int nbLetter = (width_comment - (width - 40)) / nbMoyLetter;
-                                comment = m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Substring(0, m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length - nbLetter);
+                                comment = m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Substring(0, Math.Max(0, m_CurrentPlaylist.PlaylistElems[e.RowIndex].Value.Comment.Value.Trim().Length - nbLetter));
                                 comment += "...";
                             }
                             else
@@ -440,7 +440,7 @@ namespace ControlPanelUtils
                                 {
                                     int nbMoyLetter = width_comment / comment.Trim().Length;
                                     int nbLetter = (width_comment - (width - 60)) / nbMoyLetter;
-                                    commentLbl = comment.Trim().Substring(0, comment.Length - nbLetter);
+                                    commentLbl = comment.Trim().Substring(0, Math.Max(0, comment.Trim().Length - nbLetter));
                                     commentLbl += "...";
                                 }
                                 else
