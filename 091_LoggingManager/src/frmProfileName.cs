@@ -265,7 +265,8 @@ namespace LoggingManager
 			{
 				tbName.SelectAll();
 				// Shortcuts stay off while the field has focus so typed keys reach it.
-				// tbName_Leave turns them back on.
+				// tbName_Leave, or the closing handler when the dialog closes while the field
+				// has focus, turns them back on.
 				Function.FindIMatrix(m_Parent).DeactivateShortcut();
 			}
 			catch (Exception ex)
@@ -384,6 +385,12 @@ namespace LoggingManager
 							CLog.Log.AddException(m_LogType, ex);
 						}
 					}
+				}
+
+				// Closing with Enter or Escape from the text box does not raise Leave.
+				if (!e.Cancel && tbName.Focused)
+				{
+					Function.FindIMatrix(m_Parent).ActivateShortcut();
 				}
 			}
 			catch (Exception ex)
