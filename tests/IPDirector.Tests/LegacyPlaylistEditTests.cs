@@ -298,6 +298,75 @@ namespace IPDirector.Tests
             }
         }
 
+        // J16: in a playlist of three looped black clips, loaded in a second panel, a black clip that this panel inserts
+        // at the second row, between two rows of the loop, joins the loop, so the loop stays whole.
+        [Fact]
+        public void BlackClipInsertedInsideALoopJoinsTheLoop()
+        {
+            ProgramRunner.RunInProgramDomain(BlackClipInLoopJob);
+        }
+
+        private static void BlackClipInLoopJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            string name = "J16 " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            IpDirector.FrmIpDirector main = new IpDirector.FrmIpDirector(null);
+            main.Show();
+            PlaylistPanel.PlaylistView view = new PlaylistPanel.PlaylistView(), loaderView = new PlaylistPanel.PlaylistView();
+            System.Windows.Forms.Form panels = new System.Windows.Forms.Form();
+            panels.Controls.Add(view);
+            panels.Controls.Add(loaderView);
+            panels.Show();
+            CPlaylistControler panel = new CPlaylistControler(view);
+            CPlaylistControler loader = new CPlaylistControler(loaderView);
+            try
+            {
+                int id;
+                Assert.True(panel.LinkToNewPlaylist(CPlaylistControler.FillKeyNameType.Normal, name, RenlaNix.CIPRemoteConstants.FillAndKeyType.None,
+                    -1, new int[0], 0, 0, 0, 0, 0, null, false, -1, "", new int[0], "", false, out id), "created");
+                Assert.True(Pump(() => panel.PlaylistItem.ID.Value == id), "linked");
+                for (int clip = 0; clip < 3; clip++)
+                {
+                    int count = panel.PlaylistItem.PlaylistElems.Count;
+                    Assert.True(panel.InsertBlackClip(-1, Color.Black, 250, 0, false, "", "", "", "", "", "", ""), "black clip " + clip);
+                    Assert.True(Pump(() => panel.PlaylistItem.PlaylistElems.Count == count + 1), "black clip " + clip + " shown");
+                }
+                Func<string> rows = () => Convert.ToString(LegacyDatabaseJobsTests.Sql("SELECT string_agg(coalesce(nullif(Comment, ''), 'black') || ':' || coalesce(IDLoop, 0), ',' " +
+                    "ORDER BY IpdPosition) FROM PlaylistElem WHERE PlaylistItemID = @1", id));
+
+                // the three rows looped through the Loop dialog, taken with its default
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+                user.Tick += (o, e) =>
+                {
+                    foreach (FrmAddLoop dialog in System.Windows.Forms.Application.OpenForms.OfType<FrmAddLoop>().ToList())
+                        ((System.Windows.Forms.IButtonControl)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                };
+                user.Start();
+                Assert.True(Pump(() => view.ClipListDataGrid.Rows.Count == 3), "rows shown");
+                Select(view, 0, 2);
+                panel.AddLoop();
+                user.Stop();
+                Assert.True(Pump(() => !rows().Contains(":0")), "loop written: " + rows());
+
+                Assert.True(loader.LoadPlaylistBasedOnName(name), "loaded");
+                Assert.True(Pump(() => loader.PlaylistItem.ID.Value == id && loader.PlaylistItem.PlaylistElems.Count == 3), "shown");
+                Assert.True(loader.InsertBlackClip(1, Color.Black, 250, 0, false, "", "", "", "", "", "", ""), "black clip inserted");
+                Assert.True(Pump(() => rows().Split(',').Length == 4), "black clip written: " + rows());
+                Assert.False(rows().Contains(":0"), "black clip in the loop: " + rows());
+            }
+            finally
+            {
+                loader.Destroy();
+                panel.Destroy();
+                panels.Dispose();
+                main.Dispose();
+                LegacyDatabaseJobsTests.Sql("DELETE FROM PlaylistElem WHERE PlaylistItemID IN (SELECT ID FROM PlaylistItem WHERE Name = @1); " +
+                    "DELETE FROM Playlist WHERE Name = @1; DELETE FROM PlaylistItem WHERE Name = @1; SELECT 0", name);
+            }
+        }
+
         // J15: two clips of the XT sent to a database playlist (045's Send to, 074's append after a make: 116's
         // AppenClipToPlaylist) are written as its elements and shown in the panel that shows the playlist; an asset item
         // that the database does not hold is not appended.
@@ -432,6 +501,74 @@ namespace IPDirector.Tests
                 int deleted;
                 db.Delete(out deleted, "DELETE FROM AssetItem WHERE AssetID = @1", asset);
                 db.Delete(out deleted, "DELETE FROM Asset WHERE ID = @1", asset);
+            }
+        }
+
+        // J14: the tag list that pops up over a clip's row (116 TagList, which the panel updates as the mouse moves) shows
+        // the tags of the clip it is updated with, and only them: the tags it showed for the clip before are taken off.
+        [Fact]
+        public void TagListShowsOnlyTheTagsOfTheClipItIsUpdatedWith()
+        {
+            ProgramRunner.RunInProgramDomain(TagListJob);
+        }
+
+        private static void TagListJob()
+        {
+            LegacyDatabaseJobsTests.OpenDatabase();
+            UserManager.CUserManager.UserManager.Init(true);
+            Assert.True(UserManager.CUserManager.UserManager.AuthentifyUser("admin", "admin"), "login");
+            TagList list = new TagList();
+            try
+            {
+                Func<int, List<DataObject<PlaylistTag>>> tags = _Count => Enumerable.Range(1, _Count).Select(i =>
+                {
+                    PlaylistTag tag = new PlaylistTag();
+                    tag.ID.Value = i;
+                    return new DataObject<PlaylistTag> { Value = tag };
+                }).ToList();
+                PlaylistCtrlPlaylistElem clip = new PlaylistCtrlPlaylistElem(), other = new PlaylistCtrlPlaylistElem();
+                clip.ID.Value = 1;
+                other.ID.Value = 2;
+                Assert.True(list.UpdateTagList(clip, tags(2), null, false), "first clip");
+                Assert.True(list.UpdateTagList(other, tags(1), null, false), "second clip");
+                Assert.Single(list.Controls.OfType<UCTag>());
+            }
+            finally
+            {
+                list.Dispose();
+            }
+        }
+
+        // J14: two columns of the playlist export's column chooser (116 frmChooseColumns), dragged together and dropped
+        // before another column of its list, keep their order there.
+        [Fact]
+        public void ColumnChooserKeepsTheOrderOfColumnsDroppedBeforeAColumn()
+        {
+            ProgramRunner.RunInProgramDomain(ColumnOrderJob);
+        }
+
+        private static void ColumnOrderJob()
+        {
+            CIpRemoteDb.CIpRemoteDb db = LegacyDatabaseJobsTests.OpenDatabase();
+            frmChooseColumns dialog = new frmChooseColumns(null, db);
+            try
+            {
+                LorviDor.IpdTreeView taken = (LorviDor.IpdTreeView)dialog.Controls.Find("tvTakenFields", true)[0];
+                LorviDor.IpdTreeNode target = new LorviDor.IpdTreeNode("Name"), first = new LorviDor.IpdTreeNode("TC In"), second = new LorviDor.IpdTreeNode("TC Out");
+                taken.Nodes.Clear();
+                taken.Nodes.AddRange(new System.Windows.Forms.TreeNode[] { target, first, second });
+                // the drag over the list's target column, in its upper part, then the drop
+                System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                typeof(LorviDor.IpdTreeViewHightLightTracker).GetField("m_DragDropOnNode", field).SetValue(taken.HighLightTracker, target);
+                typeof(LorviDor.IpdTreeViewHightLightTracker).GetField("m_DragDropPosition", field).SetValue(taken.HighLightTracker, LorviDor.DragDropPosition.Before);
+                System.Windows.Forms.DragEventArgs drop = new System.Windows.Forms.DragEventArgs(new System.Windows.Forms.DataObject(new LorviDor.IpdTreeNode[] { first, second }),
+                    0, 0, 0, System.Windows.Forms.DragDropEffects.Move, System.Windows.Forms.DragDropEffects.Move);
+                typeof(frmChooseColumns).GetMethod("tvTakenFields_DragDrop", field).Invoke(dialog, new object[] { taken, drop });
+                Assert.Equal("TC In,TC Out,Name", string.Join(",", taken.Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text.Trim())));
+            }
+            finally
+            {
+                dialog.Dispose();
             }
         }
 
