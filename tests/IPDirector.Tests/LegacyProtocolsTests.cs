@@ -422,13 +422,15 @@ namespace IPDirector.Tests
                     // window's thread) resets the jog, then tells the channel changed; its controller tells it is ready
                     // once its channel is refreshed (m_oldPlayerReady is set before); and the jog may go to the panel's
                     // command, linked to the same channel, so the panel's controller is waited for too.
-                    bool setLinkDone = false, ownReady = false;
+                    // the controller tells its ready state once (m_oldPlayerReady is never reset): one already ready does not tell it again
+                    bool setLinkDone = false, ownReady = (bool)typeof(PlayerControler.CPlayerControler).GetField("m_oldPlayerReady", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(shuttle.PlayerControler);
                     shuttle.EventChannelChange += (sender, e) => setLinkDone = true;
                     shuttle.PlayerControler.PlayerReadyStateChanged += ready => ownReady |= ready;
                     main.Invoke(new Action(() => typeof(System.Windows.Forms.DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .Invoke(grid, new object[] { new System.Windows.Forms.DataGridViewCellEventArgs(0, row) })));
-                    result += ", linked " + SpinWait.SpinUntil(() => setLinkDone && ownReady && shuttle.SerialNum == serial && shuttle.Player == 1
+                    bool settled = SpinWait.SpinUntil(() => setLinkDone && ownReady && shuttle.SerialNum == serial && shuttle.Player == 1
                         && Settled(shuttle.PlayerControler) && Settled(panel.PlayerControler), 30000);
+                    result += ", linked " + settled + (settled ? "" : string.Format(" ({0} {1} {2} {3} {4} {5})", setLinkDone, ownReady, shuttle.SerialNum, shuttle.Player, Settled(shuttle.PlayerControler), Settled(panel.PlayerControler)));
 
                     Func<IpdDataObject.InfoPlayer> onXT = () => LegacyPlayerControlTests.XtPlayer(avsp, machine);
                     IpdDataObject.InfoPlayer cued = onXT();
