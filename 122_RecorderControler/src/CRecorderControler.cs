@@ -354,23 +354,9 @@ namespace RecorderControler
 
         private void m_RecordersXT_StateRecorderChanged(StateRecorder _OldState, StateRecorder _NewState)
         {
-            // queued, so the state is read when the view's thread tells it: a queued older state is not told after a newer one
-            OnViewThread(() => ReportState(RecState), false);
-        }
-
-        /// <summary>
-        /// Runs a view update on the thread of the view's window, as 115's player controller queues its view's updates:
-        /// a control updated from the polling or the state machine's thread races with its own painting.
-        /// </summary>
-        private void OnViewThread(Action _Update, bool _Wait)
-        {
-            Control view = m_RecView as Control;
-            if (view == null || !view.IsHandleCreated || !view.InvokeRequired)
-                _Update();
-            else if (_Wait)
-                view.Invoke(_Update);
-            else
-                view.BeginInvoke(_Update);
+            // queued on the main window's thread, as 115's player controller queues its view's updates, so the state is
+            // read when that thread tells it: a queued older state is not told after a newer one
+            RenlaNix.StaticMatrixFunction.DoBeginInvoke(new Action(() => ReportState(RecState)));
         }
 
         /// <summary>
@@ -473,7 +459,7 @@ namespace RecorderControler
                     }
                     foreach (CRecorderControler recCtrl in instances)
                     {
-                        recCtrl.OnViewThread(recCtrl.CheckInfos, true);
+                        RenlaNix.StaticMatrixFunction.DoInvoke(new Action(recCtrl.CheckInfos));
                     }
                 }
                 catch (ThreadAbortException)

@@ -43,6 +43,8 @@ namespace IPDirector.Tests
                 panel = new RecorderPanel.RecorderPanel();
                 window = new System.Windows.Forms.Form();
                 window.Controls.Add(panel);
+                // the main window's part (StaticMatrixFunction.FormMatrix): the controller's threads tell the panel on its thread
+                RenlaNix.StaticMatrixFunction.FormMatrix = window;
                 System.Windows.Forms.Application.Run(window);
             });
             ui.SetApartmentState(ApartmentState.STA);
@@ -126,6 +128,7 @@ namespace IPDirector.Tests
                 window = new System.Windows.Forms.Form();
                 window.Controls.Add(first);
                 window.Controls.Add(second);
+                RenlaNix.StaticMatrixFunction.FormMatrix = window;
                 System.Windows.Forms.Application.Run(window);
             });
             ui.SetApartmentState(ApartmentState.STA);
