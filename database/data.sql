@@ -75,20 +75,20 @@ SELECT setval(pg_get_serial_sequence('dbo.player', 'id'), 2);
 SELECT setval(pg_get_serial_sequence('dbo.source', 'id'), 1);
 SELECT setval(pg_get_serial_sequence('dbo.synchrodbwatchdog', 'numroutage'), 12);
 
--- J94: the languages of the resource strings (the columns of RessourcesStrings and RessourcesErrorStrings).
+-- the languages of the resource strings (the columns of RessourcesStrings and RessourcesErrorStrings).
 INSERT INTO dbo.Ressources(Name, ColumnName, Culture) VALUES ('English', 'English', 'en-US'), ('French', 'French', 'fr-FR'),
     ('Korean', 'Korean', 'ko-KR'), ('Japanese', 'Japanese', 'ja-JP'), ('Chinese', 'Chinese', 'zh-CN');
 
--- J (issue 29) the recorder channel's live media (LsmID 0, Type 1 MediaItemType.COMPLETE, Online 1) that 122's recorder
+-- the recorder channel's live media (LsmID 0, Type 1 MediaItemType.COMPLETE, Online 1) that 122's recorder
 -- list and 077's clip saving read beside the recorder's SourceItem
 INSERT INTO dbo.MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, SourceItemID)
     SELECT Name, 1, 1, LsmSerialNum, 0, 'A', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 1;
 
--- J33: the root of the bin tree (a bin directory; the program's bins and bin directories nest under it).
+-- the root of the bin tree (a bin directory; the program's bins and bin directories nest under it).
 INSERT INTO dbo.Bin(ID, Type, "left", "right", Level, Name, Description, Guid, NParentID) VALUES (1, 5, 1, 2, 0, 'Bins', '', '00000000-0000-0000-0000-000000000001', 0);
 SELECT setval(pg_get_serial_sequence('dbo.bin', 'id'), 1);
 
--- J25/J06: an ingest source for the ingest scheduler's tracks (134 getAllIngestSources): a configuration storage
+-- an ingest source for the ingest scheduler's tracks (134 getAllIngestSources): a configuration storage
 -- (StorageType.ffConfiguration 14) holding one MPEG encoder (SourceItemType.ffMPEGEncoder 17) in live mode (Mode.ffLive 47),
 -- online and online once before (134 makes tracks of such items only).
 INSERT INTO dbo.Storage(Type, Mode, Name, SerialNumber, LsmNetNum, NumUser, RoutageMachineNum, State, AccessOnlyViaSDTI,
@@ -98,7 +98,7 @@ INSERT INTO dbo.Source(Name) VALUES ('ENC1 IN1');
 INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, HasAlreadyBeenOnline, Guid)
     SELECT ID, 'ENC1 IN1', 17, 0, 1, 2010, 1, 47, true, gen_random_uuid() FROM dbo.Source WHERE Name = 'ENC1 IN1';
 
--- J25: the encoder source's recorder, on which the ingest scheduler's schedules of ENC1 IN1 record (134 links the
+-- the encoder source's recorder, on which the ingest scheduler's schedules of ENC1 IN1 record (134 links the
 -- recorders of a source and takes the video format of its schedules from the first): the XT's recorder channel 2
 -- (SourceItemType.RECORDER 2, mode 0 as 137 lists high-res recorders), online, with its live media (LsmID 0, Online 1).
 INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, Num, Mode, HasAlreadyBeenOnline, Guid)
@@ -106,7 +106,7 @@ INSERT INTO dbo.SourceItem(SourceID, Name, Type, Status, Online, LsmSerialNum, N
 INSERT INTO dbo.MediaItem(Name, Type, Online, LsmSerialNum, LsmID, Camera, SourceItemID)
     SELECT Name, 1, 1, LsmSerialNum, 0, 'B', ID FROM dbo.SourceItem WHERE LsmSerialNum = 1010 AND Num = 2;
 
--- J12: a metadata profile of assets (Type ProfileType.Asset 4; not the default, which a user's login would take as its
+-- a metadata profile of assets (Type ProfileType.Asset 4; not the default, which a user's login would take as its
 -- current profile), which a clip's asset carries (Asset.ProfileID) and the Control Panel's metadata controller loads with
 -- the clip, so that a clip saved from the panel (115 SaveNewClip) takes it; 109 refuses a profile without user fields: it
 -- holds one text field (UFType.cipUFString 10) that keeps no values (no value table).
@@ -118,7 +118,7 @@ INSERT INTO dbo.UFProfileDefinition(ID, FieldName, ColumnName, FieldType, Creati
 SELECT setval(pg_get_serial_sequence('dbo.ufprofiledefinition', 'id'), 1);
 INSERT INTO dbo.ProfileUFs(ProfileID, UFProfileDefinitionID, DisplayOrder, UseSpecificFieldValues) VALUES (1, 1, 0, false);
 
--- J69: a CydaRia/OC recorder, as 124's configuration editor writes one (StorageType.CydaRia 4, TypeMachine.CydaRia 7;
+-- a CydaRia/OC recorder, as 124's configuration editor writes one (StorageType.CydaRia 4, TypeMachine.CydaRia 7;
 -- 010 lists it and its sources for 045's CydaRia menu, 114 looks up its managing SynchroDB) with one recorder
 -- (SourceItemType.CydaRia 11, which 134 links as a virtual recorder whose record status comes from the status polling),
 -- online, on that storage (SourceItem.StorageID, which 114 reads), with its live media (MediaItemType.CydaRia 3,

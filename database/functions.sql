@@ -96,6 +96,6 @@ CREATE FUNCTION dbo.freetext(text, text) RETURNS boolean LANGUAGE sql IMMUTABLE 
   SELECT coalesce(bool_or($1 ILIKE '%' || w || '%'), false)
   FROM regexp_split_to_table(regexp_replace($2, '["*()]', ' ', 'g'), '\s+') AS w WHERE w <> '' $$;
 
--- J111: tinyint columns (read by the code as bytes, GetByte and byte-typed data objects) are this domain; the
+-- tinyint columns (read by the code as bytes, GetByte and byte-typed data objects) are this domain; the
 -- stand-in answers them as tinyint.
 CREATE DOMAIN dbo.tinyint AS smallint;

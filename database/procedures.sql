@@ -781,7 +781,7 @@ CREATE FUNCTION dbo.TorbetorFct_GetPaylistClipCount(p_playlistid integer, p_coun
     SELECT count(*)::integer FROM dbo.IpdBasedPlaylistElem WHERE IpdBasedPlaylistItemID = p_playlistid AND AssetItemID IS NOT NULL
 $$;
 
--- J14: a playlist's elements of either element status, in playlist order, with the clip of each (its asset item's name,
+-- a playlist's elements of either element status, in playlist order, with the clip of each (its asset item's name,
 -- status, online status, server and asset), as 077 PlaylistItem.LoadFromDBEx and 143 read them
 CREATE VIEW dbo.PlaylistElemExtendInfos AS
     SELECT e.*, a.Name AS ClipName, a.Status, a.Online AS AssetItemOnlineStatus, a.LsmSerialNum, a.AssetID FROM dbo.PlaylistElem e LEFT JOIN dbo.AssetItem a ON a.ID = e.AssetItemID;
@@ -790,13 +790,13 @@ RETURNS SETOF dbo.PlaylistElemExtendInfos LANGUAGE sql STABLE AS $$
     SELECT * FROM dbo.PlaylistElemExtendInfos
     WHERE PlaylistItemID = p_playlistitemid AND SQLStatus IN (p_sqlstatus, p_current) ORDER BY IpdPosition
 $$;
--- J14: one element of them, as 077 PlaylistCtrlPlaylistElem.LoadFromDBEx reads it (115's player loads so the element on air)
+-- one element of them, as 077 PlaylistCtrlPlaylistElem.LoadFromDBEx reads it (115's player loads so the element on air)
 CREATE FUNCTION dbo.TorbetorFct_GetElemPlsExtendInfosForOneElem2(p_playlistitemid integer, p_sqlstatus integer, p_current integer,
     p_elemid integer) RETURNS SETOF dbo.PlaylistElemExtendInfos LANGUAGE sql STABLE AS $$
     SELECT * FROM dbo.TorbetorFct_GetElemPlsExtendInfos2(p_playlistitemid, p_sqlstatus, p_current) WHERE ID = p_elemid
 $$;
 
--- J29/J30: the status icons of an asset in the browse grid (054 DataClassAsset reads the bits: 8 clip high, 4 clip low,
+-- the status icons of an asset in the browse grid (054 DataClassAsset reads the bits: 8 clip high, 4 clip low,
 -- 2/32 file high online/offline, 1/16 file low online/offline). A clip is high-res and online while one of its items is
 -- online on a video server (Online 1, as TorbetorFct_IsAssetOnline reads it); file bits are not computed.
 CREATE FUNCTION dbo.TorbetorFct_GetStatusAsset(p_assetid integer) RETURNS integer LANGUAGE sql STABLE AS $$

@@ -1142,7 +1142,7 @@ CREATE TABLE dbo.KeywordGrid (
     Name text,
     Description text,
     LockedBy integer,
-    Date timestamp DEFAULT LOCALTIMESTAMP,  -- J28: 050 reads the date that its INSERT leaves to the database
+    Date timestamp DEFAULT LOCALTIMESTAMP,  -- 050 reads the date that its INSERT leaves to the database
     ThirdParty_ID text,
     NumberOfColumns tinyint,
     NumberOfRows tinyint,
@@ -1181,7 +1181,7 @@ CREATE TABLE dbo.KeywordTree (
     Name text,
     Description text,
     LockedBy integer,
-    Date timestamp DEFAULT LOCALTIMESTAMP,  -- J28: 050 reads the date that its INSERT leaves to the database
+    Date timestamp DEFAULT LOCALTIMESTAMP,  -- 050 reads the date that its INSERT leaves to the database
     ThirdPartyID text,
     Guid uuid,
     PRIMARY KEY (ID)
@@ -7314,9 +7314,9 @@ CREATE TABLE dbo.XTNotifyClip (
     XTNotifiedClipSN integer,
     XTNotifyClipSN integer
 );
--- J24: the locators of the timeline elements under the name 139's DeleteTimelineFromDB deletes them by (Locators)
+-- the locators of the timeline elements under the name 139's DeleteTimelineFromDB deletes them by (Locators)
 CREATE VIEW dbo.Locators AS SELECT * FROM dbo.Locator;
--- J27: the catalogue views 109's AddColumn reads (the user tables: id, name, xtype 'U'; their columns: table id and name)
+-- the catalogue views 109's AddColumn reads (the user tables: id, name, xtype 'U'; their columns: table id and name)
 CREATE VIEW dbo.sysobjects AS SELECT c.oid::integer AS id, c.relname::varchar(128) AS name, 'U'::varchar(2) AS xtype
     FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r';
 CREATE VIEW dbo.syscolumns AS SELECT a.attrelid::integer AS id, a.attname::varchar(128) AS name

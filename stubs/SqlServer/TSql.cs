@@ -38,7 +38,7 @@ namespace SqlServerStandIn
                 foreach (Match m in Regex.Matches(File.ReadAllText(path), @"[A-Za-z_][A-Za-z0-9_]*"))
                     if (m.Value.Any(char.IsUpper) && m.Value.Any(char.IsLower)) Spelling.TryAdd(m.Value.ToLowerInvariant(), m.Value);
             }
-            // J116: a column spelt one way in most tables and another in a few (ID, Id) keeps its table's spelling.
+            // a column spelt one way in most tables and another in a few (ID, Id) keeps its table's spelling.
             string schema = Path.Combine(dir, "schema.sql");
             var tables = new Dictionary<string, int>();
             if (File.Exists(schema))
@@ -53,7 +53,7 @@ namespace SqlServerStandIn
                         if (c.Groups[1].Value.Any(char.IsUpper) && char.IsLower(c.Groups[2].Value[0])) tables[c.Groups[1].Value] = tables.GetValueOrDefault(c.Groups[1].Value) + 1;
                     }
                 }
-            // J126: a column of no table the statement names (a function's rows) takes the spelling most tables give it (ID, not Id)
+            // a column of no table the statement names (a function's rows) takes the spelling most tables give it (ID, not Id)
             foreach (var g in tables.GroupBy(p => p.Key.ToLowerInvariant()))
                 Spelling[g.Key] = g.OrderByDescending(p => p.Value).First().Key;
         }
@@ -299,7 +299,7 @@ namespace SqlServerStandIn
                 case "PRINT":
                     pos = StatementEnd(pos);
                     return;
-                case "ALTER" when Is(pos + 1, "FULLTEXT"): // J27: PostgreSQL keeps no full-text index (functions.sql's contains() reads the columns)
+                case "ALTER" when Is(pos + 1, "FULLTEXT"): // PostgreSQL keeps no full-text index (functions.sql's contains() reads the columns)
                     pos = StatementEnd(pos);
                     return;
                 case "RETURN":
@@ -545,7 +545,7 @@ namespace SqlServerStandIn
                 {
                     w.Rewind(mark);
                     if (s.Tx != null) Plain("ROLLBACK TO SAVEPOINT tsql_statement");
-                    // 22003: the context gave a value a type too narrow for it (($1/16) is integer; J19's capacity query)
+                    // 22003: the context gave a value a type too narrow for it (($1/16) is integer; the capacity query)
                     if (attempt == 0 && (e.SqlState == "42P18" || e.SqlState == "42725" || e.SqlState == "42883" || e.SqlState == "22003") && values.Count > 0) continue;
                     Console.Error.WriteLine("statement: " + sql);
                     throw;
@@ -563,7 +563,7 @@ namespace SqlServerStandIn
         static NpgsqlParameter ToParameter(object v, bool typed)
         {
             if (v == null || v is DBNull) return new NpgsqlParameter { Value = DBNull.Value, NpgsqlDbType = typed ? NpgsqlDbType.Text : NpgsqlDbType.Unknown };
-            if (v is string nul && nul.IndexOf('\0') >= 0) v = nul.Replace('\0', Nul); // J14: nvarchar keeps NULs, PostgreSQL text does not
+            if (v is string nul && nul.IndexOf('\0') >= 0) v = nul.Replace('\0', Nul); // nvarchar keeps NULs, PostgreSQL text does not
             if (v is byte[] || typed) return new NpgsqlParameter { Value = v is byte b ? (short)b : v };
             return new NpgsqlParameter { Value = Session.Text(v), NpgsqlDbType = NpgsqlDbType.Unknown };
         }
@@ -582,7 +582,7 @@ namespace SqlServerStandIn
                 if (reader.FieldCount > 0) { SendRows(reader); return; }
                 while (reader.NextResult()) { }
                 m_RowCount = Math.Max(0, reader.RecordsAffected);
-                // J116: SqlClient takes the count of a DONE whose command is SELECT (0xC1) for none when no rows came:
+                // SqlClient takes the count of a DONE whose command is SELECT (0xC1) for none when no rows came:
                 // an INSERT, DELETE or UPDATE names its own (0xC3, 0xC4, 0xC5).
                 string verb = sql.TrimStart().Split(' ', '\n', '\t')[0].ToUpperInvariant();
                 if (reader.RecordsAffected >= 0) w.Done(m_Rpc ? 0xFF : 0xFD, 0x11, reader.RecordsAffected, verb == "INSERT" ? 0xC3 : verb == "DELETE" ? 0xC4 : 0xC5);
@@ -597,7 +597,7 @@ namespace SqlServerStandIn
             for (int i = 0; i < n; i++)
             {
                 types[i] = TdsType.ForPg(reader.GetDataTypeName(i));
-                if (types[i].MaxLen == 2 && types[i].Code == 0x26 && m_Tinyint.Contains(reader.GetName(i))) types[i] = new TdsType { Code = 0x26, MaxLen = 1 }; // J111: a tinyint column
+                if (types[i].MaxLen == 2 && types[i].Code == 0x26 && m_Tinyint.Contains(reader.GetName(i))) types[i] = new TdsType { Code = 0x26, MaxLen = 1 }; // a tinyint column
                 w.Int(0); w.UShort(0x09);
                 types[i].Write(w);
                 string col = reader.GetName(i);
@@ -733,7 +733,7 @@ namespace SqlServerStandIn
                             if (limit != null) limits.Push((depth, limit));
                             break;
                         }
-                        // J28: a case-sensitive collation (050's keyword lookups) is PostgreSQL's own comparison
+                        // a case-sensitive collation (050's keyword lookups) is PostgreSQL's own comparison
                         if (up == "COLLATE" && (Up(i + 1) ?? "").Contains("_CS_")) { i++; break; }
                         if (up == "WITH" && Is(i + 1, "(") && s_Hints.Contains(Up(i + 2) ?? ""))
                         {
@@ -779,7 +779,7 @@ namespace SqlServerStandIn
                         }
                         if (up == "ADD" && first == "ALTER" && i + 2 < to && t[i + 1].Kind == K.Word && !Is(i + 1, "CONSTRAINT"))
                         {
-                            int tt = i + 2; // J27: ALTER TABLE ... ADD column type (109's user fields) in the PostgreSQL type
+                            int tt = i + 2; // ALTER TABLE ... ADD column type (109's user fields) in the PostgreSQL type
                             Emit("ADD " + t[i + 1].Text + " " + PgType(ref tt, to), sp);
                             i = tt - 1;
                             break;

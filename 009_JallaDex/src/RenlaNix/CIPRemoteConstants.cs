@@ -4981,7 +4981,7 @@ namespace RenlaNix
             Deleted = 25,
             DoesNotExistInCML = 26,
             Duplicated = 27,
-            Edited = 1, // J22: the live status, which 137 writes on a timeline it created and 139 LoadTimeLine then reads as 1
+            Edited = 1, // the live status, which 137 writes on a timeline it created and 139 LoadTimeLine then reads as 1
             ERR_NO_FILE = 29,
             ERROR = 30,
             eStatusError = 31,
@@ -5053,7 +5053,7 @@ namespace RenlaNix
             STATUS_04_SUCCESS = 91,
             STATUS_FILE_DEACTIVATED = 92,
             statusOff = 93,
-            statusOn = 1, // J80: the live status, as 148 reads PlaylistElem.SQLStatus with it where 077 reads 1 (Available)
+            statusOn = 1, // the live status, as 148 reads PlaylistElem.SQLStatus with it where 077 reads 1 (Available)
             STATUS_VALID = 1,
             ST_InLocalCopy = 96,
             ST_InTransfer = 97,
@@ -5166,7 +5166,7 @@ namespace RenlaNix
             OFF = 22,
             OFFLINE = 23,
             OK = 24,
-            // J21: a running XT, as the database holds it (045 XTSelection, 132 and 139 list the online XTs)
+            // a running XT, as the database holds it (045 XTSelection, 132 and 139 list the online XTs)
             ONLINE = RUN,
             Online = RUN,
             OPERATIONNAL = Active, // the state of a running XT, 2 (132's getAllLsmRecords reads it so)
@@ -5235,7 +5235,7 @@ namespace RenlaNix
             FOLDER = 17,
             FTP = 18,
             IP = 19,
-            IPSERVER_XT = 1, // J21: the XT, which 045's XTSelection lists for 010's SetXTConfig
+            IPSERVER_XT = 1, // the XT, which 045's XTSelection lists for 010's SetXTConfig
             Jog = 21,
             Local = 22,
             LOCALINTERNAL = 23,
@@ -5906,7 +5906,7 @@ namespace RenlaNix
             Strada = 31,
             Subtitling = 32,
             TORBETOR = 33,
-            TOS = Unknown, // J21: the XT's machine as the XT reports it (NetInfoMachine's two-bit field, written in Storage by 132), which 045 XTSelection lists
+            TOS = Unknown, // the XT's machine as the XT reports it (NetInfoMachine's two-bit field, written in Storage by 132), which 045 XTSelection lists
             TYPE_MACHINE_IFMS = 35,
             TYPE_MACHINE_P2 = 36,
             TYPE_VDOC = 37,
@@ -6818,7 +6818,7 @@ namespace RenlaNix
         }
 
         // Named by the playlist controller, its panel, the channel manager and the virtual element manager.
-        // J14: the rows of a database (offline) playlist that 116's moves shift are its live rows, status 1 (statusOn)
+        // the rows of a database (offline) playlist that 116's moves shift are its live rows, status 1 (statusOn)
         public enum eSQLStatus : byte { Offline = SQLStatus.statusOn, Virtual = 200, }
         public enum PlaylistTagEffectType : byte { VIDEO_CROSSFADE = 0, VIDEO_BORDER = 1, VIDEO_CHECKER = 2, VIDEO_RANDOM = 3, WIPE16x9To4x3 = 4, WIPE4x3To16x9 = 5, WIPELOW4x3ToTOP16x9 = 6, WIPETOP16x9ToLOW4x3 = 7, }
         public enum HdImageEffectType : byte { NONE = 0, BLACK_VIDEOBORDER = 1, FREEZE_VIDEOBORDER = 2, BLUESCREEN_VIDEOBORDER = 3, }
